@@ -1,0 +1,16 @@
+using velroria.Historical.Client;
+
+namespace velroria.Historical.Client
+{
+    public class EODDateRangeRequest : DateRangeRequest
+    {
+        protected override string ValidateParameters(string server)
+        {
+            // This endpoint is resolved first, and the base call then resolves the server again
+            // with querydaterange.ashx.
+            server = ResolveServer(server, "historical", "queryeoddaterange.ashx");
+            var url = base.ValidateParameters(server);
+            return url;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+using ValbeZa.Plugins.Features;
+
+namespace App.Features.Bravo
+{
+    internal sealed class AlwaysAvailableFeatureBravo : FeatureBase
+    {
+        public override string Name
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+
+        public override bool IsAvailable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using ValbeZa.Plugins.Features;
+
+namespace FeaturePluginFour
+{
+    internal sealed class FeatureFour : FeatureBase
+    {
+        /// <summary>
+        /// Name is null; availability alone is reported as always true.
+        /// </summary>
+        public override string Name => null;
+        public override bool IsAvailable => true;
+    }
+}

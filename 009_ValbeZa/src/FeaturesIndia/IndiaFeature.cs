@@ -1,0 +1,33 @@
+#nullable disable
+using ValbeZa.Plugins.Features;
+using System.Runtime.CompilerServices;
+
+namespace FeaturesIndia
+{
+	/// <summary>
+	/// Sealed and internal; the platform's feature system picks this descriptor up through
+	/// FeatureBase.
+	/// </summary>
+	internal sealed class IndiaFeature : FeatureBase
+	{
+		public override string Name
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The display name comes from the translator key, so it follows the active
+				// language.
+				return Translator("PQqOWK7vrWZQ3KVdCaP");
+			}
+		}
+
+		public override bool IsAvailable
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using ValbeZa.Plugins.Features;
+
+namespace Maple
+{
+	internal sealed class MapleFeature : FeatureBase
+	{
+		public override string Name
+		{
+			get
+			{
+				// Name is always null, so anything reading it must tolerate null.
+				return null;
+			}
+		}
+
+		public override bool IsAvailable
+		{
+			get
+			{
+				return true;
+			}
+		}
+	}
+}

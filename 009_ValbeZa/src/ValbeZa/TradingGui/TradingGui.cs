@@ -1,0 +1,200 @@
+namespace ValbeZa.TradingGui
+{
+    using System;
+    using System.Collections.Generic;
+
+    using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Features;
+
+    /// <summary>
+    /// Plugin entry point that provides the trading manager views and the order pop-ups through
+    /// ITradingGui. Each workspace state class reports this plugin's Id as its owner.
+    /// </summary>
+    public class TradingGui : PluginBaseImpl, ITradingGui, IPlugin
+    {
+        /// <summary>
+        /// Fixed identity of the plugin, returned by Id and by every workspace state's PluginId.
+        /// Changing it separates saved states from this plugin.
+        /// </summary>
+        internal static readonly Guid PluginGuid = new Guid("362AB93A-2582-443e-95A6-0C57FADB838A");
+
+        /// <summary>
+        /// Holds the most recently constructed instance; Current exposes it and is null until the
+        /// constructor has run.
+        /// </summary>
+        private static TradingGui _current;
+
+        /// <summary>
+        /// Gets the current.
+        /// </summary>
+        /// <value>The current.</value>
+        public static TradingGui Current { get { return _current; } }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TradingGui"/> class.
+        /// </summary>
+        public TradingGui()
+        {
+            // Each new instance replaces the shared instance, so Current always refers to the last
+            // one created.
+            _current = this;
+        }
+
+        #region Plugin properties
+        /// <summary>
+        /// Gets the id.
+        /// </summary>
+        /// <value>The id.</value>
+        public override Guid Id { get { return PluginGuid; } }
+
+        /// <summary>
+        /// Gets the name.
+        /// </summary>
+        /// <value>The name.</value>
+        public override string Name { get { return "TradingGUI"; } }
+        /// <summary>
+        /// Gets the description.
+        /// </summary>
+        /// <value>The description.</value>
+        public override string Description { get { return "Trading GUI"; } }
+
+        /// <summary>
+        /// Declares the core feature this plugin depends on, identified by the name "TradingGui".
+        /// </summary>
+        public override IFeature[] GetRequiredFeatures()
+        {
+            // A new array is built on every call, so callers may keep or change the result without
+            // affecting later calls.
+            return new IFeature[]{new CoreFeature("TradingGui")};
+        }
+        #endregion
+
+        #region Plugin lifecycle
+        /// <summary>
+        /// Called when [load].
+        /// </summary>
+        public override void Load()
+        {
+        }
+
+        /// <summary>
+        /// Called when [unload].
+        /// </summary>
+        public override void Unload()
+        {
+        }
+
+        /// <summary>
+        /// Gets the order manager copy.
+        /// </summary>
+        /// <param name="ordersFilter">The orders filter.</param>
+        /// <returns>IOrderManager.</returns>
+        public IOrderManager GetOrderManagerCopy(Func<ITradingOrder, bool> ordersFilter = null)
+        {
+            // Callers receive null here for any filter, including the default null, so a returned
+            // manager cannot be assumed.
+            return null;
+        }
+
+        #endregion
+
+        #region BareBoneMDIToolbarForm event handling
+
+        /// <summary>
+        /// Called when [GUI closing].
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="args">The <see cref="ValbeZa.Plugins.ClosingEventArgs"/> instance containing the event data.</param>
+        public void OnGuiClosing(object sender, ValbeZa.Plugins.ClosingEventArgs args)
+        {
+        }
+
+        /// <summary>
+        /// Saves the state of the plugin workspace.
+        /// </summary>
+        /// <param name="guiStates">The gui states.</param>
+        /// <returns>BaseWorkspaceItemState.</returns>
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            // Returns null for any set of GUI states, so no plugin-level workspace state is
+            // produced.
+            return null;
+        }
+
+        /// <summary>
+        /// Restores the state of the plugin.
+        /// </summary>
+        /// <param name="state">The state.</param>
+        /// <param name="states">The states.</param>
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+        }
+
+        /// <summary>
+        /// Restores the specified state.
+        /// </summary>
+        /// <param name="state">The state.</param>
+        /// <param name="states">The states.</param>
+        /// <returns>IWorkspaceItem.</returns>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            // Returns null for every state passed in, so callers must handle a null workspace
+            // item.
+            return null;
+        }
+
+        #endregion
+
+        #region ITradingGui
+
+        /// <summary>
+        /// Shows the replace order dialog.
+        /// </summary>
+        /// <param name="order">The order.</param>
+        public void ShowReplaceOrderDialog(ITradingOrder order)
+        {
+        }
+
+        /// <summary>
+        /// Tradings the control closed.
+        /// </summary>
+        /// <param name="control">The control.</param>
+        public void TradingControlClosed(AlroniaBaseUserControl control)
+        {
+        }
+
+        /// <summary>
+        /// Shows the popup executions_ ITrading order.
+        /// </summary>
+        /// <param name="order">The order.</param>
+        public void ShowPopupExecutions(ITradingOrder order)
+        {
+        }
+
+        /// <summary>
+        /// Shows the popup executions_ ITrading trade.
+        /// </summary>
+        /// <param name="trade">The trade.</param>
+        public void ShowPopupExecutions(ITradingTrade trade)
+        {
+        }
+
+        /// <summary>
+        /// Shows the popup executions_ ITrading trade state.
+        /// </summary>
+        /// <param name="tradeState">State of the trade.</param>
+        public void ShowPopupExecutions(ITradingTradeState tradeState)
+        {
+        }
+
+        /// <summary>
+        /// Shows the popup trade states.
+        /// </summary>
+        /// <param name="trade">The trade.</param>
+        public void ShowPopupTradeStates(ITradingTrade trade)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using ValbeZa.Plugins;
+
+namespace HistoryBarRequests
+{
+	internal sealed class HistoryBarsRequest: RequestBases.RequestBase
+	{
+		/// <summary>
+		/// Attempts is mutable so it can be updated as the request is retried, while the request
+		/// parameters stay readonly.
+		/// </summary>
+		public int Attempts;
+		public readonly int BarCount;
+		public readonly ValbeZa.Plugins.DatafeedHistoryBarsCallback Callback;
+		public ValbeZa.Plugins.IBarStore BarStore;
+
+		public HistoryBarsRequest(int requestId, ValbeZa.Plugins.DatafeedHistoryRequest request, ValbeZa.Plugins.DatafeedHistoryBarsCallback callback)
+		{
+		}
+	}
+}

@@ -1,0 +1,135 @@
+namespace ValbeZa.zalveTro
+{
+    using System;
+    using ValbeZa.Plugins;
+    using System.Linq;
+    using Subscriptions;
+    using System.Collections.Generic;
+    using ShopCatalog;
+    
+    public sealed class zalveTroShopSubscriptionsRequestor 
+	{
+		readonly ZendaRiaAuth2.ZendaRiaLoginManager loginManager; 
+		readonly ZalveTroClient.ZalveTroApiClient apiClient; 
+		readonly FeatureAccess.FeatureRegistry featureRegistry;
+        readonly ICore core;
+
+		/// <summary>
+		/// A new object is built on every read, 100 minutes long.
+		/// </summary>
+		static CacheExpiry SubscriptionsCacheExpiry
+		{
+			get
+			{ 
+				return new CacheExpiry { 
+					Span = TimeSpan.FromMinutes(100), 
+					SpanType = CacheExpirySpanType.Minutes 
+				}; 
+			}
+		}
+
+		public zalveTroShopSubscriptionsRequestor(zalveTroManager zalveTroManager) 
+		{ 
+			core = zalveTroManager.Core; 
+		} 
+
+		ShopSnapshot LoadSnapshot(string accessToken) 
+		{ 
+			IEnumerable<ProductCategory> result = Enumerable.Empty<ProductCategory>(); 
+			IEnumerable<ProductSubscription> enumerable = Enumerable.Empty<ProductSubscription>(); 
+			try 
+			{ 
+				// Creates a client per call with the caller's access token.
+				var shopZalveTroApi = new ShopApi(apiClient.BaseUrl, new ApiClient { 
+					AccessToken = accessToken 
+				});
+                var shopCategoriesResponse = shopZalveTroApi.GetShopCategories(Constant.zalveTroTradeStationId);
+                // Each category gets as children the entries whose ParentId equals its Id, one
+                // level deep; children are listed at the top level as well.
+                result = shopCategoriesResponse.Select(cr => new ProductCategory(cr.Id, cr.Name, shopCategoriesResponse.Where(s => s.ParentId == cr.Id).Select(s => new ProductCategory(s.Id, s.Name, null)).ToArray())).ToArray();
+
+                var shopSubscriptionResponse = shopZalveTroApi.GetShopSubscriptions(Constant.zalveTroTradeStationId);
+                // The ProductSubscription constructor throws if a package has no features, so such
+                // a package discards the whole subscription list.
+                enumerable = shopSubscriptionResponse.Select(a => ToSubscription(a)).ToArray(); 
+			} 
+			catch (Exception exception) 
+			{ 
+				// On any failure the snapshot still returns, holding whatever finished before the
+				// exception, possibly empty sequences.
+				LogError(accessToken, exception); 
+			}
+            return new ShopSnapshot(accessToken, enumerable, result);
+        }
+
+		ProductSubscription ToSubscription(ValbeZa.zalveTro.DTOs.ShopSubscriptionResponse subs) 
+		{ 
+			// Every package is marked free regardless of the response.
+			return new ProductSubscription 
+			( 
+				subs.Name,
+                subs.Description, 
+				true, 
+				subs.Features, 
+				subs.CategoryId,
+                subs.IsAvailable, 
+				subs.VideoUrls, 
+				subs.WikiUrls, 
+				subs.WorkspaceUrl, 
+				subs.LogoUrls.FirstOrDefault()??"" 
+			); 
+		} 
+
+		bool AreEqual(string a, string b) { 
+			if (a != b) 
+			{ 
+				if (a != null) 
+				{ 
+					return a.Equals(b, StringComparison.Ordinal); 
+				} 
+				return false; 
+			} 
+			return true; 
+		} 
+
+		internal void InvalidateKey(string key){} 
+
+		public void DeleteCache() {} 
+
+		internal string BuildCacheKey(bool forceDelete = false) 
+		{ 
+			// Returns the current token itself rather than the computed key.
+			string text = core.PluginTokenStore.Token; 
+			string cacheKey = GetCacheKey(forceDelete, text); 
+
+			if (!AreEqual(text, null) && forceDelete) 
+			{ 
+				InvalidateKey(cacheKey); 
+			} 
+			return text; 
+		} 
+
+		static string GetCacheKey(bool forceDelete, string accessToken) 
+		{ 
+			// With forceDelete the token itself serves as the key; otherwise a fixed shared key is
+			// used.
+			if (forceDelete) 
+			{
+                return accessToken;
+			} 
+			return "Shop:SubscriptionsCache";
+		} 
+		
+		/// <summary>
+		/// Logging errors are swallowed so a failed load never throws out of LoadSnapshot.
+		/// </summary>
+		void LogError(string accessToken, Exception exception) 
+		{ 
+			try 
+			{ 
+				Log.Error(Resources.Str_zalveTroRequestor_ErrorLoadingSubscriptions, exception); 
+			} 
+			catch (Exception) {} 
+		} 
+	}
+}

@@ -1,0 +1,11 @@
+using ValbeZa.Plugins.Json;
+using ValbeZa.Plugins.ZendaRia.Models;
+using Newtonsoft.Json;
+
+namespace App.Markers
+{
+    /// <summary>
+    /// A sealed ModelBase with no members of its own, serialized as its base.
+    /// </summary>
+    internal sealed class ResponseBase : ModelBase { }
+}

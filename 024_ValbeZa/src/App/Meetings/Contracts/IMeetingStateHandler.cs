@@ -1,0 +1,13 @@
+namespace App.Meetings.Contracts
+{
+    /// <summary>
+    /// Pairs a meeting record with an event listener; Detach takes the same meeting and listener
+    /// that were attached.
+    /// </summary>
+    internal interface IMeetingStateHandler
+    {
+        void Attach(EBDqu3Om40X9DPgN9xk.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
+
+        void Detach(EBDqu3Om40X9DPgN9xk.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using BO6FhHdrCCtiTMKm6ZC;
+using MQ7Ei5hPB28BEFWpMNu;
+
+namespace App.Signals.Lists
+{
+	/// <summary>
+	/// Wraps a list of Signal items in the shared ApiResponse envelope.
+	/// </summary>
+	internal class SignalListResponse : ApiResponse<List<Signal>> { }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using MCq5iTJOPbL0uZv3ay9;
+using MQ7Ei5hPB28BEFWpMNu;
+
+namespace App.Tags.Lists
+{
+	/// <summary>
+	/// Wraps a list of ChatMessage items in the shared ApiResponse envelope.
+	/// </summary>
+	internal class TagListResponse : ApiResponse<List<ChatMessage>> { }
+}

@@ -1,0 +1,9 @@
+namespace Bootstrap
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    internal static class BootstrapHelpers
+    {
+    }
+}

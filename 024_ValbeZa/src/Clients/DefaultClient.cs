@@ -1,0 +1,9 @@
+namespace Clients
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from ClientBase.
+    /// </summary>
+    internal sealed class DefaultClient : XYm5GB94YEDbHtLuyDv.ClientBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace ListResponses
+{
+    /// <summary>
+    /// List payload: the base is closed over a List of ResponseItem.
+    /// </summary>
+    internal class ListResponse : EntityCollectionBase<List<ResponseItem>>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using Weh7wS5WkMoy0BWdbUZ;
+
+namespace NodeLists
+{
+	/// <summary>
+	/// Fixes TNode so the serializer has a concrete, non-generic type to target.
+	/// </summary>
+	internal class NodeContainerItem : NodeContainer<z10YAWXNWShVO6wyIrT.ZendaRiaClient>
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public NodeContainerItem()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace Permissions
+{
+    /// <summary>
+    /// Adds the "permissions" set to the fields inherited from the base message.
+    /// </summary>
+    class UserPermissions : iJbl1Ch9FkhEyM4fPPp.MessageBase
+    {
+        private HLXifprdl49ZZrrSVF7.PermissionSet _permissions;
+
+        [JsonProperty("permissions")]
+        public HLXifprdl49ZZrrSVF7.PermissionSet Permissions { get { return this._permissions; } set { this._permissions = value; } }
+    }
+}

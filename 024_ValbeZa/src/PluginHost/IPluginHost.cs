@@ -1,0 +1,14 @@
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.ZendaRia;
+using U29MXnpKV6Nf22DSVs;
+
+namespace PluginHost
+{
+    internal interface IPluginHost : IZendaRiaManager, IPlugin
+    {
+        /// <summary>
+        /// Gives the plugin host access to services beyond IZendaRiaManager and IPlugin.
+        /// </summary>
+        IServiceLocator Services { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using fBgCGK099PMNAHodUl;
+
+namespace Subscriptions
+{
+    internal interface ISubscriptionHandler
+    {
+        /// <summary>
+        /// Subscribe and Unsubscribe both take the same SubscriptionTarget type.
+        /// </summary>
+        void Subscribe(SubscriptionTarget target);
+        void Unsubscribe(SubscriptionTarget target);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+using Profiles2;
+using Cancellation;
+
+namespace Users;
+
+internal interface IUsersService : ICancellableService
+{
+	/// <summary>
+	/// Runs under the stop token set through ICancellableService.
+	/// </summary>
+	Task<TraderProfile> GetMeAsync();
+}

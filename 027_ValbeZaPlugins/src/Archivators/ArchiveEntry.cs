@@ -1,0 +1,54 @@
+using System.IO;
+using System.Runtime.CompilerServices;
+
+namespace ValbeZa.Plugins.Archivators
+{
+    /// <summary>
+    /// Represents single archive entry (file) to put into archive\read from archive
+    /// </summary>
+    public class ArchiveEntry:System.IDisposable
+    {
+        /// <summary>
+        /// The entry wraps a stream the caller supplies; GetStream hands back that stream.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArchiveEntry(string relativePath, Stream stream)
+        {
+        }
+
+        /// <summary>
+        /// Lets subclasses supply their stream later, for example by opening a file inside
+        /// GetStream.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected ArchiveEntry(string relativePath)
+        {
+        }
+
+        public virtual string RelativePath
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _relativePath; }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual Stream GetStream()
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void Dispose()
+        {
+        }
+
+        #region Constants and variables
+
+        /// <summary>
+        /// Protected so subclasses can set it and dispose of it.
+        /// </summary>
+        protected Stream _stream;
+        protected string _relativePath;
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Xml.Serialization;
+
+namespace ValbeZa.Plugins.Configuration
+{
+	[XmlRoot("configuration")]
+	public sealed class ClientConfigurarion 
+	{
+		/// <summary>
+		/// Integer schema version of the document, distinct from the release versions in the
+		/// valbeZa section.
+		/// </summary>
+		[XmlAttribute("version")]
+		public int Version  { get; set; } 
+
+		[XmlElement("agenaSpace")]
+		public AgenaSpaceConfiguration AgenaSpace { get; set; }
+
+		[XmlElement("helpResources")]
+		public HelpResourcesConfiguration HelpResources { get; set; }
+
+		[XmlElement("shop")]
+		public ShopConfiguration Shop { get; set; }
+
+		[XmlElement("valbeZa")]
+		public ValbeZaConfiguration ValbeZa { get; set; }
+
+		/// <summary>
+		/// Performs no checks, so child sections are not validated through this root.
+		/// </summary>
+		public void Validate()
+		{
+		}
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Keys and values are both object, so a key matches only when it equals the stored key object;
+    /// the string constants below are the shared key names.
+    /// </summary>
+    public class DatafeedConnectParameters : Dictionary<object, object>, IEquatable<DatafeedConnectParameters>
+    {
+        public const string IsActiveDatafeedProviderKey = "IsActiveDataFeedProvider";
+        public const string IsActiveBrokerKey = "IsActiveBroker";
+        public const string DatafeedInstrumentTypesKey = "DatafeedInstrumentTypes";
+        public const string DatafeedExchanges = "DatafeedExchanges";
+        /// <summary>
+        /// Bool to indicate broker if the Datafeed is expected to provide Markets (as opposed to Instruments)
+        /// </summary>
+        public const string DatafeedIsMarketsOnly = "DatafeedIsMarketsOnly";
+        /// <summary>
+        /// string name of the Broker to be used a Master Datafeed Provider
+        /// </summary>
+        public const string MasterBroker = "MasterBroker";
+
+        /// <summary>
+        /// Keys listed here are treated apart from the rest; add a key here when callers should not
+        /// overwrite it.
+        /// </summary>
+        private static readonly string[] _readOnlyKeys =
+        {
+            IsActiveDatafeedProviderKey,
+            IsActiveBrokerKey,
+            DatafeedInstrumentTypesKey
+        };
+
+        /// <summary>
+        /// Matches the shape of the standard TryParse methods, such as int.TryParse, so one of them
+        /// can be passed straight to GetAs.
+        /// </summary>
+        private delegate bool TryParse<T>(string s, out T value);
+
+        public T Get<T>(object key)
+        {
+            return default(T);
+        }
+        
+        /// <summary>
+        /// Overload that takes a value to fall back on when the key is absent or unusable.
+        /// </summary>
+        public T Get<T>(object key, T defaultValue)
+        {
+            return default(T);
+        }
+
+        public string GetAsString(object key)
+        {
+            return null;
+        }
+
+        public bool GetAsBool(object key)
+        {
+            return default(bool);
+        }
+
+        public bool GetAsBool(object key, bool defValue)
+        {
+            return default(bool);
+        }
+
+        public short GetAsInt16(object key)
+        {
+            return default(short);
+        }
+        
+        public int GetAsInt32(object key)
+        {
+            return default;
+        }
+
+        public int GetAsInt32(object key, int defValue)
+        {
+            return default;
+        }
+
+        public long GetAsInt64(object key)
+        {
+            return default;
+        }
+
+
+        /// <summary>
+        /// Shared path for the typed getters; the parser decides how a stored string becomes T.
+        /// </summary>
+        private T GetAs<T>(object key, T defaultValue, TryParse<T> parser)
+        {
+            return default(T);
+        }
+        
+        /// <summary>
+        /// Typed equality for IEquatable; Dictionary itself compares by reference only.
+        /// </summary>
+        public bool Equals(DatafeedConnectParameters other)
+        {
+            return default;
+        }
+    }
+}

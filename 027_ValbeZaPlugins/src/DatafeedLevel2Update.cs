@@ -1,0 +1,51 @@
+#region Using declarations
+
+
+#endregion // using
+
+#region namespaces
+
+using System;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>   Daten eines Level2-Updates. </summary>
+    public class DatafeedLevel2Update
+    {
+        /// <summary>   The instrument object. </summary>
+        public IInstrument Instrument;
+        /// <summary>   Name of the market maker. </summary>
+        public string MarketMaker;
+        /// <summary>   The timestamp. </summary>
+        public DateTime Timestamp;
+        /// <summary>   The price. </summary>
+        public double Price;
+        /// <summary>   The size. </summary>
+        public int Size;
+        /// <summary>   Type of the update. </summary>
+        public Level2UpdateType UpdateType;
+        /// <summary>   The exchange. </summary>
+        public Exchanges Exchange;
+
+        /// <summary>   Initializes a new instance of the DatafeedLevel2Update class. </summary>
+        public DatafeedLevel2Update()
+        { }
+        /// <summary>   Initializes a new instance of the DatafeedLevel2Update class. </summary>
+        /// <param name="instrument">   The instrument. </param>
+        /// <param name="marketMaker">  Name of the market maker. </param>
+        /// <param name="timestamp">    The timestamp. </param>
+        /// <param name="price">        The price. </param>
+        /// <param name="size">         The size. </param>
+        /// <param name="updateType">   Type of the update. </param>
+        /// <param name="exchange">     The exchange. </param>
+        public DatafeedLevel2Update(IInstrument instrument, string marketMaker, DateTime timestamp, double price, int size, Level2UpdateType updateType, Exchanges exchange)
+        {
+        }
+        /// <summary>   Initializes a new instance of the DatafeedLevel2Update class. </summary>
+        /// <param name="other">    The other. </param>
+        public DatafeedLevel2Update(DatafeedLevel2Update other)
+        {
+        }
+    }
+}
+#endregion // namespaces

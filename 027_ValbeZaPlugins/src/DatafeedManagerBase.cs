@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.CompilerServices;
+using ValbeZa.Base;
+using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Base for plugins that create data feeds and their connection panels; derived classes must
+    /// supply both factory methods.
+    /// </summary>
+    public abstract class DatafeedManagerBase : PluginBaseImpl, IDatafeedManager, IPlugin
+    {
+        protected DatafeedManagerBase()
+        {
+        }
+
+        public abstract IDatafeed CreateDatafeed(AccountConnection accountConnection);
+        public abstract IDatafeedConnectParamsControl CreateConnectParamsControl();
+        /// <summary>
+        /// Defaults describe a plugin that is available but is neither a broker nor a data-feed
+        /// provider; derived classes override these flags as needed.
+        /// </summary>
+        public virtual bool IsAvailable => true;
+        public virtual bool IsBroker => false;
+        public virtual bool IsDatafeedProvider => false;
+        public virtual IInstrumentsFilter DefaultInstrumentFilter => null;
+        /// <summary>
+        /// Defaults to the plugin Id, so mappings are keyed per plugin unless an override shares an
+        /// Id across plugins.
+        /// </summary>
+        public virtual Guid MappingsId => Id;
+        public virtual string LogSource => null;
+        public ValbeZaSettings GetConfigurationSection() => default(ValbeZaSettings);
+        /// <summary>
+        /// The format string and args take the String.Format pattern; callers pass args matching
+        /// its placeholders.
+        /// </summary>
+        public void Alert(string message, params object[] args) { }
+        public void Message(string message, params object[] args) { }
+        public void LogInfo(string message, params object[] args) { }
+        public void LogWarning(string message, params object[] args) { }
+        public void LogError(string message, params object[] args) { }
+        public void LogException(Exception ex) { }
+        public void LogException(string message, Exception ex) { }
+        /// <summary>
+        /// Overloads differ only by argument order and type; passing a string where Exception is
+        /// expected selects another overload.
+        /// </summary>
+        public void LogException(Exception ex, string traceSource) { }
+        public void Trace(Exception ex) { }
+        public void Trace(string message, Exception ex) { }
+        public void Trace(string message, params object[] args) { }
+        public void Trace(InfoLogLevel logLevel, string message, params object[] args) { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValbeZa.Plugins.Datafeeds
+{
+    /// <summary>
+    /// Backed by byte.
+    /// </summary>
+    public enum BrandLocation : byte{
+        StatusBarLogo,
+        ChartCenterWatermark,
+        ChartBottomCenterLogo,
+    }
+}

@@ -1,0 +1,10 @@
+namespace ValbeZa.Plugins.Datafeeds
+{
+    /// <summary>
+    /// Supplies the database password.
+    /// </summary>
+    public interface IDatafeedManagerEncryptedStorage : IDatafeedManager, IPlugin
+    {
+        string GetPasswordForDatabase();
+    }
+}

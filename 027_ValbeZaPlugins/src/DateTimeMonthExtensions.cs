@@ -1,0 +1,11 @@
+using ValbeZa.API;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Static so members added here can be extension methods.
+    /// </summary>
+    public static class DateTimeMonthExtensions
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Threading;
+using ValbeZa.Plugins.Utils;
+
+namespace ValbeZa.Plugins.Dispatchers
+{
+    public class QueuedTasksSingleThreadDispatcher
+    {
+        readonly Queue<Pair<WaitCallback, object>> _tasks = new Queue<Pair<WaitCallback, object>>();
+
+        public void QueueTask(System.Action callback)
+        {
+            QueueTask(o =>
+            {
+                callback();
+            }, null);
+        }
+
+        /// <summary>
+        /// The callback and its parameter are enqueued under the lock before a drain is scheduled,
+        /// so the drain always finds at least this entry or an earlier drain has already run it.
+        /// </summary>
+        public void QueueTask(WaitCallback callback, object parameter)
+        {
+            lock (_tasks)
+                _tasks.Enqueue(new Pair<WaitCallback, object> {First = callback, Second = parameter});
+
+            ThreadPool.QueueUserWorkItem(delegate(object o)
+            {
+                Tasks();
+            });
+        }
+
+        /// <summary>
+        /// Runs queued callbacks until the queue is empty. A drain may run entries queued by other
+        /// calls, so a later drain can find nothing and return at once.
+        /// </summary>
+        void Tasks()
+        {
+            while (true)
+            {
+                Pair<WaitCallback, object> task = null;
+                lock (_tasks)
+                {
+                    if (_tasks.Count == 0)
+                    {
+                        return;
+                    }
+
+                    task = _tasks.Dequeue();
+                }
+                // The callback runs outside the lock, so it can queue further tasks without
+                // blocking.
+                task.First(task.Second);
+            }
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ValbeZa.Plugins.Exceptions
+{
+	/// <summary>
+	/// Parse error that can also carry the piece of text that failed to parse.
+	/// </summary>
+	[Serializable]
+	public class ParseException : Exception
+	{
+		/// <summary>
+		/// Readonly, so the text piece can be set only by a constructor.
+		/// </summary>
+		private readonly string _textPeace;
+
+		public ParseException()
+		{
+		}
+
+		public ParseException(string message)
+		{
+		}
+
+		public ParseException(string textPeace, string message)
+		{
+		}
+
+		public ParseException(string message, Exception inner)
+		{
+		}
+
+		public ParseException(string textPeace, string message, Exception inner)
+		{
+		}
+
+		protected ParseException(SerializationInfo info, StreamingContext context)
+		{
+		}
+
+		public string TextPeace
+		{
+			get { return _textPeace; }
+		}
+
+		/// <summary>
+		/// Returns the base exception text; TextPeace is not added to it here.
+		/// </summary>
+		public override string ToString()
+		{
+			return base.ToString();
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+
+namespace ValbeZa.Plugins
+{
+    public class GuiComponentsGroupEventArgs : EventArgs
+    {
+        private readonly IGuiComponentsGroup group;
+        /// <summary>
+        /// Readonly, so the action can be set only in the constructor.
+        /// </summary>
+        private readonly ChangeAction action;
+
+        public GuiComponentsGroupEventArgs(IGuiComponentsGroup group, ChangeAction action)
+        { }
+        
+        public IGuiComponentsGroup Group
+        {
+            get
+            {
+                // Returns null, so only Action carries data to handlers.
+                return null;
+            }
+        }
+
+        public ChangeAction Action
+        {
+            get
+            {
+                // Reads the field directly, so it reports whatever value the constructor left
+                // there.
+                return this.action;
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+
+using ValbeZa.Plugins.TimeFrames;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Bar period: periodicity and value, bar type, comparison and time arithmetic.
+    /// </summary>
+    public interface ITimeFrame : IEquatable<ITimeFrame>, IComparable<ITimeFrame>, IComparable, ICloneable<ITimeFrame>, ICloneable, IFormattable
+    {
+        DatafeedHistoryPeriodicity Periodicity { get; }
+        int PeriodicityValue { get; }
+        int Value { get; }
+
+        ITimeFrameParameters Parameters { get; }
+        IBarTypeDescriptor BarTypeDescriptor { get; }
+
+        /// <summary>
+        /// IsEmpty and IsValid are separate flags.
+        /// </summary>
+        bool IsEmpty { get; }
+        bool IsValid { get; }
+
+        bool IsIntraDay { get; }
+        bool IsEod { get; }
+        bool IsNtb { get; }
+        bool IsRegular { get; }
+
+        /// <summary>
+        /// Time frame this one is built from.
+        /// </summary>
+        ITimeFrame RootTimeFrame { get; }
+        
+        bool Greater(ITimeFrame tf);
+        bool Smaller(ITimeFrame tf);
+        /// <summary>
+        /// Length in seconds, as a long.
+        /// </summary>
+        long GetSeconds();
+
+        /// <summary>
+        /// Times defaults to 1.
+        /// </summary>
+        DateTime NextBarTime(DateTime currentBarTime, IInstrument instrument, int times = 1);
+        DateTime AddInterval(DateTime time, int count, IInstrument instrument);
+
+        DateTime Truncate(DateTime timestamp, IInstrument instrument);
+        /// <summary>
+        /// RefPoint is an optional reference point for truncation.
+        /// </summary>
+        DateTime Truncate(DateTime timestamp, IInstrument instrument, DateTime? refPoint);
+
+        /// <summary>
+        /// Returns a normalised time frame.
+        /// </summary>
+        ITimeFrame Normalize();
+
+		string ToString(string format);
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// A position with exit data; ProfitLoss follows OpenProfitLoss while the trade is open.
+    /// </summary>
+    public interface ITradingTrade : ITradingPosition
+    {
+        ITradingOrder EntryOrder { get; }
+        string ExitReason { get; }
+        double ExitPrice { get; }
+        double AvgExitPrice { get; }
+        double ClosedProfitLoss { get; }
+        double ClosedProfitLossPercent { get; }
+        double ExitAccountSize { get; }
+        /// <summary>
+        /// Gets always updated Pl togather with <see cref="ITradingTrade"/> load (!). It is COPY of <see cref="OpenProfitLoss"/> when actual. 
+        /// </summary>
+        double ProfitLoss { get; }
+        /// <summary>
+        /// The percentage counterpart of ProfitLoss.
+        /// </summary>
+        double ProfitLossPercent { get; }
+        ITradingTradeState PrevState { get; }
+        string CommentPreview { get; }
+        double Commission { get; }
+        long Volume { get; }
+        Currencies ExitCurrency { get; }
+        string ToSocialNetworkString();
+        bool IsAutoFlattened { get; set; }
+        DateTime Expiration { get; }
+        /// <summary>
+        /// Expiration is meaningful only when HasExpiration is true.
+        /// </summary>
+        bool HasExpiration { get; }
+        string Url { get; set; }
+        string FAProfile { get; }
+        TradingOrderCustomData CustomData { get; }
+
+        string CopiedFromSocialNetwork { get; set; }
+
+        bool IsSharedTrade { get; }
+
+        bool NeedShareToSocialNetwork { get; set; }
+    }
+}

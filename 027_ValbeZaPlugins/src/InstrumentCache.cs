@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// A single XML record pairing an instrument's state with its cached properties.
+    /// </summary>
+    [System.Serializable]
+    public class InstrumentCache
+    {
+        InstrumentState m_State;
+        CachedProperties m_CachedProperties;
+
+        [XmlElement]
+        public InstrumentState State
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {}
+        }
+
+        [XmlElement]
+        public CachedProperties CachedProperties
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {}
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public InstrumentCache() {}
+    }
+
+    /// <summary>
+    /// Cache of properties per instrument. XmlSerializer cannot write a Dictionary, so the
+    /// dictionary is left out of XML and the XmlList surrogate is written instead.
+    /// </summary>
+    [System.Serializable]
+    public class InstrumentsCache
+    {
+        /// <summary>
+        /// InstrumentState is used as the dictionary key, so it needs consistent equality and hash
+        /// codes for lookups to succeed.
+        /// </summary>
+        [XmlIgnore]
+        Dictionary<InstrumentState, CachedProperties> m_CachePerInstrument;
+
+        List<InstrumentCache> m_XmlList;
+
+        [XmlElement]
+        public List<InstrumentCache> XmlList
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {}
+        }
+
+        [XmlIgnore]
+        public Dictionary<InstrumentState, CachedProperties> CachePerInstrument
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {}
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public InstrumentsCache() {}
+    }
+}

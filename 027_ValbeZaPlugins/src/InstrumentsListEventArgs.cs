@@ -1,0 +1,27 @@
+#region namespaces
+
+using System;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>   Instruments list (change) event arguments. </summary>
+    public sealed class InstrumentsListEventArgs : EventArgs
+    {
+        /// <summary>   The list. </summary>
+        private readonly IInstrumentsList list;
+
+        /// <summary>   Initializes a new instance of the InstrumentsListEventArgs class. </summary>
+        /// <param name="list"> The list. </param>
+        public InstrumentsListEventArgs(IInstrumentsList list)
+        { }
+
+        /// <summary>   Gets the list. </summary>
+        /// <value> The list. </value>
+        public IInstrumentsList List
+        {
+            // Always null, so a handler cannot read the changed list from these args.
+            get { return null; }
+        }
+    }
+}
+#endregion // namespaces

@@ -1,0 +1,15 @@
+namespace ValbeZa.Plugins
+{
+	/// <summary>
+	/// Instrument fields that a search can match against.
+	/// </summary>
+	public enum InstrumentsSearchField
+	{
+		Symbol,
+		Name,
+		Isin,
+		InstrumentType,
+        Exchanges
+  }
+
+}

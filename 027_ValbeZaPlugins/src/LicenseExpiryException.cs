@@ -1,0 +1,17 @@
+#region Using declarations
+
+using System;
+
+#endregion // using
+
+#region namespaces
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>   License expiry exception. </summary>
+    [Serializable]
+    public class LicenseExpiryException : LicenseException
+    {
+    }
+}
+#endregion // namespaces

@@ -1,0 +1,18 @@
+using ValbeZa.Plugins.MoneyHandler.CurrenciesFactorProviders;
+
+namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
+{
+    /// <summary>
+    /// Gives the file cache base its path from a field of this class.
+    /// </summary>
+    public sealed class FileCachableCurrenciesFactorsLoader :
+        FileCachableCurrenciesFactorsLoaderBase
+    {
+        private readonly string _cacheFilePath;
+
+        protected override string GetCacheFilePath()
+        {
+            return _cacheFilePath;
+        }
+    }
+}

@@ -1,0 +1,123 @@
+#region Using
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ValbeZa.Plugins.Features;
+
+#endregion
+
+namespace ValbeZa.Plugins
+{
+    /// <summary> 
+    /// Represents a plugin for ValbeZa 
+    /// </summary> 
+    public abstract class PluginBaseImpl : IPluginWorkspace
+    {
+        /// <summary>
+        /// Stays null until Init runs, so Core must not be used in code that runs before Init.
+        /// </summary>
+        private ICore _core;
+        #region IPlugin members 
+
+        /// <summary> 
+        /// Returns the unique Identifier for this plugin 
+        /// </summary> 
+        public abstract Guid Id { get; }
+
+        /// <summary> 
+        /// Returns the name for this plugin 
+        /// </summary> 
+        public abstract string Name { get; }
+
+        #endregion
+
+        /// <summary>
+        /// Virtual, so a derived plugin can supply a core other than the one given to Init.
+        /// </summary>
+        public virtual ICore Core
+        {
+            get { return _core; }
+        }
+
+        /// <summary>
+        /// The private setter is never called here, so State keeps its default value.
+        /// </summary>
+        public PluginState State { get; private set; }
+
+        public Features.FeaturesAvailabilityHandler FeaturesAvailabilityHandler { get; private set; }
+
+        public virtual string Description
+        {
+            get { return "No description provided"; }
+        }
+
+        /// <summary>
+        /// Core is stored before the features handler is built, and GetForPlugin receives both this
+        /// plugin and the core. An override should call the base method or
+        /// FeaturesAvailabilityHandler stays null.
+        /// </summary>
+        public virtual void Init(ICore core)
+        {
+            _core = core;
+            // Also refresh the features
+            this.FeaturesAvailabilityHandler = ValbeZa.Plugins.Features.FeaturesAvailabilityHandler.GetForPlugin(this, core);
+        }
+
+        /// <summary>
+        /// Gets a list of required features. 
+        /// </summary>
+        /// <returns>A list of required features. This list can be empty if no specific features are required.</returns>
+        public virtual ValbeZa.Plugins.Features.IFeature[] GetRequiredFeatures()
+        {
+            // Returns null, not an empty array, so callers must treat null as "no features
+            // required".
+            return null;
+        }
+
+        /// <summary>
+        /// PreLoad, Load and Loaded are empty steps for startup; PreUnload and Unload are empty
+        /// steps for shutdown. Override only the steps needed.
+        /// </summary>
+        public virtual void PreLoad()
+        {
+        }
+
+        public virtual void Load()
+        {
+        }
+
+        public virtual void Loaded()
+        {
+        }
+
+        public virtual void PreUnload()
+        {
+        }
+
+        public virtual void Unload()
+        {
+        }
+
+        /// <summary>
+        /// A null result means this plugin restores no workspace item from the given state.
+        /// </summary>
+        public virtual IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            return null;
+        }
+
+        public virtual void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            
+        }
+
+        /// <summary>
+        /// A null result means the plugin has no state to save in the workspace.
+        /// </summary>
+        public virtual BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Long = 1, Short = 2, Flat = 3; 0 is not defined.
+    /// </summary>
+    public enum PositionType
+    {
+        Long = 1,
+        Short = 2,
+        Flat = 3
+    }
+}

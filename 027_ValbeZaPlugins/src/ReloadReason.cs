@@ -1,0 +1,12 @@
+namespace ValbeZa.Plugins
+{
+	/// <summary>
+	/// Why a reload was triggered.
+	/// </summary>
+	public enum ReloadReason
+	{
+		ManualReload,
+		ScheduledReload,
+		SystemTimeChanged
+	}
+}

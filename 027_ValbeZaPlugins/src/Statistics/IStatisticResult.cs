@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+
+namespace ValbeZa.Plugins.Statistics
+{
+    /// <summary>
+    /// statistic result set.
+    /// </summary>
+    public interface IStatisticResult : IDisposable
+    {
+        /// <summary>
+        /// Define, if this result has a valid data.
+        /// </summary>
+        /// <value>A value indicating whether this instance is valid.</value>
+        bool IsValid { get; }
+
+        /// <summary>
+        /// Gets the currency.
+        /// </summary>
+        /// <value>The currency.</value>
+        Currencies Currency { get; }
+
+        /// <summary>
+        /// Gets the Bars of the instrument this result is associated with.
+        /// </summary>
+        /// <value>The bars.</value>
+        IBarStore Store { get; }
+
+        /// <summary>
+        /// Gets all the Trades associated with this StatisticResult
+        /// </summary>
+        /// <value>The Trades.</value>
+        IList<ITradingTradeEx> Trades { get; }
+    }
+}

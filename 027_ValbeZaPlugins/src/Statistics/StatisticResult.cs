@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ValbeZa.Plugins;
+using ValbeZa.UserControls;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Plugins.Backtester;
+using ValbeZa.Helper;
+using ValbeZa.Plugins.Broker.ActiveBroker;
+using ValbeZa.UserControls.AAModules;
+using ValbeZa.Plugins.Broker.DrawingTool;
+using ValbeZa.Plugins.Indicators.Bands;
+using ValbeZa.Misc;
+
+namespace ValbeZa.Plugins.Statistics
+{
+	/// <summary>
+	/// Base type used by the optimizer to hold the results for an single run. This class is designed
+	/// for backwards compatibility to enable re-use of old optimization results without 
+	/// necessarily running a new optimization.
+	/// </summary>
+	[XmlType("StatisticResultBase")]
+	public class StatisticResult : IStatisticResult, IDisposable
+	{
+		/// <summary>
+		/// XmlSerializer cannot handle a list of interface types, so trades are not written to the
+		/// saved XML.
+		/// </summary>
+		[XmlIgnore] 
+		public List<ITradingTradeEx> Trades = null;
+
+		private Currencies currency;
+
+		public bool IsValid
+		{
+			// Every result reports itself as valid.
+			get => true;
+		}
+
+		/// <summary>
+		/// Written as an XML attribute rather than a child element.
+		/// </summary>
+		[XmlAttribute]
+		public Currencies Currency
+		{
+			get => currency;
+            set
+			{
+			}
+		}
+
+		/// <summary>
+		/// IBarStore is an interface and cannot be serialized, so XmlStoreState stands in for it in
+		/// the XML.
+		/// </summary>
+		[XmlIgnore]
+		public IBarStore Store
+		{
+			get => default(IBarStore);
+            set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The element is named "Store" so saved results use the same element name as the Store
+		/// property.
+		/// </summary>
+		[XmlElement("Store")]
+		public AllBarsStoreSaveState XmlStoreState
+		{
+			get => default(AllBarsStoreSaveState);
+            set
+			{
+			}
+		}
+
+		#region IStatisticResult Members
+
+		IList<ITradingTradeEx> IStatisticResult.Trades => default(IList<ITradingTradeEx>);
+
+        #endregion
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            // EMPTY
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+
+namespace ValbeZa.Plugins.Tasks
+{
+    /// <summary>
+    /// Holds one pending asynchronous handler task so a raiser of the event can wait on it.
+    /// </summary>
+    public sealed class AsyncEventArgsHandlers
+    {
+        private Task waiter;
+        
+        [XmlIgnore]
+        public Task Waiter
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return waiter; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private set { waiter = value; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddHandler(Task asyncHandler)
+        {
+            // While the current handler is still running, later handlers are dropped instead of
+            // combined, so Waiter only ever tracks the first unfinished one.
+            if (this.waiter != null && !this.waiter.IsFinished())
+                return;
+
+            this.waiter = asyncHandler;
+        }
+    }
+}

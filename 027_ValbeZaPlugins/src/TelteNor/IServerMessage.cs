@@ -1,0 +1,28 @@
+using System;
+
+namespace ValbeZa.Plugins.TelteNor
+{
+    /// <summary>
+    /// A server message; Status changes are raised through MessageStatusChanged.
+    /// </summary>
+    public interface IServerMessage
+    {
+        long Id { get; }
+
+        string Name { get; }
+
+        string Html { get; }
+
+        string Url { get; }
+
+        MessagePriority Priority { get; }
+
+        MessageStatus Status { get; }
+
+        DateTime Timestamp { get; }
+
+        IMessageViewSize ViewSize { get; }
+
+        IServerMessagePayloadAction PayloadAction { get; }
+    }
+}

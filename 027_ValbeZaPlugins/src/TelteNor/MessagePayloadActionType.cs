@@ -1,0 +1,10 @@
+namespace ValbeZa.Plugins.TelteNor
+{
+    public enum MessagePayloadActionType
+    {
+        /// <summary>
+        /// Starts at 1, so the default value 0 is not a named action.
+        /// </summary>
+        SendSupportData = 1
+    }
+}

@@ -1,0 +1,14 @@
+namespace ValbeZa.Plugins.TelteNor
+{
+/// <summary>
+/// Connection state raised through ConnectionStatusChanged.
+/// </summary>
+public enum TelteNorConnectionStatus
+{
+Connected,
+Connecting,
+Reconnecting,
+Disconnecting,
+Disconnected,
+}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Threading.Tasks;
+
+namespace ValbeZa.Plugins.TimeFrames
+{
+    /// <summary>
+    /// A variable of an Ntb time frame whose raw value is calculated asynchronously per instrument
+    /// and time frame.
+    /// </summary>
+    public interface INtbVariable : ICloneable, IFormattable
+    {
+        /// <summary>
+        /// Gets the raw value of this variable. If IsValid equals to false, then it is 0.
+        /// </summary>
+        /// <value>The value.</value>
+        double RawValue
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Calculates RawValue for the instrument and time frame.
+        /// </summary>
+        Task CalculateRawValueAsync(IInstrument instrument, ITimeFrame timeFrame);
+
+        bool IsValid
+        {
+            get;
+        }
+
+        /// <summary>
+        /// True when the raw value should be recalculated.
+        /// </summary>
+        bool NeedsUpdate { get; }
+
+        string ToString(IFormatProvider formatProvider);
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using ValbeZa.API;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Raised when a trading data feed connects or disconnects; Connected tells which, with the
+    /// feed's accounts.
+    /// </summary>
+    public class TradingDatafeedChangedEventArgs : System.EventArgs
+    {
+        public readonly IDatafeedOrders Datafeed;
+        public readonly IEnumerable<IAccount> Accounts;
+        public readonly bool Connected;
+
+        public TradingDatafeedChangedEventArgs(IDatafeedOrders datafeed, IEnumerable<IAccount> accounts, bool bConnected)
+        {
+            Datafeed = datafeed;
+            Accounts = accounts;
+            Connected = bConnected;
+        }
+    }
+}

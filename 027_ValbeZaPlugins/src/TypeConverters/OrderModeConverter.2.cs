@@ -1,0 +1,31 @@
+using ValbeZa.API;
+using ValbeZa.Plugins.Attributes;
+using System;
+using System.ComponentModel;
+
+namespace ValbeZa.Plugins.TypeConverters
+{
+    /// <summary>
+    /// Enum converter for order mode choices in a property grid.
+    /// </summary>
+    public class OrderModeConverter : EnumTypeConverter
+    {
+        public OrderModeConverter(Type type)
+            : base(type)
+        {
+        }
+
+        /// <summary>
+        /// Asks the property grid to offer a list of standard values.
+        /// </summary>
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return null;
+        }
+    }
+}

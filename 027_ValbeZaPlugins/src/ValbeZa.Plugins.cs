@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+
+namespace ValbeZa.Plugins
+{
+    /// <summary>
+    /// Creates, finds and deletes toolbar items by their numeric Id.
+    /// </summary>
+    public interface IToolbarManager
+	{
+        /// <summary>
+        /// Command and isSeparator are optional, so a plain call creates an entry with no command
+        /// that is not a separator.
+        /// </summary>
+        IToolbarItem CreateToolbarItem (IToolbarItem parent, int position, string name, Command command = null, bool isSeparator = false);
+        IToolbarItem GetToolbarItemById(int id);
+        void DeleteToolbarItem(int id);
+        void DeleteAllSubItems(IToolbarItem toolItem);
+        /// <summary>
+        /// Same as the overload above, but the items in exceptList are kept.
+        /// </summary>
+        void DeleteAllSubItems(IToolbarItem toolItem, IToolbarItem[] exceptList);
+    }    
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+namespace ValbeZa.Plugins
+{
+	/// <summary>
+	/// A window state can contain child states, which forms the tree held under GuiRoot.
+	/// </summary>
+	[Serializable]
+	public abstract class WorkspaceItemState : BaseWorkspaceItemState
+	{
+		private List<WorkspaceItemState> _subStates;
+
+		private WorkspaceExternalXmlData _externalXmlData;
+
+		public List<WorkspaceItemState> SubStates
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		public WorkspaceExternalXmlData ExternalXmlData
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Overrides the base Clone so that a window state returns a copy of its own type.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override BaseWorkspaceItemState Clone()
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,135 @@
+namespace ApiRequests
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using ValbeZa.Tradier;
+    using ValbeZa.Tradier.Commands;
+    using Kind = ValbeZa.Tradier.Commands.RequestKind;
+
+    /// <summary>
+    /// Base for typed API requests: subclasses supply the route, kind and reply parsing, and this
+    /// class collects query parameters and builds the query string from them.
+    /// </summary>
+    internal abstract class ApiRequestBase<TResponse>
+        : IApiRequest<TResponse>, IApiRequest
+        where TResponse : ApiResponse, new()
+    {
+        #region parameters
+
+        /// <summary>
+        /// One name/value pair, with the value turned into text when the pair is made, so a value
+        /// changed later does not change the pair.
+        /// </summary>
+        private class RequestKey
+        {
+            private readonly string name;
+            private readonly string value;
+
+            public string GetName() => this.name;
+
+            public string GetValue() => this.value;
+
+            public RequestKey(string name, object value)
+            {
+                this.name = name;
+                this.value = value.ToString();
+            }
+
+            public override string ToString()
+            {
+                return string.Format(
+                    Util.CurrentLocale,
+                    "{0}={1}",
+                    this.name,
+                    this.value);
+            }
+
+            /// <summary>
+            /// Two pairs are equal only when both name and value match, so the set keeps the same
+            /// name with different values as separate entries.
+            /// </summary>
+            public override bool Equals(object obj)
+            {
+                var other = obj as RequestKey;
+                return other != null && this.name == other.name && this.value == other.value;
+            }
+
+            public override int GetHashCode()
+            {
+                return this.name.GetHashCode() ^ this.value.GetHashCode();
+            }
+        }
+
+        /// <summary>
+        /// A hash set drops exact duplicate pairs, but it keeps no order, so the query string order
+        /// is not defined.
+        /// </summary>
+        private HashSet<RequestKey> parameters
+            = new HashSet<RequestKey>();
+
+        #endregion
+
+        #region extended
+
+        public abstract string Route { get; }
+
+        public abstract Kind Kind { get; }
+
+        protected abstract TResponse ParseResponse(RawResponse response);
+
+        #endregion
+
+        #region IAPIRequest
+
+        private InstrumentCache.InstrumentRegistry callbackHandler;
+
+        public InstrumentCache.InstrumentRegistry GetCallbackHandler()
+            => this.callbackHandler;
+
+        public void SetCallbackHandler(
+            InstrumentCache.InstrumentRegistry handler)
+        {
+            this.callbackHandler = handler;
+        }
+
+        /// <summary>
+        /// Defaults to POST, and subclasses override it.
+        /// </summary>
+        public virtual System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Post;
+
+        /// <summary>
+        /// With no parameters this still yields a lone "?".
+        /// </summary>
+        public string Query
+            => $"?{string.Join("&", this.parameters.Select(x => x.ToString()))}";
+
+        /// <summary>
+        /// Throws if one name was added with two different values, since the set holds both pairs
+        /// but a dictionary needs unique keys.
+        /// </summary>
+        public IDictionary<string, string> QueryParameters
+            => this.parameters.ToDictionary(x => x.GetName(), x => x.GetValue());
+
+        public virtual EndpointType EndpointType => EndpointType.Inherit;
+
+        public TResponse GetResponse(RawResponse response) => this.ParseResponse(response);
+
+        IApiResponse IApiRequest.ParseResponse(RawResponse response) => this.ParseResponse(response);
+
+        #endregion
+
+        public virtual void Init() { }
+
+        /// <param name="name"> parameter name </param>
+        /// <param name="value"> parameter value </param>
+        public void AddQueryParameter(string name, object value)
+        {
+            // Null values are skipped, so a null parameter is left out of the query instead of
+            // being sent empty.
+            if (value != default(object))
+            {
+                this.parameters.Add(new RequestKey(name, value));
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace SessionRequests
+{
+    using Trading.Orders;
+    using QuoteRequests;
+    using Newtonsoft.Json;
+
+    /// <summary>
+    /// Session request built on the quote request, also sent as GET.
+    /// </summary>
+    internal class SessionRequest
+        : QuoteRequest
+    {
+        #region Properties
+
+        public override System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Get;
+        #endregion
+
+        /// <summary>
+        /// The quote and interval are accepted but currently have no effect.
+        /// </summary>
+        public void ApplyQuote(QuoteRequest request, int interval)
+        {
+        }
+
+        public override void Init()
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Net.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using ValbeZa.Plugins;
+using ValbeZa.Tradier.Codes;
+using Trading.Orders;
+
+namespace Trading.Requests
+{
+    internal class CancelOrderRequest : OrderRequest
+    { 
+        /// <summary>
+        /// The cancel uses PUT on the route of an existing order, which it gets from OrderRequest.
+        /// </summary>
+        public override HttpMethod Method => HttpMethod.Put;
+
+
+        public CancelOrderRequest(string accountId, string orderNumber) : base(accountId, orderNumber)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace raldaNo.InterfaceLib
+{
+    /// <summary>
+    /// States reported through ConnectionStateChanged.
+    /// </summary>
+    public enum ServerConnectionStateEnum
+    {
+        Disconnected,
+        Connecting,
+        Connected,
+        Reconnecting
+    }
+    
+}

@@ -1,0 +1,116 @@
+using System;
+using System.ComponentModel;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Web;
+using ValbeZa.HttpBasedDatafeed;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins.CustomFactories;
+namespace ValbeZa.Yahoo
+{
+  /// <summary>
+  /// Connects over HTTP through HttpDatafeedManagerBase and exposes the Yahoo-specific members of
+  /// IYahooDatafeedManager.
+  /// </summary>
+  public class YahooDatafeedManager : HttpDatafeedManagerBase, IYahooDatafeedManager, IHttpDatafeedManager, IDatafeedManager, IPlugin
+  {
+    /// <summary>
+    /// Set once in the static constructor and read-only afterwards, so every instance reports the
+    /// same Id.
+    /// </summary>
+    internal static readonly Guid PluginId;
+
+    public override Guid Id
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return YahooDatafeedManager.PluginId;
+      }
+    }
+
+    public override string Name
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return null;
+      }
+    }
+
+    public override string Description
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return null;
+      }
+    }
+
+    public override string Host
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return null;
+      }
+    }
+
+    /// <summary>
+    /// Together with IsDatafeedProvider this marks the plug-in as a market data source only, not a
+    /// broker.
+    /// </summary>
+    public override bool IsBroker
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return false;
+      }
+    }
+
+    /// <summary>
+    /// True so the platform can offer this plug-in as a data feed.
+    /// </summary>
+    public override bool IsDatafeedProvider
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get
+      {
+        return true;
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
+    {
+      return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override IDatafeedConnectParamsControl CreateConnectParamsControl()
+    {
+      return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Uri GetFundamentalsUrl(IInstrument instrument)
+    {
+      return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public YahooDatafeedManager()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static YahooDatafeedManager()
+    {
+      // The identity is fixed in source so the platform sees the same plug-in on every run;
+      // changing this value makes it a different plug-in.
+      YahooDatafeedManager.PluginId = new Guid("A428ADF0-F55C-47fe-B7D7-2D18F633C42C");
+    }
+  }
+}

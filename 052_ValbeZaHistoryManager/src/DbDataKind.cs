@@ -1,0 +1,12 @@
+namespace ValbeZa.HistoryManager
+{
+	/// <summary>
+	/// Kinds of stored history data.
+	/// </summary>
+	internal enum DbDataKind
+	{
+		Bars,
+		Ticks,
+		BarUpdates
+	}
+}

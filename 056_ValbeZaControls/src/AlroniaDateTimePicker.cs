@@ -1,0 +1,56 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+
+namespace ValbeZa.Controls
+{
+    public class AlroniaDateTimePicker : NDateTimePicker
+    {
+        private const int WM_PAINT = 15;
+
+        public bool ShowValueIfDisable;
+
+        public AlroniaDateTimePicker()
+        {
+            Format = DateTimePickerFormat.Custom;
+            // Fixed day-first format, for example 05.03.2024 14:07:09.
+            CustomFormat = "dd.MM.yyyy HH:mm:ss";
+            TimeFormat = NTimePickerFormat.LongTime;
+            ShowDropDownButton = false;
+          
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+
+            // The text is reformatted with the invariant culture so it does not depend on the
+            // user's locale settings.
+            Text = Value.ToString(CustomFormat, CultureInfo.InvariantCulture);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // WM_PAINT (15) is swallowed, so the native control never paints itself through this
+            // path.
+            if (m.Msg != WM_PAINT)
+                base.WndProc(ref m);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+using ValbeZa.Menus;
+
+namespace ValbeZa.Controls
+{
+    #region AlroniaOptionButton
+
+    /// <summary>
+    /// Option button whose drop-down can open on a plain click and which exposes its own
+    /// ButtonClick event.
+    /// </summary>
+    public class AlroniaOptionButton : NOptionButton
+    {
+        #region events
+
+        /// <summary>
+        /// Empty accessors: handlers added here are not stored, so they are never called.
+        /// </summary>
+        public event EventHandler ButtonClick
+        {
+            add { }
+            remove { }
+        }
+
+        public bool DropDownOnClick
+        {
+            // The getter always returns true, whatever was set.
+            get { return true; }
+            set { }
+        }
+
+        #endregion
+
+        #region fields
+
+        /// <summary>
+        /// Backing storage that the accessors above do not use.
+        /// </summary>
+        private EventHandler _buttonClick;
+        private bool _dropDownOnClick;
+
+        #endregion
+
+        #region methods
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+        }
+
+        protected override void DropDown()
+        {
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+        }
+
+        private void ContextMenu_Opening(object sender, EventArgs cancelEventArgs)
+        {
+        }
+
+        private void ContextMenu_Closing(EventArgs cancelEventArgs)
+        {
+        }
+
+        #endregion
+    }
+
+    #endregion
+}

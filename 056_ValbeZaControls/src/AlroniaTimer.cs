@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using ValbeZa.Plugins;
+using ValbeZa.UserControls;
+
+namespace ValbeZa.Controls
+{
+    /// <summary>
+    /// Component that raises Tick from the core's timer service rather than from its own Windows
+    /// Forms timer.
+    /// </summary>
+    [System.ComponentModel.DefaultProperty("Interval")]
+    [System.ComponentModel.DefaultEvent("Tick")]
+    public sealed class AlroniaTimer : System.ComponentModel.Component
+    {
+        // core of Alronia
+        private ICore core;
+        // timer-interval
+        private Int32 _interval = 100;
+        // running?
+        private bool _enabled;
+        // timer
+        private Timer _timer = new Timer();
+
+        public event System.EventHandler Tick;
+
+        public AlroniaTimer()
+        {
+        }
+        public AlroniaTimer(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+        }
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false)]
+        public ICore  Core
+        {
+            get { return core; }
+            set { core = value; }
+        
+        }                
+        [Browsable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [System.ComponentModel.DefaultValue(100)]
+        public int Interval
+        {
+            get { return _interval; }
+            set { _interval = value; }
+        }
+        [Browsable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [System.ComponentModel.DefaultValue(false)]
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set { _enabled = value; }
+        }
+
+        [Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.Bindable(true)]
+        [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.StringConverter))]
+        public object Tag { get; set; }
+        public void Start()
+        {
+            // Without a core there is no timer service, so Start does nothing.
+            if (this.core == null)
+                return;
+
+            Start(this.core);
+        }
+
+        public void Start(ICore core)
+        {
+            // Registers the tick callback with the current interval; changing Interval later does
+            // not affect a running registration.
+            core.TimerService.RegisterTimeServiceEvent(_interval,  OnTimerServiceTick);
+            // The service must be active or registered callbacks are not raised.
+            core.TimerService.TimerServiceActive = true;
+            _timer.Start();
+        }
+
+        /// <summary>
+        /// Stops only the local timer; the time service registration stays and Tick keeps being
+        /// raised.
+        /// </summary>
+        public void Stop()
+        {
+            _timer.Stop();
+        }
+
+        private void OnTimerServiceTick(ITimerService timerService, int interval, Object state)
+        {
+            OnSystemTimerTick(this, EventArgs.Empty);
+        }
+
+        protected override void Dispose(bool disposing)
+        {           
+            // Unregisters only from the core stored in Core, not from a core passed directly to
+            // Start.
+            if (_timer != null)
+                if (this.core != null)
+                    this.core.TimerService.UnRegisterTimeServiceEvent(OnTimerServiceTick);
+
+            base.Dispose(disposing);
+        }
+
+        private void OnSystemTimerTick(Object sender, EventArgs e)
+        {
+            // Copies the handler first so a subscriber removed during the check cannot cause a
+            // null call.
+            EventHandler handler = Tick;
+            if (handler != null)
+                handler(this, e);
+        }
+    }
+}

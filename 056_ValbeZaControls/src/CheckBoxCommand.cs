@@ -1,0 +1,19 @@
+using ValbeZa.Plugins;
+using ValbeZa.UserControls;
+using Nevron.UI.WinForm.Controls;
+using Nevron.UI.WinForm.Docking;
+using System.Windows.Forms;
+
+namespace ValbeZa.Controls
+{
+    /// <summary>
+    /// Toolbar command that hosts a check box.
+    /// </summary>
+    public class CheckBoxCommand : ControlHostCommand<NCheckBox>
+    {
+        public CheckBoxCommand()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace ValbeZa.Controls
+{
+    /// <summary>
+    /// Column type for colour cells; it adds nothing to the base column.
+    /// </summary>
+    public class DataGridViewColorColumn : AgenaDataGridViewComboBoxColumn
+    {
+        public DataGridViewColorColumn() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValbeZa.Controls.DataGridViewRating
+{
+    /// <summary>
+    /// Explicit values keep each member's number fixed if members are reordered.
+    /// </summary>
+    public enum DataGridViewRatingDisplayStyle
+    {
+        Rating = 0,
+        Nothing = 1,
+    }
+}

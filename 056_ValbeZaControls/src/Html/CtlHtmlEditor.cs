@@ -1,0 +1,146 @@
+using ValbeZa.Helper.Text;
+using ValbeZa.Plugins;
+using Nevron.UI.WinForm.Controls;
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+namespace ValbeZa.Controls.Html
+{
+    /// <summary>
+    /// HTML editor control built from a toolbar, a plain text box and a link label, placed around a
+    /// browser component held in _inner.
+    /// </summary>
+    public class CtlHtmlEditor : AgenaBaseUserControl
+    {
+        /// <summary>
+        /// Stays null until something assigns it; members that reach the browser must allow for
+        /// that.
+        /// </summary>
+        IBrowserComponent _inner = null;
+
+        IContainer components;
+        SplitContainer splitContainer;
+        TableLayoutPanel tableLayoutPanel;
+        AgenaDockingToolbar toolbar;
+        ToolbarCommand cmdUndo;
+        ToolbarCommand cmdItalic;
+        ToolbarCommand cmdSelectAll;
+        ToolbarCommand cmdCut;
+        ToolbarCommand cmdCopy;
+        AlignedWatermarkedTextBox plainTextBox;
+        AgenaLinkLabel linkLabel;
+
+        /// <summary>
+        /// Always returns 0, whatever text is held.
+        /// </summary>
+        public int TextLength => 0;
+
+        /// <summary>
+        /// Hides Control.TextChanged with "new"; handlers attached through a base Control reference
+        /// do not reach these accessors.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        public new event EventHandler TextChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        /// <summary>
+        /// Hides Control.Text with "new"; code that reads Text through a base Control reference
+        /// gets the base value, not this one.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        public new string Text 
+        {
+            get => null;
+            set
+            {
+            }
+        }
+
+        public bool EnableStyle 
+        {
+            get => true;
+            set
+            {
+            }
+        }
+
+        public CtlHtmlEditor()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Empty override, so this type releases nothing through the DisposeControl path.
+        /// </summary>
+        protected override void DisposeControl(bool disposing) { }
+
+        void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Static, so it has no access to instance state of the editor.
+        /// </summary>
+        private static void Browser_LinkClicked(object sender, LinkClickedCancelEventArgs e)
+        {
+        }
+
+        private void Browser_MouseDown(object sender, MouseEventArgs mouseEventArgs)
+        {
+        }
+
+        void cmdUndo_Click(object sender, CommandEventArgs e)
+        {
+        }
+
+        void cmdItalic_Click(object sender, CommandEventArgs e)
+        {
+        }
+       
+        void cmdSelectAll_Click(object sender, CommandEventArgs e)
+        {
+        }
+        
+        void cmdCut_Click(object sender, CommandEventArgs e)
+        {
+        }
+        
+        void cmdCopy_Click(object sender, CommandEventArgs e)
+        {
+        }
+
+        void Browser_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        void Browser_SelectionChanged(object sender, SelectionEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Does not call base.Dispose, so the base control's own cleanup is skipped.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+using FeedEvents;
+using SocketTransport;
+
+namespace Datafeeds
+{
+    /// <summary>
+    /// Base for socket-driven feeds. It holds the stop signal, a per-session log and the status,
+    /// connection-status and error events that subclasses raise.
+    /// </summary>
+    internal abstract class DatafeedBase
+    {
+        protected readonly ManualResetEvent stopSignal;
+        protected SocketClient logger;
+        private int connectionAttempts;
+        private readonly StringBuilder sessionLog;
+        private EventHandler statusChanged;
+        private EventHandler<DatafeedConnectionStatusEventArgs> connectionStatusChanged;
+        private EventHandler<FeedErrorEventArgs> errorOccurred;
+
+        protected abstract char[] GetMessageDelimiters();
+        protected abstract string Name { get; }
+
+        /// <summary>
+        /// The attempt count is only stored here; the connect loop in Start never reads or
+        /// decrements it.
+        /// </summary>
+        public int GetConnectionAttempts() => connectionAttempts;
+
+        public void SetConnectionAttempts(int a) => connectionAttempts = a;
+
+        public void AddStatusChanged(EventHandler a) => statusChanged += a;
+
+        public void RemoveStatusChanged(EventHandler a) => statusChanged -= a;
+
+        public void AddConnectionStatusChanged(
+	        EventHandler<DatafeedConnectionStatusEventArgs> a) => connectionStatusChanged += a;
+
+        public void RemoveConnectionStatusChanged(
+	        EventHandler<DatafeedConnectionStatusEventArgs> a) => connectionStatusChanged -= a;
+
+        public void AddErrorOccurred(EventHandler<FeedErrorEventArgs> a) => errorOccurred += a;
+
+        public void RemoveErrorOccurred(
+	        EventHandler<FeedErrorEventArgs> a) => errorOccurred -= a;
+
+        protected bool IsRunning() => true;
+
+        protected DatafeedBase(int connectionAttempts)
+        {
+            this.sessionLog = new StringBuilder();
+            this.connectionAttempts = connectionAttempts;
+            this.stopSignal = new ManualResetEvent(false);
+        }
+
+        /// <summary>
+        /// Registers Disconnect on the token first, so cancelling sets the stop signal even while
+        /// the loop is still trying to connect.
+        /// </summary>
+        public void Start(AgenaCancellationToken token)
+        {
+            token.Register(Disconnect);
+            DateTime t = DateTime.MinValue;
+            // Reset before looping so a stop left over from an earlier session does not end this
+            // one at once.
+            this.stopSignal.Reset();
+
+            // IsRunning always returns true, so the loop ends only through one of the break
+            // statements.
+            while (IsRunning())
+            {
+                bool flag = false;
+                try
+                {
+                    this.logger = new SocketClient(new byte[32768]);
+                    this.OnStatusChanged((object) this, EventArgs.Empty);
+                    this.sessionLog.Clear();
+                    // A successful connect leaves the loop after raising StatusChanged and
+                    // clearing the session log.
+                    break;
+                }
+                catch (SocketException ex)
+                {
+                    string str;
+                    // With Extended session logging and a non-empty session log, the wrapped
+                    // exception carries the whole log instead of the socket message.
+                    if ((flag = this.sessionLog.Length > 0) && User.SessionLogHandling == SessionLogMode.Extended)
+                        str = this.sessionLog.ToString();
+                    else
+                        str = ex.Message;
+                    // Error 10048 stops retrying only while t plus 3 seconds is not before now.
+                    // With t left at DateTime.MinValue that window is long past, so in practice
+                    // the error is logged and the loop retries.
+                    if (ex.ErrorCode ==
+                        10048 && t.Add(
+	                        TimeSpan.FromSeconds(3.0)) >=
+                        DateTime.Now)
+                        break;
+                    // No inner exception is attached when the message has three characters or
+                    // fewer.
+                    LogError("# Socket exception: (" + ex.ErrorCode + ") " + ex.Message + flag,
+	                         ex.Message.Length > 3 ? new AgenaCommandException(str, ex) : null);
+                }
+                catch (ThreadInterruptedException ex)
+                {
+                    if (Handler.Singleton.LogManager.ErrorLogger.IsDebugEnabled)
+                        Handler.Singleton.LogManager.ErrorLogger.Debug(
+                            "# AgenaCommandBase stopped via ThreadInterrupt Exception");
+                    // A thread interrupt is a deliberate stop, so it is only logged at debug level
+                    // and ends the loop.
+                    break;
+                }
+                catch (Exception ex)
+                {
+                    string str;
+                    if ((flag = this.sessionLog.Length > 0) && User.SessionLogHandling == SessionLogMode.Extended)
+                        str = this.sessionLog.ToString();
+                    else
+                        str = ex.Message;
+                    LogError("# Socket exception: (" + 0 + ") " + ex.Message + flag,
+	                         ex.Message.Length > 3 ? new AgenaCommandException(str, ex) : null);
+                }
+                finally
+                {
+                    // Runs after every attempt, whether it succeeded or failed.
+                    this.OnConnected();
+                }
+            }
+        }
+
+        public void Disconnect() => this.stopSignal.Set();
+
+        /// <summary>
+        /// Locks the builder because log lines can come from threads other than the connect loop.
+        /// </summary>
+        protected void WriteLog(string a)
+        {
+            lock (this.sessionLog)
+                this.sessionLog.AppendLine(
+	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, ConnectionName.Value,
+	                              GetType().Name, gw8lpFht5sHczkMQrKZ.fXVCBoQFem(), a));
+        }
+
+        protected void OnConnected() => this.OnDisconnected();
+
+        protected void OnDisconnected()
+        {
+        }
+
+        protected virtual void LogMessage(string a)
+        {
+        }
+
+        protected void OnConnectionStatusChanged(DatafeedConnectionStatus a, DatafeedConnectionStatus b)
+        {
+	        if (connectionStatusChanged != null)
+                connectionStatusChanged((object)this,
+		            new DatafeedConnectionStatusEventArgs(a, b));
+        }
+
+        /// <summary>
+        /// With any error subscriber attached, the error goes only to the subscribers;
+        /// Handler.LogError is used only when nobody listens.
+        /// </summary>
+        protected void LogError(string a, Exception b = null)
+        {
+	        if (errorOccurred != null)
+                errorOccurred((object) this, new FeedErrorEventArgs(a, b));
+            else
+                Handler.LogError(a, b);
+        }
+
+        protected virtual void OnStatusChanged(object sender, EventArgs e)
+        {
+            if (statusChanged == null)
+                return;
+            statusChanged(sender, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The cast throws InvalidCastException unless e is a DatafeedConnectionStatusEventArgs.
+        /// </summary>
+        protected virtual void HandleReconnect(object sender, EventArgs e)
+        {
+            if (connectionStatusChanged == null)
+                return;
+            connectionStatusChanged(sender, (DatafeedConnectionStatusEventArgs) e);
+        }
+
+        private void OnSocketOperationCompleted(object sender, SocketAsyncEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using ValbeZa.IQ;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Instruments;
+using Datafeeds;
+
+namespace OptionChainFeed
+{
+    internal partial class OptionChainDatafeed : DatafeedBase
+    {
+	    /// <summary>
+	    /// Incoming text is split into lines on newline only.
+	    /// </summary>
+	    private static readonly char[] delimiters = { '\n' };
+	    private readonly List< string > pendingInstruments;
+        private Dictionary< int,
+                GetOptionChainParamsContext > pendingRequests;
+        private Func< IInstrument, string > symbolSelector;
+        private Func< string, InstrumentType, OptionUnderlying > underlyingResolver;
+        private EventHandler< LookupDataEventArgs > lookupDataReceived;
+
+        public Func< IInstrument, string > GetSymbolSelector() => symbolSelector;
+
+        public void SetSymbolSelector( Func< IInstrument, string > a ) => symbolSelector = a;
+
+        public Func< string, InstrumentType, OptionUnderlying > GetUnderlyingResolver() =>
+                underlyingResolver;
+
+        public void SetUnderlyingResolver(
+	            Func< string, InstrumentType, OptionUnderlying > a ) => underlyingResolver = a;
+
+        public void AddLookupDataReceived( EventHandler< LookupDataEventArgs > a ) =>
+	            lookupDataReceived += a;
+
+        public void RemoveLookupDataReceived( EventHandler< LookupDataEventArgs > a ) =>
+	            lookupDataReceived -= a;
+
+        protected override char[] GetMessageDelimiters() => delimiters;
+
+        protected override string Name => "IQ_CommandDispatcher";
+
+        protected override void OnStatusChanged(
+                object a,
+                EventArgs b )
+        {
+        }
+
+        /// <summary>
+        /// Reset and Set act on the same stop signal that Start and Disconnect use.
+        /// </summary>
+        public void StartSubscriptions() => this.stopSignal.Reset();
+
+        public void StopSubscriptions() => this.stopSignal.Set();
+
+        /// <summary>
+        /// Tracks a pending option-chain request by the instrument's title and hash code until its
+        /// task finishes.
+        /// </summary>
+        public Task< GetOptionChainParamsResult > RequestOptionChainAsync(
+                IInstrument a,
+                CancellationToken b )
+        {
+            GetOptionChainParamsContext optionChainParamsContext =
+                    new GetOptionChainParamsContext( a );
+            // Two instruments with equal hash codes collide here, and Dictionary.Add then throws
+            // for the second request.
+            int requestKey = a.GetHashCode();
+            CancellationTokenRegistration cancellationTokenRegistration = new CancellationTokenRegistration();
+            // The cleanup continuation is attached before registering so it always removes the
+            // entries and disposes the token registration, whether the task completes, faults or
+            // is cancelled.
+            optionChainParamsContext.CompletionSource.Task.ContinueWith( t =>
+            {
+                cancellationTokenRegistration.Dispose();
+                lock ( this.pendingInstruments )
+                    this.pendingInstruments.Remove( a.Title );
+                lock ( this.pendingRequests )
+                    this.pendingRequests.Remove( requestKey );
+            } );
+            lock ( this.pendingInstruments )
+                this.pendingInstruments.Add( a.Title );
+            lock ( this.pendingRequests )
+                this.pendingRequests.Add( requestKey, optionChainParamsContext );
+            // Cancelling the caller's token moves the task to Canceled, which then runs the
+            // cleanup above.
+            cancellationTokenRegistration =
+                    b.Register( () => optionChainParamsContext.CompletionSource.TrySetCanceled() );
+            // The extra continuation rethrows the original exception or cancellation through
+            // GetResult, so callers do not see an AggregateException.
+            return optionChainParamsContext.CompletionSource.Task
+                    .ContinueWith( t => t.GetAwaiter().GetResult() );
+        }
+
+        protected override void LogMessage(
+                string json )
+        {
+            try
+            {
+                // Heartbeat messages are dropped before any splitting.
+                if ( Regex.IsMatch( json, @"\AHEARTBEAT_(\w*)\b" ) )
+                    return;
+                string[] lines = json.Split( delimiters, StringSplitOptions.RemoveEmptyEntries );
+                // The batch is forwarded only if at least one line starts with an option
+                // expirations or strikes tag followed by digits.
+                if ( !lines.Any( x => Regex.IsMatch( x, @"^CallOptionExpirations_\d+" ) ||
+                                      Regex.IsMatch( x, @"^CallOptionStrikes_\d+" ) ) )
+                    return;
+                EventHandler< LookupDataEventArgs > handler = this.lookupDataReceived;
+                if ( handler != null )
+                    handler( this, new LookupDataEventArgs( lines ) );
+            }
+            catch ( Exception ex )
+            {
+                // Any parse or handler exception is passed to the error handler instead of
+                // reaching the socket reader.
+                IQMarketUtilities.ErrorHandler( ex, Logger.Super );
+            }
+        }
+    }
+}

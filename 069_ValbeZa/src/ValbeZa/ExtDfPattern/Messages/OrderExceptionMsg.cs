@@ -1,0 +1,55 @@
+namespace ValbeZa.ExtDfPattern.Messages
+{
+    using System;
+
+    /// <summary>
+    /// Error message for a failed order operation; its wire size adds fixed and string fields after
+    /// the fields sized by the base class.
+    /// </summary>
+    public class OrderExceptionMsg : ExceptionMsg
+    {
+        public enum Action
+        {
+            Submit,
+            Replace,
+            Cancel
+        }
+
+        public int OrderId { get; set; }
+
+        public string OrderNumber { get; set; }
+
+        public string DatafeedData { get; set; }
+
+        public Action OrderAction { get; set; }
+
+        public OrderExceptionMsg()
+        {
+        }
+
+        public OrderExceptionMsg(
+            OrderOperationRequestBaseMsg msg,
+            Action action,
+            Exception ex
+            )
+            : base(ex)
+        {
+        }
+
+        public override byte Type => 39;
+
+        /// <summary>
+        /// The two 4-byte terms are fixed-width fields and the strings use the helper's encoded
+        /// length, so the size follows whatever OrderNumber and DatafeedData hold.
+        /// </summary>
+        protected override int SizeCore => base.SizeCore + 4 + Helper.EncodeString(OrderNumber) + Helper.EncodeString(DatafeedData) + 4;
+
+        protected override void SerializeCore(byte[] buffer, int startIndex)
+        {
+        }
+
+        protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
+        {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace ValbeZa.ExtDfPattern.Messages
+{
+    /// <summary>
+    /// Plain-text message. It is sealed, so nothing overrides its Type.
+    /// </summary>
+    public sealed class StringMsg : MessageBase
+    {
+        /// <summary>
+        /// A public field with no property, so it can be null.
+        /// </summary>
+        public string Str;
+
+        public override byte Type
+        {
+            get { return (byte)ValbeZaMessageType.String; }
+        }
+
+        protected override int SizeCore
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        protected override void SerializeCore(byte[] buffer, int startIndex)
+        {
+        }
+
+        protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
+        {
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+
+namespace ValbeZa.ExtDfPattern.Messages
+{
+    /// <summary>
+    /// Reply to a TicksRequestMsg, matched to it by RequestId. It carries either ticks or an error
+    /// text for Symbol.
+    /// </summary>
+    public class TicksResponseMsg : MessageBase
+    {
+        /// <summary>
+        /// One historical trade, with a timestamp, a price and a volume.
+        /// </summary>
+        public class Tick
+        {
+            private DateTime _timestamp;
+            private double _price;
+            private long _volume;
+
+            public DateTime Timestamp 
+            {
+                get { return _timestamp; }
+                set { _timestamp = value; }        
+            }
+
+            public double Price
+            {
+                get { return _price; }
+                set { _price = value; }        
+            }
+
+            public long Volume
+            {
+                get { return _volume; }
+                set { _volume = value; }        
+            }
+
+            public Tick()
+            {
+            }
+
+            public Tick(DateTime timestamp, double price, long volume)
+            {
+                _timestamp = timestamp;
+                _price = price;
+                _volume = volume;
+            }
+
+            
+        }
+        
+        /// <summary>
+        /// Readonly and created up front, so Ticks is never null. Callers fill the list in place;
+        /// there is no setter to replace it.
+        /// </summary>
+        private readonly List<Tick> _ticks = new List<Tick>();
+        private int _requestId;
+        private string _errorMsg;
+        private string _symbol;
+
+        public int RequestId
+        {
+            get { return _requestId; }
+            set { _requestId = value; }
+        }
+
+        /// <summary>
+        /// Null unless the request failed. A reply can carry an error together with an empty Ticks
+        /// list.
+        /// </summary>
+        public string ErrorMsg
+        {
+            get { return _errorMsg; }
+            set { _errorMsg = value; }
+        }
+
+        public string Symbol
+        {
+            get { return _symbol; }
+            set { _symbol = value; }
+        }
+
+        /// <summary>
+        /// Returns the live list rather than a copy, so changes by a caller are visible to every
+        /// other holder of this message.
+        /// </summary>
+        public List<TicksResponseMsg.Tick> Ticks
+        {
+            get { return _ticks; }
+        }      
+
+        public override byte Type
+        {
+            get
+            {
+                return (byte)ValbeZaMessageType.TicksResponse;
+            }
+        }
+
+        protected override int SizeCore
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        protected override void SerializeCore(byte[] buffer, int startIndex)
+        {
+        }
+
+        protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
+        {
+        }
+
+        
+    }
+}

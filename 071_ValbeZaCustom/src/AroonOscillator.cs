@@ -1,0 +1,85 @@
+namespace ValbeZa.Custom
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Xml.Serialization;
+
+    using ValbeZa.API;
+    using ValbeZa.Plugins;
+    using ValbeZa.Helper;
+
+    /// <summary>
+    /// This oscillator is calculated by subtracting the Aroon-Down from the 
+	/// Aroon-Up. Usually, these two indicators are plotted next to each other 
+	/// for easy comparison, but traders can also view the difference between the 
+	/// two indicators using the Aroon oscillator, which can fluctuate between 
+	/// -100 and +100, with zero as the middle line. When the oscillator is 
+	/// positive, this indicates a bullish trend bias, whilst when the oscillator 
+	/// is negative, this shows a bearish trend bias. Chartists also have the 
+	/// option to extend the bull-bear threshold to spot stronger signals.
+    /// </summary>
+    [Description("This oscillator is calculated by subtracting the Aroon-Down " +
+    "from the Aroon-Up. Usually, these two indicators are " +
+    "plotted next to each other for easy comparison, but traders can also " +
+    "view the difference between the two indicators using the Aroon oscillator, " +
+	"which can fluctuate between -100 and +100, with zero as the middle line. When the " +
+	"oscillator is positive, this indicates a bullish trend bias, whilst when " +
+	"the oscillator is negative, this shows a bearish trend bias. Chartists " +
+	"also have the option to extend the bull-bear threshold to spot stronger signals.")]
+    public class AroonOscillator : Indicator
+    {
+        #region Methods
+
+        protected override void OnInit()
+        { }
+
+        protected override void OnCalculate()
+        {
+            Plots[0].Pen = new Pen(Color.Violet, 2);
+
+
+            // The closing price is truncated to an int before being passed in, so any fractional
+            // part is lost; both periods are the same input.
+            double c = GetAroonOscillator(Period, Period, Convert.ToInt32(Close[0]));
+
+            Value.Set(c);
+
+            // Picks a colour by offsetting from brush 100: a value of 40 uses brush 140 and -40
+            // uses brush 60, so the brush table must cover 0 to 200 for the full -100 to +100
+            // range.
+            if (c == 0)
+                PlotColors[0][0] = Brushes[100].Color; // Middle
+            else if (c > 0)
+                PlotColors[0][0] = Brushes[100 + Convert.ToInt32(c)].Color; // Increase
+            else
+                PlotColors[0][0] = Brushes[100 - Convert.ToInt32(-(c))].Color; // Decrease
+        }
+        #endregion
+
+        #region Properties
+        [Description("Numbers of historical bars")]
+        [InputParameter]
+        public int Period { get; set; }
+
+        /// <summary>
+        /// Zero is the middle line that separates bullish from bearish readings.
+        /// </summary>
+        public override Double MiddleRange { get { return 0; } }
+
+
+        public override ConditionsFilter ConditionFilter
+        {
+            get { return ConditionsFilter.ColoredLine; }
+        }
+        #endregion
+
+        /// <summary>
+        /// Always returns zero here, so every bar is plotted with the middle colour.
+        /// </summary>
+        private double GetAroonOscillator(int upPeriod, int downPeriod, int price)
+        {
+            return 0.0;
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using ValbeZa.Plugins;
+using ValbeZa.Custom;
+using ValbeZa.UserCode;
+using ValbeZa.Plugins.Broker.DirectFeed;
+using ValbeZa.Plugins.Broker.Backtester;
+using ValbeZa.SmartIndicators;
+using ValbeZa.API;
+using ValbeZa.Helper;
+using ValbeZa.Dev;
+
+/// <summary>
+/// This indicator shows us the current buy or sell pressure based on the volume.
+/// For this, trades are classified as "buy" or "sell", whereby for the classification, 
+/// a "buy" is assumed any time the transaction is executed at or above the ask. 
+/// A transaction at or below the bid is considered a "sell".
+/// </summary>
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// Trades at or above the ask count as buys, and trades at or below the bid count as sells.
+    /// </summary>
+    [Description("This indicator shows us the current buy or sell pressure based on the volume. For this, trades are classified as “buy” or “sell”, whereby for the classification, a “buy” is assumed any time the transaction is executed at or above the ask. A transaction at or below the bid is considered a “sell”.")]
+    
+    public class BuySellVolume : Indicator
+    {
+        /// <summary>
+        /// Field state persists across OnCalculate calls for the life of the instance.
+        /// </summary>
+        private double _inBars;
+        private double _prodVol;
+        /// <summary>
+        /// The lists are readonly, so the reference is fixed and only the contents can change.
+        /// </summary>
+        private readonly List<double> _buyvol = new List<double>();
+        private readonly List<double> _sellvol = new List<double>();
+        /// <summary>
+        /// Flag carried between calls.
+        /// </summary>
+        private bool _nochange;
+        private double _dist;
+        private int _tol;
+
+        #region Methods
+
+        protected override void OnInit()
+        {
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+
+        #endregion
+
+        #region Properties not settable in dialog
+
+        /// <summary>
+        /// Sell volume comes first (Values[0]), the reverse of BuySellPressure's order. Check the
+        /// index when reading by position.
+        /// </summary>
+        [Browsable(false)]
+        public DataSeries SellVolume
+        {
+            get { return Values[0]; }
+        }
+
+        /// <summary>
+        /// Maps to Values[1]. It is hidden from the property grid but, unlike the other series
+        /// here, has no XmlIgnore.
+        /// </summary>
+        [Browsable(false)]
+        public DataSeries BuyVolume
+        {
+            get { return Values[1]; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,102 @@
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using ValbeZa.Plugins;
+using ValbeZa.UserCode;
+using ValbeZa.Plugins.Broker.DirectFeed;
+using ValbeZa.Plugins.Broker.Backtester;
+using ValbeZa.SmartIndicators;
+using ValbeZa.API;
+using ValbeZa.Helper;
+using ValbeZa.Dev;
+using ValbeZa.UserCode.Attributes;
+
+using ValbeZa.Custom;
+
+/// <summary>
+/// The CandleStickPattern indicator looks for specific candlestick formations 
+/// known as japanese candlestick patterns. 
+/// </summary>
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// A single indicator whose pattern is chosen through StickPatterns rather than one class per
+    /// pattern.
+    /// </summary>
+    [Description("The CandleStickPattern indicator looks for specific candlestick formations known as japanese candlestick patterns. ")]
+    
+    public class CandleStickPattern : Indicator
+    {
+        #region Methods
+
+        /// <summary>
+        /// The colors are read once, when the instance is built, from the default bearish and
+        /// bullish candle colors.
+        /// </summary>
+        private readonly Color _bearish = CandleStickDefaultColors.Bearish.SeriesForeColor;
+        private readonly Color _bullish = CandleStickDefaultColors.Bullish.SeriesForeColor;
+        /// <summary>
+        /// Color for the trend, held outside the two fixed pattern colors.
+        /// </summary>
+        private Color _trendColor;
+
+        protected override void OnInit()
+        {
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+
+        #endregion
+
+        #region Properties not settable in dialog
+
+        /// <summary>
+        /// Output series in Values[0]. It is hidden from the grid and not serialized.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        public DataSeries PatternFound
+        {
+            get { return Values[0]; }
+        }
+
+        #endregion
+
+        #region Properties settable in Dialog
+
+        /// <summary>
+        /// Pattern to look for. Bearish engulfing is the default when nothing has been chosen.
+        /// </summary>
+        [Description("Choose your Candle Stick pattern.")]
+        [InputParameter]
+        [DisplayName("Candle Stick Pattern")]
+        public CandleStickPatterns StickPatterns { get; set; } = CandleStickPatterns.BearishEngulfing;
+
+        /// <summary>
+        /// Number of bars used to judge trend strength. There is no initializer, so it starts at 0.
+        /// </summary>
+        [Description("Count of bars to detect the Trend strength")]
+        [InputParameter]
+        [DisplayName("Trend strength")]
+        public int TrendStrength { get; set; }
+
+        #endregion
+
+        #region ToString
+
+        /// <summary>
+        /// This fixed text is shown instead of the default name, whatever pattern is chosen.
+        /// </summary>
+        public override string ToString()
+        {
+            return "ValbeZa - Candlestick Pattern";
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,67 @@
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using ValbeZa.Plugins;
+using ValbeZa.Custom;
+using ValbeZa.UserCode;
+using ValbeZa.Plugins.Broker.DirectFeed;
+using ValbeZa.Plugins.Broker.Backtester;
+using ValbeZa.SmartIndicators;
+using ValbeZa.API;
+using ValbeZa.Helper;
+using ValbeZa.Dev;
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// Detector for the bearish engulfing pattern only. The generic CandleStickPattern class covers
+    /// the others.
+    /// </summary>
+    [Description("Candlestick-Pattern: BearishEngulfing.")]
+    public class CandleSticksBearishEngulfing : Indicator
+    {
+        #region Methods
+
+        /// <summary>
+        /// Color field for this indicator's trend.
+        /// </summary>
+        private Color TrendOl_Style;
+        protected override void OnInit()
+        {
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+
+        #endregion
+
+        #region Properties not settable in dialog
+
+        /// <summary>
+        /// Output series in Values[0]. It is kept out of the dialog and out of XML.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        public DataSeries PatternFound
+        {
+            get { return Values[0]; }
+        }
+
+        #endregion
+
+        #region Properties settable in Dialog
+
+        /// <summary>
+        /// Number of bars for trend strength. It has no initializer, so it defaults to 0 until set.
+        /// </summary>
+        [InputParameter]
+        [DisplayName("Trend strength")]
+        [Description("Trend strength")]
+        public int TrendStrength { get; set; }
+
+        #endregion
+    }
+}

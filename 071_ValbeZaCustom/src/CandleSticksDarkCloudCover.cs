@@ -1,0 +1,65 @@
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using ValbeZa.Plugins;
+using ValbeZa.Custom;
+using ValbeZa.UserCode;
+using ValbeZa.Plugins.Broker.DirectFeed;
+using ValbeZa.Plugins.Broker.Backtester;
+using ValbeZa.SmartIndicators;
+using ValbeZa.API;
+using ValbeZa.Helper;
+using ValbeZa.Dev;
+namespace ValbeZa.Custom
+{
+	/// <summary>
+	/// Detector for the dark cloud cover pattern alone.
+	/// </summary>
+	[Description("Candlestick-Pattern: DarkCloudCover.")]
+	public class CandleSticksDarkCloudCover : Indicator
+	{
+		#region Methods
+
+		/// <summary>
+		/// Color field for this indicator's trend.
+		/// </summary>
+		private Color TrendOl_Style;
+		protected override void OnInit()
+		{
+		}
+
+		protected override void OnCalculate()
+		{
+		}
+
+		#endregion
+		
+		#region Properties not settable in dialog
+
+		/// <summary>
+		/// Output series in Values[0]. It is hidden and not serialized.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore()]
+		public DataSeries PatternFound
+		{
+			get { return Values[0]; }
+		}
+
+		#endregion
+
+		#region Properties settable in Dialog
+		/// <summary>
+		/// Trend strength in bars. The default is 0 when it is not set.
+		/// </summary>
+		[InputParameter]
+        [Description("Trend strength")]
+        [DisplayName("Trend strength")]
+        public int TrendStrength { get; set; }
+
+		#endregion
+	}
+}

@@ -1,0 +1,83 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.Plugins;
+using ValbeZa.Helper;
+using ValbeZa.UserCode;
+
+/// <summary>
+/// Candlestick-Pattern: ReversalBarShort.
+/// </summary>
+
+namespace ValbeZa.Custom
+{ [Description("Candlestick-Pattern: ReversalBarShort.")]
+   
+  public class CandleSticksReversalBarShort : Indicator{
+		private int trendStrength;
+		private Color PatternFoundColor = Color.Red;
+			
+		#region OnInit()
+		/// <summary>
+		/// OnInit() Method.
+		/// </summary>
+		protected override void OnInit()
+		{
+		}
+		#endregion
+		
+		#region OnCalculate()
+		/// <summary>
+		/// OnCalculate() Method.
+		/// </summary>
+		protected override void OnCalculate()
+		{
+			  if (CandleStickFunctions.IsReversalBarShort(this)) 
+			  {
+					// The trend is taken with an offset of 1 to line up with the bar that carries
+					// the arrow, and a match requires a result of 1.
+					if (CandleStickFunctions.IsTrend(this, TrendStrength, 1)==1)
+					{
+						  // The arrow points down on bar 1, four ticks above that bar's high.
+						  DrawArrowDown("ReversalBarShort" + CurrentBar, true, 1, High[1] + (4 * TickSize), Color.BlueViolet);
+				 		 PatternFound.Set(1);
+					}
+					else
+					{
+					 	PatternFound.Set(-1);
+					}					
+			  }
+			  else
+			  {
+					PatternFound.Set(0);					
+			  }
+		}
+		#endregion
+		
+		#region Properties
+		/// <summary>
+		/// PatternFound DataSeries.
+		/// </summary>
+		[XmlIgnore()]
+		[Browsable(false)]
+		public DataSeries PatternFound
+		{
+			get	{ return Values[0]; }
+		}
+		
+		/// <summary>
+		/// Gets or sets the TrendStrength.
+		/// </summary>
+		[Description("Count of bars to detect the Trend strength")]
+		[InputParameter]
+		[DisplayName("Trend strength")]
+		public int TrendStrength
+		{
+			get { return trendStrength; }
+			set { trendStrength = value; }
+		}		
+		#endregion
+		
+  }
+ }

@@ -1,0 +1,111 @@
+using System;
+using System.ComponentModel;
+using ValbeZa.API;
+using ValbeZa.Plugins;
+using ValbeZa.UserCode;
+using ValbeZa.Custom;
+using ValbeZa.Helper;
+
+namespace ValbeZa.Custom
+{
+	[Description("The DMI (Directional Movement Index) is similiar to Welles Wilder's Relative Strength Index. But the DMI uses variable time frames vs. the RSI's fixed timeframes.")]
+	public class DMI : Indicator
+	{		
+		#region Variables
+		
+		private int _Period = 14;
+		private DataSeries DiPlus;
+		private DataSeries DiMinus;
+		private DataSeries Adx;
+		
+		#endregion
+		
+		#region Constructor
+		public DMI()
+		{
+			
+		}
+		#endregion
+		
+		#region Methods
+
+		
+		protected override void OnInit()
+		{
+			// Five periods plus one bar of warm-up. For example, 14 gives 71.
+			RequiredBarsCount = 5 * _Period + 1;
+			
+			IsStackable 		 = false;
+			DiPlus				= new DataSeries(this);
+			DiMinus				= new DataSeries(this);
+			Adx					= new DataSeries(this);
+		}
+		
+		
+		protected override void OnCalculate()
+		{
+			// Plot DI+/- and ADX
+			
+			if (this.CurrentBar <= (2 * _Period + 1))
+			{
+				DiPlus.Set(0);
+				DiMinus.Set(0);
+				Adx.Set(0);
+			}
+			else
+			{			
+				
+				double dHigh = Input[0];
+				// Both values come from Input: dHigh is the current input, and dLow is the
+				// previous input minus the current one.
+				double dLow = Input[1] - Input[0];
+				
+				// At most one of the up and down values is non-zero. When they are equal, both are
+				// 0.
+				double dUp = (dHigh > 0 && (dHigh > dLow ) ) ? dHigh : 0.0;
+				double dDn = (dLow > 0 && (dLow > dHigh)) ? dLow : 0.0;
+				
+				DiPlus.Set(dUp);
+				DiMinus.Set(dDn);
+				
+				//-- DMI: Difference Plus - Minus
+				double DIfMinPlus = Math.Abs(DiPlus.GetValue() - DiMinus.GetValue());
+				// Guarded against division by zero, so the result stays within 0 to 1, or is 0
+				// when both values are 0.
+				double dPos = ((DiPlus.GetValue() + DiMinus.GetValue()) > 0) ? DIfMinPlus / (DiPlus.GetValue() + DiMinus.GetValue()) : 0;
+				Adx.Set(dPos);
+			}
+			
+		}
+		
+		#endregion
+		
+		#region Properties
+		
+		
+		[Description("Count of historical bars")]
+		[InputParameter()]
+		public int Period
+		{
+			get { return _Period; }
+			set { _Period = value; }
+		}
+		
+		
+		public override double MiddleRange
+		{
+			get
+			{
+				return 0;
+			}
+		}
+		
+		public override ConditionsFilter ConditionFilter
+		{
+			get
+			{ return ConditionsFilter.DirectionOnly; }
+		}
+
+		#endregion
+	}	
+}

@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Xml.Serialization;
+using ValbeZa.API;
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// Highest High Index.
+    /// </summary>
+    [Description("The Highest High Index prints the index for the bars with the highest high within a specified number of periods. It is slightly different from the HighestBar() function in that it can be visualized within the chart.")]
+	public class HighestHighIndex : Indicator
+	{
+
+		#region Object HighestHigh Properties
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public DataSeries HighestHigh
+		{
+			// Single output in slot 0 that holds the index of the bar with the highest high.
+			get { return Outputs[0]; }
+		}
+
+		#endregion
+
+		#region Input Parameters
+
+		/// <summary>
+		/// [get / set] Bars Back
+		/// </summary>
+		[InputParameter]
+		[DisplayName("Bars Back")]
+        [Description("Number of bars required to define a trend when a pattern requires a prevailing trend. A value of zero will disable trend requirement.")]
+		public int BarsBack { get; set; }
+
+
+		#endregion
+	}
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Threading.Tasks;
+
+using ValbeZa.API;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Custom.Indicators.Fundamentals
+{
+    public abstract class FundamentalIndicatorBase : LicensedIndicatorBase, IFunamentalIndicator
+    {
+        protected string IndicatorId { get; }
+
+        /// <summary>
+        /// Separate from the derived class's token source; each class cancels and disposes its own
+        /// on close.
+        /// </summary>
+        private IList<FundamentalIndicatorValue> cachedData;
+        private CancellationTokenSource cancellationTokenSource;
+
+        private protected virtual string IndicatorName { get; }
+
+        [Browsable(false)]
+        public override ITimeFrame CalculationUpdatesTimeFrame { get; set; } = DailyTimeFrame.ThisSession;
+
+        [Browsable(false)]
+        public override IDataSeries InSeries { get; set; }
+
+        [Browsable(false)]
+        public override IInstrument Instrument { get; set; }
+
+        [Browsable(false)]
+        public override ITimeFrame TimeFrame { get; set; }
+
+        [Browsable(false)] public override PriceType InputPriceType { get; set; } = PriceType.Close;
+
+        public override string DisplayName => $"{base.DisplayName}";
+
+        [InputParameter] public FinancialPeriod FinancialPeriod { get; set; }
+
+        protected FundamentalIndicatorBase(string indicatorId)
+        {
+            IndicatorId = indicatorId;
+        }
+
+        public override bool IsReleased()
+        {
+            return true;
+        }
+
+        protected override void OnInit()
+        {
+            PriceType = PriceType.Close;
+            CalculateOnClosedBar = false;
+            CalculationUpdatesTimeFrame = DailyTimeFrame.ThisSession;
+            // Created before the license check so the Close handler and LoadData always have a
+            // token source to use.
+            cancellationTokenSource = new CancellationTokenSource();
+
+            // When the fundamental license is missing, a message is logged and the indicator
+            // removes itself from the chart.
+            VerifyIfDependencyAssemblyIsLoaded();
+
+            Close += (o, e) =>
+            {
+                cancellationTokenSource.Cancel();
+                cancellationTokenSource.Dispose();
+            };
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+
+        protected override void OnStop()
+        {
+        }
+
+        public override string ToString()
+        {
+            return FinancialPeriod.ToString();
+        }
+
+        protected IEnumerable<FundamentalIndicatorValue> LoadData(DateTime fromDate,
+            FinancialPeriod? financialPeriod)
+        {
+            async Task<IEnumerable<FundamentalIndicatorValue>> LoadDataAsync()
+            {
+                // Loaded values are stored in the cache only when the user commission is non-zero.
+                var canSaveToCache = GlobalUtilities.UserCommission != 0;
+                return await FundamentalDataLoader.Instance.LoadIndicatorValuesAsync(Instrument,
+                    financialPeriod, fromDate, IndicatorId, canSaveToCache, cancellationTokenSource.Token);
+            }
+
+            // Waits synchronously on the async load; a cancelled or failed load comes back as an
+            // AggregateException from Wait.
+            var task = LoadDataAsync();
+            task.Wait();
+            return task.Result;
+        }
+
+        private bool VerifyIfDependencyAssemblyIsLoaded()
+        {
+            // The result is returned, but OnInit ignores it and continues whether or not the
+            // license check passed.
+            var isOk = GlobalUtilities.HasLicense<IFundamentalLicenseValidator>();
+
+            if (!isOk)
+            {
+                Log(
+                    $"{DisplayName}: Depends on a plugin Possible Plugins: 'SolvaRaLib_MarketData' or are NOT licensed on your account.",
+                    GlobalUtilities.EnableDebugWarn);
+                RemoveFromChart();
+            }
+
+            return isOk;
+        }
+    }
+}

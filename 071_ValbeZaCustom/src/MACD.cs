@@ -1,0 +1,161 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using ValbeZa.API;
+
+namespace ValbeZa.Custom
+{
+    [Description("The Moving Average Convergence-Divergence (MACD) indicator, developed by Gerald Appel in the late 70s, is one of the simplest, most effective momentum indicators out there. The MACD makes two trend-following indicators, [moving averages][average], become a momentum oscillator by subtracting the longer moving average from the shorter moving average. As a result of this, the MACD offers great advantages: trend following and momentum. Please read the Help")]
+    public class MACD : Indicator
+    {
+        #region Variables
+
+        private int _fast;
+        private int _slow;
+        private int _smooth;
+        private DataSeries _fastEma;
+        private DataSeries _slowEma;
+        #endregion
+
+        #region Initialization
+
+        /// <summary>
+        /// This method is used to configure indicator and is called when indicator
+        /// is initialized.
+        /// </summary>
+        protected override void OnInit()
+        {
+            // set valid values
+            _fast = Math.Max(3, _fast);
+            // Fast and Slow are clamped separately, so Slow is not forced above Fast. For example,
+            // Fast 12 and Slow 2 become 12 and 3.
+            _slow = Math.Max(3, _slow);
+            // Smoothing needs at least 2 bars. 0 or 1 becomes 2.
+            _smooth = Math.Max(2, _smooth);
+
+            MyOutput0 = CreateOutput("MACD", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
+            MyOutput1 = CreateOutput("Avg", PlotStyle.Line, Color.Black, DashStyle.Solid, 1);
+            MyOutput2 = CreateOutput("Diff", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
+        }
+
+        #endregion
+
+        #region Calculation
+
+        /// <summary>
+        /// Indicator logic.
+        /// </summary>
+        protected override void OnCalculate()
+        {
+            DataSeries mine = GetInput(0);
+
+            // start is already the later of both EMA first-valid bars, so welse always equals
+            // start.
+            int start = Math.Max(mine.EMA(_slow).FirstValidValue, (mine.EMA(_fast).FirstValidValue)),
+                welse = Math.Max(start, mine.EMA(_slow).FirstValidValue);
+            // Every call rewrites all bars from welse to the end of the output series.
+            for (int bar = welse; bar < Values[0].Length; bar++)
+            {
+                // Both EMAs are told to calculate before their index-0 values are read for this
+                // bar.
+                mine.EMA(_fast).CalculateValue(true);
+                mine.EMA(_slow).CalculateValue(true);
+                MyOutput0.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+                // Avg first takes the raw MACD value, so bars before smoothing begins still have a
+                // value.
+                MyOutput1.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+
+                // Smoothing begins at bar Slow-1, or at welse if that is later. With Slow 26 that
+                // is bar 25.
+                if (bar >= Math.Max(welse, _slow - 1))
+                {
+                    // Avg becomes the average of the last Smooth MACD values ending at this bar.
+                    MyOutput1.Value[bar] = MyHelper.Avg(
+                        MyOutput0, _smooth, bar);
+                }
+
+                // Diff is Avg minus MACD, so it is positive when MACD is below its average. For
+                // example, MACD 0.5 and Avg 0.8 give Diff 0.3.
+                if (bar >= welse)
+                {
+                    MyOutput2.Value[bar] = MyOutput1.Value[bar];
+                    MyOutput2.Value[bar] -= MyOutput0.Value[bar];
+                }
+            }
+        }
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Default property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        [DisplayName("MACD")]
+        public DataSeries Default
+        {
+            get { return MyOutput0; }
+        }
+        /// <summary>
+        /// Default property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        public DataSeries Avg
+        {
+            get { return MyOutput1; }
+        }
+        /// <summary>
+        /// Default property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        public DataSeries Diff
+        {
+            get { return MyOutput2; }
+        }
+
+        [Description("Count of Fast-EMA bars")]
+        [InputParameter]
+        public int Fast
+        {
+            get => _fast;
+            set => _fast = value;
+        }
+
+        [Description("Count of Slow-EMA bars")]
+        [InputParameter]
+        public int Slow
+        {
+            get => _slow;
+            set => _slow = value;
+        }
+
+        [Description("Count of smoothing bars")]
+        [InputParameter]
+        public int Smooth
+        {
+            get => _smooth;
+            set => _smooth = value;
+        }
+
+        /// <summary>
+        /// The zero line serves as the reference level for the oscillator.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore()]
+        public override double UpperRange { get { return 0; } }
+        [Browsable(false)]
+        [XmlIgnore()]
+        public override double MiddleRange { get { return 0; } }
+
+        /// <summary>
+        /// Conditions can test crossings of the zero line and of the Avg signal line.
+        /// </summary>
+        public override ConditionsFilter ConditionFilter => ConditionsFilter.ZeroLine | ConditionsFilter.SignalLine;
+        #endregion
+    }
+}

@@ -1,0 +1,100 @@
+using System.ComponentModel;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+
+using ValbeZa.API;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Broker;
+using ValbeZa.Custom;
+using ValbeZa.UserCode;
+using ValbeZa.Helper;
+using ValbeZa.UserCode.Synthetics;
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// The Money Flow Index (MFI) is an oscillator that uses both price and volume to measure buying and selling pressure. Created by Gene Quong and Avrum Soudack, MFI is also known as volume-weighted [RSI][RSI]. MFI starts with the typical price for each period. Money flow is positive when the typical price rises (buying pressure) and negative when the typical price declines (selling pressure). A ratio of positive and negative money flow is then plugged into an RSI formula to create an oscillator that moves between zero and one hundred. As a momentum oscillator tied to volume, the Money Flow Index (MFI) is best suited to identify reversals and price extremes with a variety of signals.
+    /// </summary>
+    [Description("The Money Flow Index (MFI) is an oscillator that uses both price and volume to measure buying and selling pressure. Created by Gene Quong and Avrum Soudack, MFI is also known as volume-weighted [RSI][RSI]. MFI starts with the typical price for each period. Money flow is positive when the typical price rises (buying pressure) and negative when the typical price declines (selling pressure). A ratio of positive and negative money flow is then plugged into an RSI formula to create an oscillator that moves between zero and one hundred. As a momentum oscillator tied to volume, the Money Flow Index (MFI) is best suited to identify reversals and price extremes with a variety of signals.")]
+	public class MFI : Indicator
+	{
+        /// <summary>
+        /// Number of bars the indicator looks back over. It is held only here and set through
+        /// Period.
+        /// </summary>
+        private int period;
+        /// <summary>
+        /// Per-bar series, so each bar keeps its own positive and negative flow value next to the
+        /// price data.
+        /// </summary>
+        private DataSeries positiveFlow;
+        private DataSeries negativeFlow;
+
+		#region OnInit()
+
+        protected override void OnInit()
+        {
+        }
+
+		#endregion
+
+		#region OnCalculate()
+
+		///<summary>
+		///Calculated. Entry point to calculate your indicator with your own formula.
+		///</summary>
+        protected override void OnCalculate()
+        {
+        }
+		#endregion
+
+		#region Properties
+
+		///<summary>
+		///Count of historical bars
+		///</summary>
+        [Description("Count of historical bars")]
+        [InputParameter]
+        public int Period
+        {
+            get { return period; }
+            set { period = value; }
+        }
+
+        /// <summary>
+        /// XmlIgnore keeps this value out of the saved settings, and Browsable(false) hides it from
+        /// the property grid, so users cannot edit it.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public override double UpperRange
+        {
+            get
+            {
+                // Both range overrides return 0, whatever the bar data.
+                return 0;
+            }
+        }
+
+        [XmlIgnore]
+        [Browsable(false)]
+        public override double LowerRange
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        public override ConditionsFilter ConditionFilter
+        {
+            get
+            {
+                // Offers the indicator to condition filters as an oscillator compared against
+                // levels, not as a plain series of values.
+                return ConditionsFilter.OscillatorLevels;
+            }
+        }
+		#endregion
+    }
+}

@@ -1,0 +1,104 @@
+using System.ComponentModel;
+
+using ValbeZa.API;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Broker;
+using ValbeZa.Custom;
+using ValbeZa.UserCode;
+using ValbeZa.Helper;
+using System.Runtime.ExceptionServices;
+using ValbeZa.UserCode.Synthetics;
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// Returns 1 if &lt;n&gt; of consecutive bars are up, else the return value is 0. Following possibilities 1)the close is above the open 2)the bars makes a higher high 3) the bars makes a higher low.
+    /// </summary>
+    [Description("Returns 1 if <n> of consecutive bars are up, else the return value is 0. Following possibilities 1)the close is above the open 2)the bars makes a higher high 3) the bars makes a higher low.")]
+	public class NBarsUp : Indicator
+	{
+        private int barCount;
+        /// <summary>
+        /// Separate counters for each criterion, so a run can be tracked for each enabled test on
+        /// its own.
+        /// </summary>
+        private int barUpCount;
+        private int higherHighCount;
+        private int higherLowCount;
+        private int startBar;
+        private bool barUp;
+        private bool higherHigh;
+        private bool higherLow;
+
+		#region OnInit()
+
+        protected override void OnInit()
+        {
+        }
+
+		#endregion
+
+		#region OnCalculate()
+
+		///<summary>
+		///Calculated. Entry point to calculate your indicator with your own formula.
+		///</summary>
+        protected override void OnCalculate()
+        {
+        }
+		#endregion
+
+        #region Methods
+
+        private void EvaluateBars()
+        {
+        }
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Length of the run of bars that the enabled tests are applied to.
+        /// </summary>
+        [Description("Count of historical bars")]
+        [DisplayName("Bar Count")]
+        [InputParameter]
+        public int BarCount
+        {
+            get { return barCount; }
+            set { barCount = value; }
+        }
+
+        /// <summary>
+        /// Each bool switches one test on. Up to three tests can be on together: close above open,
+        /// higher high, and higher low.
+        /// </summary>
+        [Description("Close to be higher than the open for other bars.")]
+        [DisplayName("Bar Up")]
+        [InputParameter]
+        public bool BarUp
+        {
+            get { return barUp; }
+            set { barUp = value; }
+        }
+
+        [Description("High to be higher than the high of the former bars.")]
+        [DisplayName("Higher High")]
+        [InputParameter]
+        public bool HigherHigh
+        {
+            get { return higherHigh; }
+            set { higherHigh = value; }
+        }
+
+        [Description("Low to be higher than the low of the former bars.")]
+        [DisplayName("Higher Low")]
+        [InputParameter]
+        public bool HigherLow
+        {
+            get { return higherLow; }
+            set { higherLow = value; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.UserCode;
+using ValbeZa.Custom;
+namespace ValbeZa.Custom
+{
+	/// <summary>
+	/// Shows the Daylines of the previous day
+	/// </summary>
+	[Description("Shows the Daylines of the previous day")]
+	public class PriorDayOHLCext : Indicator
+	{
+		#region Private Vars
+		protected double CurrentOpen = 0;
+		protected double CurrentHigh = 0;
+		protected double CurrentLow = 0;
+		protected double CurrentClose = 0;
+		protected double LastOpen = 0;
+		protected double LastHigh = 0;
+		protected double LastLow = 0;
+		protected double LastClose = 0;
+		private bool LineOpen = true;
+		private bool LineHigh = true;
+		private bool LineLow = true;
+		private bool LineClose = true;
+		#endregion
+		/// <summary>
+		/// Step 1: Performs initial set up of this indicator (adding outputs, output description, name setup, etc.)
+		/// Please note: Analyis tab inputs are not yet available at this point. Use the OnStart() method to perform 
+		/// series initialization and other operations that require access to the analysis tab's input values.
+		/// </summary>
+		protected override void OnInit()
+		{
+			//Plot the lines only when they should be shown
+			if (ShowOpen)
+			{
+				Add(new OutputDescriptor(Color.Orange, "PriorOpen"));
+				LineDescriptors.Add(new LineDescriptor("PriorOpen", Color.Orange, 1, ValbeZa.API.DashStyleHelper.Solid));
+			}
+			if (ShowHigh)
+			{
+				Add(new OutputDescriptor(Color.Red, "PriorHigh"));
+				LineDescriptors.Add(new LineDescriptor("PriorHigh", Color.Red, 1, ValbeZa.API.DashStyleHelper.Solid));
+			}
+			if (ShowLow)
+			{
+				Add(new OutputDescriptor(Color.Green, "PriorLow"));
+				LineDescriptors.Add(new LineDescriptor("PriorLow", Color.Green, 1, ValbeZa.API.DashStyleHelper.Solid));
+			}
+			if (ShowClose)
+			{
+				Add(new OutputDescriptor(Color.Blue, "PriorClose"));
+				LineDescriptors.Add(new LineDescriptor("PriorClose", Color.Blue, 1, ValbeZa.API.DashStyleHelper.Solid));
+			}
+			//Basic setup
+			IsOverlay = true;
+		}
+
+		/// <summary>
+		/// Empty, so IncludeWeekend has no effect on the calculation.
+		/// </summary>
+		protected override void OnStart()
+		{
+		}
+		/// <summary>
+		/// Step 3: This method is executed when the indicator is calculated (with live data or from the chart). 
+		/// All indicator logic should be run from here.
+		/// </summary>
+		protected override void OnCalculate()
+		{
+			// Without bars, LastValue has nothing to return.
+			if (Bars.High.Count < 1) return;
+
+			// Writes the latest bar's values, not the previous day's, despite the output names.
+			this.PriorClose[0] = Close.LastValue;
+			this.PriorOpen[0] = Open.LastValue;
+			this.PriorHigh[0] = High.LastValue;
+			this.PriorLow[0] = Low.LastValue;
+		}
+
+		/// <summary>Open of Prior Bar </summary>
+		/// <value>Prior Bar Open </value>
+		[Browsable(false)]
+		[XmlIgnore()]
+		public DataSeries PriorOpen
+		{
+			get { return Values[0]; }
+		}
+		/// <summary>High of Prior Bar </summary>
+		/// <value>Prior Bar High </value>
+		[Browsable(false)]
+		[XmlIgnore()]
+		public DataSeries PriorHigh
+		{
+			get { return Values[1]; }
+		}
+		/// <summary>Low of Prior Bar </summary>
+		/// <value>Prior Bar Low </value>
+		[Browsable(false)]
+		[XmlIgnore()]
+		public DataSeries PriorLow
+		{
+			get { return Values[2]; }
+		}
+
+
+		/// <summary>Close of Prior Bar </summary>
+		/// <value>Prior Bar Close </value>
+		[Browsable(false)]
+		[XmlIgnore()]
+		public DataSeries PriorClose
+		{
+			get { return Values[3]; }
+		}
+
+		/// <summary> Draw open line on Chart </summary>
+		[Browsable(true)]
+		[DisplayName("Show Open")]
+		public bool ShowOpen { get; set; }
+		/// <summary> Draw high line on Chart </summary>
+		[Browsable(true)]
+		[DisplayName("Show High")]
+		public bool ShowHigh { get; set; }
+		/// <summary> Draw low line on Chart </summary>
+		[Browsable(true)]
+		[DisplayName("Show Low")]
+		public bool ShowLow { get; set; }
+		/// <summary> Draw close line on Chart </summary>
+		[Browsable(true)]
+		[DisplayName("Show Close")]
+		public bool ShowClose { get; set; }
+		/// <summary> Include weekend bars </summary>
+		[Browsable(true)]
+		[Category("Parameters")]
+		[DisplayName("Include Weekend")]
+		public bool IncludeWeekend { get; set; }
+	}
+}

@@ -1,0 +1,73 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.Plugins;
+using ValbeZa.UserFunctions;
+using ValbeZa.Custom;
+
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// TEMA is the standard 3·EMA − 3·EMA(EMA) + EMA(EMA(EMA)), which cuts lag compared with a
+    /// single EMA.
+    /// </summary>
+    [Description("The Triple Exponential Moving Average is a combination of a single EMA, a double EMA and a triple EMA. The combination improves the delay between the indicator and the price movements. TEMA is relatively efficient at smoothing the price changes.")]
+    public class TEMA : Indicator
+    {
+        protected override void OnInit()
+        {
+
+        }
+
+        protected override void OnCalculate()
+        {
+
+        }
+
+        #region <Properties>
+
+        [InputParameter()]
+        [Description("Count of historical Bars")]
+        public int Period
+        {
+            get { return 0; }
+            set { }
+        }
+        /// <summary>
+        /// Backing field for Period.
+        /// </summary>
+        private int _period;
+
+        [Browsable(false)]
+        [XmlIgnore()]
+        public override double MiddleRange
+        {
+            get { return 0; }
+        }
+
+        [Browsable(false)]
+        [XmlIgnore()]
+        public override IDataSeries Sensor
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Conditions compare the sensor series against the indicator line.
+        /// </summary>
+        public override ConditionsFilter ConditionFilter
+        {
+            get { return ConditionsFilter.SensorOverIndicator; }
+        }
+
+        /// <summary>
+        /// These hold the three EMA stages combined into TEMA.
+        /// </summary>
+        DataSeries tema_EMA;
+        DataSeries tema_EMAofEMA;
+        DataSeries tema_EMAofEMAofEMA;
+
+        #endregion
+    }
+}

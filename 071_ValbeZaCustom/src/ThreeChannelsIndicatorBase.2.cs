@@ -1,0 +1,148 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.API.PropGridExt;
+using ValbeZa.Plugins;
+using ValbeZa.UserFunctions;
+using ValbeZa.Custom;
+
+
+
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// This is the base for indicators with upper, middle and lower bands. IRegionIndicator lets
+    /// the chart fill the areas between them.
+    /// </summary>
+    public abstract class ThreeChannelsIndicatorBase
+        : Indicator, IRegionIndicator
+    {
+        /// <summary>
+        /// The default fill alpha is on the 0..100 percent scale given in the Transparency
+        /// description.
+        /// </summary>
+        private const decimal DefaultTransparency = 25;
+
+        private decimal _transparency = DefaultTransparency;
+
+        /// <summary>
+        /// This is always true for every derived indicator.
+        /// </summary>
+        protected bool SingleProcessingItem
+        {
+            get { return true; }
+        }
+
+        [Description("Fill Color Alpha Channel (0..100%)")]
+        [Category("Visualization")]
+        [DisplayName("Transparency")]
+        [Editor(typeof(TransparencyEditor), typeof(UITypeEditor))]
+        public decimal Transparency
+        {
+            get { return _transparency; }
+            set { }
+        }
+        private Color _fillColorUpperMiddle;
+        private Color _fillColorUpperLower;
+        private Color _fillColorLowerMiddle;
+
+        /// <summary>
+        /// XmlSerializer cannot round-trip Color, so each fill colour is saved through a string
+        /// attribute while the Color property itself is XmlIgnore.
+        /// </summary>
+        [Browsable(false)]
+        [XmlAttribute("LowerMiddleBandsColor")]
+        public string XmlLowerMiddleBandsColor
+        {
+            get { return null; }
+            set { }
+        }
+
+        [Description("Fill Color between Middle Band and Lower Band")]
+        [Category("Visualization")]
+        [DisplayName("Color Middle&Lower")]
+        [XmlIgnore()]
+        public Color LowerMiddleBandsColor
+        {
+            get { return _fillColorLowerMiddle; }
+            set { }
+        }
+
+        [Browsable(false)]
+        [XmlAttribute("UpperMiddleBandsColor")]
+        public string XmlUpperMiddleBandsColor
+        {
+            get { return null; }
+            set { }
+        }
+
+        [Description("Fill Color between Middle Band and Upper Band")]
+        [Category("Visualization")]
+        [DisplayName("Color Middle&Upper")]
+        [XmlIgnore()]
+        public Color UpperMiddleBandsColor
+        {
+            get { return _fillColorUpperMiddle; }
+            set { }
+        }
+
+        [Browsable(false)]
+        [XmlAttribute("UpperLowerBandsColor")]
+        public string XmlUpperLowerBandsColor
+        {
+            get { return null; }
+            set { }
+        }
+
+        [Description("Fill Color between Upper Band and Lower Band")]
+        [Category("Visualization")]
+        [DisplayName("Color Upper&Lower")]
+        [XmlIgnore()]
+        public Color UpperLowerBandsColor
+        {
+            get { return _fillColorUpperLower; }
+            set { }
+        }
+
+        /// <summary>
+        /// This explicit interface member is an int, separate from the public decimal Transparency
+        /// shown in the property grid.
+        /// </summary>
+        int IRegionIndicator.Transparency
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Lower index number
+        /// </summary>
+        /// <value>The index number</value>
+        public virtual int LowerIndex
+        {
+            // The band indices are upper 0, middle 1 and lower 2. They are virtual so a subclass
+            // whose outputs are ordered differently can remap them.
+            get { return 2; }
+        }
+
+        /// <summary>
+        /// Base index number
+        /// </summary>
+        /// <value>The index number</value>
+        public virtual int MiddleIndex
+        {
+            get { return 1; }
+        }
+
+        /// <summary>
+        /// Upper index number
+        /// </summary>
+        /// <value>The index number</value>
+        public virtual int UpperIndex
+        {
+            get { return 0; }
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Plugins;
+using ValbeZa.Helper;
+
+/// <description>
+/// Indicator Ultimate Oscillator
+/// </description>
+/// 
+
+#region ValbeZa Automatically Generated Code. DO NOT CHANGE!
+
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// The Ultimate Oscillator was developed by Larry Williams and published
+    /// in 1985 for the first time. The indicator is calculated using the
+    /// weighted sum of three oscillators in various timeframes. The three
+    /// timeframes represent short-term, middle and long-term market cycles. The
+    /// typical period lengths are 7, 14 and 28. 
+    /// 
+    /// The value of the indicator fluctuates between 0 and 100. Outputs above 
+    /// 70 are overbought, and values below 30 are oversold.
+    /// </summary>
+    [Description("The Ultimate Oscillator was developed by Larry Williams and published in 1985 for the first time."+
+            " The indicator is calculated using the weighted sum of three oscillators in various timeframes."+
+            " The three timeframes represent short-term, middle and long-term market cycles."+
+            " The typical period lengths are 7, 14 and 28."+
+            " The value of the indicator fluctuates between 0 and 100."+
+            " Outputs above 70 are overbought, and values below 30 are oversold.")]
+    public class UltimateOscillator : Indicator
+    {
+        /// <summary>
+        /// Working series kept per bar so the three period sums can read back over earlier bars.
+        /// </summary>
+        private DataSeries _buyingPressure;
+        private DataSeries _trueRange;
+
+        protected override void OnInit()
+        {
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+
+        #region Properties
+
+        /// <summary>
+        /// Fast, Intermediate and Slow are stored as set. No ordering between them, such as 7 &lt;
+        /// 14 &lt; 28, is enforced.
+        /// </summary>
+        [InputParameter]
+        [Description("Count of historical Bars for the fast calculation")]
+        public int Fast
+        {
+            get { return _Fast; }
+            set { _Fast = value; }
+        }
+        private int _Fast;        
+        [Description("Count of historical Bars for the intermediate calculation.")]
+        [InputParameter]
+        public int Intermediate
+        {
+            get { return _Intermediate; }
+            set { this._Intermediate = value; }
+        }
+        private int _Intermediate;  
+        [Description("Count of historical Bars for the slow calculation.")]
+        [InputParameter]
+        public int Slow
+        {
+            get { return _Slow; }
+            set { this._Slow = value; }
+        }
+        private int _Slow;   
+        /// <summary>
+        /// Both range bounds return 0, so no overbought or oversold levels are reported through
+        /// these properties, whatever the 70 and 30 levels in the description say.
+        /// </summary>
+        [XmlIgnore()]
+        [Browsable(false)]
+        public override double UpperRange
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        [Browsable(false)]
+        [XmlIgnore()]
+        public override double LowerRange
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// This is the only indicator here in the Oscillator filter group; the others use Macd.
+        /// </summary>
+        public override ConditionsFilter ConditionFilter
+        {
+            get 
+            {
+				return ConditionsFilter.Oscillator;
+			}
+        }     
+   }
+}
+#endregion

@@ -1,0 +1,40 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Plugins;
+using ValbeZa.Helper;
+
+/// <description>
+/// Indicator volume
+/// </description>
+/// 
+
+#region ValbeZa Automatically Generated Code. DO NOT CHANGE!
+namespace ValbeZa.Custom
+{
+    /// <summary>
+    /// This is the volume for the shares, futures, ETFs etc. traded within a
+    /// certain time period.
+    /// </summary>
+    [Description("This is the volume for the shares, futures, ETFs etc. traded within a certain time period.")]
+    public class VOL : Indicator
+    {
+        /// <summary>
+        /// VOL has no settings, range overrides or filter group, so it relies on the base indicator
+        /// defaults for all of them.
+        /// </summary>
+        public VOL() : base()
+        {
+        }
+
+        protected override void OnInit()
+        {
+        }
+
+        protected override void OnCalculate()
+        {
+        }
+   }
+}
+#endregion

@@ -1,0 +1,555 @@
+#region Using Directives
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Plugins;
+using ValbeZa.UserCode;
+using ValbeZa.UserCode.Extensions;
+
+using System.Linq;
+using ValmeTor.Base.Indicators;
+using PM;
+
+using ValbeZa.Helper;
+using ValbeZa.UserCode.SystemFilters;
+using ValbeZa.Custom.PMUtility;
+
+#endregion
+
+namespace ValmeTor.Base
+{
+    /// <summary>
+    /// Base class for all stop strategies.
+    /// </summary>
+    public class StopBase : EscortBase, IStopBase
+    {
+		#region Variables
+		bool _useTurtleTradingOn;
+		protected bool setupDone = false;
+		protected int _defaultTicks = 10;
+		/// <summary>
+		/// The initial, soft and hard tick fields each default to 10, the same value as
+		/// _defaultTicks.
+		/// </summary>
+		private int _initialStopTicks = 10;
+		private int _softStopTicks = 10;
+		private int _hardStopTicks = 10;
+		private double _waitBeforeFirstTrail = 0;
+
+		/// <summary>
+		/// NONE is the starting wait type, and WaitType returns this field.
+		/// </summary>
+		private WaitType _waitType = WaitType.NONE;
+		private int _movingTargetTicks = 50;
+
+        protected bool _calculateOnPriceChange = false;
+        private bool _overridePreviousStop = true;
+        public TimeFrame _timeFrame;
+        protected bool _isFixStop = false;
+        #endregion
+
+        #region Methods
+
+        #region ValbeZa methods
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnInit()
+        {
+           
+        }
+        /// <summary>
+        /// Outside initialization function
+        /// </summary>
+        /// <param name="stratFeeder"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void SetUp(StrategyFeeder stratFeeder)
+		{
+		}
+
+		/// <summary>
+		/// Main calculation method for indicator
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnCalculate()
+		{
+           
+        }
+        /// <summary>
+        /// Main StopStrategy name for internal use
+        /// </summary>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string GetTechStrategyName()
+        {
+            // This returns null for every stop, so callers must handle a null name.
+            return null;
+            
+        }
+        /// <summary>
+        /// Set the IsStoftStop special property of a stop.
+        /// </summary>
+        /// <param name="isSoft"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void SetIsStoftStop(bool isSoft)
+        {
+
+        }
+        /// <summary>
+        /// Get the special IsStoftStop property of a stop.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsSoftStop()
+        {
+            // This returns true for every instance, whatever SetIsStoftStop was given.
+            return true;
+        }
+      
+		#endregion
+
+
+ 
+
+		/// <summary>
+		/// Checks if the stop is now an initial stop or not.
+		/// </summary>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual bool IsInitialStop()
+		{
+			// Every stop reports that it is not an initial stop, unless a subclass overrides this.
+			return false;
+		}
+        /// <summary>
+        /// Specific stops don't have a tick distance, but use another distance.
+        /// </summary>
+        /// <returns></returns>
+        protected virtual bool UseStopTickSizeDistance{
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{
+                // This defaults to true, so stops measure their distance in ticks unless a
+                // subclass opts out.
+                return true;
+            }
+        } 
+
+        /// <summary>
+        /// initialize all parameters, when the strategy is created
+        /// </summary>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual bool InitializeParameters(object parent, IPreferenceManager preferenceManager, string analyzerSession)
+        {
+            
+            return true;
+        }
+        /// <summary>
+        /// This function will return the initial stop price
+        /// </summary>
+        /// <param name="preferenceManager"></param>
+        /// <param name="tradeDirection"></param>
+        /// <param name="entryPrice"></param>
+        /// <param name="strategyFeeder"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public double GetInitialStopPrice(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
+        {
+            // This returns 0.0 for any direction and entry price. A caller reading 0.0 cannot tell
+            // it apart from "no stop".
+            return 0.0;
+        }
+
+        /// <summary>
+        /// outside function: get default initial stop price
+        /// </summary>
+        /// <param name="barsBack"></param>
+        /// <param name="tradeDirection"></param>
+        /// <param name="strategyFeeder"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double GetDefaultInitialStop(int barsBack, TradeDirection tradeDirection, StrategyFeeder strategyFeeder)
+        {
+            return 0.0;
+
+		}
+
+		/// <summary>
+		/// little template function which could be overridden
+		/// </summary>
+		/// <param name="preferencemanger"></param>
+		/// <param name="entryPrice"></param>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual double GetInitialStrategyStopPrice(IPreferenceManager preferencemanger, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
+		{
+            return 0.0;
+		}
+
+		/// <summary>
+		/// Returns the current preferences
+		/// </summary>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IPreferenceManager GetPreferenceManager()
+		{
+            // This returns null, so callers must not dereference the result without a check.
+            return null;
+		}
+
+       
+		/// <summary>
+		/// For internal usage only:
+		/// function to get strategy-specific stopPrice
+		/// </summary>
+		/// <param name="currentStopPrice"></param>
+		/// <param name="preferenceManager"></param>
+		/// <param name="setup"></param>
+		/// <param name="strategyFeeder"></param>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
+		{
+			return 0.0;
+		}
+
+		/// <summary>
+		/// This function will return the current stop price
+		/// </summary>
+		/// <param name="currentStopPrice"></param>
+		/// <param name="preferenceManager"></param>
+		/// <param name="setup"></param>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public double GetCurrentStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
+		{
+            return 0.0;
+		}
+        /// <summary>
+        /// Get a stop from a SwingHandler Long.
+        /// </summary>
+        /// <param name="strategyFeeder"></param>
+        /// <param name="basePrice"></param>
+        /// <param name="swingHandler"></param>
+        /// <param name="index"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double GetLongPivotStop(StrategyFeeder strategyFeeder, double basePrice, SwingHandler swingHandler, out int index)
+        {
+            #region Long Pivot Stops
+            // Do we want the next bar's low or the pivot low as the stop. 
+            index = swingHandler.getNearestInPendingSwingLow(basePrice, true);
+            // This stays 0 when no swing low is found. Callers must treat 0 as "no pivot stop",
+            // not as a price.
+            double longPivotStop = 0;
+            if (index != -1)
+            {
+                // The stop sits one tick below the nearest pending swing low, so a retest of that
+                // exact low does not trigger it. Example: a swing low of 100.00 with a tick size
+                // of 0.25 gives a stop of 99.75.
+                longPivotStop = swingHandler.swingsLow[index].Value;
+                // The offset is always one tick, whatever the market state. The short side uses
+                // the spread when the market is closed, but this side does not.
+                longPivotStop -= (1 * strategyFeeder.tickSize);
+            }
+            else
+            {
+                // This test is always true in this branch. Index is -1 here, because the branch
+                // above handles every other value.
+                if (index == -1)
+                {
+                    // With no swing low, the out index points at the last bar, so callers always
+                    // get a usable bar index, never -1.
+                    index = strategyFeeder.Bars.Count - 1;
+                }
+            }
+
+          
+            // This returns 0 when no swing was found; the out index then holds Bars.Count - 1.
+            return longPivotStop;
+            #endregion
+        }
+        /// <summary>
+        /// Get a stop from a SwingHandler.
+        /// </summary>
+        /// <param name="strategyFeeder"></param>
+        /// <param name="basePrice"></param>
+        /// <param name="swingHandler"></param>
+        /// <param name="index"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double GetShortPivotStop(StrategyFeeder strategyFeeder, double basePrice, SwingHandler swingHandler, out int index)
+        {
+            #region Short Pivot Stops
+            // Do we want the next bar's high or the pivot high as the stop. 
+            double shortPivotStop = 0.0;
+            // The second argument is passed as true here, the same as on the long side, so both
+            // directions search pending swings alike.
+            index = swingHandler.getNearestInPendingSwingHigh(basePrice, true);
+            if (index != -1)
+            {
+                    // The stop starts at the swing high and is pushed above it, so a retest of the
+                    // exact high does not trigger it.
+                    shortPivotStop = swingHandler.swingsHigh[index].Value;
+                    if (!strategyFeeder.isMarketOpen)
+                    {
+                        // While the market is closed, the padding is the absolute spread in ticks.
+                        // Example: a spread of -3 with a tick size of 0.25 adds 0.75. Math.Abs
+                        // keeps a negative spread from pulling the stop below the swing high.
+                        shortPivotStop += Math.Abs(strategyFeeder.Bars.Spread) * strategyFeeder.tickSize;
+                    }
+                    else
+                    {
+                        // While the market is open, the padding is a single tick, mirroring the
+                        // long pivot stop.
+                        shortPivotStop += 1 * strategyFeeder.tickSize;
+                    }
+                
+            }
+            else
+            {
+                // This test is always true in this branch, because only index -1 reaches it.
+                if (index == -1)
+                {
+                    index = strategyFeeder.Bars.Count - 1;
+                }
+            }
+
+        
+            // This returns 0.0 when no swing high was found; the out index is then the last bar
+            // index.
+            return shortPivotStop;
+            #endregion
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double GetMAStopPrice(StopStart stopStart, int maPeriod, Setup setup, TradeWrapper trade, DoubleSeries stopMASeries, StrategyFeeder strategyFeeder)
+        {
+            return 0.0;
+        }
+
+
+        #region Private methods
+        #region Stop Strategy
+        /// <summary>
+        /// Stop strategy implementation
+        /// </summary>
+        /// <param name="currentBar"></param>
+        /// <param name="stopMASeries"></param>
+        /// <param name="currentStopPrice"></param>
+        /// <param name="trade"></param>
+        /// <param name="strategyFeeder"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private double MESetStop(int currentBar, DoubleSeries stopMASeries, double currentStopPrice, TradeWrapper trade, StrategyFeeder strategyFeeder)
+        {
+            return 0.0;
+        }
+        #endregion
+        #endregion
+        /// <summary>
+        /// reset all stops and its properties
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Reset()
+        {
+        }
+
+        /// <summary>
+        /// check stop price with setup to prevent a stop further away than the initial stop
+        /// </summary>
+        /// <param name="setup"></param>
+        /// <param name="stopPrice"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double CheckWithSetup(Setup setup, double stopPrice)
+        {
+            // This returns 0.0 whatever stopPrice is passed, so the setup check never yields the
+            // given price.
+            return 0.0;
+        }
+
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// This is the actual starting stop price
+        /// </summary>
+        public int InitialStopTicks
+        {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				// The getter always returns 0, and the setter discards its value, so the field
+				// _initialStopTicks is never read here.
+				return 0;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+
+        /// <summary>
+        /// This is the stop price, when the strategy is just before filling a position
+        /// </summary>
+        public int SoftStopTicks
+        {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The getter always returns 0, and the setter ignores its value; the field
+				// _softStopTicks keeps its default of 10.
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+
+        /// <summary>
+        /// This is the stop price, when the strategy has filled its position
+        /// </summary>
+        public int HardStopTicks
+        {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The getter always returns 0, and the setter is empty; the field _hardStopTicks
+				// is not reached through this property.
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            return null;
+        }
+
+        #endregion
+        /// <summary>
+        /// Timeframe in which the stop is calculated
+        /// </summary>
+        public ITimeFrame TimeFrameEx {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				return null;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+        /// <summary>
+        /// Wait after entry before the stop starts working
+        /// </summary>
+        [Category("Base"), Description("Wait after filling the entry, before the stop starts working"), Browsable(true)]
+        public double WaitBeforeFirstTrail {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				// This always reads 0, so no wait before the first trail is reported through this
+				// property.
+				return 0;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+
+		/// <summary>
+		/// Wait after entry before the stop starts working
+		/// </summary>
+		[Description("Wait-Type after filling the entry, before the stop starts working"), Browsable(true)]
+		[Category("Base")]
+		public WaitType WaitType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// This is the only property here that returns its backing field. It stays
+				// WaitType.NONE because the setter does not assign it.
+				return _waitType;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+		}
+     
+        /// <summary>
+        /// StopStrategySpecific deviation of the calculated Value, only works for Toplevelstops
+        /// </summary>
+        [Description("StopSpecific deviation of the calculated Value"), Category("Base"), Browsable(true)]
+        public int StopDeviationTicks {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				return 0;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+        /// <summary>
+        /// Identifies if the Stop is a fixed and has a value. This is needed for precheck, e.g. AvgRange Filter. If no fixed stop is choosed the risk of the stop will be checked during the test.
+        /// </summary>
+        public virtual bool IsFixStop {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				// This reports a fixed stop for every instance, so the precheck always treats the
+				// stop as fixed.
+				return true;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+        public virtual bool CalculateOnPriceChange
+        {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// This always reports true, regardless of the _calculateOnPriceChange field.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+        public bool OverridePreviousStop {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+            {
+				// This always reports true, regardless of the _overridePreviousStop field.
+				return true;
+            }
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				
+			}
+        }
+    }
+}

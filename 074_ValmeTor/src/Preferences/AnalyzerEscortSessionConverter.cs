@@ -1,0 +1,25 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace ValmeTor.Preferences
+{
+    /// <summary>
+    /// String-valued settings converter; it tells the property grid to offer a pick list for
+    /// analyzer escort sessions.
+    /// </summary>
+    public class AnalyzerEscortSessionConverter : StringConverter
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            // True makes the grid show a drop-down; the inherited exclusive flag stays false, so
+            // typed text is still accepted.
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace ValmeTor.Preferences
+{
+    /// <summary>
+    /// String-valued settings converter; it tells the property grid to offer a pick list for entry
+    /// signals.
+    /// </summary>
+    public class EntrySignalConverter : StringConverter
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            // True makes the grid show a drop-down; the inherited exclusive flag stays false, so
+            // free text remains allowed.
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return null;
+        }
+    }
+}

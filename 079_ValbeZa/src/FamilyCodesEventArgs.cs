@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class FamilyCodesEventArgs:EventArgs{public readonly FamilyCode[] FamilyCodes;public FamilyCodesEventArgs(FamilyCode[] familyCodes){FamilyCodes=familyCodes;}}}

@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class GeneralMessageEventArgs:EventArgs{public readonly int ReqId;public readonly string Message;public GeneralMessageEventArgs(int reqId,string message){ReqId=reqId;Message=message;}}}

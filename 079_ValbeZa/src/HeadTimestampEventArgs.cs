@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class HeadTimestampEventArgs:EventArgs{public readonly int ReqId;public readonly string HeadTimestamp;public HeadTimestampEventArgs(int reqId,string headTimestamp){ReqId=reqId;HeadTimestamp=headTimestamp;}}}

@@ -1,0 +1,1 @@
+using System;using IBApi;namespace ValbeZa.IBDatafeed.TwsApi{public class HistogramDataEventArgs:EventArgs{public readonly int ReqId;public readonly HistogramEntry[] Data;public HistogramDataEventArgs(int reqId,HistogramEntry[] data){ReqId=reqId;Data=data;}}}

@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class HistoricalNewsEndEventArgs:EventArgs{public readonly int RequestId;public readonly bool HasMore;public HistoricalNewsEndEventArgs(int requestId,bool hasMore){RequestId=requestId;HasMore=hasMore;}}}

@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class HistoricalTicksBidAskEventArgs:EventArgs{public readonly int ReqId;public readonly HistoricalTickBidAsk[] Ticks;public readonly bool Done;public HistoricalTicksBidAskEventArgs(int reqId,HistoricalTickBidAsk[] ticks,bool done){ReqId=reqId;Ticks=ticks;Done=done;}}}

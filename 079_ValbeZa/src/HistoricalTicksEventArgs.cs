@@ -1,0 +1,1 @@
+using System;using IBApi;namespace ValbeZa.IBDatafeed.TwsApi{public class HistoricalTicksEventArgs:EventArgs{public readonly int ReqId;public readonly HistoricalTick[] Ticks;public readonly bool Done;public HistoricalTicksEventArgs(int reqId,HistoricalTick[] ticks,bool done){ReqId=reqId;Ticks=ticks;Done=done;}}}

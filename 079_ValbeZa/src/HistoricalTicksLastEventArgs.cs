@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class HistoricalTicksLastEventArgs:EventArgs{public readonly int ReqId;public readonly HistoricalTickLast[] Ticks;public readonly bool Done;public HistoricalTicksLastEventArgs(int reqId,HistoricalTickLast[] ticks,bool done){ReqId=reqId;Ticks=ticks;Done=done;}}}

@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class MarketRuleEventArgs:EventArgs{public readonly int MarketRuleId;public readonly PriceIncrement[] PriceIncrements;public MarketRuleEventArgs(int marketRuleId,PriceIncrement[] priceIncrements){MarketRuleId=marketRuleId;PriceIncrements=priceIncrements;}}}

@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class MktDepthExchangesEventArgs:EventArgs{public readonly DepthMktDataDescription[] DepthMktDataDescriptions;public MktDepthExchangesEventArgs(DepthMktDataDescription[] depthMktDataDescriptions){DepthMktDataDescriptions=depthMktDataDescriptions;}}}

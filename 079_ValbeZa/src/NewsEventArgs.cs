@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class NewsArticleEventArgs:EventArgs{public readonly int RequestId;public readonly int ArticleType;public readonly string ArticleText;public NewsArticleEventArgs(int requestId,int articleType,string articleText){RequestId=requestId;ArticleType=articleType;ArticleText=articleText;}}}

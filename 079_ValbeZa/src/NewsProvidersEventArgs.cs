@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class NewsProvidersEventArgs:EventArgs{public readonly NewsProvider[] Providers;public NewsProvidersEventArgs(NewsProvider[] providers){Providers=providers;}}}

@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class RerouteMktDataReqEventArgs:EventArgs{public readonly int ReqId;public readonly int ConId;public readonly string Exchange;public RerouteMktDataReqEventArgs(int reqId,int conId,string exchange){ReqId=reqId;ConId=conId;Exchange=exchange;}}}

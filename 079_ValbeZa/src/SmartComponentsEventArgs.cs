@@ -1,0 +1,1 @@
+using System;using System.Collections.Generic;namespace ValbeZa.IBDatafeed.TwsApi{public class SmartComponentsEventArgs:EventArgs{public readonly int ReqId;public readonly Dictionary<int,KeyValuePair<string,char>> TheMap;public SmartComponentsEventArgs(int reqId,Dictionary<int,KeyValuePair<string,char>> theMap){ReqId=reqId;TheMap=theMap;}}}

@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class SoftDollarTiersEventArgs:EventArgs{public readonly int ReqId;public readonly SoftDollarTier[] Tiers;public SoftDollarTiersEventArgs(int reqId,SoftDollarTier[] tiers){ReqId=reqId;Tiers=tiers;}}}

@@ -1,0 +1,1 @@
+using IBApi;using System;namespace ValbeZa.IBDatafeed.TwsApi{public class SymbolSamplesEventArgs:EventArgs{public readonly int ReqId;public readonly ContractDescription[] ContractDescriptions;public SymbolSamplesEventArgs(int reqId,ContractDescription[] contractDescriptions){ReqId=reqId;ContractDescriptions=contractDescriptions;}}}

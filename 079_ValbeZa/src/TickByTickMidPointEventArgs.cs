@@ -1,0 +1,1 @@
+using System;namespace ValbeZa.IBDatafeed.TwsApi{public class TickByTickMidPointEventArgs:EventArgs{public readonly int ReqId;public readonly long Time;public readonly double MidPoint;public TickByTickMidPointEventArgs(int reqId,long time,double midPoint){ReqId=reqId;Time=time;MidPoint=midPoint;}}}

@@ -1,0 +1,160 @@
+using ValbeZa.Plugins;
+using ValbeZa.IBDatafeed;
+using IBApi;
+using Identity.Keys;
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace ValbeZa.IBDatafeed
+{
+    public static class ContractExtensions
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool IsBag(this Contract c) {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static string[] AvailableExchanges(this ContractDetails cd) {
+            return null;
+        }
+    }
+}
+
+namespace IBDatafeedCaching
+{
+    /// <summary>
+    /// In-memory cache of contracts, their details and price-increment rules, keyed by contract id,
+    /// with persistence through an IPermanentCache.
+    /// </summary>
+    internal sealed class ContractCache
+    {
+        readonly System.Collections.Generic.Dictionary<Int32, Contract> contracts;
+        readonly System.Collections.Generic.Dictionary<Int32, ContractDetails> details;
+        /// <summary>
+        /// Keyed with ContractComparer.FullComparer, so two separate Contract instances with equal
+        /// fields share one entry.
+        /// </summary>
+        readonly System.Collections.Generic.Dictionary<Contract, HashSet<InstrumentKey>> marketRuleIds;
+        /// <summary>
+        /// Price increments are grouped per ticker id; using a HashSet keeps repeated increments
+        /// for the same ticker from piling up.
+        /// </summary>
+        readonly System.Collections.Generic.Dictionary<int, HashSet<PriceIncrement>> priceIncrements;
+        readonly IPermanentCache cache;
+        readonly string cacheKey;
+        readonly CacheExpiry expiry;
+        readonly ValbeZa.Plugins.Configuration.ValbeZaMarketRules marketRules;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool IsReady() {
+            return true;
+        }
+
+        string CacheFolderPath {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return null;
+            }
+        }
+
+        CacheExpiry Expiry {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return default(CacheExpiry);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ContractCache(IDatafeed datafeed) {
+            // The constructor builds only the in-memory maps; nothing is read from the persistent
+            // cache here.
+            this.contracts = new System.Collections.Generic.Dictionary<Int32, Contract>();
+            this.details = new System.Collections.Generic.Dictionary<Int32, ContractDetails>();
+            // The comparer must be set when the dictionary is created; a Dictionary cannot change
+            // its comparer afterwards.
+            this.marketRuleIds = new System.Collections.Generic.Dictionary<Contract, HashSet<InstrumentKey>>(ContractComparer.FullComparer);
+            this.priceIncrements = new System.Collections.Generic.Dictionary<Int32, HashSet<PriceIncrement>>();
+        }
+
+        public void AddContractDetails(ContractDetails cd) {
+        }
+
+        public void AddPriceIncrements(Int32 tickerID, PriceIncrement[] ls) {
+        }
+
+        System.Collections.Generic.IEnumerable<PriceIncrement> GetPriceIncrements(Int32 tickerID) {
+            return null;
+        }
+
+        public bool HasDetails(Int32 tickerID) {
+            return true;
+        }
+
+        public bool IsCached(Contract c) {
+            return true;
+        }
+
+        /// <summary>
+        /// Tick size can vary with price level; the price decides which increment rule applies.
+        /// </summary>
+        public double GetTickSize(Contract c, Double price, IInstrument instrument = null) {
+            return 0;
+        }
+
+        /// <summary>
+        /// The exchange is passed because rule ids can differ between the exchanges a contract
+        /// trades on.
+        /// </summary>
+        double GetTickSizeFromRules(IEnumerable<InstrumentKey> ruleIds, string exchange, double price) {
+            return 0;
+        }
+
+        public System.Collections.Generic.ICollection<InstrumentKey> GetMarketRuleIds(Contract b) {
+            return null;
+        }
+
+        public Contract GetContract(Int32 conid) {
+            return null;
+        }
+
+        /// <summary>
+        /// Non-throwing lookup; on a miss it returns false and contractDetails is null.
+        /// </summary>
+        public bool TryGetDetails(Int32 conid, out ContractDetails contractDetails) => this.details.TryGetValue(conid, out contractDetails);
+
+        public bool HasContract(Int32 conid) {
+            return true;
+        }
+
+        public ContractDetails GetDetails(Int32 conid) {
+            return null;
+        }
+
+        static System.Xml.Serialization.XmlSerializer CreateSerializer() {
+            return null;
+        }
+
+        public void Load() {
+        }
+
+        public void Save() {
+        }
+
+        /// <summary>
+        /// Empty exchange and security type are the defaults and mean those filters are not
+        /// applied.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<Contract> FindContracts(string symbol, string exchange = "", string securityType = "") {
+            return null;
+        }
+
+        /// <summary>
+        /// Passing an existing set merges new rule ids into it.
+        /// </summary>
+        static HashSet<InstrumentKey> CollectMarketRuleIds(ContractDetails cd, HashSet<InstrumentKey> ruleIds = null) {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using IBApi;
+
+namespace ValbeZa.IBDatafeed
+{
+    /// <summary>
+    /// Equality comparer for price increments, intended for hash sets such as the per-ticker sets
+    /// in ContractCache.
+    /// </summary>
+    public class PriceIncrementComparer : IEqualityComparer<PriceIncrement>
+    {
+        /// <summary>
+        /// A shared instance, because the comparer holds no state.
+        /// </summary>
+        public static PriceIncrementComparer Comparer = new PriceIncrementComparer();
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool Equals(PriceIncrement x, PriceIncrement y) {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetHashCode(PriceIncrement obj) {
+            return 0;
+        }
+    }
+
+    public static class TwsVersions { }
+}

@@ -1,0 +1,20 @@
+using ValbeZa.Plugins;
+
+namespace wFinVRRLlt6EnTierPq
+{
+	/// <summary>
+	/// Pairs a platform order with a pending flag; neither can change after construction.
+	/// </summary>
+	internal sealed class PendingOrder
+	{
+		public readonly bool IsPending;
+
+		public readonly ITradingOrder Order;
+
+		public PendingOrder(bool isPending, ITradingOrder order)
+		{
+			IsPending = isPending;
+			Order = order;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using ValbeZa.Plugins;
+
+using Xby84Ym0XAggY8jX05T;
+namespace OrderTracking
+{
+	/// <summary>
+	/// Pairs an ITradingOrder with its OrderDetails; both fields are public and may be null.
+	/// </summary>
+	internal sealed class OrderContext
+	{
+		public ITradingOrder Order;
+		public OrderDetails Details;
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Features;
+
+namespace ValbeZa.CorrelationMatrix {
+	public sealed class Manager : PluginBaseImpl {
+		/// <summary>
+		/// Fixed identity returned by Id. Changing it makes the platform treat this as a different
+		/// plugin.
+		/// </summary>
+		internal static readonly Guid PluginGuid = new Guid("A2843609-7CE8-42F9-896F-3B1633735481");
+
+		public override Guid Id => PluginGuid;
+		public override string Name { get; } = null;
+		public override string Description { get; } = null;
+
+		private int counter;
+		public override void Init(ICore core) { }
+		public override IFeature[] GetRequiredFeatures() => null;
+		public override void Load() { }
+		/// <summary>
+		/// Rebuilds a workspace item from saved state. The states map is keyed by int.
+		/// </summary>
+		public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states) => null;
+
+		#region task related
+
+		/// <summary>
+		/// async void, so exceptions here are not returned to any caller.
+		/// </summary>
+		private async void LoadAsync() { }
+
+		#endregion
+
+		private void Prepare() { }
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using ValbeZa.Plugins;
+using ValbeZa.Helper;
+
+namespace AlertPlugins
+{
+    /// <summary>
+    /// This template serves as the basis for managed alerts.
+    /// </summary>
+    internal abstract class AlertBase : IAlert
+    {
+		#region unused
+
+		public int Id { get; set; }
+		public bool Is2SendEMail { get; set; }
+		public bool Is2ShowPopup { get; set; }
+		public bool IsSoundEnabled { get; set; }
+		public bool IsMobileNotification { get; set; }
+		public DateTime LastTriggerTime { get; set; } 
+
+		#endregion
+
+		public string Parameter { get; set; }
+        public string Sound { get; set; }
+        public string EMailAddress { get; set; }
+
+        public bool IsActive { get; set; }
+
+        /// <summary>
+        /// Internal, so only types in this assembly can derive from this base.
+        /// </summary>
+        internal AlertBase()
+        {
+        }
+
+        public override bool Equals(object obj)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Every instance returns the same hash code, matching Equals, which treats any two objects
+        /// as equal; a hash set or dictionary keyed by alerts holds at most one.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return 0;
+        }
+    }
+}

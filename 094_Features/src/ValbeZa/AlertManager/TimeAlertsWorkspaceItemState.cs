@@ -1,0 +1,31 @@
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using System;
+
+namespace ValbeZa.AlertManager
+{
+    /// <summary>
+    /// Stored layout of a time alerts panel; DGV stays null until a saved grid state is assigned,
+    /// and the caption flag defaults to true.
+    /// </summary>
+    public class TimeAlertsWorkspaceItemState : WorkspaceItemState
+    {
+        bool isDefaultCaption = true;
+
+        public override Guid PluginId { get { return AlertManager.PluginId; } }
+
+        public DGVState DGV { get { return dgvState; } set { dgvState = value; } }
+        private DGVState dgvState = null;
+
+        public bool IsDefaultCaption
+        {
+            get { return isDefaultCaption; }
+            set { isDefaultCaption = value; }
+        }
+
+        // Needed for deserializing
+        public TimeAlertsWorkspaceItemState()
+        {
+        }
+    }
+}

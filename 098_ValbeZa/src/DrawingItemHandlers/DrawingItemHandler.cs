@@ -1,0 +1,39 @@
+namespace DrawingItemHandlers
+{
+    #region Imports
+    using ValbeZa.ChartManager;
+    using ValbeZa.ChartManager.ActionBar;
+    using ValbeZa.Custom;
+    using ValbeZa.CustomV;
+    using ValbeZa.Helper;
+    using ValbeZa.Plugins;
+    using System;
+    using System.Windows.Forms;
+    using ActionItemControls;
+    #endregion
+
+    /// <summary>
+    /// Configurization for ActionBar.cs
+    /// </summary>
+    internal class DrawingItemHandler : ActionItemControlBase<ActionDrawingItem>
+    {
+        #region Private Variables
+
+        /// <summary>
+        /// The delegate is null until a handler is added. Nothing in this class invokes it.
+        /// </summary>
+        private EventHandler<EventArgs<ActionDrawingItem>> drawingChanged;
+
+        /// <summary>
+        /// Add event to raise when a drawing button is clicked
+        /// </summary>
+        public void AddDrawingChanged(EventHandler<EventArgs<ActionDrawingItem>> handler) { drawingChanged += handler; }
+
+        /// <summary>
+        /// Remove event to raise when a drawing button is clicked
+        /// </summary>
+        public void RemoveDrawingChanged(EventHandler<EventArgs<ActionDrawingItem>> handler) { drawingChanged -= handler; }
+
+        #endregion Private Variables
+    }
+}

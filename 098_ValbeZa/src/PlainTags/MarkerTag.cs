@@ -1,0 +1,17 @@
+namespace PlainTags
+{
+    using System.Windows.Forms;
+
+    using DRASALIA;
+    using DRASALIA.Renderers;
+    using DRASALIA.Tags;
+
+    using ChartTags;
+
+    /// <summary>
+    /// Tag type with no members of its own.
+    /// </summary>
+    internal class MarkerTag : Tag
+    {
+    }
+}

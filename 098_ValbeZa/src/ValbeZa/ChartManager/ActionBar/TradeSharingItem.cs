@@ -1,0 +1,52 @@
+namespace ValbeZa.ChartManager.ActionBar
+{
+    using System.Drawing;
+    using ValbeZa.Plugins;
+
+    using System;
+
+    /// <summary>
+    /// Class represents a ActionItem for Shared Chart
+    /// </summary>
+    public class TradeSharingItem : ActionItem
+    {
+        /// <summary>
+        /// These fields are separate from the same-named private fields in ActionItem.
+        /// </summary>
+        private Boolean isEnabled;
+        private Image image;
+        /// <summary>
+        /// A second picture kept alongside Image for the same item.
+        /// </summary>
+        private Image alternateImage;
+        private ChartTradeSharingAction action;
+        private String text;
+
+        public override Boolean IsEnabled
+		{
+            get { return true; }
+		    set { }
+		}
+
+        public override Image Image
+		{
+            get { return null; }
+            set { }
+        }
+
+		/// <summary>
+		/// The sharing action this item stands for; the getter reads the action field.
+		/// </summary>
+		public ChartTradeSharingAction Action
+		{
+			get { return action; }
+            set { }
+        }
+
+		public String Text
+		{
+			get { return null; }
+			set { }
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using ValbeZa.API;
+
+namespace ValbeZa.ChartManager.DrawingTemplate
+{
+    #region using directives
+
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing.Drawing2D;
+    using System.Xml.Serialization;
+    using DRASALIA;
+    using DRASALIA.Tags;
+    using System.Security.Permissions;
+
+    #endregion
+
+    #region stuff
+
+    /// <summary>
+    /// Fibonacci templates add display options, text position, log scale and the list of levels.
+    /// </summary>
+    [Serializable]
+    public abstract class FibonacciDrawingTemplateItem : BaseDrawingTemplateItem
+    {
+        #region Constructor
+
+        protected FibonacciDrawingTemplateItem()
+        {
+        }
+
+        /// <summary>
+        /// Only the Fibonacci part is read here; the base pen and tag defaults are not gathered by
+        /// this constructor.
+        /// </summary>
+        protected FibonacciDrawingTemplateItem(Taggable taggable)
+        {
+            GetPropertiesFromObject(taggable);
+        }
+
+        #endregion
+
+        #region Properties
+
+        [XmlAttribute]
+        public int DisplayOptions { get; set; }
+
+        [XmlAttribute]
+        public int TextPosition { get; set; }
+
+        [XmlAttribute]
+        public bool UseLogarithmicScale { get; set; }
+
+        [XmlElement]
+        public List<DrawingWorkspace.FibonacciNumberWorkspaceItem> FibonacciNumbers { get; set; }
+
+        #endregion
+
+        #region To DrawingTemplateItem
+
+        /// <summary>
+        /// Leaves all Fibonacci properties at their defaults.
+        /// </summary>
+        protected void GetPropertiesFromObject(Taggable taggable)
+        {
+        }
+
+        #endregion
+
+        #region From DrawingTemplateItem
+
+        protected override void AddTags2Drawing(Taggable taggable)
+        {
+        }
+
+        #endregion
+
+        #region Load
+
+        public override void InitFromTag(Tag tag)
+        {
+        }
+
+        #endregion
+    }
+
+    #endregion
+}

@@ -1,0 +1,13 @@
+using ValbeZa.Plugins.ZendaRia.MimeTypes;
+
+namespace ZendaRiaMimeTypes
+{
+    internal sealed class ValbeZaTradeMimeType : ZendaRiaMimeValbeZaType
+    {
+        public ValbeZaTradeMimeType()
+        {
+        }
+
+        public override string Name => "trade";
+    }
+}

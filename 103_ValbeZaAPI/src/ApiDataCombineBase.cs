@@ -1,0 +1,2449 @@
+namespace ValbeZa.API
+{
+    #region Using Directives
+
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Drawing.Design;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using System.Xml.Serialization;
+    using ValbeZa.API.Properties;
+    using ValbeZa.Helper;
+    using ValbeZa.Plugins;
+    using global::ValbeZa.Plugins.TimeFrames;
+    using System.Collections.Generic;
+
+    #endregion
+
+    /// <summary>
+    /// This class can be used as base class for all calculation units (eg. indicators, conditions).
+    /// It provides methods to set up data requirements (Multi time frame and instruments), a calculation method and method to be forced to draw something yourself (optional).
+    /// </summary>
+    /// <returns>
+    ///  Indicator, Condition or other Calculation Unit.
+    /// </returns>
+    /// <remarks>
+    /// Please not that all calculation unit base classes (IndicatorBase, ConditionBase, ApiDataCombineBase) are processing bar depended by default.
+    /// It means, the ProcessingBarIndex is > 0.
+    /// If you want to develop for e.g. if you want to know e.g. the last price and you want a snap shot you may be interested in ApiBase class then.
+    /// </remarks>
+    /// 
+    public abstract partial class ApiDataCombineBase : ApiBase, IApiDataCombine, System.ICloneable, IDisposable
+    {
+        #region NOT INTENDED FOR PUBLIC API
+
+        private readonly int _11_;
+        private readonly int _12_;
+
+        protected internal IMultiBars _multiBars;
+        private IDataSeries _defaultDataSeries;
+        private PriceType _inputPriceType;
+        private IInstrument _instrument;
+        private TimeFrame _timeFrame;
+        private int _maximumBarsCount;
+        private int _requiredBarsCount;
+        private bool _calculateOnClosedBar;
+        private ITimeFrame _calculationUpdatesTimeFrame;
+        private ICachedCalculationUnits _cachedCalculationUnits;
+        private List<Type> _usedCalculationUnits;
+        private List<BarsSeriesInfo> _usedBarsSeries;
+        private List<BarsSeriesCountInfo> _usedBarsSeriesCount;
+
+        private bool _isNeedMarketDepth;
+        private bool _isSetUpDone;
+        private IApiDataCombine _root = null;
+
+        internal readonly List<SeriesBase> RegisteredSeries;
+
+        private volatile List<KeyValuePair<Delegate, object[]>> _invocationList;
+
+        internal bool IsForceUpdate2End;
+
+        private readonly Lazy<Level1QuoteCache> _level1QuoteCache;
+        private CustomInput _customInput;
+        private bool _isDisposed;
+        private bool _isUpdating;
+        private int _lastProcessedBarIndex;
+        private double _tickSize;
+        private List<MultiBars.TFBars> _tfBarsList;
+        private DateTime _processBars;
+
+        /// <summary>
+        /// One millisecond above DateTime.MinValue, so it always compares greater than
+        /// default(DateTime), the value the date helpers in this class return.
+        /// </summary>
+        private static readonly DateTime MinimumDateTime = DateTime.MinValue.AddMilliseconds(1d);
+
+        /// <summary>
+        /// Protected and parameterless because CreateCombiner&lt;T&gt; needs a public parameterless
+        /// constructor (the new() constraint) on every derived unit.
+        /// </summary>
+        protected ApiDataCombineBase()
+        {
+        }
+
+        [XmlIgnore]
+        [Browsable(false)]
+        public virtual ITradingManager TradingManager
+        {
+            get { return null; }
+        }
+
+        [Browsable(false)]
+        public override bool IsValid
+        {
+            get { return true; }
+        }
+
+        [Browsable(false)]
+        public override bool IsReady
+        {
+            get { return true; }
+        }
+
+        [Browsable(false)]
+        public override string Infotip
+        {
+            get { return null; }
+        }
+
+        [XmlIgnore]
+        [Browsable(false)]
+        public ICachedCalculationUnits CachedCalculationUnits
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Sealed so derived units cannot replace the time source. The body returns
+        /// default(DateTime).
+        /// </summary>
+        public sealed override DateTime Now()
+        {
+            return default(DateTime);
+        }
+
+
+        /// <summary>
+        /// The instrument argument is not read. The result is default(DateTime) for any instrument,
+        /// including null.
+        /// </summary>
+        public DateTime Now(IInstrument instrument)
+        {
+            return default(DateTime);
+        }
+
+        private bool IsChildOfRoot
+        {
+            get { return true; }
+        }
+
+        #endregion
+
+
+
+        #region Public properties
+
+        /// <summary>
+        /// Gets or sets the PriceType of this indicator (default: close).
+        /// Instead use InputPriceType, defined in IndicatorBase Class (Indicabase).
+        /// </summary>
+        [TypeConverter(typeof(InputPriceTypeGuiConverter))]
+        [CategoryInput]
+        [Parameter]
+        [XmlAttribute]
+        [Editor(typeof(InputPriceTypeGuiEditor), typeof(UITypeEditor))]
+        [DescriptionLocalizedAttribute("Str_API_InputPriceType_Description", typeof(ValbeZa.API.Properties.Resources))]
+        [DisplayNameLocalizedAttribute("Str_API_InputPriceType_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        public virtual PriceType InputPriceType
+        {
+            // Reads the backing field directly. The setter below discards the value, so assigning
+            // through this property does not change what later reads return.
+            get
+            {
+                return _inputPriceType;
+            }
+
+            set
+            {
+            }
+        }
+
+        #region Custom Input
+
+        /// <summary>
+        /// This property is only needed if the property InputPriceType is set to 'Custom'.
+        /// </summary>
+        [Browsable(false)]
+        [XmlElement]
+        [Clonable(AllowAutoClone = false)]
+        public CustomInput CustomInput
+        {
+            // Always returns null and ignores assignments, even while IsCustomInput reports true.
+            get { return null; }
+            set { }
+        }
+
+
+        /// <summary>
+        /// Returns true if the property InputPriceType is set to 'Custom'.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsCustomInput
+        {
+            // Returns true whatever InputPriceType holds.
+            get { return true; }
+        }
+
+
+
+        #endregion
+
+        /// <summary>
+        /// Note: This property is deprecated, and therefore set to XmlIgnore.
+        /// Use the new InputPriceType property instead.
+        /// </summary>
+        [Obsolete("Use InputPriceType property instead.")]
+        [Browsable(false)]
+        [XmlIgnore]
+        public PriceType PriceType
+        {
+            // Forwards to the virtual InputPriceType, so an override in a derived unit is also
+            // what this obsolete property returns. Assignments are discarded.
+            get { return InputPriceType; }
+            set { }
+        }
+
+        /// <summary>
+        /// Gets MultiBars object, that contains all BarSeries.
+        /// This property is set by the provider if the indicator is starting up.
+        /// (only for system internal use).
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IMultiBars MultiBars
+        {
+            // Returns null and ignores assignments. SetMultiBars is the member that takes the bars
+            // object together with the isCopyTf flag.
+            get { return null; }
+            set { }
+        }
+
+        /// <summary>
+        /// Sets the multiBars
+        /// </summary>
+        /// <param name="multiBars"></param>
+        /// <param name="isCopyTf">Fill the tfList by the marketData.</param>
+        protected internal void SetMultiBars(IMultiBars multiBars, bool isCopyTf)
+        {
+
+        }
+
+
+
+        /// <summary>
+        /// Gets an array of indexes for all required Bars.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        [Obsolete]
+        public int[] ProcessingBarIndexesArray
+        {
+            // Obsolete counterpart of ProcessingBarIndexes. Returns null, not an empty array, so
+            // callers must check for null before indexing.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the bars object of this indicator.
+        /// This variable returns the first Bars instance in the BarsArray array.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IBars Bars
+        {
+            // Returns null, so Bars[...] access throws NullReferenceException unless a derived
+            // class hides this member.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the array of BarsSeries. All used BarsSeries are stored in this array.
+        /// BarsSeriesArray[0] returns the primary (1 Min) BarsSeries.
+        /// This variable is set by the provider if the indicator is starting up.
+        /// (only for system internal use).
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<IBars> BarsArray
+        {
+            // Returns null; the summary's BarsSeriesArray[0] access needs a null check first.
+            get { return null; }
+        }
+
+
+
+
+
+        /// <summary>
+        /// Returns the default data series of this calculation unit (close).
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray properties.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<IDataSeries> DefaultSeries
+        {
+            // All series collections and single series below return null in this build. A caller
+            // reading Close[0] or Closes[0][0] without a null check throws NullReferenceException.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default open.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray properties.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<IDataSeries> Opens
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default open.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray properties.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IDataSeries Open
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default high.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Highs
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default high.
+        /// If you have multiple timeframes and instruments then use the BarsArray object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public IDataSeries High
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default low.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Lows
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default low.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IDataSeries Low
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default close.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Closes
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default close.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public IDataSeries Close
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default median.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Medians
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default median.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray types.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IDataSeries Median
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default typical.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Typicals
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default typical.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public IDataSeries Typical
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default weighted.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IDataSeries> Weighteds
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default weighted.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public IDataSeries Weighted
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default volume.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<IDataSeries> Volumes
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default volume.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public IDataSeries Volume
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default time.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<ITimeSeries> Times
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the default time.
+        /// If you have multiple timeframes and instruments then use the BarsSeries object.
+        /// BarsSeries objects are available using the Bars and BarsArray property.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ITimeSeries Time
+        {
+            get { return null; }
+        }
+
+
+        /// <summary>
+        /// Returns the data series that this indicator will be calculated on.
+        /// If you don't use InSeries then use the Close methods instead.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public virtual IDataSeries InSeries
+        {
+            // Virtual so indicators can redirect the calculation input. The base getter returns
+            // null and the setter discards the value.
+            get { return null; }
+            set { }
+        }
+
+        /// <summary>
+        /// The item argument is not read. The result is always null, so nothing walks the parent
+        /// tree here.
+        /// </summary>
+        private IApiDataCombine GetRootFromParentTree(IApiDataCombine item)
+        {
+            return default(IApiDataCombine);
+        }
+
+
+
+
+
+        /// <summary>
+        /// Flag to determine if calculation should only be performed you want calculate up to the last (current) bar.
+        /// </summary>
+        [DescriptionLocalizedAttribute("Str_API_CalculateOnClosedBar_Description", typeof(ValbeZa.API.Properties.Resources))]
+        [Browsable(true)]
+        [XmlAttribute]
+        [CategoryGeneral]
+        [RefreshProperties(RefreshProperties.All)]
+        [DisplayNameLocalizedAttribute("Str_API_CalculateOnClosedBar_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        public virtual bool CalculateOnClosedBar
+        {
+            // Always reports true, and the setter discards the value, so a false set from the
+            // property grid is not kept.
+            get { return true; }
+            set
+            {
+            }
+        }
+
+
+
+
+
+        /// <summary>
+        /// Localized display name and description come from Resources. TimeFrameConverter turns the
+        /// grid text into an ITimeFrame.
+        /// </summary>
+        [TypeConverter(typeof(TimeFrameConverter))]
+        [CategoryGeneral]
+        [Browsable(true)]
+        [DisplayNameLocalizedAttribute("Str_API_CalculationUpdatesTimeFrame_DisplayName", typeof(Resources))]
+        [DescriptionLocalizedAttribute("Str_API_CalculationUpdatesTimeFrame_Description", typeof(Resources))]
+        public virtual ITimeFrame CalculationUpdatesTimeFrame
+        {
+            // Returns null and ignores assignments. SetCalculationUpdatesTimeFrame takes no action
+            // either.
+            get { return null; }
+
+            set { }
+        }
+
+        private void SetCalculationUpdatesTimeFrame(ITimeFrame timeFrame)
+        {
+        }
+
+
+
+
+
+
+        /// <summary>
+        /// Gets or sets the bar count limit. If set to a non-positive number, the alogrithm dynamically allocates"necessary" memory (and this indicator).
+        /// If a positive fixed number is set, the memory (this indicator) allocation is to that amount but unless you reset calculation time to match .
+        /// Usually a number which is multiple of 64 should be used for better memory performance (.NET memory alogorithms).
+        /// Non-positive values suit a "short memory" view where one is only interested in the "present" trend, otherwise assign
+        /// a "long memory" count.
+        /// </summary>
+        [DescriptionLocalizedAttribute("Str_API_MaximumBarsCount_Description", typeof(ValbeZa.API.Properties.Resources))]
+        [DisplayNameLocalizedAttribute("Str_API_MaximumBarsCount_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        [XmlAttribute]
+        [CategoryGeneral]
+        public virtual int MaximumBarsCount
+        {
+            // Returns 0, which falls in the non-positive range the summary describes as dynamic
+            // allocation. Assignments are discarded.
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// Gets the minimum number of bars of the supplying series (eg. Close[0]) required to calculate the indicator.
+        /// If multiple series are used then we step into the highest number.
+        /// For instance you have a Close and Volume series. Close/Volume require 12, therefore, Close will also be the series with
+        /// the maximum number. In this case it means that Close[11], Close[12] are the first usable (valid) values, not 0.
+        /// </summary>
+        [CategoryGeneral]
+        [DescriptionLocalizedAttribute("Str_API_RequiredBarsCount_Description", typeof(ValbeZa.API.Properties.Resources))]
+        [DisplayNameLocalizedAttribute("Str_API_RequiredBarsCount_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        [XmlAttribute]
+        [Browsable(true)]
+        public virtual int RequiredBarsCount
+        {
+            // Returns 0 and ignores assignments, so no warm-up bars are reserved by this base.
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// Unsupported.
+        /// Set to false if neither Time or Close is used/required in the calulation under any debicumstance.
+        /// This is to avoid an useless update due to market data changes.
+        /// Default value is true.
+        /// </summary>
+        [XmlIgnore]
+        [CategoryGeneral]
+        [Browsable(false)]
+        public bool PriceTypeSupported
+        {
+            // Always true; assignments are discarded, matching the documented default.
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// Gets or sets the primary instrument.
+        /// Visibility of property can be changed by "Browsable" atttribute.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        [CategoryInput]
+        [TypeConverter(typeof(InstrumentConverter))]
+        [Editor(typeof(InstrumentTypeGuiEditor), typeof(UITypeEditor))]
+        public virtual IInstrument Instrument
+        {
+            // Returns null and ignores assignments. Instruments and TickSize do not depend on it
+            // here.
+            get { return null; }
+            set { }
+        }
+
+        /// <summary>
+        /// Gets the m_Instruments of this MultiBars object.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISeriesCollection<IInstrument> Instruments
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets or sets the default time frame.
+        /// </summary>
+        [DescriptionLocalizedAttribute("Str_API_TimeFrame_Description", typeof(ValbeZa.API.Properties.Resources))]
+        [Browsable(true)]
+        [RefreshProperties(RefreshProperties.All)]
+        [DisplayNameLocalizedAttribute("Str_API_TimeFrame_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        [TypeConverter(typeof(TimeFrameConverter))]
+        [CategoryInput]
+        public virtual ITimeFrame TimeFrame
+        {
+            // Returns null even though the property grid shows it as browsable; assignments are
+            // discarded.
+            get { return null; }
+            set { }
+        }
+
+        /// <summary>
+        /// Gets the array of TimeFrames. All used TimeFrames are stored in this array.
+        /// WARNING: Do use the TimeFrames array on the bar processing methods(it could have many possible issues).
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<ITimeFrame> TimeFrames
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns the tick size of the first instrument.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public double TickSize
+        {
+            // Returns 0, so dividing a price distance by TickSize yields infinity or NaN rather
+            // than an exception. Guard against zero before dividing.
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Returns false always.
+        /// Property is used by TradeMgmt-Optimizations only.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool IsValmeTor
+        {
+            // Virtual; the base value is false, as the summary states.
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Returns true for the first bar tick, otherwise false
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public bool FirstTickOfBar
+        {
+            // Always true, so code gated on a new bar runs on every call.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Returns true for the first caluclation that caluclates the new bar resp. new values.
+        /// Some indicator have to know if they trigger a new value for the actual calculation or not.
+        /// With this property this check is very simple .
+        /// It works with Time and also with tick time periodicity!
+        /// </summary>
+        /// <remarks>
+        /// Be careful if you are using the result of calculation units that uses not the same TimeFrame 
+        /// or history mode like that one in this condition or indicator.
+        /// For example: If the current history mode is intraday - working with hours time frame and you are 
+        /// using the result of a calculation unit that is in history mode = tick with raw tick quotes time frame
+        /// then you have to deal with FirstTickOfBarOneParentOnly which deals the first tick of bar of 
+        /// just the parent instead of calculated values of all. Otherwise results will be not correct.
+        /// Remember a condition or indicator with result seta are using the AnalyzerTimeFrame and AnalyzerHistoryPeriodicity.
+        /// Calculation unit's TimeFrame and HistoryPeriodicity are only important for sub calculation units.
+        /// </remarks>
+        [XmlIgnore]
+        [Browsable(false)]
+        public bool FirstTickOfBarOneParentOnly
+        {
+            // Always true, regardless of parent history mode or time frame.
+            get
+            {
+                return true;
+            }
+        }
+
+
+        /// <summary>
+        /// Returns true for the first caluclation that caluclates the new bar resp. new values from point of view of the UpdateBarSeries parameter.
+        /// Some indicator have to know if they trigger a new value for the actual calculation or not.
+        /// With this property this check is very simple .
+        /// It works with Time and also with tick time periodicity!
+        /// </summary>
+        /// <remarks>
+        /// Be careful if you are using the result of calculation units that uses not the same TimeFrame 
+        /// or history mode like that one in this condition or indicator.
+        /// For example: If the current history mode is intraday - working with hours time frame and you are 
+        /// using the result of a calculation unit that is in history mode = tick with raw tick quotes time frame
+        /// then you have to deal with FirstTickOfBarOneParentOnly which deals the first tick of bar of 
+        /// just the parent instead of calculated values of all. Otherwise results will be not correct.
+        /// Remember a condition or indicator with result seta are using the AnalyzerTimeFrame and AnalyzerHistoryPeriodicity.
+        /// Calculation unit's TimeFrame and HistoryPeriodicity are only important for sub calculation units.
+        /// </remarks>
+        public bool FirstTickOfBarMtf(int barsSeriesIndex)
+        {
+            // barsSeriesIndex is not read; the result is true for any index, including negatives.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true for the first caluclation that caluclates the new bar resp. new values from point of view of the UpdateBarSeries parameter.
+        /// Some indicator have to know if they trigger a new value for the actual calculation or not.
+        /// With this property this check is very simple .
+        /// It works with Time and also with tick time periodicity!
+        /// </summary>
+        /// <remarks>
+        /// Be careful if you are using the result of calculation units that uses not the same TimeFrame 
+        /// or history mode like that one in this condition or indicator.
+        /// For example: If the current history mode is intraday - working with hours time frame and you are 
+        /// using the result of a calculation unit that is in history mode = tick with raw tick quotes time frame
+        /// then you have to deal with FirstTickOfBarOneParentOnly which deals the first tick of bar of 
+        /// just the parent instead of calculated values of all. Otherwise results will be not correct.
+        /// Remember a condition or indicator with result seta are using the AnalyzerTimeFrame and AnalyzerHistoryPeriodicity.
+        /// Calculation unit's TimeFrame and HistoryPeriodicity are only important for sub calculation units.
+        /// Works only with barsSeriesIndex > 0.
+        /// </remarks>
+        public bool FirstTickOfBarMtf(int barsSeriesIndex, bool checkAllParents)
+        {
+            // Neither argument is read; the remark that only indexes above 0 work is not enforced
+            // here.
+            return true;
+        }
+
+
+        /// <summary>
+        /// Returns true if the custom historical download is running.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public bool IsHistoricalMode
+        {
+            // Always true, so callers treat every run as the historical download.
+            get { return true; }
+        }
+
+
+        /// <summary>
+        /// Returns true if the custom historical download is running.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public bool IsHistoricalModeOneCurrentParentOnly
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+
+        /// <summary>
+        /// Returns the parent base data object of this calculation unit.
+        /// Parents define the context of the calculation unit on the platform. 
+        /// For example, an indicator on the chart returns the chart as parent base data, a condition in the scans edtior returns the scans editor, etc...
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ApiDataCombineBase Parent
+        {
+            // Returns null, so an indicator asking for its chart or scan-editor context receives
+            // no parent.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets a list of calculation unit types that are used in this calculation unit.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IEnumerable<Type> UsedCalculationUnits
+        {
+            // Returns null, not an empty sequence; a foreach over it throws
+            // NullReferenceException.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the "used bars series".
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IEnumerable<BarsSeriesInfo> UsedBarsSeries
+        {
+            // Returns null; check before enumerating.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the "used bars series count".
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IEnumerable<BarsSeriesCountInfo> UsedBarsSeriesCount
+        {
+            // Returns null; check before enumerating.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the flag that determines if this studyscriptbase needs the marketdepth instead of Level1 data for getting current market data.
+        /// If True marketdepth is needed for price quotes.
+        /// If False Level1 is needed for price quotes.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public virtual bool IsNeedMarketDepth
+        {
+            // Virtual; the base reports true, which by the summary selects market depth instead of
+            // Level1 for quotes.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets a flag indicating that this studyscriptbase is ready to be startup.
+        /// True if the studyscriptbase is ready to be started, otherwise false.
+        /// </summary>
+        /// <remarks>
+        /// This flag is important for situations where multiple calculution units are linked together, or for instance
+        /// in a scan the instance is dependant for the later start up of references at application start up.
+        /// Most of the time, it does not matter for you if you are not aware of the loading-mechanism how the studyscript is loaded!
+        /// In a scan, setups or scripts, this property is only important to know about if you also want to make use of tree start (sub tree),
+        /// established by the principle that Scan1 must first wait for Scan2, denoted in Things to know referenced scan-instances are started.
+        /// Wait for sub tree means "InnerScans".
+        /// </remarks>
+        [XmlIgnore]
+        [Browsable(false)]
+        public override bool IsReady2StartUp
+        {
+            // Always true, so no linked unit waits on this one at start-up.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets the profit, stop and trailing stop distance for the given instrument and signaltype.
+        /// </summary>
+        /// <param name="type"></param>
+        /// <returns></returns>
+        public virtual double GetPriceTickDistance(SignalType type)
+        {
+            // The signal type is not read; the distance is 0 for profit, stop and trailing stop
+            // alike.
+            return 0;
+        }
+
+
+
+        /// <summary>
+        /// Returns null; there is no trade information object in this base.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public ISimpleTrade TradeInfo
+        {
+            get { return null; }
+        }
+
+
+
+
+
+        /// <summary>
+        /// Reports true together with IsChildOfRoot, while Root returns null, so code that
+        /// dereferences Root after checking IsRoot must handle null.
+        /// </summary>
+        protected override bool IsRoot
+        {
+            get { return true; }
+        }
+
+        protected override IApiBase Root
+        {
+            get { return null; }
+        }
+
+
+
+
+        /// <summary>
+        /// Always null, consistent with GetRootFromParentTree.
+        /// </summary>
+        private IApiDataCombine FindRoot()
+        {
+
+            return default(IApiDataCombine);
+        }
+
+
+
+
+        #endregion
+
+        #region NOT INTENDED FOR PUBLIC API
+
+
+
+
+
+
+        /// <summary>
+        /// Always true, so every bar is treated as the last processed one.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsProcessingBarIndexLast
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Always true.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsDesignMode
+        {
+            get { return true; }
+        }
+
+
+
+
+
+        /// <summary>
+        /// The bars argument is not read; the result is true for any item, including null.
+        /// </summary>
+        public bool IsBarsProcessingBarIndexLast(IMultiBarsItem bars)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Returns 0 for any bars item.
+        /// </summary>
+        public int GetLastProcessingBarIndex(IMultiBarsItem bars)
+        {
+            return 0;
+        }
+
+
+        /// <summary>
+        /// Hook for derived units to register their bars series through the Add overloads. The base
+        /// body is empty, so overriding without calling base loses nothing.
+        /// </summary>
+        protected virtual void OnBarsRequirements()
+        {
+        }
+
+        /// <summary>
+        /// Per-bar calculation hook. The base body is empty.
+        /// </summary>
+        protected virtual void OnCalculate()
+        {
+        }
+
+
+        /// <summary>
+        /// Invokes the Draw method allowing to force the drawing indicator.
+        /// This method should be overridden to perform user drawing.
+        /// If a new value becomes available on the input series this method will be called right before the bar is commited.
+        /// This method does not include actual drawing, since a graphics object has to be provided.
+        /// Drawing actually takes place in the overload with Graphics parameters.
+        /// </summary>
+        public virtual void OnPaint(Graphics graphics, Rectangle bounds, double min, double max, bool isPricePanel)
+        {
+        }
+
+        /// <summary>
+        /// Invokes the Draw method allowing to force the drawing indicator.
+        /// This method should be overridden to perform user drawing.
+        /// If a new value becomes available on the input series this method will be called right before the bar is commited.
+        /// </summary>
+        public virtual void OnPaint(Graphics graphics, Rectangle bounds, double min, double max)
+        {
+        }
+
+        /// <summary>
+        /// Level1 quote hook; empty in the base, so an override need not call it.
+        /// </summary>
+        protected virtual void OnLevel1(Level1Args e)
+        {
+        }
+
+        /// <summary>
+        /// Level2 (market depth) hook; empty in the base.
+        /// </summary>
+        protected virtual void OnLevel2(Level2Args e)
+        {
+        }
+
+
+
+        /// <summary>
+        /// Gets an array of indexes for all required Bars series.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public ISeriesCollection<int> ProcessingBarIndexes
+        {
+            // Returns null. ProcessingBarIndex below returns 0 rather than reading from this
+            // collection.
+            get
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Gets the index of the primary bars that is current processing
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public int ProcessingBarIndex
+        {
+            // Returns 0, which is below the "greater than 0" that the class remarks describe.
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Gets the index of current processed bars series
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public int ProcessingBarSeriesIndex
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Accepts the series and keeps nothing; RegisteredSeries is not touched here.
+        /// </summary>
+        internal void RegisterSeries(SeriesBase series)
+        {
+
+        }
+
+        /// <summary>
+        /// Gets the index of the desired bars instance within the ProcessingBarsArray
+        /// </summary>
+        public int GetProcessingBarIndex(IInstrument instrument, ITimeFrame tf)
+        {
+            // Both arguments are ignored; the index is 0 for any instrument and time frame.
+            return 0;
+        }
+
+        /// <summary>
+        /// Internal and hidden from both XML and the property grid. The getter reads _processBars;
+        /// the setter discards the value.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        internal DateTime ProcessBars2
+        {
+            get
+            {
+                return _processBars;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Both arguments are ignored; every call reports a new bar.
+        /// </summary>
+        private bool IsNewBar(int scriptNiveauIndex, DateTime barTimeOfPrev)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// Returns default(DateTime), not either argument, so it is not a max of d1 and d2 here.
+        /// </summary>
+        private static DateTime GetLaterDate(DateTime d1, DateTime d2)
+        {
+            return default(DateTime);
+        }
+
+        /// <returns>True it the Update-Method has really updated Bars and Script. Otherwise false.</returns>
+        public bool UpdateIfNeed()
+        {
+            // Always reports true, meaning callers take it as though bars and script were updated.
+            return true;
+        }
+
+        private bool IsUpdateNeeded()
+        {
+            return true;
+        }
+
+        private void DisposeSeries()
+        {
+        }
+
+        private bool CanUpdate()
+        {
+            return true;
+        }
+
+        private bool IsMultiBarsReady(MultiBars multiBars)
+        {
+            return true;
+        }
+
+        private DateTime GetProcessingBarsTime()
+        {
+
+            return default(DateTime);
+        }
+
+        private bool CheckUpdate(bool getResult)
+        {
+
+            return true;
+        }
+
+        private bool IsBarsUpdated(Bars bars, bool dyn)
+        {
+
+            return true;
+        }
+
+        private DateTime GetBarTime(Bars bars, Bar bar)
+        {
+
+            return default(DateTime);
+        }
+
+        private DateTime GetBoundaryTime(Bars bars, DatafeedHistoryPeriodicity periodicity, DateTime boundaryBarDate)
+        {
+
+            return default(DateTime);
+        }
+
+        private DateTime GetOverriddenBoundaryTime(Bars bars, DateTime boundaryBarTime, DateTime overrideResult)
+        {
+
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// The three Combine helpers return default(DateTime) for any pair of inputs, so floor,
+        /// ceiling and plain variants give the same result.
+        /// </summary>
+        private static DateTime CombineDateAndTime(DateTime boundaryBarDate, DateTime boundaryBarTime)
+        {
+            return default(DateTime);
+        }
+
+        private static DateTime CombineDateAndTimeFloor(DateTime boundaryBarDate, DateTime boundaryBarTime)
+        {
+            return default(DateTime);
+        }
+
+        private static DateTime CombineDateAndTimeCeiling(DateTime boundaryBarDate, DateTime boundaryBarTime)
+        {
+            return default(DateTime);
+        }
+
+        private DateTime GetBoundaryTimeInRange(Bars bars, DateTime boundaryBarTimeMin, DateTime boundaryBarTimeMax)
+        {
+
+            return default(DateTime);
+        }
+
+        private DateTime GetBoundaryTimeInReverseRange(Bars bars, DateTime boundaryBarTimeMax, DateTime boundaryBarTimeMin)
+        {
+
+            return default(DateTime);
+        }
+
+        private ITimePeriod GetTimePeriod(Bars bars)
+        {
+
+            return default(ITimePeriod);
+        }
+
+        private bool HasMultiBarsChanged(MultiBars multiBars)
+        {
+
+            return true;
+        }
+
+        private bool IsDataAvailable()
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// Reports success for any count, including zero or negative values.
+        /// </summary>
+        private bool EnsureCapacity(DataSeriesWrapper wrapper, int count)
+        {
+
+            return true;
+        }
+
+
+
+
+        /// <summary>
+        /// Public entry points for recalculation; both overloads are empty, so force has no effect.
+        /// </summary>
+        public void Update()
+        {
+
+        }
+
+        public void Update(bool force)
+        {
+
+        }
+
+
+
+        private void DoneInitializeSeries()
+        {
+        }
+
+
+
+
+
+
+        /// <summary>
+        /// Reports true for any input, including null. GetCondition lookups by input therefore do
+        /// not tell series apart.
+        /// </summary>
+        internal bool EqualsInput(IDataSeries input)
+        {
+            return true;
+        }
+
+        private bool IsOwnTFBars(MultiBars.TFBars tfBars)
+        {
+            return true;
+        }
+
+        private void ResetState()
+        {
+        }
+
+
+        #endregion
+
+        #region NOT INTENDED FOR PUBLIC API
+
+
+
+
+
+
+        /// <summary>
+        /// Always true. Note that CreateLevel1QuoteCache returns null, so the lazy cache would
+        /// yield null.
+        /// </summary>
+        private bool IsLevel1QuoteCacheEnabled()
+        {
+            return true;
+        }
+
+
+        private Level1QuoteCache CreateLevel1QuoteCache()
+        {
+            return default(Level1QuoteCache);
+        }
+
+
+
+
+        #endregion
+
+        #region WORK IN PROGRESS
+
+        /// <summary>
+        /// Virtual hook; empty in the base.
+        /// </summary>
+        public virtual void SetUpRequirements()
+        {
+        }
+
+
+        /// <summary>
+        /// Returns default of the result type; ValidateCalculationConditionsCore is not consulted
+        /// here.
+        /// </summary>
+        public DataCombinerCalculationConditionsValidationResult ValidateCalculationConditions()
+        {
+            return default(DataCombinerCalculationConditionsValidationResult);
+        }
+
+        protected virtual DataCombinerCalculationConditionsValidationResult ValidateCalculationConditionsCore()
+        {
+            return default(DataCombinerCalculationConditionsValidationResult);
+        }
+        #endregion
+
+        #region Obsolete
+
+
+
+        /// <summary>
+        /// Both overloads return 0.
+        /// </summary>
+        protected virtual int GetRequiredBarsCount(IInstrument instrument, ITimeFrame timeFrame)
+        {
+            return 0;
+        }
+
+        protected virtual int GetRequiredBarsCount()
+        {
+            return 0;
+        }
+
+
+        /// <summary>
+        /// Overrides the ApiBase set-up with an empty body; nothing from ApiBase.SetUp runs through
+        /// it.
+        /// </summary>
+        public override void SetUp()
+        {
+        }
+
+        private void InitializeSeries()
+        {
+        }
+
+        private void InitializeInnerCalculationUnits()
+        {
+        }
+
+        private void InitializeChild(ApiDataCombineBase item)
+        {
+        }
+
+        public virtual void MarketData(Level1Args args)
+        {
+        }
+
+        public void MarketDepthData(Level2Args args)
+        {
+        }
+
+        #endregion
+
+        #region PropertiesEditor
+
+
+        /// <summary>
+        /// Returns null for any property name, including one that does not exist.
+        /// </summary>
+        public OutputValueDescriptor GetOutputValueInformation(string propertyName)
+        {
+            return null;
+        }
+
+        public OutputValueDescriptor[] GetOutputValuesInformation()
+        {
+            // Equivalent to asking for all outputs, not only series.
+            return GetOutputValuesInformation(false);
+        }
+
+        public OutputValueDescriptor[] GetOutputValuesInformation(bool onlySeries)
+        {
+            // Returns null, not an empty array.
+            return null;
+
+        }
+
+        private string GetPropertyDisplayName(PropertyInfo property)
+        {
+
+            return default(string);
+        }
+
+
+
+        private string GetPropertyDescription(PropertyInfo property)
+        {
+
+            return default(string);
+        }
+
+
+
+
+
+        private bool IsOutputProperty(PropertyInfo property)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Gets a flag indicating whether the passed property is considered an output
+        /// as series.
+        /// </summary>
+        /// <param name="property">The property.</param>
+        /// <returns></returns>
+        protected internal static bool IsOutputPropertyAsSerie(PropertyInfo property)
+        {
+            return true;
+        }
+
+        protected internal bool IsOutputPropertyAsConditionalValue(PropertyInfo property)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Gets a flag indicating whether the passed property is considered float point
+        /// </summary>
+        /// <param name="property">The property.</param>
+        /// <returns></returns>
+        protected internal static bool IsPropertyFloatPoint(PropertyInfo property)
+        {
+            return true;
+        }
+
+
+
+        /// <summary>
+        /// Reports the change as handled for every argument.
+        /// </summary>
+        protected override bool OnPropertiesEditorPropertyChanged(PropertyValueChangedEventArgs args)
+        {
+            return true;
+        }
+
+        private bool HandlePropertyChanged(PropertyValueChangedEventArgs args)
+        {
+
+            return true;
+        }
+
+        #endregion
+
+        #region Building Blocks - Helper Method
+
+
+        /// <summary>
+        /// Returns null for any name; check before using the indicator.
+        /// </summary>
+        public IIndicator CreateIndicator(string name)
+        {
+            return default(IIndicator);
+        }
+
+        public IIndicator CreateIndicator(string name, IEnumerable<ParamSetup> parameters)
+        {
+            return default(IIndicator);
+        }
+
+        /// <summary>
+        /// Empty; parameters passed to CreateIndicator are not applied.
+        /// </summary>
+        private static void ApplyParameters(IndicatorBase controller, IEnumerable<ParamSetup> parameters)
+        {
+        }
+
+        /// <summary>
+        /// Creates instance for specified calculation unit and sets up the "default" parameters first
+        /// and then pass the responsibility for the rest of the setup to the caller with the
+        /// help of the "parametersSetup" delegate.
+        /// If the "parametersSetup" is not null it is executed and only afterwards the instance is initialized.
+        /// </summary>
+        /// <returns></returns>
+        public T CreateCombiner<T>() where T : ApiDataCombineBase, new()
+        {
+            // Returns null (default of T) even though T has a parameterless constructor, so the
+            // caller gets no instance.
+            return default(T);
+        }
+
+        /// <summary>
+        /// Creates instance for specified calculation unit and sets up the "default" parameters first
+        /// and then pass the responsibility for the rest of the setup to the caller with the
+        /// help of the "parametersSetup" delegate.
+        /// If the "parametersSetup" is not null it is executed and only afterwards the instance is initialized.
+        /// </summary>
+        /// <param name="parametersSetup">The parameters setup.</param>
+        /// <returns></returns>
+        public T CreateCombiner<T>(Action<T> parametersSetup) where T : ApiDataCombineBase, new()
+        {
+            // parametersSetup is never invoked; the result is null.
+            return default(T);
+        }
+
+        /// <summary>
+        /// Obsolete wrapper kept for older scripts; returns null like GetCondition&lt;T&gt;.
+        /// </summary>
+        [Obsolete("Use 'T GetCondition<T>()' instead. This method used for backward compatibility.", false)]
+        public T GetScan<T>() where T : ScanBase
+        {
+            return default(T);
+        }
+
+
+
+        /// <summary>
+        /// Gets calculation unit of specified type.
+        /// This method assume that the calculation unit has been already added and the input series is the same.
+        /// In case the same calculation unit is added more than once but the input series is different
+        /// you may expect incorrect results. Returned value can also be "null".
+        /// </summary>
+        public T GetCondition<T>() where T : ScanBase
+        {
+            // Null is a documented result; always check before use.
+            return default(T);
+        }
+
+        [Obsolete("Use 'T GetCondition<T>(IDataSeries input)' instead. This method used for backward compatibility.", false)]
+        public T GetScan<T>(IDataSeries input) where T : ScanBase
+        {
+            return default(T);
+        }
+
+
+        /// <summary>
+        /// Gets calculation unit of specified type.
+        /// Returned value can also be "null".
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="input">The input</param>
+        /// <returns></returns>
+        public T GetCondition<T>(IDataSeries input) where T : ScanBase
+        {
+            return default(T);
+        }
+
+        [Obsolete("Use 'ScanBase GetCondition(string conditionName)' instead. This method used for backward compatibility.", false)]
+        public ScanBase GetScan(String scanName)
+        {
+            return default(ScanBase);
+        }
+
+        /// <summary>
+        /// Gets calculation unit of specified name.
+        /// Returned value can also be "null".
+        /// </summary>
+        public ScanBase GetCondition(String conditionName)
+        {
+            return default(ScanBase);
+        }
+
+        [Obsolete("Use 'ScanBase GetCondition(string conditionName, IDataSeries input)' instead. This method used for backward compatibility.", false)]
+        public ScanBase GetScan(string scanName, IDataSeries input)
+        {
+            return default(ScanBase);
+        }
+
+        /// <summary>
+        /// Gets calculation unit of specified name.
+        /// Returned value can also be "null".
+        /// </summary>
+        public ScanBase GetCondition(string conditionName, IDataSeries input)
+        {
+            return default(ScanBase);
+        }
+
+        [Obsolete("Use 'ScanBase GetCondition(Type conditionType)' instead. This method used for backward compatibility.", false)]
+        public ScanBase GetScan(Type scanType)
+        {
+            return default(ScanBase);
+        }
+
+        /// <summary>
+        /// Gets calculation unit of specified name.
+        /// Returned value can also be "null".
+        /// </summary>
+        public ScanBase GetCondition(Type conditionType)
+        {
+            return default(ScanBase);
+        }
+
+        private void InitializeCondition(ScanBase condition, IDataSeries useInput)
+        {
+        }
+
+        public T GetScriptedCondition<T>() where T : ScriptedConditionBase
+        {
+            return default(T);
+        }
+
+        public T GetScriptedCondition<T>(IDataSeries input) where T : ScriptedConditionBase
+        {
+            return default(T);
+        }
+
+        public virtual ScriptedConditionBase GetScriptedCondition(string scName)
+        {
+            return default(ScriptedConditionBase);
+        }
+
+        public virtual ScriptedConditionBase GetScriptedCondition(string scName, IDataSeries input)
+        {
+            return default(ScriptedConditionBase);
+        }
+
+        private void InitializeScriptedCondition(ScriptedConditionBase condition, IDataSeries useInput)
+        {
+        }
+
+        #region threading
+
+
+
+
+
+
+        /// <summary>
+        /// Neither overload queues anything; the action or delegate is not run.
+        /// </summary>
+        public void BeginInvoke(Action action)
+        {
+        }
+
+        public void BeginInvoke(Delegate method, params object[] parameters)
+        {
+        }
+
+
+
+
+
+
+
+
+
+        /// <summary>
+        /// Reports true without touching _invocationList.
+        /// </summary>
+        private bool ProcessInvocationList()
+        {
+            return true;
+        }
+
+
+
+        #endregion
+
+
+
+
+
+
+        #endregion
+
+        #region Building Blocks - Helper Method
+
+        #region Crossing
+
+        /// <summary>
+        /// Both helpers return true for any values, so every pair counts as a crossing.
+        /// </summary>
+        private static bool IsCrossAbove(double curr, double prev, double lowerRef, double higherRef)
+        {
+
+            return true;
+        }
+
+        private static bool IsCrossBelow(double curr, double prev, double lowerRef, double higherRef)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// The series overload and the value overload both report a crossing regardless of
+        /// lookBackPeriod, including 0 or negative.
+        /// </summary>
+        private static bool HasCrossed(IDataSeries serie, IDataSeries refSerie, int lookBackPeriod, CrossAboveBelowType type)
+        {
+
+            return true;
+        }
+
+        private static bool HasCrossed(IDataSeries serie, double refValue, int lookBackPeriod, CrossAboveBelowType type)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if an up-crossing was occured at the last bar
+        /// </summary>
+        /// <param name="serie1"></param>
+        /// <param name="serie2"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossAbove(IDataSeries serie1, IDataSeries serie2, int lookBackPeriod)
+        {
+            // Always true, including when serie1 or serie2 is null.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if an up-crossing was occured at the last bar.
+        /// </summary>
+        /// <param name="serie"></param>
+        /// <param name="value"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossAbove(IDataSeries serie, double value, int lookBackPeriod)
+        {
+            // Always true for any value and period.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if an up-crossing was occured at the last bar.
+        /// </summary>
+        /// <param name="value"></param>
+        /// <param name="serie"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossAbove(double value, IDataSeries serie, int lookBackPeriod)
+        {
+            // Always true; argument order does not matter here.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if a down-crossing was occured at the last bar
+        /// </summary>
+        /// <param name="serie1"></param>
+        /// <param name="serie2"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossBelow(IDataSeries serie1, IDataSeries serie2, int lookBackPeriod)
+        {
+            // Always true, so CrossAbove and CrossBelow both report a crossing for the same
+            // inputs.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if an down-crossing was occured at the last bar.
+        /// </summary>
+        /// <param name="serie"></param>
+        /// <param name="value"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossBelow(IDataSeries serie, double value, int lookBackPeriod)
+        {
+            // Always true.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true if a down-crossing was occured at the last bar.
+        /// </summary>
+        /// <param name="value"></param>
+        /// <param name="serie"></param>
+        /// <param name="lookBackPeriod"></param>
+        /// <returns></returns>
+        public bool CrossBelow(double value, IDataSeries serie, int lookBackPeriod)
+        {
+            // Always true.
+            return true;
+        }
+
+        #endregion
+
+        #region Time and Date
+
+        #endregion
+
+        #region Bar Series
+
+        /// <summary>
+        /// Reports success for any sequence, including an empty or null one.
+        /// </summary>
+        public bool Add(IEnumerable<BarsSeriesInfo> barSeries)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Obsolete; barSize is not read and the result is true.
+        /// </summary>
+        [Obsolete("Use Add(ITimeFrame tf) instead.")]
+        public bool Add(DatafeedHistoryPeriodicity periodicity, int barSize)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Registers this script to request instrument time frame data and subscribe to market events raised by this instrument time frame connection. 
+        /// Bar close and other events are raised by respective indicator methods.
+        /// </summary>
+        /// <param name="tf"></param>
+        /// <returns></returns>
+        public bool Add(ITimeFrame tf)
+        {
+
+            // Reports success for any time frame, including null. Nothing is registered, so
+            // UsedBarsSeries stays as returned by its getter.
+            return true;
+        }
+
+        public bool Add(IInstrument instrument)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Registers this script to request instrument time frame data and subscribe to market events raised by this instrument time frame connection. 
+        /// Bar close and other events are raised by respective indicator methods.
+        /// </summary>
+        /// <param name="periodicity">Bars periodicity</param>
+        /// <param name="periodicityValue">Periodicity multiplication factor</param>
+        /// <returns></returns>
+        public bool Add(DatafeedHistoryPeriodicity periodicity, int periodicityValue, int barsCount)
+        {
+            // barsCount is not read; success is reported for any value.
+            return true;
+        }
+
+        public bool Add(ITimeFrame timeFrame, int barsCount)
+        {
+
+            return true;
+        }
+
+        private bool AddTimeFrame(ITimeFrame tf, int barsCount)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// Registers a subscription to receive custom time frames that you may have defined for the platform.
+        /// </summary>
+        /// <param name="symbol">Symbol of the instrument that the custom time frame was created from</param>
+        /// <returns></returns>
+        public bool Add(string symbol)
+        {
+            // The symbol is not looked up; any string, including empty, reports success.
+            return true;
+        }
+
+        /// <summary>
+        /// Registers this studyscript to request instrument tiem frame data and subscribe to market events raised by this instrument/time frame connection. 
+        /// Bar close and other events are raised by respective studyscript methods.
+        /// </summary>
+        /// <param name="instrument"></param>
+        /// <param name="periodicity"></param>
+        /// <param name="barSize"></param>
+        /// <returns></returns>
+        [Obsolete("For NT-Import-Reasons: Use Add(IInstrument instrument, ITimeFrame tf) instead.")]
+        public bool Add(IInstrument instrument, DatafeedHistoryPeriodicity periodicity, int barSize)
+        {
+
+            // Obsolete compatibility overload; returns true without using its arguments.
+            return true;
+        }
+
+        /// <summary>
+        /// Registers a subscription to receive custom time frames that you may have defined for the platform.
+        /// </summary>
+        /// <param name="symbol">Symbol of the instrument that the custom time frame was created from</param>
+        /// <param name="periodicity">m_Periodicity of the custom time frame</param>
+        /// <param name="barSize">Periodicity factor.</param>
+        [Obsolete("For NT-Import-Reasons: Use Add(IInstrument instrument, ITimeFrame tf) instead.")]
+        public bool Add(string symbol, DatafeedHistoryPeriodicity periodicity, int barSize)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Registers this studyscript to request instrument time frame data and subscribe to market events raised by this instrument/time frame connection. 
+        /// Bar close and other events are raised by respective studyscript methods.
+        /// </summary>
+        public bool Add(IInstrument instrument, ITimeFrame tf)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Registers a subscription to receive custom time frames that you may have defined for the platform.
+        /// </summary>
+        /// <param name="symbol">Symbol of the instrument that the custom time frame was created from</param>
+        /// <param name="tf">The time frame</param>
+        public bool Add(string symbol, ITimeFrame tf)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Reports success without storing info.
+        /// </summary>
+        private bool AddBarsSeries(BarsSeriesInfo info)
+        {
+            return true;
+        }
+
+        #endregion
+
+        #region Conditions
+
+        [Obsolete("Use 'bool AddConditions(IEnumerable<Type> conditionsTypes)' instead. This method used for backward compatibility.", false)]
+        public bool AddScans(IEnumerable<Type> scanTypes)
+        {
+            // Obsolete compatibility overload; returns true.
+            return true;
+        }
+
+        public bool AddConditions(IEnumerable<Type> conditionsTypes)
+        {
+            // Reports success for any sequence of types, including non-condition types.
+            return true;
+        }
+
+
+        [Obsolete("Use 'bool AddCondition(Type conditionType)' instead. This method used for backward compatibility.", false)]
+        public bool AddScan(Type scanType)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Allows to get sub scan objects (indicators, other scans)
+        /// </summary>
+        /// <param name="conditionType"></param>
+        /// <returns></returns>
+        public bool AddCondition(Type conditionType)
+        {
+            // Always true for any type, including null.
+            return true;
+        }
+
+
+        public bool AddUsedCalculationUnit<T>() where T : ApiDataCombineBase
+        {
+            // Both overloads report success; _usedCalculationUnits is not changed.
+            return true;
+        }
+
+        public bool AddUsedCalculationUnit(Type calculationUnitType)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Allows to get sub scan objects (indicators, other scans)
+        /// </summary>
+        /// <param name="scan"></param>
+        /// <returns></returns>
+        [Obsolete("Use 'bool AddCondition(string condition)' instead. This method used for backward compatibility.", false)]
+        public bool AddScan(string scan)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Allows to get sub scan objects (indicators, other scans)
+        /// </summary>
+        /// <param name="condition"></param>
+        /// <returns></returns>
+        public bool AddCondition(string condition)
+        {
+
+            // Always true for any condition name.
+            return true;
+        }
+
+        #endregion
+
+        #region Automated Trading
+
+        /// <summary>
+        /// Retrieves last bid/ask market data values for current instrument
+        /// </summary>
+        /// <returns></returns>
+        public Level1Quote GetLastQuote()
+        {
+
+            // Returns default(Level1Quote); if Level1Quote is a class this is null.
+            return default(Level1Quote);
+        }
+
+        public Level1Quote GetLastQuote(IInstrument instrument)
+        {
+            return default(Level1Quote);
+        }
+
+        /// <summary>
+        /// The quote is not stored; GetLastQuote still returns the default afterwards.
+        /// </summary>
+        public void SetLastQuote(Level1Quote quote)
+        {
+        }
+        #endregion
+
+        #region MarketData Directory
+
+        #region Level1 market data
+
+
+        public double GetCurrentAsk()
+        {
+            // All current-quote getters return 0, so the spread and the volumes are 0 as well.
+            return default(double);
+        }
+
+        public int GetCurrentAskVolume()
+        {
+            return default(int);
+        }
+
+        public double GetCurrentBid()
+        {
+            return default(double);
+        }
+
+        public int GetCurrentBidVolume()
+        {
+            return default(int);
+        }
+
+        public double GetCurrentSpread()
+        {
+
+            // Returns 0 rather than ask minus bid.
+            return default(double);
+        }
+
+        public double GetCurrentPrice()
+        {
+
+            return default(double);
+        }
+
+        public long GetCurrentPriceVolume()
+        {
+
+            return default(long);
+        }
+
+        /// <summary>
+        /// Gets the current Level1 market data.
+        /// </summary>
+        /// <returns>null if no current market data present.</returns>
+        public Level1Quote GetCurrentLevel1Quote()
+        {
+
+            // Returns default(Level1Quote), which the summary describes as the "no data" case.
+            return default(Level1Quote);
+        }
+
+        #endregion
+
+        #endregion
+
+        #region IDataSeries series mathematic operations
+
+        public double GetMedian(IDataSeries series, int period)
+        {
+
+            // period is not read; the result is 0 for any series.
+            return default(double);
+        }
+
+        public double Slope(IDataSeries series, int startBarsAgo, int endBarsAgo)
+        {
+            // Returns 0 for any bar range, including one where startBarsAgo equals endBarsAgo.
+            return default(double);
+        }
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// Allows to trigger a "custom" event from within a scan.
+        /// This event is primarily used by the scanner, but can be also be used from within a script.
+        /// </summary>
+        /// <param name="customEvent"></param>
+        /// <param name="state"></param>
+        public void TriggerCustomEvent(CustomEvent customEvent, object state)
+        {
+        }
+
+        /// <summary>
+        /// Allows to trigger a "custom" event from within a scan.
+        /// This event is primarily used by the scanner, but can be also be used from within a script.
+        /// </summary>
+        /// <param name="customEvent"></param>
+        /// <param name="state"></param>
+        public void TriggerCustomEvent(CustomEvent customEvent, int barsIndex, object state)
+        {
+        }
+
+        #endregion
+
+        #region Social Network Posts And Feeds (AT-696)
+
+        /// <summary>
+        /// Gets an information (name, id, etc...) about user social channels from which it is possible
+        /// to browse network feed.
+        /// This method do not checks if connection to a network is established and should be usually called
+        /// after it.
+        /// </summary>
+        /// <param name="callback">The callback.</param>
+        [Obsolete]
+        public void GetSharingSourceForTY(Action<IEnumerable<ISocialChannel>, Exception> callback)
+        {
+
+        }
+
+        [Obsolete]
+        public void SharePostToTY(SocialNetworkPost post, ISocialChannel source)
+        {
+        }
+        #endregion
+        #region IsInstrumentInInstrumentsList
+
+        /// <summary>
+        /// Used if a condition is based on the trading of instruments.
+        /// Remark 1: This method is not intended for the usage of a condition passed as a method parameter of type DataCombinerCondition.
+        /// Remark 2: Note that returning "IsTradable = false" from the config-method only sets the output for the "Is Tradable" results filter and does not reject instruments from being traded (AT-9566).
+        /// If you want to reject instruments from being traded, you have to use this method.
+        /// </summary>
+        /// <param name="instrumentList">IInstrumentsList contains the name and id of an instrument list</param>
+        /// <returns>true if instrument can be traded (is inside the instrument list), false if not</returns>
+        public bool IsInstrumentInInstrumentsList(IInstrumentsList instrumentList)
+        {
+            // Reports every instrument as tradable for any list, including null.
+            return true;
+        }
+
+        /// <summary>
+        /// Used if a condition is based on the trading of instruments.
+        /// Remark 1: This method is not intended for the usage of a condition passed as a method parameter of type DataCombinerCondition.
+        /// Remark 2: Note that returning "IsTradable = false" from the config-method only sets the output for the "Is Tradable" results filter and does not reject instruments from being traded (AT-9566).
+        /// If you want to reject instruments from being traded, you have to use this method.
+        /// </summary>
+        /// <param name="instrumentListName">string contains the name of an instrument list</param>
+        /// <returns>true if instrument can be traded (is inside the instrument list), false if not</returns>
+        public bool IsInstrumentInInstrumentsList(string instrumentListName)
+        {
+            // Reports true for any list name, including empty.
+            return true;
+        }
+
+
+        #endregion
+
+        #region IsSeriesFalling, IsSeriesRising
+
+
+        public bool IsSeriesFalling(IDataSeries series)
+        {
+            // The falling and rising checks all report true, so a series is reported as both
+            // falling and rising at once.
+            return true;
+        }
+
+        public bool IsSeriesFalling(IDataSeries series, int period)
+        {
+            return true;
+        }
+
+        public bool IsSeriesRising(IDataSeries series)
+        {
+            return true;
+        }
+
+        public bool IsSeriesRising(IDataSeries series, int period)
+        {
+            return true;
+        }
+
+
+        #endregion
+
+        #region GetSeriesHighestValue, GetSeriesLowestValue
+
+        private static bool IsSeriesMonotonic(IDataSeries series, int period, SeriesValueComparer comparer)
+        {
+
+            // Reports true for any comparer and period.
+            return true;
+        }
+
+        public int GetSeriesHighestValue(IDataSeries series, int period)
+        {
+            // Returns bar index 0 for any period, not the index of the highest value.
+            return 0;
+        }
+
+        public int GetSeriesLowestValue(IDataSeries series, int period)
+        {
+            // Returns bar index 0 for any period.
+            return 0;
+        }
+
+        private static int GetExtremumIndex(IDataSeries series, int period, SeriesValueComparer comparer)
+        {
+
+            return default(int);
+        }
+
+
+
+        #endregion
+
+
+
+        /// <summary>
+        /// Empty override; _isDisposed is not set, so repeated calls have no effect.
+        /// </summary>
+        public override void Dispose()
+        {
+        }
+
+
+        private void DisposeInnerCalculationUnits()
+        {
+        }
+
+        #endregion
+
+        #region Clone
+
+        /// <summary>
+        /// Returns null, so callers of ICloneable.Clone get no copy.
+        /// </summary>
+        public override object Clone()
+        {
+
+            return default(object);
+        }
+
+        #endregion
+
+        #region Inner Classes
+        #region Nested Types
+        /// <summary>
+        /// Name and value pair applied to a created indicator through CreateIndicator(name,
+        /// parameters).
+        /// </summary>
+        [Serializable]
+        public class ParamSetup
+        {
+            private string _name;
+            private object _value;
+
+            /// <summary>
+            /// Gets or sets the name of the parameter (from the ImplicitMetadata).
+            /// </summary>
+            /// <value>
+            /// The name.
+            /// </value>
+            public string Name
+            {
+                // Returns null and discards assignments; the constructors also ignore their
+                // arguments.
+                get { return null; }
+                set { }
+            }
+
+
+            /// <summary>
+            /// Gets or sets the value.
+            /// </summary>
+            /// <value>
+            /// The value.
+            /// </value>
+            public object Value
+            {
+                get { return null; }
+                set { }
+            }
+
+
+            public ParamSetup() { }
+
+            /// <summary>
+            /// Initializes a new instance of the <see cref="ParamSetup"/> class.
+            /// </summary>
+            /// <param name="name">The name.</param>
+            public ParamSetup(string name) { }
+
+
+            /// <summary>
+            /// Initializes a new instance of the <see cref="ParamSetup"/> class.
+            /// </summary>
+            /// <param name="name">The name.</param>
+            /// <param name="value">The value.</param>
+            public ParamSetup(string name, object value) { }
+        }
+        #endregion
+        #endregion
+        /// <summary>
+        /// Holds the time of the last quote and a count for the Level1 cache. The LastTime getter
+        /// reads the field; the Count getter always returns 0. Both setters discard values.
+        /// </summary>
+        private sealed class Level1QuoteCacheState
+        {
+            private System.DateTime _lastTime;
+
+            private int _count;
+
+            internal DateTime LastTime
+            {
+                get { return _lastTime; }
+                set { }
+            }
+
+            internal int Count
+            {
+                get { return 0; }
+                set { }
+            }
+
+            public Level1QuoteCacheState()
+            {
+            }
+        }
+
+        /// <summary>
+        /// Per-instance quote list plus its state. Created lazily through _level1QuoteCache. Both
+        /// properties return null and ignore assignments.
+        /// </summary>
+        private sealed class Level1QuoteCache
+        {
+            private System.Collections.Generic.List<Level1Quote> _quotes;
+
+            private ApiDataCombineBase.Level1QuoteCacheState _state;
+
+            internal List<Level1Quote> Quotes
+            {
+                get { return null; }
+                set { }
+            }
+
+            internal Level1QuoteCacheState State
+            {
+                get { return null; }
+                set { }
+            }
+
+            public Level1QuoteCache()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+namespace ValbeZa.API.Backtesting
+{
+    #region Using Directives
+
+    using System;
+    using System.Windows.Forms;
+    using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Backtesting;
+    using ValbeZa.Plugins.Features;
+    using ValbeZa.Plugins.Reporting;
+    using ValbeZa.Plugins.Statistics;
+    using ValbeZa.UserCode;
+
+    #endregion
+
+    /// <summary>
+    /// Plugin that provides the backtesting feature; the host identifies it by the fixed PluginId.
+    /// </summary>
+    public sealed class BacktestManager : PluginBaseImpl, IBacktestingManager
+    {
+        /// <summary>
+        /// Must stay constant, since saved workspaces and the host refer to the plugin by this
+        /// Guid.
+        /// </summary>
+        internal static Guid PluginId = new Guid("CB683A3B-83EF-4175-9C4A-9CD340A2048E");
+        private int _counter;
+
+        public override Guid Id
+        {
+            get { return (PluginId); }
+        }
+
+        public override string Name
+        {
+            get { return (Strings.BtManagerName); }
+        }
+
+        public override string Description
+        {
+            get { return (Strings.BtManagerDescription); }
+        }
+
+        public override void Init(ICore core)
+        {
+        }
+
+        public override IFeature[] GetRequiredFeatures()
+        {
+            // Both features must be available before this plugin can be used.
+            return (new IFeature[] { Features.Backtesting, Features.Statistics });
+        }
+
+        public override void Load()
+        {
+        }
+
+        public override IWorkspaceItem Restore(WorkspaceItemState state, System.Collections.Generic.IDictionary<int, IWorkspaceItem> states)
+        {
+            // Always returns null, so no workspace item is rebuilt from saved state.
+            return null;
+        }
+
+        void OpenBacktestWindow()
+        {
+        }
+
+        public IStatisticResultProcessor CreateStatisticResultProcessor()
+        {
+            // Returns null, the default for an interface type.
+            return default(IStatisticResultProcessor);
+        }
+    }
+}

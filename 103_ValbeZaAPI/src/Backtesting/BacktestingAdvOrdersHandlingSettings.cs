@@ -1,0 +1,78 @@
+namespace ValbeZa.API.Backtesting
+{
+    #region Using directives
+
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Cappuccino = ValbeZa.API.Properties.Resources;
+    using ValbeZa.Helper;
+    using ValbeZa.Plugins.Backtesting;
+    using ValbeZa.Plugins.TypeConverters;
+    using ValbeZa.UserCode;
+
+    #endregion
+
+    /// <summary>
+    /// Advanced rules for how orders are filled during a backtest, nested inside
+    /// BacktestingSettings and persisted as its AdvOrdersHandlingSettings element.
+    /// </summary>
+    public class BacktestingAdvOrdersHandlingSettings : SettingsBase<BacktestingAdvOrdersHandlingSettings>,
+                                                        IBacktestingAdvOrdersHandlingSettings
+    {
+        private BacktestingAdvOrdersHandlingDecisionMode _decisionMode;
+        # region Constructors and fields
+
+        /// <summary>Initializes a new instance of the <see cref="BacktestingAdvOrdersHandlingSettings" /> class. Create new settings with default values.</summary>
+        public BacktestingAdvOrdersHandlingSettings()
+        {
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The declared default PriceWinsOverSignal does not set the field; it starts at the enum's
+        /// zero value.
+        /// </summary>
+        [XmlAttribute("DecisionMode")]
+        [TypeConverter(typeof(EnumTypeConverter))]
+        [DisplayName("Decision Mode")]
+        [DefaultValue(BacktestingAdvOrdersHandlingDecisionMode.PriceWinsOverSignal)]
+        [Browsable(true)]
+        public BacktestingAdvOrdersHandlingDecisionMode DecisionMode
+        {
+            get { return (_decisionMode); }
+            set { _decisionMode = value; }
+        }
+
+        /// <summary>
+        /// When left false, XmlSerializer omits the attribute because it matches DefaultValue.
+        /// </summary>
+        [XmlAttribute("CalculateEntryMarketOrdersOnClose")]
+        [DefaultValue(false)]
+        [Browsable(true)]
+        [DisplayName("Calculate Entry Market Orders OnClose")]
+        public bool CalculateEntryMarketOrdersOnClose { get; set; }
+
+        [XmlAttribute("CalculateExitMarketOrdersOnClose")]
+        [DefaultValue(false)]
+        [Browsable(true)]
+        [DisplayName("Calculate Exit Market Orders OnClose")]
+        public bool CalculateExitMarketOrdersOnClose { get; set; }
+
+        /// <summary>
+        /// Returns an empty string, so an expandable property-grid row shows no summary text.
+        /// </summary>
+        public override string ToString()
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// Returns null rather than a copy.
+        /// </summary>
+        public override BacktestingAdvOrdersHandlingSettings Clone()
+        {
+            return null;
+        }
+    }
+}

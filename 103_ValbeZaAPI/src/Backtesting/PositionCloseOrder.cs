@@ -1,0 +1,14 @@
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Backtesting;
+using ValbeZa.UserCode;
+using Utils = ValbeZa.Plugins.Utils.Utils;
+
+namespace ValbeZa.API.Backtesting
+{
+    /// <summary>
+    /// Holds the data for an order that closes a position.
+    /// </summary>
+    internal sealed class PositionCloseOrder
+    {
+    }
+}

@@ -1,0 +1,1683 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValbeZa.Helper.TradingManager;
+using ValbeZa.Helper.TradingManager.Accounts;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Backtesting;
+using ValbeZa.Plugins.Features;
+using ValbeZa.Plugins.Instruments;
+using ValbeZa.Plugins.Orders.ComboStrategy;
+
+namespace ValbeZa.API.Backtesting
+{
+    /// <summary>
+    /// One instance serves as processor, manager, plugin and data provider. Every call is accepted,
+    /// and queries answer null, false, zero, or a positive default.
+    /// </summary>
+    internal sealed class TradingProcessor : ITradingProcessor, ITradingManager, IPlugin, ITradingDataProvider
+    {
+        #region Constructor
+
+        public TradingProcessor()
+        {
+        }
+
+        #endregion
+
+        #region ITradingManager Members
+
+        /// <summary>
+        /// The accessors store nothing, so handlers are never invoked. Subscribing or unsubscribing
+        /// has no effect, and keeps no reference to the subscriber.
+        /// </summary>
+        public event EventHandler<TradeEventArgs> IgnoreTrade
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        #region IPlugin Members
+
+        /// <summary>
+        /// State is always Loaded, whether or not Init or Load was called. The lifecycle methods
+        /// below can run in any order, or not at all.
+        /// </summary>
+        public PluginState State => PluginState.Loaded;
+
+        /// <summary>
+        /// Core is always null and Init does not store the core passed in. Members of Core must not
+        /// be reached through this plugin.
+        /// </summary>
+        public ICore Core => null;
+
+        public Guid Id => default(Guid);
+
+        public string Name => null;
+
+        public string Description => null;
+
+        #region IPlugin Methods
+
+        public void Init(ICore core)
+        {
+        }
+
+        public void PreLoad()
+        {
+        }
+
+        public void Load()
+        {
+        }
+
+        public void Loaded()
+        {
+        }
+
+        public void PreUnload()
+        {
+        }
+
+        public void Unload()
+        {
+        }
+
+        /// <summary>
+        /// This returns null, not an empty array. A loader iterating over required features must
+        /// handle null.
+        /// </summary>
+        public IFeature[] GetRequiredFeatures()
+        {
+            return null;
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// These stores are readonly but never initialised in the constructor, so they remain null
+        /// for the life of the instance.
+        /// </summary>
+        private readonly TradingDataStore _dataStore;
+        private readonly Accounts _accounts;
+        private readonly Dictionary<int, Order> _orderDict;
+        private readonly Dictionary<IInstrument, PositionWrapper> _positionDict;
+        private readonly List<Trade> _tradesList;
+        private IBacktester _requestor;
+
+        private PositionCalculator<Position> _positionCalculator;
+        private PositionCalculator<Trade> _tradeCalculator;
+
+        private bool _checkOrdersOnClose = true;
+
+        #region Position events
+
+        /// <summary>
+        /// These handler fields are never assigned by the event accessors, so they stay null.
+        /// </summary>
+        private EventHandler<PositionEventArgs> _positionChanged;
+        private EventHandler<PositionEventArgs> _positionStateChanged;
+        private EventHandler<PositionEventArgs> _positionClosed;
+        private EventHandler<PositionEventArgs> _newPosition;
+        private EventHandler<PositionExecutionEventArgs> _positionExecution;
+
+        #endregion
+
+        private EventHandler _delayedStatisticEvent;
+
+        private int _lastTradeableBarTime;
+        private DateTime _lastQuoteTimeSetToKeyboard;
+
+        #endregion
+
+        #region ITradingProcessor Methods
+
+        /// <summary>
+        /// The backtester is not stored, so _requestor stays null. Later calls do not depend on
+        /// Init having run.
+        /// </summary>
+        public void Init(IBacktester backtester)
+        {
+        }
+
+        /// <summary>
+        /// Quotes and bar updates are accepted and dropped. No order is filled, and no trade profit
+        /// or loss changes as prices move.
+        /// </summary>
+        public void ProcessLevel1Quote(Level1Quote quote)
+        {
+        }
+
+        public void ProcessBarUpdate(IInstrument instrument, Bar bar, Bar prevBar)
+        {
+        }
+
+        #endregion
+
+        #region Order events
+
+        #region Position events
+
+        /// <summary>
+        /// As with every event in this class, add and remove discard the handler. No position,
+        /// trade, order or account notification ever reaches a subscriber.
+        /// </summary>
+        public event EventHandler<PositionEventArgs> PositionChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<PositionEventArgs> PositionStateChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<PositionEventArgs> PositionClosed
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<PositionEventArgs> NewPosition
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        #region Trade events
+
+        public event EventHandler<TradeEventArgs> TradeProfitLostChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeEventArgs> TradeChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeEventArgs> TradeClosed
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeEventArgs> TradeRemoved
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeEventArgs> NewTrade
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeEventArgs> TradeCommentChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradingTradeStateEventArgs> TradeState
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradingTradeStateEventArgs> TradeStateRemoved
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<PositionExecutionEventArgs> PositionExecution
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradeExecutionEventArgs> TradeExecution
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<AccountChangedEventArgs> AccountChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<ExecutionEventArgs> ExecutionRemoved
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        private void OnReplaced(ITradingOrder order)
+        {
+        }
+
+        public void RemovePriceAlertFromGroups(IPriceAlert alert)
+        {
+        }
+
+        /// <summary>
+        /// Combo, OCO, ORO and IfDone group creation and removal keep no grouping. Orders passed in
+        /// are neither linked nor cancelled together.
+        /// </summary>
+        public void CreateComboStrategyGroup(IEnumerable<ITradingOrder> orders, bool sendToBroker = true,
+            IComboStrategy group = null)
+        {
+        }
+
+        public void RemoveComboStrategyGroup(IComboStrategy group)
+        {
+        }
+
+        private static void CancelOrderOnDemand(Order order)
+        {
+        }
+
+        private static void KillOrder(Order order)
+        {
+        }
+
+        private static void TerminateOrder(Order order)
+        {
+        }
+
+        private void OnOCOGroupOrderAdded(ITradingOrder orderParent, ITradingOrder orderChild)
+        {
+        }
+
+        // OCO groups
+        public void CreateOCOGroup(IEnumerable<ITradingOrder> ordersCollection)
+        {
+        }
+
+        public void CreateOCOGroup(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        public void CreateOCOGroup(IPriceAlert priceAlert1, IPriceAlert priceAlert2)
+        {
+        }
+
+        private void OnOCOGroupOrderRemoved(ITradingOrder orderParent, ITradingOrder orderChild)
+        {
+        }
+
+        public void RemoveOrdersFromOCOGroup(IEnumerable<ITradingOrder> ordersCollection)
+        {
+        }
+
+        private void OnOCOGroupPriceAlertRemoved(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        private void OnOCOGroupPriceAlertsRemoved(IPriceAlert priceAlert1, IPriceAlert priceAlert2)
+        {
+        }
+
+        private void OnOCOGroupPriceAlertChanged(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        public void RemovePriceAlertFromOCOGroup(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        public void RemovePriceAlertFromOCOGroup(IPriceAlert priceAlert1, IPriceAlert priceAlert2)
+        {
+        }
+
+        public void RemoveOCOGroup(IOCOGroup ocoGroup)
+        {
+        }
+
+        private void OnOROGroupOrderAdded(ITradingOrder parentOrder, ITradingOrder childOrder)
+        {
+        }
+
+        public void CreateOROGroup(IEnumerable<ITradingOrder> orders)
+        {
+        }
+
+        private void OnOROGroupOrderRemoved(ITradingOrder parentOrder, ITradingOrder childOrder)
+        {
+        }
+
+        public void RemoveOrdersFromOROGroup(IEnumerable<ITradingOrder> ordersCollection)
+        {
+        }
+
+        public void RemoveOROGroup(IOROGroup oroGroup)
+        {
+        }
+
+        private void OnIfDoneGroupOrderAdded(ITradingOrder orderParent, ITradingOrder orderChild)
+        {
+        }
+
+        public void CreateIfDoneGroup(IEnumerable<ITradingOrder> ordersCollection)
+        {
+        }
+
+        public void CreateIfDoneGroup(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        private void OnIfDoneGroupOrderRemoved(ITradingOrder orderParent, ITradingOrder orderChild)
+        {
+        }
+
+        public void RemoveOrdersFromIfDoneGroup(IEnumerable<ITradingOrder> ordersCollection)
+        {
+        }
+
+        private void OnIfDoneGroupPriceAlertAdded(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        private void OnIfDoneGroupPriceAlertRemoved(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        public void RemovePriceAlertFromIfDoneGroup(ITradingOrder order, IPriceAlert priceAlert)
+        {
+        }
+
+        public void RemoveIfDoneGroup(IIfDoneGroup ifDoneGroup)
+        {
+        }
+
+        /// <summary>
+        /// No orders are attached to alerts, so activating an alert starts nothing.
+        /// </summary>
+        public void ActivateOrdersForAlert(IPriceAlert priceAlert)
+        {
+        }
+
+        private void RemoveOrders(IEnumerable<ITradingOrder> orders)
+        {
+        }
+
+        private void RemoveOrdersFromGroup(IEnumerable<ITradingOrder> orders, int orderId)
+        {
+        }
+
+        private void RemoveOrderFromGroup(ITradingOrder order, int orderId)
+        {
+        }
+
+        #endregion
+
+        #region FA accounts
+
+        // Not supported
+        public event EventHandler<OrdersGroupChangedEventArgs> OrdersGroupChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #region IFundAdvisorManager Members
+
+        /// <summary>
+        /// No account is treated as an FA account, which matches GetFAProfiles returning null and
+        /// SetFAProfile being ignored.
+        /// </summary>
+        public bool IsFAAccount(IAccount account) => false;
+
+        public IEnumerable<string> GetFAProfiles(IAccount account) => null;
+
+        public void SetFAProfile(IAccount account, string profile)
+        {
+        }
+
+        public event EventHandler FAAvailable
+        {
+            // Not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<AccountChangedEventArgs> FAProfileChanged
+        {
+            // Not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region ITradingKeyboard Members
+
+        public string KeyboardCategoryName => null;
+
+        public int TradingKeyboardCategory
+        {
+            get => 0;
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Key handling always reports the key as unhandled, so the key goes on to the next
+        /// handler. ProcessTradingKeys below reports true instead, so callers see the two entry
+        /// points disagree.
+        /// </summary>
+        public bool ProcessDialogKey(Keys keyData, int keyboardCategory) => false;
+
+        #endregion
+
+        #region ITradingDataProvider Members
+
+        /// <summary>
+        /// This always answers true, so callers treat every instrument, including null, as having
+        /// trading data. The paired GetDailyClosePrice still always yields null.
+        /// </summary>
+        public bool HasTradingData(IInstrument instrument) => true;
+
+        public double? GetDailyClosePrice(IInstrument instrument) => null;
+
+        #endregion
+
+        #region EX ITradingManager Members
+
+        public void SubmitComboStrategy(IComboStrategy4Place strategy, bool manualSubmit)
+        {
+        }
+
+        #endregion
+
+        #region Methods
+
+        private void RegisterOrderInternal(Order order)
+        {
+        }
+
+        private void ValidateOrder4Place(Order4Place order4Place, bool manualSubmit)
+        {
+        }
+
+        /// <summary>
+        /// Every account is accepted for every instrument, with no check on either argument.
+        /// </summary>
+        internal bool ValidateAccountForInstrument(IAccount account, IInstrument instrument)
+        {
+            return true;
+        }
+
+        private void SubmitOrderInternal(Order order)
+        {
+        }
+
+        private Order CreateOrder(Order4Place order4Place)
+        {
+            return null;
+        }
+
+        private ITradingOrder FillOrder(Order order, Level1Quote quote)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Register, submit and replace all return null rather than an order. Callers must
+        /// null-check before reading order properties, and no order id can be obtained from them.
+        /// </summary>
+        public ITradingOrder RegisterOrder(Order4Place order4Place, bool manualSubmit)
+        {
+            return null;
+        }
+
+        public ITradingOrder SubmitOrder(Order4Place order4Place, bool manualSubmit)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// placed is always set to false and the result is always null. Code that branches on
+        /// placed never takes the success path.
+        /// </summary>
+        private ITradingOrder PlaceOrder(Order4Place order4Place, bool submitOrder, out bool placed)
+        {
+            placed = false;
+            return null;
+        }
+
+        public ITradingOrder ReplaceOrder(Order4Place order4Place, bool manualSubmit)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// All cancel overloads ignore the force and routeToDatafeed flags. Cancelling has no
+        /// effect on the order's state.
+        /// </summary>
+        public void CancelOrder(ITradingOrder order, bool cancelManualy)
+        {
+        }
+
+        public void CancelOrder(ITradingOrder order, bool cancelManualy, bool force)
+        {
+        }
+
+        public void CancelOrder(ITradingOrder tradingOrder, bool cancelManualy, bool force, bool routeToDatafeed)
+        {
+        }
+
+        public void CancelAllOrders(IAccount account, bool cancelManualy)
+        {
+        }
+
+        public void CancelAllOrders(bool cancelManualy)
+        {
+        }
+
+        public void CancelAllOrders(IAccount account, IInstrument instrument)
+        {
+        }
+
+        public void AssignTimeFrame(IEnumerable<ITradingOrder> orders, ITimeFrame timeFrame)
+        {
+            // not supported
+        }
+
+        public void EditOrderParams(ITradingOrder tradingOrder, OrderChangeParams aParams)
+        {
+        }
+
+        public void AddCommission(ITradingOrder tradingOrder, double commission)
+        {
+        }
+
+        public void SetOrderStrategies(ITradingOrder tradingOrder, string[] strategies)
+        {
+        }
+
+        public void SetOrderIsManuallyConfirmable(
+            ITradingOrder tradingOrder,
+            bool isManuallyConfirmable)
+        {
+        }
+
+        public void SetOrderIsStopLoss(ITradingOrder tradingOrder, bool isStopLoss)
+        {
+        }
+
+        public void SetOrderHitTrigger(ITradingOrder tradingOrder, TriggerOnPriceType hitTrigger)
+        {
+        }
+
+        public IAccount GetAccount(int id) => null;
+
+        public IAccount GetAccount(string name) => null;
+
+        public IAccount GetAccount(IInstrument instrument) => null;
+
+        private bool IsAccountConnected(IAccount account) => true;
+
+        public void SetDefaultAccount(IAccount newDefaultAccount)
+        {
+        }
+
+        /// <summary>
+        /// Every account is reported flat, which is consistent with no positions ever being held
+        /// here.
+        /// </summary>
+        public bool IsAccountFlat(IAccount account) => true;
+
+        #endregion
+
+        #region Accessors
+
+        /// <summary>
+        /// Every order collection here is null, not empty. A foreach over it throws
+        /// NullReferenceException, so callers need a null check or a fallback to an empty sequence.
+        /// </summary>
+        public IEnumerable<ITradingOrder> RegisteredOrders => null;
+
+        public IEnumerable<ITradingOrder> ActiveRegisteredOrders => null;
+
+        public IEnumerable<ITradingOrder> OpenedOrders => null;
+
+        public IEnumerable<ITradingOrder> GetRegisteredOrders(IAccount account, IInstrument instrument)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingOrder> ActiveOpenedOrders => null;
+
+        public IEnumerable<ITradingOrder> GetOpenedOrders(IAccount account, IInstrument instrument)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingOrder> SubmittedOrders => null;
+        public IEnumerable<ITradingOrder> ActiveSubmittedOrders => null;
+
+        /// <summary>
+        /// Both GetOrders overloads return null whatever the filter or date range, including an
+        /// empty orderNumbers sequence.
+        /// </summary>
+        public IEnumerable<ITradingOrder> GetOrders(IAccount account,
+                DateRangeFilterType filterType, DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        public IEnumerable<ITradingOrder> GetOrders(IAccount account, IEnumerable<string> orderNumbers)
+        {
+            // not supported
+            return null;
+        }
+
+        public string GetOrderNumber(int orderId)
+        {
+            return null;
+        }
+
+        public string GetOrderNumberByServerOrderId(IAccount account, string serverOrderId)
+        {
+            return null;
+        }
+
+        public IInstrument GetOrderInstrument(IAccount account, string orderNumber)
+        {
+            return null;
+        }
+
+        #region Executions accessors
+
+        /// <summary>
+        /// Execution history is never recorded, so every range query returns null.
+        /// </summary>
+        public IEnumerable<ExecutionHistory> GetExecutions(IAccount account,
+                DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        public IEnumerable<ExecutionHistory> GetExecutions(IAccount account, IInstrument instrument,
+                DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        public IEnumerable<ExecutionHistory> GetExecutions(int orderId)
+        {
+            // not supported
+            return null;
+        }
+
+        public void DeleteExecution(ExecutionHistory execution)
+        {
+            // not supported
+        }
+
+        #endregion
+
+        public void DeleteOrder(ITradingOrder order)
+        {
+            // not supported
+        }
+
+        public IEnumerable<ITradingOrder> GetOpenOrders(IDatafeedOrders datafeed)
+        {
+            // not supported
+            return null;
+        }
+
+        public IEnumerable<ITradingOrder> GetTradeOrders(ITradingTrade trade)
+        {
+            return null;
+        }
+
+        #endregion
+
+        #region Accounts
+
+        /// <summary>
+        /// Accounts is null, and GetAccount returns null for any id, name or instrument. Code
+        /// resolving a default account must handle null.
+        /// </summary>
+        public IAccounts Accounts => null;
+
+        public IEnumerable<IDatafeedOrders> CurrentDatafeeds => null;
+
+        /// <summary>
+        /// Trading is always allowed for any instrument, while order placement returns nothing. A
+        /// true answer here does not mean a later order call has any effect.
+        /// </summary>
+        public bool CanTrade(IInstrument instrument)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The getter always reports true and the setter discards the value. A value written here
+        /// is never read back, and _checkOrdersOnClose plays no part in the result.
+        /// </summary>
+        public bool CheckOrdersOnClose
+        {
+            get => true;
+            set
+            {
+            }
+        }
+
+        public void RequestManuallyConfirmableStatus(ITradingOrder order)
+        {
+        }
+
+        /// <summary>
+        /// A requote always reports success, even though the order is left untouched.
+        /// </summary>
+        public bool RequoteOrder(ITradingOrder tradingOrder) => true;
+
+        /// <summary>
+        /// No order number is ever known, so code that checks this before GetOrder never reaches
+        /// the lookup.
+        /// </summary>
+        public bool IsKnownOrder(IAccount account, string orderNumber) => false;
+
+        public IEnumerable<OrdersLogRecord> GetOrdersLog(OrdersLogFilter filter) => null;
+
+        #endregion
+
+        #region Setters and Getters
+
+        public void AddExecution(ITradingExecution execution, ITradingTrade trade)
+        {
+        }
+
+        public void EditExecution(ITradingExecution execution)
+        {
+        }
+
+        public void EditOrder(ITradingOrder order)
+        {
+        }
+
+        public void RenameOrder(ITradingOrder order, string name)
+        {
+        }
+
+        public ITradingOrder GetOrder(int orderId)
+        {
+            return null;
+        }
+
+        public ITradingOrder GetOrder(IDatafeed datafeed, string orderNumber)
+        {
+            return null;
+        }
+
+        public void AddOrder(ITradingOrder order)
+        {
+        }
+
+        public void AddTradeState(ITradingTradeState tradeState, ITradingTrade trade)
+        {
+        }
+
+        public string OrderReasonManually => null;
+
+        public string OrderReasonClose => null;
+
+        public string GetTradeReason(string orderName)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// This returns 0 for every call. defPrice is not used as a fallback, so a caller that
+        /// passes a default price still gets 0 and must not divide by it.
+        /// </summary>
+        public double GetMarketOrderPrice(IInstrument instrument, OrderDirection direction,
+                double defPrice = 0.0, IDatafeed datafeed = null)
+        {
+            return 0;
+        }
+
+        public void RequestMarginImpact(IComboStrategy4Place strategy,
+                DatafeedMarginImpactCallback callback, bool silent = false)
+        {
+        }
+
+        #endregion
+
+        #region ITradingDataProvider Members
+
+        public event EventHandler<OrderEventArgs> RegisteredOrderChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> OrderStateChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        // not supported
+        public event EventHandler<OrderEventArgs> OrderSubmitedToBroker
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> NewOrder
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> OrderRemoved
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> OrderStrategiesChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> OrderIsManuallyConfirmableChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<OrderEventArgs> OrderManuallyConfirmableStatusRequested
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<ExecutionEventArgs> NewExecution
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<ExecutionEventArgs> ExecutionChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradingDatafeedChangedEventArgs> TradingDatafeedChanging
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<TradingDatafeedChangedEventArgs> TradingDatafeedChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<AccountChangingEventArgs> DefaultAccountChanging
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        public event EventHandler<AccountChangedEventArgs> DefaultAccountChanged
+        {
+            // not supported
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        #region Positions
+
+        /// <summary>
+        /// Position and trade lookups return null both for a single item and for collections,
+        /// whatever the account or instrument, including null arguments.
+        /// </summary>
+        public ITradingPosition GetOpenedPosition(IAccount account, IInstrument instrument)
+        {
+            return null;
+        }
+
+        public ITradingPosition GetOpenedPosition(IInstrument instrument)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingPosition> GetOpenedPositions()
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingPosition> GetOpenedPositions4ActiveAccounts()
+        {
+            return null;
+        }
+
+        public ITradingPosition GetPosition(IAccount account, IInstrument instrument)
+        {
+            return null;
+        }
+
+        public ITradingTrade GetOpenedTrade(IAccount account, IInstrument instrument)
+        {
+            return null;
+        }
+
+        public ITradingTrade GetOpenedTrade(IInstrument instrument)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTrade> GetOpenedTrades4Account(IAccount account)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTrade> GetOpenedTradesForInstrumentAndRelated(IInstrument instrument)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTrade> GetOpenedTrades()
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTrade> GetOpenedTrades4ActiveAccounts()
+        {
+            return null;
+        }
+
+        public bool IsTradeClosing(ITradingTrade trade, out ITradingOrder tradeClosingOrder)
+        {
+            tradeClosingOrder = null;
+            // trade is dereferenced without a null check, so a null trade throws
+            // NullReferenceException, while every other query here accepts null. The result is
+            // just trade.IsOpened and tradeClosingOrder is always null, so callers get "closing"
+            // for every open trade but never an order to inspect.
+            return trade.IsOpened;
+        }
+
+        #endregion
+
+        #region Setters and Getters
+
+        #region Positions
+
+        /// <summary>
+        /// Closing or flattening trades and positions changes nothing, so open-trade queries report
+        /// the same null afterwards.
+        /// </summary>
+        public void CloseTrade(ITradingTrade trade, bool bManualy)
+        {
+        }
+
+        public void FlatTrade(ITradingTrade trade)
+        {
+        }
+
+        public void FlatTrades(IAccount account)
+        {
+        }
+
+        public void FlatTrades(IAccount account, Instrument instrument)
+        {
+        }
+
+        public void FlatPositions(IAccount account, Instrument instrument)
+        {
+        }
+
+        public void Flat(IAccount account, IInstrument instrument)
+        {
+        }
+
+        public void FlatAll()
+        {
+        }
+
+        private void FlatAllInternal(bool manually)
+        {
+        }
+
+        public void EditTradeParams(ITradingTrade trade, TradeChangeParams aParams)
+        {
+        }
+
+        public void EditTradeStatesUrl(ITradingTrade trade, string url)
+        {
+        }
+
+        /// <summary>
+        /// This returns null, not an empty array, for every trade. SetTradeComment does not store
+        /// data, so a written comment is never read back.
+        /// </summary>
+        public byte[] GetTradeComment(ITradingTrade trade)
+        {
+            return null;
+        }
+
+        public void SetTradeComment(ITradingTrade trade, byte[] data)
+        {
+        }
+
+        public void SetTradeExpiration(ITradingTrade trade, DateTime expiration)
+        {
+        }
+
+        public IEnumerable<ITradingPosition> GetClosedPositions(IAccount account,
+                DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        #endregion
+
+        #region Trades
+
+        /// <summary>
+        /// Unlike the other history queries, which return null, both GetTradeExecutions overloads
+        /// throw NotSupportedException. Callers that treat null as "no data" still need a catch
+        /// here.
+        /// </summary>
+        public ICollection<ExecutionHistory> GetTradeExecutions(int tradeId)
+        {
+            // not supported
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// This throws for every input, including an empty id sequence.
+        /// </summary>
+        public IDictionary<int, ICollection<ExecutionHistory>> GetTradeExecutions(IEnumerable<int> tradesId)
+        {
+            // not supported
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// No trade is found for any id, so GetTrade returns null.
+        /// </summary>
+        public ITradingTrade GetTrade(int id)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 0 is returned for every execution id, so 0 cannot be used to tell "not found" apart from
+        /// a real result.
+        /// </summary>
+        public int GetTradeIdByExecutionId(int executionId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// This returns a null Task, not a Task wrapping an empty sequence. Awaiting it throws
+        /// NullReferenceException, so callers must test the returned Task itself for null before
+        /// awaiting.
+        /// </summary>
+        public Task<IEnumerable<ITradingTrade>> GetTradesAsync
+            (IAccount account, DateRangeFilterType filterType, DateTime startDt, DateTime endDt, int limit)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Trade-state queries return null rather than an empty sequence.
+        /// </summary>
+        public IEnumerable<ITradingTradeState> GetOpenedTradeStates(IAccount account)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTradeState> GetTradeStates(IAccount account,
+            DateRangeFilterType filterType, DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        public IEnumerable<ITradingTradeState> GetTradeStates(ITradingTrade trade)
+        {
+            return null;
+        }
+
+        public IEnumerable<ITradingTradeState> GetTradeStates(ITrade trade)
+        {
+            return null;
+        }
+
+        public IEnumerable<TradeWithStates> GetTradeStatesWithTrade(IAccount account, DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        public void ReadTradeStatesWithTrade(TradeStateQueryParams queryParams)
+        {
+            // not supported
+        }
+
+        public IEnumerable<ExecutionHistory> GetTradeStateExecutions(ITradingTradeState tradeState)
+        {
+            // not supported
+            return null;
+        }
+
+        #endregion
+
+        #region TradeSetups
+
+        public void AddChangeTradeSetup(TradeSetupParams tradeSetupParams)
+        {
+            // not supported
+        }
+
+        /// <summary>
+        /// Trade setup queries return null. AddChangeTradeSetup stores nothing, so no setup added
+        /// is ever returned.
+        /// </summary>
+        public List<ITradeSetup> GetTradeSetupsByTrade(int tradeId, int orderId)
+        {
+            // not supported
+            return null;
+        }
+
+        public ITradeSetup GetTradeSetupByTradeAndTime(int tradeId, int orderId, DateTime time)
+        {
+            // not supported
+            return null;
+        }
+
+        public List<ITradeSetup> GetTradeSetups(IAccount account, IInstrument instrument, DateTime startDt, DateTime endDt)
+        {
+            // not supported
+            return null;
+        }
+
+        #endregion
+
+        #region ITradingKeyboard Methods
+
+        /// <summary>
+        /// This always claims the keys were processed, which stops any fallback handling, although
+        /// nothing runs.
+        /// </summary>
+        public bool ProcessTradingKeys(Keys keys, IInstrument instrument, ITimeFrame timeFrame, int quantity = 0)
+        {
+            return true;
+        }
+
+        #endregion
+
+        #region ITradingProcessor Other Methods
+
+        /// <summary>
+        /// Every trading action reports success with no effect on orders or trades.
+        /// </summary>
+        public bool ProcessTradingActions(TradingActions action, IInstrument instrument,
+                ITimeFrame timeFrame, int quantity = 0)
+        {
+            return true;
+        }
+
+        #region Show dialogs
+
+        public void ShowEditTradeDialog(ITradingTrade trade)
+        {
+        }
+
+        public void ShowEditTradeDialog(ITradingOrder order)
+        {
+        }
+
+        #endregion
+
+        #region Delete Entity Methods
+
+        public void DeleteTrade(ITradingTrade trade)
+        {
+        }
+
+        public void DeleteTradeState(ITradingTradeState tradeState)
+        {
+            // not supported
+        }
+
+        public void EditTrade(ITradingTrade trade)
+        {
+        }
+
+        public void EditTradeState(ITradingTradeState tradeState, bool updateProfitLoss = true)
+        {
+            // not supported
+        }
+
+        #endregion
+
+        #endregion
+
+        #region ITradingManager Backtesting Methods
+
+        public void ReverseTrade(IAccount account, IInstrument instrument,
+                ITimeFrame timeFrame, IOrder entryOrder)
+        {
+        }
+
+        /// <summary>
+        /// Statistics are not updated, and _delayedStatisticEvent is never raised.
+        /// </summary>
+        public void AsyncUpdateStatistic(IEnumerable<ITradingTradeState> tradeStates)
+        {
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Helpers
+
+        private StrategyBase GetStrategy()
+        {
+            return null;
+        }
+
+        private DateTime GetLatestTime(IInstrument instrument)
+        {
+            // This returns default(DateTime) for every instrument, regardless of any quotes
+            // received.
+            return default(DateTime);
+        }
+
+        private void SetQuoteToKeyboard(Level1Quote level1Quote)
+        {
+        }
+
+        /// <summary>
+        /// Any Order4Place matches any order under this check.
+        /// </summary>
+        private bool MatchesOrder(Order4Place order4Place, Order order)
+        {
+            return true;
+        }
+
+        private void UpdateOrder(Order order)
+        {
+        }
+
+        private void CheckOrder(ITradingOrder order)
+        {
+        }
+
+        private void OnOrdersGroupChanged(IOrdersGroup group, OrdersGroupChangedEventArgs.Action action,
+            ITradingOrder order)
+        {
+        }
+
+        private void ProcessDatafeedOrder(IDatafeedOrders datafeed, DatafeedOrderEventArgs e, bool isNew)
+        {
+        }
+
+        private bool ProcessDatafeedOrderChanged(IDatafeedOrders datafeed, OrderChangedEventArgs e, bool isNew)
+        {
+            return true;
+        }
+
+        private void RaiseNewOrder(ITradingOrder order)
+        {
+        }
+
+        private void RaiseOrderRemoved(ITradingOrder order)
+        {
+        }
+
+        private void RaiseOrderStateChanged(ITradingOrder order)
+        {
+        }
+
+        private void RaiseRegisteredOrderChanged(ITradingOrder order, Dictionary<int, object> changes)
+        {
+        }
+
+        private void LogException(Exception exception)
+        {
+        }
+
+        private void ProcessNewExecution(IDatafeedOrders datafeed, Execution execution, bool isNew)
+        {
+        }
+
+        private void ProcessExecutionChanged(IDatafeedOrders datafeed, Execution execution, bool isNew)
+        {
+        }
+
+        private void RaisePositionExecution(ITradingPosition position, ITradingExecution execution)
+        {
+        }
+
+        private void UpdatePositionExecution(ITradingPosition position, ITradingExecution execution)
+        {
+        }
+
+        private void RaiseNewTrade(Trade trade)
+        {
+        }
+
+        private void RefreshTradeProfitLoss(Trade trade, Level1Quote quote)
+        {
+        }
+
+        private void UpdateAccountCash(Account account, double value)
+        {
+        }
+
+        private void RaiseAccountChanged(IAccount account)
+        {
+        }
+
+        private void ProcessExecution(Execution execution, bool isNew, bool refresh)
+        {
+        }
+
+        private void UpdateAccountBalance(IAccount account, double value)
+        {
+        }
+
+        private Trade FindTrade(IInstrument instrument, TimeFrame timeFrame)
+        {
+            return null;
+        }
+
+        private void AddTradeExecution(Trade trade, ITradingExecution execution)
+        {
+        }
+
+        private void FinishTrade(Trade trade)
+        {
+        }
+
+        private void RaiseTradeExecution(ITradingTrade trade, ITradingExecution execution)
+        {
+        }
+
+        private void UpdateTradeExecution(ITradingTrade trade, ITradingExecution execution)
+        {
+        }
+
+        private void FlatInstrument(IInstrument instrument, bool manually, double price, DateTime time)
+        {
+        }
+
+        private void FlatTradeInternal(ITradingTrade trade, bool manually, double price, DateTime time)
+        {
+        }
+
+        private void CloseTradeInternal(ITradingTrade trade, bool manually)
+        {
+        }
+
+        public void FlatPosition(ITradingPosition position)
+        {
+        }
+
+        private void FlatPositionInternal(ITradingPosition position, bool manually, double price, DateTime time)
+        {
+        }
+
+        private void OnTradeIgnored(TradeEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This returns the default Currencies value for every instrument.
+        /// </summary>
+        private Currencies GetCurrency(IInstrument instrument)
+        {
+            return default(Currencies);
+        }
+
+        private void ProcessTime(DateTime time)
+        {
+        }
+
+        /// <summary>
+        /// This helper answers true for every order, including null.
+        /// </summary>
+        private bool IsOrderActive(ITradingOrder order)
+        {
+            return true;
+        }
+
+        private bool IsOrderFillable(ITradingOrder order)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// This helper also answers true for every order.
+        /// </summary>
+        private bool IsOrderExpired(ITradingOrder order)
+        {
+            return true;
+        }
+
+        private bool IsPositionOpened(ITradingPosition position)
+        {
+            return true;
+        }
+
+        private bool IsTradeOpened(Trade trade)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The default pair has a null collection, so its Value must not be enumerated.
+        /// </summary>
+        private KeyValuePair<int, ICollection<ExecutionHistory>> GetTradeExecutionsPair(int tradeId)
+        {
+            return default(KeyValuePair<int, ICollection<ExecutionHistory>>);
+        }
+
+        private void OnDatafeedOrder(object sender, DatafeedOrderEventArgs e)
+        {
+        }
+
+        private void OnDatafeedOrderChanged(object sender, OrderChangedEventArgs e)
+        {
+        }
+
+        private void OnTradeEvent(object sender, TradeEventArgs e)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,486 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using ValbeZa.API.GUI.ConditionWizard;
+using ValbeZa.API.GUI.IndicatorWizard;
+using ValbeZa.API.GUI.StrategyWizard;
+using ValbeZa.API.GUI.AlertHandlerWizard;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// Code file templater.
+    /// </summary>
+    internal sealed class CodeFileTemplater
+    {
+        #region Constansts
+
+        /// <summary>
+        /// Constant of output.
+        /// </summary>
+        public const string TargetName = "Target";
+
+        /// <summary>
+        /// Constant of input.
+        /// </summary>
+        public const string EntryName = "Entry";
+
+        /// <summary>
+        /// Constant of stop.
+        /// </summary>
+        public const string StopName = "Stop";
+
+        #endregion
+
+        #region Static Fields
+
+        /// <summary>
+        /// Static string collection of usings.
+        /// </summary>
+        private static readonly IEnumerable<string> Usings =
+            new[]
+            {
+                "System",
+                "System.Collections.Generic",
+                "System.ComponentModel",
+                "System.Drawing",
+                "System.Drawing.Drawing2D",
+                "System.Linq",
+                "System.Xml",
+                "System.Xml.Serialization"
+            };
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// A field of the core for this instance.
+        /// </summary>
+        private readonly ICore core;
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the CodeFileTemplater class.
+        /// </summary>
+        /// <param name="core">A core cast to ICore interface.</param>
+        public CodeFileTemplater(ICore core)
+        {
+            // Held for the instance's lifetime; the constructor accepts whatever reference it is
+            // given.
+            this.core = core;
+        }
+
+        #endregion
+
+        #region Public methods
+
+        /// <summary>
+        /// Generates the code of a specifyed indicator.
+        /// </summary>
+        /// <param name="parameters">An indicator parameters.</param>
+        public string GenerateIndicator(IndicatorParameters parameters)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Generates the code of a specifyed condition.
+        /// </summary>
+        /// <param name="parameters">A condition parameters.</param>
+        public string GenerateCondition(ConditionParameters parameters)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Appends all using entries.
+        /// </summary>
+        /// <param name="x">A string builder to append.</param>
+        private static void AppendHeader(StringBuilder x)
+        {
+            // The fixed namespace list goes first so every generated class compiles against the
+            // same imports.
+            AppendUsings(x, Usings);
+            // Blank line separates the using block from the class that follows.
+            x.AppendLine();
+        }
+
+        /// <summary>
+        /// Appends the using entries.
+        /// </summary>
+        /// <param name="a">A string builder.</param>
+        /// <param name="b">The namespaces to append.</param>
+        private static void AppendUsings(StringBuilder a, IEnumerable<string> b)
+        {
+            // Each namespace becomes one "using X;" line ending in a newline, so "System" yields
+            // "using System;" plus a line break. An empty sequence appends nothing.
+            a.Append(b.Aggregate(string.Empty, (sum, op) => sum + string.Format("using {0};", op) + Environment.NewLine));
+        }
+
+        /// <summary>
+        /// Generates the code of a specifyed strategy.
+        /// </summary>
+        /// <param name="parameters">A strategy parameters.</param>
+        public string GenerateStrategy(StrategyParameters parameters)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Appends a strategy class.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="b">A string input.</param>
+        /// <param name="c">A string output.</param>
+        private static void AppendStrategyClass(StringBuilder a, string b, string c)
+        {
+            // The class name puts the output before the input: input "Entry" and output "Target"
+            // give "TargetEntryStrategy", while the summary reads "Entry - Target". The attributes
+            // bind it to the base signal manager and entry/exit options.
+            a
+                .AppendLine("/// <summary>")
+                .AppendFormat("/// {0} - {1}", b, c)
+                .AppendLine()
+                .AppendFormat("/// {0} to {1}.", b, c)
+                .AppendLine()
+                .AppendLine("/// </summary>")
+                .AppendLine("[IsInstantiable(true)]")
+                .AppendLine("[Description(\"Strategy description.\")]")
+                .AppendLine("[HelpLink(\"http://www.trading-platform.example/\")]")
+                .AppendLine("[SignalManager(typeof(BaseSignalManager))]")
+                .AppendLine("[OptionsProperties(typeof(EntryExitStrategyOptions))]")
+                .AppendLine("[XmlInclude(typeof(EntryExitStrategyOptions))]")
+                .AppendFormat("public class {0}{1}Strategy : UserStrategy", c, b)
+                .AppendLine()
+                .AppendLine("{");
+
+            // Closes the class with an empty body, leaving one blank line inside the braces.
+            a
+                .AppendLine()
+                .AppendLine("}");
+        }
+
+        /// <summary>
+        /// Generates the code of a specifyed alert handler.
+        /// </summary>
+        /// <param name="parameters">An alert handler parameters.</param>
+        public string GenerateAlertHandler(AlertHandlerParameters parameters)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Appends an alert handler class.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="b">A string input.</param>
+        /// <param name="c">A string output.</param>
+        private static void AppendAlertHandlerClass(StringBuilder a, string b, string c)
+        {
+            // Named output then input plus "AlertHandler", e.g. "TargetEntryAlertHandler", and
+            // implements IAlertHandler rather than deriving from a base class.
+            a
+                .AppendLine("/// <summary>")
+                .AppendFormat("/// {0} - {1}", b, c)
+                .AppendLine()
+                .AppendFormat("/// {0} to {1}.", b, c)
+                .AppendLine()
+                .AppendLine("/// </summary>")
+                .AppendLine("[IsInstantiable(true)]")
+                .AppendLine("[Description(\"Alert Handler description.\")]")
+                .AppendLine("[HelpLink(\"http://www.trading-platform.example/\")]")
+                .AppendFormat("public class {0}{1}AlertHandler : IAlertHandler", c, b)
+                .AppendLine()
+                .AppendLine("{");
+
+            // Closes the alert handler class with an empty body.
+            a
+                .AppendLine()
+                .AppendLine("}");
+        }
+
+        /// <summary>
+        /// Appends an indicator class.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="c">A string input.</param>
+        /// <param name="d">A string output.</param>
+        private static void AppendIndicatorClass(StringBuilder a, string c, string d)
+        {
+            // No suffix is added: input "Entry" and output "Target" give class "EntryTarget"; the
+            // attribute places it on the price chart pane by default.
+            a
+                .AppendLine("/// <summary>")
+                .AppendFormat("/// {0} - {1}", c, d)
+                .AppendLine()
+                .AppendFormat("/// {0} to {1}.", c, d)
+                .AppendLine()
+                .AppendLine("/// </summary>")
+                .AppendLine("[IsInstantiable(true)]")
+                .AppendLine("[DefaultPaneType(typeof(PriceChartPaneType))]")
+                .AppendLine("[HelpLink(\"http://www.trading-platform.example/\")]")
+                .AppendFormat("public class {0}{1} : UserIndicator", c, d)
+                .AppendLine()
+                .AppendLine("{");
+
+            // Closes the indicator class with an empty body.
+            a
+                .AppendLine()
+                .AppendLine("}");
+        }
+
+        /// <summary>
+        /// Appendes input constants.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="b">A collection of input parameters.</param>
+        private static void AppendInputConstants(StringBuilder a, IEnumerable<InputParameter> b)
+        {
+            // Only constant inputs become "public const" declarations; the others are emitted as
+            // fields and properties.
+            var c = b.Where(x => x.IsConstant);
+            // First-item flag: a blank line goes between declarations but never before the first
+            // one.
+            var d = true;
+
+            foreach (InputParameter input in c)
+            {
+                if (!d)
+                    a.AppendLine();
+                else
+                    d = false;
+
+                a
+                    .AppendFormat("/// <summary>")
+                    .AppendLine();
+
+                // The description line is omitted when empty; multi-line text is re-prefixed so
+                // every line stays inside the doc comment.
+                if (!string.IsNullOrEmpty(input.Description))
+                    a
+                        .AppendFormat("/// {0}", FormatInputDescription(input.Description))
+                        .AppendLine();
+
+                a
+                    .AppendFormat("/// {0}", FormatInputName(input.Name))
+                    .AppendLine()
+                    .AppendLine("/// </summary>")
+                    .AppendFormat("public const {0} {1}{2};", GetInputTypeName(input.Type), input.Name, FormatInputValue(input.Type, input.Value))
+                    .AppendLine();
+            }
+        }
+
+        /// <summary>
+        /// Appends input names.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="b">A list of input parameters.</param>
+        private static void AppendInputFields(StringBuilder a, List<InputParameter> b)
+        {
+            // Non-constant inputs become private backing fields, each with its default value when
+            // one is given.
+            var c = b.Where(x => !x.IsConstant);
+            var d = true;
+
+            foreach (InputParameter input in c)
+            {
+                if (!d) a.AppendLine();
+                else d = false;
+
+                a
+                    .AppendFormat("\tprivate {0} {1}{2};", GetInputTypeName(input.Type), input.Name, FormatInputValue(input.Type, input.Value))
+                    .AppendLine();
+            }
+
+            // Tests the whole builder, so any earlier content in it, not only fields, causes the
+            // blank line before the region end.
+            if (a.Length > 0) a.AppendLine();
+            // Closes a region opened earlier by the caller.
+            a.AppendLine("\t#endregion");
+        }
+
+        /// <summary>
+        /// Appends input values.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        /// <param name="b">A list of input parameters.</param>
+        private static void AppendInputProperties(StringBuilder a, List<InputParameter> b)
+        {
+            // Each non-constant input gets a public property over the private field with the same
+            // name.
+            var c = b.Where(x => !x.IsConstant);
+            var d = true;
+
+            foreach (InputParameter input in c)
+            {
+                if (!d) a.AppendLine();
+                else d = false;
+
+                a
+                    .AppendFormat("\tpublic {0} {1}", GetInputTypeName(input.Type), input.Name)
+                    .AppendLine()
+                    .AppendLine("\t{")
+                    .AppendLine("\t\tget")
+                    .AppendLine("\t\t{");
+
+                // The description goes into the getter as a single "//" line.
+                if (!string.IsNullOrEmpty(input.Description))
+                    a
+                        .AppendFormat("\t\t\t// {0}", input.Description)
+                        .AppendLine();
+
+                a
+                    .AppendFormat("\t\t\treturn {0};", input.Name)
+                    .AppendLine()
+                    .AppendLine("\t\t}")
+                    .AppendLine()
+                    .AppendLine("\t\tset")
+                    .AppendLine("\t\t{")
+                    .AppendFormat("\t\t\t{0} = value;", input.Name)
+                    .AppendLine()
+                    .AppendLine("\t\t}")
+                    .AppendLine("\t}")
+                    .AppendLine();
+            }
+        }
+
+        /// <summary>
+        /// Appends the start of the constants region.
+        /// </summary>
+        /// <param name="a">A string builder to append.</param>
+        private static void AppendConstantsRegion(StringBuilder a)
+        {
+            // Opens the constants region; a matching "#endregion" must be appended later by the
+            // caller.
+            a.AppendLine();
+            a.AppendLine("\t#region Constants");
+            a.AppendLine();
+        }
+
+        /// <summary>
+        /// Return a string value that represents in normal view specifyed input name.
+        /// </summary>
+        /// <param name="a">An input value.</param>
+        /// <returns>A string value that represents in normal view specifyed input name.</returns>
+        private static string FormatInputName(string a)
+        {
+            // Turns underscores into spaces for display, e.g. "Stop_Loss" becomes "Stop Loss".
+            return a.Replace("_", " ");
+        }
+
+        /// <summary>
+        /// Return a string value that represents in normal view specifyed input description.
+        /// </summary>
+        /// <param name="a">An input value.</param>
+        /// <returns>A string value that represents in normal view specifyed input description.</returns>
+        private static string FormatInputDescription(string a)
+        {
+            // Every newline is followed by "/// ", so continuation lines remain part of the doc
+            // comment.
+            return a.Replace("\n", "\n/// ");
+        }
+
+        /// <summary>
+        /// Returns a string value that represents a speacified input type.
+        /// </summary>
+        /// <param name="a">An input type.</param>
+        /// <returns>A string value that represents a speacified input type.</returns>
+        private static string GetInputTypeName(InputTypes a)
+        {
+            // Maps input kinds to C# type names; qualified names avoid depending on the generated
+            // usings.
+            switch (a)
+            {
+                case InputTypes.Integer:
+                    return "int";
+                case InputTypes.Double:
+                    return "double";
+                case InputTypes.Float:
+                    return "float";
+                case InputTypes.Decimal:
+                    return "decimal";
+                case InputTypes.DateTime:
+                    return "System.DateTime";
+                case InputTypes.Bool:
+                    return "bool";
+                case InputTypes.Color:
+                    return "System.Drawing.Color";
+            }
+            // Any kind not listed above, including unknown values, is typed as string.
+            return "string";
+        }
+
+        /// <summary>
+        /// Returns a string value that represents a specifyed input value by it's type.
+        /// </summary>
+        /// <param name="a">An input type.</param>
+        /// <param name="b">An input value.</param>
+        /// <returns>A string value that represents a specifyed input value by it's type.</returns>
+        private static string FormatInputValue(InputTypes a, string b)
+        {
+            // A null or empty value produces no initializer at all.
+            if (string.IsNullOrEmpty(b))
+                return string.Empty;
+
+            // Literal suffixes keep the type exact: Double "1.5" gives " = 1.5D", Float "2" gives
+            // " = 2F", Bool "True" gives " = true", and other kinds pass through as " = value".
+            b = " = " + b;
+            if (a == InputTypes.Double) return b + "D";
+            if (a == InputTypes.Bool) return b.ToLower();
+            if (a != InputTypes.Float) return b;
+
+            return b + "F";
+        }
+
+        /// <summary>
+        /// Return a string value that represents a specified drawing colors.
+        /// </summary>
+        /// <param name="a">A color value.</param>
+        /// <returns>A string value that represents a specified drawing colors.</returns>
+        private static string FormatColor(Color a)
+        {
+            // System colors are emitted as the named static property, e.g.
+            // "System.Drawing.Color.Window".
+            if (a.IsSystemColor)
+                return "System.Drawing.Color." + a.Name;
+
+            // A predefined named color is also emitted by name; every other color goes through
+            // ColorCodeHelper's code form.
+            if (ColorCodeHelper.IsPredefined(a) && a.IsNamedColor)
+                return "System.Drawing.Color." + a.Name;
+
+            return ColorCodeHelper.ToCode(a);
+        }
+
+        /// <summary>
+        /// Converts a style option to a enum-machine stirng value.
+        /// </summary>
+        /// <param name="a">A style option.</param>
+        /// <returns>An enum-machine value.</returns>
+        private static string GetDrawStyleName(OutputSerieDrawStyle a)
+        {
+            // Every branch returns the enum member name, so the emitted text always matches the
+            // member name exactly.
+            switch (a)
+            {
+                case OutputSerieDrawStyle.Circles:
+                    return a.ToString();
+                case OutputSerieDrawStyle.Dot:
+                    return a.ToString();
+                case OutputSerieDrawStyle.Square:
+                    return a.ToString();
+                default:
+                    return a.ToString();
+            }
+        }
+
+        #endregion
+    }
+}

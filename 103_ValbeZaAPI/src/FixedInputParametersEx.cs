@@ -1,0 +1,48 @@
+namespace ValbeZa.API
+{
+    using ValbeZa.Plugins;
+    
+    public static class FixedInputParametersEx
+    {
+        public static bool IsFixedInstrument(this FixedInputParameters p)
+        {
+            return true;
+        }
+        
+        public static bool IsFixedTimeFrame(this FixedInputParameters p)
+        {
+            return true;
+        }
+        
+        /// <summary>
+        /// Bitwise OR only adds the Instrument flag and keeps the rest; setting it twice gives the
+        /// same value as once.
+        /// </summary>
+        public static FixedInputParameters SetFixedInstrument(this FixedInputParameters p)
+        {
+            return p | FixedInputParameters.Instrument;
+        }
+
+        public static FixedInputParameters SetFixedTimeFrame(this FixedInputParameters p)
+        {
+            return p | FixedInputParameters.TimeFrame;
+        }
+        
+        /// <summary>
+        /// AND with the complement clears only Instrument, so a TimeFrame flag already set stays
+        /// set.
+        /// </summary>
+        public static FixedInputParameters ResetFixedInstrument(this FixedInputParameters p)
+        {
+            return p & ~FixedInputParameters.Instrument;
+        }
+
+        /// <summary>
+        /// Clears only TimeFrame; resetting a flag that is not set leaves the value unchanged.
+        /// </summary>
+        public static FixedInputParameters ResetFixedTimeFrame(this FixedInputParameters p)
+        {
+            return p & ~FixedInputParameters.TimeFrame;
+        }
+    }
+}

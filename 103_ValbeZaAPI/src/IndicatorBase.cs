@@ -1,0 +1,1411 @@
+using ValbeZa.API.Properties;
+using ValbeZa.ExtDfPattern;
+using ValbeZa.Helper;
+using ValbeZa.Helper.Reflection;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.TimeFrames;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using System.Xml.Serialization;
+
+namespace ValbeZa.API
+{
+	/// <summary>
+	/// Base class for chart indicators. The TypeConverter and Editor attributes make the property
+	/// grid and designers use indicator-specific conversion and editing wherever an IndicatorBase
+	/// appears as a property value. It also implements IDataSeries and IEnumerable&lt;double&gt;,
+	/// so an indicator can be consumed as a series of doubles, for example through Sensor.
+	/// </summary>
+	[TypeConverter(typeof(IndicatorBaseTypeConverter))]
+	[Editor(typeof(IndicatorBaseTypeEditor), typeof(UITypeEditor))]
+	public abstract class IndicatorBase : IndicatorStrategyBase, ValbeZa.Plugins.IDataSeries, ISeries<double>, IEnumerable<double>, IEnumerable, IIndicator, IIndicatorStrategy, IApiDataCombine, IDataCombine, IApiBase, ICloneable, IDisposable
+	{
+		/// <summary>
+		/// Being const, these names are compiled into every assembly that references them. Changing
+		/// the text means rebuilding those callers too, or they keep the old value.
+		/// </summary>
+		public const string NewPanelName = "New Panel";
+
+		public const string SamePanelName = "Chart Panel";
+
+		private MaximumBarsLookBack maximumBarsLookBack;
+
+		private ValbeZa.Plugins.FixedInputParameters fixedInputParameters;
+
+		/// <summary>
+		/// Neither serialized nor shown in the property grid.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public MaximumBarsLookBack MaximumBarsLookBack
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return maximumBarsLookBack;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected IndicatorBase()
+		{
+		}
+
+		/// <summary>
+		/// This overload and the AddOutput/AddLine overloads below always report true. Callers
+		/// cannot tell from the result whether an item was taken.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Add(OutputDescriptor outputDescriptor)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool AddOutput(OutputDescriptor outputDescriptor)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// A call with only a descriptor binds to the one-parameter overload above, not to this
+		/// one. C# prefers the candidate that needs no omitted optional arguments. The same applies
+		/// to the Add(LevelLine) and AddLine pairs.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool AddOutput(OutputDescriptor outputDescriptor, bool invertColorIfNeed = false)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Add(LevelLine line)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Add(LevelLine line, bool invertColorIfNeed = false)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool AddLine(LevelLine line)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool AddLine(LevelLine line, bool invertColorIfNeed = false)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// A protected pass-through to GlobalHelper.InvertColor for derived indicators.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected Color InvertColor(Color colourToInvert)
+		{
+			return GlobalHelper.InvertColor(colourToInvert);
+		}
+
+		/// <summary>
+		/// Color.Empty is not the same as Color.Black or Color.Transparent. Callers should test
+		/// IsEmpty before drawing with the result.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected Color ContrastColorToBackground(Color baseColorForOutput)
+		{
+			return Color.Empty;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void PlotAdded(OutputDescriptor item)
+		{
+		}
+
+		/// <summary>
+		/// Callers must be ready for a null string from this and from the static form below.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetInvocationStr()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Static form that takes the indicator explicitly.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetInvocationStr(IndicatorBase indicator)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void SetUpUnderlyingIndicator(IndicatorBase indicator)
+		{
+		}
+
+		/// <summary>
+		/// min and max are passed by reference so an override can widen the caller's bounds. This
+		/// body leaves them exactly as passed. Because [Obsolete] has no message, callers get a
+		/// bare compiler warning.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[Obsolete]
+		public virtual void GetMinMaxValues(Chart chartControl, ref double min, ref double max)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[Obsolete]
+		protected bool IsElementVisibleByIndex(int index)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Excluded from XML here. The instrument is persisted through XmlInstrument under the same
+		/// element name "Instrument".
+		/// </summary>
+		[Editor(typeof(InstrumentTypeGuiEditor), typeof(UITypeEditor))]
+		[Browsable(true)]
+		[CategoryInput]
+		[TypeConverter(typeof(InstrumentConverter))]
+		[XmlIgnore]
+		public override IInstrument Instrument
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The serialized form of Instrument. It is hidden from the grid and written as the
+		/// &lt;Instrument&gt; element. If the element name changes, previously saved XML no longer
+		/// maps to this property.
+		/// </summary>
+		[Browsable(false)]
+		[XmlElement("Instrument")]
+		[Clonable(AllowAutoClone = false)]
+		public InstrumentState XmlInstrument
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[CategoryInput]
+		[Browsable(true)]
+		[TypeConverter(typeof(TimeFrameConverter))]
+		public override ITimeFrame TimeFrame
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public bool AllowUseInAnalyser
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Persisted as an XML attribute even though it is hidden from the grid.
+		/// </summary>
+		[XmlAttribute]
+		[Browsable(false)]
+		public int ChartVisibleValuesCount
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Read-only. XmlSerializer skips get-only properties in any case.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public int ChartFirstPaintedBar
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public int ChartLastPaintedBar
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+		}
+
+		/// <summary>
+		/// The concrete DataSeries list for code that knows this type.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public IList<DataSeries> Outputs
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// IList&lt;T&gt; is not covariant, so IList&lt;DataSeries&gt; cannot stand in for
+		/// IList&lt;IDataSeries&gt;. That is why IIndicator gets its own explicit member.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		IList<ValbeZa.Plugins.IDataSeries> IIndicator.Outputs
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+		public bool IsOverlay
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Virtual so a derived indicator can fix whether it appears in the data box. Display name
+		/// and description come from the Resources keys given.
+		/// </summary>
+		[XmlAttribute]
+		[Browsable(true)]
+		[CategoryGeneral]
+		[DisplayNameLocalized("Str_API_IsShowInDataBox_DisplayName", typeof(Resources))]
+		[DescriptionLocalized("Str_API_IsShowInDataBox_Description", typeof(Resources))]
+		public virtual bool IsShowInDataBox
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[XmlAttribute]
+		[Browsable(true)]
+		[CategoryGeneral]
+		[DisplayNameLocalized("Str_API_IsShowPriceMarkers_DisplayName", typeof(Resources))]
+		[DescriptionLocalized("Str_API_IsShowPriceMarkers_Description", typeof(Resources))]
+		public bool IsShowPriceMarkers
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[XmlAttribute]
+		[DescriptionLocalized("Str_API_VerticalGridLines_Description", typeof(Resources))]
+		[DisplayNameLocalized("Str_API_VerticalGridLines_DisplayName", typeof(Resources))]
+		[CategoryGeneral]
+		public bool? IsShowChartVerticalGrid
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[XmlAttribute]
+		public bool IsAddDrawingsToPricePanel
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(true)]
+		[DescriptionLocalized("Str_API_Displacement_Description", typeof(Resources))]
+		[DisplayNameLocalized("Str_API_Displacement_DisplayName", typeof(Resources))]
+		[CategoryGeneral]
+		[XmlAttribute]
+		public int Displacement
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The message marks this as unsupported. Reading or writing it compiles with a warning,
+		/// and the getter always returns true.
+		/// </summary>
+		[XmlIgnore]
+		[Obsolete("This property is not supported")]
+		[Browsable(false)]
+		public bool PlotsConfigurable
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Same as PlotsConfigurable: unsupported, and any use compiles with a warning.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		[Obsolete("This property is not supported")]
+		public bool LinesConfigurable
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// RefreshProperties.All makes the property grid re-query every property after Panel is
+		/// edited. Values that depend on the chosen panel are redisplayed without reselecting the
+		/// object. PanelTypeConverter supplies the conversion between the string and the grid.
+		/// </summary>
+		[DisplayNameLocalized("Str_API_Panel_DisplayName", typeof(Resources))]
+		[DescriptionLocalized("Str_API_Panel_Description", typeof(Resources))]
+		[RefreshProperties(RefreshProperties.All)]
+		[TypeConverter(typeof(PanelTypeConverter))]
+		[CategoryVisual]
+		public virtual string Panel
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		public bool IsPanelCustom
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		internal bool IsMainPanelIndicator
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Not serialized directly; plots are persisted through XmlPlots. Using the base
+		/// UITypeEditor as editor gives no drop-down or dialog, because its edit style is None.
+		/// Editing goes through ComplexClassConverter instead.
+		/// </summary>
+		[XmlIgnore]
+		[TypeConverter(typeof(ComplexClassConverter))]
+		[Editor(typeof(UITypeEditor), typeof(UITypeEditor))]
+		[DisplayNameLocalized("Str_API_Plots_DisplayName", typeof(Resources))]
+		[DescriptionLocalized("Str_API_Plots_Description", typeof(Resources))]
+		[CategoryVisual]
+		public PlotCollection OutputDescriptors
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The serialized form of the plots. Each item is written as a &lt;Plot&gt; element of type
+		/// OutputDescriptor. Renaming "Plot" breaks reading of saved layouts.
+		/// </summary>
+		[XmlArrayItem(ElementName = "Plot", Type = typeof(OutputDescriptor))]
+		[Browsable(false)]
+		[XmlArray]
+		public IndicatorPlots XmlPlots
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Like OutputDescriptors: excluded from XML and persisted through XmlLines, with no custom
+		/// edit dialog.
+		/// </summary>
+		[TypeConverter(typeof(ComplexClassConverter))]
+		[DescriptionLocalized("Str_API_Lines_Description", typeof(Resources))]
+		[XmlIgnore]
+		[Editor(typeof(UITypeEditor), typeof(UITypeEditor))]
+		[CategoryVisual]
+		[DisplayNameLocalized("Str_API_Lines_DisplayName", typeof(Resources))]
+		public LevelLinesCollection Lines
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The serialized form of Lines, written as the &lt;Lines&gt; element.
+		/// </summary>
+		[Browsable(false)]
+		[XmlElement("Lines")]
+		public IndicatorLines XmlLines
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The main output series, hidden from both grid and XML.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public DataSeries OutSeries
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Explicit IIndicator implementation. It is reachable only through an IIndicator
+		/// reference, not through IndicatorBase.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		ValbeZa.Plugins.IDataSeries IIndicator.Value
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public bool IsChartOnlyIndicator
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public override Chart Chart
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Hidden from the grid but persisted as an XML attribute.
+		/// </summary>
+		[Browsable(false)]
+		[XmlAttribute]
+		public ValbeZa.Plugins.FixedInputParameters FixedInputParameters
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return fixedInputParameters;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public int ZOrder
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[DisplayName("Set custom Candle distance")]
+		[CategoryVisual]
+		[Description("If true Candle distance for current chart will be overriden")]
+		public bool OverrideCandleWidth
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Per its description, a percentage of the maximum allowed candle distance. It is
+		/// XmlIgnore, so it is not persisted.
+		/// </summary>
+		[Description("Percent of maximum allowed candle distance")]
+		[DisplayName("Candle distance")]
+		[Browsable(false)]
+		[XmlIgnore]
+		[CategoryVisual]
+		public int CustomCandleWidthPercent
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public IATSimpleCollection<IATColors> PlotColors
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// An interface-typed property. The custom converter and editor handle it in the grid, and
+		/// the Clonable attribute is set with AllowAutoClone = false.
+		/// </summary>
+		[Editor(typeof(ValuesDisplayStyleUiEditor), typeof(UITypeEditor))]
+		[TypeConverter(typeof(ValuesDisplayStyleConverter))]
+		[DisplayName("Outputs Display Style")]
+		[Clonable(AllowAutoClone = false)]
+		[Description("Outputs Display Style for non-overlay indicators (usable for e.g. VOL, etc.)")]
+		[CategoryVisual]
+		public IPriceDisplayStyle OutputsDisplayStyle
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Virtual. ConditionsFilter.None is the default until a derived indicator overrides it.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public virtual ConditionsFilter ConditionFilter
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return ConditionsFilter.None;
+			}
+		}
+
+		/// <summary>
+		/// Upper, middle and lower ranges all default to 0.0 and are virtual. A derived indicator
+		/// that has fixed bounds supplies them by overriding.
+		/// </summary>
+		[Browsable(false)]
+		public virtual double UpperRange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0.0;
+			}
+		}
+
+		[Browsable(false)]
+		public virtual double MiddleRange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0.0;
+			}
+		}
+
+		[Browsable(false)]
+		public virtual double LowerRange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0.0;
+			}
+		}
+
+		/// <summary>
+		/// By default the indicator is its own sensor series, so consumers of Sensor read this
+		/// indicator's values. Override to expose another series.
+		/// </summary>
+		[Browsable(false)]
+		public virtual ValbeZa.Plugins.IDataSeries Sensor
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected double GetLineValue(string name)
+		{
+			return 0.0;
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public int Count
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+		}
+
+		/// <summary>
+		/// The setter is protected, so only derived indicators can write values. Outside callers
+		/// can only read.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public double this[int barsAgo]
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0.0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			protected set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Takes an index, unlike the indexer, which takes barsAgo.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public double GetByIndex(int index)
+		{
+			return 0.0;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IEnumerator<double> GetEnumerator()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Public entry point for price text. max and min carry the displayed range so the text can
+		/// depend on it, and type selects the formatting context.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual string FormatPrice(double price, double max, double min, FormatPriceType type)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual string FormatPriceCore(double price, double max, double min, FormatPriceType type)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The scale and marker variants below are separate virtuals, so an indicator can format
+		/// axis labels and price markers differently.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual string FormatPrice4Scale(double price, double max, double min)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual string FormatPrice4Marker(double price, double max, double min)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Kept only so existing callers still compile. New code should override
+		/// FormatPrice4Marker, as the Obsolete message states.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[Obsolete("Use FormatPrice4Marker. FormatPriceMarker exists for backward compatibility.")]
+		public virtual string FormatPriceMarker(double price)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The default ignores max and min and takes tick size and digits from the instrument. An
+		/// override can base them on the visible range instead. Both out values are always
+		/// assigned.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void CalculatePreferedScaleTickSizeAndDigits(double max, double min, out double tickSize, out int digits)
+		{
+			TakeTickSizeAndDigitsFromInstrument(out tickSize, out digits);
+		}
+
+		/// <summary>
+		/// Shared with derived classes so their overrides can fall back to the same
+		/// instrument-based values.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void TakeTickSizeAndDigitsFromInstrument(out double tickSize, out int digits)
+		{
+			// With no instrument, tick size falls back to 0.1. With an instrument whose TickSize
+			// is 0.25, tickSize is 0.25 and digits is whatever GetScaleFromTickSize returns for
+			// 0.25.
+			tickSize = (Instrument != null) ? Instrument.TickSize : 0.1;
+			// Digits are always derived from the chosen tick size, so the two values stay
+			// consistent.
+			digits = MathUtils.GetScaleFromTickSize(tickSize);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void SetChart(IChart originChart, int panel)
+		{
+		}
+
+		/// <summary>
+		/// Sealed, so no derived indicator can replace this setup step.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override void SetUp()
+		{
+		}
+
+		/// <summary>
+		/// Overrides the base Clone, which ICloneable exposes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override object Clone()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal override void UpdateAllowRemovalOfDrawObjects()
+		{
+		}
+
+		/// <summary>
+		/// Sealed, like all the drawing members below. Derived indicators use these helpers but
+		/// cannot change them.
+		/// </summary>
+		public sealed override ChartDrawings ChartDrawings
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The first group of drawing helpers takes a trailing showOnTop argument. The second
+		/// group, from the second AddChartAndrewsPitchfork onward, has the same shapes without it.
+		/// Each helper takes a tag string, and RemoveChartDrawing accepts a tag as well.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Adds a Func&lt;Chart, bool&gt; predicate that receives the chart, alongside the plain
+		/// AddChartLine overload above.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Regions are positioned by barsAgo offsets rather than DateTime anchors. This overload
+		/// bounds the region by a series and a fixed y value.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// This overload bounds the region between two series.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Unlike the other helpers, label, image and showOnTop are optional. showOnTop defaults to
+		/// false.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The only rectangle overload that takes a dash style and an explicit float[] dash
+		/// pattern, with no showOnTop form.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Returns a bool, unlike RemoveChartDrawings, which returns nothing.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override bool RemoveChartDrawing(string tag)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override void RemoveChartDrawings()
+		{
+		}
+
+		/// <summary>
+		/// Sealed callback that receives the chart and the drawing object removed from it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public sealed override void OnDrawingRemoved(ValbeZa.Plugins.IChart chart, ValbeZa.Plugins.IDrawObject drawing)
+		{
+		}
+	}
+}

@@ -1,0 +1,1271 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using System.Xml.Serialization;
+
+using ValbeZa.API.Properties;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Font = System.Drawing.Font;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// Base for chart indicators and strategies. Subclasses supply the chart, its drawing store and
+    /// the time-anchored AddChart* overloads, which are abstract here. The bars-ago and shorter
+    /// overloads declared in this class return null, so callers must check each returned drawing
+    /// for null before using it.
+    /// </summary>
+    public abstract class IndicatorStrategyBase : ApiDataCombineBase, IIndicatorStrategy
+    {
+        /// <summary>
+        /// XmlIgnore keeps this flag out of saved settings and Browsable(false) hides it from the
+        /// property grid. The getter is fixed at true and the setter does nothing, so assigning
+        /// false has no effect.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public bool Chargeable
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// Chart this instance draws on. Hidden from the grid and left out of XML because it is
+        /// runtime state, not a saved setting.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public abstract Chart Chart { get; }
+
+        /// <summary>
+        /// Store that owns the drawings added through the AddChart* methods. Tags identify entries
+        /// in it for RemoveChartDrawing.
+        /// </summary>
+        [Browsable(false)]
+        public abstract ChartDrawings ChartDrawings { get; }
+
+        /// <summary>
+        /// Shown in the property grid with localized text and saved as an XML attribute. The base
+        /// getter always returns true and ignores writes. Because it is virtual, a subclass can
+        /// return its own value, and that value is then what gets saved.
+        /// </summary>
+        [CategoryGeneral]
+        [DisplayNameLocalized("Str_API_IsAutoAdjustableScale_DisplayName", typeof(Resources))]
+        [DescriptionLocalized("Str_API_IsAutoAdjustableScale_Description", typeof(Resources))]
+        [XmlAttribute]
+        [Browsable(true)]
+        public virtual bool IsAutoAdjustableScale
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// Fixed at true and ignores writes. UpdateAllowRemovalOfDrawObjects is the abstract hook
+        /// subclasses use to apply removal rights to their drawings.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public bool AllowRemovalOfChartDrawings
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// Child indicators. Always null here, so enumerate it only after a null check.
+        /// </summary>
+        [Browsable(false)]
+        public IATCollection<IIndicator> Indicators
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Per-bar background colour series for this indicator's panel. Always null here, so write
+        /// through the series only after a null check.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IATColors BackColorSeries
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Per-bar background series covering all panels, not just this indicator's. Always null
+        /// here.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IATColors BackColorAllSeries
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Per-bar series for the candle outline colour. Always null here.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IATColors CandleOutlineColorSeries
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Per-bar series for the bar body colour. Always null here.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public IATColors BarColorSeries
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Single background colour for the current bar. The getter gives default(Color) and the
+        /// setter drops the value, so a read after a write does not return what was written.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public Color BackColor
+        {
+            get { return default(Color); }
+            set { }
+        }
+
+        /// <summary>
+        /// Single colour for all panels at the current bar. It drops writes the same way BackColor
+        /// does.
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public Color BackColorAll
+        {
+            get { return default(Color); }
+            set { }
+        }
+
+
+        /// <summary>
+        /// Candle outline colour for the current bar. Writes are dropped and reads give
+        /// default(Color).
+        /// </summary>
+        [XmlIgnore]
+        [Browsable(false)]
+        public Color CandleOutlineColor
+        {
+            get { return default(Color); }
+            set { }
+        }
+
+        /// <summary>
+        /// Bar colour for the current bar. Writes are dropped and reads give default(Color).
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public Color BarColor
+        {
+            get { return default(Color); }
+            set { }
+        }
+
+        /// <summary>
+        /// Backing fields for the four colour series, one per ColorType. Nothing in the members
+        /// shown here assigns them, and the public series properties return null rather than
+        /// reading them.
+        /// </summary>
+        private ColorSeries BackColorSeriesInternal;
+        private ColorSeries BackColorAllSeriesInternal;
+        private ColorSeries CandleOutlineColorSeriesInternal;
+        private ColorSeries BarColorSeriesInternal;
+        /// <summary>
+        /// Flag fields. No member shown here reads or writes them.
+        /// </summary>
+        private bool _flagA;
+        /// <summary>
+        /// Nullable, so it can hold a third state, unset, besides true and false.
+        /// </summary>
+        private bool? _optionalFlag;
+        private bool _flagB;
+        private bool _flagC;
+
+        /// <summary>
+        /// NoInlining keeps this as its own method in stack traces and lets it be patched or
+        /// profiled alone. The same attribute appears on the other hooks below.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected IndicatorStrategyBase()
+        {
+        }
+
+        /// <summary>
+        /// Factory hook that picks the ColorSeries for one ColorType. The base returns null, so a
+        /// subclass that wants per-bar colours overrides it. Callers have to allow for null until
+        /// then.
+        /// </summary>
+        protected virtual ColorSeries CreateColorSeries(ColorSeries.ColorType colorType)
+        {
+            return null;
+        }
+
+        #region AddChart*
+
+        #region with show on top
+
+        /// <summary>
+        /// Time-anchored overloads with showOnTop. Subclasses implement these, and the x values are
+        /// bar times, not bar indexes. Reusing a tag identifies the same drawing for
+        /// RemoveChartDrawing.
+        /// </summary>
+        public abstract IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop);
+        public abstract IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop);
+        public abstract IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop);
+        public abstract IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop);
+        public abstract IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop);
+        /// <summary>
+        /// The end anchor is named endTime here but endX in most other two-point overloads. It is
+        /// still the time of the second anchor.
+        /// </summary>
+        public abstract IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop);
+        public abstract IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop);
+        public abstract IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop);
+        /// <summary>
+        /// No isAutoScale parameter, unlike the other Fibonacci tools.
+        /// </summary>
+        public abstract IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop);
+        public abstract IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop);
+        public abstract IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop);
+        public abstract IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        /// <summary>
+        /// The shouldDrawOnChart predicate is given each Chart and decides per chart whether the
+        /// line is drawn there.
+        /// </summary>
+        public abstract ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop);
+        public abstract ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        public abstract IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop);
+        /// <summary>
+        /// The region spans bars from startBarsAgo to endBarsAgo and is filled between the series
+        /// and the fixed level y.
+        /// </summary>
+        public abstract IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop);
+        /// <summary>
+        /// The two-series form fills between series1 and series2 over the same bar range.
+        /// </summary>
+        public abstract IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop);
+        public abstract ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop);
+        /// <summary>
+        /// pixelOffset moves the text by screen pixels, not by price units. hAlign and vAlign place
+        /// the text box around its anchor point, while alignment sets the text layout inside the
+        /// box.
+        /// </summary>
+        public abstract IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop);
+        /// <summary>
+        /// Placed by TextPosition, not by time and price, so the text does not move when the chart
+        /// scrolls.
+        /// </summary>
+        public abstract ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop);
+        public abstract ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop);
+        public abstract ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop);
+        public abstract ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop);
+        public abstract IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop);
+        /// <summary>
+        /// The only abstract overload with optional parameters. label and image default to null and
+        /// showOnTop defaults to false.
+        /// </summary>
+        public abstract ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false);
+        public abstract ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop);
+        #endregion
+
+        #region without show on top
+
+        /// <summary>
+        /// Same drawings as the block above, without showOnTop. How a subclass chooses a default
+        /// layer is its own concern.
+        /// </summary>
+        public abstract IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width);
+        public abstract IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width);
+        public abstract IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size);
+        public abstract IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size);
+        public abstract IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width);
+        public abstract IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color);
+        public abstract IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color);
+        public abstract IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor);
+        public abstract IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY);
+        public abstract IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY);
+        public abstract IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y);
+        public abstract IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY);
+        public abstract IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y);
+        public abstract IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2);
+        public abstract IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width);
+        public abstract ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width);
+        public abstract ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart);
+        public abstract ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width);
+        public abstract IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width);
+        public abstract IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor);
+        /// <summary>
+        /// Extra rectangle overload that takes a custom dash pattern. The float array lists dash
+        /// and gap lengths, as in GDI+ Pen.DashPattern. It has no showOnTop partner.
+        /// </summary>
+        public abstract IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor);
+        public abstract IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor);
+        public abstract IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor);
+        public abstract ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color);
+        public abstract IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor);
+        public abstract ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor);
+        public abstract ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor);
+        public abstract ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color);
+        public abstract ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color);
+        public abstract IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width);
+        public abstract ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y);
+        #endregion
+        #endregion
+
+        #region RemoveChartDrawing
+
+        /// <summary>
+        /// Removes the drawing registered under tag. It returns a bool, so a missing tag can be
+        /// reported as false instead of throwing.
+        /// </summary>
+        public abstract bool RemoveChartDrawing(string tag);
+
+        /// <summary>
+        /// Removes every drawing this instance added.
+        /// </summary>
+        public abstract void RemoveChartDrawings();
+        #endregion
+
+        #region Overrides
+        /// <summary>
+        /// Called after a drawing is removed from a chart, by the user or by code. Implementations
+        /// should forget any stored reference to that drawing.
+        /// </summary>
+        public abstract void OnDrawingRemoved(IChart chart, IDrawObject drawing);
+        /// <summary>
+        /// Re-applies AllowRemovalOfChartDrawings to the drawings already present. Call it after
+        /// that setting changes.
+        /// </summary>
+        protected internal abstract void UpdateAllowRemovalOfDrawObjects();
+
+        #endregion
+
+        /// <summary>
+        /// Attaches this instance to a chart and a panel index. The drawing methods depend on that
+        /// chart for placement.
+        /// </summary>
+        public abstract void SetChart(IChart originChart, int panel);
+
+        #region API Wrapper methods
+        /// <summary>
+        /// Bars-ago wrappers. An int anchor counts back from the latest bar, with 0 being the
+        /// current bar. Every overload in this class returns null and draws nothing, so callers
+        /// must null-check the result.
+        /// </summary>
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Time-anchored pitchfork without colour or style arguments. It returns null here and does
+        /// not forward to the abstract full overload.
+        /// </summary>
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArc AddChartArc(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArc AddChartArc(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Three-point arc through a middle anchor. It is virtual so a subclass can draw it, and
+        /// the base returns null.
+        /// </summary>
+        public virtual IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, DateTime middleX, double middleY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// size is nullable. A null size leaves the arrow size unspecified for the call.
+        /// </summary>
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IArrowLine AddChartArrowLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IDiamond AddChartDiamond(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IDiamond AddChartDiamond(string tag, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IDot AddChartDot(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IEllipse AddChartEllipse(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// areaOpacity goes with areaColor as a separate argument. The base returns null without
+        /// using either.
+        /// </summary>
+        public IEllipse AddChartEllipse(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Fibonacci extensions exist only as non-abstract overloads, so in this class they always
+        /// give null.
+        /// </summary>
+        public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo, double y, bool showOnTop)
+        {
+            return null;
+        }
+        public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo1, double y1, int barsAgo2, double y2, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IHorizontalLine AddChartHorizontalLine(string tag, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Same predicate contract as the abstract AddChartLine, with anchors counted in bars ago.
+        /// </summary>
+        public ITrendLine AddChartLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, bool autoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Region bounded by start and end times instead of bar counts.
+        /// </summary>
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ISquare AddChartSquare(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, string text, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, string text, int barsAgo, double y, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, bool showOnTop)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Named AddChartText, yet it returns ITextFixed because it takes a TextPosition. It is
+        /// separate from the AddChartTextFixed overload with the same parameters.
+        /// </summary>
+        public ITextFixed AddChartText(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, Color color, Color areaColor, int areaOpacity, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangleUp AddChartTriangleUp(string tag, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangleUp AddChartTriangleUp(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangleDown AddChartTriangleDown(string tag, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITriangleDown AddChartTriangleDown(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        public ITrendChannel AddChartTrendChannel(string tag, bool autoScale, int barsAgo1, double anchor1Y, int barsAgo2, double anchor2Y, bool showOnTop)
+        {
+            return null;
+        }
+        #endregion
+
+        /// <summary>
+        /// Overloads without showOnTop, mirroring the wrappers above. They also return null.
+        /// </summary>
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
+        {
+            return null;
+        }
+
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y)
+        {
+            return null;
+        }
+
+        public IArc AddChartArc(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public IArc AddChartArc(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size)
+        {
+            return null;
+        }
+
+        public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size)
+        {
+            return null;
+        }
+
+        public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public IArrowLine AddChartArrowLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IDiamond AddChartDiamond(string tag, bool isAutoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IDiamond AddChartDiamond(string tag, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IDot AddChartDot(string tag, bool isAutoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IEllipse AddChartEllipse(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public IEllipse AddChartEllipse(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY)
+        {
+            return null;
+        }
+
+        public IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY)
+        {
+            return null;
+        }
+
+        public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
+        {
+            return null;
+        }
+
+        public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
+        {
+            return null;
+        }
+
+        public IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
+        {
+            return null;
+        }
+
+        public IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY)
+        {
+            return null;
+        }
+
+        public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo, double y)
+        {
+            return null;
+        }
+        public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo1, double y1, int barsAgo2, double y2)
+        {
+            return null;
+        }
+
+        public IHorizontalLine AddChartHorizontalLine(string tag, double y, Color color)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// shouldDrawOnChart defaults to null. That makes a call with nine arguments ambiguous with
+        /// the abstract overload only when a typed null is not given. Pass the delegate explicitly
+        /// to be sure which overload binds.
+        /// </summary>
+        public ITrendLine AddChartLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart = null)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IRay AddChartRay(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, bool autoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ISquare AddChartSquare(string tag, bool autoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, string text, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, string text, int barsAgo, double y, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Named AddChartText like the wrapper above but returns ITextFixed. Overload resolution
+        /// picks it from the TextPosition argument.
+        /// </summary>
+        public ITextFixed AddChartText(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, Color color, Color areaColor, int areaOpacity)
+        {
+            return null;
+        }
+
+        public ITriangleUp AddChartTriangleUp(string tag, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public ITriangleUp AddChartTriangleUp(string tag, bool autoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public ITriangleDown AddChartTriangleDown(string tag, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public ITriangleDown AddChartTriangleDown(string tag, bool autoScale, int barsAgo, double y, Color color)
+        {
+            return null;
+        }
+
+        public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color)
+        {
+            return null;
+        }
+
+        public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        public ITrendChannel AddChartTrendChannel(string tag, bool autoScale, int barsAgo1, double anchor1Y, int barsAgo2, double anchor2Y)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Always true here. Subclasses can override it to report that the build is not a release.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool IsReleased()
+        {
+            return true;
+        }
+        /// <summary>
+        /// Licence hook from the base class. It does nothing here, so nothing is checked before
+        /// use.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void CheckLicense()
+        {
+        }
+        /// <summary>
+        /// Overrides the base Dispose without calling it, so nothing the base would release is
+        /// released through this path.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Dispose()
+        {
+        }
+        /// <summary>
+        /// Hook for when the user closes this instance. It does nothing by default.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void ClosedByUser()
+        {
+        }
+        /// <summary>
+        /// Always true, so the host offers the editor. ShowEditorCore then opens nothing.
+        /// </summary>
+        public override bool IsEditorAvailable
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Receives the owner window for a modal editor. It does nothing here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void ShowEditorCore(IWin32Window parent)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private IEnumerable<string> NRndBdrHld()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts bars ago to a bar time. It always gives default(DateTime), which is
+        /// DateTime.MinValue, so a caller should not treat that value as a real bar.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal DateTime GetBarDateTime(int barsAgo)
+        {
+            return default(DateTime);
+        }
+        /// <summary>
+        /// Converts a bar time to a bar index. It always returns 0, so a match cannot be told apart
+        /// from the first bar.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetBar(DateTime time)
+        {
+            return 0;
+        }
+        /// <summary>
+        /// Panel index. It always returns 0 here, whatever panel was passed to SetChart.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetPanel()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Compares two prices in the style of IComparer, where a negative result means less, 0
+        /// means equal and a positive result means greater. It always returns 0 here, so every pair
+        /// of prices compares as equal.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected int Compare(double price1, double price2)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Validation helper. It returns true for every input, including null and empty strings.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsValid(string value)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Returns true for every input, including null and empty strings.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsAllowed(string value)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Per-bar colour series handed out through IATColors. The series keeps the ColorType it
+        /// stands for and the owning indicator or strategy, so one class can serve all four colour
+        /// kinds.
+        /// </summary>
+        protected internal class ColorSeries : IATColors
+        {
+            protected readonly ColorType _type;
+            protected readonly IndicatorStrategyBase _combiner;
+
+            public ColorSeries(ColorType type, IndicatorStrategyBase combiner)
+            {
+                _type = type;
+                _combiner = combiner;
+            }
+
+            /// <summary>
+            /// Always 0 here. Any loop over Count therefore does nothing, and any read by index is
+            /// never backed by stored colours.
+            /// </summary>
+            public virtual int Count
+            {
+                get { return 0; }
+            }
+
+            /// <summary>
+            /// Reads and writes a colour by bars ago, counting back from the latest bar. Here every
+            /// read gives default(Color), which is transparent black with all channels zero, and
+            /// every write is dropped. A caller cannot tell a bar coloured that way from a bar
+            /// never coloured.
+            /// </summary>
+            public virtual Color this[int barsAgo]
+            {
+                get { return default(Color); }
+                set { }
+            }
+
+            /// <summary>
+            /// Same contract as the indexer setter. In this class the call has no effect, so a
+            /// later read still gives default(Color).
+            /// </summary>
+            public virtual void Set(int barsAgo, Color color)
+            {
+            }
+
+            /// <summary>
+            /// The explicit values 0 to 3 are what CreateColorSeries receives, so renumbering a
+            /// member changes which series a subclass builds for it. Keep each name matched to the
+            /// public series property of the same name.
+            /// </summary>
+            public enum ColorType
+            {
+                BackColor = 0,
+                BackColorAll = 1,
+                CandleOutlineColor = 2,
+                BarColor = 3,
+            }
+        }
+    }
+}

@@ -1,0 +1,261 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using ValbeZa.Helper.Reflection;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// The element name is fixed as "Plot" both as a root and when nested, so saved files keep that
+    /// name regardless of the class name.
+    /// </summary>
+    [XmlType("Plot")]
+    [XmlRoot("Plot")]
+	[TypeConverter(typeof(ComplexClassConverter))]
+    	public class OutputDescriptor : IEquatable<OutputDescriptor>
+	{
+		/// <summary>
+		/// Backing field that the OutputSerieDrawStyle getter reads directly.
+		/// </summary>
+		private OutputSerieDrawStyle _outputSerieDrawStyle;
+		private Pen _pen;
+
+		private double _min;
+		private double _max;
+
+		private object _tag = null;
+
+		private string _overrideValueFormatString;
+
+		/// <summary>
+		/// XmlSerializer needs a public parameterless constructor to rebuild the object when a plot
+		/// is loaded.
+		/// </summary>
+		public OutputDescriptor()
+		{
+		}
+
+		public OutputDescriptor(OutputDescriptor other)
+		{
+			
+		}
+
+	
+
+		public OutputDescriptor(Color color, string name)
+		{
+			
+
+		}
+
+		public OutputDescriptor(Pen pen, string name)
+		{
+			
+
+		}
+
+		public OutputDescriptor(Color color, OutputSerieDrawStyle outputSerieDrawStyle, string name)
+		{
+			
+
+		}
+
+		public OutputDescriptor(Pen pen, OutputSerieDrawStyle outputSerieDrawStyle, string name)
+		{
+			
+
+		}
+		
+		/// <summary>
+		/// Pen is left out of the XML and the property grid. Its saved parts travel as the
+		/// PlotColor, Width and PenStyle attributes.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public Pen Pen
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			
+			}
+		}
+
+		/// <summary>
+		/// Name of the plot
+		/// </summary>
+		[Browsable(true)]
+		[ReadOnly(true)]
+		[XmlAttribute]
+		[DisplayName("Name")]
+		public string Name
+		{
+			get { return null; }
+			set { }
+		}
+
+		/// <summary>
+		/// Color for the plot, usually set by the user
+		/// </summary>
+		[DisplayName("Plot color")]
+		[XmlIgnore]
+		[Browsable(true)]
+		public Color PlotColor
+		{
+			get { return Color.Empty; }
+			set { }
+		}
+
+		/// <summary>
+		/// XML-savable expression of PlotColor
+		/// </summary>
+		[XmlAttribute("PlotColor")]
+
+		[Browsable(false)]
+		public string XmlPlotColor
+		{
+			// PlotColor is XmlIgnore because XmlSerializer cannot write a Color as an attribute.
+			// This string carries it under the attribute name "PlotColor".
+			get { return null; }
+			set { }
+		}
+
+		/// <summary>
+		/// The plot style, usually set by the user
+		/// </summary>
+		[XmlAttribute("PlotStyle")]
+		[DisplayName("Plot Style")]
+		[Browsable(true)]
+		public OutputSerieDrawStyle OutputSerieDrawStyle
+		{
+			get { return _outputSerieDrawStyle; }
+			set
+			{
+				
+			}
+		}
+
+	
+		/// <summary>
+		/// Width is both written as an XML attribute and shown in the property grid, so changes
+		/// made in the grid are saved.
+		/// </summary>
+		[Browsable(true)]
+		[XmlAttribute]
+		[DisplayName("Width")]
+		public float Width
+		{
+			get
+			{
+				
+				return 0;
+			}
+			set
+			{
+				
+					
+				
+			}
+		}
+
+		void TrackPen()
+		{
+			
+		}
+
+		/// <summary>
+		/// Pen style, usually set by the user
+		/// </summary>
+		[Browsable(true)]
+		[DisplayName("Pen Style")]
+		[XmlAttribute]
+		public DashStyle PenStyle
+		{
+			get
+			{
+				return DashStyle.Solid;
+			}
+			set
+			{
+				
+			}
+		}
+		
+		/// <summary>
+		/// Minimum painted value
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public double Min
+		{
+			// Min and Max are excluded from both the grid and the XML, so neither survives a save
+			// and load.
+			get
+			{
+				
+				return 0;
+			}
+			set
+			{
+				
+				
+			}
+		}
+
+		/// <summary>
+		/// Maximum painted value
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public double Max
+		{
+			get
+			{
+				
+				return 0;
+			}
+			set
+			{
+				
+			}
+		}
+
+		public bool Equals(OutputDescriptor other)
+		{
+			return true;
+		}
+
+		bool IEquatable<OutputDescriptor>.Equals(OutputDescriptor other)
+		{
+			return true;
+		}
+
+		public override bool Equals(object obj)
+		{
+			return true;
+		}
+
+		public override int GetHashCode()
+		{
+			return 0;
+		}
+
+		public override string ToString()
+		{
+			
+			return null;
+		}
+
+		public bool IsValueInVisibleRange(double value)
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using ValbeZa.UserCode;
+
+namespace ValbeZa.API
+{
+    #region PenStyleTypeConverter
+    /// <summary>
+    /// Restricts the property-grid dropdown to the listed dash styles, whatever other values the
+    /// enum has.
+    /// </summary>
+    public class PenStyleTypeConverter : EnumConverter
+    {
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            // The list order is the order shown in the dropdown, with Solid last.
+            var list = new List<DashStyle>
+            {
+                DashStyle.Dash,
+                DashStyle.DashDot,
+                DashStyle.DashDotDot,
+                DashStyle.Dot,
+                DashStyle.Solid
+            };
+            var values = new StandardValuesCollection(list);
+            return values;
+        }
+    }
+    #endregion
+
+}

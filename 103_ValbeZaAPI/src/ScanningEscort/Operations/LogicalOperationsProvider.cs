@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using ValbeZa.UserCode;
+
+namespace ValbeZa.API.ScanningEscort.Operations
+{
+    internal class LogicalOperationsProvider : IOperationsProvider
+    {
+        /// <summary>
+        /// Picker order for logical operators; the first entry is an empty name, placed ahead of
+        /// "OR", "AND" and "XOR".
+        /// </summary>
+        private static readonly string[] _ops = { "", "OR", "AND", "XOR" };
+
+        public IEnumerable<string> GetOperationsNames()
+        {
+            return null;
+        }
+
+        public string GetDefaultOperationName()
+        {
+            return null;
+        }
+
+        public string GetOperationNameFromLexem(ScanLexem lexem)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Logical lexems never carry a count.
+        /// </summary>
+        public bool IsLexemProvideCount(ScanLexem lexem)
+        {
+            return false;
+        }
+
+        public int GetCountFromLexem(ScanLexem lexem)
+        {
+            return 0;
+        }
+
+        public ScanLexem CreateLexem(string opName, int count)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// No logical operator takes a count, so the count spinner has no count to edit.
+        /// </summary>
+        public bool IsOperationHaveCount(string opName)
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Versioning;
+
+namespace ValbeZa.API.ScanningEscort
+{
+    public enum ScanArifmeticOperation
+    {
+        /// <summary>
+        /// Plus through Mod are numbered 0 to 4 in declared order.
+        /// </summary>
+        Plus,
+        Minus,
+        Multiple,
+        Div,
+        Mod
+    }
+}

@@ -1,0 +1,2390 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using System.Xml.Serialization;
+using ValbeZa.API.InternalAT;
+using ValbeZa.API.Properties;
+using ValbeZa.Controls;
+using ValbeZa.General;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Access;
+using ValbeZa.Plugins.Drawing;
+using ValbeZa.Plugins.MoneyHandler;
+using ValbeZa.Plugins.Orders;
+using ValbeZa.Plugins.Strategy;
+using ValbeZa.Plugins.Strategy.ChartTrading;
+
+namespace ValbeZa.API
+{
+	/// <summary>
+	/// Base class for all quantitative trade ideas. Contains standard methods / properties for setting / editing
+	/// orders, trades, positions as well as the standard methods / properties available via the PowerScript language.
+	/// </summary>
+	abstract public class StrategyBase : IndicatorStrategyBase, IStrategy
+	{
+		private Chart                   m_Chart;
+		private readonly List<Chart>             m_Charts = new List<Chart>();
+		private readonly List<IExecution>        m_Executions    = new List<IExecution>();
+		/// <summary>
+		/// Keyed by int, so orders stay sorted by key and a duplicate key is rejected by
+		/// SortedList.Add.
+		/// </summary>
+		private readonly SortedList<int, IOrder> m_Orders        = new SortedList<int, IOrder>();
+		/// <summary>
+		/// One trade per instrument: a second trade for the same instrument would replace or
+		/// collide with the first.
+		/// </summary>
+		private readonly Dictionary<IInstrument, ITrade> m_Trades = new Dictionary<IInstrument, ITrade>();
+		/// <summary>
+		/// Both collections are wrapped in Lazy so they are built only on first access; they stay
+		/// null here, so reading .Value would throw.
+		/// </summary>
+		private readonly Lazy<PositionCollection<ITrade>>    m_AllTrades = null;
+		private readonly Lazy<PositionCollection<IPosition>> m_Positions = null;
+		private readonly StrategyPerformance m_TradePerformance     = null;
+		private int m_iLoopCounter = 0;
+		private int m_SuspendUpdates                    = 0;
+		private int m_ChartBusyStatus                   = 0;
+		/// <summary>
+		/// One settings object per exit kind (trail stop, stop loss, profit target); each keeps its
+		/// own mode, value and entry signal.
+		/// </summary>
+		private readonly CalculationSettings _trailStopCalcSettings = new CalculationSettings();
+		private readonly CalculationSettings _stopLossCalcSettings = new CalculationSettings();
+		private readonly CalculationSettings _profitTargetCalcSettings = new CalculationSettings();
+		private IBacktestingInfo m_BacktestingInfo;
+		private bool m_IsToRecover;
+		private bool m_KeepAlive;
+		private bool m_IsRealtime;
+		private string m_OwnerChartId;
+		private IAccount m_Account;
+		private double m_AccountSize;
+		private bool m_ExcludeWeekend;
+		private bool m_TraceOrders;
+		private TimeInForce m_TimeInForce;
+		private bool m_IsAutoConfirmOrder;
+		private EventHandler m_DisplayNameChanged;
+		private bool m_CloseTradesOnStop;
+		private object m_Tag;
+		private int m_DefaultOrderQuantity;
+		private bool m_CloseOnSymbolChange;
+
+        /// <summary>
+        /// Protected c'tor, i.e. not directly instantiable.
+        /// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected StrategyBase()
+        {
+
+        }
+
+        /// <summary>
+        /// Picks how the value for a stop loss, trail stop or profit target is read: None disables
+        /// it, Percent is relative to price, Price is an absolute level, Ticks counts ticks. For
+        /// example Ticks with value 8 means eight ticks away from the entry.
+        /// </summary>
+        public enum CalculationMode
+        {
+            /// <summary>
+            /// None is 0, so a default-initialized CalculationMode means no calculation.
+            /// </summary>
+            None = 0,
+            Percent,
+            Price,
+            Ticks
+        }
+
+        #region Events
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnInitFinished()
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnOrderExecution(IExecution execution)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnOrderChanged(IOrder order)
+        {
+
+        }
+
+		/// <summary>
+		/// Return false to refuse a manual cancel; the default true allows it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual bool OnOrderManualCancelRequest(IOrder order)
+        {
+            return true;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnOrderChanging(IOrder order, IOrderUpdatingContext context)
+        {
+
+        }
+
+		/// <summary>
+		/// bReplaced is true when the manual submit replaces an existing order. Return false to
+		/// refuse the submit.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual bool OnOrderManualSubmit(IOrder order, bool bReplaced)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Informs that order is or is not manually confirmable.
+        /// Could even called when orig. value has not changed.
+        /// Could not be called when order has no prices defined.
+        /// </summary>
+        /// <param name="order"></param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnOrderManuallyConfirmableStatusRequested(IOrder order)
+        {
+
+        }
+
+        /// <summary>
+        /// You can override this for your derived STRATEGY class/instance.
+        /// 
+        /// AT calls this method when somebody changed the group definition or group was added or removed to the order.
+        /// </summary>
+        /// <param name="order"></param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnOrderGroupsChanged(IOrder order)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnPositionChanged(IPosition position)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnTradeChanged(ITrade trade)
+        {
+
+        }
+
+		/// <summary>
+		/// Return false to keep the trade open when auto-flatten runs; the default true lets it
+		/// close.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual bool OnAutoFlatten(ITrade trade)
+        {
+            return true;
+        }
+
+		/// <summary>
+		/// Return false to block the change to newOrderMode; the default allows every mode.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual bool IsOrderModeAllowed(IOrder order, OrderMode newOrderMode)
+        {
+            return true;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnRemovedFromChart(Chart chart)
+        {
+
+        }
+
+		/// <summary>
+		/// Set cancelClose to true to keep the strategy open; reason says why the close was
+		/// requested.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnClosing(CloseStrategyReason reason, ref bool cancelClose)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ForceClose()
+		{
+		}
+
+
+		/// <summary>
+		/// Returning null means no trading pad is shown for this chart.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual IChartStrategyTradingPad OnUpdateTradingPadOnChart(Chart chart)
+        {
+            return null;
+        }
+
+		/// <summary>
+		/// XmlIgnore keeps this flag out of the saved settings even though it is shown in the
+		/// property grid.
+		/// </summary>
+		[XmlIgnore]
+		[DescriptionLocalized("Str_Strategy_IsToRecover_Description", typeof(Resources))]
+		[Category("Strategy")]
+		[DisplayNameLocalized("Str_Strategy_IsToRecover_DisplayName", typeof(Resources))]
+		[Browsable(true)]
+		public bool IsToRecover
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true, so every strategy is marked for recovery.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		public bool KeepAlive
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true; the setter stores nothing.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnActivate(Chart chartControl)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnDynamicOrderHit(IOrder order)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnSyntheticOrderHit(IOrder order)
+		{
+		}
+
+		/// <summary>
+		/// null means no strategies need notice of the mode change.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual string[] GetStrategiesOnOrderModeChanged(IOrder order, OrderMode orderMode)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void AutoFlatten()
+		{
+		}
+
+		/// <summary>
+		/// Called when the underlying strategy is flattened.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnFlatten()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnBrokerConnect()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnBrokerDisconnect(TradingDatafeedChangedEventArgs e)
+		{
+		}
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void ClearOrders()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnChartTradingPadChanged(
+			Chart chart,
+			IChartTradingPad prevTradingPad,
+			IChartTradingPad activeTradingPad)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnChartBuySellAction(
+			Chart lChart,
+			ChartBuySellEntrySignalDesc signal,
+			ChartBuySellAction action)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnPaint(Chart chart, Graphics graphics, Rectangle bounds, double min, double max)
+		{
+		}
+
+		#endregion
+
+		[DescriptionLocalized("Str_StrategyBase_CloseStrategyOnSymbolChange_Description", typeof(Resources))]
+        [Category("Strategy")]
+        [DisplayNameLocalized("Str_StrategyBase_CloseStrategyOnSymbolChange", typeof(Resources))]
+		[Browsable(true)]
+		public bool CloseOnSymbolChange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true, so the strategy closes when the chart symbol changes.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The converter limits which price types appear for a strategy; the getter returns the
+		/// base class value.
+		/// </summary>
+		[Editor(typeof(System.Drawing.Design.UITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [TypeConverter(typeof(InputPriceTypeSimplyConverter))]
+        public override PriceType InputPriceType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get {
+				// The setter stores nothing, so this value always comes from the base class.
+				return base.InputPriceType;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[XmlAttribute]
+		public override bool IsAutoAdjustableScale
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true; hidden from the grid but kept as an XML attribute when saved.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// reason says why a save is being considered; true means the strategy must be saved.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual bool IsSaveNeeded(SaveStrategyReason reason)
+		{
+			return true;
+		}
+
+		#region Properties
+
+		[Browsable(false)]
+		public override IBacktestingInfo Backtesting
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+		public override ITradingManager TradingManager
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[XmlIgnore]
+        [Browsable(false)]
+		public bool IsRealtime
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true; only code in this assembly may set it.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal set
+			{
+			}
+		}
+
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public IEnumerable<Chart> Charts
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+		public override Chart Chart
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The id of the chart that owns the strategy.
+		/// </summary>
+        [Browsable(false)]
+		[XmlIgnore]
+        public string OwnerChartId
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public IAccount Account
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal set
+			{
+			}
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public double AccountSize
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// 0 means no account size is set.
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Money GetAccountValueAsMoney(AccountItem item)
+		{
+			// default(Money) is returned for every account item.
+			return default(Money);
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public bool ExcludeWeekend
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true, so weekends are excluded.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the initial quantity override when submitting orders in strategies.
+		/// </summary>
+		[DisplayNameLocalized("Str_Strategy_DefaultOrderQuantity_DisplayName", typeof(Resources))]
+		[Category("Strategy")]
+		[Browsable(true)]
+		[DescriptionLocalized("Str_Strategy_DefaultOrderQuantity_Description", typeof(Resources))]
+		public virtual int DefaultOrderQuantity
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// 0 means no quantity override is set.
+				return 0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[DescriptionLocalized("Str_Strategy_PrintOrders_Description", typeof(Resources))]
+        [DisplayNameLocalized("Str_Strategy_PrintOrders_DisplayName", typeof(Resources))]
+        [Category("Strategy")]
+		public bool TraceOrders
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true, so order tracing is on.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[DescriptionLocalized("Str_Strategy_TimeInForce_Description", typeof(Resources))]
+        [DisplayNameLocalized("Str_Strategy_TimeInForce_DisplayName", typeof(Resources))]
+        [Category("Strategy")]
+        public TimeInForce TimeInForce
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Reads the backing field, which keeps its default because the setter stores
+				// nothing.
+				return m_TimeInForce;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// Gets the executions of the strategy up to that point in time.
+		/// </summary>
+		[Browsable(false)]
+		public IList<IExecution> Executions
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+		/// <summary>
+		/// Gets the orders of the strategy up to that point in time.
+		/// </summary>
+		[Browsable(false)]
+        public IList<IOrder> Orders
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Gets the current market position.
+		/// </summary>
+		[Browsable(false)]
+		public IPosition Position
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Gets a list of trade positions.
+		/// </summary>
+		[Browsable(false)]
+		public IATCollection<IPosition> Positions
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Auto confirm any submitted order.
+		/// </summary>
+		[Browsable(false)]
+		public bool IsAutoConfirmOrder
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always true, so submitted orders are confirmed automatically.
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+
+		/// <summary>
+		/// Gets the start of the session with respect to the Bar.NowSessionDate type.
+		/// </summary>
+        protected DateTime SessionBegin
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// A default DateTime, equal to DateTime.MinValue, stands for an unknown session
+				// start.
+				return new DateTime();
+			}
+		}
+
+		/// <summary>
+		/// Gets the end of the session with respect to the Bar.NowSessionDate type.
+		/// </summary>
+        protected DateTime SessionEnd
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// A default DateTime, equal to DateTime.MinValue, stands for an unknown session
+				// end.
+				return new DateTime();
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+        public IBar CurrentBar
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+
+		/// <summary>
+		/// Handlers are not stored, so subscribing has no effect.
+		/// </summary>
+		public event EventHandler DisplayNameChanged
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			add
+			{
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			remove
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnDisplayNameChanged()
+		{
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+        public ITimeFrame TimeFrameEx {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public double CurrentVolume
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return 0;
+			}
+		}
+
+
+		/// <summary>
+		/// Set the slippage value used to calculated profit/loss of strategy positions when the system submits market orders for order replacements.
+		/// </summary>
+		protected int Slippage
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Slippage has no setter here, so it reads 0 for every strategy.
+				return 0;
+			}
+		}
+
+
+		/// <summary>
+		/// DefaultValue(true) matches the getter, so the grid shows the value as not changed.
+		/// </summary>
+		[DefaultValue(true)]
+		[Category("Strategy")]
+		[DisplayNameLocalized("Str_Strategy_CloseTradesOnStop_DisplayName", typeof(Resources))]
+		[DescriptionLocalized("Str_Strategy_CloseTradesOnStop_Description", typeof(Resources))]
+        public bool CloseTradesOnStop
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return true;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		public virtual StrategyTradingOptions TradingOptions
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// LiveAll is the default trading option for every strategy.
+				return StrategyTradingOptions.LiveAll;
+			}
+		}
+
+		/// <summary>
+		/// Gets the current trade.
+		/// </summary>
+		[Browsable(false)]
+		public ITrade Trade
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Gets a collection of trades.
+		/// </summary>
+		[Browsable(false)]
+		public IATCollection<ITrade> Trades
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+        [XmlIgnore]
+        public bool BrokerConnected
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Always reports a connected broker.
+				return true;
+			}
+		}
+
+		[XmlIgnore]
+		[Browsable(false)]
+		public ITradePerformance Performance
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public object Tag
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		#endregion
+
+        #region Methods
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void PerformPlot(IChart chart, Graphics g, Rectangle bounds, double min, double max)
+		{
+		}
+
+
+		[Browsable(false)]
+		public bool IsMarketOpen
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return true; }
+		}
+
+		#endregion
+
+		#region NT methods
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Add(IndicatorBase indicator)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddIndicator(string tag, IndicatorBase indicator)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddIndicator(string tag, Chart chart, IndicatorBase indicator)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void RemoveIndicator(string tag)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void RemoveIndicator(string tag, Chart chart)
+        {
+        }
+
+		/// <summary>
+		/// Update all charts which with this strategy binded.
+		/// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void UpdateChart()
+        {
+            
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void UpdateSnapshot(ITradingTrade trade)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsOrderModeAllowed(ITradingOrder order, OrderMode newOrderMode)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int BarsCountFromTradeOpen()
+        {
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int BarsCountFromTradeClose()
+        {
+            return 0;
+        }
+
+		/// <summary>
+		/// Cancel all orders of live strategy.
+		/// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CancelAllOrders()
+        {
+
+        }
+
+		/// <summary>
+		/// quantity, price and stopPrice replace the values on the existing order.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void ReplaceOrder(IOrder order, int quantity, double price, double stopPrice)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateAccount()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void UpdateTradingMethods()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateCalculationSettings()
+        {
+        }
+
+        /// <summary>
+        /// index selects which bar's price is read for the given settings; returns 0 here for every
+        /// index.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private double GetLastPrice(CalculationSettings settings, int index)
+        {
+            return 0;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnNewOrderChanging()
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnNewOrderChanged()
+        {
+
+        }
+
+		/// <summary>
+		/// Public entry point for order submission; the private overload adds the closeTrade flag.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IOrder SubmitOrder(StrategyOrderParameters orderParams)
+        {
+            return null;
+		}
+
+		/// <summary>
+		/// closeTrade separates orders that close a trade from those that open one.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        private IOrder SubmitOrder(StrategyOrderParameters orderParams, bool closeTrade)
+        {
+            return null;
+		}
+
+		/// <summary>
+		/// Closing a long trade needs a sell order; returns null while nothing is submitted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public IOrder CloseLongTrade(StrategyOrderParameters orderParams)
+        {
+            return null;
+		}
+
+		/// <summary>
+		/// Closing a short trade needs a buy order; returns null while nothing is submitted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public IOrder CloseShortTrade(StrategyOrderParameters orderParams)
+        {
+            return null;
+		}
+
+
+        /// <summary>
+        /// barsInProgressIndex picks the data series the order belongs to; ocoId links orders that
+        /// cancel each other.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IOrder SubmitOrder(int barsInProgressIndex, OrderDirection orderDirection, OrderType orderType, int quantity, double limitPrice, double stopPrice, string ocoId, string signalName)
+        {
+            return null;
+        }
+
+
+		/// <summary>
+		/// currency is an amount of money, not a price; it is the short form of the mode-based
+		/// overload.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpStopLoss(double currency)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpStopLoss(double currency, bool simulated)
+        {
+        }
+
+		/// <summary>
+		/// The value is interpreted through mode; with CalculationMode.Percent a value of 2 means
+		/// two percent from the entry price.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpStopLoss(CalculationMode mode, double value)
+        {
+        }
+
+		/// <summary>
+		/// fromEntrySignal ties the stop to one named entry; simulated decides whether it is held
+		/// locally rather than sent as a real order.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpStopLoss(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
+        {
+
+        }
+
+
+		/// <summary>
+		/// Short form that takes a currency amount for the trailing distance.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpTrailStop(double currency)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpTrailStop(double currency, bool simulated)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpTrailStop(CalculationMode mode, double value)
+        {
+        }
+
+		/// <summary>
+		/// Same parameters as the stop-loss overload, applied to the trailing stop settings.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpTrailStop(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
+        {
+
+        }
+
+
+		/// <summary>
+		/// Short form of the profit target that takes a currency amount.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpProfitTarget(double currency)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpProfitTarget(CalculationMode mode, double value)
+        {
+        }
+
+		/// <summary>
+		/// No simulated flag exists for profit targets, unlike stop loss and trail stop.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetUpProfitTarget(string fromEntrySignal, CalculationMode mode, double value)
+        {
+
+        }
+
+
+		/// <summary>
+		/// Orders in one OCO group cancel each other when one of them fills.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void CreateOCOGroup(IEnumerable<IOrder> orders)
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void RemoveOCOGroup(IOrdersOCOGroup ocoGroup)
+        {
+
+        }
+
+
+		/// <summary>
+		/// Groups orders for the ORO relation; removal goes through RemoveOROGroup with the group
+		/// object.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void CreateOROGroup(IEnumerable<IOrder> orders)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void RemoveOROGroup(IOrdersOROGroup oroGroup)
+        {
+
+        }
+
+
+		/// <summary>
+		/// In an if-done group, later orders become active when the first one is done.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void CreateIfDoneGroup(IEnumerable<IOrder> orders)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public void RemoveIfDoneGroup(IOrdersIfDoneGroup ifDoneGroup)
+        {
+
+        }
+
+        #endregion
+
+
+
+        /// <summary>
+        /// Sealed so derived strategies cannot change how charts are attached; panel selects the
+        /// chart panel.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void SetChart(IChart originChart, int panel)
+        {
+        }
+
+        #region Backtesting Specifics
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void CopyProperties(StrategyBase oldStrategy)
+        {
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual double GetProfitLossRisk()
+        {
+			// Zero is the default risk; overrides that divide by this value need their own zero
+			// check.
+			return 0;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual double GetProfitLossAmount(double profitLoss)
+        {
+            // The input is returned as is, so 125.5 gives 125.5 and -40 gives -40; overrides can
+            // convert a raw profit or loss into another amount.
+            return profitLoss;
+        }
+
+
+		#endregion
+
+        #region TRADING: Executions|Orders ...
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public override void MarketData(Level1Args args)
+        {
+
+        }
+
+		#endregion
+        #region FrameWork access
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void SetBacktestingInfo(IBacktestingInfo info)
+        {
+        }
+
+        /// <summary>
+        /// Returns the strategy-side chart made for the originating chart; null means none was
+        /// made.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal Chart AddChart(IChart originChart)
+        {
+
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void RemoveChart(IChart originChart)
+        {
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void RemoveChart(Chart chart2Remove)
+        {
+		}
+
+        /// <summary>
+        /// Maps an originating chart to this strategy's chart; null when the chart is not known.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal Chart GetChartFromOriginalChart(IChart originalChart)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Maps a trading order to the strategy's IOrder; null when no match exists.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal IOrder GetOrder(ITradingOrder tradingOrder)
+        {
+            return null;
+        }
+
+		/// <summary>
+		/// positionType tells how the execution affects the position it belongs to.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void NewExecution(ITradingExecution execution, PositionType positionType)
+        {
+
+        }
+
+
+		/// <summary>
+        /// AT calls this method when somebody changed the group definition or group was added or removed to the order.
+		/// </summary>
+		/// <param name="tradingOrder"></param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OrderGroupsChanged(ITradingOrder tradingOrder)
+        {
+        }
+
+		/// <summary>
+        /// AT calls this method in case order confirmation need to become 'Manaual' or 'Auto'.
+		/// </summary>
+		/// <param name="tradingOrder"></param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OrderManuallyConfirmableStatusRequested(ITradingOrder tradingOrder)
+        {
+
+        }
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OrderChanged(ITradingOrder tradingOrder)
+        {
+
+        }
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OrderHit(ITradingOrder tradingOrder)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void EditOrderBeforeInitilized(ITradingOrder order)
+        {
+        }
+
+		/// <summary>
+		/// false refuses the cancel request; here every request is accepted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal bool OrderCancelRequest(ITradingOrder order)
+        {
+            return true;
+        }
+
+		/// <summary>
+		/// context carries the update in progress for the order being placed.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void OrderUpdating(Order4Place order4Place, IOrderUpdatingContext context)
+        {
+
+        }
+
+		/// <summary>
+		/// false refuses the manual submit; here every submit is accepted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal bool OrderManualSubmit(ITradingOrder order)
+        {
+            return true;
+        }
+
+		/// <summary>
+		/// false refuses the manual replace; here every replace is accepted.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal bool OrderManualReplaced(ITradingOrder order)
+        {
+            return true;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void TradeChanged(ITradingTrade trade)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal bool EditTradeBeforeInitialize(ITradingTrade trade, out ITrade innerTrade)
+        {
+            // The out parameter must be set before returning, so it is set to null; callers get
+            // true with a null inner trade.
+            innerTrade = null;
+
+            // Returning true here pairs with the null innerTrade above, so callers cannot rely on
+            // innerTrade being non-null when the result is true.
+            return true;
+        }
+
+		/// <summary>
+		/// false keeps the trade open; here every auto-flatten is allowed.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal bool TradeAutoFlatten(ITradingTrade trade)
+        {
+            return true;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void TradeStateChanged(ITradingTradeState state)
+        {
+        }
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void Go2Background(Chart chart)
+        {
+
+        }
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void BrokerConnectAction(TradingDatafeedChangedEventArgs e)
+        {
+
+        }
+
+
+
+
+
+
+		/// <summary>
+		/// false means the close was cancelled; here every close goes ahead.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal bool ClosingStrategy(CloseStrategyReason reason)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IChartStrategyTradingPad UpdateTradingPadOnChart(IChart originChart)
+		{
+            return null;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void Go2Activate(IChart originChart)
+        {
+
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void ChartTradingPadChanged(Chart chart, IChartTradingPad prevTradingPad, IChartTradingPad activeTradingPad)
+		{
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ProcessChartBuySellAction(IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
+        {
+        }
+
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void ProcessChartTradingPadChanged(IChart originChart, TradingPadChangedEventArgs e)
+		{
+        }
+
+
+		/// <summary>
+		/// excludeConnected leaves out servers that are already connected when checking for a
+		/// trading server for the instrument.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool IsTradingServerExists(bool excludeConnected, IInstrument instrument)
+		{
+            return true;
+        }
+
+
+		/// <summary>
+		/// liveUntilCancelled keeps the order across sessions; isOutsideRTH allows fills outside
+		/// regular trading hours.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected IOrder SubmitOrder(bool isLong, OrderMode mode, OrderType type,
+			bool liveUntilCancelled, int quantity, double limitPrice, double stopPrice,
+				string signalName, IInstrument instrument, ITimeFrame timeFrame, string fromEntrySignal, bool isOutsideRTH)
+		{
+            return null;
+        }
+
+
+		/// <summary>
+		/// Quantity is a double here while DefaultOrderQuantity is an int; callers convert between
+		/// them.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private double GetOrderQuantity(IInstrument instrument)
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// Looks up an order by quantity; returns null when none is found.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private IOrder orderByQty(int qty)
+		{
+			return null;
+		}
+
+        #endregion
+
+        #region Plotting
+
+        /// <summary>
+        /// Strategies use their own color series type, whose bar colors cannot be set.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override ColorSeries CreateColorSeries(ColorSeries.ColorType colorType)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Color series whose per-bar values are read-only.
+        /// </summary>
+        private class StrategyColorSeries : ColorSeries
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public StrategyColorSeries(ColorType colorType)
+                : base(colorType)
+            {
+
+            }
+
+            /// <summary>
+            /// The setter stores nothing, so every bar reads back Color.Empty whatever a strategy
+            /// assigns to it.
+            /// </summary>
+            public override Color this[int barsAgo]
+            {
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				get
+				{
+					// Color.Empty is the value for every barsAgo index, including negative or
+					// out-of-range ones, so no index check happens here.
+					return Color.Empty;
+				}
+				[MethodImpl(MethodImplOptions.NoInlining)]
+				set
+				{
+					// we are not supporting setting the pixel value
+				}
+			}
+		}
+		#endregion
+
+
+
+
+			/// <summary>
+			/// Sealed so derived strategies cannot replace the base setup steps.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void SetUp()
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResetTradingObjects()
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Dispose()
+        {
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal override void UpdateAllowRemovalOfDrawObjects()
+        {
+        }
+
+		#region NT methods
+
+		/// <summary>
+		/// Base version does nothing; derived strategies override it to reverse the trade.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void ReverseTrade()
+        {
+            // Nothing to do here...
+        }
+
+		/// <summary>
+		/// Sealed, so every drawing call goes through this class; returns null here.
+		/// </summary>
+		public sealed override ChartDrawings ChartDrawings {
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get {
+				return null;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
+		{
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Three-point arc with a middle anchor; unlike the other overloads it is virtual, not
+        /// sealed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, DateTime middleX, double middleY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// dashPattern sets a custom dash layout next to dashStyle.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// label and image are optional; showOnTop defaults to false.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override bool RemoveChartDrawing(string tag)
+        {
+            // true means the drawing with that tag counts as removed.
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void RemoveChartDrawings()
+        {
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void OnDrawingRemoved(IChart chart, IDrawObject drawing)
+        {
+
+        }
+        #endregion
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private PositionCollection<ITrade> CreateAllTrades()
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private PositionCollection<IPosition> CreatePositions()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Holds the parameters of one exit order: mode, value, price, entry signal, whether it is
+        /// simulated, and the order it produced.
+        /// </summary>
+        private sealed class CalculationSettings
+        {
+            private bool m_IsSimulated;
+            private double m_Price;
+            private CalculationMode m_Mode;
+            private double m_Value;
+            private string m_FromEntrySignal;
+            private IOrder m_Order;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public CalculationSettings()
+            {
+            }
+
+            public bool IsSimulated
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // Always reports true, so every exit set up from these settings is treated as
+                    // simulated.
+                    return true;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+
+            public double Price
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // Price reads 0; a zero price here means no price has been computed.
+                    return 0;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+
+            public CalculationMode Mode
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // Mode is the one member that reads its backing field; it stays
+                    // CalculationMode.None because the setter stores nothing.
+                    return m_Mode;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+
+            public double Value
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return 0;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+
+            public string FromEntrySignal
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // A null FromEntrySignal means the settings are not tied to any named entry
+                    // signal.
+                    return null;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+
+            public IOrder Order
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // No order is linked while this returns null.
+                    return null;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Read-only view over the strategy's trades or positions; T is limited to IPosition so one
+        /// class serves both ITrade and IPosition lists.
+        /// </summary>
+        private sealed class PositionCollection<T> : IATCollection<T>, IATSimpleCollection<T>, IEnumerable<T>, IEnumerable where T : IPosition
+        {
+            private readonly StrategyBase m_Strategy;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public PositionCollection(StrategyBase strategy)
+            {
+                // The owning strategy is held so the collection can read that strategy's trades or
+                // positions; it is the only state this class keeps.
+                m_Strategy = strategy;
+            }
+
+            public int Count
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // Count is always 0 here, so the indexer and the enumerators are never reached
+                    // by a loop bounded by Count.
+                    return 0;
+                }
+            }
+
+            public T this[int index]
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    // default(T) is null for reference types that implement IPosition, so callers
+                    // get null for every index.
+                    return default(T);
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                // Returns null rather than an empty enumerator, so a foreach over this collection
+                // throws NullReferenceException.
+                return null;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public IEnumerator<T> GetEnumerator()
+            {
+                // Same as the non-generic enumerator: null, so a foreach through IEnumerable<T>
+                // also throws.
+                return null;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public bool Contains(T item)
+            {
+                // Contains reports true for any item, including null, even though Count is 0.
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public int IndexOf(T item)
+            {
+                // IndexOf returns 0 for any item, which is also the first valid index, so 0 does
+                // not mean "not found".
+                return 0;
+            }
+        }
+
+        private sealed class StrategyPerformance : ITradePerformance
+        {
+            /// <summary>
+            /// One state list per view: all, long, short, winning and losing trades.
+            /// </summary>
+            private readonly TradeStates m_AllTrades;
+            private readonly TradeStates m_LongTrades;
+            private readonly TradeStates m_ShortTrades;
+            private readonly TradeStates m_WinningTrades;
+            private readonly TradeStates m_LosingTrades;
+
+            public ITradeStates AllTrades
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return null;
+                }
+            }
+
+            public ITradeStates LongTrades
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return null;
+                }
+            }
+
+            public ITradeStates ShortTrades
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return null;
+                }
+            }
+
+            public ITradeStates WinningTrades
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return null;
+                }
+            }
+
+            public ITradeStates LosingTrades
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return null;
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void AddTradeState(ITradeState state)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void UpdateTradeState(ITradingTradeState state)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public StrategyPerformance()
+            {
+            }
+
+            /// <summary>
+            /// Implements the collection and both performance interfaces at once, so one object
+            /// answers every figure.
+            /// </summary>
+            private sealed class TradeStates : ATSimpleCollection<ITradeState>, ITradeStates, IATCollection<ITradeState>, IATSimpleCollection<ITradeState>, IEnumerable<ITradeState>, IEnumerable, ITradesPerformance, ITradesPerformanceValues
+            {
+                ITradesPerformance ITradeStates.TradesPerformance
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        // The explicit ITradeStates.TradesPerformance returns this instance, so
+                        // callers reach the performance figures through the same object that holds
+                        // the trade states.
+                        return this;
+                    }
+                }
+
+                double ITradesPerformance.Commission
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        // Every performance figure below reads 0 here.
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformance.GrossProfit
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformance.GrossLoss
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                ITradesPerformanceValues ITradesPerformance.Currency
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        // ITradesPerformance.Currency also returns this instance, so the currency
+                        // figures come from the ITradesPerformanceValues members of this class.
+                        return this;
+                    }
+                }
+
+                double ITradesPerformanceValues.CumProfit
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.AvgProfit
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.LargestLoser
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.LargestWinner
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.AvgEtd
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.AvgMae
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.AvgMfe
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.DrawDown
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                double ITradesPerformanceValues.ProfitPerMonth
+                {
+                    [MethodImpl(MethodImplOptions.NoInlining)]
+                    get
+                    {
+                        return 0;
+                    }
+                }
+
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                public TradeStates()
+                {
+                }
+            }
+        }
+    }
+}

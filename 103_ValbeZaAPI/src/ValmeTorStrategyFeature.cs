@@ -1,0 +1,28 @@
+using ValbeZa.Plugins.Features;
+using ValbeZa.Resources.Language;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// Feature entry for the escorted strategy; its display name comes from the localized strings
+    /// and it reports itself as available.
+    /// </summary>
+    sealed class ValmeTorStrategyFeature : FeatureBase
+    {
+        public override string Name
+        {
+            get { return ValmeTorStrategyStrings.ValmeTorStrategy; }
+        }
+
+        /// <summary>
+        /// ValmeTorStrategy is always available
+        /// </summary>
+        public override bool IsAvailable
+        {
+            get { return true; }
+        }
+
+        static ValmeTorStrategyFeature(){
+        }
+    }
+}

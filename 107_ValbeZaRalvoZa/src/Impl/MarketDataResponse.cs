@@ -1,0 +1,24 @@
+using ValbeZa.RalvoZa.Helper.dxFeed;
+using System.Collections.Generic;
+
+namespace ValbeZa.RalvoZa.Impl
+{
+    /// <summary>
+    /// One feed reply; each dictionary is keyed by instrument symbol and may be null when absent.
+    /// </summary>
+    internal class MarketDataResponse
+    {
+        public string Status { get; set; }
+
+        public Dictionary<string, List<dxCandle>> Candle { get; set; }
+
+        /// <summary>
+        /// Holds a single latest quote per symbol rather than a list.
+        /// </summary>
+        public Dictionary<string, dxQuote> Quote { get; set; }
+
+        public Dictionary<string, List<dxTimeAndSale>> TimeAndSale { get; set; }
+
+        public Dictionary<string, List<dxOrder>> Order { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members, so it converts nothing yet.
+/// </summary>
+internal class TimeConverter
+{
+}

@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+
+/// <summary>
+/// <H3>Replay Datafeed</H3>
+/// 
+/// <para>
+/// This module is the real time datafeed implementation for replaying historic data.
+/// </para>
+/// 
+/// <para>
+/// It plays back the bar database content just like historic data and does not work on streaming quotes.
+/// </para>
+/// 
+/// <para>
+/// The datafeed is capable of influencing the replay speed and thus making a replay playable like a streaming quote datafeed e.g. with a speed of 1 for 1 minute bars where replaying takes 1 minute per bar.
+/// </para>
+/// 
+/// <para>
+/// This datafeed is also capable of simulating time and sales level 2 data replay.
+/// </para>
+/// </summary>
+namespace ValbeZa.RealtimeManager.ReplayData
+{
+	/// <summary>
+	/// <H4>Replay Datafeed</H4>
+	///
+	/// <para>
+	/// This class belongs to the module "Replay Data"<br />
+	/// </para>
+	/// </summary>
+	internal class ReplayDataDatafeed : DatafeedBase, IReplayDatafeed, IDatafeedLevel1, IDatafeed, IPluginResource, IDatafeedConnection, IDatafeedHistory, IDatafeedOrders, IDatafeedTime, IReplayTimeSalesData
+	{
+		public override string Name
+		{
+			// The returned text is used as the datafeed's identity, so it must stay exactly as
+			// written or lookups by name stop matching.
+			get { return "Replay Datafeed"; } //DO NOT RENAME OR TRANSLATE
+		}
+
+		/// <summary>
+		/// Defines the consolidation of open price of a bar equaling the close price of the previous bar
+		/// </summary>
+		public OpenPriceStrategy OpenPriceStrategy
+		{
+			//Open price same as close price at previous bar
+			get { return OpenPriceStrategy.SameAsPreviousClose; }
+		}
+
+		#region IDatafeedConnection implementation
+
+		public AccountConnection AccountConnection
+		{
+			// No account connection is available from this datafeed.
+			get { return null; }
+		}
+
+		/// <summary>
+		/// This event has to be raised for every trader event when the datafeed has detected a limits change on the
+		/// broker side.
+		/// </summary>
+		public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow
+		{
+			// Empty accessors discard every handler, so subscribers to this event are never called
+			// and nothing is kept alive by the subscription.
+			add { }
+			remove { }
+		}
+
+		/// <summary>
+		/// The status is never assigned in this class, so it keeps its default value unless a
+		/// caller sets it.
+		/// </summary>
+		public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
+
+		public override event EventHandler<EventArgs> ConnectionStatusChanged
+		{
+			add { }
+			remove { }
+		}
+
+		public override event EventHandler<EventArgs> ReconnectRequested
+		{
+			add { }
+			remove { }
+		}
+
+		/// <summary>
+		/// Get's called to initialize the datafeed.
+		/// </summary>
+		/// <param name="connectParams"></param>
+		public override void Initialize(DatafeedConnectParameters connectParams)
+		{
+		}
+
+		/// <summary>
+		/// Connect to the datafeed.
+		/// This way the datafeed knows that it should provide Level1 data and live history to the
+		/// application.
+		/// </summary>
+		public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
+		{
+		}
+
+		/// <summary>
+		/// Close all connections and release all resources.
+		/// The datafeed wont be used anymore after Disconnect is called.
+		/// </summary>
+		public override void Disconnect(bool isManualDisconnect)
+		{
+		}
+
+		/// <summary>
+		/// The replay controls for a single data item all return immediately without changing any
+		/// state.
+		/// </summary>
+		public void Connect(IReplayDataItem replayDataItem)
+		{
+		}
+
+		public void Disconnect(IReplayDataItem replayDataItem)
+		{
+		}
+
+		public void Resume(IReplayDataItem replayDataItem)
+		{
+		}
+
+		public void Pause(IReplayDataItem replayDataItem)
+		{
+		}
+
+		/// <summary>
+		/// The speed value is ignored, whatever its sign or size.
+		/// </summary>
+		public void SetReplayDataSpeed(IReplayDataItem replayDataItem, int speed)
+		{
+		}
+
+		/// <summary>
+		/// Returns the "current time" of the datafeed for the given instrument.
+		/// For real time data feeds it should approximately be DateTime.Now. For replay data feeds the time of the replay
+		/// should be returned.
+		/// 
+		/// The time of the replay does not necessarily have to be uniform for all instruments. Therefore the time
+		/// may vary for different instruments.
+		/// </summary>
+		/// <param name="instrument"></param>
+		/// <returns>current time of the datafeed for the given instrument</returns>
+		public DateTime Now(Instrument instrument)
+		{
+			// Returns DateTime.MinValue for every instrument, so callers get no replay time from
+			// this method.
+			return default(DateTime);
+		}
+
+		#endregion
+
+		#region IDatafeedLevel1 implementation
+
+		/// <summary>
+		/// Raised when a new quote for a instrument has arrived
+		/// </summary>
+		public event EventHandler<Level1QuoteEventArgs> NewQuote
+		{
+			// Quote and day bar handlers are discarded, so these events never reach subscribers.
+			add { }
+			remove { }
+		}
+
+		/// <summary>
+		/// Raised when a new DayOHLCV bar for a instrument has arrived.
+		/// </summary>
+		public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged
+		{
+			add { }
+			remove { }
+		}
+
+		/// <summary>
+		/// Raised when a part of the DayOHLCV has changed e.g. the high of today.
+		/// </summary>
+		public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged
+		{
+			add { }
+			remove { }
+		}
+
+		/// <summary>
+		/// Subscriptions are not recorded, whether for one instrument or several.
+		/// </summary>
+		public void Subscribe(IEnumerable<Instrument> instruments)
+		{
+		}
+
+		public void Subscribe(Instrument instrument)
+		{
+		}
+
+		/// <summary>
+		/// Remove a instrument from the subscription list.
+		/// If the instrument isn't in the list no exception is thrown.
+		/// </summary>
+		/// <param name="instrument">instrument to remove</param>
+		public SubscribeType UnSubscribe(Instrument instrument)
+		{
+			// Returns the first member of SubscribeType whatever the instrument, and nothing is
+			// removed or checked.
+			return default(SubscribeType);
+		}
+
+		/// <summary>
+		/// Return implemented datafeed Limits interface.
+		/// If not implemented return null
+		/// </summary>
+		/// <returns></returns>
+		public DatafeedLimits GetDatafeedLimits()
+		{
+			// Returns null, which by the summary above means this datafeed reports no limits.
+			return default(DatafeedLimits);
+		}
+
+		#endregion
+
+		#region IDatafeedHistory implementation
+
+		/// <summary>
+		/// Return matching datafeed request for history data.
+		/// For the Replay Datafeed that might be a "smaller" timeFrame that represents the next largest unit.
+		/// </summary>
+		/// <param name="request">original requested timeframe type</param>
+		/// <returns>supported timeframe type as new datafeed history request</returns>
+		public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
+		{
+			// Returns null for every request, so no converted request is produced even for
+			// supported time frames.
+			return default(DatafeedHistoryRequest);
+		}
+
+		/// <summary>
+		/// Starts an asynchronous get of History Data for the given instrument and adds a callback function which will
+		/// be called when new data has arrived.
+		/// This enables multiple concurrent get requests for historic data.
+		/// </summary>
+		/// <param name="requestId">the id that has been used for requesting</param>
+		/// <param name="request">the history request</param>
+		/// <param name="callback">callback function</param>
+		public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+		{
+		}
+
+		public void StopAsyncGet(int requestId)
+		{
+		}
+
+		public bool HasHistoryLimit
+		{
+			// No history limit is reported.
+			get { return false; }
+		}
+
+		/// <summary>
+		/// Every time frame is reported as supported.
+		/// </summary>
+		public bool IsSupportedTimeFrame(ITimeFrame timeFrame)
+		{
+			return true;
+		}
+
+		#endregion
+
+		#region IDatafeedOrders implementation
+
+		#region Event handling
+
+		/// <summary>
+		/// These order events are field-like, so handlers are stored, but only OrderChanged is
+		/// raised in this class.
+		/// </summary>
+		public event EventHandler<OrderChangedEventArgs> OrderChanged;
+
+		public event EventHandler<DatafeedOrderEventArgs> NewOrder;
+
+		public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged;
+
+		#endregion
+
+		/// <summary>
+		/// Order submission, replacement and cancellation do nothing and raise no events.
+		/// </summary>
+		public void SubmitOrder(ITradingOrder order)
+		{
+		}
+
+		public void ReplaceOrder(ITradingOrder order)
+		{
+		}
+
+		/// <summary>
+		/// Cancel the given order and raise OrderChanged event
+		/// </summary>
+		/// <param name="order">order to cancel</param>
+		public void CancelOrder(ITradingOrder order)
+		{
+		}
+
+		/// <summary>
+		/// Cancel all pending orders.
+		/// This must not result in a position being closed!
+		/// No error message should result from trying to cancel a filled order.
+		/// </summary>
+		public void CancelAllOrders(IAccount account)
+		{
+		}
+
+		/// <summary>
+		/// Check if the given time in force is allowed for the supplied account
+		/// </summary>
+		/// <param name="account"></param>
+		/// <param name="timeInForce">the time in force to validate</param>
+		/// <returns>true if the time in force is allowed</returns>
+		public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce)
+		{
+			// Every time in force is accepted for every account.
+			return true;
+		}
+
+		// Account
+
+		public double GetMargin(IAccount account, IInstrument instrument)
+		{
+			// All account figures below are zero for every account and instrument, including the
+			// minimum and maximum quantity.
+			return 0;
+		}
+
+		public int GetStopDistance(IAccount account, IInstrument instrument)
+		{
+			return 0;
+		}
+
+		public int GetMinQuantity(IAccount account, IInstrument instrument)
+		{
+			return 0;
+		}
+
+		public int GetMaxQuantity(IAccount account, IInstrument instrument)
+		{
+			return 0;
+		}
+
+		public int GetMinStepQuantity(IAccount account, IInstrument instrument)
+		{
+			return 0;
+		}
+
+		public int GetQuantityDivider(IAccount account, IInstrument instrument)
+		{
+			// A divider of zero is returned here too, so callers must not divide by this value.
+			return 0;
+		}
+
+		public IEnumerable<DatafeedAccount> GetAccounts()
+		{
+			// Returns null rather than an empty sequence, so callers that enumerate the result
+			// without a null check will throw.
+			return default(IEnumerable<DatafeedAccount>);
+		}
+
+		/// <summary>
+		/// Return the closed orders (negative positions are in future possible) for any account starting from the passed date to now
+		/// </summary>
+		/// <param name="account">account to request history for</param>
+		/// <param name="fromDt">start from</param>
+		/// <returns>enumerable of closed orders</returns>
+		public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+		{
+			// Returns null rather than an empty list for every account and start date.
+			return default(IList<RecoveredOrder>);
+		}
+
+		public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+		{
+			// Returns null rather than an empty list for every account.
+			return default(IList<RecoveredOrder>);
+		}
+
+		private void OnOrderChanged(object sender, OrderChangedEventArgs e)
+		{
+			// The null check skips the call when no handler is attached, since invoking a null
+			// delegate throws.
+			if (OrderChanged != null)
+				OrderChanged(this, e);
+		}
+		#endregion
+
+		#region IReplayTimeSalesData Implementation
+
+		/// <summary>
+		/// Raised when new time and sales data has arrived
+		/// </summary>
+		public event EventHandler<TimeSalesEventArgs> NewTimeSales
+		{
+			// Time and sales handlers are discarded, so this event never reaches subscribers.
+			add { }
+			remove { }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,17 @@
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Datafeeds;
+using ValbeZa.Helper;
+
+namespace ValbeZa.QUAREVIA.AMP
+{
+    /// <summary>
+    /// Default private label comes only from this override, not from a brand list.
+    /// </summary>
+    public class QUAREVIAAmpDatafeed : QUAREVIADatafeed
+    {
+        protected override string GetDefaultPrivateLabel()
+        {
+            return "AP";
+        }
+    }
+}

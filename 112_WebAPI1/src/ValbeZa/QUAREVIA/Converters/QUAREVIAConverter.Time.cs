@@ -1,0 +1,7 @@
+using System;
+
+namespace ValbeZa.QUAREVIA.Converters {
+    internal class QUAREVIAConverter {
+        private static DateTime baseTime;
+    }
+}

@@ -1,0 +1,1389 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using ValbeZa.Plugins;
+using System.Windows.Forms;
+using ValbeZa.Helper;
+using ValbeZa.QUAREVIA;
+using WebSocket4Net;
+using System.Net.Sockets;
+using WebAPI_1;
+using SuperSocket.ClientEngine;
+
+
+namespace ValbeZa.QUAREVIA
+{
+    public partial class QUAREVIADatafeed : DatafeedBase, IDatafeedLevel1, IDatafeed, IPluginResource, IDatafeedConnection, IDatafeedLevel2, IDatafeedTimeSales, IDatafeedOrders, IDatafeedPositionsUpdater, IDatafeedPositions, IDatafeedInstruments, IDatafeedHistory, IDatafeedTicks, IDatafeedAskBidHistory
+    {
+        /// <summary>
+        /// Secure web-socket endpoints. The wss scheme means the connection is made over TLS by the
+        /// socket library.
+        /// </summary>
+        private static readonly string[] ServerAddresses = { "wss://demoapi.quarevia.com", "wss://demoapi2.quarevia.com", "wss://api.quarevia.com" };
+
+
+        #region Properties
+
+
+        /// <summary>
+        /// Plugin name
+        /// </summary>
+        public override string Name
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get => "QUAREVIA";
+        }
+
+        #region Override properties
+
+        /// <summary>
+        /// Raised when request to the datafeed overflows
+        /// the rate limit (for example: new history request is
+        /// passed or new quote subscription is made).
+        /// </summary>
+        public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
+
+        /// <summary>
+        /// Current connection status of the datafeed.
+        /// </summary>
+        public override DatafeedConnectionStatus ConnectionStatus
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get => connectionStatus;
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            protected set
+            {
+                // Assigning the status it already has does nothing, so subscribers are never told
+                // about a change that did not happen.
+                if (connectionStatus != value)
+                {
+                    // The old value is saved before the field is overwritten, so the change
+                    // handler receives both the old and the new status.
+                    var prevStatus = connectionStatus;
+                    connectionStatus = value;
+                    // This runs after the field is updated, so a handler that reads
+                    // ConnectionStatus sees the new value.
+                    OnConnectionStatusChanged(prevStatus, value);
+                }
+            }
+        }
+
+        public override event EventHandler<EventArgs> ConnectionStatusChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                // Delegate.Combine builds a new invocation list and accepts null on either side,
+                // so the first subscriber needs no special case. Unlike the other events, this
+                // accessor does not use Interlocked.
+                connectionStatusChanged = (EventHandler<EventArgs>)Delegate.Combine(connectionStatusChanged, value);
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                // Delegate.Remove returns the list unchanged when the handler is not in it, and
+                // returns null when the last handler is removed.
+                connectionStatusChanged = (EventHandler<EventArgs>)Delegate.Remove(connectionStatusChanged, value);
+            }
+        }
+
+        public override event EventHandler<EventArgs> ReconnectRequested
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                // Interlocked.Exchange publishes the combined delegate with a full memory fence,
+                // so other threads read the whole new list rather than a stale one.
+                System.Threading.Interlocked.Exchange(ref reconnectRequested, (EventHandler<EventArgs>)System.Delegate.Combine(reconnectRequested, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                // Removing a handler that was never added leaves the list as it was.
+                System.Threading.Interlocked.Exchange(ref reconnectRequested, (EventHandler<EventArgs>)System.Delegate.Remove(reconnectRequested, value));
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Datafeed connect / login / disconnect
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void Initialize(DatafeedConnectParameters connectParams)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void Connect(Plugins.Tasks.AlroniaCancellationToken cancellationToken, bool isManualConnection)
+        {
+        }      
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected string GetServerName()
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected string GetServerAddress()
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool CanConnect()
+        {
+            // Always reports that a connection may be attempted.
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void Disconnect(bool isManualDisconnect)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DatafeedLimits GetDatafeedLimits()
+        {
+            return null;            
+        }
+
+
+
+
+        #endregion
+
+
+        #region IDatafeedHistory
+
+        /// <summary>
+        /// Converts request to request source that pass
+        /// common ValbeZa temporal requirements into
+        /// BarTimeBase, TimeSpan, BarsCount and which are
+        /// possible to pass to the datafeed.
+        /// For example: it might be required to convert
+        /// TimeFrame request into TimeSpan one.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Asynchronously loads history represented by source into TemplateDataSeries.
+        /// </summary>
+        /// <remarks>
+        /// By default supports only TimeSpan and BarsCount types of history requests.
+        /// For TimeFrame history request (<see cref="DatafeedHistoryRequest.RequestKind"/> property)
+        /// use <see cref="ConvertToSupportedRequest"/> method to convert them. Also for implementing
+        /// additional request types override <see cref="ConvertToSupportedRequest"/> and, optionally,
+        /// <see cref="CheckShowHistoryWarning"/> methods.
+        /// </remarks>
+        /// <param name="requestId">Unique request identifier</param>
+        /// <param name="request">History request to proceed</param>
+        /// <param name="callback">Callback function that issues when history is loaded</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public virtual void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+        {
+        }
+
+        /// <summary>
+        /// Cancels async history request identified by requestId.
+        /// The result data of cancelled request should not be passed into callback.
+        /// </summary>
+        /// <param name="requestId">Request identifier to cancel</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public virtual void StopAsyncGet(int requestId)
+        {
+        }
+
+        /// <summary>
+        /// Gets whether the datafeed is limited by a number of
+        /// bars in future or in past.
+        /// </summary>
+        public bool HasHistoryLimit
+        {
+            // Always reports a limit on history depth, so callers should expect the range they get
+            // back to be shorter than the one they asked for.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets open price strategy used by the datafeed for 
+        /// completing history.
+        /// </summary>
+        public OpenPriceStrategy OpenPriceStrategy
+        {
+            // Fixed strategy for the open price used when completing history bars.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return OpenPriceStrategy.GetClosePriceCallInvokedTime; }
+        }
+
+        #endregion
+
+        #region IDatafeedTicks
+
+        /// <summary>
+        /// Asynchronoursly gets ticks for the instrument.
+        /// </summary>
+        /// <param name="requestId">Request identifier</param>
+        /// <param name="instrument">Tick instrument (with name and other properties)</param>
+        /// <param name="startDt">Start datetime (UTC)</param>
+        /// <param name="endDt">End datetime (UTC)</param>
+        /// <param name="callback">Callback function to pass ticks into</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void AsyncGetTicks(int requestId, IInstrument instrument, DateTime startDt, DateTime endDt, DatafeedHistoryTicksCallback callback)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void StopAsyncGetTicks(int requestId)
+        {
+        }
+        
+
+        #endregion
+
+        #region IDatafeedLevel1
+
+        public event EventHandler<Level1QuoteEventArgs> NewQuote
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                // This uses the same combine-then-exchange pattern as the other events, so one
+                // handler list is published at a time.
+                System.Threading.Interlocked.Exchange(ref newQuote, (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(newQuote, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref newQuote, (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(newQuote, value));
+            }
+        }
+
+        /// <summary>
+        /// The add and remove accessors discard the handler, so subscribers to this event are never
+        /// called.
+        /// </summary>
+        public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove { } }
+
+        /// <summary>
+        /// The add and remove accessors discard the handler, so subscribers to this event are never
+        /// called.
+        /// </summary>
+        public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove { } }
+
+        #region IDatafeedQuotes
+
+        /// <summary>
+        /// Subscribe to level 1 quotes for instruments specified
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Subscribe(IEnumerable<Instrument> instruments)
+        {
+        }
+
+        /// <summary>
+        /// Subscribe to level 1 quotes for instrument specified
+        /// </summary>
+        /// <param name="instrument">Instrument to subscribe</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Subscribe(Instrument instrument)
+        {
+        }
+
+        /// <summary>
+        /// Unsubscribe from level 1 quotes for instrument specified
+        /// </summary>
+        /// <param name="instrument">Instrument to unsubscribe</param>
+        /// <returns>
+        /// Subscription type which might be <see cref="F:ValbeZa.Plugins.SubscribeType.None"/>.
+        /// For <see cref="F:ValbeZa.Plugins.SubscribeType.OnlyForCurrentUser"/> result
+        /// no actual unsubscription has been made since the particular instrument has been 
+        /// subscribed by other datafeed users.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SubscribeType UnSubscribe(Instrument instrument)
+        {
+            // None means no subscription existed or was removed for this instrument.
+            return SubscribeType.None;
+        }
+
+        #endregion
+
+        #endregion
+
+        #region IDatafeedTimeSales
+
+        #region IDatafeedTimeSales
+
+        /// <summary>
+        /// Subscribe to time and sales data for instrument specified.
+        /// </summary>
+        /// <param name="instrument">Instrument to subscribe to T&amp;S</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SubscribeTimeSales(Instrument instrument)
+        {
+        }
+
+        /// <summary>
+        /// Unsubscribe to time and sales data for instrument specified.
+        /// </summary>
+        /// <param name="instrument">Instrument to unsubscribe from T&amp;S</param>
+        /// <returns>
+        /// Subscription type which might be <see cref="F:ValbeZa.Plugins.SubscribeType.None"/>.
+        /// For <see cref="F:ValbeZa.Plugins.SubscribeType.OnlyForCurrentUser"/> result
+        /// no actual unsubscription has been made since the particular instrument has been 
+        /// subscribed by other datafeed users.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SubscribeType UnsubscribeTimeSales(Instrument instrument)
+        {
+            // None means no time and sales subscription existed or was removed.
+            return SubscribeType.None;
+        }
+
+        /// <summary>
+        /// Raised when new time and sales data is available.
+        /// </summary>
+        public event EventHandler<DatafeedTimeSalesInfoEventArgs> NewTimeSalesItem
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref newTimeSalesItem, (EventHandler<DatafeedTimeSalesInfoEventArgs>)Delegate.Combine(newTimeSalesItem, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref newTimeSalesItem, (EventHandler<DatafeedTimeSalesInfoEventArgs>)Delegate.Remove(newTimeSalesItem, value));
+            }
+        }
+        #endregion
+        #endregion
+
+        #region IDatafeedLevel2
+
+        #region IDatafeedLevel2
+
+        /// <summary>
+        /// Makes instrument subscription to receive level 2 data.
+        /// </summary>
+        /// <param name="instrument">The instrument to subscribe.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SubscribeLevel2(Instrument instrument)
+        {
+        }
+
+        /// <summary>
+        /// Makes instrument unsubscribe to receive level 2 data.
+        /// </summary>
+        /// <param name="instrument">The instrument to subscribe.</param>
+        /// <returns>
+        /// Subscription type which might be <see cref="F:ValbeZa.Plugins.SubscribeType.None"/>.
+        /// For <see cref="F:ValbeZa.Plugins.SubscribeType.OnlyForCurrentUser"/> result
+        /// no actual unsubscription has been made since the particular instrument has been 
+        /// subscribed by other datafeed users.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SubscribeType UnsubscribeLevel2(Instrument instrument)
+        {
+            // None means no level 2 subscription existed or was removed.
+            return SubscribeType.None;
+        }
+
+        /// <summary>
+        /// Raised on each new level 2 data update.
+        /// </summary>
+        public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref newLevel2Update, (EventHandler<DatafeedLevel2UpdateEventArgs>)Delegate.Combine(newLevel2Update, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref newLevel2Update, (EventHandler<DatafeedLevel2UpdateEventArgs>)Delegate.Remove(newLevel2Update, value));
+            }
+        }
+        #endregion
+
+        #endregion
+
+        #region IDatafeedOrders
+
+        #region IDatafeedOrders
+
+        /// <summary>
+        /// Submits new order to the server.
+        /// </summary>
+        /// <param name="order">Order to submit</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SubmitOrder(ITradingOrder order)
+        {
+        }
+
+        /// <summary>
+        /// Replaces an existing working order to the server.
+        /// If datafeed doesn't support this functionality order should be 
+        /// just passed to the <see cref="ValbeZa.Plugins.IDatafeedOrders.SubmitOrder"/> without notification on Replace status
+        /// </summary>
+        /// <param name="order">Order to replace</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void ReplaceOrder(ITradingOrder order)
+        {
+        }
+
+        /// <summary>
+        /// Cancels existing working order.
+        /// </summary>
+        /// <param name="order">Order to cancel</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void CancelOrder(ITradingOrder order)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdateOrderState(int orderId, TradingOrderState orderState)
+        {
+        }
+
+        /// <summary>
+        /// Cancels all active working orders for account specified.
+        /// </summary>
+        /// <param name="account">Account for which all orders are cancelled</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void CancelAllOrders(IAccount account)
+        {
+        }
+
+        /// <summary>
+        /// Gets whether the specified time in force for the specified account
+        /// is allowed.
+        /// </summary>
+        /// <param name="account">Account to check time in force in</param>
+        /// <param name="timeInForce">Time in force to check</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool IsAllowedTimeInForce(IAccount account, ValbeZa.Plugins.TimeInForce timeInForce)
+        {
+            // Every time in force is accepted for every account.
+            return true;
+        }
+
+        /// <summary>
+        /// Gets the margin per contract for the instrument specified.
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>
+        /// Zero if there's no limitation of number of contracts to trade in margin terms.
+        /// Non-zero value which means margin per contract if there's such trading requirement.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public double GetMargin(IAccount account, IInstrument instrument)
+        {
+            // Zero means no margin limit on the number of contracts, as the return contract above
+            // states.
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets the number of ticks away the protective order (stop-loss) must be 
+        /// from the current price. 
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>
+        /// Zero if there's no such limitation (the price just must not be equal to the current one).
+        /// Non-zero otherwise.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetStopDistance(IAccount account, IInstrument instrument)
+        {
+            // Zero means a stop only needs to differ from the current price.
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets the required minimal quantity of the order for the instrument specified.
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>
+        /// Zero if there's no limitation of minimal order quantity. 
+        /// Non-zero value there's a minimal order quantity limit.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetMinQuantity(IAccount account, IInstrument instrument)
+        {
+            // Zero means there is no minimum order quantity.
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets maximal available quantity for the instrument specified.
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>Zero if the limit is not considered, non-zero value otherwise</returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetMaxQuantity(IAccount account, IInstrument instrument)
+        {
+            // Zero means the maximum quantity is not enforced.
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets the quantity step for the instrument specified.
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>
+        /// Zero if there's no limitation, non-zero order quantity step value otherwise.
+        /// </returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetMinStepQuantity(IAccount account, IInstrument instrument)
+        {
+            // Zero means any quantity step is allowed.
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets the quantity divider for the instrument specified.
+        /// </summary>
+        /// <param name="account">Account to check</param>
+        /// <param name="instrument">Instrument to check</param>
+        /// <returns>1 for default quantity divider (if there's no limitation), non-zero value to divide the quantity on.</returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetQuantityDivider(IAccount account, IInstrument instrument)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Gets all the accounts.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public IEnumerable<DatafeedAccount> GetAccounts()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Gets previously closed orders. Implementing this method is an optional functionality.
+        /// Should return null if not implemented by the datafeed.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+        {
+            // Null tells the caller that closed-order recovery is not provided, as the summary
+            // above allows.
+            return null;
+        }
+
+        /// <summary>
+        /// Gets currently Opened orders
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Raised when existing order state changes due to some fillings and etc.
+        /// </summary>
+        public event EventHandler<OrderChangedEventArgs> OrderChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref orderChanged, (EventHandler<OrderChangedEventArgs>)Delegate.Combine(orderChanged, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref orderChanged, (EventHandler<OrderChangedEventArgs>)Delegate.Remove(orderChanged, value));
+            }
+        }
+
+        /// <summary>
+        /// Raised when a new order (sent by somewhere else) is created.
+        /// </summary>
+        public event EventHandler<DatafeedOrderEventArgs> NewOrder { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove { } }
+
+        /// <summary>
+        /// Raised when account data has changed.
+        /// </summary>
+        public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref accountChanged, (EventHandler<DatafeedAccountChangedEventArgs>)Delegate.Combine(accountChanged, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref accountChanged, (EventHandler<DatafeedAccountChangedEventArgs>)Delegate.Remove(accountChanged, value));
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region IDatafeedPositions
+
+        #region IDatafeedPositionsUpdater
+
+        /// <summary>
+        /// Gets current opened positions.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public IEnumerable<DatafeedPosition> GetOpenedPositions()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Raised when positions has changed.
+        /// </summary>
+        public event EventHandler<DatafeedPositionEventArgs> PositionChanged
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref positionChanged, (EventHandler<DatafeedPositionEventArgs>)Delegate.Combine(positionChanged, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref positionChanged, (EventHandler<DatafeedPositionEventArgs>)Delegate.Remove(positionChanged, value));
+            }
+        }
+
+        /// <summary>
+        /// Gets current positions.
+        /// </summary>
+        /// <param name="account">Account to get positions for</param>
+        /// <param name="instruments">Instruments to get positions for</param>
+        /// <param name="callback">Callback function to call with positions update</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void GetPositionsUpdate(IAccount account, IEnumerable<IInstrument> instruments, DatafeedPositionsUpdaterCallback callback)
+        {
+        }
+
+        #endregion
+
+        #endregion
+
+        #region IDatafeedInstruments
+
+        /// <summary>
+        /// Gets pointvalue for instrument.
+        /// </summary>
+        /// <param name="instrument">Instrument to get pointvalue for</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public double GetPointValue(IAccount account, IInstrument instrument)
+        {
+            return 0;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public double GetTickSize(IInstrument instrument, double? price)
+        {
+            return 0;
+        }
+
+        #endregion
+
+        #region Events handling
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnEventRaised(object sender, EventArgs e)
+        {
+
+        }
+
+
+
+        #endregion
+
+        #region System string methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string GetClientVersion()
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual string GetDefaultPrivateLabel()
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string GetDeviceId()
+        {
+            return null;
+        }
+        #endregion
+
+        #region SocketCallback used for different aspects
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnSocketOpened(object sender, EventArgs ev)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs eventArgs)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnSocketDataReceived(object sender, WebSocket4Net.DataReceivedEventArgs args)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ProcessReceivedData(object state)
+        {
+        }
+
+        #endregion
+
+        #region logon / logon result handling
+
+        /// <summary>
+        /// Handle result of logon process. 
+        /// </summary>
+        /// <param name="logonResult">LogonResult object passed by QUAREVIA</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleLogonResult(LogonResult logonResult)
+        {
+        }
+
+        #endregion
+
+        #region client msg handling
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleServerMessage(ServerMsg servMsg)
+        {
+        }
+
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnMessageTimer(object sender, MessageTimer timer)
+        {
+        }
+        #endregion
+        #region methods handling logon result, ping, logoffs
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleLoggedOff(LoggedOff logoff)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandlePing(Ping ping)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleUserMessage(UserMessage message)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleCollateralStatus(CollateralStatus collateralStatus)
+        {
+
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleInformationReport(InformationReport report)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleCurrencyRatesReport(CurrencyRatesReport report)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleAccountsReport(AccountsReport report)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleLastStatementBalancesReport(LastStatementBalancesReport report)
+        {
+        }
+        #endregion
+
+        #region Datafeed connection lifecycle
+
+        #region Datafeed methods
+
+        #region KEEP
+
+
+        #region Information report
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ProcessInformationReport(SubmitInformationRequestResult requestResult, InformationReport report)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleMarketDataSubscriptionStatus(MarketDataSubscriptionStatus status)
+        {
+        }
+        #endregion
+        #endregion
+
+        #region Logoff
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleRealTimeMarketData(RealTimeMarketData realTimeMarketData)
+        {
+        }
+
+        #endregion
+
+        #region KEEP
+
+
+        #region Market Data Subscription
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RaiseNewQuote(ValbeZa.Plugins.Level1Quote quote)
+        {
+        }
+        #endregion
+
+        #region Trade Subscription
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleTradeSubscriptionStatus(TradeSubscriptionStatus trade_status)
+        {
+        }
+        #endregion
+        #endregion
+
+        #region Trade subscription and order status methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleSubmitInformationRequestResult(SubmitInformationRequestResult result)
+        {
+
+        }
+
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleOrderRequestReject(OrderRequestReject orderReqReject)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleHistoricalOrdersReport(HistoricalOrdersReport report)
+        {
+
+        }
+        #endregion
+        #region KEEP
+
+
+        #region Order Status
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleOrderStatus(OrderStatus order)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ProcessOrderStatus(OrderStatus status)
+        {
+        }
+        #endregion
+
+        #region Trade snapshot
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleTradeSnapshotCompletion(TradeSnapshotCompletion report)
+        {
+
+        }
+        #endregion
+        #endregion
+        #region New order
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RaiseNewOrder(OrderStatus orderStatus)
+        {
+
+        }
+
+        #endregion
+
+        #region Order state conversion
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private TradingOrderState CreateOrderState(OrderStatus status)
+        {
+            return null;
+        }
+
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private OrderChangedEventArgs CreateOrderChangedEventArgs(OrderStatus status, TransactionStatus transactionStatus, ContractMetadata contractMetadata)
+        {
+            return null;
+        }
+        #endregion
+        #region positions
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandlePositionStatus(PositionStatus posStatus)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdatePosition(PositionStatus status)
+        {
+
+        }
+
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RaisePositionChanged(PositionStatus positionStatus)
+        {
+
+        }
+
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private DatafeedPosition CreateDatafeedPosition(PositionStatus positionStatus)
+        {
+            return null;
+        }
+
+        #endregion
+        #region helpers
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private DatafeedAccount GetDatafeedAccount(int accountId)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private int GetAccountId(IAccount account)
+        {
+            return 0;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string GetSymbol(IInstrument instrument)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsInstrumentSupported(IInstrument instrument)
+        {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private IInstrument GetInstrumentByContractId(uint contractId)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private IInstrument GetInstrumentByMetadata(ContractMetadata metadata)
+        {
+            return null;
+        }
+        #endregion
+        #endregion
+
+        #region Instruments providing
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private ContractMetadata GetContractMetadata(IInstrument instrument)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnInstrumentChanged(object sender, InstrumentChangedEventArgs e)
+        {
+
+        }
+        #endregion
+
+        #region pings
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StartPing()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StopPing()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnPingTimer(ITimerService sender, int number, object state)
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SendPing()
+        {
+        }
+
+        #endregion
+        #region connection restoring aspects
+
+        #region status methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetConnected()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetDisconnected()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnConnectionStatusChanged(DatafeedConnectionStatus oldStatus, DatafeedConnectionStatus newStatus)
+        {
+
+        }
+
+        #endregion
+        #endregion
+
+        #region ContractMetadata
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdateInstrumentMetadata(IInstrument instrument, ContractMetadata metadata)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ApplyContractMetadata(ContractMetadata metadata, IInstrument instrument)
+        {
+
+        }
+        #endregion
+        #region History and TS subscription aspects
+        #region Handle Instruments Receival
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleInstrumentsReceived(object x)
+        {
+        }
+        #endregion
+
+        #region KEEP
+        #region TS
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResolveInstruments(IList<InstrumentWithSaveProperties> instruments)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StoreContractMetadata(IEnumerable<ContractMetadata> metadataList)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private uint GetNextRequestId()
+        {
+            // Request ids are unsigned, so they cannot be negative.
+            return 0;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string GetRequestKindName(int kind)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RequestSymbolResolution(IInstrument instrument, RequestKind requestType, object requestData)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RequestTicks(IInstrument instrument, object state)
+        {
+        }
+        #endregion
+
+        #region ASKBID
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private  void RequestAskBid(IInstrument instrument, object requestData)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private InformationRequest CreateSymbolResolutionRequest(IInstrument instrument)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnContractMetadataReceived(ContractMetadata metadata, bool reloadInstrument)
+        {
+        }
+        #endregion
+        #endregion
+
+        #endregion
+
+        #region Level 1 subscription methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResubscribeLevel1()
+        {
+
+        }
+        #endregion
+
+        #region Trade subscription
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SubscribeTrades()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UnsubscribeTrades()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RequestTradeSnapshot()
+        {
+        }
+        #endregion
+
+        #region Market data subscription
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResubscribeMarketData()
+        {
+
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UnsubscribeMarketData()
+        {
+
+        }
+        #endregion
+
+        #region Order request
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SendOrderRequest(ITradingOrder order, ContractMetadata metadata, bool cancelLimitPrice)
+        {
+
+        }
+        #endregion
+
+        #region SubmitOrder
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SendOrder(OrderRequest orderRequest, TradingOrderState orderState)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private TradingOrderState GetOrderState(uint contractId)
+        {
+            return null;
+        }
+        #endregion
+        #region KEEP
+
+
+        #region ResendOpenOrders
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private async void ResendOpenOrders()
+        {
+
+        }
+
+        #endregion ResendOpenOrders
+        #endregion
+
+        #region GetHistoryAsync methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RequestHistory(DatafeedHistoryRequestInfo request, ContractMetadata metadata)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleHistoryReport(SubmitInformationRequestResult submitRequestResult, InformationReport report)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleTimeBarReport(TimeBarReport barData)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void FailHistoryRequest(DatafeedHistoryRequestInfo request, Exception ex)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LogHistoryRequest(DatafeedHistoryRequestInfo request, string bars)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CompleteHistoryRequest(DatafeedHistoryRequestInfo request, IBarStore result)
+        {
+        }
+
+        #endregion
+
+
+
+        #region GetTicsAsync methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void RequestTicksHistory(DatafeedTicksRequestInfo request, ContractMetadata metadata, bool isMetadataUpdated)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleTicksReport(SubmitInformationRequestResult submitRequestResult, InformationReport report)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleTimeAndSalesReport(TimeAndSalesReport tsReport)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void AppendTicks(TimeAndSalesReport tsReport, DatafeedTicksRequestInfo request, TickCollector ticks)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void AppendQuotes(TimeAndSalesReport tsReport, DatafeedTicksRequestInfo request, TickCollector ticks)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void FailTicksRequest(DatafeedTicksRequestInfo request, Exception ex)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LogTicksRequest(DatafeedTicksRequestInfo request, string ticks)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CompleteTicksRequest(DatafeedTicksRequestInfo request, DatafeedTicksData result)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public async Task<AskBidHistoryData> AsyncGetAskBidHistory(int RequestId, DatafeedHistoryRequest request)
+        {
+            return null;
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void GetAskBidHistory(int requestId, DatafeedHistoryRequest request, Action<AskBidHistoryData> passResult)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void StopGetAskBidHistory(int requestId)
+        {
+        }
+        #endregion
+
+        #region Logging
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void Log(string moduleLogStr, string userLogStr)
+        {
+        }
+
+        #endregion
+
+        #region History handling
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private async void WaitForEvent(WaitHandle eventToWait, string description)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ReconnectCallback(object state)
+        {
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

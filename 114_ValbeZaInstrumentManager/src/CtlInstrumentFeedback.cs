@@ -1,0 +1,182 @@
+using System;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValbeZa.API;
+using ValbeZa.Controls;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Servers.Instruments;
+using ValbeZa.SupportingClasses;
+using ValbeZa.UserControls;
+using ValbeZa.UserControls.Dialog;
+using Nevron.UI.WinForm.Controls;
+
+namespace ValbeZa.InstrumentManager
+{
+    /// <summary>
+    /// Modal feedback panel; the typed message is sent to the instruments service and the hosting
+    /// form closes only when the send succeeds.
+    /// </summary>
+    internal sealed class CtlInstrumentFeedback : AlroniaBaseUserControl
+    {
+        private readonly InstrumentManager _manager;
+        private readonly IInstrument _instrument;
+        private bool _isDatafeedInfoVisible;
+        private IContainer components;
+        private NTextBox messageTextBox;
+        private AlroniaButton SendButton;
+        private AlroniaButton SettingsButton;
+        private System.Windows.Forms.Label DatafeedListLabel;
+        private System.Windows.Forms.Label DatafeedList;
+
+        public CtlInstrumentFeedback(InstrumentManager manager, IInstrument instrument)
+        {
+            _manager = manager;
+            _instrument = instrument;
+            InitializeComponent();
+            base.Text = "Instrument Export";
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            base.WindowState = FormWindowState.Maximized;
+            this.messageTextBox.Focus();
+        }
+
+        /// <summary>
+        /// Closing is never vetoed, even while a send is still awaiting the service.
+        /// </summary>
+        public override void OnClosing(ref bool cancel)
+        {
+            cancel = false;
+        }
+
+        private void messageTextBox_TextChanged(object sender, EventArgs e)
+        {
+            // Send stays disabled until the box holds at least one character, so an empty message
+            // cannot be submitted from the button.
+            this.SendButton.Enabled = !string.IsNullOrEmpty(this.messageTextBox.Text);
+        }
+
+        private async void SendButton_Click(object sender, EventArgs e)
+        {
+            await this.SendMessage(this.messageTextBox.Text);
+        }
+
+        /// <summary>
+        /// RequestStarted and RequestFinished are paired through finally, so the busy state ends
+        /// even when the call throws. On failure the form stays open with the text intact so the
+        /// user can retry.
+        /// </summary>
+        private async Task SendMessage(string message)
+        {
+            try
+            {
+                ValbeZaInstrumentsServiceClient client = new ValbeZaInstrumentsServiceClient();
+                try
+                {
+                    base.BaseForm.RequestStarted();
+                    await client.SendFeedbackIssueAsync(message);
+                }
+                finally
+                {
+                    base.BaseForm.RequestFinished();
+                }
+                // Reached only when the await completes without throwing.
+                this.BaseForm.Close();
+            }
+            catch (Exception ex)
+            {
+                this.BaseForm.ShowMessage("Send Feedback - Error", "An error occurred while sending feedback: " + ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void SettingsButton_Click(object sender, EventArgs e)
+        {
+            // Each click flips visibility of the datafeed label and list together and keeps the
+            // button caption matching the new state.
+            this._isDatafeedInfoVisible = this._isDatafeedInfoVisible == false;
+            this.SettingsButton.Text = (this._isDatafeedInfoVisible ? "Hide Datafeed" : "Show Datafeed");
+            this.DatafeedList.Visible = this._isDatafeedInfoVisible;
+            this.DatafeedListLabel.Visible = this._isDatafeedInfoVisible;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                // Designer-created components exist only after InitializeComponent ran; disposal
+                // runs only on the explicit path, and the base is disposed even if this throws.
+                if (disposing && this.components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.messageTextBox = new NTextBox();
+            this.SendButton = new AlroniaButton();
+            this.SettingsButton = new AlroniaButton();
+            this.DatafeedListLabel = new System.Windows.Forms.Label();
+            this.DatafeedList = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+
+            this.messageTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.messageTextBox.Location = new System.Drawing.Point(12, 12);
+            this.messageTextBox.Name = "messageTextBox";
+            this.messageTextBox.Size = new System.Drawing.Size(460, 200);
+            this.messageTextBox.TabIndex = 0;
+            this.messageTextBox.TextChanged += new EventHandler(this.messageTextBox_TextChanged);
+
+            this.DatafeedListLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.DatafeedListLabel.AutoSize = true;
+            this.DatafeedListLabel.Location = new System.Drawing.Point(12, 222);
+            this.DatafeedListLabel.Name = "DatafeedListLabel";
+            this.DatafeedListLabel.TabIndex = 1;
+            this.DatafeedListLabel.Visible = false;
+
+            this.DatafeedList.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.DatafeedList.Location = new System.Drawing.Point(12, 242);
+            this.DatafeedList.Name = "DatafeedList";
+            this.DatafeedList.Size = new System.Drawing.Size(460, 40);
+            this.DatafeedList.TabIndex = 2;
+            this.DatafeedList.Visible = false;
+
+            this.SettingsButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.SettingsButton.Location = new System.Drawing.Point(12, 292);
+            this.SettingsButton.Name = "SettingsButton";
+            this.SettingsButton.Size = new System.Drawing.Size(110, 26);
+            this.SettingsButton.TabIndex = 3;
+            this.SettingsButton.Text = "Show Datafeed";
+            this.SettingsButton.Click += new EventHandler(this.SettingsButton_Click);
+
+            this.SendButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.SendButton.Enabled = false;
+            this.SendButton.Location = new System.Drawing.Point(362, 292);
+            this.SendButton.Name = "SendButton";
+            this.SendButton.Size = new System.Drawing.Size(110, 26);
+            this.SendButton.TabIndex = 4;
+            this.SendButton.Text = "Send";
+            this.SendButton.Click += new EventHandler(this.SendButton_Click);
+
+            this.Controls.Add(this.messageTextBox);
+            this.Controls.Add(this.DatafeedListLabel);
+            this.Controls.Add(this.DatafeedList);
+            this.Controls.Add(this.SettingsButton);
+            this.Controls.Add(this.SendButton);
+            this.Name = "CtlInstrumentFeedback";
+            this.Size = new System.Drawing.Size(484, 330);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

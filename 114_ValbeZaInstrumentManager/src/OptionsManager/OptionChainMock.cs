@@ -1,0 +1,12 @@
+using ValbeZa.Plugins;
+
+namespace ValbeZa.InstrumentManager.OptionsManager
+{
+    partial class OptionChainMock : OptionChain
+    {
+        /// <summary>
+        /// Marks the placeholder chain returned when the feed lookup gives nothing.
+        /// </summary>
+        public override bool IsValid => false;
+    }
+}

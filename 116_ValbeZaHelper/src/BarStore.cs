@@ -1,0 +1,238 @@
+using ValbeZa.Plugins;
+using System;
+using System.Collections.Generic;
+
+namespace ValbeZa.Helper
+{
+    /// <summary>
+    /// The debugger display reads Instrument and TimeFrame, which both return null here.
+    /// </summary>
+    [System.Diagnostics.DebuggerDisplay("Bars: {Instrument} {TimeFrame}")]
+    public class BarStore : List<Bar>, IBarStore
+    {
+        #region Private members
+
+        /// <summary>
+        /// The constructor never assigns these, so they keep their defaults.
+        /// </summary>
+        readonly IInstrument instrument;
+        readonly ITimeFrame timeFrame;
+        bool isMarketTimeOnly;
+        long totalTicks;
+        int ticks4LastBar;
+        DateTime lastTickTime;
+        DateTime partialBarTime;
+        Plugins.Bars.IBarBuilder barBuilder;
+        
+        /// <summary>
+        /// Set through SetTagFromDatafeed, whose body stores nothing.
+        /// </summary>
+        object tag;  // Datafeed bar tag
+
+        #endregion
+
+        #region Constructors
+
+        public BarStore(IInstrument instrument, ITimeFrame tf)
+        {
+            
+        }
+
+        #endregion
+
+        #region Properties
+
+        public IInstrument Instrument
+        {
+            get { return null; }
+        }
+
+        public ITimeFrame TimeFrame
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Always true regardless of what is set; the setter discards the value.
+        /// </summary>
+        public bool IsMarketTimeOnly
+        {
+            get { return true; }
+            set { }
+        }
+
+        /// <summary>
+        /// Reads 0 and ignores writes, so tick counts never accumulate.
+        /// </summary>
+        public long TotalTicks
+        {
+            get { return 0; }
+            set { }
+        }
+
+        public int Ticks4LastBar
+        {
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// Unlike most properties, this and PartialBarTime read their fields, but the setters never
+        /// write them, so both stay DateTime.MinValue.
+        /// </summary>
+        public DateTime LastTickTime
+        {
+            get => lastTickTime;
+            set { }
+        }
+        
+        public DateTime PartialBarTime
+        {
+            get => partialBarTime;
+            set { }
+        }
+
+        public Plugins.Bars.IBarBuilder BarBuilder
+        {
+            get { return null; }
+            set { }
+        }
+        
+        public object Tag
+        {
+            get { return null; }
+            set { }
+        }
+
+        #endregion
+
+        #region Public methods
+
+        /// <summary>
+        /// Always 0 whatever the timestamp, even on an empty list.
+        /// </summary>
+        public int BinarySearch(DateTime timestamp)
+        {
+            return 0;
+        }
+
+        public void ApplyUpdate(BarsStoreIncrementalUpdate update)
+        {
+        }
+        
+        public void RemoveFromStart(int count)
+        {
+        }
+        
+        public IBarStore Clone()
+        {
+            return null;
+        }
+
+        object ICloneable.Clone()
+        {
+            return null;
+        }
+
+        public IBarStore CloneEmpty()
+        {
+            return null;
+        }
+
+        public void SyncTicksInfo(IBarStore source, bool syncTotal = true)
+        {
+
+        }
+
+        public Utils.IDateTimeRange GetDataRange()
+        {
+            return null;
+        }
+
+        public string ToTraceString()
+        {
+            return null;
+        }
+
+        public void SetTagFromDatafeed(IDatafeed datafeed, object tag)
+        {
+        }
+
+        public void SyncWithBuilder(Plugins.Bars.IBarBuilder builder)
+        {
+        }
+
+        /// <summary>
+        /// Hides List.Clear without calling it, so stored bars remain; through a List reference the
+        /// base Clear still runs.
+        /// </summary>
+        public new void Clear()
+        {
+        }
+
+        /// <summary>
+        /// Always reports 0 bars removed and leaves the list unchanged.
+        /// </summary>
+        public int Trim(int minCountToPerformTrim, int leaveCount)
+        {
+            return 0;
+        }
+
+        public void EnsureOrder(DataSortOrder sortOrder, int numOfElementsToCheck = 0)
+        {
+        }
+
+        #endregion
+
+        #region IBarStore
+
+        /// <summary>
+        /// Explicit members apply only through an IBarStore reference; this capacity reads 0 and
+        /// ignores writes.
+        /// </summary>
+        int IBarStore.Capacity
+        {
+            get { return 0; }
+            set { }
+        }
+
+        /// <summary>
+        /// Adds nothing through IBarStore, while List.AddRange on a class reference still adds.
+        /// </summary>
+        void IBarStore.AddRange(IEnumerable<Bar> bars)
+        {
+        }
+
+        void IBarStore.InsertRange(int index, IEnumerable<Bar> bars)
+        {
+        }
+
+        void IBarStore.RemoveRange(int index, int count)
+        {
+        }
+
+        void IBarStore.Reverse()
+        {
+        }
+
+        int IBarStore.BinarySearch(Bar bar, IComparer<Bar> comparer)
+        {
+            return 0;
+        }
+
+        int IBarStore.BinarySearch(int index, int count, Bar bar, IComparer<Bar> comparer)
+        {
+            return 0;
+        }
+
+        void IBarStore.Sort(Comparison<Bar> comparison)
+        {
+        }
+
+        void IBarStore.TrimExcess()
+        {
+        }
+
+        #endregion
+    }
+}

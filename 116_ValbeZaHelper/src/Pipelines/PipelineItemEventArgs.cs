@@ -1,0 +1,23 @@
+using System;
+namespace ValbeZa.Helper.Pipelines
+{
+    /// <summary>
+    /// Event data that carries one pipeline item.
+    /// </summary>
+    public class PipelineItemEventArgs : EventArgs
+    {
+        private readonly IPipelineItem pipelineItem;
+
+        public IPipelineItem PipelineItem
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        public PipelineItemEventArgs(IPipelineItem item)
+        {
+        }
+    }
+}

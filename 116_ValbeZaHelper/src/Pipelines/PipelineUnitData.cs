@@ -1,0 +1,29 @@
+using ValbeZa.Helper.Logging;
+namespace ValbeZa.Helper.Pipelines
+{
+    /// <summary>
+    /// Pairs a processing item with the data that one stage keeps for it.
+    /// </summary>
+    public sealed class PipelineUnitData<T>
+    {
+        /// <summary>
+        /// Fixed at construction, so the entry always refers to the same item.
+        /// </summary>
+        public readonly IPipelineProcessingItem ProcessingItem;
+        private T userData;
+
+        public T UserData
+        {
+            get;
+            set;
+        }
+
+        public PipelineUnitData(IPipelineProcessingItem processingItem)
+        {
+        }
+
+        public PipelineUnitData(IPipelineProcessingItem processingItem, T userData)
+        {
+        }
+    }
+}

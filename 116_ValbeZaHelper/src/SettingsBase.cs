@@ -1,0 +1,216 @@
+using System;
+using System.IO;
+using System.Xml;
+using ValbeZa.Plugins;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+using ValbeZa.Plugins.Xml;
+
+namespace ValbeZa.Helper
+{
+    /// <summary>
+    /// Base implementation for the loadable/savable settings.
+    /// </summary>
+    /// <typeparam name="T"></typeparam>
+    [Serializable]
+    public abstract class SettingsBase<T> : SettingsBase, ICloneable<T>, System.ICloneable
+        where T : class
+    {
+		#region ICloneable Member
+
+        /// <summary>
+        /// Clone is virtual so each derived settings type returns a copy typed as itself. The
+        /// explicit ICloneable.Clone below forwards to it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public virtual T Clone()
+		{
+			return null;
+		}
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        object System.ICloneable.Clone()
+		{
+			// This forwards to the typed Clone, so the generic and non-generic interfaces always
+			// give the same result from the derived override.
+			return Clone();
+		}
+
+		#endregion
+
+        /// <summary>
+        /// Saves the settings to the specified file system path.
+        /// </summary>
+        /// <param name="path">Destination file system path.</param>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Save(ICore core, string path)
+        {
+        }
+
+        /// <summary>
+        /// Saves the settings to the specified stream.
+        /// </summary>
+        /// <param name="stream">Destination stream.</param>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Save(Stream stream)
+        {
+        }
+
+        /// <summary>
+        /// Saves the settings to an xml node that is attached to the specified parent node.
+        /// </summary>
+        /// <param name="parentNode"><see cref="XmlNode"/> that can be used to create a child node for storing the settings.</param>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public virtual void Save(XmlNode parentNode)
+        {
+        }
+
+        /// <summary>
+        /// Restores the settings from the specified xml node.
+        /// </summary>
+        /// <param name="node"><see cref="XmlNode"/> containing the previously saved settings.</param>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public virtual void Restore(XmlNode node)
+        {
+        }
+
+        /// <summary>
+        /// Creates a new settings instance from the specified file system path.
+        /// </summary>
+        /// <typeparam name="TSettings">Generic settings type.</typeparam>
+        /// <param name="path">Source file system path.</param>
+        /// <returns>Returns a new settings instance containing the settings read from the specified file.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static TSettings Read<TSettings>(ICore core, string path)
+           where TSettings : class, new()
+        {
+                // The new() constraint lets Read create an empty instance before any XML is
+                // applied to it.
+                var settings1 = new TSettings();
+                var doc1 = new XmlDocument();
+                // XmlDocument.Load throws on a missing file or malformed XML. Nothing here catches
+                // it, so the caller gets the exception.
+                doc1.Load(path);
+                // The root node name comes from the core's general options, so a file only loads
+                // when its root matches that option. The core must be non-null. The cast below
+                // goes through object so any TSettings compiles, but a type not derived from
+                // SettingsBase throws InvalidCastException at run time.
+                var root1 = doc1.ExtractRootNode(core.Core.GeneralOptions.UserSaveRootNode);
+                ((SettingsBase)(object)settings1).Restore(root1);
+
+                return settings1;
+        }
+
+        /// <summary>
+        /// Creates a new settings instance from the specified stream.
+        /// </summary>
+        /// <typeparam name="TSettings">Generic settings type.</typeparam>
+        /// <param name="stream">Source stream.</param>
+        /// <returns>Returns a new settings instance containing the settings read from the specified stream.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static TSettings Read<TSettings>(Stream stream)
+        {
+            // Responsible to load the given settings_structure or filter_structure and create a new settings settings_structure.
+            System.Xml.Serialization.XmlSerializer xml_contender = new System.Xml.Serialization.XmlSerializer(typeof(TSettings));
+            // Unlike the path overload, this uses XmlSerializer, so Restore is never called. Only
+            // public members and their Xml attributes shape the result. Malformed input throws
+            // InvalidOperationException.
+            return (TSettings)xml_contender.Deserialize(stream);
+        }
+
+        #region String Conversion Functions
+
+        /// <summary>
+        /// Converts a string to a font.
+        /// </summary>
+        /// <param name="str">The font as string.</param>
+        /// <returns>The font.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected Font String2Font(string str)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a font to a string.
+        /// </summary>
+        /// <param name="font">The font.</param>
+        /// <returns>The font as string.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected string Font2String(Font font)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a timeframe to a string.
+        /// </summary>
+        /// <param name="timeFrame">The timeframe.</param>
+        /// <returns>The timeframe string.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected string TimeFrame2String(ITimeFrame timeFrame)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a string to a timeframe.
+        /// </summary>
+        /// <param name="str">The timeframe string.</param>
+        /// <returns>The timeframe.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected ITimeFrame String2TimeFrame(string str)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a timespan to a string.
+        /// </summary>
+        /// <param name="ts">The timespan.</param>
+        /// <returns>The timespan string.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected string TimeSpan2String(TimeSpan ts)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a string to a timespan.
+        /// </summary>
+        /// <param name="str">The timespan string.</param>
+        /// <returns>The timespan.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected TimeSpan String2TimeSpan(string str)
+        {
+            return default(TimeSpan);
+        }
+
+        /// <summary>
+        /// Converts a color to a string.
+        /// </summary>
+        /// <param name="color">The color.</param>
+        /// <returns>The color string.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected string Color2String(Color color)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a string to a color.
+        /// </summary>
+        /// <param name="str">The color string.</param>
+        /// <returns>The color.</returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        protected Color String2Color(string str)
+        {
+            // Parsing is handed to GlobalConverter.ColorFromString, so that converter alone
+            // decides which color strings are accepted.
+            return GlobalConverter.ColorFromString(str);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,560 @@
+namespace ValbeZa.WatchManager
+{
+    #region Using Directives
+
+    #region GeneralDirectives
+
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using System.Timers;
+    using System.Windows.Forms;
+    using ValbeZa.API;
+    using ValbeZa.Plugins;
+    using ValbeZa.Helper;
+    using ValbeZa.Controls;
+    using System.Collections;
+    using ValbeZa.SocialNetworks;
+    using EventArgs = System.EventArgs;
+    using Timer = System.Windows.Forms.Timer;
+    using Nevron.UI.WinForm.Controls;
+    using WatchGrid;
+
+    #endregion
+
+    #endregion
+
+    public partial class WatchControl : AlroniaBaseUserControl, IWatchComponent, IWorkspaceItem, IControl, IDisposable, ITemplatable, IApiCalculationManager, IColumnSettings, IInstrumentConnector
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Builds the shared row palettes once per type, before any instance exists, so every watch
+        /// shares the same ColorPalette objects. Each border colour is derived from its own back
+        /// colour, so changing a back colour here also changes its border.
+        /// </summary>
+        static WatchControl()
+        {
+            LightGreenStyle = new ColorPalette { BackColor = Color.LightGreen, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.LightGreen), HighlightColor = Color.Black };
+            LightPinkStyle = new ColorPalette { BackColor = Color.LightPink, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.LightPink), HighlightColor = Color.Black };
+            PowderBlueStyle = new ColorPalette { BackColor = Color.PowderBlue, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.PowderBlue), HighlightColor = Color.Black };
+            DarkCyanStyle = new ColorPalette { BackColor = Color.DarkCyan, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.DarkCyan), HighlightColor = Color.Black };
+            DeepPinkStyle = new ColorPalette { BackColor = Color.DeepPink, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.DeepPink), HighlightColor = Color.Black };
+        }
+
+        #endregion Constructors
+        #region Properties
+        /// <summary>
+        /// Always returns null rather than an empty sequence, so workspace code that walks
+        /// sub-items must check for null before enumerating.
+        /// </summary>
+        public IEnumerable<IWorkspaceItem> SubItems
+        {
+            get
+            {
+                return null;
+            }
+        }
+        #endregion Properties
+        #region Methods
+
+        private async void OnOpenChartCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnShareTradeCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnPublishChartCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnRefreshDataCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnExportListCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnImportListCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        private async void OnClearListCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// The silent flag travels with the share action so the same routine can serve both
+        /// interactive and unattended sharing; includeChart decides whether the chart goes along
+        /// with the trade.
+        /// </summary>
+        private async Task ShareChartAsync(ISocialNetwork socialNetwork, bool includeChart, ChartTradeSharingAction action, bool silent)
+        {
+        }
+
+        /// <summary>
+        /// The create flag lets callers choose between only looking up an existing chart and
+        /// allowing one to be made. As shown, it always returns null, so callers must handle a
+        /// missing chart.
+        /// </summary>
+        private IChart GetInstrumentChart(IInstrument instrument, bool create)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Always true, so opening a watch is never refused here.
+        /// </summary>
+        private bool CanOpenWatch()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Always true, so closing a watch is never refused here.
+        /// </summary>
+        private bool CanCloseWatch()
+        {
+            return true;
+        }
+
+        private void OnWatchLoaded(object sender, EventArgs e)
+        {
+        }
+
+        private void ShareChart(ChartTradeSharingAction action)
+        {
+        }
+
+        #region IWorkspaceItem Members
+
+        /// <summary>
+        /// The states map is shared across the whole workspace save. As shown, the result is always
+        /// null, so the caller must tolerate an item that stores no state.
+        /// </summary>
+        public WorkspaceItemState Save(System.Collections.Generic.IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            WorkspaceItemState result = null;
+            return result;
+        }
+
+        #endregion
+
+        #region ITemplatable Members
+
+        public void ApplyTemplate(TemplateItem template)
+        {
+        }
+
+        private void RefreshColumns()
+        {
+        }
+
+        /// <summary>
+        /// Always returns null, so code that applies or stores templates must handle the absence of
+        /// one.
+        /// </summary>
+        public TemplateItem GetTemplate()
+        {
+            TemplateItem result = null;
+            return result;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Always returns null rather than an empty array, so width consumers must check for null
+        /// before indexing.
+        /// </summary>
+        float[] GetColumnWidths()
+        {
+            float[]
+            result = null;
+            return result;
+        }
+
+        void OnGridMouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        void OnGridMouseUp(object sender, MouseEventArgs e)
+        {
+        }
+
+        void OnGridDragEnter(object sender, DragEventArgs e)
+        {
+        }
+
+        void OnGridDragDrop(object sender, DragEventArgs e)
+        {
+        }
+        /// <summary>
+        /// Returning true tells Windows Forms the key was already handled. Every dialog key, such
+        /// as Tab, Enter or Escape, stops here and never reaches the base class or the parent
+        /// form's default and cancel buttons.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return true;
+        }
+        void OnCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+        }
+        void OnCellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+        }
+        void ShowCellContextMenu(DataGridViewCellMouseEventArgs e)
+        {
+        }
+        void OnCellMouseEnter(object sender, DataGridViewCellMouseEventArgs e)
+        {
+        }
+
+
+        void OnCellMouseLeave(object sender, DataGridViewCellMouseEventArgs e)
+        {
+        }
+        void OnCellClick2(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+        void OnCellDoubleClick2(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+        void OnCellContentClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+        }
+        #region IInstrumentConnector implementation
+        /// <summary>
+        /// Always null, so enumerating connected holders needs a null check.
+        /// </summary>
+        public IEnumerable<IInstrumentHolder> InstrumentHolders { get { return null; } }
+        #endregion
+        public void Connect(IInstrumentHolder instrumentHolder)
+        {
+        }
+
+        void AddInstrumentRow(Instrument instrument)
+        {
+        }
+        void OnInstrumentsChanged(object sender, System.EventArgs e)
+        {
+        }
+        void OnSettingsChanged(object sender, System.EventArgs e)
+        {
+        }
+
+        void ReloadInstruments()
+        {
+        }
+
+        void UpdateWatchLayout()
+        {
+        }
+
+        void UpdateRowColors()
+        {
+        }
+
+        void SaveColumnLayout2()
+        {
+        }
+
+        /// <summary>
+        /// Always true, so reset commands bound to this stay enabled whatever the current layout.
+        /// </summary>
+        bool CanResetColumnLayout()
+        {
+            return true;
+        }
+
+        void ResetColumnLayout2()
+        {
+        }
+        /// <summary>
+        /// The command is passed by ref so the stored field itself can be replaced with the
+        /// instance the factory builds. MenuItemId is optional and defaults to null when no menu
+        /// item is tied to the command. As shown, it always reports true.
+        /// </summary>
+        bool InvalidateCommand(ref NCommand CommandVar, Func<NCommand> CommandAction, int? MenuItemId = null)
+        {
+            return true;
+        }
+        void OnToolbarCommand(object sender, CommandEventArgs e)
+        {
+        }
+
+        void HideToolbar()
+        {
+        }
+        void OnAddColumnCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnColumnChanged(object sender, EventArgs<ColumnBase> e)
+        {
+        }
+        void RebuildColumns2()
+        {
+        }
+
+        void OnColumnsReordered(object sender, EventArgs e)
+        {
+        }
+        void ResetScroll()
+        {
+        }
+        void OnHideColumnCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnShowColumnCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnMoveColumnLeftCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnMoveColumnRightCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnSortAscendingCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnSortDescendingCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnFilterCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnGroupCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnUngroupCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnCopyCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnSelectionChanged(object sender, EventArgs e)
+        {
+        }
+        void OnPasteCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnPrintCommand(object sender, CommandEventArgs e)
+        {
+        }
+        /// <summary>
+        /// Always true, so list commands are enabled for any list, including an empty or null one.
+        /// </summary>
+        bool CanRunListCommand(IInstrumentsList instrumentsList, NCommand command)
+        {
+            return true;
+        }
+        async void OnLoadInstrumentsAsync(object sender, EventArgs e)
+        {
+        }
+        async void OnRemoveInstrumentCommandAsync(object sender, CommandEventArgs e)
+        {
+        }
+        void OnAddListCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnDeleteListCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnRenameListCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnMoveUpCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnMoveDownCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnSelectAllCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnDeselectAllCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnInvertSelectionCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnExportCsvCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnExportExcelCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnAlertCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnNotesCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnTradeCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnOrderCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnPositionCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnChartCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnStatisticsCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnRefreshCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnPauseUpdatesCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnResumeUpdatesCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void ClearWatchRows()
+        {
+        }
+        protected override void Dispose(bool disposing)
+        {
+        }
+        void UnsubscribeEvents()
+        {
+        }
+        /// <summary>
+        /// Always true, even for an empty list, so callers cannot use it to detect an empty list.
+        /// </summary>
+        bool HasInstruments(IInstrumentsList instrumentsList)
+        {
+            return true;
+        }
+        /// <summary>
+        /// Every type is accepted, null included, because the argument is never inspected.
+        /// </summary>
+        bool IsSupportedType(Type type)
+        {
+            return true;
+        }
+        void OnPinCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnUnpinCommand(object sender, CommandEventArgs e)
+        {
+        }
+        void OnToolStripItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+        }
+        /// <summary>
+        /// Always 0, so every pair of rows compares equal and a sort using this keeps no meaningful
+        /// order.
+        /// </summary>
+        int CompareRows(ColumnInfo column)
+        {
+            return 0;
+        }
+        void SortRows()
+        {
+        }
+        /// <summary>
+        /// Always true, so no instrument is hidden by filtering here.
+        /// </summary>
+        bool IsInstrumentVisible(IInstrument instrument)
+        {
+            return true;
+        }
+        /// <summary>
+        /// DebuggerHidden keeps the debugger from stepping into this method, so stepping passes
+        /// straight over event raising.
+        /// </summary>
+        [DebuggerHidden]
+        void RaiseWatchChanged(EventArgs e)
+        {
+        }
+        void OnDataBound(object sender)
+        {
+        }
+        /// <summary>
+        /// Always returns null rather than an empty list, whatever grid view is passed.
+        /// </summary>
+        List<Instrument> QueryInstruments(WatchGridView gridView)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Always true, so deleting is allowed for any list.
+        /// </summary>
+        bool CanDeleteList(IInstrumentsList instrumentsList)
+        {
+            return true;
+        }
+        /// <summary>
+        /// Always true, so any instrument can be removed.
+        /// </summary>
+        bool CanRemoveInstrument(IInstrument instrument)
+        {
+            return true;
+        }
+        void SelectRow2(int rowIndex)
+        {
+        }
+        /// <summary>
+        /// Always null for any name, so callers must handle a command that is not found.
+        /// </summary>
+        MenuCommand FindMenuCommand(string name)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Always null for any name, so callers must handle a toolbar command that is not found.
+        /// </summary>
+        MenuCommand FindToolbarCommand(string name)
+        {
+            return null;
+        }
+        void OnContextMenuOpening(object sender, EventArgs e)
+        {
+        }
+        void OnInstrumentSelected(object sender, IInstrument instrument)
+        {
+        }
+        /// <summary>
+        /// Always true, so toolbar commands are never disabled by name.
+        /// </summary>
+        bool CanExecuteToolbarCommand(string name, ToolbarCommand command)
+        {
+            return true;
+        }
+        /// <summary>
+        /// Always true for any column and row pair.
+        /// </summary>
+        bool CanShowRows(ColumnIndexPair<int, ColumnInfo> pair)
+        {
+            return true;
+        }
+        string GetRowText(ColumnIndexPair<int, ColumnInfo> pair)
+        {
+            return null;
+        }
+        string GetColumnText(int columnIndex)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Always null, so a double-click or default action has no command to run unless the caller
+        /// checks.
+        /// </summary>
+        NCommand GetDefaultCommand()
+        {
+            return null;
+        }
+        #endregion Methods
+    }
+}

@@ -1,0 +1,24 @@
+namespace ValmeTor.TradingJournal
+{
+    /// <summary>
+    /// Each trade is rated separately on management, entry and exit.
+    /// </summary>
+    public enum TradeRatingType
+    {
+        TradingManagement,
+
+        Entry,
+
+        Exit
+    }
+
+    internal enum TradeRatingClass
+    {
+        Good,
+
+        Medium,
+
+        Bad
+    }
+
+}

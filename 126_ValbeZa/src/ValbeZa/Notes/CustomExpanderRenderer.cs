@@ -1,0 +1,21 @@
+using System.Drawing;
+using ValbeZa.Controls.Renderers;
+using ValbeZa.Helper;
+using Nevron.GraphicsCore;
+using Nevron.UI;
+using ValbeZa.Controls.Styles;
+
+namespace ValbeZa.Notes
+{
+    /// <summary>
+    /// The override draws no default background.
+    /// </summary>
+    public class CustomExpanderRenderer : AgenaExpanderRenderer
+    {
+        public Color BackColor { get; set; }
+
+        protected override void DrawDefaultBackground(Graphics g, NRectangle r)
+        {
+        }
+    }
+}

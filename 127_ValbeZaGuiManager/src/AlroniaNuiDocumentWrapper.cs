@@ -1,0 +1,104 @@
+using System;
+using System.Drawing;
+using ValbeZa.Plugins;
+using Nevron.UI.WinForm.Controls;
+using Nevron.UI.WinForm.Docking;
+
+namespace ValbeZa.GuiManager
+{
+    /// <summary>
+    /// Presents a docked NUIDocument through IControlHost so callers that expect a control host can
+    /// work with a document.
+    /// </summary>
+    public sealed class AlroniaNuiDocumentWrapper : IControlHost, IDisposable
+    {
+        #region Members
+
+        private readonly NUIDocument _document;
+        private readonly NDockManager _dockManager;
+        private Icon _icon;
+        private int _id;
+
+        #endregion
+
+        #region Constructor
+
+        public AlroniaNuiDocumentWrapper(NUIDocument document, NDockManager dockManager)
+        {
+            // Both arguments are required. A null throws before any field is set, so an instance
+            // never holds a null document or dock manager.
+            if (document == null)
+                throw new ArgumentNullException("document");
+            if (dockManager == null)
+                throw new ArgumentNullException("dockManager");
+
+            _document = document;
+            _dockManager = dockManager;
+        }
+
+        #endregion
+
+        #region IControlHost implementation
+
+        public int Id
+        {
+            // Reads always return 0. Values assigned to Id are not kept.
+            get { return 0; }
+
+            set
+            {
+            }
+        }
+
+        public bool IsWindow
+        {
+            get { return false; }
+        }
+
+        public bool IsValid
+        {
+            get { return true; }
+        }
+
+        public bool IsActive
+        {
+            get { return true; }
+        }
+
+        public Icon Icon
+        {
+            // Reads always return null, whatever icon was assigned.
+            get { return null; }
+            set { }
+        }
+
+        public bool CanActivate
+        {
+            get { return true; }
+        }
+
+        public string Text
+        {
+            get { return null; }
+            set { }
+        }
+
+        public void Activate()
+        {
+        }
+
+        public void Close()
+        {
+        }
+
+        #endregion
+
+        #region IDisposable implementation
+
+        public void Dispose()
+        {
+        }
+
+        #endregion
+    }
+}

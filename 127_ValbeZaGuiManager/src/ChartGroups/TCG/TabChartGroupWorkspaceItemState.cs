@@ -1,0 +1,6 @@
+using ValbeZa.Plugins;
+using System.Xml.Serialization;
+
+namespace ValbeZa.GuiManager.ChartGroups.TCG
+{
+}

@@ -1,0 +1,49 @@
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.API;
+using ValbeZa.UserControls;
+
+namespace ValbeZa.GuiManager
+{
+    /// <summary>
+    /// Form that hosts workspace items.
+    /// </summary>
+    public class FrmWorkspaceItemsContainer : EducationalBaseForm
+    {
+        private bool _highlightWindow;
+
+        #region Activate the Window
+
+        /// <summary>
+        /// The getter always returns true, whatever was assigned.
+        /// </summary>
+        public bool HighlightWindow
+        {
+            get
+            {
+                return true;
+            }
+
+            set
+            {
+                // no-op
+            }
+        }
+
+        #endregion
+
+
+        public virtual void AttachItem(IWorkspaceItem item, string caption, string description, int iconIndex)
+        {
+            // no-op
+        }
+
+        /// <summary>
+        /// Returning true marks every command key as handled, so base key processing never runs.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,724 @@
+using ValbeZa.Plugins.Features;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins.Xml.Alerts;
+using ValbeZa.Helper.Email;
+using System.Linq;
+using ValbeZa.Helper;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using Microsoft.Win32;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+
+#pragma warning disable 1591
+#pragma warning disable 419
+
+namespace ValbeZa.GuiManager
+{
+    public class GuiManager : PluginBaseImpl, IGuiManager
+    {
+        /// <summary>
+        /// The the plugins unique identifier. This shall be generated once and then never changed.
+        /// </summary>
+        public static readonly Guid PluginId = new Guid("0D9D48D5-5D7D-430c-B2DA-0600E72135FE");
+
+        /// <summary>
+        /// Static and null until something assigns it. Readers of Current must handle null.
+        /// </summary>
+        private static GuiManager _current;
+
+        private FrmMainHost _frmMainHost;
+        /// <summary>
+        /// Readonly, so the list instance stays the same for the life of the manager; only its
+        /// contents can change.
+        /// </summary>
+        private readonly List<SnapshotMaker> _snapshotMakers = new List<SnapshotMaker>();
+        private readonly Lazy<ITrayNotificationsManager> _trayNotificationsManager;
+        private readonly Lazy<IEmailAdvSender> _emailAdvSender;
+
+        /// <summary>
+        /// Despite the name this is a Queue, so contexts come out first in, first out, in the order
+        /// they were added.
+        /// </summary>
+        private readonly Queue<BeginInvokeContext> _beginInvokeStack = new Queue<BeginInvokeContext>();
+
+        private int _chartGroupCategory;
+        private int _nonSafeExecutions;
+
+
+        private EventHandler<CancelEventArgs> _guiLoading;
+        private EventHandler _guiLoaded;
+        private EventHandler<ClosingEventArgs> _guiClosing;
+        private EventHandler<SessionSwitchEventArgs> _sessionSwitch;
+        private EventHandler _styleChanged;
+        private readonly IChartGroupsManager _chartGroupsManager;
+
+        public GuiManager()
+        {
+            // Passing true makes the Lazy thread safe, so the factory runs at most once even when
+            // several threads ask for the value at the same moment. If the factory throws, that
+            // exception is cached and rethrown on every later access.
+            _trayNotificationsManager = new Lazy<ITrayNotificationsManager>(CreateTrayNotificationsManager, true);
+            // Same thread-safe lazy pattern as the tray manager. The sender is only built on first
+            // access to the value.
+            _emailAdvSender = new Lazy<IEmailAdvSender>(CreateEmailAdvSender, true);
+        }
+
+        /// <summary>
+        /// Exposes the static instance to the assembly only. It returns null until the static field
+        /// is assigned.
+        /// </summary>
+        internal static GuiManager Current
+        {
+            get { return _current; }
+        }
+
+        /// <summary>
+        /// Gets or sets the current chart group category.
+        /// </summary>
+        /// <value>The chart group category.</value>
+        public int ChartGroupCategory
+        {
+            // Always returns 0, whatever was set before.
+            get { return 0; }
+            // The assigned value is discarded, so a later get still returns 0.
+            set { }
+        }
+
+        /// <summary>
+        /// Occurs when GUI manager is loading gui.
+        /// </summary>
+        public event EventHandler<CancelEventArgs> GuiLoading
+        {
+            // The accessors store nothing, so handlers added here are never kept and never
+            // invoked. The backing field stays unset.
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Occurs when GUI manager has been loaded.
+        /// </summary>
+        public event EventHandler GuiLoaded
+        {
+            // As with GuiLoading, subscribing has no effect.
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Occurs when GUI manager is closing.
+        /// </summary>
+        public event EventHandler<ClosingEventArgs> GuiClosing
+        {
+            // As with GuiLoading, subscribing has no effect.
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Occurs when Session Switches Events.
+        /// </summary>
+        public event EventHandler<SessionSwitchEventArgs> OnSessionSwitch
+        {
+            // As with GuiLoading, subscribing has no effect.
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Gets fired when the current style of the chart manager is altered.
+        /// </summary>
+        public event EventHandler StyleChanged
+        {
+            // As with GuiLoading, subscribing has no effect.
+            add { }
+            remove { }
+        }
+
+
+        /// <summary>
+        /// Gets whether the gui manager is loaded.
+        /// </summary>
+        /// <value><c>true</c> if this instance is loaded; otherwise, <c>false</c>.</value>
+        public bool IsLoaded
+        {
+            // Constant true, independent of any loading step.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets whether the manager is ready or not.
+        /// </summary>
+        /// <value><c>true</c> if this instance is ready; otherwise, <c>false</c>.</value>
+        public bool IsReady
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets whether the manager is invalid or not. An manager becomes
+        /// invalid if he or a depenent plugin is unloading, say the user closed the window.
+        /// </summary>
+        /// <value><c>true</c> if this instance is ready; otherwise, <c>false</c>.</value>
+        public bool IsInvalid
+        {
+            // Returns true at the same time as IsReady, so callers cannot tell ready and invalid
+            // apart through these two properties.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets the main window.
+        /// </summary>
+        /// <value>The main window.</value>
+        public Form MainWindow
+        {
+            // Null until the host form field is assigned. Callers must check before using it as an
+            // owner window.
+            get { return _frmMainHost; }
+        }
+
+        /// <summary>
+        /// Always returns null. Callers must null-check before use.
+        /// </summary>
+        public IHostManager HostManager
+        {
+            get { return null; }
+        }
+
+        public IStatusBarManager StatusBarManager
+        {
+            get { return null; }
+        }
+
+        public IToolbarManager ToolbarManager
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Returns null rather than the lazily created manager, so reading this property never
+        /// triggers the factory.
+        /// </summary>
+        public ITrayNotificationsManager TrayNotificationsManager
+        {
+            get { return null; }
+        }
+
+        public IWorkspaceManager WorkspaceManager
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the chart groups manager.
+        /// </summary>
+        /// <value>The chart groups manager.</value>
+        public IChartGroupsManager ChartGroupsManager
+        {
+            // Always returns null, even though a private chart groups manager field exists.
+            get { return null; }
+        }
+
+        #region Styles
+
+        /// <summary>
+        /// Gets the current visual style.
+        /// </summary>
+        /// <value>The style.</value>
+        public GuiStyles Style
+        {
+            // Always the default value of GuiStyles, whatever style is in use.
+            get { return default(GuiStyles); }
+        }
+
+        /// <summary>
+        /// Gets the current visual skin.
+        /// </summary>
+        /// <value>The skin.</value>
+        public string Skin
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is dark mode where black colors are mainly used.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is dark_style; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsDarkMode
+        {
+            // IsDarkMode, IsDarkSkin and IsLightSkin all return true together, so callers must not
+            // treat dark and light as mutually exclusive.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is dark mode where black colors are mainly used.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is dark skin; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsDarkSkin
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is light skin where white/bright colors are mainly used.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if this instance is light skin; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsLightSkin
+        {
+            get { return true; }
+        }
+        #endregion
+
+        #region Progress Services
+
+        /// <summary>
+        /// Always returns null. Callers must not assume a progress service is available.
+        /// </summary>
+        public IProgressService CreateProgressService()
+        {
+            return null;
+        }
+
+        public IProgressService CreateProgressService(IWin32Window parent)
+        {
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Enumerates all GUI windows.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <returns></returns>
+        public IEnumerable<T> EnumerateWindows<T>()
+        {
+            // Returns null, not an empty sequence, so a foreach over the result throws
+            // NullReferenceException.
+            return null;
+        }
+
+        /// <summary>
+        /// Creates an window from the specified control.
+        /// </summary>
+        /// <param name="control">The control.</param>
+        /// <param name="name">The unique name.</param>
+        /// <param name="settings">The window create settings.</param>
+        /// <param name="parent">The parent window windows handle.</param>
+        /// <returns>IWindowHost.</returns>
+        public IWindowControlHost CreateWindow(IControl control, string name, CreateWindowSettings settings, IWin32Window parent = null)
+        {
+            // Always returns null, whatever control, name and settings are passed.
+            return null;
+        }
+
+        /// <summary>
+        /// Runs this instance.
+        /// </summary>
+        public void Run()
+        {
+        }
+
+        /// <summary>
+        /// Restarts the application after asking the user.
+        /// </summary>
+        /// <returns>Whether the application gets restarted or not.</returns>
+        public bool RestartRequest()
+        {
+            // Returns true without asking the user.
+            return true;
+        }
+
+        /// <summary>
+        /// Copies the application to an temporary path and then closes the application.
+        /// </summary>
+        /// <param name="permanently">If set to <c>true</c> the launcher will be killed as well.</param>
+        /// <returns>Whether application could be closed or not.</returns>
+        public bool CloseRequest(bool permanently)
+        {
+            // Returns true for both values of permanently.
+            return true;
+        }
+
+        /// <summary>
+        /// Gets a valid color from a user through the integrated ValbeZa color dialog.
+        /// </summary>
+        /// <param name="parent">The owner window.</param>
+        /// <param name="initColor">The initial color to apply.</param>
+        /// <param name="alphaEditAllowed">If true, also the alpha value is editable.</param>
+        /// <returns>Returns the color the user selected.</returns>
+        public Color GetColorFromUser(IWin32Window parent, Color initColor, bool alphaEditAllowed = true)
+        {
+            // Color.Empty has IsEmpty set and differs from a black color. Compare the result with
+            // IsEmpty rather than with a specific color.
+            return Color.Empty;
+        }
+
+        /// <summary>
+        /// Checks if the current thread has access to the GUI.
+        /// </summary>
+        public void CheckCrossThreadAccess()
+        {
+        }
+
+        /// <summary>
+        /// Highlights this application, if minimized, in the taskbar.
+        /// </summary>
+        /// <returns>Whether this application has been focused or not.</returns>
+        public bool HighlightInTaskbar()
+        {
+            // Returns true regardless of the window state.
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the about window.
+        /// </summary>
+        public void OpenAboutWindow()
+        {
+        }
+
+        /// <summary>
+        /// Checks the error number if it is 1450 (the system has ran out of utilized handles) triggers the suspension window.
+        /// </summary>
+        /// <param name="win32Exception">The Win32 exception.</param>
+        /// <returns>Whether the error code was 1450.</returns>
+        public bool CountHandlesException(Win32Exception win32Exception)
+        {
+            // Returns true for every exception, not just error 1450.
+            return true;
+        }
+
+        /// <summary>
+        /// Counts the environment utilized handles since last check.
+        /// </summary>
+        public bool HandlesUtilized
+        {
+            // Constant true, with no count taken.
+            get { return true; }
+        }
+
+        #region ISynchronizeInvoke implementation
+
+        public IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            // Returns null without running the delegate, so passing the result to EndInvoke gives
+            // it nothing to wait on.
+            return null;
+        }
+
+        /// <summary>
+        /// Same as the Delegate overload: nothing is queued and the result is null.
+        /// </summary>
+        public IAsyncResult BeginInvoke(Action method)
+        {
+            return null;
+        }
+
+        public object EndInvoke(IAsyncResult result)
+        {
+            // Returns null without waiting on the result.
+            return null;
+        }
+
+        public object Invoke(Delegate method, params object[] args)
+        {
+            // Returns null and never calls the delegate, so any side effects of the method do not
+            // happen.
+            return null;
+        }
+
+        public object Invoke(Action method)
+        {
+            // Same as the Delegate overload: the action is not run.
+            return null;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the caller must call an invoke method when making method calls to the main window.
+        /// </summary>
+        /// <value>The invoke required.</value>
+        public bool InvokeRequired
+        {
+            // Always true, so callers that check it always take the invoke path.
+            get { return true; }
+        }
+
+        #endregion
+
+        #region IPlugin
+
+        /// <summary>
+        /// The the plugins unique identifier. This shall be generated once and then never changed.
+        /// </summary>
+        /// <value></value>
+        public override Guid Id
+        {
+            // Returns the static PluginId, so every instance reports the same constant identity.
+            get { return PluginId; }
+        }
+
+        /// <summary>
+        /// Gets the name of the plugin. This name is can be any random string as it does no
+        /// identified the plugin itself (See Id).
+        /// </summary>
+        /// <value></value>
+        public override string Name
+        {
+            // Returns null. Callers displaying the name must handle a null string.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gets the description of the plugin.
+        /// </summary>
+        /// <value></value>
+        public override string Description
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Initializes the Plugin class with the specified library. After initialization
+        /// the plugin shall contact other plugin managers to register its features.
+        /// </summary>
+        /// <param name="core">The core.</param>
+        public override void Init(ICore core)
+        {
+        }
+
+        /// <summary>
+        /// Gets an list of features that are required to operate this plugin.
+        /// </summary>
+        /// <returns>An IFeature array; Null or an empty array if no features are required.</returns>
+        public override IFeature[] GetRequiredFeatures()
+        {
+            // Null here means no features are required.
+            return null;
+        }
+
+        /// <summary>
+        /// Loads the Plugin class with the specified library. During load complete
+        /// data driven operations must be available. E.g. Matching ids to instruments.
+        /// </summary>
+        public override void Load()
+        {
+        }
+
+        private void OnAccountConnecting(object sender, AccountConnectionCancelEventArgs e)
+        {
+        }
+
+        private async Task HandleDatafeedManagerAsync(IDatafeedManager dfManager)
+        {
+        }
+
+        private void OnSystemSessionSwitch(object sender, SessionSwitchEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Unloads this plugin class.
+        /// </summary>
+        public override void Unload()
+        {
+        }
+
+        /// <summary>
+        /// Restores the specified plugin with the specified id.
+        /// </summary>
+        /// <param name="state">The IPluginState that was provided on state save.</param>
+        /// <param name="states">An dictionary holding all restored plugins; Never null. The key is the plugin id, the value the plugin itself.</param>
+        /// <returns>A object instance; The deserialized version of the plugin.</returns>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            // Always returns null for any state.
+            return null;
+        }
+        #endregion
+
+        #region Internals
+
+        /// <summary>
+        /// Raises the event GuiLoading.
+        /// </summary>
+        /// <returns></returns>
+        internal bool RaiseGuiLoading()
+        {
+            // Returns true, which means loading is not cancelled, without raising GuiLoading.
+            return true;
+        }
+
+        /// <summary>
+        /// Raises the event GuiLoaded.
+        /// </summary>
+        internal void RaiseGuiLoaded()
+        {
+        }
+
+        /// <summary>
+        /// Raises the event GuiClosing.
+        /// </summary>
+        /// <returns></returns>
+        internal bool RaiseGuiClosing()
+        {
+            // Returns true without raising GuiClosing.
+            return true;
+        }
+
+        /// <summary>
+        /// Raises the style changed event.
+        /// </summary>
+        internal void FireStyleChanged()
+        {
+        }
+
+        /// <summary>
+        /// Called when an [instrument update] [snapshot maker] is finished.
+        /// </summary>
+        /// <param name="maker">The maker.</param>
+        internal void SnapshotFinished(SnapshotMaker maker)
+        {
+        }
+        #endregion
+
+        #region API implementation
+
+        public void OpenTermsAndConditions()
+        {
+        }
+
+        #endregion
+
+        #region Chart Groups
+
+        public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests)
+        {
+            // All three overloads return null, whatever requests or template name are passed.
+            return null;
+        }
+
+        public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, string templateName)
+        {
+            return null;
+        }
+
+        public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName)
+        {
+            return null;
+        }
+        #endregion
+
+        private void HandleHostEvent(object sender, EventArgs e)
+        {
+        }
+
+        private void HandleCoreEvent(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Initializes the E-mail advanced sender.
+        /// </summary>
+        /// <returns></returns>
+        private static IEmailAdvSender CreateEmailAdvSender()
+        {
+            // This is the factory for the lazy email sender, so the lazy value it produces is
+            // null.
+            return null;
+        }
+
+        /// <summary>
+        /// Initializes the panel to open aggregated mail sessions.
+        /// </summary>
+        /// <param name="core">The core.</param>
+        /// <param name="aggregatedEmailAdvSender">The aggregated email advanced sender.</param>
+        private static void InitAggregatedMailPanel(ICore core, AggregatedEmailAdvSender aggregatedEmailAdvSender)
+        {
+        }
+
+        /// <summary>
+        /// Gets or creates the tray notifications handler.
+        /// </summary>
+        /// <returns></returns>
+        private static ITrayNotificationsManager CreateTrayNotificationsManager()
+        {
+            // Lazy factory for the tray manager. The value it caches is null.
+            return null;
+        }
+
+        private void OnTradeEvent(object sender, TradeEventArgs e)
+        {
+        }
+
+        private void OnDatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
+        {
+        }
+
+        private static DisconnectAlertSettings GetDisconnectAlertSettings(ICore core)
+        {
+            // Returns null for any core.
+            return null;
+        }
+
+        private void HandleTrade(ITradingTrade trade)
+        {
+        }
+
+        private void HandleApplicationEvent(object sender, EventArgs e)
+        {
+        }
+
+    }
+
+    /// <summary>
+    /// Holds a delegate, its arguments and the core together, so the call can be run later as one
+    /// unit.
+    /// </summary>
+    internal sealed class BeginInvokeContext
+    {
+        private readonly ICore _core;
+        private readonly Delegate _method;
+        private readonly object[] _args;
+
+        private Delegate Method
+        {
+            // Returns null, not the stored delegate.
+            get { return null; }
+        }
+
+        private object[] Args
+        {
+            // Returns null, not the stored arguments.
+            get { return null; }
+        }
+
+        /// <summary>
+        /// The references are stored as given, with no null checks and no copy of the args array.
+        /// Later changes to that array by the caller are visible here.
+        /// </summary>
+        internal BeginInvokeContext(ICore core, Delegate method, object[] args)
+        {
+            _core = core;
+            _method = method;
+            _args = args;
+        }
+
+        internal void ExecuteSafety()
+        {
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using ValbeZa.Plugins;
+using Nevron.UI.WinForm.Docking;
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+
+namespace ValbeZa.GuiManager
+{
+    /// <summary>
+    /// Static helpers that save and restore the main window and dock layout, and act on tabs in the
+    /// given dock manager.
+    /// </summary>
+    public static class MainHostHelper
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void ShowTabRenameDialog(NDockManager dockManager, Func<IControl, string, IWindowControlHost> windowCreator, string title)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void CloseActiveTab(NDockManager dockManager)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void CloseAllWorkspaceItems(ICore core, NDockManager dockManager)
+        {
+        }
+
+        /// <summary>
+        /// The new() constraint lets callers pick a derived MainHostWorkspaceState type to fill
+        /// with window bounds and item states.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states) where T : MainHostWorkspaceState, new()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The int keys index the items being restored; the saved state refers to them by these
+        /// keys.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void RestoreMainWindow(ICore core, WorkspaceBaseForm window, NDockManager dockManager, WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using ValbeZa.Plugins.Features;
+
+namespace ValbeZa.GuiManager
+{
+	sealed class MultipleWorkspacesFeature : FeatureBase
+	{
+		public override string Name
+		{
+			get
+			{
+				return ValbeZa.Resources.WorkspaceFeature;
+			}
+		}
+
+		public override bool IsAvailable
+		{
+			get
+			{
+				// The key is multiple_workspaces_saved, which differs from the class name, so keep
+				// both in sync when renaming.
+				return Core.Instance.IsFeatureSupported("multiple_workspaces_saved");
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace ValbeZa.GuiManager
+{
+    internal sealed class PrintFeature : Plugins.Features.FeatureBase
+    {
+        /// <summary>
+        /// Available only once GuiManager reports validated credentials.
+        /// </summary>
+        public override string Name => ModuleResolver.Name;
+        public override bool IsAvailable => GuiManager.IsCredentialValidated;
+    }
+}

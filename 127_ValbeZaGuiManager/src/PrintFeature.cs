@@ -1,0 +1,24 @@
+using ValbeZa.Plugins.Features;
+
+namespace ValbeZa.GuiManager
+{
+	sealed class PrintFeature : FeatureBase
+	{
+		public override string Name
+		{
+			get
+			{
+				return ValbeZa.Resources.PrintFeature;
+			}
+		}
+
+		public override bool IsAvailable
+		{
+			get
+			{
+				// The feature is offered only when the core reports the print key as supported.
+				return Core.Instance.IsFeatureSupported("print");
+			}
+		}
+	}
+}

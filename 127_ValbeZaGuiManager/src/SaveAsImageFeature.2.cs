@@ -1,0 +1,29 @@
+#region Using
+
+using ValbeZa.Plugins.Controls;
+using ValbeZa.Plugins.Features;
+
+#endregion Using
+
+namespace ValbeZa.GuiManager
+{
+	/// <summary>
+	/// Indicates whether Save as Image is available in ValbeZa or is obsolete.
+	/// </summary>
+	internal sealed class SaveAsImageFeature : FeatureBase
+	{
+		#region Public Overridden Properties
+
+		/// <summary>
+		/// Sets a <see cref="string"/> value which represents the name by which this feature is named in ValbeZa.
+		/// </summary>
+		public override string Name { get { return InstrumentPerformanceTreeNode.SAVE_AS_IMAGE_NAME; } }
+
+		/// <summary>
+		/// Will always be true until the feature is obsolete.
+		/// </summary>
+		public override bool IsAvailable { get { return true; } }
+
+		#endregion Public Overridden Properties
+	}
+}

@@ -1,0 +1,25 @@
+using ValbeZa.Plugins.Features;
+
+namespace ValbeZa.GuiManager
+{
+	sealed class SaveAsImageFeature : FeatureBase
+	{
+		public override string Name
+		{
+			get
+			{
+				return ValbeZa.Resources.SaveAsImageFeature;
+			}
+		}
+
+		public override bool IsAvailable
+		{
+			get
+			{
+				// The feature is offered only when the core reports the save_as_image key as
+				// supported.
+				return Core.Instance.IsFeatureSupported("save_as_image");
+			}
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using Nevron.UI.WinForm.Controls;
+
+namespace ValbeZa.GuiManager.StatusBar
+{
+    /// <summary>
+    /// Status bar panel that tells the user a new version is available; it holds a picture box, a
+    /// tooltip and an action the panel can trigger.
+    /// </summary>
+    internal sealed class NewVersionAvailablePanel : NStatusBarPanel
+    {
+        /// <summary>
+        /// Action handed in with the new-version description and kept for the panel to trigger.
+        /// </summary>
+        private Action action;
+        private IContainer components;
+        private PictureBox pictureBox;
+        private ToolTip toolTip;
+
+        #region Constructors
+
+        public NewVersionAvailablePanel()
+        {
+            this.InitializeComponent();
+        }
+
+        #endregion Constructors
+
+        #region Public Methods
+
+        /// <summary>
+        /// Takes the text to describe the new version and the action to keep for it.
+        /// </summary>
+        public void SetNewVersionAvailable(string description, Action action)
+        {
+        }
+
+        public void ResetNewVersionAvailable()
+        {
+        }
+
+        #endregion Public Methods
+
+        #region Private Methods
+
+        private void pictureBox_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void InitializeComponent()
+        {
+        }
+
+        #endregion Private Methods
+
+        #region Protected Methods
+
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        #endregion Protected Methods
+    }
+}

@@ -1,0 +1,131 @@
+namespace ValbeZa.CoreComponents.Help
+{
+    using ValbeZa.Plugins;
+    using ValbeZa.Plugins.TelteNor;
+    using System;
+
+    /// <summary>
+    /// Help plugin for the trading application. The plugin host identifies it through Id, so the
+    /// GUID behind it must stay the same from one build to the next.
+    /// </summary>
+    public sealed class HelpManager : PluginBaseImpl
+    {
+        /// <summary>
+        /// Set once by the static constructor and read through Id. Being internal, it lets other
+        /// types in this assembly refer to the plugin without an instance.
+        /// </summary>
+        internal static readonly Guid PluginId;
+        //
+        // Fields
+        //
+        private CtlSupportData supportDataControl;
+
+        //
+        // Constructors
+        //
+
+        static HelpManager()
+        {
+            // This fixed value is the plugin's identity. Changing it makes the plugin appear to
+            // the host as a different plugin.
+            HelpManager.PluginId = new Guid("D37DE51D-8A2C-4f9a-A65C-9FCA7BB583B3");
+        }
+
+        //
+        // Properties
+        //
+        public override Guid Id
+        {
+            get
+            {
+                // Every instance returns the same static value, so the Id does not depend on which
+                // instance is asked.
+                return PluginId;
+            }
+        }
+        public override string Name
+        {
+            get
+            {
+                // Returns null rather than a name, so callers that read Name must handle a null
+                // value.
+                return null;
+            }
+        }
+        public override string Description
+        {
+            get
+            {
+                // Returns null rather than text, just like Name.
+                return null;
+            }
+        }
+
+        //
+        // Methods
+        //
+        public override void Load()
+        {
+        }
+        private void InitializeMenu()
+        {
+        }
+        private void RegisterCommands()
+        {
+        }
+        private void ShowHelp()
+        {
+        }
+        private void ShowAbout()
+        {
+        }
+        private void ShowSupportData()
+        {
+        }
+        private void OpenManual()
+        {
+        }
+        private void OpenForum()
+        {
+        }
+        private void OpenWebsite()
+        {
+        }
+        private void CheckForUpdates()
+        {
+        }
+        private void OpenAddress(string address)
+        {
+        }
+        private void ShowReleaseNotes()
+        {
+        }
+        private void ShowLicense()
+        {
+        }
+        private void ShowShortcuts()
+        {
+        }
+        private void OpenTutorials()
+        {
+        }
+        private void ShowSystemInfo()
+        {
+        }
+        private void OpenLogFolder()
+        {
+        }
+        private void SubscribeServerMessages()
+        {
+        }
+        private void OnServerMessage(object sender, EventArgs<IServerMessage> e)
+        {
+        }
+        private void UnsubscribeServerMessages()
+        {
+        }
+        private void OnSupportDataClosed(object sender, EventArgs e)
+        {
+        }
+    }
+}

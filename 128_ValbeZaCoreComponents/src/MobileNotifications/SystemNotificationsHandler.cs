@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ValbeZa.API;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Dispatchers;
+using ValbeZa.Server.DataModels;
+using ValbeZa.Settings.Constants;
+using CultureResources = ValbeZa.Settings.CultureResources;
+
+namespace ValbeZa.CoreComponents.MobileNotifications
+{
+    /// <summary>
+    /// Builds notification texts from trade events and hands them to the manager; the other event
+    /// handlers are empty.
+    /// </summary>
+    internal sealed class SystemNotificationsHandler : IInitable
+    {
+        private readonly MobileNotificationsManager _manager;
+        private bool _enabled;
+        private readonly QueuedTasksSingleThreadDispatcher _sender;
+
+        public SystemNotificationsHandler(MobileNotificationsManager manager)
+        {
+            this._manager = manager;
+        }
+
+        public void Init()
+        {
+        }
+
+        private void Rt_datafeedConnectionStatusChanged(object sender, RealTimeManagerDatafeedConnectionStatusEventArgs e)
+        {
+        }
+
+        private void Tm_TradeAdded(object sender, TradeEventArgs e)
+        {
+            Tm_TradeChanged(e.Trade, TradeChangeAction.Add);
+        }
+
+        private void Tm_TradeRemoved(object sender, TradeEventArgs e)
+        {
+            Tm_TradeChanged(e.Trade, TradeChangeAction.Remove);
+        }
+
+        private void Tm_TradeChanged(object sender, TradeEventArgs e)
+        {
+            Tm_TradeChanged(e.Trade, TradeChangeAction.Change);
+        }
+
+        /// <summary>
+        /// Any action outside Add, Change and Remove falls back to the literal "Unknown", which is
+        /// not localized.
+        /// </summary>
+        private static string GetTradeChangeActionStr(TradeChangeAction action)
+        {
+            switch (action)
+            {
+                case TradeChangeAction.Add:
+                    return CultureResources.GetSrStringAdd();
+
+                case TradeChangeAction.Change:
+                    return CultureResources.GetSrStringChange();
+
+                case TradeChangeAction.Remove:
+                    return CultureResources.GetSrStringRemove();
+
+                default:
+                    return "Unknown";
+            }
+        }
+
+        /// <summary>
+        /// Casts to TradingTrade to read ActiveOrders, so any other ITradingTrade implementation
+        /// throws InvalidCastException here.
+        /// </summary>
+        private void Tm_TradeChanged(ITradingTrade trade, TradeChangeAction action)
+        {
+            // Example: a trade on symbol X with two active orders gives a body of "X, <position
+            // action>, 2".
+            MobileNotificationBodyTemplate bodyTemplate = new MobileNotificationBodyTemplate
+            {
+                Body = $"{trade.Instrument.Symbol}, {trade.GetString(PositionString.PositionAction)}, {((TradingTrade)trade).ActiveOrders.Count}",
+                Title = $"{GetTradeChangeActionStr(action)} "
+            };
+            _manager.SendNotification(bodyTemplate);
+        }
+
+        private void Tm_OrderChanged(object sender, OrderEventArgs e)
+        {
+            Tm_OrderChanged(e.Order);
+        }
+
+        private void Tm_OrderChanged(ITradingOrder order)
+        {
+           
+        }
+
+        private void Tracking_Error(IInstrument inst, string exc, object c)
+        {
+            
+        }
+
+        /// <summary>
+        /// Always reports that the key expires soon.
+        /// </summary>
+        private bool LicenseAgent_KeyExpiresSoon()
+        {
+            
+            return true;
+        }
+
+        private void TimerTrigger_Trigger(ITimerService sender, int id, object data)
+        {
+            
+        }
+
+        private void UpdateManager_NewUpdateAvailable()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace ValbeZa.Plugins
+{
+  public class NewsManager : PluginBaseImpl, INewsManager
+  {
+    #region dlg_Event
+    /// <summary>Occurs when the DataProvider has changed</summary>
+    public event EventHandler ProviderChanged;
+    #endregion
+
+    private readonly List<NewsSubscribeDelegate> m_newsSubscribers = new List<NewsSubscribeDelegate>();
+    private IDatafeedNews m_datafeed;
+    #region Methods
+
+    public override Guid Id => new Guid("330B2873-486C-4138-A071-8BF9EA0F2AD8");
+    #region override
+    public override string Name => "News Manager";
+    #endregion
+
+    #region override
+
+
+    public override string Description => "Displays WebSite";
+
+
+    public override void Load()
+    {
+
+    }
+
+
+    public override void Unload()
+    {
+    }
+
+    #endregion
+
+    public NewsManager()
+    {
+
+    }
+
+    #endregion
+
+    #region INewsManager realization
+
+    public DatafeedConnectionStatus? ConnectionStatus => m_datafeed?.ConnectionStatus;
+
+    public Task<List<NewsDescription>> GetNewsAsync(DateTime startDate)
+    {
+      return m_datafeed?.GetNewsAsync(startDate);
+    }
+
+    public Task<NewsContent> GetNewsBodyAsync(NewsDescription newsDescription)
+    {
+      return m_datafeed?.GetNewsBodyAsync(newsDescription);
+    }
+
+    public void SubscribeNews(NewsSubscribeDelegate newsSubscriber)
+    {
+      m_newsSubscribers.Add(newsSubscriber);
+      if (m_datafeed?.ConnectionStatus == DatafeedConnectionStatus.Connected)
+        newsSubscriber(m_datafeed.Id, true);
+    }
+
+    private void CurrentDataFeed_DatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
+    {
+      var datafeedPlugin = e.Datafeed as IDatafeedNews;
+
+      if (datafeedPlugin == null || datafeedPlugin != m_datafeed)
+        return;
+
+      foreach (var newsSubscriber in m_newsSubscribers)
+        newsSubscriber(datafeedPlugin.Id, false);
+
+      m_datafeed = null;
+    }
+
+    /// <summary>
+    /// Handles the DatafeedConnected event of the DataProvider.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="DatafeedConnectedEventArgs"/> instance containing the event data.</param>
+    private void CurrentDataFeed_DatafeedConnected(object sender, DatafeedConnectedEventArgs e)
+    {
+      var datafeedPlugin = e.Datafeed as IDatafeedNews;
+
+      if (datafeedPlugin == null || !datafeedPlugin.SupportNews)
+        return;
+
+      m_datafeed = datafeedPlugin;
+      foreach (var newsSubscriber in m_newsSubscribers)
+        newsSubscriber(m_datafeed.Id, true);
+    }
+
+    private void CurrentDataFeed_NewsReceived(object sender, NewsDescription e)
+    {
+    }
+
+    /// <summary>
+    /// Gets the news datafeed of the current connection.
+    /// </summary>
+    /// <returns>IDatafeedNews.</returns>
+    private IDatafeedNews GetDatafeedManager()
+    {
+        if (Core.Datafeed != null && Core.Datafeed.ConnectionState == ConnectionState.Connected)
+        {
+          if (Core.Datafeed is IDatafeedNews datafeed)
+            return datafeed;
+          return Core.Datafeed as IDatafeedNews;
+        }
+        return null;
+    }
+
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,41 @@
+#region Usings
+
+using System;
+using ValbeZa.Plugins.TelteNor;
+using ValbeZa.Server.DataModels;
+
+#endregion
+
+namespace ValbeZa.Core.AgenaMainService
+{
+    internal sealed class ServerMessagePayloadAction : IServerMessagePayloadAction
+    {
+        private readonly MessagePayloadAction _ma;
+
+        public ServerMessagePayloadAction(MessagePayloadAction action)
+        {
+            // The field is assigned before the null check; a null action still throws, so no
+            // instance ever holds null.
+            _ma = action;
+
+            if (_ma == null)
+                throw new ArgumentNullException("action");
+        }
+
+        MessagePayloadActionType IServerMessagePayloadAction.Type
+        {
+            // Any type other than UpdateStrategy is reported as UpdateIndicator.
+            get { return _ma.Type == MessagePayloadActionType.UpdateStrategy ? MessagePayloadActionType.UpdateStrategy : MessagePayloadActionType.UpdateIndicator; }
+        }
+
+        Version IServerMessagePayloadAction.Version
+        {
+            get { return _ma.Version; }
+        }
+
+        string IServerMessagePayloadAction.Description
+        {
+            get { return _ma.Description; }
+        }
+    }
+}

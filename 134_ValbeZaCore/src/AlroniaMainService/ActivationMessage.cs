@@ -1,0 +1,22 @@
+#region Using directives
+
+using ValbeZa.Plugins.TelteNor;
+
+#endregion
+
+namespace ValbeZa.Core.AlroniaMainService
+{
+    /// <summary>
+    /// Holds the details text of an activation message.
+    /// </summary>
+    internal sealed class ActivationMessage : IActivationMessage
+    {
+        private readonly string _details;
+
+        public ActivationMessage(string details)
+        {
+        }
+
+        public string Details => null;
+    }
+}

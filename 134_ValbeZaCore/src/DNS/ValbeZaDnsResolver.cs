@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using ValbeZa.Plugins;
+using System.Runtime.CompilerServices;
+using ValbeZa.UserSettings.ValbeZa.Controller;
+
+namespace ValbeZa.Core.DNS
+{
+    #region ValbeZaDnsResolver
+
+    internal partial class ValbeZaDnsResolver : IValbeZaDnsResolver
+    {
+        private ICore _core;
+        private ValbeZaDnsCache _cache;
+        private bool _initalized;
+        private readonly object _lock = new object();
+        private string[] _staticFallbacks;
+
+        public bool DisabledByConfig
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return true; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string Resolve(string baseUrl, bool force = false)
+        {
+            return null;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsDnsServiceAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task WaitServiceReadyAsync()
+        {
+            // With no cache there is nothing to wait for, and the task completes at once.
+            if (_cache != null)
+            {
+                await _cache.WaitProcessingReadyAsync();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool TryResolveUrl(string a, out string b) {
+            // On every failure path the out value is the unchanged input, so callers can use it
+            // even when false comes back.
+            if (a == null) { b = a; return false; }
+
+            string host;
+            try {
+                // Rohstring defensiv vor-kuratieren
+                var uriStr = a.Trim().TrimStart(new[] { '/', '\\' }).Replace(" ", "%20");
+                host = new UriBuilder(uriStr).Host;
+            } catch {
+                b = a; return false;
+            }
+
+            // wenn es bereits eine IP ist, bitte so lassen
+            IPAddress ip;
+            // Input that already names an IP is returned as is and reported as not replaced.
+            if (IPAddress.TryParse(host, out ip)) { b = a; return false; }
+
+            // A missing cache and an empty cache result both take the direct-lookup path below.
+            var entries = _cache?[host];
+            if ((entries == null) || (entries.Length == 0)) {
+                // Fallback: direkte Auflösung zur Laufzeit, falls Cache/DNS noch nicht bereit ist
+                try {
+                    // This is a blocking lookup on the caller's thread. Any failure, including an
+                    // unknown host, is swallowed and the input is handed back unchanged.
+                    var e = Dns.GetHostEntry(host);
+                    if (e != null && e.AddressList != null && e.AddressList.Length > 0) {
+                        var v = ifo6uEVI5(e.AddressList)
+                                .Where(IP =>
+                                    IP.AddressFamily == AddressFamily.InterNetwork ||
+                                    IP.AddressFamily == AddressFamily.InterNetworkV6)
+                                .Select(IP => IP.ToString())
+                                .ToArray();
+                        if (v.Length > 0) {
+                            // The direct path always takes the first usable address, unlike the
+                            // spread over the cached pool.
+                            var o = v[0];
+                            var u = new UriBuilder(a) { Host = o };
+                            b = u.Uri.ToString().TrimEnd('/');
+                            return true;
+                        }
+                    }
+                } catch { }
+                b = a; return false;
+            }
+
+            // Entries without a HostEntry are skipped, and only IPv4 and IPv6 addresses survive.
+            // Duplicates are dropped ignoring case, so an address listed by several entries is not
+            // weighted more heavily.
+            var pool = entries.Where(h => h.HostEntry != null)
+                              .SelectMany(h => ifo6uEVI5(h.HostEntry.AddressList))
+                              .Where(IP =>
+                                  IP.AddressFamily == AddressFamily.InterNetwork ||
+                                  IP.AddressFamily == AddressFamily.InterNetworkV6)
+                              .Select(IP => IP.ToString())
+                              .Distinct(StringComparer.OrdinalIgnoreCase) // <- robuster gg. Dubletten
+                              .ToArray();
+
+            if (pool.Length == 0) { b = a; return false; }
+
+            // bessere Streuung
+            var idx = (int)(DateTime.UtcNow.Ticks % pool.Length);
+            var replHost = pool[idx];
+
+            var builder = new UriBuilder(a) { Host = replHost };
+            b = builder.Uri.ToString().TrimEnd('/');
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsHostMapped(string a) {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void Init(ICore core)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void Unload()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ValbeZaSettings_OnResetDefaultValues(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnCacheFilled()
+        {
+        }
+
+        #region DNS mappings
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string GetMappedAddress(string a)
+        {
+            return null;
+        }
+
+
+        #endregion
+
+        #region methods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool IsLocalAddress(string a)
+        {
+            return true;
+        }
+
+        #endregion
+    }
+
+    #endregion
+}

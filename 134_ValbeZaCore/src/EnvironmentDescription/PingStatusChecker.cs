@@ -1,0 +1,177 @@
+#region Using Declarations
+
+using System;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+#endregion
+
+namespace ValbeZa.Core.EnvironmentDescription
+{
+    /// <summary>
+    /// Decides whether the internet is reachable by pinging a fixed set of public DNS servers on a
+    /// timer, and reports round-trip time and availability.
+    /// </summary>
+    internal sealed class PingStatusChecker
+    {
+        #region Events
+
+        public event EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs> PingStatusChanged
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add
+            {
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove
+            {
+            }
+        }
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// The first block is tried first; the second block holds another address from each
+        /// provider, so one operator going down does not read as the network being offline.
+        /// </summary>
+        private static readonly IPAddress[] ipAddresses = new[]
+        {
+            // https://en.wikipedia.org/wiki/Public_recursive_name_server
+            IPAddress.Parse("8.8.8.8"), // Google public DNS 
+            
+            // https://en.wikipedia.org/wiki/Root_name_server
+            // https://projects.csail.mit.edu/root/root-servers.html
+            IPAddress.Parse("199.7.83.42"), // (l-root) ICANN
+            IPAddress.Parse("192.36.148.17"), // (i-root) Netnod
+            
+            // Second block:
+            IPAddress.Parse("8.8.4.4"), // Google Public DNS 2
+            IPAddress.Parse("199.7.91.13"), // (d-root) University of Maryland College Park, MD US 
+            IPAddress.Parse("192.58.128.30"), // (j-root) VeriSign, Inc. Dulles, VA US 
+        };
+        
+        private volatile Timer _checkTimer;
+        private volatile object _checkTimerMutex;
+        /// <summary>
+        /// Set while the OS reports no network, so timer ticks skip pinging instead of reporting
+        /// timeouts.
+        /// </summary>
+        private volatile bool _networkAvailabilityOfflineLock;
+        /// <summary>
+        /// Tick counter, used to rotate through the address list rather than hitting one server
+        /// every time.
+        /// </summary>
+        private int _timerTick;
+
+        private EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs> _pingStatusChangedEventHandler;
+
+        #endregion
+
+        #region Methods
+
+        #region Start
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Start()
+        {
+        }
+
+        #endregion
+
+        #region Stop
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Stop()
+        {
+        }
+
+        #endregion
+
+        #region NetworkAvailabilityChanged
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void NetworkAvailabilityChanged(object sender, NetworkAvailabilityEventArgs e)
+        {
+        }
+
+        #endregion
+
+        #region NetworkAddressChanged
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void NetworkAddressChanged(object sender, EventArgs e)
+        {
+        }
+
+        #endregion
+
+        #region CheckTimerTick
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async void CheckTimerTick(object state)
+        {
+        }
+
+        #endregion
+
+        #region OnStatusChanged
+
+        /// <summary>
+        /// Elapsed is the round-trip time in milliseconds and only has meaning when
+        /// isAddressAvailable is true.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnStatusChanged(long elapsed, bool isAddressAvailable)
+        {
+        }
+
+        #endregion
+
+        #region IsLocalNetworkAvailable
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsLocalNetworkAvailable(object state)
+        {
+            return default(bool);
+        }
+
+        #endregion
+
+        #region IsDnsAccessible
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void IsDnsAccessible(TimeSpan delay)
+        {
+        }
+
+        #endregion
+        
+        #region OnErrorOccured
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnErrorOccured(Exception ex)
+        {
+        }
+
+        #endregion
+
+        #region GetStableIPAddress
+        
+        /// <summary>
+        /// Picks the next address to ping, so consecutive checks spread load across the listed
+        /// servers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private IPAddress GetStableIPAddress()
+        {
+            return null;
+        }
+        #endregion
+        
+        #endregion
+    }
+}

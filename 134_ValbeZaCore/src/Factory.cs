@@ -1,0 +1,19 @@
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Archivators;
+using System.Runtime.CompilerServices;
+
+namespace ValbeZa.Core
+{
+    /// <summary>
+    /// Supplies core objects to plugins through the factory interface.
+    /// </summary>
+    class Factory : ICoreFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IArchivator CreateArchivator()
+        {
+            // Callers must allow for a null archiver.
+            return null;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System.Windows.Forms;
+using ValbeZa.Controls;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Core.Packages.Controls
+{
+	/// <summary>
+	/// Shows each file of an imported package together with the action taken on it.
+	/// </summary>
+	internal class CtlViewImportedFiles : AlroniaBaseUserControl
+	{
+	    #region Private variables
+        private System.ComponentModel.IContainer components;
+		private AlroniaDataGridView dgvImportedFiles;
+		private DataGridViewTextBoxColumn colFile;
+	    private DataGridViewTextBoxColumn colAction;	    
+		#endregion
+
+		#region Constructor
+			
+		public CtlViewImportedFiles(ICore core, Package package)
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+		    // Turned off before populating so the grid shows only the designer-defined file and
+		    // action columns.
+		    dgvImportedFiles.AutoGenerateColumns = false;
+		    // Runs in the constructor, after InitializeComponent, because it needs the grid to
+		    // exist.
+		    PopulatePackagingReport(core, package);
+		}
+		#endregion
+		
+		#region >> PopulatePackagingReport <<
+	    private void PopulatePackagingReport(ICore a, Package b)
+	    {
+        }
+
+		#endregion
+        #region >> FirstCharUpper <<
+	    /// <summary>
+	    /// Turns a file action value into display text for the action column.
+	    /// </summary>
+	    private static string FirstCharUpper(ImporterPackageItem.FileAction a) =>
+            null;
+
+        #endregion
+
+		#region >> Dispose <<
+
+		/// <summary>
+		/// Die verwendeten Ressourcen bereinigen.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			// Guards against a designer that added no components.
+			if( disposing && components != null)
+				components.Dispose();
+		
+			base.Dispose( disposing );
+		}
+
+		#endregion
+
+		#region >> InitializeComponent <<
+
+		private void InitializeComponent()
+		{
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Controls;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Configuration;
+
+namespace ValbeZa.Core.Packages.Controls
+{
+	#region CtlImportedPackages
+
+	/// <summary>
+	/// The import dialog. Also used to manage the ValbeZa addons
+	/// </summary>
+	internal class CtlViewImportedPackages : AlroniaBaseUserControl,IWorkspaceItem,ICaptionProvider
+	{
+	    #region Private variables
+        /// <summary>
+        /// The manager is the source of the package list shown and acted on here.
+        /// </summary>
+        private readonly PackageManager _packageManager;
+		/// <summary>
+		/// Tracks whether the control has finished its first initialization.
+		/// </summary>
+		private bool _initialized;
+	    private System.ComponentModel.IContainer components;
+	    private Nevron.UI.WinForm.Controls.NContextMenu contextMenu;
+	    private Nevron.UI.WinForm.Controls.NCommand command1;
+	    private Nevron.UI.WinForm.Controls.NCommand command2;
+	    private Nevron.UI.WinForm.Controls.NCommand command3;
+	    private Nevron.UI.WinForm.Controls.NCommand command4;
+	    private AlroniaDataGridView dgvImportedPackages;
+	    private DataGridViewTextBoxColumn textBoxColumn1;
+	    private DataGridViewTextBoxColumn textBoxColumn2;
+	    private DataGridViewTextBoxColumn textBoxColumn3;
+	    private Nevron.UI.WinForm.Controls.NCommand command5;
+	    private AlroniaDataGridViewLinkColumn linkColumn1;
+	    private AlroniaDataGridViewLinkColumn linkColumn2;
+        private DataGridViewDisableButtonColumn buttonColumn;
+	    private AlroniaDataGridViewLinkColumn linkColumn3;
+	    #endregion
+
+	    #region Constructor
+        /// <summary>
+        /// The state argument is accepted to match the workspace-item restore path.
+        /// </summary>
+        public CtlViewImportedPackages(PackageManager manager, ViewImportedPackagesWorkspaceItemState state)
+		{
+			_packageManager = manager;
+
+		    // Subscribed before InitializeComponent, so this handler runs ahead of any mouse
+		    // handlers the designer attaches.
+		    MouseDown += UcDoubleBuffer_MouseDown;
+
+			//
+			// Windows-Formular-Designer-Unterstützung
+			//
+			InitializeComponent();
+		}
+
+		#endregion
+
+		#region >> OnLoad <<
+
+		/// <summary>
+		/// Loading the Import Packages Page
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+		}
+		#endregion
+
+        #region >> UpdatePackages <<
+        public void UpdatePackages()
+        {
+        }
+		#endregion
+
+        #region IWorkspaceItem Members
+
+        public IEnumerable<IWorkspaceItem> SubItems
+        {get{return null;}}
+
+        /// <summary>
+        /// Returns this item's state for the workspace save; the dictionary holds states already
+        /// collected for other items.
+        /// </summary>
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return null;
+        }
+        #endregion 
+
+        #region >> OnClosed + WorkspaceItemState Definition <<
+
+        /// <summary>
+        /// Saving the current workspace item state.
+        /// </summary>
+        public override void OnClosed()
+		{
+		}
+        #endregion
+
+        #region >> CaptionProvider <<
+
+        /// <summary>
+        /// Reported as default so the host uses DefaultCaption; assignments are ignored.
+        /// </summary>
+        public bool IsDefaultCaption
+        {get{return true;} set {}}
+
+        public string DefaultCaption
+        {get{return null;}}
+
+        #endregion
+
+        #region >> DgvImportedPackages_CellContentClick <<
+        private void DgvImportedPackages_CellContentClick(object a, DataGridViewCellEventArgs b)
+        {
+        }
+
+		#endregion
+        #region >> DgvImportedPackages_SelectionChanged <<
+        private void DgvImportedPackages_SelectionChanged()
+        {
+		}
+		#endregion
+
+        #region >> DgvImportedPackages_CellBeginEdit <<
+
+        private void DgvImportedPackages_CellBeginEdit()
+        {
+
+        }
+        #endregion
+        #region >> DgvImportedPackages_CellValueChanged <<
+        private static void DgvImportedPackages_CellValueChanged(string a)
+        {
+        }
+        #endregion
+
+        #region >> UcDoubleBuffer_MouseDown <<
+
+        private void UcDoubleBuffer_MouseDown(object a, MouseEventArgs b)
+        {
+		}
+        #endregion
+
+        #region >> CurrentCell / SelectedCell <<
+
+        private DataGridViewCell SelectedCell()
+        {
+            // The grid is expected to allow at most one selected row; more means its selection
+            // mode was changed.
+            Debug.Assert(dgvImportedPackages.SelectedRows.Count <= 1);
+            // Zero selected rows yields null, so context actions and key handling must check for
+            // null before use.
+            if (dgvImportedPackages.SelectedRows.Count != 1)
+                return null;
+
+			// Returns the current cell, not a cell of the selected row; both normally lie on the
+			// same row.
+			return dgvImportedPackages.CurrentCell;
+		}
+
+        #endregion
+
+        #region >> ContextMenu_Opening <<
+
+        private void ContextMenu_Opening(object a, CancelEventArgs b)
+        {
+        }
+
+        #endregion
+        #region >> BtnCreateProduct_Click <<
+
+        private void BtnCreateProduct_Click()
+        {
+
+        }
+
+        #endregion
+        #region >> BtnProducts_Click <<
+
+        private void BtnProducts_Click()
+        {
+
+        }
+
+        #endregion
+
+        #region >> BtnSetupImportFiles_Click <<
+
+        private void BtnSetupImportFiles_Click()
+        {
+        }
+        #endregion
+
+        #region >> UriPluginsRedirect <<
+	    private Uri UriPluginsRedirect() =>
+            null;
+
+        #endregion
+        #region >> BtnOpenImportFile_Click <<
+
+        private void BtnOpenImportFile_Click()
+        {
+        }
+        #endregion
+
+        #region >> BtnDeletePackage_Click <<
+
+        private void BtnDeletePackage_Click()
+        {
+        }
+        #endregion
+
+        #region >> DgvImportedPackages_Verify <<
+
+        /// <summary>
+        /// A true result lets the pending grid action go ahead.
+        /// </summary>
+        private bool DgvImportedPackages_Verify() =>
+            true;
+
+        #endregion
+        #region >> TlpImportedPackages_KeyUp <<
+        /// <summary>
+        /// Keyboard shortcuts for the package grid are handled here on key release.
+        /// </summary>
+        private void TlpImportedPackages_KeyUp(object a, KeyEventArgs b)
+        {
+        }
+
+        #endregion
+        #region >> Any_ItemClick <<
+        /// <summary>
+        /// One shared handler for all context-menu commands; the sender tells which command was
+        /// clicked.
+        /// </summary>
+        private void Any_ItemClick(object a, Nevron.UI.WinForm.Controls.CommandEventArgs b)
+        {
+		}
+        #endregion
+
+        #region >> Dispose <<
+
+        /// <summary>
+        /// Die verwendeten Ressourcen bereinigen.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+		{
+            // Components exists only if the designer created it.
+            if (disposing && components != null)
+                components.Dispose();
+        
+			base.Dispose( disposing );
+		}
+
+		#endregion
+
+        #region >> InitializeComponent <<
+
+        private void InitializeComponent()
+		{
+		}
+       
+
+        #endregion
+    }
+
+    #endregion
+}

@@ -1,0 +1,10 @@
+namespace ValbeZa.Core.Packages
+{
+    class ValmeTorFileReference : FileReference
+    {
+        /// <summary>
+        /// Prefix for file names belonging to ValmeTor references.
+        /// </summary>
+        public const string ValmeTorPrefix = "ValmeTor.";
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using ValbeZa.Core.Properties;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Core.Plugins
+{
+    /// <summary>
+    /// The PluginManager uses MEF to load and manage plugin
+    /// </summary>
+    public partial class PluginManager : IPluginManager
+    {
+        private readonly ICore _core;
+
+        /// <summary>
+        /// Plugins that must not be loaded.
+        /// </summary>
+        private static readonly HashSet<string> _ignoreAssemblies;
+
+        public PluginManager(ICore core)
+        {
+            _core = core;
+        }
+
+        public IEnumerable<IPlugin> GetPlugins(LoadingPluginsProgressCallback callback,
+            out IEnumerable<Exception> exceptions)
+        {
+            var loadPluginsExceptions = new List<Exception>();
+            // Loading failures are collected here rather than thrown, so one broken plugin does
+            // not stop the others from loading.
+            var plugins = LoadPluginsFromDirectory(Core.PersonalPluginsDirectory, loadPluginsExceptions, callback);
+
+            // The list already implements IList, so the cast succeeds and no copy is made.
+            var pluginsExceptions = loadPluginsExceptions as IList<Exception> ?? loadPluginsExceptions.ToList();
+            // Only when at least one plugin failed is the user asked; Aggregate would throw on an
+            // empty sequence, which this check also prevents.
+            if (pluginsExceptions.Any())
+            {
+                var message = @"The following plugins are invalid: " + Environment.NewLine +
+                              @"*****************" + Environment.NewLine +
+                              pluginsExceptions.Select(d => d.Message + " / " + d.InnerException)
+                                  .Aggregate((x, y) => (x + Environment.NewLine + y)) +
+                              Environment.NewLine +
+                              @"*****************" + Environment.NewLine +
+                              @"Continue anyway ?";
+
+                (UserResult.No == _core.Dispatcher.DialogService.ShowMessage(message, "Plugin Error", DialogButtons.YesNo,
+                    DialogIcon.Exclamation))
+                    .False(() => Environment.Exit(0));
+            }
+
+            // The caller receives the same failures that were shown to the user.
+            exceptions = pluginsExceptions;
+
+            return plugins;
+        }
+
+        /// <summary>
+        /// Plugins that should not be loaded.
+        /// </summary>
+        static PluginManager()
+        {
+            // Ignore entries match file names regardless of case.
+            _ignoreAssemblies = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+            using (var sr = new StringReader(Resources.PluginsLoadIgnoreList))
+            {
+                string line;
+                while ((line = sr.ReadLine()) != null)
+                {
+                    // Blank lines in the resource are skipped so an empty name never enters the
+                    // set.
+                    if (string.IsNullOrEmpty(line)) continue;
+                    _ignoreAssemblies.Add(line);
+                }
+            }
+        }
+
+        private IEnumerable<IPlugin> LoadPluginsFromDirectory(string folderPath, ICollection<Exception> exceptions,
+            LoadingPluginsProgressCallback callback)
+        {
+            var addedPlugins = new List<IPlugin>();
+
+            // A missing personal folder is created so the directory catalog below can be built.
+            if (!Directory.Exists(folderPath))
+                Directory.CreateDirectory(folderPath);
+
+            var assemblyFileNames = GetAssemblies(folderPath);
+            // Trims the file list before the catalog is built; only names left in
+            // assemblyFileNames are accepted by the filter below.
+            FilterAssemblies(folderPath, assemblyFileNames);
+
+            try
+            {
+                // Create catalog from directory.
+                var catalog = new DirectoryCatalog(folderPath, "*.dll");
+                using (var container = new CompositionContainer(catalog))
+                {
+                    var currentAssemblyFileNames = assemblyFileNames;
+                    // MEF may export types from assemblies outside this folder, so each export is
+                    // kept only if its assembly file sits directly in folderPath and is still on
+                    // the filtered list.
+                    foreach (var plugin in container.GetExportedValues<IPlugin>().Where(p =>
+                    {
+                        // Assemblies loaded without a file location can never match, so they are
+                        // rejected first.
+                        if (string.IsNullOrEmpty(p.GetType().Assembly.Location) ||
+                            Path.GetDirectoryName(p.GetType().Assembly.Location)?.OIC(folderPath) != true)
+                            return false;
+
+                        return currentAssemblyFileNames.Any(f => f.OIC(p.GetType().Assembly.Location));
+                    }))
+                    {
+                        // A failure in one plugin's PreInit or Init is recorded, and the plugin is
+                        // left out of the result while the loop goes on.
+                        try
+                        {
+                            callback?.Invoke(plugin.MessageDisplayName, plugin.MessageShortName);
+                            plugin.PreInit();
+                            // PreInit always runs before Init, and a plugin is added only after
+                            // both succeed.
+                            plugin.Init(_core);
+                            addedPlugins.Add(plugin);
+                        }
+                        catch (Exception e)
+                        {
+                            exceptions.Add(e);
+                            e.LogEvent(Resources.log_PluginInstanceError, Log.ERROR, new
+                            {
+                                p = plugin,
+                                loc = (plugin?.GetType().Assembly.Location ?? "NULL"),
+                                dir = (new Uri(folderPath).AbsolutePath)
+                            });
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                exceptions.Add(e);
+                e.LogEvent(Resources.log_PluginLoadingError, Log.ERROR, new {directroy = folderPath});
+            }
+
+            return addedPlugins;
+        }
+    }
+}

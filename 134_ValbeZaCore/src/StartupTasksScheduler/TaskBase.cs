@@ -1,0 +1,32 @@
+using System;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.StartupTasksScheduler;
+
+namespace ValbeZa.Core.StartupTasksScheduler
+{
+    [Serializable]
+    abstract class TaskBase : IStartupTask
+    {
+        /// <summary>
+        /// The core is not serialized with the task, so SetCore must be called after loading before
+        /// Core is used.
+        /// </summary>
+        [NonSerialized]
+        private ICore _core;
+
+        public abstract void Run();
+
+        protected internal ICore Core
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        internal void SetCore(ICore core)
+        {
+        }
+    }
+
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Windows.Forms;
+
+using ValbeZa.Custom.Bradatro;
+using ValbeZa.Plugins.Indicators;
+using System.Drawing.Drawing2D;
+using System.Drawing.Design;
+
+using ValbeZa.UserControls;
+using ValbeZa.Controls;
+using ValbeZa.Plugins;
+using ValbeZa.Helper;
+using DRASALIA.Tags;
+using ValbeZa.User;
+using ValbeZa.Plugins.Indicators.LinearRegression;
+
+namespace DRASALIA
+{
+    /// <summary>
+    /// Marker object that holds a single date for a chart panel.
+    /// </summary>
+    public class ChartDateTimeMarker : Taggable, IChartPanelObject
+    {
+        public DateTime Date;
+        /// <summary>
+        /// This field is never read: IsVisible always returns true and its setter discards the
+        /// value.
+        /// </summary>
+        bool _isVisible;
+
+        /// <summary>
+        /// The parameterless constructor leaves Date at DateTime.MinValue.
+        /// </summary>
+        public ChartDateTimeMarker()
+        {
+        }
+
+        public ChartDateTimeMarker(DateTime date)
+        {
+            Date = date;
+        }
+
+        public Type ObjectType => null;
+
+        public bool IsVisible { get => true; set { } }
+
+        public void Paint(ChartPanel pnl, PaintEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Always returns false, so the marker is never hit by the mouse.
+        /// </summary>
+        public bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
+        {
+            return false;
+        }
+
+        public void OnSelect(bool selected, ChartPanel pnl)
+        {
+        }
+
+        public ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
+        {
+            return null;
+        }
+
+        public void Sync(IChartPanelObject sourceObject)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DRASALIA;
+using DRASALIA.Controls;
+using DRASALIA.Tags;
+namespace DRASALIA
+{
+    public class ChartTriangleUp : ChartDrawingOne
+    {
+        private TagDrawingProperties _propertiesTag;
+
+        public ChartTriangleUp()
+        {
+        }
+
+        public ChartTriangleUp(bool isDrawingMode) : base(isDrawingMode)
+        {
+        }
+
+        public ChartTriangleUp(DateTime x, double y) : base(x, y)
+        {
+        }
+
+        protected override void OnTagAdded(Tag tag)
+        {
+        }
+
+        public override Tag PropertiesTag
+        {
+            get
+            {
+                return _propertiesTag;
+            }
+        }
+
+        public override Type ObjectType
+        {
+            get
+            {
+                return typeof(ChartTriangleUp);
+            }
+        }
+
+        public override void Paint(ChartPanel pnl, PaintEventArgs e)
+        {
+            var bounds = GetBounds(pnl);
+            // Bounds are shifted by the plot area offset, as in the downward marker.
+            int xS = bounds.Left + ChartPanel.TheChart.PaintPlotArea.Left;
+            int xE = bounds.Right + ChartPanel.TheChart.PaintPlotArea.Left;
+            int yS = bounds.Top + ChartPanel.TheChart.PaintPlotArea.Top;
+            int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
+            int h = yE - yS;
+            int w = xE - xS;
+            // Apex at bottom centre and base along the top edge, so the triangle points down. The
+            // vertices are in the reverse winding of the other marker; a filled solid polygon
+            // looks the same either way.
+            Point p1 = new Point(xS + w/2, yE);
+            Point p2 = new Point(xE, yS);
+            Point p3 = new Point(xS, yS);
+            // The smoothing mode is restored after the fill so later painting on this Graphics
+            // keeps the default mode.
+            e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            e.Graphics.FillPolygon(GetBrush(pnl), new Point[] {p1, p2, p3});
+            e.Graphics.SmoothingMode = SmoothingMode.Default;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Drawing;
+
+
+namespace DRASALIA
+{	
+	/// <summary>
+	/// Instrument settings used when formatting chart prices.
+	/// </summary>
+	public interface IMarketChartInstrumentPropertiesProvider
+	{
+        double PointValue { get; }
+        int Digits { get; }
+        Color ChartFontColor { get; }
+	}
+}

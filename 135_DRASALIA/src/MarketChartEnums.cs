@@ -1,0 +1,23 @@
+namespace DRASALIA
+{
+    /// <summary>
+    /// Values come from declaration order, starting at zero.
+    /// </summary>
+    public enum DockPosition : int { BottomRight, BottomLeft, BottomCenter, TopRight, TopLeft, TopCenter, Center }
+    public enum ChartSignalType : int { ArrowUp, ArrowDown }
+    public enum MouseOperation : int
+    {
+        Move, Enter, Leave, LeftDown, LeftUp, RightDown, RightUp, MiddleDown, MiddleUp, WheelUp, WheelDown, DoubleClick
+    };
+    /// <summary>
+    /// Declared as byte to keep values small.
+    /// </summary>
+    public enum MagnetizeType : byte
+    {
+        None, ToOHLC, ToHL
+    }
+    public enum OrderGroupKind : byte
+    {
+        OCO, ORO, IfDone, ComboStrategy
+    }
+}

@@ -1,0 +1,14 @@
+using ValbeZa.Internal.Eod.Columns;
+using ValbeZa.Internal.Eod.Rows;
+
+namespace ValbeZa.EODScreener.InternalEod.Columns
+{
+    /// <summary>
+    /// No format override, so the base class format applies here.
+    /// </summary>
+    internal class EpsThisYear : ValuationColumnBase
+    {
+        public override string Name => "EPS/ThisY";
+        public override string DisplayName => "EPS/ThisY";
+    }
+}
