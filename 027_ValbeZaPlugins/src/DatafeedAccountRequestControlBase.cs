@@ -1,5 +1,4 @@
 using ValbeZa.Plugins.Datafeeds;
-using ValbeZa.UserControls;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -10,7 +9,7 @@ namespace ValbeZa.Plugins
     /// <summary>
     /// Base class that should be extended for user controls to request account data
     /// </summary>
-    public class DatafeedAccountRequestControlBase : AgenaBaseUserControl, IDatafeedAccountRequestControl
+    public class DatafeedAccountRequestControlBase : AlroniaBaseUserControl, IDatafeedAccountRequestControl
     {
         /// <summary>
         /// Null unless the direct Windows Forms parent implements

@@ -1,5 +1,3 @@
-using ValbeZa.API;
-using ValbeZa.Helper;
 using ValbeZa.Plugins.Tasks;
 using System;
 using System.Linq;
@@ -57,7 +55,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         /// <param name="cancellationToken">The cancellation token</param>
         /// <param name="isManualConnection">Whether the connection was started by the user</param>
-        public abstract void Connect(AgenaCancellationToken cancellationToken, bool isManualConnection);
+        public abstract void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection);
 
         /// <summary>
         /// Disconnects from the datafeed server

@@ -9,7 +9,7 @@ using Cursors = System.Windows.Forms.Cursors;
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.Controls
 {
-    public class CtlNews : AgenaBaseUserControl
+    public class CtlNews : AlroniaBaseUserControl
     {
         #region Variables
         private readonly INewsManager _newsManager;
@@ -22,9 +22,9 @@ namespace ValbeZa.Controls
         private readonly DataGridViewColumn _headlineColumn;
 
         private System.ComponentModel.IContainer components;
-        private AgenaShowHideSplitContainer splitContainer;
-        private AgenaDataGridView mainView;
-        private AgenaRichTextBox contentMessage;
+        private AlroniaShowHideSplitContainer splitContainer;
+        private AlroniaDataGridView mainView;
+        private AlroniaRichTextBox contentMessage;
 
         #endregion
 
@@ -335,9 +335,9 @@ namespace ValbeZa.Controls
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            splitContainer = new AgenaShowHideSplitContainer();
-            mainView = new AgenaDataGridView();
-            contentMessage = new AgenaRichTextBox();
+            splitContainer = new AlroniaShowHideSplitContainer();
+            mainView = new AlroniaDataGridView();
+            contentMessage = new AlroniaRichTextBox();
             ((System.ComponentModel.ISupportInitialize)splitContainer).BeginInit();
             splitContainer.Panel1.SuspendLayout();
             splitContainer.Panel2.SuspendLayout();

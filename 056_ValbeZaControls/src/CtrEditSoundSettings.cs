@@ -18,13 +18,13 @@ namespace ValbeZa.Controls
     /// Edits an alert sound as text in a combo box: empty for none, the beep entry, the
     /// wave-with-parameters entry, or a wave file name from the sound folder.
     /// </summary>
-    public class CtrEditSoundSettings : AgenaBaseUserControl
+    public class CtrEditSoundSettings : AlroniaBaseUserControl
     {
         private ISoundSettings m_SoundSettings;
 
         private IContainer components;
         private NCheckBox ckbPlaySound;
-        private AgenaComboBox cmbSoundSelection;
+        private AlroniaComboBox cmbSoundSelection;
         private NButton btnSound;
         private NButton btnSettings;
 
@@ -215,7 +215,7 @@ namespace ValbeZa.Controls
         {
             this.components = new Container();
             this.ckbPlaySound = new NCheckBox();
-            this.cmbSoundSelection = new AgenaComboBox();
+            this.cmbSoundSelection = new AlroniaComboBox();
             this.btnSound = new NButton();
             this.btnSettings = new NButton();
             this.SuspendLayout();

@@ -15,14 +15,14 @@ namespace ValbeZa.Controls
     /// Lets the user pick or type a name from a list and sets DialogResult to OK only when the
     /// rules in btnOk_Click allow it.
     /// </summary>
-    public class CtrSelectString : AgenaBaseUserControl
+    public class CtrSelectString : AlroniaBaseUserControl
     {
         private readonly List<string> strings;
 
         private bool showOverrideWarning = true;
 
         private IContainer components;
-        private AgenaComboBox cmbSelectString;
+        private AlroniaComboBox cmbSelectString;
         private NButton btnOk;
         private NButton btnCancel;
 
@@ -175,7 +175,7 @@ namespace ValbeZa.Controls
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.cmbSelectString = new AgenaComboBox();
+            this.cmbSelectString = new AlroniaComboBox();
             this.btnOk = new NButton();
             this.btnCancel = new NButton();
             this.SuspendLayout();

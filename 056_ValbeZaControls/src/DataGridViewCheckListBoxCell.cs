@@ -12,7 +12,7 @@ namespace ValbeZa.Controls
     /// Grid cell whose value is the list of checked items; it paints them as one text built by the
     /// owning column.
     /// </summary>
-    public class DataGridViewCheckListBoxCell : AgenaDataGridViewComboBoxCell
+    public class DataGridViewCheckListBoxCell : AlroniaDataGridViewComboBoxCell
     {
         private readonly List<object> checkedItems;
         private string formattedString;

@@ -11,7 +11,7 @@ namespace ValbeZa.Controls
     /// Column for DataGridViewCheckListBoxCell that holds the formatters used to turn checked items
     /// into text.
     /// </summary>
-    public class DataGridViewCheckListBoxColumn : AgenaDataGridViewComboBoxColumn
+    public class DataGridViewCheckListBoxColumn : AlroniaDataGridViewComboBoxColumn
     {
         public delegate string CheckedValuesDisplayFormatterDelegate(DataGridViewCheckListBoxColumn column, IEnumerable<object> checkedItems);
         public delegate string CheckedValueDisplayFormatterDelegate(DataGridViewCheckListBoxColumn column, object item);

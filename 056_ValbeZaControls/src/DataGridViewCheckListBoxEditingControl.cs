@@ -9,7 +9,7 @@ namespace ValbeZa.Controls
     /// Shows a CheckedListBox in a drop-down in place of the combo box list and writes the checked
     /// items into the current cell.
     /// </summary>
-    public class DataGridViewCheckListBoxEditingControl : AgenaDataGridViewComboBoxEditingControl
+    public class DataGridViewCheckListBoxEditingControl : AlroniaDataGridViewComboBoxEditingControl
     {
         private readonly CheckedListBox checkedListBox;
         private readonly ToolStripDropDown dropDown;

@@ -9,7 +9,7 @@ namespace ValbeZa.Controls
     /// Grid cell whose value and formatted value are both a Color; a colour name string is turned
     /// into a Color when read.
     /// </summary>
-    public class DataGridViewColorCell : AgenaDataGridViewComboBoxCell
+    public class DataGridViewColorCell : AlroniaDataGridViewComboBoxCell
     {
         public DataGridViewColorCell() : base() {
         }

@@ -5,7 +5,7 @@ namespace ValbeZa.Controls
     /// <summary>
     /// Column type for colour cells; it adds nothing to the base column.
     /// </summary>
-    public class DataGridViewColorColumn : AgenaDataGridViewComboBoxColumn
+    public class DataGridViewColorColumn : AlroniaDataGridViewComboBoxColumn
     {
         public DataGridViewColorColumn() : base()
         {

@@ -11,7 +11,7 @@ namespace ValbeZa.Controls
     /// Shows an NColorPicker in a drop-down in place of the combo box list and draws the current
     /// colour as a swatch with its name.
     /// </summary>
-    internal sealed class DataGridViewColorEditingControl : AgenaDataGridViewComboBoxEditingControl
+    internal sealed class DataGridViewColorEditingControl : AlroniaDataGridViewComboBoxEditingControl
     {
         private Color colorValue;
         private readonly NColorPicker colorPicker;

@@ -105,7 +105,7 @@ namespace ValbeZa.Settings
         private readonly List<IAlertSetting> _alerts = new List<IAlertSetting>();
         private BackupSettings _backupSettings;
         private InstrumentsCache _permanentInstrumentsCache;
-        private AgenaClockSettings _agenaClockSettings;
+        private AlroniaClockSettings _agenaClockSettings;
         private List<string> _favoriteFundamentals;
 
         private TimeSpan? _lastUtcOffset;
@@ -661,7 +661,7 @@ namespace ValbeZa.Settings
             set { _permanentInstrumentsCache = value; }
         }
 
-        public AgenaClockSettings AgenaClockSettings
+        public AlroniaClockSettings AlroniaClockSettings
         {
             get { return _agenaClockSettings; }
             set { _agenaClockSettings = value; }

@@ -110,7 +110,7 @@ namespace ValbeZa.Settings
 
         [XmlElement] public BackupSettings BackupSettings { get; set; }
 
-        [XmlElement] public AgenaClockSettings AgenaClockSettings { get; set; }
+        [XmlElement] public AlroniaClockSettings AlroniaClockSettings { get; set; }
 
         [XmlElement] public InstrumentsCache PermanentInstrumentsCache { get; set; }
 

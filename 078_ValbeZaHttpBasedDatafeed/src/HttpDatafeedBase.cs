@@ -43,7 +43,7 @@ namespace ValbeZa.HttpBasedDatafeed
 
         }
 
-        public override void Connect(AgenaCancellationToken cancellationToken, bool isManualConnection)
+        public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
         }
 

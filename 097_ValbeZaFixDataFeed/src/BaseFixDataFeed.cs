@@ -38,7 +38,7 @@ namespace ValbeZa.FixDataFeed
         /// <summary>
         /// Connects to the datafeed.
         /// </summary>
-        public override void Connect(AgenaCancellationToken cancellationToken = null, bool isManualConnection = false)
+        public override void Connect(AlroniaCancellationToken cancellationToken = null, bool isManualConnection = false)
         {
         }
 

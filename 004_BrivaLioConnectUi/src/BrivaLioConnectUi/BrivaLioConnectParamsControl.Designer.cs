@@ -11,14 +11,14 @@ namespace BrivaLioConnectUi
     {
         private IContainer components;
         private Panel panelMain;
-        private AgenaRadioButton radioButton1;
+        private AlroniaRadioButton radioButton1;
         private NTextBox textBox1;
-        private AgenaRadioButton radioButton2;
-        private AgenaRadioButton radioButton3;
+        private AlroniaRadioButton radioButton2;
+        private AlroniaRadioButton radioButton3;
         private NTextBox textBox2;
         private TableLayoutPanel tableLayoutPanel;
         private NCheckBox checkBox;
-        private AgenaComboBox comboBox;
+        private AlroniaComboBox comboBox;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()

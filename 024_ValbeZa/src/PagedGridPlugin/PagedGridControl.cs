@@ -25,7 +25,7 @@ namespace PagedGridPlugin
     /// Workspace view that shows loaded records in a paged grid.
     /// </summary>
     internal sealed class PagedGridControl :
-        ValbeZa.Plugins.AgenaBaseUserControl,
+        ValbeZa.Plugins.AlroniaBaseUserControl,
         ValbeZa.Plugins.IWorkspaceItem
         , ICaptionImageProvider
     {
@@ -42,7 +42,7 @@ namespace PagedGridPlugin
         private int lastSubscriptionToken = -1;
 
         private IContainer components;
-        private AgenaDataGridView dataGridView;
+        private AlroniaDataGridView dataGridView;
         private PagingPanel gridPagingPanel;
         private DgvContextMenu gridContextMenu;
         private NCommand openCommand;
@@ -200,7 +200,7 @@ namespace PagedGridPlugin
         private void InitializeComponent()
         {
             components = new Container();
-            dataGridView = new AgenaDataGridView();
+            dataGridView = new AlroniaDataGridView();
             gridPagingPanel = new PagingPanel();
             gridContextMenu = new DgvContextMenu();
             openCommand = new NCommand();

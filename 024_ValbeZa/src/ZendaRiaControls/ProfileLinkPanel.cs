@@ -12,7 +12,7 @@ namespace ZendaRiaControls
 	/// User control built around a single LinkLabel and a ProfileService that is fixed once the
 	/// panel is constructed.
 	/// </summary>
-	class ProfileLinkPanel : AgenaBaseUserControl
+	class ProfileLinkPanel : AlroniaBaseUserControl
 	{
 		readonly ProfileService profileService;
 		IContainer components;

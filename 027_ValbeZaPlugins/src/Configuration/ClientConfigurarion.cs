@@ -14,7 +14,7 @@ namespace ValbeZa.Plugins.Configuration
 		public int Version  { get; set; } 
 
 		[XmlElement("agenaSpace")]
-		public AgenaSpaceConfiguration AgenaSpace { get; set; }
+		public AlroniaSpaceConfiguration AgenaSpace { get; set; }
 
 		[XmlElement("helpResources")]
 		public HelpResourcesConfiguration HelpResources { get; set; }

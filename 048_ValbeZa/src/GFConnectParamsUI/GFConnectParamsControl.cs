@@ -16,7 +16,7 @@ namespace GFConnectParamsUI
     private Panel pnl;
     private NTextBox login;
     private NTextBox password;
-    private AgenaComboBox cboConnectionMode;
+    private AlroniaComboBox cboConnectionMode;
     private NCheckBox checkBoxShowGFInstruments;
 
     public GFConnectParamsControl()
@@ -94,7 +94,7 @@ namespace GFConnectParamsUI
       this.pnl = new Panel();
       this.password = new NTextBox();
       this.login = new NTextBox();
-      this.cboConnectionMode = new AgenaComboBox();
+      this.cboConnectionMode = new AlroniaComboBox();
 
       this.checkBoxShowGFInstruments = new NCheckBox();
 

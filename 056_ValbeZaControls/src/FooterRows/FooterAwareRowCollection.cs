@@ -31,18 +31,18 @@ namespace FooterRows
                 // base.Add is used so the footer goes in at the end; this.Add would place it
                 // before an existing footer.
                 if (value)
-                    base.Add(new AgenaDataGridViewFooterRow());
+                    base.Add(new AlroniaDataGridViewFooterRow());
                 else
                     RemoveAt(footerIndex);
             }
         }
 
-        public AgenaDataGridViewFooterRow FooterRow
+        public AlroniaDataGridViewFooterRow FooterRow
         {
             get
             {
                 int footerIndex = GetFooterIndex();
-                return footerIndex >= 0 ? SharedRow(footerIndex) as AgenaDataGridViewFooterRow : null;
+                return footerIndex >= 0 ? SharedRow(footerIndex) as AlroniaDataGridViewFooterRow : null;
             }
         }
 
@@ -174,7 +174,7 @@ namespace FooterRows
             // On an empty collection Count - 1 is -1, so the loop does not run and -1 is returned.
             for (int i = Count - 1; i >= 0 && i >= Count - 2; i--)
             {
-                if (SharedRow(i) is AgenaDataGridViewFooterRow)
+                if (SharedRow(i) is AlroniaDataGridViewFooterRow)
                     return i;
             }
 

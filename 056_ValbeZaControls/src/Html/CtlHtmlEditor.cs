@@ -12,7 +12,7 @@ namespace ValbeZa.Controls.Html
     /// HTML editor control built from a toolbar, a plain text box and a link label, placed around a
     /// browser component held in _inner.
     /// </summary>
-    public class CtlHtmlEditor : AgenaBaseUserControl
+    public class CtlHtmlEditor : AlroniaBaseUserControl
     {
         /// <summary>
         /// Stays null until something assigns it; members that reach the browser must allow for
@@ -23,14 +23,14 @@ namespace ValbeZa.Controls.Html
         IContainer components;
         SplitContainer splitContainer;
         TableLayoutPanel tableLayoutPanel;
-        AgenaDockingToolbar toolbar;
+        AlroniaDockingToolbar toolbar;
         ToolbarCommand cmdUndo;
         ToolbarCommand cmdItalic;
         ToolbarCommand cmdSelectAll;
         ToolbarCommand cmdCut;
         ToolbarCommand cmdCopy;
         AlignedWatermarkedTextBox plainTextBox;
-        AgenaLinkLabel linkLabel;
+        AlroniaLinkLabel linkLabel;
 
         /// <summary>
         /// Always returns 0, whatever text is held.

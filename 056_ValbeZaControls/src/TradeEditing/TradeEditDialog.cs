@@ -13,7 +13,7 @@ namespace TradeEditing
     /// User control that edits one TradeState, keeping the state it was opened with apart from the
     /// one being edited.
     /// </summary>
-    internal class TradeEditDialog : AgenaBaseUserControl
+    internal class TradeEditDialog : AlroniaBaseUserControl
     {
         #region Constructor
 		private readonly TradeState _initialState;

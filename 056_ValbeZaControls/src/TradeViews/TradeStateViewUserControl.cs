@@ -14,7 +14,7 @@ namespace ValbeZa.Controls.TradeViews
     /// <summary>
     ///  class TradeStateViewUserControl
     /// </summary>
-    class TradeStateViewUserControl : AgenaBaseUserControl
+    class TradeStateViewUserControl : AlroniaBaseUserControl
     {
         /// <summary>
         /// Never assigned here, so OriginalTradeState always returns null.

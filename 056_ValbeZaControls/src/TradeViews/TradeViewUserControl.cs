@@ -15,7 +15,7 @@ namespace ValbeZa.Controls.TradeViews
     /// <summary>
     ///  class TradeViewUserControl
     /// </summary>
-    class TradeViewUserControl : AgenaBaseUserControl
+    class TradeViewUserControl : AlroniaBaseUserControl
     {
         /// <summary>
         /// Never assigned here, so OriginalTrade always returns null.

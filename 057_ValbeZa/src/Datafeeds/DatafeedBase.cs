@@ -62,7 +62,7 @@ namespace Datafeeds
         /// Registers Disconnect on the token first, so cancelling sets the stop signal even while
         /// the loop is still trying to connect.
         /// </summary>
-        public void Start(AgenaCancellationToken token)
+        public void Start(AlroniaCancellationToken token)
         {
             token.Register(Disconnect);
             DateTime t = DateTime.MinValue;

@@ -20,7 +20,7 @@ namespace PluginDialogs
     /// Asks for the account password; the title depends on whether the account is a test or live
     /// one.
     /// </summary>
-    internal sealed class ParameterDialog : AgenaBaseUserControl
+    internal sealed class ParameterDialog : AlroniaBaseUserControl
     {
         private readonly ICore core;
         private readonly string initialPassword;
@@ -29,7 +29,7 @@ namespace PluginDialogs
         private System.ComponentModel.IContainer components;
         private Label titleLabel;
         private Label hintLabel;
-        private AgenaTextBox passwordTextBox;
+        private AlroniaTextBox passwordTextBox;
         private NButton cancelButton;
         private NButton okButton;
 
@@ -115,7 +115,7 @@ namespace PluginDialogs
             hintLabel.TextAlign = ContentAlignment.TopLeft;
             Controls.Add(hintLabel);
             
-            passwordTextBox = new AgenaTextBox();
+            passwordTextBox = new AlroniaTextBox();
             passwordTextBox.SetBounds(5, 90, 290, 24);
             passwordTextBox.PasswordChar = '•';
             passwordTextBox.AutoSize = true;

@@ -38,7 +38,7 @@ namespace PlatformDiscovery
         /// <summary>
         /// Runs detection; the token allows the caller to cancel a long search.
         /// </summary>
-        public void Execute(AgenaCancellationToken token)
+        public void Execute(AlroniaCancellationToken token)
         {
         }
 

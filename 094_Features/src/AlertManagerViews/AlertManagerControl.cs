@@ -15,7 +15,7 @@ namespace AlertManagerViews
     /// constructor and unsubscribes in OnClosed, so each instance must be closed to release that
     /// handler.
     /// </summary>
-    internal sealed class AlertManagerControl : AgenaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionProvider, ICaptionImageProvider
+    internal sealed class AlertManagerControl : AlroniaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionProvider, ICaptionImageProvider
     {
         readonly AlertManager _alertManager;
         /// <summary>
@@ -235,7 +235,7 @@ namespace AlertManagerViews
 
         #region Designer
         private IContainer components;
-        private AgenaDataGridView grdAlert;
+        private AlroniaDataGridView grdAlert;
         private Nevron.UI.WinForm.Controls.NContextMenu contextMenu;
         private Nevron.UI.WinForm.Controls.NCommand AddAlertCommand;
         private Nevron.UI.WinForm.Controls.NCommand removeAlertCommand;

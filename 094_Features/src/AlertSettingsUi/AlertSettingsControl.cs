@@ -7,7 +7,7 @@ using Nevron.UI.WinForm.Controls;
 
 namespace AlertSettingsUi
 {
-    internal sealed partial class AlertSettingsControl : AgenaBaseUserControl
+    internal sealed partial class AlertSettingsControl : AlroniaBaseUserControl
     {
         #region FIELDS
 
@@ -20,14 +20,14 @@ namespace AlertSettingsUi
         #region COMPONENTS
 
         private IContainer components;
-        private AgenaDateTimePicker dateTimePickerAlertTime;
+        private AlroniaDateTimePicker dateTimePickerAlertTime;
         private NTextBox textBoxParameter;
         private NNumericUpDown numericUpDownRepeatCount;
         private NTextBox textBoxMessage;
         private NButton buttonSelectSound;
         private NButton buttonEditParameter;
         private NButton buttonPlaySound;
-        private AgenaComboBox comboBoxIterationType;
+        private AlroniaComboBox comboBoxIterationType;
         private NButton buttonNow;
         private NCheckBox checkBoxPopup;
         private NTextBox textBoxDelay;
@@ -41,7 +41,7 @@ namespace AlertSettingsUi
         private Panel panelSound;
         private NCheckBox checkBoxEnabled;
         private Panel panelOptions;
-        private AgenaColorButton colorButtonChart;
+        private AlroniaColorButton colorButtonChart;
         private NTextBox textBoxCaption;
         private NButton buttonOk;
         private NButton buttonCancel;

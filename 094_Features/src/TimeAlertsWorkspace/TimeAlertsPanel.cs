@@ -13,7 +13,7 @@ namespace TimeAlertsWorkspace
     /// <summary>
     /// Workspace control listing the time alerts.
     /// </summary>
-    internal sealed partial class TimeAlertsPanel : AgenaBaseUserControl, IWorkspaceItem, ICaptionProvider, ICaptionImageProvider
+    internal sealed partial class TimeAlertsPanel : AlroniaBaseUserControl, IWorkspaceItem, ICaptionProvider, ICaptionImageProvider
     {
         #region FIELDS
 
@@ -49,7 +49,7 @@ namespace TimeAlertsWorkspace
         private NCommand commandDismiss;
         private NCommand commandSettings;
         private NCommand commandAddNew;
-        private AgenaDataGridView dataGridViewAlerts;
+        private AlroniaDataGridView dataGridViewAlerts;
         private DataGridViewCheckBoxColumn columnSelect;
         private DataGridViewTextBoxColumn columnOccurrence;
         private DataGridViewTextBoxColumn columnMessage;

@@ -10,7 +10,7 @@ namespace DialogControls
     /// Dialog control that takes its text and background colours from the shared application
     /// palette rather than the designer defaults.
     /// </summary>
-    internal class MessageDialogControl : AgenaBaseUserControl
+    internal class MessageDialogControl : AlroniaBaseUserControl
     {
         // Definice komponenty
         private System.ComponentModel.IContainer components = null;

@@ -12,7 +12,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         /// Container for designer-created components; released in Dispose.
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private AgenaDataGridView dgvRecords;
+        private AlroniaDataGridView dgvRecords;
         private NContextMenu contextMenu;
         private NCommand cmdChangeStorage;
         private NCommand cmdDownload;
@@ -33,7 +33,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         private DataGridViewNumericUpDownColumn colSpeed;
         private DataGridViewPlayPauseColumn colPlay;
         private DataGridViewStopColumn colStop;
-        private AgenaDataGridViewTextBoxColumn colComment;
+        private AlroniaDataGridViewTextBoxColumn colComment;
 
         #endregion
     }

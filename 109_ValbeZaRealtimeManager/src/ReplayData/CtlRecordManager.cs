@@ -13,7 +13,7 @@ using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.RealtimeManager.ReplayData
 {
-    internal sealed partial class CtlRecordManager : AgenaBaseUserControl, IWorkspaceItem
+    internal sealed partial class CtlRecordManager : AlroniaBaseUserControl, IWorkspaceItem
     {
         #region Constructors
 

@@ -14,7 +14,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
     /// Date range dialog content; the host form's DialogResult reports whether OK or Cancel was
     /// chosen.
     /// </summary>
-    public class CtrDownloadReplayDataDiapazone : AgenaBaseUserControl
+    public class CtrDownloadReplayDataDiapazone : AlroniaBaseUserControl
     {
         #region Instance Fields
 
@@ -25,8 +25,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
         private System.ComponentModel.IContainer components;
         private Label lbStartDateTime;
         private Label lbEndDateTime;
-        private AgenaDateTimePicker dteStart;
-        private AgenaDateTimePicker dteEnd;
+        private AlroniaDateTimePicker dteStart;
+        private AlroniaDateTimePicker dteEnd;
         private NButton btOk;
         private NButton btCancel;
 
@@ -88,8 +88,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             lbStartDateTime = new System.Windows.Forms.Label();
             lbEndDateTime = new System.Windows.Forms.Label();
-            dteStart = new ValbeZa.Controls.AgenaDateTimePicker();
-            dteEnd = new ValbeZa.Controls.AgenaDateTimePicker();
+            dteStart = new ValbeZa.Controls.AlroniaDateTimePicker();
+            dteEnd = new ValbeZa.Controls.AlroniaDateTimePicker();
             btOk = new Nevron.UI.WinForm.Controls.NButton();
             btCancel = new Nevron.UI.WinForm.Controls.NButton();
             SuspendLayout();

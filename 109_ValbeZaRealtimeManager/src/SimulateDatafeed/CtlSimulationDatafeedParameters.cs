@@ -24,7 +24,7 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
         private NTextBox TextBoxInstrumentsAllowed;
         private NTextBox TextBoxTradingTimeResolution;
         private CheckBox CheckBoxExternalTradingTime;
-        private AgenaComboBox ComboBoxTradingTimeMarket;
+        private AlroniaComboBox ComboBoxTradingTimeMarket;
         private RadioButton RadioButtonSimulated;
         private RadioButton RadioButtonLive;
         private NGroupBox GroupBoxGeneral;

@@ -13,7 +13,7 @@ namespace ValbeZa.Helper.Gui
     /// Dockable panel that edits one refresh interval. Its value is read and written through
     /// ResortIntervalInMiliSec.
     /// </summary>
-    public class CtlSetRefreshRate : AgenaBaseUserControl
+    public class CtlSetRefreshRate : AlroniaBaseUserControl
     {
         /// <summary>
         /// Required designer variable.

@@ -16,7 +16,7 @@ namespace ValbeZa.Helper.Gui;
 /// User control that downloads an instrument list from the entered address, lets Selector split it
 /// into pairs, keeps those Filter accepts and counts the imported ones.
 /// </summary>
-public class CtrImportFromUrl : AgenaBaseUserControl
+public class CtrImportFromUrl : AlroniaBaseUserControl
 {
     private readonly ICore core;
     /// <summary>

@@ -18,7 +18,7 @@ namespace ResortScheduling
     {
         private readonly Dictionary<ColumnCellStyle, ResortEntry> pendingResorts;
         private readonly WatchControl watchControl;
-        private readonly AgenaTimer timer;
+        private readonly AlroniaTimer timer;
         private readonly ICore core;
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace ResortScheduling
             this.core = core;
 
             pendingResorts = new Dictionary<ColumnCellStyle, ResortEntry>();
-            timer = new AgenaTimer();
+            timer = new AlroniaTimer();
             timer.Immediate = true;
             timer.Interval = ResortCheckInterval;
             timer.Elapsed += OnTimerElapsed;

@@ -23,7 +23,7 @@ namespace ValmeTor.TradingJournal.Summary
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private ValbeZa.Controls.AgenaDataGridView KeyMetricsDataGridView;
+        private ValbeZa.Controls.AlroniaDataGridView KeyMetricsDataGridView;
         private DataGridViewTextBoxColumn SymbolColumn;
         private DataGridViewTextBoxColumn OpenTradesColumn;
         private DataGridViewTextBoxColumn FullTradesColumn;
@@ -159,7 +159,7 @@ namespace ValmeTor.TradingJournal.Summary
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.KeyMetricsDataGridView = new ValbeZa.Controls.AgenaDataGridView();
+			this.KeyMetricsDataGridView = new ValbeZa.Controls.AlroniaDataGridView();
 			this.SymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.OpenTradesColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.FullTradesColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();

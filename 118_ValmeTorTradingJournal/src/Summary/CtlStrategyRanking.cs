@@ -118,7 +118,7 @@ namespace ValmeTor.TradingJournal.Summary
 		}
 		#endregion
 		private System.ComponentModel.IContainer components;
-		private AgenaDataGridView dataGridView1;
+		private AlroniaDataGridView dataGridView1;
 		private Nevron.UI.WinForm.Controls.NContextMenu cMSValbeZa;
 		private Nevron.UI.WinForm.Controls.NCommand cmdCopy;
 		private Nevron.UI.WinForm.Controls.NCommand copyHeaders;

@@ -17,7 +17,7 @@ using ValbeZa.Controls;
 
 namespace ValmeTor.TradingJournal.TradeCollection
 {
-	internal partial class CtlTradeView : AgenaBaseUserControl
+	internal partial class CtlTradeView : AlroniaBaseUserControl
 	{
 		#region Private Variables
 		private readonly ICore _core;
@@ -41,7 +41,7 @@ namespace ValmeTor.TradingJournal.TradeCollection
 		private Label label9;
 		private Label label10;
 		private Label label11;
-		private AgenaButton actionButton;
+		private AlroniaButton actionButton;
 		private Label label12;
 		#endregion
 

@@ -21,7 +21,7 @@ using ValbeZa.Plugins.Enhancement;
 
 namespace NotesUi
 {
-    internal sealed partial class NotesControl : AgenaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionProvider, ICaptionImageProvider
+    internal sealed partial class NotesControl : AlroniaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionProvider, ICaptionImageProvider
     {
         private readonly NotesManager _manager;
 

@@ -1,6 +1,6 @@
 namespace ValbeZa.CoreComponents.AgenaClock
 {
-	internal sealed partial class CtlClockControl : global::ValbeZa.Plugins.AgenaBaseUserControl
+	internal sealed partial class CtlClockControl : global::ValbeZa.Plugins.AlroniaBaseUserControl
 	{
 		private readonly int minuteValue;
 

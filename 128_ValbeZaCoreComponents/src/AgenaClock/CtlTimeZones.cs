@@ -18,7 +18,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
     /// Grid of preset and custom time zones, plus the clock header, a context menu and row
     /// dragging. Column 0 holds the zone id that every lookup in the settings collection keys on.
     /// </summary>
-    internal class CtlTimeZones : AgenaNamedControl
+    internal class CtlTimeZones : AlroniaNamedControl
     {
         private Rectangle dragBox;
 
@@ -34,7 +34,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
 
         private global::System.ComponentModel.IContainer components;
 
-        private global::ValbeZa.Controls.AgenaDataGridView gridContainer;
+        private global::ValbeZa.Controls.AlroniaDataGridView gridContainer;
 
         private Nevron.UI.WinForm.Controls.NContextMenu contextMenu;
 
@@ -44,7 +44,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
 
         private Nevron.UI.WinForm.Controls.NCommand editCommand;
 
-        private global::ValbeZa.Controls.AgenaTimer timer;
+        private global::ValbeZa.Controls.AlroniaTimer timer;
 
         private global::System.Windows.Forms.DataGridViewTextBoxColumn tzIdColumn;
 
@@ -450,7 +450,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
             }
         }
 
-        private void SaveColumnSettings(List<AgenaTimeZonesColumnsSettings> settings)
+        private void SaveColumnSettings(List<AlroniaTimeZonesColumnsSettings> settings)
         {
             ValbeZa.CoreComponents.BackupRestore.BackupRestore.nJfltscaSi(this.settingsKey, settings);
         }
@@ -486,13 +486,13 @@ namespace ValbeZa.CoreComponents.AgenaClock
             Nevron.UI.WinForm.Controls.NCommand nCommand2 = new Nevron.UI.WinForm.Controls.NCommand();
             Nevron.UI.WinForm.Controls.NCommand nCommand3 = new Nevron.UI.WinForm.Controls.NCommand();
             this.components = new global::System.ComponentModel.Container();
-            this.gridContainer = new global::ValbeZa.Controls.AgenaDataGridView();
+            this.gridContainer = new global::ValbeZa.Controls.AlroniaDataGridView();
             this.clockControl = new CtlClockControl();
             this.timeColumn = new global::ValbeZa.Controls.DataGridViewDateTimeColumn();
             this.tzIdColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
             this.timeZoneColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clockColumn = new global::ValbeZa.Controls.DataGridViewDateTimeColumn();
-            this.timer = new global::ValbeZa.Controls.AgenaTimer(this.components);
+            this.timer = new global::ValbeZa.Controls.AlroniaTimer(this.components);
             this.contextMenu = new Nevron.UI.WinForm.Controls.NContextMenu();
             this.moveCommand = new Nevron.UI.WinForm.Controls.NCommand();
             this.addCommand = new Nevron.UI.WinForm.Controls.NCommand();

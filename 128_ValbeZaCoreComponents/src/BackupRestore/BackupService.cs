@@ -46,18 +46,18 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// Progress is reported through the optional callback as a long and a float; a null
         /// callback is allowed.
         /// </summary>
-        public void MakeBackup(AgenaCancellationToken token, Action<long, float> progressCallback = null)
+        public void MakeBackup(AlroniaCancellationToken token, Action<long, float> progressCallback = null)
         {
         }
 
-        private void ZipClientBackup(ZipOutputStream zipOutputStream, AgenaCancellationToken token, Action<long, float> progressCallback)
+        private void ZipClientBackup(ZipOutputStream zipOutputStream, AlroniaCancellationToken token, Action<long, float> progressCallback)
         {
         }
-        private void ZipFolder(ZipOutputStream zipOutputStream, BackupFolder folder, string path, AgenaCancellationToken token, Action<long, float> progressCallback)
+        private void ZipFolder(ZipOutputStream zipOutputStream, BackupFolder folder, string path, AlroniaCancellationToken token, Action<long, float> progressCallback)
         {
         }
 
-        private void ZipFiles(ZipOutputStream zipOutputStream, string sourceFilePath, string fileNameWithExtension, AgenaCancellationToken token, Action<long, float> progressCallback)
+        private void ZipFiles(ZipOutputStream zipOutputStream, string sourceFilePath, string fileNameWithExtension, AlroniaCancellationToken token, Action<long, float> progressCallback)
         {
         }
 

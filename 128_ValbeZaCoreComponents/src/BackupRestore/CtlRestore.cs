@@ -27,7 +27,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
     /// Control to restore data from a backup file
     /// </summary>
     // ReSharper disable InconsistentNaming
-    internal sealed class CtlRestore : AgenaNamedControl
+    internal sealed class CtlRestore : AlroniaNamedControl
     {
         private readonly BackupRestoreManager _backupRestoreMgr;
 
@@ -56,7 +56,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
 
         private NButton btnOpenUserFile;
 
-        private AgenaDataGridView dgBackups;
+        private AlroniaDataGridView dgBackups;
 
         private NGroupBox gbBackups;
 
@@ -69,7 +69,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         private NGroupBox gbIncompatibleBackup;
 
-        private AgenaDataGridView dgIncompatibleBackup;
+        private AlroniaDataGridView dgIncompatibleBackup;
 
         private DataGridViewTextBoxColumn colPath;
 

@@ -26,7 +26,7 @@ namespace ValbeZa.EODScreener.Fundamentals
     /// Pad hosted next to a chart that shows the fundamental values of the chart's instrument in a
     /// grid and takes part in workspace saving.
     /// </summary>
-    public class CtlFundamentalsPad : AgenaBaseUserControl, IChartTradingPad, IControl, IDisposable, IWorkspaceItem
+    public class CtlFundamentalsPad : AlroniaBaseUserControl, IChartTradingPad, IControl, IDisposable, IWorkspaceItem
     {
         #region Fields
 
@@ -66,7 +66,7 @@ namespace ValbeZa.EODScreener.Fundamentals
         private System.ComponentModel.IContainer components;
         private EodDataGridView eodScreenerDataGridView1;
         private TableLayoutPanel tableLayoutPanel1;
-        private ValbeZa.Controls.AgenaOptionButton optCached;
+        private ValbeZa.Controls.AlroniaOptionButton optCached;
         private DataGridViewTextBoxColumn colName;
         private EodColoredColumn colValue;
         private AgenaDataGridViewCheckBoxColumn colFavorite;
@@ -329,7 +329,7 @@ namespace ValbeZa.EODScreener.Fundamentals
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.eodScreenerDataGridView1 = new EodDataGridView();
-            this.optCached = new ValbeZa.Controls.AgenaOptionButton();
+            this.optCached = new ValbeZa.Controls.AlroniaOptionButton();
             this.colName = new DataGridViewTextBoxColumn();
             this.colValue = new EodColoredColumn();
             this.colFavorite = new AgenaDataGridViewCheckBoxColumn();

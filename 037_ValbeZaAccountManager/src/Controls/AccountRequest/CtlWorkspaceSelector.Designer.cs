@@ -11,6 +11,6 @@ namespace ValbeZa.AccountManager.Controls.AccountRequest
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Panel panel2;
-		private ValbeZa.Controls.AgenaListBox list;
+		private ValbeZa.Controls.AlroniaListBox list;
 	}
 }

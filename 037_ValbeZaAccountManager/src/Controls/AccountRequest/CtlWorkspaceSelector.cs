@@ -10,7 +10,7 @@ using ValbeZa.Controls;
 
 namespace ValbeZa.AccountManager.Controls.AccountRequest
 {
-	public partial class CtlWorkspaceSelector : AgenaBaseUserControl
+	public partial class CtlWorkspaceSelector : AlroniaBaseUserControl
 	{
 		public ValbeZaBrokerWorkspaceConfiguration SelectedWorkspace { get; set; }
 		private readonly Dictionary<string, Image> images = new Dictionary<string, Image>();

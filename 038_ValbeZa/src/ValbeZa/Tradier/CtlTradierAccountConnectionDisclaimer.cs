@@ -15,7 +15,7 @@ namespace ValbeZa.Tradier
     /// Disclaimer panel shown before a broker connection is used; the caller reads
     /// TurnRejectedIntoSyntheticOrders and DoNotShowAgain after the dialog closes.
     /// </summary>
-    public sealed class CtlTradierAccountConnectionDisclaimer : AgenaBaseUserControl
+    public sealed class CtlTradierAccountConnectionDisclaimer : AlroniaBaseUserControl
     {
         public CtlTradierAccountConnectionDisclaimer([Localizable(true)] System.String text)
         {
@@ -86,22 +86,22 @@ namespace ValbeZa.Tradier
 
         private IContainer components;
         private Panel panel1;
-        private AgenaCheckBox agenaCheckBoxWhatToDoAboutRejectedNewOrders;
-        private AgenaCheckBox agenaCheckBoxDoNotShowAgain;
+        private AlroniaCheckBox agenaCheckBoxWhatToDoAboutRejectedNewOrders;
+        private AlroniaCheckBox agenaCheckBoxDoNotShowAgain;
         private NButton nButtonOK;
         private NButton nButtonCancel;
-        private AgenaRichTextBox agenaRichTextBoxText;
+        private AlroniaRichTextBox agenaRichTextBoxText;
 
 
         void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.agenaCheckBoxWhatToDoAboutRejectedNewOrders = new ValbeZa.Controls.AgenaCheckBox();
-            this.agenaCheckBoxDoNotShowAgain = new ValbeZa.Controls.AgenaCheckBox();
+            this.agenaCheckBoxWhatToDoAboutRejectedNewOrders = new ValbeZa.Controls.AlroniaCheckBox();
+            this.agenaCheckBoxDoNotShowAgain = new ValbeZa.Controls.AlroniaCheckBox();
             this.nButtonOK = new Nevron.UI.WinForm.Controls.NButton();
             this.nButtonCancel = new Nevron.UI.WinForm.Controls.NButton();
-            this.agenaRichTextBoxText = new ValbeZa.Controls.AgenaRichTextBox();
+            this.agenaRichTextBoxText = new ValbeZa.Controls.AlroniaRichTextBox();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -91,31 +91,31 @@ namespace ValbeZa.Tradier
 
         private IContainer components;
         private System.Windows.Forms.Label label3;
-        private AgenaTextBox textBoxTradierApiToken;
+        private AlroniaTextBox textBoxTradierApiToken;
         private System.Windows.Forms.Label label2;
-        private AgenaTextBox textBoxTradierAccountCode;
+        private AlroniaTextBox textBoxTradierAccountCode;
         private System.Windows.Forms.Label label1;
-        private AgenaComboBox comboBoxTradierEnvironment;
+        private AlroniaComboBox comboBoxTradierEnvironment;
         private System.Windows.Forms.Label label4;
-        private AgenaCheckBox checkBoxShowOrderRequestConfirmDialog;
+        private AlroniaCheckBox checkBoxShowOrderRequestConfirmDialog;
         private System.Windows.Forms.GroupBox groupBoxIncomingOrders;
         private System.Windows.Forms.Label label5;
-        private AgenaTextBox textBoxTradierOrderPollingFrequencyMS;
+        private AlroniaTextBox textBoxTradierOrderPollingFrequencyMS;
 
         void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
             this.label3 = new System.Windows.Forms.Label();
-            this.textBoxTradierApiToken = new ValbeZa.Controls.AgenaTextBox();
+            this.textBoxTradierApiToken = new ValbeZa.Controls.AlroniaTextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.textBoxTradierAccountCode = new ValbeZa.Controls.AgenaTextBox();
+            this.textBoxTradierAccountCode = new ValbeZa.Controls.AlroniaTextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.comboBoxTradierEnvironment = new ValbeZa.Controls.AgenaComboBox();
+            this.comboBoxTradierEnvironment = new ValbeZa.Controls.AlroniaComboBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.checkBoxShowOrderRequestConfirmDialog = new ValbeZa.Controls.AgenaCheckBox();
+            this.checkBoxShowOrderRequestConfirmDialog = new ValbeZa.Controls.AlroniaCheckBox();
             this.groupBoxIncomingOrders = new System.Windows.Forms.GroupBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.textBoxTradierOrderPollingFrequencyMS = new ValbeZa.Controls.AgenaTextBox();
+            this.textBoxTradierOrderPollingFrequencyMS = new ValbeZa.Controls.AlroniaTextBox();
             this.groupBoxIncomingOrders.SuspendLayout();
             this.SuspendLayout();
             // 

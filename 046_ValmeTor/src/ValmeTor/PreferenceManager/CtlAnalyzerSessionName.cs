@@ -9,7 +9,7 @@ namespace ValmeTor.PreferenceManager
     /// Small dialog body that edits a session name and closes its hosting form on OK or Cancel.
     /// </summary>
     public class CtlAnalyzerSessionName
-    : AgenaBaseUserControl
+    : AlroniaBaseUserControl
     {
         private System.ComponentModel.IContainer components;
         private Button btnOK;

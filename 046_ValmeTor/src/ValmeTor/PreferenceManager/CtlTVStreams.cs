@@ -11,14 +11,14 @@ namespace ValmeTor.PreferenceManager
     /// Panel listing TV stream links as display name and URL rows, sorted by display name.
     /// </summary>
     public class CtlTVStreams
-    : AgenaBaseUserControl
+    : AlroniaBaseUserControl
     {
         private IList<NavigateUrl> m_TVStreams = null;
         private System.ComponentModel.IContainer components;
-        private AgenaTextBox tbTVStreamUrl;
-        private AgenaTextBox tbTVStreamName;
-        private AgenaButton btnAdd;
-        private AgenaButton btnRemove;
+        private AlroniaTextBox tbTVStreamUrl;
+        private AlroniaTextBox tbTVStreamName;
+        private AlroniaButton btnAdd;
+        private AlroniaButton btnRemove;
         private Label label2;
         private Label label1;
         private Nevron.UI.WinForm.Controls.NListView lvTVStreams;
@@ -48,12 +48,12 @@ namespace ValmeTor.PreferenceManager
 
         private void InitializeComponent()
         {
-            this.btnAdd = new ValbeZa.Controls.AgenaButton();
-            this.btnRemove = new ValbeZa.Controls.AgenaButton();
+            this.btnAdd = new ValbeZa.Controls.AlroniaButton();
+            this.btnRemove = new ValbeZa.Controls.AlroniaButton();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.tbTVStreamUrl = new ValbeZa.Controls.AgenaTextBox();
-            this.tbTVStreamName = new ValbeZa.Controls.AgenaTextBox();
+            this.tbTVStreamUrl = new ValbeZa.Controls.AlroniaTextBox();
+            this.tbTVStreamName = new ValbeZa.Controls.AlroniaTextBox();
             this.lvTVStreams = new Nevron.UI.WinForm.Controls.NListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader2 = new System.Windows.Forms.ColumnHeader();

@@ -83,7 +83,7 @@ namespace ValtaLio.Datafeed
             base.Initialize(parameters);
         }
 
-        public override void Connect(AgenaCancellationToken setup, bool alive)
+        public override void Connect(AlroniaCancellationToken setup, bool alive)
         {
             
         }

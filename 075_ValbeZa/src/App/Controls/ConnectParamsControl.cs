@@ -21,9 +21,9 @@ namespace App.Controls
 		private NCheckBox firstCheckBox;
 		private NTextBox firstTextBox;
 		private NTextBox secondTextBox;
-		private AgenaRadioButton firstRadioButton;
-		private AgenaRadioButton secondRadioButton;
-		private AgenaRadioButton thirdRadioButton;
+		private AlroniaRadioButton firstRadioButton;
+		private AlroniaRadioButton secondRadioButton;
+		private AlroniaRadioButton thirdRadioButton;
 		private NCheckBox secondCheckBox;
 		private NNumericUpDown firstNumericUpDown;
 		private NNumericUpDown secondNumericUpDown;

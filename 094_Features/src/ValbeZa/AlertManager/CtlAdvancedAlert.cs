@@ -14,7 +14,7 @@ namespace ValbeZa.AlertManager
     /// <summary>
     /// Advanced faceless alerts configuration control
     /// </summary>
-    public sealed partial class CtlAdvancedAlert : AgenaBaseUserControl
+    public sealed partial class CtlAdvancedAlert : AlroniaBaseUserControl
     {
         #region FIELDS
 
@@ -35,7 +35,7 @@ namespace ValbeZa.AlertManager
         private IContainer components;
         private NButton buttonDeleteAll;
         private PictureBox pictureBoxStatus;
-        private AgenaDataGridView dataGridViewAlerts;
+        private AlroniaDataGridView dataGridViewAlerts;
         private NTextBox textBoxStatus;
         private DataGridViewTextBoxColumn columnDateTime;
         private DataGridViewTextBoxColumn columnMessage;

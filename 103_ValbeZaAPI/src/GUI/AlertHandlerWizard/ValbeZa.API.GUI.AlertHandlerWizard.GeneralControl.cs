@@ -10,7 +10,7 @@ using Label = System.Windows.Forms.Label;
 
 namespace ValbeZa.API.GUI.AlertHandlerWizard
 {
-    public partial class GeneralControl : AgenaBaseUserControl
+    public partial class GeneralControl : AlroniaBaseUserControl
     {
         private readonly ICore _core;
 
@@ -20,8 +20,8 @@ namespace ValbeZa.API.GUI.AlertHandlerWizard
         private NTextBox txtName;
         private NTextBox txtDescription;
         private System.Windows.Forms.Panel pnlButtons;
-        protected AgenaButton btnCancel;
-        protected AgenaButton btnOK;
+        protected AlroniaButton btnCancel;
+        protected AlroniaButton btnOK;
 
         /// <summary>
         /// Panel that names and describes an alert handler, storing the result in Tag.

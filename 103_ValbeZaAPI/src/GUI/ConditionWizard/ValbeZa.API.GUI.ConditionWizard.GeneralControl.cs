@@ -13,7 +13,7 @@ using Label = System.Windows.Forms.Label;
 
 namespace ValbeZa.API.GUI.ConditionWizard
 {
-    public partial class GeneralControl : AgenaBaseUserControl
+    public partial class GeneralControl : AlroniaBaseUserControl
     {
         private readonly IUserProject _uProject;
         private readonly ICore _core;
@@ -21,9 +21,9 @@ namespace ValbeZa.API.GUI.ConditionWizard
         private System.ComponentModel.IContainer components;
         protected Label lblName;
         protected NTextBox txtName;
-        protected AgenaDataGridView dgvPlots;
-        protected AgenaButton btnCancel;
-        protected AgenaButton btnOK;
+        protected AlroniaDataGridView dgvPlots;
+        protected AlroniaButton btnCancel;
+        protected AlroniaButton btnOK;
         private NNumericUpDown nudValidBars;
         private NNumericUpDown nudGapRange;
         private NNumericUpDown nudMinDuration;
@@ -31,14 +31,14 @@ namespace ValbeZa.API.GUI.ConditionWizard
         private NCheckBox chkOverlay;
         private NCheckBox chkOnClose;
         protected Label lblPlots;
-        private AgenaDataGridViewTextBoxColumn colPlot;
+        private AlroniaDataGridViewTextBoxColumn colPlot;
         private System.Windows.Forms.TableLayoutPanel tlpMain;
         private System.Windows.Forms.Panel pnlPlots;
         private System.Windows.Forms.Panel pnlParams;
-        protected AgenaDataGridView dgvParams;
-        private AgenaDataGridViewTextBoxColumn colParam;
-        private AgenaPropertyGrid pgParams;
-        private AgenaPropertyGrid pgPlotParams;
+        protected AlroniaDataGridView dgvParams;
+        private AlroniaDataGridViewTextBoxColumn colParam;
+        private AlroniaPropertyGrid pgParams;
+        private AlroniaPropertyGrid pgPlotParams;
         protected Label lblParams;
         protected Label lblPlotParams;
         private System.Windows.Forms.TableLayoutPanel tlpGrids;

@@ -22,15 +22,15 @@ namespace ValbeZa.MetnorneTix5
         private readonly string defaultMT5Location;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label label1;
-        private ValbeZa.Controls.AgenaButton button1;
+        private ValbeZa.Controls.AlroniaButton button1;
         private System.Windows.Forms.Label errorLabel;
-        private ValbeZa.Controls.AgenaTextBox accountTextBox;
+        private ValbeZa.Controls.AlroniaTextBox accountTextBox;
         private System.Windows.Forms.CheckBox accountCheckBox;
-        private ValbeZa.Controls.AgenaComboBox locationComboBox;
+        private ValbeZa.Controls.AlroniaComboBox locationComboBox;
         private System.Windows.Forms.Label label2;
-        private ValbeZa.Controls.AgenaComboBox accountComboBox;
+        private ValbeZa.Controls.AlroniaComboBox accountComboBox;
         private System.Windows.Forms.Label label3;
-        private ValbeZa.Controls.AgenaTextBox hostTextBox;
+        private ValbeZa.Controls.AlroniaTextBox hostTextBox;
         private System.Windows.Forms.CheckBox checkBox1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -42,22 +42,22 @@ namespace ValbeZa.MetnorneTix5
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        private ValbeZa.Controls.AgenaTextBox servicePortTextBox;
-        private ValbeZa.Controls.AgenaTextBox expertPortTextBox;
-        private ValbeZa.Controls.AgenaTextBox passwordTextBox;
+        private ValbeZa.Controls.AlroniaTextBox servicePortTextBox;
+        private ValbeZa.Controls.AlroniaTextBox expertPortTextBox;
+        private ValbeZa.Controls.AlroniaTextBox passwordTextBox;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel6;
         private System.Windows.Forms.Label label7;
-        private ValbeZa.Controls.AgenaComboBox terminalComboBox;
-        private ValbeZa.Controls.AgenaButton button2;
+        private ValbeZa.Controls.AlroniaComboBox terminalComboBox;
+        private ValbeZa.Controls.AlroniaButton button2;
         private System.Windows.Forms.CheckBox checkBox2;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel7;
-        private ValbeZa.Controls.AgenaRadioButton radioButton1;
-        private ValbeZa.Controls.AgenaRadioButton radioButton2;
-        private ValbeZa.Controls.AgenaRadioButton radioButton3;
+        private ValbeZa.Controls.AlroniaRadioButton radioButton1;
+        private ValbeZa.Controls.AlroniaRadioButton radioButton2;
+        private ValbeZa.Controls.AlroniaRadioButton radioButton3;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel8;
-        private ValbeZa.Controls.AgenaCheckBox agenaCheckBox1;
-        private ValbeZa.Controls.AgenaCheckBox agenaCheckBox2;
-        private ValbeZa.Controls.AgenaCheckBox agenaCheckBox3;
+        private ValbeZa.Controls.AlroniaCheckBox agenaCheckBox1;
+        private ValbeZa.Controls.AlroniaCheckBox agenaCheckBox2;
+        private ValbeZa.Controls.AlroniaCheckBox agenaCheckBox3;
 
         /// <summary>
         ///     Default Data Feed Terminal server

@@ -9,13 +9,13 @@ namespace Cells.ComboBox
     #region ComboBoxEditCell Class
 
     /// <summary>
-    /// Text cell whose value is picked from an AgenaComboBox rather than typed.
+    /// Text cell whose value is picked from an AlroniaComboBox rather than typed.
     /// </summary>
     internal sealed class ComboBoxEditCell : DataGridViewTextBoxCell
     {
         #region Implementation / Override
 
-        private AgenaComboBox _comboBox;
+        private AlroniaComboBox _comboBox;
         private Object[] _args;
         private bool _bottomOnly;
 

@@ -7,7 +7,7 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.WatchManager
 {
-    public class CtlResortInterval : AgenaBaseUserControl
+    public class CtlResortInterval : AlroniaBaseUserControl
     {
         #region Designer-Generated Constants
         /// <summary>

@@ -3,7 +3,7 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.WatchManager
 {
-    public partial class WatchControl : AgenaBaseUserControl, IWatchComponent, IWorkspaceItem, IControl, IDisposable, ITemplatable, IApiCalculationManager, IColumnSettings, IInstrumentConnector
+    public partial class WatchControl : AlroniaBaseUserControl, IWatchComponent, IWorkspaceItem, IControl, IDisposable, ITemplatable, IApiCalculationManager, IColumnSettings, IInstrumentConnector
     {
     }
 }

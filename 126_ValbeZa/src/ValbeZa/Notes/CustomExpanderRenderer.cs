@@ -10,7 +10,7 @@ namespace ValbeZa.Notes
     /// <summary>
     /// The override draws no default background.
     /// </summary>
-    public class CustomExpanderRenderer : AgenaExpanderRenderer
+    public class CustomExpanderRenderer : AlroniaExpanderRenderer
     {
         public Color BackColor { get; set; }
 

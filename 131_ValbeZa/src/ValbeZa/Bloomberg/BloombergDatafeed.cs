@@ -46,7 +46,7 @@ namespace ValbeZa.Bloomberg
         /// </summary>
         /// <param name="cancellationToken">The cancel token.</param>
         /// <param name="isManualConnection">Event was launched from manual action</param>
-        public override void Connect(AgenaCancellationToken cancellationToken, bool isManualConnection)
+        public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
         }
 

@@ -13,7 +13,7 @@ namespace ValbeZa.zalveTro.Controls
     /// <summary>
     /// Workspace panel hosting the embedded shop browser; it has no child items.
     /// </summary>
-    public sealed class CtlShop : AgenaBaseUserControl, IWorkspaceItem, ICaptionImageProvider
+    public sealed class CtlShop : AlroniaBaseUserControl, IWorkspaceItem, ICaptionImageProvider
     {
         #region Variables
 

@@ -14,7 +14,7 @@ using Panel = System.Windows.Forms.Panel;
 
 namespace ValbeZa.ZendaRia.ChoopChat
 {
-   public partial class CtlSelectScreenSource : AgenaBaseUserControl
+   public partial class CtlSelectScreenSource : AlroniaBaseUserControl
     {
         private IBrowserComponent browser;
         private readonly ICore core;
@@ -26,14 +26,14 @@ namespace ValbeZa.ZendaRia.ChoopChat
         private IntPtr winEventHook;
 
         private IContainer _components;
-        private AgenaComboBox cmbScreenSource;
+        private AlroniaComboBox cmbScreenSource;
         private Panel pnlButtons;
-        private AgenaButton btnRefresh;
+        private AlroniaButton btnRefresh;
         private Label lblScreenSource;
         private TableLayoutPanel tlpMain;
         private TableLayoutPanel tlpButtons;
-        private AgenaButton btnApply;
-        private AgenaButton btnCancel;
+        private AlroniaButton btnApply;
+        private AlroniaButton btnCancel;
 
         /// <summary>
         /// This is null when nothing is selected or when the selected item is not a SourceEntry.

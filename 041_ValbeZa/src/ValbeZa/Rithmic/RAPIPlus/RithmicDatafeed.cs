@@ -129,7 +129,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// login, then block until EngineOnLoginComplete raises the status to Initialized.
         /// Available-instrument tracking is wired only after login completes.
         /// </summary>
-        public override void Connect(AgenaCancellationToken cancellationToken, bool isManualConnection)
+        public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
             string e = "";
             if (Settings.Server == RithmicServerEnvironment.Live)
@@ -253,7 +253,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// or higher in enum order, or when cancellation is requested. It depends on Initialized
         /// ordering after the connecting states.
         /// </summary>
-        private void WaitForSetState(AgenaCancellationToken cancellationToken)
+        private void WaitForSetState(AlroniaCancellationToken cancellationToken)
         {
             while (ConnectionStatus < DatafeedConnectionStatus.Initialized)
             {
@@ -633,7 +633,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 return;
             }
 
-            throw new AgenaException($"Cannot modify an order with state {order.OrderState}");
+            throw new AlroniaException($"Cannot modify an order with state {order.OrderState}");
         }
 
         public void ReplaceOrderHelper(ITradingOrder order)

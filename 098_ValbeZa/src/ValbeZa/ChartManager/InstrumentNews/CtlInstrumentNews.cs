@@ -13,7 +13,7 @@ namespace ValbeZa.ChartManager.InstrumentNews
     /// <summary>
     /// Chart side pad that hosts a browser showing news for the charted instrument.
     /// </summary>
-    public class CtlInstrumentNews : AgenaBaseUserControl, IChartTradingPad
+    public class CtlInstrumentNews : AlroniaBaseUserControl, IChartTradingPad
     {
         private IBrowserComponent browser;
         private readonly ICore core;

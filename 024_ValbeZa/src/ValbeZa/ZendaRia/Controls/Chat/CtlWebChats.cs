@@ -16,7 +16,7 @@ namespace ValbeZa.ZendaRia.Controls.Chat;
 /// <summary>
 /// Browser-hosted chat panel that stores its split layout and last chat in the workspace.
 /// </summary>
-public sealed class CtlWebChats : AgenaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionImageProvider
+public sealed class CtlWebChats : AlroniaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionImageProvider
 {
 	private static readonly Regex MeetingLinkRegex;
 

@@ -43,7 +43,7 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         /// The cancellation token lets a caller abort startup while the app is being launched or
         /// awaited.
         /// </summary>
-        public void StartRithmicTrader(AgenaCancellationToken cancellationToken)
+        public void StartRithmicTrader(AlroniaCancellationToken cancellationToken)
         {
         }
 
