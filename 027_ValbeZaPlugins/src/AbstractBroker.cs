@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Runtime.Serialization;
-using ValbeZa.API;
-using ValbeZa.Helper;
-using ValbeZa.Plugins.BrokerAdapters;
-using ValbeZa.Plugins.Logging;
-using ValbeZa.UserInterface.ActiveMasterView.Plugins;
 
 
 namespace ValbeZa.Plugins

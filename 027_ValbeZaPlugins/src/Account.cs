@@ -11,6 +11,12 @@ namespace ValbeZa.Plugins
     public class AccountChangingEventArgs : AccountChangedEventArgs
     {
         public readonly IAccount NewAccount;
+
+        public AccountChangingEventArgs(IAccount account, IAccount newAccount)
+            : base(account)
+        {
+            NewAccount = newAccount;
+        }
     }
 
     /// <summary>
@@ -130,7 +136,7 @@ namespace ValbeZa.Plugins
             {
                 foreach (XmlNode csnode in node.SelectSingleNode("InstrumentRiskParams").ChildNodes)
                 {
-                    InstrumentRiskParams p = InstrumentRiskParams.ParseNode(csnode);
+                    InstrumentRiskParams p = ValbeZa.Plugins.InstrumentRiskParams.ParseNode(csnode);
                     // Child nodes without an InstrumentType attribute are skipped rather than
                     // failing the whole load.
                     if (p == null) continue;
@@ -226,9 +232,9 @@ namespace ValbeZa.Plugins
             ParallelPositions = 1;
             InvestedAmountPerPosition = 0;
             BasePositionSizingAmountOnMargin = false;
-            riskPerTradeSource = BaseRiskSource.Balance;
-            riskAmountPerTradeSource = BaseRiskSource.Balance;
-            basePositionSizing = BasePositionSizing.Fixed;
+            riskPerTradeSource = BaseRiskSource.CashValue;
+            riskAmountPerTradeSource = BaseRiskSource.CashValue;
+            basePositionSizing = ValbeZa.Plugins.BasePositionSizing.OnRiskManagementOff;
             FAAccountSize = 0;
         }
 

@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValbeZa.API;
-using ValbeZa.UserInterface.ChartWindows;
-using ValbeZa.Helper;
-using ValbeZa.UserInterface;
-using ValbeZa.UserInterface.StatusBar;
 
 namespace ValbeZa.Plugins
 {

@@ -22,6 +22,12 @@ namespace ValbeZa.Plugins
 
         #endregion
 
+        public AccountConnectionCancelEventArgs(AccountConnection connection)
+            : base(connection)
+        {
+            _asyncHandlers = new AsyncEventArgsHandlers();
+        }
+
         #region Properties
 
         /// <summary>

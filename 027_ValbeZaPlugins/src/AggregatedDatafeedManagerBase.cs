@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ValbeZa.API;
-using ValbeZa.Customs;
-using ValbeZa.Helper;
-using ValbeZa.Plugins.OrderExecution.Management;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.Plugins
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -248,6 +249,13 @@ namespace ValbeZa.Plugins
                 DatafeedAdapterManager.DatafeedTakeControlSymbols);
         }
 
+        /// <summary>
+        /// Called when a datafeed takes control of symbols; a control showing them overrides it.
+        /// </summary>
+        protected virtual void UpdateDatafeedTakeControl(IDatafeed datafeed, IEnumerable<string> symbols)
+        {
+        }
+
         #endregion
 
         /// <summary>
@@ -275,6 +283,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         Rectangle IControl.Bounds
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Bounds;
+            }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -30,7 +30,7 @@ namespace ValbeZa.Plugins
             /// </summary>
             public int Compare(Bar a, Bar b)
             {
-                return default;
+                return DateTime.Compare(a.Timestamp, b.Timestamp);
             }
         }
 
@@ -88,38 +88,38 @@ namespace ValbeZa.Plugins
         /// Simple length of the bar (High - Low)
         /// </summary>
         [XmlIgnore]
-        public double Range => default;
+        public double Range => High - Low;
 
         /// <summary>
         /// The real body of the bar
         /// </summary>
         [XmlIgnore]
-        public double Body => default;
+        public double Body => Math.Abs(Close - Open);
         
         /// <summary>
         /// The highest point of an optional tail
         /// </summary>
         [XmlIgnore]
-        public double TailTop => default;
+        public double TailTop => High - Math.Max(Open, Close);
 
         /// <summary>
         /// The lowest point of an optional tail
         /// </summary>
         [XmlIgnore]
-        public double TailBottom => default;
+        public double TailBottom => Math.Min(Open, Close) - Low;
 
 
         /// <summary>
         /// Returns whether the bar is rises in price
         /// </summary>
         [XmlIgnore]
-        public bool IsGrowing => default;
+        public bool IsGrowing => Close > Open;
 
         /// <summary>
         /// Returns whether the bar is falls in price
         /// </summary>
         [XmlIgnore]
-        public bool IsFalling => default;
+        public bool IsFalling => Close < Open;
         #endregion
 
         #region Constructor
@@ -130,6 +130,7 @@ namespace ValbeZa.Plugins
         /// <param name="bar">the bar to be cloned</param>
         public Bar(Bar bar)
         {
+            bar.CopyTo(this);
         }
 
 
@@ -144,6 +145,12 @@ namespace ValbeZa.Plugins
         /// <param name="volume">Long value representing the volume</param>
         public Bar(DateTime timestamp, double open, double high, double low, double close, long volume)
         {
+            Timestamp = timestamp;
+            Open = open;
+            High = high;
+            Low = low;
+            Close = close;
+            Volume = volume;
         }
 
         /// <summary>
@@ -160,6 +167,7 @@ namespace ValbeZa.Plugins
         /// <param name="bar">Bar to copy data to</param>
         public void CopyTo(Bar bar)
         {
+            CopyDataOnlyTo(bar);
         }
 
         /// <summary>
@@ -169,6 +177,12 @@ namespace ValbeZa.Plugins
         /// <param name="bar">Bar to copy data to</param>
         public void CopyDataOnlyTo(Bar bar)
         {
+            bar.Timestamp = Timestamp;
+            bar.Open = Open;
+            bar.High = High;
+            bar.Low = Low;
+            bar.Close = Close;
+            bar.Volume = Volume;
         }
 
 
@@ -178,7 +192,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public override bool Equals(object obj)
         {
-            return default;
+            return Equals(obj as IBar);
         }
 
         /// <summary>
@@ -186,7 +200,8 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool Equals(IBar other)
         {
-            return default;
+            return other != null && Timestamp == other.Time && Open == other.Open && High == other.High
+                   && Low == other.Low && Close == other.Close && Volume == other.Volume;
         }
 
         /// <summary>
@@ -194,7 +209,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public override int GetHashCode()
         {
-            return default;
+            return Timestamp.GetHashCode() ^ Close.GetHashCode() ^ Volume.GetHashCode();
         }
 
         /// <summary>
@@ -203,12 +218,12 @@ namespace ValbeZa.Plugins
         /// </summary>
         object ICloneable.Clone()
         {
-            return default;
+            return Clone();
         }
 
         IBar ICloneable<IBar>.Clone()
         {
-            return default;
+            return Clone();
         }
 
         /// <summary>
@@ -216,18 +231,18 @@ namespace ValbeZa.Plugins
         /// </summary>
         public Bar Clone()
         {
-            return default;
+            return new Bar(this);
         }
 
         public override string ToString() =>
-            default;
+            $"{Timestamp} O={Open} H={High} L={Low} C={Close} V={Volume}";
 
         /// <summary>
         /// Compares only the OHLCVT values, in contrast to the full Equals.
         /// </summary>
         public bool IsOnlyDataEqual(Bar other)
         {
-            return default;
+            return Equals((IBar)other);
         }
 
         /// <summary>
@@ -235,7 +250,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsOnlyDataEqualOrdinal(Bar other)
         {
-            return default;
+            return Equals((IBar)other);
         }
     }
 }

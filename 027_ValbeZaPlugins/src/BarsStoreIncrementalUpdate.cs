@@ -1,5 +1,3 @@
-using ValbeZa.API;
-using ValbeZa.Support;
 
 namespace ValbeZa.Plugins
 {

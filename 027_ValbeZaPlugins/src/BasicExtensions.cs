@@ -66,7 +66,6 @@ namespace ValbeZa.Plugins
                         {
                             case OrderType.Limit:
                             case OrderType.StopLimit:
-                            case OrderType.CoveredLimit:
                                 value = value - step / 2;
                                 break;
                         }
@@ -80,7 +79,6 @@ namespace ValbeZa.Plugins
                         {
                             case OrderType.Stop:
                             case OrderType.StopLimit:
-                            case OrderType.CoveredStop:
                                 value = value + step/2;
                                 break;
                         }
@@ -139,7 +137,6 @@ namespace ValbeZa.Plugins
                         {
                             case OrderType.Limit:
                             case OrderType.StopLimit:
-                            case OrderType.CoveredLimit:
                                 value = value - step/2;
                                 break;
                         }
@@ -151,7 +148,6 @@ namespace ValbeZa.Plugins
                         {
                             case OrderType.Stop:
                             case OrderType.StopLimit:
-                            case OrderType.CoveredStop:
                                 value = value + step/2;
                                 break;
                         }

@@ -16,10 +16,11 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Core;
       }
       private set
       {
+        m_Core = value;
       }
     }
     /// <summary>
@@ -28,6 +29,7 @@ namespace ValbeZa.Plugins
     /// <param name="core">The core.</param>
     public static void SetCore(ICore core)
     {
+      Current = core;
     }
 
 

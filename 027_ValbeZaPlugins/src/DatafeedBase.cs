@@ -87,7 +87,7 @@ namespace ValbeZa.Plugins
         /// <summary>
         /// A reference to the core framework
         /// </summary>
-        public Core.ICore Core { get; }
+        public ICore Core { get; }
 
         /// <summary>
         /// Reference to the datafeed manager
@@ -125,47 +125,43 @@ namespace ValbeZa.Plugins
         #region Plugin Base stuff        
 
         /// <summary>
-        /// The helpers below pass message through string.Format with args, so literal braces must
-        /// be doubled as {{ and }}, and a placeholder index beyond args throws FormatException.
+        /// The helpers below hand message and args to the manager's log methods of the same
+        /// names.
         /// </summary>
         protected void Alert(string message, params object[] args)
         {
             // Alerts go to the manager tagged with this datafeed as the source.
-            _manager.LogAlert(this, string.Format(message, args));
+            _manager.Alert(message, args);
         }
 
         public void Message(string message, params object[] args)
         {
-            _manager.LogMessage(this, string.Format(message, args));
+            _manager.Message(message, args);
         }
 
-        /// <summary>
-        /// LogInfo writes through the same LogMessage path as Message, so both reach the log at the
-        /// same level; LogInfo is only callable from subclasses.
-        /// </summary>
         protected void LogInfo(string message, params object[] args)
         {
-            _manager.LogMessage(this, string.Format(message, args));
+            _manager.LogInfo(message, args);
         }
 
         public void LogWarning(string message, params object[] args)
         {
-            _manager.LogWarning(this, string.Format(message, args));
+            _manager.LogWarning(message, args);
         }
 
         protected void LogError(string message, params object[] args)
         {
-            _manager.LogError(this, string.Format(message, args));
+            _manager.LogError(message, args);
         }
 
         protected void LogException(Exception ex)
         {
-            _manager.LogException(this, ex);
+            _manager.LogException(ex);
         }
 
         protected void LogException(string message, Exception ex)
         {
-            _manager.LogException(this, message, ex);
+            _manager.LogException(message, ex);
         }
 
         protected void LogException(Exception ex, string traceSource)
@@ -174,35 +170,27 @@ namespace ValbeZa.Plugins
             // before logging, replacing any earlier value under that key and staying on the
             // exception afterward.
             ex.Data["TraceRootClass"] = traceSource;
-            _manager.LogException(this, ex);
+            _manager.LogException(ex, traceSource);
         }
 
-        /// <summary>
-        /// The Trace overloads log exactly as LogException and LogMessage do; the shown code adds
-        /// no separate trace level.
-        /// </summary>
         protected void Trace(Exception ex)
         {
-            _manager.LogException(this, ex);
+            _manager.Trace(ex);
         }
 
         protected void Trace(string message, Exception ex)
         {
-            _manager.LogException(this, message, ex);
+            _manager.Trace(message, ex);
         }
 
         protected void Trace(string message, params object[] args)
         {
-            _manager.LogMessage(this, string.Format(message, args));
+            _manager.Trace(message, args);
         }
 
-        /// <summary>
-        /// The unformatted template is also passed as the first argument, next to the formatted
-        /// text.
-        /// </summary>
         protected void Trace(InfoLogLevel logLevel, string message, params object[] args)
         {
-            _manager.LogMessage(message, logLevel, this, string.Format(message, args));
+            _manager.Trace(logLevel, message, args);
         }
         #endregion
 

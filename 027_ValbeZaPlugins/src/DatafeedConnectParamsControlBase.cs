@@ -71,7 +71,7 @@ namespace ValbeZa.Plugins
         void IControl.Show() { }
         void IControl.Update() { }
         int IControl.Bottom => default(int);
-        void IControl.set_Bounds(Rectangle value) { }
+        Rectangle IControl.Bounds { get => Bounds; set => Bounds = value; }
         bool IControl.CanFocus => true;
         bool IControl.CanSelect => true;
         /// <summary>

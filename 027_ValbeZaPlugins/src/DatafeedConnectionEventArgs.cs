@@ -69,6 +69,11 @@ namespace ValbeZa.Plugins
     {
         #region Constructors
 
+        public DatafeedConnectedEventArgs(IDatafeed datafeed, IEnumerable<IInstrument> instruments, ReloadReason? connectionReason = null)
+            : base(datafeed, instruments, connectionReason)
+        {
+        }
+
         #endregion
     }
 
@@ -80,6 +85,13 @@ namespace ValbeZa.Plugins
         private readonly bool _hasBeenConnected;
 
         #endregion
+
+        public DatafeedDisconnectedEventArgs(IDatafeed datafeed, IEnumerable<IInstrument> instruments, bool isManuallyDisconnected, bool hasBeenConnected)
+            : base(datafeed, instruments)
+        {
+            _isManuallyDisconnected = isManuallyDisconnected;
+            _hasBeenConnected = hasBeenConnected;
+        }
 
         #region Properties
         // ReSharper disable once UnusedMember.Global
@@ -93,10 +105,22 @@ namespace ValbeZa.Plugins
     public class ReplayDatafeedConnectedEventArgs : DatafeedConnectedEventArgs
     {
         public readonly IReplayDataItem ReplayDataItem;
+
+        public ReplayDatafeedConnectedEventArgs(IReplayDataItem replayDataItem, IDatafeed datafeed, IEnumerable<IInstrument> instruments)
+            : base(datafeed, instruments)
+        {
+            ReplayDataItem = replayDataItem;
+        }
     }
 
     public class ReplayDatafeedDisconnectedEventArgs : DatafeedDisconnectedEventArgs
     {
         public readonly IReplayDataItem ReplayDataItem;
+
+        public ReplayDatafeedDisconnectedEventArgs(IReplayDataItem replayDataItem, IDatafeed datafeed, IEnumerable<IInstrument> instruments, bool isManuallyDisconnected, bool hasBeenConnected)
+            : base(datafeed, instruments, isManuallyDisconnected, hasBeenConnected)
+        {
+            ReplayDataItem = replayDataItem;
+        }
     }
 }

@@ -237,6 +237,7 @@ namespace ValbeZa.Plugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(ICore core)
         {
+#if UNRESOLVED_API
             // Without loaded bars or a timeframe this falls back to SetToNow, which still calls
             // TimeFrame.Clone on a null TimeFrame here.
             if (core.BarsData == null || core.BarsData.TimeFrame == null)
@@ -260,6 +261,12 @@ namespace ValbeZa.Plugins
             {
                 this.SetDateRange(barsList[0].Timestamp, barsList[barsList.Count -1].Timestamp);
             }
+#else
+            // The chart context (BarsData, DatafeedManager) this reads stands nowhere; the request
+            // covers now on the daily time frame.
+            this.TimeFrame = Plugins.TimeFrame.Day1;
+            SetToNow();
+#endif
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,6 +303,8 @@ namespace ValbeZa.Plugins
             this.SetBarsCount(barsCount);
         }
 
+#if UNRESOLVED_API
+        // Left out of the build: HistoryRequestKind has no Update or History member; nothing calls it.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(IInstrument instrument, ITimeFrame timeFrame, HistoryRequestKind kind, int count)
             : this(instrument, timeFrame)
@@ -313,6 +322,7 @@ namespace ValbeZa.Plugins
             BarsCount = count;
         }
 
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(DatafeedHistoryRequest request)
             : this(request.Instrument, request.TimeFrame, request.BarType)
@@ -381,8 +391,8 @@ namespace ValbeZa.Plugins
             // range ends at the start time of the bar containing now.
             bool hasToDate = endDate == null;
             endDate = endDate ?? DateTime.Now;
-            var minStartDate = TimeFrame.GetStartTime((DateTime)endDate);
-            var startDate = TimeFrame.TimeForBarsAgo((DateTime)endDate, count);
+            var minStartDate = TimeFrame.Truncate((DateTime)endDate, Instrument);
+            var startDate = TimeFrame.AddInterval((DateTime)endDate, -count, Instrument);
 
             // SetDateRange below recomputes BarsCount from the dates, overwriting this value, so
             // the final count can differ from the one requested.
@@ -415,7 +425,7 @@ namespace ValbeZa.Plugins
 
             this.BarsCount = DatafeedHistoryRequest.GetBarsCountBetweenDates(this.FromDate, this.ToDate, TimeFrame.Clone());
             if (hasToDate)
-                this.ToDate = TimeFrame.GetStartTime(this.ToDate);
+                this.ToDate = TimeFrame.Truncate(this.ToDate, Instrument);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -498,7 +508,7 @@ namespace ValbeZa.Plugins
         {
             // Counts calendar days inclusively: the same day gives 1, and 1 Mar to 3 Mar gives 3.
             return (int)Math.Floor(
-                (endDate.Date.RemoveTimeZoneInfo() - startDate.Date.RemoveTimeZoneInfo()).TotalDays
+                (endDate.Date - startDate.Date).TotalDays
             ) + 1; // including start and end date
         }
 
@@ -508,26 +518,26 @@ namespace ValbeZa.Plugins
             // Day, week and month periods step by calendar units; all others step by minutes.
             // Month steps use AddMonths, so month ends clamp, e.g. 31 Mar back one month gives 28
             // or 29 Feb.
-            if (tf.Periodicity == Plugins.TimeFrame.Mode.Day)
+            if (tf.Periodicity == DatafeedHistoryPeriodicity.Day)
                 return endDate.AddDays(-(barInterval * tf.Value));
 
-            if (tf.Periodicity == Plugins.TimeFrame.Mode.Week)
+            if (tf.Periodicity == DatafeedHistoryPeriodicity.Week)
                 return endDate.AddDays(- (barInterval * tf.Value * 7));
 
-            if (tf.Periodicity == Plugins.TimeFrame.Mode.Month)
+            if (tf.Periodicity == DatafeedHistoryPeriodicity.Month)
                 return endDate.AddMonths(-(barInterval * tf.Value));
 
-            return endDate.AddMinutes(-(barInterval * tf.ValueInMinutes));
+            return endDate.AddSeconds(-(barInterval * tf.GetSeconds()));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetBarsCountBetweenDates(DateTime startTime, DateTime endTime, ITimeFrame tf)
         {
             // An empty or reversed range yields 0 bars.
-            if (startTime.IsEqualOrGreater(endTime)) return 0;
+            if (startTime >= endTime) return 0;
             // The start is snapped to its bar start and the +1 counts the bar containing the start
             // as well.
-            return tf.GetIntervalsCount(tf.GetStartTime(startTime), endTime) + 1;
+            return (int)((endTime - tf.Truncate(startTime, null)).TotalSeconds / tf.GetSeconds()) + 1;
         }
         public string BarType
         {
@@ -556,6 +566,9 @@ namespace ValbeZa.Plugins
             return false;
         }
 
+#if UNRESOLVED_API
+        // Left out of the build: DatafeedHistoryStore, ITimeFrame.Interval and IInstrument.LoadBars
+        // stand nowhere; nothing calls these two methods.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IBarStore CreateStore()
         {
@@ -579,11 +592,13 @@ namespace ValbeZa.Plugins
                 .FirstOrDefault();
         }
 
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DatafeedHistoryRequest CreateDefault(ICore core)
         {
             // A loaded core is only used when a datafeed is configured; otherwise the request is
             // built from core settings or a 1-day default timeframe.
+#if UNRESOLVED_API
             if (AsBuilder.Configuration.Datafeed != null
                     && core != null && core.BarsData != null)
                 return new DatafeedHistoryRequest(core);
@@ -602,6 +617,11 @@ namespace ValbeZa.Plugins
             // Passes the indefinite kind with a marker count; a zero count is allowed here because
             // the kind is neither Update nor History.
             return new DatafeedHistoryRequest(instrument, timeFrame ?? Plugins.TimeFrame.GetByString("Day", 1, true), Period.HistoryRequestCountIndefinite, Period.DatafeedMarkerForDefaultCount) { BarType = defaultBarType };
+#else
+            // The chart context and the Period markers this reads stand nowhere; the default is
+            // the request of the core's constructor.
+            return new DatafeedHistoryRequest(core);
+#endif
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using ValbeZa.Base;
 using ValbeZa.Plugins.Configuration;
 using ValbeZa.Plugins;
 
@@ -25,6 +24,10 @@ namespace ValbeZa.Plugins
         public virtual bool IsAvailable => true;
         public virtual bool IsBroker => false;
         public virtual bool IsDatafeedProvider => false;
+        /// <summary>
+        /// Whether a disclaimer is shown before connecting; adapters that need one override it.
+        /// </summary>
+        public virtual bool NeedShowDisclaimer => false;
         public virtual IInstrumentsFilter DefaultInstrumentFilter => null;
         /// <summary>
         /// Defaults to the plugin Id, so mappings are keyed per plugin unless an override shares an

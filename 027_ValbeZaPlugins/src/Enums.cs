@@ -90,6 +90,8 @@ Feedback,
 UnhandledException,
 DataPrivacyPolicy,
 Sales,
+Training,
+Webinar,
 }
 public enum SyntheticOrdersProcessMode
 {
@@ -107,6 +109,7 @@ Input = 1,
 Chart = 2,
 Analyzer = 4,
 Scripting = 8,
+PriceActionLab = 16,
 All = 2147483647,
 }
 public enum TAStateType

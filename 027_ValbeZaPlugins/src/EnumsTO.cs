@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ValbeZa.Helper;
 using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.ZendaRia.Models;
 

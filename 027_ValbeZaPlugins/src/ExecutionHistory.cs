@@ -1,12 +1,11 @@
 using System;
-using Circle.Automation;
 
 namespace ValbeZa.Plugins
 {
 	/*
 	 * Represents an execution for a trading order.
 	 */
-	public class ExecutionHistory
+	public partial class ExecutionHistory
     {
         /// <summary>
         /// The ValbeZa internal id for the execution
@@ -82,23 +81,23 @@ namespace ValbeZa.Plugins
         /// </summary>
         public ExecutionHistory(ITradingExecution execution)
         {
-            Account = execution.Account;
+            Account = execution.Order.Account;
             Commission = execution.Commission;
             DatafeedMessage = execution.DatafeedMessage;
             LastChange = execution.LastChange;
             Price = execution.Price;
             Quantity = execution.Quantity;
             Id = execution.Id;
-            OrderId = execution.OrderId;
-            Instrument = execution.Instrument;
-            OrderDirection = execution.OrderDirection;
-            OrderName = execution.OrderName;
+            OrderId = execution.Order.Id;
+            Instrument = execution.Order.Instrument;
+            OrderDirection = execution.Order.OrderDirection;
+            OrderName = execution.Order.Name;
         }
 
         public override string ToString()
         {
             // A null account leaves the account type blank instead of throwing.
-            return $"#{Id}:{Instrument} order #{OrderId} ({OrderDirection} {Quantity} @ {Price},{Commission}) on {LastChange} for {Account?.Type} account";
+            return $"#{Id}:{Instrument} order #{OrderId} ({OrderDirection} {Quantity} @ {Price},{Commission}) on {LastChange} for {Account?.AccountType} account";
         }
 	}
 }

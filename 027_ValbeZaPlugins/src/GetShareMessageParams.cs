@@ -1,6 +1,5 @@
 namespace ValbeZa.Plugins
 {
-	using ValbeZa.API;
 	using System.Collections.Generic;
 
 

@@ -42,21 +42,28 @@ namespace ValbeZa.Plugins
 
         public GuiSettingsValidationFailedException(bool needDisplay)
         {
+            NeedDisplay = needDisplay;
         }
 
         public GuiSettingsValidationFailedException(bool needDisplay, string message)
+            : base(message)
         {
+            NeedDisplay = needDisplay;
         }
 
         public GuiSettingsValidationFailedException(bool needDisplay, string message, Exception inner)
+            : base(message, inner)
         {
+            NeedDisplay = needDisplay;
         }
 
         public GuiSettingsValidationFailedException(string message)
+            : base(message)
         {
         }
 
         public GuiSettingsValidationFailedException(string message, Exception inner)
+            : base(message, inner)
         {
         }
 
@@ -67,6 +74,7 @@ namespace ValbeZa.Plugins
         protected GuiSettingsValidationFailedException(
           System.Runtime.Serialization.SerializationInfo info,
           System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
         {
         }
     }

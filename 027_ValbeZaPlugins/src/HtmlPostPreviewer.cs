@@ -1,4 +1,3 @@
-using ValbeZa.API;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -116,107 +115,107 @@ namespace ValbeZa.Plugins
 		/// The IControl members below are explicit implementations, so they do not hide or replace
 		/// the Control members of the same name.
 		/// </summary>
-		IAsyncResult ValbeZa.API.IControl.BeginInvoke(Delegate method)
+		IAsyncResult IControl.BeginInvoke(Delegate method)
 		{
 			return null;
 		}
 
-		void ValbeZa.API.IControl.BringToFront()
+		void IControl.BringToFront()
 		{
 		}
 
-		bool ValbeZa.API.IControl.Contains(Control ctl)
-		{
-			return true;
-		}
-
-		void ValbeZa.API.IControl.CreateControl()
-		{
-		}
-
-		bool ValbeZa.API.IControl.Focus()
+		bool IControl.Contains(Control ctl)
 		{
 			return true;
 		}
 
-		void ValbeZa.API.IControl.Hide()
+		void IControl.CreateControl()
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate(Region region)
+		bool IControl.Focus()
+		{
+			return true;
+		}
+
+		void IControl.Hide()
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate(Region region, bool invalidateChildren)
+		void IControl.Invalidate(Region region)
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate()
+		void IControl.Invalidate(Region region, bool invalidateChildren)
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate(bool invalidateChildren)
+		void IControl.Invalidate()
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate(Rectangle rc)
+		void IControl.Invalidate(bool invalidateChildren)
 		{
 		}
 
-		void ValbeZa.API.IControl.Invalidate(Rectangle rc, bool invalidateChildren)
+		void IControl.Invalidate(Rectangle rc)
 		{
 		}
 
-		object ValbeZa.API.IControl.Invoke(Delegate method)
+		void IControl.Invalidate(Rectangle rc, bool invalidateChildren)
+		{
+		}
+
+		object IControl.Invoke(Delegate method)
 		{
 			return null;
 		}
 
-		Point ValbeZa.API.IControl.PointToClient(Point p)
+		Point IControl.PointToClient(Point p)
 		{
 			return default(Point);
 		}
 
-		Point ValbeZa.API.IControl.PointToScreen(Point p)
+		Point IControl.PointToScreen(Point p)
 		{
 			return default(Point);
 		}
 
-		Rectangle ValbeZa.API.IControl.RectangleToClient(Rectangle r)
+		Rectangle IControl.RectangleToClient(Rectangle r)
 		{
 			return default(Rectangle);
 		}
 
-		Rectangle ValbeZa.API.IControl.RectangleToScreen(Rectangle r)
+		Rectangle IControl.RectangleToScreen(Rectangle r)
 		{
 			return default(Rectangle);
 		}
 
-		void ValbeZa.API.IControl.Select()
+		void IControl.Select()
 		{
 		}
 
-		void ValbeZa.API.IControl.SendToBack()
+		void IControl.SendToBack()
 		{
 		}
 
-		void ValbeZa.API.IControl.SetBounds(int x, int y, int width, int height)
+		void IControl.SetBounds(int x, int y, int width, int height)
 		{
 		}
 
-		void ValbeZa.API.IControl.SetBounds(int x, int y, int width, int height, BoundsSpecified specified)
+		void IControl.SetBounds(int x, int y, int width, int height, BoundsSpecified specified)
 		{
 		}
 
-		void ValbeZa.API.IControl.Show()
+		void IControl.Show()
 		{
 		}
 
-		void ValbeZa.API.IControl.Update()
+		void IControl.Update()
 		{
 		}
 
-		int ValbeZa.API.IControl.Bottom
+		int IControl.Bottom
 		{
 			get
 			{
@@ -228,7 +227,7 @@ namespace ValbeZa.Plugins
 		/// Inside an explicit implementation, this.Bounds binds to the inherited Control.Bounds,
 		/// not to this property, so there is no recursion.
 		/// </summary>
-		Rectangle ValbeZa.API.IControl.Bounds
+		Rectangle IControl.Bounds
 		{
 			get
 			{
@@ -242,7 +241,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.CanFocus
+		bool IControl.CanFocus
 		{
 			get
 			{
@@ -250,7 +249,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.CanSelect
+		bool IControl.CanSelect
 		{
 			get
 			{
@@ -261,7 +260,7 @@ namespace ValbeZa.Plugins
 		/// <summary>
 		/// Reads the client area of the underlying control.
 		/// </summary>
-		Rectangle ValbeZa.API.IControl.ClientRectangle
+		Rectangle IControl.ClientRectangle
 		{
 			get
 			{
@@ -269,7 +268,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Size ValbeZa.API.IControl.ClientSize
+		Size IControl.ClientSize
 		{
 			get
 			{
@@ -280,7 +279,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.ContainsFocus
+		bool IControl.ContainsFocus
 		{
 			get
 			{
@@ -288,7 +287,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.Created
+		bool IControl.Created
 		{
 			get
 			{
@@ -296,7 +295,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.IsDisposed
+		bool IControl.IsDisposed
 		{
 			get
 			{
@@ -304,7 +303,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.Disposing
+		bool IControl.Disposing
 		{
 			get
 			{
@@ -312,7 +311,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.Enabled
+		bool IControl.Enabled
 		{
 			get
 			{
@@ -323,7 +322,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.Height
+		int IControl.Height
 		{
 			get
 			{
@@ -334,7 +333,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.IsHandleCreated
+		bool IControl.IsHandleCreated
 		{
 			get
 			{
@@ -342,7 +341,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.IsMirrored
+		bool IControl.IsMirrored
 		{
 			get
 			{
@@ -350,7 +349,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.Left
+		int IControl.Left
 		{
 			get
 			{
@@ -361,7 +360,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Point ValbeZa.API.IControl.Location
+		Point IControl.Location
 		{
 			get
 			{
@@ -372,7 +371,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Padding ValbeZa.API.IControl.Margin
+		Padding IControl.Margin
 		{
 			get
 			{
@@ -383,7 +382,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		string ValbeZa.API.IControl.Name
+		string IControl.Name
 		{
 			get
 			{
@@ -394,7 +393,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Control ValbeZa.API.IControl.Parent
+		Control IControl.Parent
 		{
 			get
 			{
@@ -405,7 +404,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Region ValbeZa.API.IControl.Region
+		Region IControl.Region
 		{
 			get
 			{
@@ -416,7 +415,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.Right
+		int IControl.Right
 		{
 			get
 			{
@@ -424,7 +423,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Size ValbeZa.API.IControl.Size
+		Size IControl.Size
 		{
 			get
 			{
@@ -435,7 +434,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.TabIndex
+		int IControl.TabIndex
 		{
 			get
 			{
@@ -446,7 +445,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.TabStop
+		bool IControl.TabStop
 		{
 			get
 			{
@@ -457,7 +456,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		object ValbeZa.API.IControl.Tag
+		object IControl.Tag
 		{
 			get
 			{
@@ -468,7 +467,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.Top
+		int IControl.Top
 		{
 			get
 			{
@@ -479,7 +478,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		bool ValbeZa.API.IControl.Visible
+		bool IControl.Visible
 		{
 			get
 			{
@@ -490,7 +489,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		int ValbeZa.API.IControl.Width
+		int IControl.Width
 		{
 			get
 			{
@@ -505,7 +504,7 @@ namespace ValbeZa.Plugins
 		/// this.PreferredSize resolves to Control.PreferredSize for the same reason as Bounds, so
 		/// this getter does not call itself.
 		/// </summary>
-		Size ValbeZa.API.IControl.PreferredSize
+		Size IControl.PreferredSize
 		{
 			get
 			{
@@ -513,7 +512,7 @@ namespace ValbeZa.Plugins
 			}
 		}
 
-		Padding ValbeZa.API.IControl.Padding
+		Padding IControl.Padding
 		{
 			get
 			{

@@ -1,6 +1,4 @@
-using ValbeZa.API;
 using System.Collections.Generic;
-using static ValbeZa.API.AccountValueEntry;
 
 namespace ValbeZa.Plugins
 {

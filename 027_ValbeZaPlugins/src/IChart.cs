@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using ValbeZa.UserInterface.Snapshot;
 using Nevron.Chart;
 using Nevron.Collections;
 

@@ -1,5 +1,3 @@
-using ValbeZa.API;
-using ValbeZa.UserInterface;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,7 @@
 namespace ValbeZa.Plugins
 {
     using System;
-    using Tasks;
+    using ValbeZa.Plugins.Tasks;
 
     /// <summary>
     /// Connection lifecycle: Initialize with parameters, then Connect, then Disconnect; status

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using ValbeZa.API;
-using ValbeZa.UserInterface.Extension.Forms;
 
 namespace ValbeZa.Plugins
 {

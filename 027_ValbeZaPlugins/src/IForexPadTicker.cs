@@ -1,5 +1,4 @@
 using System;
-using ValbeZa.API;
 
 namespace ValbeZa.Plugins
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValbeZa.API;
 using ValbeZa.Plugins.UserNotification;
 
 namespace ValbeZa.Plugins

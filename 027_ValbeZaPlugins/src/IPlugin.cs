@@ -34,6 +34,18 @@ namespace ValbeZa.Plugins
 		ICore Core { get; }
 
 		/// <summary>
+		/// Names shown while the plugin is being loaded.
+		/// </summary>
+		string MessageDisplayName { get; }
+
+		string MessageShortName { get; }
+
+		/// <summary>
+		/// Called once the plugin has been created, before Init.
+		/// </summary>
+		void PreInit();
+
+		/// <summary>
 		/// Initializes the plugin.
 		/// </summary>
 		void Init(ICore core);

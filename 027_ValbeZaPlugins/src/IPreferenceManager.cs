@@ -1,4 +1,3 @@
-using ValbeZa.UserControls.Charts;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,8 +1,6 @@
 using System;
 using ValbeZa.Plugins;
-using ValbeZa.UserInterface.QueryService.API.Models;
 using ValbeZa.Plugins.ZendaRia.Models;
-using ValbeZa.Plugins.ZendaRia.Utils;
 
 namespace ValbeZa.Plugins
 {

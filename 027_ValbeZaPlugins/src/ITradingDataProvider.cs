@@ -7,7 +7,7 @@ namespace ValbeZa.Plugins
     /// Serializable execution record; HistoryId is kept separate from the execution Id.
     /// </summary>
     [Serializable]
-    public class ExecutionHistory : ISimpleTradingExecution
+    public partial class ExecutionHistory
     {
         public ExecutionHistory(int executionId, int historyId, string datafeedMessage)
         {
@@ -20,18 +20,6 @@ namespace ValbeZa.Plugins
         }
 
         public int HistoryId { get; set; }
-
-        #region ISimpleTradingExecution Members
-
-        public int Id { get; set; }
-        public DateTime LastChange { get; set; }
-        public int OrderId { get; set; }
-        public double Price { get; set; }
-        public int Quantity { get; set; }
-        public double Commission { get; set; }
-        public string DatafeedMessage { get; set; }
-
-        #endregion
     }
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace ValbeZa.Plugins
 	using System.Drawing;
 	using System.Threading.Tasks;
 	using System.Windows.Forms;
-	using ValbeZa.Helper.Watch;
 
 	/// <summary>
 	/// The common control that will be used for all types of watch components (Watch, Column Analyzer, List Chart Group)

@@ -1,7 +1,6 @@
 namespace ValbeZa.Plugins
 {
     using System.Collections.Generic;
-    using ValbeZa.Helper.Watch;
 
     /// <summary>
     /// Policy object that a watch component consults before letting the user change subscriptions,

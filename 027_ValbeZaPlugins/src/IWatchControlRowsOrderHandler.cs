@@ -2,7 +2,6 @@ namespace ValbeZa.Plugins
 {
     using System;
     using System.Collections.Generic;
-    using ValbeZa.Helper.Watch;
 
     /// <summary>
     /// Compares rows by the configured sort items; it is an IComparer so it can be passed to

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValbeZa.Plugins.Database.DataFeedEntities;
 
 namespace ValbeZa.Plugins
 {

@@ -1,13 +1,6 @@
-using ValbeZa.Base;
-using ValbeZa.Base.Globals;
-using ValbeZa.Init;
 using ValbeZa.Plugins.Formatters;
 using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins.Orders;
-using ValbeZa.Properties;
-using ValbeZa.Services;
-using ValbeZa.UserInterface.Plugins.Charting.Indicator.Additionals;
-using MVP;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -39,7 +32,7 @@ namespace ValbeZa.Plugins
         public string Name { get; set; }
 
         public double PointValue { get; set; }
-        public double PointValueDynamic { get => GetMappedPointValue(); }
+        public double PointValueDynamic { get => GetMappedPointValue((IAccount)null); }
 
         public double NativeTickSize { get; set; }
 
@@ -47,10 +40,10 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                var tickSize = GetMappedTickSize();
-                // The mapped tick is raised to NativeTickSize when it is smaller, except on the
-                // index exchange or when there is no core.
-                return Core != null && AssignedExchange != Core.ExchangeManager.IndexExchange &&
+                var tickSize = GetMappedTickSize((IAccount)null);
+                // The mapped tick is raised to NativeTickSize when it is smaller, except for
+                // indexes or when there is no core.
+                return Core != null && InstrumentType != InstrumentType.Index &&
                        Math.Abs(tickSize) < NativeTickSize
                     ? NativeTickSize
                     : tickSize;
@@ -89,8 +82,7 @@ namespace ValbeZa.Plugins
         [JsonIgnore]
         public DateTime NextExpiry => ExpiryMode == InstrumentExpiryMode.Manually
             ? Expiry
-            : Core.MiscServices.ExpiryCalculator.GetExpiryDate(Symbol, InstrumentType, DateTime.Now,
-                DefaultDatafeed.Id, ExpiryMode);
+            : GetNextExpiry(DateTime.Now)?.Expiry ?? Expiry;
 
         public bool ETF { get; set; }
 
@@ -98,7 +90,7 @@ namespace ValbeZa.Plugins
 
         [XmlIgnore]
         [JsonIgnore]
-        public IExchangeDescription ExchangeDescription => Exchange.GetDescription();
+        public IExchangeDescription ExchangeDescription => Core?.MarketplaceManager.GetExchangeDescription(Exchange);
 
         public string Comment { get; set; }
         public string ISIN { get; set; }
@@ -115,7 +107,7 @@ namespace ValbeZa.Plugins
             {
                 if (MasterInstrumentId == 0 || Core == null)
                     return null;
-                return Core.InstrumentManager.Instruments[MasterInstrumentId];
+                return Core.InstrumentManager.GetInstrument(MasterInstrumentId);
             }
         }
 
@@ -157,7 +149,7 @@ namespace ValbeZa.Plugins
                 if (!IsStateImplemented())
                     return null;
 
-                return ValbeZa.Services.State.GetState(InstrumentType);
+                return new InstrumentState { Symbol = Symbol, InstrumentType = InstrumentType, OptionParameter = OptionInfo as OptionParameter };
             }
         }
 
@@ -170,7 +162,7 @@ namespace ValbeZa.Plugins
 
         public int GetDefaultQuantity()
         {
-            var acc = Core.PreferenceManager.Account;
+            var acc = Core.TradingManager.GetAccount(this);
 
             return GetDefaultQuantity(acc);
         }
@@ -191,7 +183,7 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                var dec = Core.PreferenceManager.PriceDecimalsOverride;
+                var dec = PriceDecimals;
                 return dec < 0 ? "N0" : $"N{dec}";
             }
         }
@@ -202,13 +194,13 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                var dec = Core.PreferenceManager.PriceDecimalsOverride;
+                var dec = PriceDecimals;
                 // A negative decimals override selects the shared zero-decimal formatter. The
                 // tick-based formatter is cached on first use and does not follow later TickSize
                 // or preference changes until ClearCaches.
                 return dec < 0
-                    ? Core.Formatters.Price0
-                    : (_priceFormatter ?? (_priceFormatter = Core.Formatters.GetPriceFormatter(TickSize, dec)));
+                    ? FixedDecimalsPriceFormatter.Price0
+                    : (_priceFormatter ?? (_priceFormatter = new FixedDecimalsPriceFormatter(dec)));
             }
         }
 
@@ -229,10 +221,10 @@ namespace ValbeZa.Plugins
 
         private IPriceFormatter GetPriceFormatterMain()
         {
-            var dec = Core.PreferenceManager.PriceDecimalsOverride;
+            var dec = PriceDecimals;
             return dec < 0
-                ? Core.Formatters.Price0
-                : Core.Formatters.GetPriceFormatter(this, dec);
+                ? FixedDecimalsPriceFormatter.Price0
+                : (PriceViewFormatTypeParams ?? PriceViewFormatTypeParameters.Default).CreateFormatter(this);
         }
 
 
@@ -271,7 +263,7 @@ namespace ValbeZa.Plugins
 
         public bool IsDerived => DataSeriesIsDependantToReference != DataSeriesDependency.None;
 
-        public bool HasOptionInfo => OptionInfo != null && OptionInfo.IsValid;
+        public bool HasOptionInfo => OptionInfo != null && OptionInfo.Strike > 0 && OptionInfo.Expiry != default(DateTime);
 
         #endregion
 
@@ -346,11 +338,11 @@ namespace ValbeZa.Plugins
         #region Currency Value
         public double GetCurrencyFactor(Currencies currency)
         {
-            var acc = Core.PreferenceManager.Account;
+            var acc = Core.TradingManager.GetAccount(this);
 
             if (acc == null) return 1;
 
-            return Core.Bars.GetCurrencyFactor(currency, acc.Currency);
+            return (double)Core.CurrenciesFactorsProvider.GetFactor(currency, acc.Currency);
         }
         #endregion
 
@@ -360,7 +352,7 @@ namespace ValbeZa.Plugins
 
         public IDatafeed GetDatafeed()
         {
-            return Core.DatafeedManager.LoadFeed(HistoricalStorage);
+            return DefaultDatafeed;
         }
         #endregion
 
@@ -368,12 +360,12 @@ namespace ValbeZa.Plugins
 
         public string GetCrossRatePair(Currencies currency)
         {
-            return Core.MiscServices.CrossRates.GetCrossRatePair(currency);
+            return GetCrossRatePairEx(currency).ToString();
         }
 
         public CurrencyPair GetCrossRatePairEx(Currencies currency)
         {
-            return Core.MiscServices.CrossRates.GetCrossRatePairEx(currency);
+            return new CurrencyPair(Currency, currency);
         }
         #endregion
 
@@ -381,7 +373,7 @@ namespace ValbeZa.Plugins
 
         public FutureExpiry GetNextExpiry(DateTime fromDate)
         {
-            return SearchExpiry(t => fromDate < t.ExpiryDate);
+            return SearchExpiry(t => fromDate < t.Expiry);
         }
 
         public FutureExpiry GetPreviousExpiry(DateTime fromDate)
@@ -389,12 +381,12 @@ namespace ValbeZa.Plugins
             // The reversed comparer makes this test fromDate > ExpiryDate, so the first listed
             // expiry before fromDate is returned.
             IComparer<DateTime> c = Comparer<DateTime>.Create((x,y) => y.CompareTo(x));
-            return SearchExpiry(t => c.Compare(fromDate, t.ExpiryDate) < 0);
+            return SearchExpiry(t => c.Compare(fromDate, t.Expiry) < 0);
         }
 
         public FutureExpiry SearchExpiry(Func<FutureExpiry, bool> predicate)
         {
-            var expiries = FutureExpiries.GetExpiries(Expiry, Symbol, InstrumentType);
+            var expiries = GetExpiries();
 
             if (expiries == null) return null;
 
@@ -404,6 +396,7 @@ namespace ValbeZa.Plugins
 
             if (!AutoRolloverContracts) return null;
 
+#if UNRESOLVED_API
             // When the listed expiries have no match and roll-over is on, later months are probed,
             // at most about five attempts, before giving up with null.
             var maxLookup = 4;
@@ -443,6 +436,10 @@ namespace ValbeZa.Plugins
                 if (--maxLookup < 0) break;
             }
             return newExpiry;
+#else
+            // The expiry calendar the roll-over probes (expiry weekday and time) stands nowhere.
+            return null;
+#endif
         }
 
         #endregion
@@ -455,12 +452,12 @@ namespace ValbeZa.Plugins
             // the nearest tick multiple: price 10.07 with tick 0.05 gives a remainder of 0.02, so
             // the result is 10.05.
             if(IsTickSizeFixed) 
-                price = SystemUtils.RoundDouble(price, TickSize.GetPriceTickDigits());
+                price = Math.Round(price, TickSize.GetPriceTickDigits());
             else
                 price = price - Math.IEEERemainder(price, TickSize);
 
             // Final rounding to 9 digits strips floating-point noise from the subtraction.
-            return SystemUtils.RoundDouble(price, 9);
+            return Math.Round(price, 9);
         }
 
         public double Round2MappedTickSize(double price, IAccount account = null)
@@ -472,11 +469,11 @@ namespace ValbeZa.Plugins
         public double Round2TickSize(double price, double tickSize)
         {
             if (IsTickSizeFixed)
-                price = SystemUtils.RoundDouble(price, tickSize.GetPriceTickDigits());
+                price = Math.Round(price, tickSize.GetPriceTickDigits());
             else
                 price = price - Math.IEEERemainder(price, tickSize);
 
-            return SystemUtils.RoundDouble(price, 9);
+            return Math.Round(price, 9);
         }
 
         public double Round2TickSize(double price, double tickSize, OrderDirection direction, OrderType orderType)
@@ -490,7 +487,7 @@ namespace ValbeZa.Plugins
             var rounded = (roundAwayFromZero
                 ? Math.Round(ticks, MidpointRounding.AwayFromZero)
                 : Math.Truncate(ticks)) * tickSize;
-            return SystemUtils.RoundDouble(rounded, 9);
+            return Math.Round(rounded, 9);
         }
 
         public double GetMinStopDistance(IAccount account, int tickSizeMultiplier)
@@ -511,61 +508,82 @@ namespace ValbeZa.Plugins
         #region Market Hours
         public ITimePeriod GetTradingHours()
         {
+#if UNRESOLVED_API
             return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHours(this);
+#else
+            // No datafeed interface gives trading hours.
+            return null;
+#endif
         }
 
         public ITimePeriod GetExtentedTradingHours()
         {
+#if UNRESOLVED_API
             return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHours(this);
+#else
+            // No datafeed interface gives trading hours.
+            return null;
+#endif
         }
 
         public ITimePeriod GetTradingHoursOriginal()
         {
+#if UNRESOLVED_API
             return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHoursOriginal(this);
+#else
+            // No datafeed interface gives trading hours.
+            return null;
+#endif
         }
 
         public ITimePeriod GetExtentedTradingHoursOriginal()
         {
+#if UNRESOLVED_API
             return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHoursOriginal(this);
+#else
+            // No datafeed interface gives trading hours.
+            return null;
+#endif
         }
 
         public TimeSpan GetExtentedStart()
         {
-            return GetExtentedTradingHoursOriginal().Start + ExtTradingStartDiff;
+            return GetExtentedTradingHoursOriginal().StartTime + ExtTradingStartDiff;
         }
 
         public TimeSpan GetTradingStart()
         {
-            return GetTradingHoursOriginal().Start + TradingStartDiff;
+            return GetTradingHoursOriginal().StartTime + TradingStartDiff;
         }
 
         public TimeSpan GetTradingEnd()
         {
-            return GetTradingHoursOriginal().End + TradingEndDiff;
+            return GetTradingHoursOriginal().EndTime + TradingEndDiff;
         }
 
         public TimeSpan GetExtentedEnd()
         {
-            return GetExtentedTradingHoursOriginal().End + ExtTradingEndDiff;
+            return GetExtentedTradingHoursOriginal().EndTime + ExtTradingEndDiff;
         }
 
         public bool IsInMarketHours(DateTime now)
         {
             var hoursTp = GetExtentedTradingHours();
-            // The current time is treated as a one-minute window and tested against the extended
-            // hours. GetExtentedTradingHours returns null without a default datafeed, and this
-            // then throws.
-            var time = new TimePeriod(now.TimeOfDay, now.TimeOfDay.Add(1.Minutes()));
-            var range = new TimeRange(hoursTp.Range, time);
-
-            return range.Contains(time);
+            // The current time is tested against the extended hours. GetExtentedTradingHours
+            // returns null without trading hours, and this then throws.
+            return hoursTp.IsDateTimeIn(now);
         }
 
         public bool IsToFlatten(DateTime now)
         {
             // Compares the flatten lead time with the span from midnight of now to the end of the
             // extended session; the time of day in now is not used.
+#if UNRESOLVED_API
             return GetDefaultHoursFlatten(InstrumentType) <= GetExtentedTradingHours().Range.End - now.Date;
+#else
+            // The flatten lead time per instrument type stands nowhere.
+            return false;
+#endif
         }
         #endregion
 
@@ -599,7 +617,7 @@ namespace ValbeZa.Plugins
                     return InstrumentType.ToString();
 
                 case InstrumentProperty.Exchange:
-                    return Exchange.ToShortcutString();
+                    return Exchange.ToString();
 
                 case InstrumentProperty.ISIN:
                     return ISIN;
@@ -651,7 +669,7 @@ namespace ValbeZa.Plugins
 
             // Returns null when no mapping exists for the provider, but the bare Symbol when there
             // are no mappings at all.
-            return item == null ? default : $"{item.MapToDatafeedName},{item.RawMargin},{item.RawStopDistance},{item.RawMinQuantity},{item.RawMaxQuantity},{item.RawQuantityDivider},{item.RawPointValue},{item.RawCommission},{item.RawPriceMultiplier},{item.RawMinimumTick}";
+            return item == null ? default : $"{item.Symbol},{item.Margin},{item.StopDistance},{item.MinQuantity},{item.MaxQuantity},{item.QuantityDivider},{item.PointValue},{item.Commission},{item.PriceMultiplier},{item.TickSize}";
         }
 
 
@@ -665,7 +683,7 @@ namespace ValbeZa.Plugins
 
             // Without a mapping only symbol and margin are emitted. With one, all ten raw fields
             // are written in a fixed comma-separated order that readers depend on.
-            return item == null ? $"{Symbol},{Margin}" : $"{item.MapToDatafeedName},{item.RawMargin},{item.RawStopDistance},{item.RawMinQuantity},{item.RawMaxQuantity},{item.RawQuantityDivider},{item.RawPointValue},{item.RawCommission},{item.RawPriceMultiplier},{item.RawMinimumTick}";
+            return item == null ? $"{Symbol},{Margin}" : $"{item.Symbol},{item.Margin},{item.StopDistance},{item.MinQuantity},{item.MaxQuantity},{item.QuantityDivider},{item.PointValue},{item.Commission},{item.PriceMultiplier},{item.TickSize}";
         }
 
         public string GetMappedSymbol(Guid providerId)
@@ -678,7 +696,7 @@ namespace ValbeZa.Plugins
 
             return item == null
                 ? Symbol
-                : $"{item.MapToDatafeedName}";
+                : $"{item.Symbol}";
         }
 
         public string GetMappedSymbolSuffix(Guid providerId)
@@ -705,7 +723,7 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? Margin : item.RawMargin;
+            return item == null ? Margin : item.Margin;
         }
 
         private double GetMappedMargin(Guid providerId, IDatafeed datafeed, IAccount account)
@@ -713,9 +731,7 @@ namespace ValbeZa.Plugins
             // Uses the live datafeed's values when one is available, and otherwise the stored
             // mapping for the provider and account.
             var marginOrig =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMargin)
-                    : datafeed.GetRawMargin(Symbol);
+                GetMappedRawMargin(providerId);
 
             var margin = ApplyUsxIfNeeded(marginOrig);
 
@@ -724,8 +740,8 @@ namespace ValbeZa.Plugins
 
         public double GetMappedMargin(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedMargin(providerId, datafeed, account);
@@ -742,23 +758,21 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? 1 : item.RawStopDistance;
+            return item == null ? 1 : item.StopDistance;
         }
 
         private int GetMappedStopDistance(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawStopDistance)
-                    : datafeed.GetStopDistance(Symbol);
+                GetMappedRawStopDistance(providerId);
 
             return value;
         }
 
         public int GetMappedStopDistance(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedStopDistance(providerId, datafeed, account);
@@ -769,7 +783,7 @@ namespace ValbeZa.Plugins
         {
             // Throws when no mappings are set; only existing entries are updated and none is
             // created.
-            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.RawStopDistance = stopdistance);
+            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.StopDistance = stopdistance);
         }
 
         public int GetMappedRawMinQuantity(Guid providerId)
@@ -778,7 +792,7 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? 1 : item.RawMinQuantity;
+            return item == null ? 1 : item.MinQuantity;
         }
 
         public int GetMappedRawMaxQuantity(Guid providerId)
@@ -789,23 +803,21 @@ namespace ValbeZa.Plugins
 
             // A max of zero or less is treated as unlimited. With no mappings at all, though, the
             // result is 1, not unlimited.
-            return item == null || item.RawMaxQuantity < 1 ? int.MaxValue : item.RawMaxQuantity;
+            return item == null || item.MaxQuantity < 1 ? int.MaxValue : item.MaxQuantity;
         }
 
         private int GetMappedMinQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMinQuantity)
-                    : datafeed.GetMinQuantity(Symbol);
+                GetMappedRawMinQuantity(providerId);
 
             return value;
         }
 
         public int GetMappedMinQuantity(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedMinQuantity(providerId, datafeed, account);
@@ -817,9 +829,7 @@ namespace ValbeZa.Plugins
         private int GetMappedMaxQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMaxQuantity)
-                    : datafeed.GetMaxQuantity(Symbol);
+                GetMappedRawMaxQuantity(providerId);
 
             // A zero from the provider means unlimited, not a limit of zero.
             return value == 0 ? int.MaxValue : value;
@@ -827,8 +837,8 @@ namespace ValbeZa.Plugins
 
         public int GetMappedMaxQuantity(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedMaxQuantity(providerId, datafeed, account);
@@ -841,24 +851,22 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? 1 : item.RawQuantityDivider;
+            return item == null ? 1 : item.QuantityDivider;
         }
 
 
         private int GetMappedQuantityDivider(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawQuantityDivider)
-                    : datafeed.GetQuantityDivider(Symbol);
+                GetMappedRawQuantityDivider(providerId);
 
             return value;
         }
 
         public int GetMappedQuantityDivider(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedQuantityDivider(providerId, datafeed, account);
@@ -871,28 +879,26 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? PointValue : item.RawPointValue;
+            return item == null ? PointValue : item.PointValue;
         }
 
         public double GetMappedPointValue(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
             return GetMappedPointValue(datafeedId, datafeed, account);
         }
 
         public double GetMappedPointValue(IDatafeed datafeed, IAccount account)
         {
-            return GetMappedPointValue(datafeed.Id, datafeed, account);
+            return GetMappedPointValue(datafeed.DatafeedManager.MappingsId, datafeed, account);
         }
 
         private double GetMappedPointValue(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var pointvalueOrig =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawPointValue)
-                    : datafeed.GetPointValue(Symbol);
+                GetMappedRawPointValue(providerId);
 
             var pointvalue = ApplyUsxIfNeeded(pointvalueOrig);
 
@@ -906,66 +912,63 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? null : item.RawCommission;
+            return item == null ? null : item.Commission;
         }
 
         public CommissionSettings GetMappedCommission(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
             return GetMappedCommission(providerId, datafeed, account);
         }
 
         public CommissionSettings GetMappedCommission(IDatafeed datafeed, IAccount account)
         {
-            return GetMappedCommission(datafeed.Id, datafeed, account);
+            return GetMappedCommission(datafeed.DatafeedManager.MappingsId, datafeed, account);
         }
 
         private CommissionSettings GetMappedCommission(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var commission =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawCommission)
-                    : datafeed.GetCommission(Symbol);
+                GetMappedRawCommission(providerId);
 
             return commission;
         }
 
         public double GetMappedPriceMultiplier(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
             return GetMappedPriceMultiplier(datafeedId, datafeed, account);
         }
 
         public double GetMappedPriceMultiplier(IDatafeed datafeed)
         {
-            return GetMappedPriceMultiplier(datafeed.Id, datafeed, null);
+            return GetMappedPriceMultiplier(datafeed.DatafeedManager.MappingsId, datafeed, null);
         }
 
         public double GetMappedPriceMultiplier(Guid providerId)
         {
-            return GetMappedPriceMultiplier(providerId, Core.DatafeedManager.AvailableFeeds[providerId], null);
+            return GetMappedPriceMultiplier(providerId, null, null);
         }
 
         private double GetMappedPriceMultiplier(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawPriceMultiplier)
-                    : datafeed.GetPriceMultiplier(Symbol);
+                GetMappedRawPriceMultiplier(providerId);
 
             return value;
         }
 
-        public bool NeedDivideDueUsx() => HasUSXSupportProperty() && Core.PreferenceManager.UsxDividePrices && Symbol.IsUsxSymbol();
+        public bool NeedDivideDueUsx() => AffectedByUsx();
 
         public bool AffectedByUsx(IDatafeed datafeed = null)
         {
-            // A given datafeed's own USX flag overrides the global preference.
-            return HasUSXSupportProperty() && (datafeed == null ? Core.PreferenceManager.UsxDividePrices : datafeed.UsxDividePrices) && Symbol.IsUsxSymbol();
+            // The mapping of the given datafeed, or of the default one, tells whether its prices
+            // come in USX.
+            return GetMapItem((datafeed ?? DefaultDatafeed)?.DatafeedManager.MappingsId ?? Guid.Empty)?.IsUsx() == true;
         }
 
         public double ApplyUsxIfNeeded(double value)
@@ -985,28 +988,26 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? NativeTickSize : item.RawMinimumTick;
+            return item == null ? NativeTickSize : item.TickSize;
         }
 
         public double GetMappedTickSize(IAccount account, double? price = null)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var datafeedId = GetPriceDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
             return GetMappedTickSize(datafeedId, datafeed, price);
         }
 
         public double GetMappedTickSize(IDatafeed datafeed, double? price = null)
         {
-            return GetMappedTickSize(datafeed.Id, datafeed, price);
+            return GetMappedTickSize(datafeed.DatafeedManager.MappingsId, datafeed, price);
         }
 
         private double GetMappedTickSize(Guid providerId, IDatafeed datafeed, double? price = null)
         {
             var ticksizeOrig =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, Core.PreferenceManager.Account).ValueOrigDefault(i => i.RawMinimumTick)
-                    : datafeed.GetMinimumTick(Symbol);
+                GetMappedRawTickSize(providerId);
 
             // The tick goes through the same USX division as margin and point value, so all three
             // stay in one price unit.
@@ -1016,11 +1017,13 @@ namespace ValbeZa.Plugins
             {
                 if (price == null || price <= double.Epsilon)
                 {
+#if UNRESOLVED_API
                     var datafeedLocal = Core.DatafeedManager.LoadFeed(HistoricalStorage);
                     var bartype = Core.TimingManager.GetByDefaultBarType(HistoricalPeriodicity);
                     // When no positive price is passed, the last close from the historical storage
                     // is used as the reference price for auto-calculating the tick.
                     price = Core.Bars.GetClosingData(this, Calendar.Default, bartype, HistoricalInterval, bartype.IsBid());
+#endif
                 }
 
                 // Picks the finest power-of-ten tick that still keeps price / tick within int
@@ -1079,23 +1082,21 @@ namespace ValbeZa.Plugins
 
             var item = _items.FirstOrDefault(m => m.DatafeedId == providerId);
 
-            return item == null ? 1 : item.RawMinStepQuantity;
+            return item == null ? 1 : item.MinStepQuantity;
         }
 
         private int GetMappedMinStepQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
-                datafeed == null
-                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMinStepQuantity)
-                    : datafeed.GetMinStepQuantity(Symbol);
+                GetMappedRawMinStepQuantity(providerId);
 
             return value;
         }
 
         public int GetMappedMinStepQuantity(IAccount account)
         {
-            DataSeriesIsDependantToReference dependencyType;
-            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account).Id;
+            DataSeriesDependency dependencyType;
+            var providerId = GetQuantityDatafeedForUsingInstrumentProperty(out dependencyType, account)?.DatafeedManager.MappingsId ?? Guid.Empty;
             var datafeed = GetDependableDataFeedForUsingInstrumentProperty(dependencyType);
 
             var value = GetMappedMinStepQuantity(providerId, datafeed, account);
@@ -1105,12 +1106,12 @@ namespace ValbeZa.Plugins
 
         public void SetMappedMinQuantity(Guid providerId, int minQuantity)
         {
-            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.RawMinQuantity = minQuantity);
+            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.MinQuantity = minQuantity);
         }
 
         public void SetMappedMinStepQuantity(Guid providerId, int minStpQuantity)
         {
-            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.RawMinStepQuantity= minStpQuantity);
+            _items.Where(m => m.DatafeedId == providerId).ForEach(m => m.MinStepQuantity = minStpQuantity);
         }
 
         #endregion
@@ -1172,17 +1173,13 @@ namespace ValbeZa.Plugins
 
         private static Guid GetProviderId(IAccount account)
         {
-            // Accounts without a trading connection use the shared connection-less mapping id.
-            return account.TradingConnectionId == null || account.TradingConnectionId == Guid.Empty
-                ? ValbeZa.Core.Instance.InstrumentManager.ConnectionLessInstrumentMappingId
-                : (Guid)account.TradingConnectionId;
+            // Accounts without a datafeed use the empty mapping id.
+            return account.Datafeed?.DatafeedManager.MappingsId ?? Guid.Empty;
         }
 
         private static IDatafeed GetDatafeed(IAccount account)
         {
-            var providerId = GetProviderId(account);
-
-            return ValbeZa.Core.Instance.DatafeedManager.AvailableFeeds[providerId];
+            return account.Datafeed;
         }
         #endregion
 
@@ -1374,8 +1371,9 @@ namespace ValbeZa.Plugins
 
             public override IPriceFormatter CreateFormatter(Instrument instrument)
             {
-                var value = ValbeZa.Core.Instance.Formatters.GetFractionalPriceFormatter(
-                    instrument.Symbol, instrument.InstrumentType, DisplayFormat, Decimals);
+                var value = FractionalPriceFormatter.IsValidDisplayFormat(DisplayFormat) && FractionalPriceFormatter.IsValidDecimals(Decimals)
+                    ? new FractionalPriceFormatter(DisplayFormat, Decimals)
+                    : null;
 
                 // Falls back to the basic formatter when no fractional formatter exists for this
                 // symbol and type.

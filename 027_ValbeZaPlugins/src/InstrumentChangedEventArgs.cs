@@ -17,6 +17,13 @@ namespace ValbeZa.Plugins
    
         /// <summary>   The changed properties. </summary>
         public readonly ChangedInstrumentProperties ChangedProperties;
+
+        public InstrumentChangedEventArgs(IInstrument instrument, IInstrument oldInstrument = null, ChangedInstrumentProperties changedProperties = default(ChangedInstrumentProperties))
+            : base(instrument)
+        {
+            OldInstrument = oldInstrument;
+            ChangedProperties = changedProperties;
+        }
     }
 }
 #endregion // namespaces

@@ -20,15 +20,13 @@ namespace ValbeZa.Plugins
         /// <value> The instrument. </value>
         public IInstrument Instrument
         {
-            // Always null; the instrument passed to the constructor is not kept, so handlers get
-            // no instrument from these args.
-            get { return null; }
+            get { return instrument; }
 		}
         /// <summary>   Initializes a new instance of the InstrumentEventArgs class. </summary>
         /// <param name="instrument">   The instrument. </param>
         public InstrumentEventArgs(IInstrument instrument)
         {
-
+            this.instrument = instrument;
         }
     }
 }

@@ -6,6 +6,7 @@ namespace ValbeZa.Plugins
 	public enum InstrumentExpiryMode : byte
 	{
 		Month,
-		Week
+		Week,
+		Manually
 	}
 }

@@ -18,6 +18,8 @@ namespace ValbeZa.Plugins
 		Expiry,
 		MainSector,
 		DetailSector,
-		TradingHours
+		TradingHours,
+		Symbol,
+		MasterInstrument
 	}
 }

@@ -47,7 +47,7 @@ namespace ValbeZa.Plugins
             // lookup falls through to constructing a new instrument.
             try
             {
-                Instrument ins = core.Data.Instruments.SearchExact(instState.Symbol);
+                Instrument ins = core.InstrumentManager.GetInstrument(instState.Symbol);
                 return ins;
             }
             catch (Exception) { }
@@ -58,27 +58,27 @@ namespace ValbeZa.Plugins
             // parameter and 0.0.
             if (instState.InstrumentType == InstrumentType.Stock)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Stock, string.Empty, null, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.Stock };
             }
             else if (instState.InstrumentType == InstrumentType.Index)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Index, string.Empty, null, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.Index };
             }
-            else if (instState.InstrumentType == InstrumentType.Forex)
+            else if (instState.InstrumentType == InstrumentType.Currency)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Forex, string.Empty, null, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.Currency };
             }
             else if (instState.InstrumentType == InstrumentType.Future)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Future, string.Empty, null, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.Future };
             }
-            else if (instState.InstrumentType == InstrumentType.Cfd)
+            else if (instState.InstrumentType == InstrumentType.CFD)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Cfd, string.Empty, null, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.CFD };
             }
             else if (instState.InstrumentType == InstrumentType.Option)
             {
-                instrument = new Instrument(instState.Symbol, InstrumentType.Option, string.Empty, instState.OptionParameter, 0.0, null, core: core);
+                instrument = new Instrument(core) { Symbol = instState.Symbol, InstrumentType = InstrumentType.Option, OptionInfo = instState.OptionParameter };
             }
 
             // Null for any instrument type not listed above.

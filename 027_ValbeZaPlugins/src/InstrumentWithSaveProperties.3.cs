@@ -1,4 +1,3 @@
-using ValbeZa.API;
 
 namespace ValbeZa.Plugins
 {

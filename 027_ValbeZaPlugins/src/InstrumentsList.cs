@@ -122,7 +122,7 @@ namespace ValbeZa.Plugins
             // the enumerator. Each call costs a copy and a sort.
             var instrumentsCopy = instruments.ToArray();
 
-            Array.Sort(instrumentsCopy, Symbol.Compare);
+            Array.Sort(instrumentsCopy, (first, second) => string.Compare(first.Symbol, second.Symbol, StringComparison.Ordinal));
             return ((IEnumerable<Instrument>)instrumentsCopy).GetEnumerator();
 
         }

@@ -415,7 +415,7 @@ namespace ValbeZa.Plugins
 			_lastPrice = lastPrice;
 			_volume = volume;
 			_timestamp = timestamp;
-			_exchange = Exchanges.NONE;
+			_exchange = Exchanges.Unknown;
 			// Only last price and volume are supplied, so only the Last flags are set; ask and bid
 			// stay zero.
 			_update = UpdateType.Last;
@@ -446,7 +446,7 @@ namespace ValbeZa.Plugins
 			_bidSize = bidSize;
 			_volume = volume;
 			_timestamp = timestamp;
-			_exchange = Exchanges.NONE;
+			_exchange = Exchanges.Unknown;
 			// All prices and sizes are supplied, so every flag is set; the session date stays at
 			// its default.
 			_update = UpdateType.All;

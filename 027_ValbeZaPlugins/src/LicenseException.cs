@@ -20,10 +20,9 @@ namespace ValbeZa.Plugins
         /// <value> The activation key. </value>
         public string ActivationKey
         {
-            // The activationKey argument is not stored by any constructor, so this property
-            // returns null. The one-argument constructor chains with a null message, which makes
-            // the base class supply its default message. Deserialized instances read null here
-            // too, since the serialization constructor restores only base state.
+            // The one-argument constructor chains with a null message, which makes the base class
+            // supply its default message. Deserialized instances read null here, since the
+            // serialization constructor restores only base state.
             get { return activationKey; }
         }
 
@@ -40,6 +39,7 @@ namespace ValbeZa.Plugins
         public LicenseException(string activationKey, string message) 
             : base(message)
         {
+            this.activationKey = activationKey;
         }
 
         /// <summary>   Default Konstruktor. </summary>
@@ -49,6 +49,7 @@ namespace ValbeZa.Plugins
         public LicenseException(string activationKey, string message, Exception inner)
             : base(message, inner)
         {
+            this.activationKey = activationKey;
         }
 
         /// <summary>   Initializes a new instance of the LicenseException class from a serialized data. </summary>

@@ -12,6 +12,10 @@ namespace ValbeZa.Plugins
     [Serializable]
     public class LicenseExpiryException : LicenseException
     {
+        public LicenseExpiryException(string activationKey, string message)
+            : base(activationKey, message)
+        {
+        }
     }
 }
 #endregion // namespaces

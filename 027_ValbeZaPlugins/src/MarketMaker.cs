@@ -1,4 +1,3 @@
-using JaldaVelProxy.interface1;
 
 namespace ValbeZa.Plugins
 {

@@ -24,5 +24,6 @@ namespace ValbeZa.Plugins
 
         public string Id { get; set; }
         public IAd Ad { get; set; }
+        public System.Collections.Generic.Dictionary<string, string> CustomButtonNames { get; set; }
     }
 }

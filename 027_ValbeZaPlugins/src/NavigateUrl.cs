@@ -14,6 +14,12 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public const string EmptyPageUrl = "about:blank";
 
+		/// <summary>
+		/// Marks the default navigation address.
+		/// </summary>
+		[XmlIgnore]
+		public bool IsDefault { get; set; }
+
 		private string _Url;
 
 		private string _Name;

@@ -23,6 +23,11 @@ namespace ValbeZa.Plugins
         OpenInterest = 2048,
 
         /// <summary>
+        /// Set whenever the timestamp is written; not part of All.
+        /// </summary>
+        Timestamp = 4096,
+
+        /// <summary>
         /// Greeks = 64 | 128 | 256 | 512 = 960.
         /// </summary>
         Greeks = Delta | Gamma | Vega | Theta,

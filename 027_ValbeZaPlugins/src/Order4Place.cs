@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using Circle.Automation;
 using ValbeZa.Plugins.Orders;
 
 namespace ValbeZa.Plugins
@@ -136,15 +135,15 @@ namespace ValbeZa.Plugins
 		}
 
 		/// <summary>
-		/// Enum fields start at their Default members and isProposal at true, so a fresh order is a
+		/// Enum fields start at their default members and isProposal at true, so a fresh order is a
 		/// proposal until told otherwise.
 		/// </summary>
 		public Order4Place()
 		{
-			tif = ValbeZa.Plugins.TimeInForce.Default;
-			hitTrigger = ValbeZa.Plugins.TriggerOnPriceType.Default;
-			orderDirection = ValbeZa.Plugins.OrderDirection.Default;
-			type = ValbeZa.Plugins.OrderType.Default;
+			tif = ValbeZa.Plugins.TimeInForce.Day;
+			hitTrigger = ValbeZa.Plugins.TriggerOnPriceType.None;
+			orderDirection = ValbeZa.Plugins.OrderDirection.Buy;
+			type = ValbeZa.Plugins.OrderType.Market;
 			isProposal = true;
 		}
 
@@ -199,7 +198,7 @@ namespace ValbeZa.Plugins
 					|| (order.Instrument != null && order.Instrument.Id != Instrument.Id))
 					return false;
 				if ((order.Account == null && Account != null) || (order.Account != null && Account == null)
-					|| (order.Account != null && order.Account.Type != Account.Type))
+					|| (order.Account != null && order.Account.AccountType != Account.AccountType))
 					return false;
 
 				return true;
@@ -250,7 +249,7 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public override string ToString()
 		{
-			var builder = TradingOrder.GetDisplayName(this);
+			var builder = "Order " + Instrument;
 			builder += ";Direction=" + orderDirection;
 			if (Type != OrderType.Limit && Type != OrderType.StopLimit) builder += ";Type=" + type;
 			builder += ";Mode=" + Mode;
@@ -279,11 +278,11 @@ namespace ValbeZa.Plugins
 			to.Type = from.Type;
 			to.Mode = from.Mode;
 			to.HitTrigger = from.HitTrigger;
-			to.OrderDirection = from.AdjustedDirection;
+			to.OrderDirection = from.OrderDirection;
 			to.Name = from.Name;
 			to.Gtd = from.Gtd;
 			to.Account = from.Account;
-			to.IsProposal = from.State.IsPreOrder();
+			to.IsProposal = from.State == OrderState.PendingSubmit;
 			to.IsPending = false;
 			to.Tag = from.Tag;
 			to.Strategies = from.Strategies;
@@ -302,12 +301,12 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public static bool IsOrderStateReplaceable(OrderState orderState)
 		{
-			return orderState.IsPreOrder() || orderState == OrderState.Working || orderState == OrderState.PendingReplace || orderState == OrderState.ReplaceActivated;
+			return orderState == OrderState.PendingSubmit || orderState == OrderState.Working || orderState == OrderState.PendingReplace;
 		}
 
 		public static bool IsOrderStateOpened(OrderState orderState)
 		{
-			return orderState == OrderState.Working || orderState == OrderState.PartialFilled;
+			return orderState == OrderState.Working || orderState == OrderState.PartFilled;
 		}
 
 		public static bool IsOrderStateClosed(OrderState orderState)
@@ -317,21 +316,16 @@ namespace ValbeZa.Plugins
 
 		public static bool IsOrderStatePending(OrderState orderState)
 		{
-			return orderState == OrderState.PendingNew || orderState == OrderState.PendingCancel || orderState == OrderState.PendingReplace;
+			return orderState == OrderState.PendingSubmit || orderState == OrderState.PendingCancel || orderState == OrderState.PendingReplace;
 		}
 
 		public static bool IsOrderAtBroker(OrderState orderState)
 		{
-			return IsOrderStateOpened(orderState) || orderState == OrderState.Suspended;
+			return IsOrderStateOpened(orderState) || orderState == OrderState.Accepted;
 		}
 
-		/// <summary>
-		/// The direction is first mapped through GetNonAdjusted, so only a Buy after that mapping
-		/// counts as long.
-		/// </summary>
 		public static bool IsOrderLong(OrderDirection direction)
 		{
-			direction = direction.GetNonAdjusted();
 			return direction == OrderDirection.Buy;
 		}
 
@@ -345,10 +339,10 @@ namespace ValbeZa.Plugins
 			{
 				case OrderType.Limit:
 					return orderDirection == OrderDirection.Buy ? TriggerOnPriceType.Ask : TriggerOnPriceType.Bid;
-				case OrderType.StopMarket:
+				case OrderType.Stop:
 					return orderDirection == OrderDirection.Buy ? TriggerOnPriceType.Ask : TriggerOnPriceType.Bid;
 				default:
-					return TriggerOnPriceType.Default;
+					return TriggerOnPriceType.None;
 			}
 		}
 
@@ -358,26 +352,26 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public static TriggerOnPriceType GetOrderHitTrigger(TradingOrderState orderState, TriggerOnPriceType defaultHitTrigger)
 		{
-			if (defaultHitTrigger != TriggerOnPriceType.Default)
+			if (defaultHitTrigger != TriggerOnPriceType.None)
 				return defaultHitTrigger;
-			return GetOrderHitTrigger(orderState.AdjustedDirection, orderState.Type);
+			return GetOrderHitTrigger(orderState.OrderDirection, orderState.Type);
 		}
 
 		/// <summary>
 		/// Default and any unlisted trigger read the ask.
 		/// </summary>
-		public static double GetHitPrice(TriggerOnPriceType hitTrigger, Instruments.IRealTimeUpdate quote)
+		public static double GetHitPrice(TriggerOnPriceType hitTrigger, Level1Quote quote)
 		{
 			switch (hitTrigger)
 			{
 				case TriggerOnPriceType.Bid:
-					return quote.Bid;
-				case TriggerOnPriceType.Mid:
-					return quote.Mid;
+					return quote.BidPrice;
+				case TriggerOnPriceType.AskBid:
+					return (quote.AskPrice + quote.BidPrice) / 2;
 				case TriggerOnPriceType.Last:
-					return quote.Last;
+					return quote.LastPrice;
 				default:
-					return quote.Ask;
+					return quote.AskPrice;
 			}
 		}
 
@@ -392,29 +386,29 @@ namespace ValbeZa.Plugins
 		/// hits at or above StopPrice; a buy limit hits at or below Price. For example, a buy limit
 		/// at 100 hits when the ask is 100 or less.
 		/// </summary>
-		public static bool IsPriceHitOrder(ITradingOrder order, Instruments.IRealTimeUpdate quote, bool isStopOrderTriggered, bool checkMarketTime)
+		public static bool IsPriceHitOrder(ITradingOrder order, Level1Quote quote, bool isStopOrderTriggered, bool checkMarketTime)
 		{
 			if (order == null || quote == null)
 				return false;
-			switch (order.AdjustedDirection)
+			switch (order.OrderDirection)
 			{
 				case OrderDirection.Buy:
 					switch (order.Type)
 					{
-						case OrderType.StopMarket:
-							return quote.Ask + PriceEpsilon > order.StopPrice;
+						case OrderType.Stop:
+							return quote.AskPrice + PriceEpsilon > order.StopPrice;
 						case OrderType.Limit:
-							return quote.Ask - PriceEpsilon < order.Price;
+							return quote.AskPrice - PriceEpsilon < order.Price;
 						default:
 							return false;
 					}
 				case OrderDirection.Sell:
 					switch (order.Type)
 					{
-						case OrderType.StopMarket:
-							return quote.Bid < order.StopPrice - PriceEpsilon;
+						case OrderType.Stop:
+							return quote.BidPrice < order.StopPrice - PriceEpsilon;
 						case OrderType.Limit:
-							return quote.Bid > order.Price + PriceEpsilon;
+							return quote.BidPrice > order.Price + PriceEpsilon;
 						default:
 							return false;
 					}
@@ -434,12 +428,12 @@ namespace ValbeZa.Plugins
 
 			var hitPrice = GetHitPrice(GetOrderHitTrigger(order, triggerOn), quote);
 
-			switch (order.AdjustedDirection)
+			switch (order.OrderDirection)
 			{
 				case OrderDirection.Buy:
 					switch (order.Type)
 					{
-						case OrderType.StopMarket:
+						case OrderType.Stop:
 							return hitPrice + PriceEpsilon > order.StopPrice + slippage;
 						case OrderType.Limit:
 							return hitPrice - PriceEpsilon < order.Price + slippage;
@@ -449,7 +443,7 @@ namespace ValbeZa.Plugins
 				case OrderDirection.Sell:
 					switch (order.Type)
 					{
-						case OrderType.StopMarket:
+						case OrderType.Stop:
 							// A sell stop hits at or below the stop price plus slippage.
 							return hitPrice < order.StopPrice + slippage - PriceEpsilon;
 						case OrderType.Limit:
@@ -498,24 +492,22 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public static bool IsOrderReal(OrderMode mode, bool isProposal)
 		{
-			return (mode == OrderMode.Real || mode == OrderMode.RealLive) && !isProposal;
+			return mode != default(OrderMode) && !isProposal;
 		}
 
 		/// <summary>
-		/// Limit orders take the opposite side of the quote from market-style orders. Adjusted
-		/// behaves as Buy and NonAdjusted as Sell. Any other direction returns -1.
+		/// Limit orders take the opposite side of the quote from market-style orders. Any other
+		/// direction returns -1.
 		/// </summary>
 		public static double GetOrderFillPrice(OrderDirection orderDirection, OrderType type, double ask, double bid)
 		{
 			switch (orderDirection)
 			{
 				case OrderDirection.Buy:
-				case OrderDirection.Adjusted:
 					if (type == OrderType.Limit)
 						return bid;
 					else return ask;
 				case OrderDirection.Sell:
-				case OrderDirection.NonAdjusted:
 					if (type == OrderType.Limit)
 						return ask;
 					else return bid;
@@ -531,7 +523,7 @@ namespace ValbeZa.Plugins
 		{
 			if (order == null || !order.IsStopLoss || order.EntryOrder == null) return false;
 
-			if (order.AdjustedDirection == OrderDirection.Buy)
+			if (order.OrderDirection == OrderDirection.Buy)
 			{
 				return order.StopPrice > order.EntryOrder.Price;
 			}

@@ -55,6 +55,10 @@ namespace ValbeZa.Plugins
     /// </summary>
     public class OrderTypeNotSupportedException : OrderException
     {
+        public OrderTypeNotSupportedException(ITradingOrder order, string message)
+            : base(order, message)
+        {
+        }
     }
 
     /// <summary> 

@@ -1,4 +1,3 @@
-using ValbeZa.API;
 using ValbeZa.Plugins.Utils;
 using System.Collections.Generic;
 

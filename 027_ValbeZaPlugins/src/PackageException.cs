@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using ValbeZa.Constants;
-using ValbeZa.DataAccessLayer.TenantServices;
 
 namespace ValbeZa.Plugins
 {

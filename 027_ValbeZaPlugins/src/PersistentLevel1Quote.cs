@@ -102,7 +102,7 @@ namespace ValbeZa.Plugins
 			// Only stock instruments are scaled; other types are left as they are. Sizes and
 			// volume are never scaled. For example, a multiplier of 0.01 turns a price of 12345
 			// into 123.45. Instrument must be set, or this throws.
-			if (Instrument.InstrumentType == InstrumentType.STK)
+			if (Instrument.InstrumentType == InstrumentType.Stock)
 			{
 				// Each setter also sets its change flag, so after conversion ask, bid and last are
 				// marked as changed.

@@ -57,6 +57,21 @@ namespace ValbeZa.Plugins
         /// plugin and the core. An override should call the base method or
         /// FeaturesAvailabilityHandler stays null.
         /// </summary>
+        public virtual string MessageDisplayName
+        {
+            get { return Name; }
+        }
+
+        public virtual string MessageShortName
+        {
+            get { return Name; }
+        }
+
+        public virtual void PreInit()
+        {
+            State = PluginState.PreInit;
+        }
+
         public virtual void Init(ICore core)
         {
             _core = core;

@@ -39,7 +39,7 @@ namespace ValbeZa.Plugins
 
 			set
 			{
-                this.Instrument = string.IsNullOrEmpty(value) ? null : Core.InstrumentManager.GetInstrumentAndSetProviderFromString(value);
+                this.Instrument = string.IsNullOrEmpty(value) ? null : CoreInstanse.Current.InstrumentManager.GetInstrument(value);
 			}
 		}
 

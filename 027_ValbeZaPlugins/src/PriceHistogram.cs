@@ -1,19 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.API;
-using ValbeZa.Plugins.DataFeedsDefaultSimulation;
-using ValbeZa.Plugins.DataFeedsYahoo;
-using ValbeZa.Plugins.Brokers.RealTime;
-using ValbeZa.Plugins.Brokers.ReplayMaster;
-using ValbeZa.UserInput;
-using ValbeZa.Helper;
-using ValbeZa.Plugins.Indicators;
 using Nevron.Presentation;
-using ValbeZa.Plugins.Indicators.OrderflowIndicators;
-using ValbeZa.DatafeedProviders;
-using ValbeZa.Plugins.Administration;
-using ValbeZa.Text;
 
 namespace ValbeZa.Plugins
 {
@@ -124,7 +112,7 @@ namespace ValbeZa.Plugins
             if (dfEntries != null) {
                 // Iterating a clone keeps the loop valid if a callback changes the source list
                 // while entries are inserted.
-                var cloned = dfEntries.Clone();
+                var cloned = dfEntries.ToList();
                 foreach (var newEntry in cloned) {
                     // check existing
                     var idx = _entries.BinarySearch(newEntry, EntryComparer);
@@ -139,7 +127,7 @@ namespace ValbeZa.Plugins
                     _entries.Insert(idx, newEntry);
 
                     if (onUpdate != null)
-                        onUpdate(this, new PriceHistogramUpdate(idx, Operation.ADDED, newEntry));
+                        onUpdate(this, new PriceHistogramUpdate(idx, Operation.Insert, newEntry));
                 }
             }
         }
@@ -155,6 +143,9 @@ namespace ValbeZa.Plugins
             return Equals(_instrument, other._instrument) && _entries.SequenceEqual(other._entries);
         }
 
+#if UNRESOLVED_API
+        // Left out of the build: written against CalculationMode values, DataManager, Core.Instance,
+        // IBarStore.Indicators and Bar.Index that stand nowhere; nothing calls these two methods.
         /// <summary>
         /// Creates a new data history request to be run in the background to simulate the price histogram.
         /// </summary>
@@ -257,6 +248,7 @@ namespace ValbeZa.Plugins
             }
         }
 
+#endif
         /// <summary>
         /// Adds a tick to the price histogram.
         /// </summary>
@@ -267,7 +259,7 @@ namespace ValbeZa.Plugins
 
             // Rounding to the instrument tick before the search makes nearby prices fall on one
             // level, so double noise cannot split it.
-            var entry = new PriceHistogramEntry(Instrument.RoundTick(price), size);
+            var entry = new PriceHistogramEntry(Instrument.Round2TickSize(price), size);
             var idx = _entries.BinarySearch(entry, EntryComparer);
             if (idx >= 0) {
                 // replace
@@ -276,7 +268,7 @@ namespace ValbeZa.Plugins
                 // wraps around.
                 _entries[idx] = new PriceHistogramEntry(entry.Price, entry.Volume + old.Volume);
                 if (onUpdate != null)
-                    onUpdate(this, new PriceHistogramUpdate(idx, Operation.MODIFIED, entry));
+                    onUpdate(this, new PriceHistogramUpdate(idx, Operation.Update, entry));
                 return;
             }
 
@@ -286,7 +278,7 @@ namespace ValbeZa.Plugins
             _entries.Insert(idx, entry);
 
             if (onUpdate != null)
-                onUpdate(this, new PriceHistogramUpdate(idx, Operation.ADDED, entry));
+                onUpdate(this, new PriceHistogramUpdate(idx, Operation.Insert, entry));
         }
         private class PriceHistogramEntryComparer : IComparer<PriceHistogramEntry> {
             public int Compare(PriceHistogramEntry a, PriceHistogramEntry b) {

@@ -14,6 +14,16 @@ namespace ValbeZa.Plugins
             get { return FilledQuantity == 0 && DatafeedData == null && RawSymbol != null; }
         }
 
+        public int Id;
+        public string Name;
+        public TimeFrame TimeFrame;
+        public TriggerOnPriceType HitTrigger;
+        public double AvgFillPrice;
+        public object Tag;
+        public DateTime CreationTime;
+        public TradingOrderCustomData CustomData;
+        public bool IsResubmitted;
+        public bool WhatIf;
         public string OrderNumber;
         public Instrument Instrument;
 
@@ -34,7 +44,7 @@ namespace ValbeZa.Plugins
         public double Commission;
         public string ExecutionId;
         public IInstrument[] InstrumentCandidates;
-        public bool IsOutOfRth;
+        public bool IsOutOfRTH;
         public double Swap;
 
         public string RawSymbol;
@@ -51,9 +61,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public RecoveredOrder(ITradingOrder order)
         {
-            InstrumentCandidates = order.InstrumentCandidates;
-            IsOutOfRth = order.IsOutOfRTH;
-            Swap = order.GetSwap();
+            IsOutOfRTH = order.IsOutOfRTH;
         }
 
         /// <summary>

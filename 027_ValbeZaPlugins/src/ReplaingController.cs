@@ -2,12 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ValbeZa.API;
-using ValbeZa.CustomOrders;
-using ValbeZa.Helper;
-using ValbeZa.Base;
-using ValbeZa.UserInput;
-using ValbeZa.BusinessObjectInterfaces;
 
 namespace ValbeZa.Plugins
 {

@@ -1,6 +1,4 @@
 using System;
-using ValbeZa.API;
-using ValbeZa.BusinessObjectInterfaces;
 
 namespace ValbeZa.Plugins
 {

@@ -1,8 +1,3 @@
-using ValbeZa.API;
-using ValbeZa.Base;
-using ValbeZa.UserInput;
-using ValbeZa.Plugins.Indicators;
-using ValbeZa.Text;
 
 namespace ValbeZa.Plugins {
     /// <summary>

@@ -2,12 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using ValbeZa.API;
-using ValbeZa.Customs;
-using ValbeZa.Helper;
-using ValbeZa.UserControls;
-using ValbeZa.Settings;
-using ValbeZa.Base;
 using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins
@@ -39,7 +33,7 @@ namespace ValbeZa.Plugins
         {
             // Rounding removes floating-point noise from the tick arithmetic. For example, 10 +
             // 0.01*3 gives 10.03 rather than 10.030000000000001.
-            return Math.Round(stop + instrument.TickSize * _ticks, CurrentProvider.GetRoundingDigits());
+            return Math.Round(stop + instrument.TickSize * _ticks, instrument.Digits);
         }
 
         /// <summary>

@@ -1,10 +1,4 @@
 using System;
-using ValbeZa.API;
-using ValbeZa.Customs;
-using ValbeZa.Helper;
-using ValbeZa.UserControls;
-using ValbeZa.Settings;
-using ValbeZa.Base;
 using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins

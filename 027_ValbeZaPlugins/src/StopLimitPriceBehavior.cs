@@ -1,11 +1,5 @@
 using System;
 using System.Diagnostics;
-using ValbeZa.API;
-using ValbeZa.Customs;
-using ValbeZa.Helper;
-using ValbeZa.UserControls;
-using ValbeZa.Settings;
-using ValbeZa.Base;
 using Newtonsoft.Json;
 
 using System.Xml.Schema;

@@ -20,7 +20,7 @@ namespace ValbeZa.Plugins
         private string m_targetEscort = string.Empty;
         private string m_stopTargetStopEscort = string.Empty;
         private bool m_found;
-		private SetupType m_setupType = SetupType.Standard;
+		private SetupType m_setupType = SetupType.Manual;
         #endregion
 
         #region Properties

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using Newtonsoft.Json;
-using ValbeZa.DataAccessLayer.TenantServices;
-using ValbeZa.Plugins.JsonSerializationContracts;
 using System.Linq;
 
 namespace ValbeZa.Plugins
@@ -36,7 +34,7 @@ namespace ValbeZa.Plugins
         {
             // The indexer replaces an existing entry with the same strategy rather than throwing
             // on a duplicate key.
-            _container[sps.Strategy] = sps;
+            _container[sps.StrategyName] = sps;
         }
 
         /// <summary>
@@ -46,14 +44,13 @@ namespace ValbeZa.Plugins
         public void AddParameter(StrategyParameter strategyParameter)
         {
             // Get creates an empty entry when the strategy is missing, so this loop can add a
-            // strategy with no parameters. A matching name that is not a StrategyParameterEditable
-            // throws InvalidCastException.
-            foreach (var sp in Get(strategyParameter.Strategy).ValueObjectList)
+            // strategy with no parameters.
+            foreach (var sp in Get(strategyParameter.Strategy).Parameters)
             {
                 // No new parameter is added when the name is absent; only existing ones are
                 // updated. Every parameter with that name is set, not just the first.
                 if (sp.Name == strategyParameter.Name)
-                    ((StrategyParameterEditable)sp).Value = strategyParameter.Value;
+                    sp.Value = strategyParameter.Value;
             }
         }
 
@@ -81,7 +78,7 @@ namespace ValbeZa.Plugins
             // Creates and stores an empty entry, so even a read-only lookup grows Count and shifts
             // the indexes used by Get(int).
             if (sps == null)
-                _container[strategy] = sps = new StrategyParams(strategy, null);
+                _container[strategy] = sps = new StrategyParams { StrategyName = strategy };
 
             return sps;
         }
@@ -94,7 +91,7 @@ namespace ValbeZa.Plugins
         /// <returns>The <see cref="StrategyParameter"/> class for a specified key (strategy) and name. Returns null if not found</returns>
         public StrategyParameter GetParameter(string strategy, string parameter)
         {
-            return Cb.SP.Find(Get(strategy), parameter);
+            return Get(strategy).Parameters.FirstOrDefault(p => p.Name == parameter);
         }
 
         /// <summary>
@@ -105,14 +102,11 @@ namespace ValbeZa.Plugins
         /// <param name="value">Value of the parameter to set</param>
         public void SetParameterValue(string strategy, string name, object value)
         {
-            // Unlike AddParameter, items that are not StrategyParameterEditable are skipped rather
-            // than cast, so this method never throws on them.
-            foreach (var p in Get(strategy).ValueObjectList)
+            foreach (var item in Get(strategy).Parameters)
             {
-                var item = p as StrategyParameterEditable;
                 // Names compare with ordinal, case-sensitive string equality.
-                if (item != null && item.Name == name)
-                    item.Value = value;
+                if (item.Name == name)
+                    item.SetValue(value);
             }
         }
 
@@ -124,7 +118,7 @@ namespace ValbeZa.Plugins
         /// <returns>The value of the generic type, inherited from <see cref="StrategyParameter"/></returns>
         public object GetParameterValue(string strategy, string name)
         {
-            return Cb.SP.Get(Get(strategy), name);
+            return GetParameter(strategy, name)?.Value;
         }
 
         /// <summary>
@@ -160,8 +154,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public StrategyParameterContainer Clone()
         {
-            var clone = (StrategyParameterContainer)MemberwiseClone();
-            clone.CloneFrom(this);
+            var clone = new StrategyParameterContainer();
+            foreach (DictionaryEntry entry in _container)
+                clone._container[entry.Key] = ((StrategyParams)entry.Value).Clone();
             return clone;
         }
 

@@ -89,7 +89,7 @@ namespace ValbeZa.Plugins
 				}
 				else
 				{
-					this.Instruments = TimeAlertChartOptionsParams.ParseInstruments(value, Core);
+					this.Instruments = TimeAlertChartOptionsParams.ParseInstruments(value, CoreInstanse.Current);
 				}
 			}
 		}
@@ -136,7 +136,7 @@ namespace ValbeZa.Plugins
 			// Empty entries are dropped, and symbols that resolve to null are left out, so the
 			// result may be shorter than the input; ToList makes later enumeration skip
 			// re-resolving.
-			return instruments.Split(new string[] { TimeAlertChartOptionsParams.InstrumentStringSeparator }, StringSplitOptions.RemoveEmptyEntries).Select(x => core.InstrumentManager.GetInstrumentAndSetProviderFromString(x)).Where(x => x != null).ToList<IInstrument>();
+			return instruments.Split(new string[] { TimeAlertChartOptionsParams.InstrumentStringSeparator }, StringSplitOptions.RemoveEmptyEntries).Select(x => core.InstrumentManager.GetInstrument(x)).Where(x => x != null).ToList<IInstrument>();
 		}
 	}
 }

@@ -166,7 +166,7 @@ namespace ValbeZa.Plugins
 		[Browsable(false)]
 		public bool IsEod { get { return _barTimeFrames.Eod(Periodicity); } }
 		[Browsable(false)]
-		public bool IsNtb { get { return BarTypeDescriptor.StandardId == "NTB"; } }
+		public bool IsNtb { get { return BarTypeDescriptor.IsNtb(this); } }
 		[Browsable(false)]
 		public bool IsRegular { get { return !IsEmpty && !IsEod && !IsNtb; } }
 		/// <summary>

@@ -1,4 +1,3 @@
-using ValbeZa.API;
 using System.Runtime.CompilerServices;
 
 namespace ValbeZa.Plugins

@@ -1,9 +1,4 @@
 using System;
-using ValbeZa.API;
-using ValbeZa.BusinessObjectInterfaces;
-using ValbeZa.DatafeedProviders;
-using ValbeZa.Plugins.Brokers.ReplayMaster;
-using ValbeZa.UserInput;
 
 namespace ValbeZa.Plugins
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using ValbeZa.Database;
-using ValbeZa.Helper;
 
 namespace ValbeZa.Plugins
 {

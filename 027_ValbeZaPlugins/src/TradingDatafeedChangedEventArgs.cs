@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValbeZa.API;
 
 namespace ValbeZa.Plugins
 {

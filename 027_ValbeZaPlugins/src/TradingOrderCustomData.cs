@@ -45,7 +45,28 @@ namespace ValbeZa.Plugins
         /// </summary>
         /// <param name="dict">The source dictionary to add items from</param>
         public TradingOrderCustomData(IDictionary<string, object> dict)
-            : this() { }
+            : this()
+        {
+            foreach (var pair in dict)
+                this[pair.Key] = pair.Value;
+        }
+
+        /// <summary>
+        /// Stores a value under the key, replacing an older one.
+        /// </summary>
+        public void AddData(string key, object value)
+        {
+            this[key] = value;
+        }
+
+        /// <summary>
+        /// The value stored under the key, or null.
+        /// </summary>
+        public object GetData(string key)
+        {
+            object value;
+            return TryGetValue(key, out value) ? value : null;
+        }
 
         /// <summary>
         /// Dictionary implements ISerializable, so binary deserialization of this type calls this

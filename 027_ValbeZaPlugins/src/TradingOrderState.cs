@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using ValbeZa.API;
-using ValbeZa.UserCode.ComboStrategy;
 using ValbeZa.Plugins.Orders.ComboStrategy;
 using System.Runtime.CompilerServices;
 
@@ -284,14 +282,10 @@ namespace ValbeZa.Plugins
             to.FilledQuantity = from.FilledQuantity;
             to.Name = from.Name;
             to.Gtd = from.Gtd;
-            // ITradingOrder exposes the average as FillPrice; it lands in AvgFillPrice here.
-            to.AvgFillPrice = from.FillPrice;
+            to.AvgFillPrice = from.AvgFillPrice;
             to.DatafeedMessage = from.DatafeedMessage;
             to.Account = from.Account;
-            // OR-ing with the state check keeps a Proposal order flagged even when the source's
-            // own IsProposal is false. For example, IsProposal=false with State=Proposal gives
-            // true.
-            to.IsProposal = from.IsProposal || from.State == OrderState.Proposal;
+            to.IsProposal = from.IsProposal;
             to.Tag = from.Tag;
             to.CreationTime = from.CreationTime;
             to.LastChange = from.LastChange;
@@ -302,13 +296,9 @@ namespace ValbeZa.Plugins
             to.IsOutOfRTH = from.IsOutOfRTH;
             to.WhatIf = from.WhatIf;
 
-            // Only orders that also implement IRecoveredOrder carry a recovered combo strategy;
-            // for any other order the cast yields null.
-            var strategy = from as ValbeZa.Plugins.Orders.ComboStrategy.IRecoveredOrder;
-
-            // Cloning keeps the snapshot's strategy independent of the live order, and a null
-            // result clears any strategy left over in the target.
-            to.ComboStrategy = strategy == null ? null : strategy.Clone();
+            // The recovered form keeps the snapshot's strategy independent of the live order, and
+            // an order without a strategy clears any strategy left over in the target.
+            to.ComboStrategy = from.ComboStrategy == null ? null : from.ComboStrategy.ToRecovered();
         }
 
         /// <summary>
@@ -337,9 +327,7 @@ namespace ValbeZa.Plugins
             to.AvgFillPrice = from.AvgFillPrice;
             to.DatafeedMessage = from.DatafeedMessage;
             to.Account = from.Account;
-            // Re-derived rather than copied as is, so a snapshot built by hand with State=Proposal
-            // still comes out flagged.
-            to.IsProposal = from.IsProposal || from.State == OrderState.Proposal;
+            to.IsProposal = from.IsProposal;
             to.Tag = from.Tag;
             to.CreationTime = from.CreationTime;
             to.LastChange = from.LastChange;
@@ -350,13 +338,9 @@ namespace ValbeZa.Plugins
             to.IsOutOfRTH = from.IsOutOfRTH;
             to.WhatIf = from.WhatIf;
 
-            // The property is already typed IRecoveredComboStrategy, so this cast yields null only
-            // when the source has no strategy, which clears the target's strategy.
-            var strategy = from.ComboStrategy as ValbeZa.Plugins.Orders.ComboStrategy.IRecoveredComboStrategy;
-
-            // A fresh clone per copy means two snapshots copied from one source never share a
-            // strategy instance.
-            to.ComboStrategy = strategy == null ? null : strategy.Clone();
+            // Both snapshots share the recovered strategy; a source without one clears the
+            // target's strategy.
+            to.ComboStrategy = from.ComboStrategy;
         }
 
         /// <summary>
@@ -385,14 +369,13 @@ namespace ValbeZa.Plugins
             to.Gtd = from.Gtd;
             to.AvgFillPrice = from.AvgFillPrice;
             to.DatafeedMessage = from.DatafeedMessage;
-            to.Account = from.Account;
+            // The recovered order names its account; the trading manager gives the account itself.
+            to.Account = CoreInstanse.Current?.TradingManager.GetAccount(from.Account);
             to.Tag = from.Tag;
             to.CreationTime = from.CreationTime;
             to.LastChange = from.LastChange;
             to.Commission = from.Commission;
-            // ComboStrategyClone is assigned directly without another Clone, so the target holds
-            // the same instance the RecoveredOrder exposes.
-            to.ComboStrategy = from.ComboStrategyClone;
+            to.ComboStrategy = from.ComboStrategy;
             to.CustomData = from.CustomData;
             to.DatafeedData = from.DatafeedData;
             to.IsResubmitted = from.IsResubmitted;

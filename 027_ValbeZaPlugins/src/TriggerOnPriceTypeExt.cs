@@ -1,5 +1,4 @@
 using System.Linq;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.Plugins
 {

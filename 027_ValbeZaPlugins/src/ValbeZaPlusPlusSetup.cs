@@ -2,27 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml;
 using System.Xml.Serialization;
-using ValbeZa.API;
-using ValbeZa.Automation;
-using ValbeZa.Extensions;
-using ValbeZa.Helper;
-using ValbeZa.Plugins.Backtester.MasterRunner;
-using ValbeZa.Plugins.BackTester;
-using ValbeZa.Plugins.BackTester.BackTesting;
-using ValbeZa.Plugins.Broker.Demo;
-using ValbeZa.Plugins.Broker.DirectFxTrade;
-using ValbeZa.Plugins.Charts;
-using ValbeZa.Plugins.FeedbackDB;
-using ValbeZa.Plugins.Kpis;
-using ValbeZa.Plugins.Kpis.Kpi_Normalized;
-using ValbeZa.Plugins.Kpis.PositionKpis;
-using ValbeZa.Plugins.Scanner.IndicatorScanner;
-using ValbeZa.Support;
-using ValbeZa.UserInterface;
-using ValbeZa.UserInterface.ChartWindows;
-using ValbeZa.UserInterface.ConfigFrames;
-using ValbeZa.UserInterface.StatusBar;
-using ValbeZa.UserInterface.Wizard;
 using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins
@@ -59,7 +38,7 @@ namespace ValbeZa.Plugins
 		/// New setups start as Normal unless the XML attribute says otherwise.
 		/// </summary>
 		[XmlAttribute]
-		public SetupType SetupType { get; set; } = SetupType.Normal;
+		public SetupType SetupType { get; set; } = SetupType.Manual;
 
 		[XmlElement]
 		[DefaultValue(null)]

@@ -14,6 +14,39 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public const string CategoriesSeparator = "^^^";
 
+		/// <summary>
+		/// Marks the file name of a workspace backup.
+		/// </summary>
+		private const string BackupMarker = ".backup";
+
+		private static readonly Dictionary<string, WorkspaceCategoryInfo> Categories = new Dictionary<string, WorkspaceCategoryInfo>();
+
+		/// <summary>
+		/// Guards workspace paths and the categories while they change.
+		/// </summary>
+		public static readonly object BackupLock = new object();
+
+		/// <summary>
+		/// The category of a workspace folder; it is created when asked for and missing.
+		/// </summary>
+		public static WorkspaceCategoryInfo GetWorkspaceCategoryInfo(string fullPath, bool create)
+		{
+			WorkspaceCategoryInfo category;
+			if (!Categories.TryGetValue(fullPath, out category) && create)
+				Categories[fullPath] = category = new WorkspaceCategoryInfo(fullPath);
+			return category;
+		}
+
+		public static bool IsBackup(string path)
+		{
+			return System.IO.Path.GetFileNameWithoutExtension(path).EndsWith(BackupMarker);
+		}
+
+		public static string StripBackupName(string fileName)
+		{
+			return fileName.EndsWith(BackupMarker) ? fileName.Substring(0, fileName.Length - BackupMarker.Length) : fileName;
+		}
+
 		private string _Name;
 
 		private string _DisplayName;

@@ -7,6 +7,29 @@ namespace ValbeZa.Plugins
 {
     public static class XmlHelper
     {
+        /// <summary>
+        /// Writes the font as a Font element with its name, size (invariant culture) and style.
+        /// </summary>
+        public static void WriteFont(XmlWriter writer, Font font)
+        {
+            writer.WriteStartElement("Font");
+            writer.WriteAttributeString("Name", font.Name);
+            writer.WriteAttributeString("Size", font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("Style", font.Style.ToString());
+            writer.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Reads a font written by WriteFont.
+        /// </summary>
+        public static Font ParseFont(string s)
+        {
+            var element = System.Xml.Linq.XDocument.Parse(s).Root;
+            return new Font((string)element.Attribute("Name"),
+                            float.Parse((string)element.Attribute("Size"), System.Globalization.CultureInfo.InvariantCulture),
+                            (FontStyle)System.Enum.Parse(typeof(FontStyle), (string)element.Attribute("Style")));
+        }
+
         #region Convert simple types to Xml
         /// <summary>
         /// Exponent form in the current culture, for example 1.5 becomes "1.500000E+000" under an

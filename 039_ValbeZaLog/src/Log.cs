@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;  
 
@@ -9,8 +10,6 @@ using ValbeZa.Helper;
 
 using NLog.Config;
 using NLog.Targets;
-
-using System.Data.SQLite;
 
 namespace ValbeZa.Log
 {
@@ -29,7 +28,7 @@ namespace ValbeZa.Log
         #endregion
 
         // Underlying logger
-        private ILogger _logger = null;
+        private Logger _logger = null;
 
         #region Constructors
         /// <summary>
@@ -62,7 +61,7 @@ namespace ValbeZa.Log
         /// <summary>
         /// Gets the name of the plugin instance.
         /// </summary>
-        public override string Name { get { return null;} }
+        public override string Name { get { return "Log";} }
 
         /// <summary>
         /// Gets the description of the plugin instance.
@@ -76,6 +75,15 @@ namespace ValbeZa.Log
         /// </summary>
         public override void Init(ICore core)
         {
+            base.Init(core);
+
+            var logsDirectory = core.GetLogsDirectory();
+            Directory.CreateDirectory(logsDirectory);
+
+            _mainLogFile = Path.Combine(logsDirectory, MainLogFileName);
+            _logger = new Logger("ValbeZa", _mainLogFile, Path.Combine(logsDirectory, InfoLogFileName));
+            _logger.InfoRecordAdded += LogsCollector_NewLineRead;
+            IsReady = true;
         }
 
         /// <summary>
@@ -89,7 +97,14 @@ namespace ValbeZa.Log
         /// </summary>
         public override void Unload()
         {
-  
+            IsReady = false;
+
+            if (_logger != null)
+            {
+                _logger.InfoRecordAdded -= LogsCollector_NewLineRead;
+                _logger.Dispose();
+                _logger = null;
+            }
         }
         #endregion
 
@@ -104,13 +119,14 @@ namespace ValbeZa.Log
         /// </summary>
         public event EventHandler<InfoLogEventArgs> InfoRecordAdded
         {
-            // Handlers added here are not kept, so subscribers receive no InfoRecordAdded events.
             add
             {
+                _infoRecordAddedHandler += value;
             }
             // Removing a handler that was never stored has no effect and does not throw.
             remove
             {
+                _infoRecordAddedHandler -= value;
             }
         }
 
@@ -124,6 +140,8 @@ namespace ValbeZa.Log
         /// <param name="path">The path to an additional configuration file.</param>
         public void Configure(string path)
         {
+            if (File.Exists(path))
+                NLog.LogManager.Configuration = new XmlLoggingConfiguration(path);
         }
 
         /// <summary>
@@ -132,6 +150,7 @@ namespace ValbeZa.Log
         /// <param name="message">The message.</param>
         public void Debug(string message)
         {
+            _logger?.Debug(message);
         }
 
         /// <summary>
@@ -141,6 +160,7 @@ namespace ValbeZa.Log
         /// <param name="args">The arguments.</param>
         public void Debug(string message, params object[] args)
         {
+            _logger?.Debug(message, args);
         }
 
         /// <summary>
@@ -150,6 +170,7 @@ namespace ValbeZa.Log
         /// <param name="exception">The exception you want to have logged.</param>
         public void Debug(string message, Exception exception)
         {
+            _logger?.Debug(message, exception);
         }
 
         /// <summary>
@@ -158,6 +179,7 @@ namespace ValbeZa.Log
         /// <param name="message"></param>
         public void Trace(string message)
         {
+            _logger?.Trace(message);
         }
 
         /// <summary>
@@ -167,6 +189,7 @@ namespace ValbeZa.Log
         /// <param name="args"></param>
         public void Trace(string message, params object[] args)
         {
+            _logger?.Trace(message, args);
         }
 
         /// <summary>
@@ -176,6 +199,7 @@ namespace ValbeZa.Log
         /// <param name="exception"></param>
         public void Trace(string message, Exception exception)
         {
+            _logger?.Trace(message, exception);
         }
 
         /// <summary>
@@ -187,6 +211,7 @@ namespace ValbeZa.Log
         /// <param name="args">Additional arguments</param>
         public void Trace(InfoLogLevel logLevel, string source, string messageFormat, params object[] args)
         {
+            _logger?.Trace(logLevel, source, messageFormat, args);
         }
 
         /// <summary>
@@ -197,6 +222,7 @@ namespace ValbeZa.Log
         /// <param name="messageFormat">Log message</param>
         public void Info(InfoLogLevel level, string source, string messageFormat)
         {
+            _logger?.Info(level, source, messageFormat);
         }
 
         /// <summary>
@@ -208,6 +234,7 @@ namespace ValbeZa.Log
         /// <param name="args">Additional arguments</param>
         public void Info(InfoLogLevel level, string source, string messageFormat, params object[] args)
         {
+            _logger?.Info(level, source, messageFormat, args);
         }
 
         /// <summary>
@@ -217,6 +244,7 @@ namespace ValbeZa.Log
         /// <param name="ex">The exception</param>
         public void InfoException(string source, Exception ex)
         {
+            _logger?.InfoException(source, ex);
         }
 
         /// <summary>
@@ -226,6 +254,7 @@ namespace ValbeZa.Log
         /// <param name="ex">The exception</param>
         public void InfoException(string source, Exception ex, string traceSource)
         {
+            _logger?.InfoException(source, ex, traceSource);
         }
 
         /// <summary>
@@ -236,6 +265,7 @@ namespace ValbeZa.Log
         /// <param name="ex">The exception</param>
         public void InfoException(string source, string message, Exception ex)
         {
+            _logger?.InfoException(source, message, ex);
         }
 
         /// <summary>
@@ -247,6 +277,7 @@ namespace ValbeZa.Log
         /// <param name="traceSource">Additional optional source on trace</param>
         public void InfoException(string source, string message, Exception ex, string traceSource)
         {
+            _logger?.InfoException(source, message, ex, traceSource);
         }
 
 
@@ -256,6 +287,7 @@ namespace ValbeZa.Log
         /// <param name="message">The message.</param>
         public void Fatal(string message)
         {
+            _logger?.Fatal(message);
         }
 
         /// <summary>
@@ -265,6 +297,7 @@ namespace ValbeZa.Log
         /// <param name="args">The arguments.</param>
         public void Fatal(string message, params object[] args)
         {
+            _logger?.Fatal(message, args);
         }
 
         /// <summary>
@@ -274,6 +307,7 @@ namespace ValbeZa.Log
         /// <param name="exception">The exception you want to have logged.</param>
         public void Fatal(string message, Exception exception)
         {
+            _logger?.Fatal(message, exception);
         }
         #endregion
 
@@ -290,21 +324,19 @@ namespace ValbeZa.Log
             // Read by callers to decide whether logging can be relied on.
             get
             {
-                // Always reports ready, whatever the state of the private ready flag.
-                return true;
+                return _isReady;
             }
-            // The setter ignores its value, so assigning IsReady does not change what the getter
-            // returns.
             private set
             {
+                _isReady = value;
             }
         }
         public string MainLogFile
         {
             get
             {
-                // May be null; callers that build a path from it must handle that case.
-                return null;
+                // Null until Init; callers that build a path from it must handle that case.
+                return _mainLogFile;
             }
         }
         #endregion
@@ -331,9 +363,7 @@ namespace ValbeZa.Log
         /// <returns>Return a <see cref="List{T}"/> with all <see cref="InfoLogMessage"/> items that were generated on startup.</returns>
         public List<InfoLogMessage> GetMessages(DateTime startDate, DateTime endDate, IEnumerable<InfoLogLevel> levels2View)
         {
-            // Callers get null here, not an empty list, so they must check for null before
-            // enumerating.
-            return null;
+            return _logger?.GetMessages(startDate, endDate, levels2View) ?? new List<InfoLogMessage>();
         }
 
         /// <summary>
@@ -345,8 +375,7 @@ namespace ValbeZa.Log
         /// <returns>Selcted Log messages</returns>
         public List<InfoLogMessage> GetTopMessages(int count, DateTime startDate, IEnumerable<InfoLogLevel> levels2View)
         {
-            // Returns null rather than an empty list; callers must test the result before use.
-            return null;
+            return _logger?.GetTopMessages(count, startDate, levels2View) ?? new List<InfoLogMessage>();
         }   
 
         /// <summary>
@@ -357,8 +386,7 @@ namespace ValbeZa.Log
         /// <returns>Return a <see cref="List{T}"/> with all <see cref="InfoLogMessage"/> items that were generated on startup.</returns>
         public List<InfoLogMessage> GetTopLogMessages(int count, DateTime startDate)
         {
-            // Returns null rather than an empty list; callers must test the result before use.
-            return null;
+            return GetTopMessages(count, startDate, GetEnabledLevels2View());
         }
 
         /// <summary>
@@ -367,6 +395,7 @@ namespace ValbeZa.Log
         /// <param name="levels">The log levels.</param>
         public void Clear(IEnumerable<InfoLogLevel> levels)
         {
+            _logger?.Clear(levels);
         }
         #endregion
 
@@ -393,25 +422,30 @@ namespace ValbeZa.Log
         /// </summary>
         private void LogsCollector_NewLineRead(object sender, InfoLogEventArgs e)
         {
+            _infoRecordAddedHandler?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// The info log levels shown by default: all of them.
+        /// </summary>
+        private IEnumerable<InfoLogLevel> GetEnabledLevels2View()
+        {
+            return Enum.GetValues(typeof(InfoLogLevel)).Cast<InfoLogLevel>();
         }
 
         #endregion
 
         #region Private fields
         /// <summary>
-        /// Backing store for InfoRecordAdded handlers; nothing is assigned to it by the event
-        /// accessors above.
+        /// Backing store for InfoRecordAdded handlers.
         /// </summary>
         private EventHandler<InfoLogEventArgs> _infoRecordAddedHandler;
-		/// <summary>
-		/// Not read by the IsReady getter, which returns true regardless.
-		/// </summary>
 		private bool _isReady;
 
-        /// <summary>
-        /// Source of newly read log lines, consumed through LogsCollector_NewLineRead.
-        /// </summary>
-        private LogsCollector _logsCollector; 
+        private string _mainLogFile;
+
+        private const string MainLogFileName = "ValbeZa.log";
+        private const string InfoLogFileName = "InfoLog.sqlite3";
         #endregion
 
        

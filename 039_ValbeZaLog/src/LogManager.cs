@@ -34,7 +34,7 @@ namespace ValbeZa.Log
         /// <summary>
         /// Gets the name of the plugin instance.
         /// </summary>
-        public override string Name { get { return null; } }
+        public override string Name { get { return "LogManager"; } }
 
         /// <summary>
         /// Gets the description of the plugin instance.
@@ -53,9 +53,7 @@ namespace ValbeZa.Log
         /// <returns>A new instance of a logger implementation.</returns>
         public ILogger CreateLogger(string loggerName, string logFilePath)
         {
-            // Returns null for every name and path; callers must check the result before using the
-            // logger.
-            return null;
+            return new Logger(loggerName, logFilePath);
         }
         #endregion
     }

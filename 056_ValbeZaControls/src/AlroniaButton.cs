@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.Plugins.OptiofenneTia;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Controls

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.API;
 using WinFormsKeys = System.Windows.Forms.Keys;
 
 namespace ValbeZa.Controls
@@ -13,6 +12,12 @@ namespace ValbeZa.Controls
     public class AlroniaTextBox : NTextBox
     {
         public new event EventHandler<HandledEventArgs> ClipboardPaste;
+
+        /// <summary>
+        /// Set while the box is a field the user must fill in.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool IndicateMandatoryField { get; set; }
 
         protected override bool ProcessDialogKey(WinFormsKeys keyData)
         {

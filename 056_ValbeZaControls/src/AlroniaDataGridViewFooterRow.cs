@@ -4,9 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ValbeZa.Base;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 #endregion
 

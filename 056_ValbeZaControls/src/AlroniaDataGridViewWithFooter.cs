@@ -4,9 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ValbeZa.Base;
+using FooterRows;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 #endregion
 
@@ -21,8 +20,6 @@ namespace ValbeZa.Controls
 
         public AlroniaDataGridViewWithFooter()
         {
-            // Built-in scrollbars are switched off here, yet UpdateAggregated returns early unless
-            // both a horizontal and a vertical scrollbar control are found and visible.
             this.ScrollBars = ScrollBars.None;
         }
 
@@ -45,12 +42,14 @@ namespace ValbeZa.Controls
             set
             {
                 _footerRowVisible = value;
+                if (this.Rows is FooterAwareRowCollection rows)
+                    rows.FooterVisible = value;
                 this.Invalidate(); 
             }
         }
 
         [Browsable(false)]
-        public AlroniaDataGridViewFooterRow FooterRow { get; }
+        public AlroniaDataGridViewFooterRow FooterRow => (this.Rows as FooterAwareRowCollection)?.FooterRow;
 
         /// <summary>
         /// Left empty so selection state never changes on any row or cell, including the footer.
@@ -170,14 +169,7 @@ namespace ValbeZa.Controls
                 return;
 
             var hscrollbar = AlroniaControlHelper.FindControl<HScrollBar>(this);
-            if (hscrollbar == null || !hscrollbar.Visible)
-                // no scrollbar visible, nothing to do
-                return;
-
             var vscrollbar = AlroniaControlHelper.FindControl<VScrollBar>(this);
-            if (vscrollbar == null || !vscrollbar.Visible)
-                // no scrollbar visible,nothing to do
-                return;
 
             try
             {
@@ -222,7 +214,7 @@ namespace ValbeZa.Controls
                     numberOfRows = 0;
                     foreach (DataGridViewRow row in this.Rows)
                     {
-                        if (row.Visible) { numberOfRows += 1; }
+                        if (row.Visible && !(row is AlroniaDataGridViewFooterRow)) { numberOfRows += 1; }
                     }
                 }
             }

@@ -19,6 +19,13 @@ namespace ValbeZa.Controls
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs args)
         {
             base.OnCellPainting(args);
+
+            if (this.GroupedColumnsIndex == null || !this.GroupedColumnsIndex.Contains(args.ColumnIndex) || args.RowIndex < 1)
+                return;
+
+            // Removes the top border so the repeated cell joins the one above it.
+            if (this.HasSameValueAsPreviousRow(args.RowIndex, args.ColumnIndex))
+                args.AdvancedBorderStyle.Top = DataGridViewAdvancedCellBorderStyle.None;
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs args)
@@ -37,9 +44,6 @@ namespace ValbeZa.Controls
             bool isSameStringValue = this.HasSameValueAsPreviousRow(args.RowIndex, args.ColumnIndex);
             if (isSameStringValue)
             {
-                // Removes the top border so the repeated cell joins the one above it.
-                args.AdvancedBorderStyle.Top = DataGridViewAdvancedCellBorderStyle.None;
-
                 // An already empty value needs no change.
                 if ("".Equals(args.Value))
                     return;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.Menus;
 
 namespace ValbeZa.Controls
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using ValbeZa.Helper.Unmanaged;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.Controls

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.Controls
 {
@@ -76,9 +75,7 @@ namespace ValbeZa.Controls
         {
             // Registers the tick callback with the current interval; changing Interval later does
             // not affect a running registration.
-            core.TimerService.RegisterTimeServiceEvent(_interval,  OnTimerServiceTick);
-            // The service must be active or registered callbacks are not raised.
-            core.TimerService.TimerServiceActive = true;
+            core.TimerService.StartTicking(_interval,  OnTimerServiceTick);
             _timer.Start();
         }
 
@@ -102,7 +99,7 @@ namespace ValbeZa.Controls
             // Start.
             if (_timer != null)
                 if (this.core != null)
-                    this.core.TimerService.UnRegisterTimeServiceEvent(OnTimerServiceTick);
+                    this.core.TimerService.StopTicking(OnTimerServiceTick);
 
             base.Dispose(disposing);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Helper;
-using ValbeZa.Properties;
 
 namespace ValbeZa.Controls
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using ValbeZa.Properties;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.Controls

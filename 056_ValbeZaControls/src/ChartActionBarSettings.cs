@@ -6,10 +6,8 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
 
-using ValbeZa.Base;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 #endregion
 

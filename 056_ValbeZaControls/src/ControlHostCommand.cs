@@ -1,5 +1,4 @@
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
 using System.Windows.Forms;

@@ -6,12 +6,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ValbeZa.API;
-using ValbeZa.Base;
-using ValbeZa.Base.Globals;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.Properties;
+using ValbeZa.Controls.Properties;
 using Nevron.UI.WinForm.Controls;
 
 #endregion

@@ -1,7 +1,6 @@
 using ValbeZa.Controls.Rtf;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Properties;
 using Nevron;
 using Nevron.GraphicsCore;
 using Nevron.Presentation.Text;

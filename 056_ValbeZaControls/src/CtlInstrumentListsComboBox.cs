@@ -1,7 +1,5 @@
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Proxy;
-using ValbeZa.Properties;
 using Nevron;
 using Nevron.UI.WinForm.Controls;
 using System;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 
 using ValbeZa.Helper;
-using ValbeZa.Controls.Social;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Controls

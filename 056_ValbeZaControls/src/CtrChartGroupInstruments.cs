@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.Controls
 {

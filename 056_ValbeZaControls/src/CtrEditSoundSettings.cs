@@ -7,10 +7,8 @@ using Nevron.UI.WinForm.Controls;
 using System.Media;
 using System.IO;
 using ValbeZa.Plugins;
-using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Base;
-using RES = ValbeZa.Properties.Resources;
+using RES = ValbeZa.Controls.Properties.Resources;
 
 namespace ValbeZa.Controls
 {

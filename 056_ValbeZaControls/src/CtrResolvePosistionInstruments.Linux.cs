@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.Properties;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.Controls

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using ValbeZa.Controls;
-using RES = ValbeZa.Properties.Resources;
+using RES = ValbeZa.Controls.Properties.Resources;
 
 namespace ValbeZa.Controls
 {

@@ -11,7 +11,6 @@ using Nevron.UI;
 using Nevron.UI.WinForm;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.Properties;
 
 #endregion
 

@@ -5,5 +5,9 @@ namespace ValbeZa.Controls
     /// </summary>
     public class ListBoxObjectItem : ListBoxItem<object>
     {
+        public ListBoxObjectItem(object item, string displayName)
+            : base(item, displayName)
+        {
+        }
     }
 }

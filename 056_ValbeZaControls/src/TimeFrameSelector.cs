@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.ComponentModel;
-using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Extensions;
-using ValbeZa.WPF;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using ValbeZa.Helper;
+using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.Controls

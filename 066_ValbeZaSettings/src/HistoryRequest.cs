@@ -31,7 +31,7 @@ namespace ValbeZa.Settings
         /// </summary>
         [Obsolete("use TimeFrame instead")]
         [XmlAttribute]
-        [DefaultValue(DatafeedHistoryPeriodicity.Unknown)]
+        [DefaultValue(DatafeedHistoryPeriodicity.Tick)]
         public DatafeedHistoryPeriodicity Periodicity
         {
             get { return periodicity; }
@@ -110,15 +110,15 @@ namespace ValbeZa.Settings
         /// </summary>
         public HistoryRequest(DatafeedHistoryRequest request)
         {
-            symbol = request.Symbol;
-            periodicity = request.Periodicity;
-            periodicityValue = request.PeriodicityValue;
+            symbol = request.Instrument?.Symbol;
+            periodicity = request.TimeFrame?.Periodicity ?? DatafeedHistoryPeriodicity.Tick;
+            periodicityValue = request.TimeFrame?.PeriodicityValue ?? 0;
             barsCount = request.BarsCount;
             daysBack = request.DaysBack;
-            startDate = request.StartDate;
+            startDate = request.FromDate;
             toDate = request.ToDate;
             barType = request.BarType;
-            timeFrame = request.TimeFrame;
+            timeFrame = request.TimeFrame as TimeFrame;
         }
 
         /// <summary>
@@ -128,14 +128,18 @@ namespace ValbeZa.Settings
         public DatafeedHistoryRequest GetDatafeedHistoryRequest(ICore core)
         {
             var request = new DatafeedHistoryRequest(core) {
-                Symbol = Symbol,
-                BarsCount = BarsCount,
-                DaysBack = DaysBack,
-                StartDate = StartDate,
-                ToDate = ToDate,
+                Instrument = Symbol == null ? null : core.InstrumentManager.GetInstrument(Symbol),
                 BarType = BarType,
                 TimeFrame = TimeFrame
             };
+
+            // The range is set the way it was stored: by bars count, by days back or by dates.
+            if (BarsCount > 0)
+                request.SetBarsCount(BarsCount, ToDate);
+            else if (DaysBack > 0)
+                request.SetDaysBack(DaysBack, ToDate);
+            else
+                request.SetDateRange(StartDate, ToDate);
 
             return request;
         }

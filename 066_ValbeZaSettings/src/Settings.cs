@@ -11,17 +11,12 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using ValbeZa.Library;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.BrowserComponent;
-using ValbeZa.Plugins.SettingsExtensions;
-using ValbeZa.Plugins.Tracing;
 using ValbeZa.Plugins.Xml;
 using ValbeZa.Plugins.Xml.Alerts;
-using ValbeZa.UserControls;
-using BrokerSetting = ValbeZa.Plugins.BrokerSetting;
-using Resources = ValbeZa.Resources;
-using TraceLogger = ValbeZa.Plugins.Tracing.TraceLogger;
+using ValbeZa.Helper;
+using System.Data.SqlServerCe;
 
 #endregion
 
@@ -37,8 +32,8 @@ namespace ValbeZa.Settings
         #region Fields
 
         private static readonly Guid _guid = new Guid("B31399FE-416E-4f83-97C1-C16F73E3AE64");
-        private SettingsState _settingsState;
-        private SettingsState4Machine _settingsState4Machine;
+        private SettingsState _settingsState = new SettingsState { MailSettings = new MailSettings() };
+        private SettingsState4Machine _settingsState4Machine = new SettingsState4Machine();
         private string _userPath = PathTools.System.UserDirectory;
         private string _dataPath = PathTools.System.DataDirectory;
         private string _templatesPath = PathTools.System.UserTemplates;
@@ -121,7 +116,7 @@ namespace ValbeZa.Settings
 
         public override string Name
         {
-            get { return null; }
+            get { return "Settings"; }
         }
 
         public override string Description
@@ -135,6 +130,14 @@ namespace ValbeZa.Settings
         /// <param name="core"></param>
         public override void Init(ICore core)
         {
+            base.Init(core);
+
+            // The -UserDirectory and data directory start-up choices of the core win over the
+            // defaults.
+            if (!String.IsNullOrEmpty(core.GetUserDirectory()))
+                _userPath = core.GetUserDirectory();
+            if (!String.IsNullOrEmpty(core.GetDataDirectory()))
+                _dataPath = core.GetDataDirectory();
         }
 
         #region Tools
@@ -157,7 +160,82 @@ namespace ValbeZa.Settings
 
         public override void Load()
         {
+            // The machine file is read first: it names the data directory last used.
+            var machineFile = Path.Combine(_dataPath, SettingsFile4Machine);
+            if (File.Exists(machineFile))
+            {
+                using (var stream = File.OpenRead(machineFile))
+                    _settingsState4Machine = (SettingsState4Machine)CreateSerializer4UserDirectory().Deserialize(stream);
+            }
+
+            var settingsFile = Path.Combine(_userPath, SettingsFile);
+            if (!File.Exists(settingsFile))
+                return;
+
+            using (var stream = File.OpenRead(settingsFile))
+                _settingsState = (SettingsState)CreateSerializer().Deserialize(stream);
+
+            var state = _settingsState;
+            if (state.MailSettings == null)
+                state.MailSettings = new MailSettings();
+
+            ReplaceUrls(_navigationUrls, state.NavigationUrls);
+            ReplaceUrls(_tvStreamUrls, state.TVStreamUrls);
+            ReplaceUrls(_priveUrls, state.PriveUrls);
+            _defaultNavigationUrl = state.DefaultNavigationUrl?.ToNavigationUrl();
+            _logErrorMessageDisplayColor = state.LogErrorMessageDisplayColor;
+            _logWarningMessageDisplayColor = state.LogWarningMessageDisplayColor ?? _logWarningMessageDisplayColor;
+            _workspaceAutoSaveInterval = String.IsNullOrEmpty(state.WorkspaceAutoSaveInterval)
+                ? TimeSpan.Zero
+                : TimeSpan.Parse(state.WorkspaceAutoSaveInterval, CultureInfo.InvariantCulture);
+            _guiStyle = state.GuiStyle;
+            _guiSkin = state.GuiSkin ?? String.Empty;
+            _tabAlign = String.IsNullOrEmpty(state.TabAlign) ? (Align?)null : (Align)Enum.Parse(typeof(Align), state.TabAlign);
+            _currentLanguage = state.Language ?? String.Empty;
+            _currentCulture = state.Culture ?? String.Empty;
+            _lastSingleChartHistoryRequest = state.LastSingleHistoryRequest?.GetDatafeedHistoryRequest(Core);
+            _lastChartGroupHistoryRequest = state.LastGroupHistoryRequest?.GetDatafeedHistoryRequest(Core);
+            _lastChartGroupHistoryRequests = state.LastGroupHistoryRequests?.Select(r => r.GetDatafeedHistoryRequest(Core)).ToList();
+            _selectedPeriodicies = state.SelectedPeriodicies;
+            _level2Colors = state.Level2Colors?.Select(ColorTranslator.FromHtml).ToList();
+            _watchSettings = state.DefaultWatchSettings;
+            _alerts.Clear();
+            if (state.Alerts != null)
+                _alerts.AddRange(state.Alerts);
+            _lastSelectedTemplates.Clear();
+            foreach (var template in state.LastSelectedTemplates ?? new List<KeyValue<string, string>>())
+                _lastSelectedTemplates[template.Key] = template.Value;
+            _lastSaveDir = state.LastSaveDir;
+            _showReleaseNotes = state.ShowReleaseNotes;
+            Datafeeds2Restore = ParseIds(state.Datafeeds2Restore);
+            Brokers2Restore = ParseIds(state.Brokers2Restore);
+            _dictionary.Clear();
+            foreach (var item in state.Dictionary ?? new List<SettingsState.DictionaryItem>())
+                _dictionary[item.Key] = item.Value;
+            _mailUserSSL = state.MailSettings.UserSSL;
+            _version2SkipVersion = String.IsNullOrEmpty(state.Version2Skip) ? null : new Version(state.Version2Skip);
+            _backupSettings = state.BackupSettings;
+            _agenaClockSettings = state.AlroniaClockSettings;
+            _permanentInstrumentsCache = state.PermanentInstrumentsCache;
+            _snoozeInstrumentsImportUntilDate = state.SnoozeInstrumentsImportUntilDate;
+            _lastUtcOffset = String.IsNullOrEmpty(state.LastUtcOffset)
+                ? (TimeSpan?)null
+                : TimeSpan.Parse(state.LastUtcOffset, CultureInfo.InvariantCulture);
+            _favoriteFundamentals = state.FavoriteFundamentals?.Split(new[] { ListSeparator }, StringSplitOptions.RemoveEmptyEntries).ToList();
 		}
+
+        private static void ReplaceUrls(List<NavigateUrl> urls, List<SettingNavigateUrl> saved)
+        {
+            urls.Clear();
+            if (saved != null)
+                urls.AddRange(saved.Select(url => url.ToNavigationUrl()));
+        }
+
+        private static IEnumerable<int> ParseIds(string ids)
+        {
+            return (ids ?? String.Empty).Split(new[] { ListSeparator }, StringSplitOptions.RemoveEmptyEntries)
+                                        .Select(id => Int32.Parse(id, CultureInfo.InvariantCulture)).ToList();
+        }
 
         public override void Unload()    
         {
@@ -172,7 +250,7 @@ namespace ValbeZa.Settings
                 _settingsDirToRemoveOnStartUp = value;
                 // The value is also mirrored into the machine serializer so it survives a restart,
                 // not only this session.
-                _settingsState.SettingsState4MachineSerializer.LastSettingsDirToRemoveOnStartUp = value;
+                _settingsState4Machine.LastSettingsDirToRemoveOnStartUp = value;
 
             }
         }
@@ -196,7 +274,7 @@ namespace ValbeZa.Settings
                 _dataPath = value;
                 // Mirrored into the machine serializer as the last data directory. Derived folders
                 // such as ApplicationHistoryCacheDir follow the new value at once.
-                _settingsState.SettingsState4MachineSerializer.LastDataDirectory = value;
+                _settingsState4Machine.LastDataDirectory = value;
             }
         }
 
@@ -451,7 +529,7 @@ namespace ValbeZa.Settings
                 _defaultNavigationUrl.IsDefault = true;
                 // The choice is copied into the serializer state so it is written with the user
                 // settings.
-                _settingsState.SettingsStateSerializer.Url = _defaultNavigationUrl.To<SettingNavigateUrl>(url => url.FromUrl());
+                _settingsState.DefaultNavigationUrl = new SettingNavigateUrl(_defaultNavigationUrl);
             }
         }
         /// <summary>
@@ -675,7 +753,7 @@ namespace ValbeZa.Settings
                 _watchSettings = value;
                 // The value is cast to the concrete WatchSettings in order to serialize it. Any
                 // other IWatchSettings implementation throws InvalidCastException here.
-                _settingsState.SettingsStateSerializer.WatchSettings = ((WatchSettings)_watchSettings).Save();
+                _settingsState.DefaultWatchSettings = (WatchSettings)_watchSettings;
             }
         }
 
@@ -698,6 +776,8 @@ namespace ValbeZa.Settings
             }
         }
 
+        public DateTime? LastInstrumentsMaintenanceTimestamp { get; set; }
+
         public DateTime? SnoozeInstrumentsImportUntilDate
         {
             get { return _snoozeInstrumentsImportUntilDate; }
@@ -718,19 +798,19 @@ namespace ValbeZa.Settings
 
         public string MailServer
         {
-            get { return _settingsState.Mail.MailServer; }
+            get { return _settingsState.MailSettings.Server; }
             set
             {
-                _settingsState.Mail.MailServer = value;
+                _settingsState.MailSettings.Server = value;
             }
         }
 
         public int MailPort
         {
-            get { return _settingsState.Mail.MailPort; }
+            get { return _settingsState.MailSettings.Port; }
             set
             {
-                _settingsState.Mail.MailPort = value;
+                _settingsState.MailSettings.Port = value;
             }
         }
 
@@ -739,9 +819,8 @@ namespace ValbeZa.Settings
             get { return _mailUserSSL; }
             set
             {
-                // The serialized mail section stores the flag as the text "1" or "0". The bool
-                // field is kept separately so the getter need not parse it.
-                _settingsState.Mail.MailUserSSL = value ? "1" : "0";
+                // The bool field is kept next to the serialized mail section.
+                _settingsState.MailSettings.UserSSL = value;
                 _mailUserSSL = value;
 
             }
@@ -749,28 +828,28 @@ namespace ValbeZa.Settings
 
         public string MailLogin
         {
-            get { return _settingsState.Mail.MailLogin; }
+            get { return _settingsState.MailSettings.Login; }
             set
             {
-                _settingsState.Mail.MailLogin = value;
+                _settingsState.MailSettings.Login = value;
             }
         }
 
         public string MailPassword
         {
-            get { return _settingsState.Mail.MailPassword; }
+            get { return _settingsState.MailSettings.Password; }
             set
             {
-                _settingsState.Mail.MailPassword = value;
+                _settingsState.MailSettings.Password = value;
             }
         }
 
         public string MailDefaultFromAddress
         {
-            get { return _settingsState.Mail.MailDefaultFromAddress; }
+            get { return _settingsState.MailSettings.DefaultFromAddress; }
             set
             {
-                _settingsState.Mail.MailDefaultFromAddress = value;
+                _settingsState.MailSettings.DefaultFromAddress = value;
             }
         }
 
@@ -791,28 +870,33 @@ namespace ValbeZa.Settings
                     }
             }
 
-            // A per-type override is looked up under "MailSupport_" plus the enum's string value,
-            // for example "MailSupport_" + StringEnum.GetStringValue(SupportEmailType.Training).
-            // If there is no override, the built-in default for that type is used. Types without a
-            // case here fall back to the general default.
-            return (_settingsState.Mail.ContainsKey("MailSupport_" + StringEnum.GetStringValue(supportType)))
-                       ? _settingsState.Mail["MailSupport_" + StringEnum.GetStringValue(supportType)]
+            // A per-type override is looked up in the settings dictionary under "MailSupport_" plus
+            // the type's name, for example "MailSupport_Training". If there is no override, the
+            // built-in default for that type is used. Types without a case here fall back to the
+            // general default.
+            object support;
+            return _dictionary.TryGetValue("MailSupport_" + supportType, out support) && support != null
+                       ? support.ToString()
                        : defaultSupport;
         }
 
         public string LicenseEmail
         {
-            // An empty stored licence address counts as unset, and the value from
-            // DefaultEmailSettings is used instead.
-            get { return _settingsState.Mail.IsValueEmpty("MailDefaultLicenseAddress")
-                        ? DefaultEmailSettings.Get().LicenseEmail
-                        : _settingsState.Mail.MailDefaultLicenseAddress; }
+            // An empty stored licence address counts as unset, and the default address is used
+            // instead.
+            get
+            {
+                object address;
+                return _dictionary.TryGetValue("MailDefaultLicenseAddress", out address) && !string.IsNullOrEmpty(address as string)
+                           ? (string)address
+                           : "license@mail.example";
+            }
         }
         #endregion
 
         public bool BuildWithDebugInfo
         {
-            get { return _settingsState.System.BuildWithDebug; }
+            get { return _settingsState.BuildWithDebugInfo; }
             // Assignments are ignored. The value always comes from the system section of the
             // settings state.
             set { }
@@ -820,10 +904,10 @@ namespace ValbeZa.Settings
 
         public bool ForceEnableApiLog
         {
-            get { return _settingsState.System.ForceEnableApiLog; }
+            get { return _settingsState.ForceEnableApiLog; }
             set
             {
-                _settingsState.System.ForceEnableApiLog = value;               
+                _settingsState.ForceEnableApiLog = value;               
             }
         }
 
@@ -957,7 +1041,7 @@ namespace ValbeZa.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IDbConnection CreateDatabaseConnection()
         {
-            return null;
+            return new SqlCeConnection(_databaseConnectionString);
         }
 
         public IAccessTokensStore AccessTokensStore
@@ -998,47 +1082,96 @@ namespace ValbeZa.Settings
         }
 
         /// <summary>
-        /// Writes only when silent is false. The default call with silent = true writes nothing.
+        /// Writes the user settings and the machine settings.
         /// </summary>
         public void Save (bool silent = true)
         {
-            if (!silent)
-                Preferences.Save(this);
+            SaveSettings(true);
+            SaveSettings4Machine();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveSettings(bool bForce)
         {
+            Directory.CreateDirectory(_userPath);
+
+            using (var stream = File.Create(Path.Combine(_userPath, SettingsFile)))
+                CreateSerializer().Serialize(stream, CreateSettingsState());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveSettings4Machine()
         {
+            Directory.CreateDirectory(_dataPath);
+
+            using (var stream = File.Create(Path.Combine(_dataPath, SettingsFile4Machine)))
+                CreateSerializer4UserDirectory().Serialize(stream, CreateSettingsState4Machine());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private SettingsState CreateSettingsState()
         {
-            return null;
+            var state = _settingsState;
+
+            state.NavigationUrls = _navigationUrls.Select(url => new SettingNavigateUrl(url)).ToList();
+            state.TVStreamUrls = _tvStreamUrls.Select(url => new SettingNavigateUrl(url)).ToList();
+            state.PriveUrls = _priveUrls.Select(url => new SettingNavigateUrl(url)).ToList();
+            state.DefaultNavigationUrl = _defaultNavigationUrl == null ? null : new SettingNavigateUrl(_defaultNavigationUrl);
+            state.LogErrorMessageDisplayColor = _logErrorMessageDisplayColor;
+            state.LogWarningMessageDisplayColor = _logWarningMessageDisplayColor;
+            state.WorkspaceAutoSaveInterval = _workspaceAutoSaveInterval.ToString("c", CultureInfo.InvariantCulture);
+            state.GuiStyle = _guiStyle;
+            state.GuiSkin = _guiSkin;
+            state.TabAlign = _tabAlign?.ToString();
+            state.Language = _currentLanguage;
+            state.Culture = Preprocess4Save(String.IsNullOrEmpty(_currentCulture) ? null : new CultureInfo(_currentCulture)).Name;
+            state.LastSingleHistoryRequest = _lastSingleChartHistoryRequest == null ? null : new HistoryRequest(_lastSingleChartHistoryRequest);
+            state.LastGroupHistoryRequest = _lastChartGroupHistoryRequest == null ? null : new HistoryRequest(_lastChartGroupHistoryRequest);
+            state.LastGroupHistoryRequests = _lastChartGroupHistoryRequests?.Select(r => new HistoryRequest(r)).ToList();
+            state.SelectedPeriodicies = _selectedPeriodicies?.ToList();
+            state.Level2Colors = Preprocess4Save(_level2Colors).Select(ColorTranslator.ToHtml).ToList();
+            state.DefaultWatchSettings = _watchSettings as WatchSettings;
+            state.Alerts = _alerts.OfType<AlertSettingBase>().ToList();
+            state.LastSelectedTemplates = _lastSelectedTemplates.Select(x => new KeyValue<string, string> { Key = x.Key, Value = x.Value }).ToList();
+            state.LastSaveDir = _lastSaveDir;
+            state.ShowReleaseNotes = _showReleaseNotes;
+            state.Datafeeds2Restore = String.Join(ListSeparator, _datafeeds2Restore);
+            state.Brokers2Restore = String.Join(ListSeparator, _brokers2Restore);
+            state.Dictionary = _dictionary.Select(x => new SettingsState.DictionaryItem { Key = x.Key, Value = x.Value }).ToList();
+            state.Version2Skip = _version2SkipVersion?.ToString();
+            state.BackupSettings = _backupSettings;
+            state.AlroniaClockSettings = _agenaClockSettings;
+            state.PermanentInstrumentsCache = _permanentInstrumentsCache;
+            state.SnoozeInstrumentsImportUntilDate = _snoozeInstrumentsImportUntilDate;
+            state.LastUtcOffset = _lastUtcOffset?.ToString("c", CultureInfo.InvariantCulture);
+            state.FavoriteFundamentals = _favoriteFundamentals == null ? null : String.Join(ListSeparator, _favoriteFundamentals);
+
+            return state;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private SettingsState4Machine CreateSettingsState4Machine()
         {
-            return null;
+            _settingsState4Machine.LastDataDirectory = _dataPath;
+
+            return _settingsState4Machine;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static XmlSerializer CreateSerializer()
         {
-            return null;
+            return new XmlSerializer(typeof(SettingsState));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static XmlSerializer CreateSerializer4UserDirectory()
         {
-            return null;
+            return new XmlSerializer(typeof(SettingsState4Machine));
         }
+
+        private const string SettingsFile = "Settings.xml";
+        private const string SettingsFile4Machine = "Settings4Machine.xml";
+        private const string ListSeparator = ";";
         #endregion
     }
 }

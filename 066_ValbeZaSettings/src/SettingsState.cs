@@ -123,12 +123,26 @@ namespace ValbeZa.Settings
 
         [XmlElement] public string FavoriteFundamentals { get; set; }
 
+        /// <summary>
+        /// Stores a changed value of a setting into its field.
+        /// </summary>
+        public void OnChange<T>(object owner, string name, ref T field, T value)
+        {
+            field = value;
+        }
+
     }
 
     [Serializable]
     public class SettingsState4Machine
     {
+        [XmlAttribute] public string Workspace;
 
+        [XmlAttribute] public string WorkspaceDefault;
+
+        [XmlAttribute] public string LastDataDirectory;
+
+        [XmlAttribute] public string LastSettingsDirToRemoveOnStartUp;
     }
 
 }

@@ -37,8 +37,8 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-            Add(new Plot(Color.Gray, "TR"));
-            Add(new Plot(Color.Red, "ATR"));
+            Add(new OutputDescriptor(Color.Gray, "TR"));
+            Add(new OutputDescriptor(Color.Red, "ATR"));
         }
 
         protected override void OnCalculate()
@@ -49,11 +49,11 @@ namespace ValbeZa.Custom
             // Wilder smoothing keeps Period - 1 parts of the previous ATR and adds one part of
             // today's range: with Period 14, ATR 3 and TR 4 the result is (13 × 3 + 4) / 14 ≈
             // 3.07. A Period of zero divides by zero.
-            Double atr = (((Period - 1) * Values[1][1]) + tr) / Period;
+            Double atr = (((Period - 1) * Outputs[1][1]) + tr) / Period;
 
             // Index 0 holds TR and index 1 holds ATR, in the same order the plots are added.
-            Values[0].Set(tr);
-            Values[1].Set(atr);
+            Outputs[0].Set(tr);
+            Outputs[1].Set(atr);
         }
         #endregion
 

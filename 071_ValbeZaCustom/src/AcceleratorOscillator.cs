@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 #endregion
 namespace ValbeZa.Custom
 {
@@ -36,7 +36,7 @@ namespace ValbeZa.Custom
 		     protected override void OnInit()
 		     {
 		            //def dieses plot properties zeug...
-			  	    AddPlot(Color.FromArgb(255, 92, 172, 238), "AC");
+			  	    Add(new OutputDescriptor(Color.FromArgb(255, 92, 172, 238), "AC"));
 			  	    //wieviele param: full, sparse,vertical
 			  	    this.Add(new Line(0, PlotStyle.Vertical, Color.FromArgb(255, 255, 39, 39), 2, "ZeroLine"));
 		     }
@@ -62,7 +62,7 @@ namespace ValbeZa.Custom
                 
                 
              	// The value equals the MACD difference minus the SMA plot at the current bar.
-             	Plots[0].Set(macd.Diff[0] - sma.Plots[0][0]);
+             	Outputs[0].Set(macd.Diff[0] - sma.Outputs[0][0]);
             	Plots[0].AutoColor();
             	
                 // The bar takes the growing colour when the plot's close is above its low and the
@@ -85,7 +85,7 @@ namespace ValbeZa.Custom
             {
                 get
                 {
-                    return Plots[0];
+                    return Outputs[0];
                 }
             }
 		     
@@ -137,7 +137,7 @@ namespace ValbeZa.Custom
             [Browsable(false), XmlAttribute]
             public string XmlGrowingColor
             {
-                get { return SerializableColor.ConvertToString(this.growingColor); }
+                get { return SerializableColor.ToString(this.growingColor); }
                 set
                 {
                     growingColor = SerializableColor.FromString(value);
@@ -158,7 +158,7 @@ namespace ValbeZa.Custom
             [Browsable(false), XmlAttribute]
             public string XmlFallingColor
             {
-                get { return SerializableColor.ConvertToString(this.fallingColor); }
+                get { return SerializableColor.ToString(this.fallingColor); }
                 set
                 {
                     fallingColor = SerializableColor.FromString(value);

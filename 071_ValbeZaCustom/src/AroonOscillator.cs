@@ -36,14 +36,14 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
-            Plots[0].Pen = new Pen(Color.Violet, 2);
+            OutputDescriptors[0].Pen = new Pen(Color.Violet, 2);
 
 
             // The closing price is truncated to an int before being passed in, so any fractional
             // part is lost; both periods are the same input.
             double c = GetAroonOscillator(Period, Period, Convert.ToInt32(Close[0]));
 
-            Value.Set(c);
+            OutSeries.Set(c);
 
             // Picks a colour by offsetting from brush 100: a value of 40 uses brush 140 and -40
             // uses brush 60, so the brush table must cover 0 to 200 for the full -100 to +100

@@ -5,7 +5,6 @@
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 #endregion
 
@@ -22,7 +21,6 @@ using System.Threading.Tasks;
 #region using additional
 
 using ValbeZa.Plugins.ZendaRia.Models;
-using ValbeZa.Plugins.ZendaRia.Api;
 using System.ComponentModel;
 
 #endregion
@@ -124,7 +122,7 @@ namespace ValbeZa.Custom
             }
             catch (Exception ex)
             {
-                this.Log(ex.ToString(), ValbeZa.UserCode.Enums.LoggingLevel.Error);
+                this.Log(ex.ToString(), InfoLogLevel.Error);
             }
         }
 

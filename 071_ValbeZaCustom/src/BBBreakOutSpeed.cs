@@ -32,7 +32,7 @@ namespace ValbeZa.Custom
         public void PerformBollBreakOutSpeed()
         {
             // Waits until a full band period of bars exists before any speed is computed.
-            if (this.CurrentBar < this.BandsPeriod)
+            if (this.ProcessingBarIndex < this.BandsPeriod)
                 return;
             // Places the current bandwidth in its recent range over BandsPeriod: 0 at the low and
             // 1 at the high. For example, width 12 in a 10–20 range gives 0.2. A flat range
@@ -144,7 +144,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Values[0];
+                return this.Outputs[0];
             }
         }
 
@@ -154,7 +154,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Values[1];
+                return this.Outputs[1];
             }
         }
 
@@ -164,7 +164,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Values[2];
+                return this.Outputs[2];
             }
         }
 
@@ -174,7 +174,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Values[3];
+                return this.Outputs[3];
             }
         }
 

@@ -52,12 +52,12 @@ namespace ValbeZa.Custom
             }
             // Only for an external caller on bar 0 before initialization: clears the first slot
             // before the bandwidth is set.
-            if (this.CurrentBar == 0 && !this.isInitialized && this.isExternal)
+            if (this.ProcessingBarIndex == 0 && !this.isInitialized && this.isExternal)
                 this.SetValueByIndex(0, 0.0);
             // Buffer for the Bandwidth
-            this.Values[0].Set(this.bandWidth);
+            this.Outputs[0].Set(this.bandWidth);
             // Buffer for the threshold
-            if (this.CurrentBar < this.Periods)
+            if (this.ProcessingBarIndex < this.Periods)
                 return;
             // Uses about half of Average, rounded up. Average 5 gives floor(5 - 2.5) = 2 and 6
             // gives 3. Average 1 or less gives a result below 1, so no threshold is written.
@@ -85,7 +85,7 @@ namespace ValbeZa.Custom
                         threshold += this.GetValue(index) - this.GetValue(index + 1) > 0.0 ? 1.0 : -1.0;
                     break;
             }
-            this.Values[1].Set(threshold);
+            this.Outputs[1].Set(threshold);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return Values[0];
+                return Outputs[0];
             }
         }
 
@@ -132,7 +132,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return Values[1];
+                return Outputs[1];
             }
         }
 
@@ -159,7 +159,7 @@ namespace ValbeZa.Custom
             {
                 // Chart centring uses the midpoint of the tick-rounded maximum and minimum
                 // bandwidth over the loaded bars.
-                return (this.Bars.Instrument.RoundUpToTick(Values[0].Max(Bars.Count - 1, CurrentBar)) + this.Bars.Instrument.RoundUpToTick(Values[0].Min(Bars.Count - 1, CurrentBar))) / 2;
+                return (this.Bars.Instrument.RoundUpToTick(Outputs[0].Max(Bars.Count - 1, ProcessingBarIndex)) + this.Bars.Instrument.RoundUpToTick(Outputs[0].Min(Bars.Count - 1, ProcessingBarIndex))) / 2;
             }
         }
 

@@ -4,14 +4,8 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
-using ValbeZa.UserCode.Attributes;
 
 using ValbeZa.Custom;
 

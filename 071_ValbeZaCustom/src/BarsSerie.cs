@@ -24,12 +24,12 @@ namespace ValbeZa.Custom
                 // Bid and Ask are read by bar index. Any other name is looked up through
                 // GetValueByName, so it must match a series name the data source knows.
                 if (this.SerieToDisplay == "Bid")
-                    this.Values[0].Set(this.Data.GetBid(this.Data.CurrentBar));
+                    this.Outputs[0].Set(this.Data.GetBid(this.Data.CurrentBar));
                 else
                     if (this.SerieToDisplay == "Ask")
-                        this.Values[0].Set(this.Data.GetAsk(this.Data.CurrentBar));
+                        this.Outputs[0].Set(this.Data.GetAsk(this.Data.CurrentBar));
                     else
-                        this.Values[0].Set(this.Data.GetValueByName(this.SerieToDisplay));
+                        this.Outputs[0].Set(this.Data.GetValueByName(this.SerieToDisplay));
             }
             // Set on every bar: a line that is not shown in the price scale.
             Display = IndicatorDisplay.Line;

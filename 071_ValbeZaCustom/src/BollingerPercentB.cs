@@ -21,9 +21,9 @@ namespace ValbeZa.Custom
             // Calculate Variables we use to calculate the %B Variable
             // First we need both mid and upper band with the number of standard deviations we want.
             // BollingerBands(...)[0] returns the upper band, BollingerBands(...)[1] gives us the mid band, and BollingerBands(...)[2] the lower band.
-            double dTopBand = BollingerBands(StandardDev, Period)[0];
-            double dMidBand = BollingerBands(StandardDev, Period)[1];
-            double dLowBand = BollingerBands(StandardDev, Period)[2];
+            double dTopBand = Bollinger(StandardDev, Period).Upper[0];
+            double dMidBand = Bollinger(StandardDev, Period).Middle[0];
+            double dLowBand = Bollinger(StandardDev, Period).Lower[0];
 
             // To calculate %B we use the formula below:
             // ((ClosingPrice - LowerBand) / (UpperBand - LowerBand)) * 100
@@ -32,11 +32,11 @@ namespace ValbeZa.Custom
             // A %B value of 50 indicates that the close price is equal to the middle Bollinger Band.
             // What is more, readings above 100 and below 0 indicate that the close price is outside of the Bollinger Bands by a corresponding percentage of the Bollinger Bandwidth.
             // A %B value of 125 means that the close price is above the upper Bollinger Band by 25% of the Bandwidth, while a %B value of -25 means that the close price is below the lower Bollinger Band by 25% of the Bandwidth.
-            double dPctB = ((Bars.GetClose(this.CurrentBar) - dLowBand) / (dTopBand - dLowBand)) * 100;
+            double dPctB = ((Bars.GetClose(this.ProcessingBarIndex) - dLowBand) / (dTopBand - dLowBand)) * 100;
 
             // Writes %B for the current bar into the only plot series, which is also exposed as
             // PctB.
-            this.Values[0].Set(dPctB);
+            this.Outputs[0].Set(dPctB);
         }
         #endregion
         #region Properties
@@ -47,7 +47,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return Values[0];
+                return Outputs[0];
             }
         }
         #region Input Parameters

@@ -6,13 +6,8 @@ using System.ComponentModel;
 
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
 /// <summary>
 /// The BuySellPressure indicator displays the buy or sell pressure for the current bar
 /// (trades classified as "buy" or "sell"). For this classification, a "buy" is assumed
@@ -77,7 +72,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries BuyPressure
         {
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         /// <summary>
@@ -87,7 +82,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries SellPressure
         {
-            get { return Values[1]; }
+            get { return Outputs[1]; }
         }
 
         #endregion

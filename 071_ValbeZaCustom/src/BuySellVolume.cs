@@ -6,13 +6,8 @@ using System.ComponentModel;
 
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
 
 /// <summary>
 /// This indicator shows us the current buy or sell pressure based on the volume.
@@ -67,7 +62,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public DataSeries SellVolume
         {
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         /// <summary>
@@ -77,7 +72,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public DataSeries BuyVolume
         {
-            get { return Values[1]; }
+            get { return Outputs[1]; }
         }
 
         #endregion

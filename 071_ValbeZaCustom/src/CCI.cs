@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -59,7 +58,7 @@ namespace ValbeZa.Custom
             {
 				// GetValue(j) returns this indicator's own earlier output, not past prices, so the
 				// deviation depends on previous CCI values.
-				meandeviation = meandeviation + (Math.Abs(GetValue(j)-datvranga));             
+				meandeviation = meandeviation + (Math.Abs(this.GetValue(j)-datvranga));             
             } 
             double meven = meandeviation / Period; 
             // Because tipi equals datvranga, the numerator is always 0. The result is 0, or NaN
@@ -67,11 +66,11 @@ namespace ValbeZa.Custom
             cci = (tipi - datvranga) / (0.015 * meven); 
             
             
-            Value.Set(cci);
+            OutSeries.Set(cci);
 			
 			// Values[2] and Values[3] hold constant +100 and -100 guide lines for every bar.
-			Values[2].Set(100);
-			Values[3].Set(-100);
+			Outputs[2].Set(100);
+			Outputs[3].Set(-100);
 		}
 		#endregion
 		

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 
@@ -56,7 +55,7 @@ namespace ValbeZa.Custom
             Add(new OutputDescriptor(System.Drawing.Color.Blue, "Gain"));
             Add(new OutputDescriptor(System.Drawing.Color.Blue, "Loss"));
             
-            Plots[0].Pen = new Pen(Color.FromArgb(255, 0, 0, 255), 3);
+            OutputDescriptors[0].Pen = new Pen(Color.FromArgb(255, 0, 0, 255), 3);
         }
 
         protected override void OnCalculate()
@@ -65,19 +64,19 @@ namespace ValbeZa.Custom
             // branch and every other bar is calculated.
             int start = 1;
             // If period is larger than the history in our data, set start to 0
-            if (CurrentBar + 1 < Period)
+            if (ProcessingBarIndex + 1 < Period)
             {
                 start = 0;
             }
 
-            if (CurrentBar == start)
+            if (ProcessingBarIndex == start)
             {
                 // If we start calculation set CMO to 0, because we cannot calculate CMO from first bar
                 gainSeries.Set(0);
                 lossSeries.Set(0);
-                Values[0].Set(0);
-                Values[1].Set(0);
-                Values[2].Set(0);
+                Outputs[0].Set(0);
+                Outputs[1].Set(0);
+                Outputs[2].Set(0);
             }
             else
             {
@@ -129,9 +128,9 @@ namespace ValbeZa.Custom
                 calculation = StockCalculator.advancedRoundingStrong(calculation);
                 
                 // Insert calculations into outputs
-                Values[0].Set(calculation);
-                Values[1].Set(calculationGain);
-                Values[2].Set(calculationLoss);
+                Outputs[0].Set(calculation);
+                Outputs[1].Set(calculationGain);
+                Outputs[2].Set(calculationLoss);
                 
             }
         }

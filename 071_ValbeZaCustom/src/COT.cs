@@ -6,13 +6,10 @@ using System.Linq;
 using System.IO;
 using System.Globalization;
 using ValbeZa.Custom;
-using ValbeZa.Plugins.ExtFunction;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ValbeZa.Helper;
 using System.Threading;
-using ValbeZa.UserCode;
-using ValbeZa.WinFormsUI.Forms;
 
 /// <summary> 
 /// // Version: 1.0

@@ -5,14 +5,8 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
-using ValbeZa.UserCode.Attributes;
 
 using ValbeZa.Custom;
 
@@ -33,11 +27,10 @@ namespace ValbeZa.Custom
         #region Methods
 
         /// <summary>
-        /// The colors are read once, when the instance is built, from the default bearish and
-        /// bullish candle colors.
+        /// The bearish and bullish pattern colors.
         /// </summary>
-        private readonly Color _bearish = CandleStickDefaultColors.Bearish.SeriesForeColor;
-        private readonly Color _bullish = CandleStickDefaultColors.Bullish.SeriesForeColor;
+        private readonly Color _bearish = Color.Red;
+        private readonly Color _bullish = Color.Green;
         /// <summary>
         /// Color for the trend, held outside the two fixed pattern colors.
         /// </summary>
@@ -62,7 +55,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries PatternFound
         {
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         #endregion

@@ -6,13 +6,8 @@ using System.ComponentModel;
 
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
 namespace ValbeZa.Custom
 {
 	/// <summary>
@@ -46,7 +41,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PatternFound
 		{
-			get { return Values[0]; }
+			get { return Outputs[0]; }
 		}
 
 		#endregion

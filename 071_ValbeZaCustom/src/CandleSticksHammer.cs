@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Charts;
 
 namespace ValbeZa.Custom
 {

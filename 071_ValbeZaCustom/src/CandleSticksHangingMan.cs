@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: HangingMan.
@@ -46,7 +45,7 @@ namespace ValbeZa.Custom
 					{
 						  // The tag carries CurrentBar so that each bar keeps its own arrow. The
 						  // arrow sits two ticks below the low.
-						  DrawArrowUp("HangingMan" + CurrentBar, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet);
+						  AddChartArrowUp("HangingMan" + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet, false);
 					 	 PatternFound.Set(1);
 					}
 					else
@@ -69,7 +68,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

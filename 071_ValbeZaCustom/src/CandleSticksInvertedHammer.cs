@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 using System.Drawing;
 
 
@@ -42,7 +41,7 @@ namespace ValbeZa.Custom
 				{
 					 // The arrow points down and sits four ticks above the high. CurrentBar in the
 					 // tag keeps the arrows of different bars apart.
-					 DrawArrowDown("InvertedHammer" + CurrentBar, true, 0, High[0] + (4 * TickSize), Color.BlueViolet);
+					 AddChartArrowDown("InvertedHammer" + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), Color.BlueViolet, false);
 				 	 PatternFound.Set(1);
 				}
 				else
@@ -65,7 +64,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

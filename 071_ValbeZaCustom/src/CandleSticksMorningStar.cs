@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: MorningStar.
@@ -46,7 +45,7 @@ namespace ValbeZa.Custom
 					{
 						  // The arrow is anchored to bar 2, two ticks below that bar's low, so it
 						  // marks the start of the pattern rather than the current bar.
-						  DrawArrowUp("MorningStar" + CurrentBar, true, 2, Low[2] - (2 * TickSize), Color.BlueViolet);
+						  AddChartArrowUp("MorningStar" + ProcessingBarIndex, true, 2, Low[2] - (2 * TickSize), Color.BlueViolet, false);
 					 	 PatternFound.Set(1);
 					}
 					else
@@ -69,7 +68,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

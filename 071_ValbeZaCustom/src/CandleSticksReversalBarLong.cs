@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: ReversalBarLong.
@@ -41,7 +40,7 @@ namespace ValbeZa.Custom
 					{
 						   // The arrow is drawn on bar 1, two ticks below its low, so the mark
 						   // lands on the bar before the current one.
-						   DrawArrowUp("ReversalBarLong" + CurrentBar, true, 1, Low[1] - (2 * TickSize), Color.BlueViolet);
+						   AddChartArrowUp("ReversalBarLong" + ProcessingBarIndex, true, 1, Low[1] - (2 * TickSize), Color.BlueViolet, false);
 				 			PatternFound.Set(1);
 					}
 					else
@@ -64,7 +63,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

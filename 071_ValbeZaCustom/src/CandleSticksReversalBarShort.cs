@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: ReversalBarShort.
@@ -40,7 +39,7 @@ namespace ValbeZa.Custom
 					if (CandleStickFunctions.IsTrend(this, TrendStrength, 1)==1)
 					{
 						  // The arrow points down on bar 1, four ticks above that bar's high.
-						  DrawArrowDown("ReversalBarShort" + CurrentBar, true, 1, High[1] + (4 * TickSize), Color.BlueViolet);
+						  AddChartArrowDown("ReversalBarShort" + ProcessingBarIndex, true, 1, High[1] + (4 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -63,7 +62,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: ShootingStar.
@@ -41,7 +40,7 @@ namespace ValbeZa.Custom
 					{
 						  // The arrow is drawn four ticks above the high of bar 0. Keying the tag
 						  // by bar keeps the earlier arrows on the chart.
-						  DrawArrowDown("ShootingStar" + CurrentBar, true, 0, High[0] + (4 * TickSize), Color.BlueViolet);
+						  AddChartArrowDown("ShootingStar" + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -64,7 +63,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: ThreeBlackCrows.
@@ -46,7 +45,7 @@ namespace ValbeZa.Custom
 					{
 						  // The tag prefix is "ArrowDown", so it does not name the pattern. Any
 						  // other object tagged "ArrowDown" plus a bar number would clash with it.
-						  DrawArrowDown("ArrowDown" + CurrentBar, true, 0, High[0] + (4 * TickSize), Color.BlueViolet);
+						  AddChartArrowDown("ArrowDown" + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -69,7 +68,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: ThreeWhiteSoldiers.
@@ -46,7 +45,7 @@ namespace ValbeZa.Custom
 					{
 						  // The arrow is drawn on the last bar of the pattern, two ticks below its
 						  // low, with one tag for each bar.
-						  DrawArrowUp("ThreeWhiteSoldiers" + CurrentBar, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet);
+						  AddChartArrowUp("ThreeWhiteSoldiers" + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -69,7 +68,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: UpsideGapTwoCrows.
@@ -42,7 +41,7 @@ namespace ValbeZa.Custom
 					{
 						  // The arrow is placed on bar 2, four ticks above that bar's high, to
 						  // mark where the pattern begins.
-						  DrawArrowDown("UpsideGapTwoCrows" + CurrentBar, true, 2, High[2] + (4 * TickSize), Color.BlueViolet);
+						  AddChartArrowDown("UpsideGapTwoCrows" + ProcessingBarIndex, true, 2, High[2] + (4 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -65,7 +64,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 /// <summary>
 /// Candlestick-Pattern: UpsideTasukiGap.
@@ -45,7 +44,7 @@ namespace ValbeZa.Custom
 					{
 						  // The arrow sits two ticks below the low of bar 0 and is tagged for each
 						  // bar.
-						  DrawArrowUp("UpsideTasukiGap" + CurrentBar, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet);
+						  AddChartArrowUp("UpsideTasukiGap" + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet, false);
 				 		 PatternFound.Set(1);
 					}
 					else
@@ -68,7 +67,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries PatternFound
 		{
-			get	{ return Values[0]; }
+			get	{ return Outputs[0]; }
 		}
 		
 		/// <summary>

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -49,9 +48,9 @@ namespace ValbeZa.Custom
 			// When the total volume is zero, the output falls back to 0 instead of NaN. The result
 			// stays within -1 to +1.
 			if (totVol != 0)
-				Value.Set(volM / totVol);
+				OutSeries.Set(volM / totVol);
 			else
-				Value.Set(0);
+				OutSeries.Set(0);
 		}
 		#endregion
 		

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -48,7 +47,7 @@ namespace ValbeZa.Custom
 		
 				// The sum of Fast bars is divided by Slow. For example, with Fast 3 and Slow 10, a
 				// sum of 300 gives 30.
-				Value.Set(volM / Slow);
+				OutSeries.Set(volM / Slow);
 			}
 			else 
 			{

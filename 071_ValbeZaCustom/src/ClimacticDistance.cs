@@ -10,10 +10,8 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.ExtFunction;
 
 /// <summary>
 /// Description: Climatic Distance Indicator to import in ValbeZa
@@ -87,7 +85,7 @@ namespace ValbeZa.Custom
             {
                 // Converts barsAgo into an absolute bar number, because the indexed Set calls
                 // address bars from the start of the series.
-                int index = CurrentBar - barsAgo;
+                int index = ProcessingBarIndex - barsAgo;
                 Distance.Set(index, Close[barsAgo] - MovingAverage[barsAgo]);
                 //Calculate the Upper and Lower
 

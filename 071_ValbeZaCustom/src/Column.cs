@@ -5,13 +5,6 @@ namespace ValbeZa.Custom
     using ValbeZa.Custom.Indicators;
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
-    using ValbeZa.Plugins.Alerts;
-    using ValbeZa.Plugins.Backtester;
-    using ValbeZa.Plugins.Broker;
-    using ValbeZa.Plugins.Indicators;
-    using ValbeZa.Plugins.Indicators.Default;
-    using ValbeZa.Plugins.Scripts;
-    using ValbeZa.UserCode;
     using System;
     using System.CodeDom;
     using System.CodeDom.Compiler;
@@ -23,34 +16,33 @@ namespace ValbeZa.Custom
 
     /// <summary>
     /// Base class for instrument-list columns: one overload pair per indicator or pattern, with and
-    /// without an explicit IDataSeries input. Every member shown returns default(T) and ignores its
-    /// arguments, so a caller gets null for reference-type results and must not dereference them.
+    /// without an explicit IDataSeries input. Every member hands the call on to the cached lead
+    /// indicator, which creates or reuses the indicator over the column's input.
     /// </summary>
     public abstract class Column : ColumnBase
     {
         /// <summary>
-        /// Nothing shown reads or writes this field, so it keeps its default value of null.
+        /// The lead indicator, created on first use by CachedIndicator.
         /// </summary>
         private EmptyIndicator emptyIndicator;
 
         /// <summary>
-        /// This property always returns null. It never reads emptyIndicator, so assigning that
-        /// field has no effect through this property.
+        /// The lead indicator over the column's input, through which the shortcuts below create and
+        /// cache their indicators.
         /// </summary>
         private EmptyIndicator CachedIndicator
         {
-            // NoInlining keeps the getter as its own call frame, so the JIT never folds the
-            // constant null into callers.
+            // NoInlining keeps the getter as its own call frame.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return emptyIndicator ?? (emptyIndicator = CachedCalculationUnits.GetCachedIndicator<EmptyIndicator>(InSeries));
             }
         }
 
         /// <summary>
         /// The constructor is protected because the class is abstract; only derived columns can
-        /// call it. It sets no state, so emptyIndicator stays null.
+        /// call it. The lead indicator is created on first use.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected Column()
@@ -67,39 +59,36 @@ namespace ValbeZa.Custom
         }
 
         /// <summary>
-        /// Returns default(StdDev), and period is not checked. A zero or negative period gives the
-        /// same result as a valid one.
+        /// Standard deviation over period bars of the column's input.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StdDev StdDev(int period)
         {
-            return default(StdDev);
+            return CachedIndicator.StdDev(period);
         }
 
         /// <summary>
-        /// The input series is not read and not checked for null. The result is the same as the
-        /// overload without input.
+        /// Standard deviation over period bars of the given input.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StdDev StdDev(IDataSeries input, int period)
         {
-            return default(StdDev);
+            return CachedIndicator.StdDev(input, period);
         }
 
         /// <summary>
-        /// Neither numStdDev nor period is validated. Passing NaN or a negative deviation still
-        /// returns default(Bollinger).
+        /// Bollinger bands of numStdDev deviations over period bars.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(double numStdDev, int period)
         {
-            return default(Bollinger);
+            return CachedIndicator.Bollinger(numStdDev, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(IDataSeries input, double numStdDev, int period)
         {
-            return default(Bollinger);
+            return CachedIndicator.Bollinger(input, numStdDev, period);
         }
 
         /// <summary>
@@ -109,7 +98,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return default(PriorDayOHLC);
+            return CachedIndicator.PriorDayOHLC(calculationMode);
         }
 
         /// <summary>
@@ -118,79 +107,79 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return default(PriorDayOHLC);
+            return CachedIndicator.PriorDayOHLC(input, calculationMode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL()
         {
-            return default(CurrentDayOHL);
+            return CachedIndicator.CurrentDayOHL();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL(IDataSeries input)
         {
-            return default(CurrentDayOHL);
+            return CachedIndicator.CurrentDayOHL(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ATR ATR(int period)
         {
-            return default(ATR);
+            return CachedIndicator.ATR(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ATR ATR(IDataSeries input, int period)
         {
-            return default(ATR);
+            return CachedIndicator.ATR(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SMA SMA(int period)
         {
-            return default(SMA);
+            return CachedIndicator.SMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SMA SMA(IDataSeries input, int period)
         {
-            return default(SMA);
+            return CachedIndicator.SMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EMA EMA(int period)
         {
-            return default(EMA);
+            return CachedIndicator.EMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EMA EMA(IDataSeries input, int period)
         {
-            return default(EMA);
+            return CachedIndicator.EMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Swing Swing(int strength)
         {
-            return default(Swing);
+            return CachedIndicator.Swing(strength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Swing Swing(IDataSeries input, int strength)
         {
-            return default(Swing);
+            return CachedIndicator.Swing(input, strength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADX ADX(int period)
         {
-            return default(ADX);
+            return CachedIndicator.ADX(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADX ADX(IDataSeries input, int period)
         {
-            return default(ADX);
+            return CachedIndicator.ADX(input, period);
         }
 
         /// <summary>
@@ -200,7 +189,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeltnerChannel KeltnerChannel(double offsetMultiplier, int period, KeltnerChannelMaType maType = KeltnerChannelMaType.SMA)
         {
-            return default(KeltnerChannel);
+            return CachedIndicator.KeltnerChannel(offsetMultiplier, period, maType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,233 +200,232 @@ namespace ValbeZa.Custom
             KeltnerChannelMaType maType = KeltnerChannelMaType.SMA
         )
         {
-            return default(KeltnerChannel);
+            return CachedIndicator.KeltnerChannel(input, offsetMultiplier, period, maType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinReg LinReg(int period)
         {
-            return default(LinReg);
+            return CachedIndicator.LinReg(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinReg LinReg(IDataSeries input, int period)
         {
-            return default(LinReg);
+            return CachedIndicator.LinReg(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSI RSI(int period, int smooth)
         {
-            return default(RSI);
+            return CachedIndicator.RSI(period, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSI RSI(IDataSeries input, int period, int smooth)
         {
-            return default(RSI);
+            return CachedIndicator.RSI(input, period, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(int periodD, int periodK, int smooth)
         {
-            return default(Stochastics);
+            return CachedIndicator.Stochastics(periodD, periodK, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(IDataSeries input, int periodD, int periodK, int smooth)
         {
-            return default(Stochastics);
+            return CachedIndicator.Stochastics(input, periodD, periodK, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Darvas Darvas()
         {
-            return default(Darvas);
+            return CachedIndicator.Darvas();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Darvas Darvas(IDataSeries input)
         {
-            return default(Darvas);
+            return CachedIndicator.Darvas(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Range Range()
         {
-            return default(Range);
+            return CachedIndicator.Range();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Range Range(IDataSeries input)
         {
-            return default(Range);
+            return CachedIndicator.Range(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Momentum Momentum(int period)
         {
-            return default(Momentum);
+            return CachedIndicator.Momentum(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Momentum Momentum(IDataSeries input, int period)
         {
-            return default(Momentum);
+            return CachedIndicator.Momentum(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADL ADL()
         {
-            return default(ADL);
+            return CachedIndicator.ADL();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADL ADL(IDataSeries input)
         {
-            return default(ADL);
+            return CachedIndicator.ADL(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADXR ADXR(int interval, int period)
         {
-            return default(ADXR);
+            return CachedIndicator.ADXR(interval, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ADXR ADXR(IDataSeries input, int interval, int period)
         {
-            return default(ADXR);
+            return CachedIndicator.ADXR(input, interval, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public APZ APZ(double bandPct, int period)
         {
-            return default(APZ);
+            return CachedIndicator.APZ(bandPct, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public APZ APZ(IDataSeries input, double bandPct, int period)
         {
-            return default(APZ);
+            return CachedIndicator.APZ(input, bandPct, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Aroon Aroon(int period)
         {
-            return default(Aroon);
+            return CachedIndicator.Aroon(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Aroon Aroon(IDataSeries input, int period)
         {
-            return default(Aroon);
+            return CachedIndicator.Aroon(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(int period)
         {
-            return default(AroonOscillator);
+            return CachedIndicator.AroonOscillator(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(IDataSeries input, int period)
         {
-            return default(AroonOscillator);
+            return CachedIndicator.AroonOscillator(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BOP BOP(int smooth)
         {
-            return default(BOP);
+            return CachedIndicator.BOP(smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BOP BOP(IDataSeries input, int smooth)
         {
-            return default(BOP);
+            return CachedIndicator.BOP(input, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure()
         {
-            return default(BuySellPressure);
+            return CachedIndicator.BuySellPressure();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure(IDataSeries input)
         {
-            return default(BuySellPressure);
+            return CachedIndicator.BuySellPressure(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume()
         {
-            return default(BuySellVolume);
+            return CachedIndicator.BuySellVolume();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume(IDataSeries input)
         {
-            return default(BuySellVolume);
+            return CachedIndicator.BuySellVolume(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CCI CCI(int period)
         {
-            return default(CCI);
+            return CachedIndicator.CCI(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CCI CCI(IDataSeries input, int period)
         {
-            return default(CCI);
+            return CachedIndicator.CCI(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(int period)
         {
-            return default(ChaikinMoneyFlow);
+            return CachedIndicator.ChaikinMoneyFlow(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(IDataSeries input, int period)
         {
-            return default(ChaikinMoneyFlow);
+            return CachedIndicator.ChaikinMoneyFlow(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(int fast, int slow)
         {
-            return default(ChaikinOscillator);
+            return CachedIndicator.ChaikinOscillator(fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(IDataSeries input, int fast, int slow)
         {
-            return default(ChaikinOscillator);
+            return CachedIndicator.ChaikinOscillator(input, fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CMO CMO(int period)
         {
-            return default(CMO);
+            return CachedIndicator.CMO(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CMO CMO(IDataSeries input, int period)
         {
-            return default(CMO);
+            return CachedIndicator.CMO(input, period);
         }
 
         /// <summary>
-        /// The four line values are accepted but not stored. The result is always
-        /// default(ConstantLines).
+        /// Four constant lines at the given values.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ConstantLines ConstantLines(double line1Value, double line2Value, double line3Value, double line4Value)
         {
-            return default(ConstantLines);
+            return CachedIndicator.ConstantLines(line1Value, line2Value, line3Value, line4Value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -449,55 +437,55 @@ namespace ValbeZa.Custom
             double line4Value
         )
         {
-            return default(ConstantLines);
+            return CachedIndicator.ConstantLines(input, line1Value, line2Value, line3Value, line4Value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DM DM(int period)
         {
-            return default(DM);
+            return CachedIndicator.DM(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DM DM(IDataSeries input, int period)
         {
-            return default(DM);
+            return CachedIndicator.DM(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DMI DMI(int period)
         {
-            return default(DMI);
+            return CachedIndicator.DMI(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DMI DMI(IDataSeries input, int period)
         {
-            return default(DMI);
+            return CachedIndicator.DMI(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(int smooth)
         {
-            return default(DMIndex);
+            return CachedIndicator.DMIndex(smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(IDataSeries input, int smooth)
         {
-            return default(DMIndex);
+            return CachedIndicator.DMIndex(input, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(int period)
         {
-            return default(DonchianChannel);
+            return CachedIndicator.DonchianChannel(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period)
         {
-            return default(DonchianChannel);
+            return CachedIndicator.DonchianChannel(input, period);
         }
 
         /// <summary>
@@ -508,248 +496,248 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period, DonchianChannelMode mode)
         {
-            return default(DonchianChannel);
+            return CachedIndicator.DonchianChannel(input, period, mode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(int smoothing, int volumeDivisor)
         {
-            return default(EaseOfMovement);
+            return CachedIndicator.EaseOfMovement(smoothing, volumeDivisor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(IDataSeries input, int smoothing, int volumeDivisor)
         {
-            return default(EaseOfMovement);
+            return CachedIndicator.EaseOfMovement(input, smoothing, volumeDivisor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(int period)
         {
-            return default(FisherTransform);
+            return CachedIndicator.FisherTransform(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(IDataSeries input, int period)
         {
-            return default(FisherTransform);
+            return CachedIndicator.FisherTransform(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TSF TSF(int forecast, int period)
         {
-            return default(TSF);
+            return CachedIndicator.TSF(forecast, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TSF TSF(IDataSeries input, int forecast, int period)
         {
-            return default(TSF);
+            return CachedIndicator.TSF(input, forecast, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FOSC FOSC(int period)
         {
-            return default(FOSC);
+            return CachedIndicator.FOSC(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FOSC FOSC(IDataSeries input, int period)
         {
-            return default(FOSC);
+            return CachedIndicator.FOSC(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WMA WMA(int period)
         {
-            return default(WMA);
+            return CachedIndicator.WMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WMA WMA(IDataSeries input, int period)
         {
-            return default(WMA);
+            return CachedIndicator.WMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HMA HMA(int period)
         {
-            return default(HMA);
+            return CachedIndicator.HMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HMA HMA(IDataSeries input, int period)
         {
-            return default(HMA);
+            return CachedIndicator.HMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KAMA KAMA(int fast, int period, int slow)
         {
-            return default(KAMA);
+            return CachedIndicator.KAMA(fast, period, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KAMA KAMA(IDataSeries input, int fast, int period, int slow)
         {
-            return default(KAMA);
+            return CachedIndicator.KAMA(input, fast, period, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(int period)
         {
-            return default(KeyReversalDown);
+            return CachedIndicator.KeyReversalDown(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(IDataSeries input, int period)
         {
-            return default(KeyReversalDown);
+            return CachedIndicator.KeyReversalDown(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDownAtEMA KeyReversalDownAtEMA(int period, int emaPeriod)
         {
-            return default(KeyReversalDownAtEMA);
+            return CachedIndicator.KeyReversalDownAtEMA(period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDownAtEMA KeyReversalDownAtEMA(IDataSeries input, int period, int emaPeriod)
         {
-            return default(KeyReversalDownAtEMA);
+            return CachedIndicator.KeyReversalDownAtEMA(input, period, emaPeriod);
         }
 
         /// <summary>
-        /// The parameter is named emaPeriod even though the method is the SMA variant. Either way
-        /// it is not read.
+        /// The parameter is named emaPeriod even though the method is the SMA variant; it sets the
+        /// SMA period.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDownAtSMA KeyReversalDownAtSMA(int period, int emaPeriod)
         {
-            return default(KeyReversalDownAtSMA);
+            return CachedIndicator.KeyReversalDownAtSMA(period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalDownAtSMA KeyReversalDownAtSMA(IDataSeries input, int period, int emaPeriod)
         {
-            return default(KeyReversalDownAtSMA);
+            return CachedIndicator.KeyReversalDownAtSMA(input, period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(int period)
         {
-            return default(KeyReversalUp);
+            return CachedIndicator.KeyReversalUp(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(IDataSeries input, int period)
         {
-            return default(KeyReversalUp);
+            return CachedIndicator.KeyReversalUp(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUpAtEMA KeyReversalUpAtEMA(int period, int emaPeriod)
         {
-            return default(KeyReversalUpAtEMA);
+            return CachedIndicator.KeyReversalUpAtEMA(period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUpAtEMA KeyReversalUpAtEMA(IDataSeries input, int period, int emaPeriod)
         {
-            return default(KeyReversalUpAtEMA);
+            return CachedIndicator.KeyReversalUpAtEMA(input, period, emaPeriod);
         }
 
         /// <summary>
-        /// Same as the SMA down variant: the name emaPeriod is kept, and the value is ignored.
+        /// Same as the SMA down variant: the name emaPeriod is kept and sets the SMA period.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUpAtSMA KeyReversalUpAtSMA(int period, int emaPeriod)
         {
-            return default(KeyReversalUpAtSMA);
+            return CachedIndicator.KeyReversalUpAtSMA(period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyReversalUpAtSMA KeyReversalUpAtSMA(IDataSeries input, int period, int emaPeriod)
         {
-            return default(KeyReversalUpAtSMA);
+            return CachedIndicator.KeyReversalUpAtSMA(input, period, emaPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MACD MACD(int fast, int slow, int smooth)
         {
-            return default(MACD);
+            return CachedIndicator.MACD(fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MACD MACD(IDataSeries input, int fast, int slow, int smooth)
         {
-            return default(MACD);
+            return CachedIndicator.MACD(input, fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MAMA MAMA(double fastLimit, double slowLimit)
         {
-            return default(MAMA);
+            return CachedIndicator.MAMA(fastLimit, slowLimit);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MAMA MAMA(IDataSeries input, double fastLimit, double slowLimit)
         {
-            return default(MAMA);
+            return CachedIndicator.MAMA(input, fastLimit, slowLimit);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MFI MFI(int period)
         {
-            return default(MFI);
+            return CachedIndicator.MFI(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MFI MFI(IDataSeries input, int period)
         {
-            return default(MFI);
+            return CachedIndicator.MFI(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return default(NBarsDown);
+            return CachedIndicator.NBarsDown(barCount, barDown, lowerHigh, lowerLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(IDataSeries input, int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return default(NBarsDown);
+            return CachedIndicator.NBarsDown(input, barCount, barDown, lowerHigh, lowerLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return default(NBarsUp);
+            return CachedIndicator.NBarsUp(barCount, barUp, higherHigh, higherLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(IDataSeries input, int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return default(NBarsUp);
+            return CachedIndicator.NBarsUp(input, barCount, barUp, higherHigh, higherLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OBV OBV()
         {
-            return default(OBV);
+            return CachedIndicator.OBV();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OBV OBV(IDataSeries input)
         {
-            return default(OBV);
+            return CachedIndicator.OBV(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ParabolicSAR ParabolicSAR(double acceleration, double accelerationMax, double accelerationStep)
         {
-            return default(ParabolicSAR);
+            return CachedIndicator.ParabolicSAR(acceleration, accelerationMax, accelerationStep);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -760,247 +748,247 @@ namespace ValbeZa.Custom
             double accelerationStep
         )
         {
-            return default(ParabolicSAR);
+            return CachedIndicator.ParabolicSAR(input, acceleration, accelerationMax, accelerationStep);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PPO PPO(int fast, int slow, int smooth)
         {
-            return default(PPO);
+            return CachedIndicator.PPO(fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PPO PPO(IDataSeries input, int fast, int slow, int smooth)
         {
-            return default(PPO);
+            return CachedIndicator.PPO(input, fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(double price, bool showTriggerLine)
         {
-            return default(PriceAlert);
+            return CachedIndicator.PriceAlert(price, showTriggerLine);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(IDataSeries input, double price, bool showTriggerLine)
         {
-            return default(PriceAlert);
+            return CachedIndicator.PriceAlert(input, price, showTriggerLine);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(int fast, int slow, int smooth)
         {
-            return default(PriceOscillator);
+            return CachedIndicator.PriceOscillator(fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(IDataSeries input, int fast, int slow, int smooth)
         {
-            return default(PriceOscillator);
+            return CachedIndicator.PriceOscillator(input, fast, slow, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RIND RIND(int periodQ, int smooth)
         {
-            return default(RIND);
+            return CachedIndicator.RIND(periodQ, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RIND RIND(IDataSeries input, int periodQ, int smooth)
         {
-            return default(RIND);
+            return CachedIndicator.RIND(input, periodQ, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ROC ROC(int period)
         {
-            return default(ROC);
+            return CachedIndicator.ROC(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ROC ROC(IDataSeries input, int period)
         {
-            return default(ROC);
+            return CachedIndicator.ROC(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSS RSS(int eMA1, int eMA2, int length)
         {
-            return default(RSS);
+            return CachedIndicator.RSS(eMA1, eMA2, length);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSS RSS(IDataSeries input, int eMA1, int eMA2, int length)
         {
-            return default(RSS);
+            return CachedIndicator.RSS(input, eMA1, eMA2, length);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RVI RVI(int period)
         {
-            return default(RVI);
+            return CachedIndicator.RVI(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RVI RVI(IDataSeries input, int period)
         {
-            return default(RVI);
+            return CachedIndicator.RVI(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StdError StdError(int period)
         {
-            return default(StdError);
+            return CachedIndicator.StdError(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StdError StdError(IDataSeries input, int period)
         {
-            return default(StdError);
+            return CachedIndicator.StdError(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(int periodD, int periodK)
         {
-            return default(StochasticsFast);
+            return CachedIndicator.StochasticsFast(periodD, periodK);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(IDataSeries input, int periodD, int periodK)
         {
-            return default(StochasticsFast);
+            return CachedIndicator.StochasticsFast(input, periodD, periodK);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StochRSI StochRSI(int period)
         {
-            return default(StochRSI);
+            return CachedIndicator.StochRSI(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StochRSI StochRSI(IDataSeries input, int period)
         {
-            return default(StochRSI);
+            return CachedIndicator.StochRSI(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TEMA TEMA(int period)
         {
-            return default(TEMA);
+            return CachedIndicator.TEMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TEMA TEMA(IDataSeries input, int period)
         {
-            return default(TEMA);
+            return CachedIndicator.TEMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TMA TMA(int period)
         {
-            return default(TMA);
+            return CachedIndicator.TMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TMA TMA(IDataSeries input, int period)
         {
-            return default(TMA);
+            return CachedIndicator.TMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TRIX TRIX(int period, int signalPeriod)
         {
-            return default(TRIX);
+            return CachedIndicator.TRIX(period, signalPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TRIX TRIX(IDataSeries input, int period, int signalPeriod)
         {
-            return default(TRIX);
+            return CachedIndicator.TRIX(input, period, signalPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TSI TSI(int fast, int slow)
         {
-            return default(TSI);
+            return CachedIndicator.TSI(fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TSI TSI(IDataSeries input, int fast, int slow)
         {
-            return default(TSI);
+            return CachedIndicator.TSI(input, fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UltimateOscillator UltimateOscillator(int fast, int intermediate, int slow)
         {
-            return default(UltimateOscillator);
+            return CachedIndicator.UltimateOscillator(fast, intermediate, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UltimateOscillator UltimateOscillator(IDataSeries input, int fast, int intermediate, int slow)
         {
-            return default(UltimateOscillator);
+            return CachedIndicator.UltimateOscillator(input, fast, intermediate, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VMA VMA(int period, int volatilityPeriod)
         {
-            return default(VMA);
+            return CachedIndicator.VMA(period, volatilityPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VMA VMA(IDataSeries input, int period, int volatilityPeriod)
         {
-            return default(VMA);
+            return CachedIndicator.VMA(input, period, volatilityPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VOL VOL()
         {
-            return default(VOL);
+            return CachedIndicator.VOL();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VOL VOL(IDataSeries input)
         {
-            return default(VOL);
+            return CachedIndicator.VOL(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VOLMA VOLMA(int period)
         {
-            return default(VOLMA);
+            return CachedIndicator.VOLMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VOLMA VOLMA(IDataSeries input, int period)
         {
-            return default(VOLMA);
+            return CachedIndicator.VOLMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VolumeOscillator VolumeOscillator(int fast, int slow)
         {
-            return default(VolumeOscillator);
+            return CachedIndicator.VolumeOscillator(fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VolumeOscillator VolumeOscillator(IDataSeries input, int fast, int slow)
         {
-            return default(VolumeOscillator);
+            return CachedIndicator.VolumeOscillator(input, fast, slow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VolumeUpDown VolumeUpDown()
         {
-            return default(VolumeUpDown);
+            return CachedIndicator.VolumeUpDown();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VolumeUpDown VolumeUpDown(IDataSeries input)
         {
-            return default(VolumeUpDown);
+            return CachedIndicator.VolumeUpDown(input);
         }
 
         /// <summary>
@@ -1010,49 +998,49 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.PriceVolume PriceVolume()
         {
-            return default(ValbeZa.Custom.Indicators.PriceVolume);
+            return CachedIndicator.PriceVolume();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.PriceVolume PriceVolume(IDataSeries input)
         {
-            return default(ValbeZa.Custom.Indicators.PriceVolume);
+            return CachedIndicator.PriceVolume(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VROC VROC(int period, int smooth)
         {
-            return default(VROC);
+            return CachedIndicator.VROC(period, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VROC VROC(IDataSeries input, int period, int smooth)
         {
-            return default(VROC);
+            return CachedIndicator.VROC(input, period, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VWMA VWMA(int period)
         {
-            return default(VWMA);
+            return CachedIndicator.VWMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VWMA VWMA(IDataSeries input, int period)
         {
-            return default(VWMA);
+            return CachedIndicator.VWMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WilliamsR WilliamsR(int period)
         {
-            return default(WilliamsR);
+            return CachedIndicator.WilliamsR(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WilliamsR WilliamsR(IDataSeries input, int period)
         {
-            return default(WilliamsR);
+            return CachedIndicator.WilliamsR(input, period);
         }
 
         /// <summary>
@@ -1062,7 +1050,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleStickPattern CandleStickPattern(ValbeZa.API.CandleStickPatterns candleStickPatterns, int trendStrength)
         {
-            return default(CandleStickPattern);
+            return CachedIndicator.CandleStickPattern(candleStickPatterns, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1072,295 +1060,295 @@ namespace ValbeZa.Custom
             int trendStrength
         )
         {
-            return default(CandleStickPattern);
+            return CachedIndicator.CandleStickPattern(input, candleStickPatterns, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksHammer CandleSticksHammer(int trendStrength)
         {
-            return default(CandleSticksHammer);
+            return CachedIndicator.CandleSticksHammer(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksHammer CandleSticksHammer(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksHammer);
+            return CachedIndicator.CandleSticksHammer(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksGreenHammer CandleSticksGreenHammer(int trendStrength)
         {
-            return default(CandleSticksGreenHammer);
+            return CachedIndicator.CandleSticksGreenHammer(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksGreenHammer CandleSticksGreenHammer(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksGreenHammer);
+            return CachedIndicator.CandleSticksGreenHammer(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksReversalBarLong CandleSticksReversalBarLong(int trendStrength)
         {
-            return default(CandleSticksReversalBarLong);
+            return CachedIndicator.CandleSticksReversalBarLong(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksReversalBarLong CandleSticksReversalBarLong(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksReversalBarLong);
+            return CachedIndicator.CandleSticksReversalBarLong(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksReversalBarShort CandleSticksReversalBarShort(int trendStrength)
         {
-            return default(CandleSticksReversalBarShort);
+            return CachedIndicator.CandleSticksReversalBarShort(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksReversalBarShort CandleSticksReversalBarShort(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksReversalBarShort);
+            return CachedIndicator.CandleSticksReversalBarShort(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(int trendStrength)
         {
-            return default(CandleSticksBearishEngulfing);
+            return CachedIndicator.CandleSticksBearishEngulfing(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksBearishEngulfing);
+            return CachedIndicator.CandleSticksBearishEngulfing(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBearishHarami CandleSticksBearishHarami(int trendStrength)
         {
-            return default(CandleSticksBearishHarami);
+            return CachedIndicator.CandleSticksBearishHarami(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBearishHarami CandleSticksBearishHarami(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksBearishHarami);
+            return CachedIndicator.CandleSticksBearishHarami(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(int trendStrength)
         {
-            return default(CandleSticksBullishEngulfing);
+            return CachedIndicator.CandleSticksBullishEngulfing(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksBullishEngulfing);
+            return CachedIndicator.CandleSticksBullishEngulfing(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBullishHarami CandleSticksBullishHarami(int trendStrength)
         {
-            return default(CandleSticksBullishHarami);
+            return CachedIndicator.CandleSticksBullishHarami(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksBullishHarami CandleSticksBullishHarami(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksBullishHarami);
+            return CachedIndicator.CandleSticksBullishHarami(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(int trendStrength)
         {
-            return default(CandleSticksDarkCloudCover);
+            return CachedIndicator.CandleSticksDarkCloudCover(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksDarkCloudCover);
+            return CachedIndicator.CandleSticksDarkCloudCover(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksDoji CandleSticksDoji(int trendStrength)
         {
-            return default(CandleSticksDoji);
+            return CachedIndicator.CandleSticksDoji(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksDoji CandleSticksDoji(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksDoji);
+            return CachedIndicator.CandleSticksDoji(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksEveningStar CandleSticksEveningStar(int trendStrength)
         {
-            return default(CandleSticksEveningStar);
+            return CachedIndicator.CandleSticksEveningStar(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksEveningStar CandleSticksEveningStar(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksEveningStar);
+            return CachedIndicator.CandleSticksEveningStar(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksHangingMan CandleSticksHangingMan(int trendStrength)
         {
-            return default(CandleSticksHangingMan);
+            return CachedIndicator.CandleSticksHangingMan(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksHangingMan CandleSticksHangingMan(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksHangingMan);
+            return CachedIndicator.CandleSticksHangingMan(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksInvertedHammer CandleSticksInvertedHammer(int trendStrength)
         {
-            return default(CandleSticksInvertedHammer);
+            return CachedIndicator.CandleSticksInvertedHammer(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksInvertedHammer CandleSticksInvertedHammer(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksInvertedHammer);
+            return CachedIndicator.CandleSticksInvertedHammer(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(int trendStrength)
         {
-            return default(CandleSticksRedInvertedHammer);
+            return CachedIndicator.CandleSticksRedInvertedHammer(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksRedInvertedHammer);
+            return CachedIndicator.CandleSticksRedInvertedHammer(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksMorningStar CandleSticksMorningStar(int trendStrength)
         {
-            return default(CandleSticksMorningStar);
+            return CachedIndicator.CandleSticksMorningStar(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksMorningStar CandleSticksMorningStar(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksMorningStar);
+            return CachedIndicator.CandleSticksMorningStar(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksShootingStar CandleSticksShootingStar(int trendStrength)
         {
-            return default(CandleSticksShootingStar);
+            return CachedIndicator.CandleSticksShootingStar(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksShootingStar CandleSticksShootingStar(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksShootingStar);
+            return CachedIndicator.CandleSticksShootingStar(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(int trendStrength)
         {
-            return default(CandleSticksThreeBlackCrows);
+            return CachedIndicator.CandleSticksThreeBlackCrows(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksThreeBlackCrows);
+            return CachedIndicator.CandleSticksThreeBlackCrows(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(int trendStrength)
         {
-            return default(CandleSticksThreeWhiteSoldiers);
+            return CachedIndicator.CandleSticksThreeWhiteSoldiers(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksThreeWhiteSoldiers);
+            return CachedIndicator.CandleSticksThreeWhiteSoldiers(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(int trendStrength)
         {
-            return default(CandleSticksUpsideGapTwoCrows);
+            return CachedIndicator.CandleSticksUpsideGapTwoCrows(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksUpsideGapTwoCrows);
+            return CachedIndicator.CandleSticksUpsideGapTwoCrows(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(int trendStrength)
         {
-            return default(CandleSticksUpsideTasukiGap);
+            return CachedIndicator.CandleSticksUpsideTasukiGap(trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(IDataSeries input, int trendStrength)
         {
-            return default(CandleSticksUpsideTasukiGap);
+            return CachedIndicator.CandleSticksUpsideTasukiGap(input, trendStrength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HighestHighIndex HighestHighIndex(int barsBack)
         {
-            return default(HighestHighIndex);
+            return CachedIndicator.HighestHighIndex(barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HighestHighIndex HighestHighIndex(IDataSeries input, int barsBack)
         {
-            return default(HighestHighIndex);
+            return CachedIndicator.HighestHighIndex(input, barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LowestLowIndex LowestLowIndex(int barsBack)
         {
-            return default(LowestLowIndex);
+            return CachedIndicator.LowestLowIndex(barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LowestLowIndex LowestLowIndex(IDataSeries input, int barsBack)
         {
-            return default(LowestLowIndex);
+            return CachedIndicator.LowestLowIndex(input, barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HighestHighPrice HighestHighPrice(int barsBack)
         {
-            return default(HighestHighPrice);
+            return CachedIndicator.HighestHighPrice(barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HighestHighPrice HighestHighPrice(IDataSeries input, int barsBack)
         {
-            return default(HighestHighPrice);
+            return CachedIndicator.HighestHighPrice(input, barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LowestLowPrice LowestLowPrice(int barsBack)
         {
-            return default(LowestLowPrice);
+            return CachedIndicator.LowestLowPrice(barsBack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LowestLowPrice LowestLowPrice(IDataSeries input, int barsBack)
         {
-            return default(LowestLowPrice);
+            return CachedIndicator.LowestLowPrice(input, barsBack);
         }
 
         /// <summary>
@@ -1370,7 +1358,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PivotPoints PivotPoints(PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
         {
-            return default(PivotPoints);
+            return CachedIndicator.PivotPoints(mode, range);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1380,7 +1368,7 @@ namespace ValbeZa.Custom
             PivotPointsRange range = PivotPointsRange.Day
         )
         {
-            return default(PivotPoints);
+            return CachedIndicator.PivotPoints(input, mode, range);
         }
 
         /// <summary>
@@ -1390,7 +1378,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(double stdDev, int period)
         {
-            return default(BBWidth);
+            return CachedIndicator.BBWidth(stdDev, period);
         }
 
         /// <summary>
@@ -1400,55 +1388,55 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(double numStdDev, int period, int average, double divider)
         {
-            return default(BBWidth);
+            return CachedIndicator.BBWidth(numStdDev, period, average, divider);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(IDataSeries input, double stdDev, int period)
         {
-            return default(BBWidth);
+            return CachedIndicator.BBWidth(input, stdDev, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(IDataSeries input, double numStdDev, int period, int average, double divider)
         {
-            return default(BBWidth);
+            return CachedIndicator.BBWidth(input, numStdDev, period, average, divider);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BollingerPercentB BollingerPercentB(double stdDev, int period)
         {
-            return default(BollingerPercentB);
+            return CachedIndicator.BollingerPercentB(stdDev, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BollingerPercentB BollingerPercentB(IDataSeries input, double stdDev, int period)
         {
-            return default(BollingerPercentB);
+            return CachedIndicator.BollingerPercentB(input, stdDev, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize)
         {
-            return default(BBBreakOutSpeed);
+            return CachedIndicator.BBBreakOutSpeed(bandsDeviation, bandsPeriod, signalSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize)
         {
-            return default(BBBreakOutSpeed);
+            return CachedIndicator.BBBreakOutSpeed(input, bandsDeviation, bandsPeriod, signalSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OutsideBar OutsideBar()
         {
-            return default(OutsideBar);
+            return CachedIndicator.OutsideBar();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OutsideBar OutsideBar(IDataSeries input)
         {
-            return default(OutsideBar);
+            return CachedIndicator.OutsideBar(input);
         }
 
         /// <summary>
@@ -1463,7 +1451,7 @@ namespace ValbeZa.Custom
             int eMAPeriod2
         )
         {
-            return default(DoubleStochastics);
+            return CachedIndicator.DoubleStochastics(period, mode, eMAPeriod1, eMAPeriod2);
         }
 
         /// <summary>
@@ -1473,13 +1461,13 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(int period)
         {
-            return default(DoubleStochastics);
+            return CachedIndicator.DoubleStochastics(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1)
         {
-            return default(DoubleStochastics);
+            return CachedIndicator.DoubleStochastics(period, mode, eMAPeriod1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1491,31 +1479,31 @@ namespace ValbeZa.Custom
             int eMAPeriod2
         )
         {
-            return default(DoubleStochastics);
+            return CachedIndicator.DoubleStochastics(input, period, mode, eMAPeriod1, eMAPeriod2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSL RSL(int period)
         {
-            return default(RSL);
+            return CachedIndicator.RSL(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSL RSL(IDataSeries input, int period)
         {
-            return default(RSL);
+            return CachedIndicator.RSL(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriorDayOHLCext PriorDayOHLCext(bool includeWeekend)
         {
-            return default(PriorDayOHLCext);
+            return CachedIndicator.PriorDayOHLCext(includeWeekend);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriorDayOHLCext PriorDayOHLCext(IDataSeries input, bool includeWeekend)
         {
-            return default(PriorDayOHLCext);
+            return CachedIndicator.PriorDayOHLCext(input, includeWeekend);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1525,7 +1513,7 @@ namespace ValbeZa.Custom
             int daysAgo
         )
         {
-            return default(DailyPerformance);
+            return CachedIndicator.DailyPerformance(reference, mode, daysAgo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1536,103 +1524,103 @@ namespace ValbeZa.Custom
             int daysAgo
         )
         {
-            return default(DailyPerformance);
+            return CachedIndicator.DailyPerformance(input, reference, mode, daysAgo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinVolatility ChaikinVolatility(int period)
         {
-            return default(ChaikinVolatility);
+            return CachedIndicator.ChaikinVolatility(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChaikinVolatility ChaikinVolatility(IDataSeries input, int period)
         {
-            return default(ChaikinVolatility);
+            return CachedIndicator.ChaikinVolatility(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DEMA DEMA(int period)
         {
-            return default(DEMA);
+            return CachedIndicator.DEMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DEMA DEMA(IDataSeries input, int period)
         {
-            return default(DEMA);
+            return CachedIndicator.DEMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HilbertTransform HilbertTransform(int wMAPeriods)
         {
-            return default(HilbertTransform);
+            return CachedIndicator.HilbertTransform(wMAPeriods);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HilbertTransform HilbertTransform(IDataSeries input, int wMAPeriods)
         {
-            return default(HilbertTransform);
+            return CachedIndicator.HilbertTransform(input, wMAPeriods);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HomodyneDiscriminator HomodyneDiscriminator()
         {
-            return default(HomodyneDiscriminator);
+            return CachedIndicator.HomodyneDiscriminator();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HomodyneDiscriminator HomodyneDiscriminator(IDataSeries input)
         {
-            return default(HomodyneDiscriminator);
+            return CachedIndicator.HomodyneDiscriminator(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinRegIntercept LinRegIntercept(int period)
         {
-            return default(LinRegIntercept);
+            return CachedIndicator.LinRegIntercept(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinRegIntercept LinRegIntercept(IDataSeries input, int period)
         {
-            return default(LinRegIntercept);
+            return CachedIndicator.LinRegIntercept(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinRegSlope LinRegSlope(int period)
         {
-            return default(LinRegSlope);
+            return CachedIndicator.LinRegSlope(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LinRegSlope LinRegSlope(IDataSeries input, int period)
         {
-            return default(LinRegSlope);
+            return CachedIndicator.LinRegSlope(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSquared RSquared(int period)
         {
-            return default(RSquared);
+            return CachedIndicator.RSquared(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RSquared RSquared(IDataSeries input, int period)
         {
-            return default(RSquared);
+            return CachedIndicator.RSquared(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SMMA SMMA(int period)
         {
-            return default(SMMA);
+            return CachedIndicator.SMMA(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SMMA SMMA(IDataSeries input, int period)
         {
-            return default(SMMA);
+            return CachedIndicator.SMMA(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1644,7 +1632,7 @@ namespace ValbeZa.Custom
             int smooth
         )
         {
-            return default(SuperTrend);
+            return CachedIndicator.SuperTrend(maType, stMode, length, multiplier, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1657,31 +1645,31 @@ namespace ValbeZa.Custom
             int smooth
         )
         {
-            return default(SuperTrend);
+            return CachedIndicator.SuperTrend(input, maType, stMode, length, multiplier, smooth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T3 T3(int period, int tCount, double vFactor)
         {
-            return default(T3);
+            return CachedIndicator.T3(period, tCount, vFactor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T3 T3(IDataSeries input, int period, int tCount, double vFactor)
         {
-            return default(T3);
+            return CachedIndicator.T3(input, period, tCount, vFactor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IchimokuCloud IchimokuCloud(int periodFast, int periodMedium, int periodSlow)
         {
-            return default(IchimokuCloud);
+            return CachedIndicator.IchimokuCloud(periodFast, periodMedium, periodSlow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IchimokuCloud IchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
         {
-            return default(IchimokuCloud);
+            return CachedIndicator.IchimokuCloud(input, periodFast, periodMedium, periodSlow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1691,7 +1679,7 @@ namespace ValbeZa.Custom
             double envelopePercentage
         )
         {
-            return default(MAEnvelopes);
+            return CachedIndicator.MAEnvelopes(mAType, period, envelopePercentage);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1702,19 +1690,19 @@ namespace ValbeZa.Custom
             double envelopePercentage
         )
         {
-            return default(MAEnvelopes);
+            return CachedIndicator.MAEnvelopes(input, mAType, period, envelopePercentage);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GetDayBar GetDayBar(int daysAgo)
         {
-            return default(GetDayBar);
+            return CachedIndicator.GetDayBar(daysAgo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GetDayBar GetDayBar(IDataSeries input, int daysAgo)
         {
-            return default(GetDayBar);
+            return CachedIndicator.GetDayBar(input, daysAgo);
         }
 
         /// <summary>
@@ -1729,7 +1717,7 @@ namespace ValbeZa.Custom
             Color textColor
         )
         {
-            return default(TickCounter);
+            return CachedIndicator.TickCounter(upDown, absPercent, textFont, textColor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1741,7 +1729,7 @@ namespace ValbeZa.Custom
             Color textColor
         )
         {
-            return default(TickCounter);
+            return CachedIndicator.TickCounter(input, upDown, absPercent, textFont, textColor);
         }
 
         /// <summary>
@@ -1756,7 +1744,7 @@ namespace ValbeZa.Custom
             bool useHighLow
         )
         {
-            return default(ZigZag);
+            return CachedIndicator.ZigZag(zigZagValue, zigZagType, zigZagLabel, useHighLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1768,67 +1756,66 @@ namespace ValbeZa.Custom
             bool useHighLow
         )
         {
-            return default(ZigZag);
+            return CachedIndicator.ZigZag(input, zigZagValue, zigZagType, zigZagLabel, useHighLow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DailyQuoteMoves DailyQuoteMoves()
         {
-            return default(DailyQuoteMoves);
+            return CachedIndicator.DailyQuoteMoves();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DailyQuoteMoves DailyQuoteMoves(IDataSeries input)
         {
-            return default(DailyQuoteMoves);
+            return CachedIndicator.DailyQuoteMoves(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT()
         {
-            return default(InsideBarsMT);
+            return CachedIndicator.InsideBarsMT();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT(InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
         {
-            return default(InsideBarsMT);
+            return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(InSeries, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT(IDataSeries input, InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
         {
-            return default(InsideBarsMT);
+            return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(input, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public P123 P123(int trendSize)
         {
-            return default(P123);
+            return CachedIndicator.P123(trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public P123 P123(IDataSeries input, int trendSize)
         {
-            return default(P123);
+            return CachedIndicator.P123(input, trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public P123Adv P123Adv(int trendSize)
         {
-            return default(P123Adv);
+            return CachedIndicator.P123Adv(trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public P123Adv P123Adv(IDataSeries input, int trendSize)
         {
-            return default(P123Adv);
+            return CachedIndicator.P123Adv(input, trendSize);
         }
 
         /// <summary>
         /// The P123Pro overloads differ in which of validationMethod, necessaryDataSeries,
-        /// breakTheTrendByCS and the two CalculateOn values they take. All of them return
-        /// default(P123Pro), so picking a richer overload changes nothing here.
+        /// breakTheTrendByCS and the two CalculateOn values they take.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(
@@ -1840,7 +1827,7 @@ namespace ValbeZa.Custom
             double p3BreakageDistance
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1854,7 +1841,7 @@ namespace ValbeZa.Custom
             double p3BreakageDistance
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(input, trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1869,7 +1856,7 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         /// <summary>
@@ -1889,7 +1876,7 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         /// <summary>
@@ -1911,7 +1898,7 @@ namespace ValbeZa.Custom
             P123ProCalculateOn breakOutCalculateOn
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1928,7 +1915,7 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         /// <summary>
@@ -1950,7 +1937,7 @@ namespace ValbeZa.Custom
             P123ProCalculateOn breakOutCalculateOn
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1969,7 +1956,7 @@ namespace ValbeZa.Custom
             P123ProCalculateOn breakOutCalculateOn
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1985,73 +1972,73 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(P123Pro);
+            return CachedIndicator.P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReversalBars ReversalBars()
         {
-            return default(ReversalBars);
+            return CachedIndicator.ReversalBars();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReversalBars ReversalBars(IDataSeries input)
         {
-            return default(ReversalBars);
+            return CachedIndicator.ReversalBars(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MIN MIN(int period)
         {
-            return default(MIN);
+            return CachedIndicator.MIN(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MIN MIN(IDataSeries input, int period)
         {
-            return default(MIN);
+            return CachedIndicator.MIN(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MAX MAX(int period)
         {
-            return default(MAX);
+            return CachedIndicator.MAX(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MAX MAX(IDataSeries input, int period)
         {
-            return default(MAX);
+            return CachedIndicator.MAX(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPhases MarketPhases(int trendSize)
         {
-            return default(MarketPhases);
+            return CachedIndicator.MarketPhases(trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPhases MarketPhases(IDataSeries input, int trendSize)
         {
-            return default(MarketPhases);
+            return CachedIndicator.MarketPhases(input, trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(int trendSize)
         {
-            return default(MarketPhasesAdv);
+            return CachedIndicator.MarketPhasesAdv(trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(int trendSize, double phase4Level, double phase5Level)
         {
-            return default(MarketPhasesAdv);
+            return CachedIndicator.MarketPhasesAdv(trendSize, phase4Level, phase5Level);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize)
         {
-            return default(MarketPhasesAdv);
+            return CachedIndicator.MarketPhasesAdv(input, trendSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2062,7 +2049,7 @@ namespace ValbeZa.Custom
             double phase5Level
         )
         {
-            return default(MarketPhasesAdv);
+            return CachedIndicator.MarketPhasesAdv(input, trendSize, phase4Level, phase5Level);
         }
 
         /// <summary>
@@ -2082,7 +2069,7 @@ namespace ValbeZa.Custom
             P123ProCalculateOn p123CalculateOn
         )
         {
-            return default(MarketPhasesPro);
+            return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(InSeries, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123CalculateOn, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123CalculateOn; });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2095,7 +2082,7 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(MarketPhasesPro);
+            return CachedIndicator.MarketPhasesPro(trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2109,7 +2096,7 @@ namespace ValbeZa.Custom
             bool breakTheTrendByCS
         )
         {
-            return default(MarketPhasesPro);
+            return CachedIndicator.MarketPhasesPro(input, trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2126,43 +2113,43 @@ namespace ValbeZa.Custom
             P123ProCalculateOn p123CalculateOn
         )
         {
-            return default(MarketPhasesPro);
+            return CachedIndicator.MarketPhasesPro(input, trendSize, phase4Level, phase5Level, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123CalculateOn);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PercentEnvelopes PercentEnvelopes(double percent)
         {
-            return default(PercentEnvelopes);
+            return CachedIndicator.PercentEnvelopes(percent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PercentEnvelopes PercentEnvelopes(IDataSeries input, double percent)
         {
-            return default(PercentEnvelopes);
+            return CachedIndicator.PercentEnvelopes(input, percent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BarsSerie BarsSerie()
         {
-            return default(BarsSerie);
+            return CachedIndicator.BarsSerie();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BarsSerie BarsSerie(IDataSeries input)
         {
-            return default(BarsSerie);
+            return CachedIndicator.BarsSerie(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AcceleratorOscillator AcceleratorOscillator(int lowerPeriod, int higherPeriod, int period)
         {
-            return default(AcceleratorOscillator);
+            return CachedIndicator.AcceleratorOscillator(lowerPeriod, higherPeriod, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AcceleratorOscillator AcceleratorOscillator(IDataSeries input, int lowerPeriod, int higherPeriod, int period)
         {
-            return default(AcceleratorOscillator);
+            return CachedIndicator.AcceleratorOscillator(input, lowerPeriod, higherPeriod, period);
         }
 
         /// <summary>
@@ -2172,13 +2159,13 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LocationPointFreeRide FreeRide(LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
         {
-            return default(LocationPointFreeRide);
+            return CachedIndicator.FreeRide(direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LocationPointFreeRide FreeRide(IDataSeries input, LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
         {
-            return default(LocationPointFreeRide);
+            return CachedIndicator.FreeRide(input, direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
         }
 
         /// <summary>
@@ -2188,13 +2175,13 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LocationPointHeatmap LP_Heatmap(int barsLookBack, bool isExponential)
         {
-            return default(LocationPointHeatmap);
+            return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(InSeries, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LocationPointHeatmap LP_Heatmap(IDataSeries input, int barsLookBack, bool isExponential)
         {
-            return default(LocationPointHeatmap);
+            return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(input, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
         }
 
         /// <summary>
@@ -2204,13 +2191,13 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
         {
-            return default(ValmeTor.Base.Indicators.SupportResistanceAreas);
+            return CachedIndicator.SupportResistanceAreas(sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(IDataSeries input, int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
         {
-            return default(ValmeTor.Base.Indicators.SupportResistanceAreas);
+            return CachedIndicator.SupportResistanceAreas(input, sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
         }
 
         /// <summary>
@@ -2220,47 +2207,46 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HNDProbability HNDProbability(IDataSeries input, int period)
         {
-            return default(HNDProbability);
+            return CachedIndicator.HNDProbability(input, period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HNDProbability HNDProbability(int period)
         {
-            return default(HNDProbability);
+            return CachedIndicator.HNDProbability(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HoldNDays HoldNDays(IDataSeries input, int period, bool showProbability)
         {
-            return default(HoldNDays);
+            return CachedIndicator.HoldNDays(input, period, showProbability);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HoldNDays HoldNDays(int period, bool showProbability)
         {
-            return default(HoldNDays);
+            return CachedIndicator.HoldNDays(period, showProbability);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeIndicator RangeIndicator(int period)
         {
-            return default(RangeIndicator);
+            return CachedIndicator.RangeIndicator(period);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeIndicator RangeIndicator(IDataSeries input, int period)
         {
-            return default(RangeIndicator);
+            return CachedIndicator.RangeIndicator(input, period);
         }
 
         /// <summary>
-        /// relativeInstrument is not checked for null. The result is default(RelativePerformance)
-        /// for any instrument.
+        /// Relative performance against relativeInstrument.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RelativePerformance RelativePerformance(IInstrument relativeInstrument)
         {
-            return default(RelativePerformance);
+            return CachedIndicator.RelativePerformance(relativeInstrument);
         }
 
         /// <summary>
@@ -2269,7 +2255,7 @@ namespace ValbeZa.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RelativePerformance RelativePerformance(IDataSeries input, IInstrument relativeInstrument)
         {
-            return default(RelativePerformance);
+            return CachedIndicator.RelativePerformance(input, relativeInstrument);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Custom;
@@ -38,20 +37,20 @@ namespace ValbeZa.Custom
             // Squared smoothing factor. For example, Period 9 gives (2/10)^2 = 0.04.
             double alpha1_2 = Math.Pow((double)2 / (Period + 1), 2);
 
-            if (IsFirstTickOfBar && CurrentBar == 0)
+            if (FirstTickOfBar && ProcessingBarIndex == 0)
             {
                 // The first bar seeds the series with the close because there are no earlier
                 // values to extend.
-                Value.Set(Close[0]);
+                OutSeries.Set(Close[0]);
             }
             else
             {
                 Ayenax += 1;
                 // Two-step extrapolation from the last two outputs plus an alpha-squared term. The
                 // Input terms reduce to Input[0] - Input[1].
-                double value =  2 * Value.GetValue(1) - Value.GetValue(2) + alpha1_2 * (Input[0] - 2 * Input[1] + Input[1]);
+                double value =  2 * OutSeries.GetValue(1) - OutSeries.GetValue(2) + alpha1_2 * (InSeries[0] - 2 * InSeries[1] + InSeries[1]);
 
-                Value.Set(value);
+                OutSeries.Set(value);
 
             }
         

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 
@@ -46,7 +45,7 @@ namespace ValbeZa.Custom
 		{
 			// Plot DI+/- and ADX
 			
-			if (this.CurrentBar <= (2 * _Period + 1))
+			if (this.ProcessingBarIndex <= (2 * _Period + 1))
 			{
 				DiPlus.Set(0);
 				DiMinus.Set(0);
@@ -55,10 +54,10 @@ namespace ValbeZa.Custom
 			else
 			{			
 				
-				double dHigh = Input[0];
+				double dHigh = InSeries[0];
 				// Both values come from Input: dHigh is the current input, and dLow is the
 				// previous input minus the current one.
-				double dLow = Input[1] - Input[0];
+				double dLow = InSeries[1] - InSeries[0];
 				
 				// At most one of the up and down values is non-zero. When they are equal, both are
 				// 0.

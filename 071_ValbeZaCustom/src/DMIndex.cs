@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 
@@ -32,8 +31,8 @@ namespace ValbeZa.Custom
 			IsSuitableForDailyChart = true;
 			
 			// A single line plot named DMIndex is registered, so one output series exists.
-			Plot plot = new Plot(Color.YellowGreen, "DMIndex", PlotStyle.Line);
-			AddPlot(plot);
+			OutputDescriptor plot = new OutputDescriptor(Color.YellowGreen, OutputSerieDrawStyle.Line, "DMIndex");
+			Add(plot);
         }
 
         

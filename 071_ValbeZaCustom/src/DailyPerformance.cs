@@ -4,7 +4,6 @@ using System.Text;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Custom
@@ -17,7 +16,7 @@ namespace ValbeZa.Custom
     [TimeFrameRequirements("1 Day")]
     public class DailyPerformance : Indicator
     {
-        private static readonly TimeFrame USED_TIME_FRAME = TimeFrame.Day1;
+        private static readonly ITimeFrame USED_TIME_FRAME = ValbeZa.Plugins.TimeFrame.Day1;
 
         private static readonly Font NORMAL_FONT = new Font("Arial", 8);
 

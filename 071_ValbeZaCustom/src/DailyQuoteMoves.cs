@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -56,7 +55,7 @@ namespace ValbeZa.Custom
         /// </summary>
         [XmlIgnore()]
         [Browsable(false)]
-        public DataSeries DailyClose => GetDataSeries(0);
+        public DataSeries DailyClose => Outputs[0];
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -128,7 +127,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Lower
         {
-            get { return GetDataSeries(); }
+            get { return Outputs[1]; }
         }
 
         [XmlIgnore()]
@@ -143,7 +142,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Upper
         {
-            get { return GetDataSeries(); }
+            get { return Outputs[0]; }
         }
 
         #endregion

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Custom
@@ -53,10 +52,10 @@ namespace ValbeZa.Custom
         private bool m_bFirst;
 
         // Maintains data series
-        private DoubleSeries ds_PriorHigh;
-        private DoubleSeries ds_PriorLow;
-        private DoubleSeries ds_PriorClose;
-        private DoubleSeries ds_TodaysOpen;
+        private DataSeries ds_PriorHigh;
+        private DataSeries ds_PriorLow;
+        private DataSeries ds_PriorClose;
+        private DataSeries ds_TodaysOpen;
 
         #endregion
 

@@ -119,7 +119,7 @@ namespace ValbeZa.Custom
 
             // A previous bar exists only from the second bar on, so the same-date comparison is
             // guarded by CurrentBar.
-            if (CurrentBar > 1)
+            if (ProcessingBarIndex > 1)
             {
                 if (Time.GetValue(0).Date.Equals(Time.GetValue(-1).Date))
                 {
@@ -320,7 +320,7 @@ namespace ValbeZa.Custom
 
                             // The extended segment needs at least one bar between the prior day's
                             // last bar and now, and a non-negative start index.
-                            if (ExtendPDHLine && (lastBarIndex < CurrentBar - 1) && (lastBarIndex >= 0))
+                            if (ExtendPDHLine && (lastBarIndex < ProcessingBarIndex - 1) && (lastBarIndex >= 0))
                             {
                                 // The name is keyed by the start bar index, so redrawing for the
                                 // same day replaces the line instead of adding another.
@@ -331,27 +331,27 @@ namespace ValbeZa.Custom
                                 extendedLine.UseBarIndex = true;
                                 // Span in bars from the prior day's last bar up to the previous
                                 // bar. For example, lastBarIndex 100 with CurrentBar 110 gives 9.
-                                extendedLine.LifeSpan = CurrentBar - lastBarIndex - 1;
+                                extendedLine.LifeSpan = ProcessingBarIndex - lastBarIndex - 1;
                                 extendedLine.StartTimeBarIndex = lastBarIndex;
                                 extendedLine.ExtendRight = false;
                             }
 
                             // The name is unique per bar, so each new day keeps its own short
                             // one-bar line.
-                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevHigh_" + CurrentBar, lastHigh);
+                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevHigh_" + ProcessingBarIndex, lastHigh);
                             drawLine.Color = pdhColor;
                             drawLine.Width = pdhLineWidth;
                             drawLine.DashStyle = pdhDashStyle;
                             drawLine.UseBarIndex = true;
                             drawLine.LifeSpan = 1;
-                            drawLine.StartTimeBarIndex = CurrentBar - 1;
+                            drawLine.StartTimeBarIndex = ProcessingBarIndex - 1;
                             drawLine.ExtendRight = ExtendPDHLine;
 
                             // This adds an entry every new day even when the same value was
                             // already added above, so the history can hold repeats.
                             pdhHistoryData.Add(new HistData("a", lastHigh, Time.GetValue(0).Date));
 
-                        var dif = CurrentBar - lastBarIndex;
+                        var dif = ProcessingBarIndex - lastBarIndex;
                         if (dif > 0)
                         {
                             // Every stored high is redrawn each new day under a name keyed by its
@@ -398,30 +398,30 @@ namespace ValbeZa.Custom
 
                             // Same rule as the high extension: it needs a gap of at least one bar
                             // and a valid start index.
-                            if (ExtendPDLLine && (lastBarIndex < CurrentBar - 1) && (lastBarIndex >= 0))
+                            if (ExtendPDLLine && (lastBarIndex < ProcessingBarIndex - 1) && (lastBarIndex >= 0))
                             {
                                 IHLineDrawing extendedLine = DrawingTools.DrawHLine("extendedPDL_" + lastBarIndex, lastLow);
                                 extendedLine.Color = pdlColor;
                                 extendedLine.Width = pdlLineWidth;
                                 extendedLine.DashStyle = pdlDashStyle;
                                 extendedLine.UseBarIndex = true;
-                                extendedLine.LifeSpan = CurrentBar - lastBarIndex - 1;
+                                extendedLine.LifeSpan = ProcessingBarIndex - lastBarIndex - 1;
                                 extendedLine.StartTimeBarIndex = lastBarIndex;
                                 extendedLine.ExtendRight = false;
                             }
 
-                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevLow_" + CurrentBar, lastLow);
+                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevLow_" + ProcessingBarIndex, lastLow);
                             drawLine.Color = pdlColor;
                             drawLine.Width = pdlLineWidth;
                             drawLine.DashStyle = pdlDashStyle;
                             drawLine.UseBarIndex = true;
                             drawLine.LifeSpan = 1;
-                            drawLine.StartTimeBarIndex = CurrentBar - 1;
+                            drawLine.StartTimeBarIndex = ProcessingBarIndex - 1;
                             drawLine.ExtendRight = ExtendPDLLine;
 
                             pdlHistoryData.Add(new HistData("a", lastLow, Time.GetValue(0).Date));
 
-                        var dif = CurrentBar - lastBarIndex;
+                        var dif = ProcessingBarIndex - lastBarIndex;
                         if (dif>0)
                         { 
                             foreach (var l in pdlHistoryData)
@@ -463,25 +463,25 @@ namespace ValbeZa.Custom
                         }
 
                             // The close lines follow the high line's extend setting.
-                            if (ExtendPDHLine && (lastBarIndex < CurrentBar - 1) && (lastBarIndex >= 0))
+                            if (ExtendPDHLine && (lastBarIndex < ProcessingBarIndex - 1) && (lastBarIndex >= 0))
                             {
                                 IHLineDrawing extendedLine = DrawingTools.DrawHLine("extendedPDC_" + lastBarIndex, lastClose);
                                 extendedLine.Color = pdcColor;
                                 extendedLine.Width = pdcLineWidth;
                                 extendedLine.DashStyle = pdcDashStyle;
                                 extendedLine.UseBarIndex = true;
-                                extendedLine.LifeSpan = CurrentBar - lastBarIndex - 1;
+                                extendedLine.LifeSpan = ProcessingBarIndex - lastBarIndex - 1;
                                 extendedLine.StartTimeBarIndex = lastBarIndex;
                                 extendedLine.ExtendRight = false;
                             }
 
-                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevClose_" + CurrentBar, lastClose);
+                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevClose_" + ProcessingBarIndex, lastClose);
                             drawLine.Color = pdcColor;
                             drawLine.Width = pdcLineWidth;
                             drawLine.DashStyle = pdcDashStyle;
                             drawLine.UseBarIndex = true;
                             drawLine.LifeSpan = 1;
-                            drawLine.StartTimeBarIndex = CurrentBar - 1;
+                            drawLine.StartTimeBarIndex = ProcessingBarIndex - 1;
                             drawLine.ExtendRight = ExtendPDHLine;
 
 
@@ -528,7 +528,7 @@ namespace ValbeZa.Custom
                             return;
                         }
 
-                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevOpen_" + CurrentBar, lastOpen);
+                            IHLineDrawing drawLine = DrawingTools.DrawHLine("prevOpen_" + ProcessingBarIndex, lastOpen);
                             drawLine.Color = openColor;
                             drawLine.Width = openLineWidth;
                             drawLine.DashStyle = openDashStyle;
@@ -536,7 +536,7 @@ namespace ValbeZa.Custom
                             drawLine.LifeSpan = 1;
                             // The open line starts two bars back, one bar earlier than the other
                             // lines.
-                            drawLine.StartTimeBarIndex = CurrentBar - 2;
+                            drawLine.StartTimeBarIndex = ProcessingBarIndex - 2;
                             drawLine.ExtendLeft = false;
 
 
@@ -546,7 +546,7 @@ namespace ValbeZa.Custom
                         {
                             // Every stored open redraws its vertical marker at the previous bar.
                             // Because the names are keyed by date, each date keeps one marker.
-                            IVLineDrawing extendedVLine = DrawingTools.DrawVLine("extendedOpen_" + op.HoldTime, CurrentBar - 1);
+                            IVLineDrawing extendedVLine = DrawingTools.DrawVLine("extendedOpen_" + op.HoldTime, ProcessingBarIndex - 1);
                             extendedVLine.Color = openColor;
                             extendedVLine.Width = openLineWidth;
                             extendedVLine.DashStyle = openDashStyle;
@@ -583,7 +583,7 @@ namespace ValbeZa.Custom
                 PrintDebug("New Day lastOpen@{0} = {1}", Time.GetValue(0).Date, lastOpen);
             }
 
-            prevBarIndex = CurrentBar - 1;
+            prevBarIndex = ProcessingBarIndex - 1;
 
         } // myClass
 

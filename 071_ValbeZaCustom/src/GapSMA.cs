@@ -71,7 +71,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return Values[0];
+                return Outputs[0];
             }
         }
         
@@ -89,7 +89,7 @@ namespace ValbeZa.Custom
         public override double MiddleRange
         {
             // Chart centring uses the current SMA value rounded up to the instrument's tick size.
-            get { return Bars.Instrument.RoundUpToTick(Values[0][0]); }
+            get { return Bars.Instrument.Round2TickSize(Outputs[0][0]); }
         }
 
         [Browsable(false)]
@@ -97,7 +97,7 @@ namespace ValbeZa.Custom
         public override IDataSeries Sensor
         {
             // Exposes the plot series so other indicators can take this one as their input.
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
         #endregion
 

@@ -32,7 +32,7 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
         {
 			// plot blue dashed line
-			Add(new OutputDescriptor(new Pen(Color.Blue, 1), PlotStyle.Dash, Name + "_HMA"));
+			Add(new OutputDescriptor(new Pen(Color.Blue, 1) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash }, OutputSerieDrawStyle.Line, Name + "_HMA"));
 			// Holds the raw 2*WMA(n/2) - WMA(n) difference per bar so it can itself be smoothed by
 			// a WMA.
 			hmaSeries = new DataSeries(this);

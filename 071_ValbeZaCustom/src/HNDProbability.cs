@@ -80,7 +80,7 @@ namespace ValbeZa.Custom
         public DataSeries Probability
         {
             // Plot slot 0 holds the probability values.
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         #endregion

@@ -26,7 +26,7 @@ namespace ValbeZa.Custom
         {
             Add(new OutputDescriptor(Color.Blue, "HighestHigh"));
             IsOverlay = true;
-            Name = "Highest High Price";
+            Caption = "Highest High Price";
             CalculateOnClosedBar = true;
         }
 
@@ -34,7 +34,7 @@ namespace ValbeZa.Custom
         {
             // Only once more than BarsBack bars exist can the window High[0..BarsBack] be read;
             // before that the line falls back to the first bar's high.
-            if (BarsBack < CurrentBar)
+            if (BarsBack < ProcessingBarIndex)
             {
                 // Resetting to 0 before the scan means the result is the window maximum only while
                 // prices are positive.
@@ -57,7 +57,7 @@ namespace ValbeZa.Custom
             {
                 // High[CurrentBar] is the oldest loaded bar, so the warm-up period shows a flat
                 // line at that bar's high.
-                HighestHigh.Set(High[CurrentBar]);
+                HighestHigh.Set(High[ProcessingBarIndex]);
             }
         }
         #endregion
@@ -68,7 +68,7 @@ namespace ValbeZa.Custom
         {
             tickSize = Instrument.TickSize;
 
-            digits = Instrument.Precision;
+            digits = Instrument.Digits;
         }
 
         #endregion

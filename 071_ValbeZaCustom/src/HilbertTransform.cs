@@ -49,8 +49,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
-            Add(new OutputDescriptor(new PenStyled(Color.Blue, 1), PlotStyle.Line, "InPhase", "InPhase Blue Line in Separate Panel"));
-            Add(new OutputDescriptor(new PenStyled(Color.Red, 1), PlotStyle.Line, "Quadrature", "Quadrature Red Line in Separate Panel"));
+            Add(new OutputDescriptor(new Pen(Color.Blue, 1), OutputSerieDrawStyle.Line, "InPhase"));
+            Add(new OutputDescriptor(new Pen(Color.Red, 1), OutputSerieDrawStyle.Line, "Quadrature"));
             Add(new OutputDescriptor(Color.DarkOrange, "CycleSmoothPeriod"));
             Add(new OutputDescriptor(Color.GreenYellow, "CyclePeriod"));
 

@@ -122,8 +122,8 @@ namespace ValbeZa.Custom
 
             // Places the text one bar width to the right of the current bar, clear of the last
             // candle.
-            var X = Bars.GetBarPosition(CurrentBar) + Bars.BarWidth;
-            var Y = ChartPanel.Y;
+            var X = Chart.GetXByBarIdx(Bars, ProcessingBarIndex) + Chart.BarWidth;
+            var Y = Chart.CanvasTop;
 
             //Zeilen Abstand
             var zelA = graphics.MeasureString("1", myFont, 0);

@@ -20,7 +20,7 @@ namespace ValbeZa.Custom
         protected override void OnInit()
         {
             // Homodyne reads Outputs[0], so this must stay the first output added.
-            Add(new OutputDescriptor(new PenStyled(Color.DarkOrange, 1), PlotStyle.Line, "Homodyne", "Homodyne Line"));
+            Add(new OutputDescriptor(new Pen(Color.DarkOrange, 1), OutputSerieDrawStyle.Line, "Homodyne"));
             CalculateOnClosedBar = true;
         }
 

@@ -58,10 +58,10 @@ namespace ValbeZa.Custom
             DataSeries senkouSpanB = this.SenkouSpanB;
 
             // Set pens
-            PenStyled penUpCloud = new PenStyled(CloudColorUp, LineWidth, LineStyle);
+            Pen penUpCloud = new Pen(CloudColorUp, LineWidth) { DashStyle = LineStyle };
             // Pens share the cloud colors, LineWidth and LineStyle; the border drawn between spans
             // takes its pen from the fill color chosen for that bar.
-            PenStyled penDownCloud = new PenStyled(CloudColorDown, LineWidth, LineStyle);
+            Pen penDownCloud = new Pen(CloudColorDown, LineWidth) { DashStyle = LineStyle };
 
             // Indices below twice the medium period are skipped, so the unsettled start of the
             // series is not painted.

@@ -5,9 +5,6 @@ using ValbeZa.Custom;
 using ValbeZa.Custom.Indicators;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Indicators;
 
 namespace ValbeZa.Custom
 {
@@ -22,9 +19,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public StochRSI StochRSI(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			// Every shortcut in this part returns null for any arguments. A caller that reads the
-			// result must check for null first, or it will get a NullReferenceException.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<StochRSI>(input, i => i.Period == period, i => i.Period = period);
 		}
         #endregion
 
@@ -36,7 +31,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TEMA TEMA(int period)
 		{
-			return null;
+			return TEMA(InSeries, period);
 		}
 
 		/// <summary>
@@ -47,7 +42,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TEMA TEMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TEMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -55,13 +50,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TMA TMA(int period)
 		{
-			return null;
+			return TMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TMA TMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -73,13 +68,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TRIX TRIX(int period, int signalPeriod)
 		{
-			return null;
+			return TRIX(InSeries, period, signalPeriod);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TRIX TRIX(ValbeZa.Plugins.IDataSeries input, int period, int signalPeriod)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TRIX>(input, i => i.Period == period && i.SignalPeriod == signalPeriod, i => { i.Period = period; i.SignalPeriod = signalPeriod; });
 		}
 		#endregion
 
@@ -91,13 +86,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TSI TSI(int fast, int slow)
 		{
-			return null;
+			return TSI(InSeries, fast, slow);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TSI TSI(ValbeZa.Plugins.IDataSeries input, int fast, int slow)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TSI>(input, i => i.Fast == fast && i.Slow == slow, i => { i.Fast = fast; i.Slow = slow; });
 		}
 		#endregion
 
@@ -109,13 +104,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public UltimateOscillator UltimateOscillator(int fast, int intermediate, int slow)
 		{
-			return null;
+			return UltimateOscillator(InSeries, fast, intermediate, slow);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public UltimateOscillator UltimateOscillator(ValbeZa.Plugins.IDataSeries input, int fast, int intermediate, int slow)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<UltimateOscillator>(input, i => i.Fast == fast && i.Intermediate == intermediate && i.Slow == slow, i => { i.Fast = fast; i.Intermediate = intermediate; i.Slow = slow; });
 		}
 		#endregion
 
@@ -128,13 +123,13 @@ namespace ValbeZa.Custom
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public OutsideBar OutsideBar()
     {
-        return null;
+        return OutsideBar(InSeries);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public OutsideBar OutsideBar(ValbeZa.Plugins.IDataSeries input)
     {
-        return null;
+        return CachedCalculationUnits.GetCachedIndicator<OutsideBar>(input);
     }
     #endregion
 		#region VMA
@@ -144,13 +139,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VMA VMA(int period, int volatilityPeriod)
 		{
-			return null;
+			return VMA(InSeries, period, volatilityPeriod);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VMA VMA(ValbeZa.Plugins.IDataSeries input, int period, int volatilityPeriod)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VMA>(input, i => i.Period == period && i.VolatilityPeriod == volatilityPeriod, i => { i.Period = period; i.VolatilityPeriod = volatilityPeriod; });
 		}
 		#endregion
 
@@ -158,13 +153,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VOL VOL()
 		{
-			return null;
+			return VOL(InSeries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VOL VOL(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VOL>(input);
 		}
 		#endregion
 
@@ -172,13 +167,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VOLMA VOLMA(int period)
 		{
-			return null;
+			return VOLMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VOLMA VOLMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VOLMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -186,13 +181,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeOscillator VolumeOscillator(int fast, int slow)
 		{
-			return null;
+			return VolumeOscillator(InSeries, fast, slow);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeOscillator VolumeOscillator(ValbeZa.Plugins.IDataSeries input, int fast, int slow)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VolumeOscillator>(input, i => i.Fast == fast && i.Slow == slow, i => { i.Fast = fast; i.Slow = slow; });
 		}
 		#endregion
 
@@ -200,13 +195,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeUpDown VolumeUpDown()
 		{
-			return null;
+			return VolumeUpDown(InSeries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeUpDown VolumeUpDown(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VolumeUpDown>(input);
 		}
 		#endregion
 		#region PriceVolume
@@ -218,7 +213,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Custom.Indicators.PriceVolume PriceVolume()
 		{
-			return null;
+			return PriceVolume(InSeries);
 		}
 
 		/// <summary>
@@ -227,7 +222,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Custom.Indicators.PriceVolume PriceVolume(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ValbeZa.Custom.Indicators.PriceVolume>(input);
 		}
 		#endregion
 
@@ -238,13 +233,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VROC VROC(int period, int smooth)
 		{
-			return null;
+			return VROC(InSeries, period, smooth);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VROC VROC(ValbeZa.Plugins.IDataSeries input, int period, int smooth)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VROC>(input, i => i.Period == period && i.Smooth == smooth, i => { i.Period = period; i.Smooth = smooth; });
 		}
 		#endregion
 
@@ -252,13 +247,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VWMA VWMA(int period)
 		{
-			return null;
+			return VWMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VWMA VWMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VWMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -266,13 +261,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public WilliamsR WilliamsR(int period)
 		{
-			return null;
+			return WilliamsR(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public WilliamsR WilliamsR(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<WilliamsR>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -285,7 +280,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ZigZag ZigZag(double zigZagValue, ValbeZa.Plugins.ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
 		{
-			return null;
+			return ZigZag(InSeries, zigZagValue, zigZagType, zigZagLabel, useHighLow);
 		}
 
 		/// <summary>
@@ -294,7 +289,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ZigZag ZigZag(ValbeZa.Plugins.IDataSeries input, double zigZagValue, ValbeZa.Plugins.ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ZigZag>(input, i => i.DeviationValue == zigZagValue && i.DeviationType == zigZagType && i.Label == zigZagLabel && i.UseHighLow == useHighLow, i => { i.DeviationValue = zigZagValue; i.DeviationType = zigZagType; i.Label = zigZagLabel; i.UseHighLow = useHighLow; });
 		}
 		#endregion
 
@@ -302,13 +297,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DailyQuoteMoves DailyQuoteMoves()
 		{
-			return null;
+			return DailyQuoteMoves(InSeries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DailyQuoteMoves DailyQuoteMoves(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DailyQuoteMoves>(input);
 		}
 		#endregion
 
@@ -316,13 +311,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ZLEMA ZLEMA(int period)
 		{
-			return null;
+			return ZLEMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ZLEMA ZLEMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ZLEMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -335,13 +330,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleStickPattern CandleStickPattern(ValbeZa.API.CandleStickPatterns candleStickPatterns, int trendStrength)
 		{
-			return null;
+			return CandleStickPattern(InSeries, candleStickPatterns, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleStickPattern CandleStickPattern(ValbeZa.Plugins.IDataSeries input, ValbeZa.API.CandleStickPatterns candleStickPatterns, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleStickPattern>(input, i => i.StickPatterns == candleStickPatterns && i.TrendStrength == trendStrength, i => { i.StickPatterns = candleStickPatterns; i.TrendStrength = trendStrength; });
 		}
 		#endregion
 
@@ -355,13 +350,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksHammer CandleSticksHammer(int trendStrength)
 		{
-			return null;
+			return CandleSticksHammer(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksHammer CandleSticksHammer(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksHammer>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -370,13 +365,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksGreenHammer CandleSticksGreenHammer(int trendStrength)
 		{
-			return null;
+			return CandleSticksGreenHammer(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksGreenHammer CandleSticksGreenHammer(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksGreenHammer>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -385,13 +380,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksReversalBarLong CandleSticksReversalBarLong(int trendStrength)
 		{
-			return null;
+			return CandleSticksReversalBarLong(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksReversalBarLong CandleSticksReversalBarLong(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksReversalBarLong>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -400,13 +395,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksReversalBarShort CandleSticksReversalBarShort(int trendStrength)
 		{
-			return null;
+			return CandleSticksReversalBarShort(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksReversalBarShort CandleSticksReversalBarShort(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksReversalBarShort>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -415,13 +410,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(int trendStrength)
 		{
-			return null;
+			return CandleSticksBearishEngulfing(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksBearishEngulfing>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -430,13 +425,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBearishHarami CandleSticksBearishHarami(int trendStrength)
 		{
-			return null;
+			return CandleSticksBearishHarami(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBearishHarami CandleSticksBearishHarami(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksBearishHarami>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -445,13 +440,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(int trendStrength)
 		{
-			return null;
+			return CandleSticksBullishEngulfing(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksBullishEngulfing>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -460,13 +455,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBullishHarami CandleSticksBullishHarami(int trendStrength)
 		{
-			return null;
+			return CandleSticksBullishHarami(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksBullishHarami CandleSticksBullishHarami(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksBullishHarami>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -475,13 +470,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(int trendStrength)
 		{
-			return null;
+			return CandleSticksDarkCloudCover(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksDarkCloudCover>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -490,13 +485,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksDoji CandleSticksDoji(int trendStrength)
 		{
-			return null;
+			return CandleSticksDoji(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksDoji CandleSticksDoji(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksDoji>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -505,13 +500,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksEveningStar CandleSticksEveningStar(int trendStrength)
 		{
-			return null;
+			return CandleSticksEveningStar(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksEveningStar CandleSticksEveningStar(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksEveningStar>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -520,13 +515,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksHangingMan CandleSticksHangingMan(int trendStrength)
 		{
-			return null;
+			return CandleSticksHangingMan(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksHangingMan CandleSticksHangingMan(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksHangingMan>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -535,13 +530,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksInvertedHammer CandleSticksInvertedHammer(int trendStrength)
 		{
-			return null;
+			return CandleSticksInvertedHammer(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksInvertedHammer CandleSticksInvertedHammer(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksInvertedHammer>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -550,13 +545,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(int trendStrength)
 		{
-			return null;
+			return CandleSticksRedInvertedHammer(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksRedInvertedHammer>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -565,13 +560,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksMorningStar CandleSticksMorningStar(int trendStrength)
 		{
-			return null;
+			return CandleSticksMorningStar(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksMorningStar CandleSticksMorningStar(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksMorningStar>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -580,13 +575,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksShootingStar CandleSticksShootingStar(int trendStrength)
 		{
-			return null;
+			return CandleSticksShootingStar(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksShootingStar CandleSticksShootingStar(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksShootingStar>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -595,13 +590,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(int trendStrength)
 		{
-			return null;
+			return CandleSticksThreeBlackCrows(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksThreeBlackCrows>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -610,13 +605,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(int trendStrength)
 		{
-			return null;
+			return CandleSticksThreeWhiteSoldiers(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksThreeWhiteSoldiers>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -625,13 +620,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(int trendStrength)
 		{
-			return null;
+			return CandleSticksUpsideGapTwoCrows(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksUpsideGapTwoCrows>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -640,13 +635,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(int trendStrength)
 		{
-			return null;
+			return CandleSticksUpsideTasukiGap(InSeries, trendStrength);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(ValbeZa.Plugins.IDataSeries input, int trendStrength)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<CandleSticksUpsideTasukiGap>(input, i => i.TrendStrength == trendStrength, i => i.TrendStrength = trendStrength);
 		}
 		#endregion
 
@@ -655,13 +650,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HighestHighIndex HighestHighIndex(int barsBack)
 		{
-			return null;
+			return HighestHighIndex(InSeries, barsBack);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HighestHighIndex HighestHighIndex(ValbeZa.Plugins.IDataSeries input, int barsBack)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HighestHighIndex>(input, i => i.BarsBack == barsBack, i => i.BarsBack = barsBack);
 		}
 		#endregion
 
@@ -675,7 +670,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PivotPoints PivotPoints(PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
 		{
-			return null;
+			return PivotPoints(InSeries, mode, range);
 		}
 
 		/// <summary>
@@ -685,7 +680,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PivotPoints PivotPoints(ValbeZa.Plugins.IDataSeries input, PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<PivotPoints>(input, i => i.Mode == mode && i.Range == range, i => { i.Mode = mode; i.Range = range; });
 		}
 		#endregion
 
@@ -698,13 +693,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HighestHighPrice HighestHighPrice(int barsBack)
 		{
-			return null;
+			return HighestHighPrice(InSeries, barsBack);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HighestHighPrice HighestHighPrice(ValbeZa.Plugins.IDataSeries input, int barsBack)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HighestHighPrice>(input, i => i.BarsBack == barsBack, i => i.BarsBack = barsBack);
 		}
 		#endregion
 
@@ -713,13 +708,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LowestLowIndex LowestLowIndex(int barsBack)
 		{
-			return null;
+			return LowestLowIndex(InSeries, barsBack);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LowestLowIndex LowestLowIndex(ValbeZa.Plugins.IDataSeries input, int barsBack)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LowestLowIndex>(input, i => i.BarsBack == barsBack, i => i.BarsBack = barsBack);
 		}
 		#endregion
 
@@ -728,13 +723,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LowestLowPrice LowestLowPrice(int barsBack)
 		{
-			return null;
+			return LowestLowPrice(InSeries, barsBack);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LowestLowPrice LowestLowPrice(ValbeZa.Plugins.IDataSeries input, int barsBack)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LowestLowPrice>(input, i => i.BarsBack == barsBack, i => i.BarsBack = barsBack);
 		}
 		#endregion
 
@@ -747,7 +742,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBWidth BBWidth(double numStdDev, int period)
 		{
-			return null;
+			return BBWidth(InSeries, numStdDev, period);
 		}
 
 		/// <summary>
@@ -757,7 +752,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBWidth BBWidth(double numStdDev, int period, int average, double divider)
 		{
-			return null;
+			return BBWidth(InSeries, numStdDev, period, average, divider);
 		}
 
 		/// <summary>
@@ -767,7 +762,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBWidth BBWidth(ValbeZa.Plugins.IDataSeries input, double stdDev, int periods)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<BBWidth>(input, i => i.StdDeviation == stdDev && i.Periods == periods, i => { i.StdDeviation = stdDev; i.Periods = periods; });
 		}
 
 		/// <summary>
@@ -777,7 +772,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBWidth BBWidth(ValbeZa.Plugins.IDataSeries input, double stdDev, int periods, int average, double divider)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<BBWidth>(input, i => i.StdDeviation == stdDev && i.Periods == periods && i.Average == average && i.Divider == divider, i => { i.StdDeviation = stdDev; i.Periods = periods; i.Average = average; i.Divider = divider; });
 		}
 		#endregion
 
@@ -790,13 +785,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BollingerPercentB BollingerPercentB(double numStdDev, int period)
 		{
-			return null;
+			return BollingerPercentB(InSeries, numStdDev, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BollingerPercentB BollingerPercentB(ValbeZa.Plugins.IDataSeries input, double stdDev, int periods)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<BollingerPercentB>(input, i => i.StandardDev == stdDev && i.Period == periods, i => { i.StandardDev = stdDev; i.Period = periods; });
 		}
 		#endregion
 
@@ -809,7 +804,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
 		{
-			return null;
+			return DoubleStochastics(InSeries, period, mode, eMAPeriod1, eMAPeriod2);
 		}
 		/// <summary>
 		/// Single-period form. Nothing here fixes which mode or EMA periods it corresponds to.
@@ -817,7 +812,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DoubleStochastics DoubleStochastics(int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DoubleStochastics>(InSeries, i => i.Period == period, i => i.Period = period);
 		}
 		/// <summary>
 		/// Three-value form without eMAPeriod2. There is no series overload with this shape, so a
@@ -826,13 +821,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DoubleStochastics>(InSeries, i => i.Period == period && i.Mode == mode && i.EMAPeriod1 == eMAPeriod1, i => { i.Period = period; i.Mode = mode; i.EMAPeriod1 = eMAPeriod1; });
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DoubleStochastics DoubleStochastics(ValbeZa.Plugins.IDataSeries input, int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DoubleStochastics>(input, i => i.Period == period && i.Mode == mode && i.EMAPeriod1 == eMAPeriod1 && i.EMAPeriod2 == eMAPeriod2, i => { i.Period = period; i.Mode = mode; i.EMAPeriod1 = eMAPeriod1; i.EMAPeriod2 = eMAPeriod2; });
 		}
 		#endregion
 
@@ -841,13 +836,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public RSL RSL(int period)
 		{
-			return null;
+			return RSL(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public RSL RSL(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<RSL>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 		#region PriorDayOHLCext
@@ -859,13 +854,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PriorDayOHLCext PriorDayOHLCext(bool includeWeekend)
 		{
-			return null;
+			return PriorDayOHLCext(InSeries, includeWeekend);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PriorDayOHLCext PriorDayOHLCext(ValbeZa.Plugins.IDataSeries input, bool includeWeekend)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<PriorDayOHLCext>(input, i => i.IncludeWeekend == includeWeekend, i => i.IncludeWeekend = includeWeekend);
 		}
 		#endregion
 
@@ -874,13 +869,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLinesAdv DayLinesAdv()
 		{
-			return null;
+			return DayLinesAdv(InSeries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLinesAdv DayLinesAdv(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DayLinesAdv>(input);
 		}
 		#endregion
 
@@ -893,13 +888,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DailyPerformance DailyPerformance(DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
 		{
-			return null;
+			return DailyPerformance(InSeries, reference, mode, daysAgo);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DailyPerformance DailyPerformance(ValbeZa.Plugins.IDataSeries input, DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DailyPerformance>(input, i => i.Reference == reference && i.Mode == mode && i.DaysAgo == daysAgo, i => { i.Reference = reference; i.Mode = mode; i.DaysAgo = daysAgo; });
 		}
 		#endregion
 
@@ -908,13 +903,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ChaikinVolatility ChaikinVolatility(int period)
 		{
-			return null;
+			return ChaikinVolatility(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ChaikinVolatility ChaikinVolatility(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ChaikinVolatility>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -923,13 +918,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DEMA DEMA(int period)
 		{
-			return null;
+			return DEMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DEMA DEMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DEMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -941,13 +936,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HilbertTransform HilbertTransform(int wMAPeriods)
 		{
-			return null;
+			return HilbertTransform(InSeries, wMAPeriods);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HilbertTransform HilbertTransform(ValbeZa.Plugins.IDataSeries input, int wMAPeriods)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HilbertTransform>(input, i => i.WMAPeriods == wMAPeriods, i => i.WMAPeriods = wMAPeriods);
 		}
 		#endregion
 
@@ -959,13 +954,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HomodyneDiscriminator HomodyneDiscriminator()
 		{
-			return null;
+			return HomodyneDiscriminator(InSeries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HomodyneDiscriminator HomodyneDiscriminator(ValbeZa.Plugins.IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HomodyneDiscriminator>(input);
 		}
 		#endregion
 
@@ -974,13 +969,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LinRegIntercept LinRegIntercept(int period)
 		{
-			return null;
+			return LinRegIntercept(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LinRegIntercept LinRegIntercept(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LinRegIntercept>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -989,13 +984,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LinRegSlope LinRegSlope(int period)
 		{
-			return null;
+			return LinRegSlope(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LinRegSlope LinRegSlope(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LinRegSlope>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -1004,13 +999,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public RSquared RSquared(int period)
 		{
-			return null;
+			return RSquared(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public RSquared RSquared(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<RSquared>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -1019,13 +1014,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SMMA SMMA(int period)
 		{
-			return null;
+			return SMMA(InSeries, period);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SMMA SMMA(ValbeZa.Plugins.IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<SMMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 		#endregion
 
@@ -1038,13 +1033,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SuperTrend SuperTrend(SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
 		{
-			return null;
+			return SuperTrend(InSeries, maType, stMode, length, multiplier, smooth);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SuperTrend SuperTrend(ValbeZa.Plugins.IDataSeries input, SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<SuperTrend>(input, i => i.MaType == maType && i.StMode == stMode && i.Length == length && i.Multiplier == multiplier && i.Smooth == smooth, i => { i.MaType = maType; i.StMode = stMode; i.Length = length; i.Multiplier = multiplier; i.Smooth = smooth; });
 		}
 		#endregion
 
@@ -1057,13 +1052,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public T3 T3(int period, int tCount, double vFactor)
 		{
-			return null;
+			return T3(InSeries, period, tCount, vFactor);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public T3 T3(ValbeZa.Plugins.IDataSeries input, int period, int tCount, double vFactor)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<T3>(input, i => i.Period == period && i.TCount == tCount && i.VFactor == vFactor, i => { i.Period = period; i.TCount = tCount; i.VFactor = vFactor; });
 		}
 		#endregion
 }

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Custom.DataObjects.Service;
 using ValbeZa.Custom.Indicators;
 using ValmeTor.Base.Indicators;
 using ValbeZa.Custom.Indicators.Fundamentals.Earnings;
@@ -15,10 +14,10 @@ namespace ValbeZa.Custom
 {
 	/// <summary>
 	/// Abstract base for custom indicators. Each shortcut below comes as an overload pair, one
-	/// reading the default series and one taking an explicit IDataSeries. Every body shown returns
-	/// null, so no shortcut here builds or caches an indicator instance.
+	/// reading the default series and one taking an explicit IDataSeries. Each creates or reuses a
+	/// cached instance through CachedCalculationUnits.
 	/// </summary>
-	public abstract class Indicator : IndicatorBase
+	public abstract partial class Indicator : IndicatorBase
 	{
 		#region I N D I C A T O R S		H E L P E R
 
@@ -31,10 +30,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public IchimokuCloud IchimokuCloud(int periodFast, int periodMedium, int periodSlow)
 		{
-			// Returns null whatever the three periods are. No period is checked, so zero, negative
-			// or unordered values are accepted without an error. Callers must test the result
-			// before reading any output.
-			return null;
+			return IchimokuCloud(InSeries, periodFast, periodMedium, periodSlow);
 		}
 
 		///<summary>
@@ -46,9 +42,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public IchimokuCloud IchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
 		{
-			// The explicit-input overload ignores its input too, so passing a null series raises
-			// no exception here. The result is null exactly as in the overload above.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<IchimokuCloud>(input, i => i.PeriodFast == periodFast && i.PeriodMedium == periodMedium && i.PeriodSlow == periodSlow, i => { i.PeriodFast = periodFast; i.PeriodMedium = periodMedium; i.PeriodSlow = periodSlow; });
 		}
 
 		///<summary>
@@ -59,9 +53,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MAEnvelopes MAEnvelopes(MAEnvelopesMAType mAType, int period, double envelopePercentage)
 		{
-			// No check is made on envelopePercentage, so zero, negative, NaN or infinite values
-			// are all accepted. The call still yields null.
-			return null;
+			return MAEnvelopes(InSeries, mAType, period, envelopePercentage);
 		}
 
 		///<summary>
@@ -72,10 +64,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MAEnvelopes MAEnvelopes(IDataSeries input, MAEnvelopesMAType mAType, int period, double envelopePercentage)
 		{
-			// Kept with the same parameter order as the overload above plus the leading input.
-			// Reordering either signature would bind existing positional calls to a different
-			// overload.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MAEnvelopes>(input, i => i.MAType == mAType && i.Period == period && i.EnvelopePercentage == envelopePercentage, i => { i.MAType = mAType; i.Period = period; i.EnvelopePercentage = envelopePercentage; });
 		}
 
 		///<summary>
@@ -86,9 +75,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public GetDayBar GetDayBar(int daysAgo)
 		{
-			// daysAgo is not range checked, so a negative value or one beyond the loaded history
-			// still returns null rather than throwing.
-			return null;
+			return GetDayBar(InSeries, daysAgo);
 		}
 
 		///<summary>
@@ -99,8 +86,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public GetDayBar GetDayBar(IDataSeries input, int daysAgo)
 		{
-			// Returns null for any input series and any daysAgo.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<GetDayBar>(input, i => i.DaysAgo == daysAgo, i => i.DaysAgo = daysAgo);
 		}
 
 		///<summary>
@@ -111,9 +97,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TickCounter TickCounter(TickCounterUpDown upDown, TickCounterAbsPercent absPercent, Font textFont, Color textColor)
 		{
-			// The Font argument is IDisposable, and this method neither keeps nor disposes it, so
-			// the caller still owns it. Any Color is accepted, including Color.Empty.
-			return null;
+			return TickCounter(InSeries, upDown, absPercent, textFont, textColor);
 		}
 
 		///<summary>
@@ -124,8 +108,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TickCounter TickCounter(IDataSeries input, TickCounterUpDown upDown, TickCounterAbsPercent absPercent, Font textFont, Color textColor)
 		{
-			// Same ownership rule: the caller keeps and disposes textFont. The result is null.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TickCounter>(input, i => i.UpDown == upDown && i.AbsPercent == absPercent && i.TextFont == textFont && i.TextColor == textColor, i => { i.UpDown = upDown; i.AbsPercent = absPercent; i.TextFont = textFont; i.TextColor = textColor; });
 		}
 
 		///<summary>
@@ -136,8 +119,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MTFBoxes MTFBoxes()
 		{
-			// Has no parameters, so every call behaves the same and yields null.
-			return null;
+			return MTFBoxes(InSeries);
 		}
 
 		///<summary>
@@ -148,7 +130,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MTFBoxes MTFBoxes(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MTFBoxes>(input);
 		}
 
 		///<summary>
@@ -159,7 +141,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ShowBidAsk ShowBidAsk(Font textFont, Color textColor)
 		{
-			return null;
+			return ShowBidAsk(InSeries, textFont, textColor);
 		}
 
 		///<summary>
@@ -170,7 +152,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ShowBidAsk ShowBidAsk(IDataSeries input, Font textFont, Color textColor)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ShowBidAsk>(input, i => i.TextFont == textFont && i.TextColor == textColor, i => { i.TextFont = textFont; i.TextColor = textColor; });
 		}
 
 		///<summary>
@@ -181,9 +163,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PriceLine PriceLine(Color lineColor, DashStyle lineStyle, int lineWidth)
 		{
-			// lineWidth is not validated, so zero or negative widths pass through. Any DashStyle
-			// value, Custom included, is accepted, and the result is null.
-			return null;
+			return PriceLine(InSeries, lineColor, lineStyle, lineWidth);
 		}
 
 		///<summary>
@@ -194,7 +174,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PriceLine PriceLine(IDataSeries input, Color lineColor, DashStyle lineStyle, int lineWidth)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<PriceLine>(input, i => i.LineColor == lineColor && i.LineStyle == lineStyle && i.LineWidth == lineWidth, i => { i.LineColor = lineColor; i.LineStyle = lineStyle; i.LineWidth = lineWidth; });
 		}
 
 		///<summary>
@@ -205,7 +185,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Info Info()
 		{
-			return null;
+			return Info(InSeries);
 		}
 
 		///<summary>
@@ -216,7 +196,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Info Info(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<Info>(input);
 		}
 
 		///<summary>
@@ -227,7 +207,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.API.CumulativeIndexIndicator CumulativeIndexIndicator()
 		{
-			return null;
+			return CumulativeIndexIndicator(InSeries);
 		}
 
 		///<summary>
@@ -238,7 +218,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.API.CumulativeIndexIndicator CumulativeIndexIndicator(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ValbeZa.API.CumulativeIndexIndicator>(input);
 		}
 
 		///<summary>
@@ -249,7 +229,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BarsSerie BarsSerie()
 		{
-			return null;
+			return BarsSerie(InSeries);
 		}
 
 		///<summary>
@@ -260,7 +240,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BarsSerie BarsSerie(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<BarsSerie>(input);
 		}
 
 		///<summary>
@@ -271,7 +251,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InsideBarsMT InsideBarsMT()
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(InSeries);
 		}
 
 		///<summary>
@@ -282,9 +262,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InsideBarsMT InsideBarsMT(InsideBarsMTToleranceUnit toleranceUnit, double toleranceValue)
 		{
-			// toleranceValue is not checked against toleranceUnit. Any double, including NaN, is
-			// accepted, and the call returns null.
-			return null;
+			return InsideBarsMT(InSeries, toleranceUnit, toleranceValue);
 		}
 
 		///<summary>
@@ -295,7 +273,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InsideBarsMT InsideBarsMT(IDataSeries input, InsideBarsMTToleranceUnit toleranceUnit, double toleranceValue)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(input, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
 		}
 
 		///<summary>
@@ -306,8 +284,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123 P123(int trendSize)
 		{
-			// Any int trendSize is accepted, including 0 and negative values.
-			return null;
+			return P123(InSeries, trendSize);
 		}
 
 		/// <summary>
@@ -317,10 +294,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123 P123(int trendSize, P123.NecessaryDataSeries necessaryDataSeries)
 		{
-			// The nested P123.NecessaryDataSeries type ties this overload to the P123 class shape.
-			// Renaming or moving that nested type breaks this signature even though the body never
-			// uses it.
-			return null;
+			return P123(InSeries, trendSize, necessaryDataSeries);
 		}
 
 		///<summary>
@@ -331,7 +305,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123 P123(IDataSeries input, int trendSize)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123>(input, i => i.TrendSize == trendSize, i => i.TrendSize = trendSize);
 		}
 
 		/// <summary>
@@ -341,7 +315,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123 P123(IDataSeries input, int trendSize, P123.NecessaryDataSeries necessaryDataSeries)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123>(input, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; });
 		}
 
 		///<summary>
@@ -352,7 +326,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Adv P123Adv(int trendSize)
 		{
-			return null;
+			return P123Adv(InSeries, trendSize);
 		}
 
 		/// <summary>
@@ -362,7 +336,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Adv P123Adv(int trendSize, P123Adv.NecessaryDataSeries necessaryDataSeries)
 		{
-			return null;
+			return P123Adv(InSeries, trendSize, necessaryDataSeries);
 		}
 
 		///<summary>
@@ -373,7 +347,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Adv P123Adv(IDataSeries input, int trendSize)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Adv>(input, i => i.TrendSize == trendSize, i => i.TrendSize = trendSize);
 		}
 
 		/// <summary>
@@ -383,7 +357,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Adv P123Adv(IDataSeries input, int trendSize, P123Adv.NecessaryDataSeries necessaryDataSeries)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Adv>(input, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; });
 		}
 
 		///<summary>
@@ -394,10 +368,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			// Six-argument form without validationMethod or breakTheTrendByCS. Integer and double
-			// arguments are not cross-checked; for example, p3Distance need not stay below
-			// p2Distance. The result is null.
-			return null;
+			return P123Pro(InSeries, trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
 		}
 
 		/// <summary>
@@ -409,10 +380,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			// necessaryDataSeries sits second here but follows input in the input-taking forms.
-			// Keep these positions aligned when adding overloads so positional calls still
-			// resolve.
-			return null;
+			return P123Pro(InSeries, trendSize, necessaryDataSeries, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
 		}
 
 		///<summary>
@@ -423,7 +391,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance, i => { i.TrendSize = trendSize; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; });
 		}
 
 		/// <summary>
@@ -435,7 +403,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; });
 		}
 
 		/// <summary>
@@ -453,10 +421,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			// Overloads differ only by trailing P123ProCalculateOn arguments. C# picks the one
-			// whose count matches, so adding optional parameters to any of them could make calls
-			// ambiguous.
-			return null;
+			return P123Pro(InSeries, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		/// <summary>
@@ -473,7 +438,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return P123Pro(InSeries, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		/// <summary>
@@ -491,9 +456,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			// p123ProCalculateOn and breakOutCalculateOn share one enum type. Swapping them at a
-			// call site compiles cleanly and cannot be caught here.
-			return null;
+			return P123Pro(InSeries, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
 		}
 
 		/// <summary>
@@ -511,9 +474,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn)
 		{
-			// Ten-argument variant that leaves out breakOutCalculateOn. The result is null like
-			// every other P123Pro form.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(InSeries, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123ProCalculateOn, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123ProCalculateOn; });
 		}
 
 		/// <summary>
@@ -530,9 +491,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			// This input form takes both calculate-on values but no necessaryDataSeries. The
-			// non-input eleven-argument form requires it, so the two lists are not mirror images.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123ProCalculateOn && i.BreakOutCalculateOn == breakOutCalculateOn, i => { i.TrendSize = trendSize; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123ProCalculateOn; i.BreakOutCalculateOn = breakOutCalculateOn; });
 		}
 
 		/// <summary>
@@ -550,7 +509,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS, i => { i.TrendSize = trendSize; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; });
 		}
 
 		/// <summary>
@@ -569,7 +528,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; });
 		}
 
 		/// <summary>
@@ -588,9 +547,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			// This is the widest P123Pro overload. Every argument is accepted unchecked, and the
-			// result is null.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<P123Pro>(input, i => i.TrendSize == trendSize && i.DataSeries4Return == necessaryDataSeries && i.BreakageP2 == breakageP2 && i.ExtInfo == extInfo && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123ProCalculateOn && i.BreakOutCalculateOn == breakOutCalculateOn, i => { i.TrendSize = trendSize; i.DataSeries4Return = necessaryDataSeries; i.BreakageP2 = breakageP2; i.ExtInfo = extInfo; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123ProCalculateOn; i.BreakOutCalculateOn = breakOutCalculateOn; });
 		}
 
 		///<summary>
@@ -601,9 +558,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SessionBreakLines SessionBreakLines(bool includeWeekends, Color lineColor, DashStyle lineStyle, int lineWidth)
 		{
-			// includeWeekends has no effect on the outcome here. The call returns null for both
-			// values.
-			return null;
+			return SessionBreakLines(InSeries, includeWeekends, lineColor, lineStyle, lineWidth);
 		}
 
 		///<summary>
@@ -614,7 +569,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SessionBreakLines SessionBreakLines(IDataSeries input, bool includeWeekends, Color lineColor, DashStyle lineStyle, int lineWidth)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<SessionBreakLines>(input, i => i.IncludeWeekends == includeWeekends && i.LineColor == lineColor && i.LineStyle == lineStyle && i.LineWidth == lineWidth, i => { i.IncludeWeekends = includeWeekends; i.LineColor = lineColor; i.LineStyle = lineStyle; i.LineWidth = lineWidth; });
 		}
 
 		///<summary>
@@ -625,7 +580,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeProfile VolumeProfile()
 		{
-			return null;
+			return VolumeProfile(InSeries);
 		}
 
 		///<summary>
@@ -636,7 +591,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeProfile VolumeProfile(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VolumeProfile>(input);
 		}
 
 		///<summary>
@@ -647,7 +602,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeZones VolumeZones()
 		{
-			return null;
+			return VolumeZones(InSeries);
 		}
 
 		///<summary>
@@ -658,7 +613,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VolumeZones VolumeZones(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<VolumeZones>(input);
 		}
 
 		///<summary>
@@ -669,7 +624,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ReversalBars ReversalBars()
 		{
-			return null;
+			return ReversalBars(InSeries);
 		}
 
 		///<summary>
@@ -680,7 +635,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ReversalBars ReversalBars(IDataSeries input)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ReversalBars>(input);
 		}
 
 		/// <summary>
@@ -690,8 +645,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhases MarketPhases(int trendSize)
 		{
-			// Any trendSize value returns null.
-			return null;
+			return MarketPhases(InSeries, trendSize);
 		}
 
 		/// <summary>
@@ -701,7 +655,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhases MarketPhases(IDataSeries input, int trendSize)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhases>(input, i => i.TrendSize == trendSize, i => i.TrendSize = trendSize);
 		}
 
 		/// <summary>
@@ -711,7 +665,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesAdv MarketPhasesAdv(int trendSize)
 		{
-			return null;
+			return MarketPhasesAdv(InSeries, trendSize);
 		}
 
 		/// <summary>
@@ -721,9 +675,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesAdv MarketPhasesAdv(int trendSize, double phase4Level, double phase5Level)
 		{
-			// phase4Level and phase5Level are not compared with each other, so either order is
-			// accepted.
-			return null;
+			return MarketPhasesAdv(InSeries, trendSize, phase4Level, phase5Level);
 		}
 
 		/// <summary>
@@ -733,7 +685,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesAdv>(input, i => i.TrendSize == trendSize, i => i.TrendSize = trendSize);
 		}
 
 		/// <summary>
@@ -743,7 +695,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize, double phase4Level, double phase5Level)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesAdv>(input, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; });
 		}
 
 		/// <summary>
@@ -753,9 +705,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesPro MarketPhasesPro(int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			// Reuses P123ProValidationMethod from the P123Pro family. Changes to that enum affect
-			// both families' signatures.
-			return null;
+			return MarketPhasesPro(InSeries, trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		/// <summary>
@@ -765,7 +715,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesPro MarketPhasesPro(int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return MarketPhasesPro(InSeries, trendSize, phase4Level, phase5Level, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		/// <summary>
@@ -775,7 +725,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(input, i => i.TrendSize == trendSize && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS, i => { i.TrendSize = trendSize; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; });
 		}
 
 		/// <summary>
@@ -785,7 +735,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(input, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; });
 		}
 
 		/// <summary>
@@ -795,9 +745,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123CalculateOn)
 		{
-			// Only this MarketPhasesPro overload takes a P123ProCalculateOn, and only with an
-			// explicit input series.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(input, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123CalculateOn, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123CalculateOn; });
 		}
 
 		///<summary>
@@ -808,7 +756,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PercentEnvelopes PercentEnvelopes(double percent)
 		{
-			return null;
+			return PercentEnvelopes(InSeries, percent);
 		}
 
 		///<summary>
@@ -819,7 +767,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PercentEnvelopes PercentEnvelopes(IDataSeries input, double percent)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<PercentEnvelopes>(input, i => i.Percent == percent, i => i.Percent = percent);
 		}
 
 		///<summary>
@@ -831,9 +779,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Rainbow Rainbow(rainbowMATypeEnum mAType, int lowMA, int highMA, int step)
 		{
-			// lowMA, highMA and step are unchecked. A step of 0 or lowMA greater than highMA is
-			// accepted, and the result is null.
-			return null;
+			return Rainbow(InSeries, mAType, lowMA, highMA, step);
 		}
 
 		///<summary>
@@ -845,7 +791,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Rainbow Rainbow(IDataSeries input, rainbowMATypeEnum mAType, int lowMA, int highMA, int step)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<Rainbow>(input, i => i.MAType == mAType && i.LowMA == lowMA && i.HighMA == highMA && i.Step == step, i => { i.MAType = mAType; i.LowMA = lowMA; i.HighMA = highMA; i.Step = step; });
 		}
 
 		///<summary>
@@ -857,9 +803,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize)
 		{
-			// bandsDeviation may be any double, and bandsPeriod and signalSize any int. The call
-			// returns null.
-			return null;
+			return BBBreakOutSpeed(InSeries, bandsDeviation, bandsPeriod, signalSize);
 		}
 
 		///<summary>
@@ -871,7 +815,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<BBBreakOutSpeed>(input, i => i.BandsDeviation == bandsDeviation && i.BandsPeriod == bandsPeriod && i.SignalSize == signalSize, i => { i.BandsDeviation = bandsDeviation; i.BandsPeriod = bandsPeriod; i.SignalSize = signalSize; });
 		}
 
 		///<summary>
@@ -882,7 +826,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLines DayLines(bool showYesterdaysHigh, bool showYesterdaysLow, bool showYesterdaysClose, bool showTodaysOpen)
 		{
-			return null;
+			return DayLines(InSeries, showYesterdaysHigh, showYesterdaysLow, showYesterdaysClose, showTodaysOpen);
 		}
 
 		///<summary>
@@ -893,8 +837,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLines DayLines(bool showYesterdaysHigh, bool showYesterdaysLow, bool showYesterdaysClose, bool showTodaysOpen, int daysBack)
 		{
-			// daysBack is not range checked, so 0 or negative values return null like any other.
-			return null;
+			return DayLines(InSeries, showYesterdaysHigh, showYesterdaysLow, showYesterdaysClose, showTodaysOpen, daysBack);
 		}
 
 		///<summary>
@@ -905,7 +848,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLines DayLines(IDataSeries input, bool showYesterdaysHigh, bool showYesterdaysLow, bool showYesterdaysClose, bool showTodaysOpen)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DayLines>(input, i => i.ShowYesterdaysHigh == showYesterdaysHigh && i.ShowYesterdaysLow == showYesterdaysLow && i.ShowYesterdaysClose == showYesterdaysClose && i.ShowTodaysOpen == showTodaysOpen, i => { i.ShowYesterdaysHigh = showYesterdaysHigh; i.ShowYesterdaysLow = showYesterdaysLow; i.ShowYesterdaysClose = showYesterdaysClose; i.ShowTodaysOpen = showTodaysOpen; });
 		}
 
 		///<summary>
@@ -916,7 +859,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DayLines DayLines(IDataSeries input, bool showYesterdaysHigh, bool showYesterdaysLow, bool showYesterdaysClose, bool showTodaysOpen, int daysBack)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DayLines>(input, i => i.ShowYesterdaysHigh == showYesterdaysHigh && i.ShowYesterdaysLow == showYesterdaysLow && i.ShowYesterdaysClose == showYesterdaysClose && i.ShowTodaysOpen == showTodaysOpen && i.DaysBack == daysBack, i => { i.ShowYesterdaysHigh = showYesterdaysHigh; i.ShowYesterdaysLow = showYesterdaysLow; i.ShowYesterdaysClose = showYesterdaysClose; i.ShowTodaysOpen = showTodaysOpen; i.DaysBack = daysBack; });
 		}
 
 		///<summary>
@@ -927,9 +870,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ClimacticDistance ClimacticDistance(int sMAPeriod, int thresholdPercent)
 		{
-			// thresholdPercent is an int here, so fractional percentages cannot be passed. It is
-			// not bounded to 0–100.
-			return null;
+			return ClimacticDistance(InSeries, sMAPeriod, thresholdPercent);
 		}
 
 		///<summary>
@@ -940,7 +881,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ClimacticDistance ClimacticDistance(IDataSeries input, int sMAPeriod, int thresholdPercent)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ClimacticDistance>(input, i => i.SMAPeriod == sMAPeriod && i.ThresholdPercent == thresholdPercent, i => { i.SMAPeriod = sMAPeriod; i.ThresholdPercent = thresholdPercent; });
 		}
 
 		///<summary>
@@ -951,9 +892,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ClimacticDistance ClimacticDistance(int period, int thresholdPercent, Color climacticColor)
 		{
-			// Overload resolution separates this form from the two-int one only by the trailing
-			// Color. Passing Color.Empty still selects this overload.
-			return null;
+			return ClimacticDistance(InSeries, period, thresholdPercent, climacticColor);
 		}
 
 		///<summary>
@@ -964,9 +903,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ClimacticDistance ClimacticDistance(IDataSeries input, int sMAPeriod, int thresholdPercent, Color climacticColor)
 		{
-			// The parameter is named sMAPeriod here but period in the non-input overload.
-			// Named-argument callers must use the name of the overload they target.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ClimacticDistance>(input, i => i.SMAPeriod == sMAPeriod && i.ThresholdPercent == thresholdPercent && i.ClimacticColor == climacticColor, i => { i.SMAPeriod = sMAPeriod; i.ThresholdPercent = thresholdPercent; i.ClimacticColor = climacticColor; });
 		}
 
 		///<summary>
@@ -977,7 +914,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPressure MarketPressure(int period, double deviation, int rangePercentage, int momentumPeriod, int lookBackPeriod)
 		{
-			return null;
+			return MarketPressure(InSeries, period, deviation, rangePercentage, momentumPeriod, lookBackPeriod);
 		}
 
 		///<summary>
@@ -988,7 +925,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MarketPressure MarketPressure(IDataSeries input, int period, double deviation, int rangePercentage, int momentumPeriod, int lookBackPeriod)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPressure>(input, i => i.Period == period && i.Deviation == deviation && i.RangePercentage == rangePercentage && i.MomentumPeriod == momentumPeriod && i.LookBackPeriod == lookBackPeriod, i => { i.Period = period; i.Deviation = deviation; i.RangePercentage = rangePercentage; i.MomentumPeriod = momentumPeriod; i.LookBackPeriod = lookBackPeriod; });
 		}
 
 		///<summary>
@@ -999,9 +936,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SwingHandler SwingHandler(int sensibility, int barsRequired)
 		{
-			// The second int is barsRequired here but periods in the input overload. Named
-			// arguments therefore differ between the two.
-			return null;
+			return SwingHandler(InSeries, sensibility, barsRequired);
 		}
 
 		///<summary>
@@ -1012,7 +947,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SwingHandler SwingHandler(IDataSeries input, int sensibility, int periods)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<SwingHandler>(input, i => i.Sensibility == sensibility && i.Strength == periods, i => { i.Sensibility = sensibility; i.Strength = periods; });
 		}
 
 		///<summary>
@@ -1023,7 +958,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public AcceleratorOscillator AcceleratorOscillator(int lowerPeriod, int higherPeriod, int period)
 		{
-			return null;
+			return AcceleratorOscillator(InSeries, lowerPeriod, higherPeriod, period);
 		}
 
 		///<summary>
@@ -1034,7 +969,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public AcceleratorOscillator AcceleratorOscillator(IDataSeries input, int lowerPeriod, int higherPeriod, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<AcceleratorOscillator>(input, i => i.LowerPeriod == lowerPeriod && i.HigherPeriod == higherPeriod && i.Period == period, i => { i.LowerPeriod = lowerPeriod; i.HigherPeriod = higherPeriod; i.Period = period; });
 		}
 
 		///<summary>
@@ -1045,7 +980,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public GapSMA GapSMA(int period)
 		{
-			return null;
+			return GapSMA(InSeries, period);
 		}
 
 		///<summary>
@@ -1056,7 +991,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public GapSMA GapSMA(IDataSeries input, int sMAPeriod)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<GapSMA>(input, i => i.SMAPeriod == sMAPeriod, i => i.SMAPeriod = sMAPeriod);
 		}
 
 		///<summary>
@@ -1067,9 +1002,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LocationPointFreeRide FreeRide(LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
 		{
-			// The nested FreeRideDirection enum fixes this signature to LocationPointFreeRide.
-			// tfNumber and tfsAboveCurrent are not validated.
-			return null;
+			return FreeRide(InSeries, direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
 		}
 
 		///<summary>
@@ -1080,7 +1013,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LocationPointFreeRide FreeRide(IDataSeries input, LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LocationPointFreeRide>(input, i => i.Direction == direction && i.RangeMultiplier == rangeMultiplier && i.TimeFrameNumber == tfNumber && i.CheckBBWidth == checkBBWidth && i.TimeFramesAboveCurrent == tfsAboveCurrent, i => { i.Direction = direction; i.RangeMultiplier = rangeMultiplier; i.TimeFrameNumber = tfNumber; i.CheckBBWidth = checkBBWidth; i.TimeFramesAboveCurrent = tfsAboveCurrent; });
 		}
 
 		///<summary>
@@ -1091,8 +1024,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LocationPointHeatmap LP_HeatMap(int barsLookBack, bool isExponential)
 		{
-			// barsLookBack is not checked for zero or negative values, and the result is null.
-			return null;
+			return LP_HeatMap(InSeries, barsLookBack, isExponential);
 		}
 
 		///<summary>
@@ -1103,7 +1035,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public LocationPointHeatmap LP_HeatMap(IDataSeries input, int barsLookBack, bool isExponential)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(input, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
 		}
 
 		///<summary>
@@ -1116,9 +1048,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionListener OptionListener(OptionUpdateType update, OptionType optionType, double strike, string expiry)
 		{
-			// The expiry string is not parsed or validated, so an empty or null string is
-			// accepted. strike may be any double.
-			return null;
+			return OptionListener(InSeries, update, optionType, strike, expiry);
 		}
 
 		///<summary>
@@ -1131,9 +1061,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionListener OptionListener(IDataSeries inSeries, OptionUpdateType update, OptionType optionType, double strike, string expiryStr)
 		{
-			// The parameter names inSeries and expiryStr differ from the input/expiry names used
-			// elsewhere, which matters only for named-argument calls.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<Indicators.OptionListener>(inSeries, i => i.OptionUpdateType == update && i.OptionType == optionType && i.Strike == strike && i.Expiry == expiryStr, i => { i.OptionUpdateType = update; i.OptionType = optionType; i.Strike = strike; i.Expiry = expiryStr; });
 		}
 
 		///<summary>
@@ -1146,9 +1074,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionMultilineListener OptionMultilineListener(OptionType optionType, double strike, string expiry)
 		{
-			// Unlike OptionListener this variant takes no OptionUpdateType, so the two cannot
-			// share call sites positionally.
-			return null;
+			return OptionMultilineListener(InSeries, optionType, strike, expiry);
 		}
 
 		///<summary>
@@ -1161,7 +1087,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionMultilineListener OptionMultilineListener(IDataSeries inSeries, OptionType optionType, double strike, string expiryStr)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<Indicators.OptionMultilineListener>(inSeries, i => i.OptionType == optionType && i.Strike == strike && i.Expiry == expiryStr, i => { i.OptionType = optionType; i.Strike = strike; i.Expiry = expiryStr; });
 		}
 
 		///<summary>
@@ -1176,9 +1102,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionListenerAtm OptionListenerAtm(OptionUpdateType update, OptionType optionType)
 		{
-			// Takes only the update kind and option type, with no strike or expiry. The result is
-			// null.
-			return null;
+			return OptionListenerAtm(InSeries, update, optionType);
 		}
 
 		///<summary>
@@ -1193,7 +1117,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Indicators.OptionListenerAtm OptionListenerAtm(IDataSeries inSeries, OptionUpdateType update, OptionType optionType)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<Indicators.OptionListenerAtm>(inSeries, i => i.OptionUpdateType == update && i.OptionType == optionType, i => { i.OptionUpdateType = update; i.OptionType = optionType; });
 		}
 
 		///<summary>
@@ -1204,10 +1128,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
 		{
-			// opacity is an int with no range check, so values outside any colour alpha range are
-			// accepted. The four Color arguments are all positional and the same type, so swapping
-			// them compiles without warning.
-			return null;
+			return SupportResistanceAreas(InSeries, sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
 		}
 
 		///<summary>
@@ -1218,7 +1139,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(IDataSeries input, int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<ValmeTor.Base.Indicators.SupportResistanceAreas>(input, i => i.SensibilityFactor == sensibilityFactor && i.ATRRangeFactor == ATRRangeFactor && i.Levels == levels && i.ColorHigherHigh == colorHigherHigh && i.ColorHigherLow == colorHigherLow && i.ColorLowerHigh == colorLowerHigh && i.ColorLowerLow == colorLowerLow && i.Opacity == opacity, i => { i.SensibilityFactor = sensibilityFactor; i.ATRRangeFactor = ATRRangeFactor; i.Levels = levels; i.ColorHigherHigh = colorHigherHigh; i.ColorHigherLow = colorHigherLow; i.ColorLowerHigh = colorLowerHigh; i.ColorLowerLow = colorLowerLow; i.Opacity = opacity; });
 		}
 
 		///<summary>
@@ -1229,7 +1150,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HNDProbability HNDProbability(int period)
 		{
-			return null;
+			return HNDProbability(InSeries, period);
 		}
 
 		///<summary>
@@ -1240,7 +1161,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HNDProbability HNDProbability(IDataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HNDProbability>(input, i => i.Days == period, i => i.Days = period);
 		}
 
 		///<summary>
@@ -1251,7 +1172,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HoldNDays HoldNDays(int period, bool showProbability)
 		{
-			return null;
+			return HoldNDays(InSeries, period, showProbability);
 		}
 
 		///<summary>
@@ -1262,7 +1183,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public HoldNDays HoldNDays(IDataSeries input, int period, bool showProbability)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<HoldNDays>(input, i => i.Days == period && i.ShowProb == showProbability, i => { i.Days = period; i.ShowProb = showProbability; });
 		}
 
 		///<summary>
@@ -1277,9 +1198,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public EarningsDate EarningsDate(IDataSeries input)
 		{
-			// Only an input-taking overload exists, so callers must always pass a series. The
-			// result is null.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<EarningsDate>(input);
 		}
 
 		///<summary>
@@ -1295,8 +1214,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DividendsDate DividendsDate(IDataSeries input)
 		{
-			// Input-only like EarningsDate, and the result is null.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<DividendsDate>(input);
 		}
 
 		///<summary>
@@ -1312,18 +1230,16 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InstrumentsCorrelation InstrumentsCorrelation(IDataSeries input, IInstrument secondInstrument, int period)
 		{
-			// secondInstrument is not null-checked and period is not validated. The call returns
-			// null.
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<InstrumentsCorrelation>(input, i => i.SecondaryInstrument == secondInstrument && i.Period == period, i => { i.SecondaryInstrument = secondInstrument; i.Period = period; });
 		}
 
 		/// <summary>
-		/// No input overload exists for RangeIndicator. Any period returns null.
+		/// RangeIndicator over the default input series.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public RangeIndicator RangeIndicator(int period)
 		{
-			return null;
+			return RangeIndicator(InSeries, period);
 		}
 
 		#endregion

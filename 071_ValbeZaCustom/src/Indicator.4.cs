@@ -2,8 +2,6 @@
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
-using ValbeZa.CustomFunctions;
 #endregion
 
 /// <summary>
@@ -23,7 +21,7 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public global::ValbeZa.Custom.RangeIndicator RangeIndicator(global::ValbeZa.Plugins.IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<global::ValbeZa.Custom.RangeIndicator>(input, i => i.Period == period, i => i.Period = period);
         }
 
         /// <summary>
@@ -32,7 +30,7 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public global::ValbeZa.Custom.RelativePerformance RelativePerformance(global::ValbeZa.Plugins.IInstrument relativeInstrument)
         {
-            return null;
+            return RelativePerformance(InSeries, relativeInstrument);
         }
 
         /// <summary>
@@ -42,7 +40,7 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public global::ValbeZa.Custom.RelativePerformance RelativePerformance(global::ValbeZa.Plugins.IDataSeries input, global::ValbeZa.Plugins.IInstrument relativeInstrument)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<global::ValbeZa.Custom.RelativePerformance>(input, i => i.RelativeInstrument == relativeInstrument, i => i.RelativeInstrument = relativeInstrument);
         }
     }
 }

@@ -6,14 +6,8 @@ using System.Drawing.Drawing2D;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.Charts;
-using ValbeZa.Plugins.Broker.DasTrader;
-using ValbeZa.Text;
 
-using ValbeZa.UserCode.AgenaOptionHelper.Model;
-using ValbeZa.UserCode.AgenaOptionHelper.Model.OptionModels;
 
 #endregion
 
@@ -42,10 +36,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMA SMA(int period)
         {
-            // As written, the body always returns null. An indicator that calls SMA(...) through
-            // this class and reads a member of the result, such as .Value, throws
-            // NullReferenceException. Every other method in this region follows the same pattern.
-            return null;
+            return SMA(InSeries, period);
         }
 
 		/// <summary>
@@ -56,37 +47,37 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMA SMA(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<SMA>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EMA EMA(int period)
         {
-            return null;
+            return EMA(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EMA EMA(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<EMA>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TR TR()
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<TR>(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ATR ATR(int period)
         {
-            return null;
+            return ATR(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ATR ATR(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ATR>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -96,43 +87,43 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ATR ATR(IDataSeries input, int period, bool calculateOnBarClose)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ATR>(input, i => i.Period == period && i.CalculateOnClosedBar == calculateOnBarClose, i => { i.Period = period; i.CalculateOnClosedBar = calculateOnBarClose; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADX ADX(int period)
         {
-            return null;
+            return ADX(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADX ADX(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ADX>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Swing Swing(int strength)
         {
-            return null;
+            return Swing(InSeries, strength);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Swing Swing(IDataSeries input, int strength)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Swing>(input, i => i.Strength == strength, i => i.Strength = strength);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL()
         {
-            return null;
+            return CurrentDayOHL(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<CurrentDayOHL>(input);
         }
 
 		/// <summary>
@@ -141,9 +132,9 @@ namespace ValbeZa.Custom
 		/// that were already compiled. They keep passing Eod until they are rebuilt.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode=global::ValbeZa.UserCode.PriorDayOHLC.CalcMode.Eod)
+        public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode=global::ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return null;
+            return PriorDayOHLC(InSeries, calculationMode);
         }
 
 		/// <summary>
@@ -151,21 +142,21 @@ namespace ValbeZa.Custom
 		/// and have to be kept equal by hand.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode=global::ValbeZa.UserCode.PriorDayOHLC.CalcMode.Eod)
+        public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode=global::ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<PriorDayOHLC>(input, i => i.CalculationMode == calculationMode, i => i.CalculationMode = calculationMode);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdDev StdDev(int period)
         {
-            return null;
+            return StdDev(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdDev StdDev(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<StdDev>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -176,13 +167,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(double numStdDev, int period)
         {
-            return null;
+            return Bollinger(InSeries, numStdDev, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(IDataSeries input, double numStdDev, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Bollinger>(input, i => i.NumStdDev == numStdDev && i.Period == period, i => { i.NumStdDev = numStdDev; i.Period = period; });
         }
 
 		/// <summary>
@@ -192,7 +183,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeltnerChannel KeltnerChannel(double offsetMultiplier, int period, KeltnerChannelMaType maType=KeltnerChannelMaType.SMA)
         {
-            return null;
+            return KeltnerChannel(InSeries, offsetMultiplier, period, maType);
         }
 
 		/// <summary>
@@ -202,331 +193,331 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeltnerChannel KeltnerChannel(IDataSeries input, double offsetMultiplier, int period, KeltnerChannelMaType maType=KeltnerChannelMaType.SMA)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeltnerChannel>(input, i => i.OffsetMultiplier == offsetMultiplier && i.Period == period && i.MaType == maType, i => { i.OffsetMultiplier = offsetMultiplier; i.Period = period; i.MaType = maType; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SUM SUM(int period)
         {
-            return null;
+            return SUM(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SUM SUM(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<SUM>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinReg LinReg(int period)
         {
-            return null;
+            return LinReg(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinReg LinReg(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<LinReg>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSI RSI(int period, int smooth)
         {
-            return null;
+            return RSI(InSeries, period, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSI RSI(IDataSeries input, int period, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<RSI>(input, i => i.Period == period && i.Smooth == smooth, i => { i.Period = period; i.Smooth = smooth; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWAP VWAP()
         {
-            return null;
+            return VWAP(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWAP VWAP(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<VWAP>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAX MAX(int period)
         {
-            return null;
+            return MAX(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAX MAX(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MAX>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MIN MIN(int period)
         {
-            return null;
+            return MIN(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MIN MIN(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MIN>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(int periodD, int periodK, int smooth)
         {
-            return null;
+            return Stochastics(InSeries, periodD, periodK, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(IDataSeries input, int periodD, int periodK, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Stochastics>(input, i => i.PeriodD == periodD && i.PeriodK == periodK && i.Smooth == smooth, i => { i.PeriodD = periodD; i.PeriodK = periodK; i.Smooth = smooth; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Darvas Darvas()
         {
-            return null;
+            return Darvas(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Darvas Darvas(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Darvas>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Range Range()
         {
-            return null;
+            return Range(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Range Range(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Range>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Momentum Momentum(int period)
         {
-            return null;
+            return Momentum(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Momentum Momentum(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Momentum>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADL ADL()
         {
-            return null;
+            return ADL(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADL ADL(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ADL>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADXR ADXR(int interval, int period)
         {
-            return null;
+            return ADXR(InSeries, interval, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADXR ADXR(IDataSeries input, int interval, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ADXR>(input, i => i.Interval == interval && i.Period == period, i => { i.Interval = interval; i.Period = period; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public APZ APZ(double bandPct, int period)
         {
-            return null;
+            return APZ(InSeries, bandPct, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public APZ APZ(IDataSeries input, double bandPct, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<APZ>(input, i => i.BandPct == bandPct && i.Period == period, i => { i.BandPct = bandPct; i.Period = period; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Aroon Aroon(int period)
         {
-            return null;
+            return Aroon(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Aroon Aroon(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<Aroon>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(int period)
         {
-            return null;
+            return AroonOscillator(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<AroonOscillator>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BOP BOP(int smooth)
         {
-            return null;
+            return BOP(InSeries, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BOP BOP(IDataSeries input, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<BOP>(input, i => i.Smooth == smooth, i => i.Smooth = smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure()
         {
-            return null;
+            return BuySellPressure(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<BuySellPressure>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume()
         {
-            return null;
+            return BuySellVolume(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<BuySellVolume>(input);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CCI CCI(int period)
         {
-            return null;
+            return CCI(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CCI CCI(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<CCI>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(int period)
         {
-            return null;
+            return ChaikinMoneyFlow(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ChaikinMoneyFlow>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(int fast, int slow)
         {
-            return null;
+            return ChaikinOscillator(InSeries, fast, slow);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(IDataSeries input, int fast, int slow)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ChaikinOscillator>(input, i => i.Fast == fast && i.Slow == slow, i => { i.Fast = fast; i.Slow = slow; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CMO CMO(int period)
         {
-            return null;
+            return CMO(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CMO CMO(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<CMO>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConstantLines ConstantLines(double line1Value, double line2Value, double line3Value, double line4Value)
         {
-            return null;
+            return ConstantLines(InSeries, line1Value, line2Value, line3Value, line4Value);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConstantLines ConstantLines(IDataSeries input, double line1Value, double line2Value, double line3Value, double line4Value)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ConstantLines>(input, i => i.Line1Value == line1Value && i.Line2Value == line2Value && i.Line3Value == line3Value && i.Line4Value == line4Value, i => { i.Line1Value = line1Value; i.Line2Value = line2Value; i.Line3Value = line3Value; i.Line4Value = line4Value; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DM DM(int period)
         {
-            return null;
+            return DM(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DM DM(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<DM>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMI DMI(int period)
         {
-            return null;
+            return DMI(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMI DMI(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<DMI>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(int smooth)
         {
-            return null;
+            return DMIndex(InSeries, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(IDataSeries input, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<DMIndex>(input, i => i.Smooth == smooth, i => i.Smooth = smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(int period)
         {
-            return null;
+            return DonchianChannel(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<DonchianChannel>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -536,79 +527,79 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period, DonchianChannelMode mode)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<DonchianChannel>(input, i => i.Period == period && i.Mode == mode, i => { i.Period = period; i.Mode = mode; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(int smoothing, int volumeDivisor)
         {
-            return null;
+            return EaseOfMovement(InSeries, smoothing, volumeDivisor);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(IDataSeries input, int smoothing, int volumeDivisor)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<EaseOfMovement>(input, i => i.Smoothing == smoothing && i.VolumeDivisor == volumeDivisor, i => { i.Smoothing = smoothing; i.VolumeDivisor = volumeDivisor; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(int period)
         {
-            return null;
+            return FisherTransform(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<FisherTransform>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSF TSF(int forecast, int period)
         {
-            return null;
+            return TSF(InSeries, forecast, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSF TSF(IDataSeries input, int forecast, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<TSF>(input, i => i.Forecast == forecast && i.Period == period, i => { i.Forecast = forecast; i.Period = period; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FOSC FOSC(int period)
         {
-            return null;
+            return FOSC(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FOSC FOSC(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<FOSC>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WMA WMA(int period)
         {
-            return null;
+            return WMA(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WMA WMA(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<WMA>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HMA HMA(int period)
         {
-            return null;
+            return HMA(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HMA HMA(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<HMA>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -618,85 +609,85 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KAMA KAMA(int fast, int period, int slow)
         {
-            return null;
+            return KAMA(InSeries, fast, period, slow);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KAMA KAMA(IDataSeries input, int fast, int period, int slow)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KAMA>(input, i => i.Fast == fast && i.Period == period && i.Slow == slow, i => { i.Fast = fast; i.Period = period; i.Slow = slow; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(int period)
         {
-            return null;
+            return KeyReversalDown(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalDown>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDownAtEMA KeyReversalDownAtEMA(int period, int emaPeriod)
         {
-            return null;
+            return KeyReversalDownAtEMA(InSeries, period, emaPeriod);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDownAtEMA KeyReversalDownAtEMA(IDataSeries input, int period, int emaPeriod)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalDownAtEMA>(input, i => i.Period == period && i.EMAPeriod == emaPeriod, i => { i.Period = period; i.EMAPeriod = emaPeriod; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDownAtSMA KeyReversalDownAtSMA(int period, int smaPeriod)
         {
-            return null;
+            return KeyReversalDownAtSMA(InSeries, period, smaPeriod);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDownAtSMA KeyReversalDownAtSMA(IDataSeries input, int period, int smaPeriod)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalDownAtSMA>(input, i => i.Period == period && i.SMAPeriod == smaPeriod, i => { i.Period = period; i.SMAPeriod = smaPeriod; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(int period)
         {
-            return null;
+            return KeyReversalUp(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalUp>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUpAtSMA KeyReversalUpAtSMA(int period, int smaPeriod)
         {
-            return null;
+            return KeyReversalUpAtSMA(InSeries, period, smaPeriod);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUpAtSMA KeyReversalUpAtSMA(IDataSeries input, int period, int smaPeriod)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalUpAtSMA>(input, i => i.Period == period && i.SMAPeriod == smaPeriod, i => { i.Period = period; i.SMAPeriod = smaPeriod; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUpAtEMA KeyReversalUpAtEMA(int period, int emaPeriod)
         {
-            return null;
+            return KeyReversalUpAtEMA(InSeries, period, emaPeriod);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUpAtEMA KeyReversalUpAtEMA(IDataSeries input, int period, int emaPeriod)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<KeyReversalUpAtEMA>(input, i => i.Period == period && i.EMAPeriod == emaPeriod, i => { i.Period = period; i.EMAPeriod = emaPeriod; });
         }
 
 		/// <summary>
@@ -706,13 +697,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MACD MACD(int fast, int slow, int smooth)
         {
-            return null;
+            return MACD(InSeries, fast, slow, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MACD MACD(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MACD>(input, i => i.Fast == fast && i.Slow == slow && i.Smooth == smooth, i => { i.Fast = fast; i.Slow = slow; i.Smooth = smooth; });
         }
 
 		/// <summary>
@@ -722,25 +713,25 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAMA MAMA(double fastLimit, double slowLimit)
         {
-            return null;
+            return MAMA(InSeries, fastLimit, slowLimit);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAMA MAMA(IDataSeries input, double fastLimit, double slowLimit)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MAMA>(input, i => i.FastLimit == fastLimit && i.SlowLimit == slowLimit, i => { i.FastLimit = fastLimit; i.SlowLimit = slowLimit; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MFI MFI(int period)
         {
-            return null;
+            return MFI(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MFI MFI(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MFI>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -750,13 +741,13 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return null;
+            return NBarsDown(InSeries, barCount, barDown, lowerHigh, lowerLow);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(IDataSeries input, int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<NBarsDown>(input, i => i.BarCount == barCount && i.BarDown == barDown && i.LowerHigh == lowerHigh && i.LowerLow == lowerLow, i => { i.BarCount = barCount; i.BarDown = barDown; i.LowerHigh = lowerHigh; i.LowerLow = lowerLow; });
         }
 
 		/// <summary>
@@ -765,25 +756,25 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return null;
+            return NBarsUp(InSeries, barCount, barUp, higherHigh, higherLow);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(IDataSeries input, int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<NBarsUp>(input, i => i.BarCount == barCount && i.BarUp == barUp && i.HigherHigh == higherHigh && i.HigherLow == higherLow, i => { i.BarCount = barCount; i.BarUp = barUp; i.HigherHigh = higherHigh; i.HigherLow = higherLow; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OBV OBV()
         {
-            return null;
+            return OBV(InSeries);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OBV OBV(IDataSeries input)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<OBV>(input);
         }
 
 		/// <summary>
@@ -793,37 +784,37 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ParabolicSAR ParabolicSAR(double acceleration, double accelerationMax, double accelerationStep)
         {
-            return null;
+            return ParabolicSAR(InSeries, acceleration, accelerationMax, accelerationStep);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ParabolicSAR ParabolicSAR(IDataSeries input, double acceleration, double accelerationMax, double accelerationStep)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ParabolicSAR>(input, i => i.Acceleration == acceleration && i.AccelerationMax == accelerationMax && i.AccelerationStep == accelerationStep, i => { i.Acceleration = acceleration; i.AccelerationMax = accelerationMax; i.AccelerationStep = accelerationStep; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PFE PFE(int period, int smooth)
         {
-            return null;
+            return PFE(InSeries, period, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PFE PFE(IDataSeries input, int period, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<PFE>(input, i => i.Period == period && i.Smooth == smooth, i => { i.Period = period; i.Smooth = smooth; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PPO PPO(int fast, int slow, int smooth)
         {
-            return null;
+            return PPO(InSeries, fast, slow, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PPO PPO(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<PPO>(input, i => i.Fast == fast && i.Slow == slow && i.Smooth == smooth, i => { i.Fast = fast; i.Slow = slow; i.Smooth = smooth; });
         }
 
 		/// <summary>
@@ -832,49 +823,49 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(double price, bool showTriggerLine)
         {
-            return null;
+            return PriceAlert(InSeries, price, showTriggerLine);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(IDataSeries input, double price, bool showTriggerLine)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<PriceAlert>(input, i => i.Price == price && i.ShowTriggerLine == showTriggerLine, i => { i.Price = price; i.ShowTriggerLine = showTriggerLine; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(int fast, int slow, int smooth)
         {
-            return null;
+            return PriceOscillator(InSeries, fast, slow, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<PriceOscillator>(input, i => i.Fast == fast && i.Slow == slow && i.Smooth == smooth, i => { i.Fast = fast; i.Slow = slow; i.Smooth = smooth; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RIND RIND(int periodQ, int smooth)
         {
-            return null;
+            return RIND(InSeries, periodQ, smooth);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RIND RIND(IDataSeries input, int periodQ, int smooth)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<RIND>(input, i => i.PeriodQ == periodQ && i.Smooth == smooth, i => { i.PeriodQ = periodQ; i.Smooth = smooth; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ROC ROC(int period)
         {
-            return null;
+            return ROC(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ROC ROC(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<ROC>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		/// <summary>
@@ -884,49 +875,49 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSS RSS(int eMA1, int eMA2, int length)
         {
-            return null;
+            return RSS(InSeries, eMA1, eMA2, length);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSS RSS(IDataSeries input, int eMA1, int eMA2, int length)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<RSS>(input, i => i.EMA1 == eMA1 && i.EMA2 == eMA2 && i.Length == length, i => { i.EMA1 = eMA1; i.EMA2 = eMA2; i.Length = length; });
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RVI RVI(int period)
         {
-            return null;
+            return RVI(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RVI RVI(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<RVI>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdError StdError(int period)
         {
-            return null;
+            return StdError(InSeries, period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdError StdError(IDataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<StdError>(input, i => i.Period == period, i => i.Period = period);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(int periodD, int periodK)
         {
-            return null;
+            return StochasticsFast(InSeries, periodD, periodK);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(IDataSeries input, int periodD, int periodK)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<StochasticsFast>(input, i => i.PeriodD == periodD && i.PeriodK == periodK, i => { i.PeriodD = periodD; i.PeriodK = periodK; });
         }
 
 		/// <summary>
@@ -936,7 +927,7 @@ namespace ValbeZa.Custom
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochRSI StochRSI(int period)
         {
-            return null;
+            return StochRSI(InSeries, period);
         }
 
 

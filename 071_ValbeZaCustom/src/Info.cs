@@ -1,10 +1,10 @@
 using ValbeZa.API;
 using ValbeZa.Custom.Indicators.Fundamentals;
 using ValbeZa.Custom.Indicators.Fundamentals.Earnings;
-using ValbeZa.Custom.Indicators.Fundamentals.Indices;
 using ValbeZa.Custom.Indicators.Fundamentals.Misc;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -72,13 +72,13 @@ namespace ValbeZa.Custom
         {
             // Read once on the first bar; NextEarnings stays null when no earnings indicator
             // exists, and GetEarningsText then gives null.
-            if (CurrentBar == 0 && earningsDate != null)
+            if (ProcessingBarIndex == 0 && earningsDate != null)
             {
                 NextEarnings = earningsDate.GetLastEarningsDate(true);
             }
 
             //First Time ever just run once
-            if (CurrentBar == 1)
+            if (ProcessingBarIndex == 1)
             {
                 //Lets check if the Current Instrument is part of a Stock Index
                 List<StockIndex> allStockIndexes = GetAllStockIndexes();
@@ -137,7 +137,7 @@ namespace ValbeZa.Custom
             List<FutureExpiries> allFutureExpiries = GetAllFutureExiries();
 
             //Do *not* try to draw when not enough bars ...
-            if (CurrentBar <= 1)
+            if (ProcessingBarIndex <= 1)
                 return;
 
             // DateTime.MinValue stands for "no date" and later shows as "N/A".

@@ -183,7 +183,7 @@ namespace ValbeZa.Custom
             }
 
             // No bar comes before bar 0 to compare it with, so the first bar is skipped.
-            if (CurrentBar <= 0)
+            if (ProcessingBarIndex <= 0)
             {
                 return;
             }
@@ -206,7 +206,7 @@ namespace ValbeZa.Custom
                     {
                         // CurrentBar - 1 reads the close one bar before the current one; this
                         // assumes CurrentBar is at least 1, which OnCalculate ensures.
-                        double pLastclose = Bars.GetClose(CurrentBar - 1);
+                        double pLastclose = Bars.GetClose(ProcessingBarIndex - 1);
                         if (pLastclose == 0)//first bar checked
                         {
                             break;
@@ -220,7 +220,7 @@ namespace ValbeZa.Custom
                     {
                         // Unlike the other units, the current bar's range is added to the value
                         // here, e.g. range 3 and value 0.5 give 3.5.
-                        realTolVal = (Bars.High[0] - Bars.Low[0]) + ToleranceValue_;
+                        realTolVal = (High[0] - Low[0]) + ToleranceValue_;
                         break;
                     }
 

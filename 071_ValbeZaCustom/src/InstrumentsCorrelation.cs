@@ -39,7 +39,6 @@ namespace ValbeZa.Custom
         private bool dataReady;
         private (int, int) lastIndexes;
         private double correlation;
-        private BarsMatcher barsMatcher;
         private TimeSpan primaryInterval;
         private TimeSpan secondaryInterval;
         private bool? secondaryAvailable;
@@ -107,7 +106,7 @@ namespace ValbeZa.Custom
             this.IsOverlay = true;
 
             // Add Plot for the Indicator
-            this.Add(new Plot(new Pen(Color.Red, 1), PlotStyle.Line, "SMA, period 20, red"));
+            this.Add(new OutputDescriptor(new Pen(Color.Red, 1), OutputSerieDrawStyle.Line, "SMA, period 20, red"));
 
             // Add Lines for the Indicator - zero and middle lines 
             this.Add(new Line(new Pen(Color.Yellow, 1), -1, "Zero Line"));
@@ -195,7 +194,7 @@ namespace ValbeZa.Custom
                 // Values outside -1 to 1 cannot be a correlation, so they are logged and not
                 // plotted.
                 if (average >= -1.0 && average <= 1.0)
-                    this.Values[0].Set(average);
+                    this.Outputs[0].Set(average);
                 else
                     this.Log("Value: " + string.Format("{0:F10}", average) + " has been skipped", LogLevel.Error);
             }
@@ -209,7 +208,7 @@ namespace ValbeZa.Custom
         {
             if (this.correlation == 0.0)
                 return;
-            this.Values[0].Set(this.correlation);
+            this.Outputs[0].Set(this.correlation);
         }
 
         /// <summary>
@@ -287,7 +286,7 @@ namespace ValbeZa.Custom
         {
             // Outside the -1 to 1 range, the price scale label shows the instrument's price per
             // tick instead of the formatted price.
-            return this.correlation >= -1.0 && this.Values[0][0] <= 1.0 && this.Values[0][0] >= -1.0 ? base.FormatPriceCore(price, max, min, type) : ((double)this.Bars.Instrument.PricePerTick).ToString();
+            return this.correlation >= -1.0 && this.Outputs[0][0] <= 1.0 && this.Outputs[0][0] >= -1.0 ? base.FormatPriceCore(price, max, min, type) : ((double)this.Bars.Instrument.PricePerTick).ToString();
         }
 
         #endregion

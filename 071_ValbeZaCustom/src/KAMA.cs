@@ -27,21 +27,21 @@ namespace ValbeZa.Custom
         protected override void OnInit()
         {
             //required by indi wizard
-            Add(new OutputDescriptor(Color.Gray, "Neutral", 0));
-            Add(new OutputDescriptor(Color.RoyalBlue, "KAMA", PlotStyle.BigDot, 4, DashStyle.Dot));
+            Add(new LevelLine(Color.Gray, 0, "Neutral"));
+            Add(new OutputDescriptor(new Pen(Color.RoyalBlue, 4) { DashStyle = DashStyle.Dot }, OutputSerieDrawStyle.Dot, "KAMA"));
             // Recalculates on every tick, so the value for the open bar changes until the bar
             // closes.
-            CalculateOnBarClose = false;
+            CalculateOnClosedBar = false;
         }
 
         protected override void OnCalculate()
         {
             // Two earlier closes are needed, so bars 0 and 1 get no value.
-            if (CurrentBar >= 2)
+            if (ProcessingBarIndex >= 2)
             {
                 // A 1-2-1 weighted average of the last three closes, e.g. 10, 12, 14 give
                 // (10+24+14)/4 = 12; Fast, Period and Slow are not used.
-                Value.Set((Close[0] + 2 * Close[1] + Close[2]) / 4);
+                OutSeries.Set((Close[0] + 2 * Close[1] + Close[2]) / 4);
             }
         }
 

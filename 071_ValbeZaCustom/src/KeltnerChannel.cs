@@ -64,7 +64,7 @@ namespace ValbeZa.Custom
             {
                 // Midline, Upper and Lower read Plots by fixed position, so the order in which
                 // plots are added decides which series each one returns.
-                return this.Plots[0];
+                return this.Outputs[0];
             }
         }
 
@@ -74,7 +74,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Plots[1];
+                return this.Outputs[1];
             }
         }
 
@@ -84,7 +84,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.Plots[2];
+                return this.Outputs[2];
             }
         }
 

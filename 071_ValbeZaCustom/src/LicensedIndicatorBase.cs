@@ -21,5 +21,15 @@ namespace ValbeZa.Custom
         {
             return true;
         }
+
+        /// <summary>
+        /// Whether the core's licence validator authorizes this instance: there must be a validator
+        /// with an online-activated licence that the predicate accepts. Without one, false.
+        /// </summary>
+        protected bool IsAuthorizedInstance(Func<ILicenseValidator, bool> predicate)
+        {
+            ILicenseValidator validator = Core != null ? Core.LicenseValidator : null;
+            return validator != null && validator.IsLicenseOnlineActivated && predicate(validator);
+        }
     }
 }

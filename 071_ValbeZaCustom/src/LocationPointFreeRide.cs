@@ -74,7 +74,7 @@ namespace ValbeZa.Custom
         protected override void OnCalculate()
         {
             //at least two bars are needed to compare the current with the previous bar
-            if (CurrentBar < 1)
+            if (ProcessingBarIndex < 1)
             {
                 return;
             }
@@ -149,7 +149,7 @@ namespace ValbeZa.Custom
             {
                 // The loop also stops at CurrentBar so that dataSeries[i + 1] never reads before
                 // the first bar.
-                for (int i = barsAgo; i < barsAgo + barsBack && i < CurrentBar; i++)
+                for (int i = barsAgo; i < barsAgo + barsBack && i < ProcessingBarIndex; i++)
                 {
                     // Any bar equal to or above its predecessor breaks a strictly falling run.
                     if (GreaterMath(barsBack, 0) && dataSeries[i] >= dataSeries[i + 1])
@@ -171,7 +171,7 @@ namespace ValbeZa.Custom
 
             if (!LessMath(barsBack, 0))
             {
-                for (int i = barsAgo; i < barsAgo + barsBack && i < CurrentBar; i++)
+                for (int i = barsAgo; i < barsAgo + barsBack && i < ProcessingBarIndex; i++)
                 {
                     // Any bar equal to or below its predecessor breaks a strictly rising run.
                     if (GreaterMath(barsBack, 0) && dataSeries[i] <= dataSeries[i + 1])
@@ -216,7 +216,7 @@ namespace ValbeZa.Custom
         public DataSeries IsFreeRide
         {
             // Plot slot 0 holds the free-ride points.
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
 

@@ -41,7 +41,7 @@ namespace ValbeZa.Custom
         public DataSeries LowestLow
         {
             // Reads the first plot, so one plot must be added before this property is used.
-            get { return Plots[0]; }
+            get { return Outputs[0]; }
         }
 
         #endregion

@@ -26,7 +26,7 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			var dode = "LowestLow";
-			MyOutput0 = CreateOutput(dode, PlotStyle.Line, Color.DodgerBlue, DashStyle.Solid, 1);
+			Add(new OutputDescriptor(new Pen(Color.DodgerBlue, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, dode));
 
 		}
 
@@ -41,19 +41,19 @@ namespace ValbeZa.Custom
 		{
 			// Until CurrentBar reaches BarsBack the bar is skipped and nothing is written to the
 			// output, so the first BarsBack bars carry no computed lowest low.
-			if (CurrentBar < _barsBack)
+			if (ProcessingBarIndex < _barsBack)
 				return;
 
 			// set bars back to zero if we only have 1 bar
 			var barsBack = _barsBack;
 			// This is reachable only when BarsBack is zero or negative. On the very first bar the
 			// period passed to Min is then forced to zero.
-			if (CurrentBar < 1) {
+			if (ProcessingBarIndex < 1) {
 				barsBack = 0;
 			}
 
-			var lowest = Min(this.Data.Low, barsBack);
-			MyOutput0[0] = lowest[0];
+			var lowest = MIN(Low, barsBack);
+			Outputs[0][0] = lowest[0];
 		}
 
 		#endregion
@@ -72,7 +72,7 @@ namespace ValbeZa.Custom
 			double g_tickSize, g_minTickSize = 0;
 			double valueRange = max - min;
 
-			digits = Instrument.MasterInstrument.PriceDecimals;
+			digits = Instrument.Digits;
 
 			g_tickSize = Math.Pow(10, -1 * digits);
 
@@ -132,7 +132,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries LowestLow
 		{
-			get { return MyOutput0; }
+			get { return Outputs[0]; }
 		}
 	}
 	#endregion

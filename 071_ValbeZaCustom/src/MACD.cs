@@ -35,9 +35,9 @@ namespace ValbeZa.Custom
             // Smoothing needs at least 2 bars. 0 or 1 becomes 2.
             _smooth = Math.Max(2, _smooth);
 
-            MyOutput0 = CreateOutput("MACD", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
-            MyOutput1 = CreateOutput("Avg", PlotStyle.Line, Color.Black, DashStyle.Solid, 1);
-            MyOutput2 = CreateOutput("Diff", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
+            Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "MACD"));
+            Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, "Avg"));
+            Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "Diff"));
         }
 
         #endregion
@@ -49,41 +49,26 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
-            DataSeries mine = GetInput(0);
+            // MACD is the fast EMA minus the slow EMA of the input.
+            double macd = EMA(InSeries, _fast)[0] - EMA(InSeries, _slow)[0];
+            Outputs[0].Set(macd);
 
-            // start is already the later of both EMA first-valid bars, so welse always equals
-            // start.
-            int start = Math.Max(mine.EMA(_slow).FirstValidValue, (mine.EMA(_fast).FirstValidValue)),
-                welse = Math.Max(start, mine.EMA(_slow).FirstValidValue);
-            // Every call rewrites all bars from welse to the end of the output series.
-            for (int bar = welse; bar < Values[0].Length; bar++)
+            // Avg takes the raw MACD value until smoothing begins at bar Slow-1 (bar 25 with Slow
+            // 26); from then on it is the average of the last Smooth MACD values.
+            double avg = macd;
+            if (ProcessingBarIndex >= _slow - 1)
             {
-                // Both EMAs are told to calculate before their index-0 values are read for this
-                // bar.
-                mine.EMA(_fast).CalculateValue(true);
-                mine.EMA(_slow).CalculateValue(true);
-                MyOutput0.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
-                // Avg first takes the raw MACD value, so bars before smoothing begins still have a
-                // value.
-                MyOutput1.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
-
-                // Smoothing begins at bar Slow-1, or at welse if that is later. With Slow 26 that
-                // is bar 25.
-                if (bar >= Math.Max(welse, _slow - 1))
-                {
-                    // Avg becomes the average of the last Smooth MACD values ending at this bar.
-                    MyOutput1.Value[bar] = MyHelper.Avg(
-                        MyOutput0, _smooth, bar);
-                }
-
-                // Diff is Avg minus MACD, so it is positive when MACD is below its average. For
-                // example, MACD 0.5 and Avg 0.8 give Diff 0.3.
-                if (bar >= welse)
-                {
-                    MyOutput2.Value[bar] = MyOutput1.Value[bar];
-                    MyOutput2.Value[bar] -= MyOutput0.Value[bar];
-                }
+                int count = Math.Min(_smooth, ProcessingBarIndex + 1);
+                avg = 0;
+                for (int barsAgo = 0; barsAgo < count; barsAgo++)
+                    avg += Outputs[0][barsAgo];
+                avg /= count;
             }
+            Outputs[1].Set(avg);
+
+            // Diff is Avg minus MACD, so it is positive when MACD is below its average. For
+            // example, MACD 0.5 and Avg 0.8 give Diff 0.3.
+            Outputs[2].Set(avg - macd);
         }
         #endregion
 
@@ -97,7 +82,7 @@ namespace ValbeZa.Custom
         [DisplayName("MACD")]
         public DataSeries Default
         {
-            get { return MyOutput0; }
+            get { return Outputs[0]; }
         }
         /// <summary>
         /// Default property.
@@ -106,7 +91,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Avg
         {
-            get { return MyOutput1; }
+            get { return Outputs[1]; }
         }
         /// <summary>
         /// Default property.
@@ -115,7 +100,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Diff
         {
-            get { return MyOutput2; }
+            get { return Outputs[2]; }
         }
 
         [Description("Count of Fast-EMA bars")]

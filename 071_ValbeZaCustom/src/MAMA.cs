@@ -36,8 +36,8 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
-			MyOutput0 = CreateOutput("MAMA", PlotStyle.Line, Color.DodgerBlue, DashStyle.Solid, 1);
-			MyOutput1 = CreateOutput("FAMA", PlotStyle.Line, Color.DodgerBlue, DashStyle.Solid, 1);
+			Add(new OutputDescriptor(new Pen(Color.DodgerBlue, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, "MAMA"));
+			Add(new OutputDescriptor(new Pen(Color.DodgerBlue, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, "FAMA"));
 
 			// SlowLimit is never left above FastLimit. Fast 0.05 with Slow 0.5 becomes Slow 0.05,
 			// and equal values stay unchanged.
@@ -63,14 +63,14 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Mama
         {
-            get { return MyOutput0; }
+            get { return Outputs[0]; }
         }
 
         [Browsable(false)]
         [XmlIgnore()]
         public DataSeries Fama
         {
-            get { return MyOutput1; }
+            get { return Outputs[1]; }
         }
 
         [DisplayName("Fast Limit")]
@@ -90,7 +90,7 @@ namespace ValbeZa.Custom
         {
             // This is the same series as Mama. It is exposed under the name callers expect for the
             // primary output.
-            get { return MyOutput0; }
+            get { return Outputs[0]; }
         }
 
         /// <summary>

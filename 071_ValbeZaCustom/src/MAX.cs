@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Custom

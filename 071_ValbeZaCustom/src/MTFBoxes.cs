@@ -7,11 +7,9 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.Synthetics;
 
 
 

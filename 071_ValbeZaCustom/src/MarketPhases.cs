@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using ValbeZa.API;
 using ValbeZa.Helper;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.Custom
 {
@@ -86,10 +87,10 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
-            // Overlay places the table on the price panel. CalculateOnBarClose limits calculation
+            // IsOverlay places the table on the price panel. CalculateOnClosedBar limits calculation
             // to closed bars instead of every tick.
-            Overlay = true;
-            CalculateOnBarClose = true;
+            IsOverlay = true;
+            CalculateOnClosedBar = true;
         }
 
 

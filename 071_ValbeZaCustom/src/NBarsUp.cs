@@ -2,12 +2,9 @@ using System.ComponentModel;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 using System.Runtime.ExceptionServices;
-using ValbeZa.UserCode.Synthetics;
 
 namespace ValbeZa.Custom
 {

@@ -4,11 +4,8 @@ using System.Xml.Serialization;
 
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.Synthetics;
 
 namespace ValbeZa.Custom
 {

@@ -19,20 +19,12 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Plugins.Broker.DataFlavor;
-using ValbeZa.Plugins.Indicator;
-using ValbeZa.Plugins.ExitStrategy;
-using ValbeZa.Plugins.EntryStrategy;
-using ValbeZa.SupportingClasses;
-using ValbeZa.Plugins.Editor.OptimizationEditor;
-using ValbeZa.Plugins.Screener;
 
 #endregion
 
 namespace ValbeZa.Custom
 {   [Description("The P123 indicator’s purpose is to automatically detect a 1,2,3 pattern.")]
-    public sealed class P123 : ValbeZa.Plugins.Indicator.LicensedIndicatorBase
+    public sealed class P123 : LicensedIndicatorBase
 	{   const sbyte MAX_TREND           = 4;
         //
         //                              type of necessary data series
@@ -397,10 +389,10 @@ namespace ValbeZa.Custom
                     // Color properties are XmlIgnore, so this string property carries the colour
                     // in HTML form when settings are saved, and its setter restores the Color on
                     // load.
-                    return SerializableColor.ToHtml( TextColor0 );
+                    return SerializableColor.ToString( TextColor0 );
                 }
             set { 
-                    TextColor0 = SerializableColor.FromHtml(value);
+                    TextColor0 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -412,10 +404,10 @@ namespace ValbeZa.Custom
         public string ColorSerializeUpColor0
         {   get { //return up color
                     // Same HTML round trip as the text colour, so the up colour survives saving.
-                    return SerializableColor.ToHtml( UpColor0 );
+                    return SerializableColor.ToString( UpColor0 );
                 }
             set { 
-                    UpColor0 = SerializableColor.FromHtml(value);
+                    UpColor0 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -427,10 +419,10 @@ namespace ValbeZa.Custom
         public string ColorSerializeDownColor0
         {   get { //return down color
                     // Same HTML round trip, so the down colour survives saving.
-                    return SerializableColor.ToHtml( DownColor0 );
+                    return SerializableColor.ToString( DownColor0 );
                 }
             set { 
-                    DownColor0 = SerializableColor.FromHtml(value);
+                    DownColor0 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -451,10 +443,10 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializeTextColor1
         {   get { //return text color 1
-                    return SerializableColor.ToHtml( TextColor1 );
+                    return SerializableColor.ToString( TextColor1 );
                 }
             set { 
-                    TextColor1 = SerializableColor.FromHtml(value);
+                    TextColor1 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -465,10 +457,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeUpColor1
         {   get { //return up color
-                    return SerializableColor.ToHtml( UpColor1 );
+                    return SerializableColor.ToString( UpColor1 );
                 }
             set { 
-                    UpColor1 = SerializableColor.FromHtml(value);
+                    UpColor1 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -479,10 +471,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeDownColor1
         {   get { //return down color
-                    return SerializableColor.ToHtml( DownColor1 );
+                    return SerializableColor.ToString( DownColor1 );
                 }
             set { 
-                    DownColor1 = SerializableColor.FromHtml(value);
+                    DownColor1 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -503,10 +495,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeTextColor2
         {   get { //return text color 2
-                    return SerializableColor.ToHtml( TextColor2 );
+                    return SerializableColor.ToString( TextColor2 );
                 }
             set { 
-                    TextColor2 = SerializableColor.FromHtml(value);
+                    TextColor2 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -517,10 +509,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeUpColor2
         {   get { //return up color
-                    return SerializableColor.ToHtml( UpColor2 );
+                    return SerializableColor.ToString( UpColor2 );
                 }
             set { 
-                    UpColor2 = SerializableColor.FromHtml(value);
+                    UpColor2 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -531,10 +523,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeDownColor2
         {   get { //return down color
-                    return SerializableColor.ToHtml( DownColor2 );
+                    return SerializableColor.ToString( DownColor2 );
                 }
             set { 
-                    DownColor2 = SerializableColor.FromHtml(value);
+                    DownColor2 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -555,10 +547,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeTextColor3
         {   get { //return text color 3
-                    return SerializableColor.ToHtml( TextColor3 );
+                    return SerializableColor.ToString( TextColor3 );
                 }
             set { 
-                    TextColor3 = SerializableColor.FromHtml(value);
+                    TextColor3 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -569,10 +561,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeUpColor3
         {   get { //return up color
-                    return SerializableColor.ToHtml( UpColor3 );
+                    return SerializableColor.ToString( UpColor3 );
                 }
             set { 
-                    UpColor3 = SerializableColor.FromHtml(value);
+                    UpColor3 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -583,10 +575,10 @@ namespace ValbeZa.Custom
         [Browsable( false )]
         public string ColorSerializeDownColor3
         {   get { //return down color
-                    return SerializableColor.ToHtml( DownColor3 );
+                    return SerializableColor.ToString( DownColor3 );
                 }
             set { 
-                    DownColor3 = SerializableColor.FromHtml(value);
+                    DownColor3 = SerializableColor.FromString(value);
                 }
         }
         //
@@ -616,10 +608,10 @@ namespace ValbeZa.Custom
         {   get {
                     // P2P1LineColor is XmlIgnore, so this HTML string is the form in which the
                     // line colour is saved and restored.
-                    return SerializableColor.ToHtml(P2P1LineColor);
+                    return SerializableColor.ToString(P2P1LineColor);
                 }
             set { 
-                    P2P1LineColor = SerializableColor.FromHtml(value);
+                    P2P1LineColor = SerializableColor.FromString(value);
                 }
         }
         //

@@ -6,12 +6,10 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserCode;
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.Compilation;
 
 namespace ValbeZa.Custom
 {
@@ -719,10 +717,7 @@ namespace ValbeZa.Custom
         [Description("Extended Information\nFor use in Chart AND Condition Builder.")]
         [InputParameterAttribute()]
         [DisplayName("\t03. Extended Information")]
-        public P123ProInfo ExtInfo
-        {
-            set { }
-        }
+        public P123ProInfo ExtInfo { get; set; }
 
         /// <summary>
         /// Method that is used to validate a new P2.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -29,7 +28,7 @@ namespace ValbeZa.Custom
 			outputDescriptor.PriorityHigh = true;
 			ph.OutputDescriptors.Add(outputDescriptor);
 			AddHistogram(ph, 50);
-			CalculateOnBarClose = true;
+			CalculateOnClosedBar = true;
 			IsOverlay = false;
 			IsFinshed = false;
 		}
@@ -56,7 +55,7 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public DataSeries Default
 		{
-			get { return Values[0]; }
+			get { return Outputs[0]; }
 		}
 
 		[Description("Fast-EMA Bars count")]
@@ -75,7 +74,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries Smoothed
 		{
-			get { return Values[1]; }
+			get { return Outputs[1]; }
 		}
 
 		 [XmlIgnore]

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom
 {
@@ -24,7 +23,7 @@ namespace ValbeZa.Custom
 			Histogram indicator = new Histogram();
 			indicator.OutputDescriptors.Add(new OutputDescriptor(0, "PO Histogram", ValbeZa.API.OutputDescriptorType.Histogram, Color.Black, 1, Color.DarkBlue, DashStyleHelper.Solid));
 			AddHistogram(indicator);
-			CalculateOnBarClose = true;
+			CalculateOnClosedBar = true;
 			IsOverlay = false;
 			IsFinshed = false;
                 }
@@ -39,7 +38,7 @@ namespace ValbeZa.Custom
 			// Absolute gap between the two EMAs in price units, e.g. 105 - 100 gives 5, unlike the
 			// percentage form in PPO.
 			double PriceOscillatorVal = (EMA(Close, Fast)[0] - EMA(Close, Slow)[0]);
-			Values[0][0] = PriceOscillatorVal;
+			Outputs[0][0] = PriceOscillatorVal;
 		}
 
 		[InputParameter]

@@ -28,8 +28,8 @@ namespace ValbeZa.Custom
             protected override void OnInit()
             {
                 // This Name is what the platform shows for the indicator, not the class name.
-                Name = "6b38b_CT_PriceVolume";
-                AddPlot(new PlotInfo(Color.Silver, "Price * Volume", PlotStyle.HistoricalBar));
+                Caption = "6b38b_CT_PriceVolume";
+                Add(new OutputDescriptor(Color.Silver, OutputSerieDrawStyle.Bar, "Price * Volume"));
             }
             #endregion
 
@@ -48,7 +48,7 @@ namespace ValbeZa.Custom
                 // 16666.67.
                 double value = (Close[0] * Volume[0]) / (VolumeOrTickInPips() + 0.0);
 
-                Value.Set(value);
+                OutSeries.Set(value);
                 // The colour is set per bar on the first plot, so every histogram bar keeps the
                 // colour of its own open-to-close move.
                 PlotColors[0][0] = DeterminePlotColor();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Attributes;
 
@@ -141,8 +140,8 @@ namespace ValbeZa.Custom
 			// Index 1 on the daily series is the completed previous day, not the day in progress.
 			this.PriorClose[0] = Instrument.GetSeries(DailyTF).Bars.Close[1];
 			this.PriorOpen[0] = Instrument.GetSeries(DailyTF).Bars.Open[1];
-			this.PriorHigh[0] = Instrument.GetSeries(DailyTF).Bars.High[1];
-			this.PriorLow[0] = Instrument.GetSeries(DailyTF).Bars.Low[1];
+			this.PriorHigh[0] = Instrument.GetSeries(DailyTF).High[1];
+			this.PriorLow[0] = Instrument.GetSeries(DailyTF).Low[1];
 
 			// Tracks the day change; in EOD mode the values come straight from the daily series,
 			// so this only updates the marker.
@@ -159,11 +158,11 @@ namespace ValbeZa.Custom
 			}
 			if (LineHigh)
 			{
-				this.PriorHigh[0] = this.Instrument.GetSeries(DailyTF).Bars.High[1];
+				this.PriorHigh[0] = this.Instrument.GetSeries(DailyTF).High[1];
 			}
 			if (LineLow)
 			{
-				this.PriorLow[0] = this.Instrument.GetSeries(DailyTF).Bars.Low[1];
+				this.PriorLow[0] = this.Instrument.GetSeries(DailyTF).Low[1];
 			}
 			if (LineClose)
 			{
@@ -194,15 +193,15 @@ namespace ValbeZa.Custom
 			if (CurrentOpen == 0)
 			{
 				CurrentOpen = Bars.Open[0];
-				CurrentHigh = Bars.High[0];
-				CurrentLow = Bars.Low[0];
+				CurrentHigh = High[0];
+				CurrentLow = Low[0];
 			}
 
-			if (Bars.High[0] > CurrentHigh)
-				CurrentHigh = Bars.High[0];
+			if (High[0] > CurrentHigh)
+				CurrentHigh = High[0];
 
-			if (Bars.Low[0] < CurrentLow)
-				CurrentLow = Bars.Low[0];
+			if (Low[0] < CurrentLow)
+				CurrentLow = Low[0];
 
 			// Close simply follows the latest bar, so at the day change it holds the last close of
 			// that day.
@@ -232,7 +231,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorOpen
 		{
-			get { return Values[0]; }
+			get { return Outputs[0]; }
 		}
 		/// <summary>High of Prior Day </summary>
 		/// <value>Prior Day High </value>
@@ -240,7 +239,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorHigh
 		{
-			get { return Values[1]; }
+			get { return Outputs[1]; }
 		}
 		/// <summary>Low of Prior Day </summary>
 		/// <value>Prior Day Low </value>
@@ -248,7 +247,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorLow
 		{
-			get { return Values[2]; }
+			get { return Outputs[2]; }
 		}
 
 
@@ -258,7 +257,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorClose
 		{
-			get { return Values[3]; }
+			get { return Outputs[3]; }
 		}
 
 		/// <summary> Draw open line on Chart </summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 namespace ValbeZa.Custom
 {
@@ -87,7 +86,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorOpen
 		{
-			get { return Values[0]; }
+			get { return Outputs[0]; }
 		}
 		/// <summary>High of Prior Bar </summary>
 		/// <value>Prior Bar High </value>
@@ -95,7 +94,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorHigh
 		{
-			get { return Values[1]; }
+			get { return Outputs[1]; }
 		}
 		/// <summary>Low of Prior Bar </summary>
 		/// <value>Prior Bar Low </value>
@@ -103,7 +102,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorLow
 		{
-			get { return Values[2]; }
+			get { return Outputs[2]; }
 		}
 
 
@@ -113,7 +112,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorClose
 		{
-			get { return Values[3]; }
+			get { return Outputs[3]; }
 		}
 
 		/// <summary> Draw open line on Chart </summary>

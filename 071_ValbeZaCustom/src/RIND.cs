@@ -26,13 +26,13 @@ namespace ValbeZa.Custom
 			IsOverlay = false;
 			intraday = new DataSeries(this);
 			interday = new DataSeries(this);
-			Add(new Plot(new Pen(Color.Black, 2), PlotStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.Black, 2), OutputSerieDrawStyle.Line, "Default"));
 		}
 		
 		protected override void OnCalculate()
 		{
-			var num = Math.Abs(Bars.GetHigh() - Bars.GetLow());
-			var num2 = Math.Abs(Bars.GetClose(-1) - Bars.GetClose());
+			var num = Math.Abs(High[0] - Low[0]);
+			var num2 = Math.Abs(Close[1] - Close[0]);
 			
 			// Bars with zero intraday or interday span are skipped, which also leaves the intraday
 			// and interday series unset for that bar.
@@ -42,11 +42,11 @@ namespace ValbeZa.Custom
 			intraday.Set(num);
 			interday.Set(num2);
 			// Each sum is capped at 10 before the ratio, e.g. sums 14 and 5 give 10 / 5 = 2.
-			Value.Set((Math.Min(10, Sum(intraday, PeriodQ)[0]) / Math.Min(10, Sum(interday, PeriodQ)[0])));
+			OutSeries.Set((Math.Min(10, SUM(intraday, PeriodQ)[0]) / Math.Min(10, SUM(interday, PeriodQ)[0])));
 			
 			// A smoothing of 0 or less leaves the raw ratio in place.
 			if (Smooth > 0)
-				Value.Set(EMA(Value, Smooth)[0]);
+				OutSeries.Set(EMA(OutSeries, Smooth)[0]);
 		}
 			
 		protected override int GetRequiredBarsCount()

@@ -20,18 +20,18 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.Orange, 2), PlotStyle.Line, "Default"));
-			Add(new Plot(new Pen(Color.RoyalBlue, 2), PlotStyle.Line, "Signal"));	
+			Add(new OutputDescriptor(new Pen(Color.Orange, 2), OutputSerieDrawStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.RoyalBlue, 2), OutputSerieDrawStyle.Line, "Signal"));	
 		}
 		
 		protected override void OnCalculate()
 		{
-			var num = Bars.GetClose();
+			var num = Close[0];
 			var Prev = Bars.GetClose(-period);
 			
 			// Percent change against the close Period bars back, e.g. 110 against 100 gives 10; a
 			// previous close of zero divides by zero.
-			Value.Set(100 * ((num - Prev) / Prev));
+			OutSeries.Set(100 * ((num - Prev) / Prev));
 		}
 	
 		[Description("Numbers of historical bars")]

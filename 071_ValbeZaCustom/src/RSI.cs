@@ -31,15 +31,15 @@ namespace ValbeZa.Custom
 			changeLoss = new DataSeries(this);
 			smoothedGain = new DataSeries(this);
 			smoothedLoss = new DataSeries(this);
-			Add(new Plot(new Pen(Color.Blue, 2), PlotStyle.Line, "Default"));
-			Add(new Plot(new Pen(Color.Gold, 2), PlotStyle.Line, "Avg"));
-			Plots[1].Pen.DashStyle = DashStyle.Dash;
+			Add(new OutputDescriptor(new Pen(Color.Blue, 2), OutputSerieDrawStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.Gold, 2), OutputSerieDrawStyle.Line, "Avg"));
+			OutputDescriptors[1].Pen.DashStyle = DashStyle.Dash;
 
 		}
 		
 		protected override void OnCalculate()
 		{
-			var num = Bars.GetClose();
+			var num = Close[0];
 			var Prev = Bars.GetClose(0 - Period);
 			// Gain and loss are measured against the close Period bars back, not against the
 			// previous bar.
@@ -50,8 +50,8 @@ namespace ValbeZa.Custom
 			changeGain.Set(val1);
 			changeLoss.Set(val2);
 			
-			smoothedGain.Set(WildersSmooth(changeGain, period)[0]);
-			smoothedLoss.Set(WildersSmooth(changeLoss, period)[0]);
+			smoothedGain.Set(SMMA(changeGain, period)[0]);
+			smoothedLoss.Set(SMMA(changeLoss, period)[0]);
 			
 			// With no smoothed loss the ratio is undefined, so the value is pinned at 100.
 			if (smoothedLoss[0] == 0.0)
@@ -71,7 +71,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return Values[0];
+				return Outputs[0];
 			}
 		}
 		
@@ -81,7 +81,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return Values[1];
+				return Outputs[1];
 			}
 		}
 			

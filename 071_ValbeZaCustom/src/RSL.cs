@@ -21,7 +21,7 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.RoyalBlue, 3), PlotStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.RoyalBlue, 3), OutputSerieDrawStyle.Line, "Default"));
 		}
 		
 		protected override void OnCalculate()
@@ -34,7 +34,7 @@ namespace ValbeZa.Custom
 
 			// Early on, the window shrinks to the bars available, so bar 2 with Period 10 averages
 			// 3 closes.
-			value = Math.Min(CurrentBar, Period - 1);
+			value = Math.Min(ProcessingBarIndex, Period - 1);
 			// Reciprocal of the window length; the sum times this is the mean close.
 			num2 = (1 / (value + 1));
 			var num4 = 0.0;
@@ -48,8 +48,8 @@ namespace ValbeZa.Custom
 			
 			// Close over mean close, e.g. close 105 and mean 100 give 1.05; values above 1 mean
 			// price sits above its average.
-			var RSLValue = (Bars.GetClose() / (num4 * num2));
-			Value.Set(RSLValue);
+			var RSLValue = (Close[0] / (num4 * num2));
+			OutSeries.Set(RSLValue);
 		}
 		
 		[Description("Number of historical bars")]

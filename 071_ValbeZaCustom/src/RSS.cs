@@ -23,9 +23,9 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.DodgerBlue, 3), PlotStyle.Line, "Default"));
-			emaFast = new ValbeZa.API.DataSeries(this, "e1");
-			spread = new ValbeZa.API.DataSeries(this, "e2");
+			Add(new OutputDescriptor(new Pen(Color.DodgerBlue, 3), OutputSerieDrawStyle.Line, "Default"));
+			emaFast = new ValbeZa.API.DataSeries(this);
+			spread = new ValbeZa.API.DataSeries(this);
 		}
 		
 		protected override void OnCalculate()
@@ -38,9 +38,9 @@ namespace ValbeZa.Custom
 			// A zero spread reports the neutral 50 instead of running the RSI on it.
 			if (num != 0.0){
 				// Smoothing is passed as 0, so the RSI's Avg plot is not filled here.
-				Value.Set(RSI(spread, Length, 0)[0]);}
+				OutSeries.Set(RSI(spread, Length, 0)[0]);}
 			else{
-				Value.Set(50.0);}
+				OutSeries.Set(50.0);}
 		}
 		
 		[InputParameter]

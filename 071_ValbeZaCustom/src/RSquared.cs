@@ -20,13 +20,37 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.Orange, 3), PlotStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.Orange, 3), OutputSerieDrawStyle.Line, "Default"));
 		}
 		
 		protected override void OnCalculate()
 		{
-			// The value is computed by the platform from the closes over Period bars.
-			Value.Set(Bars.GetGoodnessOfFit(Bars.Close, Period));
+			// The goodness of fit of the closes over Period bars.
+			OutSeries.Set(GetGoodnessOfFit(Close, Period));
+		}
+
+		/// <summary>
+		/// R squared of the least-squares line through the last period values of the series: 1 for
+		/// values on a straight line, 0 when the line explains nothing.
+		/// </summary>
+		private double GetGoodnessOfFit(IDataSeries series, int period)
+		{
+			int count = System.Math.Min(period, ProcessingBarIndex + 1);
+			if (count < 2)
+				return 0;
+			double sumX = 0, sumY = 0, sumXY = 0, sumXX = 0, sumYY = 0;
+			for (int x = 0; x < count; x++)
+			{
+				double y = series[count - 1 - x];
+				sumX += x;
+				sumY += y;
+				sumXY += x * y;
+				sumXX += x * x;
+				sumYY += y * y;
+			}
+			double covariance = count * sumXY - sumX * sumY;
+			double variance = (count * sumXX - sumX * sumX) * (count * sumYY - sumY * sumY);
+			return variance <= 0 ? 0 : covariance * covariance / variance;
 		}
 	
 		[Description("Numbers of historical bars")]

@@ -22,20 +22,20 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.RoyalBlue, 2), PlotStyle.Line, "Default"));
-			Add(new Plot(new Pen(Color.Orange, 2), PlotStyle.Line, "Signal"));	
+			Add(new OutputDescriptor(new Pen(Color.RoyalBlue, 2), OutputSerieDrawStyle.Line, "Default"));
+			Add(new OutputDescriptor(new Pen(Color.Orange, 2), OutputSerieDrawStyle.Line, "Signal"));	
 		}
 		
 		protected override void OnCalculate()
 		{
 			// Four bars are required because the weights reach back to index 3.
-			if (CurrentBar < 3)
+			if (ProcessingBarIndex < 3)
 				return;
 			
-			var num = WildersSmooth(Open, period);
-			var num2 = WildersSmooth(Close, period);
-			var num3 = WildersSmooth(High, period);
-			var num4 = WildersSmooth(Low, period);
+			var num = SMMA(Open, period);
+			var num2 = SMMA(Close, period);
+			var num3 = SMMA(High, period);
+			var num4 = SMMA(Low, period);
 			
 			// A zero smoothed range on the current bar leaves the bar unset; the weighted
 			// denominator itself is not checked.
@@ -48,7 +48,7 @@ namespace ValbeZa.Custom
 			denominator = 6.0 * (num3[3] - num4[3]) + 4.0 * (num3[2] - num4[2]) + 2.0 * (num3[1] - num4[1]) + (num3[0] - num4[0]);
 			numeratorValue = GetNumerator();
 			denominatorValue = GetDenominator();
-			Value.Set(numeratorValue / denominatorValue);
+			OutSeries.Set(numeratorValue / denominatorValue);
 		}
 		
 		private double GetNumerator()

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using ValbeZa.Custom;
 
 namespace ValbeZa.Custom
@@ -102,16 +101,16 @@ namespace ValbeZa.Custom
 				switch(indicator.GetType().Name)
 				{
 					case "SMA":
-						Values[_counter][0] = this.SMA(Close, i)[0];
+						Outputs[_counter][0] = this.SMA(Close, i)[0];
 						break;
 					case "EMA":
-						Values[_counter][0] = this.EMA(Close, i)[0];
+						Outputs[_counter][0] = this.EMA(Close, i)[0];
 						break;
 					case "HMA":
-						Values[_counter][0] = this.HMA(Close, i)[0];
+						Outputs[_counter][0] = this.HMA(Close, i)[0];
 						break;
 					case "WMA":
-						Values[_counter][0] = this.WMA(Close, i)[0];
+						Outputs[_counter][0] = this.WMA(Close, i)[0];
 						break;
 				}
 				_counter = _counter + 1; 

@@ -18,7 +18,7 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = false;
-			Add(new Plot(new Pen(Color.Black, 2), PlotStyle.Line, "Default"));	
+			Add(new OutputDescriptor(new Pen(Color.Black, 2), OutputSerieDrawStyle.Line, "Default"));	
 		}
 		
 		protected override void OnCalculate()
@@ -29,7 +29,7 @@ namespace ValbeZa.Custom
 				return;
 			
 			// Span is rounded to whole ticks, e.g. high 101.50, low 100.25, tick 0.25 gives 5.
-			Value.Set(Math.Round((Bars.GetHigh() - Bars.GetLow()) / Bars.Instrument.MasterInstrument.TickSize));
+			OutSeries.Set(Math.Round((High[0] - Low[0]) / Bars.Instrument.MasterInstrument.TickSize));
 		}
 	}
 }

@@ -2,6 +2,7 @@ using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -28,7 +29,7 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			IsOverlay = true;
-			Add(new Plot(Color.Black, "rb"));
+			Add(new OutputDescriptor(Color.Black, "rb"));
 		}
 		
 		protected override void OnStart()
@@ -46,9 +47,9 @@ namespace ValbeZa.Custom
 		
 		protected override void OnCalculate()
 		{
-			var input = Input;
+			var input = InSeries;
 			// The plot is reset to 0 on every bar so that any early return reports no reversal.
-			Value.Set(0);
+			OutSeries.Set(0);
 			
 			// At least six values are required before the lookbacks to input[3] are read; until
 			// then the plot stays 0.
@@ -56,7 +57,7 @@ namespace ValbeZa.Custom
 				return;}
 			
 			
-			var curBarBody = (Bars.GetClose() - Bars.GetOpen());
+			var curBarBody = (Close[0] - Open[0]);
 			var curBarBodySize = Math.Abs(curBarBody);
 			// Bars whose body is smaller than the minimum body size are never flagged.
 			if (curBarBodySize < minBodySize){
@@ -64,11 +65,11 @@ namespace ValbeZa.Custom
 				
 			// A bullish body requires the input series to be the close and to have risen against
 			// the previous input value.
-			var curBarBodyBull = (input[0] == Bars.GetClose() && input[0] > input[1]);
-			var curBarBodyBear = (input[0] == Bars.GetClose() && input[0] < input[1]);
+			var curBarBodyBull = (input[0] == Close[0] && input[0] > input[1]);
+			var curBarBodyBear = (input[0] == Close[0] && input[0] < input[1]);
 			
-			var OpenWickSize = Math.Abs(Bars.GetOpen() - Bars.GetLow());
-			var CloseWickSize = Math.Abs(Bars.GetHigh() - Bars.GetClose());
+			var OpenWickSize = Math.Abs(Open[0] - Low[0]);
+			var CloseWickSize = Math.Abs(High[0] - Close[0]);
 			
 			var Prev1C = input[1];
 			var Prev2C = input[2];
@@ -76,7 +77,7 @@ namespace ValbeZa.Custom
 			
 			// On the first bar there is no previous plot value, so the current body size stands in
 			// as the comparison base.
-			var Prev1 = (CurrentBar > 0 ? Math.Abs(Value[1]) : curBarBodySize);
+			var Prev1 = (ProcessingBarIndex > 0 ? Math.Abs(OutSeries[1]) : curBarBodySize);
 			
 			var prior2BarBodyBull = (Prev2C > Prev3C);
 			var prior2BarBodyBear = (Prev2C < Prev3C);
@@ -101,13 +102,13 @@ namespace ValbeZa.Custom
 							|| Prev2C < Prev3C * 1.1
 							)){
 								
-								Value.Set(1);
+								OutSeries.Set(1);
 								
 								if (colorizeBars)
 									ColorizeBar(longRbColor);
 								
 								if (showArrows)
-									AddChartArrowUp("^LRBarArrow" + CurrentBar, true, 0, Bars.GetLow(), Color.Green);
+									AddChartArrowUp("^LRBarArrow" + ProcessingBarIndex, true, 0, Low[0], Color.Green);
 								
 								return;}
 							
@@ -115,13 +116,13 @@ namespace ValbeZa.Custom
 							// magnitude.
 							if (curBarBodySize > Prev1){
 								
-								Value.Set(1);
+								OutSeries.Set(1);
 								
 								if (colorizeBars)
 									ColorizeBar(longRbColor);
 								
 								if (showArrows)
-									AddChartArrowUp("^LRBarArrow" + CurrentBar, true, 0, Bars.GetLow(), Color.Green);
+									AddChartArrowUp("^LRBarArrow" + ProcessingBarIndex, true, 0, Low[0], Color.Green);
 							}
 					}
 				}
@@ -135,25 +136,25 @@ namespace ValbeZa.Custom
 							|| Prev2C > Prev3C * 0.9
 							)){
 									
-								Value.Set(-1);
+								OutSeries.Set(-1);
 								
 								if (colorizeBars)	
 									ColorizeBar(shortRbColor);
 								
 								if (showArrows)
-									AddChartArrowDown("vLRBarArrow" + CurrentBar, true, 0, Bars.GetHigh(), Color.Red);
+									AddChartArrowDown("vLRBarArrow" + ProcessingBarIndex, true, 0, High[0], Color.Red);
 								
 								return;}
 							
 							if (curBarBodySize > Prev1){
 								
-								Value.Set(-1);
+								OutSeries.Set(-1);
 								
 								if (colorizeBars)	
 									ColorizeBar(shortRbColor);
 								
 								if (showArrows)
-									AddChartArrowDown("vLRBarArrow" + CurrentBar, true, 0, Bars.GetHigh(), Color.Red);
+									AddChartArrowDown("vLRBarArrow" + ProcessingBarIndex, true, 0, High[0], Color.Red);
 							}
 					}
 				}
@@ -162,7 +163,7 @@ namespace ValbeZa.Custom
 		
 		private void ColorizeBar(Color color)
 		{
-			Bars.SetBarColor(color, CurrentBar, this);
+			BarColor = color;
 		}
 		
 		[Description("Colorize reversal bars in the chart.")]	

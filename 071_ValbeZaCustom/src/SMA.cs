@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using ValbeZa.Plugins;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 #endregion
 namespace ValbeZa.Custom
@@ -24,9 +23,7 @@ namespace ValbeZa.Custom
         
         protected override void OnInit()
         {
-            // Sets the colour of the second plot, so that plot has to exist by the time OnInit
-            // runs.
-            base.Plots[1].Pen.Color = Color.LightBlue;
+            Add(new OutputDescriptor(Color.Orange, "SMA"));
         }
         #endregion
 
@@ -34,65 +31,21 @@ namespace ValbeZa.Custom
         protected override void OnCalculate()
         {
                 int vCPeriod = this.Period;
-                int vCCurBar = base.CurBar ;
-                double vCSMAvalue = 0.0;
-                
-                // The first average is computed only when the bar number equals Period exactly;
-                // earlier bars leave no value at all.
-                bool bIsFirstCalc = (vCCurBar == vCPeriod);
-                bool bIsShort = (vCCurBar <= vCPeriod);
-                // The rolling update needs Period + 1 values of history, so the bar at Period + 1
-                // itself falls in no branch and gets no value.
-                bool bIsBaseReached = (vCCurBar > vCPeriod + 1);
-                // Starts one bar back from the current bar and is clamped to 0, so the summing
-                // loop never reads a negative index.
-                int vValueFromCount = vCCurBar -1;
+                int vCCurBar = base.ProcessingBarIndex;
 
-                if (vValueFromCount < 0 )
+                // The average needs Period values of the input; earlier bars get no value.
+                if (vCPeriod <= 0 || vCCurBar < vCPeriod - 1)
                 {
-                    //erster statrtwert sicher stellen zum list start
-                    vValueFromCount = 0;
+                    return;
                 }
-              
-              	
-                for(int i = 1; i <= this.Bars.Count; i++)
-				{			
-                
-                
-             		 if((bIsFirstCalc))
-                     {
-                       // für den ersten sma wert nur results zählen die "period" im count haben
-                       for (int Count = 1; Count <= vCPeriod; Count++, vValueFromCount--)
-                       {
-                           vCSMAvalue = vCSMAvalue + Bars.GetClose(vValueFromCount);
-                       }
 
-                       vCSMAvalue = vCSMAvalue / vCPeriod;
+                double vCSMAvalue = 0.0;
+                for (int barsAgo = 0; barsAgo < vCPeriod; barsAgo++)
+                {
+                    vCSMAvalue = vCSMAvalue + InSeries[barsAgo];
+                }
 
-                       Plots[0].Set(i -1 , vCSMAvalue);
-                     }
-                     else if ((bIsShort))
-                     {
-                       //weder base noch start 
-                       //aber bar count war zu klein, daher nichts zeichnen.
-						   //nichts zeichnen. der calc-stack belibt leer. 
-						   // es wird auch kein "ganzer block" berechnet. 
-                     }
-                     else if ((bIsBaseReached))
-                     {
-                         // The input series is taken from the plots through PlotSeriesChoice, not
-                         // from the closes.
-                         DataSeries inputDataSeries = Plots[PlotSeriesChoice.Value];
-                         // ganzer block soll nur berechnet werden wenn 
-                         // die base erreicht ist.
-                         // "open" is using period + 1... because we need at least on value before the start bar
-
-                         vCSMAvalue = Plots[0][1] - (inputDataSeries[vCPeriod + 1] / vCPeriod) +
-                             (inputDataSeries[0] / vCPeriod);
-
-                         Plots[0].Set(i -1 , vCSMAvalue);
-                     }
-            }
+                OutSeries.Set(vCSMAvalue / vCPeriod);
         }
         #endregion
 
@@ -112,14 +65,14 @@ namespace ValbeZa.Custom
             [Browsable(false)]
             public override double MiddleRange
             {
-                get { return Plots[0][0]; }
+                get { return OutSeries[0]; }
             }
 
             [Browsable(false)]
             [XmlIgnore]
             public override IDataSeries Sensor
             {
-                get { return Plots[0]; }
+                get { return OutSeries; }
             }
         #endregion
     }

@@ -30,11 +30,11 @@ namespace ValbeZa.Custom
 			//  calculate the SMMA value	  
 			
 			//min anzhal bars oder period?
-			if ((Bars.Count < Period) || (CurBar < Period) )
+			if ((Bars.Count < Period) || (ProcessingBarIndex < Period) )
 			   return;
 			
 			// The starting value is the plain mean of the last Period closes.
-			if (CurBar == Period)
+			if (ProcessingBarIndex == Period)
 			{
 				//i mean period and not lastBar
 				double  sumClose = 0;
@@ -42,16 +42,16 @@ namespace ValbeZa.Custom
 				{
 					sumClose = sumClose + this.Close[i];
 				}
-				base.Plots[0].Set(sumClose / Period);
+				base.Outputs[0].Set(sumClose / Period);
 			} 
 			else  
 			{
-				double prevSmma = Plots[0][1];
+				double prevSmma = Outputs[0][1];
 				// Each later value is weighted so that the old value keeps (Period-1)/Period of
 				// the weight, for example with Period 4, a previous value of 10 and a close of 14
 				// the result is (30 + 14) / 4 = 11.
 				double smma = (prevSmma*(Period-1) + Close[0])  / Period;
-				base.Plots[0].Set(smma);		
+				base.Outputs[0].Set(smma);		
 			}
 		}
 		#endregion

@@ -5,11 +5,7 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.Broker.DAL;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Text;
 
 namespace ValbeZa.Custom
 {
@@ -23,13 +19,12 @@ namespace ValbeZa.Custom
         /// <summary>
         /// NoInlining keeps each entry point as its own call frame instead of letting the JIT fold
         /// it into the caller. Keep the attribute on every member of this class so they all behave
-        /// the same way. Every entry point here returns null, so a caller must check the result
-        /// before reading any series from it.
+        /// the same way. Every entry point hands the call on to the lead indicator.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RangeIndicator RangeIndicator(int period)
         {
-            return null;
+            return GetEmptyIndicator().RangeIndicator(period);
         }
 
         /// <summary>
@@ -40,37 +35,37 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RangeIndicator RangeIndicator(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().RangeIndicator(input, period);
         }
 
         /// <summary>
         /// The second instrument is passed as an IInstrument, so no price series stands in for it.
-        /// In the shown body, a null instrument is never checked.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RelativePerformance RelativePerformance(IInstrument relativeInstrument)
         {
-            return null;
+            return GetEmptyIndicator().RelativePerformance(relativeInstrument);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RelativePerformance RelativePerformance(IDataSeries input, IInstrument relativeInstrument)
         {
-            return null;
+            return GetEmptyIndicator().RelativePerformance(input, relativeInstrument);
         }
         #endregion
         /// <summary>
-        /// Nothing in this class assigns this field, so it stays null.
+        /// The lead indicator, created on first use by GetEmptyIndicator.
         /// </summary>
         private EmptyIndicator EmptyIndicatorInternal;
 
         /// <summary>
-        /// This helper is private and returns null. No member shown here calls it.
+        /// The lead indicator over the condition's input, through which the indicator functions
+        /// create and cache their indicators.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private EmptyIndicator GetEmptyIndicator()
         {
-            return null;
+            return EmptyIndicatorInternal ?? (EmptyIndicatorInternal = CachedCalculationUnits.GetCachedIndicator<EmptyIndicator>(InSeries));
         }
 
         #region Properties
@@ -126,13 +121,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdDev StdDev(int period)
         {
-            return null;
+            return GetEmptyIndicator().StdDev(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdDev StdDev(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().StdDev(input, period);
         }
 
         /// <summary>
@@ -143,13 +138,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(double numStdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().Bollinger(numStdDev, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Bollinger Bollinger(IDataSeries input, double numStdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().Bollinger(input, numStdDev, period);
         }
 
         /// <summary>
@@ -157,9 +152,9 @@ namespace ValbeZa.Custom
         /// keep Eod until they are recompiled, even if this default changes.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode = ValbeZa.UserCode.PriorDayOHLC.CalcMode.Eod)
+        public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return null;
+            return GetEmptyIndicator().PriorDayOHLC(calculationMode);
         }
 
         /// <summary>
@@ -167,81 +162,81 @@ namespace ValbeZa.Custom
         /// same call gives different modes depending on whether an input is passed.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode = ValbeZa.UserCode.PriorDayOHLC.CalcMode.Eod)
+        public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
         {
-            return null;
+            return GetEmptyIndicator().PriorDayOHLC(input, calculationMode);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL()
         {
-            return null;
+            return GetEmptyIndicator().CurrentDayOHL();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CurrentDayOHL CurrentDayOHL(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().CurrentDayOHL(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ATR ATR(int period)
         {
-            return null;
+            return GetEmptyIndicator().ATR(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ATR ATR(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().ATR(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMA SMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().SMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMA SMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().SMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EMA EMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().EMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EMA EMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().EMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Swing Swing(int strength)
         {
-            return null;
+            return GetEmptyIndicator().Swing(strength);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Swing Swing(IDataSeries input, int strength)
         {
-            return null;
+            return GetEmptyIndicator().Swing(input, strength);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADX ADX(int period)
         {
-            return null;
+            return GetEmptyIndicator().ADX(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADX ADX(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().ADX(input, period);
         }
         #endregion
 
@@ -257,7 +252,7 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeltnerChannel KeltnerChannel(double offsetMultiplier, int period, KeltnerChannelMaType maType = KeltnerChannelMaType.SMA)
         {
-            return null;
+            return GetEmptyIndicator().KeltnerChannel(offsetMultiplier, period, maType);
         }
 
         /// <summary>
@@ -267,19 +262,19 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeltnerChannel KeltnerChannel(IDataSeries input, double offsetMultiplier, int period, KeltnerChannelMaType maType = KeltnerChannelMaType.SMA)
         {
-            return null;
+            return GetEmptyIndicator().KeltnerChannel(input, offsetMultiplier, period, maType);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinReg LinReg(int period)
         {
-            return null;
+            return GetEmptyIndicator().LinReg(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinReg LinReg(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().LinReg(input, period);
         }
 
         /// <summary>
@@ -289,25 +284,25 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSI RSI(int period, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().RSI(period, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSI RSI(IDataSeries input, int period, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().RSI(input, period, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWAP VWAP()
         {
-            return null;
+            return GetEmptyIndicator().VWAP();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWAP VWAP(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().VWAP(input);
         }
 
         /// <summary>
@@ -318,61 +313,61 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(int periodD, int periodK, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().Stochastics(periodD, periodK, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Stochastics Stochastics(IDataSeries input, int periodD, int periodK, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().Stochastics(input, periodD, periodK, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Darvas Darvas()
         {
-            return null;
+            return GetEmptyIndicator().Darvas();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Darvas Darvas(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().Darvas(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Range Range()
         {
-            return null;
+            return GetEmptyIndicator().Range();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Range Range(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().Range(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Momentum Momentum(int period)
         {
-            return null;
+            return GetEmptyIndicator().Momentum(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Momentum Momentum(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().Momentum(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADL ADL()
         {
-            return null;
+            return GetEmptyIndicator().ADL();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADL ADL(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().ADL(input);
         }
 
         /// <summary>
@@ -382,109 +377,109 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADXR ADXR(int interval, int period)
         {
-            return null;
+            return GetEmptyIndicator().ADXR(interval, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ADXR ADXR(IDataSeries input, int interval, int period)
         {
-            return null;
+            return GetEmptyIndicator().ADXR(input, interval, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public APZ APZ(double bandPct, int period)
         {
-            return null;
+            return GetEmptyIndicator().APZ(bandPct, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public APZ APZ(IDataSeries input, double bandPct, int period)
         {
-            return null;
+            return GetEmptyIndicator().APZ(input, bandPct, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Aroon Aroon(int period)
         {
-            return null;
+            return GetEmptyIndicator().Aroon(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Aroon Aroon(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().Aroon(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(int period)
         {
-            return null;
+            return GetEmptyIndicator().AroonOscillator(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AroonOscillator AroonOscillator(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().AroonOscillator(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BOP BOP(int smooth)
         {
-            return null;
+            return GetEmptyIndicator().BOP(smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BOP BOP(IDataSeries input, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().BOP(input, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure()
         {
-            return null;
+            return GetEmptyIndicator().BuySellPressure();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellPressure BuySellPressure(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().BuySellPressure(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume()
         {
-            return null;
+            return GetEmptyIndicator().BuySellVolume();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BuySellVolume BuySellVolume(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().BuySellVolume(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CCI CCI(int period)
         {
-            return null;
+            return GetEmptyIndicator().CCI(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CCI CCI(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().CCI(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(int period)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinMoneyFlow(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinMoneyFlow ChaikinMoneyFlow(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinMoneyFlow(input, period);
         }
 
         /// <summary>
@@ -494,85 +489,85 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinOscillator(fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinOscillator ChaikinOscillator(IDataSeries input, int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinOscillator(input, fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CMO CMO(int period)
         {
-            return null;
+            return GetEmptyIndicator().CMO(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CMO CMO(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().CMO(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConstantLines ConstantLines(double line1Value, double line2Value, double line3Value, double line4Value)
         {
-            return null;
+            return GetEmptyIndicator().ConstantLines(line1Value, line2Value, line3Value, line4Value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConstantLines ConstantLines(IDataSeries input, double line1Value, double line2Value, double line3Value, double line4Value)
         {
-            return null;
+            return GetEmptyIndicator().ConstantLines(input, line1Value, line2Value, line3Value, line4Value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DM DM(int period)
         {
-            return null;
+            return GetEmptyIndicator().DM(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DM DM(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().DM(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMI DMI(int period)
         {
-            return null;
+            return GetEmptyIndicator().DMI(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMI DMI(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().DMI(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(int smooth)
         {
-            return null;
+            return GetEmptyIndicator().DMIndex(smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DMIndex DMIndex(IDataSeries input, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().DMIndex(input, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(int period)
         {
-            return null;
+            return GetEmptyIndicator().DonchianChannel(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().DonchianChannel(input, period);
         }
 
         /// <summary>
@@ -582,79 +577,79 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DonchianChannel DonchianChannel(IDataSeries input, int period, DonchianChannelMode mode)
         {
-            return null;
+            return GetEmptyIndicator().DonchianChannel(input, period, mode);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(int smoothing, int volumeDivisor)
         {
-            return null;
+            return GetEmptyIndicator().EaseOfMovement(smoothing, volumeDivisor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EaseOfMovement EaseOfMovement(IDataSeries input, int smoothing, int volumeDivisor)
         {
-            return null;
+            return GetEmptyIndicator().EaseOfMovement(input, smoothing, volumeDivisor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(int period)
         {
-            return null;
+            return GetEmptyIndicator().FisherTransform(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FisherTransform FisherTransform(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().FisherTransform(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSF TSF(int forecast, int period)
         {
-            return null;
+            return GetEmptyIndicator().TSF(forecast, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSF TSF(IDataSeries input, int forecast, int period)
         {
-            return null;
+            return GetEmptyIndicator().TSF(input, forecast, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FOSC FOSC(int period)
         {
-            return null;
+            return GetEmptyIndicator().FOSC(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FOSC FOSC(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().FOSC(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WMA WMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().WMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WMA WMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().WMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HMA HMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().HMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HMA HMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().HMA(input, period);
         }
 
         /// <summary>
@@ -664,37 +659,37 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KAMA KAMA(int fast, int period, int slow)
         {
-            return null;
+            return GetEmptyIndicator().KAMA(fast, period, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KAMA KAMA(IDataSeries input, int fast, int period, int slow)
         {
-            return null;
+            return GetEmptyIndicator().KAMA(input, fast, period, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(int period)
         {
-            return null;
+            return GetEmptyIndicator().KeyReversalDown(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalDown KeyReversalDown(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().KeyReversalDown(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(int period)
         {
-            return null;
+            return GetEmptyIndicator().KeyReversalUp(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public KeyReversalUp KeyReversalUp(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().KeyReversalUp(input, period);
         }
 
         /// <summary>
@@ -703,37 +698,37 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MACD MACD(int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().MACD(fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MACD MACD(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().MACD(input, fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAMA MAMA(double fastLimit, double slowLimit)
         {
-            return null;
+            return GetEmptyIndicator().MAMA(fastLimit, slowLimit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAMA MAMA(IDataSeries input, double fastLimit, double slowLimit)
         {
-            return null;
+            return GetEmptyIndicator().MAMA(input, fastLimit, slowLimit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MFI MFI(int period)
         {
-            return null;
+            return GetEmptyIndicator().MFI(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MFI MFI(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().MFI(input, period);
         }
 
         /// <summary>
@@ -743,37 +738,37 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return null;
+            return GetEmptyIndicator().NBarsDown(barCount, barDown, lowerHigh, lowerLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsDown NBarsDown(IDataSeries input, int barCount, bool barDown, bool lowerHigh, bool lowerLow)
         {
-            return null;
+            return GetEmptyIndicator().NBarsDown(input, barCount, barDown, lowerHigh, lowerLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return null;
+            return GetEmptyIndicator().NBarsUp(barCount, barUp, higherHigh, higherLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NBarsUp NBarsUp(IDataSeries input, int barCount, bool barUp, bool higherHigh, bool higherLow)
         {
-            return null;
+            return GetEmptyIndicator().NBarsUp(input, barCount, barUp, higherHigh, higherLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OBV OBV()
         {
-            return null;
+            return GetEmptyIndicator().OBV();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OBV OBV(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().OBV(input);
         }
 
         /// <summary>
@@ -783,73 +778,73 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ParabolicSAR ParabolicSAR(double acceleration, double accelerationMax, double accelerationStep)
         {
-            return null;
+            return GetEmptyIndicator().ParabolicSAR(acceleration, accelerationMax, accelerationStep);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ParabolicSAR ParabolicSAR(IDataSeries input, double acceleration, double accelerationMax, double accelerationStep)
         {
-            return null;
+            return GetEmptyIndicator().ParabolicSAR(input, acceleration, accelerationMax, accelerationStep);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PPO PPO(int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().PPO(fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PPO PPO(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().PPO(input, fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(double price, bool showTriggerLine)
         {
-            return null;
+            return GetEmptyIndicator().PriceAlert(price, showTriggerLine);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceAlert PriceAlert(IDataSeries input, double price, bool showTriggerLine)
         {
-            return null;
+            return GetEmptyIndicator().PriceAlert(input, price, showTriggerLine);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().PriceOscillator(fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriceOscillator PriceOscillator(IDataSeries input, int fast, int slow, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().PriceOscillator(input, fast, slow, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RIND RIND(int periodQ, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().RIND(periodQ, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RIND RIND(IDataSeries input, int periodQ, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().RIND(input, periodQ, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ROC ROC(int period)
         {
-            return null;
+            return GetEmptyIndicator().ROC(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ROC ROC(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().ROC(input, period);
         }
 
         /// <summary>
@@ -859,79 +854,79 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSS RSS(int eMA1, int eMA2, int length)
         {
-            return null;
+            return GetEmptyIndicator().RSS(eMA1, eMA2, length);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSS RSS(IDataSeries input, int eMA1, int eMA2, int length)
         {
-            return null;
+            return GetEmptyIndicator().RSS(input, eMA1, eMA2, length);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RVI RVI(int period)
         {
-            return null;
+            return GetEmptyIndicator().RVI(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RVI RVI(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().RVI(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdError StdError(int period)
         {
-            return null;
+            return GetEmptyIndicator().StdError(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StdError StdError(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().StdError(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(int periodD, int periodK)
         {
-            return null;
+            return GetEmptyIndicator().StochasticsFast(periodD, periodK);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochasticsFast StochasticsFast(IDataSeries input, int periodD, int periodK)
         {
-            return null;
+            return GetEmptyIndicator().StochasticsFast(input, periodD, periodK);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochRSI StochRSI(int period)
         {
-            return null;
+            return GetEmptyIndicator().StochRSI(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StochRSI StochRSI(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().StochRSI(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TEMA TEMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().TEMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TEMA TEMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().TEMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TMA TMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().TMA(period);
         }
 
         /// <summary>
@@ -942,151 +937,151 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TMA TMA(DataSeries input, int period)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<TMA>(input, i => i.Period == period, i => i.Period = period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TRIX TRIX(int period, int signalPeriod)
         {
-            return null;
+            return GetEmptyIndicator().TRIX(period, signalPeriod);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TRIX TRIX(IDataSeries input, int period, int signalPeriod)
         {
-            return null;
+            return GetEmptyIndicator().TRIX(input, period, signalPeriod);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSI TSI(int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().TSI(fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TSI TSI(IDataSeries input, int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().TSI(input, fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UltimateOscillator UltimateOscillator(int fast, int intermediate, int slow)
         {
-            return null;
+            return GetEmptyIndicator().UltimateOscillator(fast, intermediate, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UltimateOscillator UltimateOscillator(IDataSeries input, int fast, int intermediate, int slow)
         {
-            return null;
+            return GetEmptyIndicator().UltimateOscillator(input, fast, intermediate, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VMA VMA(int period, int volatilityPeriod)
         {
-            return null;
+            return GetEmptyIndicator().VMA(period, volatilityPeriod);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VMA VMA(IDataSeries input, int period, int volatilityPeriod)
         {
-            return null;
+            return GetEmptyIndicator().VMA(input, period, volatilityPeriod);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VOL VOL()
         {
-            return null;
+            return GetEmptyIndicator().VOL();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VOL VOL(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().VOL(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VOLMA VOLMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().VOLMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VOLMA VOLMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().VOLMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VolumeOscillator VolumeOscillator(int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().VolumeOscillator(fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VolumeOscillator VolumeOscillator(IDataSeries input, int fast, int slow)
         {
-            return null;
+            return GetEmptyIndicator().VolumeOscillator(input, fast, slow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VolumeUpDown VolumeUpDown()
         {
-            return null;
+            return GetEmptyIndicator().VolumeUpDown();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VolumeUpDown VolumeUpDown(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().VolumeUpDown(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VROC VROC(int period, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().VROC(period, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VROC VROC(IDataSeries input, int period, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().VROC(input, period, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWMA VWMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().VWMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public VWMA VWMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().VWMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WilliamsR WilliamsR(int period)
         {
-            return null;
+            return GetEmptyIndicator().WilliamsR(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WilliamsR WilliamsR(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().WilliamsR(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PivotPoints PivotPoints(PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
         {
-            return null;
+            return GetEmptyIndicator().PivotPoints(mode, range);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PivotPoints PivotPoints(IDataSeries input, PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
         {
-            return null;
+            return GetEmptyIndicator().PivotPoints(input, mode, range);
         }
 
         /// <summary>
@@ -1096,7 +1091,7 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(double stdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().BBWidth(stdDev, period);
         }
 
         /// <summary>
@@ -1106,55 +1101,55 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(double numStdDev, int period, int average, double divider)
         {
-            return null;
+            return GetEmptyIndicator().BBWidth(numStdDev, period, average, divider);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(IDataSeries input, double stdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().BBWidth(input, stdDev, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBWidth BBWidth(IDataSeries input, double numStdDev, int period, int average, double divider)
         {
-            return null;
+            return GetEmptyIndicator().BBWidth(input, numStdDev, period, average, divider);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize)
         {
-            return null;
+            return GetEmptyIndicator().BBBreakOutSpeed(bandsDeviation, bandsPeriod, signalSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize)
         {
-            return null;
+            return GetEmptyIndicator().BBBreakOutSpeed(input, bandsDeviation, bandsPeriod, signalSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BollingerPercentB BollingerPercentB(double stdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().BollingerPercentB(stdDev, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BollingerPercentB BollingerPercentB(IDataSeries input, double stdDev, int period)
         {
-            return null;
+            return GetEmptyIndicator().BollingerPercentB(input, stdDev, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OutsideBar OutsideBar()
         {
-            return null;
+            return GetEmptyIndicator().OutsideBar();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OutsideBar OutsideBar(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().OutsideBar(input);
         }
 
         /// <summary>
@@ -1164,49 +1159,49 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
         {
-            return null;
+            return GetEmptyIndicator().DoubleStochastics(period, mode, eMAPeriod1, eMAPeriod2);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(int period)
         {
-            return null;
+            return GetEmptyIndicator().DoubleStochastics(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1)
         {
-            return null;
+            return GetEmptyIndicator().DoubleStochastics(period, mode, eMAPeriod1);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DoubleStochastics DoubleStochastics(IDataSeries input, int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
         {
-            return null;
+            return GetEmptyIndicator().DoubleStochastics(input, period, mode, eMAPeriod1, eMAPeriod2);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSL RSL(int period)
         {
-            return null;
+            return GetEmptyIndicator().RSL(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSL RSL(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().RSL(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriorDayOHLCext PriorDayOHLCext(bool includeWeekend)
         {
-            return null;
+            return GetEmptyIndicator().PriorDayOHLCext(includeWeekend);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PriorDayOHLCext PriorDayOHLCext(IDataSeries input, bool includeWeekend)
         {
-            return null;
+            return GetEmptyIndicator().PriorDayOHLCext(input, includeWeekend);
         }
 
         /// <summary>
@@ -1215,157 +1210,157 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DailyPerformance DailyPerformance(DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
         {
-            return null;
+            return GetEmptyIndicator().DailyPerformance(reference, mode, daysAgo);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DailyPerformance DailyPerformance(IDataSeries input, DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
         {
-            return null;
+            return GetEmptyIndicator().DailyPerformance(input, reference, mode, daysAgo);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinVolatility ChaikinVolatility(int period)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinVolatility(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChaikinVolatility ChaikinVolatility(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().ChaikinVolatility(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DEMA DEMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().DEMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DEMA DEMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().DEMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HilbertTransform HilbertTransform(int wMAPeriods)
         {
-            return null;
+            return GetEmptyIndicator().HilbertTransform(wMAPeriods);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HilbertTransform HilbertTransform(IDataSeries input, int wMAPeriods)
         {
-            return null;
+            return GetEmptyIndicator().HilbertTransform(input, wMAPeriods);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HomodyneDiscriminator HomodyneDiscriminator()
         {
-            return null;
+            return GetEmptyIndicator().HomodyneDiscriminator();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HomodyneDiscriminator HomodyneDiscriminator(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().HomodyneDiscriminator(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinRegIntercept LinRegIntercept(int period)
         {
-            return null;
+            return GetEmptyIndicator().LinRegIntercept(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinRegIntercept LinRegIntercept(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().LinRegIntercept(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinRegSlope LinRegSlope(int period)
         {
-            return null;
+            return GetEmptyIndicator().LinRegSlope(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LinRegSlope LinRegSlope(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().LinRegSlope(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSquared RSquared(int period)
         {
-            return null;
+            return GetEmptyIndicator().RSquared(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RSquared RSquared(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().RSquared(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMMA SMMA(int period)
         {
-            return null;
+            return GetEmptyIndicator().SMMA(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SMMA SMMA(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().SMMA(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SuperTrend SuperTrend(SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().SuperTrend(maType, stMode, length, multiplier, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SuperTrend SuperTrend(IDataSeries input, SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
         {
-            return null;
+            return GetEmptyIndicator().SuperTrend(input, maType, stMode, length, multiplier, smooth);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public T3 T3(int period, int tCount, double vFactor)
         {
-            return null;
+            return GetEmptyIndicator().T3(period, tCount, vFactor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public T3 T3(IDataSeries input, int period, int tCount, double vFactor)
         {
-            return null;
+            return GetEmptyIndicator().T3(input, period, tCount, vFactor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IchimokuCloud IchimokuCloud(int periodFast, int periodMedium, int periodSlow)
         {
-            return null;
+            return GetEmptyIndicator().IchimokuCloud(periodFast, periodMedium, periodSlow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IchimokuCloud IchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
         {
-            return null;
+            return GetEmptyIndicator().IchimokuCloud(input, periodFast, periodMedium, periodSlow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAEnvelopes MAEnvelopes(MAEnvelopesMAType mAType, int period, double envelopePercentage)
         {
-            return null;
+            return GetEmptyIndicator().MAEnvelopes(mAType, period, envelopePercentage);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAEnvelopes MAEnvelopes(IDataSeries input, MAEnvelopesMAType mAType, int period, double envelopePercentage)
         {
-            return null;
+            return GetEmptyIndicator().MAEnvelopes(input, mAType, period, envelopePercentage);
         }
 
         /// <summary>
@@ -1374,13 +1369,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public GetDayBar GetDayBar(int daysAgo)
         {
-            return null;
+            return GetEmptyIndicator().GetDayBar(daysAgo);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public GetDayBar GetDayBar(IDataSeries input, int daysAgo)
         {
-            return null;
+            return GetEmptyIndicator().GetDayBar(input, daysAgo);
         }
 
         /// <summary>
@@ -1390,13 +1385,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TickCounter TickCounter(TickCounterUpDown upDown, TickCounterAbsPercent absPercent, System.Drawing.Font textFont, System.Drawing.Color textColor)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<TickCounter>(InSeries, i => i.UpDown == upDown && i.AbsPercent == absPercent && i.TextFont == textFont && i.TextColor == textColor, i => { i.UpDown = upDown; i.AbsPercent = absPercent; i.TextFont = textFont; i.TextColor = textColor; });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TickCounter TickCounter(IDataSeries input, TickCounterUpDown upDown, TickCounterAbsPercent absPercent, System.Drawing.Font textFont, System.Drawing.Color textColor)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<TickCounter>(input, i => i.UpDown == upDown && i.AbsPercent == absPercent && i.TextFont == textFont && i.TextColor == textColor, i => { i.UpDown = upDown; i.AbsPercent = absPercent; i.TextFont = textFont; i.TextColor = textColor; });
         }
 
         /// <summary>
@@ -1406,43 +1401,43 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT()
         {
-            return null;
+            return GetEmptyIndicator().InsideBarsMT();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT(InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(InSeries, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public InsideBarsMT InsideBarsMT(IDataSeries input, InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(input, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123 P123(int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().P123(trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123 P123(IDataSeries input, int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().P123(input, trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Adv P123Adv(int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().P123Adv(trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Adv P123Adv(IDataSeries input, int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().P123Adv(input, trendSize);
         }
 
         /// <summary>
@@ -1453,19 +1448,19 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(input, trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         /// <summary>
@@ -1475,13 +1470,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         /// <summary>
@@ -1491,79 +1486,79 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
         {
-            return null;
+            return GetEmptyIndicator().P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ReversalBars ReversalBars()
         {
-            return null;
+            return GetEmptyIndicator().ReversalBars();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ReversalBars ReversalBars(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().ReversalBars(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MIN MIN(int period)
         {
-            return null;
+            return GetEmptyIndicator().MIN(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MIN MIN(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().MIN(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAX MAX(int period)
         {
-            return null;
+            return GetEmptyIndicator().MAX(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MAX MAX(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().MAX(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhases MarketPhases(int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhases(trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhases MarketPhases(IDataSeries input, int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhases(input, trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesAdv(trendSize);
         }
 
         /// <summary>
@@ -1573,19 +1568,19 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(int trendSize, double phase4Level, double phase5Level)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesAdv(trendSize, phase4Level, phase5Level);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesAdv(input, trendSize);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize, double phase4Level, double phase5Level)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesAdv(input, trendSize, phase4Level, phase5Level);
         }
 
         /// <summary>
@@ -1595,55 +1590,55 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesPro MarketPhasesPro(int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123CalculateOn)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(InSeries, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123CalculateOn, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123CalculateOn; });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesPro MarketPhasesPro(int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesPro(trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesPro(input, trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123CalculateOn)
         {
-            return null;
+            return GetEmptyIndicator().MarketPhasesPro(input, trendSize, phase4Level, phase5Level, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123CalculateOn);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ZigZag ZigZag(double zigZagValue, ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
         {
-            return null;
+            return GetEmptyIndicator().ZigZag(zigZagValue, zigZagType, zigZagLabel, useHighLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ZigZag ZigZag(IDataSeries input, double zigZagValue, ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
         {
-            return null;
+            return GetEmptyIndicator().ZigZag(input, zigZagValue, zigZagType, zigZagLabel, useHighLow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DailyQuoteMoves DailyQuoteMoves()
         {
-            return null;
+            return GetEmptyIndicator().DailyQuoteMoves();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DailyQuoteMoves DailyQuoteMoves(IDataSeries input)
         {
-            return null;
+            return GetEmptyIndicator().DailyQuoteMoves(input);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PercentEnvelopes PercentEnvelopes(double percent)
         {
-            return null;
+            return GetEmptyIndicator().PercentEnvelopes(percent);
         }
 
         /// <summary>
@@ -1654,19 +1649,19 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PercentEnvelopes PercentEnvelopes(ValbeZa.Plugins.IDataSeries input, double percent)
         {
-            return null;
+            return GetEmptyIndicator().PercentEnvelopes(input, percent);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AcceleratorOscillator AcceleratorOscillator(int lowerPeriod, int higherPeriod, int period)
         {
-            return null;
+            return GetEmptyIndicator().AcceleratorOscillator(lowerPeriod, higherPeriod, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AcceleratorOscillator AcceleratorOscillator(IDataSeries input, int lowerPeriod, int higherPeriod, int period)
         {
-            return null;
+            return GetEmptyIndicator().AcceleratorOscillator(input, lowerPeriod, higherPeriod, period);
         }
 
         /// <summary>
@@ -1677,25 +1672,25 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ClimacticDistance ClimacticDistance(int period, int thresholdPercent, Color climacticColor)
         {
-            return null;
+            return GetEmptyIndicator().ClimacticDistance(period, thresholdPercent, climacticColor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ClimacticDistance ClimacticDistance(IDataSeries input, int period, int thresholdPercent, Color climacticColor)
         {
-            return null;
+            return GetEmptyIndicator().ClimacticDistance(input, period, thresholdPercent, climacticColor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ClimacticDistance ClimacticDistance(int sMAPeriod, int thresholdPercent)
         {
-            return null;
+            return GetEmptyIndicator().ClimacticDistance(sMAPeriod, thresholdPercent);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ClimacticDistance ClimacticDistance(IDataSeries input, int sMAPeriod, int thresholdPercent)
         {
-            return null;
+            return GetEmptyIndicator().ClimacticDistance(input, sMAPeriod, thresholdPercent);
         }
 
         /// <summary>
@@ -1705,13 +1700,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LocationPointFreeRide FreeRide(LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
         {
-            return null;
+            return GetEmptyIndicator().FreeRide(direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LocationPointFreeRide FreeRide(IDataSeries input, LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
         {
-            return null;
+            return GetEmptyIndicator().FreeRide(input, direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
         }
 
         /// <summary>
@@ -1720,13 +1715,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LocationPointHeatmap LP_Heatmap(int barsLookBack, bool isExponential)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(InSeries, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LocationPointHeatmap LP_Heatmap(IDataSeries input, int barsLookBack, bool isExponential)
         {
-            return null;
+            return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(input, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
         }
 
         /// <summary>
@@ -1735,25 +1730,25 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.OptionListener OptionListener(OptionUpdateType update, OptionType optionType, double strike, string expiry)
         {
-            return null;
+            return GetEmptyIndicator().OptionListener(update, optionType, strike, expiry);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.OptionListener OptionListener(IDataSeries input, OptionUpdateType update, OptionType optionType, double strike, string expiry)
         {
-            return null;
+            return GetEmptyIndicator().OptionListener(input, update, optionType, strike, expiry);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.OptionMultilineListener OptionMultilineListener(OptionType optionType, double strike, string expiry)
         {
-            return null;
+            return GetEmptyIndicator().OptionMultilineListener(optionType, strike, expiry);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValbeZa.Custom.Indicators.OptionMultilineListener OptionMultilineListener(IDataSeries input, OptionType optionType, double strike, string expiry)
         {
-            return null;
+            return GetEmptyIndicator().OptionMultilineListener(input, optionType, strike, expiry);
         }
 
         /// <summary>
@@ -1763,13 +1758,13 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
         {
-            return null;
+            return GetEmptyIndicator().SupportResistanceAreas(sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(IDataSeries input, int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
         {
-            return null;
+            return GetEmptyIndicator().SupportResistanceAreas(input, sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
         }
 
         /// <summary>
@@ -1779,25 +1774,25 @@ namespace ValbeZa.Custom
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HNDProbability HNDProbability(IDataSeries input, int period)
         {
-            return null;
+            return GetEmptyIndicator().HNDProbability(input, period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HNDProbability HNDProbability(int period)
         {
-            return null;
+            return GetEmptyIndicator().HNDProbability(period);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HoldNDays HoldNDays(IDataSeries input, int period, bool showProbability)
         {
-            return null;
+            return GetEmptyIndicator().HoldNDays(input, period, showProbability);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HoldNDays HoldNDays(int period, bool showProbability)
         {
-            return null;
+            return GetEmptyIndicator().HoldNDays(period, showProbability);
         }
         #endregion
     }

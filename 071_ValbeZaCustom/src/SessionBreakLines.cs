@@ -8,7 +8,6 @@ using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 using System.Collections.Generic;
 #endregion
 namespace ValbeZa.Custom
@@ -18,7 +17,7 @@ namespace ValbeZa.Custom
 	/// DayBreakLines
 	/// </summary>
 	[Description("Shows SessionBreakLines and taking account of weekends.")]
-	public class SessionBreakLines : ValbeZa.API.Indicator
+	public class SessionBreakLines : Indicator
 	{
 		private Color	LineColor_;
 		private System.Drawing.Drawing2D.DashStyle	LineStyle_;
@@ -53,7 +52,7 @@ namespace ValbeZa.Custom
 		
 		[Browsable(false)]
 		public string ColorSerializeColor { get {
-			return SerializableColor.ConvertToString(LineColor_);
+			return SerializableColor.ToString(LineColor_);
 
 
 		}
@@ -150,7 +149,7 @@ namespace ValbeZa.Custom
 							// A break is only passed on once at least _minMaturity bars lie
 							// between it and the current bar; a negative _minMaturity turns every
 							// break off.
-							if (_minMaturity >= 0 && CurBar - i >= _minMaturity)
+							if (_minMaturity >= 0 && ProcessingBarIndex - i >= _minMaturity)
 							{
 							 updateOrBreakStructureAndRemoveInvalidElements(CurTime, OldTime);
 							}
@@ -201,7 +200,7 @@ namespace ValbeZa.Custom
 					  	_breakIndices2.Remove(marker);
 					}
 					
-					else if (_minMaturity >= 0 &&  (CurBar - zCurIdx < _minMaturity && CurBar - zCurIdx2 < _minMaturity) )
+					else if (_minMaturity >= 0 &&  (ProcessingBarIndex - zCurIdx < _minMaturity && ProcessingBarIndex - zCurIdx2 < _minMaturity) )
 					{
 						//	trading day an dem index muß kleier sein wie minMaturity
 					  	_breakIndices2.Remove(marker);

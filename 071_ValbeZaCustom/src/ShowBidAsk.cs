@@ -10,7 +10,6 @@ using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 #endregion
 namespace ValbeZa.Custom
 {
@@ -195,7 +194,7 @@ namespace ValbeZa.Custom
           [Browsable(false)]
           public string ColorSerialize
           {
-              get { return SerializableColor.ConvertToString(this.TextColor); }
+              get { return SerializableColor.ToString(this.TextColor); }
               set
               {
                   this.textColor = SerializableColor.FromString(value);

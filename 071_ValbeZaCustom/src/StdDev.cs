@@ -33,27 +33,27 @@ namespace ValbeZa.Custom
 			//  calculate the STD value	  
 			int pe = this.Period;
 			double data=0;
-            int lastCalcBar = this.CurBar;
+            int lastCalcBar = this.ProcessingBarIndex;
 
             // The loop covers up to six bars, but each pass computes the same value from the
             // current bar's closes.
-            for (int barNo = CurBar - Math.Min(CurBar, 5); barNo <= lastCalcBar; barNo++)
+            for (int barNo = ProcessingBarIndex - Math.Min(ProcessingBarIndex, 5); barNo <= lastCalcBar; barNo++)
 			{
-				if (CurBar >= pe) 
+				if (ProcessingBarIndex >= pe) 
 				{	
 				    data=0;
 					// Each deviation is measured against the current close, Close[0], and not
 					// against the mean of the window.
 					for (int i=0;i<pe;i++) data=data+Math.Pow(Close[i]-Close[0],2);
-                    Plots[0].Set(SquareRoot(data /pe));
+                    Outputs[0].Set(SquareRoot(data /pe));
 				} 
 				else 
 				{
 				    data=0;
-					for (int i=0;i<CurBar;i++) data=data+Math.Pow(Close[i]-Close[0],2);
+					for (int i=0;i<ProcessingBarIndex;i++) data=data+Math.Pow(Close[i]-Close[0],2);
                     // When fewer than Period bars exist, CurBar closes are summed but divided by
                     // CurBar + 1.
-                    Plots[0].Set(SquareRoot(data / (CurBar+1)));
+                    Outputs[0].Set(SquareRoot(data / (ProcessingBarIndex+1)));
 				}
 			}
 		}

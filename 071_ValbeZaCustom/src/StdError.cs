@@ -7,7 +7,6 @@ using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 #endregion
 namespace ValbeZa.Custom
 {
@@ -39,7 +38,7 @@ namespace ValbeZa.Custom
 		{
 			// The window shrinks to CurBar early on; with fewer than two points there is nothing
 			// to fit, and nenner would be zero.
-			int usedPeriod = Math.Min(Period,CurBar);
+			int usedPeriod = Math.Min(Period,ProcessingBarIndex);
 			if (usedPeriod<2) return;
 			double steigung;
 			double y_n;
@@ -51,7 +50,7 @@ namespace ValbeZa.Custom
 			
 			// All passes of this loop read the same current-bar data, so the loop gives the same
 			// result each time.
-			for (int barNo = CurBar - Math.Min(CurBar, 4); barNo <= CurBar; barNo++)
+			for (int barNo = ProcessingBarIndex - Math.Min(ProcessingBarIndex, 4); barNo <= ProcessingBarIndex; barNo++)
 			{
 			
 			//mittelwert berechnen getanshcr current
@@ -174,7 +173,7 @@ namespace ValbeZa.Custom
 		    {
 			    get
 				{
-					return Plots[1];
+					return Outputs[1];
 				}
 		    }
 
@@ -185,7 +184,7 @@ namespace ValbeZa.Custom
 		    {
 			    get
 				{
-					return Plots[0];
+					return Outputs[0];
 				}
 		    }
 
@@ -195,7 +194,7 @@ namespace ValbeZa.Custom
 		    {
 			    get
 				{
-					return Plots[2];
+					return Outputs[2];
 				}
 		    }
             #endregion
@@ -220,7 +219,7 @@ namespace ValbeZa.Custom
         private int VisibleBars
         {
             // Capped at CurBar + 1, so the range scans never read before the first bar.
-            get { return Math.Min(this.Period, this.CurBar + 1); }
+            get { return Math.Min(this.Period, this.ProcessingBarIndex + 1); }
         }
 	}
 }

@@ -5,10 +5,7 @@ using ValbeZa.Plugins;
 using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Custom;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.OptionsHelper;
 
 namespace ValbeZa.Custom
 {

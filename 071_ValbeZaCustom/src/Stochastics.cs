@@ -5,10 +5,7 @@ using ValbeZa.Plugins;
 using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Custom;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.OptionsHelper;
 
 namespace ValbeZa.Custom
 {
@@ -30,7 +27,7 @@ namespace ValbeZa.Custom
         {
             // D reads plot slot 0, so the order in which plots are registered decides which line
             // this property returns.
-            get { return Values[0]; }
+            get { return Outputs[0]; }
 
         }
 
@@ -44,7 +41,7 @@ namespace ValbeZa.Custom
         {
             // K reads plot slot 1; swapping the slot indices would swap the %K and %D lines for
             // every caller.
-            get { return Values[1]; }
+            get { return Outputs[1]; }
 
         }
 

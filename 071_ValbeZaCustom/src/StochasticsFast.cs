@@ -5,10 +5,7 @@ using ValbeZa.Plugins;
 using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Custom;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
-using ValbeZa.UserCode.OptionsHelper;
 
 namespace ValbeZa.Custom
 {
@@ -30,7 +27,7 @@ namespace ValbeZa.Custom
         {
             // Same slot layout as Stochastics (D in slot 0, K in slot 1), so code reading either
             // indicator by index gets matching lines.
-            get { return Values[0]; }
+            get { return Outputs[0]; }
 
         }
 
@@ -42,7 +39,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries K
         {
-            get { return Values[1]; }
+            get { return Outputs[1]; }
 
         }
 

@@ -8,7 +8,6 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.CommonResources;
-using ValbeZa.UserCode;
 using Range=ValbeZa.Custom.Range;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -39,8 +38,8 @@ namespace ValbeZa.Custom
 	public abstract class Strategy:StrategyBase
 	{
 		/// <summary>
-		/// Backing field for the EmptyIndicator property below; neither member is read by any
-		/// access method in this class.
+		/// Backing field for the EmptyIndicator property below, the lead indicator through which
+		/// the access methods create and cache their indicators.
 		/// </summary>
 		private EmptyIndicator emptyIndicator;
 
@@ -51,7 +50,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public RangeIndicator RangeIndicator(int period)
 		{
-			return null;
+			return EmptyIndicator.RangeIndicator(period);
 		}
 
 		/// <summary>
@@ -59,7 +58,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public RangeIndicator RangeIndicator(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.RangeIndicator(input, period);
 		}
 
 		/// <summary>
@@ -67,7 +66,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public RelativePerformance RelativePerformance(IInstrument relativeInstrument)
 		{
-			return null;
+			return EmptyIndicator.RelativePerformance(relativeInstrument);
 		}
 
 		/// <summary>
@@ -75,12 +74,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public RelativePerformance RelativePerformance(IDataSeries input, IInstrument relativeInstrument)
 		{
-			return null;
+			return EmptyIndicator.RelativePerformance(input, relativeInstrument);
 		}
 
 		private EmptyIndicator EmptyIndicator
 		{
-			get { return null; }
+			get { return emptyIndicator ?? (emptyIndicator = CachedCalculationUnits.GetCachedIndicator<EmptyIndicator>(InSeries)); }
 		}
 
 		public override void Dispose()
@@ -89,22 +88,22 @@ namespace ValbeZa.Custom
 
 		public StdDev StdDev(int period)
 		{
-			return null;
+			return EmptyIndicator.StdDev(period);
 		}
 
 		public StdDev StdDev(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.StdDev(input, period);
 		}
 
 		public Bollinger Bollinger(double numStdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.Bollinger(numStdDev, period);
 		}
 
 		public Bollinger Bollinger(IDataSeries input, double numStdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.Bollinger(input, numStdDev, period);
 		}
 
 		/// <summary>
@@ -113,7 +112,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public PriorDayOHLC PriorDayOHLC(PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
 		{
-			return null;
+			return EmptyIndicator.PriorDayOHLC(calculationMode);
 		}
 
 		/// <summary>
@@ -122,67 +121,67 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public PriorDayOHLC PriorDayOHLC(IDataSeries input, PriorDayOHLC.CalcMode calculationMode = ValbeZa.Custom.PriorDayOHLC.CalcMode.Eod)
 		{
-			return null;
+			return EmptyIndicator.PriorDayOHLC(input, calculationMode);
 		}
 
 		public CurrentDayOHL CurrentDayOHL()
 		{
-			return null;
+			return EmptyIndicator.CurrentDayOHL();
 		}
 
 		public CurrentDayOHL CurrentDayOHL(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.CurrentDayOHL(input);
 		}
 
 		public ATR ATR(int period)
 		{
-			return null;
+			return EmptyIndicator.ATR(period);
 		}
 
 		public ATR ATR(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.ATR(input, period);
 		}
 
 		public SMA SMA(int period)
 		{
-			return null;
+			return EmptyIndicator.SMA(period);
 		}
 
 		public SMA SMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.SMA(input, period);
 		}
 
 		public EMA EMA(int period)
 		{
-			return null;
+			return EmptyIndicator.EMA(period);
 		}
 
 		public EMA EMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.EMA(input, period);
 		}
 
 		public Swing Swing(int strength)
 		{
-			return null;
+			return EmptyIndicator.Swing(strength);
 		}
 
 		public Swing Swing(IDataSeries input, int strength)
 		{
-			return null;
+			return EmptyIndicator.Swing(input, strength);
 		}
 
 		public ADX ADX(int period)
 		{
-			return null;
+			return EmptyIndicator.ADX(period);
 		}
 
 		public ADX ADX(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.ADX(input, period);
 		}
 
 		/// <summary>
@@ -191,7 +190,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public KeltnerChannel KeltnerChannel(double offsetMultiplier, int period, KeltnerChannelMaType maType = KeltnerChannelMaType.SMA)
 		{
-			return null;
+			return EmptyIndicator.KeltnerChannel(offsetMultiplier, period, maType);
 		}
 
 		/// <summary>
@@ -199,17 +198,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public KeltnerChannel KeltnerChannel(IDataSeries input, double offsetMultiplier, int period, KeltnerChannelMaType maType = KeltnerChannelMaType.SMA)
 		{
-			return null;
+			return EmptyIndicator.KeltnerChannel(input, offsetMultiplier, period, maType);
 		}
 
 		public LinReg LinReg(int period)
 		{
-			return null;
+			return EmptyIndicator.LinReg(period);
 		}
 
 		public LinReg LinReg(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.LinReg(input, period);
 		}
 
 		/// <summary>
@@ -218,12 +217,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public RSI RSI(int period, int smooth)
 		{
-			return null;
+			return EmptyIndicator.RSI(period, smooth);
 		}
 
 		public RSI RSI(IDataSeries input, int period, int smooth)
 		{
-			return null;
+			return EmptyIndicator.RSI(input, period, smooth);
 		}
 
 		/// <summary>
@@ -231,7 +230,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public VWAP VWAP()
 		{
-			return null;
+			return EmptyIndicator.VWAP();
 		}
 
 		/// <summary>
@@ -239,7 +238,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public VWAP VWAP(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.VWAP(input);
 		}
 
 		/// <summary>
@@ -249,202 +248,202 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public Stochastics Stochastics(int periodD, int periodK, int smooth)
 		{
-			return null;
+			return EmptyIndicator.Stochastics(periodD, periodK, smooth);
 		}
 
 		public Stochastics Stochastics(IDataSeries input, int periodD, int periodK, int smooth)
 		{
-			return null;
+			return EmptyIndicator.Stochastics(input, periodD, periodK, smooth);
 		}
 
 		public Darvas Darvas()
 		{
-			return null;
+			return EmptyIndicator.Darvas();
 		}
 
 		public Darvas Darvas(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.Darvas(input);
 		}
 
 		public Range Range()
 		{
-			return null;
+			return EmptyIndicator.Range();
 		}
 
 		public Range Range(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.Range(input);
 		}
 
 		public Momentum Momentum(int period)
 		{
-			return null;
+			return EmptyIndicator.Momentum(period);
 		}
 
 		public Momentum Momentum(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.Momentum(input, period);
 		}
 
 		public ADL ADL()
 		{
-			return null;
+			return EmptyIndicator.ADL();
 		}
 
 		public ADL ADL(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.ADL(input);
 		}
 
 		public ADXR ADXR(int interval, int period)
 		{
-			return null;
+			return EmptyIndicator.ADXR(interval, period);
 		}
 
 		public ADXR ADXR(IDataSeries input, int interval, int period)
 		{
-			return null;
+			return EmptyIndicator.ADXR(input, interval, period);
 		}
 
 		public APZ APZ(double bandPct, int period)
 		{
-			return null;
+			return EmptyIndicator.APZ(bandPct, period);
 		}
 
 		public APZ APZ(IDataSeries input, double bandPct, int period)
 		{
-			return null;
+			return EmptyIndicator.APZ(input, bandPct, period);
 		}
 
 		public Aroon Aroon(int period)
 		{
-			return null;
+			return EmptyIndicator.Aroon(period);
 		}
 
 		public Aroon Aroon(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.Aroon(input, period);
 		}
 
 		public AroonOscillator AroonOscillator(int period)
 		{
-			return null;
+			return EmptyIndicator.AroonOscillator(period);
 		}
 
 		public AroonOscillator AroonOscillator(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.AroonOscillator(input, period);
 		}
 
 		public BOP BOP(int smooth)
 		{
-			return null;
+			return EmptyIndicator.BOP(smooth);
 		}
 
 		public BOP BOP(IDataSeries input, int smooth)
 		{
-			return null;
+			return EmptyIndicator.BOP(input, smooth);
 		}
 
 		public BuySellPressure BuySellPressure()
 		{
-			return null;
+			return EmptyIndicator.BuySellPressure();
 		}
 
 		public BuySellPressure BuySellPressure(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.BuySellPressure(input);
 		}
 
 		public BuySellVolume BuySellVolume()
 		{
-			return null;
+			return EmptyIndicator.BuySellVolume();
 		}
 
 		public BuySellVolume BuySellVolume(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.BuySellVolume(input);
 		}
 
 		public CCI CCI(int period)
 		{
-			return null;
+			return EmptyIndicator.CCI(period);
 		}
 
 		public CCI CCI(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.CCI(input, period);
 		}
 
 		public ChaikinMoneyFlow ChaikinMoneyFlow(int period)
 		{
-			return null;
+			return EmptyIndicator.ChaikinMoneyFlow(period);
 		}
 
 		public ChaikinMoneyFlow ChaikinMoneyFlow(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.ChaikinMoneyFlow(input, period);
 		}
 
 		public ChaikinOscillator ChaikinOscillator(int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.ChaikinOscillator(fast, slow);
 		}
 
 		public ChaikinOscillator ChaikinOscillator(IDataSeries input, int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.ChaikinOscillator(input, fast, slow);
 		}
 
 		public CMO CMO(int period)
 		{
-			return null;
+			return EmptyIndicator.CMO(period);
 		}
 
 		public CMO CMO(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.CMO(input, period);
 		}
 
 		public ConstantLines ConstantLines(double line1Value, double line2Value, double line3Value, double line4Value)
 		{
-			return null;
+			return EmptyIndicator.ConstantLines(line1Value, line2Value, line3Value, line4Value);
 		}
 
 		public ConstantLines ConstantLines(IDataSeries input, double line1Value, double line2Value, double line3Value, double line4Value)
 		{
-			return null;
+			return EmptyIndicator.ConstantLines(input, line1Value, line2Value, line3Value, line4Value);
 		}
 
 		public DM DM(int period)
 		{
-			return null;
+			return EmptyIndicator.DM(period);
 		}
 
 		public DM DM(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.DM(input, period);
 		}
 
 		public DMI DMI(int period)
 		{
-			return null;
+			return EmptyIndicator.DMI(period);
 		}
 
 		public DMI DMI(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.DMI(input, period);
 		}
 
 		public DMIndex DMIndex(int smooth)
 		{
-			return null;
+			return EmptyIndicator.DMIndex(smooth);
 		}
 
 		public DMIndex DMIndex(IDataSeries input, int smooth)
 		{
-			return null;
+			return EmptyIndicator.DMIndex(input, smooth);
 		}
 
 		/// <summary>
@@ -452,7 +451,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DonchianChannel DonchianChannel(int period)
 		{
-			return null;
+			return EmptyIndicator.DonchianChannel(period);
 		}
 
 		/// <summary>
@@ -460,7 +459,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DonchianChannel DonchianChannel(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.DonchianChannel(input, period);
 		}
 
 		/// <summary>
@@ -468,7 +467,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DonchianChannel DonchianChannel(IDataSeries input, int period, DonchianChannelMode mode)
 		{
-			return null;
+			return EmptyIndicator.DonchianChannel(input, period, mode);
 		}
 
 		/// <summary>
@@ -476,7 +475,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public EaseOfMovement EaseOfMovement(int smoothing, int volumeDivisor)
 		{
-			return null;
+			return EmptyIndicator.EaseOfMovement(smoothing, volumeDivisor);
 		}
 
 		/// <summary>
@@ -484,7 +483,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public EaseOfMovement EaseOfMovement(IDataSeries input, int smoothing, int volumeDivisor)
 		{
-			return null;
+			return EmptyIndicator.EaseOfMovement(input, smoothing, volumeDivisor);
 		}
 
 		/// <summary>
@@ -492,7 +491,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public FisherTransform FisherTransform(int period)
 		{
-			return null;
+			return EmptyIndicator.FisherTransform(period);
 		}
 
 		/// <summary>
@@ -500,17 +499,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public FisherTransform FisherTransform(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.FisherTransform(input, period);
 		}
 
 		public TSF TSF(int forecast, int period)
 		{
-			return null;
+			return EmptyIndicator.TSF(forecast, period);
 		}
 
 		public TSF TSF(IDataSeries input, int forecast, int period)
 		{
-			return null;
+			return EmptyIndicator.TSF(input, forecast, period);
 		}
 
 		/// <summary>
@@ -518,7 +517,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public FOSC FOSC(int period)
 		{
-			return null;
+			return EmptyIndicator.FOSC(period);
 		}
 
 		/// <summary>
@@ -526,397 +525,397 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public FOSC FOSC(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.FOSC(input, period);
 		}
 
 		public WMA WMA(int period)
 		{
-			return null;
+			return EmptyIndicator.WMA(period);
 		}
 
 		public WMA WMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.WMA(input, period);
 		}
 
 		public HMA HMA(int period)
 		{
-			return null;
+			return EmptyIndicator.HMA(period);
 		}
 
 		public HMA HMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.HMA(input, period);
 		}
 
 		public KAMA KAMA(int fast, int period, int slow)
 		{
-			return null;
+			return EmptyIndicator.KAMA(fast, period, slow);
 		}
 
 		public KAMA KAMA(IDataSeries input, int fast, int period, int slow)
 		{
-			return null;
+			return EmptyIndicator.KAMA(input, fast, period, slow);
 		}
 
 		public KeyReversalDown KeyReversalDown(int period)
 		{
-			return null;
+			return EmptyIndicator.KeyReversalDown(period);
 		}
 
 		public KeyReversalDown KeyReversalDown(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.KeyReversalDown(input, period);
 		}
 
 		public KeyReversalUp KeyReversalUp(int period)
 		{
-			return null;
+			return EmptyIndicator.KeyReversalUp(period);
 		}
 
 		public KeyReversalUp KeyReversalUp(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.KeyReversalUp(input, period);
 		}
 
 		public MACD MACD(int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.MACD(fast, slow, smooth);
 		}
 
 		public MACD MACD(IDataSeries input, int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.MACD(input, fast, slow, smooth);
 		}
 
 		public MAMA MAMA(double fastLimit, double slowLimit)
 		{
-			return null;
+			return EmptyIndicator.MAMA(fastLimit, slowLimit);
 		}
 
 		public MAMA MAMA(IDataSeries input, double fastLimit, double slowLimit)
 		{
-			return null;
+			return EmptyIndicator.MAMA(input, fastLimit, slowLimit);
 		}
 
 		public MFI MFI(int period)
 		{
-			return null;
+			return EmptyIndicator.MFI(period);
 		}
 
 		public MFI MFI(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.MFI(input, period);
 		}
 
 		public NBarsDown NBarsDown(int barCount, bool barDown, bool lowerHigh, bool lowerLow)
 		{
-			return null;
+			return EmptyIndicator.NBarsDown(barCount, barDown, lowerHigh, lowerLow);
 		}
 
 		public NBarsDown NBarsDown(IDataSeries input, int barCount, bool barDown, bool lowerHigh, bool lowerLow)
 		{
-			return null;
+			return EmptyIndicator.NBarsDown(input, barCount, barDown, lowerHigh, lowerLow);
 		}
 
 		public NBarsUp NBarsUp(int barCount, bool barUp, bool higherHigh, bool higherLow)
 		{
-			return null;
+			return EmptyIndicator.NBarsUp(barCount, barUp, higherHigh, higherLow);
 		}
 
 		public NBarsUp NBarsUp(IDataSeries input, int barCount, bool barUp, bool higherHigh, bool higherLow)
 		{
-			return null;
+			return EmptyIndicator.NBarsUp(input, barCount, barUp, higherHigh, higherLow);
 		}
 
 		public OBV OBV()
 		{
-			return null;
+			return EmptyIndicator.OBV();
 		}
 
 		public OBV OBV(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.OBV(input);
 		}
 
 		public ParabolicSAR ParabolicSAR(double acceleration, double accelerationMax, double accelerationStep)
 		{
-			return null;
+			return EmptyIndicator.ParabolicSAR(acceleration, accelerationMax, accelerationStep);
 		}
 
 		public ParabolicSAR ParabolicSAR(IDataSeries input, double acceleration, double accelerationMax, double accelerationStep)
 		{
-			return null;
+			return EmptyIndicator.ParabolicSAR(input, acceleration, accelerationMax, accelerationStep);
 		}
 
 		public PPO PPO(int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.PPO(fast, slow, smooth);
 		}
 
 		public PPO PPO(IDataSeries input, int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.PPO(input, fast, slow, smooth);
 		}
 
 		public PriceAlert PriceAlert(double price, bool showTriggerLine)
 		{
-			return null;
+			return EmptyIndicator.PriceAlert(price, showTriggerLine);
 		}
 
 		public PriceAlert PriceAlert(IDataSeries input, double price, bool showTriggerLine)
 		{
-			return null;
+			return EmptyIndicator.PriceAlert(input, price, showTriggerLine);
 		}
 
 		public PriceOscillator PriceOscillator(int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.PriceOscillator(fast, slow, smooth);
 		}
 
 		public PriceOscillator PriceOscillator(IDataSeries input, int fast, int slow, int smooth)
 		{
-			return null;
+			return EmptyIndicator.PriceOscillator(input, fast, slow, smooth);
 		}
 
 		public RIND RIND(int periodQ, int smooth)
 		{
-			return null;
+			return EmptyIndicator.RIND(periodQ, smooth);
 		}
 
 		public RIND RIND(IDataSeries input, int periodQ, int smooth)
 		{
-			return null;
+			return EmptyIndicator.RIND(input, periodQ, smooth);
 		}
 
 		public ROC ROC(int period)
 		{
-			return null;
+			return EmptyIndicator.ROC(period);
 		}
 
 		public ROC ROC(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.ROC(input, period);
 		}
 
 		public RSS RSS(int eMA1, int eMA2, int length)
 		{
-			return null;
+			return EmptyIndicator.RSS(eMA1, eMA2, length);
 		}
 
 		public RSS RSS(IDataSeries input, int eMA1, int eMA2, int length)
 		{
-			return null;
+			return EmptyIndicator.RSS(input, eMA1, eMA2, length);
 		}
 
 		public RVI RVI(int period)
 		{
-			return null;
+			return EmptyIndicator.RVI(period);
 		}
 
 		public RVI RVI(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.RVI(input, period);
 		}
 
 		public StdError StdError(int period)
 		{
-			return null;
+			return EmptyIndicator.StdError(period);
 		}
 
 		public StdError StdError(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.StdError(input, period);
 		}
 
 		public StochasticsFast StochasticsFast(int periodD, int periodK)
 		{
-			return null;
+			return EmptyIndicator.StochasticsFast(periodD, periodK);
 		}
 
 		public StochasticsFast StochasticsFast(IDataSeries input, int periodD, int periodK)
 		{
-			return null;
+			return EmptyIndicator.StochasticsFast(input, periodD, periodK);
 		}
 
 		public StochRSI StochRSI(int period)
 		{
-			return null;
+			return EmptyIndicator.StochRSI(period);
 		}
 
 		public StochRSI StochRSI(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.StochRSI(input, period);
 		}
 
 		public TEMA TEMA(int period)
 		{
-			return null;
+			return EmptyIndicator.TEMA(period);
 		}
 
 		public TEMA TEMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.TEMA(input, period);
 		}
 
 		public TMA TMA(int period)
 		{
-			return null;
+			return EmptyIndicator.TMA(period);
 		}
 
 		public TMA TMA(DataSeries input, int period)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<TMA>(input, i => i.Period == period, i => i.Period = period);
 		}
 
 		public TRIX TRIX(int period, int signalPeriod)
 		{
-			return null;
+			return EmptyIndicator.TRIX(period, signalPeriod);
 		}
 
 		public TRIX TRIX(IDataSeries input, int period, int signalPeriod)
 		{
-			return null;
+			return EmptyIndicator.TRIX(input, period, signalPeriod);
 		}
 
 		public TSI TSI(int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.TSI(fast, slow);
 		}
 
 		public TSI TSI(IDataSeries input, int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.TSI(input, fast, slow);
 		}
 
 		public UltimateOscillator UltimateOscillator(int fast, int intermediate, int slow)
 		{
-			return null;
+			return EmptyIndicator.UltimateOscillator(fast, intermediate, slow);
 		}
 
 		public UltimateOscillator UltimateOscillator(IDataSeries input, int fast, int intermediate, int slow)
 		{
-			return null;
+			return EmptyIndicator.UltimateOscillator(input, fast, intermediate, slow);
 		}
 
 		public VMA VMA(int period, int volatilityPeriod)
 		{
-			return null;
+			return EmptyIndicator.VMA(period, volatilityPeriod);
 		}
 
 		public VMA VMA(IDataSeries input, int period, int volatilityPeriod)
 		{
-			return null;
+			return EmptyIndicator.VMA(input, period, volatilityPeriod);
 		}
 
 		public VOL VOL()
 		{
-			return null;
+			return EmptyIndicator.VOL();
 		}
 
 		public VOL VOL(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.VOL(input);
 		}
 
 		public VOLMA VOLMA(int period)
 		{
-			return null;
+			return EmptyIndicator.VOLMA(period);
 		}
 
 		public VOLMA VOLMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.VOLMA(input, period);
 		}
 
 		public VolumeOscillator VolumeOscillator(int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.VolumeOscillator(fast, slow);
 		}
 
 		public VolumeOscillator VolumeOscillator(IDataSeries input, int fast, int slow)
 		{
-			return null;
+			return EmptyIndicator.VolumeOscillator(input, fast, slow);
 		}
 
 		public VolumeUpDown VolumeUpDown()
 		{
-			return null;
+			return EmptyIndicator.VolumeUpDown();
 		}
 
 		public VolumeUpDown VolumeUpDown(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.VolumeUpDown(input);
 		}
 
 		public VROC VROC(int period, int smooth)
 		{
-			return null;
+			return EmptyIndicator.VROC(period, smooth);
 		}
 
 		public VROC VROC(IDataSeries input, int period, int smooth)
 		{
-			return null;
+			return EmptyIndicator.VROC(input, period, smooth);
 		}
 
 		public VWMA VWMA(int period)
 		{
-			return null;
+			return EmptyIndicator.VWMA(period);
 		}
 
 		public VWMA VWMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.VWMA(input, period);
 		}
 
 		public WilliamsR WilliamsR(int period)
 		{
-			return null;
+			return EmptyIndicator.WilliamsR(period);
 		}
 
 		public WilliamsR WilliamsR(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.WilliamsR(input, period);
 		}
 
 		public HighestHighIndex HighestHighIndex(int barsBack)
 		{
-			return null;
+			return EmptyIndicator.HighestHighIndex(barsBack);
 		}
 
 		public HighestHighIndex HighestHighIndex(IDataSeries input, int barsBack)
 		{
-			return null;
+			return EmptyIndicator.HighestHighIndex(input, barsBack);
 		}
 
 		public HighestHighPrice HighestHighPrice(int barsBack)
 		{
-			return null;
+			return EmptyIndicator.HighestHighPrice(barsBack);
 		}
 
 		public HighestHighPrice HighestHighPrice(IDataSeries input, int barsBack)
 		{
-			return null;
+			return EmptyIndicator.HighestHighPrice(input, barsBack);
 		}
 
 		public LowestLowIndex LowestLowIndex(int barsBack)
 		{
-			return null;
+			return EmptyIndicator.LowestLowIndex(barsBack);
 		}
 
 		public LowestLowIndex LowestLowIndex(IDataSeries input, int barsBack)
 		{
-			return null;
+			return EmptyIndicator.LowestLowIndex(input, barsBack);
 		}
 
 		public LowestLowPrice LowestLowPrice(int barsBack)
 		{
-			return null;
+			return EmptyIndicator.LowestLowPrice(barsBack);
 		}
 
 		public LowestLowPrice LowestLowPrice(IDataSeries input, int barsBack)
 		{
-			return null;
+			return EmptyIndicator.LowestLowPrice(input, barsBack);
 		}
 
 		/// <summary>
@@ -925,7 +924,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public PivotPoints PivotPoints(PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
 		{
-			return null;
+			return EmptyIndicator.PivotPoints(mode, range);
 		}
 
 		/// <summary>
@@ -933,7 +932,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public PivotPoints PivotPoints(IDataSeries input, PivotPointsMode mode, PivotPointsRange range = PivotPointsRange.Day)
 		{
-			return null;
+			return EmptyIndicator.PivotPoints(input, mode, range);
 		}
 
 		/// <summary>
@@ -942,52 +941,52 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public BBWidth BBWidth(double stdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.BBWidth(stdDev, period);
 		}
 
 		public BBWidth BBWidth(double numStdDev, int period, int average, double divider)
 		{
-			return null;
+			return EmptyIndicator.BBWidth(numStdDev, period, average, divider);
 		}
 
 		public BBWidth BBWidth(IDataSeries input, double stdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.BBWidth(input, stdDev, period);
 		}
 
 		public BBWidth BBWidth(IDataSeries input, double numStdDev, int period, int average, double divider)
 		{
-			return null;
+			return EmptyIndicator.BBWidth(input, numStdDev, period, average, divider);
 		}
 
 		public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize)
 		{
-			return null;
+			return EmptyIndicator.BBBreakOutSpeed(bandsDeviation, bandsPeriod, signalSize);
 		}
 
 		public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize)
 		{
-			return null;
+			return EmptyIndicator.BBBreakOutSpeed(input, bandsDeviation, bandsPeriod, signalSize);
 		}
 
 		public BollingerPercentB BollingerPercentB(double stdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.BollingerPercentB(stdDev, period);
 		}
 
 		public BollingerPercentB BollingerPercentB(IDataSeries input, double stdDev, int period)
 		{
-			return null;
+			return EmptyIndicator.BollingerPercentB(input, stdDev, period);
 		}
 
 		public OutsideBar OutsideBar()
 		{
-			return null;
+			return EmptyIndicator.OutsideBar();
 		}
 
 		public OutsideBar OutsideBar(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.OutsideBar(input);
 		}
 
 		/// <summary>
@@ -997,7 +996,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
 		{
-			return null;
+			return EmptyIndicator.DoubleStochastics(period, mode, eMAPeriod1, eMAPeriod2);
 		}
 
 		/// <summary>
@@ -1005,7 +1004,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DoubleStochastics DoubleStochastics(int period)
 		{
-			return null;
+			return EmptyIndicator.DoubleStochastics(period);
 		}
 
 		/// <summary>
@@ -1013,7 +1012,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DoubleStochastics DoubleStochastics(int period, DoubleStochasticsMode mode, int eMAPeriod1)
 		{
-			return null;
+			return EmptyIndicator.DoubleStochastics(period, mode, eMAPeriod1);
 		}
 
 		/// <summary>
@@ -1021,27 +1020,27 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DoubleStochastics DoubleStochastics(IDataSeries input, int period, DoubleStochasticsMode mode, int eMAPeriod1, int eMAPeriod2)
 		{
-			return null;
+			return EmptyIndicator.DoubleStochastics(input, period, mode, eMAPeriod1, eMAPeriod2);
 		}
 
 		public RSL RSL(int period)
 		{
-			return null;
+			return EmptyIndicator.RSL(period);
 		}
 
 		public RSL RSL(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.RSL(input, period);
 		}
 
 		public PriorDayOHLCext PriorDayOHLCext(bool includeWeekend)
 		{
-			return null;
+			return EmptyIndicator.PriorDayOHLCext(includeWeekend);
 		}
 
 		public PriorDayOHLCext PriorDayOHLCext(IDataSeries input, bool includeWeekend)
 		{
-			return null;
+			return EmptyIndicator.PriorDayOHLCext(input, includeWeekend);
 		}
 
 		/// <summary>
@@ -1049,7 +1048,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DailyPerformance DailyPerformance(DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
 		{
-			return null;
+			return EmptyIndicator.DailyPerformance(reference, mode, daysAgo);
 		}
 
 		/// <summary>
@@ -1057,87 +1056,87 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public DailyPerformance DailyPerformance(IDataSeries input, DailyPerformanceReference reference, DailyPerformanceCalculationMode mode, int daysAgo)
 		{
-			return null;
+			return EmptyIndicator.DailyPerformance(input, reference, mode, daysAgo);
 		}
 
 		public ChaikinVolatility ChaikinVolatility(int period)
 		{
-			return null;
+			return EmptyIndicator.ChaikinVolatility(period);
 		}
 
 		public ChaikinVolatility ChaikinVolatility(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.ChaikinVolatility(input, period);
 		}
 
 		public DEMA DEMA(int period)
 		{
-			return null;
+			return EmptyIndicator.DEMA(period);
 		}
 
 		public DEMA DEMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.DEMA(input, period);
 		}
 
 		public HilbertTransform HilbertTransform(int wMAPeriods)
 		{
-			return null;
+			return EmptyIndicator.HilbertTransform(wMAPeriods);
 		}
 
 		public HilbertTransform HilbertTransform(IDataSeries input, int wMAPeriods)
 		{
-			return null;
+			return EmptyIndicator.HilbertTransform(input, wMAPeriods);
 		}
 
 		public HomodyneDiscriminator HomodyneDiscriminator()
 		{
-			return null;
+			return EmptyIndicator.HomodyneDiscriminator();
 		}
 
 		public HomodyneDiscriminator HomodyneDiscriminator(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.HomodyneDiscriminator(input);
 		}
 
 		public LinRegIntercept LinRegIntercept(int period)
 		{
-			return null;
+			return EmptyIndicator.LinRegIntercept(period);
 		}
 
 		public LinRegIntercept LinRegIntercept(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.LinRegIntercept(input, period);
 		}
 
 		public LinRegSlope LinRegSlope(int period)
 		{
-			return null;
+			return EmptyIndicator.LinRegSlope(period);
 		}
 
 		public LinRegSlope LinRegSlope(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.LinRegSlope(input, period);
 		}
 
 		public RSquared RSquared(int period)
 		{
-			return null;
+			return EmptyIndicator.RSquared(period);
 		}
 
 		public RSquared RSquared(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.RSquared(input, period);
 		}
 
 		public SMMA SMMA(int period)
 		{
-			return null;
+			return EmptyIndicator.SMMA(period);
 		}
 
 		public SMMA SMMA(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.SMMA(input, period);
 		}
 
 		/// <summary>
@@ -1145,7 +1144,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public SuperTrend SuperTrend(SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
 		{
-			return null;
+			return EmptyIndicator.SuperTrend(maType, stMode, length, multiplier, smooth);
 		}
 
 		/// <summary>
@@ -1153,47 +1152,47 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public SuperTrend SuperTrend(IDataSeries input, SuperTrendMAType maType, SuperTrendMode stMode, int length, double multiplier, int smooth)
 		{
-			return null;
+			return EmptyIndicator.SuperTrend(input, maType, stMode, length, multiplier, smooth);
 		}
 
 		public T3 T3(int period, int tCount, double vFactor)
 		{
-			return null;
+			return EmptyIndicator.T3(period, tCount, vFactor);
 		}
 
 		public T3 T3(IDataSeries input, int period, int tCount, double vFactor)
 		{
-			return null;
+			return EmptyIndicator.T3(input, period, tCount, vFactor);
 		}
 
 		public IchimokuCloud IchimokuCloud(int periodFast, int periodMedium, int periodSlow)
 		{
-			return null;
+			return EmptyIndicator.IchimokuCloud(periodFast, periodMedium, periodSlow);
 		}
 
 		public IchimokuCloud IIchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<IchimokuCloud>(input, i => i.PeriodFast == periodFast && i.PeriodMedium == periodMedium && i.PeriodSlow == periodSlow, i => { i.PeriodFast = periodFast; i.PeriodMedium = periodMedium; i.PeriodSlow = periodSlow; });
 		}
 
 		public MAEnvelopes MAEnvelopes(MAEnvelopesMAType mAType, int period, double envelopePercentage)
 		{
-			return null;
+			return EmptyIndicator.MAEnvelopes(mAType, period, envelopePercentage);
 		}
 
 		public MAEnvelopes MAEnvelopes(IDataSeries input, MAEnvelopesMAType mAType, int period, double envelopePercentage)
 		{
-			return null;
+			return EmptyIndicator.MAEnvelopes(input, mAType, period, envelopePercentage);
 		}
 
 		public GetDayBar GetDayBar(int daysAgo)
 		{
-			return null;
+			return EmptyIndicator.GetDayBar(daysAgo);
 		}
 
 		public GetDayBar GetDayBar(IDataSeries input, int daysAgo)
 		{
-			return null;
+			return EmptyIndicator.GetDayBar(input, daysAgo);
 		}
 
 		/// <summary>
@@ -1202,12 +1201,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public TickCounter TickCounter(TickCounterUpDown upDown, TickCounterAbsPercent absPercent, Font textFont, Color textColor)
 		{
-			return null;
+			return EmptyIndicator.TickCounter(upDown, absPercent, textFont, textColor);
 		}
 
 		public TickCounter TickCounter(IDataSeries input, TickCounterUpDown upDown, TickCounterAbsPercent absPercent, Font textFont, Color textColor)
 		{
-			return null;
+			return EmptyIndicator.TickCounter(input, upDown, absPercent, textFont, textColor);
 		}
 
 		/// <summary>
@@ -1216,7 +1215,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public InsideBarsMT InsideBarsMT()
 		{
-			return null;
+			return EmptyIndicator.InsideBarsMT();
 		}
 
 		/// <summary>
@@ -1226,7 +1225,7 @@ namespace ValbeZa.Custom
 		/// <param name="toleranceValue">Tolerance Value</param>
 		public InsideBarsMT InsideBarsMT(InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(InSeries, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
 		}
 
 		/// <summary>
@@ -1237,27 +1236,27 @@ namespace ValbeZa.Custom
 		/// <param name="toleranceValue">Tolerance Value</param>
 		public InsideBarsMT InsideBarsMT(IDataSeries input, InsideBarsMTToleranceUnit toleranceUnit, int toleranceValue)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<InsideBarsMT>(input, i => i.ToleranceUnit == toleranceUnit && i.ToleranceValue == toleranceValue, i => { i.ToleranceUnit = toleranceUnit; i.ToleranceValue = toleranceValue; });
 		}
 
 		public P123 P123(int trendSize)
 		{
-			return null;
+			return EmptyIndicator.P123(trendSize);
 		}
 
 		public P123 P123(IDataSeries input, int trendSize)
 		{
-			return null;
+			return EmptyIndicator.P123(input, trendSize);
 		}
 
 		public P123Adv P123Adv(int trendSize)
 		{
-			return null;
+			return EmptyIndicator.P123Adv(trendSize);
 		}
 
 		public P123Adv P123Adv(IDataSeries input, int trendSize)
 		{
-			return null;
+			return EmptyIndicator.P123Adv(input, trendSize);
 		}
 
 		/// <summary>
@@ -1269,17 +1268,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
 		}
 
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, double p2Distance, double p3Distance, double p3BreakageDistance)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(input, trendSize, breakageP2, extInfo, p2Distance, p3Distance, p3BreakageDistance);
 		}
 
 		public P123Pro P123Pro(int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		/// <summary>
@@ -1289,27 +1288,27 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
 		}
 
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		public P123Pro P123Pro(int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
 		}
 
 		public P123Pro P123Pro(IDataSeries input, int trendSize, P123Pro.P123ProNecessaryDataSeries necessaryDataSeries, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123ProCalculateOn, P123ProCalculateOn breakOutCalculateOn)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(input, trendSize, necessaryDataSeries, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123ProCalculateOn, breakOutCalculateOn);
 		}
 
 		/// <summary>
@@ -1317,52 +1316,52 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public P123Pro P123Pro(IDataSeries input, int trendSize, int breakageP2, P123ProInfo extInfo, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.P123Pro(input, trendSize, breakageP2, extInfo, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		public ReversalBars ReversalBars()
 		{
-			return null;
+			return EmptyIndicator.ReversalBars();
 		}
 
 		public ReversalBars ReversalBars(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.ReversalBars(input);
 		}
 
 		public MIN MIN(int period)
 		{
-			return null;
+			return EmptyIndicator.MIN(period);
 		}
 
 		public MIN MIN(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.MIN(input, period);
 		}
 
 		public MAX MAX(int period)
 		{
-			return null;
+			return EmptyIndicator.MAX(period);
 		}
 
 		public MAX MAX(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.MAX(input, period);
 		}
 
 		public MarketPhases MarketPhases(int trendSize)
 		{
-			return null;
+			return EmptyIndicator.MarketPhases(trendSize);
 		}
 
 		public MarketPhases MarketPhases(IDataSeries input, int trendSize)
 		{
-			return null;
+			return EmptyIndicator.MarketPhases(input, trendSize);
 		}
 
 		public MarketPhasesAdv MarketPhasesAdv(int trendSize)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesAdv(trendSize);
 		}
 
 		/// <summary>
@@ -1371,17 +1370,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public MarketPhasesAdv MarketPhasesAdv(int trendSize, double phase4Level, double phase5Level)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesAdv(trendSize, phase4Level, phase5Level);
 		}
 
 		public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesAdv(input, trendSize);
 		}
 
 		public MarketPhasesAdv MarketPhasesAdv(IDataSeries input, int trendSize, double phase4Level, double phase5Level)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesAdv(input, trendSize, phase4Level, phase5Level);
 		}
 
 		/// <summary>
@@ -1391,32 +1390,32 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public MarketPhasesPro MarketPhasesPro(int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123CalculateOn)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<MarketPhasesPro>(InSeries, i => i.TrendSize == trendSize && i.Phase4Level == phase4Level && i.Phase5Level == phase5Level && i.P2ValidationMethod == validationMethod && i.P2Distance == p2Distance && i.P3Distance == p3Distance && i.P3BreakageDistance == p3BreakageDistance && i.BreakTheTrendByCS == breakTheTrendByCS && i.P123CalculateOn == p123CalculateOn, i => { i.TrendSize = trendSize; i.Phase4Level = phase4Level; i.Phase5Level = phase5Level; i.P2ValidationMethod = validationMethod; i.P2Distance = p2Distance; i.P3Distance = p3Distance; i.P3BreakageDistance = p3BreakageDistance; i.BreakTheTrendByCS = breakTheTrendByCS; i.P123CalculateOn = p123CalculateOn; });
 		}
 
 		public MarketPhasesPro MarketPhasesPro(int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesPro(trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesPro(input, trendSize, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS);
 		}
 
 		public MarketPhasesPro MarketPhasesPro(IDataSeries input, int trendSize, double phase4Level, double phase5Level, P123ProValidationMethod validationMethod, double p2Distance, double p3Distance, double p3BreakageDistance, bool breakTheTrendByCS, P123ProCalculateOn p123CalculateOn)
 		{
-			return null;
+			return EmptyIndicator.MarketPhasesPro(input, trendSize, phase4Level, phase5Level, validationMethod, p2Distance, p3Distance, p3BreakageDistance, breakTheTrendByCS, p123CalculateOn);
 		}
 
 		public PercentEnvelopes PercentEnvelopes(double percent)
 		{
-			return null;
+			return EmptyIndicator.PercentEnvelopes(percent);
 		}
 
 		public PercentEnvelopes PercentEnvelopes(IDataSeries input, double percent)
 		{
-			return null;
+			return EmptyIndicator.PercentEnvelopes(input, percent);
 		}
 
 		/// <summary>
@@ -1424,12 +1423,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public BarsSerie BarsSerie()
 		{
-			return null;
+			return EmptyIndicator.BarsSerie();
 		}
 
 		public BarsSerie BarsSerie(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.BarsSerie(input);
 		}
 
 		/// <summary>
@@ -1437,7 +1436,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ZigZag ZigZag(double zigZagValue, ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
 		{
-			return null;
+			return EmptyIndicator.ZigZag(zigZagValue, zigZagType, zigZagLabel, useHighLow);
 		}
 
 		/// <summary>
@@ -1445,17 +1444,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ZigZag ZigZag(IDataSeries input, double zigZagValue, ZigZagType zigZagType, ZigZagLabel zigZagLabel, bool useHighLow)
 		{
-			return null;
+			return EmptyIndicator.ZigZag(input, zigZagValue, zigZagType, zigZagLabel, useHighLow);
 		}
 
 		public DailyQuoteMoves DailyQuoteMoves()
 		{
-			return null;
+			return EmptyIndicator.DailyQuoteMoves();
 		}
 
 		public DailyQuoteMoves DailyQuoteMoves(IDataSeries input)
 		{
-			return null;
+			return EmptyIndicator.DailyQuoteMoves(input);
 		}
 
 		/// <summary>
@@ -1463,7 +1462,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleStickPattern CandleStickPattern(CandleStickPatterns candleStickPatterns, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleStickPattern(candleStickPatterns, trendStrength);
 		}
 
 		/// <summary>
@@ -1471,7 +1470,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleStickPattern CandleStickPattern(IDataSeries input, CandleStickPatterns candleStickPatterns, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleStickPattern(input, candleStickPatterns, trendStrength);
 		}
 
 		/// <summary>
@@ -1479,7 +1478,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksHammer CandleSticksHammer(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksHammer(trendStrength);
 		}
 
 		/// <summary>
@@ -1487,7 +1486,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksHammer CandleSticksHammer(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksHammer(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1495,7 +1494,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksGreenHammer CandleSticksGreenHammer(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksGreenHammer(trendStrength);
 		}
 
 		/// <summary>
@@ -1503,7 +1502,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksGreenHammer CandleSticksGreenHammer(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksGreenHammer(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1511,7 +1510,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksReversalBarLong CandleSticksReversalBarLong(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksReversalBarLong(trendStrength);
 		}
 
 		/// <summary>
@@ -1519,7 +1518,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksReversalBarLong CandleSticksReversalBarLong(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksReversalBarLong(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1527,7 +1526,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksReversalBarShort CandleSticksReversalBarShort(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksReversalBarShort(trendStrength);
 		}
 
 		/// <summary>
@@ -1535,7 +1534,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksReversalBarShort CandleSticksReversalBarShort(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksReversalBarShort(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1543,7 +1542,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBearishEngulfing(trendStrength);
 		}
 
 		/// <summary>
@@ -1551,7 +1550,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBearishEngulfing CandleSticksBearishEngulfing(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBearishEngulfing(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1559,7 +1558,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBearishHarami CandleSticksBearishHarami(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBearishHarami(trendStrength);
 		}
 
 		/// <summary>
@@ -1567,7 +1566,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBearishHarami CandleSticksBearishHarami(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBearishHarami(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1575,7 +1574,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBullishEngulfing(trendStrength);
 		}
 
 		/// <summary>
@@ -1583,7 +1582,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBullishEngulfing CandleSticksBullishEngulfing(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBullishEngulfing(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1591,7 +1590,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBullishHarami CandleSticksBullishHarami(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBullishHarami(trendStrength);
 		}
 
 		/// <summary>
@@ -1599,7 +1598,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksBullishHarami CandleSticksBullishHarami(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksBullishHarami(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1607,7 +1606,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksDarkCloudCover(trendStrength);
 		}
 
 		/// <summary>
@@ -1615,7 +1614,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksDarkCloudCover CandleSticksDarkCloudCover(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksDarkCloudCover(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1623,7 +1622,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksDoji CandleSticksDoji(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksDoji(trendStrength);
 		}
 
 		/// <summary>
@@ -1631,7 +1630,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksDoji CandleSticksDoji(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksDoji(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1639,7 +1638,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksEveningStar CandleSticksEveningStar(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksEveningStar(trendStrength);
 		}
 
 		/// <summary>
@@ -1647,7 +1646,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksEveningStar CandleSticksEveningStar(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksEveningStar(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1655,7 +1654,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksHangingMan CandleSticksHangingMan(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksHangingMan(trendStrength);
 		}
 
 		/// <summary>
@@ -1663,7 +1662,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksHangingMan CandleSticksHangingMan(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksHangingMan(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1671,7 +1670,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksInvertedHammer CandleSticksInvertedHammer(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksInvertedHammer(trendStrength);
 		}
 
 		/// <summary>
@@ -1679,7 +1678,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksInvertedHammer CandleSticksInvertedHammer(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksInvertedHammer(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1687,7 +1686,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksRedInvertedHammer(trendStrength);
 		}
 
 		/// <summary>
@@ -1695,7 +1694,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksRedInvertedHammer CandleSticksRedInvertedHammer(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksRedInvertedHammer(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1703,7 +1702,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksMorningStar CandleSticksMorningStar(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksMorningStar(trendStrength);
 		}
 
 		/// <summary>
@@ -1711,7 +1710,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksMorningStar CandleSticksMorningStar(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksMorningStar(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1719,7 +1718,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksShootingStar CandleSticksShootingStar(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksShootingStar(trendStrength);
 		}
 
 		/// <summary>
@@ -1727,7 +1726,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksShootingStar CandleSticksShootingStar(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksShootingStar(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1735,7 +1734,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksThreeBlackCrows(trendStrength);
 		}
 
 		/// <summary>
@@ -1743,7 +1742,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksThreeBlackCrows CandleSticksThreeBlackCrows(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksThreeBlackCrows(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1751,7 +1750,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksThreeWhiteSoldiers(trendStrength);
 		}
 
 		/// <summary>
@@ -1759,7 +1758,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksThreeWhiteSoldiers CandleSticksThreeWhiteSoldiers(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksThreeWhiteSoldiers(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1767,7 +1766,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksUpsideGapTwoCrows(trendStrength);
 		}
 
 		/// <summary>
@@ -1775,7 +1774,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksUpsideGapTwoCrows CandleSticksUpsideGapTwoCrows(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksUpsideGapTwoCrows(input, trendStrength);
 		}
 
 		/// <summary>
@@ -1783,7 +1782,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksUpsideTasukiGap(trendStrength);
 		}
 
 		/// <summary>
@@ -1791,17 +1790,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public CandleSticksUpsideTasukiGap CandleSticksUpsideTasukiGap(IDataSeries input, int trendStrength)
 		{
-			return null;
+			return EmptyIndicator.CandleSticksUpsideTasukiGap(input, trendStrength);
 		}
 
 		public AcceleratorOscillator AcceleratorOscillator(int lowerPeriod, int higherPeriod, int period)
 		{
-			return null;
+			return EmptyIndicator.AcceleratorOscillator(lowerPeriod, higherPeriod, period);
 		}
 
 		public AcceleratorOscillator AcceleratorOscillator(IDataSeries input, int lowerPeriod, int higherPeriod, int period)
 		{
-			return null;
+			return EmptyIndicator.AcceleratorOscillator(input, lowerPeriod, higherPeriod, period);
 		}
 
 		/// <summary>
@@ -1809,7 +1808,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ClimacticDistance ClimacticDistance(int period, int thresholdPercent, Color climacticColor)
 		{
-			return null;
+			return EmptyIndicator.ClimacticDistance(period, thresholdPercent, climacticColor);
 		}
 
 		/// <summary>
@@ -1817,17 +1816,17 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ClimacticDistance ClimacticDistance(IDataSeries input, int period, int thresholdPercent, Color climacticColor)
 		{
-			return null;
+			return EmptyIndicator.ClimacticDistance(input, period, thresholdPercent, climacticColor);
 		}
 
 		public ClimacticDistance ClimacticDistance(int sMAPeriod, int thresholdPercent)
 		{
-			return null;
+			return EmptyIndicator.ClimacticDistance(sMAPeriod, thresholdPercent);
 		}
 
 		public ClimacticDistance ClimacticDistance(IDataSeries input, int sMAPeriod, int thresholdPercent)
 		{
-			return null;
+			return EmptyIndicator.ClimacticDistance(input, sMAPeriod, thresholdPercent);
 		}
 
 		/// <summary>
@@ -1836,12 +1835,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public LocationPointFreeRide FreeRide(LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
 		{
-			return null;
+			return EmptyIndicator.FreeRide(direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
 		}
 
 		public LocationPointFreeRide FreeRide(IDataSeries input, LocationPointFreeRide.FreeRideDirection direction, double rangeMultiplier, int tfNumber, bool checkBBWidth, int tfsAboveCurrent)
 		{
-			return null;
+			return EmptyIndicator.FreeRide(input, direction, rangeMultiplier, tfNumber, checkBBWidth, tfsAboveCurrent);
 		}
 
 		/// <summary>
@@ -1849,12 +1848,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public LocationPointHeatmap LP_Heatmap(int barsLookBack, bool isExponential)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(InSeries, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
 		}
 
 		public LocationPointHeatmap LP_Heatmap(IDataSeries input, int barsLookBack, bool isExponential)
 		{
-			return null;
+			return CachedCalculationUnits.GetCachedIndicator<LocationPointHeatmap>(input, i => i.BarsLookBack == barsLookBack && i.IsExponential == isExponential, i => { i.BarsLookBack = barsLookBack; i.IsExponential = isExponential; });
 		}
 
 		/// <summary>
@@ -1862,7 +1861,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
 		{
-			return null;
+			return EmptyIndicator.SupportResistanceAreas(sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
 		}
 
 		/// <summary>
@@ -1870,7 +1869,7 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public ValmeTor.Base.Indicators.SupportResistanceAreas SupportResistanceAreas(IDataSeries input, int sensibilityFactor, double ATRRangeFactor, int levels, Color colorHigherHigh, Color colorHigherLow, Color colorLowerHigh, Color colorLowerLow, int opacity)
 		{
-			return null;
+			return EmptyIndicator.SupportResistanceAreas(input, sensibilityFactor, ATRRangeFactor, levels, colorHigherHigh, colorHigherLow, colorLowerHigh, colorLowerLow, opacity);
 		}
 
 		/// <summary>
@@ -1878,12 +1877,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public HNDProbability HNDProbability(IDataSeries input, int period)
 		{
-			return null;
+			return EmptyIndicator.HNDProbability(input, period);
 		}
 
 		public HNDProbability HNDProbability(int period)
 		{
-			return null;
+			return EmptyIndicator.HNDProbability(period);
 		}
 
 		/// <summary>
@@ -1891,12 +1890,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		public HoldNDays HoldNDays(IDataSeries input, int period, bool showProbability)
 		{
-			return null;
+			return EmptyIndicator.HoldNDays(input, period, showProbability);
 		}
 
 		public HoldNDays HoldNDays(int period, bool showProbability)
 		{
-			return null;
+			return EmptyIndicator.HoldNDays(period, showProbability);
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 using ValbeZa.Custom;
 
 namespace ValbeZa.Custom

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 using ValbeZa.Custom;
 
 

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserFunctions;
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
 

@@ -25,7 +25,7 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-            Add(new Plot(Color.Gray, "TR"));
+            Add(new OutputDescriptor(Color.Gray, "TR"));
         }
 
         protected override void OnCalculate()
@@ -34,7 +34,7 @@ namespace ValbeZa.Custom
             // own high-low span: high 12, low 10, previous close 8 gives 4.
             Double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
 
-            Value.Set(tr);
+            OutSeries.Set(tr);
         }
         #endregion
     }

@@ -52,14 +52,13 @@ namespace ValbeZa.Custom
 		}
 		private int _SignalPeriod;
 		/// <summary>
-		/// Looked up by output name, so a rename of the "Signal" output elsewhere makes this lookup
-		/// fail.
+		/// The second output ("Signal"), after "Default".
 		/// </summary>
 		[XmlIgnore()]
 		[Browsable(false)]
 		public DataSeries Signal
 		{
-			get { return Outputs["Signal"]; }
+			get { return Outputs[1]; }
 		}
 		/// <summary>
 		/// Hidden from the property grid and from XML persistence, because it is a computed output
@@ -69,7 +68,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries Default
 		{
-			get { return Outputs["Default"]; }
+			get { return Outputs[0]; }
 		}
 		/// <summary>
 		/// A fixed middle line at zero, since the oscillator fluctuates around the zero line.

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.API.PropGridExt;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 using ValbeZa.Custom;
 
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.Custom
 {

@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
-using ValbeZa.Userland;
 
 /// <summary>
 /// The Volume Rate of Change (VROC) is identical to the ROC indicator, with the primary difference being that instead of price data, the volume data (VOL) is used. In addition, a smoothing component is applied.

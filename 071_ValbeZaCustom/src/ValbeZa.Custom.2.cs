@@ -6,14 +6,8 @@ using System.ComponentModel;
 
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Broker.DirectFeed;
-using ValbeZa.Plugins.Broker.Backtester;
-using ValbeZa.SmartIndicators;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Dev;
-using ValbeZa.UserCode.Attributes;
 
 
 namespace ValbeZa.Custom
@@ -81,7 +75,7 @@ namespace ValbeZa.Custom
         [Description("Lower value")]
         public DataSeries Lower
         {
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         /// <summary>
@@ -93,7 +87,7 @@ namespace ValbeZa.Custom
         [Description("Middle value")]
         public DataSeries Middle
         {
-            get { return Values[1]; }
+            get { return Outputs[1]; }
         }
 
         /// <summary>
@@ -105,7 +99,7 @@ namespace ValbeZa.Custom
         [Description("Upper value")]
         public DataSeries Upper
         {
-            get { return Values[2]; }
+            get { return Outputs[2]; }
         }
 
         /// <summary>
@@ -137,7 +131,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public override IDataSeries Sensor
         {
-            get { return Values[0]; }
+            get { return Outputs[0]; }
         }
 
         public override ConditionsFilter ConditionFilter => ConditionsFilter.Normal;

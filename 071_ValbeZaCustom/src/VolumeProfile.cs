@@ -5,12 +5,10 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
-using ValbeZa.Userland;
 
 /// <summary>
 /// The VolumeProfile indicator shows the real-time volume profile in the form of a vertical histogram on the chart.

@@ -5,12 +5,9 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
-using ValbeZa.Userland;
 
 /// <summary>
 /// This indicator is a variant of the volume indicator. 

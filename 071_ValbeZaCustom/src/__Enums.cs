@@ -4,29 +4,15 @@ namespace ValbeZa.Custom
 
 	using ValbeZa.API;
 	using ValbeZa.Plugins;
-	using ValbeZa.Plugins.Scanner;
-	using ValbeZa.Plugins.Alerts;
-	using ValbeZa.UserCode;
+	using ValbeZa.Plugins.Attributes;
 	using ValbeZa.Helper;
 	using System.Dynamic;
 	using System.Drawing;
 	using System.Drawing.Design;
 	using System.Windows.Forms;
 	using System.ComponentModel;
-	using ValbeZa.DAL;
-	using ValbeZa.Plugins.Broker.DasTrader;
-	using ValbeZa.Plugins.Broker.Fcm;
-	using ValbeZa.Plugins.Broker.FastTrading;
-	using ValbeZa.Plugins.Broker.FastTT;
-	using ValbeZa.Plugins.Broker.GainCapital;
-	using ValbeZa.Plugins.Broker.Ib;
-	using ValbeZa.Plugins.Broker.InteractiveBroker;
-	using ValbeZa.Plugins.Broker.SakTrader;
 	using System.ComponentModel.DataAnnotations;
-	using ValbeZa.Plugins.Broker.FastTrack;
 	using ValbeZa.CommonResources;
-	using ValbeZa.DAL.CassandraDAL.CassandraFilters;
-	using ValbeZa.OptionsHelper;
 
 	#endregion
 
@@ -323,28 +309,11 @@ namespace ValbeZa.Custom
 		/// <summary>
 		/// These three location enums have the same members but are separate types. Moving a value
 		/// between them needs an explicit cast, which keeps the numeric value, not the name.
+		/// MarketPhasesAdvLocationEnum and MarketPhasesProLocationEnum stand beside their
+		/// indicators.
 		/// </summary>
-		Left,
-		Right
-	}
-
-	/// <summary>
-	/// location enum market phase advanced
-	/// </summary>
-	public enum MarketPhasesAdvLocationEnum
-	{
-		Left,
-		Right
-	}
-
-
-	/// <summary>
-	/// location enum market phase profile
-	/// </summary>
-	public enum MarketPhasesProLocationEnum
-	{
-		Left,
-		Right
+		BottomLeft,
+		BottomRight
 	}
 
 	#endregion

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Custom

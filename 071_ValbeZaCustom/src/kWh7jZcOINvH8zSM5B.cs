@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 
 namespace ValbeZa.Custom

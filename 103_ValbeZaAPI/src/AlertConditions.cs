@@ -1,5 +1,6 @@
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml.Serialization;
@@ -144,12 +145,11 @@ namespace ValbeZa.API
         }
         #endregion
         /// <summary>
-        /// This adds nothing to the base Clone. Whether the ten rules are deep-copied or shared
-        /// depends only on the base class.
+        /// A shallow copy: the ten rules are shared with the copy.
         /// </summary>
         public override object Clone()
         {
-            return base.Clone();
+            return MemberwiseClone();
         }
     }
 }

@@ -1,6 +1,5 @@
 using ValbeZa.Plugins.Features;
 using System.Runtime.Versioning;
-using ValbeZa.Text;
 
 namespace ValbeZa.API
 {

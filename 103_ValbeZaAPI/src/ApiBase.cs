@@ -4,11 +4,10 @@ using ValbeZa.Helper;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.Tasks;
 using System.Net.Mail;
 using System.Xml.Serialization;
-using ValbeZa.Helper.Drawing;
 using ValbeZa.API.Properties;
 using System.Drawing;
 using System.Collections.Generic;
@@ -189,7 +188,7 @@ namespace ValbeZa.API
 
         public virtual DateTime Now()
         {
-            return Globals.DefaultDateTime;
+            return DateTime.Now;
         }
 
         #region Caption
@@ -206,9 +205,9 @@ namespace ValbeZa.API
                 // A caption that is blank or only whitespace counts as unset, so the display name
                 // for the Caption context is shown instead. A set caption is returned trimmed,
                 // while the stored value keeps its original spacing.
-                return mCaption.IsNotNullOrEmptyTrimmed()
+                return !string.IsNullOrWhiteSpace(mCaption)
                             ? mCaption.Trim()
-                            : GetDisplayName(DisplayNameContext.Caption);
+                            : GetDisplayName(DisplayNameContext.General);
             }
             set
             {
@@ -224,7 +223,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public virtual string Infotip
         {
-            get { return GetDisplayName(DisplayNameContext.Infotip); }
+            get { return GetDisplayName(DisplayNameContext.List); }
         }
 
         #endregion
@@ -279,7 +278,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public virtual string DisplayName
         {
-            get { return GetDisplayName(DisplayNameContext.DisplayName); }
+            get { return GetDisplayName(DisplayNameContext.General); }
         }
 
         public virtual string GetDisplayName(DisplayNameContext context)
@@ -465,14 +464,14 @@ namespace ValbeZa.API
 
         public void ProcessAlert(IAlert alert)
         {
-            // Alerts already marked as shown are skipped, and so is a null alert.
-            if (alert != null && !alert.Shown)
+            // Inactive alerts are skipped, and so is a null alert.
+            if (alert != null && alert.IsActive)
             {
                 // A failure in showing the alert or in the override is logged under the name
                 // "OnAlert" and is not passed on to the caller.
                 try
                 {
-                    ShowAlert(alert.Message, alert.SoundFile);
+                    ShowAlert(alert.Parameter, alert.Sound);
                    
                     OnAlert(alert);
                 }
@@ -495,7 +494,7 @@ namespace ValbeZa.API
         {
             // The full exception text, including its stack trace, is written at error level. The
             // method name is accepted but is not part of the logged message.
-            Log(ex.ToString(), logSource, InfoLogLevel.ValbeZaError);
+            Log(ex.ToString(), logSource, InfoLogLevel.Error);
 
         }
 
@@ -667,34 +666,34 @@ namespace ValbeZa.API
         {
             // Formatting uses the UI culture, so decimal separators follow the user's display
             // language. A null format string throws.
-            Print(string.Format(Environment.UICulture, format, args));
+            Print(string.Format(System.Globalization.CultureInfo.CurrentUICulture, format, args));
         }
         public void Print(string message)
         {
-            LogInternal("Print", message, InfoLogLevel.DebugInfo);
+            LogInternal("Print", message, InfoLogLevel.Message);
            
         }
         public void Print(bool value)
         {
-            LogInternal("Print", value.ToString(), InfoLogLevel.DebugInfo);
+            LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
         public void Print(double value)
         {
-            LogInternal("Print", value.ToString(), InfoLogLevel.DebugInfo);
+            LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
         public void Print(int value)
         {
-            LogInternal("Print", value.ToString(), InfoLogLevel.DebugInfo);
+            LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
         public void Print(DateTime value)
         {
-            LogInternal("Print", value.ToString(), InfoLogLevel.DebugInfo);
+            LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
 
         public void Print(object value)
         {
             // A null value throws here, before anything is logged.
-            LogInternal("Print", value.ToString(), InfoLogLevel.DebugInfo);
+            LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
 
         public void ClearTraceWindow()

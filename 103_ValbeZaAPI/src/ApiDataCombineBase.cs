@@ -13,6 +13,7 @@ namespace ValbeZa.API
     using ValbeZa.API.Properties;
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Attributes;
     using global::ValbeZa.Plugins.TimeFrames;
     using System.Collections.Generic;
 
@@ -83,6 +84,8 @@ namespace ValbeZa.API
         /// </summary>
         protected ApiDataCombineBase()
         {
+            RegisteredSeries = new List<SeriesBase>();
+            _lastProcessedBarIndex = -1;
         }
 
         [XmlIgnore]
@@ -114,7 +117,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ICachedCalculationUnits CachedCalculationUnits
         {
-            get { return null; }
+            get { return _cachedCalculationUnits ?? (_cachedCalculationUnits = new DefaultCachedCalculationUnits(this)); }
         }
 
         /// <summary>
@@ -138,7 +141,20 @@ namespace ValbeZa.API
 
         private bool IsChildOfRoot
         {
-            get { return true; }
+            get { return _root != null; }
+        }
+
+        /// <summary>
+        /// The primary bars item of the MultiBars; the price series and the processing index come
+        /// from it.
+        /// </summary>
+        private MultiBars.TFBars MainBarsItem
+        {
+            get
+            {
+                MultiBars multiBars = _multiBars as MultiBars;
+                return multiBars != null ? (MultiBars.TFBars)multiBars.MainBarsItem : null;
+            }
         }
 
         #endregion
@@ -226,10 +242,9 @@ namespace ValbeZa.API
         [Browsable(false)]
         public IMultiBars MultiBars
         {
-            // Returns null and ignores assignments. SetMultiBars is the member that takes the bars
-            // object together with the isCopyTf flag.
-            get { return null; }
-            set { }
+            // SetMultiBars is the member that takes the bars object together with the isCopyTf flag.
+            get { return _multiBars; }
+            set { SetMultiBars(value, false); }
         }
 
         /// <summary>
@@ -239,7 +254,12 @@ namespace ValbeZa.API
         /// <param name="isCopyTf">Fill the tfList by the marketData.</param>
         protected internal void SetMultiBars(IMultiBars multiBars, bool isCopyTf)
         {
-
+            _multiBars = multiBars;
+            _lastProcessedBarIndex = -1;
+            if (isCopyTf && Bars != null)
+            {
+                _instrument = Bars.Instrument;
+            }
         }
 
 
@@ -267,7 +287,7 @@ namespace ValbeZa.API
         {
             // Returns null, so Bars[...] access throws NullReferenceException unless a derived
             // class hides this member.
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Bars : null; }
         }
 
         /// <summary>
@@ -323,7 +343,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public IDataSeries Open
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Open : null; }
         }
 
         /// <summary>
@@ -347,7 +367,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public IDataSeries High
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.High : null; }
         }
 
         /// <summary>
@@ -371,7 +391,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public IDataSeries Low
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Low : null; }
         }
 
         /// <summary>
@@ -395,7 +415,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public IDataSeries Close
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Close : null; }
         }
 
         /// <summary>
@@ -419,7 +439,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public IDataSeries Median
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Median : null; }
         }
 
         /// <summary>
@@ -443,7 +463,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public IDataSeries Typical
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Typical : null; }
         }
 
         /// <summary>
@@ -467,7 +487,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public IDataSeries Weighted
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Weighted : null; }
         }
 
         /// <summary>
@@ -491,7 +511,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public IDataSeries Volume
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Volume : null; }
         }
 
         /// <summary>
@@ -515,7 +535,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ITimeSeries Time
         {
-            get { return null; }
+            get { return MainBarsItem != null ? MainBarsItem.Time : null; }
         }
 
 
@@ -527,10 +547,10 @@ namespace ValbeZa.API
         [Browsable(false)]
         public virtual IDataSeries InSeries
         {
-            // Virtual so indicators can redirect the calculation input. The base getter returns
-            // null and the setter discards the value.
-            get { return null; }
-            set { }
+            // Virtual so indicators can redirect the calculation input. Without one set, the input
+            // is the input series of the primary bars (close).
+            get { return _defaultDataSeries ?? (MainBarsItem != null ? MainBarsItem.InSeries : null); }
+            set { _defaultDataSeries = value; }
         }
 
         /// <summary>
@@ -1104,8 +1124,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public int ProcessingBarIndex
         {
-            // Returns 0, which is below the "greater than 0" that the class remarks describe.
-            get { return 0; }
+            get { return MainBarsItem != null ? MainBarsItem.ProcessingBarIndexInternal : 0; }
         }
 
         /// <summary>
@@ -1122,11 +1141,11 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Accepts the series and keeps nothing; RegisteredSeries is not touched here.
+        /// Keeps the series so that the unit knows every series it writes.
         /// </summary>
         internal void RegisterSeries(SeriesBase series)
         {
-
+            RegisteredSeries.Add(series);
         }
 
         /// <summary>
@@ -1175,8 +1194,10 @@ namespace ValbeZa.API
         /// <returns>True it the Update-Method has really updated Bars and Script. Otherwise false.</returns>
         public bool UpdateIfNeed()
         {
-            // Always reports true, meaning callers take it as though bars and script were updated.
-            return true;
+            // Reports whether any bar was left to calculate.
+            int before = _lastProcessedBarIndex;
+            Update(false);
+            return _lastProcessedBarIndex != before;
         }
 
         private bool IsUpdateNeeded()
@@ -1296,16 +1317,42 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Public entry points for recalculation; both overloads are empty, so force has no effect.
+        /// Public entry points for recalculation: calculates every bar not yet calculated, up to
+        /// the newest bar for a root unit, or up to the bar its root is processing for a child.
+        /// With force the calculation starts again from the first bar.
         /// </summary>
         public void Update()
         {
-
+            Update(false);
         }
 
         public void Update(bool force)
         {
-
+            MultiBars.TFBars item = MainBarsItem;
+            if (item == null || item.Bars == null || _isUpdating)
+                return;
+            if (!_isSetUpDone)
+                SetUp();
+            if (force)
+                _lastProcessedBarIndex = -1;
+            int current = item.ProcessingBarIndexInternal;
+            int last = IsChildOfRoot ? current : item.Bars.Count - 1;
+            _isUpdating = true;
+            try
+            {
+                for (int index = _lastProcessedBarIndex + 1; index <= last; index++)
+                {
+                    item.ProcessingBarIndexInternal = index;
+                    OnCalculate();
+                    _lastProcessedBarIndex = index;
+                }
+            }
+            finally
+            {
+                _isUpdating = false;
+                if (IsChildOfRoot)
+                    item.ProcessingBarIndexInternal = current;
+            }
         }
 
 
@@ -1411,11 +1458,15 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Overrides the ApiBase set-up with an empty body; nothing from ApiBase.SetUp runs through
-        /// it.
+        /// Sets the unit up once: ApiBase's set-up, then OnInit, where the unit adds its outputs.
         /// </summary>
         public override void SetUp()
         {
+            if (_isSetUpDone)
+                return;
+            _isSetUpDone = true;
+            base.SetUp();
+            OnInit();
         }
 
         private void InitializeSeries()
@@ -1426,8 +1477,11 @@ namespace ValbeZa.API
         {
         }
 
-        private void InitializeChild(ApiDataCombineBase item)
+        internal void InitializeChild(ApiDataCombineBase item)
         {
+            item._root = _root ?? this;
+            item.SetMultiBars(_multiBars, true);
+            item.SetUp();
         }
 
         public virtual void MarketData(Level1Args args)

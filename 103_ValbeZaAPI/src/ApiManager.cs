@@ -4,41 +4,30 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ValbeZa.API.AlertHandlerScript;
-using ValbeZa.API.AnalyzerColumnScript;
 using ValbeZa.API.Controls;
-using ValbeZa.API.IndicatorScript;
-using ValbeZa.API.StrategyScript;
-using ValbeZa.Base;
-using ValbeZa.Base.PluginBase;
-using ValbeZa.Base.PluginHelpers;
-using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
-using ValbeZa.Native;
-using ValbeZa.UserInput;
-using ValbeZa.Localization;
 using System.Xml.Schema;
-using ValbeZa.Plugins.Charts;
-using ValbeZa.Text.Localization;
-using ValbeZa.API.CustomValmeTor_Sample;
-using ValbeZa.Plugins.Rules;
-using ValbeZa.Rules;
-using ValbeZa.API.ScriptedConditionScript;
 
 namespace ValbeZa.API
 {
     public class ApiManager : PluginBaseImpl, IApiManager
     {
         internal static Guid PluginId = new Guid("3399877A-A389-4095-BBB3-9179C12A3B4B");
+
+        /// <summary>
+        /// The calculation manager the API objects hand their update requests to; set by the host
+        /// that calculates them.
+        /// </summary>
+        public IApiCalculationManager CalculationManager { get; set; }
         /// <summary>
         /// Types listed here are treated as API base types. The array is static and read-only, so
         /// every instance shares the same set. TagInfo[] is listed as an array type, not as its
         /// element type.
         /// </summary>
-        private static readonly Type[] ApiTypes = new[] { typeof(Condition), typeof(ExternalData), typeof(IndicatorBase), typeof(BarsPeriodBase), typeof(DataProviderBase), typeof(Strategy), typeof(ValbeZa.Plugins.Backtester.BacktesterStrategy), typeof(CustomDashboardItem), typeof(ScriptControlWPF), typeof(ScriptControlWinForm), typeof(IndicatorToolbar), typeof(ScriptControlSelectionList), typeof(ScriptControlChart), typeof(ScriptControlDashboardColumn), typeof(CustomAssetSelector), typeof(CustomAssetProvider), typeof(TagInfo[]), typeof(CustomValmeTorStrategy), typeof(LiquidityStrategyBase), typeof(CustomStopStrategy), typeof(CustomStopIndicatorBase) };
-        private ScriptManager scriptManager;
+        private static readonly Type[] ApiTypes = new[] { typeof(Condition), typeof(IndicatorBase), typeof(StrategyBase), typeof(TagInfo[]) };
+        private IScriptManager scriptManager;
         private AlertHandlersManager alertHandlersManager;
         private CtlOutput trace;
         private GUIHandler guiHandler;
@@ -271,7 +260,7 @@ namespace ValbeZa.API
         /// <summary>
         /// preferenceType defaults to Indicators. The method returns null for any input.
         /// </summary>
-        public Type GetType(string fileName, APIType preferenceType = APIType.Indicators)
+        public Type GetType(string fileName, APIType preferenceType = APIType.Indicator)
         {
             return null;
         }
@@ -300,7 +289,7 @@ namespace ValbeZa.API
         }
         private static APIType GetFirstPreferenceType(Type type)
         {
-            return APIType.Indicators;
+            return APIType.Indicator;
         }
 
         private static bool IsScriptExpertEscortColumn(Type type)

@@ -20,7 +20,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return _multiBars != null ? _multiBars.DataCombine : null;
             }
         }
         /// <summary>
@@ -30,7 +30,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return _multiBars != null ? _multiBars.ParentDataCombine : null;
             }
         }
         /// <summary>
@@ -47,9 +47,9 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return _multiBarsItem;
             }
-            set { }
+            set { _multiBarsItem = value; }
         }
 
         /// <summary>
@@ -68,6 +68,16 @@ namespace ValbeZa.API
         /// </summary>
         private MultiBars.TFBars _multiBarsItem;
 
+        private IDataSeries _open;
+        private IDataSeries _high;
+        private IDataSeries _low;
+        private IDataSeries _close;
+        private IDataSeries _median;
+        private IDataSeries _typical;
+        private IDataSeries _weighted;
+        private IDataSeries _volume;
+        private ITimeSeries _time;
+
         /// <summary>
         /// Session periods kept per series, apart from the instrument. GetSessionPeriod takes a
         /// nullable flag to choose among the actual, trading and market-depth sessions.
@@ -81,6 +91,7 @@ namespace ValbeZa.API
         /// </summary>
         public Bars(IBarStore barsStore)
         {
+            BarsStore = barsStore;
         }
 
         /// <summary>
@@ -89,6 +100,65 @@ namespace ValbeZa.API
         /// </summary>
         internal Bars(MultiBars multiBars, IBarStore barsStore)
         {
+            _multiBars = multiBars;
+            BarsStore = barsStore;
+        }
+
+        /// <summary>
+        /// Absolute index of the bar being processed by the owning calculation unit: barsAgo of
+        /// the price series below counts back from it. Without an owner it is the newest bar.
+        /// </summary>
+        internal int ProcessingBarIndex
+        {
+            get { return _multiBarsItem != null ? _multiBarsItem.ProcessingBarIndexInternal : Count - 1; }
+        }
+
+        /// <summary>
+        /// Price series of these bars (barsAgo indexed), read by MultiBars.TFBars.
+        /// </summary>
+        internal IDataSeries Open
+        {
+            get { return _open ?? (_open = new BarsValueSeries(this, i => GetOpen(i))); }
+        }
+
+        internal IDataSeries High
+        {
+            get { return _high ?? (_high = new BarsValueSeries(this, i => GetHigh(i))); }
+        }
+
+        internal IDataSeries Low
+        {
+            get { return _low ?? (_low = new BarsValueSeries(this, i => GetLow(i))); }
+        }
+
+        internal IDataSeries Close
+        {
+            get { return _close ?? (_close = new BarsValueSeries(this, i => GetClose(i))); }
+        }
+
+        internal IDataSeries Median
+        {
+            get { return _median ?? (_median = new BarsValueSeries(this, i => (GetHigh(i) + GetLow(i)) / 2)); }
+        }
+
+        internal IDataSeries Typical
+        {
+            get { return _typical ?? (_typical = new BarsValueSeries(this, i => (GetHigh(i) + GetLow(i) + GetClose(i)) / 3)); }
+        }
+
+        internal IDataSeries Weighted
+        {
+            get { return _weighted ?? (_weighted = new BarsValueSeries(this, i => (GetHigh(i) + GetLow(i) + 2 * GetClose(i)) / 4)); }
+        }
+
+        internal IDataSeries Volume
+        {
+            get { return _volume ?? (_volume = new BarsValueSeries(this, i => GetVolume(i))); }
+        }
+
+        internal ITimeSeries Time
+        {
+            get { return _time ?? (_time = new BarsTimeSeries(this)); }
         }
 
         /// <summary>
@@ -110,7 +180,7 @@ namespace ValbeZa.API
         /// </returns>
         public IBarStore GetStore()
         {
-            return null;
+            return BarsStore;
         }
 
         /// <summary>
@@ -404,7 +474,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return 0;
+                return BarsStore != null ? BarsStore.Count : 0;
             }
         }
 
@@ -419,7 +489,7 @@ namespace ValbeZa.API
             // oldest bar.
             get
             {
-                return null;
+                return GetByIndex(Count - 1 - barsAgo);
             }
         }
 
@@ -431,7 +501,7 @@ namespace ValbeZa.API
         {
             // Internal index runs from the oldest bar upward. With Count = 10, index 9 is the same
             // bar as this[0].
-            return null;
+            return GetBarDataByIndex(index);
         }
 
         /// <summary>
@@ -474,7 +544,7 @@ namespace ValbeZa.API
         /// <param name="barsAgo">index is the number of bars ago.  i.e. GetBarData(0) retrieves the latest bar</param>
         public Bar GetBarData(int barsAgo)
         {
-            return null;
+            return GetBarDataByIndex(Count - 1 - barsAgo);
         }
 
         /// <summary>
@@ -483,7 +553,9 @@ namespace ValbeZa.API
         /// <param name="index">Internal array index.  i.e. GetBarDataByIndex(0) retrieves the earliest bar</param>
         public Bar GetBarDataByIndex(int index)
         {
-            return null;
+            if (index < 0 || index >= Count)
+                return null;
+            return BarsStore[index];
         }
 
         /// <summary>
@@ -494,7 +566,7 @@ namespace ValbeZa.API
         {
             // The OHLC, time and volume getters all take the internal index, so 0 is the earliest
             // bar here, not the latest.
-            return 0;
+            return BarsStore[index].Open;
         }
 
         /// <summary>
@@ -503,7 +575,7 @@ namespace ValbeZa.API
         /// <param name="index">The array index.  i.e. GetHigh(4) retrieves the 5th array element</param>
         public double GetHigh(int index)
         {
-            return 0;
+            return BarsStore[index].High;
         }
 
         /// <summary>
@@ -512,7 +584,7 @@ namespace ValbeZa.API
         /// <param name="index">The array index.  i.e. GetLow(4) retrieves the 5th array element</param>
         public double GetLow(int index)
         {
-            return 0;
+            return BarsStore[index].Low;
         }
 
         /// <summary>
@@ -521,7 +593,7 @@ namespace ValbeZa.API
         /// <param name="index">The array index.  i.e. GetClose(4) retrieves the 5th array element</param>
         public double GetClose(int index)
         {
-            return 0;
+            return BarsStore[index].Close;
         }
 
         /// <summary>
@@ -530,7 +602,7 @@ namespace ValbeZa.API
         /// <param name="index">The array index.  i.e. GetTime(4) retrieves the 5th array element</param>
         public DateTime GetTime(int index)
         {
-            return new DateTime();
+            return BarsStore[index].Timestamp;
         }
 
         /// <summary>
@@ -541,7 +613,7 @@ namespace ValbeZa.API
         {
             // Volume is returned as double, not as an integer count, so fractional volumes can
             // pass through.
-            return 0;
+            return BarsStore[index].Volume;
         }
 
         /// <summary>
@@ -571,7 +643,8 @@ namespace ValbeZa.API
         /// </returns>
         public IEnumerator<IBar> GetEnumerator()
         {
-            return null;
+            for (int i = 0; i < Count; i++)
+                yield return BarsStore[i];
         }
 
         /// <summary>
@@ -584,7 +657,7 @@ namespace ValbeZa.API
         {
             // The non-generic enumerator is implemented explicitly, so foreach over a Bars
             // variable binds to the generic IEnumerator<IBar>.
-            return null;
+            return GetEnumerator();
         }
         #endregion
 
@@ -596,5 +669,49 @@ namespace ValbeZa.API
         public void Dispose()
         { }
         #endregion
+    }
+
+    /// <summary>
+    /// A price series read from the bars through an index getter; barsAgo counts back from the
+    /// bar being processed.
+    /// </summary>
+    internal sealed class BarsValueSeries : IDataSeries
+    {
+        private readonly Bars _bars;
+        private readonly Func<int, double> _getter;
+
+        public BarsValueSeries(Bars bars, Func<int, double> getter)
+        {
+            _bars = bars;
+            _getter = getter;
+        }
+
+        public int Count
+        {
+            get { return _bars.Count; }
+        }
+
+        public double this[int barsAgo]
+        {
+            get { return GetByIndex(_bars.ProcessingBarIndex - barsAgo); }
+        }
+
+        public double GetByIndex(int index)
+        {
+            if (index < 0 || index >= _bars.Count)
+                return 0;
+            return _getter(index);
+        }
+
+        public IEnumerator<double> GetEnumerator()
+        {
+            for (int i = 0; i < _bars.Count; i++)
+                yield return _getter(i);
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 }

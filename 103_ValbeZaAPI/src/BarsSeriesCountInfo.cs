@@ -4,23 +4,10 @@ using ValbeZa.CommonResources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.Controls;
-using ValbeZa.Controls.Charts;
-using ValbeZa.Custom;
-using ValbeZa.DefaultStrategies;
-using ValbeZa.Error;
 using ValbeZa.Helper;
-using ValbeZa.ScriptControl;
-using ValbeZa.StatisticsReports;
-using ValbeZa.Text;
-using ZedGraph;
 using System.Drawing.Drawing2D;
-using ValbeZa.Indicator;
-using ValbeZa.Helper.TraceTool.Arguments;
-using ICSharpCode.TextEditor.Actions;
 using Nevron.Presentation.GraphicsCore;
 using ATHelper = ValbeZa.Helper;
-using ARDB = ValbeZa.ExtDfPattern;
 
 namespace ValbeZa.API
 {
@@ -30,7 +17,14 @@ namespace ValbeZa.API
         /// The count is readonly, so it is fixed for the lifetime of the object.
         /// </summary>
         private readonly int _barsSeriesCount;
-        public int BarsCount { get { return 0; } }
+
+        public BarsSeriesCountInfo(IInstrument instrument, ITimeFrame tf, int barsSeriesCount)
+            : base(instrument, tf)
+        {
+            _barsSeriesCount = barsSeriesCount;
+        }
+
+        public int BarsCount { get { return _barsSeriesCount; } }
     	public override string ToString()
     	{
     		return null;

@@ -4,23 +4,10 @@ using ValbeZa.CommonResources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.Controls;
-using ValbeZa.Controls.Charts;
-using ValbeZa.Custom;
-using ValbeZa.DefaultStrategies;
-using ValbeZa.Error;
 using ValbeZa.Helper;
-using ValbeZa.ScriptControl;
-using ValbeZa.StatisticsReports;
-using ValbeZa.Text;
-using ZedGraph;
 using System.Drawing.Drawing2D;
-using ValbeZa.Indicator;
-using ValbeZa.Helper.TraceTool.Arguments;
-using ICSharpCode.TextEditor.Actions;
 using Nevron.Presentation.GraphicsCore;
 using ATHelper = ValbeZa.Helper;
-using ARDB = ValbeZa.ExtDfPattern;
 
 namespace ValbeZa.API
 {
@@ -33,9 +20,14 @@ namespace ValbeZa.API
         protected readonly IInstrument _instrument;
         protected readonly ITimeFrame _tf;
 
-        public IInstrument Instrument { get { return null; } }
+        public IInstrument Instrument { get { return _instrument; } }
 
-        public ITimeFrame TimeFrame { get { return null; } }
+        public ITimeFrame TimeFrame { get { return _tf; } }
+
+        /// <summary>
+        /// Index of the bar being processed in these bars; MultiBars.SetIndexes hands it on.
+        /// </summary>
+        public int ProcessingBarIndex { get; set; }
 
         /// <summary>
         /// The constructor is protected, so only derived info types create instances. Neither
@@ -50,6 +42,11 @@ namespace ValbeZa.API
 
     public partial class BarsSeriesInfo : BarsSeriesInfoBase
     {
+        public BarsSeriesInfo(IInstrument instrument, ITimeFrame tf)
+            : base(instrument, tf)
+        {
+        }
+
         public override bool Equals(object obj)
         {
             return true;

@@ -201,7 +201,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.ChartID;
+                return _chart.Id;
             }
         }
 
@@ -216,16 +216,15 @@ namespace ValbeZa.API
             // PanelManagers[0], which is picked further down.
             _chart = chart;
             _owner = owner;
-            _drawings = new ChartDrawings(this);
+            _drawings = new ChartDrawings();
             // Removals reported by the drawing collection are routed back to this wrapper through
             // DrawingRemoved.
             _drawings.ItemRemoved += DrawingRemoved;
             
             _indicatorTags = new Dictionary<string, int>();
 
-            // Throws if the owner has no IndicatorStrategy component or if the chain below it
-            // yields null. The panel manager chosen here is always the first one.
-            _panelManager = owner.GetIndicatorComponent<IndicatorStrategy>().OriginalStrategy.ChartComponent.PanelManagers[0];
+            // The panel manager chosen here is always the one of the first panel.
+            _panelManager = chart.CreateBarsBackColorManager(0);
         }
 
         
@@ -238,13 +237,11 @@ namespace ValbeZa.API
         public Chart(IChart chart, int panel, IndicatorStrategyBase owner)
             : this(chart, owner)
         {
-            // This runs after the chained constructor. That one has already taken
-            // PanelManagers[0], so the manager must be fetched again for the requested panel.
+            // This runs after the chained constructor. That one has already taken the manager of
+            // panel 0, so the manager must be fetched again for the requested panel.
             _panel = panel;
 
-            // The index must fall within PanelManagers, otherwise the collection throws. For
-            // example, panel 2 needs at least three managers.
-            _panelManager = owner.GetIndicatorComponent<IndicatorStrategy>().OriginalStrategy.ChartComponent.PanelManagers[_panel];
+            _panelManager = chart.CreateBarsBackColorManager(_panel);
         }
 
         #endregion
@@ -265,7 +262,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return this._chart.ChartCanvasSize;
+                return new Size(_chart.CanvasRight - _chart.CanvasLeft, _chart.CanvasBottom - _chart.CanvasTop);
             }
         }
 
@@ -276,9 +273,9 @@ namespace ValbeZa.API
         {
             get
             {
-                // A missing underlying chart is reported as visible. Otherwise visibility comes
-                // from the panel manager's ShowChart flag.
-                return this._chart == null || _panelManager.ShowChart;
+                // A missing underlying chart is reported as visible. Otherwise the panel must be
+                // one of the chart's panels.
+                return this._chart == null || _panel < _chart.PanelsCount;
             }
         }
 
@@ -289,9 +286,9 @@ namespace ValbeZa.API
         {
             get
             {
-                // Without an underlying chart, the name of Instrument.MinutelyBar is returned, so
-                // callers always get a non-null bar type string.
-                return _chart != null ?_chart.DefaultBarType.ToString() : Instrument.MinutelyBar.ToString();
+                // Without an underlying chart an empty name is returned, so callers always get a
+                // non-null bar type string.
+                return _chart != null ? _chart.BarType : string.Empty;
             }
         }
         
@@ -313,7 +310,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.GradientBottom;
+                return _chart.GradientBottomColor;
             }
         }
 
@@ -324,7 +321,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.GradientTop;
+                return _chart.GradientTopColor;
             }
         }
 
@@ -368,7 +365,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.BarsPainted;
+                return (int)_chart.BarsPainted;
             }
         }
 
@@ -390,7 +387,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.LastBarTimePainted();
+                return _chart.LastBarTimePainted;
             }
         }
 
@@ -412,7 +409,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.FirstBarTimePainted();
+                return _chart.FirstBarTimePainted;
             }
         }
 
@@ -423,7 +420,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.BarsVisibleCount;
+                return _chart.BarsVisible;
             }
         }
 
@@ -445,7 +442,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.LastBarTimeVisible();
+                return _chart.LastBarTimeVisible;
             }
         }
 
@@ -467,7 +464,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.FirstBarTimeVisible();
+                return _chart.FirstBarTimeVisible;
             }
         }
 
@@ -500,7 +497,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.ProfitLossOption;
+                return _chart.GetProfitLossOption(null);
             }
         }
 
@@ -522,7 +519,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return _chart.ShowStopLines;
+                return _chart.ShowStopLine;
             }
         }
 
@@ -555,7 +552,7 @@ namespace ValbeZa.API
         /// </summary>
         public void ShowHideTradingPanel()
         {
-            _chart.ToggleTradePad();
+            _chart.ShowHideTradingPanel();
         }
 
         /// <summary>
@@ -584,14 +581,7 @@ namespace ValbeZa.API
             IEnumerable<ChartBuySellEntrySignalDesc> acts = actions as ChartBuySellEntrySignalDesc[] ??
                                                             actions.ToArray();
 
-            // The bars are cast to TimeSeries, which throws InvalidCastException for any other bar
-            // type. Only the first ChartBars entry gets the signals.
-            var chartBars = ((TimeSeries) _chart.Bars).ChartBars.FirstOrDefault();
-            // With no chart bars there is nothing to attach signals to, so the call does nothing.
-            if (chartBars == null)
-            { return; }
-
-            chartBars.SetBuySellActions(acts);
+            _chart.SetBuySellActions(acts);
         }
 
         /// <summary>
@@ -600,7 +590,7 @@ namespace ValbeZa.API
         /// <param name="fileName">The file name.</param>
         public void SaveChart(string fileName)
         {
-            _chart.Save(fileName);
+            _chart.SaveChart(fileName);
         }
 
         /// <summary>
@@ -638,7 +628,7 @@ namespace ValbeZa.API
         /// <returns>The screen coordinates.</returns>
         public Point PointToScreen(Point point)
         {
-            return _chart.ChartCanvas.PointToScreen(point);
+            return _chart.PointToScreen(point);
         }
 
         /// <summary>
@@ -1755,19 +1745,8 @@ namespace ValbeZa.API
             // comparison. A null tag throws ArgumentNullException.
             if (!_indicatorTags.ContainsKey(tag))
             {
-                // The tag is recorded before the indicator is created. If creation below throws,
-                // the tag stays registered and later calls with it do nothing.
-                _indicatorTags.Add(tag, _indicatorTags.Count);
-                // The indicator must derive from AggregationBase, otherwise the cast throws. The
-                // result must implement IIndicatorStrategy.
-                IIndicatorStrategy iInd = (IIndicatorStrategy)((AggregationBase)indicator).GetStrategyComponent().OriginalStrategy
-                    .CreateIndicatorByName(indicator.Name, indicator, _owner.Instrument, _chart.InstrumentBasedLoadedBarType);
-                // Marks the new instance as an indicator before it is attached to the chart.
-                iInd.SymbolType = StrategyInstrumentType.Indicator;
-
-                // The indicator goes onto the panel this wrapper was built for. That is panel 0
-                // when the single-panel constructor was used.
-                _chart.AddIndicator(iInd, _panel);
+                // The tag keeps the id the chart gives the indicator, by which it is removed.
+                _indicatorTags.Add(tag, _chart.AddIndicator(indicator));
             }
         }
 
@@ -1782,20 +1761,8 @@ namespace ValbeZa.API
             // if a matching indicator is on the chart.
             if (_indicatorTags.ContainsKey(tag))
             {
-                // The chart's list is copied before the loop because RemoveIndicator changes it,
-                // and enumerating a list while it changes throws. Each element is cast to
-                // IIndicatorStrategy, so an entry of another kind throws InvalidCastException.
-                foreach (IIndicatorStrategy indicatorObj in new List<IIndicator>(_chart.Indicators))
-                {
-                    // Indicators are matched by GetName against the tag, not by the stored number.
-                    // Every match is removed, not just the first.
-                    if (indicatorObj != null && indicatorObj.GetName() == tag)
-                    {
-                        _chart.RemoveIndicator(indicatorObj);
-                    }
-                }
-                // The tag is dropped even if no indicator matched, so it can be added again
-                // afterwards.
+                _chart.RemoveIndicator(_indicatorTags[tag]);
+                // The tag is dropped, so it can be added again afterwards.
                 _indicatorTags.Remove(tag);
             }
         }
@@ -2046,8 +2013,7 @@ namespace ValbeZa.API
         /// </summary>
         public int CanvasBottom
         {
-            // Taken from the panel manager of this wrapper's panel, not from the whole canvas.
-            get { return _panelManager.PanelRectangle.Bottom; }
+            get { return _chart.CanvasBottom; }
         }
 
         /// <summary>
@@ -2055,7 +2021,7 @@ namespace ValbeZa.API
         /// </summary>
         public int CanvasRight
         {
-            get { return _panelManager.PanelRectangle.Right; }
+            get { return _chart.CanvasRight; }
         }
 
         /// <summary>
@@ -2073,7 +2039,7 @@ namespace ValbeZa.API
         {
             // Same value as CanvasRight: the bars' right margin is the panel rectangle's right
             // edge.
-            get { return _panelManager.PanelRectangle.Right; }
+            get { return _chart.CanvasRight; }
         }
 
         /// <summary>
@@ -2129,8 +2095,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetXByBarIdx(IBars bars, int barIndex)
         {
-            // Mapping is delegated to the panel manager of this wrapper's panel.
-            return _panelManager.GetXByBarIdx(bars, barIndex);
+            return _chart.GetXByBarIndex(barIndex);
         }
 
         /// <summary>
@@ -2158,7 +2123,7 @@ namespace ValbeZa.API
         /// </returns>
         public DateTime GetDateTimeByX(int x)
         {
-            return (DateTime)_chart.ChartBars.PanelX;
+            return _panelManager.GetDateTimeByX(x);
         }
 
         /// <summary>
@@ -2169,8 +2134,8 @@ namespace ValbeZa.API
         /// <returns>The Y value.</returns>
         public int GetYByValue(IIndicatorStrategy indicator, double value)
         {
-            // Uses the panel manager of this wrapper's panel.
-            return _panelManager.GetYByValue(indicator, value);
+            // Uses this wrapper's panel.
+            return _chart.GetYByValue(value, _panel);
         }
 
         /// <summary>
@@ -2184,8 +2149,8 @@ namespace ValbeZa.API
         /// </returns>
         public int GetYByValue(IBars bars, double value)
         {
-            // Uses the panel manager of this wrapper's panel.
-            return _panelManager.GetYByValue(bars, value);
+            // Uses this wrapper's panel.
+            return _chart.GetYByValue(value, _panel);
         }
 
         /// <summary>
@@ -2205,7 +2170,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetYByValue(IBars bars, double value, int panel)
         {
-            return _panelManager.GetYByValue(bars, value);
+            return _chart.GetYByValue(value, panel);
         }
 
         /// <summary>
@@ -2312,7 +2277,7 @@ namespace ValbeZa.API
             {
                 // This returns the chart's own settings object rather than a copy. Changes made
                 // through it affect the chart directly.
-                return _chart.ChartRenderSettings.TextRenderSettings;
+                return _chart.TextRenderSettings;
             }
         }
         #endregion
@@ -2437,7 +2402,7 @@ namespace ValbeZa.API
         /// <returns>Returns the color of the pixel</returns>
         public Color GetBackColorAt(int x, int y)
         {
-            return _panelManager.ChartCanvas.BackColor;
+            return _chart.BackColor;
         }
 
         /// <summary>
@@ -2523,7 +2488,7 @@ namespace ValbeZa.API
             /// <returns>The Y value.</returns>
             public double GetY(int index)
             {
-                return _series.Value;
+                return _series.GetByIndex(index == 0 ? _startIdx : _endIdx);
             }
 
             /// <summary>
@@ -2536,7 +2501,7 @@ namespace ValbeZa.API
                 // Index 0 maps to the start bar. Any other index, including negative ones, maps to
                 // the end bar.
                 int barIndex = (index == 0 ? _startIdx : _endIdx);
-                return _timeSeries.GetTime(barIndex);
+                return _timeSeries.GetByIndex(barIndex);
             }
         }
 
@@ -2599,7 +2564,7 @@ namespace ValbeZa.API
                 int barIndex = (index == 0 ? _startIdx : _endIdx);
                 // The bar indices must be valid for the time series. The series decides what
                 // happens when they are out of range.
-                return _timeSeries.GetTime(barIndex);
+                return _timeSeries.GetByIndex(barIndex);
             }
         }
     }

@@ -6,23 +6,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.Controls;
-using ValbeZa.Controls.Charts;
-using ValbeZa.Custom;
-using ValbeZa.DefaultStrategies;
-using ValbeZa.Error;
 using ValbeZa.Helper;
-using ValbeZa.ScriptControl;
-using ValbeZa.StatisticsReports;
-using ValbeZa.Text;
-using ZedGraph;
 using System.Drawing.Drawing2D;
-using ValbeZa.Indicator;
-using ValbeZa.Helper.TraceTool.Arguments;
-using ICSharpCode.TextEditor.Actions;
 using Nevron.Presentation.GraphicsCore;
 using ATHelper = ValbeZa.Helper;
-using ARDB = ValbeZa.ExtDfPattern;
 
 namespace ValbeZa.API
 {
@@ -40,25 +27,34 @@ namespace ValbeZa.API
         /// </summary>
         internal ChartDrawings()
         {
-            
+            Drawings = new Dictionary<string, IDrawObject>();
         }
+
+        /// <summary>
+        /// Raised with the chart and the drawing when a drawing is removed from the chart.
+        /// </summary>
+        internal event System.Action<IChart, IDrawObject> ItemRemoved;
 
         /// <summary>
         /// Quantity of the chart drawings.
         /// </summary>
-        public int Count { get { return 0; } }
+        public int Count { get { return Drawings.Count; } }
 
         /// <summary>
         /// Get a draw object by tag
         /// </summary>
         public IDrawObject this[string tag]
         {
-            get { return null; }
+            get
+            {
+                IDrawObject drawing;
+                return Drawings.TryGetValue(tag, out drawing) ? drawing : null;
+            }
         }
 
         public IEnumerator<IDrawObject> GetEnumerator()
         {
-            return null;
+            return Drawings.Values.GetEnumerator();
         }
 
         /// <summary>
@@ -67,7 +63,7 @@ namespace ValbeZa.API
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return null;
+            return GetEnumerator();
         }
     }
 }

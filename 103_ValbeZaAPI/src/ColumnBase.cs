@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API.Properties;
-using ValbeZa.Controls;
 using ValbeZa.Helper;
-using ValbeZa.Helper.Tracing;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
+using ValbeZa.Plugins.Attributes;
 
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.API
@@ -312,6 +310,7 @@ namespace ValbeZa.API
         /// </summary>
         public sealed override void SetUp()
         {
+            base.SetUp();
         }
 
         [Browsable(false)]

@@ -19,6 +19,11 @@ namespace ValbeZa.API
         /// <summary>
         /// Highlight values for positive or negative value
         /// </summary>
-        Sign
+        Sign,
+
+        /// <summary>
+        /// Highlight a changed value with a green pulse
+        /// </summary>
+        PulseGreen
     }
 }

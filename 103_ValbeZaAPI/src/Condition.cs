@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using Color = System.Drawing.Color;
 
 #endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API
 {

@@ -9,8 +9,6 @@ using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Utils;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.Broker.DatafeedPlayback;
-using ValbeZa.Plugins.Strategies;
 using Nevron.UI.WinForm.Controls;
 
 

@@ -2,6 +2,7 @@ namespace ValbeZa.API
 {
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Attributes;
     using System.ComponentModel;
     
     /// <summary>

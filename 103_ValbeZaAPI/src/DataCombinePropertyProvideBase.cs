@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ValbeZa.Helper.Reflection;
-using ValbeZa.UserCode.CustomDataCombines;
 
 namespace ValbeZa.API
 {

@@ -1,6 +1,7 @@
 using ValbeZa.API.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;

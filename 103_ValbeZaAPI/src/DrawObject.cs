@@ -1,4 +1,3 @@
-using Chart = ValbeZa.UserCode.ChartReference;
 using System.Xml.Serialization;
 
 namespace ValbeZa.API

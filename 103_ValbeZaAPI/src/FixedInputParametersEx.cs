@@ -20,12 +20,12 @@ namespace ValbeZa.API
         /// </summary>
         public static FixedInputParameters SetFixedInstrument(this FixedInputParameters p)
         {
-            return p | FixedInputParameters.Instrument;
+            return p | FixedInputParameters.FixedInstrument;
         }
 
         public static FixedInputParameters SetFixedTimeFrame(this FixedInputParameters p)
         {
-            return p | FixedInputParameters.TimeFrame;
+            return p | FixedInputParameters.FixedTimeFrame;
         }
         
         /// <summary>
@@ -34,7 +34,7 @@ namespace ValbeZa.API
         /// </summary>
         public static FixedInputParameters ResetFixedInstrument(this FixedInputParameters p)
         {
-            return p & ~FixedInputParameters.Instrument;
+            return p & ~FixedInputParameters.FixedInstrument;
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace ValbeZa.API
         /// </summary>
         public static FixedInputParameters ResetFixedTimeFrame(this FixedInputParameters p)
         {
-            return p & ~FixedInputParameters.TimeFrame;
+            return p & ~FixedInputParameters.FixedTimeFrame;
         }
     }
 }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValbeZa.ScriptControl.GacInterop;
 using Nevron.UI.WinForm.Controls;
 
 #endregion

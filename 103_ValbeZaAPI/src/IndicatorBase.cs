@@ -1,8 +1,8 @@
 using ValbeZa.API.Properties;
-using ValbeZa.ExtDfPattern;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Reflection;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.TimeFrames;
 using System;
 using System.Collections;
@@ -43,6 +43,13 @@ namespace ValbeZa.API
 		private ValbeZa.Plugins.FixedInputParameters fixedInputParameters;
 
 		/// <summary>
+		/// The outputs added in OnInit, each with the series that holds its values.
+		/// </summary>
+		private readonly List<OutputDescriptor> outputDescriptors = new List<OutputDescriptor>();
+
+		private readonly List<DataSeries> outputs = new List<DataSeries>();
+
+		/// <summary>
 		/// Neither serialized nor shown in the property grid.
 		/// </summary>
 		[XmlIgnore]
@@ -66,19 +73,21 @@ namespace ValbeZa.API
 		}
 
 		/// <summary>
-		/// This overload and the AddOutput/AddLine overloads below always report true. Callers
-		/// cannot tell from the result whether an item was taken.
+		/// Adds an output and the series that holds its values (Outputs, in the same order).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Add(OutputDescriptor outputDescriptor)
 		{
+			outputDescriptors.Add(outputDescriptor);
+			outputs.Add(new DataSeries(this));
+			PlotAdded(outputDescriptor);
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddOutput(OutputDescriptor outputDescriptor)
 		{
-			return true;
+			return Add(outputDescriptor);
 		}
 
 		/// <summary>
@@ -89,7 +98,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddOutput(OutputDescriptor outputDescriptor, bool invertColorIfNeed = false)
 		{
-			return true;
+			return Add(outputDescriptor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -308,7 +317,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return outputs;
 			}
 		}
 
@@ -323,9 +332,23 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return outputs.Cast<ValbeZa.Plugins.IDataSeries>().ToList();
 			}
 		}
+
+		/// <summary>
+		/// Whether the indicator may be stacked onto the panel of another indicator.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public bool IsStackable { get; set; } = true;
+
+		/// <summary>
+		/// Whether the indicator is offered on daily charts.
+		/// </summary>
+		[Browsable(false)]
+		[XmlIgnore]
+		public bool IsSuitableForDailyChart { get; set; }
 
 		[Browsable(false)]
 		public bool IsOverlay
@@ -533,7 +556,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return new PlotCollection(outputDescriptors);
 			}
 		}
 
@@ -604,7 +627,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return outputs.Count > 0 ? outputs[0] : null;
 			}
 		}
 
@@ -619,7 +642,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return OutSeries;
 			}
 		}
 
@@ -830,7 +853,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return OutSeries != null ? OutSeries.Count : 0;
 			}
 		}
 
@@ -845,11 +868,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0.0;
+				return OutSeries != null ? OutSeries[barsAgo] : 0.0;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected set
 			{
+				OutSeries.Set(barsAgo, value);
 			}
 		}
 
@@ -859,19 +883,19 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double GetByIndex(int index)
 		{
-			return 0.0;
+			return OutSeries != null ? OutSeries.GetByIndex(index) : 0.0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEnumerator<double> GetEnumerator()
 		{
-			return null;
+			return OutSeries != null ? OutSeries.GetEnumerator() : Enumerable.Empty<double>().GetEnumerator();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return null;
+			return GetEnumerator();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -961,6 +985,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void SetUp()
 		{
+			base.SetUp();
 		}
 
 		/// <summary>

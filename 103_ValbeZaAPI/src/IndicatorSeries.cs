@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using ValbeZa.Plugins;
-using FillPriceEventHandler = ValbeZa.Plugins.FillPriceEventHandler;
 
 namespace ValbeZa.API
 {

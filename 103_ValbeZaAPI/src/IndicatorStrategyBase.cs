@@ -11,6 +11,7 @@ using System.Xml.Serialization;
 using ValbeZa.API.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using Font = System.Drawing.Font;
 using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using ValbeZa.API.Properties;
 using ValbeZa.Helper;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API
 {

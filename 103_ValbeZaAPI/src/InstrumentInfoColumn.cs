@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using ValbeZa.API.Properties;

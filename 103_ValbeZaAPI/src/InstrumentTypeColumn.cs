@@ -1,5 +1,6 @@
 using ValbeZa.API.Properties;
 using ValbeZa.Helper;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API
 {
@@ -96,5 +95,15 @@ namespace ValbeZa.API
 		/// </summary>
 		/// <value>The type of the market data.</value>
 		public MarketDataType MarketDataType => default(MarketDataType);
+
+	    /// <summary>
+		/// Gets the tick size of the instrument.
+		/// </summary>
+		public double Tick => Instrument != null ? Instrument.TickSize : 0;
+
+	    /// <summary>
+		/// Gets the count of decimals the instrument's prices have.
+		/// </summary>
+		public int Decimals => Instrument != null ? Instrument.Digits : 0;
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Compression;
 
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.API
@@ -170,8 +169,8 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Every read of this property re-sorts the shared list in place by BarsPeriod.DbNumB, so
-        /// positional access always sees ascending DbNumB order. This order differs from insertion
+        /// Every read of this property re-sorts the shared list in place by time frame, so
+        /// positional access always sees ascending time-frame order. This order differs from insertion
         /// order, which the enumerator, IndexOf and Contains use. Position 0 here need not be
         /// MainBarsItem.
         /// </summary>
@@ -183,7 +182,7 @@ namespace ValbeZa.API
                 {
                     // List.Sort is not stable, so items with equal DbNumB may change relative
                     // order between reads.
-                    this._sortedItems.Sort((x, y) => x.Bars.BarsPeriod.DbNumB.CompareTo(y.Bars.BarsPeriod.DbNumB));
+                    this._sortedItems.Sort((x, y) => x.Bars.TimeFrame.CompareTo(y.Bars.TimeFrame));
                 }
                 return this._sortedItems;
             }
@@ -279,8 +278,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IBars GetBars(ITimeFrame tf)
         {
-            // With no instrument given, the instrument defaults to DataCombine.Symbol.
-            return (IBars)this.FindItem(DataCombine.Symbol, tf).Bars;
+            // With no instrument given, the instrument defaults to DataCombine.Instrument.
+            return (IBars)this.FindItem(DataCombine.Instrument, tf).Bars;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -292,7 +291,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetProcessingBarIndex(ITimeFrame tf)
         {
-            return this.FindItem(DataCombine.Symbol, tf).ProcessingBarIndexInternal;
+            return this.FindItem(DataCombine.Instrument, tf).ProcessingBarIndexInternal;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -304,7 +303,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IMultiBarsItem GetBarsItem(ITimeFrame tf)
         {
-            return this.FindBarsItem(DataCombine.Symbol, tf, false);
+            return this.FindBarsItem(DataCombine.Instrument, tf, false);
         }
 
         /// <summary>
@@ -314,7 +313,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IMultiBarsItem GetBarsItem(string symbol, ITimeFrame tf)
         {
-            return this.FindBarsItem(Core.Instance.Instruments.FirstOrDefault<IInstrument>((Func<IInstrument, bool>)(i => i.Symbol == symbol)), tf, false);
+            return this.FindBarsItem(CoreInstanse.Current.InstrumentManager.Instruments.FirstOrDefault<IInstrument>((Func<IInstrument, bool>)(i => i.Symbol == symbol)), tf, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -325,7 +324,7 @@ namespace ValbeZa.API
 
         /// <summary>
         /// With allowMissing false, which every shown caller passes, a missing pair raises the
-        /// core's NullTimeFrameException instead of returning null.
+        /// ArgumentException instead of returning null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IMultiBarsItem FindBarsItem(IInstrument instrument, ITimeFrame tf, bool allowMissing)
@@ -336,7 +335,7 @@ namespace ValbeZa.API
                 if (allowMissing)
                     multiBarsItem = (IMultiBarsItem)null;
                 else
-                    throw Core.Instance.Exceptions.NullTimeFrameException(instrument, tf.ToString(), new int?(Environment.StackTrace.GetHashCode()));
+                    throw new ArgumentException("No bars for " + instrument + " " + tf);
             }
             return multiBarsItem;
         }
@@ -354,7 +353,7 @@ namespace ValbeZa.API
             try
             {
                 tfBars = (MultiBars.TFBars)this._items.FirstOrDefault<TFBars>(
-                    (Func<MultiBars.TFBars, bool>)(mb => mb.Bars.Instrument.Equals(instrument) && mb.Bars.BarsPeriod.Equals(tf)));
+                    (Func<MultiBars.TFBars, bool>)(mb => mb.Bars.Instrument.Equals(instrument) && mb.Bars.TimeFrame.Equals(tf)));
             }
             catch
             {
@@ -371,7 +370,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsBarsExists(ITimeFrame tf)
         {
-            return this.FindItem(DataCombine.Symbol, tf) != null;
+            return this.FindItem(DataCombine.Instrument, tf) != null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -379,6 +378,9 @@ namespace ValbeZa.API
         {
             MultiBars.TFBars item = new MultiBars.TFBars(this);
             item.Bars = bars;
+            Bars apiBars = bars as Bars;
+            if (apiBars != null)
+                apiBars.MultiBarsItem = item;
             return item;
         }
 
@@ -685,7 +687,7 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this._owner.GetProcessingBarIndex(this._bars.Instrument, this._bars.BarsPeriod);
+                    return this._owner.GetProcessingBarIndex(this._bars.Instrument, this._bars.TimeFrame);
                 }
             }
 
@@ -798,7 +800,7 @@ namespace ValbeZa.API
                     case MultiBars.VariusType.Instrument:
                         return (T)a.Bars.Instrument;
                     case MultiBars.VariusType.TimeFrame:
-                        return (T)a.Bars.BarsPeriod;
+                        return (T)a.Bars.TimeFrame;
                     default:
                         return default(T);
                 }
@@ -894,7 +896,7 @@ namespace ValbeZa.API
                 MultiBars.TFBars tfBars = a as MultiBars.TFBars;
                 if (tfBars != null)
                     return tfBars.ProcessingBarIndex;
-                return a.Bars.ProcessingBarIndex;
+                return a.ProcessingBarIndex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -961,15 +963,12 @@ namespace ValbeZa.API
             public BarsSeriesInfoBase Series;
 
             /// <summary>
-            /// Items are matched only by the bars' InstanceId. Instrument and period are not
-            /// compared.
+            /// Items are matched by the bars' instrument and time frame.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal bool Matches(MultiBars.TFBars m)
             {
-                int instanceId = m.Bars.InstanceId;
-                int instanceId2 = this.Series.InstanceId;
-                return instanceId == instanceId2;
+                return m.Bars.Instrument.Equals(this.Series.Instrument) && m.Bars.TimeFrame.Equals(this.Series.TimeFrame);
             }
         }
     }

@@ -31,7 +31,7 @@ namespace ValbeZa.API
         /// <summary>
         /// Default Plot for Indicator: Only Plot for Chartdata, nothing else
         /// </summary>
-        public OutputDescriptor DefaultOutputDescriptor { get { return new OutputDescriptor(OutputDescriptorType.Undefined, "", "", OutputSerieDrawStyle.Line); } }
+        public OutputDescriptor DefaultOutputDescriptor { get { return new OutputDescriptor(System.Drawing.Color.Empty, OutputSerieDrawStyle.Line, ""); } }
         #endregion
 
 

@@ -1,6 +1,5 @@
 namespace ValbeZa.API
 {
-    using ValbeZa.Controls;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;

@@ -7,10 +7,9 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API.Properties;
-using ValbeZa.Custom;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions.ExceptionFunctions;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API
 {

@@ -9,8 +9,7 @@ namespace ValbeZa.API
 
 	using ValbeZa.Helper;
 	using ValbeZa.Plugins;
-	using ValbeZa.UserCode;
-	using ValbeZa.Plugins.Formatter;
+	using ValbeZa.Plugins.Attributes;
 
 	#endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using System.Text.RegularExpressions;
 
 namespace ValbeZa.API

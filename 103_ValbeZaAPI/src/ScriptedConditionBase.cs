@@ -4,7 +4,6 @@ namespace ValbeZa.API
 
 	using ValbeZa.Helper;
 	using ValbeZa.Plugins;
-	using ValbeZa.UserCode;
 
 	using System;
 	using System.Collections.Generic;

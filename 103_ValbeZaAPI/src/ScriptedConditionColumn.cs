@@ -4,7 +4,7 @@ namespace ValbeZa.API
 
 	using ValbeZa.Helper;
 	using ValbeZa.Plugins;
-	using ValbeZa.UserCode;
+	using ValbeZa.Plugins.Attributes;
 
 	using System;
 	using System.ComponentModel;

@@ -17,8 +17,10 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(Color color)
         {
-            // This returns null for every colour, including Color.Empty.
-            return null;
+            // Known and opaque colours in HTML form (name or #RRGGBB); others as their ARGB number.
+            if (color.IsKnownColor || color.A == 255)
+                return ColorTranslator.ToHtml(color);
+            return color.ToArgb().ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -31,9 +33,13 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Color FromString(string colorStr)
         {
-            // This returns default(Color), which is Color.Empty, for any input, including null or
-            // an empty string.
-            return default(Color);
+            // Null or an empty string gives Color.Empty.
+            if (string.IsNullOrEmpty(colorStr))
+                return Color.Empty;
+            int argb;
+            if (int.TryParse(colorStr, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out argb))
+                return Color.FromArgb(argb);
+            return ColorTranslator.FromHtml(colorStr);
         }
     }
 }

@@ -22,7 +22,8 @@ namespace ValbeZa.API
 
         protected static int GetPreferedStartupCapacity(IApiDataCombine dataFlow)
         {
-            return 0;
+            IBars bars = dataFlow != null ? dataFlow.Bars : null;
+            return bars != null ? bars.Count : 0;
         }
     }
 
@@ -40,15 +41,21 @@ namespace ValbeZa.API
 
         public Series(IDataCombine dataFlow)
         {
+            _dataFlow = dataFlow as IApiDataCombine;
+            _values = new List<T>(GetPreferedStartupCapacity(_dataFlow));
+            ApiDataCombineBase owner = dataFlow as ApiDataCombineBase;
+            if (owner != null)
+                owner.RegisterSeries(this);
         }
 
         public T Get(int index)
         {
-            return default(T);
+            return GetValueByIndex(index);
         }
 
         public void Set(T value)
         {
+            SetByIndex(CurrentIndex, value);
         }
 
         /// <summary>
@@ -57,19 +64,25 @@ namespace ValbeZa.API
         /// </summary>
         public void Set(int barsAgo, T value)
         {
+            SetByIndex(CurrentIndex - barsAgo, value);
         }
 
         public void Reset()
         {
+            Reset(0);
         }
 
         public void Reset(int barsAgo)
         {
+            int index = CurrentIndex - barsAgo;
+            if (index >= 0 && index < _values.Count)
+                _values[index] = DefaultValue;
         }
 
         public bool ContainsValue(int barsAgo)
         {
-            return true;
+            int index = CurrentIndex - barsAgo;
+            return index >= 0 && index < _values.Count && !Equals(_values[index], DefaultValue);
         }
 
         #region IDataSeriesEx Members
@@ -78,7 +91,10 @@ namespace ValbeZa.API
         ///     Number of elements in series
         /// </summary>
         [XmlIgnore]
-        public int Count { get; }
+        public int Count
+        {
+            get { return _values.Count; }
+        }
 
         /// <summary>
         ///     Gets a value in a series bars ago
@@ -88,8 +104,8 @@ namespace ValbeZa.API
         [XmlIgnore]
         public T this[int barsAgo]
         {
-            get { return default(T); }
-            set { }
+            get { return GetValueByIndex(CurrentIndex - barsAgo); }
+            set { Set(barsAgo, value); }
         }
 
         /// <summary>
@@ -98,24 +114,32 @@ namespace ValbeZa.API
         /// <param name="index">Absolute index</param>
         public T GetByIndex(int index)
         {
-            return default(T);
+            return GetValueByIndex(index);
         }
 
         #endregion
 
         public IEnumerator<T> GetEnumerator()
         {
-            return default(IEnumerator<T>);
+            return _values.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return default(IEnumerator);
+            return GetEnumerator();
         }
 
         internal override IApiDataCombine DataCombine
         {
-            get { return null; }
+            get { return _dataFlow; }
+        }
+
+        /// <summary>
+        /// Absolute index of the bar the data source is processing; barsAgo counts back from it.
+        /// </summary>
+        private int CurrentIndex
+        {
+            get { return _dataFlow != null ? _dataFlow.ProcessingBarIndex : _values.Count - 1; }
         }
 
         /// <summary>
@@ -125,11 +149,15 @@ namespace ValbeZa.API
         /// <returns></returns>
         internal T GetValueByIndex(int index)
         {
-            return default(T);
+            if (index < 0 || index >= _values.Count)
+                return DefaultReturnValue;
+            return _values[index];
         }
 
         internal override void ResizeIfNeedArray(int index)
         {
+            while (_values.Count <= index)
+                _values.Add(DefaultValue);
         }
 
         /// <summary>
@@ -151,6 +179,10 @@ namespace ValbeZa.API
 
         private void SetByIndex(int index, T value)
         {
+            if (index < 0)
+                return;
+            ResizeIfNeedArray(index);
+            _values[index] = value;
         }
     }
 
@@ -183,10 +215,18 @@ namespace ValbeZa.API
 
         public DataSeries(IDataCombine dataFlow)
         {
+            _dataCombine = dataFlow as IApiDataCombine;
+            _values = new List<double>(GetPreferedStartupCapacity(_dataCombine));
+            _invisibleValues = new List<bool>(_values.Capacity);
+            _lastChangedValueIndex = -1;
+            ApiDataCombineBase owner = dataFlow as ApiDataCombineBase;
+            if (owner != null)
+                owner.RegisterSeries(this);
         }
 
         [Obsolete]
         public DataSeries(IDataCombine dataFlow, MaximumBarsLookBack barsLookBack)
+            : this(dataFlow)
         {
         }
 
@@ -194,35 +234,42 @@ namespace ValbeZa.API
 
         public double Get(int index)
         {
-            return 0;
+            return GetByIndex(index);
         }
 
         public void Set(double value)
         {
+            SetByIndex(CurrentIndex, value, true);
         }
 
         public void Set(int barsAgo, double value)
         {
+            SetByIndex(CurrentIndex - barsAgo, value, true);
         }
 
         public void Reset()
         {
+            Reset(0);
         }
 
         public void Reset(int barsAgo)
         {
+            SetByIndex(CurrentIndex - barsAgo, 0, false);
         }
 
         public bool ContainsValue(int barsAgo)
         {
-            return true;
+            return IsElementVisible(barsAgo);
         }
 
         /// <summary>
         ///     Number of elements in series
         /// </summary>
         [XmlIgnore]
-        public int Count { get; }
+        public int Count
+        {
+            get { return _values.Count; }
+        }
 
         /// <summary>
         ///     Gets a value in a series bars ago
@@ -232,8 +279,8 @@ namespace ValbeZa.API
         [XmlIgnore]
         public double this[int barsAgo]
         {
-            get { return 0; }
-            set { }
+            get { return GetByIndex(CurrentIndex - barsAgo); }
+            set { Set(barsAgo, value); }
         }
 
         /// <summary>
@@ -242,17 +289,19 @@ namespace ValbeZa.API
         /// <param name="index">Absolute index</param>
         public double GetByIndex(int index)
         {
-            return 0;
+            if (index < 0 || index >= _values.Count)
+                return 0;
+            return _values[index];
         }
 
         public IEnumerator<double> GetEnumerator()
         {
-            return default(IEnumerator<double>);
+            return _values.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return default(IEnumerator);
+            return GetEnumerator();
         }
 
         #endregion
@@ -264,7 +313,7 @@ namespace ValbeZa.API
         /// </summary>
         public int LastChangedIndex
         {
-            get { return 0; }
+            get { return _lastChangedValueIndex; }
         }
 
         /// <summary>
@@ -272,6 +321,7 @@ namespace ValbeZa.API
         /// </summary>
         public void ResetLastChangedIndex()
         {
+            _lastChangedValueIndex = -1;
         }
 
         /// <summary>
@@ -281,7 +331,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool IsElementVisible(int barsAgo)
         {
-            return true;
+            return IsElementVisibleByIndex(CurrentIndex - barsAgo);
         }
 
         /// <summary>
@@ -291,7 +341,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool IsElementVisibleByIndex(int index)
         {
-            return true;
+            return index >= 0 && index < _invisibleValues.Count && !_invisibleValues[index];
         }
 
         /// <summary>
@@ -300,6 +350,7 @@ namespace ValbeZa.API
         /// <param name="barsAgo">Element barsAgo</param>
         public void SetElementColor(int barsAgo, Color color)
         {
+            SetElementColorByIndex(CurrentIndex - barsAgo, color);
         }
 
         /// <summary>
@@ -308,6 +359,14 @@ namespace ValbeZa.API
         /// <param name="index">Element index</param>
         public void SetElementColorByIndex(int index, Color color)
         {
+            if (index < 0)
+                return;
+            ResizeIfNeedArray(index);
+            if (_valuesColors == null)
+                _valuesColors = new List<Color>();
+            while (_valuesColors.Count <= index)
+                _valuesColors.Add(Color.Empty);
+            _valuesColors[index] = color;
         }
 
         /// <summary>
@@ -316,7 +375,7 @@ namespace ValbeZa.API
         /// <param name="barsAgo">Element bars ago</param>
         public Color GetElementColor(int barsAgo)
         {
-            return default(Color);
+            return GetElementColorByIndex(CurrentIndex - barsAgo);
         }
 
         /// <summary>
@@ -325,7 +384,9 @@ namespace ValbeZa.API
         /// <param name="index">Element index</param>
         public Color GetElementColorByIndex(int index)
         {
-            return default(Color);
+            if (_valuesColors == null || index < 0 || index >= _valuesColors.Count)
+                return Color.Empty;
+            return _valuesColors[index];
         }
 
         #endregion
@@ -334,13 +395,26 @@ namespace ValbeZa.API
 
         internal override IApiDataCombine DataCombine
         {
-            get { return null; }
+            get { return _dataCombine; }
+        }
+
+        /// <summary>
+        /// Absolute index of the bar the data source is processing; barsAgo counts back from it.
+        /// </summary>
+        private int CurrentIndex
+        {
+            get { return _dataCombine != null ? _dataCombine.ProcessingBarIndex : _values.Count - 1; }
         }
 
         #endregion
 
         internal override void ResizeIfNeedArray(int index)
         {
+            while (_values.Count <= index)
+            {
+                _values.Add(0);
+                _invisibleValues.Add(true);
+            }
         }
 
         /// <summary>
@@ -349,6 +423,14 @@ namespace ValbeZa.API
         /// </summary>
         internal void SetByIndex(int index, double value, bool? visible)
         {
+            if (index < 0)
+                return;
+            ResizeIfNeedArray(index);
+            _values[index] = value;
+            if (visible.HasValue)
+                _invisibleValues[index] = !visible.Value || value == InvisibleValue;
+            if (_lastChangedValueIndex < 0 || index < _lastChangedValueIndex)
+                _lastChangedValueIndex = index;
         }
     }
 

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
-using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API
 {
@@ -27,45 +27,7 @@ namespace ValbeZa.API
         /// </summary>
         static StandartColumnsRegister()
         {
-            RegisterColumn(typeof(EarningsColumn));
-            RegisterColumn(typeof(EarningsTimeColumn));
-
-            RegisterColumn(typeof(DistanceHighColumn));
-            RegisterColumn(typeof(DistanceHighPercentColumn));
-            RegisterColumn(typeof(DistanceLowColumn));
-            RegisterColumn(typeof(DistanceLowPercentColumn));
-            RegisterColumn(typeof(High52WColumn));
-            RegisterColumn(typeof(LastHigh52WColumn));
-            RegisterColumn(typeof(Low52WColumn));
-            RegisterColumn(typeof(LastLow52WColumn));
-
-            RegisterColumn(typeof(BrokerColumn));
-            RegisterColumn(typeof(BuyBottomColumn));
-            RegisterColumn(typeof(BuyBottomClearColumn));
-            RegisterColumn(typeof(BuyClimaxClearColumn));
-            RegisterColumn(typeof(BuyClimaxTopColumn));
-            RegisterColumn(typeof(ConstantLinesColumn));
-            RegisterColumn(typeof(ConstantLinesPercentColumn));
-            RegisterColumn(typeof(DistanceToOtherStockColumn));
-            RegisterColumn(typeof(DistanceToOtherStockPercentColumn));
-            RegisterColumn(typeof(DistanceToOtherStockClearColumn));
-            RegisterColumn(typeof(DistanceToOtherStockPercentClearColumn));
-            RegisterColumn(typeof(LastPriceColumn));
-            RegisterColumn(typeof(LastSignalColumn));
-            RegisterColumn(typeof(MoneyManagementColumn));
-            RegisterColumn(typeof(NewPriceColumn));
-            RegisterColumn(typeof(NewPriceClearColumn));
-            RegisterColumn(typeof(PatternColumn));
             RegisterColumn(typeof(PauseColumn));
-            RegisterColumn(typeof(ProfitColumn));
-            RegisterColumn(typeof(SellBottomColumn));
-            RegisterColumn(typeof(SellBottomClearColumn));
-            RegisterColumn(typeof(SellClimaxColumn));
-            RegisterColumn(typeof(SellClimaxClearColumn));
-            RegisterColumn(typeof(StD));
-            RegisterColumn(typeof(StopLossColumn));
-            RegisterColumn(typeof(SymbolColumn));
-            RegisterColumn(typeof(TimingColumn));
             RegisterColumn(typeof(InstrumentColumn));
         }
 
@@ -201,6 +163,16 @@ namespace ValbeZa.API
 
         [System.ComponentModel.Browsable(true)]
         public override bool AlignAtDecimalPoint { get; set; }
+
+        /// <summary>
+        /// With the lock on, values are shown at the precision of Accuracy (the tick size) rather
+        /// than with the feed's decimal count.
+        /// </summary>
+        [System.ComponentModel.Browsable(true)]
+        public bool AccuracyLock { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public double Accuracy { get; set; }
         #endregion
 
 
@@ -450,7 +422,7 @@ namespace ValbeZa.API
         protected override void OnInit()
         {
             // The alignment is forced to left on every init, overriding any saved setting.
-            HorizontalAlignment = HorizontalAlignment.Left;
+            ContentAlignment = StringHorizontalAlignment.Left;
         }
 
         public InstrumentColumn()

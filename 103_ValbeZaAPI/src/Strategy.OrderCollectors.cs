@@ -32,7 +32,7 @@ namespace ValbeZa.API
         {
             // Enumerates a fresh empty list each time, so no orders are ever yielded, whatever
             // OCOGroup contains.
-            foreach (ITradingOrder order in new List<ITradingOrder>())
+            foreach (IOrder order in new List<ITradingOrder>())
                 yield return order;
         }
 
@@ -68,7 +68,7 @@ namespace ValbeZa.API
         public IEnumerator<IOrder> GetEnumerator()
         {
             // A new empty list each call, so enumeration always yields nothing.
-            foreach (ITradingOrder order in new List<ITradingOrder>())
+            foreach (IOrder order in new List<ITradingOrder>())
                yield return order;
         }
 
@@ -103,7 +103,7 @@ namespace ValbeZa.API
         public IEnumerator<IOrder> GetEnumerator()
         {
             // Yields no orders, because the list being enumerated is always empty.
-            foreach (ITradingOrder order in new List<ITradingOrder>())
+            foreach (IOrder order in new List<ITradingOrder>())
                 yield return order;
         }
 

@@ -8,18 +8,12 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Xml.Serialization;
-using ValbeZa.API.InternalAT;
 using ValbeZa.API.Properties;
-using ValbeZa.Controls;
-using ValbeZa.General;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Access;
-using ValbeZa.Plugins.Drawing;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.MoneyHandler;
 using ValbeZa.Plugins.Orders;
-using ValbeZa.Plugins.Strategy;
-using ValbeZa.Plugins.Strategy.ChartTrading;
 
 namespace ValbeZa.API
 {
@@ -788,8 +782,8 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// LiveAll is the default trading option for every strategy.
-				return StrategyTradingOptions.LiveAll;
+				// Default is the trading option for every strategy.
+				return StrategyTradingOptions.Default;
 			}
 		}
 
@@ -1502,7 +1496,7 @@ namespace ValbeZa.API
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             public StrategyColorSeries(ColorType colorType)
-                : base(colorType)
+                : base(colorType, null)
             {
 
             }
@@ -1538,6 +1532,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void SetUp()
         {
+            base.SetUp();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

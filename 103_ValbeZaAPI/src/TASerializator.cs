@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls.ObjectEditor;
 
 namespace ValbeZa.API
 {

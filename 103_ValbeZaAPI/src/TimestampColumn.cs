@@ -1,6 +1,7 @@
 using ValbeZa.API.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
@@ -55,9 +56,9 @@ namespace ValbeZa.API
 
         public TimestampColumn()
         {
-            // Has no effect because the setter ignores it; the column does not start with DateTime
+            // Has no effect because the setter ignores it; the column does not start with Long
             // unless that is the enum default.
-            DisplayFormat = TimestampColumnDisplayFormat.DateTime;
+            DisplayFormat = TimestampColumnDisplayFormat.Long;
         }
 
         protected override void OnInit()

@@ -29,7 +29,7 @@ namespace ValbeZa.Helper
         /// Always requests Tick1, since ask/bid history is tick data.
         /// </summary>
         public AskBidHistoryRequest(IInstrument instrument, DateTime from, DateTime to)
-            : base(instrument, TimeFrame.Tick1, from, to)
+            : base(instrument, ValbeZa.Plugins.TimeFrame.Tick1, from, to)
         {
         }
 

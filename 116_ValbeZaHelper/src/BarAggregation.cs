@@ -386,9 +386,7 @@ namespace ValbeZa.Helper
             }
             else
             {
-                // Inside a bar, open is overwritten too, so the stored open is the latest value
-                // passed in rather than the first.
-                _openSeries.Set(0, open);
+                // Inside a bar the open stays the first one; close follows the latest value.
                 _closeSeries.Set(0, close);
 
                 // On an empty series Get returns 0, so highs compare against 0; lows would only
@@ -449,11 +447,10 @@ namespace ValbeZa.Helper
             }
             else
             {
-                // The type decides how updates within a bar merge: open and close are overwritten,
-                // high keeps the maximum and low keeps the minimum.
+                // The type decides how updates within a bar merge: open keeps the first value,
+                // close is overwritten, high keeps the maximum and low keeps the minimum.
                 switch(_type)
                 {
-                    case SerieType.Open:
                     case SerieType.Close:
                         _series.Set(0, value);
                         break;

@@ -144,7 +144,7 @@ namespace ValbeZa.Helper
 
         }
 
-        public Utils.IDateTimeRange GetDataRange()
+        public ValbeZa.Plugins.Utils.IDateTimeRange GetDataRange()
         {
             return null;
         }

@@ -1,8 +1,6 @@
 namespace ValbeZa.Helper
 {
    using Plugins;
-   using Plugins.Base;
-   using Plugins.TradingSupport;
    using Plugins.Utils;
    using System;
    using System.Collections.Generic;
@@ -12,8 +10,6 @@ namespace ValbeZa.Helper
    using System.Runtime.CompilerServices;
    using System.Security.Cryptography;
    using System.Text;
-   using CommonResources.Resources.Localization;
-   using SqlCeUpgrade;
    using JetBrains.Annotations;
 
    public static class DatabaseHelper

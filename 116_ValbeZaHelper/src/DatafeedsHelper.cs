@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
-using ValbeZa.Replay;
-using ValbeZa.Services;
 
 namespace ValbeZa.Helper
 {

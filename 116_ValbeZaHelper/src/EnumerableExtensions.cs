@@ -240,9 +240,8 @@ namespace ValbeZa.Helper
                 case DataSortOrder.Descending:
                     return comparer(current, previous) <= 0;
 
-                case DataSortOrder.Unspecified:
                 default:
-                    // Unspecified order cannot be checked and always throws.
+                    // Any other order cannot be checked and always throws.
                     throw new ArgumentException("We need to know if the collection is sorted asc or desc in order to know if it is in the correct order");
             }
         }
@@ -417,7 +416,7 @@ namespace ValbeZa.Helper
 
             // first put every item as a child of itself
             source.ToList().ForEach(item =>
-                nodes[item] = nodes.ContainsKey(item) ? nodes[item] : new TreeNode<T>(default(T), item));
+                nodes[item] = nodes.ContainsKey(item) ? nodes[item] : new TreeNode<T>(item));
 
             // now match parents and children. Note, all roots will have default(T) as their parent
             source.ToList().ForEach(item =>
@@ -438,7 +437,7 @@ namespace ValbeZa.Helper
                         return;
                     }
 
-                    nodes[root.parent].Children.Add(nodes[item]);
+                    nodes[root.parent].AddChild(nodes[item]);
                     nodes[item].Parent = nodes[root.parent];
                 }
             });

@@ -3,7 +3,6 @@
 using System;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Brokers;
 using QuickFix;
 
 #endregion

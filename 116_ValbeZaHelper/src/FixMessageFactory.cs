@@ -2,8 +2,6 @@
 
 using System;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Brokers;
-using ValbeZa.Plugins.Broker.DasTrader;
 using QuickFix;
 using QuickFix.DataDictionary;
 using QuickFix.Fields;

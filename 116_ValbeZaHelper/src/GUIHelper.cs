@@ -12,15 +12,9 @@ using ValbeZa.CommonResources;
 using ValbeZa.Plugins;
 using ValbeZa.Helper.Gui;
 using Nevron.UI.WinForm.Controls;
+using Nevron.UI.WinForm.Docking;
 using ValbeZa.Plugins.TypeConverters;
-using ValbeZa.UserControls.Output;
-using ValbeZa.Plugins.MessageHandlers;
-using ValbeZa.Support;
 using System.Threading.Tasks;
-using ValbeZa.Text;
-using ValbeZa.SupportingClasses;
-using ValbeZa.UserControls;
-using ValbeZa.Helper.Trading;
 
 namespace ValbeZa.Helper
 {
@@ -55,7 +49,7 @@ namespace ValbeZa.Helper
         /// Loaded once when the type is initialised and shared by every caller. Disposing or
         /// changing this Bitmap affects all later uses in the process.
         /// </summary>
-        private static readonly Bitmap defaultLoadingControlImage = ImageResources.General_Loading;
+        private static readonly Bitmap defaultLoadingControlImage = ImageResources.Img_General_loading;
 
         /// <summary>
         /// Holds at most one entry per Type, since a second write for the same Type replaces the
@@ -102,15 +96,14 @@ namespace ValbeZa.Helper
 
         /// <summary>
         /// Ranks that decide the order currencies are listed in. A lower number comes first, so
-        /// None (1) leads and GBX (2) follows. BTC gets int.MaxValue so it sorts after every other
+        /// Unknown (1) leads. BTC gets int.MaxValue so it sorts after every other
         /// ranked currency, even if more entries are added later with higher ranks. A currency not
         /// in this list has no rank here. Because this is a list of pairs and not a dictionary,
         /// lookups scan it in order and a duplicated currency would not be rejected.
         /// </summary>
         private static readonly List<KeyValuePair<Currencies, int>> CurrenciesOrder = new List<KeyValuePair<Currencies, int>>
 	            {
-	                new KeyValuePair<Currencies, int>(Currencies.None, 1),
-	                new KeyValuePair<Currencies, int>(Currencies.GBX, 2),
+	                new KeyValuePair<Currencies, int>(Currencies.Unknown, 1),
 	                new KeyValuePair<Currencies, int>(Currencies.CAD, 3),
 	                new KeyValuePair<Currencies, int>(Currencies.HKD, 4),
 	                new KeyValuePair<Currencies, int>(Currencies.EUR, 5),
@@ -349,7 +342,7 @@ namespace ValbeZa.Helper
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DialogResult ShowValbeZaDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons? buttons, MessageBoxSettings settings)
+        public static DialogResult ShowValbeZaDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons? buttons, ValbeZa.Plugins.MessageBoxSettings settings)
         {
             return default(DialogResult);
         }

@@ -63,12 +63,10 @@ namespace ValbeZa.Helper
         {
             switch (state)
             {
-                case (PriceAlertState.Triggered):
+                case (PriceAlertState.Activated):
                     return Factory.IndicatorHelper.CheckBoxStates.States.TRIGGERED;
-                case (PriceAlertState.Deactivated):
+                case (PriceAlertState.Canceled):
                     return Factory.IndicatorHelper.CheckBoxStates.States.DISABLE;
-                case (PriceAlertState.Expired):
-                    return Factory.IndicatorHelper.CheckBoxStates.States.EXPIRED;
                 // Any state not listed above, including ones added later, is shown as enabled.
                 default:
                     return Factory.IndicatorHelper.CheckBoxStates.States.ENABLE;

@@ -55,7 +55,7 @@ namespace ValbeZa.Helper
         /// <summary>
         /// g defaults to null, so callers can omit it.
         /// </summary>
-        public static System.Drawing.Color GetColorAt(System.Drawing.Point location, Graphics g = null)
+        public static System.Drawing.Color GetColorAt(System.Drawing.Point location, System.Drawing.Graphics g = null)
         {
             return default(System.Drawing.Color);
         }

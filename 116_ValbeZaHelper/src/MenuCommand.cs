@@ -5,8 +5,6 @@ using System.Windows.Forms;
 #region AT Base
 
 using ValbeZa.API;
-using ValbeZa.Base;
-using ValbeZa.UserCode;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 

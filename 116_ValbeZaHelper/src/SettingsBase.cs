@@ -62,7 +62,7 @@ namespace ValbeZa.Helper
         /// </summary>
         /// <param name="parentNode"><see cref="XmlNode"/> that can be used to create a child node for storing the settings.</param>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public virtual void Save(XmlNode parentNode)
+        public override void Save(XmlNode parentNode)
         {
         }
 
@@ -71,7 +71,7 @@ namespace ValbeZa.Helper
         /// </summary>
         /// <param name="node"><see cref="XmlNode"/> containing the previously saved settings.</param>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public virtual void Restore(XmlNode node)
+        public override void Restore(XmlNode node)
         {
         }
 
@@ -92,11 +92,10 @@ namespace ValbeZa.Helper
                 // XmlDocument.Load throws on a missing file or malformed XML. Nothing here catches
                 // it, so the caller gets the exception.
                 doc1.Load(path);
-                // The root node name comes from the core's general options, so a file only loads
-                // when its root matches that option. The core must be non-null. The cast below
+                // The settings are restored from the document's root node. The cast below
                 // goes through object so any TSettings compiles, but a type not derived from
                 // SettingsBase throws InvalidCastException at run time.
-                var root1 = doc1.ExtractRootNode(core.Core.GeneralOptions.UserSaveRootNode);
+                var root1 = doc1.DocumentElement;
                 ((SettingsBase)(object)settings1).Restore(root1);
 
                 return settings1;
@@ -212,5 +211,20 @@ namespace ValbeZa.Helper
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// Settings that save to and restore from an xml node.
+    /// </summary>
+    [Serializable]
+    public abstract class SettingsBase
+    {
+        public virtual void Save(XmlNode parentNode)
+        {
+        }
+
+        public virtual void Restore(XmlNode node)
+        {
+        }
     }
 }

@@ -24,13 +24,18 @@ namespace ValbeZa.Helper
       public TreeNode<T> Parent
       {
          [MethodImpl(MethodImplOptions.NoInlining)]
-         get { return null; }
+         get { return _parent; }
 
          [MethodImpl(MethodImplOptions.NoInlining)]
-         set { }
+         set { _parent = value; }
       }
 
-      public IReadOnlyCollection<TreeNode<T>> Children { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
+      public IReadOnlyCollection<TreeNode<T>> Children { [MethodImpl(MethodImplOptions.NoInlining)] get { return _children; } }
+
+      internal void AddChild(TreeNode<T> child)
+      {
+         _children.Add(child);
+      }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public TreeNode([NotNull] T tag)

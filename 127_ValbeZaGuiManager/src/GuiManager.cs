@@ -94,10 +94,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public event EventHandler<CancelEventArgs> GuiLoading
         {
-            // The accessors store nothing, so handlers added here are never kept and never
-            // invoked. The backing field stays unset.
-            add { }
-            remove { }
+            add { _guiLoading += value; }
+            remove { _guiLoading -= value; }
         }
 
         /// <summary>
@@ -105,9 +103,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public event EventHandler GuiLoaded
         {
-            // As with GuiLoading, subscribing has no effect.
-            add { }
-            remove { }
+            add { _guiLoaded += value; }
+            remove { _guiLoaded -= value; }
         }
 
         /// <summary>
@@ -115,9 +112,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public event EventHandler<ClosingEventArgs> GuiClosing
         {
-            // As with GuiLoading, subscribing has no effect.
-            add { }
-            remove { }
+            add { _guiClosing += value; }
+            remove { _guiClosing -= value; }
         }
 
         /// <summary>
@@ -125,9 +121,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public event EventHandler<SessionSwitchEventArgs> OnSessionSwitch
         {
-            // As with GuiLoading, subscribing has no effect.
-            add { }
-            remove { }
+            add { _sessionSwitch += value; }
+            remove { _sessionSwitch -= value; }
         }
 
         /// <summary>
@@ -135,9 +130,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public event EventHandler StyleChanged
         {
-            // As with GuiLoading, subscribing has no effect.
-            add { }
-            remove { }
+            add { _styleChanged += value; }
+            remove { _styleChanged -= value; }
         }
 
 
@@ -147,8 +141,7 @@ namespace ValbeZa.GuiManager
         /// <value><c>true</c> if this instance is loaded; otherwise, <c>false</c>.</value>
         public bool IsLoaded
         {
-            // Constant true, independent of any loading step.
-            get { return true; }
+            get { return _frmMainHost != null; }
         }
 
         /// <summary>
@@ -157,7 +150,7 @@ namespace ValbeZa.GuiManager
         /// <value><c>true</c> if this instance is ready; otherwise, <c>false</c>.</value>
         public bool IsReady
         {
-            get { return true; }
+            get { return _frmMainHost != null && _frmMainHost.IsHandleCreated && !IsInvalid; }
         }
 
         /// <summary>
@@ -167,9 +160,7 @@ namespace ValbeZa.GuiManager
         /// <value><c>true</c> if this instance is ready; otherwise, <c>false</c>.</value>
         public bool IsInvalid
         {
-            // Returns true at the same time as IsReady, so callers cannot tell ready and invalid
-            // apart through these two properties.
-            get { return true; }
+            get { return State == PluginState.PreUnloaded || State == PluginState.Unloaded || (_frmMainHost != null && _frmMainHost.IsDisposed); }
         }
 
         /// <summary>
@@ -330,6 +321,19 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public void Run()
         {
+            if (!RaiseGuiLoading())
+                return;
+
+            _frmMainHost.RestoreWorkspace();
+            _frmMainHost.Shown += (sender, args) =>
+            {
+                while (_beginInvokeStack.Count > 0)
+                    _beginInvokeStack.Dequeue().ExecuteSafety();
+
+                RaiseGuiLoaded();
+            };
+
+            Application.Run(_frmMainHost);
         }
 
         /// <summary>
@@ -372,6 +376,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public void CheckCrossThreadAccess()
         {
+            if (InvokeRequired)
+                throw new InvalidOperationException("The GUI is accessed from a thread other than the one it was created on.");
         }
 
         /// <summary>
@@ -413,38 +419,39 @@ namespace ValbeZa.GuiManager
 
         #region ISynchronizeInvoke implementation
 
+        /// <summary>
+        /// Runs the delegate on the GUI thread later. Before the main window is shown the call is
+        /// queued and runs once it is; the result is then null.
+        /// </summary>
         public IAsyncResult BeginInvoke(Delegate method, params object[] args)
         {
-            // Returns null without running the delegate, so passing the result to EndInvoke gives
-            // it nothing to wait on.
-            return null;
+            if (_frmMainHost == null || !_frmMainHost.IsHandleCreated)
+            {
+                _beginInvokeStack.Enqueue(new BeginInvokeContext(Core, method, args));
+                return null;
+            }
+
+            return _frmMainHost.BeginInvoke(method, args);
         }
 
-        /// <summary>
-        /// Same as the Delegate overload: nothing is queued and the result is null.
-        /// </summary>
         public IAsyncResult BeginInvoke(Action method)
         {
-            return null;
+            return BeginInvoke((Delegate)method);
         }
 
         public object EndInvoke(IAsyncResult result)
         {
-            // Returns null without waiting on the result.
-            return null;
+            return result == null ? null : _frmMainHost.EndInvoke(result);
         }
 
         public object Invoke(Delegate method, params object[] args)
         {
-            // Returns null and never calls the delegate, so any side effects of the method do not
-            // happen.
-            return null;
+            return InvokeRequired ? _frmMainHost.Invoke(method, args) : method.DynamicInvoke(args);
         }
 
         public object Invoke(Action method)
         {
-            // Same as the Delegate overload: the action is not run.
-            return null;
+            return Invoke((Delegate)method);
         }
 
         /// <summary>
@@ -453,8 +460,7 @@ namespace ValbeZa.GuiManager
         /// <value>The invoke required.</value>
         public bool InvokeRequired
         {
-            // Always true, so callers that check it always take the invoke path.
-            get { return true; }
+            get { return _frmMainHost != null && _frmMainHost.IsHandleCreated && _frmMainHost.InvokeRequired; }
         }
 
         #endregion
@@ -478,8 +484,7 @@ namespace ValbeZa.GuiManager
         /// <value></value>
         public override string Name
         {
-            // Returns null. Callers displaying the name must handle a null string.
-            get { return null; }
+            get { return "GUI Manager"; }
         }
 
         /// <summary>
@@ -488,7 +493,7 @@ namespace ValbeZa.GuiManager
         /// <value></value>
         public override string Description
         {
-            get { return null; }
+            get { return "Runs the main window, its menu and status bar, and saves the workspace."; }
         }
 
         /// <summary>
@@ -498,6 +503,9 @@ namespace ValbeZa.GuiManager
         /// <param name="core">The core.</param>
         public override void Init(ICore core)
         {
+            base.Init(core);
+            _current = this;
+            SystemEvents.SessionSwitch += OnSystemSessionSwitch;
         }
 
         /// <summary>
@@ -516,6 +524,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public override void Load()
         {
+            _frmMainHost = new FrmMainHost(this, Core);
         }
 
         private void OnAccountConnecting(object sender, AccountConnectionCancelEventArgs e)
@@ -528,6 +537,7 @@ namespace ValbeZa.GuiManager
 
         private void OnSystemSessionSwitch(object sender, SessionSwitchEventArgs e)
         {
+            _sessionSwitch?.Invoke(this, e);
         }
 
         /// <summary>
@@ -535,6 +545,12 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public override void Unload()
         {
+            SystemEvents.SessionSwitch -= OnSystemSessionSwitch;
+
+            if (_frmMainHost != null && !_frmMainHost.IsDisposed)
+                _frmMainHost.Dispose();
+
+            _current = null;
         }
 
         /// <summary>
@@ -558,8 +574,9 @@ namespace ValbeZa.GuiManager
         /// <returns></returns>
         internal bool RaiseGuiLoading()
         {
-            // Returns true, which means loading is not cancelled, without raising GuiLoading.
-            return true;
+            var args = new CancelEventArgs();
+            _guiLoading?.Invoke(this, args);
+            return !args.Cancel;
         }
 
         /// <summary>
@@ -567,6 +584,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         internal void RaiseGuiLoaded()
         {
+            _guiLoaded?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -575,8 +593,9 @@ namespace ValbeZa.GuiManager
         /// <returns></returns>
         internal bool RaiseGuiClosing()
         {
-            // Returns true without raising GuiClosing.
-            return true;
+            var args = new ClosingEventArgs();
+            _guiClosing?.Invoke(this, args);
+            return !args.Cancel;
         }
 
         /// <summary>
@@ -584,6 +603,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         internal void FireStyleChanged()
         {
+            _styleChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -696,14 +716,12 @@ namespace ValbeZa.GuiManager
 
         private Delegate Method
         {
-            // Returns null, not the stored delegate.
-            get { return null; }
+            get { return _method; }
         }
 
         private object[] Args
         {
-            // Returns null, not the stored arguments.
-            get { return null; }
+            get { return _args; }
         }
 
         /// <summary>
@@ -717,8 +735,19 @@ namespace ValbeZa.GuiManager
             _args = args;
         }
 
+        /// <summary>
+        /// Runs the call; an exception is logged instead of thrown.
+        /// </summary>
         internal void ExecuteSafety()
         {
+            try
+            {
+                Method.DynamicInvoke(Args);
+            }
+            catch (Exception e)
+            {
+                _core?.Log?.InfoException("GuiManager", e);
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Docking;
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
@@ -35,7 +36,13 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states) where T : MainHostWorkspaceState, new()
         {
-            return null;
+            // A minimised window is saved as normal, so the next start does not open minimised.
+            return new T
+            {
+                Location = window.WorkspaceLocation,
+                Size = window.WorkspaceSize,
+                WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState
+            };
         }
 
         /// <summary>
@@ -45,6 +52,14 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RestoreMainWindow(ICore core, WorkspaceBaseForm window, NDockManager dockManager, WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            var mainState = state as MainHostWorkspaceState;
+            if (mainState == null)
+                return;
+
+            if (mainState.Size.Width > 0 && mainState.Size.Height > 0)
+                window.WorkspaceSize = mainState.Size;
+            window.WorkspaceLocation = mainState.Location;
+            window.WorkspaceWindowState = mainState.WindowState;
         }
     }
 }

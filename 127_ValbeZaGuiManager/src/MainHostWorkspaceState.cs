@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using ValbeZa.Plugins;
-using ValbeZa.API;
 using ValbeZa.Helper.StateSavers;
 using ValbeZa.Controls;
 

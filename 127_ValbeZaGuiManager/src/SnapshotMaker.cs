@@ -1,4 +1,3 @@
-using ValbeZa.GuiManager.ChartGroups;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using System;
@@ -14,7 +13,6 @@ namespace ValbeZa.GuiManager
 		private readonly ICore _core;
 		private readonly GuiManager _guiManager;
 		private readonly ITradingTrade _trade;
-		private ListOfCharts _charts;
 		private string _snapshotInfo;
 		/// <summary>
 		/// Always null; the _trade field is never read through it.

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using CommandLine;
-using ValbeZa.API;
 namespace ValbeZa.Core
 {
 	/// <summary>
@@ -15,31 +14,33 @@ namespace ValbeZa.Core
 		/// <summary>
 		/// Left unset (null), the default user directory location is used.
 		/// </summary>
-		[Option('u', "userdir", DefaultValue = null, HelpText = "Overwrite default User Directory location", Required = false)]
+		[Option('u', "userdir", Default = null, HelpText = "Overwrite default User Directory location", Required = false)]
 		public string UserDirectory
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _userDirectory;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_userDirectory = value;
 			}
 		}
 
-		[Option('d', "datadir", DefaultValue = null, HelpText = "Overwrite default Data Directory location", Required = false)]
+		[Option('d', "datadir", Default = null, HelpText = "Overwrite default Data Directory location", Required = false)]
 		public string DataDirectory
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _dataDirectory;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_dataDirectory = value;
 			}
 		}
 
@@ -47,17 +48,18 @@ namespace ValbeZa.Core
 		/// Given as -s or --noerrors; when absent it stays false and errors and warnings are shown
 		/// as usual.
 		/// </summary>
-		[Option('s', "noerrors", DefaultValue = false, HelpText = "Indicates whether the AT will be run with ignoring exceptions and warnings.", Required = false)]
+		[Option('s', "noerrors", Default = false, HelpText = "Indicates whether the AT will be run with ignoring exceptions and warnings.", Required = false)]
 		public bool NoErrors
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _noErrors;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_noErrors = value;
 			}
 		}
 
@@ -65,41 +67,53 @@ namespace ValbeZa.Core
 		/// Extra parameters as one ';'-separated value, for example -p a=1;b=2 yields the two items
 		/// "a=1" and "b=2".
 		/// </summary>
-		[OptionList('p', "parameters", Separator = ';', DefaultValue = null, Required = false)]
+		[Option('p', "parameters", Separator = ';', Default = null, Required = false)]
 		public IList<string> Parameters
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _parameters;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_parameters = value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetParameter(string key, string defaultValue = null)
 		{
-			return null;
+			string value;
+			return _parameterMap.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEnumerable<KeyValuePair<string, string>> GetParameters()
 		{
-			return null;
+			return _parameterMap;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Parse(string[] args)
 		{
+			using (var parser = new Parser(settings => settings.IgnoreUnknownArguments = true))
+				parser.ParseArguments(() => this, args);
+
+			_parameterMap.Clear();
+			foreach (var parameter in _parameters ?? new List<string>())
+			{
+				var separator = parameter.IndexOf('=');
+				if (separator > 0)
+					_parameterMap[parameter.Substring(0, separator)] = parameter.Substring(separator + 1);
+			}
 		}
 
 		/// <summary>
 		/// Readonly reference, so the map can be filled but never replaced after construction.
 		/// </summary>
-		private readonly Dictionary<string, string> _parameterMap;
+		private readonly Dictionary<string, string> _parameterMap = new Dictionary<string, string>();
 
 		private string _userDirectory;
 

@@ -35,7 +35,7 @@ namespace ValbeZa.Core
 			catch (Exception exception)
 			{
 #if DEBUG
-				Logger.Error(exception);
+				System.Diagnostics.Debug.WriteLine(exception);
 #endif
 				return @"\";
 			}

@@ -14,6 +14,8 @@ namespace ValbeZa.Plugins.Archivators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArchiveEntry(string relativePath, Stream stream)
         {
+            _relativePath = relativePath;
+            _stream = stream;
         }
 
         /// <summary>
@@ -23,6 +25,7 @@ namespace ValbeZa.Plugins.Archivators
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ArchiveEntry(string relativePath)
         {
+            _relativePath = relativePath;
         }
 
         public virtual string RelativePath
@@ -34,12 +37,13 @@ namespace ValbeZa.Plugins.Archivators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Stream GetStream()
         {
-            return null;
+            return _stream;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Dispose()
         {
+            _stream?.Dispose();
         }
 
         #region Constants and variables

@@ -8,10 +8,16 @@ namespace ValbeZa.Plugins.Archivators
         /// <summary>
         /// Opens absoluteFilePath whenever it is asked, so each call may return a new stream.
         /// </summary>
+        public FileArchiveEntry(string relativePath, string absoluteFilePath)
+            : base(relativePath)
+        {
+            this.absoluteFilePath = absoluteFilePath;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Stream GetStream()
         {
-            return null;
+            return File.OpenRead(absoluteFilePath);
         }
 
         #region Constants and variables

@@ -8,9 +8,17 @@ namespace ValbeZa.Plugins.Archivators
         /// Deletes the temporary file as well as releasing the stream, so call it only once the
         /// archive has been written.
         /// </summary>
+        public TempFileArchiveEntry(string relativePath, string tempFileAbsolutePath)
+            : base(relativePath, tempFileAbsolutePath)
+        {
+            this.tempFileAbsolutePath = tempFileAbsolutePath;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Dispose()
         {
+            base.Dispose();
+            System.IO.File.Delete(tempFileAbsolutePath);
         }
 
         #region Constants and variables

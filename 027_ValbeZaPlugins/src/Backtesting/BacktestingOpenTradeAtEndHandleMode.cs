@@ -1,5 +1,5 @@
-using ValbeZa.Plugins.Properties;
 using ValbeZa.Plugins.Attributes;
+using ValbeZa.Plugins.Properties;
 
 namespace ValbeZa.Plugins.Backtesting
 {

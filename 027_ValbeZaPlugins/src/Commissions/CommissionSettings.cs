@@ -1,15 +1,11 @@
 using System;
-using ValbeZa.API;
 using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.Properties;
-using ValbeZa.Plugins.Enums;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Validation;
-using ValbeZa.Plugins.Errors;
 using System.Diagnostics;
 
-namespace ValbeZa.Plugins.Commissions
+namespace ValbeZa.Plugins.Orders
 {
     /// <summary>
     /// Commission is AmountPerUnit times quantity, floored at MinValue.

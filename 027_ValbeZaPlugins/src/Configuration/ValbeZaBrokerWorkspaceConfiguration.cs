@@ -22,6 +22,9 @@ namespace ValbeZa.Plugins.Configuration
         /// When the attribute is absent, the serializer keeps this initializer value, so the import
         /// defaults to on.
         /// </summary>
+        [XmlElement("file")]
+        public System.Collections.Generic.List<string> Files { get; set; }
+
         [XmlAttribute("importOnConnect")]
         public bool ImportOnConnect { get; set; } = true;
         #endregion Properties

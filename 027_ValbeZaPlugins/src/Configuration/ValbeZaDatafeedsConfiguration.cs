@@ -37,7 +37,7 @@ namespace ValbeZa.Plugins.Configuration
         /// </summary>
         public ValbeZaDatafeedConfiguration GetDatafeedSection(IDatafeedManager provider)
         {
-            return this.Datafeeds.FirstOrDefault(s => s.ProviderId == provider.ProviderId);
+            return this.Datafeeds.FirstOrDefault(s => s.ProviderId == provider.Id);
         }
 
         /// <summary>

@@ -44,10 +44,16 @@ namespace ValbeZa.Plugins.Configuration
 
 		public async System.Threading.Tasks.Task<string> GetContentAsync()
 		{
-			// Content comes from the core for the shared configuration scope, which receives this
-			// object.
-			ICore core = ConfigurationManager.GetCore(ValbeZaConfiguration.ConfigurationScope);
-			return await core.GetAsync(this);
+			// Content is the configuration of this name that the main service delivers.
+			var completion = new System.Threading.Tasks.TaskCompletionSource<string>();
+			CoreInstanse.Current.TelteNor.GetConfigurationAsync(Name, result =>
+			{
+				if (result.Exception != null)
+					completion.SetException(result.Exception);
+				else
+					completion.SetResult(result.Result);
+			});
+			return await completion.Task;
 		}
 	}
 }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins.Utils;
-using ValbeZa.Plugins.Utils.WebRequestEx;
 
 namespace ValbeZa.Plugins.Dispatchers
 {

@@ -16,10 +16,12 @@ namespace ValbeZa.Plugins.Exceptions
 		}
 
 		public HtmlParseException(string message)
+			: base(message)
 		{
 		}
 
 		public HtmlParseException(string message, Exception inner)
+			: base(message, inner)
 		{
 		}
 

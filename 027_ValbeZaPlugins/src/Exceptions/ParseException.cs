@@ -19,22 +19,29 @@ namespace ValbeZa.Plugins.Exceptions
 		}
 
 		public ParseException(string message)
+			: base(message)
 		{
 		}
 
 		public ParseException(string textPeace, string message)
+			: base(message)
 		{
+			_textPeace = textPeace;
 		}
 
 		public ParseException(string message, Exception inner)
+			: base(message, inner)
 		{
 		}
 
 		public ParseException(string textPeace, string message, Exception inner)
+			: base(message, inner)
 		{
+			_textPeace = textPeace;
 		}
 
 		protected ParseException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -16,10 +16,12 @@ namespace ValbeZa.Plugins.Exceptions
 		}
 
 		public UserInputException(string message)
+			: base(message)
 		{
 		}
 
 		public UserInputException(string message, Exception inner)
+			: base(message, inner)
 		{
 		}
 

@@ -39,27 +39,36 @@ namespace ValbeZa.Plugins.Exceptions
 
 		public ValbeZaException(Reason reason)
 		{
+			_reason = reason;
 		}
 
 		public ValbeZaException(string message)
+			: base(message)
 		{
 		}
 
 		public ValbeZaException(string message, Reason reason)
+			: base(message)
 		{
+			_reason = reason;
 		}
 
 		public ValbeZaException(string message, Exception inner)
+			: base(message, inner)
 		{
 		}
 
 		public ValbeZaException(string message, Exception inner, Reason reason)
+			: base(message, inner)
 		{
+			_reason = reason;
 		}
 
 		protected ValbeZaException(SerializationInfo info,
 			StreamingContext context, Reason reason)
+			: base(info, context)
 		{
+			_reason = reason;
 		}
 	}
 }

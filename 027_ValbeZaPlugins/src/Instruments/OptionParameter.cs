@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.API;
 using ValbeZa.Plugins;
 using Newtonsoft.Json;
 

@@ -91,12 +91,11 @@ namespace ValbeZa.Plugins.Instruments
         /// </summary>
         public static OptionUnderlying From(IInstrument instrument)
         {
-            Option o = instrument as Option;
-
-            if (o == null)
+            if (instrument == null || !instrument.HasOptionInfo)
                 return null;
 
-            return o.Underlying;
+            IOptionParameter o = instrument.OptionInfo;
+            return new OptionUnderlying(instrument.Symbol, o.Expiry, o.Strike, o.OptionType);
         }
 
         /// <summary>

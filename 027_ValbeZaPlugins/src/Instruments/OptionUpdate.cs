@@ -180,7 +180,7 @@ namespace ValbeZa.Plugins.Instruments
         /// Mid price rounded to the instrument's tick scale, e.g. ask 1.25 and bid 1.20 give 1.225,
         /// which rounds to 1.23 at scale 2 (banker's rounding applies on exact halves).
         /// </summary>
-        public double Middle { get { return Math.Round((AskPrice + BidPrice)/ 2, Instrument.TickSize.Scale); } }
+        public double Middle { get { return Math.Round((AskPrice + BidPrice)/ 2, Instrument.Digits); } }
 
         #endregion
 
@@ -322,7 +322,7 @@ namespace ValbeZa.Plugins.Instruments
         /// </summary>
         public void ResetUpdate()
         {
-            Update = OptionUpdateType.Unchanged;
+            Update = OptionUpdateType.None;
         }
 
         #region Constructors
@@ -331,7 +331,7 @@ namespace ValbeZa.Plugins.Instruments
         /// Creates an empty update with every value zero and no change flags set.
         /// </summary>
         public OptionUpdate(DateTime time, IInstrument instrument)
-            : this(time, instrument, 0, 0, 0, 0, 0, 0, OptionUpdateType.Unchanged)
+            : this(time, instrument, 0, 0, 0, 0, 0, 0, OptionUpdateType.None)
         {
         }
 

@@ -26,7 +26,7 @@ namespace ValbeZa.Plugins.JobsScheduling
             m_job = job;
             m_repeatTime = repeatTime;
             m_tag = tag;
-            m_state = JobState.Inactive;
+            m_state = JobState.Waiting;
             m_scheduleTs = DateTime.Now;
         }
 

@@ -178,11 +178,11 @@ namespace ValbeZa.Plugins.JobsScheduling
 		private void ExecuteJobDelegate(object state)
 		{
 			var descriptor = (JobDescriptor) state;
-			descriptor.State = JobState.Active;
+			descriptor.State = JobState.Starting;
 			descriptor.Job.Run(descriptor);
 
-            if (descriptor.State != JobState.Cancelling)
-                descriptor.State = JobState.Inactive;
+            if (descriptor.State != JobState.Done)
+                descriptor.State = JobState.Waiting;
 		}
 
 		private void PollForInactiveJobs()

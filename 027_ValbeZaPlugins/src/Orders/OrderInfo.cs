@@ -1,11 +1,5 @@
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Enums;
 using ValbeZa.Plugins.Attributes;
-using ValbeZa.Plugins.Errors;
-using ValbeZa.Plugins.Properties;
-using ValbeZa.Plugins.Extensions;
-using ValbeZa.Plugins.Commissions;
-using ValbeZa.Plugins.Validation;
 using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins.Orders

@@ -5,13 +5,8 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Xml.Serialization;
-using ValbeZa.API;
-using ValbeZa.Api.Constants;
-using ValbeZa.Helper;
-using ValbeZa.UserInput;
 using Newtonsoft.Json;
 using Nevron.Presentation;
-using CJsonExtension = ValbeZa.Plugin.Orders.JsonExtension;
 
 namespace ValbeZa.Plugins.Orders
 {
@@ -49,8 +44,8 @@ namespace ValbeZa.Plugins.Orders
         [XmlAttribute("Quantity")]
         public string XmlQuantity
         {
-            get => Quantity?.ToString();
-            set => Quantity = !string.IsNullOrWhiteSpace(value) ? Quantity.Parse(value) : null;
+            get => Quantity?.ToXmlValue();
+            set => Quantity = !string.IsNullOrWhiteSpace(value) ? Quantity.FromXmlValue(value) : null;
         }
 
         [JsonProperty("timeInForce")]
@@ -200,6 +195,10 @@ namespace ValbeZa.Plugins.Orders
             return false;
         }
 
+#if UNRESOLVED_API
+        // Left out of the build: written against OrderAsset, EquityOption, Option, Contract,
+        // Periodicity, ICore.Instruments and ICore.ContractGroups, which stand nowhere; nothing
+        // calls these methods.
         /// <summary>
         /// Builds an order to place; throws when Quantity is null, since the order cannot be
         /// created without a volume.
@@ -340,5 +339,6 @@ namespace ValbeZa.Plugins.Orders
         }
 
         #endregion
+#endif
     }
 }

@@ -1,5 +1,4 @@
 using System.Drawing;
-using ValbeZa.Plugins.Extensions;
 
 namespace ValbeZa.Plugins.Orders
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ValbeZa.Plugins.Attributes;
-using ValbeZa.Plugins.Properties;
-using ValbeZa.Plugins.Enums;
-using ValbeZa.Plugins.Extensions;
 
 namespace ValbeZa.Plugins.Orders
 {

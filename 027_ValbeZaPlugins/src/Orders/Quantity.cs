@@ -132,10 +132,10 @@ namespace ValbeZa.Plugins.Orders
         /// </summary>
         public RelatedQuantity(int quantity, IInstrument instrument, IAccount account)
         {
-            double tickValue = instrument.TickValue();
+            double tickValue = instrument.PointValue * instrument.TickSize;
             double val = quantity*tickValue;
 
-            this.Factor = val/account.Currency.Balance;
+            this.Factor = val/account.GetValue(AccountItem.TotalCashBalance);
         }
 
         #region Overrides of Quantity
@@ -152,20 +152,20 @@ namespace ValbeZa.Plugins.Orders
 
         private static double CalcUnitValue(IInstrument instrument, IAccount account)
         {
-            var c1 = account.Currency.Balance;
+            var c1 = account.GetValue(AccountItem.TotalCashBalance);
 
-            // Same currency name skips conversion; otherwise the balance is scaled by the
-            // account's rate from the instrument currency.
-            if (instrument.CurrencyValue == account.Currency.Name)
+            // Same currency skips conversion; otherwise the balance is scaled by the rate from the
+            // account currency to the instrument currency.
+            if (instrument.Currency == account.Currency)
                 return c1;
 
-            var c2 = account.Currency.From(instrument.CurrencyValue);
+            var c2 = (double)CoreInstanse.Current.CurrenciesFactorsProvider.GetFactor(account.Currency, instrument.Currency);
             return c1*c2;
         }
 
         private static int CalcQuantity(double quant)
         {
-            return quant.ToRoundedInt();
+            return (int)Math.Round(quant);
         }
 
         #endregion

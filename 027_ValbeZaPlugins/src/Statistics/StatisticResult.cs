@@ -6,16 +6,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
-using ValbeZa.API;
-using ValbeZa.Custom;
-using ValbeZa.Plugins.Backtester;
-using ValbeZa.Helper;
-using ValbeZa.Plugins.Broker.ActiveBroker;
-using ValbeZa.UserControls.AAModules;
-using ValbeZa.Plugins.Broker.DrawingTool;
-using ValbeZa.Plugins.Indicators.Bands;
-using ValbeZa.Misc;
 
 namespace ValbeZa.Plugins.Statistics
 {

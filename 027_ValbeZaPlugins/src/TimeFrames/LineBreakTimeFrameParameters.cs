@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TimeFrames;
-using ValbeZa.UserCode;
 
 // ReSharper disable CheckNamespace
 

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using ValbeZa.API;
-using ValbeZa.Automation;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Plugins.TimeFrames
 {

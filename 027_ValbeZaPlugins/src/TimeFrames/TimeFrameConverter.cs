@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using ValbeZa.API;
 
 namespace ValbeZa.Plugins.TimeFrames
 {
@@ -48,7 +47,7 @@ namespace ValbeZa.Plugins.TimeFrames
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return new StandardValuesCollection(Core.Instance.TimeFrames.Select(t => t).ToArray());
+            return new StandardValuesCollection(CoreInstanse.Current.PreferenceManager.ChartTimeFrames.Select(t => t).ToArray());
         }
     }
 }

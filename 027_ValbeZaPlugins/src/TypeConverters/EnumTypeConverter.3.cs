@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using ValbeZa.API;
 using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.TypeConverters;
 

@@ -1,4 +1,3 @@
-using ValbeZa.API;
 using ValbeZa.Plugins.Attributes;
 using System;
 using System.ComponentModel;

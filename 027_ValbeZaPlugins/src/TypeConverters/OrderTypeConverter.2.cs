@@ -1,6 +1,4 @@
-using ValbeZa.API;
 using ValbeZa.Plugins.Attributes;
-using ValbeZa.Plugins.OrderNew.Enums;
 using System;
 using System.ComponentModel;
 

@@ -34,7 +34,8 @@ namespace ValbeZa.Plugins.Utils
 		{
 			// The constructor accepts only start <= end. A cross-day window can only come from the
 			// property setters or the XML attributes.
-			Verify.IsTrue(startTime <= endTime);
+			if (startTime > endTime)
+				throw new ArgumentException("startTime is after endTime");
 
 			_startTime = startTime;
 			_endTime = endTime;
@@ -74,17 +75,16 @@ namespace ValbeZa.Plugins.Utils
 
 		public DateTime GetEndDt(DateTime day)
 		{
-			// A cross-day end belongs to the next stretch, so it is added after
-			// DayTimeSpec.EndOfDay rather than to midnight of day.
+			// A cross-day end belongs to the next day, so it is added to the following midnight.
 			if (IsCrossDay)
-				return day.Date.Add(DayTimeSpec.EndOfDay.TimeOfDay).Add(EndTime);
+				return day.Date.AddDays(1).Add(EndTime);
 			else
 				return day.Date.Add(EndTime);
 		}
 
 		static TimeSpan GetDayStartTime()
 		{
-			return DayTimeSpec.StartOfDay.TimeOfDay;
+			return TimeSpan.Zero;
 		}
 
 		/// <summary>

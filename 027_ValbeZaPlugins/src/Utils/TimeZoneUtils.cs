@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserControls.Tws;
 
 namespace ValbeZa.Plugins.Utils
 {

@@ -77,7 +77,7 @@ namespace ValbeZa.Plugins.Values
 	    
         public override string ToString()
         {
-            return $"{Value}{((this.Type == ValueTypes.Percents) ? "%" : "")}";
+            return $"{Value}{((this.Type == ValueTypes.Percent) ? "%" : "")}";
 	    }
 	    
         private string ValueAsTick()

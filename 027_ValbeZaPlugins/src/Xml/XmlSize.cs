@@ -5,8 +5,6 @@ namespace ValbeZa.Plugins.Xml
 	using System.Security.Permissions;
 	using System.Xml;
 	using System.Xml.Serialization;
-	using Converter;
-	using Security;
 
 	/// <summary>
 	/// XmlSize Présentation.

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.Plugins.ZendaRia

@@ -1,12 +1,8 @@
 using System;
-using ValbeZa.UserFunctions;
-using ValbeZa.API;
 using Newtonsoft.Json;
 using ValbeZa.Plugins.Utils;
 using System.Xml.Serialization;
 using ValbeZa.Plugins.Utils.Math;
-using ValbeZa.Plugins.ZendaRia.Native;
-using ValbeZa.Plugins.ZendaRia.TAAPI;
 
 namespace ValbeZa.Plugins.ZendaRia
 {

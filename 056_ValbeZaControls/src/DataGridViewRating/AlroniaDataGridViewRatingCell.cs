@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValbeZa.UserControls;
 using System.Drawing.Drawing2D;
 
 

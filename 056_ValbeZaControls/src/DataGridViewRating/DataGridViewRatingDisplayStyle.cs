@@ -7,5 +7,8 @@ namespace ValbeZa.Controls.DataGridViewRating
     {
         Rating = 0,
         Nothing = 1,
+        Star = 2,
+        Nickel = 3,
+        Dime = 4,
     }
 }

@@ -1,14 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 using Image = System.Drawing.Image;
-using NConstants = Nevron.UI.WinForm.Controls.NConstants;
 using ToolTip = ValbeZa.Controls.AlroniaToolTip;
 
 namespace ValbeZa.Controls.Emulation

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
-using Application = Nevron.UI.WinForm.Controls.NApplication;
-using NConstants = Nevron.UI.WinForm.Controls.NConstants;
 using Image = System.Drawing.Image;
 using Font = System.Drawing.Font;
 using Type = System.Type;

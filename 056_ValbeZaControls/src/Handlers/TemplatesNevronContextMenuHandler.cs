@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.Controls.Templates;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Controls.Handlers

@@ -21,1282 +21,1337 @@ namespace ValbeZa.Controls.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ValbeZa.Controls.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
         internal static string Core_UnhandledExceptionDialogText {
             get {
-                return null;
+                return ResourceManager.GetString("Core_UnhandledExceptionDialogText", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupInstruments_Dynamic_List {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupInstruments_Dynamic_List", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupInstruments_Static_List {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupInstruments_Static_List", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupParameters_LimitationForInstruments {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupParameters_LimitationForInstruments", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupParameters_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupParameters_msg1", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupParameters_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupParameters_msg2", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupParameters_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupParameters_msg3", resourceCulture);
             }
         }
         
         internal static string CtrChartGroupParameters_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartGroupParameters_msg4", resourceCulture);
             }
         }
         
         internal static string CtrChartParameters_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartParameters_msg1", resourceCulture);
             }
         }
         
         internal static string CtrChartParameters_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartParameters_msg2", resourceCulture);
             }
         }
         
         internal static string CtrChartParameters_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartParameters_msg4", resourceCulture);
             }
         }
         
         internal static string CtrChartParameters_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChartParameters_msg5", resourceCulture);
             }
         }
         
         internal static string CtrChooseSymbol_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrChooseSymbol_msg1", resourceCulture);
             }
         }
         
         internal static string CtrEnterString_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtrEnterString_msg1", resourceCulture);
             }
         }
         
         internal static string CtrFileDownloader_CancelDownloadConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("CtrFileDownloader_CancelDownloadConfirmation", resourceCulture);
             }
         }
         
         internal static string CtrFileDownloader_DownloadCancelledByUser {
             get {
-                return null;
+                return ResourceManager.GetString("CtrFileDownloader_DownloadCancelledByUser", resourceCulture);
             }
         }
         
         internal static string CtrFileDownloader_DownloadIsInProgress {
             get {
-                return null;
+                return ResourceManager.GetString("CtrFileDownloader_DownloadIsInProgress", resourceCulture);
             }
         }
         
         internal static string CtrSelectString_Invalid_workspace_name {
             get {
-                return null;
+                return ResourceManager.GetString("CtrSelectString_Invalid_workspace_name", resourceCulture);
             }
         }
         
         internal static string CtrSelectString_Ovveride_existing_workspace {
             get {
-                return null;
+                return ResourceManager.GetString("CtrSelectString_Ovveride_existing_workspace", resourceCulture);
             }
         }
         
         internal static string DataGridViewDayTimeColumn_Must_be_a_CalendarCell {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewDayTimeColumn_Must_be_a_CalendarCell", resourceCulture);
             }
         }
         
         internal static string DataGridViewNumericUpDownCell_Cell_is_detached_or_its_grid_has_no_editing_control_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewNumericUpDownCell_Cell_is_detached_or_its_grid_has_no_editing_control_", resourceCulture);
             }
         }
         
         internal static string DataGridViewNumericUpDownCell_The_DecimalPlaces_property_cannot_be_smaller_than_0_or_larger_than_99_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewNumericUpDownCell_The_DecimalPlaces_property_cannot_be_smaller_than_0_or_larger_than_99_", resourceCulture);
             }
         }
         
         internal static string DataGridViewNumericUpDownCell_The_Increment_property_cannot_be_smaller_than_0_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewNumericUpDownCell_The_Increment_property_cannot_be_smaller_than_0_", resourceCulture);
             }
         }
         
         internal static string DataGridViewNumericUpDownColumn_Operation_cannot_be_completed_because_this_DataGridViewColumn_does_not_have_a_CellTemplate_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewNumericUpDownColumn_Operation_cannot_be_completed_because_this_DataGridViewColumn_does_not_have_a_CellTemplate_", resourceCulture);
             }
         }
         
         internal static string DataGridViewNumericUpDownColumn_Value_provided_for_CellTemplate_must_be_of_type_DataGridViewNumericUpDownElements_DataGridViewNumericUpDownCell_or_derive_from_it_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewNumericUpDownColumn_Value_provided_for_CellTemplate_must_be_of_type_DataGridViewNumericUpDownElements_DataGridViewNumericUpDownCell_or_derive_from_it_", resourceCulture);
             }
         }
         
         internal static string DataGridViewPercentCell_Cell_is_detached_or_its_grid_has_no_editing_control_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewPercentCell_Cell_is_detached_or_its_grid_has_no_editing_control_", resourceCulture);
             }
         }
         
         internal static string DataGridViewPercentColumn_Value_provided_for_CellTemplate_must_be_of_type_DataGridViewPercentDownCell_or_derive_from_it_ {
             get {
-                return null;
+                return ResourceManager.GetString("DataGridViewPercentColumn_Value_provided_for_CellTemplate_must_be_of_type_DataGridViewPercentDownCell_or_derive_from_it_", resourceCulture);
             }
         }
         
         internal static System.Drawing.Bitmap Img_Delete {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Delete", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_InsertImage {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_InsertImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_InsertLink {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_InsertLink", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_NumberedList {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_NumberedList", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Open {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Open", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_OrderedList {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_OrderedList", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Pause {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Pause", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Play {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Play", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Resize {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Resize", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Save {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Save", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Stop {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Stop", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_Text_Strikethrough {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_Text_Strikethrough", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextAlignCenter {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextAlignCenter", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextAlignJustify {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextAlignJustify", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextAlignLeft {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextAlignLeft", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextAlignRight {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextAlignRight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextBackColor {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextBackColor", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextBold {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextBold", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextColor {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextColor", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextIndent {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextIndent", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextItalic {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextItalic", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextOutdent {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextOutdent", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TextUnderscore {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TextUnderscore", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TriangleDown {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TriangleDown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap Img_TriangleUp {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Img_TriangleUp", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static string PeriodicityDays {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityDays", resourceCulture);
             }
         }
         
         internal static string PeriodicityHours {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityHours", resourceCulture);
             }
         }
         
         internal static string PeriodicityMinutes {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityMinutes", resourceCulture);
             }
         }
         
         internal static string PeriodicityMonths {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityMonths", resourceCulture);
             }
         }
         
         internal static string PeriodicitySeconds {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicitySeconds", resourceCulture);
             }
         }
         
         internal static string PeriodicityTicks {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityTicks", resourceCulture);
             }
         }
         
         internal static string PeriodicityWeeks {
             get {
-                return null;
+                return ResourceManager.GetString("PeriodicityWeeks", resourceCulture);
             }
         }
         
         internal static string Str_AccountsPopupComboBox_AllAccounts {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AccountsPopupComboBox_AllAccounts", resourceCulture);
             }
         }
         
         internal static string Str_AlroniaCheckedListBox_SelectAll {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AlroniaCheckedListBox_SelectAll", resourceCulture);
             }
         }
         
         internal static string Str_AreYouSure_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AreYouSure_Message", resourceCulture);
             }
         }
         
         internal static string Str_ChartParams_RecommendedBarsCountExceeded {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ChartParams_RecommendedBarsCountExceeded", resourceCulture);
             }
         }
         
         internal static string Str_CtlChartGroupParameters_TimeFramesOutOfRange_Message_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlChartGroupParameters_TimeFramesOutOfRange_Message_Format", resourceCulture);
             }
         }
         
         internal static string Str_CtlChartGroupParameters_TimeFramesOutOfRange1to1_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlChartGroupParameters_TimeFramesOutOfRange1to1_Message", resourceCulture);
             }
         }
         
         internal static string Str_CtlColor_TransparencyText_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlColor_TransparencyText_Format", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditComment_EditComment {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditComment_EditComment", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditComment_OnClosing_SaveChanges {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditComment_OnClosing_SaveChanges", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddExecution {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddExecution", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddExecutionFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddExecutionFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddOrder {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddOrder", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddOrderFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddOrderFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddTradeState {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddTradeState", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_AddTradeStateFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_AddTradeStateFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditExecution {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditExecution", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditExecutionFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditExecutionFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditOrder {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditOrder", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditOrderFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditOrderFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditTrade", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditTradeFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditTradeFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditTradeState {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditTradeState", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_EditTradeStateFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_EditTradeStateFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_Execution {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_Execution", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_ExecutionAddedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_ExecutionAddedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_ExecutionRemovedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_ExecutionRemovedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_ExecutionUpdatedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_ExecutionUpdatedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_Order {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_Order", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_OrderAddedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_OrderAddedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_OrderEditedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_OrderEditedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_OrderRemovedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_OrderRemovedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_OrderRemovedManuallyWithTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_OrderRemovedManuallyWithTrade", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_OrderRemovedManuallyWithTradeState {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_OrderRemovedManuallyWithTradeState", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_PartialTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_PartialTrade", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveActiveOrderError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveActiveOrderError", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveActiveTradeError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveActiveTradeError", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveExecutionAndParentOrderConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveExecutionAndParentOrderConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveExecutionConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveExecutionConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveExecutionFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveExecutionFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveOrderConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveOrderConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveOrderFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveOrderFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveTradeConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveTradeConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveTradeFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveTradeFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveTradeStateConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveTradeStateConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_RemoveTradeStateFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_RemoveTradeStateFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_Trade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_Trade", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeAddedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeAddedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeEditedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeEditedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeRemovedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeRemovedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeStateAddedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeStateAddedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeStateEditedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeStateEditedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeStateRemovedManually {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeStateRemovedManually", resourceCulture);
             }
         }
         
         internal static string Str_CtlEditTradingData_TradeStateRemovedManuallyWithTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlEditTradingData_TradeStateRemovedManuallyWithTrade", resourceCulture);
             }
         }
         
         internal static string Str_CtlExecutionHistoryView_PriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlExecutionHistoryView_PriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlExecutionHistoryView_QuantityNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlExecutionHistoryView_QuantityNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlInstrumentListsComboBox_DynamicListsByBroker {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlInstrumentListsComboBox_DynamicListsByBroker", resourceCulture);
             }
         }
         
         internal static string Str_CtlInstrumentListsComboBox_ScreenerPresetsList {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlInstrumentListsComboBox_ScreenerPresetsList", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_AvgFillPriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_AvgFillPriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_FilledQuantityNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_FilledQuantityNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_FilledQuantityOutsideOfRange {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_FilledQuantityOutsideOfRange", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_PriceAsAvgFillPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_PriceAsAvgFillPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_PriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_PriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_QuantityNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_QuantityNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_SetFilledQuantityConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_SetFilledQuantityConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_SetQuantityConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_SetQuantityConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_StopPriceAsAvgFillPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_StopPriceAsAvgFillPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_StopPriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_StopPriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlOrderView_SyncQuantitiesConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlOrderView_SyncQuantitiesConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlSendEmailSuccessfullySentEmail {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlSendEmailSuccessfullySentEmail", resourceCulture);
             }
         }
         
         internal static string Str_CtlZendaRiaLoginStatus_NotAvailableSuffix {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlZendaRiaLoginStatus_NotAvailableSuffix", resourceCulture);
             }
         }
         
         internal static string Str_CtlZendaRiaSettings_TraderYard_YouAreLoginned {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlZendaRiaSettings_TraderYard_YouAreLoginned", resourceCulture);
             }
         }
         
         internal static string Str_CtlZendaRiaSettings_YouAreNotSignedIn_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlZendaRiaSettings_YouAreNotSignedIn_Message", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeStateView_EntryPriceAsExitPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeStateView_EntryPriceAsExitPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeStateView_EntryPriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeStateView_EntryPriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeStateView_ExitPriceAsEntryPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeStateView_ExitPriceAsEntryPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeStateView_ExitPriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeStateView_ExitPriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeStateView_QuantityNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeStateView_QuantityNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_EntryPriceAsPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_EntryPriceAsPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_EntryPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_EntryPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_PriceAsEntryPriceConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_PriceAsEntryPriceConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_PriceNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_PriceNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_QuantityNotSpecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_QuantityNotSpecified", resourceCulture);
             }
         }
         
         internal static string Str_CtlTradeView_Set0QuantityConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradeView_Set0QuantityConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtlUnhandledException_OnSendEmailToSupport {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlUnhandledException_OnSendEmailToSupport", resourceCulture);
             }
         }
         
         internal static string Str_CtlUnhandledException_SendError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlUnhandledException_SendError", resourceCulture);
             }
         }
         
         internal static string Str_CtlUnhandledException_SendingText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlUnhandledException_SendingText", resourceCulture);
             }
         }
         
         internal static string Str_CtlUnhandledException_SendScreenshotsText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlUnhandledException_SendScreenshotsText", resourceCulture);
             }
         }
         
         internal static string Str_CtlUnhandledException_Update {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlUnhandledException_Update", resourceCulture);
             }
         }
         
         internal static string Str_CtlWebLoginRedirect_DoYouWantCancelLogin {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlWebLoginRedirect_DoYouWantCancelLogin", resourceCulture);
             }
         }
         
         internal static string Str_CtlWebLoginRedirect_Join {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlWebLoginRedirect_Join", resourceCulture);
             }
         }
         
         internal static string Str_CtlWebLoginRedirect_Login {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlWebLoginRedirect_Login", resourceCulture);
             }
         }
         
         internal static string Str_CtrChartGroupParameters_BasketShouldContainInstruments {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrChartGroupParameters_BasketShouldContainInstruments", resourceCulture);
             }
         }
         
         internal static string Str_CtrChartGroupParameters_SelectBasketCurrency {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrChartGroupParameters_SelectBasketCurrency", resourceCulture);
             }
         }
         
         internal static string Str_CtrChartParameters_SavePreferencesFailed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrChartParameters_SavePreferencesFailed", resourceCulture);
             }
         }
         
         internal static string Str_CtrResolveOrdersInstrument_SetInstrumentForSimilarContractsConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrResolveOrdersInstrument_SetInstrumentForSimilarContractsConfirmation", resourceCulture);
             }
         }
         
         internal static string Str_CtrResolvePositionInstruments_Instruments {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrResolvePositionInstruments_Instruments", resourceCulture);
             }
         }
         
         internal static string Str_CtrResolvePositionInstruments_OKButton {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrResolvePositionInstruments_OKButton", resourceCulture);
             }
         }
         
         internal static string Str_CtrResolvePositionInstruments_Other {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtrResolvePositionInstruments_Other", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_BestFit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_BestFit", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_BestFitAll {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_BestFitAll", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_ChangeColumnsColor {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_ChangeColumnsColor", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_ChooseColumns {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_ChooseColumns", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_ChooseColumns_Title {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_ChooseColumns_Title", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_RestoreLocationAndSize {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_RestoreLocationAndSize", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_SortAscending {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_SortAscending", resourceCulture);
             }
         }
         
         internal static string Str_DataGridViewColumnsContextMenu_SortDescending {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DataGridViewColumnsContextMenu_SortDescending", resourceCulture);
             }
         }
         
         internal static string Str_FilterItem_CreationTime {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FilterItem_CreationTime", resourceCulture);
             }
         }
         
         internal static string Str_FilterItem_EntryTime {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FilterItem_EntryTime", resourceCulture);
             }
         }
         
         internal static string Str_FilterItem_ExitTime {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FilterItem_ExitTime", resourceCulture);
             }
         }
         
         internal static string Str_FilterItem_LastChange {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FilterItem_LastChange", resourceCulture);
             }
         }
         
         internal static string Str_IllegalTemplateName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IllegalTemplateName", resourceCulture);
             }
         }
         
         internal static string Str_InstrumentEscort_ExternalLists {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentEscort_ExternalLists", resourceCulture);
             }
         }
         
         internal static string Str_Load {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Load", resourceCulture);
             }
         }
         
         internal static string Str_MarkdownPreviewTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_MarkdownPreviewTitle", resourceCulture);
             }
         }
         
         internal static string Str_More_History_Needed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_More_History_Needed", resourceCulture);
             }
         }
         
         internal static string Str_My_Presets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_My_Presets", resourceCulture);
             }
         }
         
         internal static string Str_NonePresetName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_NonePresetName", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Days {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Days", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Heikin_Ashi {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Heikin_Ashi", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Hours {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Hours", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Kagi {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Kagi", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Minutes {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Minutes", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Months {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Months", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_PointAndFigure {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_PointAndFigure", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Quarters {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Quarters", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Ranges {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Ranges", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Renko {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Renko", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_ReversalBars {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_ReversalBars", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Seconds {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Seconds", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_ThreeLineBreak {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_ThreeLineBreak", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Ticks {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Ticks", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Volumes {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Volumes", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Weeks {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Weeks", resourceCulture);
             }
         }
         
         internal static string Str_PeriodicitiesComboBox_Years {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PeriodicitiesComboBox_Years", resourceCulture);
             }
         }
         
         internal static string Str_Pre_defined_Presets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Pre_defined_Presets", resourceCulture);
             }
         }
         
         internal static string Str_Remove {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Remove", resourceCulture);
             }
         }
         
         internal static string Str_Save {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Save", resourceCulture);
             }
         }
         
         internal static string Str_SaveAs {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SaveAs", resourceCulture);
             }
         }
         
         internal static string Str_SaveAsDefault {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SaveAsDefault", resourceCulture);
             }
         }
         
         internal static string Str_Select {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Select", resourceCulture);
             }
         }
         
         internal static string Str_SelectWavSoundFile {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SelectWavSoundFile", resourceCulture);
             }
         }
         
         internal static string Str_TimeFrameSelector_CustomTimeFrame_Title {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TimeFrameSelector_CustomTimeFrame_Title", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_BestFit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_BestFit", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_BestFitAll {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_BestFitAll", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_ChooseColumns {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_ChooseColumns", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_GroupByBox {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_GroupByBox", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_GroupByColumn {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_GroupByColumn", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_SortAscending {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_SortAscending", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_SortDescending {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_SortDescending", resourceCulture);
             }
         }
         
         internal static string Str_TreeListColumnsContextMenu_UngroupAll {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TreeListColumnsContextMenu_UngroupAll", resourceCulture);
             }
         }
         
         internal static string Str_TrueType_InfoMessage {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TrueType_InfoMessage", resourceCulture);
             }
         }
         
         internal static string Str_WavFile {
             get {
-                return null;
+                return ResourceManager.GetString("Str_WavFile", resourceCulture);
+            }
+        }
+        
+        internal static string BEEP {
+            get {
+                return ResourceManager.GetString("BEEP", resourceCulture);
+            }
+        }
+        
+        internal static string EMPTY_STRING {
+            get {
+                return ResourceManager.GetString("EMPTY_STRING", resourceCulture);
+            }
+        }
+        
+        internal static string WAVE_WITH_PARAMETERS {
+            get {
+                return ResourceManager.GetString("WAVE_WITH_PARAMETERS", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap arrowdown_16px {
+            get {
+                object obj = ResourceManager.GetObject("arrowdown_16px", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using BlackScholesFormula;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;

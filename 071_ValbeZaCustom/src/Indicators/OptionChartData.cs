@@ -8,26 +8,10 @@ namespace ValbeZa.Custom.Indicators
 	using System.Windows.Forms;
 	using System.Xml.Serialization;
 	using ValbeZa.API;
-	using ValbeZa.Custom.Plugins;
-	using ValbeZa.DTO;
 	using ValbeZa.Helper;
 	using ValbeZa.Plugins;
-	using ValbeZa.Plugins.Indicators.Volatility;
-	using ValbeZa.Plugins.BarsPeriodTypes;
-	using ValbeZa.Plugins.Brushes;
-	using ValbeZa.Plugins.ChartStyles;
-	using ValbeZa.Plugins.ExecutionDest;
-	using ValbeZa.Plugins.ExitStrategies;
-	using ValbeZa.Plugins.Indicators;
-	using ValbeZa.Plugins.Markets;
-	using ValbeZa.Plugins.Screeners;
-	using ValbeZa.Plugins.Strategies;
-	using ValbeZa.Plugins.TickReplay;
-	using ValbeZa.Services;
-	using ValbeZa.Services.Orders;
-	using ValbeZa.UserCode;
+	using ValbeZa.Plugins.Attributes;
 	using ValbeZa.Custom;
-	using ValbeZa.OptionsHelper;
 	using ValbeZa.Plugins.Instruments;
 	using System.Threading.Tasks;
 	#endregion

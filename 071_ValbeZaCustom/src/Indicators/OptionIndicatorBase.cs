@@ -7,8 +7,6 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
-using ValbeZa.Plugins.Series;
-using ValbeZa.UserCode;
 using Xml = System.Xml.Serialization;
 
 namespace ValbeZa.Custom.Indicators

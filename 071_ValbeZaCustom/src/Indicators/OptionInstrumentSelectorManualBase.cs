@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.Instruments;
 
 namespace ValbeZa.Custom.Indicators

@@ -4,7 +4,7 @@ using ValbeZa.API;
 using ValbeZa.Custom.Indicators;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.OptionsHelper;
+using ValbeZa.Plugins.Attributes;
 using System.Xml.Serialization;
 
 namespace ValbeZa.Custom.Indicators

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.OptionsHelper;
 using ValbeZa.Plugins;
 using System.Xml.Serialization;
 

@@ -1,6 +1,5 @@
 using ValbeZa.Plugins;
 using System.ComponentModel;
-using ValbeZa.UserCode;
 using ValbeZa.API;
 
 namespace ValbeZa.Custom.Indicators

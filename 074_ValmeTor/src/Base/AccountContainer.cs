@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValmeTor.Helper;
 using ValmeTor.Preferences;
 
 namespace ValmeTor.Base

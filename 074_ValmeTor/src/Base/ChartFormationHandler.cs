@@ -1,10 +1,8 @@
 #region Using declarations
 using ValbeZa.API;
-using ValbeZa.Base;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using System;
 using System.Linq;
 using ValmeTor.PreferenceManager;

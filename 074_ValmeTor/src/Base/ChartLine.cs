@@ -2,7 +2,6 @@ using System;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
 using System.Drawing;
-using ValbeZa.UserCode;
 using System.Runtime.CompilerServices;
 
 namespace ValmeTor.Base

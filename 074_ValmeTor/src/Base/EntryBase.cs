@@ -9,25 +9,8 @@ using ValbeZa.Custom;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Email;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Action;
-using ValbeZa.Plugins.Target;
-using ValbeZa.Plugins.ATCommander.Responses;
-using ValbeZa.Plugins.Database;
-using ValbeZa.Plugins.Indicator;
-using ValbeZa.Plugins.Scanner;
-using ValbeZa.Plugins.Stop;
-using ValbeZa.Plugins.Strategy;
-using ValbeZa.Plugins.Troubleshooting;
-using ValbeZa.Plugins.Watchlist;
 using ValbeZa.Plugins.TypeConverters;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Plugins.Broker.Responses;
-using ValbeZa.Plugins.Design;
-using ValbeZa.Plugins.Indicator.Context;
 using ValbeZa.Plugins.Utils;
-using ValbeZa.Helper.Compression;
-using ValbeZa.Debugging;
-using ValbeZa.Plugins.Design.TypeEditors.UITypeEditors;
 using ValmeTor.PreferenceManager;
 
 namespace ValmeTor.Base

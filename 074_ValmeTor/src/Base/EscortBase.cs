@@ -1,5 +1,6 @@
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValmeTor.PreferenceManager;
 using ValbeZa.Plugins.TypeConverters;
 using System.ComponentModel;

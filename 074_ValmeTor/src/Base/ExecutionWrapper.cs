@@ -2,7 +2,6 @@ using ValbeZa.Plugins;
 using System;
 using System.Drawing.Drawing2D;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using System.Net.Mail;
 using System.Xml.Serialization;
 using ValmeTor;

@@ -6,16 +6,11 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
-using ValbeZa.UserCode.Extensions;
 
 using System.Linq;
 using ValmeTor.Base.Indicators;
-using PM;
 
 using ValbeZa.Helper;
-using ValbeZa.UserCode.SystemFilters;
-using ValbeZa.Custom.PMUtility;
 
 #endregion
 

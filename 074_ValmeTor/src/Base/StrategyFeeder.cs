@@ -2,11 +2,7 @@
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
-using ValbeZa.Base;
-using ValbeZa.UserCode;
-using ValbeZa.UserCode.Extensions;
 using ValmeTor.Base;
-using PM;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using ValbeZa.Plugins.TypeConverters;
 using ValbeZa.Helper;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserCode;
 
 
 namespace ValmeTor.Base

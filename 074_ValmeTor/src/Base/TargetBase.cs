@@ -4,14 +4,9 @@ using System.Runtime.CompilerServices;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
-using ValbeZa.UserCode.Extensions;
 using System.Xml.Serialization;
 using ValmeTor.Base.Indicators;
-using PM;
-using ValbeZa.Custom.PMUtility;
 using ValbeZa.Helper;
-using ValmeTor.Preferencemanager;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using ValbeZa.UserCode;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Custom;
@@ -6,7 +5,6 @@ using ValmeTor.PreferenceManager;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using ValbeZa.Helper;
-using ValmeTor.Utilities;
 
 namespace ValmeTor.Base
 {

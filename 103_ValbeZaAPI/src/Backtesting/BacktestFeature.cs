@@ -1,5 +1,4 @@
 using ValbeZa.Plugins.Features;
-using ValbeZa.Resources.Language;
 namespace ValbeZa.API.Backtesting
 {
     /// <summary>

@@ -7,9 +7,7 @@ namespace ValbeZa.API.Backtesting
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.Backtesting;
     using ValbeZa.Plugins.Features;
-    using ValbeZa.Plugins.Reporting;
     using ValbeZa.Plugins.Statistics;
-    using ValbeZa.UserCode;
 
     #endregion
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ValbeZa.API.Backtesting;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
-using ValbeZa.UserCode;
 using Utils = ValbeZa.Plugins.Utils.Utils;
 
 namespace ValbeZa.API.Backtesting

@@ -7,11 +7,9 @@ namespace ValbeZa.API.Backtesting
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.Backtesting;
-    using ValbeZa.Plugins.Database;
     using ValbeZa.API.Backtesting.DataStores;
     using ValbeZa.Plugins.Features;
     using ValbeZa.Plugins.Utils;
-    using ValbeZa.Database;
 
     using static ValbeZa.Plugins.Backtesting.BacktestingDataSourceType;
     #endregion

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.DataFeeds.Backtesting;
 using ValbeZa.Helper;
 using ValbeZa.Helper.TradingManager;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
 using ValbeZa.Plugins.Statistics;
-using ValbeZa.Resources.Language;
 using ValbeZa.Plugins.Features;
 
 namespace ValbeZa.API.Backtesting

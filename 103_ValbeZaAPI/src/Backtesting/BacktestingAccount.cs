@@ -1,8 +1,6 @@
 using ValbeZa.Helper.TradingManager.Accounts;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
-using ValbeZa.Plugins.TradingManager;
-using ValbeZa.Plugins.Trading.BrokerPlugins;
 
 namespace ValbeZa.API.Backtesting
 {

@@ -8,7 +8,6 @@ namespace ValbeZa.API.Backtesting
     using ValbeZa.Helper;
     using ValbeZa.Plugins.Backtesting;
     using ValbeZa.Plugins.TypeConverters;
-    using ValbeZa.UserCode;
 
     #endregion
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
 using ValbeZa.Plugins.Tasks;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.API.Backtesting
 {

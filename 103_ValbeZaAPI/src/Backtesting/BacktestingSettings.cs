@@ -8,9 +8,9 @@ namespace ValbeZa.API.Backtesting
     using Cappuccino = ValbeZa.API.Properties.Resources;
     using ValbeZa.Helper;
     using ValbeZa.Plugins.TypeConverters;
-    using ValbeZa.UserCode;
 
     using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Attributes;
     using ValbeZa.Plugins.Backtesting;
     using ValbeZa.Plugins.Orders;
     using ValbeZa.Plugins.Utils;

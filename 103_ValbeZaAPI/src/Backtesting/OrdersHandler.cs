@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
-using ValbeZa.Plugins.TradingManager;
-using ValbeZa.Plugins.Trading.BrokerPlugins;
 using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.API.Backtesting

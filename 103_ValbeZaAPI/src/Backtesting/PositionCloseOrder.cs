@@ -1,6 +1,5 @@
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
-using ValbeZa.UserCode;
 using Utils = ValbeZa.Plugins.Utils.Utils;
 
 namespace ValbeZa.API.Backtesting

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.Base;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.API.Backtesting

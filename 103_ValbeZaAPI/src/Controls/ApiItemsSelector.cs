@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Overlays.RegEx;
-using ValbeZa.UserControls;
-using ValbeZa.UserControls.Special;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
 

@@ -6,12 +6,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ValbeZa.Plugin.API.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.BackTest;
 
 namespace ValbeZa.API.Controls
 {
@@ -31,7 +28,7 @@ namespace ValbeZa.API.Controls
         internal CtlOutput()
         {
             InitializeComponent();
-            Caption = "API Output";
+            Text = "API Output";
 
             AutoScaleMode = AutoScaleMode.Dpi;
 
@@ -189,9 +186,8 @@ namespace ValbeZa.API.Controls
             switch (dgvTraceWindow.SelectedCells.Count)
             {
                 case 0:
-                    CtlMessageBox.Show(Core.Instance.Language.getString("MESSAGEBOX_NODATATOCOPY"),
-                                       Core.Instance.Language.getString("MESSAGEBOX_CAPTION_MSG"),
-                                       MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    GUIHelper.ShowConfirmationDialog(this, "There is no data to copy.",
+                                                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case 1:
                     csvToClipBoard = dgvTraceWindow.SelectedCells[0].Value as string;
@@ -247,10 +243,10 @@ namespace ValbeZa.API.Controls
                         }
 
                         if (rows[rows.Count - 1] == icell.OwningRow &&
-                            dgvTraceWindow.SelectedCells.IndexOf(icell) > 0
+                            ((System.Collections.IList)dgvTraceWindow.SelectedCells).IndexOf(icell) > 0
                            )
                         {
-                            if (dgvTraceWindow.SelectedCells[dgvTraceWindow.SelectedCells.IndexOf(icell) - 1].OwningRow !=
+                            if (dgvTraceWindow.SelectedCells[((System.Collections.IList)dgvTraceWindow.SelectedCells).IndexOf(icell) - 1].OwningRow !=
                                 icell.OwningRow)
                             {
                                 testRows.Add(new List<string>());
@@ -403,7 +399,6 @@ namespace ValbeZa.API.Controls
             // 
             // copyToClipboardToolStripMenuItem
             // 
-            copyToClipboardToolStripMenuItem.Image = ValbeZa.Properties.Resources.copyIcon;
             copyToClipboardToolStripMenuItem.Name = "copyToClipboardToolStripMenuItem";
             copyToClipboardToolStripMenuItem.Size = new System.Drawing.Size(228, 22);
             copyToClipboardToolStripMenuItem.Text = "Copy table to clipboard";

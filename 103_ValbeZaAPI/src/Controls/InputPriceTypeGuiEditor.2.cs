@@ -4,9 +4,7 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using ValbeZa.Helper.Reflection;
 using ValbeZa.Properties;
-using ValbeZa.Resources.Language;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.API.Controls
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.API.Controls

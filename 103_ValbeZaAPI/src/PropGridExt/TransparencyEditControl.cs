@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValbeZa.UserCode;
 using Nevron.Presentation;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
@@ -10,10 +9,6 @@ using Nevron.UI.WinForm.Layout;
 using System;
 using System.ComponentModel.Design.Serialization;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode.BasicStrategies;
-using ValbeZa.WinForm.Controls;
-using ZedGraph;
-using ValbeZa.UserCode.Statistics;
 
 namespace ValbeZa.API.PropGridExt
 {

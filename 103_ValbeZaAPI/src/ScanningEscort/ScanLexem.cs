@@ -10,8 +10,6 @@ using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.AlroniaPropertyGrid;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.API.ScanningEscort
 {

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort
 {

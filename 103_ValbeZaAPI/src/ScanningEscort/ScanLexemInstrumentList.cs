@@ -3,7 +3,6 @@ using System.Linq;
 
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 using System.Xml.Serialization;
 

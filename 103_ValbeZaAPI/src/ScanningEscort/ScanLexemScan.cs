@@ -2,7 +2,6 @@ using System;
 
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 using System.Xml.Serialization;
 

@@ -5,7 +5,7 @@ using ValbeZa.API.Properties;
 using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.AlroniaPropertyGrid;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API.ScanningEscort
 {

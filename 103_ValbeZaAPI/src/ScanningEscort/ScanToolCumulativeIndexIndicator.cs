@@ -6,14 +6,11 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.API.Properties;
-using ValbeZa.BasicTraderHelper;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.AlroniaPropertyGrid;
 using ValbeZa.API;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.API.ScanningEscort
 {

@@ -5,7 +5,6 @@ using ValbeZa.API.Properties;
 using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.API.ScanningEscort
 {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API.ScanningEscort
 {

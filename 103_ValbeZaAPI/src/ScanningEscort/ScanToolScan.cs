@@ -6,8 +6,8 @@ using ValbeZa.API.Properties;
 using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.TimeFrames;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.API.ScanningEscort
 {

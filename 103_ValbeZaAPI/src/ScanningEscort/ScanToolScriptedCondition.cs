@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 
-using ValbeZa.API.ScanningEscort.Reflection;
-using ValbeZa.API.ScanningEscort.Controls;
-using ValbeZa.UserFunctions;
 
 namespace ValbeZa.API.ScanningEscort
 {

@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
-using ValbeZa.API.ScanningEscort.Reflection;
 using ValbeZa.Plugins.TimeFrames;
 using ValbeZa.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using Converter = ValbeZa.Plugins.TimeFrames.Converter;
 
 namespace ValbeZa.API.ScanningEscort

@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Text;
 
-using ValbeZa.API.ScanningEscort.Reflection;
 using ValbeZa.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.API.ScanningEscort
 {

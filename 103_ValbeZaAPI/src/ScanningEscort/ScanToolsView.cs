@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ValbeZa.API.ScanningEscort.Reflection;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.API.ScanningEscort.Popups;

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Static;
-using ValbeZa.Static.Renderer;
 using ValbeZa.API.ScanningEscort.Operations;
 using ValbeZa.API.ScanningEscort.Popups;
 using STT = ValbeZa.API.ScanningEscort.Popups.ScanToolType;

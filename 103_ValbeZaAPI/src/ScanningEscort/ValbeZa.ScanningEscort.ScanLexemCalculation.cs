@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
 

@@ -1,6 +1,5 @@
 using System;
 using ValbeZa.API;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using ValbeZa.Plugins.Archivators;
-using ValbeZa.Plugins.Archivators.Extensions;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Threading;
 using System.Threading.Tasks;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ValbeZa.Plugins.Archivators;
-using ValbeZa.Plugins.Archivators.Extensions;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace ValbeZa.Helper.Archivators

@@ -1,6 +1,3 @@
-using ValbeZa.Helper.Con;
-using ValbeZa.Helper.HelperRootPath.HelperRootPath;
-using ValbeZa.Helper.LogResourceHelper;
 using ValbeZa.Helper.Text;
 using System;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using ValbeZa.UserCode;
 
 
 namespace ValbeZa.Helper.Datafeed

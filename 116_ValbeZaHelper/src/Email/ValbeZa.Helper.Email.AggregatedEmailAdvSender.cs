@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 
-using ValbeZa.Helper.ExceptionHelpers;
 using ValbeZa.Plugins;
 
 public sealed class AggregatedEmailAdvSender : IEmailAdvSender, IInitable, IDisposable

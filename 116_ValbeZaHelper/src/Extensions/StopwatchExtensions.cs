@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Helper.Extensions
 {

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ValbeZa.Plugins;
-using ValbeZa.Services;
 
 namespace ValbeZa.Helper.Gui;
 

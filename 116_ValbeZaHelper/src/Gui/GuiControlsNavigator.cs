@@ -1,5 +1,4 @@
 using System;
-using and = ValbeZa.Helper.ValbeZaActions;
 
 namespace ValbeZa.Helper.Gui
 {

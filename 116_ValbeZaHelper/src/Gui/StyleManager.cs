@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.Services;
 using Nevron.UI.WinForm.Controls;
 using Document = Nevron.UI.WinForm.Controls.Document;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValbeZa.Helper.Logging;
 namespace ValbeZa.Helper.Pipelines
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.Helper.Logging;
 using ValbeZa.Plugins;
 namespace ValbeZa.Helper.Pipelines
 {
@@ -10,6 +9,10 @@ namespace ValbeZa.Helper.Pipelines
     public abstract class DataItemsPipelineUnitBase<T> : PipelineUnitBase
     {
         protected readonly PipelineUnitDataDictionary<T> Id2Data = null;
+
+        protected DataItemsPipelineUnitBase(ICore core) : base(core)
+        {
+        }
 
         /// <summary>
         /// Lists only the processing items, not their data. The query reads Id2Data each time it is

@@ -1,5 +1,5 @@
+using ValbeZa.Plugins;
 using System.Collections.Generic;
-using ValbeZa.Helper.Logging;
 namespace ValbeZa.Helper.Pipelines
 {
     /// <summary>
@@ -8,6 +8,10 @@ namespace ValbeZa.Helper.Pipelines
     public abstract class ItemsPipelineUnitBase : PipelineUnitBase
     {
         protected readonly PipelineProcessingItemDictionary Id2Item = null;
+
+        protected ItemsPipelineUnitBase(ICore core) : base(core)
+        {
+        }
 
         public override IEnumerable<IPipelineProcessingItem> Items
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValbeZa.Helper.Logging;
 
 namespace ValbeZa.Helper.Pipelines
 {

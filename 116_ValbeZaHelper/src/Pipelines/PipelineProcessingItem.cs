@@ -1,4 +1,3 @@
-using ValbeZa.Helper.Logging;
 namespace ValbeZa.Helper.Pipelines
 {
     /// <summary>

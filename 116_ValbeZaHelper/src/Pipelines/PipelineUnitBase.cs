@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.Helper.Logging;
 using ValbeZa.Plugins;
 namespace ValbeZa.Helper.Pipelines
 {

@@ -1,5 +1,4 @@
 using System.Threading;
-using ValbeZa.Helper.Logging;
 using ValbeZa.Plugins;
 namespace ValbeZa.Helper.Pipelines
 {

@@ -1,14 +1,8 @@
-using ValbeZa.Base;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserCode;
 using System;
 using System.ComponentModel;
-using ValbeZa.Plugins.TradingManager;
 using ValbeZa.Plugins.Orders.ComboStrategy;
-using ValbeZa.Plugins.Orders.Leg;
 using ValbeZa.Plugins.Orders;
-using ValbeZa.Plugins.Orders.ComboStrategy.Leg;
 
 namespace ValbeZa.Helper.Reflection
 {

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -22,6 +24,30 @@ namespace ValbeZa.Helper.Reflection
 
             if (defaultProperty != null)
                 propGrid.SelectedGridItem = defaultProperty;
+        }
+
+        /// <summary>
+        /// True for the property its component type names as default property.
+        /// </summary>
+        private static bool IsDefaultProperty(this PropertyDescriptor descriptor)
+        {
+            return descriptor != null
+                && descriptor.ComponentType != null
+                && TypeDescriptor.GetDefaultProperty(descriptor.ComponentType)?.Name == descriptor.Name;
+        }
+
+        /// <summary>
+        /// The items and, depth-first after each, the items below it.
+        /// </summary>
+        private static IEnumerable<GridItem> GridItem2Enumerable(this GridItemCollection items, Func<GridItem, GridItemCollection> children)
+        {
+            foreach (GridItem item in items)
+            {
+                yield return item;
+
+                foreach (var child in children(item).GridItem2Enumerable(children))
+                    yield return child;
+            }
         }
     }
 }

@@ -11,6 +11,11 @@ namespace ValbeZa.Helper.Reflection
 {
     public static class RefrectionExt
     {
+        private static Type GetEditorBaseType(this EditorAttribute attribute)
+        {
+            return Type.GetType(attribute.EditorBaseTypeName);
+        }
+
         /// <summary>
         /// The expression must be a plain property access such as () =&gt; x.Prop; a method call or
         /// a field throws an InvalidCastException.

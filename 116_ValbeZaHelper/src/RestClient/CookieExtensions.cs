@@ -13,7 +13,7 @@ namespace ValbeZa.Helper.RestClient
         {
             // The value is percent-escaped, so a space becomes %20 and a server reading it gets
             // the escaped form.
-            var d = new LegacyCookie(o.Name, Uri.EscapeDataString(o.Value)) { Path = o.Path, Secure = o.Secure, HttpOnly = o.HttpOnly };
+            var d = new LegacyCookie(o.Name, Uri.EscapeDataString(o.Value)) { Path = o.Path, Secure = o.IsSecure, HttpOnly = o.HttpOnly };
 
             // The URL host is used only when a URL is given and no domain is stored; otherwise a
             // possibly empty domain is kept.
@@ -27,9 +27,9 @@ namespace ValbeZa.Helper.RestClient
                 d.Domain = o.Domain;
             }
 
-            if (o.Expires != null)
+            if (o.Expiration != null)
             {
-                d.Expires = (DateTime)o.Expires;
+                d.Expires = (DateTime)o.Expiration;
             }
 
             return d;

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using RestSharp;
 
 namespace ValbeZa.Helper.RestClient
 {

@@ -256,6 +256,20 @@ namespace ValbeZa.Helper.RestClient
         }
 
         /// <summary>
+        /// Creates request with JSON body
+        /// </summary>
+        private static IRestRequest CreateBodyRequest<TRequest, TResponse>(string resource, Method method,
+            TRequest body, IEnumerable<Parameter> queryParams, IEnumerable<Parameter> querySegmentParams,
+            IEnumerable<Parameter> headers) where TRequest : class, IRestRequest
+        {
+            var request = CreateRequest(resource, method, queryParams, querySegmentParams, headers);
+            request.RequestFormat = DataFormat.Json;
+            AddBody(request, body);
+
+            return request;
+        }
+
+        /// <summary>
         ///  Adds headers to request
         /// </summary>
         /// <param name="request">Request</param>

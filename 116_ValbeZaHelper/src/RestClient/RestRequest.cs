@@ -9,16 +9,17 @@ using RestSharp;
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.Helper.RestClient
 {
-    /// <summary>
-    /// Adds no members of its own; every IRestRequest member must come from elsewhere for this to
-    /// compile.
-    /// </summary>
-    public sealed class RestRequest : IRestRequest
+    public sealed class RestRequest : RestSharp.RestRequest
     {
         #region Constructors
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RestRequest()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public RestRequest(string resource, Method method) : base(resource, method)
         {
         }
 

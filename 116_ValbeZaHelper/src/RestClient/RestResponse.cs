@@ -9,11 +9,7 @@ using RestSharp;
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.Helper.RestClient
 {
-    /// <summary>
-    /// Adds no members of its own; every IRestResponse member must come from elsewhere for this to
-    /// compile.
-    /// </summary>
-    public sealed class RestResponse : IRestResponse
+    public sealed class RestResponse : RestSharp.RestResponse
     {
         #region Constructors
 

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Linq;
 using ValbeZa.Helper.TradingManager.Accounts;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker.DAS;
 using ValbeZa.Plugins.Orders;
 using ValbeZa.Plugins.Orders.ComboStrategy;
 

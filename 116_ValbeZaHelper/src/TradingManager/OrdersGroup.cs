@@ -22,7 +22,7 @@ namespace ValbeZa.Helper.TradingManager
         }
 
         [XmlIgnore()]
-        public virtual bool IsClosed { get { return this.All(order => order.IsClosed); } }
+        public virtual bool IsClosed { get { return this.All(order => order.IsOrderClosed); } }
 		
         #region Constructors
         protected OrdersGroup() : base() { this._priceAlerts = new List<IPriceAlert>(); }

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using ValbeZa.Helper.TradingManager.Accounts;
-using ValbeZa.Helper.TradingManager.Datafeeds.Lightstreamer;
-using ValbeZa.Helper.TradingManager.Trades;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserInterface;
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Broker.IB.Datafeeds.IB.SIM;
 
 namespace ValbeZa.Helper.TradingManager
 {
@@ -113,7 +108,7 @@ namespace ValbeZa.Helper.TradingManager
         public Position(DatafeedPosition dfPos, ITradingManager manager, IDatafeedPositions datafeed) 
         {
             this.Manager = manager;
-            Account = dfPos.Account;
+            Account = manager.GetAccount(dfPos.Account);
             
             Instrument = dfPos.Instrument;
             OriginType = dfPos.Type;
@@ -122,7 +117,7 @@ namespace ValbeZa.Helper.TradingManager
             // 100 becomes -100.
             if (OriginType == PositionType.Short)
                 Quantity = -Quantity;
-            this.Price = EntryPrice = dfPos.AvgPrice;
+            this.Price = EntryPrice = dfPos.Price;
         }
         #endregion
         #region Methods
@@ -188,7 +183,7 @@ namespace ValbeZa.Helper.TradingManager
 
         public virtual string ToShortString()
         {
-            return Type == PositionType.Undefined ?
+            return Type == default(PositionType) ?
                     Id + " " + Instrument.Name + " " + Price.ToString("#,0.00#########")
                 :
                     Id + " " + Quantity + " " + Instrument.Name + " " + Price.ToString("#,0.00#########") + (EntryPrice > 0.0 ? " (" + EntryPrice.ToString("#,0.00#########") + ") " : " ") + EntryReason;

@@ -12,8 +12,6 @@ using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
-using ValbeZa.Database;
-using ValbeZa.Plugins.ZendaRia.OldApi;
 
 #endregion
 

@@ -1,5 +1,3 @@
-using ValbeZa.Plugins.Import;
-using ValbeZa.Plugins.Export;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,7 +5,6 @@ using System.Linq;
 using ValbeZa.Plugins.Configuration;
 using ValbeZa.Plugins;
 using System.IO;
-using ValbeZa.UserControls;
 using System.Windows.Forms;
 using System.Collections;
 

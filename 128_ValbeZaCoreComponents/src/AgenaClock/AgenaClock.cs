@@ -1,10 +1,7 @@
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Import;
-using ValbeZa.Plugins.Export;
 using System;
 
 
-using ValbeZa.UserControls;
 using ValbeZa.CoreComponents.BackupRestore;
 
 namespace ValbeZa.CoreComponents.AgenaClock

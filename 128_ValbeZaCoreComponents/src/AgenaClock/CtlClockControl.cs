@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.CoreComponents.AgenaClock
 {

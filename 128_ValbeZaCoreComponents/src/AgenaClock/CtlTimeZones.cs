@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Plugins.Configuration;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using ValbeZa.CoreComponents.BackupRestore;
-using ValbeZa.QuickSearch;
 using System.Diagnostics;
 using Nevron.UI.WinForm.Controls;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
-using ValbeZa.Services;
 
 namespace ValbeZa.CoreComponents.AlroniaSpace
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
-using ValbeZa.Services;
 
 using ValbeZa.CoreComponents.AlroniaSpace;
 

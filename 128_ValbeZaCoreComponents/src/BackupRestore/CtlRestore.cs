@@ -7,11 +7,8 @@ namespace ValbeZa.CoreComponents.BackupRestore
     using ValbeZa.Controls;
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
-    using ValbeZa.Plugins.BackupRestore;
     using ValbeZa.Plugins.Configuration;
-    using ValbeZa.Plugins.Killer;
     using ValbeZa.Plugins.Tasks;
-    using ValbeZa.Plugins.MessageBoxes;
 
     using Nevron.UI.WinForm.Controls;
     using Nevron.UI.WinForm.Windows;
@@ -21,7 +18,6 @@ namespace ValbeZa.CoreComponents.BackupRestore
     using Label = System.Windows.Forms.Label;
     using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
     using FlowLayoutPanel = System.Windows.Forms.FlowLayoutPanel;
-    using TaskScheduler = ValbeZa.Application.TaskScheduler;
 
     /// <summary>
     /// Control to restore data from a backup file

@@ -7,8 +7,6 @@ using ValbeZa.CoreComponents.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Settings;
-using ValbeZa.Settings.Clean.DatabaseHelper;
-using ValbeZa.UserSettings.Constants;
 
 namespace ValbeZa.CoreComponents.Languages
 {

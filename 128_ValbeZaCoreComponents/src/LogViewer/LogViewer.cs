@@ -9,8 +9,6 @@ using ValbeZa.CommonResources;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Settings.Constants;
-using ValbeZa.UserInterface.Lib;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.CoreComponents.LogViewer

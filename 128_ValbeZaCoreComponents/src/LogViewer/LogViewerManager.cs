@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using ValbeZa.API;
-using ValbeZa.Base;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Settings.Constants;
 
 namespace ValbeZa.CoreComponents.LogViewer
 {

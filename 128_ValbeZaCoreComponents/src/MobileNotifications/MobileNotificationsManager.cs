@@ -1,5 +1,4 @@
 using System;
-using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Server.DataModels;
 

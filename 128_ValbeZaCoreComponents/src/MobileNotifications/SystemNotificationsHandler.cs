@@ -6,7 +6,6 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Dispatchers;
 using ValbeZa.Server.DataModels;
-using ValbeZa.Settings.Constants;
 using CultureResources = ValbeZa.Settings.CultureResources;
 
 namespace ValbeZa.CoreComponents.MobileNotifications

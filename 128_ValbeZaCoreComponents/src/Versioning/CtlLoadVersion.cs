@@ -7,10 +7,8 @@ using System.Net;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
-using ValbeZa.Localization;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
-using ValbeZa.Plugins.Extensions;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.CoreComponents.Versioning

@@ -7,16 +7,10 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
-using ValbeZa.Localization;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
-using ValbeZa.Plugins.Errors;
-using ValbeZa.Plugins.Feeds;
 using ValbeZa.Plugins.Xml;
 using ValbeZa.Properties;
-using ValbeZa.SupportingClasses;
-using ValbeZa.UserInterface.CustomControls;
-using ValbeZa.UserInterface.Services;
 
 namespace ValbeZa.CoreComponents.Versioning
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.Localization;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
 

@@ -13,6 +13,11 @@ namespace Instruments
 		/// </summary>
 		private class NullInstrument : Instrument, IInstrument, IEqualityComparer<IInstrument>, IComparable<IInstrument>, IComparer<IInstrument>, ICloneable<IInstrument>, System.ICloneable, IFormattable
 		{
+			public NullInstrument()
+				: base(null)
+			{
+			}
+
 			double IInstrument.TickSize
 			{
 				[MethodImpl(MethodImplOptions.NoInlining)]

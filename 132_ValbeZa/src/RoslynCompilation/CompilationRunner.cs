@@ -5,10 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using Microsoft.CodeAnalysis.Emit;
+using Microsoft.CodeAnalysis.Text;
 
 
 namespace RoslynCompilation
@@ -74,21 +76,41 @@ namespace RoslynCompilation
                 // The constructor adds exactly one project, so Last is that project.
                 var proj = _workspace.CurrentSolution.Projects.Last();
 
-                var doc = proj.AddDocument(inParams.SourceFilePath, File.ReadAllText(inParams.SourceFilePath));
+                // A reference is a file path, or else a shared-assembly name such as "mscorlib.dll".
+                proj = proj.AddMetadataReferences((inParams.References ?? new string[0]).Select(r => File.Exists(r) ? MetadataReference.CreateFromFile(r) : CreateMetadataReference(r)));
+                proj = proj.WithParseOptions(((CSharpParseOptions)proj.ParseOptions).WithPreprocessorSymbols((inParams.DefineSymbols ?? new string[0]).Distinct()));
+                proj = proj.WithCompilationOptions(proj.CompilationOptions.WithSpecificDiagnosticOptions((inParams.SuppressedWarnings ?? new string[0]).Distinct().ToDictionary(id => id, id => ReportDiagnostic.Suppress)));
 
-                var outputFileName = proj.AssemblyName + @".dll";
+                // Read with their encoding, which the debug symbols need.
+                foreach (var file in inParams.Files2Compile ?? new string[0])
+                {
+                    using (var stream = File.OpenRead(file))
+                    {
+                        proj = proj.AddDocument(file, SourceText.From(stream), filePath: file).Project;
+                    }
+                }
 
-                // Waits synchronously. The output path is OutputFilesPath, a backslash, then the
-                // name, e.g. C:\out\<name>.dll.
-                var emitResult = doc.Project.GetCompilationAsync().Result.Emit(inParams.OutputFilesPath + @"\" + outputFileName);
+                // Waits synchronously. The library (and its portable symbols) is written only when
+                // the compilation succeeds, replacing an existing file.
+                var dll = new MemoryStream();
+                var pdb = inParams.IncludeDebugSymbols ? new MemoryStream() : null;
+                var emitResult = proj.GetCompilationAsync().Result.Emit(dll, pdb, options: new EmitOptions(debugInformationFormat: DebugInformationFormat.PortablePdb));
+                if (emitResult.Success)
+                {
+                    File.WriteAllBytes(inParams.TargetDll, dll.ToArray());
+                    if (pdb != null)
+                    {
+                        File.WriteAllBytes(Path.ChangeExtension(inParams.TargetDll, @".pdb"), pdb.ToArray());
+                    }
+                }
 
                 this.WriteResults(inParams, emitResult);
             }
             catch (Exception e)
             {
-                // Every failure is only logged here, including those rethrown by WriteResults, so
-                // the process still exits with code 0.
+                // Logged and passed on, so Main ends the process with code 1.
                 this._log.LogException(e);
+                throw;
             }
         }
 
@@ -97,24 +119,10 @@ namespace RoslynCompilation
         {
             try
             {
-                var outputResults = new RoslynWrapperOutputResult();
-                if (!result.Success)
-                {
-                    // Only errors and warnings promoted to errors are reported; plain warnings are
-                    // left out.
-                    var failures = result.Diagnostics.Where(w => w.IsWarningAsError || w.Severity == DiagnosticSeverity.Error);
+                // Errors and the warnings left after suppression are reported, in compiler order;
+                // a successful run without warnings writes an empty list.
+                var outputResults = result.Diagnostics.Where(w => w.Severity >= DiagnosticSeverity.Warning).Select(CreateErrorResult).ToList();
 
-                    for (var i = 0; i < failures.Count(); i++)
-                    {
-                        var diagnostic = failures.ElementAt(i);
-                        outputResults.Add(CreateErrorResult(diagnostic, inParams.SourceFilePath));
-                    }
-                }
-                else
-                {
-                    // On success the list holds a single OK entry.
-                    outputResults.Add(new RoslynWrapperOutputResult() { SourceFilePath = inParams.SourceFilePath, Result = RoslynWrapperOutputResult.outCode.OK });
-                }
                 // The whole list is serialized and replaces any existing result file.
                 File.WriteAllText(inParams.ResultFile, Newtonsoft.Json.JsonConvert.SerializeObject(outputResults));
             }
@@ -126,19 +134,21 @@ namespace RoslynCompilation
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        RoslynWrapperOutputResult CreateErrorResult(Diagnostic diagnostic, string sourceFilePath)
+        RoslynWrapperOutputResult CreateErrorResult(Diagnostic diagnostic)
         {
             try
             {
-                var siArr = File.ReadAllLines(sourceFilePath);
-                // The position is the source file's line count with column 0, e.g. a 40-line file
-                // gives "path(40,0) Error CS1002:message".
-                string errLine = sourceFilePath + "(" + siArr.Length + ",0)";
+                // Lines and columns count from 1, as editors show them.
+                var span = diagnostic.Location.GetMappedLineSpan();
                 return new RoslynWrapperOutputResult()
                 {
-                    ErrorLine = errLine + " Error " + diagnostic.Id + ":" + diagnostic.GetMessage(),
-                    SourceFilePath = sourceFilePath,
-                    Result = RoslynWrapperOutputResult.outCode.ERR
+                    IsWarning = diagnostic.Severity == DiagnosticSeverity.Warning,
+                    Severity = diagnostic.Severity.ToString(),
+                    Message = diagnostic.GetMessage(),
+                    Filename = span.Path,
+                    Line = span.StartLinePosition.Line + 1,
+                    Column = span.StartLinePosition.Character + 1,
+                    ErrorNumber = diagnostic.Id
                 };
             }
             catch (Exception e)
@@ -153,8 +163,15 @@ namespace RoslynCompilation
         {
             try
             {
-                // The assembly is loaded by name only to learn its file path for the reference.
-                string assemblyLocation = Assembly.Load(assemblyName).Location;
+                // A file name is looked up in the runtime's folder, its Facades folder and this
+                // program's folder (ignoring case); otherwise the assembly is loaded by name only to
+                // learn its file path for the reference.
+                var runtimeDir = RuntimeEnvironment.GetRuntimeDirectory();
+                string assemblyLocation = new[] { runtimeDir, Path.Combine(runtimeDir, @"Facades"), AppDomain.CurrentDomain.BaseDirectory }
+                    .Where(Directory.Exists)
+                    .SelectMany(Directory.EnumerateFiles)
+                    .FirstOrDefault(f => string.Equals(Path.GetFileName(f), assemblyName, StringComparison.OrdinalIgnoreCase))
+                    ?? Assembly.Load(assemblyName).Location;
                 return MetadataReference.CreateFromFile(assemblyLocation);
             }
             catch (Exception e)

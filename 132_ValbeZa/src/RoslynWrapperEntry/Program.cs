@@ -76,6 +76,7 @@ namespace RoslynWrapperEntry
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void CurrentDomainOnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
+            log?.LogException(e.ExceptionObject);
         }
     }
 }

@@ -33,6 +33,25 @@ namespace ValbeZa
         private readonly Dictionary<string, string> _embeddedAssemblyCache = new Dictionary<string, string>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public NativeLibrariesResolver()
+        {
+            // The program's folder, then its subfolder for the process bitness.
+            var executDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            this._directoriesForDllSearch.Add(executDir);
+            this._directoriesForDllSearch.Add(Path.Combine(executDir, IntPtr.Size == 4 ? X86DirName : X64DirName));
+        }
+
+        /// <summary>
+        /// Embedded libraries are stored under lowercase names with the packing prefix, e.g.
+        /// "costura.newtonsoft.json.dll".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static string CreateAssemblyKey(AssemblyName assemblyName)
+        {
+            return EmbeddedAssemblyPrefix + assemblyName.Name.ToLowerInvariant() + DllExt;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
             // One handler is attached to all three events, so every request goes through
@@ -136,8 +155,13 @@ namespace ValbeZa
         static byte[] LoadResource(string resourceName)
         {
             // Resources come from the assembly that contains this resolver. A missing resource
-            // gives a null stream, which yields null here rather than an exception.
+            // yields null here; it is not asked for, since asking raises ResourceResolve, which
+            // comes back to this resolver.
             Assembly current = Assembly.GetExecutingAssembly();
+            if (!current.GetManifestResourceNames().Contains(resourceName))
+            {
+                return null;
+            }
             var stream = current.GetManifestResourceStream(resourceName);
             byte[] data = null;
 

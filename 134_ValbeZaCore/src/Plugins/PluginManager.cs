@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ValbeZa.Core.Properties;
 using ValbeZa.Plugins;
 
@@ -47,9 +48,9 @@ namespace ValbeZa.Core.Plugins
                               @"*****************" + Environment.NewLine +
                               @"Continue anyway ?";
 
-                (UserResult.No == _core.Dispatcher.DialogService.ShowMessage(message, "Plugin Error", DialogButtons.YesNo,
-                    DialogIcon.Exclamation))
-                    .False(() => Environment.Exit(0));
+                if (!_core.CommandLineArgs.NoErrors &&
+                    DialogResult.No == MessageBox.Show(message, "Plugin Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
+                    Environment.Exit(0);
             }
 
             // The caller receives the same failures that were shown to the user.
@@ -108,10 +109,10 @@ namespace ValbeZa.Core.Plugins
                         // Assemblies loaded without a file location can never match, so they are
                         // rejected first.
                         if (string.IsNullOrEmpty(p.GetType().Assembly.Location) ||
-                            Path.GetDirectoryName(p.GetType().Assembly.Location)?.OIC(folderPath) != true)
+                            !string.Equals(Path.GetDirectoryName(p.GetType().Assembly.Location), Path.GetFullPath(folderPath).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
                             return false;
 
-                        return currentAssemblyFileNames.Any(f => f.OIC(p.GetType().Assembly.Location));
+                        return currentAssemblyFileNames.Any(f => string.Equals(Path.GetFullPath(f), p.GetType().Assembly.Location, StringComparison.OrdinalIgnoreCase));
                     }))
                     {
                         // A failure in one plugin's PreInit or Init is recorded, and the plugin is
@@ -128,12 +129,7 @@ namespace ValbeZa.Core.Plugins
                         catch (Exception e)
                         {
                             exceptions.Add(e);
-                            e.LogEvent(Resources.log_PluginInstanceError, Log.ERROR, new
-                            {
-                                p = plugin,
-                                loc = (plugin?.GetType().Assembly.Location ?? "NULL"),
-                                dir = (new Uri(folderPath).AbsolutePath)
-                            });
+                            _core.Log?.InfoException("PluginManager", (plugin?.GetType().Assembly.Location ?? "NULL") + " in " + new Uri(folderPath).AbsolutePath, e);
                         }
                     }
                 }
@@ -141,7 +137,7 @@ namespace ValbeZa.Core.Plugins
             catch (Exception e)
             {
                 exceptions.Add(e);
-                e.LogEvent(Resources.log_PluginLoadingError, Log.ERROR, new {directroy = folderPath});
+                _core.Log?.InfoException("PluginManager", folderPath, e);
             }
 
             return addedPlugins;

@@ -25,33 +25,29 @@ namespace ValbeZa.Core.StartupTasksScheduler
         public override void Run()
         {
             // The stack trace is logged to show which caller triggered the task.
-            _provider.Logging.Print(EventType.Info, LogLevel.Debug, this, "FunctionTask: " + _className + "+" + _methodName + "\r\n" + Environment.StackTrace);
+            Core.Log?.Debug("FunctionTask: " + _className + "+" + _methodName + "\r\n" + Environment.StackTrace);
 
-            // using util class because of crash reports
-            var plugin =
-                AlroniaUtil.GetOwnedAssemblies()
-                        .SelectMany(x => x.GetTypes())
-                        .Where(x => x.FullName == _className)
-                        .Select(x => PluginMetaFactory.Current.GetMetaData(x))
-                        .SingleOrDefault();
-
-            // error logging goes inside GetPluginInstance()
-            var instance = AlroniaUtil.GetPluginInstance(_provider, plugin);
-            // A null instance means the plugin was not found or could not be created, and the task
-            // quietly ends.
-            if(instance == null)
-                return;
+            var type = AppDomain.CurrentDomain.GetAssemblies()
+                        .Select(x => x.GetType(_className))
+                        .FirstOrDefault(x => x != null);
 
             // The lookup is by name only, so the method must be public and unambiguous.
-            var method = instance.GetType().GetMethod(_methodName);
+            var method = type?.GetMethod(_methodName);
             if(method == null)
             {
-                _provider.Logging.Print(_provider.Mode, EventType.Error, LogLevel.Error, instance, "ERROR: Method '" + _methodName + "' not found. Something wrong with exported plugin file.");
+                Core.Log?.Info(InfoLogLevel.Error, "FunctionTask", "ERROR: Method '" + _methodName + "' not found. Something wrong with exported plugin file.");
                 return;
             }
+
+            // An instance method runs on the loaded plug-in of its type; without one the task
+            // quietly ends.
+            var instance = method.IsStatic ? null : Core.Plugins.FirstOrDefault(x => x.GetType() == type);
+            if(!method.IsStatic && instance == null)
+                return;
+
             // Arguments follow the Action<ICore, string> shape the task was built from: the
-            // provider, then the parameter.
-            method.Invoke(instance, new object[] { _provider, _parameter });
+            // core, then the parameter.
+            method.Invoke(instance, new object[] { Core, _parameter });
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Json;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.StartupTasksScheduler;
@@ -27,29 +28,80 @@ namespace ValbeZa.Core.StartupTasksScheduler
 
         public IStartupTask CreateFileCopyTask(string sourceFilePath, string targetFilePath, bool isRemoveSourceOnComplete)
         {
-            return null;
+            return new FileCopyTask(sourceFilePath, targetFilePath, isRemoveSourceOnComplete);
         }
 
         public IStartupTask CreateFileDeleteTask(string filePath)
         {
-            return null;
+            return new FileDeleteTask(filePath);
         }
 
         public IStartupTask CreateFunctionTask(Action<ICore, string> action, string parameter)
         {
-            return null;
+            return new FunctionTask(action, parameter);
         }
 
+        /// <summary>
+        /// Runs the tasks saved by the last session, then forgets them.
+        /// </summary>
         public void Load()
         {
+            lock (_syncRoot)
+            {
+                var errors = new List<Exception>();
+
+                foreach (var task in ReadTasks())
+                {
+                    try
+                    {
+                        task.SetCore(_core);
+                        task.Run();
+                    }
+                    catch (Exception e)
+                    {
+                        errors.Add(e);
+                    }
+                }
+
+                DeleteTasksFile();
+
+                if (errors.Count > 0)
+                    _core.Log?.Info(InfoLogLevel.Error, "StartupTasksScheduler", GetErrorsMessage(errors));
+            }
         }
 
         public void AddTask(IStartupTask task)
         {
+            AddTasks(new[] { task });
         }
 
+        /// <summary>
+        /// The tasks are saved beside those already waiting and run at the next start.
+        /// </summary>
         public void AddTasks(IEnumerable<IStartupTask> tasks)
         {
+            lock (_syncRoot)
+            {
+                var all = ReadTasks();
+                all.AddRange(tasks.Cast<TaskBase>());
+
+                using (var stream = CreateWritableFileStream())
+                    CreateSerializer().WriteObject(stream, all);
+            }
+        }
+
+        private List<TaskBase> ReadTasks()
+        {
+            if (!File.Exists(GetTasksFilePath()))
+                return new List<TaskBase>();
+
+            using (var stream = CreateReadableFileStream())
+                return (List<TaskBase>)CreateSerializer().ReadObject(stream);
+        }
+
+        private static DataContractJsonSerializer CreateSerializer()
+        {
+            return new DataContractJsonSerializer(typeof(List<TaskBase>), new[] { typeof(FileCopyTask), typeof(FileDeleteTask), typeof(FunctionTask) });
         }
 
         /// <summary>
@@ -58,21 +110,23 @@ namespace ValbeZa.Core.StartupTasksScheduler
         /// </summary>
         protected virtual Stream CreateWritableFileStream()
         {
-            return null;
+            return new FileStream(GetTasksFilePath(), FileMode.Create, FileAccess.Write);
         }
 
         protected virtual Stream CreateReadableFileStream()
         {
-            return null;
+            return new FileStream(GetTasksFilePath(), FileMode.Open, FileAccess.Read);
         }
 
         protected virtual void DeleteTasksFile()
         {
+            if (File.Exists(GetTasksFilePath()))
+                File.Delete(GetTasksFilePath());
         }
 
         private string GetTasksFilePath()
         {
-            return null;
+            return Path.Combine(_core.GetUserDirectory(), "StartupTasks.json");
         }
 
         /// <summary>
@@ -80,7 +134,7 @@ namespace ValbeZa.Core.StartupTasksScheduler
         /// </summary>
         static string GetErrorsMessage(IEnumerable<Exception> errors)
         {
-            return null;
+            return "Start-up tasks failed:" + Environment.NewLine + string.Join(Environment.NewLine, errors.Select(e => e.Message));
         }
 
     }

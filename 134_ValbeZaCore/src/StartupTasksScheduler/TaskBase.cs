@@ -20,12 +20,13 @@ namespace ValbeZa.Core.StartupTasksScheduler
         {
             get
             {
-                return null;
+                return _core;
             }
         }
 
         internal void SetCore(ICore core)
         {
+            _core = core;
         }
     }
 

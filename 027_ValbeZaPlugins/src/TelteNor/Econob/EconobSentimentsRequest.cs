@@ -3,7 +3,6 @@ using ValbeZa.Plugins.TelteNor.Econob;
 
 namespace ValbeZa.Plugins.TelteNor.Econob
 {
-	using ValbeZa.Plugins.TelteNor.Shared;
 
 	/// <summary>
 	/// Immutable request value; a default instance has every field null.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace ValbeZa.Plugins.TelteNor.Econob
 {
-	using ValbeZa.Plugins.TelteNor.Shared;
 
 	/// <summary>
 	/// A subscription to the Econob sentiments 

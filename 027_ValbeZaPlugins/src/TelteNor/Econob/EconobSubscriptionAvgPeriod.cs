@@ -4,7 +4,6 @@ using ValbeZa.Plugins.TelteNor.Econob;
 
 namespace ValbeZa.Plugins.TelteNor.Econob
 {
-	using ValbeZa.Plugins.TelteNor.Shared;
 
 	/// <summary>
 	/// Key pairing a timeframe with a sentiment type, usable in dictionaries and sets.

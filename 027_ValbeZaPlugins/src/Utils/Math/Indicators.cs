@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.Plugins.Utils;
-using ValbeZa.Plugins.ZendaRia.TechnicalIndicators;
 
 namespace ValbeZa.Plugins.Utils.Math
 {

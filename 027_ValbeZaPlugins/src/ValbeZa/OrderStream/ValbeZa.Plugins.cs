@@ -175,7 +175,9 @@ namespace ValbeZa.Plugins
 	public enum Align
 	{
 		Top,
-		Bottom
+		Bottom,
+		Left,
+		Right
 	}
 	public enum AssemblyType
 	{

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Xml.Converter;
 using System.Xml;
 using System.Xml.Schema;
-using ValbeZa.Plugins.Shared;
 
 namespace ValbeZa.Plugins.Xml.Alerts
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Xml.Converter;
 
 namespace ValbeZa.Plugins.Xml.Alerts
 {

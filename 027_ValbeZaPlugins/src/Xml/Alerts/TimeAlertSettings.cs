@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using ValbeZa.Plugins.Xml.Converter;
 using System.Xml;
 using System.Xml.Schema;
 using ValbeZa.Plugins.Xml.Alerts;

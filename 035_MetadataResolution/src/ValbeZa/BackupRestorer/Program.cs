@@ -31,8 +31,11 @@ namespace ValbeZa.BackupRestorer
                 WaitForProcessExited(int.Parse(args[0]));
 
                 // The wait window runs its own message loop on a pool thread so unpacking
-                // continues here.
-                ThreadPool.QueueUserWorkItem(_ => { Application.Run(new WaitWindow()); });
+                // continues here. It is created here, so the windowing system is set up by one
+                // thread before the other uses it (under Mono, two threads setting it up at
+                // once crash the process).
+                var waitWindow = new WaitWindow();
+                ThreadPool.QueueUserWorkItem(_ => { Application.Run(waitWindow); });
 
                 Unzip(args);
                 

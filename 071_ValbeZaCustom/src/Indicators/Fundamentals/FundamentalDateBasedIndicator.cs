@@ -12,6 +12,7 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.Custom.Indicators.Fundamentals
 {
@@ -172,7 +173,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         protected override void OnCalculate()
         {
             // Lines and alerts are built once, on the first bar, not on every calculation.
-            if (CurrentBar == 0)
+            if (ProcessingBarIndex == 0)
             {
                 DrawLines();
                 InitializeAsync();

@@ -45,6 +45,14 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
             IndicatorId = indicatorId;
         }
 
+        /// <summary>
+        /// For indicators that name themselves through IndicatorName, which is then their id.
+        /// </summary>
+        protected FundamentalIndicatorBase()
+        {
+            IndicatorId = IndicatorName;
+        }
+
         public override bool IsReleased()
         {
             return true;

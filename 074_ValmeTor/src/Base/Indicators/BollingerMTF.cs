@@ -7,7 +7,6 @@ using ValbeZa.Plugins;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 using System.ComponentModel;
-using ValbeZa.UserCode;
 
 #endregion
 

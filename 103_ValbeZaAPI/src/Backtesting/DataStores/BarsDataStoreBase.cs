@@ -1,9 +1,6 @@
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
 using ValbeZa.Plugins.Bars;
-using ValbeZa.Plugins.Logging;
-using ValbeZa.Plugins.QuoteManager;
-using ValbeZa.Plugins.Synthetic;
 using ValbeZa.Plugins.Utils;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.Backtesting.DataStores
 {

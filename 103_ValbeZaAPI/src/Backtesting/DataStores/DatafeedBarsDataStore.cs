@@ -1,6 +1,4 @@
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Backtesting.DataStore;
-using ValbeZa.Plugins.Logging;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ValbeZa.API.BackgroundProcessing.Infrastructure;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Bars;
 using ValbeZa.Plugins.Utils;

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Bars;
-using ValbeZa.Plugins.ExportBase;
 using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.API.Backtesting.DataStores

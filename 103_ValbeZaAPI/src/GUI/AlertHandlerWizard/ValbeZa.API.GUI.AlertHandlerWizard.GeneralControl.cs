@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.API.GUI.IndicatorWizard;
 using ValbeZa.Plugins;
-using ValbeZa.CommonResources.UserTemplates;
 using ValbeZa.Helper;
 using Nevron.UI.WinForm.Controls;
 using Label = System.Windows.Forms.Label;

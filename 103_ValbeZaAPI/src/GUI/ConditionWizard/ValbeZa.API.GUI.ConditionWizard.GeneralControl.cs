@@ -6,7 +6,6 @@ using ValbeZa.API.GUI.IndicatorWizard;
 using ValbeZa.API.ScanningEscort;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.CommonResources.UserTemplates;
 using ValbeZa.Helper;
 using Nevron.UI.WinForm.Controls;
 using Label = System.Windows.Forms.Label;

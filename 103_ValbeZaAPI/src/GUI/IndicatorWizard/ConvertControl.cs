@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.API.GUI.IndicatorWizard

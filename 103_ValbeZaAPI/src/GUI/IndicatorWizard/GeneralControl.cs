@@ -4,12 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ValbeZa.API.GUI.Wizard;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Plugins.TypeConverters;
-using ValbeZa.UserCode;
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.API.Properties;
 

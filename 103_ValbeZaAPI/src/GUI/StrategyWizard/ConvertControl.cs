@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ValbeZa.API.GUI.IndicatorWizard;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.API.GUI.StrategyWizard

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ValbeZa.API.GUI.IndicatorWizard;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.GUI.StrategyWizard
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort.Operations
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort.Operations
 {

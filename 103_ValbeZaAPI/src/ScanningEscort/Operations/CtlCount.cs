@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort.Operations
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort.Operations
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Properties;
-using ValbeZa.Repositories;
-using ValbeZa.Static;
 using ValbeZa.API.ScanningEscort.Operations;
 
 namespace ValbeZa.API.ScanningEscort.Popups

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValbeZa.UserCode;
 
 namespace ValbeZa.API.ScanningEscort.Popups
 {

@@ -6,9 +6,6 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.API.Properties;
-using ValbeZa.Repositories;
-using ValbeZa.Static;
-using ValbeZa.Static.Renderer;
 using ValbeZa.API.ScanningEscort.Operations;
 using static ValbeZa.Repositories.RepositoryMessageDialogs;
 

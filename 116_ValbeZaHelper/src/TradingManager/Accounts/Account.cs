@@ -247,10 +247,10 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         {
             return 0;
         }
-        public MoneyHandler.Money GetMoney(AccountItem accountItem)
+        public ValbeZa.Plugins.MoneyHandler.Money GetMoney(AccountItem accountItem)
         {
             // Returns the default Money value rather than an amount for the item.
-            return default(MoneyHandler.Money);
+            return default(ValbeZa.Plugins.MoneyHandler.Money);
         }
         public string GetTagValue(string key)
         {

@@ -1,4 +1,3 @@
-using ValbeZa.Library;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.Plugins.ZendaRia.Models;

@@ -1,4 +1,3 @@
-using ValbeZa.Helper.ZendaRia.ZendaRiaAPI;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.Plugins.ZendaRia.MimeTypes;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using ValbeZa.Plugins.Indicator.Enums;
 
 namespace ValbeZa.Helper.ZendaRia.SharedData
 {

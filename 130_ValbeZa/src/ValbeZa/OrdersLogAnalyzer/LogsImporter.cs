@@ -11,9 +11,9 @@ using ValbeZa.Helper;
 using ValbeZa.Helper.TradingManager.Accounts;
 using ValbeZa.Plugins;
 using ValbeZa.TradingGui;
-using ValbeZa.TradingGui.OrdersLog;
 using CsvHelper;
 using CsvHelper.Configuration;
+using JetBrains.Annotations;
 using OfficeOpenXml;
 
 namespace ValbeZa.OrdersLogAnalyzer
@@ -482,7 +482,7 @@ namespace ValbeZa.OrdersLogAnalyzer
             private readonly string _value;
 
             public FakeTimeFrame([CanBeNull] string value)
-                : base(DatafeedHistoryPeriodicity.Day)
+                : base(DatafeedHistoryPeriodicity.Day, 1)
             {
                 _value = value;
             }

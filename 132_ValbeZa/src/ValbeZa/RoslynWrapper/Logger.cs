@@ -47,9 +47,8 @@ namespace ValbeZa.RoslynWrapper
             }
             if (!string.IsNullOrWhiteSpace(this._file))
             {
-                // WriteAllLines replaces the file and the buffer is cleared after every call, so
-                // the file holds only the latest entry.
-                File.WriteAllLines(this._file, this._lines);
+                // The buffer is cleared after every call, so each entry is appended once.
+                File.AppendAllLines(this._file, this._lines);
             }
             this._lines.Clear();
         }
@@ -72,7 +71,7 @@ namespace ValbeZa.RoslynWrapper
             }
             if (!string.IsNullOrWhiteSpace(this._file))
             {
-                File.WriteAllLines(this._file, this._lines);
+                File.AppendAllLines(this._file, this._lines);
             }
             this._lines.Clear();
         }

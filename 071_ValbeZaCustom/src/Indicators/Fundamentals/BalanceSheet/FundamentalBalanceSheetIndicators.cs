@@ -6,8 +6,8 @@ namespace ValbeZa.Custom.Indicators.Fundamentals.BalanceSheet
     using ValbeZa.API;
     using ValbeZa.Custom;
     using ValbeZa.Plugins;
+    using ValbeZa.Plugins.Attributes;
     using ValbeZa.Helper;
-    using ValbeZa.UserCode;
 
     /// <summary>
     /// Every balance-sheet indicator inherits all loading and drawing from FundamentalIndicatorBase

@@ -11,8 +11,8 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Helper;  
-using ValbeZa.UserCode;
 
 namespace ValbeZa.Custom.Indicators.Fundamentals.Earnings
 {

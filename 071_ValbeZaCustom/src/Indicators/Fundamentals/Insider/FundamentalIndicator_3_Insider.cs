@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Custom;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValbeZa.Helper;
-using ValbeZa.UserCode;
-using ValbeZa.Plugins.Indicators;
 
 #endregion
 

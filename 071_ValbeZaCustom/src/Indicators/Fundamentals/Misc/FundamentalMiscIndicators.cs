@@ -1,4 +1,5 @@
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 
 namespace ValbeZa.Custom.Indicators.Fundamentals.Misc
 {
@@ -14,7 +15,6 @@ namespace ValbeZa.Custom.Indicators.Fundamentals.Misc
     using ValbeZa.API;
     using ValbeZa.Custom;
     using ValbeZa.Helper; 
-    using ValbeZa.UserCode;
 
     /// <summary>
     /// Marks dividend dates; shares its category with the other miscellaneous figures.

@@ -8,8 +8,6 @@ using System.Runtime.Versioning;
 using System.Security;
 
 using System.Runtime.CompilerServices;
-using ValbeZa.ScriptControl;
-using FusionInterop;
 
 namespace ValbeZa.API.Scripting
 {
@@ -26,7 +24,7 @@ namespace ValbeZa.API.Scripting
         string logFile;
         string[] suppressedWarnings;
         string[] defineSymbols;
-        bool includeDebugSymbols;
+        bool includeDebugSymbols = true;
         #region string[] ValbeZa.API.Scripting.RoslynWrapperInputParameters.Files2Compile { get; set; }
         /// <summary>
         /// Source files to compile into one assembly. An empty list gives nothing to build.
@@ -36,11 +34,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.files2Compile;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.files2Compile = value;
             }
         }
         #endregion
@@ -55,11 +54,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.targetDll;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.targetDll = value;
             }
         }
         #endregion
@@ -74,11 +74,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.resultFile;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.resultFile = value;
             }
         }
         #endregion
@@ -93,11 +94,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.references;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.references = value;
             }
         }
         #endregion
@@ -109,11 +111,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.logFile;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.logFile = value;
             }
         }
         #endregion
@@ -129,11 +132,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.suppressedWarnings;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.suppressedWarnings = value;
             }
         }
         #endregion
@@ -148,11 +152,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.defineSymbols;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.defineSymbols = value;
             }
         }
         #endregion
@@ -168,11 +173,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return this.includeDebugSymbols;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.includeDebugSymbols = value;
             }
         }
         #endregion
@@ -186,7 +192,7 @@ namespace ValbeZa.API.Scripting
     /// </summary>
     public sealed class RoslynWrapperOutputResult
     {
-        bool isWarning;
+        bool isWarning = true;
         string severity;
         string message;
         string filename;
@@ -203,11 +209,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return this.isWarning;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.isWarning = value;
             }
         }
         #endregion
@@ -219,11 +226,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.severity;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.severity = value;
             }
         }
         #endregion
@@ -235,11 +243,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.message;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.message = value;
             }
         }
         #endregion
@@ -251,11 +260,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.filename;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.filename = value;
             }
         }
         #endregion
@@ -271,11 +281,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return this.line;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.line = value;
             }
         }
         #endregion
@@ -287,11 +298,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return this.column;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.column = value;
             }
         }
         #endregion
@@ -307,11 +319,12 @@ namespace ValbeZa.API.Scripting
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.errorNumber;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this.errorNumber = value;
             }
         }
         #endregion
@@ -321,7 +334,7 @@ namespace ValbeZa.API.Scripting
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return this.filename + "(" + this.line + "," + this.column + ") " + this.severity + " " + this.errorNumber + ": " + this.message;
         }
         #endregion
 

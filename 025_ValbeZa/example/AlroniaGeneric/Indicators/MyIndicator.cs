@@ -1,0 +1,8 @@
+using AlroniaGeneric.Indicators.Base;
+
+namespace AlroniaGeneric.Indicators
+{
+    public class MyIndicator
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public static class Hello
+{
+    public static string Greet(string name) { return "Hello, " + name; }
+}

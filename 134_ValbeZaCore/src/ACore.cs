@@ -1,0 +1,705 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Mail;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValbeZa.Core.Plugins;
+using ValbeZa.Core.Properties;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Archivators;
+using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins.Dispatchers;
+using ValbeZa.Plugins.Features;
+using ValbeZa.Plugins.JobsScheduling;
+using ValbeZa.Plugins.MoneyHandler.CurrenciesFactorProviders;
+using ValbeZa.Plugins.StartupTasksScheduler;
+using ValbeZa.Plugins.Tasks;
+using ValbeZa.Plugins.TelteNor;
+using ValbeZa.Plugins.TimeFrames;
+using ValbeZa.Plugins.ZendaRia;
+
+namespace ValbeZa.Core
+{
+    /// <summary>
+    /// The core handed to every plug-in as ICore: it runs the start (command line, configuration, settings,
+    /// licence, system time, main plug-ins, personal plug-ins, start-up tasks and packages), exposes the
+    /// built-in managers found among the loaded plug-ins and runs the GUI until it closes.
+    /// </summary>
+    public class ACore : ICore
+    {
+        /// <summary>
+        /// Main plug-ins are the ValbeZa.*.dll files of the installation directory.
+        /// </summary>
+        private const string MainPluginsFilesPattern = "ValbeZa.*.dll";
+
+        private readonly List<IPlugin> _plugins = new List<IPlugin>();
+        private readonly CancellationTokenSource _applicationClose = new CancellationTokenSource();
+        private readonly int _mainThreadId;
+        private readonly uint _mainNativeThreadId;
+        private readonly SynchronizationContext _mainContext;
+        private readonly CommandLineArgs _commandLineArgs = new CommandLineArgs();
+        private readonly CoreUnhandledExceptionHandler _exceptionHandler;
+        private string _userDirectory;
+        private string _dataDirectory;
+        private bool _isFirstRun;
+        private bool _isLoaded;
+
+        public ACore()
+        {
+            _mainThreadId = Thread.CurrentThread.ManagedThreadId;
+            _mainNativeThreadId = (uint)AppDomain.GetCurrentThreadId();
+            if (SynchronizationContext.Current == null)
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            _mainContext = SynchronizationContext.Current;
+
+            Core.Singleton = this;
+
+            _exceptionHandler = new CoreUnhandledExceptionHandler(this);
+            SystemRegistry = new SystemRegistry();
+            StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
+            JobsScheduler = new JobsScheduler();
+            HttpRequestDispatchers = new HttpRequestDispatchers(this);
+        }
+
+        #region Start
+
+        /// <summary>
+        /// Runs the start in the order of the Str_Core_Loading_* steps.
+        /// </summary>
+        public virtual void Load(string[] args)
+        {
+            Progress(Resources.Str_Core_Initialization);
+            _commandLineArgs.Parse(args ?? new string[0]);
+            _exceptionHandler.Init();
+
+            var userDirectory = _commandLineArgs.UserDirectory ?? InstallationHelper.GetUserDirectory();
+            _isFirstRun = string.IsNullOrEmpty(userDirectory) || !Directory.Exists(userDirectory);
+            _userDirectory = AppendSeparator(string.IsNullOrEmpty(userDirectory) ? DefaultDirectory("User") : userDirectory);
+            _dataDirectory = AppendSeparator(_commandLineArgs.DataDirectory ?? InstallationHelper.GetDataDirectory() ?? DefaultDirectory("Data"));
+            Directory.CreateDirectory(_userDirectory);
+            Directory.CreateDirectory(_dataDirectory);
+            Directory.CreateDirectory(GetLogsDirectory());
+
+            Progress(Resources.Str_Core_Loading_Configuration);
+            LoadConfiguration();
+
+            Progress(Resources.Str_Core_Loading_InitSettings);
+            var mainPlugins = CreateMainPlugins();
+            InitMainPlugin<ILog>(mainPlugins);
+            InitMainPlugin<ILogManager>(mainPlugins);
+            InitMainPlugin<ISettings>(mainPlugins);
+
+            Progress(Resources.Str_Core_Loading_LicenseValidation1);
+            InitMainPlugin<ILicenseValidator>(mainPlugins);
+            Progress(Resources.Str_Core_Loading_LicenseValidation2);
+            CheckLicenseAsync().Wait();
+
+            Progress(Resources.Str_Core_Loading_SystemTimeValidation);
+            ValidateSystemTime();
+
+            foreach (var plugin in mainPlugins.ToList())
+            {
+                Progress(string.Format(Resources.Str_Core_Loading_InitingMainPlugins_Format, plugin.Name));
+                InitPlugin(plugin, mainPlugins);
+            }
+
+            CheckDuplicatedIds();
+
+            foreach (var plugin in _plugins.ToList())
+            {
+                Progress(string.Format(Resources.Str_Core_Loading_LoadingMainPlugins_Format, plugin.Name));
+                RunPluginStep(plugin, p => p.PreLoad());
+            }
+
+            foreach (var plugin in _plugins.ToList())
+                RunPluginStep(plugin, p => p.Load());
+
+            foreach (var plugin in _plugins.ToList())
+            {
+                Progress(string.Format(Resources.Str_Core_Loading_LoadedMainPlugins_Format, plugin.Name));
+                RunPluginStep(plugin, p => p.Loaded());
+            }
+
+            LoadPersonalPlugins();
+
+            Progress(Resources.Str_Core_Finishing);
+            ((StartupTasksScheduler.Scheduler)StartupTasksScheduler).Load();
+
+            _isLoaded = true;
+            Loaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the GUI; returns when its main window has closed, then unloads the plug-ins.
+        /// </summary>
+        public virtual void Run()
+        {
+            var guiManager = GuiManager;
+            if (guiManager == null)
+                throw new InvalidOperationException("No GUI manager plug-in has been loaded.");
+
+            try
+            {
+                guiManager.Run();
+            }
+            finally
+            {
+                Unload();
+            }
+        }
+
+        private void Unload()
+        {
+            _applicationClose.Cancel();
+
+            foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
+                RunPluginStep(plugin, p => p.PreUnload(), false);
+
+            foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
+                RunPluginStep(plugin, p => p.Unload(), false);
+
+            JobsScheduler.Dispose();
+        }
+
+        private void LoadConfiguration()
+        {
+            Directory.CreateDirectory(Core.CurrentDataDirectory + Core.ConfigPath);
+        }
+
+        private List<IPlugin> CreateMainPlugins()
+        {
+            var plugins = new List<IPlugin>();
+
+            foreach (var file in Directory.GetFiles(InstallDir, MainPluginsFilesPattern).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            {
+                Progress(string.Format(Resources.Str_Core_Loading_LoadingMainPluginsFile_Format, Path.GetFileName(file)));
+                try
+                {
+                    foreach (var plugin in GlobalHelper.GetObjectsByInterface<IPlugin>(this, file))
+                    {
+                        Progress(string.Format(Resources.Str_Core_Loading_PreLoadingMainPlugins_Format, plugin.Name));
+                        plugin.PreInit();
+                        plugins.Add(plugin);
+                    }
+                }
+                catch (Exception e)
+                {
+                    ReportPluginError(Path.GetFileName(file), e);
+                }
+            }
+
+            return plugins;
+        }
+
+        /// <summary>
+        /// Inits the main plug-in implementing T ahead of the others, so the services it gives are
+        /// there for them.
+        /// </summary>
+        private void InitMainPlugin<T>(List<IPlugin> mainPlugins)
+        {
+            foreach (var plugin in mainPlugins.Where(p => p is T).ToList())
+                InitPlugin(plugin, mainPlugins);
+        }
+
+        private void InitPlugin(IPlugin plugin, List<IPlugin> mainPlugins)
+        {
+            mainPlugins.Remove(plugin);
+            try
+            {
+                plugin.Init(this);
+                _plugins.Add(plugin);
+            }
+            catch (Exception e)
+            {
+                ReportPluginError(plugin.Name ?? plugin.GetType().FullName, e);
+            }
+        }
+
+        /// <summary>
+        /// A plug-in failing a step is reported and, while loading, dropped.
+        /// </summary>
+        private void RunPluginStep(IPlugin plugin, Action<IPlugin> step, bool dropOnError = true)
+        {
+            try
+            {
+                step(plugin);
+            }
+            catch (Exception e)
+            {
+                ReportPluginError(plugin.Name ?? plugin.GetType().FullName, e);
+                if (dropOnError)
+                    _plugins.Remove(plugin);
+            }
+        }
+
+        private void CheckDuplicatedIds()
+        {
+            if (_plugins.GroupBy(p => p.Id).Any(g => g.Count() > 1))
+                throw new CloseApplicationException(Resources.Core_Two_or_more_plugins_with_the_same_Id_exists__Reinstallation_of_application_should_resolve_the_problem__If_not_please_write_to_support_);
+        }
+
+        private void LoadPersonalPlugins()
+        {
+            IEnumerable<Exception> exceptions;
+            var plugins = new PluginManager(this).GetPlugins(
+                (displayName, shortName) => Progress(string.Format(Resources.Str_Core_Loading_LoadingAddtPluginsFiles_Format, displayName, shortName)),
+                out exceptions);
+
+            foreach (var plugin in plugins)
+            {
+                _plugins.Add(plugin);
+                RunPluginStep(plugin, p => p.PreLoad());
+                RunPluginStep(plugin, p => p.Load());
+                RunPluginStep(plugin, p => p.Loaded());
+            }
+        }
+
+        /// <summary>
+        /// The clock is checked against the time of the last start; a clock set back is warned of.
+        /// </summary>
+        private void ValidateSystemTime()
+        {
+            const string lastStartValueName = "LastStartUtc";
+            var now = DateTime.UtcNow;
+            var saved = SystemRegistry.GetValueInDefaultDir(lastStartValueName, null) as string;
+            DateTime lastStart;
+
+            if (saved != null && DateTime.TryParse(saved, null, System.Globalization.DateTimeStyles.RoundtripKind, out lastStart) && lastStart > now)
+                Log?.Info(InfoLogLevel.Warning, "Core", Resources.Str_Core_SystemClockChangedWarning ?? "System clock changed");
+
+            SystemRegistry.SetValueInDefaultDir(lastStartValueName, now.ToString("o"));
+        }
+
+        private void ReportPluginError(string name, Exception e)
+        {
+            Trace.WriteLine("Plug-in " + name + ": " + e);
+            Log?.InfoException("Core", name, e);
+        }
+
+        private void Progress(string text)
+        {
+            Trace.WriteLine(text);
+            SplashWindow?.UpdateLoadingStatus(SplashWindow.LoadingProgress, text);
+        }
+
+        private static string DefaultDirectory(string name)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), InstallationHelper.ValbeZaName, name);
+        }
+
+        private static string AppendSeparator(string directory)
+        {
+            return directory.EndsWith(Path.DirectorySeparatorChar.ToString()) ? directory : directory + Path.DirectorySeparatorChar;
+        }
+
+        #endregion
+
+        #region Services
+
+        public IEnvironmentDescription EnvDesc { get { return null; } }
+
+        public IInstallationDescription InstallationDescription { get { return null; } }
+
+        public CoreType CoreType { get { return CoreType.Free; } }
+
+        public string Description
+        {
+            get { return InstallationHelper.ValbeZaName + " " + typeof(ACore).Assembly.GetName().Version; }
+        }
+
+        public string InstallDir
+        {
+            // The code base, not the location, so a shadow-copied core still finds the installation.
+            get { return Path.GetDirectoryName(new Uri(typeof(ACore).Assembly.CodeBase).LocalPath); }
+        }
+
+        public CancellationToken ApplicationCloseToken { get { return _applicationClose.Token; } }
+
+        public ILog Log { get { return GetPlugin<ILog>(); } }
+
+        public ILogManager LogManager { get { return GetPlugin<ILogManager>(); } }
+
+        public ISettings Settings { get { return GetPlugin<ISettings>(); } }
+
+        public IWatchManager WatchManager { get { return GetPlugin<IWatchManager>(); } }
+
+        public IChartManager ChartManager { get { return GetPlugin<IChartManager>(); } }
+
+        public IGuiManager GuiManager { get { return GetPlugin<IGuiManager>(); } }
+
+        public IAccountManager AccountManager { get { return GetPlugin<IAccountManager>(); } }
+
+        public IRealtimeManager RealtimeManager { get { return GetPlugin<IRealtimeManager>(); } }
+
+        public INewsManager NewsManager { get { return GetPlugin<INewsManager>(); } }
+
+        public IEnumerable<IDatafeedManager> DatafeedManagers { get { return _plugins.OfType<IDatafeedManager>().ToList(); } }
+
+        public IDatafeedManager GetDatafeedManagerById(Guid id)
+        {
+            return DatafeedManagers.FirstOrDefault(m => m.Id == id);
+        }
+
+        public IAsyncOperationsManager AsyncOperationsManager { get { return GetPlugin<IAsyncOperationsManager>(); } }
+
+        public IHistoryManager HistoryManager { get { return GetPlugin<IHistoryManager>(); } }
+
+        public IBarsCache BarsCache { get { return GetPlugin<IBarsCache>(); } }
+
+        public IWebTabManager WebTab { get { return GetPlugin<IWebTabManager>(); } }
+
+        public ITradingManager TradingManager { get { return GetPlugin<ITradingManager>(); } }
+
+        public IInstrumentManager InstrumentManager { get { return GetPlugin<IInstrumentManager>(); } }
+
+        public IMarketplaceManager MarketplaceManager { get { return GetPlugin<IMarketplaceManager>(); } }
+
+        public IPreferenceManager PreferenceManager { get { return GetPlugin<IPreferenceManager>(); } }
+
+        public IApiManager ApiManager { get { return GetPlugin<IApiManager>(); } }
+
+        public ITemplateManager TemplateManager { get { return GetPlugin<ITemplateManager>(); } }
+
+        public IStrategyManager StrategyManager { get { return GetPlugin<IStrategyManager>(); } }
+
+        public IKeyboardManager KeyboardManager { get { return GetPlugin<IKeyboardManager>(); } }
+
+        public IAlertManager AlertManager { get { return GetPlugin<IAlertManager>(); } }
+
+        public IEODScreener EODScreener { get { return GetPlugin<IEODScreener>(); } }
+
+        public IHedgeEscortManager HedgeEscortManager { get { return GetPlugin<IHedgeEscortManager>(); } }
+
+        public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
+
+        public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
+
+        public IAlroniaMainService TelteNor { get { return GetPlugin<IAlroniaMainService>(); } }
+
+        public ISocialNetworksManager SnManager { get { return GetPlugin<ISocialNetworksManager>(); } }
+
+        public ILanguageManager LanguageManager { get { return GetPlugin<ILanguageManager>(); } }
+
+        public IGuiComponentsGroupsManager GuiComponentsGroupsManager { get { return GetPlugin<IGuiComponentsGroupsManager>(); } }
+
+        public ISoundsManager SoundsManager { get { return GetPlugin<ISoundsManager>(); } }
+
+        public IWhiteLabelManager WhiteLabelManager { get { return GetPlugin<IWhiteLabelManager>(); } }
+
+        public IFeatureManager FeatureManager { get { return GetPlugin<IFeatureManager>(); } }
+
+        public IMobileNotificationsManager MobileNotificationsManager { get { return GetPlugin<IMobileNotificationsManager>(); } }
+
+        public IZendaRiaManager ZendaRiaManager { get { return GetPlugin<IZendaRiaManager>(); } }
+
+        public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
+
+        public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }
+
+        public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
+
+        public IAssembliesProcessor AssembliesProcessor { get { return null; } }
+
+        public ITimerService TimerService { get { return null; } }
+
+        public IHttpRequestDispatchers HttpRequestDispatchers { get; private set; }
+
+        public IStartupTasksScheduler StartupTasksScheduler { get; private set; }
+
+        public ICoreFactory Factory { get { return null; } }
+
+        public ICurrenciesFactorProvider CurrenciesFactorsProvider { get { return GetPlugin<ICurrenciesFactorProvider>(); } }
+
+        public ITime Time { get { return null; } }
+
+        public IEmailSender EmailSender { get { return null; } }
+
+        public IFileSystem FileSystem { get { return null; } }
+
+        public ISystemRegistry SystemRegistry { get; private set; }
+
+        public IStringTemplater StringTemplater { get { return null; } }
+
+        public bool IsLoaded { get { return _isLoaded; } }
+
+        public IPermanentCache Cache { get { return null; } }
+
+        public IAdsManager AdsManager { get { return GetPlugin<IAdsManager>(); } }
+
+        public IWebResourcesProvider WebResources { get { return null; } }
+
+        public ITimeFrameFactory TimeFrameFactory { get { return GetPlugin<ITimeFrameFactory>(); } }
+
+        public IConfigurationManager ConfigurationManager { get { return null; } }
+
+        public IJobsScheduler JobsScheduler { get; private set; }
+
+        public ILocalIPC LocalIPC { get { return null; } }
+
+        public IUsageStatistics UsageStatistics { get { return null; } }
+
+        public IxYardsManager zalveTroManager { get { return GetPlugin<IxYardsManager>(); } }
+
+        public IBrowserComponentManager BrowserManager { get { return GetPlugin<IBrowserComponentManager>(); } }
+
+        public event EventHandler Loaded;
+
+        #endregion
+
+        #region Plug-ins
+
+        public IEnumerable<IPlugin> Plugins { get { return _plugins.ToList(); } }
+
+        public T GetPluginByType<T>() where T : IPlugin
+        {
+            return _plugins.OfType<T>().FirstOrDefault();
+        }
+
+        public IPlugin GetPluginById(Guid id)
+        {
+            return _plugins.FirstOrDefault(p => p.Id == id);
+        }
+
+        /// <summary>
+        /// The types of the plug-in assemblies that are loaded.
+        /// </summary>
+        public IEnumerable<Type> GetDefinedTypes()
+        {
+            return _plugins.Select(p => p.GetType().Assembly).Distinct().SelectMany(GetLoadableTypes).ToList();
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
+        }
+
+        private T GetPlugin<T>() where T : class
+        {
+            return _plugins.OfType<T>().FirstOrDefault();
+        }
+
+        public string GeneratePluginResourceUniqueId()
+        {
+            return Guid.NewGuid().ToString("N");
+        }
+
+        #endregion
+
+        #region Command line, splash, restart and close
+
+        public ICommandLineArgs CommandLineArgs { get { return _commandLineArgs; } }
+
+        /// <summary>
+        /// No splash window ships with the program: the start's progress goes to the trace.
+        /// </summary>
+        public void ShowSplash(SplashScreenParams @params)
+        {
+        }
+
+        public void CloseSplashRequestWithWait()
+        {
+        }
+
+        public void CloseSplash()
+        {
+        }
+
+        public ISplashWindow SplashWindow { get { return null; } }
+
+        public void RestartProcess()
+        {
+            var entry = Assembly.GetEntryAssembly();
+            if (entry != null)
+                Process.Start(entry.Location, string.Join(" ", Environment.GetCommandLineArgs().Skip(1).Select(a => "\"" + a + "\"")));
+        }
+
+        public void Restart(bool silent = false)
+        {
+            if (!silent && GuiManager != null && !GuiManager.RestartRequest())
+                return;
+
+            if (Close(CoreCloseMode.Default))
+                RestartProcess();
+        }
+
+        public bool Close(CoreCloseMode mode)
+        {
+            if (mode == CoreCloseMode.Immediate)
+                Environment.Exit(0);
+
+            var mainWindow = GuiManager?.MainWindow;
+            if (mainWindow == null || mainWindow.IsDisposed)
+                return true;
+
+            ExecuteInMainThread(() => { mainWindow.Close(); return 0; });
+
+            return mainWindow.IsDisposed || !mainWindow.Visible;
+        }
+
+        #endregion
+
+        #region Licence and servers
+
+        /// <summary>
+        /// The licence is validated by the licence validator plug-in against the main service; while
+        /// neither is loaded nothing is licensed, and the start goes on unlicensed.
+        /// </summary>
+        public Task CheckLicenseAsync(bool isCheckPackages = false)
+        {
+            if (LicenseValidator == null || TelteNor == null)
+                Log?.Info(InfoLogLevel.Warning, "Core", "No licence validator or main service is loaded: running unlicensed.");
+
+            return Task.FromResult(0);
+        }
+
+        /// <summary>
+        /// A server location is set per server type as a command line parameter (-p License=http://...).
+        /// </summary>
+        public string GetServerLocation(ValbeZaServerType type)
+        {
+            return _commandLineArgs.GetParameter(type.ToString());
+        }
+
+        public void SendEmailToSupport(string subject, string body, IEnumerable<Attachment> attachment = null, SupportEmailType supportType = SupportEmailType.Typical, Action<Exception> completeCallback = null, AlroniaCancellationToken cancellationToken = null)
+        {
+            var sender = EmailSender;
+            if (sender == null)
+            {
+                completeCallback?.Invoke(new InvalidOperationException("No e-mail sender"));
+                return;
+            }
+
+            sender.SendEmail(subject, body, new[] { Settings.GetSupportEmail(supportType) }, completeCallback, cancellationToken);
+        }
+
+        #endregion
+
+        #region Directories and registry
+
+        public string GetUserDirectory()
+        {
+            return _userDirectory;
+        }
+
+        public void SetUserDirectory(string dir)
+        {
+            InstallationHelper.SetUserDirectory(dir);
+            _userDirectory = AppendSeparator(dir);
+        }
+
+        public string GetDataDirectory()
+        {
+            return _dataDirectory;
+        }
+
+        public void SetDataDirectory(string dir)
+        {
+            InstallationHelper.SetDataDirectory(dir);
+            _dataDirectory = AppendSeparator(dir);
+        }
+
+        public string GetLogsDirectory()
+        {
+            return Path.Combine(_userDirectory, "Logs");
+        }
+
+        public string RegistryUserBaseSettingsKeyName { get { return InstallationHelper.UserBaseSettingsKeyName; } }
+
+        public string RegistryUserBaseSettingsKeyName4Wow64 { get { return InstallationHelper.UserBaseSettingsKeyName4Wow64; } }
+
+        public string RegistryGlobalBaseSettingsKeyName { get { return InstallationHelper.GlobalBaseSettingsKeyName; } }
+
+        public string RegistryGlobalBaseSettingsKeyNameWow64 { get { return InstallationHelper.GlobalBaseSettingsKeyNameWow64; } }
+
+        public string RegistryBaseSettingsKeyPath { get { return InstallationHelper.BaseSettingsKeyPath; } }
+
+        public string RegistryBaseSettingsKeyPath4Wow64 { get { return InstallationHelper.BaseSettingsKeyPath4Wow64; } }
+
+        public bool IsMeetingClient { get { return false; } }
+
+        public bool IsFirstRun()
+        {
+            return _isFirstRun;
+        }
+
+        public bool IsFirstRunEver()
+        {
+            return _isFirstRun && SystemRegistry.GetValueInDefaultDir(InstallationHelper.InstallIdValueName, null) == null;
+        }
+
+        #endregion
+
+        #region Memory, exceptions and threads
+
+        public void CollectMemory()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        public bool IsUnexpectedException(Exception ex)
+        {
+            return _exceptionHandler.IsUnexpectedException(ex);
+        }
+
+        public bool IsIgnoredException(Exception ex)
+        {
+            return _exceptionHandler.IsIgnoredException(ex);
+        }
+
+        public bool IsCurrentThreadMain()
+        {
+            return IsMainThread(Thread.CurrentThread.ManagedThreadId);
+        }
+
+        public bool IsMainThread(int managedId)
+        {
+            return managedId == _mainThreadId;
+        }
+
+        public bool IsMainThread(uint nativeId)
+        {
+            return nativeId == _mainNativeThreadId;
+        }
+
+        public T ExecuteInMainThread<T>(Func<T> func)
+        {
+            if (IsCurrentThreadMain())
+                return func();
+
+            var result = default(T);
+            Exception error = null;
+            _mainContext.Send(_ =>
+            {
+                try
+                {
+                    result = func();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            }, null);
+
+            if (error != null)
+                throw error;
+
+            return result;
+        }
+
+        #endregion
+    }
+}

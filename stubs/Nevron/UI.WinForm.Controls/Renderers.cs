@@ -1,0 +1,102 @@
+// Stand-in for the Nevron UI toolkit (not served by any package registry): renderers and UI
+// elements, a plain renderer stand-in; they draw nothing beyond the WinForms look.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Nevron.UI.WinForm.Controls
+{
+	/// <summary>Draws an expander's background and header; the defaults leave the WinForms look.</summary>
+	public class NExpanderRenderer
+	{
+		protected virtual void DrawDefaultBackground(Graphics g, Nevron.GraphicsCore.NRectangle r)
+		{
+		}
+
+		protected virtual void DrawDefaultHeaderBackground(Graphics g, Nevron.GraphicsCore.NRectangle r)
+		{
+		}
+	}
+
+	public class NPaintContext
+	{
+	}
+
+	public class NTextShape
+	{
+	}
+
+	public class NThemeStyle
+	{
+	}
+
+	public class NUISchema
+	{
+	}
+
+	public class NUIElementContainer
+	{
+	}
+
+	public class NPaletteUIElementHost
+	{
+	}
+
+	public class NPushButtonElement
+	{
+	}
+
+	public class NLabelElement
+	{
+	}
+
+	public class NCheckBoxElement
+	{
+	}
+
+	public class NCaptionElement
+	{
+	}
+
+	public class NCaptionButtonItem
+	{
+	}
+
+	public class NButtonItem
+	{
+	}
+
+	public class NProgressBarElement
+	{
+	}
+
+	public class NDecorator
+	{
+	}
+
+	public interface INPaletteProvider
+	{
+	}
+
+	public interface INTheme
+	{
+	}
+
+	public interface INThemableElement
+	{
+	}
+
+	public class NCancelEventArgs : CancelEventArgs
+	{
+	}
+
+	public class NPropertyChangedEventArgs : EventArgs
+	{
+	}
+
+	public class NHyperLinkEventArgs : EventArgs
+	{
+	}
+}

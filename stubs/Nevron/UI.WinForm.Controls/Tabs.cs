@@ -1,0 +1,133 @@
+// Stand-in for the Nevron UI toolkit (not served by any package registry): tab strips and tabs as
+// WinForms tab controls, and the tab renderers, which keep the WinForms look.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Nevron.UI.WinForm.Controls
+{
+	/// <summary>Where a tab's close button stands.</summary>
+	public class NCloseButtonHost
+	{
+		private readonly NTab _owner;
+
+		internal NCloseButtonHost(NTab owner)
+		{
+			this._owner = owner;
+		}
+
+		/// <summary>The top right corner of the tab, where the close button is drawn.</summary>
+		public NPointF GetLocation()
+		{
+			return new NPointF(this._owner.Right - 16, this._owner.Top);
+		}
+	}
+
+	/// <summary>A tab of a tab strip: a group of tab pages.</summary>
+	public class NTab : TabControl
+	{
+		// The areas the tab's text and image are drawn in (read and written by renderers).
+		private Rectangle m_TextRect;
+		private Rectangle m_ImageRect;
+
+		public NTab()
+		{
+			this.CloseButtonHost = new NCloseButtonHost(this);
+		}
+
+		public NCloseButtonHost CloseButtonHost { get; private set; }
+
+		/// <summary>Whether the tab is the selected one of its strip.</summary>
+		public bool Selected
+		{
+			get
+			{
+				NTabStrip strip = this.Parent as NTabStrip;
+				return strip != null && strip.SelectedTabIndex >= 0 && strip.SelectedTabIndex < strip.Tabs.Count && strip.Tabs[strip.SelectedTabIndex] == this;
+			}
+		}
+
+		public Color Color
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
+		}
+
+		public NSizeF GetSize()
+		{
+			return new NSizeF(this.Width, this.Height);
+		}
+	}
+
+	/// <summary>A strip of tabs laid out side by side.</summary>
+	public class NTabStrip : FlowLayoutPanel
+	{
+		private int _selectedTabIndex = -1;
+
+		public List<NTab> Tabs { get; } = new List<NTab>();
+
+		public NTab SelectedTab
+		{
+			get { return this._selectedTabIndex >= 0 && this._selectedTabIndex < this.Tabs.Count ? this.Tabs[this._selectedTabIndex] : null; }
+			set { this.SelectedTabIndex = this.Tabs.IndexOf(value); }
+		}
+
+		public int SelectedTabIndex
+		{
+			get { return this._selectedTabIndex; }
+			set
+			{
+				this._selectedTabIndex = value;
+				if (value >= 0 && value < this.Tabs.Count)
+					this.Tabs[value].Focus();
+			}
+		}
+
+		public void AddTab(NTab tab)
+		{
+			this.Tabs.Add(tab);
+			this.Controls.Add(tab);
+		}
+
+		public NSizeF GetSize()
+		{
+			return new NSizeF(this.Width, this.Height);
+		}
+
+		public NPointF GetLocation()
+		{
+			return new NPointF(this.Left, this.Top);
+		}
+	}
+
+	public enum NTabDocking
+	{
+		None,
+		Top,
+		Bottom
+	}
+
+	public enum ItemTheme
+	{
+		Standard,
+		Blue
+	}
+
+	/// <summary>Draws the tabs of a tab control; the WinForms tab control keeps its own look.</summary>
+	public class NTabControlRenderer
+	{
+		public NTabControl TabControl { get; set; }
+
+		public ItemTheme ItemTheme { get; set; }
+
+		public virtual void DrawTab(NTab tab, Graphics g)
+		{
+		}
+
+		protected virtual void DrawTabBackground(Graphics g)
+		{
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Controls;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaControls
+{
+    public class AlroniaDataGridViewWithFooterTests
+    {
+        [Fact]
+        public void FooterStaysLastAndShowsTheCountOfVisibleRows()
+        {
+            using (var form = new Form())
+            {
+                var grid = new AlroniaDataGridViewWithFooter { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add("Name", "Name");
+                grid.Columns.Add("Value", "Value");
+                form.Controls.Add(grid);
+                form.Show();
+
+                grid.FooterRowVisible = true;
+                grid.Rows.Add("a", 1);
+                grid.Rows.Add("b", 2);
+                grid.Rows.Insert(grid.Rows.Count, "c", 3);
+                grid.Rows[1].Visible = false;
+
+                Assert.IsType<AlroniaDataGridViewFooterRow>(grid.Rows[grid.Rows.Count - 1]);
+                Assert.Equal(new object[] { "a", "b", "c" },
+                    Enumerable.Range(0, grid.Rows.Count - 1).Select(i => grid.Rows[i].Cells[0].Value).ToArray());
+
+                grid.Refresh();
+                Application.DoEvents();
+
+                Assert.Equal("2", grid.FooterRow.Cells[0].Value);
+            }
+        }
+    }
+}
