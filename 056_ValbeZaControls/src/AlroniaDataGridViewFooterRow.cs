@@ -53,7 +53,9 @@ namespace ValbeZa.Controls
 
                     // aggregate and paint
                     string aggregate = col.HeaderCell.ColumnIndex == 0 ? sum.ToString() : "";
-                    this.Cells[col.HeaderCell.ColumnIndex].Value = aggregate;
+                    // Written only on change: a written value repaints the grid, which paints the footer again.
+                    if (!Equals(this.Cells[col.HeaderCell.ColumnIndex].Value, aggregate))
+                        this.Cells[col.HeaderCell.ColumnIndex].Value = aggregate;
 
                     this.Cells[col.HeaderCell.ColumnIndex].PaintForcedWork(e.Graphics, cellRect, rowRect, this.Index);
                     cellRect.X += col.Width;

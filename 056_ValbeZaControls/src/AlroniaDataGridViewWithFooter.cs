@@ -90,9 +90,9 @@ namespace ValbeZa.Controls
             // The footer is repainted only when its visibility actually flips, avoiding a redraw
             // on every row paint.
             var rv = this.FooterRow.Visible != this._footerRowVisible;
-            this.FooterRow.Visible = this._footerRowVisible;
             if (rv)
             {
+                this.FooterRow.Visible = this._footerRowVisible;
                 this.UpdateAggregated();
             }
         }

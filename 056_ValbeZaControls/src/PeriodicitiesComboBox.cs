@@ -99,7 +99,7 @@ namespace ValbeZa.Controls
             {
                 // Falls back to Days when nothing is selected or the selection is not a
                 // PeriodicityItem.
-                var periodicity = DatafeedHistoryPeriodicity.Days;
+                var periodicity = DatafeedHistoryPeriodicity.Day;
                 var item = SelectedItem as PeriodicityItem;
 
                 if (item != null)
@@ -132,25 +132,25 @@ namespace ValbeZa.Controls
         /// </summary>
         public static readonly PeriodicityItem[] TimeBasedPeriodicityItems = new[]
         {
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Ticks, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Ticks),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Seconds, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Seconds),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Minutes, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Minutes),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Hours, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Hours),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Days, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Days),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Weeks, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Weeks),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Months, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Months),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Quarters, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Quarters),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Years, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Years),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Volumes, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Volumes),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.Ranges, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Ranges),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.ReversalBars, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_ReversalBars)
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Tick, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Ticks),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Second, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Seconds),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Minute, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Minutes),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Hour, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Hours),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Day, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Days),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Week, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Weeks),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Month, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Months),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Quarter, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Quarters),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Year, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Years),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Volume, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Volumes),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Range, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Ranges),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.Reversal, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_ReversalBars)
         };
 
         public static readonly PeriodicityItem[] NonTimeBasedPeriodicityItems = new[]
         {
-            new PeriodicityItem(DatafeedHistoryPeriodicity.HeikinAshiCandles, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Heikin_Ashi),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.HeikinAshi, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Heikin_Ashi),
             new PeriodicityItem(DatafeedHistoryPeriodicity.Renko, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Renko),
-            new PeriodicityItem(DatafeedHistoryPeriodicity.ThreeLineBreak, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_ThreeLineBreak),
+            new PeriodicityItem(DatafeedHistoryPeriodicity.LineBreak, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_ThreeLineBreak),
             new PeriodicityItem(DatafeedHistoryPeriodicity.Kagi, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_Kagi),
             new PeriodicityItem(DatafeedHistoryPeriodicity.PointAndFigure, ValbeZa.Controls.Properties.Resources.Str_PeriodicitiesComboBox_PointAndFigure)
         };

@@ -38,7 +38,7 @@ namespace ValbeZa.Custom
 		            //def dieses plot properties zeug...
 			  	    Add(new OutputDescriptor(Color.FromArgb(255, 92, 172, 238), "AC"));
 			  	    //wieviele param: full, sparse,vertical
-			  	    this.Add(new Line(0, PlotStyle.Vertical, Color.FromArgb(255, 255, 39, 39), 2, "ZeroLine"));
+			  	    this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
 		     }
            #endregion
 		     
@@ -47,33 +47,18 @@ namespace ValbeZa.Custom
 		     protected override void OnCalculate()
             {
                 //change or calc here
-                MACD macd = new MACD(this.HigherPeriod, this.LowerPeriod, 1);
-                // A new MACD and SMA are made and registered on every call to OnCalculate.
-                SMA sma = new SMA();
-                sma.Period = Period;
-                
-                
-                AddIndicator("MACD(BWAC)", macd);
-                AddIndicator("SMA(BWAC)", sma);
-                
-                
-                macd.Calculate();
-                sma.Calculate();
+                MACD macd = MACD(this.LowerPeriod, this.HigherPeriod, 1);
+                SMA sma = SMA(Period);
                 
                 
              	// The value equals the MACD difference minus the SMA plot at the current bar.
              	Outputs[0].Set(macd.Diff[0] - sma.Outputs[0][0]);
-            	Plots[0].AutoColor();
-            	
-                // The bar takes the growing colour when the plot's close is above its low and the
+                // The bar takes the growing colour when the value rises above the previous one and the
                 // falling colour otherwise.
-                if (Plots[0].Close > Plots[0].Low)
-                         Plots[0].Color = GrowingColor;
+                if (Outputs[0][0] > Outputs[0][1])
+                         PlotColors[0][0] = GrowingColor;
                 else 
-                         Plots[0].Color =FallingColor;                  
-                 
-                // The zero line is moved to the plot's high on every calculation.
-                Lines[0].Zero = Plots[0].High; 
+                         PlotColors[0][0] =FallingColor;                  
             }
            #endregion
 

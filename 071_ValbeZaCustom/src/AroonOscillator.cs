@@ -75,6 +75,24 @@ namespace ValbeZa.Custom
         #endregion
 
         /// <summary>
+        /// The brush table for the oscillator's -100 to +100 range (index 0 to 200): the middle
+        /// brush is grey, shading to red below it and to green above it.
+        /// </summary>
+        private static readonly SolidBrush[] Brushes = CreateBrushes();
+
+        private static SolidBrush[] CreateBrushes()
+        {
+            SolidBrush[] brushes = new SolidBrush[201];
+            for (int i = 0; i <= 200; i++)
+            {
+                int shade = 128 + Math.Abs(i - 100) * 127 / 100;
+                int rest = 128 - Math.Abs(i - 100) * 128 / 100;
+                brushes[i] = new SolidBrush(i < 100 ? Color.FromArgb(shade, rest, rest) : Color.FromArgb(rest, shade, rest));
+            }
+            return brushes;
+        }
+
+        /// <summary>
         /// Always returns zero here, so every bar is plotted with the middle colour.
         /// </summary>
         private double GetAroonOscillator(int upPeriod, int downPeriod, int price)

@@ -56,6 +56,17 @@ namespace ValbeZa.Custom
             this.SetNegativeSpeed(speed);
         }
 
+        private BBWidth GetBandWidthIndicator()
+        {
+            return this.BBWidth(this.BandsDeviation, this.BandsPeriod);
+        }
+
+        private double GetBandWidthExtreme(BandWidth extreme, int period)
+        {
+            DataSeries bandWidth = this.GetBandWidthIndicator().BollBandWidth;
+            return extreme == BandWidth.Upper ? this.MAX(bandWidth, period)[0] : this.MIN(bandWidth, period)[0];
+        }
+
         private void SetEntrySignal(double a)
         {
             this.BandWidthEntrySignalBuffer[0] = a;

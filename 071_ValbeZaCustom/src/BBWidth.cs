@@ -33,7 +33,7 @@ namespace ValbeZa.Custom
         public void PerformBollBandWidth()
         {
             // Loads the Bollinger Bands indicator with the Period and StdDeviation and stores it on an instance of class BBWidth
-            this.BBands().PerformBollinger();
+            this.BBands().Update();
 
             // Checks which unit to use
             switch (this.Divider)
@@ -41,19 +41,19 @@ namespace ValbeZa.Custom
                 // Divider 1 gives the raw ratio. Divider 1000 and any other value both scale by
                 // 1000; for example, bands 110/90 around 100 give 200.
                 case 1000:
-                    this.bandWidth = (this.BBands().TopBand[0] - this.BBands().BottomBand[0]) / this.BBands().MiddleBand[0] * 1000.0;
+                    this.bandWidth = (this.BBands().Upper[0] - this.BBands().Lower[0]) / this.BBands().Middle[0] * 1000.0;
                     break;
                 case 1:
-                    this.bandWidth = (this.BBands().TopBand[0] - this.BBands().BottomBand[0]) / this.BBands().MiddleBand[0];
+                    this.bandWidth = (this.BBands().Upper[0] - this.BBands().Lower[0]) / this.BBands().Middle[0];
                     break;
                 default:
-                    this.bandWidth = (this.BBands().TopBand[0] - this.BBands().BottomBand[0]) / this.BBands().MiddleBand[0] * 1000.0;
+                    this.bandWidth = (this.BBands().Upper[0] - this.BBands().Lower[0]) / this.BBands().Middle[0] * 1000.0;
                     break;
             }
             // Only for an external caller on bar 0 before initialization: clears the first slot
             // before the bandwidth is set.
             if (this.ProcessingBarIndex == 0 && !this.isInitialized && this.isExternal)
-                this.SetValueByIndex(0, 0.0);
+                this.Outputs[0].Set(0.0);
             // Buffer for the Bandwidth
             this.Outputs[0].Set(this.bandWidth);
             // Buffer for the threshold
@@ -86,6 +86,14 @@ namespace ValbeZa.Custom
                     break;
             }
             this.Outputs[1].Set(threshold);
+        }
+
+        /// <summary>
+        /// The Bollinger Bands over Periods bars at StdDeviation deviations.
+        /// </summary>
+        private Bollinger BBands()
+        {
+            return this.Bollinger(this.StdDeviation, this.Periods);
         }
 
         /// <summary>
@@ -148,6 +156,10 @@ namespace ValbeZa.Custom
 
         [InputParameter]
         public double Divider { get; set; }
+
+        [InputParameter]
+        [Description("Average, Shrink or Striding: how the threshold counts the bandwidth's steps")]
+        public Base Base { get; set; }
         #endregion
 
         #region Plotting Properties
@@ -159,7 +171,7 @@ namespace ValbeZa.Custom
             {
                 // Chart centring uses the midpoint of the tick-rounded maximum and minimum
                 // bandwidth over the loaded bars.
-                return (this.Bars.Instrument.RoundUpToTick(Outputs[0].Max(Bars.Count - 1, ProcessingBarIndex)) + this.Bars.Instrument.RoundUpToTick(Outputs[0].Min(Bars.Count - 1, ProcessingBarIndex))) / 2;
+                return (this.Bars.Instrument.Round2TickSize(Outputs[0].Max()) + this.Bars.Instrument.Round2TickSize(Outputs[0].Min())) / 2;
             }
         }
 

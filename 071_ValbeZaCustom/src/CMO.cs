@@ -120,8 +120,8 @@ namespace ValbeZa.Custom
                 lossSeries.Set(calculationLoss);
 
                 // Sums cover the last Period bars including the current one.
-                double SumGain = gainSeries.Sum(Period);
-                double SumLoss = lossSeries.Sum(Period);
+                double SumGain = SUM(gainSeries, Period)[0];
+                double SumLoss = SUM(lossSeries, Period)[0];
                 // For example, gains summing to 6 and losses to 2 give (6-2)/(6+2)*100 = 50. A
                 // flat window where both sums are 0 gives 0 instead of dividing by zero.
                 double calculation = (SumGain + SumLoss) == 0 ? 0 : ((SumGain - SumLoss) / (SumGain + SumLoss)) * 100;

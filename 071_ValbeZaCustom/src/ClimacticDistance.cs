@@ -45,10 +45,10 @@ namespace ValbeZa.Custom
 
             // Output order fixes the indexes used by the properties below: Distance is Outputs[0],
             // Upper 1, Lower 2, MovingAverage 3. Reordering these calls remaps those properties.
-            Add(new OutputDescriptor(Color.Transparent, "Distance", 1)); // Used for coloring and text only, not plotting
-            Add(new OutputDescriptor(Color.Transparent, "Upper", 1)); // Used for coloring and text only, not plotting
-            Add(new OutputDescriptor(Color.Transparent, "Lower", 1)); // Used for coloring and text only, not plotting
-            Add(new OutputDescriptor(Color.Transparent, "MovingAverage", 1)); // Used for coloring and text only, not plotting
+            Add(new OutputDescriptor(new Pen(Color.Transparent, 1), "Distance")); // Used for coloring and text only, not plotting
+            Add(new OutputDescriptor(new Pen(Color.Transparent, 1), "Upper")); // Used for coloring and text only, not plotting
+            Add(new OutputDescriptor(new Pen(Color.Transparent, 1), "Lower")); // Used for coloring and text only, not plotting
+            Add(new OutputDescriptor(new Pen(Color.Transparent, 1), "MovingAverage")); // Used for coloring and text only, not plotting
             
             // With closed-bar calculation, barsAgo 0 is the last completed bar, so values do not
             // change while a bar is still forming.
@@ -61,11 +61,11 @@ namespace ValbeZa.Custom
             {
                 // Set before the backfill so that a second call never repeats it.
                 IsInitialized = true;
-                List<double> testerList = new List<double>(CurrentBars.Bars);
+                List<double> testerList = new List<double>(Bars.Count);
      
                 for (int i = 0; i < testerList.Count; i++)
                 {
-                    var barsAgo = (CurrentBars.Bars - 1) - i;
+                    var barsAgo = (Bars.Count - 1) - i;
                     PerformClimaticDistance(barsAgo);
                 }
             }
@@ -109,8 +109,8 @@ namespace ValbeZa.Custom
 
                 // Each band is the average of its window and is stored at the same absolute index
                 // as the distance.
-                SetUpper(index, MathUtil.Avg(windowUpper.ToArray()));
-                SetLower(index, MathUtil.Avg(windowLower.ToArray()));
+                SetUpper(index, windowUpper.ToArray().Average());
+                SetLower(index, windowLower.ToArray().Average());
             }
             else
             {

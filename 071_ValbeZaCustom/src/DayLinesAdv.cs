@@ -96,6 +96,31 @@ namespace ValbeZa.Custom
         }
         
 
+        private DrawingTools drawingTools;
+
+        /// <summary>
+        /// Draws the day lines on the chart.
+        /// </summary>
+        private DrawingTools DrawingTools
+        {
+            get { return drawingTools ?? (drawingTools = new DrawingTools(this)); }
+        }
+
+        /// <summary>
+        /// The index of the bar holding the given time (the bar it falls in), or int.MinValue
+        /// when no bar does.
+        /// </summary>
+        private int GetNearestTimeBarIndex(DateTime time)
+        {
+            int index = Bars.GetBarIndex(Bars.FitDateTimeToTimeFrame(time));
+            return index >= 0 && index < Bars.Count ? index : int.MinValue;
+        }
+
+        private static void PrintDebug(string format, params object[] args)
+        {
+            System.Diagnostics.Debug.WriteLine(string.Format(format, args));
+        }
+
         protected override void OnCalculate()
         {
 
@@ -114,7 +139,7 @@ namespace ValbeZa.Custom
             lastHigh = High.GetValue(-1);
             lastOpen = Open.GetValue(-1);
             lastClose = Close.GetValue(-1);
-            lastBarTime = Bars.Get(Bars.CurrentBar - 1).Time;
+            lastBarTime = Bars.GetTime(ProcessingBarIndex - 1);
 
 
             // A previous bar exists only from the second bar on, so the same-date comparison is
@@ -141,7 +166,7 @@ namespace ValbeZa.Custom
                 {
                     // GetNearestTimeBarIndex returns int.MinValue when no bar is found, so that
                     // value must be checked before any series lookup.
-                    int nPrevBarIndex = Bars.GetNearestTimeBarIndex(Bars.Periodicity, Bars.BarsPeriod.ID, offset);
+                    int nPrevBarIndex = GetNearestTimeBarIndex(offset);
 
                     if (int.MinValue == nPrevBarIndex)
                     {
@@ -155,7 +180,7 @@ namespace ValbeZa.Custom
                     PrintDebug("Days Back: {0} {1} {2}", Time.GetValue(-DaysBack).Date, Low.GetValue(-DaysBack), Low.GetValue(-1));
                     // Only Trade periodicity takes this low override. A zero low on either bar is
                     // ignored, so a missing bar cannot pull the line down to zero.
-                    if ((Periodicity == Periodicity.Trade)
+                    if ((Bars.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Tick)
                         && (Low.GetValue(-DaysBack) < lowestValue)
                         && Low.GetValue(-DaysBack) != 0
                         && (Low.GetValue(-1) != 0))
@@ -180,7 +205,7 @@ namespace ValbeZa.Custom
                 offset = Time.GetValue(0);
                 double lowestValue = 1000000;
 
-                int nPrevBarIndex = Bars.GetNearestTimeBarIndex(Bars.Periodicity, Bars.BarsPeriod.ID, offset);
+                int nPrevBarIndex = GetNearestTimeBarIndex(offset);
 
                 if (int.MinValue == nPrevBarIndex)
                 {
@@ -190,7 +215,7 @@ namespace ValbeZa.Custom
 
                 // Special case to handle Trade bars with bad PriorClose values
                 PrintDebug("Days Back: {0} {1} {2}", Time.GetValue(-DaysBack).Date, Low.GetValue(-DaysBack), Low.GetValue(-1));
-                if ((Periodicity == Periodicity.Trade)
+                if ((Bars.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Tick)
                     && (Low.GetValue(-DaysBack) < lowestValue)
                     && Low.GetValue(-DaysBack) != 0
                     && (Low.GetValue(-1) != 0))
@@ -227,13 +252,13 @@ namespace ValbeZa.Custom
 
                 // With trading hours set, the exact bar time is used. Without them the nearest bar
                 // is taken, and one is added to step past it.
-                if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                if (Bars.Instrument.GetTradingHours() != null)
                 {
-                    lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                    lastBarIndex = Bars.GetBarIndex(lastBarTime);
                 }
                 else
                 {
-                    lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                    lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                     // Only a found index is shifted by one, so the int.MinValue sentinel stays
                     // intact for the check below.
                     if (int.MinValue != lastBarIndex)
@@ -271,13 +296,13 @@ namespace ValbeZa.Custom
                     pdoHistoryData.Add(new HistData("a", lastOpen, Time.GetValue(0).Date));
                 }
 
-                if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                if (Bars.Instrument.GetTradingHours() != null)
                 {
-                    lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                    lastBarIndex = Bars.GetBarIndex(lastBarTime);
                 }
                 else
                 {
-                    lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                    lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                     if (int.MinValue != lastBarIndex)
                     {
                         lastBarIndex += 1;
@@ -299,13 +324,13 @@ namespace ValbeZa.Custom
                     if (lastHigh >=0)
                     {
 
-                        if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                        if (Bars.Instrument.GetTradingHours() != null)
                         {
-                            lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                            lastBarIndex = Bars.GetBarIndex(lastBarTime);
                         }
                         else
                         {
-                            lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                            lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                             if (int.MinValue != lastBarIndex)
                             {
                                 lastBarIndex += 1;
@@ -377,13 +402,13 @@ namespace ValbeZa.Custom
                     if (lastLow >=0)
                     {
 
-                        if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                        if (Bars.Instrument.GetTradingHours() != null)
                         {
-                            lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                            lastBarIndex = Bars.GetBarIndex(lastBarTime);
                         }
                         else
                         {
-                            lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                            lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                             if (int.MinValue != lastBarIndex)
                             {
                                 lastBarIndex += 1;
@@ -444,13 +469,13 @@ namespace ValbeZa.Custom
                     if (lastClose >= 0)
                     {
 
-                        if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                        if (Bars.Instrument.GetTradingHours() != null)
                         {
-                            lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                            lastBarIndex = Bars.GetBarIndex(lastBarTime);
                         }
                         else
                         {
-                            lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                            lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                             if (int.MinValue != lastBarIndex)
                             {
                                 lastBarIndex += 1;
@@ -510,13 +535,13 @@ namespace ValbeZa.Custom
                     if (lastOpen >= 0)
                     {
 
-                        if (Bars.TradingHours != ValbeZa.API.TradingHours.None)
+                        if (Bars.Instrument.GetTradingHours() != null)
                         {
-                            lastBarIndex = Bars.GetTimeBarIndex(lastBarTime);
+                            lastBarIndex = Bars.GetBarIndex(lastBarTime);
                         }
                         else
                         {
-                            lastBarIndex = Bars.GetNearestTimeBarIndex(Periodicity, Bars.BarsPeriod.ID, lastBarTime);
+                            lastBarIndex = GetNearestTimeBarIndex(lastBarTime);
                             if (int.MinValue != lastBarIndex)
                             {
                                 lastBarIndex += 1;
@@ -592,7 +617,7 @@ namespace ValbeZa.Custom
         {
             // Formats the price with the instrument's precision. For example, a precision of 2
             // turns 1.5 into "1.50".
-            return d.ToString("F" + Instrument.Precision);
+            return d.ToString("F" + Instrument.Digits);
 
         }
 
@@ -630,8 +655,8 @@ namespace ValbeZa.Custom
         {
             // Color cannot be XML-serialized, so it is persisted through this string property
             // while OpenColor is XmlIgnore.
-            get { return Serialize.ColorToString(openColor); }
-            set { openColor = Serialize.StringToColor(value); }
+            get { return SerializableColor.ToString(openColor); }
+            set { openColor = SerializableColor.FromString(value); }
         }
 
         [Description("Color of open lines")]
@@ -684,8 +709,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializePDH
         {
-            get { return Serialize.ColorToString(pdhColor); }
-            set { pdhColor = Serialize.StringToColor(value); }
+            get { return SerializableColor.ToString(pdhColor); }
+            set { pdhColor = SerializableColor.FromString(value); }
         }
 
         [Description("Color of high lines")]
@@ -737,8 +762,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializePDL
         {
-            get { return Serialize.ColorToString(pdlColor); }
-            set { pdlColor = Serialize.StringToColor(value); }
+            get { return SerializableColor.ToString(pdlColor); }
+            set { pdlColor = SerializableColor.FromString(value); }
         }
 
         [Description("Color of low lines")]
@@ -781,8 +806,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializePDC
         {
-            get { return Serialize.ColorToString(pdcColor); }
-            set { pdcColor = Serialize.StringToColor(value); }
+            get { return SerializableColor.ToString(pdcColor); }
+            set { pdcColor = SerializableColor.FromString(value); }
         }
 
         [Description("Color of close lines")]

@@ -14,7 +14,7 @@ namespace ValbeZa.Custom
 	public class GetDayBar : Indicator
 	{
 		// Static and read-only, so every instance shares this one daily time frame.
-		private static readonly ValbeZa.Plugins.TimeFrame basetimeFrame =
+		private static readonly ITimeFrame basetimeFrame =
 		 ValbeZa.Plugins.TimeFrame.Day1;
 
 
@@ -121,6 +121,37 @@ namespace ValbeZa.Custom
 			get { return PriceInputCandle.Weighted; }
 		}
 		#endregion
+
+        /// <summary>
+        /// The daily bar DaysAgo days back.
+        /// </summary>
+        private DayCandle PriceInputCandle
+        {
+            get { return new DayCandle(MultiBars.GetBars(basetimeFrame)[DaysAgo]); }
+        }
+
+        /// <summary>
+        /// A daily bar with its derived prices.
+        /// </summary>
+        private sealed class DayCandle
+        {
+            private readonly IBar bar;
+
+            public DayCandle(IBar bar)
+            {
+                this.bar = bar;
+            }
+
+            public double Open { get { return bar.Open; } }
+            public double High { get { return bar.High; } }
+            public double Low { get { return bar.Low; } }
+            public double Close { get { return bar.Close; } }
+            public DateTime Time { get { return bar.Time; } }
+            public double Volume { get { return bar.Volume; } }
+            public double Median { get { return (bar.High + bar.Low) / 2; } }
+            public double Typical { get { return (bar.High + bar.Low + bar.Close) / 3; } }
+            public double Weighted { get { return (bar.High + bar.Low + 2 * bar.Close) / 4; } }
+        }
 
         #region Input Parameters
         /// <summary>

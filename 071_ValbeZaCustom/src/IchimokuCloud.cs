@@ -30,7 +30,7 @@ namespace ValbeZa.Custom
 
             // Built in OnInit, so the name reflects the periods as they are when OnInit runs, e.g.
             // "IchimokuCloud (9,26,52)".
-            Name = this.ClassName() + " (" + PeriodFast.ToString("G") + "," + PeriodMedium.ToString("G") + "," + PeriodSlow.ToString("G") + ")"; 
+            Caption = this.Name + " (" + PeriodFast.ToString("G") + "," + PeriodMedium.ToString("G") + "," + PeriodSlow.ToString("G") + ")"; 
             
         }
 
@@ -45,11 +45,8 @@ namespace ValbeZa.Custom
         /// </summary>
         public override void OnPaint(Graphics graphics, Rectangle bounds, double min, double max)
         {
-            // Recalculate value range
-            CalculateMinMax();
-
             // Prevent divison by zero
-            if (Max == Min) return;
+            if (max == min) return;
 
             //If there is no cloud output, paint nothing
             if (!ShowCloud) return;
@@ -79,11 +76,11 @@ namespace ValbeZa.Custom
             {
                 // Shifts each bar 26 slots minus drawingBorder to the right and spaces bars by
                 // bounds.Width / VisibleBarsCount; integer division rounds each step down.
-                int xPos = bounds.X + 26 - drawingBorder + x * bounds.Width / ChartInfo.VisibleBarsCount;
+                int xPos = bounds.X + 26 - drawingBorder + x * bounds.Width / ChartVisibleValuesCount;
                 // Maps a value onto the panel with Min at the bottom edge and Max at the top; the
-                // Max == Min check above keeps the divisor nonzero.
-                int yPosSenkouSpanA = bounds.Y + bounds.Height - (int)Math.Round((senkouSpanA.GetValue(x) - Min) * bounds.Height / (Max - Min));
-                int yPosSenkouSpanB = bounds.Y + bounds.Height - (int)Math.Round((senkouSpanB.GetValue(x) - Min) * bounds.Height / (Max - Min));
+                // max == min check above keeps the divisor nonzero.
+                int yPosSenkouSpanA = bounds.Y + bounds.Height - (int)Math.Round((senkouSpanA.GetValue(x) - min) * bounds.Height / (max - min));
+                int yPosSenkouSpanB = bounds.Y + bounds.Height - (int)Math.Round((senkouSpanB.GetValue(x) - min) * bounds.Height / (max - min));
 
                 Color cloudBrush = CloudColorUp;
 
@@ -111,8 +108,8 @@ namespace ValbeZa.Custom
                 graphics.DrawLine(cloudBrush == CloudColorUp ? penUpCloud : penDownCloud, pointSenkouSpanA, pointSenkouSpanB);
 
                 // The predictor lines share the x position and vertical scaling of the spans.
-                int yPosBaselineOne = bounds.Y + bounds.Height - (int)Math.Round((this.SenkouSpanAPredictor.GetValue(x) - Min) * bounds.Height / (Max - Min));
-                int yPosBaselineTwo = bounds.Y + bounds.Height - (int)Math.Round((this.SenkouSpanBPredictor.GetValue(x) - Min) * bounds.Height / (Max - Min));
+                int yPosBaselineOne = bounds.Y + bounds.Height - (int)Math.Round((this.SenkouSpanAPredictor.GetValue(x) - min) * bounds.Height / (max - min));
+                int yPosBaselineTwo = bounds.Y + bounds.Height - (int)Math.Round((this.SenkouSpanBPredictor.GetValue(x) - min) * bounds.Height / (max - min));
 
                 Point currentPointSignal = new Point(xPos, yPosBaselineOne);
                 Point currentPointBase = new Point(xPos, yPosBaselineTwo);
@@ -269,6 +266,16 @@ namespace ValbeZa.Custom
             get { return showChikouSpan; }
             set { showChikouSpan = value; }
         }
+
+        [DisplayName("Line Width")]
+        [Category("Parameters Display")]
+        [Description("Width of the cloud's border lines")]
+        public int LineWidth { get; set; } = 1;
+
+        [DisplayName("Line Style")]
+        [Category("Parameters Display")]
+        [Description("Style of the cloud's border lines")]
+        public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
 
         [DisplayName("4 Show Cloud")]
         [Category("Parameters Display")]

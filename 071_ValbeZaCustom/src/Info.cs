@@ -58,11 +58,17 @@ namespace ValbeZa.Custom
             // The null check keeps a second OnInit call from creating a second child indicator.
             if (earningsDate == null && ShowNextEarnings)
             {
-                earningsDate = EarningsDate("EarningsDate", Color.Red, Color.Gainsboro, 0, Plots.DashStyle.LongDash, PlotStyle.Hash, true);
+earningsDate = EarningsDate(InSeries);
+                earningsDate.UpcomingColor = Color.Red;
+                earningsDate.HistoricalColor = Color.Gainsboro;
+                earningsDate.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             }
             if (dividendsDate == null && ShowNextDividends)
             {
-                dividendsDate = DividendsDate("DividendsDate", Color.Red, Color.Gainsboro, 0, Plots.DashStyle.LongDash, PlotStyle.Hash, true);
+dividendsDate = DividendsDate(InSeries);
+                dividendsDate.UpcomingColor = Color.Red;
+                dividendsDate.HistoricalColor = Color.Gainsboro;
+                dividendsDate.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             }
         }
         #endregion Init/Load
@@ -74,7 +80,7 @@ namespace ValbeZa.Custom
             // exists, and GetEarningsText then gives null.
             if (ProcessingBarIndex == 0 && earningsDate != null)
             {
-                NextEarnings = earningsDate.GetLastEarningsDate(true);
+NextEarnings = earningsDate.NextDate;
             }
 
             //First Time ever just run once
@@ -90,7 +96,7 @@ namespace ValbeZa.Custom
                         // An index instrument sets the flag on the first pass of the loop,
                         // whatever that index's components are; a stock needs a non-empty WknCode
                         // found in some index's components.
-                        if (Instrument.IsIndex || (!String.IsNullOrEmpty(Instrument.WknCode) && index.Components.Contains(Instrument.WknCode)))
+if (Instrument.InstrumentType == InstrumentType.Index || (!String.IsNullOrEmpty(Instrument.Symbol) && index.Components.Contains(Instrument.Symbol)))
                         {
                             IndexIndicator = true;
                             break;
@@ -141,7 +147,7 @@ namespace ValbeZa.Custom
                 return;
 
             // DateTime.MinValue stands for "no date" and later shows as "N/A".
-            DateTime tDividends = dividendsDate != null ? dividendsDate.GetNextDividendDate() : DateTime.MinValue;
+DateTime tDividends = dividendsDate != null ? dividendsDate.NextDate : DateTime.MinValue;
 
             // For a future only the rollover line is shown and the earnings and dividend fields
             // are skipped.
@@ -152,7 +158,7 @@ namespace ValbeZa.Custom
                 {
                     // The rollover date is the later expiry of the first group that holds exactly
                     // two expiries.
-                    var tRightExpiry = allFutureExpiries.First(HasTwoExpiries).Last().Expiry;
+var tRightExpiry = allFutureExpiries.First(HasTwoExpiries).ThisYearExpiryDates.Last().Expiry;
                     rollDate = tRightExpiry.ToShortDateString();
                 }
 
@@ -187,7 +193,7 @@ namespace ValbeZa.Custom
             {
                 return;
             }
-            if (!Instrument.IsIndex && IndexIndicator)
+if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
             {
                 return;
             }
@@ -447,7 +453,48 @@ namespace ValbeZa.Custom
         /// </summary>
         private bool HasTwoExpiries(FutureExpiries expiries)
         {
-            return expiries.Count == 2;
+return expiries.ThisYearExpiryDates.Count == 2;
+        }
+
+        /// <summary>
+        /// A stock index and the symbols of its components: the instruments tied to it.
+        /// </summary>
+        private sealed class StockIndex
+        {
+            public StockIndex(IInstrument index, IEnumerable<string> components)
+            {
+                Index = index;
+                Components = new HashSet<string>(components);
+            }
+
+            public IInstrument Index { get; }
+
+            public ICollection<string> Components { get; }
+        }
+
+        /// <summary>
+        /// The stock indexes the instrument manager lists; null without one.
+        /// </summary>
+        private List<StockIndex> GetAllStockIndexes()
+        {
+            IInstrumentManager manager = Core != null ? Core.InstrumentManager : null;
+            if (manager == null)
+                return null;
+            return manager.GetInstruments(i => i.InstrumentType == InstrumentType.Index)
+                .Select(index => new StockIndex(index, manager.GetInstruments(i => i.MasterInstrumentId == index.Id).Select(i => i.Symbol)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// This year's expiry groups the instrument manager lists for this instrument; empty for
+        /// an instrument that is no future.
+        /// </summary>
+        private List<FutureExpiries> GetAllFutureExiries()
+        {
+            FuturesExpiries expiries = Core != null && Core.InstrumentManager != null ? Core.InstrumentManager.FuturesExpiries : null;
+            return expiries == null
+                ? new List<FutureExpiries>()
+                : expiries.Where(e => e.Instrument != null && Instrument != null && e.Instrument.Symbol == Instrument.Symbol).ToList();
         }
 
         private bool IsUpcomingExpiry(FutureExpiry expiry)

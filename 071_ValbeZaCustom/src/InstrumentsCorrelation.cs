@@ -81,20 +81,7 @@ namespace ValbeZa.Custom
         {
             if (this.SecondaryInstrument == null)
                 return;
-            // A null LookBackPeriods means the request is limited only by FromDate and ToDate.
-            Plugins.IBarsRequest barsRequest = Plugins.BarsRequestFactory.CreateBarsRequest();
-            barsRequest.Instrument = this.SecondaryInstrument;
-            DateTime? fromDate = new DateTime?(this.Bars.From);
-            barsRequest.FromDate = fromDate;
-            DateTime? toDate = new DateTime?(this.Bars.To);
-            barsRequest.ToDate = toDate;
-            BarsPeriod barsPeriod = new BarsPeriod();
-            barsPeriod.Id = 1;
-            barsPeriod.Value = 1;
-            barsRequest.BarsPeriod = barsPeriod;
-            int? lookBackPeriods = new int?();
-            barsRequest.LookBackPeriods = lookBackPeriods;
-            this.RequestBars(barsRequest);
+            this.Add(this.SecondaryInstrument, SecondaryTimeFrame);
         }
         #endregion
 
@@ -109,8 +96,8 @@ namespace ValbeZa.Custom
             this.Add(new OutputDescriptor(new Pen(Color.Red, 1), OutputSerieDrawStyle.Line, "SMA, period 20, red"));
 
             // Add Lines for the Indicator - zero and middle lines 
-            this.Add(new Line(new Pen(Color.Yellow, 1), -1, "Zero Line"));
-            this.Add(new Line(new Pen(Color.Green, 1), 1, "Middle Line"));
+            this.Add(new LevelLine(new Pen(Color.Yellow, 1), -1, "Zero Line"));
+            this.Add(new LevelLine(new Pen(Color.Green, 1), 1, "Middle Line"));
 
             // With no secondary instrument, the -6060 id, or the chart's own instrument, the chart
             // instrument is used. OnCalculate then returns early because the ids match, so nothing
@@ -123,30 +110,22 @@ namespace ValbeZa.Custom
             {
                 // Day-based and non-time bar types leave the secondary instrument unchanged. Only
                 // intraday types with the same type as the chart go on to compare bar lengths.
-                switch (this.SecondaryInstrument.BarsPeriodType)
+                switch (SecondaryTimeFrame.Periodicity)
                 {
-                    case BarsPeriodType.Day:
-                    case BarsPeriodType.Week:
-                    case BarsPeriodType.Month:
-                    case BarsPeriodType.Quarter:
-                    case BarsPeriodType.HalfYear:
-                    case BarsPeriodType.Year:
-                    case BarsPeriodType.Speed:
-                    case BarsPeriodType.Tick:
-                    case BarsPeriodType.Range:
-                    case BarsPeriodType.Volume:
-                    case BarsPeriodType.Renko:
-                    case BarsPeriodType.Line:
-                    case BarsPeriodType.INO_P_and_F:
-                    case BarsPeriodType.INO_RangeBar:
-                    case BarsPeriodType.INO_TickBar:
-                    case BarsPeriodType.INO_MSFT:
+                    case DatafeedHistoryPeriodicity.Day:
+                    case DatafeedHistoryPeriodicity.Week:
+                    case DatafeedHistoryPeriodicity.Month:
+                    case DatafeedHistoryPeriodicity.Quarter:
+                    case DatafeedHistoryPeriodicity.Year:
+                    case DatafeedHistoryPeriodicity.Tick:
+                    case DatafeedHistoryPeriodicity.Range:
+                    case DatafeedHistoryPeriodicity.Volume:
                         break;
                     default:
-                        if (this.SecondaryInstrument.BarsPeriodType == this.Bars.BarsPeriod.Type)
+                        if (SecondaryTimeFrame.Periodicity == this.Bars.TimeFrame.Periodicity)
                         {
-                            TimeSpan? primarySpan = new TimeSpan?(this.Bars.BarsPeriod.GetTimeSpan());
-                            TimeSpan? secondarySpan = new TimeSpan?(this.SecondaryInstrument.BarsPeriod.GetTimeSpan());
+                            TimeSpan? primarySpan = new TimeSpan?(GetTimeSpan(this.Bars.TimeFrame));
+                            TimeSpan? secondarySpan = new TimeSpan?(GetTimeSpan(SecondaryTimeFrame));
                             // A secondary timeframe finer than the chart's falls back to the chart
                             // instrument. For example, 15-minute chart bars against a 5-minute
                             // secondary do so.
@@ -182,8 +161,8 @@ namespace ValbeZa.Custom
             }
             else
             {
-                this.Display = IndicatorDisplay.Line;
-                this.ShowInPriceScale = false;
+                this.OutputDescriptors[0].OutputSerieDrawStyle = OutputSerieDrawStyle.Line;
+                this.IsShowPriceMarkers = false;
                 // With no samples yet, nothing is set, so the average below never divides by zero.
                 if (this.sampleCount == 0)
                     return;
@@ -196,10 +175,91 @@ namespace ValbeZa.Custom
                 if (average >= -1.0 && average <= 1.0)
                     this.Outputs[0].Set(average);
                 else
-                    this.Log("Value: " + string.Format("{0:F10}", average) + " has been skipped", LogLevel.Error);
+                    this.Log("Value: " + string.Format("{0:F10}", average) + " has been skipped", InfoLogLevel.Error);
             }
         }
         #endregion
+
+        /// <summary>
+        /// The secondary instrument's bars: one minute each.
+        /// </summary>
+        private static readonly ITimeFrame SecondaryTimeFrame = new ValbeZa.Plugins.TimeFrame(DatafeedHistoryPeriodicity.Minute, 1);
+
+        /// <summary>
+        /// The length of an intraday time frame's bar.
+        /// </summary>
+        private static TimeSpan GetTimeSpan(ITimeFrame timeFrame)
+        {
+            switch (timeFrame.Periodicity)
+            {
+                case DatafeedHistoryPeriodicity.Second:
+                    return TimeSpan.FromSeconds(timeFrame.PeriodicityValue);
+                case DatafeedHistoryPeriodicity.Hour:
+                    return TimeSpan.FromHours(timeFrame.PeriodicityValue);
+                default:
+                    return TimeSpan.FromMinutes(timeFrame.PeriodicityValue);
+            }
+        }
+
+        /// <summary>
+        /// The chart's bars and the secondary instrument's bars; false while either is missing.
+        /// </summary>
+        private bool TryGetBarsItems(out IMultiBarsItem primaryItem, out IMultiBarsItem secondaryItem)
+        {
+            primaryItem = this.MultiBars.MainBarsItem;
+            secondaryItem = this.MultiBars.IsBarsExists(this.SecondaryInstrument, SecondaryTimeFrame)
+                ? this.MultiBars.GetBarsItem(this.SecondaryInstrument, SecondaryTimeFrame)
+                : null;
+            return primaryItem != null && secondaryItem != null && primaryItem.Bars != null && secondaryItem.Bars != null;
+        }
+
+        /// <summary>
+        /// Takes the last Period closes of both instruments at the same times (the secondary's
+        /// bar at or before each primary bar) and computes their correlation; false while fewer
+        /// than two samples match.
+        /// </summary>
+        private bool UpdateSeries(IMultiBarsItem primaryItem, IMultiBarsItem secondaryItem)
+        {
+            IBars primaryBars = primaryItem.Bars;
+            IBars secondaryBars = secondaryItem.Bars;
+            this.primaryValues.Clear();
+            this.secondaryValues.Clear();
+            int lastIndex = this.ProcessingBarIndex;
+            for (int index = Math.Max(0, lastIndex - this.Period + 1); index <= lastIndex; index++)
+            {
+                int secondaryIndex = secondaryBars.GetBarIndex(secondaryBars.FitDateTimeToTimeFrame(primaryBars.GetTime(index)));
+                if (secondaryIndex < 0 || secondaryIndex >= secondaryBars.Count)
+                    continue;
+                this.primaryValues.Add(primaryBars.GetClose(index));
+                this.secondaryValues.Add(secondaryBars.GetClose(secondaryIndex));
+            }
+            this.sampleCount = this.primaryValues.Count;
+            if (this.sampleCount < 2)
+                return false;
+            this.CalculateCorrelation(this.primaryValues.Average(), this.secondaryValues.Average());
+            if (!this.dataReady)
+            {
+                this.dataReady = true;
+                EventHandler handler = this.loadHandler;
+                if (handler != null)
+                    handler(this, EventArgs.Empty);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// True once both instruments' bars are in and the first correlation is computed (Load
+        /// is raised then): from then on the correlation is put out.
+        /// </summary>
+        private bool DelayedOutput
+        {
+            get { return this.dataReady; }
+        }
+
+        private void OutputDelayedValue()
+        {
+            this.ApplyCorrelation();
+        }
 
         /// <summary>
         /// A correlation of exactly 0.0 leaves the previous plot value unchanged.
@@ -279,14 +339,14 @@ namespace ValbeZa.Custom
             // 1.57079632679489 is π/2. Inputs within 0.00001 of ±1 skip the Atan and use the value
             // itself.
             double distance = Math.Abs(Math.Abs(value - 1.0) < 0.00001 || Math.Abs(value + 1.0) < 0.00001 ? value : (value > 0.0 ? Math.Atan(scaled / value) : Math.PI - Math.Atan(scaled / value)) - 1.57079632679489);
-            return distance > 0.00001 && distance < 5.0 && this.Bars.GetClose(this.Bars.Count - 1) * this.SecondaryInstrument.BarsPeriod.Value < 10.0 ? -1.0 : 1.0;
+            return distance > 0.00001 && distance < 5.0 && this.Bars.GetClose(this.Bars.Count - 1) * SecondaryTimeFrame.PeriodicityValue < 10.0 ? -1.0 : 1.0;
         }
 
         protected override string FormatPriceCore(double price, double max, double min, FormatPriceType type)
         {
             // Outside the -1 to 1 range, the price scale label shows the instrument's price per
             // tick instead of the formatted price.
-            return this.correlation >= -1.0 && this.Outputs[0][0] <= 1.0 && this.Outputs[0][0] >= -1.0 ? base.FormatPriceCore(price, max, min, type) : ((double)this.Bars.Instrument.PricePerTick).ToString();
+            return this.correlation >= -1.0 && this.Outputs[0][0] <= 1.0 && this.Outputs[0][0] >= -1.0 ? base.FormatPriceCore(price, max, min, type) : (this.Bars.Instrument.TickSize * this.Bars.Instrument.PointValue).ToString();
         }
 
         #endregion
@@ -310,13 +370,13 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return this.SecondaryInstrument != null ? this.SecondaryInstrument.GetState() : null;
+                return this.SecondaryInstrument != null ? this.SecondaryInstrument.InstrumentState : null;
 
             }
             set
             {
                 // The instrument is rebuilt from the saved state when the settings load.
-                this.SecondaryInstrument = Instrument.FromState(value);
+                this.SecondaryInstrument = value != null ? InstrumentState.CreateInstrument(value, this.Core) : null;
             }
         }
         

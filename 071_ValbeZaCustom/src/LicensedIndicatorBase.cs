@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 
@@ -20,6 +23,41 @@ namespace ValbeZa.Custom
         public bool IsReleased(Func<ILicenseValidator, bool> validator)
         {
             return true;
+        }
+
+        /// <summary>
+        /// The licence id of this indicator: its type's GUID.
+        /// </summary>
+        protected Guid LicenseGuid
+        {
+            get { return GetType().GUID; }
+        }
+
+        /// <summary>
+        /// The licence keys set through LicenseConfig; null until it is called with keys.
+        /// </summary>
+        protected LicenseProperties LicenseProperties { get; private set; }
+
+        /// <summary>
+        /// Sets the licences this indicator needs and checks them: it is released only when the
+        /// core's validator accepts it and every key (if any) is still valid.
+        /// </summary>
+        protected void LicenseConfig(Guid licenseGuid, Dictionary<string, LicenseKeyValidTill> keys, Func<ILicenseValidator, bool> validator)
+        {
+            if (keys != null)
+                LicenseProperties = new LicenseProperties(licenseGuid, keys);
+            _isReleased = IsAuthorizedInstance(validator) && (LicenseProperties == null || LicenseProperties.GetLicenses(null, null).Any());
+        }
+
+        /// <summary>
+        /// Shows on the chart that this indicator is not licensed, until its licence is checked
+        /// and valid.
+        /// </summary>
+        protected void AddWatermark()
+        {
+            if (_isReleased == true)
+                return;
+            AddChartTextFixed("LicenseWatermark", GetType().Name + ": no valid license", TextPosition.Center, Color.Gray, new Font(FontFamily.GenericSansSerif, 14), Color.Empty, Color.Empty);
         }
 
         /// <summary>

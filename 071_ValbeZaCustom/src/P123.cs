@@ -623,12 +623,12 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-            LicenseConfig(LicenseGuid, new Dictionary<string, LicenseKeyValidTill>() { { "License", new LicenseKeyValidTill(new DateTime(2021, 1, 20, 0, 0, 0), true) } }, new Func<ILicenseValidator, bool>(lv => lv.IsLicenseValid()));
+            LicenseConfig(LicenseGuid, new Dictionary<string, LicenseKeyValidTill>() { { "License", new LicenseKeyValidTill(new DateTime(2021, 1, 20, 0, 0, 0), true) } }, new Func<ILicenseValidator, bool>(lv => lv.IsLicenseOnlineActivated));
         }
 
         protected override void OnStart()
         {
-            LicenseConfig(LicenseGuid, (Dictionary<string, LicenseKeyValidTill>)null, new Func<ILicenseValidator, bool>(lv => lv.IsLicenseValid()));
+            LicenseConfig(LicenseGuid, (Dictionary<string, LicenseKeyValidTill>)null, new Func<ILicenseValidator, bool>(lv => lv.IsLicenseOnlineActivated));
         }
 
         public override bool IsReleased()
@@ -665,7 +665,7 @@ namespace ValbeZa.Custom
             // Both branches set the end flag, so the loop body runs at most once and only the bar
             // at actualBarNumber is examined.
             for (bool bEndSearch = false; !bEndSearch; ) //  loop through bars
-            {   if (Bars.GetDateTime( actualBarNumber, out DateTime dt ) && 
+            {   if (actualBarNumber >= 0 && actualBarNumber < Bars.Count && Bars.GetTime( actualBarNumber ) is DateTime dt && 
                     ( ( dt1 <= dt && dt <= dt2 ) || 
                       ( dt2 <= dt && dt <= dt1 ) ) )
                 {   dtPrior = dt;

@@ -23,14 +23,9 @@ namespace ValbeZa.Custom
 		{
 			Add(new OutputDescriptor(Color.Blue, "PPO"));
 			Add(new OutputDescriptor(Color.Red, "Signal"));
-			PPO_Histogram ph = new PPO_Histogram();
-			OutputDescriptor outputDescriptor = new OutputDescriptor(0, "Histogram", ValbeZa.API.OutputDescriptorType.Histogram, Color.Black, 1, Color.Blue, DashStyleHelper.Solid);
-			outputDescriptor.PriorityHigh = true;
-			ph.OutputDescriptors.Add(outputDescriptor);
-			AddHistogram(ph, 50);
+			Add(new OutputDescriptor(new Pen(Color.Blue, 1), OutputSerieDrawStyle.Bar, "Histogram"));
 			CalculateOnClosedBar = true;
 			IsOverlay = false;
-			IsFinshed = false;
 		}
 
 		protected override void OnCalculate()

@@ -18,14 +18,10 @@ namespace ValbeZa.Custom
 		protected override void OnInit()
 		{
 			// Add outputs in the order you want them to be calculated - not the order they will be drawn.
-			OutputDescriptor outputDescriptor = Add(new OutputDescriptor(Color.Orange, "PriceOscillator"));
-			outputDescriptor.PriorityHigh = true;
-			Histogram indicator = new Histogram();
-			indicator.OutputDescriptors.Add(new OutputDescriptor(0, "PO Histogram", ValbeZa.API.OutputDescriptorType.Histogram, Color.Black, 1, Color.DarkBlue, DashStyleHelper.Solid));
-			AddHistogram(indicator);
+			Add(new OutputDescriptor(Color.Orange, "PriceOscillator"));
+			Add(new OutputDescriptor(new Pen(Color.DarkBlue, 1), OutputSerieDrawStyle.Bar, "PO Histogram"));
 			CalculateOnClosedBar = true;
 			IsOverlay = false;
-			IsFinshed = false;
                 }
 
 		protected override void OnCalculate()

@@ -43,7 +43,7 @@ namespace ValbeZa.Custom
 		/// Daily timeframe requested in EOD mode; calculateEod reads the previous daily bar from
 		/// this series.
 		/// </summary>
-		private static readonly ITimeFrame DailyTF = TimeFrame.Day1;
+		private static readonly ITimeFrame DailyTF = ValbeZa.Plugins.TimeFrame.Day1;
 		#endregion
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace ValbeZa.Custom
 			switch (CalculationMode)
 			{
 				case CalcMode.Eod:
-					AddDataStream(DailyTF);
+					Add(DailyTF);
 					break;
 				case CalcMode.Intraday:
 					// No individual timeframe will be added
@@ -78,22 +78,22 @@ namespace ValbeZa.Custom
 				// PriorLow and PriorClose read fixed indexes 0 to 3, so hiding any line shifts
 				// later outputs to other indexes.
 				Add(new OutputDescriptor(Color.Orange, "PriorOpen"));
-				LineDescriptors.Add(new LineDescriptor("PriorOpen", Color.Orange, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Orange, 1);
 			}
 			if (ShowHigh)
 			{
 				Add(new OutputDescriptor(Color.Red, "PriorHigh"));
-				LineDescriptors.Add(new LineDescriptor("PriorHigh", Color.Red, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Red, 1);
 			}
 			if (ShowLow)
 			{
 				Add(new OutputDescriptor(Color.Green, "PriorLow"));
-				LineDescriptors.Add(new LineDescriptor("PriorLow", Color.Green, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Green, 1);
 			}
 			if (ShowClose)
 			{
 				Add(new OutputDescriptor(Color.Blue, "PriorClose"));
-				LineDescriptors.Add(new LineDescriptor("PriorClose", Color.Blue, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Blue, 1);
 			}
 			//Basic setup
 			IsOverlay = true;
@@ -103,10 +103,10 @@ namespace ValbeZa.Custom
 				case CalcMode.Eod:
 					// Seeds the day marker from the first bar so the first bar is not taken as a
 					// day change.
-					CurrentDay = Bars.Day(0);
+					CurrentDay = Bars.GetTime(0).Date;
 					break;
 				case CalcMode.Intraday:
-					CurrentDay = Bars.Time(0).Date;
+					CurrentDay = Bars.GetTime(0).Date;
 					break;
 			}
 			
@@ -134,14 +134,14 @@ namespace ValbeZa.Custom
 		private void calculateEod()
 		{
 			// Skips bars with no volume, leaving their prior-day values unset.
-			if (Bars.Volume[0] == 0)
+			if (Volume[0] == 0)
 				return;
 
 			// Index 1 on the daily series is the completed previous day, not the day in progress.
-			this.PriorClose[0] = Instrument.GetSeries(DailyTF).Bars.Close[1];
-			this.PriorOpen[0] = Instrument.GetSeries(DailyTF).Bars.Open[1];
-			this.PriorHigh[0] = Instrument.GetSeries(DailyTF).High[1];
-			this.PriorLow[0] = Instrument.GetSeries(DailyTF).Low[1];
+			this.PriorClose[0] = MultiBars.GetBars(DailyTF)[1].Close;
+			this.PriorOpen[0] = MultiBars.GetBars(DailyTF)[1].Open;
+			this.PriorHigh[0] = MultiBars.GetBars(DailyTF)[1].High;
+			this.PriorLow[0] = MultiBars.GetBars(DailyTF)[1].Low;
 
 			// Tracks the day change; in EOD mode the values come straight from the daily series,
 			// so this only updates the marker.
@@ -154,19 +154,19 @@ namespace ValbeZa.Custom
 			// Calculate OHLC.
 			if (LineOpen)
 			{
-				this.PriorOpen[0] = this.Instrument.GetSeries(DailyTF).Bars.Open[1];
+				this.PriorOpen[0] = MultiBars.GetBars(DailyTF)[1].Open;
 			}
 			if (LineHigh)
 			{
-				this.PriorHigh[0] = this.Instrument.GetSeries(DailyTF).High[1];
+				this.PriorHigh[0] = MultiBars.GetBars(DailyTF)[1].High;
 			}
 			if (LineLow)
 			{
-				this.PriorLow[0] = this.Instrument.GetSeries(DailyTF).Low[1];
+				this.PriorLow[0] = MultiBars.GetBars(DailyTF)[1].Low;
 			}
 			if (LineClose)
 			{
-				this.PriorClose[0] = this.Instrument.GetSeries(DailyTF).Bars.Close[1];
+				this.PriorClose[0] = MultiBars.GetBars(DailyTF)[1].Close;
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace ValbeZa.Custom
 			// Calculate OHLC.
 			if (CurrentOpen == 0)
 			{
-				CurrentOpen = Bars.Open[0];
+				CurrentOpen = Open[0];
 				CurrentHigh = High[0];
 				CurrentLow = Low[0];
 			}
@@ -205,7 +205,7 @@ namespace ValbeZa.Custom
 
 			// Close simply follows the latest bar, so at the day change it holds the last close of
 			// that day.
-			CurrentClose = Bars.Close[0];
+			CurrentClose = Close[0];
 
 			if (LineOpen)
 			{

@@ -37,22 +37,22 @@ namespace ValbeZa.Custom
 			if (ShowOpen)
 			{
 				Add(new OutputDescriptor(Color.Orange, "PriorOpen"));
-				LineDescriptors.Add(new LineDescriptor("PriorOpen", Color.Orange, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Orange, 1);
 			}
 			if (ShowHigh)
 			{
 				Add(new OutputDescriptor(Color.Red, "PriorHigh"));
-				LineDescriptors.Add(new LineDescriptor("PriorHigh", Color.Red, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Red, 1);
 			}
 			if (ShowLow)
 			{
 				Add(new OutputDescriptor(Color.Green, "PriorLow"));
-				LineDescriptors.Add(new LineDescriptor("PriorLow", Color.Green, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Green, 1);
 			}
 			if (ShowClose)
 			{
 				Add(new OutputDescriptor(Color.Blue, "PriorClose"));
-				LineDescriptors.Add(new LineDescriptor("PriorClose", Color.Blue, 1, ValbeZa.API.DashStyleHelper.Solid));
+				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Blue, 1);
 			}
 			//Basic setup
 			IsOverlay = true;
@@ -70,14 +70,14 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
-			// Without bars, LastValue has nothing to return.
-			if (Bars.High.Count < 1) return;
+			// Without bars, there is no latest value to read.
+			if (Bars.Count < 1) return;
 
 			// Writes the latest bar's values, not the previous day's, despite the output names.
-			this.PriorClose[0] = Close.LastValue;
-			this.PriorOpen[0] = Open.LastValue;
-			this.PriorHigh[0] = High.LastValue;
-			this.PriorLow[0] = Low.LastValue;
+			this.PriorClose[0] = Close[0];
+			this.PriorOpen[0] = Open[0];
+			this.PriorHigh[0] = High[0];
+			this.PriorLow[0] = Low[0];
 		}
 
 		/// <summary>Open of Prior Bar </summary>

@@ -42,26 +42,26 @@ namespace ValbeZa.Custom
 				{
 					// Only half the Opacity setting is used, e.g. 255 gives alpha 127.
 					Add(new OutputDescriptor(System.Drawing.Color.FromArgb(this.Opacity/2, 254, 75, 244), "SMA " + i));
-					LineDescriptors.Add(new LineDescriptor("SMA " + i, colb, 1, ValbeZa.API.DashStyleHelper.Solid));
+					OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(colb, 1);
 
 				}
 
 				if (this.MAType == rainbowMATypeEnum.EMA)
 				{
 					Add(new OutputDescriptor(System.Drawing.Color.FromArgb(this.Opacity/2, 2, 244, 198), "EMA " + i));
-					LineDescriptors.Add(new LineDescriptor("EMA " + i, colb, 1, ValbeZa.API.DashStyleHelper.Solid));
+					OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(colb, 1);
 				}
 
 				if (this.MAType == rainbowMATypeEnum.HMA)
 				{
 					Add(new OutputDescriptor(System.Drawing.Color.FromArgb(this.Opacity/2, 254, 53, 50), "HMA " + i));
-					LineDescriptors.Add(new LineDescriptor("HMA " + i, colb, 1, ValbeZa.API.DashStyleHelper.Solid));
+					OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(colb, 1);
 				}
 
 				if (this.MAType == rainbowMATypeEnum.WMA)
 				{
 					Add(new OutputDescriptor(System.Drawing.Color.FromArgb(this.Opacity/2, 254, 252, 30), "WMA " + i));
-					LineDescriptors.Add(new LineDescriptor("WMA " + i, colb, 1, ValbeZa.API.DashStyleHelper.Solid));
+					OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(colb, 1);
 				}
 				rainbowGreen += 0.05;
 				// Reset point for the hue counter; with a 0.05 increment it is reached only after
@@ -81,6 +81,26 @@ namespace ValbeZa.Custom
 			if (this.MAType == rainbowMATypeEnum.WMA) indicator = new WMA();
 		}
 
+		/// <summary>
+		/// The fully saturated colour of the given hue (0 to 1 around the colour wheel) at the
+		/// given luminance (0 black, 0.5 pure, 1 white).
+		/// </summary>
+		private static Color HLtoRGB(double hue, double luminance)
+		{
+			double chroma = (1 - Math.Abs(2 * luminance - 1));
+			double h = (hue - Math.Floor(hue)) * 6;
+			double x = chroma * (1 - Math.Abs(h % 2 - 1));
+			double r = 0, g = 0, b = 0;
+			if (h < 1) { r = chroma; g = x; }
+			else if (h < 2) { r = x; g = chroma; }
+			else if (h < 3) { g = chroma; b = x; }
+			else if (h < 4) { g = x; b = chroma; }
+			else if (h < 5) { r = x; b = chroma; }
+			else { r = chroma; b = x; }
+			double m = luminance - chroma / 2;
+			return Color.FromArgb((int)Math.Round((r + m) * 255), (int)Math.Round((g + m) * 255), (int)Math.Round((b + m) * 255));
+		}
+
 		protected override void OnCalculate()
 		{
 			// Waits until the slowest period has enough bars, so no line is drawn before HighMA
@@ -93,8 +113,6 @@ namespace ValbeZa.Custom
 			for (int i = this.LowMA; i <= this.HighMA; i += Step)
 			{
 				parameters = new object[] { Close, i };
-				// Registers the moving average for this period on every bar.
-				this.Indicators.Add(indicator.GetType().Name, indicator.GetType(), parameters);
 
 				// Switch on the class name must match the type names SMA, EMA, HMA and WMA; any
 				// other type leaves the output unset.

@@ -117,7 +117,7 @@ namespace ValbeZa.Custom
 			_maxLines = 3;
 			
 			//bereits bestehende Day-Breaks löschen
-			this.ClearDrawingTools();
+			this.RemoveChartDrawings();
 			
 		}
 
@@ -185,8 +185,8 @@ namespace ValbeZa.Custom
 					for (int xx = _breakIndices2.Count-1; xx >= 0; xx--)
 					{
 						BreakMarker marker = _breakIndices2[xx];
-						int zCurIdx = Bars.GetBarIndexAtTime(marker.Time);
-						int zCurIdx2 = Bars.GetBarIndexAtTime(marker.Time, true);
+						int zCurIdx = Bars.GetBarIndex(marker.Time);
+						int zCurIdx2 = Bars.GetBarIndex(Bars.FitDateTimeToTimeFrame(marker.Time));
 
 						//wenn in black-liste enhalten löschen	
 					if ((_breakIndices2.Count > _maxLines && this._maxLines > 0)
@@ -207,9 +207,7 @@ namespace ValbeZa.Custom
 					}
 					else
 					{
-								// The drawing object is disposed right after the call, because
-								// only the call itself is needed here.
-								DrawVerticalLine(zCurIdx2).Dispose();
+								AddChartVerticalLine("SessionBreak" + zCurIdx2, Bars.GetTime(zCurIdx2), LineColor, LineStyle, LineWidth);
 					}
 				}			
 		}
@@ -249,7 +247,7 @@ namespace ValbeZa.Custom
 			{
 				BreakMarker zCur = _breakIndices2[i];
 			
-					int idx = this.Bars.GetBarIndexAtTime(zCur.Time);
+					int idx = this.Bars.GetBarIndex(zCur.Time);
 					
 					// A time that no longer maps to a bar is removed while the list is being
 					// walked; the index is not moved back, so the entry after it is skipped on
@@ -262,10 +260,10 @@ namespace ValbeZa.Custom
 					
 					if (this.Bars.Count > idx)
 					{
-					int x = GetXPositionByBarIdx(idx); 
+					int x = Chart.GetXByBarIdx(idx); 
 					// The label starts at the previous bar's x, or at 0 for the first bar, so that
 					// it sits to the left of the line.
-					int xPrev = (idx > 0) ? GetXPositionByBarIdx(idx - 1) : 0;
+					int xPrev = (idx > 0) ? Chart.GetXByBarIdx(idx - 1) : 0;
 					
 					g.DrawLine(penDayBreak,x,r.Top,x,r.Bottom);	
 					
@@ -274,7 +272,7 @@ namespace ValbeZa.Custom
 					      string timeformat = "HH:mm";
 							// Daily and hourly bars show the date, because every break on those
 							// bars would otherwise show the same clock time.
-							if(this.Bars.Periodicity == BarPeriod.Day || this.Bars.Periodicity == BarPeriod.Hour)
+							if(this.Bars.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Day || this.Bars.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Hour)
 								timeformat = "MM.dd.yyyy";	
 					    	
 					    	    g.DrawString (this.Bars.GetTime(idx).ToString(timeformat),font,_brushDayBreak  , xPrev, vYPos);

@@ -45,8 +45,8 @@ namespace ValbeZa.Custom
 		 protected override void OnInit()
 	     {
 			
-			this.AddLine(new PlotProperties(Color.DarkGreen,2) {DashStyle = DashStyle.Dot, Name = "Bid"});
-        	this.AddLine(new PlotProperties(Color.DarkRed,2) {DashStyle = DashStyle.Dot, Name = "Ask"});
+			this.AddLine(new LevelLine(new Pen(Color.DarkGreen,2) {DashStyle = DashStyle.Dot}, 0, "Bid"));
+        	this.AddLine(new LevelLine(new Pen(Color.DarkRed,2) {DashStyle = DashStyle.Dot}, 0, "Ask"));
 			
 		}
 		
@@ -86,32 +86,34 @@ namespace ValbeZa.Custom
           public override void OnPaint(Graphics graphics, Rectangle bounds, double min, double max)
           {
          	
-          	// When the indicator sits in a container, the container's instrument supplies the
-          	// prices instead of the chart's own instrument.
-          	Instrument tfInstrument = this.Container == null ? this.Instrument : this.Container.Instrument;
+          	IInstrument tfInstrument = this.Instrument;
           	
           	if (tfInstrument == null || ! (tfInstrument is Instrument))
+          		return;
+          	// The instrument's last quote gives the bid and ask.
+          	Level1Quote marketDepthL1 = Core.RealtimeManager.GetLastQuote(tfInstrument);
+          	if (marketDepthL1 == null)
           		return;
           		
           	
           	int vBidXPos = bounds.Left + 5;
           	// Each label is placed at the screen height of its own price, so the bid text and ask
           	// text track their price levels.
-          	int vBidYPos = (int)GetYPosition((double)tfInstrument.MarketDepthL1.Bid);
+          	int vBidYPos = (int)Chart.GetYByValue(this, marketDepthL1.BidPrice);
           	int vAskXPos = bounds.Left + 5;
-          	int vAskYPos = (int)GetYPosition((double)tfInstrument.MarketDepthL1.Ask);
+          	int vAskYPos = (int)Chart.GetYByValue(this, marketDepthL1.AskPrice);
           	
           	//Draw Bid and Ask
           	
-          	StringBuilder vBidString = new StringBuilder(  (this.Container ==null ) ? this.Instrument.FullName : this.Container.Instrument.FullName,64);
-          	StringBuilder vAskString = new StringBuilder( (this.Container ==null ) ? this.Instrument.FullName : this.Container.Instrument.FullName ,64);
+          	StringBuilder vBidString = new StringBuilder(  tfInstrument.Name,64);
+          	StringBuilder vAskString = new StringBuilder( tfInstrument.Name ,64);
           	
           	// Prices are shown with one decimal whatever the instrument's tick size is.
-          	vBidString.Append("Bid: " +  tfInstrument.MarketDepthL1.Bid.ToString("0.0") + " | " );
-          	vAskString.Append("Ask: " +  tfInstrument.MarketDepthL1.Ask.ToString("0.0") + " | " );
+          	vBidString.Append("Bid: " +  marketDepthL1.BidPrice.ToString("0.0") + " | " );
+          	vAskString.Append("Ask: " +  marketDepthL1.AskPrice.ToString("0.0") + " | " );
           	
-          	appendNumberThreeDigits(vBidString, tfInstrument.MarketDepthL1.BidVolume ); 
-              appendNumberThreeDigits(vAskString, tfInstrument.MarketDepthL1.AskVolume); 
+          	appendNumberThreeDigits(vBidString, marketDepthL1.BidSize ); 
+              appendNumberThreeDigits(vAskString, marketDepthL1.AskSize); 
          	
               
           	// The ask label is moved up by the font height less three pixels, so the two labels do
@@ -168,7 +170,7 @@ namespace ValbeZa.Custom
           [Browsable(false)]
           public string FontSerialize
           {
-              get { return SerializableFont.ConvertToString(this.font); }
+              get { return SerializableFont.ToString(this.font); }
               set
               {
 		      	

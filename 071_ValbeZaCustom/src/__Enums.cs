@@ -16,6 +16,27 @@ namespace ValbeZa.Custom
 
 	#endregion
 
+	#region BBWidth
+
+	/// <summary>
+	/// How BBWidth's threshold counts the bandwidth's steps.
+	/// </summary>
+	public enum Base {
+		Average,
+		Shrink,
+		Striding
+	};
+
+	/// <summary>
+	/// Which extreme of the bandwidth BBBreakOutSpeed takes.
+	/// </summary>
+	public enum BandWidth {
+		Lower,
+		Upper
+	};
+
+	#endregion
+
 	#region rainbowMATypeEnum
 
 	/// <summary>

@@ -71,6 +71,7 @@ namespace ValbeZa.API
         ZeroLine = 0x400000000L,
         Moving_Average = 0x800000000L,
         Oscillator_Short_Term = 0x1000000000L,
+        Minus100To100 = 0x2000000000L,
 
         /// <summary>
         /// Every filter.

@@ -106,7 +106,7 @@ namespace ValbeZa.Helper
 
         public static bool EqualsArgb(this Color color, Color otherColor)
         {
-            return color.RGBValue() == otherColor.RGBValue();
+            return color.ToArgb() == otherColor.ToArgb();
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace ValbeZa.Helper
         /// </summary>
         public static bool EqualsWithoutAlpha(this Color color, Color otherColor)
         {
-            return color.RemoveTransparency().RGBValue() == otherColor.RemoveTransparency().RGBValue();
+            return color.RemoveTransparency().ToArgb() == otherColor.RemoveTransparency().ToArgb();
         }
 
         public static Color SetAlpha(this Color color, byte alpha)

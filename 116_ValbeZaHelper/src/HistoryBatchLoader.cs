@@ -40,22 +40,16 @@ namespace ValbeZa.Helper
             _historyRequests = requests.ToArray();
             _historyResponses = new List<HistoryResponse>();
 
-            // Subscribes before sending requests, so replies that arrive synchronously are not
-            // missed.
-            _core.Datafeeds.HistoryReceived += _getHistoryCallback;
-
-            // The array index is passed as the request id; any HistoryReceived reply counts toward
-            // completion, including replies to requests made elsewhere.
+            // The array index is passed as the request id; each reply comes back through this
+            // loader's own callback.
             for(int i = 0; i < _historyRequests.Length; i++)
-                if (_historyRequests[i].IsMarketTimeOnly)
-                    _core.Datafeeds.HistoryRequestWidthBars(_historyRequests[i].Request, i);
-                else
-                    _core.Datafeeds.HistoryRequestWidthBarsWithIntradayTimeSeed(_historyRequests[i].Request, i);
+                _core.HistoryManager.AsyncGetHistory(i, _historyRequests[i].Request, _historyRequests[i].IsMarketTimeOnly, _getHistoryCallback, 0, true);
         }
 
         public void StopAsyncGet()
         {
-            _core.Datafeeds.HistoryReceived -= _getHistoryCallback;
+            for (int i = 0; i < _historyRequests.Length; i++)
+                _core.HistoryManager.StopAsyncGet(i);
         }
 
         private void _getHistoryCallback(IDatafeedHistory df, int id, DatafeedHistoryRequest request, IList<Bar> history)
@@ -67,16 +61,14 @@ namespace ValbeZa.Helper
                 RequestId = id
             });
 
-            // Completion counts replies only. Duplicate replies or replies to other requests can
-            // finish a batch early, and an empty request list never raises Completed.
+            // Completion counts replies only. Duplicate replies can finish a batch early, and an
+            // empty request list never raises Completed.
             if (_historyResponses.Count == _historyRequests.Length)
                 OnCompleted();
         }
 
         protected virtual void OnCompleted()
         {
-            _core.Datafeeds.HistoryReceived -= _getHistoryCallback;
-
             // The sender is null, not this loader.
             if (_completed != null)
                 _completed(null, EventArgs.Empty);

@@ -44,7 +44,7 @@ namespace ValbeZa.Helper
         /// count, e.g. 1.5 with Digits 3 gives "1.500".
         /// </summary>
         private string FormatQuantityInternal(double quantity) =>
-            string.Format(_core.GlobalSettings.Culture, "{0:F" + Digits + "}", quantity);
+            string.Format(System.Globalization.CultureInfo.GetCultureInfo(_core.Settings.CurrentCulture ?? string.Empty), "{0:F" + Digits + "}", quantity);
 
         /// <summary>
         /// Writes the integer quantity with the current thread culture, not the global one.

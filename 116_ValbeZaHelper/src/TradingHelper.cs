@@ -35,7 +35,7 @@ namespace ValbeZa.Helper
         }
 
         /// <summary>
-        /// Logs an exception instance and shows an <see cref="Serializer.DevShowDialog{T}(T, ICore, Control)"/> for the target. 
+        /// Logs an exception instance and shows an exception dialog for the target. 
         /// </summary>
         ///
         /// <param name="ex">
@@ -54,7 +54,7 @@ namespace ValbeZa.Helper
             LogError(ex, core);
             // The dialog is sent through the core UI marshalling, so this method can be called
             // from a worker thread.
-            ControlsHelper.InvokeOnUiIfRequired(core, () => core.Serializer.DevShowDialog(ex, core, control));
+            ControlsHelper.InvokeOnUiIfRequired(core, () => GUIHelper.ShowExceptionDialog(control, ex));
         }
 
         /// <summary>

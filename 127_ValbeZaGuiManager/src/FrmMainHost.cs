@@ -8,13 +8,14 @@ using System.Xml;
 using System.Xml.Serialization;
 using Nevron.UI.WinForm.Docking;
 using ValbeZa.GuiManager.Properties;
+using ValbeZa.GuiManager.StatusBar;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.GuiManager
 {
     /// <summary>
-    /// The main window: the main menu and the document area of the workspace items.
+    /// The main window: the main menu, the document area of the workspace items and the status bar.
     /// Closing it raises GuiClosing and saves the workspace, which the next start restores.
     /// </summary>
     public class FrmMainHost : WorkspaceBaseForm
@@ -26,6 +27,7 @@ namespace ValbeZa.GuiManager
         private readonly ICore _core;
         private readonly MenuStrip _mainMenu;
         private readonly NDockManager _dockManager;
+        private readonly AlroniaStatusBar _statusBar;
 
         public FrmMainHost(GuiManager guiManager, ICore core)
         {
@@ -39,8 +41,10 @@ namespace ValbeZa.GuiManager
 
             _dockManager = new NDockManager { Form = this };
             _mainMenu = CreateMainMenu();
+            _statusBar = new AlroniaStatusBar(core);
 
             Controls.Add(_mainMenu);
+            Controls.Add(_statusBar);
             MainMenuStrip = _mainMenu;
         }
 
@@ -52,6 +56,11 @@ namespace ValbeZa.GuiManager
         internal NDockManager DockManager
         {
             get { return _dockManager; }
+        }
+
+        internal AlroniaStatusBar StatusBar
+        {
+            get { return _statusBar; }
         }
 
         /// <summary>

@@ -43,8 +43,22 @@ namespace ValbeZa.Custom.Indicators
         /// When the chart itself shows an option, its underlying is used, so option lookups always
         /// start from the underlying.
         /// </summary>
-        protected IInstrument ChartInstrument => Instrument as Option == null ?
-                                            Instrument : (Instrument as Option)?.UnderlyingInstrument;
+        protected IInstrument ChartInstrument => Instrument == null || !Instrument.HasOptionInfo ?
+                                            Instrument : Instrument.MasterInstrument;
+
+        /// <summary>
+        /// The option fields plotted, each with the output series it is plotted in.
+        /// </summary>
+        protected readonly Dictionary<OptionUpdateType, DataSeries> InputPlotGroupMap = new Dictionary<OptionUpdateType, DataSeries>();
+
+        /// <summary>
+        /// The updates received for the subscribed option, oldest first.
+        /// </summary>
+        private readonly List<OptionUpdate> _optionUpdates = new List<OptionUpdate>();
+
+        private OptionUpdatesSubscribeDelegate _optionUpdatedAction;
+
+        private const string NoDataAlertTag = "OptionNoDataAlert";
 
         protected abstract IInstrument OptionInstrumentSelector();
         
@@ -63,7 +77,7 @@ namespace ValbeZa.Custom.Indicators
             SubscribeOption(optionInstrument);
 
 
-            IncludeParameters();
+            InitParameters();
 
             // The alert is loaded whenever warnings are on, whether or not an option was found.
             if (ShowWarningIfNoOptions)
@@ -101,27 +115,22 @@ namespace ValbeZa.Custom.Indicators
         /// </summary>
         protected OptionUpdate GetActualOptionUpdate(OptionUpdateType? updateType = null)
         {
-            // get top input instrument to work with multiline abd report type Data
-            var inputInstrument = InputPlotGroupMap.First().Key;
             // Updates stamped after the chart's current bar are ignored; with a type given, the
             // latest update of that type wins, otherwise the latest of any type.
-            var optionUpdate = inputInstrument.UpdateCache
-                .OfType<OptionUpdate>()
-                .Where(x => x.Timestamp <= inputInstrument.ActualDayData.Time) // не может быть больше чем актуальная бара на чарте
-                .LastOrDefault(x => updateType == null || x.UpdateType == updateType);
+            DateTime actualBarTime = Time[0];
+            var optionUpdate = _optionUpdates
+                .Where(x => x.Timestamp <= actualBarTime)
+                .LastOrDefault(x => updateType == null || (x.Update & updateType.Value) != 0);
             return optionUpdate;
         }
 
         protected bool IsTimeWithinRange(DateTime time)
         {
-            // The first map key is taken as the reference instrument when several lines are
-            // plotted.
-            var inputInstrument = InputPlotGroupMap.First().Key;
-            var actualDayTime = inputInstrument.ActualDayData.Time;
+            var actualDayTime = Bars.FitDateTimeToTimeFrame(Time[0]);
             // True for times from the start of the current interval through the start of the next
             // one, both ends included.
-            return time >= inputInstrument.GetIntervalStart(actualDayTime) &&
-                   time <= inputInstrument.GetIntervalStart(inputInstrument.GetNextIntervalStart(actualDayTime));
+            return time >= actualDayTime &&
+                   time <= Bars.GetSuspectedBarDate(actualDayTime, 1);
         }
 
         protected static double GetRawValue(OptionUpdate update, OptionUpdateType field)
@@ -129,21 +138,21 @@ namespace ValbeZa.Custom.Indicators
             switch (field)
             {
                 case OptionUpdateType.Ask:
-                    return update.Ask;
+                    return update.AskPrice;
                 case OptionUpdateType.Bid:
-                    return update.Bid;
+                    return update.BidPrice;
                 case OptionUpdateType.Last:
-                    return update.Last;
-                case OptionUpdateType.LastSize:
-                    return update.LastSize;
+                    return update.LastPrice;
+                case OptionUpdateType.Volume:
+                    return update.Volume;
                 case OptionUpdateType.OpenInterest:
                     return update.OpenInterest;
                 case OptionUpdateType.BidSize:
                     return update.BidSize;
                 case OptionUpdateType.AskSize:
                     return update.AskSize;
-                case OptionUpdateType.ImpVol:
-                    return update.ImpVol;
+                case OptionUpdateType.ImpliedVolatility:
+                    return update.ImpliedVolatility;
                 case OptionUpdateType.Delta:
                     return update.Delta;
                 case OptionUpdateType.Gamma:
@@ -152,8 +161,7 @@ namespace ValbeZa.Custom.Indicators
                     return update.Vega;
                 case OptionUpdateType.Theta:
                     return update.Theta;
-                case OptionUpdateType.ProjPrice:
-                    return update.ProjPrice;
+
                 default:
                     // Unlisted update types fail loudly instead of plotting a default value.
                     throw new ArgumentException("OptionUpdateType unknown");
@@ -177,33 +185,22 @@ namespace ValbeZa.Custom.Indicators
 
             // Output is cleared before the handler is attached, so old values never mix with the
             // new contract's updates.
-            OptionUpdatedAction = OnOptionUpdate;
+            Core.RealtimeManager.SubscribeOptionUpdates(instrument, OptionUpdatedAction);
         }
 
         protected void UnsubscribeOption(IInstrument optionInstrument)
         {
-            // The feed is released only when the instrument has a market data connector; the
-            // handler is detached in every case.
-            if (optionInstrument?.MarketDataConnector != null)
-                new DataSubscriber().Unsubscribe(true, optionInstrument);
-            
-            OptionUpdatedAction = null;
+            if (optionInstrument != null)
+                Core.RealtimeManager.UnsubscribeOptionUpdates(optionInstrument, OptionUpdatedAction);
         }
 
         private void ClearOutputValues()
         {
-            // clear all value lists in each group
-            var optionOutputSeries = InputPlotGroupMap
-                .Where(o => o.Value != null)
-                .Select(s => new { Plot = s.Value.GetPlot(0), Series = s.Value.ReturnOutputValueSeries().First() });
-
-            // clearing output series
-            foreach (var os in optionOutputSeries)
-                os.Series.Clear();
-
-            // clear plots
-            foreach (var k in InputPlotGroupMap.Select(x => x.Value).Where(x => x != null))
-                k.FindPlot().Detach();
+            // clear all values of each plotted field and the updates they came from
+            foreach (DataSeries series in InputPlotGroupMap.Values.Where(x => x != null))
+                for (int barsAgo = 0; barsAgo < series.Count; barsAgo++)
+                    series.Reset(barsAgo);
+            _optionUpdates.Clear();
         }
 
         protected virtual void OnOptionUpdate(OptionUpdate e)
@@ -219,10 +216,49 @@ namespace ValbeZa.Custom.Indicators
         {
             // Both legs of each pair are collected and only contracts expiring after the current
             // local time are kept.
-            return ToInstrumentList(from pair in GetOptions(instrument, includeCalendar: false)
-                                    from o in new IInstrument[] { pair.Call, pair.Put }
-                                    where o.Expiration > DateTime.Now
+            return ToInstrumentList(from o in CoreInstanse.Current.InstrumentManager.GetOptions(instrument.Id)
+                                    where o.HasOptionInfo && o.OptionInfo.Expiry > DateTime.Now
                                     select o);
+        }
+
+        /// <summary>
+        /// Puts the latest value of an option field into its output.
+        /// </summary>
+        protected void PlotValue(OptionUpdateType field)
+        {
+            DataSeries series;
+            OptionUpdate update = GetActualOptionUpdate(field);
+            if (update != null && InputPlotGroupMap.TryGetValue(field, out series) && series != null)
+                series.Set(GetRawValue(update, field));
+        }
+
+        /// <summary>
+        /// Takes the subscribed option's updates from the realtime manager.
+        /// </summary>
+        private OptionUpdatesSubscribeDelegate OptionUpdatedAction
+        {
+            get { return _optionUpdatedAction ?? (_optionUpdatedAction = ReceiveOptionUpdate); }
+        }
+
+        private void ReceiveOptionUpdate(OptionUpdate update)
+        {
+            if (update != null)
+                _optionUpdates.Add(update);
+            OnOptionUpdate(update);
+        }
+
+        /// <summary>
+        /// Shows the given warning on the chart while no option is found.
+        /// </summary>
+        private void LoadNoDataAlert(string message)
+        {
+            if (!IsOptionExists)
+                AddChartTextFixed(NoDataAlertTag, message, TextPosition.Center, Color.Red, new Font(FontFamily.GenericSansSerif, 10), Color.Empty, Color.Empty);
+        }
+
+        private void RemoveNoDataAlert()
+        {
+            RemoveChartDrawing(NoDataAlertTag);
         }
 
         private static List<IInstrument> ToInstrumentList(IEnumerable<IInstrument> instruments)

@@ -33,9 +33,9 @@ namespace ValbeZa.Custom.Indicators
             DateTime expiry;
             bool hasExpiry = DateTime.TryParse(Expiry, out expiry);
             return GetOptions(ChartInstrument)
-                .FirstOrDefault(x => x.OptionType == OptionType
-                                     && x.StrikePrice == Strike
-                                     && (!hasExpiry || x.Expiration.Date == expiry.Date));
+                .FirstOrDefault(x => x.OptionInfo.OptionType == OptionType
+                                     && x.OptionInfo.Strike == Strike
+                                     && (!hasExpiry || x.OptionInfo.Expiry.Date == expiry.Date));
         }
     }
 }

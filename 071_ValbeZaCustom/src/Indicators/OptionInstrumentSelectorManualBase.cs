@@ -33,19 +33,19 @@ namespace ValbeZa.Custom.Indicators
 
         protected override IInstrument OptionInstrumentSelector()
         {
-            var instrument = Instrument as Option == null ?
-                             Instrument : (Instrument as Option)?.UnderlyingInstrument;
+            var instrument = ChartInstrument;
             // Sorted by expiration, then strike, so the nearest expiry comes first.
             var list = GetOptions(instrument)
-                        .Where(x => x.OptionType == OptionType)
-                        .OrderBy(x => x.Expiration)
-                        .ThenBy(x => x.StrikePrice)
+.Where(x => x.OptionInfo.OptionType == OptionType)
+                        .OrderBy(x => x.OptionInfo.Expiry)
+                        .ThenBy(x => x.OptionInfo.Strike)
                         .ToList();
 
-            double last = instrument.Last;
+            Level1Quote lastQuote = Core.RealtimeManager.GetLastQuote(instrument);
+            double last = lastQuote != null ? lastQuote.LastPrice : 0;
             // Takes the first strike at or above the underlying's last price in that order, else
             // the first contract; null when the list is empty.
-            var closestInst = list.FirstOrDefault(x => x.StrikePrice >= last)
+            var closestInst =list.FirstOrDefault(x => x.OptionInfo.Strike >= last)
                                 ?? list.FirstOrDefault();
             return closestInst;
         }

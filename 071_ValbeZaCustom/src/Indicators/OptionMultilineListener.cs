@@ -10,7 +10,7 @@ namespace ValbeZa.Custom.Indicators
         protected override void OnInit()
         {
             base.OnInit();
-            SetCaptionWithParameter($"{OptionInstrumentSelector()?.Name}  '{DataSeriesName}'");
+            SetCaptionWithParameter($"{OptionInstrumentSelector()?.Name}'{InputPriceType}'");
         }
 
         protected override void OnCalculate()

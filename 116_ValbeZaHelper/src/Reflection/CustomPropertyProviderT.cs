@@ -15,6 +15,9 @@ namespace ValbeZa.Helper.Reflection
     /// </summary>
     public class CustomPropertyProvider<T> : CustomPropertyProvider where T : class
     {
+        public CustomPropertyProvider(T obj = null) : base(obj)
+        {
+        }
 
         /// <summary>
         /// Applied last in GetProperties, after AddCustomProperties, so it also filters added
@@ -26,59 +29,59 @@ namespace ValbeZa.Helper.Reflection
         {
             // Null when the wrapped object is not a T, which the typed helpers below pass on
             // unchecked.
-            get { return obj as T; }
+            get { return InnerObj as T; }
         }
 
         public override string GetClassName()
         {
             // The true argument skips custom type descriptors, so the call reads the wrapped
             // object itself and does not loop back through this provider.
-            return TypeDescriptor.GetClassName(obj, true);
+            return TypeDescriptor.GetClassName(InnerObj, true);
         }
 
         public override AttributeCollection GetAttributes()
         {
-            return TypeDescriptor.GetAttributes(obj, true);
+            return TypeDescriptor.GetAttributes(InnerObj, true);
         }
 
         public override string GetComponentName()
         {
-            return TypeDescriptor.GetComponentName(obj, true);
+            return TypeDescriptor.GetComponentName(InnerObj, true);
         }
 
         public override TypeConverter GetConverter()
         {
-            return TypeDescriptor.GetConverter(this.obj, true);
+            return TypeDescriptor.GetConverter(this.InnerObj, true);
         }
 
         public override EventDescriptor GetDefaultEvent()
         {
-            return TypeDescriptor.GetDefaultEvent(this.obj, true);
+            return TypeDescriptor.GetDefaultEvent(this.InnerObj, true);
         }
 
         public override PropertyDescriptor GetDefaultProperty()
         {
-            return TypeDescriptor.GetDefaultProperty(this.obj, true);
+            return TypeDescriptor.GetDefaultProperty(this.InnerObj, true);
         }
 
         public override object GetEditor(Type editorBaseType)
         {
-            return TypeDescriptor.GetEditor(this.obj, editorBaseType, true);
+            return TypeDescriptor.GetEditor(this.InnerObj, editorBaseType, true);
         }
 
         public override EventDescriptorCollection GetEvents(Attribute[] attributes)
         {
-            return TypeDescriptor.GetEvents(this.obj, attributes, true);
+            return TypeDescriptor.GetEvents(this.InnerObj, attributes, true);
         }
 
         public override EventDescriptorCollection GetEvents()
         {
-            return TypeDescriptor.GetEvents(this.obj, true);
+            return TypeDescriptor.GetEvents(this.InnerObj, true);
         }
 
         public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return TypeDescriptor.GetProperties(this.obj, attributes, true);
+            return TypeDescriptor.GetProperties(this.InnerObj, attributes, true);
         }
 
         /// <summary>
@@ -107,6 +110,15 @@ namespace ValbeZa.Helper.Reflection
                         GetAttribute<ReadOnlyAttribute, bool>(all, d => d.IsReadOnly, false),
                         GetAttribute<TypeConverterAttribute, TypeConverter>(all, d => (TypeConverter)Activator.CreateInstance(Type.GetType(d.ConverterTypeName)), TypeDescriptor.GetConverter(info.PropertyType))
                         );
+        }
+
+        /// <summary>
+        /// The value chosen from the first attribute of type TAttr, or defaultValue when there is none.
+        /// </summary>
+        private static TResult GetAttribute<TAttr, TResult>(IEnumerable<Attribute> attributes, Func<TAttr, TResult> select, TResult defaultValue)
+        {
+            TAttr attribute = attributes.OfType<TAttr>().FirstOrDefault();
+            return attribute != null ? select(attribute) : defaultValue;
         }
 
         protected CustomPropertyObject<T> CreatePropertyObject(Attribute[] attributes, PropertyInfo info, out Attribute[] allAttr)
@@ -150,7 +162,7 @@ namespace ValbeZa.Helper.Reflection
             var newProps = new List<PropertyDescriptor>();
 
             // extend properties defined by T
-            var pdc = TypeDescriptor.GetProperties(obj, true);
+            var pdc = TypeDescriptor.GetProperties(InnerObj, true);
 
             foreach (PropertyDescriptor prop in pdc)
             {
@@ -163,10 +175,7 @@ namespace ValbeZa.Helper.Reflection
 
                 if (cpo.Property != null)
                 {
-                    var p = new CustomPropertyDescriptor<T>(cpo, attr, prop, this);
-                    // Refresh runs before the descriptor is added, so the grid sees the edited
-                    // values from the start.
-                    p.Refresh();
+                    var p = new CustomPropertyObjectDescriptor<T>(this, cpo, attr);
                     newProps.Add(p);
                 }
             }
@@ -194,6 +203,8 @@ namespace ValbeZa.Helper.Reflection
         public string Category, DisplayName, Description;
         public bool ReadOnly;
         public TypeConverter TypeConverter;
+
+        public string OriginalName => Property?.Name;
 
         public CustomPropertyObject()
         {

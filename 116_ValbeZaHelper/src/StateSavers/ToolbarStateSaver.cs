@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.API;
 using ValbeZa.Plugins;
-using QuickFix.IES;
 using System.Drawing;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 
 using System.Xml.Serialization;
 using Activator = System.Activator;
-using AssemblyResolver = ValbeZa.Plugins.AssemblyResolver;
-using ColumnHeader = Nevron.UI.WinForm.Controls.ColumnHeader;
 using Control = System.Windows.Forms.Control;
 using DockStyle = System.Windows.Forms.DockStyle;
-using Message = ValbeZa.Plugins.Message;
 using NComboBox = Nevron.UI.WinForm.Controls.NComboBox;
 using NControl = Nevron.UI.WinForm.Controls.NControl;
-using ProgressBar = Nevron.UI.WinForm.Controls.ProgressBar;
-using TabItem = Nevron.UI.WinForm.Controls.TabItem;
-using ToolTipManager = Nevron.UI.WinForm.Controls.ToolTipManager;
 
 
 namespace ValbeZa.Helper.StateSavers
@@ -78,7 +70,7 @@ namespace ValbeZa.Helper.StateSavers
 					// command id has changed: search by name					
 					if (command == null)	
 					{						
-						command = core.Menu.FindCommand(commandState.Id);
+						command = toolbar.Parent?.Controls.OfType<NToolbar>().SelectMany(t => t.Commands).FirstOrDefault(c => c.Id == commandState.Id);
 					}
 					
 					// command existis
@@ -91,10 +83,10 @@ namespace ValbeZa.Helper.StateSavers
 				    {
 				        // Unmatched entries are logged with the toolbar's current ids instead of
 				        // failing, so a stale saved layout still restores the rest.
-				        Instance.Info("Could not find command for state " + commandState.Id);
-				        Instance.Info("Available commands are");
+				        core.Log.Info(InfoLogLevel.Info, "ToolbarStateSaver", "Could not find command for state " + commandState.Id);
+				        core.Log.Info(InfoLogLevel.Info, "ToolbarStateSaver", "Available commands are");
 				        string availableCommands = String.Join(", ", toolbar.Commands.Select(en => en.Id));
-				        Instance.Info(availableCommands);
+				        core.Log.Info(InfoLogLevel.Info, "ToolbarStateSaver", availableCommands);
 				    }
 				}
 			}
@@ -128,7 +120,7 @@ namespace ValbeZa.Helper.StateSavers
 					// command id has changed: search by name					
 					if (command == null)	
 					{						
-						command = core.Menu.FindCommand(commandState.Id);
+						command = manager.Toolbars.SelectMany(t => t.Commands).FirstOrDefault(c => c.Id == commandState.Id);
 					}
 					
 					// Unmatched commands are skipped silently here, unlike the plain toolbar
@@ -234,11 +226,11 @@ namespace ValbeZa.Helper.StateSavers
 			{				
 				// Conversion goes through Size.PointToString and Size.PointFromString, so the
 				// attribute text must match that format on both sides.
-				return Size.PointToString(_Location);
+				return ColorToString(_Location);
 			}
 			set
 			{				
-				_Location = Size.PointFromString(value);
+				_Location = ColorFromString(value);
 				
 			}
 		}
@@ -296,11 +288,11 @@ namespace ValbeZa.Helper.StateSavers
 		{			
 			get
 			{				
-				return Size.PointToString(_FloatingLocation);
+				return ColorToString(_FloatingLocation);
 			}
 			set
 			{				
-				_FloatingLocation = Size.PointFromString(value);
+				_FloatingLocation = ColorFromString(value);
 				
 			}
 		}
@@ -328,11 +320,11 @@ namespace ValbeZa.Helper.StateSavers
 		{			
 			get
 			{				
-				return Size.SizeToString(_FloatingSize);
+				return SizeToString(_FloatingSize);
 			}
 			set
 			{				
-				_FloatingSize = Size.SizeFromString(value);
+				_FloatingSize = SizeFromString(value);
 				
 			}
 		}

@@ -165,7 +165,7 @@ namespace ValbeZa.GuiManager.StatusBar
                 Dock = DockStyle.Left,
                 Width = ClientSize.Height,
                 SizeMode = PictureBoxSizeMode.Zoom,
-                Image = ad.Image
+                ImageLocation = ad.FilePath
             };
 
             var label = new Label
@@ -173,7 +173,7 @@ namespace ValbeZa.GuiManager.StatusBar
                 Dock = DockStyle.Fill,
                 AutoEllipsis = true,
                 TextAlign = ContentAlignment.MiddleLeft,
-                Text = ad.Title
+                Text = ad.Text
             };
 
             // Each ad stays for 10 seconds. With a one-second tick the actual switch comes after

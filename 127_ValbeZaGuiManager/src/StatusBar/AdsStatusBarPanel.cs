@@ -25,7 +25,7 @@ namespace ValbeZa.GuiManager.StatusBar
         /// <param name="statusBar">Reference to the status bar that hosts the panel</param>
         public AdsStatusBarPanel(AlroniaStatusBar statusBar) : base()
         {
-            AlroniaDoubleBufferHelper.SetDoubleBuffered(this);
+            DoubleBuffered = true;
             ControlContainer = new AdControlsContainer(statusBar);
 
 

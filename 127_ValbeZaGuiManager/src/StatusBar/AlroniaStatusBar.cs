@@ -7,7 +7,7 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.Properties;
+using ValbeZa.GuiManager.Properties;
 using ValbeZa.Plugins.ZendaRia;
 
 namespace ValbeZa.GuiManager.StatusBar
@@ -18,7 +18,6 @@ namespace ValbeZa.GuiManager.StatusBar
     internal sealed partial class AlroniaStatusBar : NStatusBar
     {
         private readonly CancelableProgressBar _progressBar;
-        private readonly ConnectionStatusPanel _connectionStatusPanel;
         private readonly SavingWorkspaceStatusPanel _savingWorkspaceStatusPanel;
         private readonly ZendaRiaStatusPanel _zendaRiaStatusPanel;
         private readonly NewVersionAvailablePanel _newVersionAvailablePanel;
@@ -27,7 +26,6 @@ namespace ValbeZa.GuiManager.StatusBar
         private readonly HistoricalRequestsStatusPanel _historicalRequestsStatusPanel;
         private readonly SystemStatusPanel m_SystemStatusPanel;
         private readonly CpuStatusPanel m_CpuStatusPanel;
-        private readonly DriveStatusPanel m_DriveStatusPanel;
         private readonly NetworkStatusPanel m_NetworkStatusPanel;
         private readonly AdsStatusBarPanel m_AdsStatusBarPanel;
         private readonly InstalledVersionPanel _installedVersionPanel;
@@ -61,7 +59,7 @@ namespace ValbeZa.GuiManager.StatusBar
 
             _messageNotificationPanel = new MessageStatusPanel();
             _messageNotificationPanel.Padding = new Padding(3, 3, 3, 3);
-            _messageNotificationPanel.Stopped += _messageNotificationPanel_Stopped;
+            _messageNotificationPanel.NotificationStoped += _messageNotificationPanel_Stopped;
             Container.Children.Add(_messageNotificationPanel);
 
             _serverMessageStatusPanel = new ServerMessageStatusPanel();
@@ -73,7 +71,6 @@ namespace ValbeZa.GuiManager.StatusBar
 
             _historicalRequestsStatusPanel = new HistoricalRequestsStatusPanel();
             _historicalRequestsStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
-            _historicalRequestsStatusPanel.HistoricalRequestsLabelClicked += ShowThreadUtilizationOrHistoricalRequest;
             Container.Children.Add(_historicalRequestsStatusPanel);
 
             _zendaRiaStatusPanel = new ZendaRiaStatusPanel()
@@ -81,10 +78,6 @@ namespace ValbeZa.GuiManager.StatusBar
                 BorderPadding = new NPadding?(NET_DEVICE_PANEL_BORDERPADDING)
             };
             Container.Children.Add(_zendaRiaStatusPanel);
-
-            _connectionStatusPanel = new ConnectionStatusPanel();
-            _connectionStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
-            Container.Children.Add(_connectionStatusPanel);
 
             m_SystemStatusPanel = new SystemStatusPanel();
             m_SystemStatusPanel.BorderPadding = new NPadding?(new NPadding(15, 3, 15, 3));
@@ -96,16 +89,11 @@ namespace ValbeZa.GuiManager.StatusBar
             m_CpuStatusPanel.HideCpuStatus();
             Container.Children.Add(m_CpuStatusPanel);
 
-            m_DriveStatusPanel = new DriveStatusPanel();
-            m_DriveStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
-            m_DriveStatusPanel.HideDriveStatus();
-            Container.Children.Add(m_DriveStatusPanel);
-
-            m_NetworkStatusPanel = new NetworkStatusPanel();
+            m_NetworkStatusPanel = new NetworkStatusPanel(this);
             m_NetworkStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
             Container.Children.Add(m_NetworkStatusPanel);
 
-            m_AdsStatusBarPanel = new AdsStatusBarPanel();
+            m_AdsStatusBarPanel = new AdsStatusBarPanel(this);
             m_AdsStatusBarPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 0, 3));
             Container.Children.Add(m_AdsStatusBarPanel);
 
@@ -121,8 +109,7 @@ namespace ValbeZa.GuiManager.StatusBar
         #region Properties
         internal ICore Core { get; }
         public HistoricalRequestsStatusPanel HistoricalRequestsPanel => _historicalRequestsStatusPanel;
-        public ConnectControlsContainer ConnectControlsContainer => _connectionStatusPanel;
-        public AdControlsContainer AdsStatusBarPanel => m_AdsStatusBarPanel;
+        public AdControlsContainer AdsStatusBarPanel => m_AdsStatusBarPanel.ControlContainer;
         public NewVersionAvailablePanel NewVersionAvailablePanel => _newVersionAvailablePanel;
         public CpuStatusPanel CpuStatusPanel => m_CpuStatusPanel;
         public NetworkStatusPanel NetworkStatusPanel => m_NetworkStatusPanel;
@@ -154,7 +141,7 @@ namespace ValbeZa.GuiManager.StatusBar
             }
 
             _progressBar.Show(asyncOperation);
-            RaiseOnResize();
+            PerformLayout();
         }
 
         /// <summary>
@@ -176,7 +163,7 @@ namespace ValbeZa.GuiManager.StatusBar
         private void HideWaitControlCore()
         {
             _progressBar.Hide();
-            RaiseOnResize();
+            PerformLayout();
         }
 
         public void ShowSavingWorkspaceControl()
@@ -203,12 +190,12 @@ namespace ValbeZa.GuiManager.StatusBar
 
         public void StartNotify(StatusBarStartNotifyParams p)
         {
-            _messageNotificationPanel.Start(p);
+            _messageNotificationPanel.StartNotify(p);
         }
 
         public void ShowServerMessaageCount(StatusBarStartNotifyParams p)
         {
-            _serverMessageStatusPanel.StartFlash(p);
+            _serverMessageStatusPanel.StartNotify(p);
         }
 
         /// <summary>
@@ -256,26 +243,7 @@ namespace ValbeZa.GuiManager.StatusBar
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            if (IsNotNull(Core))
-            {
-                ShowSettingsPage(SettingsTreeNode.FindByText(Core.Settings, Resources.GeneralCat));
-            }
-        }
-
-        /// <summary>
-        /// Open settings dialog on general page
-        /// </summary>
-        private void CpuStatusPanel_Showed(object sender, EventArgs e)
-        {
-            ShowSettingsPage(SettingsTreeNode.FindByText(Core.Settings, Resources.GeneralCat));
-        }
-
-        /// <summary>
-        /// Open settings dialog on general page
-        /// </summary>
-        private void NetworkStatusPanel_NetworkStatusConnectionClicked(object sender, EventArgs e)
-        {
-            ShowSettingsPage(SettingsTreeNode.FindByText(Core.Settings, Resources.GeneralCat));
+            base.OnMouseDoubleClick(e);
         }
 
         #endregion
@@ -293,8 +261,8 @@ namespace ValbeZa.GuiManager.StatusBar
             if(m_SystemResourcesWarningPanel == null)
                 m_SystemResourcesWarningPanel = new SystemResourcesWarningPanel();
 
-            m_SystemResourcesWarningPanel.CreatePanel(logLevel, message);
-            AddChildPanel(m_SystemResourcesWarningPanel);
+            m_SystemResourcesWarningPanel.ShowWarning(logLevel, message);
+            Container.Children.Add(m_SystemResourcesWarningPanel);
         }
 
         /// <summary>
@@ -322,7 +290,7 @@ namespace ValbeZa.GuiManager.StatusBar
                 return;
             }
 
-            NetworkStatusPanel.HideDevices();
+            NetworkStatusPanel.HideNetworkStatus();
         }
 
         /// <summary>
@@ -353,34 +321,6 @@ namespace ValbeZa.GuiManager.StatusBar
             CpuStatusPanel.HideCpuStatus();
         }
 
-        /// <summary>
-        /// Shows the drive space panel
-        /// </summary>
-        public void ShowDriveStatus()
-        {
-            if (InvokeRequired)
-            {
-                Invoke((Action)(ShowDriveStatus));
-                return;
-            }
-
-            m_DriveStatusPanel.ShowDriveStatus();
-        }
-
-        /// <summary>
-        /// Hides the drive space device status panel
-        /// </summary>
-        public void HideDriveStatus()
-        {
-            if (InvokeRequired)
-            {
-                Invoke((Action)(HideDriveStatus));
-                return;
-            }
-
-            m_DriveStatusPanel.HideDriveStatus();
-        }
-
         #region Dispose
         /// <summary>Dispose</summary>
         protected override void Dispose(bool disposing)
@@ -388,7 +328,7 @@ namespace ValbeZa.GuiManager.StatusBar
 #if DEBUG
             if (disposing)
             {
-                Log.Debug("Start " + GetType().Name + ".Dispose()", L());
+                System.Diagnostics.Debug.WriteLine("Start " + GetType().Name + ".Dispose()");
                 #region Dispose fields
                 //core
                 HandleDispose(Core);
@@ -398,19 +338,17 @@ namespace ValbeZa.GuiManager.StatusBar
                 HandleDispose(_messageNotificationPanel);
                 HandleDispose(_savingWorkspaceStatusPanel);
                 #region dispose panels in order of creation and list
-                HandleDispose(_connectionStatusPanel);
                 HandleDispose(_zendaRiaStatusPanel);
                 HandleDispose(_historicalRequestsStatusPanel);
                 HandleDispose(m_SystemStatusPanel);
                 HandleDispose(m_CpuStatusPanel);
-                HandleDispose(m_DriveStatusPanel);
                 HandleDispose(m_NetworkStatusPanel);
                 HandleDispose(_serverMessageStatusPanel);
                 HandleDispose(m_AdsStatusBarPanel);
                 HandleDispose(m_SystemResourcesWarningPanel);
                 #endregion
                 #endregion
-                Log.Debug("End " + GetType().Name + ".Dispose()", L());
+                System.Diagnostics.Debug.WriteLine("End " + GetType().Name + ".Dispose()");
             }
 #endif
             if (disposing && components != null)
@@ -418,6 +356,11 @@ namespace ValbeZa.GuiManager.StatusBar
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        private static void HandleDispose(object item)
+        {
+            (item as IDisposable)?.Dispose();
         }
         #endregion
 

@@ -9,6 +9,8 @@ namespace ValbeZa.GuiManager.StatusBar
         private void InitializeComponent()
         {
             components = new Container();
+            Visible = false;
+            Width = 250;
         }
     }
 }

@@ -28,10 +28,10 @@ namespace ValbeZa.GuiManager.StatusBar
         private void CancelButton_Click(object sender, EventArgs e)
         {
             #region Argument check
-            // A click after Hide finds no operation and does nothing; otherwise it only sets the
-            // flag, and the operation must check it itself.
+            // A click after Hide finds no operation and does nothing; otherwise the operations
+            // manager is asked to cancel it.
             if (m_AsyncOperation != null)
-                m_AsyncOperation.IsCancelled = true;
+                GuiManager.Current?.Core?.AsyncOperationsManager?.CancelOperation(m_AsyncOperation);
             #endregion
         }
         #endregion
@@ -49,7 +49,7 @@ namespace ValbeZa.GuiManager.StatusBar
 
             if (m_AsyncOperation != null)
             {
-                m_AsyncOperation.ProgressChanged += OnProgressChanged;
+                m_AsyncOperation.StatusChanged += OnProgressChanged;
                 Visible = true;
                 m_RealControl.TaskLabel.Visible    = true;
                 m_RealControl.TaskLabel.AutoSize   = true;
@@ -71,15 +71,15 @@ namespace ValbeZa.GuiManager.StatusBar
                 m_RealControl.BeginInvoke(new Action(delegate
                 {
                     // Reads the current operation at run time rather than the sender, so a queued
-                    // update after Hide or a new Show acts on the current state. Reaching 100
-                    // percent hides the panel.
-                    if (m_AsyncOperation != null && m_AsyncOperation.CompletionPercentage == 100)
+                    // update after Hide or a new Show acts on the current state. A finished
+                    // operation hides the panel.
+                    if (m_AsyncOperation != null && m_AsyncOperation.OperationStatus == AsyncOperationStatus.Finished)
                     {
                         Visible = false;
                     }
                     else if (m_AsyncOperation != null)
                     {
-                        m_RealControl.TaskLabel.Text = m_AsyncOperation.Task;
+                        m_RealControl.TaskLabel.Text = m_AsyncOperation.StatusDescription;
                         Visible = true;
                     }
                     else
@@ -90,13 +90,13 @@ namespace ValbeZa.GuiManager.StatusBar
             }
             else
             {
-                if (m_AsyncOperation != null && m_AsyncOperation.CompletionPercentage == 100)
+                if (m_AsyncOperation != null && m_AsyncOperation.OperationStatus == AsyncOperationStatus.Finished)
                 {
                     Visible = false;
                 }
                 else if (m_AsyncOperation != null)
                 {
-                    m_RealControl.TaskLabel.Text = m_AsyncOperation.Task;
+                    m_RealControl.TaskLabel.Text = m_AsyncOperation.StatusDescription;
                     Visible = true;
                 }
                 else
@@ -115,7 +115,7 @@ namespace ValbeZa.GuiManager.StatusBar
         public void Hide()
         {
             if (m_AsyncOperation != null)
-                m_AsyncOperation.ProgressChanged -= OnProgressChanged;
+                m_AsyncOperation.StatusChanged -= OnProgressChanged;
 
             m_AsyncOperation                   = null;
             Visible                            = false;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker.DAL;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.StatusBar

@@ -21,7 +21,7 @@ namespace ValbeZa.GuiManager.StatusBar
 
             // Outside debug mode the whole panel starts hidden, even after the inner control is
             // shown.
-            if (!Command.IsDebugMode)
+            if (!System.Diagnostics.Debugger.IsAttached)
                 this.Visible = false;
         }
         #endregion

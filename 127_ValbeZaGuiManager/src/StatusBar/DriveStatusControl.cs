@@ -1,4 +1,3 @@
-using ValbeZa.SystemServices;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

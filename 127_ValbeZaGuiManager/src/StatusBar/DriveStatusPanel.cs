@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
-using ValbeZa.SystemServices;
 
 namespace ValbeZa.GuiManager.StatusBar
 {

@@ -24,6 +24,18 @@ namespace ValbeZa.GuiManager.StatusBar
         public HistoricalRequestsStatusPanel()
         {
             historyRequestsProgressBar = new HistoryRequestsProgressBar();
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            timer = new ValbeZa.Controls.AlroniaTimer(components);
+            timer.Interval = 500;
+            timer.Tick += timer_Tick;
+            historyRequestsProgressBar.Dock = DockStyle.Fill;
+            Layouts.Add(historyRequestsProgressBar);
+            Width = 100;
         }
 
         #endregion constructor
@@ -39,7 +51,7 @@ namespace ValbeZa.GuiManager.StatusBar
                     return;
 
                 // fill the progress bar
-                historyRequestsProgressBar.FillProgress(_processedRequestsCount * 100 / _totalRequestsCount);
+                historyRequestsProgressBar.Value = _processedRequestsCount * 100 / _totalRequestsCount;
             }
         }
         #endregion private methods
@@ -59,7 +71,7 @@ namespace ValbeZa.GuiManager.StatusBar
 
                 // Each progress update restarts the timer so the bar keeps refreshing while
                 // requests run.
-                timer.Run(false);
+                timer.Start();
             }
         }
 

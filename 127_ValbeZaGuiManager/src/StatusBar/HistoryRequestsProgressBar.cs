@@ -64,7 +64,7 @@ namespace ValbeZa.GuiManager.StatusBar
         /// </summary>
         public HistoryRequestsProgressBar()
         {
-            AlroniaDoubleBufferHelper.SetDoubleBuffered(this);
+            DoubleBuffered = true;
         }
 
         #endregion

@@ -1,13 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ValbeZa.API;
-using ValbeZa.GuiManager.ChartGroups.TCG;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.CustomDrawings;
-using ValbeZa.Text;
-using ValbeZa.UserControls;
-using static ValbeZa.Text.TextEditorHandler;
 
 namespace ValbeZa.GuiManager.StatusBar
 {

@@ -20,7 +20,7 @@ namespace ValbeZa.GuiManager.StatusBar
         /// </summary>
         public InstalledVersionPanel()
         {
-            AlroniaDoubleBufferHelper.SetDoubleBuffered(this);
+            DoubleBuffered = true;
 
             // The control receives this panel as its owner.
             var controlContainer = new InstalledVersionControl(this);

@@ -56,30 +56,25 @@ namespace ValbeZa.GuiManager.StatusBar
                 return;
 
 
-            if (p.NotificationStopedHandler != null)
-            {
-                this.currentNotificationStopedHandler = p.NotificationStopedHandler;
-            }
-
-            // A null duration means the notification never times out and only stops through
+            // A zero blink period means the notification never times out and only stops through
             // StopNotify or a double click.
-            if (p.Duration == null)
+            if (p.BlinkPeriod <= TimeSpan.Zero)
                 duration = TimeSpan.MaxValue;
             else
-                duration = p.Duration.Value;
+                duration = p.BlinkPeriod;
 
-            // The handler and duration are stored before this check, so an empty message still
-            // changes them without starting a notification.
-            if (string.IsNullOrEmpty(p.Message))
+            // The duration is stored before this check, so an empty message still changes it
+            // without starting a notification.
+            if (string.IsNullOrEmpty(p.Caption))
                 return;
 
 
 
-            if (p.NotificationCallback != null)
-                notificationCallback = p.NotificationCallback;
+            if (p.Callback != null)
+                notificationCallback = p.Callback;
 
             // store color
-            fontColor = p.FontColor;
+            fontColor = p.BackColor;
 
             notificationStartsOn = DateTime.Now;
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.GuiManager.Properties;
 
 namespace ValbeZa.GuiManager.StatusBar
 {
@@ -36,10 +37,16 @@ namespace ValbeZa.GuiManager.StatusBar
         /// </summary>
         public void SetNewVersionAvailable(string description, Action action)
         {
+            this.action = action;
+            toolTip.SetToolTip(pictureBox, description);
+            Visible = true;
         }
 
         public void ResetNewVersionAvailable()
         {
+            action = null;
+            toolTip.SetToolTip(pictureBox, null);
+            Visible = false;
         }
 
         #endregion Public Methods
@@ -48,10 +55,24 @@ namespace ValbeZa.GuiManager.StatusBar
 
         private void pictureBox_Click(object sender, EventArgs e)
         {
+            action?.Invoke();
         }
 
         private void InitializeComponent()
         {
+            components = new Container();
+            pictureBox = new PictureBox();
+            toolTip = new ToolTip(components);
+            // pictureBox
+            pictureBox.Dock = DockStyle.Fill;
+            pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            pictureBox.Image = Resources.Img_Download;
+            pictureBox.Cursor = Cursors.Hand;
+            pictureBox.Click += pictureBox_Click;
+            // NewVersionAvailablePanel
+            Layouts.Add(pictureBox);
+            Width = 24;
+            Visible = false;
         }
 
         #endregion Private Methods
@@ -60,6 +81,9 @@ namespace ValbeZa.GuiManager.StatusBar
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         #endregion Protected Methods

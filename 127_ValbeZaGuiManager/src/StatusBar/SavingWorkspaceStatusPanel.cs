@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.GuiManager.Properties;
 
 namespace ValbeZa.GuiManager.StatusBar
 {
@@ -24,13 +25,15 @@ namespace ValbeZa.GuiManager.StatusBar
 
         #endregion Constructors
 
-        public bool SavingWorkspace { get { return true; } set { } }
+        public bool SavingWorkspace { get { return Visible; } set { Visible = value; } }
 
         #region Protected Methods
 
         protected override void Dispose(bool disposing)
         {
-
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         #endregion Protected Methods
@@ -39,6 +42,16 @@ namespace ValbeZa.GuiManager.StatusBar
 
         private void InitializeComponent()
         {
+            components = new Container();
+            pictureBox = new PictureBox();
+            // pictureBox
+            pictureBox.Dock = DockStyle.Fill;
+            pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            pictureBox.Image = Resources.Img_Folder_save;
+            // SavingWorkspaceStatusPanel
+            Layouts.Add(pictureBox);
+            Width = 24;
+            Visible = false;
         }
 
         #endregion Private Methods

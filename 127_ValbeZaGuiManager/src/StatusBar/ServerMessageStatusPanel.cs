@@ -1,7 +1,7 @@
 using ValbeZa.Plugins;
 using System;
 using System.Linq;
-using ValbeZa.Properties;
+using ValbeZa.GuiManager.Properties;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.StatusBar
@@ -46,7 +46,7 @@ namespace ValbeZa.GuiManager.StatusBar
             // This control is replaced by a new one on every StartNotify call.
             var controlContainer = new ServerMessageStatusControl();
             base.Alignment = TextAlign.Left;
-            base.Icon = Resources.GreenLight;
+            base.Icon = Resources.Img_ValbeZa_Status_OK;
             base.Width = 350;
             base.ToolTipText = (string) null;
             base.AutoRemoveMode = AutoRemoveMode.Never;
@@ -78,8 +78,8 @@ namespace ValbeZa.GuiManager.StatusBar
             
             Layouts.Clear();
             Layouts.Add(control);
-            AlignChanged();
-            control.SetMessage(p.Message);
+            PerformLayout();
+            control.SetMessage(p.Caption);
 
             // Records the panel height at the moment the message starts.
             control.OriginalHeight = this.Height;
@@ -95,7 +95,7 @@ namespace ValbeZa.GuiManager.StatusBar
             // After this the panel hosts no control, so ShowNextMessage finds nothing to refresh.
             _updateAction = null;
             Layouts.Clear();
-            base.Icon = Resources.GreenLight;
+            base.Icon = Resources.Img_ValbeZa_Status_OK;
         }
         #endregion
 

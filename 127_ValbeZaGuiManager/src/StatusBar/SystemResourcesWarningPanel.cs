@@ -6,6 +6,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Controls;
 
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.GuiManager.Properties;
 
 namespace ValbeZa.GuiManager.StatusBar
 {
@@ -32,18 +33,32 @@ namespace ValbeZa.GuiManager.StatusBar
         /// </summary>
         public bool ShowWarning(InfoLogLevel logLevel, String message)
         {
+            this.logLevel = logLevel;
+            this.logMessage = message;
+            this.toolTip.SetToolTip(this.pictureBox, message);
+            this.Visible = true;
             return true;
         }
 
-
-
         protected override void Dispose(bool disposing)
         {
-
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            this.components = new Container();
+            this.pictureBox = new PictureBox();
+            this.toolTip = new ToolTip(this.components);
+            // pictureBox
+            this.pictureBox.Dock = DockStyle.Fill;
+            this.pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            this.pictureBox.Image = Resources.Img_Alert;
+            // SystemResourcesWarningPanel
+            this.Layouts.Add(this.pictureBox);
+            this.Width = 24;
         }
     }
 }

@@ -91,6 +91,10 @@ namespace ValbeZa.GuiManager.StatusBar
             }
 
         }
+        public int ErrorCount
+        {
+            get { return systemErrorList.Count; }
+        }
         #endregion public methods
 
         private void UpdateDisplayErrors()

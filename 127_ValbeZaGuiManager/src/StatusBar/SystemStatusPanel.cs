@@ -27,6 +27,11 @@ namespace ValbeZa.GuiManager.StatusBar
             _control.AddError(errorId, errorText, expiryIn);
         }
 
+        public int ErrorCount
+        {
+            get { return _control.ErrorCount; }
+        }
+
         public void RemoveError(string errorId)
         {
             // Removing does not hide the panel here; the status bar hides it when ErrorCount

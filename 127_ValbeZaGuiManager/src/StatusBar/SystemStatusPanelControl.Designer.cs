@@ -9,6 +9,7 @@ namespace ValbeZa.GuiManager.StatusBar
     internal sealed partial class SystemStatusPanel
     {
         private IContainer components = null;
+        private SystemStatusControl _control;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -26,6 +27,10 @@ namespace ValbeZa.GuiManager.StatusBar
         private void InitializeComponent()
         {
             components = new Container();
+            _control = new SystemStatusControl();
+            _control.Dock = System.Windows.Forms.DockStyle.Fill;
+            Layouts.Add(_control);
+            Width = 120;
         }
     }
 }

@@ -41,11 +41,11 @@ namespace ValbeZa.GuiManager.StatusBar
                     lbZendaRiaStatus.Text = @"ZendaRia";
 
                     break;
-                case ZendaRiaConnectionStatus.ConnectionLost:
+                case ZendaRiaConnectionStatus.Reconnecting:
                     pbZendaRiaStatus.BackColor = ColorMediumHigh;
                     lbZendaRiaStatus.Text = @"ZendaRia: connection lost";
                     break;
-                case ZendaRiaConnectionStatus.ConnectionFailed:
+                case ZendaRiaConnectionStatus.Disconnecting:
                     pbZendaRiaStatus.BackColor = ColorHighOrError;
                     lbZendaRiaStatus.Text = @"ZendaRia: connection failed";
                     break;

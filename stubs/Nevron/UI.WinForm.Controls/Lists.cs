@@ -105,6 +105,12 @@ namespace Nevron.UI.WinForm.Controls
 				this._items.Add(item);
 		}
 
+		public void AddRange(ICollection items)
+		{
+			foreach (object item in items)
+				this.Add(item);
+		}
+
 		public void Insert(int index, object item)
 		{
 			this._items.Insert(index, item);
@@ -258,6 +264,13 @@ namespace Nevron.UI.WinForm.Controls
 		}
 
 		public new NListBoxItemCollection Items { get; private set; }
+
+		/// <summary>The selected item, or null.</summary>
+		public new NListBoxItem SelectedItem
+		{
+			get { return base.SelectedItem as NListBoxItem; }
+			set { base.SelectedItem = value; }
+		}
 
 		/// <summary>Shows a check box before each item; a click toggles it.</summary>
 		public bool CheckBoxes { get; set; }

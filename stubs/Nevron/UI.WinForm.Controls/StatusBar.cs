@@ -41,8 +41,9 @@ namespace Nevron.UI.WinForm.Controls
 			this._panels.Add(panel);
 			panel.Dock = DockStyle.Left;
 			this._owner.Controls.Add(panel);
-			// WinForms docks the last child first, so each new panel goes to the back to stand rightmost.
-			panel.SendToBack();
+			// WinForms docks the children from the back of the z-order forward, so each new panel goes to
+			// the front to be docked last and stand rightmost.
+			panel.BringToFront();
 		}
 
 		public void Remove(NStatusBarPanel panel)

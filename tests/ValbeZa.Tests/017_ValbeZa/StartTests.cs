@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.CoreHost;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.Helper;
 using Xunit;
 
@@ -14,8 +15,8 @@ namespace ValbeZa.Tests.ValbeZaExe
     {
         /// <summary>
         /// Starts as ValbeZa.exe does (the core host found in ValbeZa.BronceCore.dll), waits for the
-        /// main window to be shown, moves it, adds a start-up task and closes it; the next start
-        /// restores its bounds and has run the task.
+        /// main window to be shown with its menu and status bar, moves it, adds a start-up task and
+        /// closes it; the next start restores its bounds and has run the task.
         /// </summary>
         [Fact]
         public void StartShowsMainWindowAndNextStartRestoresItsBounds()
@@ -37,6 +38,7 @@ namespace ValbeZa.Tests.ValbeZaExe
                         Assert.True(window.Visible);
                         Assert.NotNull(window.MainMenuStrip);
                         Assert.NotEmpty(window.MainMenuStrip.Items);
+                        Assert.Contains(window.Controls.OfType<NStatusBar>(), bar => bar.Visible && bar.Panels.Any(panel => panel.Visible));
                         window.Bounds = moved;
 
                         // A start-up task added now runs at the next start.

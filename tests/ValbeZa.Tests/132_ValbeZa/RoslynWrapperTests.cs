@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using Newtonsoft.Json;
-using ValbeZa.API.Scripting;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace ValbeZa.Tests.RoslynWrapper
@@ -22,17 +22,18 @@ namespace ValbeZa.Tests.RoslynWrapper
 
             File.Delete(Path.Combine(dir, "out.dll"));
             Assert.Equal(0, Run(dir, "Bad.cs"));
-            var error = Assert.Single(JsonConvert.DeserializeObject<RoslynWrapperOutputResult[]>(File.ReadAllText(Path.Combine(dir, "result.json"))));
-            Assert.False(error.IsWarning);
-            Assert.Equal("CS1002", error.ErrorNumber);
-            Assert.Equal(2, error.Line);
-            Assert.Equal(24, error.Column);
+            var error = Assert.Single(JArray.Parse(File.ReadAllText(Path.Combine(dir, "result.json"))));
+            Assert.False((bool)error["IsWarning"]);
+            Assert.Equal("CS1002", (string)error["ErrorNumber"]);
+            Assert.Equal(2, (int)error["Line"]);
+            Assert.Equal(24, (int)error["Column"]);
             Assert.False(File.Exists(Path.Combine(dir, "out.dll")));
         }
 
         private static int Run(string dir, string source)
         {
-            var parameters = new RoslynWrapperInputParameters
+            // The program's parameter file (RoslynWrapperInputParameters).
+            var parameters = new
             {
                 Files2Compile = new[] { Path.Combine(dir, source) },
                 TargetDll = Path.Combine(dir, "out.dll"),

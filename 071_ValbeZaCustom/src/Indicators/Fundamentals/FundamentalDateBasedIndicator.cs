@@ -22,10 +22,19 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         /// The handler is attached only if a chart exists when the object is built; OnStop detaches
         /// it under the same check.
         /// </summary>
+        /// <summary>
+        /// For indicators that name themselves through IndicatorName.
+        /// </summary>
+        protected FundamentalDateBasedIndicator()
+        {
+            if (Chart != null)
+                Chart.ChartPanelMouseDown += OnChartMouseDown;
+        }
+
         protected FundamentalDateBasedIndicator(string indicatorId) : base(indicatorId)
         {
-            if (ChartControl != null)
-                ChartControl.MouseDown += OnChartMouseDown;
+            if (Chart != null)
+                Chart.ChartPanelMouseDown += OnChartMouseDown;
         }
 
         #region NonVisual
@@ -69,6 +78,16 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         [Browsable(false)] public int MaximumBarsCount { get; set; } = 10;
 
         [Browsable(false)] public DateTime NextDate { get; protected set; }
+
+        /// <summary>
+        /// The latest value the fundamental data gives for this indicator; value 0 when there is
+        /// none.
+        /// </summary>
+        [Browsable(false)]
+        public FundamentalIndicatorValue FundamentalValue
+        {
+            get { return LoadData(DateTime.MinValue, null).LastOrDefault() ?? new FundamentalIndicatorValue(DateTime.MinValue, 0); }
+        }
 
         #endregion
 
@@ -159,15 +178,19 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
             // handler.
             dateBasedIndicatorDrawings.Clear();
             cancellationTokenSource = new CancellationTokenSource();
-            DrawOnPricePanel = false;
+            IsAddDrawingsToPricePanel = false;
 
             // The token source is cancelled and disposed when the indicator closes; it is not used
             // after that point.
-            Close += (o, e) =>
-            {
-                cancellationTokenSource.Cancel();
-                cancellationTokenSource.Dispose();
-            };
+        }
+
+        protected override void OnDispose()
+        {
+            base.OnDispose();
+            if (cancellationTokenSource == null)
+                return;
+            cancellationTokenSource.Cancel();
+            cancellationTokenSource.Dispose();
         }
 
         protected override void OnCalculate()
@@ -182,19 +205,19 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
 
         protected override void OnStop()
         {
-            if (ChartControl != null)
-                ChartControl.MouseDown -= OnChartMouseDown;
+            if (Chart != null)
+                Chart.ChartPanelMouseDown -= OnChartMouseDown;
         }
 
         private void OnChartMouseDown(object sender, MouseEventArgs e)
         {
-            if (ChartControl == null)
+            if (Chart == null)
                 return;
 
             // Takes the first of this indicator's drawings under the cursor; with none, no menu is
             // shown.
-            var drawing = ChartControl.DrawingItemsAtMouseDown.OfType<ITimeAlertDrawing>()
-                .FirstOrDefault(x => dateBasedIndicatorDrawings.Contains(x));
+            var drawing = dateBasedIndicatorDrawings
+                .FirstOrDefault(x => x != null && Math.Abs(Chart.GetXByDateTime(x.X) - e.X) <= Math.Max(LineWidth, ImageSize.Width / 2));
             if (drawing != null)
                 ShowContextMenu(drawing);
         }
@@ -213,7 +236,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         /// </summary>
         private async void InitializeAsync()
         {
-            var data = await LoadDataAsync(FinancialPeriod, DateTime.MinValue, CancellationToken.None);
+var data = await LoadDataAsync(FinancialPeriod, DateTime.MinValue, System.Threading.CancellationToken.None);
             // Materialised once so Any, Max, Min and the loop do not enumerate the loaded sequence
             // again.
             data = data.ToList();
@@ -239,12 +262,73 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
                 // Only the next upcoming date gets the formatted label with its date text; all
                 // others show the bare label.
                 var label = item == NextDate
-                    ? string.Format(LabelFormat, Label, item.ToString(CultureInfo))
+                    ? string.Format(LabelFormat, Label,item.ToString(System.Globalization.CultureInfo.CurrentCulture))
                     : Label;
                 var timeAlert = new TimeAlert(item, label);
 
                 AddTimeAlert(timeAlert);
             }
+        }
+
+        /// <summary>
+        /// A date this indicator marks on the chart, with its label.
+        /// </summary>
+        private sealed class TimeAlert
+        {
+            public TimeAlert(DateTime date, string label)
+            {
+                Date = date;
+                Label = label;
+            }
+
+            public DateTime Date { get; }
+
+            public string Label { get; }
+        }
+
+        private readonly List<TimeAlert> timeAlerts = new List<TimeAlert>();
+
+        private IEnumerable<TimeAlert> TimeAlerts => timeAlerts;
+
+        /// <summary>
+        /// Marks the date on the chart: upcoming dates in the upcoming colour and image, past ones
+        /// in the historical.
+        /// </summary>
+        private void AddTimeAlert(TimeAlert timeAlert)
+        {
+            bool isUpcoming = timeAlert.Date > Times[0][0];
+            var drawing = AddDrawingTimeAlert(GetTimeAlertTag(timeAlert), timeAlert.Date,
+                isUpcoming ? UpcomingColor : HistoricalColor, DashStyle, LineWidth, timeAlert.Label,
+                ShowImage ? (isUpcoming ? UpcomingImage : HistoricalImage ?? DefaultHistoricalImage) : null);
+            timeAlerts.Add(timeAlert);
+            if (drawing == null)
+                return;
+            drawing.ShowLine = ShowLines;
+            drawing.ImageSize = ImageSize;
+            drawing.IsShowDateMarker = ShowDateMarkers;
+            dateBasedIndicatorDrawings.Add(drawing);
+        }
+
+        private void RemoveAllTimeAlerts()
+        {
+            foreach (var timeAlert in timeAlerts)
+                RemoveChartDrawing(GetTimeAlertTag(timeAlert));
+            timeAlerts.Clear();
+            dateBasedIndicatorDrawings.Clear();
+        }
+
+        private string GetTimeAlertTag(TimeAlert timeAlert)
+        {
+            return GetType().Name + "_" + timeAlert.Date.Ticks;
+        }
+
+        /// <summary>
+        /// Shows or hides the lines of the dates drawn.
+        /// </summary>
+        private void DrawLines()
+        {
+            foreach (var drawing in dateBasedIndicatorDrawings)
+                drawing.ShowLine = ShowLines;
         }
 
         private void UpdateNextDate(DateTime time)

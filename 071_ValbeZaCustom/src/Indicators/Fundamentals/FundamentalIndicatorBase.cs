@@ -23,7 +23,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         private protected virtual string IndicatorName { get; }
 
         [Browsable(false)]
-        public override ITimeFrame CalculationUpdatesTimeFrame { get; set; } = DailyTimeFrame.ThisSession;
+        public override ITimeFrame CalculationUpdatesTimeFrame { get; set; }= ValbeZa.Plugins.TimeFrame.Day1;
 
         [Browsable(false)]
         public override IDataSeries InSeries { get; set; }
@@ -62,7 +62,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         {
             PriceType = PriceType.Close;
             CalculateOnClosedBar = false;
-            CalculationUpdatesTimeFrame = DailyTimeFrame.ThisSession;
+CalculationUpdatesTimeFrame = ValbeZa.Plugins.TimeFrame.Day1;
             // Created before the license check so the Close handler and LoadData always have a
             // token source to use.
             cancellationTokenSource = new CancellationTokenSource();
@@ -71,11 +71,15 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
             // removes itself from the chart.
             VerifyIfDependencyAssemblyIsLoaded();
 
-            Close += (o, e) =>
-            {
-                cancellationTokenSource.Cancel();
-                cancellationTokenSource.Dispose();
-            };
+        }
+
+        protected override void OnDispose()
+        {
+            base.OnDispose();
+            if (cancellationTokenSource == null)
+                return;
+            cancellationTokenSource.Cancel();
+            cancellationTokenSource.Dispose();
         }
 
         protected override void OnCalculate()
@@ -96,8 +100,8 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         {
             async Task<IEnumerable<FundamentalIndicatorValue>> LoadDataAsync()
             {
-                // Loaded values are stored in the cache only when the user commission is non-zero.
-                var canSaveToCache = GlobalUtilities.UserCommission != 0;
+                // Loaded values are stored in the cache only for an online-activated licence.
+                var canSaveToCache = Core != null && Core.LicenseValidator != null && Core.LicenseValidator.IsLicenseOnlineActivated;
                 return await FundamentalDataLoader.Instance.LoadIndicatorValuesAsync(Instrument,
                     financialPeriod, fromDate, IndicatorId, canSaveToCache, cancellationTokenSource.Token);
             }
@@ -109,17 +113,26 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
             return task.Result;
         }
 
+        /// <summary>
+        /// Takes this indicator off its chart.
+        /// </summary>
+        private void RemoveFromChart()
+        {
+            if (Chart != null)
+                Chart.Indicators.Remove(this);
+        }
+
         private bool VerifyIfDependencyAssemblyIsLoaded()
         {
             // The result is returned, but OnInit ignores it and continues whether or not the
             // license check passed.
-            var isOk = GlobalUtilities.HasLicense<IFundamentalLicenseValidator>();
+            var isOk = IsAuthorizedInstance(validator => validator is IFundamentalLicenseValidator);
 
             if (!isOk)
             {
                 Log(
                     $"{DisplayName}: Depends on a plugin Possible Plugins: 'SolvaRaLib_MarketData' or are NOT licensed on your account.",
-                    GlobalUtilities.EnableDebugWarn);
+                    InfoLogLevel.Warning);
                 RemoveFromChart();
             }
 

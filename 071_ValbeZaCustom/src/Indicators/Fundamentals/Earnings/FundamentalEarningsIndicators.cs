@@ -34,6 +34,30 @@ namespace ValbeZa.Custom.Indicators.Fundamentals.Earnings
              }
         }
 
+        /// <summary>
+        /// Trailing EPS growth: the latest EPS growth over the past year.
+        /// </summary>
+        public double TrailingEPSGrowthGet()
+        {
+            return LoadLatestValue("IndicatorDescription_EPS_past_1_year_growth");
+        }
+
+        /// <summary>
+        /// Forward EPS growth: the latest EPS growth expected this year.
+        /// </summary>
+        public double ForwardEPSGrowthGet()
+        {
+            return LoadLatestValue("IndicatorDescription_EPS_This_Y_Growth");
+        }
+
+        private double LoadLatestValue(string indicatorId)
+        {
+            var task = FundamentalDataLoader.Instance.LoadIndicatorValuesAsync(Instrument, null, DateTime.MinValue, indicatorId, false, System.Threading.CancellationToken.None);
+            task.Wait();
+            var latest = task.Result.LastOrDefault();
+            return latest != null ? latest.Value : 0;
+        }
+
         protected override string Label
         {
             get
@@ -60,22 +84,22 @@ namespace ValbeZa.Custom.Indicators.Fundamentals.Earnings
         }
 
         /// <summary>
-        /// Returns the dates of fundamentals on or after fromDate whose headline contains
-        /// "Earnings"; the match is case-sensitive and ordinal, so "earnings" is not found.
+        /// Returns the earnings dates on or after fromDate, as the fundamental data loader gives
+        /// them for this indicator.
         /// </summary>
         protected override async Task<IEnumerable<DateTime>> LoadDataAsync(FinancialPeriod? financialPeriod, DateTime fromDate, CancellationToken cancellationToken)
         {
             // Earnings indicator does not support financial periods.
             Debug.Assert(financialPeriod == null);
             // fromDate is expected not to lie in the future relative to the platform's UTC clock.
-            Debug.Assert(fromDate <= Core.TimeZoneInfo.UtcNow);
+            Debug.Assert(fromDate <= DateTime.UtcNow);
 
             // ConfigureAwait(false) lets the continuation run off the calling context, so nothing
             // after it may touch UI state.
-            var fundamentals = await Symbol.GetFundamentalsAsync(cancellationToken).ConfigureAwait(false);
+            var fundamentals = await FundamentalDataLoader.Instance.LoadIndicatorValuesAsync(Instrument, financialPeriod, fromDate, IndicatorId, false, cancellationToken).ConfigureAwait(false);
             // The query is deferred: it is evaluated when the caller enumerates it, not here, and
             // duplicate dates are kept.
-            return fundamentals.Where(fundamental => fundamental.Date >= fromDate && fundamental.Contents.Headline.Contains("Earnings"))
+            return fundamentals.Where(fundamental => fundamental.Date >= fromDate)
                                .Select(fundamental => fundamental.Date);
         }
     }

@@ -59,7 +59,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals.Misc
         {
             // Financial periods are not used for date markers, so callers must pass null.
             Debug.Assert(financialPeriod == null);
-            Debug.Assert(fromDate <= Core.TimeZoneInfo.UtcNow);
+            Debug.Assert(fromDate <= DateTime.UtcNow);
 
             // The task completes with a null sequence rather than an empty one, so callers that
             // enumerate the result must check for null first.

@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Controls
+{
+    /// <summary>
+    /// Symbol input: the typed symbol is looked up in the core's instruments when the user presses
+    /// Enter or leaves the box, and the instrument found is reported through InstrumentSelected.
+    /// </summary>
+    public class CtlInstrumentInput : UserControl
+    {
+        private readonly TextBox _textBox;
+        private IInstrument _instrument;
+
+        public CtlInstrumentInput()
+        {
+            _textBox = new TextBox { Dock = DockStyle.Fill };
+            _textBox.KeyDown += this.TextBoxKeyDown;
+            _textBox.Leave += (sender, e) => this.SelectTypedInstrument();
+            this.Controls.Add(_textBox);
+            this.Height = _textBox.PreferredHeight;
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ICore Core { get; set; }
+
+        /// <summary>
+        /// The selected instrument; setting it shows its symbol.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IInstrument Instrument
+        {
+            get { return _instrument; }
+            set
+            {
+                _instrument = value;
+                _textBox.Text = value != null ? value.Symbol : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The text in the box.
+        /// </summary>
+        [DefaultValue("")]
+        public string Symbol
+        {
+            get { return _textBox.Text; }
+            set { _textBox.Text = value ?? string.Empty; }
+        }
+
+        [DefaultValue(false)]
+        public bool ReadOnly
+        {
+            get { return _textBox.ReadOnly; }
+            set { _textBox.ReadOnly = value; }
+        }
+
+        public event EventHandler<SInstrumentEventArgs> InstrumentSelected;
+
+        private void TextBoxKeyDown(object sender, KeyEventArgs e)
+        {
+            this.OnKeyDown(e);
+            if (e.KeyCode == Keys.Enter)
+                this.SelectTypedInstrument();
+        }
+
+        /// <summary>
+        /// Looks the typed symbol up; an unknown symbol clears the instrument.
+        /// </summary>
+        private void SelectTypedInstrument()
+        {
+            var symbol = _textBox.Text.Trim();
+            if (_instrument != null && string.Equals(_instrument.Symbol, symbol, StringComparison.OrdinalIgnoreCase))
+                return;
+
+            _instrument = symbol.Length == 0 || this.Core?.InstrumentManager == null
+                ? null
+                : this.Core.InstrumentManager
+                    .GetInstruments(i => string.Equals(i.Symbol, symbol, StringComparison.OrdinalIgnoreCase))
+                    .FirstOrDefault();
+
+            if (_instrument != null)
+                this.InstrumentSelected?.Invoke(this, new SInstrumentEventArgs(_instrument));
+        }
+    }
+}
