@@ -21,6 +21,8 @@ Escort,
 Manual,
 Scann,
 ScriptedCondition,
+Entry,
+Stop,
 }
 public enum SignalType
 {
@@ -249,6 +251,7 @@ Candles,
 ATRs,
 Ticks,
 Risks,
+NONE,
 }
 public enum WatchComponentType
 {

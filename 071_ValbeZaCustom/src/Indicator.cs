@@ -930,6 +930,34 @@ namespace ValbeZa.Custom
             return StochRSI(InSeries, period);
         }
 
+		/// <summary>
+		/// The bars ago of the highest value among the period values from barsAgo back; on equal
+		/// values the more recent bar wins.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int HighestBar(DoubleSeries series, int barsAgo, int period)
+        {
+            return ExtremeBar(series, barsAgo, period, 1);
+        }
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int LowestBar(DoubleSeries series, int barsAgo, int period)
+        {
+            return ExtremeBar(series, barsAgo, period, -1);
+        }
+
+        private static int ExtremeBar(DoubleSeries series, int barsAgo, int period, int sign)
+        {
+            int last = series.Count() - 1;
+            int result = barsAgo;
+            for (int i = barsAgo + 1; i < barsAgo + period && i <= last; i++)
+            {
+                if (sign * series.Get(last - i) > sign * series.Get(last - result))
+                    result = i;
+            }
+            return result;
+        }
+
 
 		#endregion // facade-methods
 	}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
@@ -295,6 +296,51 @@ namespace ValbeZa.Custom
         {
             get { return 0; }
             set { }
+        }
+        #endregion
+
+        #region PendingSwings
+        /// <summary>
+        /// A swing point: its bar, its price and whether price has not yet traded through it.
+        /// </summary>
+        public class SwingPoint
+        {
+            public int BarIndex;
+            public double Value;
+            public bool IsPending = true;
+        }
+
+        public readonly List<SwingPoint> swingsHigh = new List<SwingPoint>();
+        public readonly List<SwingPoint> swingsLow = new List<SwingPoint>();
+
+        /// <summary>
+        /// Index in swingsLow of the highest swing low below price (only pending ones when
+        /// pendingOnly), or -1 when there is none.
+        /// </summary>
+        public int getNearestInPendingSwingLow(double price, bool pendingOnly)
+        {
+            int index = -1;
+            for (int i = 0; i < swingsLow.Count; i++)
+            {
+                if ((!pendingOnly || swingsLow[i].IsPending) && swingsLow[i].Value < price && (index == -1 || swingsLow[i].Value > swingsLow[index].Value))
+                    index = i;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// Index in swingsHigh of the lowest swing high above price (only pending ones when
+        /// pendingOnly), or -1 when there is none.
+        /// </summary>
+        public int getNearestInPendingSwingHigh(double price, bool pendingOnly)
+        {
+            int index = -1;
+            for (int i = 0; i < swingsHigh.Count; i++)
+            {
+                if ((!pendingOnly || swingsHigh[i].IsPending) && swingsHigh[i].Value > price && (index == -1 || swingsHigh[i].Value < swingsHigh[index].Value))
+                    index = i;
+            }
+            return index;
         }
         #endregion
 

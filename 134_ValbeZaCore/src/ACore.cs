@@ -5,11 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Reflection;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Core.Plugins;
 using ValbeZa.Core.Properties;
+using ValbeZa.Core.Srv;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Archivators;
@@ -306,7 +309,10 @@ namespace ValbeZa.Core
 
         public IInstallationDescription InstallationDescription { get { return null; } }
 
-        public CoreType CoreType { get { return CoreType.Free; } }
+        /// <summary>
+        /// None until the licence has been validated; Free while it is refused or can't be checked.
+        /// </summary>
+        public CoreType CoreType { get; private set; } = CoreType.None;
 
         public string Description
         {
@@ -554,15 +560,88 @@ namespace ValbeZa.Core
         #region Licence and servers
 
         /// <summary>
-        /// The licence is validated by the licence validator plug-in against the main service; while
-        /// neither is loaded nothing is licensed, and the start goes on unlicensed.
+        /// The main service's address as the code names it, under the binding's scheme;
+        /// "-p App=net.tcp://host:port/..." points it elsewhere.
+        /// </summary>
+        private const string MainServiceDefaultLocation = "net.tcp://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaMainService";
+
+        /// <summary>
+        /// Logs in to the main service with the licence's activation key and this computer's id. A login
+        /// the service refuses, or a service that can't be reached, leaves the core Free; an accepted one
+        /// takes the edition the licence validator reports.
         /// </summary>
         public Task CheckLicenseAsync(bool isCheckPackages = false)
         {
-            if (LicenseValidator == null || TelteNor == null)
-                Log?.Info(InfoLogLevel.Warning, "Core", "No licence validator or main service is loaded: running unlicensed.");
+            return Task.Run(() =>
+            {
+                var validator = LicenseValidator;
+                var computerId = SystemRegistry.GetValueInDefaultDir(InstallationHelper.InstallIdValueName, null) as string ?? Environment.MachineName;
+                User user = null;
+                try
+                {
+                    var client = new ValbeZaMainServiceClient(new InstanceContext(new MainServiceCallback()), CreateMainServiceBinding(),
+                        new EndpointAddress(GetServerLocation(ValbeZaServerType.App) ?? MainServiceDefaultLocation));
+                    user = client.Login(Description, validator?.ActivationKey, computerId);
+                    client.Abort();
+                }
+                catch (FaultException<ServiceErrorInfo> e)
+                {
+                    Log?.Info(InfoLogLevel.Warning, "Core", "The main service refused the licence (" + e.Detail.ErrType + "): running unlicensed.");
+                }
+                catch (Exception e)
+                {
+                    Log?.Info(InfoLogLevel.Warning, "Core", "The main service can't be reached (" + e.Message + "): running unlicensed.");
+                }
 
-            return Task.FromResult(0);
+                CoreType = user != null && validator != null ? GetEdition(validator) : CoreType.Free;
+            });
+        }
+
+        /// <summary>
+        /// The session binding without security; the duplex contract needs a TCP transport.
+        /// </summary>
+        private static System.ServiceModel.Channels.Binding CreateMainServiceBinding()
+        {
+            return new CustomBinding(new TextMessageEncodingBindingElement(), new TcpTransportBindingElement())
+            {
+                OpenTimeout = TimeSpan.FromSeconds(20),
+                SendTimeout = TimeSpan.FromSeconds(20)
+            };
+        }
+
+        private static CoreType GetEdition(ILicenseValidator validator)
+        {
+            if (validator.IsUniverse) return CoreType.Universe;
+            if (validator.IsGalaxy) return CoreType.Galaxy;
+            if (validator.IsAndromeda) return CoreType.Andromeda;
+            if (validator.IsCentaurus) return CoreType.Centaurus;
+            if (validator.IsDiscovery) return CoreType.Discovery;
+            if (validator.IsMercury) return CoreType.Mercury;
+            if (validator.IsMTLite) return CoreType.MTLite;
+            return validator.IsBase ? CoreType.Base : CoreType.Free;
+        }
+
+        /// <summary>
+        /// Receives the main service's events during the login; the session that handles them
+        /// (AlroniaMainService/Service.cs) is out of the build.
+        /// </summary>
+        private sealed class MainServiceCallback : ValbeZaMainServiceCallback
+        {
+            public void OnMessage(Event msg)
+            {
+            }
+
+            public IAsyncResult BeginOnMessage(Event msg, AsyncCallback callback, object asyncState)
+            {
+                OnMessage(msg);
+                var result = Task.FromResult(0);
+                callback?.Invoke(result);
+                return result;
+            }
+
+            public void EndOnMessage(IAsyncResult result)
+            {
+            }
         }
 
         /// <summary>

@@ -13,7 +13,11 @@ namespace ValmeTor.Base
         SolidBar,
         MidRangeBar,
         WideRangeBar,
-        WideRangeSolidBar
+        WideRangeSolidBar,
+        BullSmart,
+        BullExact,
+        BearSmart,
+        BearExact
     };
 
     public enum StopStart

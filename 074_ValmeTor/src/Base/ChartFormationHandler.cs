@@ -64,6 +64,30 @@ namespace ValmeTor.Base
         }
 
         /// <summary>
+        /// This method checks if the current bar opens in its lower quarter and closes in its upper
+        /// quarter (bull), or the reverse (bear)
+        /// </summary>
+        private bool OpenCloseInQuarter(IDataSeries open, IDataSeries close, double highValue, double lowValue, double barDiff, bool isBullBar)
+        {
+            double quarter = barDiff * 0.25;
+            if (isBullBar)
+                return open[0] <= lowValue + quarter && close[0] >= highValue - quarter;
+            return open[0] >= highValue - quarter && close[0] <= lowValue + quarter;
+        }
+
+        /// <summary>
+        /// This method checks if the body covers at least half of the bar and the current bar closes
+        /// in the quarter of its direction
+        /// </summary>
+        private bool OpenCloseInQuarter(IDataSeries open, IDataSeries close, double highValue, double lowValue, double barDiff, double percentageOpenClose, bool isBullBar)
+        {
+            if (percentageOpenClose < 0.5)
+                return false;
+            double quarter = barDiff * 0.25;
+            return isBullBar ? close[0] >= highValue - quarter : close[0] <= lowValue + quarter;
+        }
+
+        /// <summary>
         /// This method returns the AverageBar
         /// </summary>
         public double AverageRange(DoubleSeries upper, DoubleSeries lower, int periods)
@@ -1625,7 +1649,7 @@ namespace ValmeTor.Base
         {
             int result = 0;
 
-            DoubleSeries ema = _parent.EMA(dataseries, SmoothingBase.Exponential, eMA1Periods);
+            var ema = _parent.EMA(dataseries, eMA1Periods);
 
             // The pre-increment means i runs from 1 to relHighLowBackMax and the current bar
             // (offset 0) is skipped. The result is 0 when no crossing is found within that span.
@@ -1672,7 +1696,7 @@ namespace ValmeTor.Base
         /// </summary>
         public int LowestBar(IDataSeries dataseries, int barsAgo, int periodsback)
         {
-            return LowestBarDataSeries(dataseries.Clip() as DoubleSeries, barsAgo, periodsback);
+            return LowestBarDataSeries(dataseries.Clip(), barsAgo, periodsback);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace ValmeTor.Base
         /// difference of 0.0.
         /// </summary>
         private double breakEvenAfterNRisks = 1.0;
-        private BreakEvenAfterNType breakEvenAfterNType = BreakEvenAfterNType.RisksTaken;
+        private BreakEvenAfterNType breakEvenAfterNType = BreakEvenAfterNType.Risks;
         /// <summary>
         /// The difference is read in ticks by default, as BreakEvenTickDifferenceType says.
         /// </summary>

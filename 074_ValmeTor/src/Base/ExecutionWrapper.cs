@@ -36,11 +36,11 @@ namespace ValmeTor.Base
         {
             // Only time, trade, commission and id are copied here; price, quantity, name,
             // instrument and direction keep their defaults.
-            Time = exec.Time;
+            Time = exec.Timestamp;
             m_TradeWrapper = tw;
             m_Execution = exec;
             m_Commision = exec.Commission;
-            m_ExecutionId = exec.Id;
+            m_ExecutionId = exec.ExecutionId;
 
         }
 

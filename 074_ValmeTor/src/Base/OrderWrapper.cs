@@ -61,8 +61,8 @@ namespace ValmeTor.Base
             // order outside the Proposal state goes through ReplaceByCancel.
             m_IsManuallyConfirmed = true;
             // The platform order is not attached, so Price, Quantity and State keep the copied
-            // values until Order is assigned; a null price becomes 0.
-            Initialize(null, o.Name, o.Price ?? 0, o.Quantity, o.State, TradeDirection.Unknown, o.Type, o.OrderMode, o.Instrument);
+            // values until Order is assigned.
+            Initialize(null, o.Name, o.Price, o.Quantity, o.OrderState, TradeDirection.Unknown, o.OrderType, o.OrderMode, o.Instrument);
         }
 
         #endregion
@@ -237,7 +237,7 @@ namespace ValmeTor.Base
             // are.
             if (m_IsStopLoss)
             {
-                m_Order.Change(m_Quantity, m_Price);
+                m_Order.ReplaceOrder(m_Price, m_Quantity);
                 return;
             }
 
@@ -282,12 +282,11 @@ namespace ValmeTor.Base
             {
                 m_Quantity = value;
 
-                // Updates the local value first, then the platform order, which is committed right
-                // away.
+                // Updates the local value first, then replaces the platform order with the new
+                // quantity.
                 if (m_Order != null)
                 {
-                    m_Order.SetQuantity(m_Quantity);
-                    m_Order.CommitChanges();
+                    m_Order.ReplaceOrder(m_Quantity);
                 }
             }
         }
@@ -325,8 +324,8 @@ namespace ValmeTor.Base
                 }
                 else
                 {
-                    // A live order without a price reports 0.
-                    return m_Order.Price ?? 0;
+                    // A live order reports the platform price.
+                    return m_Order.Price;
                 }
             }
         }

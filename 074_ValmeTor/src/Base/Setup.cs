@@ -138,6 +138,16 @@ namespace ValmeTor.Base
 		public Setup(IAtPlusPlusStrategy strategy, IInstrument instr, ITimeFrame tf, SetupManager setupMngr, string analyzerSession, IBars bars) { }
 
 		/// <summary>
+		/// A setup made for a trade wrapper before any strategy hooks it in
+		/// </summary>
+		public Setup() { }
+
+		/// <summary>
+		/// How the setup was opened, e.g. "Initialize" for one made by a trade wrapper
+		/// </summary>
+		public string OpenType { get; set; }
+
+		/// <summary>
 		/// This method should return the estimated order amount in account currency
 		/// </summary>
 		public double GetEstimatedOrderAmount(string accountConnection, InstrumentType type)

@@ -288,10 +288,10 @@ namespace ValmeTor.Base
                     shortPivotStop = swingHandler.swingsHigh[index].Value;
                     if (!strategyFeeder.isMarketOpen)
                     {
-                        // While the market is closed, the padding is the absolute spread in ticks.
-                        // Example: a spread of -3 with a tick size of 0.25 adds 0.75. Math.Abs
-                        // keeps a negative spread from pulling the stop below the swing high.
-                        shortPivotStop += Math.Abs(strategyFeeder.Bars.Spread) * strategyFeeder.tickSize;
+                        // While the market is closed, the padding is the absolute bid/ask spread.
+                        // Example: bid 99.50 and ask 100.25 add 0.75. Math.Abs keeps a crossed
+                        // quote from pulling the stop below the swing high.
+                        shortPivotStop += Math.Abs(strategyFeeder.currentAsk - strategyFeeder.currentBid);
                     }
                     else
                     {

@@ -8,6 +8,7 @@ namespace ValmeTor.Base
         Flat = 0,
         Buy,
         Sell,
+        Unknown,
     };
 
     public enum TradeMode
@@ -20,5 +21,6 @@ namespace ValmeTor.Base
         trading,
         pending
         ,scaleIn,
+        Init,
     };
 }

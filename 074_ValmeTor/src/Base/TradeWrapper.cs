@@ -35,7 +35,7 @@ namespace ValmeTor.Base
             // The platform signs the quantity by direction; this wrapper stores its absolute value
             // and keeps the sign as PositionType below.
             Quantity = trd.Quantity > 0 ? trd.Quantity : trd.Quantity * -1;
-            AvgPrice = trd.AvgOpenPrice;
+            AvgPrice = trd.AvgPrice;
             // A zero quantity counts as Short, since only a positive quantity gives Long.
             PositionType = trd.Quantity > 0 ? PositionType.Long : PositionType.Short;
             ExitPrice = trd.ExitPrice;
@@ -109,11 +109,9 @@ namespace ValmeTor.Base
             {
                 if (m_Trade != null)
                 {
-                    // Records the previous absolute quantity before the platform trade is changed
-                    // and committed.
+                    // Records the absolute quantity of the platform trade; ITrade offers no way to
+                    // set it, so the new value is not sent to the platform.
                     m_ActualQuantity = m_Trade.Quantity >= 0 ? (int)m_Trade.Quantity : (int)(m_Trade.Quantity * -1);
-                    m_Trade.SetQuantity(value);
-                    m_Trade.CommitChanges();
                 }
                 else
                 {

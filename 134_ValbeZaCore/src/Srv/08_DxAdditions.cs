@@ -464,6 +464,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public LoginCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public User Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -478,6 +483,11 @@ namespace ValbeZa.Core.Srv
 	internal class GetVersionCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public GetVersionCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public ServerVersion Result
 		{
@@ -494,6 +504,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetMyAccountCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public UserEx Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -508,6 +523,11 @@ namespace ValbeZa.Core.Srv
 	internal class GetConfigurationCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public GetConfigurationCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public string Result
 		{
@@ -524,6 +544,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetConfigurationByNameCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public string Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -538,6 +563,11 @@ namespace ValbeZa.Core.Srv
 	internal class GetActivationMessageCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public GetActivationMessageCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public ValbeZaMessage Result
 		{
@@ -554,6 +584,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetLogsCollectorIgnoreListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public LogsCollectorIgnoreList Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -568,6 +603,11 @@ namespace ValbeZa.Core.Srv
 	internal class GetLogsCollectorUploadStateCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public GetLogsCollectorUploadStateCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public LogsCollectorUploadState Result
 		{
@@ -584,6 +624,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetCommissionCollectorUploadStateCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public CommissionCollectorUploadState Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -598,6 +643,11 @@ namespace ValbeZa.Core.Srv
 	internal class CheckNewProductNameCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public CheckNewProductNameCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public bool Result
 		{
@@ -614,6 +664,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetMyProductsCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public List<ProductDesc> Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -628,6 +683,11 @@ namespace ValbeZa.Core.Srv
 	internal class TrialTopLicenseCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public TrialTopLicenseCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public bool Result
 		{
@@ -644,6 +704,11 @@ namespace ValbeZa.Core.Srv
 	{
 		private object[] results;
 
+		public GetEconobClassificationsCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
+
 		public EconobNewsClassificationsDesc Result
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -658,6 +723,11 @@ namespace ValbeZa.Core.Srv
 	internal class GetPrivateLabelCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		private object[] results;
+
+		public GetPrivateLabelCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+		{
+			this.results = results;
+		}
 
 		public PrivateLabel Result
 		{

@@ -240,10 +240,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return extensionDataField;
             }
             set
             {
+                extensionDataField = value;
             }
         }
 
@@ -256,6 +257,7 @@ namespace ValbeZa.Core.Srv
             }
             set
             {
+                ErrTypeField = value;
             }
         }
 
@@ -264,10 +266,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return MessageField;
             }
             set
             {
+                MessageField = value;
             }
         }
 

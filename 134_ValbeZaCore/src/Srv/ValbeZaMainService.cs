@@ -2,12 +2,9 @@ namespace ValbeZa.Core.Srv {
 	using System;
 	
 	
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
-	[System.SerializableAttribute()]
-	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.valbeza.com/SrvContract")]
-	public partial class SendMobileNotificationParams : object {
+	internal partial class SendMobileNotificationParams : object {
         public string ComputerId { get; set; }
         public string NotificationContentText { get; set; }
         public string NotificationContentHash { get; set; }
@@ -23,11 +20,11 @@ namespace ValbeZa.Core.Srv {
 	[global::System.ServiceModel.ServiceContractAttribute(ConfigurationName="ValbeZa.Core.Srv.ValbeZaMainService", CallbackContract=typeof(ValbeZaMainServiceCallback))]
 	internal interface ValbeZaMainService {
         [global::System.ServiceModel.OperationContractAttribute(ReplyAction="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginResponse")]
-        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceFault), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
+        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         ValbeZa.Core.Srv.User Login(string applicationToken, string activationKey, string computerId);
 
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginResponse")]
-        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceFault), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
+        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         System.IAsyncResult BeginLogin(string applicationToken, string activationKey, string computerId, System.AsyncCallback callback, object asyncState);
         
         ValbeZa.Core.Srv.User EndLogin(System.IAsyncResult result);
@@ -61,13 +58,13 @@ namespace ValbeZa.Core.Srv {
         ValbeZa.Core.Srv.ServerVersion EndGetVersion(System.IAsyncResult result);
         [global::System.ServiceModel.OperationContractAttribute(ReplyAction="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountRespons" +
             "e")]
-        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceFault), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountServiceF" +
+        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountServiceF" +
             "aultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         ValbeZa.Core.Srv.UserEx GetMyAccount();
 
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountRespons" +
             "e")]
-        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceFault), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountServiceF" +
+        [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/GetMyAccountServiceF" +
             "aultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         System.IAsyncResult BeginGetMyAccount(System.AsyncCallback callback, object asyncState);
         
@@ -380,9 +377,11 @@ namespace ValbeZa.Core.Srv {
 
 		public ValbeZaMainServiceClient(System.ServiceModel.InstanceContext callbackInstance) : base(callbackInstance) {}
 
+		public ValbeZaMainServiceClient(System.ServiceModel.InstanceContext callbackInstance, System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(callbackInstance, binding, remoteAddress) {}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.User Login(string applicationToken, string activationKey, string computerId) {
-			return null;
+			return base.Channel.Login(applicationToken, activationKey, computerId);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -35,7 +35,7 @@ namespace ValmeTor.PreferenceManager
         {
             // Keeps a sorted copy, so the caller's list is not reordered. A null argument leaves
             // the current rows untouched instead of clearing them.
-            m_TVStreams = streamUrls?.OrderBy(u => u.DisplayName).ToList();
+            m_TVStreams = streamUrls?.OrderBy(u => u.Name).ToList();
             // Populate list view
             if(m_TVStreams != null)
             {
@@ -170,7 +170,7 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         private static ListViewItem ListViewItemFromNavigateUrl(NavigateUrl a)
         {
-            var item = new ListViewItem(new[] { a.DisplayName, a.Url });
+            var item = new ListViewItem(new[] { a.Name, a.Url });
             item.Tag = a;
 
             return item;

@@ -6,6 +6,17 @@ namespace ValmeTor.PreferenceManager
     public partial class EntryEscortCollection
     : EscortManager
     {
+        public EntryEscortCollection() : base(null)
+        {
+        }
+
+        /// <summary>
+        /// An empty collection for the analyzer session's escorts of the given setup type.
+        /// </summary>
+        public EntryEscortCollection(string analyzerSession, ICore core, SetupType setupType) : base(core)
+        {
+        }
+
         /// <summary>
         /// Deep copy: each IEntryBase is cloned, and entries of any other type are dropped from the
         /// copy.
@@ -18,7 +29,7 @@ namespace ValmeTor.PreferenceManager
             {
                 IEntryBase obj = s as IEntryBase;
                 if(obj != null)
-                    cln.escorts.Add(obj.Clone());
+                    cln.escorts.Add(obj.CloneEscort());
             }
             );
 
@@ -33,7 +44,7 @@ namespace ValmeTor.PreferenceManager
         {
             if(eobj != null)
             {
-                var displayName = $"{session.Name}.{escortName}";
+                var displayName = $"{session.GetSessionName()}.{escortName}";
                 if(Check4EscortName(displayName))
                     list.Add(eobj);
             }
@@ -53,7 +64,7 @@ namespace ValmeTor.PreferenceManager
         public IEntryBase GetEscort(string escortName)
         {
             // The as cast yields null both for a missing name and for a non-entry match.
-            IEntryBase escort = base.GetEscort(escortName) as IEntryBase;
+            IEntryBase escort = base.GetEscortObject(escortName) as IEntryBase;
 
             return escort;
         }

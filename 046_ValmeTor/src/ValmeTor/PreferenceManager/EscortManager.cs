@@ -28,9 +28,9 @@ namespace ValmeTor.PreferenceManager
         }
 
         /// <summary>
-        /// Looks up an escort script by name among the user scripts in the folder named by prefix
-        /// minus its last character. For example, "Stop_" gives "Stop". Returns null for the manual
-        /// mode name or when nothing matches.
+        /// Looks up an escort script by name among the API's indicator types whose name starts with
+        /// the prefix, for example "Stop_". Returns null for the manual mode name or when nothing
+        /// matches.
         /// </summary>
         public IEscortBase GetEscortObject(string path, string prefix, string escortName)
         {
@@ -46,12 +46,12 @@ namespace ValmeTor.PreferenceManager
                 var fullEscortName = escort.Substring(0, escort.IndexOf(","));
                 try
                 {
-                    // Search object-type only in given directory
-                    var objs = Core.ScriptManager.GetUserScripts(prefix.Substring(0, prefix.Length - 1), true);
+                    // Search object-type only among the escort types of the given kind
+                    var objs = Core.ApiManager.Indicator.Where(t => typeof(IEscortBase).IsAssignableFrom(t) && t.Name.StartsWith(prefix));
                     foreach(var obj in objs)
                     {
-                        var cc = obj.GetObject() as IEscortBase;
-                        var name = $"{obj.Source}.{obj.Name}";
+                        var cc = Activator.CreateInstance(obj) as IEscortBase;
+                        var name = $"{obj.Namespace}.{obj.Name}";
                         // Later matches overwrite earlier ones, so the last matching script wins.
                         if(cc != null && name.Equals(fullEscortName, StringComparison.CurrentCultureIgnoreCase))
                             escortObj = cc;
@@ -77,6 +77,28 @@ namespace ValmeTor.PreferenceManager
         {
             // search for all relevant objects and compare with given escort Name
             return escorts.OfType<IEscortBase>().FirstOrDefault(swho => swho.ToString() == escortName);
+        }
+
+        public object GetEscort(int index) => escorts[index];
+
+        /// <summary>
+        /// The escorts as IEscortBase, in the order they were added.
+        /// </summary>
+        public List<IEscortBase> List => escorts.OfType<IEscortBase>().ToList();
+
+        /// <summary>
+        /// True when no escort of this manager goes by the given display name yet.
+        /// </summary>
+        protected bool Check4EscortName(string escortName) => !EscortList.Contains(escortName);
+
+        /// <summary>
+        /// Adds this manager's escorts to the given list, skipping those already in it.
+        /// </summary>
+        public void GetEScriptList(ref List<object> list)
+        {
+            foreach(var escort in escorts)
+                if(!list.Contains(escort))
+                    list.Add(escort);
         }
 
         public void RemoveEscort(object escort) =>

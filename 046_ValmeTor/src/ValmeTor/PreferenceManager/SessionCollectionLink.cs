@@ -13,10 +13,10 @@ namespace ValmeTor.PreferenceManager
         public EscortManager ScriptedConditionsManager;
 
         /// <summary>
-        /// Private parameterless constructor; the managers stay null, so Clone on such an instance
-        /// would throw.
+        /// Parameterless constructor for links that set only the session and the escort manager;
+        /// the other managers stay null, so Clone on such an instance would throw.
         /// </summary>
-        private SessionCollectionLink() => analyzerSession = string.Empty;
+        public SessionCollectionLink() => analyzerSession = string.Empty;
 
         public SessionCollectionLink(string session, EscortManager eManager, EscortManager mManager, EscortManager cManager, EscortManager scManager)
         {

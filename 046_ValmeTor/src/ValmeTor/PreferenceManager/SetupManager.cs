@@ -124,7 +124,7 @@ namespace ValmeTor.PreferenceManager
         {
             var analyzerSessionLink = GetEntriesEscortLink(analyzerSession);
             if (analyzerSessionLink != null)
-                return (EntryEscortCollection)analyzerSessionLink.Manager;
+                return (EntryEscortCollection)analyzerSessionLink.EscortManager;
             return null;
         }
 
@@ -165,15 +165,15 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public EntryEscortCollection GetAllEntries(string analyzerSession)
         {
-            if (entryScriptedEscortsManager.Find(e => e.AnalyzerSession == analyzerSession) == null)
+            if (entryScriptedEscortsManager.Find(e => e.analyzerSession == analyzerSession) == null)
                 entryScriptedEscortsManager.Add(new SessionCollectionLink
                 {
-                    AnalyzerSession = analyzerSession,
-                    Manager = new EntryEscortCollection(analyzerSession, Core, SetupType.Entry)
+                    analyzerSession = analyzerSession,
+                    EscortManager = new EntryEscortCollection(analyzerSession, Core, SetupType.Entry)
                 });
             // The second Find always succeeds, because the branch above guarantees a matching
             // element exists.
-            var sessionCollection = (EntryEscortCollection)entryScriptedEscortsManager.Find(e => e.AnalyzerSession == analyzerSession).Manager;
+            var sessionCollection = (EntryEscortCollection)entryScriptedEscortsManager.Find(e => e.analyzerSession == analyzerSession).EscortManager;
             return sessionCollection;
         }
 
@@ -194,13 +194,13 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public StopEscortCollection GetAllStopEscorts(string analyzerSession)
         {
-            if (stopEscortsManager.Find(e => e.AnalyzerSession == analyzerSession) == null)
+            if (stopEscortsManager.Find(e => e.analyzerSession == analyzerSession) == null)
                 stopEscortsManager.Add(new SessionCollectionLink
                 {
-                    AnalyzerSession = analyzerSession,
-                    Manager = new StopEscortCollection(analyzerSession, Core, SetupType.Stop)
+                    analyzerSession = analyzerSession,
+                    EscortManager = new StopEscortCollection(analyzerSession, Core, SetupType.Stop)
                 });
-            var sessionCollection = (StopEscortCollection)stopEscortsManager.Find(e => e.AnalyzerSession == analyzerSession).Manager;
+            var sessionCollection = (StopEscortCollection)stopEscortsManager.Find(e => e.analyzerSession == analyzerSession).EscortManager;
             return sessionCollection;
         }
 
@@ -210,7 +210,7 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public StopEscortCollection GetStopEscorts(string analyzerSession)
         {
-            return (StopEscortCollection)GetStopEscortLink(analyzerSession).Manager;
+            return (StopEscortCollection)GetStopEscortLink(analyzerSession).EscortManager;
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public InitialStopEscortCollection GetInitialStopEscorts(string analyzerSession)
         {
-            return (InitialStopEscortCollection)GetInitialStopEscortLink(analyzerSession).Manager;
+            return (InitialStopEscortCollection)GetInitialStopEscortLink(analyzerSession).EscortManager;
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public TargetEscortCollection GetTargetEscorts(string analyzerSession)
         {
-            return (TargetEscortCollection)GetTargetEscortLink(analyzerSession).Manager;
+            return (TargetEscortCollection)GetTargetEscortLink(analyzerSession).EscortManager;
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace ValmeTor.PreferenceManager
         {
             var conditionSet = GetStopTargetEscortLink(analyzerSession);
 
-            return (StopEscortCollection)conditionSet.Manager;
+            return (StopEscortCollection)conditionSet.EscortManager;
         }
 
         //Method is based on the assumption that the names will be unique for entry escort scripts and entry conditions
@@ -281,7 +281,7 @@ namespace ValmeTor.PreferenceManager
             var entries = GetEntriesEscortLink(analyzerSession);
             if (entries != null)
             {
-                if (((EntryEscortCollection)entries.Manager).Get(escortName) != null)
+                if (((EntryEscortCollection)entries.EscortManager).GetEscort(escortName) != null)
                     return true;
             }
             return false;

@@ -164,55 +164,55 @@ namespace ValmeTor.PreferenceManager
             soundsNode.AppendChild(CreateXmlNode(doc, nameof(IsSoundsEnabled), IsSoundsEnabled));
 
             var orderFilledMarketNode = doc.CreateElement(nameof(OrderFilledMarket));
-            OrderFilledMarket?.Save(orderFilledMarketNode);
+            (OrderFilledMarket as SoundSettings)?.Save(orderFilledMarketNode);
             soundsNode.AppendChild(orderFilledMarketNode);
 
             var orderFilledLimit = doc.CreateElement(nameof(OrderFilledLimit));
-            OrderFilledLimit?.Save(orderFilledLimit);
+            (OrderFilledLimit as SoundSettings)?.Save(orderFilledLimit);
             soundsNode.AppendChild(orderFilledLimit);
 
             var orderFilledStop = doc.CreateElement(nameof(OrderFilledStop));
-            OrderFilledStop?.Save(orderFilledStop);
+            (OrderFilledStop as SoundSettings)?.Save(orderFilledStop);
             soundsNode.AppendChild(orderFilledStop);
 
             var orderFilledStopLimit = doc.CreateElement(nameof(OrderFilledStopLimit));
-            OrderFilledStopLimit?.Save(orderFilledStopLimit);
+            (OrderFilledStopLimit as SoundSettings)?.Save(orderFilledStopLimit);
             soundsNode.AppendChild(orderFilledStopLimit);
 
             var connected = doc.CreateElement(nameof(Connected));
-            Connected?.Save(connected);
+            (Connected as SoundSettings)?.Save(connected);
             soundsNode.AppendChild(connected);
 
             var disconnected = doc.CreateElement(nameof(Disconnected));
-            Disconnected?.Save(disconnected);
+            (Disconnected as SoundSettings)?.Save(disconnected);
             soundsNode.AppendChild(disconnected);
 
             var connectionLost = doc.CreateElement(nameof(ConnectionLost));
-            ConnectionLost?.Save(connectionLost);
+            (ConnectionLost as SoundSettings)?.Save(connectionLost);
             soundsNode.AppendChild(connectionLost);
 
             var error = doc.CreateElement(nameof(Error));
-            Error?.Save(error);
+            (Error as SoundSettings)?.Save(error);
             soundsNode.AppendChild(error);
 
             var fatalError = doc.CreateElement(nameof(FatalError));
-            FatalError?.Save(fatalError);
+            (FatalError as SoundSettings)?.Save(fatalError);
             soundsNode.AppendChild(fatalError);
 
             var checked1 = doc.CreateElement(nameof(Checked));
-            Checked?.Save(checked1);
+            (Checked as SoundSettings)?.Save(checked1);
             soundsNode.AppendChild(checked1);
 
             var softTrailPrice = doc.CreateElement(nameof(SoftTrailPrice));
-            SoftTrailPrice?.Save(softTrailPrice);
+            (SoftTrailPrice as SoundSettings)?.Save(softTrailPrice);
             soundsNode.AppendChild(softTrailPrice);
 
             var hardTrailPrice = doc.CreateElement(nameof(HardTrailPrice));
-            HardTrailPrice?.Save(hardTrailPrice);
+            (HardTrailPrice as SoundSettings)?.Save(hardTrailPrice);
             soundsNode.AppendChild(hardTrailPrice);
 
             var trayNotification = doc.CreateElement(nameof(TrayNotification));
-            TrayNotification?.Save(trayNotification);
+            (TrayNotification as SoundSettings)?.Save(trayNotification);
             soundsNode.AppendChild(trayNotification);
         }
 
@@ -226,19 +226,36 @@ namespace ValmeTor.PreferenceManager
             // an earlier true can never be reset to false this way.
             IsSoundsEnabled = soundsNode[nameof(IsSoundsEnabled)].InnerText == "true";
 
-            if (soundsNode[nameof(OrderFilledMarket)]    != null) OrderFilledMarket = SoundSettings.Restore(soundsNode[nameof(OrderFilledMarket)]);
-            if (soundsNode[nameof(OrderFilledLimit)]     != null) OrderFilledLimit = SoundSettings.Restore(soundsNode[nameof(OrderFilledLimit)]);
-            if (soundsNode[nameof(OrderFilledStop)]      != null) OrderFilledStop = SoundSettings.Restore(soundsNode[nameof(OrderFilledStop)]);
-            if (soundsNode[nameof(OrderFilledStopLimit)] != null) OrderFilledStopLimit = SoundSettings.Restore(soundsNode[nameof(OrderFilledStopLimit)]);
-            if (soundsNode[nameof(Connected)]            != null) Connected = SoundSettings.Restore(soundsNode[nameof(Connected)]);
-            if (soundsNode[nameof(Disconnected)]         != null) Disconnected = SoundSettings.Restore(soundsNode[nameof(Disconnected)]);
-            if (soundsNode[nameof(ConnectionLost)]       != null) ConnectionLost = SoundSettings.Restore(soundsNode[nameof(ConnectionLost)]);
-            if (soundsNode[nameof(Error)]                != null) Error = SoundSettings.Restore(soundsNode[nameof(Error)]);
-            if (soundsNode[nameof(FatalError)]           != null) FatalError = SoundSettings.Restore(soundsNode[nameof(FatalError)]);
-            if (soundsNode[nameof(Checked)]              != null) Checked = SoundSettings.Restore(soundsNode[nameof(Checked)]);
-            if (soundsNode[nameof(SoftTrailPrice)]       != null) SoftTrailPrice = SoundSettings.Restore(soundsNode[nameof(SoftTrailPrice)]);
-            if (soundsNode[nameof(HardTrailPrice)]       != null) HardTrailPrice = SoundSettings.Restore(soundsNode[nameof(HardTrailPrice)]);
-            if (soundsNode[nameof(TrayNotification)]     != null) TrayNotification = SoundSettings.Restore(soundsNode[nameof(TrayNotification)]);
+            if (soundsNode[nameof(OrderFilledMarket)]    != null) OrderFilledMarket = RestoreSoundSettings(soundsNode[nameof(OrderFilledMarket)]);
+            if (soundsNode[nameof(OrderFilledLimit)]     != null) OrderFilledLimit = RestoreSoundSettings(soundsNode[nameof(OrderFilledLimit)]);
+            if (soundsNode[nameof(OrderFilledStop)]      != null) OrderFilledStop = RestoreSoundSettings(soundsNode[nameof(OrderFilledStop)]);
+            if (soundsNode[nameof(OrderFilledStopLimit)] != null) OrderFilledStopLimit = RestoreSoundSettings(soundsNode[nameof(OrderFilledStopLimit)]);
+            if (soundsNode[nameof(Connected)]            != null) Connected = RestoreSoundSettings(soundsNode[nameof(Connected)]);
+            if (soundsNode[nameof(Disconnected)]         != null) Disconnected = RestoreSoundSettings(soundsNode[nameof(Disconnected)]);
+            if (soundsNode[nameof(ConnectionLost)]       != null) ConnectionLost = RestoreSoundSettings(soundsNode[nameof(ConnectionLost)]);
+            if (soundsNode[nameof(Error)]                != null) Error = RestoreSoundSettings(soundsNode[nameof(Error)]);
+            if (soundsNode[nameof(FatalError)]           != null) FatalError = RestoreSoundSettings(soundsNode[nameof(FatalError)]);
+            if (soundsNode[nameof(Checked)]              != null) Checked = RestoreSoundSettings(soundsNode[nameof(Checked)]);
+            if (soundsNode[nameof(SoftTrailPrice)]       != null) SoftTrailPrice = RestoreSoundSettings(soundsNode[nameof(SoftTrailPrice)]);
+            if (soundsNode[nameof(HardTrailPrice)]       != null) HardTrailPrice = RestoreSoundSettings(soundsNode[nameof(HardTrailPrice)]);
+            if (soundsNode[nameof(TrayNotification)]     != null) TrayNotification = RestoreSoundSettings(soundsNode[nameof(TrayNotification)]);
+        }
+
+        /// <summary>
+        /// An element holding the flag as "true" or "false", as Restore reads it back.
+        /// </summary>
+        private static XmlElement CreateXmlNode(XmlDocument doc, string name, bool value)
+        {
+            var node = doc.CreateElement(name);
+            node.InnerText = value ? "true" : "false";
+            return node;
+        }
+
+        private static ISoundSettings RestoreSoundSettings(XmlNode node)
+        {
+            var settings = new SoundSettings();
+            settings.Restore(node);
+            return settings;
         }
 
         #endregion //Public Methods

@@ -6,6 +6,17 @@ namespace ValmeTor.PreferenceManager
     public partial class StopEscortCollection
     : EscortManager
     {
+        public StopEscortCollection() : base(null)
+        {
+        }
+
+        /// <summary>
+        /// An empty collection for the analyzer session's escorts of the given setup type.
+        /// </summary>
+        public StopEscortCollection(string analyzerSession, ICore core, SetupType setupType) : base(core)
+        {
+        }
+
         /// <summary>
         /// Adds eobj to list only when it is not null and its "session.escort" name passes
         /// Check4EscortName. The same list is returned so calls can be chained.
@@ -15,7 +26,7 @@ namespace ValmeTor.PreferenceManager
             if(eobj != null)
             {
                 // Example: session "S1" and escort "Stop_X" give "S1.Stop_X".
-                string displayName = $"{session.Name}.{escortName}";
+                string displayName = $"{session.GetSessionName()}.{escortName}";
                 if(Check4EscortName(displayName))
                     list.Add(eobj);
             }
@@ -45,7 +56,7 @@ namespace ValmeTor.PreferenceManager
             {
                 IStopBase obj = s as IStopBase;
                 if(obj != null)
-                    cln.escorts.Add(obj.Clone());
+                    cln.escorts.Add(obj.CloneEscort());
             }
             );
 
@@ -57,7 +68,7 @@ namespace ValmeTor.PreferenceManager
             IStopBase escort = null;
 
             // Returns null when the name is not found or the match is not a stop escort.
-            if(base.GetEscort(escortName) is IStopBase obj)
+            if(base.GetEscortObject(escortName) is IStopBase obj)
                 escort = obj;
 
             return escort;
@@ -88,7 +99,7 @@ namespace ValmeTor.PreferenceManager
             {
                 IStopBase obj = s as IStopBase;
                 if(obj != null)
-                    cln.escorts.Add(obj.Clone());
+                    cln.escorts.Add(obj.CloneEscort());
             }
             );
 

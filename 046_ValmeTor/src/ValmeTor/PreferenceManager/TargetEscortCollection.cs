@@ -8,6 +8,10 @@ namespace ValmeTor.PreferenceManager
     public partial class TargetEscortCollection
     : EscortManager
     {
+        public TargetEscortCollection() : base(null)
+        {
+        }
+
         // Return newest statistic paramset in the list
         private static ITargetBase RefineStatisticParamset(string[] values, IEnumerable<ITargetBase> coll)
         {
@@ -26,8 +30,9 @@ namespace ValmeTor.PreferenceManager
             // Turned into an array once, so the deferred query is not re-run for every element in
             // the comparison below.
             var intArray = intParams.ToArray();
-            // Query collection and return the element with the largest creationdate
-            newestStatObj = coll.Where(s => s.GetResultName().Parameters.SequenceEqual(intArray)).OrderByDescending(s => s.GetCreationDate()).FirstOrDefault() as ITargetBase;
+            // Query collection and return the element with the largest creationdate (the statistic
+            // result name and creation date stand on no escort interface, so they are read late-bound)
+            newestStatObj = coll.Where(s => ((IEnumerable<int>)((dynamic)s).GetResultName().Parameters).SequenceEqual(intArray)).OrderByDescending(s => (DateTime)((dynamic)s).GetCreationDate()).FirstOrDefault() as ITargetBase;
 
             return newestStatObj;
         }
@@ -40,7 +45,7 @@ namespace ValmeTor.PreferenceManager
         {
             if(eobj != null)
             {
-                var displayName = $"{session.Name}.{escortName}";
+                var displayName = $"{session.GetSessionName()}.{escortName}";
                 if(Check4EscortName(displayName))
                     list.Add(eobj);
             }
@@ -68,7 +73,7 @@ namespace ValmeTor.PreferenceManager
             escorts.ForEach(s =>
             {
                 if(s is ITargetBase obj)
-                    cln.escorts.Add(obj.Clone());
+                    cln.escorts.Add(obj.CloneEscort());
             }
             );
 
@@ -77,7 +82,7 @@ namespace ValmeTor.PreferenceManager
 
         public ITargetBase GetEscort(string escortName)
         {
-            if(base.GetEscort(escortName) is ITargetBase obj)
+            if(base.GetEscortObject(escortName) is ITargetBase obj)
                 return obj;
 
             return null;
