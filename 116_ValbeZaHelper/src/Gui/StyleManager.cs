@@ -13,7 +13,7 @@ public static class StyleManager
     /// True only for that exact user name on a whitelabel build.
     /// </summary>
     public static bool IsDarkAndWhitelabel => 
-        Environment.UserName == "demo_user" && ConfigurationService.IsWhitelabel;
+        Environment.UserName == "demo_user" && ValbeZa.Plugins.Utils.CompatibilityBinder.IsWhiteLabel;
 
     private static NPalette lastPaletteCreated;
 
@@ -34,7 +34,7 @@ public static class StyleManager
             {
                 if (string.IsNullOrEmpty(guiSkin.ResourceContent))
                 {
-                    CoreLogger.Current.Error($@"Error while getting content of '{guiSkin.SkinEntryPath}'");
+                    CoreInstanse.Current.Log.Info(InfoLogLevel.Error, nameof(StyleManager), $@"Error while getting content of '{guiSkin.SkinEntryPath}'");
 
                     return false;
                 }
@@ -163,7 +163,7 @@ public static class StyleManager
     /// Inverts black images if needed
     /// </summary>
     public static System.Drawing.Image InvertBlackImageIfNeed(System.Drawing.Image image) =>
-        image.DarkSkinAndBlackImage() ? image.Invert() : image;
+        image.DarkSkinAndBlackImage() ? Graphics.ImageHelper.InvertImageColors(image) : image;
 
     public static NPalette GetCustomPaletteIfNeed(Control ctl, NPalette palette)
     {

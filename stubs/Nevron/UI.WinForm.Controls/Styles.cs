@@ -306,6 +306,13 @@ namespace Nevron.UI.WinForm.Controls
 	{
 		private Color _control = SystemColors.Control;
 
+		public NPalette()
+		{
+			this.Brushes = new NSkinBrushCollection(this);
+		}
+
+		public NSkinBrushCollection Brushes { get; }
+
 		public Color Control
 		{
 			get { return this._control; }

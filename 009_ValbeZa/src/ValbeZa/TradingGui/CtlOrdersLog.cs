@@ -2,12 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using ValbeZa.CommonResources;
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.TradingGui
 {
@@ -350,6 +353,41 @@ namespace ValbeZa.TradingGui
             LoadINIToController(false);
         }
 
+        /// <summary>
+        /// The custom filters are kept in an INI file in the user directory (beside the program when
+        /// no core runs): a [CustomFilters] section listing one filter name a line, and the selected
+        /// one as Selected=name.
+        /// </summary>
+        private static string CustomFilterIniFile =>
+            Path.Combine(TradingGui.Current?.Core?.GetUserDirectory() ?? Application.StartupPath, "OrdersLogCustomFilters.ini");
+
+        private void CheckCustomFilterSettingsInINIFile()
+        {
+            if (!File.Exists(CustomFilterIniFile))
+                File.WriteAllLines(CustomFilterIniFile, new[] { "[CustomFilters]", "Selected=" });
+        }
+
+        private void PopulateCustomFilterComboBox()
+        {
+            cmbCustomFilter.Items.Clear();
+            foreach (var line in File.ReadAllLines(CustomFilterIniFile))
+                if (line.Trim().Length > 0 && !line.StartsWith("[") && !line.StartsWith("Selected="))
+                    cmbCustomFilter.Items.Add(line.Trim());
+        }
+
+        /// <summary>
+        /// Selects the saved filter in the combo box; with keepSelection a current selection stays.
+        /// </summary>
+        private void LoadINIToController(bool keepSelection)
+        {
+            if (keepSelection && cmbCustomFilter.SelectedItem != null)
+                return;
+            var selected = File.ReadAllLines(CustomFilterIniFile).FirstOrDefault(l => l.StartsWith("Selected="));
+            var index = selected == null ? -1 : cmbCustomFilter.Items.IndexOf(selected.Substring("Selected=".Length));
+            if (index >= 0)
+                cmbCustomFilter.SelectedIndex = index;
+        }
+
         #endregion
 
         #region Event Handlers
@@ -362,6 +400,19 @@ namespace ValbeZa.TradingGui
         private void FilterDateMonth_SelectedValueChanged(object sender, EventArgs e)
         {
             AddDateUpDownItems(dtpFromYear, dtpFromMonth, dtpYear, dtpMonth, Language.T("From Date"));
+        }
+
+        /// <summary>
+        /// Turns the pickers of one date into up-down pickers named after the date they set.
+        /// </summary>
+        private static void AddDateUpDownItems(AlroniaDateTimePicker first, AlroniaDateTimePicker second,
+            AlroniaDateTimePicker third, AlroniaDateTimePicker fourth, string caption)
+        {
+            foreach (var picker in new[] { first, second, third, fourth })
+            {
+                picker.ShowUpDown = true;
+                picker.AccessibleName = caption;
+            }
         }
 
         #endregion
@@ -390,7 +441,7 @@ namespace ValbeZa.TradingGui
                         Convert.ToInt32(dtpDay.Value),
                         Convert.ToInt32(dtpHour.Value), 0, 0);
 
-                    newOrderLogFilter.Date = selectedDateTime;
+                    newOrderLogFilter.Timestamp = new DateTimeRange(selectedDateTime, selectedDateTime.AddHours(1));
                 }
                 catch (Exception)
                 {
@@ -405,11 +456,12 @@ namespace ValbeZa.TradingGui
         #region Onscreen Update Refresh LoadOrders
 
         /// <summary>
-        /// Only stores the source. No rows are read or added here.
+        /// Stores the source and shows its records, one a row.
         /// </summary>
         public void FillDgv(IExternalOrdersLogSource source)
         {
             _source = source;
+            dgvOrders.DataSource = new List<OrdersLogRecord>(source.Logs);
         }
 
         #endregion
@@ -523,7 +575,7 @@ namespace ValbeZa.TradingGui
             // stay readable on the style's window colour.
             var ForeColor = NColorRegistry.FindName("Dark").ToColor();
             row.DefaultCellStyle.ForeColor = ForeColor;
-            row.DefaultCellStyle.SelectionBackColor = Color.FromArgb((int)StyleManager.ActiveStyle.WindowColor);
+            row.DefaultCellStyle.SelectionBackColor = NUIManager.Palette.ControlBackColor;
             row.DefaultCellStyle.SelectionForeColor = ForeColor;
             row.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
         }

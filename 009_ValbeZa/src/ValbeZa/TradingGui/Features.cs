@@ -80,11 +80,7 @@ namespace ValbeZa.TradingGui
     {
         public override string Name => "OrdersLog";
 
-        /// <summary>
-        /// This reads the edition through base.License instead of Core.LicenseValidator, so the two
-        /// sources must agree for Base and Mercury to behave alike across features.
-        /// </summary>
-        public override bool IsAvailable => base.License.IsBase || base.License.IsMercury;
+        public override bool IsAvailable => Core.LicenseValidator.IsBase || Core.LicenseValidator.IsMercury;
 
         public OrdersLogFeature(ICore core)
             : base(core)
@@ -97,7 +93,7 @@ namespace ValbeZa.TradingGui
     {
         public override string Name => "Flatten";
 
-        public override bool IsAvailable => base.License.IsBase || base.License.IsMercury;
+        public override bool IsAvailable => Core.LicenseValidator.IsBase || Core.LicenseValidator.IsMercury;
 
         public FlattenFeature(ICore core)
             : base(core)

@@ -9,12 +9,8 @@ namespace ValbeZa.TradingGui
     /// <summary>
     /// Workspace state for a position manager view.
     /// </summary>
-    public class PositionManagerWorkspaceItemState : WorkspaceItemState
+    public partial class PositionManagerWorkspaceItemState : WorkspaceItemState
     {
-        /// <summary>
-        /// Owner Guid shared with TradingGui.
-        /// </summary>
-        public override Guid PluginId { get { return TradingGui.PluginGuid; } }
         /// <summary>
         /// Saved grid layout.
         /// </summary>

@@ -9,7 +9,7 @@ namespace ValbeZa.TradingGui
     /// Workspace state for the position manager view, owned by the TradingGui plugin through
     /// PluginId.
     /// </summary>
-    public class PositionManagerWorkspaceItemState : WorkspaceItemState
+    public partial class PositionManagerWorkspaceItemState : WorkspaceItemState
     {
         #region Properties
 
