@@ -53,18 +53,13 @@ public sealed class AggregatedEmailAdvSender : IEmailAdvSender, IInitable, IDisp
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Init()
     {
-        // Enable Notifications
-        _core.SendNotification = true;
-
-        // For ValbeZa we need to enforce this as well.
-        Constants.Email_Adv_Sender = this;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void EnqueueEmail(string subject, string body)
     {
         // A fresh id per call keeps two identical subject/body pairs distinct in the set.
-        EnqueueEmail(EmailHelper.NewEmailId(), subject, body);
+        EnqueueEmail(Guid.NewGuid().ToString("N"), subject, body);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,7 +162,7 @@ public sealed class AggregatedEmailAdvSender : IEmailAdvSender, IInitable, IDisp
         (string? Subject, string Body) email = ComposeSuccessMessagesGroup(list);
 
         // Send the email
-        _core.SendEmail(email.Subject, email.Body);
+        _core.EmailSender.SendEmail(email.Subject, email.Body, new[] { EmailAddress });
     }
 
     /// <summary>
@@ -238,7 +233,7 @@ public sealed class AggregatedEmailAdvSender : IEmailAdvSender, IInitable, IDisp
 
     private void ReportException(Exception exc)
     {
-        ValbeZaLogTrace.Error($"{exc}");
+        System.Diagnostics.Trace.TraceError($"{exc}");
     }
 
     private sealed class EmailEntry
