@@ -90,7 +90,7 @@ namespace ValbeZa.Plugins
 
         [XmlIgnore]
         [JsonIgnore]
-        public IExchangeDescription ExchangeDescription => Core?.MarketplaceManager.GetExchangeDescription(Exchange);
+        public IExchangeDescription ExchangeDescription => Core?.MarketplaceManager?.GetExchangeDescription(Exchange);
 
         public string Comment { get; set; }
         public string ISIN { get; set; }
@@ -508,42 +508,23 @@ namespace ValbeZa.Plugins
         #region Market Hours
         public ITimePeriod GetTradingHours()
         {
-#if UNRESOLVED_API
-            return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHours(this);
-#else
-            // No datafeed interface gives trading hours.
-            return null;
-#endif
+            // The hours come from the exchange's description, which no datafeed interface gives.
+            return ExchangeDescription?.TradingHours;
         }
 
         public ITimePeriod GetExtentedTradingHours()
         {
-#if UNRESOLVED_API
-            return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHours(this);
-#else
-            // No datafeed interface gives trading hours.
-            return null;
-#endif
+            return ExchangeDescription?.ExtentedTradingHours;
         }
 
         public ITimePeriod GetTradingHoursOriginal()
         {
-#if UNRESOLVED_API
-            return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHoursOriginal(this);
-#else
-            // No datafeed interface gives trading hours.
-            return null;
-#endif
+            return ExchangeDescription?.OriginalTradingHours;
         }
 
         public ITimePeriod GetExtentedTradingHoursOriginal()
         {
-#if UNRESOLVED_API
-            return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHoursOriginal(this);
-#else
-            // No datafeed interface gives trading hours.
-            return null;
-#endif
+            return ExchangeDescription?.OriginalExtentedTradingHours;
         }
 
         public TimeSpan GetExtentedStart()

@@ -8,5 +8,18 @@ namespace ValbeZa.Plugins
         public string chartFormId;
         public int left;
         public int top;
+
+        public OrderEscortCoordinates(string chartFormId, int left, int top)
+        {
+            this.chartFormId = chartFormId;
+            this.left = left;
+            this.top = top;
+        }
+
+        public string ChartFormId => chartFormId;
+
+        public int Left { get => left; set => left = value; }
+
+        public int Top { get => top; set => top = value; }
     }
 }

@@ -92,7 +92,7 @@ namespace ValbeZa.Custom
         
         public override bool IsReleased()
         {
-            return true;
+            return IsReleased(lv => lv.IsLicenseOnlineActivated);
         }
         
 

@@ -159,9 +159,12 @@ namespace ValbeZa.Custom
             lowBeforeOutsideBar = new DataSeries(this);
         }
 
+        /// <summary>
+        /// "Markttechnik" indicators come with the MT package of the licence.
+        /// </summary>
         private bool IsLicensed()
         {
-            return true;
+            return IsReleased(lv => lv.IsMTPackage);
         }
 
         protected override void OnStart()
@@ -171,7 +174,7 @@ namespace ValbeZa.Custom
 
         public override bool IsReleased()
         {
-            return true;
+            return IsLicensed();
         }
 
         #region Calculate

@@ -18,11 +18,14 @@ namespace ValbeZa.Custom
         private bool? _isReleased;
 
         /// <summary>
-        /// Always returns true here; the validator is not called.
+        /// Whether this indicator is licensed: the core's validator must accept it (see
+        /// IsAuthorizedInstance). The result is kept once checked; without a validator, false.
         /// </summary>
         public bool IsReleased(Func<ILicenseValidator, bool> validator)
         {
-            return true;
+            if (_isReleased == null)
+                _isReleased = IsAuthorizedInstance(validator);
+            return _isReleased.Value;
         }
 
         /// <summary>

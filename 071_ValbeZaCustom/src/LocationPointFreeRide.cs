@@ -39,7 +39,7 @@ namespace ValbeZa.Custom
 
         public override bool IsReleased()
         {
-            return true;
+            return IsReleased(lv => lv.IsLocationPoint);
         }
 
         #endregion

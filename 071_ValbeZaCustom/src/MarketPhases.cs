@@ -96,11 +96,11 @@ namespace ValbeZa.Custom
 
 
         /// <summary>
-        /// This always reports the indicator as released.
+        /// Released when the core's validator holds an online-activated licence.
         /// </summary>
         public override bool IsReleased()
         {
-            return true;
+            return IsReleased(lv => lv.IsLicenseOnlineActivated);
         }
 
         /// <summary>

@@ -633,8 +633,7 @@ namespace ValbeZa.Custom
 
         public override bool IsReleased()
         {
-            // Always reports the indicator as released.
-            return true;
+            return IsReleased(lv => lv.IsLicenseOnlineActivated);
         }
         //
         #region FUNCTIONS

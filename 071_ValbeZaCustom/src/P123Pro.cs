@@ -93,9 +93,7 @@ namespace ValbeZa.Custom
         /// </summary>
         public override bool IsReleased()
         {
-            // Returning true tells the license validator that the indicator is released, which is
-            // required by LicensedIndicatorBase.
-            return true;
+            return IsReleased(lv => lv.IsLicenseOnlineActivated);
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace ValbeZa.Custom
 			
 		}
 		
-		public override bool IsReleased() {return true; }
+		public override bool IsReleased() { return IsReleased(lv => lv.IsLicenseOnlineActivated); }
 		
 		protected override void OnCalculate()
 		{

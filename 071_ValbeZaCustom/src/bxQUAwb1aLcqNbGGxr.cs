@@ -166,7 +166,7 @@ namespace ValbeZa.Custom
 		/// <summary>
 		/// Checks whether the current Indicator is an Indicator and of an release state.
 		/// </summary>
-		public override bool IsReleased() { return true; }
+		public override bool IsReleased() { return IsReleased(lv => lv.IsLicenseOnlineActivated); }
 		
 		protected override void OnStart()
 		{

@@ -1458,12 +1458,14 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Sets the unit up once: ApiBase's set-up, then OnInit, where the unit adds its outputs.
+        /// Sets the unit up once: the licence check (which throws while the unit is not licensed),
+        /// ApiBase's set-up, then OnInit, where the unit adds its outputs.
         /// </summary>
         public override void SetUp()
         {
             if (_isSetUpDone)
                 return;
+            CheckLicense();
             _isSetUpDone = true;
             base.SetUp();
             OnInit();

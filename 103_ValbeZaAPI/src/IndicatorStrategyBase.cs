@@ -1102,7 +1102,8 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Always true here. Subclasses can override it to report that the build is not a release.
+        /// True here: an indicator or strategy needs no licence unless it overrides this to ask the
+        /// licence validator (as the licensed indicators do).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool IsReleased()
@@ -1110,12 +1111,14 @@ namespace ValbeZa.API
             return true;
         }
         /// <summary>
-        /// Licence hook from the base class. It does nothing here, so nothing is checked before
-        /// use.
+        /// Licence hook from the base class: an indicator or strategy that is not released for the
+        /// current licence is refused before it is set up.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void CheckLicense()
         {
+            if (!IsReleased())
+                throw new NoLicenseException(GetType().Name + " is not licensed.");
         }
         /// <summary>
         /// Overrides the base Dispose without calling it, so nothing the base would release is

@@ -64,7 +64,7 @@ namespace ValbeZa.Custom.Indicators
         
         public override bool IsReleased()
         {
-            return true;
+            return IsReleased(IsLicenseValid);
         }
 
         protected void InitOptions()
@@ -303,7 +303,7 @@ namespace ValbeZa.Custom.Indicators
 
         private bool IsLicenseValid(ILicenseValidator validator)
         {
-            return true;
+            return validator.IsOptionsTrading;
         }
     }
 }

@@ -14,9 +14,8 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         public virtual string DefaultCaption
         {
-            // Always returns null, whatever was assigned.
-            get { return null; }
-            set { }
+            get { return _defaultCaption; }
+            set { _defaultCaption = value; }
         }
     }
 }

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using ValbeZa.CoreComponents.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Settings;
@@ -19,8 +23,12 @@ namespace ValbeZa.CoreComponents.BackupRestore
         private CtlBackup _ctrlBackup;
         private CtlRestore _ctrlRestore;
 
-        private ValbeZaResetter _valbeZaResetter;
         private BackupService _backupService;
+
+        /// <summary>
+        /// The program that unpacks a backup once this process has exited (035).
+        /// </summary>
+        internal const string RestorerFileName = "ValbeZa.BackupRestorer.exe";
 
         #endregion
 
@@ -34,7 +42,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
 
         public override string Name
         {
-            get { return null; }
+            get { return Resources.Str_CtlBackup_Caption; }
         }
 
         public override string Description
@@ -58,18 +66,24 @@ namespace ValbeZa.CoreComponents.BackupRestore
 
         public override void Loaded()
         {
+            _backupService = new BackupService(Core);
         }
 
         public void MakeBackup(BackupType type)
         {
+            if (_backupService == null)
+                _backupService = new BackupService(Core);
+            var service = _backupService;
+            Task.Run(() => service.MakeBackup(null));
         }
 
         /// <summary>
-        /// Always returns true, even when no backup matches the version passed in.
+        /// Hands the newest backup made with the given version to the restorer; false when there is none.
         /// </summary>
         public bool TryRestoreToVersion(Version lastActivatedVersion)
         {
-            return true;
+            var backup = ReadBackups(GetBackupsLocation()).FirstOrDefault(b => b.Version == lastActivatedVersion);
+            return backup.Path != null && ProcessValbeZaRestore(backup.Path);
         }
 
         private void ImportLegacyBackups()
@@ -81,7 +95,8 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         private void EnsureControl<TControl>(ref TControl control, Func<TControl> factory) where TControl : AlroniaNamedControl
         {
-
+            if (control == null)
+                control = factory();
         }
 
         private void InitializeToolbar()
@@ -97,14 +112,30 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         internal string GetBackupsLocation()
         {
-            return null;
+            if (_backupService == null)
+                _backupService = new BackupService(Core);
+            return BackupService.DefaultBackupDirectory;
         }
 
         /// <summary>
-        /// Reports success for any path, including one that does not exist.
+        /// Starts the restorer on the backup and closes the program, whose files it then overwrites.
         /// </summary>
         internal bool ProcessValbeZaRestore(string backupPath)
         {
+            var restorer = Path.Combine(Core.InstallDir ?? string.Empty, RestorerFileName);
+            if (!File.Exists(backupPath) || !File.Exists(restorer))
+                return false;
+
+            var args = new[]
+            {
+                Process.GetCurrentProcess().Id.ToString(), backupPath,
+                Core.GetDataDirectory(), BackupFolder.DataGroup,
+                Core.GetUserDirectory(), BackupFolder.UserGroup,
+                BackupService.AgenaSetupName, Path.Combine(Core.InstallDir ?? string.Empty, BackupService.AgenaSetupName)
+            };
+            // A trailing separator would escape the closing quote.
+            Process.Start(restorer, string.Join(" ", args.Select(a => "\"" + a.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + "\"")));
+            Core.Close(CoreCloseMode.Force);
             return true;
         }
 
@@ -136,8 +167,19 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         internal List<(string Path, DateTime Timestamp, Version Version)> ReadBackups(string path)
         {
-            // Returns null rather than an empty list when no backups are found.
-            return null;
+            var backups = new List<(string Path, DateTime Timestamp, Version Version)>();
+            if (!Directory.Exists(path))
+                return backups;
+
+            var processor = new BackupFileNameProcessor(Core);
+            foreach (var file in Directory.GetFiles(path, "*.zip"))
+            {
+                DateTime timestamp;
+                Version version;
+                if (processor.TryParse(file, out timestamp, out version))
+                    backups.Add((file, timestamp, version));
+            }
+            return backups.OrderByDescending(b => b.Timestamp).ToList();
         }
     }
 }

@@ -13,5 +13,10 @@ namespace ValbeZa.CoreComponents.Languages
         /// Languge name like English or German ...
         /// </summary>
         public string Name { get; set; }
+
+        public System.Globalization.CultureInfo GetCultureInfo()
+        {
+            return System.Globalization.CultureInfo.GetCultureInfo(Culture);
+        }
     }
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.CoreComponents.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Settings;
 
 namespace ValbeZa.CoreComponents.Languages
 {
@@ -32,20 +32,47 @@ namespace ValbeZa.CoreComponents.Languages
 
         public override string Description { get { return Resources.Str_Languages_descr; } }
 
+        private ILog Log { get { return Core == null ? null : Core.Log; } }
+
         public override void Load()
         {
-            Settings = new Settings(TreeText.Application, TreeText.Contents);
+            // The language is kept in the core's settings (CurrentCulture, CurrentLanguage).
+            _languages = SupportedCustomerLanguages.Select(l => new Language { Culture = l.Code, Name = l.DisplayName }).ToList();
 
-            SettingsManager.RegisterStore(this, Settings);
-
-            Globals.AsyncInvokeOnUiThread(Enhance);
+            // Queued, so the menu is added once the main window runs its message loop.
+            var context = SynchronizationContext.Current;
+            if (context != null)
+                context.Post(_ => Enhance(), null);
             // Runs synchronously on the UI thread, while Enhance is only queued.
-            Globals.InvokeOnUiThread(SelectLanguage);
+            SelectLanguage(GetSavedCulture());
 
-            Log.Debug("Load Language Plugin");
+            Log?.Debug("Load Language Plugin");
         }
 
-        private void UpdateToolbarItem(IToolbarItem item)
+        /// <summary>
+        /// The culture saved in the settings; the current UI culture when none is saved.
+        /// </summary>
+        private CultureInfo GetSavedCulture()
+        {
+            var name = Core == null || Core.Settings == null ? null : (Core.Settings.CurrentCulture ?? Core.Settings.CurrentLanguage);
+            return string.IsNullOrEmpty(name) ? CultureInfo.CurrentUICulture : CultureInfo.GetCultureInfo(name);
+        }
+
+        /// <summary>
+        /// Adds the languages menu to the main window's menu.
+        /// </summary>
+        private void Enhance()
+        {
+            var form = Core == null || Core.GuiManager == null ? null : Core.GuiManager.MainWindow;
+            if (form == null || form.MainMenuStrip == null)
+                return;
+
+            var item = new ToolStripMenuItem(Resources.Str_Languages) { ToolTipText = Resources.Str_Languages_descr };
+            UpdateToolbarItem(item);
+            form.MainMenuStrip.Items.Add(item);
+        }
+
+        private void UpdateToolbarItem(ToolStripMenuItem item)
         {
             foreach (var l in _languages)
             {
@@ -53,12 +80,13 @@ namespace ValbeZa.CoreComponents.Languages
                 // current language shows as the disabled, current item.
                 if (l.GetCultureInfo().TwoLetterISOLanguageName != CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
                 {
-                    var tsm = item.AddMenuItem(l.DisplayName, LanguageMenuItemClick);
+                    var tsm = (ToolStripMenuItem)item.DropDownItems.Add(l.Name, null, (s, e) => LanguageMenuItemClick(s));
                     tsm.Tag = l.GetCultureInfo();
                 }
                 else
                 {
-                    var tsm = item.AddDisabledMenuItem(l.DisplayName);
+                    var tsm = (ToolStripMenuItem)item.DropDownItems.Add(l.Name);
+                    tsm.Enabled = false;
                     tsm.Tag = l.GetCultureInfo();
                 }
             }
@@ -104,29 +132,31 @@ namespace ValbeZa.CoreComponents.Languages
         {
             try
             {
+                if (cultureInfo == null)
+                    throw new ArgumentNullException(nameof(cultureInfo), Resources.Str_LanguageManager_CultureInfoNullError);
+                if (!SupportedCustomerLanguages.Any(l => l.Code == cultureInfo.TwoLetterISOLanguageName))
+                    throw new NotSupportedException(Resources.Str_LanguageManager_NotSuportedCultureInfo + " " + cultureInfo.Name);
+
                 // The log reads the thread's CurrentCulture, but only CurrentUICulture is changed
                 // below, so the "Before" and "After" lines show the same value.
-                Log.Debug("Current Culture (Bevore): " + @Thread.CurrentThread.CurrentCulture);
+                Log?.Debug("Current Culture (Bevore): " + @Thread.CurrentThread.CurrentCulture);
 
-                // The flag and the global name are set before the thread culture, so if a later
-                // step throws, they already name the new culture while the thread and resources
-                // keep the old one.
-                HelperFunctions.UICultureSet = true;
-                Globals.CurrentUICulture = cultureInfo.Name;
+                // The settings are set before the thread culture, so if a later step throws, they
+                // already name the new culture while the thread and resources keep the old one.
+                Core.Settings.CurrentCulture = cultureInfo.Name;
+                Core.Settings.CurrentLanguage = cultureInfo.TwoLetterISOLanguageName;
 
                 Thread.CurrentThread.CurrentUICulture = cultureInfo;
                 // Resource lookups use this culture rather than the thread culture, so it must
                 // follow the thread's UI culture or strings stay in the old language.
                 Resources.Culture = cultureInfo;
 
-                Resources.Resource.Culture = cultureInfo;
-
-                Log.Debug("Current Culture (After): " + @Thread.CurrentThread.CurrentCulture);
-                Log.Debug("Current Language: " + Globals.CurrentUICulture);
+                Log?.Debug("Current Culture (After): " + @Thread.CurrentThread.CurrentCulture);
+                Log?.Debug("Current Language: " + Core.Settings.CurrentCulture);
             }
             catch (Exception e)
             {
-                Log.Error("SelectLanguage: " + e.Message, e);
+                Log?.InfoException(Name, "SelectLanguage: " + e.Message, e);
             }
         }
     }

@@ -10,6 +10,12 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
     {
         private readonly string _cacheFilePath;
 
+        public FileCachableCurrenciesFactorsLoader(ICurrenciesFactorsLoader loader, string cacheFilePath)
+            : base(loader)
+        {
+            _cacheFilePath = cacheFilePath;
+        }
+
         protected override string GetCacheFilePath()
         {
             return _cacheFilePath;

@@ -7,7 +7,12 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
     /// </summary>
     public abstract class FileCachableCurrenciesFactorsLoaderBase : CachableCurrenciesFactorsLoader
     {
-        private void SaveToFileCache(byte[] bytes)
+        protected FileCachableCurrenciesFactorsLoaderBase(ICurrenciesFactorsLoader loader)
+            : base(loader)
+        {
+        }
+
+        protected override void SaveToFileCache(byte[] bytes)
         {
             var filePath = GetCacheFilePath();
             var directory = Path.GetDirectoryName(filePath);
@@ -20,7 +25,7 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
             File.WriteAllBytes(filePath, bytes);
         }
 
-        private byte[] ReadFromFileCache()
+        protected override byte[] ReadFromFileCache()
         {
             var filePath = GetCacheFilePath();
 

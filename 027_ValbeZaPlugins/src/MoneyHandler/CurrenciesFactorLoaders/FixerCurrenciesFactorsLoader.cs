@@ -10,6 +10,8 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
     /// </summary>
     public sealed class FixerCurrenciesFactorsLoader : CurrenciesFactorsLoaderBase
     {
+        public string Address { get; set; } = "https://data.fixer.io/api/";
+
         protected override CurrenciesFactorsPer1UnitInUsd ParseResponse(string response)
         {
             var deserializedResponse = Newtonsoft.Json.JsonConvert.DeserializeObject<FixerIoHistoricalResponse>(response);
@@ -18,11 +20,9 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
             
             foreach (var entry in deserializedResponse.Rates)
             {
-                // Codes missing from Currencies.CurrencyList are skipped, and their factors stay
+                // Codes missing from Currencies are skipped, and their factors stay
                 // at zero.
-                Currencies.CurrencyList.TryGetValue(entry.Key, out var currency);
-
-                if (currency == null)
+                if (!Enum.TryParse(entry.Key, true, out Currencies currency) || currency == Currencies.Unknown)
                     continue;
                 
                 // A rate of 0.8 gives 1.25 USD per unit. A zero rate throws and fails the whole
@@ -49,7 +49,7 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
             //https://data.fixer.io/api/2013-12-24
             var todayString = today.Year + "-" + month + "-" + day;
             
-            return new Uri("https://data.fixer.io/api/" + todayString + "?access_key=YOUR_FIXER_ACCESS_KEY&base=USD&symbols=" + GenerateCurrenciesList());
+            return new Uri(Address + todayString + "?access_key=YOUR_FIXER_ACCESS_KEY&base=USD&symbols=" + GenerateCurrenciesList());
         }
     }
 }

@@ -13,6 +13,8 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
     /// </summary>
     public sealed class YahooCurrenciesFactorsLoader : CurrenciesFactorsLoaderBase
     {
+        public string Address { get; set; } = "https://finance.yahoo.com/connection/currency-converter-cache";
+
         protected override CurrenciesFactorsPer1UnitInUsd ParseResponse(string responseString)
         {
             var stream = new StringReader(responseString);
@@ -27,9 +29,7 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
                 // The first three characters of Symbol are the currency code. A shorter Symbol
                 // throws and aborts the whole parse.
                 var name = record.Symbol.Substring(0, 3);
-                Currencies.CurrencyList.TryGetValue(name, out var currency);
-
-                if (currency == null)
+                if (!Enum.TryParse(name, true, out Currencies currency) || currency == Currencies.Unknown)
                     continue;
 
                 // Only digits and a decimal point are accepted. A sign, exponent, whitespace or
@@ -51,7 +51,7 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
             var now = new DateTimeOffset(DateTime.Today).ToUnixTimeSeconds();
             string currencies = GenerateCurrenciesList();
 
-            string url = "https://finance.yahoo.com/connection/currency-converter-cache?date=" + now
+            string url = Address + "?date=" + now
                         + "&pair=" + currencies + "&format=csv";
 
             return new Uri(url);
@@ -60,15 +60,13 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorLoaders
         private static CsvConfiguration CsvConfiguration()
         {
             // Setting the handlers to null lets bad or missing fields pass without throwing.
-            var csvConfiguration = new CsvConfiguration
+            var csvConfiguration = new CsvConfiguration(CultureInfo.InvariantCulture)
             {
                 BadDataFound = null, 
                 HasHeaderRecord = true,
                 MissingFieldFound = null,
-                TrimHeaders = true,
-                TrimFields = true,
-                IgnoreBlankLines = true,
-                CultureInfo = CultureInfo.InvariantCulture
+                TrimOptions = TrimOptions.Trim,
+                IgnoreBlankLines = true
             };
             
             return csvConfiguration;

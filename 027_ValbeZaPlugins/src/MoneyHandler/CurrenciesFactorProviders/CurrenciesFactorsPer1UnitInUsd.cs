@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorProviders
 {
     /// <summary>
-    /// Holds one USD factor per currency, indexed by currency Id. A new table starts with every
+    /// Holds one USD factor per currency, indexed by the currency's number. A new table starts with every
     /// factor at zero.
     /// </summary>
     public class CurrenciesFactorsPer1UnitInUsd : IEnumerable<KeyValuePair<Currencies, decimal>>, ICloneable
@@ -14,7 +14,7 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorProviders
 
         public CurrenciesFactorsPer1UnitInUsd()
         {
-            _factors = new decimal[Currencies.Count];
+            _factors = new decimal[Enum.GetValues(typeof(Currencies)).Length];
         }
 
         /// <summary>
@@ -27,24 +27,20 @@ namespace ValbeZa.Plugins.MoneyHandler.CurrenciesFactorProviders
 
         public decimal this[Currencies currency]
         {
-            get { return _factors[currency.Id]; }
-            set { _factors[currency.Id] = value; }
+            get { return _factors[(int)currency]; }
+            set { _factors[(int)currency] = value; }
         }
 
         public int Count
         {
-            get { return Currencies.Count; }
+            get { return _factors.Length; }
         }
 
         public IEnumerator<KeyValuePair<Currencies, decimal>> GetEnumerator()
         {
-            // Each Id in Currencies.List must be below Currencies.Count, or the array index
-            // throws.
-            foreach (var edition in Currencies.List)
+            foreach (Currencies currency in Enum.GetValues(typeof(Currencies)))
             {
-                var currency = edition.Value;
-                var id = currency.Id;
-                var factor = _factors[id];
+                var factor = _factors[(int)currency];
 
                 yield return new KeyValuePair<Currencies, decimal>(currency, factor);
             }

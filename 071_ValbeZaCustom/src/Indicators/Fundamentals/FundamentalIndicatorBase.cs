@@ -55,7 +55,7 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
 
         public override bool IsReleased()
         {
-            return true;
+            return IsReleased(validator => validator is IFundamentalLicenseValidator);
         }
 
         protected override void OnInit()

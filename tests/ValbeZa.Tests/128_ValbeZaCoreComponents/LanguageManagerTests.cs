@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using LicenseServer;
+using ValbeZa.Core;
+using Xunit;
+
+namespace ValbeZa.Tests.CoreComponents
+{
+    public class LanguageManagerTests
+    {
+        /// <summary>
+        /// A chosen language lands in the settings and the UI culture; one that is not offered is turned away.
+        /// </summary>
+        [Fact]
+        public void SelectLanguageKeepsOnlyOfferedLanguages()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-language-" + Guid.NewGuid().ToString("N"));
+            var culture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                using (var server = new RefusingMainService())
+                {
+                    var core = new ACore();
+                    core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
+
+                    core.LanguageManager.SelectLanguage(CultureInfo.GetCultureInfo("de-DE"));
+                    Assert.Equal("de", core.Settings.CurrentLanguage);
+                    Assert.Equal("DE", core.LanguageManager.CurrentCulture);
+
+                    core.LanguageManager.SelectLanguage(CultureInfo.GetCultureInfo("fr-FR"));
+                    Assert.Equal("de", core.Settings.CurrentLanguage);
+                    Assert.Equal("de-DE", core.LanguageManager.CurrentUICulture.Name);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
+    }
+}
