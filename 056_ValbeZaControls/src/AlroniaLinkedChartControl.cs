@@ -151,16 +151,10 @@ namespace ValbeZa.Controls
 
         private DatafeedHistoryRequest CreateHistoryRequest(IInstrument instrument, ITimeFrame periodicity)
         {
-            // The request spans from Core.GetMinDate() to Core.GetMaxDate(), so it asks for the
-            // whole date range Core reports rather than a window tied to the selected row.
+            // The request spans from GlobalConstants.MinDate to GlobalConstants.MaxDate, so it asks
+            // for the whole date range rather than a window tied to the selected row.
             DatafeedHistoryRequest historyRequest
-                        = new DatafeedHistoryRequest()
-                        {
-                            Instrument = instrument,
-                            Periodicity = periodicity,
-                            FromTime = Core.GetMinDate(),
-                            ToTime = Core.GetMaxDate()
-                        };
+                        = new DatafeedHistoryRequest(instrument, periodicity, GlobalConstants.MinDate, GlobalConstants.MaxDate);
             return historyRequest;
         }
 

@@ -49,7 +49,7 @@ namespace ValbeZa.Controls
                     // the current column visibility.
                     BeginChange();
 
-                    var mainMenu = (NContextMenu)e.Command;
+                    var mainMenu = this;
 
                     mainMenu.MenuItems.Clear();
 

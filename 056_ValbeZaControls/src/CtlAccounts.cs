@@ -12,15 +12,23 @@ namespace ValbeZa.Controls
     using Nevron.UI;
     using System.Globalization;
     using ValbeZa.Helper;
+    using ValbeZa.Plugins.Utils;
+    using System.Threading.Tasks;
 
     public class CtlAccounts : UserControl
     {
         private IContainer components;
         private NTreeList treeList;
+        private int[] _columnWidths;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
         public ICore Core { get; set; }
+
+        /// <summary>
+        /// Raised when a node is checked or unchecked.
+        /// </summary>
+        public event EventHandler CheckedAccountsChanged;
 
         /// <summary>
         /// Checked accounts come from the checked nodes in two passes: account nodes first, then
@@ -50,9 +58,9 @@ namespace ValbeZa.Controls
 
         public void ReloadAccounts(IEnumerable<int> checkedAccountIds)
         {
-            // LoadConnections runs asynchronously; t.Result is read on the UI thread after the
+            // The connections are collected asynchronously; t.Result is read on the UI thread after the
             // task has finished, and it rethrows there if loading failed.
-            Core.Accounts.LoadConnections().ContinueWith(t =>
+            Task.Run(() => Core.TradingManager.Accounts.Select(account => account.AccountConnection).Distinct().ToArray()).ContinueWith(t =>
             {
                 try
                 {
@@ -64,7 +72,8 @@ namespace ValbeZa.Controls
                         // The ids are copied before the tree is rebuilt, so the caller's sequence
                         // is enumerated only once.
                         int[] ids = checkedAccountIds.ToArray();
-                        treeList.Nodes.Add(CreateConnectionNode(t.Result));
+                        foreach (var connection in t.Result)
+                            treeList.Nodes.Add(CreateConnectionNode(connection));
                         // Check states are restored only after the new nodes exist, because
                         // CheckAccounts searches the tree it has just built.
                         CheckAccounts(ids);
@@ -77,13 +86,27 @@ namespace ValbeZa.Controls
             });
         }
 
-        private void CheckAccounts(int[] checkedAccountIds)
+        /// <summary>
+        /// Keeps the tree's column widths, so that they survive the popup closing and opening again.
+        /// </summary>
+        public void SaveColumnSettings()
+        {
+            _columnWidths = treeList.Columns.Select(column => column.Width).ToArray();
+        }
+
+        public void LoadColumnSettings()
+        {
+            for (int i = 0; _columnWidths != null && i < _columnWidths.Length && i < treeList.Columns.Count; i++)
+                treeList.Columns[i].Width = _columnWidths[i];
+        }
+
+        public void CheckAccounts(int[] checkedAccountIds)
         {
             // Only non-demo accounts that have at least one datafeed on their connection can have
             // their check state restored. Every other account node keeps its default state.
-            var accountsA = (from account in Core.Accounts
-                             where !account.isDemo
-                             let connections = Core.Connections.Where(c => c.Account == account.Connection).ToArray()
+            var accountsA = (from account in Core.TradingManager.Accounts
+                             where !account.IsSimulation
+                             let connections = Core.RealtimeManager.ConnectedConnections.Where(c => c.AccountConnection == account.AccountConnection).ToArray()
                              where connections.Any()
                              select new Pair<IAccount, IDatafeed>(account, connections.First()))
                     .Select(item => item.First)
@@ -104,9 +127,9 @@ namespace ValbeZa.Controls
                 if (item.node.Nodes.Count > 0)
                 {
                     item.node.Expanded = true;
-                    item.node.CheckState = NCheckState.Unchecked;
+                    ((NTreeNode)item.node).CheckState = NCheckState.Unchecked;
                 }
-                else item.node.CheckState = checkedAccountIds.Contains(item.item.Id) ? NCheckState.Checked : NCheckState.Unchecked;
+                else ((NTreeNode)item.node).CheckState = checkedAccountIds.Contains(item.item.Id) ? NCheckState.Checked : NCheckState.Unchecked;
             }
         }
 
@@ -117,7 +140,7 @@ namespace ValbeZa.Controls
         private NTreeListNode CreateConnectionNode(AccountConnection connection)
         {
             NTreeListItem treeListItem = new NTreeListItem();
-            treeListItem.SetValue(0, connection.ConnectionType.ToString(CultureInfo.InvariantCulture));
+            treeListItem.SetValue(0, connection.ConnectionName.ToString(CultureInfo.InvariantCulture));
             treeListItem.Expanded = true;
             NTreeListNode treeListNode = new NTreeListNode(treeListItem);
 
@@ -133,10 +156,10 @@ namespace ValbeZa.Controls
 
             treeListNode.Nodes.Add(treeListNode2);
             treeListNode.Nodes.Add(treeListNode3);
-            var enumerable = Core.Accounts.Where(item => item.Connection == connection);
+            var enumerable = Core.TradingManager.Accounts.Where(item => item.AccountConnection == connection);
             foreach (IAccount current in enumerable)
             {
-                if (current.isDemo)
+                if (current.IsSimulation)
                 {
                     treeListNode2.Nodes.Add(CreateAccountNode(current, true));
                     treeListNode3.Nodes.Add(CreateAccountNode(current, false));
@@ -157,7 +180,7 @@ namespace ValbeZa.Controls
             NTreeListNode treeListNode = new NTreeListNode(treeListItem) { Tag = account, Expanded = true, };
             // Feeds on the account's own connection become a single "Local" child bound to the
             // first of them. All other feeds are added after it as separate children.
-            List<IDatafeed> list = Core.Connections.Where(item => item.Account == account.Connection).ToList();
+            List<IDatafeed> list = Core.RealtimeManager.ConnectedConnections.Where(item => item.AccountConnection == account.AccountConnection).ToList();
             if (list.Count > 0)
             {
                 treeListItem = new NTreeListItem();
@@ -168,7 +191,7 @@ namespace ValbeZa.Controls
                 NTreeListNode treeListNode2 = new NTreeListNode(treeListItem, new Pair<IAccount, IDatafeed>(account, list.First<IDatafeed>())) { Tag = new Pair<IAccount, IDatafeed>(account, list.First<IDatafeed>()), Expanded = true, };
                 treeListNode.Nodes.Add(treeListNode2);
             }
-            var list2 = Core.Connections.Where(item => item.Account != account.Connection).ToList();
+            var list2 = Core.RealtimeManager.ConnectedConnections.Where(item => item.AccountConnection != account.AccountConnection).ToList();
             foreach (IDatafeed current in list2)
             {
                 treeListItem = new NTreeListItem();
@@ -200,6 +223,7 @@ namespace ValbeZa.Controls
                 // Checking any node cascades down to its children, so checking an account also
                 // checks all of its feed nodes.
                 PropagateCheckState((NTreeNode)e.Item);
+                CheckedAccountsChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

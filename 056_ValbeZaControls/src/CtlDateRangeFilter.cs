@@ -29,27 +29,44 @@ namespace ValbeZa.Controls
         private FlowLayoutPanel flowLayoutPanel;
         private AccountsPopupComboBox comboBoxAccounts;
         private ToolTip toolTip;
+        private bool _allowConnectToChart = true;
+        private bool _isFilterByTypeVisible = true;
+        private bool _showAccounts = true;
+        private DateRangeFilterType[] _filterTypeItems;
+        private DateRangeFilterType _filterType;
 
         /// <summary>
         /// The chart core
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public ICore Core { get; set; }
+        public ICore Core
+        {
+            get { return comboBoxAccounts.Core; }
+            set { comboBoxAccounts.Core = value; }
+        }
 
         /// <summary>
         /// Start date of the filter
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public DateTime From { get; set; }
+        public DateTime From
+        {
+            get { return dateTimePickerFrom.Value; }
+            set { dateTimePickerFrom.Value = value; }
+        }
 
         ///<summary>
         ///The end date of the filter
         ///</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public DateTime To { get; set; }
+        public DateTime To
+        {
+            get { return dateTimePickerTo.Value; }
+            set { dateTimePickerTo.Value = value; }
+        }
 
         /// <summary>
         /// Controls whether the "From" and "To" controls should display the date only
@@ -59,22 +76,46 @@ namespace ValbeZa.Controls
         /// <summary>
         /// Controls whether the ConnectToChart button is visible    
         /// </summary>
-        public bool AllowConnectToChart { get; set; } = true; // default is connect to chart enabled
+        public bool AllowConnectToChart // default is connect to chart enabled
+        {
+            get { return _allowConnectToChart; }
+            set { if (_allowConnectToChart != value) buttonConnectToChart.Visible = _allowConnectToChart = value; }
+        }
 
         /// <summary>
         /// Controls whether the ChartComboBox is visible
         /// </summary>
-        public bool IsFilterByTypeVisible { get; set; } = true; // default is filter by type on
+        public bool IsFilterByTypeVisible // default is filter by type on
+        {
+            get { return _isFilterByTypeVisible; }
+            set { if (_isFilterByTypeVisible != value) comboBoxType.Visible = _isFilterByTypeVisible = value; }
+        }
 
         /// <summary>
         /// Define the filters, if no filters are passed the default filters defined in <see cref="DateRangeFilterType"/> (Last60Days, Last6Months, Last12Months, All)
         /// </summary>
-        public DateRangeFilterType[] FilterTypeItems { get; set; }
+        public DateRangeFilterType[] FilterTypeItems
+        {
+            get { return _filterTypeItems; }
+            set
+            {
+                _filterTypeItems = value;
+                FillFilterTypes();
+            }
+        }
 
         /// <summary>
         /// Gets or set the selected Filter
         /// </summary>
-        public DateRangeFilterType FilterType { get; set; }
+        public DateRangeFilterType FilterType
+        {
+            get { return (comboBoxType.SelectedNItem?.Tag as FilterTypeEntry)?.FilterType ?? _filterType; }
+            set
+            {
+                _filterType = value;
+                LoadState(new DateRangeFilterState { FilterType = value });
+            }
+        }
 
         /// <summary>
         /// Gets the filtered accounts
@@ -84,7 +125,11 @@ namespace ValbeZa.Controls
         /// <summary>
         /// Controls whether this filter will show a accounts-combobox
         /// </summary>
-        public bool ShowAccounts { get; set; } = true;
+        public bool ShowAccounts
+        {
+            get { return _showAccounts; }
+            set { if (_showAccounts != value) comboBoxAccounts.Visible = _showAccounts = value; }
+        }
 
         /// <summary>
         /// Explicit accessors keep the delegate in a private field so that OnApplyFilter can raise
@@ -115,18 +160,7 @@ namespace ValbeZa.Controls
         {
             InitializeComponent();
 
-            // FilterTypeItems is still null when the constructor runs, so this always falls back
-            // to the four built-in entries; a value assigned to the property later does not
-            // rebuild the list.
-            var filterTypeItems = FilterTypeItems?.Select(filterType => new FilterTypeEntry(filterType.ToString(), filterType)).ToArray() ?? new[]
-            {
-                new FilterTypeEntry("Last 60 Days", DateRangeFilterType.Last60Days), new FilterTypeEntry("Last 6 Months", DateRangeFilterType.Last6Months),
-                new FilterTypeEntry("Last 12 Months", DateRangeFilterType.Last12Months),
-                new FilterTypeEntry("All", DateRangeFilterType.All)
-            };
-
-            foreach (var filterTypeEntry in filterTypeItems)
-                comboBoxType.Items.Add(new NListBoxItem { Text = filterTypeEntry.Text, Tag = filterTypeEntry });
+            FillFilterTypes();
 
             // Loading an empty state before the handlers are attached keeps the defaults from
             // raising ApplyFilter during construction.
@@ -143,6 +177,24 @@ namespace ValbeZa.Controls
         }
 
         /// <summary>
+        /// Fills the period list from FilterTypeItems, or with the four built-in entries while it is null.
+        /// </summary>
+        private void FillFilterTypes()
+        {
+            comboBoxType.Items.Clear();
+
+            var filterTypeItems = FilterTypeItems?.Select(filterType => new FilterTypeEntry(filterType.ToString(), filterType)).ToArray() ?? new[]
+            {
+                new FilterTypeEntry("Last 60 Days", DateRangeFilterType.Last60Days), new FilterTypeEntry("Last 6 Months", DateRangeFilterType.Last6Months),
+                new FilterTypeEntry("Last 12 Months", DateRangeFilterType.Last12Months),
+                new FilterTypeEntry("All", DateRangeFilterType.All)
+            };
+
+            foreach (var filterTypeEntry in filterTypeItems)
+                comboBoxType.Items.Add(new NListBoxItem { Text = filterTypeEntry.Text, Tag = filterTypeEntry });
+        }
+
+        /// <summary>
         /// Refresh the filter by Invoking the ApplyFilter event in this <see cref="CtlDateRangeFilter"/>
         /// </summary>
         public void RefreshFilter() => OnApplyFilter(null, null);
@@ -152,13 +204,15 @@ namespace ValbeZa.Controls
         /// </summary>
         public DateRangeFilterState SaveState()
         {
-            // When no combo item is selected, the saved period falls back to the FilterType
-            // property.
-            return new DateRangeFilterState(
-                accounts: new List<IAccount>(CheckedAccounts),
-                from: new DateTime?(dateTimePickerFrom.Value),
-                to: new DateTime?(dateTimePickerTo.Value),
-                filterType: (comboBoxType.SelectedNItem?.Tag as FilterTypeEntry)?.FilterType ?? FilterType);
+            // When no combo item is selected, the saved period falls back to the value last given
+            // to FilterType.
+            return new DateRangeFilterState
+            {
+                CheckedAccountIds = CheckedAccounts.Select(account => account.Id).ToArray(),
+                FromDate = dateTimePickerFrom.Value,
+                ToDate = dateTimePickerTo.Value,
+                FilterType = FilterType
+            };
         }
 
         /// <summary>
@@ -169,29 +223,28 @@ namespace ValbeZa.Controls
         {
             // A null or empty account list leaves the current check state untouched rather than
             // clearing every account.
-            if (state.Accounts != null && state.Accounts.Any())
+            if (state.CheckedAccountIds != null && state.CheckedAccountIds.Any())
             {
                 comboBoxAccounts.UncheckAll();
 
-                foreach (var accountIdValue in state.Accounts)
-                    comboBoxAccounts.CheckedAccounts.Add(accountIdValue);
+                comboBoxAccounts.CheckedAccountIds = state.CheckedAccountIds;
 
                 // The check list is filled directly, so the combo text has to be refreshed by hand
                 // afterwards.
                 comboBoxAccounts.UpdateText();
             }
 
-            if (state.From != null)
+            if (state.FromDate != default(DateTime))
             {
-                dateTimePickerFrom.Value = state.From.Value;
+                dateTimePickerFrom.Value = state.FromDate;
                 // UtcValue is derived from the local Value just set, so both stay in step; a Value
                 // of Kind Unspecified is treated as local by ToUniversalTime.
                 dateTimePickerFrom.UtcValue = dateTimePickerFrom.Value.ToUniversalTime();
             }
 
-            if (state.To != null)
+            if (state.ToDate != default(DateTime))
             {
-                dateTimePickerTo.Value = state.To.Value;
+                dateTimePickerTo.Value = state.ToDate;
                 dateTimePickerTo.UtcValue = dateTimePickerTo.Value.ToUniversalTime();
             }
 
@@ -334,6 +387,7 @@ namespace ValbeZa.Controls
             buttonConnectToChart.Text = "&Connect";
             buttonConnectToChart.TextAlign = Nevron.UI.WinForm.Controls.NContentAlignment.MiddleLeft;
             buttonConnectToChart.Tooltip = toolTip;
+            buttonConnectToChart.Click += (sender, e) => _connectToChart?.Invoke(this, System.EventArgs.Empty);
             buttonConnectToChart.MouseMove += OnButtonMouseMove;
             buttonConnectToChart.Tag = "Connects the selected filters with the active chart.";
             // 

@@ -11,9 +11,9 @@ namespace ValbeZa.Controls.Renderers
         protected override void DrawDefaultHeaderBackground(Graphics g, NRectangle r)
         {
             // One pixel narrower than the bounds, so the right edge is left unpainted.
-            Rectangle rectangle = new Rectangle(r.X, r.Y, r.Width - 1, r.Height);
-            Color color = CS.CSFactory.Settings.PopupExExpanderHeaderBackgroundColor;
-            Color color2 = CS.CSFactory.Settings.PopupExExpanderHeaderBackgroundColor;
+            Rectangle rectangle = new Rectangle((int)r.X, (int)r.Y, (int)r.Width - 1, (int)r.Height);
+            Color color = NUIManager.Palette.ControlBackColor;
+            Color color2 = NUIManager.Palette.ControlBackColor;
             // Both colours are the same setting, so the gradient draws as a flat fill.
             color2 = Color.FromArgb(color2.A, (int)color2.R, (int)color2.G, (int)color2.B);
             using (LinearGradientBrush brush = new LinearGradientBrush(rectangle, color, color2, LinearGradientMode.Vertical))

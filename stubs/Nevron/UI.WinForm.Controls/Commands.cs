@@ -708,6 +708,23 @@ namespace Nevron.UI.WinForm.Controls
 			this.Show(screenLocation);
 		}
 
+		/// <summary>The object that routes the commands of the menu's items: the menu itself.</summary>
+		public object CommandDispatcher
+		{
+			get { return this; }
+		}
+
+		/// <summary>Holds the layout while items are changed.</summary>
+		public void BeginChange()
+		{
+			this.SuspendLayout();
+		}
+
+		public void EndChange()
+		{
+			this.ResumeLayout();
+		}
+
 		/// <summary>Opens the menu under <paramref name="control"/>.</summary>
 		public void PopupMenu(Control control)
 		{

@@ -300,6 +300,12 @@ namespace Nevron.UI.WinForm.Controls
 
 		public event EventHandler<NListBoxItemCheckEventArgs> ItemCheck;
 
+		/// <summary>The height the items from <paramref name="startIndex"/> up to <paramref name="endIndex"/> take.</summary>
+		public int GetItemHeight(int startIndex, int endIndex)
+		{
+			return this.ItemHeight * (endIndex - startIndex);
+		}
+
 		/// <summary>The width the widest item needs, at most <paramref name="maxWidth"/>.</summary>
 		public int GetOptimalWidth(int maxWidth, bool includeScrollBar)
 		{

@@ -116,6 +116,10 @@ namespace Nevron.UI.WinForm.Controls
 		{
 			this._attachedTo = control;
 			this._offset = new Point(0, control.Height);
+			// A combo opens the pop-up in place of its own list.
+			ComboBox combo = control as ComboBox;
+			if (combo != null)
+				combo.DropDown += (sender, e) => this.ShowPopup();
 		}
 
 		/// <summary>Opens at the place last given (below the attached control, by default).</summary>
@@ -197,6 +201,21 @@ namespace Nevron.UI.WinForm.Controls
 	/// <summary>A combo box that opens a pop-up.</summary>
 	public class NPopupCombo : ComboBox
 	{
+		private readonly ToolTip _toolTip = new ToolTip();
+		private string _toolTipText;
+
+		/// <summary>The text shown when the mouse rests on the combo.</summary>
+		public string ToolTip
+		{
+			get { return this._toolTipText; }
+			set
+			{
+				if (this._toolTipText == value)
+					return;
+				this._toolTipText = value;
+				this._toolTip.SetToolTip(this, value);
+			}
+		}
 	}
 
 	/// <summary>A menu window: a context menu showing the commands of its contents.</summary>

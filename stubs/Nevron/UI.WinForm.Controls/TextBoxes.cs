@@ -150,7 +150,7 @@ namespace Nevron.UI.WinForm.Controls
 		public NColorsInfo FocusInColors { get; } = new NColorsInfo();
 	}
 
-	public class NComboBox : ComboBox
+	public class NComboBox : ComboBox, global::System.ComponentModel.ISupportInitialize
 	{
 		public NComboBox()
 		{
@@ -161,6 +161,31 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NComboBoxTextBoxStyle TextBox { get; } = new NComboBoxTextBoxStyle();
 		public NColorsInfo ListAreaColors { get; } = new NColorsInfo();
+		public Color BorderColor { get; set; }
+
+		/// <summary>The selected entry as a list item.</summary>
+		public NListBoxItem SelectedNItem
+		{
+			get { return this.SelectedItem as NListBoxItem; }
+			set { this.SelectedItem = value; }
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		/// <summary>Runs <paramref name="action"/> on the combo's thread.</summary>
+		public void AccessorForControl(Action action)
+		{
+			if (this.InvokeRequired)
+				this.Invoke(action);
+			else
+				action();
+		}
 
 		// Nevron's parameterless notifications, raised from the WinForms ones.
 		protected override void OnSelectedIndexChanged(EventArgs e)
@@ -251,7 +276,7 @@ namespace Nevron.UI.WinForm.Controls
 		public float WeekDayNamesHeight { get; set; }
 	}
 
-	public class NDateTimePicker : DateTimePicker
+	public class NDateTimePicker : DateTimePicker, global::System.ComponentModel.ISupportInitialize
 	{
 		/// <summary>Raised when the value changes, like ValueChanged; <see cref="UtcValue"/> holds it in UTC.</summary>
 		public event EventHandler ValueUtcChanged;
@@ -270,6 +295,14 @@ namespace Nevron.UI.WinForm.Controls
 		}
 
 		public NTimePickerFormat TimeFormat { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 
 		/// <summary>Whether the drop-down button shows; without it the picker edits with up-down arrows.</summary>
 		public bool ShowDropDownButton

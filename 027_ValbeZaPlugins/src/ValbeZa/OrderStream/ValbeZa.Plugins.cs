@@ -460,7 +460,13 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		TradesWithLines = 3,
 
-		Executions = 4
+		Executions = 4,
+
+		OrderTimeSpan = 8,
+
+		All = TradesWithLines | Executions | OrderTimeSpan,
+
+		Hidden = None
 	}
 	public enum ChartTradeSharingAction
 	{
@@ -772,7 +778,18 @@ namespace ValbeZa.Plugins
 		CreationTime,
 		EntryTime,
 		ExitTime,
-		LastChange
+		LastChange,
+		Off,
+		Custom,
+		ByTime,
+		Open,
+		Closed,
+		ByOpenTime,
+		ByLastChangeTime,
+		Last60Days,
+		Last6Months,
+		Last12Months,
+		All
 	}
 	public enum Directions
 	{
