@@ -11,27 +11,33 @@ namespace ValbeZa.Plugins
         /// <value> The key. </value>
         public Keys Key
         {
-            // Returns the keys field, which neither the setter nor the three-argument constructor
-            // writes, so it stays Keys.None.
             get { return keys; }
-            set { }
+            set { keys = value; }
         }
         /// <summary>   Gets or sets the action. </summary>
         /// <value> The action. </value>
         public int Action
         {
-            // Always 0, whatever action number was assigned or passed in.
-            get { return 0; }
-            set { }
+            get { return action; }
+            set { action = value; }
         }
         /// <summary>   Gets or sets the description. </summary>
         /// <value> The description. </value>
         public string Description
         {
-            // Always null, so display code must handle a missing description.
-            get { return null; }
-            set { }
+            get { return description; }
+            set { description = value; }
         }
+        /// <summary>   The category (module) whose command this is. </summary>
+        public string ModuleName { get; set; }
+        /// <summary>   The command's number: its action. </summary>
+        public int CommandID
+        {
+            get { return action; }
+            set { action = value; }
+        }
+        /// <summary>   The hot key's text. </summary>
+        public string HotKey { get; set; }
         /// <summary>   Initializes a new instance of the CommandItem class. </summary>
         public CommandItem()
         { }
@@ -41,23 +47,22 @@ namespace ValbeZa.Plugins
         /// <param name="description">  The description. </param>
         public CommandItem(Keys key, int action, string description)
         {
+            this.keys = key;
+            this.action = action;
+            this.description = description;
         }
         /// <summary>   Gets the hash code for this object. </summary>
         /// <returns>   The hash code for this object. </returns>
         public override int GetHashCode()
         {
-            // Every item hashes to 0, so all items land in one bucket of a Dictionary or HashSet
-            // and lookups degrade to a linear scan.
-            return 0;
+            return keys.GetHashCode() ^ action ^ (description != null ? description.GetHashCode() : 0);
         }
         /// <summary>   Bestimnmt ob ein Objekt mit diesem Object identisch ist. </summary>
         /// <returns>   True wenn gleich, false wenn nicht. </returns>
         public override bool Equals(object obj)
         {
-            // Returns true for any argument, including null or objects of other types; a HashSet
-            // or Dictionary therefore keeps only the first CommandItem added, and Contains finds a
-            // match for any item.
-            return true;
+            var other = obj as CommandItem;
+            return other != null && other.keys == keys && other.action == action && other.description == description;
         }
         /// <summary>   Die Keys der Aktion. </summary>
         private Keys keys;

@@ -62,6 +62,7 @@ namespace ValbeZa.Core
             _mainContext = SynchronizationContext.Current;
 
             Core.Singleton = this;
+            CoreInstanse.SetCore(this);
 
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
             SystemRegistry = new SystemRegistry();

@@ -26,6 +26,11 @@ namespace ValbeZa.KeyboardManager
 
         #region Properties
 
+        internal IList<CategoryItem> Categories
+        {
+            get { return _categories; }
+        }
+
         private KeyboardBridge.KeyboardSettingsAdapter SettingsAdapter
         {
             get
@@ -58,7 +63,7 @@ namespace ValbeZa.KeyboardManager
             return
                 new IFeature[]
                 {
-                    new ValbeZa.Plugins.Features.ValbeZa.ValbeZa_KeyboardManager_Feature.ValbeZa_KeyboardManager_Feature()
+                    new CustomFeatures.AvailableFeature()
                 };
         }
 
@@ -67,6 +72,7 @@ namespace ValbeZa.KeyboardManager
             DebugAssist.NotifyUser(() =>
             {
                 base.Load();
+                LoadKeyBoardSetting();
             });
         }
 
@@ -121,7 +127,7 @@ namespace ValbeZa.KeyboardManager
             {
                 // The saved content comes from the live command list through the adapter, not from
                 // _shortcutGroups.
-                KeyboardBridge.KeyboardSettingsAdapter adapter = new KeyboardBridge.KeyboardSettingsAdapter(Core.Instance);
+                KeyboardBridge.KeyboardSettingsAdapter adapter = new KeyboardBridge.KeyboardSettingsAdapter(Core);
                 List<KeyActionModels.ShortcutGroup> groups = adapter.LoadKeyActions();
                 xml.Serialize(fs, groups);
             }
@@ -229,13 +235,13 @@ namespace ValbeZa.KeyboardManager
             // Without the duplicate check, the key is overwritten in this category and other
             // categories keep their binding.
             _categories[ category ].Actions[ keys ] = new KeyAction( action, description );
-            Core.Instance.SaveKeyboardConfig();
+            SaveKeyBoardSetting();
         }
 
         public void RemoveKeyAction( int category, Keys keys )
         {
             _categories[ category ].Actions.Remove( keys );
-            Core.Instance.SaveKeyboardConfig();
+            SaveKeyBoardSetting();
         }
 
         /// <summary>
@@ -264,7 +270,7 @@ namespace ValbeZa.KeyboardManager
                 // the category partly restored.
                 Category.Actions.Add( Action.Value, Action.Key );
             }
-            Core.Instance.SaveKeyboardConfig();
+            SaveKeyBoardSetting();
         }
 
         public int GetKeyAction( int category, Keys keys )
