@@ -13,18 +13,18 @@ namespace ValbeZa.Plugins
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { name = value; }
         }
 
         private string relativePath;
         public string RelativePath
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return relativePath; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { relativePath = value; }
         }
 
         private TemplateCategory parentCategory;
@@ -35,9 +35,9 @@ namespace ValbeZa.Plugins
         public TemplateCategory ParentCategory
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return parentCategory; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { parentCategory = value; }
         }
 
         /// <summary>
@@ -48,9 +48,9 @@ namespace ValbeZa.Plugins
         public ICollection<TemplateItem> Templates
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return templates; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { templates = value; }
         }
 
         private ICollection<TemplateCategory> subCategories;
@@ -61,9 +61,9 @@ namespace ValbeZa.Plugins
         public ICollection<TemplateCategory> SubCategories
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return subCategories; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { subCategories = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

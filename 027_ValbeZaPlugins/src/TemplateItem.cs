@@ -96,6 +96,20 @@ public abstract class TemplateItem : ICloneable
     }
   }
 
+  /// <summary>
+  /// Where the template manager keeps the template: its category, the separator and its name.
+  /// </summary>
+  [System.Xml.Serialization.XmlIgnore]
+  public string RelativePath { get; set; }
+
+  /// <summary>
+  /// The name a category's default template is saved under.
+  /// </summary>
+  public static string GetDefaultName(string category)
+  {
+    return "Default";
+  }
+
   /// <summary>Converts a color to a string</summary>
   /// <param name="color">The color</param>
   /// <returns>The string</returns>
