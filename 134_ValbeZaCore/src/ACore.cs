@@ -68,6 +68,12 @@ namespace ValbeZa.Core
             StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
             JobsScheduler = new JobsScheduler();
             HttpRequestDispatchers = new HttpRequestDispatchers(this);
+            InstallationDescription = new InstallationDescription(this);
+            TimerService = new Timers.TimerService(this);
+            Time = new Time(this);
+            StringTemplater = new StringTemplater();
+            Cache = new PermanentCache(this);
+            WebResources = new WebResourcesProvider(this);
         }
 
         #region Start
@@ -88,6 +94,7 @@ namespace ValbeZa.Core
             Directory.CreateDirectory(_userDirectory);
             Directory.CreateDirectory(_dataDirectory);
             Directory.CreateDirectory(GetLogsDirectory());
+            ((IInitable)Cache).Init();
 
             Progress(Resources.Str_Core_Loading_Configuration);
             LoadConfiguration();
@@ -168,6 +175,7 @@ namespace ValbeZa.Core
                 RunPluginStep(plugin, p => p.Unload(), false);
 
             JobsScheduler.Dispose();
+            ((IDisposable)TimerService).Dispose();
         }
 
         private void LoadConfiguration()
@@ -307,7 +315,7 @@ namespace ValbeZa.Core
 
         public IEnvironmentDescription EnvDesc { get { return null; } }
 
-        public IInstallationDescription InstallationDescription { get { return null; } }
+        public IInstallationDescription InstallationDescription { get; private set; }
 
         /// <summary>
         /// None until the licence has been validated; Free while it is refused or can't be checked.
@@ -412,7 +420,7 @@ namespace ValbeZa.Core
 
         public IAssembliesProcessor AssembliesProcessor { get { return null; } }
 
-        public ITimerService TimerService { get { return null; } }
+        public ITimerService TimerService { get; private set; }
 
         public IHttpRequestDispatchers HttpRequestDispatchers { get; private set; }
 
@@ -422,7 +430,7 @@ namespace ValbeZa.Core
 
         public ICurrenciesFactorProvider CurrenciesFactorsProvider { get { return GetPlugin<ICurrenciesFactorProvider>(); } }
 
-        public ITime Time { get { return null; } }
+        public ITime Time { get; private set; }
 
         public IEmailSender EmailSender { get { return null; } }
 
@@ -430,15 +438,15 @@ namespace ValbeZa.Core
 
         public ISystemRegistry SystemRegistry { get; private set; }
 
-        public IStringTemplater StringTemplater { get { return null; } }
+        public IStringTemplater StringTemplater { get; private set; }
 
         public bool IsLoaded { get { return _isLoaded; } }
 
-        public IPermanentCache Cache { get { return null; } }
+        public IPermanentCache Cache { get; private set; }
 
         public IAdsManager AdsManager { get { return GetPlugin<IAdsManager>(); } }
 
-        public IWebResourcesProvider WebResources { get { return null; } }
+        public IWebResourcesProvider WebResources { get; private set; }
 
         public ITimeFrameFactory TimeFrameFactory { get { return GetPlugin<ITimeFrameFactory>(); } }
 

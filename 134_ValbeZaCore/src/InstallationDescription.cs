@@ -45,7 +45,7 @@ namespace ValbeZa.Core
 		{
 			get
 			{
-				return core.Plugins.Localizer["InstallationPublisher"];
+				return (Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false).SingleOrDefault() as AssemblyCompanyAttribute)?.Company;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace ValbeZa.Core
 				// The registry string is parsed by Version, so a malformed stored value throws
 				// here on every access until one parse succeeds.
 				return version ??
-                       (version = new Version(core.Registry.GetValue(@"Software\ValbeZa", "InstallationVersion",
+                       (version = new Version(core.SystemRegistry.GetValue<string>(@"Software\ValbeZa", "InstallationVersion",
 						CoreConstant.VERSION_INVALID)));
 			}
 		}
@@ -65,7 +65,7 @@ namespace ValbeZa.Core
 		{
 			get
 			{
-				return core.Plugins.Registry.GetValueInDefaultDir("StagedVersion", VersionNo(Version));
+				return core.SystemRegistry.GetValueInDefaultDir<string>("StagedVersion", VersionNo(Version));
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace ValbeZa.Core
 			{
 				// Create truncates any existing file, and the cache is updated only after
 				// serialization succeeds.
-				var localApplicationData = Data.LocalApplicationData;
+				var localApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 				var pathToStoreDataVersionXml = localApplicationData + @"\UserFilesDataVersion.xml";
 
 				using (var reader = new System.IO.FileStream(pathToStoreDataVersionXml,
@@ -117,7 +117,7 @@ namespace ValbeZa.Core
 
 		private UserFilesDataVersionDescription ReadUserFilesDataVersion()
 		{
-			var localApplicationData = Data.LocalApplicationData;
+			var localApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 			var pathToStoreDataVersionXml = localApplicationData + @"\UserFilesDataVersion.xml";
 
 			// With no file yet, callers get null and the getter will retry on the next access.

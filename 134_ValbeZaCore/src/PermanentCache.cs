@@ -16,43 +16,48 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PermanentCache(ICore core)
         {
-
+            this.core = core;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
-
+            Directory.CreateDirectory(GetCacheFolder());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetCacheFolder()
         {
-            return null;
+            return Path.Combine(core.GetUserDirectory(), "Cache");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsExists(string cacheName, CacheExpiry expiry = null)
         {
-            return true;
+            return IsCacheExists(cacheName, expiry);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsCacheExists(string cacheName, CacheExpiry expiry)
         {
-            return true;
+            return cacheName != null && IsCacheFileExists(cacheName, expiry);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string NameToFileName(string name)
         {
-            return null;
+            using (var md5 = MD5.Create())
+            {
+                var hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(name));
+                return Path.Combine(GetCacheFolder(), System.BitConverter.ToString(hash).Replace("-", string.Empty) + ".cache");
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsCacheFileExists(string cacheName, CacheExpiry expiry)
         {
-            return true;
+            var file = NameToFileName(cacheName);
+            return File.Exists(file) && (expiry == null || !expiry.IsExpired(core, File.GetLastWriteTimeUtc(file)));
         }
 
         /// <summary>
@@ -63,19 +68,31 @@ namespace ValbeZa.Core
         public Stream Get(string cacheName, CacheExpiry expiry = null, bool throwIfNotValid = false)
         {
             // Callers own the returned stream and must dispose it.
-            return null;
+            if (!IsCacheExists(cacheName, expiry))
+            {
+                if (throwIfNotValid)
+                    throw new FileNotFoundException("No valid cache entry", cacheName);
+                return null;
+            }
+            return File.OpenRead(NameToFileName(cacheName));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetAsString(string cacheName, CacheExpiry expiry, bool throwIfNotValid)
         {
-            return null;
+            using (var stream = Get(cacheName, expiry, throwIfNotValid))
+            {
+                if (stream == null)
+                    return null;
+                using (var reader = new StreamReader(stream))
+                    return reader.ReadToEnd();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<string> GetAsStringAsync(string cacheName, CacheExpiry expiry, bool throwIfNotValid)
         {
-            return null;
+            return await Task.Run(() => GetAsString(cacheName, expiry, throwIfNotValid));
         }
 
         /// <summary>
@@ -85,13 +102,17 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Set(string cacheName, Stream stream)
         {
-
+            Directory.CreateDirectory(GetCacheFolder());
+            using (var file = File.Create(NameToFileName(cacheName)))
+                stream.CopyTo(file);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task SetAsync(string cacheName, string content)
         {
-
+            Directory.CreateDirectory(GetCacheFolder());
+            using (var writer = new StreamWriter(NameToFileName(cacheName)))
+                await writer.WriteAsync(content);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ValbeZa.Core
 			add
 			{
 				if (NewDayHandler == null)
-					this.CreateTimer().ExecuteTimer(CheckNewDay, 0, TimeSpan.FromMinutes(1));
+					core.TimerService.StartTicking((int)TimeSpan.FromMinutes(1).TotalMilliseconds, CheckNewDay);
 				NewDayHandler += value;
 			}
 			remove
@@ -46,7 +46,7 @@ namespace ValbeZa.Core
 		{
 			// Adds only the base offset, so daylight saving time is not applied, unlike
 			// Now(instrument).
-			return UtcNow().Add(instrument.TimeZoneInfo.BaseUtcOffset);
+			return UtcNow().Add(instrument.ExchangeDescription.CurrentTimeZone.BaseUtcOffset);
 		}
 
 		public DateTime MachineNow()
@@ -61,7 +61,7 @@ namespace ValbeZa.Core
 
 		public DateTime Now(IInstrument instrument)
 		{
-			return TimeZoneInfo.ConvertTime(MachineNow(), instrument.TimeZoneInfo);
+			return TimeZoneInfo.ConvertTime(MachineNow(), instrument.ExchangeDescription.CurrentTimeZone);
 		}
 
 		public DateTime MachineToday()

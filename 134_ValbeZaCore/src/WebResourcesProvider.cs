@@ -23,7 +23,7 @@ namespace ValbeZa.Core
 			catch (WebException webException)
 			{
 				if (IgnoreWebException(webException))
-					Logger.Warn(webException, String.Concat("Web request using ", uri, " failed."));
+					core.Log?.InfoException("WebResources", String.Concat("Web request using ", uri, " failed."), webException);
 				else
 					throw;
 			}
@@ -41,72 +41,61 @@ namespace ValbeZa.Core
 		{
 			string cacheFileName = GenerateCacheFileName(uri);
 			// On a cache hit no network request is made.
-			if (core.Plugins.Files.IsFileReady(cacheFileName, expiry))
-			{
-				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
-			}
-			else
+			if (!core.Cache.IsExists(cacheFileName, expiry))
 			{
 				try
 				{
 					var webClient = new System.Net.WebClient();
-					core.Plugins.Files.DownloadLargeFile(webClient, uri, cacheFileName);
+					using (var stream = webClient.OpenRead(uri))
+						core.Cache.Set(cacheFileName, stream);
 				}
 				catch (WebException webException)
 				{
 					if (IgnoreWebException(webException))
 					{
-						Logger.Warn(webException, String.Concat("Web request using ", uri, " failed."));
+						core.Log?.InfoException("WebResources", String.Concat("Web request using ", uri, " failed."), webException);
 						// On download failure the cached file is opened even if stale or absent,
 						// which can throw from the file layer.
-						return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+						return core.Cache.Get(cacheFileName);
 					}
 					throw;
 				}
-				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
 			}
-			return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+			return core.Cache.Get(cacheFileName);
 		}
 
 		public System.IO.Stream GetResource(Uri uri, String cacheFileName, CacheExpiry expiry)
 		{
-			if (core.Plugins.Files.IsFileReady(cacheFileName, expiry))
-			{
-				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
-			}
-			else
+			if (!core.Cache.IsExists(cacheFileName, expiry))
 			{
 				try
 				{
 					var webClient = new System.Net.WebClient();
-					core.Plugins.Files.DownloadLargeFile(webClient, uri, cacheFileName);
+					using (var stream = webClient.OpenRead(uri))
+						core.Cache.Set(cacheFileName, stream);
 				}
 				catch (WebException webException)
 				{
 					if (IgnoreWebException(webException))
 					{
-						Logger.Warn(webException, String.Concat("Web request using ", uri, " failed."));
-						return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+						core.Log?.InfoException("WebResources", String.Concat("Web request using ", uri, " failed."), webException);
+						return core.Cache.Get(cacheFileName);
 					}
 					throw;
 				}
-				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
 			}
-			return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+			return core.Cache.Get(cacheFileName);
 		}
 
 		public System.IO.Stream GetResource(Uri uri, String cacheFileName, CacheExpiry expiry, bool ignoreWebException)
 		{
-			if (core.Plugins.Files.IsFileReady(cacheFileName, expiry))
-			{
-				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
-			}
-			else
+			if (!core.Cache.IsExists(cacheFileName, expiry))
 			{
 				try
 				{
 					var webClient = new System.Net.WebClient();
-					core.Plugins.Files.DownloadLargeFile(webClient, uri, cacheFileName);
+					using (var stream = webClient.OpenRead(uri))
+						core.Cache.Set(cacheFileName, stream);
 				}
 				catch (WebException webException)
 				{
@@ -114,14 +103,13 @@ namespace ValbeZa.Core
 					// WebException propagates.
 					if (ignoreWebException && IgnoreWebException(webException))
 					{
-						Logger.Warn(webException, String.Concat("Web request using ", uri, " failed."));
-						return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+						core.Log?.InfoException("WebResources", String.Concat("Web request using ", uri, " failed."), webException);
+						return core.Cache.Get(cacheFileName);
 					}
 					throw;
 				}
-				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
 			}
-			return core.Plugins.Files.OpenLargeFileStream(cacheFileName);
+			return core.Cache.Get(cacheFileName);
 		}
 
 		public string GenerateCacheFileName(Uri uri)

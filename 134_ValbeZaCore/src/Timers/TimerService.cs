@@ -1,4 +1,3 @@
-using ValbeZaHelper.Extensions.Threading;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -84,15 +84,6 @@ namespace ValbeZa.Core.Timers
                 _itemsByCallback.Remove(callback);
                 _needRebuild = true;
 
-                // In Normal mode removing one callback clears every handler in this group, and the
-                // snapshot list is cleared at once, not rebuilt.
-                if(_core.Mode == ExecutionMode.Normal)
-                {
-                    RemoveAllHandler();
-
-                    return item;
-                }
-
                 if(!_invoking)
                     DoRebuild();
             }
@@ -123,9 +114,8 @@ namespace ValbeZa.Core.Timers
             _invoking = true;
             try
             {
-                // Callbacks run only in Normal mode and while the core is not stopped; the timer
-                // keeps ticking either way.
-                if(_core.Mode == ExecutionMode.Normal && !_core.IsStopped)
+                // Callbacks run only while the core is not closing; the timer keeps ticking either way.
+                if(!_core.ApplicationCloseToken.IsCancellationRequested)
                 {
                     foreach(var item in _items)
                     {
@@ -136,11 +126,11 @@ namespace ValbeZa.Core.Timers
             catch(InvalidOperationException ex)
             {
                 // Occurs on shutdown, "An invalid cross thread operation was detected and ignored"
-                _core.Notification.Add(this, ex);
+                _core.Log?.InfoException(nameof(TimerTickItems), ex);
             }
             catch(Exception ex)
             {
-                _core.Notification.Add(this, ex);
+                _core.Log?.InfoException(nameof(TimerTickItems), ex);
             }
             finally
             {
