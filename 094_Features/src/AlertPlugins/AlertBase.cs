@@ -33,18 +33,18 @@ namespace AlertPlugins
         {
         }
 
+        /// <summary>
+        /// Two alerts are the same when they are of one type and have one id.
+        /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as AlertBase;
+            return other != null && other.GetType() == GetType() && other.Id == Id;
         }
 
-        /// <summary>
-        /// Every instance returns the same hash code, matching Equals, which treats any two objects
-        /// as equal; a hash set or dictionary keyed by alerts holds at most one.
-        /// </summary>
         public override int GetHashCode()
         {
-            return 0;
+            return Id;
         }
     }
 }
