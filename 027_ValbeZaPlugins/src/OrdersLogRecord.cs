@@ -31,6 +31,7 @@ namespace ValbeZa.Plugins
 
         public IInstrument Instrument { get; set; }
 
+        [System.ComponentModel.TypeConverter(typeof(TimeFrames.TimeFrameConverter))]
         public ITimeFrame TimeFrame { get; set; }
 
         public DateTime CreationTime { get; set; }

@@ -20,13 +20,17 @@ namespace ValbeZa.Plugins.TimeFrames
         public override object ConvertFrom(ITypeDescriptorContext context,
             CultureInfo culture, object value)
         {
-            return null;
+            // The text is the one ToString gives: the periodicity, with the bar size folded in.
+            var text = value as string;
+            return text != null ? new TimeFrame(text) : base.ConvertFrom(context, culture, value);
         }
 
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            return null;
+            return destinationType == typeof(string) && value is ITimeFrame
+                ? value.ToString()
+                : base.ConvertTo(context, culture, value, destinationType);
         }
 
         public override bool GetPropertiesSupported(ITypeDescriptorContext context)

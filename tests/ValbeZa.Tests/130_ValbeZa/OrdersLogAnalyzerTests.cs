@@ -14,9 +14,9 @@ namespace ValbeZa.Tests.OrdersLogAnalyzer
         {
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
             File.WriteAllText(file,
-                "Timestamp,OrdersLogAction,OrderId,Instrument,Price,Quantity,OrderDirection,State,Account\r\n" +
-                "2024-03-05 14:00:01,Submit,1,EURUSD,\"1,0850\",100000,Buy,Working,Demo1\r\n" +
-                "2024-03-05 14:02:37,Cancel,1,EURUSD,1.0850,100000,Buy,Cancelled,Demo1\r\n");
+                "Timestamp,OrdersLogAction,OrderId,Instrument,TimeFrame,Price,Quantity,OrderDirection,State,Account\r\n" +
+                "2024-03-05 14:00:01,Submit,1,EURUSD,1 Minute,\"1,0850\",100000,Buy,Working,Demo1\r\n" +
+                "2024-03-05 14:02:37,Cancel,1,EURUSD,5 Minutes,1.0850,100000,Buy,Cancelled,Demo1\r\n");
 
             var type = Type.GetType("ValbeZa.OrdersLogAnalyzer.MainWindow, ValbeZa.OrdersLogAnalyzer", true);
             using (var window = (Form)Activator.CreateInstance(type))
@@ -33,6 +33,8 @@ namespace ValbeZa.Tests.OrdersLogAnalyzer
                 Assert.Equal("Demo1", first.Account.ToString());
                 Assert.Equal(OrderState.Cancelled, ((OrdersLogRecord)grid.Rows[1].DataBoundItem).State);
                 Assert.Equal("EURUSD", grid.Rows[0].Cells["column6"].FormattedValue?.ToString());
+                Assert.Equal("1 Minute", grid.Rows[0].Cells["column7"].FormattedValue?.ToString());
+                Assert.Equal("5 Minutes", grid.Rows[1].Cells["column7"].FormattedValue?.ToString());
             }
         }
     }

@@ -35,11 +35,18 @@ namespace ValbeZa.BackupRestorer
                 // thread before the other uses it (under Mono, two threads setting it up at
                 // once crash the process).
                 var waitWindow = new WaitWindow();
-                ThreadPool.QueueUserWorkItem(_ => { Application.Run(waitWindow); });
+                var shown = new ManualResetEvent(false);
+                var closed = new ManualResetEvent(false);
+                waitWindow.Shown += (s, e) => shown.Set();
+                ThreadPool.QueueUserWorkItem(_ => { Application.Run(waitWindow); closed.Set(); });
 
                 Unzip(args);
-                
-                Application.Exit();
+
+                // The window is closed on the thread that runs it, once it is up, and its loop
+                // has ended before this thread shows a message or starts the setup.
+                shown.WaitOne();
+                waitWindow.Invoke((MethodInvoker)waitWindow.Close);
+                closed.WaitOne();
 
                 var setupFileName = args[6];
                 var setupPath = args[7];

@@ -4,7 +4,7 @@ using ValbeZa.BackupRestorer.Properties;
 namespace ValbeZa.BackupRestorer
 {
     /// <summary>
-    /// Shown while the backup is unpacked; it closes when the restorer calls Application.Exit.
+    /// Shown while the backup is unpacked; the restorer closes it on its own thread when done.
     /// </summary>
     internal partial class WaitWindow : Form
     {
