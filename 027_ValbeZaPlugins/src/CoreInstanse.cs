@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Reflection;
 
 namespace ValbeZa.Plugins
@@ -43,7 +45,7 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return true;
+        return IsLoaded("Microsoft.VisualStudio.QualityTools.UnitTestFramework", "Microsoft.VisualStudio.TestPlatform.TestFramework", "nunit.framework", "xunit.core");
       }
     }
 
@@ -57,8 +59,16 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return true;
+        return IsLoaded("TechTalk.SpecFlow");
       }
+    }
+
+    /// <summary>
+    /// Whether an assembly of one of the given names is loaded into this program.
+    /// </summary>
+    private static bool IsLoaded(params string[] assemblyNames)
+    {
+      return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name).Any(assemblyNames.Contains);
     }
   }
 }

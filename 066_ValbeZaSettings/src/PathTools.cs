@@ -39,8 +39,20 @@ namespace ValbeZa.Settings
 
             public static string TempDirectory => Path.Combine(Path.GetTempPath(), "ValbeZa");
             public static string CacheDirectory => DataDirectory;
-            public static string PermanentCacheDir => Path.Combine(DataDirectory, "PermanentCache");
             public static string SystemSettingsFile => Path.Combine(DataDirectory, "SystemSettings.xml");
+
+            /// <summary>
+            /// The machine-wide folders shared by every user, beside the user's folders of the same kind.
+            /// </summary>
+            public static string ProgramDataDirectory =>
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ValbeZa");
+
+            public static string ProgramDataSounds => Path.Combine(ProgramDataDirectory, "Sounds");
+            public static string ProgramDataValmeTor => Path.Combine(ProgramDataDirectory, "ValmeTor");
+            public static string ProgramDataUserCode => Path.Combine(ProgramDataDirectory, "UserCode");
+            public static string ProgramDataTemplates => Path.Combine(ProgramDataDirectory, "Templates");
+            public static string ProgramDataWorkspaces => Path.Combine(ProgramDataDirectory, "Workspaces");
+            public static string ProgramDataSkins => Path.Combine(ProgramDataDirectory, "Skins");
 
             public static string SystemTechnicalAnalysisDir => Path.Combine(ExecutableDir, "TechnicalAnalysis");
             public static string UtilsDir => Path.Combine(ExecutableDir, "Utils");

@@ -916,37 +916,37 @@ namespace ValbeZa.Settings
 
         public string ProgramDataSettingsDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataDirectory; }
         }
 
         public string ProgramDataSoundsDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataSounds; }
         }
 
         public string ProgramDataValmeTorDir
         {
-            get { return PathTools.System.PermanentCacheDir;}
+            get { return PathTools.System.ProgramDataValmeTor;}
         }
 
         public string ProgramDataUserCodeDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataUserCode; }
         }
 
         public string ProgramDataTemplatesDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataTemplates; }
         }
 
         public string ProgramDataWorkspacesDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataWorkspaces; }
         }
 
         public string ProgramDataSkinsDir
         {
-            get { return PathTools.System.PermanentCacheDir; }
+            get { return PathTools.System.ProgramDataSkins; }
         }
         #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
