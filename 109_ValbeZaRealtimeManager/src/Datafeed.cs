@@ -1,11 +1,7 @@
-using ValbeZa.API.Provider;
-using ValbeZa.Base;
 using ValbeZa.Helper;
-using ValbeZa.OptionsHelper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using ValbeZa.Settings;
-using ValbeZa.TickUptick;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ValbeZa.API.Provider;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.RealtimeManager

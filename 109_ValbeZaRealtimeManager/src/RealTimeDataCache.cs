@@ -51,11 +51,11 @@ namespace ValbeZa.RealtimeManager
         {
             // An update from a later calendar date than the last cached one starts a new day: the
             // history is replaced by that update alone and the merged state by a clone of it.
-            if (LastOptionUpdates.Any() && LastOptionUpdates.Last().Time.Date < update.Time.Date)
+            if (LastOptionUpdates.Any() && LastOptionUpdates.Last().Timestamp.Date < update.Timestamp.Date)
             {
                 LastOptionUpdates.Clear();
                 LastOptionUpdates.Add(update);
-                LastUpdate = update.Clone<OptionUpdate>();
+                LastUpdate = (OptionUpdate)update.Clone();
             }
             else
             {
@@ -80,126 +80,155 @@ namespace ValbeZa.RealtimeManager
             }
 
             var clone = (OptionUpdate)cachedItem.Clone();
-            // Only fields flagged Has* overwrite the cached values. For example, a cached Bid of
+            // Only fields flagged as changed overwrite the cached values; the fields that
+            // OptionUpdate doesn't hold (exchanges, day bar, option price, dividend, underlying
+            // price, size and call/put updates) stay under UNRESOLVED_API.
+            //  For example, a cached Bid of
             // 1.2 with an update that has only Ask 1.3 gives Bid 1.2 and Ask 1.3.
-            if (update.HasAsk)
+            if (update.IsAskChanged)
             {
-                clone.Ask = update.Ask;
+                clone.SetAskPrice(update.AskPrice);
             }
 
+#if UNRESOLVED_API
             if (update.HasAskExchange)
             {
                 clone.AskExchange = update.AskExchange;
             }
+#endif
 
-            if (update.HasAskSize)
+            if (update.IsAskSizeChanged)
             {
-                clone.AskSize = update.AskSize;
+                clone.SetAskSize(update.AskSize);
             }
-            if (update.HasBid)
+            if (update.IsBidChanged)
             {
-                clone.Bid = update.Bid;
+                clone.SetBidPrice(update.BidPrice);
             }
 
+#if UNRESOLVED_API
             if (update.HasBidExchange)
             {
                 clone.BidExchange = update.BidExchange;
             }
+#endif
 
-            if (update.HasBidSize)
+            if (update.IsBidSizeChanged)
             {
-                clone.BidSize = update.BidSize;
+                clone.SetBidSize(update.BidSize);
             }
 
+#if UNRESOLVED_API
             if (update.HasClose)
             {
                 clone.Close = update.Close;
             }
+#endif
 
-            if (update.HasGamma)
+            if (update.IsGammaChanged)
             {
-                clone.Gamma = update.Gamma;
+                clone.SetGamma(update.Gamma);
             }
 
+#if UNRESOLVED_API
             if (update.HasHigh)
             {
                 clone.High = update.High;
             }
+#endif
 
-            if (update.HasImpliedVol)
+            if (update.IsImpliedVolatilityChanged)
             {
-                clone.ImpliedVol = update.ImpliedVol;
+                clone.SetImpliedVolatility(update.ImpliedVolatility);
             }
 
-            if (update.HasLast)
+            if (update.IsLastChanged)
             {
-                clone.Last = update.Last;
+                clone.SetLastPrice(update.LastPrice);
             }
 
+#if UNRESOLVED_API
             if (update.HasLastExchange)
             {
                 clone.LastExchange = update.LastExchange;
             }
+#endif
 
+#if UNRESOLVED_API
             if (update.HasLastSize)
             {
                 clone.LastSize = update.LastSize;
             }
+#endif
 
+#if UNRESOLVED_API
             if (update.HasLow)
             {
                 clone.Low = update.Low;
             }
+#endif
 
+#if UNRESOLVED_API
             if (update.HasOpen)
             {
                 clone.Open = update.Open;
             }
+#endif
 
-            if (update.HasOpenInterest)
+            if (update.IsOpenInterestChanged)
             {
-                clone.OpenInterest = update.OpenInterest;
+                clone.SetOpenInterest(update.OpenInterest);
             }
 
+#if UNRESOLVED_API
             if (update.HasOptPrice)
             {
                 clone.OptPrice = update.OptPrice;
             }
+#endif
 
+#if UNRESOLVED_API
             if (update.HasPvDividend)
             {
                 clone.PvDividend = update.PvDividend;
             }
+#endif
 
-            if (update.HasTheta)
+            if (update.IsThetaChanged)
             {
-                clone.Theta = update.Theta;
+                clone.SetTheta(update.Theta);
             }
 
+#if UNRESOLVED_API
             if (update.HasUndPrice)
             {
                 clone.UndPrice = update.UndPrice;
             }
+#endif
 
-            if (update.HasVega)
+            if (update.IsVegaChanged)
             {
-                clone.Vega = update.Vega;
+                clone.SetVega(update.Vega);
             }
 
-            if (update.HasVolume)
+            if (update.IsVolumeChanged)
             {
-                clone.Volume = update.Volume;
+                clone.SetVolume(update.Volume);
             }
 
+#if UNRESOLVED_API
             if (update.HasBidToAskSizeUpdate)
             {
                 clone.BidToAskSizeUpdate = update.BidToAskSizeUpdate;
             }
+#endif
 
+#if UNRESOLVED_API
             if (update.HasCallOrPutOptionUpdate)
             {
                 clone.CallOrPutOptionUpdate = update.CallOrPutOptionUpdate;
             }
+#endif
 
             return clone;
         }

@@ -26,6 +26,16 @@ namespace ValbeZa.RealtimeManager
         public volatile List<Level2SubscribeDelegate> L2Subscribers;
 
         /// <summary>
+        /// List of time and sales subscribers
+        /// </summary>
+        public volatile List<TimeSalesSubscribeDelegate> TSSubscribers;
+
+        /// <summary>
+        /// Last known day bar
+        /// </summary>
+        public volatile DayOHLCV DayOHLCV;
+
+        /// <summary>
         /// List of price histogram subscribers
         /// </summary>
         public volatile List<PriceHistogramSubscribersHolder> PriceHistogramSubscribers;

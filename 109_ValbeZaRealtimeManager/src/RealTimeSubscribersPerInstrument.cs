@@ -155,11 +155,27 @@ namespace ValbeZa.RealtimeManager
 
 		public bool AddTimeSalesSubscriber (IInstrument instrument, TimeSalesSubscribeDelegate subscriber)
 		{
-			return false;
+			RealTimeSubscribers subscribers = GetRealTimeSubscribers(instrument, true);
+
+			bool needToAdd;
+			subscribers.TSSubscribers = Add(subscribers.TSSubscribers, subscriber, out needToAdd);
+
+			return needToAdd;
 		}
 
 		public bool RemoveTimeSalesSubscriber (IInstrument instrument, TimeSalesSubscribeDelegate subscriber, out bool exists)
 		{
+			RealTimeSubscribers subscribers = GetRealTimeSubscribers(instrument, false);
+			if (subscribers != null)
+			{
+				bool needToRemove;
+				subscribers.TSSubscribers = Remove(subscribers.TSSubscribers, subscriber, out needToRemove);
+
+				exists = true;
+
+				return needToRemove;
+			}
+
 			exists = false;
 
 			return false;
@@ -232,7 +248,7 @@ namespace ValbeZa.RealtimeManager
 				subscribers = realtimeData[instrument];
 				return subscribers.CombineWithUpdate(optionUpdate);
 			}
-			else if (instrument.MasterInstrument.IsOption)
+			else if (instrument.MasterInstrument?.InstrumentType == InstrumentType.Option)
 			{
 				subscribers = new RealTimeDataCache(instrument);
 				realtimeData.Add(instrument, subscribers);
@@ -254,7 +270,7 @@ namespace ValbeZa.RealtimeManager
 			    // updates.
 			    foreach (var optionUpdate in subscribers.LastOptionUpdates.ToList())
 			    {
-			        result.Add(optionUpdate.Clone<OptionUpdate>());
+			        result.Add((OptionUpdate)optionUpdate.Clone());
                 }
 				return result;
 			}
@@ -308,8 +324,8 @@ namespace ValbeZa.RealtimeManager
 		public DayOHLCV GetDayOHLCV(IInstrument instrument)
 		{
 			RealTimeSubscribers subscribers = GetRealTimeSubscribers(instrument, false);
-			if (subscribers != null && subscribers.LastQuote != null)
-				return subscribers.LastQuote.DayOHLCV;
+			if (subscribers != null)
+				return subscribers.DayOHLCV;
 
 			return null;
 		}
@@ -341,15 +357,27 @@ namespace ValbeZa.RealtimeManager
 			return count;
 		}
 
-		/// <summary>
-		/// Counts instruments that have Level 2 subscribers, the same count as
-		/// GetLevel2SubscribedInstrumentsCount.
-		/// </summary>
 		public int GetTSSubscribedInstrumentsCount ()
 		{
 			int count = subscribersPerInstrument
-				.Count(pair => pair.Value.L2Subscribers != null && pair.Value.L2Subscribers.Count > 0);
+				.Count(pair => pair.Value.TSSubscribers != null && pair.Value.TSSubscribers.Count > 0);
 			return count;
+		}
+
+		/// <summary>
+		/// needToRemove is true only when the last subscriber leaves; the emptied list is dropped
+		/// (null), as Add creates it for the first one.
+		/// </summary>
+		private static List<T> Remove<T> (List<T> list, T subscriber, out bool needToRemove)
+		{
+			needToRemove = false;
+			if (list == null || !list.Remove(subscriber))
+				return list;
+			if (list.Count > 0)
+				return list;
+
+			needToRemove = true;
+			return null;
 		}
 
 		/// <summary>

@@ -8,7 +8,6 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.RealtimeManager.Properties;
-using ValbeZa.UserFunctions;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.RealtimeManager.ReplayData

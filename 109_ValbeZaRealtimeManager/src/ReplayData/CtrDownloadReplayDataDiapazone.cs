@@ -5,7 +5,6 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using System.Collections.Generic;
 using Nevron.UI.WinForm.Controls;
-using ValbeZa.UserFunctions;
 using System.ComponentModel;
 
 namespace ValbeZa.RealtimeManager.ReplayData

@@ -47,7 +47,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		public OpenPriceStrategy OpenPriceStrategy
 		{
 			//Open price same as close price at previous bar
-			get { return OpenPriceStrategy.SameAsPreviousClose; }
+			get { return OpenPriceStrategy.PrevClose; }
 		}
 
 		#region IDatafeedConnection implementation

@@ -1,9 +1,6 @@
 using System;
 using ValbeZa.API;
-using ValbeZa.DatafeedStub;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Datafeed;
-using ValbeZa.Rss.Rss;
 
 namespace ValbeZa.RealtimeManager.ReplayData
 {
@@ -29,7 +26,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         /// <summary>
         /// Shared constant open-price strategy for this provider.
         /// </summary>
-        internal const OpenPriceStrategy OpenPriceStrategy = OpenPriceStrategy.Same;
+        internal const OpenPriceStrategy OpenPriceStrategy = ValbeZa.Plugins.OpenPriceStrategy.PrevClose;
 
         internal readonly AccountConnection AccountConnectionInst;
         internal readonly ReplayDataManager ReplayDataManager;

@@ -149,7 +149,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         /// <summary>
         /// Computed on each read from the storage named by DbName rather than cached.
         /// </summary>
-        public IEnumerable<IInstrument> Instruments
+        public IEnumerable<Instrument> Instruments
         {
             get
             {

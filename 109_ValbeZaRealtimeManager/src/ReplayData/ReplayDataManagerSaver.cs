@@ -6,7 +6,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.UserCode;
 using ValbeZa.Helper;
 
 namespace ValbeZa.RealtimeManager.ReplayData

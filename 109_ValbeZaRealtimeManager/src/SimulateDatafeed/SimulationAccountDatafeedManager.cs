@@ -31,22 +31,22 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
         {
             get
             {
-                return null;
+                return "Simulation Account";
             }
         }
         public override string Description
         {
             get
             {
-                return null;
+                return "Paper trading account: orders fill locally at the prices of the connected datafeeds";
             }
         }
         /// <summary>
-        /// Returns null for every connection, including a null one, without reading the argument.
+        /// A new simulation account datafeed for the connection.
         /// </summary>
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new SimulationAccountDatafeed(this, accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
@@ -75,7 +75,7 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
         {
             get
             {
-                return null;
+                return new InstrumentsFilter();
             }
         }
 
@@ -84,11 +84,11 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
         #region IAccountValuesValidator Members
 
         /// <summary>
-        /// Returns null rather than an empty set, so callers get no set object to read.
+        /// The simulation account shows all its account values.
         /// </summary>
         public HashSet<AccountItem> GetHiddenAccountValues()
         {
-            return null;
+            return new HashSet<AccountItem>();
         }
 
         #endregion

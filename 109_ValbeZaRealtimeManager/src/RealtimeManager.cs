@@ -1,0 +1,522 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Instruments;
+using ValbeZa.Plugins.Tasks;
+
+namespace ValbeZa.RealtimeManager
+{
+    /// <summary>
+    /// The realtime manager main plug-in (ICore.RealtimeManager): connects the account connections'
+    /// datafeeds, keeps the subscribers per instrument with their last quote, and hands the quotes of
+    /// the connected datafeeds on to them. It also owns the replay data manager.
+    /// </summary>
+    public sealed class RealtimeManager : PluginBaseImpl, IRealtimeManager
+    {
+        internal static readonly Guid PluginId = new Guid("8D1F3A52-6C0E-4B7A-9E63-2F4B5D7C1A90");
+
+        /// <summary>Instrument whose quotes the persistent log writes; null for all.</summary>
+        internal static string DebugInstrumentStrippedName;
+
+        internal bool EntryLogEnabled;
+        internal bool ThreadedRequestMode;
+        internal bool DebugMessages;
+        internal bool DebugValuesPerMillisecond;
+        internal bool PersistentLog;
+
+        private readonly object _sync = new object();
+        private readonly List<IDatafeed> _connected = new List<IDatafeed>();
+        private readonly List<IDatafeed> _connecting = new List<IDatafeed>();
+        private readonly RealTimeSubscribersPerInstrument _subscribers;
+
+        public RealtimeManager()
+        {
+            _subscribers = new RealTimeSubscribersPerInstrument();
+        }
+
+        public override Guid Id => PluginId;
+
+        public override string Name => "Realtime Manager";
+
+        public override void Init(ICore core)
+        {
+            base.Init(core);
+        }
+
+        public override void Unload()
+        {
+            foreach (var datafeed in ConnectedConnections.ToList())
+                DisconnectDatafeed(datafeed.AccountConnection, false);
+            base.Unload();
+        }
+
+        #region Events
+
+        public event EventHandler<AccountConnectionCancelEventArgs> DatafeedConnecting;
+        public event EventHandler<DatafeedConnectedEventArgs> DatafeedConnected;
+        public event EventHandler<DatafeedDisconnectedEventArgs> DatafeedDisconnecting;
+        public event EventHandler<DatafeedDisconnectedEventArgs> DatafeedDisconnected;
+        public event EventHandler<RealTimeManagerDatafeedConnectionStatusEventArgs> ConnectionStatusChanged;
+        public event EventHandler<DayOHLCVEventArgs> DayOHLCVUpdate;
+        public event Level1SubscribeDelegate Level1RawData;
+        public event TimeSalesSubscribeDelegate TimeSalesRawData;
+        public event OptionUpdatesSubscribeDelegate OptionUpdatesRawData;
+        public event EventHandler<SInstrumentEventArgs> Level1Subscribed;
+        public event EventHandler<SInstrumentEventArgs> Level1Unsubscribed;
+        public event EventHandler<SInstrumentEventArgs> Level2Subscribed;
+        public event EventHandler<SInstrumentEventArgs> Level2Unsubscribed;
+        public event EventHandler<SInstrumentEventArgs> TSSubscribed;
+        public event EventHandler<SInstrumentEventArgs> TSUnsubscribed;
+        public event EventHandler<SInstrumentEventArgs> OptionSubscribed;
+        public event EventHandler<SInstrumentEventArgs> OptionUnsubscribed;
+
+        #endregion
+
+        #region Connections
+
+        public IEnumerable<IDatafeed> ConnectedConnections
+        {
+            get { lock (_sync) return _connected.ToList(); }
+        }
+
+        public IEnumerable<IDatafeed> ConnectingConnections
+        {
+            get { lock (_sync) return _connecting.ToList(); }
+        }
+
+        public IDatafeed GetDatafeed(AccountConnection connection)
+        {
+            return ConnectedConnections.FirstOrDefault(d => ReferenceEquals(d.AccountConnection, connection));
+        }
+
+        /// <summary>
+        /// The instrument's datafeed (Instrument.DefaultDatafeed asks here): the first connected data
+        /// provider.
+        /// </summary>
+        public IDatafeed GetDatafeed(IInstrument instrument)
+        {
+            return ConnectedConnections.FirstOrDefault(d => d is IDatafeedLevel1 && d.DatafeedManager.IsDatafeedProvider);
+        }
+
+        public bool IsAccountConnectionConnected(AccountConnection connection) => GetDatafeed(connection) != null;
+
+        public bool IsDatafeedConnected(IInstrument instrument) => GetDatafeed(instrument) != null;
+
+        public bool IsAnyConnectionExists() => ConnectedConnections.Any();
+
+        public void ReloadConnected(ReloadReason? reason = null)
+        {
+            foreach (var datafeed in ConnectedConnections.ToList())
+                DatafeedConnected?.Invoke(this, new DatafeedConnectedEventArgs(datafeed, _subscribers.GetLevel1SubscribedInstruments(), reason));
+        }
+
+        public DateTime Now(IInstrument instrument)
+        {
+            var timeDatafeed = GetDatafeed(instrument) as IDatafeedTime;
+            return timeDatafeed != null && instrument is Instrument ? timeDatafeed.Now((Instrument)instrument) : DateTime.Now;
+        }
+
+        public T GetDatafeed4Instrument<T>(IInstrument instrument) where T : class
+        {
+            return GetDatafeed(instrument) as T ?? ConnectedConnections.OfType<T>().FirstOrDefault();
+        }
+
+        public InstrumentTypes GetDatafeedInstrumentTypes(IDatafeed datafeed)
+        {
+            var filter = datafeed?.AccountConnection?.DatafeedInstrumentsFilter;
+            return filter == null ? default(InstrumentTypes) : filter.InstrumentTypes;
+        }
+
+        /// <summary>
+        /// Creates the connection's datafeed through its manager, initializes and connects it, and
+        /// subscribes it to the instruments that already have Level 1 subscribers.
+        /// </summary>
+        public Task ConnectDatafeedAsync(AccountConnection ac, bool isManualConnection, bool isValidate)
+        {
+            var connecting = new AccountConnectionCancelEventArgs(ac);
+            DatafeedConnecting?.Invoke(this, connecting);
+            if (connecting.Cancel || IsAccountConnectionConnected(ac))
+                return Task.FromResult(0);
+
+            var datafeed = ac.DatafeedManager.CreateDatafeed(ac);
+            if (datafeed == null)
+                throw new InvalidOperationException("No datafeed for connection " + ac.ConnectionName);
+            if (datafeed.Id == null)
+                datafeed.Id = Core?.GeneratePluginResourceUniqueId() ?? Guid.NewGuid().ToString("N");
+
+            lock (_sync)
+                _connecting.Add(datafeed);
+            RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Connecting);
+
+            return Task.Run(() =>
+            {
+                try
+                {
+                    datafeed.Initialize(ac.DatafeedParameters);
+                    datafeed.Connect(new AlroniaCancellationToken(), isManualConnection);
+                }
+                catch
+                {
+                    lock (_sync)
+                        _connecting.Remove(datafeed);
+                    RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
+                    throw;
+                }
+
+                var level1 = datafeed as IDatafeedLevel1;
+                if (level1 != null)
+                {
+                    level1.NewQuote += OnNewQuote;
+                    level1.DayOHLCVChanged += OnDayOHLCVChanged;
+                }
+
+                lock (_sync)
+                {
+                    _connecting.Remove(datafeed);
+                    _connected.Add(datafeed);
+                }
+                ac.IsConnectedAsDatafeed = ac.DatafeedManager.IsDatafeedProvider;
+                ac.IsConnectedAsBroker = ac.DatafeedManager.IsBroker;
+                RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Connected);
+
+                var instruments = _subscribers.GetLevel1SubscribedInstruments();
+                if (level1 != null && ac.DatafeedManager.IsDatafeedProvider)
+                {
+                    foreach (var instrument in instruments.OfType<Instrument>())
+                        if (ReferenceEquals(GetDatafeed(instrument), datafeed))
+                            level1.Subscribe(instrument);
+                }
+
+                DatafeedConnected?.Invoke(this, new DatafeedConnectedEventArgs(datafeed, instruments));
+            });
+        }
+
+        public void DisconnectDatafeed(AccountConnection ac, bool isManualDisconnect)
+        {
+            var datafeed = GetDatafeed(ac);
+            if (datafeed == null)
+                return;
+
+            var instruments = _subscribers.GetLevel1SubscribedInstruments();
+            var disconnected = new DatafeedDisconnectedEventArgs(datafeed, instruments, isManualDisconnect, true);
+            DatafeedDisconnecting?.Invoke(this, disconnected);
+            RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnecting);
+
+            var level1 = datafeed as IDatafeedLevel1;
+            if (level1 != null)
+            {
+                level1.NewQuote -= OnNewQuote;
+                level1.DayOHLCVChanged -= OnDayOHLCVChanged;
+            }
+            lock (_sync)
+                _connected.Remove(datafeed);
+
+            datafeed.Disconnect(isManualDisconnect);
+            ac.IsConnectedAsDatafeed = false;
+            ac.IsConnectedAsBroker = false;
+
+            RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
+            DatafeedDisconnected?.Invoke(this, disconnected);
+        }
+
+        public IEnumerable<AccountConnection> EnumerateStartupConnections()
+        {
+            return Enumerable.Empty<AccountConnection>();
+        }
+
+        private void RaiseConnectionStatus(IDatafeed datafeed, DatafeedConnectionStatus status)
+        {
+            ConnectionStatusChanged?.Invoke(this, new RealTimeManagerDatafeedConnectionStatusEventArgs(datafeed, status));
+        }
+
+        #endregion
+
+        #region Realtime data
+
+        private void OnNewQuote(object sender, Level1QuoteEventArgs e)
+        {
+            ProcessLevel1Quote(e.TickData);
+        }
+
+        private void OnDayOHLCVChanged(object sender, DayOHLCVEventArgs e)
+        {
+            DayOHLCVUpdate?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Keeps the quote as the instrument's last one and hands it to the instrument's subscribers.
+        /// </summary>
+        internal void ProcessLevel1Quote(Level1Quote quote)
+        {
+            if (quote?.Instrument == null)
+                return;
+
+            List<Level1SubscribeDelegate> subscribers;
+            lock (_sync)
+            {
+                var holder = _subscribers.GetRealTimeSubscribers(quote.Instrument, true);
+                holder.LastQuote = quote;
+                subscribers = holder.L1Subscribers?.ToList();
+            }
+
+            Level1RawData?.Invoke(quote);
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(quote);
+        }
+
+        public void SubscribeLevel1(IInstrument instrument, Level1SubscribeDelegate subscriber)
+        {
+            bool first;
+            Level1Quote lastQuote;
+            lock (_sync)
+            {
+                first = _subscribers.AddLevel1Subscriber(instrument, subscriber);
+                lastQuote = _subscribers.GetLastQuote(instrument);
+            }
+
+            if (first)
+            {
+                (GetDatafeed(instrument) as IDatafeedLevel1)?.Subscribe((Instrument)instrument);
+                Level1Subscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
+
+            // A new subscriber gets the last known quote at once.
+            if (lastQuote != null)
+                subscriber(lastQuote);
+        }
+
+        public bool UnsubscribeLevel1(IInstrument instrument, Level1SubscribeDelegate subscriber)
+        {
+            bool exists;
+            List<Level1SubscribeDelegate> left;
+            lock (_sync)
+                left = _subscribers.RemoveLevel1Subscriber(instrument, subscriber, out exists);
+
+            if (exists && left == null)
+            {
+                (GetDatafeed(instrument) as IDatafeedLevel1)?.UnSubscribe((Instrument)instrument);
+                Level1Unsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
+            return exists;
+        }
+
+        public bool UnsubscribeLevel1IfOnlySubscriber(IInstrument instrument, Level1SubscribeDelegate callback)
+        {
+            var subscribers = _subscribers.GetSubscribers(instrument)?.L1Subscribers;
+            if (subscribers == null || subscribers.Count != 1 || !subscribers.Contains(callback))
+                return false;
+            return UnsubscribeLevel1(instrument, callback);
+        }
+
+        public void SubscribeLevel2(IInstrument instrument, Level2SubscribeDelegate subscriber)
+        {
+            bool first;
+            lock (_sync)
+                first = _subscribers.AddLevel2Subscriber(instrument, subscriber);
+            if (first)
+                Level2Subscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+        }
+
+        public bool UnsubscribeLevel2(IInstrument instrument, Level2SubscribeDelegate subscriber)
+        {
+            bool exists, last;
+            lock (_sync)
+                last = _subscribers.RemoveLevel2Subscriber(instrument, subscriber, out exists);
+            if (last)
+                Level2Unsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            return exists;
+        }
+
+        public void SubscribeTimeSales(IInstrument instrument, TimeSalesSubscribeDelegate subscriber)
+        {
+            bool first;
+            lock (_sync)
+                first = _subscribers.AddTimeSalesSubscriber(instrument, subscriber);
+            if (first)
+                TSSubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+        }
+
+        public bool UnsubscribeTimeSales(IInstrument instrument, TimeSalesSubscribeDelegate subscriber)
+        {
+            bool exists, last;
+            lock (_sync)
+                last = _subscribers.RemoveTimeSalesSubscriber(instrument, subscriber, out exists);
+            if (last)
+                TSUnsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            return exists;
+        }
+
+        public void SubscribePriceHistogram(IInstrument instrument, PriceHistogramParams parameters, PriceHistogramSubscribeDelegate subscriber)
+        {
+            RealTimeSubscribers.PriceHistogramSubscribersHolder holder;
+            lock (_sync)
+                _subscribers.AddPriceHistogramSubscriber(instrument, parameters, subscriber, out holder);
+        }
+
+        public bool UnsubscribePriceHistogram(IInstrument instrument, PriceHistogramParams parameters, PriceHistogramSubscribeDelegate subscriber)
+        {
+            RealTimeSubscribers.PriceHistogramSubscribersHolder holder;
+            bool exists;
+            lock (_sync)
+                _subscribers.RemovePriceHistogramSubscriber(instrument, parameters, subscriber, out holder, out exists);
+            return exists;
+        }
+
+        public void SubscribeOptionUpdates(IInstrument option, OptionUpdatesSubscribeDelegate subscriber)
+        {
+            bool first;
+            lock (_sync)
+                first = _subscribers.AddOptionSubscriber(option, subscriber);
+            if (first)
+                OptionSubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+        }
+
+        public void SubscribeOptionUpdates(ICallPutOptionPair pair, OptionUpdatesSubscribeDelegate action)
+        {
+            SubscribeOptionUpdates(pair.CallOption, action);
+            SubscribeOptionUpdates(pair.PutOption, action);
+        }
+
+        public void SubscribeOptionUpdates(IEnumerable<ICallPutOptionPair> toSubscribe, OptionUpdatesSubscribeDelegate action)
+        {
+            foreach (var pair in toSubscribe)
+                SubscribeOptionUpdates(pair, action);
+        }
+
+        public bool UnsubscribeOptionUpdates(IInstrument option, OptionUpdatesSubscribeDelegate subscriber)
+        {
+            bool exists, last;
+            lock (_sync)
+                last = _subscribers.RemoveOptionSubscriber(option, subscriber, out exists);
+            if (last)
+                OptionUnsubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+            return exists;
+        }
+
+        public void UnsubscribeOptionUpdates(ICallPutOptionPair pair, OptionUpdatesSubscribeDelegate action)
+        {
+            UnsubscribeOptionUpdates(pair.CallOption, action);
+            UnsubscribeOptionUpdates(pair.PutOption, action);
+        }
+
+        public void UnsubscribeOptionUpdates(IEnumerable<ICallPutOptionPair> toUnsubscribe, OptionUpdatesSubscribeDelegate action)
+        {
+            foreach (var pair in toUnsubscribe)
+                UnsubscribeOptionUpdates(pair, action);
+        }
+
+        public Level1Quote GetLastQuote(IInstrument instrument)
+        {
+            lock (_sync)
+                return _subscribers.GetLastQuote(instrument);
+        }
+
+        public OptionUpdate GetCummulativeOptionUpdate(IInstrument instrument, OptionUpdate update = null)
+        {
+            lock (_sync)
+                return _subscribers.GetCummulativeOptionUpdate(instrument, update ?? new OptionUpdate(DateTime.Now, instrument));
+        }
+
+        public MarketMakers GetMarketMakers(IInstrument instrument)
+        {
+            lock (_sync)
+                return _subscribers.GetMarketMakers(instrument);
+        }
+
+        public void GetMarketMakers(IInstrument instrument, Action<MarketMakers> copyCallback)
+        {
+            _subscribers.GetMarketMakers(instrument, copyCallback);
+        }
+
+        public PriceHistogram GetPriceHistogram(IInstrument instrument, PriceHistogramParams parameters)
+        {
+            lock (_sync)
+                return _subscribers.GetPriceHistogram(instrument, parameters);
+        }
+
+        public List<OptionUpdate> GetLastOptionUpdates(IInstrument instrument)
+        {
+            lock (_sync)
+                return _subscribers.GetLastOptionUpdates(instrument);
+        }
+
+        /// <summary>
+        /// The option's last price, else the middle of bid and ask; NaN without an update.
+        /// </summary>
+        public double GetOptionPrice(OptionUpdate optionUpdate)
+        {
+            if (optionUpdate == null)
+                return double.NaN;
+            if (optionUpdate.LastPrice > 0)
+                return optionUpdate.LastPrice;
+            return optionUpdate.AskPrice > 0 && optionUpdate.BidPrice > 0 ? (optionUpdate.AskPrice + optionUpdate.BidPrice) / 2 : double.NaN;
+        }
+
+        public DayOHLCV GetDayOHLCV(IInstrument instrument)
+        {
+            lock (_sync)
+                return _subscribers.GetDayOHLCV(instrument);
+        }
+
+        public int GetLevel1SubscribedInstrumentsCount() => _subscribers.GetLevel1SubscribedInstrumentsCount();
+
+        public IList<IInstrument> GetLevel1SubscribedInstruments() => _subscribers.GetLevel1SubscribedInstruments();
+
+        public int GetLevel2SubscribedInstrumentsCount() => _subscribers.GetLevel2SubscribedInstrumentsCount();
+
+        public int GetTSSubscribedInstrumentsCount() => _subscribers.GetTSSubscribedInstrumentsCount();
+
+        public int GetDatafeedSubscribtionsCount(IDatafeed datafeed) => CountFor(datafeed, s => s.L1Subscribers != null || s.L2Subscribers != null || s.TSSubscribers != null || s.OptionSubscribers != null);
+
+        public int GetDatafeedL1SubscriptionsCount(IDatafeed datafeed) => CountFor(datafeed, s => s.L1Subscribers != null);
+
+        public int GetDatafeedL2SubscriptionsCount(IDatafeed datafeed) => CountFor(datafeed, s => s.L2Subscribers != null);
+
+        public int GetDatafeedTSSubscriptionsCount(IDatafeed datafeed) => CountFor(datafeed, s => s.TSSubscribers != null);
+
+        public int GetDatafeedOptionSubscriptionsCount(IDatafeed datafeed) => CountFor(datafeed, s => s.OptionSubscribers != null);
+
+        private int CountFor(IDatafeed datafeed, Func<RealTimeSubscribers, bool> kind)
+        {
+            lock (_sync)
+                return _subscribers.Count(s => kind(s) && ReferenceEquals(GetDatafeed(s.Instrument), datafeed));
+        }
+
+        public int TotalSubscribedInstrumentsCount => GetDatafeedCount(_subscribers);
+
+        internal static int TotalSubscribedInstrumentCount(RealTimeSubscribersPerInstrument subscribers) => GetDatafeedCount(subscribers);
+
+        private static int GetDatafeedCount(RealTimeSubscribersPerInstrument subscribers)
+        {
+            return subscribers.Count(s => s.L1Subscribers != null || s.L2Subscribers != null || s.TSSubscribers != null || s.OptionSubscribers != null);
+        }
+
+        #endregion
+
+        #region Replay
+
+        public IReplayDataManager ReplayDataManager => null;
+
+        public IReplayDatafeed ReplayDatafeed => null;
+
+        public bool IsInReplayMode => false;
+
+        public bool IsInRecordingMode => false;
+
+        public bool CanStartReplay => !IsInReplayMode && !IsInRecordingMode;
+
+        #endregion
+
+        /// <summary>
+        /// The strike of the master instrument's options nearest to its last price.
+        /// </summary>
+        public double GetAtmPrice(IInstrument masterInstrument)
+        {
+            var quote = GetLastQuote(masterInstrument);
+            return quote == null ? double.NaN : quote.LastPrice;
+        }
+    }
+}
