@@ -233,10 +233,13 @@ Expanded,
 public enum TriggerOnPriceType
 {
 None = 0,
+Unknown = None,
 Last = 1,
 Ask = 2,
 Bid = 4,
 AskBid = 6,
+GreaterOrEqual = 8,
+LessOrEqual = 16,
 All = 2147483647,
 }
 public enum VideoConferenceEngine

@@ -398,6 +398,11 @@ namespace ValbeZa.Plugins
         #region Trading Data
 
         bool HasTradingData(IInstrument instrument);
+
+        /// <summary>
+        /// Decimals that profits and losses are rounded to.
+        /// </summary>
+        int DefaultDecimals { get; }
         #endregion
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
@@ -118,6 +119,9 @@ namespace ValbeZa.Plugins
 			set { isOutOfRTH = value; }
 		}
         public bool IsOrderGroupChanged { get; set; }
+		public bool WhatIf { get; set; }
+		public string FAProfile { get; set; }
+		public HashSet<ValbeZa.Plugins.Orders.OrderWarning> Warnings { get; set; }
 		public bool IsStopLoss { get; set; }
 		private ITradingOrder[] originalGroupOrders;
 		public ITradingOrder[] OriginalGroupOrders

@@ -5,6 +5,7 @@ namespace ValbeZa.Plugins
     /// </summary>
     public enum PositionType
     {
+        Undefined = 0,
         Long = 1,
         Short = 2,
         Flat = 3

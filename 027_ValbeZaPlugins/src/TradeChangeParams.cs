@@ -17,6 +17,14 @@ namespace ValbeZa.Plugins
 
         public string CommentPreview { get; set; }
 
+        public ITradingTradeState ExitState { get; set; }
+
+        public double CumulatedExitPrice { get; set; }
+
+        public double ExitPrice { get; set; }
+
+        public long Volume { get; set; }
+
         public TradeChangeParams()
         {
         }

@@ -41,6 +41,24 @@ namespace ValbeZa.Plugins
         { }
 
         /// <summary>
+        /// Tags of the master order that the order was copied from.
+        /// </summary>
+        public object MasterOrderChautauquaTags
+        {
+            get { object value; return TryGetValue(nameof(MasterOrderChautauquaTags), out value) ? value : null; }
+            set { this[nameof(MasterOrderChautauquaTags)] = value; }
+        }
+
+        /// <summary>
+        /// The commission plan the order was executed under, with the partner that executed it.
+        /// </summary>
+        public CommissionPlan CommissionPlan
+        {
+            get { object value; return TryGetValue(nameof(CommissionPlan), out value) ? value as CommissionPlan : null; }
+            set { this[nameof(CommissionPlan)] = value; }
+        }
+
+        /// <summary>
         /// Creates an instance filled already with items from dictionary.
         /// </summary>
         /// <param name="dict">The source dictionary to add items from</param>

@@ -223,6 +223,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         public ValbeZa.Plugins.Orders.ComboStrategy.IRecoveredComboStrategy ComboStrategy { [MethodImpl(MethodImplOptions.NoInlining)] get { return comboStrategy; } [MethodImpl(MethodImplOptions.NoInlining)] set { comboStrategy = value; } }
 
+        public ITradingOrder EntryOrder { get; set; }
+        public string FromEntrySignal { get; set; }
+        public bool IsAutomated { get; set; }
+        public System.Collections.Generic.HashSet<string> BrokerExecutionIds { get; set; }
+
         private bool whatIf;
         /// <summary>
         /// Indicates if an order is a whatif order (we just fetch margin requirements from the server and don't want the order to be submitted for execution)

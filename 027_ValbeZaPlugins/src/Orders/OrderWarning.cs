@@ -39,6 +39,19 @@ namespace ValbeZa.Plugins.Orders
             }
         }
 
+        /// <summary>
+        /// A named value kept among an order's warnings; it shows nowhere.
+        /// </summary>
+        public string Name { get; }
+
+        public object Tag { get; set; }
+
+        public OrderWarning(string name, object tag)
+        {
+            Name = name;
+            Tag = tag;
+        }
+
         public OrderWarning(OrderWarningTarget target, Color color, string text)
         {
             _target = target;

@@ -66,28 +66,37 @@ namespace ValbeZa.Helper.TradingManager
 
         public Execution(Execution execution)
         {
-
+            Copy(execution, this);
         }
 
         #endregion
 
         public override int GetHashCode()
         {
-            return 0;
+            return Id;
         }
 
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as Execution;
+            return other != null && other.Id == Id;
         }
 
         public static void Copy(Execution from, Execution to)
         {
+            to.Id = from.Id;
+            to.LastChange = from.LastChange;
+            to.Order = from.Order;
+            to.XmlOrderId = from.XmlOrderId;
+            to.Price = from.Price;
+            to.Quantity = from.Quantity;
+            to.Commission = from.Commission;
+            to.DatafeedMessage = from.DatafeedMessage;
         }
 
         public override string ToString()
         {
-            return null;
+            return "Execution: ID=" + Id + "; order=" + (Order != null ? Order.Id : XmlOrderId) + "; quantity=" + Quantity + "; price=" + Price;
         }
     }
 }

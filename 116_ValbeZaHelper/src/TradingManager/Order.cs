@@ -31,18 +31,22 @@ namespace ValbeZa.Helper.TradingManager
 
 		public Order()
 		{
+			_warnings = new HashSet<OrderWarning>();
 		}
 
 		public Order(Order order)
 		{
+			Copy(order, this);
 		}
 
 		public Order(TradingOrderState order)
 		{
+			Copy(order, this);
 		}
 
 		public Order(Order4Place order)
 		{
+			Copy(order, this);
 		}
 		#endregion
 
@@ -197,7 +201,7 @@ namespace ValbeZa.Helper.TradingManager
 		public OrderState State { get; set; }
 
 		[System.Xml.Serialization.XmlIgnore]
-		public bool IsPending { get { return State == OrderState.Pending; } }
+		public bool IsPending { get { return OrderHelper.IsOrderStatePending(State); } }
 
 		[System.Xml.Serialization.XmlAttribute]
 		public int FilledQuantity { get; set; }
@@ -444,9 +448,9 @@ namespace ValbeZa.Helper.TradingManager
 		{
 			to.Id = from.Id;
 			to.OrderNumber = from.OrderNumber;
-			to.Instrument = from.GetInstrument();
+			to.Instrument = from.Instrument;
 			to.CreationTime = from.CreationTime;
-			to.TimeFrame = TimeFrame.GetTimeFrame((BarsPeriodType)from.BarsPeriodType, @from.BarsPeriodValue);
+			to.TimeFrame = from.TimeFrame;
 			to.LastChange = from.LastChange;
 			to.Price = from.Price;
 			to.Tif = from.Tif;
@@ -459,12 +463,12 @@ namespace ValbeZa.Helper.TradingManager
 			to.State = from.State;
 			to.FilledQuantity = from.FilledQuantity;
 			to.Name = from.Name;
-			to.EntryOrder = from.GetEntryOrder();
+			to.EntryOrder = from.EntryOrder;
 			to.FromEntrySignal = from.FromEntrySignal;
 			to.Gtd = from.Gtd;
 			to.AvgFillPrice = from.AvgFillPrice;
 			to.DatafeedMessage = from.DatafeedMessage;
-			to.Account = from.GetAccount();
+			to.Account = from.Account;
 			to.IsProposal = from.WhatIf;
 			to.IsAutomated = from.IsAutomated;
 
@@ -492,18 +496,18 @@ namespace ValbeZa.Helper.TradingManager
 		public static void Copy(Order4Place from, Order to)
 		{
 			to.Id = from.Id;
-			to.Instrument = from.GetInstrument();
-			to.Price = SignalsHelper.ConvertDoubleToTick(from.Price, from.GetInstrument());
+			to.Instrument = from.Instrument;
+			to.Price = SignalsHelper.ConvertDoubleToTick(from.Price, from.Instrument);
 			to.Tif = from.Tif;
 			to.Quantity = from.Quantity;
-			to.StopPrice = SignalsHelper.ConvertDoubleToTick(from.StopPrice, from.GetInstrument());
+			to.StopPrice = SignalsHelper.ConvertDoubleToTick(from.StopPrice, from.Instrument);
 			to.Type = from.Type;
 			to.Mode = from.Mode;
 			to.HitTrigger = from.HitTrigger;
 			to.OrderDirection = from.OrderDirection;
 			to.Name = from.Name;
 			to.FromEntrySignal = from.FromEntrySignal;
-			to.Account = from.GetAccount();
+			to.Account = from.Account;
 			to.IsProposal = from.WhatIf;
 			to.IsAutomated = from.IsAutomated;
 
@@ -530,9 +534,9 @@ namespace ValbeZa.Helper.TradingManager
 								 HitTrigger,
 								 Tif,
 								 Quantity,
-								 GetMappedPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-								 GetMappedStopPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-								 Account.AccountNumber,
+								 GetMappedPrice(Account?.Datafeed as IDatafeedOrders),
+								 GetMappedStopPrice(Account?.Datafeed as IDatafeedOrders),
+								 Account?.Name,
 								 Name);
 		}
 
@@ -545,9 +549,9 @@ namespace ValbeZa.Helper.TradingManager
 									   Type,
 									   HitTrigger,
 									   Quantity,
-									   GetMappedPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-									   GetMappedStopPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-									   Account.AccountNumber,
+									   GetMappedPrice(Account?.Datafeed as IDatafeedOrders),
+									   GetMappedStopPrice(Account?.Datafeed as IDatafeedOrders),
+									   Account?.Name,
 									   Name);
 			return str;
 		}
@@ -561,9 +565,9 @@ namespace ValbeZa.Helper.TradingManager
 								 Type,
 								 HitTrigger,
 								 Quantity,
-								 GetMappedPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-								 GetMappedStopPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-								 Account.AccountNumber,
+								 GetMappedPrice(Account?.Datafeed as IDatafeedOrders),
+								 GetMappedStopPrice(Account?.Datafeed as IDatafeedOrders),
+								 Account?.Name,
 								 Name);
 		}
 
@@ -576,8 +580,8 @@ namespace ValbeZa.Helper.TradingManager
 								 Type,
 								 HitTrigger,
 								 Quantity,
-								 GetMappedPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
-								 GetMappedStopPrice(DatafeedManager.Instance.GetActiveDatafeed(Instrument) as IDatafeedOrders),
+								 GetMappedPrice(Account?.Datafeed as IDatafeedOrders),
+								 GetMappedStopPrice(Account?.Datafeed as IDatafeedOrders),
 								 Gtd,
 								 Tif);
 		}
@@ -601,7 +605,7 @@ namespace ValbeZa.Helper.TradingManager
 
 		public string CreateBrokerOCOGroupId()
 		{
-			if (OCOGroup == null || !OCOGroup.Orders.Any())
+			if (OCOGroup == null || !OCOGroup.Any())
 				return string.Format("OCO-{0}", Id);    // ag-64: A0_xxx is a hack to tell DAS that we have a 1:1 case! 
 
 
@@ -629,7 +633,7 @@ namespace ValbeZa.Helper.TradingManager
 			checkedOrders.Add(order);
 
 			if (order.OCOGroup != null)
-				foreach (ITradingOrder o in order.OCOGroup.Orders)
+				foreach (ITradingOrder o in order.OCOGroup)
 					AddOrderToOCOGroup(o, orders, checkedOrders);
 		}
 
@@ -656,7 +660,7 @@ namespace ValbeZa.Helper.TradingManager
 			orders.Add(order);
 
 			if (order.OCOGroup != null)
-				foreach (ITradingOrder o in order.OCOGroup.Orders)
+				foreach (ITradingOrder o in order.OCOGroup)
 					AddOrderToOCOGroup(o, orders);
 		}
 
@@ -665,7 +669,7 @@ namespace ValbeZa.Helper.TradingManager
 
 		public override string ToString()
 		{
-			return FromEntrySignal + " | " + "ID " + Id + " | " + OrderDirection + " " + Quantity + " " + Instrument.LocalSymbol + "@" + Type + " " + Price.ToString();
+			return FromEntrySignal + " | " + "ID " + Id + " | " + OrderDirection + " " + Quantity + " " + Instrument.Symbol + "@" + Type + " " + Price.ToString();
 		}
 		#endregion
 

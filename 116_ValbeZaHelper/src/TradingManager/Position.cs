@@ -62,7 +62,7 @@ namespace ValbeZa.Helper.TradingManager
         public PositionType OriginType { get; set; }
 
         [XmlIgnore]
-        public PositionType Type { get; }
+        public PositionType Type { get { return OriginType; } }
 
         [XmlAttribute]
         public double QuotePrice { get; set; }

@@ -27,8 +27,7 @@ namespace ValbeZa.Helper.TradingManager
 
         public TPosition AddExecution2Position(Position position, Execution execution, double currencyFactor, out double closedPL)
         {
-            // The execution's OrderAction is cast straight to OrderDirection.
-            return this.AddExecution2Position(position, (OrderDirection)execution.OrderAction, execution.Price, execution.Quantity, execution.Commission, execution.Datetime, currencyFactor, out closedPL);
+            return this.AddExecution2Position(position, execution.Order.OrderDirection, execution.Price, execution.Quantity, execution.Commission, execution.LastChange, currencyFactor, out closedPL);
         }
         
         /// <summary>
@@ -53,9 +52,8 @@ namespace ValbeZa.Helper.TradingManager
             }
             else
             {
-                // The copy is always a plain Position. If TPosition is a subclass, the cast yields
-                // null and the check below throws.
-                cloned = new Position(position) as TPosition;
+                cloned = this.CreatePositionInstanse();
+                Position.Copy(position, cloned);
             }
             if(cloned == null)
                 throw new NullReferenceException("Clone not created");
@@ -108,15 +106,14 @@ namespace ValbeZa.Helper.TradingManager
             else if (Math.Abs(position.Quantity) > Math.Abs(filledQuantity))//is partially closed
             {
                 cloned.Price = position.Price;
-                // The profit/loss is multiplied by the sign of the existing quantity.
-                closedPL = Math.Sign(position.Quantity) * CalculateProfitLoss(cloned, filledPrice, filledQuantity, commission, currencyFactor);
+                closedPL = CalculateProfitLoss(cloned, filledPrice, filledQuantity, commission, currencyFactor);
             } 
             else//reverse position
             {
                 // On a reversal, only the old quantity is realised, and what is left opens at the
                 // fill price.
                 cloned.Price = filledPrice;
-                closedPL = CalculateProfitLoss(cloned, filledPrice, -position.Quantity, commission, currencyFactor);
+                closedPL = CalculateProfitLoss(position, filledPrice, -position.Quantity, commission, currencyFactor);
             }
             // Adding signed quantities gives the result. For example, 100 + (-150) = -50, a short
             // of 50.
@@ -143,20 +140,18 @@ namespace ValbeZa.Helper.TradingManager
         public static double CalculateAvgPrice(double price, long quantity, double filledPrice, long filledQuantity, double commission = .0)
         {
             // Commission is added to the fill's cost. For example, 10 at 100 plus 10 at 110 with
-            // commission 2 gives (1000 + 1102) / 20 = 105.1, before tick rounding. The result is
+            // commission 2 gives (1000 + 1102) / 20 = 105.1. The result is
             // NaN or infinite when quantity plus filledQuantity is zero.
-            double avgPrice = ((price * quantity) + ((filledQuantity * filledPrice) + commission)) / (quantity + filledQuantity);
-            return AtCommon.Math.AtMath.TicksRounded(avgPrice, Core.Instance.Providers.DataProvider.TicksPerPoint);
+            return ((price * quantity) + ((filledQuantity * filledPrice) + commission)) / (quantity + filledQuantity);
         }
 
         public TPosition CreatePosition(ITradingExecution execution, double currencyFactor)
         {
             double dummy;
-            // The execution type's sign is applied to the quantity before the position is opened,
-            // and the realised profit/loss is thrown away.
-            return AddExecution2Position(null, execution.OrderAction.ToOrderDirection(), execution.Price,
-                execution.ExecType.ToPositionType().ToSign() * execution.Quantity, execution.Commission,
-                execution.Datetime, currencyFactor, out dummy);
+            // The realised profit/loss is thrown away.
+            return AddExecution2Position(null, execution.Order.OrderDirection, execution.Price,
+                execution.Quantity, execution.Commission,
+                execution.LastChange, currencyFactor, out dummy);
         }
 
         /// <summary>
@@ -166,23 +161,23 @@ namespace ValbeZa.Helper.TradingManager
         /// <param name="level1Quote"></param>
         /// <param name="currencyFactor"></param>
         /// <param name="now"></param>
-        public void UpdateProfitLoss(TPosition position, IRealTimeUpdate level1Quote, double currencyFactor, DateTime now)
+        public void UpdateProfitLoss(TPosition position, Level1Quote level1Quote, double currencyFactor, DateTime now)
         {
             // CreatedDateTime is overwritten with now on every quote update.
             position.CreatedDateTime = now;
-            position.QuotePrice = level1Quote.Price;
+            position.QuotePrice = level1Quote.LastPrice;
             // The position is valued as if it were closed at the quote price, by passing the
             // negated position quantity.
-            var openProfitLoss = this.CalculateProfitLoss(position, level1Quote.Price, -position.Quantity, .0, currencyFactor);
+            var openProfitLoss = this.CalculateProfitLoss(position, level1Quote.LastPrice, -position.Quantity, .0, currencyFactor);
             position.OpenProfitLoss = openProfitLoss;
         }
 
         public double CalculateProfitLoss(Position position, double price, int quantity, double commission, double currencyFactor)
         {
-            // For a long position this is (price - average) × quantity × currencyFactor -
-            // commission. For example, (105 - 100) × 10 × 1 - 2 = 48, rounded to
-            // Manager.DefaultDecimals.
-            var profitLoss = Math.Round((position.OriginType == PositionType.Short ? position.Price - price : price - position.Price) * quantity * currencyFactor - commission, Manager.DefaultDecimals);
+            // The quantity is the closing fill's, signed against the position; for a long position this is
+            // (price - average) × |quantity| × currencyFactor - commission. For example, (105 - 100) × 10 × 1 - 2 = 48,
+            // rounded to Manager.DefaultDecimals.
+            var profitLoss = Math.Round((position.OriginType == PositionType.Short ? position.Price - price : price - position.Price) * Math.Abs(quantity) * currencyFactor - commission, Manager.DefaultDecimals);
             return (profitLoss);
         }
         #endregion //Methods

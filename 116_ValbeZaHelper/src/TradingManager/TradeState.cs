@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper.TradingManager.Accounts;
 using Newtonsoft.Json;

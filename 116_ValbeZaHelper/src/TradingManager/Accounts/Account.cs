@@ -40,23 +40,67 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         /// </summary>
         public bool IsLoadDataCompleted
         {
-            get { return true; }
-            set { }
+            get { return _isAccountValueLoaded; }
+            set { _isAccountValueLoaded = value; }
         }
         public Account()
         {
+            _Tags = new Dictionary<string, string>();
+            _accountValues = new AccountValues();
         }
-        public Account(ICore core)
+        public Account(ICore core) : this()
         {
+            this.core = core;
         }
-        public Account(Account account)
+        public Account(Account account) : this(account.core)
         {
+            _brokerAccountType = account._brokerAccountType;
+            _dataFeed = account._dataFeed;
+            _isMaster = account._isMaster;
+            _id = account._id;
+            Name = account.Name;
+            _broker = account._broker;
+            _accountType = account._accountType;
+            _accountConnection = account._accountConnection;
+            _currency = account._currency;
+            _isDefault = account._isDefault;
+            _AddPositions2BuyingPower = account._AddPositions2BuyingPower;
+            _isAccountValueLoaded = account._isAccountValueLoaded;
+            _lastConnected = account._lastConnected;
+            _FAProfile = account._FAProfile;
+            InstrumentsFilter = account.InstrumentsFilter;
+            InstrumentsFilter4Trade = account.InstrumentsFilter4Trade;
+            SetTags(account._Tags);
+            if (account._accountValues != null)
+                _accountValues = account._accountValues.Clone();
         }
         public Account(AccountConnection connection, DatafeedAccount account, ICore core)
+            : this(account.AccountNumber, connection, connection?.DatafeedInstrumentsFilter, core)
         {
+            _currency = account.Currency;
+            _isMaster = account.IsMaster;
+            _AddPositions2BuyingPower = account.AddPositions2BuyingPower;
+            _accountType = account.IsDemo ? AccountType.Simulate : AccountType.Normal;
+            if (account.AccountValues != null)
+            {
+                _accountValues = account.AccountValues.Clone();
+                _isAccountValueLoaded = true;
+            }
+            if (account.Tags != null)
+                SetTags(account.Tags);
         }
-        public Account(string aName, AccountConnection accountConnection, IInstrumentsFilter instrumentFilter, ICore core)
+        public Account(string aName, AccountConnection accountConnection, IInstrumentsFilter instrumentFilter, ICore core) : this(core)
         {
+            Name = aName;
+            _accountConnection = accountConnection;
+            _broker = accountConnection?.DatafeedManager?.Name;
+            _accountType = AccountType.Normal;
+            _currency = Currencies.USD;
+            _lastConnected = DateTime.Now;
+            InstrumentsFilter = instrumentFilter;
+            InstrumentsFilter4Trade = instrumentFilter;
+            if (accountConnection != null && core?.RealtimeManager != null)
+                _dataFeed = core.RealtimeManager.GetDatafeed(accountConnection);
         }
         [XmlAttribute]
         public int Id
@@ -109,7 +153,7 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         [XmlIgnore]
         public bool IsSimulation
         {
-            get { return true; }
+            get { return _accountType != AccountType.Normal; }
         }
         [XmlAttribute]
         public bool IsMaster
@@ -135,28 +179,27 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         [XmlAttribute]
         public double BuyingPower
         {
-            // Always zero, as are the other balance values below.
-            get { return 0; }
+            get { return GetValue(AccountItem.BuyingPower); }
         }
         [XmlAttribute]
         public double AvailableMargin
         {
-            get { return 0; }
+            get { return GetValue(AccountItem.ExcessInitialMargin); }
         }
         [XmlAttribute]
         public double CashValue
         {
-            get { return 0; }
+            get { return GetValue(AccountItem.CashValue); }
         }
         [XmlAttribute]
         public double RealizedProfitLoss
         {
-            get { return 0; }
+            get { return GetValue(AccountItem.RealizedProfitLoss); }
         }
         [XmlIgnore]
         public double DailyProfitLoss
         {
-            get { return 0; }
+            get { return GetValue(AccountItem.DailyProfitLoss); }
         }
         [XmlAttribute]
         public DateTime LastConnected
@@ -236,52 +279,54 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         }
         public bool IsFAAccount(ITradingManager tm)
         {
-            // Returns true for any trading manager, including null.
-            return true;
+            return tm != null && tm.IsFAAccount(this);
         }
         public double GetValue(AccountItem accountItem)
         {
-            return 0;
+            double value;
+            return _accountValues != null && _accountValues.TryGetValue(accountItem, out value) ? value : 0;
         }
         public double GetValueInDisplayCurrency(AccountItem accountItem)
         {
-            return 0;
+            var preferences = core?.PreferenceManager;
+            return preferences == null || preferences.DisplayCurrency == _currency
+                ? GetValue(accountItem)
+                : (double)GetMoney(accountItem).ConvertToCurrency(preferences.DisplayCurrency).Amount;
         }
         public ValbeZa.Plugins.MoneyHandler.Money GetMoney(AccountItem accountItem)
         {
-            // Returns the default Money value rather than an amount for the item.
-            return default(ValbeZa.Plugins.MoneyHandler.Money);
+            return new ValbeZa.Plugins.MoneyHandler.Money((decimal)GetValue(accountItem), _currency);
         }
         public string GetTagValue(string key)
         {
-            // Returns null for every key, even one passed to SetTagValue.
-            return null;
+            string value;
+            return key != null && _Tags.TryGetValue(key, out value) ? value : null;
         }
         public void SetTagValue(string key, string tag)
         {
+            _Tags[key] = tag;
         }
         public void SetTags(IDictionary<string, string> tags)
         {
+            foreach (var pair in tags)
+                _Tags[pair.Key] = pair.Value;
         }
         public bool Equals(string account)
         {
-            // Any account name matches, including null.
-            return true;
+            return string.Equals(Name, account);
         }
         public override bool Equals(object obj)
         {
-            // Every object, including null, compares equal, while all hash codes are zero;
-            // dictionary and set lookups therefore see all accounts as one key.
-            return true;
+            var other = obj as IAccount;
+            return other != null && string.Equals(Name, other.Name) && Equals(_accountConnection, other.AccountConnection);
         }
         public override int GetHashCode()
         {
-            return 0;
+            return Name != null ? Name.GetHashCode() : 0;
         }
         public override string ToString()
         {
-            // Returns null, so string formatting of an account yields empty text.
-            return null;
+            return Name;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.Plugins;
 namespace ValbeZa.Helper.TradingManager.Accounts
 {
@@ -13,37 +14,34 @@ namespace ValbeZa.Helper.TradingManager.Accounts
         /// </summary>
         public IAccount GetAccountByName(String name)
         {
-            // Returns null for every name, so callers must handle a missing account.
-            return null;
+            return Values.FirstOrDefault(a => a.Equals(name));
         }
         /// <summary>
         /// gets the desired account by instrument
         /// </summary>
         public IAccount GetAccountByInstrument(IInstrument instrument)
         {
-            // Returns null whatever the instrument.
-            return null;
+            return Values.FirstOrDefault(a => a.IsDefault && (a.InstrumentsFilter4Trade == null || a.InstrumentsFilter4Trade.IsMatch(instrument)))
+                ?? Values.FirstOrDefault(a => a.InstrumentsFilter4Trade == null || a.InstrumentsFilter4Trade.IsMatch(instrument));
         }
         public IAccount GetAccountById(Int32 id)
         {
-            // Returns null, even for an id that is a key in this dictionary.
-            return null;
+            IAccount account;
+            return TryGetValue(id, out account) ? account : null;
         }
         /// <summary>
         /// returns true if Account already exists
         /// </summary>
         public bool Exists(IAccount ac)
         {
-            // Always true, including for null, so a guard on this never adds an account.
-            return true;
+            return ac != null && Values.Contains(ac);
         }
         /// <summary>
         /// returns the enumerator
         /// </summary>
         public new IEnumerator<IAccount> GetEnumerator()
         {
-            // Hides the dictionary enumerator; a foreach over Accounts gets null and throws.
-            return null;
+            return Values.GetEnumerator();
         }
     }
 }
