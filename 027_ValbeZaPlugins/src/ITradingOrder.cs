@@ -107,6 +107,11 @@ namespace ValbeZa.Plugins
         bool IsAutoFlattened { get; set; }
 
         /// <summary>
+        /// Placed by the user, not by a strategy.
+        /// </summary>
+        bool IsManualOrder { get; }
+
+        /// <summary>
         /// Use this instead of HitTrigger when a concrete trigger type is needed.
         /// </summary>
         TriggerOnPriceType GetNormalizedHitTrigger();

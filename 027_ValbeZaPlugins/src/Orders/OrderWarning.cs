@@ -46,6 +46,11 @@ namespace ValbeZa.Plugins.Orders
 
         public object Tag { get; set; }
 
+        /// <summary>
+        /// When the warning was written to the account's warnings file.
+        /// </summary>
+        public string DateTime { get; set; }
+
         public OrderWarning(string name, object tag)
         {
             Name = name;

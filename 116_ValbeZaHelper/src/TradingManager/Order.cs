@@ -242,6 +242,9 @@ namespace ValbeZa.Helper.TradingManager
 		[System.Xml.Serialization.XmlAttribute]
 		public bool IsAutomated { get; set; }
 
+		[System.Xml.Serialization.XmlIgnore]
+		public bool IsManualOrder { get { return !IsAutomated; } }
+
 
 		#region custom properties
 

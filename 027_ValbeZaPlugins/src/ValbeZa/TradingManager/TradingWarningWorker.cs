@@ -168,7 +168,7 @@ namespace ValbeZa.TradingManager
         /// </summary>
         private List<Tuple<int, OrderWarning>> GetOrderLastWarnings(IAccount account)
         {
-            if (lastReadAccount == null || lastReadAccount.Name != account.Name || lastReadAccount.ConnectionName != account.ConnectionName)
+            if (lastReadAccount == null || lastReadAccount.Name != account.Name || lastReadAccount.AccountConnection?.ConnectionName != account.AccountConnection?.ConnectionName)
             {
                 lastReadAccount = account;
                 orderLastWarnings = new List<Tuple<int, OrderWarning>>();
