@@ -1,5 +1,4 @@
 using ValbeZa.Plugins;
-using ValbeZa.Controls.Helper;
 using System.Runtime.CompilerServices;
 
 namespace ValbeZa.License
@@ -10,9 +9,15 @@ namespace ValbeZa.License
     internal static class LicenseFormatter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetLicenseDisplayName(ICore core) { return null; }
+        public static string GetLicenseDisplayName(ICore core)
+        {
+            return core.CoreType == CoreType.Discovery ? Discovery : core.CoreType.ToString();
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetWindowCaptionWithLicenseDisplayName(ICore core) { return null; }
+        public static string GetWindowCaptionWithLicenseDisplayName(ICore core)
+        {
+            return core.Description + " - " + GetLicenseDisplayName(core);
+        }
 
         /// <summary>
         /// Compared elsewhere by its exact text, so changing the value changes what it matches.

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using ValbeZa.Helper.Interface;
 using System.Runtime.CompilerServices;
 
 namespace ValbeZa.License

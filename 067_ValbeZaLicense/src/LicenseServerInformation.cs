@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using ValbeZa.Helper.Interface;
 using System.Runtime.CompilerServices;
 
 namespace ValbeZa.License
@@ -10,29 +9,29 @@ namespace ValbeZa.License
     /// </summary>
     internal sealed class LicenseServerInformation
     {
-        internal string ActivationKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal bool IsDemo { [MethodImpl(MethodImplOptions.NoInlining)] get { return default; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string UserEmail { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string UserFullName { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string UserCompany { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string UserData { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal DateTime LicenseExpire { [MethodImpl(MethodImplOptions.NoInlining)] get { return licenseExpire; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal DateTime OrderDate { [MethodImpl(MethodImplOptions.NoInlining)] get { return orderDate; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal int QlmProductId { [MethodImpl(MethodImplOptions.NoInlining)] get { return default; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string QlmEncryptionKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string QlmAuthorisationKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal string QlmPublicKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        internal DateTime DatabaseTimestamp { [MethodImpl(MethodImplOptions.NoInlining)] get { return databaseTimestamp; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        internal string ActivationKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return activationKey; } [MethodImpl(MethodImplOptions.NoInlining)] set { activationKey = value; } }
+        internal bool IsDemo { [MethodImpl(MethodImplOptions.NoInlining)] get { return isDemo; } [MethodImpl(MethodImplOptions.NoInlining)] set { isDemo = value; } }
+        internal string UserEmail { [MethodImpl(MethodImplOptions.NoInlining)] get { return userEmail; } [MethodImpl(MethodImplOptions.NoInlining)] set { userEmail = value; } }
+        internal string UserFullName { [MethodImpl(MethodImplOptions.NoInlining)] get { return userFullName; } [MethodImpl(MethodImplOptions.NoInlining)] set { userFullName = value; } }
+        internal string UserCompany { [MethodImpl(MethodImplOptions.NoInlining)] get { return userCompany; } [MethodImpl(MethodImplOptions.NoInlining)] set { userCompany = value; } }
+        internal string UserData { [MethodImpl(MethodImplOptions.NoInlining)] get { return userData; } [MethodImpl(MethodImplOptions.NoInlining)] set { userData = value; } }
+        internal DateTime LicenseExpire { [MethodImpl(MethodImplOptions.NoInlining)] get { return licenseExpire; } [MethodImpl(MethodImplOptions.NoInlining)] set { licenseExpire = value; } }
+        internal DateTime OrderDate { [MethodImpl(MethodImplOptions.NoInlining)] get { return orderDate; } [MethodImpl(MethodImplOptions.NoInlining)] set { orderDate = value; } }
+        internal int QlmProductId { [MethodImpl(MethodImplOptions.NoInlining)] get { return qlmProductId; } [MethodImpl(MethodImplOptions.NoInlining)] set { qlmProductId = value; } }
+        internal string QlmEncryptionKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return qlmEncryptionKey; } [MethodImpl(MethodImplOptions.NoInlining)] set { qlmEncryptionKey = value; } }
+        internal string QlmAuthorisationKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return qlmAuthorisationKey; } [MethodImpl(MethodImplOptions.NoInlining)] set { qlmAuthorisationKey = value; } }
+        internal string QlmPublicKey { [MethodImpl(MethodImplOptions.NoInlining)] get { return qlmPublicKey; } [MethodImpl(MethodImplOptions.NoInlining)] set { qlmPublicKey = value; } }
+        internal DateTime DatabaseTimestamp { [MethodImpl(MethodImplOptions.NoInlining)] get { return databaseTimestamp; } [MethodImpl(MethodImplOptions.NoInlining)] set { databaseTimestamp = value; } }
         /// <summary>
         /// Derived, with no setter; its value follows from the stored expiry rather than being set
         /// directly.
         /// </summary>
-        internal bool IsExpired { [MethodImpl(MethodImplOptions.NoInlining)] get { return default; } }
+        internal bool IsExpired { [MethodImpl(MethodImplOptions.NoInlining)] get { return licenseExpire < DateTime.Today; } }
         /// <summary>
         /// Read-only, like IsExpired; it is never assigned directly.
         /// </summary>
-        internal bool IsSaveExpired { [MethodImpl(MethodImplOptions.NoInlining)] get { return default; } }
-        internal bool IsOnline { [MethodImpl(MethodImplOptions.NoInlining)] get { return default; } [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        internal bool IsSaveExpired { [MethodImpl(MethodImplOptions.NoInlining)] get { return databaseTimestamp < DateTime.Today; } }
+        internal bool IsOnline { [MethodImpl(MethodImplOptions.NoInlining)] get { return isOnline; } [MethodImpl(MethodImplOptions.NoInlining)] set { isOnline = value; } }
 
         private string activationKey;
         /// <summary>

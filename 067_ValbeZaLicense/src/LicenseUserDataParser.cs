@@ -12,12 +12,27 @@ namespace ValbeZa.License
     internal sealed class LicenseUserDataParser
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal LicenseUserDataParser(string userData) { }
+        internal LicenseUserDataParser(string userData)
+        {
+            this.userData = userData;
+        }
         /// <summary>
         /// Maps each tool name to its expiry date.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal Dictionary<string, DateTime> ParseTools() { return null; }
+        internal Dictionary<string, DateTime> ParseTools()
+        {
+            // "Tool=yyyy-MM-dd" entries separated by ';'; an entry without a valid date is left out.
+            var tools = new Dictionary<string, DateTime>(StringComparer.OrdinalIgnoreCase);
+            foreach (var entry in (userData ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var parts = entry.Split('=');
+                DateTime expiry;
+                if (parts.Length == 2 && DateTime.TryParseExact(parts[1].Trim(), "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out expiry))
+                    tools[parts[0].Trim()] = expiry;
+            }
+            return tools;
+        }
 
         /// <summary>
         /// Set once in the constructor; ParseTools reads it again on each call.

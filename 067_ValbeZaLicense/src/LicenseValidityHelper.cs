@@ -5,10 +5,8 @@ using ValbeZa.Plugins;
 using ValbeZa.Controls;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using ValbeZa.Controls.Helper;
 using ValbeZa.Helper.Extensions;
 using System.Text.RegularExpressions;
-using ValbeZa.SystemPlugins;
 using ValbeZa.License.Licensing;
 using System.Runtime.CompilerServices;
 

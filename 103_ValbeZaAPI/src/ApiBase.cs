@@ -118,7 +118,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return ValbeZa.Plugins.CoreInstanse.Current?.ApiManager as ApiManager;
             }
         }
 

@@ -48,6 +48,7 @@ namespace ValbeZa.Core
         private readonly SynchronizationContext _mainContext;
         private readonly CommandLineArgs _commandLineArgs = new CommandLineArgs();
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
+        private readonly AlroniaMainService.MainServiceSession _session;
         private string _userDirectory;
         private string _dataDirectory;
         private bool _isFirstRun;
@@ -65,6 +66,7 @@ namespace ValbeZa.Core
             CoreInstanse.SetCore(this);
 
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
+            _session = new AlroniaMainService.MainServiceSession(this);
             SystemRegistry = new SystemRegistry();
             StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
             JobsScheduler = new JobsScheduler();
@@ -175,6 +177,7 @@ namespace ValbeZa.Core
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
                 RunPluginStep(plugin, p => p.Unload(), false);
 
+            _session.Disconnect();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
         }
@@ -297,6 +300,7 @@ namespace ValbeZa.Core
         private void Progress(string text)
         {
             Trace.WriteLine(text);
+            Log?.Info(InfoLogLevel.Info, "Core", "{0}", text);
             SplashWindow?.UpdateLoadingStatus(SplashWindow.LoadingProgress, text);
         }
 
@@ -395,7 +399,7 @@ namespace ValbeZa.Core
 
         public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
 
-        public IAlroniaMainService TelteNor { get { return GetPlugin<IAlroniaMainService>(); } }
+        public IAlroniaMainService TelteNor { get { return _session; } }
 
         public ISocialNetworksManager SnManager { get { return GetPlugin<ISocialNetworksManager>(); } }
 
@@ -569,15 +573,9 @@ namespace ValbeZa.Core
         #region Licence and servers
 
         /// <summary>
-        /// The main service's address as the code names it, under the binding's scheme;
-        /// "-p App=net.tcp://host:port/..." points it elsewhere.
-        /// </summary>
-        private const string MainServiceDefaultLocation = "net.tcp://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaMainService";
-
-        /// <summary>
-        /// Logs in to the main service with the licence's activation key and this computer's id. A login
-        /// the service refuses, or a service that can't be reached, leaves the core Free; an accepted one
-        /// takes the edition the licence validator reports.
+        /// Logs the main-service session in with the licence validator's activation key and this
+        /// computer's id. The validator takes the licence of an accepted login; a login the service
+        /// refuses, or a service that can't be reached, leaves the core Free.
         /// </summary>
         public Task CheckLicenseAsync(bool isCheckPackages = false)
         {
@@ -585,37 +583,12 @@ namespace ValbeZa.Core
             {
                 var validator = LicenseValidator;
                 var computerId = SystemRegistry.GetValueInDefaultDir(InstallationHelper.InstallIdValueName, null) as string ?? Environment.MachineName;
-                User user = null;
-                try
-                {
-                    var client = new ValbeZaMainServiceClient(new InstanceContext(new MainServiceCallback()), CreateMainServiceBinding(),
-                        new EndpointAddress(GetServerLocation(ValbeZaServerType.App) ?? MainServiceDefaultLocation));
-                    user = client.Login(Description, validator?.ActivationKey, computerId);
-                    client.Abort();
-                }
-                catch (FaultException<ServiceErrorInfo> e)
-                {
-                    Log?.Info(InfoLogLevel.Warning, "Core", "The main service refused the licence (" + e.Detail.ErrType + "): running unlicensed.");
-                }
-                catch (Exception e)
-                {
-                    Log?.Info(InfoLogLevel.Warning, "Core", "The main service can't be reached (" + e.Message + "): running unlicensed.");
-                }
+                _session.Connect(validator?.ActivationKey, computerId);
 
-                CoreType = user != null && validator != null ? GetEdition(validator) : CoreType.Free;
+                CoreType = _session.ConnectionStatus == TelteNorConnectionStatus.Connected && validator != null && validator.IsLicenseOnlineActivated
+                    ? GetEdition(validator)
+                    : CoreType.Free;
             });
-        }
-
-        /// <summary>
-        /// The session binding without security; the duplex contract needs a TCP transport.
-        /// </summary>
-        private static System.ServiceModel.Channels.Binding CreateMainServiceBinding()
-        {
-            return new CustomBinding(new TextMessageEncodingBindingElement(), new TcpTransportBindingElement())
-            {
-                OpenTimeout = TimeSpan.FromSeconds(20),
-                SendTimeout = TimeSpan.FromSeconds(20)
-            };
         }
 
         private static CoreType GetEdition(ILicenseValidator validator)
@@ -628,29 +601,6 @@ namespace ValbeZa.Core
             if (validator.IsMercury) return CoreType.Mercury;
             if (validator.IsMTLite) return CoreType.MTLite;
             return validator.IsBase ? CoreType.Base : CoreType.Free;
-        }
-
-        /// <summary>
-        /// Receives the main service's events during the login; the session that handles them
-        /// (AlroniaMainService/Service.cs) is out of the build.
-        /// </summary>
-        private sealed class MainServiceCallback : ValbeZaMainServiceCallback
-        {
-            public void OnMessage(Event msg)
-            {
-            }
-
-            public IAsyncResult BeginOnMessage(Event msg, AsyncCallback callback, object asyncState)
-            {
-                OnMessage(msg);
-                var result = Task.FromResult(0);
-                callback?.Invoke(result);
-                return result;
-            }
-
-            public void EndOnMessage(IAsyncResult result)
-            {
-            }
         }
 
         /// <summary>

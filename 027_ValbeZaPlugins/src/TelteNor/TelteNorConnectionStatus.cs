@@ -10,5 +10,8 @@ Connecting,
 Reconnecting,
 Disconnecting,
 Disconnected,
+LoginFailure,
+UserNotFound,
+LicenseExpired,
 }
 }

@@ -15,8 +15,9 @@ namespace ValbeZa.Core.AlroniaMainService
 
         public ActivationMessage(string details)
         {
+            _details = details;
         }
 
-        public string Details => null;
+        public string Details => _details;
     }
 }

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using LicenseServer;
 using ValbeZa.Core;
+using ValbeZa.License.Licensing;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.TelteNor;
 using Xunit;
 
 namespace ValbeZa.Tests.Core
@@ -10,8 +12,9 @@ namespace ValbeZa.Tests.Core
     public class LicenceTests
     {
         /// <summary>
-        /// The start logs in to the main service named by "-p App=" (the refusing stand-in on 127.0.0.1);
-        /// the refused licence leaves the core Free and the start goes on to its end.
+        /// The start logs the main-service session in at the address "-p App=" names (the refusing
+        /// stand-in on 127.0.0.1); the licence validator main plug-in takes the refusal: no activation,
+        /// demo, no edition; the core stays Free and the start goes on to its end.
         /// </summary>
         [Fact]
         public void RefusedLicenceLeavesTheCoreFree()
@@ -23,6 +26,13 @@ namespace ValbeZa.Tests.Core
                 core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
 
                 Assert.Equal(1, server.RefusedLogins);
+                Assert.Equal(TelteNorConnectionStatus.UserNotFound, core.TelteNor.ConnectionStatus);
+                var validator = Assert.IsType<LicenseValidator>(core.LicenseValidator);
+                Assert.Equal(RecentActivatedState.NotActivated, validator.LastOnlineActivationState);
+                Assert.False(validator.IsLicenseOnlineActivated);
+                Assert.True(validator.IsDemo);
+                Assert.False(validator.IsBase);
+                Assert.Empty(validator.AvailableTools);
                 Assert.Equal(CoreType.Free, core.CoreType);
                 Assert.True(core.IsLoaded);
             }

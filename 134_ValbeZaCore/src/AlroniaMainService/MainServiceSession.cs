@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Threading;
+using System.Threading.Tasks;
+using ValbeZa.Core.Srv;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.TelteNor;
+using ValbeZa.Plugins.TelteNor.Econob;
+using ValbeZa.Plugins.Utils;
+using LogsCollectorState = ValbeZa.Plugins.TelteNor.LogsCollectorState;
+using LogsCollectorUploadData = ValbeZa.Plugins.TelteNor.LogsCollectorUploadData;
+using LogsCollectorIgnoreDesc = ValbeZa.Plugins.TelteNor.LogsCollectorIgnoreDesc;
+using CommissionCollectorState = ValbeZa.Plugins.TelteNor.CommissionCollectorState;
+using CommissionCollectorUploadData = ValbeZa.Plugins.TelteNor.CommissionCollectorUploadData;
+using EconobSubscriptionAvgPeriod = ValbeZa.Plugins.TelteNor.Econob.EconobSubscriptionAvgPeriod;
+using EconobSentimentsRequest = ValbeZa.Plugins.TelteNor.Econob.EconobSentimentsRequest;
+
+namespace ValbeZa.Core.AlroniaMainService
+{
+    /// <summary>
+    /// The main-service session the core exposes as ICore.TelteNor, on the contract the build holds
+    /// (Srv/ValbeZaMainService.cs): it logs in with the licence's activation key and this computer's id,
+    /// reports the outcome as its connection status and serves the operations of that contract while
+    /// connected. (Service.cs, the fuller session, is written against another contract and stays out.)
+    /// </summary>
+    internal sealed class MainServiceSession : IAlroniaMainService, IAlroniaEconobService, ValbeZaMainServiceCallback
+    {
+        /// <summary>
+        /// The main service's address as the code names it, under the binding's scheme;
+        /// "-p App=net.tcp://host:port/..." points it elsewhere.
+        /// </summary>
+        private const string DefaultLocation = "net.tcp://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaMainService";
+
+        private readonly ICore _core;
+        private readonly object _locker = new object();
+        private ValbeZaMainServiceClient _service;
+        private TelteNorConnectionStatus _connectionStatus = TelteNorConnectionStatus.Disconnected;
+
+        public MainServiceSession(ICore core)
+        {
+            _core = core;
+        }
+
+        public event EventHandler<EventArgs<TelteNorConnectionStatus>> ConnectionStatusChanged;
+        public event EventHandler<EventArgs<IActivationMessage>> ActivationMessageCome;
+        public event EventHandler<EventArgs<IServerMessage>> MessageCome;
+        public event EventHandler<EventArgs<IServerMessage>> MessageStatusChanged;
+        public event EventHandler<EventArgs<IEconobSentiments>> SentimensCome;
+        public event EventHandler<EventArgs<IEconobSentimentsAvg>> SentimensAvgCome;
+
+        public IAlroniaEconobService EconobSubService { get { return this; } }
+
+        public bool IsSessionInfoSent { get { return false; } }
+
+        public IUserEx Account { get; private set; }
+
+        /// <summary>
+        /// The reason the main service gave for the last refused login.
+        /// </summary>
+        public string LastError { get; private set; }
+
+        public TelteNorConnectionStatus ConnectionStatus
+        {
+            get { return _connectionStatus; }
+            private set
+            {
+                if (_connectionStatus == value)
+                    return;
+
+                _connectionStatus = value;
+                ConnectionStatusChanged?.Invoke(this, new EventArgs<TelteNorConnectionStatus>(value));
+            }
+        }
+
+        #region Connection
+
+        /// <summary>
+        /// Logs in; a login the service refuses leaves the session in the refusal's status, one it
+        /// can't reach Disconnected.
+        /// </summary>
+        internal void Connect(string activationKey, string computerId)
+        {
+            lock (_locker)
+            {
+                Disconnect();
+                ConnectionStatus = TelteNorConnectionStatus.Connecting;
+                var service = new ValbeZaMainServiceClient(new InstanceContext(this), CreateBinding(),
+                    new EndpointAddress(_core.GetServerLocation(ValbeZaServerType.App) ?? DefaultLocation));
+                try
+                {
+                    service.Login(_core.Description, activationKey, computerId);
+                    Account = service.GetMyAccount();
+                    _service = service;
+                    LastError = null;
+                    ConnectionStatus = TelteNorConnectionStatus.Connected;
+                }
+                catch (FaultException<ServiceErrorInfo> e)
+                {
+                    Abort(service);
+                    LastError = e.Detail.ErrType + ": " + e.Detail.Message;
+                    _core.Log?.Info(InfoLogLevel.Warning, "TelteNor", "The main service refused the login (" + LastError + ")");
+                    ConnectionStatus = e.Detail.ErrType == ServiceErrorInfoType.ActivationKeyDoesNotExists || e.Detail.ErrType == ServiceErrorInfoType.IncorectLoginInfomation
+                        ? TelteNorConnectionStatus.UserNotFound
+                        : TelteNorConnectionStatus.LoginFailure;
+                }
+                catch (Exception e)
+                {
+                    Abort(service);
+                    LastError = e.Message;
+                    _core.Log?.Info(InfoLogLevel.Warning, "TelteNor", "The main service can't be reached (" + e.Message + ")");
+                    ConnectionStatus = TelteNorConnectionStatus.Disconnected;
+                }
+            }
+        }
+
+        internal void Disconnect()
+        {
+            lock (_locker)
+            {
+                if (_service == null)
+                    return;
+
+                ConnectionStatus = TelteNorConnectionStatus.Disconnecting;
+                try
+                {
+                    _service.Logout();
+                    _service.Close();
+                }
+                catch (Exception)
+                {
+                    Abort(_service);
+                }
+                _service = null;
+                Account = null;
+                ConnectionStatus = TelteNorConnectionStatus.Disconnected;
+            }
+        }
+
+        /// <summary>
+        /// A channel that failed may throw its failure again while it is aborted.
+        /// </summary>
+        private static void Abort(ICommunicationObject service)
+        {
+            try
+            {
+                service.Abort();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The session binding without security; the duplex contract needs a TCP transport.
+        /// </summary>
+        private static Binding CreateBinding()
+        {
+            return new CustomBinding(new TextMessageEncodingBindingElement(), new TcpTransportBindingElement())
+            {
+                OpenTimeout = TimeSpan.FromSeconds(20),
+                SendTimeout = TimeSpan.FromSeconds(20)
+            };
+        }
+
+        /// <summary>
+        /// Runs an operation of the contract; fails while the session is not connected.
+        /// </summary>
+        private T Call<T>(Func<ValbeZaMainService, T> operation)
+        {
+            var service = _service;
+            if (service == null || ConnectionStatus != TelteNorConnectionStatus.Connected)
+                throw new InvalidOperationException("The main service session is not connected (" + ConnectionStatus + ").");
+
+            return operation(service);
+        }
+
+        private void CallAsync<T>(Func<ValbeZaMainService, T> operation, AsyncOperationResultHandler<T> handler)
+        {
+            Task.Run(() =>
+            {
+                AsyncOperationResult<T> result;
+                try
+                {
+                    result = new AsyncOperationResult<T>(Call(operation));
+                }
+                catch (Exception e)
+                {
+                    result = new AsyncOperationResult<T>(e);
+                }
+                handler?.Invoke(result);
+            });
+        }
+
+        #endregion
+
+        #region Callback
+
+        public void OnMessage(Event msg)
+        {
+        }
+
+        public IAsyncResult BeginOnMessage(Event msg, AsyncCallback callback, object asyncState)
+        {
+            OnMessage(msg);
+            var result = Task.FromResult(0);
+            callback?.Invoke(result);
+            return result;
+        }
+
+        public void EndOnMessage(IAsyncResult result)
+        {
+        }
+
+        #endregion
+
+        #region Operations
+
+        public void SentActivationMessage(string activationKey, string targetComputerId, string details)
+        {
+            Call(s => { s.SendActivationMessage2ActivationKey(activationKey, targetComputerId, details); return 0; });
+        }
+
+        public void MarkMessageAsReaded(IServerMessage msg)
+        {
+            Call(s => { s.MarkMessagesAsReaded(new List<long> { msg.Id }); return 0; });
+        }
+
+        public void PostponeMessage(IServerMessage msg)
+        {
+            MessageStatusChanged?.Invoke(this, new EventArgs<IServerMessage>(msg));
+        }
+
+        /// <summary>
+        /// The session keeps no message store: no message has come.
+        /// </summary>
+        public IEnumerable<IServerMessage> GetLastMessages(DateTime startDt, int maxCount)
+        {
+            return Enumerable.Empty<IServerMessage>();
+        }
+
+        public void GetMyProductsAsync(AsyncOperationResultHandler<IEnumerable<ILicensedProductDesc>> onLoaded)
+        {
+            CallAsync(s => s.GetMyProducts().OfType<ILicensedProductDesc>(), onLoaded);
+        }
+
+        public void CheckNewProductNameAsync(string productName, AsyncOperationResultHandler<bool> onCheck)
+        {
+            CallAsync(s => s.CheckNewProductName(productName), onCheck);
+        }
+
+        public void RequestTrialLicense(AsyncOperationResultHandler<bool> onFinish)
+        {
+            CallAsync(s => s.TrialTopLicense(), onFinish);
+        }
+
+        public void GetConfigurationAsync(string name, AsyncOperationResultHandler<string> onConfigurationLoaded)
+        {
+            CallAsync(s => s.GetConfigurationByName(name), onConfigurationLoaded);
+        }
+
+        public void SendMobileNotification(IMobileNotifierDesc target, ValbeZa.Server.DataModels.MobileNotificationBodyTemplate notification, DateTime? expiry = null, bool queueNotification = true, AsyncOperationResultHandler onComplete = null)
+        {
+            Fail(onComplete);
+        }
+
+        public Task<LogsCollectorState> GetLogCollectorStateAsync(CancellationToken cancellationToken)
+        {
+            return Unsupported<LogsCollectorState>();
+        }
+
+        public Task UploadLogCollectorData(LogsCollectorUploadData data, CancellationToken cancellationToken)
+        {
+            return Unsupported<int>();
+        }
+
+        public Task<IEnumerable<LogsCollectorIgnoreDesc>> GetLogCollectorIgnoredData(CancellationToken cancellationToken)
+        {
+            return Unsupported<IEnumerable<LogsCollectorIgnoreDesc>>();
+        }
+
+        public Task<CommissionCollectorState> GetCommissionCollectorStateAsync(IAccount account, CancellationToken cancellationToken)
+        {
+            return Unsupported<CommissionCollectorState>();
+        }
+
+        public Task UploadCommissionCollectorData(CommissionCollectorUploadData data, CancellationToken cancellationToken)
+        {
+            return Unsupported<int>();
+        }
+
+        public Task UploadZipFileToSupportAsync(Stream data)
+        {
+            return Unsupported<int>();
+        }
+
+        public Task<string> GetPrivateLabelAsync(string name, int type, CancellationToken cancellationToken)
+        {
+            return Unsupported<string>();
+        }
+
+        public void UpdateInstalledPackages(List<string> packageKeys)
+        {
+            Call(s => { s.UpdateInstalledPackages(packageKeys); return 0; });
+        }
+
+        /// <summary>
+        /// Operations whose data the built contract carries in other forms (Service.cs maps them):
+        /// they fail with the session's state.
+        /// </summary>
+        private Task<T> Unsupported<T>()
+        {
+            return Task.Run(() => Call<T>(s => throw new NotSupportedException("The main service contract in the build has no such operation.")));
+        }
+
+        private void Fail(AsyncOperationResultHandler handler)
+        {
+            Unsupported<int>().ContinueWith(t => handler?.Invoke(new AsyncOperationResult(t.Exception?.InnerException)));
+        }
+
+        #endregion
+
+        #region Econob
+
+        void IAlroniaEconobService.Subscribe(IEnumerable<EconobSubscriptionAvgPeriod> avgPeriods, NewsClassificationFilter newsClassificationFilter, DateTime? lastSentiimentsStartTmRequest)
+        {
+            Unsupported<int>().Wait();
+        }
+
+        void IAlroniaEconobService.Unsubscribe()
+        {
+        }
+
+        void IAlroniaEconobService.RequestSentimentsAvg(int requestId, IEnumerable<EconobSentimentsRequest> requests)
+        {
+            Unsupported<int>().Wait();
+        }
+
+        Task<IEnumerable<IEconobSentiment>> IAlroniaEconobService.GetSentimentsAsync(IDateTimeRange timestampsRange, IDoubleRange ignoreValuesRange, NewsClassificationFilter classificationFilter, IEnumerable<IInstrument> instruments)
+        {
+            return Unsupported<IEnumerable<IEconobSentiment>>();
+        }
+
+        Task<IEconobNewsClassificationsDesc> IAlroniaEconobService.GetClassificationsDescAsync()
+        {
+            return Unsupported<IEconobNewsClassificationsDesc>();
+        }
+
+        #endregion
+    }
+}
