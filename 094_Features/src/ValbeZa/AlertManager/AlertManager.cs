@@ -130,7 +130,7 @@ namespace ValbeZa.AlertManager
             alert.Instrument = @params.Instrument;
             alert.Price = @params.Price;
             alert.TriggerOn = @params.TriggerOn == TriggerOnPriceType.None ? TriggerOnPriceType.Last : @params.TriggerOn;
-            alert.QuotesProcessMode = @params.QuotesProcessMode;
+            alert.QuotesProcessMode = Enum.IsDefined(typeof(PriceAlertQuotesProcessMode), @params.QuotesProcessMode) ? @params.QuotesProcessMode : PriceAlertQuotesProcessMode.AnyTimeQuote;
             alert.Reason = @params.Reason;
             alert.IsGlobal = @params.IsGlobal;
             alert.ChartId = @params.ChartId;
@@ -155,8 +155,13 @@ namespace ValbeZa.AlertManager
             List<PriceAlert> hits = new List<PriceAlert>();
             lock (_priceAlerts)
             {
+                var marketplace = Core?.MarketplaceManager;
                 foreach (var alert in _priceAlerts.Where(a => a.IsActive && a.State == PriceAlertState.Waiting && Equals(a.Instrument, quote.Instrument)))
                 {
+                    // An alert for market time only leaves out the quotes outside the market's hours.
+                    if (alert.QuotesProcessMode == PriceAlertQuotesProcessMode.MarketTimeOnly && marketplace != null && !marketplace.IsMarketOpen(quote.Instrument, quote.Timestamp))
+                        continue;
+
                     foreach (var price in GetPrices(quote, alert.TriggerOn))
                     {
                         var reached = alert.LastPrice == 0
