@@ -18,7 +18,7 @@ namespace CommandLineOptions
         /// <summary>
         /// Pipe this side reads from, which is the other process's output pipe.
         /// </summary>
-        [Option('i', "input", DefaultValue = "", HelpText = "Input pipe name", Required = true)]
+        [Option('i', "input", Default = "", HelpText = "Input pipe name", Required = true)]
         public string InputPipeName
         {
             get
@@ -34,7 +34,7 @@ namespace CommandLineOptions
         /// <summary>
         /// Pipe this side writes to, which is the other process's input pipe.
         /// </summary>
-        [Option('o', "output", DefaultValue = "", HelpText = "Output pipe name", Required = true)]
+        [Option('o', "output", Default = "", HelpText = "Output pipe name", Required = true)]
         public string OutputPipeName
         {
             get
@@ -47,7 +47,7 @@ namespace CommandLineOptions
             }
         }
 
-        [Option('c', "connection", DefaultValue = "", HelpText = "Connection name", Required = true)]
+        [Option('c', "connection", Default = "", HelpText = "Connection name", Required = true)]
         public string ConnectionName
         {
             get

@@ -24,7 +24,7 @@ namespace ValbeZa.ExtDfPattern
 		{
 			this.callbackProcessor = callbackProcessor;
 			this.args = new CommandLineOptions.PipeOptions();
-			Parser.Default.ParseArguments(commandLineArgs, this.args);
+			Parser.Default.ParseArguments(() => this.args, commandLineArgs);
 		}
 
 
@@ -47,15 +47,30 @@ namespace ValbeZa.ExtDfPattern
 			NamedPipeClientStream inStream = new NamedPipeClientStream(".", this.args.InputPipeName, PipeDirection.In, PipeOptions.Asynchronous);
 			inStream.Connect();
 			this.SetInStream(inStream);
+			this.StartReading();
+			this.callbackProcessor?.OnConnected();
+		}
+
+		public string ConnectionName
+		{
+			get { return this.args.ConnectionName; }
 		}
 
 		protected override void OnInputMessage(IMessage message)
 		{
 			base.OnInputMessage(message);
+			this.callbackProcessor?.ProcessMessage(message);
+		}
+
+		protected override void OnInputClosed()
+		{
+			base.OnInputClosed();
+			this.callbackProcessor?.OnDisconnected();
 		}
 
 		protected override void OnError(Exception ex)
 		{
+			this.callbackProcessor?.OnError(ex);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -7,7 +7,7 @@ namespace ValbeZa.ExtDfPattern
 	/// Wire layout: a 4-byte Size, then a 1-byte Type, then the body. For example, a 10-byte body
 	/// gives a Size of 15.
 	/// </summary>
-	public abstract class MessageBase : IMessage
+	public abstract partial class MessageBase : IMessage
 	{
 
 		#region Properties

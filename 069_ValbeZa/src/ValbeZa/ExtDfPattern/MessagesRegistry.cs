@@ -24,9 +24,9 @@ namespace ValbeZa.ExtDfPattern
 		{
 			this.predefinedMessages = new Dictionary<byte, Type>();
 			this.pooledMessages = new Dictionary<byte, IMessage>();
-			// Each subclass is instantiated once to read its Type. It needs a public parameterless
-			// constructor, and abstract subclasses make CreateInstance throw.
-			Type[] types = Array.FindAll(Assembly.GetExecutingAssembly().GetTypes(), t => t.IsSubclassOf(typeof(MessageBase)));
+			// Each concrete subclass is instantiated once to read its Type, so it needs a public
+			// parameterless constructor.
+			Type[] types = Array.FindAll(Assembly.GetExecutingAssembly().GetTypes(), t => t.IsSubclassOf(typeof(MessageBase)) && !t.IsAbstract);
 			foreach (Type type in types)
 			{
 				this.RegisterMessage(((IMessage)Activator.CreateInstance(type)).Type, type);

@@ -29,15 +29,15 @@ using ValbeZa.UserFunctions;
     }
 
     /// <summary>
-    /// Symbol and account are taken from the order's parent, so the order must have one.
+    /// Symbol and account are taken from the order's instrument and account.
     /// </summary>
     protected OrderOperationRequestBaseMsg(ITradingOrder order) {
-        Symbol = order.Parent.InstrumentName;
+        Symbol = order.Instrument.Symbol;
         OrderId = order.Id;
         OrderNumber = order.OrderNumber;
-        Account = order.Parent.Account;
+        Account = order.Account?.Name;
         DatafeedData = order.DatafeedData;
-        Tag = order.Tag;
+        Tag = order.Tag as string;
     }
 
     #endregion

@@ -35,21 +35,20 @@ public abstract class OrderOperationSubmitBaseMsg : OrderOperationRequestBaseMsg
     }
 
     /// <summary>
-    /// The datafeed argument is not read here; the OCO group comes from the order's parent, so the
-    /// order must have a parent.
+    /// The datafeed argument is not read here; the OCO group is the order's, if it has one.
     /// </summary>
     protected OrderOperationSubmitBaseMsg(
         ITradingOrder order, IDatafeedOrders datafeed)
         : base(order) {
         Price = order.Price;
         StopPrice = order.StopPrice;
-        Quantity = order.Qty;
-        OrderType = order.OrderType;
+        Quantity = order.Quantity;
+        OrderType = order.Type;
         OrderDirection = order.OrderDirection;
         Tif = order.Tif;
         Gtd = order.Gtd;
         Name = order.Name;
-        OCOGroupId = order.Parent.OCOGroupId;
+        OCOGroupId = order.OCOGroup?.Id.ToString();
     }
 
 

@@ -12,7 +12,7 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         public override byte Type
         {
-            get { return (byte)ValbeZaMessageType.String; }
+            get { return (byte)MessageType.String; }
         }
 
         protected override int SizeCore

@@ -48,7 +48,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.Subscribe;
+                return (byte)MessageType.Subscribe;
             }
         }
 
@@ -96,7 +96,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.UnSubscribe;
+                return (byte)MessageType.UnSubscribe;
             }
         }   
     }

@@ -61,7 +61,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.TSQuote;
+                return (byte)MessageType.TSQuote;
             }
         }
 

@@ -48,7 +48,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.TicksRequest;
+                return (byte)MessageType.TicksRequest;
             }
         }
 

@@ -94,7 +94,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.TicksResponse;
+                return (byte)MessageType.TicksResponse;
             }
         }
 

@@ -35,7 +35,7 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return (byte)ValbeZaMessageType.Undefined;
+                return (byte)MessageType.Undefined;
             }
         }
 
