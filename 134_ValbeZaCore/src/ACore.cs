@@ -41,6 +41,11 @@ namespace ValbeZa.Core
         /// </summary>
         private const string MainPluginsFilesPattern = "ValbeZa.*.dll";
 
+        /// <summary>
+        /// A clock further than this from the time server's is warned of at the start.
+        /// </summary>
+        private static readonly TimeSpan MaxSystemTimeBias = TimeSpan.FromSeconds(10);
+
         private readonly List<IPlugin> _plugins = new List<IPlugin>();
         private readonly CancellationTokenSource _applicationClose = new CancellationTokenSource();
         private readonly int _mainThreadId;
@@ -289,7 +294,35 @@ namespace ValbeZa.Core
                 Log?.Info(InfoLogLevel.Warning, "Core", Resources.Str_Core_SystemClockChangedWarning ?? "System clock changed");
 
             SystemRegistry.SetValueInDefaultDir(lastStartValueName, now.ToString("o"));
+
+            // The clock against the time server its NtpServer setting names: a bias past the limit
+            // is warned of, with the time-bias window unless the error prompts are off.
+            NtpAccessor.NetworkTime networkTime;
+            try
+            {
+                networkTime = NtpAccessor.GetNetworkTime();
+            }
+            catch (Exception e)
+            {
+                Log?.Info(InfoLogLevel.Warning, "Core", "The time server can't be asked ({0})", e.Message);
+                return;
+            }
+
+            SystemTimeBias = DateTime.UtcNow - networkTime.GetUtcNow();
+            if (SystemTimeBias.Value.Duration() < MaxSystemTimeBias)
+                return;
+
+            Log?.Info(InfoLogLevel.Warning, "Core", "{0}", Controls.FrmTimeBias.FormatTimeSpan((int)SystemTimeBias.Value.TotalMilliseconds));
+            if (!_commandLineArgs.NoErrors)
+                using (var form = new Controls.FrmTimeBias(networkTime))
+                    form.ShowDialog();
         }
+
+        /// <summary>
+        /// The clock's offset from the time server found by the system-time validation step (positive:
+        /// ahead); null when the server could not be asked.
+        /// </summary>
+        public TimeSpan? SystemTimeBias { get; private set; }
 
         private void ReportPluginError(string name, Exception e)
         {

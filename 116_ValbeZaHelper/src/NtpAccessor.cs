@@ -17,9 +17,9 @@ namespace ValbeZa.Helper
 
         /// <summary>
         /// The time server as host or host:port: the "NtpServer" setting of the program's
-        /// configuration, else pool.ntp.org.
+        /// configuration, else this machine.
         /// </summary>
-        public static string Server = ConfigurationManager.AppSettings["NtpServer"] ?? "pool.ntp.org";
+        public static string Server = ConfigurationManager.AppSettings["NtpServer"] ?? "127.0.0.1";
 
         /// <summary>
         /// Throws when the server cannot be resolved or does not answer within three seconds.
