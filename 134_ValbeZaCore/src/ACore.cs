@@ -54,6 +54,7 @@ namespace ValbeZa.Core
         private readonly CommandLineArgs _commandLineArgs = new CommandLineArgs();
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
         private readonly AlroniaMainService.MainServiceSession _session;
+        private readonly ApplicationOneRunningCloudProvider _cloudLock;
         private string _userDirectory;
         private string _dataDirectory;
         private bool _isFirstRun;
@@ -72,6 +73,7 @@ namespace ValbeZa.Core
 
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
             _session = new AlroniaMainService.MainServiceSession(this);
+            _cloudLock = new ApplicationOneRunningCloudProvider(this);
             SystemRegistry = new SystemRegistry();
             StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
             JobsScheduler = new JobsScheduler();
@@ -82,6 +84,7 @@ namespace ValbeZa.Core
             StringTemplater = new StringTemplater();
             Cache = new PermanentCache(this);
             WebResources = new WebResourcesProvider(this);
+            WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
         }
 
         #region Start
@@ -94,6 +97,8 @@ namespace ValbeZa.Core
             Progress(Resources.Str_Core_Initialization);
             _commandLineArgs.Parse(args ?? new string[0]);
             _exceptionHandler.Init();
+            if (!_cloudLock.CheckRunningOnCloud())
+                throw new CloseApplicationException(Resources.Str_MultiRunWarning);
 
             var userDirectory = _commandLineArgs.UserDirectory ?? InstallationHelper.GetUserDirectory();
             _isFirstRun = string.IsNullOrEmpty(userDirectory) || !Directory.Exists(userDirectory);
@@ -183,6 +188,7 @@ namespace ValbeZa.Core
                 RunPluginStep(plugin, p => p.Unload(), false);
 
             _session.Disconnect();
+            _cloudLock.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
         }
@@ -442,7 +448,7 @@ namespace ValbeZa.Core
 
         public ISoundsManager SoundsManager { get { return GetPlugin<ISoundsManager>(); } }
 
-        public IWhiteLabelManager WhiteLabelManager { get { return GetPlugin<IWhiteLabelManager>(); } }
+        public IWhiteLabelManager WhiteLabelManager { get; private set; }
 
         public IFeatureManager FeatureManager { get { return GetPlugin<IFeatureManager>(); } }
 

@@ -4,10 +4,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Base;
 using ValbeZa.Helper;
-using ValbeZa.API;
 using System.Runtime.CompilerServices;
+using System.IO;
+using ValbeZa.Core.Properties;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
 namespace ValbeZa.Core
 {
@@ -39,34 +39,69 @@ namespace ValbeZa.Core
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool CheckRunningOnCloud()
 		{
+			// Without a lock file path the installation is not shared, and any start may run.
+			if (string.IsNullOrEmpty(_exclusiveFilePath))
+				return true;
+
+			if (!TryAcquireLock(_exclusiveFilePath))
+				return false;
+
+			StartRefreshTimer();
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void StartRefreshTimer()
 		{
+			_lastRefresh = TimeSpan.FromTicks(DateTime.UtcNow.Ticks);
+			_refreshTimer = new System.Threading.Timer(OnRefreshTimer, null, _refreshInterval, _refreshInterval);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnRefreshTimer(object state)
 		{
+			if (WriteLockFile(_exclusiveFilePath, Owner + Environment.NewLine + DateTime.UtcNow.ToString("o")))
+				_lastRefresh = TimeSpan.FromTicks(DateTime.UtcNow.Ticks);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void StopRefreshTimer(bool releaseLock)
 		{
+			if (_refreshTimer != null)
+			{
+				_refreshTimer.Dispose();
+				_refreshTimer = null;
+			}
+
+			if (releaseLock)
+				ReleaseLock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool TryAcquireLock(string path)
 		{
-			return true;
+			if (IsLockedByOther(path))
+			{
+				// Another machine holds the lock: "ask" lets the user take it over, any other
+				// behaviour refuses the start.
+				if (!string.Equals(_cloudBasedBehavior, "ask", StringComparison.OrdinalIgnoreCase) || _core.CommandLineArgs.NoErrors)
+					return false;
+
+				var invoker = new MessageInvoker { Owner = _core.GuiManager?.MainWindow, Message = Resources.Str_MultiRunWarning };
+				invoker.Invoke();
+				if (!invoker.Result)
+					return false;
+			}
+
+			return WriteLockFile(path, Owner + Environment.NewLine + DateTime.UtcNow.ToString("o"));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsLockedByOther(string path)
 		{
-			return true;
+			string owner;
+			string timestamp;
+			return TryReadLockFile(path, true, out owner, out timestamp) && owner != Owner;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,38 +109,87 @@ namespace ValbeZa.Core
 		{
 			owner = null;
 			timestamp = null;
-			return true;
+			try
+			{
+				if (!File.Exists(path))
+					return false;
+
+				var lines = _encoding.GetString(File.ReadAllBytes(path)).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+				owner = lines[0];
+				timestamp = lines.Length > 1 ? lines[1] : null;
+				DateTime written;
+				// A lock not refreshed within the timeout has been abandoned.
+				return !checkExpiration ||
+					DateTime.TryParse(timestamp, null, System.Globalization.DateTimeStyles.RoundtripKind, out written) && DateTime.UtcNow - written.ToUniversalTime() < _lockTimeout;
+			}
+			catch (Exception exception)
+			{
+				return HandleLockError(path, exception);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool HandleLockError(string path, Exception exception)
 		{
+			// A lock file that can't be read is taken as held, so two machines never both run.
+			_core.Log?.InfoException("CloudLock", path, exception);
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool WriteLockFile(string path, string content)
 		{
-			return true;
+			try
+			{
+				File.WriteAllBytes(path, _encoding.GetBytes(content));
+				return true;
+			}
+			catch (Exception exception)
+			{
+				_core.Log?.InfoException("CloudLock", path, exception);
+				return false;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool DeleteLockFile(string path, bool onlyOwn = true)
 		{
-			return true;
+			string owner;
+			string timestamp;
+			if (onlyOwn && TryReadLockFile(path, false, out owner, out timestamp) && owner != Owner)
+				return false;
+
+			try
+			{
+				File.Delete(path);
+				return true;
+			}
+			catch (Exception exception)
+			{
+				_core.Log?.InfoException("CloudLock", path, exception);
+				return false;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReleaseLock()
 		{
+			if (!string.IsNullOrEmpty(_exclusiveFilePath))
+				DeleteLockFile(_exclusiveFilePath);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
+			StopRefreshTimer(true);
 		}
 
 		private readonly Encoding _encoding;
+
+		/// <summary>
+		/// This machine and user, as written in the lock file.
+		/// </summary>
+		private static readonly string Owner = Environment.MachineName + "\\" + Environment.UserName;
 
 		private TimeSpan _lockTimeout;
 
@@ -136,6 +220,7 @@ namespace ValbeZa.Core
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void Invoke()
 			{
+				Result = MessageBox.Show(Owner, Message, InstallationHelper.ValbeZaName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
 			}
 		}
 	}

@@ -12,9 +12,9 @@ namespace ValbeZa.Core.WhiteLabel
     /// Implements the platform's white-label contract: branding flag, original product name, fonts
     /// and per-consumer private labels.
     /// </summary>
-    public sealed class WhiteLabelManager : Plugins.IWhiteLabelManager
+    public sealed class WhiteLabelManager : ValbeZa.Plugins.IWhiteLabelManager
     {
-        private readonly Plugins.ICore _core;
+        private readonly ValbeZa.Plugins.ICore _core;
 
         /// <summary>
         /// Maps a consumer name to its private label, as looked up by GetPrivateLabel.
@@ -28,24 +28,28 @@ namespace ValbeZa.Core.WhiteLabel
         /// </summary>
         private readonly Lazy<Font> _defaultFont, _secondaryFont;
 
-        public WhiteLabelManager(Plugins.ICore core)
+        public WhiteLabelManager(ValbeZa.Plugins.ICore core)
         {
+            _core = core;
+            _defaultFont = new Lazy<Font>(() => SystemFonts.DefaultFont);
+            _secondaryFont = new Lazy<Font>(() => SystemFonts.MessageBoxFont);
         }
 
-        public bool IsWhiteLabel => true;
+        public bool IsWhiteLabel => !string.IsNullOrEmpty(_core.LicenseValidator?.WhiteLabel);
 
-        public string OriginalProductName => null;
+        public string OriginalProductName => InstallationHelper.ValbeZaName;
 
-        public Font DefaultFont => null;
+        public Font DefaultFont => _defaultFont.Value;
 
         public Font GetFont(float size)
         {
-            return null;
+            return new Font(DefaultFont.FontFamily, size);
         }
 
         public string GetPrivateLabel(string consumerName)
         {
-            return null;
+            string label;
+            return consumerName != null && _privateLabelMapping.TryGetValue(consumerName, out label) ? label : consumerName;
         }
     }
 }
