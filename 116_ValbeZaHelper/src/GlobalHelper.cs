@@ -31,7 +31,8 @@ namespace ValbeZa.Helper
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
                 return result;
 
-            var assembly = Assembly.LoadFrom(path);
+            // The core loads plug-in files through its assemblies processor.
+            var assembly = core?.AssembliesProcessor?.LoadAssembly(path) ?? Assembly.LoadFrom(path);
 
             Type[] types;
             try

@@ -85,6 +85,7 @@ namespace ValbeZa.Core
             Cache = new PermanentCache(this);
             WebResources = new WebResourcesProvider(this);
             WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
+            AssembliesProcessor = new AssembliesProcessor(this);
         }
 
         #region Start
@@ -462,7 +463,7 @@ namespace ValbeZa.Core
 
         public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
 
-        public IAssembliesProcessor AssembliesProcessor { get { return null; } }
+        public IAssembliesProcessor AssembliesProcessor { get; private set; }
 
         public ITimerService TimerService { get; private set; }
 
