@@ -113,85 +113,109 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CoreUnhandledExceptionHandler(ICore core)
         {
-
+            this.core = core;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
-
+            AppDomain.CurrentDomain.UnhandledException += MyHandler;
+            Application.ThreadException += ThreadException;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsUnexpectedException(Exception ex)
         {
-            return true;
+            return !IsIgnoredException(ex) && !IsUserException(ex);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MyHandler(object sender, UnhandledExceptionEventArgs args)
         {
-
+            var ex = args.ExceptionObject as Exception;
+            if (ex != null)
+                CoreEventHandler(ex, args.IsTerminating);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-
+            CoreEventHandler(e.Exception, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsUserException(Exception ex)
         {
-            return true;
+            // Thrown by a personal plug-in or by loading one: the plug-in's fault, not the core's.
+            return IsPluginException(ex) || IsPluginLoadError(ex) || IsExceptionCausedByPluginDueToCrossedThreadJob(ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsPluginException(Exception ex)
         {
-            return true;
+            var assembly = ex.TargetSite?.DeclaringType?.Assembly;
+            return assembly != null && !assembly.IsDynamic && !string.IsNullOrEmpty(assembly.Location) &&
+                   assembly.Location.StartsWith(System.IO.Path.GetFullPath(Core.PersonalPluginsDirectory), StringComparison.OrdinalIgnoreCase);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CoreEventHandler(object sender, bool ret)
         {
-
+            // sender is the exception; ret tells that the runtime ends the process after it.
+            var ex = (Exception)sender;
+            if (IsIgnoredException(ex))
+                core.Log?.InfoException("Core", "Ignored exception", ex);
+            else if (IsUserException(ex))
+                HandleUserException(ex);
+            else
+                HandleUnexpectedException(ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleUnexpectedException(Exception ex)
         {
-
+            core.Log?.InfoException("Core", "Unexpected exception", ex);
+            if (!core.CommandLineArgs.NoErrors)
+                MessageBox.Show(ex.ToString(), InstallationHelper.ValbeZaName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleUserException(Exception ex)
         {
-
+            var message = IsPluginNeedsRecompilation(ex)
+                ? "A plug-in was built against another version of the program and needs to be recompiled: " + ex.Message
+                : "A plug-in failed: " + ex.Message;
+            core.Log?.InfoException("Core", message, ex);
+            if (!core.CommandLineArgs.NoErrors)
+                MessageBox.Show(message, InstallationHelper.ValbeZaName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsPluginNeedsRecompilation(Exception ex)
         {
-            return true;
+            return IsPluginAPIChanged(ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsPluginAPIChanged(Exception ex)
         {
-            return true;
+            // The plug-in calls members or types the program no longer has.
+            return ex is MissingMemberException || ex is TypeLoadException || ex.InnerException != null && IsPluginAPIChanged(ex.InnerException);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsExceptionCausedByPluginDueToCrossedThreadJob(Exception ex)
         {
-            return true;
+            // A control touched from a plug-in's worker thread.
+            return ex is InvalidOperationException && ex.StackTrace != null && ex.StackTrace.Contains("System.Windows.Forms.Control.get_Handle") &&
+                   ex.StackTrace.Contains(System.IO.Path.GetFileName(Core.PersonalPluginsDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsPluginLoadError(Exception ex)
         {
-            return true;
+            return ex is System.Reflection.ReflectionTypeLoadException || ex is BadImageFormatException || ex is System.IO.FileLoadException ||
+                   ex is System.ComponentModel.Composition.CompositionException || IsPluginAPIChanged(ex);
         }
 
 
