@@ -1,5 +1,6 @@
 // Stand-in for the licence/activation server: the main service (ValbeZaMainService) the core logs in to
-// with the licence's activation key and the computer id (134 ACore.CheckLicenseAsync). It is a WCF host
+// with the licence's activation key and the computer id (134 AlroniaMainService/MainServiceSession.cs, at the
+// start's licence step, ACore.CheckLicenseAsync). It is a WCF host
 // on this machine, written from the client's contract in 134 Srv/ValbeZaMainService.cs, and it ALWAYS
 // refuses the login with the contract's fault (ServiceErrorInfo, ActivationKeyDoesNotExists).
 // Run: LicenseServer.exe [port], then start ValbeZa.exe with -p App=net.tcp://127.0.0.1:<port>/ValbeZaMainService
