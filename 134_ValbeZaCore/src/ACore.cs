@@ -86,6 +86,7 @@ namespace ValbeZa.Core
             WebResources = new WebResourcesProvider(this);
             WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
             AssembliesProcessor = new AssembliesProcessor(this);
+            FileSystem = new FileSystem();
         }
 
         #region Start
@@ -479,7 +480,7 @@ namespace ValbeZa.Core
 
         public IEmailSender EmailSender { get { return null; } }
 
-        public IFileSystem FileSystem { get { return null; } }
+        public IFileSystem FileSystem { get; private set; }
 
         public ISystemRegistry SystemRegistry { get; private set; }
 

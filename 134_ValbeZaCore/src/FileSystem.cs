@@ -18,55 +18,66 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsDirectoryExists(string path)
         {
-            return true;
+            return Directory.Exists(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DirectoryInfo CreateDirectory(string path)
         {
-            return null;
+            return Directory.CreateDirectory(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DirectoryInfo GetParent(string path)
         {
-            return null;
+            return Directory.GetParent(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] GetDirectories(string path)
         {
-            return null;
+            return Directory.GetDirectories(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] GetFiles(string path)
         {
-            return null;
+            return Directory.GetFiles(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] GetFiles(string path, string pattern)
         {
-            return null;
+            return Directory.GetFiles(path, pattern);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] GetFiles(string path, string pattern, SearchOption option)
         {
-            return null;
+            return Directory.GetFiles(path, pattern, option);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsDirectoryReadWriteAccessAllowed(string path)
         {
-            return true;
+            // Writes and removes a probe file.
+            try
+            {
+                var probe = Path.Combine(path, Path.GetRandomFileName());
+                File.WriteAllText(probe, string.Empty);
+                File.Delete(probe);
+                return true;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is SecurityException)
+            {
+                return false;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CopyDirectory(string sourceDir, string destinationDir, string filePattern, bool overwrite, bool recursive)
         {
-
+            CopyDirectory(sourceDir, destinationDir, filePattern, (source, destination) => overwrite, recursive);
         }
 
         /// <summary>
@@ -76,7 +87,18 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CopyDirectory(string sourceDir, string destinationDir, string filePattern, Func<string, string, bool> overwritePredicate, bool recursive)
         {
+            Directory.CreateDirectory(destinationDir);
+            foreach (var file in Directory.GetFiles(sourceDir, filePattern ?? "*"))
+            {
+                var destination = Path.Combine(destinationDir, Path.GetFileName(file));
+                var exists = File.Exists(destination);
+                if (!exists || overwritePredicate == null || overwritePredicate(file, destination))
+                    File.Copy(file, destination, exists);
+            }
 
+            if (recursive)
+                foreach (var directory in Directory.GetDirectories(sourceDir))
+                    CopyDirectory(directory, Path.Combine(destinationDir, Path.GetFileName(directory)), filePattern, overwritePredicate, true);
         }
 
         /// <summary>
@@ -86,7 +108,14 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteDirectory(string path, bool recursive = true, bool safe = true)
         {
-
+            try
+            {
+                if (Directory.Exists(path))
+                    Directory.Delete(path, recursive);
+            }
+            catch (Exception) when (safe)
+            {
+            }
         }
 
         /// <summary>
@@ -100,25 +129,43 @@ namespace ValbeZa.Core
         /// </summary>
         public static bool EnsureDirectoryWritable(string directory, bool isSafe = false)
         {
-            return true;
+            try
+            {
+                Directory.CreateDirectory(directory);
+                var probe = Path.Combine(directory, Path.GetRandomFileName());
+                File.WriteAllText(probe, string.Empty);
+                File.Delete(probe);
+                return true;
+            }
+            catch (Exception) when (isSafe)
+            {
+                return false;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ExecuteCommandlineApp(string arguments)
         {
-            return true;
+            // Runs the command interpreter with the arguments and waits for it; true on exit code 0.
+            var windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(windows ? "cmd.exe" : "/bin/sh", (windows ? "/c " : "-c \"") + arguments + (windows ? "" : "\""))
+                { UseShellExecute = false, CreateNoWindow = true }))
+            {
+                process.WaitForExit();
+                return process.ExitCode == 0;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsFileExists(string path)
         {
-            return true;
+            return File.Exists(path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FileInfo GetFileInfo(string path)
         {
-            return null;
+            return new FileInfo(path);
         }
 
         /// <summary>
@@ -127,48 +174,71 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public long GetFileSize(string path, bool safe = true)
         {
-            return 0;
+            try
+            {
+                return new FileInfo(path).Length;
+            }
+            catch (Exception) when (safe)
+            {
+                return 0;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetTempFile()
         {
-            return null;
+            return Path.GetTempFileName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CopyFile(string srcFilePath, string destFilePath, bool overwrite, bool safe = false)
         {
+            try
+            {
+                File.Copy(srcFilePath, destFilePath, overwrite);
+            }
+            catch (Exception) when (safe)
+            {
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task CopyFileAsync(string srcFilePath, string destFilePath, bool overwrite)
         {
-            return null;
+            return CopyFileAsync(srcFilePath, destFilePath, overwrite, CancellationToken.None);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task CopyFileAsync(string srcFilePath, string destFilePath, bool overwrite, CancellationToken token)
         {
-
+            using (var source = new FileStream(srcFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
+            using (var destination = new FileStream(destFilePath, overwrite ? FileMode.Create : FileMode.CreateNew, FileAccess.Write, FileShare.None, 4096, true))
+                await source.CopyToAsync(destination, 81920, token);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteFileIfExist(string path, bool silent)
         {
-
+            if (File.Exists(path))
+                DeleteFile(path, silent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteFile(string path)
         {
-
+            DeleteFile(path, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteFile(string path, bool silent)
         {
-
+            try
+            {
+                File.Delete(path);
+            }
+            catch (Exception) when (silent)
+            {
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -182,25 +252,31 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetFileAttributes(string path, FileAttributes newAttributes, bool silent = false)
         {
-
+            try
+            {
+                File.SetAttributes(path, newAttributes);
+            }
+            catch (Exception) when (silent)
+            {
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile(string path, FileMode mode)
         {
-            return null;
+            return OpenFile(path, mode, mode == FileMode.Append ? FileAccess.Write : FileAccess.ReadWrite);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile(string path, FileMode mode, FileAccess access)
         {
-            return null;
+            return OpenFile(path, mode, access, FileShare.None);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile(string path, FileMode mode, FileAccess access, FileShare share)
         {
-            return null;
+            return OpenFile(path, mode, access, share, 4096, FileOptions.None);
         }
 
         /// <summary>
@@ -209,19 +285,19 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile(string path, FileMode mode, FileAccess access, FileShare share, int bufferSize, FileOptions options)
         {
-            return null;
+            return new FileStream(path, mode, access, share, bufferSize, options);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile4Read(string path)
         {
-            return null;
+            return OpenFile(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stream OpenFile4Write(string path)
         {
-            return null;
+            return OpenFile(path, FileMode.Create, FileAccess.Write, FileShare.Read);
         }
 
         /// <summary>
@@ -230,19 +306,20 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReadAllText(string path, Encoding encoding = null)
         {
-            return null;
+            return File.ReadAllText(path, encoding ?? Encoding.UTF8);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WriteAllText(string path, string content, Encoding encoding = null)
         {
-
+            File.WriteAllText(path, content, encoding ?? Encoding.UTF8);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMaxPathLength()
         {
-            return 0;
+            // Windows' MAX_PATH; other systems allow 4096.
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? 260 : 4096;
         }
 
         /// <summary>
@@ -251,7 +328,8 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetRelatedPath(string path, string rootPath)
         {
-            return null;
+            var root = new Uri(Path.GetFullPath(rootPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
+            return Uri.UnescapeDataString(root.MakeRelativeUri(new Uri(Path.GetFullPath(path))).ToString()).Replace('/', Path.DirectorySeparatorChar);
         }
     }
 }
