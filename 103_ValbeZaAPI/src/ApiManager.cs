@@ -76,6 +76,7 @@ namespace ValbeZa.API
         public override string Description { get; }
         public override void Init(ICore core) 
         {
+            base.Init(core);
         }
         /// <summary>
         /// Returns null rather than an empty array, so callers must check for null before
