@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security;
 using System.Runtime.CompilerServices;
+using System.Linq;
 
 namespace ValbeZa.Core
 {
@@ -155,7 +156,7 @@ namespace ValbeZa.Core
         private bool IsPluginException(Exception ex)
         {
             var assembly = ex.TargetSite?.DeclaringType?.Assembly;
-            return assembly != null && !assembly.IsDynamic && !string.IsNullOrEmpty(assembly.Location) &&
+            return assembly != null && !assembly.IsDynamic && !string.IsNullOrEmpty(assembly.Location) && core.GetUserDirectory() != null &&
                    assembly.Location.StartsWith(System.IO.Path.GetFullPath(Core.PersonalPluginsDirectory), StringComparison.OrdinalIgnoreCase);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,8 +208,16 @@ namespace ValbeZa.Core
         private static bool IsExceptionCausedByPluginDueToCrossedThreadJob(Exception ex)
         {
             // A control touched from a plug-in's worker thread.
-            return ex is InvalidOperationException && ex.StackTrace != null && ex.StackTrace.Contains("System.Windows.Forms.Control.get_Handle") &&
-                   ex.StackTrace.Contains(System.IO.Path.GetFileName(Core.PersonalPluginsDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar)));
+            if (!(ex is InvalidOperationException) || ex.StackTrace == null || !ex.StackTrace.Contains("System.Windows.Forms.Control.get_Handle") ||
+                Core.Singleton?.GetUserDirectory() == null)
+                return false;
+
+            var plugins = System.IO.Path.GetFullPath(Core.PersonalPluginsDirectory);
+            return new StackTrace(ex).GetFrames()?.Any(frame =>
+            {
+                var assembly = frame.GetMethod()?.DeclaringType?.Assembly;
+                return assembly != null && !assembly.IsDynamic && assembly.Location.StartsWith(plugins, StringComparison.OrdinalIgnoreCase);
+            }) == true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
