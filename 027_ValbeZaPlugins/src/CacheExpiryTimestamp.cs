@@ -20,7 +20,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public CacheExpiryTimestamp(DateTime utcTs)
             : this()
-        { }
+        {
+            ExactTimestampUtc = utcTs;
+        }
         /// <summary>
         /// XmlSerializer writes this as an attribute, which needs the public parameterless
         /// constructor above.
@@ -33,14 +35,12 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// Always expired.
+        /// Expired once the moment has come.
         /// </summary>
         /// <param name="resourceUtcTime">Resource time changed from UTC to local core time in the core</param>
         public override bool IsExpired(ICore core, DateTime resourceUtcTime)
         {
-            // Returns true for every core and time, so any entry carrying this expiry is treated
-            // as expired.
-            return true;
+            return DateTime.UtcNow >= ExactTimestampUtc;
         }
     }
     #endregion
@@ -66,7 +66,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public CacheExpiryInDays(int days)
             : this()
-        { }
+        {
+            Days = days;
+        }
 
         /// <summary>
         /// Written as an XML attribute, so deserialization goes through the parameterless
@@ -80,13 +82,12 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// Always expired.
+        /// Expired from the start of the day the given days after the resource's day.
         /// </summary>
         /// <param name="resourceUtcTime">Resource time changed from UTC to local core time in the core</param>
         public override bool IsExpired(ICore core, DateTime resourceUtcTime)
         {
-            // Returns true for any input, so OneDay entries are treated as expired on every check.
-            return true;
+            return resourceUtcTime.ToLocalTime().Date.AddDays(Days) <= DateTime.Now;
         }
     }
 
@@ -106,7 +107,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public CacheExpiryInTimeSpan(TimeSpan timeSpan)
             : this()
-        { }
+        {
+            TimeSpan = timeSpan;
+        }
 
         /// <summary>
         /// Ignored by XmlSerializer; the value travels through XmlTimeSpan, which is written under
@@ -126,18 +129,17 @@ namespace ValbeZa.Plugins
         [XmlAttribute("TimeSpan")]
         public string XmlTimeSpan
         {
-            get;
-            set;
+            get { return TimeSpan.ToString(); }
+            set { TimeSpan = TimeSpan.Parse(value); }
         }
 
         /// <summary>
-        /// Always expired.
+        /// Expired once the span has passed since the resource's time.
         /// </summary>
         /// <param name="resourceUtcTime">Resource time changed from UTC to local core time in the core</param>
         public override bool IsExpired(ICore core, DateTime resourceUtcTime)
         {
-            // Returns true regardless of the span or the resource time.
-            return true;
+            return resourceUtcTime + TimeSpan <= DateTime.UtcNow;
         }
     }
 
@@ -145,7 +147,9 @@ namespace ValbeZa.Plugins
     public class CacheExpiryNotBefore : CacheExpiry
     {
         public CacheExpiryNotBefore(DateTime notBeforeUtc)
-        { }
+        {
+            NotBefore = notBeforeUtc;
+        }
 
         public DateTime NotBefore
         {
@@ -154,13 +158,12 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// Always expired.
+        /// Expired when the resource is older than NotBefore.
         /// </summary>
         /// <param name="resourceUtcTime">Resource time changed from UTC to local core time in the core</param>
         public override bool IsExpired(ICore core, DateTime resourceUtcTime)
         {
-            // Returns true for every input, whatever NotBefore holds.
-            return true;
+            return resourceUtcTime < NotBefore;
         }
     }
 
