@@ -73,7 +73,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             // The saved filter is bound before the Changed handler is attached, so restoring it
             // does not trigger a reload.
             this.dateRangeFilter.BindFilter(state.FilterState);
-            this.dateRangeFilter.Changed += this.DateRangeFilter_RangeChanged;
+            this.dateRangeFilter.ApplyFilter += (s, e) => this.DateRangeFilter_RangeChanged(this.dateRangeFilter.From, this.dateRangeFilter.To);
             this.DGV.InitState(state.DGV);
             this.isDefaultCaption = state.IsDefaultCaption;
 
@@ -106,12 +106,11 @@ namespace ValbeZa.CoreComponents.LogViewer
         }
 
         /// <summary>
-        /// Returns every known level except those excluded in the logging settings; it is re-read
-        /// on each call.
+        /// Returns every known level.
         /// </summary>
         private IEnumerable<InfoLogLevel> GetLevels()
         {
-            return (from item in InfoLogLevels.GetInfoLogLevels() where !Settings.Logging.InfoLogLevel.Excluded.Contains(item) select item);
+            return Enum.GetValues(typeof(InfoLogLevel)).Cast<InfoLogLevel>();
         }
 
         /// <summary>
@@ -143,11 +142,11 @@ namespace ValbeZa.CoreComponents.LogViewer
         {
             // Keyed by the time plus the message ticks, so a message already in the grid is not
             // added again.
-            if (!this.DGV.ContainsObjectKey(QuoteDateAndTime.AddNanos(message.DateTime, message.Ticks)))
+            if (!this.DGV.ContainsObjectKey(message.DataTime))
                 this.DGV.InsertRow(0,
-                    this.logViewerManager.Core.TimerService.Stopwatch,
-                    message.DateTime.ToString("d MMM yyyy", CultureInfos.CultureInfo),
-                    string.Format(CultureInfos.CultureInfo, "{0:HH:mm:ss fff}", message.DateTime),
+                    message.DataTime,
+                    message.DataTime.ToString("d MMM yyyy", CultureInfos.CultureInfo),
+                    string.Format(CultureInfos.CultureInfo, "{0:HH:mm:ss fff}", message.DataTime),
                     message.Message,
                     CultureResources.GetEnumString(message.LogLevel),
                     null);
@@ -159,7 +158,7 @@ namespace ValbeZa.CoreComponents.LogViewer
         /// </summary>
         private void ApplyFilter()
         {
-            var messages = this.logViewerManager.Core.Logging.Tracking.Messages.Where(this.ContainsLevel).OrderByDescending(item => item.DateTime);
+            var messages = this.logViewerManager.Core.Log.GetMessages(DateTime.MinValue, DateTime.MaxValue, this.GetLevels()).Where(this.ContainsLevel).OrderByDescending(item => item.DataTime);
             this.DGV.Rows.Clear();
 
             foreach (var message in messages)
@@ -187,7 +186,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             // afterwards.
             if (AlroniaMessageBox.Show(CultureResources.GetConfDeleteLogMessages(), CultureResources.GetSrStringMessageBoxTitle(), "WarningLogMessageCleanUp") == System.Windows.Forms.DialogResult.OK)
             {
-                this.logViewerManager.Core.Logging.Tracking.ClearAllMessages();
+                this.logViewerManager.Core.Log.Clear(this.GetLevels());
 
                 this.DGV.Rows.Clear();
             }
@@ -208,7 +207,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             this.TryGetState(states, out state);
 
             state.IsLogMode = this.Logmode;
-            state.FilterState = this.dateRangeFilter.FilterState;
+            state.FilterState = this.dateRangeFilter.SaveState();
             state.DGV = this.DGV.CurrentState;
             state.IsDefaultCaption = this.IsDefaultCaption;
 
@@ -243,7 +242,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             // Unsubscribes from the message collection so this closed viewer is not kept alive by
             // the tracking log.
             if (this.logViewerManager != null)
-                this.logViewerManager.Core.Logging.Tracking.Messages.CollectionChanged -= this.Messages_CollectionChanged;
+                this.logViewerManager.Core.Log.InfoRecordAdded -= this.Core_New_InfoInfoLogEntry;
             if (disposing && this.components != null)
                 this.components.Dispose();
             base.Dispose(disposing);

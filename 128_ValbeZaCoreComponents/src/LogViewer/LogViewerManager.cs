@@ -20,12 +20,22 @@ namespace ValbeZa.CoreComponents.LogViewer
         public override String Name { get; }
         public override String Description { get; }
         
+        /// <summary>
+        /// The viewer created last.
+        /// </summary>
+        internal LogViewer CurrentInstance { get; set; }
+
+        /// <summary>
+        /// Set once the workspace closes with its viewers.
+        /// </summary>
+        private bool IsWorkspaceClosed { get; set; }
+
         private LogViewer _logMode;
         private LogViewer _messageCenter;
         
         public override void Init(ICore core)
         {
-            this.Core = core;
+            base.Init(core);
         }
 
         public override void Load()

@@ -73,7 +73,7 @@ namespace ValbeZa.Tests.ValbeZaExe
             }
         }
 
-        private static void Start(string[] args, Action<Form> onShown)
+        internal static void Start(string[] args, Action<Form> onShown)
         {
             var hostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.BronceCore.dll");
             var host = GlobalHelper.GetObjectsByInterface<ICoreHost>(null, hostPath).Single();

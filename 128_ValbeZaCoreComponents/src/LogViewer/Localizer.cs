@@ -1,0 +1,15 @@
+using ValbeZa.CoreComponents.Properties;
+
+namespace ValbeZa.CoreComponents.LogViewer
+{
+    /// <summary>
+    /// Texts of this part in the user interface's culture.
+    /// </summary>
+    internal static class Localizer
+    {
+        public static string GetStringByCulture(string name)
+        {
+            return Resources.ResourceManager.GetString(name, Resources.Culture) ?? name;
+        }
+    }
+}
