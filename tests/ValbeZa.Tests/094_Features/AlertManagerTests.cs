@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Collections.Generic;
+using LicenseServer;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+using Xunit;
+
+namespace ValbeZa.Tests.AlertManager
+{
+    public class AlertManagerTests
+    {
+        /// <summary>
+        /// The core loads the alert manager; a repeating time alert that is due fires and moves on by
+        /// its iteration, a one-off one fires once; the alerts are saved and a manager loaded afterwards
+        /// has them; a removed alert is the one removed.
+        /// </summary>
+        [Fact]
+        public void DueTimeAlertsFireAndAreKept()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            using (var server = new RefusingMainService())
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
+                var alerts = core.AlertManager;
+                Assert.NotNull(alerts);
+
+                var due = DateTime.Now.AddMinutes(-1);
+                var hits = new System.Collections.Concurrent.ConcurrentQueue<IAlert>();
+                alerts.Alert += (s, e) => { if (e.Action == AlertEventArgs.AlertAction.Hit) hits.Enqueue(e.Alert); };
+                var hourly = alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = due, Reason = "hourly", Iteration = 1, IterationType = IterationType.Hour, IsActive = true });
+                var once = alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = due, Reason = "once", IsActive = true });
+                var later = alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = DateTime.Now.AddDays(1), Reason = "later", IsActive = true });
+
+                for (var i = 0; i < 50 && hits.Count < 2; i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(1500);
+
+                Assert.Equal(new[] { "hourly", "once" }, hits.Select(a => ((ITimeAlert)a).Reason).OrderBy(r => r).ToArray());
+                Assert.Equal(due.AddHours(1), hourly.OccurrenceDateTime);
+
+                alerts.RemoveTimeAlert(once);
+                Assert.Equal(new[] { "hourly", "later" }, alerts.TimeAlerts.Select(a => a.Reason).ToArray());
+
+                var loaded = new ValbeZa.AlertManager.AlertManager();
+                loaded.Init(core);
+                loaded.Load();
+                Assert.Equal(new[] { due.AddHours(1), later.OccurrenceDateTime }, loaded.TimeAlerts.Select(a => a.OccurrenceDateTime).ToArray());
+                loaded.Unload();
+            }
+        }
+
+        /// <summary>
+        /// A price alert on the last price fires when a realtime quote crosses its price, not before,
+        /// and only once.
+        /// </summary>
+        [Fact]
+        public void PriceAlertFiresWhenTheLastPriceCrossesIt()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+
+            var hits = new List<IAlert>();
+            core.AlertManager.Alert += (s, e) => { if (e.Action == AlertEventArgs.AlertAction.Hit) hits.Add(e.Alert); };
+            var alert = core.AlertManager.AddPriceAlert(new PriceAlertParams { Instrument = instrument, Price = 102, TriggerOn = TriggerOnPriceType.Last, Reason = "above 102" });
+
+            var feed = quotes.Feed;
+            feed.Quote(instrument, 101.25);
+            feed.Quote(instrument, 101.9);
+            Assert.Empty(hits);
+            feed.Quote(instrument, 102.4);
+            feed.Quote(instrument, 101.0);
+            feed.Quote(instrument, 102.6);
+
+            Assert.Same(alert, Assert.Single(hits));
+            Assert.Equal(PriceAlertState.Activated, alert.State);
+        }
+
+        private sealed class QuotesManager : DatafeedManagerBase
+        {
+            public QuotesManager(ICore core) { Init(core); }
+            public QuotesDatafeed Feed { get; private set; }
+            public override Guid Id => new Guid("0E6F3C51-2B7D-4A9E-8F14-6D2C5B7A9E30");
+            public override string Name => "Quotes";
+            public override bool IsDatafeedProvider => true;
+            public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => Feed = new QuotesDatafeed(this, accountConnection);
+            public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
+        }
+
+        /// <summary>A datafeed whose quotes the test hands in.</summary>
+        private sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
+        {
+            public QuotesDatafeed(IDatafeedManager manager, AccountConnection connection) : base(manager, connection) { }
+            public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
+            public override event EventHandler<EventArgs> ConnectionStatusChanged;
+            public override event EventHandler<EventArgs> ReconnectRequested;
+            public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
+            public event EventHandler<Level1QuoteEventArgs> NewQuote;
+            public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
+            public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
+            public override void Initialize(DatafeedConnectParameters connectParams) { }
+            public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
+            public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
+            public void Subscribe(Instrument instrument) { }
+            public SubscribeType UnSubscribe(Instrument instrument) => default(SubscribeType);
+            public void Quote(Instrument instrument, double last) =>
+                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, DateTime.Now)));
+        }
+    }
+}
