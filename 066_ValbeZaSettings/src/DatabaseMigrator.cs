@@ -93,8 +93,8 @@ namespace ValbeZa.Settings
             var result = DialogResult.OK;
 
             // The message box must be shown on the UI thread; only a Yes answer leads to a backup.
-            Core.Instance.TasksController.RunOnUiThread(
-                () => result = UiHelper.ShowYesNoBox("The ValbeZa settings need to be migrated to match version " + Core.PlatformLongVersion + ". Start now?", MessageBoxIcon.None), false);
+            Core.Instance.GuiManager.Invoke(
+                () => result = UiHelper.ShowYesNoBox("The ValbeZa settings need to be migrated to match version " + Core.PlatformLongVersion + ". Start now?", MessageBoxIcon.None));
 
             return result;
         }
