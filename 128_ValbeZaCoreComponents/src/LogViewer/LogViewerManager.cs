@@ -26,7 +26,7 @@ namespace ValbeZa.CoreComponents.LogViewer
         internal LogViewer CurrentInstance { get; set; }
 
         /// <summary>
-        /// Set once the workspace closes with its viewers.
+        /// Set once the main window closes with the viewers in it.
         /// </summary>
         private bool IsWorkspaceClosed { get; set; }
 
@@ -43,6 +43,8 @@ namespace ValbeZa.CoreComponents.LogViewer
             // The strings name the private click handlers below and must match them exactly.
             Hlp.HlpControl.AddMenuItem(Localizer.GetStringByCulture(Constants.MessageCenterSr), "MessageCenter_Click", CliXMentu.Tools);
             Hlp.HlpControl.AddMenuItem(Localizer.GetStringByCulture(Constants.ConfiguratiLogSr), "LogViewer_Click", CliXMentu.Tools);
+            if (Core.GuiManager != null)
+                Core.GuiManager.GuiClosing += (sender, e) => IsWorkspaceClosed = !e.Cancel;
         }
 
         /// <summary>
