@@ -6,7 +6,6 @@ using System.Web;
 using ValbeZa.HttpBasedDatafeed;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
-using ValbeZa.Plugins.CustomFactories;
 namespace ValbeZa.Yahoo
 {
   /// <summary>
@@ -35,7 +34,7 @@ namespace ValbeZa.Yahoo
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return null;
+        return "Yahoo";
       }
     }
 
@@ -44,7 +43,7 @@ namespace ValbeZa.Yahoo
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return null;
+        return "Daily and intraday history and delayed quotes over HTTP";
       }
     }
 
@@ -53,7 +52,7 @@ namespace ValbeZa.Yahoo
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return null;
+        return YahooUris.Host;
       }
     }
 
@@ -85,7 +84,7 @@ namespace ValbeZa.Yahoo
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
     {
-      return null;
+      return new YahooDatafeed(this, accountConnection);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,7 +96,7 @@ namespace ValbeZa.Yahoo
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Uri GetFundamentalsUrl(IInstrument instrument)
     {
-      return null;
+      return new Uri(string.Format(YahooUris.FundamentalsUri, HttpUtility.UrlEncode(instrument.Symbol)));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
 using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.Plugins.Dispatchers
@@ -139,42 +142,33 @@ namespace ValbeZa.Plugins.Dispatchers
                 this.tag = tag;
             }
             
-            /// <summary>
-            /// As written this reports true before any work has been done.
-            /// </summary>
             bool IHttpRequest.Done
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                get { return true; }
+                get { return isDone; }
             }
                         
             #region IHttpRequest implementation
 
             /// <summary>
-            /// Returns true at once without blocking, whatever the request's state.
+            /// Blocks until the request is done (its callbacks have run) or cancelled.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             bool IHttpRequest.Wait()
             {
-                return true;
+                return Wait(Timeout.Infinite);
             }
 
-            /// <summary>
-            /// The timeout is ignored here; the call never waits and always returns true.
-            /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool Wait(int timeoutInMilliseconds)
             {
-                return true;
+                return doneEvent.WaitOne(timeoutInMilliseconds);
             }
 
-            /// <summary>
-            /// Only sets the flag; nothing here stops a request that is already running.
-            /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             void IHttpRequest.Cancel()
             {
-                IsCanceled = true;
+                dispatcher.CancelRequest(this);
             }
 
             #endregion
@@ -190,63 +184,135 @@ namespace ValbeZa.Plugins.Dispatchers
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void AddCallback(Callback callback)
             {
+                lock (callbacks)
+                    callbacks.Add(callback);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Retry()
             {
+                isDone = false;
+                exception = null;
+                SendRequest();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Redirect(DispatchedRequest sourceRequest)
             {
+                lock (sourceRequest.callbacks)
+                    foreach (var callback in sourceRequest.callbacks)
+                        AddCallback(callback);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resume()
             {
+                dispatcher.TryProcessNextRequests();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void SendRequest()
             {
+                InProgress = true;
+                var request = (HttpWebRequest)WebRequest.Create(url);
+                if (header != null)
+                    request.Headers.Add(header);
+                if (credentials != null)
+                    request.Credentials = credentials;
+                // Begun from a pool thread, so the response never waits for the caller's (GUI)
+                // synchronization context.
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        request.BeginGetResponse(CallBack, request);
+                    }
+                    catch (Exception e)
+                    {
+                        Fail(e);
+                    }
+                });
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void CallBack(IAsyncResult asyncResult)
             {
+                try
+                {
+                    using (var response = ((HttpWebRequest)asyncResult.AsyncState).EndGetResponse(asyncResult))
+                    using (var stream = response.GetResponseStream())
+                    {
+                        var target = outStream ?? new MemoryStream();
+                        stream.CopyTo(target);
+                        if (outStream == null)
+                        {
+                            responseAsBytes = ((MemoryStream)target).ToArray();
+                            if (responseMode == ResponseMode.String)
+                                responseAsString = Encoding.UTF8.GetString(responseAsBytes);
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    exception = e;
+                }
+                Finish();
             }
 
             /// <summary>
-            /// Every instance hashes to 0, so all requests share one bucket in the
-            /// requestsToProcess dictionary, and lookups depend on Equals alone.
+            /// Requests for the same address, headers and response mode are similar and may be joined.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override int GetHashCode()
             {
-                return 0;
+                return CalculateHash();
             }
 
-            /// <summary>
-            /// Equals returns true for any argument, so as a dictionary key every request matches
-            /// every other one.
-            /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override bool Equals(object obj)
             {
-                return true;
+                var other = obj as DispatchedRequest;
+                return other != null && other.url == url && other.responseMode == responseMode
+                    && other.outStream == null && outStream == null && Compare(header, other.header);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             private int CalculateHash()
             {
-                return 0;
+                return url.GetHashCode() ^ (int)responseMode;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             static private bool Compare(NameValueCollection first, NameValueCollection second)
             {
-                return true;
+                if (first == null || second == null)
+                    return first == second || (first ?? second).Count == 0;
+                return first.Count == second.Count
+                    && first.AllKeys.All(key => first[key] == second[key]);
+            }
+
+            public void Fail(Exception e)
+            {
+                exception = e;
+                Finish();
+            }
+
+            /// <summary>
+            /// Marks the request done, runs its callbacks and lets the dispatcher send the next one.
+            /// </summary>
+            public void Finish()
+            {
+                InProgress = false;
+                isDone = true;
+                Callback[] toCall;
+                lock (callbacks)
+                    toCall = callbacks.ToArray();
+                var args = new CallbackArgs(dispatcher, url, tag, responseMode, responseAsString, responseAsBytes,
+                    responseMode == ResponseMode.Stream ? outStream : null, isCanceled, exception);
+                foreach (var callback in toCall)
+                    callback(args);
+                doneEvent.Set();
+                dispatcher.OnRequestDone(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -274,7 +340,7 @@ namespace ValbeZa.Plugins.Dispatchers
             readonly object tag;
 
             /// <summary>
-            /// Holds the constructor's callback; AddCallback as written adds nothing to this list.
+            /// Holds the constructor's callback and those added for joined requests.
             /// </summary>
             readonly List<Callback> callbacks = new List<Callback>();
 
@@ -292,6 +358,8 @@ namespace ValbeZa.Plugins.Dispatchers
 
             bool isCanceled;
 
+            readonly ManualResetEvent doneEvent = new ManualResetEvent(false);
+
             #endregion
         }
 
@@ -302,6 +370,7 @@ namespace ValbeZa.Plugins.Dispatchers
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HttpRequestDispatcher(ICore core)
+            : this(core, DefaultMaxConcurrentRequests)
         {
         }
 
@@ -312,6 +381,9 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HttpRequestDispatcher(ICore core, int maxConcurrentRequestsCount)
         {
+            this.core = core;
+            MaxConcurrentRequestsCount = maxConcurrentRequestsCount;
+            requestsToProcess = new OrderedDictionary<DispatchedRequest, DispatchedRequest>();
         }
 
         #region IHttpRequestDispatcher members
@@ -332,26 +404,25 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, Callback callback)
         {
-            // Currently returns null, so callers must handle a null request object.
-            return null;
+            return RequestUrl(url, null, null, false, ResponseMode.String, null, null, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, ICredentials credentials, Callback callback)
         {
-            return null;
+            return RequestUrl(url, null, credentials, false, ResponseMode.String, null, null, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, null, null, false, ResponseMode.String, null, tag, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, ICredentials credentials, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, null, credentials, false, ResponseMode.String, null, tag, callback);
         }
 
         /// <summary>
@@ -361,25 +432,25 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, bool bJoinSimilarRequests, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, null, null, bJoinSimilarRequests, ResponseMode.String, null, tag, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, NameValueCollection header, bool bJoinSimilarRequests, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, header, null, bJoinSimilarRequests, ResponseMode.String, null, tag, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, NameValueCollection header, ICredentials credentials, bool bJoinSimilarRequests, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, header, credentials, bJoinSimilarRequests, ResponseMode.String, null, tag, callback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, NameValueCollection header, ICredentials credentials, bool bJoinSimilarRequests, ResponseMode responseMode, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, header, credentials, bJoinSimilarRequests, responseMode, null, tag, callback);
         }
 
         /// <summary>
@@ -389,7 +460,7 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequest RequestUrl(Uri url, NameValueCollection header, ICredentials credentials, Stream outStream, object tag, Callback callback)
         {
-            return null;
+            return RequestUrl(url, header, credentials, false, ResponseMode.Stream, outStream, tag, callback);
         }        
 
         /// <summary>
@@ -399,12 +470,44 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IHttpRequest RequestUrl(Uri url, NameValueCollection header, ICredentials credentials, bool bJoinSimilarRequests, ResponseMode responseMode, Stream outStream, object tag, Callback callback)
         {
-            return null;
+            var request = new DispatchedRequest(this, Interlocked.Increment(ref calcUniqueIdForRequester),
+                url, header, credentials, responseMode, outStream, tag, callback);
+            lock (requestsToProcess)
+            {
+                DispatchedRequest similar;
+                if (bJoinSimilarRequests && requestsToProcess.TryGetValue(request, out similar))
+                {
+                    similar.AddCallback(callback);
+                    return similar;
+                }
+            }
+            EnqueueRequest(request, callback);
+            return request;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CancelRequest(IHttpRequest request)
         {
+            var dispatched = request as DispatchedRequest;
+            if (dispatched == null || dispatched.IsCanceled)
+                return;
+            dispatched.IsCanceled = true;
+            bool waiting;
+            lock (requestsToProcess)
+                waiting = !dispatched.InProgress && requestsToProcess.Remove(dispatched);
+            if (waiting)
+                dispatched.Finish();
+        }
+
+        private void OnRequestDone(DispatchedRequest request)
+        {
+            lock (requestsToProcess)
+            {
+                DispatchedRequest queued;
+                if (requestsToProcess.TryGetValue(request, out queued) && ReferenceEquals(queued, request))
+                    requestsToProcess.Remove(request);
+            }
+            TryProcessNextRequests();
         }
 
         #endregion
@@ -412,21 +515,60 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EnqueueRequest(DispatchedRequest requestForAdding, Callback callback)
         {
+            lock (requestsToProcess)
+            {
+                // A similar request in the queue already: this one waits until it is done.
+                if (requestsToProcess.ContainsKey(requestForAdding))
+                    pending.Enqueue(requestForAdding);
+                else
+                    requestsToProcess.Add(requestForAdding, requestForAdding);
+            }
+            TryProcessNextRequests();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TryProcessNextRequests()
         {
+            var toSend = new List<DispatchedRequest>();
+            lock (requestsToProcess)
+            {
+                while (pending.Count > 0 && !requestsToProcess.ContainsKey(pending.Peek()))
+                {
+                    var next = pending.Dequeue();
+                    requestsToProcess.Add(next, next);
+                }
+                var running = requestsToProcess.Values.Count(r => r.InProgress);
+                foreach (var request in requestsToProcess.Values.Where(r => !r.InProgress).ToList())
+                {
+                    if (running >= MaxConcurrentRequestsCount)
+                        break;
+                    request.InProgress = true;
+                    toSend.Add(request);
+                    running++;
+                }
+            }
+            foreach (var request in toSend)
+                dispatchNextRequest(request);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void dispatchNextRequest(DispatchedRequest request)
         {
+            try
+            {
+                request.SendRequest();
+            }
+            catch (Exception e)
+            {
+                onIncorrectUri(e);
+                request.Fail(e);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void onIncorrectUri(Exception e)
         {
+            core?.Log?.Debug(e.Message, e);
         }
         
         #region Constants and variables
@@ -449,6 +591,11 @@ namespace ValbeZa.Plugins.Dispatchers
         /// List of web request objects initiated by Requester. Requests in this list could be running or pending
         /// </summary>
         readonly OrderedDictionary<DispatchedRequest, DispatchedRequest> requestsToProcess;
+
+        /// <summary>
+        /// Requests similar to one in requestsToProcess, waiting for it to finish.
+        /// </summary>
+        readonly Queue<DispatchedRequest> pending = new Queue<DispatchedRequest>();
         #endregion
 
         #region Enums

@@ -18,18 +18,20 @@ namespace ValbeZa.Plugins.Dispatchers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HttpRequestDispatchers(ICore core)
         {
+            this.core = core;
+            httpRequestDispatchersByHost = new Dictionary<string, IHttpRequestDispatcher>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequestDispatcher GetDispatcher(string host)
         {
-            return null;
+            return GetDispatcherInternal(new System.Uri(host).GetLeftPart(System.UriPartial.Authority));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHttpRequestDispatcher GetDispatcher(System.Uri uri)
         {
-            return null;
+            return GetDispatcherInternal(uri.GetLeftPart(System.UriPartial.Authority));
         }
 
         /// <summary>
@@ -37,9 +39,18 @@ namespace ValbeZa.Plugins.Dispatchers
         /// dictionary is looked up.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// One dispatcher per host, so each host's concurrent requests are limited apart.
+        /// </summary>
         private IHttpRequestDispatcher GetDispatcherInternal(string uriAbsoluteUriString)
         {
-            return null;
+            lock (httpRequestDispatchersByHost)
+            {
+                IHttpRequestDispatcher dispatcher;
+                if (!httpRequestDispatchersByHost.TryGetValue(uriAbsoluteUriString, out dispatcher))
+                    httpRequestDispatchersByHost.Add(uriAbsoluteUriString, dispatcher = new HttpRequestDispatcher(core));
+                return dispatcher;
+            }
         }
     }
 }

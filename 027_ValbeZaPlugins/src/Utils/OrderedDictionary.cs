@@ -34,11 +34,13 @@ namespace ValbeZa.Plugins.Utils
 
             public Entry (TKey key, TValue value)
             {
+                Key = key;
+                Value = value;
             }
 
             public KeyValuePair<TKey, TValue> ToKeyValuePair ()
             {
-                return default(KeyValuePair<TKey, TValue>);
+                return new KeyValuePair<TKey, TValue>(Key, Value);
             }
 
         }
@@ -66,10 +68,14 @@ namespace ValbeZa.Plugins.Utils
 
         public OrderedDictionary(int capacity)
         {
+            Dict = new Dictionary<TKey, Entry>(capacity);
         }
 
         public OrderedDictionary(IDictionary<TKey, TValue> collection)
         {
+            Dict = new Dictionary<TKey, Entry>();
+            foreach (var pair in collection)
+                Add(pair.Key, pair.Value);
         }
 
         #region IDictionary implementation
@@ -77,17 +83,27 @@ namespace ValbeZa.Plugins.Utils
         /// <summary>Adds key value pair at the end of the order.</summary>
         public void Add(KeyValuePair<TKey, TValue> item)
         {
+            Add(item.Key, item.Value);
         }
 
         /// <summary>Adds key value pair at the end of the order.</summary>
         public void Add(TKey key, TValue value)
         {
+            var entry = new Entry(key, value);
+            Dict.Add(key, entry);
+            entry.Prev = Tail;
+            if (Tail != null)
+                Tail.Next = entry;
+            else
+                Head = entry;
+            Tail = entry;
         }
 
         /// <summary>Returns the value matching this key, or null</summary>
         public TValue Get(TKey key)
         {
-            return default(TValue);
+            Entry entry;
+            return Dict.TryGetValue(key, out entry) ? entry.Value : default(TValue);
         }
 
         /// <summary>returns false if no matching key object exists</summary>
@@ -98,23 +114,31 @@ namespace ValbeZa.Plugins.Utils
         /// </remarks>
         public bool TryGetValue(TKey key, out TValue value)
         {
-            value = default(TValue);
-
-            return default(bool);
+            Entry entry;
+            var found = Dict.TryGetValue(key, out entry);
+            value = found ? entry.Value : default(TValue);
+            return found;
         }
 
         /// <summary> Returns or sets the matching value for this key </summary>
         /// <remarks>Does not change order if overwriting, appends to end of order if previous value didn't exist.</remarks>
         public TValue this[TKey key]
         {
-            get { return default(TValue); }
-            set {  }
+            get { return Dict[key].Value; }
+            set
+            {
+                Entry entry;
+                if (Dict.TryGetValue(key, out entry))
+                    entry.Value = value;
+                else
+                    Add(key, value);
+            }
         }
 
         /// <returns>True if the collection contains a matching key.</returns>
         public bool ContainsKey(TKey key)
         {
-            return default(bool);
+            return Dict.ContainsKey(key);
         }
 
         /// <summary>
@@ -123,7 +147,7 @@ namespace ValbeZa.Plugins.Utils
         /// </summary>
         ICollection<TKey> IDictionary<TKey, TValue>.Keys
         {
-            get { return default(ICollection<TKey>); }
+            get { return Keys.ToList(); }
         }
 
         /// <summary>Iterating through the KeyCollection provides keys in order.</summary>
@@ -145,7 +169,7 @@ namespace ValbeZa.Plugins.Utils
 
         ICollection<TValue> IDictionary<TKey, TValue>.Values
         {
-            get { return default(ICollection<TValue>); }
+            get { return Values.ToList(); }
         }
 
         /// <summary>Iterate through the ValueCollection to get values in order.</summary>
@@ -168,52 +192,70 @@ namespace ValbeZa.Plugins.Utils
         /// <exception cref="System.InvalidOperationException">If the collection is empty.</exception>
         public KeyValuePair<TKey, TValue> Peek()
         {
-            return default(KeyValuePair<TKey, TValue>);
+            if (Head == null)
+                throw new InvalidOperationException("The collection is empty.");
+            return Head.ToKeyValuePair();
         }
         
         /// <summary>Returns a non-removed copy of the last key value pair.</summary>
         /// <exception cref="System.InvalidOperationException">If the collection is empty.</exception>
         public KeyValuePair<TKey, TValue> PeekLast()
         {
-            return default(KeyValuePair<TKey, TValue>);
+            if (Tail == null)
+                throw new InvalidOperationException("The collection is empty.");
+            return Tail.ToKeyValuePair();
         }
 
         /// <summary>Removes the first item in the list. Use this method like Queue's Dequeue method.</summary>
         /// <exception cref="System.InvalidOperationException">If the collection is empty.</exception>
         public void Remove()
         {
+            if (Head == null)
+                throw new InvalidOperationException("The collection is empty.");
+            Remove(Head.Key);
         }
 
         /// <summary>Remove the entry with the specified key. Return false if not found.</summary>
         public bool Remove(TKey key)
         {
-            return default(bool);
+            Entry entry;
+            if (!Dict.TryGetValue(key, out entry))
+                return false;
+            Dict.Remove(key);
+            if (entry.Prev != null) entry.Prev.Next = entry.Next; else Head = entry.Next;
+            if (entry.Next != null) entry.Next.Prev = entry.Prev; else Tail = entry.Prev;
+            return true;
         }
 
         /// <summary>Removes all keys and values</summary>
         public void Clear()
         {
+            Dict.Clear();
+            Head = Tail = null;
         }
 
         bool ICollection<KeyValuePair<TKey, TValue>>.Contains(KeyValuePair<TKey, TValue> item)
         {
-            return default(bool);
+            Entry entry;
+            return Dict.TryGetValue(item.Key, out entry) && EqualityComparer<TValue>.Default.Equals(entry.Value, item.Value);
         }
 
         void ICollection<KeyValuePair<TKey, TValue>>.CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex)
         {
+            foreach (var pair in this)
+                array[arrayIndex++] = pair;
         }
 
         /// <summary>
         /// Explicit implementation, so callers holding an OrderedDictionary reference see
         /// Remove(TKey) and Remove() rather than removal by pair.
         /// </summary>
-        bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item) { return default(bool); }
+        bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item) { return ((ICollection<KeyValuePair<TKey, TValue>>)this).Contains(item) && Remove(item.Key); }
 
         /// <summary>Returns the number of entries added to this collection.</summary>
         public int Count
         {
-            get { return default(int); }
+            get { return Dict.Count; }
         }
 
         bool ICollection<KeyValuePair<TKey, TValue>>.IsReadOnly
@@ -240,7 +282,7 @@ namespace ValbeZa.Plugins.Utils
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return default(System.Collections.IEnumerator);
+            return GetEnumerator();
         }
 
         #endregion IEnumerator implementation

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Yahoo;
+using Xunit;
+
+namespace ValbeZa.Tests.Yahoo
+{
+    public class YahooDatafeedTests
+    {
+        /// <summary>
+        /// The core creates the Yahoo datafeed manager; connected through the realtime manager to the
+        /// stand-in on 127.0.0.1 (its "Host" parameter), the feed loads the daily bars of the CSV file
+        /// for the requested days.
+        /// </summary>
+        [Fact]
+        public void LoadsDailyHistoryFromTheStandIn()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-yahoo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "Symbol,Date,Open,High,Low,Close,Volume",
+                "ABC,2024-03-04,10,12,9,11,1000",
+                "ABC,2024-03-05,11,13,10,12.5,1100",
+                "XYZ,2024-03-05,50,51,49,50.5,300",
+                "ABC,2024-03-06,12.5,14,12,13,1200",
+                "ABC,2024-03-07,13,13.5,11,11.5,900",
+            });
+
+            using (var server = new YahooServer.YahooServer(csv))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var yahoo = core.GetPluginById(new Guid("A428ADF0-F55C-47fe-B7D7-2D18F633C42C")) as YahooDatafeedManager;
+                Assert.NotNull(yahoo);
+
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "Yahoo",
+                    DatafeedManager = yahoo,
+                    DatafeedParameters = new DatafeedConnectParameters { { "Host", server.Address } },
+                };
+                core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+                var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
+
+                var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+                var request = new DatafeedHistoryRequest(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Day, 1),
+                    new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+                IBarStore loaded = null;
+                var done = new ManualResetEventSlim();
+                history.AsyncGetHistory(1, request, (feed, id, r, bars) => { loaded = bars; done.Set(); });
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, loaded.Select(b => b.Timestamp));
+                Assert.Equal(new[] { 12.5, 13 }, loaded.Select(b => b.Close));
+                Assert.Equal(14, loaded[1].High);
+                Assert.Equal(1200, loaded[1].Volume);
+            }
+        }
+    }
+}
