@@ -220,6 +220,16 @@ namespace ValbeZa.Plugins
 		/// Sets the instrument
 		/// </summary>
 		/// <param name="instrument">Instrument</param>
+		/// <summary>
+		/// Name of the datafeed the quote came from, as a replay recording stores it.
+		/// </summary>
+		public string FeedName { get; set; }
+
+		/// <summary>
+		/// Volume of the last trade, as a replay recording stores it.
+		/// </summary>
+		public int VolumeLast { get; set; }
+
 		public virtual void SetInstrument(IInstrument instrument)
 		{
 			_instrument = instrument;

@@ -10,6 +10,11 @@ namespace ValbeZa.Plugins
             : base(quote)
         { }
 
+        /// <summary>
+        /// When the quote was read back from a replay recording.
+        /// </summary>
+        public DateTime RateUpdateHistoryQuote { get; set; }
+
         public PersistentLevel1Quote(Level1Quote quote, IInstrument instrument)
             : base(quote, instrument)
         { }

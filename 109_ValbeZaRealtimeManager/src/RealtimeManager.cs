@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins.Tasks;
+using ValbeZa.RealtimeManager.ReplayData;
 
 namespace ValbeZa.RealtimeManager
 {
@@ -30,6 +31,7 @@ namespace ValbeZa.RealtimeManager
         private readonly List<IDatafeed> _connected = new List<IDatafeed>();
         private readonly List<IDatafeed> _connecting = new List<IDatafeed>();
         private readonly RealTimeSubscribersPerInstrument _subscribers;
+        private ReplayDataManager _replayDataManager;
 
         public RealtimeManager()
         {
@@ -43,6 +45,7 @@ namespace ValbeZa.RealtimeManager
         public override void Init(ICore core)
         {
             base.Init(core);
+            _replayDataManager = new ReplayDataManager(this);
         }
 
         public override void Unload()
@@ -237,6 +240,8 @@ namespace ValbeZa.RealtimeManager
 
         private void OnNewQuote(object sender, Level1QuoteEventArgs e)
         {
+            if (e.TickData.FeedName == null)
+                e.TickData.FeedName = ((IDatafeed)sender).Name ?? string.Empty;
             ProcessLevel1Quote(e.TickData);
         }
 
@@ -498,20 +503,21 @@ namespace ValbeZa.RealtimeManager
 
         #region Replay
 
-        public IReplayDataManager ReplayDataManager => null;
+        public IReplayDataManager ReplayDataManager => _replayDataManager;
 
-        public IReplayDatafeed ReplayDatafeed => null;
+        public IReplayDatafeed ReplayDatafeed => _replayDataManager?.ReplayDatafeedManager.GetDatafeed();
 
-        public bool IsInReplayMode => false;
+        public bool IsInReplayMode => _replayDataManager?.Replaying ?? false;
 
-        public bool IsInRecordingMode => false;
+        public bool IsInRecordingMode => _replayDataManager?.IsRecordingMode ?? false;
 
         public bool CanStartReplay => !IsInReplayMode && !IsInRecordingMode;
 
         #endregion
 
         /// <summary>
-        /// The strike of the master instrument's options nearest to its last price.
+        /// The master instrument's last price, around which its at-the-money options lie; NaN without
+        /// a quote.
         /// </summary>
         public double GetAtmPrice(IInstrument masterInstrument)
         {

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Helper;
 
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
@@ -34,6 +38,27 @@ namespace ValbeZa.RealtimeManager.ReplayData
 	/// </summary>
 	internal class ReplayDataDatafeed : DatafeedBase, IReplayDatafeed, IDatafeedLevel1, IDatafeed, IPluginResource, IDatafeedConnection, IDatafeedHistory, IDatafeedOrders, IDatafeedTime, IReplayTimeSalesData
 	{
+		private readonly ReplayDataDatafeedManager _manager;
+		private readonly object _sync = new object();
+		private EventHandler<Level1QuoteEventArgs> _newQuote;
+		private EventHandler<DayOHLCVEventArgs> _dayOHLCVChanged;
+		private EventHandler<DayOHLCVPartChangedEventArgs> _dayOHLCVPartChanged;
+		private EventHandler<EventArgs> _connectionStatusChanged;
+
+		/// <summary>The playback running, with its item, thread, time and speed.</summary>
+		private ReplayDataItem _item;
+		private Thread _player;
+		private volatile bool _stop;
+		private volatile bool _paused;
+		private volatile int _speed = 1;
+		private DateTime _replayTime;
+
+		public ReplayDataDatafeed(ReplayDataDatafeedManager manager, AccountConnection accountConnection)
+			: base(manager, accountConnection)
+		{
+			_manager = manager;
+		}
+
 		public override string Name
 		{
 			// The returned text is used as the datafeed's identity, so it must stay exactly as
@@ -70,16 +95,18 @@ namespace ValbeZa.RealtimeManager.ReplayData
 			remove { }
 		}
 
-		/// <summary>
-		/// The status is never assigned in this class, so it keeps its default value unless a
-		/// caller sets it.
-		/// </summary>
 		public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
 
 		public override event EventHandler<EventArgs> ConnectionStatusChanged
 		{
-			add { }
-			remove { }
+			add { _connectionStatusChanged += value; }
+			remove { _connectionStatusChanged -= value; }
+		}
+
+		private void SetConnectionStatus(DatafeedConnectionStatus status)
+		{
+			ConnectionStatus = status;
+			_connectionStatusChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		public override event EventHandler<EventArgs> ReconnectRequested
@@ -94,6 +121,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <param name="connectParams"></param>
 		public override void Initialize(DatafeedConnectParameters connectParams)
 		{
+			ConnectParameters = connectParams ?? new DatafeedConnectParameters();
 		}
 
 		/// <summary>
@@ -103,6 +131,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
 		{
+			SetConnectionStatus(DatafeedConnectionStatus.Connected);
 		}
 
 		/// <summary>
@@ -111,33 +140,111 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public override void Disconnect(bool isManualDisconnect)
 		{
+			StopPlayer();
+			SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
 		}
 
 		/// <summary>
-		/// The replay controls for a single data item all return immediately without changing any
-		/// state.
+		/// Starts playing the item's recorded quotes from its replay start, at its replay speed.
 		/// </summary>
 		public void Connect(IReplayDataItem replayDataItem)
 		{
+			StopPlayer();
+			var item = (ReplayDataItem)replayDataItem;
+			lock (_sync)
+			{
+				_item = item;
+				_stop = false;
+				_paused = false;
+				_speed = Math.Max(1, item.ReplaySpeed);
+				_replayTime = item.ReplayStart;
+				_player = new Thread(() => Play(item)) { IsBackground = true, Name = "Replay " + item.Name };
+				_player.Start();
+			}
 		}
 
 		public void Disconnect(IReplayDataItem replayDataItem)
 		{
+			if (replayDataItem.Equals(_item))
+				StopPlayer();
 		}
 
 		public void Resume(IReplayDataItem replayDataItem)
 		{
+			_paused = false;
 		}
 
 		public void Pause(IReplayDataItem replayDataItem)
 		{
+			_paused = true;
 		}
 
 		/// <summary>
-		/// The speed value is ignored, whatever its sign or size.
+		/// Replay time runs speed times as fast as real time (1 is real time).
 		/// </summary>
 		public void SetReplayDataSpeed(IReplayDataItem replayDataItem, int speed)
 		{
+			_speed = Math.Max(1, speed);
+		}
+
+		private void StopPlayer()
+		{
+			var player = _player;
+			_stop = true;
+			if (player != null && player != Thread.CurrentThread)
+				player.Join();
+		}
+
+		/// <summary>
+		/// Reads the recording in time order and raises each quote once the replay clock has reached
+		/// its time; ends at the recording's end or when stopped.
+		/// </summary>
+		private void Play(ReplayDataItem item)
+		{
+			var saver = _manager.Saver;
+			var realStart = item.ReplayStart;
+			var state = saver.CreateQuotesReaderState(item, item.ReplayStart, ref realStart);
+			foreach (var pair in _manager.ReplayDataManager.GetInstrumentIds(item))
+				state.InstrumentId2Instrument[pair.Key] = pair.Value;
+			var excluded = new Dictionary<IInstrument, int>();
+			lock (_sync)
+				_replayTime = realStart;
+
+			try
+			{
+				// No row to read: the recording holds no quote from the replay start on.
+				var clock = Stopwatch.StartNew();
+				while (!_stop && state.Reader.HasRows)
+				{
+					var elapsed = clock.Elapsed;
+					clock.Restart();
+					if (_paused)
+					{
+						Thread.Sleep(20);
+						continue;
+					}
+
+					lock (_sync)
+						_replayTime += TimeSpan.FromTicks(elapsed.Ticks * _speed);
+
+					var heldBack = state.LastNotSendedQuote;
+					PersistentLevel1Quote notSent;
+					var quotes = saver.GetQuotes2DateTime(state, _replayTime, excluded, out notSent);
+
+					foreach (var quote in quotes)
+						_newQuote?.Invoke(this, new Level1QuoteEventArgs(quote));
+
+					// Without a new quote held back for later, the reader has reached the end.
+					if (ReferenceEquals(state.LastNotSendedQuote, heldBack))
+						break;
+					Thread.Sleep(10);
+				}
+			}
+			finally
+			{
+				saver.DisposeQuotesReaderState(state);
+				_manager.ReplayDataManager.OnReplayFinished(item);
+			}
 		}
 
 		/// <summary>
@@ -152,9 +259,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <returns>current time of the datafeed for the given instrument</returns>
 		public DateTime Now(Instrument instrument)
 		{
-			// Returns DateTime.MinValue for every instrument, so callers get no replay time from
-			// this method.
-			return default(DateTime);
+			// The replay clock, the same for every instrument.
+			lock (_sync)
+				return _item == null ? DateTime.Now : _replayTime;
 		}
 
 		#endregion
@@ -166,9 +273,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public event EventHandler<Level1QuoteEventArgs> NewQuote
 		{
-			// Quote and day bar handlers are discarded, so these events never reach subscribers.
-			add { }
-			remove { }
+			add { _newQuote += value; }
+			remove { _newQuote -= value; }
 		}
 
 		/// <summary>
@@ -176,8 +282,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged
 		{
-			add { }
-			remove { }
+			add { _dayOHLCVChanged += value; }
+			remove { _dayOHLCVChanged -= value; }
 		}
 
 		/// <summary>
@@ -185,12 +291,13 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged
 		{
-			add { }
-			remove { }
+			add { _dayOHLCVPartChanged += value; }
+			remove { _dayOHLCVPartChanged -= value; }
 		}
 
 		/// <summary>
-		/// Subscriptions are not recorded, whether for one instrument or several.
+		/// Every recorded instrument is played; the realtime manager hands the quotes to the
+		/// subscribers.
 		/// </summary>
 		public void Subscribe(IEnumerable<Instrument> instruments)
 		{
@@ -207,9 +314,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <param name="instrument">instrument to remove</param>
 		public SubscribeType UnSubscribe(Instrument instrument)
 		{
-			// Returns the first member of SubscribeType whatever the instrument, and nothing is
-			// removed or checked.
-			return default(SubscribeType);
+			return SubscribeType.Level1;
 		}
 
 		/// <summary>
@@ -235,9 +340,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <returns>supported timeframe type as new datafeed history request</returns>
 		public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
 		{
-			// Returns null for every request, so no converted request is produced even for
-			// supported time frames.
-			return default(DatafeedHistoryRequest);
+			return request;
 		}
 
 		/// <summary>
@@ -250,6 +353,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <param name="callback">callback function</param>
 		public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
 		{
+			// The recording's bar database stands nowhere in this build: the answer holds no bars.
+			callback(this, requestId, request, new BarStore(request.Instrument, request.TimeFrame));
 		}
 
 		public void StopAsyncGet(int requestId)
@@ -365,9 +470,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
 		public IEnumerable<DatafeedAccount> GetAccounts()
 		{
-			// Returns null rather than an empty sequence, so callers that enumerate the result
-			// without a null check will throw.
-			return default(IEnumerable<DatafeedAccount>);
+			return Enumerable.Empty<DatafeedAccount>();
 		}
 
 		/// <summary>
@@ -378,14 +481,12 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <returns>enumerable of closed orders</returns>
 		public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
 		{
-			// Returns null rather than an empty list for every account and start date.
-			return default(IList<RecoveredOrder>);
+			return new List<RecoveredOrder>();
 		}
 
 		public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
 		{
-			// Returns null rather than an empty list for every account.
-			return default(IList<RecoveredOrder>);
+			return new List<RecoveredOrder>();
 		}
 
 		private void OnOrderChanged(object sender, OrderChangedEventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 
@@ -18,7 +19,15 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             ReplayDataManager = replayDataManager;
             Saver = saver;
+            AccountConnectionInst = new AccountConnection
+            {
+                ConnectionName = "Replay Datafeed",
+                DatafeedManager = this,
+                IsActiveDataFeedProvider = true,
+            };
         }
+
+        private ReplayDataDatafeed _datafeed;
 
         #endregion
 
@@ -34,11 +43,11 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
 
         /// <summary>
-        /// Always returns null; callers receive no account connection.
+        /// The one account connection of the replay datafeed.
         /// </summary>
         public AccountConnection GetAccountConnectionInst()
         {
-            return null;
+            return AccountConnectionInst;
         }
 
         public override Guid Id
@@ -53,7 +62,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             get
             {
-                return Common.GetLangText(945);
+                return "Replay Data";
             }
         }
 
@@ -62,32 +71,31 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             get
             {
-                return Common.GetLangText(946);
+                return "Plays recorded quotes back as a datafeed";
             }
         }
 
 
         /// <summary>
-        /// Always returns null; no datafeed is created here.
+        /// The replay datafeed of the connection; there is one at a time.
         /// </summary>
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            var datafeed = new ReplayDataDatafeed(this, accountConnection);
+            Interlocked.Exchange(ref _datafeed, datafeed);
+            return datafeed;
         }
 
         public IReplayDatafeed GetDatafeed()
         {
-            return null;
+            return _datafeed;
         }
 
-        /// <summary>
-        /// Always true, regardless of whether any feed exists.
-        /// </summary>
         public bool IsReplayDataDatafeedCreated
         {
             get
             {
-                return true;
+                return _datafeed != null;
             }
         }
 
@@ -116,10 +124,12 @@ namespace ValbeZa.RealtimeManager.ReplayData
         }
 
         /// <summary>
-        /// Has no effect; StopReplay still calls it after stopping.
+        /// Disconnects the replay datafeed once a replay has stopped.
         /// </summary>
         internal void DatafeedDisconnected()
         {
+            if (_datafeed != null)
+                ReplayDataManager.RealtimeManager.DisconnectDatafeed(AccountConnectionInst, false);
         }
     }
 }

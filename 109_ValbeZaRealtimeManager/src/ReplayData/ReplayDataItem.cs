@@ -180,6 +180,14 @@ namespace ValbeZa.RealtimeManager.ReplayData
         #region Instance Methods
 
         /// <summary>
+        /// The item's database file.
+        /// </summary>
+        public string GetDbFileName()
+        {
+            return DbName;
+        }
+
+        /// <summary>
         /// Only another ReplayDataItem with the same Id is equal; other IReplayDataItem types never
         /// are.
         /// </summary>

@@ -26,9 +26,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         public ReplayDataManagerSaver(ReplayDataManager replayDataManager)
         {
             this._replayDataManager = replayDataManager;
-            // Works on a clone of the core so that data path and replay lookups use this copy
-            // rather than the manager's live core instance.
-            this.core = (ICore)replayDataManager.Core.Clone();
+            this.core = replayDataManager.Core;
         }
 
         #endregion
@@ -52,6 +50,16 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 // CreateDatabase creates a new file and fails if one already exists at that path,
                 // so a replay with the same date, name and id cannot be created twice.
                 sqlCeEngine.CreateDatabase();
+
+                using (var connection = CreateConnectionForWrite(backtestDbFileName))
+                using (var command = connection.CreateCommand())
+                {
+                    foreach (var create in new[] { sql.QUOTES_CREATE, sql.QUOTES_INDEX, sql.ONE_SEC_BAR_CREATE, sql.ASK_BID_CREATE })
+                    {
+                        command.CommandText = create;
+                        command.ExecuteNonQuery();
+                    }
+                }
             }
 
             this.SaveComment(dataItem);
@@ -79,7 +87,17 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
         public string CreateDbFileName(ReplayDataItem dataItem)
         {
-            return CreateDbFileName(dataItem.Id, dataItem.Name, dataItem.Start);
+            return GetDbPath(dataItem);
+        }
+
+        /// <summary>
+        /// The item's database file in the replay folder (Backtests) of the data directory.
+        /// </summary>
+        public string GetDbPath(IReplayDataItem dataItem)
+        {
+            var folder = Path.Combine(this.core.GetDataDirectory() ?? "", "Backtests");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, CreateDbFileName(dataItem.Id, dataItem.Name, dataItem.TimeFrom));
         }
 
         public static string CreateDbFileName(Guid id, string name, DateTime dateTime)
@@ -126,6 +144,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
         #region Load
 
+#if UNRESOLVED_API
+        // Left out of the build with the one-second bars above (Bar.VolumeLast/FeedName) and the repair of locked replay files that calls no one here.
+        // Left out of the build: the replay bar database (ReplayBarDatabase, BarDatabaseProxy, GenericDatabaseProxy), tick and ask/bid history imports (DatafeedTicksData, AskBidHistoryData, ExtValSD) and one-second bars (Bar.VolumeLast/FeedName, InstrumentBarData.SetBar) stand nowhere; the quotes are recorded and read back by the members outside these blocks.
         public IEnumerable<ReplayDataItem> GetReplaysFromFileSystem()
         {
             var replaysPath = this.core.GetDataPath(Const.FolderReplay);
@@ -137,12 +158,16 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             return items;
         }
+#endif
 
+#if UNRESOLVED_API
         private void AddOrRepairReplayItem(string file, ReplayDataItem item)
         {
             this.UpdateReplayDataItemFromDb(item);
         }
+#endif
 
+#if UNRESOLVED_API
         public void UpdateReplayDataItemFromDb(ReplayDataItem replayDataItem)
         {
             // Only fills in an item that has no instruments yet; bar intervals are looked up only
@@ -159,11 +184,12 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 }
             }
         }
+#endif
 
         public IEnumerable<IInstrument> GetInstrumentsByItem(ReplayDataItem dataItem)
         {
             // A cached instrument list is returned as it is, without opening the database.
-            if (dataItem.Instruments != null && dataItem.Instruments.Count > 0)
+            if (dataItem.Instruments != null && dataItem.Instruments.Any())
                 return dataItem.Instruments;
 
             var instruments = new Dictionary<IInstrument, int>();
@@ -171,11 +197,12 @@ namespace ValbeZa.RealtimeManager.ReplayData
             return instruments.Keys;
         }
 
+#if UNRESOLVED_API
         public static void CheckAskBidAvailability(IReplayDataItem dataItem)
         {
             // This path is built from the name alone, without the date and id parts used by
             // CreateDbFileName.
-            string connectionString = CreateDbConnectionStringForWrite(@"Backtests\" + TableConstants.ReplayDatabase + "." + dataItem.Name);
+            string connectionString = CreateDbConnectionStringForWrite(GetDbPath(dataItem));
             using (var conn = new SqlCeConnection(connectionString))
             {
                 conn.Open();
@@ -197,10 +224,11 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 conn.Close();
             }
         }
+#endif
 
         public void GetInstrumentsByItem(IReplayDataItem dataItem, Dictionary<IInstrument, int> instruments)
         {
-            string connectionString = CreateDbConnectionStringForWrite(@"Backtests\" + TableConstants.ReplayDatabase + "." + dataItem.Name);
+            string connectionString = CreateDbConnectionStringForWrite(GetDbPath(dataItem));
             using (var conn = new SqlCeConnection(connectionString))
             {
                 conn.Open();
@@ -334,11 +362,11 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 var instId      = quote.InstId;
 
                 writeQuotesCommand.Parameters[TableConstants.Replay.InstId   ].Value = instId;
-                writeQuotesCommand.Parameters[TableConstants.Replay.Timestamp].Value = level1Quote.Time;
-                writeQuotesCommand.Parameters[TableConstants.Replay.Bid      ].Value = level1Quote.Bid;
-                writeQuotesCommand.Parameters[TableConstants.Replay.Ask      ].Value = level1Quote.Ask;
+                writeQuotesCommand.Parameters[TableConstants.Replay.Timestamp].Value = level1Quote.Timestamp;
+                writeQuotesCommand.Parameters[TableConstants.Replay.Bid      ].Value = level1Quote.BidPrice;
+                writeQuotesCommand.Parameters[TableConstants.Replay.Ask      ].Value = level1Quote.AskPrice;
                 writeQuotesCommand.Parameters[TableConstants.Replay.Volume   ].Value = level1Quote.Volume;
-                writeQuotesCommand.Parameters[TableConstants.Replay.Last     ].Value = level1Quote.Last;
+                writeQuotesCommand.Parameters[TableConstants.Replay.Last     ].Value = level1Quote.LastPrice;
                 writeQuotesCommand.Parameters[TableConstants.Replay.FeedName ].Value = level1Quote.FeedName;
                 writeQuotesCommand.Parameters[TableConstants.Replay.VolumeLast].Value = level1Quote.VolumeLast;
 
@@ -346,6 +374,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
             }
         }
 
+#if UNRESOLVED_API
         public void AddQuotes2ReplayStore(ReplayDataItem dataItem, 
                                           DatafeedTicksData ticks,
                                           int instrumentId)
@@ -383,7 +412,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 conn.Close();
             }
         }
+#endif
 
+#if UNRESOLVED_API
         public void Add1SecBars2ReplayStore(ReplayDataItem dataItem,
                                           List<Bar> secBars,
                                           int instrumentId)
@@ -423,7 +454,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 conn.Close();
             }
         }
+#endif
 
+#if UNRESOLVED_API
         public void Add1SecBars2ReplayStore(SqlCeCommand writeOneSecBarsCommand,
                                           List<OneSecBar4Save> oneSecBars)
         {
@@ -445,7 +478,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 writeOneSecBarsCommand.ExecuteNonQuery();
             }
         }
+#endif
 
+#if UNRESOLVED_API
         public void AddAskBid2ReplayStore(ReplayDataItem dataItem,
                                           AskBidHistoryData history,
                                           int instrumentId)
@@ -473,12 +508,14 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 conn.Close();
             }
         }
+#endif
 
         public void DeleteReplayDataItem(ReplayDataItem replayDataItem)
         {
             File.Delete(replayDataItem.GetDbFileName());
         }
 
+#if UNRESOLVED_API
         public void SaveBarsToReplayDataItemStore(ReplayDataItem dataItem, 
                                                   IInstrument instrument, 
                                                   ITimeFrame timeFrame, 
@@ -492,12 +529,13 @@ namespace ValbeZa.RealtimeManager.ReplayData
             GenericDatabaseProxy.SaveHistoryStore(proxy.ReplayBars, instrument, timeFrame, bars);
             proxy.Close();
         }
+#endif
 
         public QuotesReaderState CreateQuotesReaderState(IReplayDataItem replayDataItem, DateTime replayStart,
             ref DateTime realStartTimestamp)
         {
             var state = new QuotesReaderState();
-            var dbName = @"Backtests\" + TableConstants.ReplayDatabase + "." + replayDataItem.Name;
+            var dbName = GetDbPath(replayDataItem);
 
             state.Connection = CreateConnectionForRead(dbName);
 
@@ -513,11 +551,12 @@ namespace ValbeZa.RealtimeManager.ReplayData
             return state;
         }
 
+#if UNRESOLVED_API
         public AskBidReaderState CreateAskBidReaderState(IReplayDataItem replayDataItem, DateTime replayStart,
             ref DateTime realStartTimestamp)
         {
             var state = new AskBidReaderState();
-            var dbName = @"Backtests\" + TableConstants.ReplayDatabase + "." + replayDataItem.Name;
+            var dbName = GetDbPath(replayDataItem);
 
             state.Connection = CreateConnectionForRead(dbName);
 
@@ -530,6 +569,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
             this.ReadRealStartTimestamp(state, dbName, replayStart, ref realStartTimestamp);
             return state;
         }
+#endif
 
         /// <summary> For quotes and asks  </summary>
         private void ReadRealStartTimestamp(ReaderState state, string dbName, DateTime replayStart, 
@@ -607,19 +647,19 @@ namespace ValbeZa.RealtimeManager.ReplayData
                     continue;
 
                 var quoteTimestamp           = state.Reader         .GetDateTime(0);
-                var quote                    = new PersistentLevel1Quote(instrument, null);
+                var quote                    = new PersistentLevel1Quote(new Level1Quote(instrument));
                 var bid                      = state.Reader         .GetDouble(2);
                 var ask                      = state.Reader         .GetDouble(3);
                 var volume                   = state.Reader         .GetInt32(4);
                 var last                     = state.Reader         .GetDouble(5);
                 var feedName                 = state.Reader.GetString(6);
                 var volumeLast               = state.Reader         .GetInt32(7);
-                quote.Time                   = quoteTimestamp;
+                quote.SetTimestamp(quoteTimestamp);
                 quote.RateUpdateHistoryQuote = DateTime.Now;
-                quote.Bid                    = bid;
-                quote.Ask                    = ask;
-                quote.Volume                 = volume;
-                quote.Last                   = last;
+                quote.SetBidPrice(bid);
+                quote.SetAskPrice(ask);
+                quote.SetVolume(volume);
+                quote.SetLastPrice(last);
                 quote.FeedName               = feedName;
                 quote.VolumeLast             = volumeLast;
                 
@@ -638,6 +678,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
             return result;
         }
 
+#if UNRESOLVED_API
         /// <summary>
         /// Works like GetQuotes2DateTime on the ask/bid rows and keeps the same hand-over rule at
         /// lastTimestamp.
@@ -681,7 +722,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             return result;
         }
+#endif
 
+#if UNRESOLVED_API
         public IBarStore GetBars(IReplayDataItem dataItem,
                                  IInstrument instrument,
                                  ITimeFrame tf)
@@ -702,7 +745,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
             });
             return result;
         }
+#endif
 
+#if UNRESOLVED_API
         public bool HasOneSecBars(IReplayDataItem replayDataItem)
         {
             var path = ReplayDataManagerSaver.CreateDbFileName(replayDataItem.Id, replayDataItem.Name, replayDataItem.Start);
@@ -716,7 +761,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
             }
             return false;
         }
+#endif
 
+#if UNRESOLVED_API
         public List<Bar> GetOneSecBars(
             IReplayDataItem replayDataItem,
             Instrument instrument,
@@ -767,7 +814,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             return result;
         }
+#endif
 
+#if UNRESOLVED_API
         public List<InstrumentBarData> GetOneSecBars(IReplayDataItem replayDataItem, IInstrument[] instruments)
         {
             var instrumentBarDataList = new List<InstrumentBarData>();
@@ -829,6 +878,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
             }
             return instrumentBarDataList;
         }
+#endif
 
         /// <summary>
         /// The returned reader owns the connection and closes it when disposed.
@@ -840,26 +890,29 @@ namespace ValbeZa.RealtimeManager.ReplayData
             DateTime fromDateTime,
             DateTime toDateTime)
         {
-            var dbName = ReplayDataManagerSaver.CreateDbFileName(replayDataItem.Id, replayDataItem.Name, replayDataItem.Start);
-            var conn = this.CreateConnection4QuotesForRead("Backtests/" + dbName);
+            var conn = this.CreateConnection4QuotesForRead(GetDbPath(replayDataItem));
             var result = new QuotesReader(
                 conn, instrument, internalInstId, fromDateTime, toDateTime);
 
             return result;
         }
 
+#if UNRESOLVED_API
         private void LogLockedDatabase(string msg)
         {
             Log.Warn($"{msg} is locked by an other process, and will probably be repaired again");
         }
+#endif
         #endregion
 
         #region Helpers
 
+#if UNRESOLVED_API
         private static string CreateStoreKey(IInstrument instrument, ITimeFrame timeFrame)
         {
             return instrument.Symbol + "|" + timeFrame.BarsPeriodType + "|" + timeFrame.BarsPeriodValue;
         }
+#endif
 
         /// <summary> Iterator of persistent quotes form the database </summary>
         public class QuotesReader : IEnumerator<Level1Quote>
@@ -916,21 +969,21 @@ namespace ValbeZa.RealtimeManager.ReplayData
                     if (!sqlCeDataReader.Read())
                         return false;
 
-                    this.lastQuote = new PersistentLevel1Quote(instrument, null);
+                    this.lastQuote = new PersistentLevel1Quote(new Level1Quote(instrument));
 
-                    this.lastQuote.Time = sqlCeDataReader.GetDateTime(0);
-                    this.lastQuote.Bid = sqlCeDataReader.GetDouble(1);
-                    this.lastQuote.Ask = sqlCeDataReader.GetDouble(2);
-                    this.lastQuote.Volume = sqlCeDataReader.GetInt32(3);
-                    this.lastQuote.Last = sqlCeDataReader.GetDouble(4);
+                    this.lastQuote.SetTimestamp(sqlCeDataReader.GetDateTime(0));
+                    this.lastQuote.SetBidPrice(sqlCeDataReader.GetDouble(1));
+                    this.lastQuote.SetAskPrice(sqlCeDataReader.GetDouble(2));
+                    this.lastQuote.SetVolume(sqlCeDataReader.GetInt32(3));
+                    this.lastQuote.SetLastPrice(sqlCeDataReader.GetDouble(4));
                     this.lastQuote.FeedName = sqlCeDataReader.GetString(5);
                     this.lastQuote.VolumeLast = sqlCeDataReader.GetInt32(6);
 
                     // A row whose bid, ask, last and both volumes are all negative is skipped; one
                     // non-negative field is enough to return the row.
-                    if (this.lastQuote.Bid < 0 &&
-                        this.lastQuote.Ask < 0 &&
-                        this.lastQuote.Last < 0 &&
+                    if (this.lastQuote.BidPrice < 0 &&
+                        this.lastQuote.AskPrice < 0 &&
+                        this.lastQuote.LastPrice < 0 &&
                         this.lastQuote.Volume < 0 &&
                         this.lastQuote.VolumeLast < 0)
                         continue;

@@ -5,7 +5,6 @@ using System.Linq;
 using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Tasks;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.NotNull(simulation);
 
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
-            var quotes = new QuotesManager(core);
+            var quotes = new QuotesManager(core) { SubscribePrice = 101.25 };
             realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
             var account = new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation };
             realtime.ConnectDatafeedAsync(account, true, false).Wait();
@@ -52,36 +51,6 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(101.25, fill.FilledPrice);
             Assert.Equal(100, fill.FilledQuantity);
             Assert.Equal("7", fill.OrderNumber);
-        }
-
-        /// <summary>A datafeed that quotes every instrument it is subscribed to at 101.25.</summary>
-        private sealed class QuotesManager : DatafeedManagerBase
-        {
-            private readonly ICore _core;
-            public QuotesManager(ICore core) { _core = core; Init(core); }
-            public override Guid Id => new Guid("6A1D1B3E-9F0C-4E57-8B2A-5C3D7E9F1A24");
-            public override string Name => "Quotes";
-            public override bool IsDatafeedProvider => true;
-            public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => new QuotesDatafeed(this, accountConnection);
-            public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
-        }
-
-        private sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
-        {
-            public QuotesDatafeed(IDatafeedManager manager, AccountConnection connection) : base(manager, connection) { }
-            public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
-            public override event EventHandler<EventArgs> ConnectionStatusChanged;
-            public override event EventHandler<EventArgs> ReconnectRequested;
-            public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
-            public event EventHandler<Level1QuoteEventArgs> NewQuote;
-            public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
-            public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
-            public override void Initialize(DatafeedConnectParameters connectParams) { }
-            public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
-            public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
-            public void Subscribe(Instrument instrument) =>
-                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, 101.5, 101.0, 101.25, 10, 10, 1000, DateTime.Now)));
-            public SubscribeType UnSubscribe(Instrument instrument) => default(SubscribeType);
         }
     }
 }

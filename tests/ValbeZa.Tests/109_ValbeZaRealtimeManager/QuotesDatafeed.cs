@@ -1,0 +1,46 @@
+using System;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+
+namespace ValbeZa.Tests.RealtimeManager
+{
+    /// <summary>
+    /// A datafeed for the tests: quotes every instrument it is subscribed to at SubscribePrice, and
+    /// raises the quotes the test pushes.
+    /// </summary>
+    internal sealed class QuotesManager : DatafeedManagerBase
+    {
+        public QuotesManager(ICore core) { Init(core); }
+        public double SubscribePrice = double.NaN;
+        public QuotesDatafeed Datafeed;
+        public override Guid Id => new Guid("6A1D1B3E-9F0C-4E57-8B2A-5C3D7E9F1A24");
+        public override string Name => "Quotes";
+        public override bool IsDatafeedProvider => true;
+        public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => Datafeed = new QuotesDatafeed(this, accountConnection);
+        public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
+    }
+
+    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
+    {
+        private readonly QuotesManager _manager;
+        public QuotesDatafeed(QuotesManager manager, AccountConnection connection) : base(manager, connection) { _manager = manager; }
+        public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
+        public override event EventHandler<EventArgs> ConnectionStatusChanged;
+        public override event EventHandler<EventArgs> ReconnectRequested;
+        public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
+        public event EventHandler<Level1QuoteEventArgs> NewQuote;
+        public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
+        public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
+        public override void Initialize(DatafeedConnectParameters connectParams) { }
+        public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
+        public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
+        public void Subscribe(Instrument instrument)
+        {
+            if (!double.IsNaN(_manager.SubscribePrice))
+                Push(instrument, _manager.SubscribePrice, DateTime.Now);
+        }
+        public SubscribeType UnSubscribe(Instrument instrument) => SubscribeType.Level1;
+        public void Push(Instrument instrument, double last, DateTime time) =>
+            NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));
+    }
+}

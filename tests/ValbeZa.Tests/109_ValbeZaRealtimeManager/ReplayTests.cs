@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.RealtimeManager
+{
+    public class ReplayTests
+    {
+        /// <summary>
+        /// The realtime manager's replay data manager records the quotes of a connected datafeed into
+        /// a replay database, then plays them back through the replay datafeed in their order and with
+        /// their times and prices.
+        /// </summary>
+        [Fact]
+        public void RecordsQuotesAndReplaysThem()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var replay = realtime.ReplayDataManager;
+
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var quotes = new QuotesManager(core);
+            var connection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes };
+            realtime.ConnectDatafeedAsync(connection, true, false).Wait();
+
+            replay.StartRecording("Session", new List<Instrument> { instrument });
+            var item = replay.ReplayDataStoredItems.Single();
+            Assert.True(realtime.IsInRecordingMode);
+            var start = new DateTime(2024, 3, 5, 10, 0, 0);
+            quotes.Datafeed.Push(instrument, 100, start);
+            quotes.Datafeed.Push(instrument, 101, start.AddMilliseconds(500));
+            quotes.Datafeed.Push(instrument, 99.5, start.AddSeconds(2));
+            replay.StopRecording(item);
+            realtime.DisconnectDatafeed(connection, true);
+            Assert.True(File.Exists(item.DbName));
+
+            var replayed = new List<Level1Quote>();
+            realtime.Level1RawData += q => replayed.Add(q);
+            replay.ChangeReplaySpeed(item, 100);
+            replay.Start(item);
+            Assert.True(realtime.IsInReplayMode || item.State == ReplayDataState.Finished);
+            for (var i = 0; i < 200 && item.State != ReplayDataState.Finished; i++)
+                Thread.Sleep(50);
+
+            Assert.Equal(ReplayDataState.Finished, item.State);
+            Assert.Equal(new[] { 100, 101, 99.5 }, replayed.Select(q => q.LastPrice));
+            Assert.Equal(new[] { start, start.AddMilliseconds(500), start.AddSeconds(2) }, replayed.Select(q => q.Timestamp));
+            Assert.All(replayed, q => Assert.Same(instrument, q.Instrument));
+        }
+    }
+}
