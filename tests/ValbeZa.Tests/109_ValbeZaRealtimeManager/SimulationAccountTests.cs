@@ -52,5 +52,54 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(100, fill.FilledQuantity);
             Assert.Equal("7", fill.OrderNumber);
         }
+
+        /// <summary>
+        /// Limit and stop orders work until the price reaches them: a buy limit fills once the price
+        /// falls to its limit, a sell stop once the price falls through its stop; a cancelled order
+        /// never fills.
+        /// </summary>
+        [Fact]
+        public void FillsLimitAndStopOrdersWhenThePriceReachesThem()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-sim-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var quotes = new QuotesManager(core) { SubscribePrice = 101 };
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var account = new AccountConnection { ConnectionName = "Paper", DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) };
+            realtime.ConnectDatafeedAsync(account, true, false).Wait();
+            var broker = (SimulationAccountDatafeed)realtime.GetDatafeed(account);
+            var fills = new Dictionary<string, double>();
+            broker.OrderChanged += (s, e) => { if (e.OrderState == OrderState.Filled) fills[e.OrderNumber] = e.FilledPrice; };
+
+            var buyLimit = CreateOrder(1, instrument, OrderType.Limit, OrderDirection.Buy, price: 100);
+            var sellStop = CreateOrder(2, instrument, OrderType.Stop, OrderDirection.Sell, stopPrice: 99);
+            var cancelled = CreateOrder(3, instrument, OrderType.Limit, OrderDirection.Buy, price: 100.5);
+            broker.SubmitOrder(buyLimit);
+            broker.SubmitOrder(sellStop);
+            broker.SubmitOrder(cancelled);
+            broker.CancelOrder(cancelled);
+            Assert.Empty(fills);
+
+            quotes.Datafeed.Push(instrument, 99.8, DateTime.Now);
+            Assert.Equal(new Dictionary<string, double> { { "1", 99.8 } }, fills);
+            quotes.Datafeed.Push(instrument, 98.9, DateTime.Now);
+            Assert.Equal(new Dictionary<string, double> { { "1", 99.8 }, { "2", 98.9 } }, fills);
+        }
+
+        private static ITradingOrder CreateOrder(int id, Instrument instrument, OrderType type, OrderDirection direction, double price = 0, double stopPrice = 0)
+        {
+            var order = new Mock<ITradingOrder>();
+            order.SetupGet(o => o.Id).Returns(id);
+            order.SetupGet(o => o.Instrument).Returns(instrument);
+            order.SetupGet(o => o.Type).Returns(type);
+            order.SetupGet(o => o.OrderDirection).Returns(direction);
+            order.SetupGet(o => o.Price).Returns(price);
+            order.SetupGet(o => o.StopPrice).Returns(stopPrice);
+            order.SetupGet(o => o.Quantity).Returns(10);
+            return order.Object;
+        }
     }
 }
