@@ -62,5 +62,41 @@ namespace ValbeZa.Tests.Yahoo
                 Assert.Equal(1200, loaded[1].Volume);
             }
         }
+
+        /// <summary>
+        /// A history request the server can't answer (it has stopped) ends with no bars instead of
+        /// leaving its caller waiting.
+        /// </summary>
+        [Fact]
+        public void AnswersAFailedHistoryRequestWithNoBars()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-yahoo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[] { "ABC,2024-03-05,11,13,10,12.5,1100" });
+            string address;
+            using (var server = new YahooServer.YahooServer(csv))
+                address = server.Address;
+
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var connection = new AccountConnection
+            {
+                ConnectionName = "Yahoo",
+                DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("A428ADF0-F55C-47fe-B7D7-2D18F633C42C")),
+                DatafeedParameters = new DatafeedConnectParameters { { "Host", address } },
+            };
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
+
+            var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC" }, new TimeFrame(DatafeedHistoryPeriodicity.Day, 1),
+                new DateTime(2024, 3, 4), new DateTime(2024, 3, 6));
+            IBarStore loaded = null;
+            var done = new ManualResetEventSlim();
+            history.AsyncGetHistory(2, request, (feed, id, r, bars) => { loaded = bars; done.Set(); });
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+            Assert.Empty(loaded);
+        }
     }
 }

@@ -39,7 +39,8 @@ namespace ValbeZa.Tests.RealtimeManager
             if (!double.IsNaN(_manager.SubscribePrice))
                 Push(instrument, _manager.SubscribePrice, DateTime.Now);
         }
-        public SubscribeType UnSubscribe(Instrument instrument) => SubscribeType.Level1;
+        public int UnsubscribeCount;
+        public SubscribeType UnSubscribe(Instrument instrument) { UnsubscribeCount++; return SubscribeType.Level1; }
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));
     }

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.RealtimeManager
+{
+    public class SubscriptionTests
+    {
+        /// <summary>
+        /// Every Level 1 subscriber of an instrument gets its quotes and, when it subscribes, the last
+        /// one; the datafeed is unsubscribed only when the last subscriber leaves.
+        /// </summary>
+        [Fact]
+        public void SharesQuotesAmongSubscribersAndUnsubscribesWithTheLast()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var quotes = new QuotesManager(core);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+
+            var first = new List<double>();
+            var second = new List<double>();
+            Level1SubscribeDelegate firstSubscriber = q => first.Add(q.LastPrice);
+            Level1SubscribeDelegate secondSubscriber = q => second.Add(q.LastPrice);
+            realtime.SubscribeLevel1(instrument, firstSubscriber);
+            quotes.Datafeed.Push(instrument, 10, DateTime.Now);
+            realtime.SubscribeLevel1(instrument, secondSubscriber);
+            quotes.Datafeed.Push(instrument, 11, DateTime.Now);
+
+            Assert.Equal(new[] { 10.0, 11 }, first);
+            Assert.Equal(new[] { 10.0, 11 }, second);
+            Assert.Equal(1, realtime.GetLevel1SubscribedInstrumentsCount());
+
+            realtime.UnsubscribeLevel1(instrument, firstSubscriber);
+            Assert.Equal(0, quotes.Datafeed.UnsubscribeCount);
+            quotes.Datafeed.Push(instrument, 12, DateTime.Now);
+            Assert.Equal(new[] { 10.0, 11 }, first);
+            realtime.UnsubscribeLevel1(instrument, secondSubscriber);
+            Assert.Equal(1, quotes.Datafeed.UnsubscribeCount);
+            Assert.Equal(0, realtime.GetLevel1SubscribedInstrumentsCount());
+            Assert.Equal(12, realtime.GetLastQuote(instrument).LastPrice);
+        }
+    }
+}
