@@ -236,7 +236,7 @@ namespace ValbeZa.RealtimeManager
 
 		/// <summary>
 		/// Merges a partial option update with the cached state. A cache is created on first use
-		/// only when the master instrument is an option; null is returned for other instruments
+		/// only when the instrument is an option; null is returned for other instruments
 		/// with no cache.
 		/// </summary>
 		public OptionUpdate GetCummulativeOptionUpdate (IInstrument instrument, OptionUpdate optionUpdate)
@@ -248,7 +248,7 @@ namespace ValbeZa.RealtimeManager
 				subscribers = realtimeData[instrument];
 				return subscribers.CombineWithUpdate(optionUpdate);
 			}
-			else if (instrument.MasterInstrument?.InstrumentType == InstrumentType.Option)
+			else if (instrument.InstrumentType == InstrumentType.Option)
 			{
 				subscribers = new RealTimeDataCache(instrument);
 				realtimeData.Add(instrument, subscribers);

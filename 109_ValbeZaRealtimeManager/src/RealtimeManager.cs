@@ -174,6 +174,7 @@ namespace ValbeZa.RealtimeManager
                     level1.NewQuote += OnNewQuote;
                     level1.DayOHLCVChanged += OnDayOHLCVChanged;
                 }
+                HookUpdates(datafeed, true);
 
                 lock (_sync)
                 {
@@ -213,6 +214,7 @@ namespace ValbeZa.RealtimeManager
                 level1.NewQuote -= OnNewQuote;
                 level1.DayOHLCVChanged -= OnDayOHLCVChanged;
             }
+            HookUpdates(datafeed, false);
             lock (_sync)
                 _connected.Remove(datafeed);
 
@@ -247,7 +249,75 @@ namespace ValbeZa.RealtimeManager
 
         private void OnDayOHLCVChanged(object sender, DayOHLCVEventArgs e)
         {
+            if (e.DayOHLCV?.Instrument != null)
+                lock (_sync)
+                    _subscribers.GetRealTimeSubscribers(e.DayOHLCV.Instrument, true).DayOHLCV = e.DayOHLCV;
             DayOHLCVUpdate?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Listens to (or stops listening to) the datafeed's Level 2, time and sales and option updates.
+        /// </summary>
+        private void HookUpdates(IDatafeed datafeed, bool hook)
+        {
+            var level2 = datafeed as IDatafeedLevel2;
+            var timeSales = datafeed as IDatafeedTimeSales;
+            var options = datafeed as IDatafeedOptionInstruments;
+            if (hook)
+            {
+                if (level2 != null) level2.NewLevel2Update += OnLevel2Update;
+                if (timeSales != null) timeSales.NewTimeSalesItem += OnTimeSales;
+                if (options != null) options.NewOptionsUpdate += OnOptionUpdate;
+            }
+            else
+            {
+                if (level2 != null) level2.NewLevel2Update -= OnLevel2Update;
+                if (timeSales != null) timeSales.NewTimeSalesItem -= OnTimeSales;
+                if (options != null) options.NewOptionsUpdate -= OnOptionUpdate;
+            }
+        }
+
+        private void OnLevel2Update(object sender, DatafeedLevel2UpdateEventArgs e)
+        {
+            var update = e.DatafeedLevel2Update;
+            List<Level2SubscribeDelegate> subscribers;
+            lock (_sync)
+                subscribers = _subscribers.GetSubscribers(update.Instrument)?.L2Subscribers?.ToList();
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(update);
+        }
+
+        private void OnTimeSales(object sender, DatafeedTimeSalesInfoEventArgs e)
+        {
+            var timeSales = e.DatafeedTimeSalesInfo;
+            List<TimeSalesSubscribeDelegate> subscribers;
+            lock (_sync)
+                subscribers = _subscribers.GetSubscribers(timeSales.Instrument)?.TSSubscribers?.ToList();
+            TimeSalesRawData?.Invoke(timeSales);
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(timeSales);
+        }
+
+        /// <summary>
+        /// Merges the option update into the option's realtime cache and hands it to the option's
+        /// subscribers.
+        /// </summary>
+        private void OnOptionUpdate(object sender, OptionUpdateArgs e)
+        {
+            var update = e.OptionUpdate;
+            List<OptionUpdatesSubscribeDelegate> subscribers;
+            lock (_sync)
+            {
+                if (_subscribers.GetCummulativeOptionUpdate(update.Instrument, update) != null)
+                    _subscribers.CacheOptionUpdate(update);
+                subscribers = _subscribers.GetSubscribers(update.Instrument)?.OptionSubscribers?.ToList();
+            }
+            OptionUpdatesRawData?.Invoke(update);
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(update);
         }
 
         /// <summary>
@@ -322,7 +392,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddLevel2Subscriber(instrument, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedLevel2>(instrument)?.SubscribeLevel2((Instrument)instrument);
                 Level2Subscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
         }
 
         public bool UnsubscribeLevel2(IInstrument instrument, Level2SubscribeDelegate subscriber)
@@ -331,7 +404,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveLevel2Subscriber(instrument, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedLevel2>(instrument)?.UnsubscribeLevel2((Instrument)instrument);
                 Level2Unsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
             return exists;
         }
 
@@ -341,7 +417,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddTimeSalesSubscriber(instrument, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedTimeSales>(instrument)?.SubscribeTimeSales((Instrument)instrument);
                 TSSubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
         }
 
         public bool UnsubscribeTimeSales(IInstrument instrument, TimeSalesSubscribeDelegate subscriber)
@@ -350,7 +429,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveTimeSalesSubscriber(instrument, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedTimeSales>(instrument)?.UnsubscribeTimeSales((Instrument)instrument);
                 TSUnsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
             return exists;
         }
 
@@ -376,7 +458,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddOptionSubscriber(option, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedOptionInstruments>(option)?.SubscribeOptionsUpdates(option);
                 OptionSubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+            }
         }
 
         public void SubscribeOptionUpdates(ICallPutOptionPair pair, OptionUpdatesSubscribeDelegate action)
@@ -397,7 +482,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveOptionSubscriber(option, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedOptionInstruments>(option)?.UnSubscribeOptions(option);
                 OptionUnsubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+            }
             return exists;
         }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
+using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 
@@ -6,7 +9,7 @@ namespace ValbeZa.Tests.RealtimeManager
 {
     /// <summary>
     /// A datafeed for the tests: quotes every instrument it is subscribed to at SubscribePrice, and
-    /// raises the quotes the test pushes.
+    /// raises the quotes and option updates the test pushes.
     /// </summary>
     internal sealed class QuotesManager : DatafeedManagerBase
     {
@@ -20,7 +23,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
     }
 
-    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
+    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedOptionInstruments
     {
         private readonly QuotesManager _manager;
         public QuotesDatafeed(QuotesManager manager, AccountConnection connection) : base(manager, connection) { _manager = manager; }
@@ -41,6 +44,13 @@ namespace ValbeZa.Tests.RealtimeManager
         }
         public int UnsubscribeCount;
         public SubscribeType UnSubscribe(Instrument instrument) { UnsubscribeCount++; return SubscribeType.Level1; }
+        public event EventHandler<OptionUpdateArgs> NewOptionsUpdate;
+        public bool RequestOptionsForSingleFutureExpirationInTime => false;
+        public Task<AvailableOptionsParameters> GetAvailableOptionsParametersAsync(IInstrument masterInstrument, CancellationToken ct) => Task.FromResult<AvailableOptionsParameters>(null);
+        public int OptionSubscribeCount;
+        public void SubscribeOptionsUpdates(IInstrument option) => OptionSubscribeCount++;
+        public SubscribeType UnSubscribeOptions(IInstrument option) => SubscribeType.Options;
+        public void Push(OptionUpdate update) => NewOptionsUpdate?.Invoke(this, new OptionUpdateArgs(update));
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Instruments;
 using Xunit;
 
 namespace ValbeZa.Tests.RealtimeManager
@@ -45,6 +46,47 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(1, quotes.Datafeed.UnsubscribeCount);
             Assert.Equal(0, realtime.GetLevel1SubscribedInstrumentsCount());
             Assert.Equal(12, realtime.GetLastQuote(instrument).LastPrice);
+        }
+
+        /// <summary>
+        /// The realtime cache merges an option's partial updates of one day (a later ask keeps the
+        /// earlier bid) and starts again with the first update of a new day.
+        /// </summary>
+        [Fact]
+        public void CachesAnOptionsUpdatesOfADay()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var quotes = new QuotesManager(core);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var option = new Instrument(core) { Symbol = "ABC 240621C00100000", InstrumentType = InstrumentType.Option };
+            var received = new List<OptionUpdate>();
+            realtime.SubscribeOptionUpdates(option, received.Add);
+            Assert.Equal(1, quotes.Datafeed.OptionSubscribeCount);
+
+            var day = new DateTime(2024, 3, 5, 10, 0, 0);
+            var ask = new OptionUpdate(day, option);
+            ask.SetAskPrice(1.3);
+            var bid = new OptionUpdate(day.AddMinutes(1), option);
+            bid.SetBidPrice(1.2);
+            quotes.Datafeed.Push(ask);
+            quotes.Datafeed.Push(bid);
+
+            var merged = realtime.GetCummulativeOptionUpdate(option);
+            Assert.Equal(1.3, merged.AskPrice);
+            Assert.Equal(1.2, merged.BidPrice);
+            Assert.Equal(2, realtime.GetLastOptionUpdates(option).Count);
+            Assert.Equal(2, received.Count);
+
+            var nextDay = new OptionUpdate(day.AddDays(1), option);
+            nextDay.SetAskPrice(1.5);
+            quotes.Datafeed.Push(nextDay);
+            merged = realtime.GetCummulativeOptionUpdate(option);
+            Assert.Equal(1.5, merged.AskPrice);
+            Assert.Equal(0, merged.BidPrice);
+            Assert.Single(realtime.GetLastOptionUpdates(option));
         }
     }
 }
