@@ -219,6 +219,11 @@ namespace ValbeZa.Plugins
             set { _applyRestrictions = value; }
         }
 
+        /// <summary>
+        /// The bars are asked of the datafeed again, past the history manager's cache and database.
+        /// </summary>
+        public bool ReloadHistory { get; set; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest()
         {
@@ -499,7 +504,8 @@ namespace ValbeZa.Plugins
                         AccuracyKind = AccuracyKind,
                         PriceKind = PriceKind,
                         IsMarketTimeonly = IsMarketTimeonly,
-                        ApplyRestrictions = ApplyRestrictions
+                        ApplyRestrictions = ApplyRestrictions,
+                        ReloadHistory = ReloadHistory
                     };
         }
 

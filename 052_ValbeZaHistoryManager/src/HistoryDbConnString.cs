@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
 using Microsoft.Data.Sqlite;
-using TimeZoneInfo = ValbeZa.Plugins.TimeZoneInfo;
 
 namespace ValbeZa.HistoryManager
 {
@@ -52,7 +50,7 @@ namespace ValbeZa.HistoryManager
             // dereferencing it.
             _datafeedManager = datafeedId.IsEmpty()
                 ? null
-                : (IDatafeedManager)request.Core.DatafeedManager.GetDatafeedHistory(datafeedId);
+                : request.Instrument?.Core?.GetDatafeedManagerById(datafeedId);
         }
 
         /// <summary>
@@ -121,16 +119,16 @@ namespace ValbeZa.HistoryManager
 
         public static string GetRootFolder(ICore core, Guid datafeedId)
         {
-            return Path.Combine(core.LocalDataPath, "Datafeed", datafeedId.ToString());
+            return Path.Combine(core.GetDataDirectory(), "Datafeed", datafeedId.ToString());
         }
 
         /// <summary>
-        /// This resolves to a folder under "History_V2". GetConnectionString lists that folder, so
-        /// it must exist, or Directory.GetFiles throws.
+        /// This resolves to a folder under "History_V2". GetConnectionString creates it before
+        /// listing it.
         /// </summary>
         private static string GetDbFilePath(ICore core, Guid datafeedId, DatafeedHistoryRequest request)
         {
-            var rootFolder = core.LocalDataPath;
+            var rootFolder = core.GetDataDirectory();
             var datafolder = Path.Combine(rootFolder, "History_V2");
             return GetDbDir(datafeedId, request.Instrument, datafolder);
         }
@@ -179,6 +177,7 @@ namespace ValbeZa.HistoryManager
             // Finds the candidate database files for the kind requested, then narrows them by
             // periodicity and, for static periodicities, by a name prefix.
             var dbFile = GetDbFilePath(core, datafeedId, request);
+            Directory.CreateDirectory(dbFile);
             var searchPattern = ticks
                 ? "Ticks *.sqlite3"
                 : updates
@@ -189,7 +188,7 @@ namespace ValbeZa.HistoryManager
             var ourSymbolPattern = QuoteFormatter4Path(
                 design
                     ? "Design"
-                    : Convert.ToString(request.DatafeedHistoryPeriodicity));
+                    : Convert.ToString(request.TimeFrame.Periodicity));
             // The trailing "*" is matched literally by Contains, because it is not a glob at this
             // point.
             ourSymbolPattern += "*";
@@ -201,7 +200,7 @@ namespace ValbeZa.HistoryManager
                         // whose string form is "M1" matches only files containing "_r_M1_",
                         // case-insensitively.
                         return dbName.ContainsIgnoreCase(
-                            "_r_" + DatafeedHistoryPeriodicityConverter.ToString(request.Periodicity) + "_")
+                            "_r_" + PeriodicityToString(request.TimeFrame) + "_")
                             && (!request.IsStaticPeriodicity() || dbName.Contains(ourSymbolPattern));
                     })
                 .ToArray();

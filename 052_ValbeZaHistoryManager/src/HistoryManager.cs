@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.API;
-using ValbeZa.HistoryManager.Pipelines;
 using ValbeZa.Plugins;
-using ValbeZa.Text;
 using System.Threading;
-using ValbeZa.Plugins.History;
-using ValbeZa.Services;
-using ValbeZa.Helper.Attributes;
 using ValbeZa.Helper.Cache;
 using System.Diagnostics;
 using System.Collections.Concurrent;
@@ -17,6 +12,11 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using ValbeZa.Custom;
+using ValbeZa.Helper;
+using ValbeZa.HistoryManager.BarBuilders;
+using ValbeZa.SqliteHistory;
+using JetBrains.Annotations;
+using ValbeZa.HistoryManager.Properties;
 using Microsoft.Data.Sqlite;
 using static ValbeZa.SqliteHistory.ErrorCode;
 
@@ -42,8 +42,26 @@ namespace ValbeZa.HistoryManager
             }
         }
 
-        public override string Name { get; }
-        public override string Description { get; }
+        public override string Name { get; } = "History Manager";
+        public override string Description { get; } = "Loads bar history from the datafeeds into the history database and serves it in any time frame.";
+
+        public HistoryManager()
+        {
+            syncRoot = new object();
+            datafeedInstruments = new Dictionary<IDatafeed, HashSet<string>>();
+            requestGroups = new Dictionary<int, List<int>>();
+            instrumentDatafeeds = new Dictionary<IInstrument, IDatafeedHistory>();
+        }
+
+        /// <summary>
+        /// Bars already loaded for charts, keyed by datafeed, instrument, time frame and start.
+        /// </summary>
+        internal BarRequestCache BarRequestCache { get; private set; }
+
+        /// <summary>
+        /// The bar updates recorded this session, per datafeed, instrument and time frame.
+        /// </summary>
+        private readonly List<BarsUpdateInfo> barsUpdateInfos = new List<BarsUpdateInfo>();
 
         private readonly object syncRoot;
         private ATRCache atrCache;
@@ -58,6 +76,15 @@ namespace ValbeZa.HistoryManager
 
         public override void Load()
         {
+            ATHelper.Init(Core);
+            LoadSettings();
+            historyStore = new HistoryStore(Core);
+            atrCache = new ATRCache(Core);
+            requestsConveyer = new RequestsConveyer(ProcessPendingRequests);
+            BarRequestCache = new BarRequestCache((datafeedId, request, callback) => GetHistory(datafeedId, request, callback, request.IsMarketTimeonly));
+            InitializeDatafeeds();
+            isLoaded = true;
+            LogMessage("Load History Manager Plugin: history database in " + ATHelper.Instance.OEMHomePath, SeverityLevel.Debug);
         }
 
         private bool isInitialized;
@@ -69,12 +96,15 @@ namespace ValbeZa.HistoryManager
 
         public override void Unload()
         {
+            StopAllAsyncGet();
+            ReleaseDatafeeds();
+            isLoaded = false;
         }
 
         public event EventHandler<HistoryInvalidatedEventArgs> HistoryInvalidated
         {
-            add { }
-            remove { }
+            add { lock (syncRoot) historyInvalidated += value; }
+            remove { lock (syncRoot) historyInvalidated -= value; }
         }
 
         void IHistoryManager.AsyncGetHistory(int requestId, Guid datafeedId,
@@ -83,11 +113,12 @@ namespace ValbeZa.HistoryManager
             DatafeedHistoryBarsCallback callback,
             int milliseconds, bool useBarCache)
         {
+            AsyncGetHistory(requestId, datafeedId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
         }
 
         public bool ExistsHistoryDatafeed(IInstrument instrument)
         {
-            return true;
+            return HasHistoryDatafeedFor(instrument);
         }
 
         #endregion
@@ -96,7 +127,7 @@ namespace ValbeZa.HistoryManager
 
         public int GenerateRequestId()
         {
-            return 0;
+            return Interlocked.Increment(ref requestCounter);
         }
 
         /// <summary>
@@ -105,21 +136,41 @@ namespace ValbeZa.HistoryManager
         public async Task<double> ATRAsync([NotNull] IInstrument instrument, [NotNull] ITimeFrame timeFrame)
         {
             // Results are served through the ATR cache, keyed by instrument and time frame.
-            return await atrCache.GetOrAddAsync(instrument, timeFrame);
+            return await atrCache.GetValueAsync(instrument, timeFrame);
         }
 
         public bool HasHistoryData(Guid datafeedId)
         {
-            return true;
+            return historyStore.Worker.HasHistoryData(datafeedId);
         }
 
         public void ClearHistoryData(DatafeedHistoryRequest request)
         {
+            var datafeedId = GetCurrentDefaultHistoryDatafeedId(request.Instrument);
+            historyStore.Worker.ClearHistoryData(datafeedId, request, true);
+            BarRequestCache.Clear(request.Instrument);
+            historyInvalidated?.Invoke(this, new HistoryInvalidatedEventArgs(0, request));
         }
 
         public void ClearHistoryData(Guid datafeedId,
             IInstrument instrument = null, bool showGuiWarningOnException = false)
         {
+            try
+            {
+                if (instrument == null)
+                    historyStore.Worker.ClearHistoryData(datafeedId);
+                else
+                    historyStore.Worker.ClearHistoryData(datafeedId, instrument);
+                BarRequestCache.Clear(instrument);
+            }
+            catch (Exception ex)
+            {
+                var message = string.Format(Resources.Str_HistoryManager_UnableToClearHistory,
+                    (object)instrument ?? datafeedId, ATHelper.Instance.OEMHomePath);
+                LogException(ex, message);
+                if (showGuiWarningOnException)
+                    System.Windows.Forms.MessageBox.Show(message, Name);
+            }
         }
 
         public void AsyncGetHistory(int requestId,
@@ -129,6 +180,7 @@ namespace ValbeZa.HistoryManager
             int milliseconds,
             bool useBarCache)
         {
+            AsyncGetHistory(requestId, EmptyDfId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
         }
 
         public void AsyncGetHistory(int requestId,
@@ -139,6 +191,11 @@ namespace ValbeZa.HistoryManager
             int milliseconds,
             bool useBarCache)
         {
+            var df = ResolveHistoryDatafeed(datafeedId, request, out var historyDatafeedId);
+            if (useBarCache)
+                GetHistoryWithBarCache(requestId, request, isMarketTimeOnly, callback, milliseconds, useBarCache, df, historyDatafeedId);
+            else
+                QueueHistoryRequest(requestId, df, historyDatafeedId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
         }
 
         private IDatafeedHistory ResolveHistoryDatafeed(Guid datafeedId, DatafeedHistoryRequest request, out Guid realDatafeedId)
@@ -149,7 +206,7 @@ namespace ValbeZa.HistoryManager
             var df = this.GetHistoryDatafeedFor(datafeedId);
 
             // If this is an empty datafeed or a start broker, find the default
-            if (df == null || (df.Family == DatafeedFamily.Broker && df.Role == SystemRole.Start))
+            if (df == null || (df.DatafeedManager.IsBroker && !df.DatafeedManager.IsDatafeedProvider))
             {
                 realDatafeedId = GetCurrentDefaultHistoryDatafeedId(request.Instrument);
                 df = GetCurrentHistoryDatafeed(request.Instrument);
@@ -161,12 +218,9 @@ namespace ValbeZa.HistoryManager
         {
             // A request is queued only when both a datafeed and a non-empty instrument long name
             // are present. Otherwise the caller is answered at once with NO_DATAFEED.
-            if (df != null && !string.IsNullOrEmpty(request.Instrument?.LongName))
+            if (df != null && !string.IsNullOrEmpty(request.Instrument?.Symbol))
             {
-                // The handler is attached on every queued request. Each attachment adds another
-                // invocation of OnHistoryFinished when the datafeed raises HistoryFinished.
-                df.HistoryFinished += OnHistoryFinished;
-                HistoryRequestData requestData = new HistoryRequestData(this, requestId, df, request, callback);
+                HistoryRequestData requestData = new HistoryRequestData(this, requestId, df, request, callback) { IsMarketTimeOnly = isMarketTimeOnly, UseBarCache = useBarCache };
                 requestsConveyer.ProcessRequest(requestData);
             }
             else
@@ -198,7 +252,7 @@ namespace ValbeZa.HistoryManager
                 bool isRiskRewardAverage = request.Instrument is RiskRewardAverage;
 
                 // Check if we specifically need to skip cache
-                bool bypassCache = request.ReloadHistory || request.PreviousBarsCount < 0 || !useBarCache;
+                bool bypassCache = request.ReloadHistory || request.BarsCount < 0 || !useBarCache;
 
                 if (bypassCache)
                 {
@@ -212,7 +266,7 @@ namespace ValbeZa.HistoryManager
                 // Try to get from cache with potentially less strict criteria for historical data
                 // especially important for risk/reward tools
                 BarRequestCacheElement barRequestCacheElement =
-                    BarRequestCache.Add(this.GetHistoryDatafeedId, request.Instrument.InstrumentIdentifier, request.Periodicity, request.StartTime);
+                    BarRequestCache.Add(this.GetHistoryDatafeedId, request.Instrument, request.TimeFrame, request.FromDate);
 
                 // Fast path: If we have the exact data requested in cache
                 if (barRequestCacheElement.BarStore != null && !barRequestCacheElement.BarStore.IsEmpty)
@@ -220,14 +274,14 @@ namespace ValbeZa.HistoryManager
                     this.LogMessage($"Testing: Found request in BarStore cache, checking if it meets criteria.", SeverityLevel.Debug);
                         
                     var barStoreData = barRequestCacheElement.BarStore
-                        .GetBars(request.Periodicity, request.MarketMode, request.Symbol)
+                        .GetBars(request.TimeFrame, request.IsMarketTimeonly, request.Instrument.Symbol)
                         .Cast<Bar>()
                         .ToList();
 
                     // For risk/reward tools, we need to use less strict conditions
                     bool useCachedData = false;
                     // Risk/reward tools accept any non-empty cached series. Only when it fails to
-                    // span StartTime..EndTime is a datafeed fetch made instead.
+                    // span FromDate..ToDate is a datafeed fetch made instead.
                     if (isRiskRewardTool || isRiskRewardAverage)
                     {
                         // For R/R tools with cached data, we just need some bars
@@ -237,8 +291,8 @@ namespace ValbeZa.HistoryManager
                         {
                             // If we have data but it doesn't cover the requested range, we'll update just the necessary part
                             bool coversRange = barStoreData.Count > 0 &&
-                                               barStoreData.First().Time <= request.StartTime &&
-                                               barStoreData.Last().Time >= request.EndTime;
+                                               barStoreData.First().Timestamp <= request.FromDate &&
+                                               barStoreData.Last().Timestamp >= request.ToDate;
 
                             if (!coversRange)
                             {
@@ -256,8 +310,8 @@ namespace ValbeZa.HistoryManager
                     {
                         // Regular conditions for standard instruments
                         useCachedData = barStoreData.Count > 0 &&
-                                        barStoreData.First().Time <= request.StartTime &&
-                                        barStoreData.Last().Time >= request.EndTime;
+                                        barStoreData.First().Timestamp <= request.FromDate &&
+                                        barStoreData.Last().Timestamp >= request.ToDate;
                     }
 
                     if (useCachedData)
@@ -275,14 +329,14 @@ namespace ValbeZa.HistoryManager
                         else
                         {
                             // For regular instruments, filter by requested period
-                            cachedBars.AddRange(barStoreData.Where(b => b.Time >= request.StartTime && b.Time <= request.EndTime));
+                            cachedBars.AddRange(barStoreData.Where(b => b.Timestamp >= request.FromDate && b.Timestamp <= request.ToDate));
                         }
 
                         // Use a background task to avoid blocking the UI
                         Task.Run(() => ApplyBarUpdates(historyDatafeedId, request, cachedBars));
 
                         // Send an immediate callback with what we have in cache
-                        var cachedStore = new BarStore();
+                        var cachedStore = new BarStore(request.Instrument, request.TimeFrame);
                         foreach (Bar b in cachedBars)
                             cachedStore.Add(b);
                         callback(df, requestId, request, cachedStore);
@@ -298,14 +352,14 @@ namespace ValbeZa.HistoryManager
 
                     // Try to find any usable data for this instrument with correct timeframe
                     var barStore = BarRequestCache.FindBarStoreForInstrument(
-                        instrument.InstrumentIdentifier,
-                        request.Periodicity.BasePeriodicity,
-                        request.Periodicity.PeriodicityFactor);
+                        instrument,
+                        request.TimeFrame.Periodicity,
+                        request.TimeFrame.Value);
 
                     if (barStore != null && !barStore.IsEmpty)
                     {
                         this.LogMessage($"Testing: Found alternative BarStore for R/R tool, using it", SeverityLevel.Debug);
-                        var cachedBars = barStore.GetBars(request.Periodicity, request.MarketMode, request.Symbol)
+                        var cachedBars = barStore.GetBars(request.TimeFrame, request.IsMarketTimeonly, request.Instrument.Symbol)
                             .Cast<Bar>().ToList();
 
                         // An alternative store that yields no bars for this periodicity, market
@@ -316,7 +370,7 @@ namespace ValbeZa.HistoryManager
                             Task.Run(() => ApplyBarUpdates(historyDatafeedId, request, cachedBars));
 
                             // Send an immediate callback with what we have in cache
-                            var cachedStore = new BarStore();
+                            var cachedStore = new BarStore(request.Instrument, request.TimeFrame);
                             foreach (Bar b in cachedBars)
                                 cachedStore.Add(b);
                             callback(df, requestId, request, cachedStore);
@@ -327,7 +381,7 @@ namespace ValbeZa.HistoryManager
                 }
 
                 // If we didn't bypass cache or no cache data, proceed with normal request
-                this.LogMessage($"Testing: Instrument request not found in BarStore. Requesting history for BarStore. (Request bars: {request.PreviousBarsCount}; from {request.StartTime} to {request.EndTime}).", SeverityLevel.Debug);
+                this.LogMessage($"Testing: Instrument request not found in BarStore. Requesting history for BarStore. (Request bars: {request.BarsCount}; from {request.FromDate} to {request.ToDate}).", SeverityLevel.Debug);
 
                 // This runs when the cache delivers the requested bars. The caller is answered
                 // first, then a preload request refreshes the cache in the background.
@@ -336,7 +390,7 @@ namespace ValbeZa.HistoryManager
                     BarStore receivedStore = null;
                     if (bars != null)
                     {
-                        receivedStore = new BarStore();
+                        receivedStore = new BarStore(request.Instrument, request.TimeFrame);
                         foreach (Bar b in bars)
                             receivedStore.Add(b);
                     }
@@ -347,7 +401,7 @@ namespace ValbeZa.HistoryManager
 
                     if (bars != null)
                     {
-                        this.LogMessage($"Testing: Received {bars.Count} bars. Requesting more in the background to update BarStore. (Request bars: {request.PreviousBarsCount}; from {request.StartTime} to {request.EndTime}).", SeverityLevel.Debug);
+                        this.LogMessage($"Testing: Received {bars.Count} bars. Requesting more in the background to update BarStore. (Request bars: {request.BarsCount}; from {request.FromDate} to {request.ToDate}).", SeverityLevel.Debug);
 
                         // Use a background task to avoid blocking the UI
                         Task.Run(() =>
@@ -359,10 +413,10 @@ namespace ValbeZa.HistoryManager
                     }
                     else
                     {
-                        // When no bars arrive, NumberOfBars on the shared request object is reset
+                        // When no bars arrive, the bar count on the shared request object is reset
                         // to zero. The request the caller already received sees this change.
-                        request.NumberOfBars = 0;
-                        this.LogMessage($"Testing: Error getting history. No bars for instrument {instrument.LongName}.", SeverityLevel.Debug);
+                        request.SetBarsCount(0, request.ToDate);
+                        this.LogMessage($"Testing: Error getting history. No bars for instrument {instrument.Symbol}.", SeverityLevel.Debug);
                     }
 
                     this.LogMessage($"Testing: Total time to get history and return to chart {(DateTime.Now.GetCounterTimestamp() - t0).ToFormattedTimeString()}.", SeverityLevel.Debug);
@@ -373,9 +427,9 @@ namespace ValbeZa.HistoryManager
                 // entry.
                 BarRequestCache.Add(
                     this.GetHistoryDatafeedId,
-                    request.Instrument.InstrumentIdentifier,
-                    request.Periodicity,
-                    request.StartTime,
+                    request.Instrument,
+                    request.TimeFrame,
+                    request.FromDate,
                     getBarsAction,
                     new TimeSpan?()
                     );
@@ -476,15 +530,42 @@ namespace ValbeZa.HistoryManager
 
         private bool StopRequest(int requestId, bool showGuiWarningOnException)
         {
+            var requestData = requestsConveyer.Find(requestId);
+            if (requestData == null)
+                return false;
+
+            try
+            {
+                requestData.IsCancellationRequested = true;
+                requestData.DatafeedHistory.StopAsyncGet(requestId);
+            }
+            catch (Exception ex)
+            {
+                LogException(ex, "Stopping history request " + requestId);
+                if (showGuiWarningOnException)
+                    System.Windows.Forms.MessageBox.Show(ex.Message, Name);
+            }
+            requestsConveyer.Finish(requestData);
             return true;
         }
 
         public void StopAllAsyncGet()
         {
+            if (requestsConveyer == null)
+                return;
+            foreach (var requestData in requestsConveyer.GetAll())
+                StopRequest(requestData.RequestId, false);
         }
 
         public void UpdateBar(DatafeedHistoryRequest request, Bar bar)
         {
+            var datafeedId = GetCurrentDefaultHistoryDatafeedId(request.Instrument);
+            historyStore.Worker.UpdateBar(datafeedId, request, bar);
+            lock (barsUpdateInfos)
+            {
+                if (!barsUpdateInfos.Any(i => i.DatafeedId == datafeedId && Equals(i.Instrument, request.Instrument) && Equals(i.TimeFrame, request.TimeFrame)))
+                    barsUpdateInfos.Add(new BarsUpdateInfo { DatafeedId = datafeedId, Instrument = request.Instrument, TimeFrame = request.TimeFrame });
+            }
         }
 
         #endregion
@@ -493,33 +574,52 @@ namespace ValbeZa.HistoryManager
 
         public IEnumerable<BarsUpdateInfo> GetBarsUpdateInfos()
         {
-            return null;
+            lock (barsUpdateInfos)
+                return barsUpdateInfos.ToList();
         }
 
         public IEnumerable<Bar> GetBarUpdates(Guid datafeedId, IInstrument instrument, ITimeFrame timeFrame)
         {
-            return null;
+            return historyStore.Worker.GetBarUpdates(datafeedId, instrument, timeFrame);
         }
 
         public void RemoveBarUpdates(Guid datafeedId, IInstrument instrument, ITimeFrame timeFrame, IEnumerable<DateTime> timestamps)
         {
+            historyStore.Worker.RemoveBarUpdates(datafeedId, instrument, timeFrame, timestamps);
+            if (historyStore.Worker.GetBarUpdates(datafeedId, instrument, timeFrame).Count == 0)
+                lock (barsUpdateInfos)
+                    barsUpdateInfos.RemoveAll(i => i.DatafeedId == datafeedId && Equals(i.Instrument, instrument) && Equals(i.TimeFrame, timeFrame));
         }
 
         public void ApplyBarUpdates(Guid datafeedId, DatafeedHistoryRequest request, IList<Bar> bars)
         {
+            if (bars == null || bars.Count == 0)
+                return;
+
+            // A recorded update replaces the bar of its time.
+            var range = new ValbeZa.Plugins.Utils.DateTimeRange(bars[0].Timestamp, bars[bars.Count - 1].Timestamp);
+            var updates = historyStore.Worker.GetBarUpdates(datafeedId, request, range).ToDictionary(b => b.Timestamp);
+            if (updates.Count == 0)
+                return;
+            for (var i = 0; i < bars.Count; i++)
+                if (updates.TryGetValue(bars[i].Timestamp, out var update))
+                    bars[i] = update;
         }
 
         public void ApplyBarUpdates(Guid datafeedId, ITimeFrame timeFrame, IInstrument instrument, IList<Bar> bars)
         {
+            ApplyBarUpdates(datafeedId, new DatafeedHistoryRequest(instrument, timeFrame, 1), bars);
         }
 
         public void ApplyBarUpdates(Guid datafeedId, IBarStore bars)
         {
+            ApplyBarUpdates(datafeedId, bars.TimeFrame, bars.Instrument, bars);
         }
 
         public bool IsHistoryRequestSupported(IInstrument instrument, ITimeFrame timeFrame)
         {
-            return true;
+            // Bars that are not built on time have no builder here.
+            return timeFrame != null && !timeFrame.IsEmpty && !timeFrame.IsNtb && GetCurrentHistoryDatafeed(instrument) != null;
         }
 
         #endregion
@@ -528,23 +628,47 @@ namespace ValbeZa.HistoryManager
 
         private void OnHistoryFinished(object sender, EventArgs e)
         {
+            // A datafeed has room for its next waiting request.
+            requestsConveyer.Pump();
         }
 
         private IDatafeedHistory FindHistoryDatafeed(IInstrument instrument, out Guid realDatafeedId)
         {
             realDatafeedId = EmptyDfId;
             IDatafeedHistory result = null;
+            lock (syncRoot)
+            {
+                if (instrument != null && instrumentDatafeeds.TryGetValue(instrument, out var known) && datafeedInstruments.ContainsKey(known))
+                {
+                    result = known;
+                }
+                else
+                {
+                    // The first connected history datafeed that announced the instrument, or any
+                    // that announced none.
+                    result = datafeedInstruments
+                        .Where(p => p.Key is IDatafeedHistory && (instrument == null || p.Value.Count == 0 || p.Value.Contains(instrument.Symbol)))
+                        .Select(p => (IDatafeedHistory)p.Key)
+                        .OrderBy(d => datafeedInstruments[d].Count == 0)
+                        .FirstOrDefault();
+                    if (result != null && instrument != null)
+                        instrumentDatafeeds[instrument] = result;
+                }
+                if (result != null)
+                    realDatafeedId = result.DatafeedManager?.Id ?? EmptyDfId;
+            }
             return result;
         }
 
         private Guid GetCurrentDefaultHistoryDatafeedId(IInstrument instrument)
         {
-            return default(Guid);
+            FindHistoryDatafeed(instrument, out var realDatafeedId);
+            return realDatafeedId;
         }
 
         private bool HasHistoryDatafeedFor(IInstrument instrument)
         {
-            return true;
+            return FindHistoryDatafeed(instrument, out _) != null;
         }
 
         /// <summary>
@@ -555,32 +679,228 @@ namespace ValbeZa.HistoryManager
         /// <returns>True if the account supports the instrument, false otherwise</returns>
         private static bool AccountSupportsInstrument(AccountConnection accountConnection, IInstrument instrument)
         {
-            return true;
+            return accountConnection.DatafeedInstrumentsFilter == null || accountConnection.DatafeedInstrumentsFilter.IsMatch(instrument);
         }
 
         private void UpdateAccountConnections()
         {
+            lock (syncRoot)
+            {
+                accountConnections = datafeedInstruments.Keys
+                    .Select(d => d.AccountConnection)
+                    .Where(a => a != null)
+                    .Distinct()
+                    .ToList();
+                // The datafeed of an instrument is found again against the new connections.
+                instrumentDatafeeds.Clear();
+            }
         }
 
         private void CompleteRequestWithError(HistoryRequestData rqData, int ecode)
         {
+            requestsConveyer.Finish(rqData);
+            rqData.Callback?.Invoke(rqData.DatafeedHistory, ecode, rqData.Request, null);
         }
 
         internal void InvalidateRequest(HistoryRequestData requestData)
         {
+            requestData.IsCancellationRequested = true;
+            historyInvalidated?.Invoke(this, new HistoryInvalidatedEventArgs(requestData.RequestId, requestData.Request));
         }
 
         public IDatafeedHistory GetCurrentHistoryDatafeed(IInstrument instrument, bool checkTradeableInstruments = true)
         {
-            return null;
+            var datafeed = FindHistoryDatafeed(instrument, out _);
+            return datafeed == null || !checkTradeableInstruments || instrument == null || datafeed.AccountConnection == null
+                   || AccountSupportsInstrument(datafeed.AccountConnection, instrument)
+                ? datafeed
+                : null;
         }
 
         private void ProcessPendingRequests(object state)
         {
+            var requestData = (HistoryRequestData)state;
+            Interlocked.Increment(ref runningRequestCount);
+            try
+            {
+                if (requestData.IsStop)
+                {
+                    requestsConveyer.Finish(requestData);
+                    return;
+                }
+
+                var request = requestData.Request;
+                if (!IsHistoryRequestSupported(request.Instrument, request.TimeFrame))
+                {
+                    LogNotSupportedRequest(requestData);
+                    CompleteRequestWithError(requestData, (int)ErrorCode.NOT_SUPPORTED);
+                    return;
+                }
+
+                // The datafeed is asked for what it serves (e.g. minutes for an hourly request);
+                // that is what the database keeps, and the requested bars are built from it.
+                requestData.DatafeedRequest = requestData.DatafeedHistory.ConvertToSupportedRequest(request.Clone()) ?? request;
+                requestData.DatafeedRequestParts = new Queue<DatafeedHistoryRequest>(
+                    request.ReloadHistory
+                        ? HistoryStore.Split(requestData.DatafeedRequest, default(DataRange))
+                        : historyStore.GetMissingParts(requestData.DatafeedHistoryId, requestData.DatafeedRequest));
+                RequestNextPart(requestData);
+            }
+            catch (Exception ex)
+            {
+                LogException(ex, "History request " + requestData.RequestId);
+                CompleteRequestWithError(requestData, (int)ErrorCode.DATAFEED_ERROR);
+            }
+            finally
+            {
+                Interlocked.Decrement(ref runningRequestCount);
+            }
         }
 
         internal void FinishGettingHistoryHelper(HistoryRequestData state)
         {
+            var request = state.Request;
+            var tf = request.TimeFrame;
+            try
+            {
+                // The stored bars that make up the requested bars, from the first requested bar's
+                // start to the last one's end.
+                var first = tf.Truncate(request.FromDate, request.Instrument);
+                var last = tf.Truncate(request.ToDate, request.Instrument);
+                var stored = new DatafeedHistoryRequest(request.Instrument, state.DatafeedRequest.TimeFrame,
+                    first, tf.AddInterval(last, 1, request.Instrument).AddMilliseconds(-1), request.BarType);
+                var bars = historyStore.GetBars(state.DatafeedHistoryId, stored, state.IsMarketTimeOnly);
+
+                var result = BuildBars(request, bars);
+                for (var i = result.Count - 1; i >= 0; i--)
+                    if (result[i].Timestamp < first || result[i].Timestamp > last)
+                        result.RemoveAt(i);
+                ApplyBarUpdates(state.DatafeedHistoryId, request, result);
+                state.Result = result;
+                LogMessage(string.Format(Resources.Str_HistoryManager_DataLoaded, request.Instrument, tf,
+                    (int)(DateTime.Now - state.Started).TotalMilliseconds), SeverityLevel.Info);
+            }
+            catch (Exception ex)
+            {
+                LogException(ex, "History request " + state.RequestId);
+                CompleteRequestWithError(state, (int)ErrorCode.DATAFEED_ERROR);
+                return;
+            }
+
+            requestsConveyer.Finish(state);
+            if (state.IsStop)
+                return;
+            if (state.Result.Count == 0)
+                state.Callback?.Invoke(state.DatafeedHistory, (int)ErrorCode.NO_DATA, request, null);
+            else
+                state.Callback?.Invoke(state.DatafeedHistory, state.RequestId, request, state.Result);
+        }
+
+
+        IDatafeedHistory IHistoryManager.GetCurrentHistoryDatafeed(IInstrument instrument)
+        {
+            return GetCurrentHistoryDatafeed(instrument);
+        }
+
+        /// <summary>
+        /// The connected history datafeed of the datafeed manager with the given id.
+        /// </summary>
+        private IDatafeedHistory GetHistoryDatafeedFor(Guid datafeedId)
+        {
+            lock (syncRoot)
+                return datafeedInstruments.Keys.OfType<IDatafeedHistory>().FirstOrDefault(d => d.DatafeedManager?.Id == datafeedId);
+        }
+
+        private Guid GetHistoryDatafeedId(IInstrument instrument)
+        {
+            return GetCurrentDefaultHistoryDatafeedId(instrument);
+        }
+
+        /// <summary>
+        /// True for the datafeed of the risk/reward tools.
+        /// </summary>
+        private bool IsRiwa(Guid datafeedId)
+        {
+            return datafeedId == RiskReward.DatafeedId;
+        }
+
+        private void GetHistory(Guid historyDatafeedId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback, bool isMarketTimeOnly)
+        {
+            var df = GetHistoryDatafeedFor(historyDatafeedId) ?? GetCurrentHistoryDatafeed(request.Instrument);
+            QueueHistoryRequest(GenerateRequestId(), df, historyDatafeedId, request, isMarketTimeOnly, callback, 0, false);
+        }
+
+        /// <summary>
+        /// A preload only refreshes the bar cache.
+        /// </summary>
+        private void GetHistory(Guid historyDatafeedId, DatafeedHistoryRequest request, bool isMarketTimeOnly, bool isPreload)
+        {
+            GetHistory(historyDatafeedId, request, (df, id, r, bars) =>
+            {
+                if (bars != null)
+                    BarRequestCache.Update(GetHistoryDatafeedId, r.Instrument, r.TimeFrame, r.FromDate, bars);
+            }, isMarketTimeOnly);
+        }
+
+        /// <summary>
+        /// Asks the datafeed for the next missing part and stores its bars; when no part is left,
+        /// the request is answered from the database.
+        /// </summary>
+        private void RequestNextPart(HistoryRequestData requestData)
+        {
+            if (requestData.DatafeedRequestParts.Count == 0)
+            {
+                FinishGettingHistoryHelper(requestData);
+                OnHistoryFinished(requestData.DatafeedHistory, EventArgs.Empty);
+                return;
+            }
+
+            var part = requestData.DatafeedRequestParts.Dequeue();
+            requestData.DatafeedHistory.AsyncGetHistory(requestData.RequestId, part, (df, id, request, bars) =>
+            {
+                try
+                {
+                    if (requestData.IsStop)
+                    {
+                        requestsConveyer.Finish(requestData);
+                        return;
+                    }
+                    if (bars == null && id < 0 && id != (int)ErrorCode.NO_DATA)
+                    {
+                        CompleteRequestWithError(requestData, id);
+                        return;
+                    }
+                    historyStore.SaveBars(requestData.DatafeedHistoryId, part, bars ?? Enumerable.Empty<Bar>());
+                    RequestNextPart(requestData);
+                }
+                catch (Exception ex)
+                {
+                    LogException(ex, "History request " + requestData.RequestId);
+                    CompleteRequestWithError(requestData, (int)ErrorCode.DATAFEED_ERROR);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The bars of the request's time frame, built from the stored bars of the datafeed's.
+        /// </summary>
+        internal static BarStore BuildBars(DatafeedHistoryRequest request, IEnumerable<Bar> bars)
+        {
+            var builder = new TimeBasedBarBuilder(request.Instrument, request.TimeFrame);
+            foreach (var bar in bars.OrderBy(b => b.Timestamp))
+                builder.Add(bar);
+            return (BarStore)builder.BarStore;
+        }
+
+        private void LogMessage(string message, SeverityLevel severity)
+        {
+            var log = Core?.Log;
+            if (log == null)
+                return;
+            if (severity == SeverityLevel.Debug)
+                log.Debug(message);
+            else
+                log.Info(severity == SeverityLevel.Error ? InfoLogLevel.Error : severity == SeverityLevel.Warning ? InfoLogLevel.Warning : InfoLogLevel.Info, Name, message);
         }
 
         #endregion Helper Methods
@@ -589,10 +909,12 @@ namespace ValbeZa.HistoryManager
 
         public void LogException(Exception ex, string message = "")
         {
+            Core?.Log?.InfoException(Name, message, ex);
         }
 
         public void LogWarning(string message, params object[] args)
         {
+            Core?.Log?.Info(InfoLogLevel.Warning, Name, message, args);
         }
 
         #endregion Logging
@@ -601,26 +923,71 @@ namespace ValbeZa.HistoryManager
 
         private void LoadSettings()
         {
+            // The history databases go where the settings keep the history cache.
+            var historyDir = Core.Settings?.ApplicationHistoryCacheDir;
+            if (!string.IsNullOrEmpty(historyDir))
+                ATHelper.Instance.HistoryDirectory = historyDir;
         }
 
         private void InitializeDatafeeds()
         {
+            var realtimeManager = Core.RealtimeManager;
+            if (realtimeManager == null)
+                return;
+
+            realtimeManager.DatafeedConnected += OnDatafeedConnected;
+            realtimeManager.DatafeedDisconnected += OnDatafeedDisconnected;
+            foreach (var datafeed in realtimeManager.ConnectedConnections ?? Enumerable.Empty<IDatafeed>())
+                OnDatafeedConnected(realtimeManager, new DatafeedConnectedEventArgs(datafeed, Enumerable.Empty<IInstrument>()));
         }
 
         private void OnDatafeedConnected(object sender, DatafeedConnectedEventArgs e)
         {
+            if (!(e.Datafeed is IDatafeedHistory))
+                return;
+
+            lock (syncRoot)
+                datafeedInstruments[e.Datafeed] = new HashSet<string>((e.Instruments ?? Enumerable.Empty<IInstrument>()).Select(i => i.Symbol));
+            UpdateAccountConnections();
+            requestsConveyer.Pump();
         }
 
         private void OnDatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
         {
+            lock (syncRoot)
+            {
+                if (!datafeedInstruments.Remove(e.Datafeed))
+                    return;
+            }
+            UpdateAccountConnections();
+
+            // Its requests can't be answered any more.
+            foreach (var requestData in requestsConveyer.GetAll().Where(r => r.DatafeedHistory == e.Datafeed))
+            {
+                requestData.IsCancellationRequested = true;
+                CompleteRequestWithError(requestData, (int)ErrorCode.NO_DATAFEED);
+            }
         }
 
         private void ReleaseDatafeeds()
         {
+            var realtimeManager = Core?.RealtimeManager;
+            if (realtimeManager != null)
+            {
+                realtimeManager.DatafeedConnected -= OnDatafeedConnected;
+                realtimeManager.DatafeedDisconnected -= OnDatafeedDisconnected;
+            }
+            lock (syncRoot)
+            {
+                datafeedInstruments.Clear();
+                instrumentDatafeeds.Clear();
+            }
+            UpdateAccountConnections();
         }
 
         internal void LogNotSupportedRequest(HistoryRequestData data)
         {
+            LogWarning(Resources.Str_HistoryManager_BarsHistoryRequestNotSupportedByDatafeed, data.Request.Instrument);
         }
 
         #endregion

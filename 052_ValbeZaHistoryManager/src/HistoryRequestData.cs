@@ -12,27 +12,6 @@ using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.HistoryManager
 {
-    /// <summary>
-    /// Pairs a date range with an element count. Equality compares both parts.
-    /// </summary>
-    internal struct DataRange : IEquatable<DataRange>
-    {
-        public readonly DateTimeRange DateRange;
-        public readonly int Count;
-		
-		public DataRange(DateTimeRange dateRange, int count)
-        {
-            DateRange = dateRange;
-            Count = count;
-        }
-
-        public bool Equals(DataRange other)
-        {
-            return Equals(DateRange, other.DateRange) && Count == other.Count;
-        }
-
-    }
-
     internal sealed partial class HistoryRequestData
     {
         private static readonly Lazy<ILogger> Logger = new Lazy<ILogger>(

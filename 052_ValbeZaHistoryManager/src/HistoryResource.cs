@@ -20,10 +20,10 @@ namespace ValbeZa.HistoryManager
         public HistoryResource(Guid datafeedId, DatafeedHistoryRequest request)
         {
             DatafeedId = datafeedId;
-            Symbol = request.Instrument_old.Name;
+            Symbol = request.Instrument.Symbol;
             // The bar period is normalized through its own type descriptor so equivalent requests
             // produce equal keys.
-            TimeFrame = request.BarsPeriod.Periodicity.TypeDescriptor.Normalize(request.BarsPeriod);
+            TimeFrame = request.TimeFrame.BarTypeDescriptor.Normalize(request.TimeFrame);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,17 +4,11 @@ using System.Collections.Generic;
 
 namespace ValbeZa.Helper
 {
-    /// <summary>
-    /// The debugger display reads Instrument and TimeFrame, which both return null here.
-    /// </summary>
     [System.Diagnostics.DebuggerDisplay("Bars: {Instrument} {TimeFrame}")]
     public class BarStore : List<Bar>, IBarStore
     {
         #region Private members
 
-        /// <summary>
-        /// The constructor never assigns these, so they keep their defaults.
-        /// </summary>
         readonly IInstrument instrument;
         readonly ITimeFrame timeFrame;
         bool isMarketTimeOnly;
@@ -24,9 +18,6 @@ namespace ValbeZa.Helper
         DateTime partialBarTime;
         Plugins.Bars.IBarBuilder barBuilder;
         
-        /// <summary>
-        /// Set through SetTagFromDatafeed, whose body stores nothing.
-        /// </summary>
         object tag;  // Datafeed bar tag
 
         #endregion
@@ -35,7 +26,8 @@ namespace ValbeZa.Helper
 
         public BarStore(IInstrument instrument, ITimeFrame tf)
         {
-            
+            this.instrument = instrument;
+            this.timeFrame = tf;
         }
 
         #endregion
@@ -44,21 +36,18 @@ namespace ValbeZa.Helper
 
         public IInstrument Instrument
         {
-            get { return null; }
+            get { return instrument; }
         }
 
         public ITimeFrame TimeFrame
         {
-            get { return null; }
+            get { return timeFrame; }
         }
 
-        /// <summary>
-        /// Always true regardless of what is set; the setter discards the value.
-        /// </summary>
         public bool IsMarketTimeOnly
         {
-            get { return true; }
-            set { }
+            get { return isMarketTimeOnly; }
+            set { isMarketTimeOnly = value; }
         }
 
         /// <summary>
@@ -94,14 +83,14 @@ namespace ValbeZa.Helper
 
         public Plugins.Bars.IBarBuilder BarBuilder
         {
-            get { return null; }
-            set { }
+            get { return barBuilder; }
+            set { barBuilder = value; }
         }
         
         public object Tag
         {
-            get { return null; }
-            set { }
+            get { return tag; }
+            set { tag = value; }
         }
 
         #endregion
@@ -122,21 +111,24 @@ namespace ValbeZa.Helper
         
         public void RemoveFromStart(int count)
         {
+            RemoveRange(0, Math.Min(count, Count));
         }
         
         public IBarStore Clone()
         {
-            return null;
+            var store = (BarStore)CloneEmpty();
+            store.AddRange(this);
+            return store;
         }
 
         object ICloneable.Clone()
         {
-            return null;
+            return Clone();
         }
 
         public IBarStore CloneEmpty()
         {
-            return null;
+            return new BarStore(instrument, timeFrame) { IsMarketTimeOnly = isMarketTimeOnly, BarBuilder = barBuilder, Tag = tag };
         }
 
         public void SyncTicksInfo(IBarStore source, bool syncTotal = true)
@@ -146,7 +138,7 @@ namespace ValbeZa.Helper
 
         public ValbeZa.Plugins.Utils.IDateTimeRange GetDataRange()
         {
-            return null;
+            return Count == 0 ? null : new ValbeZa.Plugins.Utils.DateTimeRange(this[0].Timestamp, this[Count - 1].Timestamp);
         }
 
         public string ToTraceString()
@@ -156,6 +148,7 @@ namespace ValbeZa.Helper
 
         public void SetTagFromDatafeed(IDatafeed datafeed, object tag)
         {
+            this.tag = tag;
         }
 
         public void SyncWithBuilder(Plugins.Bars.IBarBuilder builder)
@@ -168,6 +161,7 @@ namespace ValbeZa.Helper
         /// </summary>
         public new void Clear()
         {
+            base.Clear();
         }
 
         /// <summary>
@@ -201,18 +195,22 @@ namespace ValbeZa.Helper
         /// </summary>
         void IBarStore.AddRange(IEnumerable<Bar> bars)
         {
+            AddRange(bars);
         }
 
         void IBarStore.InsertRange(int index, IEnumerable<Bar> bars)
         {
+            InsertRange(index, bars);
         }
 
         void IBarStore.RemoveRange(int index, int count)
         {
+            RemoveRange(index, count);
         }
 
         void IBarStore.Reverse()
         {
+            Reverse();
         }
 
         int IBarStore.BinarySearch(Bar bar, IComparer<Bar> comparer)
@@ -227,6 +225,7 @@ namespace ValbeZa.Helper
 
         void IBarStore.Sort(Comparison<Bar> comparison)
         {
+            Sort(comparison);
         }
 
         void IBarStore.TrimExcess()

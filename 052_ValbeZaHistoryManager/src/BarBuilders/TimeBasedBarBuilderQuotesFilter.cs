@@ -12,14 +12,13 @@ namespace ValbeZa.HistoryManager.BarBuilders
 	{
 		public bool Filter(IBarBuilder barBuilder, Level1Quote quote) 
 		{ 
-			// Always true, so every quote passes the filter.
-			return true;
+			// Only trades make time-based bars; ask and bid changes don't.
+			return quote.IsLastPriceChanged && quote.LastPrice > 0;
 		}
 
 		public bool Filter(IBarBuilder barBuilder, DatafeedTickData tick)
 		{ 
-			// Always true, so every tick passes the filter.
-			return true;
+			return tick.Price > 0;
 		}
 	}
 }

@@ -18,14 +18,12 @@ namespace ValbeZa.HistoryManager.TimeFrames
         private readonly Dictionary<string, IBarTypeDescriptor> _descriptors
             = new Dictionary<string, IBarTypeDescriptor>();
 
-        /// <summary>
-        /// Yields null, not an empty sequence, so callers must not enumerate it without a check.
-        /// </summary>
         private IEnumerable<IBarTypeDescriptor> Descriptors
         {
             get 
             {
-                return null;
+                lock (_descriptors)
+                    return new List<IBarTypeDescriptor>(_descriptors.Values);
             }
         }
 
@@ -36,9 +34,9 @@ namespace ValbeZa.HistoryManager.TimeFrames
         /// </summary>
         public override Guid Id => Guid.Parse("7F71C9BB-D9BE-49DF-9BB2-8D81A05CD42D");
 
-        public override string Name => null;
+        public override string Name => "Time Frame Factory";
 
-        public override string Description => null;
+        public override string Description => "Creates and parses the time frames of the registered bar types.";
         #endregion
 
 
@@ -46,36 +44,56 @@ namespace ValbeZa.HistoryManager.TimeFrames
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            Register(KeyString(DatafeedHistoryPeriodicity.Minute, null), CreateRegularBarTypeDescriptor());
         }
         #endregion
 
         #region ITimeFrameFactory Members
         #region Descriptors
 
-        /// <summary>
-        /// Leaves the dictionary untouched, so registered descriptors are not kept.
-        /// </summary>
         public void Register(string key, IBarTypeDescriptor descriptor)
         {
+            lock (_descriptors)
+                _descriptors[key] = descriptor;
         }
         #endregion
 
         #region ITimeFrame
 
         /// <summary>
-        /// The format specifier defaults to "@", and a null culture is accepted. The result is null
-        /// for any input.
+        /// The format specifier defaults to "@", and a null culture is accepted. The first
+        /// registered bar type that reads the value gives the time frame.
         /// </summary>
         public ITimeFrame Parse(string value,
             CultureInfo culture = null,
             string formatSpecifier = "@")
         {
-            return null;
+            if (string.IsNullOrWhiteSpace(value))
+                throw new ArgumentException(Properties.Resources.Str_TimeFrameFactory_TimeFrame_Empty, nameof(value));
+
+            foreach (var descriptor in Descriptors)
+                if (descriptor.TryParse(value, formatSpecifier, culture ?? CultureInfo.InvariantCulture, out var tf))
+                    return tf;
+
+            throw new FormatException(string.Format(Properties.Resources.Str_TimeFrameFactory_TimeFrame_Empty2, value));
         }
 
+        public DatafeedHistoryPeriodicity ParsePeriodicity(string value)
+        {
+            foreach (var descriptor in Descriptors)
+                if (descriptor.TryParsePeriodicity(value, out var periodicity))
+                    return periodicity;
+
+            throw new FormatException(string.Format(Properties.Resources.Str_TimeFrameFactory_TimeFrame_Empty2, value));
+        }
+
+        /// <summary>
+        /// Regular bars are described by the time frame's own default descriptor.
+        /// </summary>
         public IBarTypeDescriptor CreateRegularBarTypeDescriptor()
         {
-            return null;
+            return TimeFrame.Minute1.BarTypeDescriptor;
         }
 
         /// <summary>
@@ -85,31 +103,31 @@ namespace ValbeZa.HistoryManager.TimeFrames
         /// <param name="periodicityValue">Value of time frame to create.</param>
         public ITimeFrame Create(DatafeedHistoryPeriodicity periodicity, int periodicityValue)
         {
-            return null;
+            return new TimeFrame(periodicity, periodicityValue);
         }
 
         public ITimeFrame Create(DatafeedHistoryPeriodicity periodicity, ITimeFrameParameters parameters = null)
         {
-            return null;
+            var descriptor = FindDescriptor(periodicity, parameters);
+            return descriptor == null ? new TimeFrame(periodicity, parameters, null) : descriptor.Create(periodicity, parameters);
         }
         #endregion
         #endregion
 
         /// <summary>
-        /// Returns null for every periodicity and parameter set.
+        /// Bar types with parameters are keyed by their parameters' type, regular ones by
+        /// "Regular".
         /// </summary>
         private static string KeyString(DatafeedHistoryPeriodicity periodicity, ITimeFrameParameters parameters)
         {
-            return null;
+            return parameters == null || parameters.GetType().IsNested ? "Regular" : parameters.GetType().Name;
         }
 
-        /// <summary>
-        /// Finds no descriptor for any input, so the result is always null.
-        /// </summary>
         private IBarTypeDescriptor FindDescriptor(DatafeedHistoryPeriodicity periodicity,
             ITimeFrameParameters parameters)
         {
-            return null;
+            lock (_descriptors)
+                return _descriptors.TryGetValue(KeyString(periodicity, parameters), out var descriptor) ? descriptor : null;
         }
     }
 }

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Moq;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+using Xunit;
+
+namespace ValbeZa.Tests.HistoryManager
+{
+    public class HistoryManagerTests : IDisposable
+    {
+        /// <summary>
+        /// A datafeed that serves minute bars for intraday requests and day bars for the others,
+        /// from a formula over the days given, and records what it is asked.
+        /// </summary>
+        private sealed class TestDatafeed : IDatafeedHistory
+        {
+            public readonly List<DatafeedHistoryRequest> Requests = new List<DatafeedHistoryRequest>();
+            public DateTime DataFrom, DataTo;
+
+            public TestDatafeed(IDatafeedManager manager)
+            {
+                DatafeedManager = manager;
+            }
+
+            public static double Price(DateTime t) => 100 + (t.Ticks / TimeSpan.TicksPerMinute) % 37 * 0.25;
+
+            public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
+            {
+                var tf = request.TimeFrame.IsIntraDay ? TimeFrame.Minute1 : TimeFrame.Day1;
+                return new DatafeedHistoryRequest(request.Instrument, tf, request.FromDate, request.ToDate);
+            }
+
+            public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+            {
+                lock (Requests)
+                    Requests.Add(request);
+                var store = new BarStore(request.Instrument, request.TimeFrame);
+                for (var t = request.TimeFrame.Truncate(request.FromDate, null); t <= request.ToDate; t = request.TimeFrame.AddInterval(t, 1, null))
+                    if (t >= DataFrom && t < DataTo)
+                        store.Add(new Bar(t, Price(t), Price(t) + 0.5, Price(t) - 0.5, Price(t.AddMinutes(1)), t.Minute + 1));
+                callback(this, requestId, request, store);
+            }
+
+            public void StopAsyncGet(int requestId) { }
+            public DatafeedLimits GetDatafeedLimits() => new DatafeedLimits { MaxConcurrentRequests = 1 };
+            public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
+            public string Name => "Test";
+            public IDatafeedManager DatafeedManager { get; }
+            public AccountConnection AccountConnection => null;
+            public event EventHandler<LimitsOverflowEventArgs> LimitsOverflow { add { } remove { } }
+            public string Id { get; set; } = "Test";
+            public DatafeedConnectParameters ConnectParameters => null;
+            public DatafeedConnectionStatus ConnectionStatus => DatafeedConnectionStatus.Connected;
+            public event EventHandler<EventArgs> ConnectionStatusChanged { add { } remove { } }
+            public event EventHandler<EventArgs> ReconnectRequested { add { } remove { } }
+            public void Initialize(DatafeedConnectParameters connectParams) { }
+            public void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) { }
+            public void Disconnect(bool isManualDisconnect) { }
+        }
+
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "valbeza-history-" + Guid.NewGuid().ToString("N"));
+        private readonly TestDatafeed _datafeed;
+        private readonly IHistoryManager _manager;
+        private readonly Instrument _instrument;
+
+        public HistoryManagerTests()
+        {
+            var datafeedManager = new Mock<IDatafeedManager>();
+            datafeedManager.Setup(m => m.Id).Returns(new Guid("2E9B7C1A-0D4F-4B8E-9A55-6C3D1F0B7E21"));
+            _datafeed = new TestDatafeed(datafeedManager.Object);
+
+            var realtimeManager = new Mock<IRealtimeManager>();
+            realtimeManager.Setup(r => r.ConnectedConnections).Returns(new IDatafeed[] { _datafeed });
+            var core = new Mock<ICore>();
+            core.Setup(c => c.GetDataDirectory()).Returns(_root);
+            core.Setup(c => c.RealtimeManager).Returns(realtimeManager.Object);
+
+            // The core's start: create the plug-in, init it, load it.
+            _manager = new ValbeZa.HistoryManager.HistoryManager();
+            _manager.Init(core.Object);
+            _manager.Load();
+            _instrument = new Instrument(core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
+        }
+
+        public void Dispose()
+        {
+            _manager.Unload();
+            try { Directory.Delete(_root, true); } catch (IOException) { }
+        }
+
+        private Task<IBarStore> GetWithoutCache(ITimeFrame tf, DateTime from, DateTime to)
+        {
+            var tcs = new TaskCompletionSource<IBarStore>();
+            _manager.AsyncGetHistory(_manager.GenerateRequestId(), new DatafeedHistoryRequest(_instrument, tf, from, to), false,
+                (df, id, r, bars) => tcs.TrySetResult(bars), 0, false);
+            return tcs.Task;
+        }
+
+        [Fact]
+        public async Task MinutesFromTheDatafeedAreStoredAndReadBackAsHours()
+        {
+            var day = DateTime.Today.AddDays(-3);
+            _datafeed.DataFrom = day;
+            _datafeed.DataTo = day.AddDays(2);
+
+            var hours = await _manager.GetHistoryAsync(new DatafeedHistoryRequest(_instrument, TimeFrame.Hour1, day, day.AddDays(2).AddHours(-1)));
+
+            Assert.Equal(48, hours.Count);
+            var tenOClock = hours.Single(b => b.Timestamp == day.AddHours(10));
+            var minutes = Enumerable.Range(0, 60).Select(m => day.AddHours(10).AddMinutes(m)).ToList();
+            Assert.Equal(TestDatafeed.Price(minutes[0]), tenOClock.Open);
+            Assert.Equal(minutes.Max(TestDatafeed.Price) + 0.5, tenOClock.High);
+            Assert.Equal(minutes.Min(TestDatafeed.Price) - 0.5, tenOClock.Low);
+            Assert.Equal(TestDatafeed.Price(minutes[59].AddMinutes(1)), tenOClock.Close);
+            Assert.Equal(Enumerable.Range(1, 60).Sum(), tenOClock.Volume);
+            Assert.Single(Directory.GetFiles(_root, "Bars TEST_r_Minute1_.sqlite3", SearchOption.AllDirectories));
+
+            // Read back from the database, in 4-hour bars, without asking the datafeed again.
+            var asked = _datafeed.Requests.Count;
+            var fourHours = await GetWithoutCache(new TimeFrame(DatafeedHistoryPeriodicity.Hour, 4), day.AddDays(1), day.AddDays(1).AddHours(20));
+            Assert.Equal(asked, _datafeed.Requests.Count);
+            Assert.Equal(6, fourHours.Count);
+            Assert.Equal(Enumerable.Range(1, 60).Sum() * 4, fourHours[2].Volume);
+            Assert.Equal(day.AddDays(1).AddHours(8), fourHours[2].Timestamp);
+        }
+
+        [Fact]
+        public async Task DaysMakeWeeksThatStartOnMonday()
+        {
+            var monday = new DateTime(2024, 3, 4);
+            _datafeed.DataFrom = monday.AddDays(-2);
+            _datafeed.DataTo = monday.AddDays(14);
+
+            var weeks = await GetWithoutCache(TimeFrame.Week1, monday.AddDays(-2), monday.AddDays(13));
+
+            Assert.Equal(new[] { monday.AddDays(-7), monday, monday.AddDays(7) }, weeks.Select(b => b.Timestamp));
+            var days = Enumerable.Range(0, 7).Select(d => monday.AddDays(d)).ToList();
+            Assert.Equal(TestDatafeed.Price(monday), weeks[1].Open);
+            Assert.Equal(TestDatafeed.Price(days[6].AddMinutes(1)), weeks[1].Close);
+            Assert.Equal(days.Max(TestDatafeed.Price) + 0.5, weeks[1].High);
+            Assert.Equal(7, weeks[1].Volume);
+        }
+
+        [Fact]
+        public async Task LongRequestsAreSplitAndOnlyTheMissingPartIsAskedAgain()
+        {
+            var from = new DateTime(2024, 1, 1);
+            _datafeed.DataFrom = from;
+            _datafeed.DataTo = from.AddDays(30);
+
+            // 20 days of minutes: more than one datafeed request may carry.
+            await GetWithoutCache(TimeFrame.Minute1, from, from.AddDays(20));
+            var parts = _datafeed.Requests.ToList();
+            Assert.Equal(3, parts.Count);
+            Assert.All(parts, p => Assert.True((p.ToDate - p.FromDate).TotalMinutes <= 10000));
+            Assert.Equal(from, parts[0].FromDate);
+            Assert.Equal(from.AddDays(20), parts[2].ToDate);
+            Assert.Equal(parts[0].ToDate, parts[1].FromDate);
+
+            // Inside the stored range nothing is asked; past it, only the rest.
+            await GetWithoutCache(TimeFrame.Minute1, from.AddDays(2), from.AddDays(3));
+            Assert.Equal(3, _datafeed.Requests.Count);
+            var bars = await GetWithoutCache(TimeFrame.Minute1, from.AddDays(19), from.AddDays(21));
+            Assert.Equal(4, _datafeed.Requests.Count);
+            Assert.Equal(from.AddDays(20), _datafeed.Requests[3].FromDate);
+            Assert.Equal(2 * 1440 + 1, bars.Count);
+        }
+    }
+}
