@@ -24,7 +24,11 @@ namespace ValbeZa.HistoryManager.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ValbeZa.HistoryManager.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
@@ -35,9 +39,10 @@ namespace ValbeZa.HistoryManager.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
 
@@ -46,7 +51,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_BarsCountCheckerUnit_NotEnoughBars {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BarsCountCheckerUnit_NotEnoughBars", resourceCulture);
             }
         }
 
@@ -55,7 +60,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_HistoryManager_BarsHistoryRequestNotSupportedByDatafeed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_HistoryManager_BarsHistoryRequestNotSupportedByDatafeed", resourceCulture);
             }
         }
 
@@ -64,7 +69,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_HistoryManager_DataLoaded {
             get {
-                return null;
+                return ResourceManager.GetString("Str_HistoryManager_DataLoaded", resourceCulture);
             }
         }
 
@@ -73,7 +78,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_HistoryManager_UnableToClearHistory {
             get {
-                return null;
+                return ResourceManager.GetString("Str_HistoryManager_UnableToClearHistory", resourceCulture);
             }
         }
         
@@ -82,7 +87,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_TimeFrameFactory_TimeFrame_Empty {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TimeFrameFactory_TimeFrame_Empty", resourceCulture);
             }
         }
         
@@ -91,7 +96,7 @@ namespace ValbeZa.HistoryManager.Properties {
         /// </summary>
         internal static string Str_TimeFrameFactory_TimeFrame_Empty2 {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TimeFrameFactory_TimeFrame_Empty2", resourceCulture);
             }
         }
     }
