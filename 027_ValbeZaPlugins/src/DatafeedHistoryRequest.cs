@@ -308,8 +308,6 @@ namespace ValbeZa.Plugins
             this.SetBarsCount(barsCount);
         }
 
-#if UNRESOLVED_API
-        // Left out of the build: HistoryRequestKind has no Update or History member; nothing calls it.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(IInstrument instrument, ITimeFrame timeFrame, HistoryRequestKind kind, int count)
             : this(instrument, timeFrame)
@@ -327,7 +325,6 @@ namespace ValbeZa.Plugins
             BarsCount = count;
         }
 
-#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(DatafeedHistoryRequest request)
             : this(request.Instrument, request.TimeFrame, request.BarType)

@@ -1,5 +1,7 @@
 #region Using declarations
 
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using ValbeZa.Plugins;
 
@@ -23,30 +25,36 @@ namespace ValbeZa.Plugins
         /// <summary>   Constructor. </summary>
         public FutureExpiries(IInstrument instrument, string groupName, ReadOnlyCollection<FutureExpiry> thisYearExpiryDates)
         {
+            this.instrument = instrument;
+            this.groupName = groupName;
+            this.expiries = thisYearExpiryDates;
         }
         /// <summary>   Gets the instrument. </summary>
         /// <value> The instrument. </value>
         public IInstrument Instrument
         {
-            // The constructor stores none of its arguments, and this getter returns null rather
-            // than the readonly field.
-            get { return null; }
+            get { return instrument; }
         }
 
         /// <summary>   Gets name of the group. </summary>
         /// <value> The name of the group. </value>
         public string GroupName
         {
-            // Always null, regardless of the groupName passed to the constructor.
-            get { return null; }
+            get { return groupName; }
         }
         /// <summary>   Gets the this year expiry dates. </summary>
         /// <value> The this year expiry dates. </value>
         public ReadOnlyCollection<FutureExpiry> ThisYearExpiryDates
         {
-            // Always null, not an empty collection; enumerating it without a null check throws
-            // NullReferenceException.
-            get { return null; }
+            get { return expiries; }
+        }
+
+        /// <summary>
+        /// The contract expiring on the given date, for an instrument that rolls over to it.
+        /// </summary>
+        public static IList<FutureExpiry> GetExpiries(DateTime expiryDate, string symbol, InstrumentType instrumentType)
+        {
+            return new[] { new FutureExpiry(new DateTime(expiryDate.Year, expiryDate.Month, 1), expiryDate) };
         }
     }
 }

@@ -16,14 +16,14 @@ namespace ValbeZa.Plugins
         /// <summary>   Constructor. </summary>
         public FutureExpiry(DateTime contract, DateTime expiry)
         {
+            this.contract = contract;
+            this.expiry = expiry;
         }
 
         /// <summary>   Gets the contract. </summary>
         /// <value> The contract. </value>
         public DateTime Contract
         {
-            // Returns the readonly field, which the constructor does not assign, so it holds
-            // default(DateTime), 01/01/0001.
             get { return contract; }
         }
 
@@ -31,17 +31,13 @@ namespace ValbeZa.Plugins
         /// <value> The expiry. </value>
         public DateTime Expiry
         {
-            // Same as Contract: the field keeps DateTime.MinValue whatever expiry date was passed
-            // in.
             get { return expiry; }
         }
         /// <summary>   Konvertiert diese Instanz zur Darstellung in einem ToString-tauglichen Format. </summary>
         /// <returns>   Stringdarstellung. </returns>
         public override string ToString()
         {
-            // Returns null, so string concatenation prints nothing and string.Format shows an
-            // empty value for this object.
-            return null;
+            return contract.ToString("MMM yy") + " (" + expiry.ToShortDateString() + ")";
         }
     }
 }

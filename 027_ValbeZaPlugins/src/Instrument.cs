@@ -396,7 +396,6 @@ namespace ValbeZa.Plugins
 
             if (!AutoRolloverContracts) return null;
 
-#if UNRESOLVED_API
             // When the listed expiries have no match and roll-over is on, later months are probed,
             // at most about five attempts, before giving up with null.
             var maxLookup = 4;
@@ -413,9 +412,9 @@ namespace ValbeZa.Plugins
                 month = (month == 11) ? 0 : month + 1;
 
 
-                // Builds the candidate on the original expiry day, so a day that does not exist in
-                // the target month, such as 31 in a 30-day month, throws.
-                var rollDate = new DateTime(year, month + 1, day);
+                // Builds the candidate on the original expiry day, or the month's last day when the
+                // month is shorter.
+                var rollDate = new DateTime(year, month + 1, Math.Min(day, DateTime.DaysInMonth(year, month + 1)));
 
                 // Steps by prevExpiryDiff until the date falls on Calendar.ExpiryDay. && binds
                 // tighter than ||, so the weekday test applies even when prevExpiryDiff is 0; in
@@ -425,7 +424,7 @@ namespace ValbeZa.Plugins
                     rollDate = rollDate.AddDays(prevExpiryDiff);
                 }
 
-                rollDate = rollDate.Date + Calendar.ExpiryTime.ToTimeSpan();
+                rollDate = rollDate.Date + Calendar.ExpiryTime;
 
                 var newExpiries = FutureExpiries.GetExpiries(rollDate, Symbol, InstrumentType);
 
@@ -436,11 +435,14 @@ namespace ValbeZa.Plugins
                 if (--maxLookup < 0) break;
             }
             return newExpiry;
-#else
-            // The expiry calendar the roll-over probes (expiry weekday and time) stands nowhere.
-            return null;
-#endif
         }
+
+        /// <summary>
+        /// The expiry rule the roll-over follows.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public ExpiryCalendar Calendar => new ExpiryCalendar(Expiry);
 
         #endregion
 
@@ -998,13 +1000,12 @@ namespace ValbeZa.Plugins
             {
                 if (price == null || price <= double.Epsilon)
                 {
-#if UNRESOLVED_API
-                    var datafeedLocal = Core.DatafeedManager.LoadFeed(HistoricalStorage);
-                    var bartype = Core.TimingManager.GetByDefaultBarType(HistoricalPeriodicity);
-                    // When no positive price is passed, the last close from the historical storage
-                    // is used as the reference price for auto-calculating the tick.
-                    price = Core.Bars.GetClosingData(this, Calendar.Default, bartype, HistoricalInterval, bartype.IsBid());
-#endif
+                    // When no positive price is passed, the last daily close from the history
+                    // manager is used as the reference price for auto-calculating the tick.
+                    var history = Core?.HistoryManager?.GetHistoryAsync(new DatafeedHistoryRequest(this, TimeFrame.Day1, 1))
+                        .ContinueWith(t => t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion ? t.Result : null).Result;
+                    if (history != null && history.Count > 0)
+                        price = history[history.Count - 1].Close;
                 }
 
                 // Picks the finest power-of-ten tick that still keeps price / tick within int

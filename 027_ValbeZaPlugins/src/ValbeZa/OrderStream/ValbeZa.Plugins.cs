@@ -1183,7 +1183,15 @@ namespace ValbeZa.Plugins
 		/// BarsCount (1) and DaysBack (2) line up the same way through implicit numbering.
 		/// Indefinite (0) has no flag counterpart.
 		/// </summary>
-		DateRange = 4
+		DateRange = 4,
+		/// <summary>
+		/// The latest bars up to now, for real-time updates.
+		/// </summary>
+		Update,
+		/// <summary>
+		/// Bars older than those already loaded.
+		/// </summary>
+		History
 	}
 	[Flags]
 	public enum HistoryRequestKinds
