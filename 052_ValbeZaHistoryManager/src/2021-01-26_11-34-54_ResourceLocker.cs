@@ -10,8 +10,14 @@ namespace ValbeZa.HistoryManager
     /// Hands out one reader-writer lock per identifier, created on first use and dropped again once
     /// nobody holds or waits for it.
     /// </summary>
-    internal class ResourceLocker<TResourceIdentificator> where TResourceIdentificator : class
+    internal class ResourceLocker<TResourceIdentificator> : IResourceLocker where TResourceIdentificator : class
     {
+        void IResourceLocker.LockResource(object identificator, bool lockForRead) =>
+            LockResource((TResourceIdentificator)identificator, lockForRead);
+
+        void IResourceLocker.UnlockResource(object identificator, bool unlockFromRead) =>
+            UnlockResource((TResourceIdentificator)identificator, unlockFromRead);
+
         /// <summary>
         /// Guarded by locking on the dictionary itself; every read or change of it happens inside
         /// that lock.
@@ -28,6 +34,36 @@ namespace ValbeZa.HistoryManager
         public ResourceUnlocker LockForWrite(TResourceIdentificator identificator) =>
             new ResourceUnlocker(
                 this, identificator, false, GetResource(identificator));
+
+        /// <summary>
+        /// How many holders each identifier has, as its lockers count them.
+        /// </summary>
+        private readonly Dictionary<TResourceIdentificator, int> _referenceCounts =
+            new Dictionary<TResourceIdentificator, int>();
+
+        public void IncrementReferenceCount(TResourceIdentificator identificator)
+        {
+            lock (_referenceCounts)
+                _referenceCounts[identificator] = GetReferenceCount(identificator) + 1;
+        }
+
+        public void DecrementReferenceCount(TResourceIdentificator identificator)
+        {
+            lock (_referenceCounts)
+            {
+                var count = GetReferenceCount(identificator) - 1;
+                if (count > 0)
+                    _referenceCounts[identificator] = count;
+                else
+                    _referenceCounts.Remove(identificator);
+            }
+        }
+
+        public int GetReferenceCount(TResourceIdentificator identificator)
+        {
+            lock (_referenceCounts)
+                return _referenceCounts.TryGetValue(identificator, out var count) ? count : 0;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ReaderWriterLockSlim GetResource(TResourceIdentificator identificator)

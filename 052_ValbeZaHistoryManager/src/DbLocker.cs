@@ -19,7 +19,7 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public Disposables LockDatafeedForRead(Guid datafeedId)
         {
-            var indexLock = _datafeedLocker.AcquireReaderLock(datafeedId.ToString());
+            var indexLock = _datafeedLocker.LockForRead(datafeedId.ToString());
 
             var indexKey = datafeedId.ToString();
             _datafeedLocker.IncrementReferenceCount(indexKey);
@@ -32,7 +32,7 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public Disposables LockDatafeedForWrite(Guid datafeedId)
         {
-            var cookie = _datafeedLocker.AcquireWriterLock(datafeedId.ToString());
+            var cookie = _datafeedLocker.LockForWrite(datafeedId.ToString());
             return new Disposables(cookie);
         }
 
@@ -42,8 +42,8 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public Disposables LockResourceForRead(HistoryResource resource)
         {
-            var indexLock = _datafeedLocker.AcquireReaderLock(resource.DatafeedId.ToString());
-            var resourceLock = _resourceLocker.AcquireReaderLock(resource);
+            var indexLock = _datafeedLocker.LockForRead(resource.DatafeedId.ToString());
+            var resourceLock = _resourceLocker.LockForRead(resource);
             var indexKey = resource.DatafeedId.ToString();
 
             // Both counts go up only after both locks are held, and the single release callback
@@ -64,8 +64,8 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public Disposables LockResourceForWrite(HistoryResource resource)
         {
-            var indexLock = _datafeedLocker.AcquireReaderLock(resource.DatafeedId.ToString());
-            var writeLock = _resourceLocker.AcquireWriterLock(resource);
+            var indexLock = _datafeedLocker.LockForRead(resource.DatafeedId.ToString());
+            var writeLock = _resourceLocker.LockForWrite(resource);
             return new Disposables(indexLock, writeLock);
         }
     }

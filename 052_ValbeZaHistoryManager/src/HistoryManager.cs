@@ -157,10 +157,13 @@ namespace ValbeZa.HistoryManager
         {
             try
             {
-                if (instrument == null)
-                    historyStore.Worker.ClearHistoryData(datafeedId);
-                else
-                    historyStore.Worker.ClearHistoryData(datafeedId, instrument);
+                using (historyStore.Locker.LockDatafeedForWrite(datafeedId))
+                {
+                    if (instrument == null)
+                        historyStore.Worker.ClearHistoryData(datafeedId);
+                    else
+                        historyStore.Worker.ClearHistoryData(datafeedId, instrument);
+                }
                 BarRequestCache.Clear(instrument);
             }
             catch (Exception ex)
@@ -644,12 +647,12 @@ namespace ValbeZa.HistoryManager
                 }
                 else
                 {
-                    // The first connected history datafeed that announced the instrument, or any
-                    // that announced none.
+                    // A connected history datafeed that announced the instrument comes first, then
+                    // the others in the order they connected.
                     result = datafeedInstruments
-                        .Where(p => p.Key is IDatafeedHistory && (instrument == null || p.Value.Count == 0 || p.Value.Contains(instrument.Symbol)))
+                        .Where(p => p.Key is IDatafeedHistory)
+                        .OrderBy(p => instrument != null && p.Value.Contains(instrument.Symbol) ? 0 : 1)
                         .Select(p => (IDatafeedHistory)p.Key)
-                        .OrderBy(d => datafeedInstruments[d].Count == 0)
                         .FirstOrDefault();
                     if (result != null && instrument != null)
                         instrumentDatafeeds[instrument] = result;

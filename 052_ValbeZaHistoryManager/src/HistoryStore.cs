@@ -20,6 +20,11 @@ namespace ValbeZa.HistoryManager
         public HistoryDbWorker Worker { get; }
 
         /// <summary>
+        /// A request's bars are written by one request at a time and read while none writes them.
+        /// </summary>
+        public DbLocker Locker { get; } = new DbLocker();
+
+        /// <summary>
         /// The requests to put to the datafeed for what the database hasn't been asked yet.
         /// </summary>
         public IList<DatafeedHistoryRequest> GetMissingParts(Guid datafeedId, DatafeedHistoryRequest request)
@@ -74,12 +79,14 @@ namespace ValbeZa.HistoryManager
 
         public void SaveBars(Guid datafeedId, DatafeedHistoryRequest request, IEnumerable<Bar> bars)
         {
-            Worker.AddBars2DB(datafeedId, request, bars.ToList(), false);
+            using (Locker.LockResourceForWrite(new HistoryResource(datafeedId, request)))
+                Worker.AddBars2DB(datafeedId, request, bars.ToList(), false);
         }
 
         public IList<Bar> GetBars(Guid datafeedId, DatafeedHistoryRequest request, bool isMarketTimeOnly)
         {
-            return Worker.GetBarsFromDb(datafeedId, request, isMarketTimeOnly).ToList();
+            using (Locker.LockResourceForRead(new HistoryResource(datafeedId, request)))
+                return Worker.GetBarsFromDb(datafeedId, request, isMarketTimeOnly).ToList();
         }
     }
 }
