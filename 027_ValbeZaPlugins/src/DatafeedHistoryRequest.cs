@@ -242,11 +242,10 @@ namespace ValbeZa.Plugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(ICore core)
         {
-#if UNRESOLVED_API
-            // Without loaded bars or a timeframe this falls back to SetToNow, which still calls
-            // TimeFrame.Clone on a null TimeFrame here.
+            // Without loaded bars or a timeframe this falls back to now on the daily time frame.
             if (core.BarsData == null || core.BarsData.TimeFrame == null)
             {
+                this.TimeFrame = Plugins.TimeFrame.Day1;
                 SetToNow();
                 return;
             }
@@ -254,7 +253,7 @@ namespace ValbeZa.Plugins
             this.Instrument = core.BarsData.Instrument;
             this.TimeFrame = core.BarsData.TimeFrame;
             this.BarType = core.BarsData.BarType;
-            this.RootRequest = core.DatafeedManager.LastRequest;
+            this.RootRequest = core.HistoryManager?.LastRequest;
 
             // LoadData may return an empty list; GetBarTime then gets index -1 and the date range
             // step below is skipped.
@@ -266,12 +265,6 @@ namespace ValbeZa.Plugins
             {
                 this.SetDateRange(barsList[0].Timestamp, barsList[barsList.Count -1].Timestamp);
             }
-#else
-            // The chart context (BarsData, DatafeedManager) this reads stands nowhere; the request
-            // covers now on the daily time frame.
-            this.TimeFrame = Plugins.TimeFrame.Day1;
-            SetToNow();
-#endif
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -569,9 +562,6 @@ namespace ValbeZa.Plugins
             return false;
         }
 
-#if UNRESOLVED_API
-        // Left out of the build: DatafeedHistoryStore, ITimeFrame.Interval and IInstrument.LoadBars
-        // stand nowhere; nothing calls these two methods.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IBarStore CreateStore()
         {
@@ -595,15 +585,13 @@ namespace ValbeZa.Plugins
                 .FirstOrDefault();
         }
 
-#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DatafeedHistoryRequest CreateDefault(ICore core)
         {
             // A loaded core is only used when a datafeed is configured; otherwise the request is
             // built from core settings or a 1-day default timeframe.
-#if UNRESOLVED_API
-            if (AsBuilder.Configuration.Datafeed != null
-                    && core != null && core.BarsData != null)
+            if (core != null && core.HistoryManager?.GetCurrentHistoryDatafeed(core.Instrument) != null
+                    && core.BarsData != null)
                 return new DatafeedHistoryRequest(core);
 
             string defaultBarType = null;
@@ -620,11 +608,6 @@ namespace ValbeZa.Plugins
             // Passes the indefinite kind with a marker count; a zero count is allowed here because
             // the kind is neither Update nor History.
             return new DatafeedHistoryRequest(instrument, timeFrame ?? Plugins.TimeFrame.GetByString("Day", 1, true), Period.HistoryRequestCountIndefinite, Period.DatafeedMarkerForDefaultCount) { BarType = defaultBarType };
-#else
-            // The chart context and the Period markers this reads stand nowhere; the default is
-            // the request of the core's constructor.
-            return new DatafeedHistoryRequest(core);
-#endif
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -130,6 +130,31 @@ namespace ValbeZa.Plugins
 
         IHistoryManager HistoryManager { get; }
 
+        /// <summary>
+        /// The bars of the chart in front, or null when no chart is open.
+        /// </summary>
+        IBarsData BarsData { get; }
+
+        /// <summary>
+        /// The data series of BarsData that new requests and tools attach to.
+        /// </summary>
+        int DataSeriesToAttach { get; }
+
+        /// <summary>
+        /// The time of the bar at the index of the chart in front's main series; the current bar's
+        /// time when there is no such bar.
+        /// </summary>
+        DateTime GetBarTime(ITimeFrame timeFrame, int barIndex);
+
+        /// <summary>
+        /// Instrument, time frame and bar type of the chart in front (null when none is open).
+        /// </summary>
+        IInstrument Instrument { get; }
+
+        ITimeFrame TimeFrame { get; }
+
+        string BarType { get; }
+
         IBarsCache BarsCache { get; }
 
         /// <summary>

@@ -18,6 +18,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         int GenerateRequestId();
 
+        /// <summary>
+        /// The last history request asked of the manager.
+        /// </summary>
+        DatafeedHistoryRequest LastRequest { get; }
+
         Task<double> ATRAsync(IInstrument instrument, ITimeFrame timeFrame);
 
         /// <summary>

@@ -227,6 +227,12 @@ namespace ValbeZa.Plugins
         FutureExpiry SearchExpiry(Func<FutureExpiry, bool> predicate);
 
         /// <summary>
+        /// The bars loaded for the instrument in the time frame: those of the chart in front when it
+        /// shows them, else none.
+        /// </summary>
+        IEnumerable<Bar> LoadBars(ITimeFrame timeFrame, out BarsList bars);
+
+        /// <summary>
         /// Rounds to the nearest multiple of the tick size; with tick size 0.25, a price of 10.13
         /// becomes 10.25 for a plain round, while the direction and order-type overload can round
         /// the other way.

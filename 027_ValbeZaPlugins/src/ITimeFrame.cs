@@ -56,6 +56,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         ITimeFrame Normalize();
 
+        /// <summary>
+        /// The length of a bar.
+        /// </summary>
+        TimeSpan Interval { get; }
+
 		string ToString(string format);
     }
 }

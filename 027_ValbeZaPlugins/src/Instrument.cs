@@ -444,6 +444,15 @@ namespace ValbeZa.Plugins
         [JsonIgnore]
         public ExpiryCalendar Calendar => new ExpiryCalendar(Expiry);
 
+        public IEnumerable<Bar> LoadBars(ITimeFrame timeFrame, out BarsList bars)
+        {
+            var barsData = Core?.BarsData;
+            bars = barsData != null && Equals(barsData.Instrument, this) && Equals(barsData.TimeFrame, timeFrame)
+                ? barsData[Core.DataSeriesToAttach]?.LoadData(null) ?? new BarsList()
+                : new BarsList();
+            return bars;
+        }
+
         #endregion
 
         #region Rounding Methods

@@ -242,6 +242,18 @@ namespace ValbeZa.Plugins
 			return TimeRelations.Instance.GetSeconds(this);
 		}
 
+		[Browsable(false)]
+		[XmlIgnore]
+		public TimeSpan Interval { get { return TimeSpan.FromSeconds(GetSeconds()); } }
+
+		/// <summary>
+		/// The time frame of the periodicity named, e.g. "Day", with the value given.
+		/// </summary>
+		public static ITimeFrame GetByString(string periodicity, int value, bool ignoreCase)
+		{
+			return new TimeFrame((DatafeedHistoryPeriodicity)Enum.Parse(typeof(DatafeedHistoryPeriodicity), periodicity, ignoreCase), value);
+		}
+
 		public DateTime NextBarTime(DateTime currentBarTime, IInstrument instrument, int times = 1)
 		{
 			return TimeRelations.Instance.NextBarTime(this, currentBarTime, instrument, times);

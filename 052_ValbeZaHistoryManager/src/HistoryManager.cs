@@ -125,6 +125,8 @@ namespace ValbeZa.HistoryManager
 
         #region IHistoryManager implementation
 
+        public DatafeedHistoryRequest LastRequest { get; private set; }
+
         public int GenerateRequestId()
         {
             return Interlocked.Increment(ref requestCounter);
@@ -194,6 +196,7 @@ namespace ValbeZa.HistoryManager
             int milliseconds,
             bool useBarCache)
         {
+            LastRequest = request;
             var df = ResolveHistoryDatafeed(datafeedId, request, out var historyDatafeedId);
             if (useBarCache)
                 GetHistoryWithBarCache(requestId, request, isMarketTimeOnly, callback, milliseconds, useBarCache, df, historyDatafeedId);
