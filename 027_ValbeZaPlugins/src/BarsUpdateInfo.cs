@@ -18,27 +18,22 @@ namespace ValbeZa.Plugins
         /// <value> The datafeed identifier. </value>
         public Guid DatafeedId
         {
-            // Reads the backing field, but the setter never writes it, so the value stays
-            // Guid.Empty.
             get { return datafeedId; }
-            set { }
+            set { datafeedId = value; }
         }
         /// <summary>   Gets or sets the instrument. </summary>
         /// <value> The instrument. </value>
         public IInstrument Instrument
         {
-            // Always null; the instrument field is not used by this property.
-            get { return null; }
-            set { }
+            get { return instrument; }
+            set { instrument = value; }
         }
         /// <summary>   Gets or sets the time frame. </summary>
         /// <value> The time frame. </value>
         public ITimeFrame TimeFrame
         {
-            // Always null, like Instrument, so a consumer cannot tell which time frame was updated
-            // from this object.
-            get { return null; }
-            set { }
+            get { return timeFrame; }
+            set { timeFrame = value; }
         }
     }
 }

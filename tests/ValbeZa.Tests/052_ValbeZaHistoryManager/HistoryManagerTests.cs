@@ -147,6 +147,29 @@ namespace ValbeZa.Tests.HistoryManager
         }
 
         [Fact]
+        public async Task ACorrectedBarReplacesTheStoredOneUntilItsUpdateIsRemoved()
+        {
+            var from = new DateTime(2024, 2, 5, 10, 0, 0);
+            _datafeed.DataFrom = from;
+            _datafeed.DataTo = from.AddHours(1);
+            var request = new DatafeedHistoryRequest(_instrument, TimeFrame.Minute1, from, from.AddMinutes(30));
+            var corrected = new Bar(from.AddMinutes(5), 1, 2, 0.5, 1.5, 7);
+
+            _manager.UpdateBar(request, corrected);
+            var bars = await GetWithoutCache(TimeFrame.Minute1, from, from.AddMinutes(30));
+
+            Assert.Equal(corrected, bars.Single(b => b.Timestamp == corrected.Timestamp));
+            var info = _manager.GetBarsUpdateInfos().Single();
+            Assert.Same(_instrument, info.Instrument);
+            Assert.Equal(new[] { corrected }, _manager.GetBarUpdates(info.DatafeedId, _instrument, TimeFrame.Minute1));
+
+            _manager.RemoveBarUpdates(info.DatafeedId, _instrument, TimeFrame.Minute1, new[] { corrected.Timestamp });
+            bars = await GetWithoutCache(TimeFrame.Minute1, from, from.AddMinutes(30));
+            Assert.Equal(TestDatafeed.Price(corrected.Timestamp), bars.Single(b => b.Timestamp == corrected.Timestamp).Open);
+            Assert.Empty(_manager.GetBarsUpdateInfos());
+        }
+
+        [Fact]
         public async Task LongRequestsAreSplitAndOnlyTheMissingPartIsAskedAgain()
         {
             var from = new DateTime(2024, 1, 1);
