@@ -13,14 +13,15 @@ namespace ValbeZa.Plugins
         /// <summary>   Initializes a new instance of the InstrumentsListEventArgs class. </summary>
         /// <param name="list"> The list. </param>
         public InstrumentsListEventArgs(IInstrumentsList list)
-        { }
+        {
+            this.list = list;
+        }
 
         /// <summary>   Gets the list. </summary>
         /// <value> The list. </value>
         public IInstrumentsList List
         {
-            // Always null, so a handler cannot read the changed list from these args.
-            get { return null; }
+            get { return list; }
         }
     }
 }

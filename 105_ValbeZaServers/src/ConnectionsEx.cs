@@ -64,7 +64,7 @@ namespace ValbeZa.Servers
         /// </summary>
         private static Uri GetServiceEndpointUri(ICore core, string endpointName)
         {
-            var hostOverride = core.GetCommandLineParameterValue(ConfigurationStrings.CommandLineParamValbeZaServer);
+            var hostOverride = core.CommandLineArgs.GetParameter(ConfigurationStrings.CommandLineParamValbeZaServer);
             // An empty override counts as absent and falls through to the configuration.
             if (!string.IsNullOrEmpty(hostOverride))
             {

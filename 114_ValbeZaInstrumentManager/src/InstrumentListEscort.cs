@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ValbeZa.API;
-using ValbeZa.DataFeed;
 using ValbeZa.Plugins;
 using ValbeZa.UserControls;
 

@@ -83,12 +83,23 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            if (_core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
             menu.Items.Add(file);
 
             return menu;
+        }
+
+        /// <summary>
+        /// Opens the instrument manager's window (instruments, lists, import).
+        /// </summary>
+        private void ShowInstrumentManager()
+        {
+            var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
+            _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -96,45 +96,54 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public int Id {
             get {
-                return 0;
+                return this.IdField;
             }
             set {
+                this.IdField = value;
+                this.RaisePropertyChanged("Id");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Symbol {
             get {
-                return null;
+                return this.SymbolField;
             }
             set {
+                this.SymbolField = value;
+                this.RaisePropertyChanged("Symbol");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
         public string ISIN {
             get {
-                return null;
+                return this.ISINField;
             }
             set {
+                this.ISINField = value;
+                this.RaisePropertyChanged("ISIN");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
         public string Name {
             get {
-                return null;
+                return this.NameField;
             }
             set {
+                this.NameField = value;
+                this.RaisePropertyChanged("Name");
             }
         }
         
@@ -150,18 +159,22 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute(Order=5)]
         public double PointValue {
             get {
-                return 0;
+                return this.PointValueField;
             }
             set {
+                this.PointValueField = value;
+                this.RaisePropertyChanged("PointValue");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=6)]
         public double TickSize {
             get {
-                return 0;
+                return this.TickSizeField;
             }
             set {
+                this.TickSizeField = value;
+                this.RaisePropertyChanged("TickSize");
             }
         }
         
@@ -177,9 +190,11 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
         public System.Nullable<double> PriceScaleTickSize {
             get {
-                return null;
+                return this.PriceScaleTickSizeField;
             }
             set {
+                this.PriceScaleTickSizeField = value;
+                this.RaisePropertyChanged("PriceScaleTickSize");
             }
         }
         
@@ -204,27 +219,33 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute(Order=11)]
         public double Margin {
             get {
-                return 0;
+                return this.MarginField;
             }
             set {
+                this.MarginField = value;
+                this.RaisePropertyChanged("Margin");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=12)]
         public string MainSector {
             get {
-                return null;
+                return this.MainSectorField;
             }
             set {
+                this.MainSectorField = value;
+                this.RaisePropertyChanged("MainSector");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=13)]
         public string DetailSector {
             get {
-                return null;
+                return this.DetailSectorField;
             }
             set {
+                this.DetailSectorField = value;
+                this.RaisePropertyChanged("DetailSector");
             }
         }
         
@@ -240,100 +261,123 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute(Order=15)]
         public System.Nullable<ValbeZa.Plugins.InstrumentExpiryMode> ExpiryMode {
             get {
-                return null;
+                return this.ExpiryModeField;
             }
             set {
+                this.ExpiryModeField = value;
+                this.RaisePropertyChanged("ExpiryMode");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
         public System.Nullable<System.DateTime> Expiry {
             get {
-                return null;
+                return this.ExpiryField;
             }
             set {
+                this.ExpiryField = value;
+                this.RaisePropertyChanged("Expiry");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=17)]
         public System.Nullable<int> HistoricalLayers {
             get {
-                return null;
+                return this.HistoricalLayersField;
             }
             set {
+                this.HistoricalLayersField = value;
+                this.RaisePropertyChanged("HistoricalLayers");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=18)]
         public System.Nullable<int> DefaultOrderSize {
             get {
-                return null;
+                return this.DefaultOrderSizeField;
             }
             set {
+                this.DefaultOrderSizeField = value;
+                this.RaisePropertyChanged("DefaultOrderSize");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=19)]
         public ValbeZa.Servers.Instruments.InstrumentTradingHours TradingHours {
             get {
-                return null;
+                return this.TradingHoursField;
             }
             set {
+                this.TradingHoursField = value;
+                this.RaisePropertyChanged("TradingHours");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=20)]
         public System.Nullable<int> PriceMagnifier {
             get {
-                return null;
+                return this.PriceMagnifierField;
             }
             set {
+                this.PriceMagnifierField = value;
+                this.RaisePropertyChanged("PriceMagnifier");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=21)]
         public string Comment {
             get {
-                return null;
+                return this.CommentField;
             }
             set {
+                this.CommentField = value;
+                this.RaisePropertyChanged("Comment");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=22)]
         public ValbeZa.Servers.Instruments.InstrumentExtra Extra {
             get {
-                return null;
+                return this.ExtraField;
             }
             set {
+                this.ExtraField = value;
+                this.RaisePropertyChanged("Extra");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=23)]
         public System.Collections.Generic.List<ValbeZa.Servers.Instruments.InstrumentMapping> Mappings {
             get {
-                return null;
+                return this.MappingsField;
             }
             set {
+                this.MappingsField = value;
+                this.RaisePropertyChanged("Mappings");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=24)]
         public int Version {
             get {
-                return 0;
+                return this.VersionField;
             }
             set {
+                this.VersionField = value;
+                this.RaisePropertyChanged("Version");
             }
         }
         
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedField?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                this.propertyChangedField += value;
             }
             remove {
+                this.propertyChangedField -= value;
             }
         }
     }

@@ -24,28 +24,34 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<ValbeZa.Servers.Instruments.InstrumentExtraItem> Items {
             get {
-                return null;
+                return this.ItemsField;
             }
             set {
+                this.ItemsField = value;
+                this.RaisePropertyChanged("Items");
             }
         }
         
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedField?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                this.propertyChangedField += value;
             }
             remove {
+                this.propertyChangedField -= value;
             }
         }
     }

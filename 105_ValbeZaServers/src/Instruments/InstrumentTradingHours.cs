@@ -33,55 +33,67 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Nullable<System.TimeSpan> ExtTradingStart {
             get {
-                return null;
+                return this.ExtTradingStartField;
             }
             set {
+                this.ExtTradingStartField = value;
+                this.RaisePropertyChanged("ExtTradingStart");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Nullable<System.TimeSpan> TradingStart {
             get {
-                return null;
+                return this.TradingStartField;
             }
             set {
+                this.TradingStartField = value;
+                this.RaisePropertyChanged("TradingStart");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
         public System.Nullable<System.TimeSpan> TradingEnd {
             get {
-                return null;
+                return this.TradingEndField;
             }
             set {
+                this.TradingEndField = value;
+                this.RaisePropertyChanged("TradingEnd");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
         public System.Nullable<System.TimeSpan> ExtTradingEnd {
             get {
-                return null;
+                return this.ExtTradingEndField;
             }
             set {
+                this.ExtTradingEndField = value;
+                this.RaisePropertyChanged("ExtTradingEnd");
             }
         }
         
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedField?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                this.propertyChangedField += value;
             }
             remove {
+                this.propertyChangedField -= value;
             }
         }
     }

@@ -33,11 +33,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -47,11 +48,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)null;
+				return this.nameField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.nameField = value;
+				this.RaisePropertyChanged("Name");
 			}
 		}
 
@@ -61,11 +64,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return this.versionField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.versionField = value;
+				this.RaisePropertyChanged("Version");
 			}
 		}
 
@@ -74,16 +79,19 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	[DataContract(Name = "InstrumentsMappingsRevisionsRequest", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -106,11 +114,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -120,11 +129,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (List<Guid>)null;
+				return this.datafeedsField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.datafeedsField = value;
+				this.RaisePropertyChanged("Datafeeds");
 			}
 		}
 
@@ -133,16 +144,19 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	[DataContract(Name = "InstrumentsMappingsRevisionsResult", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -165,11 +179,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -179,11 +194,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (List<InstrumentsMappingsRevision>)null;
+				return this.revisionsField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.revisionsField = value;
+				this.RaisePropertyChanged("Revisions");
 			}
 		}
 
@@ -192,16 +209,19 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	[DataContract(Name = "InstrumentsMappingsRevision", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -227,11 +247,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -268,16 +289,19 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	[DebuggerStepThrough]
@@ -318,11 +342,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -332,11 +357,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)null;
+				return this.activationKeyField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.activationKeyField = value;
+				this.RaisePropertyChanged("ActivationKey");
 			}
 		}
 
@@ -346,11 +373,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return this.idField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.idField = value;
+				this.RaisePropertyChanged("Id");
 			}
 		}
 
@@ -360,11 +389,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)null;
+				return this.instrumentDumpField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.instrumentDumpField = value;
+				this.RaisePropertyChanged("InstrumentDump");
 			}
 		}
 
@@ -374,11 +405,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int?);
+				return this.instrumentIdField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.instrumentIdField = value;
+				this.RaisePropertyChanged("InstrumentId");
 			}
 		}
 
@@ -388,11 +421,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)null;
+				return this.messageField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.messageField = value;
+				this.RaisePropertyChanged("Message");
 			}
 		}
 
@@ -416,11 +451,13 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)null;
+				return this.symbolField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.symbolField = value;
+				this.RaisePropertyChanged("Symbol");
 			}
 		}
 
@@ -429,16 +466,19 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	[DebuggerStepThrough]
@@ -459,11 +499,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int?);
+				return this.instrumentTypeVersionField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.instrumentTypeVersionField = value;
 			}
 		}
 
@@ -473,11 +514,12 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int?);
+				return this.exchangeVersionField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.exchangeVersionField = value;
 			}
 		}
 
@@ -487,13 +529,29 @@ namespace ValbeZa.Servers.Instruments
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int?);
+				return this.currencyVersionField;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.currencyVersionField = value;
 			}
 		}
+
+		[DataMember]
+		public bool IsDb64 { get; set; }
+
+		[DataMember]
+		public string WindowsLanguageIdHex { get; set; }
+
+		[DataMember]
+		public int Revision { get; set; }
+
+		[DataMember]
+		public string UserDisplayName { get; set; }
+
+		[DataMember]
+		public DateTime BuildDate { get; set; }
 	}
 	[DebuggerStepThrough]
 	[GeneratedCode("System.ServiceModel", "4.0.0.0")]
@@ -505,130 +563,131 @@ namespace ValbeZa.Servers.Instruments
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName)
+		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName, string remoteAddress)
+		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress)
+		public ValbeZaInstrumentsServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ValbeZaInstrumentsServiceClient(Binding binding, EndpointAddress remoteAddress)
+		public ValbeZaInstrumentsServiceClient(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsSearchResult GetInstruments(string appToken, InstrumentsSearchParams parameters)
 		{
-			return (InstrumentsSearchResult)null;
+			return base.Channel.GetInstruments(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsSearchResult> GetInstrumentsAsync(string appToken, InstrumentsSearchParams parameters)
 		{
-			return default(Task<InstrumentsSearchResult>);
+			return base.Channel.GetInstrumentsAsync(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsMappingsCategoriesResult GetInstrumentMappingsCategories(string appToken)
 		{
-			return (InstrumentsMappingsCategoriesResult)null;
+			return base.Channel.GetInstrumentMappingsCategories(appToken);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsMappingsCategoriesResult> GetInstrumentMappingsCategoriesAsync(string appToken)
 		{
-			return default(Task<InstrumentsMappingsCategoriesResult>);
+			return base.Channel.GetInstrumentMappingsCategoriesAsync(appToken);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentMappingsSearchResult GetInstrumentMappings(string appToken, InstrumentMappingsSearchParams parameters)
 		{
-			return (InstrumentMappingsSearchResult)null;
+			return base.Channel.GetInstrumentMappings(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentMappingsSearchResult> GetInstrumentMappingsAsync(string appToken, InstrumentMappingsSearchParams parameters)
 		{
-			return default(Task<InstrumentMappingsSearchResult>);
+			return base.Channel.GetInstrumentMappingsAsync(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AvailableInstrumentsParams GetAvailableInstrumentsParams4Datafeed(string appToken, Guid datafeedId, ClientInstrumentsVersion clientVersion = null)
 		{
-			return (AvailableInstrumentsParams)null;
+			return base.Channel.GetAvailableInstrumentsParams4Datafeed(appToken, datafeedId, clientVersion);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<AvailableInstrumentsParams> GetAvailableInstrumentsParams4DatafeedAsync(string appToken, Guid datafeedId, ClientInstrumentsVersion clientVersion = null)
 		{
-			return default(Task<AvailableInstrumentsParams>);
+			return base.Channel.GetAvailableInstrumentsParams4DatafeedAsync(appToken, datafeedId, clientVersion);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsListsSearchResult SearchInstrumentsLists(string appToken, InstrumentsListsSearchParams parameters)
 		{
-			return (InstrumentsListsSearchResult)null;
+			return base.Channel.SearchInstrumentsLists(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsListsSearchResult> SearchInstrumentsListsAsync(string appToken, InstrumentsListsSearchParams parameters)
 		{
-			return default(Task<InstrumentsListsSearchResult>);
+			return base.Channel.SearchInstrumentsListsAsync(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsListsResult GetInstrumentLists(string appToken, List<string> listNames)
 		{
-			return (InstrumentsListsResult)null;
+			return base.Channel.GetInstrumentLists(appToken, listNames);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsListsResult> GetInstrumentListsAsync(string appToken, List<string> listNames)
 		{
-			return default(Task<InstrumentsListsResult>);
+			return base.Channel.GetInstrumentListsAsync(appToken, listNames);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsListsResult GetInstrumentListsIfNewer(string appToken, List<InstrumentsListNameWithVersion> listNames)
 		{
-			return (InstrumentsListsResult)null;
+			return base.Channel.GetInstrumentListsIfNewer(appToken, listNames);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsListsResult> GetInstrumentListsIfNewerAsync(string appToken, List<InstrumentsListNameWithVersion> listNames)
 		{
-			return default(Task<InstrumentsListsResult>);
+			return base.Channel.GetInstrumentListsIfNewerAsync(appToken, listNames);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InstrumentsMappingsRevisionsResult GetInstrumentsMappingsRevisions(string appToken, InstrumentsMappingsRevisionsRequest parameters)
 		{
-			return (InstrumentsMappingsRevisionsResult)null;
+			return base.Channel.GetInstrumentsMappingsRevisions(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<InstrumentsMappingsRevisionsResult> GetInstrumentsMappingsRevisionsAsync(string appToken, InstrumentsMappingsRevisionsRequest parameters)
 		{
-			return default(Task<InstrumentsMappingsRevisionsResult>);
+			return base.Channel.GetInstrumentsMappingsRevisionsAsync(appToken, parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SendInstrumentFeedback(string appToken, InstrumentFeedbackParams feedback)
 		{
+			base.Channel.SendInstrumentFeedback(appToken, feedback);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task SendInstrumentFeedbackAsync(string appToken, InstrumentFeedbackParams feedback)
 		{
-			return default(Task);
+			return base.Channel.SendInstrumentFeedbackAsync(appToken, feedback);
 		}
 	}
 }

@@ -39,12 +39,12 @@ namespace ValbeZa.Servers.Instruments {
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString() {
-            return default(string);
+            return this.NameField;
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override int GetHashCode() {
-            return default(int);
+            return this.IdField.GetHashCode();
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace ValbeZa.Servers.Instruments {
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override bool Equals(object obj) {
-            return true;
+            return obj is InstrumentsMappingsCategory other && other.IdField == this.IdField;
         }
 
         /// <summary>
@@ -63,10 +63,11 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Runtime.Serialization.ExtensionDataObject);
+                return this.extensionDataField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.extensionDataField = value;
             }
         }
 
@@ -77,10 +78,12 @@ namespace ValbeZa.Servers.Instruments {
         public int Id {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(int);
+                return this.IdField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.IdField = value;
+                this.RaisePropertyChanged("Id");
             }
         }
         
@@ -91,10 +94,12 @@ namespace ValbeZa.Servers.Instruments {
         public string Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(string);
+                return this.NameField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.NameField = value;
+                this.RaisePropertyChanged("Name");
             }
         }
 
@@ -113,6 +118,7 @@ namespace ValbeZa.Servers.Instruments {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

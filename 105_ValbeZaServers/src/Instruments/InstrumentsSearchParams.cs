@@ -93,10 +93,11 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Runtime.Serialization.ExtensionDataObject);
+                return this.extensionDataField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.extensionDataField = value;
             }
         }
 
@@ -107,10 +108,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<global::ValbeZa.Plugins.Currencies> Currency {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<global::ValbeZa.Plugins.Currencies>);
+                return this.CurrencyField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.CurrencyField = value;
+                this.RaisePropertyChanged("Currency");
             }
         }
 
@@ -121,10 +124,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<global::System.Guid> DatafeedId {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<global::System.Guid>);
+                return this.DatafeedIdField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.DatafeedIdField = value;
+                this.RaisePropertyChanged("DatafeedId");
             }
         }
         
@@ -135,10 +140,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<global::ValbeZa.Plugins.Exchanges> Exchange {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<global::ValbeZa.Plugins.Exchanges>);
+                return this.ExchangeField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.ExchangeField = value;
+                this.RaisePropertyChanged("Exchange");
             }
         }
         
@@ -149,10 +156,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<bool> IgnoreCache {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<bool>);
+                return this.IgnoreCacheField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.IgnoreCacheField = value;
+                this.RaisePropertyChanged("IgnoreCache");
             }
         }
         
@@ -163,10 +172,12 @@ namespace ValbeZa.Servers.Instruments {
         public ClientInstrumentsVersion InstrumentsVersion {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(ClientInstrumentsVersion);
+                return this.InstrumentsVersionField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.InstrumentsVersionField = value;
+                this.RaisePropertyChanged("InstrumentsVersion");
             }
         }
         
@@ -177,10 +188,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<long> InstrumentId {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<long>);
+                return this.InstrumentIdField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.InstrumentIdField = value;
+                this.RaisePropertyChanged("InstrumentId");
             }
         }
         
@@ -191,10 +204,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Nullable<global::ValbeZa.Plugins.InstrumentType> InstrumentType {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Nullable<global::ValbeZa.Plugins.InstrumentType>);
+                return this.InstrumentTypeField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.InstrumentTypeField = value;
+                this.RaisePropertyChanged("InstrumentType");
             }
         }
 
@@ -219,10 +234,12 @@ namespace ValbeZa.Servers.Instruments {
         public Paging Paging {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(Paging);
+                return this.PagingField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.PagingField = value;
+                this.RaisePropertyChanged("Paging");
             }
         }
 
@@ -247,10 +264,12 @@ namespace ValbeZa.Servers.Instruments {
         public string SearchPattern {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(string);
+                return this.SearchPatternField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.SearchPatternField = value;
+                this.RaisePropertyChanged("SearchPattern");
             }
         }
         
@@ -261,10 +280,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Collections.Generic.List<string> Symbols {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Collections.Generic.List<string>);
+                return this.SymbolsField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.SymbolsField = value;
+                this.RaisePropertyChanged("Symbols");
             }
         }
         
@@ -287,6 +308,7 @@ namespace ValbeZa.Servers.Instruments {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -36,10 +36,11 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Runtime.Serialization.ExtensionDataObject);
+                return this.extensionDataField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.extensionDataField = value;
             }
         }
         
@@ -50,10 +51,12 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Collections.Generic.List<Instrument> Instruments {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Collections.Generic.List<Instrument>);
+                return this.InstrumentsField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.InstrumentsField = value;
+                this.RaisePropertyChanged("Instruments");
             }
         }
 
@@ -72,6 +75,7 @@ namespace ValbeZa.Servers.Instruments {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

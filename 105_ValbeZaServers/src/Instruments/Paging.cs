@@ -41,10 +41,11 @@ namespace ValbeZa.Servers.Instruments {
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(global::System.Runtime.Serialization.ExtensionDataObject);
+                return this.extensionDataField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.extensionDataField = value;
             }
         }
         
@@ -55,10 +56,12 @@ namespace ValbeZa.Servers.Instruments {
         public int PageIndex {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(int);
+                return this.PageIndexField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.PageIndexField = value;
+                this.RaisePropertyChanged("PageIndex");
             }
         }
         
@@ -69,10 +72,12 @@ namespace ValbeZa.Servers.Instruments {
         public int PageSize {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(int);
+                return this.PageSizeField;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.PageSizeField = value;
+                this.RaisePropertyChanged("PageSize");
             }
         }
 
@@ -90,6 +95,7 @@ namespace ValbeZa.Servers.Instruments {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void RaisePropertyChanged(string propertyName) {
+            this.propertyChangedHandler?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,27 +19,32 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public ValbeZa.Servers.Instruments.InstrumentMapping Mapping {
             get {
-                return null;
+                return this.MappingField;
             }
             set {
+                this.MappingField = value;
+                this.RaisePropertyChanged("Mapping");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Symbol {
             get {
-                return null;
+                return this.SymbolField;
             }
             set {
+                this.SymbolField = value;
+                this.RaisePropertyChanged("Symbol");
             }
         }
         
@@ -78,27 +83,32 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<ValbeZa.Servers.Instruments.AvailableInstrumentMappingcategories4Exchange> Exchanges {
             get {
-                return null;
+                return this.ExchangesField;
             }
             set {
+                this.ExchangesField = value;
+                this.RaisePropertyChanged("Exchanges");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<ValbeZa.Servers.Instruments.AvailableInstrumentExchanges4InstrumentType> InstrumentTypes {
             get {
-                return null;
+                return this.InstrumentTypesField;
             }
             set {
+                this.InstrumentTypesField = value;
+                this.RaisePropertyChanged("InstrumentTypes");
             }
         }
         
@@ -137,18 +147,21 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<int> Categories {
             get {
-                return null;
+                return this.CategoriesField;
             }
             set {
+                this.CategoriesField = value;
+                this.RaisePropertyChanged("Categories");
             }
         }
         
@@ -196,18 +209,21 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<ValbeZa.Plugins.Exchanges> Exchanges {
             get {
-                return null;
+                return this.ExchangesField;
             }
             set {
+                this.ExchangesField = value;
+                this.RaisePropertyChanged("Exchanges");
             }
         }
         
@@ -264,18 +280,21 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<System.Guid> DatafeedIds {
             get {
-                return null;
+                return this.DatafeedIdsField;
             }
             set {
+                this.DatafeedIdsField = value;
+                this.RaisePropertyChanged("DatafeedIds");
             }
         }
         
@@ -300,18 +319,22 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string NamePattern {
             get {
-                return null;
+                return this.NamePatternField;
             }
             set {
+                this.NamePatternField = value;
+                this.RaisePropertyChanged("NamePattern");
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public ValbeZa.Servers.Instruments.ClientInstrumentsVersion InstrumentsVersion {
             get {
-                return null;
+                return this.InstrumentsVersionField;
             }
             set {
+                this.InstrumentsVersionField = value;
+                this.RaisePropertyChanged("InstrumentsVersion");
             }
         }
         
@@ -347,18 +370,21 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<ValbeZa.Servers.Instruments.InstrumentsListDesc> InstrumentsLists {
             get {
-                return null;
+                return this.InstrumentsListsField;
             }
             set {
+                this.InstrumentsListsField = value;
+                this.RaisePropertyChanged("InstrumentsLists");
             }
         }
         
@@ -394,9 +420,11 @@ namespace ValbeZa.Servers.Instruments {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<string> Symbols {
             get {
-                return null;
+                return this.SymbolsField;
             }
             set {
+                this.SymbolsField = value;
+                this.RaisePropertyChanged("Symbols");
             }
         }
         
@@ -431,9 +459,10 @@ namespace ValbeZa.Servers.Instruments {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         

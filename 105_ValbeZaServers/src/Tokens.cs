@@ -1,0 +1,10 @@
+namespace ValbeZa.Servers
+{
+    /// <summary>
+    /// Application tokens sent with the service calls.
+    /// </summary>
+    public static class Tokens
+    {
+        public const string Single = "ValbeZa";
+    }
+}
