@@ -14,7 +14,7 @@ namespace ValbeZa.Helper
 		#region static properties
 
 		/// <summary>
-		/// These identifiers are compared with datafeed Ids and manager DatafeedIds. Changing a
+		/// These identifiers are compared with the ids of the datafeeds' managers. Changing a
 		/// value breaks recognition of that connection.
 		/// </summary>
 		public static readonly Guid InteractiveBrokersId = new Guid("BFA63C14-64D9-4b18-85DF-7921270398B3");
@@ -61,12 +61,12 @@ namespace ValbeZa.Helper
 
 
 		/// <summary>
-		/// A null core falls back to GlobalUtilities.CorePlugin.
+		/// A null core falls back to the process's core (CoreInstanse.Current).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private static ICore ResolveOrDefault(ICore core = null)
 		{
-			return core ?? GlobalUtilities.CorePlugin;
+			return core ?? CoreInstanse.Current;
 		}
 
 		#region InteractiveBrokers
@@ -74,13 +74,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsInteractiveBrokers(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == InteractiveBrokersId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == InteractiveBrokersId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsInteractiveBrokers(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == InteractiveBrokersId;
+			return dfManager != null && dfManager.Id == InteractiveBrokersId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -99,13 +99,9 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsFxcm(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == FxcmId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == FxcmId;
 		}
 
-		/// <summary>
-		/// This overload compares dfManager.Id, while most manager checks here compare DatafeedId.
-		/// The two checks are not interchangeable.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsFxcm(IDatafeedManager dfManager)
 		{
@@ -128,21 +124,15 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsRithmic(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == RithmicId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == RithmicId;
 		}
 
-		/// <summary>
-		/// This also compares dfManager.Id rather than DatafeedId.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsRithmic(IDatafeedManager dfManager)
 		{
 			return dfManager != null && dfManager.Id == RithmicId;
 		}
 
-		/// <summary>
-		/// This also compares dfManager.Id rather than DatafeedId.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsMetnorneTix(IDatafeedManager dfManager)
 		{
@@ -174,13 +164,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsXtb(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == XtbId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == XtbId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsXtb(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == XtbId;
+			return dfManager != null && dfManager.Id == XtbId;
 		}
 
 		/// <summary>
@@ -189,7 +179,7 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsEod(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed is IEODDatafeed && datafeed.SupportsHistoricalData;
+			return datafeed is IEODDatafeed eodDatafeed && eodDatafeed.SupportsHistoricalData;
 		}
 
 		#endregion xTB
@@ -199,13 +189,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsxTick(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == xTickId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == xTickId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsxTick(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == xTickId;
+			return dfManager != null && dfManager.Id == xTickId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -233,13 +223,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsDukascopy(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == DukascopyId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == DukascopyId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsDukascopy(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == DukascopyId;
+			return dfManager != null && dfManager.Id == DukascopyId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -258,25 +248,25 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsObdeVioAny(IDatafeed datafeed)
 		{
-			return datafeed != null && (datafeed.Id == ObdeVioId || datafeed.Id == ObdeVioNetId);
+			return datafeed != null && (datafeed.DatafeedManager?.Id == ObdeVioId || datafeed.DatafeedManager?.Id == ObdeVioNetId);
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsObdevioNet(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == ObdeVioNetId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == ObdeVioNetId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsObdevioNet(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == ObdeVioNetId;
+			return dfManager != null && dfManager.Id == ObdeVioNetId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsObdevioCom(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == ObdeVioId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == ObdeVioId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -284,10 +274,8 @@ namespace ValbeZa.Helper
 		{
 			core = ResolveOrDefault(core);
 
-			// IsObdeVioAny and IsObdevioNet take IDatafeed here, because d is a manager and this
-			// selects the IDatafeed overload. ObdeVioId is the only Id this can match.
 			return _ObdeVioComDF
-				   ?? (_ObdeVioComDF = core.DatafeedManagers.FirstOrDefault(d => IsObdeVioAny(d) && !IsObdevioNet(d)));
+				   ?? (_ObdeVioComDF = core.DatafeedManagers.FirstOrDefault(d => d.Id == ObdeVioId));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -306,13 +294,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsLmax(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == LmaxId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == LmaxId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsLmax(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == LmaxId;
+			return dfManager != null && dfManager.Id == LmaxId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -331,13 +319,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsQUAREVIA(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == QUAREVIAId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == QUAREVIAId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsQUAREVIA(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == QUAREVIAId;
+			return dfManager != null && dfManager.Id == QUAREVIAId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -356,13 +344,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsTeleTrader(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == TeleTraderId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == TeleTraderId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsTeleTrader(IDatafeedManager dfManager)
 		{
-			return dfManager != null && dfManager.DatafeedId == TeleTraderId;
+			return dfManager != null && dfManager.Id == TeleTraderId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -379,12 +367,12 @@ namespace ValbeZa.Helper
 		#region Simulation (can work with any live connection)
 
 		/// <summary>
-		/// Throws if connection.Datafeed is null. Only the connection itself is null-checked.
+		/// Throws if connection.DatafeedManager is null. Only the connection itself is null-checked.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsFakeDatafeed(AccountConnection connection)
 		{
-			return connection != null && SimAccountId == connection.Datafeed.Id;
+			return connection != null && SimAccountId == connection.DatafeedManager.Id;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -399,13 +387,13 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsFakeDatafeedManager(this IDatafeedManager dfManager)
 		{
-			return dfManager != null && IsFakeDatafeedManager(dfManager.DatafeedId);
+			return dfManager != null && IsFakeDatafeedManager(dfManager.Id);
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsRealDatafeedManager(this IDatafeedManager dfManager)
 		{
-			return dfManager != null && !IsFakeDatafeedManager(dfManager.DatafeedId);
+			return dfManager != null && !IsFakeDatafeedManager(dfManager.Id);
 		}
 
 		#endregion Simulation (can work with any live connection)
@@ -418,10 +406,10 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsHttpBasedDatafeed(IDatafeed df)
 		{
-			return df.Id == TradierId ||
-				   df.Id == BarchartId ||
-				   df.Id == ReplayEscortId ||
-				   df.Id == TordeLinId;
+			return df.DatafeedManager?.Id == TradierId ||
+				   df.DatafeedManager?.Id == BarchartId ||
+				   df.DatafeedManager?.Id == ReplayEscortId ||
+				   df.DatafeedManager?.Id == TordeLinId;
 		}
 
 		#endregion Http based Datafeeds
@@ -429,29 +417,29 @@ namespace ValbeZa.Helper
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsSimulationDatafeed(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == SimAccountId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == SimAccountId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsSimulationDatafeed(IDatafeedManager manager)
 		{
-			return manager != null && manager.DatafeedId == SimAccountId;
+			return manager != null && manager.Id == SimAccountId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsReplayDatafeed(IDatafeedManager datafeedManager)
 		{
-			return datafeedManager != null && datafeedManager.DatafeedId == ReplayEscortId;
+			return datafeedManager != null && datafeedManager.Id == ReplayEscortId;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsReplayDatafeed(IDatafeed datafeed)
 		{
-			return datafeed != null && datafeed.Id == ReplayEscortId;
+			return datafeed != null && datafeed.DatafeedManager?.Id == ReplayEscortId;
 		}
 
 		/// <summary>
-		/// True only when instrument.KnownDatafeeds lists this feed's Id. Both arguments must be
+		/// True only when the instrument has a mapping of this feed. Both arguments must be
 		/// non-null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -459,7 +447,7 @@ namespace ValbeZa.Helper
 		{
 			return datafeed != null
 					&& instrument != null
-					&& instrument.KnownDatafeeds.Contains(datafeed.Id);
+					&& instrument.GetMapItem(datafeed.DatafeedManager.MappingsId) != null;
 		}
 
 		/// <summary>
@@ -470,14 +458,14 @@ namespace ValbeZa.Helper
 		public static bool IsBacktestDatafeed(IDatafeed datafeed)
 		{
 			return datafeed != null &&
-				   SimAccountId == datafeed.Id;
+				   SimAccountId == datafeed.DatafeedManager?.Id;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsBacktestDatafeed(IDatafeedManager datafeed)
 		{
 			return datafeed != null &&
-				   SimAccountId == datafeed.DatafeedId;
+				   SimAccountId == datafeed.Id;
 		}
 	}
 }

@@ -1,4 +1,8 @@
 using System;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Helper.Datafeed
@@ -10,6 +14,7 @@ namespace ValbeZa.Helper.Datafeed
         private bool initOnce = false;
         private readonly ILogger _logger;
         private bool traceEnabled = false;
+        private bool wasDisconnected;
         private readonly ICore _core;
 
         public readonly string LogPath;
@@ -27,68 +32,108 @@ namespace ValbeZa.Helper.Datafeed
 
         /// <summary>
         /// The file name takes the local start time plus the feed's safe name, so each instance
-        /// writes its own file, e.g. log/20240101_120000_Feed_suffix.log.
+        /// writes its own file, e.g. &lt;logs&gt;/log/20240101_120000_Feed_suffix.log. Tracing is on
+        /// when the settings force the API log.
         /// </summary>
         public ApiLog(IDatafeed datafeed, string fileNameSuffix)
         {
             _datafeed = datafeed;
             _logger = null;
-            _core = _datafeed.Core;
+            _core = _datafeed.DatafeedManager.Core;
+            traceEnabled = _core.Settings?.ForceEnableApiLog == true;
 
-            string date = Clock.UtcNow.ToLocalDateTime().ToFormattedString(
-                dateTimePattern: "yyyyMMdd_HHmmss"
-            );
+            string date = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
-            string fileName = $"{date}_{datafeed.SafeName()}";
+            string safeName = new string((datafeed.Name ?? datafeed.GetType().Name).Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
+            string fileName = $"{date}_{safeName}";
 
             if (!string.IsNullOrWhiteSpace(fileNameSuffix))
                 fileName += $"_{fileNameSuffix}";
 
-            string shortFilePath = "log";
+            string shortFilePath = Path.Combine(_core.GetLogsDirectory(), "log");
 
-            _core.Log.CheckAndCreateDirectory(shortFilePath);
-            LogPath = $"{shortFilePath}/{fileName}.log";
+            Directory.CreateDirectory(shortFilePath);
+            LogPath = Path.Combine(shortFilePath, fileName + ".log");
 
-            // Called once straight away so the header is written at start and the handlers are
-            // armed for the first disconnect.
+            // Called once straight away so the header is written at start; each reconnect after a
+            // disconnect writes a fresh one.
             Datafeed_DatafeedDisconnected(null, null);
-            _datafeed.Disconnected += Datafeed_DatafeedDisconnected;
+            _datafeed.ConnectionStatusChanged += Datafeed_ConnectionStatusChanged;
         }
 
         /// <summary>
-        /// On disconnect, swaps to listening for Reconnected so that only the next reconnect writes
-        /// a fresh header.
+        /// A disconnect arms the header for the next connect.
         /// </summary>
-        private void Datafeed_DatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
+        private void Datafeed_ConnectionStatusChanged(object sender, EventArgs e)
         {
-            _datafeed.Disconnected -= Datafeed_DatafeedDisconnected;
-            _datafeed.Reconnected += Datafeed_DatafeedDisconnected;
+            if (_datafeed.ConnectionStatus == DatafeedConnectionStatus.Connected)
+            {
+                if (wasDisconnected)
+                    Datafeed_DatafeedDisconnected(sender, e);
+            }
+            else if (_datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected || _datafeed.ConnectionStatus == DatafeedConnectionStatus.ConnectionLost)
+                wasDisconnected = true;
         }
 
         /// <summary>
-        /// On reconnect, or at construction, rearms the Disconnected handler and marks the
-        /// reconnect in the file with a new header.
+        /// On reconnect, or at construction, marks the (re)connect in the file with a new header.
         /// </summary>
         private void Datafeed_DatafeedDisconnected(object sender, EventArgs e)
         {
-            _datafeed.Disconnected += Datafeed_DatafeedDisconnected;
-            _datafeed.Reconnected -= Datafeed_DatafeedDisconnected;
+            wasDisconnected = false;
             WriteLogFileHeader();
         }
 
         private void WriteLogFileHeader()
         {
-            string retval = $"{_datafeed.GetDatafeedPluginName()} v{_datafeed.GetPluginVersion()}{Environment.NewLine}" +
-            
-                $"Shell specifiction: {_datafeed.GetShellSpecificationName()} v{_datafeed.GetShellSpecificationVersion()}{Environment.NewLine}" +
-                $"Datafeed shell version (C# porting): {_core.Datafeeds.ShellVersion}{Environment.NewLine}" +
-                $"Datafeed schema version: {_datafeed.SCHEMA_VERSION}{Environment.NewLine}{Environment.NewLine}";
+            var manager = _datafeed.DatafeedManager;
+            string retval = $"{manager.Name} v{manager.GetType().Assembly.GetName().Version}{Environment.NewLine}" +
+                $"Datafeed: {_datafeed.Name}{Environment.NewLine}{Environment.NewLine}";
 
-            _core.Log.Write(retval, LogPath, true, false, false);
+            File.AppendAllText(LogPath, retval);
         }
 
+        /// <summary>
+        /// Traces the object written out as JSON, its inner objects down to the given level.
+        /// </summary>
         public void TraceWithDumper(string format, object obj, int maxInnerObjectsLevel = 1)
         {
+            if (!Enabled || !traceEnabled)
+                return;
+
+            try
+            {
+                Trace(format, DumpObject(obj, maxInnerObjectsLevel));
+            }
+            catch (Exception ex)
+            {
+                LogException(ex);
+            }
+        }
+
+        private static string DumpObject(object obj, int maxInnerObjectsLevel)
+        {
+            if (obj == null)
+                return "null";
+            var serializer = JsonSerializer.Create(new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
+            return Limit(JToken.FromObject(obj, serializer), maxInnerObjectsLevel).ToString(Formatting.None);
+        }
+
+        /// <summary>
+        /// Objects and arrays nested deeper than the level are written as "...".
+        /// </summary>
+        private static JToken Limit(JToken token, int level)
+        {
+            if (token is JObject || token is JArray)
+            {
+                if (level < 0)
+                    return "...";
+                if (token is JObject obj)
+                    return new JObject(obj.Properties().Select(p => new JProperty(p.Name, Limit(p.Value, level - 1))));
+                return new JArray(((JArray)token).Select(t => Limit(t, level - 1)));
+            }
+
+            return token;
         }
 
         public void Trace(string format, params object[] args)
@@ -108,8 +153,8 @@ namespace ValbeZa.Helper.Datafeed
                     initOnce = true;
                 }
 
-                string logMessage = $"{Clock.UtcNow.ToLocalDateTime().ToFormattedString()}: {string.Format(format, args)}";
-                _core.Log.Write(logMessage, LogPath, true, false, false);
+                string logMessage = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff}: {string.Format(format, args)}";
+                File.AppendAllText(LogPath, logMessage + Environment.NewLine);
             }
             catch (Exception ex)
             {
@@ -121,6 +166,7 @@ namespace ValbeZa.Helper.Datafeed
 
         private void LogException(Exception ex)
         {
+            _datafeed.DatafeedManager.LogException(ex);
         }
     }
 }

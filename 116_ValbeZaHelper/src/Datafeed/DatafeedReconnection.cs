@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using ValbeZa.Helper.Extensions;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
 
 namespace ValbeZa.Helper.Datafeed
 {
@@ -50,7 +51,7 @@ namespace ValbeZa.Helper.Datafeed
                 => reconnectAttemptEvent = (EventHandler) Delegate.Remove(reconnectAttemptEvent, value);
         }
 
-        private ICore _Core => Datafeed.Core;
+        private ICore _Core => Datafeed.DatafeedManager.Core;
 
         public DatafeedReconnection(IDatafeed datafeed)
         {
@@ -103,7 +104,7 @@ namespace ValbeZa.Helper.Datafeed
                 }
             )
             {
-                Name = $"Datafeed reconnect {_Core.Datafeeds.GetName(Datafeed)}"
+                Name = $"Datafeed reconnect {Datafeed.Name}"
             };
 
             thread.Start();
@@ -140,13 +141,9 @@ namespace ValbeZa.Helper.Datafeed
         /// <param name="interval">Interval for reconnect schedule.</param>
         private void ScheduleReconnectInterval(int interval)
         {
-            _Core.Messenger.Info($"{_Core.Datafeeds.GetName(Datafeed)}: Reconnect #{reconnectAttempt} of {disconnectAttempt} to {interval} ms interval scheduled.");
+            Datafeed.DatafeedManager.LogInfo($"{Datafeed.Name}: Reconnect #{reconnectAttempt} of {disconnectAttempt} to {interval} ms interval scheduled.");
 
-            _Core.TimerService.Schedule(
-                ReconnectTimerCallback,
-                interval,
-                $"Datafeed.DatafeedReconnection.ScheduleReconnectInterval('{_Core.Datafeeds.GetName(Datafeed)}')"
-            );
+            _Core.TimerService.TickOnce(interval, ReconnectTimerCallback);
         }
 
         private void ReconnectTimerCallback(ITimerService timerService, int interval, object state)
@@ -163,18 +160,22 @@ namespace ValbeZa.Helper.Datafeed
             // another attempt is scheduled, which still counts towards the retry limit.
             if (Datafeed.ConnectionStatus.IsDisconnectedOrReconnecting())
             {
-                EventHandlerHelper.RaiseSafely(
-                    reconnectAttemptEvent,
-                    new object()
-                );
-
                 try
                 {
-                    Datafeed.Connect();
+                    reconnectAttemptEvent?.Invoke(new object(), EventArgs.Empty);
                 }
                 catch (Exception ex)
                 {
-                    _Core.Messenger.Error($"Error: Reconnection: {ex.ToDetailedString()}");
+                    Datafeed.DatafeedManager.LogException(ex);
+                }
+
+                try
+                {
+                    Datafeed.Connect(new AlroniaCancellationToken(), false);
+                }
+                catch (Exception ex)
+                {
+                    Datafeed.DatafeedManager.LogError($"Error: Reconnection: {ex}");
                     // A failed Connect schedules the next attempt, so the wait moves up the tiers
                     // until the limit is reached.
                     ScheduleReconnect();
