@@ -44,7 +44,7 @@ namespace ValbeZa.Helper.Datafeed
 
             string date = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
-            string safeName = new string((datafeed.Name ?? datafeed.GetType().Name).Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
+            string safeName = new string((datafeed.Name ?? datafeed.GetType().Name).Select(c => char.IsLetterOrDigit(c) || c == '-' || c == '.' ? c : '_').ToArray());
             string fileName = $"{date}_{safeName}";
 
             if (!string.IsNullOrWhiteSpace(fileNameSuffix))
