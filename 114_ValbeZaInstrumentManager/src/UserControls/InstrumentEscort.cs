@@ -200,7 +200,9 @@ namespace ValbeZa.UserControls
             this.gridInstruments.Columns.Add("PointValue", "Point value");
 
             this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
             this.splitContainer.Name = "splitContainer";
+            this.splitContainer.Size = new System.Drawing.Size(760, 430);
             this.splitContainer.Panel1.Controls.Add(this.treeLists);
             this.splitContainer.Panel2.Controls.Add(this.gridInstruments);
             this.splitContainer.SplitterDistance = 180;
