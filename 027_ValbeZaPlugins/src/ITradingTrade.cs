@@ -25,6 +25,11 @@ namespace ValbeZa.Plugins
         double ProfitLossPercent { get; }
         ITradingTradeState PrevState { get; }
         string CommentPreview { get; }
+
+        /// <summary>
+        /// The trade's comment, as RTF.
+        /// </summary>
+        string Comment { get; }
         double Commission { get; }
         long Volume { get; }
         Currencies ExitCurrency { get; }

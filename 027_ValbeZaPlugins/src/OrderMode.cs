@@ -6,6 +6,7 @@ namespace ValbeZa.Plugins
     public enum OrderMode : byte
     {
         Direct = 1,
+        Live = Direct,
         Synthetic = 2,
         Dynamic = 3
     }

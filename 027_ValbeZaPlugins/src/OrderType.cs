@@ -9,6 +9,7 @@ namespace ValbeZa.Plugins
         Limit = 2,
         StopLimit = 3,
         Market = 4,
+        StopMarket = Stop,
         Unknown = 5
     }
 }

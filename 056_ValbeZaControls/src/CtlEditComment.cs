@@ -76,7 +76,7 @@ namespace ValbeZa.Controls
         /// </summary>
         public static string EditTradeComment(ICore core, int tradeId)
         {
-            return EditTradeComment(core, core.TradeManager.GetTrade(tradeId));
+            return EditTradeComment(core, core.TradingManager.GetTrade(tradeId));
         }
         /// <summary>
         /// Opens a modal editor on a copy of the trade and returns the edited RTF, or null when the

@@ -1039,6 +1039,9 @@ namespace ValbeZa.TradingManager
         {
             lock (_sync)
                 _tradeComments[trade.Id] = data;
+            var tradingTrade = trade as Trade;
+            if (tradingTrade != null)
+                tradingTrade.Comment = data == null ? null : System.Text.Encoding.UTF8.GetString(data);
             TradeCommentChanged?.Invoke(this, new TradeEventArgs(trade, true, true, TradeUpdateReason.ManualEdit));
         }
 

@@ -182,7 +182,7 @@ namespace ValbeZa.Helper
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static object PL2Object(double pl, IInstrument instrument, bool allowZero)
+        public static object PL2Object(this double pl, IInstrument instrument, bool allowZero)
         {
             return null;
         }
@@ -200,7 +200,7 @@ namespace ValbeZa.Helper
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string Account2String(IAccount account, bool bFullName)
+        public static string Account2String(this IAccount account, bool bFullName = false)
         {
             return null;
         }

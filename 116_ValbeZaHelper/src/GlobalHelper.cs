@@ -80,7 +80,7 @@ namespace ValbeZa.Helper
         /// <summary>
         /// A relative path is taken from the installation directory; an absolute one is kept.
         /// </summary>
-        public static string TranslateFromBaseAppDirRelativePath(string path, ICore core)
+        public static string TranslateFromBaseAppDirRelativePath(this string path, ICore core)
         {
             if (string.IsNullOrEmpty(path) || Path.IsPathRooted(path))
                 return path;

@@ -29,9 +29,8 @@ namespace ValbeZa.Helper
         public static bool IsTradingAvailable(ICore core, IInstrument instrument, ITradingManager manager = null)
         {
 
-            // Trading is reported as available for any core and instrument, and the manager
-            // argument is ignored.
-            return true;
+            manager = manager ?? core?.TradingManager;
+            return manager != null && manager.CanTrade(instrument);
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace ValbeZa.Helper
         /// <param name="control">
         /// The control.
         /// </param>
-        public static void LogErrorAndShowExceptionDialog(Exception ex, ICore core, Control control)
+        public static void LogErrorAndShowExceptionDialog(this Exception ex, ICore core, Control control)
         {
             // The error is logged before the dialog is shown, so the failure is recorded even if
             // showing the dialog throws.
@@ -69,7 +68,7 @@ namespace ValbeZa.Helper
         /// </param>
         public static void LogError(Exception exception, ICore core = null)
         {
-           
+            (core ?? CoreInstanse.Current)?.Log?.InfoException(nameof(TradingHelper), exception);
         }
     }
 }

@@ -52,5 +52,317 @@ namespace ValbeZa.TradingGui.Properties {
                 return ResourceManager.GetString("TradingGUI_TotalRowName", resourceCulture);
             }
         }
+            
+        internal static string CtlOrderManager_AssignTimeFrameError {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_AssignTimeFrameError", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_ForceRemovePendingCancel {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_ForceRemovePendingCancel", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg10 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg10", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg11 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg11", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg12 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg12", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg13 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg13", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg14 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg14", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg15 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg15", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg16 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg16", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg17 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg17", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg18 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg18", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg19 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg19", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg20 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg20", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg21 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg21", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg22 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg22", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg23 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg23", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg24 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg24", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg25 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg25", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg26 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg26", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg27 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg27", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg29 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg29", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg30 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg30", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg31 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg31", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg32 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg32", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg33 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg33", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg34 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg34", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg4 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg4", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg5 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg5", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg6 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg6", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg7 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg7", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg8 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg8", resourceCulture);
+            }
+        }
+        
+        internal static string CtlOrderManager_msg9 {
+            get {
+                return ResourceManager.GetString("CtlOrderManager_msg9", resourceCulture);
+            }
+        }
+        
+        internal static string CtlTrades_AssignTimeFrame {
+            get {
+                return ResourceManager.GetString("CtlTrades_AssignTimeFrame", resourceCulture);
+            }
+        }
+        
+        internal static string CtlTrades_CloseConfirmation {
+            get {
+                return ResourceManager.GetString("CtlTrades_CloseConfirmation", resourceCulture);
+            }
+        }
+        
+        internal static string CtlTrades_DeleteSnapshotAsk {
+            get {
+                return ResourceManager.GetString("CtlTrades_DeleteSnapshotAsk", resourceCulture);
+            }
+        }
+        
+        internal static string CtlTrading_Invalid_Limit_Price_Value {
+            get {
+                return ResourceManager.GetString("CtlTrading_Invalid_Limit_Price_Value", resourceCulture);
+            }
+        }
+        
+        internal static string CtlTrading_Invalid_Stop_Price_Value {
+            get {
+                return ResourceManager.GetString("CtlTrading_Invalid_Stop_Price_Value", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlExecutions_CmdReplaceInstrumentList_Text {
+            get {
+                return ResourceManager.GetString("Str_CtlExecutions_CmdReplaceInstrumentList_Text", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlLeftOverTrades_CloseSubAccountTrades {
+            get {
+                return ResourceManager.GetString("Str_CtlLeftOverTrades_CloseSubAccountTrades", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlOrderManager_CancelOrderForceConfirmation {
+            get {
+                return ResourceManager.GetString("Str_CtlOrderManager_CancelOrderForceConfirmation", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlOrderManager_CmdReplaceInstrumentList_Text {
+            get {
+                return ResourceManager.GetString("Str_CtlOrderManager_CmdReplaceInstrumentList_Text", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlSelectActiveAccount_MarketsOnly {
+            get {
+                return ResourceManager.GetString("Str_CtlSelectActiveAccount_MarketsOnly", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlTradeStates_CmdReplaceInstrumentList_Text {
+            get {
+                return ResourceManager.GetString("Str_CtlTradeStates_CmdReplaceInstrumentList_Text", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlTradeStates_OpenTradeStateUrl {
+            get {
+                return ResourceManager.GetString("Str_CtlTradeStates_OpenTradeStateUrl", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlTrades_StrategyTimeFrame {
+            get {
+                return ResourceManager.GetString("Str_CtlTrades_StrategyTimeFrame", resourceCulture);
+            }
+        }
+        
+        internal static string Str_CtlTrading_DefaultFAProfile {
+            get {
+                return ResourceManager.GetString("Str_CtlTrading_DefaultFAProfile", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg1 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg1", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg2 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg2", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg3 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg3", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg4 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg4", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg5 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg5", resourceCulture);
+            }
+        }
+        
+        internal static string TradingGui_msg6 {
+            get {
+                return ResourceManager.GetString("TradingGui_msg6", resourceCulture);
+            }
+        }
     }
 }

@@ -29,6 +29,11 @@ namespace ValbeZa.Plugins.MoneyHandler
 
         public Currencies Currency { get; }
 
+        /// <summary>
+        /// The amount rounded to cents.
+        /// </summary>
+        public double RoundedAmount => (double)System.Math.Round(Amount, 2);
+
         public Money ConvertToCurrency(Currencies currency)
         {
             if (currency == Currency)

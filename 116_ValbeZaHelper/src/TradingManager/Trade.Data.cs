@@ -27,6 +27,9 @@ namespace ValbeZa.Helper.TradingManager
         [XmlIgnore]
         public string EntryOrderId { get; set; }
 
+        [XmlAttribute]
+        public string Comment { get; set; }
+
         private bool _isLong
         {
             get { return OriginType == PositionType.Long; }

@@ -150,6 +150,31 @@ namespace Nevron.UI.WinForm.Controls
 		public NColorsInfo FocusInColors { get; } = new NColorsInfo();
 	}
 
+	public class NComboBoxListProperties
+	{
+		private readonly ComboBox _owner;
+
+		public NComboBoxListProperties(ComboBox owner)
+		{
+			_owner = owner;
+		}
+
+		/// <summary>Member of the items that ticks their check box; the list here has no check boxes.</summary>
+		public string CheckBoxDataMember { get; set; }
+
+		public object DataSource
+		{
+			get { return _owner.DataSource; }
+			set { _owner.DataSource = value; }
+		}
+
+		public string DisplayMember
+		{
+			get { return _owner.DisplayMember; }
+			set { _owner.DisplayMember = value; }
+		}
+	}
+
 	public class NComboBox : ComboBox, global::System.ComponentModel.ISupportInitialize
 	{
 		public NComboBox()
@@ -160,6 +185,9 @@ namespace Nevron.UI.WinForm.Controls
 		public new NListBoxItemCollection Items { get; private set; }
 
 		public NComboBoxTextBoxStyle TextBox { get; } = new NComboBoxTextBoxStyle();
+
+		/// <summary>The drop-down list's binding; it binds the combo box itself.</summary>
+		public NComboBoxListProperties ListProperties { get { return new NComboBoxListProperties(this); } }
 		public NColorsInfo ListAreaColors { get; } = new NColorsInfo();
 		public Color BorderColor { get; set; }
 

@@ -143,8 +143,6 @@ namespace ValbeZa.TradingGui
         /// <returns></returns>
         private static bool IsMoneyColumn(AccountItem field)
         {
-            // Every branch returns false, so no column is treated as money. The money format, the
-            // money totals and the currency change are all bypassed.
             switch (field)
             {
                 case AccountItem.None:
@@ -154,7 +152,7 @@ namespace ValbeZa.TradingGui
                 case AccountItem.Currency:
                     return false;
                 default:
-                    return false;
+                    return true;
             }
         }
 
@@ -306,7 +304,7 @@ namespace ValbeZa.TradingGui
             }
             catch (Exception ex)
             {
-                TradingGui.Current.Core.Log.Info(InfoLogLevel.DEBUG, "ClearPreviousValues", ex.ToString());
+                TradingGui.Current.Core.Log.Info(InfoLogLevel.Info, "ClearPreviousValues", ex.ToString());
             }
 		}
 

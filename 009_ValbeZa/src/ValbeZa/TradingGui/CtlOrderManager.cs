@@ -386,7 +386,7 @@ namespace ValbeZa.TradingGui
             // the forced cancel.
             if (force == false)
             {
-                if (order.State == OrderState.CancelPending)
+                if (order.State == OrderState.PendingCancel)
                 {
                     string message = string.Format(Resources.CtlOrderManager_ForceRemovePendingCancel,
                                                            order.Account.AccountConnection.ConnectionName);

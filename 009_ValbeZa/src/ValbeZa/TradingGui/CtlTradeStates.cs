@@ -104,7 +104,7 @@ namespace ValbeZa.TradingGui
         /// are listed by date range.
         /// </summary>
         public CtlTradeStates(TradeStatesWorkspaceItemState state)
-            : this(null)
+            : this((ITradingTrade)null)
         {
             GUIHelper.RestoreDataGridViewVollsState(TradingGui.Current.Core, dgvTradeStates, state.DGV);
             IsDefaultCaption = state.IsDefaultCaption;
@@ -308,7 +308,7 @@ namespace ValbeZa.TradingGui
 
                 // When the trading manager cannot trade, the grid stays empty after the clear
                 // above.
-                if (Core.TradingManager.CanTrade())// in the backtest mode, we still have a almost operable trading manager, with empty datafeed holder, so just return 
+                if (Core.TradingManager.CanTrade(null))// in the backtest mode, we still have a almost operable trading manager, with empty datafeed holder, so just return 
                 {
                     List<ITradingTradeState> states = new List<ITradingTradeState>();
 
@@ -504,7 +504,7 @@ namespace ValbeZa.TradingGui
                             }
                             catch (Exception ex)
                             {
-                                TradingGui.Current.Core.Log.Info(InfoLogLevel.AllMessages, 
+                                TradingGui.Current.Core.Log.Info(InfoLogLevel.Message, 
                                     "Default",
                                     ex.Message);
                             }
@@ -801,7 +801,7 @@ namespace ValbeZa.TradingGui
                 catch (Exception ex)
                 {
                     // Failures while deleting are only logged. The row keeps its previous state.
-                    TradingGui.Current.Core.Log.Info(InfoLogLevel.AllMessages, nameof(CtlTradeStates), ex.Message);
+                    TradingGui.Current.Core.Log.Info(InfoLogLevel.Message, nameof(CtlTradeStates), ex.Message);
                 }
             }
         }

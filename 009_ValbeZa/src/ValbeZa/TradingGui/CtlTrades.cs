@@ -1046,7 +1046,7 @@ namespace ValbeZa.TradingGui
             }
             catch (Exception ex)
             {
-                Core.Log.Info(InfoLogLevel.NormalError, "CtlTrades", ex.Message);
+                Core.Log.Info(InfoLogLevel.Error, "CtlTrades", ex.Message);
             }
 
         }

@@ -135,7 +135,7 @@ namespace ValbeZa.TradingGui
 		                // For a stop-limit order the limit price text comes from the behavior
 		                // stored with the order, not from its Price, so the relative form the user
 		                // entered is kept.
-		                txtPrice.Text = order.CustomData.GetBehavior().GetLimitPriceString();
+		                txtPrice.Text = StopLimitPriceBehavior.GetBehavior(order.CustomData).GetLimitPriceString();
 		                rbtnStopLimit.Checked = true;
 		                break;
 
@@ -172,7 +172,7 @@ namespace ValbeZa.TradingGui
 		    }
 		    catch (Exception ex)
 		    {
-                ex.LogErrorAndShowExceptionDialog(null, this);
+                ex.LogErrorAndShowExceptionDialog(TradingGui.Current.Core, this);
 		    }
 		}
         /// <summary>
@@ -367,7 +367,7 @@ namespace ValbeZa.TradingGui
                 TradingGui.Current.Core.RealtimeManager.UnsubscribeLevel1(_currentInstrument, Level1Subscribe);
 		    }
 
-		    _currentInstrument = txtSymbol.Instrument;
+		    _currentInstrument = txtSymbol.Instrument as Instrument;
 
 		    if (_currentInstrument != null && _currentInstrument.IsValid)
 		    {
@@ -456,13 +456,13 @@ namespace ValbeZa.TradingGui
 			        // Whether the edited order already exists decides between replacing it and
 			        // registering it as a new order. Parse errors from the price fields land in
 			        // the catch below.
-			        if (newOrder.IsOrderReal())
+			        if (OrderHelper.IsOrderReal(newOrder))
 			        {
-			            TradingGui.Current.Core.TradingManager.ReplaceOrder(newOrder);
+			            TradingGui.Current.Core.TradingManager.ReplaceOrder(newOrder, true);
 			        }
 			        else
 			        {
-			            TradingGui.Current.Core.TradingManager.RegisterOrder(newOrder);
+			            TradingGui.Current.Core.TradingManager.RegisterOrder(newOrder, true);
 			        }
 
 			        ClearReplace();
@@ -567,7 +567,7 @@ namespace ValbeZa.TradingGui
 
             try
 			{
-                TradingGui.Current.Core.TradingManager.SubmitOrder(order);
+                TradingGui.Current.Core.TradingManager.SubmitOrder(order, true);
 			}
 			catch (Exception exp)
 			{
@@ -832,7 +832,7 @@ namespace ValbeZa.TradingGui
                 var account = GetCurrentAccount();
                 var opened = TradingGui.Current.Core.TradingManager.GetOpenedTrade(account, _currentInstrument);
                 if (opened != null)
-                    TradingGui.Current.Core.TradingManager.CloseTrade(opened);
+                    TradingGui.Current.Core.TradingManager.CloseTrade(opened, true);
             }
             catch (Exception exp)
             {

@@ -31,6 +31,22 @@ namespace ValbeZa.TradingGui
         public static TradingGui Current { get { return _current; } }
 
         /// <summary>
+        /// Colour of profits in the trading grids: the preferences' profit colour.
+        /// </summary>
+        public static System.Drawing.Color PositiveColor
+        {
+            get { return _current?.Core?.PreferenceManager?.PLProfitBarColor ?? System.Drawing.Color.Green; }
+        }
+
+        /// <summary>
+        /// Colour of losses and costs in the trading grids: the preferences' loss colour.
+        /// </summary>
+        public static System.Drawing.Color NegativeColor
+        {
+            get { return _current?.Core?.PreferenceManager?.PLLossBarColor ?? ValbeZa.Helper.DefaultColors.Red; }
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="TradingGui"/> class.
         /// </summary>
         public TradingGui()

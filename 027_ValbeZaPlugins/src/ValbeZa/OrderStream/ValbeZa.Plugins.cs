@@ -146,7 +146,22 @@ namespace ValbeZa.Plugins
 		SodCashValue,
 
 		[EnumDisplayName("Sod Liquidating Value")]
-		SodLiquidatingValue
+		SodLiquidatingValue,
+
+		[EnumDisplayName("Account")]
+		Account,
+
+		[EnumDisplayName("Broker")]
+		Broker,
+
+		[EnumDisplayName("Instrument Type")]
+		InstrumentType,
+
+		[EnumDisplayName("Currency")]
+		Currency,
+
+		[EnumDisplayName("None")]
+		None
 	}
 	/// <summary>
 	/// Numbering starts at 1, so default(AccountType), which is 0, matches no named member. An

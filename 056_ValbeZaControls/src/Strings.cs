@@ -1,0 +1,18 @@
+namespace ValbeZa.Controls
+{
+    /// <summary>
+    /// Texts of the controls' message boxes.
+    /// </summary>
+    internal static class Strings
+    {
+        public static string MessageBoxDiscardTradeCommentChangesQ
+        {
+            get { return "The comment of the trade has changed. Discard the changes?"; }
+        }
+
+        public static string DialogTitleDiscardChangesQ
+        {
+            get { return "Discard changes?"; }
+        }
+    }
+}
