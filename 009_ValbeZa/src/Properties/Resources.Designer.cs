@@ -364,5 +364,10 @@ namespace ValbeZa.TradingGui.Properties {
                 return ResourceManager.GetString("TradingGui_msg6", resourceCulture);
             }
         }
+            internal static string TradingGui_OpenOrdersOnClose {
+            get {
+                return ResourceManager.GetString("TradingGui_OpenOrdersOnClose", resourceCulture);
+            }
+        }
     }
 }

@@ -16,7 +16,7 @@ using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.TradingGui
 {
-    internal class CtlTradeStates : AlroniaBaseUserControl, IInstrumentConnector
+    internal class CtlTradeStates : AlroniaBaseUserControl, IWorkspaceItem, IInstrumentConnector
     {
         #region Private Fields
         private readonly ITradingTrade _trade;

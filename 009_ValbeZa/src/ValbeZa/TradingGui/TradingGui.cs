@@ -2,6 +2,9 @@ namespace ValbeZa.TradingGui
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using ValbeZa.TradingGui.Properties;
 
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.Features;
@@ -91,6 +94,8 @@ namespace ValbeZa.TradingGui
         /// </summary>
         public override void Load()
         {
+            if (Core?.GuiManager != null)
+                Core.GuiManager.GuiClosing += OnGuiClosing;
         }
 
         /// <summary>
@@ -98,6 +103,8 @@ namespace ValbeZa.TradingGui
         /// </summary>
         public override void Unload()
         {
+            if (Core?.GuiManager != null)
+                Core.GuiManager.GuiClosing -= OnGuiClosing;
         }
 
         /// <summary>
@@ -107,9 +114,7 @@ namespace ValbeZa.TradingGui
         /// <returns>IOrderManager.</returns>
         public IOrderManager GetOrderManagerCopy(Func<ITradingOrder, bool> ordersFilter = null)
         {
-            // Callers receive null here for any filter, including the default null, so a returned
-            // manager cannot be assumed.
-            return null;
+            return new CtlOrderManager(ordersFilter);
         }
 
         #endregion
@@ -123,6 +128,11 @@ namespace ValbeZa.TradingGui
         /// <param name="args">The <see cref="ValbeZa.Plugins.ClosingEventArgs"/> instance containing the event data.</param>
         public void OnGuiClosing(object sender, ValbeZa.Plugins.ClosingEventArgs args)
         {
+            var tradingManager = Core?.TradingManager;
+            if (args.Cancel || tradingManager == null || !tradingManager.CheckOrdersOnClose || !tradingManager.ActiveOpenedOrders.Any())
+                return;
+            args.Cancel = MessageBox.Show(Core.GuiManager.MainWindow, Resources.TradingGui_OpenOrdersOnClose, Name,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes;
         }
 
         /// <summary>
@@ -132,9 +142,7 @@ namespace ValbeZa.TradingGui
         /// <returns>BaseWorkspaceItemState.</returns>
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            // Returns null for any set of GUI states, so no plugin-level workspace state is
-            // produced.
-            return null;
+            return new TradingGuiPluginWorkspaceItemState();
         }
 
         /// <summary>
@@ -154,9 +162,27 @@ namespace ValbeZa.TradingGui
         /// <returns>IWorkspaceItem.</returns>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            // Returns null for every state passed in, so callers must handle a null workspace
-            // item.
-            return null;
+            IWorkspaceItem item;
+            if (state is OrderManagerWorkspaceItemState)
+                item = new CtlOrderManager((OrderManagerWorkspaceItemState)state);
+            else if (state is PositionManagerWorkspaceItemState)
+                item = new CtlPositionsTrades((PositionManagerWorkspaceItemState)state);
+            else if (state is TradesManagerWorkspaceItemState)
+                item = new CtlTrades((TradesManagerWorkspaceItemState)state);
+            else if (state is TradeStatesWorkspaceItemState)
+                item = new CtlTradeStates((TradeStatesWorkspaceItemState)state);
+            else if (state is ExecutionManagerWorkspaceItemState)
+                item = new CtlExecutions((ExecutionManagerWorkspaceItemState)state);
+            else if (state is AccountsWorkspaceItemState)
+                item = new CtlAccounts((AccountsWorkspaceItemState)state);
+            else if (state is OrdersLogWorkspaceItemState)
+                item = new CtlOrdersLog((OrdersLogWorkspaceItemState)state);
+            else
+                return null;
+
+            var caption = (item as ICaptionProvider)?.DefaultCaption ?? item.Name;
+            Core?.GuiManager?.HostManager?.AddControl(item, caption, caption);
+            return item;
         }
 
         #endregion
@@ -169,6 +195,7 @@ namespace ValbeZa.TradingGui
         /// <param name="order">The order.</param>
         public void ShowReplaceOrderDialog(ITradingOrder order)
         {
+            Core.TradingManager.ShowEditTradeDialog(order);
         }
 
         /// <summary>
@@ -185,6 +212,7 @@ namespace ValbeZa.TradingGui
         /// <param name="order">The order.</param>
         public void ShowPopupExecutions(ITradingOrder order)
         {
+            ShowPopup(new CtlExecutions(order));
         }
 
         /// <summary>
@@ -193,6 +221,7 @@ namespace ValbeZa.TradingGui
         /// <param name="trade">The trade.</param>
         public void ShowPopupExecutions(ITradingTrade trade)
         {
+            ShowPopup(new CtlExecutions(trade));
         }
 
         /// <summary>
@@ -201,6 +230,7 @@ namespace ValbeZa.TradingGui
         /// <param name="tradeState">State of the trade.</param>
         public void ShowPopupExecutions(ITradingTradeState tradeState)
         {
+            ShowPopup(new CtlExecutions(tradeState));
         }
 
         /// <summary>
@@ -209,6 +239,16 @@ namespace ValbeZa.TradingGui
         /// <param name="trade">The trade.</param>
         public void ShowPopupTradeStates(ITradingTrade trade)
         {
+            ShowPopup(new CtlTradeStates(trade));
+        }
+
+        /// <summary>
+        /// Shows the panel in a window of its own.
+        /// </summary>
+        private void ShowPopup(AlroniaBaseUserControl control)
+        {
+            var caption = (control as ICaptionProvider)?.DefaultCaption ?? control.Name;
+            Core.GuiManager.CreateWindow(control, caption, new CreateWindowSettings())?.Show();
         }
 
         #endregion
