@@ -36,10 +36,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				_RegisteredTypesChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				_RegisteredTypesChanged -= value;
 			}
 		}
 
@@ -48,7 +50,8 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				lock (_xmlTypesTable)
+					return new List<Type>(_xmlTypesTable.Values).ToArray();
 			}
 		}
 
@@ -66,22 +69,51 @@ namespace ValbeZa.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static XmlSerializer CreateSerializer(Type rootType)
 		{
-			return null;
+			lock (_xmlTypesTable)
+			{
+				XmlSerializer serializer;
+				if (!_serializersTable.TryGetValue(rootType, out serializer))
+				{
+					serializer = new XmlSerializer(rootType, new List<Type>(_xmlTypesTable.Values).ToArray());
+					_serializersTable[rootType] = serializer;
+				}
+				return serializer;
+			}
 		}
 
+		/// <summary>
+		/// Registers a state type by its full name, so that workspaces holding it can be read back; the cached
+		/// serializers are made anew.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void RegisterType(Type type)
 		{
+			lock (_xmlTypesTable)
+			{
+				if (_xmlTypesTable.ContainsKey(type.FullName))
+					return;
+				_xmlTypesTable[type.FullName] = type;
+				_serializersTable.Clear();
+			}
+			OnRegisteredTypesChanged(type);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void UnregisterType(Type type)
 		{
+			lock (_xmlTypesTable)
+			{
+				if (!_xmlTypesTable.Remove(type.FullName))
+					return;
+				_serializersTable.Clear();
+			}
+			OnRegisteredTypesChanged(type);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void OnRegisteredTypesChanged(Type type)
 		{
+			_RegisteredTypesChanged?.Invoke(type);
 		}
 
 		/// <summary>

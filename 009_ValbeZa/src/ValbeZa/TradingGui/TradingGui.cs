@@ -94,6 +94,11 @@ namespace ValbeZa.TradingGui
         /// </summary>
         public override void Load()
         {
+            // The workspace reads the states of this plug-in and its panels back by their types.
+            foreach (var type in new[] { typeof(TradingGuiPluginWorkspaceItemState), typeof(OrderManagerWorkspaceItemState), typeof(PositionManagerWorkspaceItemState),
+                                         typeof(TradesManagerWorkspaceItemState), typeof(TradeStatesWorkspaceItemState), typeof(ExecutionManagerWorkspaceItemState),
+                                         typeof(AccountsWorkspaceItemState), typeof(OrdersLogWorkspaceItemState) })
+                BaseWorkspaceItemState.RegisterType(type);
             if (Core?.GuiManager != null)
                 Core.GuiManager.GuiClosing += OnGuiClosing;
         }
