@@ -7,7 +7,7 @@ namespace ValbeZa.TradingGui.Properties {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -47,319 +47,319 @@ namespace ValbeZa.TradingGui.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total.
         /// </summary>
-        internal static string TradingGUI_TotalRowName {
+        public static string TradingGUI_TotalRowName {
             get {
                 return ResourceManager.GetString("TradingGUI_TotalRowName", resourceCulture);
             }
         }
             
-        internal static string CtlOrderManager_AssignTimeFrameError {
+        public static string CtlOrderManager_AssignTimeFrameError {
             get {
                 return ResourceManager.GetString("CtlOrderManager_AssignTimeFrameError", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_ForceRemovePendingCancel {
+        public static string CtlOrderManager_ForceRemovePendingCancel {
             get {
                 return ResourceManager.GetString("CtlOrderManager_ForceRemovePendingCancel", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg10 {
+        public static string CtlOrderManager_msg10 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg10", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg11 {
+        public static string CtlOrderManager_msg11 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg11", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg12 {
+        public static string CtlOrderManager_msg12 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg12", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg13 {
+        public static string CtlOrderManager_msg13 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg13", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg14 {
+        public static string CtlOrderManager_msg14 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg14", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg15 {
+        public static string CtlOrderManager_msg15 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg15", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg16 {
+        public static string CtlOrderManager_msg16 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg16", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg17 {
+        public static string CtlOrderManager_msg17 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg17", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg18 {
+        public static string CtlOrderManager_msg18 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg18", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg19 {
+        public static string CtlOrderManager_msg19 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg19", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg20 {
+        public static string CtlOrderManager_msg20 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg20", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg21 {
+        public static string CtlOrderManager_msg21 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg21", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg22 {
+        public static string CtlOrderManager_msg22 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg22", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg23 {
+        public static string CtlOrderManager_msg23 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg23", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg24 {
+        public static string CtlOrderManager_msg24 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg24", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg25 {
+        public static string CtlOrderManager_msg25 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg25", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg26 {
+        public static string CtlOrderManager_msg26 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg26", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg27 {
+        public static string CtlOrderManager_msg27 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg27", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg29 {
+        public static string CtlOrderManager_msg29 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg29", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg30 {
+        public static string CtlOrderManager_msg30 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg30", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg31 {
+        public static string CtlOrderManager_msg31 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg31", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg32 {
+        public static string CtlOrderManager_msg32 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg32", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg33 {
+        public static string CtlOrderManager_msg33 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg33", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg34 {
+        public static string CtlOrderManager_msg34 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg34", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg4 {
+        public static string CtlOrderManager_msg4 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg4", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg5 {
+        public static string CtlOrderManager_msg5 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg5", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg6 {
+        public static string CtlOrderManager_msg6 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg6", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg7 {
+        public static string CtlOrderManager_msg7 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg7", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg8 {
+        public static string CtlOrderManager_msg8 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg8", resourceCulture);
             }
         }
         
-        internal static string CtlOrderManager_msg9 {
+        public static string CtlOrderManager_msg9 {
             get {
                 return ResourceManager.GetString("CtlOrderManager_msg9", resourceCulture);
             }
         }
         
-        internal static string CtlTrades_AssignTimeFrame {
+        public static string CtlTrades_AssignTimeFrame {
             get {
                 return ResourceManager.GetString("CtlTrades_AssignTimeFrame", resourceCulture);
             }
         }
         
-        internal static string CtlTrades_CloseConfirmation {
+        public static string CtlTrades_CloseConfirmation {
             get {
                 return ResourceManager.GetString("CtlTrades_CloseConfirmation", resourceCulture);
             }
         }
         
-        internal static string CtlTrades_DeleteSnapshotAsk {
+        public static string CtlTrades_DeleteSnapshotAsk {
             get {
                 return ResourceManager.GetString("CtlTrades_DeleteSnapshotAsk", resourceCulture);
             }
         }
         
-        internal static string CtlTrading_Invalid_Limit_Price_Value {
+        public static string CtlTrading_Invalid_Limit_Price_Value {
             get {
                 return ResourceManager.GetString("CtlTrading_Invalid_Limit_Price_Value", resourceCulture);
             }
         }
         
-        internal static string CtlTrading_Invalid_Stop_Price_Value {
+        public static string CtlTrading_Invalid_Stop_Price_Value {
             get {
                 return ResourceManager.GetString("CtlTrading_Invalid_Stop_Price_Value", resourceCulture);
             }
         }
         
-        internal static string Str_CtlExecutions_CmdReplaceInstrumentList_Text {
+        public static string Str_CtlExecutions_CmdReplaceInstrumentList_Text {
             get {
                 return ResourceManager.GetString("Str_CtlExecutions_CmdReplaceInstrumentList_Text", resourceCulture);
             }
         }
         
-        internal static string Str_CtlLeftOverTrades_CloseSubAccountTrades {
+        public static string Str_CtlLeftOverTrades_CloseSubAccountTrades {
             get {
                 return ResourceManager.GetString("Str_CtlLeftOverTrades_CloseSubAccountTrades", resourceCulture);
             }
         }
         
-        internal static string Str_CtlOrderManager_CancelOrderForceConfirmation {
+        public static string Str_CtlOrderManager_CancelOrderForceConfirmation {
             get {
                 return ResourceManager.GetString("Str_CtlOrderManager_CancelOrderForceConfirmation", resourceCulture);
             }
         }
         
-        internal static string Str_CtlOrderManager_CmdReplaceInstrumentList_Text {
+        public static string Str_CtlOrderManager_CmdReplaceInstrumentList_Text {
             get {
                 return ResourceManager.GetString("Str_CtlOrderManager_CmdReplaceInstrumentList_Text", resourceCulture);
             }
         }
         
-        internal static string Str_CtlSelectActiveAccount_MarketsOnly {
+        public static string Str_CtlSelectActiveAccount_MarketsOnly {
             get {
                 return ResourceManager.GetString("Str_CtlSelectActiveAccount_MarketsOnly", resourceCulture);
             }
         }
         
-        internal static string Str_CtlTradeStates_CmdReplaceInstrumentList_Text {
+        public static string Str_CtlTradeStates_CmdReplaceInstrumentList_Text {
             get {
                 return ResourceManager.GetString("Str_CtlTradeStates_CmdReplaceInstrumentList_Text", resourceCulture);
             }
         }
         
-        internal static string Str_CtlTradeStates_OpenTradeStateUrl {
+        public static string Str_CtlTradeStates_OpenTradeStateUrl {
             get {
                 return ResourceManager.GetString("Str_CtlTradeStates_OpenTradeStateUrl", resourceCulture);
             }
         }
         
-        internal static string Str_CtlTrades_StrategyTimeFrame {
+        public static string Str_CtlTrades_StrategyTimeFrame {
             get {
                 return ResourceManager.GetString("Str_CtlTrades_StrategyTimeFrame", resourceCulture);
             }
         }
         
-        internal static string Str_CtlTrading_DefaultFAProfile {
+        public static string Str_CtlTrading_DefaultFAProfile {
             get {
                 return ResourceManager.GetString("Str_CtlTrading_DefaultFAProfile", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg1 {
+        public static string TradingGui_msg1 {
             get {
                 return ResourceManager.GetString("TradingGui_msg1", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg2 {
+        public static string TradingGui_msg2 {
             get {
                 return ResourceManager.GetString("TradingGui_msg2", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg3 {
+        public static string TradingGui_msg3 {
             get {
                 return ResourceManager.GetString("TradingGui_msg3", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg4 {
+        public static string TradingGui_msg4 {
             get {
                 return ResourceManager.GetString("TradingGui_msg4", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg5 {
+        public static string TradingGui_msg5 {
             get {
                 return ResourceManager.GetString("TradingGui_msg5", resourceCulture);
             }
         }
         
-        internal static string TradingGui_msg6 {
+        public static string TradingGui_msg6 {
             get {
                 return ResourceManager.GetString("TradingGui_msg6", resourceCulture);
             }
