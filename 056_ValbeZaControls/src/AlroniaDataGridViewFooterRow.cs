@@ -51,11 +51,15 @@ namespace ValbeZa.Controls
                     style.SelectionForeColor = Color.Black;
                     style.ForeColor = Color.WhiteSmoke;
 
-                    // aggregate and paint
-                    string aggregate = col.HeaderCell.ColumnIndex == 0 ? sum.ToString() : "";
+                    // aggregate and paint: the first column counts the rows unless a caption was put there; the
+                    // other columns keep the totals their summation handlers put there.
+                    var value = this.Cells[col.HeaderCell.ColumnIndex].Value as string;
+                    int count;
+                    string aggregate = sum.ToString();
                     // Written only on change: a written value repaints the grid, which paints the footer again.
-                    if (!Equals(this.Cells[col.HeaderCell.ColumnIndex].Value, aggregate))
-                        this.Cells[col.HeaderCell.ColumnIndex].Value = aggregate;
+                    if (col.HeaderCell.ColumnIndex == 0 && (this.Cells[0].Value == null || value != null && (value.Length == 0 || int.TryParse(value, out count))) &&
+                        !Equals(this.Cells[0].Value, aggregate))
+                        this.Cells[0].Value = aggregate;
 
                     this.Cells[col.HeaderCell.ColumnIndex].PaintForcedWork(e.Graphics, cellRect, rowRect, this.Index);
                     cellRect.X += col.Width;

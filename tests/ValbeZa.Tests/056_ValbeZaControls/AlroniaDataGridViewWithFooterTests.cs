@@ -34,5 +34,32 @@ namespace ValbeZa.Tests.ValbeZaControls
                 Assert.Equal("2", grid.FooterRow.Cells[0].Value);
             }
         }
+    
+        /// <summary>
+        /// Totals and a caption that a summation handler puts into the footer stay there when the grid paints it.
+        /// </summary>
+        [Fact]
+        public void FooterKeepsTotalsPutIntoIt()
+        {
+            using (var form = new Form())
+            {
+                var grid = new AlroniaDataGridViewWithFooter { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add("Name", "Name");
+                grid.Columns.Add("Value", "Value");
+                form.Controls.Add(grid);
+                form.Show();
+
+                grid.FooterRowVisible = true;
+                grid.Rows.Add("a", 1);
+                grid.FooterRow.Cells[0].Value = "Total";
+                grid.FooterRow.Cells[1].Value = 42.5;
+
+                grid.Refresh();
+                Application.DoEvents();
+
+                Assert.Equal("Total", grid.FooterRow.Cells[0].Value);
+                Assert.Equal(42.5, grid.FooterRow.Cells[1].Value);
+            }
+        }
     }
 }
