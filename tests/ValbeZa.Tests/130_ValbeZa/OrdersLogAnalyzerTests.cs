@@ -37,5 +37,40 @@ namespace ValbeZa.Tests.OrdersLogAnalyzer
                 Assert.Equal("5 Minutes", grid.Rows[1].Cells["column7"].FormattedValue?.ToString());
             }
         }
+    
+        /// <summary>
+        /// An .xlsx orders log exported with German column headers is read through the orders-log view's
+        /// localized headers.
+        /// </summary>
+        [Fact]
+        public void ImportedGermanXlsxOrdersLogIsShownInTheGrid()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            using (var package = new OfficeOpenXml.ExcelPackage())
+            {
+                var sheet = package.Workbook.Worksheets.Add("Log");
+                var headers = new[] { "Zeitstempel", "Instrument", "Preis", "Menge", "Konto" };
+                var values = new object[] { "2024-03-05 14:00:01", "EURUSD", 1.085, 100000, "Demo1" };
+                for (var i = 0; i < headers.Length; i++)
+                {
+                    sheet.Cells[1, i + 1].Value = headers[i];
+                    sheet.Cells[2, i + 1].Value = values[i];
+                }
+                package.SaveAs(new FileInfo(file));
+            }
+
+            var type = Type.GetType("ValbeZa.OrdersLogAnalyzer.MainWindow, ValbeZa.OrdersLogAnalyzer", true);
+            using (var window = (Form)Activator.CreateInstance(type))
+            {
+                window.Show();
+                type.GetMethod("OpenLog").Invoke(window, new object[] { file });
+
+                var grid = window.Controls.OfType<DataGridView>().Single();
+                var record = (OrdersLogRecord)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem;
+                Assert.Equal("EURUSD", record.Instrument.Symbol);
+                Assert.Equal(1.085, record.Price);
+                Assert.Equal(100000, record.Quantity);
+            }
+        }
     }
 }
