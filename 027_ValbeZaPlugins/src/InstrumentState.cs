@@ -152,6 +152,14 @@ namespace ValbeZa.Plugins
         {
 
         }
+
+        /// <summary>
+        /// The saved state of an instrument: its symbol and type, which Create resolves back against the core.
+        /// </summary>
+        public static InstrumentState GetState(ICore core, IInstrument instrument)
+        {
+            return new InstrumentState { Symbol = instrument.Symbol, InstrumentType = instrument.InstrumentType };
+        }
     }
 
     /// <summary>

@@ -28,6 +28,7 @@ namespace ValbeZa.TradingManager
         private readonly Dictionary<int, int> _executionTrades = new Dictionary<int, int>();
         private readonly OpenTrades<Trade> _openTrades = new OpenTrades<Trade>();
         private readonly List<Trade> _closedTrades = new List<Trade>();
+        private readonly List<TradeState> _tradeStates = new List<TradeState>();
         private readonly OpenTrades<Position> _positions = new OpenTrades<Position>();
         private readonly Dictionary<int, byte[]> _tradeComments = new Dictionary<int, byte[]>();
         private PositionCalculator4Trades _tradesCalculator;
@@ -730,6 +731,7 @@ namespace ValbeZa.TradingManager
             }
             TradeClosed?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
             TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
+            AddTradeState(new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview }, trade);
 
             if (reversed)
                 OpenTrade(execution, signedQuantity + before, factor);
@@ -1073,11 +1075,17 @@ namespace ValbeZa.TradingManager
 
         #region Trade states
 
-        // Trade states are the journal's snapshots of closed trades; this manager keeps none.
+        // Trade states are the snapshots of the trades as they closed.
+
+        private List<TradeState> TradeStatesSnapshot()
+        {
+            lock (_sync)
+                return _tradeStates.ToList();
+        }
 
         public IEnumerable<ITradingTradeState> GetTradeStates(ITradingTrade trade)
         {
-            return Enumerable.Empty<ITradingTradeState>();
+            return TradeStatesSnapshot().Where(s => s.TradeId == trade.Id).ToList();
         }
 
         public IEnumerable<ITradingTradeState> GetTradeStates(ITrade trade)
@@ -1097,12 +1105,17 @@ namespace ValbeZa.TradingManager
 
         public IEnumerable<ITradingTradeState> GetTradeStates(IAccount account, DateRangeFilterType filterType, DateTime startDt, DateTime endDt)
         {
-            return Enumerable.Empty<ITradingTradeState>();
+            return TradeStatesSnapshot().Where(s => (account == null || Equals(s.Account, account)) &&
+                (filterType == DateRangeFilterType.EntryTime ? s.EntryTimestamp : s.ExitTimestamp) >= startDt &&
+                (filterType == DateRangeFilterType.EntryTime ? s.EntryTimestamp : s.ExitTimestamp) <= endDt).ToList();
         }
 
         public IEnumerable<TradeWithStates> GetTradeStatesWithTrade(IAccount account, DateTime startDt, DateTime endDt)
         {
-            return Enumerable.Empty<TradeWithStates>();
+            return GetTradeStates(account, DateRangeFilterType.ExitTime, startDt, endDt)
+                .GroupBy(state => state.TradeId)
+                .Select(states => new TradeWithStates { Trade = GetTrade(states.Key), States = states.ToList() })
+                .ToList();
         }
 
         public void ReadTradeStatesWithTrade(TradeStateQueryParams queryParams)
@@ -1111,11 +1124,17 @@ namespace ValbeZa.TradingManager
 
         public void AddTradeState(ITradingTradeState tradeState, ITradingTrade trade)
         {
+            var state = tradeState as TradeState;
+            if (state != null)
+                lock (_sync)
+                    _tradeStates.Add(state);
             TradeState?.Invoke(this, new TradingTradeStateEventArgs(tradeState, trade));
         }
 
         public void DeleteTradeState(ITradingTradeState tradeState)
         {
+            lock (_sync)
+                _tradeStates.RemoveAll(s => s.Id == tradeState.Id);
             TradeStateRemoved?.Invoke(this, new TradingTradeStateEventArgs(tradeState));
         }
 

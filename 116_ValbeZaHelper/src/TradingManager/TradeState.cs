@@ -60,26 +60,27 @@ namespace ValbeZa.Helper.TradingManager
             this.tradingManager = tradingManager;
 
             instrument = fromTrade.Instrument;
-            timeFrame = fromTrade.Timeframe;
+            timeFrame = fromTrade.TimeFrame;
             account = fromTrade.Account;
             // Statistics start as current, so a freshly built state is not queued for
             // recalculation.
             needsUpdateStatistic = false;
 
-            Commission = fromTrade.CostsCommission;
-            ExitAccountSize = fromTrade.ExitAccountBalance;
-            ExitCurrency = fromTrade.AccountCurrency;
+            Commission = fromTrade.Commission;
+            ExitAccountSize = fromTrade.ExitAccountSize;
+            ExitCurrency = fromTrade.ExitCurrency;
             // AvgExitPrice and ExitPrice both take the trade's ExitPrice, so the two start out
             // equal.
             AvgExitPrice = fromTrade.ExitPrice;
-            EntryTimestamp = fromTrade.SystemEnterDateTime;
+            EntryTimestamp = fromTrade.CreatedDateTime;
             EntryReason = fromTrade.EntryReason;
             EntryPrice = fromTrade.EntryPrice;
-            ExitTimestamp = fromTrade.SystemExitDateTime;
+            ExitTimestamp = fromTrade.LastChangeDateTime;
             ExitReason = fromTrade.ExitReason;
             ExitPrice = fromTrade.ExitPrice;
-            Price = fromTrade.StreamedEntryPrice;
-            Type = fromTrade.PositionType;
+            ClosedProfitLoss = fromTrade.ClosedProfitLoss;
+            Price = fromTrade.Price;
+            Type = fromTrade.OriginType;
             Quantity = fromTrade.Quantity;
             TradeId = fromTrade.Id;
         }
@@ -131,13 +132,11 @@ namespace ValbeZa.Helper.TradingManager
                 if (Instrument == null)
                     return null;
 
-                // If the trading manager is null or not an IStreamingProvider, the cast yields
-                // null and the access throws.
-                return InstrumentState.GetState((tradingManager as IStreamingProvider).ConnectionHost, Instrument);
+                return InstrumentState.GetState(CoreInstanse.Current, Instrument);
             }
             set
             {
-                Instrument = (value == null) ? null : value.GetInstrument((tradingManager as IStreamingProvider).ConnectionHost);
+                Instrument = (value == null) ? null : value.Create(CoreInstanse.Current);
             }
         }
 
@@ -246,10 +245,10 @@ namespace ValbeZa.Helper.TradingManager
 
             set
             {
-                // Looks the account up by id among AccountFactory.Accounts; an id not found there,
+                // Looks the account up by id among the trading manager's accounts; an id not found there,
                 // including 0, leaves the account null. The accounts must be loaded before trades
                 // are read, or every trade loses its account.
-                account = AccountFactory.Accounts.FirstOrDefault(a => a.Id == value);
+                account = (tradingManager ?? CoreInstanse.Current?.TradingManager)?.Accounts?.FirstOrDefault(a => a.Id == value);
             }
         }
 

@@ -78,6 +78,7 @@ namespace ValbeZa.Tests.TradingManager
             var trade = _core.TradingManager.GetTradesAsync(null, DateRangeFilterType.EntryTime, DateTime.MinValue, DateTime.MaxValue).Result.Single();
             Assert.Equal((100 - 90) * 4, trade.ClosedProfitLoss, 6);
             Assert.Equal(90, trade.ExitPrice, 6);
+            Assert.Equal((100 - 90) * 4, _core.TradingManager.GetTradeStates(trade).Single().ClosedProfitLoss, 6);
             Assert.Equal(2, _core.TradingManager.RegisteredOrders.Count(o => o.State == OrderState.Filled));
         }
 
