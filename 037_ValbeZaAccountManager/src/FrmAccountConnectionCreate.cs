@@ -58,6 +58,8 @@ namespace ValbeZa.AccountManager
         private void ShowParameters()
         {
             _pnlParameters.Controls.Clear();
+            if (Manager != null && string.IsNullOrEmpty(_txtName.Text))
+                _txtName.Text = Manager.Name;
             _parametersControl = Manager?.CreateConnectParamsControl();
             if (_parametersControl == null)
                 return;
@@ -69,8 +71,6 @@ namespace ValbeZa.AccountManager
                 control.Dock = DockStyle.Fill;
                 _pnlParameters.Controls.Add(control);
             }
-            if (string.IsNullOrEmpty(_txtName.Text))
-                _txtName.Text = Manager.Name;
         }
 
         private void Accept()

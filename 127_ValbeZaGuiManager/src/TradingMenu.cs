@@ -19,20 +19,20 @@ namespace ValbeZa.GuiManager
             var tradingGui = core.Plugins.OfType<TradingGui.TradingGui>().FirstOrDefault();
             if (tradingGui != null)
             {
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg3, () => new OrderManagerWorkspaceItemState { IsDefaultCaption = true, ShowActiveOrders = false }));
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg2, () => new PositionManagerWorkspaceItemState()));
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg4, () => new TradesManagerWorkspaceItemState()));
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg5, () => new TradeStatesWorkspaceItemState { IsDefaultCaption = true }));
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg1, () => new ExecutionManagerWorkspaceItemState()));
-                trading.DropDownItems.Add(Panel(tradingGui, TradingGuiResources.TradingGui_msg6, () => new AccountsWorkspaceItemState { IsDefaultCaption = true }));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg3, () => new OrderManagerWorkspaceItemState { IsDefaultCaption = true, ShowActiveOrders = false }));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg2, () => new PositionManagerWorkspaceItemState()));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg4, () => new TradesManagerWorkspaceItemState()));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg5, () => new TradeStatesWorkspaceItemState { IsDefaultCaption = true }));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg1, () => new ExecutionManagerWorkspaceItemState()));
+                trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg6, () => new AccountsWorkspaceItemState { IsDefaultCaption = true }));
                 trading.DropDownItems.Add(new ToolStripSeparator());
             }
 
             var tradingManager = core.TradingManager;
-            trading.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Flatten, null, (s, e) => tradingManager.FlatTrades(tradingManager.GetAccount((IInstrument)null))));
-            trading.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_FlattenAll, null, (s, e) => tradingManager.FlatAll()));
-            trading.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_FlattenLong, null, (s, e) => Flatten(tradingManager, p => p.Quantity > 0)));
-            trading.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_FlattenShort, null, (s, e) => Flatten(tradingManager, p => p.Quantity < 0)));
+            trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_Flatten, () => Flatten(core, () => tradingManager.FlatTrades(tradingManager.GetAccount((IInstrument)null)))));
+            trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenAll, () => Flatten(core, tradingManager.FlatAll)));
+            trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenLong, () => Flatten(core, () => Flatten(tradingManager, p => p.Quantity > 0))));
+            trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenShort, () => Flatten(core, () => Flatten(tradingManager, p => p.Quantity < 0))));
             if (core.AccountManager != null)
             {
                 trading.DropDownItems.Add(new ToolStripSeparator());
@@ -41,9 +41,37 @@ namespace ValbeZa.GuiManager
             return trading;
         }
 
-        private static ToolStripMenuItem Panel(TradingGui.TradingGui tradingGui, string text, System.Func<WorkspaceItemState> state)
+        private static ToolStripMenuItem Panel(ICore core, TradingGui.TradingGui tradingGui, string text, System.Func<WorkspaceItemState> state)
         {
-            return new ToolStripMenuItem(text, null, (s, e) => tradingGui.Restore(state(), new Dictionary<int, IWorkspaceItem>()));
+            return Item(core, text, () => tradingGui.Restore(state(), new Dictionary<int, IWorkspaceItem>()));
+        }
+
+        /// <summary>
+        /// A menu item whose action the edition may refuse: the refusal is shown.
+        /// </summary>
+        private static ToolStripMenuItem Item(ICore core, string text, System.Action action)
+        {
+            return new ToolStripMenuItem(text, null, (s, e) =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (System.InvalidOperationException exception)
+                {
+                    core.Log?.InfoException("GuiManager", exception);
+                    MessageBox.Show(core.GuiManager.MainWindow, exception.Message, text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Flattening is the Flatten feature's.
+        /// </summary>
+        private static void Flatten(ICore core, System.Action flatten)
+        {
+            core.FeatureManager?.EnsureFeatureAvailable("Flatten");
+            flatten();
         }
 
         private static void Flatten(ITradingManager tradingManager, System.Func<ITradingPosition, bool> which)
