@@ -123,8 +123,7 @@ namespace ValbeZa.Plugins
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Always null here; callers must handle a missing window host.
-                return null;
+                return controlHost as IWindowControlHost;
             }
         }
 

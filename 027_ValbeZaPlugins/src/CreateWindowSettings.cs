@@ -38,11 +38,12 @@ using System;
     {
       get
       {
-        return true;
+        return m_IsMainWindowOwner;
       }
 
       set
       {
+        m_IsMainWindowOwner = value;
       }
     }
 
@@ -56,11 +57,12 @@ using System;
     {
       get
       {
-        return true;
+        return m_ShowInTaskbar;
       }
 
       set
       {
+        m_ShowInTaskbar = value;
       }
     }
 
@@ -74,11 +76,12 @@ using System;
     {
       get
       {
-        return true;
+        return m_ForceShowInCenter;
       }
 
       set
       {
+        m_ForceShowInCenter = value;
       }
     }
 
@@ -92,11 +95,12 @@ using System;
     {
       get
       {
-        return true;
+        return m_BringToFront;
       }
 
       set
       {
+        m_BringToFront = value;
       }
     }
 
@@ -109,11 +113,12 @@ using System;
     {
       get
       {
-        return null;
+        return m_WindowTitle;
       }
 
       set
       {
+        m_WindowTitle = value;
       }
     }
 

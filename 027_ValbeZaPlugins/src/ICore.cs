@@ -221,6 +221,11 @@ namespace ValbeZa.Plugins
 
         IEducationManager EducationManager { get; }
 
+        /// <summary>
+        /// The plug-in that shows each window's education guide; null when none is loaded.
+        /// </summary>
+        IEducation Education { get; }
+
         IVersionChecker VersionChecker { get; }
 
         IAssembliesProcessor AssembliesProcessor { get; }

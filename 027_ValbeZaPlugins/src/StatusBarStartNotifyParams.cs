@@ -26,11 +26,12 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Caption;
       }
 
       set
       {
+        m_Caption = value;
       }
     }
 
@@ -41,11 +42,12 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Description;
       }
 
       set
       {
+        m_Description = value;
       }
     }
 
@@ -61,6 +63,7 @@ namespace ValbeZa.Plugins
 
       set
       {
+        m_BackColor = value;
       }
     }
 
@@ -76,6 +79,7 @@ namespace ValbeZa.Plugins
 
       set
       {
+        m_BlinkPeriod = value;
       }
     }
 
@@ -88,11 +92,12 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Callback;
       }
 
       set
       {
+        m_Callback = value;
       }
     }
   }

@@ -42,12 +42,9 @@ namespace ValbeZa.GuiManager
 
         public int Id
         {
-            // Reads always return 0. Values assigned to Id are not kept.
-            get { return 0; }
+            get { return _id; }
 
-            set
-            {
-            }
+            set { _id = value; }
         }
 
         public bool IsWindow
@@ -57,19 +54,18 @@ namespace ValbeZa.GuiManager
 
         public bool IsValid
         {
-            get { return true; }
+            get { return !_document.IsDisposed && _document.Group != null; }
         }
 
         public bool IsActive
         {
-            get { return true; }
+            get { return _dockManager.DocumentManager.ActiveDocument == _document; }
         }
 
         public Icon Icon
         {
-            // Reads always return null, whatever icon was assigned.
-            get { return null; }
-            set { }
+            get { return _icon; }
+            set { _icon = value; }
         }
 
         public bool CanActivate
@@ -79,16 +75,18 @@ namespace ValbeZa.GuiManager
 
         public string Text
         {
-            get { return null; }
-            set { }
+            get { return _document.Text; }
+            set { _document.Text = value; }
         }
 
         public void Activate()
         {
+            _dockManager.DocumentManager.ActiveDocument = _document;
         }
 
         public void Close()
         {
+            _dockManager.DocumentManager.RemoveDocument(_document);
         }
 
         #endregion
@@ -97,6 +95,8 @@ namespace ValbeZa.GuiManager
 
         public void Dispose()
         {
+            Close();
+            _document.Dispose();
         }
 
         #endregion

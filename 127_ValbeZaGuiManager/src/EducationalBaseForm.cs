@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
 using ValbeZa.GuiManager.CaptionButtons;
+using CaptionButton = ValbeZa.GuiManager.CaptionButtons.CaptionButton;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.GuiManager
@@ -18,7 +19,7 @@ namespace ValbeZa.GuiManager
     {
         private CaptionContainer captionContainer;
         private IContainer captionContainerComponents;
-        internal static readonly System.Drawing.Bitmap EducationBulbImage = ValbeZa.CommonResources.ImageResources.Education_Bulb;
+        internal static readonly System.Drawing.Bitmap EducationBulbImage = ValbeZa.CommonResources.ImageResources.Img_Education_Bulb;
 
         protected EducationalBaseForm()
             : base()
@@ -74,6 +75,26 @@ namespace ValbeZa.GuiManager
 
         protected virtual void ChangeFont(Font font)
         {
+        }
+
+        private ICore core
+        {
+            get { return GuiManager.Current?.Core; }
+        }
+
+        /// <summary>
+        /// The white label's colour scheme; 1 is the dark one.
+        /// </summary>
+        internal static int ISecMasterCol { get; set; }
+
+        private static void ApplyWhitelabelStyle(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                child.BackColor = Color.Black;
+                child.ForeColor = Color.White;
+                ApplyWhitelabelStyle(child);
+            }
         }
 
         protected override void OnClosed(EventArgs e)

@@ -10,127 +10,141 @@ namespace ValbeZa.GuiManager
 	{
 		private readonly ICore hostCore;
 		private int counter;
-		/// <summary>
-		/// Always true, whatever way the host was shown.
-		/// </summary>
 		public bool IsModal
 		{
 			get
 			{
-				return true;
+				return Modal;
 			}
 		}
-		/// <summary>
-		/// Always null; values set here are ignored.
-		/// </summary>
 		public bool? DialogResult
 		{
 			get
 			{
-				return null;
+				return base.DialogResult == System.Windows.Forms.DialogResult.OK || base.DialogResult == System.Windows.Forms.DialogResult.Yes ? true
+					: base.DialogResult == System.Windows.Forms.DialogResult.None ? (bool?)null : false;
 			}
 			set
 			{
+				base.DialogResult = value == null ? System.Windows.Forms.DialogResult.None : value.Value ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
 			}
 		}
-		/// <summary>
-		/// Size limits always read 0.0 and setting them has no effect.
-		/// </summary>
 		public double MinWidth
 		{
 			get
 			{
-				return 0.0;
+				return MinimumSize.Width;
 			}
 			set
 			{
+				MinimumSize = new System.Drawing.Size((int)value, MinimumSize.Height);
 			}
 		}
 		public double MinHeight
 		{
 			get
 			{
-				return 0.0;
+				return MinimumSize.Height;
 			}
 			set
 			{
+				MinimumSize = new System.Drawing.Size(MinimumSize.Width, (int)value);
 			}
 		}
 		public double MaxWidth
 		{
 			get
 			{
-				return 0.0;
+				return MaximumSize.Width;
 			}
 			set
 			{
+				MaximumSize = new System.Drawing.Size((int)value, MaximumSize.Height);
 			}
 		}
 		public double MaxHeight
 		{
 			get
 			{
-				return 0.0;
+				return MaximumSize.Height;
 			}
 			set
 			{
+				MaximumSize = new System.Drawing.Size(MaximumSize.Width, (int)value);
 			}
 		}
-		/// <summary>
-		/// Always reported as Normal; setting it is ignored.
-		/// </summary>
 		public WindowState WindowState
 		{
 			get
 			{
-				return WindowState.Normal;
+				return (WindowState)base.WindowState;
 			}
 			set
 			{
+				base.WindowState = (FormWindowState)value;
 			}
 		}
-		/// <summary>
-		/// Always null, so callers cannot chain to a parent host through this property.
-		/// </summary>
 		public IWindowControlHost Parent
 		{
 			get
 			{
-				return null;
+				return Owner as IWindowControlHost;
 			}
 			set
 			{
+				Owner = value as Form;
 			}
 		}
-		/// <summary>
-		/// Both overloads return null and show nothing.
-		/// </summary>
 		public bool? ShowModal()
 		{
-			return null;
+			return ShowModal(null);
 		}
 		public bool? ShowModal(IWin32Window owner)
 		{
-			return null;
+			ShowDialog(ResolveOwner(owner));
+			return DialogResult;
 		}
 		public void Show(Control control)
 		{
+			Show(GetOwnerWindow(control));
 		}
 		private static IWin32Window ResolveOwner(IWin32Window owner)
 		{
-			return null;
+			return owner ?? (GuiManager.Current != null && GuiManager.Current.MainWindow != null && GuiManager.Current.MainWindow.Visible ? GuiManager.Current.MainWindow : null);
 		}
 		public void HighlightInTaskBar()
 		{
+			if (WindowState == WindowState.Minimized)
+				WindowState = WindowState.Normal;
+			Activate();
 		}
 		public int Id
 		{
 			get
 			{
-				return 0;
+				return counter;
 			}
 			set
 			{
+				counter = value;
+			}
+		}
+		public bool IsActive
+		{
+			get
+			{
+				return ActiveForm == this;
+			}
+		}
+		public bool Sizable
+		{
+			get
+			{
+				return FormBorderStyle == FormBorderStyle.Sizable || FormBorderStyle == FormBorderStyle.SizableToolWindow;
+			}
+			set
+			{
+				FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
 			}
 		}
 		public bool IsWindow
@@ -144,108 +158,116 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return true;
+				return !IsDisposed;
 			}
 		}
 		public bool CanActivate
 		{
 			get
 			{
-				return true;
+				return Visible && Enabled;
 			}
 		}
-		/// <summary>
-		/// Replaces the education form's load, so no white-label styling or guide lookup happens
-		/// through the base here.
-		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			base.OnLoad(e);
 		}
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
+			base.OnClosing(e);
 		}
-		/// <summary>
-		/// Replaces the base close handling, so the last provided guide is not removed here.
-		/// </summary>
 		protected override void OnClosed(EventArgs e)
 		{
+			base.OnClosed(e);
 		}
 		public virtual void Show(IControl control)
 		{
+			var hosted = (Control)control;
+			ClientSize = hosted.Size;
+			hosted.Dock = DockStyle.Fill;
+			Controls.Add(hosted);
+			control.ControlHost = this;
+			UpdateHost();
 		}
 		public FrmControlHost(ICore core)
 		{
+			hostCore = core;
+			InitializeHost();
 		}
 		private void InitializeHost()
 		{
+			StartPosition = FormStartPosition.CenterParent;
+			FormBorderStyle = FormBorderStyle.Sizable;
+			ShowIcon = false;
+			MinimizeBox = false;
 		}
 		private void UpdateHost()
 		{
+			if (string.IsNullOrEmpty(Text))
+				Text = hostCore != null && hostCore.GuiManager != null && hostCore.GuiManager.HostManager != null ? hostCore.GuiManager.HostManager.CreateWndTitle(null) : string.Empty;
 		}
 		private void OnHintItem(HintItem hint)
 		{
 		}
 		private static IWin32Window GetOwnerWindow(Control control)
 		{
-			return null;
+			return control == null ? null : control.FindForm();
 		}
-		/// <summary>
-		/// Width and Height always read 0 through the interface even when the form has a real size.
-		/// </summary>
 		int IWindowControlHost.Width
 		{
 			get
 			{
-				return 0;
+				return base.Width;
 			}
 			set
 			{
+				base.Width = value;
 			}
 		}
 		int IWindowControlHost.Height
 		{
 			get
 			{
-				return 0;
+				return base.Height;
 			}
 			set
 			{
+				base.Height = value;
 			}
 		}
 		IButtonControl IWindowControlHost.AcceptButton
 		{
 			get
 			{
-				return null;
+				return base.AcceptButton;
 			}
 			set
 			{
+				base.AcceptButton = value;
 			}
 		}
 		IButtonControl IWindowControlHost.CancelButton
 		{
 			get
 			{
-				return null;
+				return base.CancelButton;
 			}
 			set
 			{
+				base.CancelButton = value;
 			}
 		}
 		bool IWindowControlHost.ShowInTaskbar
 		{
 			get
 			{
-				return true;
+				return base.ShowInTaskbar;
 			}
 			set
 			{
+				base.ShowInTaskbar = value;
 			}
 		}
-		/// <summary>
-		/// These interface getters pass through the form's real values while their setters are
-		/// ignored.
-		/// </summary>
 		AutoSizeMode IWindowControlHost.AutoSizeMode
 		{
 			get
@@ -254,19 +276,18 @@ namespace ValbeZa.GuiManager
 			}
 			set
 			{
+				base.AutoSizeMode = value;
 			}
 		}
-		/// <summary>
-		/// Always true; setting it is ignored.
-		/// </summary>
 		bool IWindowControlHost.TopMost
 		{
 			get
 			{
-				return true;
+				return base.TopMost;
 			}
 			set
 			{
+				base.TopMost = value;
 			}
 		}
 		FormBorderStyle IWindowControlHost.FormBorderStyle
@@ -277,6 +298,7 @@ namespace ValbeZa.GuiManager
 			}
 			set
 			{
+				base.FormBorderStyle = value;
 			}
 		}
 		FormStartPosition IWindowControlHost.StartPosition
@@ -287,6 +309,7 @@ namespace ValbeZa.GuiManager
 			}
 			set
 			{
+				base.StartPosition = value;
 			}
 		}
 		System.Drawing.Point IWindowControlHost.Location
@@ -297,6 +320,7 @@ namespace ValbeZa.GuiManager
 			}
 			set
 			{
+				base.Location = value;
 			}
 		}
 		System.Drawing.Size IWindowControlHost.Size
@@ -307,64 +331,72 @@ namespace ValbeZa.GuiManager
 			}
 			set
 			{
+				base.Size = value;
 			}
 		}
 		bool IWindowControlHost.Visible
 		{
 			get
 			{
-				return true;
+				return base.Visible;
 			}
 			set
 			{
+				base.Visible = value;
 			}
 		}
 		bool IWindowControlHost.Enabled
 		{
 			get
 			{
-				return true;
+				return base.Enabled;
 			}
 			set
 			{
+				base.Enabled = value;
 			}
 		}
 		void IWindowControlHost.Show()
 		{
+			base.Show();
 		}
 		void IWindowControlHost.Hide()
 		{
+			base.Hide();
 		}
 		void IWindowControlHost.BringToFront()
 		{
+			base.BringToFront();
 		}
-		/// <summary>
-		/// Handlers added here are dropped, so subscribers are never notified of closing.
-		/// </summary>
 		event EventHandler IWindowControlHost.Closed
 		{
 			add
 			{
+				base.Closed += value;
 			}
 			remove
 			{
+				base.Closed -= value;
 			}
 		}
 		System.Drawing.Icon IControlHost.Icon
 		{
 			get
 			{
-				return null;
+				return base.Icon;
 			}
 			set
 			{
+				base.Icon = value;
 			}
 		}
 		void IControlHost.Activate()
 		{
+			base.Activate();
 		}
 		void IControlHost.Close()
 		{
+			base.Close();
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
     /// The main window: the main menu, the document area of the workspace items and the status bar.
     /// Closing it raises GuiClosing and saves the workspace, which the next start restores.
     /// </summary>
-    public class FrmMainHost : WorkspaceBaseForm
+    public class FrmMainHost : WorkspaceBaseForm, IHostManager
     {
         private const int WorkspaceVersion = 1;
         private const string DefaultWorkspaceName = "Default";
@@ -28,6 +28,8 @@ namespace ValbeZa.GuiManager
         private readonly MenuStrip _mainMenu;
         private readonly NDockManager _dockManager;
         private readonly AlroniaStatusBar _statusBar;
+        private readonly MsgBoxService _msgBoxService;
+        private int _batchOperations;
 
         public FrmMainHost(GuiManager guiManager, ICore core)
         {
@@ -42,6 +44,8 @@ namespace ValbeZa.GuiManager
             _dockManager = new NDockManager { Form = this };
             _mainMenu = CreateMainMenu();
             _statusBar = new AlroniaStatusBar(core);
+            StatusBarManager = new StatusBarManager(_statusBar);
+            _msgBoxService = new MsgBoxService(core, this);
 
             Controls.Add(_mainMenu);
             Controls.Add(_statusBar);
@@ -62,6 +66,8 @@ namespace ValbeZa.GuiManager
         {
             get { return _statusBar; }
         }
+
+        internal IStatusBarManager StatusBarManager { get; }
 
         /// <summary>
         /// The workspace file, in the Workspaces folder of the user directory.
@@ -91,6 +97,160 @@ namespace ValbeZa.GuiManager
             return menu;
         }
 
+        #region IHostManager
+
+        public bool IsTerminating { get; private set; }
+
+        public IMsgBoxService MsgBox
+        {
+            get { return _msgBoxService; }
+        }
+
+        public IEnumerable<Control> RootControls
+        {
+            get { return Controls.Cast<Control>(); }
+        }
+
+        public IControlHost ControlHost { get; set; }
+
+        public IEnumerable<IWorkspaceItem> SubItems
+        {
+            get { return _dockManager.DocumentManager.Documents.Select(d => d.Client).OfType<IWorkspaceItem>(); }
+        }
+
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, states);
+        }
+
+        public IWindowControlHost CreateWindow(IControl control, string name)
+        {
+            return _guiManager.CreateWindow(control, name, null);
+        }
+
+        public IWindowControlHost CreateWindow(IControl control, string name, CreateWindowSettings settings)
+        {
+            return _guiManager.CreateWindow(control, name, settings);
+        }
+
+        public void CloseAllWorkspaceItems()
+        {
+            MainHostHelper.CloseAllWorkspaceItems(_core, _dockManager);
+        }
+
+        /// <summary>
+        /// Opens a chart of the instrument in a document of its own.
+        /// </summary>
+        public IChart CreateChart(Instrument instrument)
+        {
+            var chart = _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
+            AddControl(chart, instrument.Symbol, instrument.ToString());
+            return chart;
+        }
+
+        /// <summary>
+        /// The tab chart group stays out of the build (see the project file).
+        /// </summary>
+        public IChartGroup CreateSingleTabChartGroup(Instrument instrument)
+        {
+            throw new NotSupportedException("The tab chart group is not in the build.");
+        }
+
+        public IControlHost AddControl(IControl control, string name, string description)
+        {
+            var document = new NUIDocument(name, (Control)control) { Key = name, ToolTipText = description };
+            _dockManager.DocumentManager.AddDocument(document);
+            var host = new AlroniaNuiDocumentWrapper(document, _dockManager);
+            control.ControlHost = host;
+            return host;
+        }
+
+        public IControlHost AddControl(IControl control, string name, string description, int imageIndex)
+        {
+            return AddControl(control, name, description);
+        }
+
+        /// <summary>
+        /// Moves the control out of its document into a window of its own.
+        /// </summary>
+        public void DetachControl(IControl control, Size windowSize)
+        {
+            var document = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
+            if (document == null)
+                return;
+
+            var name = document.Text;
+            document.Client = null;
+            _dockManager.DocumentManager.RemoveDocument(document);
+            var window = CreateWindow(control, name, new CreateWindowSettings { IsMainWindowOwner = false, WindowTitle = name });
+            window.Size = windowSize;
+            window.Show();
+        }
+
+        public void ShowWarning(string message)
+        {
+            MsgBox.ShowMessage(this, message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public string CreateWndTitle(string subTitle)
+        {
+            return string.IsNullOrEmpty(subTitle) ? _core.Description : _core.Description + " - " + subTitle;
+        }
+
+        public string CreateWindowCaption(string extension = "")
+        {
+            return CreateWndTitle(GetActiveDocumentName()) + extension;
+        }
+
+        /// <summary>
+        /// The active document's tab and the window caption follow its control's text.
+        /// </summary>
+        public void UpdateActiveDocument()
+        {
+            var document = _dockManager.DocumentManager.ActiveDocument;
+            if (document != null && document.Client != null && !string.IsNullOrEmpty(document.Client.Text))
+                document.Text = document.Client.Text;
+            Text = CreateWindowCaption();
+        }
+
+        public string GetActiveDocumentName()
+        {
+            var document = _dockManager.DocumentManager.ActiveDocument;
+            return document == null ? null : document.Text;
+        }
+
+        public void BeginBatchOperation()
+        {
+            if (_batchOperations++ == 0)
+                SuspendLayout();
+        }
+
+        public void EndBatchOperation()
+        {
+            if (--_batchOperations == 0)
+                ResumeLayout(true);
+        }
+
+        public void LoadWorkspace(WorkspaceInfo workspace = null, bool ignoreCurrent = false, bool force = false)
+        {
+            if (!ignoreCurrent)
+                SaveWorkspace();
+            CloseAllWorkspaceItems();
+            RestoreWorkspace();
+        }
+
+        public void SetStyle(GuiStyles guiStyle)
+        {
+            _guiManager.SetStyle(guiStyle);
+        }
+
+        public bool SetSkin(string skinPath)
+        {
+            return _guiManager.SetSkin(skinPath);
+        }
+
+        #endregion
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
@@ -102,6 +262,8 @@ namespace ValbeZa.GuiManager
                 e.Cancel = true;
                 return;
             }
+
+            IsTerminating = true;
 
             try
             {

@@ -174,17 +174,14 @@ namespace ValbeZa.GuiManager
             get { return _frmMainHost; }
         }
 
-        /// <summary>
-        /// Always returns null. Callers must null-check before use.
-        /// </summary>
         public IHostManager HostManager
         {
-            get { return null; }
+            get { return _frmMainHost; }
         }
 
         public IStatusBarManager StatusBarManager
         {
-            get { return null; }
+            get { return _frmMainHost?.StatusBarManager; }
         }
 
         public IToolbarManager ToolbarManager
@@ -224,8 +221,7 @@ namespace ValbeZa.GuiManager
         /// <value>The style.</value>
         public GuiStyles Style
         {
-            // Always the default value of GuiStyles, whatever style is in use.
-            get { return default(GuiStyles); }
+            get { return _style; }
         }
 
         /// <summary>
@@ -234,7 +230,28 @@ namespace ValbeZa.GuiManager
         /// <value>The skin.</value>
         public string Skin
         {
-            get { return null; }
+            get { return _skin; }
+        }
+
+        private GuiStyles _style;
+        private string _skin;
+
+        internal void SetStyle(GuiStyles style)
+        {
+            _style = style;
+            FireStyleChanged();
+        }
+
+        /// <summary>
+        /// Takes the skin file; false when there is none at the path.
+        /// </summary>
+        internal bool SetSkin(string skinPath)
+        {
+            if (!System.IO.File.Exists(skinPath))
+                return false;
+            _skin = skinPath;
+            FireStyleChanged();
+            return true;
         }
 
         /// <summary>
@@ -312,8 +329,22 @@ namespace ValbeZa.GuiManager
         /// <returns>IWindowHost.</returns>
         public IWindowControlHost CreateWindow(IControl control, string name, CreateWindowSettings settings, IWin32Window parent = null)
         {
-            // Always returns null, whatever control, name and settings are passed.
-            return null;
+            settings = settings ?? new CreateWindowSettings();
+            var window = new FrmControlHost(Core)
+            {
+                Name = name,
+                Text = settings.WindowTitle ?? name,
+                ShowInTaskbar = settings.ShowInTaskbar,
+                StartPosition = settings.ForceShowInCenter ? FormStartPosition.CenterParent : FormStartPosition.WindowsDefaultLocation
+            };
+            if (settings.IsMainWindowOwner && parent == null && _frmMainHost != null && _frmMainHost.Visible)
+                window.Owner = _frmMainHost;
+            else if (parent is Form)
+                window.Owner = (Form)parent;
+            window.Show(control);
+            if (settings.BringToFront)
+                window.Shown += (sender, e) => window.BringToFront();
+            return window;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Docking;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
@@ -22,11 +23,24 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CloseActiveTab(NDockManager dockManager)
         {
+            var document = dockManager.DocumentManager.ActiveDocument;
+            if (document == null)
+                return;
+
+            dockManager.DocumentManager.RemoveDocument(document);
+            document.Client?.Dispose();
+            document.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CloseAllWorkspaceItems(ICore core, NDockManager dockManager)
         {
+            foreach (var document in dockManager.DocumentManager.Documents.ToList())
+            {
+                dockManager.DocumentManager.RemoveDocument(document);
+                document.Client?.Dispose();
+                document.Dispose();
+            }
         }
 
         /// <summary>

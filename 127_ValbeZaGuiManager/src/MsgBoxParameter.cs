@@ -20,29 +20,29 @@ namespace ValbeZa.GuiManager
 
 		public string Id
 		{
-			get { return null; }
-			set { }
+			get { return _id; }
+			set { _id = value; }
 		}
 
 		public MessageBoxOptions Options
 		{
 			get { return _options; }
-			set { }
+			set { _options = value; }
 		}
 
 		public int? PreferableWidth
 		{
-			get { return null; }
-			set { }
+			get { return _preferWidth; }
+			set { _preferWidth = value; }
 		}
 
 		/// <summary>
-		/// Maps button names to replacement captions; the getter returns null.
+		/// Maps button names to replacement captions.
 		/// </summary>
 		public Dictionary<string, string> CustomButtonNames
 		{
-			get { return null; }
-			set { }
+			get { return _customButtonNames; }
+			set { _customButtonNames = value; }
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]

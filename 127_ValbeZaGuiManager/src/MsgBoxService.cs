@@ -7,6 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Docking;
 using System.Runtime.CompilerServices;
+using System.IO;
+using System.Linq;
 
 namespace ValbeZa.GuiManager
 {
@@ -39,6 +41,9 @@ namespace ValbeZa.GuiManager
 
 		public MsgBoxService(ICore core, FrmMainHost mainWnd)
 		{
+			_core = core;
+			_mainHost = mainWnd;
+			_store = new MsgBoxServiceStore(core);
 		}
 
 		#endregion
@@ -46,7 +51,7 @@ namespace ValbeZa.GuiManager
 
 		public DialogResult ShowMessage(IWin32Window owner, string text, MessageBoxButtons buttons, MessageBoxIcon icon, int preferredWidth)
 		{
-			return default(DialogResult);
+			return ShowMessage(owner, text, buttons, icon, null, new MsgBoxParameter { PreferableWidth = preferredWidth });
 		}
 
 		/// <summary>
@@ -56,7 +61,7 @@ namespace ValbeZa.GuiManager
 		public DialogResult ShowMessage(string text, MessageBoxButtons buttons, MessageBoxIcon icon, 
 			MessageBoxDefaultButton? defBtn, IMsgBoxParameter parameter, int timeToChoice = -1)
 		{
-			return default(DialogResult);
+			return ShowMessage(_mainHost != null && _mainHost.Visible ? _mainHost : null, text, buttons, icon, defBtn, parameter, timeToChoice);
 		}
 
 		/// <summary>
@@ -65,7 +70,34 @@ namespace ValbeZa.GuiManager
 		public DialogResult ShowMessage(IWin32Window owner, string text, MessageBoxButtons buttons, MessageBoxIcon icon,
 			MessageBoxDefaultButton? defBtn, IMsgBoxParameter parameter, int timeToChoice = -1)
 		{
-			return default(DialogResult);
+			var defaultButton = defBtn ?? MessageBoxDefaultButton.Button1;
+			if (parameter != null && !string.IsNullOrEmpty(parameter.Id) && _store.IsMessageMarkedAsDoNotShow(parameter.Id))
+				return GetDefaultResult(buttons, defaultButton);
+
+			using (var dialog = CreateValbeZaMsgBox(text, buttons, icon, defBtn, parameter, false, timeToChoice > 0))
+			{
+				// With a time to choose (in seconds), the default answer is taken when it runs out.
+				Timer timer = null;
+				if (timeToChoice > 0)
+				{
+					var started = DateTime.Now;
+					timer = new Timer { Interval = 200 };
+					timer.Tick += (sender, e) =>
+					{
+						if ((DateTime.Now - started).TotalSeconds < timeToChoice)
+							return;
+						timer.Stop();
+						dialog.DialogResult = GetDefaultResult(buttons, defaultButton);
+					};
+					dialog.Shown += (sender, e) => timer.Start();
+				}
+
+				var result = dialog.ShowDialog(owner);
+				timer?.Dispose();
+				if (parameter != null && !string.IsNullOrEmpty(parameter.Id) && dialog.VerificationChecked)
+					_store.MarkDoNotShow(parameter.Id);
+				return result;
+			}
 		}
 
 		/// <summary>
@@ -74,7 +106,7 @@ namespace ValbeZa.GuiManager
 		/// </summary>
 		public IMsgBoxDialog ShowMessageModeless(string text, MessageBoxButtons buttons, MessageBoxIcon icon, Action<DialogResult> callback)
 		{
-			return null;
+			return ShowMessageModeless(null, text, buttons, icon, null, (state, result) => callback?.Invoke(result));
 		}
 
 		/// <summary>
@@ -83,17 +115,30 @@ namespace ValbeZa.GuiManager
 		/// </summary>
 		public IMsgBoxDialog ShowMessageModeless(string text, MessageBoxButtons buttons, MessageBoxIcon icon, object state, Action<object, DialogResult> callback)
 		{
-			return null;
+			return ShowMessageModeless(null, text, buttons, icon, state, callback);
 		}
 
 		public IMsgBoxDialog ShowMessageModeless(IWin32Window owner, string text, MessageBoxButtons buttons, MessageBoxIcon icon, Action<DialogResult> callback)
 		{
-			return null;
+			return ShowMessageModeless(owner, text, buttons, icon, null, (state, result) => callback?.Invoke(result));
 		}
 
 		public IMsgBoxDialog ShowMessageModeless(IWin32Window owner, string text, MessageBoxButtons buttons, MessageBoxIcon icon, object state, Action<object, DialogResult> callback)
 		{
-			return null;
+			var dialog = CreateValbeZaMsgBox(text, buttons, icon, null, null, true);
+			// A button sets the result and hides the form; the callback then runs once, on closing.
+			dialog.VisibleChanged += (sender, e) =>
+			{
+				if (!dialog.Visible && dialog.DialogResult != DialogResult.None)
+					dialog.Close();
+			};
+			dialog.FormClosed += (sender, e) =>
+			{
+				callback?.Invoke(state, dialog.DialogResult);
+				dialog.Dispose();
+			};
+			dialog.Show(owner ?? (_mainHost != null && _mainHost.Visible ? _mainHost : null));
+			return new MsgBoxDialog(dialog);
 		}
 
 		/// <summary>
@@ -102,7 +147,7 @@ namespace ValbeZa.GuiManager
 		public DialogResult ShowValbeZaMessage(IWin32Window parent, string message,
 			MessageBoxButtons? buttons, IMsgBoxParameter settings)
 		{
-			return default(DialogResult);
+			return ShowMessage(parent, message, buttons ?? MessageBoxButtons.OK, MessageBoxIcon.None, null, settings);
 		}
 
 		#endregion
@@ -120,33 +165,48 @@ namespace ValbeZa.GuiManager
 			bool modeless = false,
 			bool showProgress = false)
 		{
-			return null;
+			var dialog = new NTaskDialog
+			{
+				Text = _core != null ? _core.Description : string.Empty,
+				Content = PrepareText(text),
+				MainIcon = GetIconImage(icon)
+			};
+			if (parameter != null && parameter.PreferableWidth > 0)
+				dialog.ContentWidth = parameter.PreferableWidth.Value;
+			if (!modeless && parameter != null && parameter.Options == ValbeZa.Plugins.MessageBoxOptions.DoNotShowAgain && !string.IsNullOrEmpty(parameter.Id))
+				dialog.VerificationText = "Don't show this message again";
+
+			ConfigureButtons(dialog, ToTaskDialogButtons(buttons), parameter);
+			var index = GetDefaultButtonIndex(buttons, defBtn ?? MessageBoxDefaultButton.Button1);
+			if (index < dialog.Buttons.Length)
+				dialog.DefaultButton = dialog.Buttons[index];
+			return dialog;
 		}
 
-		/// <summary>
-		/// Public although the other helpers are private; returns the default string, null.
-		/// </summary>
 		public string ConvertHyperlinksToXml(string text)
 		{
-			return default(string);
+			if (string.IsNullOrEmpty(text))
+				return text;
+
+			return System.Text.RegularExpressions.Regex.Replace(text, @"(https?|ftp)://[^\s<>""]+", match =>
+				IsValidUri(match.Value) ? "<a href=\"" + match.Value + "\">" + match.Value + "</a>" : match.Value);
 		}
 
-		/// <summary>
-		/// Always returns true, so no text is rejected as a link target.
-		/// </summary>
 		private bool IsValidUri(string uri)
 		{
-			return true;
+			Uri result;
+			return Uri.TryCreate(uri, UriKind.Absolute, out result);
 		}
 
 		private int GetNumber(string value)
 		{
-			return default(int);
+			int number;
+			return int.TryParse(value, out number) ? number : 0;
 		}
 
 		private string PrepareText(string text)
 		{
-			return default(string);
+			return (text ?? string.Empty).Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
 		}
 
 		private static void ApplyTheme(INThemableElement element)
@@ -155,34 +215,87 @@ namespace ValbeZa.GuiManager
 
 		private static TaskDialogButtons ToTaskDialogButtons(MessageBoxButtons buttons)
 		{
-			return default(TaskDialogButtons);
+			switch (buttons)
+			{
+				case MessageBoxButtons.OKCancel:
+					return TaskDialogButtons.OK | TaskDialogButtons.Cancel;
+				case MessageBoxButtons.AbortRetryIgnore:
+					return TaskDialogButtons.Abort | TaskDialogButtons.Retry | TaskDialogButtons.Ignore;
+				case MessageBoxButtons.YesNoCancel:
+					return TaskDialogButtons.Yes | TaskDialogButtons.No | TaskDialogButtons.Cancel;
+				case MessageBoxButtons.YesNo:
+					return TaskDialogButtons.Yes | TaskDialogButtons.No;
+				case MessageBoxButtons.RetryCancel:
+					return TaskDialogButtons.Retry | TaskDialogButtons.Cancel;
+				default:
+					return TaskDialogButtons.OK;
+			}
 		}
 
-		/// <summary>
-		/// Returns the default int, zero, whatever button set and default button are passed.
-		/// </summary>
 		private static int GetDefaultButtonIndex(MessageBoxButtons buttons, MessageBoxDefaultButton defBtn)
 		{
-			return default(int);
+			var index = defBtn == MessageBoxDefaultButton.Button3 ? 2 : defBtn == MessageBoxDefaultButton.Button2 ? 1 : 0;
+			var count = buttons == MessageBoxButtons.OK ? 1 : buttons == MessageBoxButtons.AbortRetryIgnore || buttons == MessageBoxButtons.YesNoCancel ? 3 : 2;
+			return Math.Min(index, count - 1);
 		}
 
 		private static DialogResult GetDefaultResult(MessageBoxButtons buttons, MessageBoxDefaultButton defBtn)
 		{
-			return default(DialogResult);
+			var order = OrderOf(ToTaskDialogButtons(buttons));
+			return order[GetDefaultButtonIndex(buttons, defBtn)].Value;
+		}
+
+		/// <summary>
+		/// The buttons in the order they are shown, with their answers.
+		/// </summary>
+		private static System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>> OrderOf(TaskDialogButtons buttons)
+		{
+			var all = new[]
+			{
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.OK, DialogResult.OK),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Yes, DialogResult.Yes),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.No, DialogResult.No),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Abort, DialogResult.Abort),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Retry, DialogResult.Retry),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Ignore, DialogResult.Ignore),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Cancel, DialogResult.Cancel),
+				new System.Collections.Generic.KeyValuePair<TaskDialogButtons, DialogResult>(TaskDialogButtons.Close, DialogResult.Cancel)
+			};
+			return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(all, pair => (buttons & pair.Key) != 0));
 		}
 
 		private static void ConfigureButtons(NTaskDialog dialog, TaskDialogButtons buttons, IMsgBoxParameter parameter)
 		{
+			foreach (var pair in OrderOf(buttons))
+			{
+				// Custom names are keyed by the standard button's name ("OK", "Yes", ...).
+				string name;
+				if (parameter == null || parameter.CustomButtonNames == null || !parameter.CustomButtonNames.TryGetValue(pair.Key.ToString(), out name))
+					name = pair.Key.ToString();
+				dialog.AddButton(name, pair.Value);
+			}
 		}
 
 		private static string BuildMessageText(string message, IMsgBoxParameter parameter, TaskDialogButtons buttons)
 		{
-			return default(string);
+			return message;
 		}
 
 		private static Image GetIconImage(MessageBoxIcon icon)
 		{
-			return default(Image);
+			switch (icon)
+			{
+				case MessageBoxIcon.Error:
+					return SystemIcons.Error.ToBitmap();
+				case MessageBoxIcon.Question:
+					return SystemIcons.Question.ToBitmap();
+				case MessageBoxIcon.Warning:
+					return SystemIcons.Warning.ToBitmap();
+				case MessageBoxIcon.Information:
+					return SystemIcons.Information.ToBitmap();
+				default:
+					return null;
+			}
 		}
 
 		/// <summary>
@@ -221,6 +334,7 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MsgBoxDialog(NTaskDialog dialog)
         {
+            _dlg = dialog;
         }
 
         #endregion
@@ -233,6 +347,10 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Close()
         {
+            if (_dlg.InvokeRequired)
+                _dlg.BeginInvoke(new Action(Close));
+            else if (!_dlg.IsDisposed)
+                _dlg.Close();
         }
 
         #endregion
@@ -261,6 +379,7 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MsgBoxServiceStore(ICore core)
         {
+            _core = core;
         }
         #endregion
 
@@ -274,13 +393,24 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsMessageMarkedAsDoNotShow(string messageId)
         {
-            // Always true, so every message identifier is treated as suppressed.
-            return true;
+            return File.Exists(StorePath) && File.ReadAllLines(StorePath).Contains(messageId);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void MarkDoNotShow(string messageId)
         {
+            if (IsMessageMarkedAsDoNotShow(messageId))
+                return;
+            Directory.CreateDirectory(Path.GetDirectoryName(StorePath));
+            File.AppendAllLines(StorePath, new[] { messageId });
+        }
+
+        /// <summary>
+        /// One message identifier a line, in the user directory.
+        /// </summary>
+        private string StorePath
+        {
+            get { return Path.Combine(_core.GetUserDirectory(), "MsgBoxDoNotShow.txt"); }
         }
 
         #endregion

@@ -407,6 +407,7 @@ namespace ValbeZa.Core
         public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
 
         public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }
+        public IEducation Education { get { return GetPlugin<IEducation>(); } }
 
         public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
 

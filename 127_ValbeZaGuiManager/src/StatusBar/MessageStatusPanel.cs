@@ -75,6 +75,8 @@ namespace ValbeZa.GuiManager.StatusBar
 
             // store color
             fontColor = p.BackColor;
+            messageLabel.Text = p.Caption;
+            ToolTipText = p.Description;
 
             notificationStartsOn = DateTime.Now;
 
@@ -160,6 +162,15 @@ namespace ValbeZa.GuiManager.StatusBar
         #region general private methods
         void ResetBlinking()
         {
+            if (!currentlyNotificating)
+            {
+                messageLabel.Text = string.Empty;
+                messageLabel.ForeColor = ForeColor;
+                return;
+            }
+
+            // Each tick swaps the caption between the notification colour and the standard one.
+            messageLabel.ForeColor = messageLabel.ForeColor == fontColor ? ForeColor : fontColor;
         }
         #endregion general private methods
 

@@ -307,7 +307,7 @@ namespace Nevron.UI.WinForm.Controls
 	}
 
 	/// <summary>A message dialog (a WinForms form).</summary>
-	public class NTaskDialog : Form
+	public partial class NTaskDialog : Form
 	{
 	}
 }

@@ -1,0 +1,175 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+using ValbeZa.CoreHost;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.GuiManager
+{
+    public class GuiManagerTests
+    {
+        /// <summary>
+        /// A plug-in's notice through the status bar manager shows its caption in the main window's
+        /// status bar; a double click stops it and runs its callback.
+        /// </summary>
+        [Fact]
+        public void StatusBarNoticeIsShownAndStoppedByDoubleClick()
+        {
+            var called = false;
+            Label shown = null;
+            string caption = null;
+            RunProgram(core =>
+            {
+                core.GuiManager.StatusBarManager.StartNotify(new StatusBarStartNotifyParams
+                {
+                    Caption = "Datafeed disconnected",
+                    BackColor = System.Drawing.Color.Red,
+                    Callback = () => called = true
+                });
+                shown = Descendants(core.GuiManager.MainWindow).OfType<Label>().Single(l => l.Text == "Datafeed disconnected");
+                caption = shown.Text;
+                shown.GetType().GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(shown, new object[] { EventArgs.Empty });
+            });
+
+            Assert.Equal("Datafeed disconnected", caption);
+            Assert.True(called);
+            Assert.Equal(string.Empty, shown.Text);
+        }
+
+        /// <summary>
+        /// A plug-in's control opens in a window of its own, owned by the main window, and its
+        /// answer comes back from ShowModal.
+        /// </summary>
+        [Fact]
+        public void CreateWindowOpensTheControlInAModalWindow()
+        {
+            bool? answer = null;
+            Form opened = null, owner = null, mainWindow = null;
+            RunProgram(core =>
+            {
+                var control = new AlroniaBaseUserControl { Size = new System.Drawing.Size(300, 200) };
+                var ok = new Button { Text = "OK" };
+                ok.Click += (sender, e) => control.WindowControlHost.DialogResult = true;
+                control.Controls.Add(ok);
+
+                var window = core.GuiManager.HostManager.CreateWindow(control, "Assign time frame");
+                WhenShown(form =>
+                {
+                    opened = form;
+                    owner = form.Owner;
+                    mainWindow = core.GuiManager.MainWindow;
+                    ok.PerformClick();
+                });
+                answer = window.ShowModal();
+            });
+
+            Assert.True(answer);
+            Assert.Equal("Assign time frame", opened.Text);
+            Assert.Same(mainWindow, owner);
+        }
+
+        /// <summary>
+        /// A message box is answered by the user's button; with "don't show again" ticked, the
+        /// same message is answered with its default button without being shown.
+        /// </summary>
+        [Fact]
+        public void MessageBoxIsAnsweredAndCanBeSuppressed()
+        {
+            DialogResult first = DialogResult.None, second = DialogResult.None;
+            string defaultButton = null;
+            var shownCount = 0;
+            RunProgram(core =>
+            {
+                var parameter = new ValbeZa.GuiManager.MsgBoxParameter { Id = "close-positions", Options = ValbeZa.Plugins.MessageBoxOptions.DoNotShowAgain };
+                WhenShown(form =>
+                {
+                    shownCount++;
+                    var dialog = (NTaskDialog)form;
+                    defaultButton = dialog.DefaultButton.Text;
+                    dialog.VerificationChecked = true;
+                    dialog.Buttons.Single(b => b.Text == "Yes").PerformClick();
+                });
+                first = core.GuiManager.HostManager.MsgBox.ShowMessage("Close all positions?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, parameter);
+                second = core.GuiManager.HostManager.MsgBox.ShowMessage("Close all positions?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, parameter);
+            });
+
+            Assert.Equal(DialogResult.Yes, first);
+            Assert.Equal("No", defaultButton);
+            Assert.Equal(DialogResult.No, second);
+            Assert.Equal(1, shownCount);
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> once, on the UI thread, when the next window is shown.
+        /// </summary>
+        internal static void WhenShown(Action<Form> action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            timer.Tick += (sender, e) =>
+            {
+                var shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f));
+                if (shown == null)
+                    return;
+                timer.Dispose();
+                action(shown);
+            };
+            timer.Start();
+        }
+
+        internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>
+        /// Starts the program as ValbeZa.exe does, runs <paramref name="onShown"/> once the main
+        /// window is shown, then closes it.
+        /// </summary>
+        internal static void RunProgram(Action<ICore> onShown)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-gui-" + Guid.NewGuid().ToString("N"));
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    var hostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.BronceCore.dll");
+                    var host = GlobalHelper.GetObjectsByInterface<ICoreHost>(null, hostPath).Single();
+                    host.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                    var core = ValbeZa.Core.Core.Instance;
+                    core.GuiManager.GuiLoaded += (sender, e) => core.GuiManager.MainWindow.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            onShown(core);
+                        }
+                        catch (Exception exception)
+                        {
+                            error = exception;
+                        }
+
+                        core.GuiManager.MainWindow.Close();
+                    }));
+                    host.Run();
+                }
+                catch (Exception exception)
+                {
+                    error = error ?? exception;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the program did not close");
+            if (Directory.Exists(root))
+                Directory.Delete(root, true);
+            if (error != null)
+                throw new Exception("The run failed", error);
+        }
+    }
+}
