@@ -213,6 +213,11 @@ namespace ValbeZa.Plugins
 
         IFeatureManager FeatureManager { get; }
 
+        /// <summary>
+        /// Whether the licence offers the feature of the key (one of the licence's available tools).
+        /// </summary>
+        bool IsFeatureSupported(string featureKey);
+
         IMobileNotificationsManager MobileNotificationsManager { get; }
 
         IZendaRiaManager ZendaRiaManager { get; }

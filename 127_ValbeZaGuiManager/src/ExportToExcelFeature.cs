@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.ExportToExcel;
+				return Properties.Resources.ExportToExcel;
 			}
 		}
 
@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The feature is offered only when the core reports the export_to_excel key as
 				// supported.
-				return Core.Instance.IsFeatureSupported("export_to_excel");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("export_to_excel");
 			}
 		}
 	}

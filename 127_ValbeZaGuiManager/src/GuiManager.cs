@@ -536,6 +536,8 @@ namespace ValbeZa.GuiManager
         {
             base.Init(core);
             _current = this;
+            foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
+                core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
         }
 

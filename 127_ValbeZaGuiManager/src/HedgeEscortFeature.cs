@@ -9,7 +9,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.HedgeEscort;
+				return Properties.Resources.HedgeEscort;
 			}
 		}
 
@@ -19,7 +19,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The feature is offered only when the core reports the hedge_escort key as
 				// supported.
-				return Core.Instance.IsFeatureSupported("hedge_escort");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("hedge_escort");
 			}
 		}
 	}

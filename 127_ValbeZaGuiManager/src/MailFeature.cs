@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.SendMail;
+				return Properties.Resources.SendMail;
 			}
 		}
 
@@ -17,7 +17,7 @@ namespace ValbeZa.GuiManager
 			get
 			{
 				// The key is send_mail, which differs from the class name MailFeature.
-				return Core.Instance.IsFeatureSupported("send_mail");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("send_mail");
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.WorkspaceFeature;
+				return Properties.Resources.WorkspaceFeature;
 			}
 		}
 
@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The key is multiple_workspaces_saved, which differs from the class name, so keep
 				// both in sync when renaming.
-				return Core.Instance.IsFeatureSupported("multiple_workspaces_saved");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("multiple_workspaces_saved");
 			}
 		}
 	}

@@ -11,7 +11,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.PortfolioMixer;
+				return Properties.Resources.PortfolioMixer;
 			}
 		}
 
@@ -21,7 +21,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The feature is offered only when the core reports the portfolio_mixer key as
 				// supported.
-				return Core.Instance.IsFeatureSupported("portfolio_mixer");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("portfolio_mixer");
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.PrintFeature;
+				return Properties.Resources.PrintFeature;
 			}
 		}
 
@@ -17,7 +17,7 @@ namespace ValbeZa.GuiManager
 			get
 			{
 				// The feature is offered only when the core reports the print key as supported.
-				return Core.Instance.IsFeatureSupported("print");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("print");
 			}
 		}
 	}

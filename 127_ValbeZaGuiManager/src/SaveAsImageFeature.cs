@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.SaveAsImageFeature;
+				return Properties.Resources.SaveAsImageFeature;
 			}
 		}
 
@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The feature is offered only when the core reports the save_as_image key as
 				// supported.
-				return Core.Instance.IsFeatureSupported("save_as_image");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("save_as_image");
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace ValbeZa.GuiManager
 		{
 			get
 			{
-				return ValbeZa.Resources.SupportTicket;
+				return Properties.Resources.SupportTicket;
 			}
 		}
 
@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
 			{
 				// The feature is offered only when the core reports the support_tickets key as
 				// supported.
-				return Core.Instance.IsFeatureSupported("support_tickets");
+				return global::ValbeZa.Core.Core.Instance.IsFeatureSupported("support_tickets");
 			}
 		}
 	}

@@ -384,6 +384,12 @@ namespace ValbeZa.Core
 
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
+        public bool IsFeatureSupported(string featureKey)
+        {
+            var validator = LicenseValidator;
+            return validator != null && validator.IsToolAvailable(featureKey);
+        }
+
         public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
 
         public IAlroniaMainService TelteNor { get { return GetPlugin<IAlroniaMainService>(); } }

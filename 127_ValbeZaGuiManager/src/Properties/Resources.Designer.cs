@@ -4321,5 +4321,77 @@ namespace ValbeZa.GuiManager.Properties {
                 return ResourceManager.GetString("Str_ListOfCharts_ChartGroupMenuItemSynchronize_Text", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Export To Excel (XLS).
+        /// </summary>
+        internal static string ExportToExcel {
+            get {
+                return ResourceManager.GetString("ExportToExcel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hedge Escort.
+        /// </summary>
+        internal static string HedgeEscort {
+            get {
+                return ResourceManager.GetString("HedgeEscort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E-Mail.
+        /// </summary>
+        internal static string SendMail {
+            get {
+                return ResourceManager.GetString("SendMail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Multiple Workspaces.
+        /// </summary>
+        internal static string WorkspaceFeature {
+            get {
+                return ResourceManager.GetString("WorkspaceFeature", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Portfolio Mixer.
+        /// </summary>
+        internal static string PortfolioMixer {
+            get {
+                return ResourceManager.GetString("PortfolioMixer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Print.
+        /// </summary>
+        internal static string PrintFeature {
+            get {
+                return ResourceManager.GetString("PrintFeature", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save as Image.
+        /// </summary>
+        internal static string SaveAsImageFeature {
+            get {
+                return ResourceManager.GetString("SaveAsImageFeature", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Support Tickets.
+        /// </summary>
+        internal static string SupportTicket {
+            get {
+                return ResourceManager.GetString("SupportTicket", resourceCulture);
+            }
+        }
+        
     }
 }

@@ -105,6 +105,26 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// The GUI manager registers its features (print, e-mail, ...); with no licence, none of them
+        /// is available.
+        /// </summary>
+        [Fact]
+        public void FeaturesAreRegisteredAndClosedWithoutALicence()
+        {
+            string[] registered = null;
+            bool anyAvailable = true;
+            RunProgram(core =>
+            {
+                var names = new[] { "Print", "E-Mail", "Save as Image", "Export To Excel (XLS)", "Multiple Workspaces", "Portfolio Mixer", "Support Tickets", "Hedge Escort" };
+                registered = names.Where(name => core.FeatureManager.GetFeature(name) != null).ToArray();
+                anyAvailable = names.Any(name => core.FeatureManager.IsFeatureAvailable(name));
+            });
+
+            Assert.Equal(8, registered.Length);
+            Assert.False(anyAvailable);
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> once, on the UI thread, when the next window is shown.
         /// </summary>
         internal static void WhenShown(Action<Form> action)
