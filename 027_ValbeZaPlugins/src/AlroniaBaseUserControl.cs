@@ -114,6 +114,16 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The window the control is shown in; null when it is not in one.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        protected IContentWindow ParentContentWindow
+        {
+            get { return FindForm() as IContentWindow; }
+        }
+
+        /// <summary>
         /// Gets the window host of the user control.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -8,7 +8,6 @@ using ValbeZa.Plugins;
 using ValbeZa.Controls;
 using ValbeZa.Controls.Rtf;
 using ValbeZa.Helper;
-using ValbeZa.Resources;
 
 namespace ValbeZa.GuiManager
 {

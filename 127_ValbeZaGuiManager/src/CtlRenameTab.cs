@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
-using ValbeZa.Plugins.Ranges;
-using ValbeZa.Resources;
 using Nevron.UI.WinForm.Containers;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.Resources;
 using Nevron.UI.WinForm.Controls;
 #endregion
 

@@ -6,7 +6,7 @@ namespace ValbeZa.GuiManager
 	/// <summary>
 	/// This is the class for the workspace added Dialog
 	/// </summary>
-	public class FrmControlHost : EducationalBaseForm, IWindowControlHost
+	public class FrmControlHost : EducationalBaseForm, IWindowControlHost, IContentWindow
 	{
 		private readonly ICore hostCore;
 		private int counter;
@@ -127,6 +127,18 @@ namespace ValbeZa.GuiManager
 			set
 			{
 				counter = value;
+			}
+		}
+		public bool ShouldMaximizeContent { get; set; }
+		System.Windows.Forms.DialogResult IContentWindow.DialogResult
+		{
+			get
+			{
+				return base.DialogResult;
+			}
+			set
+			{
+				base.DialogResult = value;
 			}
 		}
 		public bool IsActive

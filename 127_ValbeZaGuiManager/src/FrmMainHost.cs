@@ -42,6 +42,13 @@ namespace ValbeZa.GuiManager
             WorkspaceSize = new Size(1024, 700);
 
             _dockManager = new NDockManager { Form = this };
+            _dockManager.DocumentManager.DocumentAdded += (sender, e) =>
+            {
+                if (e.Document.Group.ContextMenuStrip != null)
+                    return;
+                e.Document.Group.ContextMenuStrip = new ContextMenuStrip();
+                e.Document.Group.ContextMenuStrip.Items.AddRange(CreateTabMenuItems());
+            };
             _mainMenu = CreateMainMenu();
             _statusBar = new AlroniaStatusBar(core);
             StatusBarManager = new StatusBarManager(_statusBar);
@@ -85,6 +92,7 @@ namespace ValbeZa.GuiManager
             var menu = new MenuStrip { Dock = DockStyle.Top };
 
             var file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Login, null, (s, e) => ShowLoginWindow()) { Name = "Login" });
             if (_core.BackupManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
@@ -93,6 +101,15 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
             menu.Items.Add(file);
+
+            var window = new ToolStripMenuItem("&Window");
+            window.DropDownItems.AddRange(CreateTabMenuItems());
+            window.DropDownOpening += (s, e) =>
+            {
+                foreach (ToolStripItem item in window.DropDownItems)
+                    item.Enabled = _dockManager.DocumentManager.ActiveDocument != null;
+            };
+            menu.Items.Add(window);
 
             return menu;
         }
@@ -250,6 +267,32 @@ namespace ValbeZa.GuiManager
         }
 
         #endregion
+
+        /// <summary>
+        /// Rename, close and detach of the active workspace tab: the Window menu and each tab's
+        /// context menu.
+        /// </summary>
+        private ToolStripItem[] CreateTabMenuItems()
+        {
+            return new ToolStripItem[]
+            {
+                new ToolStripMenuItem(Resources.FrmMainHost_RenameToolStripMenuItemClick_Rename_tab, null, (s, e) =>
+                    MainHostHelper.ShowTabRenameDialog(_dockManager, CreateWindow, Resources.FrmMainHost_RenameToolStripMenuItemClick_Rename_tab)) { Name = "RenameTab" },
+                new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Detach, null, (s, e) =>
+                    DetachControl((IControl)_dockManager.ActiveContent, _dockManager.ActiveContent.Size)) { Name = "DetachTab" },
+                new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Close, null, (s, e) =>
+                    MainHostHelper.CloseActiveTab(_dockManager)) { Name = "CloseTab" }
+            };
+        }
+
+        /// <summary>
+        /// The login window: the user's activation key, checked by the core's licence step.
+        /// </summary>
+        internal void ShowLoginWindow()
+        {
+            using (var window = CreateWindow(new CtlValbeZaLogin(_core, true), Resources.FrmMainHost_Login))
+                window.ShowModal();
+        }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {

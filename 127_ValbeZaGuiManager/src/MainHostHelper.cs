@@ -18,6 +18,16 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowTabRenameDialog(NDockManager dockManager, Func<IControl, string, IWindowControlHost> windowCreator, string title)
         {
+            var document = dockManager.DocumentManager.ActiveDocument;
+            if (document == null)
+                return;
+
+            using (var control = new CtlRenameTab(document.Text))
+            using (var window = windowCreator(control, title))
+            {
+                if (window.ShowModal() == true)
+                    document.Text = control.TabName.Trim();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4393,5 +4393,14 @@ namespace ValbeZa.GuiManager.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The licence server can't be reached..
+        /// </summary>
+        internal static string Str_CtlValbeZaLogin_ServerUnreachable {
+            get {
+                return ResourceManager.GetString("Str_CtlValbeZaLogin_ServerUnreachable", resourceCulture);
+            }
+        }
+        
     }
 }

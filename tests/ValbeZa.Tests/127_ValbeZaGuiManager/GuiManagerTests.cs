@@ -105,6 +105,71 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// The main menu's Login window logs in with the key the user enters; the licence server
+        /// (the refusing stand-in) refuses it, and the window shows the refusal.
+        /// </summary>
+        [Fact]
+        public void LoginWindowShowsTheLicenceServersRefusal()
+        {
+            string result = null;
+            string storedKey = null;
+            using (var server = new LicenseServer.RefusingMainService())
+            {
+                RunProgram(core =>
+                {
+                    var login = ((ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[0]).DropDownItems["Login"];
+                    WhenShown(window =>
+                    {
+                        Descendants(window).OfType<TextBox>().Single(t => t.Name == "txtLogin").Text = "ABCD-1234";
+                        Descendants(window).OfType<Button>().Single(b => b.Name == "btnLogin").PerformClick();
+                        var label = Descendants(window).OfType<Label>().Single(l => l.Name == "lblResult");
+                        var poll = new System.Windows.Forms.Timer { Interval = 100 };
+                        poll.Tick += (sender, e) =>
+                        {
+                            if (string.IsNullOrEmpty(label.Text))
+                                return;
+                            poll.Dispose();
+                            result = label.Text;
+                            window.Close();
+                        };
+                        poll.Start();
+                    });
+                    login.PerformClick();
+                    storedKey = core.LicenseValidator.ActivationKey;
+                }, "-p", "App=" + server.Address);
+
+                Assert.Equal(2, server.RefusedLogins);
+            }
+
+            Assert.Equal("No license has been found", result);
+            Assert.Equal("ABCD-1234", storedKey);
+        }
+
+        /// <summary>
+        /// The Window menu renames the active workspace tab through the rename window.
+        /// </summary>
+        [Fact]
+        public void ActiveTabIsRenamed()
+        {
+            string renamed = null;
+            RunProgram(core =>
+            {
+                var host = core.GuiManager.HostManager;
+                host.AddControl(new AlroniaBaseUserControl(), "Orders", "Orders");
+                WhenShown(window =>
+                {
+                    Descendants(window).OfType<TextBox>().Single().Text = " My orders ";
+                    Descendants(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                var rename = ((ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[1]).DropDownItems["RenameTab"];
+                rename.PerformClick();
+                renamed = host.GetActiveDocumentName();
+            });
+
+            Assert.Equal("My orders", renamed);
+        }
+
+        /// <summary>
         /// The GUI manager registers its features (print, e-mail, ...); with no licence, none of them
         /// is available.
         /// </summary>
@@ -151,7 +216,7 @@ namespace ValbeZa.Tests.GuiManager
         /// Starts the program as ValbeZa.exe does, runs <paramref name="onShown"/> once the main
         /// window is shown, then closes it.
         /// </summary>
-        internal static void RunProgram(Action<ICore> onShown)
+        internal static void RunProgram(Action<ICore> onShown, params string[] args)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-gui-" + Guid.NewGuid().ToString("N"));
             Exception error = null;
@@ -161,7 +226,7 @@ namespace ValbeZa.Tests.GuiManager
                 {
                     var hostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.BronceCore.dll");
                     var host = GlobalHelper.GetObjectsByInterface<ICoreHost>(null, hostPath).Single();
-                    host.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                    host.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }.Concat(args).ToArray());
                     var core = ValbeZa.Core.Core.Instance;
                     core.GuiManager.GuiLoaded += (sender, e) => core.GuiManager.MainWindow.BeginInvoke(new Action(() =>
                     {
