@@ -113,7 +113,9 @@ namespace ValbeZa.Tests.GuiManager
         {
             string result = null;
             string storedKey = null;
+            var previousKey = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\ValbeZa", "ActivationKey", null);
             using (var server = new LicenseServer.RefusingMainService())
+            try
             {
                 RunProgram(core =>
                 {
@@ -139,6 +141,17 @@ namespace ValbeZa.Tests.GuiManager
                 }, "-p", "App=" + server.Address);
 
                 Assert.Equal(2, server.RefusedLogins);
+            }
+            finally
+            {
+                // The key the test entered is taken out of the user's registry again.
+                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ValbeZa", true))
+                {
+                    if (previousKey != null)
+                        key?.SetValue("ActivationKey", previousKey);
+                    else
+                        key?.DeleteValue("ActivationKey", false);
+                }
             }
 
             Assert.Equal("No license has been found", result);
