@@ -558,6 +558,7 @@ namespace ValbeZa.GuiManager
         public override void Load()
         {
             _frmMainHost = new FrmMainHost(this, Core);
+            _frmMainHost.StatusBarManager.Init();
         }
 
         private void OnAccountConnecting(object sender, AccountConnectionCancelEventArgs e)

@@ -31,6 +31,20 @@ namespace ValbeZa.GuiManager.StatusBar
         {
             this.parent = statusBar;
             InitializeComponent();
+            defaltBackColor = BackColor;
+            // The core's environment description pings the network and reports each answer.
+            var networkStatus = statusBar.Core?.EnvDesc?.NetworkStatus;
+            if (networkStatus != null)
+                networkStatus.PingStatusChanged += (sender, e) =>
+                {
+                    // The core's interface carries its own copy of the ping answer.
+                    var status = e.Error != null ? new PingStatusEventArgs(e.Error) : new PingStatusEventArgs(e.RoundtripTime);
+                    if (IsHandleCreated && InvokeRequired)
+                        BeginInvoke(new EventHandler<PingStatusEventArgs>(ValbeZaEnvironment_IPv4NetworkStatusChanged), sender, status);
+                    else
+                        ValbeZaEnvironment_IPv4NetworkStatusChanged(sender, status);
+                };
+            networkStatusCheckTimer.Start();
         }
         #endregion constructor
 
@@ -84,6 +98,28 @@ namespace ValbeZa.GuiManager.StatusBar
 
         private void UpdateNetworkStatusState(PingStatusEventArgs pingStatus)
         {
+            if (!visible)
+                return;
+
+            if (pingStatus == null)
+            {
+                durationLabel.Text = "-";
+                BackColor = defaltBackColor;
+                statusToolTip.SetToolTip(durationLabel, null);
+            }
+            else if (pingStatus.Error != null)
+            {
+                durationLabel.Text = "offline";
+                BackColor = Color.LightCoral;
+                statusToolTip.SetToolTip(durationLabel, pingStatus.Error.Message);
+            }
+            else
+            {
+                durationLabel.Text = (int)pingStatus.RoundtripTime.TotalMilliseconds + " ms";
+                // A round trip of half a second or more is shown as a slow network.
+                BackColor = pingStatus.RoundtripTime.TotalMilliseconds >= 500 ? Color.Khaki : defaltBackColor;
+                statusToolTip.SetToolTip(durationLabel, null);
+            }
         }
 
         #region OnClosing

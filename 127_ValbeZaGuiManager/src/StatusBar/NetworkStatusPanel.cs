@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.StatusBar
@@ -16,6 +17,7 @@ namespace ValbeZa.GuiManager.StatusBar
         public NetworkStatusPanel(AlroniaStatusBar statusBar)
         {
             InitializeComponent();
+            Layouts.Add(new NetworkStatusControl(statusBar) { Dock = System.Windows.Forms.DockStyle.Fill });
         }
         #endregion constructor
 
@@ -29,6 +31,7 @@ namespace ValbeZa.GuiManager.StatusBar
             // Shows or hides the whole panel; the detail controls are toggled in
             // NetworkStatusControl.
             Show();
+            Layouts.OfType<NetworkStatusControl>().FirstOrDefault()?.ShowNetworkStatus();
         }
 
         /// <summary>
@@ -36,6 +39,7 @@ namespace ValbeZa.GuiManager.StatusBar
         /// </summary>
         public void HideNetworkStatus()
         {
+            Layouts.OfType<NetworkStatusControl>().FirstOrDefault()?.HideNetworkStatus();
             Hide();
         }
         #endregion public methods
