@@ -238,6 +238,11 @@ namespace ValbeZa.Plugins
 
         IFeatureManager FeatureManager { get; }
 
+        /// <summary>
+        /// Whether the licence offers the feature of the key (one of the licence's available tools).
+        /// </summary>
+        bool IsFeatureSupported(string featureKey);
+
         IMobileNotificationsManager MobileNotificationsManager { get; }
 
         IZendaRiaManager ZendaRiaManager { get; }
@@ -245,6 +250,11 @@ namespace ValbeZa.Plugins
         IBackupManager BackupManager { get; }
 
         IEducationManager EducationManager { get; }
+
+        /// <summary>
+        /// The plug-in that shows each window's education guide; null when none is loaded.
+        /// </summary>
+        IEducation Education { get; }
 
         IVersionChecker VersionChecker { get; }
 

@@ -438,6 +438,12 @@ namespace ValbeZa.Core
 
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
+        public bool IsFeatureSupported(string featureKey)
+        {
+            var validator = LicenseValidator;
+            return validator != null && validator.IsToolAvailable(featureKey);
+        }
+
         public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
 
         public IAlroniaMainService TelteNor { get { return _session; } }
@@ -461,6 +467,7 @@ namespace ValbeZa.Core
         public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
 
         public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }
+        public IEducation Education { get { return GetPlugin<IEducation>(); } }
 
         public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
 
