@@ -6,6 +6,7 @@ namespace ValbeZa.Plugins
 	public enum OptionType
 	{
 		Put,
-		Call
+		Call,
+		NotSet
 	}
 }

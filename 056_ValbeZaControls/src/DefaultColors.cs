@@ -8,5 +8,8 @@ namespace ValbeZa.Helper
     public static class DefaultColors
     {
         public static readonly Color Red = Color.FromArgb(220, 20, 60);
+        public static readonly Color Green = Color.FromArgb(34, 139, 34);
+        public static readonly Color DarkBlack = Color.FromArgb(32, 32, 32);
+        public static readonly Color LightGray = Color.FromArgb(211, 211, 211);
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using ValbeZa.API;

@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-using ValbeZa.Custom.Bradatro;
-using ValbeZa.Plugins.Indicators;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 
-using ValbeZa.UserControls;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using DRASALIA.Tags;
-using ValbeZa.User;
-using ValbeZa.Plugins.Indicators.LinearRegression;
 
 namespace DRASALIA
 {

@@ -32,23 +32,21 @@ namespace DRASALIA
         public abstract Tag PropertiesTag { get; }
 
         /// <summary>
-        /// Always true here, so code that gates hover effects on it will always take the hovered
-        /// path.
+        /// The panel the drawing was added to.
         /// </summary>
+        protected ChartPanel Panel;
+
         protected bool IsMouseHovered
         {
-            get { return true; }
+            get { return Panel?.master != null && Panel.master.MouseHoverObject == this; }
         }
 
-        /// <summary>
-        /// The setter discards the value, so X1 keeps returning the field's initial value.
-        /// </summary>
         public virtual DateTime X1
         {
             get { return _x1; }
             set
             {
-
+                _x1 = value;
             }
         }
 
@@ -57,61 +55,98 @@ namespace DRASALIA
             get { return _x2; }
             set
             {
-
+                _x2 = value;
             }
         }
 
-        /// <summary>
-        /// Y1 and Y2 always read 0 whatever is assigned, unlike X1 and X2, which return their
-        /// backing fields.
-        /// </summary>
         public virtual double Y1
         {
-            get { return 0; }
+            get { return _y1; }
             set
             {
-
+                _y1 = value;
             }
         }
 
         public virtual double Y2
         {
-            get { return 0; }
+            get { return _y2; }
             set
             {
-
+                _y2 = value;
             }
         }
 
         /// <summary>
-        /// The setter is private, so only this class can leave drawing mode; the getter always
-        /// reports true.
+        /// The setter is private, so only this class can leave drawing mode.
         /// </summary>
         public bool IsDrawingMode
         {
-            get { return true; }
+            get { return _isDrawingMode; }
             private set
             {
-
+                _isDrawingMode = value;
             }
         }
 
         public bool IsVisible
         {
-            get { return true; }
+            get { return _isVisible; }
             set
             {
-
+                _isVisible = value;
             }
         }
 
+        /// <summary>
+        /// While the drawing is being drawn: the first press sets both points, moving drags the
+        /// second point, and the release ends the drawing.
+        /// </summary>
         protected virtual bool DrawingTest(ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (!IsDrawingMode)
+                return false;
+            MarketChart m = dpnl.master;
+            DateTime date = Geometry.GetDateByX(m, x);
+            double price = Geometry.GetPriceByY(dpnl, y);
+            switch (mop)
+            {
+                case MouseOperation.LeftDown:
+                    if (!_isDrawingDone)
+                    {
+                        X1 = X2 = date;
+                        Y1 = Y2 = price;
+                        _isDrawingDone = true;
+                        m.MouseCaptureObject = this;
+                        m.MouseCapturePanel = dpnl;
+                    }
+                    break;
+                case MouseOperation.Move:
+                    if (_isDrawingDone)
+                    {
+                        X2 = date;
+                        Y2 = price;
+                    }
+                    break;
+                case MouseOperation.LeftUp:
+                    if (_isDrawingDone)
+                    {
+                        X2 = date;
+                        Y2 = price;
+                        FinishDrawing(dpnl, true);
+                    }
+                    break;
+            }
+            m.Invalidate();
             return true;
         }
         protected void FinishDrawing(ChartPanel panel, bool restoreCursor)
         {
-
+            IsDrawingMode = false;
+            AdjustDrawing();
+            Leave(panel, restoreCursor);
+            panel.master.MouseCapturePanel = null;
+            panel.master.OnObjectDrawn();
         }
 
         internal virtual void AdjustDrawing()
@@ -120,19 +155,26 @@ namespace DRASALIA
 
         protected void Leave(ChartPanel panel, bool restoreCursor)
         {
-
+            if (panel.master.MouseCaptureObject == this)
+                panel.master.MouseCaptureObject = null;
+            if (restoreCursor)
+                panel.master.RestoreCursor();
         }
         protected ChartDrawing()
         {
-
+            _isDrawingMode = false;
         }
         protected ChartDrawing(bool drawMode)
         {
-
+            _isDrawingMode = drawMode;
         }
         protected ChartDrawing(DateTime x1, double y1, DateTime x2, double y2)
         {
-
+            _x1 = x1;
+            _y1 = y1;
+            _x2 = x2;
+            _y2 = y2;
+            _isDrawingMode = false;
         }
 
         /// <summary>
@@ -151,16 +193,15 @@ namespace DRASALIA
             return null;
         }
         /// <summary>
-        /// IsLocked and IsNotEditable both always return true, so any edit path guarded by them is
-        /// never entered.
+        /// A drawing is locked while the chart is in public (read-only) mode.
         /// </summary>
         protected bool IsLocked(ChartPanel pnl)
         {
-            return true;
+            return pnl?.master != null && pnl.master.IsInPublicMode;
         }
         protected bool IsNotEditable(ChartPanel pnl)
         {
-            return true;
+            return IsLocked(pnl) || IsDrawingMode;
         }
 
         protected void UpdateMouseCapture(MarketChart m, bool isMouseOnDrawing)
@@ -213,24 +254,25 @@ namespace DRASALIA
         {
             return default(MagnetizeType);
         }
-        /// <summary>
-        /// Null here, so callers must not rely on ObjectType to identify the drawing type.
-        /// </summary>
         public Type ObjectType
         {
-            get { return null; }
+            get { return GetType(); }
         }
         public virtual void Sync(IChartPanelObject sourceObject)
         {
+            var o = sourceObject as ChartDrawing;
+            if (o == null)
+                return;
+            _x1 = o.X1;
+            _y1 = o.Y1;
+            _x2 = o.X2;
+            _y2 = o.Y2;
         }
 
-        /// <summary>
-        /// The setter drops the value and the getter always returns null.
-        /// </summary>
         public string Id
         {
-            get { return null; }
-            set { }
+            get { return _id; }
+            set { _id = value; }
         }
 
 
@@ -241,17 +283,16 @@ namespace DRASALIA
 
         void IChartObjectsNotifyReceiver.OnAdded(ChartPanel panel)
         {
+            Panel = panel;
         }
         void IChartObjectsNotifyReceiver.OnRemoved(ChartPanel panel)
         {
+            Panel = null;
         }
 
-        /// <summary>
-        /// Every proximity test below returns true, so any point counts as a hit on every drawing.
-        /// </summary>
         internal static bool IsMouseNearLine(int x, double y, int x1, double y1, int x2, double y2, bool isSelected)
         {
-            return true;
+            return Geometry.IsPointNearLine(x, y, x1, y1, x2, y2);
         }
 
         internal static bool IsMouseNearTriangle(int x, double y, int x1, double y1, int x2, double y2, int x3, double y3, bool isSelected)
@@ -271,7 +312,7 @@ namespace DRASALIA
 
         internal static bool IsMouseNearSelectionPoint(int x, double y, int x2, double y2, bool isSelected)
         {
-            return true;
+            return isSelected && Geometry.IsPointNearPoint(x, y, x2, y2, AnchorPointSize / 2);
         }
 
         private static bool IsNearPoint(int x, double y, int x2, double y2, int distance)
@@ -294,7 +335,9 @@ namespace DRASALIA
         /// </summary>
         internal static void DrawSelection(Graphics g, Pen pen, params PointF[] points)
         {
-
+            using (SolidBrush brush = CreateSelectionBrush(pen))
+                foreach (PointF p in points)
+                    g.FillRectangle(brush, p.X - 3, p.Y - 3, 6, 6);
         }
 
         internal static void DrawSelection(Graphics g, Pen pen, params Point[] points)
@@ -304,15 +347,15 @@ namespace DRASALIA
 
         private static SolidBrush CreateSelectionBrush(Pen pen)
         {
-            return null;
+            return new SolidBrush(pen == null ? Color.Black : pen.Color);
         }
 
         /// <summary>
-        /// Always true, so selection handles are drawn for every drawing.
+        /// Selection handles are drawn on the selected and the hovered drawing.
         /// </summary>
         internal static bool ShouldDrawSelection(MarketChart m, IChartDrawing drawing)
         {
-            return true;
+            return m.SelectedObject == drawing || m.MouseHoverObject == drawing;
         }
     }
 }

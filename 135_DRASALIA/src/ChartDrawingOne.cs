@@ -8,7 +8,7 @@ namespace DRASALIA
     /// <summary>
     /// Base for drawings anchored at a single chart point (X, Y).
     /// </summary>
-    public abstract class ChartDrawingOne : Taggable, IChartDrawing, IChartPanelObject, IChartObjectsNotifyReceiver
+    public abstract partial class ChartDrawingOne : Taggable, IChartDrawing, IChartPanelObject, IChartObjectsNotifyReceiver
     {
         /// <summary>
         /// Pixel offset constant of 8 available to derived drawings.
@@ -27,30 +27,24 @@ namespace DRASALIA
 
         protected bool IsMouseHovered
         {
-            get { return true; }
+            get { return Panel?.master != null && Panel.master.MouseHoverObject == this; }
         }
 
-        /// <summary>
-        /// The setter discards the value, so X keeps returning the field's initial value.
-        /// </summary>
         public virtual DateTime X
         {
             get { return _x; }
             set
             {
-
+                _x = value;
             }
         }
 
-        /// <summary>
-        /// Always reads 0 whatever is assigned.
-        /// </summary>
         public virtual double Y
         {
-            get { return 0; }
+            get { return _y; }
             set
             {
-
+                _y = value;
             }
         }
 
@@ -63,23 +57,23 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// Only this class can change drawing mode; the getter always reports true.
+        /// Only this class can change drawing mode.
         /// </summary>
         public bool IsDrawingMode
         {
-            get { return true; }
+            get { return _isDrawingMode; }
             private set
             {
-
+                _isDrawingMode = value;
             }
         }
 
         public virtual bool IsVisible
         {
-            get { return true; }
+            get { return _isVisible; }
             set
             {
-
+                _isVisible = value;
             }
         }
         /// <summary>
@@ -91,31 +85,37 @@ namespace DRASALIA
         }
         protected void FinishDrawing(ChartPanel panel, bool restoreCursor)
         {
-
+            IsDrawingMode = false;
+            _isDrawingDone = true;
+            Leave(panel, restoreCursor);
+            panel?.master?.OnObjectDrawn();
         }
         protected void Leave(ChartPanel panel, bool restoreCursor)
         {
-
+            if (panel?.master == null)
+                return;
+            if (panel.master.MouseCaptureObject == this)
+                panel.master.MouseCaptureObject = null;
+            if (restoreCursor)
+                panel.master.RestoreCursor();
         }
         protected ChartDrawingOne()
         {
-
         }
         protected ChartDrawingOne(bool drawMode)
         {
-
+            _isDrawingMode = drawMode;
         }
         protected ChartDrawingOne(DateTime x, double y)
         {
-
+            _x = x;
+            _y = y;
+            _isDrawingMode = false;
         }
 
-        /// <summary>
-        /// Always true regardless of the distance between the two points or the width w.
-        /// </summary>
         public static bool NearPoint(int x, double y, int x1, double y1, int w)
         {
-            return true;
+            return Geometry.IsPointNearPoint(x, y, x1, y1, w);
         }
 
         public virtual void Sync(IChartPanelObject sourceObject)
@@ -124,8 +124,8 @@ namespace DRASALIA
 
         public string Id
         {
-            get { return null; }
-            set { }
+            get { return _id; }
+            set { _id = value; }
         }
 
         public virtual Rectangle GetDrawingSize(ChartPanel panel)
@@ -135,7 +135,7 @@ namespace DRASALIA
 
         public virtual Type ObjectType
         {
-            get { return null; }
+            get { return GetType(); }
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace DRASALIA
 
         public virtual bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
-            return true;
+            return dpnl != null && IsVisible && IsPointBelong2Drawing(x, y, dpnl);
         }
 
         protected void UpdateMouseCapture(MarketChart m, bool isMouseOnDrawing)
@@ -158,20 +158,20 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// IsLocked and IsNotEditable both always return true.
+        /// A drawing is locked while the chart is in public (read-only) mode.
         /// </summary>
         protected bool IsLocked(ChartPanel pnl)
         {
-            return true;
+            return pnl?.master != null && pnl.master.IsInPublicMode;
         }
         protected bool IsNotEditable(ChartPanel pnl)
         {
-            return true;
+            return IsLocked(pnl) || IsDrawingMode;
         }
 
         protected virtual bool IsPointBelong2Drawing(int x, int y, ChartPanel panel)
         {
-            return true;
+            return Geometry.IsPointNearPoint(Geometry.GetXByDate(panel.master, X), Geometry.GetYByPrice(panel, Y), x, y, Shift);
         }
 
         public virtual void OnSelect(bool selected, ChartPanel pnl)
@@ -189,9 +189,11 @@ namespace DRASALIA
 
         void IChartObjectsNotifyReceiver.OnAdded(ChartPanel panel)
         {
+            Panel = panel;
         }
         void IChartObjectsNotifyReceiver.OnRemoved(ChartPanel panel)
         {
+            Panel = null;
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace DRASALIA
 {
-	public class ChartEditorNumericUpDown : ValbeZa.Controls.AlroniaNumericUpDown, IChartHelperControl
+	public partial class ChartEditorNumericUpDown : ValbeZa.Controls.AlroniaNumericUpDown, IChartHelperControl
 	{
 		/// <summary>
 		/// Panel and object whose numeric setting this spinner edits.

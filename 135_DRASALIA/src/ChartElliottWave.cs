@@ -1,5 +1,4 @@
 using ValbeZa.Plugins;
-using DRASALIA.Helpers;
 using DRASALIA.Tags;
 using System;
 using System.Collections.Generic;

@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Timers;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.UserControls.ChartControl;
 
 namespace DRASALIA
 {

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DRASALIA.Controls;
 using DRASALIA.PanelObjects;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
-using ValbeZa.Plugins.Instruments.Connectors;
-using ValbeZa.UserControls.ChartDesigner.IqFeed;
-using ValbeZa.UserControls.ChartDesigner.IqFeed.OptionHorizontalLine;
 using ValbeZa.Helper;
-using ValbeZa.MarketPanels.Instrument;
-using ValbeZa.UserControls.MarketPanels.Instrument;
 
 namespace DRASALIA
 {

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ValbeZa.Custom.Bradatro;
 using System.Drawing.Drawing2D;
 
-using ValbeZa.UserControls;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using DRASALIA.Tags;
-using ValbeZa.User;
 
 namespace DRASALIA
 {

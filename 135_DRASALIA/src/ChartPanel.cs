@@ -6,15 +6,10 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
 using DRASALIA.Tags;
-using DRASALIA.Objects;
-using DRASALIA.Controls;
 using System.Windows.Forms;
-using DRASALIA.ChartObject.Drawing;
-using DRASALIA.Commands.SysMenu;
-using DRASALIA.ConditionalSeries;
 
 namespace DRASALIA {
-    public class ChartPanel : Taggable, IDisposable {
+    public partial class ChartPanel : Taggable, IDisposable {
         public enum VerticalLabelType {
             Price,
             RawPercentage,
@@ -354,6 +349,22 @@ namespace DRASALIA {
         /// </summary>
         /// <param name="e">Custom painting tool box</param>
         public virtual void Paint(PaintEventArgs e) {
+            // The grid: four horizontal lines between the panel's edges, and a vertical line
+            // every hundred pixels or so on the columns.
+            Rectangle r = e.ClipRectangle;
+            using (var pen = new Pen(Color.FromArgb(40, Color.Gray))) {
+                if (ShowYGrid)
+                    for (int i = 1; i < 5; i++)
+                        e.Graphics.DrawLine(pen, r.Left, AbsoluteTop + AbsoluteHeight * i / 5, r.Right, AbsoluteTop + AbsoluteHeight * i / 5);
+                if (ShowXGrid && master.colWidth > 0) {
+                    int step = Math.Max(1, (int)Math.Ceiling(100 / master.colWidth));
+                    for (int c = (int)Math.Ceiling(master.Projection.StartViewCol); c <= master.Projection.StartViewCol + master.Projection.ShowCols; c++)
+                        if (c % step == 0) {
+                            float x = master.Projection.CoordForValue(c);
+                            e.Graphics.DrawLine(pen, x, AbsoluteTop, x, AbsoluteTop + AbsoluteHeight);
+                        }
+                }
+            }
         }
 
         #endregion
@@ -557,7 +568,7 @@ namespace DRASALIA {
             // This recomputes PriceStep before it is read in the GetPriceLevels call below.
             ComputePriceStep();
 
-            TagChartPriceMarkerFormatter q = (TagChartPriceMarkerFormatter)Tags.Format;
+            TagChartPriceMarkerFormatter q = GetTag<TagChartPriceMarkerFormatter>() ?? TagChartPriceMarkerFormatter.Default;
             // Labels are anchored at the chart's left edge unless a RightAxis tag supplies another
             // x position.
             int width = RightAxis == null ? master.AbsoluteLeft : RightAxis.Get("RightAxisTaggable", master.AbsoluteLeft);
@@ -578,7 +589,7 @@ namespace DRASALIA {
                 // RawPercentage and PercentagePrice show a "%" caption. The other non-price modes
                 // show the currency label instead.
                 string j = VLabelType == VerticalLabelType.RawPercentage || VLabelType == VerticalLabelType.PercentagePrice ? "%" :
-                    Tags.CurrencyLabel.Label;
+                    q.CurrencyLabel;
 
                 SizeF sPK = rd.MeasureString(j, Fonts.ChartLabelsFont);
                 e.Graphics.FillRectangle(Brushes.White, (float)(width - sPK.Width) / 2f - 1f, 2, (float)sPK.Width + 2f, (float)sPK.Height);
@@ -735,12 +746,12 @@ namespace DRASALIA {
         internal static bool MouseTest(object o, int x, int y, MouseOperation mop) {
             IChartPanelObject cpo = o as IChartPanelObject;
             // Slave mirrors never take mouse hits, so only the primary copy of an object reacts.
-            return cpo != null && !cpo.IsSlaveMirror && cpo.MouseTest(x, y, mop);
+            return cpo != null && !cpo.IsSlaveMirror() && cpo.MouseTest(null, null, x, y, mop);
         }
 
         public bool IsDrawingMode = false;
 
-        internal ChartQuickTrader QuickTrader;
+        internal IChartPanelObject QuickTrader; // the quick trader (ChartQuickTrader) stays out of the build
 
         static bool IsJunctionObjectOf(IChartPanelObject a, ChartPanel b) { return a is ChartJunctionObject && ((ChartJunctionObject)a).Panel == b; }
 
@@ -786,13 +797,13 @@ namespace DRASALIA {
         public void PrepareObject2Draw(IChartPanelObject panelObject) {
             panelObject.PrepareObject2Draw(panel);
             // Objects without a dock position are only prepared and are never moved.
-            if(panelObject.DockPosition == DockPosition.None) return;
+            if(panelObject.DockPosition() == DockPosition.None) return;
             if(!(panelObject is ChartDockObject)) return;
             ChartDockObject dockObject = ((ChartDockObject)panelObject);
             // Every docked ChartDockObject must also be a KChartPanelDockPosition. The cast runs
             // before the switch for every dock position, not only for Custom.
             KChartPanelDockPosition customPosition = (KChartPanelDockPosition)panelObject;
-            switch(panelObject.DockPosition) {
+            switch(panelObject.DockPosition()) {
                 case DockPosition.TopLeft:
                     dockObject.Offset(GetLeftOffset(), 0);
                     break;
@@ -842,8 +853,8 @@ namespace DRASALIA {
             // The heights of all objects docked at this position are added, measured from their
             // labels in the chart font. The result is the y-offset for the next object.
             foreach (IChartPanelObject o in panel.Objects) {
-                if (o.DockPosition == dockPosition) {
-                    num += TextRenderer.MeasureText(o.Label, Fonts.ChartFont).Height;
+                if (o.DockPosition() == dockPosition) {
+                    num += TextRenderer.MeasureText(o.Label(), Fonts.ChartFont).Height;
                 }
             }
             return new Point(0, num);

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ValbeZa.Custom.Bradatro;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 
-using ValbeZa.UserControls;
 using System.Drawing.Text;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;

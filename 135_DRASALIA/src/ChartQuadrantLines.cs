@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DRASALIA.Tags;
-using DRASALIA.Controls;
 using ValbeZa.Helper;
 
 namespace DRASALIA

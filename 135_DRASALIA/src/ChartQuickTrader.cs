@@ -8,8 +8,6 @@ namespace DRASALIA
     using ValbeZa.Controls;
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
-    using ValbeZa.Extensions;
-    using ValbeZa.Resources;
 
     public partial class ChartQuickTrader : Taggable, IChartPanelObject, IChartObjectsNotifyReceiver, IDisposable
     {

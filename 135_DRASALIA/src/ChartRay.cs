@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Helper;
-using DRASALIA.Controls;
 using DRASALIA.Tags;
 
 namespace DRASALIA

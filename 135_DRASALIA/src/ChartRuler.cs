@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using ValbeZa.Helper;
 using DRASALIA.Tags;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Controls;
-using ValbeZa.UserControlServices;
 
 namespace DRASALIA
 {

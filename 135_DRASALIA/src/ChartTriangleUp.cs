@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DRASALIA;
-using DRASALIA.Controls;
 using DRASALIA.Tags;
 namespace DRASALIA
 {

@@ -513,6 +513,7 @@ namespace DRASALIA
 		/// <param name="e">Parameters of paint event</param>
 		public virtual void Paint(ChartPanel pnl, PaintEventArgs e)
 		{
+			(Behavior ?? DataChartBehavior.Default).Paint(this, pnl, e);
 		}
 
 		/// <summary>
@@ -544,9 +545,27 @@ namespace DRASALIA
 				pnl.Refresh();
 		}
 
+		/// <summary>
+		/// Columns of the visible bars, and the highest and lowest of their prices.
+		/// </summary>
 		public virtual ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
 		{
-			return new ProjectionRectangle (0.0, 0.0, 0.0, 0.0);
+			if (data.Count == 0 || pnl == null || pnl.master == null)
+				return new ProjectionRectangle (0.0, 0.0, 0.0, 0.0);
+			ProjectionX px = pnl.master.Projection;
+			int first = Math.Max(0, (int)Math.Floor(px.StartViewCol));
+			int last = Math.Min(data.Count - 1, (int)Math.Ceiling(px.StartViewCol + px.ShowCols));
+			double high = double.MinValue, low = double.MaxValue;
+			for (int c = first; c <= last; c++)
+			{
+				TickBar bar = (TickBar)data[c];
+				CandleBar candle = bar as CandleBar;
+				high = Math.Max(high, candle != null ? candle.High : bar.Value);
+				low = Math.Min(low, candle != null ? candle.Low : bar.Value);
+			}
+			if (low > high)
+				return new ProjectionRectangle (0.0, 0.0, 0.0, 0.0);
+			return new ProjectionRectangle (first, high, last, low);
 		}
 
 		public virtual DateTime GetLastTimestamp()

@@ -10,7 +10,7 @@ namespace DRASALIA
   /// zero, null or DateTime.MinValue, so a chart using this class directly reports no bars and
   /// paints nothing.
   /// </summary>
-  public class DataChartBehavior
+  public partial class DataChartBehavior
   {
     public static long StampCount;
 
@@ -108,6 +108,7 @@ namespace DRASALIA
 
     public virtual void Paint(DataChart data, ChartPanel pnl, PaintEventArgs e)
     {
+      PaintBars(data, pnl, e);
     }
 
     public virtual void SetPeriod(DataChart dataChart, long value)

@@ -5,7 +5,7 @@ namespace DRASALIA
 	/// <summary>
 	/// Indicator series computed from another series; the source may be null.
 	/// </summary>
-	public class DataIndicator:DataChart
+	public partial class DataIndicator:DataChart
 	{
 		private DataChart _source;
 		public DataChart Source

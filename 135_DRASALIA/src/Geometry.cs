@@ -15,31 +15,68 @@ namespace DRASALIA
         // Методы для перевода координат X,Y в цену, дату и обратно
         public static int GetXByDate(MarketChart m, DateTime time)
         {
-            return 0;
+            return (int)Math.Round(GetDoubleXByDate(m, time));
         }
+
+        /// <summary>
+        /// The x of the bar at the date; a date between two bars lies between them, and a date
+        /// after the last bar continues at one column per bar period.
+        /// </summary>
         public static double GetDoubleXByDate(MarketChart m, DateTime time)
         {
-            return 0;
+            DataChart dc = m.MasterDataChart;
+            if (dc == null || dc.Count == 0)
+                return m.Projection.CoordForValue(0);
+            double col;
+            DateTime last = dc.GetDate(dc.Count - 1);
+            if (time > last)
+                col = dc.Count - 1 + (time - last).TotalMilliseconds / Math.Max(1, dc.BarLengthX);
+            else if (time < dc.GetDate(0))
+                col = -(dc.GetDate(0) - time).TotalMilliseconds / Math.Max(1, dc.BarLengthX);
+            else
+            {
+                int lo = 0, hi = dc.Count - 1;
+                while (hi - lo > 1)
+                {
+                    int mid = (lo + hi) / 2;
+                    if (dc.GetDate(mid) <= time) lo = mid; else hi = mid;
+                }
+                DateTime a = dc.GetDate(lo), b = dc.GetDate(hi);
+                col = time >= b ? hi : lo + (b > a ? (time - a).TotalMilliseconds / (b - a).TotalMilliseconds : 0);
+            }
+            return m.Projection.CoordForValue((float)col);
         }
 
         public static DateTime GetDateByX(MarketChart m, double x)
         {
-            return DateTime.MinValue;
+            DataChart dc = m.MasterDataChart;
+            if (dc == null || dc.Count == 0)
+                return DateTime.MinValue;
+            double col = m.Projection.ValueForCoord(x);
+            int c = (int)Math.Floor(col);
+            if (c >= dc.Count - 1)
+                return dc.GetDate(dc.Count - 1).AddMilliseconds((col - (dc.Count - 1)) * dc.BarLengthX);
+            if (c < 0)
+                return dc.GetDate(0).AddMilliseconds(col * dc.BarLengthX);
+            DateTime a = dc.GetDate(c), b = dc.GetDate(c + 1);
+            return a.AddTicks((long)((b - a).Ticks * (col - c)));
         }
 
         public static int GetYByPrice(ChartPanel panel, double price)
         {
-            return 0;
+            return (int)Math.Round(GetDoubleYByPrice(panel, price));
         }
 
         public static double GetDoubleYByPrice(ChartPanel panel, double price)
         {
-            return 0;
+            return panel.AbsoluteTop + (panel.ScaleMode == ChartPanel.PanelScaleMode.Linear ? panel.RowPelLinear(price, false) : panel.RowPelLogarithmic(price, false));
         }
 
         public static double GetPriceByY(ChartPanel panel, double y)
         {
-            return 0;
+            if (panel.AbsoluteHeight <= 1)
+                return panel.Max;
+            return panel.Max - (y - panel.AbsoluteTop) * (panel.Max - panel.Min) / (panel.AbsoluteHeight - 1);
         }
 
         public static string StringGescription(this Rectangle r)
@@ -89,10 +126,16 @@ namespace DRASALIA
             return 1 > (p1.X - p2.X) * (p1.X - p2.X) / (allowedDeviation * allowedDeviation) + (p1.Y - p2.Y) * (p1.Y - p2.Y) / (allowedDeviation * allowedDeviation);
         }
 
+        /// <summary>
+        /// Near when the point is within Deviation pixels of the segment.
+        /// </summary>
         public static bool IsPointNearLine(int x, double y, int x1, double y1, int x2, double y2)
         {
-            // Every point counts as near any line.
-            return true;
+            double dx = x2 - x1, dy = y2 - y1;
+            double len = dx * dx + dy * dy;
+            double t = len == 0 ? 0 : Math.Max(0, Math.Min(1, ((x - x1) * dx + (y - y1) * dy) / len));
+            double px = x1 + t * dx - x, py = y1 + t * dy - y;
+            return px * px + py * py <= Deviation * Deviation;
         }
 
         public static bool IsPointNearLine(this DrawingLine l, int x, double y)

@@ -13,5 +13,6 @@ namespace DRASALIA
         IChartPanelObject PanelObject { get; }
         void LeaveOK();
         void LeaveCancel();
+        bool IsModal { get; set; }
 	}
 }

@@ -6,7 +6,7 @@ namespace DRASALIA
 	/// <summary>
 	/// Instrument settings used when formatting chart prices.
 	/// </summary>
-	public interface IMarketChartInstrumentPropertiesProvider
+	public partial interface IMarketChartInstrumentPropertiesProvider
 	{
         double PointValue { get; }
         int Digits { get; }

@@ -8,24 +8,11 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.API;
-using ValbeZa.Base;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.TickReplay;
-using ValbeZa.Properties;
-using ValbeZa.Shortcuts;
-using ValbeZa.UserControls;
 using Timer = System.Windows.Forms.Timer;
 using System.Linq;
-using ValbeZa.Helper.MediaHelper;
-using ValbeZa.Helper.LicensingHelper;
-using ValbeZa.Helper.Logging;
-using ValbeZa.Helper.Messages;
-using ValbeZa.Plugins.Alert;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Reporting;
-using ValbeZa.StartupExecution;
 
 namespace DRASALIA
 {
@@ -566,19 +553,40 @@ namespace DRASALIA
 
         public virtual void FillDates(PaintEventArgs e)
         {
+            this.DrawDates(e.Graphics, this.ChartFont);
         }
 
         public bool IsNormalDate(DateTime dt)
         {
-            return true;
+            return dt > DateTime.MinValue && dt < DateTime.MaxValue;
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
+            this.MouseAction(MouseOperation.DoubleClick, e);
+            base.OnMouseDoubleClick(e);
         }
 
+        /// <summary>
+        /// The wheel zooms the time axis: each notch forward shows a fifth fewer columns, each
+        /// notch back a quarter more.
+        /// </summary>
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            base.OnMouseWheel(e);
+            if (this.ShouldIgnoreMouseWheel || e.Delta == 0)
+                return;
+            var args = new CancelEventArgs();
+            this.QueryContinueMouseWheel?.Invoke(this, args);
+            if (args.Cancel)
+                return;
+            double factor = e.Delta > 0 ? 0.8 : 1.25;
+            if (this.ChartProperties != null)
+                this.XAxisZoom(factor);
+            else
+                this.showCols *= factor;
+            this.HorizontalZoom?.Invoke(this, EventArgs.Empty);
+            this.Mark2Invalidate(true);
         }
 
 		public void SetModal(IChartHelperControl ctl)
@@ -649,7 +657,7 @@ namespace DRASALIA
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			this._toolTipText = string.Empty;
-			this._toolTip.Hide();
+			this._toolTip.Hide(this);
 			base.OnMouseLeave(e);
 				
 			if( this.InvokeRequired )
@@ -679,8 +687,8 @@ namespace DRASALIA
 			// A press on a hovered object owned by something other than a panel or an indicator
 			// box is ignored while the toolbar sits on the chart. Down position and DownCol keep
 			// their previous values.
-			if(this.MouseHoverObject != null && !(this.MouseHoverObject.Owner is ChartPanel) && IsToolBarOnChart
-				&& !(this.MouseHoverObject.Owner is IndicatorBox))
+			if(this.MouseHoverObject != null && !(this.MouseHoverObject.Owner() is ChartPanel) && IsToolBarOnChart
+				&& !(this.MouseHoverObject.Owner() is IndicatorBox))
 			{
 				return;
 			}
@@ -691,6 +699,7 @@ namespace DRASALIA
             this._downTime = DateTime.Now;
             // DownCol is the bar under the press point and is recorded before base handlers run.
             this.Projection.DownCol = this.MasterDataChart.BarAtClientCoord((int)this._downX);
+            this.MouseAction(e.Button == MouseButtons.Right ? MouseOperation.RightDown : MouseOperation.LeftDown, e);
 
 			base.OnMouseDown( e );
 			this.Focus();
@@ -762,6 +771,10 @@ namespace DRASALIA
 			StartupExtensions.SafeInvoke(()=>
 			{
 				base.OnPaint(e);
+				if (this.Panels.Count == 0 || this.ClientSize.Width <= 0 || this.ClientSize.Height <= 0)
+					return;
+				this.PopulateCachedBitmap(this.ClientSize, e);
+				this.DrawCachedBitmap(this._cachedBitmap, e);
 			});
 		}
 
@@ -874,6 +887,7 @@ namespace DRASALIA
         /// </summary>
         private void DrawMarketChart(Graphics g, int width, int height)
 		{
+			this.UpdateLayout();
 			this.DrawScreenBackground(g); // on ChartPanel layer
 
             var FontSmall = new System.Drawing.Font(Definitions.DefaultFontAmbient, 7);
@@ -947,11 +961,11 @@ namespace DRASALIA
                     if (this.ChartProperties.ShowSessionBreak)
                     {
                         DateTime sessionClose = MasterDataChart.BarTag(dt00).GetSessionClose(true);
-                        if (sessionClose.Date == DateTime.MinValue) sessionClose = dt00;
+                        if (sessionClose.Date == DateTime.MinValue) sessionClose = MasterDataChart.FindDateByRec(dt00);
 
                         // One break is drawn for each day from the first session close up to the
                         // last visible bar.
-                        while (sessionClose <= dt01)
+                        while (sessionClose <= MasterDataChart.FindDateByRec(dt01))
                         {
                             float x = Projection.CoordForValue((float) Projection.BarForDate(sessionClose));
                             DrawVertLine(g, x, this.ViewHeight, pen, true);
@@ -1341,6 +1355,7 @@ namespace DRASALIA
 
 		public void InvalidateTick()
 		{
+			this.Mark2Invalidate(true);
 		}
 		
 		#endregion
@@ -1385,7 +1400,7 @@ namespace DRASALIA
 		    Taggable target = taggable ?? this.Defaults;
 		    topColor = this.GradientTopColor;
 		    bottomColor = this.GradientBottomColor;
-			return TagManager.GetTag(target) as Tags.TagBackground ?? new Tags.TagBackground(target);
+			return TagManager.GetTag(target) as Tags.TagBackground ?? new Tags.TagBackground();
 		}
         
         /// <summary>

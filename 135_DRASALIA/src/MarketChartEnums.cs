@@ -3,7 +3,7 @@ namespace DRASALIA
     /// <summary>
     /// Values come from declaration order, starting at zero.
     /// </summary>
-    public enum DockPosition : int { BottomRight, BottomLeft, BottomCenter, TopRight, TopLeft, TopCenter, Center }
+    public enum DockPosition : int { BottomRight, BottomLeft, BottomCenter, TopRight, TopLeft, TopCenter, Center, None, Custom }
     public enum ChartSignalType : int { ArrowUp, ArrowDown }
     public enum MouseOperation : int
     {
@@ -14,7 +14,7 @@ namespace DRASALIA
     /// </summary>
     public enum MagnetizeType : byte
     {
-        None, ToOHLC, ToHL
+        None, ToOHLC, ToHL, All
     }
     public enum OrderGroupKind : byte
     {

@@ -9,7 +9,7 @@ namespace DRASALIA
 	/// <summary>
 	/// Object than can be tagged
 	/// </summary>
-	public class Taggable
+	public partial class Taggable
 	{
 		/// <summary>
 		/// Owner independent user tag field.
@@ -19,7 +19,7 @@ namespace DRASALIA
 		/// <summary>
 		/// Tags of this element
 		/// </summary>
-        public object Tags;
+        public object Tags = new ArrayList();
 
 		public Tag GetTag(Type tag)
 		{

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Dalbezo.CommonResources;
-using ValbeZa.UserControls;
 using ValbeZa.Plugins;
 using ValbeZa.API;
-using ValbeZa.UserControls.Base;
 using ValbeZa.Helper;
-using ValbeZa.Plugins.Projection;
 
 namespace DRASALIA
 {
@@ -28,7 +24,7 @@ namespace DRASALIA
 	/// <summary>
 	/// Both callbacks are plain delegate fields and stay null until a caller assigns them.
 	/// </summary>
-	public class ProjectionX
+	public partial class ProjectionX
 	{
 		public ProjectionCallback RecCol;
 
@@ -36,12 +32,11 @@ namespace DRASALIA
 
 		public double RecPel(double v, bool invert)
 		{
-			return 0.0;
-
+			return invert ? RecCol(ColPel(v, true), true) : ColPel(RecCol(v, false), false);
 		}
 	}
 
-	public class ProjectionY
+	public partial class ProjectionY
 	{
 		public ProjectionCallback PrcRow;
 
@@ -49,11 +44,11 @@ namespace DRASALIA
 
 		public double PrcPel(double v, bool invert)
 		{
-			return 0.0;
+			return invert ? PrcRow(RowPel(v, true), true) : RowPel(PrcRow(v, false), false);
 		}
 	}
 
-	public class TickBar : Taggable
+	public partial class TickBar : Taggable
 	{
 		public DateTime Date;
 
@@ -79,7 +74,7 @@ namespace DRASALIA
 
 		public override string ToString()
 		{
-			return null;
+			return Date.ToString("s") + " " + Value;
 		}
 		
 	}
@@ -88,7 +83,7 @@ namespace DRASALIA
 	/// Adds the open, high and low values to the tick record. Close is virtual so derived bars can
 	/// supply it.
 	/// </summary>
-	public class CandleBar : TickBar
+	public partial class CandleBar : TickBar
 	{
 		public double Open;
 
@@ -100,10 +95,11 @@ namespace DRASALIA
 		{
 			get
 			{
-				return 0;
+				return this.Value;
 			}
 			set
 			{
+				this.Value = value;
 			}
 		}
 		
@@ -113,7 +109,7 @@ namespace DRASALIA
 
 		/// <summary>
 		/// The constructor sets Close through the virtual setter, so a subclass override runs
-		/// before that subclass's own constructor body. Value is not set here and stays 0.
+		/// before that subclass's own constructor body. Close is kept in Value.
 		/// </summary>
 		public CandleBar(DateTime date, double open, double high, double low, double close)
 			: this()
@@ -127,11 +123,11 @@ namespace DRASALIA
 
 		public override string ToString()
 		{
-			return null;
+			return Date.ToString("s") + " O" + Open + " H" + High + " L" + Low + " C" + Close;
 		}
 	}
 	
-	public sealed class ProjectionPoint
+	public sealed partial class ProjectionPoint
 	{
 		DateTime m_x;
 		double m_y;
@@ -154,6 +150,7 @@ namespace DRASALIA
 			}
 			set
 			{
+				m_x = value;
 			}
 		}
 
@@ -161,15 +158,16 @@ namespace DRASALIA
 		{
 			get
 			{
-				return 0;
+				return m_y;
 			}
 			set
 			{
+				m_y = value;
 			}
 		}
 	}
 
-	public sealed class ProjectionRectangle
+	public sealed partial class ProjectionRectangle
 	{
 		DateTime m_x1;
 		double m_y1;
@@ -200,6 +198,7 @@ namespace DRASALIA
 			}
 			set
 			{
+				m_x1 = value;
 			}
 		}
 
@@ -207,10 +206,11 @@ namespace DRASALIA
 		{
 			get
 			{
-				return 0;
+				return m_y1;
 			}
 			set
 			{
+				m_y1 = value;
 			}
 		}
 
@@ -222,41 +222,60 @@ namespace DRASALIA
 			}
 			set
 			{
+				m_x2 = value;
 			}
 		}
 		public double Y2
 		{
 			get
 			{
-				return 0;
+				return m_y2;
 			}
 			set
 			{
+				m_y2 = value;
 			}
 		}
 
 		public Rectangle ToDisplay(ChartPanel dpnl)
 		{
-			return default(Rectangle);
+			int x1 = Geometry.GetXByDate(dpnl.master, m_x1), x2 = Geometry.GetXByDate(dpnl.master, m_x2);
+			int y1 = Geometry.GetYByPrice(dpnl, m_y1), y2 = Geometry.GetYByPrice(dpnl, m_y2);
+			return Rectangle.FromLTRB(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2));
 		}
 
 
 		public void Normalize()
 		{
+			if (m_x1 > m_x2)
+				Swap(ref m_x1, ref m_x2);
+			if (m_y1 > m_y2)
+				Swap(ref m_y1, ref m_y2);
 		}
 
 		void Swap<T>(ref T a, ref T b)
 		{
+			T t = a;
+			a = b;
+			b = t;
 		}
 
 		public static ProjectionRectangle Union(ProjectionRectangle a, ProjectionRectangle b)
 		{
-			return null;
+			if (a == null)
+				return b;
+			if (b == null)
+				return a;
+			a.Normalize();
+			b.Normalize();
+			return new ProjectionRectangle(a.X1 < b.X1 ? a.X1 : b.X1, Math.Min(a.Y1, b.Y1), a.X2 > b.X2 ? a.X2 : b.X2, Math.Max(a.Y2, b.Y2));
 		}
 
 		public bool IntersectsWith(ProjectionRectangle rect)
 		{
-			return true;
+			Normalize();
+			rect.Normalize();
+			return rect.X1 <= m_x2 && rect.X2 >= m_x1 && rect.Y1 <= m_y2 && rect.Y2 >= m_y1;
 		}
 	}
 
@@ -301,23 +320,57 @@ namespace DRASALIA
 		/// <summary>
 		/// drawBorder defaults to true, so callers that omit it get a bordered candle.
 		/// </summary>
+		/// <summary>
+		/// x1 and x2 are the candle's left and right edges, x0 its centre; o, h, l, c are the rows of
+		/// open, high, low and close. Narrower than candleMinWidth, the candle is drawn as a bar
+		/// with the mini pens.
+		/// </summary>
 		public static void PaintCandle(Graphics g, int x1, int x0, int x2, int o, int h, int l, int c, object candle, Pen candleLine, Pen miniCandle, Pen miniCandleLine, int candleMinWidth, bool drawBorder = true)
 		{
+			if (x2 - x1 < candleMinWidth)
+			{
+				PaintCandleBar(g, x1, x0, x2, o, h, l, c, miniCandleLine ?? miniCandle ?? candleLine);
+				return;
+			}
+			PaintCandleBox(g, x1, x0, x2, o, h, l, c, candle, candleLine, miniCandle, drawBorder ? miniCandleLine : null);
 		}
 
 		public static void PaintCandleBar(Graphics g, int x1, int x0, int x2, int o, int h, int l, int c, Pen pen)
 		{
+			g.DrawLine(pen, x0, h, x0, l);
+			g.DrawLine(pen, x1, o, x0, o);
+			g.DrawLine(pen, x0, c, x2, c);
 		}
 
 		public static void PaintCandleBox(Graphics g, int x1, int x0, int x2, int o, int h, int l, int c, object candle, Pen candleLine, Pen miniCandle, Pen miniCandleLine)
 		{
+			// Rows grow downwards: a rising candle has its close row above its open row.
+			PaintCandleBoxShadow(g, c <= o, x1, x0, x2, o, h, l, c, candle, candleLine);
+			int top = Math.Min(o, c), height = Math.Max(1, Math.Abs(o - c));
+			Brush brush = candle as Brush;
+			if (brush == null && candle is Color)
+				brush = new SolidBrush((Color)candle);
+			if (brush != null)
+				g.FillRectangle(brush, x1, top, x2 - x1, height);
+			if (miniCandleLine != null)
+				g.DrawRectangle(miniCandleLine, x1, top, x2 - x1, height);
 		}
 
 		public static void PaintCandleBoxShadow(Graphics g, bool up, int x1, int x0, int x2, int o, int h, int l, int c, object candle, Pen candleLine)
 		{
+			if (candleLine == null)
+				return;
+			g.DrawLine(candleLine, x0, h, x0, Math.Min(o, c));
+			g.DrawLine(candleLine, x0, Math.Max(o, c), x0, l);
 		}
 		public static void PaintCandleVolume(Graphics g, int x1, int x0, int x2, int o, int h, int l, int c, object brush, Pen linePen, int candleMinWidth, bool drawBounds)
 		{
+			Brush b = brush as Brush ?? (brush is Color ? new SolidBrush((Color)brush) : null);
+			int width = Math.Max(x2 - x1, candleMinWidth > 0 ? 1 : 0);
+			if (b != null)
+				g.FillRectangle(b, x1, h, width, Math.Max(1, l - h));
+			if (drawBounds && linePen != null)
+				g.DrawRectangle(linePen, x1, h, width, Math.Max(1, l - h));
 		}
 	}
 
@@ -325,26 +378,26 @@ namespace DRASALIA
 	{
 		public static double Open(CandleBar bar)
 		{
-			return 0;
+			return bar.Open;
 		}
 
 		public static double High(CandleBar bar)
 		{
-			return 0;
+			return bar.High;
 		}
 
 		public static double Low(CandleBar bar)
 		{
-			return 0;
+			return bar.Low;
 		}
 
 		public static double Close(CandleBar bar)
 		{
-			return 0;
+			return bar.Close;
 		}
 	}
 
-	public class ChartJunctionPlace
+	public partial class ChartJunctionPlace
 	{
 		public int Pixel;
 
@@ -415,7 +468,7 @@ namespace DRASALIA
 		{
 			get
 			{
-				return null;
+				return this.exception;
 			}
 		}
 

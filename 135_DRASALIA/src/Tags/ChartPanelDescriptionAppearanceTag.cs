@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace DRASALIA.Tags
 {
-	public class ChartPanelDescriptionAppearanceTag : Tag
+	public partial class ChartPanelDescriptionAppearanceTag : Tag
 	{
 		Dictionary<int, Bitmap> actionObjects;
 

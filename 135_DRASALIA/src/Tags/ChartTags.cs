@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.UserInterface;
-using ValbeZa.UserInterface.ExtensionMethods;
 
 namespace DRASALIA.Tags
 {
@@ -69,7 +67,7 @@ namespace DRASALIA.Tags
         }
     }
 
-    public class TagChartPriceMarkerFormatter : Tag
+    public partial class TagChartPriceMarkerFormatter : Tag
     {
         /// <summary>
         /// This is the shared formatter. Subclasses can override price text and tick size per
@@ -421,8 +419,8 @@ namespace DRASALIA.Tags
 
             // Both Elliott wave defaults set Flag to 1, use the Elliott wave font and snap to
             // high/low. They are separate instances, so changing one does not alter the other.
-            _elliottWaveDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = ChartElliottWave.DefaultFont, Magnetize = MagnetizeType.ToHL };
-            _elliottWaveAlternateDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = ChartElliottWave.DefaultFont, Magnetize = MagnetizeType.ToHL };
+            _elliottWaveDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = Fonts.ChartFont, Magnetize = MagnetizeType.ToHL };
+            _elliottWaveAlternateDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = Fonts.ChartFont, Magnetize = MagnetizeType.ToHL };
             _baseDefault = new TagDrawingProperties { Pen = EmptyPen };
             _trendLineDefault = new TagDrawingProperties { Pen = EmptyPen };
             _trendLineAdvancedDefault = new TagDrawingProperties { Pen = EmptyPen };

@@ -1,10 +1,4 @@
 using ValbeZa.API;
-using ValbeZa.Base;
-using ValbeZa.Configuration;
-using ValbeZa.Custom;
-using ValbeZa.UserControls;
-using DRASALIA.Repositories;
-using DRASALIA.Repositories.RepoHelpers;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -15,7 +9,7 @@ namespace DRASALIA.Tags
 	/// <summary>
 	/// Base style for tick or line series. It offers per-segment Paint and a multi-line Paint.
 	/// </summary>
-	public class TagTickAppearance : Tag
+	public partial class TagTickAppearance : Tag
 	{
 		/// <summary>
 		/// Ready-made instances built on the stock white and black pens. Stock pens are shared

@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DRASALIA.Tags;
+
+namespace DRASALIA
+{
+  public partial class DataChartBehavior
+  {
+    /// <summary>
+    /// Behaviour of a series drawn beside a master series (a secondary or indicator series),
+    /// which may hide the bars it does not show.
+    /// </summary>
+    public class Auxiliary : DataChartBehavior
+    {
+      public bool IsInvisibleBarsProcessing;
+    }
+
+    /// <summary>
+    /// Price to the series' value space; the base behaviour leaves prices as they are.
+    /// </summary>
+    public virtual double PriceTransform(double price, int candleCount)
+    {
+      return price;
+    }
+
+    public virtual double PriceInvertedTransform(double price, int candleCount)
+    {
+      return -price;
+    }
+
+    public virtual double GetPriceItemOffset(int candleCount)
+    {
+      return 0;
+    }
+
+    /// <summary>
+    /// Draws the visible bars of the series on the panel: candles for candle bars, in the
+    /// up and down colours of the candle appearance tag, and a line through the values for
+    /// plain ticks.
+    /// </summary>
+    protected void PaintBars(DataChart data, ChartPanel pnl, PaintEventArgs e)
+    {
+      MarketChart chart = pnl.master;
+      if (chart == null || data.Count == 0)
+        return;
+      ProjectionX px = chart.Projection;
+      TagCandleAppearance appr = Taggable.GetTag(new Taggable[] { data, pnl, chart.Defaults }, TagCandleAppearance.Default);
+      object up = appr.CandleUp ?? new SolidBrush(ValbeZa.Helper.DefaultColors.Green);
+      object down = appr.CandleDown ?? new SolidBrush(ValbeZa.Helper.DefaultColors.Red);
+      Pen lineUp = appr.LineUp ?? new Pen(ValbeZa.Helper.DefaultColors.Green);
+      Pen lineDown = appr.LineDown ?? new Pen(ValbeZa.Helper.DefaultColors.Red);
+      double half = Math.Max(0.5, px.ColWidth * chart.CandleHalfWidthRatio);
+
+      int first = Math.Max(0, (int)Math.Floor(px.StartViewCol) - 1);
+      int last = Math.Min(data.Count - 1, (int)Math.Ceiling(px.StartViewCol + px.ShowCols));
+      PointF? previous = null;
+      for (int c = first; c <= last; c++)
+      {
+        TickBar bar = data.Get(c);
+        float x0 = px.CoordForValue(c);
+        var candle = bar as CandleBar;
+        if (candle == null)
+        {
+          var p = new PointF(x0, Geometry.GetYByPrice(pnl, bar.Value));
+          if (previous.HasValue)
+            e.Graphics.DrawLine(lineUp, previous.Value, p);
+          previous = p;
+          continue;
+        }
+        bool rising = candle.Close >= candle.Open;
+        CandlePainter.PaintCandle(e.Graphics, (int)Math.Round(x0 - half), (int)x0, (int)Math.Round(x0 + half),
+          Geometry.GetYByPrice(pnl, candle.Open), Geometry.GetYByPrice(pnl, candle.High),
+          Geometry.GetYByPrice(pnl, candle.Low), Geometry.GetYByPrice(pnl, candle.Close),
+          rising ? up : down, rising ? lineUp : lineDown, rising ? lineUp : lineDown, appr.Unbordered ? null : appr.MiniCandleLine,
+          appr.MinWidth);
+      }
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace DRASALIA
+{
+	public partial class DataIndicator
+	{
+		public DataIndicator() : this(null, DataChartBehavior.Default)
+		{
+		}
+	}
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using DRASALIA;
+using Xunit;
+
+namespace ValbeZa.Tests.DRASALIA
+{
+    public class MarketChartTests
+    {
+        /// <summary>
+        /// The view settings a chart window keeps for its chart.
+        /// </summary>
+        internal class ChartView : IMarketChartInstrumentPropertiesProvider
+        {
+            public double PointValue => 1;
+            public int Digits => 2;
+            public Color ChartFontColor => Color.Black;
+            public double ShowCols { get; set; }
+            public double ShiftCols { get; set; }
+            public double StartCol { get; set; }
+            public double MinShowCols => 3;
+            public int TicksForVisibleColumns { get; set; }
+            public DateTime EndDateInUtc { get; set; }
+            public void ScrollChartToDate(DateTime date) { }
+            public bool AntiAliasing { get; set; }
+            public bool SelectionMode { get; set; }
+            public bool ShowSessionBreak => false;
+            public bool ShouldShowEmptySessions => false;
+            public bool AutoscalePricePanel => true;
+            public string Symbol { get; set; }
+            public ValbeZa.Plugins.DatafeedHistoryPeriodicity IntervalType { get; set; }
+            public int IntervalWidth { get; set; }
+            public ChartDataSerie BaseDataSerie { get; } = new ChartDataSerie();
+            public ChartDataSerie DefaultDataSerie => BaseDataSerie;
+            public IChartDataSeriesProvider DataSeriesProvider => null;
+            public double ReversalTick { get; set; }
+            public double KagiBarTickStep { get; set; }
+            public double KagiBarReferencePrice { get; set; }
+            public int KagiBarReversalAmountType { get; set; }
+            public double KagiBarReversalAmount { get; set; }
+            public int LineBreakRange { get; set; }
+            public event EventHandler InstrumentPropertiesSaving;
+            public void FireChartSettingsChangedByUserEvent() { }
+        }
+
+        [Fact]
+        public void ChartBuiltFromBarsPaintsThemInTheirColours()
+        {
+            using (var chart = new MarketChart { Size = new Size(400, 300) })
+            {
+                var data = new DataChart();
+                var start = new DateTime(2024, 1, 2, 9, 0, 0);
+                // Ten rising candles, then ten falling ones.
+                for (int i = 0; i < 20; i++)
+                {
+                    double open = i < 10 ? 100 + i : 110 - (i - 10);
+                    double close = i < 10 ? open + 1 : open - 1;
+                    data.Add(new CandleBar(start.AddMinutes(i), open, Math.Max(open, close) + 0.5, Math.Min(open, close) - 0.5, close));
+                }
+                data.Period = 60;
+                chart.MasterDataChart = data;
+                chart.AddPanel(1).Objects.Add(data);
+                chart.ChartProperties = new ChartView { ShowCols = 20 };
+
+                using (Bitmap image = chart.Draw2Image(false))
+                {
+                    ChartPanel panel = chart.MainPanel;
+                    Color rising = ValbeZa.Helper.DefaultColors.Green, falling = ValbeZa.Helper.DefaultColors.Red;
+                    for (int i = 0; i < 20; i++)
+                    {
+                        var bar = (CandleBar)data.Get(i);
+                        int x = (int)chart.Projection.CoordForValue(i);
+                        int y = Geometry.GetYByPrice(panel, (bar.Open + bar.Close) / 2);
+                        Assert.Equal((i < 10 ? rising : falling).ToArgb(), image.GetPixel(x, y).ToArgb());
+                    }
+                    // Between the candles the background shows.
+                    int gap = (int)((chart.Projection.CoordForValue(4) + chart.Projection.CoordForValue(5)) / 2);
+                    Assert.Equal(Color.White.ToArgb(), image.GetPixel(gap, Geometry.GetYByPrice(panel, 104.5)).ToArgb());
+                }
+            }
+        }
+    }
+}
