@@ -34,23 +34,15 @@ namespace DRASALIA
         {
             get
             {
-                return true;
+                return this.showMarker;
             }
             set
             {
+                this.showMarker = value;
             }
         }
 
-        public override bool IsVisible
-        {
-            get
-            {
-                return true;
-            }
-            set
-            {
-            }
-        }
+        private bool showMarker = true;
 
         public ChartHorizontalLine()
         {
@@ -59,7 +51,7 @@ namespace DRASALIA
         /// <summary>
         /// Takes the price level at which the line is placed.
         /// </summary>
-        public ChartHorizontalLine(double price)
+        public ChartHorizontalLine(double price) : base(DateTime.MinValue, price)
         {
         }
 
@@ -73,17 +65,20 @@ namespace DRASALIA
 
         public void RemoveDrawing(ChartPanel pnl)
         {
+            this.Remove(pnl);
         }
 
         protected override void OnTagAdded(Tag tag)
         {
+            if (tag is TagDrawingProperties p)
+                this.properties = p;
         }
 
         public override Type ObjectType
         {
             get
             {
-                return null;
+                return typeof(ChartHorizontalLine);
             }
         }
 
@@ -93,6 +88,13 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            if (!this.IsVisible || this.isRemoved)
+                return;
+            this.chartPanel = pnl;
+            this.Panel = pnl;
+            this.DrawLine(pnl, e);
+            if (this.ShowMarker)
+                this.DrawMarker();
         }
 
         #endregion Overrides
@@ -111,14 +113,32 @@ namespace DRASALIA
 
         private void DrawLine(ChartPanel panel, PaintEventArgs e)
         {
+            float y = (float)Geometry.GetDoubleYByPrice(panel, this.Y);
+            Pen pen = this.properties?.Pen != null && this.properties.Pen.Color.A > 0 ? this.properties.Pen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;
+            e.Graphics.DrawLine(pen, panel.master.LeftMargin, y, panel.GetAxisRect().Left, y);
+            if (!string.IsNullOrEmpty(this.Label))
+                using (var brush = new SolidBrush(pen.Color))
+                    e.Graphics.DrawString(this.Label, Fonts.ChartLabelsFont, brush, panel.master.LeftMargin + 2, y - Fonts.ChartLabelsFont.Height - 1);
         } // DrawLine
 
         private void DrawLabel()
         {
+            this.chartPanel?.Invalidate();
         } // DrawLabel
 
+        /// <summary>
+        /// The line's price stands on the price axis in a marker the user can drag.
+        /// </summary>
         private void DrawMarker()
         {
+            if (this.marker == null && this.chartPanel != null)
+            {
+                this.marker = new ChartPriceMarker(this.Y, false, false, true, this);
+                this.marker.PriceChanged += this.MarkerPriceChanged;
+                this.chartPanel.Objects.Add(this.marker);
+            }
+            if (this.marker != null)
+                this.marker.Price = this.Y;
         } // DrawMarker
 
         /// <summary>
@@ -126,30 +146,35 @@ namespace DRASALIA
         /// </summary>
         public void MarkerPriceChanged(object sender, System.EventArgs e)
         {
+            this.Y = ((ChartPriceMarker)sender).Price;
+            this.DrawLabel();
         }
 
-        /// <summary>
-        /// Always reports that any point belongs to the line.
-        /// </summary>
         protected override bool IsPointBelong2Drawing(int x, int y, ChartPanel panel)
         {
-            return true;
+            return Math.Abs(y - Geometry.GetDoubleYByPrice(panel, this.Y)) <= Geometry.Deviation;
         }
 
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            return forScale ? null : new ProjectionRectangle(this.X, this.Y, this.X, this.Y);
         }
 
         public override void Sync(IChartPanelObject sourceObject)
         {
+            var line = sourceObject as ChartHorizontalLine;
+            if (line == null)
+                return;
+            this.Y = line.Y;
+            this.Label = line.Label;
+            this.ShowMarker = line.ShowMarker;
         } // Sync
 
         public override Tag PropertiesTag
         {
             get
             {
-                return null;
+                return this.properties;
             }
         }
 
@@ -164,10 +189,19 @@ namespace DRASALIA
 
         public void Remove(ChartPanel panel)
         {
+            if (this.isRemoved)
+                return;
+            this.isRemoved = true;
+            panel?.Objects.Remove(this);
+            if (this.marker != null)
+                panel?.Objects.Remove(this.marker);
+            panel?.Invalidate();
         } // Remove
 
         public void Dispose()
         {
+            this.marker?.Dispose();
+            this.marker = null;
         }
 
         /// <summary>

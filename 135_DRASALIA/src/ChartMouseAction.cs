@@ -47,18 +47,15 @@ namespace DRASALIA
                     return true;
                 }
             chart.MouseHoverObject = null;
+            if (mop == MouseOperation.LeftDown)
+                dragX = e.X;
             return false;
         }
 
         public void MouseMove(MouseEventArgs e)
         {
-            if (MouseAction(MouseOperation.Move, e) || e.Button != MouseButtons.Left)
-            {
-                dragX = e.Button == MouseButtons.Left ? e.X : -1;
+            if (MouseAction(MouseOperation.Move, e) || e.Button != MouseButtons.Left || dragX < 0)
                 return;
-            }
-            if (dragX < 0)
-                dragX = e.X;
             double cols = Math.Truncate((e.X - dragX) / Math.Max(1e-3, chart.colWidth));
             if (cols != 0 && chart.ChartProperties != null)
             {

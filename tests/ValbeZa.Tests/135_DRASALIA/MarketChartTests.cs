@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using DRASALIA;
 using Xunit;
 
@@ -41,6 +42,46 @@ namespace ValbeZa.Tests.DRASALIA
             public int LineBreakRange { get; set; }
             public event EventHandler InstrumentPropertiesSaving;
             public void FireChartSettingsChangedByUserEvent() { }
+        }
+
+        class MouseChart : MarketChart
+        {
+            public void Wheel(int delta) => OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 100, 100, delta));
+            public void Press(int x) => OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
+            public void Drag(int x) => OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, 100, 0));
+        }
+
+        static DataChart Bars(int count)
+        {
+            var data = new DataChart { Period = 60 };
+            for (int i = 0; i < count; i++)
+                data.Add(new CandleBar(new DateTime(2024, 1, 2, 9, 0, 0).AddMinutes(i), 100 + i, 101 + i, 99 + i, 100.5 + i));
+            return data;
+        }
+
+        [Fact]
+        public void WheelZoomsAndDragScrollsByWholeColumns()
+        {
+            using (var chart = new MouseChart { Size = new Size(400, 300) })
+            {
+                var view = new ChartView { ShowCols = 20 };
+                chart.ChartProperties = view;
+                chart.MasterDataChart = Bars(100);
+                chart.AddPanel(1).Objects.Add(chart.MasterDataChart);
+
+                chart.Wheel(120);
+                Assert.Equal(16, view.ShowCols, 6);
+                chart.Wheel(-120);
+                Assert.Equal(20, view.ShowCols, 6);
+
+                chart.UpdateLayout();
+                double width = chart.Projection.ColWidth;
+                chart.Press(200);
+                chart.Drag(200 + (int)(3.5 * width));
+                Assert.Equal(3, view.ShiftCols);
+                chart.UpdateLayout();
+                Assert.Equal(100 - 20 - 3, chart.Projection.StartViewCol);
+            }
         }
 
         [Fact]
