@@ -178,19 +178,16 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// Returns null, so callers must handle a null properties tag before reading from it.
+        /// The drawing's properties tag, else the panel's, else the chart's defaults.
         /// </summary>
         protected TagDrawingProperties GetDrawingProperties(ChartPanel pnl)
         {
-            return null;
+            return GetDrawingTag<TagDrawingProperties>(pnl, null);
         }
 
-        /// <summary>
-        /// Ignores the default passed in and returns null rather than def.
-        /// </summary>
         protected T GetDrawingTag<T>(ChartPanel pnl, T def) where T : Tag
         {
-            return null;
+            return Taggable.GetTag(new Taggable[] { this, pnl, pnl?.master?.Defaults }, def);
         }
         /// <summary>
         /// A drawing is locked while the chart is in public (read-only) mode.

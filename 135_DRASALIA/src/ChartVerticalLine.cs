@@ -137,13 +137,21 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
-
-
+            if (!IsVisible)
+                return;
+            Panel = pnl;
+            PaintDrawing(pnl, e);
         }
 
+        /// <summary>
+        /// The line runs down the whole panel at the drawing's time.
+        /// </summary>
         private void PaintDrawing(ChartPanel pnl, PaintEventArgs e)
         {
-
+            float x = (float)Geometry.GetDoubleXByDate(pnl.master, X);
+            Pen pen = _propertiesTag?.Pen != null && _propertiesTag.Pen.Color.A > 0 ? _propertiesTag.Pen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;
+            if (ShowLine)
+                e.Graphics.DrawLine(pen, x, pnl.AbsoluteTop, x, pnl.AbsoluteTop + pnl.AbsoluteHeight);
         }
 
         #region Геометрия
@@ -151,20 +159,18 @@ namespace DRASALIA
 
         protected override bool IsPointBelong2Drawing(int x, int y, ChartPanel panel)
         {
-            // Every point counts as hitting the line, so any hit test against it succeeds.
-            return true;
+            return Math.Abs(x - Geometry.GetDoubleXByDate(panel.master, X)) <= Geometry.Deviation;
         }
 
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            // Callers get null instead of a rectangle and must check for it.
-            return null;
-
+            return forScale ? null : new ProjectionRectangle(X, pnl.Min, X, pnl.Max);
         }
 
         public override void Sync(IChartPanelObject sourceObject)
         {
-
+            if (sourceObject is ChartVerticalLine line)
+                X = line.X;
         }
 
         #endregion

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 namespace DRASALIA
 {
   /// <summary>
-  /// Base hooks for storing and painting a chart's bar series. Every member is a no-op that returns
-  /// zero, null or DateTime.MinValue, so a chart using this class directly reports no bars and
-  /// paints nothing.
+  /// Base hooks for storing and painting a chart's bar series. The storage members return zero,
+  /// null or DateTime.MinValue, as the data chart keeps its own bars; painting draws the bars.
   /// </summary>
   public partial class DataChartBehavior
   {
