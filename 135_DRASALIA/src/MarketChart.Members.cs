@@ -94,8 +94,9 @@ namespace DRASALIA
         /// </summary>
         public void UpdateLayout()
         {
+            // The view height is the part the panels paint on; the dates take the bottom margin below it.
             ViewWidth = ConfirmedWidth;
-            ViewHeight = ConfirmedHeight;
+            ViewHeight = ConfirmedHeight - BottomMargin;
             if (ChartProperties != null)
             {
                 showCols = ChartProperties.ShowCols > 0 ? ChartProperties.ShowCols : showCols;
@@ -116,7 +117,7 @@ namespace DRASALIA
             double total = 0;
             foreach (ChartPanel p in Panels)
                 total += p.PercentHeight;
-            int height = ViewHeight - TopMargin - BottomMargin;
+            int height = ViewHeight - TopMargin;
             double y = TopMargin;
             foreach (ChartPanel p in Panels)
             {
@@ -144,7 +145,7 @@ namespace DRASALIA
         private void DrawScreenBackground(Graphics g)
         {
             using (var brush = new SolidBrush(BackColor))
-                g.FillRectangle(brush, 0, 0, ViewWidth, ViewHeight);
+                g.FillRectangle(brush, 0, 0, ViewWidth, ViewHeight + BottomMargin);
         }
 
         private void DrawGradientBackground(GradientCanvasPath path, Graphics g)
@@ -174,7 +175,7 @@ namespace DRASALIA
                 DateTime date = MasterDataChart.GetDate(c);
                 string text = date.Date != previous.Date ? date.ToString(MasterDataChart.IsIntraday ? "dd MMM HH:mm" : "dd MMM yy") : date.ToString("HH:mm");
                 previous = date;
-                DrawDateText(text, new Colonist(Projection.CoordForValue(c), ViewHeight - BottomMargin + 2), font, ForeColor, g, 0);
+                DrawDateText(text, new Colonist(Projection.CoordForValue(c), ViewHeight + 2), font, ForeColor, g, 0);
             }
         }
 

@@ -48,7 +48,9 @@ namespace ValbeZa.Tests.DRASALIA
         {
             public void Wheel(int delta) => OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 100, 100, delta));
             public void Press(int x) => OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
-            public void Drag(int x) => OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, 100, 0));
+            public void Drag(int x, int y = 100) => OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
+            public void Press(int x, int y) => OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            public void Release(int x, int y) => OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         static DataChart Bars(int count)
@@ -81,6 +83,33 @@ namespace ValbeZa.Tests.DRASALIA
                 Assert.Equal(3, view.ShiftCols);
                 chart.UpdateLayout();
                 Assert.Equal(100 - 20 - 3, chart.Projection.StartViewCol);
+            }
+        }
+
+        [Fact]
+        public void TrendLineDrawnWithTheMouseEndsWhereTheMouseWasReleased()
+        {
+            using (var chart = new MouseChart { Size = new Size(400, 300) })
+            {
+                chart.ChartProperties = new ChartView { ShowCols = 40 };
+                chart.MasterDataChart = Bars(100);
+                ChartPanel panel = chart.AddPanel(1);
+                panel.Objects.Add(chart.MasterDataChart);
+                chart.Draw2Image(false).Dispose();
+                var line = new ChartTrendLine(true);
+                panel.Objects.Add(line);
+
+                chart.Press(100, 200);
+                chart.Drag(250, 120);
+                chart.Release(300, 80);
+
+                Assert.False(line.IsDrawingMode);
+                Assert.Equal(Geometry.GetDateByX(chart, 100), line.X1);
+                Assert.Equal(Geometry.GetPriceByY(panel, 200), line.Y1, 6);
+                Assert.Equal(Geometry.GetDateByX(chart, 300), line.X2);
+                Assert.Equal(Geometry.GetPriceByY(panel, 80), line.Y2, 6);
+                Assert.True(line.MouseTest(panel, panel, 200, 140, MouseOperation.Move));
+                Assert.False(line.MouseTest(panel, panel, 200, 200, MouseOperation.Move));
             }
         }
 
