@@ -42,7 +42,7 @@ namespace DRASALIA
         /// Each label creates its own StringFormat, so changing Sf on one label never affects
         /// another.
         /// </summary>
-        public ChartLabel(DateTime x, double y, string text, int yPixelOffset, StringAlignment sa, HorizontalAlignment ha, VerticalAlignment va)
+        public ChartLabel(DateTime x, double y, string text, int yPixelOffset, StringAlignment sa, HorizontalAlignment ha, VerticalAlignment va) : base(x, y)
         {
             this.Text = text;
             this.YPixelOffset = yPixelOffset;
@@ -76,13 +76,15 @@ namespace DRASALIA
 
         protected override void OnTagAdded(Tag tag)
         {
+            if (tag is TagTextAppearance a)
+                this.appearance = a;
         } // OnTagAdded
 
         public override Type ObjectType
         {
             get
             {
-                return null;
+                return typeof(ChartLabel);
             }
         }
 
@@ -92,14 +94,34 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            if (!IsVisible || string.IsNullOrEmpty(this.Text))
+                return;
+            TagTextAppearance appr = this.appearance ?? TagTextAppearance.Default;
+            Font font = appr.Font ?? Fonts.ChartFont;
+            SizeF size = e.Graphics.MeasureString(this.Text, font);
+            float x = (float)Geometry.GetDoubleXByDate(pnl.master, X), y = (float)Geometry.GetDoubleYByPrice(pnl, Y) - this.YPixelOffset;
+            // The point is the label's left, centre or right edge, and its top, middle or bottom.
+            if (this.HAlign == HorizontalAlignment.Center) x -= size.Width / 2;
+            else if (this.HAlign == HorizontalAlignment.Right) x -= size.Width;
+            if (this.VAlign == VerticalAlignment.Center) y -= size.Height / 2;
+            else if (this.VAlign == VerticalAlignment.Bottom) y -= size.Height;
+            this.margin = 2;
+            this.textBounds = new RectangleF(x, y, size.Width, size.Height);
+            this.left = (int)x - margin; this.top = (int)y - margin; this.right = (int)(x + size.Width) + margin; this.bottom = (int)(y + size.Height) + margin;
+            if (appr.Fill != null)
+                e.Graphics.FillRectangle(appr.Fill, left, top, right - left, bottom - top);
+            if (appr.Outline != null)
+                e.Graphics.DrawRectangle(appr.Outline, left, top, right - left, bottom - top);
+            e.Graphics.DrawString(this.Text, font, appr.Text ?? Brushes.Black, this.textBounds, this.Sf ?? StringFormat.GenericDefault);
         } // Paint
 
-        /// <summary>
-        /// Always reports a hit for any point, panel pair and operation.
-        /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
-            return true;
+            if (dpnl == null || !IsVisible)
+                return false;
+            // Inside the text box: right of and below its top left corner, and its bottom right
+            // corner right of and below the point.
+            return new PointTester { x = left, y = top }.Contains(new PointF(x, y)) && new PointTester { x = x, y = y }.Contains(new PointF(right, bottom));
         } // MouseTest
 
         public override void OnSelect(bool selected, ChartPanel pnl)
@@ -108,18 +130,24 @@ namespace DRASALIA
 
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            return forScale ? null : new ProjectionRectangle(X, Y, X, Y);
         }
 
         public override void Sync(IChartPanelObject sourceObject)
         {
+            if (sourceObject is ChartLabel l)
+            {
+                X = l.X;
+                Y = l.Y;
+                this.Text = l.Text;
+            }
         }
 
         public override Tag PropertiesTag
         {
             get
             {
-                return null;
+                return this.appearance;
             }
         }
 
@@ -166,7 +194,7 @@ namespace DRASALIA
 
         private PointF[] GetCorners()
         {
-            return null;
+            return new[] { new PointF(left, top), new PointF(right, top), new PointF(right, bottom), new PointF(left, bottom) };
         }
 
         #endregion Rendering
@@ -187,13 +215,12 @@ namespace DRASALIA
 
             public bool result;
 
-            /// <summary>
-            /// Always returns true for any point.
-            /// </summary>
             internal bool Contains(PointF p)
             {
-                return true;
-            } // Contains
+                // True when p is at or right of and below the tester's point.
+                result = p.X >= x && p.Y >= y;
+                return result;
+            } // Contains // Contains
         }
     } // ChartLabel
 } // namespace DRASALIA
