@@ -49,6 +49,9 @@ namespace DRASALIA
       object up = appr.CandleUp ?? new SolidBrush(ValbeZa.Helper.DefaultColors.Green);
       object down = appr.CandleDown ?? new SolidBrush(ValbeZa.Helper.DefaultColors.Red);
       Pen lineUp = appr.LineUp ?? new Pen(ValbeZa.Helper.DefaultColors.Green);
+      // A series of plain values (an indicator's plot) is drawn with the pen of its drawing
+      // properties.
+      TagDrawingProperties plot = data.GetTag<TagDrawingProperties>();
       Pen lineDown = appr.LineDown ?? new Pen(ValbeZa.Helper.DefaultColors.Red);
       double half = Math.Max(0.5, px.ColWidth * chart.CandleHalfWidthRatio);
 
@@ -62,9 +65,14 @@ namespace DRASALIA
         var candle = bar as CandleBar;
         if (candle == null)
         {
+          if (double.IsNaN(bar.Value))
+          {
+            previous = null;
+            continue;
+          }
           var p = new PointF(x0, Geometry.GetYByPrice(pnl, bar.Value));
-          if (previous.HasValue)
-            e.Graphics.DrawLine(lineUp, previous.Value, p);
+          if (previous.HasValue && !double.IsNaN(bar.Value))
+            e.Graphics.DrawLine(plot?.Pen ?? lineUp, previous.Value, p);
           previous = p;
           continue;
         }

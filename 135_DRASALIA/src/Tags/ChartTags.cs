@@ -348,24 +348,28 @@ namespace DRASALIA.Tags
         {
         }
 
-        public TagDrawingProperties(Pen pen)
+        public TagDrawingProperties(Pen pen) : this(pen, null)
         {
         }
 
-        public TagDrawingProperties(Brush brush)
+        public TagDrawingProperties(Brush brush) : this(null, brush)
         {
         }
 
-        public TagDrawingProperties(Pen pen, Brush brush)
+        public TagDrawingProperties(Pen pen, Brush brush) : this(pen, brush, MagnetizeType.None)
         {
         }
 
-        public TagDrawingProperties(Pen pen, Brush brush, MagnetizeType magnetize)
+        public TagDrawingProperties(Pen pen, Brush brush, MagnetizeType magnetize) : this(pen, brush, null, magnetize)
         {
         }
 
         public TagDrawingProperties(Pen pen, Brush brush, Brush foreColor, MagnetizeType magnetize)
         {
+            Pen = pen;
+            BackColor = brush;
+            ForeColor = foreColor;
+            Magnetize = magnetize;
         }
 
         public static TagDrawingProperties GetDefault(object p)

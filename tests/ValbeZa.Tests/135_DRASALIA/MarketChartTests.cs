@@ -114,6 +114,34 @@ namespace ValbeZa.Tests.DRASALIA
         }
 
         [Fact]
+        public void IndicatorSeriesInItsOwnPanelIsDrawnAsALineInItsPen()
+        {
+            using (var chart = new MarketChart { Size = new Size(400, 400) })
+            {
+                chart.ChartProperties = new ChartView { ShowCols = 20 };
+                chart.MasterDataChart = Bars(20);
+                chart.AddPanel(0.6).Objects.Add(chart.MasterDataChart);
+                // An oscillator between 0 and 100, flat at 30 for the first half and at 70 after.
+                var oscillator = new DataChart { Period = 60 };
+                for (int i = 0; i < 20; i++)
+                    oscillator.Add(new TickBar(chart.MasterDataChart.GetDate(i), i < 10 ? 30 : 70));
+                oscillator.AddTag(new global::DRASALIA.Tags.TagDrawingProperties(new Pen(Color.Blue, 3)));
+                ChartPanel own = chart.AddPanel(0.4);
+                own.Objects.Add(oscillator);
+
+                using (Bitmap image = chart.Draw2Image(false))
+                {
+                    Assert.True(own.AbsoluteTop >= chart.MainPanel.AbsoluteTop + chart.MainPanel.AbsoluteHeight);
+                    int x = (int)((chart.Projection.CoordForValue(3) + chart.Projection.CoordForValue(4)) / 2);
+                    Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(x, Geometry.GetYByPrice(own, 30)).ToArgb());
+                    x = (int)((chart.Projection.CoordForValue(14) + chart.Projection.CoordForValue(15)) / 2);
+                    Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(x, Geometry.GetYByPrice(own, 70)).ToArgb());
+                    Assert.NotEqual(Color.Blue.ToArgb(), image.GetPixel(x, Geometry.GetYByPrice(own, 30)).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void ChartBuiltFromBarsPaintsThemInTheirColours()
         {
             using (var chart = new MarketChart { Size = new Size(400, 300) })
