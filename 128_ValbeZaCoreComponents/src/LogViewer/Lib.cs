@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.CoreComponents.LogViewer
@@ -15,17 +14,7 @@ namespace ValbeZa.CoreComponents.LogViewer
         {
             public void AddDocument(AlroniaBaseUserControl control, string caption, bool activate)
             {
-                var guiManager = CoreInstanse.Current.GuiManager;
-                var host = guiManager.CreateWindow(control, caption, new CreateWindowSettings { WindowTitle = caption, BringToFront = activate });
-                if (host != null)
-                    return;
-
-                // Until the GUI manager hosts windows itself, a plain window of the main one does.
-                var form = new Form { Text = caption, Width = 700, Height = 450, ShowInTaskbar = false };
-                control.Dock = DockStyle.Fill;
-                form.Controls.Add(control);
-                form.FormClosed += (s, e) => control.OnClosed();
-                form.Show(guiManager.MainWindow);
+                CoreInstanse.Current.GuiManager.CreateWindow(control, caption, new CreateWindowSettings { WindowTitle = caption, BringToFront = activate })?.Show();
             }
 
             public void ActivateControl(AlroniaBaseUserControl control)

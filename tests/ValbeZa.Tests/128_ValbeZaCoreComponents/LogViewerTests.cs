@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -34,9 +35,12 @@ namespace ValbeZa.Tests.CoreComponents
                         tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Log").PerformClick();
                         log.Info(InfoLogLevel.Error, "Feed", "Connection lost");
 
-                        var grid = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Cast<Control>())
+                        Func<Control, IEnumerable<Control>> all = null;
+                        all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                        var grid = Application.OpenForms.Cast<Form>().SelectMany(all)
                                               .Single(c => c.GetType().Name == "LogViewer").Controls.OfType<DataGridView>().Single();
                         shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value).ToArray();
+                        grid.FindForm().Close();
                     });
                 }
                 catch (Exception e)
