@@ -10,6 +10,11 @@ namespace ValbeZa.Plugins
     public interface IDatafeedNews : IDatafeed
     {
         /// <summary>
+        /// Whether this connection gives news; the news manager takes only one that does.
+        /// </summary>
+        bool SupportNews { get; }
+
+        /// <summary>
         /// Returns news published from startDate on; later items arrive through NewNews.
         /// </summary>
         Task<List<NewsDescription>> GetNewsAsync(DateTime startDate);

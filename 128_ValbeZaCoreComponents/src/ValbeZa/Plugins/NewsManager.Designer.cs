@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace ValbeZa.Plugins
@@ -26,14 +27,26 @@ namespace ValbeZa.Plugins
     public override string Description => "Displays WebSite";
 
 
+    /// <summary>
+    /// Follows the connections of the realtime manager; a news datafeed already connected is taken
+    /// at once.
+    /// </summary>
     public override void Load()
     {
-
+      if (Core.RealtimeManager == null)
+        return;
+      Core.RealtimeManager.DatafeedConnected += CurrentDataFeed_DatafeedConnected;
+      Core.RealtimeManager.DatafeedDisconnected += CurrentDataFeed_DatafeedDisconnected;
+      m_datafeed = GetDatafeedManager();
     }
 
 
     public override void Unload()
     {
+      if (Core.RealtimeManager == null)
+        return;
+      Core.RealtimeManager.DatafeedConnected -= CurrentDataFeed_DatafeedConnected;
+      Core.RealtimeManager.DatafeedDisconnected -= CurrentDataFeed_DatafeedDisconnected;
     }
 
     #endregion
@@ -56,14 +69,14 @@ namespace ValbeZa.Plugins
 
     public Task<NewsContent> GetNewsBodyAsync(NewsDescription newsDescription)
     {
-      return m_datafeed?.GetNewsBodyAsync(newsDescription);
+      return m_datafeed?.GetNewsContentAsync(newsDescription);
     }
 
     public void SubscribeNews(NewsSubscribeDelegate newsSubscriber)
     {
       m_newsSubscribers.Add(newsSubscriber);
       if (m_datafeed?.ConnectionStatus == DatafeedConnectionStatus.Connected)
-        newsSubscriber(m_datafeed.Id, true);
+        newsSubscriber(new Guid(m_datafeed.Id), true);
     }
 
     private void CurrentDataFeed_DatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
@@ -74,9 +87,10 @@ namespace ValbeZa.Plugins
         return;
 
       foreach (var newsSubscriber in m_newsSubscribers)
-        newsSubscriber(datafeedPlugin.Id, false);
+        newsSubscriber(new Guid(datafeedPlugin.Id), false);
 
       m_datafeed = null;
+      ProviderChanged?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>
@@ -93,7 +107,8 @@ namespace ValbeZa.Plugins
 
       m_datafeed = datafeedPlugin;
       foreach (var newsSubscriber in m_newsSubscribers)
-        newsSubscriber(m_datafeed.Id, true);
+        newsSubscriber(new Guid(m_datafeed.Id), true);
+      ProviderChanged?.Invoke(this, EventArgs.Empty);
     }
 
     private void CurrentDataFeed_NewsReceived(object sender, NewsDescription e)
@@ -106,13 +121,7 @@ namespace ValbeZa.Plugins
     /// <returns>IDatafeedNews.</returns>
     private IDatafeedNews GetDatafeedManager()
     {
-        if (Core.Datafeed != null && Core.Datafeed.ConnectionState == ConnectionState.Connected)
-        {
-          if (Core.Datafeed is IDatafeedNews datafeed)
-            return datafeed;
-          return Core.Datafeed as IDatafeedNews;
-        }
-        return null;
+        return Core.RealtimeManager.ConnectedConnections.OfType<IDatafeedNews>().FirstOrDefault(datafeed => datafeed.SupportNews);
     }
 
 
