@@ -578,7 +578,7 @@ namespace DRASALIA {
                 // With LeftY the label starts 3 px right of the anchor. Otherwise it ends 3 px
                 // left of it, so it is right-aligned against the axis.
                 float c = width + (LeftY ? 3 : -a - 3);
-                double row = ScaleMode == PanelScaleMode.Linear ? RowPelLinear(r, false) : RowPelLogarithmic(r, false);
+                double row = AbsoluteTop + (ScaleMode == PanelScaleMode.Linear ? RowPelLinear(r, false) : RowPelLogarithmic(r, false));
                 // The 13 px white box is centred on the row, so the label covers the grid line
                 // behind it.
                 e.Graphics.FillRectangle(Brushes.White, c, (float)(row - 6), a + 4, 13);
@@ -633,7 +633,7 @@ namespace DRASALIA {
             // PriceScaleTickSize takes precedence, and TickSize is used only when it is zero.
             double a = (PriceScaleTickSize == 0 ? TickSize : PriceScaleTickSize) * ScaleFactor(1, priceScale);
             if(ScaleMode == PanelScaleMode.Linear) {
-                double d = PriceStep = a * Projection.Height / Projection.Max;
+                double d = PriceStep = a * Projection.Height / (Projection.Max - Projection.Min);
                 // The step keeps doubling until one step spans at least 5 pixels and at least
                 // AbsoluteHeight/6 (integer division). The d > 0 guard stops the loop for a zero
                 // or negative step. Example: d=3 with AbsoluteHeight 60 gives a threshold of 10. d
@@ -676,7 +676,7 @@ namespace DRASALIA {
             // Levels start at the multiple of the step at or below Min. Example: Min=101.3 and
             // step 0.5 give 101.0.
             double prcm = Math.Floor(Min / prcInc) * prcInc;
-            for(; prcm <= prcb; prcm += prcInc) {
+            for(; prcm <= Math.Min(prcb, Max); prcm += prcInc) {
                 double prce = PriceToPixels(prcm);
                 // In the first run, levels too low in pixels are skipped, and only levels above
                 // the hsl fraction are emitted.
@@ -687,7 +687,7 @@ namespace DRASALIA {
             }
             // The second run continues from where the first run stopped. It does not restart, so
             // no level is emitted twice.
-            for(; prcm <= prct; prcm += prcInc) {
+            for(; prcm <= Math.Min(prct, Max); prcm += prcInc) {
                 double prce = PriceToPixels(prcm);
                 if(prce < LsI * (Km))
                     continue;
