@@ -577,7 +577,7 @@ namespace DRASALIA {
                 float a = TextRenderer.MeasureText(j, Fonts.ChartLabelsFont).Width + 2;
                 // With LeftY the label starts 3 px right of the anchor. Otherwise it ends 3 px
                 // left of it, so it is right-aligned against the axis.
-                float c = width + (LeftY ? 3 : -a - 3);
+                float c = width + (LeftY || master.AlignOrderBarsToLeft ? 3 : -a - 3);
                 double row = AbsoluteTop + (ScaleMode == PanelScaleMode.Linear ? RowPelLinear(r, false) : RowPelLogarithmic(r, false));
                 // The 13 px white box is centred on the row, so the label covers the grid line
                 // behind it.
