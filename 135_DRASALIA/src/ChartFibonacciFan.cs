@@ -60,6 +60,48 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            if (!IsVisible)
+                return;
+            PerformMouseAction(pnl, 0, 0);
+            MarketChart m = pnl.master;
+            Pen linePen = _tag?.HelperPen != null && _tag.HelperPen.Color.A > 0 ? _tag.HelperPen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;
+            e.Graphics.DrawLine(linePen, _x1, _y1, _x2, _y2);
+            foreach (FanLine line in FanLines(pnl))
+            {
+                using (var pen = new Pen(line.Number.Pen?.Color ?? line.Number.GetDefaultPenColor(m)))
+                {
+                    e.Graphics.DrawLine(pen, _x1, _y1, line.End.X, line.End.Y);
+                    using (var brush = new SolidBrush(pen.Color))
+                        e.Graphics.DrawString(line.Number.Number.ToString("0.###"), Fonts.ChartLabelsFont, brush, _x2, line.Through, _stringFormat);
+                }
+            }
+            if (ShouldDrawSelection(m, this))
+                DrawSelection(e.Graphics, linePen, new Point(_x1, _y1), new Point(_x2, _y2));
+        }
+
+        /// <summary>
+        /// The fan's lines: from the first point through the second point's time at each level of
+        /// the price move between the points, run on to the plot's edge.
+        /// </summary>
+        private IEnumerable<FanLine> FanLines(ChartPanel pnl)
+        {
+            if (_x2 == _x1)
+                yield break;
+            float edge = _x2 > _x1 ? pnl.master.ViewWidth - pnl.master.RightMargin : pnl.master.LeftMargin;
+            foreach (FibonacciNumber n in (_tag ?? FibonacciTag.FanDefault).Numbers)
+            {
+                if (n.IsHidden)
+                    continue;
+                float through = (float)(_y2 + (_y1 - _y2) * n.Number);
+                yield return new FanLine { Number = n, Through = through, End = new PointF(edge, _y1 + (through - _y1) * (edge - _x1) / (_x2 - _x1)) };
+            }
+        }
+
+        private struct FanLine
+        {
+            public FibonacciNumber Number;
+            public float Through;
+            public PointF End;
         }
 
         /// <summary>
@@ -67,15 +109,30 @@ namespace DRASALIA
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (IsDrawingMode)
+                return DrawingTest(dpnl, x, y, mop);
+            PerformMouseAction(dpnl, x, y);
+            if (IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false))
+                return true;
+            foreach (FanLine line in FanLines(dpnl))
+                if (IsMouseNearLine(x, y, _x1, _y1, (int)line.End.X, line.End.Y, false))
+                    return true;
             return false;
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)
         {
+            _x1 = Geometry.GetXByDate(dpnl.master, X1);
+            _y1 = Geometry.GetYByPrice(dpnl, Y1);
+            _x2 = Geometry.GetXByDate(dpnl.master, X2);
+            _y2 = Geometry.GetYByPrice(dpnl, Y2);
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)
         {
+            pnl?.Invalidate();
         }
 
         /// <summary>
@@ -83,14 +140,14 @@ namespace DRASALIA
         /// </summary>
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            return forScale ? null : new ProjectionRectangle(X1, Math.Min(Y1, Y2), X2, Math.Max(Y1, Y2));
         }
 
         public override Tag PropertiesTag
         {
             get
             {
-                return null;
+                return _tag;
             }
         }
 

@@ -289,7 +289,7 @@ namespace DRASALIA
 
 		public bool IsHidden
 		{
-			get { return true; }
+			get { return !IsVisible; }
 		}
 
 		/// <summary>
@@ -302,16 +302,22 @@ namespace DRASALIA
 
 		public FibonacciNumber(double number, bool isVisible, Pen pen)
 		{
+			this.Number = number;
+			this.IsVisible = isVisible;
+			this.Pen = pen;
 		}
 
 		public object Clone()
 		{
-			return null;
+			return new FibonacciNumber(Number, IsVisible, Pen == null ? null : (Pen)Pen.Clone());
 		}
 
+		/// <summary>
+		/// Levels without a pen of their own take the chart's text colour.
+		/// </summary>
 		public Color GetDefaultPenColor(MarketChart chart)
 		{
-			return default(Color);
+			return chart == null ? Color.Black : chart.ForeColor;
 		}
 	}
 

@@ -63,7 +63,7 @@ namespace DRASALIA.Tags
 		{
 			get
 			{
-				return null;
+				return fibQuad0_3;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace DRASALIA.Tags
 		{
 			get
 			{
-				return null;
+				return fibQuad0;
 			}
 		}
 
@@ -105,12 +105,12 @@ namespace DRASALIA.Tags
 
 		public static FibonacciTag GetFanDefault(object pnl)
 		{
-			return null;
+			return FanDefault;
 		}
 
 		public static FibonacciTag GetArcDefault(object pnl)
 		{
-			return null;
+			return ArcDefault;
 		}
 
 		public static FibonacciTag GetTimeDefault(object pnl)
