@@ -168,7 +168,7 @@ namespace ValbeZa.TradingManager
 
         public bool IsAccountFlat(IAccount account)
         {
-            return !_positions.GetTrades(account).Any(p => p.Quantity != 0);
+            return !(_positions.GetTrades(account) ?? Enumerable.Empty<Position>()).Any(p => p.Quantity != 0);
         }
 
         public IEnumerable<IDatafeedOrders> CurrentDatafeeds
@@ -653,6 +653,7 @@ namespace ValbeZa.TradingManager
                 newPosition.EntryReason = GetTradeReason(order.Name);
                 lock (_sync)
                     _positions.Add(newPosition);
+                Core?.RealtimeManager?.SubscribeLevel1(order.Instrument, OnQuote);
                 NewPosition?.Invoke(this, new PositionEventArgs(newPosition, true));
             }
             else
@@ -763,6 +764,33 @@ namespace ValbeZa.TradingManager
             }
             NewTrade?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
             TradeExecution?.Invoke(this, new TradeExecutionEventArgs(execution, trade));
+        }
+
+        /// <summary>
+        /// The open profit of the positions and trades in the quoted instrument, at its last price.
+        /// </summary>
+        private void OnQuote(Level1Quote quote)
+        {
+            if (quote == null || quote.LastPrice <= 0)
+                return;
+            List<Position> positions;
+            List<Trade> trades;
+            lock (_sync)
+            {
+                positions = (_positions.GetTrades(quote.Instrument) ?? Enumerable.Empty<Position>()).ToList();
+                trades = (_openTrades.GetTrades(quote.Instrument) ?? Enumerable.Empty<Trade>()).ToList();
+            }
+            var factor = CurrencyFactor(quote.Instrument as Instrument);
+            foreach (var position in positions)
+            {
+                _positionsCalculator.UpdateProfitLoss(position, quote, factor, DateTime.Now);
+                PositionChanged?.Invoke(this, new PositionEventArgs(position, true));
+            }
+            foreach (var trade in trades)
+            {
+                _tradesCalculator.UpdateProfitLoss(trade, quote, factor, DateTime.Now);
+                TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.PositionUpdate));
+            }
         }
 
         /// <summary>
@@ -879,13 +907,13 @@ namespace ValbeZa.TradingManager
         public IEnumerable<ITradingTrade> GetOpenedTrades4Account(IAccount account)
         {
             lock (_sync)
-                return _openTrades.GetTrades(account).ToList();
+                return (_openTrades.GetTrades(account) ?? Enumerable.Empty<Trade>()).ToList();
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTradesForInstrumentAndRelated(IInstrument instrument)
         {
             lock (_sync)
-                return _openTrades.GetTrades(instrument).ToList();
+                return (_openTrades.GetTrades(instrument) ?? Enumerable.Empty<Trade>()).ToList();
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTrades4ActiveAccounts()

@@ -175,9 +175,22 @@ namespace ValbeZa.Helper.TradingManager
             }
         }
 
+        /// <summary>
+        /// The profit of the position at the market price: in money (points times the instrument's point value),
+        /// in percent of its price, or in ticks.
+        /// </summary>
         public double CalculateOpenProfitLoss(double marketPrice, TradePerformanceViewType viewType)
         {
-            return 0;
+            var points = (marketPrice - Price) * Math.Sign(Quantity);
+            switch (viewType)
+            {
+                case TradePerformanceViewType.Percent:
+                    return Price == 0 ? 0 : points / Price * 100.0;
+                case TradePerformanceViewType.Ticks:
+                    return Instrument == null || Instrument.TickSize <= 0 ? 0 : points / Instrument.TickSize;
+                default:
+                    return points * Math.Abs(Quantity) * (Instrument != null && Instrument.PointValue > 0 ? Instrument.PointValue : 1);
+            }
         }
         #endregion // Methods
 

@@ -51,6 +51,8 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Equal(20, position.Quantity);
             Assert.Equal(105, position.Price, 6);
             Assert.Equal(PositionType.Long, _core.TradingManager.GetOpenedTrade(_instrument).Type);
+            _quotes.Quote(_instrument, 120);
+            Assert.Equal((120 - 105) * 20, position.OpenProfitLoss, 6);
         }
 
         [Fact]

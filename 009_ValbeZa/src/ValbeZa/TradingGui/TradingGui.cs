@@ -200,7 +200,6 @@ namespace ValbeZa.TradingGui
         /// <param name="order">The order.</param>
         public void ShowReplaceOrderDialog(ITradingOrder order)
         {
-            Core.TradingManager.ShowEditTradeDialog(order);
         }
 
         /// <summary>
