@@ -103,8 +103,6 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
             menu.Items.Add(file);
-            if (_core.TradingManager != null)
-                menu.Items.Add(TradingMenu.Create(_core));
 
             var window = new ToolStripMenuItem("&Window");
             window.DropDownItems.AddRange(CreateTabMenuItems());
@@ -114,6 +112,8 @@ namespace ValbeZa.GuiManager
                     item.Enabled = _dockManager.DocumentManager.ActiveDocument != null;
             };
             menu.Items.Add(window);
+            if (_core.TradingManager != null)
+                menu.Items.Add(TradingMenu.Create(_core));
 
             return menu;
         }
