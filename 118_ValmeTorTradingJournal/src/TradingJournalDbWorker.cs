@@ -258,6 +258,7 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
                                                      T.Tag,
                                                      TJ.StrategyTagId                                              
                                                from [dbo].[ValmeTor.TradingJournal.View] TJ                                             
+                                               left join [dbo].[ValmeTor.TradingJournal.StrategyTag] T on T.Id = TJ.StrategyTagId
                                                ";
 
                         List<string> whereClause = new List<string>();
