@@ -90,7 +90,7 @@ namespace ValbeZa.Yahoo
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override IDatafeedConnectParamsControl CreateConnectParamsControl()
     {
-      return null;
+      return new CtlYahooConnectParameters();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
