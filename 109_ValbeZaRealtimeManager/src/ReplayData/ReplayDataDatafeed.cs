@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using ValbeZa.Helper;
+using ValbeZa.RealtimeManager.SimulateDatafeed;
 
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
@@ -53,10 +54,15 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		private volatile int _speed = 1;
 		private DateTime _replayTime;
 
+		/// <summary>Fills the orders at the replayed prices, as the simulation account does.</summary>
+		private readonly SimulationAccountDatafeed _orders;
+
 		public ReplayDataDatafeed(ReplayDataDatafeedManager manager, AccountConnection accountConnection)
 			: base(manager, accountConnection)
 		{
 			_manager = manager;
+			_orders = new SimulationAccountDatafeed(manager, accountConnection);
+			_orders.OrderChanged += OnOrderChanged;
 		}
 
 		public override string Name
@@ -122,6 +128,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		public override void Initialize(DatafeedConnectParameters connectParams)
 		{
 			ConnectParameters = connectParams ?? new DatafeedConnectParameters();
+			_orders.Initialize(ConnectParameters);
 		}
 
 		/// <summary>
@@ -141,6 +148,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		public override void Disconnect(bool isManualDisconnect)
 		{
 			StopPlayer();
+			_orders.Disconnect(isManualDisconnect);
 			SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
 		}
 
@@ -394,14 +402,17 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		#endregion
 
 		/// <summary>
-		/// Order submission, replacement and cancellation do nothing and raise no events.
+		/// Orders work against the replayed quotes: market orders fill at the instrument's replayed
+		/// price, limit and stop orders when the replayed price reaches them.
 		/// </summary>
 		public void SubmitOrder(ITradingOrder order)
 		{
+			_orders.SubmitOrder(order);
 		}
 
 		public void ReplaceOrder(ITradingOrder order)
 		{
+			_orders.ReplaceOrder(order);
 		}
 
 		/// <summary>
@@ -410,6 +421,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// <param name="order">order to cancel</param>
 		public void CancelOrder(ITradingOrder order)
 		{
+			_orders.CancelOrder(order);
 		}
 
 		/// <summary>
@@ -419,6 +431,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 		/// </summary>
 		public void CancelAllOrders(IAccount account)
 		{
+			_orders.CancelAllOrders(account);
 		}
 
 		/// <summary>
