@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Helper;
-using ValbeZa.UserInterface;
-using ValbeZa.UserInterface.ExtensionMethods;
 
 namespace DRASALIA.Tags
 {
@@ -69,7 +67,7 @@ namespace DRASALIA.Tags
         }
     }
 
-    public class TagChartPriceMarkerFormatter : Tag
+    public partial class TagChartPriceMarkerFormatter : Tag
     {
         /// <summary>
         /// This is the shared formatter. Subclasses can override price text and tick size per
@@ -350,24 +348,28 @@ namespace DRASALIA.Tags
         {
         }
 
-        public TagDrawingProperties(Pen pen)
+        public TagDrawingProperties(Pen pen) : this(pen, null)
         {
         }
 
-        public TagDrawingProperties(Brush brush)
+        public TagDrawingProperties(Brush brush) : this(null, brush)
         {
         }
 
-        public TagDrawingProperties(Pen pen, Brush brush)
+        public TagDrawingProperties(Pen pen, Brush brush) : this(pen, brush, MagnetizeType.None)
         {
         }
 
-        public TagDrawingProperties(Pen pen, Brush brush, MagnetizeType magnetize)
+        public TagDrawingProperties(Pen pen, Brush brush, MagnetizeType magnetize) : this(pen, brush, null, magnetize)
         {
         }
 
         public TagDrawingProperties(Pen pen, Brush brush, Brush foreColor, MagnetizeType magnetize)
         {
+            Pen = pen;
+            BackColor = brush;
+            ForeColor = foreColor;
+            Magnetize = magnetize;
         }
 
         public static TagDrawingProperties GetDefault(object p)
@@ -421,8 +423,8 @@ namespace DRASALIA.Tags
 
             // Both Elliott wave defaults set Flag to 1, use the Elliott wave font and snap to
             // high/low. They are separate instances, so changing one does not alter the other.
-            _elliottWaveDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = ChartElliottWave.DefaultFont, Magnetize = MagnetizeType.ToHL };
-            _elliottWaveAlternateDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = ChartElliottWave.DefaultFont, Magnetize = MagnetizeType.ToHL };
+            _elliottWaveDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = Fonts.ChartFont, Magnetize = MagnetizeType.ToHL };
+            _elliottWaveAlternateDefault = new TagDrawingProperties(EmptyPen, (Brush)null) { Flag = 1, Font = Fonts.ChartFont, Magnetize = MagnetizeType.ToHL };
             _baseDefault = new TagDrawingProperties { Pen = EmptyPen };
             _trendLineDefault = new TagDrawingProperties { Pen = EmptyPen };
             _trendLineAdvancedDefault = new TagDrawingProperties { Pen = EmptyPen };
