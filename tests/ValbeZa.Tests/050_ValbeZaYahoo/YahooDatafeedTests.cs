@@ -98,5 +98,45 @@ namespace ValbeZa.Tests.Yahoo
             Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
             Assert.Empty(loaded);
         }
+
+        /// <summary>
+        /// With the Yahoo feed connected to the stand-in, the history manager loads an instrument's
+        /// daily bars from it into the history database: they are the CSV file's bars.
+        /// </summary>
+        [Fact]
+        public void HistoryManagerLoadsTheStandInsDailyBars()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-yahoo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "ABC,2024-03-04,10,12,9,11,1000",
+                "ABC,2024-03-05,11,13,10,12.5,1100",
+                "ABC,2024-03-06,12.5,14,12,13,1200",
+            });
+
+            using (var server = new YahooServer.YahooServer(csv))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "Yahoo",
+                    DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("A428ADF0-F55C-47fe-B7D7-2D18F633C42C")),
+                    DatafeedParameters = new DatafeedConnectParameters { { "Host", server.Address } },
+                    IsActiveDataFeedProvider = true,
+                };
+                core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+
+                var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+                var days = core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Day, 1),
+                    new DateTime(2024, 3, 1), new DateTime(2024, 3, 8))).Result;
+
+                Assert.Equal(new[] { 11, 12.5, 13 }, days.Select(b => b.Close));
+                Assert.Equal(new DateTime(2024, 3, 4), days[0].Timestamp);
+                Assert.NotEmpty(Directory.GetFiles(Path.Combine(root, "Data"), "Bars ABC*Day*", SearchOption.AllDirectories));
+            }
+        }
     }
 }
