@@ -28,6 +28,7 @@ namespace ValbeZa.TradingManager
         private readonly Dictionary<int, int> _executionTrades = new Dictionary<int, int>();
         private readonly OpenTrades<Trade> _openTrades = new OpenTrades<Trade>();
         private readonly List<Trade> _closedTrades = new List<Trade>();
+        private readonly List<TradeState> _tradeStates = new List<TradeState>();
         private readonly OpenTrades<Position> _positions = new OpenTrades<Position>();
         private readonly Dictionary<int, byte[]> _tradeComments = new Dictionary<int, byte[]>();
         private PositionCalculator4Trades _tradesCalculator;
@@ -167,7 +168,7 @@ namespace ValbeZa.TradingManager
 
         public bool IsAccountFlat(IAccount account)
         {
-            return !_positions.GetTrades(account).Any(p => p.Quantity != 0);
+            return !(_positions.GetTrades(account) ?? Enumerable.Empty<Position>()).Any(p => p.Quantity != 0);
         }
 
         public IEnumerable<IDatafeedOrders> CurrentDatafeeds
@@ -652,6 +653,7 @@ namespace ValbeZa.TradingManager
                 newPosition.EntryReason = GetTradeReason(order.Name);
                 lock (_sync)
                     _positions.Add(newPosition);
+                Core?.RealtimeManager?.SubscribeLevel1(order.Instrument, OnQuote);
                 NewPosition?.Invoke(this, new PositionEventArgs(newPosition, true));
             }
             else
@@ -730,6 +732,7 @@ namespace ValbeZa.TradingManager
             }
             TradeClosed?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
             TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
+            AddTradeState(new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview }, trade);
 
             if (reversed)
                 OpenTrade(execution, signedQuantity + before, factor);
@@ -761,6 +764,33 @@ namespace ValbeZa.TradingManager
             }
             NewTrade?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
             TradeExecution?.Invoke(this, new TradeExecutionEventArgs(execution, trade));
+        }
+
+        /// <summary>
+        /// The open profit of the positions and trades in the quoted instrument, at its last price.
+        /// </summary>
+        private void OnQuote(Level1Quote quote)
+        {
+            if (quote == null || quote.LastPrice <= 0)
+                return;
+            List<Position> positions;
+            List<Trade> trades;
+            lock (_sync)
+            {
+                positions = (_positions.GetTrades(quote.Instrument) ?? Enumerable.Empty<Position>()).ToList();
+                trades = (_openTrades.GetTrades(quote.Instrument) ?? Enumerable.Empty<Trade>()).ToList();
+            }
+            var factor = CurrencyFactor(quote.Instrument as Instrument);
+            foreach (var position in positions)
+            {
+                _positionsCalculator.UpdateProfitLoss(position, quote, factor, DateTime.Now);
+                PositionChanged?.Invoke(this, new PositionEventArgs(position, true));
+            }
+            foreach (var trade in trades)
+            {
+                _tradesCalculator.UpdateProfitLoss(trade, quote, factor, DateTime.Now);
+                TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.PositionUpdate));
+            }
         }
 
         /// <summary>
@@ -877,13 +907,13 @@ namespace ValbeZa.TradingManager
         public IEnumerable<ITradingTrade> GetOpenedTrades4Account(IAccount account)
         {
             lock (_sync)
-                return _openTrades.GetTrades(account).ToList();
+                return (_openTrades.GetTrades(account) ?? Enumerable.Empty<Trade>()).ToList();
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTradesForInstrumentAndRelated(IInstrument instrument)
         {
             lock (_sync)
-                return _openTrades.GetTrades(instrument).ToList();
+                return (_openTrades.GetTrades(instrument) ?? Enumerable.Empty<Trade>()).ToList();
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTrades4ActiveAccounts()
@@ -1039,6 +1069,9 @@ namespace ValbeZa.TradingManager
         {
             lock (_sync)
                 _tradeComments[trade.Id] = data;
+            var tradingTrade = trade as Trade;
+            if (tradingTrade != null)
+                tradingTrade.Comment = data == null ? null : System.Text.Encoding.UTF8.GetString(data);
             TradeCommentChanged?.Invoke(this, new TradeEventArgs(trade, true, true, TradeUpdateReason.ManualEdit));
         }
 
@@ -1070,11 +1103,17 @@ namespace ValbeZa.TradingManager
 
         #region Trade states
 
-        // Trade states are the journal's snapshots of closed trades; this manager keeps none.
+        // Trade states are the snapshots of the trades as they closed.
+
+        private List<TradeState> TradeStatesSnapshot()
+        {
+            lock (_sync)
+                return _tradeStates.ToList();
+        }
 
         public IEnumerable<ITradingTradeState> GetTradeStates(ITradingTrade trade)
         {
-            return Enumerable.Empty<ITradingTradeState>();
+            return TradeStatesSnapshot().Where(s => s.TradeId == trade.Id).ToList();
         }
 
         public IEnumerable<ITradingTradeState> GetTradeStates(ITrade trade)
@@ -1094,12 +1133,17 @@ namespace ValbeZa.TradingManager
 
         public IEnumerable<ITradingTradeState> GetTradeStates(IAccount account, DateRangeFilterType filterType, DateTime startDt, DateTime endDt)
         {
-            return Enumerable.Empty<ITradingTradeState>();
+            return TradeStatesSnapshot().Where(s => (account == null || Equals(s.Account, account)) &&
+                (filterType == DateRangeFilterType.EntryTime ? s.EntryTimestamp : s.ExitTimestamp) >= startDt &&
+                (filterType == DateRangeFilterType.EntryTime ? s.EntryTimestamp : s.ExitTimestamp) <= endDt).ToList();
         }
 
         public IEnumerable<TradeWithStates> GetTradeStatesWithTrade(IAccount account, DateTime startDt, DateTime endDt)
         {
-            return Enumerable.Empty<TradeWithStates>();
+            return GetTradeStates(account, DateRangeFilterType.ExitTime, startDt, endDt)
+                .GroupBy(state => state.TradeId)
+                .Select(states => new TradeWithStates { Trade = GetTrade(states.Key), States = states.ToList() })
+                .ToList();
         }
 
         public void ReadTradeStatesWithTrade(TradeStateQueryParams queryParams)
@@ -1108,11 +1152,17 @@ namespace ValbeZa.TradingManager
 
         public void AddTradeState(ITradingTradeState tradeState, ITradingTrade trade)
         {
+            var state = tradeState as TradeState;
+            if (state != null)
+                lock (_sync)
+                    _tradeStates.Add(state);
             TradeState?.Invoke(this, new TradingTradeStateEventArgs(tradeState, trade));
         }
 
         public void DeleteTradeState(ITradingTradeState tradeState)
         {
+            lock (_sync)
+                _tradeStates.RemoveAll(s => s.Id == tradeState.Id);
             TradeStateRemoved?.Invoke(this, new TradingTradeStateEventArgs(tradeState));
         }
 

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins.Tasks;
+using ValbeZa.RealtimeManager.ReplayData;
 
 namespace ValbeZa.RealtimeManager
 {
@@ -30,6 +31,7 @@ namespace ValbeZa.RealtimeManager
         private readonly List<IDatafeed> _connected = new List<IDatafeed>();
         private readonly List<IDatafeed> _connecting = new List<IDatafeed>();
         private readonly RealTimeSubscribersPerInstrument _subscribers;
+        private ReplayDataManager _replayDataManager;
 
         public RealtimeManager()
         {
@@ -43,6 +45,7 @@ namespace ValbeZa.RealtimeManager
         public override void Init(ICore core)
         {
             base.Init(core);
+            _replayDataManager = new ReplayDataManager(this);
         }
 
         public override void Unload()
@@ -171,6 +174,7 @@ namespace ValbeZa.RealtimeManager
                     level1.NewQuote += OnNewQuote;
                     level1.DayOHLCVChanged += OnDayOHLCVChanged;
                 }
+                HookUpdates(datafeed, true);
 
                 lock (_sync)
                 {
@@ -210,6 +214,7 @@ namespace ValbeZa.RealtimeManager
                 level1.NewQuote -= OnNewQuote;
                 level1.DayOHLCVChanged -= OnDayOHLCVChanged;
             }
+            HookUpdates(datafeed, false);
             lock (_sync)
                 _connected.Remove(datafeed);
 
@@ -237,12 +242,82 @@ namespace ValbeZa.RealtimeManager
 
         private void OnNewQuote(object sender, Level1QuoteEventArgs e)
         {
+            if (e.TickData.FeedName == null)
+                e.TickData.FeedName = ((IDatafeed)sender).Name ?? string.Empty;
             ProcessLevel1Quote(e.TickData);
         }
 
         private void OnDayOHLCVChanged(object sender, DayOHLCVEventArgs e)
         {
+            if (e.DayOHLCV?.Instrument != null)
+                lock (_sync)
+                    _subscribers.GetRealTimeSubscribers(e.DayOHLCV.Instrument, true).DayOHLCV = e.DayOHLCV;
             DayOHLCVUpdate?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Listens to (or stops listening to) the datafeed's Level 2, time and sales and option updates.
+        /// </summary>
+        private void HookUpdates(IDatafeed datafeed, bool hook)
+        {
+            var level2 = datafeed as IDatafeedLevel2;
+            var timeSales = datafeed as IDatafeedTimeSales;
+            var options = datafeed as IDatafeedOptionInstruments;
+            if (hook)
+            {
+                if (level2 != null) level2.NewLevel2Update += OnLevel2Update;
+                if (timeSales != null) timeSales.NewTimeSalesItem += OnTimeSales;
+                if (options != null) options.NewOptionsUpdate += OnOptionUpdate;
+            }
+            else
+            {
+                if (level2 != null) level2.NewLevel2Update -= OnLevel2Update;
+                if (timeSales != null) timeSales.NewTimeSalesItem -= OnTimeSales;
+                if (options != null) options.NewOptionsUpdate -= OnOptionUpdate;
+            }
+        }
+
+        private void OnLevel2Update(object sender, DatafeedLevel2UpdateEventArgs e)
+        {
+            var update = e.DatafeedLevel2Update;
+            List<Level2SubscribeDelegate> subscribers;
+            lock (_sync)
+                subscribers = _subscribers.GetSubscribers(update.Instrument)?.L2Subscribers?.ToList();
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(update);
+        }
+
+        private void OnTimeSales(object sender, DatafeedTimeSalesInfoEventArgs e)
+        {
+            var timeSales = e.DatafeedTimeSalesInfo;
+            List<TimeSalesSubscribeDelegate> subscribers;
+            lock (_sync)
+                subscribers = _subscribers.GetSubscribers(timeSales.Instrument)?.TSSubscribers?.ToList();
+            TimeSalesRawData?.Invoke(timeSales);
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(timeSales);
+        }
+
+        /// <summary>
+        /// Merges the option update into the option's realtime cache and hands it to the option's
+        /// subscribers.
+        /// </summary>
+        private void OnOptionUpdate(object sender, OptionUpdateArgs e)
+        {
+            var update = e.OptionUpdate;
+            List<OptionUpdatesSubscribeDelegate> subscribers;
+            lock (_sync)
+            {
+                if (_subscribers.GetCummulativeOptionUpdate(update.Instrument, update) != null)
+                    _subscribers.CacheOptionUpdate(update);
+                subscribers = _subscribers.GetSubscribers(update.Instrument)?.OptionSubscribers?.ToList();
+            }
+            OptionUpdatesRawData?.Invoke(update);
+            if (subscribers != null)
+                foreach (var subscriber in subscribers)
+                    subscriber(update);
         }
 
         /// <summary>
@@ -317,7 +392,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddLevel2Subscriber(instrument, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedLevel2>(instrument)?.SubscribeLevel2((Instrument)instrument);
                 Level2Subscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
         }
 
         public bool UnsubscribeLevel2(IInstrument instrument, Level2SubscribeDelegate subscriber)
@@ -326,7 +404,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveLevel2Subscriber(instrument, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedLevel2>(instrument)?.UnsubscribeLevel2((Instrument)instrument);
                 Level2Unsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
             return exists;
         }
 
@@ -336,7 +417,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddTimeSalesSubscriber(instrument, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedTimeSales>(instrument)?.SubscribeTimeSales((Instrument)instrument);
                 TSSubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
         }
 
         public bool UnsubscribeTimeSales(IInstrument instrument, TimeSalesSubscribeDelegate subscriber)
@@ -345,7 +429,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveTimeSalesSubscriber(instrument, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedTimeSales>(instrument)?.UnsubscribeTimeSales((Instrument)instrument);
                 TSUnsubscribed?.Invoke(this, new SInstrumentEventArgs(instrument));
+            }
             return exists;
         }
 
@@ -371,7 +458,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 first = _subscribers.AddOptionSubscriber(option, subscriber);
             if (first)
+            {
+                GetDatafeed4Instrument<IDatafeedOptionInstruments>(option)?.SubscribeOptionsUpdates(option);
                 OptionSubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+            }
         }
 
         public void SubscribeOptionUpdates(ICallPutOptionPair pair, OptionUpdatesSubscribeDelegate action)
@@ -392,7 +482,10 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 last = _subscribers.RemoveOptionSubscriber(option, subscriber, out exists);
             if (last)
+            {
+                GetDatafeed4Instrument<IDatafeedOptionInstruments>(option)?.UnSubscribeOptions(option);
                 OptionUnsubscribed?.Invoke(this, new SInstrumentEventArgs(option));
+            }
             return exists;
         }
 
@@ -498,20 +591,21 @@ namespace ValbeZa.RealtimeManager
 
         #region Replay
 
-        public IReplayDataManager ReplayDataManager => null;
+        public IReplayDataManager ReplayDataManager => _replayDataManager;
 
-        public IReplayDatafeed ReplayDatafeed => null;
+        public IReplayDatafeed ReplayDatafeed => _replayDataManager?.ReplayDatafeedManager.GetDatafeed();
 
-        public bool IsInReplayMode => false;
+        public bool IsInReplayMode => _replayDataManager?.Replaying ?? false;
 
-        public bool IsInRecordingMode => false;
+        public bool IsInRecordingMode => _replayDataManager?.IsRecordingMode ?? false;
 
         public bool CanStartReplay => !IsInReplayMode && !IsInRecordingMode;
 
         #endregion
 
         /// <summary>
-        /// The strike of the master instrument's options nearest to its last price.
+        /// The master instrument's last price, around which its at-the-money options lie; NaN without
+        /// a quote.
         /// </summary>
         public double GetAtmPrice(IInstrument masterInstrument)
         {

@@ -34,12 +34,17 @@ namespace ValbeZa.Core
     /// licence, system time, main plug-ins, personal plug-ins, start-up tasks and packages), exposes the
     /// built-in managers found among the loaded plug-ins and runs the GUI until it closes.
     /// </summary>
-    public class ACore : ICore
+    public partial class ACore : ICore
     {
         /// <summary>
         /// Main plug-ins are the ValbeZa.*.dll files of the installation directory.
         /// </summary>
         private const string MainPluginsFilesPattern = "ValbeZa.*.dll";
+
+        /// <summary>
+        /// A clock further than this from the time server's is warned of at the start.
+        /// </summary>
+        private static readonly TimeSpan MaxSystemTimeBias = TimeSpan.FromSeconds(10);
 
         private readonly List<IPlugin> _plugins = new List<IPlugin>();
         private readonly CancellationTokenSource _applicationClose = new CancellationTokenSource();
@@ -49,6 +54,7 @@ namespace ValbeZa.Core
         private readonly CommandLineArgs _commandLineArgs = new CommandLineArgs();
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
         private readonly AlroniaMainService.MainServiceSession _session;
+        private readonly ApplicationOneRunningCloudProvider _cloudLock;
         private string _userDirectory;
         private string _dataDirectory;
         private bool _isFirstRun;
@@ -67,6 +73,7 @@ namespace ValbeZa.Core
 
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
             _session = new AlroniaMainService.MainServiceSession(this);
+            _cloudLock = new ApplicationOneRunningCloudProvider(this);
             SystemRegistry = new SystemRegistry();
             StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
             JobsScheduler = new JobsScheduler();
@@ -77,6 +84,9 @@ namespace ValbeZa.Core
             StringTemplater = new StringTemplater();
             Cache = new PermanentCache(this);
             WebResources = new WebResourcesProvider(this);
+            WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
+            AssembliesProcessor = new AssembliesProcessor(this);
+            FileSystem = new FileSystem();
         }
 
         #region Start
@@ -89,6 +99,8 @@ namespace ValbeZa.Core
             Progress(Resources.Str_Core_Initialization);
             _commandLineArgs.Parse(args ?? new string[0]);
             _exceptionHandler.Init();
+            if (!_cloudLock.CheckRunningOnCloud())
+                throw new CloseApplicationException(Resources.Str_MultiRunWarning);
 
             var userDirectory = _commandLineArgs.UserDirectory ?? InstallationHelper.GetUserDirectory();
             _isFirstRun = string.IsNullOrEmpty(userDirectory) || !Directory.Exists(userDirectory);
@@ -178,6 +190,7 @@ namespace ValbeZa.Core
                 RunPluginStep(plugin, p => p.Unload(), false);
 
             _session.Disconnect();
+            _cloudLock.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
         }
@@ -289,7 +302,35 @@ namespace ValbeZa.Core
                 Log?.Info(InfoLogLevel.Warning, "Core", Resources.Str_Core_SystemClockChangedWarning ?? "System clock changed");
 
             SystemRegistry.SetValueInDefaultDir(lastStartValueName, now.ToString("o"));
+
+            // The clock against the time server its NtpServer setting names: a bias past the limit
+            // is warned of, with the time-bias window unless the error prompts are off.
+            NtpAccessor.NetworkTime networkTime;
+            try
+            {
+                networkTime = NtpAccessor.GetNetworkTime();
+            }
+            catch (Exception e)
+            {
+                Log?.Info(InfoLogLevel.Warning, "Core", "The time server can't be asked ({0})", e.Message);
+                return;
+            }
+
+            SystemTimeBias = DateTime.UtcNow - networkTime.GetUtcNow();
+            if (SystemTimeBias.Value.Duration() < MaxSystemTimeBias)
+                return;
+
+            Log?.Info(InfoLogLevel.Warning, "Core", "{0}", Controls.FrmTimeBias.FormatTimeSpan((int)SystemTimeBias.Value.TotalMilliseconds));
+            if (!_commandLineArgs.NoErrors)
+                using (var form = new Controls.FrmTimeBias(networkTime))
+                    form.ShowDialog();
         }
+
+        /// <summary>
+        /// The clock's offset from the time server found by the system-time validation step (positive:
+        /// ahead); null when the server could not be asked.
+        /// </summary>
+        public TimeSpan? SystemTimeBias { get; private set; }
 
         private void ReportPluginError(string name, Exception e)
         {
@@ -397,6 +438,12 @@ namespace ValbeZa.Core
 
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
+        public bool IsFeatureSupported(string featureKey)
+        {
+            var validator = LicenseValidator;
+            return validator != null && validator.IsToolAvailable(featureKey);
+        }
+
         public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
 
         public IAlroniaMainService TelteNor { get { return _session; } }
@@ -409,7 +456,7 @@ namespace ValbeZa.Core
 
         public ISoundsManager SoundsManager { get { return GetPlugin<ISoundsManager>(); } }
 
-        public IWhiteLabelManager WhiteLabelManager { get { return GetPlugin<IWhiteLabelManager>(); } }
+        public IWhiteLabelManager WhiteLabelManager { get; private set; }
 
         public IFeatureManager FeatureManager { get { return GetPlugin<IFeatureManager>(); } }
 
@@ -420,10 +467,11 @@ namespace ValbeZa.Core
         public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
 
         public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }
+        public IEducation Education { get { return GetPlugin<IEducation>(); } }
 
         public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
 
-        public IAssembliesProcessor AssembliesProcessor { get { return null; } }
+        public IAssembliesProcessor AssembliesProcessor { get; private set; }
 
         public ITimerService TimerService { get; private set; }
 
@@ -439,7 +487,7 @@ namespace ValbeZa.Core
 
         public IEmailSender EmailSender { get { return null; } }
 
-        public IFileSystem FileSystem { get { return null; } }
+        public IFileSystem FileSystem { get; private set; }
 
         public ISystemRegistry SystemRegistry { get; private set; }
 

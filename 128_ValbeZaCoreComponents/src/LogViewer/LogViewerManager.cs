@@ -20,12 +20,22 @@ namespace ValbeZa.CoreComponents.LogViewer
         public override String Name { get; }
         public override String Description { get; }
         
+        /// <summary>
+        /// The viewer created last.
+        /// </summary>
+        internal LogViewer CurrentInstance { get; set; }
+
+        /// <summary>
+        /// Set once the main window closes with the viewers in it.
+        /// </summary>
+        private bool IsWorkspaceClosed { get; set; }
+
         private LogViewer _logMode;
         private LogViewer _messageCenter;
         
         public override void Init(ICore core)
         {
-            this.Core = core;
+            base.Init(core);
         }
 
         public override void Load()
@@ -33,6 +43,8 @@ namespace ValbeZa.CoreComponents.LogViewer
             // The strings name the private click handlers below and must match them exactly.
             Hlp.HlpControl.AddMenuItem(Localizer.GetStringByCulture(Constants.MessageCenterSr), "MessageCenter_Click", CliXMentu.Tools);
             Hlp.HlpControl.AddMenuItem(Localizer.GetStringByCulture(Constants.ConfiguratiLogSr), "LogViewer_Click", CliXMentu.Tools);
+            if (Core.GuiManager != null)
+                Core.GuiManager.GuiClosing += (sender, e) => IsWorkspaceClosed = !e.Cancel;
         }
 
         /// <summary>

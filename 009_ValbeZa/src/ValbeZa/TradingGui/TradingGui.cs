@@ -2,6 +2,9 @@ namespace ValbeZa.TradingGui
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using ValbeZa.TradingGui.Properties;
 
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.Features;
@@ -29,6 +32,22 @@ namespace ValbeZa.TradingGui
         /// </summary>
         /// <value>The current.</value>
         public static TradingGui Current { get { return _current; } }
+
+        /// <summary>
+        /// Colour of profits in the trading grids: the preferences' profit colour.
+        /// </summary>
+        public static System.Drawing.Color PositiveColor
+        {
+            get { return _current?.Core?.PreferenceManager?.PLProfitBarColor ?? System.Drawing.Color.Green; }
+        }
+
+        /// <summary>
+        /// Colour of losses and costs in the trading grids: the preferences' loss colour.
+        /// </summary>
+        public static System.Drawing.Color NegativeColor
+        {
+            get { return _current?.Core?.PreferenceManager?.PLLossBarColor ?? ValbeZa.Helper.DefaultColors.Red; }
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="TradingGui"/> class.
@@ -75,6 +94,13 @@ namespace ValbeZa.TradingGui
         /// </summary>
         public override void Load()
         {
+            // The workspace reads the states of this plug-in and its panels back by their types.
+            foreach (var type in new[] { typeof(TradingGuiPluginWorkspaceItemState), typeof(OrderManagerWorkspaceItemState), typeof(PositionManagerWorkspaceItemState),
+                                         typeof(TradesManagerWorkspaceItemState), typeof(TradeStatesWorkspaceItemState), typeof(ExecutionManagerWorkspaceItemState),
+                                         typeof(AccountsWorkspaceItemState), typeof(OrdersLogWorkspaceItemState) })
+                BaseWorkspaceItemState.RegisterType(type);
+            if (Core?.GuiManager != null)
+                Core.GuiManager.GuiClosing += OnGuiClosing;
         }
 
         /// <summary>
@@ -82,6 +108,8 @@ namespace ValbeZa.TradingGui
         /// </summary>
         public override void Unload()
         {
+            if (Core?.GuiManager != null)
+                Core.GuiManager.GuiClosing -= OnGuiClosing;
         }
 
         /// <summary>
@@ -91,9 +119,7 @@ namespace ValbeZa.TradingGui
         /// <returns>IOrderManager.</returns>
         public IOrderManager GetOrderManagerCopy(Func<ITradingOrder, bool> ordersFilter = null)
         {
-            // Callers receive null here for any filter, including the default null, so a returned
-            // manager cannot be assumed.
-            return null;
+            return new CtlOrderManager(ordersFilter);
         }
 
         #endregion
@@ -107,6 +133,11 @@ namespace ValbeZa.TradingGui
         /// <param name="args">The <see cref="ValbeZa.Plugins.ClosingEventArgs"/> instance containing the event data.</param>
         public void OnGuiClosing(object sender, ValbeZa.Plugins.ClosingEventArgs args)
         {
+            var tradingManager = Core?.TradingManager;
+            if (args.Cancel || tradingManager == null || !tradingManager.CheckOrdersOnClose || !tradingManager.ActiveOpenedOrders.Any())
+                return;
+            args.Cancel = MessageBox.Show(Core.GuiManager.MainWindow, Resources.TradingGui_OpenOrdersOnClose, Name,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes;
         }
 
         /// <summary>
@@ -116,9 +147,7 @@ namespace ValbeZa.TradingGui
         /// <returns>BaseWorkspaceItemState.</returns>
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            // Returns null for any set of GUI states, so no plugin-level workspace state is
-            // produced.
-            return null;
+            return new TradingGuiPluginWorkspaceItemState();
         }
 
         /// <summary>
@@ -138,9 +167,27 @@ namespace ValbeZa.TradingGui
         /// <returns>IWorkspaceItem.</returns>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            // Returns null for every state passed in, so callers must handle a null workspace
-            // item.
-            return null;
+            IWorkspaceItem item;
+            if (state is OrderManagerWorkspaceItemState)
+                item = new CtlOrderManager((OrderManagerWorkspaceItemState)state);
+            else if (state is PositionManagerWorkspaceItemState)
+                item = new CtlPositionsTrades((PositionManagerWorkspaceItemState)state);
+            else if (state is TradesManagerWorkspaceItemState)
+                item = new CtlTrades((TradesManagerWorkspaceItemState)state);
+            else if (state is TradeStatesWorkspaceItemState)
+                item = new CtlTradeStates((TradeStatesWorkspaceItemState)state);
+            else if (state is ExecutionManagerWorkspaceItemState)
+                item = new CtlExecutions((ExecutionManagerWorkspaceItemState)state);
+            else if (state is AccountsWorkspaceItemState)
+                item = new CtlAccounts((AccountsWorkspaceItemState)state);
+            else if (state is OrdersLogWorkspaceItemState)
+                item = new CtlOrdersLog((OrdersLogWorkspaceItemState)state);
+            else
+                return null;
+
+            var caption = (item as ICaptionProvider)?.DefaultCaption ?? item.Name;
+            Core?.GuiManager?.HostManager?.AddControl(item, caption, caption);
+            return item;
         }
 
         #endregion
@@ -169,6 +216,7 @@ namespace ValbeZa.TradingGui
         /// <param name="order">The order.</param>
         public void ShowPopupExecutions(ITradingOrder order)
         {
+            ShowPopup(new CtlExecutions(order));
         }
 
         /// <summary>
@@ -177,6 +225,7 @@ namespace ValbeZa.TradingGui
         /// <param name="trade">The trade.</param>
         public void ShowPopupExecutions(ITradingTrade trade)
         {
+            ShowPopup(new CtlExecutions(trade));
         }
 
         /// <summary>
@@ -185,6 +234,7 @@ namespace ValbeZa.TradingGui
         /// <param name="tradeState">State of the trade.</param>
         public void ShowPopupExecutions(ITradingTradeState tradeState)
         {
+            ShowPopup(new CtlExecutions(tradeState));
         }
 
         /// <summary>
@@ -193,6 +243,16 @@ namespace ValbeZa.TradingGui
         /// <param name="trade">The trade.</param>
         public void ShowPopupTradeStates(ITradingTrade trade)
         {
+            ShowPopup(new CtlTradeStates(trade));
+        }
+
+        /// <summary>
+        /// Shows the panel in a window of its own.
+        /// </summary>
+        private void ShowPopup(AlroniaBaseUserControl control)
+        {
+            var caption = (control as ICaptionProvider)?.DefaultCaption ?? control.Name;
+            Core.GuiManager.CreateWindow(control, caption, new CreateWindowSettings())?.Show();
         }
 
         #endregion
