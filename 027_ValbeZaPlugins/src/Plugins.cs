@@ -632,9 +632,20 @@ namespace ValbeZa.Plugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string FormatMessage(int actualCount)
         {
-            // The chart window's limit is not known here; an actualCount of 5 gives "Too many
-            // charts 5."
-            return string.Concat("Too many charts", " ", actualCount, ".");
+            // Each text is looked up by its key and falls back to the English text given here.
+            // Changing a key changes which translation is used.
+            string tooManyText =
+              LanguageManager.TranslateExt("0FC", "Too many charts");
+            string maxChartsText = ValbeZaHelper.GetChartWindowMaxChartsPerInstance().ToString();
+            // The limit is read a second time here rather than reusing maxChartsText. A limit of
+            // exactly 1 takes the singular wording and any other value the plural.
+            string allowedText = ValbeZaHelper.GetChartWindowMaxChartsPerInstance() == 1 ?
+                LanguageManager.TranslateExt("CEC", "is allowed.") :
+                LanguageManager.TranslateExt("6CA", "are allowed.");
+            // With the untranslated texts, an actualCount of 5 and a limit of 4, this gives "Too
+            // many charts 5. 4 are allowed."
+            string message = string.Concat(tooManyText, " ", actualCount, ". ", maxChartsText, " ", allowedText);
+            return message;
         }
     }
     /// <summary>
