@@ -33,17 +33,17 @@ namespace DRASALIA
         private ChartPanelDescriptionItem _selectedItem;
 
         /// <summary>
-        /// The setter is private, so only this class changes the selection; the getter always
-        /// returns null.
+        /// The setter is private, so only this class changes the selection.
         /// </summary>
         public ChartPanelDescriptionItem SelectedItem
         {
             get
             {
-                return null;
+                return _selectedItem;
             }
             private set
             {
+                _selectedItem = value;
             }
         }
 
@@ -58,23 +58,54 @@ namespace DRASALIA
 
         public override void OnSelect(bool selected, ChartPanel pnl)
         {
+            if (!selected)
+                SelectedItem = null;
+            pnl?.Invalidate();
         }
-
-
-
-        public override void Paint(ChartPanel pnl, PaintEventArgs e)
-        {
-        }
-
-
-
 
         /// <summary>
-        /// Always returns true, so the description claims every mouse test it is given.
+        /// Writes the items from the block's place in the panel's top left corner, in a row or a
+        /// column.
         /// </summary>
+        public override void Paint(ChartPanel pnl, PaintEventArgs e)
+        {
+            if (Items == null)
+                return;
+            var appr = GetTag<DRASALIA.Tags.ChartPanelDescriptionAppearanceTag>() ?? DRASALIA.Tags.ChartPanelDescriptionAppearanceTag.Default;
+            int x = pnl.master.LeftMargin + XSpace + Bounds.X, y = pnl.AbsoluteTop + YSpace + Bounds.Y;
+            int width = 0, height = 0;
+            foreach (ChartPanelDescriptionItem item in Items)
+            {
+                System.Drawing.SizeF size = item.Paint(e.Graphics, pnl, x, y, appr);
+                if (Horizontal)
+                {
+                    x += (int)size.Width + XSpace;
+                    width += (int)size.Width + XSpace;
+                    height = System.Math.Max(height, (int)size.Height);
+                }
+                else
+                {
+                    y += (int)size.Height + YSpace;
+                    height += (int)size.Height + YSpace;
+                    width = System.Math.Max(width, (int)size.Width);
+                }
+            }
+            Bounds.Size = new System.Drawing.Size(width, height);
+        }
+
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
-            return true;
+            if (Items == null || dpnl == null)
+                return false;
+            var appr = GetTag<DRASALIA.Tags.ChartPanelDescriptionAppearanceTag>() ?? DRASALIA.Tags.ChartPanelDescriptionAppearanceTag.Default;
+            foreach (ChartPanelDescriptionItem item in Items)
+                if (item.MouseTest(spnl, dpnl, x, y, mop, appr))
+                {
+                    if (mop == MouseOperation.LeftDown)
+                        SelectedItem = item;
+                    return true;
+                }
+            return false;
         }
 
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
@@ -84,7 +115,12 @@ namespace DRASALIA
 
         public override void Sync(IChartPanelObject sourceObject)
         {
-
+            base.Sync(sourceObject);
+            if (sourceObject is ChartPanelDescription d)
+            {
+                Items = d.Items == null ? null : new List<ChartPanelDescriptionItem>(d.Items);
+                Horizontal = d.Horizontal;
+            }
         }
 
         #endregion

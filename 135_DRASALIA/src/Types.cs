@@ -440,9 +440,9 @@ namespace DRASALIA
 		{
 			get
 			{
-				return null;
+				return selectedObjectId;
 			}
-			set { }
+			set { selectedObjectId = value; }
 		}
 
 		public ChartPanelDescriptionItem()
@@ -455,14 +455,26 @@ namespace DRASALIA
 			this.Text = text;
 		}
 
+		/// <summary>
+		/// The item is hit inside the box it was last painted in.
+		/// </summary>
 		public virtual bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop, Tags.ChartPanelDescriptionAppearanceTag appr)
 		{
-			return true;
+			return Rect.Contains(x, y);
 		}
 
+		/// <summary>
+		/// Writes the item's text at x, y in the appearance's font and brush; returns its size.
+		/// </summary>
 		public virtual SizeF Paint(Graphics g, ChartPanel pnl, int x, int y, Tags.ChartPanelDescriptionAppearanceTag appr)
 		{
-			return default(SizeF);
+			if (string.IsNullOrEmpty(this.Text))
+				return SizeF.Empty;
+			Font font = appr.Font ?? Fonts.ChartFont;
+			this.textSize = g.MeasureString(this.Text, font);
+			this.Rect = new Rectangle(x, y, (int)Math.Ceiling(textSize.Width), (int)Math.Ceiling(textSize.Height));
+			g.DrawString(this.Text, font, appr.GetBrush(pnl, Rect.Location) ?? Brushes.Black, x, y);
+			return this.textSize;
 		}
 	}
 
