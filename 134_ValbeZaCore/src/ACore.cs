@@ -84,6 +84,7 @@ namespace ValbeZa.Core
             WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
             AssembliesProcessor = new AssembliesProcessor(this);
             FileSystem = new FileSystem();
+            EmailSender = new EmailSender(this);
         }
 
         #region Start
@@ -475,7 +476,7 @@ namespace ValbeZa.Core
 
         public ITime Time { get; private set; }
 
-        public IEmailSender EmailSender { get { return null; } }
+        public IEmailSender EmailSender { get; private set; }
 
         public IFileSystem FileSystem { get; private set; }
 
