@@ -470,7 +470,7 @@ namespace ValbeZa.Core
 
         public IStartupTasksScheduler StartupTasksScheduler { get; private set; }
 
-        public ICoreFactory Factory { get { return null; } }
+        public ICoreFactory Factory { get; } = new Factory();
 
         public ICurrenciesFactorProvider CurrenciesFactorsProvider { get { return GetPlugin<ICurrenciesFactorProvider>(); } }
 
