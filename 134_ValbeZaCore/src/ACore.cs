@@ -31,7 +31,7 @@ namespace ValbeZa.Core
     /// licence, system time, main plug-ins, personal plug-ins, start-up tasks and packages), exposes the
     /// built-in managers found among the loaded plug-ins and runs the GUI until it closes.
     /// </summary>
-    public class ACore : ICore
+    public partial class ACore : ICore
     {
         /// <summary>
         /// Main plug-ins are the ValbeZa.*.dll files of the installation directory.
@@ -436,6 +436,12 @@ namespace ValbeZa.Core
 
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
+        public bool IsFeatureSupported(string featureKey)
+        {
+            var validator = LicenseValidator;
+            return validator != null && validator.IsToolAvailable(featureKey);
+        }
+
         public IPackageManager PackageManager { get { return GetPlugin<IPackageManager>(); } }
 
         public IAlroniaMainService TelteNor { get { return _session; } }
@@ -459,6 +465,7 @@ namespace ValbeZa.Core
         public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
 
         public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }
+        public IEducation Education { get { return GetPlugin<IEducation>(); } }
 
         public IVersionChecker VersionChecker { get { return GetPlugin<IVersionChecker>(); } }
 

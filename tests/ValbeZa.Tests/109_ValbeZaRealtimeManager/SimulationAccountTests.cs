@@ -5,7 +5,6 @@ using System.Linq;
 using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Tasks;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.NotNull(simulation);
 
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
-            var quotes = new QuotesManager(core);
+            var quotes = new QuotesManager(core) { SubscribePrice = 101.25 };
             realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
             var account = new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation };
             realtime.ConnectDatafeedAsync(account, true, false).Wait();
@@ -54,34 +53,53 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal("7", fill.OrderNumber);
         }
 
-        /// <summary>A datafeed that quotes every instrument it is subscribed to at 101.25.</summary>
-        private sealed class QuotesManager : DatafeedManagerBase
+        /// <summary>
+        /// Limit and stop orders work until the price reaches them: a buy limit fills once the price
+        /// falls to its limit, a sell stop once the price falls through its stop; a cancelled order
+        /// never fills.
+        /// </summary>
+        [Fact]
+        public void FillsLimitAndStopOrdersWhenThePriceReachesThem()
         {
-            private readonly ICore _core;
-            public QuotesManager(ICore core) { _core = core; Init(core); }
-            public override Guid Id => new Guid("6A1D1B3E-9F0C-4E57-8B2A-5C3D7E9F1A24");
-            public override string Name => "Quotes";
-            public override bool IsDatafeedProvider => true;
-            public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => new QuotesDatafeed(this, accountConnection);
-            public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-sim-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var quotes = new QuotesManager(core) { SubscribePrice = 101 };
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var account = new AccountConnection { ConnectionName = "Paper", DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) };
+            realtime.ConnectDatafeedAsync(account, true, false).Wait();
+            var broker = (SimulationAccountDatafeed)realtime.GetDatafeed(account);
+            var fills = new Dictionary<string, double>();
+            broker.OrderChanged += (s, e) => { if (e.OrderState == OrderState.Filled) fills[e.OrderNumber] = e.FilledPrice; };
+
+            var buyLimit = CreateOrder(1, instrument, OrderType.Limit, OrderDirection.Buy, price: 100);
+            var sellStop = CreateOrder(2, instrument, OrderType.Stop, OrderDirection.Sell, stopPrice: 99);
+            var cancelled = CreateOrder(3, instrument, OrderType.Limit, OrderDirection.Buy, price: 100.5);
+            broker.SubmitOrder(buyLimit);
+            broker.SubmitOrder(sellStop);
+            broker.SubmitOrder(cancelled);
+            broker.CancelOrder(cancelled);
+            Assert.Empty(fills);
+
+            quotes.Datafeed.Push(instrument, 99.8, DateTime.Now);
+            Assert.Equal(new Dictionary<string, double> { { "1", 99.8 } }, fills);
+            quotes.Datafeed.Push(instrument, 98.9, DateTime.Now);
+            Assert.Equal(new Dictionary<string, double> { { "1", 99.8 }, { "2", 98.9 } }, fills);
         }
 
-        private sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
+        private static ITradingOrder CreateOrder(int id, Instrument instrument, OrderType type, OrderDirection direction, double price = 0, double stopPrice = 0)
         {
-            public QuotesDatafeed(IDatafeedManager manager, AccountConnection connection) : base(manager, connection) { }
-            public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
-            public override event EventHandler<EventArgs> ConnectionStatusChanged;
-            public override event EventHandler<EventArgs> ReconnectRequested;
-            public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
-            public event EventHandler<Level1QuoteEventArgs> NewQuote;
-            public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
-            public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
-            public override void Initialize(DatafeedConnectParameters connectParams) { }
-            public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
-            public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
-            public void Subscribe(Instrument instrument) =>
-                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, 101.5, 101.0, 101.25, 10, 10, 1000, DateTime.Now)));
-            public SubscribeType UnSubscribe(Instrument instrument) => default(SubscribeType);
+            var order = new Mock<ITradingOrder>();
+            order.SetupGet(o => o.Id).Returns(id);
+            order.SetupGet(o => o.Instrument).Returns(instrument);
+            order.SetupGet(o => o.Type).Returns(type);
+            order.SetupGet(o => o.OrderDirection).Returns(direction);
+            order.SetupGet(o => o.Price).Returns(price);
+            order.SetupGet(o => o.StopPrice).Returns(stopPrice);
+            order.SetupGet(o => o.Quantity).Returns(10);
+            return order.Object;
         }
     }
 }

@@ -146,7 +146,22 @@ namespace ValbeZa.Plugins
 		SodCashValue,
 
 		[EnumDisplayName("Sod Liquidating Value")]
-		SodLiquidatingValue
+		SodLiquidatingValue,
+
+		[EnumDisplayName("Account")]
+		Account,
+
+		[EnumDisplayName("Broker")]
+		Broker,
+
+		[EnumDisplayName("Instrument Type")]
+		InstrumentType,
+
+		[EnumDisplayName("Currency")]
+		Currency,
+
+		[EnumDisplayName("None")]
+		None
 	}
 	/// <summary>
 	/// Numbering starts at 1, so default(AccountType), which is 0, matches no named member. An
@@ -1183,7 +1198,15 @@ namespace ValbeZa.Plugins
 		/// BarsCount (1) and DaysBack (2) line up the same way through implicit numbering.
 		/// Indefinite (0) has no flag counterpart.
 		/// </summary>
-		DateRange = 4
+		DateRange = 4,
+		/// <summary>
+		/// The latest bars up to now, for real-time updates.
+		/// </summary>
+		Update,
+		/// <summary>
+		/// Bars older than those already loaded.
+		/// </summary>
+		History
 	}
 	[Flags]
 	public enum HistoryRequestKinds
