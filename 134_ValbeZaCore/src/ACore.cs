@@ -296,7 +296,7 @@ namespace ValbeZa.Core
             var saved = SystemRegistry.GetValueInDefaultDir(lastStartValueName, null) as string;
             DateTime lastStart;
 
-            if (saved != null && DateTime.TryParse(saved, null, System.Globalization.DateTimeStyles.RoundtripKind, out lastStart) && lastStart > now)
+            if (saved != null && DateTime.TryParse(saved, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind, out lastStart) && lastStart > now)
                 Log?.Info(InfoLogLevel.Warning, "Core", Resources.Str_Core_SystemClockChangedWarning ?? "System clock changed");
 
             SystemRegistry.SetValueInDefaultDir(lastStartValueName, now.ToString("o"));

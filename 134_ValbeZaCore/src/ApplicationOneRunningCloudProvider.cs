@@ -60,6 +60,14 @@ namespace ValbeZa.Core
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnRefreshTimer(object state)
 		{
+			// Another computer that took the lock over keeps it: this one stops refreshing.
+			if (IsLockedByOther(_exclusiveFilePath))
+			{
+				_core.Log?.Info(InfoLogLevel.Warning, "CloudLock", "Another computer holds the lock {0}", _exclusiveFilePath);
+				StopRefreshTimer(false);
+				return;
+			}
+
 			if (WriteLockFile(_exclusiveFilePath, Owner + Environment.NewLine + DateTime.UtcNow.ToString("o")))
 				_lastRefresh = TimeSpan.FromTicks(DateTime.UtcNow.Ticks);
 		}
@@ -120,7 +128,7 @@ namespace ValbeZa.Core
 				DateTime written;
 				// A lock not refreshed within the timeout has been abandoned.
 				return !checkExpiration ||
-					DateTime.TryParse(timestamp, null, System.Globalization.DateTimeStyles.RoundtripKind, out written) && DateTime.UtcNow - written.ToUniversalTime() < _lockTimeout;
+					DateTime.TryParse(timestamp, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind, out written) && DateTime.UtcNow - written.ToUniversalTime() < _lockTimeout;
 			}
 			catch (Exception exception)
 			{
