@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using LicenseServer;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Tasks;
 using Xunit;
 
 namespace ValbeZa.Tests.AlertManager
@@ -64,7 +63,7 @@ namespace ValbeZa.Tests.AlertManager
             var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var quotes = new QuotesManager(core);
+            var quotes = new ValbeZa.Tests.RealtimeManager.QuotesManager(core);
             core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
 
@@ -72,47 +71,16 @@ namespace ValbeZa.Tests.AlertManager
             core.AlertManager.Alert += (s, e) => { if (e.Action == AlertEventArgs.AlertAction.Hit) hits.Add(e.Alert); };
             var alert = core.AlertManager.AddPriceAlert(new PriceAlertParams { Instrument = instrument, Price = 102, TriggerOn = TriggerOnPriceType.Last, Reason = "above 102" });
 
-            var feed = quotes.Feed;
-            feed.Quote(instrument, 101.25);
-            feed.Quote(instrument, 101.9);
+            var feed = quotes.Datafeed;
+            feed.Push(instrument, 101.25, DateTime.Now);
+            feed.Push(instrument, 101.9, DateTime.Now);
             Assert.Empty(hits);
-            feed.Quote(instrument, 102.4);
-            feed.Quote(instrument, 101.0);
-            feed.Quote(instrument, 102.6);
+            feed.Push(instrument, 102.4, DateTime.Now);
+            feed.Push(instrument, 101.0, DateTime.Now);
+            feed.Push(instrument, 102.6, DateTime.Now);
 
             Assert.Same(alert, Assert.Single(hits));
             Assert.Equal(PriceAlertState.Activated, alert.State);
-        }
-
-        private sealed class QuotesManager : DatafeedManagerBase
-        {
-            public QuotesManager(ICore core) { Init(core); }
-            public QuotesDatafeed Feed { get; private set; }
-            public override Guid Id => new Guid("0E6F3C51-2B7D-4A9E-8F14-6D2C5B7A9E30");
-            public override string Name => "Quotes";
-            public override bool IsDatafeedProvider => true;
-            public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => Feed = new QuotesDatafeed(this, accountConnection);
-            public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
-        }
-
-        /// <summary>A datafeed whose quotes the test hands in.</summary>
-        private sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
-        {
-            public QuotesDatafeed(IDatafeedManager manager, AccountConnection connection) : base(manager, connection) { }
-            public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
-            public override event EventHandler<EventArgs> ConnectionStatusChanged;
-            public override event EventHandler<EventArgs> ReconnectRequested;
-            public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
-            public event EventHandler<Level1QuoteEventArgs> NewQuote;
-            public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
-            public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
-            public override void Initialize(DatafeedConnectParameters connectParams) { }
-            public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
-            public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
-            public void Subscribe(Instrument instrument) { }
-            public SubscribeType UnSubscribe(Instrument instrument) => default(SubscribeType);
-            public void Quote(Instrument instrument, double last) =>
-                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, DateTime.Now)));
         }
     }
 }
