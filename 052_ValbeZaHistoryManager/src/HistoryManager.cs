@@ -212,7 +212,7 @@ namespace ValbeZa.HistoryManager
             var df = this.GetHistoryDatafeedFor(datafeedId);
 
             // If this is an empty datafeed or a start broker, find the default
-            if (df == null || (df.DatafeedManager.IsBroker && !df.DatafeedManager.IsDatafeedProvider))
+            if (df == null || (df.DatafeedManager?.IsBroker == true && df.DatafeedManager?.IsDatafeedProvider == false))
             {
                 realDatafeedId = GetCurrentDefaultHistoryDatafeedId(request.Instrument);
                 df = GetCurrentHistoryDatafeed(request.Instrument);
