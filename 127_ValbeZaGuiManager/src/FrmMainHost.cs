@@ -18,7 +18,7 @@ namespace ValbeZa.GuiManager
     /// The main window: the main menu, the document area of the workspace items and the status bar.
     /// Closing it raises GuiClosing and saves the workspace, which the next start restores.
     /// </summary>
-    public class FrmMainHost : WorkspaceBaseForm
+    public class FrmMainHost : WorkspaceBaseForm, IHostManager
     {
         private const int WorkspaceVersion = 1;
         private const string DefaultWorkspaceName = "Default";
@@ -28,6 +28,8 @@ namespace ValbeZa.GuiManager
         private readonly MenuStrip _mainMenu;
         private readonly NDockManager _dockManager;
         private readonly AlroniaStatusBar _statusBar;
+        private readonly MsgBoxService _msgBoxService;
+        private int _batchOperations;
 
         public FrmMainHost(GuiManager guiManager, ICore core)
         {
@@ -40,8 +42,17 @@ namespace ValbeZa.GuiManager
             WorkspaceSize = new Size(1024, 700);
 
             _dockManager = new NDockManager { Form = this };
+            _dockManager.DocumentManager.DocumentAdded += (sender, e) =>
+            {
+                if (e.Document.Group.ContextMenuStrip != null)
+                    return;
+                e.Document.Group.ContextMenuStrip = new ContextMenuStrip();
+                e.Document.Group.ContextMenuStrip.Items.AddRange(CreateTabMenuItems());
+            };
             _mainMenu = CreateMainMenu();
             _statusBar = new AlroniaStatusBar(core);
+            StatusBarManager = new StatusBarManager(_statusBar);
+            _msgBoxService = new MsgBoxService(core, this);
 
             Controls.Add(_mainMenu);
             Controls.Add(_statusBar);
@@ -63,6 +74,8 @@ namespace ValbeZa.GuiManager
             get { return _statusBar; }
         }
 
+        internal IStatusBarManager StatusBarManager { get; }
+
         /// <summary>
         /// The workspace file, in the Workspaces folder of the user directory.
         /// </summary>
@@ -79,16 +92,219 @@ namespace ValbeZa.GuiManager
             var menu = new MenuStrip { Dock = DockStyle.Top };
 
             var file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Login, null, (s, e) => ShowLoginWindow()) { Name = "Login" });
             if (_core.BackupManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            if (_core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
             menu.Items.Add(file);
+            if (_core.TradingManager != null)
+                menu.Items.Add(TradingMenu.Create(_core));
+
+            var window = new ToolStripMenuItem("&Window");
+            window.DropDownItems.AddRange(CreateTabMenuItems());
+            window.DropDownOpening += (s, e) =>
+            {
+                foreach (ToolStripItem item in window.DropDownItems)
+                    item.Enabled = _dockManager.DocumentManager.ActiveDocument != null;
+            };
+            menu.Items.Add(window);
 
             return menu;
+        }
+
+        /// <summary>
+        /// Opens the instrument manager's window (instruments, lists, import).
+        /// </summary>
+        private void ShowInstrumentManager()
+        {
+            var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
+            _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
+        }
+
+        #region IHostManager
+
+        public bool IsTerminating { get; private set; }
+
+        public IMsgBoxService MsgBox
+        {
+            get { return _msgBoxService; }
+        }
+
+        public IEnumerable<Control> RootControls
+        {
+            get { return Controls.Cast<Control>(); }
+        }
+
+        public IControlHost ControlHost { get; set; }
+
+        public IEnumerable<IWorkspaceItem> SubItems
+        {
+            get { return _dockManager.DocumentManager.Documents.Select(d => d.Client).OfType<IWorkspaceItem>(); }
+        }
+
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, states);
+        }
+
+        public IWindowControlHost CreateWindow(IControl control, string name)
+        {
+            return _guiManager.CreateWindow(control, name, null);
+        }
+
+        public IWindowControlHost CreateWindow(IControl control, string name, CreateWindowSettings settings)
+        {
+            return _guiManager.CreateWindow(control, name, settings);
+        }
+
+        public void CloseAllWorkspaceItems()
+        {
+            MainHostHelper.CloseAllWorkspaceItems(_core, _dockManager);
+        }
+
+        /// <summary>
+        /// Opens a chart of the instrument in a document of its own.
+        /// </summary>
+        public IChart CreateChart(Instrument instrument)
+        {
+            var chart = _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
+            AddControl(chart, instrument.Symbol, instrument.ToString());
+            return chart;
+        }
+
+        /// <summary>
+        /// The tab chart group stays out of the build (see the project file).
+        /// </summary>
+        public IChartGroup CreateSingleTabChartGroup(Instrument instrument)
+        {
+            throw new NotSupportedException("The tab chart group is not in the build.");
+        }
+
+        public IControlHost AddControl(IControl control, string name, string description)
+        {
+            var document = new NUIDocument(name, (Control)control) { Key = name, ToolTipText = description };
+            _dockManager.DocumentManager.AddDocument(document);
+            var host = new AlroniaNuiDocumentWrapper(document, _dockManager);
+            control.ControlHost = host;
+            return host;
+        }
+
+        public IControlHost AddControl(IControl control, string name, string description, int imageIndex)
+        {
+            return AddControl(control, name, description);
+        }
+
+        /// <summary>
+        /// Moves the control out of its document into a window of its own.
+        /// </summary>
+        public void DetachControl(IControl control, Size windowSize)
+        {
+            var document = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
+            if (document == null)
+                return;
+
+            var name = document.Text;
+            document.Client = null;
+            _dockManager.DocumentManager.RemoveDocument(document);
+            var window = CreateWindow(control, name, new CreateWindowSettings { IsMainWindowOwner = false, WindowTitle = name });
+            window.Size = windowSize;
+            window.Show();
+        }
+
+        public void ShowWarning(string message)
+        {
+            MsgBox.ShowMessage(this, message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public string CreateWndTitle(string subTitle)
+        {
+            return string.IsNullOrEmpty(subTitle) ? _core.Description : _core.Description + " - " + subTitle;
+        }
+
+        public string CreateWindowCaption(string extension = "")
+        {
+            return CreateWndTitle(GetActiveDocumentName()) + extension;
+        }
+
+        /// <summary>
+        /// The active document's tab and the window caption follow its control's text.
+        /// </summary>
+        public void UpdateActiveDocument()
+        {
+            var document = _dockManager.DocumentManager.ActiveDocument;
+            if (document != null && document.Client != null && !string.IsNullOrEmpty(document.Client.Text))
+                document.Text = document.Client.Text;
+            Text = CreateWindowCaption();
+        }
+
+        public string GetActiveDocumentName()
+        {
+            var document = _dockManager.DocumentManager.ActiveDocument;
+            return document == null ? null : document.Text;
+        }
+
+        public void BeginBatchOperation()
+        {
+            if (_batchOperations++ == 0)
+                SuspendLayout();
+        }
+
+        public void EndBatchOperation()
+        {
+            if (--_batchOperations == 0)
+                ResumeLayout(true);
+        }
+
+        public void LoadWorkspace(WorkspaceInfo workspace = null, bool ignoreCurrent = false, bool force = false)
+        {
+            if (!ignoreCurrent)
+                SaveWorkspace();
+            CloseAllWorkspaceItems();
+            RestoreWorkspace();
+        }
+
+        public void SetStyle(GuiStyles guiStyle)
+        {
+            _guiManager.SetStyle(guiStyle);
+        }
+
+        public bool SetSkin(string skinPath)
+        {
+            return _guiManager.SetSkin(skinPath);
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Rename, close and detach of the active workspace tab: the Window menu and each tab's
+        /// context menu.
+        /// </summary>
+        private ToolStripItem[] CreateTabMenuItems()
+        {
+            return new ToolStripItem[]
+            {
+                new ToolStripMenuItem(Resources.FrmMainHost_RenameToolStripMenuItemClick_Rename_tab, null, (s, e) =>
+                    MainHostHelper.ShowTabRenameDialog(_dockManager, CreateWindow, Resources.FrmMainHost_RenameToolStripMenuItemClick_Rename_tab)) { Name = "RenameTab" },
+                new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Detach, null, (s, e) =>
+                    DetachControl((IControl)_dockManager.ActiveContent, _dockManager.ActiveContent.Size)) { Name = "DetachTab" },
+                new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Close, null, (s, e) =>
+                    MainHostHelper.CloseActiveTab(_dockManager)) { Name = "CloseTab" }
+            };
+        }
+
+        /// <summary>
+        /// The login window: the user's activation key, checked by the core's licence step.
+        /// </summary>
+        internal void ShowLoginWindow()
+        {
+            using (var window = CreateWindow(new CtlValbeZaLogin(_core, true), Resources.FrmMainHost_Login))
+                window.ShowModal();
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
@@ -102,6 +318,8 @@ namespace ValbeZa.GuiManager
                 e.Cancel = true;
                 return;
             }
+
+            IsTerminating = true;
 
             try
             {
