@@ -16,9 +16,9 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 		public IList<IList<object>> Data
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _data; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _data = value; }
 		}
 
 		/// <summary>
@@ -27,7 +27,7 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 		public bool IsSuccessful
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return (int)_statusCode >= 200 && (int)_statusCode < 300; }
 		}
 
 		public System.Net.HttpStatusCode StatusCode
@@ -36,15 +36,15 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _statusCode; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _statusCode = value; }
 		}
 
 		public string RawResponse
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _rawResponse; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _rawResponse = value; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

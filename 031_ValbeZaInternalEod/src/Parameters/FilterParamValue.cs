@@ -32,19 +32,19 @@ namespace ValbeZa.Internal.Eod.Parameters
 		public string Id
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _id; }
 		}
 
 		public string DisplayName
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _displayName; }
 		}
 
 		public JObject FilterEntry
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _filterEntry; }
 		}
 
 		/// <summary>
@@ -53,31 +53,31 @@ namespace ValbeZa.Internal.Eod.Parameters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Equals(string id)
 		{
-			return true;
+			return string.Equals(_id, id, StringComparison.Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Equals(FilterParamValue other)
 		{
-			return true;
+			return !ReferenceEquals(other, null) && Equals(other._id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Equals(object obj)
 		{
-			return true;
+			return Equals(obj as FilterParamValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
-			return 0;
+			return _id?.GetHashCode() ?? 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return null;
+			return _displayName;
 		}
 	}
 }

@@ -42,78 +42,81 @@ namespace ValbeZa.Internal.Eod.Parameters
 		public FilterParamValue[] Values
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _values2 ?? Array.Empty<FilterParamValue>(); }
 		}
 
 		public FilterParamValue DefaultValue
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return Values.FirstOrDefault() ?? FilterParamValue.EmptyValue; }
 		}
 
 		public virtual string Id
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return GetType().Name; }
 		}
 		public FilterParamValue CurrentValue
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _currentValue ?? DefaultValue; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _currentValue = value; }
 		}
 
 		public bool IsDefault
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return CurrentValue.Equals(DefaultValue); }
 		}
 		public abstract string DisplayName { get; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SetValueById(string id)
 		{
+			CurrentValue = Values.FirstOrDefault(v => v.Equals(id)) ?? DefaultValue;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetValueByDisplayName(string value)
 		{
+			CurrentValue = Values.FirstOrDefault(v => v.DisplayName == value) ?? DefaultValue;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reset()
 		{
+			_currentValue = null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Equals(string name)
 		{
-			return true;
+			return string.Equals(Id, name, StringComparison.Ordinal);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Equals(FilterParameter other)
 		{
-			return true;
+			return !ReferenceEquals(other, null) && Equals(other.Id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Equals(object obj)
 		{
-			return true;
+			return Equals(obj as FilterParameter);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
-			return 0;
+			return Id?.GetHashCode() ?? 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return null;
+			return $"{Id}={CurrentValue.Id}";
 		}
 	}
 }

@@ -20,7 +20,9 @@ namespace ValbeZa.Internal.Eod.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				if (resourceMan == null)
+					resourceMan = new global::System.Resources.ResourceManager("ValbeZa.Internal.Eod.Properties.Resources", typeof(Resources).Assembly);
+				return resourceMan;
 			}
 		}
 
@@ -30,11 +32,12 @@ namespace ValbeZa.Internal.Eod.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return resourceCulture;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				resourceCulture = value;
 			}
 		}
 
@@ -43,7 +46,7 @@ namespace ValbeZa.Internal.Eod.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("FilterParameterValue_Any", resourceCulture);
 			}
 		}
 	}

@@ -20,25 +20,25 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Query(IEnumerable<JToken> selectors, IEnumerable<JToken> filters = null, JToken order = null, JToken page = null)
 		{
-			return null;
+			return CreateJson(new { version = SupportedApiVersion.ToString(), select = selectors?.ToArray(), filter = filters?.ToArray(), order, page });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JToken Selector4Pages()
 		{
-			return null;
+			return CreateJson(new { count = true });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JToken Selector4Pages(int pageSize)
 		{
-			return null;
+			return CreateJson(new { count = pageSize });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Selector(IColumn indicator)
 		{
-			return null;
+			return CreateJson(new { column = indicator.Id });
 		}
 
 		/// <summary>
@@ -48,37 +48,37 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Greater<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, ">", rightValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject GreaterEquals<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, ">=", rightValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Less<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, "<", rightValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject LessEquals<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, "<=", rightValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Equals<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, "==", rightValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject NotEquals<TLeftValue, TRightValue>(TLeftValue leftValue, TRightValue rightValue)
 		{
-			return null;
+			return CreateSimpleOperation(leftValue, "!=", rightValue);
 		}
 
 		/// <summary>
@@ -88,13 +88,16 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject CreateSimpleOperation<TLeftValue, TRightValue>(TLeftValue leftValue, string operation, TRightValue rightValue)
 		{
-			return null;
+			return CreateJson(new { op = operation, args = new[] { GetAsCoupleValue(leftValue), GetAsCoupleValue(rightValue) } });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static object GetAsCoupleValue<T>(T value)
 		{
-			return null;
+			// A column stands as its selector, anything else as its value.
+			if (value is IColumn column)
+				return Selector(column);
+			return value;
 		}
 
 		/// <summary>
@@ -104,19 +107,19 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Between(IColumn indicator, double from, double to)
 		{
-			return null;
+			return CreateJson(new { op = "between", args = new object[] { Selector(indicator), from, to } });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Between(IColumn indicator, float from, float to)
 		{
-			return null;
+			return CreateJson(new { op = "between", args = new object[] { Selector(indicator), from, to } });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Between(IColumn indicator, DateTime from, DateTime to)
 		{
-			return null;
+			return CreateJson(new { op = "between", args = new object[] { Selector(indicator), from, to } });
 		}
 
 		/// <summary>
@@ -125,19 +128,28 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject And(params object[] operations)
 		{
-			return null;
+			// Nested lists of operations (as the crossing conditions give them) join into the one list.
+			var args = new List<object>();
+			foreach (var operation in operations)
+			{
+				if (operation is IEnumerable list && !(operation is JToken) && !(operation is string))
+					args.AddRange(list.Cast<object>());
+				else
+					args.Add(operation);
+			}
+			return CreateJson(new { op = "and", args });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Like(IColumn indicator, string pattern)
 		{
-			return null;
+			return CreateJson(new { op = "like", args = new object[] { Selector(indicator), pattern } });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject In(IColumn indicator, IEnumerable<string> values)
 		{
-			return null;
+			return CreateJson(new { op = "in", args = new object[] { Selector(indicator), values.ToArray() } });
 		}
 
 		/// <summary>
@@ -147,37 +159,37 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject CrossAbove(IColumn prevInd1, IColumn prevInd2, IColumn ind1, IColumn ind2)
 		{
-			return null;
+			return And(CrossAboveCondition(prevInd1, prevInd2, ind1, ind2));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static object CrossAboveCondition(IColumn prevInd1, IColumn prevInd2, IColumn ind1, IColumn ind2)
 		{
-			return null;
+			return new object[] { LessEquals(prevInd1, prevInd2), Greater(ind1, ind2) };
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject CrossBelow(IColumn prevInd1, IColumn prevInd2, IColumn ind1, IColumn ind2)
 		{
-			return null;
+			return And(CrossBelowCondition(prevInd1, prevInd2, ind1, ind2));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static object CrossBelowCondition(IColumn prevInd1, IColumn prevInd2, IColumn ind1, IColumn ind2)
 		{
-			return null;
+			return new object[] { GreaterEquals(prevInd1, prevInd2), Less(ind1, ind2) };
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Cross(IColumn prevInd1, IColumn prevInd2, IColumn ind1, IColumn ind2)
 		{
-			return null;
+			return CreateJson(new { op = "or", args = new[] { CrossAbove(prevInd1, prevInd2, ind1, ind2), CrossBelow(prevInd1, prevInd2, ind1, ind2) } });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject OrderBy(IColumn indicator, bool asc)
 		{
-			return null;
+			return CreateJson(new { column = indicator.Id, asc });
 		}
 
 		/// <summary>
@@ -186,18 +198,31 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject Page(int page, int? pageSize = null)
 		{
-			return null;
+			return CreateJson(new { page, size = pageSize });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static JObject CreateJson(object obj)
 		{
-			return null;
+			var json = JObject.FromObject(obj);
+			PatchJToken(json);
+			return json;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void PatchJToken(JToken token)
 		{
+			// Unset parts (a page without a size, a query without an order) are left out of the query.
+			foreach (var property in token.Children<JProperty>().ToList())
+			{
+				if (property.Value.Type == JTokenType.Null)
+					property.Remove();
+				else
+					PatchJToken(property.Value);
+			}
+			if (token is JArray array)
+				foreach (var item in array)
+					PatchJToken(item);
 		}
 	}
 }

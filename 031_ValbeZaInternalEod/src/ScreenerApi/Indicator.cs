@@ -19,7 +19,7 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 		public string Id
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _value; }
 		}
 	}
 }
