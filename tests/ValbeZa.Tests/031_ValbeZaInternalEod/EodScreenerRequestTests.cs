@@ -42,7 +42,7 @@ namespace ValbeZa.Tests.InternalEod
             public override IEnumerable<FilterParameter> GetAllParameters() { yield return Price; }
         }
 
-        private static IList<IList<object>> Download(Action<Request, Parameters> setUp)
+        private static IList<IList<object>> Download(Action<Request, Parameters> setUp, params string[] instrumentSymbols)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-eod-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
@@ -58,8 +58,9 @@ namespace ValbeZa.Tests.InternalEod
             {
                 var core = new ACore();
                 var parameters = new Parameters();
+                var instruments = instrumentSymbols.Length == 0 ? null : instrumentSymbols.Select(s => (IInstrument)new Instrument(core) { Symbol = s, Name = s }).ToList();
                 var request = new Request(core, new EodColumn[] { new QueryColumn("Symbol"), new QueryColumn("Price"), new QueryColumn("Change") },
-                    parameters, (IList<IInstrument>)null, new Uri(server.Address)) { PageSize = 2 };
+                    parameters, instruments, new Uri(server.Address)) { PageSize = 2, AddInstrumentToHeaders = instruments != null };
                 setUp(request, parameters);
                 var result = new Requester(core).DownloadDataAsync(request).GetAwaiter().GetResult();
                 Assert.True(result.IsSuccessful);
@@ -83,6 +84,20 @@ namespace ValbeZa.Tests.InternalEod
 
             Assert.Equal(new[] { "AAA", "CCC", "BBB" }, data.Skip(1).Select(r => (string)r[0]));
             Assert.Equal(new[] { "2", "1", "-5" }, data.Skip(1).Select(r => (string)r[2]));
+        }
+
+        /// <summary>
+        /// A request for a list of instruments gets only their rows, together with the filter, and each
+        /// row ends with its instrument.
+        /// </summary>
+        [Fact]
+        public void InstrumentListRestrictsTheRowsAndEndsEachWithItsInstrument()
+        {
+            var data = Download((request, parameters) => parameters.Price.SetValueById("o20"), "AAA", "BBB");
+
+            Assert.Equal(new object[] { "Symbol", "Price", "Change", "IInstrument" }, data[0]);
+            Assert.Equal("BBB", Assert.Single(data.Skip(1))[0]);
+            Assert.Equal("BBB", ((IInstrument)data[1][3]).Symbol);
         }
     }
 }
