@@ -1,15 +1,16 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.Servers;
 using ValbeZa.Servers.Instruments;
 using ValbeZa.SupportingClasses;
 using ValbeZa.UserControls;
-using ValbeZa.UserControls.Dialog;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.InstrumentManager
@@ -36,12 +37,14 @@ namespace ValbeZa.InstrumentManager
             _instrument = instrument;
             InitializeComponent();
             base.Text = "Instrument Export";
+            this.DatafeedList.Text = string.Join(", ", ((instrument as ValbeZa.Plugins.Instrument)?.Mappings ?? Enumerable.Empty<InstrumentMapItem>()).Select(m => m.DatafeedName));
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            base.WindowState = FormWindowState.Maximized;
+            if (base.WindowControlHost != null)
+                base.WindowControlHost.WindowState = WindowState.Maximized;
             this.messageTextBox.Focus();
         }
 
@@ -74,22 +77,30 @@ namespace ValbeZa.InstrumentManager
         {
             try
             {
-                ValbeZaInstrumentsServiceClient client = new ValbeZaInstrumentsServiceClient();
+                ValbeZaInstrumentsServiceClient client = ConnectionsEx.CreateInstrumentsClient(_manager.Core);
                 try
                 {
-                    base.BaseForm.RequestStarted();
-                    await client.SendFeedbackIssueAsync(message);
+                    base.UseWaitCursor = true;
+                    await client.SendInstrumentFeedbackAsync(Tokens.Single, new InstrumentFeedbackParams
+                    {
+                        ActivationKey = _manager.Core.LicenseValidator?.ActivationKey,
+                        InstrumentId = (_instrument as ValbeZa.Plugins.Instrument)?.Id,
+                        Symbol = _instrument?.Symbol,
+                        InstrumentDump = _instrument == null ? null : string.Join(";", _instrument.Symbol, _instrument.Name, _instrument.InstrumentType,
+                            _instrument.Exchange, _instrument.Currency, _instrument.TickSize, _instrument.PointValue),
+                        Message = message
+                    });
                 }
                 finally
                 {
-                    base.BaseForm.RequestFinished();
+                    base.UseWaitCursor = false;
                 }
                 // Reached only when the await completes without throwing.
-                this.BaseForm.Close();
+                base.ControlHost?.Close();
             }
             catch (Exception ex)
             {
-                this.BaseForm.ShowMessage("Send Feedback - Error", "An error occurred while sending feedback: " + ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, "An error occurred while sending feedback: " + ex.Message, "Send Feedback - Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -141,6 +152,7 @@ namespace ValbeZa.InstrumentManager
             this.DatafeedListLabel.AutoSize = true;
             this.DatafeedListLabel.Location = new System.Drawing.Point(12, 222);
             this.DatafeedListLabel.Name = "DatafeedListLabel";
+            this.DatafeedListLabel.Text = "Datafeeds:";
             this.DatafeedListLabel.TabIndex = 1;
             this.DatafeedListLabel.Visible = false;
 

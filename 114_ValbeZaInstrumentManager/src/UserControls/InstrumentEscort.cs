@@ -12,7 +12,8 @@ namespace ValbeZa.UserControls
     /// <summary>
     /// The instrument manager's window: the instrument lists in a tree (all instruments first), the instruments
     /// of the selected one in a grid, and the commands to import instruments from a file, remove a list and
-    /// reload. In selection mode an OK button returns the selected instrument or list to the caller.
+    /// reload, and to send feedback on an instrument to the instrument service. In selection mode an OK button
+    /// returns the selected instrument or list to the caller.
     /// </summary>
     public class InstrumentEscort : AlroniaBaseUserControl, IInstrumentListEscort
     {
@@ -23,6 +24,7 @@ namespace ValbeZa.UserControls
         private ToolStripButton buttonImport;
         private ToolStripButton buttonRemoveList;
         private ToolStripButton buttonReload;
+        private ToolStripButton buttonFeedback;
         private SplitContainer splitContainer;
         private TreeView treeLists;
         private DataGridView gridInstruments;
@@ -89,6 +91,21 @@ namespace ValbeZa.UserControls
             var import = new CtlInstrumentImport(null, false, _manager);
             var window = _manager.Core.GuiManager?.CreateWindow(import, Resources.Str_InstrumentManager_ImportInstrumentsAndInstrumentLists_Title, new CreateWindowSettings());
             window?.ShowModal();
+        }
+
+        /// <summary>
+        /// Opens the feedback panel (CtlInstrumentFeedback) on the selected instrument.
+        /// </summary>
+        private void SendFeedback()
+        {
+            if (SelectedInstrument == null)
+            {
+                MessageBox.Show(this, Resources.Str_PleaseSelectAnInstrument, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            var feedback = new CtlInstrumentFeedback(_manager, SelectedInstrument);
+            _manager.Core.GuiManager?.CreateWindow(feedback, Resources.Str_InstrumentEscort_SendFeedback_Title, new CreateWindowSettings())?.ShowModal();
         }
 
         private void FillLists()
@@ -160,6 +177,7 @@ namespace ValbeZa.UserControls
             this.buttonImport = new ToolStripButton(Resources.Str_InstrumentEscort_Localize_ImportInstrumentsFromFile);
             this.buttonRemoveList = new ToolStripButton(Resources.Str_InstrumentEscort_Localize_RemoveList);
             this.buttonReload = new ToolStripButton(Resources.Str_InstrumentEscort_Localize_Reload);
+            this.buttonFeedback = new ToolStripButton(Resources.Str_InstrumentEscort_SendFeedback_Title);
             this.splitContainer = new SplitContainer();
             this.treeLists = new TreeView();
             this.gridInstruments = new DataGridView();
@@ -175,7 +193,9 @@ namespace ValbeZa.UserControls
             this.buttonRemoveList.Click += (sender, e) => RemoveList();
             this.buttonReload.Name = "buttonReload";
             this.buttonReload.Click += (sender, e) => FillLists();
-            this.toolStrip.Items.AddRange(new ToolStripItem[] { this.buttonImport, this.buttonRemoveList, this.buttonReload });
+            this.buttonFeedback.Name = "buttonFeedback";
+            this.buttonFeedback.Click += (sender, e) => SendFeedback();
+            this.toolStrip.Items.AddRange(new ToolStripItem[] { this.buttonImport, this.buttonRemoveList, this.buttonReload, this.buttonFeedback });
             this.toolStrip.Name = "toolStrip";
 
             this.treeLists.Dock = DockStyle.Fill;

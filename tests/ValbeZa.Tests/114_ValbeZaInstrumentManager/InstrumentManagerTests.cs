@@ -19,10 +19,10 @@ namespace ValbeZa.Tests.InstrumentManager
                 Directory.Delete(_root, true);
         }
 
-        private ACore LoadCore()
+        private ACore LoadCore(params string[] args)
         {
             var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(_root, "User"), "-d", Path.Combine(_root, "Data"), "-s" });
+            core.Load(new[] { "-u", Path.Combine(_root, "User"), "-d", Path.Combine(_root, "Data"), "-s" }.Concat(args).ToArray());
             return core;
         }
 
@@ -85,6 +85,49 @@ namespace ValbeZa.Tests.InstrumentManager
             Assert.Null(restarted.GetInstrument("BRK B"));
         }
 
+        /// <summary>
+        /// The feedback panel sends the message and the instrument to the instrument service of the host that
+        /// "-p ValbeZaServer=" names (here a listener on this machine); the service's failure is shown.
+        /// </summary>
+        [Fact]
+        public void SendsInstrumentFeedbackToTheInstrumentService()
+        {
+            var port = 18000 + new Random().Next(1000);
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                var received = System.Threading.Tasks.Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                    {
+                        var request = context.Request.Url.AbsolutePath + "\n" + reader.ReadToEnd();
+                        context.Response.StatusCode = 500;
+                        context.Response.Close();
+                        return request;
+                    }
+                });
+                var manager = (InstrumentManagerPlugin)LoadCore("-p", "ValbeZaServer=127.0.0.1:" + port).InstrumentManager;
+                var instrument = new Instrument(manager.Core) { Symbol = "AAPL", Name = "Apple Inc.", InstrumentType = InstrumentType.Stock };
+                manager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+
+                var type = typeof(InstrumentManagerPlugin).Assembly.GetType("ValbeZa.InstrumentManager.CtlInstrumentFeedback");
+                string message;
+                using (var feedback = (UserControl)Activator.CreateInstance(type, manager, instrument))
+                {
+                    Find<TextBox>(feedback, "messageTextBox").Text = "Wrong tick size";
+                    message = Click(feedback, "SendButton", () => received.IsCompleted);
+                }
+
+                Assert.StartsWith("/v2.0/ValbeZaWebHost.svc/ValbeZaInstrumentsService\n", received.Result);
+                Assert.Contains("SendInstrumentFeedback", received.Result);
+                Assert.Contains("Wrong tick size", received.Result);
+                Assert.Contains("AAPL", received.Result);
+                Assert.Contains("An error occurred while sending feedback", message);
+            }
+        }
+
         private static UserControl CreateImportPanel(InstrumentManagerPlugin manager)
         {
             var type = typeof(InstrumentManagerPlugin).Assembly.GetType("ValbeZa.InstrumentManager.CtlInstrumentImport");
@@ -96,16 +139,21 @@ namespace ValbeZa.Tests.InstrumentManager
             return (T)control.Controls.Find(name, true).Single();
         }
 
-        /// <summary>
-        /// Clicks Create in a shown form and returns the text of the message box it shows, which is closed.
-        /// </summary>
         private static string ClickCreate(UserControl import)
+        {
+            return Click(import, "buttonCreate", () => true);
+        }
+
+        /// <summary>
+        /// Clicks the button in a shown form and returns the text of the message box it shows, which is closed.
+        /// </summary>
+        private static string Click(UserControl panel, string button, Func<bool> done)
         {
             string text = null;
             using (var form = new Form())
             using (var timer = new Timer { Interval = 100 })
             {
-                form.Controls.Add(import);
+                form.Controls.Add(panel);
                 form.Show();
                 timer.Tick += (sender, e) =>
                 {
@@ -118,8 +166,11 @@ namespace ValbeZa.Tests.InstrumentManager
                     box.Close();
                 };
                 timer.Start();
-                Find<Button>(import, "buttonCreate").PerformClick();
-                form.Controls.Remove(import);
+                Find<Button>(panel, button).PerformClick();
+                var until = DateTime.Now.AddSeconds(30);
+                while ((text == null || !done()) && DateTime.Now < until)
+                    Application.DoEvents();
+                form.Controls.Remove(panel);
             }
 
             return text;
