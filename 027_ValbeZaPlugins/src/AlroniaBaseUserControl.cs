@@ -114,6 +114,16 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The window the control is shown in; null when it is not in one.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        protected IContentWindow ParentContentWindow
+        {
+            get { return FindForm() as IContentWindow; }
+        }
+
+        /// <summary>
         /// Gets the window host of the user control.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -123,8 +133,7 @@ namespace ValbeZa.Plugins
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Always null here; callers must handle a missing window host.
-                return null;
+                return controlHost as IWindowControlHost;
             }
         }
 
