@@ -1,6 +1,7 @@
 using ValbeZa.Plugins;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ValbeZa.Helper
 {
@@ -50,35 +51,28 @@ namespace ValbeZa.Helper
             set { isMarketTimeOnly = value; }
         }
 
-        /// <summary>
-        /// Reads 0 and ignores writes, so tick counts never accumulate.
-        /// </summary>
         public long TotalTicks
         {
-            get { return 0; }
-            set { }
+            get { return totalTicks; }
+            set { totalTicks = value; }
         }
 
         public int Ticks4LastBar
         {
-            get { return 0; }
-            set { }
+            get { return ticks4LastBar; }
+            set { ticks4LastBar = value; }
         }
 
-        /// <summary>
-        /// Unlike most properties, this and PartialBarTime read their fields, but the setters never
-        /// write them, so both stay DateTime.MinValue.
-        /// </summary>
         public DateTime LastTickTime
         {
             get => lastTickTime;
-            set { }
+            set => lastTickTime = value;
         }
         
         public DateTime PartialBarTime
         {
             get => partialBarTime;
-            set { }
+            set => partialBarTime = value;
         }
 
         public Plugins.Bars.IBarBuilder BarBuilder
@@ -98,15 +92,37 @@ namespace ValbeZa.Helper
         #region Public methods
 
         /// <summary>
-        /// Always 0 whatever the timestamp, even on an empty list.
+        /// The index of the bar of the timestamp in the ascending store, or the bitwise complement of the
+        /// index it would take, as List.BinarySearch.
         /// </summary>
         public int BinarySearch(DateTime timestamp)
         {
-            return 0;
+            return BinarySearch(new Bar { Timestamp = timestamp }, Bar.TimestampComparer);
         }
 
+        /// <summary>
+        /// The update's bar replaces the last bar of its timestamp, or is added after it, or put in its place
+        /// among the older bars; the tick counts and the last tick time follow the update.
+        /// </summary>
         public void ApplyUpdate(BarsStoreIncrementalUpdate update)
         {
+            var bar = update.Bar;
+            if (Count == 0 || this[Count - 1].Timestamp < bar.Timestamp)
+                Add(bar);
+            else
+            {
+                var index = BinarySearch(bar.Timestamp);
+                if (index >= 0)
+                    this[index] = bar;
+                else
+                    Insert(~index, bar);
+            }
+
+            ticks4LastBar = update.Ticks4LastBar;
+            totalTicks = update.TotalTicks;
+            partialBarTime = this[Count - 1].Timestamp;
+            if (update.Quote != null)
+                lastTickTime = update.Quote.Timestamp;
         }
         
         public void RemoveFromStart(int count)
@@ -133,7 +149,11 @@ namespace ValbeZa.Helper
 
         public void SyncTicksInfo(IBarStore source, bool syncTotal = true)
         {
-
+            ticks4LastBar = source.Ticks4LastBar;
+            lastTickTime = source.LastTickTime;
+            partialBarTime = source.PartialBarTime;
+            if (syncTotal)
+                totalTicks = source.TotalTicks;
         }
 
         public ValbeZa.Plugins.Utils.IDateTimeRange GetDataRange()
@@ -143,7 +163,9 @@ namespace ValbeZa.Helper
 
         public string ToTraceString()
         {
-            return null;
+            return Count == 0
+                ? $"{instrument} {timeFrame}: no bars"
+                : $"{instrument} {timeFrame}: {Count} bars {this[0].Timestamp:yyyy-MM-dd HH:mm:ss} - {this[Count - 1].Timestamp:yyyy-MM-dd HH:mm:ss}, ticks {totalTicks}";
         }
 
         public void SetTagFromDatafeed(IDatafeed datafeed, object tag)
@@ -153,46 +175,70 @@ namespace ValbeZa.Helper
 
         public void SyncWithBuilder(Plugins.Bars.IBarBuilder builder)
         {
+            barBuilder = builder;
         }
 
         /// <summary>
-        /// Hides List.Clear without calling it, so stored bars remain; through a List reference the
-        /// base Clear still runs.
+        /// Removes the bars and the tick counts.
         /// </summary>
         public new void Clear()
         {
             base.Clear();
+            totalTicks = 0;
+            ticks4LastBar = 0;
         }
 
         /// <summary>
-        /// Always reports 0 bars removed and leaves the list unchanged.
+        /// Once the store holds at least minCountToPerformTrim bars, the oldest are removed so that
+        /// leaveCount remain; returns how many were removed.
         /// </summary>
         public int Trim(int minCountToPerformTrim, int leaveCount)
         {
-            return 0;
+            if (Count < minCountToPerformTrim || Count <= leaveCount)
+                return 0;
+
+            var removed = Count - Math.Max(0, leaveCount);
+            RemoveRange(0, removed);
+            return removed;
         }
 
+        /// <summary>
+        /// Sorts the bars by time when the first numOfElementsToCheck of them (all for 0) are out of the order;
+        /// the NoDuplicates orders also drop the bars of a repeated timestamp, the later one staying.
+        /// </summary>
         public void EnsureOrder(DataSortOrder sortOrder, int numOfElementsToCheck = 0)
         {
+            var descending = sortOrder == DataSortOrder.Descending || sortOrder == DataSortOrder.DescendingNoDuplicates;
+            var noDuplicates = sortOrder == DataSortOrder.AscendingNoDuplicates || sortOrder == DataSortOrder.DescendingNoDuplicates;
+            var last = numOfElementsToCheck <= 0 ? Count : Math.Min(Count, numOfElementsToCheck);
+            var ordered = true;
+            for (var i = 1; i < last && ordered; i++)
+            {
+                var compare = DateTime.Compare(this[i - 1].Timestamp, this[i].Timestamp) * (descending ? -1 : 1);
+                ordered = compare < 0 || (compare == 0 && !noDuplicates);
+            }
+
+            if (ordered)
+                return;
+
+            var bars = new List<Bar>(this);
+            var sorted = (descending ? bars.OrderByDescending(b => b.Timestamp) : bars.OrderBy(b => b.Timestamp)).ToList();
+            if (noDuplicates)
+                sorted = sorted.GroupBy(b => b.Timestamp).Select(g => g.Last()).ToList();
+            base.Clear();
+            AddRange(sorted);
         }
 
         #endregion
 
         #region IBarStore
 
-        /// <summary>
-        /// Explicit members apply only through an IBarStore reference; this capacity reads 0 and
-        /// ignores writes.
-        /// </summary>
         int IBarStore.Capacity
         {
-            get { return 0; }
-            set { }
+            get { return Capacity; }
+            set { Capacity = value; }
         }
 
-        /// <summary>
-        /// Adds nothing through IBarStore, while List.AddRange on a class reference still adds.
-        /// </summary>
         void IBarStore.AddRange(IEnumerable<Bar> bars)
         {
             AddRange(bars);
@@ -215,12 +261,12 @@ namespace ValbeZa.Helper
 
         int IBarStore.BinarySearch(Bar bar, IComparer<Bar> comparer)
         {
-            return 0;
+            return BinarySearch(bar, comparer);
         }
 
         int IBarStore.BinarySearch(int index, int count, Bar bar, IComparer<Bar> comparer)
         {
-            return 0;
+            return BinarySearch(index, count, bar, comparer);
         }
 
         void IBarStore.Sort(Comparison<Bar> comparison)
@@ -230,6 +276,7 @@ namespace ValbeZa.Helper
 
         void IBarStore.TrimExcess()
         {
+            TrimExcess();
         }
 
         #endregion
