@@ -60,7 +60,7 @@ namespace JaldaVel {
     /// Maps .NET event add/remove onto IConnectionPoint Advise/Unadvise. Each handler gets its own
     /// sink and cookie, so N handlers mean N advises on one connection point.
     /// </summary>
-    internal sealed class _IMbtHistEvents_EventProvider : _IMbtHistEvents_Event, System.IDisposable {
+    internal sealed partial class _IMbtHistEvents_EventProvider : _IMbtHistEvents_Event, System.IDisposable {
         
         private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
         
@@ -230,7 +230,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C01")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    public interface IMbtHistBase {
+    public partial interface IMbtHistBase {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         void Next();
@@ -272,7 +272,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C04")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    public interface IMbtHistDayBar : IMbtHistBase {
+    public partial interface IMbtHistDayBar : IMbtHistBase {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         new void Next();
@@ -334,7 +334,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C03")]
-    public interface IMbtHistMinBar : IMbtHistBase {
+    public partial interface IMbtHistMinBar : IMbtHistBase {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         new void Next();
@@ -432,7 +432,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C02")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    public interface IMbtHistTick : IMbtHistBase {
+    public partial interface IMbtHistTick : IMbtHistBase {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         new void Next();
@@ -475,7 +475,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C0A")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class MbtHistDayBarClass : IMbtHistDayBar, MbtHistDayBar {
+    public partial class MbtHistDayBarClass : IMbtHistDayBar, MbtHistDayBar {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern  void Next();
@@ -518,7 +518,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("JaldaVel._IMbtHistEvents\0\0")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class MbtHistMgrClass : IMbtHistMgr, MbtHistMgr, _IMbtHistEvents_Event {
+    public partial class MbtHistMgrClass : IMbtHistMgr, MbtHistMgr, _IMbtHistEvents_Event {
         
         /// <summary>
         /// Each call returns a new request object of the given type. Its results are tied to the
@@ -544,7 +544,7 @@ namespace JaldaVel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("5C5674C1-29F0-42DE-9147-58B63A916C09")]
-    public class MbtHistMinBarClass : IMbtHistMinBar, MbtHistMinBar {
+    public partial class MbtHistMinBarClass : IMbtHistMinBar, MbtHistMinBar {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern  void Next();

@@ -63,7 +63,7 @@ namespace ValbeZa.Helper
         /// <summary>
         /// A price is valid when it is a finite number above zero.
         /// </summary>
-        public static bool IsValidPrice(double price)
+        public static bool IsValidPrice(this double price)
         {
             return IsValidDouble(price) && price > 0;
         }

@@ -30,10 +30,13 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            WriteInt32(buffer, startIndex, (int)ConnectionStatus);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            ConnectionStatus = (DatafeedConnectionStatus)ReadInt32(buffer, startIndex, out cursorIndex);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace ValbeZa.ExtDfPattern.Messages
@@ -6,13 +7,37 @@ namespace ValbeZa.ExtDfPattern.Messages
     /// A message of string keys and values, and the base of the messages that lay out strings with the
     /// WriteString and ReadString helpers (each string ended by a zero byte).
     /// </summary>
-    public class KeyValueCollectionMsg : MessageBase
+    public class KeyValueCollectionMsg : MessageBase, IEnumerable<KeyValuePair<string, string>>
     {
         private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 
         public IDictionary<string, string> Values
         {
             get { return _values; }
+        }
+
+        /// <summary>
+        /// The value of a key; null when the message has none.
+        /// </summary>
+        public string this[string key]
+        {
+            get { string value; return _values.TryGetValue(key, out value) ? value : null; }
+            set { _values[key] = value; }
+        }
+
+        public void Add(string key, string value)
+        {
+            _values.Add(key, value);
+        }
+
+        public IEnumerator<KeyValuePair<string, string>> GetEnumerator()
+        {
+            return _values.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public override byte Type

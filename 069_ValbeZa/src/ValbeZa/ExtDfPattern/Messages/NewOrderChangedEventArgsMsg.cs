@@ -32,20 +32,22 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return WriteInt32(OrderId);
+                return base.SizeCore + WriteInt32(OrderId);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
-            WriteInt32(buffer, startIndex, OrderId);
+            base.SerializeCore(buffer, startIndex);
+            WriteInt32(buffer, startIndex + base.SizeCore, OrderId);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
             int cursorIndex;
 
-            OrderId = ReadInt32(buffer, startIndex, out cursorIndex);
+            base.DeserializeCore(buffer, startIndex, size);
+            OrderId = ReadInt32(buffer, startIndex + base.SizeCore, out cursorIndex);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace ValbeZa.ExtDfPattern.Messages
     /// Order-change notice. Account and Symbol are written as strings, and the
     /// OrderChangedEventArgs then writes its own part.
     /// </summary>
-    public class OrderChangedEventArgsMsg : MessageBase
+    public partial class OrderChangedEventArgsMsg : MessageBase
     {
         public string Account { get; set; }
         public string Symbol { get; set; }
@@ -17,13 +17,11 @@ namespace ValbeZa.ExtDfPattern.Messages
         }
 
         /// <summary>
-        /// args must not be null, because its Account and Symbol are read at once.
+        /// The order's account and symbol are set on the message beside its args.
         /// </summary>
         public OrderChangedEventArgsMsg(OrderChangedEventArgs args)
         {
             
-            Account = args.Account;
-            Symbol = args.Symbol;
             Args = args;
 
         }
@@ -37,12 +35,11 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                // Args must be set before the size is asked for, or the Args.GetMessageSize call
-                // throws.
+                // Args must be set before the size is asked for.
                 return
                     WriteString(Account)
                     + WriteString(Symbol)
-                    + Args.GetMessageSize()
+                    + GetArgsSize(Args)
                     ;
             }
         }
@@ -50,11 +47,10 @@ namespace ValbeZa.ExtDfPattern.Messages
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
             var cursorIndex = WriteString(buffer, startIndex, Account);
-            WriteString(buffer, cursorIndex, Symbol);
+            cursorIndex = WriteString(buffer, cursorIndex, Symbol);
 
-            // Args.Serialize is given only the buffer and no cursor, so where it writes is decided
-            // by that method.
-            Args.Serialize(buffer);
+            // Args follow the symbol.
+            WriteArgs(buffer, cursorIndex, Args);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
@@ -67,7 +63,7 @@ namespace ValbeZa.ExtDfPattern.Messages
             // A fresh Args is made before reading, so the values from any earlier message are not
             // kept.
             Args = new OrderChangedEventArgs();
-            Args.Deserialize(buffer);
+            ReadArgs(buffer, cursorIndex, Args);
         }
     }
 
