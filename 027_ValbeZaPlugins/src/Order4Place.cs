@@ -313,7 +313,7 @@ namespace ValbeZa.Plugins
 			return orderState == OrderState.Working || orderState == OrderState.PartFilled;
 		}
 
-		public static bool IsOrderStateClosed(OrderState orderState)
+		public static bool IsOrderStateClosed(this OrderState orderState)
 		{
 			return orderState == OrderState.Cancelled || orderState == OrderState.Filled;
 		}

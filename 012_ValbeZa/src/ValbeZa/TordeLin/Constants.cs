@@ -54,6 +54,7 @@ namespace ValbeZa.TordeLin
     /// </summary>
     public enum MbtOrderType
     {
+        Unknown = 0,
         XDiscretionary = 10043,
         Limit = 10030,
         LimitClose = 10057,

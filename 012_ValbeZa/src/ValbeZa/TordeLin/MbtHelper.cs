@@ -10,12 +10,16 @@ namespace ValbeZa.TordeLin
     {
         public static bool IsSymbolPvdEnded(string symbol)
         {
-            return true;
+            return symbol != null && (symbol.EndsWith(MbtConstants.PvdLongEnding) || symbol.EndsWith(MbtConstants.PvdShortEnding));
         }
 
+        /// <summary>
+        /// Two PVD-ended symbols are the same instrument when they are equal without their endings.
+        /// </summary>
         public static bool Is2PvdEndedSymbolsEquals(string s1, string s2)
         {
-            return true;
+            return IsSymbolPvdEnded(s1) && IsSymbolPvdEnded(s2)
+                && s1.Substring(0, s1.Length - MbtConstants.PvdShortEndingLen) == s2.Substring(0, s2.Length - MbtConstants.PvdShortEndingLen);
         }
 
         /// <summary>
@@ -24,18 +28,20 @@ namespace ValbeZa.TordeLin
         /// </summary>
         public static char GetFutureMonthCode(int month)
         {
-            return '\0';
+            return FutureMonthCodes[month - 1];
         }
 
         public static int GetFutureMonth(char charCode)
         {
-            return 0;
+            return FutureMonthCodes.IndexOf(char.ToUpperInvariant(charCode)) + 1;
         }
 
         public static bool IsValidFutureMonth(char charCode)
         {
-            return true;
+            return GetFutureMonth(charCode) > 0;
         }
+
+        private const string FutureMonthCodes = "FGHJKMNQUVXZ";
 
         public static MbtTradeType GetNativeMbtTradeType(ITradingOrder order)
         {
@@ -55,9 +61,20 @@ namespace ValbeZa.TordeLin
             return true;
         }
 
+        /// <summary>
+        /// Day and anything the broker has no kind for go out as Day orders.
+        /// </summary>
         public static MbtTimeInForce GetNativeTimeInForce(TimeInForce timeInForce)
         {
-            return default(MbtTimeInForce);
+            switch (timeInForce)
+            {
+                case TimeInForce.Gtc:
+                    return MbtTimeInForce.Gtc;
+                case TimeInForce.Ioc:
+                    return MbtTimeInForce.Ioc;
+                default:
+                    return MbtTimeInForce.Day;
+            }
         }
     }
 }

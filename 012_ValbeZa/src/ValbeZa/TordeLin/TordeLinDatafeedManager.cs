@@ -19,12 +19,12 @@ namespace ValbeZa.TordeLin
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new TordeLinDatafeed(this, accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new CtlTordeLinParams();
         }
 
         public override bool IsBroker => true;

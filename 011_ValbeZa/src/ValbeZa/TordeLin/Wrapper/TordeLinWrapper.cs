@@ -22,7 +22,7 @@ namespace ValbeZa.TordeLin.Wrapper
         #region Private variables
 
         private string _connectionFailedDesc = string.Empty;
-        private DatafeedConnectionStatus _status = DatafeedConnectionStatus.Stopped;
+        private DatafeedConnectionStatus _status = DatafeedConnectionStatus.Disconnected;
 
         private readonly Dictionary<int, MessageBase> _historyRequests = new Dictionary<int, MessageBase>();
         private readonly Timer _sendTimeTimer = new Timer();
@@ -82,11 +82,11 @@ namespace ValbeZa.TordeLin.Wrapper
             {
                 if (Program.Syncronizator.InvokeRequired)
                 {
-                    Program.Syncronizator.BeginInvoke(new Action<IMessage>(ProcessMessage), msg);
+                    Program.Syncronizator.BeginInvoke(new Action<IMessage>(ProcessMessage), new object[] { msg });
                     return;
                 }
 
-                switch (msg.Type)
+                switch ((MessageType)msg.Type)
                 {
                     case MessageType.Login:
                         ProcessLoginMsg((LoginMsg)msg);
@@ -106,7 +106,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     case MessageType.TicksRequest:
                         ProcessTicksRequestMsg((TicksRequestMsg)msg);
                         break;
-                    case MessageType.AccountsRequest:
+                    case MessageType.DatafeedAccountsRequests:
                         SendAccounts();
                         break;
                     case MessageType.OpenedRecoveredOrdersRequest:
@@ -280,7 +280,7 @@ namespace ValbeZa.TordeLin.Wrapper
             {
                 try
                 {
-                    _client.SendMessage(new OrderExceptionMsg(msg, OrderExceptionMsg.Action.ReSubmit, ex));
+                    _client.SendMessage(new OrderExceptionMsg(msg, OrderExceptionMsg.Action.Replace, ex));
                     // After a failed replace the platform also gets a state refresh. An order that
                     // is missing is reported as cancelled, and an order that still exists has its
                     // current broker state pushed again. Lookup errors are swallowed, so they
@@ -399,7 +399,7 @@ namespace ValbeZa.TordeLin.Wrapper
                 MbtOrderType mbtOrderType = (MbtOrderType)int.Parse(msg["MbtOrderType"]);
                 // An Unknown native order type always goes out as a Day order, whatever Tif the
                 // platform asked for.
-                MbtTimeInForce mbtTimeInForce = (mbtOrderType == MbtOrderType.Unknown) ? MbtTimeInForce.DayOrder : MbtHelper.GetNativeTimeInForce(msg.Tif);
+                MbtTimeInForce mbtTimeInForce = (mbtOrderType == MbtOrderType.Unknown) ? MbtTimeInForce.Day : MbtHelper.GetNativeTimeInForce(msg.Tif);
                 bool result = _orderClient.Submit(int.Parse(msg["MbtTradeType"]),//   10000 Sell, 10001 BuyToOpen, 10002 Buy,  10003 SellShort
                                                     msg.Quantity,// share
                                                     msg.Symbol,// bstrSymbol
@@ -589,7 +589,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     DatafeedMessage = history.Message,
                     FilledQuantity = history.SharesFilled,
                     Gtd = DateTime.MinValue,
-                    Mode = OrderMode.Regular,
+                    Mode = OrderMode.Direct,
                     OrderDirection = GetOrderActionFromNative((MbtTradeType)history.BuySell),
                     State = state,
                     OrderType = GetOrderTypeFromNative((MbtOrderType)history.OrderType),
@@ -645,7 +645,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     DatafeedMessage = string.Empty,
                     FilledQuantity = a.openOrder.SharesFilled,
                     Gtd = DateTime.MinValue,
-                    Mode = OrderMode.Regular,
+                    Mode = OrderMode.Direct,
                     OrderDirection = GetOrderActionFromNative((MbtTradeType)a.openOrder.BuySell),
                     State = a.orderState,
                     OrderType = GetOrderTypeFromNative((MbtOrderType)a.openOrder.OrderType)
@@ -670,9 +670,9 @@ namespace ValbeZa.TordeLin.Wrapper
             {
                 case SubscribeMsg.SubscribeType.Level1:
                     return enumQuoteServiceFlags.qsfLevelOne;
-                case SubscribeMsg.SubscribeType.Depth:
+                case SubscribeMsg.SubscribeType.Level2:
                     return enumQuoteServiceFlags.qsfLevelTwo;
-                case SubscribeMsg.SubscribeType.TimeSales:
+                case SubscribeMsg.SubscribeType.TS:
                     return enumQuoteServiceFlags.qsfTimeAndSales;
             }
 
@@ -752,7 +752,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     // BarsCount limits the result.
                     oMinBar.SendRequest(message.Symbol, message.RequestId, message.Period * 60, DateTime.MinValue, DateTime.UtcNow.AddMinutes(30), message.BarsCount, false, true);
                     break;
-                case DatafeedHistoryPeriodicity.Daily:
+                case DatafeedHistoryPeriodicity.Day:
                     var oDayBar = _histMgr.CreateHistDayBar();
                     // Daily bars pass Period as is, with no start time and UTC now as the end.
                     oDayBar.SendRequest(message.Symbol, message.RequestId, message.Period, DateTime.MinValue, DateTime.UtcNow, message.BarsCount, false);
@@ -1232,7 +1232,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     case "Enter":
                     case "Accepted":
                     case "Suspended":
-                        operationState = OrderState.Submited;
+                        operationState = OrderState.Accepted;
                         break;
                     case "Executed":
                         operationState = OrderState.Filled;
@@ -1251,7 +1251,7 @@ namespace ValbeZa.TordeLin.Wrapper
                         operationState = OrderState.Cancelled;
                         break;
                     case "Cancel Reject":
-                        operationState = OrderState.CancelPending;
+                        operationState = OrderState.PendingCancel;
                         break;
                 }
 
@@ -1408,9 +1408,9 @@ namespace ValbeZa.TordeLin.Wrapper
                 var msg = new DatafeedAccountChangedMsg();
                 var args = new DatafeedAccountChangedEventArgs(pAcct.Account, new[]{
                         new DatafeedAccountChangedEventArgs.Change(AccountItem.NetLiquidation, pAcct.CurrentEquity),
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.ExcessLiquidity, pAcct.CurrentExcess),
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.MaintenanceReq, pAcct.MMRUsed),
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.RealizedPNL, pAcct.DailyRealizedPL)
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.ExcessMaintenanceMargin, pAcct.CurrentExcess),
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.MaintenanceMargin, pAcct.MMRUsed),
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.RealizedProfitLoss, pAcct.DailyRealizedPL)
                     });
                 msg.Args = args;
                 _client.SendMessage(msg);
@@ -1470,9 +1470,9 @@ namespace ValbeZa.TordeLin.Wrapper
                     Currency = CurrencyFromNative(account.BaseCurrency),
                     AccountValues = new AccountValues{
                         { AccountItem.NetLiquidation, account.CurrentEquity },
-                        { AccountItem.ExcessLiquidity, account.CurrentExcess },
-                        { AccountItem.MaintenanceReq, account.MMRUsed },
-                        { AccountItem.RealizedPNL, account.DailyRealizedPL }
+                        { AccountItem.ExcessMaintenanceMargin, account.CurrentExcess },
+                        { AccountItem.MaintenanceMargin, account.MMRUsed },
+                        { AccountItem.RealizedProfitLoss, account.DailyRealizedPL }
                     }
                 };
                 FillAccountExtensions(dfAcc, account);
@@ -1537,22 +1537,22 @@ namespace ValbeZa.TordeLin.Wrapper
 
             if (account.PermedForForex)
             {
-                ret |= InstrumentTypes.Fx;
+                ret |= InstrumentTypes.Currency;
             }
 
             if (account.PermedForEquities || account.PermedForCADEquities)
             {
-                ret |= InstrumentTypes.Equities;
+                ret |= InstrumentTypes.Stock;
             }
 
             if (account.PermedForFutures)
             {
-                ret |= InstrumentTypes.Futures;
+                ret |= InstrumentTypes.Future;
             }
 
             if (account.PermedForOptions)
             {
-                ret |= InstrumentTypes.Options;
+                ret |= InstrumentTypes.Option;
             }
 
             return ret;
@@ -1585,7 +1585,7 @@ namespace ValbeZa.TordeLin.Wrapper
                     {
                         // Reconnect is reported only when the status was not Disconnected. When
                         // Disconnected, a partly connected state leaves the status unchanged.
-                        Status = DatafeedConnectionStatus.Reconnect;
+                        Status = DatafeedConnectionStatus.Reconnecting;
                     }
                 }
                 else
@@ -1807,44 +1807,44 @@ namespace ValbeZa.TordeLin.Wrapper
             switch (exchange)
             {
                 case "MBTX":
-                    return Exchanges.SmartRouting;
+                    return Exchanges.Default;
                 case "ARCA":
                     return Exchanges.Arca;
                 case "AMEX":
-                    return Exchanges.AMEX;
+                    return Exchanges.Amex;
                 case "BRUT":
                     return Exchanges.Brut;
                 case "CME":
-                    return Exchanges.CME;
+                    return Exchanges.Cme;
                 case "INCA":
                     return Exchanges.Inca;
                 case "ISI":
-                    return Exchanges.ISI;
+                    return Exchanges.Unknown;
                 case "ISLD":
                     return Exchanges.Island;
                 case "NNM":
-                    return Exchanges.NasdaqNMS;
+                    return Exchanges.Nasdaqnm;
                 case "NYSE":
-                    return Exchanges.NYSE;
+                    return Exchanges.Nyse;
                 case "OES":
-                    return Exchanges.OES;
+                    return Exchanges.Oes;
                 case "OPRA":
-                    return Exchanges.OPRA;
+                    return Exchanges.Opra;
                 case "OTCBB":
-                    return Exchanges.OTCBB;
+                    return Exchanges.Otcbb;
                 case "SCM":
-                    return Exchanges.SCM;
+                    return Exchanges.Nscm;
                 case "SOES":
-                    return Exchanges.SOES;
+                    return Exchanges.Soes;
                 case "REDI":
-                    return Exchanges.REDi;
+                    return Exchanges.Redi;
                 case "NASD":
                 case "NAS":
                     return Exchanges.Nasdaq;
                 case "FX":
-                    return Exchanges.IDEAL;
+                    return Exchanges.Ibideal;
                 default:
-                    return Exchanges.SmartRouting;
+                    return Exchanges.Default;
             }
         }
 
@@ -1859,7 +1859,7 @@ namespace ValbeZa.TordeLin.Wrapper
                 case "Enter":
                 case "Accepted":
                 case "Suspended":
-                    return OrderState.Submited;
+                    return OrderState.Accepted;
                 case "Executed":
                     return sharesFilled < quantity ? OrderState.PartFilled : OrderState.Filled;
                 case "Live":
@@ -1883,14 +1883,12 @@ namespace ValbeZa.TordeLin.Wrapper
         {
             switch (timeInForce)
             {
-                case MbtTimeInForce.GoodTillDate:
-                    return TimeInForce.GTD;
-                case MbtTimeInForce.GoodTillCancel:
-                    return TimeInForce.GTC;
-                case MbtTimeInForce.DayOrder:
+                case MbtTimeInForce.Gtc:
+                    return TimeInForce.Gtc;
+                case MbtTimeInForce.Day:
                     return TimeInForce.Day;
                 default:
-                    return TimeInForce.GTD;
+                    return TimeInForce.Gtd;
             }
         }
 
@@ -1904,7 +1902,6 @@ namespace ValbeZa.TordeLin.Wrapper
             {
                 case MbtTradeType.Sell:
                     return OrderDirection.Sell;
-                case MbtTradeType.BuyToOpen:
                 case MbtTradeType.Buy:
                     return OrderDirection.Buy;
                 default: // SellShort
@@ -1921,10 +1918,10 @@ namespace ValbeZa.TordeLin.Wrapper
                 case MbtOrderType.Limit:
                 case MbtOrderType.Unknown:
                     return OrderType.Limit;
-                case MbtOrderType.Stop:
+                case MbtOrderType.StopMarket:
                     return OrderType.Stop;
                 case MbtOrderType.StopLimit:
-                case MbtOrderType.TrailingStopLimit:
+                case MbtOrderType.StoplmtTrail:
                     return OrderType.StopLimit;
             }
 
