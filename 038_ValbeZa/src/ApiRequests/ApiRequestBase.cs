@@ -81,13 +81,13 @@ namespace ApiRequests
 
         #region IAPIRequest
 
-        private InstrumentCache.InstrumentRegistry callbackHandler;
+        private InstrumentCaching.InstrumentRegistry callbackHandler;
 
-        public InstrumentCache.InstrumentRegistry GetCallbackHandler()
+        public InstrumentCaching.InstrumentRegistry GetCallbackHandler()
             => this.callbackHandler;
 
         public void SetCallbackHandler(
-            InstrumentCache.InstrumentRegistry handler)
+            InstrumentCaching.InstrumentRegistry handler)
         {
             this.callbackHandler = handler;
         }
@@ -111,6 +111,40 @@ namespace ApiRequests
             => this.parameters.ToDictionary(x => x.GetName(), x => x.GetValue());
 
         public virtual EndpointType EndpointType => EndpointType.Inherit;
+
+        public virtual bool IsPublic => false;
+
+        /// <summary>
+        /// The API's fault or error message in a reply ({"fault":{"faultstring":…}} or
+        /// {"errors":{"error":…}}), else the reply itself when its status is not OK, else null.
+        /// </summary>
+        protected static string ExtractFaultMessage(RawResponse response)
+        {
+            try
+            {
+                var body = Newtonsoft.Json.Linq.JObject.Parse(response.Content);
+                var fault = body.SelectToken("fault.faultstring") ?? body.SelectToken("errors.error");
+                if (fault != null)
+                    return fault.ToString();
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+            }
+            return response.StatusCode == System.Net.HttpStatusCode.OK ? null : response.Content;
+        }
+
+        /// <summary>
+        /// True, with the reply's error set on the result, when the raw reply is a fault.
+        /// </summary>
+        protected bool ParseResponseForError(ApiResponse result, string rawResult)
+        {
+            if (!rawResult.TrimStart().StartsWith("{"))
+                return false;
+            var message = ExtractFaultMessage(new RawResponse(System.Net.HttpStatusCode.OK, rawResult, this));
+            result.HasError = message != null;
+            result.ErrorMessage = message;
+            return result.HasError;
+        }
 
         public TResponse GetResponse(RawResponse response) => this.ParseResponse(response);
 

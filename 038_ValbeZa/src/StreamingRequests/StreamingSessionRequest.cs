@@ -26,15 +26,16 @@ namespace StreamingRequests
         #region ParseResponse
 
         /// <summary>
-        /// If the message marks an error, that reply is returned with the message. Otherwise a
-        /// fresh empty reply is returned, with no request set and SessionId and Url both null.
+        /// If the message marks an error, that reply is returned with the message. Otherwise the
+        /// session's id and stream address from {"stream":{"url":…,"sessionid":…}}.
         /// </summary>
         protected override CreateStreamingSessionResponse ParseResponse(RawResponse response)
         {
             var msg = response.Message;
             var d0 = new CreateStreamingSessionResponse(this, msg);
             if (d0.HasError) return d0;
-            return new CreateStreamingSessionResponse();
+            var stream = Newtonsoft.Json.Linq.JObject.Parse(response.Content)["stream"];
+            return new CreateStreamingSessionResponse(this) { SessionId = (string)stream?["sessionid"], Url = (string)stream?["url"] };
         }
         #endregion
     }

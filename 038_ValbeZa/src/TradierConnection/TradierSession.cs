@@ -25,8 +25,8 @@ namespace TradierConnection
 			// at its default.
 			switch (this.accountType)
 			{
-			case TradierAccountType.Live:
-				this.endpointType = EndpointType.Live;
+			case TradierAccountType.Brokerage:
+				this.endpointType = EndpointType.Brokerage;
 				return;
 			case TradierAccountType.Sandbox:
 				this.endpointType = EndpointType.Sandbox;
@@ -62,7 +62,7 @@ namespace TradierConnection
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return this.oauthClient.Token;
 			}
 		}
 
@@ -115,6 +115,7 @@ namespace TradierConnection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpdateBaseUrl()
 		{
+			this.baseUrl = this.oauthClient.ApiEndpoint[this.accountType];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,7 +13,6 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
 using ValbeZa.Tradier;
 using ValbeZa.Tradier.Commands;
-using ValbeZa.Tradier.Configuration;
 using ValbeZa.Tradier.Helpers;
 using DatafeedEvents;
 using OAuthLogin;
@@ -54,7 +53,7 @@ namespace TradierInternals
         public RequestDispatcher(OAuthClient settings, TradierAccountType accountType, ValbeZaSettings valbeZaSettings)
         {
             this.settings = settings;
-            this.session = new TradierConnection.TradierSession(accountType, valbeZaSettings);
+            this.session = new TradierConnection.TradierSession(settings, accountType, valbeZaSettings);
             this.cancellation = new CancellationTokenSource();
         }
 
@@ -119,12 +118,12 @@ namespace TradierInternals
 
             HttpResponseMessage responseMessage = await httpClient.SendAsync(CreateRequestMessage(apiRequest), token);
 
-            Trace.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Kind) + " " + GetApiEndpoint(apiRequest));
-            Debug.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Kind) + " " + GetApiEndpoint(apiRequest));
+            Trace.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Method) + " " + GetApiEndpoint(apiRequest));
+            Debug.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Method) + " " + GetApiEndpoint(apiRequest));
 
             // Post and Delete requests are followed by a one-second pause before the body is read,
             // which spaces out writes.
-            if (apiRequest.Kind != RequestKind.Get)
+            if (apiRequest.Method != HttpMethod.Get)
             {
                 await Task.Delay(1000, token);
             }
@@ -138,9 +137,7 @@ namespace TradierInternals
             // JSON.
             HandleApiResponse(apiRequest, responseMessage);
 
-            var apiBody = JObject.Parse(response);
-
-            return ApiResponseHelper.Parse<TResponse>(apiBody);
+            return apiRequest.GetResponse(new RawResponse(responseMessage.StatusCode, response, apiRequest));
         }
 
         public async Task SendWithCallbackAsync<TResponse>(IApiRequest<TResponse> apiRequest, CancellationToken cancellationToken, Action<TResponse> callback) where TResponse : ApiResponse, new()
@@ -150,18 +147,18 @@ namespace TradierInternals
             // Uses HttpWebRequest instead of HttpClient; cancellation works by aborting the
             // request through the token registration below.
             var request = (HttpWebRequest)WebRequest.Create(GetApiEndpoint(apiRequest));
-            request.Method = GetHttpMethod(apiRequest.Kind);
+            request.Method = GetHttpMethod(apiRequest.Method);
             request.Accept = "application/json";
             request.Headers[HttpRequestHeader.Authorization] = "Bearer " + this.settings.Token;
 
             using (token.Register(() => request.Abort()))
             {
-                if ((apiRequest.Kind == RequestKind.Post || apiRequest.Kind == RequestKind.Delete) && apiRequest.PostValueList != null)
+                if ((apiRequest.Method == HttpMethod.Post || apiRequest.Method == HttpMethod.Delete) && apiRequest.QueryParameters != null)
                 {
                     request.ContentType = "application/x-www-form-urlencoded";
 
                     using (var stream = request.GetRequestStream())
-                    using (var content = new FormUrlEncodedContent(apiRequest.PostValueList))
+                    using (var content = new FormUrlEncodedContent(apiRequest.QueryParameters))
                     {
                         await content.CopyToAsync(stream);
                     }
@@ -172,7 +169,7 @@ namespace TradierInternals
                 {
                     var body = await reader.ReadToEndAsync();
 
-                    callback(ApiResponseHelper.Parse<TResponse>(JObject.Parse(body)));
+                    callback(apiRequest.GetResponse(new RawResponse(HttpStatusCode.OK, body, apiRequest)));
                 }
             }
         }
@@ -214,8 +211,8 @@ namespace TradierInternals
 
             responseMessage = await httpClient.SendAsync(CreateRequestMessage(apiRequest));
 
-            Trace.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Kind) + " " + GetApiEndpoint(apiRequest));
-            Debug.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Kind) + " " + GetApiEndpoint(apiRequest));
+            Trace.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Method) + " " + GetApiEndpoint(apiRequest));
+            Debug.WriteLine("Tradier: Request Message: " + GetHttpMethod(apiRequest.Method) + " " + GetApiEndpoint(apiRequest));
 
             response = JObject.Parse(await responseMessage.Content.ReadAsStringAsync());
 
@@ -225,7 +222,7 @@ namespace TradierInternals
 
             HandleApiResponse(apiRequest, responseMessage);
 
-            return ApiResponseHelper.ParseMultiple(response);
+            return apiRequest.ParseResponse(new RawResponse(responseMessage.StatusCode, response.ToString(), apiRequest));
         }
 
         /// <summary>
@@ -380,7 +377,7 @@ namespace TradierInternals
         private HttpRequestMessage CreateRequestMessage(IApiRequest request)
         {
             var url = this.GetApiEndpoint(request);
-            var requestMessage = new HttpRequestMessage(new HttpMethod(GetHttpMethod(request.Kind)), url);
+            var requestMessage = new HttpRequestMessage(new HttpMethod(GetHttpMethod(request.Method)), url);
 
             requestMessage.Headers.TryAddWithoutValidation("Authorization",
                 "Bearer " + this.settings.Token);
@@ -388,9 +385,9 @@ namespace TradierInternals
             Debug.WriteLine("Tradier: Creating request message: " + JsonConvert.SerializeObject(new { Key = "Tradier: CreateRequestMessage Url: ", Value = url }));
             Trace.WriteLine("Tradier: Creating request message: " + JsonConvert.SerializeObject(new { Key = "Tradier: CreateRequestMessage Url: ", Value = url }));
 
-            if ((request.Kind == RequestKind.Post || request.Kind == RequestKind.Delete) && request.PostValueList != null)
+            if ((request.Method == HttpMethod.Post || request.Method == HttpMethod.Delete) && request.QueryParameters != null)
             {
-                requestMessage.Content = new FormUrlEncodedContent(request.PostValueList);
+                requestMessage.Content = new FormUrlEncodedContent(request.QueryParameters);
             }
 
             Debug.WriteLine("Tradier: Creating request message: " + JsonConvert.SerializeObject(new { Key = "Tradier: CreateRequestMessage Url: ", Value = url }));
@@ -401,20 +398,12 @@ namespace TradierInternals
 
         private string GetApiEndpoint(IApiRequest apiRequest)
         {
-            return UrlBuilder.BuildUrl(settings.ApiEndpoint[this.session.AccountType], apiRequest.Resource, apiRequest.Parameters);
+            return UrlBuilder.BuildUrl(settings.ApiEndpoint[this.session.AccountType], apiRequest.Route, apiRequest.QueryParameters);
         }
 
-        private string GetHttpMethod(RequestKind kind)
+        private string GetHttpMethod(HttpMethod kind)
         {
-            switch (kind)
-            {
-                case RequestKind.Delete:
-                    return "DELETE";
-                case RequestKind.Post:
-                    return "POST";
-                default:
-                    return "GET";
-            }
+            return kind.Method;
         }
 
         /// <summary>
@@ -423,7 +412,7 @@ namespace TradierInternals
         /// </summary>
         private void HandleApiResponse(IApiRequest request, HttpResponseMessage responseMessage)
         {
-            if (request.Kind == RequestKind.Delete || request.Kind == RequestKind.Post)
+            if (request.Method == HttpMethod.Delete || request.Method == HttpMethod.Post)
             {
                 if (responseMessage.Headers.ToList().Any(l => l.Key == "X-Ratelimit-Available"))
                 {

@@ -33,7 +33,7 @@ namespace UserProfileRequests
                 }
                 else
                 {
-                    result = new GetUserProfileResponse() { Accounts = new List<AccountDTO>() { ev.profile.account }.Select(acc => acc.account_number.ToString()).ToList() };
+                    result = new GetUserProfileResponse() { Accounts = new List<AccountDTO>() { ((Newtonsoft.Json.Linq.JObject)ev.profile.account).ToObject<AccountDTO>() }.Select(acc => acc.account_number.ToString()).ToList() };
                 }
                 return result;
 

@@ -5,7 +5,7 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using System.Windows.Forms;
 using ValbeZa.Controls;
-using ValbeZa.UserControls;
+
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.API;
 

@@ -3,11 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
+
 using System.Windows.Forms;
-using ValbeZa.UserControls.DataFeedConnection;
+
 using ValbeZa.API;
 using ValbeZa.Controls;
+using ValbeZa.Tradier.Helpers;
 
 namespace ValbeZa.Tradier
 {
@@ -27,22 +28,63 @@ namespace ValbeZa.Tradier
         #region Properties
 
         /// <summary>
-        /// Plain auto-property; nothing in this control fills it from or copies it to the text
-        /// boxes.
+        /// The fields as the datafeed reads them (Services.Datafeed's parameter names).
         /// </summary>
-        public override DatafeedConnectParameters ConnectParameters { get; set; }
+        public override DatafeedConnectParameters ConnectParameters
+        {
+            get
+            {
+                return new DatafeedConnectParameters
+                {
+                    { Services.Datafeed.EnvironmentParameter, comboBoxTradierEnvironment.SelectedItem?.ToString() },
+                    { Services.Datafeed.AccountNumberParameter, textBoxTradierAccountCode.Text.Trim() },
+                    { Services.Datafeed.AccessTokenParameter, textBoxTradierApiToken.Text.Trim() },
+                    { Services.Datafeed.ShowOrderConfirmParameter, checkBoxShowOrderRequestConfirmDialog.Checked.ToString() },
+                    { Services.Datafeed.OrderPollingParameter, textBoxTradierOrderPollingFrequencyMS.Text.Trim() },
+                    { Services.Datafeed.ApiEndpointParameter, textBoxTradierApiEndpoint.Text.Trim() },
+                };
+            }
+            set
+            {
+                if (value == null)
+                    return;
+                object entry;
+                if (value.TryGetValue(Services.Datafeed.EnvironmentParameter, out entry) && entry != null)
+                    comboBoxTradierEnvironment.SelectedItem = Enum.TryParse(entry.ToString(), out TradierAccountType type) ? (object)type : null;
+                if (value.TryGetValue(Services.Datafeed.AccountNumberParameter, out entry))
+                    textBoxTradierAccountCode.Text = entry as string ?? string.Empty;
+                if (value.TryGetValue(Services.Datafeed.AccessTokenParameter, out entry))
+                    textBoxTradierApiToken.Text = entry as string ?? string.Empty;
+                if (value.TryGetValue(Services.Datafeed.ShowOrderConfirmParameter, out entry))
+                    checkBoxShowOrderRequestConfirmDialog.Checked = string.Equals(entry as string, bool.TrueString, StringComparison.OrdinalIgnoreCase);
+                if (value.TryGetValue(Services.Datafeed.OrderPollingParameter, out entry))
+                    textBoxTradierOrderPollingFrequencyMS.Text = entry as string ?? string.Empty;
+                if (value.TryGetValue(Services.Datafeed.ApiEndpointParameter, out entry))
+                    textBoxTradierApiEndpoint.Text = entry as string ?? string.Empty;
+            }
+        }
         #endregion
 
 
         #region Methods
 
         /// <summary>
-        /// Leaves every field at its designer value, so polling frequency starts at 5000
+        /// Offers the environments (the sandbox first) and fills the fields from the connection's
+        /// parameters; the rest keep their designer values, so polling frequency starts at 5000
         /// milliseconds.
         /// </summary>
         public override void SetUpDefaults(AccountConnection connection)
         {
+            comboBoxTradierEnvironment.Items.Clear();
+            foreach (TradierAccountType type in Enum.GetValues(typeof(TradierAccountType)))
+                comboBoxTradierEnvironment.Items.Add(type);
+            comboBoxTradierEnvironment.SelectedItem = TradierAccountType.Sandbox;
+            ConnectParameters = connection?.DatafeedParameters;
+        }
 
+        public override bool CheckIsValid()
+        {
+            return textBoxTradierApiToken.Text.Trim().Length > 0;
         }
 
 
@@ -101,6 +143,9 @@ namespace ValbeZa.Tradier
         private System.Windows.Forms.GroupBox groupBoxIncomingOrders;
         private System.Windows.Forms.Label label5;
         private AlroniaTextBox textBoxTradierOrderPollingFrequencyMS;
+        // The API's address (empty: the environment's own), so a local stand-in can answer.
+        private System.Windows.Forms.Label labelApiEndpoint = new System.Windows.Forms.Label { Location = new System.Drawing.Point(16, 150), Size = new System.Drawing.Size(169, 31), Text = "Server address", TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
+        private AlroniaTextBox textBoxTradierApiEndpoint = new AlroniaTextBox { Location = new System.Drawing.Point(190, 150), Size = new System.Drawing.Size(224, 23) };
 
         void InitializeComponent()
         {
@@ -238,6 +283,8 @@ namespace ValbeZa.Tradier
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBoxTradierAccountCode);
             this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelApiEndpoint);
+            this.Controls.Add(this.textBoxTradierApiEndpoint);
             this.Name = "CtlTradierConnectParamsControl";
             this.Size = new System.Drawing.Size(400, 340);
             this.groupBoxIncomingOrders.ResumeLayout(false);

@@ -20,5 +20,13 @@ namespace ValbeZa.Tradier
         /// Limit for requests made to the Trading classification of endpoints.
         /// </summary>
         Trading,
+
+        // The names the dispatcher gives the classes: quotes are market data, orders trading, accounts
+        // standard requests; positions and account history have limits of their own.
+        Quote = MarketData,
+        Order = Trading,
+        Account = Standard,
+        Positions,
+        History,
     }
 }

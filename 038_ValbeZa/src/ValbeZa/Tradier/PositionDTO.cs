@@ -1,6 +1,5 @@
 using ValbeZa.Plugins;
 using ValbeZa.Tradier.Commands;
-using ValbeZa.Tradier.Entities;
 using ValbeZa.Tradier.Helpers;
 using Newtonsoft.Json;
 using System;

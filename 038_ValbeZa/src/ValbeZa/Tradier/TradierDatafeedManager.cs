@@ -22,13 +22,12 @@ namespace ValbeZa.Tradier
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return new Datafeed.ConnectParamsControl();
+            return new CtlTradierConnectParamsControl();
         }
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            // The as-cast gives null when the connection is not a DatafeedConnection.
-            return new Services.Datafeed(accountConnection as Services.DatafeedConnection);
+            return new Services.Datafeed(this, accountConnection);
         }
 
         public TradierDatafeedManager()

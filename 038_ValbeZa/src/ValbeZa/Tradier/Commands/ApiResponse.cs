@@ -26,6 +26,14 @@ namespace ValbeZa.Tradier.Commands
             this.ErrorMessage = errorMessage;
         }
 
+        /// <summary>
+        /// A reply that failed with the given message.
+        /// </summary>
+        public ApiResponse(IApiRequest request, string errorMessage)
+            : this(request, errorMessage != null, errorMessage)
+        {
+        }
+
         public ApiResponse(IApiRequest request)
         {
             this.Request = request;

@@ -1,6 +1,5 @@
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Tradier.Entities;
 
 namespace ValbeZa.Tradier.Commands
 {

@@ -44,6 +44,11 @@ namespace ValbeZa.Tradier.Commands
         RequestKind Kind { get; }
 
         /// <summary>
+        /// True for a request that needs no account (public market data).
+        /// </summary>
+        bool IsPublic { get; }
+
+        /// <summary>
         /// Body/query initialization method.
         /// </summary>
         void Init();

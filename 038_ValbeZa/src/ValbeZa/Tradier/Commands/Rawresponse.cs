@@ -16,5 +16,10 @@ namespace ValbeZa.Tradier.Commands
         public HttpStatusCode StatusCode { get; private set; }
         public string Content { get; private set; }
         public IApiRequest Request { get; private set; }
+
+        public string RawResult => Content;
+
+        /// <summary>The API's error message, null for a reply that is no fault.</summary>
+        public string Message => StatusCode == HttpStatusCode.OK ? null : Content;
     }
 }

@@ -33,6 +33,10 @@ namespace ValbeZa.Tradier.Commands.Requests
         public override void Init()
         {
             base.Init();
+            AddQueryParameter("symbol", Symbol);
+            AddQueryParameter("interval", Interval);
+            AddQueryParameter("start", StartDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
+            AddQueryParameter("end", EndDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
         }
 
         protected override GetHistoricalPricingResponse ParseResponse(RawResponse res)
@@ -80,7 +84,7 @@ namespace ValbeZa.Tradier.Commands.Requests
 
                         var bar = new Bar
                         {
-                            Time = dt,
+                            Timestamp = dt,
                             Close = Util.ParseDouble(node["close"].InnerText),
                             Open = Util.ParseDouble(node["open"].InnerText),
                             High = Util.ParseDouble(node["high"].InnerText),

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using OAuthLogin;
+using StreamingRequests;
+using TradierInternals;
+using UserProfileRequests;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
+using ValbeZa.Tradier.Commands;
+using ValbeZa.Tradier.Commands.Requests;
+using ValbeZa.Tradier.Helpers;
+
+namespace ValbeZa.Tradier.Services
+{
+    /// <summary>
+    /// The brokerage's datafeed: connects with the connection's access token (the user profile must
+    /// answer), opens a market-events session, asks for history bars and reads the subscribed
+    /// instruments' quotes from the session's events, all through the request dispatcher. The API's
+    /// address is the environment's (OAuthClient.ApiEndpoint), or the connection's "ApiEndpoint".
+    /// </summary>
+    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
+    {
+        public const string EnvironmentParameter = "Environment";
+        public const string AccountNumberParameter = "AccountNumber";
+        public const string AccessTokenParameter = "AccessToken";
+        public const string ShowOrderConfirmParameter = "ShowOrderRequestConfirmDialog";
+        public const string OrderPollingParameter = "OrderPollingFrequencyMS";
+        public const string ApiEndpointParameter = "ApiEndpoint";
+
+        private static readonly TimeSpan QuoteInterval = TimeSpan.FromSeconds(1);
+        private readonly object _sync = new object();
+        private readonly HashSet<Instrument> _subscribed = new HashSet<Instrument>();
+        private readonly HashSet<int> _pendingHistory = new HashSet<int>();
+        private RequestDispatcher _dispatcher;
+        private string _sessionId;
+        private Timer _quoteTimer;
+
+        public Datafeed(TradierDatafeedManager manager, AccountConnection accountConnection)
+            : base(manager, accountConnection)
+        {
+        }
+
+        public override string Name => API.Datafeed.Module.ValbeZaDatafeedName;
+
+        public override DatafeedConnectionStatus ConnectionStatus { get; protected set; } = DatafeedConnectionStatus.Disconnected;
+
+        public override event EventHandler<EventArgs> ConnectionStatusChanged;
+        public override event EventHandler<EventArgs> ReconnectRequested;
+        public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
+        public event EventHandler<Level1QuoteEventArgs> NewQuote;
+        public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
+        public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
+
+        public override void Initialize(DatafeedConnectParameters connectParams)
+        {
+            ConnectParameters = connectParams ?? new DatafeedConnectParameters();
+        }
+
+        private string GetParameter(string name)
+        {
+            object value = null;
+            ConnectParameters?.TryGetValue(name, out value);
+            return value as string;
+        }
+
+        /// <summary>
+        /// Throws with the API's message when the profile request is refused.
+        /// </summary>
+        public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
+        {
+            SetConnectionStatus(DatafeedConnectionStatus.Connecting);
+            TradierAccountType accountType;
+            if (!Enum.TryParse(GetParameter(EnvironmentParameter), out accountType))
+                accountType = TradierAccountType.Sandbox;
+            var client = new OAuthClient(GetParameter(AccessTokenParameter));
+            var endpoint = GetParameter(ApiEndpointParameter);
+            if (!string.IsNullOrEmpty(endpoint))
+                client.ApiEndpoint[accountType] = endpoint;
+            _dispatcher = new RequestDispatcher(client, accountType, null);
+
+            try
+            {
+                var profile = Send(new UserProfileRequest());
+                if (profile.HasError)
+                    throw new InvalidOperationException("Tradier: " + profile.ErrorMessage);
+                var session = Send(new StreamingSessionRequest());
+                if (session.HasError)
+                    throw new InvalidOperationException("Tradier: " + session.ErrorMessage);
+                _sessionId = session.SessionId;
+            }
+            catch (Exception)
+            {
+                _dispatcher.Shutdown();
+                SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
+                throw;
+            }
+            SetConnectionStatus(DatafeedConnectionStatus.Connected);
+            _quoteTimer = new Timer(_ => RequestQuotes(), null, TimeSpan.Zero, QuoteInterval);
+        }
+
+        public override void Disconnect(bool isManualDisconnect)
+        {
+            _quoteTimer?.Dispose();
+            _quoteTimer = null;
+            _dispatcher?.Shutdown();
+            lock (_sync)
+                _pendingHistory.Clear();
+            SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
+        }
+
+        private void SetConnectionStatus(DatafeedConnectionStatus status)
+        {
+            ConnectionStatus = status;
+            ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private TResponse Send<TResponse>(IApiRequest<TResponse> request) where TResponse : ApiResponse, new()
+        {
+            request.Init();
+            return _dispatcher.Process(request);
+        }
+
+        #region History
+
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
+
+        public DatafeedLimits GetDatafeedLimits()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Intraday bars come in 1, 5 or 15 minutes: another minute or hour frame is asked as the
+        /// largest of these that divides it; days, weeks and months as they are.
+        /// </summary>
+        public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
+        {
+            var timeFrame = request.TimeFrame;
+            if (timeFrame.Periodicity != DatafeedHistoryPeriodicity.Minute && timeFrame.Periodicity != DatafeedHistoryPeriodicity.Hour)
+                return request;
+            var minutes = timeFrame.Periodicity == DatafeedHistoryPeriodicity.Hour ? timeFrame.PeriodicityValue * 60 : timeFrame.PeriodicityValue;
+            var supported = new[] { 15, 5, 1 }.First(m => minutes % m == 0);
+            if (supported == minutes && timeFrame.Periodicity == DatafeedHistoryPeriodicity.Minute)
+                return request;
+            return new DatafeedHistoryRequest(request.Instrument, new TimeFrame(DatafeedHistoryPeriodicity.Minute, supported), request.FromDate, request.ToDate);
+        }
+
+        private static string GetInterval(ITimeFrame timeFrame)
+        {
+            switch (timeFrame.Periodicity)
+            {
+                case DatafeedHistoryPeriodicity.Day: return "daily";
+                case DatafeedHistoryPeriodicity.Week: return "weekly";
+                case DatafeedHistoryPeriodicity.Month: return "monthly";
+                default: return timeFrame.PeriodicityValue + "min";
+            }
+        }
+
+        public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+        {
+            lock (_sync)
+                _pendingHistory.Add(requestId);
+            Task.Run(() =>
+            {
+                var store = new BarStore(request.Instrument, request.TimeFrame);
+                try
+                {
+                    var response = Send(new GetHistoricalPricingRequest
+                    {
+                        Symbol = request.Instrument.Symbol,
+                        Interval = GetInterval(request.TimeFrame),
+                        StartDate = request.FromDate,
+                        EndDate = request.ToDate,
+                    });
+                    if (response.HasError)
+                        LogWarning("History request {0} failed: {1}", request, response.ErrorMessage);
+                    var daily = request.TimeFrame.Periodicity >= DatafeedHistoryPeriodicity.Day;
+                    foreach (var bar in response.Data ?? new List<Bar>())
+                    {
+                        if (daily)
+                            bar.Timestamp = bar.Timestamp.Date;
+                        store.Add(bar);
+                    }
+                }
+                catch (Exception e)
+                {
+                    LogWarning("History request {0} failed: {1}", request, e.Message);
+                }
+                lock (_sync)
+                    if (!_pendingHistory.Remove(requestId))
+                        return;
+                callback(this, requestId, request, store);
+            });
+        }
+
+        public void StopAsyncGet(int requestId)
+        {
+            lock (_sync)
+                _pendingHistory.Remove(requestId);
+        }
+
+        #endregion
+
+        #region Level 1
+
+        public void Subscribe(Instrument instrument)
+        {
+            lock (_sync)
+                _subscribed.Add(instrument);
+        }
+
+        public SubscribeType UnSubscribe(Instrument instrument)
+        {
+            lock (_sync)
+                _subscribed.Remove(instrument);
+            return SubscribeType.Level1;
+        }
+
+        /// <summary>
+        /// Reads each subscribed instrument's events from the market-events session and hands its
+        /// quote on.
+        /// </summary>
+        private void RequestQuotes()
+        {
+            List<Instrument> instruments;
+            lock (_sync)
+                instruments = _subscribed.ToList();
+            foreach (var instrument in instruments)
+            {
+                try
+                {
+                    var request = new MarketEventsRequest { SessionId = _sessionId };
+                    request.Symbols.Add(instrument.Symbol);
+                    var quote = Send(request).Quote;
+                    if (quote == null)
+                        continue;
+                    quote.SetInstrument(instrument);
+                    NewQuote?.Invoke(this, new Level1QuoteEventArgs(quote));
+                }
+                catch (Exception e)
+                {
+                    LogWarning("Quotes of {0} failed: {1}", instrument.Symbol, e.Message);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

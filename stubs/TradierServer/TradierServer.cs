@@ -1,0 +1,225 @@
+// Stand-in for the brokerage's REST service (038 Tradier), which can't be reached from here. It answers,
+// on http://127.0.0.1:<port>/v1/, the requests the Tradier datafeed sends, with the bearer token the user
+// gives it, from a CSV file of bars the user gives it, one bar a row: Symbol,Time,Open,High,Low,Close,Volume
+// (time as yyyy-MM-dd HH:mm[:ss]; a header row is skipped). A request with another token gets 401 and
+// {"fault":{"faultstring":"Invalid Access Token"}}.
+//  - user/profile (GET or POST, as the feed sends it): {"profile":{"id":…,"name":…,"account":{"account_number":<account>,…}}}.
+//  - POST markets/events/session: a new session, {"stream":{"url":…,"sessionid":…}}.
+//  - GET markets/events/session?sessionid=…&symbols=a,b: the session's next events, one JSON object a line:
+//    for each symbol the next bar of the file (the last one once all are read) as a "trade" event (its
+//    close and the cumulative volume) and a "quote" event (bid and ask at the close).
+//  - markets/history (GET or POST)?symbol=…&interval=1min|5min|15min|daily|weekly|monthly&start=…&end=…: the bars of
+//    the days from start to end (inclusive), grouped into the interval, as the XML the feed reads:
+//    <history><bars><bar><time>yyyy-MM-dd</time><timestart>HH:mm:ss</timestart><open>…</open><high>…</high>
+//    <low>…</low><close>…</close><volume>…</volume></bar>…</bars></history>.
+// Run: TradierServer.exe <bars.csv> <access token> [port] [account number]; then give the Tradier
+// connection that token and the address it prints as its server address.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Xml.Linq;
+
+namespace TradierServer
+{
+    public sealed class PriceBar
+    {
+        public string Symbol;
+        public DateTime Time;
+        public double Open, High, Low, Close;
+        public long Volume;
+    }
+
+    public sealed class TradierServer : IDisposable
+    {
+        private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly List<PriceBar> _bars;
+        private readonly string _token;
+        private readonly string _account;
+        private readonly Dictionary<string, Dictionary<string, int>> _sessions = new Dictionary<string, Dictionary<string, int>>();
+
+        public TradierServer(string csvPath, string token, int port = 0, string account = "STANDIN1")
+        {
+            _bars = ReadBars(csvPath);
+            _token = token;
+            _account = account;
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Address = "http://127.0.0.1:" + port + "/v1/";
+            _listener.Prefixes.Add(Address);
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public string Address { get; }
+
+        public static List<PriceBar> ReadBars(string csvPath)
+        {
+            var bars = new List<PriceBar>();
+            foreach (var line in File.ReadAllLines(csvPath))
+            {
+                var f = line.Split(',').Select(s => s.Trim()).ToArray();
+                DateTime time;
+                if (f.Length < 7 || !DateTime.TryParse(f[1], Invariant, DateTimeStyles.None, out time))
+                    continue;
+                bars.Add(new PriceBar
+                {
+                    Symbol = f[0], Time = time,
+                    Open = double.Parse(f[2], Invariant), High = double.Parse(f[3], Invariant),
+                    Low = double.Parse(f[4], Invariant), Close = double.Parse(f[5], Invariant),
+                    Volume = long.Parse(f[6], Invariant),
+                });
+            }
+            return bars.OrderBy(b => b.Time).ToList();
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                var status = 200;
+                string body;
+                try
+                {
+                    if (context.Request.Headers["Authorization"] != "Bearer " + _token)
+                    {
+                        status = 401;
+                        body = "{\"fault\":{\"faultstring\":\"Invalid Access Token\"}}";
+                    }
+                    else
+                        body = Answer(context.Request.HttpMethod, context.Request.Url);
+                    if (body == null)
+                    {
+                        status = 404;
+                        body = "{\"fault\":{\"faultstring\":\"Not found\"}}";
+                    }
+                }
+                catch (Exception e)
+                {
+                    status = 400;
+                    body = "{\"errors\":{\"error\":\"" + HttpUtility.JavaScriptStringEncode(e.Message) + "\"}}";
+                }
+                var bytes = Encoding.UTF8.GetBytes(body);
+                context.Response.StatusCode = status;
+                context.Response.ContentType = body.StartsWith("<") ? "application/xml" : "application/json";
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>The answer to a request, or null for an address that isn't served.</summary>
+        public string Answer(string method, Uri url)
+        {
+            var query = HttpUtility.ParseQueryString(url.Query);
+            var route = url.AbsolutePath.Substring(new Uri(Address).AbsolutePath.Length).Trim('/');
+            if (route == "user/profile")
+                return "{\"profile\":{\"id\":\"id-" + _account + "\",\"name\":\"" + _account + "\",\"account\":{\"account_number\":\"" + _account
+                    + "\",\"classification\":\"individual\",\"day_trader\":false,\"option_level\":0,\"status\":\"active\",\"type\":\"margin\"}}}";
+            if (method == "POST" && route == "markets/events/session")
+            {
+                var id = Guid.NewGuid().ToString("N");
+                lock (_sessions)
+                    _sessions[id] = new Dictionary<string, int>();
+                return "{\"stream\":{\"url\":\"" + Address + "markets/events\",\"sessionid\":\"" + id + "\"}}";
+            }
+            if (method == "GET" && route == "markets/events/session")
+                return Events(query["sessionid"], (query["symbols"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            if (route == "markets/history")
+                return History(query["symbol"], query["interval"] ?? "daily", DateTime.Parse(query["start"], Invariant), DateTime.Parse(query["end"], Invariant));
+            return null;
+        }
+
+        private string Events(string sessionId, IEnumerable<string> symbols)
+        {
+            var text = new StringBuilder();
+            lock (_sessions)
+            {
+                Dictionary<string, int> cursors;
+                if (sessionId == null || !_sessions.TryGetValue(sessionId, out cursors))
+                    throw new ArgumentException("Session not found: " + sessionId);
+                foreach (var symbol in symbols)
+                {
+                    var bars = _bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase)).ToList();
+                    if (bars.Count == 0)
+                        continue;
+                    int next;
+                    cursors.TryGetValue(symbol, out next);
+                    var bar = bars[Math.Min(next, bars.Count - 1)];
+                    cursors[symbol] = next + 1;
+                    var volume = bars.Take(Math.Min(next, bars.Count - 1) + 1).Where(b => b.Time.Date == bar.Time.Date).Sum(b => b.Volume);
+                    var ms = (long)(DateTime.SpecifyKind(bar.Time, DateTimeKind.Local).ToUniversalTime() - UnixEpoch).TotalMilliseconds;
+                    text.AppendLine(string.Format(Invariant, "{{\"type\":\"trade\",\"symbol\":\"{0}\",\"exch\":\"Q\",\"price\":\"{1}\",\"size\":\"{2}\",\"cvol\":\"{3}\",\"date\":\"{4}\",\"last\":\"{1}\"}}",
+                        bar.Symbol, bar.Close, bar.Volume, volume, ms));
+                    text.AppendLine(string.Format(Invariant, "{{\"type\":\"quote\",\"symbol\":\"{0}\",\"bid\":{1},\"bidsz\":1,\"bidexch\":\"Q\",\"biddate\":\"{2}\",\"ask\":{1},\"asksz\":1,\"askexch\":\"Q\",\"askdate\":\"{2}\"}}",
+                        bar.Symbol, bar.Close, ms));
+                }
+            }
+            return text.ToString();
+        }
+
+        private string History(string symbol, string interval, DateTime start, DateTime end)
+        {
+            var rows = _bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase) && b.Time.Date >= start.Date && b.Time.Date <= end.Date);
+            Func<DateTime, DateTime> period;
+            switch (interval)
+            {
+                case "1min": case "5min": case "15min":
+                    var minutes = int.Parse(interval.Substring(0, interval.Length - 3), Invariant);
+                    period = t => t.Date.AddMinutes(Math.Floor(t.TimeOfDay.TotalMinutes / minutes) * minutes);
+                    break;
+                case "daily": period = t => t.Date; break;
+                case "weekly": period = t => t.Date.AddDays(-(((int)t.DayOfWeek + 6) % 7)); break;
+                case "monthly": period = t => new DateTime(t.Year, t.Month, 1); break;
+                default: throw new ArgumentException("Invalid interval: " + interval);
+            }
+            var bars = rows.GroupBy(b => period(b.Time)).Select(g => new XElement("bar",
+                new XElement("time", g.Key.ToString("yyyy-MM-dd", Invariant)),
+                new XElement("timestart", (interval.EndsWith("min") ? g.Key : g.First().Time).ToString("HH:mm:ss", Invariant)),
+                new XElement("open", g.First().Open.ToString(Invariant)), new XElement("high", g.Max(b => b.High).ToString(Invariant)),
+                new XElement("low", g.Min(b => b.Low).ToString(Invariant)), new XElement("close", g.Last().Close.ToString(Invariant)),
+                new XElement("volume", g.Sum(b => b.Volume).ToString(Invariant))));
+            return new XElement("history", new XElement("bars", bars)).ToString(SaveOptions.DisableFormatting);
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+
+        public static void Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.WriteLine("Usage: TradierServer.exe <bars.csv> <access token> [port] [account number]");
+                return;
+            }
+            using (var server = new TradierServer(args[0], args[1], args.Length > 2 ? int.Parse(args[2], Invariant) : 0, args.Length > 3 ? args[3] : "STANDIN1"))
+            {
+                Console.WriteLine("Answering Tradier requests on " + server.Address + " (Ctrl+C stops)");
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+}

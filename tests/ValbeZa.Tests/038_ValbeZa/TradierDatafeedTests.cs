@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.Tradier
+{
+    public class TradierDatafeedTests
+    {
+        private static readonly Guid TradierId = new Guid("B8ED273E-249D-4419-97C2-19144C608558");
+
+        private static string WriteBars(string root)
+        {
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "Symbol,Time,Open,High,Low,Close,Volume",
+                "ABC,2024-03-04 09:30,10,12,9,11,1000",
+                "ABC,2024-03-05 09:30,11,12,10,11.5,600",
+                "ABC,2024-03-05 09:31,11.5,13,11,12.5,500",
+                "ABC,2024-03-06 09:30,12.5,14,12,13,1200",
+            });
+            return csv;
+        }
+
+        /// <summary>
+        /// Starts a core and connects the Tradier feed (created by the core) through the realtime
+        /// manager to the stand-in, whose address is the connection's server address.
+        /// </summary>
+        private static ACore Connect(string root, string address, string token, out AccountConnection connection)
+        {
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            connection = new AccountConnection
+            {
+                ConnectionName = "Tradier",
+                DatafeedManager = (IDatafeedManager)core.GetPluginById(TradierId),
+                DatafeedParameters = new DatafeedConnectParameters { { "Environment", "Sandbox" }, { "AccessToken", token }, { "ApiEndpoint", address } },
+                IsActiveDataFeedProvider = true,
+            };
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            return core;
+        }
+
+        /// <summary>
+        /// Connected with the stand-in's token, the feed loads the days' bars that the stand-in
+        /// builds from the CSV file's minute rows.
+        /// </summary>
+        [Fact]
+        public void LoadsDailyHistoryFromTheStandIn()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
+
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+                IBarStore loaded = null;
+                var done = new ManualResetEventSlim();
+                history.AsyncGetHistory(1, request, (feed, id, r, bars) => { loaded = bars; done.Set(); });
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, loaded.Select(b => b.Timestamp));
+                Assert.Equal(new[] { 12.5, 13 }, loaded.Select(b => b.Close));
+                Assert.Equal(13, loaded[0].High);
+                Assert.Equal(1100, loaded[0].Volume);
+            }
+        }
+
+        /// <summary>
+        /// A subscriber to an instrument's Level 1 gets the quotes the stand-in's market-events
+        /// session gives, bar after bar of the file.
+        /// </summary>
+        [Fact]
+        public void QuotesReachALevel1Subscriber()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var quotes = new System.Collections.Concurrent.ConcurrentQueue<Level1Quote>();
+                core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, quotes.Enqueue);
+
+                var deadline = DateTime.Now.AddSeconds(20);
+                while (quotes.Count < 2 && DateTime.Now < deadline)
+                    Thread.Sleep(100);
+                Assert.Equal(new[] { 11.0, 11.5 }, quotes.Take(2).Select(q => q.LastPrice));
+                Assert.Equal(11.5, quotes.Skip(1).First().BidPrice);
+            }
+        }
+
+        /// <summary>
+        /// A token the stand-in doesn't know: the connect fails with the server's fault and the feed
+        /// is not connected.
+        /// </summary>
+        [Fact]
+        public void RefusedTokenLeavesTheFeedDisconnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection = null;
+                var error = Assert.Throws<AggregateException>(() => Connect(root, server.Address, "wrong", out connection));
+                Assert.Contains("Invalid Access Token", error.InnerException.Message);
+            }
+        }
+    }
+}
