@@ -19,6 +19,8 @@ namespace ValbeZa.Plugins
 
 		Option = 16,
         CFD = 32,
+
+		Commodity = 64,
         
 		/// <summary>
 		/// Unknown sets every positive bit, so a HasFlag test against any member returns true.

@@ -1,11 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
+using ValbeZa.Plugins;
 
 namespace ServerConfig
 {
 	/// <summary>
 	/// Local server settings: host, installed client version and four ports. The values are exposed
-	/// only through getters and are refreshed by Reload.
+	/// only through getters and are refreshed by Reload from the connection's parameters.
 	/// </summary>
 	internal class ServerInfo
 	{
@@ -15,6 +16,25 @@ namespace ServerConfig
 		private int level1Port;
 		private int level2Port;
 		private int lookupPort;
+
+		private readonly DatafeedConnectParameters parameters;
+
+		/// <summary>
+		/// The client's host and ports as the connection names them ("Host", "AdminPort",
+		/// "Level1Port", "Level2Port", "LookupPort"), else the client's own: 127.0.0.1, 9300, 5009,
+		/// 9200 and 9100.
+		/// </summary>
+		public ServerInfo(DatafeedConnectParameters parameters)
+		{
+			this.parameters = parameters ?? new DatafeedConnectParameters();
+			Reload();
+		}
+
+		private string GetParameter(string name)
+		{
+			object value;
+			return parameters.TryGetValue(name, out value) ? value as string : null;
+		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		public string GetDownloadUrl()
@@ -37,14 +57,14 @@ namespace ServerConfig
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetHostName()
 		{
-			return null;
+			return hostName;
 		}
 		public int AdminPort
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return adminPort;
 			}
 		}
 		public int Level1Port
@@ -52,7 +72,7 @@ namespace ServerConfig
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return level1Port;
 			}
 		}
 		public int Level2Port
@@ -60,7 +80,7 @@ namespace ServerConfig
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return level2Port;
 			}
 		}
 		public int LookupPort
@@ -68,12 +88,17 @@ namespace ServerConfig
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return lookupPort;
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reload()
 		{
+			hostName = GetParameter("Host") ?? "127.0.0.1";
+			adminPort = ParsePort(GetParameter("AdminPort"), 9300);
+			level1Port = ParsePort(GetParameter("Level1Port"), 5009);
+			level2Port = ParsePort(GetParameter("Level2Port"), 9200);
+			lookupPort = ParsePort(GetParameter("LookupPort"), 9100);
 		}
 		/// <summary>
 		/// The second argument is a ushort, so any value it carries fits between 0 and 65535, the
@@ -82,7 +107,8 @@ namespace ServerConfig
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static int ParsePort(string a, ushort b)
 		{
-			return 0;
+			ushort port;
+			return ushort.TryParse(a, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out port) && port > 0 ? port : b;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Version ReadInstalledVersion()

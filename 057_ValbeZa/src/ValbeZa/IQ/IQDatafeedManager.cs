@@ -19,13 +19,13 @@ namespace ValbeZa.IQ
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
 		{
-			return null;
+			return new IQDatafeed(this, accountConnection);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override IDatafeedConnectParamsControl CreateConnectParamsControl()
 		{
-			return null;
+			return new CtlIQParams();
 		}
 
 		/// <summary>
@@ -63,7 +63,7 @@ namespace ValbeZa.IQ
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return "IQFeed";
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace ValbeZa.IQ
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return "Level 1 quotes and history from the local IQ client";
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace ValbeZa.IQ
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return DefaultFilter;
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace ValbeZa.IQ
 			ManagerId = new Guid("8E619B98-0963-464d-AEF6-690113C4F7E6");
 			// Flags are OR-ed, so the filter covers forex, futures, stocks, options, indexes and
 			// commodities together.
-			DefaultFilter = new InstrumentsFilter(InstrumentTypes.Forex | InstrumentTypes.Future | InstrumentTypes.Stock | InstrumentTypes.Option | InstrumentTypes.Index | InstrumentTypes.Commodity);
+			DefaultFilter = new InstrumentsFilter(InstrumentTypes.Currency | InstrumentTypes.Future | InstrumentTypes.Stock | InstrumentTypes.Option | InstrumentTypes.Index | InstrumentTypes.Commodity);
         }
     }
 }

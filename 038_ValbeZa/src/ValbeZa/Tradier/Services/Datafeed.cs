@@ -139,24 +139,24 @@ namespace ValbeZa.Tradier.Services
         /// </summary>
         public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
         {
-            var timeFrame = request.TimeFrame;
-            if (timeFrame.Periodicity != DatafeedHistoryPeriodicity.Minute && timeFrame.Periodicity != DatafeedHistoryPeriodicity.Hour)
+            var kind = request.TimeFrame.RootTimeFrame.Periodicity;
+            if (kind != DatafeedHistoryPeriodicity.Minute && kind != DatafeedHistoryPeriodicity.Hour)
                 return request;
-            var minutes = timeFrame.Periodicity == DatafeedHistoryPeriodicity.Hour ? timeFrame.PeriodicityValue * 60 : timeFrame.PeriodicityValue;
+            var minutes = (int)(request.TimeFrame.GetSeconds() / 60);
             var supported = new[] { 15, 5, 1 }.First(m => minutes % m == 0);
-            if (supported == minutes && timeFrame.Periodicity == DatafeedHistoryPeriodicity.Minute)
+            if (supported == minutes)
                 return request;
             return new DatafeedHistoryRequest(request.Instrument, new TimeFrame(DatafeedHistoryPeriodicity.Minute, supported), request.FromDate, request.ToDate);
         }
 
         private static string GetInterval(ITimeFrame timeFrame)
         {
-            switch (timeFrame.Periodicity)
+            switch (timeFrame.RootTimeFrame.Periodicity)
             {
                 case DatafeedHistoryPeriodicity.Day: return "daily";
                 case DatafeedHistoryPeriodicity.Week: return "weekly";
                 case DatafeedHistoryPeriodicity.Month: return "monthly";
-                default: return timeFrame.PeriodicityValue + "min";
+                default: return timeFrame.GetSeconds() / 60 + "min";
             }
         }
 
@@ -178,7 +178,7 @@ namespace ValbeZa.Tradier.Services
                     });
                     if (response.HasError)
                         LogWarning("History request {0} failed: {1}", request, response.ErrorMessage);
-                    var daily = request.TimeFrame.Periodicity >= DatafeedHistoryPeriodicity.Day;
+                    var daily = request.TimeFrame.IsEod;
                     foreach (var bar in response.Data ?? new List<Bar>())
                     {
                         if (daily)
