@@ -47,30 +47,27 @@ namespace ValbeZa.Tests.Tradier
         }
 
         /// <summary>
-        /// Connected with the stand-in's token, the feed loads the days' bars that the stand-in
-        /// builds from the CSV file's minute rows.
+        /// Connected with the stand-in's token, the feed gives the history manager the days' bars
+        /// that the stand-in builds from the CSV file's minute rows, and they reach the history
+        /// database.
         /// </summary>
         [Fact]
-        public void LoadsDailyHistoryFromTheStandIn()
+        public void HistoryManagerLoadsTheStandInsDailyBars()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
             using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
             {
                 AccountConnection connection;
                 var core = Connect(root, server.Address, "secret", out connection);
-                var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
 
-                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
-                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
-                IBarStore loaded = null;
-                var done = new ManualResetEventSlim();
-                history.AsyncGetHistory(1, request, (feed, id, r, bars) => { loaded = bars; done.Set(); });
+                var days = core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6))).Result;
 
-                Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
-                Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, loaded.Select(b => b.Timestamp));
-                Assert.Equal(new[] { 12.5, 13 }, loaded.Select(b => b.Close));
-                Assert.Equal(13, loaded[0].High);
-                Assert.Equal(1100, loaded[0].Volume);
+                Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, days.Select(b => b.Timestamp));
+                Assert.Equal(new[] { 12.5, 13 }, days.Select(b => b.Close));
+                Assert.Equal(13, days[0].High);
+                Assert.Equal(1100, days[0].Volume);
+                Assert.NotEmpty(Directory.GetFiles(Path.Combine(root, "Data"), "Bars ABC*Day*", SearchOption.AllDirectories));
             }
         }
 

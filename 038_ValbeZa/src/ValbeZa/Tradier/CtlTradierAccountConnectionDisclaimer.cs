@@ -57,7 +57,7 @@ namespace ValbeZa.Tradier
         {
             // The OK button also sets DialogResult in the designer, so this handler only matters
             // if it is wired to a button.
-            DialogResult = DialogResult.OK;
+            ParentForm.DialogResult = DialogResult.OK;
         }
 
         void LinkImportAccountsLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
