@@ -33,6 +33,7 @@ namespace ValbeZa.Tradier.Services
 
         private static readonly TimeSpan QuoteInterval = TimeSpan.FromSeconds(1);
         private readonly object _sync = new object();
+        private readonly object _quotePoll = new object();
         private readonly HashSet<Instrument> _subscribed = new HashSet<Instrument>();
         private readonly HashSet<int> _pendingHistory = new HashSet<int>();
         private RequestDispatcher _dispatcher;
@@ -222,9 +223,24 @@ namespace ValbeZa.Tradier.Services
 
         /// <summary>
         /// Reads each subscribed instrument's events from the market-events session and hands its
-        /// quote on.
+        /// quote on; a tick that comes while the last one still reads is skipped, so quotes keep
+        /// their order.
         /// </summary>
         private void RequestQuotes()
+        {
+            if (!Monitor.TryEnter(_quotePoll))
+                return;
+            try
+            {
+                RequestSubscribedQuotes();
+            }
+            finally
+            {
+                Monitor.Exit(_quotePoll);
+            }
+        }
+
+        private void RequestSubscribedQuotes()
         {
             List<Instrument> instruments;
             lock (_sync)
