@@ -12,6 +12,10 @@
 //    the days from start to end (inclusive), grouped into the interval, as the XML the feed reads:
 //    <history><bars><bar><time>yyyy-MM-dd</time><timestart>HH:mm:ss</timestart><open>…</open><high>…</high>
 //    <low>…</low><close>…</close><volume>…</volume></bar>…</bars></history>.
+//  - POST accounts/<account>/orders (symbol, side, quantity, type, duration, price, stop; in the query or the
+//    form body): takes an order for a symbol of the file, {"order":{"id":…,"status":"ok"}}; it stays open
+//    (this stand-in fills nothing). DELETE accounts/<account>/orders/<id>: cancels an open order. Another
+//    account, an unknown symbol or order, or a missing field gets 400 and {"errors":{"error":…}}.
 // Run: TradierServer.exe <bars.csv> <access token> [port] [account number]; then give the Tradier
 // connection that token and the address it prints as its server address.
 using System;
@@ -45,6 +49,7 @@ namespace TradierServer
         private readonly string _token;
         private readonly string _account;
         private readonly Dictionary<string, Dictionary<string, int>> _sessions = new Dictionary<string, Dictionary<string, int>>();
+        private readonly Dictionary<string, string> _orders = new Dictionary<string, string>();
 
         public TradierServer(string csvPath, string token, int port = 0, string account = "STANDIN1")
         {
@@ -109,7 +114,12 @@ namespace TradierServer
                         body = "{\"fault\":{\"faultstring\":\"Invalid Access Token\"}}";
                     }
                     else
-                        body = Answer(context.Request.HttpMethod, context.Request.Url);
+                    {
+                        string form;
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            form = reader.ReadToEnd();
+                        body = Answer(context.Request.HttpMethod, context.Request.Url, form);
+                    }
                     if (body == null)
                     {
                         status = 404;
@@ -130,9 +140,13 @@ namespace TradierServer
         }
 
         /// <summary>The answer to a request, or null for an address that isn't served.</summary>
-        public string Answer(string method, Uri url)
+        public string Answer(string method, Uri url, string form = null)
         {
             var query = HttpUtility.ParseQueryString(url.Query);
+            var fields = HttpUtility.ParseQueryString(form ?? string.Empty);
+            foreach (string key in fields)
+                if (key != null && query[key] == null)
+                    query[key] = fields[key];
             var route = url.AbsolutePath.Substring(new Uri(Address).AbsolutePath.Length).Trim('/');
             if (route == "user/profile")
                 return "{\"profile\":{\"id\":\"id-" + _account + "\",\"name\":\"" + _account + "\",\"account\":{\"account_number\":\"" + _account
@@ -146,9 +160,47 @@ namespace TradierServer
             }
             if (method == "GET" && route == "markets/events/session")
                 return Events(query["sessionid"], (query["symbols"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            var orders = "accounts/" + _account + "/orders";
+            if (method == "POST" && route == orders)
+                return PlaceOrder(query);
+            if (method == "DELETE" && route.StartsWith(orders + "/", StringComparison.Ordinal))
+            {
+                var id = route.Substring(orders.Length + 1);
+                lock (_orders)
+                {
+                    string status;
+                    if (!_orders.TryGetValue(id, out status) || status != "open")
+                        throw new ArgumentException("Order not found or not open: " + id);
+                    _orders[id] = "canceled";
+                }
+                return "{\"order\":{\"id\":" + id + ",\"status\":\"ok\"}}";
+            }
+            if (route.StartsWith("accounts/", StringComparison.Ordinal))
+                throw new ArgumentException("Account not found");
             if (route == "markets/history")
                 return History(query["symbol"], query["interval"] ?? "daily", DateTime.Parse(query["start"], Invariant), DateTime.Parse(query["end"], Invariant));
             return null;
+        }
+
+        private string PlaceOrder(System.Collections.Specialized.NameValueCollection query)
+        {
+            foreach (var field in new[] { "class", "symbol", "side", "quantity", "type", "duration" })
+                if (string.IsNullOrEmpty(query[field]))
+                    throw new ArgumentException("Missing " + field);
+            if (!_bars.Any(b => string.Equals(b.Symbol, query["symbol"], StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("Invalid symbol: " + query["symbol"]);
+            if (int.Parse(query["quantity"], Invariant) <= 0)
+                throw new ArgumentException("Invalid quantity");
+            if ((query["type"] == "limit" || query["type"] == "stop_limit") && string.IsNullOrEmpty(query["price"])
+                || (query["type"] == "stop" || query["type"] == "stop_limit") && string.IsNullOrEmpty(query["stop"]))
+                throw new ArgumentException("Missing price for a " + query["type"] + " order");
+            string id;
+            lock (_orders)
+            {
+                id = (_orders.Count + 1).ToString(Invariant);
+                _orders[id] = "open";
+            }
+            return "{\"order\":{\"id\":" + id + ",\"status\":\"ok\"}}";
         }
 
         private string Events(string sessionId, IEnumerable<string> symbols)

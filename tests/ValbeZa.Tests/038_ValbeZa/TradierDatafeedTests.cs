@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using Moq;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -91,6 +93,51 @@ namespace ValbeZa.Tests.Tradier
                     Thread.Sleep(100);
                 Assert.Equal(new[] { 11.0, 11.5 }, quotes.Take(2).Select(q => q.LastPrice));
                 Assert.Equal(11.5, quotes.Skip(1).First().BidPrice);
+            }
+        }
+
+        /// <summary>
+        /// An order sent through the feed works under the broker's order id and is cancelled by it;
+        /// an order for a symbol the broker doesn't know is rejected with its message.
+        /// </summary>
+        [Fact]
+        public void OrdersAreSentCancelledOrRejected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
+                {
+                    var order = new Mock<ITradingOrder>();
+                    order.SetupGet(o => o.Id).Returns(7);
+                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
+                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                    order.SetupGet(o => o.Quantity).Returns(10);
+                    order.SetupGet(o => o.Price).Returns(11.5);
+                    return order;
+                };
+
+                var placed = limitBuy("ABC");
+                broker.SubmitOrder(placed.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+                Assert.Equal("1", working.NewOrderNumber);
+
+                placed.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(placed.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+
+                broker.SubmitOrder(limitBuy("XYZ").Object);
+                Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Rejected, rejected.OrderState);
+                Assert.Contains("Invalid symbol", rejected.DatafeedMessage);
             }
         }
 

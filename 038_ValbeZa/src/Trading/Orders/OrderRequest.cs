@@ -40,11 +40,11 @@ namespace Trading.Orders
         protected override SendOrderResponse ParseResponse(RawResponse rawResponse)
         {
             // OrderId becomes null when the response has no order or the order has no id, and no
-            // exception is thrown.
-            var ret = new SendOrderResponse(this)
-            {
-                OrderId = rawResponse.Response?.order?.id
-            };
+            // exception is thrown; a fault reply carries its message.
+            var ret = new SendOrderResponse(this);
+            if (ParseResponseForError(ret, rawResponse.Content))
+                return ret;
+            ret.OrderId = (string)rawResponse.Response?.order?.id;
 
             return ret;
         }

@@ -10,9 +10,9 @@ namespace Trading.Requests
     internal class CancelOrderRequest : OrderRequest
     { 
         /// <summary>
-        /// The cancel uses PUT on the route of an existing order, which it gets from OrderRequest.
+        /// The cancel uses DELETE on the route of an existing order, which it gets from OrderRequest.
         /// </summary>
-        public override HttpMethod Method => HttpMethod.Put;
+        public override HttpMethod Method => HttpMethod.Delete;
 
 
         public CancelOrderRequest(string accountId, string orderNumber) : base(accountId, orderNumber)

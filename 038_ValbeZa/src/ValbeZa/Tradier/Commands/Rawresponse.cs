@@ -19,6 +19,9 @@ namespace ValbeZa.Tradier.Commands
 
         public string RawResult => Content;
 
+        /// <summary>The reply's JSON, read member by member (null for an empty reply).</summary>
+        public dynamic Response => string.IsNullOrEmpty(Content) ? null : Newtonsoft.Json.Linq.JObject.Parse(Content);
+
         /// <summary>The API's error message, null for a reply that is no fault.</summary>
         public string Message => StatusCode == HttpStatusCode.OK ? null : Content;
     }

@@ -5,6 +5,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using OAuthLogin;
 using StreamingRequests;
+using Trading.Orders;
+using Trading.Requests;
 using TradierInternals;
 using UserProfileRequests;
 using ValbeZa.Helper;
@@ -19,10 +21,11 @@ namespace ValbeZa.Tradier.Services
     /// <summary>
     /// The brokerage's datafeed: connects with the connection's access token (the user profile must
     /// answer), opens a market-events session, asks for history bars and reads the subscribed
-    /// instruments' quotes from the session's events, all through the request dispatcher. The API's
+    /// instruments' quotes from the session's events, and sends and cancels the account's orders, all
+    /// through the request dispatcher. The API's
     /// address is the environment's (OAuthClient.ApiEndpoint), or the connection's "ApiEndpoint".
     /// </summary>
-    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
+    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders
     {
         public const string EnvironmentParameter = "Environment";
         public const string AccountNumberParameter = "AccountNumber";
@@ -39,6 +42,9 @@ namespace ValbeZa.Tradier.Services
         private RequestDispatcher _dispatcher;
         private string _sessionId;
         private Timer _quoteTimer;
+        private TradierAccountType _accountType;
+        private List<string> _accounts = new List<string>();
+        private readonly Dictionary<string, ITradingOrder> _openOrders = new Dictionary<string, ITradingOrder>();
 
         public Datafeed(TradierDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -77,6 +83,7 @@ namespace ValbeZa.Tradier.Services
             TradierAccountType accountType;
             if (!Enum.TryParse(GetParameter(EnvironmentParameter), out accountType))
                 accountType = TradierAccountType.Sandbox;
+            _accountType = accountType;
             var client = new OAuthClient(GetParameter(AccessTokenParameter));
             var endpoint = GetParameter(ApiEndpointParameter);
             if (!string.IsNullOrEmpty(endpoint))
@@ -88,6 +95,7 @@ namespace ValbeZa.Tradier.Services
                 var profile = Send(new UserProfileRequest());
                 if (profile.HasError)
                     throw new InvalidOperationException("Tradier: " + profile.ErrorMessage);
+                _accounts = profile.Accounts ?? new List<string>();
                 var session = Send(new StreamingSessionRequest());
                 if (session.HasError)
                     throw new InvalidOperationException("Tradier: " + session.ErrorMessage);
@@ -263,6 +271,156 @@ namespace ValbeZa.Tradier.Services
                 }
             }
         }
+
+        #endregion
+
+        #region Orders
+
+        public event EventHandler<OrderChangedEventArgs> OrderChanged;
+        public event EventHandler<DatafeedOrderEventArgs> NewOrder;
+        public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged;
+
+        /// <summary>The connection's account number, else the profile's first account.</summary>
+        private string AccountNumber => string.IsNullOrEmpty(GetParameter(AccountNumberParameter)) ? _accounts.FirstOrDefault() : GetParameter(AccountNumberParameter);
+
+        private static string GetOrderType(OrderType type)
+        {
+            switch (type)
+            {
+                case OrderType.Limit: return "limit";
+                case OrderType.Stop: return "stop";
+                case OrderType.StopLimit: return "stop_limit";
+                default: return "market";
+            }
+        }
+
+        private void RaiseOrderChanged(ITradingOrder order, OrderState state, string newOrderNumber, string message)
+        {
+            OrderChanged?.Invoke(this, new OrderChangedEventArgs
+            {
+                OrderNumber = string.IsNullOrEmpty(order.OrderNumber) ? order.Id.ToString(System.Globalization.CultureInfo.InvariantCulture) : order.OrderNumber,
+                NewOrderNumber = newOrderNumber,
+                LastChange = DateTime.Now,
+                OrderState = state,
+                OrderType = order.Type,
+                Price = order.Price,
+                StopPrice = order.StopPrice,
+                Quantity = order.Quantity,
+                DatafeedMessage = message,
+            });
+        }
+
+        /// <summary>
+        /// Sends the order (an equity order: symbol, side, quantity, type, duration, limit and stop
+        /// prices); the broker's order id becomes its order number and the order works, or the
+        /// broker's refusal rejects it.
+        /// </summary>
+        public void SubmitOrder(ITradingOrder order)
+        {
+            Task.Run(() =>
+            {
+                var request = new OrderRequest(AccountNumber ?? string.Empty, string.Empty);
+                request.AddQueryParameter("class", "equity");
+                request.AddQueryParameter("symbol", order.Instrument.Symbol);
+                request.AddQueryParameter("side", order.OrderDirection == OrderDirection.Sell ? "sell" : "buy");
+                request.AddQueryParameter("quantity", order.Quantity);
+                request.AddQueryParameter("type", GetOrderType(order.Type));
+                request.AddQueryParameter("duration", order.Tif == TimeInForce.Gtc ? "gtc" : "day");
+                if (order.Type == OrderType.Limit || order.Type == OrderType.StopLimit)
+                    request.AddQueryParameter("price", order.Price.ToString(Util.CurrentLocale));
+                if (order.Type == OrderType.Stop || order.Type == OrderType.StopLimit)
+                    request.AddQueryParameter("stop", order.StopPrice.ToString(Util.CurrentLocale));
+                try
+                {
+                    var response = Send(request);
+                    if (response.HasError || response.OrderId == null)
+                    {
+                        RaiseOrderChanged(order, OrderState.Rejected, null, response.ErrorMessage);
+                        return;
+                    }
+                    lock (_sync)
+                        _openOrders[response.OrderId] = order;
+                    RaiseOrderChanged(order, OrderState.Working, response.OrderId, null);
+                }
+                catch (Exception e)
+                {
+                    RaiseOrderChanged(order, OrderState.Rejected, null, e.Message);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The API changes an order only by cancelling it and sending a new one, which the trading
+        /// manager does itself: a replacement is refused.
+        /// </summary>
+        public void ReplaceOrder(ITradingOrder order)
+        {
+            RaiseOrderChanged(order, OrderState.ReplaceRejected, null, "Tradier: orders are cancelled and sent anew rather than replaced");
+        }
+
+        public void CancelOrder(ITradingOrder order)
+        {
+            Task.Run(() =>
+            {
+                try
+                {
+                    var response = Send(new CancelOrderRequest(AccountNumber ?? string.Empty, order.OrderNumber ?? string.Empty));
+                    if (response.HasError)
+                    {
+                        RaiseOrderChanged(order, OrderState.CancelRejected, null, response.ErrorMessage);
+                        return;
+                    }
+                    lock (_sync)
+                        _openOrders.Remove(order.OrderNumber ?? string.Empty);
+                    RaiseOrderChanged(order, OrderState.Cancelled, null, null);
+                }
+                catch (Exception e)
+                {
+                    RaiseOrderChanged(order, OrderState.CancelRejected, null, e.Message);
+                }
+            });
+        }
+
+        public void CancelAllOrders(IAccount account)
+        {
+            List<ITradingOrder> orders;
+            lock (_sync)
+                orders = _openOrders.Values.ToList();
+            foreach (var order in orders)
+                CancelOrder(order);
+        }
+
+        public IEnumerable<DatafeedAccount> GetAccounts()
+        {
+            return _accounts.Select(number => new DatafeedAccount { AccountNumber = number, Currency = Currencies.USD, IsDemo = _accountType == TradierAccountType.Sandbox });
+        }
+
+        public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+        {
+            return new List<RecoveredOrder>();
+        }
+
+        public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+        {
+            return new List<RecoveredOrder>();
+        }
+
+        public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce)
+        {
+            return timeInForce == TimeInForce.Day || timeInForce == TimeInForce.Gtc;
+        }
+
+        public double GetMargin(IAccount account, IInstrument instrument) => 0;
+
+        public int GetStopDistance(IAccount account, IInstrument instrument) => 0;
+
+        public int GetMinQuantity(IAccount account, IInstrument instrument) => 1;
+
+        public int GetMaxQuantity(IAccount account, IInstrument instrument) => int.MaxValue;
+
+        public int GetMinStepQuantity(IAccount account, IInstrument instrument) => 1;
+
+        public int GetQuantityDivider(IAccount account, IInstrument instrument) => 1;
 
         #endregion
     }
