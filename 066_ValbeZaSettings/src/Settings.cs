@@ -135,7 +135,10 @@ namespace ValbeZa.Settings
             // The -UserDirectory and data directory start-up choices of the core win over the
             // defaults.
             if (!String.IsNullOrEmpty(core.GetUserDirectory()))
+            {
                 _userPath = core.GetUserDirectory();
+                _userCodePath = Path.Combine(_userPath, "UserCode");
+            }
             if (!String.IsNullOrEmpty(core.GetDataDirectory()))
                 _dataPath = core.GetDataDirectory();
         }

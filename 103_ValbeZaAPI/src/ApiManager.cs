@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API.Controls;
@@ -61,13 +64,13 @@ namespace ValbeZa.API
 
         #region IApiManager
 
-        public IApiManagerGuiHandler GuiHandler { get; }
+        public IApiManagerGuiHandler GuiHandler => guiHandler;
 
         /// <summary>
         /// The property name is spelled SciptManager because it must match the IApiManager member
         /// it implements. Renaming it here alone breaks the interface contract.
         /// </summary>
-        public IScriptManager SciptManager { get; }
+        public IScriptManager SciptManager => scriptManager;
 
         public ITASerializator TASerializator { get; private set; }
 
@@ -77,6 +80,8 @@ namespace ValbeZa.API
         public override void Init(ICore core) 
         {
             base.Init(core);
+            scriptManager = new ScriptManager(core);
+            guiHandler = new GUIHandler(this);
         }
         /// <summary>
         /// Returns null rather than an empty array, so callers must check for null before
@@ -87,9 +92,28 @@ namespace ValbeZa.API
             return null;
         }
 
+        /// <summary>
+        /// Lists the program's own user-object types and those of the last user build, and loads
+        /// each new build of the user project.
+        /// </summary>
         public override void Load()
         {
+            var errors = new List<string>();
+            LoadHandlerTypes();
+            var project = scriptManager.UserProject;
+            project.Init();
+            project.Builded += (s, e) => LoadCustomDll(_customDll, project.LastSuccessBuildDllPath);
+            if (project.LastSuccessBuildDllPath != null)
+                LoadTypes(project.LastSuccessBuildDllPath, errors);
+            foreach (var error in errors)
+                PrintOutputMessage(error);
         }
+
+        /// <summary>
+        /// The dll of the user build whose types are listed, and its assembly.
+        /// </summary>
+        private string _customDll;
+        private Assembly _customAssembly;
 
         public override void Unload()
         {
@@ -110,7 +134,25 @@ namespace ValbeZa.API
         /// <param name="name">Object name</param>
         public void Remove(APIType type, string name)
         {
-           
+            var dict = GetDictionary(type);
+            if (dict != null)
+                dict.Remove(name);
+            _all.Remove(name);
+            _allTypes.Remove(name);
+        }
+
+        private SortedDictionary<string, Type> GetDictionary(APIType type)
+        {
+            switch (type)
+            {
+                case APIType.Indicator: return _indicators;
+                case APIType.Strategy: return _strategies;
+                case APIType.Column: return _columns;
+                case APIType.Scann: return _conditions;
+                case APIType.ScriptedCondition: return _scriptedConditions;
+                case APIType.AlertHandler: return _alerts;
+                default: return null;
+            }
         }
 
         private void TraceDoubleClicked(object sender, EventArgs args)
@@ -119,7 +161,7 @@ namespace ValbeZa.API
 
         public void PrintOutputMessage(string message)
         {
-            
+            System.Diagnostics.Trace.WriteLine(message);
         }
 
         public void ClearTraceWindow()
@@ -127,18 +169,14 @@ namespace ValbeZa.API
             
         }
 
-        /// <summary>
-        /// Every type list below returns null, not an empty sequence. Enumerating one without a
-        /// null check throws.
-        /// </summary>
-        public IEnumerable<Type> Indicator => null;
-        public IEnumerable<Type> NonTargetStopIndicators => null;
-        public IEnumerable<Type> Strategies => null;
-        public IEnumerable<Type> Columns => null;
-        public IEnumerable<Type> Conditions => null;
-        public IEnumerable<Type> ScriptedConditions => null;
-        public IEnumerable<Type> AlertHandlers => null;
-        public IEnumerable<Type> AllTypes => null;
+        public IEnumerable<Type> Indicator => _indicators.Values;
+        public IEnumerable<Type> NonTargetStopIndicators => _nonTargetStopIndicators.Values;
+        public IEnumerable<Type> Strategies => _strategies.Values;
+        public IEnumerable<Type> Columns => _columns.Values;
+        public IEnumerable<Type> Conditions => _conditions.Values;
+        public IEnumerable<Type> ScriptedConditions => _scriptedConditions.Values;
+        public IEnumerable<Type> AlertHandlers => _alerts.Values;
+        public IEnumerable<Type> AllTypes => _allTypes.Values;
 
         public ChartQuickIndicator SerializeIndicator(IIndicator indicator)
         {
@@ -150,12 +188,9 @@ namespace ValbeZa.API
             return null;
         }
 
-        /// <summary>
-        /// Always returns true, whatever indicator is passed, including null.
-        /// </summary>
         public bool IsIndicatorBase(IIndicator indicator)
         {
-            return true;
+            return indicator is IndicatorBase;
         }
 
         public string ValmeTorStrategyName => null;
@@ -191,54 +226,60 @@ namespace ValbeZa.API
             return true;
         }
         /// <summary>
-        /// Every Create method below returns null for any name. Callers must handle a null result.
+        /// Every Create method below returns null for a name it doesn't list.
         /// </summary>
         public IIndicator CreateIndicator(string indicatorName)
         {
-            return null;
+            return (IIndicator)Create(Get(_indicators, indicatorName));
         }
 
         public IStrategy CreateStrategy(string strategyName)
         {
-            return null;
+            return (IStrategy)Create(Get(_strategies, strategyName));
         }
 
         public IColumn CreateColumn(string columnName)
         {
-            return null;
+            return (IColumn)Create(Get(_columns, columnName));
         }
 
         public IScann CreateScan(string scannName)
         {
-            return null;
+            return (IScann)Create(GetScanType(scannName));
         }
 
         public Type GetScanType(string condtName)
         {
-            return null;
+            return Get(_conditions, condtName);
         }
 
         public IScriptedCondition CreateScriptedCondition(string conditionName)
         {
-            return null;
+            return (IScriptedCondition)Create(GetScriptedConditionType(conditionName));
         }
 
         public Type GetScriptedConditionType(string conditionName)
         {
-            return null;
+            return Get(_scriptedConditions, conditionName);
+        }
+
+        private static object Create(Type type)
+        {
+            return type == null ? null : Activator.CreateInstance(type);
         }
 
         /// <summary>
-        /// Shared lookup helper for the category maps. It returns null whatever the map or name.
+        /// Shared lookup helper for the category maps; null for a name the map doesn't hold.
         /// </summary>
         private static Type Get(SortedDictionary<string, Type> dict, string name)
         {
-            return null;
+            Type type;
+            return name != null && dict.TryGetValue(name, out type) ? type : null;
         }
 
         public IAlertHandler CreateAlertHandler(string name)
         {
-            return null;
+            return (IAlertHandler)Create(Get(_alerts, name));
         }
 
         /// <summary>
@@ -249,48 +290,114 @@ namespace ValbeZa.API
             return null;
         }
 
+        /// <summary>
+        /// Drops the types of the old user build and lists those of the new one.
+        /// </summary>
         public void LoadCustomDll(string oldVersionDll, string newVersionDll)
         {
-           
+            if (_customAssembly != null)
+            {
+                foreach (var dict in new[] { _indicators, _nonTargetStopIndicators, _strategies, _columns, _conditions, _scriptedConditions, _alerts, _all, _allTypes })
+                    foreach (var key in dict.Where(p => p.Value.Assembly == _customAssembly).Select(p => p.Key).ToList())
+                        dict.Remove(key);
+                _customAssembly = null;
+            }
+            var errors = new List<string>();
+            LoadTypes(newVersionDll, errors);
+            foreach (var error in errors)
+                PrintOutputMessage(error);
         }
 
         #endregion
 
-        internal IEnumerable<EmptyIndicatorInfo> EmptyIndicators => null;
+        internal IEnumerable<EmptyIndicatorInfo> EmptyIndicators => _emptyIndicator;
 
         /// <summary>
-        /// preferenceType defaults to Indicators. The method returns null for any input.
+        /// preferenceType defaults to Indicators: the type named as the file is, looked up first
+        /// among the preferred kind.
         /// </summary>
         public Type GetType(string fileName, APIType preferenceType = APIType.Indicator)
         {
-            return null;
+            var name = System.IO.Path.GetFileNameWithoutExtension(fileName);
+            var dict = GetDictionary(preferenceType);
+            return (dict == null ? null : Get(dict, name)) ?? Get(_all, name);
         }
 
+        /// <summary>
+        /// The program's own user-object types, from the custom-code dll beside this one.
+        /// </summary>
         private void LoadHandlerTypes()
         {
-            
-            
+            var errors = new List<string>();
+            var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.Custom.dll");
+            if (File.Exists(custom))
+                LoadTypes(custom, errors);
+            foreach (var error in errors)
+                PrintOutputMessage(error);
         }
+
         private void LoadTypes(string packagePath, List<string> errors)
         {
-
+            Assembly assembly;
+            Type[] types;
+            var isUserBuild = packagePath == scriptManager.UserProject.LastSuccessBuildDllPath;
+            try
+            {
+                // A user build is read from its bytes, so the next build can replace the file.
+                assembly = isUserBuild ? Assembly.Load(File.ReadAllBytes(packagePath)) : Assembly.LoadFrom(packagePath);
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                errors.AddRange(e.LoaderExceptions.Where(l => l != null).Select(l => l.Message).Distinct());
+                types = e.Types.Where(t => t != null).ToArray();
+                assembly = types.Length > 0 ? types[0].Assembly : null;
+            }
+            catch (Exception e)
+            {
+                errors.Add(packagePath + ": " + e.Message);
+                return;
+            }
+            if (isUserBuild)
+            {
+                _customDll = packagePath;
+                _customAssembly = assembly;
+            }
+            foreach (var type in types.Where(IsApiType))
+            {
+                var dict = GetDictionary(GetFirstPreferenceType(type));
+                if (dict == null)
+                    continue;
+                dict[type.Name] = type;
+                if (dict == _indicators && !IsIndicatorStopAttributed(type, false))
+                    _nonTargetStopIndicators[type.Name] = type;
+                _all[type.Name] = type;
+                _allTypes[type.FullName] = type;
+            }
         }
-        /// <summary>
-        /// Type filters below return constants: true from the boolean ones, and Indicators from
-        /// GetFirstPreferenceType.
-        /// </summary>
+
         private static bool DerivedIndicatorFilter(Type type)
         {
-            return true;
+            return typeof(IndicatorBase).IsAssignableFrom(type) && !typeof(ScriptedConditionBase).IsAssignableFrom(type);
         }
 
+        /// <summary>
+        /// True for an indicator that names a stop or target price (the escorts' kind).
+        /// </summary>
         private bool IsIndicatorStopAttributed(Type type, bool includeStopless)
         {
-            return true;
+            return type.GetCustomAttributes(typeof(OverrulePreviousStopPriceAttribute), true).Length > 0 || includeStopless;
         }
+
         private static APIType GetFirstPreferenceType(Type type)
         {
-            return APIType.Indicator;
+            if (typeof(ScriptedConditionBase).IsAssignableFrom(type)) return APIType.ScriptedCondition;
+            if (DerivedIndicatorFilter(type)) return APIType.Indicator;
+            if (typeof(StrategyBase).IsAssignableFrom(type)) return APIType.Strategy;
+            if (typeof(ScanBase).IsAssignableFrom(type)) return APIType.Scann;
+            if (typeof(ColumnBase).IsAssignableFrom(type)) return APIType.Column;
+            if (typeof(AlertHandler).IsAssignableFrom(type)) return APIType.AlertHandler;
+            return APIType.None;
         }
 
         private static bool IsScriptExpertEscortColumn(Type type)
@@ -329,11 +436,11 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Always returns true, so every type is accepted as an API type.
+        /// A public, creatable class of one of the user-object kinds.
         /// </summary>
         private bool IsApiType(Type type)
         {
-            return true;
+            return type.IsClass && !type.IsAbstract && type.IsPublic && type.GetConstructor(Type.EmptyTypes) != null && GetFirstPreferenceType(type) != APIType.None;
         }
     }
 }

@@ -141,6 +141,9 @@ namespace ValbeZa.API
             this.alroniaDataGridViewError.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.alroniaDataGridViewError.Size = new System.Drawing.Size(658, 120);
             this.alroniaDataGridViewError.TabIndex = 45;
+            this.alroniaDataGridViewError.Columns.Add("Kind", "");
+            this.alroniaDataGridViewError.Columns.Add("Error", "Error");
+            this.alroniaDataGridViewError.Columns[1].AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             // 
             // alroniaDataGridViewDetails
             // 
@@ -179,6 +182,7 @@ namespace ValbeZa.API
             this.alroniaDataGridViewDetails.ShowCellToolTips = false;
             this.alroniaDataGridViewDetails.Size = new System.Drawing.Size(658, 196);
             this.alroniaDataGridViewDetails.TabIndex = 46;
+            this.alroniaDataGridViewDetails.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Shown, this.Mark, this.Details, this.Culture });
             // 
             // Shown
             // 

@@ -46,6 +46,17 @@ namespace ValbeZa.API
             get { return _errors; }
             set { _errors = value; }
         }
+
+        /// <summary>
+        /// Colour of the line drawn round the control.
+        /// </summary>
+        public Color BorderColor { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, BorderColor, ButtonBorderStyle.Solid);
+        }
         #endregion
 
 
@@ -87,25 +98,24 @@ namespace ValbeZa.API
 
         /// <summary>
         /// With no errors, a success message is built but no window is shown; with errors, the
-        /// errors window opens as a dialog. When owner is null the core's MDI parent is used.
+        /// errors window opens as a dialog. When owner is null the main window is used.
         /// </summary>
         public static void ShowErrors(ICore core, IWin32Window owner, CompileResult result)
         {
-            if (owner == null) owner = core.MdiParent;
+            if (owner == null) owner = core.GuiManager.MainWindow;
             string message;
 
             if (result.Errors.Count == 0)
             {
-                message = string.Format("Compilation of {0} \"{1}\" was successful ({2}ms).",
-                                        result.AlertType.ToString().ToLower(), result.AlertName,
-                                        result.CompilationTimeElapsed);
+                message = string.Format("Compilation of \"{0}\" was successful.", result.OutputFile);
             }
             else
             {
-                message = string.Format("Compilation of {0} \"{1}\" failed.", result.AlertType.ToString().ToLower(),
-                                result.AlertName);
-                CtlCompilationErrorsWindow ctlCompileWindow = new CtlCompilationErrorsWindow(core);
-                IntPtr res = ctlCompileWindow.ShowContainerDialog(core, message, "", result.Errors);
+                message = "Compilation failed.";
+                var control = new CtlCompilationErrorsDetails(core) { Errors = result.Errors };
+                control.labelError.Text = message;
+                using (var window = core.GuiManager.CreateWindow(control, message, new CreateWindowSettings()))
+                    window.ShowModal(owner);
             }
         }
 
@@ -123,8 +133,14 @@ namespace ValbeZa.API
             // line 0 and sort first.
             results.Sort((CompilerError x, CompilerError y) => x.Line.CompareTo(y.Line));
 
-            // Dispaly it on screen.
-            alroniaDataGridViewError.Rows.Add("error", null, results.Count, results.First().ErrorText, GlobalStandards.CreateCultureInfo().ToString());
+            // The summary lists each error with its number and location, the details its text and file.
+            foreach (var error in results)
+            {
+                alroniaDataGridViewError.Rows.Add(error.IsWarning ? "warning" : "error", GetErrorDisplayString(error));
+                alroniaDataGridViewDetails.Rows.Add(error.IsWarning ? "warning" : "error", "»", error.ErrorText, error.FileName + (error.Line > 0 ? "(" + error.Line + "," + error.Column + ")" : string.Empty));
+            }
+            if (results.Count > 0)
+                pictureBox1.Image = results.All(r => r.IsWarning) ? SystemIcons.Warning.ToBitmap() : SystemIcons.Error.ToBitmap();
         }
 
 
@@ -150,7 +166,7 @@ namespace ValbeZa.API
             // Picks the picture from the first summary row's kind text; anything other than
             // "warning" shows the error picture. This needs the summary row that the load step
             // adds.
-            pictureBox1.Image = alroniaDataGridViewError.Rows[0].Cells[0].Value.ToString() == "warning" ? Properties.Resources.warning_48x48_32 : Properties.Resources.error_48x48_32;
+            pictureBox1.Image = alroniaDataGridViewError.Rows[0].Cells[0].Value.ToString() == "warning" ? SystemIcons.Warning.ToBitmap() : SystemIcons.Error.ToBitmap();
         }
 
         /// <summary>
@@ -170,7 +186,7 @@ namespace ValbeZa.API
         private void contextMenuCloseButtonCommand_Execute(object sender, CommandEventArgs args)
         {
             //get the window container
-            ContainerWindow ctlCompileWindow = GetFirstParentOfType<ContainerWindow>();
+            Form ctlCompileWindow = FindForm();
             //close the window
             ctlCompileWindow.Close();
         }
@@ -180,7 +196,7 @@ namespace ValbeZa.API
         /// </summary>
         private void roundButtonClose_Click(object sender, EventArgs e)
         {
-            ContainerWindow ctlCompileWindow = GetFirstParentOfType<ContainerWindow>();
+            Form ctlCompileWindow = FindForm();
             //close the window
             ctlCompileWindow.Close();
         }

@@ -8,7 +8,7 @@ namespace ValbeZa.API
 
         public GUIHandler(ApiManager manager)
         {
-            
+            _apiManager = manager;
         }
 
         /// <summary>

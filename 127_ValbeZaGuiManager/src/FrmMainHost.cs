@@ -114,6 +114,8 @@ namespace ValbeZa.GuiManager
             menu.Items.Add(window);
             if (_core.TradingManager != null)
                 menu.Items.Add(TradingMenu.Create(_core));
+            if (_core.ApiManager?.SciptManager != null)
+                menu.Items.Add(ScriptingMenu.Create(_core));
 
             return menu;
         }

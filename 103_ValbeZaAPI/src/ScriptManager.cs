@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Utils;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// The user project and its editor, as the API manager hands them to the program: saves and
+    /// builds the user code, opens files in the script editor and shows the compile errors.
+    /// </summary>
+    internal sealed class ScriptManager : IScriptManager
+    {
+        private readonly ICore _core;
+        private readonly UserProject _userProject;
+        private ScriptEditor _editor;
+        private IWindowControlHost _editorWindow;
+
+        public ScriptManager(ICore core)
+        {
+            _core = core;
+            _userProject = new UserProject(core);
+        }
+
+        public IUserProject UserProject
+        {
+            get { return _userProject; }
+        }
+
+        public ICodeEditor CodeEditor
+        {
+            get { return _editor ?? (_editor = new ScriptEditor(this)); }
+        }
+
+        /// <summary>
+        /// Saves the files changed in the editor, then compiles the project; the API manager loads
+        /// the new dll on the project's Builded event.
+        /// </summary>
+        public CompileResult Build()
+        {
+            if (_editor != null)
+                _editor.SaveModifiedFiles();
+            return _userProject.Build();
+        }
+
+        public void BuildOnNextStartup()
+        {
+            _userProject.BuildOnNextStartup();
+        }
+
+        public string GetCodeBehingFileName(string sourceFileName)
+        {
+            return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + ".Designer.cs");
+        }
+
+        /// <summary>
+        /// The code generator (CodeFileGenerator) is out of the build, so the contents stay as
+        /// written and no code-behind file is made.
+        /// </summary>
+        public string GenerateCode(string fileName, ref string contents, bool useStub = true, bool appendUsings = true)
+        {
+            return fileName;
+        }
+
+        public IEnumerable<Pair<Pair<string, string>, string>> GenerateCode(IEnumerable<Pair<string, string>> files, bool useStub = true, bool appendUsings = true)
+        {
+            return files.Select(f =>
+            {
+                var contents = f.Second;
+                var file = GenerateCode(f.First, ref contents, useStub, appendUsings);
+                return new Pair<Pair<string, string>, string>(new Pair<string, string>(f.First, contents), file);
+            }).ToList();
+        }
+
+        public string Save(string fileName, string content)
+        {
+            _userProject.Save(fileName, content);
+            return fileName;
+        }
+
+        /// <summary>
+        /// Opens the script editor's window, when it is not open, and the file in it.
+        /// </summary>
+        public void EditFile(string file)
+        {
+            CodeEditor.StartEditFile(file);
+            if (_editorWindow == null && _core.GuiManager != null)
+            {
+                _editorWindow = _core.GuiManager.CreateWindow(_editor, "Script Editor", new CreateWindowSettings());
+                if (_editorWindow != null)
+                {
+                    _editorWindow.Closed += (s, e) => { _editorWindow = null; _editor = null; };
+                    _editorWindow.Show();
+                }
+            }
+        }
+
+        public void DeleteFile(string file, bool isUseRecycleBin)
+        {
+            if (_editor != null)
+                _editor.CloseFile(file);
+            _userProject.DeleteFile(file, isUseRecycleBin);
+        }
+
+        /// <summary>
+        /// Lets the user pick a file of the kind from its project folder, or name a new one, and
+        /// opens it.
+        /// </summary>
+        public void ChoseFile(APIType type)
+        {
+            using (var dialog = new OpenFileDialog { Filter = "C# files (*.cs)|*.cs", InitialDirectory = GetDir(type), CheckFileExists = false })
+            {
+                if (dialog.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK)
+                    EditFile(dialog.FileName);
+            }
+        }
+
+        private string GetDir(APIType type)
+        {
+            switch (type)
+            {
+                case APIType.Indicator: return _userProject.IndicatorsDir;
+                case APIType.Strategy: return _userProject.StrategiesDir;
+                case APIType.Column: return _userProject.ColumnsDir;
+                case APIType.Scann: return _userProject.ConditionsDir;
+                case APIType.AlertHandler: return _userProject.AlertHandlersDir;
+                case APIType.ScriptedCondition: return _userProject.ScriptedConditionsDir;
+                default: return Path.GetDirectoryName(_userProject.ProjectPath);
+            }
+        }
+
+        public IWindowControlHost CreateCompilationErrorDlg(CompileResult result)
+        {
+            var control = new CtlCompilationErrorsDetails(_core) { Errors = result.Errors };
+            return _core.GuiManager.CreateWindow(control, "Compilation errors", new CreateWindowSettings());
+        }
+    }
+}

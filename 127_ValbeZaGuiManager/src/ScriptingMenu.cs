@@ -1,0 +1,38 @@
+using System.CodeDom.Compiler;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.GuiManager.Properties;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.GuiManager
+{
+    /// <summary>
+    /// The main window's scripting menu: the user project's indicators and strategies in the
+    /// script editor, and compiling the project.
+    /// </summary>
+    internal static class ScriptingMenu
+    {
+        public static ToolStripMenuItem Create(ICore core)
+        {
+            var scripts = core.ApiManager.SciptManager;
+            var scripting = new ToolStripMenuItem(Resources.FrmMainHost_ScriptingCondition) { Name = "Scripting" };
+            scripting.DropDownItems.Add(new ToolStripMenuItem("&Indicator...", null, (s, e) => scripts.ChoseFile(APIType.Indicator)) { Name = "ScriptIndicator" });
+            scripting.DropDownItems.Add(new ToolStripMenuItem("&Strategy...", null, (s, e) => scripts.ChoseFile(APIType.Strategy)) { Name = "ScriptStrategy" });
+            scripting.DropDownItems.Add(new ToolStripSeparator());
+            scripting.DropDownItems.Add(new ToolStripMenuItem("&Compile", null, (s, e) => Compile(core, scripts)) { Name = "Compile", ToolTipText = Resources.FrmMainHost_Compile });
+            return scripting;
+        }
+
+        /// <summary>
+        /// Builds the user project; its errors open in the compilation errors window.
+        /// </summary>
+        private static void Compile(ICore core, IScriptManager scripts)
+        {
+            var result = scripts.Build();
+            if (result.Errors.Cast<CompilerError>().Any(e => !e.IsWarning))
+                scripts.CreateCompilationErrorDlg(result)?.Show();
+            else
+                MessageBox.Show(core.GuiManager.MainWindow, "Compiled: " + result.OutputFile, Resources.FrmMainHost_ScriptingCondition);
+        }
+    }
+}
