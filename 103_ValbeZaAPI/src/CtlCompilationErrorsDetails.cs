@@ -36,6 +36,7 @@ namespace ValbeZa.API
         {
             InitializeComponent();
             _core = core;
+            alroniaDataGridViewDetails.CellContentClick += alroniaDataGridViewDetails_CellContentClick;
         }
         #endregion
 
@@ -113,7 +114,6 @@ namespace ValbeZa.API
             {
                 message = "Compilation failed.";
                 var control = new CtlCompilationErrorsDetails(core) { Errors = result.Errors };
-                control.labelError.Text = message;
                 using (var window = core.GuiManager.CreateWindow(control, message, new CreateWindowSettings()))
                     window.ShowModal(owner);
             }
@@ -134,11 +134,16 @@ namespace ValbeZa.API
             results.Sort((CompilerError x, CompilerError y) => x.Line.CompareTo(y.Line));
 
             // The summary lists each error with its number and location, the details its text and file.
+            // Mono draws no cell text under a vertical padding: the rows keep their text centred without it.
+            foreach (var grid in new[] { alroniaDataGridViewError, alroniaDataGridViewDetails })
+                grid.DefaultCellStyle.Padding = new Padding(grid.DefaultCellStyle.Padding.Left, 0, grid.DefaultCellStyle.Padding.Right, 0);
             foreach (var error in results)
             {
                 alroniaDataGridViewError.Rows.Add(error.IsWarning ? "warning" : "error", GetErrorDisplayString(error));
-                alroniaDataGridViewDetails.Rows.Add(error.IsWarning ? "warning" : "error", "»", error.ErrorText, error.FileName + (error.Line > 0 ? "(" + error.Line + "," + error.Column + ")" : string.Empty));
+                var row = alroniaDataGridViewDetails.Rows.Add(error.IsWarning ? "warning" : "error", "»", error.ErrorText, error.FileName + (error.Line > 0 ? "(" + error.Line + "," + error.Column + ")" : string.Empty));
+                alroniaDataGridViewDetails.Rows[row].Tag = error;
             }
+            labelError.Text = string.Format("{0} error(s), {1} warning(s)", results.Count(r => !r.IsWarning), results.Count(r => r.IsWarning));
             if (results.Count > 0)
                 pictureBox1.Image = results.All(r => r.IsWarning) ? SystemIcons.Warning.ToBitmap() : SystemIcons.Error.ToBitmap();
         }
@@ -178,6 +183,21 @@ namespace ValbeZa.API
         {
             string location = (error.Line > 0 && error.Column > 0) ? string.Format(" (Line:{0}, Col:{1})", error.Line, error.Column) : " (no source location)";
             return string.Format("{0}: {1} {2}", error.ErrorNumber, error.ErrorText, location);
+        }
+
+        /// <summary>
+        /// The link of a detail row opens the error's file at its line in the script editor.
+        /// </summary>
+        private void alroniaDataGridViewDetails_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            var error = e.RowIndex >= 0 && e.ColumnIndex == Mark.Index ? alroniaDataGridViewDetails.Rows[e.RowIndex].Tag as CompilerError : null;
+            var scripts = _core.ApiManager == null ? null : _core.ApiManager.SciptManager;
+            if (error == null || scripts == null || string.IsNullOrEmpty(error.FileName))
+                return;
+            scripts.EditFile(error.FileName);
+            var editor = scripts.CodeEditor as ScriptEditor;
+            if (editor != null)
+                editor.StartEditingFile(error.FileName, "(" + error.Line + "," + error.Column + ")");
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace ValbeZa.ScriptControl
             var page = Find(file);
             if (page == null)
             {
-                var box = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, AcceptsTab = true, Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f) };
+                var box = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, AcceptsTab = true, AcceptsReturn = true, Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f) };
                 box.Text = File.Exists(file) ? File.ReadAllText(file) : string.Empty;
                 box.Modified = false;
                 box.TextChanged += (s, e) => FileModified?.Invoke(this, EventArgs.Empty);

@@ -2,6 +2,8 @@ using System;
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.API;
 using ValbeZa.Core;
 using Xunit;
 
@@ -41,6 +43,16 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(6, error.Line);
             Assert.Equal(built, project.LastSuccessBuildDllPath);
             Assert.NotNull(core.ApiManager.CreateStrategy("MyCross"));
+
+            // The compilation errors window lists the error with its line.
+            using (var form = new Form())
+            {
+                var errors = new CtlCompilationErrorsDetails(core) { Errors = failed.Errors };
+                form.Controls.Add(errors);
+                form.Show();
+                var grid = errors.Controls.OfType<DataGridView>().First(g => g.Name == "alroniaDataGridViewError");
+                Assert.Contains("(Line:6, Col:18)", (string)grid.Rows[0].Cells[1].Value);
+            }
         }
     }
 }
