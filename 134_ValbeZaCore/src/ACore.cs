@@ -5,14 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Reflection;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Core.Plugins;
 using ValbeZa.Core.Properties;
-using ValbeZa.Core.Srv;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Archivators;
@@ -87,6 +84,7 @@ namespace ValbeZa.Core
             WhiteLabelManager = new WhiteLabel.WhiteLabelManager(this);
             AssembliesProcessor = new AssembliesProcessor(this);
             FileSystem = new FileSystem();
+            EmailSender = new EmailSender(this);
         }
 
         #region Start
@@ -298,7 +296,7 @@ namespace ValbeZa.Core
             var saved = SystemRegistry.GetValueInDefaultDir(lastStartValueName, null) as string;
             DateTime lastStart;
 
-            if (saved != null && DateTime.TryParse(saved, null, System.Globalization.DateTimeStyles.RoundtripKind, out lastStart) && lastStart > now)
+            if (saved != null && DateTime.TryParse(saved, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind, out lastStart) && lastStart > now)
                 Log?.Info(InfoLogLevel.Warning, "Core", Resources.Str_Core_SystemClockChangedWarning ?? "System clock changed");
 
             SystemRegistry.SetValueInDefaultDir(lastStartValueName, now.ToString("o"));
@@ -479,13 +477,13 @@ namespace ValbeZa.Core
 
         public IStartupTasksScheduler StartupTasksScheduler { get; private set; }
 
-        public ICoreFactory Factory { get { return null; } }
+        public ICoreFactory Factory { get; } = new Factory();
 
         public ICurrenciesFactorProvider CurrenciesFactorsProvider { get { return GetPlugin<ICurrenciesFactorProvider>(); } }
 
         public ITime Time { get; private set; }
 
-        public IEmailSender EmailSender { get { return null; } }
+        public IEmailSender EmailSender { get; private set; }
 
         public IFileSystem FileSystem { get; private set; }
 
