@@ -84,12 +84,11 @@ namespace ValbeZa.API
             guiHandler = new GUIHandler(this);
         }
         /// <summary>
-        /// Returns null rather than an empty array, so callers must check for null before
-        /// enumerating.
+        /// User code is the scripting feature.
         /// </summary>
         public override IFeature[] GetRequiredFeatures() 
         {
-            return null;
+            return new IFeature[] { new ScriptingFeature() };
         }
 
         /// <summary>
@@ -120,7 +119,7 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Always returns null, so no workspace item is rebuilt from the given state.
+        /// The API manager's own windows keep no workspace state.
         /// </summary>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
@@ -205,17 +204,12 @@ namespace ValbeZa.API
             return null;
         }
 
-        /// <summary>
-        /// Always returns true for any strategy.
-        /// </summary>
         public bool IsValmeTorStrategy(IStrategy strategy)
         {
-            return true;
+            var strategyBase = strategy as StrategyBase;
+            return strategyBase != null && strategyBase.IsValmeTor;
         }
 
-        /// <summary>
-        /// Both overloads always return true, for a Type and for an IColumn alike.
-        /// </summary>
         public bool IsAnalyzerEscortColumn(Type type)
         {
             return true;
@@ -283,11 +277,11 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Returns null for any mainType, so callers get no serializer to use.
+        /// A serializer that knows the API base types and every listed user-object type.
         /// </summary>
         public XmlSerializer CreateApiXmlSerializer(Type mainType)
         {
-            return null;
+            return new XmlSerializer(mainType, ApiTypes.Concat(_allTypes.Values).ToArray());
         }
 
         /// <summary>
@@ -405,12 +399,9 @@ namespace ValbeZa.API
             return true;
         }
 
-        /// <summary>
-        /// Always returns true, so every type counts as empty here.
-        /// </summary>
         internal bool IsEmptyIndicator(Type type)
         {
-            return true;
+            return _emptyIndicator.Any(e => e.Type == type);
         }
 
         private static bool indicatorNameFilter(Type type)
