@@ -376,11 +376,11 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// True for an indicator that names a stop or target price (the escorts' kind).
+        /// True for an indicator marked as a stop or a target (the escorts' kind).
         /// </summary>
         private bool IsIndicatorStopAttributed(Type type, bool includeStopless)
         {
-            return type.GetCustomAttributes(typeof(OverrulePreviousStopPriceAttribute), true).Length > 0 || includeStopless;
+            return type.IsDefined(typeof(IsStopAttribute), false) || type.IsDefined(typeof(IsTargetAttribute), false);
         }
 
         private static APIType GetFirstPreferenceType(Type type)
