@@ -189,13 +189,9 @@ namespace ValbeZa.GuiManager
             get { return null; }
         }
 
-        /// <summary>
-        /// Returns null rather than the lazily created manager, so reading this property never
-        /// triggers the factory.
-        /// </summary>
         public ITrayNotificationsManager TrayNotificationsManager
         {
-            get { return null; }
+            get { return _trayNotificationsManager.Value; }
         }
 
         public IWorkspaceManager WorkspaceManager
@@ -710,8 +706,9 @@ namespace ValbeZa.GuiManager
         /// <returns></returns>
         private static ITrayNotificationsManager CreateTrayNotificationsManager()
         {
-            // Lazy factory for the tray manager. The value it caches is null.
-            return null;
+            var manager = new TrayNotifications.TrayNotificationsManager(_current.Core);
+            manager.Init();
+            return manager;
         }
 
         private void OnTradeEvent(object sender, TradeEventArgs e)

@@ -13,9 +13,11 @@ namespace ValbeZa.GuiManager.TrayNotifications
 
         internal NotificationInCanvas(ITrayNotification notification, DateTime showTime)
         {
+            this.notification = notification;
+            this.showTime = showTime;
         }
 
-        internal ITrayNotification Notification => null;
+        internal ITrayNotification Notification => notification;
 
         /// <summary>
         /// Returns the time captured at construction, and it never changes afterwards.

@@ -20,19 +20,40 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         public event EventHandler CloseClick
         {
-            add { }
-            remove { }
+            add { closeClick += value; }
+            remove { closeClick -= value; }
+        }
+
+        private string caption;
+        private readonly Rectangle closeBox = new Rectangle(0, 0, 16, 16);
+
+        private Rectangle CloseBounds
+        {
+            get { return new Rectangle(Width - closeBox.Width - 4, (Height - closeBox.Height) / 2, closeBox.Width, closeBox.Height); }
         }
 
         public NotificationsCanvasCaption()
         {
+            Height = 22;
+            Dock = DockStyle.Top;
+            BackColor = SystemColors.ActiveCaption;
+            ForeColor = SystemColors.ActiveCaptionText;
+            MouseClick += (sender, e) =>
+            {
+                if (CloseBounds.Contains(e.Location))
+                    CaptionButtonClick(sender, e);
+            };
         }
 
         [Browsable(false)]
         public string Caption
         {
-            get => null;
-            set { }
+            get => caption;
+            set
+            {
+                caption = value;
+                Invalidate();
+            }
         }
 
         /// <summary>
@@ -41,14 +62,25 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         protected override void DoPaint(Graphics g)
         {
+            PaintShape(g, null);
+            PaintCaptionButton(g, null);
         }
 
         private void PaintShape(Graphics g, NCaptionElement elem)
         {
+            TextRenderer.DrawText(g, caption, Font, new Rectangle(4, 0, Width - 28, Height), ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
 
         private void PaintCaptionButton(Graphics g, NCaptionButtonItem buttonItem)
         {
+            var box = CloseBounds;
+            box.Inflate(-4, -4);
+            using (var pen = new Pen(ForeColor, 2))
+            {
+                g.DrawLine(pen, box.Left, box.Top, box.Right, box.Bottom);
+                g.DrawLine(pen, box.Left, box.Bottom, box.Right, box.Top);
+            }
         }
 
         /// <summary>
@@ -56,11 +88,12 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         private void CaptionButtonClick(object sender, EventArgs e)
         {
+            ClosePanel();
         }
 
         private void ClosePanel()
         {
-            
+            closeClick?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -13,16 +13,21 @@ namespace ValbeZa.GuiManager.TrayNotifications
 
         public TrayNotificationsManager(ICore core)
         {
+            this.core = core;
+            notificationsCanvas = new NotificationsCanvas(core);
         }
 
         public string Caption
         {
-            get { return null; }
-            set { }
+            get { return notificationsCanvas.Caption; }
+            set { SetCaption(value); }
         }
 
         public void Init()
         {
+            // The canvas is created on the GUI thread, so later calls can be marshalled to it.
+            notificationsCanvas.CreateControl();
+            var handle = notificationsCanvas.Handle;
         }
 
         /// <summary>
@@ -30,10 +35,12 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         public void ShowNotification(ITrayNotification notification)
         {
+            RunOnCanvas(() => notificationsCanvas.ShowNotification(notification));
         }
 
         public void DismissNotification(string notificationId)
         {
+            RunOnCanvas(() => notificationsCanvas.DismissNotification(notificationId));
         }
 
         /// <summary>
@@ -41,6 +48,15 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         public void SetCaption(string caption)
         {
+            RunOnCanvas(() => notificationsCanvas.Caption = caption);
+        }
+
+        private void RunOnCanvas(System.Action action)
+        {
+            if (notificationsCanvas.IsHandleCreated && notificationsCanvas.InvokeRequired)
+                notificationsCanvas.BeginInvoke(action);
+            else
+                action();
         }
     }
 }

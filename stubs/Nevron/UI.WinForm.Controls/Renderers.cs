@@ -72,8 +72,23 @@ namespace Nevron.UI.WinForm.Controls
 	{
 	}
 
-	public class NDecorator
+	/// <summary>A control that draws itself through DoPaint.</summary>
+	public class NDecorator : Control
 	{
+		public NDecorator()
+		{
+			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+		}
+
+		protected virtual void DoPaint(Graphics g)
+		{
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			this.DoPaint(e.Graphics);
+		}
 	}
 
 	public interface INPaletteProvider

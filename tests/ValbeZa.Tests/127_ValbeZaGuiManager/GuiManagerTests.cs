@@ -183,6 +183,40 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// A tray notification shows in the notifications window; a double click that the
+        /// notification answers with true removes it, and the window closes when it is empty.
+        /// </summary>
+        [Fact]
+        public void TrayNotificationIsShownAndRemovedByItsClick()
+        {
+            string shownText = null;
+            bool visibleWhileShown = false, visibleAfterClick = true;
+            RunProgram(core =>
+            {
+                core.GuiManager.TrayNotificationsManager.ShowNotification(new Notification { Id = "filled", Content = "<b>Order filled</b>" });
+                var label = Application.OpenForms.Cast<Form>().SelectMany(Descendants).OfType<Label>().Single(l => l.Tag != null && l.Text == "Order filled");
+                var canvas = label.FindForm();
+                shownText = label.Text;
+                visibleWhileShown = canvas.Visible;
+                label.GetType().GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(label, new object[] { EventArgs.Empty });
+                visibleAfterClick = canvas.Visible;
+            });
+
+            Assert.Equal("Order filled", shownText);
+            Assert.True(visibleWhileShown);
+            Assert.False(visibleAfterClick);
+        }
+
+        private sealed class Notification : ITrayNotification
+        {
+            public string Id { get; set; }
+            public string Content { get; set; }
+            public ISoundSettings Sound { get { return null; } }
+            public bool Expiry(DateTime showTime, DateTime checkTime) { return false; }
+            public bool Click() { return true; }
+        }
+
+        /// <summary>
         /// The GUI manager registers its features (print, e-mail, ...); with no licence, none of them
         /// is available.
         /// </summary>
