@@ -83,10 +83,8 @@ namespace ValbeZa.GuiManager
         /// <value>The chart group category.</value>
         public int ChartGroupCategory
         {
-            // Always returns 0, whatever was set before.
-            get { return 0; }
-            // The assigned value is discarded, so a later get still returns 0.
-            set { }
+            get { return _chartGroupCategory; }
+            set { _chartGroupCategory = value; }
         }
 
         /// <summary>
@@ -310,9 +308,8 @@ namespace ValbeZa.GuiManager
         /// <returns></returns>
         public IEnumerable<T> EnumerateWindows<T>()
         {
-            // Returns null, not an empty sequence, so a foreach over the result throws
-            // NullReferenceException.
-            return null;
+            var documents = _frmMainHost == null ? Enumerable.Empty<IWorkspaceItem>() : _frmMainHost.SubItems;
+            return Application.OpenForms.OfType<T>().Concat(documents.OfType<T>()).ToList();
         }
 
         /// <summary>
@@ -393,9 +390,11 @@ namespace ValbeZa.GuiManager
         /// <returns>Returns the color the user selected.</returns>
         public Color GetColorFromUser(IWin32Window parent, Color initColor, bool alphaEditAllowed = true)
         {
-            // Color.Empty has IsEmpty set and differs from a black color. Compare the result with
-            // IsEmpty rather than with a specific color.
-            return Color.Empty;
+            // Empty when the user cancels; the colour dialog edits no alpha, so the initial one stays.
+            using (var dialog = new ColorDialog { Color = initColor, FullOpen = true })
+                return dialog.ShowDialog(parent ?? MainWindow) == DialogResult.OK
+                    ? Color.FromArgb(alphaEditAllowed ? initColor.A : 255, dialog.Color)
+                    : Color.Empty;
         }
 
         /// <summary>
@@ -413,7 +412,11 @@ namespace ValbeZa.GuiManager
         /// <returns>Whether this application has been focused or not.</returns>
         public bool HighlightInTaskbar()
         {
-            // Returns true regardless of the window state.
+            if (_frmMainHost == null || _frmMainHost.IsDisposed)
+                return false;
+            if (_frmMainHost.WindowState == FormWindowState.Minimized)
+                _frmMainHost.WindowState = FormWindowState.Normal;
+            _frmMainHost.Activate();
             return true;
         }
 
@@ -431,8 +434,7 @@ namespace ValbeZa.GuiManager
         /// <returns>Whether the error code was 1450.</returns>
         public bool CountHandlesException(Win32Exception win32Exception)
         {
-            // Returns true for every exception, not just error 1450.
-            return true;
+            return win32Exception != null && win32Exception.NativeErrorCode == 1450;
         }
 
         /// <summary>
