@@ -31,7 +31,8 @@ namespace ValbeZa.Helper
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
                 return result;
 
-            var assembly = Assembly.LoadFrom(path);
+            // The core loads plug-in files through its assemblies processor.
+            var assembly = core?.AssembliesProcessor?.LoadAssembly(path) ?? Assembly.LoadFrom(path);
 
             Type[] types;
             try
@@ -80,7 +81,7 @@ namespace ValbeZa.Helper
         /// <summary>
         /// A relative path is taken from the installation directory; an absolute one is kept.
         /// </summary>
-        public static string TranslateFromBaseAppDirRelativePath(string path, ICore core)
+        public static string TranslateFromBaseAppDirRelativePath(this string path, ICore core)
         {
             if (string.IsNullOrEmpty(path) || Path.IsPathRooted(path))
                 return path;

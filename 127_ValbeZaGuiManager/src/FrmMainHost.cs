@@ -97,10 +97,14 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            if (_core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
             menu.Items.Add(file);
+            if (_core.TradingManager != null)
+                menu.Items.Add(TradingMenu.Create(_core));
 
             var window = new ToolStripMenuItem("&Window");
             window.DropDownItems.AddRange(CreateTabMenuItems());
@@ -112,6 +116,15 @@ namespace ValbeZa.GuiManager
             menu.Items.Add(window);
 
             return menu;
+        }
+
+        /// <summary>
+        /// Opens the instrument manager's window (instruments, lists, import).
+        /// </summary>
+        private void ShowInstrumentManager()
+        {
+            var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
+            _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
         }
 
         #region IHostManager

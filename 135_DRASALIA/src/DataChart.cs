@@ -6,11 +6,10 @@ using System.Windows.Forms;
 namespace DRASALIA
 {
   /// <summary>
-  /// Base hooks for storing and painting a chart's bar series. Every member is a no-op that returns
-  /// zero, null or DateTime.MinValue, so a chart using this class directly reports no bars and
-  /// paints nothing.
+  /// Base hooks for storing and painting a chart's bar series. The storage members return zero,
+  /// null or DateTime.MinValue, as the data chart keeps its own bars; painting draws the bars.
   /// </summary>
-  public class DataChartBehavior
+  public partial class DataChartBehavior
   {
     public static long StampCount;
 
@@ -108,6 +107,7 @@ namespace DRASALIA
 
     public virtual void Paint(DataChart data, ChartPanel pnl, PaintEventArgs e)
     {
+      PaintBars(data, pnl, e);
     }
 
     public virtual void SetPeriod(DataChart dataChart, long value)
