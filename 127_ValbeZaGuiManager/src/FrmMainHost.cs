@@ -320,6 +320,9 @@ namespace ValbeZa.GuiManager
             }
 
             IsTerminating = true;
+            // The windows the main window owns (plug-ins' windows, notifications) close with it.
+            foreach (var owned in OwnedForms)
+                owned.Close();
 
             try
             {

@@ -73,8 +73,9 @@ namespace ValbeZa.GuiManager.TrayNotifications
             flPanelNotificationsContainer.Controls.Add(label);
 
             RefreshLayout();
+            // Owned by the main window, the canvas closes with it.
             if (!Visible)
-                Show();
+                Show(core?.GuiManager?.MainWindow);
             alroniaTimerCheckNotifications.Start();
         }
 

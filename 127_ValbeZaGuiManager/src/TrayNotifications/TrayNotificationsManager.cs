@@ -25,9 +25,7 @@ namespace ValbeZa.GuiManager.TrayNotifications
 
         public void Init()
         {
-            // The canvas is created on the GUI thread, so later calls can be marshalled to it.
-            notificationsCanvas.CreateControl();
-            var handle = notificationsCanvas.Handle;
+            notificationsCanvas.Caption = core.Description;
         }
 
         /// <summary>
@@ -53,8 +51,9 @@ namespace ValbeZa.GuiManager.TrayNotifications
 
         private void RunOnCanvas(System.Action action)
         {
-            if (notificationsCanvas.IsHandleCreated && notificationsCanvas.InvokeRequired)
-                notificationsCanvas.BeginInvoke(action);
+            // The canvas lives on the GUI thread.
+            if (core.GuiManager != null && core.GuiManager.InvokeRequired)
+                core.GuiManager.BeginInvoke(action);
             else
                 action();
         }

@@ -18,7 +18,10 @@ namespace ValbeZa.CoreComponents.LogViewer
                 var guiManager = CoreInstanse.Current.GuiManager;
                 var host = guiManager.CreateWindow(control, caption, new CreateWindowSettings { WindowTitle = caption, BringToFront = activate });
                 if (host != null)
+                {
+                    host.Show();
                     return;
+                }
 
                 // Until the GUI manager hosts windows itself, a plain window of the main one does.
                 var form = new Form { Text = caption, Width = 700, Height = 450, ShowInTaskbar = false };

@@ -66,6 +66,7 @@ namespace ValbeZa.Tests.GuiManager
                     ok.PerformClick();
                 });
                 answer = window.ShowModal();
+                window.Dispose();
             });
 
             Assert.True(answer);
@@ -174,7 +175,7 @@ namespace ValbeZa.Tests.GuiManager
                     Descendants(window).OfType<TextBox>().Single().Text = " My orders ";
                     Descendants(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                 });
-                var rename = ((ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[1]).DropDownItems["RenameTab"];
+                var rename = core.GuiManager.MainWindow.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Window").DropDownItems["RenameTab"];
                 rename.PerformClick();
                 renamed = host.GetActiveDocumentName();
             });
