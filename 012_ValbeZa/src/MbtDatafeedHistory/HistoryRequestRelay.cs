@@ -9,13 +9,19 @@ namespace MbtDatafeedHistory
     internal class HistoryRequestRelay
     {
         public readonly DatafeedHistoryTicksCallback TicksCallback;
+        public readonly DatafeedHistoryBarsCallback BarsCallback;
+        public readonly DatafeedHistoryRequest Request;
 
         public HistoryRequestRelay(DatafeedHistoryBarsCallback callback, DatafeedHistoryRequest request)
         {
+            BarsCallback = callback;
+            Request = request;
         }
 
         public HistoryRequestRelay(DatafeedHistoryTicksCallback callback, DatafeedHistoryRequest request)
         {
+            TicksCallback = callback;
+            Request = request;
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using MbtDatafeedHistory;
 using ValbeZa.ExtDfPattern;
 using ValbeZa.ExtDfPattern.Messages;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 
@@ -12,13 +15,14 @@ namespace ValbeZa.TordeLin
     /// (ValbeZa.TordeLin.Wrapper.exe, beside this assembly): Connect starts it through ExtDfServer and
     /// logs in over its pipe; the wrapper's connection status and errors come back as messages.
     /// </summary>
-    internal sealed class TordeLinDatafeed : DatafeedBase, ICallbackProcessor
+    internal sealed class TordeLinDatafeed : DatafeedBase, IDatafeedHistory, ICallbackProcessor
     {
         public const string LoginParameter = "Login";
         public const string PasswordParameter = "Password";
         public const string WrapperFileName = "ValbeZa.TordeLin.Wrapper.exe";
 
         private ExtDfServer _server;
+        private readonly Dictionary<int, HistoryRequestRelay> _historyRequests = new Dictionary<int, HistoryRequestRelay>();
 
         public TordeLinDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -81,6 +85,63 @@ namespace ValbeZa.TordeLin
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        #region IDatafeedHistory
+
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
+
+        public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
+        {
+            return request;
+        }
+
+        public DatafeedLimits GetDatafeedLimits()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Asks the wrapper for the request's last bars; the reply (HistoryResponseMsg) hands them to
+        /// the callback.
+        /// </summary>
+        public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+        {
+            lock (_historyRequests)
+                _historyRequests[requestId] = new HistoryRequestRelay(callback, request);
+            _server.SendMessage(new HistoryRequestMsg
+            {
+                RequestId = requestId,
+                Symbol = request.Instrument.Symbol,
+                Periodicity = request.TimeFrame.Periodicity,
+                Period = request.TimeFrame.Value,
+                BarsCount = request.BarsCount
+            });
+        }
+
+        public void StopAsyncGet(int requestId)
+        {
+            lock (_historyRequests)
+                _historyRequests.Remove(requestId);
+        }
+
+        private void ProcessHistoryResponse(HistoryResponseMsg msg)
+        {
+            HistoryRequestRelay relay;
+            lock (_historyRequests)
+            {
+                if (!_historyRequests.TryGetValue(msg.RequestId, out relay))
+                    return;
+                _historyRequests.Remove(msg.RequestId);
+            }
+            if (msg.ErrorMsg != null)
+                LogError(msg.ErrorMsg);
+            var store = new BarStore(relay.Request.Instrument, relay.Request.TimeFrame);
+            foreach (var bar in msg.Bars)
+                store.Add(new Bar(bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
+            relay.BarsCallback(this, msg.RequestId, relay.Request, store);
+        }
+
+        #endregion
+
         #region ICallbackProcessor
 
         public void ProcessMessage(IMessage msg)
@@ -89,6 +150,9 @@ namespace ValbeZa.TordeLin
             {
                 case MessageType.DfConnectionStatus:
                     SetConnectionStatus(((DfConnectionStatusMsg)msg).ConnectionStatus);
+                    break;
+                case MessageType.HistoryResponse:
+                    ProcessHistoryResponse((HistoryResponseMsg)msg);
                     break;
                 case MessageType.Exception:
                     LogError(((ExceptionMsg)msg).Message);
