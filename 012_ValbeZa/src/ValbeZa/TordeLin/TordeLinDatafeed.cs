@@ -15,13 +15,14 @@ namespace ValbeZa.TordeLin
     /// (ValbeZa.TordeLin.Wrapper.exe, beside this assembly): Connect starts it through ExtDfServer and
     /// logs in over its pipe; the wrapper's connection status and errors come back as messages.
     /// </summary>
-    internal sealed class TordeLinDatafeed : DatafeedBase, IDatafeedHistory, ICallbackProcessor
+    internal sealed class TordeLinDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, ICallbackProcessor
     {
         public const string LoginParameter = "Login";
         public const string PasswordParameter = "Password";
         public const string WrapperFileName = "ValbeZa.TordeLin.Wrapper.exe";
 
         private ExtDfServer _server;
+        private readonly Dictionary<string, Instrument> _subscribed = new Dictionary<string, Instrument>();
         private readonly Dictionary<int, HistoryRequestRelay> _historyRequests = new Dictionary<int, HistoryRequestRelay>();
 
         public TordeLinDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
@@ -82,8 +83,53 @@ namespace ValbeZa.TordeLin
                 return;
             }
             ConnectionStatus = status;
+            if (status == DatafeedConnectionStatus.Connected)
+            {
+                // Symbols subscribed before the login are advised now.
+                lock (_subscribed)
+                    foreach (var symbol in _subscribed.Keys)
+                        _server?.SendMessage(new SubscribeMsg(symbol, SubscribeMsg.SubscribeType.Level1));
+            }
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        #region IDatafeedLevel1
+
+        public event EventHandler<Level1QuoteEventArgs> NewQuote;
+        public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
+        public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
+
+        /// <summary>
+        /// The wrapper advises the symbol's level 1 quotes; each comes back as a Level1QuoteMsg.
+        /// </summary>
+        public void Subscribe(Instrument instrument)
+        {
+            lock (_subscribed)
+                _subscribed[instrument.Symbol] = instrument;
+            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
+                _server?.SendMessage(new SubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+        }
+
+        public SubscribeType UnSubscribe(Instrument instrument)
+        {
+            lock (_subscribed)
+                _subscribed.Remove(instrument.Symbol);
+            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
+                _server?.SendMessage(new UnSubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+            return SubscribeType.Level1;
+        }
+
+        private void ProcessLevel1Quote(Level1QuoteMsg msg)
+        {
+            Instrument instrument;
+            lock (_subscribed)
+                if (!_subscribed.TryGetValue(msg.Symbol, out instrument))
+                    return;
+            NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, msg.AskPrice, msg.BidPrice, msg.LastPrice,
+                msg.AskSize, msg.BidSize, msg.Volume, msg.Timestamp, msg.Exchange, msg.Update, true)));
+        }
+
+        #endregion
 
         #region IDatafeedHistory
 
@@ -101,10 +147,15 @@ namespace ValbeZa.TordeLin
 
         /// <summary>
         /// Asks the wrapper for the request's last bars; the reply (HistoryResponseMsg) hands them to
-        /// the callback.
+        /// the callback. Not connected, the callback gets no bars.
         /// </summary>
         public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
         {
+            if (ConnectionStatus != DatafeedConnectionStatus.Connected)
+            {
+                callback(this, requestId, request, new BarStore(request.Instrument, request.TimeFrame));
+                return;
+            }
             lock (_historyRequests)
                 _historyRequests[requestId] = new HistoryRequestRelay(callback, request);
             _server.SendMessage(new HistoryRequestMsg
@@ -150,6 +201,9 @@ namespace ValbeZa.TordeLin
             {
                 case MessageType.DfConnectionStatus:
                     SetConnectionStatus(((DfConnectionStatusMsg)msg).ConnectionStatus);
+                    break;
+                case MessageType.Level1Quote:
+                    ProcessLevel1Quote((Level1QuoteMsg)msg);
                     break;
                 case MessageType.HistoryResponse:
                     ProcessHistoryResponse((HistoryResponseMsg)msg);

@@ -56,16 +56,20 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                return WriteString(_symbol) + WriteUInt8((byte)_type);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            WriteUInt8(buffer, WriteString(buffer, startIndex, _symbol), (byte)_type);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            _symbol = ReadString(buffer, startIndex, out cursorIndex);
+            _type = (SubscribeType)ReadUInt8(buffer, cursorIndex, out cursorIndex);
         }
     }
 
