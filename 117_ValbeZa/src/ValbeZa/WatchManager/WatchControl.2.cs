@@ -6,6 +6,7 @@ namespace ValbeZa.WatchManager
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Diagnostics;
     using System.Drawing;
     using System.Threading;
@@ -17,7 +18,6 @@ namespace ValbeZa.WatchManager
     using ValbeZa.Helper;
     using ValbeZa.Controls;
     using System.Collections;
-    using ValbeZa.SocialNetworks;
     using EventArgs = System.EventArgs;
     using Timer = System.Windows.Forms.Timer;
     using Nevron.UI.WinForm.Controls;
@@ -48,14 +48,13 @@ namespace ValbeZa.WatchManager
         #endregion Constructors
         #region Properties
         /// <summary>
-        /// Always returns null rather than an empty sequence, so workspace code that walks
-        /// sub-items must check for null before enumerating.
+        /// The watch holds no workspace items of its own.
         /// </summary>
         public IEnumerable<IWorkspaceItem> SubItems
         {
             get
             {
-                return null;
+                return new IWorkspaceItem[0];
             }
         }
         #endregion Properties
@@ -135,12 +134,22 @@ namespace ValbeZa.WatchManager
         #region IWorkspaceItem Members
 
         /// <summary>
-        /// The states map is shared across the whole workspace save. As shown, the result is always
-        /// null, so the caller must tolerate an item that stores no state.
+        /// The states map is shared across the whole workspace save; the watch's state is added to it.
         /// </summary>
         public WorkspaceItemState Save(System.Collections.Generic.IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            WorkspaceItemState result = null;
+            var sortItem = sorter.SortItems.FirstOrDefault();
+            WorkspaceItemState result = new WatchWorkspaceItemState
+            {
+                WatchType = WatchType,
+                Symbols = (saveSubItems & WatchComponentWorkspaceSaveSubItems.Instruments) != 0 ? rows.Select(r => r.instrument.Symbol).ToList() : null,
+                Fields = (saveSubItems & WatchComponentWorkspaceSaveSubItems.Columns) != 0 ? new List<WatchField>(fields) : null,
+                SortColumn = sortItem?.Index ?? -1,
+                SortOrder = sortItem?.SortOrder ?? SortOrder.None,
+                Filter = filterText
+            };
+            if (states != null)
+                states[this] = result;
             return result;
         }
 
@@ -195,22 +204,35 @@ namespace ValbeZa.WatchManager
         {
         }
         /// <summary>
-        /// Returning true tells Windows Forms the key was already handled. Every dialog key, such
-        /// as Tab, Enter or Escape, stops here and never reaches the base class or the parent
-        /// form's default and cancel buttons.
+        /// Dialog keys go on to the base class and the parent form.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            return true;
+            return base.ProcessDialogKey(keyData);
         }
         void OnCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
         }
         void OnCellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Right)
+                ShowCellContextMenu(e);
         }
         void ShowCellContextMenu(DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count && !grid.Rows[e.RowIndex].Selected)
+            {
+                grid.ClearSelection();
+                grid.Rows[e.RowIndex].Selected = true;
+            }
+            var column = e.ColumnIndex;
+            var menu = new ContextMenuStrip();
+            menu.Items.Add("Add Instrument", null, (s, a) => OnLoadInstrumentsAsync(s, a));
+            menu.Items.Add("Remove Instrument", null, (s, a) => OnRemoveInstrumentCommandAsync(s, null)).Enabled = SelectedRows.Count > 0;
+            menu.Items.Add(new ToolStripSeparator());
+            menu.Items.Add("Sort Ascending", null, (s, a) => SortColumn(column, SortOrder.Ascending)).Enabled = column >= 0;
+            menu.Items.Add("Sort Descending", null, (s, a) => SortColumn(column, SortOrder.Descending)).Enabled = column >= 0;
+            menu.Show(grid, grid.PointToClient(Cursor.Position));
         }
         void OnCellMouseEnter(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -231,16 +253,26 @@ namespace ValbeZa.WatchManager
         }
         #region IInstrumentConnector implementation
         /// <summary>
-        /// Always null, so enumerating connected holders needs a null check.
+        /// The holders that follow the watch's selected instrument.
         /// </summary>
-        public IEnumerable<IInstrumentHolder> InstrumentHolders { get { return null; } }
+        public IEnumerable<IInstrumentHolder> InstrumentHolders { get { return instrumentHolders; } }
         #endregion
         public void Connect(IInstrumentHolder instrumentHolder)
         {
+            if (!instrumentHolders.Contains(instrumentHolder))
+                instrumentHolders.Add(instrumentHolder);
         }
 
         void AddInstrumentRow(Instrument instrument)
         {
+            var values = new object[Enum.GetValues(typeof(WatchField)).Length];
+            values[(int)WatchField.Symbol] = instrument.Symbol;
+            rows.Add(new WatchRow(instrument, values, grid));
+            AddSubscription(instrument.Symbol, instrument);
+            var quote = core.RealtimeManager?.GetLastQuote(instrument);
+            if (quote != null)
+                UpdateLevel1Quote(quote);
+            RefreshData();
         }
         void OnInstrumentsChanged(object sender, System.EventArgs e)
         {
@@ -251,6 +283,12 @@ namespace ValbeZa.WatchManager
 
         void ReloadInstruments()
         {
+            foreach (var row in rows)
+            {
+                RemoveSubscription(row.instrument.Symbol, row.instrument);
+                AddSubscription(row.instrument.Symbol, row.instrument);
+            }
+            RefreshData();
         }
 
         void UpdateWatchLayout()
@@ -322,12 +360,16 @@ namespace ValbeZa.WatchManager
         }
         void OnSortAscendingCommand(object sender, CommandEventArgs e)
         {
+            SortColumn(grid.CurrentCell?.ColumnIndex ?? 0, SortOrder.Ascending);
         }
         void OnSortDescendingCommand(object sender, CommandEventArgs e)
         {
+            SortColumn(grid.CurrentCell?.ColumnIndex ?? 0, SortOrder.Descending);
         }
         void OnFilterCommand(object sender, CommandEventArgs e)
         {
+            filterText = filterBox.Text.Trim();
+            RefreshData();
         }
         void OnGroupCommand(object sender, CommandEventArgs e)
         {
@@ -340,6 +382,12 @@ namespace ValbeZa.WatchManager
         }
         void OnSelectionChanged(object sender, EventArgs e)
         {
+            var row = SelectedRow;
+            if (row == null)
+                return;
+            foreach (var holder in instrumentHolders)
+                holder.SetInstrument(row.Instrument);
+            SelectedInstrumentChanged?.Invoke(this, new InstrumentRowEventArgs(row.Instrument, row));
         }
         void OnPasteCommand(object sender, CommandEventArgs e)
         {
@@ -356,9 +404,16 @@ namespace ValbeZa.WatchManager
         }
         async void OnLoadInstrumentsAsync(object sender, EventArgs e)
         {
+            var instrument = core.InstrumentManager?.SelectInstrument();
+            if (instrument != null)
+                Subscribe(instrument);
+            await Task.FromResult(0);
         }
         async void OnRemoveInstrumentCommandAsync(object sender, CommandEventArgs e)
         {
+            foreach (var instrument in SelectedInstruments.Where(CanRemoveInstrument).ToList())
+                Unsubscribe(instrument);
+            await Task.FromResult(0);
         }
         void OnAddListCommand(object sender, CommandEventArgs e)
         {
@@ -425,9 +480,14 @@ namespace ValbeZa.WatchManager
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                UnsubscribeEvents();
+            base.Dispose(disposing);
         }
         void UnsubscribeEvents()
         {
+            foreach (var row in rows)
+                core.RealtimeManager?.UnsubscribeLevel1(row.instrument, level1Subscriber);
         }
         /// <summary>
         /// Always true, even for an empty list, so callers cannot use it to detect an empty list.
@@ -462,13 +522,14 @@ namespace ValbeZa.WatchManager
         }
         void SortRows()
         {
+            RefreshData();
         }
         /// <summary>
-        /// Always true, so no instrument is hidden by filtering here.
+        /// An instrument is shown when its symbol contains the filter text, case aside.
         /// </summary>
         bool IsInstrumentVisible(IInstrument instrument)
         {
-            return true;
+            return string.IsNullOrEmpty(filterText) || (instrument.Symbol ?? string.Empty).IndexOf(filterText, StringComparison.OrdinalIgnoreCase) >= 0;
         }
         /// <summary>
         /// DebuggerHidden keeps the debugger from stepping into this method, so stepping passes

@@ -90,6 +90,8 @@ namespace ValbeZa.WatchManager
             public bool IsHighlighted;
             public object[] Values;
             public bool IsVisible;
+            /// <summary>The price the change is measured from.</summary>
+            public double ReferencePrice;
 
             /// <summary>
             /// The row starts with empty cell and index lists; the instrument and parent grid are
@@ -101,6 +103,17 @@ namespace ValbeZa.WatchManager
                 cellIndexes = new List<int>();
                 instrument = ins;
                 this.grid = parent;
+                Values = data;
+                IsVisible = true;
+            }
+
+            /// <summary>
+            /// The value the row shows in a grid column.
+            /// </summary>
+            public object ValueAt(int columnIndex)
+            {
+                var tag = grid.Columns[columnIndex].Tag;
+                return tag is WatchField ? Values[(int)(WatchField)tag] : (tag as IColumn)?.Text;
             }
 
             private int CountCells()
@@ -118,18 +131,27 @@ namespace ValbeZa.WatchManager
 
             IList<IColumn> IRow.Cells
             {
-                get { return null; }
+                get { return ((WatchControl)grid.Parent).columns; }
             }
 
             Instrument IRow.Instrument
             {
-                get { return null; }
+                get { return instrument; }
             }
 
             public bool Selected
             {
-                get { return true;}
-                set { }
+                get
+                {
+                    var index = ((WatchControl)grid.Parent).shownRows.IndexOf(this);
+                    return index >= 0 && index < grid.RowCount && grid.Rows[index].Selected;
+                }
+                set
+                {
+                    var index = ((WatchControl)grid.Parent).shownRows.IndexOf(this);
+                    if (index >= 0 && index < grid.RowCount)
+                        grid.Rows[index].Selected = value;
+                }
             }
 
             #endregion
@@ -365,17 +387,18 @@ namespace ValbeZa.WatchManager
             /// </summary>
             private readonly List<WatchControlSortItem> sortItems = new List<WatchControlSortItem>();
 
-            public List<WatchControlSortItem> SortItems { get { return null; } }
+            public List<WatchControlSortItem> SortItems { get { return sortItems; } }
 
             private bool sortEnabledState;
             public bool SortEnabled
             {
                 get
                 {
-                    return true;
+                    return sortEnabledState;
                 }
                 set
                 {
+                    sortEnabledState = value;
                 }
             }
 
@@ -388,30 +411,41 @@ namespace ValbeZa.WatchManager
                 }
                 set
                 {
+                    resortTimeoutValue = value;
                 }
             }
 
             public RowSorter()
             {
-                
+                sortEnabledState = true;
             }
 
             #region IComparer Members
 
             public int Compare(IRow x, IRow y)
             {
+                foreach (var item in sortItems)
+                {
+                    var result = CompareValues(NormalizeValue(((WatchRow)x).ValueAt(item.Index)), NormalizeValue(((WatchRow)y).ValueAt(item.Index)));
+                    if (result != 0)
+                        return item.SortOrder == SortOrder.Descending ? -result : result;
+                }
                 return 0;
             }
 
             private static int CompareValues(object x, object y)
             {
-
-                return 0;
+                // Rows without a value go last.
+                if (x == null || y == null)
+                    return x == null ? (y == null ? 0 : 1) : -1;
+                if (x is double && y is double)
+                    return ((double)x).CompareTo((double)y);
+                return string.Compare(x.ToString(), y.ToString(), StringComparison.OrdinalIgnoreCase);
             }
 
             private static object NormalizeValue(object o)
             {
-                return null;
+                return o is IConvertible && !(o is string) ? (object)Convert.ToDouble(o) : o;
             }
             #endregion
         }

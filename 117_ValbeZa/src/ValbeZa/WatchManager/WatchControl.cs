@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Plugins;
@@ -11,44 +12,71 @@ namespace ValbeZa.WatchManager
 	{
         public void UnsubscribeAll()
 		{
-		}
+            foreach (var row in rows)
+                RemoveSubscription(row.instrument.Symbol, row.instrument);
+            rows.Clear();
+            RefreshData();
+        }
 
 		private void AddSubscription(string objectName, Instrument objParameter)
 		{
+		    core.RealtimeManager?.SubscribeLevel1(objParameter, level1Subscriber);
+		    InstrumentSubscribed?.Invoke(this, new InstrumentRowEventArgs(objParameter, GetRowByInstrument(objParameter)));
 		}
 
 		private void RemoveSubscription(string objectName, Instrument objParameter)
 		{
+		    core.RealtimeManager?.UnsubscribeLevel1(objParameter, level1Subscriber);
+		    InstrumentUnsubscribed?.Invoke(this, new InstrumentRowEventArgs(objParameter, GetRowByInstrument(objParameter)));
 		}
 
 		public int AddColumn(IColumn column, int? displayIndex = null)
 		{
-			return 0;
+		    var index = Math.Min(displayIndex ?? columns.Count, columns.Count);
+		    columns.Insert(index, column);
+		    RebuildColumns();
+		    ColumnAdded?.Invoke(this, new ColumnEventArgs(column));
+		    return fields.Count + index;
 		}
 
 		public void EditColumns(IEnumerable<IColumn> columns)
 		{
+		    this.columns.Clear();
+		    this.columns.AddRange(columns);
+		    RebuildColumns();
+		    ColumnsEdited?.Invoke(this, EventArgs.Empty);
 		}
 
 		public void RemoveColumn(int index)
 		{
+		    var column = GetColumnAt(index);
+		    if (column != null)
+		        RemoveColumn(column);
 		}
 
 		public void RemoveColumn(IColumn column)
 		{
+		    if (!columns.Remove(column))
+		        return;
+		    RebuildColumns();
+		    ColumnRemoved?.Invoke(this, new ColumnEventArgs(column));
 		}
 
 		public void RemoveColumns(Predicate<IColumn> predicate)
 		{
+		    foreach (var column in columns.Where(c => predicate(c)).ToList())
+		        RemoveColumn(column);
 		}
 
 		public bool IsColumnVisible(int index)
 		{
-			return true;
+		    return index >= 0 && index < grid.Columns.Count && grid.Columns[index].Visible;
 		}
 
 		public void SetColumnVisible(int index, bool visible)
 		{
+		    if (index >= 0 && index < grid.Columns.Count)
+		        grid.Columns[index].Visible = visible;
 		}
 
 		public void SetMarkColor(int index, Color color)
@@ -73,66 +101,73 @@ namespace ValbeZa.WatchManager
 
 		public IList<Instrument> SubscribedInstruments
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return rows.Select(r => r.instrument).ToList();
+		    }
 		}
 
 		public IInstrument SelectedInstrument
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return SelectedRow?.Instrument;
+		    }
 
-			set
-			{
-			}
+		    set
+		    {
+		        SetInstrumentSelection(value, true);
+		    }
 		}
 
 		private void SetInstrumentSelection(IInstrument instrument, bool raiseEvent)
 		{
+		    grid.ClearSelection();
+		    var index = shownRows.FindIndex(r => r.instrument.Equals(instrument));
+		    if (index >= 0)
+		        grid.Rows[index].Selected = true;
+		    if (raiseEvent)
+		        SelectedInstrumentChanged?.Invoke(this, new InstrumentRowEventArgs(instrument, index >= 0 ? shownRows[index] : null));
 		}
 
 		public IList<Instrument> SelectedInstruments
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return SelectedRows.Select(r => r.Instrument).ToList();
+		    }
 		}
 
 		public IList<Instrument> Instruments
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return shownRows.Select(r => r.instrument).ToList();
+		    }
 		}
 
 		public IList<IInstrumentsList> InstrumentsLists
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return new List<IInstrumentsList>();
+		    }
 		}
 
 		public IRow SelectedRow
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return SelectedRows.FirstOrDefault();
+		    }
 		}
 
 		public IList<IRow> SelectedRows
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return grid.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index < shownRows.Count).OrderBy(r => r.Index).Select(r => (IRow)shownRows[r.Index]).ToList();
+		    }
 		}
 
 		public bool UserTradeColors
@@ -149,19 +184,20 @@ namespace ValbeZa.WatchManager
 
 		public WatchComponentWorkspaceSaveSubItems SaveSubItems
 		{
-			get
-			{
-				return saveSubItems;
-			}
+		    get
+		    {
+		        return saveSubItems;
+		    }
 
-			set
-			{
-			}
+		    set
+		    {
+		        saveSubItems = value;
+		    }
 		}
 
 		public bool ContainsInstrument(IInstrument instrument)
 		{
-			return true;
+		    return GetRowByInstrument(instrument) != null;
 		}
 
 		public void UpdateUsedInstrumentsList(bool isTabNameOriginal, string oldInstrumentList)
@@ -170,7 +206,7 @@ namespace ValbeZa.WatchManager
 
 		public IRow GetRowByInstrument(IInstrument instrument)
 		{
-			return null;
+		    return rows.FirstOrDefault(r => r.instrument.Equals(instrument));
 		}
 
 		public void SetCellColor(IRow row, int cellIndex, Color color)
@@ -179,22 +215,28 @@ namespace ValbeZa.WatchManager
 
 		public IEnumerable<int> GetSymbolColumnsIndex()
 		{
-			return null;
+		    return new[] { fields.IndexOf(WatchField.Symbol) }.Where(i => i >= 0);
 		}
 
 		public Rectangle GetColumnBounds(int columnIndex)
 		{
-			return new Rectangle();
+		    return grid.GetColumnDisplayRectangle(columnIndex, false);
 		}
 
 		public bool SelectRow(int index)
 		{
-			return true;
+		    if (index < 0 || index >= shownRows.Count)
+		        return false;
+		    grid.Rows[index].Selected = true;
+		    return true;
 		}
 
 		public bool UnselectRow(int index)
 		{
-			return true;
+		    if (index < 0 || index >= shownRows.Count)
+		        return false;
+		    grid.Rows[index].Selected = false;
+		    return true;
 		}
 
 		public IListChartGroup ListChartGroup
@@ -211,62 +253,63 @@ namespace ValbeZa.WatchManager
 
 		public IList<IColumn> Columns
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return columns;
+		    }
 		}
 
 		public IList<WatchComponentColumn> AnalyserColumns
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return new List<WatchComponentColumn>();
+		    }
 		}
 
 		public IList<IRow> Rows
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return shownRows.Cast<IRow>().ToList();
+		    }
 		}
 
 		public int ColumnsCount
 		{
-			get
-			{
-				return 0;
-			}
+		    get
+		    {
+		        return grid.Columns.Count;
+		    }
 		}
 
 		public int RowsCount
 		{
-			get
-			{
-				return 0;
-			}
+		    get
+		    {
+		        return shownRows.Count;
+		    }
 		}
 
 		public DataGridViewCellStyle DefaultCellStyle
 		{
-			get
-			{
-				return null;
-			}
+		    get
+		    {
+		        return grid.DefaultCellStyle;
+		    }
 		}
 
 		public WatchComponentType WatchType
 		{
-			get
-			{
-				return DIgssKr0Kp;
-			}
+		    get
+		    {
+		        return DIgssKr0Kp;
+		    }
 
-			set
-			{
-			}
+		    set
+		    {
+		        DIgssKr0Kp = value;
+		    }
 		}
 
 		private void UpdateLayout()
@@ -291,6 +334,7 @@ namespace ValbeZa.WatchManager
 
 		protected override void OnSizeChanged(EventArgs e)
 		{
+		    base.OnSizeChanged(e);
 		}
 
 		private void SubscribedInstruments_OnColDeleted(IEnumerable<string> delKeys)
@@ -312,6 +356,8 @@ namespace ValbeZa.WatchManager
 
 		private void RefreshLayout()
 		{
+		    if (grid.IsHandleCreated)
+		        grid.Invalidate();
 		}
 
 		private void OnSettingsChanged2(object sender, EventArgs e)
@@ -377,7 +423,7 @@ namespace ValbeZa.WatchManager
 
 		private Instrument GetInstrumentAt(int rowIndex)
 		{
-			return null;
+		    return rowIndex >= 0 && rowIndex < shownRows.Count ? shownRows[rowIndex].instrument : null;
 		}
 
         private int GetVisibleRowCount()
@@ -387,12 +433,13 @@ namespace ValbeZa.WatchManager
 
         private IColumn GetColumnAt(int columnIndex)
 		{
-			return null;
-		}
+            var index = columnIndex - fields.Count;
+            return index >= 0 && index < columns.Count ? columns[index] : null;
+        }
 
         private WatchComponentColumn DataGridGetColumn(int columnIndex)
         {
-            return null;
+            return default(WatchComponentColumn);
         }
 
         private int GetSelectedCount()
@@ -402,7 +449,7 @@ namespace ValbeZa.WatchManager
 
 		private IRow GetRowAt(int index)
 		{
-			return null;
+		    return index >= 0 && index < shownRows.Count ? shownRows[index] : null;
 		}
 
 		private void OnViewLoaded(object sender, EventArgs e)
@@ -428,6 +475,12 @@ namespace ValbeZa.WatchManager
 
 		private void RefreshData()
 		{
+		    shownRows.Clear();
+		    shownRows.AddRange(rows.Where(r => IsInstrumentVisible(r.instrument)));
+		    if (sorter.SortEnabled && sorter.SortItems.Count > 0)
+		        shownRows.Sort(sorter);
+		    grid.RowCount = shownRows.Count;
+		    RefreshLayout();
 		}
 
 		private System.Drawing.Color GetDefaultMarkColor()
@@ -437,12 +490,17 @@ namespace ValbeZa.WatchManager
 
 		private bool IsInstrumentSubscribed(Instrument instrum)
 		{
-			return true;
+		    return ContainsInstrument(instrum);
 		}
 
 		public bool MoveRowTo(IRow row, int targetRowIndex)
 		{
-			return true;
+		    var watchRow = row as WatchRow;
+		    if (watchRow == null || targetRowIndex < 0 || targetRowIndex >= rows.Count || !rows.Remove(watchRow))
+		        return false;
+		    rows.Insert(targetRowIndex, watchRow);
+		    RefreshData();
+		    return true;
 		}
 
         private WatchControl.ColumnCell GetSeriesContext(int row, int col)
@@ -485,7 +543,7 @@ namespace ValbeZa.WatchManager
 
         private DataGridViewColumn CreateGridColumn(ColumnBase column)
         {
-            return null;
+            return column.CreateDataGridViewColumn() ?? new DataGridViewTextBoxColumn { HeaderText = column.Caption, SortMode = DataGridViewColumnSortMode.Programmatic };
         }
 
         private static bool IsColumnEditable(ColumnBase column)
@@ -500,6 +558,16 @@ namespace ValbeZa.WatchManager
 
         private void RebuildColumns()
         {
+            grid.Columns.Clear();
+            foreach (var field in fields)
+                grid.Columns.Add(new DataGridViewTextBoxColumn { Name = field.ToString(), HeaderText = field == WatchField.ChangePercent ? "Change %" : field.ToString(), Tag = field, SortMode = DataGridViewColumnSortMode.Programmatic });
+            foreach (var column in columns)
+            {
+                var gridColumn = column is ColumnBase ? CreateGridColumn((ColumnBase)column) : new DataGridViewTextBoxColumn { HeaderText = column.Caption };
+                gridColumn.Tag = column;
+                grid.Columns.Add(gridColumn);
+            }
+            grid.RowCount = shownRows.Count;
         }
 
         private void UpdateColumnVisibility(List<ColumnBase> columnsToUpdate, bool hideSymbolColumn)
@@ -563,10 +631,46 @@ namespace ValbeZa.WatchManager
 
 		private void OnLevel1Quote(Level1Quote quote)
 		{
+		    if (IsHandleCreated && InvokeRequired)
+		        BeginInvoke(new Action(() => UpdateLevel1Quote(quote)));
+		    else
+		        UpdateLevel1Quote(quote);
 		}
 
 		private void UpdateLevel1Quote(Level1Quote quote)
 		{
+		    var row = (WatchRow)GetRowByInstrument(quote.Instrument);
+		    if (row == null)
+		        return;
+		    var values = row.Values;
+		    if (quote.LastPrice > 0)
+		    {
+		        // The change is taken from the day's open when the feed gives a day bar, else from the
+		        // first last price the row received.
+		        var dayOpen = core.RealtimeManager?.GetDayOHLCV(row.instrument)?.Open ?? 0;
+		        if (dayOpen > 0)
+		            row.ReferencePrice = dayOpen;
+		        else if (row.ReferencePrice <= 0)
+		            row.ReferencePrice = quote.LastPrice;
+		        values[(int)WatchField.Last] = quote.LastPrice;
+		        values[(int)WatchField.Change] = quote.LastPrice - row.ReferencePrice;
+		        values[(int)WatchField.ChangePercent] = (quote.LastPrice - row.ReferencePrice) / row.ReferencePrice * 100;
+		        values[(int)WatchField.Volume] = quote.Volume;
+		    }
+		    if (quote.BidPrice > 0)
+		    {
+		        values[(int)WatchField.Bid] = quote.BidPrice;
+		        values[(int)WatchField.BidSize] = quote.BidSize;
+		    }
+		    if (quote.AskPrice > 0)
+		    {
+		        values[(int)WatchField.Ask] = quote.AskPrice;
+		        values[(int)WatchField.AskSize] = quote.AskSize;
+		    }
+		    if (sorter.SortItems.Count > 0)
+		        RefreshData();
+		    else
+		        RefreshLayout();
 		}
 
 		private void OnLevel2Update(DatafeedLevel2Update update, Operation operation)
@@ -646,6 +750,27 @@ namespace ValbeZa.WatchManager
 
 		private void OnCellValuePulled(DataGridViewCellValueEventArgs dataGridEvent)
 		{
+		    if (dataGridEvent.RowIndex < 0 || dataGridEvent.RowIndex >= shownRows.Count)
+		        return;
+		    var row = shownRows[dataGridEvent.RowIndex];
+		    var tag = grid.Columns[dataGridEvent.ColumnIndex].Tag;
+		    if (!(tag is WatchField))
+		    {
+		        dataGridEvent.Value = (tag as IColumn)?.Text;
+		        return;
+		    }
+		    var field = (WatchField)tag;
+		    var value = row.Values[(int)field];
+		    if (field == WatchField.Symbol || value == null)
+		        dataGridEvent.Value = value;
+		    else if (field == WatchField.ChangePercent)
+		        dataGridEvent.Value = ((double)value).ToString("+0.00;-0.00;0.00") + " %";
+		    else if (field == WatchField.Change)
+		        dataGridEvent.Value = ((double)value).ToString("+0.00######;-0.00######;0.00");
+		    else if (value is double)
+		        dataGridEvent.Value = ((double)value).ToString("F" + (row.instrument.TickSize > 0 ? row.instrument.Digits : 2));
+		    else
+		        dataGridEvent.Value = value.ToString();
 		}
 
 		private void OnCellValueValidated(DataGridViewCellValueEventArgs dataGridEvent)

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.WatchManager
+{
+    /// <summary>
+    /// One watch list as the workspace keeps it: its instruments, the fields it shows, its sort
+    /// and its filter.
+    /// </summary>
+    public class WatchWorkspaceItemState : WorkspaceItemState
+    {
+        public override Guid PluginId
+        {
+            get { return WatchManager.PluginId; }
+        }
+
+        public WatchComponentType WatchType { get; set; }
+        public List<string> Symbols { get; set; }
+        public List<WatchField> Fields { get; set; }
+        public int SortColumn { get; set; } = -1;
+        public SortOrder SortOrder { get; set; }
+        public string Filter { get; set; }
+    }
+
+    /// <summary>
+    /// The watch manager's part of the workspace: the open watch lists.
+    /// </summary>
+    public class WatchManagerWorkspaceState : BaseWorkspaceItemState
+    {
+        public override Guid PluginId
+        {
+            get { return WatchManager.PluginId; }
+        }
+
+        public List<WatchWorkspaceItemState> Watches { get; set; }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.RealtimeManager;
+using ValbeZa.WatchManager;
+using Xunit;
+
+namespace ValbeZa.Tests.WatchManager
+{
+    public class WatchControlTests
+    {
+        /// <summary>
+        /// The core creates the watch manager; a watch list row shows the last price of the realtime
+        /// quotes of its instrument, and the change and percent change from the first last price.
+        /// </summary>
+        [Fact]
+        public void RowShowsLastChangeAndPercentFromQuotes()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.01 };
+            Assert.True(watch.Subscribe(instrument));
+
+            quotes.Datafeed.Push(instrument, 80, DateTime.Now);
+            quotes.Datafeed.Push(instrument, 82, DateTime.Now);
+
+            var row = Grid(watch).Rows[0];
+            Assert.Equal("ABC", row.Cells["Symbol"].Value);
+            Assert.Equal("82.00", row.Cells["Last"].Value);
+            Assert.Equal("+2.00", row.Cells["Change"].Value);
+            Assert.Equal("+2.50 %", row.Cells["ChangePercent"].Value);
+            Assert.Equal("81.75", row.Cells["Bid"].Value);
+        }
+
+        /// <summary>
+        /// Rows are sorted by the column asked for and follow the quotes; the filter shows the rows
+        /// whose symbol holds its text; the saved state keeps instruments, sort and filter.
+        /// </summary>
+        [Fact]
+        public void SortsFiltersAndSavesItsState()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            var symbols = new[] { "AAA", "BBB", "ABX" };
+            var instruments = symbols.Select(s => new Instrument(core) { Symbol = s, Name = s, NativeTickSize = 0.01 }).ToArray();
+            foreach (var instrument in instruments)
+                watch.Subscribe(instrument);
+            quotes.Datafeed.Push(instruments[0], 10, DateTime.Now);
+            quotes.Datafeed.Push(instruments[1], 30, DateTime.Now);
+            quotes.Datafeed.Push(instruments[2], 20, DateTime.Now);
+
+            Assert.True(watch.SortColumn(1, SortOrder.Descending));
+            Assert.Equal(new[] { "BBB", "ABX", "AAA" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+            quotes.Datafeed.Push(instruments[0], 40, DateTime.Now);
+            Assert.Equal(new[] { "AAA", "BBB", "ABX" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+
+            ((Control)watch).Controls.OfType<ToolStrip>().Single().Items["Filter"].Text = "a";
+            Assert.Equal(new[] { "AAA", "ABX" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+
+            var state = (WatchWorkspaceItemState)watch.Save(null);
+            Assert.Equal(symbols, state.Symbols);
+            Assert.Equal(1, state.SortColumn);
+            Assert.Equal(SortOrder.Descending, state.SortOrder);
+            Assert.Equal("a", state.Filter);
+        }
+
+        private static IWatchComponent CreateWatch(out ACore core, out QuotesManager quotes)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-watch-" + Guid.NewGuid().ToString("N"));
+            core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            Assert.NotNull(core.WatchManager);
+            return core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null);
+        }
+
+        private static DataGridView Grid(IWatchComponent watch)
+        {
+            return ((Control)watch).Controls.OfType<DataGridView>().Single();
+        }
+    }
+}
