@@ -99,6 +99,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
+            if (_core.WatchManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
