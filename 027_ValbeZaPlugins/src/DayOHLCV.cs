@@ -66,6 +66,13 @@ namespace ValbeZa.Plugins
         /// <param name="volume">The volume.</param>
         public DayOHLCV(IInstrument instrument, DateTime date, double open, double high, double low, double close, long volume)
         {
+            Instrument = instrument;
+            Date = date;
+            Open = open;
+            High = high;
+            Low = low;
+            Close = close;
+            Volume = volume;
         }
 
         /// <summary>
@@ -73,6 +80,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         /// <param name="other">An instance to override.</param>
         public DayOHLCV(DayOHLCV other)
+            : this(other.Instrument, other.Date, other.Open, other.High, other.Low, other.Close, other.Volume)
         {
         }
         #endregion
@@ -84,7 +92,7 @@ namespace ValbeZa.Plugins
         /// <returns></returns>
         public DayOHLCV Clone()
         {
-          return null;
+          return new DayOHLCV(this);
         }
 
         /// <summary>
@@ -93,7 +101,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         object ICloneable.Clone()
         {
-          return null;
+          return Clone();
         }
         #endregion
 

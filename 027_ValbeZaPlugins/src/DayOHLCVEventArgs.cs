@@ -22,6 +22,7 @@ namespace ValbeZa.Plugins
         /// <param name="dayOHLCV">The day ohlcv.</param>
         public DayOHLCVEventArgs(DayOHLCV dayOHLCV)
         {
+            DayOHLCV = dayOHLCV;
         }
         #endregion
     }

@@ -51,6 +51,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public void SubscribeOptionsUpdates(IInstrument option) => OptionSubscribeCount++;
         public SubscribeType UnSubscribeOptions(IInstrument option) => SubscribeType.Options;
         public void Push(OptionUpdate update) => NewOptionsUpdate?.Invoke(this, new OptionUpdateArgs(update));
+        public void Push(DayOHLCV day) => DayOHLCVChanged?.Invoke(this, new DayOHLCVEventArgs(day));
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));
     }

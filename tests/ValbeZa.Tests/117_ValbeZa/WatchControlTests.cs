@@ -14,7 +14,8 @@ namespace ValbeZa.Tests.WatchManager
     {
         /// <summary>
         /// The core creates the watch manager; a watch list row shows the last price of the realtime
-        /// quotes of its instrument, and the change and percent change from the first last price.
+        /// quotes of its instrument, and the change and percent change from the first last price, then
+        /// from the day's open once the feed gives the day bar.
         /// </summary>
         [Fact]
         public void RowShowsLastChangeAndPercentFromQuotes()
@@ -34,6 +35,10 @@ namespace ValbeZa.Tests.WatchManager
             Assert.Equal("+2.00", row.Cells["Change"].Value);
             Assert.Equal("+2.50 %", row.Cells["ChangePercent"].Value);
             Assert.Equal("81.75", row.Cells["Bid"].Value);
+
+            quotes.Datafeed.Push(new DayOHLCV(instrument, DateTime.Today, 78, 83, 77, 82, 1000));
+            Assert.Equal("+4.00", row.Cells["Change"].Value);
+            Assert.Equal("+5.13 %", row.Cells["ChangePercent"].Value);
         }
 
         /// <summary>
@@ -59,7 +64,7 @@ namespace ValbeZa.Tests.WatchManager
             quotes.Datafeed.Push(instruments[0], 40, DateTime.Now);
             Assert.Equal(new[] { "AAA", "BBB", "ABX" }, watch.Instruments.Select(i => i.Symbol).ToArray());
 
-            ((Control)watch).Controls.OfType<ToolStrip>().Single().Items["Filter"].Text = "a";
+            ((Control)watch).Controls.Find("Filter", true).Single().Text = "a";
             Assert.Equal(new[] { "AAA", "ABX" }, watch.Instruments.Select(i => i.Symbol).ToArray());
 
             var state = (WatchWorkspaceItemState)watch.Save(null);

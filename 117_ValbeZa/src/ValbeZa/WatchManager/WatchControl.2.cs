@@ -488,6 +488,8 @@ namespace ValbeZa.WatchManager
         {
             foreach (var row in rows)
                 core.RealtimeManager?.UnsubscribeLevel1(row.instrument, level1Subscriber);
+            if (core.RealtimeManager != null)
+                core.RealtimeManager.DayOHLCVUpdate -= OnDayOHLCVUpdate;
         }
         /// <summary>
         /// Always true, even for an empty list, so callers cannot use it to detect an empty list.

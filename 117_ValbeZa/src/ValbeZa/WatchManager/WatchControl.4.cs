@@ -22,7 +22,7 @@ namespace ValbeZa.WatchManager
         private readonly ICore core;
         private readonly WatchGridView grid;
         private readonly ToolStrip toolbar;
-        private readonly ToolStripTextBox filterBox;
+        private readonly TextBox filterBox;
         /// <summary>All rows, in the order the instruments were added.</summary>
         private readonly List<WatchRow> rows = new List<WatchRow>();
         /// <summary>The rows the grid shows: those the filter lets through, in sort order.</summary>
@@ -49,18 +49,51 @@ namespace ValbeZa.WatchManager
             grid.SelectionChanged += OnSelectionChanged;
             grid.CellMouseUp += OnCellMouseUp;
 
-            filterBox = new ToolStripTextBox { Name = "Filter" };
+            filterBox = new TextBox { Name = "Filter", Width = 150, Dock = DockStyle.Right };
             filterBox.TextChanged += (s, e) => OnFilterCommand(s, null);
-            toolbar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+            toolbar = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
             toolbar.Items.Add(new ToolStripButton("Add", null, (s, e) => OnLoadInstrumentsAsync(s, e)) { Name = "AddInstrument" });
             toolbar.Items.Add(new ToolStripButton("Remove", null, (s, e) => OnRemoveInstrumentCommandAsync(s, null)) { Name = "RemoveInstrument" });
-            toolbar.Items.Add(new ToolStripSeparator());
-            toolbar.Items.Add(new ToolStripLabel("Filter:"));
-            toolbar.Items.Add(filterBox);
+            toolbar.Items.Add(new ToolStripLabel("Filter:") { Alignment = ToolStripItemAlignment.Right });
 
+            if (core.RealtimeManager != null)
+                core.RealtimeManager.DayOHLCVUpdate += OnDayOHLCVUpdate;
+
+            var top = new Panel { Dock = DockStyle.Top, Height = filterBox.Height + 2 };
+            top.Controls.Add(toolbar);
+            top.Controls.Add(filterBox);
             Controls.Add(grid);
-            Controls.Add(toolbar);
+            Controls.Add(top);
             RebuildColumns();
+        }
+
+        /// <summary>
+        /// A day bar that comes after the quotes moves the row's change to the day's open.
+        /// </summary>
+        private void OnDayOHLCVUpdate(object sender, DayOHLCVEventArgs e)
+        {
+            if (IsHandleCreated && InvokeRequired)
+            {
+                BeginInvoke(new Action(() => OnDayOHLCVUpdate(sender, e)));
+                return;
+            }
+            var row = e.DayOHLCV?.Instrument == null ? null : (WatchRow)GetRowByInstrument(e.DayOHLCV.Instrument);
+            var last = row?.Values[(int)WatchField.Last];
+            if (last == null || e.DayOHLCV.Open <= 0)
+                return;
+            row.ReferencePrice = e.DayOHLCV.Open;
+            UpdateChange(row);
+            RefreshData();
+        }
+
+        /// <summary>
+        /// The change and percent change of the row's last price from its reference price.
+        /// </summary>
+        private static void UpdateChange(WatchRow row)
+        {
+            var last = (double)row.Values[(int)WatchField.Last];
+            row.Values[(int)WatchField.Change] = last - row.ReferencePrice;
+            row.Values[(int)WatchField.ChangePercent] = (last - row.ReferencePrice) / row.ReferencePrice * 100;
         }
 
         private static Color pL3dncEPOM(Color backColor)

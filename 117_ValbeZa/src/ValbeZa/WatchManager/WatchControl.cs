@@ -653,8 +653,7 @@ namespace ValbeZa.WatchManager
 		        else if (row.ReferencePrice <= 0)
 		            row.ReferencePrice = quote.LastPrice;
 		        values[(int)WatchField.Last] = quote.LastPrice;
-		        values[(int)WatchField.Change] = quote.LastPrice - row.ReferencePrice;
-		        values[(int)WatchField.ChangePercent] = (quote.LastPrice - row.ReferencePrice) / row.ReferencePrice * 100;
+		        UpdateChange(row);
 		        values[(int)WatchField.Volume] = quote.Volume;
 		    }
 		    if (quote.BidPrice > 0)
