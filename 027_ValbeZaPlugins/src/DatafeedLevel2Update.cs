@@ -40,10 +40,18 @@ namespace ValbeZa.Plugins
         /// <param name="exchange">     The exchange. </param>
         public DatafeedLevel2Update(IInstrument instrument, string marketMaker, DateTime timestamp, double price, int size, Level2UpdateType updateType, Exchanges exchange)
         {
+            Instrument = instrument;
+            MarketMaker = marketMaker;
+            Timestamp = timestamp;
+            Price = price;
+            Size = size;
+            UpdateType = updateType;
+            Exchange = exchange;
         }
         /// <summary>   Initializes a new instance of the DatafeedLevel2Update class. </summary>
         /// <param name="other">    The other. </param>
         public DatafeedLevel2Update(DatafeedLevel2Update other)
+            : this(other.Instrument, other.MarketMaker, other.Timestamp, other.Price, other.Size, other.UpdateType, other.Exchange)
         {
         }
     }

@@ -18,6 +18,7 @@ namespace ValbeZa.Plugins
         /// <param name="datafeedLevel2Update"> The datafeed level 2 update. </param>
         public DatafeedLevel2UpdateEventArgs(DatafeedLevel2Update datafeedLevel2Update)
         {
+            DatafeedLevel2Update = datafeedLevel2Update;
         }
     }
 }

@@ -101,6 +101,9 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
+            var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
+            if (domManager != null && _core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
@@ -127,6 +130,19 @@ namespace ValbeZa.GuiManager
         {
             var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
             _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
+        }
+
+        /// <summary>
+        /// Opens the DOM ladder of an instrument the user picks.
+        /// </summary>
+        private void ShowDom(IDOMManager domManager)
+        {
+            var instrument = _core.InstrumentManager.SelectInstrument();
+            if (instrument == null)
+                return;
+            var pad = domManager.CreateTradingPad(Guid.NewGuid(), null, null);
+            pad.SetParameters(null, instrument, null);
+            AddControl(pad, Resources.FrmMainHost_DOM, instrument.Symbol);
         }
 
         #region IHostManager

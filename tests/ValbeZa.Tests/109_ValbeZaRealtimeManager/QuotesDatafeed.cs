@@ -23,7 +23,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
     }
 
-    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedOptionInstruments
+    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedLevel2, IDatafeedOptionInstruments
     {
         private readonly QuotesManager _manager;
         public QuotesDatafeed(QuotesManager manager, AccountConnection connection) : base(manager, connection) { _manager = manager; }
@@ -51,6 +51,10 @@ namespace ValbeZa.Tests.RealtimeManager
         public void SubscribeOptionsUpdates(IInstrument option) => OptionSubscribeCount++;
         public SubscribeType UnSubscribeOptions(IInstrument option) => SubscribeType.Options;
         public void Push(OptionUpdate update) => NewOptionsUpdate?.Invoke(this, new OptionUpdateArgs(update));
+        public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update;
+        public void SubscribeLevel2(Instrument instrument) { }
+        public SubscribeType UnsubscribeLevel2(Instrument instrument) => SubscribeType.Level2;
+        public void Push(DatafeedLevel2Update update) => NewLevel2Update?.Invoke(this, new DatafeedLevel2UpdateEventArgs(update));
         public void Push(DayOHLCV day) => DayOHLCVChanged?.Invoke(this, new DayOHLCVEventArgs(day));
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));

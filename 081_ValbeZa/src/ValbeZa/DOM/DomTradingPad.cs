@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using OrderEntryPanels;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.DOM
+{
+    /// <summary>
+    /// The DOM ladder: one row a price tick, the book's bid sizes left of the price and its ask
+    /// sizes right of it; a click in the buy or sell column places a limit order of the order entry
+    /// quantity at the row's price through the trading manager.
+    /// </summary>
+    public sealed class DomTradingPad : AlroniaBaseUserControl, IChartTradingPad
+    {
+        private const int LevelsAround = 10;
+
+        private readonly ICore _core;
+        private readonly DataGridView _ladder;
+        private readonly OrderEntryPanel _orderEntry;
+        private readonly Level2SubscribeDelegate _level2Subscriber;
+        private readonly Level1SubscribeDelegate _level1Subscriber;
+        /// <summary>Size of each side's market maker at each price.</summary>
+        private readonly Dictionary<Tuple<Level2UpdateType, string, double>, int> _book = new Dictionary<Tuple<Level2UpdateType, string, double>, int>();
+        private Instrument _instrument;
+        private double _last;
+
+        public DomTradingPad(ICore core)
+        {
+            _core = core;
+            _level2Subscriber = update => Post(() => OnLevel2(update));
+            _level1Subscriber = quote => Post(() => { _last = quote.LastPrice; RefreshLadder(); });
+
+            _ladder = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                SelectionMode = DataGridViewSelectionMode.CellSelect,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
+            };
+            foreach (var name in new[] { "Buy", "Bid", "Price", "Ask", "Sell" })
+                _ladder.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
+            _ladder.CellClick += OnLadderCellClick;
+
+            _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
+
+            Controls.Add(_ladder);
+            Controls.Add(_orderEntry);
+        }
+
+        public Instrument Instrument
+        {
+            get { return _instrument; }
+        }
+
+        /// <summary>
+        /// Shows the ladder of the instrument: the pad leaves the previous one's book and takes the
+        /// new one's.
+        /// </summary>
+        public void SetParameters(IChart chart, Instrument instrument, TimeFrame tf)
+        {
+            Unsubscribe();
+            _instrument = instrument;
+            _book.Clear();
+            _last = 0;
+            if (instrument != null && _core.RealtimeManager != null)
+            {
+                _last = _core.RealtimeManager.GetLastQuote(instrument)?.LastPrice ?? 0;
+                _core.RealtimeManager.SubscribeLevel1(instrument, _level1Subscriber);
+                _core.RealtimeManager.SubscribeLevel2(instrument, _level2Subscriber);
+            }
+            RefreshLadder();
+        }
+
+        private void Post(Action action)
+        {
+            if (IsHandleCreated && InvokeRequired)
+                BeginInvoke(action);
+            else
+                action();
+        }
+
+        /// <summary>
+        /// A market maker's size at a price; size 0 takes it off the book.
+        /// </summary>
+        private void OnLevel2(DatafeedLevel2Update update)
+        {
+            var key = Tuple.Create(update.UpdateType, update.MarketMaker ?? string.Empty, update.Price);
+            if (update.Size > 0)
+                _book[key] = update.Size;
+            else
+                _book.Remove(key);
+            RefreshLadder();
+        }
+
+        private double TickSize
+        {
+            get { return _instrument != null && _instrument.TickSize > 0 ? _instrument.TickSize : 0.01; }
+        }
+
+        private int SizeAt(Level2UpdateType side, double price)
+        {
+            return _book.Where(p => p.Key.Item1 == side && Math.Abs(p.Key.Item3 - price) < TickSize / 2).Sum(p => p.Value);
+        }
+
+        /// <summary>
+        /// The ladder runs from ten ticks above the highest ask down to ten ticks below the lowest
+        /// bid, or around the last price while the book is empty.
+        /// </summary>
+        private void RefreshLadder()
+        {
+            _ladder.Rows.Clear();
+            var tick = TickSize;
+            var prices = _book.Keys.Select(k => k.Item3).ToList();
+            if (prices.Count == 0 && _last > 0)
+                prices.Add(_last);
+            if (prices.Count == 0)
+                return;
+            var top = Math.Round(prices.Max() / tick) + LevelsAround;
+            var bottom = Math.Round(prices.Min() / tick) - LevelsAround;
+            var digits = _instrument?.Digits ?? 2;
+            for (var level = top; level >= bottom; level--)
+            {
+                var price = Math.Round(level * tick, 9);
+                var bid = SizeAt(Level2UpdateType.Bid, price);
+                var ask = SizeAt(Level2UpdateType.Ask, price);
+                var index = _ladder.Rows.Add("Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
+                _ladder.Rows[index].Tag = price;
+                if (_last > 0 && Math.Abs(price - _last) < tick / 2)
+                    _ladder.Rows[index].Cells["Price"].Style.BackColor = Color.Khaki;
+            }
+        }
+
+        private void OnLadderCellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || _instrument == null || _core.TradingManager == null)
+                return;
+            var column = _ladder.Columns[e.ColumnIndex].Name;
+            if (column != "Buy" && column != "Sell")
+                return;
+            _core.TradingManager.SubmitOrder(new Order4Place
+            {
+                Instrument = _instrument,
+                OrderDirection = column == "Buy" ? OrderDirection.Buy : OrderDirection.Sell,
+                Quantity = _orderEntry.Quantity,
+                Type = OrderType.Limit,
+                Price = (double)_ladder.Rows[e.RowIndex].Tag,
+                Mode = OrderMode.Direct,
+                Tif = TimeInForce.Day
+            }, true);
+        }
+
+        private void Unsubscribe()
+        {
+            if (_instrument == null || _core.RealtimeManager == null)
+                return;
+            _core.RealtimeManager.UnsubscribeLevel1(_instrument, _level1Subscriber);
+            _core.RealtimeManager.UnsubscribeLevel2(_instrument, _level2Subscriber);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Unsubscribe();
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.RealtimeManager;
+using Xunit;
+
+namespace ValbeZa.Tests.DOM
+{
+    public class DomTradingPadTests
+    {
+        /// <summary>
+        /// The core loads the DOM plug-in; its ladder puts the book's bid and ask sizes, summed over
+        /// market makers, at their prices, and a size of 0 takes a level off.
+        /// </summary>
+        [Fact]
+        public void LadderPutsBidAndAskSizesAtTheirPrices()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            pad.SetParameters(null, instrument, null);
+            Action<string, double, int, Level2UpdateType> book = (maker, price, size, side) =>
+                quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, maker, DateTime.Now, price, size, side, Exchanges.Unknown));
+            book("A", 100, 5, Level2UpdateType.Bid);
+            book("B", 100, 2, Level2UpdateType.Bid);
+            book("A", 99.75, 3, Level2UpdateType.Bid);
+            book("A", 100.25, 4, Level2UpdateType.Ask);
+            book("A", 100.75, 9, Level2UpdateType.Ask);
+            book("A", 100.75, 0, Level2UpdateType.Ask);
+
+            var rows = ((Control)pad).Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                .ToDictionary(r => (string)r.Cells["Price"].Value, r => Tuple.Create(r.Cells["Bid"].Value, r.Cells["Ask"].Value));
+            Assert.Equal(Tuple.Create<object, object>(7, null), rows["100.00"]);
+            Assert.Equal(Tuple.Create<object, object>(3, null), rows["99.75"]);
+            Assert.Equal(Tuple.Create<object, object>(null, 4), rows["100.25"]);
+            Assert.Equal(Tuple.Create<object, object>(null, null), rows["100.50"]);
+            Assert.Equal("102.75", rows.Keys.First());
+            Assert.Equal("97.25", rows.Keys.Last());
+        }
+    }
+}
