@@ -55,6 +55,11 @@ namespace ValbeZa.Plugins
         /// <param name="exchange">The exchange.</param>
         public DatafeedTimeSalesInfo(IInstrument instrument, DateTime timestamp, double price, int size, Exchanges exchange)
         {
+            Instrument = instrument;
+            Timestamp = timestamp;
+            Price = price;
+            Size = size;
+            Exchange = exchange;
         }
 
         /// <summary>
@@ -62,6 +67,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         /// <param name="other">An instance to override.</param>
         public DatafeedTimeSalesInfo(DatafeedTimeSalesInfo other)
+            : this(other.Instrument, other.Timestamp, other.Price, other.Size, other.Exchange)
         {
         }
 

@@ -22,6 +22,7 @@ namespace ValbeZa.Plugins
         /// <param name="datafeedTimeSalesInfo">The datafeed time sales info.</param>
         public DatafeedTimeSalesInfoEventArgs(DatafeedTimeSalesInfo datafeedTimeSalesInfo)
         {
+            DatafeedTimeSalesInfo = datafeedTimeSalesInfo;
         }
         #endregion
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,11 +19,8 @@ namespace ValbeZa.Tests.DOM
         [Fact]
         public void LadderPutsBidAndAskSizesAtTheirPrices()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var quotes = new QuotesManager(core);
-            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
 
             var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
@@ -44,6 +42,40 @@ namespace ValbeZa.Tests.DOM
             Assert.Equal(Tuple.Create<object, object>(null, null), rows["100.50"]);
             Assert.Equal("102.75", rows.Keys.First());
             Assert.Equal("97.25", rows.Keys.Last());
+        }
+
+        /// <summary>
+        /// Time and sales lists the trades newest first, leaves out those a quantity filter holds and
+        /// colours those a quantity alert holds.
+        /// </summary>
+        [Fact]
+        public void TimeSalesFiltersAndAlertsByQuantity()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var timeSales = (ValbeZa.DOM.TimeSalesControl)core.Plugins.OfType<IDOMManager>().Single().CreateTimeSalesControl();
+            timeSales.Settings.QuantityFilters.Add(new ValbeZa.DOM.TimeSalesSettings.QuantityFilter { From = 0, To = 1 });
+            timeSales.Settings.QuantityAlerts.Add(new ValbeZa.DOM.TimeSalesSettings.QuantityAlert { From = 100, To = 1000, BackColor = Color.Yellow });
+            timeSales.Instrument = instrument;
+
+            foreach (var size in new[] { 50, 1, 200 })
+                quotes.Datafeed.Push(new DatafeedTimeSalesInfo(instrument, DateTime.Now, 100.25, size, Exchanges.Unknown));
+
+            var rows = timeSales.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().ToList();
+            Assert.Equal(new object[] { 200, 50 }, rows.Select(r => r.Cells["Size"].Value).ToArray());
+            Assert.Equal(Color.Yellow, rows[0].DefaultCellStyle.BackColor);
+            Assert.NotEqual(Color.Yellow, rows[1].DefaultCellStyle.BackColor);
+        }
+
+        private static ACore LoadCore(out QuotesManager quotes)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            return core;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
     }
 
-    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedLevel2, IDatafeedOptionInstruments
+    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedLevel2, IDatafeedTimeSales, IDatafeedOptionInstruments
     {
         private readonly QuotesManager _manager;
         public QuotesDatafeed(QuotesManager manager, AccountConnection connection) : base(manager, connection) { _manager = manager; }
@@ -55,6 +55,10 @@ namespace ValbeZa.Tests.RealtimeManager
         public void SubscribeLevel2(Instrument instrument) { }
         public SubscribeType UnsubscribeLevel2(Instrument instrument) => SubscribeType.Level2;
         public void Push(DatafeedLevel2Update update) => NewLevel2Update?.Invoke(this, new DatafeedLevel2UpdateEventArgs(update));
+        public event EventHandler<DatafeedTimeSalesInfoEventArgs> NewTimeSalesItem;
+        public void SubscribeTimeSales(Instrument instrument) { }
+        public SubscribeType UnsubscribeTimeSales(Instrument instrument) => SubscribeType.TimeAndSales;
+        public void Push(DatafeedTimeSalesInfo trade) => NewTimeSalesItem?.Invoke(this, new DatafeedTimeSalesInfoEventArgs(trade));
         public void Push(DayOHLCV day) => DayOHLCVChanged?.Invoke(this, new DayOHLCVEventArgs(day));
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));

@@ -38,12 +38,9 @@ namespace ValbeZa.DOM
             return true;
         }
 
-        /// <summary>
-        /// The time and sales window stays out of the build (see the project file).
-        /// </summary>
         public ITimeSalesControl CreateTimeSalesControl()
         {
-            throw new NotSupportedException("The time and sales window is not in the build.");
+            return new TimeSalesControl(Core);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace ValbeZa.DOM
     /// <summary>
     /// The DOM ladder: one row a price tick, the book's bid sizes left of the price and its ask
     /// sizes right of it; a click in the buy or sell column places a limit order of the order entry
-    /// quantity at the row's price through the trading manager.
+    /// quantity at the row's price through the trading manager. Time and sales stands beside it.
     /// </summary>
     public sealed class DomTradingPad : AlroniaBaseUserControl, IChartTradingPad
     {
@@ -20,6 +20,7 @@ namespace ValbeZa.DOM
         private readonly ICore _core;
         private readonly DataGridView _ladder;
         private readonly OrderEntryPanel _orderEntry;
+        private readonly TimeSalesControl _timeSales;
         private readonly Level2SubscribeDelegate _level2Subscriber;
         private readonly Level1SubscribeDelegate _level1Subscriber;
         /// <summary>Size of each side's market maker at each price.</summary>
@@ -49,7 +50,12 @@ namespace ValbeZa.DOM
 
             _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
 
+            _timeSales = new TimeSalesControl(core) { Dock = DockStyle.Right };
+            _timeSales.Width = _timeSales.PreferredWidth;
+            _timeSales.PreferredWidthChanged += (s, e) => _timeSales.Width = _timeSales.PreferredWidth;
+
             Controls.Add(_ladder);
+            Controls.Add(_timeSales);
             Controls.Add(_orderEntry);
         }
 
@@ -66,6 +72,7 @@ namespace ValbeZa.DOM
         {
             Unsubscribe();
             _instrument = instrument;
+            _timeSales.Instrument = instrument;
             _book.Clear();
             _last = 0;
             if (instrument != null && _core.RealtimeManager != null)

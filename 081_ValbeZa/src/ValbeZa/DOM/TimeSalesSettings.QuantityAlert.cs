@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
+using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Xml;
 using QuantityAlert = ValbeZa.DOM.TimeSalesSettings.QuantityAlert;
@@ -61,7 +62,7 @@ namespace ValbeZa.DOM
 			/// </summary>
 			public bool IsAlert(DatafeedTimeSalesInfo ts)
 			{
-				if (ts.Quantity >= From && ts.Quantity <= To)
+				if (ts.Size >= From && ts.Size <= To)
 					return true;
 				return false;
 			}

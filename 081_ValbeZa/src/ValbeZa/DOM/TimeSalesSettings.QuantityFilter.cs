@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
+using ValbeZa.API;
 using ValbeZa.Plugins;
 using QuantityFilter = ValbeZa.DOM.TimeSalesSettings.QuantityFilter;
 
@@ -46,7 +47,7 @@ namespace ValbeZa.DOM
 			/// </summary>
 			public bool IsBlock(DatafeedTimeSalesInfo ts)
 			{
-				return From <= ts.Quantity && ts.Quantity <= To;
+				return From <= ts.Size && ts.Size <= To;
 			}
 
 			public override QuantityFilter Clone()

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
+using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Xml;
 

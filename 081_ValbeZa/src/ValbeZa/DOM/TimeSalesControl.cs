@@ -1,0 +1,139 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.DOM
+{
+    /// <summary>
+    /// Time and sales: the instrument's trades, newest first; trades whose size a quantity filter
+    /// holds are left out, and those a quantity alert holds take the alert's colours.
+    /// </summary>
+    public sealed class TimeSalesControl : AlroniaBaseUserControl, ITimeSalesControl
+    {
+        private const int MaxRows = 500;
+
+        private readonly ICore _core;
+        private readonly DataGridView _trades;
+        private readonly TimeSalesSubscribeDelegate _subscriber;
+        private IInstrument _instrument;
+        private bool _showExchange;
+
+        public TimeSalesControl(ICore core)
+        {
+            _core = core;
+            _subscriber = info => Post(() => OnTimeSales(info));
+            Settings = new TimeSalesSettings();
+            _trades = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                RowHeadersVisible = false,
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
+            };
+            foreach (var name in new[] { "Time", "Price", "Size", "Exchange" })
+                _trades.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
+            _trades.Columns["Exchange"].Visible = false;
+            Controls.Add(_trades);
+        }
+
+        public TimeSalesSettings Settings { get; private set; }
+
+        public event EventHandler PreferredWidthChanged;
+
+        public IInstrument Instrument
+        {
+            get { return _instrument; }
+            set
+            {
+                if (_instrument != null)
+                    _core.RealtimeManager?.UnsubscribeTimeSales(_instrument, _subscriber);
+                _instrument = value;
+                _trades.Rows.Clear();
+                if (_instrument != null)
+                    _core.RealtimeManager?.SubscribeTimeSales(_instrument, _subscriber);
+            }
+        }
+
+        public bool ShowExchange
+        {
+            get { return _showExchange; }
+            set
+            {
+                _showExchange = value;
+                _trades.Columns["Exchange"].Visible = value;
+            }
+        }
+
+        public int PreferredWidth
+        {
+            get { return Settings.TimeSalesWidth > 0 ? Settings.TimeSalesWidth : 240; }
+        }
+
+        private void Post(Action action)
+        {
+            if (IsHandleCreated && InvokeRequired)
+                BeginInvoke(action);
+            else
+                action();
+        }
+
+        private void OnTimeSales(DatafeedTimeSalesInfo info)
+        {
+            if (Settings.QuantityFilters.Any(f => f.IsBlock(info)))
+                return;
+            _trades.Rows.Insert(0, info.Timestamp.ToString("HH:mm:ss"), info.Price.ToString("F" + ((_instrument as Instrument)?.Digits ?? 2)), info.Size, info.Exchange);
+            var alert = Settings.QuantityAlerts.FirstOrDefault(a => a.IsAlert(info));
+            if (alert != null)
+            {
+                _trades.Rows[0].DefaultCellStyle.BackColor = alert.BackColor;
+                _trades.Rows[0].DefaultCellStyle.ForeColor = alert.ForeColor;
+            }
+            if (_trades.Rows.Count > MaxRows)
+                _trades.Rows.RemoveAt(MaxRows);
+        }
+
+        /// <summary>
+        /// Edits the settings in a property grid; the new width is announced to the host.
+        /// </summary>
+        public void ShowSettingsDialog()
+        {
+            var edited = Settings.Clone();
+            using (var form = new Form { Text = "Time & Sales", Width = 420, Height = 520, StartPosition = FormStartPosition.CenterParent })
+            {
+                form.Controls.Add(new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = edited });
+                var ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+                if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+            }
+            ApplyTemplate(new TimesSalesTemplate { Settings = edited });
+        }
+
+        public void ApplyTemplate(TemplateItem template)
+        {
+            var settings = (template as TimesSalesTemplate)?.Settings;
+            if (settings == null)
+                return;
+            var width = PreferredWidth;
+            Settings = settings.Clone();
+            if (width != PreferredWidth)
+                PreferredWidthChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public TemplateItem GetTemplate()
+        {
+            return new TimesSalesTemplate { Settings = Settings.Clone() };
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Instrument = null;
+            base.Dispose(disposing);
+        }
+    }
+}
