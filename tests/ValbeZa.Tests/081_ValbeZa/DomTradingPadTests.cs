@@ -14,7 +14,8 @@ namespace ValbeZa.Tests.DOM
     {
         /// <summary>
         /// The core loads the DOM plug-in; its ladder puts the book's bid and ask sizes, summed over
-        /// market makers, at their prices, and a size of 0 takes a level off.
+        /// market makers, at their prices, and a size of 0 takes a level off; its buy column places
+        /// limit orders through the trading manager.
         /// </summary>
         [Fact]
         public void LadderPutsBidAndAskSizesAtTheirPrices()
@@ -42,6 +43,19 @@ namespace ValbeZa.Tests.DOM
             Assert.Equal(Tuple.Create<object, object>(null, null), rows["100.50"]);
             Assert.Equal("102.75", rows.Keys.First());
             Assert.Equal("97.25", rows.Keys.Last());
+
+            // A click in the buy column of the 99.75 row places a limit buy there through the
+            // trading manager (the simulation account), which fills when the price comes down to it.
+            var simulation = core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as IDatafeedManager;
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Datafeed.Push(instrument, 100.5, DateTime.Now);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "99.75");
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Buy"].Index, row.Index) });
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            quotes.Datafeed.Push(instrument, 99.5, DateTime.Now);
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
         }
 
         /// <summary>
