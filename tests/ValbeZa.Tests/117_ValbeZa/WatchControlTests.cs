@@ -30,7 +30,7 @@ namespace ValbeZa.Tests.WatchManager
             quotes.Datafeed.Push(instrument, 82, DateTime.Now);
 
             var row = Grid(watch).Rows[0];
-            Assert.Equal("ABC", row.Cells["Symbol"].Value);
+            Assert.Equal("ABC", row.Cells["Symbol"].FormattedValue);
             Assert.Equal("82.00", row.Cells["Last"].Value);
             Assert.Equal("+2.00", row.Cells["Change"].Value);
             Assert.Equal("+2.50 %", row.Cells["ChangePercent"].Value);

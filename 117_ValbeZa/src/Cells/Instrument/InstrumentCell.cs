@@ -10,9 +10,6 @@ namespace Cells.Instrument
     /// </summary>
     internal sealed class InstrumentCell : DataGridViewInstrumentBaseCell
     {
-        /// <summary>
-        /// Empty body, and the base Paint is not called, so nothing is drawn for this cell.
-        /// </summary>
         protected override void Paint(
             Graphics graphics, Rectangle clipBounds, Rectangle cellBounds,
             int rowIndex, DataGridViewElementStates cellState,
@@ -21,7 +18,8 @@ namespace Cells.Instrument
             DataGridViewAdvancedBorderStyle advancedBorderStyle,
             DataGridViewPaintParts paintParts)
         {
-        }
+                base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            }
     }
     #endregion
 }

@@ -17,10 +17,9 @@ namespace Columns.Instrument
         /// </summary>
         public override DataGridViewCell CellTemplate
         {
-            // Returns null instead of the shared template.
             get
             {
-                return null;
+                return Template;
             }
             // Assignments are ignored, so the template cannot be replaced from outside.
             set

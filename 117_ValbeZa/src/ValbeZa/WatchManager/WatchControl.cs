@@ -560,7 +560,14 @@ namespace ValbeZa.WatchManager
         {
             grid.Columns.Clear();
             foreach (var field in fields)
-                grid.Columns.Add(new DataGridViewTextBoxColumn { Name = field.ToString(), HeaderText = field == WatchField.ChangePercent ? "Change %" : field.ToString(), Tag = field, SortMode = DataGridViewColumnSortMode.Programmatic });
+            {
+                var gridColumn = field == WatchField.Symbol ? new Columns.Instrument.InstrumentColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                gridColumn.Name = field.ToString();
+                gridColumn.HeaderText = field == WatchField.ChangePercent ? "Change %" : field.ToString();
+                gridColumn.Tag = field;
+                gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+                grid.Columns.Add(gridColumn);
+            }
             foreach (var column in columns)
             {
                 var gridColumn = column is ColumnBase ? CreateGridColumn((ColumnBase)column) : new DataGridViewTextBoxColumn { HeaderText = column.Caption };
@@ -760,8 +767,10 @@ namespace ValbeZa.WatchManager
 		    }
 		    var field = (WatchField)tag;
 		    var value = row.Values[(int)field];
-		    if (field == WatchField.Symbol || value == null)
-		        dataGridEvent.Value = value;
+		    if (field == WatchField.Symbol)
+		        dataGridEvent.Value = row.instrument;
+		    else if (value == null)
+		        dataGridEvent.Value = null;
 		    else if (field == WatchField.ChangePercent)
 		        dataGridEvent.Value = ((double)value).ToString("+0.00;-0.00;0.00") + " %";
 		    else if (field == WatchField.Change)
