@@ -44,8 +44,33 @@ namespace CommandExecution
 			}
 		}
 
+		/// <summary>
+		/// Keeps the connection alive: pings the server every ten seconds and reports each answer,
+		/// or the failure that ends the thread.
+		/// </summary>
 		private void Run()
 		{
+			while (!stopRequested)
+			{
+				for (int i = 0; i < 100 && !stopRequested; i++)
+				{
+					Thread.Sleep(100);
+				}
+				if (stopRequested)
+				{
+					break;
+				}
+				try
+				{
+					string result = connector.ExecuteToJSONAsync(new xAPI.Commands.BaseCommand("ping", null));
+					resultReceived?.Invoke(this, new ValbeZa.XTB.ExecuteCommandResultEventArgs(null, result, null));
+				}
+				catch (Exception ex)
+				{
+					resultReceived?.Invoke(this, new ValbeZa.XTB.ExecuteCommandResultEventArgs(null, null, ex));
+					break;
+				}
+			}
 		}
 
 		public void Stop()

@@ -23,6 +23,8 @@ namespace CommandQueue
 		private int processedCount;
 		private int currentCommandId;
 
+		private readonly System.Threading.Timer timer;
+
 		private EventHandler<ValbeZa.XTB.CommandItemEventArgs> commandProcessed;
 
 		private EventHandler<ValbeZa.XTB.CommandItemErrorEventArgs> commandFailed;
@@ -53,6 +55,7 @@ namespace CommandQueue
 			normalPriorityItems = new LinkedList<ValbeZa.XTB.CommandItem>();
 			syncRoot = new object();
 			this.connector = connector;
+			timer = new System.Threading.Timer(OnTimerTick, null, 20, 20);
 		}
 
 		private LinkedList<ValbeZa.XTB.CommandItem> GetQueue(ValbeZa.XTB.CommandItem item)
@@ -109,8 +112,30 @@ namespace CommandQueue
 			lastHighPriorityEnqueue = DateTime.Now;
 		}
 
+		/// <summary>
+		/// Sends the item's command; its answer, or the failure, goes to the item's handler and to
+		/// the processed or failed event.
+		/// </summary>
 		private void Execute(ValbeZa.XTB.CommandItem item)
 		{
+			ValbeZa.XTB.ExecuteCommandResultEventArgs args;
+			try
+			{
+				args = new ValbeZa.XTB.ExecuteCommandResultEventArgs(item, connector.ExecuteToJSONAsync(item.Command), null);
+			}
+			catch (Exception ex)
+			{
+				args = new ValbeZa.XTB.ExecuteCommandResultEventArgs(item, null, ex);
+			}
+			item.HandleExecuted(args);
+			if (args.Exception == null)
+			{
+				commandProcessed?.Invoke(this, args);
+			}
+			else
+			{
+				commandFailed?.Invoke(this, args);
+			}
 		}
 
 		public void ProcessNext()

@@ -25,6 +25,8 @@ namespace ServerConnection
 
 		private readonly bool demoMode;
 
+		private readonly XtbDatafeed datafeed;
+
 		private Server server;
 
 		private long lastRequestTicks;
@@ -68,12 +70,27 @@ namespace ServerConnection
 			syncRoot = new object();
 			pendingItems = new Dictionary<string, ValbeZa.XTB.CommandItem>();
 			this.demoMode = demoMode;
+			this.datafeed = datafeed;
 		}
 
 		public void Connect()
 		{
 			// Applies to every HTTPS connection in the process, not just this session.
 			ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
+			lock (syncRoot)
+			{
+				connector = App.Connectors.SyncConnectorFactory.TryCreateSyncConnector(demoMode, out server);
+				if (connector == null)
+				{
+					throw new InvalidOperationException("Connection fail: " + server.Address + ":" + server.MainPort);
+				}
+				queueProcessor = new CommandQueue.CommandQueueProcessor(datafeed, connector);
+				queueProcessor.AddCommandProcessedHandler(OnCommandProcessed);
+				queueProcessor.AddCommandFailedHandler(OnCommandFailed);
+				executor = new CommandExecution.CommandExecutor(connector);
+				executor.AddResultReceivedHandler(OnResultReceived);
+				executor.Start();
+			}
 		}
 
 		public LoginResponse Login(LoginCommand command, Server loginServer)

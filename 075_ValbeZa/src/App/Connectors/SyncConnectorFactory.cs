@@ -25,7 +25,10 @@ namespace App.Connectors
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static SyncAPIConnector CreateSyncConnector(xAPI.Sync.Server server)
 		{
-			return default(SyncAPIConnector);
+			lock (SyncRoot)
+			{
+				return new SyncAPIConnector(server);
+			}
 		}
 
 		/// <summary>
@@ -35,8 +38,15 @@ namespace App.Connectors
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static SyncAPIConnector TryCreateSyncConnector(bool isDemo, out xAPI.Sync.Server server)
 		{
-			server = null;
-			return default(SyncAPIConnector);
+			server = isDemo ? Servers.DEMO : Servers.REAL;
+			try
+			{
+				return CreateSyncConnector(server);
+			}
+			catch (APICommunicationException)
+			{
+				return null;
+			}
 		}
 	}
 }

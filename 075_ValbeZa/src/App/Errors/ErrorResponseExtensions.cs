@@ -21,7 +21,7 @@ namespace App.Errors
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetErrorMessage(this APIErrorResponse response)
 		{
-			return null;
+			return response.ErrorCode + ": " + response.ErrorDescr;
 		}
 	}
 }

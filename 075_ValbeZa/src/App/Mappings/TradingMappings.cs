@@ -15,7 +15,17 @@ namespace App.Mappings
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static TRADE_OPERATION_CODE GetTradeOperationCode(ITradingOrder order)
 		{
-			return default(TRADE_OPERATION_CODE);
+			bool buy = order.OrderDirection == OrderDirection.Buy;
+			switch (order.Type)
+			{
+				case OrderType.Limit:
+					return buy ? TRADE_OPERATION_CODE.BUY_LIMIT : TRADE_OPERATION_CODE.SELL_LIMIT;
+				case OrderType.Stop:
+				case OrderType.StopLimit:
+					return buy ? TRADE_OPERATION_CODE.BUY_STOP : TRADE_OPERATION_CODE.SELL_STOP;
+				default:
+					return buy ? TRADE_OPERATION_CODE.BUY : TRADE_OPERATION_CODE.SELL;
+			}
 		}
 
 		/// <summary>
@@ -24,13 +34,23 @@ namespace App.Mappings
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static OrderDirection ToOrderDirection(long command)
 		{
-			return default(OrderDirection);
+			return command % 2 == 0 ? OrderDirection.Buy : OrderDirection.Sell;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static OrderType ToOrderType(long command)
 		{
-			return default(OrderType);
+			switch ((TRADE_OPERATION_CODE)command)
+			{
+				case TRADE_OPERATION_CODE.BUY_LIMIT:
+				case TRADE_OPERATION_CODE.SELL_LIMIT:
+					return OrderType.Limit;
+				case TRADE_OPERATION_CODE.BUY_STOP:
+				case TRADE_OPERATION_CODE.SELL_STOP:
+					return OrderType.Stop;
+				default:
+					return OrderType.Market;
+			}
 		}
 
 		/// <summary>
@@ -39,7 +59,9 @@ namespace App.Mappings
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static TimeInForce ToTimeInForce(long? value)
 		{
-			return default(TimeInForce);
+			// An expiration time makes the order good till that date; without one it stays until
+			// cancelled.
+			return value.GetValueOrDefault() > 0 ? TimeInForce.Gtd : TimeInForce.Gtc;
 		}
 
 		/// <summary>
@@ -48,13 +70,24 @@ namespace App.Mappings
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static DateTime ToDateTime(long timestamp, DatafeedHistoryRequest request = null)
 		{
-			return default(DateTime);
+			// The server's times are milliseconds since 1970 (UTC).
+			return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(timestamp);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static PERIOD_CODE GetPeriodCode(ITimeFrame timeFrame)
 		{
-			return default(PERIOD_CODE);
+			switch (timeFrame.RootTimeFrame.Periodicity)
+			{
+				case DatafeedHistoryPeriodicity.Day:
+					return PERIOD_CODE.PERIOD_D1;
+				case DatafeedHistoryPeriodicity.Week:
+					return PERIOD_CODE.PERIOD_W1;
+				case DatafeedHistoryPeriodicity.Month:
+					return PERIOD_CODE.PERIOD_MN1;
+				default:
+					return (PERIOD_CODE)Math.Max(1, timeFrame.GetSeconds() / 60);
+			}
 		}
 
 		/// <summary>
@@ -63,7 +96,21 @@ namespace App.Mappings
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static ITimeFrame NormalizeTimeFrame(ITimeFrame timeFrame)
 		{
-			return default(ITimeFrame);
+			ITimeFrame root = timeFrame.RootTimeFrame;
+			switch (root.Periodicity)
+			{
+				case DatafeedHistoryPeriodicity.Day:
+				case DatafeedHistoryPeriodicity.Week:
+				case DatafeedHistoryPeriodicity.Month:
+					return root.Value == 1 ? root : new TimeFrame(root.Periodicity, 1);
+				default:
+					// The largest of the server's minute periods that the time frame's minutes are
+					// a multiple of.
+					long minutes = Math.Max(1, root.GetSeconds() / 60);
+					long[] periods = { 240, 60, 30, 15, 5, 1 };
+					long period = Array.Find(periods, p => minutes % p == 0);
+					return root.Periodicity == DatafeedHistoryPeriodicity.Minute && root.Value == period ? root : new TimeFrame(DatafeedHistoryPeriodicity.Minute, (int)period);
+			}
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace ValbeZa.XTB
 		/// <summary>
 		/// Settable per item, separate from the session server.
 		/// </summary>
-		public Server NewServer { get; set; }
+		public xAPI.Sync.Server NewServer { get; set; }
 
 		public event EventHandler<ExecuteCommandResultEventArgs> Executed;
 

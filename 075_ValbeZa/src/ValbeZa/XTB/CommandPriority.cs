@@ -10,5 +10,6 @@ namespace ValbeZa.XTB
     {
         High = 0,
         Low = 1,
+        Normal = 2,
     }
 }

@@ -19,12 +19,13 @@ namespace App.Datafeed.Instruments
 		[System.Runtime.CompilerServices.SpecialName]
 		public IInstrument Instrument()
 		{
-			return default(IInstrument);
+			return instrument;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InstrumentHolder(IInstrument instrument)
 		{
+			this.instrument = instrument;
 		}
 	}    
 }

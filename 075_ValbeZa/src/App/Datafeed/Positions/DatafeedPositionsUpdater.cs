@@ -25,20 +25,23 @@ namespace App.Datafeed.Positions
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DatafeedPositionsUpdater(IAccount account, IEnumerable<IInstrument> instruments, DatafeedPositionsUpdaterCallback callback)
 		{
+			this.account = account;
+			this.instruments = instruments;
+			this.callback = callback;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
 		public IAccount Account()
 		{
-			return default(IAccount);
+			return account;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
 		public IEnumerable<IInstrument> Instruments()
 		{
-			return default(IEnumerable<IInstrument>);
+			return instruments;
 		}
 
 		/// <summary>
@@ -48,7 +51,7 @@ namespace App.Datafeed.Positions
 		[System.Runtime.CompilerServices.SpecialName]
 		public DatafeedPositionsUpdaterCallback UpdaterCallback()
 		{
-			return default(DatafeedPositionsUpdaterCallback);
+			return callback;
 		}
 	}    
 }

@@ -61,7 +61,7 @@ namespace ValbeZa.LORRORIX.Managers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
 		{
-			return null;
+			return new XtbFeed.XtbDatafeed(this, accountConnection);
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace ValbeZa.LORRORIX.Managers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override IDatafeedConnectParamsControl CreateConnectParamsControl()
 		{
-			return null;
+			return new App.Controls.ConnectParamsControl();
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace ValbeZa.LORRORIX.Managers
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return App.Controls.ConnectParamsControl.CreateInstrumentsFilter();
 			}
 		}
 	}
