@@ -11,6 +11,9 @@
 //    symbol gets "BE4".
 //  - "getTickPrices" {symbols: [...]}: for each known symbol its next bar of the file (the last once all are
 //    read) as {"symbol", "ask", "bid", "high", "low", "timestamp", "volume"}, ask and bid being its close.
+//  - "tradeTransaction" {tradeTransInfo: {cmd, type, symbol, order, ...}}: type 0 opens an order (numbered 1, 2,
+//    ... and never filled) and answers {"returnData": {"order": n}}; types 3 and 4 change and delete an open
+//    order; an unknown symbol gets "BE4", an unknown order "BE9".
 //  - "ping": {"status": true}.
 // Run: XtbServer.exe <bars.csv> <user> <password> [port] (5124 by default, the demo server's setting).
 using System;
@@ -41,6 +44,8 @@ namespace XtbServer
         private readonly string _user;
         private readonly string _password;
         private readonly TcpListener _listener;
+        private readonly HashSet<long> _orders = new HashSet<long>();
+        private long _lastOrder;
 
         public XtbServer(string csvPath, string user, string password, int port = 0)
         {
@@ -140,6 +145,8 @@ namespace XtbServer
                         answer = ChartRange((JObject)arguments["info"]);
                     else if (name == "getTickPrices")
                         answer = TickPrices(arguments["symbols"].Select(s => (string)s), next);
+                    else if (name == "tradeTransaction")
+                        answer = TradeTransaction((JObject)arguments["tradeTransInfo"]);
                     else if (name == "ping")
                         answer = new JObject { ["status"] = true };
                     else
@@ -181,6 +188,24 @@ namespace XtbServer
                     ["low"] = g.Min(b => b.Low), ["close"] = g.Last().Close, ["vol"] = g.Sum(b => b.Volume),
                 });
             return new JObject { ["status"] = true, ["returnData"] = new JObject { ["rateInfos"] = new JArray(rates) } };
+        }
+
+        private JObject TradeTransaction(JObject info)
+        {
+            var type = (int)info["type"];
+            var order = (long)info["order"];
+            lock (_orders)
+            {
+                if (type == 0)
+                {
+                    if (BarsOf((string)info["symbol"]).Count == 0)
+                        return Error("BE4", "Symbol does not exist for given account: " + (string)info["symbol"]);
+                    _orders.Add(order = ++_lastOrder);
+                }
+                else if (!_orders.Contains(order) || type == 4 && !_orders.Remove(order))
+                    return Error("BE9", "Order not found: " + order);
+            }
+            return new JObject { ["status"] = true, ["returnData"] = new JObject { ["order"] = order } };
         }
 
         private JObject TickPrices(IEnumerable<string> symbols, Dictionary<string, int> next)

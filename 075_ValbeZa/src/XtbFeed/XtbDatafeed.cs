@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using App.Errors;
 using App.Mappings;
+using OrderTracking;
 using Newtonsoft.Json.Linq;
 using ServerConnection;
 using ValbeZa.LORRORIX.Managers;
@@ -11,6 +12,8 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.XTB;
+using ValbeZa.XTB.Trading;
+using xAPI.Codes;
 using xAPI.Commands;
 using xAPI.Responses;
 using CommandItem = ValbeZa.XTB.CommandItem;
@@ -21,9 +24,11 @@ namespace XtbFeed
 	/// The XTB datafeed: a server session (demo or real server, as the connection says) logged in
 	/// with the connection's user and password. History requests and quote requests go through the
 	/// session's command queue (history first); the subscribed symbols' tick prices are asked for
-	/// every QuotesInterval milliseconds and turned into Level 1 quotes.
+	/// every QuotesInterval milliseconds and turned into Level 1 quotes. Orders go to the server as
+	/// trade transactions (open, modify, delete) ahead of both; the server's order number becomes the
+	/// order's.
 	/// </summary>
-	internal sealed class XtbDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
+	internal sealed class XtbDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders
 	{
 		internal const string LoginParameter = "Login";
 		internal const string PasswordParameter = "Password";
@@ -35,6 +40,7 @@ namespace XtbFeed
 		private readonly object _sync = new object();
 		private readonly Dictionary<string, Instrument> _subscribed = new Dictionary<string, Instrument>(StringComparer.OrdinalIgnoreCase);
 		private readonly Dictionary<int, CommandItem> _pendingHistory = new Dictionary<int, CommandItem>();
+		private readonly Dictionary<string, TradingOrderTracker> _orders = new Dictionary<string, TradingOrderTracker>();
 		private ServerSession _session;
 		private Timer _quotesTimer;
 		private int _quotesPending;
@@ -264,6 +270,129 @@ namespace XtbFeed
 			}
 			_session?.HandleResponse(item);
 		}
+
+		#endregion
+
+		#region Orders
+
+		public event EventHandler<OrderChangedEventArgs> OrderChanged;
+		public event EventHandler<DatafeedOrderEventArgs> NewOrder;
+		public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged;
+
+		private void RaiseOrderChanged(ITradingOrder order, OrderState state, string newOrderNumber, string message)
+		{
+			OrderChanged?.Invoke(this, new OrderChangedEventArgs
+			{
+				OrderNumber = string.IsNullOrEmpty(order.OrderNumber) ? order.Id.ToString(System.Globalization.CultureInfo.InvariantCulture) : order.OrderNumber,
+				NewOrderNumber = newOrderNumber,
+				LastChange = DateTime.Now,
+				OrderState = state,
+				OrderType = order.Type,
+				Price = order.Price,
+				StopPrice = order.StopPrice,
+				Quantity = order.Quantity,
+				DatafeedMessage = message,
+			});
+		}
+
+		/// <summary>
+		/// Sends a trade transaction ahead of quotes; its answer gives the new state, the server's
+		/// refusal the failed one with the server's message.
+		/// </summary>
+		private void SendTransaction(ITradingOrder order, TRADE_TRANSACTION_TYPE type, OrderState done, OrderState failed)
+		{
+			long orderNumber;
+			var price = order.Type == OrderType.Stop ? order.StopPrice : order.Price;
+			var command = TradeTransactionRequest.CreateTradeTransaction(TradingMappings.GetTradeOperationCode(order), type, price, null, null,
+				order.Instrument.Symbol, order.Quantity, long.TryParse(order.OrderNumber, out orderNumber) ? orderNumber : (long?)null,
+				order.Id.ToString(System.Globalization.CultureInfo.InvariantCulture), null, false);
+			var item = new CommandItem(command, order) { Priority = CommandPriority.High };
+			item.Executed += (sender, e) =>
+			{
+				if (e.Exception != null)
+				{
+					RaiseOrderChanged(order, failed, null, e.Exception is APIErrorResponse refusal ? refusal.GetErrorMessage() : e.Exception.Message);
+					return;
+				}
+				var number = type == TRADE_TRANSACTION_TYPE.ORDER_OPEN ? (string)JObject.Parse(e.Result)["returnData"]["order"] : order.OrderNumber;
+				lock (_sync)
+				{
+					if (done == OrderState.Cancelled)
+						_orders.Remove(number);
+					else
+					{
+						var tracker = new TradingOrderTracker();
+						tracker.SetOrderId(number);
+						tracker.SetOrder(order);
+						tracker.SetCommand(command);
+						tracker.SetLastUpdateTicks(DateTime.Now.Ticks);
+						_orders[number] = tracker;
+					}
+				}
+				RaiseOrderChanged(order, done, type == TRADE_TRANSACTION_TYPE.ORDER_OPEN ? number : null, null);
+			};
+			var session = _session;
+			if (session == null)
+				RaiseOrderChanged(order, failed, null, "XTB: not connected");
+			else
+				session.HandleCommand(item);
+		}
+
+		public void SubmitOrder(ITradingOrder order)
+		{
+			SendTransaction(order, TRADE_TRANSACTION_TYPE.ORDER_OPEN, OrderState.Working, OrderState.Rejected);
+		}
+
+		public void ReplaceOrder(ITradingOrder order)
+		{
+			SendTransaction(order, TRADE_TRANSACTION_TYPE.ORDER_MODIFY, OrderState.Working, OrderState.ReplaceRejected);
+		}
+
+		public void CancelOrder(ITradingOrder order)
+		{
+			SendTransaction(order, TRADE_TRANSACTION_TYPE.ORDER_DELETE, OrderState.Cancelled, OrderState.CancelRejected);
+		}
+
+		public void CancelAllOrders(IAccount account)
+		{
+			List<ITradingOrder> orders;
+			lock (_sync)
+				orders = _orders.Values.Select(t => t.GetOrder()).ToList();
+			foreach (var order in orders)
+				CancelOrder(order);
+		}
+
+		public IEnumerable<DatafeedAccount> GetAccounts()
+		{
+			return new[] { new DatafeedAccount { AccountNumber = GetParameter(LoginParameter, ""), IsDemo = IsDemo } };
+		}
+
+		public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+		{
+			return new List<RecoveredOrder>();
+		}
+
+		public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+		{
+			return new List<RecoveredOrder>();
+		}
+
+		public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce)
+		{
+			return timeInForce == TimeInForce.Gtc || timeInForce == TimeInForce.Gtd;
+		}
+
+		public double GetMargin(IAccount account, IInstrument instrument) => 0;
+
+		public int GetStopDistance(IAccount account, IInstrument instrument) => 0;
+
+		public int GetMinQuantity(IAccount account, IInstrument instrument) => 1;
+
+		public int GetMaxQuantity(IAccount account, IInstrument instrument) => int.MaxValue;
+
+		public int GetMinStepQuantity(IAccount account, IInstrument instrument) => 1;
+
+		public int GetQuantityDivider(IAccount account, IInstrument instrument) => 1;
 
 		#endregion
 	}

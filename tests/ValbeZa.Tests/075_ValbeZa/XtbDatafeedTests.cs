@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using Moq;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -95,6 +96,51 @@ namespace ValbeZa.Tests.XTB
                 Assert.Equal(1.12, days[0].High);
                 Assert.Equal(1100, days[0].Volume);
                 Assert.NotEmpty(Directory.GetFiles(Path.Combine(root, "Data"), "Bars EURUSD*Day*", SearchOption.AllDirectories));
+            }
+        }
+
+        /// <summary>
+        /// An order sent through the feed works under the server's order number and is cancelled by
+        /// it; an order for a symbol the server doesn't know is rejected with its message.
+        /// </summary>
+        [Fact]
+        public void OrdersAreSentCancelledOrRejected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-xtb-" + Guid.NewGuid().ToString("N"));
+            using (var server = new XtbServer.XtbServer(WriteBars(root), "1000", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Port, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
+                {
+                    var order = new Mock<ITradingOrder>();
+                    order.SetupGet(o => o.Id).Returns(7);
+                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
+                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                    order.SetupGet(o => o.Quantity).Returns(1);
+                    order.SetupGet(o => o.Price).Returns(1.08);
+                    return order;
+                };
+
+                var placed = limitBuy("EURUSD");
+                broker.SubmitOrder(placed.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+                Assert.Equal("1", working.NewOrderNumber);
+
+                placed.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(placed.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+
+                broker.SubmitOrder(limitBuy("XYZ").Object);
+                Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Rejected, rejected.OrderState);
+                Assert.Contains("Symbol does not exist", rejected.DatafeedMessage);
             }
         }
 

@@ -1,4 +1,5 @@
 using xAPI.Codes;
+using Newtonsoft.Json.Linq;
 using xAPI.Commands;
 
 namespace ValbeZa.XTB.Trading
@@ -24,11 +25,26 @@ namespace ValbeZa.XTB.Trading
           long? expiration,
           bool prettyPrint)
         {
-            return null;
+            var request = new TradeTransactionRequest();
+            request.Arguments["tradeTransInfo"] = new JObject
+            {
+                ["cmd"] = (int)operationCode,
+                ["type"] = (int)transactionType,
+                ["price"] = price ?? 0,
+                ["sl"] = stopLoss ?? 0,
+                ["tp"] = takeProfit ?? 0,
+                ["symbol"] = symbol,
+                ["volume"] = volume ?? 0,
+                ["order"] = order ?? 0,
+                ["customComment"] = customComment,
+                ["expiration"] = expiration ?? 0,
+            };
+            return request;
         }
 
         public void SetPrice(double price)
         {
+            Arguments["tradeTransInfo"]["price"] = price;
         }
     }
 }
