@@ -13,16 +13,19 @@ namespace ValbeZa.GuiManager.TrayNotifications
 
         public TrayNotificationsManager(ICore core)
         {
+            this.core = core;
+            notificationsCanvas = new NotificationsCanvas(core);
         }
 
         public string Caption
         {
-            get { return null; }
-            set { }
+            get { return notificationsCanvas.Caption; }
+            set { SetCaption(value); }
         }
 
         public void Init()
         {
+            notificationsCanvas.Caption = core.Description;
         }
 
         /// <summary>
@@ -30,10 +33,12 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         public void ShowNotification(ITrayNotification notification)
         {
+            RunOnCanvas(() => notificationsCanvas.ShowNotification(notification));
         }
 
         public void DismissNotification(string notificationId)
         {
+            RunOnCanvas(() => notificationsCanvas.DismissNotification(notificationId));
         }
 
         /// <summary>
@@ -41,6 +46,16 @@ namespace ValbeZa.GuiManager.TrayNotifications
         /// </summary>
         public void SetCaption(string caption)
         {
+            RunOnCanvas(() => notificationsCanvas.Caption = caption);
+        }
+
+        private void RunOnCanvas(System.Action action)
+        {
+            // The canvas lives on the GUI thread.
+            if (core.GuiManager != null && core.GuiManager.InvokeRequired)
+                core.GuiManager.BeginInvoke(action);
+            else
+                action();
         }
     }
 }
