@@ -82,6 +82,9 @@ namespace XtbFeed
 		/// </summary>
 		public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
 		{
+			// A reconnect after a lost connection drops the old session first.
+			if (_session != null)
+				Disconnect(false);
 			SetConnectionStatus(DatafeedConnectionStatus.Connecting);
 			var session = new ServerSession(this, IsDemo);
 			try
