@@ -147,7 +147,7 @@ namespace ValmeTor.EntryEscorts
 
         [InputParameter]
         [Description("")]
-        public Directions Direction { get; set; } = Directions.Both;
+        public Directions Direction { get; set; } = Directions.LongAndShort;
 
         [InputParameter]
         [Description("")]

@@ -65,6 +65,10 @@ namespace ValmeTor.Base
         /// it as int, so a value set through them must fit in -128 to 127.
         /// </summary>
         private sbyte occured = 0;
+        /// <summary>
+        /// The occurrence last set while the escort runs online.
+        /// </summary>
+        protected int occuredOnline;
         protected bool longSignal;
         protected bool shortSignal;
         private double riskEntryPrice;

@@ -66,6 +66,18 @@ namespace ValmeTor.Base {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StrategyFeeder() {
 		}
+        /// <summary>
+        /// The preference sets for the initial stop and for the current stop: the count of the
+        /// session's initial stops and of its trail stops.
+        /// </summary>
+        public void GetPreferenceSets1(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, out int count)
+        {
+            count = preferenceManager == null ? 0 : System.Linq.Enumerable.Count(preferenceManager.GetInitialStops(analyzerSession));
+        }
+        public void GetPreferenceSets3(IPreferenceManager preferenceManager, double currentStopPrice, Setup setup, out int count)
+        {
+            count = preferenceManager == null ? 0 : System.Linq.Enumerable.Count(preferenceManager.GetTrailStops(analyzerSession));
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsValid()
         {

@@ -24,6 +24,11 @@ namespace ValmeTor.Base {
         /// This is not created here, so it is null until something assigns it.
         /// </summary>
         protected ArrayList movingTargetList;
+        /// <summary>
+        /// The target levels (price, name) in force and those taken out of force.
+        /// </summary>
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<double, string>> ActiveTargets { get; set; } = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<double, string>>();
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<double, string>> DeactivatedTargets { get; set; } = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<double, string>>();
         #region Methods
 
         #region ValbeZa methods
