@@ -50,6 +50,8 @@ namespace ValmeTor.StopEscorts
         {
             Stop_BollingerBands escort = new Stop_BollingerBands
             {
+                Deviation = Deviation,
+                Periods = Periods,
             };
 
             return escort;
@@ -65,12 +67,33 @@ namespace ValmeTor.StopEscorts
 
         protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManger, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
         {
-            return 0;
+            return GetBandStop(tradeDirection, strategyFeeder);
         }
 
         protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManger, Setup setup, StrategyFeeder strategyFeeder)
         {
-            return 0;
+            // The stop trails the band and never moves against the trade.
+            double stop = GetBandStop(setup.tradeDirection, strategyFeeder);
+            if (currentStopPrice == 0)
+                return stop;
+            return setup.tradeDirection == TradeDirection.Sell ? System.Math.Min(currentStopPrice, stop) : System.Math.Max(currentStopPrice, stop);
+        }
+
+        /// <summary>
+        /// The lower band (long) or upper band (short): the average close of Periods bars less or plus
+        /// Deviation standard deviations.
+        /// </summary>
+        private double GetBandStop(TradeDirection tradeDirection, StrategyFeeder strategyFeeder)
+        {
+            int count = System.Math.Min(Periods, strategyFeeder.Close.Count);
+            double sum = 0, squares = 0;
+            for (int i = 0; i < count; i++)
+                sum += strategyFeeder.Close[i];
+            double average = sum / count;
+            for (int i = 0; i < count; i++)
+                squares += (strategyFeeder.Close[i] - average) * (strategyFeeder.Close[i] - average);
+            double band = Deviation * System.Math.Sqrt(squares / count);
+            return tradeDirection == TradeDirection.Sell ? average + band : average - band;
         }
 
 

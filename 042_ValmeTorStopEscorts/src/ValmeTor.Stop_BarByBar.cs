@@ -11,6 +11,7 @@ using System.Drawing.Drawing2D;
 // USER NAMESPACES - BEGIN
 using System.Runtime.CompilerServices;
 using ValbeZa.API;
+using System;
 
 
 
@@ -35,7 +36,7 @@ namespace ValmeTor.StopEscorts
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object CloneEscort()
         {
-            return null;
+            return new Stop_BarByBar { BarsBackInitialStop = BarsBackInitialStop, BarsBackSoftTrail = BarsBackSoftTrail, BarsBackHardTrail = BarsBackHardTrail };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -47,13 +48,28 @@ namespace ValmeTor.StopEscorts
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManger, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
         {
-            return default(double);
+            return GetBarStop(tradeDirection, _barsBackInitialStop, strategyFeeder);
+        }
+
+        /// <summary>
+        /// The lowest low (long) or highest high (short) of the last barsBack bars.
+        /// </summary>
+        private static double GetBarStop(TradeDirection tradeDirection, int barsBack, StrategyFeeder strategyFeeder)
+        {
+            return tradeDirection == TradeDirection.Sell
+                ? strategyFeeder.High.GetHighestValue(strategyFeeder.High.Count, barsBack)[0]
+                : strategyFeeder.Low.GetLowestValue(strategyFeeder.Low.Count, barsBack)[0];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManger, Setup setup, StrategyFeeder strategyFeeder)
         {
-            return default(double);
+            // The soft trail runs before the position is filled, the hard trail once it is; the stop
+            // only moves in the trade's favour.
+            var stop = GetBarStop(setup.tradeDirection, strategyFeeder.hasOpenPosition ? _barsBackHardTrail : _barsBackSoftTrail, strategyFeeder);
+            if (currentStopPrice == 0)
+                return stop;
+            return setup.tradeDirection == TradeDirection.Sell ? Math.Min(currentStopPrice, stop) : Math.Max(currentStopPrice, stop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,11 +90,11 @@ namespace ValmeTor.StopEscorts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return _barsBackInitialStop;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _barsBackInitialStop = value; }
         }
 
         /// <summary>
@@ -93,11 +109,11 @@ namespace ValmeTor.StopEscorts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return _barsBackHardTrail;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _barsBackHardTrail = value; }
         }
 
         /// <summary>
@@ -112,11 +128,11 @@ namespace ValmeTor.StopEscorts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return _barsBackSoftTrail;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _barsBackSoftTrail = value; }
         }
     }
 }

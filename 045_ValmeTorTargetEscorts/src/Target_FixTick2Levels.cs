@@ -31,24 +31,30 @@ namespace ValmeTor.TargetEscorts
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object CloneEscort()
         {
-            return null;
+            return new Target_FixTick2Levels { TicksToLevel1 = TicksToLevel1, TicksToLevel2 = TicksToLevel2, ProfitPercentageTarget1 = ProfitPercentageTarget1, ProfitPercentageTarget2 = ProfitPercentageTarget2 };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void GetTargets(Setup setup, IPreferenceManager preferenceManger, TargetFeeder targetFeeder)
         {
+            // Each level lies its ticks away from the entry, in the trade's direction.
+            double tick = (targetFeeder.tradeDirection == TradeDirection.Sell ? -1 : 1) * targetFeeder.strategyFeeder.tickSize;
+            targetFeeder.fixTick1 = TicksToLevel1;
+            targetFeeder.fixTick2 = TicksToLevel2;
+            targetFeeder.targetPrice1 = targetFeeder.entryPrice + TicksToLevel1 * tick;
+            targetFeeder.targetPrice2 = targetFeeder.entryPrice + TicksToLevel2 * tick;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override int GetProfitPercentageTarget1()
         {
-            return 0;
+            return ProfitPercentageTarget1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override int GetProfitPercentageTarget2()
         {
-            return 0;
+            return ProfitPercentageTarget2;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,6 +14,7 @@ namespace ValmeTor.StopEscorts
     public class Stop_DonchianChannel : StopBase
     {
         private DonchianChannelMode _mode;
+        private int _periods;
 
         protected override void OnInit() 
         {
@@ -27,8 +28,7 @@ namespace ValmeTor.StopEscorts
 
         public override object CloneEscort()
         {
-            // Returns null, so callers get no copy of this escort.
-            return null;
+            return new Stop_DonchianChannel { Periods = Periods, Mode = Mode };
         }     
 
         /// <summary>
@@ -46,8 +46,22 @@ namespace ValmeTor.StopEscorts
 
         protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManger, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
         {
-            // Returns 0 for either trade direction and any entry price.
-            return 0;
+            return GetChannelStop(tradeDirection, strategyFeeder);
+        }
+
+        /// <summary>
+        /// The lower channel (long) or upper channel (short) of Periods bars, on the lows and highs or
+        /// on the closes.
+        /// </summary>
+        private double GetChannelStop(TradeDirection tradeDirection, StrategyFeeder strategyFeeder)
+        {
+            if (tradeDirection == TradeDirection.Sell)
+            {
+                var high = _mode == DonchianChannelMode.OnClose ? strategyFeeder.Close : strategyFeeder.High;
+                return high.GetHighestValue(high.Count, _periods)[0];
+            }
+            var low = _mode == DonchianChannelMode.OnClose ? strategyFeeder.Close : strategyFeeder.Low;
+            return low.GetLowestValue(low.Count, _periods)[0];
         }
 
         /// <summary>
@@ -55,8 +69,11 @@ namespace ValmeTor.StopEscorts
         /// </summary>
         protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManger, Setup setup, StrategyFeeder strategyFeeder)
         {
-            // Ignores currentStopPrice and the setup, and always returns 0 as the stop.
-            return 0;
+            // The stop follows the channel and never moves against the trade.
+            double stop = GetChannelStop(setup.tradeDirection, strategyFeeder);
+            if (currentStopPrice == 0)
+                return stop;
+            return setup.tradeDirection == TradeDirection.Sell ? Math.Min(currentStopPrice, stop) : Math.Max(currentStopPrice, stop);
         }
 
         public override bool IsInitialStop()
@@ -70,10 +87,8 @@ namespace ValmeTor.StopEscorts
         [InputParameter()]
         public int Periods
         {
-            // Periods always reads 0 and keeps nothing set on it; XmlIgnore also leaves it out of
-            // XML serialization.
-            get { return 0; }
-            set { }
+            get { return _periods; }
+            set { _periods = value; }
         }
 
         [InputParameter()]
@@ -81,9 +96,7 @@ namespace ValmeTor.StopEscorts
         public DonchianChannelMode Mode
         {
             get { return _mode; }
-            // The setter discards the value, so Mode always returns the default
-            // DonchianChannelMode held in _mode, which nothing assigns.
-            set { }
+            set { _mode = value; }
         }
     }
 }

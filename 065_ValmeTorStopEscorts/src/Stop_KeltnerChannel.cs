@@ -13,6 +13,9 @@ namespace ValmeTor.StopEscorts
 	/// </summary>
 	public class Stop_KeltnerChannel : StopBase
 	{
+		private double _offSetMultiplyer;
+		private int _periods;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnInit()
 		{
@@ -26,8 +29,7 @@ namespace ValmeTor.StopEscorts
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object CloneEscort()
 		{
-			// Callers get null here, not a new escort instance.
-			return null;
+			return new Stop_KeltnerChannel { OffSetMultiplyer = OffSetMultiplyer, Periods = Periods };
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,13 +41,34 @@ namespace ValmeTor.StopEscorts
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManger, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
 		{
-			return 0.0;
+			return GetChannelStop(tradeDirection, strategyFeeder);
+		}
+
+		/// <summary>
+		/// The lower (long) or upper (short) Keltner band: the average close of Periods bars less or
+		/// plus OffSetMultiplyer times their average high-low range.
+		/// </summary>
+		private double GetChannelStop(TradeDirection tradeDirection, StrategyFeeder strategyFeeder)
+		{
+			int count = System.Math.Min(_periods, strategyFeeder.Close.Count);
+			double close = 0, range = 0;
+			for (int i = 0; i < count; i++)
+			{
+				close += strategyFeeder.Close[i];
+				range += strategyFeeder.High[i] - strategyFeeder.Low[i];
+			}
+			double offset = _offSetMultiplyer * range / count;
+			return tradeDirection == TradeDirection.Sell ? close / count + offset : close / count - offset;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManger, Setup setup, StrategyFeeder strategyFeeder)
 		{
-			return 0.0;
+			// The stop trails the band and never moves against the trade.
+			double stop = GetChannelStop(setup.tradeDirection, strategyFeeder);
+			if (currentStopPrice == 0)
+				return stop;
+			return setup.tradeDirection == TradeDirection.Sell ? System.Math.Min(currentStopPrice, stop) : System.Math.Max(currentStopPrice, stop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,11 +90,12 @@ namespace ValmeTor.StopEscorts
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0.0;
+				return _offSetMultiplyer;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_offSetMultiplyer = value;
 			}
 		}
 
@@ -87,11 +111,12 @@ namespace ValmeTor.StopEscorts
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return _periods;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_periods = value;
 			}
 		}
 

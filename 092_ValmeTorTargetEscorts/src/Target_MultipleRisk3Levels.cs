@@ -10,6 +10,9 @@ namespace ValmeTor.TargetEscorts;
 
 public class Target_MultipleRisk3Levels : TargetBase
 {
+  private double _risksToLevel1, _risksToLevel2, _risksToLevel3;
+  private int _profitPercentageTarget1, _profitPercentageTarget2, _profitPercentageTarget3;
+
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected override void OnInit()
   {
@@ -20,11 +23,8 @@ public class Target_MultipleRisk3Levels : TargetBase
   {
   }
 
-  /// <summary>
-  /// Returns null rather than a copy of this escort.
-  /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]
-  public override object CloneEscort() => (object) null;
+  public override object CloneEscort() => new Target_MultipleRisk3Levels { RisksToLevel1 = RisksToLevel1, RisksToLevel2 = RisksToLevel2, RisksToLevel3 = RisksToLevel3, ProfitPercentageTarget1 = ProfitPercentageTarget1, ProfitPercentageTarget2 = ProfitPercentageTarget2, ProfitPercentageTarget3 = ProfitPercentageTarget3 };
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected override void GetTargets(
@@ -32,6 +32,7 @@ public class Target_MultipleRisk3Levels : TargetBase
     IPreferenceManager preferenceManager,
     TargetFeeder targetFeeder)
   {
+    CalculateThreeTargetsMultipleR(targetFeeder.entryPrice, targetFeeder.tradeDirection, RisksToLevel1, RisksToLevel2, RisksToLevel3, setup, targetFeeder);
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,6 +45,11 @@ public class Target_MultipleRisk3Levels : TargetBase
     Setup setup,
     TargetFeeder targetFeeder)
   {
+    double risk = System.Math.Abs(entryPrice - setup.InitialStop);
+    double sign = tradeDirection == TradeDirection.Sell ? -1 : 1;
+    targetFeeder.targetPrice1 = entryPrice + sign * multiTarget1 * risk;
+    targetFeeder.targetPrice2 = entryPrice + sign * multiTarget2 * risk;
+    targetFeeder.targetPrice3 = entryPrice + sign * multiTarget3 * risk;
   }
 
   /// <summary>
@@ -56,52 +62,40 @@ public class Target_MultipleRisk3Levels : TargetBase
   [InputParameter]
   public double RisksToLevel1
   {
-    // The getter always returns 0.0 whatever was assigned, because the setter keeps no value.
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0.0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _risksToLevel1;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _risksToLevel1 = value;
   }
 
   [InputParameter]
   [Description("second target is calculated at n initial risks (value must be higher than target1)")]
   public double RisksToLevel2
   {
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0.0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _risksToLevel2;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _risksToLevel2 = value;
   }
 
   [InputParameter]
   [Description("second target is calculated at n initial risks (value must be higher than target1 and target2)")]
   public double RisksToLevel3
   {
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0.0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _risksToLevel3;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _risksToLevel3 = value;
   }
 
   [InputParameter]
   [Description("Percentage of the profit which should be taken at this target level")]
   public int ProfitPercentageTarget1
   {
-    // Always reads 0, and the assigned percentage is not stored.
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _profitPercentageTarget1;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _profitPercentageTarget1 = value;
   }
 
   [InputParameter]
   [Description("Percentage of the profit which should be taken at this target level")]
   public int ProfitPercentageTarget2
   {
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _profitPercentageTarget2;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _profitPercentageTarget2 = value;
   }
 
   /// <summary>
@@ -113,10 +107,8 @@ public class Target_MultipleRisk3Levels : TargetBase
   [XmlIgnore]
   public int ProfitPercentageTarget3
   {
-    [MethodImpl(MethodImplOptions.NoInlining)] get => 0;
-    [MethodImpl(MethodImplOptions.NoInlining)] set
-    {
-    }
+    [MethodImpl(MethodImplOptions.NoInlining)] get => _profitPercentageTarget3;
+    [MethodImpl(MethodImplOptions.NoInlining)] set => _profitPercentageTarget3 = value;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,18 +121,14 @@ public class Target_MultipleRisk3Levels : TargetBase
     return true;
   }
 
-  /// <summary>
-  /// Returns 0 rather than the ProfitPercentageTarget1 input, and likewise for targets 2 and 3
-  /// below.
-  /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]
-  protected override int GetProfitPercentageTarget1() => 0;
+  protected override int GetProfitPercentageTarget1() => ProfitPercentageTarget1;
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  protected override int GetProfitPercentageTarget2() => 0;
+  protected override int GetProfitPercentageTarget2() => ProfitPercentageTarget2;
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  protected override int GetProfitPercentageTarget3() => 0;
+  protected override int GetProfitPercentageTarget3() => ProfitPercentageTarget3;
 
   /// <summary>
   /// Returns true for every parameter set, including level multiples that do not rise from target 1

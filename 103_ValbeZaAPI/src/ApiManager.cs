@@ -318,14 +318,18 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// The program's own user-object types, from the custom-code dll beside this one.
+        /// The program's own user-object types, from the custom-code dll and the escort dlls beside
+        /// this one.
         /// </summary>
         private void LoadHandlerTypes()
         {
             var errors = new List<string>();
-            var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.Custom.dll");
-            if (File.Exists(custom))
-                LoadTypes(custom, errors);
+            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll" })
+            {
+                var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+                if (File.Exists(custom))
+                    LoadTypes(custom, errors);
+            }
             foreach (var error in errors)
                 PrintOutputMessage(error);
         }

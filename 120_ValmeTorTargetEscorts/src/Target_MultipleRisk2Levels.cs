@@ -70,12 +70,13 @@ namespace ValmeTor.TargetEscorts
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override object CloneEscort()
     {
-      return null;
+      return new Target_MultipleRisk2Levels { RisksToLevel1 = RisksToLevel1, RisksToLevel2 = RisksToLevel2, ProfitPercentageTarget1 = ProfitPercentageTarget1, ProfitPercentageTarget2 = ProfitPercentageTarget2 };
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void GetTargets(Setup setup, IPreferenceManager preferenceManager, TargetFeeder targetFeeder)
     {
+      CalculateTwoTargetsMultipleR(targetFeeder.entryPrice, targetFeeder.tradeDirection, RisksToLevel1, RisksToLevel2, setup, targetFeeder);
     }
 
     /// <summary>
@@ -85,6 +86,10 @@ namespace ValmeTor.TargetEscorts
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void CalculateTwoTargetsMultipleR(double entryPrice, TradeDirection tradeDirection, double multiTarget1, double multiTarget2, Setup setup, TargetFeeder targetFeeder)
     {
+      double risk = System.Math.Abs(entryPrice - setup.InitialStop);
+      double sign = tradeDirection == TradeDirection.Sell ? -1 : 1;
+      targetFeeder.targetPrice1 = entryPrice + sign * multiTarget1 * risk;
+      targetFeeder.targetPrice2 = entryPrice + sign * multiTarget2 * risk;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,13 +107,13 @@ namespace ValmeTor.TargetEscorts
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override int GetProfitPercentageTarget1()
     {
-      return 0;
+      return ProfitPercentageTarget1;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override int GetProfitPercentageTarget2()
     {
-      return 0;
+      return ProfitPercentageTarget2;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -24,13 +24,15 @@ namespace ValmeTor.StopEscorts {
                                                               IPreferenceManager preferenceManager,
                                                               Setup setUp,
                                                               StrategyFeeder strategyFeeder) {
-			return 0;
+			double entry = setUp.GetEntryPrice();
+			double risk = Math.Abs(entry - setUp.InitialStop) * RiskFactor;
+			return setUp.tradeDirection == TradeDirection.Sell ? entry + risk : entry - risk;
 		}
 
 		public override void Reset() {}
 
 		public override Object CloneEscort() {
-			return null;
+			return new Stop_InitialRisk { RiskFactor = RiskFactor, CalculateOnPriceChange = CalculateOnPriceChange };
 		}
 
 		#region implements IStopEscort

@@ -72,6 +72,7 @@ namespace ValmeTor.Base
         protected bool longSignal;
         protected bool shortSignal;
         private double riskEntryPrice;
+        private TradeDirection _tradeDirection;
         protected bool isAutomatedEntry;
         protected int lookBackForClimactics;
         protected StrategyFeeder strategyFeeder;
@@ -272,11 +273,13 @@ namespace ValmeTor.Base
         #region IEntry
         public void SetEntry(TradeDirection td, double price)
         {
+            _tradeDirection = td;
+            riskEntryPrice = price;
         }
 
         public double GetEntryPrice()
         {
-            return 0;
+            return riskEntryPrice;
         }
         public int GetOccured(int barsAgo)
         {
@@ -294,10 +297,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return default(TradeDirection);
+                return _tradeDirection;
             }
             set
             {
+                _tradeDirection = value;
             }
         }
         public void SetEntryPrice(double price)
@@ -308,9 +312,11 @@ namespace ValmeTor.Base
         }
         protected void SetIsLong(bool islong)
         {
+            longSignal = islong;
         }
         protected void SetIsShort(bool isshort)
         {
+            shortSignal = isshort;
         }
         public void ResetOccured()
         {
@@ -318,11 +324,18 @@ namespace ValmeTor.Base
         protected virtual void SetZero()
         {
         }
+        /// <summary>
+        /// A long (short) signal: the entry is a buy (sell) at the given price.
+        /// </summary>
         public virtual void SetLong(double op)
         {
+            SetIsLong(true);
+            SetEntry(TradeDirection.Buy, op);
         }
         public virtual void SetShort(double op)
         {
+            SetIsShort(true);
+            SetEntry(TradeDirection.Sell, op);
         }
         public virtual void SetOutPutValues()
         {

@@ -102,6 +102,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_tradeDirection = value;
 			}
 		}
 
@@ -182,6 +183,7 @@ namespace ValmeTor.Base
 		/// <param name="ep"></param>
 		public void SetEntryPrice(double ep)
 		{
+			_entryPrice = ep;
 		}
 
 		/// <summary>
@@ -189,7 +191,7 @@ namespace ValmeTor.Base
 		/// </summary>
 		public double GetEntryPrice()
 		{
-			return 0;
+			return _entryPrice;
 		}
 
 		/// <summary>
@@ -1060,6 +1062,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_initialStop = value;
 			}
 		}
 

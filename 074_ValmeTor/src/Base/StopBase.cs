@@ -150,9 +150,7 @@ namespace ValmeTor.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetInitialStopPrice(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
         {
-            // This returns 0.0 for any direction and entry price. A caller reading 0.0 cannot tell
-            // it apart from "no stop".
-            return 0.0;
+            return GetInitialStrategyStopPrice(preferenceManager, tradeDirection, entryPrice, strategyFeeder);
         }
 
         /// <summary>
@@ -218,7 +216,7 @@ namespace ValmeTor.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double GetCurrentStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
 		{
-            return 0.0;
+            return GetCurrentStrategyStopPrice(currentStopPrice, preferenceManager, setup, strategyFeeder);
 		}
         /// <summary>
         /// Get a stop from a SwingHandler Long.

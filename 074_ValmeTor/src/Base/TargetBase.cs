@@ -144,6 +144,7 @@ namespace ValmeTor.Base {
         /// <param name="targetFeeder"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RetrieveTargets(Setup setup, IPreferenceManager preferenceManager, TargetFeeder targetFeeder) {
+            GetTargets(setup, preferenceManager, targetFeeder);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

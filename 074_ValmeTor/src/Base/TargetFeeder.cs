@@ -30,13 +30,10 @@ namespace ValmeTor.Base
         public SwingHandler swingHandler;
         public TEAccount Account;
 
-        /// <summary>
-        /// The account argument is not stored, so Account stays null until it is assigned directly.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TargetFeeder(TEAccount account)
         {
-        
+            Account = account;
         }
     }
 }

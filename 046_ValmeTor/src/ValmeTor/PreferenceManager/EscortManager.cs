@@ -39,7 +39,7 @@ namespace ValmeTor.PreferenceManager
             // strip out prefixes
             if(string.Equals(escortName, ManualEscortName, StringComparison.InvariantCultureIgnoreCase) == false)
             {
-                var escort = escortName.Replace(prefix, "");
+                var escort = escortName.StartsWith(prefix) ? escortName.Substring(prefix.Length) : escortName;
                 // escortName must contain a comma after the prefix is removed; otherwise IndexOf
                 // returns -1 and Substring throws outside the try block. For example,
                 // "Stop_Src.Name,3" gives "Src.Name".
