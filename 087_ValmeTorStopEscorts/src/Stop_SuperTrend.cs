@@ -34,15 +34,25 @@ namespace ValmeTor.StopEscorts
         protected override void OnCalculate() {
 
         }
-        public override object CloneEscort() { return null; }
+        public override object CloneEscort() { return new Stop_SuperTrend { MaType = MaType, StMode = StMode, Length = Length, Multiplier = Multiplier, Smooth = Smooth }; }
         protected override bool InitializeParameters(object parent, IPreferenceManager preferenceManager, string analyzerSession) { return true; }
-        protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder) { return 0; }
-        protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder) { return 0; }
+        protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder) { return tradeDirection == TradeDirection.Sell ? CalculateStop_Short() : CalculateStop_Long(); }
+        protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
+        {
+            // The stop follows the Super Trend line and never moves against the trade.
+            double stop = GetInitialStrategyStopPrice(preferenceManager, setup.tradeDirection, 0, strategyFeeder);
+            if (currentStopPrice == 0)
+                return stop;
+            return setup.tradeDirection == TradeDirection.Sell ? Math.Min(currentStopPrice, stop) : Math.Max(currentStopPrice, stop);
+        }
 
         #region Methods
 
-        double CalculateStop_Long() { return 0; }
-        double CalculateStop_Short() { return 0; }
+        /// <summary>
+        /// The Super Trend's up line (long) and down line (short) on the escort's bars.
+        /// </summary>
+        double CalculateStop_Long() { return SuperTrend(_maType, _mode, _length, _multiplier, _smooth).Outputs[0][0]; }
+        double CalculateStop_Short() { return SuperTrend(_maType, _mode, _length, _multiplier, _smooth).Outputs[1][0]; }
         /// <summary>
         /// Returning true reports this escort as usable for the initial stop, not only for trailing
         /// an existing one.
@@ -63,7 +73,7 @@ namespace ValmeTor.StopEscorts
         public ValbeZa.Custom.SuperTrendMAType MaType
         {
             get { return _maType; }
-            set { }
+            set { _maType = value; }
         }
         [TypeConverter(typeof(ValbeZa.Custom.SuperTrendMode))]
         [DisplayName("01. SuperTrend Mode")]
@@ -72,7 +82,7 @@ namespace ValmeTor.StopEscorts
         public ValbeZa.Custom.SuperTrendMode StMode
         {
             get { return _mode; }
-            set { }
+            set { _mode = value; }
         }
 
         [DisplayName("02. Period")]
@@ -80,8 +90,8 @@ namespace ValmeTor.StopEscorts
         [Description("ATR/DT Period")]
         public int Length
         {
-            get { return 0; }
-            set { }
+            get { return _length; }
+            set { _length = value; }
         }
 
         [DisplayName("03. Multiplier")]
@@ -89,8 +99,8 @@ namespace ValmeTor.StopEscorts
         [Description("ATR Multiplier")]
         public double Multiplier
         {
-            get { return 0; }
-            set { }
+            get { return _multiplier; }
+            set { _multiplier = value; }
         }
 
         [DisplayName("05. SmoothingPeriod (MA)")]
@@ -98,8 +108,8 @@ namespace ValmeTor.StopEscorts
         [Description("Smoothing Period")]
         public int Smooth
         {
-            get { return 0; }
-            set { }
+            get { return _smooth; }
+            set { _smooth = value; }
         }
 
         #endregion

@@ -49,6 +49,10 @@ namespace ValbeZa.Tests.ValmeTor
             Assert.Equal(101, later);
             Assert.Equal(101, afterDrop);
             Assert.Equal(2, ((Stop_BarByBar)stop.CloneEscort()).BarsBackHardTrail);
+
+            // The Donchian channel stop (063) on the closes: the lowest close of its periods.
+            var donchian = new Stop_DonchianChannel { Periods = 2, Mode = DonchianChannelMode.OnClose };
+            Assert.Equal(101.5, donchian.GetCurrentStopPrice(0, null, setup, Feeder(RisingBars, 3)));
         }
     }
 }
