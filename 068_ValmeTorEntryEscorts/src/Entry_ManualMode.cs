@@ -11,6 +11,7 @@ namespace ValmeTor.EntryEscorts
     /// </summary>
     public class Entry_ManualMode : EntryBase
     {
+        private bool showAll = true;
         #region ValbeZa-Variablen
 
         protected override void OnInit()
@@ -40,8 +41,7 @@ namespace ValmeTor.EntryEscorts
 
         public override object CloneEscort()
         {
-            // Returns null instead of a copy, so callers cloning this escort get no instance.
-            return null;
+            return new Entry_ManualMode { ShowAll = ShowAll };
         }
 
         public override bool PerformBarUpdate()
@@ -68,10 +68,8 @@ namespace ValmeTor.EntryEscorts
         [Description("")]
         public bool ShowAll
         {
-            get { return true; }
-            // The setter discards the value, so ShowAll reads true whatever a user or saved setup
-            // assigns.
-            set { }
+            get { return showAll; }
+            set { showAll = value; }
         }
 
         #endregion Parameter

@@ -11,6 +11,8 @@ namespace ValmeTor.EntryEscorts
 /// </summary>
 public class Entry_BreakOutPoint2 : EntryBase
 {
+    private bool showAll = true;
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override bool IsEntryEscort()
     {
@@ -33,7 +35,7 @@ public class Entry_BreakOutPoint2 : EntryBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override object CloneEscort()
     {
-        return null;
+        return new Entry_BreakOutPoint2 { ShowAll = ShowAll };
     }
 
     /// <summary>
@@ -58,11 +60,12 @@ public class Entry_BreakOutPoint2 : EntryBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return true;
+            return showAll;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            showAll = value;
         }
     }
 }

@@ -185,7 +185,19 @@ namespace ValmeTor.EntryEscorts
         /// </summary>
         public override object CloneEscort()
         {
-            return null;
+            return new Entry_ClimacticDivergence
+            {
+                CurrBarFullRetracement = CurrBarFullRetracement,
+                PrevSolidBarRetracement = PrevSolidBarRetracement,
+                PrevWideBarRetracement = PrevWideBarRetracement,
+                EntryAgainstTheReferenceMarket = EntryAgainstTheReferenceMarket,
+                Direction = Direction,
+                AfterFallingRisingBars = AfterFallingRisingBars,
+                OnHistoricDayLinesOnly = OnHistoricDayLinesOnly,
+                IsEntrySignal = IsEntrySignal,
+                IsAddAndReduceSignal = IsAddAndReduceSignal,
+                ShowAll = ShowAll,
+            };
         }
 
         #endregion

@@ -13,6 +13,7 @@ namespace ValmeTor.StopEscorts
         #region Private runtime variables
 
         private bool initialized;
+        private bool barByBarStart = true;
 
         private DoubleSeries HMA;
 
@@ -42,8 +43,7 @@ namespace ValmeTor.StopEscorts
 
         public override object CloneEscort()
         {
-            // Returns null instead of a copy, so callers cloning this escort receive no instance.
-            return null;
+            return new Stop_EightTrail { BarByBarStart = BarByBarStart };
         }
 
         protected override bool InitializeParameters(object parent, IPreferenceManager preferenceManager, string analyzerSession)
@@ -88,12 +88,11 @@ namespace ValmeTor.StopEscorts
         {
             get
             {
-                // The getter ignores any assigned value and always returns true, so the stop is
-                // always configured for a bar-by-bar start.
-                return true;
+                return barByBarStart;
             }
             set
             {
+                barByBarStart = value;
             }
         }
 

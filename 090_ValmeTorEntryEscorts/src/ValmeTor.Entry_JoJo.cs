@@ -13,13 +13,7 @@ namespace ValmeTor.EntryEscorts
     /// </summary>    
 	public class Entry_JoJo : EntryBase
 	{
-		/// <summary>
-		/// Backing field for Direction; nothing in this class writes to it.
-		/// </summary>
 		private Directions direction;
-		/// <summary>
-		/// Backing field for LastMove; nothing in this class writes to it.
-		/// </summary>
 		private CorrectionBarTypes lastMove;
 
 		#region Private Methods
@@ -127,9 +121,20 @@ namespace ValmeTor.EntryEscorts
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object CloneEscort()
         {
-            // Returning null means no copy of the settings exists to restore after a timeframe
-            // switch.
-            return null;
+            return new Entry_JoJo
+            {
+                CurrBarFullRetracement = CurrBarFullRetracement,
+                PrevSolidBarRetracement = PrevSolidBarRetracement,
+                PrevWideBarRetracement = PrevWideBarRetracement,
+                EntryAgainstTheReferenceMarket = EntryAgainstTheReferenceMarket,
+                Direction = Direction,
+                LastMove = LastMove,
+                AfterFallingRisingBars = AfterFallingRisingBars,
+                IsEntrySignal = IsEntrySignal,
+                IsAddAndReduceSignal = IsAddAndReduceSignal,
+                IsAutomatedEntry = IsAutomatedEntry,
+                ShowAll = ShowAll,
+            };
         }
 
         #endregion
@@ -199,7 +204,7 @@ namespace ValmeTor.EntryEscorts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return direction; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { direction = value; }
         }
 
         [InputParameter]
@@ -209,7 +214,7 @@ namespace ValmeTor.EntryEscorts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return lastMove; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { lastMove = value; }
         }
 
         [InputParameter]

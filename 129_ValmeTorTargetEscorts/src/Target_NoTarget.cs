@@ -14,8 +14,7 @@ namespace ValmeTor.TargetEscorts
 
         public override object CloneEscort()
         {
-            // Returns null rather than a copy, so callers get no clone.
-            return null;
+            return new Target_NoTarget();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace ValmeTor.StopEscorts
 
         public override object CloneEscort()
         {
-            return null;
+            return new Stop_PivotSlow();
         }
 
         protected override double GetInitialStrategyStopPrice(

@@ -1,5 +1,6 @@
 #region Using Directives
 using System.Collections;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -233,6 +234,19 @@ namespace ValmeTor.Base {
         /// <param name="targetList"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void RetrievePivotTargets(int levels, Setup setup, IPreferenceManager preferenceManager, TargetFeeder targetFeeder, double minDistanceFirstTarget, double minDistanceBetweenTargets, ArrayList targetList) {
+            // Long: the swing highs above the entry, nearest first; short: the swing lows below it.
+            double sign = targetFeeder.tradeDirection == TradeDirection.Sell ? -1 : 1;
+            var swings = sign > 0 ? targetFeeder.swingHandler.swingsHigh : targetFeeder.swingHandler.swingsLow;
+            double next = targetFeeder.entryPrice + sign * minDistanceFirstTarget;
+            foreach (var price in swings.Select(s => s.Value).OrderBy(v => sign * v))
+            {
+                if (targetList.Count == levels)
+                    break;
+                if (sign * price < sign * next)
+                    continue;
+                targetList.Add(price);
+                next = price + sign * minDistanceBetweenTargets;
+            }
         }
         #endregion
 

@@ -7,8 +7,7 @@ using ValmeTor.Base;
 namespace ValmeTor.TargetEscorts
 {
     /// <summary>
-    /// Target escort for two pivot-based levels. The target and level methods return fixed values
-    /// here, so no target levels are produced.
+    /// Target escort for two pivot-based levels.
     /// </summary>
     public class Target_Pivot2Levels : TargetBase
     {
@@ -65,7 +64,15 @@ namespace ValmeTor.TargetEscorts
 
         protected override void GetTargets(Setup setup, IPreferenceManager perferenceManager, TargetFeeder targetFeeder)
         {
-            //Dummy Method
+            // Two pivots, the first at least MinRisksToFirstTarget initial risks from the entry, the
+            // second at least MinRisksBetweenTargets risks beyond it.
+            double risk = System.Math.Abs(targetFeeder.entryPrice - setup.InitialStop);
+            var targets = new System.Collections.ArrayList();
+            RetrievePivotTargets(2, setup, perferenceManager, targetFeeder, MinRisksToFirstTarget * risk, MinRisksBetweenTargets * risk, targets);
+            if (targets.Count > 0)
+                targetFeeder.targetPrice1 = (double)targets[0];
+            if (targets.Count > 1)
+                targetFeeder.targetPrice2 = (double)targets[1];
         }
         /// <summary>
         /// Always reports no remaining target levels for any setup.
@@ -78,19 +85,13 @@ namespace ValmeTor.TargetEscorts
         {
             return true;
         }
-        /// <summary>
-        /// Always reports 0 percent, whatever ProfitPercentageTarget1 holds.
-        /// </summary>
         protected override int GetProfitPercentageTarget1()
         {
-            return 0;
+            return ProfitPercentageTarget1;
         }
-        /// <summary>
-        /// Always reports 0 percent, whatever ProfitPercentageTarget2 holds.
-        /// </summary>
         protected override int GetProfitPercentageTarget2()
         {
-            return 0;
+            return ProfitPercentageTarget2;
         }
         /// <summary>
         /// Validates this instance.
