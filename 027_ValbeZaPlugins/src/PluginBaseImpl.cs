@@ -47,6 +47,11 @@ namespace ValbeZa.Plugins
 
         public Features.FeaturesAvailabilityHandler FeaturesAvailabilityHandler { get; private set; }
 
+        /// <summary>
+        /// Whether the plug-in's commands may be used in macros.
+        /// </summary>
+        public bool CanUseInMacros { get; protected set; }
+
         public virtual string Description
         {
             get { return "No description provided"; }

@@ -60,6 +60,38 @@ namespace ValbeZa.Controls
             set { _textBox.ReadOnly = value; }
         }
 
+        /// <summary>
+        /// The part of the input that takes the focus first.
+        /// </summary>
+        [DefaultValue(InstrumentInputControl.InstrumentId)]
+        public new InstrumentInputControl ActiveControl { get; set; }
+
+        /// <summary>
+        /// The kinds of instrument the input offers, and whether futures, strategies and the user's own
+        /// selection may be entered.
+        /// </summary>
+        [DefaultValue(InstumentInputType.All)]
+        public InstumentInputType InstrumentType { get; set; }
+
+        public bool EnableFutureInput { get; set; }
+
+        public bool EnableStrategyInput { get; set; }
+
+        public bool AllowUserControlSelect { get; set; }
+
+        /// <summary>
+        /// Flat look: the box has no border.
+        /// </summary>
+        public bool IsFlat
+        {
+            get { return _textBox.BorderStyle == BorderStyle.None; }
+            set { _textBox.BorderStyle = value ? BorderStyle.None : BorderStyle.Fixed3D; }
+        }
+
+        public bool ShowButton { get; set; }
+
+        public bool ShowCommandButtons { get; set; }
+
         public event EventHandler<SInstrumentEventArgs> InstrumentSelected;
 
         private void TextBoxKeyDown(object sender, KeyEventArgs e)

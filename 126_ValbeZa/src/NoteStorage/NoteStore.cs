@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -14,16 +16,19 @@ namespace NoteStorage
         #region constructor
 
         private readonly ICore _core;
+        private readonly string _connectionString;
         /// <summary>
-        /// Notes are kept per instrument Id; every access goes through a lock on this dictionary.
+        /// Notes read from the notes database, per instrument Id; every access goes through a lock on this
+        /// dictionary.
         /// </summary>
         private readonly Dictionary<int, List<NoteEntry>> _notesRepository;
 
         #endregion
 
-        public NoteStore(ICore core)
+        public NoteStore(ICore core, string connectionString)
         {
             _core = core;
+            _connectionString = connectionString;
             _notesRepository = new Dictionary<int, List<NoteEntry>>();
         }
 
@@ -36,11 +41,8 @@ namespace NoteStorage
 
             lock (_notesRepository)
             {
-                if (!_notesRepository.ContainsKey(_instrumentId))
-                    _notesRepository.Add(_instrumentId, new List<NoteEntry>());
-
-                _notesRepository[_instrumentId].Add(notes);
-
+                FindEntries(notes.GetInstrument()).Add(notes);
+                Execute("INSERT INTO Notes (Id, InstrumentId, Timestamp, Text) VALUES (@p0, @p1, @p2, @p3)", notes.Id, _instrumentId, notes.Timestamp, notes.Text);
             }
         }
 
@@ -62,6 +64,7 @@ namespace NoteStorage
                     if (entries[i].Id == notes.Id)
                     {
                         entries[i] = notes;
+                        Execute("UPDATE Notes SET Timestamp = @p2, Text = @p3 WHERE Id = @p0 AND InstrumentId = @p1", notes.Id, notes.GetInstrument().Id, notes.Timestamp, notes.Text);
                         return;
                     }
                 }
@@ -81,6 +84,8 @@ namespace NoteStorage
                 // Removes every entry with this Id; when nothing is found it works on a throwaway
                 // empty list.
                 entries.RemoveAll(n => n.Id == notes.Id);
+                if (notes.GetInstrument() != null)
+                    Execute("DELETE FROM Notes WHERE Id = @p0 AND InstrumentId = @p1", notes.Id, notes.GetInstrument().Id);
             }
         }
 
@@ -100,11 +105,42 @@ namespace NoteStorage
         {
             List<NoteEntry> notes;
 
-            // A null instrument or one with no notes gets a new empty list that is not stored.
-            if (instrument == null || !_notesRepository.TryGetValue(instrument.Id, out notes))
+            // A null instrument gets a new empty list that is not stored; an instrument not read yet gets
+            // its notes from the database.
+            if (instrument == null)
                 return new List<NoteEntry>();
 
+            if (!_notesRepository.TryGetValue(instrument.Id, out notes))
+                _notesRepository.Add(instrument.Id, notes = ReadEntries(instrument));
+
             return notes;
+        }
+
+        private List<NoteEntry> ReadEntries(IInstrument instrument)
+        {
+            var notes = new List<NoteEntry>();
+            using (var connection = new SqlCeConnection(_connectionString))
+            using (var command = new SqlCeCommand { Connection = connection, CommandText = "SELECT Id, Timestamp, Text FROM Notes WHERE InstrumentId = @p0 ORDER BY Timestamp" })
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@p0", instrument.Id);
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                        notes.Add(new NoteEntry(Convert.ToInt32(reader.GetValue(0)), instrument, reader.GetDateTime(1), reader.IsDBNull(2) ? null : reader.GetString(2)));
+            }
+            return notes;
+        }
+
+        private void Execute(string sql, params object[] values)
+        {
+            using (var connection = new SqlCeConnection(_connectionString))
+            using (var command = new SqlCeCommand { Connection = connection, CommandText = sql })
+            {
+                connection.Open();
+                for (var i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                command.ExecuteNonQuery();
+            }
         }
         #endregion
     }

@@ -111,7 +111,7 @@ namespace NotesUi
             this.tsbCreate,
             this.tsbStyle,
             this.tsbRemoveGroup});
-            this.cmenuMain.Command += new Nevron.UI.CommandEventHandler(this.cmenuMain_Command);
+            this.cmenuMain.Command += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.cmenuMain_Command);
             this.cmenuMain.MouseClick += new System.Windows.Forms.MouseEventHandler(this.cmenuMain_MouseClick);
             // 
             // tsbDelete
@@ -159,13 +159,6 @@ namespace NotesUi
             this.GroupByExpander.MinimumSize = new System.Drawing.Size(0, 16);
             this.GroupByExpander.Name = "GroupByExpander";
             this.GroupByExpander.Text = "";
-            this.GroupByExpander.Panel.BehaviorScript = null;
-            this.GroupByExpander.Panel.BorderColors = null;
-            this.GroupByExpander.Panel.CustomShape = "";
-            this.GroupByExpander.Panel.Image = null;
-            this.GroupByExpander.Panel.Name = "ExpanderPanel";
-            this.GroupByExpander.Panel.Paddings = new Nevron.GraphicsCore.NMargins(0, 0, 0, 0);
-            this.GroupByExpander.Panel.Text = "";
             this.GroupByExpander.Renderer = new ValbeZa.Controls.Renderers.AlroniaExpanderRenderer();
             this.GroupByExpander.Size = new System.Drawing.Size(206, 500);
             this.GroupByExpander.StateChangedCommand = ValbeZa.Controls.ExpanderStateChangedCommand.CollapsedToHeight;

@@ -9,15 +9,10 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Notes;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Alerts;
-using ValbeZa.Plugins.MarketScanner;
-using ValbeZa.Plugins.Signals;
-using ValbeZa.Plugins.Strategies;
 using NoteData;
 using Nevron.UI.WinForm.Controls;
 
 using ValbeZa.Controls.DataGridViewWithGrouping;
-using ValbeZa.Plugins.Enhancement;
 
 namespace NotesUi
 {
@@ -56,9 +51,11 @@ namespace NotesUi
         public NotesControl(NotesManager manager, NotesWorkspaceItemState state)
             : this(manager, true)
         {
+            if (state.Instrument == null && state.InstrumentId != 0)
+                state.Instrument = manager.Core.InstrumentManager.GetInstrument(state.InstrumentId);
             if (state.Instrument != null)
                 SelectedInstrument = state.Instrument;
-
+            LoadInstrumentData(_manager.GetNoteStore().GetEntries(SelectedInstrument));
 
         }
 
@@ -66,14 +63,28 @@ namespace NotesUi
         private NotesControl(NotesManager manager, bool isRestoring)
         {
             _manager = manager;
-
+            _manager.RegisterControl(this);
 
             Init();
+            LoadInstrumentData(new List<NoteEntry>());
         }
 
         private void Init()
         {
             InitializeComponent();
+            deleteButton.Core = _manager.Core;
+            grdMain.ContextMenuStrip = cmenuMain;
+            tsbStyle.Click += OnStyleCommand;
+            OnStyleCommand(this, null);
+        }
+
+        /// <summary>
+        /// The instrument whose notes are shown: the one chosen in the instrument input.
+        /// </summary>
+        private IInstrument SelectedInstrument
+        {
+            get { return deleteButton.Instrument; }
+            set { deleteButton.Instrument = value; }
         }
 
         public override void OnClosed()
@@ -272,6 +283,7 @@ namespace NotesUi
 
         private void OnToolbarCommand(object sender, Nevron.UI.WinForm.Controls.CommandEventArgs e)
         {
+#if UNRESOLVED_API
             NCommand clickedItem = (NCommand)sender;
             // Separators are skipped before the id lookup, and the item id is matched against the
             // integer stored in the command's Tag.
@@ -282,10 +294,12 @@ namespace NotesUi
             {
                 IControl control = toolItem.CreateControl();
             }
+#endif
         }
 
         private void ApplyColors()
         {
+#if UNRESOLVED_API
             VisualStyle visualStyle = VisualStyle;
             ColorScheme colorScheme = visualStyle.ColorScheme;
 
@@ -293,6 +307,7 @@ namespace NotesUi
 
             symbolInputBox.BackColor = colorScheme.NormalPanelBackground;
             symbolInputBox.ForeColor = colorScheme.ForegroundNormal;
+#endif
         }
 
         private void RemoveEmptyGroup(DataGridViewGroupingRow grouping)
@@ -323,16 +338,20 @@ namespace NotesUi
                 _noteStyle = NoteStyle.BlackBoard;
             }
 
+#if UNRESOLVED_API
             grdMain.ColumnHeadersDefaultCellStyle.BackColor = VisualStyle.ColorScheme.Navy;
             grdMain.ColumnHeadersDefaultCellStyle.ForeColor = VisualStyle.ColorScheme.White;
             grdMain.RowsDefaultCellStyle.BackColor = VisualStyle.ColorScheme.NormalPanelBackground;
             grdMain.RowsDefaultCellStyle.ForeColor = VisualStyle.ColorScheme.ForegroundNormal;
+#endif
             grdMain.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grdMain.AdvancedColumnHeadersBorderStyle.All = DataGridViewAdvancedCellBorderStyle.NotSet;
             grdMain.AdvancedColumnHeadersBorderStyle.Bottom = DataGridViewAdvancedCellBorderStyle.Single;
+#if UNRESOLVED_API
             grdMain.AdvancedColumnHeadersBorderStyle.BottomRight = DataGridViewAdvancedCellBorderStyle.NotSet;
             grdMain.DefaultCellStyle.SelectionBackColor = VisualStyle.ColorScheme.Navy;
             grdMain.DefaultCellStyle.SelectionForeColor = VisualStyle.ColorScheme.White;
+#endif
 
             var ColumnId = new DataGridViewTextBoxColumn
             {
@@ -370,14 +389,14 @@ namespace NotesUi
             grdMain.MultiSelect = true;
             grdMain.ReadOnly = false;
 
-            // Column order gives the cell indices used elsewhere: 0 edit group, 1 Id, 2 timestamp,
-            // 3 payload, 4 group.
+            // Column order gives the cell indices used elsewhere: 0 Id, 1 payload, 2 timestamp,
+            // 3 group (the instrument), 4 edit group.
             grdMain.Columns.Clear();
-            grdMain.Columns.AddRange(ColumnEditGroup,
-                ColumnId,
-                ColumnTimestamp,
+            grdMain.Columns.AddRange(ColumnId,
                 ColumnPayload,
-                ColumnGroup);
+                ColumnTimestamp,
+                ColumnGroup,
+                ColumnEditGroup);
 
             grdMain.RowHeadersVisible = false;
 
@@ -387,8 +406,10 @@ namespace NotesUi
 
         private void OnHideFrameCommand(object sender, CommandEventArgs e)
         {
+#if UNRESOLVED_API
             if (_manager.Core.OutputRenderer != null)
                 _manager.Core.OutputRenderer.HideFrame = !_manager.Core.OutputRenderer.HideFrame;
+#endif
         }
 
         private void cmenuMain_Command(object sender, CommandEventArgs e)
@@ -419,7 +440,7 @@ namespace NotesUi
 
                         if (SelectedInstrument != null)
                         {
-                            dialogue.tbTimestamp.Text = timestamp.ToString(_manager.Core.TimeZoneInfo.TimestampFormatCustomMilliseconds);
+                            dialogue.tbTimestamp.Text = timestamp.ToString();
                         }
                         
                         dialogue.ShowDialog();
@@ -428,7 +449,7 @@ namespace NotesUi
                             // The instrument comes from the ticker typed in the dialog, not from
                             // the selected instrument, and Convert.ToDateTime throws on timestamp
                             // text it cannot parse.
-                            NoteEntry oneNote = new NoteEntry(_manager.Core.Instruments.GetBestInstrument(dialogue.tbTicker.Text), Convert.ToDateTime(dialogue.tbTimestamp.Text), dialogue.tbNotesText.Text);
+                            NoteEntry oneNote = new NoteEntry(_manager.Core.InstrumentManager.GetInstrument(dialogue.tbTicker.Text), Convert.ToDateTime(dialogue.tbTimestamp.Text), dialogue.tbNotesText.Text);
 
                             // The id is the row count plus one, so with three rows the new note
                             // gets id 4; once a row has been deleted this can repeat an id that is
@@ -441,7 +462,7 @@ namespace NotesUi
                     }
                     catch (Exception ex)
                     {
-                        _manager.Core.CoreLog.LogError(ex);
+                        _manager.Core.Log.InfoException(_manager.Name, ex);
 
                         // Only this exact message text gets a prompt; every other exception is
                         // only logged.

@@ -3,7 +3,6 @@ using ValbeZa.Controls.Renderers;
 using ValbeZa.Helper;
 using Nevron.GraphicsCore;
 using Nevron.UI;
-using ValbeZa.Controls.Styles;
 
 namespace ValbeZa.Notes
 {

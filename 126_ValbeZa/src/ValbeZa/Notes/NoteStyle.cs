@@ -6,6 +6,9 @@ namespace ValbeZa.Notes
 	public enum NoteStyle
 	{
 		General,
-		Instrument
+		Instrument,
+		// The looks of the notes window.
+		Default,
+		BlackBoard
 	}
 }

@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Data.SqlServerCe;
 
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Backtester;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Plugins.Enhancement;
 using ValbeZa.Plugins.Features;
-using ValbeZa.Plugins.MarketScanner;
-using ValbeZa.Plugins.Signals;
-using ValbeZa.Plugins.Strategies;
 using Nevron.UI.WinForm.Controls;
 
 using ValbeZa.Helper;
-using ValbeZa.Plugins.Screener;
-using ValbeZa.Plugins.Alerts;
 using NoteStorage;
 using NotesUi;
 
@@ -50,6 +43,7 @@ namespace ValbeZa.Notes
         /// </summary>
         public override void Init(ICore core)
         {
+            base.Init(core);
             SetupTable();
         }
 
@@ -99,9 +93,20 @@ namespace ValbeZa.Notes
 
         private void SetupTable()
         {
-            // The store is kept in memory only, and calling Init again replaces it and loses every
-            // note.
-            _noteStore = new NoteStore(Core);
+            // The notes database in the user directory; its table is created with the database.
+            var path = Path.Combine(Core.GetUserDirectory(), "Notes.sdf");
+            var connectionString = "Data Source=" + path;
+            if (!File.Exists(path))
+            {
+                new SqlCeEngine(connectionString).CreateDatabase();
+                using (var connection = new SqlCeConnection(connectionString))
+                using (var command = new SqlCeCommand { Connection = connection, CommandText = "CREATE TABLE Notes (Id INT, InstrumentId INT, Timestamp DATETIME, Text NTEXT)" })
+                {
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                }
+            }
+            _noteStore = new NoteStore(Core, connectionString);
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 
+using System.Xml.Serialization;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Notes
@@ -22,5 +23,11 @@ namespace ValbeZa.Notes
         public int NotesStyle { get; set; }
 
         public int InstrumentId { get; set; }
+
+        /// <summary>
+        /// The instrument shown; only its Id is saved, and it is found again by that Id.
+        /// </summary>
+        [XmlIgnore]
+        public IInstrument Instrument { get; set; }
     }
 }
