@@ -10,6 +10,7 @@ using Nevron.UI.WinForm.Docking;
 using ValbeZa.GuiManager.Properties;
 using ValbeZa.GuiManager.StatusBar;
 using ValbeZa.Helper;
+using ValbeZa.Notes;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.GuiManager
@@ -97,6 +98,9 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
+            if (notes != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (file.DropDownItems.Count > 0)

@@ -73,6 +73,9 @@ namespace NotesUi
         {
             InitializeComponent();
             deleteButton.Core = _manager.Core;
+            // The grid fills the room right of the instrument input and the sorting options.
+            grdMain.SetBounds(215, 0, Width - 215, Height);
+            grdMain.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             grdMain.ContextMenuStrip = cmenuMain;
             tsbStyle.Click += OnStyleCommand;
             OnStyleCommand(this, null);

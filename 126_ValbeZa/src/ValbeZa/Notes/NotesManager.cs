@@ -56,6 +56,7 @@ namespace ValbeZa.Notes
         public override void Load()
         {
             base.CanUseInMacros = true;
+            BaseWorkspaceItemState.RegisterType(typeof(NotesWorkspaceItemState));
         }
 
 
