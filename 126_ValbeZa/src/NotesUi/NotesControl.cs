@@ -170,11 +170,10 @@ namespace NotesUi
 
             foreach (DataGridViewRow oneSelectedRow in grdMain.Rows)
             {
-                // Matches the row index against the Id stored in column 0, so only a row whose Id
-                // equals its index is written back to the store.
-                if (Convert.ToInt32(oneSelectedRow.Cells[0].Value) == rowIndex)
+                // The edited row is written back to the store under the Id stored in column 0.
+                if (oneSelectedRow.Index == rowIndex)
                 {
-                    NoteEntry oneNote = new NoteEntry(rowIndex, SelectedInstrument, Convert.ToDateTime(oneSelectedRow.Cells[2].Value.ToString()), oneSelectedRow.Cells[1].Value.ToString());
+                    NoteEntry oneNote = new NoteEntry(Convert.ToInt32(oneSelectedRow.Cells[0].Value), SelectedInstrument, Convert.ToDateTime(oneSelectedRow.Cells[2].Value.ToString()), oneSelectedRow.Cells[1].Value.ToString());
 
                     _manager.GetNoteStore().UpdateEntry(oneNote);
 
@@ -422,10 +421,14 @@ namespace NotesUi
             switch ((string)menuItem.Tag)
             {
                 case "Delete":
-                    // Rows leave only the grid; the store keeps its entries.
+                    // Each row's note leaves the store with it: its Id in column 0, its instrument in
+                    // column 3.
                     foreach (DataGridViewRow row in grdMain.SelectedRows)
                     {
+                        var note = new NoteEntry(Convert.ToInt32(row.Cells[0].Value), row.Cells[3].Value as IInstrument, DateTime.MinValue, null);
+                        // Removing the row ends an edit in it first, which writes the row back.
                         grdMain.Rows.Remove(row);
+                        _manager.GetNoteStore().RemoveEntry(note);
                     }
                     break;
                 case "Edit":
@@ -454,13 +457,12 @@ namespace NotesUi
                             // text it cannot parse.
                             NoteEntry oneNote = new NoteEntry(_manager.Core.InstrumentManager.GetInstrument(dialogue.tbTicker.Text), Convert.ToDateTime(dialogue.tbTimestamp.Text), dialogue.tbNotesText.Text);
 
-                            // The id is the row count plus one, so with three rows the new note
-                            // gets id 4; once a row has been deleted this can repeat an id that is
-                            // still in use.
-                            oneNote.Id = grdMain.Rows.Count + 1;
+                            // The id follows the highest id among the instrument's notes, so with
+                            // notes 1 to 3 the new note gets id 4.
+                            oneNote.Id = _manager.GetNoteStore().GetEntries(oneNote.GetInstrument()).Select(n => n.Id).DefaultIfEmpty(0).Max() + 1;
 
                             _manager.GetNoteStore().AddEntry(oneNote);
-                            grdMain.Rows.Add((int)grdMain.Rows.Count + 1, dialogue.tbNotesText.Text, dialogue.tbTimestamp.Text, oneNote.GetInstrument());
+                            grdMain.Rows.Add(oneNote.Id, dialogue.tbNotesText.Text, dialogue.tbTimestamp.Text, oneNote.GetInstrument());
                         }
                     }
                     catch (Exception ex)
