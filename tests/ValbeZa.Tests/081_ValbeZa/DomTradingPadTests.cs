@@ -1,0 +1,95 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.RealtimeManager;
+using Xunit;
+
+namespace ValbeZa.Tests.DOM
+{
+    public class DomTradingPadTests
+    {
+        /// <summary>
+        /// The core loads the DOM plug-in; its ladder puts the book's bid and ask sizes, summed over
+        /// market makers, at their prices, and a size of 0 takes a level off; its buy column places
+        /// limit orders through the trading manager.
+        /// </summary>
+        [Fact]
+        public void LadderPutsBidAndAskSizesAtTheirPrices()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            pad.SetParameters(null, instrument, null);
+            Action<string, double, int, Level2UpdateType> book = (maker, price, size, side) =>
+                quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, maker, DateTime.Now, price, size, side, Exchanges.Unknown));
+            book("A", 100, 5, Level2UpdateType.Bid);
+            book("B", 100, 2, Level2UpdateType.Bid);
+            book("A", 99.75, 3, Level2UpdateType.Bid);
+            book("A", 100.25, 4, Level2UpdateType.Ask);
+            book("A", 100.75, 9, Level2UpdateType.Ask);
+            book("A", 100.75, 0, Level2UpdateType.Ask);
+
+            var rows = ((Control)pad).Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                .ToDictionary(r => (string)r.Cells["Price"].Value, r => Tuple.Create(r.Cells["Bid"].Value, r.Cells["Ask"].Value));
+            Assert.Equal(Tuple.Create<object, object>(7, null), rows["100.00"]);
+            Assert.Equal(Tuple.Create<object, object>(3, null), rows["99.75"]);
+            Assert.Equal(Tuple.Create<object, object>(null, 4), rows["100.25"]);
+            Assert.Equal(Tuple.Create<object, object>(null, null), rows["100.50"]);
+            Assert.Equal("102.75", rows.Keys.First());
+            Assert.Equal("97.25", rows.Keys.Last());
+
+            // A click in the buy column of the 99.75 row places a limit buy there through the
+            // trading manager (the simulation account), which fills when the price comes down to it.
+            var simulation = core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as IDatafeedManager;
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Datafeed.Push(instrument, 100.5, DateTime.Now);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "99.75");
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Buy"].Index, row.Index) });
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            quotes.Datafeed.Push(instrument, 99.5, DateTime.Now);
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+        }
+
+        /// <summary>
+        /// Time and sales lists the trades newest first, leaves out those a quantity filter holds and
+        /// colours those a quantity alert holds.
+        /// </summary>
+        [Fact]
+        public void TimeSalesFiltersAndAlertsByQuantity()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var timeSales = (ValbeZa.DOM.TimeSalesControl)core.Plugins.OfType<IDOMManager>().Single().CreateTimeSalesControl();
+            timeSales.Settings.QuantityFilters.Add(new ValbeZa.DOM.TimeSalesSettings.QuantityFilter { From = 0, To = 1 });
+            timeSales.Settings.QuantityAlerts.Add(new ValbeZa.DOM.TimeSalesSettings.QuantityAlert { From = 100, To = 1000, BackColor = Color.Yellow });
+            timeSales.Instrument = instrument;
+
+            foreach (var size in new[] { 50, 1, 200 })
+                quotes.Datafeed.Push(new DatafeedTimeSalesInfo(instrument, DateTime.Now, 100.25, size, Exchanges.Unknown));
+
+            var rows = timeSales.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().ToList();
+            Assert.Equal(new object[] { 200, 50 }, rows.Select(r => r.Cells["Size"].Value).ToArray());
+            Assert.Equal(Color.Yellow, rows[0].DefaultCellStyle.BackColor);
+            Assert.NotEqual(Color.Yellow, rows[1].DefaultCellStyle.BackColor);
+        }
+
+        private static ACore LoadCore(out QuotesManager quotes)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            return core;
+        }
+    }
+}
