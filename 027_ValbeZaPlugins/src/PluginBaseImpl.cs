@@ -134,5 +134,10 @@ namespace ValbeZa.Plugins
         {
             return null;
         }
+
+        /// <summary>
+        /// The plug-in's picture, as its menu entries show it.
+        /// </summary>
+        public System.Drawing.Image PluginImage { get; set; }
     }
 }

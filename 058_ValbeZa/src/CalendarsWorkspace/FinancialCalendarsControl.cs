@@ -46,6 +46,7 @@ namespace CalendarsWorkspace
         {
             _calendarManager = manager;
             InitializeComponent();
+            InitLoaders(null);
         }
 
         #region Constructor with WorkspaceItemState
@@ -54,6 +55,7 @@ namespace CalendarsWorkspace
         {
             _calendarManager = manager;
             InitializeComponent();
+            InitLoaders(state);
         }
 
         #endregion
@@ -61,6 +63,49 @@ namespace CalendarsWorkspace
         #endregion Constructor
 
         #region Methods
+
+        /// <summary>
+        /// Builds the grids and their toolbar beside the calendars' navigation, restoring the saved state.
+        /// </summary>
+        private void InitLoaders(FinancialCalendarWorkspaceItemState state)
+        {
+            _economicCalendarControl = new EconomicCalendarControl(Core.Instance);
+            _financialCalendarControl = new FinancialCalendarControl(Core.Instance);
+            _gridLoadController = new GridLoadController();
+            _gridLoadPanel = new GridLoadPanel();
+            pnlCalendars.Dock = DockStyle.Left;
+            pnlCalendars.Width = 190;
+            splitContainer.Panel2.Controls.Add(_gridLoadController);
+            splitContainer.Panel2.Controls.Add(_gridLoadPanel);
+            _gridLoadPanel.BringToFront();
+            splitContainer.Visible = true;
+            calendarView.CalendarSelected += (s, e) => SelectCalendar(calendarView.SelectedCalendar);
+            _savedState = state;
+            if (state != null)
+            {
+                _gridLoadController.PeriodType = state.PeriodType == CalendarPeriodType.Unknown ? CalendarPeriodType.Today : state.PeriodType;
+                _economicCalendarControl.CountriesFilter = state.CountriesFilter;
+            }
+            calendarView.SelectedCalendar = state?.CalendarType ?? CalendarType.Economic;
+        }
+
+        /// <summary>
+        /// Shows the grid of the calendar type and hands it to the toolbar; the country buttons filter the economic calendar.
+        /// </summary>
+        private void SelectCalendar(CalendarType type)
+        {
+            _selectedLoader = type == CalendarType.Earnings ? (IDataLoader)_financialCalendarControl : _economicCalendarControl;
+            _gridLoadPanel.ShowGrid((Control)_selectedLoader);
+            _gridLoadController.Loader = _selectedLoader;
+            pnlCalendars.Visible = type == CalendarType.Economic;
+        }
+
+        private void OnCountryClick(object sender, EventArgs e)
+        {
+            var button = (NButton)sender;
+            button.Checked = !button.Checked;
+            _economicCalendarControl.CountriesFilter = string.Join(",", GetCheckedCalendars().Select(c => c.SourceURL));
+        }
 
         private void Init()
         {
@@ -110,7 +155,10 @@ namespace CalendarsWorkspace
                 
                 nButton.Size = TextRenderer.MeasureText(nButton.Text, nButton.Font);
                 nButton.Width += 50;
+                nButton.Click += OnCountryClick;
             }
+            if (_savedState?.CalendarsState != null)
+                ApplyCalendarStates(_savedState.CalendarsState);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -118,10 +166,11 @@ namespace CalendarsWorkspace
             try
             {
                 Init();
+                Opened = true;
             }
             catch (Exception exception)
             {
-                Core.Instance.Logger.Error(exception);
+                Core.Instance.Log.InfoException("FinancialCalendars", exception);
             }
             
             base.OnLoad(e);
@@ -130,6 +179,7 @@ namespace CalendarsWorkspace
         public override void OnClosed()
         {
             base.OnClosed();
+            Opened = false;
             _calendarManager.CalendarsControlClosed(this);
         }
 
@@ -137,11 +187,17 @@ namespace CalendarsWorkspace
         {
             try
             {
-                return new FinancialCalendarWorkspaceItemState(GetCheckedCalendars());
+                return new FinancialCalendarWorkspaceItemState(GetCheckedCalendars())
+                {
+                    CalendarType = calendarView.SelectedCalendar,
+                    PeriodType = _gridLoadController.PeriodType,
+                    CountriesFilter = _economicCalendarControl.CountriesFilter,
+                    IsDefaultCaption = IsDefaultCaption
+                };
             }
             catch (Exception exception)
             {
-                Core.Instance.Logger.Error(exception);
+                Core.Instance.Log.InfoException("FinancialCalendars", exception);
                 return null;
             }
         }
@@ -176,6 +232,9 @@ namespace CalendarsWorkspace
 
         private void OnSelectAllClick(object sender, EventArgs e)
         {
+            foreach (var button in flCalendars.Controls.OfType<NButton>())
+                button.Check();
+            _economicCalendarControl.CountriesFilter = string.Join(",", GetCheckedCalendars().Select(c => c.SourceURL));
         }
 
         private void ShowDockingHint()
@@ -190,10 +249,17 @@ namespace CalendarsWorkspace
 
         private void OnOpenWindowClick(object sender, EventArgs e)
         {
+            ShowDockingHint();
         }
 
         private void OnHideNavigationClick(object sender, EventArgs e)
         {
+            _navigationHidden = !_navigationHidden;
+            if (_navigationHidden)
+                _splitterDistance = splitContainer.SplitterDistance;
+            splitContainer.Panel1Collapsed = _navigationHidden;
+            if (!_navigationHidden)
+                splitContainer.SplitterDistance = _splitterDistance;
         }
 
         private void UncheckOtherCalendars(IDataLoader loader)
@@ -207,6 +273,15 @@ namespace CalendarsWorkspace
         #endregion Methods
 
         #region Properties
+
+        private FinancialCalendarWorkspaceItemState _savedState;
+
+        public string Caption { get; set; }
+
+        /// <summary>
+        /// True from the view's load until it closes.
+        /// </summary>
+        public bool Opened { get; private set; }
 
         public IEnumerable<IWorkspaceItem> SubItems
         {
@@ -225,7 +300,7 @@ namespace CalendarsWorkspace
             }
             catch (Exception exception)
             {
-                Core.Instance.Logger.Error(exception);
+                Core.Instance.Log.InfoException("FinancialCalendars", exception);
                 return null;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 
 using ValbeZa.Plugins.Features;
+using LoadRequests;
 
 namespace LoadableData
 {

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Specialized;
+using System.Net;
 using System.Text;
 using System.Threading;
 using EquityResearch;
+using NextDataModel;
 
 namespace Settings
 {
@@ -15,11 +17,17 @@ namespace Settings
 
         private static DateTime _cachedTokenTime;
 
+        /// <summary>
+        /// The web session's access token is read again from the site's page after this time.
+        /// </summary>
+        private static readonly TimeSpan TokenLifetime = TimeSpan.FromMinutes(30);
+
         public void BeginDownloadString(Uri uri, NameValueCollection headers, AsyncCallback callback, object o)
         {
             Func<object> createResult = delegate
             {
-                return (object)null;
+                using (var client = CreateClient(uri, headers))
+                    return Encoding.UTF8.GetString(client.DownloadData(uri));
             };
             BeginAsyncOperation(createResult, callback, o);
         }
@@ -28,7 +36,8 @@ namespace Settings
         {
             Func<object> createResult = delegate
             {
-                return (object)null;
+                using (var client = CreateClient(uri, headers))
+                    return Encoding.UTF8.GetString(client.UploadData(uri, body));
             };
             BeginAsyncOperation(createResult, o, s);
         }
@@ -37,7 +46,13 @@ namespace Settings
         {
             Func<object> result = delegate
             {
-                return (object)null;
+                using (var client = CreateClient(uri, null))
+                {
+                    var data = client.DownloadData(uri);
+                    if (count > 0 && data.Length > count)
+                        Array.Resize(ref data, count);
+                    return data;
+                }
             };
             BeginAsyncOperation(result, callback, o);
         }
@@ -62,6 +77,46 @@ namespace Settings
                 throw result.GetError();
             }
             return (EquityResearchResponse)result.GetResult();
+        }
+
+        /// <summary>
+        /// A client with the given headers and, when the site's page gives one, the web session's access token.
+        /// </summary>
+        private static WebClient CreateClient(Uri uri, NameValueCollection headers)
+        {
+            var client = new WebClient();
+            if (headers != null)
+                client.Headers.Add(headers);
+            var token = GetToken(uri);
+            if (!string.IsNullOrEmpty(token))
+                client.Headers[HttpRequestHeader.Authorization] = "Bearer " + token;
+            return client;
+        }
+
+        /// <summary>
+        /// Reads the access token from the page data of the site's start page (its __NEXT_DATA__ script) and
+        /// keeps it for TokenLifetime.
+        /// </summary>
+        private static string GetToken(Uri uri)
+        {
+            lock (_processLock)
+            {
+                if (_cachedToken != null && DateTime.UtcNow - _cachedTokenTime < TokenLifetime)
+                    return _cachedToken;
+                string page;
+                using (var client = new WebClient())
+                    page = Encoding.UTF8.GetString(client.DownloadData(new Uri(uri, "/")));
+                const string marker = "id=\"__NEXT_DATA__\"";
+                var start = page.IndexOf(marker, StringComparison.Ordinal);
+                if (start < 0)
+                    return null;
+                start = page.IndexOf('>', start) + 1;
+                var json = page.Substring(start, page.IndexOf("</script>", start, StringComparison.Ordinal) - start);
+                var envelope = Newtonsoft.Json.JsonConvert.DeserializeObject<NextDataEnvelope>(json);
+                _cachedToken = envelope?.Props?.PageProps?.AccessToken;
+                _cachedTokenTime = DateTime.UtcNow;
+                return _cachedToken;
+            }
         }
 
         private static void BeginAsyncOperation(Func<object> createResult, AsyncCallback callback, object o)

@@ -157,6 +157,11 @@ namespace Nevron.UI.WinForm.Controls
 			this.Checked = false;
 		}
 
+		public void Check()
+		{
+			this.Checked = true;
+		}
+
 		/// <summary>Gives the button a flat WinForms look.</summary>
 		public void SetupAsFlat()
 		{

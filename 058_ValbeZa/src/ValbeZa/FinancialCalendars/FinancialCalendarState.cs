@@ -14,6 +14,15 @@ namespace ValbeZa.FinancialCalendars
 		}
 
 		/// <summary>
+		/// The source the calendar's releases are filtered to: its currency.
+		/// </summary>
+		public string SourceURL
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
 		/// Null until set.
 		/// </summary>
 		public List<float> CalendarsDataColumnWidth

@@ -19,34 +19,43 @@ namespace ValbeZa.FinancialCalendars
             get { return FinancialCalendarsManager.PluginId; }
         }
 
+        public FinancialCalendarWorkspaceItemState()
+        {
+        }
+
+        public FinancialCalendarWorkspaceItemState(List<FinancialCalendarState> calendarsState)
+        {
+            this.calendarsState = calendarsState;
+        }
+
         public bool IsDefaultCaption
         {
-            get { return true; }
-            set { }
+            get { return this.isDefaultCaption; }
+            set { this.isDefaultCaption = value; }
         }
 
         public string CountriesFilter
         {
-            get { return null; }
-            set { }
+            get { return this.countriesFilter; }
+            set { this.countriesFilter = value; }
         }
 
         public CalendarPeriodType PeriodType
         {
             get { return this.periodType; }
-            set { }
+            set { this.periodType = value; }
         }
 
         public CalendarType CalendarType
         {
             get { return this.calendarType; }
-            set { }
+            set { this.calendarType = value; }
         }
 
         public List<FinancialCalendarState> CalendarsState
         {
-            get { return null; }
-            set { }
+            get { return this.calendarsState; }
+            set { this.calendarsState = value; }
         }
 
         #region Private

@@ -5,6 +5,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
 using ValbeZa.UserControls;
 using CalendarsWorkspace;
+using ValbeZa.FinancialCalendars.Properties;
 
 namespace ValbeZa.FinancialCalendars
 {
@@ -46,26 +47,26 @@ namespace ValbeZa.FinancialCalendars
                 UIManager.MarketDataTab.UserControlsView.Add(
                     new ToolbarItem("Calendars", Resources.CalendarPicture, OpenCalendarView));
 
-                var calendarFeature = UIManager.MainMenu.OfType<IToolbarItem>().FirstOrDefault(f => f.Name == "Calendars");
+                var calendarFeature = UIManager.MainMenu.OfType<ToolbarItem>().FirstOrDefault(f => f.Name == "Calendars");
 
                 var CalendarsToolbarItem = new ToolbarItem("Default calendar controls", Resources.CalendarPicture);
 
-                FeatureManager.FeatureAvailabilityChanged += args =>
+                Core.FeatureManager.FeatureAvailabilityChanged += (sender, args) =>
                     {
-                        CalendarsToolbarItem.IsVisible = args.AvailableUpdated && args.Available;
+                        CalendarsToolbarItem.IsVisible = args.IsAvailable;
                     };
                 calendarFeature.Items.Add(CalendarsToolbarItem);
 
                 var CalendarTypeToolbarItem = CalendarsToolbarItem.Add("Load calendars", Resources.CalendarPicture, OpenCalendarView);
 
-                FeatureManager.FeatureAvailabilityChanged += args =>
+                Core.FeatureManager.FeatureAvailabilityChanged += (sender, args) =>
                 {
-                    CalendarTypeToolbarItem.IsVisible = args.AvailableUpdated && args.Available;
+                    CalendarTypeToolbarItem.IsVisible = args.IsAvailable;
                 };
             }
             catch (Exception ex)
             {
-                Core.Instance.Logger.Error(ex);
+                Core.Log.InfoException(Name, ex);
             }
         }
 
@@ -73,7 +74,7 @@ namespace ValbeZa.FinancialCalendars
         {
             if (_calendarView != null && _calendarView.Opened)
                 return;
-            Core.Instance.LogDebug("FinancialCalendarsManager/OpenCalendarView");
+            Core.Log.Debug("FinancialCalendarsManager/OpenCalendarView");
 
             _calendarView = new FinancialCalendarsControl(_state, this);
             UIManager.MarketDataTab.Show(_calendarView);
@@ -87,7 +88,7 @@ namespace ValbeZa.FinancialCalendars
             }
             catch (Exception ex)
             {
-                Core.Instance.Logger.Error(ex);
+                Core.Log.InfoException(Name, ex);
                 return null;
             }
         }
@@ -110,7 +111,7 @@ namespace ValbeZa.FinancialCalendars
             }
             catch (Exception ex)
             {
-                Core.Instance.Logger.Error(ex);
+                Core.Log.InfoException(Name, ex);
             }
         }
 
@@ -134,7 +135,7 @@ namespace ValbeZa.FinancialCalendars
             }
             catch (Exception ex)
             {
-                Core.Instance.Logger.Error(ex);
+                Core.Log.InfoException(Name, ex);
                 OpenCalendarView();
                 return null;
             }

@@ -147,6 +147,15 @@ namespace ValbeZa.FinancialCalendars.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Financial Calendars.
         /// </summary>
+        internal static System.Drawing.Bitmap CalendarPicture {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("CalendarPicture", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Financial Calendars.
+        /// </summary>
         internal static string Str_FinancialCalendars_Title {
             get {
                 return ResourceManager.GetString("Str_FinancialCalendars_Title", resourceCulture);
