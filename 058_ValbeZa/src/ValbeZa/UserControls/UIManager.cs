@@ -8,7 +8,7 @@ namespace ValbeZa.UserControls
 {
     /// <summary>
     /// The main window's menus as the plug-ins reach them: the Market Data menu, whose entries open views in
-    /// the main window's documents. The menu joins the main window once it stands.
+    /// the main window's documents. The menu joins the main window when the GUI starts.
     /// </summary>
     public static class UIManager
     {
@@ -33,8 +33,6 @@ namespace ValbeZa.UserControls
     /// </summary>
     public sealed class MarketDataTab
     {
-        private bool _attachPending;
-
         public List<ToolbarItem> UserControlsView { get; } = new List<ToolbarItem>();
 
         public MarketDataTab()
@@ -50,23 +48,24 @@ namespace ValbeZa.UserControls
             (Core.Instance.GuiManager.MainWindow as IHostManager)?.AddControl(control, "Calendars", "Calendars");
         }
 
+        /// <summary>
+        /// The main window's menu takes the entries when the GUI starts, once every plug-in has added its own.
+        /// </summary>
         private void RequestAttach()
         {
-            if (_attachPending)
-                return;
-            _attachPending = true;
-            Application.Idle += Attach;
+            var gui = Core.Instance?.GuiManager;
+            if (gui != null)
+                gui.GuiLoading += (s, e) => Attach();
         }
 
         /// <summary>
         /// Puts the Market Data menu, with the entries added so far, into the main window's menu bar.
         /// </summary>
-        private void Attach(object sender, EventArgs e)
+        private void Attach()
         {
             var menu = Core.Instance?.GuiManager?.MainWindow?.MainMenuStrip;
             if (menu == null || UserControlsView.Count == 0)
                 return;
-            Application.Idle -= Attach;
             var marketData = new ToolStripMenuItem("&Market Data") { Name = "MarketData" };
             foreach (var item in UserControlsView)
                 marketData.DropDownItems.Add(item.CreateMenuItem());
