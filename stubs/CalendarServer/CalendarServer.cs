@@ -9,8 +9,14 @@
 //    ordered by time, at most PageSize a page, as {"events":[{"event_id","currency","importance","long_name",
 //    "short_name"}…],"occurrences":[{"event_id","occurrence_time","actual","forecast","previous","unit"}…],
 //    "next_page_cursor":<the next page's cursor, or null on the last page>}. A bad date gets 400.
-// Run: CalendarServer.exe <releases.csv> [port]; then set the calendar's address (FinancialCalendars.Host) to the
-// address it prints.
+//  - With a second CSV file of earnings, one a row: InstrumentId,Symbol,Name,Country,Date,EpsActual,EpsForecast,
+//    RevenueActual,RevenueForecast,MarketPhase,MarketCap (date as yyyy-MM-dd):
+//    GET earnings?from=…&to=…[&cursor=<n>]: the earnings of those days, PageSize a page, as {"earnings":[{"instrument_id",
+//    "date","eps_actual","eps_forecast","revenue_actual","revenue_forecast","market_phase"}…],"cursor":<next page or null>};
+//    GET instruments?ids=1,2: [{"id","country","symbol","display_symbol","long_name","short_name","type":"stock"}…];
+//    GET key-metrics?ids=1,2: [{"instrument_id","key_metrics":{"market_cap"}}…].
+// Run: CalendarServer.exe <releases.csv> [port] [earnings.csv]; then set the calendar's address (appSettings
+// FinancialCalendars.Host of ValbeZa.exe.config; by default http://127.0.0.1:8095/) to the address it prints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,9 +36,17 @@ namespace CalendarServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly List<string[]> _rows = new List<string[]>();
         private readonly string _token = Guid.NewGuid().ToString("N");
+        private readonly List<string[]> _earnings = new List<string[]>();
 
-        public CalendarServer(string csvPath, int port = 0)
+        public CalendarServer(string csvPath, int port = 0, string earningsPath = null)
         {
+            DateTime date;
+            foreach (var line in earningsPath == null ? new string[0] : File.ReadAllLines(earningsPath))
+            {
+                var f = line.Split(',').Select(v => v.Trim()).ToArray();
+                if (f.Length >= 11 && DateTime.TryParseExact(f[4], "yyyy-MM-dd", Invariant, DateTimeStyles.None, out date))
+                    _earnings.Add(f);
+            }
             foreach (var line in File.ReadAllLines(csvPath))
             {
                 var f = line.Split(',').Select(s => s.Trim()).ToArray();
@@ -108,6 +122,27 @@ namespace CalendarServer
 
         private string Answer(string path, System.Collections.Specialized.NameValueCollection query)
         {
+            if (path == "instruments" || path == "key-metrics")
+            {
+                var ids = (query["ids"] ?? "").Split(',');
+                var rows = _earnings.Where(r => ids.Contains(r[0])).GroupBy(r => r[0]).Select(g => g.First());
+                return "[" + string.Join(",", rows.Select(r => path == "instruments"
+                    ? "{\"id\":" + int.Parse(r[0], Invariant) + ",\"country\":" + Quote(r[3]) + ",\"symbol\":" + Quote(r[1]) + ",\"display_symbol\":" + Quote(r[1]) +
+                      ",\"long_name\":" + Quote(r[2]) + ",\"short_name\":" + Quote(r[2]) + ",\"type\":\"stock\"}"
+                    : "{\"instrument_id\":" + int.Parse(r[0], Invariant) + ",\"key_metrics\":{\"market_cap\":" + Number(r[10]) + "}}")) + "]";
+            }
+            if (path == "earnings")
+            {
+                var first = DateTime.ParseExact(query["from"] ?? "", "yyyy-MM-dd", Invariant);
+                var last = DateTime.ParseExact(query["to"] ?? "", "yyyy-MM-dd", Invariant);
+                var skip = string.IsNullOrEmpty(query["cursor"]) ? 0 : int.Parse(query["cursor"], Invariant);
+                var days = _earnings.Where(r => DateTime.ParseExact(r[4], "yyyy-MM-dd", Invariant) >= first && DateTime.ParseExact(r[4], "yyyy-MM-dd", Invariant) <= last).ToList();
+                var earnings = days.Skip(skip).Take(PageSize).Select(r =>
+                    "{\"instrument_id\":" + int.Parse(r[0], Invariant) + ",\"date\":" + Quote(r[4]) + ",\"eps_actual\":" + Number(r[5]) + ",\"eps_forecast\":" + Number(r[6]) +
+                    ",\"revenue_actual\":" + Number(r[7]) + ",\"revenue_forecast\":" + Number(r[8]) + ",\"market_phase\":" + Quote(r[9]) + "}");
+                var cursor = skip + PageSize < days.Count ? Quote((skip + PageSize).ToString(Invariant)) : "null";
+                return "{\"earnings\":[" + string.Join(",", earnings) + "],\"cursor\":" + cursor + "}";
+            }
             if (path != "events")
                 return null;
             var from = DateTime.ParseExact(query["from"] ?? "", "yyyy-MM-dd", Invariant);
@@ -144,10 +179,10 @@ namespace CalendarServer
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("Usage: CalendarServer.exe <releases.csv> [port]");
+                Console.WriteLine("Usage: CalendarServer.exe <releases.csv> [port] [earnings.csv]");
                 return;
             }
-            using (var server = new CalendarServer(args[0], args.Length > 1 ? int.Parse(args[1], Invariant) : 0))
+            using (var server = new CalendarServer(args[0], args.Length > 1 ? int.Parse(args[1], Invariant) : 0, args.Length > 2 ? args[2] : null))
             {
                 Console.WriteLine("Answering calendar requests on " + server.Address + " (Ctrl+C stops)");
                 Thread.Sleep(Timeout.Infinite);

@@ -14,7 +14,7 @@ namespace GridLoaders
     /// </summary>
     internal sealed class GridLoadController : Panel
     {
-        private readonly ComboBox _periods = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160, Location = new Point(3, 4) };
+        private readonly ComboBox _periods = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true, Width = 160, Location = new Point(3, 4) };
         private readonly Button _load = new Button { Width = 90, Location = new Point(170, 3) };
         private IDataLoader _loader;
 

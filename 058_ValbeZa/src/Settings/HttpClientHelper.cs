@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -55,6 +56,30 @@ namespace Settings
                 }
             };
             BeginAsyncOperation(result, callback, o);
+        }
+
+        /// <summary>
+        /// Downloads one earnings page, then the instruments and the key metrics of its entries (their ids added
+        /// to the given addresses), into one EquityResearchResponse that EndGetResponse gives.
+        /// </summary>
+        public void BeginGetResponse(Uri earningsUri, string instrumentsUri, string keyMetricsUri, AsyncCallback callback, object o)
+        {
+            Func<object> createResult = delegate
+            {
+                var response = new EquityResearchResponse();
+                using (var client = CreateClient(earningsUri, null))
+                {
+                    var page = Newtonsoft.Json.JsonConvert.DeserializeObject<EarningsCalendar.EarningsPage>(Encoding.UTF8.GetString(client.DownloadData(earningsUri)));
+                    response.SetEarningsPage(page);
+                    var ids = string.Join(",", (page?.Earnings ?? new System.Collections.Generic.List<EarningsData.EarningsEntry>()).Select(e => e.InstrumentId).Distinct());
+                    response.SetEarningsEntries(Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<InstrumentData.InstrumentInfo>>(
+                        Encoding.UTF8.GetString(client.DownloadData(new Uri(earningsUri, instrumentsUri + ids)))));
+                    response.SetKeyMetricsEntries(Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<KeyMetricsData.KeyMetricsEntry>>(
+                        Encoding.UTF8.GetString(client.DownloadData(new Uri(earningsUri, keyMetricsUri + ids)))));
+                }
+                return response;
+            };
+            BeginAsyncOperation(createResult, callback, o);
         }
 
         public string EndDownloadString(IAsyncResult ar, Encoding encoding)
