@@ -17,7 +17,7 @@ namespace ValbeZa.Tests.HistoryManager
         /// A datafeed that serves minute bars for intraday requests and day bars for the others,
         /// from a formula over the days given, and records what it is asked.
         /// </summary>
-        private sealed class TestDatafeed : IDatafeedHistory
+        internal sealed class TestDatafeed : IDatafeedHistory
         {
             public readonly List<DatafeedHistoryRequest> Requests = new List<DatafeedHistoryRequest>();
             public DateTime DataFrom, DataTo;

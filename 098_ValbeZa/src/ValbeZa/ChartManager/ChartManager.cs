@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart manager plug-in (ICore.ChartManager): creates the chart windows, each showing the bars
+    /// of its history request, and keeps the list of open charts.
+    /// </summary>
+    public sealed class ChartManager : PluginBaseImpl, IChartManager
+    {
+        internal static readonly Guid PluginId = new Guid("5C1E7A2B-8D3F-4E96-A4B0-27D9F6C31E58");
+
+        private readonly List<IChart> _charts = new List<IChart>();
+
+        public override Guid Id
+        {
+            get { return PluginId; }
+        }
+
+        public override string Name
+        {
+            get { return "ChartManager"; }
+        }
+
+        public override string Description
+        {
+            get { return "Charts of instruments"; }
+        }
+
+        public string TemplatesCategory
+        {
+            get { return "Chart"; }
+        }
+
+        public IEnumerable<IChart> AllCharts
+        {
+            get { return _charts.ToList(); }
+        }
+
+        public event EventHandler<EventArgs<IChart>> ChartAdded;
+        public event EventHandler<EventArgs<IChart>> ChartRemoved;
+
+        public IChart CreateChart(DatafeedHistoryRequest parameters)
+        {
+            return CreateChart(parameters, (TemplateItem)null, true);
+        }
+
+        public IChart CreateChart(DatafeedHistoryRequest parameters, bool enableBarUpdate)
+        {
+            return CreateChart(parameters, (TemplateItem)null, enableBarUpdate);
+        }
+
+        public IChart CreateChart(DatafeedHistoryRequest parameters, string template)
+        {
+            return CreateChart(parameters, template, true);
+        }
+
+        public IChart CreateChart(DatafeedHistoryRequest parameters, string template, bool enableBarUpdate)
+        {
+            return CreateChart(parameters, template == null ? null : Core.TemplateManager?.LoadTemplate(TemplatesCategory, template), enableBarUpdate);
+        }
+
+        public IChart CreateChart(DatafeedHistoryRequest parameters, TemplateItem template)
+        {
+            return CreateChart(parameters, template, true);
+        }
+
+        /// <summary>
+        /// Opens the chart in a document of the main window, with the template applied when one is given.
+        /// </summary>
+        public IChart CreateChart(DatafeedHistoryRequest parameters, TemplateItem template, bool enableBarUpdate)
+        {
+            var chart = new CtlChart(Core, parameters, enableBarUpdate);
+            if (template != null)
+                chart.ApplyTemplate(template);
+            _charts.Add(chart);
+            chart.Disposed += (s, e) =>
+            {
+                _charts.Remove(chart);
+                ChartRemoved?.Invoke(this, new EventArgs<IChart>(chart));
+            };
+            Core.GuiManager?.HostManager?.AddControl(chart, FormatWindowCaption2HistoryRequest(parameters), parameters.Instrument?.ToString());
+            ChartAdded?.Invoke(this, new EventArgs<IChart>(chart));
+            return chart;
+        }
+
+        public string FormatWindowCaption2HistoryRequest(DatafeedHistoryRequest request, IDatafeedHistory datafeed = null)
+        {
+            var caption = request.Instrument?.Symbol + " (" + request.TimeFrame + ")";
+            return datafeed == null ? caption : caption + " " + datafeed.Name;
+        }
+
+        public bool IsSameWindowCaption(string oldCaption, DatafeedHistoryRequest request)
+        {
+            return oldCaption == FormatWindowCaption2HistoryRequest(request);
+        }
+
+        /// <summary>
+        /// Reloads the bars of every open chart of the instrument.
+        /// </summary>
+        public void ReloadCharts(IInstrument instrument)
+        {
+            foreach (var chart in AllCharts.Where(c => Equals(c.HistoryRequest?.Instrument, instrument)))
+                chart.ReloadChart();
+        }
+
+        #region Not in the build yet
+
+        // The trading pads, order templates, indicator and strategy dialogs, chart groups and action-bar
+        // drawings belong to parts of the chart window that stay out of the build (see the project file).
+
+        public IEnumerable<IChartTradingPadTemplate> TradingPadTemplates
+        {
+            get { return Enumerable.Empty<IChartTradingPadTemplate>(); }
+        }
+
+        public IOrdersTemplatesGuiHandler OrdersTemplatesGuiHandler
+        {
+            get { return null; }
+        }
+
+        public IChartTradingPadTemplate TradingPadTemplate
+        {
+            get { return null; }
+        }
+
+        public IEnumerable<IIndicator> ShowEditIndicatorsWindow(IEnumerable<IIndicator> indicators)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool ShowEditStrategiesWindow(IEnumerable<IStrategy> strategies, bool allowTimeFrame, out IEnumerable<IStrategy> selectedStrategies)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void RegisterTradingPad(ChartTradingPadRegistrationParameters parameters)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void RemoveFromChartGroup(string tabName, Instrument instrument)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void AddToChartGroup(string tabName, Instrument instrument)
+        {
+            throw new NotSupportedException();
+        }
+
+        public IEnumerable<ActionBarChartDrawingDesc> GetAllActionBarChartDrawingDescriptions()
+        {
+            return Enumerable.Empty<ActionBarChartDrawingDesc>();
+        }
+
+        #endregion
+    }
+}

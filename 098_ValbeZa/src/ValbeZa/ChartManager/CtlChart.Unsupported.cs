@@ -1,0 +1,194 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Utils;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The members of IChart that nothing in the build calls yet: their bodies stand in the partial
+    /// files of the class that stay out of the build (drawings, strategies, trading pad, templates,
+    /// secondary series, action bar, social sharing), so they throw NotSupportedException.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        IEnumerable<Pair<IInstrument, ITimeFrame>> IChart.SecondarySeries { get => throw new NotSupportedException(); }
+        IRunningStrategy IChart.GetAtppStrategy() => throw new NotSupportedException();
+        IEnumerable<IRunningStrategy> IChart.RunningStrategies { get => throw new NotSupportedException(); }
+        bool IChart.IsSomeStrategyRunning() => throw new NotSupportedException();
+        bool IChart.Maximized { get => throw new NotSupportedException(); }
+        bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        bool IChart.IsActionBarEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        ChartTradeMarkersViewMode IChart.TradeMarkersViewMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        double IChart.BarsPainted { get => throw new NotSupportedException(); }
+        int IChart.FirstBarPainted { get => throw new NotSupportedException(); }
+        DateTime IChart.FirstBarTimePainted { get => throw new NotSupportedException(); }
+        int IChart.LastBarPainted { get => throw new NotSupportedException(); }
+        DateTime IChart.LastBarTimePainted { get => throw new NotSupportedException(); }
+        DateTime IChart.LastBarTimeVisible { get => throw new NotSupportedException(); }
+        DateTime IChart.FirstBarTimeVisible { get => throw new NotSupportedException(); }
+        Color IChart.GradientBottomColor { get => throw new NotSupportedException(); }
+        Color IChart.GradientTopColor { get => throw new NotSupportedException(); }
+        int IChart.BarSpace { get => throw new NotSupportedException(); }
+        int IChart.BarWidth { get => throw new NotSupportedException(); }
+        int IChart.CanvasTop { get => throw new NotSupportedException(); }
+        int IChart.CanvasBottom { get => throw new NotSupportedException(); }
+        int IChart.CanvasRight { get => throw new NotSupportedException(); }
+        int IChart.CanvasLeft { get => throw new NotSupportedException(); }
+        int IChart.BarMarginRight { get => throw new NotSupportedException(); }
+        int IChart.BarMarginLeft { get => throw new NotSupportedException(); }
+        Color IChart.ChartFontColor { get => throw new NotSupportedException(); }
+        Color IChart.UpColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        Color IChart.DownColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
+        ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        bool IChart.ShowStopLine { get => throw new NotSupportedException(); }
+        int IChart.GetXByBarDt(DateTime dt) => throw new NotSupportedException();
+        int IChart.GetXByBarIndex(int index) => throw new NotSupportedException();
+        int IChart.GetYByValue(double value) => throw new NotSupportedException();
+        int IChart.GetYByValue(double value, int panel) => throw new NotSupportedException();
+        int IChart.GetPanelZeroVisibleYCoordinate(int panel) => throw new NotSupportedException();
+        int IChart.GetPanelHeight(int panel) => throw new NotSupportedException();
+        IChartTradingPad IChart.GetTradingPad() => throw new NotSupportedException();
+        bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
+        ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        event EventHandler<StrategyChangedEventArgs> IChart.StrategyChanged { add { } remove { } }
+        event EventHandler<EventArgs<bool>> IChart.MaxMinChartSize { add { } remove { } }
+        event EventHandler<TradingPadChangedEventArgs> IChart.TradingPadChanged { add { } remove { } }
+        event MouseEventHandler IChart.ChartPanelMouseDown { add { } remove { } }
+        event MouseEventHandler IChart.ChartPanelMouseMove { add { } remove { } }
+        event EventHandler IChart.BarTypeChanged { add { } remove { } }
+        event EventHandler IChart.MasterViewChanged { add { } remove { } }
+        event EventHandler IChart.MasterPriceViewChanged { add { } remove { } }
+        event EventHandler IChart.MasterDateViewChanged { add { } remove { } }
+        event EventHandler IChart.RequestDragDrop { add { } remove { } }
+        event EventHandler IChart.ChartGroupCreateChart { add { } remove { } }
+        event EventHandler IChart.ChartGroupRemoveChart { add { } remove { } }
+        event EventHandler<ChartIndicatorEventArgs> IChart.IndicatorLoaded { add { } remove { } }
+        event EventHandler<ChartIndicatorEventArgs> IChart.IndicatorRemoved { add { } remove { } }
+        void IChart.SetTradingPad(IChartStrategyTradingPad tradingPad) => throw new NotSupportedException();
+        ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
+        int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();
+        IEnumerable<int> IChart.GetIdForIndicatorsOfType<T>(bool compareByName) => throw new NotSupportedException();
+        void IChart.RemoveIndicator(int indicatorId) => throw new NotSupportedException();
+        void IChart.RemoveIndicatorFromTemplate(int indicatorId) => throw new NotSupportedException();
+        void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
+        void IChart.AddInstrument(IInstrument instrument) => throw new NotSupportedException();
+        void IChart.RemoveInstrument(IInstrument instrument) => throw new NotSupportedException();
+        void IChart.LoadInstrument(IInstrument instrument, IExternalDataSource dataSource, Color? lineColor) => throw new NotSupportedException();
+        void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
+        void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
+        IAndrewsPitchfork IChart.AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        IArc IChart.AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop, DateTime middleX, double middleY) => throw new NotSupportedException();
+        IArrowDown IChart.AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop) => throw new NotSupportedException();
+        IArrowUp IChart.AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop) => throw new NotSupportedException();
+        IArrowLine IChart.AddDrawingArrowLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        IDiamond IChart.AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop) => throw new NotSupportedException();
+        IDot IChart.AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop) => throw new NotSupportedException();
+        IEllipse IChart.AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        IFibonacciCircle IChart.AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop) => throw new NotSupportedException();
+        IFibonacciRetracements IChart.AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop) => throw new NotSupportedException();
+        IFibonacciProjections IChart.AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop) => throw new NotSupportedException();
+        IFibonacciTimeExtensions IChart.AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop) => throw new NotSupportedException();
+        IGannFan IChart.AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop) => throw new NotSupportedException();
+        IHorizontalLine IChart.AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        ITrendLine IChart.AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        ITrendLine IChart.AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        IRay IChart.AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        IRectangle IChart.AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        IRegion IChart.AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        ISquare IChart.AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop) => throw new NotSupportedException();
+        IText IChart.AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        ITextFixed IChart.AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        ITriangle IChart.AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop) => throw new NotSupportedException();
+        ITriangleUp IChart.AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop) => throw new NotSupportedException();
+        ITriangleDown IChart.AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop) => throw new NotSupportedException();
+        IVerticalLine IChart.AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
+        ITrendChannel IChart.AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop) => throw new NotSupportedException();
+        IAndrewsPitchfork IChart.AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        IArc IChart.AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, DateTime middleX, double middleY) => throw new NotSupportedException();
+        IArrowDown IChart.AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size) => throw new NotSupportedException();
+        IArrowUp IChart.AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size) => throw new NotSupportedException();
+        IArrowLine IChart.AddDrawingArrowLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        IDiamond IChart.AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color) => throw new NotSupportedException();
+        IDot IChart.AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color) => throw new NotSupportedException();
+        IEllipse IChart.AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor) => throw new NotSupportedException();
+        IFibonacciCircle IChart.AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY) => throw new NotSupportedException();
+        IFibonacciRetracements IChart.AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY) => throw new NotSupportedException();
+        IFibonacciProjections IChart.AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y) => throw new NotSupportedException();
+        IFibonacciTimeExtensions IChart.AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY) => throw new NotSupportedException();
+        IGannFan IChart.AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2) => throw new NotSupportedException();
+        IHorizontalLine IChart.AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        ITrendLine IChart.AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        ITrendLine IChart.AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        IRay IChart.AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        IRectangle IChart.AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor) => throw new NotSupportedException();
+        IRegion IChart.AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor) => throw new NotSupportedException();
+        ISquare IChart.AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color) => throw new NotSupportedException();
+        IText IChart.AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor) => throw new NotSupportedException();
+        ITextFixed IChart.AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor) => throw new NotSupportedException();
+        ITriangle IChart.AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor) => throw new NotSupportedException();
+        ITriangleUp IChart.AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color) => throw new NotSupportedException();
+        ITriangleDown IChart.AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color) => throw new NotSupportedException();
+        IVerticalLine IChart.AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
+        ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
+        ITrendChannel IChart.AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y) => throw new NotSupportedException();
+        bool IChart.RemoveDrawObject(IDrawObject drawing) => throw new NotSupportedException();
+        bool IChart.RemoveDrawObject(int id) => throw new NotSupportedException();
+        IEnumerable<IDrawObject> IChart.GetDrawObjects() => throw new NotSupportedException();
+        void IChart.MarkAsInvalidate() => throw new NotSupportedException();
+        void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
+        bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
+        void IChart.ApplyTemplatePart(TemplateItem template, ChartTemplatePart templatePart) => throw new NotSupportedException();
+        void IChart.SaveChart(string fileName) => throw new NotSupportedException();
+        void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
+        void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
+        void IChart.AlignView2Objects() => throw new NotSupportedException();
+        bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();
+        void IChart.SynchronizeActionBar(object actionBarSettings) => throw new NotSupportedException();
+        void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
+        void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
+        IChartPanelManager IChart.CreateBarsBackColorManager(int panel) => throw new NotSupportedException();
+        void IChart.SetBarType(string barType) => throw new NotSupportedException();
+        void IChart.SetStrategy(IRunningStrategy strategy) => throw new NotSupportedException();
+        void IChart.ReloadStrategies() => throw new NotSupportedException();
+        void IChart.StartStrategy(IStrategy strategy) => throw new NotSupportedException();
+        void IChart.StartValbeZaPlusPlus(IStrategy strategy, Instrument instrument, ITimeFrame timeFrame) => throw new NotSupportedException();
+        void IChart.RemoveStrategy() => throw new NotSupportedException();
+        bool IChart.IsCustomActionBar() => throw new NotSupportedException();
+        void IChart.UpdateActionBar(bool reset) => throw new NotSupportedException();
+        void IChart.UpdateActionBar() => throw new NotSupportedException();
+        void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
+        void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
+        void IChart.AsyncInvoke(Delegate method, object[] args) => throw new NotSupportedException();
+        void IChart.ZoomVertical(double zoomFactor) => throw new NotSupportedException();
+        void IChart.SetChartScope(double scope) => throw new NotSupportedException();
+        void IChart.SetChartMean(double mean) => throw new NotSupportedException();
+        void IChart.UpdateSnapshot(ITradingTrade trade) => throw new NotSupportedException();
+        void IChart.SetMaximizeStatus(bool bMaximize) => throw new NotSupportedException();
+        void IChart.SetDateRange(DateTime startDate, DateTime endDate) => throw new NotSupportedException();
+        void IChart.SetYRange(double min, double max) => throw new NotSupportedException();
+        void IChart.CheckObsoleteOptionWarnings() => throw new NotSupportedException();
+        void IChart.AddOptionTradingWarnings() => throw new NotSupportedException();
+        double IChart.GetMinVisiblePrice() => throw new NotSupportedException();
+        double IChart.GetMaxVisiblePrice() => throw new NotSupportedException();
+        void IChart.SetBackColor(Color backColor) => throw new NotSupportedException();
+        Color IChart.GetBackColorAt(int x, int y) => throw new NotSupportedException();
+        SocialNetworkPost IChart.GetChartPost(bool? forChartGroup) => throw new NotSupportedException();
+        SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup) => throw new NotSupportedException();
+        bool IChart.CanShareTrade() => throw new NotSupportedException();
+        SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup) => throw new NotSupportedException();
+        SocialNetworkPost IChart.GetChartPostWithAtPlusPlusSetupTool(bool? forChartGroup) => throw new NotSupportedException();
+    }
+}

@@ -1,0 +1,196 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using DRASALIA;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart window: 135's MarketChart filled with the bars that the history manager holds for the
+    /// chart's history request. The other partial files of the class stay out of the build (see the
+    /// project file); the members of IChart that nothing in the build calls yet throw
+    /// NotSupportedException (CtlChart.Unsupported.cs).
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private readonly ICore _core;
+        private readonly MarketChart _chart;
+        private readonly List<IIndicator> _indicators = new List<IIndicator>();
+        private DatafeedHistoryRequest _historyRequest;
+        private IBarStore _bars;
+
+        public CtlChart(ICore core, DatafeedHistoryRequest request, bool enableBarUpdate)
+        {
+            _core = core;
+            EnableBarUpdate = enableBarUpdate;
+            _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this };
+            Controls.Add(_chart);
+            HistoryRequest = request;
+        }
+
+        public string Id { get; set; } = Guid.NewGuid().ToString();
+
+        #region IChart
+
+        public IChartGroup ChartGroup { get; set; }
+        public bool EnableBarUpdate { get; set; }
+        public DatafeedHistoryRequest HistoryRequestPending { get; private set; }
+        public IBarStore Bars { get { return _bars; } }
+        public string BarType { get { return _historyRequest?.BarType; } }
+        public Instrument Instrument { get { return _historyRequest?.Instrument as Instrument; } }
+        public IList<IIndicator> Indicators { get { return _indicators; } }
+        public int PanelsCount { get { return _chart.Panels.Count; } }
+        public string TemplateCategory { get { return _core?.ChartManager?.TemplatesCategory; } }
+
+        public event EventHandler<HistoryRequestChangedEventArgs> HistoryRequestChanging;
+        public event EventHandler<HistoryRequestChangedEventArgs> HistoryRequestChanged;
+        public event EventHandler<DatafeedHistoryRequest> OnHistoryLoaded;
+        public event EventHandler<ChartIndicatorEventArgs> IndicatorAdded;
+
+        /// <summary>
+        /// Setting the request loads its bars from the history manager.
+        /// </summary>
+        public DatafeedHistoryRequest HistoryRequest
+        {
+            get { return _historyRequest; }
+            set
+            {
+                var args = new HistoryRequestChangedEventArgs(_historyRequest, value);
+                HistoryRequestChanging?.Invoke(this, args);
+                _historyRequest = value;
+                Text = value?.Instrument?.Symbol;
+                HistoryRequestChanged?.Invoke(this, args);
+                ReloadChart();
+            }
+        }
+
+        /// <summary>
+        /// Asks the history manager for the request's bars; they are shown when they come.
+        /// </summary>
+        public void ReloadChart()
+        {
+            var request = _historyRequest;
+            if (request == null || _core?.HistoryManager == null)
+                return;
+            HistoryRequestPending = request;
+            // The bars are shown on the thread that asked for them (the window's).
+            var scheduler = SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Default;
+            _core.HistoryManager.GetHistoryAsync(request).ContinueWith(t =>
+            {
+                if (t.Status == TaskStatus.RanToCompletion && request == _historyRequest)
+                    SetBars(request, t.Result);
+            }, scheduler);
+        }
+
+        /// <summary>
+        /// Shows the bars as candles in the chart's price panel, the last ones in view.
+        /// </summary>
+        private void SetBars(DatafeedHistoryRequest request, IBarStore bars)
+        {
+            HistoryRequestPending = null;
+            var data = new DataChart { Period = (int)request.TimeFrame.GetSeconds() };
+            foreach (var bar in bars)
+                data.Add(new CandleBar(bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close));
+            _chart.Panels.Clear();
+            _chart.MasterDataChart = data;
+            _chart.AddPanel(1).Objects.Add(data);
+            _chart.Invalidate();
+            _bars = bars;
+            OnHistoryLoaded?.Invoke(this, request);
+        }
+
+        public int AddIndicator(IIndicator indicator)
+        {
+            _indicators.Add(indicator);
+            IndicatorAdded?.Invoke(this, new ChartIndicatorEventArgs(_indicators.Count - 1, indicator));
+            return _indicators.Count - 1;
+        }
+
+        public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
+        {
+            _chart.Size = ClientSize;
+            return _chart.Draw2Image(drawWhiteBackground);
+        }
+
+        public int ZoomFactor { get { return (int)Math.Round(ShowCols); } }
+
+        /// <summary>
+        /// Shows the given number of bars across the chart.
+        /// </summary>
+        public void Zoom(int zoomFactor)
+        {
+            ShowCols = Math.Max(MinShowCols, zoomFactor);
+            _chart.Invalidate();
+        }
+
+        public double BarsVisible { get { return ShowCols; } }
+        public int LastBarVisible { get { return Math.Max(0, (_bars?.Count ?? 0) - 1 - (int)ShiftCols); } }
+        public int FirstBarVisible { get { return Math.Max(0, LastBarVisible - (int)ShowCols + 1); } }
+
+        #endregion
+
+        #region IWorkspaceItem, ITemplatable
+
+        public IEnumerable<IWorkspaceItem> SubItems { get { return Enumerable.Empty<IWorkspaceItem>(); } }
+
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return null;
+        }
+
+        public void ApplyTemplate(TemplateItem template)
+        {
+            throw new NotSupportedException();
+        }
+
+        public TemplateItem GetTemplate()
+        {
+            throw new NotSupportedException();
+        }
+
+        #endregion
+
+        #region IMarketChartInstrumentPropertiesProvider
+
+        public double PointValue { get { return 1; } }
+        public int Digits { get { return 2; } }
+        public Color ChartFontColor { get { return ForeColor; } }
+        public double ShowCols { get; set; } = 80;
+        public double ShiftCols { get; set; }
+        public double StartCol { get; set; }
+        public double MinShowCols { get { return 3; } }
+        public int TicksForVisibleColumns { get; set; }
+        public DateTime EndDateInUtc { get; set; }
+        public void ScrollChartToDate(DateTime date) { }
+        public bool AntiAliasing { get; set; }
+        public bool SelectionMode { get; set; }
+        public bool ShowSessionBreak { get { return false; } }
+        public bool ShouldShowEmptySessions { get { return false; } }
+        public bool AutoscalePricePanel { get { return true; } }
+        public string Symbol { get { return _historyRequest?.Instrument?.Symbol; } set { } }
+        public DatafeedHistoryPeriodicity IntervalType { get { return _historyRequest?.TimeFrame?.Periodicity ?? DatafeedHistoryPeriodicity.Day; } set { } }
+        public int IntervalWidth { get; set; }
+        public ChartDataSerie BaseDataSerie { get; } = new ChartDataSerie();
+        public ChartDataSerie DefaultDataSerie { get { return BaseDataSerie; } }
+        public IChartDataSeriesProvider DataSeriesProvider { get { return null; } }
+        public double ReversalTick { get; set; }
+        public double KagiBarTickStep { get; set; }
+        public double KagiBarReferencePrice { get; set; }
+        public int KagiBarReversalAmountType { get; set; }
+        public double KagiBarReversalAmount { get; set; }
+        public int LineBreakRange { get; set; }
+        public event EventHandler InstrumentPropertiesSaving;
+        public void FireChartSettingsChangedByUserEvent() { InstrumentPropertiesSaving?.Invoke(this, EventArgs.Empty); }
+
+        #endregion
+    }
+}
