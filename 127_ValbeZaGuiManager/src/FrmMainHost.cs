@@ -99,6 +99,13 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Single_Chart, Resources.CreateChart.ToBitmap(), (s, e) =>
+                {
+                    var instrument = _core.InstrumentManager.SelectInstrument();
+                    if (instrument != null)
+                        CreateChart(instrument);
+                }) { Name = "SingleChart" });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
@@ -169,13 +176,11 @@ namespace ValbeZa.GuiManager
         }
 
         /// <summary>
-        /// Opens a chart of the instrument in a document of its own.
+        /// Opens a chart of the instrument; the chart manager puts it in a document of its own.
         /// </summary>
         public IChart CreateChart(Instrument instrument)
         {
-            var chart = _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
-            AddControl(chart, instrument.Symbol, instrument.ToString());
-            return chart;
+            return _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
         }
 
         /// <summary>
