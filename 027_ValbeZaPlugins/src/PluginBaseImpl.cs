@@ -47,6 +47,11 @@ namespace ValbeZa.Plugins
 
         public Features.FeaturesAvailabilityHandler FeaturesAvailabilityHandler { get; private set; }
 
+        /// <summary>
+        /// Whether the plug-in's commands may be used in macros.
+        /// </summary>
+        public bool CanUseInMacros { get; protected set; }
+
         public virtual string Description
         {
             get { return "No description provided"; }
@@ -134,5 +139,10 @@ namespace ValbeZa.Plugins
         {
             return null;
         }
+
+        /// <summary>
+        /// The plug-in's picture, as its menu entries show it.
+        /// </summary>
+        public System.Drawing.Image PluginImage { get; set; }
     }
 }

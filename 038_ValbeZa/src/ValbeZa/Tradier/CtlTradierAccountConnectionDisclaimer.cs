@@ -5,7 +5,7 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using System.Windows.Forms;
 using ValbeZa.Controls;
-using ValbeZa.UserControls;
+
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.API;
 
@@ -57,7 +57,7 @@ namespace ValbeZa.Tradier
         {
             // The OK button also sets DialogResult in the designer, so this handler only matters
             // if it is wired to a button.
-            DialogResult = DialogResult.OK;
+            ParentForm.DialogResult = DialogResult.OK;
         }
 
         void LinkImportAccountsLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Concurrent;
+using Moq;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.Tradier
+{
+    public class TradierDatafeedTests
+    {
+        private static readonly Guid TradierId = new Guid("B8ED273E-249D-4419-97C2-19144C608558");
+
+        private static string WriteBars(string root)
+        {
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "Symbol,Time,Open,High,Low,Close,Volume",
+                "ABC,2024-03-04 09:30,10,12,9,11,1000",
+                "ABC,2024-03-05 09:30,11,12,10,11.5,600",
+                "ABC,2024-03-05 09:31,11.5,13,11,12.5,500",
+                "ABC,2024-03-06 09:30,12.5,14,12,13,1200",
+            });
+            return csv;
+        }
+
+        /// <summary>
+        /// Starts a core and connects the Tradier feed (created by the core) through the realtime
+        /// manager to the stand-in, whose address is the connection's server address.
+        /// </summary>
+        private static ACore Connect(string root, string address, string token, out AccountConnection connection)
+        {
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            connection = new AccountConnection
+            {
+                ConnectionName = "Tradier",
+                DatafeedManager = (IDatafeedManager)core.GetPluginById(TradierId),
+                DatafeedParameters = new DatafeedConnectParameters { { "Environment", "Sandbox" }, { "AccessToken", token }, { "ApiEndpoint", address } },
+                IsActiveDataFeedProvider = true,
+            };
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            return core;
+        }
+
+        /// <summary>
+        /// Connected with the stand-in's token, the feed gives the history manager the days' bars
+        /// that the stand-in builds from the CSV file's minute rows, and they reach the history
+        /// database.
+        /// </summary>
+        [Fact]
+        public void HistoryManagerLoadsTheStandInsDailyBars()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+
+                var days = core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6))).Result;
+
+                Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, days.Select(b => b.Timestamp));
+                Assert.Equal(new[] { 12.5, 13 }, days.Select(b => b.Close));
+                Assert.Equal(13, days[0].High);
+                Assert.Equal(1100, days[0].Volume);
+                Assert.NotEmpty(Directory.GetFiles(Path.Combine(root, "Data"), "Bars ABC*Day*", SearchOption.AllDirectories));
+            }
+        }
+
+        /// <summary>
+        /// A subscriber to an instrument's Level 1 gets the quotes the stand-in's market-events
+        /// session gives, bar after bar of the file.
+        /// </summary>
+        [Fact]
+        public void QuotesReachALevel1Subscriber()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var quotes = new System.Collections.Concurrent.ConcurrentQueue<Level1Quote>();
+                core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, quotes.Enqueue);
+
+                var deadline = DateTime.Now.AddSeconds(20);
+                while (quotes.Count < 2 && DateTime.Now < deadline)
+                    Thread.Sleep(100);
+                Assert.Equal(new[] { 11.0, 11.5 }, quotes.Take(2).Select(q => q.LastPrice));
+                Assert.Equal(11.5, quotes.Skip(1).First().BidPrice);
+            }
+        }
+
+        /// <summary>
+        /// An order sent through the feed works under the broker's order id and is cancelled by it;
+        /// an order for a symbol the broker doesn't know is rejected with its message.
+        /// </summary>
+        [Fact]
+        public void OrdersAreSentCancelledOrRejected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
+                {
+                    var order = new Mock<ITradingOrder>();
+                    order.SetupGet(o => o.Id).Returns(7);
+                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
+                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                    order.SetupGet(o => o.Quantity).Returns(10);
+                    order.SetupGet(o => o.Price).Returns(11.5);
+                    return order;
+                };
+
+                var placed = limitBuy("ABC");
+                broker.SubmitOrder(placed.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+                Assert.Equal("1", working.NewOrderNumber);
+
+                placed.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(placed.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+
+                broker.SubmitOrder(limitBuy("XYZ").Object);
+                Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Rejected, rejected.OrderState);
+                Assert.Contains("Invalid symbol", rejected.DatafeedMessage);
+            }
+        }
+
+        /// <summary>
+        /// A token the stand-in doesn't know: the connect fails with the server's fault and the feed
+        /// is not connected.
+        /// </summary>
+        [Fact]
+        public void RefusedTokenLeavesTheFeedDisconnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection = null;
+                var error = Assert.Throws<AggregateException>(() => Connect(root, server.Address, "wrong", out connection));
+                Assert.Contains("Invalid Access Token", error.InnerException.Message);
+            }
+        }
+    }
+}
