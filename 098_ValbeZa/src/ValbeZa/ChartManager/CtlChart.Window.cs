@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
@@ -82,13 +81,16 @@ namespace ValbeZa.ChartManager
             if (request == null || _core?.HistoryManager == null)
                 return;
             HistoryRequestPending = request;
-            // The bars are shown on the thread that asked for them (the window's).
-            var scheduler = SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Default;
             _core.HistoryManager.GetHistoryAsync(request).ContinueWith(t =>
             {
-                if (t.Status == TaskStatus.RanToCompletion && request == _historyRequest)
+                if (t.Status != TaskStatus.RanToCompletion || request != _historyRequest)
+                    return;
+                // A window on the screen shows them on its own thread.
+                if (IsHandleCreated)
+                    BeginInvoke((Action)(() => SetBars(request, t.Result)));
+                else
                     SetBars(request, t.Result);
-            }, scheduler);
+            });
         }
 
         /// <summary>
