@@ -78,5 +78,28 @@ namespace ValbeZa.Tests.ChartManager
             }
             Assert.Empty(manager.AllCharts);
         }
+
+        [Fact]
+        public void ChartsOpenWhenTheWorkspaceWasSavedOpenAgainWhenItIsRestored()
+        {
+            var instrument = new Instrument(_core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
+            var instruments = new Mock<IInstrumentManager>();
+            instruments.Setup(m => m.GetInstrument("TEST")).Returns(instrument);
+            _core.Setup(c => c.InstrumentManager).Returns(instruments.Object);
+            var saving = new ValbeZa.ChartManager.ChartManager();
+            saving.Init(_core.Object);
+            using ((IDisposable)saving.CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Hour, 4), 120)))
+            {
+                var state = saving.SavePluginWorkspaceState(null);
+
+                var restoring = new ValbeZa.ChartManager.ChartManager();
+                restoring.Init(_core.Object);
+                restoring.RestorePluginState(state, null);
+                var request = restoring.AllCharts.Single().HistoryRequest;
+                Assert.Same(instrument, request.Instrument);
+                Assert.Equal(new TimeFrame(DatafeedHistoryPeriodicity.Hour, 4), request.TimeFrame);
+                ((IDisposable)restoring.AllCharts.Single()).Dispose();
+            }
+        }
     }
 }

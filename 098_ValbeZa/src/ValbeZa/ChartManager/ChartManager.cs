@@ -87,6 +87,39 @@ namespace ValbeZa.ChartManager
             return chart;
         }
 
+        public override void Init(ICore core)
+        {
+            base.Init(core);
+            BaseWorkspaceItemState.RegisterType(typeof(ChartManagerWorkspaceItemState));
+        }
+
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            var state = new ChartManagerWorkspaceItemState();
+            foreach (var chart in _charts.Where(c => c.HistoryRequest?.Instrument != null))
+                state.Charts.Add(new ChartManagerWorkspaceItemState.OpenChart
+                {
+                    Symbol = chart.HistoryRequest.Instrument.Symbol,
+                    Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
+                    PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
+                    BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0
+                });
+            return state;
+        }
+
+        /// <summary>
+        /// Opens again the charts that were open when the workspace was saved.
+        /// </summary>
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            foreach (var chart in (state as ChartManagerWorkspaceItemState)?.Charts ?? new List<ChartManagerWorkspaceItemState.OpenChart>())
+            {
+                var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
+                if (instrument != null)
+                    CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
+            }
+        }
+
         public string FormatWindowCaption2HistoryRequest(DatafeedHistoryRequest request, IDatafeedHistory datafeed = null)
         {
             var caption = request.Instrument?.Symbol + " (" + request.TimeFrame + ")";

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart manager's part of the workspace: the instrument and time frame of each open chart.
+    /// </summary>
+    public class ChartManagerWorkspaceItemState : BaseWorkspaceItemState
+    {
+        public override Guid PluginId
+        {
+            get { return ChartManager.PluginId; }
+        }
+
+        [XmlArray]
+        public List<OpenChart> Charts { get; set; } = new List<OpenChart>();
+
+        public class OpenChart
+        {
+            [XmlAttribute]
+            public string Symbol { get; set; }
+
+            [XmlAttribute]
+            public DatafeedHistoryPeriodicity Periodicity { get; set; }
+
+            [XmlAttribute]
+            public int PeriodicityValue { get; set; }
+
+            [XmlAttribute]
+            public int BarsCount { get; set; }
+        }
+    }
+}
