@@ -103,6 +103,13 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Single_Chart, Resources.CreateChart.ToBitmap(), (s, e) =>
+                {
+                    var instrument = _core.InstrumentManager.SelectInstrument();
+                    if (instrument != null)
+                        CreateChart(instrument);
+                }) { Name = "SingleChart" });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
@@ -193,13 +200,11 @@ namespace ValbeZa.GuiManager
         }
 
         /// <summary>
-        /// Opens a chart of the instrument in a document of its own.
+        /// Opens a chart of the instrument; the chart manager puts it in a document of its own.
         /// </summary>
         public IChart CreateChart(Instrument instrument)
         {
-            var chart = _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
-            AddControl(chart, instrument.Symbol, instrument.ToString());
-            return chart;
+            return _core.ChartManager.CreateChart(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300));
         }
 
         /// <summary>
