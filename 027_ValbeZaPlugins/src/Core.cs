@@ -17,5 +17,21 @@ namespace ValbeZa.Plugins
         {
             get { return Instance?.InstallationDescription?.Version?.ToString(); }
         }
+
+        /// <summary>
+        /// Version of the running program.
+        /// </summary>
+        public static string ProductVersion
+        {
+            get { return System.Windows.Forms.Application.ProductVersion; }
+        }
+
+        /// <summary>
+        /// Version of the operating system.
+        /// </summary>
+        public static string WindowsVersion
+        {
+            get { return System.Environment.OSVersion.Version.ToString(); }
+        }
     }
 }

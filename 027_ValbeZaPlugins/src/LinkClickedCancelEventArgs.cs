@@ -14,21 +14,21 @@ namespace ValbeZa.Plugins
         public bool Cancel
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return m_Cancel; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {}
+            set { m_Cancel = value; }
         }
 
         public Uri Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_Url; }
         }
 
         /// <summary>
         /// The url is held in a readonly field, so it cannot change once the event data is created.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public LinkClickedCancelEventArgs(Uri url) {}
+        public LinkClickedCancelEventArgs(Uri url) { m_Url = url; }
     }
 }

@@ -1,7 +1,5 @@
-using ValbeZa.Generic;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserSettings;
 using ValbeZa.zalveTro;
 using Newtonsoft.Json;
 using RestSharp;
@@ -30,7 +28,10 @@ namespace ZalveTroClient
         {
             get { return 0x55aa.ToString(); }
         }
-        internal Uri BaseUri { get { return new Uri("https://apiv1.zalvetro.io/"); } }
+        /// <summary>
+        /// The zalveTro server's location setting (-p zalveTro=...), else the service's own address.
+        /// </summary>
+        internal Uri BaseUri { get { return new Uri(core.GetServerLocation(ValbeZaServerType.zalveTro) ?? "https://apiv1.zalvetro.io/"); } }
 
         private Uri AuthUri { get { return new Uri(BaseUri, "zalveTro/xyard/"); } }
 

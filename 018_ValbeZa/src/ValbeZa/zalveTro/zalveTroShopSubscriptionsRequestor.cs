@@ -31,6 +31,20 @@ namespace ValbeZa.zalveTro
 		public zalveTroShopSubscriptionsRequestor(zalveTroManager zalveTroManager) 
 		{ 
 			core = zalveTroManager.Core; 
+			apiClient = zalveTroManager.ApiClient; 
+			loginManager = zalveTroManager.LoginManager; 
+			featureRegistry = zalveTroManager.FeatureRegistry; 
+		} 
+
+		/// <summary>
+		/// Loads the shop's catalogue for the signed-in user (for no user when nobody is signed in) and
+		/// hands its features on to the feature registry.
+		/// </summary>
+		internal ShopSnapshot RequestSnapshot() 
+		{ 
+			var snapshot = LoadSnapshot(BuildCacheKey()); 
+			featureRegistry.SetSubscriptions(snapshot.subscriptions); 
+			return snapshot; 
 		} 
 
 		ShopSnapshot LoadSnapshot(string accessToken) 
@@ -40,13 +54,13 @@ namespace ValbeZa.zalveTro
 			try 
 			{ 
 				// Creates a client per call with the caller's access token.
-				var shopZalveTroApi = new ShopApi(apiClient.BaseUrl, new ApiClient { 
+				var shopZalveTroApi = new ShopApi(apiClient.BaseUri, new ApiClient { 
 					AccessToken = accessToken 
 				});
                 var shopCategoriesResponse = shopZalveTroApi.GetShopCategories(Constant.zalveTroTradeStationId);
                 // Each category gets as children the entries whose ParentId equals its Id, one
                 // level deep; children are listed at the top level as well.
-                result = shopCategoriesResponse.Select(cr => new ProductCategory(cr.Id, cr.Name, shopCategoriesResponse.Where(s => s.ParentId == cr.Id).Select(s => new ProductCategory(s.Id, s.Name, null)).ToArray())).ToArray();
+                result = shopCategoriesResponse.Select(cr => new ProductCategory(cr.Id ?? 0, cr.Name, shopCategoriesResponse.Where(s => s.Parent == cr.Id).Select(s => new ProductCategory(s.Id ?? 0, s.Name, null)).ToArray())).ToArray();
 
                 var shopSubscriptionResponse = shopZalveTroApi.GetShopSubscriptions(Constant.zalveTroTradeStationId);
                 // The ProductSubscription constructor throws if a package has no features, so such
@@ -64,19 +78,20 @@ namespace ValbeZa.zalveTro
 
 		ProductSubscription ToSubscription(ValbeZa.zalveTro.DTOs.ShopSubscriptionResponse subs) 
 		{ 
-			// Every package is marked free regardless of the response.
+			// A package is free when its price is empty or zero.
+			decimal price;
 			return new ProductSubscription 
 			( 
 				subs.Name,
                 subs.Description, 
-				true, 
+				!decimal.TryParse(subs.Price, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out price) || price == 0, 
 				subs.Features, 
-				subs.CategoryId,
-                subs.IsAvailable, 
+				subs.Category?.Id ?? 0,
+                subs.Active, 
 				subs.VideoUrls, 
 				subs.WikiUrls, 
 				subs.WorkspaceUrl, 
-				subs.LogoUrls.FirstOrDefault()??"" 
+				subs.LogoUrl ?? "" 
 			); 
 		} 
 
@@ -99,7 +114,7 @@ namespace ValbeZa.zalveTro
 		internal string BuildCacheKey(bool forceDelete = false) 
 		{ 
 			// Returns the current token itself rather than the computed key.
-			string text = core.PluginTokenStore.Token; 
+			string text = loginManager.Token; 
 			string cacheKey = GetCacheKey(forceDelete, text); 
 
 			if (!AreEqual(text, null) && forceDelete) 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ValbeZa.Base;
 using ValbeZa.Plugins;
 using ValbeZa.UserInterface.Controls;
 using static ValbeZa.UserInterface.Controls.FormMessageBox;
@@ -92,20 +91,20 @@ namespace ValbeZa.zalveTro.Controls
         /// </summary>
         void _webBrowser_LinkClicked(object sender, LinkClickedCancelEventArgs e)
         {
-            if (e.Url.StartsWith(zalveTroConstants.LocalSchemeAndAuthority))
+            if (e.Url.AbsoluteUri.StartsWith(zalveTroConstants.LocalSchemeAndAuthority))
             {
                 return;
             }
 
             // The redirect prefix counts only in white-label mode; community-chat links pass in
             // any mode.
-            if ((Helper.Helper.IsWhiteLabelMode && e.Url.StartsWith("https://api.redirect-service.example/redirect/api")) || e.Url.StartsWith("https://discord.com"))
+            if ((this.IsWhiteLabel() && e.Url.AbsoluteUri.StartsWith("https://api.redirect-service.example/redirect/api")) || e.Url.AbsoluteUri.StartsWith("https://discord.com"))
             {
                 e.Cancel = false;
             }
         }
 
-        Uri ICaptionImageProvider.GetImageURl()
+        public Uri GetImageURl()
         {
             return new Uri("http://shop.example/wp-content/uploads/2023/03/horse-se.png");
         }

@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using ValbeZa.Core;
+using Xunit;
+
+namespace ValbeZa.Tests.zalveTro
+{
+    public class ShopTests
+    {
+        /// <summary>
+        /// The shop plug-in that the core creates loads the shop stand-in's catalogue (its server location set
+        /// with -p zalveTro=...): every product unpaid, no feature subscribed, and the sign-in refused. A
+        /// product the user has bought gives its features.
+        /// </summary>
+        [Fact]
+        public async Task ShopListsTheCatalogueAsUnpaid()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-shop-" + Guid.NewGuid().ToString("N"));
+            using (var shop = new ShopServer.ShopServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShopServer.catalogue.json")))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "zalveTro=" + shop.Address });
+                var manager = core.zalveTroManager;
+                await manager.LogoutAsync();
+
+                Assert.Equal(new[] { "Order Flow", "Trade Escorts", "Basic Charts" }, manager.ProductSubscriptions.Select(s => s.Name));
+                Assert.All(manager.ProductSubscriptions, s => Assert.False(s.IsAvailable));
+                Assert.Equal(new[] { false, false, true }, manager.ProductSubscriptions.Select(s => s.IsFree));
+                Assert.Equal(new[] { "Indicators" }, manager.Categories.Single(c => c.Name == "Charting").SubCategories.Select(c => c.Name));
+                Assert.False(manager.IsFeatureSubscribed("OrderStream"));
+                Assert.False((await manager.ValidateUser("user@example.com", "secret")).Success);
+                Assert.Null(manager.GetLoggedInUserKey());
+
+                shop.SetPaid("Order Flow");
+                await manager.LogoutAsync();
+                Assert.True(manager.IsFeatureSubscribed("OrderStream"));
+                Assert.False(manager.IsPackageSubscribed("Trade Escorts"));
+            }
+        }
+    }
+}
