@@ -114,6 +114,12 @@ namespace ValbeZa.GuiManager
             menu.Items.Add(window);
             if (_core.TradingManager != null)
                 menu.Items.Add(TradingMenu.Create(_core));
+            if (_core.zalveTroManager != null)
+            {
+                var yard = new ToolStripMenuItem(Resources.Str_ZendaRia);
+                yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
+                menu.Items.Add(yard);
+            }
 
             return menu;
         }
@@ -125,6 +131,14 @@ namespace ValbeZa.GuiManager
         {
             var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
             _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
+        }
+
+        /// <summary>
+        /// Opens the shop of the zalveTro plug-in in a document.
+        /// </summary>
+        private void ShowShop()
+        {
+            AddControl((IControl)_core.zalveTroManager.GetShopControl(), Resources.Str_ZendaRia_Shop, Resources.Str_ZendaRia_Shop);
         }
 
         #region IHostManager

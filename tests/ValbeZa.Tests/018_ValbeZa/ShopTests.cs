@@ -15,7 +15,7 @@ namespace ValbeZa.Tests.zalveTro
         /// product the user has bought gives its features.
         /// </summary>
         [Fact]
-        public async Task ShopListsTheCatalogueAsUnpaid()
+        public void ShopListsTheCatalogueAsUnpaid()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-shop-" + Guid.NewGuid().ToString("N"));
             using (var shop = new ShopServer.ShopServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShopServer.catalogue.json")))
@@ -23,18 +23,18 @@ namespace ValbeZa.Tests.zalveTro
                 var core = new ACore();
                 core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "zalveTro=" + shop.Address });
                 var manager = core.zalveTroManager;
-                await manager.LogoutAsync();
+                Task.Run(() => manager.LogoutAsync()).Wait();
 
                 Assert.Equal(new[] { "Order Flow", "Trade Escorts", "Basic Charts" }, manager.ProductSubscriptions.Select(s => s.Name));
                 Assert.All(manager.ProductSubscriptions, s => Assert.False(s.IsAvailable));
                 Assert.Equal(new[] { false, false, true }, manager.ProductSubscriptions.Select(s => s.IsFree));
                 Assert.Equal(new[] { "Indicators" }, manager.Categories.Single(c => c.Name == "Charting").SubCategories.Select(c => c.Name));
                 Assert.False(manager.IsFeatureSubscribed("OrderStream"));
-                Assert.False((await manager.ValidateUser("user@example.com", "secret")).Success);
+                Assert.False(Task.Run(() => manager.ValidateUser("user@example.com", "secret")).Result.Success);
                 Assert.Null(manager.GetLoggedInUserKey());
 
                 shop.SetPaid("Order Flow");
-                await manager.LogoutAsync();
+                Task.Run(() => manager.LogoutAsync()).Wait();
                 Assert.True(manager.IsFeatureSubscribed("OrderStream"));
                 Assert.False(manager.IsPackageSubscribed("Trade Escorts"));
             }
