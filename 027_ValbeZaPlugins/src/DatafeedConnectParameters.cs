@@ -41,7 +41,7 @@ namespace ValbeZa.Plugins
 
         public T Get<T>(object key)
         {
-            return default(T);
+            return Get(key, default(T));
         }
         
         /// <summary>
@@ -49,42 +49,57 @@ namespace ValbeZa.Plugins
         /// </summary>
         public T Get<T>(object key, T defaultValue)
         {
-            return default(T);
+            object value;
+            if (!TryGetValue(key, out value) || value == null)
+                return defaultValue;
+
+            if (value is T)
+                return (T)value;
+
+            try
+            {
+                return (T)Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return defaultValue;
+            }
         }
 
         public string GetAsString(object key)
         {
-            return null;
+            object value;
+            return TryGetValue(key, out value) ? value?.ToString() : null;
         }
 
         public bool GetAsBool(object key)
         {
-            return default(bool);
+            return GetAsBool(key, default(bool));
         }
 
         public bool GetAsBool(object key, bool defValue)
         {
-            return default(bool);
+            return GetAs<bool>(key, defValue, bool.TryParse);
         }
 
         public short GetAsInt16(object key)
         {
-            return default(short);
+            return GetAs<short>(key, default(short), short.TryParse);
         }
         
         public int GetAsInt32(object key)
         {
-            return default;
+            return GetAsInt32(key, default(int));
         }
 
         public int GetAsInt32(object key, int defValue)
         {
-            return default;
+            return GetAs<int>(key, defValue, int.TryParse);
         }
 
         public long GetAsInt64(object key)
         {
-            return default;
+            return GetAs<long>(key, default(long), long.TryParse);
         }
 
 
@@ -93,7 +108,15 @@ namespace ValbeZa.Plugins
         /// </summary>
         private T GetAs<T>(object key, T defaultValue, TryParse<T> parser)
         {
-            return default(T);
+            object value;
+            if (!TryGetValue(key, out value) || value == null)
+                return defaultValue;
+
+            if (value is T)
+                return (T)value;
+
+            T parsed;
+            return parser(value.ToString(), out parsed) ? parsed : defaultValue;
         }
         
         /// <summary>
@@ -101,7 +124,17 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool Equals(DatafeedConnectParameters other)
         {
-            return default;
+            if (other == null || other.Count != Count)
+                return false;
+
+            foreach (var pair in this)
+            {
+                object value;
+                if (!other.TryGetValue(pair.Key, out value) || !Equals(pair.Value, value))
+                    return false;
+            }
+
+            return true;
         }
     }
 }
