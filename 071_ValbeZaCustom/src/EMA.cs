@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
@@ -22,6 +23,26 @@ namespace ValbeZa.Custom
 		public int Period { get; set; }
 		
 		#endregion
+
+		protected override void OnInit()
+		{
+			Add(new OutputDescriptor(Color.Orange, "EMA"));
+		}
+
+		/// <summary>
+		/// Each value moves from the last one towards the input by 2 / (Period + 1) of the gap; the first bar takes
+		/// the input as it is.
+		/// </summary>
+		protected override void OnCalculate()
+		{
+			if (ProcessingBarIndex == 0)
+			{
+				OutSeries.Set(InSeries[0]);
+				return;
+			}
+			double k = 2.0 / (Period + 1);
+			OutSeries.Set(k * InSeries[0] + (1 - k) * OutSeries[1]);
+		}
 
 		/// <summary>
 		/// The Range of the IDataSeries Middle.

@@ -356,13 +356,16 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isOverlay;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				isOverlay = value;
 			}
 		}
+
+		private bool isOverlay = true;
 
 		/// <summary>
 		/// Virtual so a derived indicator can fix whether it appears in the data box. Display name

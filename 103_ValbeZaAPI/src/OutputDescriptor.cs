@@ -40,34 +40,32 @@ namespace ValbeZa.API
 		}
 
 		public OutputDescriptor(OutputDescriptor other)
+			: this((Pen)other.Pen?.Clone(), other.OutputSerieDrawStyle, other.Name)
 		{
-			
 		}
 
 	
 
 		public OutputDescriptor(Color color, string name)
+			: this(new Pen(color), OutputSerieDrawStyle.Line, name)
 		{
-			
-
 		}
 
 		public OutputDescriptor(Pen pen, string name)
+			: this(pen, OutputSerieDrawStyle.Line, name)
 		{
-			
-
 		}
 
 		public OutputDescriptor(Color color, OutputSerieDrawStyle outputSerieDrawStyle, string name)
+			: this(new Pen(color), outputSerieDrawStyle, name)
 		{
-			
-
 		}
 
 		public OutputDescriptor(Pen pen, OutputSerieDrawStyle outputSerieDrawStyle, string name)
 		{
-			
-
+			_pen = pen;
+			_outputSerieDrawStyle = outputSerieDrawStyle;
+			_name = name;
 		}
 		
 		/// <summary>
@@ -80,11 +78,11 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return null;
+				return _pen;
 			}
 			set
 			{
-			
+				_pen = value;
 			}
 		}
 
@@ -97,9 +95,11 @@ namespace ValbeZa.API
 		[DisplayName("Name")]
 		public string Name
 		{
-			get { return null; }
-			set { }
+			get { return _name; }
+			set { _name = value; }
 		}
+
+		private string _name;
 
 		/// <summary>
 		/// Color for the plot, usually set by the user
@@ -109,8 +109,8 @@ namespace ValbeZa.API
 		[Browsable(true)]
 		public Color PlotColor
 		{
-			get { return Color.Empty; }
-			set { }
+			get { return _pen != null ? _pen.Color : Color.Empty; }
+			set { _pen = new Pen(value, _pen != null ? _pen.Width : 1); }
 		}
 
 		/// <summary>

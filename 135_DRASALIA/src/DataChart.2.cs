@@ -560,6 +560,9 @@ namespace DRASALIA
 			{
 				TickBar bar = (TickBar)data[c];
 				CandleBar candle = bar as CandleBar;
+				// A plot's columns without a value (NaN) are gaps in its line and take no part in the scale.
+				if (candle == null && double.IsNaN(bar.Value))
+					continue;
 				high = Math.Max(high, candle != null ? candle.High : bar.Value);
 				low = Math.Min(low, candle != null ? candle.Low : bar.Value);
 			}

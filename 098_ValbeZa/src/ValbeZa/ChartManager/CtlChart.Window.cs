@@ -8,6 +8,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using DRASALIA;
+using DRASALIA.Tags;
+using ValbeZa.API;
 using ValbeZa.Plugins;
 #endregion
 
@@ -105,16 +107,45 @@ namespace ValbeZa.ChartManager
             _chart.Panels.Clear();
             _chart.MasterDataChart = data;
             _chart.AddPanel(1).Objects.Add(data);
-            _chart.Invalidate();
             _bars = bars;
+            foreach (var indicator in _indicators)
+                PaintIndicator(indicator);
+            _chart.Invalidate();
             OnHistoryLoaded?.Invoke(this, request);
         }
 
         public int AddIndicator(IIndicator indicator)
         {
             _indicators.Add(indicator);
+            if (_bars != null)
+                PaintIndicator(indicator);
             IndicatorAdded?.Invoke(this, new ChartIndicatorEventArgs(_indicators.Count - 1, indicator));
             return _indicators.Count - 1;
+        }
+
+        /// <summary>
+        /// Computes the indicator over the chart's bars and adds each of its plots, in the pen of its output, to the
+        /// price panel, or to a panel of its own when the indicator is no overlay (an oscillator).
+        /// </summary>
+        private void PaintIndicator(IIndicator indicator)
+        {
+            var api = indicator as IndicatorBase;
+            if (api == null)
+                return;
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new ValbeZa.API.Bars(_bars));
+            api.MultiBars = multiBars;
+            api.Update();
+            ChartPanel panel = api.IsOverlay ? _chart.MainPanel : _chart.AddPanel(0.3);
+            for (int i = 0; i < api.Outputs.Count; i++)
+            {
+                var output = api.Outputs[i];
+                var plot = new DataChart { Period = _chart.MasterDataChart.Period };
+                for (int c = 0; c < _bars.Count; c++)
+                    plot.Add(new TickBar(_bars[c].Timestamp, output.IsElementVisibleByIndex(c) ? output.GetByIndex(c) : double.NaN));
+                plot.AddTag(new TagDrawingProperties(api.OutputDescriptors[i].Pen));
+                panel.Objects.Add(plot);
+            }
         }
 
         public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
