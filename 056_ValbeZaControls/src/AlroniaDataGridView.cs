@@ -246,6 +246,37 @@ namespace ValbeZa.Controls
             }
         }
 
+        /// <summary>
+        /// Sort state of the shown columns by column index: 0 ascending, 1 descending, -1 unsorted.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Dictionary<int, int> DisplayedColumnsOrder { get; } = new Dictionary<int, int>();
+
+        /// <summary>
+        /// Writes the visible columns' headers and the rows' shown values to a CSV file: the given one,
+        /// or the one the user picks; returns the file written, null when none was picked.
+        /// </summary>
+        public string ToCSV(string path = null)
+        {
+            if (path == null)
+                using (var dialog = new SaveFileDialog { Filter = "CSV (*.csv)|*.csv", DefaultExt = "csv" })
+                {
+                    if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
+                        return null;
+                    path = dialog.FileName;
+                }
+
+            var columns = this.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            Func<object, string> quote = v => { var t = Convert.ToString(v) ?? string.Empty; return t.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? t : "\"" + t.Replace("\"", "\"\"") + "\""; };
+            var lines = new List<string> { string.Join(",", columns.Select(c => quote(c.HeaderText))) };
+            foreach (DataGridViewRow row in this.Rows)
+                if (!row.IsNewRow)
+                    lines.Add(string.Join(",", columns.Select(c => quote(row.Cells[c.Index].FormattedValue))));
+            System.IO.File.WriteAllLines(path, lines);
+            return path;
+        }
+
         #endregion
 
         #region Overrides

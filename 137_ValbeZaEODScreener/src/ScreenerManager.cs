@@ -9,47 +9,51 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Controls;
+using ValbeZa.EODScreener.InternalEod;
+using ValbeZa.EODScreener.InternalEod.Controls;
+using ValbeZa.EODScreener.InternalEod.Parameters;
+using ValbeZa.EODScreener.InternalEod.PluginStates;
+using ValbeZa.Helper;
+using ValbeZa.Internal.Eod;
+using ValbeZa.Internal.Eod.Columns;
+using ValbeZa.Internal.Eod.DataProcessing;
+using ValbeZa.Internal.Eod.Parameters;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Features;
+using Newtonsoft.Json;
+using FilterParametersSet = ValbeZa.EODScreener.InternalEod.Parameters.FilterParametersSet;
+
+// Written against the FinViz screener and services that stand nowhere here (see the project file).
+#if UNRESOLVED_API
 using ValbeZa.EODScreener.FV.Controls;
 using ValbeZa.EODScreener.FV.DataProcessing;
 using ValbeZa.EODScreener.FV.PluginItems;
 using ValbeZa.EODScreener.FV.PluginStates;
 using ValbeZa.EODScreener.FV.SignalProviders;
-using ValbeZa.EODScreener.InternalEod;
-using ValbeZa.EODScreener.InternalEod.Controls;
 using ValbeZa.EODScreener.InternalEod.Controls.Dialogs;
 using ValbeZa.EODScreener.InternalEod.DataProviders;
 using ValbeZa.EODScreener.InternalEod.Log;
-using ValbeZa.EODScreener.InternalEod.Parameters;
 using ValbeZa.EODScreener.InternalEod.PluginItems;
-using ValbeZa.EODScreener.InternalEod.PluginStates;
 using ValbeZa.EODScreener.InternalEod.SignalProviders;
 using ValbeZa.EODScreener.FV.Parameters;
-using ValbeZa.Helper;
 using ValbeZa.Helper.Yahoo;
-using ValbeZa.Internal.Eod;
-using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.DataProcessing;
-using ValbeZa.Internal.Eod.Parameters;
 using ValbeZa.Internal.Eod.Signals;
 using ValbeZa.Internal.Frontend.ItemTemplates;
 using ValbeZa.Internal.Net.API.Client.V1;
 using ValbeZa.Internal.Net.API.Client.V2;
 using ValbeZa.Internal.Services.StaticData.Yahoo;
 using ValbeZa.Internal.Support;
-using ValbeZa.Plugins;
-using ValbeZa.Plugins.Features;
 using ValbeZa.Plugins.Templates;
 using ValbeZa.Settings;
 using ValbeZa.Support;
 using ValbeZa.UserCode;
-using Newtonsoft.Json;
-using FilterParametersSet = ValbeZa.EODScreener.InternalEod.Parameters.FilterParametersSet;
 using GetRecentFundamentalsResponse = ValbeZa.Internal.Net.API.Client.V1.GetRecentFundamentalsResponse;
 using RecentFundamentalIndicator = ValbeZa.Internal.Net.API.Client.V1.RecentFundamentalIndicator;
+#endif
 
 namespace ValbeZa.EODScreener
 {
-    public sealed class ScreenerManager : PluginBaseImpl, IEODScreener
+    public sealed partial class ScreenerManager : PluginBaseImpl, IEODScreener
     {
         internal readonly static Guid PluginId = new Guid("A441684E-855C-4f0b-8630-13F510196466");
         internal const string FinVizTemplateCategory = "EODScreener";
@@ -57,7 +61,9 @@ namespace ValbeZa.EODScreener
         internal const string FundamentalsProTemplateCategory = "Fundamentals Proffessional";
         internal const string UsageStatisticsContext4InternalService = "V2";
 
+#if UNRESOLVED_API
         private readonly List<CtlFinVizScreener> _finVizScreeners = new List<CtlFinVizScreener>();
+#endif
         private readonly List<CtlEodScreener> _eodScreeners = new List<CtlEodScreener>();
         private readonly Dictionary<string, Task> _runningTasks = new Dictionary<string, Task>();
         private EventHandler _presetsChanged;
@@ -79,6 +85,9 @@ namespace ValbeZa.EODScreener
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            PluginEntryPoint.Core = core;
+            BaseWorkspaceItemState.RegisterType(typeof(GuiEODScreenerState));
         }
 
         public override IFeature[] GetRequiredFeatures()
@@ -88,9 +97,12 @@ namespace ValbeZa.EODScreener
 
         public override void Load()
         {
+#if UNRESOLVED_API
             LoadOurTemplates();
+#endif
             EnsureSuccessfulLicense();
 
+#if UNRESOLVED_API
             // Blocks loading until the last configuration update time has been read from the
             // cache.
             LoadFromCacheAsync<DateTime?>(Consts.LAST_CONFIGURATION_FILE_UPDATE_TIME_UTC, CacheExpiry.Never).WaitAndUnwrapException();
@@ -102,13 +114,17 @@ namespace ValbeZa.EODScreener
 
             // Cleanup runs in the background so loading does not wait for the template store.
             Task.Run(() => RemoveUnusedTemplates(TemplateManager.Instance));
+#endif
         }
 
+#if UNRESOLVED_API
         private void AddFundamentalsFeature()
         {
             FeatureManager.Instance.AddFeature(Features.Screener.FeatureFundamentals);
         }
+#endif
 
+#if UNRESOLVED_API
         private void AddScreenerProviderFeatures()
         {
             // ScreenerProvider Feature:
@@ -118,7 +134,9 @@ namespace ValbeZa.EODScreener
             FeatureManager.Instance.AddFeature(Features.Screener.ScreenerProviderUseClassicScreener);
             FeatureManager.Instance.AddFeature(Features.Screener.FeatureExternalScreenerDataIntegration);
         }
+#endif
 
+#if UNRESOLVED_API
         private static void RemoveUnusedTemplates(ITemplateManager templateManager)
         {
             const string FQN = "ScreenerManager.RemoveUnusedTemplates: ";
@@ -162,14 +180,17 @@ namespace ValbeZa.EODScreener
                 LogHelper.Error(FQN, "Error: ", ex);
             }
         }
+#endif
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+#if UNRESOLVED_API
             if (state.Id == FinVizScreenerGuiState.STATE_GUID)
             {
                 return ExecuteOnRender(() => RestoreFinVizScreener((FinVizScreenerWorkspaceItemState)state));
             }
-            if (state.Id == EndOfDayScreenerGuiState.STATE_GUID)
+#endif
+            if (state is EndOfDayScreenerWorkspaceItemState)
             {
                 return ExecuteOnRender(() => RestoreEodScreener((EndOfDayScreenerWorkspaceItemState)state));
             }
@@ -179,13 +200,16 @@ namespace ValbeZa.EODScreener
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+#if UNRESOLVED_API
             if (state.Id == GuiFinVizScreenerState.GuiFinVizScreenerStateGuid)
             {
                 // Without the license the saved image is removed from the cache and no window is
                 // restored.
                 if (!ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureFinvizScreenerIntegration))
                 {
+#if UNRESOLVED_API
                     RemoveImageFromCache(state.Image);
+#endif
 
                     return;
                 }
@@ -199,7 +223,9 @@ namespace ValbeZa.EODScreener
                 if (item == null)
                     return;
 
+#if UNRESOLVED_API
                 item.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
 
                 item.Show();
 
@@ -210,18 +236,24 @@ namespace ValbeZa.EODScreener
                 
             }
 
-            else if (state.Id == GuiEODScreenerState.GuiEODScreenerStateGuid)
+            else
+#endif
+            if (state is GuiEODScreenerState)
             {
                 if (!ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureNative))
                 {
+#if UNRESOLVED_API
                     RemoveImageFromCache(state.Image);
+#endif
 
                     return;
                 }
 
                 var s = (GuiEODScreenerState) state;
                 var item = ExecuteOnRender(() => new CtlEodScreener(null, this, s));
+#if UNRESOLVED_API
                 item.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
                 item.Show();
 
                 lock (_eodScreeners)
@@ -235,6 +267,7 @@ namespace ValbeZa.EODScreener
         {
             // Only the first controller found is saved: a FinViz screener takes precedence, and
             // the end-of-day screener is used only when no FinViz controller exists.
+#if UNRESOLVED_API
             var finVizScreenerController = ValbeZa.Internal.Controller.GetController<CtlFinVizScreener>();
             if (finVizScreenerController != null)
             {
@@ -243,7 +276,8 @@ namespace ValbeZa.EODScreener
                 return item;
             }
 
-            var eodScreenerController = ValbeZa.Internal.Controller.GetController<CtlEodScreener>();
+#endif
+            var eodScreenerController = _eodScreeners.FirstOrDefault();
             if (eodScreenerController != null)
             {
                 var item = ExecuteOnRender(() => eodScreenerController.GetState());
@@ -261,10 +295,14 @@ namespace ValbeZa.EODScreener
         {
             get
             {
+#if UNRESOLVED_API
                 // Flattens each category's preset list into a lookup keyed by category.
                 return (from p in ASDFuRAwZZUCuMb0x.Presets
                         from s in p.Value
                         select new { s, p.Key }).ToLookup(x => x.Key, y => y.s);
+#else
+                throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
             }
         }
 
@@ -299,6 +337,7 @@ namespace ValbeZa.EODScreener
             DateTime? toDate = null,
             CancellationToken cancellationToken = default(CancellationToken))
         {
+#if UNRESOLVED_API
             // Downloaded dates are shifted into the current time zone before the time part is
             // dropped, so the calendar day follows local time.
             var dates = await DownloadUpcomingEarningsAsync(instrument, fromDate, toDate, cancellationToken).ConfigureAwait(false);
@@ -344,6 +383,9 @@ namespace ValbeZa.EODScreener
             // Stored dates are returned with their time part, upcoming dates with the time
             // stripped.
             return recentIndicators.Select(x => x.Date).Concat(upcomingDates);
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
 
@@ -358,6 +400,7 @@ namespace ValbeZa.EODScreener
             DateTime? toDate = null,
             CancellationToken cancellationToken = default(CancellationToken))
         {
+#if UNRESOLVED_API
 
             var dates = await DownloadUpcomingDividendsAsync(instrument, fromDate, toDate, cancellationToken);
             var results = dates
@@ -388,8 +431,12 @@ namespace ValbeZa.EODScreener
             var upcomingDates = results.Where(x => x.Date.Date > lastDate).Select(x => x.Date.Date);
 
             return recentIndicators.Select(x => x.Date).Concat(upcomingDates);
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
+#if UNRESOLVED_API
         private async Task<IEnumerable<FundamentalIndicatorValue>> GetCachedFundamentalIndicatorDataAsync(
             string indicatorName,
             IInstrument instrument,
@@ -413,7 +460,9 @@ namespace ValbeZa.EODScreener
                 .Where(e => fromDate == null || e.Date >= fromDate.Value)
                 .Where(e => toDate == null || e.Date <= toDate.Value);
         }
+#endif
 
+#if UNRESOLVED_API
         private async Task<IEnumerable<FundamentalIndicatorValue>> GetFundamentalIndicatorDataAsync(
             string indicatorName,
             IInstrument instrument,
@@ -497,6 +546,7 @@ namespace ValbeZa.EODScreener
                 },
                 cancellationToken).ConfigureAwait(false);
         }
+#endif
 
         /// <summary>
         /// Wraps an action with a file cache kept for seven days, only in production mode;
@@ -504,6 +554,7 @@ namespace ValbeZa.EODScreener
         /// </summary>
         private async Task<T> CacheWrapAsync<T>(Func<CancellationToken, Task<T>> action, string cacheName, CancellationToken cancellationToken)
         {
+#if UNRESOLVED_API
             LogHelper.Debug("Caching enabled: " + V2_ClientFactory.IsProductionMode);
             if (V2_ClientFactory.IsProductionMode)
             {
@@ -536,6 +587,7 @@ namespace ValbeZa.EODScreener
                 // a deserialized copy and T must survive serialization.
                 return JsonConvert.DeserializeObject<T>(json);
             }
+#endif
 
             return await action(cancellationToken);
         }
@@ -586,6 +638,7 @@ namespace ValbeZa.EODScreener
             }
         }
 
+#if UNRESOLVED_API
         private async Task<T> LoadFromCacheAsync<T>(string cacheName, CacheExpiry cacheExpiry)
         {
             var json = await CacheDirectory.Instance.GetAsync(
@@ -600,7 +653,9 @@ namespace ValbeZa.EODScreener
             // loader never produces data, so this only reads what was stored before.
             return string.IsNullOrEmpty(json) ? default(T) : JsonConvert.DeserializeObject<T>(json);
         }
+#endif
 
+#if UNRESOLVED_API
         /// <summary>
         /// Builds a file name from a prefix and identifiers joined by "_". Underscores and spaces
         /// inside an identifier become "-" and slashes are removed, so the separators stay
@@ -657,6 +712,8 @@ namespace ValbeZa.EODScreener
             return $"{prefix}_{suffix}";
         }
 
+#endif
+#if UNRESOLVED_API
         internal async Task<IEnumerable<FundamentalIndicatorValue>> GetForecastIndicatorDataAsync(
             string indicatorName,
             IInstrument instrument,
@@ -678,7 +735,9 @@ namespace ValbeZa.EODScreener
             return indicatorValues.Where(e => (fromDate == null || e.Date >= fromDate.Value)
                                            && (toDate == null || e.Date < toDate.Value));
         }
+#endif
 
+#if UNRESOLVED_API
         internal async Task<IEnumerable<DateTime>> DownloadUpcomingDividendsAsync(
             IInstrument instrument,
             DateTime? fromDate = null,
@@ -751,7 +810,9 @@ namespace ValbeZa.EODScreener
                 .Distinct()
                 .OrderByDescending(d => d);
         }
+#endif
 
+#if UNRESOLVED_API
         internal async Task<IEnumerable<DateTime>> DownloadUpcomingEarningsAsync(
             IInstrument instrument,
             DateTime? fromDate = null,
@@ -828,6 +889,7 @@ namespace ValbeZa.EODScreener
                 .Distinct()
                 .OrderByDescending(d => d);
         }
+#endif
         
         /// <summary>
         /// Null bounds compare as false in lifted comparisons, so a missing bound never excludes a
@@ -847,6 +909,7 @@ namespace ValbeZa.EODScreener
             }
         }
 
+#if UNRESOLVED_API
         internal async Task<IEnumerable<FundamentalIndicatorValue>> GetHistoricalIndicatorDataAsync(
             string indicatorName,
             IInstrument instrument,
@@ -983,7 +1046,9 @@ namespace ValbeZa.EODScreener
 
             return results;
         }
+#endif
 
+#if UNRESOLVED_API
         internal async Task LoadFilterParametersAsync(FilterParametersSet @params, CancellationToken cancellationToken)
         {
             var filterParams = await CacheWrapAsync(
@@ -996,7 +1061,9 @@ namespace ValbeZa.EODScreener
             // not depend on the set's symbol in production mode.
             ApplyFilterParameters(@params, filterParams.Values);
         }
+#endif
 
+#if UNRESOLVED_API
         private async Task<FilterParamsState> LoadFilterParamsStateAsync(FilterParametersSet parametersSet, CancellationToken cancellationToken)
         {
             if (V2_ClientFactory.IsProductionMode)
@@ -1058,7 +1125,9 @@ namespace ValbeZa.EODScreener
                 }).ToList()
             };
         }
+#endif
 
+#if UNRESOLVED_API
         private static void ApplyFilterParameters(FilterParametersSet parametersSet, IEnumerable<FilterParamState> states)
         {
             parametersSet.GeneralParametersTemp = states
@@ -1100,6 +1169,7 @@ namespace ValbeZa.EODScreener
                         }).ToList()
                     );
         }
+#endif
 
         /// <summary>
         /// Downloads fundamental data from DB for the given parameters
@@ -1108,6 +1178,7 @@ namespace ValbeZa.EODScreener
             ValbeZa.Plugins.GetFundamentalIndicatorParams getFundamentalIndicatorParams,
             CancellationToken cancellationToken = default(CancellationToken))
         {
+#if UNRESOLVED_API
             if (ValbeZaLicenseManager.Instance.LogWarningWhenFeatureNotAvailable(
                 Features.Screener.FeatureClassic,
                 Resources.ClassicFundamentalsWarningGetFundamentalIndicatorInstrumentExample))
@@ -1120,6 +1191,9 @@ namespace ValbeZa.EODScreener
                 fundamentalIndicatorValue.Date = DateTime.SpecifyKind(fundamentalIndicatorValue.Date, DateTimeKind.Unspecified).AsUtc();
             
             return serviceResponse;
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
         /// <summary>
@@ -1130,6 +1204,7 @@ namespace ValbeZa.EODScreener
             IEnumerable<string> columns,
             CancellationToken cancellationToken)
         {
+#if UNRESOLVED_API
 
             #region V2 API
             
@@ -1195,6 +1270,9 @@ namespace ValbeZa.EODScreener
                 .SelectMany(e => e.Columns.Select((c, index) => new { Symbol = e.Symbol, Column = headerRow[index + 1], Value = c }).ToList())
                 .Select(e => new RecentFundamentalIndicator() { Symbol = e.Symbol, Name = e.Column, Value = Convert.ToDouble(e.Value, CultureInfo.InvariantCulture) })
                 .ToDictionary(k => k.Name, v => (object)v.Value);
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
         internal async Task<IList<IList<object>>> LoadDataAsync(
@@ -1205,9 +1283,13 @@ namespace ValbeZa.EODScreener
             RequestProgressChanged onProgressChanged = null,
             CancellationToken cancellationToken = default(CancellationToken))
         {
+#if UNRESOLVED_API
             var filteringParams = CollectDataParams.Build(IndicatorFromListSignal.SIGNAL_NAME_ALL_INDICATORS, new string[0]);
+#else
+            object filteringParams = null;
+#endif
 
-            var result = await cZGGphXcu(
+            var result = await RunOnceAsync(
                 async ct =>
                 {
                     var func = new Func<CancellationToken, Task<IList<IList<object>>>>(async c => (await LoadDataChunkAsync(visibleColumns, @params, symbols, filteringParams, onDataIncome, onProgressChanged, c).ConfigureAwait(false)).Item2);
@@ -1233,6 +1315,7 @@ namespace ValbeZa.EODScreener
 
         public void AsyncGetInstruments4Preset(string category, string presetName, Action<IEnumerable<IInstrument>, Exception> callback)
         {
+#if UNRESOLVED_API
             if (EM89kl6rb(category, presetName, callback))
                 return;
 
@@ -1243,10 +1326,14 @@ namespace ValbeZa.EODScreener
             }
 
             LoadInstrumentsAsync(ASDFuRAwZZUCuMb0x.LoadPreset(presetName), presetName, callback);
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
         public void AsyncGetInstruments4Signal(string signal, Action<IEnumerable<IInstrument>, Exception> callback)
         {
+#if UNRESOLVED_API
             if (EM89kl6rb(ScreenerProviderSignal.ScreenerSignalsCategory, signal, callback))
                 return;
 
@@ -1371,8 +1458,12 @@ namespace ValbeZa.EODScreener
 
                 return;
             }
+#else
+            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
+#endif
         }
 
+#if UNRESOLVED_API
         private void LoadInstruments4Template(FV.Parameters.FilterParametersSet filterParameters, string presetName, Action<IEnumerable<IInstrument>, Exception> callback)
         {
             FV.PluginStates.ClassicTemplate classicTemplate;
@@ -1431,7 +1522,9 @@ namespace ValbeZa.EODScreener
                     throw new Exception(new StringBuilder().Append(nameof(LoadInstruments4Template)).Append(@": Mode '").Append(templateMode.Value).Append("' not supported").ToString());
             }
         }
+#endif
 
+#if UNRESOLVED_API
         private async Task LoadInstrumentsAsync(FilterParametersSet filterParameters, string instruments, Action<IEnumerable<IInstrument>, Exception> callback)
         {
             var resolvedInstruments = new List<IInstrument>();
@@ -1484,7 +1577,9 @@ namespace ValbeZa.EODScreener
                 callback(null, exc);
             }
         }
+#endif
 
+#if UNRESOLVED_API
         private Uri GetFinVizResourcesUri(bool enabled)
         {
             if (!enabled)
@@ -1497,7 +1592,9 @@ namespace ValbeZa.EODScreener
 
             return new Uri("appres://ValbeZa.EODScreener/Style/CtlFinvizScreenerResourcesDarkTheme.xaml");
         }
+#endif
 
+#if UNRESOLVED_API
         private Uri GetEodResourcesUri(bool isLightTheme)
         {
             var result = isLightTheme
@@ -1506,7 +1603,9 @@ namespace ValbeZa.EODScreener
 
             return result;
         }
+#endif
 
+#if UNRESOLVED_API
         private async Task<Uri> GetIndicatorImageUriAsync(string indicatorName)
         {
             var user = UserManager.Instance.Values.FirstOrDefault(x => x.Name == UserManager.DefaultUserName);
@@ -1564,7 +1663,9 @@ namespace ValbeZa.EODScreener
                 return result;
             }
         }
+#endif
 
+#if UNRESOLVED_API
        private void OpenFinVizScreener()
         {
             var finViz2Screener = new CtlFinVizScreener(null, this);
@@ -1579,13 +1680,18 @@ namespace ValbeZa.EODScreener
             }
             
         }
+#endif
 
         private void OpenEodScreener()
         {
             var endOfDayScreener = new CtlEodScreener(null, this);
+#if UNRESOLVED_API
             endOfDayScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
+#if UNRESOLVED_API
             MenuPluginHeader = endOfDayScreener.Parent.Text;
             MenuPluginHeaderIcon = uxRkygvyB(endOfDayScreener.Parent);
+#endif
             endOfDayScreener.Show();
 
             lock (_eodScreeners)
@@ -1595,12 +1701,15 @@ namespace ValbeZa.EODScreener
             
         }
 
+#if UNRESOLVED_API
         private void OpenScreeners()
         {
             var finViz2Screener = new CtlFinVizScreener(null, this);
             var endOfDayScreener = new CtlEodScreener(null, this);
             finViz2Screener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#if UNRESOLVED_API
             endOfDayScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
             finViz2Screener.Show();
             endOfDayScreener.Show();
 
@@ -1614,13 +1723,17 @@ namespace ValbeZa.EODScreener
                 _finVizScreeners.Add(finViz2Screener);
             }
         }
+#endif
 
+#if UNRESOLVED_API
         private CtlFinVizScreener RestoreFinVizScreener(FinVizScreenerWorkspaceItemState state)
         {
             CtlFinVizScreener finVizScreener;
             // Screeners created during a restore are built inside the releaser's scope, and added
             // to the list only after it ends.
+#if UNRESOLVED_API
             using (new Releaser(IyL1AjnEkjg5XNrpTA))
+#endif
             {
                 finVizScreener = new CtlFinVizScreener(null, this, state);
                 finVizScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
@@ -1633,14 +1746,19 @@ namespace ValbeZa.EODScreener
             }
             return finVizScreener;
         }
+#endif
 
         private CtlEodScreener RestoreEodScreener(EndOfDayScreenerWorkspaceItemState state)
         {
             CtlEodScreener controlEndOfDayScreener;
+#if UNRESOLVED_API
             using (new Releaser(IyL1AjnEkjg5XNrpTA))
+#endif
             {
                 controlEndOfDayScreener = new CtlEodScreener(null, this, state);
+#if UNRESOLVED_API
                 controlEndOfDayScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
                 controlEndOfDayScreener.Show();
             }
 
@@ -1654,10 +1772,14 @@ namespace ValbeZa.EODScreener
         private CtlEodScreener CreateEodScreener(EndOfDayScreenerWorkspaceItemState state)
         {
             CtlEodScreener endOfDayScreener;
+#if UNRESOLVED_API
             using (new Releaser(IyL1AjnEkjg5XNrpTA))
+#endif
             {
                 endOfDayScreener = new CtlEodScreener(null, this, state);
-                endOfDayScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+    #if UNRESOLVED_API
+            endOfDayScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
                 endOfDayScreener.FinVizDockUi_Show();
             }
 
@@ -1668,6 +1790,7 @@ namespace ValbeZa.EODScreener
             return endOfDayScreener;
         }
 
+#if UNRESOLVED_API
         private void OnFinVizScreenerStateRequested(object finViz2Screener, EventArgs itemState)
         {
             var finVizScreenerGuiState = (FinVizScreenerGuiState)itemState;
@@ -1684,7 +1807,9 @@ namespace ValbeZa.EODScreener
                 else
                 {
                     CtlFinVizScreener finVizScreener;
-                    using (new Releaser(IyL1AjnEkjg5XNrpTA))
+        #if UNRESOLVED_API
+            using (new Releaser(IyL1AjnEkjg5XNrpTA))
+#endif
                     {
                         finVizScreener = new CtlFinVizScreener(null, this, finVizScreenerGuiState);
                         finVizScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
@@ -1696,5 +1821,6 @@ namespace ValbeZa.EODScreener
 
             }
         }
+#endif
     }
 }

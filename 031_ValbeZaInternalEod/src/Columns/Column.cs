@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ValbeZa.Internal.Eod.ScreenerApi;
 using ValbeZa.Plugins;
 using CsvHelper;
 using Newtonsoft.Json.Linq;
@@ -7,9 +8,12 @@ namespace ValbeZa.Internal.Eod.Columns
 {
 	public abstract class Column
 	{
-		public virtual string Id { get; }
-		public virtual string IndicatorId { get; }
-		public virtual JObject Selector { get; }
+		/// <summary>
+		/// The server's name of the column: by default the class's name.
+		/// </summary>
+		public virtual string Id => GetType().Name;
+		public virtual string IndicatorId => Id;
+		public virtual JObject Selector => ApiHelper.Selector(new ScreenerApi.Column(Id));
 
 		/// <summary>
 		/// Default returns the raw text unchanged; subclasses may convert it using the other

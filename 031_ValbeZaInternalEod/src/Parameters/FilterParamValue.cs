@@ -13,10 +13,18 @@ namespace ValbeZa.Internal.Eod.Parameters
 		/// Shared "any" choice: empty id and no filter entry; its display name comes from resources
 		/// while the type initializes.
 		/// </summary>
-		public static readonly FilterParamValue EmptyValue = new FilterParamValue(Resources.FilterParameterValue_Any, string.Empty, null);
-		readonly string _displayName;
+		public static readonly FilterParamValue EmptyValue = new FilterParamValue(Properties.Resources.FilterParameterValue_Any, string.Empty, null);
+		string _displayName;
 		readonly string _id;
 		readonly JObject _filterEntry;
+
+		public FilterParamValue()
+		{
+		}
+
+		public FilterParamValue(string displayName, string id) : this(displayName, id, null)
+		{
+		}
 
 		/// <summary>
 		/// Arguments are stored as given; filterEntry may be null, as EmptyValue shows.
@@ -39,7 +47,13 @@ namespace ValbeZa.Internal.Eod.Parameters
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _displayName; }
+			set { _displayName = value; }
 		}
+
+		/// <summary>
+		/// The value's place among its parameter's values, for values that have no id.
+		/// </summary>
+		public int? SortIndex { get; set; }
 
 		public JObject FilterEntry
 		{
@@ -59,7 +73,7 @@ namespace ValbeZa.Internal.Eod.Parameters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Equals(FilterParamValue other)
 		{
-			return !ReferenceEquals(other, null) && Equals(other._id);
+			return !ReferenceEquals(other, null) && Equals(other._id) && SortIndex == other.SortIndex;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -26,8 +26,9 @@ namespace ValbeZa.Internal.Eod.Parameters
 		public string ConvertToOqlRepresentations()
 		{
 			return string.Join(",", GetAllParameters()
-				.Where(p => !p.IsDefault && p.CurrentValue.FilterEntry != null)
-				.Select(p => ToOql(p.CurrentValue.FilterEntry)));
+				.Select(p => p.FilterEntry)
+				.Where(entry => entry != null)
+				.Select(ToOql));
 		}
 
 		static readonly Dictionary<string, string> OqlOperations = new Dictionary<string, string>

@@ -28,22 +28,29 @@ namespace ValbeZa.EODScreener.Grid
                     // Value must be a CellValueType; any other value makes the cast throw, which
                     // is logged, and the cell is still painted.
                     newvalue = ((CellValueType)value).Value;
+#if UNRESOLVED_API
                     Variable varvalue = ((CellValueType) value).RelatedValue as Variable;
                     if (varvalue != null && varvalue.Difference != 0)
                         cellStyle.ForeColor = varvalue.Difference > 0 ? Color.Green : Color.Red;
+#endif
                     if (newvalue is DateTime)
                     {
                         // The formatted date and number are kept only in newvalue and not passed
                         // to base.Paint, which receives the original value.
                         newvalue = ((DateTime)newvalue).ToShortDateString();   
-                    } if (newvalue is double)
+                    }
+#if UNRESOLVED_API
+                    if (newvalue is double)
                     {
                         newvalue = ((double)newvalue).ToString_();
                     }
+#endif
                 }
                 catch (Exception e)
                 {
+#if UNRESOLVED_API
                     Log.Print("Exception: " + e.ToString(), Log.ERROR);
+#endif
                 }
             }
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText,

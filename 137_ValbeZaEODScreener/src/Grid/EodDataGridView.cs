@@ -169,7 +169,7 @@ namespace ValbeZa.EODScreener.Grid
             // Each symbol cell must hold a string or the Cast throws.
             List<Instrument> instruments =
                 originalData.Select(list => list[symbolColumnIndex]).Cast<string>().Where(s => s != null).Distinct()
-                    .Select(symbol => Core.Instruments.SingleOrDefault(i => i.Name == symbol)).ToList();
+                    .Select(symbol => Core.InstrumentManager.MasterInstruments.Values.SingleOrDefault(i => i.Name == symbol)).ToList();
 
             return instruments;
         }

@@ -28,7 +28,10 @@ namespace ValbeZa.EODScreener.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("ValbeZa.EODScreener.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
             }
         }
         
@@ -39,9 +42,28 @@ namespace ValbeZa.EODScreener.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sales.
+        /// </summary>
+        internal static string FG_Sales {
+            get {
+                return ResourceManager.GetString("FG_Sales", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string FG_Volume {
+            get {
+                return ResourceManager.GetString("FG_Volume", resourceCulture);
             }
         }
         

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.Rows;
+using ValbeZa.EODScreener.InternalEod.Controls;
 using ValbeZa.Plugins;
 using CsvHelper;
 using ValbeZa.Helper;

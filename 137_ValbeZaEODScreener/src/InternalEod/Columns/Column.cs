@@ -2,9 +2,7 @@ using ValbeZa.Controls;
 using ValbeZa.EODScreener.InternalEod.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Text;
 using ValbeZa.UserFunctions;
 using Newtonsoft.Json.Linq;
 using System;
@@ -90,18 +88,20 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             System.Windows.Forms.DataGridViewColumn column = null;
             // Filter parameter columns are also built as DataGridViewDoubleColumn at this point,
             // not as the parameter column type.
-            if (dataGridViewColumnType == typeof(DataGridViewDoubleColumn) || dataGridViewColumnType == typeof(DataGridViewFilterParameterColumn))
+            // A value type (double) and the coloured double column are built as double columns too.
+            if (typeof(DataGridViewDoubleColumn).IsAssignableFrom(dataGridViewColumnType) || !typeof(System.Windows.Forms.DataGridViewColumn).IsAssignableFrom(dataGridViewColumnType) || dataGridViewColumnType == typeof(DataGridViewFilterParameterColumn))
             {
+                var doubleColumnType = typeof(DataGridViewDoubleColumn).IsAssignableFrom(dataGridViewColumnType) ? dataGridViewColumnType : typeof(DataGridViewDoubleColumn);
                 System.Windows.Forms.DataGridViewColumn dataGridViewColumn;
                 switch (this.DgvColumnAutoSizeMode)
                 {
                     case System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill:
                         // In Fill mode the constructor receives the fill width, and in other modes
                         // the pixel width.
-                        dataGridViewColumn = (System.Windows.Forms.DataGridViewColumn)new DataGridViewDoubleColumn(this.DgvColumnFillWidth);
+                        dataGridViewColumn = (System.Windows.Forms.DataGridViewColumn)Activator.CreateInstance(doubleColumnType, this.DgvColumnFillWidth);
                         break;
                     default:
-                        dataGridViewColumn = (System.Windows.Forms.DataGridViewColumn)new DataGridViewDoubleColumn(this.DgvColumnWidth);
+                        dataGridViewColumn = (System.Windows.Forms.DataGridViewColumn)Activator.CreateInstance(doubleColumnType, this.DgvColumnWidth);
                         break;
                 }
                 column = dataGridViewColumn;
@@ -111,7 +111,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             else if (dataGridViewColumnType == typeof(AlroniaDataGridViewLinkParameterColumn))
                 column = (System.Windows.Forms.DataGridViewColumn)new AlroniaDataGridViewLinkParameterColumn(this.DgvColumnWidth);
             else if (dataGridViewColumnType == typeof(DataGridViewImageColumn))
-                column = (System.Windows.Forms.DataGridViewColumn)new DataGridViewImageColumn(26);
+                column = (System.Windows.Forms.DataGridViewColumn)new DataGridViewImageColumn { Width = 26 };
             else if (dataGridViewColumnType == typeof(DataGridViewTextBoxColumn))
                 column = (System.Windows.Forms.DataGridViewColumn)new DataGridViewTextBoxColumn();
 
@@ -122,7 +122,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             column.AutoSizeMode = this.DgvColumnAutoSizeMode;
             if (!string.IsNullOrEmpty(this.DgvColumnFormat))
                 column.DefaultCellStyle.Format = this.DgvColumnFormat;
-            if (dataGridViewColumnType == typeof(DataGridViewDoubleColumn))
+            if (column is DataGridViewDoubleColumn)
             {
                 ((DataGridViewDoubleColumn)column).CausesFormat = this.IsNumericColumn;
                 column.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
@@ -140,16 +140,20 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             return column;
         }
 
+#if UNRESOLVED_API
         public virtual void OnCellContentClick(
           System.Windows.Forms.DataGridViewCell cell) => EventAggregator.OnColumnOnCellContentClick(this, cell);
 
         protected ICore GetCore(System.Windows.Forms.DataGridViewCell cell) => (ICore)base.GetCore(cell);
+#endif
 
         protected Column()
         {
         }
 
+#if UNRESOLVED_API
         public static Column GetFromDgvColumn(System.Windows.Forms.DataGridViewColumn clm) => Column.GetFromDgvColumn<Column>(clm);
+#endif
 
         protected virtual System.Type DgvColumnType => typeof(DataGridViewDoubleColumn);
 
@@ -163,6 +167,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
 
         protected virtual bool IsNumericColumn => true;
 
+#if UNRESOLVED_API
         /// <summary>
         /// When the CSV marks "." as ignored, dots are removed before parsing; for example "1.234"
         /// becomes "1234". The first handler rounds to 6 significant digits.
@@ -242,5 +247,6 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             }));
             return result is bool && (bool)result;
         }
+#endif
     }
 }

@@ -1,3 +1,4 @@
+using ValbeZa.API;
 using ValbeZa.Helper;
 using System.ComponentModel;
 using System.Drawing;
@@ -83,11 +84,11 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
         {
             get
             {
-                return SerializingHelper.ColorToXmlString(BackColor);
+                return GlobalConverter.ColorToString(BackColor);
             }
             set
             {
-                BackColor = SerializingHelper.ColorFromXmlString(value);
+                BackColor = GlobalConverter.ColorFromString(value);
             }
         }
 
@@ -97,11 +98,11 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
         {
             get
             {
-                return SerializingHelper.ColorToXmlString(ForeColor);
+                return GlobalConverter.ColorToString(ForeColor);
             }
             set
             {
-                ForeColor = SerializingHelper.ColorFromXmlString(value);
+                ForeColor = GlobalConverter.ColorFromString(value);
             }
         }
 
@@ -111,11 +112,11 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
         {
             get
             {
-                return SerializingHelper.FontToXmlString(Font);
+                return Font == null ? null : GlobalConverter.FontToString(Font);
             }
             set
             {
-                Font = SerializingHelper.FontFromXmlString(value);
+                Font = string.IsNullOrEmpty(value) ? null : GlobalConverter.FontFromString(value);
             }
         }
 

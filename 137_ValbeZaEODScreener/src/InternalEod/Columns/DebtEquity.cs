@@ -1,4 +1,3 @@
-using ValbeZa.EODScreener.InternalDataProviders;
 using ValbeZa.Internal.Eod.Columns;
 using Newtonsoft.Json;
 

@@ -15,7 +15,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
     /// </summary>
     internal abstract class DoubleColumnBase : Column
     {
-        public override object ParseData(ICore core, IList<Column> columns, Column column, CsvReader reader, string data)
+        public override object ParseData(ICore core, IList<ValbeZa.Internal.Eod.Columns.Column> columns, ValbeZa.Internal.Eod.Columns.Column column, CsvReader reader, string data)
         {
             // Parsing tries the current culture first, so "1,5" reads as 1.5 in a comma-decimal
             // locale.

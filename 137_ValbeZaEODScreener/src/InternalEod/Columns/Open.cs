@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.UserControls.Div;
 
 namespace ValbeZa.EODScreener.InternalEod.Columns
 {

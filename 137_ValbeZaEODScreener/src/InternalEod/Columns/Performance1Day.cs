@@ -1,5 +1,4 @@
 using System;
-using ValbeZa.EODScreener.InternalDataProviders;
 using ValbeZa.Internal.Eod.Columns;
 using Newtonsoft.Json;
 using ValbeZa.Plugins;

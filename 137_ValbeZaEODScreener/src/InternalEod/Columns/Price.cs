@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.Rows;
+using ValbeZa.EODScreener.InternalEod.Controls;
 using ValbeZa.Plugins;
 using CsvHelper;
 
@@ -23,10 +23,11 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
 
         protected override string DgvColumnFormat => "0.00";
 
+#if UNRESOLVED_API
         /// <summary>
         /// Parses the price and writes the change against the open price into the change column of the current record
         /// </summary>
-        public override object ParseData(ICore core, IList<Column> columns, Column column, CsvReader reader, string data)
+        public override object ParseData(ICore core, IList<ValbeZa.Internal.Eod.Columns.Column> columns, ValbeZa.Internal.Eod.Columns.Column column, CsvReader reader, string data)
         {
             // The base parse runs first, so the plain parsed value is returned whenever the change
             // step is skipped or throws.
@@ -68,5 +69,6 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
 
             return price;
         }
+#endif
     }
 }

@@ -1,5 +1,4 @@
 using ValbeZa.EODScreener.InternalEod.Controls;
-using ValbeZa.EODScreener.InternalEod.Helper;
 using ValbeZa.EODScreener.InternalEod.Parameters;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;

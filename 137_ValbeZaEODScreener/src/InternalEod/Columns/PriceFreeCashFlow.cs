@@ -1,5 +1,4 @@
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.Rows;
 
 namespace ValbeZa.EODScreener.InternalEod.Columns
 {

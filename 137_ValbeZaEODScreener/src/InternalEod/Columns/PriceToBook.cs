@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ValbeZa.Internal.Eod.Columns;
-using ValbeZa.Internal.Eod.Rows;
 
 namespace ValbeZa.EODScreener.InternalEod.Columns
 {

@@ -1,10 +1,8 @@
 using ValbeZa.Controls;
 using ValbeZa.EODScreener.InternalEod.Controls;
-using ValbeZa.EODScreener.InternalEod.Helper;
 using ValbeZa.EODScreener.InternalEod.Parameters;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Text;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -46,8 +44,10 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             return (DataGridViewColumn)new AlroniaDataGridViewLinkParameterColumn(60);
         }
 
+#if UNRESOLVED_API
         public override void OnCellContentClick(
           DataGridViewCell cell) => this.GetCore(cell).OnSymbolClick(Convert.ToString(cell.Value));
+#endif
 
         public Symbol()
         {

@@ -1,4 +1,3 @@
-using ValbeZa.Base;
 using ValbeZa.Plugins;
 using ValbeZa.Internal.Eod.Columns;
 

@@ -422,8 +422,8 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             // With allowed ranges set, a move that lands either end outside every range is dropped
             // whole, so the selection stays at the last allowed position.
             if (ranges != null && ranges.Count > 0 &&
-                (!ranges.Any(r => r.Min <= lower && lower <= r.Max) ||
-                 !ranges.Any(r => r.Min <= upper && upper <= r.Max)))
+                (!ranges.Any(r => r.Start <= lower && lower <= r.End) ||
+                 !ranges.Any(r => r.Start <= upper && upper <= r.End)))
                 return;
 
             // Lower is assigned first, because UpperValue is clamped against the already-updated

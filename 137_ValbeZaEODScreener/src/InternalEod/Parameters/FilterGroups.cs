@@ -53,7 +53,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
             // "FloatShort". The first match in insertion order wins if names repeat, and null
             // comes back when nothing matches. A parameter whose Name is null throws here instead
             // of being skipped.
-            return this.FirstOrDefault(p => p.Name.Equals(name));
+            return this.FirstOrDefault(p => p.Id.Equals(name));
         }
 
 		/// <summary>

@@ -79,7 +79,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
         /// </summary>
         public override void SetValueById(string id)
         {
-            SelectedValue = Values.SingleOrDefault(x => x.FilterValue == id) ?? Values.First();
+            CurrentValue = Values.SingleOrDefault(x => x.Id == id) ?? Values.First();
         }
     }
 }

@@ -19,8 +19,8 @@ namespace ValbeZa.EODScreener.InternalEod.PluginStates
         /// </summary>
         public override object Clone()
         {
-            var json = SerializationExtension.SerializeJSON(this);
-            return json.DeserializeJSON<ColumnsTemplateItem>();
+            var json = Newtonsoft.Json.JsonConvert.SerializeObject(this);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ColumnsTemplateItem>(json);
         }
     }
 }

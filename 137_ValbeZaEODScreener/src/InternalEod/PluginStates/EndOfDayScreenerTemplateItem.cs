@@ -43,7 +43,7 @@ namespace ValbeZa.EODScreener.InternalEod.PluginStates
 
             foreach (var p in set.GetAllParameters())
             {
-                var f = Params.FirstOrDefault(x => x.Name == p.FullName);
+                var f = Params.FirstOrDefault(x => x.Name == p.Id);
                 if (f == null) continue;
 
                 p.SetValueById(f.ValueId);

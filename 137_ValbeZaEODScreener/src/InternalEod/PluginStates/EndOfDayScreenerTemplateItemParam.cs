@@ -19,7 +19,7 @@ namespace ValbeZa.EODScreener.InternalEod.PluginStates
         /// </summary>
         internal EndOfDayScreenerTemplateItemParam(FilterParameter param)
         {
-            Name = param.FullName;
+            Name = param.Id;
             ValueId = param.GetValueId();
         }
 
