@@ -27,7 +27,7 @@ namespace ValbeZa.Custom
 		protected override void OnCalculate()
 		{
 			var num = Close[0];
-			var Prev = Bars.GetClose(-period);
+			var Prev = Bars.GetClose(System.Math.Max(0, ProcessingBarIndex - period));
 			
 			// Percent change against the close Period bars back, e.g. 110 against 100 gives 10; a
 			// previous close of zero divides by zero.

@@ -40,7 +40,7 @@ namespace ValbeZa.Custom
 		protected override void OnCalculate()
 		{
 			var num = Close[0];
-			var Prev = Bars.GetClose(0 - Period);
+			var Prev = Bars.GetClose(Math.Max(0, ProcessingBarIndex - Period));
 			// Gain and loss are measured against the close Period bars back, not against the
 			// previous bar.
 			var num2 = num - Prev;

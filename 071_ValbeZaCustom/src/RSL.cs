@@ -40,7 +40,7 @@ namespace ValbeZa.Custom
 			var num4 = 0.0;
 			
 			for (var j = 0; j <= value; j = j + 1)
-				num4 = num4 + Bars.GetClose(-j);
+				num4 = num4 + Bars.GetClose(ProcessingBarIndex - j);
 			
 			// A zero sum would divide by zero, so the bar is left unset.
 			if (num4 == 0.0)

@@ -20,7 +20,7 @@ namespace ValbeZa.Custom
 
 		protected override void OnInit()
 		{
-			
+			Add(new OutputDescriptor(System.Drawing.Color.Orange, "SMMA"));
 		}
 		#endregion
 	
@@ -40,7 +40,7 @@ namespace ValbeZa.Custom
 				double  sumClose = 0;
 				for (int i=0 ;  i < Period  ; i++) 
 				{
-					sumClose = sumClose + this.Close[i];
+					sumClose = sumClose + InSeries[i];
 				}
 				base.Outputs[0].Set(sumClose / Period);
 			} 
@@ -50,7 +50,7 @@ namespace ValbeZa.Custom
 				// Each later value is weighted so that the old value keeps (Period-1)/Period of
 				// the weight, for example with Period 4, a previous value of 10 and a close of 14
 				// the result is (30 + 14) / 4 = 11.
-				double smma = (prevSmma*(Period-1) + Close[0])  / Period;
+				double smma = (prevSmma*(Period-1) + InSeries[0])  / Period;
 				base.Outputs[0].Set(smma);		
 			}
 		}
