@@ -110,6 +110,13 @@ namespace ValbeZa.GuiManager
                     if (instrument != null)
                         CreateChart(instrument);
                 }) { Name = "SingleChart" });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_List_ChartGroup, null, (s, e) =>
+                {
+                    var list = _core.InstrumentManager.SelectInstrumentList();
+                    if (list != null)
+                        _guiManager.CreateListChartGroup(list, (string)null);
+                }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
@@ -236,6 +243,20 @@ namespace ValbeZa.GuiManager
             var host = new AlroniaNuiDocumentWrapper(document, _dockManager);
             control.ControlHost = host;
             return host;
+        }
+
+        /// <summary>
+        /// Takes the control out of its document, leaving the control as it is, for a chart group
+        /// that places the charts the chart manager opens.
+        /// </summary>
+        internal void ReleaseControl(IControl control)
+        {
+            var document = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
+            if (document == null)
+                return;
+            document.Client = null;
+            _dockManager.DocumentManager.RemoveDocument(document);
+            document.Dispose();
         }
 
         public IControlHost AddControl(IControl control, string name, string description, int imageIndex)

@@ -66,6 +66,7 @@ namespace ValbeZa.GuiManager
             // Same thread-safe lazy pattern as the tray manager. The sender is only built on first
             // access to the value.
             _emailAdvSender = new Lazy<IEmailAdvSender>(CreateEmailAdvSender, true);
+            _chartGroupsManager = new ChartGroupsManager();
         }
 
         /// <summary>
@@ -659,18 +660,23 @@ namespace ValbeZa.GuiManager
 
         public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests)
         {
-            // All three overloads return null, whatever requests or template name are passed.
-            return null;
+            return CreateListChartGroup(instrumentsList, dfRequests, null);
         }
 
         public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, string templateName)
         {
-            return null;
+            return CreateListChartGroup(instrumentsList, null, templateName);
         }
 
+        /// <summary>
+        /// Opens the list chart group in a document of the main window: the list's watch and a chart
+        /// of its selected instrument for each request's time frame (one day chart without requests).
+        /// </summary>
         public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName)
         {
-            return null;
+            var group = new ChartGroups.LCG.ListChartGroup(Core, instrumentsList, dfRequests, templateName);
+            HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, instrumentsList?.Name);
+            return group;
         }
         #endregion
 

@@ -1,9 +1,6 @@
 using ValbeZa.Controls.Splitter;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.BarCollector;
-using ValbeZa.Plugins.ConditionCollector;
-using ValbeZa.SharedResources;
 using Nevron.System;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
@@ -13,8 +10,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using System.Windows.Threading;
-using ValbeZa.GuiManager.ChartGroups.TCG;
 using SizeF = System.Drawing.SizeF;
 
 namespace ValbeZa.GuiManager.ChartGroups
@@ -45,7 +40,7 @@ namespace ValbeZa.GuiManager.ChartGroups
 		/// Holds the paramters for the display of the splitters between the ChartGroups.
 		/// </summary>
 		private SplitterParams _splitterParams = new SplitterParams {
-			Width = 100, Height = 100, SpType = SplitTypes.Horizontal, Spliter1Distanse = 50, IsSimetric = true
+			Width = 100, Height = 100, SpType = SplitTypes.DoubleHorizotal, Spliter1Distanse = 50, IsSimetric = true
 		};
 
 		/// <summary>
@@ -54,17 +49,74 @@ namespace ValbeZa.GuiManager.ChartGroups
 		private readonly List<DropDownMenuHelper> _menuItemParams = new List<DropDownMenuHelper>();
 		#endregion
 
+		public ListOfCharts(ICore core, IChartGroup chartGroup)
+			: base(core, chartGroup)
+		{
+		}
+
 		#region Event methods
+		/// <summary>
+		/// Lays the charts out by the split type: horizontal types stack them in rows, vertical
+		/// types put them side by side, the others fill a grid; the first splitter's distance is a
+		/// percentage of the room unless the layout is symmetric. A maximized chart fills the group.
+		/// </summary>
 		private void InitSplitter()
 		{
+			var charts = _charts.Select(c => c.Chart).OfType<Control>().ToList();
+			if (charts.Count == 0)
+				return;
+			var maximized = charts.FirstOrDefault(c => HasMaximizedChart() && c.Visible && charts.Count(v => v.Visible) == 1);
+			if (maximized != null)
+			{
+				maximized.Bounds = ClientRectangle;
+				return;
+			}
+
+			var vertical = _splitterParams.SpType == SplitTypes.DoubleVertical || _splitterParams.SpType == SplitTypes.TripleVerticaL || _splitterParams.SpType == SplitTypes.FourAllVerctical;
+			var horizontal = _splitterParams.SpType == SplitTypes.DoubleHorizotal || _splitterParams.SpType == SplitTypes.TripleHorizontal || _splitterParams.SpType == SplitTypes.FourAllHorizontal;
+			var columns = vertical ? charts.Count : horizontal ? 1 : (int)Math.Ceiling(Math.Sqrt(charts.Count));
+			var rows = (int)Math.Ceiling(charts.Count / (double)columns);
+			var first = _splitterParams.IsSimetric || charts.Count < 2 ? 1.0 / Math.Max(rows, columns) : _splitterParams.Spliter1Distanse / 100.0;
+			var size = ClientSize;
+			for (int i = 0; i < charts.Count; i++)
+			{
+				int row = i / columns, column = i % columns;
+				var bounds = new Rectangle(column * size.Width / columns, row * size.Height / rows, size.Width / columns, size.Height / rows);
+				if (columns > 1 && rows == 1)
+					bounds = Split(size.Width, columns, column, first, (x, w) => new Rectangle(x, 0, w, size.Height));
+				else if (rows > 1 && columns == 1)
+					bounds = Split(size.Height, rows, row, first, (y, h) => new Rectangle(0, y, size.Width, h));
+				charts[i].Bounds = bounds;
+				charts[i].Visible = true;
+			}
+		}
+
+		/// <summary>
+		/// The first part takes its share of the length, the others share the rest equally.
+		/// </summary>
+		private static Rectangle Split(int length, int parts, int index, double firstShare, Func<int, int, Rectangle> create)
+		{
+			var firstLength = (int)(length * firstShare);
+			var rest = (length - firstLength) / Math.Max(1, parts - 1);
+			return index == 0 ? create(0, firstLength) : create(firstLength + (index - 1) * rest, rest);
 		}
 
 		private void LayoutSplitter_SplitterMoved(object sender, SplitterEventArgs e)
 		{
+			_splitterParams.Spliter1Distanse = 100.0 * e.SplitX / Math.Max(1, Width);
+			InitSplitter();
 		}
 
 		protected override void OnFirstTimeShow(EventArgs e)
 		{
+			base.OnFirstTimeShow(e);
+			InitSplitter();
+		}
+
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			InitSplitter();
 		}
 		#endregion
 
@@ -81,6 +133,9 @@ namespace ValbeZa.GuiManager.ChartGroups
 		/// </summary>
 		public override bool AddChart(ChartItem chartItem, IChart senderChart = null)
 		{
+			var chart = CreateChartFromChartItem(chartItem);
+			Controls.Add((Control)chart);
+			InitSplitter();
 			return true;
 		}
 
@@ -89,7 +144,13 @@ namespace ValbeZa.GuiManager.ChartGroups
 		/// </summary>
 		public override void RemoveChart(int index)
 		{
-		    
+			var chart = GetChartByIndex(index);
+			if (chart == null)
+				return;
+			RemoveFromChartCollection(chart);
+			Controls.Remove((Control)chart);
+			chart.Dispose();
+			InitSplitter();
 		}
 
 		/// <summary>
@@ -97,20 +158,29 @@ namespace ValbeZa.GuiManager.ChartGroups
 		/// </summary>
 		public void SetTabType(SplitterParams tabParams)
 		{
-			
+			_splitterParams = tabParams;
+			InitSplitter();
 		}
 
 		/// <summary>
 		/// Maximize the control
 		/// </summary>
 		protected override void Maximize(IChart chart, bool updateZoom)
-		{ }
+		{
+			foreach (var other in Charts.Where(c => c != chart))
+				other.Visible = false;
+			InitSplitter();
+		}
 
 		/// <summary>
 		/// restore the maximize control
 		/// </summary>
 		protected override void Minimize(IChart chart)
-		{ }
+		{
+			foreach (var other in Charts)
+				other.Visible = true;
+			InitSplitter();
+		}
 
         #region create right-click menu
         /// <summary>
@@ -124,7 +194,7 @@ namespace ValbeZa.GuiManager.ChartGroups
             Action<ChartGroupToolStripMenuItem> initChartGroupToolStripMenuItemAction = null;
             // The chart-group image is set only when the list holds at least two charts; otherwise
             // the menu item gets no init action.
-            if (base.GetChartListCount() >= 2)
+            if (ChartsCount >= 2)
             {
                 initChartGroupToolStripMenuItemAction = (menuItem) =>
                 {
@@ -133,7 +203,7 @@ namespace ValbeZa.GuiManager.ChartGroups
             }
             // Menu parameters are looked up by the chart's Guid, so each chart shares one cached
             // entry across menu rebuilds.
-            return new ChartGroupToolStripMenuItem<DropDownMenuHelper>(chart, GetMenuItemParams(chart.ChartGuid), initChartGroupToolStripMenuItemAction);
+            return new ChartGroupToolStripMenuItem { Text = GetChartTitle(GetChartIndex(chart)), Initializer = initChartGroupToolStripMenuItemAction };
         }
 
         private Action<ChartGroupToolStripMenuItem> CreateOneChartGroupMenuItemDisable(IChart chart)
@@ -214,7 +284,7 @@ namespace ValbeZa.GuiManager.ChartGroups
 
             // Detaching is offered only when at least two charts are in the group; with one chart
             // there is nothing to unlink from.
-            if (base.GetChartListCount() >= 2)
+            if (ChartsCount >= 2)
             {
                 InitChartGroupToolItemAction = delegate(NCommand x)
                 {
@@ -228,7 +298,7 @@ namespace ValbeZa.GuiManager.ChartGroups
 
                             // The loop breaks right after Remove, which keeps the enumerator from
                             // being used on the modified list.
-                            foreach (var VARIABLE in chartList)
+                            foreach (var VARIABLE in _charts)
                             {
                                 ChartInGroup itemChart = VARIABLE as ChartInGroup;
 
@@ -237,31 +307,19 @@ namespace ValbeZa.GuiManager.ChartGroups
 
                                 if (itemChart.Chart == OneChart)
                                 {
-                                    chartList.Remove(itemChart);
+                                    RemoveFromChartCollection(itemChart.Chart);
                                     break;
                                 }
                             }
 
-                            // Pointing MasterChartUID at the chart's own Guid makes it its own
-                            // master, cutting the link to the group before a standalone chart is
-                            // opened.
-                            OneChart.MasterChartUID =
-                                OneChart.ChartGuid;
-
-                            // The new chart reuses the detached chart's Guid, instrument, bar
-                            // period and range, so it shows the same data outside the group.
-                            GuiManager.ChartManager.CreateNewChart(OneChart.ChartGuid.ToString(),
-                                OneChart.Instrument,
-                                OneChart.BarsPeriodType, OneChart.BarsPeriod,
-                                OneChart.Instrument.Symbol, OneChart.BarsRange);
+                            // The chart leaves the group and the same request opens as a chart of its own.
+                            Core.ChartManager.CreateChart(OneChart.HistoryRequest);
                         };
 
                 };
             }
 
-            // The tag bundles chart, cached menu params and init action so a later handler can
-            // build the command's menu lazily.
-            command.Tag = new ChartGroupToolItemTag<DropDownMenuHelper>(chart, GetMenuItemParams(chart.ChartGuid), InitChartGroupToolItemAction);
+            InitChartGroupToolItemAction(command);
             return (command);
         }
 
@@ -324,7 +382,9 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         public override ListOfChartsWorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            return null;
+            var state = base.Save(states);
+            state.SplitType = _splitterParams.SpType;
+            return state;
         }
 
         public override void ApplyTemplate(TemplateItem template, Instrument selectedInstrument, ListOfChartsBase originList)

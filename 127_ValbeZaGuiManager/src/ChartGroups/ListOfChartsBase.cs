@@ -2,10 +2,9 @@ using ValbeZa.Helper;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
-using ValbeZa.API;
 using ValbeZa.Controls;
-using ValbeZa.GuiManager.ChartGroups.Collection;
 using ValbeZa.Plugins;
 using ValbeZa.GuiManager;
 using Nevron.UI.WinForm.Controls;
@@ -31,6 +30,7 @@ namespace ValbeZa.GuiManager.ChartGroups
         /// </summary>
         protected readonly IChartGroup ChartGroup;
         private ChartMode _chartMode;
+        private IChart _maximizedChart;
 
         /// <summary>
         /// Lets callers check in advance whether an add would be accepted, for example before
@@ -83,12 +83,17 @@ namespace ValbeZa.GuiManager.ChartGroups
         public ChartMode ChartsMode
         {
             get { return _chartMode; }
-            set { }
+            set
+            {
+                _chartMode = value;
+                foreach (var item in _charts)
+                    item.Chart.ChartMode = value;
+            }
         }
 
         public bool ChartsLoaded
         {
-            get { return true; }
+            get { return _charts.All(c => c.Loaded); }
         }
 
         protected ListOfChartsBase(ICore core, IChartGroup chartGroup)
@@ -102,25 +107,37 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         public bool HasMaximizedChart()
         {
-            return true;
+            return _maximizedChart != null;
         }
 
         public Bitmap DrawToBitmap()
         {
-
-            return null;
+            var bitmap = new Bitmap(Math.Max(1, ClientSize.Width), Math.Max(1, ClientSize.Height));
+            DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+            return bitmap;
         }
 
         internal void IncreaseTimeFrames()
         {
+            ModifyTimeFrames(value => value + 1);
         }
 
         internal void DecreaseTimeFrames()
         {
+            ModifyTimeFrames(value => Math.Max(1, value - 1));
         }
 
+        /// <summary>
+        /// Gives every chart of the group a time frame of the same periodicity with its value changed.
+        /// </summary>
         private void ModifyTimeFrames(Func<int, int> mod)
         {
+            foreach (var chart in Charts.Where(c => c.HistoryRequest != null))
+            {
+                var request = chart.HistoryRequest;
+                var timeFrame = new TimeFrame(request.TimeFrame.Periodicity, mod((request.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1));
+                chart.HistoryRequest = new DatafeedHistoryRequest(request.Instrument, timeFrame, request.BarsCount);
+            }
         }
 
         public virtual void SetMenuParameters(ToolStripMenuItem menuItem, int chartNumber)
@@ -206,7 +223,10 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         protected void CmdListOfChartsSaveAsImageClick(object sender, EventArgs e)
         {
-            
+            using (var dialog = new SaveFileDialog { Filter = "PNG|*.png", FileName = Text + ".png" })
+            using (var image = DrawToBitmap())
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    image.Save(dialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
         }
 
   /* end templates */
@@ -217,7 +237,8 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         protected string GetChartTitle(int chartNumber)
         {
-            return null;
+            var chart = GetChartByIndex(chartNumber);
+            return chart == null ? null : Core.ChartManager?.FormatWindowCaption2HistoryRequest(chart.HistoryRequest);
         }
 
         protected static void CleanDropDownMenuHelper(DropDownMenuHelper helper)
@@ -227,65 +248,96 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         public List<IChart> Charts
         {
-            get { return null; }
+            get { return _charts.Select(c => c.Chart).ToList(); }
         }
 
         public int ChartsCount
         {
-            get { return 0; }
+            get { return _charts.Count; }
         }
 
         public int GetChartIndex(IChart chart)
         {
-            return 0;
+            return _charts.FindIndex(c => c.Chart == chart);
         }
 
         public IChart GetChartByIndex(int index)
         {
-            return null;
+            return index >= 0 && index < _charts.Count ? _charts[index].Chart : null;
         }
 
+        /// <summary>
+        /// Every chart of the group shows the instrument, each in its own time frame.
+        /// </summary>
         public void SetInstrument(Instrument instrument, IControl initiator)
         {
+            foreach (var chart in Charts.Where(c => c != initiator && c.HistoryRequest != null))
+                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, chart.HistoryRequest.TimeFrame, chart.HistoryRequest.BarsCount);
         }
 
         public void SetInstrument(Instrument instrument, TimeFrame timeFrame, IControl initiator)
         {
+            foreach (var chart in Charts.Where(c => c != initiator && c.HistoryRequest != null))
+                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, timeFrame, chart.HistoryRequest.BarsCount);
         }
 
-        int IControlHost.Id { get { return 0; } }
+        int IControlHost.Id { get { return GetHashCode(); } }
 
         public bool IsWindow { get { return false; } }
 
-        public bool IsValid { get { return true; } }
+        public bool IsValid { get { return !IsDisposed; } }
 
-        public bool IsActive { get { return true; } }
+        public bool IsActive { get { return ContainsFocus; } }
 
         public Icon Icon { get { return null; } set { } }
 
-        public bool CanActivate { get { return true; } }
+        public bool CanActivate { get { return !IsDisposed; } }
 
         public void Activate()
         {
-            
+            ChartGroup?.Activate(this);
         }
 
+        /// <summary>
+        /// Closing a chart's host takes the chart out of the group.
+        /// </summary>
         public void Close()
         {
-            
+            foreach (var chart in Charts)
+                CloseControlHelper(chart);
         }
 
         public override void OnClosing(ref bool cancel)
         {
-            
+            foreach (var chart in Charts.OfType<IControlClosing>())
+            {
+                chart.OnClosing(ref cancel);
+                if (cancel)
+                    return;
+            }
         }
 
         public override void OnClosed()
         {
+            foreach (var chart in Charts)
+            {
+                (chart as IControlClosed)?.OnClosed();
+                RemoveFromChartCollection(chart);
+                chart.Dispose();
+            }
+            base.OnClosed();
         }
 
         protected bool CloseControlHelper(IControl control)
         {
+            var chart = control as IChart;
+            if (chart == null || GetChartIndex(chart) < 0)
+                return false;
+            var cancel = false;
+            (chart as IControlClosing)?.OnClosing(ref cancel);
+            if (cancel)
+                return false;
+            RemoveChart(GetChartIndex(chart));
             return true;
         }
 
@@ -293,26 +345,37 @@ namespace ValbeZa.GuiManager.ChartGroups
         {
             get
             {
-                return null;
+                return Charts.OfType<IWorkspaceItem>();
             }
         }
 
         public virtual ListOfChartsWorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            return null;
+            var state = new ListOfChartsWorkspaceItemState();
+            foreach (var request in Charts.Select(c => c.HistoryRequest).Where(r => r?.Instrument != null))
+                state.Charts.Add(new ListOfChartsWorkspaceItemState.ChartState
+                {
+                    Symbol = request.Instrument.Symbol,
+                    Periodicity = request.TimeFrame.Periodicity,
+                    PeriodicityValue = (request.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
+                    BarsCount = request.BarsCount
+                });
+            return state;
         }
 
         protected void OnChartAdded(ChartEventArgs e)
         {
+            ChartAdded?.Invoke(this, e);
         }
 
         protected void OnChartRemoved(ChartEventArgs e)
         {
-
+            ChartRemoved?.Invoke(this, e);
         }
 
         protected void OnChartSync(EventArgs<IChart> e)
         {
+            ChartSync?.Invoke(this, e);
         }
 
         /// <summary>
@@ -331,12 +394,12 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         private void OnHistoryLoaded(EventArgs e)
         {
-
+            HistoryLoaded?.Invoke(this, e);
         }
 
         private void OnChartRequestChanged(IChart c, DatafeedHistoryRequest r)
         {
-
+            ChartRequestChanged?.Invoke(this, new EventArgs<IChart, DatafeedHistoryRequest>(c, r));
         }
 
         /// <summary>
@@ -351,77 +414,132 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         protected void OnLoadTemplateClick(EventArgs<string> e)
         {
-           
+            LoadTemplateClick?.Invoke(this, e);
         }
 
         protected void OnSaveAsTemplateClick(EventArgs<string> e)
         {
-             
+            SaveAsTemplateClick?.Invoke(this, e);
         }
 
         protected void OnSaveTemplateClick(EventArgs e)
         {
-           
+            SaveTemplateClick?.Invoke(this, e);
         }
 
         protected void OnSaveAsDefaultTemplateClick(EventArgs e)
         {
-          
+            SaveAsDefaultTemplateClick?.Invoke(this, e);
         }
 
         protected void OnRemoveTemplateClick(EventArgs<string> e)
         {
-            
+            RemoveTemplateClick?.Invoke(this, e);
         }
 
+        /// <summary>
+        /// A request for the instrument in the time frame and bar count of the group's last chart
+        /// (a day chart of 300 bars in an empty group).
+        /// </summary>
         protected DatafeedHistoryRequest CreateEmptyRequest(IInstrument instrument)
         {
-
-            return null;
+            var last = Charts.LastOrDefault(c => c.HistoryRequest != null)?.HistoryRequest;
+            return new DatafeedHistoryRequest(instrument as Instrument, last?.TimeFrame as TimeFrame ?? TimeFrame.Day1, last?.BarsCount ?? 300);
         }
 
         protected DatafeedHistoryRequest CreateEmptyRequest()
         {
-            return null;
+            return CreateEmptyRequest(Charts.Select(c => c.HistoryRequest?.Instrument).FirstOrDefault(i => i != null));
         }
 
+        /// <summary>
+        /// The chart manager creates the chart; the group takes it out of the document the manager
+        /// opens it in and keeps it.
+        /// </summary>
         protected IChart CreateChartFromChartItem(ChartItem chartItem)
         {
-            return null;    
+            var chart = Core.ChartManager.CreateChart(chartItem.Request ?? CreateEmptyRequest(), chartItem.Template);
+            (Core.GuiManager?.HostManager as FrmMainHost)?.ReleaseControl(chart);
+            chart.ChartGroup = ChartGroup;
+            chart.ControlHost = this;
+            chartItem.Panel = chart;
+            _charts.Add(new ChartInGroup(chart));
+            SubscribeChartEvents(chart);
+            OnChartAdded(new ChartEventArgs(chart, _charts.Count - 1));
+            return chart;
         }
 
         protected virtual void SubscribeChartEvents(IChart chart)
         {
-            
+            chart.HistoryRequestChanged += ChartOnHistoryRequestChanged;
+            chart.OnHistoryLoaded += ChartOnHistoryLoaded;
         }
 
         protected virtual void UnSubscribeChartEvents(IChart chart)
         {
-            
+            chart.HistoryRequestChanged -= ChartOnHistoryRequestChanged;
+            chart.OnHistoryLoaded -= ChartOnHistoryLoaded;
+        }
+
+        private void ChartOnHistoryLoaded(object sender, DatafeedHistoryRequest request)
+        {
+            var item = _charts.FirstOrDefault(c => c.Chart == sender);
+            if (item == null)
+                return;
+            item.Loaded = true;
+            if (ChartsLoaded)
+                OnHistoryLoaded(EventArgs.Empty);
         }
 
         protected void RemoveFromChartCollection(IChart chart)
         {
-           
+            var index = GetChartIndex(chart);
+            if (index < 0)
+                return;
+            UnSubscribeChartEvents(chart);
+            _charts.RemoveAt(index);
+            if (_maximizedChart == chart)
+                _maximizedChart = null;
+            chart.ChartGroup = null;
+            OnChartRemoved(new ChartEventArgs(chart, index));
         }
 
         private int GetChartIndexByChildId(IChart chart)
         {
-            return 0;
+            return GetChartIndex(chart);
         }
 
+        /// <summary>
+        /// The chart asks to fill the group (true) or to go back to its place (false).
+        /// </summary>
         protected void ChartMaxMinChartSize(object sender, EventArgs<bool> e)
         {
-            
+            var chart = sender as IChart;
+            if (chart == null)
+                return;
+            if (e.Value)
+            {
+                _maximizedChart = chart;
+                Maximize(chart, true);
+            }
+            else
+            {
+                _maximizedChart = null;
+                Minimize(chart);
+            }
         }
 
         protected void ChartHistoryRequestChanged(object sender, HistoryRequestChangedEventArgs e)
         {
-            
+            OnChartRequestChanged(sender as IChart, e.NewRequest);
         }
 
         private void ChartOnHistoryRequestChanged(object sender, HistoryRequestChangedEventArgs historyRequestChangedEventArgs)
         {
+            var item = _charts.FirstOrDefault(c => c.Chart == sender);
+            if (item != null)
+                item.Loaded = false;
+            ChartHistoryRequestChanged(sender, historyRequestChangedEventArgs);
         }
 
         private MenuCommand CreateCommand(string caption)
@@ -446,6 +564,8 @@ namespace ValbeZa.GuiManager.ChartGroups
 
             protected override void OnDropDownShow(EventArgs e)
             {
+                Initializer?.Invoke(this);
+                base.OnDropDownShow(e);
             }
         }
 

@@ -96,7 +96,7 @@ namespace ValbeZa.ChartManager
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
             var state = new ChartManagerWorkspaceItemState();
-            foreach (var chart in _charts.Where(c => c.HistoryRequest?.Instrument != null))
+            foreach (var chart in _charts.Where(c => c.ChartGroup == null && c.HistoryRequest?.Instrument != null))
                 state.Charts.Add(new ChartManagerWorkspaceItemState.OpenChart
                 {
                     Symbol = chart.HistoryRequest.Instrument.Symbol,
