@@ -37,7 +37,7 @@ namespace ValbeZa.Plugins
         /// <summary>
         /// EnvDesc.
         /// </summary>
-        IEnvironmentDescription EnvDesc { get; }
+        ValbeZaEnvironment.IEnvironmentDescription EnvDesc { get; }
 
         /// <summary>
         /// Gets the installation description.
@@ -72,6 +72,16 @@ namespace ValbeZa.Plugins
         /// Gets the log.
         /// </summary>
         ILog Log { get; }
+
+        /// <summary>
+        /// Writes an exception with its message to the log.
+        /// </summary>
+        void LogException(string message, Exception ex, User.ExceptionType type);
+
+        /// <summary>
+        /// The memory the program's process uses, in bytes.
+        /// </summary>
+        long GetUsedMemory();
 
         /// <summary>
         /// Gets the log manager.

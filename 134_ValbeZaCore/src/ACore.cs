@@ -52,6 +52,7 @@ namespace ValbeZa.Core
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
         private readonly AlroniaMainService.MainServiceSession _session;
         private readonly ApplicationOneRunningCloudProvider _cloudLock;
+        private EnvironmentDescription.EnvironmentDescription _envDesc;
         private string _userDirectory;
         private string _dataDirectory;
         private bool _isFirstRun;
@@ -108,6 +109,7 @@ namespace ValbeZa.Core
             Directory.CreateDirectory(_dataDirectory);
             Directory.CreateDirectory(GetLogsDirectory());
             ((IInitable)Cache).Init();
+            _envDesc = new EnvironmentDescription.EnvironmentDescription(this);
 
             Progress(Resources.Str_Core_Loading_Configuration);
             LoadConfiguration();
@@ -188,6 +190,8 @@ namespace ValbeZa.Core
                 RunPluginStep(plugin, p => p.Unload(), false);
 
             _session.Disconnect();
+            ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
+            _envDesc?.Dispose();
             _cloudLock.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
@@ -357,7 +361,7 @@ namespace ValbeZa.Core
 
         #region Services
 
-        public IEnvironmentDescription EnvDesc { get { return null; } }
+        public ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentDescription EnvDesc { get { return _envDesc; } }
 
         public IInstallationDescription InstallationDescription { get; private set; }
 
@@ -380,6 +384,17 @@ namespace ValbeZa.Core
         public CancellationToken ApplicationCloseToken { get { return _applicationClose.Token; } }
 
         public ILog Log { get { return GetPlugin<ILog>(); } }
+
+        public void LogException(string message, Exception ex, ValbeZa.Plugins.User.ExceptionType type)
+        {
+            Log?.InfoException("Core", message, ex);
+        }
+
+        public long GetUsedMemory()
+        {
+            using (var process = Process.GetCurrentProcess())
+                return process.WorkingSet64;
+        }
 
         public ILogManager LogManager { get { return GetPlugin<ILogManager>(); } }
 

@@ -27,7 +27,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
 
         public override Guid Id => pluginId;
 
-        public override string Name => null;
+        public override string Name => Properties.Resources.Str_Groups;
 
         public override string Description => null;
 

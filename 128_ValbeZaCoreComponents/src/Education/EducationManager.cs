@@ -29,7 +29,7 @@ namespace ValbeZa.CoreComponents.Education
         /// <summary>
         /// Name within PluginManager
         /// </summary>
-        public override string Name => null;
+        public override string Name => "Education";
 
         /// <summary>
         /// Description within PluginManager

@@ -26,7 +26,7 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         internal static readonly Guid PluginId = new Guid("51EB2BF4-469F-4BEB-ADD9-3A74CF7FDAF5");
 
         public override Guid Id => PluginId;
-        public override string Name => null;
+        public override string Name => "Server Messages";
         public override string Description => null;
 
         public override void Init(ICore core)

@@ -5,7 +5,6 @@ using System.Diagnostics.Contracts;
 using System.Threading;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.User;
-using ValbeZa.API;
 
 namespace ValbeZa.Core.EnvironmentDescription
 {

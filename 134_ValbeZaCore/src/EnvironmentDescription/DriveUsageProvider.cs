@@ -4,7 +4,6 @@ using System.Diagnostics.Contracts;
 using System.IO;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.User;
-using ValbeZa.API;
 using Microsoft.VisualBasic.Devices;
 
 namespace ValbeZa.Core.EnvironmentDescription
@@ -88,9 +87,7 @@ namespace ValbeZa.Core.EnvironmentDescription
 
             try
             {
-                // Both drive names are taken from Settings.UserDirectory, so they come out equal
-                // whenever this call succeeds.
-                _dataDirectoryDriveName = Directory.GetDirectoryRoot( Settings.UserDirectory ).TrimEnd( '\\' );
+                _dataDirectoryDriveName = Directory.GetDirectoryRoot( _core.GetDataDirectory() ).TrimEnd( '\\' );
                 successfullyGotDataDirectory = true;
             }
             catch ( Exception ex )
@@ -101,7 +98,7 @@ namespace ValbeZa.Core.EnvironmentDescription
 
             try
             {
-                _userDirectoryDriveName = Directory.GetDirectoryRoot( Settings.UserDirectory ).TrimEnd( '\\' );
+                _userDirectoryDriveName = Directory.GetDirectoryRoot( _core.GetUserDirectory() ).TrimEnd( '\\' );
             }
             catch ( Exception ex )
             {

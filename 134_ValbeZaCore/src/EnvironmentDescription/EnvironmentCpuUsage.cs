@@ -2,6 +2,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.User;
 using System;
 using ValbeZa.Plugins.ValbeZaEnvironment;
+using IEnvironmentCpuUsage = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentCpuUsage;
 
 namespace ValbeZa.Core.EnvironmentDescription
 {

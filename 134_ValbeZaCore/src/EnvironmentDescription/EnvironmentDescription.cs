@@ -1,5 +1,12 @@
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ValbeZaEnvironment;
+using IEnvironmentDescription = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentDescription;
+using IOsVersion = ValbeZa.Plugins.ValbeZaEnvironment.IOsVersion;
+using IEnvironmentCpuUsage = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentCpuUsage;
+using IEnvironmentNetworkStatus = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentNetworkStatus;
+using INetworkInterfaceDescription = ValbeZa.Plugins.ValbeZaEnvironment.INetworkInterfaceDescription;
+using IEnvironmentMemoryInfo = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentMemoryInfo;
+using IEnvironmentDriveUsage = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentDriveUsage;
 using ValbeZa.Plugins.User;
 using ValbeZa.Helper;
 using ValbeZa.Plugins.ValbeZaGlobals;
@@ -101,14 +108,15 @@ namespace ValbeZa.Core.EnvironmentDescription
             get
             {
                 return Environment.Is64BitProcess
-                           ? Platform.x64
-                           : Platform.x86;
+                           ? Platform.X64
+                           : Platform.X86;
             }
         }
 
         public EnvironmentType EnvType
         {
-            get { return _core.Paths.Type == DirectoryType.ServerDirectory ? EnvironmentType.Server : EnvironmentType.User; }
+            // The program runs from user directories only; it has no server directory type.
+            get { return EnvironmentType.Normal; }
         }
 
         public string ComputerName
@@ -165,7 +173,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         {
             // Interfaces are matched on the addresses reported by the core; if matching fails, the
             // lists stay empty and the NIC fields end up null.
-            HostAddressesResult ipResult = _core.ValbeZa.GetHostIpAddresses();
+            HostAddressesResult ipResult = HostAddressesResult.GetHostIpAddresses();
 
             var localInterfaces = new List<NetworkInterface>();
             var internetInterfaces = new List<NetworkInterface>();
@@ -223,7 +231,12 @@ namespace ValbeZa.Core.EnvironmentDescription
                 // whose number shares a bit with the combined mask, not only the four listed.
                 if ( ( kFilter & networkInterface.NetworkInterfaceType ) > 0 )
                 {
-                    yield return new NetworkInterfaceDescription( networkInterface );
+                    yield return new NetworkInterfaceDescription
+                    {
+                        Name = networkInterface.Name,
+                        Description = networkInterface.Description,
+                        MacAddress = networkInterface.GetPhysicalAddress().ToString()
+                    };
                 }
             }
         }
@@ -288,11 +301,11 @@ namespace ValbeZa.Core.EnvironmentDescription
 
         public string GetManufacturer()
         {
-            SMBIOSdataWrapper smBiOsdata = _lazySMBIOSdata.Value;
-
-            // SMBIOSdataWrapper is created every time by TryGetSMBIOSdataWrapper, so the null
-            // check covers only a null Lazy value.
-            return smBiOsdata == null ? null : smBiOsdata.Data.BIOSVendor;
+            // The BIOS vendor as WMI reports it (SMBIOSdataWrapper reads the memory devices only).
+            using ( var bios = WmiSemaphore.RunQuery( "SELECT Manufacturer FROM Win32_BIOS" ) )
+            {
+                return bios == null ? null : bios.Select( x => x[ "Manufacturer" ] as string ).FirstOrDefault();
+            }
         }
 
         public string[] GetPhysicalMemoryInfo()
@@ -660,7 +673,7 @@ namespace ValbeZa.Core.EnvironmentDescription
             // Joins the MAC addresses of the filtered interfaces with spaces; the result follows
             // enumeration order and changes when adapters are added or removed.
             var physicalNicDescriptioArray = GetNetworkInterfaces().
-                Select( x => x.GetMacAddress() ).
+                Select( x => x.MacAddress ).
                 Where( friendlyMacAddress => ( friendlyMacAddress != null ) && ( !string.IsNullOrWhiteSpace( friendlyMacAddress ) ) ).
                 ToArray();
 
@@ -682,13 +695,7 @@ namespace ValbeZa.Core.EnvironmentDescription
 
         private SMBIOSdataWrapper TryGetSMBIOSdataWrapper()
         {
-            const string kKeyName = @"SMBIOSdata.dll";
-            const LoadingPriority kLoadingPriority = LoadingPriority.Required;
-
-            OemProvider provider = ValbeZaEnvironment.GetComponent<OemProvider>( kKeyName, kLoadingPriority );
-            // Loaded as a required component each time this factory runs; the Lazy field keeps the
-            // first result.
-            return new SMBIOSdataWrapper( provider );
+            return new SMBIOSdataWrapper( _core );
         }
 
         private string GetFriendlyWMIPropertyValue( ManagementBaseObject o, string propertyName )

@@ -3,6 +3,7 @@ using ValbeZa.Plugins.User;
 using System;
 using System.Diagnostics.Contracts;
 using ValbeZa.Plugins.ValbeZaEnvironment;
+using IEnvironmentDriveUsage = ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentDriveUsage;
 
 namespace ValbeZa.Core.EnvironmentDescription
 {

@@ -12,7 +12,7 @@ namespace ValbeZa.Core.EnvironmentDescription
     /// Wraps the ping and network-usage checkers and republishes their events to plugins through
     /// this class's own events.
     /// </summary>
-    internal sealed class EnvironmentNetworkStatus : Plugins.ValbeZaEnvironment.IEnvironmentNetworkStatus, IDisposable
+    internal sealed class EnvironmentNetworkStatus : ValbeZa.Plugins.ValbeZaEnvironment.IEnvironmentNetworkStatus, IDisposable
     {
         #region Fields
 
@@ -20,10 +20,10 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// Subscriptions made through this interface are kept here alongside the event, so they can
         /// be detached on dispose.
         /// </summary>
-        private readonly List<EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs>> _pingStatusChangedHandlers;
+        private readonly List<EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs>> _pingStatusChangedHandlers;
         private readonly PingStatusChecker _pingStatusChecker;
 
-        private readonly List<EventHandler<Plugins.ValbeZaEnvironment.NetworkUsageEventArgs>> _networkUsageChangedHandlers;
+        private readonly List<EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs>> _networkUsageChangedHandlers;
         private readonly NetworkUsageStatusChecker _networkUsageChecker;
 
         #endregion
@@ -31,8 +31,18 @@ namespace ValbeZa.Core.EnvironmentDescription
         #region Constructors
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EnvironmentNetworkStatus()
+        public EnvironmentNetworkStatus(ValbeZa.Plugins.ICore core)
         {
+            _pingStatusChangedHandlers = new List<EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs>> { PingStatusChangedHandler };
+            _networkUsageChangedHandlers = new List<EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs>> { NetworkUsageChangedHandler };
+
+            _pingStatusChecker = new PingStatusChecker();
+            _pingStatusChangedHandlers.ForEach(h => _pingStatusChecker.PingStatusChanged += h);
+            _pingStatusChecker.Start();
+
+            _networkUsageChecker = new NetworkUsageStatusChecker();
+            _networkUsageChangedHandlers.ForEach(h => _networkUsageChecker.NetworkUsageChanged += h);
+            _networkUsageChecker.Start();
         }
 
         #endregion
@@ -41,10 +51,10 @@ namespace ValbeZa.Core.EnvironmentDescription
 
         #region PingStatusChanged
 
-        public event EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs> PingStatusChanged;
+        public event EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs> PingStatusChanged;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PingStatusChangedHandler(object sender, Plugins.ValbeZaEnvironment.PingStatusEventArgs e)
+        private void PingStatusChangedHandler(object sender, ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs e)
         {
             // Copying the delegate to a local first means a handler removed on another thread
             // between the null check and the call cannot cause a null reference.
@@ -53,22 +63,23 @@ namespace ValbeZa.Core.EnvironmentDescription
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnPingStatusChanged(Plugins.ValbeZaEnvironment.PingStatusEventArgs e)
+        private void OnPingStatusChanged(ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs e)
         {
+            PingStatusChangedHandler(this, e);
         }
 
         #endregion
 
         #region NetworkUsageChanged
 
-        public event EventHandler<Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> NetworkUsageChanged;
+        public event EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> NetworkUsageChanged;
 
         /// <summary>
         /// Forwards a checker's usage event with the original sender, so subscribers see the
         /// checker rather than this wrapper as the source.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void NetworkUsageChangedHandler(object sender, Plugins.ValbeZaEnvironment.NetworkUsageEventArgs e)
+        private void NetworkUsageChangedHandler(object sender, ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs e)
         {
             var networkUsageChanged = this.NetworkUsageChanged;
             networkUsageChanged?.Invoke(sender, e);
@@ -85,6 +96,11 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            _pingStatusChecker.Stop();
+            _pingStatusChangedHandlers.ForEach(h => _pingStatusChecker.PingStatusChanged -= h);
+
+            _networkUsageChecker.Stop();
+            _networkUsageChangedHandlers.ForEach(h => _networkUsageChecker.NetworkUsageChanged -= h);
         }
 
         #endregion

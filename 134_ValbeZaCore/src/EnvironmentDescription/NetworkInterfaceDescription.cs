@@ -10,7 +10,7 @@ namespace ValbeZa.Core.EnvironmentDescription
     /// Plain data holder for one network adapter; setters are internal so only this assembly fills
     /// it and plugins read it.
     /// </summary>
-    internal class NetworkInterfaceDescription : Plugins.ValbeZaEnvironment.INetworkInterfaceDescription
+    internal class NetworkInterfaceDescription : ValbeZa.Plugins.ValbeZaEnvironment.INetworkInterfaceDescription
     {
         #region Properties
 

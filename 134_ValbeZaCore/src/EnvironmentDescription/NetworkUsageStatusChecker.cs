@@ -2,6 +2,7 @@
 
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
 
@@ -22,14 +23,14 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// Lock object guarding creation and disposal of the timer, so Start and Stop from
         /// different threads do not leave two timers running.
         /// </summary>
-        private volatile object _checkTimerMutex;
+        private volatile object _checkTimerMutex = new object();
 
         /// <summary>
         /// Each tuple pairs two counters for the same interface, one per traffic direction.
         /// </summary>
         private Tuple<PerformanceCounter, PerformanceCounter>[] _performanceCounters;
 
-        private EventHandler<Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> _handlers;
+        private EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> _handlers;
 
         #endregion
 
@@ -41,7 +42,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// Exposed as a plain delegate property rather than an event, so callers can replace every
         /// subscriber by assigning it.
         /// </summary>
-        public EventHandler<Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> NetworkUsageChanged
+        public EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs> NetworkUsageChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
@@ -60,6 +61,14 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
+            lock (_checkTimerMutex)
+            {
+                if (_checkTimer != null)
+                    return;
+
+                _performanceCounters = GetInterfaces();
+                _checkTimer = new Timer(CheckTimerTick, null, TimeSpan.Zero, TimeSpan.FromSeconds(1));
+            }
         }
 
         #endregion
@@ -69,6 +78,19 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()
         {
+            lock (_checkTimerMutex)
+            {
+                if (_checkTimer == null)
+                    return;
+
+                _checkTimer.Dispose();
+                _checkTimer = null;
+                foreach (var counters in _performanceCounters)
+                {
+                    counters.Item1.Dispose();
+                    counters.Item2.Dispose();
+                }
+            }
         }
 
         #endregion
@@ -78,6 +100,21 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckTimerTick(object state)
         {
+            lock (_checkTimerMutex)
+            {
+                if (_checkTimer == null || _performanceCounters.Length == 0)
+                    return;
+
+                try
+                {
+                    OnNetworkUsageChanged(new ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs(
+                        _performanceCounters.Sum(c => c.Item1.NextValue()), _performanceCounters.Sum(c => c.Item2.NextValue())));
+                }
+                catch (Exception ex)
+                {
+                    Trace.TraceError("Unable to read the network usage counters - {0}", ex);
+                }
+            }
         }
 
         #endregion
@@ -91,7 +128,20 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Tuple<PerformanceCounter, PerformanceCounter>[] GetInterfaces()
         {
-            return null;
+            // The received and sent bytes of each network interface the machine counts (none where
+            // the category does not exist).
+            try
+            {
+                return new PerformanceCounterCategory("Network Interface").GetInstanceNames()
+                    .Select(name => Tuple.Create(new PerformanceCounter("Network Interface", "Bytes Received/sec", name, true),
+                                                 new PerformanceCounter("Network Interface", "Bytes Sent/sec", name, true)))
+                    .ToArray();
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceError("Unable to create the network usage counters - {0}", ex);
+                return new Tuple<PerformanceCounter, PerformanceCounter>[0];
+            }
         }
 
         #endregion
@@ -99,8 +149,9 @@ namespace ValbeZa.Core.EnvironmentDescription
         #region OnNetworkUsageChanged
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnNetworkUsageChanged(Plugins.ValbeZaEnvironment.NetworkUsageEventArgs e)
+        private void OnNetworkUsageChanged(ValbeZa.Plugins.ValbeZaEnvironment.NetworkUsageEventArgs e)
         {
+            NetworkUsageChanged?.Invoke(this, e);
         }
 
         #endregion

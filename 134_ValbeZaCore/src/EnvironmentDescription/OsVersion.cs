@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ValbeZaEnvironment;
+using IOsVersion = ValbeZa.Plugins.ValbeZaEnvironment.IOsVersion;
 
 #endregion
 
@@ -26,13 +27,17 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// </summary>
         private Version _version;
 
+        private readonly string _caption;
+
         #endregion
 
         #region Constructors
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public OsVersion(ICore core)
+        public OsVersion(ICore core, string caption)
         {
+            this.core = core;
+            _caption = caption;
         }
 
         #endregion
@@ -44,7 +49,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Version Version
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _version ?? (_version = GetOsVersionInternal()); }
         }
 
         #region GetOsVersionInternal
@@ -52,7 +57,16 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Version GetOsVersionInternal()
         {
-            return null;
+            try
+            {
+                using (var searcher = new ManagementObjectSearcher("SELECT Version FROM Win32_OperatingSystem"))
+                    foreach (var os in searcher.Get())
+                        return new Version((string)os["Version"]);
+            }
+            catch (Exception)
+            {
+            }
+            return Environment.OSVersion.Version;
         }
 
         #endregion
@@ -68,7 +82,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindows11
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Version.Major == 10 && Version.Build >= 22000; }
         }
 
         #endregion
@@ -78,7 +92,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindows10
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Version.Major == 10 && Version.Build < 22000; }
         }
 
         #endregion
@@ -88,7 +102,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindows81
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Version.Major == 6 && Version.Minor == 3; }
         }
 
         #endregion
@@ -98,7 +112,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindows8
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Version.Major == 6 && Version.Minor == 2; }
         }
 
         #endregion
@@ -108,7 +122,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindows7
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Version.Major == 6 && Version.Minor == 1; }
         }
 
         #endregion
@@ -122,7 +136,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         public Boolean IsWindowsServer
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return (_caption ?? string.Empty).IndexOf("Server", StringComparison.OrdinalIgnoreCase) >= 0; }
         }
 
         #endregion
@@ -135,7 +149,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetOsVersion()
         {
-            return null;
+            return Version.ToString();
         }
 
         #endregion
@@ -145,7 +159,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetOsCaption()
         {
-            return null;
+            return _caption;
         }
 
         #endregion
@@ -159,7 +173,17 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsHotFixInstalled(string hotfixName)
         {
-            return default(bool);
+            try
+            {
+                using (var searcher = new ManagementObjectSearcher("SELECT HotFixID FROM Win32_QuickFixEngineering"))
+                    foreach (var hotfix in searcher.Get())
+                        if (string.Equals((string)hotfix["HotFixID"], hotfixName, StringComparison.OrdinalIgnoreCase))
+                            return true;
+            }
+            catch (Exception)
+            {
+            }
+            return false;
         }
 
         #endregion

@@ -1,6 +1,8 @@
 #region Using Declarations
 
 using System;
+using System.Configuration;
+using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
@@ -18,15 +20,17 @@ namespace ValbeZa.Core.EnvironmentDescription
     {
         #region Events
 
-        public event EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs> PingStatusChanged
+        public event EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs> PingStatusChanged
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                _pingStatusChangedEventHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                _pingStatusChangedEventHandler -= value;
             }
         }
 
@@ -53,9 +57,18 @@ namespace ValbeZa.Core.EnvironmentDescription
             IPAddress.Parse("199.7.91.13"), // (d-root) University of Maryland College Park, MD US 
             IPAddress.Parse("192.58.128.30"), // (j-root) VeriSign, Inc. Dulles, VA US 
         };
-        
+
+        /// <summary>
+        /// The addresses pinged: the "PingAddresses" setting of the program's configuration (addresses
+        /// separated by commas), which points runs and tests at this machine; else the list above.
+        /// </summary>
+        internal static IPAddress[] Addresses = ReadAddresses(ConfigurationManager.AppSettings["PingAddresses"]) ?? ipAddresses;
+
+        private static readonly TimeSpan CheckInterval = TimeSpan.FromSeconds(5);
+        private const int PingTimeoutMs = 3000;
+
         private volatile Timer _checkTimer;
-        private volatile object _checkTimerMutex;
+        private volatile object _checkTimerMutex = new object();
         /// <summary>
         /// Set while the OS reports no network, so timer ticks skip pinging instead of reporting
         /// timeouts.
@@ -67,7 +80,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// </summary>
         private int _timerTick;
 
-        private EventHandler<Plugins.ValbeZaEnvironment.PingStatusEventArgs> _pingStatusChangedEventHandler;
+        private EventHandler<ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs> _pingStatusChangedEventHandler;
 
         #endregion
 
@@ -78,6 +91,16 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
+            lock (_checkTimerMutex)
+            {
+                if (_checkTimer != null)
+                    return;
+
+                NetworkChange.NetworkAvailabilityChanged += NetworkAvailabilityChanged;
+                NetworkChange.NetworkAddressChanged += NetworkAddressChanged;
+                _networkAvailabilityOfflineLock = !IsLocalNetworkAvailable(null);
+                _checkTimer = new Timer(CheckTimerTick, null, TimeSpan.Zero, CheckInterval);
+            }
         }
 
         #endregion
@@ -87,6 +110,16 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()
         {
+            lock (_checkTimerMutex)
+            {
+                if (_checkTimer == null)
+                    return;
+
+                NetworkChange.NetworkAvailabilityChanged -= NetworkAvailabilityChanged;
+                NetworkChange.NetworkAddressChanged -= NetworkAddressChanged;
+                _checkTimer.Dispose();
+                _checkTimer = null;
+            }
         }
 
         #endregion
@@ -96,6 +129,12 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void NetworkAvailabilityChanged(object sender, NetworkAvailabilityEventArgs e)
         {
+            var isAvailable = e?.IsAvailable ?? IsLocalNetworkAvailable(null);
+            _networkAvailabilityOfflineLock = !isAvailable;
+            if (isAvailable)
+                IsDnsAccessible(TimeSpan.Zero);
+            else
+                OnErrorOccured(new PingException("The network is not available."));
         }
 
         #endregion
@@ -105,6 +144,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void NetworkAddressChanged(object sender, EventArgs e)
         {
+            NetworkAvailabilityChanged(sender, null);
         }
 
         #endregion
@@ -114,6 +154,21 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private async void CheckTimerTick(object state)
         {
+            if (_networkAvailabilityOfflineLock)
+                return;
+
+            try
+            {
+                using (var ping = new Ping())
+                {
+                    var reply = await ping.SendPingAsync(GetStableIPAddress(), PingTimeoutMs);
+                    OnStatusChanged(reply.RoundtripTime, reply.Status == IPStatus.Success);
+                }
+            }
+            catch (Exception ex)
+            {
+                OnErrorOccured(ex);
+            }
         }
 
         #endregion
@@ -127,6 +182,10 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnStatusChanged(long elapsed, bool isAddressAvailable)
         {
+            if (isAddressAvailable)
+                _pingStatusChangedEventHandler?.Invoke(this, new ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs(TimeSpan.FromMilliseconds(elapsed)));
+            else
+                OnErrorOccured(new PingException("No answer to the ping."));
         }
 
         #endregion
@@ -136,7 +195,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsLocalNetworkAvailable(object state)
         {
-            return default(bool);
+            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         #endregion
@@ -146,6 +205,8 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void IsDnsAccessible(TimeSpan delay)
         {
+            lock (_checkTimerMutex)
+                _checkTimer?.Change(delay, CheckInterval);
         }
 
         #endregion
@@ -155,6 +216,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnErrorOccured(Exception ex)
         {
+            _pingStatusChangedEventHandler?.Invoke(this, new ValbeZa.Plugins.ValbeZaEnvironment.PingStatusEventArgs(ex));
         }
 
         #endregion
@@ -168,9 +230,18 @@ namespace ValbeZa.Core.EnvironmentDescription
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IPAddress GetStableIPAddress()
         {
-            return null;
+            var addresses = Addresses;
+            return addresses[(int)((uint)(Interlocked.Increment(ref _timerTick) - 1) % addresses.Length)];
         }
         #endregion
+
+        private static IPAddress[] ReadAddresses(string setting)
+        {
+            if (string.IsNullOrWhiteSpace(setting))
+                return null;
+
+            return setting.Split(',').Select(a => IPAddress.Parse(a.Trim())).ToArray();
+        }
         
         #endregion
     }
