@@ -184,7 +184,7 @@ namespace InteractiveBrokersBridge
             // from "maxBatchSize", defaulting to 10000. A value stored under either name that is
             // not a boxed int counts as absent, so the default applies. This line must follow
             // SetSynchronizingObject, because it reads syncInvoker.
-            this.throttler = new ActionThrottler(Math.Max(AppContext.GetData("initialBatchSizeMs") as int? ?? 500, 50), AppContext.GetData("maxBatchSize") as int? ?? 10000, this.syncInvoker);
+            this.throttler = new ActionThrottler(TimeSpan.FromMilliseconds(Math.Max(AppContext.GetData("initialBatchSizeMs") as int? ?? 500, 50)), AppContext.GetData("maxBatchSize") as int? ?? 10000);
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace InteractiveBrokersBridge
             // The batch yields the thread and retries up to 1000 times before giving up quietly.
             // Any other exception, or a non-WouldBlock SocketException, leaves the loop at once
             // and is reported through the Error event.
-            this.throttler.throttle(delegate
+            this.throttler.Execute(delegate
             {
                 int num = 0;
                 bool flag = false;
@@ -439,12 +439,12 @@ namespace InteractiveBrokersBridge
         }
 
         /// <summary>
-        /// Both source fields of the error arguments are empty strings. Only the message and the
+        /// The id and code of the error arguments are 0. Only the message and the
         /// optional exception carry information.
         /// </summary>
         private void RaiseError(string message, Exception exception)
         {
-            this.RaiseEvent<ErrMsgEventArgs>(this.errorHandler, new ErrMsgEventArgs("", "", message, exception));
+            this.RaiseEvent<ErrMsgEventArgs>(this.errorHandler, new ErrMsgEventArgs(0, 0, message, exception));
         }
 
         /// <summary>
@@ -698,13 +698,11 @@ namespace InteractiveBrokersBridge
         }
 
         /// <summary>
-        /// The time is read as Unix seconds and converted to a UTC DateTime. For example, 0 gives
-        /// 1970-01-01 00:00:00 UTC. A value outside DateTimeOffset's range throws
-        /// ArgumentOutOfRangeException inside the callback.
+        /// The time is passed on as Unix seconds.
         /// </summary>
         void IBApi.EWrapper.currentTime(long time)
         {
-            this.RaiseEvent<CurrentTimeEventArgs>(this.currentTimeHandler, new CurrentTimeEventArgs(DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime));
+            this.RaiseEvent<CurrentTimeEventArgs>(this.currentTimeHandler, new CurrentTimeEventArgs(time));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1200,7 +1198,7 @@ namespace InteractiveBrokersBridge
         void IBApi.EWrapper.commissionReport(CommissionReport commissionReport)
         {
             // The timestamp is the local receive time in UTC, not a time supplied by the report.
-            this.RaiseEvent<CommissionReportEventArgs>(this.commissionReportHandler, new CommissionReportEventArgs(DateTime.UtcNow, commissionReport.Currency, commissionReport.ExecId, commissionReport.Commission, commissionReport.RealizedPNL));
+            this.RaiseEvent<CommissionReportEventArgs>(this.commissionReportHandler, new CommissionReportEventArgs(commissionReport));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1347,13 +1345,11 @@ namespace InteractiveBrokersBridge
         }
 
         /// <summary>
-        /// The position is rounded to int, so fractional positions lose their fraction, with halves
-        /// rounding to even. avgCost becomes a decimal, and NaN or infinity throws
-        /// OverflowException.
+        /// The position is passed on as a double.
         /// </summary>
         void IBApi.EWrapper.position(string account, Contract contract, decimal pos, double avgCost)
         {
-            this.RaiseEvent<PositionEventArgs>(this.positionHandler, new PositionEventArgs(contract, account, Convert.ToInt32(pos), Convert.ToDecimal(avgCost)));
+            this.RaiseEvent<PositionEventArgs>(this.positionHandler, new PositionEventArgs(account, contract, Convert.ToDouble(pos), avgCost));
         }
 
         public event EventHandler<PositionEndEventArgs> PositionEnd
@@ -1390,10 +1386,8 @@ namespace InteractiveBrokersBridge
 
         void IBApi.EWrapper.realtimeBar(int reqId, long time, double open, double high, double low, double close, decimal volume, decimal wap, int count)
         {
-            // Unlike the other time conversions in this class, this one uses
-            // DateTimeOffset.DateTime, which gives a DateTime with Kind Unspecified holding the
-            // UTC clock value. Prices and wap are narrowed to float, and volume is rounded to int.
-            this.RaiseEvent<RealtimeBarEventArgs>(this.realtimeBarHandler, new RealtimeBarEventArgs(reqId, DateTimeOffset.FromUnixTimeSeconds(time).DateTime, Convert.ToSingle(open), Convert.ToSingle(high), Convert.ToSingle(low), Convert.ToSingle(close), Convert.ToInt32(volume), Convert.ToSingle(wap), count));
+            // The time stays Unix seconds; volume is rounded to long and wap becomes a double.
+            this.RaiseEvent<RealtimeBarEventArgs>(this.realtimeBarHandler, new RealtimeBarEventArgs(reqId, time, open, high, low, close, Convert.ToInt64(volume), Convert.ToDouble(wap), count));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1769,8 +1763,7 @@ namespace InteractiveBrokersBridge
 
         void IBApi.EWrapper.tickNews(int tickerId, long timeStamp, string providerCode, string articleId, string headline, string extraData)
         {
-            // Interpreted as Unix seconds, so 60 becomes 1970-01-01 00:01:00 UTC.
-            this.RaiseEvent<TickNewsEventArgs>(this.tickNewsHandler, new TickNewsEventArgs(tickerId, DateTimeOffset.FromUnixTimeSeconds(timeStamp).UtcDateTime, providerCode, articleId, headline, extraData));
+            this.RaiseEvent<TickNewsEventArgs>(this.tickNewsHandler, new TickNewsEventArgs(tickerId, timeStamp, providerCode, articleId, headline, extraData));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2063,9 +2056,8 @@ namespace InteractiveBrokersBridge
 
         void IBApi.EWrapper.tickByTickAllLast(int reqId, int tickType, long time, double price, decimal size, IBApi.TickAttribLast tickAttriblast, string exchange, string specialConditions)
         {
-            // The time is read as Unix seconds, UTC. The price stays double, and the size is
-            // rounded to int.
-            this.RaiseEvent<TickByTickAllLastEventArgs>(this.tickByTickAllLastHandler, new TickByTickAllLastEventArgs(reqId, tickType, DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime, price, Convert.ToInt32(size), tickAttriblast, exchange, specialConditions));
+            // The time stays Unix seconds. The price stays double, and the size is rounded to int.
+            this.RaiseEvent<TickByTickAllLastEventArgs>(this.tickByTickAllLastHandler, new TickByTickAllLastEventArgs(reqId, tickType, time, price, Convert.ToInt32(size), tickAttriblast, exchange, specialConditions));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2083,7 +2075,7 @@ namespace InteractiveBrokersBridge
         void IBApi.EWrapper.tickByTickBidAsk(int reqId, long time, double bidPrice, double askPrice, decimal bidSize, decimal askSize, IBApi.TickAttribBidAsk tickAttribBidAsk)
         {
             // Both sizes are rounded to int separately, and each one can throw OverflowException.
-            this.RaiseEvent<TickByTickBidAskEventArgs>(this.tickByTickBidAskHandler, new TickByTickBidAskEventArgs(reqId, DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime, bidPrice, askPrice, Convert.ToInt32(bidSize), Convert.ToInt32(askSize), tickAttribBidAsk));
+            this.RaiseEvent<TickByTickBidAskEventArgs>(this.tickByTickBidAskHandler, new TickByTickBidAskEventArgs(reqId, time, bidPrice, askPrice, Convert.ToInt32(bidSize), Convert.ToInt32(askSize), tickAttribBidAsk));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2100,7 +2092,7 @@ namespace InteractiveBrokersBridge
 
         void IBApi.EWrapper.tickByTickMidPoint(int reqId, long time, double midPoint)
         {
-            this.RaiseEvent<TickByTickMidPointEventArgs>(this.tickByTickMidPointHandler, new TickByTickMidPointEventArgs(reqId, DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime, midPoint));
+            this.RaiseEvent<TickByTickMidPointEventArgs>(this.tickByTickMidPointHandler, new TickByTickMidPointEventArgs(reqId, time, midPoint));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
