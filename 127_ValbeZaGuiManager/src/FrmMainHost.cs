@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using Nevron.UI.WinForm.Docking;
+using ValbeZa.EODScreener.InternalEod.PluginStates;
 using ValbeZa.GuiManager.Properties;
 using ValbeZa.GuiManager.StatusBar;
 using ValbeZa.Helper;
@@ -119,6 +120,8 @@ namespace ValbeZa.GuiManager
                 }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
+            if (_core.EODScreener is IPluginWorkspace screener)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FundamentalsClassic, null, (s, e) => screener.Restore(new EndOfDayScreenerWorkspaceItemState { IsPro = false }, null)) { Name = CommonUiComponentTypesIds.FundamentalsClassic });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
             if (domManager != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });

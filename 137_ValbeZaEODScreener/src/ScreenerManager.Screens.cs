@@ -17,16 +17,18 @@ namespace ValbeZa.EODScreener
     public sealed partial class ScreenerManager
     {
         /// <summary>
-        /// The screener server's address: the client configuration's service of the supported API version,
-        /// else appSettings "EodScreener.Host" of the program's configuration (by default this machine's
-        /// port 8931).
+        /// The screener server's address where the client configuration names no service of the supported
+        /// API version: appSettings "EodScreener.Host" of the program's configuration (by default this
+        /// machine's port 8931).
         /// </summary>
+        internal static string Host = ConfigurationManager.AppSettings["EodScreener.Host"] ?? "http://127.0.0.1:8931/";
+
         internal Uri EodServiceUri
         {
             get
             {
                 var service = Core?.ConfigurationManager?.GetConfiguration()?.ValbeZa?.EodScreener?.GetService(ApiHelper.SupportedApiVersion);
-                return service?.Location ?? new Uri(ConfigurationManager.AppSettings["EodScreener.Host"] ?? "http://127.0.0.1:8931/");
+                return service?.Location ?? new Uri(Host);
             }
         }
 

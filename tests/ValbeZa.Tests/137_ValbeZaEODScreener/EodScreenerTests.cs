@@ -1,0 +1,115 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ValbeZa.Core;
+using ValbeZa.EODScreener;
+using ValbeZa.EODScreener.InternalEod.Controls;
+using ValbeZa.EODScreener.InternalEod.PluginStates;
+using Xunit;
+
+namespace ValbeZa.Tests.EODScreener
+{
+    /// <summary>
+    /// The end-of-day screener window (137) screens through its plug-in and 031's client the rows that the
+    /// stand-in computes from the given daily bars, reached through the screener's address setting.
+    /// </summary>
+    public class EodScreenerTests
+    {
+        private static void WithScreener(Action<ScreenerManager, CtlEodScreener> test)
+        {
+            var csv = Path.Combine(Path.GetTempPath(), "valbeza-screener-" + Guid.NewGuid().ToString("N") + ".csv");
+            // Closes rising by 1, 2 and 3 a day: the price is +8.6 %, +15.7 % and +21.7 % over the 20 days' average
+            // for AAA, BBB and CCC; DDD falls.
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume" }
+                .Concat(Enumerable.Range(0, 21).SelectMany(day => new[]
+                {
+                    Bar("AAA", day, 100 + day), Bar("BBB", day, 100 + 2 * day), Bar("CCC", day, 100 + 3 * day), Bar("DDD", day, 200 - day),
+                })));
+            using (var server = new EodScreenerServer.EodScreenerServer(csv))
+            {
+                ScreenerManager.Host = server.Address;
+                var manager = new ScreenerManager();
+                manager.Init(new ACore());
+                using (var screener = new CtlEodScreener(null, manager))
+                    test(manager, screener);
+            }
+        }
+
+        private static string Bar(string symbol, int day, double close)
+        {
+            return string.Join(",", symbol, new DateTime(2024, 3, 1).AddDays(day).ToString("yyyy-MM-dd"), close, close + 1, close - 1, close, 1000);
+        }
+
+        /// <summary>
+        /// Screens, running the window's messages until the rows are in.
+        /// </summary>
+        private static void Screen(CtlEodScreener screener)
+        {
+            var task = screener.ScreenAsync();
+            var clock = Stopwatch.StartNew();
+            while (!task.IsCompleted && clock.Elapsed < TimeSpan.FromSeconds(20))
+                Application.DoEvents();
+            task.GetAwaiter().GetResult();
+        }
+
+        private static string[] Symbols(CtlEodScreener screener)
+        {
+            return Enumerable.Range(0, screener.Grid.RowCount).Select(i => (string)screener.Grid.GetRowData(i)[0]).ToArray();
+        }
+
+        [Fact]
+        public void FilterKeepsTheRowsThatMeetIt()
+        {
+            WithScreener((manager, screener) =>
+            {
+                screener.Parameters.Parameters.Single(p => p.Id == "sma20").SetValueById("10,25");
+                Screen(screener);
+
+                Assert.Equal(new[] { "BBB", "CCC" }, Symbols(screener).OrderBy(s => s));
+            });
+        }
+
+        [Fact]
+        public void SavedScreenIsReadBackWithItsFiltersAndColumns()
+        {
+            WithScreener((manager, screener) =>
+            {
+                screener.Parameters.Parameters.Single(p => p.Id == "sma20").SetValueById("12,20");
+                screener.Parameters.Parameters.Single(p => p.Id == "dividendY").SetValueById("3");
+                screener.Symbols = "AAA,CCC";
+                var atr = screener.Grid.Columns["Atr14"].HeaderCell.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Atr '14");
+                atr.PerformClick();
+
+                var serializer = new XmlSerializer(typeof(GuiEODScreenerState));
+                var text = new StringWriter();
+                serializer.Serialize(text, screener.GetState());
+                var state = (GuiEODScreenerState)serializer.Deserialize(new StringReader(text.ToString()));
+
+                using (var restored = new CtlEodScreener(null, manager, state))
+                {
+                    Assert.Equal("12,20", restored.Parameters.Parameters.Single(p => p.Id == "sma20").GetValueId());
+                    Assert.Equal("3", restored.Parameters.Parameters.Single(p => p.Id == "dividendY").GetValueId());
+                    Assert.Equal("AAA,CCC", restored.Symbols);
+                    Assert.False(restored.Grid.Columns.Contains("Atr14"));
+                    Assert.True(restored.Grid.Columns.Contains("Rsi14"));
+                }
+            });
+        }
+
+        [Fact]
+        public void SortingByAColumnOrdersTheRows()
+        {
+            WithScreener((manager, screener) =>
+            {
+                Screen(screener);
+                screener.Grid.Sort(screener.Grid.Columns["Price"], ListSortDirection.Descending);
+
+                Assert.Equal(new[] { "DDD", "CCC", "BBB", "AAA" }, Symbols(screener));
+            });
+        }
+    }
+}
