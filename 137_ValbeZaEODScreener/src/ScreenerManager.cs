@@ -48,8 +48,8 @@ using ValbeZa.Settings;
 using ValbeZa.Support;
 using ValbeZa.UserCode;
 using GetRecentFundamentalsResponse = ValbeZa.Internal.Net.API.Client.V1.GetRecentFundamentalsResponse;
-using RecentFundamentalIndicator = ValbeZa.Internal.Net.API.Client.V1.RecentFundamentalIndicator;
 #endif
+using RecentFundamentalIndicator = ValbeZa.Internal.Net.API.Client.V1.RecentFundamentalIndicator;
 
 namespace ValbeZa.EODScreener
 {
@@ -1205,7 +1205,6 @@ namespace ValbeZa.EODScreener
             CancellationToken cancellationToken)
         {
 #if UNRESOLVED_API
-
             #region V2 API
             
             if (V2_ClientFactory.IsProductionMode)
@@ -1221,10 +1220,11 @@ namespace ValbeZa.EODScreener
                 });
             }
             #endregion
+#endif
             
             if (ValbeZaLicenseManager.Instance.LogWarningWhenFeatureNotAvailable(
                 Features.Screener.FeatureClassic,
-                Resources.ClassicFundamentalsWarningGetRecentFundamentalInstrumentExample))
+                Properties.Resources.ClassicFundamentalsWarningGetRecentFundamentalInstrumentExample))
                 return new Dictionary<string, object>();
 
             // Column 0 is always the symbol; requested columns follow in order.
@@ -1270,9 +1270,6 @@ namespace ValbeZa.EODScreener
                 .SelectMany(e => e.Columns.Select((c, index) => new { Symbol = e.Symbol, Column = headerRow[index + 1], Value = c }).ToList())
                 .Select(e => new RecentFundamentalIndicator() { Symbol = e.Symbol, Name = e.Column, Value = Convert.ToDouble(e.Value, CultureInfo.InvariantCulture) })
                 .ToDictionary(k => k.Name, v => (object)v.Value);
-#else
-            throw new NotSupportedException("The EOD screener's presets, signals and fundamental data come from services that stand nowhere here.");
-#endif
         }
 
         internal async Task<IList<IList<object>>> LoadDataAsync(

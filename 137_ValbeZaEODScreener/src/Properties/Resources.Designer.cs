@@ -50,6 +50,15 @@ namespace ValbeZa.EODScreener.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Recent fundamentals need the classic fundamentals feature..
+        /// </summary>
+        internal static string ClassicFundamentalsWarningGetRecentFundamentalInstrumentExample {
+            get {
+                return ResourceManager.GetString("ClassicFundamentalsWarningGetRecentFundamentalInstrumentExample", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sales.
         /// </summary>
         internal static string FG_Sales {

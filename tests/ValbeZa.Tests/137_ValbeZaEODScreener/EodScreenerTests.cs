@@ -3,12 +3,15 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.Core;
 using ValbeZa.EODScreener;
 using ValbeZa.EODScreener.InternalEod.Controls;
 using ValbeZa.EODScreener.InternalEod.PluginStates;
+using ValbeZa.Plugins;
 using Xunit;
 
 namespace ValbeZa.Tests.EODScreener
@@ -49,11 +52,20 @@ namespace ValbeZa.Tests.EODScreener
         /// </summary>
         private static void Screen(CtlEodScreener screener)
         {
-            var task = screener.ScreenAsync();
+            Wait(screener.ScreenAsync());
+        }
+
+        private static T Wait<T>(Task<T> task)
+        {
             var clock = Stopwatch.StartNew();
             while (!task.IsCompleted && clock.Elapsed < TimeSpan.FromSeconds(20))
                 Application.DoEvents();
-            task.GetAwaiter().GetResult();
+            return task.GetAwaiter().GetResult();
+        }
+
+        private static void Wait(Task task)
+        {
+            Wait(task.ContinueWith(t => { t.GetAwaiter().GetResult(); return 0; }));
         }
 
         private static string[] Symbols(CtlEodScreener screener)
@@ -109,6 +121,23 @@ namespace ValbeZa.Tests.EODScreener
                 screener.Grid.Sort(screener.Grid.Columns["Price"], ListSortDirection.Descending);
 
                 Assert.Equal(new[] { "DDD", "CCC", "BBB", "AAA" }, Symbols(screener));
+            });
+        }
+
+        /// <summary>
+        /// The screener's fundamental data loader gives an instrument's recent values of the named columns
+        /// from the screener's server.
+        /// </summary>
+        [Fact]
+        public void RecentFundamentalsOfAnInstrumentComeFromTheServer()
+        {
+            WithScreener((manager, screener) =>
+            {
+                var instrument = new Instrument(manager.Core) { Symbol = "CCC", Name = "CCC" };
+                var values = Wait(manager.GetRecentFundamentalsAsync(instrument, new[] { "Price", "Sma20Percent" }, CancellationToken.None));
+
+                Assert.Equal(160d, values["Price"]);
+                Assert.Equal(21.7, (double)values["Sma20Percent"], 1);
             });
         }
     }

@@ -33,7 +33,7 @@ internal partial class FilterParametersSet : ValbeZa.Internal.Eod.Parameters.Fil
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	protected FilterParametersSet()
+	internal FilterParametersSet()
 	{
 	}
 
