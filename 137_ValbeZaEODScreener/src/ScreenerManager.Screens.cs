@@ -65,6 +65,15 @@ namespace ValbeZa.EODScreener
                 throw new InvalidOperationException("The EOD screener needs the licence validator.");
         }
 
+        /// <summary>
+        /// A closed screener is no longer part of the workspace.
+        /// </summary>
+        internal void RemoveScreener(InternalEod.Controls.CtlEodScreener screener)
+        {
+            lock (_eodScreeners)
+                _eodScreeners.Remove(screener);
+        }
+
         private T ExecuteOnRender<T>(Func<T> func)
         {
             var gui = Core?.GuiManager;

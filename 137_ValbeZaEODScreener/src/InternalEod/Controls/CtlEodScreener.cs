@@ -83,6 +83,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             if (state?.GuiState != null)
                 _split.Panel1Collapsed = state.GuiState.IsFilterPanelCollapsed;
             _pendingSorting = state?.GuiState?.DataGridViewState;
+            Disposed += (s, e) => _manager.RemoveScreener(this);
         }
 
         private EndOfDayScreenerDataGridViewWorkspaceItemState _pendingSorting;
