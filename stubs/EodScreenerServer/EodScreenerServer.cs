@@ -11,7 +11,8 @@
 // Columns, each symbol's at its last day: Symbol, Date, Open, High, Low, Close, Price (the close),
 // PricePrev (the day before's close), Volume, AvgVolume (of up to 20 days), Change (price less
 // PricePrev), ChangePercent, Gap and FromOpen (in %), Sma20Percent and Sma50Percent (price over the
-// 20- and 50-day average, in %), Rsi14, Atr14; a column that needs more days than the file has is empty.
+// 20- and 50-day average, in %), Rsi14, Atr14, Chg1YrPercent (price over the close a year before, in %); a column
+// that needs more days than the file has is empty.
 // Run: EodScreenerServer.exe <bars.csv> [port]; then point the screener's address at the one it prints.
 using System;
 using System.Collections.Generic;
@@ -83,6 +84,7 @@ namespace EodScreenerServer
                     rsi = loss == 0 ? 100 : 100 - 100 / (1 + gain / loss);
                     atr = trueRanges.Skip(trueRanges.Count - 14).Average();
                 }
+                var yearAgo = days.LastOrDefault(b => b.Date <= last.Date.AddYears(-1));
                 rows.Add(new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
                 {
                     ["Symbol"] = last.Symbol, ["Date"] = last.Date.ToString("yyyy-MM-dd", Invariant),
@@ -92,6 +94,7 @@ namespace EodScreenerServer
                     ["Change"] = last.Close - prev?.Close, ["ChangePercent"] = (last.Close / prev?.Close - 1) * 100,
                     ["Gap"] = (last.Open / prev?.Close - 1) * 100, ["FromOpen"] = (last.Close / last.Open - 1) * 100,
                     ["Sma20Percent"] = smaPercent(20), ["Sma50Percent"] = smaPercent(50), ["Rsi14"] = rsi, ["Atr14"] = atr,
+                    ["Chg1YrPercent"] = yearAgo == null ? (double?)null : (last.Close / yearAgo.Close - 1) * 100,
                 });
             }
             return rows;

@@ -124,6 +124,22 @@ namespace ValbeZa.Tests.EODScreener
             });
         }
 
+        [Fact]
+        public void ExportWritesTheShownRowsToACsvFile()
+        {
+            WithScreener((manager, screener) =>
+            {
+                screener.Symbols = "BBB";
+                Screen(screener);
+                var path = Path.Combine(Path.GetTempPath(), "valbeza-screen-" + Guid.NewGuid().ToString("N") + ".csv");
+                screener.Grid.ToCSV(path);
+
+                var lines = File.ReadAllLines(path);
+                Assert.StartsWith("Symbol,Price,Change,", lines[0]);
+                Assert.StartsWith("BBB,140", Assert.Single(lines.Skip(1)));
+            });
+        }
+
         /// <summary>
         /// The screener's fundamental data loader gives an instrument's recent values of the named columns
         /// from the screener's server.
