@@ -193,6 +193,16 @@ namespace ValbeZa.Plugins
         ITemplateManager TemplateManager { get; }
 
         /// <summary>
+        /// The main window's menus, where plug-ins add their tool entries.
+        /// </summary>
+        MainMenuToolBar ToolBarManager { get; }
+
+        /// <summary>
+        /// The active workspace, which new windows are bound to.
+        /// </summary>
+        WorkspaceContextManager ContextManager { get; }
+
+        /// <summary>
         /// Strategy manager.
         /// </summary>
         IStrategyManager StrategyManager { get; }

@@ -12,7 +12,7 @@ namespace ValbeZa.Plugins
     /// <summary> 
     /// Represents a plugin for ValbeZa 
     /// </summary> 
-    public abstract class PluginBaseImpl : IPluginWorkspace
+    public abstract partial class PluginBaseImpl : IPluginWorkspace
     {
         /// <summary>
         /// Stays null until Init runs, so Core must not be used in code that runs before Init.

@@ -8,6 +8,8 @@ namespace ValbeZa.Plugins
         Undefined = 0,
         Long = 1,
         Short = 2,
-        Flat = 3
+        Flat = 3,
+        // No direction: a filter on the position type is off.
+        Off = 4
     }
 }

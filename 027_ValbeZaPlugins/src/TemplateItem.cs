@@ -9,7 +9,7 @@ namespace ValbeZa.Plugins;
 /// Provides the basic implementation for an item in a template
 /// </summary>
 [Serializable]
-public abstract class TemplateItem : ICloneable
+public abstract partial class TemplateItem : ICloneable
 {
   /// <summary>
   /// Keyed by full type name, so two types with the same full name from different assemblies share

@@ -32,5 +32,18 @@ namespace ValbeZa.Plugins
         /// Handles the result of the query.
         /// </summary>
         public Action<TradeWithStates, IDataRecord, int, int> Handler { get; set; }
+
+        /// <summary>
+        /// Which trade states the journal's query returns: "reals" (trades of the accounts) or
+        /// "realsandfakes" (also the manually made ones).
+        /// </summary>
+        public string Filter { get; set; }
+        /// <summary>
+        /// The journal's query returns the trade states whose DateFieldName (EntryTime or ExitTime;
+        /// ExitTime when null) lies between TimeFrom and TimeTo.
+        /// </summary>
+        public DateTime TimeFrom { get; set; }
+        public DateTime TimeTo { get; set; }
+        public string DateFieldName { get; set; }
     }
 }

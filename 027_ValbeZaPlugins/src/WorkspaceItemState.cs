@@ -26,6 +26,12 @@ namespace ValbeZa.Plugins
 			}
 		}
 
+		/// <summary>
+		/// The workspace the window was opened in; null while default states are loaded.
+		/// </summary>
+		[System.Xml.Serialization.XmlAttribute]
+		public string WorkspaceContext { get; set; }
+
 		public WorkspaceExternalXmlData ExternalXmlData
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -705,6 +705,7 @@ namespace ValbeZa.TradingManager
                 trade.AvgExitPrice = (trade.AvgExitPrice * trade.Volume + execution.Price * closedQuantity) / (trade.Volume + closedQuantity);
                 trade.Volume += closedQuantity;
                 trade.ExitPrice = execution.Price;
+                trade.ExitTransaction = execution;
                 trade.ExitReason = GetTradeReason(order.Name);
                 trade.ClosedProfitLoss += closedPL;
                 trade.Commission += execution.Commission;

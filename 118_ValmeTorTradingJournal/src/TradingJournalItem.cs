@@ -7,7 +7,6 @@ using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using ValbeZa.Helper.TradingManager;
 using ValbeZa.CommonResources;
-using ValbeZa.CommonResources.Serialization;
 
 namespace ValmeTor.TradingJournal
 {
@@ -15,7 +14,7 @@ namespace ValmeTor.TradingJournal
     /// One journal entry per trade: the trade, its state, user ratings, tag, initial stop, snapshot
     /// and the peak profit and drawdown seen so far.
     /// </summary>
-    internal sealed class TradingJournalItem : ICloneable<TradingJournalItem>
+    internal sealed partial class TradingJournalItem : ICloneable<TradingJournalItem>
     {
         #region Fields
         private double? _highestDrawDown;
@@ -44,7 +43,8 @@ namespace ValmeTor.TradingJournal
         #region Constructor
         public TradingJournalItem(ITradingTrade trade, ITradingTradeState tradeState)
         {
-
+            Trade = trade as Trade;
+            TradeState = tradeState as TradeState;
         }
         #endregion
 
@@ -78,7 +78,7 @@ namespace ValmeTor.TradingJournal
         {
             // Only an exact TradingTransaction is handled; subclasses and other trade types return
             // null.
-            if (Trade.GetType() == typeof(TradingTransaction))
+            if (Trade.GetType() == typeof(Trade))
             {
                 // if trade open
                 double? pl = null;

@@ -9,7 +9,7 @@ using ValbeZa.Helper;
 using ValbeZa.Helper.TradingManager;
 using ValbeZa.UserControls;
 using ValbeZa.Controls;
-using ValbeZa.CommonResources.Serialization;
+using ValmeTor.Shared;
 
 namespace ValmeTor.TradingJournal
 {
@@ -45,7 +45,11 @@ namespace ValmeTor.TradingJournal
         #endregion
 
         #region Methods
-        public override void Load() { }
+        public override void Load()
+        {
+            BaseWorkspaceItemState.RegisterType(typeof(TradingJournalWorkspaceItemState));
+            TradeStateRepository.Track(CoreItem);
+        }
         public override IFeature[] GetRequiredFeatures() => new[] { Features.Journal };
         public override void Init(ICore core)
         {

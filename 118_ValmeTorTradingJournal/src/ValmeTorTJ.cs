@@ -9,7 +9,9 @@ namespace ValmeTor.TradingJournal
 
         Entry,
 
-        Exit
+        Exit,
+
+        Other
     }
 
     internal enum TradeRatingClass

@@ -424,6 +424,15 @@ namespace ValbeZa.Core
 
         public ITemplateManager TemplateManager { get { return GetPlugin<ITemplateManager>(); } }
 
+        private MainMenuToolBar _toolBarManager;
+
+        public MainMenuToolBar ToolBarManager { get { return _toolBarManager ?? (_toolBarManager = new MainMenuToolBar(this)); } }
+
+        /// <summary>
+        /// The program keeps one workspace, the main window's Default workspace.
+        /// </summary>
+        public WorkspaceContextManager ContextManager { get; } = new WorkspaceContextManager("Default");
+
         public IStrategyManager StrategyManager { get { return GetPlugin<IStrategyManager>(); } }
 
         public IKeyboardManager KeyboardManager { get { return GetPlugin<IKeyboardManager>(); } }

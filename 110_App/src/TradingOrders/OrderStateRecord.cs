@@ -22,6 +22,8 @@ namespace TradingOrders {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public OrderStateRecord(TradingOrderState state, DateTime createdAt)
         {
+            State = state;
+            CreatedAt = createdAt;
         }
     }
 }

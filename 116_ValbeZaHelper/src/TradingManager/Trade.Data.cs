@@ -8,6 +8,30 @@ namespace ValbeZa.Helper.TradingManager
     /// </summary>
     public sealed partial class Trade
     {
+        /// <summary>
+        /// The execution that closed the trade; null while it is open.
+        /// </summary>
+        [XmlIgnore]
+        public ITradingExecution ExitTransaction { get; set; }
+
+        /// <summary>
+        /// The profit or loss the trade's closed quantity made.
+        /// </summary>
+        [XmlIgnore]
+        public double RealizedProfitLoss
+        {
+            get { return ClosedProfitLoss; }
+        }
+
+        /// <summary>
+        /// The currency of the trade's instrument, in which its profit and loss are counted.
+        /// </summary>
+        [XmlIgnore]
+        public Currencies Currency
+        {
+            get { return Instrument != null ? Instrument.Currency : default(Currencies); }
+        }
+
         private string _group;
         private string _name;
         private string _copiedFromSocialNetwork;

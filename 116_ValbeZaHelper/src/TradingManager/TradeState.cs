@@ -12,7 +12,7 @@ namespace ValbeZa.Helper.TradingManager
     /// A saveable snapshot of one closed trade; the XML attributes define the on-disk shape, so
     /// renaming a property changes the stored format.
     /// </summary>
-    public sealed class TradeState : ITradingTradeState, ICloneable
+    public sealed partial class TradeState : ITradingTradeState, ICloneable
     {
         #region Private members
 

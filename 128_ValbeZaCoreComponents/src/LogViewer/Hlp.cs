@@ -29,19 +29,7 @@ namespace ValbeZa.CoreComponents.LogViewer
                 var pluginType = new StackFrame(1).GetMethod().DeclaringType;
                 var plugin = core.Plugins.FirstOrDefault(p => p.GetType() == pluginType);
                 var handler = pluginType.GetMethod(handlerName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                Action add = () =>
-                {
-                    var mainMenu = core.GuiManager.MainWindow.MainMenuStrip;
-                    var top = mainMenu.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Name == menu.ToString());
-                    if (top == null)
-                        mainMenu.Items.Add(top = new ToolStripMenuItem("&" + menu) { Name = menu.ToString() });
-                    top.DropDownItems.Add(new ToolStripMenuItem(text, null, (s, e) => handler.Invoke(plugin, null)));
-                };
-
-                if (core.GuiManager?.MainWindow?.MainMenuStrip != null)
-                    add();
-                else if (core.GuiManager != null)
-                    core.GuiManager.GuiLoading += (s, e) => add();
+                new MainMenuToolBarMenu(core, menu.ToString()).Add(text, item => handler.Invoke(plugin, null));
             }
         }
     }

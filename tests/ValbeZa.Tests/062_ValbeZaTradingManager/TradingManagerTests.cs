@@ -84,7 +84,7 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Equal(2, _core.TradingManager.RegisteredOrders.Count(o => o.State == OrderState.Filled));
         }
 
-        private sealed class QuotesManager : DatafeedManagerBase
+        internal sealed class QuotesManager : DatafeedManagerBase
         {
             public QuotesManager(ICore core) { Init(core); }
             public override Guid Id => new Guid("0C4A6F2E-31D5-4B8E-A7C9-52E1F08D3B61");
@@ -95,7 +95,7 @@ namespace ValbeZa.Tests.TradingManager
         }
 
         /// <summary>Quotes the price the test sets, last, bid and ask alike.</summary>
-        private sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
+        internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1
         {
             private double _price;
             public QuotesDatafeed(IDatafeedManager manager, AccountConnection connection) : base(manager, connection) { }

@@ -18,6 +18,8 @@ namespace App.Trading.Snapshots
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TradingOrderSnapshot(TradingOrderState a, DateTime b)
 		{
+			OrderState = a;
+			StateTime = b;
 		}
 	}
 }

@@ -1,0 +1,96 @@
+using System;
+using ValbeZa.Helper.TradingManager;
+using ValbeZa.Plugins;
+
+namespace ValmeTor.Shared
+{
+    /// <summary>
+    /// The journal's trade states: each trade state the trading manager records when a trade closes is
+    /// kept in the ValmeTor database with its account, instrument, side, size, prices, times, profit, order
+    /// types, time frame and the trade's comment as its note, and read back by id.
+    /// </summary>
+    internal static class TradeStateRepository
+    {
+        /// <summary>
+        /// Keeps the trade states the core's trading manager records from now on.
+        /// </summary>
+        public static void Track(ICore core)
+        {
+            if (core.TradingManager != null)
+                core.TradingManager.TradeState += (sender, e) => Record(e.State, e.Trade);
+        }
+
+        /// <summary>
+        /// Keeps a trade state; one already kept is left as it is.
+        /// </summary>
+        public static void Record(ITradingTradeState state, ITradingTrade trade)
+        {
+            var closed = trade as Trade;
+            using (var connection = new SharedDbConnection())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = @"INSERT INTO [dbo].[ValmeTor.TradingJournal.TradeState]
+                    (Id, TradeId, AccountName, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent,
+                     Commission, EntryOrderTypeName, ExitOrderTypeName, Timeframe, EntryTimeFrame, Notes)
+                    SELECT @fId, @fTradeId, @fAccountName, @fInstrument, @fPositionType, @fSize, @fEntryPrice, @fExitPrice, @fEntryTime, @fExitTime,
+                     @fProfitValue, @fProfitPercent, @fCommission, @fEntryOrderTypeName, @fExitOrderTypeName, @fTimeframe, @fEntryTimeFrame, @fNotes
+                    WHERE NOT EXISTS (SELECT 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE Id = @fId)";
+                var timeFrame = state.TimeFrame.GenerateNameQualifier();
+                command.Parameters.AddWithValue("@fId", state.Id);
+                command.Parameters.AddWithValue("@fTradeId", state.TradeId);
+                command.Parameters.AddWithValue("@fAccountName", (object)state.Account?.Name ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fInstrument", state.Instrument.Symbol);
+                command.Parameters.AddWithValue("@fPositionType", (int)state.Type);
+                command.Parameters.AddWithValue("@fSize", state.Quantity);
+                command.Parameters.AddWithValue("@fEntryPrice", state.EntryPrice);
+                command.Parameters.AddWithValue("@fExitPrice", state.ExitPrice);
+                command.Parameters.AddWithValue("@fEntryTime", state.EntryTimestamp);
+                command.Parameters.AddWithValue("@fExitTime", state.ExitTimestamp);
+                command.Parameters.AddWithValue("@fProfitValue", state.ClosedProfitLoss);
+                command.Parameters.AddWithValue("@fProfitPercent", state.ClosedProfitLossPercent);
+                command.Parameters.AddWithValue("@fCommission", state.Commission);
+                command.Parameters.AddWithValue("@fEntryOrderTypeName", (object)closed?.EntryOrder?.Type.ToString() ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fExitOrderTypeName", (object)closed?.ExitTransaction?.Order?.Type.ToString() ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fTimeframe", (object)timeFrame ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fEntryTimeFrame", timeFrame ?? "");
+                command.Parameters.AddWithValue("@fNotes", (object)closed?.Comment ?? (object)state.TradeCommentPreview ?? DBNull.Value);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The kept trade state with the id, with its instrument from the instrument manager when it knows
+        /// the symbol; null when none is kept.
+        /// </summary>
+        public static TradeState ToTradeState(int id)
+        {
+            using (var connection = new SharedDbConnection())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = @"SELECT Id, TradeId, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent, Commission, Notes
+                    FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE Id = @fId";
+                command.Parameters.AddWithValue("@fId", id);
+                using (var reader = command.ExecuteReader())
+                {
+                    if (!reader.Read())
+                        return null;
+                    return new TradeState
+                    {
+                        Id = reader.GetInt32(0),
+                        TradeId = reader.GetInt32(1),
+                        Instrument = ValbeZa.API.Instrument.GetBySymbol(reader.GetString(2)),
+                        Type = (PositionType)reader.GetInt32(3),
+                        Quantity = reader.GetInt32(4),
+                        EntryPrice = reader.GetDouble(5),
+                        ExitPrice = reader.GetDouble(6),
+                        EntryTimestamp = reader.GetDateTime(7),
+                        ExitTimestamp = reader.GetDateTime(8),
+                        ClosedProfitLoss = reader.GetDouble(9),
+                        Commission = reader.GetDouble(11),
+                        TradeCommentPreview = reader.IsDBNull(12) ? null : reader.GetString(12),
+                    };
+                }
+            }
+        }
+    }
+}

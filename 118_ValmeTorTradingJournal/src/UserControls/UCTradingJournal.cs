@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValmeTor.TradingJournal;
+
+namespace ValbeZa.UserControls
+{
+    /// <summary>
+    /// The trading journal's window: the journal's trades (closed trades of the accounts, kept in the
+    /// ValmeTor database) that the current template's filters select, one row each with its account,
+    /// instrument, side, size, entry and exit, profit, strategy tag and notes. A trade that closes while
+    /// the window is open is added to it.
+    /// </summary>
+    internal sealed class UCTradingJournal : AlroniaBaseUserControl
+    {
+        private readonly ICore _core;
+        private readonly TradingJournalWorkspaceItemState _state;
+        private readonly DataGridView _grid;
+
+        public UCTradingJournal(ICore core, TradingJournalWorkspaceItemState state)
+        {
+            _core = core;
+            _state = state;
+
+            _grid = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+                Name = "grdTrades",
+            };
+            foreach (var column in new[] { "Entry time", "Exit time", "Account", "Instrument", "Side", "Size", "Entry price", "Exit price", "Profit", "Strategy tag", "Notes" })
+                _grid.Columns.Add(column.Replace(" ", ""), column);
+            Controls.Add(_grid);
+
+            if (_core.TradingManager != null)
+                _core.TradingManager.TradeState += OnTradeState;
+            LoadJournal();
+        }
+
+        /// <summary>
+        /// The window's state: its template and workspace.
+        /// </summary>
+        public TradingJournalWorkspaceItemState State
+        {
+            get { return _state; }
+        }
+
+        /// <summary>
+        /// The journal's rows as shown.
+        /// </summary>
+        public DataGridView Grid
+        {
+            get { return _grid; }
+        }
+
+        /// <summary>
+        /// Shows the journal's trades that the window's template selects; without a template, all of them.
+        /// </summary>
+        public void ApplyCurrentTemplate()
+        {
+            LoadJournal();
+        }
+
+        private TradingJournalDataQuerySettings GetQuerySettings()
+        {
+            var template = _state.Template;
+            return new TradingJournalDataQuerySettings
+            {
+                EntryDateFrom = template != null ? template.EntryDateFrom.Date : TradingJournalManager.DtMinDate,
+                EntryDateTo = template != null ? template.EntryDateTo.Date : DateTime.MaxValue.Date,
+                EntryTimeFrom = template != null ? template.EntryTimeFrom : TradingJournalManager.MinTime,
+                EntryTimeTo = template != null ? template.EntryTimeTo : TradingJournalManager.MaxTime,
+                Direction = template != null ? template.Direction : PositionType.Off,
+                Accounts = template?.Accounts,
+                EntryNames = template?.Entries,
+                ExitNames = template?.Exits,
+                Types = template?.InstrymentTypes,
+                TimeFrames = template?.TimeFrames,
+            };
+        }
+
+        private void LoadJournal()
+        {
+            List<TradingJournalItem> items;
+            try
+            {
+                items = new TradingJournalDbWorker(_core).GetTradingJournalData(GetQuerySettings());
+            }
+            catch (Exception exception)
+            {
+                _core.Log?.InfoException("TradingJournal", exception);
+                return;
+            }
+
+            _grid.Rows.Clear();
+            foreach (var item in items)
+            {
+                var state = item.TradeState;
+                _grid.Rows.Add(
+                    state.EntryTimestamp.ToString("g", CultureInfo.CurrentCulture),
+                    state.ExitTimestamp.ToString("g", CultureInfo.CurrentCulture),
+                    item.AccountName,
+                    state.Instrument?.Symbol,
+                    item.Position,
+                    item.Size,
+                    state.EntryPrice,
+                    state.ExitPrice,
+                    item.ProfitValue.ToString("N2", CultureInfo.CurrentCulture),
+                    item.StrategyTag,
+                    state.TradeCommentPreview);
+            }
+        }
+
+        private void OnTradeState(object sender, TradingTradeStateEventArgs e)
+        {
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke((Action)LoadJournal);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _core.TradingManager != null)
+                _core.TradingManager.TradeState -= OnTradeState;
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.RealtimeManager.SimulateDatafeed;
+using ValbeZa.Tests.TradingManager;
+using ValmeTor.TradingJournal;
+using Xunit;
+
+namespace ValbeZa.Tests.TradingJournal
+{
+    public class TradingJournalTests
+    {
+        /// <summary>
+        /// The core creates the journal plug-in; a trade bought and flattened on the simulation account is
+        /// kept in the journal's database and the journal window lists it with its profit, also after a
+        /// restart.
+        /// </summary>
+        [Fact]
+        public void JournalShowsClosedTrade()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-journal-" + Guid.NewGuid().ToString("N"));
+            var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
+            var core = new ACore();
+            core.Load(args);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
+            core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Quote(instrument, 100);
+            core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 3, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            quotes.Quote(instrument, 104.5);
+            core.TradingManager.Flat(core.TradingManager.GetAccount(instrument), instrument);
+
+            foreach (var running in new[] { core, Restart(args) })
+            {
+                var journal = Assert.IsType<TradingJournalManager>(running.Plugins.Single(p => p.Name == "Trading Journal"));
+                var window = (Control)journal.Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null);
+                var row = Descendants(window).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal("Paper", row.Cells["Account"].Value);
+                Assert.Equal("ABC", row.Cells["Instrument"].Value);
+                Assert.Equal(PositionType.Long, row.Cells["Side"].Value);
+                Assert.Equal(3, row.Cells["Size"].Value);
+                Assert.Equal(104.5, row.Cells["Exitprice"].Value);
+                Assert.Equal((13.5).ToString("N2"), row.Cells["Profit"].Value);
+            }
+        }
+
+        private static ACore Restart(string[] args)
+        {
+            var core = new ACore();
+            core.Load(args);
+            return core;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+    }
+}
