@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.Plugins;
 using BarHistoryLoading;
 
@@ -25,9 +26,13 @@ namespace CorrelationSeriesModel
         /// Null until a value has been computed or attached.
         /// </summary>
         private double? currentValue;
+        /// <summary>
+        /// The loaded closes by bar time.
+        /// </summary>
+        private readonly SortedList<DateTime, double> closes = new SortedList<DateTime, double>();
         public double? GetCurrentValue() { return currentValue; }
-        private void SetCurrentValue(double? value) { }
-        public string GetDisplayName() { return null; }
+        private void SetCurrentValue(double? value) { currentValue = value; }
+        public string GetDisplayName() { return instrument.Symbol; }
 
         public CorrelationSeries(BarSeriesLoader loader, IInstrument instrument)
         {
@@ -54,7 +59,8 @@ namespace CorrelationSeriesModel
 
         public IEnumerable<double> GetValues()
         {
-            return null;
+            lock (syncRoot)
+                return new List<double>(closes.Values);
         }
 
         public IInstrument FindInstrument(int index, int count)
@@ -73,6 +79,59 @@ namespace CorrelationSeriesModel
 
         public void LoadBars(IBarStore store)
         {
+            lock (syncRoot)
+            {
+                closes.Clear();
+                foreach (var bar in store)
+                    closes[bar.Timestamp] = bar.Close;
+                isLoaded = true;
+            }
+        }
+
+        /// <summary>
+        /// The loader of the series' bars.
+        /// </summary>
+        public BarSeriesLoader Loader
+        {
+            get { return loader; }
+        }
+
+        public IInstrument Instrument
+        {
+            get { return instrument; }
+        }
+
+        /// <summary>
+        /// Pearson's correlation coefficient of this series' closes and the other's over the last period
+        /// bar times both have; null with fewer than two such times or when either series is flat. It
+        /// becomes the series' current value.
+        /// </summary>
+        public double? CorrelateWith(CorrelationSeries other, int period)
+        {
+            var x = new List<double>();
+            var y = new List<double>();
+            lock (syncRoot)
+                lock (other.syncRoot)
+                    foreach (var time in closes.Keys.Where(other.closes.ContainsKey).Reverse().Take(period))
+                    {
+                        x.Add(closes[time]);
+                        y.Add(other.closes[time]);
+                    }
+            double? value = null;
+            if (x.Count >= 2)
+            {
+                double meanX = x.Average(), meanY = y.Average(), covariance = 0, varianceX = 0, varianceY = 0;
+                for (int i = 0; i < x.Count; i++)
+                {
+                    covariance += (x[i] - meanX) * (y[i] - meanY);
+                    varianceX += (x[i] - meanX) * (x[i] - meanX);
+                    varianceY += (y[i] - meanY) * (y[i] - meanY);
+                }
+                if (varianceX > 0 && varianceY > 0)
+                    value = covariance / Math.Sqrt(varianceX * varianceY);
+            }
+            SetCurrentValue(value);
+            return value;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ValbeZa.CorrelationMatrix
         {
             // The base clone copies members shallowly, so the color level list would otherwise be
             // shared with the source template.
-            var item = (CorrelationMatrixTemplateItem) base.Clone();
+            var item = (CorrelationMatrixTemplateItem) MemberwiseClone();
 
             // A null list stays null in the copy; each level is cloned so editing the copy leaves
             // the original's bands untouched.

@@ -16,13 +16,14 @@ namespace ValbeZa.CorrelationMatrix {
 		public override string Description { get; } = null;
 
 		private int counter;
-		public override void Init(ICore core) { }
+		public override void Init(ICore core) { base.Init(core); }
 		public override IFeature[] GetRequiredFeatures() => null;
-		public override void Load() { }
+		public override void Load() { BaseWorkspaceItemState.RegisterType(typeof(CorrelationMatrixWorkspaceItemState)); }
 		/// <summary>
 		/// Rebuilds a workspace item from saved state. The states map is keyed by int.
 		/// </summary>
-		public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states) => null;
+		public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states) =>
+			state is CorrelationMatrixWorkspaceItemState matrixState ? new CorrelationMatrixControl(Core, matrixState) : null;
 
 		#region task related
 

@@ -18,10 +18,8 @@ namespace ValbeZa.CorrelationMatrix
         [Browsable(false)]
         public override DataGridViewCell CellTemplate
         {
-            get { return null; }
-            set
-            {
-            }
+            get { return base.CellTemplate; }
+            set { base.CellTemplate = value; }
         }
     }
 }
