@@ -132,10 +132,13 @@ namespace ValbeZa.GuiManager
                 menu.Items.Add(TradingMenu.Create(_core));
             if (_core.ApiManager?.SciptManager != null)
                 menu.Items.Add(ScriptingMenu.Create(_core));
-            if (_core.zalveTroManager != null)
+            if (_core.zalveTroManager != null || _core.ZendaRiaManager != null)
             {
                 var yard = new ToolStripMenuItem(Resources.Str_ZendaRia);
-                yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
+                if (_core.ZendaRiaManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StConnectDisconnect, Resources.Img_SocialTrading, (s, e) => _core.ZendaRiaManager.ForceUserToSignIn()) { Name = MainMenuItems.SocialTradingConnectDisconnect.ToString() });
+                if (_core.zalveTroManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
                 menu.Items.Add(yard);
             }
 

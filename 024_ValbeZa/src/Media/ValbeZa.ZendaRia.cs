@@ -220,6 +220,9 @@ namespace Profiles2
         [JsonProperty("auth_id")]
         public string AuthId { get; set; }
 
+        [JsonProperty("is_share_to_public_allowed")]
+        public bool IsShareToPublicAllowed { get; set; }
+
         [JsonProperty("email_verified_at")]
         public string EmailVerifiedAt { get; set; }
 
@@ -270,6 +273,9 @@ namespace PhotoModels
         private static readonly object syncRoot = new object();
 
         private static Uri cachedUri;
+
+        [JsonProperty("id")]
+        public long? Id { get; set; }
 
         /// <summary>
         /// The URI converter is named as an item converter, so it applies to elements rather than

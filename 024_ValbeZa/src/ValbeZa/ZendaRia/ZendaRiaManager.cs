@@ -17,7 +17,7 @@ using TraderChallenges;
 
 namespace ValbeZa.ZendaRia
 {
-    public sealed class ZendaRiaManager : PluginBaseImpl, IZendaRiaServicesPlugin, IZendaRiaManager
+    public sealed partial class ZendaRiaManager : PluginBaseImpl, IZendaRiaServicesPlugin, IZendaRiaManager
     {
         #region Fields
 
@@ -39,6 +39,10 @@ namespace ValbeZa.ZendaRia
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            this._apiAuthenticator = new ZendaRiaApiAuthenticator(core);
+            this._apiAuthenticator.StatusChanged += this.ApiAuthenticator_StatusChanged;
+            this._apiAuthenticator.WebLoginRequested += this.ApiAuthenticator_WebLoginRequested;
         }
 
         /// <summary>
@@ -55,17 +59,21 @@ namespace ValbeZa.ZendaRia
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
         }
 
-        public override Features.IFeature[] GetRequiredFeatures()
+        public override Plugins.Features.IFeature[] GetRequiredFeatures()
         {
             return null;
         }
 
         public override void Load()
         {
+            var stat = this._apiAuthenticator.GetZendaRiaConnectionStatus();
+            this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
         }
 
         public override void Unload()
         {
+            this._apiAuthenticator.StatusChanged -= this.ApiAuthenticator_StatusChanged;
+            this._apiAuthenticator.WebLoginRequested -= this.ApiAuthenticator_WebLoginRequested;
         }
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
@@ -78,6 +86,11 @@ namespace ValbeZa.ZendaRia
         #region IZendaRiaServicesPlugin
 
         public IZendaRiaApiAuthenticator ApiAuthenticator => this._apiAuthenticator;
+
+        /// <summary>
+        /// The sharing manager stands nowhere in the build and no part calls it.
+        /// </summary>
+        public ISharingManager SharingManager => null;
         IApiServices IZendaRiaServicesPlugin.Services => this._services;
 
         #endregion
@@ -92,22 +105,16 @@ namespace ValbeZa.ZendaRia
                 // so callers must handle null rather than catch.
                 if (!await this.ApiAuthenticator.IsAuthenticatedAsync())
                 {
-                    this.Core.TradingManager.Print(
-                        "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.",
-                        this.Core.TradingManager.ProviderPrintMessageStyle
-                    );
+                    this.Print("You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.");
 
                     return null;
                 }
 
-                return await this.GetAuthService().GetMyProfileAsync();
+                return await this._services.GetMeAsync();
             }
             catch (Exception ex)
             {
-                this.Core.TradingManager.Print(
-                    $"Your trader account details could not be loaded due to the following error: {ex.Message}",
-                    this.Core.TradingManager.ProviderPrintMessageStyle
-                );
+                this.Print($"Your trader account details could not be loaded due to the following error: {ex.Message}");
                 return null;
             }
         }
@@ -146,10 +153,7 @@ namespace ValbeZa.ZendaRia
                 if (this._cachedTraderChallengeAccounts == null)
                     this._cachedTraderChallengeAccounts = new TraderChallengeAccount[0];
 
-                this.Core.TradingManager.Print(
-                    "You must be authenticated in order to perform this request. Please navigate to the toolbar to sign in at your convenience.",
-                    this.Core.TradingManager.ProviderPrintMessageStyle
-                );
+                this.Print("You must be authenticated in order to perform this request. Please navigate to the toolbar to sign in at your convenience.");
 
                 return this._cachedTraderChallengeAccounts;
             }
@@ -158,10 +162,7 @@ namespace ValbeZa.ZendaRia
                 if (this._cachedTraderChallengeAccounts == null)
                     this._cachedTraderChallengeAccounts = new TraderChallengeAccount[0];
 
-                this.Core.TradingManager.Print(
-                    $"Failed to retrieve the user's trader challenge accounts, due to the following error: {ex.Message}",
-                    this.Core.TradingManager.ProviderPrintMessageStyle
-                );
+                this.Print($"Failed to retrieve the user's trader challenge accounts, due to the following error: {ex.Message}");
 
                 return this._cachedTraderChallengeAccounts;
             }
@@ -173,10 +174,10 @@ namespace ValbeZa.ZendaRia
         /// </summary>
         private async Task<IEnumerable<TraderChallengeAccount>> FetchTraderChallengeAccountsAsync()
         {
-            ITraderChallengeService challengeService = this._services.TraderChallenges;
-            var challenges = await challengeService.GetTraderChallengeAccounts();
+            ITraderChallengeService challengeService = this._services.CreateTraderChallengeService();
+            var challenges = await challengeService.GetChallengeAsync();
 
-            return challenges.Select(tca => new TraderChallengeAccount(tca));
+            return challenges.Data.Select(tca => new TraderChallengeAccount(tca.TcId));
         }
 
         private void InvalidateCachedTraderChallengeAccounts()
@@ -186,7 +187,7 @@ namespace ValbeZa.ZendaRia
 
         private IAuthService GetAuthService()
         {
-            return this._services.Auth;
+            return this._services.Authentificator;
         }
 
         /// <summary>
@@ -211,10 +212,7 @@ namespace ValbeZa.ZendaRia
             }
             catch (Exception ex)
             {
-                this.Core.TradingManager.Print(
-                    string.Format(Strings.GlobalExceptionHandler, ex.Message),
-                    Core.TradingManager.ProviderPrintMessageStyle
-                );
+                this.Print(string.Format(Strings.GlobalExceptionHandler, ex.Message));
             }
         }
 
@@ -233,10 +231,8 @@ namespace ValbeZa.ZendaRia
 
             if (!loginResult)
             {
-                this.Core.TradingManager.Print(
-                    "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.",
-                    this.Core.TradingManager.ProviderPrintMessageStyle
-                );
+                this.Print(
+                    "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.");
             }
         }
         #endregion

@@ -10,11 +10,11 @@ using Profiles2;
 
 namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
 {
-    public sealed class ZendaRiaApiAuthenticator : IZendaRiaApiAuthenticator
+    public sealed partial class ZendaRiaApiAuthenticator : IZendaRiaApiAuthenticator
     {
         private readonly ICore _core;
 
-        private Uri ApiResourceUri => new Uri("https://beta-api.propdesk.example/api/users/api-resource-owner");
+        private Uri ApiResourceUri => new Uri(ServiceUri, "api/users/api-resource-owner");
 
         /// <summary>
         /// Constructor
@@ -34,9 +34,9 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
             var request = new RestRequest(Method.POST);
             // The token being revoked is sent as the bearer credential of the revoke request
             // itself.
-            request.AddHeader("Authorization", $"Bearer {token.Token}");
+            request.AddHeader("Authorization", $"Bearer {token.AccessToken}");
 
-            var client = new RestClient("https://beta-api.propdesk.example/api/oauth/revoke");
+            var client = new RestClient(new Uri(ServiceUri, "api/oauth/revoke"));
             var response = await client.ExecuteTaskAsync(request);
 
             Debug.WriteLine(response.StatusCode == HttpStatusCode.OK);
@@ -51,7 +51,7 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
             // The path is split from the absolute URI because RestClient takes the host and the
             // request takes the resource.
             var request = new RestRequest(ApiResourceUri.AbsolutePath, Method.GET);
-            request.AddHeader("Authorization", $"Bearer {token.Token}");
+            request.AddHeader("Authorization", $"Bearer {token.AccessToken}");
 
             var client = new RestClient($"{ApiResourceUri.Scheme}://{ApiResourceUri.Authority}");
             var response = await client.ExecuteTaskAsync<TraderProfile>(request);
