@@ -17,7 +17,7 @@ namespace ValbeZa.ZendaRia.Controls
     {
         private readonly ZendaRiaApiAuthenticator _authenticator;
         private readonly TextBox _email = new TextBox { Width = 260 };
-        private readonly TextBox _password = new TextBox { Width = 260, UseSystemPasswordChar = true };
+        private readonly TextBox _password = new TextBox { Width = 260, PasswordChar = '*' };
         private readonly Label _message = new Label { AutoSize = true, ForeColor = Color.DarkRed, MaximumSize = new Size(360, 0) };
         private readonly Button _signIn = new Button { Text = "Sign in", AutoSize = true };
         private readonly Button _cancel = new Button { Text = Resources.Str_Cancel, AutoSize = true, DialogResult = DialogResult.Cancel };
