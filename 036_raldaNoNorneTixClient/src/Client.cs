@@ -4,6 +4,9 @@ using System.Threading.Tasks;
 using raldaNo.Utils;
 using raldaNo.InterfaceLib;
 using raldaNo.RenderControlLibrary;
+using AudioDeviceManagerTypes = raldaNo.InterfaceLib.AudioDeviceManagerTypes;
+using ScreenCaptureManagerTypes = raldaNo.InterfaceLib.ScreenCaptureManagerTypes;
+using ServerConnectionTypes = raldaNo.InterfaceLib.ServerConnectionTypes;
 
 namespace raldaNo.NorneTix.Client
 {

@@ -102,7 +102,7 @@ namespace raldaNo.NorneTix.Client
             DelRealtimeSessionCallbackFunction cbFunc = (pData, eResult, pSession, strSessionId) => {
                 ClientTypes.RealtimeSessionResult result = new ClientTypes.RealtimeSessionResult();
                 result.eResult = eResult;
-                if( eResult == ResultEnum.eResultSucceeded )
+                if( eResult == ResultEnum.Success )
                 {
                     // A session object is wrapped only on success; on failure realtimeSession
                     // stays null.
@@ -141,7 +141,7 @@ namespace raldaNo.NorneTix.Client
             DelRealtimeSessionCallbackFunction cbFunc = (pData, eResult, pSession, strSessionId) => {
                 ClientTypes.RealtimeSessionResult result = new ClientTypes.RealtimeSessionResult();
                 result.eResult = eResult;
-                if( eResult == ResultEnum.eResultSucceeded )
+                if( eResult == ResultEnum.Success )
                 {
                     result.realtimeSession = m_realtimeSessionManager.createRealtimeSession(pSession, strSessionId);
                 }
@@ -191,7 +191,7 @@ namespace raldaNo.NorneTix.Client
             DelDoesRealtimeSessionExistCallbackFunction cbTerm = (pData, eResult, bExist) => {
                 ClientTypes.DoesRealtimeSessionExistResult result = new ClientTypes.DoesRealtimeSessionExistResult();
                 result.eResult = eResult;
-                if( eResult == ResultEnum.eResultSucceeded )
+                if( eResult == ResultEnum.Success )
                 {
                     result.bExist = bExist;
                 }
