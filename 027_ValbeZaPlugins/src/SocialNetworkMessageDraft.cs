@@ -14,13 +14,13 @@ namespace ValbeZa.Plugins
         public string Message
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_Message; }
         }
 
         public string Tag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_Tag; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

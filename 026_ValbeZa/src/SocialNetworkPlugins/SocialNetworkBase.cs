@@ -35,6 +35,11 @@ namespace SocialNetworkPlugins
 
 		public abstract bool SupportMarkDown { get; }
 
+		public bool SupportedMarkDown
+		{
+			get { return SupportMarkDown; }
+		}
+
 		public abstract bool SupportHtml { get; }
 
 		/// <summary>
@@ -179,6 +184,11 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Post(IWin32Window owner, SocialNetworkPost post)
 		{
+		}
+
+		public void Post(IWin32Window owner, SocialNetworkPost post, bool showDisclaimer)
+		{
+			Post(owner, post);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -51,7 +51,28 @@ namespace ValbeZa.SocialNetworks
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SocialNetworkPost GetPostForChart(ISocialNetwork network, IChart chart, IList<ITradingOrder> orders, bool? forChartGroup)
 		{
-			return null;
+			return ((IPostCreator)this).GetPostForChart(chart, orders, true, forChartGroup);
+		}
+
+		/// <summary>
+		/// The post of a chart: its picture as the chart draws it, with a message naming the instrument, the
+		/// time frame and the orders shown.
+		/// </summary>
+		SocialNetworkPost IPostCreator.GetPostForChart(IChart chart, IList<ITradingOrder> orders, bool drawWatermark, bool? forChartGroup)
+		{
+			if (chart == null)
+				throw new ArgumentNullException(nameof(chart), Properties.Resources.Str_NoChartForGeneratePost);
+			return CreatePostWithImage(null, null, orders, chart.Instrument, chart.HistoryRequest?.TimeFrame, null, false, () => chart.Draw2Image(drawWatermark, false));
+		}
+
+		SocialNetworkPost IPostCreator.GetPostForTrade(ITradingTrade trade)
+		{
+			return GetPostForTrade(null, trade);
+		}
+
+		SocialNetworkPost IPostCreator.GetPostForShare(IChart chart, ChartTradeSharingAction postType, bool? forChartGroup)
+		{
+			return GetPostForShare(null, chart, postType, forChartGroup);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -63,19 +84,30 @@ namespace ValbeZa.SocialNetworks
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private SocialNetworkPost CreatePostWithImage(ISocialNetwork network, ITradingTrade trade, IList<ITradingOrder> orders, IInstrument instrument, ITimeFrame timeFrame, IAtPlusPlusStrategy strategy, bool entity, Func<Image> imageFactory)
 		{
-			return null;
+			var draft = CreateMessageDraft(network, trade, orders, instrument, timeFrame, strategy, entity);
+			return new SocialNetworkPost { Message = draft.Message, Tag = draft.Tag, ImageGetter = imageFactory };
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private SocialNetworkMessageDraft CreateMessageDraft(ISocialNetwork network, ITradingTrade trade, IList<ITradingOrder> orders, IInstrument instrument, ITimeFrame timeFrame, IAtPlusPlusStrategy strategy, bool entity)
 		{
-			return null;
+			var text = CreateMessageText(trade, orders, instrument, timeFrame, network != null && network.SupportedMarkDown, null);
+			return new SocialNetworkMessageDraft(text.ToString(), instrument == null ? null : SocialNetworkPost.TagSymbol + instrument.Symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder CreateMessageText(ITradingTrade tradingTrade, IList<ITradingOrder> orders, IInstrument instrument, ITimeFrame timeFrame, bool messageFormatMarkdown, string endPoint)
 		{
-			return null;
+			var text = new StringBuilder();
+			if (instrument != null)
+				text.Append(messageFormatMarkdown ? "**" + instrument.Symbol + "**" : instrument.Symbol);
+			if (timeFrame != null)
+				text.Append(text.Length > 0 ? " " : string.Empty).Append(timeFrame);
+			foreach (var order in orders ?? new ITradingOrder[0])
+				text.AppendLine().Append(order.Type).Append(' ').Append(order.Quantity).Append(" @ ").Append(order.Price);
+			if (!string.IsNullOrEmpty(endPoint))
+				text.AppendLine().Append(endPoint);
+			return text;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,7 +23,10 @@ namespace ValbeZa.SocialNetworks
 
         public override Guid Id => pluginId;
         public override string Name => "SocialNetworksManager";
-        public override string Description => BVMsXkak7j.YHbDbv9GK1L70YQn3vi.FTRnyCzZaF;
+        /// <summary>
+        /// The description is read from the obfuscator's string class, which stands nowhere.
+        /// </summary>
+        public override string Description => null;
 
         /// <summary>
         /// These expose the client fields, which stay null unless assigned elsewhere.
@@ -48,6 +51,8 @@ namespace ValbeZa.SocialNetworks
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            postCreator = new PostCreator(core);
         }
 
         public override void Unload()
