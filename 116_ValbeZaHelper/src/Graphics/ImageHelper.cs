@@ -7,6 +7,19 @@ namespace ValbeZa.Helper.Graphics
     public static class ImageHelper
     {
         /// <summary>
+        /// A copy of the image in 32-bit premultiplied ARGB; null stays null.
+        /// </summary>
+        public static Image ConvertTo32BppPArgb(Image image)
+        {
+            if (image == null)
+                return null;
+            var bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppPArgb);
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height));
+            return bitmap;
+        }
+
+        /// <summary>
         /// Returns a new image. The input is left as it was.
         /// </summary>
         public static Image InvertImageColors(Image input)

@@ -96,13 +96,14 @@ namespace ValbeZa.ChartManager
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
             var state = new ChartManagerWorkspaceItemState();
-            foreach (var chart in _charts.Where(c => c.HistoryRequest?.Instrument != null))
+            foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.HistoryRequest?.Instrument != null))
                 state.Charts.Add(new ChartManagerWorkspaceItemState.OpenChart
                 {
                     Symbol = chart.HistoryRequest.Instrument.Symbol,
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
                     PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
-                    BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0
+                    BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0,
+                    TrendLines = chart.GetDrawingPoints()
                 });
             return state;
         }
@@ -116,7 +117,7 @@ namespace ValbeZa.ChartManager
             {
                 var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
                 if (instrument != null)
-                    CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
+                    ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.TrendLines);
             }
         }
 
@@ -140,6 +141,15 @@ namespace ValbeZa.ChartManager
                 chart.ReloadChart();
         }
 
+        /// <summary>
+        /// The indicator dialog: the chart's new list of indicators, or null when it is cancelled.
+        /// </summary>
+        public IEnumerable<IIndicator> ShowEditIndicatorsWindow(IEnumerable<IIndicator> indicators)
+        {
+            using (var dialog = new FrmEditIndicators(Core.ApiManager, indicators))
+                return dialog.ShowDialog(Core.GuiManager?.MainWindow as System.Windows.Forms.IWin32Window) == System.Windows.Forms.DialogResult.OK ? dialog.Indicators : null;
+        }
+
         #region Not in the build yet
 
         // The trading pads, order templates, indicator and strategy dialogs, chart groups and action-bar
@@ -160,10 +170,6 @@ namespace ValbeZa.ChartManager
             get { return null; }
         }
 
-        public IEnumerable<IIndicator> ShowEditIndicatorsWindow(IEnumerable<IIndicator> indicators)
-        {
-            throw new NotSupportedException();
-        }
 
         public bool ShowEditStrategiesWindow(IEnumerable<IStrategy> strategies, bool allowTimeFrame, out IEnumerable<IStrategy> selectedStrategies)
         {

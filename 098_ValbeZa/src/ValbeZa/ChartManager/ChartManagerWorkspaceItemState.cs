@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using ValbeZa.ChartManager.DrawingWorkspace;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.ChartManager
@@ -31,6 +32,12 @@ namespace ValbeZa.ChartManager
 
             [XmlAttribute]
             public int BarsCount { get; set; }
+
+            /// <summary>
+            /// The trend lines drawn on the chart, two points each.
+            /// </summary>
+            [XmlArray]
+            public List<DrawingPoint> TrendLines { get; set; } = new List<DrawingPoint>();
         }
     }
 }

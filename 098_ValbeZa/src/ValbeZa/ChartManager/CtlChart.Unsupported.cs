@@ -26,7 +26,6 @@ namespace ValbeZa.ChartManager
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsActionBarEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        ChartTradeMarkersViewMode IChart.TradeMarkersViewMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         double IChart.BarsPainted { get => throw new NotSupportedException(); }
         int IChart.FirstBarPainted { get => throw new NotSupportedException(); }

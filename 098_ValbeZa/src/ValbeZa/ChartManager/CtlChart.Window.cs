@@ -34,6 +34,11 @@ namespace ValbeZa.ChartManager
             _core = core;
             EnableBarUpdate = enableBarUpdate;
             _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this };
+            _chart.MouseUp += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    ShowMenu(e.Location);
+            };
             Controls.Add(_chart);
             HistoryRequest = request;
         }
@@ -108,6 +113,10 @@ namespace ValbeZa.ChartManager
             _chart.MasterDataChart = data;
             _chart.AddPanel(1).Objects.Add(data);
             _bars = bars;
+            foreach (var drawing in _drawings)
+                _chart.MainPanel.Objects.Add(drawing);
+            _tradeMarkers.Clear();
+            PaintTradeMarkers();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
             _chart.Invalidate();

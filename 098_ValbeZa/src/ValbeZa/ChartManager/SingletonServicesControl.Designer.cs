@@ -9,19 +9,10 @@ namespace ValbeZa.ChartManager
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using ValbeZa.Controls;
-    using ValbeZa.DefaultScripts;
     using ValbeZa.Helper;
+    using ValbeZa.Helper.Graphics;
     using ValbeZa.Plugins;
-    using ValbeZa.Plugins.Broker.DasTrader;
-    using ValbeZa.Plugins.Broker.DasTrader.Orders;
-    using ValbeZa.Plugins.Broker.TwsTrader;
-    using ValbeZa.Plugins.Broker.TwsTrader.Orders;
-    using ValbeZa.Services;
-    using ValbeZa.SystemPlugins;
-    using ValbeZa.Text;
-    using ValbeZa.UserInput;
     using Nevron.UI.WinForm.Controls;
-    using Resources = ValbeZa.UserInput.Resources;
 
     internal sealed class SingletonServicesControl : UserControl
     {
@@ -93,6 +84,7 @@ namespace ValbeZa.ChartManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SingletonServicesControl()
         {
+            InitializeComponent();
         }
 
         /// <summary>
@@ -200,6 +192,9 @@ namespace ValbeZa.ChartManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                components?.Dispose();
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -209,16 +204,55 @@ namespace ValbeZa.ChartManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void InitializeComponent()
         {
+            components = new Container();
+            CmnChart = new AlroniaWinFormsContextMenu();
+            cmdReloadChart = new ToolStripMenuItem("Reload chart") { Name = nameof(cmdReloadChart) };
+            cmdIndicators = new ToolStripMenuItem("Indicators...") { Name = nameof(cmdIndicators) };
+            cmdDrawings = new ToolStripMenuItem("Drawings") { Name = nameof(cmdDrawings) };
+            cmdTrendLine = new ToolStripMenuItem("Trend line") { Name = nameof(cmdTrendLine) };
+            cmdRemoveAllObjects = new ToolStripMenuItem("Remove all drawings") { Name = nameof(cmdRemoveAllObjects) };
+            cmdTemplates = new ToolStripMenuItem("Templates") { Name = nameof(cmdTemplates) };
+            cmdTemplateLoad = new ToolStripMenuItem("Load") { Name = nameof(cmdTemplateLoad) };
+            cmdTemplateSave = new ToolStripMenuItem("Save") { Name = nameof(cmdTemplateSave) };
+            cmdTemplateSaveAs = new ToolStripMenuItem("Save as...") { Name = nameof(cmdTemplateSaveAs) };
+            cmdTemplateRemove = new ToolStripMenuItem("Remove") { Name = nameof(cmdTemplateRemove) };
+            cmdTradeVisualization = new ToolStripMenuItem("Trade visualization") { Name = nameof(cmdTradeVisualization) };
+            cmdShowEntryExitMarkers = new ToolStripMenuItem("Entry and exit markers") { Name = nameof(cmdShowEntryExitMarkers) };
+            cmdShowTradeLines = new ToolStripMenuItem("Trade lines") { Name = nameof(cmdShowTradeLines) };
+            tssReloadData = new ToolStripSeparator();
+            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdRemoveAllObjects });
+            cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
+            cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
+                item.Click += HandleClick;
+            cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
+            cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
+            components.Add(CmnChart);
+        }
+
+        /// <summary>
+        /// The chart that opened the menu of the item.
+        /// </summary>
+        private static CtlChart FindChart(ToolStripItem item)
+        {
+            while (item.OwnerItem != null)
+                item = item.OwnerItem;
+            return item.Owner?.Tag as CtlChart;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void HandleClick(object sender, EventArgs e)
         {
+            var item = (ToolStripItem)sender;
+            FindChart(item)?.ExecuteCommand(item.Name, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void HandleToolStripItemClick(object sender, ToolStripItemClickedEventArgs e)
         {
+            var item = (ToolStripItem)sender;
+            FindChart(item)?.ExecuteCommand(item.Name, e.ClickedItem.Text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,168 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DRASALIA;
+using DRASALIA.Tags;
+using ValbeZa.ChartManager.DrawingWorkspace;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart's menu (the context menu that SingletonServicesControl holds for every chart): the indicator
+    /// dialog, the trend-line drawing tool, the trade markers.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private static SingletonServicesControl _services;
+        private readonly List<ChartTrendLine> _drawings = new List<ChartTrendLine>();
+        private readonly List<IChartPanelObject> _tradeMarkers = new List<IChartPanelObject>();
+        private ChartTradeMarkersViewMode _tradeMarkersViewMode = ChartTradeMarkersViewMode.Hidden;
+
+        /// <summary>
+        /// The menu and toolbar commands that all charts share, created with the first chart.
+        /// </summary>
+        internal static SingletonServicesControl Services
+        {
+            get { return _services ?? (_services = new SingletonServicesControl()); }
+        }
+
+        /// <summary>
+        /// Runs a command of the chart's menu; argument is the name of the template that the command works on.
+        /// </summary>
+        internal void ExecuteCommand(string command, string argument)
+        {
+            switch (command)
+            {
+                case nameof(SingletonServicesControl.cmdReloadChart):
+                    ReloadChart();
+                    break;
+                case nameof(SingletonServicesControl.cmdIndicators):
+                    var chosen = _core.ChartManager.ShowEditIndicatorsWindow(_indicators.ToList());
+                    if (chosen != null)
+                        SetIndicators(chosen);
+                    break;
+                case nameof(SingletonServicesControl.cmdTrendLine):
+                    AddDrawing(new ChartTrendLine(true));
+                    break;
+                case nameof(SingletonServicesControl.cmdRemoveAllObjects):
+                    foreach (var drawing in _drawings)
+                        _chart.MainPanel?.Objects.Remove(drawing);
+                    _drawings.Clear();
+                    _chart.Invalidate();
+                    break;
+                case nameof(SingletonServicesControl.cmdShowEntryExitMarkers):
+                    TradeMarkersViewMode = _tradeMarkersViewMode ^ ChartTradeMarkersViewMode.Trades;
+                    break;
+                case nameof(SingletonServicesControl.cmdShowTradeLines):
+                    TradeMarkersViewMode = _tradeMarkersViewMode ^ ChartTradeMarkersViewMode.TradesLines;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the shared menu over the chart, with the chart's state in it.
+        /// </summary>
+        private void ShowMenu(Point location)
+        {
+            var services = Services;
+            services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
+            services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
+            services.CmnChart.Tag = this;
+            services.CmnChart.Show(_chart, location);
+        }
+
+        /// <summary>
+        /// Puts the given indicators on the chart in place of the ones it has, and paints them again.
+        /// </summary>
+        private void SetIndicators(IEnumerable<IIndicator> indicators)
+        {
+            var list = indicators.ToList();
+            _indicators.Clear();
+            if (_bars == null)
+            {
+                _indicators.AddRange(list);
+                return;
+            }
+            SetBars(_historyRequest, _bars);
+            foreach (var indicator in list)
+                AddIndicator(indicator);
+        }
+
+        /// <summary>
+        /// Puts a drawing on the price panel; one made in drawing mode takes its points from the mouse.
+        /// </summary>
+        internal void AddDrawing(ChartTrendLine drawing)
+        {
+            _drawings.Add(drawing);
+            _chart.MainPanel?.Objects.Add(drawing);
+            _chart.Invalidate();
+        }
+
+        /// <summary>
+        /// The drawn trend lines, two points each, as the workspace keeps them.
+        /// </summary>
+        internal List<DrawingPoint> GetDrawingPoints()
+        {
+            return _drawings.Where(d => !d.IsDrawingMode)
+                .SelectMany(d => new[] { new DrawingPoint(d.X1, d.Y1), new DrawingPoint(d.X2, d.Y2) }).ToList();
+        }
+
+        internal void RestoreDrawings(IList<DrawingPoint> points)
+        {
+            for (int i = 0; i + 1 < points.Count; i += 2)
+                AddDrawing(new ChartTrendLine(points[i].Time, points[i].Price, points[i + 1].Time, points[i + 1].Price));
+        }
+
+        public ChartTradeMarkersViewMode TradeMarkersViewMode
+        {
+            get { return _tradeMarkersViewMode; }
+            set
+            {
+                _tradeMarkersViewMode = value;
+                PaintTradeMarkers();
+            }
+        }
+
+        /// <summary>
+        /// Marks the trades of the chart's instrument: an arrow at each entry (up for a long, down for a short) and
+        /// at each exit, and with the trade lines a line from the entry to the exit (or to the last bar while open).
+        /// </summary>
+        private void PaintTradeMarkers()
+        {
+            var panel = _chart.MainPanel;
+            if (panel == null || _bars == null || _bars.Count == 0)
+                return;
+            foreach (var marker in _tradeMarkers)
+                panel.Objects.Remove(marker);
+            _tradeMarkers.Clear();
+            var trades = _core?.TradingManager?.GetOpenedTradesForInstrumentAndRelated(Instrument) ?? Enumerable.Empty<ITradingTrade>();
+            foreach (var trade in trades.Where(t => Equals(t.Instrument, Instrument)))
+            {
+                bool closed = trade.ExitPrice > 0;
+                var exitTime = closed ? trade.LastChangeDateTime : _bars[_bars.Count - 1].Timestamp;
+                var exitPrice = closed ? trade.ExitPrice : _bars[_bars.Count - 1].Close;
+                if ((_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0)
+                {
+                    bool isLong = trade.Type == PositionType.Long;
+                    _tradeMarkers.Add(new ChartSignal(trade.CreatedDateTime, trade.EntryPrice, isLong ? ChartSignalType.ArrowUp : ChartSignalType.ArrowDown) { Color = isLong ? Color.Green : Color.Red });
+                    if (closed)
+                        _tradeMarkers.Add(new ChartSignal(exitTime, exitPrice, isLong ? ChartSignalType.ArrowDown : ChartSignalType.ArrowUp) { Color = Color.Blue });
+                }
+                if ((_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0)
+                {
+                    var line = new ChartTrendLine(trade.CreatedDateTime, trade.EntryPrice, exitTime, exitPrice);
+                    line.AddTag(new TagDrawingProperties(new Pen(trade.ProfitLoss >= 0 ? Color.Green : Color.Red, 1)));
+                    _tradeMarkers.Add(line);
+                }
+            }
+            foreach (var marker in _tradeMarkers)
+                panel.Objects.Add(marker);
+            _chart.Invalidate();
+        }
+    }
+}

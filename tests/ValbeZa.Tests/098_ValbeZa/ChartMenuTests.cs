@@ -1,0 +1,172 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using DRASALIA;
+using Moq;
+using ValbeZa.ChartManager;
+using ValbeZa.Custom;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ChartManager
+{
+    public class ChartMenuTests
+    {
+        private readonly Mock<ICore> _core = new Mock<ICore>();
+        private readonly Instrument _instrument;
+
+        public ChartMenuTests()
+        {
+            // Thirty daily bars closing at 100, 102, ... 158.
+            var store = new BarStore(null, null);
+            for (int i = 0; i < 30; i++)
+                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), 99 + 2 * i, 101 + 2 * i, 98 + 2 * i, 100 + 2 * i, 100));
+            var history = new Mock<IHistoryManager>();
+            history.Setup(h => h.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>())).Returns(Task.FromResult<IBarStore>(store));
+            _core.Setup(c => c.HistoryManager).Returns(history.Object);
+            _instrument = new Instrument(_core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
+            var instruments = new Mock<IInstrumentManager>();
+            instruments.Setup(m => m.GetInstrument("TEST")).Returns(_instrument);
+            _core.Setup(c => c.InstrumentManager).Returns(instruments.Object);
+        }
+
+        private IChart OpenChart(ValbeZa.ChartManager.ChartManager manager)
+        {
+            var chart = manager.CreateChart(new DatafeedHistoryRequest(_instrument, TimeFrame.Day1, 30));
+            for (var wait = DateTime.Now.AddSeconds(20); chart.Bars == null && DateTime.Now < wait; Thread.Sleep(10))
+                Application.DoEvents();
+            ((Control)chart).Size = new Size(600, 400);
+            chart.Zoom(30);
+            return chart;
+        }
+
+        private static MarketChart Market(IChart chart)
+        {
+            return ((Control)chart).Controls.OfType<MarketChart>().Single();
+        }
+
+        /// <summary>
+        /// Opens the chart's menu with a right click on the chart and clicks an item of it.
+        /// </summary>
+        private static void ClickMenu(IChart chart, params string[] path)
+        {
+            var market = Market(chart);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(market, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
+            // The menu that all charts share.
+            var services = typeof(CtlChart).GetProperty("Services", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var menu = (ContextMenuStrip)services.GetType().GetField("CmnChart", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(services);
+            Assert.True(menu.Visible);
+            var items = menu.Items;
+            ToolStripMenuItem item = null;
+            foreach (var name in path)
+            {
+                item = items.OfType<ToolStripMenuItem>().Single(i => i.Name == name);
+                items = item.DropDownItems;
+            }
+            item.PerformClick();
+            menu.Close();
+        }
+
+        [Fact]
+        public void SmaAddedThroughTheChartsIndicatorDialogIsPaintedOverTheBars()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA), typeof(RSI) });
+            api.Setup(a => a.CreateIndicator("SMA")).Returns(() => new SMA { Period = 4 });
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using ((IDisposable)OpenChart(manager))
+            {
+                var chart = manager.AllCharts.Single();
+                // The user picks SMA in the dialog, adds it and confirms.
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    var lists = All<ListBox>(dialog).ToList();
+                    lists[0].SelectedItem = "SMA";
+                    All<Button>(dialog).Single(b => b.Text == "Add >").PerformClick();
+                    All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                ClickMenu(chart, "cmdIndicators");
+                timer.Dispose();
+
+                var sma = Assert.IsType<SMA>(chart.Indicators.Single());
+                Assert.Equal(100 + 2 * 29 - 3, sma.OutSeries.GetByIndex(29), 10);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    int x = (int)((market.Projection.CoordForValue(20) + market.Projection.CoordForValue(21)) / 2);
+                    int y = Geometry.GetYByPrice(market.MainPanel, 100 + 2 * 20 - 2);
+                    Assert.Contains(Enumerable.Range(y - 1, 3).Select(v => image.GetPixel(x, v)), p => p.R > 240 && p.G < 220 && p.B < 128);
+                }
+            }
+        }
+
+        [Fact]
+        public void TrendLineDrawnOnAChartIsThereAgainAfterTheWorkspaceIsSavedAndRestored()
+        {
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            using (var chart = (IDisposable)OpenChart(manager))
+            {
+                ClickMenu((IChart)chart, "cmdDrawings", "cmdTrendLine");
+                var market = Market((IChart)chart);
+                // Painted once, the panels have their places.
+                ((IChart)chart).Draw2Image(false, false).Dispose();
+                int x1 = (int)market.Projection.CoordForValue(5), x2 = (int)market.Projection.CoordForValue(25);
+                int y1 = Geometry.GetYByPrice(market.MainPanel, 110), y2 = Geometry.GetYByPrice(market.MainPanel, 150);
+                market.MouseAction(MouseOperation.LeftDown, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+                market.MouseAction(MouseOperation.Move, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+                market.MouseAction(MouseOperation.LeftUp, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+                var drawn = market.MainPanel.Objects.OfType<ChartTrendLine>().Single();
+                Assert.False(drawn.IsDrawingMode);
+
+                var serializer = new XmlSerializer(typeof(ChartManagerWorkspaceItemState));
+                var xml = new StringWriter();
+                serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
+                var state = (ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString()));
+
+                var restoring = new ValbeZa.ChartManager.ChartManager();
+                restoring.Init(_core.Object);
+                restoring.RestorePluginState(state, null);
+                using ((IDisposable)restoring.AllCharts.Single())
+                {
+                    var restored = Market(restoring.AllCharts.Single());
+                    for (var wait = DateTime.Now.AddSeconds(20); restoring.AllCharts.Single().Bars == null && DateTime.Now < wait; Thread.Sleep(10))
+                        Application.DoEvents();
+                    var line = restored.MainPanel.Objects.OfType<ChartTrendLine>().Single();
+                    Assert.Equal(new[] { drawn.X1, drawn.X2 }, new[] { line.X1, line.X2 });
+                    Assert.Equal(drawn.Y1, line.Y1, 6);
+                    Assert.Equal(drawn.Y2, line.Y2, 6);
+                    Assert.True(line.Y2 > line.Y1 + 30);
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> All<T>(Control control) where T : Control
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is T found)
+                    yield return found;
+                foreach (var inner in All<T>(child))
+                    yield return inner;
+            }
+        }
+    }
+}
