@@ -53,17 +53,15 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
-        /// Opens the chart's menu with a right click on the chart and clicks an item of it.
+        /// Opens the chart's menu over the chart and clicks an item of it.
         /// </summary>
         private static void ClickMenu(IChart chart, params string[] path)
         {
             var market = Market(chart);
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(market, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
-            // The menu that all charts share.
-            var services = typeof(CtlChart).GetProperty("Services", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var menu = (ContextMenuStrip)services.GetType().GetField("CmnChart", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(services);
-            Assert.True(menu.Visible);
+            var menu = market.ContextMenuStrip;
+            // What a right click on the chart does (Mono's ContextMenuStrip keeps the control it was opened on).
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { market });
+            menu.Show(market, new Point(10, 10));
             var items = menu.Items;
             ToolStripMenuItem item = null;
             foreach (var name in path)

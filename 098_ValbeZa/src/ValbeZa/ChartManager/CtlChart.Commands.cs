@@ -65,15 +65,12 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Opens the shared menu over the chart, with the chart's state in it.
+        /// Shows the chart's state in the shared menu as it opens over the chart.
         /// </summary>
-        private void ShowMenu(Point location)
+        internal void UpdateMenu(SingletonServicesControl services)
         {
-            var services = Services;
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
-            services.CmnChart.Tag = this;
-            services.CmnChart.Show(_chart, location);
         }
 
         /// <summary>

@@ -33,12 +33,7 @@ namespace ValbeZa.ChartManager
         {
             _core = core;
             EnableBarUpdate = enableBarUpdate;
-            _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this };
-            _chart.MouseUp += (s, e) =>
-            {
-                if (e.Button == MouseButtons.Right)
-                    ShowMenu(e.Location);
-            };
+            _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this, ContextMenuStrip = Services.CmnChart };
             Controls.Add(_chart);
             HistoryRequest = request;
         }

@@ -15,7 +15,7 @@ namespace ValbeZa.ChartManager
     {
         private readonly IApiManager _apiManager;
         internal readonly ListBox lstAvailable = new ListBox { Dock = DockStyle.Fill, Sorted = true };
-        internal readonly ListBox lstChart = new ListBox { Dock = DockStyle.Fill };
+        internal readonly ListBox lstChart = new ListBox { Dock = DockStyle.Fill, FormattingEnabled = true };
         internal readonly PropertyGrid pgParameters = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false };
         internal readonly Button btnAdd = new Button { Text = "Add >", Dock = DockStyle.Top };
         internal readonly Button btnRemove = new Button { Text = "< Remove", Dock = DockStyle.Top };

@@ -228,17 +228,25 @@ namespace ValbeZa.ChartManager
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
+            CmnChart.Opening += (s, e) => FindChart(CmnChart.SourceControl)?.UpdateMenu(this);
             components.Add(CmnChart);
         }
 
         /// <summary>
-        /// The chart that opened the menu of the item.
+        /// The chart window around the control that the menu was opened on.
         /// </summary>
+        private static CtlChart FindChart(Control control)
+        {
+            while (control != null && !(control is CtlChart))
+                control = control.Parent;
+            return (CtlChart)control;
+        }
+
         private static CtlChart FindChart(ToolStripItem item)
         {
             while (item.OwnerItem != null)
                 item = item.OwnerItem;
-            return item.Owner?.Tag as CtlChart;
+            return FindChart((item.Owner as ContextMenuStrip)?.SourceControl);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
