@@ -33,6 +33,11 @@ namespace ValbeZa.GuiManager
             trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenAll, () => Flatten(core, tradingManager.FlatAll)));
             trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenLong, () => Flatten(core, () => Flatten(tradingManager, p => p.Quantity > 0))));
             trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_FlattenShort, () => Flatten(core, () => Flatten(tradingManager, p => p.Quantity < 0))));
+            var journal = core.Plugins.OfType<ValmeTor.TradingJournal.TradingJournalManager>().FirstOrDefault();
+            if (journal != null)
+                trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_Trading_Journal, () => core.GuiManager.HostManager.AddControl(
+                    (IControl)journal.Restore(new ValmeTor.TradingJournal.TradingJournalWorkspaceItemState { WorkspaceContext = core.ContextManager.ActiveWorkspace.WorkspaceContext }, null),
+                    journal.Name, journal.Description)));
             if (core.AccountManager != null)
             {
                 trading.DropDownItems.Add(new ToolStripSeparator());
