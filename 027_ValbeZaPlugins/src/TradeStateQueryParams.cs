@@ -40,7 +40,7 @@ namespace ValbeZa.Plugins
         public string Filter { get; set; }
         /// <summary>
         /// The journal's query returns the trade states whose DateFieldName (EntryTime or ExitTime;
-        /// ExitTime when null) lies between TimeFrom and TimeTo.
+        /// EntryTime when null) lies between TimeFrom and TimeTo.
         /// </summary>
         public DateTime TimeFrom { get; set; }
         public DateTime TimeTo { get; set; }

@@ -15,7 +15,7 @@ namespace ValmeTor.Shared
         /// </summary>
         public static List<TradeStateJournalRecord> ExecuteTradeStatesJournal(this SqlCeCommand command, TradeStateQueryParams queryParams)
         {
-            var dateField = queryParams.DateFieldName ?? "ExitTime";
+            var dateField = queryParams.DateFieldName ?? "EntryTime";
             if (dateField != "EntryTime" && dateField != "ExitTime")
                 throw new ArgumentException("Trade states are selected by EntryTime or ExitTime, not " + dateField + ".");
 

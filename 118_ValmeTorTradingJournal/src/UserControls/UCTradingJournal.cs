@@ -78,6 +78,7 @@ namespace ValbeZa.UserControls
                 EntryDateTo = template != null ? template.EntryDateTo.Date : DateTime.MaxValue.Date,
                 EntryTimeFrom = template != null ? template.EntryTimeFrom : TradingJournalManager.MinTime,
                 EntryTimeTo = template != null ? template.EntryTimeTo : TradingJournalManager.MaxTime,
+                DateFieldName = template != null && template.DateRangeFilterType == DateRangeFilterType.ExitTime ? "ExitTime" : null,
                 Direction = template != null ? template.Direction : PositionType.Off,
                 Accounts = template?.Accounts,
                 EntryNames = template?.Entries,
