@@ -17,7 +17,7 @@ namespace ValbeZa.CoreComponents.LogViewer
         internal static readonly Guid PluginId = new Guid("FA013CC8-2D47-421b-95B6-5221CE5930AA");
 
         public override Guid Id => PluginId;
-        public override String Name { get; }
+        public override String Name => Localizer.GetStringByCulture(Constants.LogYouConfigureSr);
         public override String Description { get; }
         
         /// <summary>
