@@ -6,11 +6,11 @@ namespace BrokerConnectSupport
 		{
 			get
 			{
-				return null;
+				return base.ConnectParameters;
 			}
-			// Assigned values are discarded; reading back always yields null.
 			set
 			{
+				base.ConnectParameters = value;
 			}
 		}
 

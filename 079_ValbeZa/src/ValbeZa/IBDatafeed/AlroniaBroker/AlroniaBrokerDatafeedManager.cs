@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace ValbeZa.IBDatafeed.AlroniaBroker
 {
     /// <summary>
-    /// Registers an aggregated feed manager that builds no feed, no settings panel and no default
-    /// filter of its own, while still requiring the user to accept a disclaimer.
+    /// Registers an aggregated feed manager that trades through the TWS / Gateway connection of its
+    /// base, with the broker's connection panel, while requiring the user to accept a disclaimer.
     /// </summary>
     public class AlroniaBrokerDatafeedManager : IBDatafeedManager, IAggregatedDatafeedManager
     {
@@ -34,7 +34,7 @@ namespace ValbeZa.IBDatafeed.AlroniaBroker
 
         public override string Name
         {
-            get { return null; }
+            get { return "Alronia Broker"; }
         }
 
         public override bool IsAvailable
@@ -49,22 +49,19 @@ namespace ValbeZa.IBDatafeed.AlroniaBroker
             get { return false; }
         }
 
-        /// <summary>
-        /// Returns null for every connection, so callers get no feed from this manager.
-        /// </summary>
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return base.CreateDatafeed(accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new BrokerConnectSupport.BrokerConnectParamsProvider();
         }
 
         public override IInstrumentsFilter DefaultInstrumentFilter
         {
-            get { return null; }
+            get { return base.DefaultInstrumentFilter; }
         }
 
         /// <summary>
