@@ -22,6 +22,12 @@ namespace ValbeZa.Plugins
         /// </summary>
         public const string MasterBroker = "MasterBroker";
 
+        /// <summary>Whether the panel that built these parameters found them valid.</summary>
+        public bool IsValid { get; set; } = true;
+
+        /// <summary>The parameters themselves, for collection initializers that name them.</summary>
+        public DatafeedConnectParameters Params => this;
+
         /// <summary>
         /// Keys listed here are treated apart from the rest; add a key here when callers should not
         /// overwrite it.

@@ -180,7 +180,7 @@ namespace IBGatewayServer
         }
 
         /// <summary>The start of the bar a time falls in; null for a bar size the API doesn't know.</summary>
-        private static Func<DateTime, DateTime> GetBucket(string barSize)
+        public static Func<DateTime, DateTime> GetBucket(string barSize)
         {
             var parts = barSize.Split(' ');
             int count;

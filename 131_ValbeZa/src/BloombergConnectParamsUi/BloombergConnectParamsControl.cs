@@ -33,11 +33,12 @@ namespace BloombergConnectParamsUi
 
         private string GetTokenPath()
         {
-            return null;
+            return _botAuthTokenPath.Text;
         }
 
         private void SetTokenPath(string value)
         {
+            _botAuthTokenPath.Text = value;
         }
 
         /// <summary>
@@ -110,7 +111,17 @@ namespace BloombergConnectParamsUi
             }
             set
             {
-
+                var parameters = new BloombergConnectionSettings.BloombergConnectParams(value);
+                ServerHost = parameters.ServerHost;
+                ServerPort = parameters.ServerPort.ToString();
+                ApiTraceLevel = (System.Diagnostics.TraceLevel)Enum.Parse(typeof(System.Diagnostics.TraceLevel), parameters.ApiTraceLevel);
+                _bloombergApiTraceLevel.SelectedItem = ApiTraceLevel;
+                object text;
+                _offlineMode.Checked = value != null && value.TryGetValue("BbgOfflineMode", out text) && text as string == bool.TrueString;
+                int attempts;
+                if (value != null && value.TryGetValue("BbgLogonAttempts", out text) && int.TryParse(text as string, out attempts))
+                    _logonAttemps.Value = attempts;
+                _osUsername.Text = value != null && value.TryGetValue("BbgOsUser", out text) ? text as string ?? string.Empty : string.Empty;
             }
         }
 
@@ -122,11 +133,14 @@ namespace BloombergConnectParamsUi
         
         private bool IsConnectionSettingsValid()
         {
-            return true;
+            var parameters = new BloombergConnectionSettings.BloombergConnectParams(new DatafeedConnectParameters { { "BbgHost", ServerHost }, { "BbgPort", ServerPort } });
+            return parameters.IsServerHostValid() && parameters.IsServerPortValid();
         }
         public override void SetUpDefaults(AccountConnection accountConnection)
         {
-
+            ServerHost = "localhost";
+            ServerPort = "8194";
+            _osUsername.Text = Environment.UserName;
         }
 
         /// <summary>

@@ -13,39 +13,47 @@ namespace BloombergConnectionSettings
     {
         private readonly DatafeedConnectParameters _parameters;
 
-        public string Login => null;
-        public string Password => null;
+        private string Get(string key)
+        {
+            object value;
+            return _parameters != null && _parameters.TryGetValue(key, out value) ? value as string : null;
+        }
+
+        public string Login => Get("BbgLogin");
+        public string Password => Get("BbgPassword");
 
         public bool IsLoginValid()
         {
-            return true;
+            return !string.IsNullOrWhiteSpace(Login);
         }
 
         public bool IsPasswordValid()
         {
-            return true;
+            return !string.IsNullOrEmpty(Password);
         }
 
         public bool IsServerHostValid()
         {
-            return true;
+            return !string.IsNullOrWhiteSpace(Get("BbgHost"));
         }
 
         public bool IsServerPortValid()
         {
-            return true;
+            int port;
+            return int.TryParse(Get("BbgPort"), out port) && port > 0 && port < 65536;
         }
 
         public string GetApiTraceLevel()
         {
-            return null;
+            return Get("BbgApiTraceLevel") ?? System.Diagnostics.TraceLevel.Off.ToString();
         }
 
-        public string ApiTraceLevel => null;
+        public string ApiTraceLevel => GetApiTraceLevel();
 
-        public string ServerHost => null;
+        /// <summary>The desktop API's host and port, localhost:8194 unless the connection names others.</summary>
+        public string ServerHost => IsServerHostValid() ? Get("BbgHost").Trim() : "localhost";
 
-        public int ServerPort => 0;
+        public int ServerPort => IsServerPortValid() ? int.Parse(Get("BbgPort")) : 8194;
 
         /// <summary>
         /// Keeps a reference to the parameter set it is given. Later changes to that set are

@@ -53,8 +53,23 @@ namespace BloombergFieldNames
         private static readonly Name SourceName = Name.GetName("source");
         private static readonly Name CodeName = Name.GetName("code");
 
+        /// <summary>Sets the quote's prices, sizes and volume from the live fields the message holds.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyLevel1Quote(Element element, Level1Quote quote) { }
+        internal static void ApplyLevel1Quote(Element element, Level1Quote quote)
+        {
+            if (element.HasElement("LAST_PRICE"))
+                quote.SetLastPrice(element.GetElementAsFloat64("LAST_PRICE"));
+            if (element.HasElement("BID"))
+                quote.SetBidPrice(element.GetElementAsFloat64("BID"));
+            if (element.HasElement("ASK"))
+                quote.SetAskPrice(element.GetElementAsFloat64("ASK"));
+            if (element.HasElement("BID_SIZE"))
+                quote.SetBidSize((int)element.GetElementAsInt64("BID_SIZE"));
+            if (element.HasElement("ASK_SIZE"))
+                quote.SetAskSize((int)element.GetElementAsInt64("ASK_SIZE"));
+            if (element.HasElement("VOLUME"))
+                quote.SetVolume(element.GetElementAsInt64("VOLUME"));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CheckResponseErrors(Element element) { }

@@ -28,9 +28,9 @@ namespace ValbeZa.Bloomberg
 
         public override Guid Id => PluginId;
 
-        public override string Name => null;
+        public override string Name => "Bloomberg";
 
-        public override string Description => null;
+        public override string Description => "Quotes and history through the Bloomberg desktop or server API";
 
         public override bool IsBroker => false;
 
@@ -45,15 +45,15 @@ namespace ValbeZa.Bloomberg
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new BloombergConnectParamsUi.BloombergConnectParamsControl(this);
         }
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new BloombergDatafeed(this, accountConnection);
         }
 
-        public override IInstrumentsFilter DefaultInstrumentFilter => null;
+        public override IInstrumentsFilter DefaultInstrumentFilter => new InstrumentsFilter(InstrumentTypes.Stock | InstrumentTypes.Index | InstrumentTypes.Currency | InstrumentTypes.Future | InstrumentTypes.Option);
 
         internal string GetServerHost()
         {

@@ -1,0 +1,7 @@
+namespace ValbeZa.Plugins.Datafeeds
+{
+    /// <summary>A datafeed manager whose datafeeds check the permission to read history (IDatafeedHistoryValidator).</summary>
+    public interface IDatafeedManagerHistoryValidator : IDatafeedManager
+    {
+    }
+}
