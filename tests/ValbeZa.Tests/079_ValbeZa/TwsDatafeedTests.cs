@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using ValbeZa.Core;
+using Moq;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -102,6 +103,42 @@ namespace ValbeZa.Tests.IBDatafeed
                 var last = quotes.First(q => q.LastPrice == 12.5);
                 Assert.Equal(1100, last.Volume);
                 Assert.Equal(11.5, quotes.First().BidPrice);
+            }
+        }
+
+        /// <summary>
+        /// An order is placed under the gateway's next valid id, which becomes its order number,
+        /// works once the gateway reports it submitted and is cancelled by its id.
+        /// </summary>
+        [Fact]
+        public void OrdersArePlacedAndCancelled()
+        {
+            var root = NewRoot();
+            using (var server = new IBGatewayServer.IBGatewayServer(WriteBars(root)))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Port, out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                var order = new Mock<ITradingOrder>();
+                order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = "ABC", Name = "ABC" });
+                order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                order.SetupGet(o => o.Quantity).Returns(10);
+                order.SetupGet(o => o.Price).Returns(11.5);
+
+                broker.SubmitOrder(order.Object);
+                Assert.True(changes.TryTake(out var pending, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.PendingSubmit, pending.OrderState);
+                Assert.Equal("1", pending.NewOrderNumber);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+
+                order.SetupGet(o => o.OrderNumber).Returns(pending.NewOrderNumber);
+                broker.CancelOrder(order.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
             }
         }
 
