@@ -2,3 +2,4 @@
 namespace ValbeZa.Text { }
 namespace ValbeZa.Plugins.TradingRules { }
 namespace ValbeZa.IBDatafeed.SessionEvents { }
+namespace ValbeZa.Custom { }

@@ -1,7 +1,7 @@
 using ValbeZa.Plugins;
 using ValbeZa.IBDatafeed;
 using IBApi;
-using Identity.Keys;
+using InstrumentIndex;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

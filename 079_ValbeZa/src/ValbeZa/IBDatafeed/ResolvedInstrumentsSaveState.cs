@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
-using sAbmRMatyNCtU0bHri8;
+using ContractKeys;
 
 namespace ValbeZa.IBDatafeed
 {
