@@ -15,31 +15,24 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
+using IBGatewayServer;
 using IQFeedServer;
 
 namespace BloombergServer
 {
-    public sealed class BloombergServer : IDisposable
+    public sealed class BloombergServer : LineServer
     {
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
         private readonly List<PriceBar> bars;
-        private readonly TcpListener listener;
 
         public BloombergServer(string csvPath, int port = 0)
+            : base(port)
         {
             bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
+            Start();
         }
-
-        public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
         private List<PriceBar> BarsOf(string security)
         {
@@ -47,72 +40,21 @@ namespace BloombergServer
             return bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase)).ToList();
         }
 
-        private void Accept()
+        /// <summary>An answer: "MSG", the event type, the correlation id, the message type and its name=value pairs.</summary>
+        private static void Send(LineSession session, string eventType, object correlationId, string messageType, params object[] values)
         {
-            try
-            {
-                while (true)
-                {
-                    var client = listener.AcceptTcpClient();
-                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                }
-            }
-            catch (SocketException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
+            session.Send(new object[] { "MSG", eventType, correlationId, messageType }.Concat(values).ToArray());
         }
 
-        private sealed class Session
-        {
-            public StreamWriter Writer;
-            public readonly Dictionary<string, Timer> Subscriptions = new Dictionary<string, Timer>();
-
-            public void Send(string eventType, object correlationId, string messageType, params object[] values)
-            {
-                var line = string.Join("\t", new object[] { "MSG", eventType, correlationId, messageType }.Concat(values).Select(v => Convert.ToString(v, Invariant)));
-                lock (Writer)
-                    Writer.WriteLine(line);
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            var session = new Session();
-            try
-            {
-                using (client)
-                {
-                    var stream = client.GetStream();
-                    var reader = new StreamReader(stream, Encoding.UTF8);
-                    session.Writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\n", AutoFlush = true };
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
-                        Handle(session, line.Split('\t'));
-                }
-            }
-            catch (IOException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-            lock (session.Subscriptions)
-                foreach (var timer in session.Subscriptions.Values)
-                    timer.Dispose();
-        }
-
-        private void Handle(Session session, string[] f)
+        protected override void Handle(LineSession session, string[] f)
         {
             switch (f[0])
             {
                 case "HELLO":
-                    session.Send("SESSION_STATUS", 0, "SessionStarted");
+                    Send(session, "SESSION_STATUS", 0, "SessionStarted");
                     break;
                 case "OPEN":
-                    session.Send("SERVICE_STATUS", 0, f[1] == "//blp/refdata" || f[1] == "//blp/mktdata" ? "ServiceOpened" : "ServiceOpenFailure", "serviceName=" + f[1]);
+                    Send(session, "SERVICE_STATUS", 0, f[1] == "//blp/refdata" || f[1] == "//blp/mktdata" ? "ServiceOpened" : "ServiceOpenFailure", "serviceName=" + f[1]);
                     break;
                 case "REQ":
                     var values = f.Skip(3).Select(v => v.Split(new[] { '=' }, 2)).Where(v => v.Length == 2).ToLookup(v => v[0], v => v[1]);
@@ -122,18 +64,12 @@ namespace BloombergServer
                     Subscribe(session, f[1], f[2]);
                     break;
                 case "UNSUB":
-                    lock (session.Subscriptions)
-                    {
-                        Timer timer;
-                        if (session.Subscriptions.TryGetValue(f[1], out timer))
-                            timer.Dispose();
-                        session.Subscriptions.Remove(f[1]);
-                    }
+                    session.Stop(f[1]);
                     break;
             }
         }
 
-        private void AnswerHistory(Session session, string id, string operation, ILookup<string, string> values)
+        private void AnswerHistory(LineSession session, string id, string operation, ILookup<string, string> values)
         {
             var intraday = operation == "IntradayBarRequest";
             var security = intraday ? values["security"].FirstOrDefault() : values["securities"].FirstOrDefault();
@@ -141,7 +77,7 @@ namespace BloombergServer
             var own = BarsOf(security ?? string.Empty);
             if (own.Count == 0)
             {
-                session.Send("RESPONSE", id, responseType, "securityError=Unknown/Invalid security " + security);
+                Send(session, "RESPONSE", id, responseType, "securityError=Unknown/Invalid security " + security);
                 return;
             }
             DateTime start, end;
@@ -168,48 +104,32 @@ namespace BloombergServer
                 var close = group.Last().Close;
                 var volume = group.Sum(b => b.Volume);
                 if (intraday)
-                    session.Send("PARTIAL_RESPONSE", id, responseType, "time=" + group.Key.ToString("yyyy-MM-ddTHH:mm:ss", Invariant),
+                    Send(session, "PARTIAL_RESPONSE", id, responseType, "time=" + group.Key.ToString("yyyy-MM-ddTHH:mm:ss", Invariant),
                         "open=" + open.ToString(Invariant), "high=" + high.ToString(Invariant), "low=" + low.ToString(Invariant), "close=" + close.ToString(Invariant), "volume=" + volume);
                 else
-                    session.Send("PARTIAL_RESPONSE", id, responseType, "security=" + security, "date=" + group.Key.ToString("yyyy-MM-dd", Invariant),
+                    Send(session, "PARTIAL_RESPONSE", id, responseType, "security=" + security, "date=" + group.Key.ToString("yyyy-MM-dd", Invariant),
                         "PX_OPEN=" + open.ToString(Invariant), "PX_HIGH=" + high.ToString(Invariant), "PX_LOW=" + low.ToString(Invariant), "PX_LAST=" + close.ToString(Invariant), "VOLUME=" + volume);
             }
-            session.Send("RESPONSE", id, responseType);
+            Send(session, "RESPONSE", id, responseType);
         }
 
-        private void Subscribe(Session session, string id, string security)
+        private void Subscribe(LineSession session, string id, string security)
         {
             var own = BarsOf(security);
             if (own.Count == 0)
             {
-                session.Send("SUBSCRIPTION_STATUS", id, "SubscriptionFailure", "reason=Unknown/Invalid security " + security);
+                Send(session, "SUBSCRIPTION_STATUS", id, "SubscriptionFailure", "reason=Unknown/Invalid security " + security);
                 return;
             }
-            session.Send("SUBSCRIPTION_STATUS", id, "SubscriptionStarted");
+            Send(session, "SUBSCRIPTION_STATUS", id, "SubscriptionStarted");
             var next = 0;
-            var timer = new Timer(state =>
+            session.Repeat(id, () =>
             {
                 var bar = own[Math.Min(next++, own.Count - 1)];
                 var dayVolume = own.Where(b => b.Time.Date == bar.Time.Date && b.Time <= bar.Time).Sum(b => b.Volume);
                 var close = bar.Close.ToString(Invariant);
-                try
-                {
-                    session.Send("SUBSCRIPTION_DATA", id, "MarketDataEvents", "LAST_PRICE=" + close, "BID=" + close, "ASK=" + close, "VOLUME=" + dayVolume);
-                }
-                catch (IOException)
-                {
-                }
-                catch (ObjectDisposedException)
-                {
-                }
-            }, null, 0, 500);
-            lock (session.Subscriptions)
-                session.Subscriptions[id] = timer;
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
+                Send(session, "SUBSCRIPTION_DATA", id, "MarketDataEvents", "LAST_PRICE=" + close, "BID=" + close, "ASK=" + close, "VOLUME=" + dayVolume);
+            });
         }
 
         public static void Main(string[] args)

@@ -19,95 +19,31 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using IQFeedServer;
 
 namespace IBGatewayServer
 {
-    public sealed class IBGatewayServer : IDisposable
+    public sealed class IBGatewayServer : LineServer
     {
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
         private readonly List<PriceBar> bars;
-        private readonly TcpListener listener;
+        private int nextPermId = 1000;
 
         public IBGatewayServer(string csvPath, int port = 0)
+            : base(port)
         {
             bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
+            Start();
         }
-
-        public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
         private List<PriceBar> BarsOf(string symbol)
         {
             return bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase)).ToList();
         }
 
-        private void Accept()
-        {
-            try
-            {
-                while (true)
-                {
-                    var client = listener.AcceptTcpClient();
-                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                }
-            }
-            catch (SocketException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-        }
-
-        private sealed class Session
-        {
-            public StreamWriter Writer;
-            public readonly Dictionary<int, Timer> Quotes = new Dictionary<int, Timer>();
-            public int NextPermId = 1000;
-
-            public void Send(params object[] fields)
-            {
-                lock (Writer)
-                    Writer.WriteLine(string.Join("\t", fields.Select(f => Convert.ToString(f, Invariant))));
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            var session = new Session();
-            try
-            {
-                using (client)
-                {
-                    var stream = client.GetStream();
-                    var reader = new StreamReader(stream, Encoding.UTF8);
-                    session.Writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\n", AutoFlush = true };
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
-                        Handle(session, line.Split('\t'));
-                }
-            }
-            catch (IOException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-            lock (session.Quotes)
-                foreach (var timer in session.Quotes.Values)
-                    timer.Dispose();
-        }
-
-        private void Handle(Session session, string[] f)
+        protected override void Handle(LineSession session, string[] f)
         {
             switch (f[0])
             {
@@ -122,16 +58,10 @@ namespace IBGatewayServer
                     AnswerHistory(session, int.Parse(f[1], Invariant), f[2], f[6], f[7], f[8]);
                     break;
                 case "MKT":
-                    StartQuotes(session, int.Parse(f[1], Invariant), f[2]);
+                    StartQuotes(session, f[1], f[2]);
                     break;
                 case "CANCELMKT":
-                    lock (session.Quotes)
-                    {
-                        Timer timer;
-                        if (session.Quotes.TryGetValue(int.Parse(f[1], Invariant), out timer))
-                            timer.Dispose();
-                        session.Quotes.Remove(int.Parse(f[1], Invariant));
-                    }
+                    session.Stop(f[1]);
                     break;
                 case "CONTRACT":
                     if (BarsOf(f[2]).Count == 0)
@@ -144,7 +74,7 @@ namespace IBGatewayServer
                     session.Send("DETAILSEND", f[1]);
                     break;
                 case "ORDER":
-                    session.Send("STATUS", f[1], "Submitted", 0, f[7], 0, session.NextPermId++);
+                    session.Send("STATUS", f[1], "Submitted", 0, f[7], 0, Interlocked.Increment(ref nextPermId));
                     break;
                 case "CANCEL":
                     session.Send("STATUS", f[1], "Cancelled", 0, 0, 0, 0);
@@ -201,7 +131,7 @@ namespace IBGatewayServer
             }
         }
 
-        private void AnswerHistory(Session session, int reqId, string symbol, string endText, string duration, string barSize)
+        private void AnswerHistory(LineSession session, int reqId, string symbol, string endText, string duration, string barSize)
         {
             var own = BarsOf(symbol);
             if (own.Count == 0)
@@ -226,7 +156,7 @@ namespace IBGatewayServer
             session.Send("HISTEND", reqId, start.ToString("yyyyMMdd HH:mm:ss", Invariant), endText);
         }
 
-        private void StartQuotes(Session session, int reqId, string symbol)
+        private void StartQuotes(LineSession session, string reqId, string symbol)
         {
             var own = BarsOf(symbol);
             if (own.Count == 0)
@@ -235,31 +165,15 @@ namespace IBGatewayServer
                 return;
             }
             var next = 0;
-            var timer = new Timer(state =>
+            session.Repeat(reqId, () =>
             {
                 var bar = own[Math.Min(next++, own.Count - 1)];
                 var dayVolume = own.Where(b => b.Time.Date == bar.Time.Date && b.Time <= bar.Time).Sum(b => b.Volume);
-                try
-                {
-                    session.Send("PRICE", reqId, 1, bar.Close);
-                    session.Send("PRICE", reqId, 2, bar.Close);
-                    session.Send("SIZE", reqId, 8, dayVolume);
-                    session.Send("PRICE", reqId, 4, bar.Close);
-                }
-                catch (IOException)
-                {
-                }
-                catch (ObjectDisposedException)
-                {
-                }
-            }, null, 0, 500);
-            lock (session.Quotes)
-                session.Quotes[reqId] = timer;
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
+                session.Send("PRICE", reqId, 1, bar.Close);
+                session.Send("PRICE", reqId, 2, bar.Close);
+                session.Send("SIZE", reqId, 8, dayVolume);
+                session.Send("PRICE", reqId, 4, bar.Close);
+            });
         }
 
         public static void Main(string[] args)

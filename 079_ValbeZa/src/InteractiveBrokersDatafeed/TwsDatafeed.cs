@@ -395,7 +395,13 @@ namespace InteractiveBrokersDatafeed
                 orderId = nextOrderId++;
                 orders[orderId] = order;
             }
-            var ibOrder = new IBOrder
+            RaiseOrderChanged(order, OrderState.PendingSubmit, orderId.ToString(Invariant), null);
+            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), CreateOrder(orderId, order));
+        }
+
+        private IBOrder CreateOrder(int orderId, ITradingOrder order)
+        {
+            return new IBOrder
             {
                 OrderId = orderId,
                 Action = order.OrderDirection == OrderDirection.Sell ? "SELL" : "BUY",
@@ -406,8 +412,6 @@ namespace InteractiveBrokersDatafeed
                 Tif = order.Tif == TimeInForce.Gtc ? "GTC" : "DAY",
                 Account = accounts.FirstOrDefault(),
             };
-            RaiseOrderChanged(order, OrderState.PendingSubmit, orderId.ToString(Invariant), null);
-            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), ibOrder);
         }
 
         /// <summary>An order's status: PreSubmitted and Submitted work, Filled, Cancelled, Inactive (refused).</summary>
@@ -450,17 +454,7 @@ namespace InteractiveBrokersDatafeed
             }
             lock (sync)
                 orders[orderId] = order;
-            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), new IBOrder
-            {
-                OrderId = orderId,
-                Action = order.OrderDirection == OrderDirection.Sell ? "SELL" : "BUY",
-                TotalQuantity = order.Quantity,
-                OrderType = GetOrderType(order.Type),
-                LmtPrice = order.Price,
-                AuxPrice = order.StopPrice,
-                Tif = order.Tif == TimeInForce.Gtc ? "GTC" : "DAY",
-                Account = accounts.FirstOrDefault(),
-            });
+            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), CreateOrder(orderId, order));
         }
 
         public void CancelOrder(ITradingOrder order)
