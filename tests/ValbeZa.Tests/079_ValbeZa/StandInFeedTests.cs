@@ -7,26 +7,24 @@ using ValbeZa.Core;
 using ValbeZa.Plugins;
 using Xunit;
 
-namespace ValbeZa.Tests.IBDatafeed
+namespace ValbeZa.Tests
 {
     /// <summary>
     /// The jobs of a datafeed whose server is a local stand-in answering from a file of bars: each
-    /// feed's test class gives its plug-in id, starts its stand-in and names the connection's
+    /// feed's test class gives its plug-in id and starts its stand-in, naming the connection's
     /// address parameters.
     /// </summary>
     public abstract class StandInFeedTests
     {
         protected abstract Guid ManagerId { get; }
 
-        protected abstract IDisposable StartServer(string csv, out int port);
-
-        protected abstract DatafeedConnectParameters GetParameters(int port);
+        protected abstract IDisposable StartServer(string csv, out DatafeedConnectParameters parameters);
 
         /// <summary>
         /// Connects the feed (created by the core) through the realtime manager to the stand-in,
-        /// its port given as the connection's.
+        /// its address given as the connection's.
         /// </summary>
-        protected ACore Connect(string root, int port, out AccountConnection connection)
+        protected ACore Connect(string root, DatafeedConnectParameters parameters, out AccountConnection connection)
         {
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
@@ -34,7 +32,7 @@ namespace ValbeZa.Tests.IBDatafeed
             {
                 ConnectionName = "Feed",
                 DatafeedManager = (IDatafeedManager)core.GetPluginById(ManagerId),
-                DatafeedParameters = GetParameters(port),
+                DatafeedParameters = parameters,
                 IsActiveDataFeedProvider = true,
             };
             core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
@@ -69,11 +67,11 @@ namespace ValbeZa.Tests.IBDatafeed
         public void LoadsIntradayHistoryFromTheStandIn()
         {
             var root = NewRoot();
-            int port;
-            using (StartServer(WriteBars(root), out port))
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
             {
                 AccountConnection connection;
-                var core = Connect(root, port, out connection);
+                var core = Connect(root, parameters, out connection);
                 Assert.True(connection.IsConnectedAsDatafeed);
                 var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
 
@@ -98,11 +96,11 @@ namespace ValbeZa.Tests.IBDatafeed
         public void QuotesReachALevel1Subscriber()
         {
             var root = NewRoot();
-            int port;
-            using (StartServer(WriteBars(root), out port))
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
             {
                 AccountConnection connection;
-                var core = Connect(root, port, out connection);
+                var core = Connect(root, parameters, out connection);
                 var quotes = new ConcurrentQueue<Level1Quote>();
                 core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, quotes.Enqueue);
 
@@ -122,12 +120,12 @@ namespace ValbeZa.Tests.IBDatafeed
         public void NoServerLeavesTheFeedDisconnected()
         {
             var root = NewRoot();
-            int port;
-            using (StartServer(WriteBars(root), out port))
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
             {
             }
             AccountConnection connection = null;
-            Assert.Throws<AggregateException>(() => Connect(root, port, out connection));
+            Assert.Throws<AggregateException>(() => Connect(root, parameters, out connection));
             Assert.False(connection.IsConnectedAsDatafeed);
         }
     }

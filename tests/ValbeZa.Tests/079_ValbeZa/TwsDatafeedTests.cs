@@ -11,16 +11,11 @@ namespace ValbeZa.Tests.IBDatafeed
     {
         protected override Guid ManagerId => new Guid("3F4D212C-D7CA-4D8B-8411-B6E1F16F6623");
 
-        protected override IDisposable StartServer(string csv, out int port)
+        protected override IDisposable StartServer(string csv, out DatafeedConnectParameters parameters)
         {
             var server = new IBGatewayServer.IBGatewayServer(csv);
-            port = server.Port;
+            parameters = new DatafeedConnectParameters { { "Host", "127.0.0.1" }, { "Port", server.Port.ToString() }, { "ClientId", "3" } };
             return server;
-        }
-
-        protected override DatafeedConnectParameters GetParameters(int port)
-        {
-            return new DatafeedConnectParameters { { "Host", "127.0.0.1" }, { "Port", port.ToString() }, { "ClientId", "3" } };
         }
 
         /// <summary>
@@ -31,11 +26,11 @@ namespace ValbeZa.Tests.IBDatafeed
         public void OrdersArePlacedAndCancelled()
         {
             var root = NewRoot();
-            int port;
-            using (StartServer(WriteBars(root), out port))
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
             {
                 AccountConnection connection;
-                var core = Connect(root, port, out connection);
+                var core = Connect(root, parameters, out connection);
                 var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
                 var changes = new BlockingCollection<OrderChangedEventArgs>();
                 broker.OrderChanged += (s, e) => changes.Add(e);

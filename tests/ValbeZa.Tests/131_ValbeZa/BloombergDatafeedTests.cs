@@ -1,6 +1,5 @@
 using System;
 using ValbeZa.Plugins;
-using ValbeZa.Tests.IBDatafeed;
 
 namespace ValbeZa.Tests.Bloomberg
 {
@@ -9,16 +8,11 @@ namespace ValbeZa.Tests.Bloomberg
     {
         protected override Guid ManagerId => new Guid("6706108C-62AB-4940-899A-C9CAF462BCC4");
 
-        protected override IDisposable StartServer(string csv, out int port)
+        protected override IDisposable StartServer(string csv, out DatafeedConnectParameters parameters)
         {
             var server = new BloombergServer.BloombergServer(csv);
-            port = server.Port;
+            parameters = new DatafeedConnectParameters { { "BbgHost", "127.0.0.1" }, { "BbgPort", server.Port.ToString() } };
             return server;
-        }
-
-        protected override DatafeedConnectParameters GetParameters(int port)
-        {
-            return new DatafeedConnectParameters { { "BbgHost", "127.0.0.1" }, { "BbgPort", port.ToString() } };
         }
     }
 }
