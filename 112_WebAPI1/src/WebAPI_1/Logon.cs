@@ -200,7 +200,7 @@ namespace WebAPI_1
     /// back without losing them.
     /// </summary>
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 
   }
 
@@ -334,7 +334,7 @@ namespace WebAPI_1
     }
   
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   /// <summary>
@@ -386,7 +386,7 @@ namespace WebAPI_1
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   /// <summary>
   /// Server side of the multi-step sign-in. logon_result is null until the routine ends; earlier
@@ -424,7 +424,7 @@ namespace WebAPI_1
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   /// <summary>
   /// Client side of the password change routine, with the same step-per-message shape as
@@ -462,7 +462,7 @@ namespace WebAPI_1
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   /// <summary>
   /// Server side of the password change routine. password_change_result stays null until the
@@ -488,6 +488,6 @@ namespace WebAPI_1
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(extensionObject, createIfMissing); }
+    { return extensionObject = global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 }

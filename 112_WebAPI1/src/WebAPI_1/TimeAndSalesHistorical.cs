@@ -67,7 +67,7 @@ namespace WebAPI_1
             set { _to_utc_time = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
     /// <summary>
@@ -127,7 +127,7 @@ namespace WebAPI_1
             set { _request_type = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
     /// <summary>
@@ -248,6 +248,6 @@ namespace WebAPI_1
             set { _truncated = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 }

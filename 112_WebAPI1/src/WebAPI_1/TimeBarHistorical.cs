@@ -41,7 +41,7 @@ namespace WebAPI_1
             set { _equalize = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ namespace WebAPI_1
             set { _continuation_parameters = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
     /// <summary>
@@ -201,6 +201,6 @@ namespace WebAPI_1
             set { _request_type = value; }
         }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetObject(ref __pbn__extensionData, createIfMissing); }
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 }

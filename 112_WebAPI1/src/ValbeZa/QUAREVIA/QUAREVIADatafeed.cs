@@ -12,6 +12,10 @@ using WebSocket4Net;
 using System.Net.Sockets;
 using WebAPI_1;
 using SuperSocket.ClientEngine;
+using Level1Quotes;
+using ValbeZa.QUAREVIA.Converters;
+using ValbeZa.QUAREVIA.Errors;
+using ValbeZa.QUAREVIA.Requests;
 
 
 namespace ValbeZa.QUAREVIA
@@ -117,23 +121,51 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Initialize(DatafeedConnectParameters connectParams)
         {
+            ConnectParameters = connectParams ?? new DatafeedConnectParameters();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Connect(Plugins.Tasks.AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
+            // A reconnect after a lost connection drops the old socket first.
+            if (socket != null)
+                Disconnect(false);
+            ConnectionStatus = DatafeedConnectionStatus.Connecting;
+            logonResult = null;
+            socketError = null;
+            logonEvent.Reset();
+            var webSocket = new WebSocket(GetServerAddress());
+            webSocket.Opened += OnSocketOpened;
+            webSocket.Error += OnSocketError;
+            webSocket.Closed += OnEventRaised;
+            webSocket.DataReceived += OnSocketDataReceived;
+            socket = webSocket;
+            webSocket.Open();
+            // The logon result, a socket error or the time-out ends the wait.
+            logonEvent.WaitOne(LogonTimeout);
+            var result = logonResult;
+            if (result == null || result.result_code != (uint)LogonResult.ResultCode.SUCCESS)
+            {
+                var reason = result != null ? result.text_message : socketError ?? "No logon result from " + GetServerName();
+                Log("QUAREVIA: logon failed: " + reason, reason);
+                SetDisconnected();
+                throw new ConnectorException(reason);
+            }
+            SetConnected();
+            ResubscribeMarketData();
         }      
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected string GetServerName()
         {
-            return null;
+            return GetParameter(ServerParameter) ?? ServerAddresses[0];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected string GetServerAddress()
         {
-            return null;
+            var name = GetServerName();
+            return name.EndsWith("/") ? name : name + "/";
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -146,6 +178,19 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void Disconnect(bool isManualDisconnect)
         {
+            var current = socket;
+            if (current != null && current.State == WebSocketState.Open)
+            {
+                try
+                {
+                    Send(new ClientMsg { logoff = new Logoff { text_message = "logoff" } });
+                }
+                catch (Exception)
+                {
+                    // The socket is closed below either way.
+                }
+            }
+            SetDisconnected();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,7 +218,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
         {
-            return null;
+            // The gateway's bar units are minutes, hours, days, weeks and months of any count.
+            return request;
         }
 
         /// <summary>
@@ -192,6 +238,12 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
         {
+            var info = new DatafeedHistoryRequestInfo { RequestId = requestId, Request = request, Callback = callback };
+            var metadata = GetContractMetadata(request.Instrument);
+            if (metadata == null)
+                RequestSymbolResolution(request.Instrument, RequestKind.GetHistory, info);
+            else
+                RequestHistory(info, metadata);
         }
 
         /// <summary>
@@ -202,6 +254,13 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void StopAsyncGet(int requestId)
         {
+            lock (sync)
+            {
+                foreach (var pair in historyRequests.Where(p => p.Value.GetRequestInfo().RequestId == requestId).ToList())
+                    historyRequests.Remove(pair.Key);
+                foreach (var pair in informationRequests.Where(p => (p.Value.Request.State as DatafeedRequestInfo)?.RequestId == requestId).ToList())
+                    informationRequests.Remove(pair.Key);
+            }
         }
 
         /// <summary>
@@ -224,7 +283,7 @@ namespace ValbeZa.QUAREVIA
         {
             // Fixed strategy for the open price used when completing history bars.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return OpenPriceStrategy.GetClosePriceCallInvokedTime; }
+            get { return OpenPriceStrategy.PrevClose; }
         }
 
         #endregion
@@ -290,6 +349,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Subscribe(IEnumerable<Instrument> instruments)
         {
+            foreach (var instrument in instruments)
+                Subscribe(instrument);
         }
 
         /// <summary>
@@ -299,6 +360,15 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Subscribe(Instrument instrument)
         {
+            lock (sync)
+                level1Instruments[GetSymbol(instrument)] = instrument;
+            if (ConnectionStatus != DatafeedConnectionStatus.Connected)
+                return;
+            var metadata = GetContractMetadata(instrument);
+            if (metadata == null)
+                RequestSymbolResolution(instrument, RequestKind.Level1Subscribe, null);
+            else
+                SubscribeMarketData(instrument, metadata);
         }
 
         /// <summary>
@@ -715,7 +785,14 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnEventRaised(object sender, EventArgs e)
         {
-
+            // The socket closed: a connected feed has lost its connection.
+            if (sender == socket && ConnectionStatus == DatafeedConnectionStatus.Connected)
+            {
+                Log("QUAREVIA: the gateway closed the connection", "Connection lost");
+                socket = null;
+                ConnectionStatus = DatafeedConnectionStatus.ConnectionLost;
+                reconnectRequested?.Invoke(this, EventArgs.Empty);
+            }
         }
 
 
@@ -727,19 +804,19 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetClientVersion()
         {
-            return null;
+            return typeof(QUAREVIADatafeed).Assembly.GetName().Version.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual string GetDefaultPrivateLabel()
         {
-            return null;
+            return string.Empty;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetDeviceId()
         {
-            return null;
+            return dataGuid == Guid.Empty ? Environment.MachineName : dataGuid.ToString();
         }
         #endregion
 
@@ -748,21 +825,57 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSocketOpened(object sender, EventArgs ev)
         {
+            var privateLabel = GetParameter(PrivateLabelParameter);
+            Send(new ClientMsg
+            {
+                logon = new Logon
+                {
+                    user_name = GetParameter(UserNameParameter) ?? string.Empty,
+                    password = GetParameter(PasswordParameter) ?? string.Empty,
+                    private_label = string.IsNullOrEmpty(privateLabel) ? GetDefaultPrivateLabel() : privateLabel,
+                    client_app_id = "ValbeZa",
+                    client_version = GetClientVersion(),
+                    protocol_version_major = (uint)ProtocolVersionMajor.PROTOCOL_VERSION_MAJOR,
+                    protocol_version_minor = (uint)ProtocolVersionMinor.PROTOCOL_VERSION_MINOR,
+                    fingerprint = GetDeviceId(),
+                    operating_system = Environment.OSVersion.ToString(),
+                },
+            });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs eventArgs)
         {
+            socketError = eventArgs.Exception?.Message;
+            Log("QUAREVIA: socket error: " + socketError, socketError);
+            if (ConnectionStatus == DatafeedConnectionStatus.Connecting)
+                logonEvent.Set();
+            else
+                OnEventRaised(sender, eventArgs);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSocketDataReceived(object sender, WebSocket4Net.DataReceivedEventArgs args)
         {
+            // Frames are handled in the order they come.
+            ProcessReceivedData(args.Data);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessReceivedData(object state)
         {
+            ServerMsg message;
+            try
+            {
+                using (var stream = new System.IO.MemoryStream((byte[])state))
+                    message = ProtoBuf.Serializer.Deserialize<ServerMsg>(stream);
+            }
+            catch (Exception e)
+            {
+                Log("QUAREVIA: " + (Properties.Resources.Str_QUAREVIADatafeed_DeserializeMessageFailed ?? "can't read a message") + ": " + e.Message, e.Message);
+                return;
+            }
+            HandleServerMessage(message);
         }
 
         #endregion
@@ -776,6 +889,10 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleLogonResult(LogonResult logonResult)
         {
+            if (logonResult.result_code == (uint)LogonResult.ResultCode.SUCCESS)
+                QUAREVIAConverter.SetBaseTime(logonResult.base_time);
+            this.logonResult = logonResult;
+            logonEvent.Set();
         }
 
         #endregion
@@ -785,6 +902,22 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleServerMessage(ServerMsg servMsg)
         {
+            if (servMsg.logon_result != null)
+                HandleLogonResult(servMsg.logon_result);
+            if (servMsg.logged_off != null)
+                HandleLoggedOff(servMsg.logged_off);
+            if (servMsg.ping != null)
+                HandlePing(servMsg.ping);
+            foreach (var message in servMsg.user_message)
+                HandleUserMessage(message);
+            foreach (var report in servMsg.information_report)
+                HandleInformationReport(report);
+            foreach (var status in servMsg.market_data_subscription_status)
+                HandleMarketDataSubscriptionStatus(status);
+            foreach (var data in servMsg.real_time_market_data)
+                HandleRealTimeMarketData(data);
+            foreach (var report in servMsg.time_bar_report)
+                HandleTimeBarReport(report);
         }
 
 
@@ -799,19 +932,27 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleLoggedOff(LoggedOff logoff)
         {
-
+            Log("QUAREVIA: logged off: " + logoff.text_message, logoff.text_message);
+            var current = socket;
+            socket = null;
+            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
+            {
+                ConnectionStatus = DatafeedConnectionStatus.ConnectionLost;
+                reconnectRequested?.Invoke(this, EventArgs.Empty);
+            }
+            current?.Close();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandlePing(Ping ping)
         {
-
+            Send(new ClientMsg { pong = new Pong { token = ping.token, ping_utc_time = ping.ping_utc_time, pong_utc_time = QUAREVIAConverter.ToUtcTime(DateTime.UtcNow) } });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleUserMessage(UserMessage message)
         {
-
+            Log("QUAREVIA: " + message.source + ": " + message.subject + " " + message.text, message.text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -824,6 +965,15 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleInformationReport(InformationReport report)
         {
+            SubmitInformationRequestResult request;
+            lock (sync)
+            {
+                if (!informationRequests.TryGetValue(report.id, out request))
+                    return;
+                if (report.is_report_complete || report.status_code >= (uint)InformationReport.StatusCode.FAILURE)
+                    informationRequests.Remove(report.id);
+            }
+            ProcessInformationReport(request, report);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -857,11 +1007,30 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessInformationReport(SubmitInformationRequestResult requestResult, InformationReport report)
         {
+            var pending = requestResult.Request;
+            if (report.status_code >= (uint)InformationReport.StatusCode.FAILURE || report.symbol_resolution_report == null)
+            {
+                var reason = (Properties.Resources.Str_QUAREVIADatafeed_ContractMetadataNotFound ?? "No contract for") + " " + GetSymbol(pending.Instrument) + ": " + report.text_message;
+                Log("QUAREVIA: " + reason, reason);
+                if (pending.Kind == RequestKind.GetHistory)
+                    FailHistoryRequest((DatafeedHistoryRequestInfo)pending.State, new ConnectorException(reason));
+                return;
+            }
+            var metadata = report.symbol_resolution_report.contract_metadata;
+            OnContractMetadataReceived(metadata, false);
+            lock (sync)
+                metadataBySymbol[GetSymbol(pending.Instrument)] = metadata;
+            if (pending.Kind == RequestKind.GetHistory)
+                RequestHistory((DatafeedHistoryRequestInfo)pending.State, metadata);
+            else if (pending.Kind == RequestKind.Level1Subscribe)
+                SubscribeMarketData(pending.Instrument, metadata);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleMarketDataSubscriptionStatus(MarketDataSubscriptionStatus status)
         {
+            if (status.status_code >= (uint)InformationReport.StatusCode.FAILURE)
+                Log("QUAREVIA: market data subscription of contract " + status.contract_id + " failed: " + status.text_message, status.text_message);
         }
         #endregion
         #endregion
@@ -871,6 +1040,42 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleRealTimeMarketData(RealTimeMarketData realTimeMarketData)
         {
+            Level1QuoteSubscription subscription;
+            ContractMetadata metadata;
+            PersistentLevel1Quote previous;
+            lock (sync)
+            {
+                if (!level1Subscriptions.TryGetValue(realTimeMarketData.contract_id, out subscription) || !metadataById.TryGetValue(realTimeMarketData.contract_id, out metadata))
+                    return;
+                lastQuotes.TryGetValue(realTimeMarketData.contract_id, out previous);
+            }
+            double ask = previous?.AskPrice ?? 0, bid = previous?.BidPrice ?? 0, last = previous?.LastPrice ?? 0;
+            long volume = 0;
+            var time = DateTime.UtcNow;
+            foreach (var quote in realTimeMarketData.quote)
+            {
+                var price = QUAREVIAConverter.ToPrice(quote.price, metadata);
+                time = QUAREVIAConverter.ToDateTime(quote.quote_utc_time);
+                switch ((Quote.Type)quote.type)
+                {
+                    case Quote.Type.TRADE:
+                        last = price;
+                        volume += (long)quote.volume;
+                        break;
+                    case Quote.Type.BESTBID:
+                    case Quote.Type.BID:
+                        bid = price;
+                        break;
+                    case Quote.Type.BESTASK:
+                    case Quote.Type.ASK:
+                        ask = price;
+                        break;
+                }
+            }
+            var level1 = new PersistentLevel1Quote(subscription.Quote.Instrument, ask, bid, last, 0, 0, volume, time);
+            lock (sync)
+                lastQuotes[realTimeMarketData.contract_id] = level1;
+            RaiseNewQuote(level1);
         }
 
         #endregion
@@ -884,6 +1089,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RaiseNewQuote(ValbeZa.Plugins.Level1Quote quote)
         {
+            newQuote?.Invoke(this, new Level1QuoteEventArgs(quote as PersistentLevel1Quote ?? new PersistentLevel1Quote(quote)));
         }
         #endregion
 
@@ -1014,7 +1220,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetSymbol(IInstrument instrument)
         {
-            return null;
+            return instrument.Symbol;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1026,7 +1232,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private IInstrument GetInstrumentByContractId(uint contractId)
         {
-            return null;
+            lock (sync)
+                return level1Subscriptions.TryGetValue(contractId, out var subscription) ? subscription.Quote.Instrument : null;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1042,7 +1249,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ContractMetadata GetContractMetadata(IInstrument instrument)
         {
-            return null;
+            lock (sync)
+                return metadataBySymbol.TryGetValue(GetSymbol(instrument), out var metadata) ? metadata : null;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1086,19 +1294,37 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetConnected()
         {
-
+            ConnectionStatus = DatafeedConnectionStatus.Connected;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetDisconnected()
         {
-
+            var current = socket;
+            socket = null;
+            if (current != null)
+            {
+                current.Opened -= OnSocketOpened;
+                current.Error -= OnSocketError;
+                current.Closed -= OnEventRaised;
+                current.DataReceived -= OnSocketDataReceived;
+                if (current.State == WebSocketState.Open || current.State == WebSocketState.Connecting)
+                    current.Close();
+            }
+            lock (sync)
+            {
+                informationRequests.Clear();
+                historyRequests.Clear();
+                level1Subscriptions.Clear();
+                lastQuotes.Clear();
+            }
+            ConnectionStatus = DatafeedConnectionStatus.Disconnected;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnConnectionStatusChanged(DatafeedConnectionStatus oldStatus, DatafeedConnectionStatus newStatus)
         {
-
+            connectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
@@ -1137,13 +1363,19 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StoreContractMetadata(IEnumerable<ContractMetadata> metadataList)
         {
+            lock (sync)
+                foreach (var metadata in metadataList)
+                {
+                    metadataById[metadata.contract_id] = metadata;
+                    metadataBySymbol[metadata.contract_symbol] = metadata;
+                }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private uint GetNextRequestId()
         {
-            // Request ids are unsigned, so they cannot be negative.
-            return 0;
+            lock (sync)
+                return ++lastRequestId;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1155,6 +1387,13 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RequestSymbolResolution(IInstrument instrument, RequestKind requestType, object requestData)
         {
+            var request = CreateSymbolResolutionRequest(instrument);
+            request.id = GetNextRequestId();
+            lock (sync)
+                informationRequests[request.id] = new SubmitInformationRequestResult(request.id, new PendingRequest { Instrument = instrument, Kind = requestType, State = requestData });
+            var message = new ClientMsg();
+            message.information_request.Add(request);
+            Send(message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1173,12 +1412,13 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private InformationRequest CreateSymbolResolutionRequest(IInstrument instrument)
         {
-            return null;
+            return new InformationRequest { symbol_resolution_request = new SymbolResolutionRequest { symbol = GetSymbol(instrument) } };
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnContractMetadataReceived(ContractMetadata metadata, bool reloadInstrument)
         {
+            StoreContractMetadata(new[] { metadata });
         }
         #endregion
         #endregion
@@ -1219,7 +1459,11 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResubscribeMarketData()
         {
-
+            List<Instrument> instruments;
+            lock (sync)
+                instruments = level1Instruments.Values.ToList();
+            foreach (var instrument in instruments)
+                Subscribe(instrument);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1270,6 +1514,41 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RequestHistory(DatafeedHistoryRequestInfo request, ContractMetadata metadata)
         {
+            var timeFrame = request.Request.TimeFrame.RootTimeFrame;
+            TimeBarParameters.BarUnit unit;
+            var count = (uint)Math.Max(1, timeFrame.Value);
+            switch (timeFrame.Periodicity)
+            {
+                case DatafeedHistoryPeriodicity.Month: unit = TimeBarParameters.BarUnit.MONTH; break;
+                case DatafeedHistoryPeriodicity.Week: unit = TimeBarParameters.BarUnit.WEEK; break;
+                case DatafeedHistoryPeriodicity.Day: unit = TimeBarParameters.BarUnit.DAY; break;
+                case DatafeedHistoryPeriodicity.Hour: unit = TimeBarParameters.BarUnit.HOUR; break;
+                default:
+                    unit = TimeBarParameters.BarUnit.MIN;
+                    count = (uint)Math.Max(1, timeFrame.GetSeconds() / 60);
+                    break;
+            }
+            var id = GetNextRequestId();
+            var data = new LiveContractDetailsData(request);
+            data.SetBarStore(new BarStore(request.Request.Instrument, request.Request.TimeFrame));
+            lock (sync)
+                historyRequests[id] = data;
+            LogHistoryRequest(request, unit + " x" + count);
+            var message = new ClientMsg();
+            message.time_bar_request.Add(new TimeBarRequest
+            {
+                request_id = id,
+                request_type = (uint)TimeBarRequest.RequestType.GET,
+                time_bar_parameters = new TimeBarParameters
+                {
+                    contract_id = metadata.contract_id,
+                    bar_unit = (uint)unit,
+                    units_number = count,
+                    from_utc_time = QUAREVIAConverter.ToUtcTime(request.Request.FromDate),
+                    to_utc_time = QUAREVIAConverter.ToUtcTime(request.Request.ToDate),
+                },
+            });
+            Send(message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1280,21 +1559,48 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleTimeBarReport(TimeBarReport barData)
         {
+            LiveContractDetailsData data;
+            ContractMetadata metadata;
+            lock (sync)
+            {
+                if (!historyRequests.TryGetValue(barData.request_id, out data))
+                    return;
+                metadata = GetContractMetadata(((DatafeedHistoryRequestInfo)data.GetRequestInfo()).Request.Instrument);
+                if (barData.is_report_complete || barData.status_code >= (uint)TimeBarReport.StatusCode.FAILURE)
+                    historyRequests.Remove(barData.request_id);
+            }
+            var request = (DatafeedHistoryRequestInfo)data.GetRequestInfo();
+            if (barData.status_code >= (uint)TimeBarReport.StatusCode.FAILURE)
+            {
+                FailHistoryRequest(request, new ConnectorException(barData.text_message));
+                return;
+            }
+            var store = data.GetBarStore();
+            foreach (var bar in barData.time_bar)
+                store.Add(new Bar(QUAREVIAConverter.ToDateTime(bar.bar_utc_time), QUAREVIAConverter.ToPrice(bar.open_price, metadata), QUAREVIAConverter.ToPrice(bar.high_price, metadata),
+                    QUAREVIAConverter.ToPrice(bar.low_price, metadata), QUAREVIAConverter.ToPrice(bar.close_price, metadata), (long)bar.volume));
+            if (barData.is_report_complete)
+                CompleteHistoryRequest(request, store);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FailHistoryRequest(DatafeedHistoryRequestInfo request, Exception ex)
         {
+            var reason = (ex as ConnectorException)?.ErrorText ?? ex.Message;
+            Log("QUAREVIA: history request " + request.RequestId + " failed: " + reason, reason);
+            CompleteHistoryRequest(request, new BarStore(request.Request.Instrument, request.Request.TimeFrame));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LogHistoryRequest(DatafeedHistoryRequestInfo request, string bars)
         {
+            Log("QUAREVIA: history request " + request.RequestId + " " + GetSymbol(request.Request.Instrument) + " " + bars + " " + request.Request.FromDate.ToString("u") + " - " + request.Request.ToDate.ToString("u"), null);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CompleteHistoryRequest(DatafeedHistoryRequestInfo request, IBarStore result)
         {
+            request.Callback?.Invoke(this, request.RequestId, request.Request, result);
         }
 
         #endregion
@@ -1366,6 +1672,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Log(string moduleLogStr, string userLogStr)
         {
+            LogInfo(moduleLogStr);
         }
 
         #endregion

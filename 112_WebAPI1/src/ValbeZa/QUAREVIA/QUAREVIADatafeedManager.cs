@@ -18,7 +18,7 @@ namespace ValbeZa.QUAREVIA {
             if (list == null || list.Count <= 0 || !System.Guid.TryParse(list[0].ToString(), out dataGuid)) {
                 dataGuid = System.Guid.Empty;
             }
-            return new QUAREVIADatafeed(dataGuid, accountConnection.Account, this);
+            return new QUAREVIADatafeed(dataGuid, accountConnection, this);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl() {
@@ -95,7 +95,7 @@ namespace ValbeZa.QUAREVIA {
                         using (IEnumerator<WebAPI_1.WebContractMetadata> contractOptions = optionsForInstrument.GetEnumerator()) {
                             while (contractOptions.MoveNext()) {
                                 WebAPI_1.WebContractMetadata contractMetadata = contractOptions.Current;
-                                yield return new ContractOption(contractMetadata.ContractSymbol, contractMetadata.Expiration.ToDateTime());
+                                yield return new ContractOption(contractMetadata.ContractSymbol, contractMetadata.Expiration.ToDateTime().ToString("d"));
                             }
                             yield break;
                         }

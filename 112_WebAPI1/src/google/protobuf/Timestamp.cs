@@ -35,6 +35,11 @@ namespace google.protobuf
       set { _nanos = value; }
     }
 
+    public System.DateTime ToDateTime()
+    {
+      return new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(seconds).AddTicks(nanos / 100);
+    }
+
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,6 +9,10 @@ namespace ValbeZa.QUAREVIA.AMP
     /// </summary>
     public class QUAREVIAAmpDatafeed : QUAREVIADatafeed
     {
+        public QUAREVIAAmpDatafeed(QUAREVIADatafeedManager manager, AccountConnection accountConnection) : base(manager, accountConnection)
+        {
+        }
+
         protected override string GetDefaultPrivateLabel()
         {
             return "AP";

@@ -1,7 +1,7 @@
 using System;
 
 namespace ValbeZa.QUAREVIA.Converters {
-    internal class QUAREVIAConverter {
+    internal partial class QUAREVIAConverter {
         private static DateTime baseTime;
     }
 }

@@ -52,6 +52,18 @@ namespace ValbeZa.QUAREVIA.Properties {
         /// <summary>
         ///   Looks up a localized string with the broker disclaimer.
         /// </summary>
+        public static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
+        public static string Description {
+            get {
+                return ResourceManager.GetString("Description", resourceCulture);
+            }
+        }
+
         public static string broker_disclaimer_quarevia {
             get {
                 return ResourceManager.GetString("broker_disclaimer_quarevia", resourceCulture);

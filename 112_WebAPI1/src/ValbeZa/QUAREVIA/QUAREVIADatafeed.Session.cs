@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Level1Quotes;
+using ProtoBuf;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.QUAREVIA.Errors;
+using ValbeZa.QUAREVIA.Requests;
+using WebAPI_1;
+using WebSocket4Net;
+
+namespace ValbeZa.QUAREVIA
+{
+    /// <summary>
+    /// The datafeed's session state, which the first commit's half names but doesn't declare: its
+    /// events' handler lists, the web socket to the gateway, the pending requests by id, the contracts
+    /// resolved so far and the level 1 subscriptions.
+    /// </summary>
+    public partial class QUAREVIADatafeed
+    {
+        public const string ServerParameter = "Server";
+        public const string UserNameParameter = "UserName";
+        public const string PasswordParameter = "Password";
+        public const string PrivateLabelParameter = "PrivateLabel";
+
+        /// <summary>The gateway's addresses, for the connection dialog's list.</summary>
+        public static string[] Servers => (string[])ServerAddresses.Clone();
+
+        private static readonly TimeSpan LogonTimeout = TimeSpan.FromSeconds(20);
+
+        private readonly Guid dataGuid;
+        private readonly object sync = new object();
+        private DatafeedConnectionStatus connectionStatus = DatafeedConnectionStatus.Disconnected;
+        private EventHandler<EventArgs> connectionStatusChanged;
+        private EventHandler<EventArgs> reconnectRequested;
+        private EventHandler<Level1QuoteEventArgs> newQuote;
+        private EventHandler<DatafeedTimeSalesInfoEventArgs> newTimeSalesItem;
+        private EventHandler<DatafeedLevel2UpdateEventArgs> newLevel2Update;
+        private EventHandler<OrderChangedEventArgs> orderChanged;
+        private EventHandler<DatafeedAccountChangedEventArgs> accountChanged;
+        private EventHandler<DatafeedPositionEventArgs> positionChanged;
+
+        private WebSocket socket;
+        private readonly ManualResetEvent logonEvent = new ManualResetEvent(false);
+        private LogonResult logonResult;
+        private string socketError;
+        private uint lastRequestId;
+        private readonly Dictionary<uint, SubmitInformationRequestResult> informationRequests = new Dictionary<uint, SubmitInformationRequestResult>();
+        private readonly Dictionary<uint, LiveContractDetailsData> historyRequests = new Dictionary<uint, LiveContractDetailsData>();
+        private readonly Dictionary<string, ContractMetadata> metadataBySymbol = new Dictionary<string, ContractMetadata>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<uint, ContractMetadata> metadataById = new Dictionary<uint, ContractMetadata>();
+        private readonly Dictionary<string, Instrument> level1Instruments = new Dictionary<string, Instrument>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<uint, Level1QuoteSubscription> level1Subscriptions = new Dictionary<uint, Level1QuoteSubscription>();
+        private readonly Dictionary<uint, PersistentLevel1Quote> lastQuotes = new Dictionary<uint, PersistentLevel1Quote>();
+
+        public QUAREVIADatafeed(Guid dataGuid, AccountConnection accountConnection, QUAREVIADatafeedManager manager)
+            : base(manager, accountConnection)
+        {
+            this.dataGuid = dataGuid;
+        }
+
+        public QUAREVIADatafeed(QUAREVIADatafeedManager manager, AccountConnection accountConnection)
+            : this(Guid.Empty, accountConnection, manager)
+        {
+        }
+
+        private string GetParameter(string key)
+        {
+            object value;
+            return ConnectParameters != null && ConnectParameters.TryGetValue(key, out value) ? value as string : null;
+        }
+
+        /// <summary>Serializes one client message into a binary web-socket frame.</summary>
+        private void Send(ClientMsg message)
+        {
+            var current = socket;
+            if (current == null)
+                throw new ConnectorException(ValbeZa.QUAREVIA.Properties.Resources.Str_QUAREVIADatafeed_Disconnected ?? "Disconnected");
+            using (var stream = new MemoryStream())
+            {
+                Serializer.Serialize(stream, message);
+                var data = stream.ToArray();
+                current.Send(data, 0, data.Length);
+            }
+        }
+
+        /// <summary>Asks the gateway for the contract's trades and best bid and ask.</summary>
+        private void SubscribeMarketData(IInstrument instrument, ContractMetadata metadata)
+        {
+            lock (sync)
+                level1Subscriptions[metadata.contract_id] = new Level1QuoteSubscription(instrument);
+            var message = new ClientMsg();
+            message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 2, request_id = GetNextRequestId() });
+            Send(message);
+        }
+
+        /// <summary>
+        /// The option contracts resolved for the instrument: those whose underlying is its symbol.
+        /// </summary>
+        public IEnumerable<WebContractMetadata> GetOptionsForInstrument(IInstrument instrument)
+        {
+            var symbol = GetSymbol(instrument);
+            lock (sync)
+                return metadataById.Values.Where(m => string.Equals(m.underlying_contract_symbol, symbol, StringComparison.OrdinalIgnoreCase))
+                    .Select(m => new WebContractMetadata(m, Converters.QUAREVIAConverter.ToDateTime(m.last_trading_date))).ToList();
+        }
+    }
+}

@@ -1,0 +1,411 @@
+// Stand-in for the QUAREVIA web-socket gateway (112), which can't be reached here. It listens on
+// ws://127.0.0.1:<port>/ and speaks the datafeed's protocol: each binary web-socket frame is one
+// protobuf ClientMsg from the client or ServerMsg to it (the contracts of 112's WebAPI_1). It answers from
+// a CSV file of bars the user gives it, one bar a row: Symbol,Time,Open,High,Low,Close,Volume (time as
+// yyyy-MM-dd[ HH:mm[:ss]], UTC; a header row is skipped):
+//  - logon: only the user name and password it was started with succeed; the logon result's base time
+//    is the start of the server, and every time after it is milliseconds from it. Another login gets
+//    FAILURE with "Invalid user name or password".
+//  - symbol resolution (information request): each symbol of the file is a contract (ids from 1 in the
+//    file's order, price scale 0.01, tick size 0.01); an unknown symbol gets status FAILURE.
+//  - time bar request (GET): the file's bars between from and to, grouped into the asked unit (minutes,
+//    hours, days, weeks, months) and count, prices in ticks of the contract's scale, one report.
+//  - market data subscription (level > 0): twice a second each subscribed contract gets its next bar of
+//    the file as a trade (close, volume) and best bid and ask (close); level 0 ends it.
+//  - ping: pong; logoff: logged off, and the socket is closed.
+// Run: WebApiServer.exe <bars.csv> <user> <password> [port] (8112 by default).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using IQFeedServer;
+using ProtoBuf;
+using WebAPI_1;
+
+namespace WebApiServer
+{
+    public sealed class WebApiServer : IDisposable
+    {
+        private const double PriceScale = 0.01;
+        private readonly List<PriceBar> _bars;
+        private readonly List<string> _symbols;
+        private readonly string _user, _password;
+        private readonly TcpListener _listener;
+        private readonly DateTime _baseTime;
+
+        public WebApiServer(string csvPath, string user, string password, int port = 0)
+        {
+            _bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
+            _symbols = _bars.Select(b => b.Symbol.ToUpperInvariant()).Distinct().ToList();
+            _user = user;
+            _password = password;
+            var now = DateTime.UtcNow;
+            _baseTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, DateTimeKind.Utc);
+            _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener.Start();
+            new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        public string Address => "ws://127.0.0.1:" + Port + "/";
+
+        public void Dispose()
+        {
+            _listener.Stop();
+        }
+
+        private void Accept()
+        {
+            try
+            {
+                while (true)
+                {
+                    var client = _listener.AcceptTcpClient();
+                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                }
+            }
+            catch (SocketException)
+            {
+                // Stopped.
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        private sealed class Session
+        {
+            public Stream Stream;
+            public bool LoggedOn;
+            public readonly Dictionary<uint, int> Subscribed = new Dictionary<uint, int>();
+            public readonly object Sync = new object();
+        }
+
+        private void Serve(TcpClient client)
+        {
+            using (client)
+            {
+                var session = new Session { Stream = client.GetStream() };
+                Timer quotes = null;
+                try
+                {
+                    if (!Handshake(session.Stream))
+                        return;
+                    quotes = new Timer(_ => SendQuotes(session), null, 500, 500);
+                    byte[] payload;
+                    while ((payload = ReadFrame(session.Stream)) != null)
+                    {
+                        ClientMsg message;
+                        using (var stream = new MemoryStream(payload))
+                            message = Serializer.Deserialize<ClientMsg>(stream);
+                        if (!Handle(session, message))
+                            break;
+                    }
+                }
+                catch (IOException)
+                {
+                    // The client went away.
+                }
+                finally
+                {
+                    quotes?.Dispose();
+                }
+            }
+        }
+
+        // ---- web socket (RFC 6455): the upgrade, masked client frames, unmasked server frames ----
+
+        private static bool Handshake(Stream stream)
+        {
+            var request = new StringBuilder();
+            while (!request.ToString().EndsWith("\r\n\r\n"))
+            {
+                var b = stream.ReadByte();
+                if (b < 0)
+                    return false;
+                request.Append((char)b);
+            }
+            var keyLine = request.ToString().Split(new[] { "\r\n" }, StringSplitOptions.None)
+                .FirstOrDefault(l => l.StartsWith("Sec-WebSocket-Key:", StringComparison.OrdinalIgnoreCase));
+            if (keyLine == null)
+                return false;
+            string accept;
+            using (var sha1 = SHA1.Create())
+                accept = Convert.ToBase64String(sha1.ComputeHash(System.Text.Encoding.ASCII.GetBytes(keyLine.Substring(18).Trim() + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+            var answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
+            stream.Write(answer, 0, answer.Length);
+            return true;
+        }
+
+        private static byte[] ReadExactly(Stream stream, int count)
+        {
+            var data = new byte[count];
+            for (var read = 0; read < count;)
+            {
+                var n = stream.Read(data, read, count - read);
+                if (n <= 0)
+                    throw new IOException("closed");
+                read += n;
+            }
+            return data;
+        }
+
+        /// <summary>The next binary (or continued) message's payload; null when the client closes.</summary>
+        private static byte[] ReadFrame(Stream stream)
+        {
+            var message = new MemoryStream();
+            while (true)
+            {
+                var head = ReadExactly(stream, 2);
+                var fin = (head[0] & 0x80) != 0;
+                var opcode = head[0] & 0x0F;
+                long length = head[1] & 0x7F;
+                if (length == 126)
+                {
+                    var l = ReadExactly(stream, 2);
+                    length = (l[0] << 8) | l[1];
+                }
+                else if (length == 127)
+                {
+                    var l = ReadExactly(stream, 8);
+                    length = 0;
+                    foreach (var b in l)
+                        length = (length << 8) | b;
+                }
+                var mask = (head[1] & 0x80) != 0 ? ReadExactly(stream, 4) : null;
+                var payload = ReadExactly(stream, (int)length);
+                if (mask != null)
+                    for (var i = 0; i < payload.Length; i++)
+                        payload[i] ^= mask[i % 4];
+                if (opcode == 8)
+                    return null;
+                if (opcode == 9)
+                {
+                    WriteFrame(stream, 10, payload);
+                    continue;
+                }
+                if (opcode == 10)
+                    continue;
+                message.Write(payload, 0, payload.Length);
+                if (fin)
+                    return message.ToArray();
+            }
+        }
+
+        private static void WriteFrame(Stream stream, int opcode, byte[] payload)
+        {
+            var frame = new MemoryStream();
+            frame.WriteByte((byte)(0x80 | opcode));
+            if (payload.Length < 126)
+                frame.WriteByte((byte)payload.Length);
+            else if (payload.Length <= 0xFFFF)
+            {
+                frame.WriteByte(126);
+                frame.WriteByte((byte)(payload.Length >> 8));
+                frame.WriteByte((byte)payload.Length);
+            }
+            else
+            {
+                frame.WriteByte(127);
+                for (var shift = 56; shift >= 0; shift -= 8)
+                    frame.WriteByte((byte)((long)payload.Length >> shift));
+            }
+            frame.Write(payload, 0, payload.Length);
+            var data = frame.ToArray();
+            lock (stream)
+                stream.Write(data, 0, data.Length);
+        }
+
+        private static void Send(Session session, ServerMsg message)
+        {
+            using (var stream = new MemoryStream())
+            {
+                Serializer.Serialize(stream, message);
+                WriteFrame(session.Stream, 2, stream.ToArray());
+            }
+        }
+
+        // ---- the protocol ----
+
+        private long ToUtcTime(DateTime time) => (long)(time - _baseTime).TotalMilliseconds;
+
+        private DateTime ToDateTime(long utcTime) => _baseTime.AddMilliseconds(utcTime);
+
+        private static int ToPrice(double price) => (int)Math.Round(price / PriceScale);
+
+        private ContractMetadata Contract(string symbol)
+        {
+            var index = _symbols.IndexOf(symbol.ToUpperInvariant());
+            if (index < 0)
+                return null;
+            return new ContractMetadata
+            {
+                contract_id = (uint)index + 1, contract_symbol = _symbols[index], correct_price_scale = PriceScale, display_price_scale = 2,
+                description = _symbols[index], title = _symbols[index], tick_size = PriceScale, tick_value = PriceScale, currency = "USD",
+            };
+        }
+
+        private List<PriceBar> BarsOf(uint contractId)
+        {
+            var symbol = contractId >= 1 && contractId <= _symbols.Count ? _symbols[(int)contractId - 1] : null;
+            return _bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase)).ToList();
+        }
+
+        /// <summary>Handles one client message; false ends the session.</summary>
+        private bool Handle(Session session, ClientMsg message)
+        {
+            if (message.logon != null)
+            {
+                var ok = message.logon.user_name == _user && message.logon.password == _password;
+                session.LoggedOn = ok;
+                Send(session, new ServerMsg
+                {
+                    logon_result = ok
+                        ? new LogonResult { result_code = (uint)LogonResult.ResultCode.SUCCESS, base_time = _baseTime.ToString("yyyy-MM-ddTHH:mm:ss"), session_token = Guid.NewGuid().ToString("N"), server_time = ToUtcTime(DateTime.UtcNow) }
+                        : new LogonResult { result_code = (uint)LogonResult.ResultCode.FAILURE, text_message = "Invalid user name or password" },
+                });
+                return ok;
+            }
+            if (message.logoff != null)
+            {
+                Send(session, new ServerMsg { logged_off = new LoggedOff { logoff_reason = 1, text_message = "Logged off" } });
+                return false;
+            }
+            if (!session.LoggedOn)
+                return false;
+            if (message.ping != null)
+                Send(session, new ServerMsg { pong = new Pong { token = message.ping.token, ping_utc_time = message.ping.ping_utc_time, pong_utc_time = ToUtcTime(DateTime.UtcNow) } });
+            foreach (var request in message.information_request.Where(r => r.symbol_resolution_request != null))
+            {
+                var contract = Contract(request.symbol_resolution_request.symbol);
+                var report = new InformationReport { id = request.id, is_report_complete = true };
+                if (contract == null)
+                {
+                    report.status_code = (uint)InformationReport.StatusCode.FAILURE;
+                    report.text_message = "Unknown symbol " + request.symbol_resolution_request.symbol;
+                }
+                else
+                    report.symbol_resolution_report = new SymbolResolutionReport { contract_metadata = contract };
+                var answer = new ServerMsg();
+                answer.information_report.Add(report);
+                Send(session, answer);
+            }
+            foreach (var request in message.time_bar_request)
+            {
+                var answer = new ServerMsg();
+                answer.time_bar_report.Add(TimeBars(request));
+                Send(session, answer);
+            }
+            foreach (var subscription in message.market_data_subscription)
+                lock (session.Sync)
+                {
+                    if (subscription.level == 0)
+                        session.Subscribed.Remove(subscription.contract_id);
+                    else if (!session.Subscribed.ContainsKey(subscription.contract_id))
+                        session.Subscribed[subscription.contract_id] = 0;
+                    var answer = new ServerMsg();
+                    answer.market_data_subscription_status.Add(new MarketDataSubscriptionStatus
+                    {
+                        contract_id = subscription.contract_id, level = subscription.level,
+                        status_code = BarsOf(subscription.contract_id).Count > 0 ? 0u : (uint)InformationReport.StatusCode.FAILURE,
+                    });
+                    Send(session, answer);
+                }
+            return true;
+        }
+
+        private TimeBarReport TimeBars(TimeBarRequest request)
+        {
+            var parameters = request.time_bar_parameters;
+            var bars = BarsOf(parameters.contract_id);
+            var report = new TimeBarReport { request_id = request.request_id, is_report_complete = true };
+            if (bars.Count == 0)
+            {
+                report.status_code = (uint)TimeBarReport.StatusCode.FAILURE;
+                report.text_message = "Unknown contract " + parameters.contract_id;
+                return report;
+            }
+            var from = ToDateTime(parameters.from_utc_time);
+            var to = parameters.to_utc_time == 0 ? DateTime.MaxValue : ToDateTime(parameters.to_utc_time);
+            var count = (int)Math.Max(1, parameters.units_number);
+            Func<DateTime, DateTime> bucket;
+            switch ((TimeBarParameters.BarUnit)parameters.bar_unit)
+            {
+                case TimeBarParameters.BarUnit.YEAR: bucket = t => new DateTime(t.Year, 1, 1); break;
+                case TimeBarParameters.BarUnit.MONTH: bucket = t => new DateTime(t.Year, 1 + (t.Month - 1) / count * count, 1); break;
+                case TimeBarParameters.BarUnit.WEEK: bucket = t => t.Date.AddDays(-(((int)t.DayOfWeek + 6) % 7)); break;
+                case TimeBarParameters.BarUnit.DAY: bucket = t => t.Date; break;
+                case TimeBarParameters.BarUnit.HOUR: bucket = t => t.Date.AddHours(t.Hour / count * count); break;
+                default: bucket = t => t.Date.AddMinutes((int)t.TimeOfDay.TotalMinutes / count * count); break;
+            }
+            foreach (var group in bars.Where(b => b.Time >= from && b.Time <= to).GroupBy(b => bucket(b.Time)))
+            {
+                var items = group.ToList();
+                report.time_bar.Add(new TimeBar
+                {
+                    bar_utc_time = ToUtcTime(DateTime.SpecifyKind(group.Key, DateTimeKind.Utc)),
+                    open_price = ToPrice(items[0].Open), high_price = ToPrice(items.Max(b => b.High)),
+                    low_price = ToPrice(items.Min(b => b.Low)), close_price = ToPrice(items[items.Count - 1].Close),
+                    volume = (ulong)items.Sum(b => b.Volume),
+                });
+            }
+            return report;
+        }
+
+        private void SendQuotes(Session session)
+        {
+            try
+            {
+                lock (session.Sync)
+                {
+                    if (session.Subscribed.Count == 0)
+                        return;
+                    var answer = new ServerMsg();
+                    foreach (var contractId in session.Subscribed.Keys.ToList())
+                    {
+                        var bars = BarsOf(contractId);
+                        if (bars.Count == 0)
+                            continue;
+                        var index = session.Subscribed[contractId];
+                        session.Subscribed[contractId] = Math.Min(index + 1, bars.Count - 1);
+                        var bar = bars[index];
+                        var now = ToUtcTime(DateTime.UtcNow);
+                        var data = new RealTimeMarketData { contract_id = contractId };
+                        data.quote.Add(new Quote { type = (uint)Quote.Type.TRADE, quote_utc_time = now, price = ToPrice(bar.Close), volume = (ulong)bar.Volume });
+                        data.quote.Add(new Quote { type = (uint)Quote.Type.BESTBID, quote_utc_time = now, price = ToPrice(bar.Close) });
+                        data.quote.Add(new Quote { type = (uint)Quote.Type.BESTASK, quote_utc_time = now, price = ToPrice(bar.Close) });
+                        answer.real_time_market_data.Add(data);
+                    }
+                    Send(session, answer);
+                }
+            }
+            catch (IOException)
+            {
+                // The client went away; Serve ends the session.
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        public static void Main(string[] args)
+        {
+            if (args.Length < 3)
+            {
+                Console.Error.WriteLine("usage: WebApiServer.exe <bars.csv> <user> <password> [port]");
+                Environment.Exit(2);
+            }
+            using (var server = new WebApiServer(args[0], args[1], args[2], args.Length > 3 ? int.Parse(args[3]) : 8112))
+            {
+                Console.WriteLine("Answering on " + server.Address);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.QUAREVIA
+{
+    public class QUAREVIADatafeedTests
+    {
+        private static readonly Guid QuareviaId = new Guid("5F32F80B-BB24-4168-9DC3-FCB305C59FA7");
+
+        private static string WriteBars(string root)
+        {
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "Symbol,Time,Open,High,Low,Close,Volume",
+                "ESM6,2026-03-04 09:30,5100.25,5110.50,5095.00,5105.75,1000",
+                "ESM6,2026-03-05 09:30,5105.75,5120.00,5100.00,5115.25,600",
+                "ESM6,2026-03-05 10:30,5115.25,5130.00,5110.00,5125.50,500",
+                "ESM6,2026-03-06 09:30,5125.50,5140.00,5120.00,5135.00,1200",
+            });
+            return csv;
+        }
+
+        /// <summary>
+        /// Starts a core and connects the QUAREVIA feed (created by the core) through the realtime
+        /// manager to the stand-in, the connection's server address pointed at it.
+        /// </summary>
+        private static ACore Connect(string root, string address, string password, out AccountConnection connection)
+        {
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            connection = new AccountConnection
+            {
+                ConnectionName = "QUAREVIA",
+                DatafeedManager = (IDatafeedManager)core.GetPluginById(QuareviaId),
+                DatafeedParameters = new DatafeedConnectParameters { { "Server", address }, { "UserName", "trader" }, { "Password", password } },
+                IsActiveDataFeedProvider = true,
+            };
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            return core;
+        }
+
+        /// <summary>
+        /// Logged on with the stand-in's credentials, the history manager gets the day bars of the
+        /// stand-in's time-bar report (prices in ticks of the resolved contract's scale), and a Level 1
+        /// subscriber gets its quotes.
+        /// </summary>
+        [Fact]
+        public void HistoryAndQuotesComeFromTheGateway()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                Assert.True(connection.IsConnectedAsDatafeed);
+                var instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6" };
+
+                var days = core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument,
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2026, 3, 5), new DateTime(2026, 3, 6))).Result;
+
+                Assert.Equal(new[] { new DateTime(2026, 3, 5), new DateTime(2026, 3, 6) }, days.Select(b => b.Timestamp.Date));
+                Assert.Equal(new[] { 5125.5, 5135.0 }, days.Select(b => b.Close));
+                Assert.Equal(5130.0, days[0].High);
+                Assert.Equal(1100, days[0].Volume);
+
+                var quotes = new ConcurrentQueue<Level1Quote>();
+                core.RealtimeManager.SubscribeLevel1(instrument, quotes.Enqueue);
+                var deadline = DateTime.Now.AddSeconds(20);
+                while (quotes.Count < 2 && DateTime.Now < deadline)
+                    Thread.Sleep(100);
+                Assert.Equal(new[] { 5105.75, 5115.25 }, quotes.Take(2).Select(q => q.LastPrice));
+            }
+        }
+
+        /// <summary>
+        /// A password the stand-in refuses: the connect fails with the gateway's logon result and the
+        /// feed stays disconnected.
+        /// </summary>
+        [Fact]
+        public void RefusedLogonLeavesTheFeedDisconnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection = null;
+                var error = Assert.Throws<AggregateException>(() => Connect(root, server.Address, "wrong", out connection));
+                Assert.Equal("Invalid user name or password", error.InnerException.GetType().GetProperty("ErrorText").GetValue(error.InnerException));
+                Assert.False(connection.IsConnectedAsDatafeed);
+            }
+        }
+    }
+}
