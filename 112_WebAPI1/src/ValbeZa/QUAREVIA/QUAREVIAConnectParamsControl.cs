@@ -15,7 +15,7 @@ namespace ValbeZa.QUAREVIA {
 
         public QUAREVIAConnectParamsControl() {
             serverBox.Items.AddRange(QUAREVIADatafeed.Servers);
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 4 };
+            var table = new TableLayoutPanel { Dock = DockStyle.Top, Height = 112, ColumnCount = 2, RowCount = 4 };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 110));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             AddRow(table, "Server address", serverBox);
@@ -27,6 +27,7 @@ namespace ValbeZa.QUAREVIA {
         }
 
         private static void AddRow(TableLayoutPanel table, String label, Control box) {
+            table.RowStyles.Add(new RowStyle(SizeType.Absolute, 28));
             table.Controls.Add(new Label { Text = label, Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
             table.Controls.Add(box);
         }
