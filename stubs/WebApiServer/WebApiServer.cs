@@ -12,6 +12,8 @@
 //    hours, days, weeks, months) and count, prices in ticks of the contract's scale, one report.
 //  - market data subscription (level > 0): twice a second each subscribed contract gets its next bar of
 //    the file as a trade (close, volume) and best bid and ask (close); level 0 ends it.
+//  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
+//    changed and cancelled by their order id, none filled; an unknown contract or order id is rejected.
 //  - ping: pong; logoff: logged off, and the socket is closed.
 // Run: WebApiServer.exe <bars.csv> <user> <password> [port] (8112 by default).
 using System;
@@ -85,6 +87,7 @@ namespace WebApiServer
             public bool LoggedOn;
             public readonly Dictionary<uint, int> Subscribed = new Dictionary<uint, int>();
             public readonly object Sync = new object();
+            public readonly Dictionary<string, OrderStatus> Orders = new Dictionary<string, OrderStatus>();
         }
 
         private void Serve(TcpClient client)
@@ -281,6 +284,21 @@ namespace WebApiServer
                 return false;
             if (message.ping != null)
                 Send(session, new ServerMsg { pong = new Pong { token = message.ping.token, ping_utc_time = message.ping.ping_utc_time, pong_utc_time = ToUtcTime(DateTime.UtcNow) } });
+            foreach (var request in message.information_request.Where(r => r.accounts_request != null))
+            {
+                // One brokerage with one sales series holding the user's account.
+                var brokerage = new Brokerage { id = 1, name = "Stand-in" };
+                var series = new SalesSeries { number = "1", name = _user };
+                series.account.Add(new Account { account_id = 1, brokerage_account_id = "SIM-" + _user, name = _user });
+                brokerage.sales_series.Add(series);
+                var report = new InformationReport { id = request.id, is_report_complete = true, accounts_report = new AccountsReport() };
+                report.accounts_report.brokerage.Add(brokerage);
+                var answer = new ServerMsg();
+                answer.information_report.Add(report);
+                Send(session, answer);
+            }
+            foreach (var request in message.order_request)
+                Send(session, Order(session, request));
             foreach (var request in message.information_request.Where(r => r.symbol_resolution_request != null))
             {
                 var contract = Contract(request.symbol_resolution_request.symbol);
@@ -318,6 +336,44 @@ namespace WebApiServer
                     Send(session, answer);
                 }
             return true;
+        }
+
+        /// <summary>
+        /// New orders are taken (WORKING, numbered in order), changed or cancelled by their order id; none
+        /// is filled. An order for an unknown contract or an unknown order id is rejected.
+        /// </summary>
+        private ServerMsg Order(Session session, OrderRequest request)
+        {
+            var answer = new ServerMsg();
+            OrderStatus status = null;
+            lock (session.Sync)
+            {
+                if (request.new_order != null && BarsOf(request.new_order.order.contract_id).Count > 0)
+                {
+                    status = new OrderStatus { order_id = (session.Orders.Count + 1).ToString(), order = request.new_order.order, account_id = request.new_order.order.account_id };
+                    session.Orders[status.order_id] = status;
+                    status.status = (uint)shared_1.OrderStatus.Status.WORKING;
+                    status.remaining_qty = request.new_order.order.qty;
+                }
+                else if (request.modify_order != null && session.Orders.TryGetValue(request.modify_order.order_id ?? "", out status))
+                {
+                    status.order.qty = request.modify_order.qty;
+                    status.order.limit_price = request.modify_order.limit_price;
+                    status.order.stop_price = request.modify_order.stop_price;
+                    status.remaining_qty = request.modify_order.qty;
+                }
+                else if (request.cancel_order != null && session.Orders.TryGetValue(request.cancel_order.order_id ?? "", out status))
+                    status.status = (uint)shared_1.OrderStatus.Status.CANCELLED;
+            }
+            if (status == null)
+                answer.order_request_reject.Add(new OrderRequestReject { request_id = request.request_id, reject_code = 1,
+                    text_message = request.new_order != null ? "Unknown contract" : "Unknown order" });
+            else
+            {
+                status.status_utc_time = ToUtcTime(DateTime.UtcNow);
+                answer.order_status.Add(status);
+            }
+            return answer;
         }
 
         private TimeBarReport TimeBars(TimeBarRequest request)

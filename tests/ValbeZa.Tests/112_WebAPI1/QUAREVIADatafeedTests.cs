@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using Xunit;
@@ -77,6 +78,52 @@ namespace ValbeZa.Tests.QUAREVIA
                 while (quotes.Count < 2 && DateTime.Now < deadline)
                     Thread.Sleep(100);
                 Assert.Equal(new[] { 5105.75, 5115.25 }, quotes.Take(2).Select(q => q.LastPrice));
+            }
+        }
+
+        /// <summary>
+        /// An order for the gateway's contract works under the number the gateway gives it and is
+        /// cancelled by it; one for a symbol the gateway can't resolve is rejected.
+        /// </summary>
+        [Fact]
+        public void OrdersAreSentCancelledOrRejected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                Assert.Equal(new[] { "trader" }, broker.GetAccounts().Select(a => a.AccountNumber));
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
+                {
+                    var order = new Mock<ITradingOrder>();
+                    order.SetupGet(o => o.Id).Returns(7);
+                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
+                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                    order.SetupGet(o => o.Quantity).Returns(1);
+                    order.SetupGet(o => o.Price).Returns(5100.25);
+                    return order;
+                };
+
+                var placed = limitBuy("ESM6");
+                broker.SubmitOrder(placed.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+                Assert.Equal("1", working.NewOrderNumber);
+
+                placed.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(placed.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+
+                broker.SubmitOrder(limitBuy("XYZ").Object);
+                Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Rejected, rejected.OrderState);
+                Assert.Contains("XYZ", rejected.DatafeedMessage);
             }
         }
 

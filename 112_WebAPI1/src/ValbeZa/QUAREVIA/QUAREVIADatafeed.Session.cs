@@ -54,6 +54,9 @@ namespace ValbeZa.QUAREVIA
         private readonly Dictionary<uint, ContractMetadata> metadataById = new Dictionary<uint, ContractMetadata>();
         private readonly Dictionary<string, Instrument> level1Instruments = new Dictionary<string, Instrument>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<uint, Level1QuoteSubscription> level1Subscriptions = new Dictionary<uint, Level1QuoteSubscription>();
+        private readonly Dictionary<string, WebAPI_1.Account> accounts = new Dictionary<string, WebAPI_1.Account>();
+        private readonly Dictionary<uint, TradingOrderState> orderRequests = new Dictionary<uint, TradingOrderState>();
+        private readonly Dictionary<string, TradingOrderState> ordersByClientId = new Dictionary<string, TradingOrderState>();
         private readonly Dictionary<uint, PersistentLevel1Quote> lastQuotes = new Dictionary<uint, PersistentLevel1Quote>();
 
         public QUAREVIADatafeed(Guid dataGuid, AccountConnection accountConnection, QUAREVIADatafeedManager manager)
@@ -85,6 +88,45 @@ namespace ValbeZa.QUAREVIA
                 var data = stream.ToArray();
                 current.Send(data, 0, data.Length);
             }
+        }
+
+        /// <summary>Asks for the user's accounts and waits for the report, so that orders can name them.</summary>
+        private void LoadAccounts()
+        {
+            var id = GetNextRequestId();
+            var pending = new PendingRequest { Kind = RequestKind.LoadAccounts, CompletionEvent = new AutoResetEvent(false) };
+            lock (sync)
+                informationRequests[id] = new SubmitInformationRequestResult(id, pending);
+            var message = new ClientMsg();
+            message.information_request.Add(new InformationRequest { id = id, accounts_request = new AccountsRequest() });
+            Send(message);
+            pending.CompletionEvent.WaitOne(LogonTimeout);
+        }
+
+        private TradingOrderState ToOrderState(ITradingOrder order)
+        {
+            var state = new TradingOrderState();
+            TradingOrderState.Copy(order, state);
+            return state;
+        }
+
+        /// <summary>Tells the trading manager an order's new state; a new order number names it from then on.</summary>
+        private void RaiseOrderChanged(TradingOrderState order, OrderState state, string newOrderNumber, string message)
+        {
+            if (newOrderNumber != null)
+                order.OrderNumber = newOrderNumber;
+            orderChanged?.Invoke(this, new OrderChangedEventArgs
+            {
+                OrderNumber = newOrderNumber != null || string.IsNullOrEmpty(order.OrderNumber) ? order.Id.ToString() : order.OrderNumber,
+                NewOrderNumber = newOrderNumber,
+                LastChange = DateTime.Now,
+                OrderState = state,
+                OrderType = order.Type,
+                Price = order.Price,
+                StopPrice = order.StopPrice,
+                Quantity = order.Quantity,
+                DatafeedMessage = message,
+            });
         }
 
         /// <summary>Asks the gateway for the contract's trades and best bid and ask.</summary>

@@ -151,6 +151,7 @@ namespace ValbeZa.QUAREVIA
                 SetDisconnected();
                 throw new ConnectorException(reason);
             }
+            LoadAccounts();
             SetConnected();
             ResubscribeMarketData();
         }      
@@ -502,6 +503,11 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SubmitOrder(ITradingOrder order)
         {
+            var metadata = GetContractMetadata(order.Instrument);
+            if (metadata == null)
+                RequestSymbolResolution(order.Instrument, RequestKind.SubmitOrder, order);
+            else
+                SendOrderRequest(order, metadata, false);
         }
 
         /// <summary>
@@ -513,6 +519,19 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReplaceOrder(ITradingOrder order)
         {
+            var metadata = GetContractMetadata(order.Instrument);
+            var request = new OrderRequest
+            {
+                request_id = GetNextRequestId(),
+                modify_order = new ModifyOrder
+                {
+                    order_id = order.OrderNumber, account_id = GetAccountId(order.Account), orig_cl_order_id = order.Id.ToString(),
+                    cl_order_id = order.Id.ToString(), qty = (uint)order.Quantity,
+                    limit_price = metadata == null ? 0 : (long)Math.Round(order.Price / metadata.correct_price_scale),
+                    stop_price = metadata == null ? 0 : (long)Math.Round(order.StopPrice / metadata.correct_price_scale),
+                },
+            };
+            SendOrder(request, ToOrderState(order));
         }
 
         /// <summary>
@@ -522,6 +541,16 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CancelOrder(ITradingOrder order)
         {
+            var request = new OrderRequest
+            {
+                request_id = GetNextRequestId(),
+                cancel_order = new CancelOrder
+                {
+                    order_id = order.OrderNumber, account_id = GetAccountId(order.Account), orig_cl_order_id = order.Id.ToString(), cl_order_id = order.Id.ToString(),
+                    when_utc_time = QUAREVIAConverter.ToUtcTime(DateTime.UtcNow),
+                },
+            };
+            SendOrder(request, ToOrderState(order));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -647,7 +676,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IEnumerable<DatafeedAccount> GetAccounts()
         {
-            return null;
+            lock (sync)
+                return accounts.Values.Select(a => new DatafeedAccount { AccountNumber = a.name, BrokerId = a.brokerage_account_id }).ToList();
         }
 
         /// <summary>
@@ -918,6 +948,10 @@ namespace ValbeZa.QUAREVIA
                 HandleRealTimeMarketData(data);
             foreach (var report in servMsg.time_bar_report)
                 HandleTimeBarReport(report);
+            foreach (var reject in servMsg.order_request_reject)
+                HandleOrderRequestReject(reject);
+            foreach (var status in servMsg.order_status)
+                HandleOrderStatus(status);
         }
 
 
@@ -985,7 +1019,9 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleAccountsReport(AccountsReport report)
         {
-
+            lock (sync)
+                foreach (var account in report.brokerage.SelectMany(b => b.sales_series).SelectMany(s => s.account))
+                    accounts[account.name] = account;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1008,12 +1044,21 @@ namespace ValbeZa.QUAREVIA
         private void ProcessInformationReport(SubmitInformationRequestResult requestResult, InformationReport report)
         {
             var pending = requestResult.Request;
+            if (pending.Kind == RequestKind.LoadAccounts)
+            {
+                if (report.accounts_report != null)
+                    HandleAccountsReport(report.accounts_report);
+                pending.CompletionEvent.Set();
+                return;
+            }
             if (report.status_code >= (uint)InformationReport.StatusCode.FAILURE || report.symbol_resolution_report == null)
             {
                 var reason = (Properties.Resources.Str_QUAREVIADatafeed_ContractMetadataNotFound ?? "No contract for") + " " + GetSymbol(pending.Instrument) + ": " + report.text_message;
                 Log("QUAREVIA: " + reason, reason);
                 if (pending.Kind == RequestKind.GetHistory)
                     FailHistoryRequest((DatafeedHistoryRequestInfo)pending.State, new ConnectorException(reason));
+                else if (pending.Kind == RequestKind.SubmitOrder)
+                    RaiseOrderChanged(ToOrderState((ITradingOrder)pending.State), OrderState.Rejected, null, reason);
                 return;
             }
             var metadata = report.symbol_resolution_report.contract_metadata;
@@ -1024,6 +1069,8 @@ namespace ValbeZa.QUAREVIA
                 RequestHistory((DatafeedHistoryRequestInfo)pending.State, metadata);
             else if (pending.Kind == RequestKind.Level1Subscribe)
                 SubscribeMarketData(pending.Instrument, metadata);
+            else if (pending.Kind == RequestKind.SubmitOrder)
+                SendOrderRequest((ITradingOrder)pending.State, metadata, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1115,7 +1162,12 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleOrderRequestReject(OrderRequestReject orderReqReject)
         {
-
+            TradingOrderState order;
+            lock (sync)
+                if (!orderRequests.TryGetValue(orderReqReject.request_id, out order))
+                    return;
+            Log("QUAREVIA: order request " + orderReqReject.request_id + " rejected: " + orderReqReject.text_message, orderReqReject.text_message);
+            RaiseOrderChanged(order, OrderState.Rejected, null, orderReqReject.text_message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1131,11 +1183,29 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleOrderStatus(OrderStatus order)
         {
+            ProcessOrderStatus(order);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessOrderStatus(OrderStatus status)
         {
+            TradingOrderState order;
+            lock (sync)
+                if (!ordersByClientId.TryGetValue(status.order.cl_order_id, out order))
+                    return;
+            OrderState state;
+            switch ((shared_1.OrderStatus.Status)status.status)
+            {
+                case shared_1.OrderStatus.Status.IN_TRANSIT: state = OrderState.PendingSubmit; break;
+                case shared_1.OrderStatus.Status.REJECTED: state = OrderState.Rejected; break;
+                case shared_1.OrderStatus.Status.IN_CANCEL: state = OrderState.PendingCancel; break;
+                case shared_1.OrderStatus.Status.IN_MODIFY: state = OrderState.PendingReplace; break;
+                case shared_1.OrderStatus.Status.CANCELLED:
+                case shared_1.OrderStatus.Status.EXPIRED: state = OrderState.Cancelled; break;
+                case shared_1.OrderStatus.Status.FILLED: state = OrderState.Filled; break;
+                default: state = status.fill_qty > 0 ? OrderState.PartFilled : OrderState.Working; break;
+            }
+            RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault());
         }
         #endregion
 
@@ -1214,7 +1284,13 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int GetAccountId(IAccount account)
         {
-            return 0;
+            lock (sync)
+            {
+                WebAPI_1.Account found;
+                if (account != null && accounts.TryGetValue(account.Name ?? string.Empty, out found))
+                    return found.account_id;
+                return accounts.Values.Select(a => a.account_id).FirstOrDefault();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1478,7 +1554,33 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SendOrderRequest(ITradingOrder order, ContractMetadata metadata, bool cancelLimitPrice)
         {
-
+            Order.OrderType type;
+            switch (order.Type)
+            {
+                case OrderType.Limit: type = Order.OrderType.LMT; break;
+                case OrderType.Stop: type = Order.OrderType.STP; break;
+                case OrderType.StopLimit: type = Order.OrderType.STL; break;
+                default: type = Order.OrderType.MKT; break;
+            }
+            var request = new OrderRequest
+            {
+                request_id = GetNextRequestId(),
+                new_order = new NewOrder
+                {
+                    order = new Order
+                    {
+                        account_id = GetAccountId(order.Account), contract_id = metadata.contract_id, cl_order_id = order.Id.ToString(),
+                        order_type = (uint)type, duration = (uint)(order.Tif == ValbeZa.Plugins.TimeInForce.Gtc ? Order.Duration.GTC : Order.Duration.DAY),
+                        side = (uint)(order.OrderDirection == OrderDirection.Buy ? Order.Side.BUY : Order.Side.SELL), qty = (uint)order.Quantity, is_manual = true,
+                        when_utc_time = QUAREVIAConverter.ToUtcTime(DateTime.UtcNow),
+                    },
+                },
+            };
+            if (type == Order.OrderType.LMT || type == Order.OrderType.STL)
+                request.new_order.order.limit_price = cancelLimitPrice ? 0 : (long)Math.Round(order.Price / metadata.correct_price_scale);
+            if (type == Order.OrderType.STP || type == Order.OrderType.STL)
+                request.new_order.order.stop_price = (long)Math.Round(order.StopPrice / metadata.correct_price_scale);
+            SendOrder(request, ToOrderState(order));
         }
         #endregion
 
@@ -1487,6 +1589,15 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SendOrder(OrderRequest orderRequest, TradingOrderState orderState)
         {
+            lock (sync)
+            {
+                orderRequests[orderRequest.request_id] = orderState;
+                ordersByClientId[orderState.Id.ToString()] = orderState;
+            }
+            var message = new ClientMsg();
+            message.order_request.Add(orderRequest);
+            Send(message);
+
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
