@@ -16,7 +16,7 @@ namespace ValbeZa.FixDataFeed
     /// hide what it needs; the non-virtual members can only be hidden, which calls through the
     /// interfaces will not reach.
     /// </summary>
-    public abstract class BaseFixDataFeed : DatafeedBase, IDatafeedLevel1, IDatafeedTimeSales, IDatafeedOrders, IDatafeedPositions, IDatafeedHistory, IDatafeedLevel2, IDatafeedPositionsUpdater
+    public abstract partial class BaseFixDataFeed : DatafeedBase, IDatafeedLevel1, IDatafeedTimeSales, IDatafeedOrders, IDatafeedPositions, IDatafeedHistory, IDatafeedLevel2, IDatafeedPositionsUpdater
     {
         /// <summary>
         /// Gets the status of the connection.
