@@ -74,7 +74,7 @@ namespace DRASALIA
 
     /// <summary>
     /// What the panel asks of its objects beyond painting: dock objects answer with their dock
-    /// place, label and owner; other objects are not docked.
+    /// place, label and owner; other objects are not docked, and a drawing's owner is its panel.
     /// </summary>
     public static class ChartPanelObjectExtensions
     {
@@ -90,7 +90,7 @@ namespace DRASALIA
 
         public static object Owner(this IChartPanelObject o)
         {
-            return (o as ChartDockObject)?.Owner;
+            return (o as ChartDockObject)?.Owner ?? (o as ChartDrawing)?.Panel ?? (o as ChartDrawingOne)?.Panel;
         }
 
         /// <summary>

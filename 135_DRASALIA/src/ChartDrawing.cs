@@ -34,7 +34,7 @@ namespace DRASALIA
         /// <summary>
         /// The panel the drawing was added to.
         /// </summary>
-        protected ChartPanel Panel;
+        protected internal ChartPanel Panel;
 
         protected bool IsMouseHovered
         {
@@ -137,7 +137,7 @@ namespace DRASALIA
                     }
                     break;
             }
-            m.Invalidate();
+            m.Mark2Invalidate(true);
             return true;
         }
         protected void FinishDrawing(ChartPanel panel, bool restoreCursor)

@@ -7,7 +7,7 @@ namespace DRASALIA
         /// <summary>
         /// The panel the drawing was last painted on.
         /// </summary>
-        protected ChartPanel Panel;
+        protected internal ChartPanel Panel;
 
         /// <summary>
         /// The drawing's anchor points, in chart time and price.

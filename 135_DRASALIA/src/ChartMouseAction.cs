@@ -43,7 +43,7 @@ namespace DRASALIA
                     chart.MouseHoverPanel = panel;
                     if (mop == MouseOperation.LeftDown)
                         chart.SelectChartObject(objects[i], panel);
-                    chart.Invalidate();
+                    chart.Mark2Invalidate(true);
                     return true;
                 }
             chart.MouseHoverObject = null;

@@ -9,6 +9,27 @@ namespace DRASALIA
     /// </summary>
     public class ChartObjects<T> : List<T>
     {
+        /// <summary>
+        /// The panel whose objects these are; null for the chart's own objects.
+        /// </summary>
+        internal ChartPanel Panel;
+
+        public new void Add(T item)
+        {
+            base.Add(item);
+            if (Panel != null)
+                (item as IChartObjectsNotifyReceiver)?.OnAdded(Panel);
+        }
+
+        public new bool Remove(T item)
+        {
+            if (!base.Remove(item))
+                return false;
+            if (Panel != null)
+                (item as IChartObjectsNotifyReceiver)?.OnRemoved(Panel);
+            return true;
+        }
+
         public bool AddUnique(T item)
         {
             if (Contains(item))

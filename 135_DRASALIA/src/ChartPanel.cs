@@ -177,6 +177,7 @@ namespace DRASALIA {
 
         public ChartPanel() {
             DockHelper = new ChartPanelDockHelper(this);
+            Objects.Panel = this;
         }
 
         public ChartPanel(double top, double height) : this() {

@@ -128,9 +128,12 @@ namespace ValbeZa.Tests.ChartManager
                 ((IChart)chart).Draw2Image(false, false).Dispose();
                 int x1 = (int)market.Projection.CoordForValue(5), x2 = (int)market.Projection.CoordForValue(25);
                 int y1 = Geometry.GetYByPrice(market.MainPanel, 110), y2 = Geometry.GetYByPrice(market.MainPanel, 150);
-                market.MouseAction(MouseOperation.LeftDown, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-                market.MouseAction(MouseOperation.Move, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-                market.MouseAction(MouseOperation.LeftUp, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+                // The window's mouse events, as a drag with the mouse: the line in drawing mode follows the mouse
+                // before the press.
+                Mouse(market, "OnMouseMove", MouseButtons.None, x1, y1);
+                Mouse(market, "OnMouseDown", MouseButtons.Left, x1, y1);
+                Mouse(market, "OnMouseMove", MouseButtons.Left, x2, y2);
+                Mouse(market, "OnMouseUp", MouseButtons.Left, x2, y2);
                 var drawn = market.MainPanel.Objects.OfType<ChartTrendLine>().Single();
                 Assert.False(drawn.IsDrawingMode);
 
@@ -139,6 +142,9 @@ namespace ValbeZa.Tests.ChartManager
                 serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
                 var state = (ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString()));
 
+                // The bars come after the chart is restored, as they do from a datafeed.
+                _core.Setup(c => c.HistoryManager.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>()))
+                    .Returns(Task.Delay(200).ContinueWith(t => ((IChart)chart).Bars));
                 var restoring = new ValbeZa.ChartManager.ChartManager();
                 restoring.Init(_core.Object);
                 restoring.RestorePluginState(state, null);
@@ -154,6 +160,12 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.True(line.Y2 > line.Y1 + 30);
                 }
             }
+        }
+
+        private static void Mouse(MarketChart market, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(MarketChart).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(market, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, 0) });
         }
 
         private static System.Collections.Generic.IEnumerable<T> All<T>(Control control) where T : Control

@@ -50,10 +50,11 @@ namespace ValbeZa.ChartManager
                     AddDrawing(new ChartTrendLine(true));
                     break;
                 case nameof(SingletonServicesControl.cmdRemoveAllObjects):
-                    foreach (var drawing in _drawings)
-                        _chart.MainPanel?.Objects.Remove(drawing);
+                    if (_chart.Panels.Count > 0)
+                        foreach (var drawing in _drawings)
+                            _chart.MainPanel.Objects.Remove(drawing);
                     _drawings.Clear();
-                    _chart.Invalidate();
+                    _chart.Mark2Invalidate(true);
                     break;
                 case nameof(SingletonServicesControl.cmdShowEntryExitMarkers):
                     TradeMarkersViewMode = _tradeMarkersViewMode ^ ChartTradeMarkersViewMode.Trades;
@@ -96,8 +97,10 @@ namespace ValbeZa.ChartManager
         internal void AddDrawing(ChartTrendLine drawing)
         {
             _drawings.Add(drawing);
-            _chart.MainPanel?.Objects.Add(drawing);
-            _chart.Invalidate();
+            // Before the bars come the chart has no panel: SetBars puts the drawings on the price panel then.
+            if (_chart.Panels.Count > 0)
+                _chart.MainPanel.Objects.Add(drawing);
+            _chart.Mark2Invalidate(true);
         }
 
         /// <summary>
@@ -131,9 +134,9 @@ namespace ValbeZa.ChartManager
         /// </summary>
         private void PaintTradeMarkers()
         {
-            var panel = _chart.MainPanel;
-            if (panel == null || _bars == null || _bars.Count == 0)
+            if (_chart.Panels.Count == 0 || _bars == null || _bars.Count == 0)
                 return;
+            var panel = _chart.MainPanel;
             foreach (var marker in _tradeMarkers)
                 panel.Objects.Remove(marker);
             _tradeMarkers.Clear();
@@ -159,7 +162,7 @@ namespace ValbeZa.ChartManager
             }
             foreach (var marker in _tradeMarkers)
                 panel.Objects.Add(marker);
-            _chart.Invalidate();
+            _chart.Mark2Invalidate(true);
         }
     }
 }

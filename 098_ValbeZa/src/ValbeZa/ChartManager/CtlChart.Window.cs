@@ -114,7 +114,7 @@ namespace ValbeZa.ChartManager
             PaintTradeMarkers();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
-            _chart.Invalidate();
+            _chart.Mark2Invalidate(true);
             OnHistoryLoaded?.Invoke(this, request);
         }
 
