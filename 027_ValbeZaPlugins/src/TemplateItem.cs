@@ -77,7 +77,10 @@ public abstract class TemplateItem : ICloneable
   /// <returns>
   /// A new object that is a copy of this instance.
   /// </returns>
-  public abstract object Clone();
+  public virtual object Clone()
+  {
+    return this.MemberwiseClone();
+  }
 
   /// <summary>
   /// Gets the name of the template item.

@@ -30,6 +30,18 @@ namespace ValbeZa.Plugins
                             (FontStyle)System.Enum.Parse(typeof(FontStyle), (string)element.Attribute("Style")));
         }
 
+        /// <summary>
+        /// A colour as a template's XML attribute holds it (see TemplateItem.ConvertColor2String).
+        /// </summary>
+        public static string ColorXmlString(Color color) { return TemplateItem.ConvertColor2String(color); }
+        public static Color XmlStringToColor(string s) { return TemplateItem.ConvertColorFromString(s); }
+
+        /// <summary>
+        /// A font as a template's XML attribute holds it; no font is no attribute.
+        /// </summary>
+        public static string FontXmlString(Font font) { return font == null ? null : TemplateItem.ConvertFont2String(font); }
+        public static Font XmlStringToFont(string s) { return string.IsNullOrEmpty(s) ? null : TemplateItem.ConvertFontFromString(s); }
+
         #region Convert simple types to Xml
         /// <summary>
         /// Exponent form in the current culture, for example 1.5 becomes "1.500000E+000" under an

@@ -82,6 +82,7 @@ namespace ValbeZa.API
             base.Init(core);
             scriptManager = new ScriptManager(core);
             guiHandler = new GUIHandler(this);
+            TASerializator = taSerializator = new TASerializator(core);
         }
         /// <summary>
         /// User code is the scripting feature.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DRASALIA;
 using Moq;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.ChartManager;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
@@ -160,6 +161,48 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.True(line.Y2 > line.Y1 + 30);
                 }
             }
+        }
+
+        [Fact]
+        public void TemplateSavedFromAChartWithAnSmaBringsTheSmaToASecondChart()
+        {
+            _core.Setup(c => c.GetUserDirectory()).Returns(Path.Combine(Path.GetTempPath(), "valbeza-chart-templates-" + Guid.NewGuid().ToString("N")));
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.TASerializator).Returns(new ValbeZa.API.TASerializator(_core.Object));
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            _core.Setup(c => c.TemplateManager).Returns(NewTemplateManager());
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using (var first = (IDisposable)OpenChart(manager))
+            {
+                ((IChart)first).AddIndicator(new SMA { Period = 7 });
+                ClickMenu((IChart)first, "cmdTemplates", "cmdTemplateSaveAs");
+                var dialog = NInputDialog.LastInputDialog;
+                dialog.CommandItem.Text = "With SMA";
+                dialog.AcceptButton.PerformClick();
+            }
+
+            // After a restart, the template comes back from its file.
+            _core.Setup(c => c.TemplateManager).Returns(NewTemplateManager());
+            var restarted = new ValbeZa.ChartManager.ChartManager();
+            restarted.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(restarted);
+            using (var second = (IDisposable)OpenChart(restarted))
+            {
+                ClickMenu((IChart)second, "cmdTemplates", "cmdTemplateLoad", "With SMA");
+                var sma = Assert.IsType<SMA>(((IChart)second).Indicators.Single());
+                Assert.Equal(7, sma.Period);
+                Assert.Equal(100 + 2 * 29 - 6, sma.OutSeries.GetByIndex(29), 10);
+            }
+        }
+
+        private ValbeZa.TemplateManager.TemplateManager NewTemplateManager()
+        {
+            var templates = new ValbeZa.TemplateManager.TemplateManager();
+            templates.Init(_core.Object);
+            templates.Load();
+            return templates;
         }
 
         private static void Mouse(MarketChart market, string handler, MouseButtons button, int x, int y)

@@ -506,7 +506,18 @@ namespace ValbeZa.Plugins
 		/// <summary>
 		/// All is Short | Long | Put | Call, so 1 + 2 + 4 + 8 = 0xF.
 		/// </summary>
-		All = 0xF
+		All = 0xF,
+
+		/// <summary>
+		/// The line kinds a chart's trader bars show (ChartTemplateItem.ShowTraderBarTypes).
+		/// </summary>
+		StopLine = 0x10,
+
+		EntryLine = 0x20,
+
+		TargetLine = 0x40,
+
+		OrderEntryLine = 0x80
 	}
 	public enum CloseStrategyReason
 	{

@@ -1,6 +1,6 @@
 using ValbeZa.Plugins;
 using DRASALIA;
-using DRASALIA.ChartBarTimer;
+using static DRASALIA.ChartBarTimer;
 using System;
 using System.Xml.Serialization;
 

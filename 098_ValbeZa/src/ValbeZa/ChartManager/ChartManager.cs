@@ -91,6 +91,8 @@ namespace ValbeZa.ChartManager
         {
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(ChartManagerWorkspaceItemState));
+            TemplateItem.RegisterType(typeof(ChartTemplateItem));
+            core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)

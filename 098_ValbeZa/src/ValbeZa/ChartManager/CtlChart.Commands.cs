@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DRASALIA;
 using DRASALIA.Tags;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.ChartManager.DrawingWorkspace;
 using ValbeZa.Plugins;
 #endregion
@@ -56,6 +57,31 @@ namespace ValbeZa.ChartManager
                     _drawings.Clear();
                     _chart.Mark2Invalidate(true);
                     break;
+                case nameof(SingletonServicesControl.cmdTemplateLoad):
+                    ApplyTemplate(_core.TemplateManager.LoadTemplate(TemplateCategory, argument));
+                    break;
+                case nameof(SingletonServicesControl.cmdTemplateSave) when !string.IsNullOrEmpty(_templateName):
+                    SaveTemplate(_templateName);
+                    break;
+                case nameof(SingletonServicesControl.cmdTemplateSave):
+                case nameof(SingletonServicesControl.cmdTemplateSaveAs):
+                    NInputDialog.ShowInputDialog("Please enter template name:", "Save As ...", _templateName ?? string.Empty, "OK", "Cancel");
+                    var dialog = NInputDialog.LastInputDialog;
+                    dialog.Closed += (s, e) =>
+                    {
+                        if (dialog.DialogResult != ResultButton.OK)
+                            return;
+                        // A name the template manager refuses keeps the dialog open.
+                        e.CancelClosing = !_core.TemplateManager.IsValidName(dialog.CommandItem.Text.Trim());
+                        if (!e.CancelClosing)
+                            SaveTemplate(dialog.CommandItem.Text.Trim());
+                    };
+                    break;
+                case nameof(SingletonServicesControl.cmdTemplateRemove):
+                    _core.TemplateManager.DeleteTemplate(TemplateCategory, argument);
+                    if (argument == _templateName)
+                        _templateName = null;
+                    break;
                 case nameof(SingletonServicesControl.cmdShowEntryExitMarkers):
                     TradeMarkersViewMode = _tradeMarkersViewMode ^ ChartTradeMarkersViewMode.Trades;
                     break;
@@ -70,8 +96,27 @@ namespace ValbeZa.ChartManager
         /// </summary>
         internal void UpdateMenu(SingletonServicesControl services)
         {
+            // Load and Remove list the saved chart templates.
+            var templates = _core?.TemplateManager?.GetTemplates(TemplateCategory).ToList() ?? new List<string>();
+            foreach (var list in new[] { services.cmdTemplateLoad, services.cmdTemplateRemove })
+            {
+                list.DropDownItems.Clear();
+                foreach (var name in templates)
+                    list.DropDownItems.Add(new ToolStripMenuItem(name) { Name = name, Checked = name == _templateName });
+                list.Enabled = templates.Count > 0;
+            }
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
+        }
+
+        /// <summary>
+        /// Saves the chart as the chart template of the given name, which becomes the chart's template.
+        /// </summary>
+        private void SaveTemplate(string name)
+        {
+            var template = GetTemplate();
+            template.Name = _templateName = name;
+            _core.TemplateManager.SaveTemplate(TemplateCategory, name, template);
         }
 
         /// <summary>

@@ -28,6 +28,7 @@ namespace ValbeZa.ChartManager
         private readonly List<IIndicator> _indicators = new List<IIndicator>();
         private DatafeedHistoryRequest _historyRequest;
         private IBarStore _bars;
+        private string _templateName;
 
         public CtlChart(ICore core, DatafeedHistoryRequest request, bool enableBarUpdate)
         {
@@ -184,14 +185,36 @@ namespace ValbeZa.ChartManager
             return null;
         }
 
+        /// <summary>
+        /// Puts a chart template's indicators (with their parameters), trade markers and zoom on the chart.
+        /// </summary>
         public void ApplyTemplate(TemplateItem template)
         {
-            throw new NotSupportedException();
+            var chartTemplate = template as ChartTemplateItem;
+            if (chartTemplate == null)
+                return;
+            _templateName = chartTemplate.Name;
+            var serializator = _core?.ApiManager?.TASerializator;
+            if (serializator != null)
+                SetIndicators((chartTemplate.Indicators ?? new List<TAState>()).Select(serializator.Restore).OfType<IIndicator>());
+            TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
+            if (chartTemplate.ZoomFactor > 0)
+                Zoom(chartTemplate.ZoomFactor);
         }
 
+        /// <summary>
+        /// The chart as a template: its indicators with their parameters, trade markers and zoom.
+        /// </summary>
         public TemplateItem GetTemplate()
         {
-            throw new NotSupportedException();
+            var serializator = _core?.ApiManager?.TASerializator;
+            return new ChartTemplateItem
+            {
+                Name = _templateName,
+                Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
+                TradeMarkersViewMode = _tradeMarkersViewMode,
+                ZoomFactor = ZoomFactor
+            };
         }
 
         #endregion

@@ -15,5 +15,9 @@ namespace ValbeZa.ChartManager
     /// This name shares the value 4, so it compares equal to GlobalCrossHairWithScrolling.
     /// </summary>
     GlobalCrossHairWithSrolling = 4,
+    /// <summary>
+    /// A cross hair that the user turns on and off (a chart template's default).
+    /// </summary>
+    UsercontrollableCrosshair = 6,
   }
 }
