@@ -187,6 +187,7 @@ namespace ValbeZa.Tests.ChartManager
             _core.Setup(c => c.TemplateManager).Returns(NewTemplateManager());
             var restarted = new ValbeZa.ChartManager.ChartManager();
             restarted.Init(_core.Object);
+            restarted.Load();
             _core.Setup(c => c.ChartManager).Returns(restarted);
             using (var second = (IDisposable)OpenChart(restarted))
             {

@@ -92,7 +92,15 @@ namespace ValbeZa.ChartManager
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(ChartManagerWorkspaceItemState));
             TemplateItem.RegisterType(typeof(ChartTemplateItem));
-            core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
+        }
+
+        /// <summary>
+        /// The chart templates' category, once every main plug-in (the template manager too) is there.
+        /// </summary>
+        public override void Load()
+        {
+            base.Load();
+            Core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
