@@ -101,6 +101,9 @@ namespace ValbeZa.GuiManager
             var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
             if (notes != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
+            var correlation = _core.Plugins.OfType<CorrelationMatrix.Manager>().FirstOrDefault();
+            if (correlation != null && _core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_CorrelationMatrix_Title, Resources.Img_CorrelationMatrix, (s, e) => AddControl((IControl)correlation.Restore(new CorrelationMatrix.CorrelationMatrixWorkspaceItemState(), null), Resources.Str_CorrelationMatrix_Title, Resources.FrmMain_CorrelationMatrix_Title)) { Name = MainMenuItems.CorrelationMatrix.ToString() });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (_core.InstrumentManager != null && _core.ChartManager != null)
@@ -139,10 +142,13 @@ namespace ValbeZa.GuiManager
                 menu.Items.Add(TradingMenu.Create(_core));
             if (_core.ApiManager?.SciptManager != null)
                 menu.Items.Add(ScriptingMenu.Create(_core));
-            if (_core.zalveTroManager != null)
+            if (_core.zalveTroManager != null || _core.ZendaRiaManager != null)
             {
                 var yard = new ToolStripMenuItem(Resources.Str_ZendaRia);
-                yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
+                if (_core.ZendaRiaManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StConnectDisconnect, Resources.Img_SocialTrading, (s, e) => _core.ZendaRiaManager.ForceUserToSignIn()) { Name = MainMenuItems.SocialTradingConnectDisconnect.ToString() });
+                if (_core.zalveTroManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
                 menu.Items.Add(yard);
             }
 
