@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DRASALIA;
 using Moq;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.ChartManager;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
@@ -128,9 +129,12 @@ namespace ValbeZa.Tests.ChartManager
                 ((IChart)chart).Draw2Image(false, false).Dispose();
                 int x1 = (int)market.Projection.CoordForValue(5), x2 = (int)market.Projection.CoordForValue(25);
                 int y1 = Geometry.GetYByPrice(market.MainPanel, 110), y2 = Geometry.GetYByPrice(market.MainPanel, 150);
-                market.MouseAction(MouseOperation.LeftDown, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
-                market.MouseAction(MouseOperation.Move, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
-                market.MouseAction(MouseOperation.LeftUp, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+                // The window's mouse events, as a drag with the mouse: the line in drawing mode follows the mouse
+                // before the press.
+                Mouse(market, "OnMouseMove", MouseButtons.None, x1, y1);
+                Mouse(market, "OnMouseDown", MouseButtons.Left, x1, y1);
+                Mouse(market, "OnMouseMove", MouseButtons.Left, x2, y2);
+                Mouse(market, "OnMouseUp", MouseButtons.Left, x2, y2);
                 var drawn = market.MainPanel.Objects.OfType<ChartTrendLine>().Single();
                 Assert.False(drawn.IsDrawingMode);
 
@@ -139,6 +143,9 @@ namespace ValbeZa.Tests.ChartManager
                 serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
                 var state = (ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString()));
 
+                // The bars come after the chart is restored, as they do from a datafeed.
+                _core.Setup(c => c.HistoryManager.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>()))
+                    .Returns(Task.Delay(200).ContinueWith(t => ((IChart)chart).Bars));
                 var restoring = new ValbeZa.ChartManager.ChartManager();
                 restoring.Init(_core.Object);
                 restoring.RestorePluginState(state, null);
@@ -154,6 +161,55 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.True(line.Y2 > line.Y1 + 30);
                 }
             }
+        }
+
+        [Fact]
+        public void TemplateSavedFromAChartWithAnSmaBringsTheSmaToASecondChart()
+        {
+            _core.Setup(c => c.GetUserDirectory()).Returns(Path.Combine(Path.GetTempPath(), "valbeza-chart-templates-" + Guid.NewGuid().ToString("N")));
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.TASerializator).Returns(new ValbeZa.API.TASerializator(_core.Object));
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            _core.Setup(c => c.TemplateManager).Returns(NewTemplateManager());
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using (var first = (IDisposable)OpenChart(manager))
+            {
+                ((IChart)first).AddIndicator(new SMA { Period = 7 });
+                ClickMenu((IChart)first, "cmdTemplates", "cmdTemplateSaveAs");
+                var dialog = NInputDialog.LastInputDialog;
+                dialog.CommandItem.Text = "With SMA";
+                dialog.AcceptButton.PerformClick();
+            }
+
+            // After a restart, the template comes back from its file.
+            _core.Setup(c => c.TemplateManager).Returns(NewTemplateManager());
+            var restarted = new ValbeZa.ChartManager.ChartManager();
+            restarted.Init(_core.Object);
+            restarted.Load();
+            _core.Setup(c => c.ChartManager).Returns(restarted);
+            using (var second = (IDisposable)OpenChart(restarted))
+            {
+                ClickMenu((IChart)second, "cmdTemplates", "cmdTemplateLoad", "With SMA");
+                var sma = Assert.IsType<SMA>(((IChart)second).Indicators.Single());
+                Assert.Equal(7, sma.Period);
+                Assert.Equal(100 + 2 * 29 - 6, sma.OutSeries.GetByIndex(29), 10);
+            }
+        }
+
+        private ValbeZa.TemplateManager.TemplateManager NewTemplateManager()
+        {
+            var templates = new ValbeZa.TemplateManager.TemplateManager();
+            templates.Init(_core.Object);
+            templates.Load();
+            return templates;
+        }
+
+        private static void Mouse(MarketChart market, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(MarketChart).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(market, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, 0) });
         }
 
         private static System.Collections.Generic.IEnumerable<T> All<T>(Control control) where T : Control
