@@ -115,7 +115,7 @@ namespace ValbeZa.GuiManager
                 {
                     var list = _core.InstrumentManager.SelectInstrumentList();
                     if (list != null)
-                        _guiManager.CreateListChartGroup(list, (string)null);
+                        _guiManager.CreateListChartGroup(list, _core.Settings?.LastChartGroupHistoryRequests);
                 }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });

@@ -670,12 +670,12 @@ namespace ValbeZa.GuiManager
 
         /// <summary>
         /// Opens the list chart group in a document of the main window: the list's watch and a chart
-        /// of its selected instrument for each request's time frame (one day chart without requests).
+        /// of its selected instrument for each request's time frame (a day and a week chart without requests).
         /// </summary>
         public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName)
         {
             var group = new ChartGroups.LCG.ListChartGroup(Core, instrumentsList, dfRequests, templateName);
-            HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, instrumentsList?.Name);
+            HostManager?.AddControl(group, instrumentsList?.Name ?? Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup);
             return group;
         }
         #endregion

@@ -48,9 +48,13 @@ namespace ValbeZa.UserControls
             FillLists();
         }
 
+        private IInstrumentsList _chosenList;
+
         public IInstrumentsList SelectedInstrumentList
         {
-            get { return treeLists.SelectedNode?.Tag as IInstrumentsList; }
+            // Mono's tree view forgets its selection once its window is closed: the list chosen
+            // with OK stays readable after the window closes.
+            get { return treeLists.SelectedNode?.Tag as IInstrumentsList ?? _chosenList; }
             set { treeLists.SelectedNode = treeLists.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).FirstOrDefault(n => Equals(n.Tag, value)) ?? treeLists.Nodes[0]; }
         }
 
@@ -232,6 +236,7 @@ namespace ValbeZa.UserControls
             this.buttonOk.Text = Resources.Str_Ok;
             this.buttonOk.Click += (sender, e) =>
             {
+                _chosenList = SelectedInstrumentList;
                 if (WindowControlHost != null)
                     WindowControlHost.DialogResult = true;
                 ControlHost?.Close();

@@ -29,7 +29,17 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
             _core = core;
             _originalName = instrumentsList?.Name;
             Text = _originalName;
-            _split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
+            _split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
+            // Once the group has its size in the document, the watch takes a third of it.
+            EventHandler placeSplitter = null;
+            placeSplitter = (s, e) =>
+            {
+                if (_split.Width < 300)
+                    return;
+                _split.SizeChanged -= placeSplitter;
+                _split.SplitterDistance = _split.Width / 3;
+            };
+            _split.SizeChanged += placeSplitter;
             _listOfCharts = new ListOfCharts(core, this) { Dock = DockStyle.Fill };
             _listOfCharts.ChartRequestChanged += (s, e) => ChartRequestChanged?.Invoke(this, e);
             _split.Panel2.Controls.Add(_listOfCharts);
@@ -57,7 +67,10 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
             var template = templateName == null ? null : core.TemplateManager?.LoadTemplate(TemplateCategory, templateName);
             var requests = dfRequests?.ToList() ?? new List<DatafeedHistoryRequest>();
             if (requests.Count == 0 && _instrument != null)
+            {
                 requests.Add(new DatafeedHistoryRequest(_instrument as Instrument, TimeFrame.Day1, 300));
+                requests.Add(new DatafeedHistoryRequest(_instrument as Instrument, TimeFrame.Week1, 300));
+            }
             foreach (var request in requests)
                 _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(_instrument as Instrument ?? request.Instrument, request.TimeFrame, request.BarsCount), template));
         }
