@@ -29,6 +29,7 @@ namespace ValbeZa.GuiManager.StatusBar
         private readonly NetworkStatusPanel m_NetworkStatusPanel;
         private readonly AdsStatusBarPanel m_AdsStatusBarPanel;
         private readonly InstalledVersionPanel _installedVersionPanel;
+        private readonly ConnectionStatusPanel _connectionStatusPanel;
         private SystemResourcesWarningPanel m_SystemResourcesWarningPanel;
 
         #region MessageNotificationStoped
@@ -52,6 +53,12 @@ namespace ValbeZa.GuiManager.StatusBar
             Core = core;
             _progressBar = new CancelableProgressBar();
             Container.Children.Add(_progressBar);
+
+            // The datafeed connections, each with its status dot.
+            _connectionStatusPanel = new ConnectionStatusPanel(this);
+            _connectionStatusPanel.Layouts.Add(_connectionStatusPanel.ConnectionControlContainer);
+            _connectionStatusPanel.ConnectionControlContainer.Dock = DockStyle.Fill;
+            Container.Children.Add(_connectionStatusPanel);
 
             _newVersionAvailablePanel = new NewVersionAvailablePanel();
             NewVersionAvailablePanel.BorderPadding = new NPadding?(new NPadding(3));
@@ -113,6 +120,7 @@ namespace ValbeZa.GuiManager.StatusBar
         public NewVersionAvailablePanel NewVersionAvailablePanel => _newVersionAvailablePanel;
         public CpuStatusPanel CpuStatusPanel => m_CpuStatusPanel;
         public NetworkStatusPanel NetworkStatusPanel => m_NetworkStatusPanel;
+        public ConnectControlsContainer ConnectionControlContainer => _connectionStatusPanel.ConnectionControlContainer;
         public IZendaRiaStatusBarPanel ZendaRiaStatusBarPanel => _zendaRiaStatusPanel.Controls.OfType<IZendaRiaStatusBarPanel>().FirstOrDefault();
         #endregion
 
@@ -338,6 +346,7 @@ namespace ValbeZa.GuiManager.StatusBar
                 HandleDispose(_messageNotificationPanel);
                 HandleDispose(_savingWorkspaceStatusPanel);
                 #region dispose panels in order of creation and list
+                HandleDispose(_connectionStatusPanel);
                 HandleDispose(_zendaRiaStatusPanel);
                 HandleDispose(_historicalRequestsStatusPanel);
                 HandleDispose(m_SystemStatusPanel);

@@ -104,17 +104,12 @@ namespace ValbeZa.GuiManager.StatusBar
         #region public methods
 
         /// <summary>
-        /// The subscription count is read back from the Tag of the first status icon; with no icons
-        /// drawn yet it is null.
+        /// Each shown connection with the status last applied (the enum default before the first).
         /// </summary>
         public IEnumerable<StatusBarDatafeedConnection> GetConnections()
         {
-            return labelPictureOuts.Select(p => new StatusBarDatafeedConnection()
-            {
-                DatafeedConnectionStatus = p.Value.DatafeedConnectionStatus ?? default(DatafeedConnectionStatus),
-                Name = p.Key,
-                SubscriptionsCount = p.Value.PictureBoxes.FirstOrDefault()?.Tag as int?
-            });
+            return labelPictureOuts.Select(p => new StatusBarDatafeedConnection(p.Key,
+                p.Value.DatafeedConnectionStatus ?? default(DatafeedConnectionStatus)));
         }
 
         /// <summary>
@@ -172,7 +167,7 @@ namespace ValbeZa.GuiManager.StatusBar
 			{ 
 				if (connectionMenu == null)
 				{
-					connectionMenu = NToolStripGuiFactory.CreateContextMenu(App.GuiManager.MainWindow.MainMenu);
+					connectionMenu = NToolStripGuiFactory.CreateContextMenu(statusBar.Core.GuiManager.MainWindow.MainMenuStrip);
 				}
 				// The clicked item travels in the menu Tag; MenuItem_Popup reads it to rebuild the
 				// child items.
@@ -184,21 +179,21 @@ namespace ValbeZa.GuiManager.StatusBar
 			}
 
 
-			if (!statusBar.TradeManager().GetConnections<AccountConnection>().Any(_ => _.AccountName == key))
+			if (!statusBar.Core.AccountManager.AccountConnections.Any(_ => _.ConnectionName == key))
 			{
 				Log.Debug("ConnectControlsContainer MouseUp statusBarAccount == null, connection(key)" + key);
 			}
 			else
 			{
-				foreach (var c in statusBar.TradeManager().GetConnections<AccountConnection>())
+				foreach (var c in statusBar.Core.AccountManager.AccountConnections)
 				{
-					Log.Debug("ConnectControlsContainer MouseUp: Account=" + c.AccountName + ", key=" + key);
+					Log.Debug("ConnectControlsContainer MouseUp: Account=" + c.ConnectionName + ", key=" + key);
 				}
 			}
 			
-			mi.ChildItems.Add(new NCommandMenuItem(Configure_Click) { CommandParameter = status.ConnectionData });
-			mi.ChildItems.Add(new NCommandMenuItem(Connect_Click) { CommandParameter = status.ConnectionData });
-			mi.ChildItems.Add(new NCommandMenuItem(Disconnect_Click) { CommandParameter = status.ConnectionData });
+			config = mi.ChildItems.Add(new NCommandMenuItem(Configure_Click) { CommandParameter = status.ConnectionData, Text = ConfigureText });
+			connect = mi.ChildItems.Add(new NCommandMenuItem(Connect_Click) { CommandParameter = status.ConnectionData, Text = ConnectText });
+			disconnect = mi.ChildItems.Add(new NCommandMenuItem(Disconnect_Click) { CommandParameter = status.ConnectionData, Text = DisconnectText });
 			
 			// Only an exact Connected value offers Disconnect; any combined flag, such as
 			// Connected with Failed, offers Connect.
@@ -216,28 +211,30 @@ namespace ValbeZa.GuiManager.StatusBar
 
 			// configure
 			var ci = status.ConnectionData;
-			// Configure is offered only when the datafeed exists and has at least one brand to
-			// configure.
-			if ((ci.Datafeed != null) && ci.Brands != null && ci.Brands.Any())
+			// Configure is offered only when the datafeed exists.
+			if (ci.Datafeed != null)
 				config.Visibility =ElementVisibility.Visible;
 			else
 				config.Visibility =ElementVisibility.Hidden;
 			config.CommandParameter = ci;
 
-			// connectionMenu is created only in the "Interactive" branch above, so this line
-			// depends on that branch having run once.
-			connectionMenu.TrackPopup(((Label)sender).PointToScreen(System.Drawing.Point.Empty));
+			// The connection's item, with its commands below it, pops up at the label.
+			var popup = new NContextMenu();
+			popup.Items.Add(mi);
+			popup.TrackPopup(((Label)sender).PointToScreen(System.Drawing.Point.Empty));
 		}
 		#endregion new
 
 	    private async void Configure_Click(object sender, Nevron.UI.WinForm.Controls.CommandEventArgs e)
 	    {
 			var cmd = sender as Nevron.UI.WinForm.Controls.NCommand;
-		    // The parameter must be a ConnectionData; other parameters are ignored.
+		    // The parameter must be a ConnectionData; other parameters are ignored. The account
+		    // connections window edits the connection.
 		    if (cmd.CommandParameter is ConnectionData)
 		    {
 			    var cd = ((ConnectionData)cmd.CommandParameter);
-			    await cd.Datafeed.Configure(cd.Brands);
+			    await System.Threading.Tasks.Task.Yield();
+			    cd.Core.AccountManager?.ShowAccountConnectionsWindow();
 		    }
 	    }
 
@@ -247,7 +244,8 @@ namespace ValbeZa.GuiManager.StatusBar
 		    if (cmd.CommandParameter is ConnectionData)
 		    {
 			    Log.Info("Connecting datafeed...");
-			    ((DatafeedManager.DatafeedManager)((ConnectionData)cmd.CommandParameter)?.Datafeed?.Core?.DatafeedManager)?.ConnectDatafeed((((ConnectionData)cmd.CommandParameter).Datafeed), isUserInput: true);
+			    var cd = (ConnectionData)cmd.CommandParameter;
+			    cd.Core?.RealtimeManager?.ConnectDatafeedAsync(cd.Datafeed?.AccountConnection, true, false);
 		    }
 	    }
 
@@ -257,7 +255,8 @@ namespace ValbeZa.GuiManager.StatusBar
 		    if (cmd.CommandParameter is ConnectionData)
 		    {
 			    Log.Info("Disconnecting datafeed...");
-			    ((DatafeedManager.DatafeedManager)((ConnectionData)cmd.CommandParameter)?.Datafeed?.Core?.DatafeedManager)?.DisonnectDatafeed((((ConnectionData)cmd.CommandParameter).Datafeed), isUserInput: true);
+			    var cd = (ConnectionData)cmd.CommandParameter;
+			    cd.Core?.RealtimeManager?.DisconnectDatafeed(cd.Datafeed?.AccountConnection, true);
 		    }
 		}
 
@@ -344,13 +343,13 @@ namespace ValbeZa.GuiManager.StatusBar
 		    LabelPictureOut lpo;
 		    if (labelPictureOuts.TryGetValue(connectionName, out lpo))
 		    {
-			    // The tooltip shows the datafeed's connection error and is set on the calling
-			    // thread; the icons are redrawn on the UI thread.
-			    toolTip.SetToolTip(lpo.Label, lpo.ConnectionData?.Datafeed?.ConnectionError);
+			    // The tooltip shows the datafeed's connection status; the icons are redrawn on the UI
+			    // thread.
+			    UiThreadSafe(() => toolTip.SetToolTip(lpo.Label, connectionStatus.ToString()));
 		    }
 			// For an unknown name lpo stays null and UpdateConnectionState returns without
 			// drawing.
-			App.UiThreadSafe(() => UpdateConnectionState(connectionName, connectionStatus, subscriptions, lpo));
+			UiThreadSafe(() => UpdateConnectionState(connectionName, connectionStatus, subscriptions, lpo));
 			
 		}
 
@@ -399,13 +398,12 @@ namespace ValbeZa.GuiManager.StatusBar
 					case DatafeedConnectionStatus.Connected:
 						AddStatusPictures(lpo, Color.Green);
 						break;
-					// Failed wins over ListeningHistory: both combinations draw red.
-					case DatafeedConnectionStatus.Connected | DatafeedConnectionStatus.Failed | DatafeedConnectionStatus.ListeningHistory:
-					case DatafeedConnectionStatus.Connected | DatafeedConnectionStatus.Failed:
+					// A lost connection draws red, one on its way up blue.
+					case DatafeedConnectionStatus.ConnectionLost:
 						AddStatusPictures(lpo, Color.Red);
 						break;
-					case DatafeedConnectionStatus.Connected | DatafeedConnectionStatus.Silent | DatafeedConnectionStatus.ListeningHistory:
-					case DatafeedConnectionStatus.Connected | DatafeedConnectionStatus.Silent:
+					case DatafeedConnectionStatus.Connecting:
+					case DatafeedConnectionStatus.Reconnecting:
 						AddStatusPictures(lpo, Color.Blue);
 						break;
 					case DatafeedConnectionStatus.Disconnected:
@@ -489,8 +487,9 @@ namespace ValbeZa.GuiManager.StatusBar
                 lpo.PictureBoxes.Add(test);
                 lpo.Label.Parent.Controls.Add(test);
                 // Each icon is inserted at the label's index minus one in the parent's control
-                // order.
-                lpo.Label.Parent.Controls.SetChildIndex(test, lpo.Label.Parent.Controls.IndexOf(lpo.Label) - 1);
+                // order; -1 (the first label) means the end, which Mono's collection doesn't take.
+                var index = lpo.Label.Parent.Controls.IndexOf(lpo.Label) - 1;
+                lpo.Label.Parent.Controls.SetChildIndex(test, index < 0 ? lpo.Label.Parent.Controls.Count - 1 : index);
             }
         }
         #endregion private methods

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 
@@ -17,28 +18,59 @@ namespace ValbeZa.GuiManager.StatusBar
             _statusBar = statusBar;
         }
 
+        /// <summary>
+        /// Shows the network status, and each datafeed connection of the realtime manager with its
+        /// status as it changes.
+        /// </summary>
         public void Init()
         {
             _statusBar.ShowNetworkStatus();
+            var realtime = _statusBar.Core?.RealtimeManager;
+            if (realtime == null)
+                return;
+            foreach (var datafeed in realtime.ConnectedConnections.ToList())
+                UpdateConnectionStatusControl(datafeed, datafeed.ConnectionStatus);
+            realtime.ConnectionStatusChanged += (sender, e) => UpdateConnectionStatusControl(e.Datafeed, e.Status);
         }
 
-        // The datafeed connections panel (ConnectControlsContainer) is out of the build: it is written
-        // against another generation of the datafeed-status API. No connection is shown.
         public IEnumerable<StatusBarDatafeedConnection> GetConnectionsAtStatusBar()
         {
-            return new StatusBarDatafeedConnection[0];
+            return _statusBar.ConnectionControlContainer.GetConnections().ToList();
         }
 
         public void AddConnectionStatusControl(IDatafeed datafeed)
         {
+            _statusBar.ConnectionControlContainer.CreateConnectionLabel(new ConnectControlsContainer.ConnectionData
+            {
+                Core = _statusBar.Core,
+                Datafeed = datafeed,
+                ConnectionName = ConnectionName(datafeed),
+                Brands = (datafeed as ValbeZa.Plugins.Datafeeds.IDatafeedBrands)?.Brands
+            });
         }
 
+        /// <summary>
+        /// A connection not shown yet gets its label first.
+        /// </summary>
         public void UpdateConnectionStatusControl(IDatafeed datafeed, DatafeedConnectionStatus connectionStatus)
         {
+            if (_statusBar.InvokeRequired)
+            {
+                _statusBar.BeginInvoke(new Action<IDatafeed, DatafeedConnectionStatus>(UpdateConnectionStatusControl), datafeed, connectionStatus);
+                return;
+            }
+            AddConnectionStatusControl(datafeed);
+            _statusBar.ConnectionControlContainer.UpdateState(ConnectionName(datafeed), connectionStatus, 0);
         }
 
         public void RemoveConnectionStatusControl(IDatafeed datafeed)
         {
+            _statusBar.ConnectionControlContainer.RemoveConnectionStatusControl(ConnectionName(datafeed));
+        }
+
+        private static string ConnectionName(IDatafeed datafeed)
+        {
+            return datafeed.AccountConnection?.ConnectionName ?? datafeed.Name;
         }
 
         public void SetAds(IEnumerable<IAd> ads)
