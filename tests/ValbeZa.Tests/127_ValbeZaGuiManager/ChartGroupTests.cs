@@ -10,8 +10,9 @@ namespace ValbeZa.Tests.GuiManager
     {
         /// <summary>
         /// A list chart group opened on a list of two instruments with two time frames holds a chart
-        /// of the list's first instrument in each time frame, inside the group's document; picking
-        /// the other instrument moves both charts to it, and the chart manager keeps no loose chart.
+        /// of the list's first instrument in each time frame, inside the group's document, beside a
+        /// watch of the list; picking the other instrument moves both charts to it, and neither the
+        /// chart manager nor the watch manager keeps the group's members as windows of their own.
         /// </summary>
         [Fact]
         public void ListChartGroupHoldsAChartPerTimeFrameOfTheSelectedInstrument()
@@ -19,7 +20,8 @@ namespace ValbeZa.Tests.GuiManager
             string[] before = null, after = null;
             TimeFrame[] frames = null;
             bool inGroup = false;
-            int savedLoose = -1;
+            int savedLoose = -1, watched = -1;
+            object looseWatches = "none saved yet";
             RunProgram(core =>
             {
                 var first = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
@@ -37,6 +39,8 @@ namespace ValbeZa.Tests.GuiManager
                 group.SetInstrument(second, null);
                 after = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
                 savedLoose = ((ValbeZa.ChartManager.ChartManagerWorkspaceItemState)((IPluginWorkspace)core.ChartManager).SavePluginWorkspaceState(null)).Charts.Count;
+                watched = group.Watch.Instruments.Count;
+                looseWatches = ((IPluginWorkspace)core.WatchManager).SavePluginWorkspaceState(null);
             });
 
             Assert.Equal(new[] { "AAA", "AAA" }, before);
@@ -44,6 +48,8 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(inGroup);
             Assert.Equal(new[] { "BBB", "BBB" }, after);
             Assert.Equal(0, savedLoose);
+            Assert.Equal(2, watched);
+            Assert.Null(looseWatches);
         }
     }
 }

@@ -239,17 +239,23 @@ namespace ValbeZa.WatchManager
 		    return true;
 		}
 
+		/// <summary>
+		/// The list chart group whose charts follow this watch's selection, if it belongs to one.
+		/// </summary>
 		public IListChartGroup ListChartGroup
 		{
 			get
 			{
-				return null;
+				return listChartGroup;
 			}
 
 			set
 			{
+				listChartGroup = value;
 			}
 		}
+
+		private IListChartGroup listChartGroup;
 
 		public IList<IColumn> Columns
 		{

@@ -64,9 +64,11 @@ namespace ValbeZa.WatchManager
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            if (_analysers.Count == 0)
+            // A list chart group's watch belongs to the group, not to the manager's own windows.
+            var watches = _analysers.Where(w => w.ListChartGroup == null).ToList();
+            if (watches.Count == 0)
                 return null;
-            return new WatchManagerWorkspaceState { Watches = _analysers.Select(w => (WatchWorkspaceItemState)w.Save(guiStates)).ToList() };
+            return new WatchManagerWorkspaceState { Watches = watches.Select(w => (WatchWorkspaceItemState)w.Save(guiStates)).ToList() };
         }
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
