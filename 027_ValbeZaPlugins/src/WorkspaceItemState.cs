@@ -18,11 +18,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _subStates;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_subStates = value;
 			}
 		}
 
@@ -31,11 +32,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _externalXmlData;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_externalXmlData = value;
 			}
 		}
 

@@ -535,6 +535,7 @@ namespace ValbeZa.GuiManager
         {
             base.Init(core);
             _current = this;
+            BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -594,8 +595,23 @@ namespace ValbeZa.GuiManager
         /// <returns>A object instance; The deserialized version of the plugin.</returns>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            // Always returns null for any state.
-            return null;
+            var groupState = state as ChartGroups.LCG.ListChartGroupWorkspaceItemState;
+            if (groupState == null)
+                return null;
+
+            // The group's watch comes back through its own plug-in, its charts through the chart
+            // manager, each in the time frame it had.
+            var watch = (groupState.SubStates ?? new List<WorkspaceItemState>())
+                .Select(sub => (Core.GetPluginById(sub.PluginId) as IPluginWorkspace)?.Restore(sub, states))
+                .OfType<IWatchComponent>()
+                .FirstOrDefault();
+            var requests = (groupState.ListOfChartsState?.Charts ?? new List<ChartGroups.ListOfChartsWorkspaceItemState.ChartState>())
+                .Select(chart => new DatafeedHistoryRequest(Core.InstrumentManager?.GetInstrument(chart.Symbol), new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))
+                .Where(request => request.Instrument != null)
+                .ToList();
+            var group = new ChartGroups.LCG.ListChartGroup(Core, null, requests, null, watch);
+            HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup);
+            return group;
         }
         #endregion
 

@@ -60,12 +60,16 @@ namespace ValbeZa.GuiManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states) where T : MainHostWorkspaceState, new()
         {
-            // A minimised window is saved as normal, so the next start does not open minimised.
+            // A minimised window is saved as normal, so the next start does not open minimised. The
+            // GUI manager's own documents (the list chart groups) are its sub-states; the other
+            // plug-ins save theirs.
             return new T
             {
                 Location = window.WorkspaceLocation,
                 Size = window.WorkspaceSize,
-                WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState
+                WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState,
+                SubStates = dockManager.DocumentManager.Documents.Select(d => d.Client).OfType<ChartGroups.LCG.ListChartGroup>()
+                                       .Select(group => group.Save(states)).ToList()
             };
         }
 
@@ -84,6 +88,9 @@ namespace ValbeZa.GuiManager
                 window.WorkspaceSize = mainState.Size;
             window.WorkspaceLocation = mainState.Location;
             window.WorkspaceWindowState = mainState.WindowState;
+
+            foreach (var subState in mainState.SubStates ?? new List<WorkspaceItemState>())
+                (core.GetPluginById(subState.PluginId) as IPluginWorkspace)?.Restore(subState, states);
         }
     }
 }

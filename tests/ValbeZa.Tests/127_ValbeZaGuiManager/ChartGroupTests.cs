@@ -51,5 +51,53 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(2, watched);
             Assert.Null(looseWatches);
         }
+    
+
+        /// <summary>
+        /// A list chart group open when the program closes opens again at the next start with its
+        /// watch's instruments and a chart per time frame of the instrument it showed.
+        /// </summary>
+        [Fact]
+        public void ListChartGroupOpensAgainAfterARestart()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valbeza-groups-" + System.Guid.NewGuid().ToString("N"));
+            string[] symbols = null, watched = null;
+            TimeFrame[] frames = null;
+            try
+            {
+                RunProgramIn(root, core =>
+                {
+                    var list = new InstrumentsList("Tech");
+                    foreach (var symbol in new[] { "AAA", "BBB" })
+                    {
+                        var instrument = new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock };
+                        core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                        list.Add(core.InstrumentManager.GetInstrument(symbol));
+                    }
+                    var group = core.GuiManager.CreateListChartGroup(list, new[]
+                    {
+                        new DatafeedHistoryRequest(list[0], TimeFrame.Day1, 100),
+                        new DatafeedHistoryRequest(list[0], TimeFrame.Week1, 100)
+                    });
+                    group.SetInstrument(list[1], null);
+                });
+                RunProgramIn(root, core =>
+                {
+                    var group = core.GuiManager.HostManager.RootControls.SelectMany(Descendants).OfType<IListChartGroup>().Single();
+                    symbols = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                    frames = group.Charts.Select(c => (TimeFrame)c.HistoryRequest.TimeFrame).ToArray();
+                    watched = group.Watch.Instruments.Select(i => i.Symbol).ToArray();
+                });
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(root))
+                    System.IO.Directory.Delete(root, true);
+            }
+
+            Assert.Equal(new[] { "BBB", "BBB" }, symbols);
+            Assert.Equal(new[] { TimeFrame.Day1, TimeFrame.Week1 }, frames);
+            Assert.Equal(new[] { "AAA", "BBB" }, watched);
+        }
     }
 }

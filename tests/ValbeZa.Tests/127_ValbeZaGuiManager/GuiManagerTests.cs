@@ -267,6 +267,17 @@ namespace ValbeZa.Tests.GuiManager
         internal static void RunProgram(Action<ICore> onShown, params string[] args)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-gui-" + Guid.NewGuid().ToString("N"));
+            RunProgramIn(root, onShown, args);
+            if (Directory.Exists(root))
+                Directory.Delete(root, true);
+        }
+
+        /// <summary>
+        /// Runs the program on the user and data directories under <paramref name="root"/>, which
+        /// stay for the next run.
+        /// </summary>
+        internal static void RunProgramIn(string root, Action<ICore> onShown, params string[] args)
+        {
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -299,8 +310,6 @@ namespace ValbeZa.Tests.GuiManager
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the program did not close");
-            if (Directory.Exists(root))
-                Directory.Delete(root, true);
             if (error != null)
                 throw new Exception("The run failed", error);
         }

@@ -40,6 +40,20 @@ namespace ValbeZa.WatchManager
         {
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(WatchManagerWorkspaceState));
+            BaseWorkspaceItemState.RegisterType(typeof(WatchWorkspaceItemState));
+        }
+
+        /// <summary>
+        /// A watch saved as part of another window (a list chart group's watch).
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var watchState = state as WatchWorkspaceItemState;
+            if (watchState == null)
+                return null;
+            var watch = (WatchControl)CreateWatchComponent(watchState.WatchType, null);
+            watch.Restore(watchState);
+            return watch;
         }
 
         /// <summary>

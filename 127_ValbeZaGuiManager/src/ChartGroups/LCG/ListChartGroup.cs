@@ -23,8 +23,13 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
         private readonly string _originalName;
         private readonly Dictionary<string, ValmeTorActivationMode> _strategyActivationModes = new Dictionary<string, ValmeTorActivationMode>();
         private IInstrument _instrument;
+        private bool _watchFollowed;
 
-        public ListChartGroup(ICore core, IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName)
+        /// <summary>
+        /// A watch restored with the workspace is given in <paramref name="watch"/>; the group then
+        /// shows the instrument of its first request.
+        /// </summary>
+        public ListChartGroup(ICore core, IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName, IWatchComponent watch = null)
         {
             _core = core;
             _originalName = instrumentsList?.Name;
@@ -45,25 +50,23 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
             _split.Panel2.Controls.Add(_listOfCharts);
             Controls.Add(_split);
 
-            var instruments = instrumentsList?.ToList() ?? new List<Instrument>();
-            _watch = core.WatchManager?.CreateWatchComponent(WatchComponentType.Basic, null);
+            var instruments = instrumentsList?.ToList() ?? watch?.Instruments.ToList() ?? new List<Instrument>();
+            _watch = watch ?? core.WatchManager?.CreateWatchComponent(WatchComponentType.Basic, null);
             if (_watch != null)
             {
                 _watch.ListChartGroup = this;
                 _watch.Dock = DockStyle.Fill;
-                foreach (var instrument in instruments)
-                    _watch.Subscribe(instrument);
-                _watch.SelectedInstrumentChanged += (s, e) =>
-                {
-                    if (e.Instrument != null && !Equals(e.Instrument, _instrument))
-                        SetInstrument(e.Instrument, (IControl)_watch);
-                };
+                if (watch == null)
+                    foreach (var instrument in instruments)
+                        _watch.Subscribe(instrument);
                 _split.Panel1.Controls.Add((Control)_watch);
             }
             else
                 _split.Panel1Collapsed = true;
 
-            _instrument = instruments.FirstOrDefault();
+            _instrument = (watch == null ? null : dfRequests?.FirstOrDefault()?.Instrument) ?? instruments.FirstOrDefault();
+            if (_watch != null && _instrument != null)
+                _watch.SelectedInstrument = _instrument;
             var template = templateName == null ? null : core.TemplateManager?.LoadTemplate(TemplateCategory, templateName);
             var requests = dfRequests?.ToList() ?? new List<DatafeedHistoryRequest>();
             if (requests.Count == 0 && _instrument != null)
@@ -73,6 +76,31 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
             }
             foreach (var request in requests)
                 _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(_instrument as Instrument ?? request.Instrument, request.TimeFrame, request.BarsCount), template));
+        }
+
+        /// <summary>
+        /// Once the group is on the screen, the watch shows the group's instrument selected (its grid
+        /// selects its first row when it is shown) and from then on a selection in the watch moves
+        /// the charts to its instrument.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_watch == null)
+                return;
+            BeginInvoke(new Action(() =>
+            {
+                if (_watchFollowed || IsDisposed)
+                    return;
+                _watchFollowed = true;
+                if (_instrument != null)
+                    _watch.SelectedInstrument = _instrument;
+                _watch.SelectedInstrumentChanged += (s, args) =>
+                {
+                    if (args.Instrument != null && !Equals(args.Instrument, _instrument))
+                        SetInstrument(args.Instrument, (IControl)_watch);
+                };
+            }));
         }
 
         #region IChartGroup
@@ -175,10 +203,15 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
 
         public IWatchComponent Watch => _watch;
 
+        /// <summary>
+        /// The watch's selection follows an instrument set from elsewhere.
+        /// </summary>
         public void SetInstrument(IInstrument instrument, IControl initiator)
         {
             _instrument = instrument;
             _listOfCharts.SetInstrument(instrument as Instrument, initiator);
+            if (_watch != null && initiator != _watch && instrument != null)
+                _watch.SelectedInstrument = instrument;
         }
 
         public ValmeTorActivationMode GetStrategyActivationMode(string strategyName)
@@ -259,6 +292,7 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
         {
             return new ListChartGroupWorkspaceItemState
             {
+                SubStates = _watch == null ? new List<WorkspaceItemState>() : new List<WorkspaceItemState> { _watch.Save(states) },
                 Panel1WidthRatio = _split.Width == 0 ? 0 : _split.SplitterDistance / (double)_split.Width,
                 AnalyzerState = _split.Panel1Collapsed ? ListChartGroupWorkspaceItemState.AnalyzerViewState.Collapsed : ListChartGroupWorkspaceItemState.AnalyzerViewState.Visible,
                 ListOfChartsState = _listOfCharts.Save(states)
