@@ -136,7 +136,7 @@ namespace ValbeZa.GuiManager.ChartGroups
             {
                 var request = chart.HistoryRequest;
                 var timeFrame = new TimeFrame(request.TimeFrame.Periodicity, mod((request.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1));
-                chart.HistoryRequest = new DatafeedHistoryRequest(request.Instrument, timeFrame, request.BarsCount);
+                chart.HistoryRequest = new DatafeedHistoryRequest(request.Instrument, timeFrame, BarsCountOf(chart));
             }
         }
 
@@ -272,13 +272,13 @@ namespace ValbeZa.GuiManager.ChartGroups
         public void SetInstrument(Instrument instrument, IControl initiator)
         {
             foreach (var chart in Charts.Where(c => c != initiator && c.HistoryRequest != null))
-                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, chart.HistoryRequest.TimeFrame, chart.HistoryRequest.BarsCount);
+                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, chart.HistoryRequest.TimeFrame, BarsCountOf(chart));
         }
 
         public void SetInstrument(Instrument instrument, TimeFrame timeFrame, IControl initiator)
         {
             foreach (var chart in Charts.Where(c => c != initiator && c.HistoryRequest != null))
-                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, timeFrame, chart.HistoryRequest.BarsCount);
+                chart.HistoryRequest = new DatafeedHistoryRequest(instrument, timeFrame, BarsCountOf(chart));
         }
 
         int IControlHost.Id { get { return GetHashCode(); } }
@@ -352,13 +352,13 @@ namespace ValbeZa.GuiManager.ChartGroups
         public virtual ListOfChartsWorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
             var state = new ListOfChartsWorkspaceItemState();
-            foreach (var request in Charts.Select(c => c.HistoryRequest).Where(r => r?.Instrument != null))
+            foreach (var chart in Charts.Where(c => c.HistoryRequest?.Instrument != null))
                 state.Charts.Add(new ListOfChartsWorkspaceItemState.ChartState
                 {
-                    Symbol = request.Instrument.Symbol,
-                    Periodicity = request.TimeFrame.Periodicity,
-                    PeriodicityValue = (request.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
-                    BarsCount = request.BarsCount
+                    Symbol = chart.HistoryRequest.Instrument.Symbol,
+                    Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
+                    PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
+                    BarsCount = BarsCountOf(chart)
                 });
             return state;
         }
@@ -444,7 +444,15 @@ namespace ValbeZa.GuiManager.ChartGroups
         protected DatafeedHistoryRequest CreateEmptyRequest(IInstrument instrument)
         {
             var last = Charts.LastOrDefault(c => c.HistoryRequest != null)?.HistoryRequest;
-            return new DatafeedHistoryRequest(instrument as Instrument, last?.TimeFrame as TimeFrame ?? TimeFrame.Day1, last?.BarsCount ?? 300);
+            return new DatafeedHistoryRequest(instrument as Instrument, last?.TimeFrame as TimeFrame ?? TimeFrame.Day1, last == null || last.BarsCount <= 0 ? 300 : last.BarsCount);
+        }
+
+        /// <summary>
+        /// The number of bars the chart asks for; a request for a date range counts the bars it got.
+        /// </summary>
+        private static int BarsCountOf(IChart chart)
+        {
+            return chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : Math.Max(1, chart.Bars?.Count ?? 300);
         }
 
         protected DatafeedHistoryRequest CreateEmptyRequest()
