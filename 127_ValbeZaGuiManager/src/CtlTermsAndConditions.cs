@@ -33,9 +33,9 @@ namespace ValbeZa.GuiManager
             /// 
             InitializeComponent();
 
-            // The browser is taken from the GUI manager and given back in DisposeControl, so every
-            // instance must be disposed or the browser is never released.
-            _browserComponent = VGuiManager.CreateEmbeddedBrowserControl();
+            // The browser is taken from the core's browser manager and given back in DisposeControl,
+            // so every instance must be disposed or the browser is never released.
+            _browserComponent = GuiManager.Current?.Core?.BrowserManager?.CreateBrowser();
         }
         #endregion
 
@@ -47,25 +47,25 @@ namespace ValbeZa.GuiManager
         /// <param name="e">The event arguments.</param>
         protected override void OnLoad(EventArgs e)
         {
-            // Get the web browser user control and add it to this control.
-            _browserComponent.OwnerGuiComponent = ParentContentPane;
-            // The page is loaded when the control loads rather than in the constructor because
-            // ParentContentPane has to be set first as the owner.
-            _browserComponent.DisplayWebsite(VGlobalConstants.ASPServerRootPath.AppendUri("layout/agb/termsandconditions.html"), String.Empty, false);
-            _browserComponent.WebBrowserControl.Dock = DockStyle.Fill;
+            base.OnLoad(e);
+            if (_browserComponent == null)
+                return;
+
+            // Get the web browser user control and add it to this control, then load the page.
+            _browserComponent.Navigate(VGlobalConstants.ASPServerRootPath.AppendUri("layout/agb/termsandconditions.html"));
+            _browserComponent.Dock = DockStyle.Fill;
             // The browser is added after the designer buttons, and the 36 px bottom padding keeps
             // the filled area clear of the buttons anchored at the bottom.
-            _browserComponent.WebBrowserControl.BorderStyle = BorderStyle.None;
 
             // Add the control.
-            Controls.Add(_browserComponent.WebBrowserControl);
+            Controls.Add((Control)_browserComponent);
 
             // Convert the color from &H272727 into the correct Color structure.
             // This color is used for the HTML page body.
             Color color = Color.FromArgb(byte.Parse("27", System.Globalization.NumberStyles.AllowHexSpecifier), byte.Parse("27", System.Globalization.NumberStyles.AllowHexSpecifier), byte.Parse("27", System.Globalization.NumberStyles.AllowHexSpecifier));
 
             // Set the property.
-            _browserComponent.WebBrowserControl.CoreWebBrowser.BackColor = color;
+            ((Control)_browserComponent).BackColor = color;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace ValbeZa.GuiManager
             if (disposing)
             {
                 // Release the component.
-                VGuiManager.ReleaseEmbeddedBrowserControl(_browserComponent);
+                _browserComponent?.Dispose();
             }
         }
         #endregion

@@ -98,6 +98,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            if (_core.BrowserManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_TermsAndConditions, null, (s, e) => _guiManager.OpenTermsAndConditions()) { Name = "TermsAndConditions" });
             var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
             if (notes != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });

@@ -666,8 +666,14 @@ namespace ValbeZa.GuiManager
 
         #region API implementation
 
+        /// <summary>
+        /// Shows the terms and conditions page in a window of its own until the user agrees or
+        /// cancels.
+        /// </summary>
         public void OpenTermsAndConditions()
         {
+            using (var window = CreateWindow(new CtlTermsAndConditions(), Properties.Resources.FrmMainHost_TermsAndConditions, new CreateWindowSettings { WindowTitle = Properties.Resources.FrmMainHost_TermsAndConditions }))
+                window?.ShowModal();
         }
 
         #endregion
