@@ -201,8 +201,7 @@ namespace ValbeZa.GuiManager.ChartGroups
                     menuItem.Image = ImgChartGroup;
                 };
             }
-            // Menu parameters are looked up by the chart's Guid, so each chart shares one cached
-            // entry across menu rebuilds.
+            // The item is titled with the chart's caption; its image is set when its drop-down opens.
             return new ChartGroupToolStripMenuItem { Text = GetChartTitle(GetChartIndex(chart)), Initializer = initChartGroupToolStripMenuItemAction };
         }
 
