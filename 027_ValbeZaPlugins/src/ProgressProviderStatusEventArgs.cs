@@ -20,7 +20,9 @@ namespace ValbeZa.Plugins
         /// shows additional waiting icon and progress.
         /// </summary>
         public ProgressProviderStatusEventArgs(double progress)
-        { }
+        {
+            this.progress = progress;
+        }
 
         /// <summary>
         /// Creates an insatce for specified progress, depending on which AT may correspondingly
@@ -30,14 +32,15 @@ namespace ValbeZa.Plugins
         /// </summary>
         public ProgressProviderStatusEventArgs(double progress, string message)
             : this(progress)
-        { }
+        {
+            this.message = message;
+        }
 
         public double Progress
         {
             get
             {
-                // Returns 0 whatever progress was passed in.
-                return 0;
+                return progress;
             }
         }
 
@@ -63,8 +66,7 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                // Returns null, so displays must handle a missing message.
-                return null;
+                return message;
             }
         }
 

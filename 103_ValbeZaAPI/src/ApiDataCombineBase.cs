@@ -680,9 +680,9 @@ namespace ValbeZa.API
         [Editor(typeof(InstrumentTypeGuiEditor), typeof(UITypeEditor))]
         public virtual IInstrument Instrument
         {
-            // Returns null and ignores assignments. Instruments and TickSize do not depend on it
-            // here.
-            get { return null; }
+            // The instrument of the main bars; assignments are ignored. Instruments and TickSize do
+            // not depend on it here.
+            get { return Bars != null ? Bars.Instrument : null; }
             set { }
         }
 
@@ -707,9 +707,8 @@ namespace ValbeZa.API
         [CategoryInput]
         public virtual ITimeFrame TimeFrame
         {
-            // Returns null even though the property grid shows it as browsable; assignments are
-            // discarded.
-            get { return null; }
+            // The time frame of the main bars; assignments are discarded.
+            get { return Bars != null ? Bars.TimeFrame : null; }
             set { }
         }
 

@@ -223,7 +223,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return BarsStore != null ? BarsStore.Instrument : null;
             }
         }
 
@@ -234,7 +234,7 @@ namespace ValbeZa.API
         {
             get
             {
-                return null;
+                return BarsStore != null ? BarsStore.TimeFrame : null;
             }
         }
 

@@ -420,7 +420,10 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// A backtest runs the strategy's orders through its trading processor.
+				if (m_BacktestingInfo != null)
+					return m_BacktestingInfo.TradingProcessor;
+				return Core != null ? Core.TradingManager : null;
 			}
 		}
 
@@ -548,11 +551,12 @@ namespace ValbeZa.API
 			get
 			{
 				// 0 means no quantity override is set.
-				return 0;
+				return m_DefaultOrderQuantity;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_DefaultOrderQuantity = value;
 			}
 		}
 
@@ -611,7 +615,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Orders.Values;
 			}
 		}
 
@@ -935,7 +939,9 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CancelAllOrders()
         {
-
+            foreach (var order in m_Orders.Values)
+                if (order.IsOpened)
+                    order.CancelOrder();
         }
 
 		/// <summary>
@@ -990,8 +996,8 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IOrder SubmitOrder(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            return SubmitOrder(orderParams, false);
+        }
 
 		/// <summary>
 		/// closeTrade separates orders that close a trade from those that open one.
@@ -999,26 +1005,59 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         private IOrder SubmitOrder(StrategyOrderParameters orderParams, bool closeTrade)
         {
-            return null;
-		}
+            var instrument = orderParams.Instrument ?? Instrument;
+            int quantity = orderParams.Quantity > 0 ? orderParams.Quantity : Math.Max(1, DefaultOrderQuantity);
+            if (closeTrade)
+            {
+                // Closing takes the quantity of the open trade on the instrument; with none open nothing is sent.
+                var trade = TradingManager.GetOpenedTrade(instrument);
+                if (trade == null || trade.Quantity == 0 || (trade.Quantity > 0) == (orderParams.Direction == OrderDirection.Buy))
+                    return null;
+                quantity = Math.Abs(trade.Quantity);
+            }
+            var order4Place = new Order4Place
+            {
+                Instrument = instrument as Instrument,
+                TimeFrame = (orderParams.TimeFrame ?? TimeFrame) as TimeFrame,
+                OrderDirection = orderParams.Direction,
+                Type = orderParams.Type,
+                Mode = orderParams.Mode,
+                Quantity = quantity,
+                Price = orderParams.Price,
+                StopPrice = orderParams.StopPrice,
+                Name = orderParams.SignalName,
+                FromEntrySignal = orderParams.FromEntrySignal,
+                IsAutomated = true,
+                IsManuallyConfirmable = false,
+                Strategies = new[] { Name },
+            };
+            var tradingOrder = TradingManager.SubmitOrder(order4Place, false);
+            if (tradingOrder == null)
+                return null;
+            var order = new StrategyOrder(this, tradingOrder) { Name = orderParams.SignalName };
+            m_Orders[tradingOrder.Id] = order;
+            return order;
+        }
 
 		/// <summary>
-		/// Closing a long trade needs a sell order; returns null while nothing is submitted.
+		/// Closing a long trade needs a sell order; returns null when no long trade is open.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder CloseLongTrade(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            orderParams.Direction = OrderDirection.Sell;
+            return SubmitOrder(orderParams, true);
+        }
 
 		/// <summary>
-		/// Closing a short trade needs a buy order; returns null while nothing is submitted.
+		/// Closing a short trade needs a buy order; returns null when no short trade is open.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder CloseShortTrade(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            orderParams.Direction = OrderDirection.Buy;
+            return SubmitOrder(orderParams, true);
+        }
 
 
         /// <summary>
@@ -1219,6 +1258,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetBacktestingInfo(IBacktestingInfo info)
         {
+            m_BacktestingInfo = info;
+            if (info != null)
+                m_Orders.Clear();
         }
 
         /// <summary>
@@ -1258,7 +1300,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal IOrder GetOrder(ITradingOrder tradingOrder)
         {
-            return null;
+            IOrder order;
+            return tradingOrder != null && m_Orders.TryGetValue(tradingOrder.Id, out order) ? order : null;
         }
 
 		/// <summary>

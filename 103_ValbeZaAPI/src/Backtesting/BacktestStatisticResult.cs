@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Helper;
@@ -21,8 +23,54 @@ namespace ValbeZa.API.Backtesting
         /// The live strategy object is skipped by the serializer; only XmlStrategy is written, so
         /// this is empty after loading.
         /// </summary>
+        private readonly IList<ITradingOrder> _orders;
+        private readonly IList<ITradingExecution> _executions;
+
+        public BacktestStatisticResult()
+        {
+            ClosedTrades = new List<ITradingTrade>();
+        }
+
+        public BacktestStatisticResult(IList<ITradingTrade> closedTrades, IList<ITradingOrder> orders, IList<ITradingExecution> executions)
+        {
+            ClosedTrades = closedTrades;
+            _orders = orders;
+            _executions = executions;
+        }
+
         [XmlIgnore]
         public IStrategy StrategyTemplate { get; set; }
+
+        /// <summary>
+        /// The run's closed trades, in the order they closed.
+        /// </summary>
+        [XmlIgnore]
+        public IList<ITradingTrade> ClosedTrades { get; private set; }
+
+        public double NetProfit => ClosedTrades.Sum(x => x.ClosedProfitLoss);
+        public double GrossProfit => ClosedTrades.Where(x => x.ClosedProfitLoss > 0).Sum(x => x.ClosedProfitLoss);
+        public double GrossLoss => ClosedTrades.Where(x => x.ClosedProfitLoss < 0).Sum(x => x.ClosedProfitLoss);
+        public int WinningTrades => ClosedTrades.Count(x => x.ClosedProfitLoss > 0);
+        public int LosingTrades => ClosedTrades.Count(x => x.ClosedProfitLoss < 0);
+        public double ProfitFactor => GrossLoss == 0 ? double.NaN : GrossProfit / -GrossLoss;
+
+        /// <summary>
+        /// The largest fall of the closed profit from a high it had reached before.
+        /// </summary>
+        public double MaxDrawDown
+        {
+            get
+            {
+                double equity = 0, high = 0, drawDown = 0;
+                foreach (var trade in ClosedTrades)
+                {
+                    equity += trade.ClosedProfitLoss;
+                    high = Math.Max(high, equity);
+                    drawDown = Math.Max(drawDown, high - equity);
+                }
+                return drawDown;
+            }
+        }
 
         [XmlElement("Strategy")]
         public TAState XmlStrategy { get; set; }
@@ -33,12 +81,12 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         IList<ITradingExecution> IBacktestStatisticResult.Executions
         {
-            get { return null; }
+            get { return _executions; }
         }
 
         IList<ITradingOrder> IBacktestStatisticResult.Orders
         {
-            get { return null; }
+            get { return _orders; }
         }
 
         IBarStore IExternalDataSource.Store
@@ -55,9 +103,6 @@ namespace ValbeZa.API.Backtesting
         {
             get { return null; }
         }
-
-        [XmlElement("TradingState")]
-        public TradingInfoSaveState XmlTradingInfoSaveState { get; set; }
 
     }
 }

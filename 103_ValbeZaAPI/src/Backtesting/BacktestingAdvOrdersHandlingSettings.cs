@@ -28,14 +28,10 @@ namespace ValbeZa.API.Backtesting
 
         #endregion
 
-        /// <summary>
-        /// The declared default PriceWinsOverSignal does not set the field; it starts at the enum's
-        /// zero value.
-        /// </summary>
         [XmlAttribute("DecisionMode")]
         [TypeConverter(typeof(EnumTypeConverter))]
         [DisplayName("Decision Mode")]
-        [DefaultValue(BacktestingAdvOrdersHandlingDecisionMode.PriceWinsOverSignal)]
+        [DefaultValue(BacktestingAdvOrdersHandlingDecisionMode.BestCase)]
         [Browsable(true)]
         public BacktestingAdvOrdersHandlingDecisionMode DecisionMode
         {

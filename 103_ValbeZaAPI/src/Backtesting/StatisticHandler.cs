@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
@@ -24,7 +25,8 @@ namespace ValbeZa.API.Backtesting
         /// <summary>
         /// Closed Trades
         /// </summary>
-        private readonly List<TradingTradeEx> _closedTrades;
+        private readonly List<ITradingTrade> _closedTrades = new List<ITradingTrade>();
+        private readonly List<ITradingExecution> _executions = new List<ITradingExecution>();
 
         #region Init
 
@@ -34,6 +36,9 @@ namespace ValbeZa.API.Backtesting
         /// <param name="backtester"></param>
         public void Init(IBacktester backtester)
         {
+            _backtester = backtester;
+            Reset();
+            ConnectEvents(true);
         }
 
         /// <summary>
@@ -41,7 +46,8 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public void Reset()
         {
-            
+            _closedTrades.Clear();
+            _executions.Clear();
         }
 
         #endregion
@@ -52,9 +58,11 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public IBacktestStatisticResult GenerateResult()
         {
-            // The result is null for every call, so callers must check for null before adding it
-            // to a result set or reading it.
-            return null;
+            var processor = _backtester.TradingProcessor;
+            return new BacktestStatisticResult(_closedTrades.ToList(), processor.RegisteredOrders.ToList(), _executions.ToList())
+            {
+                StrategyTemplate = _backtester.Strategy,
+            };
         }
 
         /// <summary>
@@ -73,7 +81,14 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         private void ConnectEvents(bool connect)
         {
-            
+            if (_backtester == null)
+                return;
+            _backtester.TradingProcessor.TradeClosed -= TradingManagerGuiWrapper_TradeClosed;
+            _backtester.TradingProcessor.NewExecution -= TradingManagerGuiWrapper_ExecutionUpdated;
+            if (!connect)
+                return;
+            _backtester.TradingProcessor.TradeClosed += TradingManagerGuiWrapper_TradeClosed;
+            _backtester.TradingProcessor.NewExecution += TradingManagerGuiWrapper_ExecutionUpdated;
         }
 
         #endregion
@@ -85,6 +100,7 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public void Dispose()
         {
+            ConnectEvents(false);
         }
 
         #endregion
@@ -131,6 +147,7 @@ namespace ValbeZa.API.Backtesting
         /// <param name="e"></param>
         private void TradingManagerGuiWrapper_ExecutionUpdated(object s, ExecutionEventArgs e)
         {
+            _executions.Add(e.Execution);
             // Set BackGui Elements to Changed
             Backtester_SetBackGuiToChanged();
         }
@@ -153,6 +170,7 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         private void TradingManagerGuiWrapper_TradeClosed(object s, TradeEventArgs e)
         {
+            _closedTrades.Add(e.Trade);
             // Set BackGui Elements to Changed
             Backtester_SetBackGuiToChanged();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Helper.TradingManager;
@@ -59,6 +60,21 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public ICore Core => null;
 
+        public string MessageDisplayName => null;
+
+        public string MessageShortName => null;
+
+        public void PreInit()
+        {
+        }
+
+        public int DefaultDecimals => 2;
+
+        public IEnumerable<ExecutionHistory> GetExecutions(IAccount account, Instrument instrument, DateTime startDt, DateTime endDt)
+        {
+            return _executions.Where(e => Equals(e.Order.Instrument, instrument) && e.LastChange >= startDt && e.LastChange <= endDt).Select(e => new ExecutionHistory(e)).ToList();
+        }
+
         public Guid Id => default(Guid);
 
         public string Name => null;
@@ -106,15 +122,26 @@ namespace ValbeZa.API.Backtesting
 
         #region Fields
 
-        /// <summary>
-        /// These stores are readonly but never initialised in the constructor, so they remain null
-        /// for the life of the instance.
-        /// </summary>
-        private readonly TradingDataStore _dataStore;
+        private EventHandler<ExecutionEventArgs> _newExecution;
+
+        private EventHandler<OrderEventArgs> _newOrder;
+
+        private EventHandler<OrderEventArgs> _orderStateChanged;
+
+        private EventHandler<TradeEventArgs> _newTrade;
+
+        private EventHandler<TradeEventArgs> _tradeClosed;
+
+        private EventHandler<TradeEventArgs> _tradeProfitLostChanged;
+
         private readonly Accounts _accounts;
-        private readonly Dictionary<int, Order> _orderDict;
+        private readonly Dictionary<int, Order> _orderDict = new Dictionary<int, Order>();
         private readonly Dictionary<IInstrument, PositionWrapper> _positionDict;
-        private readonly List<Trade> _tradesList;
+        /// <summary>
+        /// Every trade of the run, open and closed, in the order they were opened.
+        /// </summary>
+        private readonly List<Trade> _tradesList = new List<Trade>();
+        private readonly List<Execution> _executions = new List<Execution>();
         private IBacktester _requestor;
 
         private PositionCalculator<Position> _positionCalculator;
@@ -144,24 +171,35 @@ namespace ValbeZa.API.Backtesting
 
         #region ITradingProcessor Methods
 
-        /// <summary>
-        /// The backtester is not stored, so _requestor stays null. Later calls do not depend on
-        /// Init having run.
-        /// </summary>
         public void Init(IBacktester backtester)
         {
+            _requestor = backtester;
+            _orderDict.Clear();
+            _tradesList.Clear();
+            _executions.Clear();
+            _tradeCalculator = new PositionCalculator4Trades(this);
         }
 
         /// <summary>
-        /// Quotes and bar updates are accepted and dropped. No order is filled, and no trade profit
-        /// or loss changes as prices move.
+        /// A quote values the open trades of its instrument at its last price.
         /// </summary>
         public void ProcessLevel1Quote(Level1Quote quote)
         {
+            foreach (var trade in _tradesList.Where(x => x.Quantity != 0 && Equals(x.Instrument, quote.Instrument)))
+            {
+                _tradeCalculator.UpdateProfitLoss(trade, quote, 1, quote.Timestamp);
+                _tradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.PositionUpdate));
+            }
         }
 
         public void ProcessBarUpdate(IInstrument instrument, Bar bar, Bar prevBar)
         {
+            // The orders working when the bar opens are tried on it, in the order they were placed.
+            foreach (var order in _orderDict.Values.Where(o => o.IsOrderOpened && Equals(o.Instrument, instrument)).ToList())
+            {
+                if (order.IsOrderOpened)
+                    FillOrder(order, bar);
+            }
         }
 
         #endregion
@@ -220,12 +258,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<TradeEventArgs> TradeProfitLostChanged
         {
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _tradeProfitLostChanged += value; }
+            remove { _tradeProfitLostChanged -= value; }
         }
 
         public event EventHandler<TradeEventArgs> TradeChanged
@@ -240,12 +274,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<TradeEventArgs> TradeClosed
         {
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _tradeClosed += value; }
+            remove { _tradeClosed -= value; }
         }
 
         public event EventHandler<TradeEventArgs> TradeRemoved
@@ -260,12 +290,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<TradeEventArgs> NewTrade
         {
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _newTrade += value; }
+            remove { _newTrade -= value; }
         }
 
         public event EventHandler<TradeEventArgs> TradeCommentChanged
@@ -597,6 +623,10 @@ namespace ValbeZa.API.Backtesting
 
         private void RegisterOrderInternal(Order order)
         {
+            order.Id = _orderDict.Count + 1;
+            order.OrderNumber = order.Id.ToString();
+            _orderDict.Add(order.Id, order);
+            _newOrder?.Invoke(this, new OrderEventArgs(order));
         }
 
         private void ValidateOrder4Place(Order4Place order4Place, bool manualSubmit)
@@ -613,61 +643,127 @@ namespace ValbeZa.API.Backtesting
 
         private void SubmitOrderInternal(Order order)
         {
+            order.State = OrderState.Working;
+            _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
         }
 
         private Order CreateOrder(Order4Place order4Place)
         {
-            return null;
+            var order = new Order(order4Place) { State = OrderState.Accepted };
+            order.CreationTime = order.LastChange = _requestor != null && _requestor.DataStore != null ? _requestor.DataStore.Now(order.Instrument) : DateTime.Now;
+            return order;
         }
 
         private ITradingOrder FillOrder(Order order, Level1Quote quote)
         {
-            return null;
+            return FillOrder(order, new Bar(quote.Timestamp, quote.LastPrice, quote.LastPrice, quote.LastPrice, quote.LastPrice, 0));
         }
 
         /// <summary>
-        /// Register, submit and replace all return null rather than an order. Callers must
-        /// null-check before reading order properties, and no order id can be obtained from them.
+        /// Fills the order on the bar when the bar reaches it: a market order at the open, a limit order at its price
+        /// or the better open, a stop order at its stop or the worse open, a stop-limit order at its limit once the
+        /// stop is hit; market and stop fills lose the settings' slippage in ticks. Returns null when it stays
+        /// unfilled.
         /// </summary>
+        private ITradingOrder FillOrder(Order order, Bar bar)
+        {
+            bool buy = order.IsLong;
+            double price;
+            double slippage = (_requestor != null ? _requestor.Settings.Slippage : 0) * order.Instrument.TickSize * (buy ? 1 : -1);
+            bool stopHit = buy ? bar.High >= order.StopPrice : bar.Low <= order.StopPrice;
+            bool limitHit = buy ? bar.Low <= order.Price : bar.High >= order.Price;
+            switch (order.Type)
+            {
+                case OrderType.Market:
+                    price = bar.Open + slippage;
+                    break;
+                case OrderType.Limit when limitHit:
+                    price = buy ? Math.Min(order.Price, bar.Open) : Math.Max(order.Price, bar.Open);
+                    break;
+                case OrderType.Stop when stopHit:
+                    price = (buy ? Math.Max(order.StopPrice, bar.Open) : Math.Min(order.StopPrice, bar.Open)) + slippage;
+                    break;
+                case OrderType.StopLimit when stopHit && limitHit:
+                    price = order.Price;
+                    break;
+                default:
+                    return null;
+            }
+            order.State = OrderState.Filled;
+            order.FilledQuantity = order.Quantity;
+            order.AvgFillPrice = price;
+            order.LastChange = bar.Timestamp;
+            var execution = new Execution
+            {
+                Id = _executions.Count + 1,
+                Order = order,
+                XmlOrderId = order.Id,
+                Price = price,
+                Quantity = order.Quantity,
+                LastChange = bar.Timestamp,
+            };
+            _executions.Add(execution);
+            _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
+            _newExecution?.Invoke(this, new ExecutionEventArgs(execution));
+            AddExecution(execution, GetOpenedTrade(order.Instrument));
+            return order;
+        }
+
         public ITradingOrder RegisterOrder(Order4Place order4Place, bool manualSubmit)
         {
-            return null;
+            bool placed;
+            return PlaceOrder(order4Place, false, out placed);
         }
 
         public ITradingOrder SubmitOrder(Order4Place order4Place, bool manualSubmit)
         {
-            return null;
+            bool placed;
+            return PlaceOrder(order4Place, true, out placed);
         }
 
-        /// <summary>
-        /// placed is always set to false and the result is always null. Code that branches on
-        /// placed never takes the success path.
-        /// </summary>
         private ITradingOrder PlaceOrder(Order4Place order4Place, bool submitOrder, out bool placed)
         {
-            placed = false;
-            return null;
+            var order = CreateOrder(order4Place);
+            RegisterOrderInternal(order);
+            if (submitOrder)
+                SubmitOrderInternal(order);
+            placed = true;
+            return order;
         }
 
         public ITradingOrder ReplaceOrder(Order4Place order4Place, bool manualSubmit)
         {
-            return null;
+            Order order;
+            if (!_orderDict.TryGetValue(order4Place.Id, out order) || !order.IsOrderReplaceable)
+                return null;
+            order.Price = order4Place.Price;
+            order.StopPrice = order4Place.StopPrice;
+            order.Quantity = order4Place.Quantity;
+            order.Type = order4Place.Type;
+            _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
+            return order;
         }
 
         /// <summary>
-        /// All cancel overloads ignore the force and routeToDatafeed flags. Cancelling has no
-        /// effect on the order's state.
+        /// All cancel overloads ignore the force and routeToDatafeed flags.
         /// </summary>
         public void CancelOrder(ITradingOrder order, bool cancelManualy)
         {
+            CancelOrder(order, cancelManualy, false, false);
         }
 
         public void CancelOrder(ITradingOrder order, bool cancelManualy, bool force)
         {
+            CancelOrder(order, cancelManualy, force, false);
         }
 
         public void CancelOrder(ITradingOrder tradingOrder, bool cancelManualy, bool force, bool routeToDatafeed)
         {
+            Order order;
+            if (tradingOrder == null || !_orderDict.TryGetValue(tradingOrder.Id, out order) || order.IsOrderClosed)
+                return;
+            order.State = OrderState.Cancelled;
+            _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
         }
 
         public void CancelAllOrders(IAccount account, bool cancelManualy)
@@ -676,6 +772,8 @@ namespace ValbeZa.API.Backtesting
 
         public void CancelAllOrders(bool cancelManualy)
         {
+            foreach (var order in _orderDict.Values.ToList())
+                CancelOrder(order, cancelManualy);
         }
 
         public void CancelAllOrders(IAccount account, IInstrument instrument)
@@ -739,7 +837,7 @@ namespace ValbeZa.API.Backtesting
         /// Every order collection here is null, not empty. A foreach over it throws
         /// NullReferenceException, so callers need a null check or a fallback to an empty sequence.
         /// </summary>
-        public IEnumerable<ITradingOrder> RegisteredOrders => null;
+        public IEnumerable<ITradingOrder> RegisteredOrders => _orderDict.Values.ToList();
 
         public IEnumerable<ITradingOrder> ActiveRegisteredOrders => null;
 
@@ -754,7 +852,7 @@ namespace ValbeZa.API.Backtesting
 
         public IEnumerable<ITradingOrder> GetOpenedOrders(IAccount account, IInstrument instrument)
         {
-            return null;
+            return _orderDict.Values.Where(o => o.IsOrderOpened && (instrument == null || Equals(o.Instrument, instrument))).ToList();
         }
 
         public IEnumerable<ITradingOrder> SubmittedOrders => null;
@@ -896,6 +994,58 @@ namespace ValbeZa.API.Backtesting
 
         public void AddExecution(ITradingExecution execution, ITradingTrade trade)
         {
+            // One trade per instrument at a time: a fill opens it, adds to it, or closes it; a fill past its quantity
+            // closes it and opens the reversed trade with what is left.
+            var order = execution.Order;
+            int signedQuantity = order.IsLong ? execution.Quantity : -execution.Quantity;
+            var open = trade as Trade;
+            if (open == null)
+            {
+                OpenTrade(execution, signedQuantity);
+                return;
+            }
+            double closedPL;
+            int before = open.Quantity;
+            var state = _tradeCalculator.AddExecution2Position(open, order.OrderDirection, execution.Price, signedQuantity, execution.Commission, execution.LastChange, 1, out closedPL);
+            if (Math.Sign(before) == Math.Sign(signedQuantity))
+            {
+                Position.Copy(state, open);
+                open.CumulatedQuantity += Math.Abs(signedQuantity);
+                return;
+            }
+            int closed = Math.Min(Math.Abs(before), Math.Abs(signedQuantity));
+            open.AvgExitPrice = (open.AvgExitPrice * open.Volume + execution.Price * closed) / (open.Volume + closed);
+            open.Volume += closed;
+            open.ExitPrice = execution.Price;
+            open.ExitReason = order.Name;
+            open.ClosedProfitLoss += closedPL;
+            open.LastChangeDateTime = execution.LastChange;
+            if (Math.Abs(signedQuantity) < Math.Abs(before))
+            {
+                open.Quantity = state.Quantity;
+                return;
+            }
+            open.Quantity = (int)open.CumulatedQuantity;
+            open.Expiration = execution.LastChange;
+            _tradeClosed?.Invoke(this, new TradeEventArgs(open, true, TradeUpdateReason.Execution));
+            if (Math.Abs(signedQuantity) > Math.Abs(before))
+                OpenTrade(execution, signedQuantity + before);
+        }
+
+        private void OpenTrade(ITradingExecution execution, int signedQuantity)
+        {
+            var order = execution.Order;
+            double closedPL;
+            var trade = _tradeCalculator.AddExecution2Position(null, order.OrderDirection, execution.Price, signedQuantity, execution.Commission, execution.LastChange, 1, out closedPL);
+            trade.Id = _tradesList.Count + 1;
+            trade.Instrument = order.Instrument;
+            trade.TimeFrame = order.TimeFrame;
+            trade.EntryOrder = order;
+            trade.EntryReason = order.Name;
+            trade.CumulatedQuantity = Math.Abs(signedQuantity);
+            trade.IsValid = true;
+            _tradesList.Add(trade);
+            _newTrade?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
         }
 
         public void EditExecution(ITradingExecution execution)
@@ -969,13 +1119,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<OrderEventArgs> OrderStateChanged
         {
-            // not supported
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _orderStateChanged += value; }
+            remove { _orderStateChanged -= value; }
         }
 
         // not supported
@@ -991,13 +1136,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<OrderEventArgs> NewOrder
         {
-            // not supported
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _newOrder += value; }
+            remove { _newOrder -= value; }
         }
 
         public event EventHandler<OrderEventArgs> OrderRemoved
@@ -1046,13 +1186,8 @@ namespace ValbeZa.API.Backtesting
 
         public event EventHandler<ExecutionEventArgs> NewExecution
         {
-            // not supported
-            add
-            {
-            }
-            remove
-            {
-            }
+            add { _newExecution += value; }
+            remove { _newExecution -= value; }
         }
 
         public event EventHandler<ExecutionEventArgs> ExecutionChanged
@@ -1150,7 +1285,7 @@ namespace ValbeZa.API.Backtesting
 
         public ITradingTrade GetOpenedTrade(IInstrument instrument)
         {
-            return null;
+            return _tradesList.LastOrDefault(x => x.Quantity != 0 && Equals(x.Instrument, instrument) && x.Expiration == default(DateTime));
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTrades4Account(IAccount account)
@@ -1165,7 +1300,7 @@ namespace ValbeZa.API.Backtesting
 
         public IEnumerable<ITradingTrade> GetOpenedTrades()
         {
-            return null;
+            return _tradesList.Where(x => x.Expiration == default(DateTime)).ToList();
         }
 
         public IEnumerable<ITradingTrade> GetOpenedTrades4ActiveAccounts()
@@ -1176,11 +1311,8 @@ namespace ValbeZa.API.Backtesting
         public bool IsTradeClosing(ITradingTrade trade, out ITradingOrder tradeClosingOrder)
         {
             tradeClosingOrder = null;
-            // trade is dereferenced without a null check, so a null trade throws
-            // NullReferenceException, while every other query here accepts null. The result is
-            // just trade.IsOpened and tradeClosingOrder is always null, so callers get "closing"
-            // for every open trade but never an order to inspect.
-            return trade.IsOpened;
+            // The result is whether the trade is still open; tradeClosingOrder is always null.
+            return GetOpenedTrades().Contains(trade);
         }
 
         #endregion
@@ -1281,12 +1413,9 @@ namespace ValbeZa.API.Backtesting
             throw new NotSupportedException();
         }
 
-        /// <summary>
-        /// No trade is found for any id, so GetTrade returns null.
-        /// </summary>
         public ITradingTrade GetTrade(int id)
         {
-            return null;
+            return _tradesList.FirstOrDefault(x => x.Id == id);
         }
 
         /// <summary>
