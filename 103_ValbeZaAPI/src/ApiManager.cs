@@ -227,6 +227,14 @@ namespace ValbeZa.API
             return (IIndicator)Create(Get(_indicators, indicatorName));
         }
 
+        /// <summary>
+        /// The names of the user-object types of a kind, sorted.
+        /// </summary>
+        internal IEnumerable<string> GetNames(APIType type)
+        {
+            return GetDictionary(type).Keys.ToList();
+        }
+
         public IStrategy CreateStrategy(string strategyName)
         {
             return (IStrategy)Create(Get(_strategies, strategyName));

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.GuiManager.Properties;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Backtesting;
 
 namespace ValbeZa.GuiManager
 {
@@ -20,6 +21,9 @@ namespace ValbeZa.GuiManager
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Strategy...", null, (s, e) => scripts.ChoseFile(APIType.Strategy)) { Name = "ScriptStrategy" });
             scripting.DropDownItems.Add(new ToolStripSeparator());
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Compile", null, (s, e) => Compile(core, scripts)) { Name = "Compile", ToolTipText = Resources.FrmMainHost_Compile });
+            var backtesting = core.Plugins.OfType<IBacktestingManager>().OfType<IPluginWorkspace>().FirstOrDefault();
+            if (backtesting != null)
+                scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StrategyHandling, null, (s, e) => core.GuiManager.CreateWindow(backtesting.Restore(null, null), ((IPlugin)backtesting).Name, new CreateWindowSettings())?.Show()) { Name = "StrategyHandling" });
             return scripting;
         }
 

@@ -22,6 +22,7 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         internal static Guid PluginId = new Guid("CB683A3B-83EF-4175-9C4A-9CD340A2048E");
         private int _counter;
+        private ICore _core;
 
         public override Guid Id
         {
@@ -40,6 +41,8 @@ namespace ValbeZa.API.Backtesting
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            _core = core;
         }
 
         public override IFeature[] GetRequiredFeatures()
@@ -54,8 +57,12 @@ namespace ValbeZa.API.Backtesting
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, System.Collections.Generic.IDictionary<int, IWorkspaceItem> states)
         {
-            // Always returns null, so no workspace item is rebuilt from saved state.
-            return null;
+            // A new backtest window, or the saved one with its settings.
+            var control = new CtlBacktest(_core);
+            var saved = state as Controls.BacktestWorkspaceItem;
+            if (saved != null && saved.BacktestingSettings != null)
+                control.Settings = saved.BacktestingSettings;
+            return control;
         }
 
         void OpenBacktestWindow()

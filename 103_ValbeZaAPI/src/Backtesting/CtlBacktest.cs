@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValbeZa.API.Backtesting.DataStores;
+using ValbeZa.API.Properties;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Backtesting;
+
+namespace ValbeZa.API.Backtesting
+{
+    /// <summary>
+    /// The backtest window: a strategy of the user build, an instrument and the backtesting settings; Start loads the
+    /// instrument's daily history from the history manager, backtests the strategy on it, and lists the closed trades
+    /// with the run's statistics.
+    /// </summary>
+    internal sealed class CtlBacktest : AlroniaBaseUserControl, IWorkspaceItem
+    {
+        private readonly ICore _core;
+        private readonly ComboBox _strategies = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Name = "Strategies" };
+        private readonly Button _instrumentButton = new Button { Text = "Instrument...", AutoSize = true, Name = "Instrument" };
+        private readonly Button _startButton = new Button { Text = "Start", AutoSize = true, Name = "Start" };
+        private readonly Label _statistics = new Label { Dock = DockStyle.Bottom, Height = 44, Name = "Statistics" };
+        private readonly DataGridView _trades = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Trades", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+        private readonly PropertyGrid _settingsGrid = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
+        private Instrument _instrument;
+        private IBacktester _backtester;
+
+        public CtlBacktest(ICore core)
+        {
+            _core = core;
+            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
+            top.Controls.Add(new Label { Text = "Strategy", AutoSize = true, Margin = new Padding(3, 8, 3, 3) });
+            top.Controls.Add(_strategies);
+            top.Controls.Add(_instrumentButton);
+            top.Controls.Add(_startButton);
+            foreach (var column in new[] { "#", "Side", "Entry time", "Entry", "Exit time", "Exit", "Quantity", "Profit" })
+                _trades.Columns.Add(column, column);
+            Settings = new BacktestingSettings();
+            Controls.Add(_trades);
+            Controls.Add(_settingsGrid);
+            Controls.Add(_statistics);
+            Controls.Add(top);
+            Size = new System.Drawing.Size(900, 500);
+
+            var apiManager = core.ApiManager as ApiManager;
+            if (apiManager != null)
+                _strategies.Items.AddRange(apiManager.GetNames(APIType.Strategy).Cast<object>().ToArray());
+            if (_strategies.Items.Count > 0)
+                _strategies.SelectedIndex = _strategies.Items.Count - 1;
+            _instrumentButton.Click += (s, e) => SelectInstrument(core.InstrumentManager != null ? core.InstrumentManager.SelectInstrument() : null);
+            _startButton.Click += (s, e) => Start();
+        }
+
+        public BacktestingSettings Settings
+        {
+            get { return (BacktestingSettings)_settingsGrid.SelectedObject; }
+            set { _settingsGrid.SelectedObject = value; }
+        }
+
+        /// <summary>
+        /// The last run's result; null until a run is done.
+        /// </summary>
+        public BacktestStatisticResult Result { get; private set; }
+
+        public event EventHandler BacktestDone;
+
+        public void SelectInstrument(Instrument instrument)
+        {
+            if (instrument == null)
+                return;
+            _instrument = instrument;
+            _instrumentButton.Text = instrument.Symbol;
+        }
+
+        public void SelectStrategy(string name)
+        {
+            _strategies.SelectedItem = name;
+        }
+
+        /// <summary>
+        /// Loads the instrument's daily bars of the last 300 days and backtests the chosen strategy on them.
+        /// </summary>
+        public void Start()
+        {
+            if (_instrument == null)
+            {
+                _statistics.Text = Resources.Str_CtlBacktest_NoSelectedInstruments4Backtest ?? "Select an instrument to backtest on.";
+                return;
+            }
+            var name = _strategies.SelectedItem as string;
+            var strategy = name != null ? _core.ApiManager.CreateStrategy(name) : null;
+            if (strategy == null || _core.HistoryManager == null)
+                return;
+            _startButton.Enabled = false;
+            _statistics.Text = "Loading " + _instrument.Symbol + "...";
+            _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(_instrument, Plugins.TimeFrame.Day1, 300)).ContinueWith(t =>
+            {
+                if (t.Status != TaskStatus.RanToCompletion || t.Result == null || t.Result.Count == 0)
+                {
+                    BeginInvoke((Action)(() => { _statistics.Text = "No history for " + _instrument.Symbol; _startButton.Enabled = true; }));
+                    return;
+                }
+                var statistics = new StatisticHandler();
+                _backtester = new Backtester(_core, strategy, Settings, new HistoryBarsDataStore(t.Result), new TradingProcessor(), statistics);
+                _backtester.StateChanged += (s, e) => BeginInvoke((Action)(() => ShowResult(e, (BacktestStatisticResult)statistics.GenerateResult())));
+                _backtester.Start();
+            });
+        }
+
+        private void ShowResult(BacktestingStateEventArgs e, BacktestStatisticResult result)
+        {
+            _startButton.Enabled = true;
+            Result = result;
+            _trades.Rows.Clear();
+            foreach (var trade in result.ClosedTrades)
+                _trades.Rows.Add(trade.Id, trade.OriginType, trade.CreatedDateTime.ToShortDateString(), trade.EntryPrice,
+                    trade.LastChangeDateTime.ToShortDateString(), trade.ExitPrice, trade.Quantity, trade.ClosedProfitLoss.ToString("0.##"));
+            _statistics.Text = e.Exception != null ? e.Exception.Message : string.Format(
+                "Trades: {0}   Winners: {1}   Losers: {2}   Net profit: {3:0.##}   Gross profit: {4:0.##}   Gross loss: {5:0.##}   Profit factor: {6:0.##}   Max drawdown: {7:0.##}",
+                result.ClosedTrades.Count, result.WinningTrades, result.LosingTrades, result.NetProfit, result.GrossProfit, result.GrossLoss, result.ProfitFactor, result.MaxDrawDown);
+            BacktestDone?.Invoke(this, EventArgs.Empty);
+        }
+
+        public IEnumerable<IWorkspaceItem> SubItems
+        {
+            get { return new IWorkspaceItem[0]; }
+        }
+
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return new Controls.BacktestWorkspaceItem { BacktestingSettings = Settings };
+        }
+    }
+}
