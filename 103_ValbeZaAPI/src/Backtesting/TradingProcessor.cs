@@ -185,7 +185,7 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public void ProcessLevel1Quote(Level1Quote quote)
         {
-            foreach (var trade in _tradesList.Where(x => x.Quantity != 0 && Equals(x.Instrument, quote.Instrument)))
+            foreach (var trade in GetOpenedTrades().Cast<Trade>().Where(x => Equals(x.Instrument, quote.Instrument)))
             {
                 _tradeCalculator.UpdateProfitLoss(trade, quote, 1, quote.Timestamp);
                 _tradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.PositionUpdate));

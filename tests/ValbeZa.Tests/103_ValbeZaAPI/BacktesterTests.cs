@@ -66,6 +66,7 @@ namespace ValbeZa.UserCode
 
             var result = (BacktestStatisticResult)statistics.GenerateResult();
             Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(new[] { bars[4].Timestamp, bars[7].Timestamp }, result.ClosedTrades.Select(t => t.LastChangeDateTime).ToArray());
             Assert.All(result.ClosedTrades, t => Assert.Equal(PositionType.Long, t.OriginType));
             Assert.Equal(result.ClosedTrades.Sum(t => t.ClosedProfitLoss), result.NetProfit, 6);
             Assert.Equal(1, result.WinningTrades);
