@@ -1092,6 +1092,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(CalculationMode mode, double value)
         {
+            SetUpStopLoss(null, mode, value, false);
         }
 
 		/// <summary>
@@ -1101,7 +1102,10 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
-
+            _stopLossCalcSettings.FromEntrySignal = fromEntrySignal;
+            _stopLossCalcSettings.Mode = mode;
+            _stopLossCalcSettings.Value = value;
+            _stopLossCalcSettings.IsSimulated = simulated;
         }
 
 
@@ -1144,6 +1148,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(CalculationMode mode, double value)
         {
+            SetUpProfitTarget(null, mode, value);
         }
 
 		/// <summary>
@@ -1152,7 +1157,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(string fromEntrySignal, CalculationMode mode, double value)
         {
-
+            _profitTargetCalcSettings.FromEntrySignal = fromEntrySignal;
+            _profitTargetCalcSettings.Mode = mode;
+            _profitTargetCalcSettings.Value = value;
         }
 
 
@@ -1258,9 +1265,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetBacktestingInfo(IBacktestingInfo info)
         {
+            if (m_BacktestingInfo != null)
+                m_BacktestingInfo.TradingProcessor.NewExecution -= OnTradingExecution;
             m_BacktestingInfo = info;
-            if (info != null)
-                m_Orders.Clear();
+            if (info == null)
+                return;
+            m_Orders.Clear();
+            info.TradingProcessor.NewExecution += OnTradingExecution;
         }
 
         /// <summary>
@@ -1305,12 +1316,87 @@ namespace ValbeZa.API
         }
 
 		/// <summary>
-		/// positionType tells how the execution affects the position it belongs to.
+		/// positionType is the side of the position after the execution, Flat when it closed it. A fill of an entry
+		/// places the stop loss and profit target set up for its signal for the whole position; once the position is
+		/// flat the exit orders still working are cancelled, so a filled stop cancels the target and the other way
+		/// round.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void NewExecution(ITradingExecution execution, PositionType positionType)
         {
+            var order = execution.Order;
+            if (positionType == PositionType.Flat)
+            {
+                CancelExit(_stopLossCalcSettings);
+                CancelExit(_profitTargetCalcSettings);
+                return;
+            }
+            if (IsExitOrder(order) || order.OrderDirection != (positionType == PositionType.Long ? OrderDirection.Buy : OrderDirection.Sell))
+                return;
+            var trade = TradingManager.GetOpenedTrade(order.Instrument);
+            PlaceExit(_stopLossCalcSettings, OrderType.Stop, order, trade);
+            PlaceExit(_profitTargetCalcSettings, OrderType.Limit, order, trade);
+        }
 
+        private bool IsExitOrder(ITradingOrder order)
+        {
+            return (_stopLossCalcSettings.Order != null && _stopLossCalcSettings.Order.OrderId == order.Id)
+                || (_profitTargetCalcSettings.Order != null && _profitTargetCalcSettings.Order.OrderId == order.Id);
+        }
+
+        private static void CancelExit(CalculationSettings settings)
+        {
+            if (settings.Order != null && settings.Order.IsOpened)
+                settings.Order.CancelOrder();
+            settings.Order = null;
+        }
+
+        /// <summary>
+        /// Places the exit of the settings for the whole open trade, at its distance from the trade's average price
+        /// (ticks, percent) or at the price given, in place of the one working before.
+        /// </summary>
+        private void PlaceExit(CalculationSettings settings, OrderType type, ITradingOrder entry, ITradingTrade trade)
+        {
+            if (settings.Mode == CalculationMode.None || trade == null || (settings.FromEntrySignal != null && settings.FromEntrySignal != entry.Name))
+                return;
+            CancelExit(settings);
+            bool isLong = trade.Quantity > 0;
+            // A stop lies against the trade's side, a target in its favour.
+            int sign = (type == OrderType.Stop) == isLong ? -1 : 1;
+            double price;
+            switch (settings.Mode)
+            {
+                case CalculationMode.Ticks:
+                    price = trade.Price + sign * settings.Value * entry.Instrument.TickSize;
+                    break;
+                case CalculationMode.Percent:
+                    price = trade.Price * (1 + sign * settings.Value / 100);
+                    break;
+                default:
+                    price = settings.Value;
+                    break;
+            }
+            settings.Price = price;
+            settings.Order = SubmitOrder(new StrategyOrderParameters
+            {
+                Direction = isLong ? OrderDirection.Sell : OrderDirection.Buy,
+                Type = type,
+                Quantity = Math.Abs(trade.Quantity),
+                Price = type == OrderType.Limit ? price : 0,
+                StopPrice = type == OrderType.Stop ? price : 0,
+                Instrument = entry.Instrument,
+                TimeFrame = entry.TimeFrame,
+                SignalName = type == OrderType.Stop ? "Stop loss" : "Profit target",
+                FromEntrySignal = entry.Name,
+            }, false);
+        }
+
+        private void OnTradingExecution(object sender, ExecutionEventArgs e)
+        {
+            if (!m_Orders.ContainsKey(e.Execution.Order.Id))
+                return;
+            var trade = TradingManager.GetOpenedTrade(e.Execution.Order.Instrument);
+            NewExecution(e.Execution, trade == null ? PositionType.Flat : trade.Quantity > 0 ? PositionType.Long : PositionType.Short);
         }
 
 
@@ -2057,13 +2143,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Always reports true, so every exit set up from these settings is treated as
-                    // simulated.
-                    return true;
+                    return m_IsSimulated;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_IsSimulated = value;
                 }
             }
 
@@ -2072,12 +2157,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Price reads 0; a zero price here means no price has been computed.
-                    return 0;
+                    return m_Price;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Price = value;
                 }
             }
 
@@ -2086,13 +2171,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Mode is the one member that reads its backing field; it stays
-                    // CalculationMode.None because the setter stores nothing.
                     return m_Mode;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Mode = value;
                 }
             }
 
@@ -2101,11 +2185,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return 0;
+                    return m_Value;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Value = value;
                 }
             }
 
@@ -2114,13 +2199,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // A null FromEntrySignal means the settings are not tied to any named entry
-                    // signal.
-                    return null;
+                    return m_FromEntrySignal;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_FromEntrySignal = value;
                 }
             }
 
@@ -2129,12 +2213,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // No order is linked while this returns null.
-                    return null;
+                    return m_Order;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Order = value;
                 }
             }
         }

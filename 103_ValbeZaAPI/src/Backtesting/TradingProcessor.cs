@@ -703,9 +703,10 @@ namespace ValbeZa.API.Backtesting
                 LastChange = bar.Timestamp,
             };
             _executions.Add(execution);
+            AddExecution(execution, GetOpenedTrade(order.Instrument));
+            // Told once the trades hold the fill.
             _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
             _newExecution?.Invoke(this, new ExecutionEventArgs(execution));
-            AddExecution(execution, GetOpenedTrade(order.Instrument));
             return order;
         }
 

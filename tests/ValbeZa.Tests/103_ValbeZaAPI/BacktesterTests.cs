@@ -23,39 +23,76 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void CompiledStrategyBacktestedOnBarsGivesTheTradesOfItsRule()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var scripts = core.ApiManager.SciptManager;
-            scripts.UserProject.CreateStrategy("UpDown", @"using ValbeZa.API;
-using ValbeZa.Custom;
-using ValbeZa.Plugins;
-namespace ValbeZa.UserCode
-{
-    public class UpDown : Strategy
-    {
+            var result = Backtest("UpDown", @"
         bool isLong;
         protected override void OnCalculate()
         {
             if (ProcessingBarIndex < 1) return;
             if (!isLong && Close[0] > Close[1]) { SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" }); isLong = true; }
             else if (isLong && Close[0] < Close[1]) { CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" }); isLong = false; }
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } });
+
+            Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(new[] { Day(4), Day(7) }, result.ClosedTrades.Select(t => t.LastChangeDateTime).ToArray());
+            Assert.All(result.ClosedTrades, t => Assert.Equal(PositionType.Long, t.OriginType));
+            Assert.Equal(result.ClosedTrades.Sum(t => t.ClosedProfitLoss), result.NetProfit, 6);
+            Assert.Equal(1, result.WinningTrades);
+            Assert.Equal(1, result.LosingTrades);
+            Assert.True(result.ClosedTrades[0].ClosedProfitLoss < 0 && result.ClosedTrades[1].ClosedProfitLoss > 0);
+            Assert.Equal(4, ((IBacktestStatisticResult)result).Executions.Count);
         }
-    }
-}
-");
+
+        /// <summary>
+        /// The stop loss and profit target a strategy sets up are placed when its entry fills; the stop the bars reach
+        /// first closes the trade at its level and cancels the target, which a later bar reaches.
+        /// </summary>
+        [Fact]
+        public void StopLossFilledFirstClosesTheTradeAndCancelsTheTarget()
+        {
+            var result = Backtest("Bracket", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SetUpStopLoss(CalculationMode.Percent, 1);
+            SetUpProfitTarget(CalculationMode.Percent, 3);
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100.5 }, { 100.5, 99.5 }, { 99.5, 98.5 }, { 98.5, 104 }, { 104, 104 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 99.0, 2), (trade.EntryPrice, trade.ExitPrice, trade.Quantity));
+            Assert.Equal(Day(4), trade.LastChangeDateTime);
+            Assert.Equal(-2.0, result.NetProfit, 6);
+            var orders = ((IBacktestStatisticResult)result).Orders;
+            Assert.Equal(OrderState.Cancelled, orders.Single(o => o.Name == "Profit target").State);
+            Assert.Equal(OrderState.Filled, orders.Single(o => o.Name == "Stop loss").State);
+        }
+
+        private static DateTime Day(int i)
+        {
+            return new DateTime(2026, 1, 1).AddDays(i);
+        }
+
+        /// <summary>
+        /// Compiles the strategy's members in the user project, backtests it on bars of the given opens and closes
+        /// with open trades closed at the end, and returns the run's statistics.
+        /// </summary>
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = core.ApiManager.SciptManager;
+            scripts.UserProject.CreateStrategy(name, "using ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }\n}\n");
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
-            var strategy = core.ApiManager.CreateStrategy("UpDown");
 
             var instrument = new Instrument(core) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
             var bars = new BarStore(instrument, TimeFrame.Day1);
-            double[,] oc = { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } };
-            for (int i = 0; i < oc.GetLength(0); i++)
-                bars.Add(new Bar(new DateTime(2026, 1, 1).AddDays(i), oc[i, 0], Math.Max(oc[i, 0], oc[i, 1]), Math.Min(oc[i, 0], oc[i, 1]), oc[i, 1], 100));
+            for (int i = 0; i < openClose.GetLength(0); i++)
+                bars.Add(new Bar(Day(i), openClose[i, 0], Math.Max(openClose[i, 0], openClose[i, 1]), Math.Min(openClose[i, 0], openClose[i, 1]), openClose[i, 1], 100));
 
             var settings = new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close };
             var statistics = new StatisticHandler();
-            var backtester = new Backtester(core, (IStrategy)strategy, settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
+            var backtester = new Backtester(core, core.ApiManager.CreateStrategy(name), settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
             var done = new ManualResetEventSlim();
             BacktestingStateEventArgs end = null;
             backtester.StateChanged += (s, e) => { end = e; done.Set(); };
@@ -63,16 +100,7 @@ namespace ValbeZa.UserCode
             Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
             Assert.Null(end.Exception);
             Assert.Equal(BacktestingState.Done, end.State);
-
-            var result = (BacktestStatisticResult)statistics.GenerateResult();
-            Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
-            Assert.Equal(new[] { bars[4].Timestamp, bars[7].Timestamp }, result.ClosedTrades.Select(t => t.LastChangeDateTime).ToArray());
-            Assert.All(result.ClosedTrades, t => Assert.Equal(PositionType.Long, t.OriginType));
-            Assert.Equal(result.ClosedTrades.Sum(t => t.ClosedProfitLoss), result.NetProfit, 6);
-            Assert.Equal(1, result.WinningTrades);
-            Assert.Equal(1, result.LosingTrades);
-            Assert.True(result.ClosedTrades[0].ClosedProfitLoss < 0 && result.ClosedTrades[1].ClosedProfitLoss > 0);
-            Assert.Equal(4, ((IBacktestStatisticResult)result).Executions.Count);
+            return (BacktestStatisticResult)statistics.GenerateResult();
         }
     }
 }
