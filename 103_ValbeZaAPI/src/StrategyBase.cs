@@ -800,7 +800,9 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// The open trade on the strategy's instrument, or the empty trade when it is flat.
+				var trade = TradingManager != null ? TradingManager.GetOpenedTrade(Instrument) : null;
+				return trade != null ? (ITrade)new ValbeZaTradeWrapper(trade, TradingManager) : new ValbeZaEmptyTradeWrapper(Instrument);
 			}
 		}
 

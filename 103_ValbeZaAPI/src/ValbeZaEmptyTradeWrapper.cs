@@ -9,10 +9,6 @@ namespace ValbeZa.API
 	/// </summary>
 	sealed class ValbeZaEmptyTradeWrapper : ITrade
 	{
-        /// <summary>
-        /// The constructor never assigns this field, so it keeps its default of null. The
-        /// Instrument property below also returns null rather than reading it.
-        /// </summary>
         private readonly IInstrument mInstrument;
         /// <summary>
         /// ctor
@@ -86,7 +82,7 @@ namespace ValbeZa.API
 	    /// <summary>
 		/// Associated Instrument
 		/// </summary>
-        public IInstrument Instrument => null;
+        public IInstrument Instrument => mInstrument;
 
 	    /// <summary>
 		/// Long or Short positon

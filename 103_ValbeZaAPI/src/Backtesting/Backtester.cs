@@ -223,15 +223,7 @@ namespace ValbeZa.API.Backtesting
 					// filled at the last bar's close.
 					_tradingProcessor.CancelAllOrders(false);
 					foreach (var trade in _tradingProcessor.GetOpenedTrades().ToList())
-						_tradingProcessor.SubmitOrder(new Order4Place
-						{
-							Instrument = trade.Instrument,
-							TimeFrame = trade.TimeFrame,
-							Quantity = Math.Abs(trade.Quantity),
-							Type = OrderType.Market,
-							OrderDirection = trade.Quantity > 0 ? OrderDirection.Sell : OrderDirection.Buy,
-							Name = "Close at end",
-						}, false);
+						_tradingProcessor.CloseTrade(trade, false);
 					_tradingProcessor.ProcessBarUpdate(bars.Instrument, new Bar(previous.Timestamp, previous.Close, previous.Close, previous.Close, previous.Close, 0), previous);
 				}
 				_state = BacktestingState.Done;

@@ -1328,6 +1328,18 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public void CloseTrade(ITradingTrade trade, bool bManualy)
         {
+            // A market order for the trade's quantity, on the other side.
+            if (trade == null || !GetOpenedTrades().Contains(trade))
+                return;
+            SubmitOrder(new Order4Place
+            {
+                Instrument = trade.Instrument,
+                TimeFrame = trade.TimeFrame,
+                Quantity = Math.Abs(trade.Quantity),
+                Type = OrderType.Market,
+                OrderDirection = trade.Quantity > 0 ? OrderDirection.Sell : OrderDirection.Buy,
+                Name = "Close",
+            }, bManualy);
         }
 
         public void FlatTrade(ITradingTrade trade)

@@ -16,7 +16,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
     public class BacktesterTests
     {
         /// <summary>
-        /// A user strategy compiled from source (buy when a bar closes up, close the long when a bar closes down) and
+        /// A user strategy compiled from source (buy when flat and a bar closes up, close the long trade when a bar closes down) and
         /// backtested on given bars fills each order at the next bar's open, closes the trade left open at the last
         /// close, and its statistics sum the trades.
         /// </summary>
@@ -24,12 +24,11 @@ namespace ValbeZa.Tests.ValbeZaAPI
         public void CompiledStrategyBacktestedOnBarsGivesTheTradesOfItsRule()
         {
             var result = Backtest("UpDown", @"
-        bool isLong;
         protected override void OnCalculate()
         {
             if (ProcessingBarIndex < 1) return;
-            if (!isLong && Close[0] > Close[1]) { SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" }); isLong = true; }
-            else if (isLong && Close[0] < Close[1]) { CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" }); isLong = false; }
+            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
         }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } });
 
             Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
