@@ -965,19 +965,49 @@ namespace ValbeZa.API
         {
         }
 
+        /// <summary>
+        /// After each bar: the trailing stop of the open trade follows the bar's close at its distance, in the
+        /// trade's favour only.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateCalculationSettings()
+        internal void UpdateCalculationSettings()
         {
+            var settings = _trailStopCalcSettings;
+            if (settings.Order == null || !settings.Order.IsOpened)
+                return;
+            bool isLong = settings.Order.Direction == OrderDirection.Sell;
+            double close = GetLastPrice(settings, 0);
+            double price = close + (isLong ? -1 : 1) * TrailDistance(settings, close);
+            if (isLong ? price > settings.Price : price < settings.Price)
+            {
+                settings.Price = price;
+                settings.Order.ReplaceOrder(0, price, settings.Order.Quantity);
+            }
         }
 
         /// <summary>
-        /// index selects which bar's price is read for the given settings; returns 0 here for every
-        /// index.
+        /// index selects which bar's price is read for the given settings: the close that many bars ago.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double GetLastPrice(CalculationSettings settings, int index)
         {
-            return 0;
+            return Close[index];
+        }
+
+        /// <summary>
+        /// The distance of an exit from the price: ticks, percent of the price, or (Price) a distance in price.
+        /// </summary>
+        private double TrailDistance(CalculationSettings settings, double price)
+        {
+            switch (settings.Mode)
+            {
+                case CalculationMode.Ticks:
+                    return settings.Value * Instrument.TickSize;
+                case CalculationMode.Percent:
+                    return price * settings.Value / 100;
+                default:
+                    return settings.Value;
+            }
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1127,6 +1157,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(CalculationMode mode, double value)
         {
+            SetUpTrailStop(null, mode, value, false);
         }
 
 		/// <summary>
@@ -1135,7 +1166,10 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
-
+            _trailStopCalcSettings.FromEntrySignal = fromEntrySignal;
+            _trailStopCalcSettings.Mode = mode;
+            _trailStopCalcSettings.Value = value;
+            _trailStopCalcSettings.IsSimulated = simulated;
         }
 
 
@@ -1331,6 +1365,7 @@ namespace ValbeZa.API
             {
                 CancelExit(_stopLossCalcSettings);
                 CancelExit(_profitTargetCalcSettings);
+                CancelExit(_trailStopCalcSettings);
                 return;
             }
             if (IsExitOrder(order) || order.OrderDirection != (positionType == PositionType.Long ? OrderDirection.Buy : OrderDirection.Sell))
@@ -1338,12 +1373,14 @@ namespace ValbeZa.API
             var trade = TradingManager.GetOpenedTrade(order.Instrument);
             PlaceExit(_stopLossCalcSettings, OrderType.Stop, order, trade);
             PlaceExit(_profitTargetCalcSettings, OrderType.Limit, order, trade);
+            PlaceExit(_trailStopCalcSettings, OrderType.Stop, order, trade);
         }
 
         private bool IsExitOrder(ITradingOrder order)
         {
             return (_stopLossCalcSettings.Order != null && _stopLossCalcSettings.Order.OrderId == order.Id)
-                || (_profitTargetCalcSettings.Order != null && _profitTargetCalcSettings.Order.OrderId == order.Id);
+                || (_profitTargetCalcSettings.Order != null && _profitTargetCalcSettings.Order.OrderId == order.Id)
+                || (_trailStopCalcSettings.Order != null && _trailStopCalcSettings.Order.OrderId == order.Id);
         }
 
         private static void CancelExit(CalculationSettings settings)
@@ -1355,7 +1392,8 @@ namespace ValbeZa.API
 
         /// <summary>
         /// Places the exit of the settings for the whole open trade, at its distance from the trade's average price
-        /// (ticks, percent) or at the price given, in place of the one working before.
+        /// (ticks, percent, or for a trailing stop a distance in price) or at the price given, in place of the one
+        /// working before.
         /// </summary>
         private void PlaceExit(CalculationSettings settings, OrderType type, ITradingOrder entry, ITradingTrade trade)
         {
@@ -1365,19 +1403,10 @@ namespace ValbeZa.API
             bool isLong = trade.Quantity > 0;
             // A stop lies against the trade's side, a target in its favour.
             int sign = (type == OrderType.Stop) == isLong ? -1 : 1;
-            double price;
-            switch (settings.Mode)
-            {
-                case CalculationMode.Ticks:
-                    price = trade.Price + sign * settings.Value * entry.Instrument.TickSize;
-                    break;
-                case CalculationMode.Percent:
-                    price = trade.Price * (1 + sign * settings.Value / 100);
-                    break;
-                default:
-                    price = settings.Value;
-                    break;
-            }
+            // A trailing stop starts at its distance; the others take the price given as it is.
+            double price = settings.Mode == CalculationMode.Price && settings != _trailStopCalcSettings
+                ? settings.Value
+                : trade.Price + sign * TrailDistance(settings, trade.Price);
             settings.Price = price;
             settings.Order = SubmitOrder(new StrategyOrderParameters
             {
@@ -1388,7 +1417,7 @@ namespace ValbeZa.API
                 StopPrice = type == OrderType.Stop ? price : 0,
                 Instrument = entry.Instrument,
                 TimeFrame = entry.TimeFrame,
-                SignalName = type == OrderType.Stop ? "Stop loss" : "Profit target",
+                SignalName = settings == _trailStopCalcSettings ? "Trail stop" : type == OrderType.Stop ? "Stop loss" : "Profit target",
                 FromEntrySignal = entry.Name,
             }, false);
         }

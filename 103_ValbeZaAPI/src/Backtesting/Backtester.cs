@@ -213,6 +213,7 @@ namespace ValbeZa.API.Backtesting
 					_tradingProcessor.ProcessBarUpdate(bars.Instrument, bar, previous);
 					bars.Add(bar);
 					StrategyBase.Update();
+					StrategyBase.UpdateCalculationSettings();
 					_dataStore.PerformUpdates(this);
 					previous = bar;
 					RaiseStarted(new ProgressProviderStatusEventArgs((double)bars.Count / history.Bars.Count, _strategy.Name));

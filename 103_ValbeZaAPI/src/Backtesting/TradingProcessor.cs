@@ -735,7 +735,7 @@ namespace ValbeZa.API.Backtesting
         public ITradingOrder ReplaceOrder(Order4Place order4Place, bool manualSubmit)
         {
             Order order;
-            if (!_orderDict.TryGetValue(order4Place.Id, out order) || !order.IsOrderReplaceable)
+            if (!_orderDict.TryGetValue(order4Place.Id, out order) || !order.IsOrderWorkingReplaceable)
                 return null;
             order.Price = order4Place.Price;
             order.StopPrice = order4Place.StopPrice;

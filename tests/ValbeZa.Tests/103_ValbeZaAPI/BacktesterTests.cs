@@ -66,6 +66,26 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(OrderState.Filled, orders.Single(o => o.Name == "Stop loss").State);
         }
 
+        /// <summary>
+        /// A trailing stop starts at its distance from the entry, follows each close up at that distance, never moves
+        /// down, and closes the trade where the bars fall through it.
+        /// </summary>
+        [Fact]
+        public void TrailStopFollowsTheClosesUpAndClosesTheTradeWhereTheBarsFallThroughIt()
+        {
+            var result = Backtest("Trail", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SetUpTrailStop(CalculationMode.Price, 2);
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 101 }, { 101, 105 }, { 105, 104 }, { 104, 102.5 }, { 102.5, 101 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 103.0), (trade.EntryPrice, trade.ExitPrice));
+            Assert.Equal(Day(5), trade.LastChangeDateTime);
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
