@@ -115,8 +115,8 @@ namespace ValbeZa.API.Backtesting
             Result = result;
             _trades.Rows.Clear();
             foreach (var trade in result.ClosedTrades)
-                _trades.Rows.Add(trade.Id, trade.OriginType, trade.CreatedDateTime.ToShortDateString(), trade.EntryPrice,
-                    trade.LastChangeDateTime.ToShortDateString(), trade.ExitPrice, trade.Quantity, trade.ClosedProfitLoss.ToString("0.##"));
+                _trades.Rows.Add(trade.Id, trade.OriginType, trade.CreatedDateTime.ToShortDateString(), trade.EntryPrice.ToString("0.####"),
+                    trade.LastChangeDateTime.ToShortDateString(), trade.ExitPrice.ToString("0.####"), trade.Quantity, trade.ClosedProfitLoss.ToString("0.##"));
             _statistics.Text = e.Exception != null ? e.Exception.Message : string.Format(
                 "Trades: {0}   Winners: {1}   Losers: {2}   Net profit: {3:0.##}   Gross profit: {4:0.##}   Gross loss: {5:0.##}   Profit factor: {6:0.##}   Max drawdown: {7:0.##}",
                 result.ClosedTrades.Count, result.WinningTrades, result.LosingTrades, result.NetProfit, result.GrossProfit, result.GrossLoss, result.ProfitFactor, result.MaxDrawDown);

@@ -194,8 +194,9 @@ namespace ValbeZa.API.Backtesting
 
         public void ProcessBarUpdate(IInstrument instrument, Bar bar, Bar prevBar)
         {
-            // The orders working when the bar opens are tried on it, in the order they were placed.
-            foreach (var order in _orderDict.Values.Where(o => o.IsOrderOpened && Equals(o.Instrument, instrument)).ToList())
+            // The orders working when the bar opens are tried on it: market orders first, as they fill at the open,
+            // then the others in the order they were placed.
+            foreach (var order in _orderDict.Values.Where(o => o.IsOrderOpened && Equals(o.Instrument, instrument)).OrderBy(o => o.Type != OrderType.Market).ToList())
             {
                 if (order.IsOrderOpened)
                     FillOrder(order, bar);

@@ -67,23 +67,28 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// A trailing stop starts at its distance from the entry, follows each close up at that distance, never moves
-        /// down, and closes the trade where the bars fall through it.
+        /// A trailing stop starts at its distance from the entry and follows each close up at that distance, never
+        /// down; a market order closing the trade fills at the next open before the stop the same bar reaches, which
+        /// is cancelled with the trade closed.
         /// </summary>
         [Fact]
-        public void TrailStopFollowsTheClosesUpAndClosesTheTradeWhereTheBarsFallThroughIt()
+        public void TrailStopFollowsTheClosesUpAndAMarketCloseFillsBeforeIt()
         {
             var result = Backtest("Trail", @"
         protected override void OnCalculate()
         {
-            if (ProcessingBarIndex != 1) return;
-            SetUpTrailStop(CalculationMode.Price, 2);
-            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+            if (ProcessingBarIndex == 1)
+            {
+                SetUpTrailStop(CalculationMode.Price, 2);
+                SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+            }
+            if (ProcessingBarIndex == 4) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Exit"" });
         }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 101 }, { 101, 105 }, { 105, 104 }, { 104, 102.5 }, { 102.5, 101 } });
 
             var trade = Assert.Single(result.ClosedTrades);
-            Assert.Equal((100.0, 103.0), (trade.EntryPrice, trade.ExitPrice));
-            Assert.Equal(Day(5), trade.LastChangeDateTime);
+            Assert.Equal((100.0, 104.0, Day(5)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
+            var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Trail stop");
+            Assert.Equal((103.0, OrderState.Cancelled), (stop.StopPrice, stop.State));
         }
 
         private static DateTime Day(int i)
