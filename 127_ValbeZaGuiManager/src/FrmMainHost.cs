@@ -110,6 +110,13 @@ namespace ValbeZa.GuiManager
                     if (instrument != null)
                         CreateChart(instrument);
                 }) { Name = "SingleChart" });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_List_ChartGroup, null, (s, e) =>
+                {
+                    var list = _core.InstrumentManager.SelectInstrumentList();
+                    if (list != null)
+                        _guiManager.CreateListChartGroup(list, (string)null);
+                }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
@@ -132,10 +139,13 @@ namespace ValbeZa.GuiManager
                 menu.Items.Add(TradingMenu.Create(_core));
             if (_core.ApiManager?.SciptManager != null)
                 menu.Items.Add(ScriptingMenu.Create(_core));
-            if (_core.zalveTroManager != null)
+            if (_core.zalveTroManager != null || _core.ZendaRiaManager != null)
             {
                 var yard = new ToolStripMenuItem(Resources.Str_ZendaRia);
-                yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
+                if (_core.ZendaRiaManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StConnectDisconnect, Resources.Img_SocialTrading, (s, e) => _core.ZendaRiaManager.ForceUserToSignIn()) { Name = MainMenuItems.SocialTradingConnectDisconnect.ToString() });
+                if (_core.zalveTroManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
                 menu.Items.Add(yard);
             }
 
@@ -236,6 +246,20 @@ namespace ValbeZa.GuiManager
             var host = new AlroniaNuiDocumentWrapper(document, _dockManager);
             control.ControlHost = host;
             return host;
+        }
+
+        /// <summary>
+        /// Takes the control out of its document, leaving the control as it is, for a chart group
+        /// that places the charts the chart manager opens.
+        /// </summary>
+        internal void ReleaseControl(IControl control)
+        {
+            var document = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
+            if (document == null)
+                return;
+            document.Client = null;
+            _dockManager.DocumentManager.RemoveDocument(document);
+            document.Dispose();
         }
 
         public IControlHost AddControl(IControl control, string name, string description, int imageIndex)

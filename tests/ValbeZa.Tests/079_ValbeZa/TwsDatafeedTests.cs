@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Concurrent;
+using Moq;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.IBDatafeed
+{
+    /// <summary>The Interactive Brokers feed on the gateway stand-in (history, quotes, refusal in the base).</summary>
+    public class TwsDatafeedTests : StandInFeedTests
+    {
+        protected override Guid ManagerId => new Guid("3F4D212C-D7CA-4D8B-8411-B6E1F16F6623");
+
+        protected override IDisposable StartServer(string csv, out DatafeedConnectParameters parameters)
+        {
+            var server = new IBGatewayServer.IBGatewayServer(csv);
+            parameters = new DatafeedConnectParameters { { "Host", "127.0.0.1" }, { "Port", server.Port.ToString() }, { "ClientId", "3" } };
+            return server;
+        }
+
+        /// <summary>
+        /// An order is placed under the gateway's next valid id, which becomes its order number,
+        /// works once the gateway reports it submitted and is cancelled by its id.
+        /// </summary>
+        [Fact]
+        public void OrdersArePlacedAndCancelled()
+        {
+            var root = NewRoot();
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
+            {
+                AccountConnection connection;
+                var core = Connect(root, parameters, out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                var order = new Mock<ITradingOrder>();
+                order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = "ABC", Name = "ABC" });
+                order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                order.SetupGet(o => o.Quantity).Returns(10);
+                order.SetupGet(o => o.Price).Returns(11.5);
+
+                broker.SubmitOrder(order.Object);
+                Assert.True(changes.TryTake(out var pending, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.PendingSubmit, pending.OrderState);
+                Assert.Equal("1", pending.NewOrderNumber);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Working, working.OrderState);
+
+                order.SetupGet(o => o.OrderNumber).Returns(pending.NewOrderNumber);
+                broker.CancelOrder(order.Object);
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+            }
+        }
+    }
+}
