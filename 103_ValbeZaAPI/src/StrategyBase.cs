@@ -603,7 +603,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Executions;
 			}
 		}
 		/// <summary>
@@ -1307,6 +1307,7 @@ namespace ValbeZa.API
             if (info == null)
                 return;
             m_Orders.Clear();
+            m_Executions.Clear();
             info.TradingProcessor.NewExecution += OnTradingExecution;
         }
 
@@ -1427,7 +1428,11 @@ namespace ValbeZa.API
             if (!m_Orders.ContainsKey(e.Execution.Order.Id))
                 return;
             var trade = TradingManager.GetOpenedTrade(e.Execution.Order.Instrument);
-            NewExecution(e.Execution, trade == null ? PositionType.Flat : trade.Quantity > 0 ? PositionType.Long : PositionType.Short);
+            var positionType = trade == null ? PositionType.Flat : trade.Quantity > 0 ? PositionType.Long : PositionType.Short;
+            var execution = new StrategyExecution(e.Execution, GetOrder(e.Execution.Order), positionType, m_BacktestingInfo == null);
+            m_Executions.Add(execution);
+            NewExecution(e.Execution, positionType);
+            OnOrderExecution(execution);
         }
 
 

@@ -43,11 +43,13 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
         /// <summary>
         /// The stop loss and profit target a strategy sets up are placed when its entry fills; the stop the bars reach
-        /// first closes the trade at its level and cancels the target, which a later bar reaches.
+        /// first closes the trade at its level and cancels the target, which a later bar reaches; the strategy sees
+        /// both fills with its orders and the position they leave.
         /// </summary>
         [Fact]
         public void StopLossFilledFirstClosesTheTradeAndCancelsTheTarget()
         {
+            StrategyBase strategy;
             var result = Backtest("Bracket", @"
         protected override void OnCalculate()
         {
@@ -55,7 +57,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             SetUpStopLoss(CalculationMode.Percent, 1);
             SetUpProfitTarget(CalculationMode.Percent, 3);
             SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
-        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100.5 }, { 100.5, 99.5 }, { 99.5, 98.5 }, { 98.5, 104 }, { 104, 104 } });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100.5 }, { 100.5, 99.5 }, { 99.5, 98.5 }, { 98.5, 104 }, { 104, 104 } }, out strategy);
 
             var trade = Assert.Single(result.ClosedTrades);
             Assert.Equal((100.0, 99.0, 2), (trade.EntryPrice, trade.ExitPrice, trade.Quantity));
@@ -64,6 +66,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
             var orders = ((IBacktestStatisticResult)result).Orders;
             Assert.Equal(OrderState.Cancelled, orders.Single(o => o.Name == "Profit target").State);
             Assert.Equal(OrderState.Filled, orders.Single(o => o.Name == "Stop loss").State);
+            Assert.Equal(new[] { ("Entry", PositionType.Long, 100.0), ("Stop loss", PositionType.Flat, 99.0) },
+                strategy.Executions.Select(x => (x.Order.Name, x.PositionType, x.Price)).ToArray());
         }
 
         /// <summary>
@@ -102,6 +106,12 @@ namespace ValbeZa.Tests.ValbeZaAPI
         /// </summary>
         private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose)
         {
+            StrategyBase strategy;
+            return Backtest(name, members, openClose, out strategy);
+        }
+
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy)
+        {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
@@ -116,7 +126,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
             var settings = new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close };
             var statistics = new StatisticHandler();
-            var backtester = new Backtester(core, core.ApiManager.CreateStrategy(name), settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
+            strategy = (StrategyBase)core.ApiManager.CreateStrategy(name);
+            var backtester = new Backtester(core, strategy, settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
             var done = new ManualResetEventSlim();
             BacktestingStateEventArgs end = null;
             backtester.StateChanged += (s, e) => { end = e; done.Set(); };
