@@ -628,7 +628,8 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// The position is the open trade on the strategy's instrument, the empty trade when flat.
+				return Trade;
 			}
 		}
 
