@@ -978,7 +978,7 @@ namespace ValbeZa.API
                 return;
             bool isLong = settings.Order.Direction == OrderDirection.Sell;
             double close = GetLastPrice(settings, 0);
-            double price = close + (isLong ? -1 : 1) * TrailDistance(settings, close);
+            double price = close + (isLong ? -1 : 1) * TrailDistance(settings, close, settings.Order.Quantity);
             if (isLong ? price > settings.Price : price < settings.Price)
             {
                 settings.Price = price;
@@ -996,10 +996,13 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// The distance of an exit from the price: ticks, percent of the price, or (Price) a distance in price.
+        /// The distance of an exit from the price: ticks, percent of the price, (Price) a distance in price, or for an
+        /// amount of money the move that makes it on the quantity.
         /// </summary>
-        private double TrailDistance(CalculationSettings settings, double price)
+        private double TrailDistance(CalculationSettings settings, double price, int quantity)
         {
+            if (settings.IsCurrency)
+                return settings.Value / (Math.Abs(quantity) * (Instrument.PointValue > 0 ? Instrument.PointValue : 1));
             switch (settings.Mode)
             {
                 case CalculationMode.Ticks:
@@ -1111,11 +1114,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(double currency)
         {
+            SetUpStopLoss(currency, false);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(double currency, bool simulated)
         {
+            SetUpStopLoss(null, CalculationMode.Price, currency, simulated);
+            _stopLossCalcSettings.IsCurrency = true;
         }
 
 		/// <summary>
@@ -1135,6 +1141,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
+            _stopLossCalcSettings.IsCurrency = false;
             _stopLossCalcSettings.FromEntrySignal = fromEntrySignal;
             _stopLossCalcSettings.Mode = mode;
             _stopLossCalcSettings.Value = value;
@@ -1148,11 +1155,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(double currency)
         {
+            SetUpTrailStop(currency, false);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(double currency, bool simulated)
         {
+            SetUpTrailStop(null, CalculationMode.Price, currency, simulated);
+            _trailStopCalcSettings.IsCurrency = true;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1167,6 +1177,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
+            _trailStopCalcSettings.IsCurrency = false;
             _trailStopCalcSettings.FromEntrySignal = fromEntrySignal;
             _trailStopCalcSettings.Mode = mode;
             _trailStopCalcSettings.Value = value;
@@ -1180,6 +1191,8 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(double currency)
         {
+            SetUpProfitTarget(null, CalculationMode.Price, currency);
+            _profitTargetCalcSettings.IsCurrency = true;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1194,6 +1207,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(string fromEntrySignal, CalculationMode mode, double value)
         {
+            _profitTargetCalcSettings.IsCurrency = false;
             _profitTargetCalcSettings.FromEntrySignal = fromEntrySignal;
             _profitTargetCalcSettings.Mode = mode;
             _profitTargetCalcSettings.Value = value;
@@ -1406,9 +1420,9 @@ namespace ValbeZa.API
             // A stop lies against the trade's side, a target in its favour.
             int sign = (type == OrderType.Stop) == isLong ? -1 : 1;
             // A trailing stop starts at its distance; the others take the price given as it is.
-            double price = settings.Mode == CalculationMode.Price && settings != _trailStopCalcSettings
+            double price = settings.Mode == CalculationMode.Price && !settings.IsCurrency && settings != _trailStopCalcSettings
                 ? settings.Value
-                : trade.Price + sign * TrailDistance(settings, trade.Price);
+                : trade.Price + sign * TrailDistance(settings, trade.Price, trade.Quantity);
             settings.Price = price;
             settings.Order = SubmitOrder(new StrategyOrderParameters
             {
@@ -2169,6 +2183,11 @@ namespace ValbeZa.API
             private double m_Value;
             private string m_FromEntrySignal;
             private IOrder m_Order;
+
+            /// <summary>
+            /// Value is an amount of money for the whole trade rather than a distance of the mode.
+            /// </summary>
+            public bool IsCurrency { get; set; }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CalculationSettings()

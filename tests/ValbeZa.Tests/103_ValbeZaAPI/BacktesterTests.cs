@@ -42,9 +42,9 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// The stop loss and profit target a strategy sets up are placed when its entry fills; the stop the bars reach
-        /// first closes the trade at its level and cancels the target, which a later bar reaches; the strategy sees
-        /// both fills with its orders and the position they leave.
+        /// The stop loss (an amount of money on the trade) and profit target (percent) a strategy sets up are placed
+        /// when its entry fills; the stop the bars reach first closes the trade at its level and cancels the target,
+        /// which a later bar reaches; the strategy sees both fills with its orders and the position they leave.
         /// </summary>
         [Fact]
         public void StopLossFilledFirstClosesTheTradeAndCancelsTheTarget()
@@ -54,7 +54,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         protected override void OnCalculate()
         {
             if (ProcessingBarIndex != 1) return;
-            SetUpStopLoss(CalculationMode.Percent, 1);
+            SetUpStopLoss(2);
             SetUpProfitTarget(CalculationMode.Percent, 3);
             SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
         }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100.5 }, { 100.5, 99.5 }, { 99.5, 98.5 }, { 98.5, 104 }, { 104, 104 } }, out strategy);
