@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ValbeZa.API;
+using ValbeZa.API.Backtesting;
+using ValbeZa.API.Backtesting.DataStores;
+using ValbeZa.Core;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Backtesting;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaAPI
+{
+    public class BacktesterTests
+    {
+        /// <summary>
+        /// A user strategy compiled from source (buy when flat and a bar closes up, close the long trade when a bar closes down) and
+        /// backtested on given bars fills each order at the next bar's open, closes the trade left open at the last
+        /// close, and its statistics sum the trades.
+        /// </summary>
+        [Fact]
+        public void CompiledStrategyBacktestedOnBarsGivesTheTradesOfItsRule()
+        {
+            var result = Backtest("UpDown", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex < 1) return;
+            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } });
+
+            Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(new[] { Day(4), Day(7) }, result.ClosedTrades.Select(t => t.LastChangeDateTime).ToArray());
+            Assert.All(result.ClosedTrades, t => Assert.Equal(PositionType.Long, t.OriginType));
+            Assert.Equal(result.ClosedTrades.Sum(t => t.ClosedProfitLoss), result.NetProfit, 6);
+            Assert.Equal(1, result.WinningTrades);
+            Assert.Equal(1, result.LosingTrades);
+            Assert.True(result.ClosedTrades[0].ClosedProfitLoss < 0 && result.ClosedTrades[1].ClosedProfitLoss > 0);
+            Assert.Equal(4, ((IBacktestStatisticResult)result).Executions.Count);
+        }
+
+        /// <summary>
+        /// The stop loss (an amount of money on the trade) and profit target (percent) a strategy sets up are placed
+        /// when its entry fills; the stop the bars reach first closes the trade at its level and cancels the target,
+        /// which a later bar reaches; the strategy sees both fills with its orders and the position they leave.
+        /// </summary>
+        [Fact]
+        public void StopLossFilledFirstClosesTheTradeAndCancelsTheTarget()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Bracket", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SetUpStopLoss(2);
+            SetUpProfitTarget(CalculationMode.Percent, 3);
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100.5 }, { 100.5, 99.5 }, { 99.5, 98.5 }, { 98.5, 104 }, { 104, 104 } }, out strategy);
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 99.0, 2), (trade.EntryPrice, trade.ExitPrice, trade.Quantity));
+            Assert.Equal(Day(4), trade.LastChangeDateTime);
+            Assert.Equal(-2.0, result.NetProfit, 6);
+            var orders = ((IBacktestStatisticResult)result).Orders;
+            Assert.Equal(OrderState.Cancelled, orders.Single(o => o.Name == "Profit target").State);
+            Assert.Equal(OrderState.Filled, orders.Single(o => o.Name == "Stop loss").State);
+            Assert.Equal(new[] { ("Entry", PositionType.Long, 100.0), ("Stop loss", PositionType.Flat, 99.0) },
+                strategy.Executions.Select(x => (x.Order.Name, x.PositionType, x.Price)).ToArray());
+        }
+
+        /// <summary>
+        /// A trailing stop starts at its distance from the entry and follows each close up at that distance, never
+        /// down; a market order closing the trade fills at the next open before the stop the same bar reaches, which
+        /// is cancelled with the trade closed.
+        /// </summary>
+        [Fact]
+        public void TrailStopFollowsTheClosesUpAndAMarketCloseFillsBeforeIt()
+        {
+            var result = Backtest("Trail", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex == 1)
+            {
+                SetUpTrailStop(CalculationMode.Price, 2);
+                SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+            }
+            if (ProcessingBarIndex == 4) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Exit"" });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 101 }, { 101, 105 }, { 105, 104 }, { 104, 102.5 }, { 102.5, 101 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 104.0, Day(5)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
+            var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Trail stop");
+            Assert.Equal((103.0, OrderState.Cancelled), (stop.StopPrice, stop.State));
+        }
+
+        private static DateTime Day(int i)
+        {
+            return new DateTime(2026, 1, 1).AddDays(i);
+        }
+
+        /// <summary>
+        /// Compiles the strategy's members in the user project, backtests it on bars of the given opens and closes
+        /// with open trades closed at the end, and returns the run's statistics.
+        /// </summary>
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose)
+        {
+            StrategyBase strategy;
+            return Backtest(name, members, openClose, out strategy);
+        }
+
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = core.ApiManager.SciptManager;
+            scripts.UserProject.CreateStrategy(name, "using ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }\n}\n");
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
+
+            var instrument = new Instrument(core) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            for (int i = 0; i < openClose.GetLength(0); i++)
+                bars.Add(new Bar(Day(i), openClose[i, 0], Math.Max(openClose[i, 0], openClose[i, 1]), Math.Min(openClose[i, 0], openClose[i, 1]), openClose[i, 1], 100));
+
+            var settings = new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close };
+            var statistics = new StatisticHandler();
+            strategy = (StrategyBase)core.ApiManager.CreateStrategy(name);
+            var backtester = new Backtester(core, strategy, settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
+            var done = new ManualResetEventSlim();
+            BacktestingStateEventArgs end = null;
+            backtester.StateChanged += (s, e) => { end = e; done.Set(); };
+            backtester.Start();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Null(end.Exception);
+            Assert.Equal(BacktestingState.Done, end.State);
+            return (BacktestStatisticResult)statistics.GenerateResult();
+        }
+    }
+}
