@@ -9,7 +9,7 @@ namespace ValbeZa.Plugins;
 /// Provides the basic implementation for an item in a template
 /// </summary>
 [Serializable]
-public abstract class TemplateItem : ICloneable
+public abstract partial class TemplateItem : ICloneable
 {
   /// <summary>
   /// Keyed by full type name, so two types with the same full name from different assemblies share
@@ -77,7 +77,10 @@ public abstract class TemplateItem : ICloneable
   /// <returns>
   /// A new object that is a copy of this instance.
   /// </returns>
-  public abstract object Clone();
+  public virtual object Clone()
+  {
+    return this.MemberwiseClone();
+  }
 
   /// <summary>
   /// Gets the name of the template item.

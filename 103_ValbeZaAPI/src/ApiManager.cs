@@ -82,6 +82,7 @@ namespace ValbeZa.API
             base.Init(core);
             scriptManager = new ScriptManager(core);
             guiHandler = new GUIHandler(this);
+            TASerializator = taSerializator = new TASerializator(core);
         }
         /// <summary>
         /// User code is the scripting feature.
@@ -225,6 +226,14 @@ namespace ValbeZa.API
         public IIndicator CreateIndicator(string indicatorName)
         {
             return (IIndicator)Create(Get(_indicators, indicatorName));
+        }
+
+        /// <summary>
+        /// The names of the user-object types of a kind, sorted.
+        /// </summary>
+        internal IEnumerable<string> GetNames(APIType type)
+        {
+            return GetDictionary(type).Keys.ToList();
         }
 
         public IStrategy CreateStrategy(string strategyName)

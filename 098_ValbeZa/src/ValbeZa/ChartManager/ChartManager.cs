@@ -91,18 +91,29 @@ namespace ValbeZa.ChartManager
         {
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(ChartManagerWorkspaceItemState));
+            TemplateItem.RegisterType(typeof(ChartTemplateItem));
+        }
+
+        /// <summary>
+        /// The chart templates' category, once every main plug-in (the template manager too) is there.
+        /// </summary>
+        public override void Load()
+        {
+            base.Load();
+            Core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
             var state = new ChartManagerWorkspaceItemState();
-            foreach (var chart in _charts.Where(c => c.ChartGroup == null && c.HistoryRequest?.Instrument != null))
+            foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.ChartGroup == null && c.HistoryRequest?.Instrument != null))
                 state.Charts.Add(new ChartManagerWorkspaceItemState.OpenChart
                 {
                     Symbol = chart.HistoryRequest.Instrument.Symbol,
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
                     PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
-                    BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0
+                    BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0,
+                    TrendLines = chart.GetDrawingPoints()
                 });
             return state;
         }
@@ -116,7 +127,7 @@ namespace ValbeZa.ChartManager
             {
                 var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
                 if (instrument != null)
-                    CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
+                    ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.TrendLines);
             }
         }
 
@@ -140,6 +151,15 @@ namespace ValbeZa.ChartManager
                 chart.ReloadChart();
         }
 
+        /// <summary>
+        /// The indicator dialog: the chart's new list of indicators, or null when it is cancelled.
+        /// </summary>
+        public IEnumerable<IIndicator> ShowEditIndicatorsWindow(IEnumerable<IIndicator> indicators)
+        {
+            using (var dialog = new FrmEditIndicators(Core.ApiManager, indicators))
+                return dialog.ShowDialog(Core.GuiManager?.MainWindow as System.Windows.Forms.IWin32Window) == System.Windows.Forms.DialogResult.OK ? dialog.Indicators : null;
+        }
+
         #region Not in the build yet
 
         // The trading pads, order templates, indicator and strategy dialogs, chart groups and action-bar
@@ -160,10 +180,6 @@ namespace ValbeZa.ChartManager
             get { return null; }
         }
 
-        public IEnumerable<IIndicator> ShowEditIndicatorsWindow(IEnumerable<IIndicator> indicators)
-        {
-            throw new NotSupportedException();
-        }
 
         public bool ShowEditStrategiesWindow(IEnumerable<IStrategy> strategies, bool allowTimeFrame, out IEnumerable<IStrategy> selectedStrategies)
         {
