@@ -8,5 +8,12 @@ namespace ValbeZa.Plugins
     [Serializable]
     public class AlroniaTimeZonesColumnsSettings
     {
+        public string Name { get; set; }
+
+        public int Width { get; set; }
+
+        public int DisplayIndex { get; set; }
+
+        public bool Visible { get; set; }
     }
 }

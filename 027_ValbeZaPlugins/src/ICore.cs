@@ -273,6 +273,17 @@ namespace ValbeZa.Plugins
         ITimerService TimerService { get; }
 
         /// <summary>
+        /// The main window's toolbar, periodic jobs registered by name, installed services, the toolkit's current
+        /// workspace, time-zone look-ups and logged alerts.
+        /// </summary>
+        IToolbarManager ToolbarManager { get; }
+        IThreadsManager ThreadsManager { get; }
+        ICoreServices Services { get; }
+        IToolkitLoader ToolkitLoader { get; }
+        ILegacy Legacy { get; }
+        IOkAlerts OkAlerts { get; }
+
+        /// <summary>
         /// Used when client need to send http(s) request through proxy\security-provider\etc.
         /// </summary>
         IHttpRequestDispatchers HttpRequestDispatchers { get; }

@@ -113,6 +113,10 @@ namespace ValbeZa.Plugins
 
         BackupSettings BackupSettings { get; set; }
         AlroniaClockSettings AlroniaClockSettings { get; set; }
+        /// <summary>
+        /// The built-in plug-ins' own settings (the clock's time zones).
+        /// </summary>
+        PluginPropertiesSettings PluginProperties { get; }
 
         IWatchSettings DefaultWatchSettings { get; set; }
 

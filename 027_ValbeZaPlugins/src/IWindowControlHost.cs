@@ -13,6 +13,10 @@ namespace ValbeZa.Plugins
 		/// Shared by modal and non-modal windows, so some members may only matter in one mode.
 		/// </summary>
 		bool IsModal { get; }
+		/// <summary>
+		/// True where the window floats apart from the main window's docking.
+		/// </summary>
+		bool IsHostedInFloatingWindow { get; }
 		IntPtr Handle { get; }
 		/// <summary>
 		/// Nullable so a window closed without an explicit accept or cancel can report null.

@@ -27,6 +27,7 @@ namespace ValbeZa.Plugins
         int ImageIndex { get; set; } // index in Imagelist to be displayed on Toolbar
         Image Image { get; set; }
         string Tooltip { get; set; }
+        event Nevron.UI.WinForm.Controls.CommandEventHandler Click;
 
         bool AlwaysDropDown { get; set; }
         Font Font { get; set; }

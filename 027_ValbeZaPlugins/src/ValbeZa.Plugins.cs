@@ -19,5 +19,9 @@ namespace ValbeZa.Plugins
         /// Same as the overload above, but the items in exceptList are kept.
         /// </summary>
         void DeleteAllSubItems(IToolbarItem toolItem, IToolbarItem[] exceptList);
+        /// <summary>
+        /// A drop-down item under parent (the toolbar itself when null) that the manager keeps until it is deleted.
+        /// </summary>
+        IToolbarItem AddManagedDropDownItem(IToolbarItem parent, string name, string tooltip, System.Drawing.Image image, Command command, IToolbarItem[] subItems, bool isVisible);
     }    
 }

@@ -28,6 +28,12 @@ namespace ValbeZa.Controls
         public AlroniaTimer()
         {
         }
+
+        /// <summary>
+        /// Whether a tick closes the in-place settings form of the control it serves.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool ClosesInPlaceSettingsForm { get; set; }
         public AlroniaTimer(System.ComponentModel.IContainer container)
         {
             container.Add(this);

@@ -742,6 +742,13 @@ namespace ValbeZa.Settings
             set { _permanentInstrumentsCache = value; }
         }
 
+        private PluginPropertiesSettings _pluginProperties;
+
+        public PluginPropertiesSettings PluginProperties
+        {
+            get { return _pluginProperties ?? (_pluginProperties = new PluginPropertiesSettings(this)); }
+        }
+
         public AlroniaClockSettings AlroniaClockSettings
         {
             get { return _agenaClockSettings; }

@@ -10,6 +10,14 @@ namespace ValbeZa.GuiManager
 	{
 		private readonly ICore hostCore;
 		private int counter;
+		/// <summary>
+		/// The window stands apart from the main window's docking.
+		/// </summary>
+		public bool IsHostedInFloatingWindow
+		{
+			get { return true; }
+		}
+
 		public bool IsModal
 		{
 			get

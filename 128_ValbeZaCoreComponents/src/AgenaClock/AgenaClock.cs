@@ -43,7 +43,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
         public override void Loaded()
         {
             this.timeZonesControl = new CtlTimeZones(base.Core);
-            this.AttachToolbarItem(base.Core.ToolbarManager.AddManagedDropDownItem(null, "Worldwide Clock", "Displays multiple time zones", global::ValbeZa.Plugins.Resources._105_16x16_32, null, null, true));
+            this.AttachToolbarItem(base.Core.ToolbarManager.AddManagedDropDownItem(null, "Worldwide Clock", "Displays multiple time zones", global::ValbeZa.CoreComponents.Properties.Resources._105_16x16_32, null, null, true));
             this.ShowTimeZones();
             // Active is set before the handlers are attached, so the first settings change or pull
             // registers the timer instead of removing it.

@@ -146,7 +146,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
             // "Local" with an empty name; then come the non-preset zones, labelled "Custom", with
             // their display names. The final order comes from SortRows.
             this.gridContainer.Rows.Clear();
-            foreach (AgenaTimeZone current in this.core.Settings.PluginProperties.AgenaTimeZone.Presets)
+            foreach (AlroniaTimeZone current in this.core.Settings.PluginProperties.AgenaTimeZone.Presets)
             {
                 DataGridViewRow dataGridViewRow = new DataGridViewRow();
                 dataGridViewRow.CreateCells(this.gridContainer);
@@ -155,7 +155,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
                 dataGridViewRow.Cells["timeZone"].Value = "";
                 this.gridContainer.Rows.Add(dataGridViewRow);
             }
-            foreach (AgenaTimeZone current2 in from zone in this.core.Settings.PluginProperties.AgenaTimeZone.Collection
+            foreach (AlroniaTimeZone current2 in from zone in this.core.Settings.PluginProperties.AgenaTimeZone.Collection
                                                where !zone.IsPreset
                                                select zone)
             {
@@ -192,7 +192,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.UpdateClockHeader();
             // The zone is looked up by the row's id. SingleOrDefault throws if two entries share
             // that id.
-            AgenaTimeZone agenaTimeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.SingleOrDefault((AgenaTimeZone x) => x.Id == Convert.ToString(this.gridContainer.Rows[rowIndex].Cells["tzId"].Value));
+            AlroniaTimeZone agenaTimeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.SingleOrDefault((AlroniaTimeZone x) => x.Id == Convert.ToString(this.gridContainer.Rows[rowIndex].Cells["tzId"].Value));
             // If no zone matches, the edit dialog starts with an offset of 0 minutes.
             Double valueOrDefault = (agenaTimeZone?.Offset.TotalMinutes).GetValueOrDefault();
             TimeZoneEditResult result;
@@ -219,7 +219,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
                     IAgenaStateClient service = this.core.Services.GetService<IAgenaStateClient>();
                     if (service != null && service.Enabled)
                     {
-                        service.Update<AgenaTimeZone>(agenaTimeZone);
+                        service.Update<AlroniaTimeZone>(agenaTimeZone);
                     }
                     this.LoadTimeZones();
                 }
@@ -238,12 +238,12 @@ namespace ValbeZa.CoreComponents.AgenaClock
             {
                 // Single throws if the id matches no entry or several entries. Either case is
                 // logged below.
-                AgenaTimeZone agenaTimeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.Single((AgenaTimeZone x) => x.Id == text);
+                AlroniaTimeZone agenaTimeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.Single((AlroniaTimeZone x) => x.Id == text);
                 this.core.Settings.PluginProperties.AgenaTimeZone.Remove(agenaTimeZone);
                 IAgenaStateClient service = this.core.Services.GetService<IAgenaStateClient>();
                 if (service != null && service.Enabled)
                 {
-                    service.Delete<AgenaTimeZone>(agenaTimeZone);
+                    service.Delete<AlroniaTimeZone>(agenaTimeZone);
                 }
             }
             catch (Exception ex)
@@ -265,12 +265,12 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.clockColumn.Text = String.Format("{0}:{1:00}:{2:00}", now.ToString("HH"), this.currentMinute, this.currentSecond);
         }
 
-        private static bool AreEqual(AgenaTimeZone first, AgenaTimeZone second)
+        private static bool AreEqual(AlroniaTimeZone first, AlroniaTimeZone second)
         {
             return first == second;
         }
 
-        private IWindowControlHost GetHost(IControl control)
+        private IWindowControlHost GetHost(AlroniaNamedControl control)
         {
             // Climbs the logical parents until one has a docking host. Each level calls Docking on
             // its parent, so every ancestor up to a host must be non-null.
@@ -331,7 +331,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
                 try
                 {
                     String text = Convert.ToString(this.gridContainer.SelectedRows[0].Cells["tzId"].Value);
-                    AgenaTimeZone timeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.SingleOrDefault((AgenaTimeZone x) => x.Id == text);
+                    AlroniaTimeZone timeZone = this.core.Settings.PluginProperties.AgenaTimeZone.Collection.SingleOrDefault((AlroniaTimeZone x) => x.Id == text);
                     this.core.Services.InstallService<ISelectTimeZoneFormService>().Do(delegate(ISelectTimeZoneFormService service)
                     {
                         service.TimeZone = timeZone;
@@ -497,29 +497,29 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.editCommand = new Nevron.UI.WinForm.Controls.NCommand();
             ((global::System.ComponentModel.ISupportInitialize)this.gridContainer).BeginInit();
             base.SuspendLayout();
-            nCommand.Image = global::ValbeZa.CoreComponents.Resources._824_16x16_72;
+            nCommand.Image = global::ValbeZa.CoreComponents.Properties.Resources._824_16x16_72;
             nCommand.Text = "Move Time Zone";
-            nCommand2.Image = global::ValbeZa.CoreComponents.Resources._148_16x16_72;
+            nCommand2.Image = global::ValbeZa.CoreComponents.Properties.Resources._148_16x16_72;
             nCommand2.Text = "Add Time Zone";
-            nCommand3.Image = global::ValbeZa.CoreComponents.Resources._394_16x16_72;
+            nCommand3.Image = global::ValbeZa.CoreComponents.Properties.Resources._394_16x16_72;
             nCommand3.Text = "Edit Time Zone";
             this.moveCommand.Items.AddRange(new global::Nevron.UI.WinForm.Controls.NWidget[]
 			{
 				nCommand,
 				new global::Nevron.UI.WinForm.Controls.NSeparatorCommand(),
-				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Resources._272_16x16_72)
+				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Properties.Resources._272_16x16_72)
 			});
             this.addCommand.Items.AddRange(new global::Nevron.UI.WinForm.Controls.NWidget[]
 			{
 				nCommand2,
 				new global::Nevron.UI.WinForm.Controls.NSeparatorCommand(),
-				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Resources._272_16x16_72)
+				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Properties.Resources._272_16x16_72)
 			});
             this.editCommand.Items.AddRange(new global::Nevron.UI.WinForm.Controls.NWidget[]
 			{
 				nCommand3,
 				new global::Nevron.UI.WinForm.Controls.NSeparatorCommand(),
-				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Resources._959_16x16_72)
+				new global::Nevron.UI.WinForm.Controls.NCommand("", global::ValbeZa.CoreComponents.Properties.Resources._959_16x16_72)
 			});
             ((global::System.ComponentModel.ISupportInitialize)this.contextMenu).BeginInit();
             this.contextMenu.Items.AddRange(new global::Nevron.UI.WinForm.Controls.NWidget[]

@@ -652,5 +652,29 @@ namespace ValbeZa.CoreComponents.Properties {
 			[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get{return ResourceManager.GetString("Str_WebTab", resourceCulture);}
 		}
-	}
+			internal static global::System.Drawing.Bitmap _105_16x16_32{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_105_16x16_32", resourceCulture);}
+		}
+		
+		internal static global::System.Drawing.Bitmap _824_16x16_72{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_824_16x16_72", resourceCulture);}
+		}
+		
+		internal static global::System.Drawing.Bitmap _148_16x16_72{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_148_16x16_72", resourceCulture);}
+		}
+		
+		internal static global::System.Drawing.Bitmap _394_16x16_72{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_394_16x16_72", resourceCulture);}
+		}
+		
+		internal static global::System.Drawing.Bitmap _272_16x16_72{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_272_16x16_72", resourceCulture);}
+		}
+		
+		internal static global::System.Drawing.Bitmap _959_16x16_72{
+			get{return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_959_16x16_72", resourceCulture);}
+		}
+		
+}
 }

@@ -646,8 +646,16 @@ namespace Nevron.UI.WinForm.Controls
 		public bool IndicateControlPalette { get; set; }
 	}
 
-	public class NContextMenu : ContextMenuStrip
+	public class NContextMenu : ContextMenuStrip, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+		}
+
 		public NContextMenu()
 		{
 			this.Commands = new NCommandCollection(this.Items);
