@@ -3,6 +3,10 @@ namespace ValbeZa.CoreComponents.Help
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.TelteNor;
     using System;
+    using System.Diagnostics;
+    using System.Windows.Forms;
+    using ValbeZa.CoreComponents.LogViewer;
+    using ValbeZa.CoreComponents.Properties;
 
     /// <summary>
     /// Help plugin for the trading application. The plugin host identifies it through Id, so the
@@ -66,9 +70,14 @@ namespace ValbeZa.CoreComponents.Help
         //
         public override void Load()
         {
+            this.InitializeMenu();
         }
         private void InitializeMenu()
         {
+            // The strings name the private handlers below and must match them exactly.
+            Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_CreateSaleOrSupportTicket, "ShowSupportData", CliXMentu.Help);
+            Hlp.HlpControl.AddMenuItem("Log Folder", "OpenLogFolder", CliXMentu.Help);
+            Hlp.HlpControl.AddMenuItem(Resources.Str_Help_AboutWindowTitle, "ShowAbout", CliXMentu.Help);
         }
         private void RegisterCommands()
         {
@@ -78,9 +87,23 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void ShowAbout()
         {
+            MessageBox.Show(base.Core.GuiManager?.MainWindow, base.Core.Description + Environment.NewLine + Plugins.Core.PlatformLongVersion, Resources.Str_Help_AboutWindowTitle);
         }
+        /// <summary>
+        /// One support dialog at a time: a second call brings the open one forward.
+        /// </summary>
         private void ShowSupportData()
         {
+            if (this.supportDataControl != null)
+            {
+                this.supportDataControl.FindForm()?.Activate();
+                return;
+            }
+            this.supportDataControl = new CtlSupportData(base.Core);
+            this.supportDataControl.Closed += this.OnSupportDataClosed;
+            var window = base.Core.GuiManager.CreateWindow(this.supportDataControl, Resources.Str_HelpManager_CreateSaleOrSupportTicket, new CreateWindowSettings { WindowTitle = Resources.Str_HelpManager_CreateSaleOrSupportTicket, BringToFront = true });
+            window.Closed += (sender, e) => this.supportDataControl?.OnClosed();
+            window.Show();
         }
         private void OpenManual()
         {
@@ -96,6 +119,16 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void OpenAddress(string address)
         {
+            if (string.IsNullOrEmpty(address))
+                return;
+            try
+            {
+                Process.Start(address);
+            }
+            catch (Exception ex)
+            {
+                base.Core.Log?.InfoException("Help", ex);
+            }
         }
         private void ShowReleaseNotes()
         {
@@ -114,6 +147,7 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void OpenLogFolder()
         {
+            this.OpenAddress(base.Core.GetLogsDirectory());
         }
         private void SubscribeServerMessages()
         {
@@ -126,6 +160,7 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void OnSupportDataClosed(object sender, EventArgs e)
         {
+            this.supportDataControl = null;
         }
     }
 }

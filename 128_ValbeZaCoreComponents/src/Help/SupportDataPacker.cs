@@ -3,7 +3,10 @@ namespace ValbeZa.CoreComponents.Help
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.Archivators;
     using ICSharpCode.SharpZipLib.Zip;
+    using System;
     using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
     using System.Text.RegularExpressions;
     using System.Threading;
     using System.Threading.Tasks;
@@ -98,18 +101,64 @@ namespace ValbeZa.CoreComponents.Help
 
         internal SupportDataPacker(ICore core, ISupportDataOption options)
         {
+            this.core = core;
+            this.options = options;
         }
 
-        public Task<string> CreateZipFileAsync(CancellationToken cancellationToken)
+        /// <summary>
+        /// Packs the chosen files into a zip in the temporary folder and gives its path.
+        /// </summary>
+        public async Task<string> CreateZipFileAsync(CancellationToken cancellationToken)
         {
-            return null;
+            var entries = new List<ArchiveEntry>();
+            var tempDirectory = Path.Combine(Path.GetTempPath(), "ValbeZaSupport_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(tempDirectory);
+            try
+            {
+                if (options.SendLogs)
+                    AddLogFiles(entries);
+                if (options.SendOrdersLogs)
+                    await AddOrderLogsAsync(entries, cancellationToken);
+                if (options.SendConfigs)
+                    AddConfigs(entries);
+                if (options.SendActiveWorkspace)
+                    AddWorkspace(entries);
+                if (options.SendUserDirectory)
+                    await AddZippedDirectoryAsync(entries, core.GetUserDirectory(), tempDirectory, Path.Combine(tempDirectory, "UserDirectory.zip"), "UserDirectory.zip", cancellationToken);
+                if (options.SendDataDirectory)
+                    await AddZippedDirectoryAsync(entries, core.GetDataDirectory(), tempDirectory, Path.Combine(tempDirectory, "DataDirectory.zip"), "DataDirectory.zip", cancellationToken);
+                AddAttachments(entries);
+                var zipFilePath = Path.Combine(Path.GetTempPath(), "SupportData_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".zip");
+                await WriteZipAsync(zipFilePath, entries, cancellationToken);
+                return zipFilePath;
+            }
+            finally
+            {
+                foreach (var entry in entries)
+                    entry.Dispose();
+                Directory.Delete(tempDirectory, true);
+            }
         }
+
+        /// <summary>
+        /// The log files of the last SendLogsDays days; the client logs by their number.
+        /// </summary>
         private void AddLogFiles(List<ArchiveEntry> entries)
         {
+            AddRecentFiles(entries, core.GetLogsDirectory(), "Logs", options.SendLogsDays, file => !file.Name.StartsWith("Orders", StringComparison.OrdinalIgnoreCase));
         }
         private Task AddOrderLogsAsync(List<ArchiveEntry> entries, CancellationToken cancellationToken)
         {
-            return null;
+            AddRecentFiles(entries, core.GetLogsDirectory(), "OrdersLogs", options.SendOrdersLogsDays, file => file.Name.StartsWith("Orders", StringComparison.OrdinalIgnoreCase));
+            return Task.CompletedTask;
+        }
+        private static void AddRecentFiles(List<ArchiveEntry> entries, string directory, string archiveFolder, int days, Func<FileInfo, bool> filter)
+        {
+            if (!Directory.Exists(directory))
+                return;
+            var since = DateTime.Now.AddDays(-days);
+            foreach (var file in new DirectoryInfo(directory).GetFiles("*", SearchOption.AllDirectories).Where(f => f.LastWriteTime >= since && filter(f)))
+                entries.Add(new FileArchiveEntry(archiveFolder + "/" + file.FullName.Substring(directory.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/'), file.FullName));
         }
         private Task AddDatabaseAsync(List<ArchiveEntry> entries, CancellationToken cancellationToken)
         {
@@ -121,16 +170,27 @@ namespace ValbeZa.CoreComponents.Help
         }
         private Task AddZippedDirectoryAsync(List<ArchiveEntry> entries, string sourceDirectory, string tempDirectory, string zipFilePath, string archiveName, CancellationToken cancellationToken)
         {
-            return null;
+            return Task.Run(() =>
+            {
+                if (!Directory.Exists(sourceDirectory))
+                    return;
+                new FastZip().CreateZip(zipFilePath, sourceDirectory, true, null);
+                cancellationToken.ThrowIfCancellationRequested();
+                entries.Add(new TempFileArchiveEntry(archiveName, zipFilePath));
+            }, cancellationToken);
         }
         private void AddConfigs(List<ArchiveEntry> entries)
         {
+            AddRecentFiles(entries, Path.Combine(core.GetUserDirectory(), "Settings"), "Configs", int.MaxValue / 2, file => true);
         }
         private void AddWorkspace(List<ArchiveEntry> entries)
         {
+            AddRecentFiles(entries, Path.Combine(core.GetUserDirectory(), "Workspaces"), "Workspaces", int.MaxValue / 2, file => true);
         }
         private void AddAttachments(List<ArchiveEntry> entries)
         {
+            foreach (var attachment in options.AttachmentsToSend.Where(File.Exists))
+                entries.Add(new FileArchiveEntry("Attachments/" + Path.GetFileName(attachment), attachment));
         }
         private Task AddArchiveChunkAsync(List<ArchiveEntry> entries, int batchIndex, CancellationToken cancellationToken)
         {
@@ -138,7 +198,20 @@ namespace ValbeZa.CoreComponents.Help
         }
         private Task WriteZipAsync(string tempFilePath, IReadOnlyCollection<ArchiveEntry> archiveEntries, CancellationToken cancellationToken)
         {
-            return null;
+            return Task.Run(() =>
+            {
+                using (var zip = new ZipOutputStream(File.Create(tempFilePath)))
+                {
+                    foreach (var entry in archiveEntries)
+                    {
+                        cancellationToken.ThrowIfCancellationRequested();
+                        zip.PutNextEntry(new ZipEntry(entry.RelativePath));
+                        using (var stream = entry.GetStream())
+                            stream.CopyTo(zip);
+                        zip.CloseEntry();
+                    }
+                }
+            }, cancellationToken);
         }
         private Task AddModifiedFilesAsync(List<ArchiveEntry> entries, int batchSize, CancellationToken cancellationToken)
         {

@@ -5,6 +5,7 @@ namespace ValbeZa.CoreComponents.LogViewer
     /// </summary>
     internal enum CliXMentu
     {
-        Tools
+        Tools,
+        Help
     }
 }
