@@ -282,6 +282,7 @@ namespace ValbeZa.Plugins
         IToolkitLoader ToolkitLoader { get; }
         ILegacy Legacy { get; }
         IOkAlerts OkAlerts { get; }
+        IPlatformEventHandler PlatformEventHandler { get; }
 
         /// <summary>
         /// Used when client need to send http(s) request through proxy\security-provider\etc.

@@ -20,5 +20,9 @@ namespace ValbeZa.Core
         public ILegacy Legacy { get { return new Legacy(); } }
 
         public IOkAlerts OkAlerts { get { return new OkAlerts(this); } }
+
+        private IPlatformEventHandler _platformEventHandler;
+
+        public IPlatformEventHandler PlatformEventHandler { get { return _platformEventHandler ?? (_platformEventHandler = new PlatformEventHandler(this)); } }
     }
 }
