@@ -285,6 +285,11 @@ namespace ValbeZa.Plugins
         IPlatformEventHandler PlatformEventHandler { get; }
 
         /// <summary>
+        /// Logs the message at its weight; with showIt the main window also shows it.
+        /// </summary>
+        void Message(CoreMessage message, bool showIt);
+
+        /// <summary>
         /// Used when client need to send http(s) request through proxy\security-provider\etc.
         /// </summary>
         IHttpRequestDispatchers HttpRequestDispatchers { get; }

@@ -33,6 +33,16 @@ namespace ValbeZa.Plugins
         #endregion
 
         /// <summary>
+        /// The plug-in's own data folder, under the user directory's Plugins folder; created when missing.
+        /// </summary>
+        public string GetPluginContainerFolder()
+        {
+            var folder = System.IO.Path.Combine(Core.GetUserDirectory(), "Plugins", Name ?? Id.ToString());
+            System.IO.Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
         /// Virtual, so a derived plugin can supply a core other than the one given to Init.
         /// </summary>
         public virtual ICore Core

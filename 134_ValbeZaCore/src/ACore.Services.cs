@@ -21,6 +21,13 @@ namespace ValbeZa.Core
 
         public IOkAlerts OkAlerts { get { return new OkAlerts(this); } }
 
+        public void Message(CoreMessage message, bool showIt)
+        {
+            Log?.Info(message.Level, "Core", "{0}", message.Text);
+            if (showIt)
+                GuiManager?.HostManager?.ShowWarning(message.Text);
+        }
+
         private IPlatformEventHandler _platformEventHandler;
 
         public IPlatformEventHandler PlatformEventHandler { get { return _platformEventHandler ?? (_platformEventHandler = new PlatformEventHandler(this)); } }

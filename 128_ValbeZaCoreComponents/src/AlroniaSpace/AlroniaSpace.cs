@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
@@ -34,6 +35,7 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
 
         public override void Init(ICore core)
         {
+            base.Init(core);
         }
 
         public override void Loaded()

@@ -62,7 +62,8 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
                 using (var connection = OpenConnection())
                 {
                     const string sql = @"
-do_something";
+create table if not exists ReadedItems (ItemId nvarchar(256) primary key, Version int not null);
+insert or replace into ReadedItems (ItemId, Version) values (@Id, @Version)";
 
                     connection.Execute(sql, item);
                 }
@@ -81,7 +82,8 @@ do_something";
         {
             using (var connection = OpenConnection())
             {
-                const string sql = @"select * from xyz";
+                const string sql = @"create table if not exists ReadedItems (ItemId nvarchar(256) primary key, Version int not null);
+select ItemId, Version from ReadedItems";
 
                 // Columns are looked up by name, so the query must return ItemId and Version; a
                 // null in either throws.

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.ValbeZaExe;
+using Xunit;
+
+namespace ValbeZa.Tests.CoreComponents
+{
+    public class AlroniaSpaceTests
+    {
+        /// <summary>
+        /// Shortly after the start the AlroniaSpace toolbar item stands in the main window; it opens the space's
+        /// page in a browser docked in the main window, and the workspace keeps that page.
+        /// </summary>
+        [Fact]
+        public void AlroniaSpaceItemOpensTheSpacesPageAndTheWorkspaceKeepsIt()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-space-" + Guid.NewGuid().ToString("N"));
+            string saved = null;
+            bool docked = false;
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        ToolStripMenuItem item = null;
+                        var until = DateTime.Now.AddSeconds(10);
+                        while ((item = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == "AlroniaSpace")) == null && DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        item.PerformClick();
+
+                        Func<Control, IEnumerable<Control>> all = null;
+                        all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                        var space = all(window).Single(c => c.GetType().Name == "CtlAlroniaSpace");
+                        docked = space.FindForm() == window;
+                        var state = ((IWorkspaceItem)space).Save(new Dictionary<IWorkspaceItem, WorkspaceItemState>());
+                        saved = (string)state.GetType().GetProperty("Url").GetValue(state);
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.True(docked);
+            Assert.Equal("https://portal.example/space_listing", saved);
+        }
+    }
+}
