@@ -98,9 +98,14 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_BackupMenuItem, null, (s, e) => _core.BackupManager.MakeBackup(BackupType.Data)));
             if (_core.LicenseValidator != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitMainMenu_Licensing, null, (s, e) => _core.LicenseValidator.ShowLicensesWindow()));
+            if (_core.BrowserManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_TermsAndConditions, null, (s, e) => _guiManager.OpenTermsAndConditions()) { Name = "TermsAndConditions" });
             var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
             if (notes != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
+            var correlation = _core.Plugins.OfType<CorrelationMatrix.Manager>().FirstOrDefault();
+            if (correlation != null && _core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_CorrelationMatrix_Title, Resources.Img_CorrelationMatrix, (s, e) => AddControl((IControl)correlation.Restore(new CorrelationMatrix.CorrelationMatrixWorkspaceItemState(), null), Resources.Str_CorrelationMatrix_Title, Resources.FrmMain_CorrelationMatrix_Title)) { Name = MainMenuItems.CorrelationMatrix.ToString() });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (_core.InstrumentManager != null && _core.ChartManager != null)
@@ -115,7 +120,7 @@ namespace ValbeZa.GuiManager
                 {
                     var list = _core.InstrumentManager.SelectInstrumentList();
                     if (list != null)
-                        _guiManager.CreateListChartGroup(list, (string)null);
+                        _guiManager.CreateListChartGroup(list, _core.Settings?.LastChartGroupHistoryRequests);
                 }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
