@@ -126,8 +126,8 @@ namespace ValbeZa.Controls
 						// Right and Down stay with the editor only when the selection is strictly
 						// inside the list; at the first or last item the key goes to the grid to
 						// move cells.
-						int num = Commands.IndexOf(SelectedItem);
-						if (num < Commands.Count - 1 && num > 0)
+						int num = Items.IndexOf(SelectedItem);
+						if (num < Items.Count - 1 && num > 0)
 						{
 							return true;
 						}

@@ -9,7 +9,7 @@ namespace ValbeZa.Controls
     {
         private bool decorateSplitter;
 
-        [ValbeZa.Helper.CategoryVisual]
+        [Category("Visual")]
         [DefaultValue(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Browsable(true)]

@@ -55,6 +55,8 @@ namespace ValbeZa.Controls
             }
         }
 
+        private bool MyOKButtonClicked;
+
         #region class constructors
         public CtlColorWnd() : base()
         {
@@ -91,6 +93,25 @@ namespace ValbeZa.Controls
             // Closes without setting MyOKButtonClicked, so the picked color should be treated as
             // rejected.
             CloseWindow(new VoidFunction(CloseWindow));
+        }
+
+        /// <summary>
+        /// Runs the closing on the control's thread.
+        /// </summary>
+        private void CloseWindow(VoidFunction close)
+        {
+            if (InvokeRequired)
+                BeginInvoke(close);
+            else
+                close();
+        }
+
+        private void CloseWindow()
+        {
+            if (ParentContentWindow != null)
+                ParentContentWindow.Close();
+            else
+                FindForm()?.Close();
         }
 
         protected override void Dispose(bool disposing)

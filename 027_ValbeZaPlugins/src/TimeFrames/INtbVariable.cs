@@ -29,6 +29,18 @@ namespace ValbeZa.Plugins.TimeFrames
         }
 
         /// <summary>
+        /// The kind of the variable: fixed, ATR or points.
+        /// </summary>
+        NtbVariableType TypeOfVariable { get; }
+
+        /// <summary>
+        /// The value as set, shown with DecimalPlaces decimals.
+        /// </summary>
+        double Value { get; }
+
+        int DecimalPlaces { get; }
+
+        /// <summary>
         /// True when the raw value should be recalculated.
         /// </summary>
         bool NeedsUpdate { get; }

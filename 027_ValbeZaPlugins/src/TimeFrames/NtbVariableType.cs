@@ -15,5 +15,7 @@ namespace ValbeZa.Plugins.TimeFrames
         Atr,
         [EnumDisplayName(@"Points")]
         Points,
+        [EnumDisplayName(@"Not set")]
+        NotSet,
     }
 }

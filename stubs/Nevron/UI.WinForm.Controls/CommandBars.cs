@@ -162,6 +162,20 @@ namespace Nevron.UI.WinForm.Controls
 		}
 
 		public NControlHost ContentHost { get; private set; }
+
+		/// <summary>The largest size the hosted control takes in a toolbar.</summary>
+		public Size MaximumSize
+		{
+			get { return this._maximumSize; }
+			set
+			{
+				this._maximumSize = value;
+				if (this.ContentHost != null)
+					this.ContentHost.Control.MaximumSize = value;
+			}
+		}
+
+		private Size _maximumSize;
 	}
 
 	/// <summary>The owner of a command (a bar or a parent command).</summary>

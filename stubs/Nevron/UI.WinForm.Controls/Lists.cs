@@ -77,8 +77,12 @@ namespace Nevron.UI.WinForm.Controls
 	}
 
 	/// <summary>The items of a list or combo box, stored in its WinForms item list.</summary>
-	public class NListBoxItemCollection : IEnumerable<NListBoxItem>
+	public class NListBoxItemCollection : IEnumerable<NListBoxItem>, ICollection
 	{
+		bool ICollection.IsSynchronized { get { return false; } }
+		object ICollection.SyncRoot { get { return this._items; } }
+		void ICollection.CopyTo(Array array, int index) { this._items.CopyTo(array, index); }
+
 		private readonly IList _items;
 
 		internal NListBoxItemCollection(IList items)
@@ -259,11 +263,13 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NListBox()
 		{
-			this.Items = new NListBoxItemCollection(base.Items);
+			this._itemCollection = new NListBoxItemCollection(base.Items);
 			this.DrawMode = DrawMode.OwnerDrawFixed;
 		}
 
-		public new NListBoxItemCollection Items { get; private set; }
+		private readonly NListBoxItemCollection _itemCollection;
+
+		public new NListBoxItemCollection Items { get { return this._itemCollection; } }
 
 		/// <summary>The selected item, or null.</summary>
 		public new NListBoxItem SelectedItem

@@ -217,6 +217,12 @@ namespace Nevron.UI.WinForm.Controls
 		/// <summary>Raised when a node's check state is about to change (2052) and after it changed (2054).</summary>
 		public event NLightUIItemNotifyEventHandler Notify;
 
+		/// <summary>Every node of the tree, nested ones included, depth first.</summary>
+		public IEnumerable<NTreeNode> NodesFlat
+		{
+			get { return this.GetNodes(node => true); }
+		}
+
 		/// <summary>Every node of the tree, depth first, that <paramref name="match"/> accepts.</summary>
 		public IEnumerable<NTreeNode> GetNodes(Func<NTreeNode, bool> match)
 		{
