@@ -68,7 +68,7 @@ namespace ValbeZa.Controls
             var encodedValue = HttpUtility.JavaScriptStringEncode(value);
             // The first element with the given name receives the value; the call always reports
             // success and does not inspect the script's result.
-            await browser.ExecuteScript($"document.getElementsByName('{encodedKey}')[0].value = '{encodedValue}'; return true;");
+            await browser.EvaluateJsAsync($"document.getElementsByName('{encodedKey}')[0].value = '{encodedValue}'; return true;");
             return true;
         }
 

@@ -30,6 +30,12 @@ namespace ValbeZa.Plugins.ZendaRia
         }
 
         /// <summary>
+        /// The sign-in form's fields by name, with the values to fill in: the names ToString gives them.
+        /// </summary>
+        public System.Collections.Generic.IDictionary<string, string> FormFillProperties =>
+            new System.Collections.Generic.Dictionary<string, string> { { "email", Email }, { "password", PredefinedPassword } };
+
+        /// <summary>
         /// Serializes login data, sends password
         /// </summary>
         /// <returns>serialized object with user login details</returns>
