@@ -11,6 +11,19 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The name of the open workspace.
+        /// </summary>
+        public static string WorkspaceName
+        {
+            get { return Instance?.GuiManager?.WorkspaceManager?.Workspace?.Name; }
+        }
+
+        /// <summary>
+        /// The user's settings files kept per workspace.
+        /// </summary>
+        public static WorkspaceUserFiles File { get; } = new WorkspaceUserFiles();
+
+        /// <summary>
         /// Full version of the installed platform.
         /// </summary>
         public static string PlatformLongVersion

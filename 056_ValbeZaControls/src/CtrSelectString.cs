@@ -8,6 +8,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using ValbeZa.Controls;
 using RES = ValbeZa.Controls.Properties.Resources;
+using NotificationType = ValbeZa.Plugins.UserNotification.MessageBoxNotificationType;
 
 namespace ValbeZa.Controls
 {
@@ -69,6 +70,26 @@ namespace ValbeZa.Controls
             // A warning only makes sense when there are names that could be overwritten, so an
             // empty list turns it off.
             ShowOverrideWarning = this.strings.Count > 0;
+        }
+
+        /// <summary>
+        /// The result of the window that hosts the panel; the window closes on it when shown as a dialog.
+        /// </summary>
+        private DialogResult DialogResult
+        {
+            set
+            {
+                if (ParentContentWindow != null)
+                    ParentContentWindow.DialogResult = value;
+                else if (FindForm() != null)
+                    FindForm().DialogResult = value;
+            }
+        }
+
+        private void ShowAlert(string message, NotificationType type)
+        {
+            MessageBox.Show(this, message, type.ToString(), MessageBoxButtons.OK,
+                type == NotificationType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Information);
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -8,6 +8,17 @@ namespace ValbeZa.Controls
     /// </summary>
     internal static class Log
     {
+        public const string COMPONENT_USER = "User";
+        public const string STATE_ERROR = "Error";
+
+        /// <summary>
+        /// Writes a message of a component in a state (an error state logs as an error).
+        /// </summary>
+        public static void Print(string component, string state, string message)
+        {
+            Core.Instance?.Log?.Info(state == STATE_ERROR ? InfoLogLevel.Error : InfoLogLevel.Info, component, "{0}", message);
+        }
+
         public static void Error(string source, Exception exception)
         {
             Core.Instance?.Log?.Info(InfoLogLevel.Error, source, "{0}", exception);

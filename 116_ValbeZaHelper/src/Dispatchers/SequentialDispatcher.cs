@@ -10,6 +10,10 @@ namespace ValbeZa.Helper.Dispatchers
     /// </summary>
     public sealed class SequentialDispatcher : Dispatcher
     {
+        public SequentialDispatcher(ICore core, System.Collections.Generic.IEnumerable<IThrottling> throttles) : base(core, throttles)
+        {
+        }
+
         /// <summary>
         /// A ConcurrentQueue lets InvokeAsync be called from several threads at once.
         /// </summary>

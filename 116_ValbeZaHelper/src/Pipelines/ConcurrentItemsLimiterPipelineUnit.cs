@@ -7,6 +7,10 @@ namespace ValbeZa.Helper.Pipelines
     /// </summary>
     public sealed class ConcurrentItemsLimiterPipelineUnit : ItemsPipelineUnitBase
     {
+        public ConcurrentItemsLimiterPipelineUnit(ValbeZa.Plugins.ICore core) : base(core)
+        {
+        }
+
         public int MaxConcurrentItemsCount
         {
             get;

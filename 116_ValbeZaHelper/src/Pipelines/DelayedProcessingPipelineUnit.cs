@@ -7,6 +7,10 @@ namespace ValbeZa.Helper.Pipelines
     /// </summary>
     public sealed class DelayedProcessingPipelineUnit : ItemsPipelineUnitBase
     {
+        public DelayedProcessingPipelineUnit(ICore core) : base(core)
+        {
+        }
+
         private int delayIntervalMs;
 
         public int DelayInterval

@@ -8,6 +8,10 @@ namespace ValbeZa.Helper.Pipelines
     /// </summary>
     public sealed class SmartDelayedProcessingPipelineUnit : ItemsPipelineUnitBase
     {
+        public SmartDelayedProcessingPipelineUnit(ICore core) : base(core)
+        {
+        }
+
         private int checkIntervalMs;
         /// <summary>
         /// Keeps the previous check interval so a new one can be applied later.
