@@ -2,7 +2,6 @@ namespace OrderRequests
 {
     using Newtonsoft.Json;
     using ValbeZa.Tradier;
-    using ValbeZa.Tradier.Responses;
 
     /// <summary>
     /// Carries order fields and sends them with GET. The fields are plain values and are not added
@@ -15,6 +14,12 @@ namespace OrderRequests
         private string exchange;
         private double price;
         private double quantity;
+
+        public OrderRequest(string accountId, string orderNumber)
+            : base(accountId, orderNumber)
+        {
+        }
+
 
         public string GetSymbol() => this.symbol;
 

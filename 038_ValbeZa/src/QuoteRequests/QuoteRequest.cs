@@ -3,7 +3,6 @@ namespace QuoteRequests
     using Newtonsoft.Json;
     using Trading.Orders;
     using ValbeZa.Tradier;
-    using ValbeZa.Tradier.Responses;
 
     /// <summary>
     /// Quote fields. Symbol and exchange are declared here again, so these accessors hide the ones
@@ -13,6 +12,12 @@ namespace QuoteRequests
         : OrderRequest
     {
         #region Properties
+
+        public QuoteRequest(string accountId, string orderNumber)
+            : base(accountId, orderNumber)
+        {
+        }
+
 
         private bool enabled;
         public bool GetEnabled() => enabled;
