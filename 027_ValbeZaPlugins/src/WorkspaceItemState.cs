@@ -18,24 +18,32 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _subStates;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_subStates = value;
 			}
 		}
+
+		/// <summary>
+		/// The workspace the window was opened in; null while default states are loaded.
+		/// </summary>
+		[System.Xml.Serialization.XmlAttribute]
+		public string WorkspaceContext { get; set; }
 
 		public WorkspaceExternalXmlData ExternalXmlData
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _externalXmlData;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_externalXmlData = value;
 			}
 		}
 

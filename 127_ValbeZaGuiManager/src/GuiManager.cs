@@ -535,6 +535,7 @@ namespace ValbeZa.GuiManager
         {
             base.Init(core);
             _current = this;
+            BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -594,8 +595,23 @@ namespace ValbeZa.GuiManager
         /// <returns>A object instance; The deserialized version of the plugin.</returns>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            // Always returns null for any state.
-            return null;
+            var groupState = state as ChartGroups.LCG.ListChartGroupWorkspaceItemState;
+            if (groupState == null)
+                return null;
+
+            // The group's watch comes back through its own plug-in, its charts through the chart
+            // manager, each in the time frame it had.
+            var watch = (groupState.SubStates ?? new List<WorkspaceItemState>())
+                .Select(sub => (Core.GetPluginById(sub.PluginId) as IPluginWorkspace)?.Restore(sub, states))
+                .OfType<IWatchComponent>()
+                .FirstOrDefault();
+            var requests = (groupState.ListOfChartsState?.Charts ?? new List<ChartGroups.ListOfChartsWorkspaceItemState.ChartState>())
+                .Select(chart => new DatafeedHistoryRequest(Core.InstrumentManager?.GetInstrument(chart.Symbol), new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))
+                .Where(request => request.Instrument != null)
+                .ToList();
+            var group = new ChartGroups.LCG.ListChartGroup(Core, null, requests, null, watch);
+            HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup);
+            return group;
         }
         #endregion
 
@@ -650,8 +666,14 @@ namespace ValbeZa.GuiManager
 
         #region API implementation
 
+        /// <summary>
+        /// Shows the terms and conditions page in a window of its own until the user agrees or
+        /// cancels.
+        /// </summary>
         public void OpenTermsAndConditions()
         {
+            using (var window = CreateWindow(new CtlTermsAndConditions(), Properties.Resources.FrmMainHost_TermsAndConditions, new CreateWindowSettings { WindowTitle = Properties.Resources.FrmMainHost_TermsAndConditions }))
+                window?.ShowModal();
         }
 
         #endregion
@@ -670,12 +692,12 @@ namespace ValbeZa.GuiManager
 
         /// <summary>
         /// Opens the list chart group in a document of the main window: the list's watch and a chart
-        /// of its selected instrument for each request's time frame (one day chart without requests).
+        /// of its selected instrument for each request's time frame (a day and a week chart without requests).
         /// </summary>
         public IListChartGroup CreateListChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> dfRequests, string templateName)
         {
             var group = new ChartGroups.LCG.ListChartGroup(Core, instrumentsList, dfRequests, templateName);
-            HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, instrumentsList?.Name);
+            HostManager?.AddControl(group, instrumentsList?.Name ?? Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup);
             return group;
         }
         #endregion
