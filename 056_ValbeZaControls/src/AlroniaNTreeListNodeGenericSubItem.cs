@@ -40,7 +40,7 @@ namespace ValbeZa.Controls
         public override string DisplayValue
         {
             // A null formatter throws here; formatters are never null-checked.
-            get { return iFormatter.Format(Value); }
+            get { return iFormatter.ToFormattedString(Value); }
         }
 
         /// <summary>
