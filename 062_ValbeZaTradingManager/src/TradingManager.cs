@@ -58,6 +58,9 @@ namespace ValbeZa.TradingManager
         public override void Loaded()
         {
             base.Loaded();
+            // The trading hot keys are the keyboard manager's category of this name.
+            if (Core?.KeyboardManager != null)
+                TradingKeyboardCategory = Core.KeyboardManager.RegisterKeyboardCategory(KeyboardCategoryName);
             var realtimeManager = Core?.RealtimeManager;
             if (realtimeManager == null)
                 return;
@@ -1199,9 +1202,16 @@ namespace ValbeZa.TradingManager
 
         #region Keys, dialogs, groups, FA
 
+        /// <summary>
+        /// A hot key of the trading category runs its trading action on the instrument.
+        /// </summary>
         public bool ProcessTradingKeys(Keys keys, IInstrument instrument, ITimeFrame timeFrame, int quantity = 0)
         {
-            return false;
+            var keyboardManager = Core?.KeyboardManager;
+            if (keyboardManager == null || instrument == null)
+                return false;
+            var action = keyboardManager.GetKeyAction(TradingKeyboardCategory, keys);
+            return action >= 0 && ProcessTradingActions((TradingActions)action, instrument, timeFrame, quantity);
         }
 
         /// <summary>

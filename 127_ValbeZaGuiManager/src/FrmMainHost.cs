@@ -185,6 +185,20 @@ namespace ValbeZa.GuiManager
             AddControl(pad, Resources.FrmMainHost_DOM, instrument.Symbol);
         }
 
+        /// <summary>
+        /// Hot keys act on the chart in front: its chart group's keys, then the trading manager's
+        /// hot keys on the chart's instrument.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var chart = _dockManager.DocumentManager.ActiveDocument?.Client as IChart;
+            if (chart?.ChartGroup != null && chart.ChartGroup.ProcessHotKey(keyData, chart))
+                return true;
+            if (chart?.Instrument != null && _core.TradingManager != null && _core.TradingManager.ProcessTradingKeys(keyData, chart.Instrument, _core.TimeFrame))
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         #region IHostManager
 
         public bool IsTerminating { get; private set; }
