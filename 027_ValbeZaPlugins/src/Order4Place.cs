@@ -481,12 +481,12 @@ namespace ValbeZa.Plugins
 			return IsOrderVirtual(new Order4Place(order));
 		}
 
-		public static bool IsOrderReal(Order4Place order4Place)
+		public static bool IsOrderReal(this Order4Place order4Place)
 		{
 			return IsOrderReal(order4Place.Mode, order4Place.IsProposal);
 		}
 
-		public static bool IsOrderReal(ITradingOrder order)
+		public static bool IsOrderReal(this ITradingOrder order)
 		{
 			return IsOrderReal(new Order4Place(order));
 		}

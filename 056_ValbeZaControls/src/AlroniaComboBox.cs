@@ -27,6 +27,18 @@ namespace ValbeZa.Controls
         [DefaultValue(false)]
         public bool AutoAdjustDropDownWidth { get; set; }
 
+        /// <summary>
+        /// Selects the listed item of that text when there is one, else only sets the text.
+        /// </summary>
+        public void SetTextAndTrySelectExistingItem(string text)
+        {
+            var index = this.FindStringExact(text);
+            if (index >= 0)
+                this.SelectedIndex = index;
+            else
+                this.Text = text;
+        }
+
         protected override void OnDropDown()
         {
             if (this.AutoAdjustDropDownWidth)

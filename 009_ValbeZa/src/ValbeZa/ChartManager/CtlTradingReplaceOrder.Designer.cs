@@ -102,7 +102,7 @@ namespace ValbeZa.ChartManager
 			this.ctlOrderExpiry.GtdTime = new System.DateTime(2019, 5, 7, 18, 37, 54, 291);
 			resources.ApplyResources(this.ctlOrderExpiry, "ctlOrderExpiry");
 			this.ctlOrderExpiry.Name = "ctlOrderExpiry";
-			this.ctlOrderExpiry.TimeInForce = ValbeZa.Plugins.TimeInForce.GoodTillCanceled;
+			this.ctlOrderExpiry.TimeInForce = ValbeZa.Plugins.TimeInForce.Gtc;
 			// 
 			// ctlOrderParams
 			// 

@@ -51,7 +51,7 @@ namespace ValbeZa.ChartManager
 			{
 				// Only virtual orders keep the designer's minimum quantity of 1; other modes allow
 				// zero.
-				if (_order.Mode != OrderMode.Virtual)
+				if (!OrderHelper.IsOrderVirtual(_order))
 					MinQuantity = 0;
 
 				// Expiry and type controls become read-only when the order is not a real one.
@@ -272,7 +272,7 @@ namespace ValbeZa.ChartManager
 			order.Tif = OrderTimeInForce;
 			// The GTD time is copied only for good-till-date; other expiries keep the cloned
 			// value.
-			if (order.Tif == TimeInForce.GoodTillDate)
+			if (order.Tif == TimeInForce.Gtd)
 				order.Gtd = GtdTime;
 		}
 

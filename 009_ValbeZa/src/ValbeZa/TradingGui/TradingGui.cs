@@ -200,6 +200,10 @@ namespace ValbeZa.TradingGui
         /// <param name="order">The order.</param>
         public void ShowReplaceOrderDialog(ITradingOrder order)
         {
+            var dialog = new ValbeZa.ChartManager.CtlTradingReplaceOrder(Core, order);
+            var title = Resources.CtlOrderManager_msg4 + " " + order.Instrument?.Symbol;
+            using (var window = Core.GuiManager.CreateWindow(dialog, title, new CreateWindowSettings { WindowTitle = title }))
+                window?.ShowModal();
         }
 
         /// <summary>
