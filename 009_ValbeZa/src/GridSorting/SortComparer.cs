@@ -24,7 +24,9 @@ namespace GridSorting
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override int CompareCells(DataGridViewSortCompareEventArgs e)
         {
-            return 0;
+            // The rows carry their items in Tag.
+            var rows = e.Column.DataGridView.Rows;
+            return comparison(rows[e.RowIndex1].Tag as T, rows[e.RowIndex2].Tag as T);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.RealtimeManager.SimulateDatafeed;
 using ValbeZa.Tests.TradingManager;
 using Xunit;
 using static ValbeZa.Tests.GuiManager.GuiManagerTests;
@@ -28,19 +27,14 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
             {
                 var instrument = new Instrument(core) { Symbol = "RPL", Name = "RPL", PointValue = 1 };
                 core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
-                var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
-                core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-                var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
-                var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
-                core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-                quotes.Quote(instrument, 100);
+                var quotes = TradingManagerTests.ConnectPaper(core, instrument, 100);
                 order = core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Limit, Price = 95, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
 
                 WhenShown(window =>
                 {
                     var limit = Descendants(window).OfType<ValbeZa.ChartManager.OrderParameters.CtlOrderTypeParameters>().Single();
                     shownPrice = limit.LimitPrice;
-                    limit.LimitPrice = "94.5";
+                    limit.LimitPrice = 94.5.ToString(System.Globalization.CultureInfo.CurrentCulture);
                     Descendants(window).OfType<NumericUpDown>().Single().Value = 2;
                     Descendants(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                 });

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.RealtimeManager.SimulateDatafeed;
 using ValbeZa.Tests.TradingManager;
 using Xunit;
 using static ValbeZa.Tests.GuiManager.GuiManagerTests;
@@ -23,11 +22,7 @@ namespace ValbeZa.Tests.KeyboardManager
             {
                 var instrument = new Instrument(core) { Symbol = "HKY", Name = "HKY", PointValue = 1 };
                 core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
-                var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
-                core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-                var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
-                core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-                ((TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection)).Quote(instrument, 100);
+                TradingManagerTests.ConnectPaper(core, instrument, 100);
 
                 core.KeyboardManager.ChangeKeyAction(core.TradingManager.TradingKeyboardCategory, Keys.F2, (int)TradingActions.BuyMarket, "Buy Market", true);
                 core.GuiManager.HostManager.CreateChart(instrument);

@@ -24,13 +24,22 @@ namespace ValbeZa.Tests.TradingManager
             var root = Path.Combine(Path.GetTempPath(), "valbeza-trading-" + Guid.NewGuid().ToString("N"));
             _core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             _instrument = new Instrument(_core) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
-            var realtime = _core.RealtimeManager;
-            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new QuotesManager(_core) };
+            _quotes = ConnectPaper(_core, _instrument, 100);
+        }
+
+        /// <summary>
+        /// Connects a quotes datafeed and the simulation account "Paper", and quotes the instrument at the price.
+        /// </summary>
+        internal static QuotesDatafeed ConnectPaper(ICore core, Instrument instrument, double price)
+        {
+            var realtime = core.RealtimeManager;
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new QuotesManager(core) };
             realtime.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-            _quotes = (QuotesDatafeed)realtime.GetDatafeed(quotesConnection);
-            var simulation = _core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as SimulationAccountDatafeedManager;
+            var quotes = (QuotesDatafeed)realtime.GetDatafeed(quotesConnection);
+            var simulation = core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as SimulationAccountDatafeedManager;
             realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-            _quotes.Quote(_instrument, 100);
+            quotes.Quote(instrument, price);
+            return quotes;
         }
 
         private ITradingOrder Place(OrderDirection direction, int quantity, OrderType type = OrderType.Market, double price = 0)
