@@ -2,18 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
-using ValbeZa.Controls.DOM;
-using ValbeZa.CommonResources.Helper;
-using ValbeZa.CommonResources.Helper.Controls;
-using ValbeZa.CommonResources.Helper.Controls.PropertyGridEx;
 using ValbeZa.Helper;
-using ValbeZa.Helper.DomObjects;
 using ValbeZa.Helper.Extensions;
-using ValbeZa.Helper.FontUtilities;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TypeConverters;
 using ValbeZa.Plugins.Xml;
-using ValbeZa.UserInterface.Controls;
 using PriceHistogramParams = ValbeZa.Plugins.PriceHistogramParams;
 
 namespace ValbeZa.DOM
@@ -145,7 +138,7 @@ namespace ValbeZa.DOM
         #region Price Volume Histogram
 
         private const bool _showPriceVolumeHistogram = true;
-        private PriceHistogramParams.CalculationMode _priceHistogramMode = PriceHistogramParams.CalculationMode.Live;
+        private PriceHistogramParams.CalculationMode _priceHistogramMode = PriceHistogramParams.CalculationMode.Ticks;
         private int _columnPriceVolumeHistogramWidth = 40;
 
         #endregion
@@ -1426,8 +1419,8 @@ namespace ValbeZa.DOM
 		/// <returns>The font.</returns>
         public Font Font
         {
-            get { return null; }
-            set { }
+            get { return _font; }
+            set { _font = value; }
         }
 
         /// <summary>
@@ -1442,8 +1435,8 @@ namespace ValbeZa.DOM
 		/// <returns>The XML font.</returns>
         public string XmlFont
         {
-            get { return null; }
-            set { }
+            get { return FontXmlConverter.ConvertToString(_font); }
+            set { _font = FontXmlConverter.ConvertFromString(value) ?? _font; }
         }
         /// <summary>
         /// Strings compare by value here, so only a font text that differs from the one held by
@@ -1641,7 +1634,7 @@ namespace ValbeZa.DOM
         /// EnumTypeConverter controls how the grid shows the enum values.
         /// </summary>
         [Category("Price Volume Histogram")]
-        [DefaultValue(PriceHistogramParams.CalculationMode.Live)]
+        [DefaultValue(PriceHistogramParams.CalculationMode.Ticks)]
         [DisplayName("Calculation Mode")]
         [Description("Price Volume Histogram Calculation Mode (it is ignored if datafeed API supports Price Volume Histogram, e.g. Gain)")]
         [XmlAttribute]

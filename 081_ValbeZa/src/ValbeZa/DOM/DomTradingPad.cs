@@ -18,6 +18,7 @@ namespace ValbeZa.DOM
         private const int LevelsAround = 10;
 
         private readonly ICore _core;
+        private readonly DOMSettings _settings = new DOMSettings();
         private readonly DataGridView _ladder;
         private readonly OrderEntryPanel _orderEntry;
         private readonly TimeSalesControl _timeSales;
@@ -47,6 +48,18 @@ namespace ValbeZa.DOM
             foreach (var name in new[] { "Buy", "Bid", "Price", "Ask", "Sell" })
                 _ladder.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
             _ladder.CellClick += OnLadderCellClick;
+            // The ladder's font and colours are the DOM settings'.
+            _ladder.Font = _settings.Font;
+            _ladder.EnableHeadersVisualStyles = false;
+            _ladder.ColumnHeadersDefaultCellStyle.BackColor = _settings.HeaderBackColor;
+            _ladder.ColumnHeadersDefaultCellStyle.ForeColor = _settings.HeaderForeColor;
+            _ladder.Columns["Price"].DefaultCellStyle.BackColor = _settings.DefaultPriceBackColor;
+            _ladder.Columns["Price"].DefaultCellStyle.ForeColor = _settings.DefaultPriceForeColor;
+            foreach (var name in new[] { "Bid", "Ask" })
+            {
+                _ladder.Columns[name].DefaultCellStyle.BackColor = _settings.DefaultSizeBackColor;
+                _ladder.Columns[name].DefaultCellStyle.ForeColor = _settings.DefaultSizeForeColor;
+            }
 
             _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
 
@@ -139,7 +152,10 @@ namespace ValbeZa.DOM
                 var index = _ladder.Rows.Add("Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
                 _ladder.Rows[index].Tag = price;
                 if (_last > 0 && Math.Abs(price - _last) < tick / 2)
-                    _ladder.Rows[index].Cells["Price"].Style.BackColor = Color.Khaki;
+                {
+                    _ladder.Rows[index].Cells["Price"].Style.BackColor = _settings.HighlightPriceBackColor;
+                    _ladder.Rows[index].Cells["Price"].Style.ForeColor = _settings.HighlightPriceForeColor;
+                }
             }
         }
 
