@@ -12,7 +12,7 @@ namespace ValbeZa.ChartManager.OrderParameters
         internal readonly RadioButton rbtnDay = new RadioButton { Text = "Day", Left = 8, Top = 4, Width = 160 };
         internal readonly RadioButton rbtnGtc = new RadioButton { Text = "Good till canceled", Left = 8, Top = 28, Width = 160 };
         internal readonly RadioButton rbtnGtd = new RadioButton { Text = "Good till date", Left = 8, Top = 52, Width = 110 };
-        private readonly DateTimePicker _dtpGtd = new DateTimePicker { Left = 120, Top = 50, Width = 150, Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy-MM-dd HH:mm" };
+        private readonly DateTimePicker _dtpGtd = new DateTimePicker { Left = 120, Top = 50, Width = 150, Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy-MM-dd HH:mm", Enabled = false };
 
         public CtlOrderExpiryParameters()
         {
