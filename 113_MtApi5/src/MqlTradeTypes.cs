@@ -13,6 +13,7 @@ namespace MtApi5
         public double last { get; set; }
         public ulong volume { get; set; }
         public long time_msc { get; set; }
+        public long MtTime { get; set; }
         public double volume_real { get; set; }
     }
 

@@ -181,7 +181,12 @@ namespace MtApi5
         GetAllPositions = 6,
         GetContractSize = 7,
         GetAllSymbols = 8,
-        CopyRates = 9
+        CopyRates = 9,
+        CopyTicksRange = 10,
+        MarketBookAdd = 11,
+        MarketBookRelease = 12,
+        OrderSend = 13,
+        GetQuotes = 14
     }
 
     /// <summary>The events the connector service sends to its client.</summary>
@@ -189,6 +194,17 @@ namespace MtApi5
     {
         NewTick = 1,
         TraceMessage = 2
+    }
+
+    /// <summary>Why the terminal closed an expert.</summary>
+    public enum ExpertCloseReason
+    {
+        CloseByExpert = 0,
+        CloseByTerminal = 1,
+        CloseByParameters = 2,
+        CloseByAccountChanged = 3,
+        CloseByTemplate = 4,
+        CloseByInitFailed = 5
     }
 
     /// <summary>Order matters: the client compares states (connecting or connected is past disconnected).</summary>

@@ -27,10 +27,11 @@ namespace MtApi5
         public string ConnectionMessage { get; }
     }
 
-    /// <summary>One bar of the terminal's history; time in seconds since 1970 (UTC).</summary>
+    /// <summary>One bar of the terminal's history: its time as a date and as seconds since 1970 (mt_time).</summary>
     public class MqlRates
     {
-        public long time { get; set; }
+        public DateTime time { get; set; }
+        public long mt_time { get; set; }
         public double open { get; set; }
         public double high { get; set; }
         public double low { get; set; }
@@ -38,9 +39,6 @@ namespace MtApi5
         public long tick_volume { get; set; }
         public int spread { get; set; }
         public long real_volume { get; set; }
-
-        [JsonIgnore]
-        public DateTime mt_time => Mt5TimeConverter.ConvertFromMtTime(time);
     }
 
     /// <summary>The bar as the terminal's JSON carries it.</summary>
@@ -91,5 +89,8 @@ namespace MtApi5
         public static DateTime ConvertFromMtTime(long time) => Epoch.AddSeconds(time);
 
         public static long ConvertToMtTime(DateTime time) => (long)(time.ToUniversalTime() - Epoch).TotalSeconds;
+
+        /// <summary>A time the terminal gives for a real bar: after 1970 and before 3000.</summary>
+        public static bool IsValidUnixTime(long time) => time > 0 && time < 32503680000L;
     }
 }

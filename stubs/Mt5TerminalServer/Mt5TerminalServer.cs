@@ -123,7 +123,7 @@ namespace Mt5TerminalServer
             var bucket = IBGatewayServer.IBGatewayServer.GetBucket(BarSize(timeframe));
             var rates = OwnBars(symbol).GroupBy(b => bucket(b.Time)).Select(g => new MqlRates
             {
-                time = Mt5TimeConverter.ConvertToMtTime(DateTime.SpecifyKind(g.Key, DateTimeKind.Utc)),
+                time = g.Key, mt_time = Mt5TimeConverter.ConvertToMtTime(DateTime.SpecifyKind(g.Key, DateTimeKind.Utc)),
                 open = g.First().Open, high = g.Max(b => b.High), low = g.Min(b => b.Low), close = g.Last().Close,
                 tick_volume = g.Sum(b => b.Volume), real_volume = g.Sum(b => b.Volume)
             }).ToList();

@@ -316,7 +316,7 @@ namespace ValbeZa.MetnorneTix5
         /// async void: exceptions cannot reach the caller, so everything is caught and logged
         /// inside.
         /// </summary>
-        private async void SendEmailToBrokerIfHedged(string brokerName, string masterBroker, string userAccountLogin)
+        private async void SendEmailToBrokersByConfigurationIfHedged(string brokerName, string masterBroker, string userAccountLogin)
         {
             try
             {
