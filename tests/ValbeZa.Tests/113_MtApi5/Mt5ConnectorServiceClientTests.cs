@@ -21,7 +21,8 @@ namespace ValbeZa.Tests.MtApi5Client
 
         /// <summary>
         /// The connector client connects to the terminal's service on the port it is given (the stand-in's), then
-        /// reads the account and the symbols from its answers.
+        /// reads the account and the symbols from its answers; the expert's client gets daily bars copied from
+        /// the terminal's history under the caller's request id.
         /// </summary>
         [Fact]
         public void ConnectsToTheTerminalServiceAndReadsAccountAndSymbols()
@@ -32,7 +33,9 @@ namespace ValbeZa.Tests.MtApi5Client
             File.WriteAllLines(csv, new[]
             {
                 "Symbol,Time,Open,High,Low,Close,Volume",
-                "EURUSD,2026-03-04,1.0800,1.0850,1.0790,1.0840,1000",
+                "EURUSD,2026-03-04 09:00,1.0800,1.0850,1.0790,1.0840,1000",
+                "EURUSD,2026-03-04 15:00,1.0840,1.0870,1.0820,1.0860,500",
+                "EURUSD,2026-03-05 09:00,1.0860,1.0880,1.0810,1.0830,700",
                 "GBPUSD,2026-03-04,1.2700,1.2750,1.2690,1.2740,800",
             });
             var port = FreePort();
@@ -43,9 +46,21 @@ namespace ValbeZa.Tests.MtApi5Client
 
                 Assert.Equal(Mt5ConnectionState.Connected, client.ConnectionState);
                 Assert.Equal(7001234, client.GetAccount().Login);
-                Assert.Equal(new[] { "EURUSD", "GBPUSD" }, client.GetAllSymbols().Select(s => s.Name));
+                Assert.Equal(new[] { "EURUSD", "GBPUSD" }, client.GetAllSymbols().Select(s => s.Name).OrderBy(s => s));
                 Assert.Empty(client.GetActivePositions());
                 client.DisconnectAsync().Wait();
+
+                var expert = new MtApi5.MtApi5Client();
+                expert.ConnectAsync("127.0.0.1", port).Wait();
+                var copied = new System.Threading.Tasks.TaskCompletionSource<MqlRates[]>();
+                expert.CopyRatesResult += (id, rates) => { if (id == "r1") copied.TrySetResult(rates); };
+                expert.CopyRatesAsync("r1", "EURUSD", ENUM_TIMEFRAMES.PERIOD_D1, 0, 10);
+                Assert.True(copied.Task.Wait(5000));
+                var bars = copied.Task.Result;
+                Assert.Equal(new[] { new DateTime(2026, 3, 4), new DateTime(2026, 3, 5) }, bars.Select(b => b.time));
+                Assert.Equal(new[] { 1.0860, 1.0830 }, bars.Select(b => b.close));
+                Assert.Equal(1.0870, bars[0].high);
+                Assert.Equal(1500, bars[0].tick_volume);
                 Assert.Equal(Mt5ConnectionState.Disconnected, client.ConnectionState);
             }
 
