@@ -13,6 +13,7 @@ using ValbeZa.MetnorneTix5.Properties;
 using ValbeZa.Plugins;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MtApi5;
+using MtApi5.Requests;
 
 namespace ValbeZa.MetnorneTix5
 {

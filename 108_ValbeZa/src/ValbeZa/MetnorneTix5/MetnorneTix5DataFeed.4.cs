@@ -75,7 +75,7 @@ namespace ValbeZa.MetnorneTix5
         /// Maps the MtApi5 connection state onto the datafeed status. An unknown state keeps the
         /// current status, and an unchanged status raises no event.
         /// </summary>
-        private void OnMtAgenaClientConnectionStateChanged(object sender, Mt5ConnectionEventArgs e)
+        private void OnMtAlroniaClientConnectionStateChanged(object sender, Mt5ConnectionEventArgs e)
         {
             _apiLog.Trace("ConnectionStatus for service changed: {0}. {1}", e.Status, e.ConnectionMessage);
             var newConnectionState = _connectionStatus;
@@ -145,8 +145,8 @@ namespace ValbeZa.MetnorneTix5
 
             try
             {
-                _apiLog.Trace("Connecting to MtApi5 expert [host={0}, port={1}]...", MTAgenaConnectorHost, MT5ConnectorPort);
-                await _mtApiClient.ConnectAsync(MTAgenaConnectorHost, MT5ConnectorPort)
+                _apiLog.Trace("Connecting to MtApi5 expert [host={0}, port={1}]...", MTAlroniaConnectorHost, MT5ConnectorPort);
+                await _mtApiClient.ConnectAsync(MTAlroniaConnectorHost, MT5ConnectorPort)
                     .ConfigureAwait(false);
             }
             catch (Exception ex)
@@ -502,8 +502,8 @@ namespace ValbeZa.MetnorneTix5
                         lastPosition.Account = position.Account;
                     }
 
-                    var positionType = _converter.GetAgenaPositionType(position);
-                    bool typeChanged = _converter.GetAgenaPositionType(lastPosition) != positionType;
+                    var positionType = _converter.GetAlroniaPositionType(position);
+                    bool typeChanged = _converter.GetAlroniaPositionType(lastPosition) != positionType;
                     if (typeChanged)
                     {
                         lastPosition.Type = position.Type;
@@ -618,8 +618,8 @@ namespace ValbeZa.MetnorneTix5
 
                     if (lastMqlOrder != null)
                     {
-                        var orderState = _converter.GetAgenaOrderState(order.OrderState);
-                        var lastState = _converter.GetAgenaOrderState(lastMqlOrder.OrderState);
+                        var orderState = _converter.GetAlroniaOrderState(order.OrderState);
+                        var lastState = _converter.GetAlroniaOrderState(lastMqlOrder.OrderState);
 
                         // A cancel for an order that is already cached returns here, and the cache
                         // is left as it was.
@@ -783,7 +783,7 @@ namespace ValbeZa.MetnorneTix5
 
             // When the comment does not yield an id, the local order id is cast with unchecked, so
             // values above int.MaxValue wrap around.
-            if (!TryParseAgenaOrderIdFromComment(order.Comment, out int agenaOrderID))
+            if (!TryParseAlroniaOrderIdFromComment(order.Comment, out int agenaOrderID))
             {
                 agenaOrderID = unchecked((int)order.LocalOrderId);//unknown order id
             }

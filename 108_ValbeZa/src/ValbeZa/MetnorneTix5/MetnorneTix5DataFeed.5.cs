@@ -173,7 +173,7 @@ namespace ValbeZa.MetnorneTix5
 					// the instrument currency and rounded to at least two decimals, or to the
 					// instrument's digits if it has more.
 					double ccf = Core.CurrenciesFactorsProvider.GetFactor(
-						MT5Converter.GetAgenaCurrency(_account.Currency), instrument.Currency);
+						MT5Converter.GetAlroniaCurrency(_account.Currency), instrument.Currency);
 
 					double aSwap = Math.Round(swap * ccf, Math.Max(instrument.Digits, 2));
 					double aCommission = Math.Round(commission * ccf, Math.Max(instrument.Digits, 2));
@@ -200,8 +200,8 @@ namespace ValbeZa.MetnorneTix5
 				}
 			}
 
-			args.OrderType = _converter.GetAgenaOrderType(order.OrderType);
-			args.OrderState = _converter.GetAgenaOrderState(order.OrderState);
+			args.OrderType = _converter.GetAlroniaOrderType(order.OrderType);
+			args.OrderState = _converter.GetAlroniaOrderState(order.OrderState);
 
 			var now = DateTime.Now;
 
@@ -241,7 +241,7 @@ namespace ValbeZa.MetnorneTix5
 			// numeric old tickets are removed from the resubmitted set, because ulong.Parse would
 			// throw on the comment-based ones.
 			if (!string.IsNullOrWhiteSpace(oldId) &&
-				!oldId.StartsWith(MT5Constants.AgenaOrderComment, StringComparison.InvariantCultureIgnoreCase))
+				!oldId.StartsWith(MT5Constants.AlroniaOrderComment, StringComparison.InvariantCultureIgnoreCase))
 			{
 				lock (_resubmittedOrders)
 				{
@@ -336,7 +336,7 @@ namespace ValbeZa.MetnorneTix5
 				}
 			}
 
-			ordState.Type = _converter.GetAgenaOrderType(order.OrderType);
+			ordState.Type = _converter.GetAlroniaOrderType(order.OrderType);
 			ordState.State = OrderState.Unsent;
 
 			if (ordState.Type == OrderType.Stop)
@@ -377,8 +377,8 @@ namespace ValbeZa.MetnorneTix5
 				}
 			}
 
-			ordState.OrderDirection = _converter.GetAgenaOrderDirection(order.OrderType);
-			ordState.Tif = _converter.GetAgenaTif(order.OrderTypeTime);
+			ordState.OrderDirection = _converter.GetAlroniaOrderDirection(order.OrderType);
+			ordState.Tif = _converter.GetAlroniaTif(order.OrderTypeTime);
 
 			if (ordState.Tif == TimeInForce.Gtd)
 			{
@@ -467,7 +467,7 @@ namespace ValbeZa.MetnorneTix5
 			// A number starting with the order comment is still a temporary one. The terminal
 			// order is found by its comment, and if the trade server has not yet accepted it, the
 			// modify request is dropped.
-			if (orderNumber.StartsWith(MT5Constants.AgenaOrderComment, StringComparison.InvariantCultureIgnoreCase))
+			if (orderNumber.StartsWith(MT5Constants.AlroniaOrderComment, StringComparison.InvariantCultureIgnoreCase))
 			{
 				lock (_activeOrders)
 				{
@@ -503,7 +503,7 @@ namespace ValbeZa.MetnorneTix5
 
 			if (mqlOrder != null)
 			{
-				var orderState = _converter.GetAgenaOrderState(mqlOrder.OrderState);
+				var orderState = _converter.GetAlroniaOrderState(mqlOrder.OrderState);
 				// Partial is excluded from the closed check, so a partly filled order can still be
 				// modified. A closed order only gets its local state synchronised on the UI
 				// thread.
@@ -543,8 +543,8 @@ namespace ValbeZa.MetnorneTix5
 				// from sending a duplicate removal while the first is pending.
 				if (_instrumentResolver.GetInstrument(mqlOrder.Symbol) != order.Instrument ||
 					GetQuantityFromMT5Volume(order.Instrument, mqlOrder.VolumeInitial) != order.Quantity ||
-					_converter.GetAgenaOrderDirection(mqlOrder.OrderType) != order.OrderDirection ||
-					!(_converter.GetAgenaOrderType(mqlOrder.OrderType) == order.Type))
+					_converter.GetAlroniaOrderDirection(mqlOrder.OrderType) != order.OrderDirection ||
+					!(_converter.GetAlroniaOrderType(mqlOrder.OrderType) == order.Type))
 				{
 					// user is trying to change inappropriate parameters, mql api doesn't support it
 					// so we will cancel and than replace
@@ -585,7 +585,7 @@ namespace ValbeZa.MetnorneTix5
 			}
 
 			MqlOrder mqlOrder = null;
-			if (orderNumber.StartsWith(MT5Constants.AgenaOrderComment, StringComparison.InvariantCultureIgnoreCase))
+			if (orderNumber.StartsWith(MT5Constants.AlroniaOrderComment, StringComparison.InvariantCultureIgnoreCase))
 			{
 				lock (_activeOrders)
 				{
@@ -618,7 +618,7 @@ namespace ValbeZa.MetnorneTix5
 
 			if (mqlOrder != null)
 			{
-				var orderState = _converter.GetAgenaOrderState(mqlOrder.OrderState);
+				var orderState = _converter.GetAlroniaOrderState(mqlOrder.OrderState);
 				// This uses the same rule as for replacing: an order already closed on the server
 				// is synchronised locally and never removed remotely.
 				if (orderState != OrderState.Partial && OrderHelper.IsOrderStateClosed(orderState))
@@ -735,7 +735,7 @@ namespace ValbeZa.MetnorneTix5
 			this._tradingLog.Trace("Getting Closed Orders since {0}...", fromDt);
 			// Null from the client means the download failed, which is logged. An empty array just
 			// means there were no orders.
-			var mt5Orders = _mtAgenaClient.GetClosedOrders(fromDt);
+			var mt5Orders = _mtAlroniaClient.GetClosedOrders(fromDt);
 			this._tradingLog.Trace("Downloaded {0} Closed Orders.", mt5Orders?.Length);
 
 			if (mt5Orders != null)
