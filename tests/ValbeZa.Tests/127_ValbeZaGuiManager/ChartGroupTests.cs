@@ -10,8 +10,9 @@ namespace ValbeZa.Tests.GuiManager
     {
         /// <summary>
         /// A list chart group opened on a list of two instruments with two time frames holds a chart
-        /// of the list's first instrument in each time frame, inside the group's document; picking
-        /// the other instrument moves both charts to it, and the chart manager keeps no loose chart.
+        /// of the list's first instrument in each time frame, inside the group's document, beside a
+        /// watch of the list; picking the other instrument moves both charts to it, and neither the
+        /// chart manager nor the watch manager keeps the group's members as windows of their own.
         /// </summary>
         [Fact]
         public void ListChartGroupHoldsAChartPerTimeFrameOfTheSelectedInstrument()
@@ -19,7 +20,8 @@ namespace ValbeZa.Tests.GuiManager
             string[] before = null, after = null;
             TimeFrame[] frames = null;
             bool inGroup = false;
-            int savedLoose = -1;
+            int savedLoose = -1, watched = -1;
+            object looseWatches = "none saved yet";
             RunProgram(core =>
             {
                 var first = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
@@ -37,6 +39,8 @@ namespace ValbeZa.Tests.GuiManager
                 group.SetInstrument(second, null);
                 after = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
                 savedLoose = ((ValbeZa.ChartManager.ChartManagerWorkspaceItemState)((IPluginWorkspace)core.ChartManager).SavePluginWorkspaceState(null)).Charts.Count;
+                watched = group.Watch.Instruments.Count;
+                looseWatches = ((IPluginWorkspace)core.WatchManager).SavePluginWorkspaceState(null);
             });
 
             Assert.Equal(new[] { "AAA", "AAA" }, before);
@@ -44,6 +48,56 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(inGroup);
             Assert.Equal(new[] { "BBB", "BBB" }, after);
             Assert.Equal(0, savedLoose);
+            Assert.Equal(2, watched);
+            Assert.Null(looseWatches);
+        }
+    
+
+        /// <summary>
+        /// A list chart group open when the program closes opens again at the next start with its
+        /// watch's instruments and a chart per time frame of the instrument it showed.
+        /// </summary>
+        [Fact]
+        public void ListChartGroupOpensAgainAfterARestart()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valbeza-groups-" + System.Guid.NewGuid().ToString("N"));
+            string[] symbols = null, watched = null;
+            TimeFrame[] frames = null;
+            try
+            {
+                RunProgramIn(root, core =>
+                {
+                    var list = new InstrumentsList("Tech");
+                    foreach (var symbol in new[] { "AAA", "BBB" })
+                    {
+                        var instrument = new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock };
+                        core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                        list.Add(core.InstrumentManager.GetInstrument(symbol));
+                    }
+                    var group = core.GuiManager.CreateListChartGroup(list, new[]
+                    {
+                        new DatafeedHistoryRequest(list[0], TimeFrame.Day1, 100),
+                        new DatafeedHistoryRequest(list[0], TimeFrame.Week1, 100)
+                    });
+                    group.SetInstrument(list[1], null);
+                });
+                RunProgramIn(root, core =>
+                {
+                    var group = core.GuiManager.HostManager.RootControls.SelectMany(Descendants).OfType<IListChartGroup>().Single();
+                    symbols = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                    frames = group.Charts.Select(c => (TimeFrame)c.HistoryRequest.TimeFrame).ToArray();
+                    watched = group.Watch.Instruments.Select(i => i.Symbol).ToArray();
+                });
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(root))
+                    System.IO.Directory.Delete(root, true);
+            }
+
+            Assert.Equal(new[] { "BBB", "BBB" }, symbols);
+            Assert.Equal(new[] { TimeFrame.Day1, TimeFrame.Week1 }, frames);
+            Assert.Equal(new[] { "AAA", "BBB" }, watched);
         }
     }
 }

@@ -40,6 +40,20 @@ namespace ValbeZa.WatchManager
         {
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(WatchManagerWorkspaceState));
+            BaseWorkspaceItemState.RegisterType(typeof(WatchWorkspaceItemState));
+        }
+
+        /// <summary>
+        /// A watch saved as part of another window (a list chart group's watch).
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var watchState = state as WatchWorkspaceItemState;
+            if (watchState == null)
+                return null;
+            var watch = (WatchControl)CreateWatchComponent(watchState.WatchType, null);
+            watch.Restore(watchState);
+            return watch;
         }
 
         /// <summary>
@@ -64,9 +78,11 @@ namespace ValbeZa.WatchManager
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            if (_analysers.Count == 0)
+            // A list chart group's watch belongs to the group, not to the manager's own windows.
+            var watches = _analysers.Where(w => w.ListChartGroup == null).ToList();
+            if (watches.Count == 0)
                 return null;
-            return new WatchManagerWorkspaceState { Watches = _analysers.Select(w => (WatchWorkspaceItemState)w.Save(guiStates)).ToList() };
+            return new WatchManagerWorkspaceState { Watches = watches.Select(w => (WatchWorkspaceItemState)w.Save(guiStates)).ToList() };
         }
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
