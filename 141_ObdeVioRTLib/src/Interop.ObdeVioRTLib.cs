@@ -46,7 +46,7 @@ namespace ObdeVioRTLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        public virtual extern object Data2([In()] [ComAliasName("ObdeVioRTLib.TPRQuickAccessKursArten")] TPRQuickAccessKursArten lArt);
+        public virtual extern object Data2([In()] [ComAliasName("ObdeVioRTLib.TPRQuickAccessKursArten")] tagTPRQuickAccessKursArten lArt);
     }
     
     /// <summary>
@@ -79,7 +79,7 @@ namespace ObdeVioRTLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        object Data2([In()] [ComAliasName("ObdeVioRTLib.TPRQuickAccessKursArten")] TPRQuickAccessKursArten lArt);
+        object Data2([In()] [ComAliasName("ObdeVioRTLib.TPRQuickAccessKursArten")] tagTPRQuickAccessKursArten lArt);
     }
     
     [ClassInterface(ClassInterfaceType.None)]
@@ -228,12 +228,12 @@ namespace ObdeVioRTLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        public virtual extern object Suchen([In()] [ComAliasName("ObdeVioRTLib.TPRSuchKriterien")] TPRSuchKriterien SuchKriterium, [In()] [MarshalAs(UnmanagedType.BStr)] string SuchBegriff, [In()] ushort Boerse = ((ushort)(0)), [In()] ushort WertpapierArt = ((ushort)(0)));
+        public virtual extern object Suchen([In()] [ComAliasName("ObdeVioRTLib.TPRSuchKriterien")] tagTPRSuchKriterien SuchKriterium, [In()] [MarshalAs(UnmanagedType.BStr)] string SuchBegriff, [In()] ushort Boerse = ((ushort)(0)), [In()] ushort WertpapierArt = ((ushort)(0)));
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        public virtual extern object KursSuche([In()] [ComAliasName("ObdeVioRTLib.TPRSuchKriterien")] TPRSuchKriterien SuchKriterium, [In()] [MarshalAs(UnmanagedType.BStr)] string SuchBegriff, [In()] ushort Boerse = ((ushort)(0)), [In()] ushort WertpapierArt = ((ushort)(0)));
+        public virtual extern object KursSuche([In()] [ComAliasName("ObdeVioRTLib.TPRSuchKriterien")] tagTPRSuchKriterien SuchKriterium, [In()] [MarshalAs(UnmanagedType.BStr)] string SuchBegriff, [In()] ushort Boerse = ((ushort)(0)), [In()] ushort WertpapierArt = ((ushort)(0)));
         
         /// <summary>
         /// BidAsk defaults to 0. ChartDatum's default comes from the DateTimeConstant ticks,

@@ -83,7 +83,7 @@ namespace ObdeVioRTLib
         /// kind.
         /// </summary>
         [DispIdAttribute(16)]
-        void ExEvent([InAttribute()] [ComAliasNameAttribute("ObdeVioRTLib.TPRStreamEventID")] ObdeVioRTLib.TPRStreamEventID nEventID, [InAttribute()] int SymbolNr, [InAttribute()] float Kurs, [InAttribute()] float Volume, [InAttribute()] System.DateTime Zeit, [InAttribute()] int LongValue);
+        void ExEvent([InAttribute()] [ComAliasNameAttribute("ObdeVioRTLib.TPRStreamEventID")] tagTPRDataStreamEventID nEventID, [InAttribute()] int SymbolNr, [InAttribute()] float Kurs, [InAttribute()] float Volume, [InAttribute()] System.DateTime Zeit, [InAttribute()] int LongValue);
     }
     
     /// <summary>
@@ -139,5 +139,5 @@ namespace ObdeVioRTLib
     public delegate void _IDataStreamEvents_ReloadEventHandler([InAttribute()] int SymbolNr, [InAttribute()] System.DateTime Datum);
     
     [ComVisibleAttribute(false)]
-    public delegate void _IDataStreamEvents_ExEventEventHandler([InAttribute()] [ComAliasNameAttribute("ObdeVioRTLib.TPRStreamEventID")] ObdeVioRTLib.TPRStreamEventID nEventID, [InAttribute()] int SymbolNr, [InAttribute()] float Kurs, [InAttribute()] float Volume, [InAttribute()] System.DateTime Zeit, [InAttribute()] int LongValue);
+    public delegate void _IDataStreamEvents_ExEventEventHandler([InAttribute()] [ComAliasNameAttribute("ObdeVioRTLib.TPRStreamEventID")] tagTPRDataStreamEventID nEventID, [InAttribute()] int SymbolNr, [InAttribute()] float Kurs, [InAttribute()] float Volume, [InAttribute()] System.DateTime Zeit, [InAttribute()] int LongValue);
 }
