@@ -14,4 +14,15 @@ namespace Nevron.UI.WinForm.Layout
 		public const global::System.Windows.Forms.DockStyle Right = global::System.Windows.Forms.DockStyle.Right;
 		public const global::System.Windows.Forms.DockStyle Fill = global::System.Windows.Forms.DockStyle.Fill;
 	}
+
+	/// <summary>The space around a focus rectangle; stored only.</summary>
+	public class NFocusRectanglePadding
+	{
+		public NFocusRectanglePadding(string name, double left, double top, double right, double bottom, ELayoutUnit unit)
+		{
+			this.Padding = new NPadding(name, left, top, right, bottom, unit);
+		}
+
+		public NPadding Padding { get; }
+	}
 }

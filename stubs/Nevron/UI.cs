@@ -10,6 +10,20 @@ namespace Nevron.UI
 		TopBottom
 	}
 
+	/// <summary>The nine alignments, with WinForms' values.</summary>
+	public enum ContentAlignment
+	{
+		TopLeft = 1,
+		TopCenter = 2,
+		TopRight = 4,
+		MiddleLeft = 16,
+		MiddleCenter = 32,
+		MiddleRight = 64,
+		BottomLeft = 256,
+		BottomCenter = 512,
+		BottomRight = 1024
+	}
+
 	public enum ELayoutUnit
 	{
 		Pixel

@@ -7,6 +7,7 @@ using ValbeZa.Plugins;
 using ActionBarControls;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
+using ContentAlignment = System.Drawing.ContentAlignment;
 
 namespace ControlItems
 {

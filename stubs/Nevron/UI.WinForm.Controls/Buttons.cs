@@ -194,6 +194,22 @@ namespace Nevron.UI.WinForm.Controls
 		public NButtonProperties ButtonProperties { get; } = new NButtonProperties();
 		public NPalette Palette { get; } = new NPalette();
 
+		/// <summary>Where the box and the text stand, as WinForms' alignments.</summary>
+		public new Nevron.UI.ContentAlignment CheckAlign
+		{
+			get { return (Nevron.UI.ContentAlignment)base.CheckAlign; }
+			set { base.CheckAlign = (global::System.Drawing.ContentAlignment)value; }
+		}
+
+		public new Nevron.UI.ContentAlignment TextAlign
+		{
+			get { return (Nevron.UI.ContentAlignment)base.TextAlign; }
+			set { base.TextAlign = (global::System.Drawing.ContentAlignment)value; }
+		}
+
+		// Layout settings, stored only.
+		public new NLayoutProperties Layout { get; } = new NLayoutProperties();
+
 		/// <summary>The space left of the check box, as the control's left padding.</summary>
 		public int PaddingLeft
 		{

@@ -152,7 +152,7 @@ namespace Nevron.UI.WinForm.Controls
 		}
 
 		/// <summary>Opens next to <paramref name="control"/>, above or below it, moved by <paramref name="offset"/>.</summary>
-		public void ShowAt(Control control, ContentAlignment alignment, Point offset, TrackDirection direction, bool activate)
+		public void ShowAt(Control control, global::System.Drawing.ContentAlignment alignment, Point offset, TrackDirection direction, bool activate)
 		{
 			Point origin = control.Parent != null ? control.Parent.PointToScreen(offset) : offset;
 			this.Location = direction == TrackDirection.AboveControl ? new Point(origin.X, origin.Y - this.Height) : origin;

@@ -48,8 +48,24 @@ namespace Nevron.UI.WinForm.Controls
 	{
 	}
 
+	/// <summary>A caption drawn by a control (a group's header, say); its settings are stored only.</summary>
 	public class NLabelElement
 	{
+		public Nevron.UI.ContentAlignment Alignment { get; set; }
+		public bool DrawFocusRectangle { get; set; }
+		public NLayoutProperties Layout { get; } = new NLayoutProperties();
+		public NElementStyle Style { get; } = new NElementStyle();
+	}
+
+	public class NElementStyle
+	{
+		public string Class { get; set; }
+	}
+
+	public class NLayoutProperties
+	{
+		public Nevron.UI.WinForm.Layout.NFocusRectanglePadding FocusRectanglePadding { get; set; }
+		public Nevron.UI.NPadding MeasurePadding { get; set; }
 	}
 
 	public class NCheckBoxElement

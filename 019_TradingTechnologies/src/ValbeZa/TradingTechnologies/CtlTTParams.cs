@@ -9,20 +9,38 @@ namespace ValbeZa.TradingTechnologies
     public partial class CtlTTParams : DatafeedConnectParamsControlBase
     {
         /// <summary>
-        /// Every read returns a new, empty parameter set and any assigned value is dropped, so
-        /// nothing typed into the panel reaches the connection.
+        /// The client ID and secret the wrapper logs in with, and which account kinds are used.
         /// </summary>
         public override DatafeedConnectParameters ConnectParameters
         {
-            get { return new DatafeedConnectParameters(); }
-            set { }
+            get => new DatafeedConnectParameters
+            {
+                { TTDatafeed.ClientIdParameter, txtClientID.Text.Trim() },
+                { TTDatafeed.ClientSecretParameter, txtClientSecret.Text },
+                { TTDatafeed.UseLiveAccountParameter, chkUseLiveAccount2.Checked },
+                { TTDatafeed.UsePaperTradeParameter, chkUsePaperTrade.Checked }
+            };
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                object id, secret, live, paper;
+                txtClientID.Text = value.TryGetValue(TTDatafeed.ClientIdParameter, out id) ? id as string : string.Empty;
+                txtClientSecret.Text = value.TryGetValue(TTDatafeed.ClientSecretParameter, out secret) ? secret as string : string.Empty;
+                chkUseLiveAccount2.Checked = value.TryGetValue(TTDatafeed.UseLiveAccountParameter, out live) && true.Equals(live);
+                chkUsePaperTrade.Checked = !value.TryGetValue(TTDatafeed.UsePaperTradeParameter, out paper) || true.Equals(paper);
+            }
         }
+
         /// <summary>
-        /// Always reports the panel as valid, whatever the client ID and secret fields hold.
+        /// A client ID and a secret are needed, and at least one account kind.
         /// </summary>
         public override bool CheckIsValid()
         {
-            return true;
+            return txtClientID.Text.Trim().Length > 0 && txtClientSecret.Text.Length > 0
+                && (chkUseLiveAccount2.Checked || chkUsePaperTrade.Checked);
         }
 
         public void OnClosing(AccountConnection prevAccConn)
@@ -31,6 +49,7 @@ namespace ValbeZa.TradingTechnologies
 
         public override void SetUpDefaults(AccountConnection connection)
         {
+            chkUsePaperTrade.Checked = true;
         }
 
         /// <summary>

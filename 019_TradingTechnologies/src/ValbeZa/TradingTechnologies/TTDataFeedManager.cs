@@ -28,21 +28,14 @@ namespace ValbeZa.TradingTechnologies
             get { return string.Format("Trading Technologies"); }
         }
 
-        /// <summary>
-        /// Always returns null, so callers receive no data feed for any account connection.
-        /// </summary>
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new TTDatafeed(this, accountConnection);
         }
 
-        /// <summary>
-        /// Returns null rather than a CtlTTParams instance, so the settings panel is never supplied
-        /// from here.
-        /// </summary>
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new CtlTTParams();
         }
 
         /// <summary>
