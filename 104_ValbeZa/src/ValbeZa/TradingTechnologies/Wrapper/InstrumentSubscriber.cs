@@ -269,13 +269,13 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     // FormatException for futures and options only.
                     exp = DateTime.Parse(expStr, System.Globalization.CultureInfo.InvariantCulture);
                     break;
-                case ValbeZa.Plugins.InstrumentType.Share:
+                case ValbeZa.Plugins.InstrumentType.Stock:
                     pt = ProductType.Stock;
                     break;
                 case ValbeZa.Plugins.InstrumentType.Index:
                     pt = ProductType.Index;
                     break;
-                case ValbeZa.Plugins.InstrumentType.FX:
+                case ValbeZa.Plugins.InstrumentType.Currency:
                     pt = ProductType.Forex;
                     break;
                 case ValbeZa.Plugins.InstrumentType.Option:
@@ -320,13 +320,13 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     // the expiry argument.
                     exp = DateTime.Parse(expiry, System.Globalization.CultureInfo.InvariantCulture);
                     break;
-                case ValbeZa.Plugins.InstrumentType.Share:
+                case ValbeZa.Plugins.InstrumentType.Stock:
                     pt = ProductType.Stock;
                     break;
                 case ValbeZa.Plugins.InstrumentType.Index:
                     pt = ProductType.Index;
                     break;
-                case ValbeZa.Plugins.InstrumentType.FX:
+                case ValbeZa.Plugins.InstrumentType.Currency:
                     pt = ProductType.Forex;
                     break;
                 case ValbeZa.Plugins.InstrumentType.Option:

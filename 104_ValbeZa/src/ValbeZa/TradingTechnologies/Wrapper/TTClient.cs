@@ -81,8 +81,8 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                                                                     {
                                                                         {AccountItem.BuyingPower, 0},
                                                                         {AccountItem.NetLiquidation, 0},
-                                                                        {AccountItem.RealizedPL, 0},
-                                                                        {AccountItem.UnrealizedPL, 0},
+                                                                        {AccountItem.RealizedProfitLoss, 0},
+                                                                        {AccountItem.UnrealizedProfitLoss, 0},
                                                                     },
                                                             Currency = Currencies.USD
                                                         }).ToList();
@@ -367,7 +367,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
             {
                 DatafeedMessage = order.Message,
                 LastChange = GetTradeDateTime(order),
-                OrderState = OrderState.Inactive,
+                OrderState = OrderState.Unknown,
                 OrderNumber = order.SiteOrderKey,
                 OrderType = this.FromTTOrderType(order.OrderType, order.Modifiers),
                 Price = order.LimitPrice.ToDouble(),
@@ -409,7 +409,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     _instrumentSubscriber.SubscribeLevel2(sub);
                     break;
 
-                case SubscribeMsg.SubscribeType.TimeAndSales:
+                case SubscribeMsg.SubscribeType.TS:
                     _instrumentSubscriber.SubscribeTimeAndSales(sub);
                     break;
                 default:
@@ -435,7 +435,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     _instrumentSubscriber.UnsubscribeLeve2(sub);
                     break;
 
-                case SubscribeMsg.SubscribeType.TimeAndSales:
+                case SubscribeMsg.SubscribeType.TS:
                     _instrumentSubscriber.UnsubscribeTimeAndSales(sub);
                     break;
                 default:
@@ -494,7 +494,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                             var value = (Price) field.Value;
 
                             quote.BidPrice = value.ToDouble();
-                            quote.Update |= Level1Quote.UpdateType.BestBid;
+                            quote.Update |= Level1Quote.UpdateType.BidPrice;
                         }
                         break;
 
@@ -503,7 +503,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                             var value = (Quantity) field.Value;
 
                             quote.BidSize = value.ToInt();
-                            quote.Update |= Level1Quote.UpdateType.BestBidSize;
+                            quote.Update |= Level1Quote.UpdateType.BidSize;
                         }
                         break;
 
@@ -512,7 +512,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                             var value = (Price) field.Value;
 
                             quote.AskPrice = value.ToDouble();
-                            quote.Update |= Level1Quote.UpdateType.BestAsk;
+                            quote.Update |= Level1Quote.UpdateType.AskPrice;
                         }
                         break;
 
@@ -521,7 +521,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                             var value = (Quantity) field.Value;
 
                             quote.AskSize = value.ToInt();
-                            quote.Update |= Level1Quote.UpdateType.BestAskSize;
+                            quote.Update |= Level1Quote.UpdateType.AskSize;
                             break;
                         }
                 }
@@ -576,12 +576,12 @@ namespace ValbeZa.TradingTechnologies.Wrapper
             var key = InstrumentKeyEx.Create(e.Instrument.InstrumentDetails);
             var symbol = key.ToAtSymbol();
 
-            var exchange = Exchanges.CME;
+            var exchange = Exchanges.Cme;
 
             // The market name is parsed into the Exchanges enum, ignoring case; names with no
             // match are sent as NA.
             if (!Enum.TryParse(key.ProductKey.MarketKey.Name, true, out exchange))
-                exchange = Exchanges.NA;
+                exchange = Exchanges.Default;
 
             foreach (var tsData in e.Data)
             {
@@ -766,13 +766,13 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     return OrderState.Working;
 
                 case OrderStatus.Submitted:
-                    return OrderState.Initialized;
+                    return OrderState.PendingSubmit;
 
                 case OrderStatus.Inactive:
                     return OrderState.Accepted;
 
                 case OrderStatus.PendingUpdate:
-                    return OrderState.PendingChange;
+                    return OrderState.PendingReplace;
 
                 case OrderStatus.Active:
                 case OrderStatus.Complete:
@@ -846,7 +846,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     order.OrderType = global::TradingTechnologies.TTAPI.OrderType.M;
                     break;
 
-                case OrderType.SubmitNew:
+                case OrderType.Unknown:
                     throw new ArgumentOutOfRangeException();
             }
         }
@@ -905,8 +905,6 @@ namespace ValbeZa.TradingTechnologies.Wrapper
             switch (tif)
             {
                 case TimeInForce.Day:
-                // OPG orders are sent as Day orders.
-                case TimeInForce.Opg:
                     return new global::TradingTechnologies.TTAPI.TimeInForce(TimeInForceCode.Day);
 
                 case TimeInForce.Gtc:
@@ -1030,7 +1028,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
         {
             // Closing is handled at once on the calling thread rather than queued, so it still
             // works when the dispatcher is busy or not yet running.
-            if (msg.Type == MessageType.ClientClosing)
+            if ((MessageType)msg.Type == MessageType.Close)
             {
                 ProcessCloseMsg();
             }
@@ -1060,7 +1058,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
         {
             try
             {
-                switch (msg.Type)
+                switch ((MessageType)msg.Type)
                 {
                     case MessageType.Login:
                         this.ProcessLoginMsg((LoginMsg)msg);
@@ -1074,19 +1072,19 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                         await UnSubscribeMarketDataAsync((UnSubscribeMsg)msg);
                         break;
 
-                    case MessageType.GetAccounts:
+                    case MessageType.DatafeedAccountsRequests:
                         this.SendAccounts();
                         break;
 
-                    case MessageType.OrderOperationSubmitRequest:
+                    case MessageType.OrderOperationSubmit:
                         await this.ProcessOrderOperationSubmitMsg((OrderOperationSubmitMsg)msg);
                         break;
 
-                    case MessageType.OrderOperationReSubmitRequest:
+                    case MessageType.OrderOperationReSubmit:
                         await this.ProcessOrderOperationReSubmitMsg((OrderOperationReSubmitMsg)msg);
                         break;
 
-                    case MessageType.OrderOperationCancelRequest:
+                    case MessageType.OrderOperationCancel:
                         this.ProcessOrderOperationCancelMsg((OrderOperationCancelMsg)msg);
                         break;
 
@@ -1094,15 +1092,15 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                         this.ProcessOrderOperationCancelAllRequest((OrderOperationCancelAllRequest)msg);
                         break;
 
-                    case MessageType.GetPositions:
+                    case MessageType.DatafeedPositionsRequest:
                         await this.ProcessDatafeedPositionsRequestMsg();
                         break;
 
-                    case MessageType.GetClosedRecoveryOrders:
+                    case MessageType.ClosedRecoveredOrdersRequest:
                         this.ProcessClosedRecoveryOrdersRequestMsg((ClosedRecoveredOrdersRequestMsg)msg);
                         break;
 
-                    case MessageType.GetOpenRecoveredOrders:
+                    case MessageType.OpenedRecoveredOrdersRequest:
                         this.ProcessOpenRecoveredOrdersRequestMsg((OpenedRecoveredOrdersRequestMsg)msg);
                         break;
                 }
@@ -1116,7 +1114,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
         private void ProcessLoginMsg(LoginMsg message)
         {
             // Throws if the login message has no "LogFile" entry.
-            _logFilePath = message.Dict["LogFile"];
+            _logFilePath = message["LogFile"];
             this.Connect(message.Login, message.Password);
         }
 
@@ -1175,14 +1173,14 @@ namespace ValbeZa.TradingTechnologies.Wrapper
         {
             var expiry = string.Empty;
 
-            if (msg.Dict.ContainsKey("Expiry"))
-                expiry = msg.Dict["Expiry"];
+            if (msg.Values.ContainsKey("Expiry"))
+                expiry = msg["Expiry"];
 
             // The key string is the symbol followed by "InstrumentType|Expiry"; the expiry part is
             // empty when the message has no "Expiry" entry.
             var symbol = msg.Symbol +
                 string.Join("|"
-                    , msg.Dict["InstrumentType"]
+                    , msg["InstrumentType"]
                     , expiry
                 );
 
@@ -1486,7 +1484,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
 
         private static bool IsParentProcessRunning()
         {
-            var parentProcess = ProcessHelper.GetParent(Process.GetCurrentProcess());
+            var parentProcess = ValbeZa.TordeLin.Wrapper.ProcessExtensions.GetParent(Process.GetCurrentProcess());
 
             return parentProcess != null && !parentProcess.HasExited;
         }
@@ -1519,8 +1517,8 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                                             {
                                                 { AccountItem.BuyingPower, 0 },
                                                 { AccountItem.NetLiquidation, 0 },
-                                                { AccountItem.RealizedPL, 0 },
-                                                { AccountItem.UnrealizedPL, 0 }
+                                                { AccountItem.RealizedProfitLoss, 0 },
+                                                { AccountItem.UnrealizedProfitLoss, 0 }
                                             },
                         Currency = Currencies.USD,
                     });
