@@ -135,6 +135,7 @@ namespace ValbeZa.Core
             }
 
             CheckDuplicatedIds();
+            GlobalFeatures.GlobalFreeFeaturesHolder.Register(this).ToList();
 
             foreach (var plugin in _plugins.ToList())
             {

@@ -19,7 +19,14 @@ namespace ValbeZa.Core.GlobalFeatures
         /// </summary>
         internal static IEnumerable<IFeature> Register(ICore core)
         {
-            yield break;
+            // A feature whose name the build doesn't hold can't be asked for by name, so it isn't registered.
+            foreach (var feature in new FeatureBase[] { new BasicActionBarDrawingsFeature(), new BasicActionBarIndicatorsFeature(), new BasicCumulativeIndicesFeature(), new BasicVisualStudioIntegrationFeature() })
+            {
+                if (feature.Name == null)
+                    continue;
+                core.FeatureManager?.RegisterFeature(feature);
+                yield return feature;
+            }
         }
         #endregion
     }

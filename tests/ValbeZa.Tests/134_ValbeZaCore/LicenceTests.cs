@@ -14,7 +14,8 @@ namespace ValbeZa.Tests.Core
         /// <summary>
         /// The start logs the main-service session in at the address "-p App=" names (the refusing
         /// stand-in on 127.0.0.1); the licence validator main plug-in takes the refusal: no activation,
-        /// demo, no edition; the core stays Free and the start goes on to its end.
+        /// demo, no edition; the core stays Free and the start goes on to its end, with the core's free
+        /// features registered and offered.
         /// </summary>
         [Fact]
         public void RefusedLicenceLeavesTheCoreFree()
@@ -35,6 +36,8 @@ namespace ValbeZa.Tests.Core
                 Assert.Empty(validator.AvailableTools);
                 Assert.Equal(CoreType.Free, core.CoreType);
                 Assert.True(core.IsLoaded);
+                Assert.True(core.FeatureManager.IsFeatureAvailable("Basic ActionBar Drawings"));
+                Assert.True(core.FeatureManager.IsFeatureAvailable("Basic Cumulative Indices"));
             }
         }
     }
