@@ -237,6 +237,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         IHedgeEscortManager HedgeEscortManager { get; }
 
+        /// <summary>
+        /// A plug-in tells the core that one of its features became available or not.
+        /// </summary>
+        void OnFeatureAvailabilityChanged(object sender, ValbeZa.Plugins.Features.FeatureAvailabilityEventArgs e);
+
         ILicenseValidator LicenseValidator { get; }
 
         IPackageManager PackageManager { get; }

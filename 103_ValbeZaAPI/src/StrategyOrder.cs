@@ -6,15 +6,19 @@ namespace ValbeZa.API
 {
     /// <summary>
     /// A strategy's view of one of its orders: the order the strategy's trading manager placed, read as it is now;
-    /// cancelling and replacing go back to that trading manager.
+    /// cancelling and replacing go back to that trading manager (also an escort's view of the order it placed).
     /// </summary>
-    internal sealed class StrategyOrder : IOrder
+    public sealed class StrategyOrder : IOrder
     {
-        private readonly StrategyBase _strategy;
+        private readonly Func<ITradingManager> _tradingManager;
 
-        public StrategyOrder(StrategyBase strategy, ITradingOrder tradingOrder)
+        internal StrategyOrder(StrategyBase strategy, ITradingOrder tradingOrder) : this(() => strategy.TradingManager, tradingOrder)
         {
-            _strategy = strategy;
+        }
+
+        public StrategyOrder(Func<ITradingManager> tradingManager, ITradingOrder tradingOrder)
+        {
+            _tradingManager = tradingManager;
             TradingOrder = tradingOrder;
             EntryName = tradingOrder.FromEntrySignal;
         }
@@ -62,17 +66,17 @@ namespace ValbeZa.API
         public void ConfirmOrder(bool forceSubmit)
         {
             if (TradingOrder.IsPending)
-                TradingOrder = _strategy.TradingManager.SubmitOrder(new Order4Place(TradingOrder), false) ?? TradingOrder;
+                TradingOrder = _tradingManager().SubmitOrder(new Order4Place(TradingOrder), false) ?? TradingOrder;
         }
 
         public void CancelOrder()
         {
-            _strategy.TradingManager.CancelOrder(TradingOrder, false);
+            _tradingManager().CancelOrder(TradingOrder, false);
         }
 
         public void ReplaceOrder(OrderMode om) => Replace(TradingOrder.Price, TradingOrder.StopPrice, TradingOrder.Quantity, TradingOrder.Type, Name);
         public void ReplaceOrder(int quantity) => Replace(TradingOrder.Price, TradingOrder.StopPrice, quantity, TradingOrder.Type, Name);
-        public void ReplaceOrder(double price, int quantity) => Replace(price, TradingOrder.StopPrice, quantity, TradingOrder.Type, Name);
+        public void ReplaceOrder(double price, int quantity) => Replace(TradingOrder.Type == OrderType.Stop ? TradingOrder.Price : price, TradingOrder.Type == OrderType.Stop ? price : TradingOrder.StopPrice, quantity, TradingOrder.Type, Name);
         public void ReplaceOrder(double price, int quantity, string name) => Replace(price, TradingOrder.StopPrice, quantity, TradingOrder.Type, name);
         public void ReplaceOrder(double price, double stopPrice, int quantity) => Replace(price, stopPrice, quantity, TradingOrder.Type, Name);
         public void ReplaceOrder(double price, double stopPrice, int quantity, string name) => Replace(price, stopPrice, quantity, TradingOrder.Type, name);
@@ -83,7 +87,7 @@ namespace ValbeZa.API
         private void Replace(double price, double stopPrice, int quantity, OrderType orderType, string name)
         {
             var order = new Order4Place(TradingOrder) { Price = price, StopPrice = stopPrice, Quantity = quantity, Type = orderType, Name = name };
-            TradingOrder = _strategy.TradingManager.ReplaceOrder(order, false) ?? TradingOrder;
+            TradingOrder = _tradingManager().ReplaceOrder(order, false) ?? TradingOrder;
         }
 
         public ITradingOrder AddWarning(OrderWarning warning)

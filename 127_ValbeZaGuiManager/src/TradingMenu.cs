@@ -38,6 +38,8 @@ namespace ValbeZa.GuiManager
                 trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_Trading_Journal, () => core.GuiManager.HostManager.AddControl(
                     (IControl)journal.Restore(new ValmeTor.TradingJournal.TradingJournalWorkspaceItemState { WorkspaceContext = core.ContextManager.ActiveWorkspace.WorkspaceContext }, null),
                     journal.Name, journal.Description)));
+            if (core.HedgeEscortManager != null)
+                trading.DropDownItems.Add(Item(core, Resources.FrmMainHost_HedgeEscort, core.HedgeEscortManager.ShowHedgeEscort));
             if (core.AccountManager != null)
             {
                 trading.DropDownItems.Add(new ToolStripSeparator());

@@ -458,6 +458,11 @@ namespace ValbeZa.Core
 
         public IHedgeEscortManager HedgeEscortManager { get { return GetPlugin<IHedgeEscortManager>(); } }
 
+        public void OnFeatureAvailabilityChanged(object sender, FeatureAvailabilityEventArgs e)
+        {
+            Log?.Info(InfoLogLevel.Info, "Core", "{0}: feature {1} {2}", (sender as IPlugin)?.Name, e.FeatureId, e.IsAvailable ? "available" : "not available");
+        }
+
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
         public bool IsFeatureSupported(string featureKey)

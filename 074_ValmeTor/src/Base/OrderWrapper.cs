@@ -185,9 +185,8 @@ namespace ValmeTor.Base
             {
 
 
-                // Before the order is live, only local fields change: a market order gets price 0,
-                // and stop and stop-limit orders keep the stop price.
-                if (State == OrderState.Created || State == OrderState.Proposal)
+                // The local fields take the new values (a market order gets price 0, stop and
+                // stop-limit orders keep the stop price); a live order is then changed with them.
                 {
                     switch (ot)
                     {
@@ -207,7 +206,7 @@ namespace ValmeTor.Base
                     m_Quantity = q;
                     m_Type = ot;
                 }
-                else if (m_Order != null)
+                if (State != OrderState.Created && State != OrderState.Proposal && m_Order != null)
                 {
                     ChangeOrder();
                 }

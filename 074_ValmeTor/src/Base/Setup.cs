@@ -136,7 +136,15 @@ namespace ValmeTor.Base
 		/// <param name="setupMngr">the setup manager holding the preferences</param>
 		/// <param name="analyzerSession">the name of the analyzer session</param>
 		/// <param name="bars">Bars Object of the strategy</param>
-		public Setup(IAtPlusPlusStrategy strategy, IInstrument instr, ITimeFrame tf, SetupManager setupMngr, string analyzerSession, IBars bars) { }
+		public Setup(IAtPlusPlusStrategy strategy, IInstrument instr, ITimeFrame tf, SetupManager setupMngr, string analyzerSession, IBars bars)
+		{
+			_strategy = strategy;
+			_instrument = instr;
+			_timeframe = tf;
+			setupManager = setupMngr;
+			_analyzerSession = analyzerSession;
+			_bars = bars;
+		}
 
 		/// <summary>
 		/// A setup made for a trade wrapper before any strategy hooks it in
@@ -464,6 +472,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_instrument = value;
 			}
 		}
 
@@ -475,6 +484,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_timeframe = value;
 			}
 		}
 
@@ -636,11 +646,12 @@ namespace ValmeTor.Base
 		/// <param name="so"></param>
 		public void SetStopOrder(OrderWrapper so)
 		{
+			_stopOrder = so;
 		}
 
 		public OrderWrapper GetStopOrder()
 		{
-			return null;
+			return _stopOrder;
 		}
 
 		/// <summary>
@@ -723,6 +734,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_position = value;
 			}
 		}
 
@@ -920,6 +932,7 @@ namespace ValmeTor.Base
 
 		public void SetTrade(TradeWrapper trd)
 		{
+			_trade = trd;
 		}
 
 		/// <summary>
@@ -928,6 +941,8 @@ namespace ValmeTor.Base
 		/// <param name="tm">The current TradeMode for the setup</param>
 		public void SetTradeMode(TradeMode tm)
 		{
+			_lastTradeMode = _tradeMode;
+			_tradeMode = tm;
 		}
 
 		/// <summary>
@@ -983,6 +998,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_orderSize = value;
 			}
 		}
 
@@ -994,6 +1010,7 @@ namespace ValmeTor.Base
 			}
 			set
 			{
+				_activStop = value;
 			}
 		}
 

@@ -71,6 +71,9 @@ namespace ValmeTor.Platinum
 
         public void ShowHedgeEscort()
         {
+            if (_mHedgeEscort == null || _mHedgeEscort.IsDisposed)
+                AttachEscort(new HedgeEscort(Core));
+            Core.GuiManager.CreateWindow(_mHedgeEscort, Name, new CreateWindowSettings())?.Show();
         }
 
         /// <summary>
@@ -132,6 +135,7 @@ namespace ValmeTor.Platinum
 
         internal void AttachEscort(HedgeEscort escort)
         {
+            _mHedgeEscort = escort;
         }
 
         private void SetToolbarItem(IToolbarItem toolbarItem, string toolTipText)
