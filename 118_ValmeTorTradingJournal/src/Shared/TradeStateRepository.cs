@@ -21,7 +21,9 @@ namespace ValmeTor.Shared
         }
 
         /// <summary>
-        /// Keeps a trade state; one already kept is left as it is.
+        /// Keeps a trade state under the journal's next id (the trading manager numbers its trade states
+        /// afresh each session); one already kept (same account, instrument, entry and exit time) is left
+        /// as it is.
         /// </summary>
         public static void Record(ITradingTradeState state, ITradingTrade trade)
         {
@@ -32,11 +34,10 @@ namespace ValmeTor.Shared
                 command.CommandText = @"INSERT INTO [dbo].[ValmeTor.TradingJournal.TradeState]
                     (Id, TradeId, AccountName, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent,
                      Commission, EntryOrderTypeName, ExitOrderTypeName, Timeframe, EntryTimeFrame, Notes)
-                    SELECT @fId, @fTradeId, @fAccountName, @fInstrument, @fPositionType, @fSize, @fEntryPrice, @fExitPrice, @fEntryTime, @fExitTime,
+                    SELECT (SELECT COALESCE(MAX(Id), 0) + 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState]), @fTradeId, @fAccountName, @fInstrument, @fPositionType, @fSize, @fEntryPrice, @fExitPrice, @fEntryTime, @fExitTime,
                      @fProfitValue, @fProfitPercent, @fCommission, @fEntryOrderTypeName, @fExitOrderTypeName, @fTimeframe, @fEntryTimeFrame, @fNotes
-                    WHERE NOT EXISTS (SELECT 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE Id = @fId)";
+                    WHERE NOT EXISTS (SELECT 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE AccountName = @fAccountName AND Instrument = @fInstrument AND EntryTime = @fEntryTime AND ExitTime = @fExitTime)";
                 var timeFrame = state.TimeFrame.GenerateNameQualifier();
-                command.Parameters.AddWithValue("@fId", state.Id);
                 command.Parameters.AddWithValue("@fTradeId", state.TradeId);
                 command.Parameters.AddWithValue("@fAccountName", (object)state.Account?.Name ?? DBNull.Value);
                 command.Parameters.AddWithValue("@fInstrument", state.Instrument.Symbol);

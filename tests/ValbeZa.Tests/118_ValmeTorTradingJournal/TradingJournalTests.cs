@@ -49,6 +49,16 @@ namespace ValbeZa.Tests.TradingJournal
                 Assert.Equal(104.5, row.Cells["Exitprice"].Value);
                 Assert.Equal((13.5).ToString("N2"), row.Cells["Profit"].Value);
             }
+
+            // The trading manager numbers its trade states afresh after a restart: the journal keeps the new one too.
+            var later = Restart(args);
+            var again = new Instrument(later) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
+            var laterQuotes = TradingManagerTests.ConnectPaper(later, again, 100);
+            later.TradingManager.SubmitOrder(new Order4Place { Instrument = again, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            laterQuotes.Quote(again, 101);
+            later.TradingManager.Flat(later.TradingManager.GetAccount(again), again);
+            var rows = Descendants((Control)later.Plugins.OfType<TradingJournalManager>().Single().Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null)).OfType<DataGridView>().Single().Rows;
+            Assert.Equal(new[] { 104.5, 101 }, rows.Cast<DataGridViewRow>().Select(r => (double)r.Cells["Exitprice"].Value).OrderByDescending(p => p));
         }
 
         private static ACore Restart(string[] args)
