@@ -95,6 +95,7 @@ namespace ValbeZa.Tests.EODScreener
                 screener.Symbols = "AAA,CCC";
                 var atr = screener.Grid.Columns["Atr14"].HeaderCell.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Atr '14");
                 atr.PerformClick();
+                Screen(screener);
 
                 var serializer = new XmlSerializer(typeof(GuiEODScreenerState));
                 var text = new StringWriter();
