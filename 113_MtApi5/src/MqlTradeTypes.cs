@@ -11,10 +11,10 @@ namespace MtApi5
         public double bid { get; set; }
         public double ask { get; set; }
         public double last { get; set; }
-        public ulong volume { get; set; }
+        public long volume { get; set; }
         public long time_msc { get; set; }
         public long MtTime { get; set; }
-        public double volume_real { get; set; }
+        public long volume_real { get; set; }
     }
 
     public class MqlTick_t : MqlTick

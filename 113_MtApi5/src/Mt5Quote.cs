@@ -10,7 +10,14 @@ namespace MtApi5
         public double Ask { get; set; }
         public double Last { get; set; }
         public ulong Volume { get; set; }
-        public long Time { get; set; }
+        public double VolumeReal { get; set; }
+        public long DailyVolumeTick { get; set; }
+        public long DailyVolumeReal { get; set; }
+        /// <summary>The value of one tick's loss in the account's currency.</summary>
+        public double TradeTickValueLoss { get; set; }
+        /// <summary>Whether the tick came live from the market, not from the terminal's last known quote.</summary>
+        public bool IsRealtime { get; set; }
+        public DateTime Time { get; set; }
         public int ExpertHandle { get; set; }
     }
 

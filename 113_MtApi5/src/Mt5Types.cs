@@ -86,11 +86,11 @@ namespace MtApi5
     {
         private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-        public static DateTime ConvertFromMtTime(long time) => Epoch.AddSeconds(time);
+        public static DateTime ConvertFromMtTime(double time) => Epoch.AddSeconds(time);
 
         public static long ConvertToMtTime(DateTime time) => (long)(time.ToUniversalTime() - Epoch).TotalSeconds;
 
-        /// <summary>A time the terminal gives for a real bar: after 1970 and before 3000.</summary>
-        public static bool IsValidUnixTime(long time) => time > 0 && time < 32503680000L;
+        /// <summary>A time the terminal gives for a real event: after 1970 and before 3000, in seconds or milliseconds.</summary>
+        public static bool IsValidUnixTime(double time, bool inMilliseconds = false) => time > 0 && time < (inMilliseconds ? 32503680000000d : 32503680000d);
     }
 }
