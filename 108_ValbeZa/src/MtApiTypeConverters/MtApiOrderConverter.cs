@@ -53,7 +53,7 @@ namespace MtApiTypeConverters
             if (retCode == ENUM_TRADE_RETCODE.TRADE_RETCODE_DONE ||
                 retCode == ENUM_TRADE_RETCODE.TRADE_RETCODE_DONE_PARTIAL ||
                 retCode == ENUM_TRADE_RETCODE.TRADE_RETCODE_PLACED)
-                return (OrderRejectReason.Other, null);
+                return (OrderRejectReason.None, null);
 
             // Drops the last character of a non-empty comment; a one-character comment becomes
             // empty.
@@ -71,9 +71,9 @@ namespace MtApiTypeConverters
                 // A requote or invalid stops maps to PriceDropped with an empty description, so no
                 // text is built for them.
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_REQUOTE:
-                    return (OrderRejectReason.PriceDropped, text);
+                    return (OrderRejectReason.PriceOutOfRange, text);
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_INVALID_STOPS:
-                    return (OrderRejectReason.PriceDropped, text);
+                    return (OrderRejectReason.PriceOutOfRange, text);
                 default:
                     // Same layout as the null case, ending in the code name, e.g. "L2 / a:x / c:7
                     // / t.1:2024-3-5--14-02-09.120 / t.2:... (TRADE_RETCODE_REJECT)".
@@ -83,7 +83,7 @@ namespace MtApiTypeConverters
             }
 
             // Every code not handled above ends as OrderRejectByBroker.
-            return (OrderRejectReason.OrderRejectByBroker, text);
+            return (OrderRejectReason.None, text);
         }
 
         public static bool IsHandledCode(int code)

@@ -22,7 +22,7 @@ namespace ValbeZa.MetnorneTix5
                 !instrument.IsValid ||
                 !instrument.IsMappingExplicitlySet(_datafeedManagerId))
             {
-                _core.Log.Info(ValbeZa.Plugins.InfoLogLevel.Debug, "InstrumentResolver",
+                _core.Log.Info(ValbeZa.Plugins.InfoLogLevel.Info, "InstrumentResolver",
                     "Instrument mapping for symbol: {0}. Not found", symbol);
                 return null;
             }
@@ -37,7 +37,7 @@ namespace ValbeZa.MetnorneTix5
             // An empty or whitespace mapping gives an empty string rather than null.
             if (string.IsNullOrWhiteSpace(symbol))
             {
-                _core.Log.Info(ValbeZa.Plugins.InfoLogLevel.Debug, "InstrumentResolver",
+                _core.Log.Info(ValbeZa.Plugins.InfoLogLevel.Info, "InstrumentResolver",
                     "Mappings for instrument: {0}. Not found", instrument);
                 return string.Empty;
             }

@@ -29,10 +29,10 @@ namespace ValbeZa.MetnorneTix5
             {
                 case ENUM_BOOK_TYPE.BOOK_TYPE_SELL:
                 case ENUM_BOOK_TYPE.BOOK_TYPE_SELL_MARKET:
-                    return Level2UpdateType.Sell;
+                    return Level2UpdateType.Ask;
                 case ENUM_BOOK_TYPE.BOOK_TYPE_BUY:
                 case ENUM_BOOK_TYPE.BOOK_TYPE_BUY_MARKET:
-                    return Level2UpdateType.Buy;
+                    return Level2UpdateType.Bid;
                 default:
                     throw new ArgumentOutOfRangeException("bookType");
             }
@@ -51,7 +51,7 @@ namespace ValbeZa.MetnorneTix5
                         return MtApi5.ENUM_ORDER_TYPE_TIME.ORDER_TIME_GTC;
                 // Now has no own expiration type. It is sent as a day order, and its immediacy
                 // comes from the IOC fill type in GetFillType.
-                case TimeInForce.Now:
+                case TimeInForce.Ioc:
                         return MtApi5.ENUM_ORDER_TYPE_TIME.ORDER_TIME_DAY;
                 default:
                     throw new ArgumentOutOfRangeException("Tif");
@@ -120,7 +120,7 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         public MtApi5.ENUM_ORDER_TYPE_FILLING GetFillType(ITradingOrder order)
         {
-            if (order.Tif == TimeInForce.Now)
+            if (order.Tif == TimeInForce.Ioc)
                 return MtApi5.ENUM_ORDER_TYPE_FILLING.ORDER_FILLING_IOC;
             return MtApi5.ENUM_ORDER_TYPE_FILLING.ORDER_FILLING_FOK;
         }
@@ -327,7 +327,7 @@ namespace ValbeZa.MetnorneTix5
         public Tuple<OrderRejectReason, string> GetRejectReason(ENUM_TRADE_RETCODE? retCode, string comment, ulong? orderTicket = null)
         {
             var desc = string.Empty;
-            var reason = OrderRejectReason.Other;
+            var reason = OrderRejectReason.None;
 
             switch (retCode)
             {
@@ -362,14 +362,14 @@ namespace ValbeZa.MetnorneTix5
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_INVALID_PRICE:
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_INVALID_STOPS:
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_PRICE_OFF:
-                    reason = OrderRejectReason.InvalidPrice;
+                    reason = OrderRejectReason.IncorrectPrice;
                     break;
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_MARKET_CLOSED:
                     reason = OrderRejectReason.MarketClosed;
                     desc = "Market Closed";
                     break;
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_NO_MONEY:
-                    reason = OrderRejectReason.MissingMargin;
+                    reason = OrderRejectReason.NotEnoughMoney;
                     // The terminal's comment is preferred, with the code name used when the
                     // comment is blank.
                     desc = string.IsNullOrWhiteSpace(comment) ? retCode.ToString() : comment;
@@ -377,7 +377,7 @@ namespace ValbeZa.MetnorneTix5
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_LIMIT_ORDERS:
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_LIMIT_VOLUME:
                 case ENUM_TRADE_RETCODE.TRADE_RETCODE_LIMIT_POSITIONS:
-                    reason = OrderRejectReason.CombinedPositionMaxExceeded;
+                    reason = OrderRejectReason.OrderLimitReached;
                     // comment is passed through as given and may be null.
                     desc = comment;
                     break;
@@ -432,7 +432,7 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         public InstrumentType GetAlroniaInstrumentType(SymbolInfo s)
         {
-            var type = InstrumentType.Undefined;
+            var type = InstrumentType.Unknown;
 
             switch (s.Type)
             {
@@ -448,7 +448,7 @@ namespace ValbeZa.MetnorneTix5
                 case ENUM_SYMBOL_CALC_MODE.SYMBOL_CALC_MODE_CFD:
                 case ENUM_SYMBOL_CALC_MODE.SYMBOL_CALC_MODE_CFDINDEX:
                 case ENUM_SYMBOL_CALC_MODE.SYMBOL_CALC_MODE_CFDLEVERAGE:
-                    type = InstrumentType.Cfd;
+                    type = InstrumentType.CFD;
                     break;
                 case ENUM_SYMBOL_CALC_MODE.SYMBOL_CALC_MODE_EXCH_STOCKS:
                     type = InstrumentType.Stock;

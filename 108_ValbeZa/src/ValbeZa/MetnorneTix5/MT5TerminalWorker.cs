@@ -727,7 +727,7 @@ namespace ValbeZa.MetnorneTix5
             terminalProcess.Refresh();
             if (!IsResponding(terminalProcess))
             {
-                _core.Log.Info(InfoLogLevel.High, "MT 5", "Not Responding");
+                _core.Log.Info(InfoLogLevel.Warning, "MT 5", "Not Responding");
             }
         }
 
@@ -794,7 +794,7 @@ namespace ValbeZa.MetnorneTix5
                     }
                     catch (Exception ex)
                     {
-                        CoreInstanse.Current.Log.Info(InfoLogLevel.Low, nameof(MT5TerminalWorker), ex.ToString());
+                        CoreInstanse.Current.Log.Info(InfoLogLevel.Info, nameof(MT5TerminalWorker), ex.ToString());
                     }
                 }
             }

@@ -255,7 +255,7 @@ namespace ValbeZa.MetnorneTix5
                 OrderChanged?.Invoke(this, new OrderChangedEventArgs()
                 {
                     OrderNumber = order.OrderNumber,
-                    OrderState = OrderState.MarketCancelRejected,
+                    OrderState = OrderState.CancelRejected,
                     DatafeedMessage = ex,
                     RejectReason = reason
                 });
@@ -409,7 +409,7 @@ namespace ValbeZa.MetnorneTix5
                 _marketDataLog.Trace($"CopyTicksResult: {aBRequest.FromDate}-{aBRequest.ToDate}.  Data received: {ticks?.Length}. HasMore={stillPending}.");
                 // The ask/bid callback is invoked for every reply, including partial ones, and the
                 // request is then completed below regardless of stillPending.
-                aBRequest.Callback?.Invoke(this, histRequest.Id, abHistory);
+                aBRequest.Callback?.Invoke(this, histRequest.Id, aBRequest, abHistory);
             }
             else
             {

@@ -67,13 +67,13 @@ namespace ValbeZa.MetnorneTix5
             {
                 // With no mapped symbol or no connection, the callback receives an empty result
                 // instead of an error.
-                request.Callback(this, reqId, new AskBidHistoryData(request.Instrument));
+                request.Callback(this, reqId, request, new AskBidHistoryData(request.Instrument));
                 return;
             }
 
             if (ConnectionStatus != DatafeedConnectionStatus.Connected)
             {
-                request.Callback(this, reqId, new AskBidHistoryData(request.Instrument));
+                request.Callback(this, reqId, request, new AskBidHistoryData(request.Instrument));
                 return;
             }
 
@@ -84,7 +84,7 @@ namespace ValbeZa.MetnorneTix5
             {
                 if (_mtApiClient?.IsClientConnected != true)
                 {
-                    request.Callback(this, reqId, new AskBidHistoryData(request.Instrument));
+                    request.Callback(this, reqId, request, new AskBidHistoryData(request.Instrument));
                     return;
                 }
 
@@ -315,7 +315,7 @@ namespace ValbeZa.MetnorneTix5
             // The callback completes the returned task with the data. A request that is stopped or
             // cancelled before it runs never calls back, so the task stays pending.
             var req = new AskBidHistoryRequest(requestId, request.Instrument, request.FromDate, request.ToDate,
-                                               (datafeed, reqId, askBidData) => tcs.SetResult(askBidData));
+                                               (datafeed, reqId, askBidRequest, askBidData) => tcs.SetResult(askBidData));
             _requestDispatcher.Add(req);
 
             return tcs.Task;
@@ -626,7 +626,7 @@ namespace ValbeZa.MetnorneTix5
             if (isSubscribed && ConnectionStatus == DatafeedConnectionStatus.Connected &&
                 Interlocked.CompareExchange(ref _isReconnectRequested, 1, 1) != 1)
             {
-                Log.Info(InfoLogLevel.Warn, Name, Resources.Str_Expert_Unexpectedly_Removed, e.Quote.Instrument);
+                Log.Info(InfoLogLevel.Warning, Name, Resources.Str_Expert_Unexpectedly_Removed, e.Quote.Instrument);
 
                 lock (_subscribedSymbols)
                 {

@@ -39,13 +39,13 @@ namespace ValbeZa.MetnorneTix5
                 switch (closeReason)
                 {
                     case ExpertCloseReason.CloseByAccountChanged:
-                        Log.Info(InfoLogLevel.Connection, Name, "Connection to service failed. Reason: Account changed.");
+                        Log.Info(InfoLogLevel.Info, Name, "Connection to service failed. Reason: Account changed.");
                         break;
                     case ExpertCloseReason.CloseByInitFailed:
-                        Log.Info(InfoLogLevel.Connection, Name, "Connection to service failed. Reason: Failed to init expert.");
+                        Log.Info(InfoLogLevel.Info, Name, "Connection to service failed. Reason: Failed to init expert.");
                         break;
                     case ExpertCloseReason.CloseByTerminal:
-                        Log.Info(InfoLogLevel.Connection, Name, "Connection to service failed. Reason: Terminal was closed.");
+                        Log.Info(InfoLogLevel.Info, Name, "Connection to service failed. Reason: Terminal was closed.");
                         break;
                 }
             }
@@ -92,7 +92,7 @@ namespace ValbeZa.MetnorneTix5
                     newConnectionState = DatafeedConnectionStatus.Disconnected;
                     break;
                 case Mt5ConnectionState.Failed:
-                    newConnectionState = DatafeedConnectionStatus.Failed;
+                    newConnectionState = DatafeedConnectionStatus.ConnectionLost;
                     break;
             }
 
@@ -167,7 +167,7 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         private double GetContractSize(IInstrument instrument)
         {
-            if (instrument.InstrumentType == InstrumentType.FXCFD || instrument.InstrumentType == InstrumentType.FX)
+            if (instrument.InstrumentType == InstrumentType.CFD || instrument.InstrumentType == InstrumentType.Currency)
             {
                 return 1.0;
             }
@@ -295,11 +295,11 @@ namespace ValbeZa.MetnorneTix5
 
             if (q.IsRealtime)
             {
-                quote.SetQuoteUpdateType(Level1Quote.QuoteUpdateType.Realtime);
+                quote.SetQuoteUpdateType(Level1Quote.QuoteUpdateType.Push);
             }
             else
             {
-                quote.SetQuoteUpdateType(Level1Quote.QuoteUpdateType.Historical);
+                quote.SetQuoteUpdateType(Level1Quote.QuoteUpdateType.Pull);
             }
 
             var quoteEventArgs = new Level1QuoteEventArgs(quote.ToPersistent());
@@ -623,15 +623,15 @@ namespace ValbeZa.MetnorneTix5
 
                         // A cancel for an order that is already cached returns here, and the cache
                         // is left as it was.
-                        if (orderState == OrderState.Canceled)
+                        if (orderState == OrderState.Cancelled)
                         {
                             return;
                         }
 
                         // An update that would move a closed order back to an open state is
                         // dropped, so late open updates cannot reopen a closed order.
-                        if (lastState != OrderState.Canceled &&
-                            orderState != OrderState.Canceled &&
+                        if (lastState != OrderState.Cancelled &&
+                            orderState != OrderState.Cancelled &&
                             OrderHelper.IsOrderStateClosed(lastState) && OrderHelper.IsOrderStateOpened(orderState))
                         {
                             return;
@@ -676,7 +676,7 @@ namespace ValbeZa.MetnorneTix5
                             lastMqlOrder.OrderType = order.OrderType;
                         }
 
-                        bool stateChanged = lastMqlOrder.OrderState != order.OrderState && orderState != OrderState.Canceled;
+                        bool stateChanged = lastMqlOrder.OrderState != order.OrderState && orderState != OrderState.Cancelled;
                         if (stateChanged)
                         {
                             lastMqlOrder.OrderState = order.OrderState;
@@ -751,7 +751,7 @@ namespace ValbeZa.MetnorneTix5
             if (instrument == null)
             {
                 _tradingLog.Trace("OnOrderChanged. Instrument is null {0}", order.Symbol);
-                Core.Log.Info(InfoLogLevel.Connection, Name, "Cannot process order for \"{0}\". Instrument is null.", order.Symbol);
+                Core.Log.Info(InfoLogLevel.Info, Name, "Cannot process order for \"{0}\". Instrument is null.", order.Symbol);
                 return;
             }
 

@@ -53,7 +53,7 @@ namespace ValbeZa.MetnorneTix5
 				{
 					// A known order that was already sent has been announced by the platform
 					// itself. Only unknown orders and still-Unsent ones produce a NewOrder.
-					if (!isOpenedOrder || agOrder.State == OrderState.Unsent)
+					if (!isOpenedOrder || agOrder.State == OrderState.Created)
 					{
 						OnNewOrder(order, instrument, orderNumber, agOrder);
 					}
@@ -337,7 +337,7 @@ namespace ValbeZa.MetnorneTix5
 			}
 
 			ordState.Type = _converter.GetAlroniaOrderType(order.OrderType);
-			ordState.State = OrderState.Unsent;
+			ordState.State = OrderState.Created;
 
 			if (ordState.Type == OrderType.Stop)
 			{
@@ -406,7 +406,7 @@ namespace ValbeZa.MetnorneTix5
 		{
 			if (_isHedgedAccount)
 			{
-				Log.Info(InfoLogLevel.TwoStars, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
 				return;
 			}
 
@@ -418,7 +418,7 @@ namespace ValbeZa.MetnorneTix5
 			{
 				// this symbol is not intercepted in MT5
 				var orderNumber = MT5Converter.GetTempOrderNumber(order);
-				var ordState = new TradingOrderState(order, this) { State = OrderState.Unsent, OrderNumber = orderNumber };
+				var ordState = new TradingOrderState(order, this) { State = OrderState.Created, OrderNumber = orderNumber };
 				NewOrder?.Invoke(this, new DatafeedOrderEventArgs(ordState));
 
 				var args = new OrderChangedEventArgs
@@ -430,7 +430,7 @@ namespace ValbeZa.MetnorneTix5
 				};
 
 				args.OrderState = OrderState.Rejected;
-				args.RejectReason = OrderRejectReason.Unknown;
+				args.RejectReason = OrderRejectReason.None;
 				args.DatafeedMessage = "Unknown instrument";
 				OrderChanged?.Invoke(this, args);
 
@@ -451,14 +451,14 @@ namespace ValbeZa.MetnorneTix5
 		{
 			if (_isHedgedAccount)
 			{
-				Log.Info(InfoLogLevel.TwoStars, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
 				return;
 			}
 
 			var orderNumber = order.OrderNumber;
 			if (string.IsNullOrWhiteSpace(orderNumber))
 			{
-				Log.Info(InfoLogLevel.TwoStars, Name, Resources.Str_Order_Was_Not_Modified,
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Order_Was_Not_Modified,
 					order.Id);
 				return;
 			}
@@ -477,7 +477,7 @@ namespace ValbeZa.MetnorneTix5
 
 				if (mqlOrder == null)
 				{
-					Log.Info(InfoLogLevel.TwoStars, Name,
+					Log.Info(InfoLogLevel.Info, Name,
 						"Order {0} was not modified. Reason: order was not proceed with trade server yet.",
 						order.Id);
 					return;
@@ -507,7 +507,7 @@ namespace ValbeZa.MetnorneTix5
 				// Partial is excluded from the closed check, so a partly filled order can still be
 				// modified. A closed order only gets its local state synchronised on the UI
 				// thread.
-				if (orderState != OrderState.Partial && OrderHelper.IsOrderStateClosed(orderState))
+				if (orderState != OrderState.PartFilled && OrderHelper.IsOrderStateClosed(orderState))
 				{
 					// the order is already closed on the trade server,
 					// so only its local state is updated
@@ -572,7 +572,7 @@ namespace ValbeZa.MetnorneTix5
 		{
 			if (_isHedgedAccount)
 			{
-				Log.Info(InfoLogLevel.TwoStars, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
 				return;
 			}
 
@@ -580,7 +580,7 @@ namespace ValbeZa.MetnorneTix5
 			if (string.IsNullOrWhiteSpace(orderNumber))
 			{
 				// order was not sumbitted to datafeed
-				Log.Info(InfoLogLevel.ThreeStars, Name, Resources.Str_Order_Was_Not_Cancelled, order.Id);
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Order_Was_Not_Cancelled, order.Id);
 				return;
 			}
 
@@ -595,7 +595,7 @@ namespace ValbeZa.MetnorneTix5
 
 				if (mqlOrder == null)
 				{
-					Log.Info(InfoLogLevel.TwoStars, Name,
+					Log.Info(InfoLogLevel.Info, Name,
 						"Order {0} was not cancelled. Reason: order was not proceed with trade server yet.",
 						order.Id);
 					return;
@@ -621,7 +621,7 @@ namespace ValbeZa.MetnorneTix5
 				var orderState = _converter.GetAlroniaOrderState(mqlOrder.OrderState);
 				// This uses the same rule as for replacing: an order already closed on the server
 				// is synchronised locally and never removed remotely.
-				if (orderState != OrderState.Partial && OrderHelper.IsOrderStateClosed(orderState))
+				if (orderState != OrderState.PartFilled && OrderHelper.IsOrderStateClosed(orderState))
 				{
 					// the order is already closed on the trade server,
 					// so only its local state is updated
@@ -672,7 +672,7 @@ namespace ValbeZa.MetnorneTix5
 		{
 			if (_isHedgedAccount)
 			{
-				Log.Info(InfoLogLevel.TwoStars, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
+				Log.Info(InfoLogLevel.Info, Name, Resources.Str_Hedged_Account_Is_Not_Supported);
 				return;
 			}
 
@@ -753,7 +753,7 @@ namespace ValbeZa.MetnorneTix5
 			}
 			else
 			{
-				Core.Log.Info(InfoLogLevel.ThreeStars, Name, "Cannot retrieve closed orders.");
+				Core.Log.Info(InfoLogLevel.Info, Name, "Cannot retrieve closed orders.");
 			}
 
 			return l;

@@ -38,7 +38,7 @@ namespace ValbeZa.MetnorneTix5
             if (instrument == null)
             {
                 _tradingLog.Trace("MqlOrderToATOrder. Instrument is null {0}", order.Symbol);
-                Core.Log.Info(InfoLogLevel.Medium, Name, "Cannot process order for \"{0}\". Instrument is null.", order.Symbol);
+                Core.Log.Info(InfoLogLevel.Info, Name, "Cannot process order for \"{0}\". Instrument is null.", order.Symbol);
                 return null;
             }
 
@@ -78,17 +78,17 @@ namespace ValbeZa.MetnorneTix5
 
             // For a plain stop order the terminal's Price is the trigger, so it is copied into
             // StopPrice; a stop-limit keeps its own StopPrice.
-            if (ret.Type == OrderType.STP)
+            if (ret.Type == OrderType.Stop)
             {
                 ret.StopPrice = order.Price;
             }
-            else if (ret.Type == OrderType.STPLMT)
+            else if (ret.Type == OrderType.StopLimit)
             {
                 ret.StopPrice = order.StopPrice;
             }
 
             // Gtd is set only for GTD orders with a valid terminal time, otherwise it stays unset.
-            if (ret.Tif == TimeInForce.GTD && Mt5TimeConverter.IsValidUnixTime(order.Gtd))
+            if (ret.Tif == TimeInForce.Gtd && Mt5TimeConverter.IsValidUnixTime(order.Gtd))
             {
                 ret.Gtd = Mt5TimeConverter.ConvertFromMtTime(order.Gtd);
             }
@@ -158,7 +158,7 @@ namespace ValbeZa.MetnorneTix5
             if (instrument == null)
             {
                 _tradingLog.Trace("MqlPositionToATPosition. Instrument is null {0}", position.Symbol);
-                Core.Log.Info(InfoLogLevel.Medium, Name, "Cannot process position for \"{0}\". Instrument is null.", position.Symbol);
+                Core.Log.Info(InfoLogLevel.Info, Name, "Cannot process position for \"{0}\". Instrument is null.", position.Symbol);
                 return null;
             }
 
@@ -216,7 +216,7 @@ namespace ValbeZa.MetnorneTix5
                 {
                     // Errors are logged only while connected or semi-connected, so failures during
                     // teardown stay quiet.
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
                         AddLog($"Exception: {ex.ErrorCode} - {ex.Message}");
                     }
@@ -227,9 +227,9 @@ namespace ValbeZa.MetnorneTix5
                 }
                 catch (CommunicationException)
                 {
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
-                        Log.Info(InfoLogLevel.Medium, Name, "Connection to service failed.");
+                        Log.Info(InfoLogLevel.Info, Name, "Connection to service failed.");
                     }
                     // A communication failure always triggers Disconnect, even when nothing was
                     // logged.
@@ -237,7 +237,7 @@ namespace ValbeZa.MetnorneTix5
                 }
                 catch (Exception ex)
                 {
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
                         AddLog($"Exception: {ex}");
                     }
@@ -258,7 +258,7 @@ namespace ValbeZa.MetnorneTix5
                 }
                 catch (ExecutionException ex)
                 {
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
                         AddLog($"Exception: {ex.ErrorCode} - {ex.Message}");
                     }
@@ -269,15 +269,15 @@ namespace ValbeZa.MetnorneTix5
                 }
                 catch (CommunicationException)
                 {
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
-                        Log.Info(InfoLogLevel.Medium, Name, "Connection to service failed.");
+                        Log.Info(InfoLogLevel.Info, Name, "Connection to service failed.");
                     }
                     Disconnect(false, false, true);
                 }
                 catch (Exception ex)
                 {
-                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.SemiConnected)
+                    if (ConnectionStatus == DatafeedConnectionStatus.Connected || ConnectionStatus == DatafeedConnectionStatus.Connecting)
                     {
                         AddLog($"Exception: {ex}");
                     }
@@ -289,7 +289,7 @@ namespace ValbeZa.MetnorneTix5
         {
             // A 12-hour clock stamp with AM/PM, e.g. 3:05:09 PM.
             var time = DateTime.Now.ToString("h:mm:ss tt");
-            Log.Info(InfoLogLevel.Low, Name, $"[{time}]: {msg}");
+            Log.Info(InfoLogLevel.Info, Name, $"[{time}]: {msg}");
         }
 
         private void StopUpdatingSubscriptions(ICore core)

@@ -147,7 +147,7 @@ namespace ValbeZa.MetnorneTix5 {
                 }
                 InstrumentType instType = _converter.GetAlroniaInstrumentType(s);
                 //skip the unknown one. we don't support these instruments.
-                if (instType == InstrumentType.UNKNOWN) {
+                if (instType == InstrumentType.Unknown) {
                     continue;
                 }
 
@@ -215,25 +215,25 @@ namespace ValbeZa.MetnorneTix5 {
                             // For example, "CME Globex\\ES" gives "CME". It is accepted only if it
                             // names a known Exchanges value.
                             string exchPath = s.Path.Split('\\')[0].Split(' ')[0];
-                            if (Enum.TryParse(exchPath, true, out Exchanges exch) && exch != Exchanges.UNKNOWN) {
+                            if (Enum.TryParse(exchPath, true, out Exchanges exch) && exch != Exchanges.Unknown) {
                                 inst.Exchange = exch;
                             }
                         }
                         catch { }
                     }
-                    if (inst.Exchange == Exchanges.UNKNOWN) {
+                    if (inst.Exchange == Exchanges.Unknown) {
                         try {
                             // Futures names are assumed to end in a three-character contract code.
                             // The parent stock's exchange is used, or CBOT if there is none. A
                             // name shorter than three characters makes Remove throw, and the empty
                             // catch leaves the exchange as it was.
                             string parentName = s.Name.Remove(s.Name.Length - 3);
-                            Instrument parentInst = Core.InstrumentManager.GetInstrument(parentName, InstrumentType.STOCK);
+                            Instrument parentInst = Core.InstrumentManager.GetInstrument(parentName, InstrumentType.Stock);
                             if (parentInst != null && parentInst.IsValid) {
                                 inst.Exchange = parentInst.Exchange;
                             }
                             else {
-                                inst.Exchange = Exchanges.CBOT;
+                                inst.Exchange = Exchanges.Cbot;
                             }
                         }
                         catch { }
@@ -441,22 +441,22 @@ namespace ValbeZa.MetnorneTix5 {
         }
 
         private static Exchanges GetDefaultExchangeForInstrument(Instrument inst) {
-            Exchanges ret = Exchanges.UNKNOWN;
+            Exchanges ret = Exchanges.Unknown;
             switch (inst.InstrumentType) {
-                case InstrumentType.STOCK:
-                    ret = Exchanges.CME;
+                case InstrumentType.Stock:
+                    ret = Exchanges.Cme;
                     break;
-                case InstrumentType.FOREX:
-                    ret = Exchanges.IDEALPRO;
+                case InstrumentType.Currency:
+                    ret = Exchanges.Forex;
                     break;
-                case InstrumentType.INDEX:
+                case InstrumentType.Index:
                     ret = Exchanges.Index;
                     break;
-                case InstrumentType.FUTURE:
-                    ret = Exchanges.CBOT;
+                case InstrumentType.Future:
+                    ret = Exchanges.Cbot;
                     break;
                 case InstrumentType.COMMODITY:
-                    ret = Exchanges.SGX;
+                    ret = Exchanges.Sgx;
                     break;
             }
             return ret;
@@ -692,18 +692,18 @@ namespace ValbeZa.MetnorneTix5 {
         public event EventHandler<DatafeedTimeSalesInfoEventArgs> NewTimeSalesItem;
 
         public void SubscribeTimeSales(Instrument instrument) {
-            _subscriptionsHandler.Subscribe(instrument, SubscribeType.TimeSales);
+            _subscriptionsHandler.Subscribe(instrument, SubscribeType.TimeAndSales);
         }
 
         public SubscribeType UnsubscribeTimeSales(Instrument instrument) {
-            return _subscriptionsHandler.Unsubscribe(instrument, SubscribeType.TimeSales) ? SubscribeType.None : SubscribeType.TimeSales;
+            return _subscriptionsHandler.Unsubscribe(instrument, SubscribeType.TimeAndSales) ? SubscribeType.None : SubscribeType.TimeAndSales;
         }
 
         #endregion
 
         #region History
 
-        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.Default;
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
 
         public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request) {
             // The bar type is first reduced to a regular request. It is cloned so the caller's
