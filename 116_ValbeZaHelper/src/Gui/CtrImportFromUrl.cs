@@ -58,7 +58,7 @@ public class CtrImportFromUrl : AlroniaBaseUserControl
     private void BtnDownload_Click(object a, EventArgs b)
     {
         var cancellationTokenSource = new CancellationTokenSource();
-        var progressService = core.ProgressService;
+        var progressService = core.GuiManager.CreateProgressService();
         // Set from the progress dialog's cancel; the completion handler checks it because a cancel
         // can land after the download finished.
         var isCancelled = false;
@@ -81,7 +81,7 @@ public class CtrImportFromUrl : AlroniaBaseUserControl
         };
 
         progressChanged = (o, args) =>
-            progressService.SetProgress(args.ProgressPercentage);
+            progressService.Current = args.ProgressPercentage;
 
         downloadCompleted = (o, args) =>
         {
@@ -89,7 +89,7 @@ public class CtrImportFromUrl : AlroniaBaseUserControl
             // closure attached to the shared progress service.
             webClient.DownloadProgressChanged -= progressChanged;
             webClient.DownloadFileCompleted -= downloadCompleted;
-            progressService.Cancelled -= cancelRequested;
+            progressService.UserStopRequest -= cancelRequested;
             progressService.Close();
             webClient.Dispose();
             Cursor = Cursors.Default;
@@ -144,8 +144,9 @@ public class CtrImportFromUrl : AlroniaBaseUserControl
         // missed.
         webClient.DownloadProgressChanged += progressChanged;
         webClient.DownloadFileCompleted += downloadCompleted;
-        progressService.Cancelled += cancelRequested;
-        progressService.Show("Import from Url");
+        progressService.UserStopRequest += cancelRequested;
+        progressService.Name = "Import from Url";
+        progressService.Show();
 
         Cursor = Cursors.WaitCursor;
         // An address that does not parse as a Uri throws here, after the progress dialog is
