@@ -8,5 +8,29 @@ namespace ValbeZa.Controls
         /// Set by a cell while it fills the list.
         /// </summary>
         public bool IsInserting { get; set; }
+
+        /// <summary>
+        /// The grid the control edits a cell of.
+        /// </summary>
+        protected DataGridView DataGridView => EditingControlDataGridView;
+
+        /// <summary>
+        /// The value the editor holds for the cell.
+        /// </summary>
+        public object Value { get; set; }
+
+        /// <summary>
+        /// Tells the grid that the edited value changed, so it marks the cell dirty.
+        /// </summary>
+        protected void NotifyDataGridViewOfValueChange()
+        {
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+        }
+
+        protected void OnValueChanged()
+        {
+            NotifyDataGridViewOfValueChange();
+        }
     }
 }
