@@ -26,11 +26,12 @@ namespace ValbeZa.Controls
 
         internal string GetLabel()
         {
-            return null;
+            return _label;
         }
 
         public CheckListBoxItem(string text)
         {
+            _label = text;
         }
 
         /// <summary>
@@ -38,30 +39,43 @@ namespace ValbeZa.Controls
         /// </summary>
         public override string ToString()
         {
-            return null;
+            return _label;
         }
 
         #region events
 
         public bool IsChecked
         {
-            get { return true; }
-            set {
-                }
+            get { return _isChecked; }
+            set { _isChecked = value; }
         }
+
+        /// <summary>
+        /// The check state under the name the combo boxes read it by.
+        /// </summary>
+        public bool Checked
+        {
+            get { return IsChecked; }
+            set { IsChecked = value; }
+        }
+
+        /// <summary>
+        /// The label, as the combo boxes read it.
+        /// </summary>
+        public string Text => _label;
+
+        public string DisplayValue => _label;
 
         public bool IsSeparator
         {
-            get { return true; }
-            set {
-                }
+            get { return _isSeparator; }
+            set { _isSeparator = value; }
         }
 
         public Image Image
         {
-            get { return null; }
-            set {
-                }
+            get { return _image; }
+            set { _image = value; }
         }
         #endregion
         #endregion

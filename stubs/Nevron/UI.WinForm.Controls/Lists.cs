@@ -426,6 +426,12 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NVirtualListItems VirtualListItems { get; private set; }
 
+		/// <summary>The row under <paramref name="point"/> (client coordinates), or null.</summary>
+		public ListViewItem GetItemAt(Point point)
+		{
+			return this.GetItemAt(point.X, point.Y);
+		}
+
 		/// <summary>The number of rows of the virtual list; setting it drops the rows fetched so far.</summary>
 		public int ItemCount
 		{
