@@ -32,16 +32,16 @@ namespace Nevron.GraphicsCore
 	{
 		public NSize(double width, double height)
 		{
-			this.Width = (float)width;
-			this.Height = (float)height;
+			this.Width = (int)Math.Round(width);
+			this.Height = (int)Math.Round(height);
 		}
 
-		public float Width;
-		public float Height;
+		public int Width;
+		public int Height;
 
 		public static implicit operator Size(NSize s)
 		{
-			return new Size((int)Math.Round(s.Width), (int)Math.Round(s.Height));
+			return new Size(s.Width, s.Height);
 		}
 
 		public static implicit operator NSize(Size s)

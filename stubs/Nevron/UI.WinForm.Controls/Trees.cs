@@ -195,6 +195,17 @@ namespace Nevron.UI.WinForm.Controls
 			get { return new NClippedText(this.Text); }
 		}
 
+		/// <summary>Whether the node is in view; setting it true expands its parents and scrolls to it.</summary>
+		public new bool IsVisible
+		{
+			get { return base.IsVisible; }
+			set
+			{
+				if (value)
+					this.EnsureVisible();
+			}
+		}
+
 		public NTrimming TrimText { get; set; }
 		public Color ArrowColor { get; set; }
 	}
@@ -216,6 +227,17 @@ namespace Nevron.UI.WinForm.Controls
 
 		/// <summary>Raised when a node's check state is about to change (2052) and after it changed (2054).</summary>
 		public event NLightUIItemNotifyEventHandler Notify;
+
+		/// <summary>Collapses every node at depth <paramref name="level"/> or deeper (0 is the top) and keeps the
+		/// selected node in view.</summary>
+		public void CollapseSelectTree(int level)
+		{
+			foreach (NTreeNode node in this.NodesFlat.ToList())
+				if (node.Level >= level)
+					node.Collapse();
+			if (this.SelectedNode != null)
+				this.SelectedNode.EnsureVisible();
+		}
 
 		/// <summary>Every node of the tree, nested ones included, depth first.</summary>
 		public IEnumerable<NTreeNode> NodesFlat
