@@ -22,7 +22,7 @@ namespace ValbeZa.TordeLin
         public const string WrapperFileName = "ValbeZa.TordeLin.Wrapper.exe";
 
         private ExtDfServer _server;
-        private readonly Dictionary<string, Instrument> _subscribed = new Dictionary<string, Instrument>();
+        private readonly Level1Subscriptions _level1 = new Level1Subscriptions();
         private readonly Dictionary<int, HistoryRequestRelay> _historyRequests = new Dictionary<int, HistoryRequestRelay>();
 
         public TordeLinDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
@@ -85,10 +85,7 @@ namespace ValbeZa.TordeLin
             ConnectionStatus = status;
             if (status == DatafeedConnectionStatus.Connected)
             {
-                // Symbols subscribed before the login are advised now.
-                lock (_subscribed)
-                    foreach (var symbol in _subscribed.Keys)
-                        _server?.SendMessage(new SubscribeMsg(symbol, SubscribeMsg.SubscribeType.Level1));
+                _level1.SubscribeAll(_server);
             }
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -104,29 +101,20 @@ namespace ValbeZa.TordeLin
         /// </summary>
         public void Subscribe(Instrument instrument)
         {
-            lock (_subscribed)
-                _subscribed[instrument.Symbol] = instrument;
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                _server?.SendMessage(new SubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+            _level1.Subscribe(instrument, _server, ConnectionStatus == DatafeedConnectionStatus.Connected);
         }
 
         public SubscribeType UnSubscribe(Instrument instrument)
         {
-            lock (_subscribed)
-                _subscribed.Remove(instrument.Symbol);
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                _server?.SendMessage(new UnSubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+            _level1.UnSubscribe(instrument, _server, ConnectionStatus == DatafeedConnectionStatus.Connected);
             return SubscribeType.Level1;
         }
 
         private void ProcessLevel1Quote(Level1QuoteMsg msg)
         {
-            Instrument instrument;
-            lock (_subscribed)
-                if (!_subscribed.TryGetValue(msg.Symbol, out instrument))
-                    return;
-            NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, msg.AskPrice, msg.BidPrice, msg.LastPrice,
-                msg.AskSize, msg.BidSize, msg.Volume, msg.Timestamp, msg.Exchange, msg.Update, true)));
+            var quote = _level1.ToQuote(msg);
+            if (quote != null)
+                NewQuote?.Invoke(this, quote);
         }
 
         #endregion

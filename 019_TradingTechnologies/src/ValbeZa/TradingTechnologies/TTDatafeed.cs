@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using ValbeZa.ExtDfPattern;
@@ -29,7 +28,7 @@ namespace ValbeZa.TradingTechnologies
         private ExtDfServer _server;
         private string _loginError;
         private readonly ManualResetEvent _loginAnswered = new ManualResetEvent(false);
-        private readonly Dictionary<string, Instrument> _subscribed = new Dictionary<string, Instrument>();
+        private readonly Level1Subscriptions _level1 = new Level1Subscriptions();
 
         public TTDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -113,10 +112,7 @@ namespace ValbeZa.TradingTechnologies
             if (status == DatafeedConnectionStatus.Connected)
             {
                 _loginAnswered.Set();
-                // Symbols subscribed before the login are subscribed now.
-                lock (_subscribed)
-                    foreach (var symbol in _subscribed.Keys)
-                        _server?.SendMessage(new SubscribeMsg(symbol, SubscribeMsg.SubscribeType.Level1));
+                _level1.SubscribeAll(_server);
             }
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -129,29 +125,20 @@ namespace ValbeZa.TradingTechnologies
 
         public void Subscribe(Instrument instrument)
         {
-            lock (_subscribed)
-                _subscribed[instrument.Symbol] = instrument;
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                _server?.SendMessage(new SubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+            _level1.Subscribe(instrument, _server, ConnectionStatus == DatafeedConnectionStatus.Connected);
         }
 
         public SubscribeType UnSubscribe(Instrument instrument)
         {
-            lock (_subscribed)
-                _subscribed.Remove(instrument.Symbol);
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                _server?.SendMessage(new UnSubscribeMsg(instrument.Symbol, SubscribeMsg.SubscribeType.Level1));
+            _level1.UnSubscribe(instrument, _server, ConnectionStatus == DatafeedConnectionStatus.Connected);
             return SubscribeType.Level1;
         }
 
         private void ProcessLevel1Quote(Level1QuoteMsg msg)
         {
-            Instrument instrument;
-            lock (_subscribed)
-                if (!_subscribed.TryGetValue(msg.Symbol, out instrument))
-                    return;
-            NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, msg.AskPrice, msg.BidPrice, msg.LastPrice,
-                msg.AskSize, msg.BidSize, msg.Volume, msg.Timestamp, msg.Exchange, msg.Update, true)));
+            var quote = _level1.ToQuote(msg);
+            if (quote != null)
+                NewQuote?.Invoke(this, quote);
         }
 
         #endregion
