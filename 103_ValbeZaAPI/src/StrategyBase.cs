@@ -420,7 +420,10 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// A backtest runs the strategy's orders through its trading processor.
+				if (m_BacktestingInfo != null)
+					return m_BacktestingInfo.TradingProcessor;
+				return Core != null ? Core.TradingManager : null;
 			}
 		}
 
@@ -548,11 +551,12 @@ namespace ValbeZa.API
 			get
 			{
 				// 0 means no quantity override is set.
-				return 0;
+				return m_DefaultOrderQuantity;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_DefaultOrderQuantity = value;
 			}
 		}
 
@@ -599,7 +603,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Executions;
 			}
 		}
 		/// <summary>
@@ -611,7 +615,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Orders.Values;
 			}
 		}
 
@@ -624,7 +628,8 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// The position is the open trade on the strategy's instrument, the empty trade when flat.
+				return Trade;
 			}
 		}
 
@@ -796,7 +801,9 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				// The open trade on the strategy's instrument, or the empty trade when it is flat.
+				var trade = TradingManager != null ? TradingManager.GetOpenedTrade(Instrument) : null;
+				return trade != null ? (ITrade)new ValbeZaTradeWrapper(trade, TradingManager) : new ValbeZaEmptyTradeWrapper(Instrument);
 			}
 		}
 
@@ -935,7 +942,9 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CancelAllOrders()
         {
-
+            foreach (var order in m_Orders.Values)
+                if (order.IsOpened)
+                    order.CancelOrder();
         }
 
 		/// <summary>
@@ -957,19 +966,52 @@ namespace ValbeZa.API
         {
         }
 
+        /// <summary>
+        /// After each bar: the trailing stop of the open trade follows the bar's close at its distance, in the
+        /// trade's favour only.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateCalculationSettings()
+        internal void UpdateCalculationSettings()
         {
+            var settings = _trailStopCalcSettings;
+            if (settings.Order == null || !settings.Order.IsOpened)
+                return;
+            bool isLong = settings.Order.Direction == OrderDirection.Sell;
+            double close = GetLastPrice(settings, 0);
+            double price = close + (isLong ? -1 : 1) * TrailDistance(settings, close, settings.Order.Quantity);
+            if (isLong ? price > settings.Price : price < settings.Price)
+            {
+                settings.Price = price;
+                settings.Order.ReplaceOrder(0, price, settings.Order.Quantity);
+            }
         }
 
         /// <summary>
-        /// index selects which bar's price is read for the given settings; returns 0 here for every
-        /// index.
+        /// index selects which bar's price is read for the given settings: the close that many bars ago.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double GetLastPrice(CalculationSettings settings, int index)
         {
-            return 0;
+            return Close[index];
+        }
+
+        /// <summary>
+        /// The distance of an exit from the price: ticks, percent of the price, (Price) a distance in price, or for an
+        /// amount of money the move that makes it on the quantity.
+        /// </summary>
+        private double TrailDistance(CalculationSettings settings, double price, int quantity)
+        {
+            if (settings.IsCurrency)
+                return settings.Value / (Math.Abs(quantity) * (Instrument.PointValue > 0 ? Instrument.PointValue : 1));
+            switch (settings.Mode)
+            {
+                case CalculationMode.Ticks:
+                    return settings.Value * Instrument.TickSize;
+                case CalculationMode.Percent:
+                    return price * settings.Value / 100;
+                default:
+                    return settings.Value;
+            }
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -990,8 +1032,8 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IOrder SubmitOrder(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            return SubmitOrder(orderParams, false);
+        }
 
 		/// <summary>
 		/// closeTrade separates orders that close a trade from those that open one.
@@ -999,26 +1041,59 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         private IOrder SubmitOrder(StrategyOrderParameters orderParams, bool closeTrade)
         {
-            return null;
-		}
+            var instrument = orderParams.Instrument ?? Instrument;
+            int quantity = orderParams.Quantity > 0 ? orderParams.Quantity : Math.Max(1, DefaultOrderQuantity);
+            if (closeTrade)
+            {
+                // Closing takes the quantity of the open trade on the instrument; with none open nothing is sent.
+                var trade = TradingManager.GetOpenedTrade(instrument);
+                if (trade == null || trade.Quantity == 0 || (trade.Quantity > 0) == (orderParams.Direction == OrderDirection.Buy))
+                    return null;
+                quantity = Math.Abs(trade.Quantity);
+            }
+            var order4Place = new Order4Place
+            {
+                Instrument = instrument as Instrument,
+                TimeFrame = (orderParams.TimeFrame ?? TimeFrame) as TimeFrame,
+                OrderDirection = orderParams.Direction,
+                Type = orderParams.Type,
+                Mode = orderParams.Mode,
+                Quantity = quantity,
+                Price = orderParams.Price,
+                StopPrice = orderParams.StopPrice,
+                Name = orderParams.SignalName,
+                FromEntrySignal = orderParams.FromEntrySignal,
+                IsAutomated = true,
+                IsManuallyConfirmable = false,
+                Strategies = new[] { Name },
+            };
+            var tradingOrder = TradingManager.SubmitOrder(order4Place, false);
+            if (tradingOrder == null)
+                return null;
+            var order = new StrategyOrder(this, tradingOrder) { Name = orderParams.SignalName };
+            m_Orders[tradingOrder.Id] = order;
+            return order;
+        }
 
 		/// <summary>
-		/// Closing a long trade needs a sell order; returns null while nothing is submitted.
+		/// Closing a long trade needs a sell order; returns null when no long trade is open.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder CloseLongTrade(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            orderParams.Direction = OrderDirection.Sell;
+            return SubmitOrder(orderParams, true);
+        }
 
 		/// <summary>
-		/// Closing a short trade needs a buy order; returns null while nothing is submitted.
+		/// Closing a short trade needs a buy order; returns null when no short trade is open.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder CloseShortTrade(StrategyOrderParameters orderParams)
         {
-            return null;
-		}
+            orderParams.Direction = OrderDirection.Buy;
+            return SubmitOrder(orderParams, true);
+        }
 
 
         /// <summary>
@@ -1039,11 +1114,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(double currency)
         {
+            SetUpStopLoss(currency, false);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(double currency, bool simulated)
         {
+            SetUpStopLoss(null, CalculationMode.Price, currency, simulated);
+            _stopLossCalcSettings.IsCurrency = true;
         }
 
 		/// <summary>
@@ -1053,6 +1131,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(CalculationMode mode, double value)
         {
+            SetUpStopLoss(null, mode, value, false);
         }
 
 		/// <summary>
@@ -1062,7 +1141,11 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpStopLoss(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
-
+            _stopLossCalcSettings.IsCurrency = false;
+            _stopLossCalcSettings.FromEntrySignal = fromEntrySignal;
+            _stopLossCalcSettings.Mode = mode;
+            _stopLossCalcSettings.Value = value;
+            _stopLossCalcSettings.IsSimulated = simulated;
         }
 
 
@@ -1072,16 +1155,20 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(double currency)
         {
+            SetUpTrailStop(currency, false);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(double currency, bool simulated)
         {
+            SetUpTrailStop(null, CalculationMode.Price, currency, simulated);
+            _trailStopCalcSettings.IsCurrency = true;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(CalculationMode mode, double value)
         {
+            SetUpTrailStop(null, mode, value, false);
         }
 
 		/// <summary>
@@ -1090,7 +1177,11 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpTrailStop(string fromEntrySignal, CalculationMode mode, double value, bool simulated)
         {
-
+            _trailStopCalcSettings.IsCurrency = false;
+            _trailStopCalcSettings.FromEntrySignal = fromEntrySignal;
+            _trailStopCalcSettings.Mode = mode;
+            _trailStopCalcSettings.Value = value;
+            _trailStopCalcSettings.IsSimulated = simulated;
         }
 
 
@@ -1100,11 +1191,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(double currency)
         {
+            SetUpProfitTarget(null, CalculationMode.Price, currency);
+            _profitTargetCalcSettings.IsCurrency = true;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(CalculationMode mode, double value)
         {
+            SetUpProfitTarget(null, mode, value);
         }
 
 		/// <summary>
@@ -1113,7 +1207,10 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUpProfitTarget(string fromEntrySignal, CalculationMode mode, double value)
         {
-
+            _profitTargetCalcSettings.IsCurrency = false;
+            _profitTargetCalcSettings.FromEntrySignal = fromEntrySignal;
+            _profitTargetCalcSettings.Mode = mode;
+            _profitTargetCalcSettings.Value = value;
         }
 
 
@@ -1219,6 +1316,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetBacktestingInfo(IBacktestingInfo info)
         {
+            if (m_BacktestingInfo != null)
+                m_BacktestingInfo.TradingProcessor.NewExecution -= OnTradingExecution;
+            m_BacktestingInfo = info;
+            if (info == null)
+                return;
+            m_Orders.Clear();
+            m_Executions.Clear();
+            info.TradingProcessor.NewExecution += OnTradingExecution;
         }
 
         /// <summary>
@@ -1258,16 +1363,91 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal IOrder GetOrder(ITradingOrder tradingOrder)
         {
-            return null;
+            IOrder order;
+            return tradingOrder != null && m_Orders.TryGetValue(tradingOrder.Id, out order) ? order : null;
         }
 
 		/// <summary>
-		/// positionType tells how the execution affects the position it belongs to.
+		/// positionType is the side of the position after the execution, Flat when it closed it. A fill of an entry
+		/// places the stop loss and profit target set up for its signal for the whole position; once the position is
+		/// flat the exit orders still working are cancelled, so a filled stop cancels the target and the other way
+		/// round.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void NewExecution(ITradingExecution execution, PositionType positionType)
         {
+            var order = execution.Order;
+            if (positionType == PositionType.Flat)
+            {
+                CancelExit(_stopLossCalcSettings);
+                CancelExit(_profitTargetCalcSettings);
+                CancelExit(_trailStopCalcSettings);
+                return;
+            }
+            if (IsExitOrder(order) || order.OrderDirection != (positionType == PositionType.Long ? OrderDirection.Buy : OrderDirection.Sell))
+                return;
+            var trade = TradingManager.GetOpenedTrade(order.Instrument);
+            PlaceExit(_stopLossCalcSettings, OrderType.Stop, order, trade);
+            PlaceExit(_profitTargetCalcSettings, OrderType.Limit, order, trade);
+            PlaceExit(_trailStopCalcSettings, OrderType.Stop, order, trade);
+        }
 
+        private bool IsExitOrder(ITradingOrder order)
+        {
+            return (_stopLossCalcSettings.Order != null && _stopLossCalcSettings.Order.OrderId == order.Id)
+                || (_profitTargetCalcSettings.Order != null && _profitTargetCalcSettings.Order.OrderId == order.Id)
+                || (_trailStopCalcSettings.Order != null && _trailStopCalcSettings.Order.OrderId == order.Id);
+        }
+
+        private static void CancelExit(CalculationSettings settings)
+        {
+            if (settings.Order != null && settings.Order.IsOpened)
+                settings.Order.CancelOrder();
+            settings.Order = null;
+        }
+
+        /// <summary>
+        /// Places the exit of the settings for the whole open trade, at its distance from the trade's average price
+        /// (ticks, percent, or for a trailing stop a distance in price) or at the price given, in place of the one
+        /// working before.
+        /// </summary>
+        private void PlaceExit(CalculationSettings settings, OrderType type, ITradingOrder entry, ITradingTrade trade)
+        {
+            if (settings.Mode == CalculationMode.None || trade == null || (settings.FromEntrySignal != null && settings.FromEntrySignal != entry.Name))
+                return;
+            CancelExit(settings);
+            bool isLong = trade.Quantity > 0;
+            // A stop lies against the trade's side, a target in its favour.
+            int sign = (type == OrderType.Stop) == isLong ? -1 : 1;
+            // A trailing stop starts at its distance; the others take the price given as it is.
+            double price = settings.Mode == CalculationMode.Price && !settings.IsCurrency && settings != _trailStopCalcSettings
+                ? settings.Value
+                : trade.Price + sign * TrailDistance(settings, trade.Price, trade.Quantity);
+            settings.Price = price;
+            settings.Order = SubmitOrder(new StrategyOrderParameters
+            {
+                Direction = isLong ? OrderDirection.Sell : OrderDirection.Buy,
+                Type = type,
+                Quantity = Math.Abs(trade.Quantity),
+                Price = type == OrderType.Limit ? price : 0,
+                StopPrice = type == OrderType.Stop ? price : 0,
+                Instrument = entry.Instrument,
+                TimeFrame = entry.TimeFrame,
+                SignalName = settings == _trailStopCalcSettings ? "Trail stop" : type == OrderType.Stop ? "Stop loss" : "Profit target",
+                FromEntrySignal = entry.Name,
+            }, false);
+        }
+
+        private void OnTradingExecution(object sender, ExecutionEventArgs e)
+        {
+            if (!m_Orders.ContainsKey(e.Execution.Order.Id))
+                return;
+            var trade = TradingManager.GetOpenedTrade(e.Execution.Order.Instrument);
+            var positionType = trade == null ? PositionType.Flat : trade.Quantity > 0 ? PositionType.Long : PositionType.Short;
+            var execution = new StrategyExecution(e.Execution, GetOrder(e.Execution.Order), positionType, m_BacktestingInfo == null);
+            m_Executions.Add(execution);
+            NewExecution(e.Execution, positionType);
+            OnOrderExecution(execution);
         }
 
 
@@ -2004,6 +2184,11 @@ namespace ValbeZa.API
             private string m_FromEntrySignal;
             private IOrder m_Order;
 
+            /// <summary>
+            /// Value is an amount of money for the whole trade rather than a distance of the mode.
+            /// </summary>
+            public bool IsCurrency { get; set; }
+
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CalculationSettings()
             {
@@ -2014,13 +2199,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Always reports true, so every exit set up from these settings is treated as
-                    // simulated.
-                    return true;
+                    return m_IsSimulated;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_IsSimulated = value;
                 }
             }
 
@@ -2029,12 +2213,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Price reads 0; a zero price here means no price has been computed.
-                    return 0;
+                    return m_Price;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Price = value;
                 }
             }
 
@@ -2043,13 +2227,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Mode is the one member that reads its backing field; it stays
-                    // CalculationMode.None because the setter stores nothing.
                     return m_Mode;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Mode = value;
                 }
             }
 
@@ -2058,11 +2241,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return 0;
+                    return m_Value;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Value = value;
                 }
             }
 
@@ -2071,13 +2255,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // A null FromEntrySignal means the settings are not tied to any named entry
-                    // signal.
-                    return null;
+                    return m_FromEntrySignal;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_FromEntrySignal = value;
                 }
             }
 
@@ -2086,12 +2269,12 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // No order is linked while this returns null.
-                    return null;
+                    return m_Order;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    m_Order = value;
                 }
             }
         }
