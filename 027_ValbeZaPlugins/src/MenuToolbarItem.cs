@@ -38,6 +38,7 @@ namespace ValbeZa.Plugins
         public ToolbarItemStyle ItemStyle { get; set; }
         public IEnumerable<IToolbarItem> SubItems { get { return Enumerable.Empty<IToolbarItem>(); } }
 
+        public event Nevron.UI.WinForm.Controls.CommandEventHandler Click;
         public event EventHandler Popup;
         public event EventHandler Select;
         public event EventHandler Deselect;
