@@ -23,7 +23,7 @@ namespace ValbeZa.TradingTechnologies
         public const string WrapperFileName = "ValbeZa.TradingTechnologies.Wrapper.exe";
 
         /// <summary>How long Connect waits for the wrapper's login answer.</summary>
-        internal static int LoginTimeout = 60000;
+        private const int LoginTimeout = 60000;
 
         private ExtDfServer _server;
         private string _loginError;
