@@ -20,10 +20,10 @@ namespace ValbeZa.CoreComponents.Help
         private const int MaxFileSizeMegabytes = 100;
 
         private readonly ICore core;
-        private readonly TextBox userNameBox = new TextBox { Width = 300 };
-        private readonly TextBox emailBox = new TextBox { Width = 300 };
-        private readonly TextBox ticketNoBox = new TextBox { Width = 300 };
-        private readonly TextBox summaryBox = new TextBox { Width = 300, Height = 60, Multiline = true };
+        private readonly TextBox userNameBox = new TextBox { Width = 250 };
+        private readonly TextBox emailBox = new TextBox { Width = 250 };
+        private readonly TextBox ticketNoBox = new TextBox { Width = 250 };
+        private readonly TextBox summaryBox = new TextBox { Width = 250, Height = 60, Multiline = true };
         private readonly CheckBox logsBox = new CheckBox { Text = "Logs", Checked = true, AutoSize = true };
         private readonly NumericUpDown logsDaysBox = new NumericUpDown { Minimum = 1, Maximum = 365, Value = 3, Width = 60 };
         private readonly CheckBox ordersLogsBox = new CheckBox { Text = "Orders logs", AutoSize = true };
@@ -33,7 +33,7 @@ namespace ValbeZa.CoreComponents.Help
         private readonly CheckBox configsBox = new CheckBox { Text = "Configuration", Checked = true, AutoSize = true };
         private readonly CheckBox userDirectoryBox = new CheckBox { AutoSize = true };
         private readonly CheckBox dataDirectoryBox = new CheckBox { AutoSize = true };
-        private readonly ListBox attachmentsBox = new ListBox { Width = 300, Height = 50 };
+        private readonly ListBox attachmentsBox = new ListBox { Width = 250, Height = 50 };
         private readonly Button attachButton = new Button { AutoSize = true };
         private readonly Button sendButton = new Button { Text = "Send", AutoSize = true };
         private readonly Button cancelButton = new Button { Text = "Cancel", AutoSize = true };
@@ -125,6 +125,7 @@ namespace ValbeZa.CoreComponents.Help
             }
             var ticket = new SupportTicketConfiguration
             {
+                Url = HelpManager.SupportTicketUrl,
                 CustomerNumber = core.LicenseValidator?.ActivationKeyClean ?? "",
                 Key = core.LicenseValidator?.ActivationKey ?? "",
                 UserName = userNameBox.Text + " <" + emailBox.Text + ">",

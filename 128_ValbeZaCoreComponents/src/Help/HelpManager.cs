@@ -19,6 +19,12 @@ namespace ValbeZa.CoreComponents.Help
         /// types in this assembly refer to the plugin without an instance.
         /// </summary>
         internal static readonly Guid PluginId;
+
+        /// <summary>
+        /// Where support tickets go: the exe's SupportTicketUrl app setting, read once when the first help plug-in
+        /// is created.
+        /// </summary>
+        internal static readonly string SupportTicketUrl = System.Configuration.ConfigurationManager.AppSettings["SupportTicketUrl"];
         //
         // Fields
         //
