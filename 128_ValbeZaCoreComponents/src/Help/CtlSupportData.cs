@@ -140,34 +140,42 @@ namespace ValbeZa.CoreComponents.Help
             sendButton.Enabled = false;
             sending = new CancellationTokenSource();
             statusLabel.Text = Resources.Str_CtlSupportData_CompressingSentData + " " + Resources.CtlSupportData_PleaseDoNotCloseThis;
+            // Packing and sending run on the thread pool; the outcome comes back to the dialog's own thread.
+            var token = sending.Token;
+            var outcome = await System.Threading.Tasks.Task.Run(() => PackAndSendAsync(ticket, token)).ConfigureAwait(false);
+            BeginInvoke(new Action(() =>
+            {
+                statusLabel.Text = outcome;
+                sending = null;
+                sendButton.Enabled = true;
+            }));
+        }
+
+        private async System.Threading.Tasks.Task<string> PackAndSendAsync(SupportTicketConfiguration ticket, CancellationToken token)
+        {
             string zipFile = null;
             try
             {
-                zipFile = await new SupportDataPacker(core, this).CreateZipFileAsync(sending.Token);
+                zipFile = await new SupportDataPacker(core, this).CreateZipFileAsync(token).ConfigureAwait(false);
                 if (new FileInfo(zipFile).Length > MaxFileSizeMegabytes * 1024L * 1024L)
-                {
-                    statusLabel.Text = string.Format(Resources.Str_CtlSupportData_FileSizeLimitation, MaxFileSizeMegabytes);
-                    return;
-                }
+                    return string.Format(Resources.Str_CtlSupportData_FileSizeLimitation, MaxFileSizeMegabytes);
                 using (var stream = File.OpenRead(zipFile))
-                    await SupportDataService.Upload(stream, ticket);
-                statusLabel.Text = Resources.Str_CtlSupportData_OnSuccessSendTicket;
+                    await SupportDataService.Upload(stream, ticket).ConfigureAwait(false);
+                return Resources.Str_CtlSupportData_OnSuccessSendTicket;
             }
             catch (OperationCanceledException)
             {
-                statusLabel.Text = "";
+                return "";
             }
             catch (Exception ex)
             {
                 core.Log?.InfoException("Help", ex);
-                statusLabel.Text = Resources.Str_CtlSupportData_OnErrorInSendTicket + " " + ex.Message;
+                return Resources.Str_CtlSupportData_OnErrorInSendTicket + " " + ex.Message;
             }
             finally
             {
                 if (zipFile != null && File.Exists(zipFile))
                     File.Delete(zipFile);
-                sending = null;
-                sendButton.Enabled = true;
             }
         }
     }

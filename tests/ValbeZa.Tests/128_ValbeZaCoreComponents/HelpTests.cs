@@ -55,17 +55,13 @@ namespace ValbeZa.Tests.CoreComponents
 
                             boxes[3].Text = "Charts stay empty";
                             send.PerformClick();
-                            var until = DateTime.Now.AddSeconds(120);
+                            var until = DateTime.Now.AddSeconds(60);
                             while (!send.Enabled && DateTime.Now < until)
                             {
                                 Application.DoEvents();
                                 Thread.Sleep(20);
                             }
-                            int workers, ports;
-                            ThreadPool.GetAvailableThreads(out workers, out ports);
                             sent = (string)status.GetValue(dialog);
-                            if (!send.Enabled)
-                                sent += " (free pool threads: " + workers + ", request seen: " + (body != null) + ")";
                             dialog.FindForm().Close();
                         });
                     }
@@ -76,7 +72,7 @@ namespace ValbeZa.Tests.CoreComponents
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
-                Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the start did not finish");
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
             }
 
             Assert.Null(error);

@@ -21,13 +21,20 @@ namespace ValbeZa.Tests.CoreComponents
             Directory.CreateDirectory(core.Settings.SoundsDir);
             var sound = Path.Combine(core.Settings.SoundsDir, "OrderCancelled.wav");
             File.WriteAllText(sound, "not a wave");
+            try
+            {
+                Assert.Equal(sound, sounds.GetSoundFilePath("OrderCancelled"));
+                Assert.Contains("OrderCancelled", sounds.GetBuildInSounds());
+                Assert.Null(sounds.GetSoundFilePath("NoSuchSound"));
 
-            Assert.Equal(sound, sounds.GetSoundFilePath("OrderCancelled"));
-            Assert.Contains("OrderCancelled", sounds.GetBuildInSounds());
-            Assert.Null(sounds.GetSoundFilePath("NoSuchSound"));
-
-            sounds.PlaySound("NoSuchSound");
-            Assert.Contains("Sound not found: NoSuchSound", File.ReadAllText(core.Log.MainLogFile));
+                sounds.PlaySound("NoSuchSound");
+                Assert.Contains("Sound not found: NoSuchSound", File.ReadAllText(core.Log.MainLogFile));
+            }
+            finally
+            {
+                // The sounds folder is the user's own, not the test's directory.
+                File.Delete(sound);
+            }
         }
     }
 }
