@@ -20,10 +20,10 @@ namespace ValbeZa.CoreComponents.Help
         private const int MaxFileSizeMegabytes = 100;
 
         private readonly ICore core;
-        private readonly TextBox userNameBox = new TextBox { Width = 300 };
-        private readonly TextBox emailBox = new TextBox { Width = 300 };
-        private readonly TextBox ticketNoBox = new TextBox { Width = 300 };
-        private readonly TextBox summaryBox = new TextBox { Width = 300, Height = 60, Multiline = true };
+        private readonly TextBox userNameBox = new TextBox { Width = 250 };
+        private readonly TextBox emailBox = new TextBox { Width = 250 };
+        private readonly TextBox ticketNoBox = new TextBox { Width = 250 };
+        private readonly TextBox summaryBox = new TextBox { Width = 250, Height = 60, Multiline = true };
         private readonly CheckBox logsBox = new CheckBox { Text = "Logs", Checked = true, AutoSize = true };
         private readonly NumericUpDown logsDaysBox = new NumericUpDown { Minimum = 1, Maximum = 365, Value = 3, Width = 60 };
         private readonly CheckBox ordersLogsBox = new CheckBox { Text = "Orders logs", AutoSize = true };
@@ -33,7 +33,7 @@ namespace ValbeZa.CoreComponents.Help
         private readonly CheckBox configsBox = new CheckBox { Text = "Configuration", Checked = true, AutoSize = true };
         private readonly CheckBox userDirectoryBox = new CheckBox { AutoSize = true };
         private readonly CheckBox dataDirectoryBox = new CheckBox { AutoSize = true };
-        private readonly ListBox attachmentsBox = new ListBox { Width = 300, Height = 50 };
+        private readonly ListBox attachmentsBox = new ListBox { Width = 250, Height = 50 };
         private readonly Button attachButton = new Button { AutoSize = true };
         private readonly Button sendButton = new Button { Text = "Send", AutoSize = true };
         private readonly Button cancelButton = new Button { Text = "Cancel", AutoSize = true };
@@ -125,6 +125,7 @@ namespace ValbeZa.CoreComponents.Help
             }
             var ticket = new SupportTicketConfiguration
             {
+                Url = HelpManager.SupportTicketUrl,
                 CustomerNumber = core.LicenseValidator?.ActivationKeyClean ?? "",
                 Key = core.LicenseValidator?.ActivationKey ?? "",
                 UserName = userNameBox.Text + " <" + emailBox.Text + ">",
@@ -139,34 +140,42 @@ namespace ValbeZa.CoreComponents.Help
             sendButton.Enabled = false;
             sending = new CancellationTokenSource();
             statusLabel.Text = Resources.Str_CtlSupportData_CompressingSentData + " " + Resources.CtlSupportData_PleaseDoNotCloseThis;
+            // Packing and sending run on the thread pool; the outcome comes back to the dialog's own thread.
+            var token = sending.Token;
+            var outcome = await System.Threading.Tasks.Task.Run(() => PackAndSendAsync(ticket, token)).ConfigureAwait(false);
+            BeginInvoke(new Action(() =>
+            {
+                statusLabel.Text = outcome;
+                sending = null;
+                sendButton.Enabled = true;
+            }));
+        }
+
+        private async System.Threading.Tasks.Task<string> PackAndSendAsync(SupportTicketConfiguration ticket, CancellationToken token)
+        {
             string zipFile = null;
             try
             {
-                zipFile = await new SupportDataPacker(core, this).CreateZipFileAsync(sending.Token);
+                zipFile = await new SupportDataPacker(core, this).CreateZipFileAsync(token).ConfigureAwait(false);
                 if (new FileInfo(zipFile).Length > MaxFileSizeMegabytes * 1024L * 1024L)
-                {
-                    statusLabel.Text = string.Format(Resources.Str_CtlSupportData_FileSizeLimitation, MaxFileSizeMegabytes);
-                    return;
-                }
+                    return string.Format(Resources.Str_CtlSupportData_FileSizeLimitation, MaxFileSizeMegabytes);
                 using (var stream = File.OpenRead(zipFile))
-                    await SupportDataService.Upload(stream, ticket);
-                statusLabel.Text = Resources.Str_CtlSupportData_OnSuccessSendTicket;
+                    await SupportDataService.Upload(stream, ticket).ConfigureAwait(false);
+                return Resources.Str_CtlSupportData_OnSuccessSendTicket;
             }
             catch (OperationCanceledException)
             {
-                statusLabel.Text = "";
+                return "";
             }
             catch (Exception ex)
             {
                 core.Log?.InfoException("Help", ex);
-                statusLabel.Text = Resources.Str_CtlSupportData_OnErrorInSendTicket + " " + ex.Message;
+                return Resources.Str_CtlSupportData_OnErrorInSendTicket + " " + ex.Message;
             }
             finally
             {
                 if (zipFile != null && File.Exists(zipFile))
                     File.Delete(zipFile);
-                sending = null;
-                sendButton.Enabled = true;
             }
         }
     }
