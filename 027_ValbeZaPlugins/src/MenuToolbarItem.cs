@@ -43,6 +43,5 @@ namespace ValbeZa.Plugins
         public event EventHandler Popup;
         public event EventHandler Select;
         public event EventHandler Deselect;
-        public event Nevron.UI.WinForm.Controls.CommandEventHandler Click;
     }
 }
