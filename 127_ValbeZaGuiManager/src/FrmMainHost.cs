@@ -127,6 +127,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             if (_core.EODScreener is IPluginWorkspace screener)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FundamentalsClassic, null, (s, e) => screener.Restore(new EndOfDayScreenerWorkspaceItemState { IsPro = false }, null)) { Name = CommonUiComponentTypesIds.FundamentalsClassic });
+            if (_core.EODScreener is IPluginWorkspace finViz)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FinVizScreener, null, (s, e) => finViz.Restore(new ValbeZa.EODScreener.FV.PluginStates.FinVizScreenerWorkspaceItemState(), null)) { Name = "FinVizScreener" });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
             if (domManager != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });

@@ -22,6 +22,8 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
 using Newtonsoft.Json;
 using FilterParametersSet = ValbeZa.EODScreener.InternalEod.Parameters.FilterParametersSet;
+using CtlFinVizScreener = ValbeZa.EODScreener.FV.CtlFinVizScreener;
+using FinVizScreenerWorkspaceItemState = ValbeZa.EODScreener.FV.PluginStates.FinVizScreenerWorkspaceItemState;
 
 // Written against the FinViz screener and services that stand nowhere here (see the project file).
 #if UNRESOLVED_API
@@ -61,9 +63,7 @@ namespace ValbeZa.EODScreener
         internal const string FundamentalsProTemplateCategory = "Fundamentals Proffessional";
         internal const string UsageStatisticsContext4InternalService = "V2";
 
-#if UNRESOLVED_API
         private readonly List<CtlFinVizScreener> _finVizScreeners = new List<CtlFinVizScreener>();
-#endif
         private readonly List<CtlEodScreener> _eodScreeners = new List<CtlEodScreener>();
         private readonly Dictionary<string, Task> _runningTasks = new Dictionary<string, Task>();
         private EventHandler _presetsChanged;
@@ -184,12 +184,10 @@ namespace ValbeZa.EODScreener
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-#if UNRESOLVED_API
-            if (state.Id == FinVizScreenerGuiState.STATE_GUID)
+            if (state is FinVizScreenerWorkspaceItemState)
             {
                 return ExecuteOnRender(() => RestoreFinVizScreener((FinVizScreenerWorkspaceItemState)state));
             }
-#endif
             if (state is EndOfDayScreenerWorkspaceItemState)
             {
                 return ExecuteOnRender(() => RestoreEodScreener((EndOfDayScreenerWorkspaceItemState)state));
@@ -1722,7 +1720,6 @@ namespace ValbeZa.EODScreener
         }
 #endif
 
-#if UNRESOLVED_API
         private CtlFinVizScreener RestoreFinVizScreener(FinVizScreenerWorkspaceItemState state)
         {
             CtlFinVizScreener finVizScreener;
@@ -1733,7 +1730,9 @@ namespace ValbeZa.EODScreener
 #endif
             {
                 finVizScreener = new CtlFinVizScreener(null, this, state);
+#if UNRESOLVED_API
                 finVizScreener.OnTreeToolbarItemSelectedAction.Add(OnTreeToolbarItemAction);
+#endif
                 finVizScreener.FinVizDockUi_Show();
             }
 
@@ -1743,7 +1742,6 @@ namespace ValbeZa.EODScreener
             }
             return finVizScreener;
         }
-#endif
 
         private CtlEodScreener RestoreEodScreener(EndOfDayScreenerWorkspaceItemState state)
         {

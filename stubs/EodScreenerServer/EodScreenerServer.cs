@@ -115,8 +115,18 @@ namespace EodScreenerServer
                 }
                 string body;
                 var status = 200;
+                var contentType = "application/json";
                 try
                 {
+                    if (context.Request.Url.AbsolutePath.EndsWith("/export.ashx", StringComparison.Ordinal))
+                    {
+                        var offset = int.TryParse(context.Request.QueryString["r"], out var r) ? r : 0;
+                        var rows = Export(context.Request.QueryString["f"], context.Request.QueryString["c"]);
+                        context.Response.AddHeader("X-Total-Count", rows.Count.ToString(Invariant));
+                        body = string.Join("\n", rows.Skip(offset).Take(ExportPageSize).Prepend(ExportHeader(context.Request.QueryString["c"])));
+                        contentType = "text/csv";
+                    }
+                    else
                     using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                         body = Answer(JObject.Parse(reader.ReadToEnd())).ToString(Newtonsoft.Json.Formatting.None);
                 }
@@ -127,10 +137,65 @@ namespace EodScreenerServer
                 }
                 var bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.StatusCode = status;
-                context.Response.ContentType = "application/json";
+                context.Response.ContentType = contentType;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
+        }
+
+        private const int ExportPageSize = 20;
+
+        /// <summary>Export columns by the screener's column id: No., Ticker, Price, Change (%), Volume.</summary>
+        private static readonly Dictionary<string, string> ExportColumns = new Dictionary<string, string>
+        {
+            ["0"] = "No.", ["1"] = "Symbol", ["65"] = "Price", ["66"] = "ChangePercent", ["67"] = "Volume",
+        };
+
+        private static string ExportHeader(string columns) => string.Join(",", (columns ?? "").Split(',').Select(c => ExportColumns[c]));
+
+        /// <summary>
+        /// The FV screener's export (export.ashx?v=&amp;f=&amp;c=&amp;r=): the CSV lines of the rows that meet
+        /// every filter code of f (e.g. sh_price_u5, ta_sma20_pa10, ta_change_d2, ta_rsi_os30), with the
+        /// columns of c, numbered in the file's order.
+        /// </summary>
+        public List<string> Export(string filters, string columns)
+        {
+            IEnumerable<Dictionary<string, object>> rows = _rows;
+            foreach (var code in (filters ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var condition = ExportCondition(code);
+                rows = rows.Where(row => Meets(row, condition)).ToList();
+            }
+            var ids = (columns ?? "").Split(',');
+            foreach (var id in ids.Where(id => !ExportColumns.ContainsKey(id)))
+                throw new ArgumentException("Unknown column " + id);
+            return rows.Select((row, i) => string.Join(",", ids.Select(id => id == "0" ? (i + 1).ToString(Invariant) : Format(Value(row, ExportColumns[id]))))).ToList();
+        }
+
+        /// <summary>A filter code as one of this server's conditions (Column->operation(arguments)).</summary>
+        private static string ExportCondition(string code)
+        {
+            var m = Regex.Match(code, @"^(sh_price|sh_avgvol|ta_sma20|ta_sma50|ta_changeopen|ta_change|ta_gap|ta_rsi)_([a-z]*?)(\d*)(?:to(\d+))?$");
+            if (!m.Success)
+                throw new ArgumentException("Unknown filter " + code);
+            var column = new Dictionary<string, string> { ["sh_price"] = "Price", ["sh_avgvol"] = "AvgVolume", ["ta_sma20"] = "Sma20Percent", ["ta_sma50"] = "Sma50Percent", ["ta_changeopen"] = "FromOpen", ["ta_change"] = "ChangePercent", ["ta_gap"] = "Gap", ["ta_rsi"] = "Rsi14" }[m.Groups[1].Value];
+            var scale = column == "AvgVolume" ? 1000 : 1;
+            var n = (m.Groups[3].Value == "" ? 0 : double.Parse(m.Groups[3].Value, Invariant)) * scale;
+            string N(double v) => v.ToString(Invariant);
+            if (m.Groups[4].Success)
+                return $"{column}->between({N(n)},{N(double.Parse(m.Groups[4].Value, Invariant) * scale)})";
+            var op = m.Groups[2].Value;
+            var under = column == "Price" || column == "AvgVolume" ? "u" : "d";
+            switch (op)
+            {
+                case "o": case "pa": case "ob": case "nos": return $"{column}->greater({N(n)})";
+                case "pb": return $"{column}->less({N(-n)})";
+                case "os": case "nob": return $"{column}->less({N(n)})";
+                case "u" when under == "u": return $"{column}->less({N(n)})";
+                case "u": return $"{column}->greater({N(n)})";
+                case "d": return $"{column}->less({N(-n)})";
+            }
+            throw new ArgumentException("Unknown filter " + code);
         }
 
         /// <summary>The answer to a screener query: the row count and the page's rows of the selected columns.</summary>

@@ -8,13 +8,13 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Sector_Financial {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Sector_Financial", resourceCulture);
             }
         }
         
         internal static string FP_Sector_Healthcare {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Sector_Healthcare", resourceCulture);
             }
         }
         
@@ -32,43 +32,43 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Sector_Technology {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Sector_Technology", resourceCulture);
             }
         }
         
         internal static string FP_Sector_Utilities {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Sector_Utilities", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Channel {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Channel", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Channel_Down {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Channel_Down", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Channel_Up {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Channel_Up", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Double_Bottom {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Double_Bottom", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Double_Top {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Double_Top", resourceCulture);
             }
         }
         
@@ -92,19 +92,19 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Signal_Head___Shoulders {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Head___Shoulders", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Head___Shoulders_Inverse {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Head___Shoulders_Inverse", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Horizontal_S_R {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Horizontal_S_R", resourceCulture);
             }
         }
         
@@ -128,25 +128,25 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Signal_Multiple_Bottom {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Multiple_Bottom", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Multiple_Top {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Multiple_Top", resourceCulture);
             }
         }
         
         internal static string FP_Signal_New_High {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_New_High", resourceCulture);
             }
         }
         
         internal static string FP_Signal_New_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_New_Low", resourceCulture);
             }
         }
         
@@ -182,13 +182,13 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Signal_TL_Resistance {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_TL_Resistance", resourceCulture);
             }
         }
         
         internal static string FP_Signal_TL_Support {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_TL_Support", resourceCulture);
             }
         }
         
@@ -206,13 +206,13 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Signal_Triangle_Ascending {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Triangle_Ascending", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Triangle_Descending {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Triangle_Descending", resourceCulture);
             }
         }
         
@@ -230,145 +230,145 @@ namespace ValbeZa.EODScreener.Properties {
         
         internal static string FP_Signal_Wedge {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Wedge", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Wedge_Down {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Wedge_Down", resourceCulture);
             }
         }
         
         internal static string FP_Signal_Wedge_Up {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Signal_Wedge_Up", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_10_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_10_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_12_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_12_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_15_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_15_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_2_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_2_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_3_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_3_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_4_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_4_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_5_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_5_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_6_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_6_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_7_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_7_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_8_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_8_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Month___Over_9_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Month___Over_9_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_10_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_10_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_12_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_12_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_15_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_15_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_3_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_3_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_4_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_4_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_5_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_5_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_6_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_6_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_7_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_7_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_8_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_8_", resourceCulture);
             }
         }
         
         internal static string FP_Volatility_Week___Over_9_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_Volatility_Week___Over_9_", resourceCulture);
             }
         }
         

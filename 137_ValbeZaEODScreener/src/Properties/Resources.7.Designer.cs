@@ -48,14 +48,14 @@ namespace ValbeZa.EODScreener.Properties {
         internal static string Str_Above {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("Str_Above", resourceCulture);
             }
         }
         
         internal static string Str_Below {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("Str_Below", resourceCulture);
             }
         }
         

@@ -864,7 +864,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FilterParameterValue_Any {
             get {
-                return null;
+                return ResourceManager.GetString("FilterParameterValue_Any", resourceCulture);
             }
         }
         
@@ -873,7 +873,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_10__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_10__above_SMA200", resourceCulture);
             }
         }
         
@@ -882,7 +882,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_10__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_10__below_SMA200", resourceCulture);
             }
         }
         
@@ -891,7 +891,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_20__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_20__above_SMA200", resourceCulture);
             }
         }
         
@@ -900,7 +900,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_20__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_20__below_SMA200", resourceCulture);
             }
         }
         
@@ -909,7 +909,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_30__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_30__above_SMA200", resourceCulture);
             }
         }
         
@@ -918,7 +918,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_30__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_30__below_SMA200", resourceCulture);
             }
         }
         
@@ -927,7 +927,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_40__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_40__above_SMA200", resourceCulture);
             }
         }
         
@@ -936,7 +936,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_40__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_40__below_SMA200", resourceCulture);
             }
         }
         
@@ -945,7 +945,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_50__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_50__above_SMA200", resourceCulture);
             }
         }
         
@@ -954,7 +954,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_50__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_50__below_SMA200", resourceCulture);
             }
         }
         
@@ -963,7 +963,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_60__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_60__above_SMA200", resourceCulture);
             }
         }
         
@@ -972,7 +972,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_60__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_60__below_SMA200", resourceCulture);
             }
         }
         
@@ -981,7 +981,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_70__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_70__above_SMA200", resourceCulture);
             }
         }
         
@@ -990,7 +990,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_70__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_70__below_SMA200", resourceCulture);
             }
         }
         
@@ -999,7 +999,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_80__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_80__above_SMA200", resourceCulture);
             }
         }
         
@@ -1008,7 +1008,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_80__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_80__below_SMA200", resourceCulture);
             }
         }
         
@@ -1017,7 +1017,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_90__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_90__above_SMA200", resourceCulture);
             }
         }
         
@@ -1026,7 +1026,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_90__below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_90__below_SMA200", resourceCulture);
             }
         }
         
@@ -1035,7 +1035,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_above_SMA200", resourceCulture);
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_below_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_below_SMA200", resourceCulture);
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_crossed_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_crossed_SMA200", resourceCulture);
             }
         }
         
@@ -1062,7 +1062,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_crossed_SMA200_above {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_crossed_SMA200_above", resourceCulture);
             }
         }
         
@@ -1071,7 +1071,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price_crossed_SMA200_below {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price_crossed_SMA200_below", resourceCulture);
             }
         }
         
@@ -1080,7 +1080,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_Price100__above_SMA200 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_Price100__above_SMA200", resourceCulture);
             }
         }
         
@@ -1089,7 +1089,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_above_SMA20 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_above_SMA20", resourceCulture);
             }
         }
         
@@ -1098,7 +1098,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_above_SMA50 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_above_SMA50", resourceCulture);
             }
         }
         
@@ -1107,7 +1107,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_below_SMA20 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_below_SMA20", resourceCulture);
             }
         }
         
@@ -1116,7 +1116,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_below_SMA50 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_below_SMA50", resourceCulture);
             }
         }
         
@@ -1125,7 +1125,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20", resourceCulture);
             }
         }
         
@@ -1134,7 +1134,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20_above {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20_above", resourceCulture);
             }
         }
         
@@ -1143,7 +1143,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20_below {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA20_below", resourceCulture);
             }
         }
         
@@ -1152,7 +1152,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50 {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50", resourceCulture);
             }
         }
         
@@ -1161,7 +1161,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50_above {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50_above", resourceCulture);
             }
         }
         
@@ -1170,7 +1170,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50_below {
             get {
-                return null;
+                return ResourceManager.GetString("FP_200DaySimpleMovingAverage_SMA200_crossed_SMA50_below", resourceCulture);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_10__above_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_10__above_Low", resourceCulture);
             }
         }
         
@@ -1188,7 +1188,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_10__below_High {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_10__below_High", resourceCulture);
             }
         }
         
@@ -1197,7 +1197,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_3__above_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_3__above_Low", resourceCulture);
             }
         }
         
@@ -1206,7 +1206,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_3__below_High {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_3__below_High", resourceCulture);
             }
         }
         
@@ -1215,7 +1215,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_5__above_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_5__above_Low", resourceCulture);
             }
         }
         
@@ -1224,7 +1224,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__0_5__below_High {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__0_5__below_High", resourceCulture);
             }
         }
         
@@ -1233,7 +1233,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__10__or_more_above_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__10__or_more_above_Low", resourceCulture);
             }
         }
         
@@ -1242,7 +1242,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__10__or_more_below_High_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__10__or_more_below_High_", resourceCulture);
             }
         }
         
@@ -1251,7 +1251,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__15__or_more_above_Low {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__15__or_more_above_Low", resourceCulture);
             }
         }
         
@@ -1260,7 +1260,7 @@ namespace ValbeZa.EODScreener.Properties {
         /// </summary>
         internal static string FP_20DayHighLow__15__or_more_below_High_ {
             get {
-                return null;
+                return ResourceManager.GetString("FP_20DayHighLow__15__or_more_below_High_", resourceCulture);
             }
         }
     }

@@ -1,5 +1,4 @@
 using ValbeZa.Plugins;
-using ValbeZa.EODScreener.FV.RawReport;
 
 namespace ValbeZa.EODScreener.FV.Columns
 {

@@ -1,4 +1,3 @@
-using ValbeZa.EODScreener.FV.RawReport;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.EODScreener.FV.Columns

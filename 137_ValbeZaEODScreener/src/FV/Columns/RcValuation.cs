@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValbeZa.EODScreener.FV.RawReport;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.EODScreener.FV.Columns

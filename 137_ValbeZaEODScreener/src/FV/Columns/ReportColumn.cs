@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Screener.ColumnConfig.DataGridView;
+using ValbeZa.API;
 
 namespace ValbeZa.EODScreener.FV.Columns
 {
@@ -109,11 +109,13 @@ namespace ValbeZa.EODScreener.FV.Columns
         {
         }
 
+#if UNRESOLVED_API
         protected ICore GetCore(DataGridViewCell cell)
         {
             var colMgr = cell.GetDataGridView().GetColumnManager();
             return colMgr.GridData.Core;
         }
+#endif
 
         [SuppressMessage("ReSharper", "MemberCanBePrivate.Global")]
         public static ReportColumn GetFromDgvColumn(DataGridViewColumn clm)

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Controls;
 using ValbeZa.EODScreener.FV.Columns;
-using ValbeZa.EODScreener.FV.Settings;
 using ValbeZa.EODScreener.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;

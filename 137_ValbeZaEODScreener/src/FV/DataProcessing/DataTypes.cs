@@ -52,7 +52,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
                 case ScreenerDataType.Performance:
                     str = DataTypes.Performance;
                     break;
-                case ScreenerDataType.TechnicalAnalysis:
+                case ScreenerDataType.Technical:
                     str = DataTypes.Technical;
                     break;
                 case ScreenerDataType.Charts:
@@ -69,13 +69,13 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
                     break;
                 // TickersSelected maps to the TA code; the names differ, but the pairing is used
                 // in both directions.
-                case ScreenerDataType.TickersSelected:
+                case ScreenerDataType.TA:
                     str = DataTypes.TA;
                     break;
                 case ScreenerDataType.News:
                     str = DataTypes.News;
                     break;
-                case ScreenerDataType.SnapshotStats:
+                case ScreenerDataType.Snapshot:
                     str = DataTypes.Snapshot;
                     break;
                 case ScreenerDataType.Custom:
@@ -108,7 +108,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
                 case DataTypes.Performance:
                     return ScreenerDataType.Performance;
                 case DataTypes.Technical:
-                    return ScreenerDataType.TechnicalAnalysis;
+                    return ScreenerDataType.Technical;
                 case DataTypes.Charts:
                     return ScreenerDataType.Charts;
                 case DataTypes.Tickers:
@@ -118,11 +118,11 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
                 case DataTypes.Basic:
                     return ScreenerDataType.Basic;
                 case DataTypes.TA:
-                    return ScreenerDataType.TickersSelected;
+                    return ScreenerDataType.TA;
                 case DataTypes.News:
                     return ScreenerDataType.News;
                 case DataTypes.Snapshot:
-                    return ScreenerDataType.SnapshotStats;
+                    return ScreenerDataType.Snapshot;
                 case DataTypes.Custom:
                     return ScreenerDataType.Custom;
                 default:

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using ValbeZa.API;
 using ValbeZa.EODScreener.FV.Columns;
 using ValbeZa.EODScreener.FV.Parameters;
-using ValbeZa.EODScreener.FV.Settings;
 using ValbeZa.Plugins;
 using ValbeZa.UserSettings;
 
@@ -52,7 +51,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
 
             // This screener URL is built only to pull symbols out of filterInstrument through
             // GetAllSymbolsFromUri; it is never requested.
-            string urlStr = string.Format("https://finviz.com/screener.ashx?v={0}&o={1}",
+            string urlStr = string.Format(Host + "screener.ashx?v={0}&o={1}",
                 dataType,
                 filterInstrument);
 
@@ -75,7 +74,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
 
             var arguments = new List<string>();
             // Filters are joined by commas, lower-cased after HTML encoding.
-            foreach (var parameter in parameters)
+            foreach (var parameter in parameters.GetAllParameters())
                 arguments.Add(parameter.FilterAbbr.EncodeToHtmlParam().ToLower());
 
             var columnIndexes = new List<string>();
@@ -87,7 +86,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
             var filtersString = string.Join(",", arguments);
             var columnsOrdString = string.Join(",", columnIndexes);
 
-            var uri = new Uri($@"https://finviz.com/export.ashx?v={dataType}&f={filtersString}&c={columnsOrdString}" + (startRecord.HasValue ? "&r=" + startRecord.Value : ""));
+            var uri = new Uri(Host + $@"export.ashx?v={dataType}&f={filtersString}&c={columnsOrdString}" + (startRecord.HasValue ? "&r=" + startRecord.Value : ""));
 
             // Symbols found in the final URL are merged into the set taken from filterInstrument,
             // and a null result is skipped.
@@ -99,6 +98,11 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
             return uri;
 
         }
+
+        /// <summary>
+        /// The screener's address: appSettings FinViz.Host of the program's configuration file.
+        /// </summary>
+        internal static string Host = SettingsUtil.GetValue(SettingCategory.Misc, "FinViz", "Host", "https://finviz.com/");
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		// ReSharper disable once UnusedMember.Local

@@ -83,7 +83,7 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
 	            parsingData.Uri = uri;
 
 	            if (htmlParser == null)
-	                htmlParser = new HtmlParser();
+	                htmlParser = new HtmlParser(core);
 
 	            var parseResult = await htmlParser.ParseHtmlCsvAsync(parsingData.Uri);
 	            foreach (var parsedRow in parseResult.Data)

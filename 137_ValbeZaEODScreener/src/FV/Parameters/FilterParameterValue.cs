@@ -69,5 +69,10 @@ namespace ValbeZa.EODScreener.FV.Parameters
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() => Display;
+
+        /// <summary>
+        /// A parameter holds the query value of its current choice (FilterParameter.Value).
+        /// </summary>
+        public static implicit operator string(FilterParameterValue value) => value?.Value;
     }
 }

@@ -6,7 +6,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
     /// <summary>
     /// Holds every filter group in a fixed order, plus a separate signal parameter.
     /// </summary>
-    sealed internal class FilterParametersSet
+    sealed internal partial class FilterParametersSet
     {
         private readonly List<FilterParametersGroup> _filterParametersGroups = new List<FilterParametersGroup>();
 

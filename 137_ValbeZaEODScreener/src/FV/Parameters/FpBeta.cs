@@ -4,9 +4,6 @@ namespace ValbeZa.EODScreener.FV.Parameters
 
 
     using Plugins;
-    using Plugins.EODScreener;
-    using Plugins.EODScreener.FV.Interfaces;
-    using ValbeZa.Plugins.EODScreener.FV;
     using ValbeZa.EODScreener.Properties;
 
     #endregion

@@ -3,13 +3,8 @@ namespace ValbeZa.EODScreener.FV.Parameters
     #region using
 
     using System.Windows.Forms;
-    using Plugins.EODScreener.UserDefinedScreeners;
 
-    using IO.Serialization.Base;
     using Plugins;
-    using Plugins.EODScreener;
-    using Plugins.EODScreener.FV.Interfaces;
-    using ValbeZa.Plugins.EODScreener.FV;
     using ValbeZa.EODScreener.Properties;
 
     #endregion

@@ -14,12 +14,12 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // The order of the list is the order of enumeration, and each Name must be unique.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpNextEarningsDate(),
-                                        new FpNextQuarterEpsEstimate(),
-                                        new FpNextQuarterEstimateRevisions(),
-                                        new FpNextYearEpsEstimate(),
-                                        new FpNextYearEstimateRevisions(),
-                                        new FpEpsLast4Quarters()
+                                        new FpEarningsDate(),
+                                        new FpEpsGrowthThisYear(),
+                                        new FpEpsGrowthQtrOverQtr(),
+                                        new FpEpsGrowthNextYears(),
+                                        new FpEpsGrowthNext5Years(),
+                                        new FpEpsGrowthPast5Years()
                                     });
         }
 

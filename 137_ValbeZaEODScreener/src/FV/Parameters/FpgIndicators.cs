@@ -13,15 +13,15 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // Names are checked for uniqueness only within this group, not against other groups.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpAroon(),
+                                        new FpSma50(),
                                         new FpCandlestick(),
-                                        new FpMovingAverages(),
-                                        new FpHighLow(),
-                                        new FpMacd(),
-                                        new FpRsi(),
-                                        new FpTrendLine(),
-                                        new FpStochastic(),
-                                        new FpBollingerBands()
+                                        new FpSma20(),
+                                        new Fp52DayHighLow(),
+                                        new Fp20DayHighLow(),
+                                        new FpRsi14(),
+                                        new FpSma200(),
+                                        new Fp50DayHighLow(),
+                                        new FpVolatility()
                                     });
         }
 

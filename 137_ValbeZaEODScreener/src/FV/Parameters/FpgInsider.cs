@@ -14,7 +14,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
             InitParamters4Group(new List<FilterParameter>
                                     {
                                         new FpInsiderOwnership(),
-                                        new FpPlannedInsiderSellingPast6Month(),
+                                        new FpInsiderTransactions(),
                                         new FpInstitutionalOwnership()
                                     });
         }

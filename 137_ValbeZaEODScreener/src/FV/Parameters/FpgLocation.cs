@@ -13,11 +13,11 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // The order of this list is the order in which the parameters are enumerated.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpLocationRegionId(),
-                                        new FpLocationSectorId(),
-                                        new FpLocationIndustryId(),
-                                        new FpLocationCountryId(),
-                                        new FpLocationIndexId()
+                                        new FpBeta(),
+                                        new FpSector(),
+                                        new FpIndustry(),
+                                        new FpCountry(),
+                                        new FpIndex()
                                     });
         }
 

@@ -14,9 +14,9 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // If two of these share a Name, the constructor throws.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpOptionableShortable(),
+                                        new FpOptionShort(),
                                         new FpDividendYield(),
-                                        new FpMarketCap()
+                                        new FpAnalystRecom()
                                     });
         }
 

@@ -14,7 +14,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // SpecificFilterParameters.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpCurrentPrice(),
+                                        new FpPrice(),
                                         new FpChangeFromOpen(),
                                         new FpGap(),
                                     });

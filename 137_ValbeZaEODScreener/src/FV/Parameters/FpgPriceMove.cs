@@ -13,9 +13,9 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // The order is kept, and each Name must be unique within this group.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpPriceOverNextYear(),
-                                        new FpPriceMovement(),
-                                        new FpPriceMovementThisYear()
+                                        new FpChange(),
+                                        new FpPerformance1(),
+                                        new FpPerformance2()
                                     });
         }
 

@@ -14,15 +14,15 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // Name, the group throws when it is constructed.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpPeForwardYear1(),
-                                        new FpPeForwardYear2(),
-                                        new FpPriceToFreeCashFlow(),
-                                        new FpPriceToSalesRatioTtm(),
-                                        new FpDebtOverCapital(),
-                                        new FpDebtOverEquity(),
-                                        new FpInterestCoverage(),
-                                        new FpPcfRation(),
-                                        new FpPriceToLongTermDebt()
+                                        new FpForwardPe(),
+                                        new FpPe(),
+                                        new FpPriceFreeCashFlow(),
+                                        new FpPs(),
+                                        new FpLtDebtEquity(),
+                                        new FpDebtEquity(),
+                                        new FpCurrentRatio(),
+                                        new FpPriceCash(),
+                                        new FpQuickRatio()
                                     });
         }
 

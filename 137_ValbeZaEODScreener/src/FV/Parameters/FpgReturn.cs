@@ -14,11 +14,11 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // year. Their Names must still differ.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpReturnOnEquityPercentTtm(), 
-                                        new FpReturnOnEquityPercentThisYear(),
-                                        new FpReturnOnEquityPercentNextYear(),
-                                        new FpReturnOnInvestedCapitalTtm(),
-                                        new FpReturnOnAssetTtm()
+                                        new FpReturnOnEquity(), 
+                                        new FpGrossMargin(),
+                                        new FpOperatingMargin(),
+                                        new FpReturnOnInvestment(),
+                                        new FpReturnOnAssets()
                                     });
         }
 

@@ -14,9 +14,9 @@ namespace ValbeZa.EODScreener.FV.Parameters
             // The order is kept, and a duplicate Name throws.
             InitParamters4Group(new List<FilterParameter>
                                     {
-                                        new FpSalesPast5Year(), 
-                                        new FpSalesQuarterYearOverYear(),
-                                        new FpSalesGrowthThisYear()
+                                        new FpSalesGrowthPast5Years(), 
+                                        new FpSalesGrowthQtrOverQtr(),
+                                        new FpNetProfitMargin()
                                     });
         }
 

@@ -15,7 +15,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
             InitParamters4Group(new List<FilterParameter>
                                     {
                                         new FpCurrentVolume(),
-                                        new FpAverageVolume3Month(),
+                                        new FpAverageVolume(),
                                         new FpRelativeVolume()
                                     });
         }

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValbeZa.EODScreener.FV.Columns;
+using ValbeZa.EODScreener.FV.DataProcessing;
+using ValbeZa.EODScreener.FV.Parameters;
+using ValbeZa.EODScreener.FV.PluginStates;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.EODScreener.FV
+{
+    /// <summary>
+    /// The FinViz-style screener window: one list a filter parameter, grouped as the filter set groups
+    /// them, and a grid of the export's rows that meet the chosen filters (RequestBuilder, Requester).
+    /// </summary>
+    internal sealed class CtlFinVizScreener : AlroniaBaseUserControl, IWorkspaceItem
+    {
+        private const string Title = "FinViz Screener";
+        private readonly ScreenerManager _manager;
+        private readonly FilterParametersSet _parameters = new FilterParametersSet();
+        private readonly List<ReportColumn> _columns = new List<ReportColumn> { new RcNo(), new RcTicker(), new RcPrice(), new RcChange(), new RcVolume() };
+        private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
+        private readonly FlowLayoutPanel _filters = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+        private readonly Label _status = new Label { AutoSize = true, Padding = new Padding(6, 6, 0, 0) };
+        private Requester _requester;
+
+        internal readonly DataGridView Grid = new DataGridView
+        {
+            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+            RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+        };
+
+        public CtlFinVizScreener(IControlHost controlHost, ScreenerManager manager)
+            : this(controlHost, manager, null)
+        {
+        }
+
+        public CtlFinVizScreener(IControlHost controlHost, ScreenerManager manager, FinVizScreenerWorkspaceItemState state)
+        {
+            _manager = manager;
+            ControlHost = controlHost;
+            state?.Template?.Apply2Parameters(_parameters);
+
+            var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
+            var screen = new Button { Text = "Screen", AutoSize = true };
+            var reset = new Button { Text = "Reset", AutoSize = true };
+            screen.Click += async (s, e) => await ScreenAsync();
+            reset.Click += (s, e) => { _parameters.Reset(); BuildFilters(); };
+            toolbar.Controls.AddRange(new Control[] { screen, reset, _status });
+
+            foreach (var column in _columns)
+                Grid.Columns.Add(column.CreateDgvColumn());
+            _split.Panel1.Controls.Add(_filters);
+            _split.Panel2.Controls.Add(Grid);
+            Controls.Add(_split);
+            Controls.Add(toolbar);
+            Size = new Size(900, 500);
+            _split.SplitterDistance = 300;
+            BuildFilters();
+        }
+
+        internal FilterParametersSet Parameters => _parameters;
+
+        /// <summary>
+        /// Puts the screener in a document of the main window and screens.
+        /// </summary>
+        public new void Show()
+        {
+            if (ControlHost == null)
+                _manager.Core?.GuiManager?.HostManager?.AddControl(this, Title, Title);
+            base.Show();
+            ScreenAsync().ContinueWith(t => { }, TaskScheduler.Default);
+        }
+
+        internal void FinVizDockUi_Show()
+        {
+            Show();
+        }
+
+        private void BuildFilters()
+        {
+            _filters.Controls.Clear();
+            foreach (var group in _parameters.Groups)
+            {
+                _filters.Controls.Add(new Label { Text = group.DisplayName, AutoSize = true, Font = new Font(Font, FontStyle.Bold) });
+                foreach (var parameter in group)
+                {
+                    var list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260, Tag = parameter };
+                    list.Items.AddRange(parameter.Values.Cast<object>().ToArray());
+                    list.SelectedItem = parameter.Values.FirstOrDefault(v => v.Equals(parameter.Value));
+                    list.SelectedIndexChanged += (s, e) => parameter.Value = (FilterParameterValue)list.SelectedItem;
+                    _filters.Controls.Add(new Label { Text = parameter.DisplayName, AutoSize = true });
+                    _filters.Controls.Add(list);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Downloads the rows that meet the chosen filters and shows them.
+        /// </summary>
+        internal async Task ScreenAsync()
+        {
+            try
+            {
+                _status.Text = "Loading...";
+                var core = _manager.Core;
+                if (_requester == null)
+                    _requester = new Requester(core, rows => { }, (rows, total) => { });
+                var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, _parameters, "", _columns, null, out var symbols);
+                var result = await _requester.DownloadDataAsync(new Request(uri, _columns, symbols));
+                Grid.Rows.Clear();
+                foreach (var row in result)
+                    Grid.Rows.Add(row.ToArray());
+                _status.Text = result.Count + " rows";
+            }
+            catch (Exception e)
+            {
+                _status.Text = e.Message;
+            }
+        }
+
+        public IEnumerable<IWorkspaceItem> SubItems => Enumerable.Empty<IWorkspaceItem>();
+
+        /// <summary>
+        /// The screen as a template of the parameters set to a value other than "any".
+        /// </summary>
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            var chosen = _parameters.GetAllParameters().Where(p => p.Value != string.Empty);
+            return new FinVizScreenerWorkspaceItemState { Template = new FinVizTemplateItem { Params = chosen.Select(p => new FinVizTemplateItemParam(p)).ToList() } };
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ValbeZa.Core;
+using ValbeZa.EODScreener.FV.Columns;
+using ValbeZa.EODScreener.FV.DataProcessing;
+using ValbeZa.EODScreener.FV.Parameters;
+using Xunit;
+
+namespace ValbeZa.Tests.EODScreener
+{
+    /// <summary>
+    /// The FinViz-style screener (137's FV): its filter set builds the export request, which the requester
+    /// downloads from the stand-in, reached through the screener's address setting, on the given daily bars.
+    /// </summary>
+    public class FinVizScreenerTests
+    {
+        [Fact]
+        public void FilterKeepsTheRowsThatMeetIt()
+        {
+            var csv = Path.Combine(Path.GetTempPath(), "valbeza-finviz-" + Guid.NewGuid().ToString("N") + ".csv");
+            // Last closes: AAA 4, BBB 8, CCC 12, DDD 3.
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume" }
+                .Concat(new[] { ("AAA", 4.0), ("BBB", 8.0), ("CCC", 12.0), ("DDD", 3.0) }
+                    .SelectMany(s => Enumerable.Range(0, 2).Select(day => string.Join(",", s.Item1,
+                        new DateTime(2024, 3, 1).AddDays(day).ToString("yyyy-MM-dd"), s.Item2, s.Item2, s.Item2, s.Item2, 1000)))));
+            try
+            {
+                using (var server = new EodScreenerServer.EodScreenerServer(csv))
+                {
+                    RequestBuilder.Host = server.Address;
+                    var core = new ACore();
+                    var set = new FilterParametersSet();
+                    set.GetParameter(nameof(FpPrice)).Value = "sh_price_u10";
+                    var columns = new List<ReportColumn> { new RcNo(), new RcTicker(), new RcPrice() };
+                    var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, set, "", columns, null, out var symbols);
+                    var rows = new Requester(core, r => { }, (n, total) => { })
+                        .DownloadDataAsync(new Request(uri, columns, symbols)).GetAwaiter().GetResult();
+
+                    Assert.Equal(new[] { "AAA", "BBB", "DDD" }, rows.Select(r => (string)r[1]).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
+        }
+    }
+}
