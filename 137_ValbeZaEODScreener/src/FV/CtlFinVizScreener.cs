@@ -21,7 +21,7 @@ namespace ValbeZa.EODScreener.FV
         private const string Title = "FinViz Screener";
         private readonly ScreenerManager _manager;
         private readonly FilterParametersSet _parameters = new FilterParametersSet();
-        private readonly List<ReportColumn> _columns = new List<ReportColumn> { new RcNo(), new RcTicker(), new RcPrice(), new RcChange(), new RcVolume() };
+        private readonly List<ReportColumn> _columns = new List<ReportColumn> { new RcTicker(), new RcPrice(), new RcChange() };
         private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel _filters = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
         private readonly Label _status = new Label { AutoSize = true, Padding = new Padding(6, 6, 0, 0) };
@@ -89,8 +89,9 @@ namespace ValbeZa.EODScreener.FV
                 foreach (var parameter in group)
                 {
                     var list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260, Tag = parameter };
-                    list.Items.AddRange(parameter.Values.Cast<object>().ToArray());
-                    list.SelectedItem = parameter.Values.FirstOrDefault(v => v.Equals(parameter.Value));
+                    var values = parameter.Values ?? new FilterParameterValue[0];
+                    list.Items.AddRange(values.Cast<object>().ToArray());
+                    list.SelectedItem = values.FirstOrDefault(v => v.Equals(parameter.Value));
                     list.SelectedIndexChanged += (s, e) => parameter.Value = (FilterParameterValue)list.SelectedItem;
                     _filters.Controls.Add(new Label { Text = parameter.DisplayName, AutoSize = true });
                     _filters.Controls.Add(list);

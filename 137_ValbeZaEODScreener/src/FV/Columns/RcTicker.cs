@@ -25,16 +25,16 @@ namespace ValbeZa.EODScreener.FV.Columns
         /// <summary>
         /// CreateDgvColumn below casts to this type, so the two must stay in step.
         /// </summary>
-        protected override Type DgvColumnType => typeof(DataGridViewLinkColumn);
+        protected override Type DgvColumnType => typeof(DataGridViewUrlColumn);
 
         public override DataGridViewColumn CreateDgvColumn()
         {
             // All three link states use black, so the ticker looks like plain text in every click
             // state.
             var clm = base.CreateDgvColumn();
-            ((DataGridViewLinkColumn)clm).LinkColor =
-                ((DataGridViewLinkColumn)clm).ActiveLinkColor =
-                ((DataGridViewLinkColumn)clm).VisitedLinkColor = System.Drawing.Color.Black;
+            ((DataGridViewUrlColumn)clm).LinkColor =
+                ((DataGridViewUrlColumn)clm).ActiveLinkColor =
+                ((DataGridViewUrlColumn)clm).VisitedLinkColor = System.Drawing.Color.Black;
             return clm;
         }
 
