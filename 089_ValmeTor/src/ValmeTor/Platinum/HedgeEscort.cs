@@ -22,7 +22,8 @@ namespace ValmeTor.Platinum
     {
         private readonly ICore _core;
         private readonly ListView _positions = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
-        private readonly ComboBox _stopEscorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260 };
+        private readonly ComboBox _stopEscorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
+        private readonly PropertyGrid _inputs = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private readonly List<EscortedPosition> _escorted = new List<EscortedPosition>();
 
         public HedgeEscort(ICore core)
@@ -38,7 +39,10 @@ namespace ValmeTor.Platinum
             var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             bar.Controls.AddRange(new Control[] { _stopEscorts, attach, refresh });
             Controls.Add(_positions);
+            Controls.Add(_inputs);
             Controls.Add(bar);
+            Size = new System.Drawing.Size(980, 360);
+            _stopEscorts.SelectedIndexChanged += (s, e) => _inputs.SelectedObject = new EscortManager(_core).GetEscortObject(null, "Stop_", (string)_stopEscorts.SelectedItem);
             _stopEscorts.Items.AddRange(StopEscortNames().ToArray());
             if (_stopEscorts.Items.Count > 0)
                 _stopEscorts.SelectedIndex = 0;
@@ -133,10 +137,10 @@ namespace ValmeTor.Platinum
         private void AttachSelected()
         {
             var position = _positions.SelectedItems.Count > 0 ? _positions.SelectedItems[0].Tag as ITradingPosition : null;
-            var name = _stopEscorts.SelectedItem as string;
-            if (position == null || name == null || _core.HistoryManager == null)
+            var stop = _inputs.SelectedObject as IStopBase;
+            if (position == null || stop == null || _core.HistoryManager == null)
                 return;
-            var stop = new EscortManager(_core).GetEscortObject(null, "Stop_", name) as IStopBase;
+            _inputs.SelectedObject = ((IEscortBase)stop).CloneEscort() ?? new EscortManager(_core).GetEscortObject(null, "Stop_", (string)_stopEscorts.SelectedItem);
             _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(position.Instrument, TimeFrame.Day1, 300)).ContinueWith(t =>
             {
                 if (t.Status != TaskStatus.RanToCompletion || t.Result == null || t.Result.Count == 0)
