@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using Nevron.UI.WinForm.Docking;
+using ValbeZa.EODScreener.InternalEod.PluginStates;
 using ValbeZa.GuiManager.Properties;
 using ValbeZa.GuiManager.StatusBar;
 using ValbeZa.Helper;
@@ -124,6 +125,8 @@ namespace ValbeZa.GuiManager
                 }) { Name = MainMenuItems.ListChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
+            if (_core.EODScreener is IPluginWorkspace screener)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FundamentalsClassic, null, (s, e) => screener.Restore(new EndOfDayScreenerWorkspaceItemState { IsPro = false }, null)) { Name = CommonUiComponentTypesIds.FundamentalsClassic });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
             if (domManager != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });
@@ -185,6 +188,20 @@ namespace ValbeZa.GuiManager
             var pad = domManager.CreateTradingPad(Guid.NewGuid(), null, null);
             pad.SetParameters(null, instrument, null);
             AddControl(pad, Resources.FrmMainHost_DOM, instrument.Symbol);
+        }
+
+        /// <summary>
+        /// Hot keys act on the chart in front: its chart group's keys, then the trading manager's
+        /// hot keys on the chart's instrument.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var chart = _dockManager.DocumentManager.ActiveDocument?.Client as IChart;
+            if (chart?.ChartGroup != null && chart.ChartGroup.ProcessHotKey(keyData, chart))
+                return true;
+            if (chart?.Instrument != null && _core.TradingManager != null && _core.TradingManager.ProcessTradingKeys(keyData, chart.Instrument, _core.TimeFrame))
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #region IHostManager
