@@ -17,6 +17,7 @@ namespace ValbeZa.Plugins
             MenuItem.DropDownOpening += (s, e) => Popup?.Invoke(this, e);
             MenuItem.MouseEnter += (s, e) => Select?.Invoke(this, e);
             MenuItem.MouseLeave += (s, e) => Deselect?.Invoke(this, e);
+            MenuItem.Click += (s, e) => Click?.Invoke(this, new Nevron.UI.WinForm.Controls.CommandEventArgs(null));
         }
 
         public ToolStripMenuItem MenuItem { get; }
@@ -41,5 +42,6 @@ namespace ValbeZa.Plugins
         public event EventHandler Popup;
         public event EventHandler Select;
         public event EventHandler Deselect;
+        public event Nevron.UI.WinForm.Controls.CommandEventHandler Click;
     }
 }

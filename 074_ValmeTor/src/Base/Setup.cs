@@ -208,6 +208,7 @@ namespace ValmeTor.Base
 		/// <param name="tp1"></param>
 		public void SetTargetPrice1(double tp1)
 		{
+			_priceTarget1 = tp1;
 		}
 		/// <summary>
 		/// Save the given price as the target level price 2
@@ -304,7 +305,7 @@ namespace ValmeTor.Base
 		/// </summary>
 		public double GetTargetPrice1()
 		{
-			return 0;
+			return _priceTarget1;
 		}
 		/// <summary>
 		/// Return the target price 2 for that setup, or 0 if not set
@@ -660,7 +661,7 @@ namespace ValmeTor.Base
 		/// <returns></returns>
 		public OrderWrapper GetTargetOrder1()
 		{
-			return null;
+			return _targetOrder1;
 		}
 
 		public OrderWrapper GetTargetStopOrder1()
@@ -896,6 +897,7 @@ namespace ValmeTor.Base
 
 		public void SetTargetOrder1(OrderWrapper to)
 		{
+			_targetOrder1 = to;
 		}
 
 		public void SetTargetStopOrder1(OrderWrapper tso)

@@ -8,6 +8,7 @@ using ValbeZa.RealtimeManager.SimulateDatafeed;
 using ValbeZa.Tests.TradingManager;
 using ValmeTor.Platinum;
 using ValmeTor.StopEscorts;
+using ValmeTor.TargetEscorts;
 using Xunit;
 
 namespace ValbeZa.Tests.ValmeTor
@@ -22,17 +23,7 @@ namespace ValbeZa.Tests.ValmeTor
         [Fact]
         public void AStopEscortOnASimulatedPositionMovesItsStopAsTheBarsRise()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-hedge-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
-            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
-            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-            var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
-            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
-            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-            quotes.Quote(instrument, 100.5);
-            core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 10, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            var core = Trade(out var instrument, out var quotes);
             var position = core.TradingManager.GetOpenedPosition(instrument);
 
             var bars = StopBarByBarTests.RisingBars.Select((b, i) => new Bar(new DateTime(2024, 1, 1).AddDays(i), b[0], b[1], b[2], b[3], 100)).ToList();
@@ -53,6 +44,46 @@ namespace ValbeZa.Tests.ValmeTor
             Assert.Equal(101, stopOrder().StopPrice);
 
             quotes.Quote(instrument, 100.75);
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+        }
+
+        /// <summary>
+        /// A core whose simulation account bought 10 ABC at 100.5 from the quotes datafeed.
+        /// </summary>
+        private static ACore Trade(out Instrument instrument, out TradingManagerTests.QuotesDatafeed quotes)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-hedge-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Quote(instrument, 100.5);
+            core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 10, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            return core;
+        }
+
+        /// <summary>
+        /// A target escort attached to a simulated position places its first target as a limit order that
+        /// closes the position there.
+        /// </summary>
+        [Fact]
+        public void ATargetEscortOnASimulatedPositionPlacesItsTarget()
+        {
+            var core = Trade(out var instrument, out var quotes);
+            var position = core.TradingManager.GetOpenedPosition(instrument);
+            var store = new BarStore(instrument, TimeFrame.Day1);
+            store.Add(new Bar(new DateTime(2024, 1, 1), 100, 101, 99, 100.5, 100));
+
+            new HedgeEscort(core).AttachTargetEscort(position, new Target_FixTick2Levels { TicksToLevel1 = 200, TicksToLevel2 = 400 }, store);
+
+            var target = core.TradingManager.RegisteredOrders.Single(o => o.Type == OrderType.Limit);
+            Assert.Equal(OrderDirection.Sell, target.OrderDirection);
+            Assert.Equal(102.5, target.Price, 6);
+            quotes.Quote(instrument, 102.6);
             Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
         }
     }

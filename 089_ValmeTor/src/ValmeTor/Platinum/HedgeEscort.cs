@@ -14,15 +14,15 @@ using ValmeTor.PreferenceManager;
 namespace ValmeTor.Platinum
 {
     /// <summary>
-    /// The hedge-escort window: the running positions of the trading accounts, and the stop escort attached
-    /// to each. An attached stop escort places the position's stop at its initial stop and moves it, bar by
+    /// The hedge-escort window: the running positions of the trading accounts, and the escorts attached
+    /// to each. An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
     /// bar, as its rule says; it never moves the stop against the position.
     /// </summary>
     public class HedgeEscort : AlroniaBaseUserControl
     {
         private readonly ICore _core;
         private readonly ListView _positions = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
-        private readonly ComboBox _stopEscorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
+        private readonly ComboBox _escorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
         private readonly PropertyGrid _inputs = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private readonly List<EscortedPosition> _escorted = new List<EscortedPosition>();
 
@@ -32,20 +32,20 @@ namespace ValmeTor.Platinum
             Text = TEStringsResourceManager.GetString("Str_HedgeEscort");
             foreach (var column in new[] { "Account", "Instrument", "Position", "Quantity", "Entry", "Stop escort", "Stop" })
                 _positions.Columns.Add(column, 110);
-            var attach = new Button { Text = "Attach stop escort", AutoSize = true };
+            var attach = new Button { Text = "Attach escort", AutoSize = true };
             attach.Click += (s, e) => AttachSelected();
             var refresh = new Button { Text = "Refresh", AutoSize = true };
             refresh.Click += (s, e) => RefreshPositions();
             var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            bar.Controls.AddRange(new Control[] { _stopEscorts, attach, refresh });
+            bar.Controls.AddRange(new Control[] { _escorts, attach, refresh });
             Controls.Add(_positions);
             Controls.Add(_inputs);
             Controls.Add(bar);
             Size = new System.Drawing.Size(980, 360);
-            _stopEscorts.SelectedIndexChanged += (s, e) => _inputs.SelectedObject = new EscortManager(_core).GetEscortObject(null, "Stop_", (string)_stopEscorts.SelectedItem);
-            _stopEscorts.Items.AddRange(StopEscortNames().ToArray());
-            if (_stopEscorts.Items.Count > 0)
-                _stopEscorts.SelectedIndex = 0;
+            _escorts.SelectedIndexChanged += (s, e) => _inputs.SelectedObject = Escort((string)_escorts.SelectedItem);
+            _escorts.Items.AddRange(EscortNames().ToArray());
+            if (_escorts.Items.Count > 0)
+                _escorts.SelectedIndex = 0;
             if (_core.TradingManager != null)
             {
                 _core.TradingManager.NewPosition += (s, e) => BeginRefresh();
@@ -55,12 +55,12 @@ namespace ValmeTor.Platinum
         }
 
         /// <summary>
-        /// The stop escorts of the escort dlls, by the names the escort manager creates them by.
+        /// The stop and target escorts of the escort dlls, by the names the escort manager creates them by.
         /// </summary>
-        public IEnumerable<string> StopEscortNames()
+        public IEnumerable<string> EscortNames()
         {
-            return _core.ApiManager.Indicator.Where(t => typeof(IStopBase).IsAssignableFrom(t) && t.Name.StartsWith("Stop_") && !t.IsAbstract)
-                .Select(t => "Stop_" + t.Namespace + "." + t.Name + ",1").OrderBy(n => n);
+            return _core.ApiManager.Indicator.Where(t => (typeof(IStopBase).IsAssignableFrom(t) && t.Name.StartsWith("Stop_") || typeof(ITargetBase).IsAssignableFrom(t) && t.Name.StartsWith("Target_")) && !t.IsAbstract)
+                .Select(t => t.Name.Substring(0, t.Name.IndexOf('_') + 1) + t.Namespace + "." + t.Name + ",1").OrderBy(n => n);
         }
 
         /// <summary>
@@ -104,6 +104,41 @@ namespace ValmeTor.Platinum
         }
 
         /// <summary>
+        /// Attaches the target escort to the position: its first target level over the given bars gets a limit
+        /// order that closes the position's quantity there.
+        /// </summary>
+        public Setup AttachTargetEscort(ITradingPosition position, ITargetBase target, IBarStore bars)
+        {
+            var setup = new Setup(null, position.Instrument, TimeFrame.Day1, null, null, null)
+            {
+                tradeDirection = position.Type == PositionType.Short ? TradeDirection.Sell : TradeDirection.Buy,
+                OrderSize = Math.Abs(position.Quantity),
+            };
+            setup.SetEntryPrice(position.EntryPrice);
+            var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
+            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
+            ((TargetBase)target).RetrieveTargets(setup, null, feeder);
+            setup.SetTargetPrice1(feeder.targetPrice1);
+            var order = _core.TradingManager.SubmitOrder(new Order4Place
+            {
+                Account = position.Account,
+                Instrument = position.Instrument,
+                Type = OrderType.Limit,
+                OrderDirection = setup.tradeDirection == TradeDirection.Buy ? OrderDirection.Sell : OrderDirection.Buy,
+                Quantity = setup.OrderSize,
+                Price = feeder.targetPrice1,
+                Name = target.GetType().Name,
+                Mode = OrderMode.Direct,
+                Tif = TimeInForce.Gtc,
+            }, false);
+            var targetOrder = new OrderWrapper { Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order) };
+            targetOrder.Initialize(null, target.GetType().Name, feeder.targetPrice1, setup.OrderSize, OrderState.Limit,
+                setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy, OrderType.Limit, OrderMode.Direct, position.Instrument);
+            setup.SetTargetOrder1(targetOrder);
+            return setup;
+        }
+
+        /// <summary>
         /// A bar of the escorted position's instrument: a bar of a later day is added, one of the last day
         /// updates it; then the stop escort gives the current stop, and a stop in the position's favour moves
         /// the stop order there.
@@ -137,10 +172,10 @@ namespace ValmeTor.Platinum
         private void AttachSelected()
         {
             var position = _positions.SelectedItems.Count > 0 ? _positions.SelectedItems[0].Tag as ITradingPosition : null;
-            var stop = _inputs.SelectedObject as IStopBase;
-            if (position == null || stop == null || _core.HistoryManager == null)
+            var escort = _inputs.SelectedObject as IEscortBase;
+            if (position == null || escort == null || _core.HistoryManager == null)
                 return;
-            _inputs.SelectedObject = ((IEscortBase)stop).CloneEscort() ?? new EscortManager(_core).GetEscortObject(null, "Stop_", (string)_stopEscorts.SelectedItem);
+            _inputs.SelectedObject = escort.CloneEscort() ?? Escort((string)_escorts.SelectedItem);
             _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(position.Instrument, TimeFrame.Day1, 300)).ContinueWith(t =>
             {
                 if (t.Status != TaskStatus.RanToCompletion || t.Result == null || t.Result.Count == 0)
@@ -150,7 +185,12 @@ namespace ValmeTor.Platinum
                 }
                 BeginInvoke((Action)(() =>
                 {
-                    var setup = AttachStopEscort(position, stop, t.Result);
+                    if (escort is ITargetBase)
+                    {
+                        AttachTargetEscort(position, (ITargetBase)escort, t.Result);
+                        return;
+                    }
+                    var setup = AttachStopEscort(position, (IStopBase)escort, t.Result);
                     _core.RealtimeManager?.SubscribeLevel1(position.Instrument, quote =>
                     {
                         if (quote.LastPrice > 0)
@@ -159,6 +199,14 @@ namespace ValmeTor.Platinum
                     RefreshPositions();
                 }));
             });
+        }
+
+        /// <summary>
+        /// The escort of the given name, created by the escort manager.
+        /// </summary>
+        private IEscortBase Escort(string name)
+        {
+            return name == null ? null : new EscortManager(_core).GetEscortObject(null, name.Substring(0, name.IndexOf('_') + 1), name);
         }
 
         private void BeginRefresh()
