@@ -69,33 +69,13 @@ namespace ValmeTor.Platinum
         /// </summary>
         public Setup AttachStopEscort(ITradingPosition position, IStopBase stop, IBarStore bars)
         {
-            var setup = new Setup(null, position.Instrument, TimeFrame.Day1, null, null, null)
-            {
-                tradeDirection = position.Type == PositionType.Short ? TradeDirection.Sell : TradeDirection.Buy,
-                OrderSize = Math.Abs(position.Quantity),
-            };
-            setup.SetEntryPrice(position.EntryPrice);
+            var setup = NewSetup(position);
             setup.SetTradeMode(TradeMode.trading);
             var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
             setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
             setup.ActiveStop = setup.InitialStop;
-
-            var order = _core.TradingManager.SubmitOrder(new Order4Place
-            {
-                Account = position.Account,
-                Instrument = position.Instrument,
-                Type = OrderType.Stop,
-                OrderDirection = setup.tradeDirection == TradeDirection.Buy ? OrderDirection.Sell : OrderDirection.Buy,
-                Quantity = setup.OrderSize,
-                StopPrice = setup.InitialStop,
-                Name = stop.GetType().Name,
-                Mode = OrderMode.Direct,
-                Tif = TimeInForce.Gtc,
-            }, false);
-            var stopOrder = new OrderWrapper { IsStopLoss = true };
-            stopOrder.Initialize(null, stop.GetType().Name, setup.InitialStop, setup.OrderSize, OrderState.Stop,
-                setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy, OrderType.Stop, OrderMode.Direct, position.Instrument);
-            stopOrder.Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order);
+            var stopOrder = PlaceExit(position, setup, OrderType.Stop, setup.InitialStop, stop.GetType().Name);
+            stopOrder.IsStopLoss = true;
             setup.SetStopOrder(stopOrder);
             PAWrapper.ExternalEscortActive = true;
             lock (_escorted)
@@ -109,33 +89,49 @@ namespace ValmeTor.Platinum
         /// </summary>
         public Setup AttachTargetEscort(ITradingPosition position, ITargetBase target, IBarStore bars)
         {
+            var setup = NewSetup(position);
+            var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
+            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
+            ((TargetBase)target).RetrieveTargets(setup, null, feeder);
+            setup.SetTargetPrice1(feeder.targetPrice1);
+            setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+            return setup;
+        }
+
+        private static Setup NewSetup(ITradingPosition position)
+        {
             var setup = new Setup(null, position.Instrument, TimeFrame.Day1, null, null, null)
             {
                 tradeDirection = position.Type == PositionType.Short ? TradeDirection.Sell : TradeDirection.Buy,
                 OrderSize = Math.Abs(position.Quantity),
             };
             setup.SetEntryPrice(position.EntryPrice);
-            var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
-            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
-            ((TargetBase)target).RetrieveTargets(setup, null, feeder);
-            setup.SetTargetPrice1(feeder.targetPrice1);
+            return setup;
+        }
+
+        /// <summary>
+        /// Places the order that closes the position's quantity at the price (a stop's stop, a limit's limit).
+        /// </summary>
+        private OrderWrapper PlaceExit(ITradingPosition position, Setup setup, OrderType type, double price, string name)
+        {
+            var exitDirection = setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy;
             var order = _core.TradingManager.SubmitOrder(new Order4Place
             {
                 Account = position.Account,
                 Instrument = position.Instrument,
-                Type = OrderType.Limit,
-                OrderDirection = setup.tradeDirection == TradeDirection.Buy ? OrderDirection.Sell : OrderDirection.Buy,
+                Type = type,
+                OrderDirection = exitDirection == TradeDirection.Sell ? OrderDirection.Sell : OrderDirection.Buy,
                 Quantity = setup.OrderSize,
-                Price = feeder.targetPrice1,
-                Name = target.GetType().Name,
+                Price = type == OrderType.Limit ? price : 0,
+                StopPrice = type == OrderType.Stop ? price : 0,
+                Name = name,
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Gtc,
             }, false);
-            var targetOrder = new OrderWrapper { Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order) };
-            targetOrder.Initialize(null, target.GetType().Name, feeder.targetPrice1, setup.OrderSize, OrderState.Limit,
-                setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy, OrderType.Limit, OrderMode.Direct, position.Instrument);
-            setup.SetTargetOrder1(targetOrder);
-            return setup;
+            var wrapper = new OrderWrapper();
+            wrapper.Initialize(null, name, price, setup.OrderSize, type == OrderType.Stop ? OrderState.Stop : OrderState.Limit, exitDirection, type, OrderMode.Direct, position.Instrument);
+            wrapper.Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order);
+            return wrapper;
         }
 
         /// <summary>
