@@ -14,15 +14,16 @@ using ValmeTor.PreferenceManager;
 namespace ValmeTor.Platinum
 {
     /// <summary>
-    /// The hedge-escort window: the running positions of the trading accounts, and the stop escort attached
-    /// to each. An attached stop escort places the position's stop at its initial stop and moves it, bar by
+    /// The hedge-escort window: the running positions of the trading accounts, and the escorts attached
+    /// to each. An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
     /// bar, as its rule says; it never moves the stop against the position.
     /// </summary>
     public class HedgeEscort : AlroniaBaseUserControl
     {
         private readonly ICore _core;
         private readonly ListView _positions = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
-        private readonly ComboBox _stopEscorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260 };
+        private readonly ComboBox _escorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
+        private readonly PropertyGrid _inputs = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private readonly List<EscortedPosition> _escorted = new List<EscortedPosition>();
 
         public HedgeEscort(ICore core)
@@ -31,17 +32,20 @@ namespace ValmeTor.Platinum
             Text = TEStringsResourceManager.GetString("Str_HedgeEscort");
             foreach (var column in new[] { "Account", "Instrument", "Position", "Quantity", "Entry", "Stop escort", "Stop" })
                 _positions.Columns.Add(column, 110);
-            var attach = new Button { Text = "Attach stop escort", AutoSize = true };
+            var attach = new Button { Text = "Attach escort", AutoSize = true };
             attach.Click += (s, e) => AttachSelected();
             var refresh = new Button { Text = "Refresh", AutoSize = true };
             refresh.Click += (s, e) => RefreshPositions();
             var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            bar.Controls.AddRange(new Control[] { _stopEscorts, attach, refresh });
+            bar.Controls.AddRange(new Control[] { _escorts, attach, refresh });
             Controls.Add(_positions);
+            Controls.Add(_inputs);
             Controls.Add(bar);
-            _stopEscorts.Items.AddRange(StopEscortNames().ToArray());
-            if (_stopEscorts.Items.Count > 0)
-                _stopEscorts.SelectedIndex = 0;
+            Size = new System.Drawing.Size(980, 360);
+            _escorts.SelectedIndexChanged += (s, e) => _inputs.SelectedObject = Escort((string)_escorts.SelectedItem);
+            _escorts.Items.AddRange(EscortNames().ToArray());
+            if (_escorts.Items.Count > 0)
+                _escorts.SelectedIndex = 0;
             if (_core.TradingManager != null)
             {
                 _core.TradingManager.NewPosition += (s, e) => BeginRefresh();
@@ -51,12 +55,12 @@ namespace ValmeTor.Platinum
         }
 
         /// <summary>
-        /// The stop escorts of the escort dlls, by the names the escort manager creates them by.
+        /// The stop and target escorts of the escort dlls, by the names the escort manager creates them by.
         /// </summary>
-        public IEnumerable<string> StopEscortNames()
+        public IEnumerable<string> EscortNames()
         {
-            return _core.ApiManager.Indicator.Where(t => typeof(IStopBase).IsAssignableFrom(t) && t.Name.StartsWith("Stop_") && !t.IsAbstract)
-                .Select(t => "Stop_" + t.Namespace + "." + t.Name + ",1").OrderBy(n => n);
+            return _core.ApiManager.Indicator.Where(t => (typeof(IStopBase).IsAssignableFrom(t) && t.Name.StartsWith("Stop_") || typeof(ITargetBase).IsAssignableFrom(t) && t.Name.StartsWith("Target_")) && !t.IsAbstract)
+                .Select(t => t.Name.Substring(0, t.Name.IndexOf('_') + 1) + t.Namespace + "." + t.Name + ",1").OrderBy(n => n);
         }
 
         /// <summary>
@@ -65,38 +69,69 @@ namespace ValmeTor.Platinum
         /// </summary>
         public Setup AttachStopEscort(ITradingPosition position, IStopBase stop, IBarStore bars)
         {
+            var setup = NewSetup(position);
+            setup.SetTradeMode(TradeMode.trading);
+            var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
+            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
+            setup.ActiveStop = setup.InitialStop;
+            var stopOrder = PlaceExit(position, setup, OrderType.Stop, setup.InitialStop, stop.GetType().Name);
+            stopOrder.IsStopLoss = true;
+            setup.SetStopOrder(stopOrder);
+            PAWrapper.ExternalEscortActive = true;
+            lock (_escorted)
+                _escorted.Add(escorted);
+            return setup;
+        }
+
+        /// <summary>
+        /// Attaches the target escort to the position: its first target level over the given bars gets a limit
+        /// order that closes the position's quantity there.
+        /// </summary>
+        public Setup AttachTargetEscort(ITradingPosition position, ITargetBase target, IBarStore bars)
+        {
+            var setup = NewSetup(position);
+            var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
+            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
+            ((TargetBase)target).RetrieveTargets(setup, null, feeder);
+            setup.SetTargetPrice1(feeder.targetPrice1);
+            setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+            return setup;
+        }
+
+        private static Setup NewSetup(ITradingPosition position)
+        {
             var setup = new Setup(null, position.Instrument, TimeFrame.Day1, null, null, null)
             {
                 tradeDirection = position.Type == PositionType.Short ? TradeDirection.Sell : TradeDirection.Buy,
                 OrderSize = Math.Abs(position.Quantity),
             };
             setup.SetEntryPrice(position.EntryPrice);
-            setup.SetTradeMode(TradeMode.trading);
-            var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
-            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
-            setup.ActiveStop = setup.InitialStop;
+            return setup;
+        }
 
+        /// <summary>
+        /// Places the order that closes the position's quantity at the price (a stop's stop, a limit's limit).
+        /// </summary>
+        private OrderWrapper PlaceExit(ITradingPosition position, Setup setup, OrderType type, double price, string name)
+        {
+            var exitDirection = setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy;
             var order = _core.TradingManager.SubmitOrder(new Order4Place
             {
                 Account = position.Account,
                 Instrument = position.Instrument,
-                Type = OrderType.Stop,
-                OrderDirection = setup.tradeDirection == TradeDirection.Buy ? OrderDirection.Sell : OrderDirection.Buy,
+                Type = type,
+                OrderDirection = exitDirection == TradeDirection.Sell ? OrderDirection.Sell : OrderDirection.Buy,
                 Quantity = setup.OrderSize,
-                StopPrice = setup.InitialStop,
-                Name = stop.GetType().Name,
+                Price = type == OrderType.Limit ? price : 0,
+                StopPrice = type == OrderType.Stop ? price : 0,
+                Name = name,
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Gtc,
             }, false);
-            var stopOrder = new OrderWrapper { IsStopLoss = true };
-            stopOrder.Initialize(null, stop.GetType().Name, setup.InitialStop, setup.OrderSize, OrderState.Stop,
-                setup.tradeDirection == TradeDirection.Buy ? TradeDirection.Sell : TradeDirection.Buy, OrderType.Stop, OrderMode.Direct, position.Instrument);
-            stopOrder.Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order);
-            setup.SetStopOrder(stopOrder);
-            PAWrapper.ExternalEscortActive = true;
-            lock (_escorted)
-                _escorted.Add(escorted);
-            return setup;
+            var wrapper = new OrderWrapper();
+            wrapper.Initialize(null, name, price, setup.OrderSize, type == OrderType.Stop ? OrderState.Stop : OrderState.Limit, exitDirection, type, OrderMode.Direct, position.Instrument);
+            wrapper.Order = order == null ? null : new StrategyOrder(() => _core.TradingManager, order);
+            return wrapper;
         }
 
         /// <summary>
@@ -133,10 +168,10 @@ namespace ValmeTor.Platinum
         private void AttachSelected()
         {
             var position = _positions.SelectedItems.Count > 0 ? _positions.SelectedItems[0].Tag as ITradingPosition : null;
-            var name = _stopEscorts.SelectedItem as string;
-            if (position == null || name == null || _core.HistoryManager == null)
+            var escort = _inputs.SelectedObject as IEscortBase;
+            if (position == null || escort == null || _core.HistoryManager == null)
                 return;
-            var stop = new EscortManager(_core).GetEscortObject(null, "Stop_", name) as IStopBase;
+            _inputs.SelectedObject = escort.CloneEscort() ?? Escort((string)_escorts.SelectedItem);
             _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(position.Instrument, TimeFrame.Day1, 300)).ContinueWith(t =>
             {
                 if (t.Status != TaskStatus.RanToCompletion || t.Result == null || t.Result.Count == 0)
@@ -146,7 +181,12 @@ namespace ValmeTor.Platinum
                 }
                 BeginInvoke((Action)(() =>
                 {
-                    var setup = AttachStopEscort(position, stop, t.Result);
+                    if (escort is ITargetBase)
+                    {
+                        AttachTargetEscort(position, (ITargetBase)escort, t.Result);
+                        return;
+                    }
+                    var setup = AttachStopEscort(position, (IStopBase)escort, t.Result);
                     _core.RealtimeManager?.SubscribeLevel1(position.Instrument, quote =>
                     {
                         if (quote.LastPrice > 0)
@@ -155,6 +195,14 @@ namespace ValmeTor.Platinum
                     RefreshPositions();
                 }));
             });
+        }
+
+        /// <summary>
+        /// The escort of the given name, created by the escort manager.
+        /// </summary>
+        private IEscortBase Escort(string name)
+        {
+            return name == null ? null : new EscortManager(_core).GetEscortObject(null, name.Substring(0, name.IndexOf('_') + 1), name);
         }
 
         private void BeginRefresh()
