@@ -15,7 +15,7 @@ namespace ValbeZa.Tests.Core
         /// The start logs the main-service session in at the address "-p App=" names (the refusing
         /// stand-in on 127.0.0.1); the licence validator main plug-in takes the refusal: no activation,
         /// demo, no edition; the core stays Free and the start goes on to its end, with the core's free
-        /// features registered and offered.
+        /// features registered and offered and the trading GUI's features registered and refused.
         /// </summary>
         [Fact]
         public void RefusedLicenceLeavesTheCoreFree()
@@ -38,6 +38,8 @@ namespace ValbeZa.Tests.Core
                 Assert.True(core.IsLoaded);
                 Assert.True(core.FeatureManager.IsFeatureAvailable("Basic ActionBar Drawings"));
                 Assert.True(core.FeatureManager.IsFeatureAvailable("Basic Cumulative Indices"));
+                Assert.NotNull(core.FeatureManager.GetFeature("Orders"));
+                Assert.False(core.FeatureManager.IsFeatureAvailable("Orders"));
             }
         }
     }

@@ -90,6 +90,17 @@ namespace ValbeZa.TradingGui
 
         #region Plugin lifecycle
         /// <summary>
+        /// Registers the trading features, each offered by the licence's edition, with the feature manager.
+        /// </summary>
+        public override void Init(ICore core)
+        {
+            base.Init(core);
+            foreach (var feature in new FeatureBase[] { new OrdersFeature(core), new TradesFeature(core), new TradeStatesFeature(core), new ExecutionsFeature(core), new AccountsFeature(core),
+                                                        new OrdersLogFeature(core), new FlattenFeature(core), new DynamicOrdersFeature(core), new TradeVisualizationFeature(core) })
+                core.FeatureManager?.RegisterFeature(feature);
+        }
+
+        /// <summary>
         /// Called when [load].
         /// </summary>
         public override void Load()
