@@ -237,6 +237,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         IHedgeEscortManager HedgeEscortManager { get; }
 
+        /// <summary>
+        /// A plug-in tells the core that one of its features became available or not.
+        /// </summary>
+        void OnFeatureAvailabilityChanged(object sender, ValbeZa.Plugins.Features.FeatureAvailabilityEventArgs e);
+
         ILicenseValidator LicenseValidator { get; }
 
         IPackageManager PackageManager { get; }
@@ -281,6 +286,23 @@ namespace ValbeZa.Plugins
         IAssembliesProcessor AssembliesProcessor { get; }
 
         ITimerService TimerService { get; }
+
+        /// <summary>
+        /// The main window's toolbar, periodic jobs registered by name, installed services, the toolkit's current
+        /// workspace, time-zone look-ups and logged alerts.
+        /// </summary>
+        IToolbarManager ToolbarManager { get; }
+        IThreadsManager ThreadsManager { get; }
+        ICoreServices Services { get; }
+        IToolkitLoader ToolkitLoader { get; }
+        ILegacy Legacy { get; }
+        IOkAlerts OkAlerts { get; }
+        IPlatformEventHandler PlatformEventHandler { get; }
+
+        /// <summary>
+        /// Logs the message at its weight; with showIt the main window also shows it.
+        /// </summary>
+        void Message(CoreMessage message, bool showIt);
 
         /// <summary>
         /// Used when client need to send http(s) request through proxy\security-provider\etc.
