@@ -144,7 +144,7 @@ namespace MTApiService
             catch (WebException ex) when (ex.Response is HttpWebResponse refused)
             {
                 using (var reader = new StreamReader(refused.GetResponseStream(), Encoding.UTF8))
-                    throw new CommunicationException(reader.ReadToEnd(), ex);
+                    throw new ExecutionException((int)refused.StatusCode, reader.ReadToEnd());
             }
         }
 

@@ -64,9 +64,7 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         public string DefaultHost
         {
-            // These default properties return null or 0 and do not read the fields filled in the
-            // constructor.
-            get { return null; }
+            get { return defaultHost; }
         }
 
         /// <summary>
@@ -74,7 +72,7 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         public int DefaultExpertPort
         {
-            get { return 0; }
+            get { return defaultExpertPort; }
         }
 
         /// <summary>
@@ -82,12 +80,12 @@ namespace ValbeZa.MetnorneTix5
         /// </summary>
         public int DefaultServicePort
         {
-            get { return 0; }
+            get { return defaultServicePort; }
         }
 
         public string DefaultMT5Location
         {
-            get { return null; }
+            get { return defaultMT5Location; }
         }
 
         /// <summary>
@@ -116,30 +114,51 @@ namespace ValbeZa.MetnorneTix5
         }
 
         /// <summary>
-        /// The getter always returns null and the setter stores nothing, so a caller reading
-        /// parameters back gets null.
+        /// The terminal's host and the expert's and the connector service's ports, as the datafeed reads them.
         /// </summary>
         public override DatafeedConnectParameters ConnectParameters
         {
             get
             {
-                return null;
+                return new DatafeedConnectParameters {
+                    { MT5Constants.HostParamKey, hostTextBox.Text.Trim() },
+                    { MT5Constants.ExpertPortParamKey, ParsePort(expertPortTextBox.Text) },
+                    { MT5Constants.TelteNorPortParamKey, ParsePort(servicePortTextBox.Text) }
+                };
             }
             set
             {
+                hostTextBox.Text = value?.GetAsString(MT5Constants.HostParamKey) ?? hostTextBox.Text;
+                int expertPort = value?.GetAsInt32(MT5Constants.ExpertPortParamKey) ?? 0;
+                int servicePort = value?.GetAsInt32(MT5Constants.TelteNorPortParamKey) ?? 0;
+                if (expertPort > 0)
+                    expertPortTextBox.Text = expertPort.ToString();
+                if (servicePort > 0)
+                    servicePortTextBox.Text = servicePort.ToString();
             }
         }
 
         public override void SetUpDefaults(AccountConnection connection)
         {
+            hostTextBox.Text = string.Empty;
+            expertPortTextBox.Text = DefaultExpertPort.ToString();
+            servicePortTextBox.Text = DefaultServicePort.ToString();
         }
 
         /// <summary>
-        /// Always reports the entered parameters as valid, whatever the fields contain.
+        /// Both ports must be numbers from 1 to 65535; the first that is not is named under the fields.
         /// </summary>
         public override bool CheckIsValid()
         {
-            return true;
+            errorLabel.Text = ParsePort(expertPortTextBox.Text) <= 0 ? Properties.Resources.Str_MT5ConnectParamsControl_ExpertPort_IsInvalid
+                : ParsePort(servicePortTextBox.Text) <= 0 ? Properties.Resources.Str_MT5ConnectParamsControl_TelteNorPort_IsInvalid
+                : string.Empty;
+            return errorLabel.Text.Length == 0;
+        }
+
+        private static int ParsePort(string text)
+        {
+            return int.TryParse(text?.Trim(), out int port) && port > 0 && port <= 65535 ? port : 0;
         }
 
         /// <summary>
@@ -184,10 +203,36 @@ namespace ValbeZa.MetnorneTix5
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                components?.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            components = new System.ComponentModel.Container();
+            tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, RowCount = 3, AutoSize = true };
+            label3 = new System.Windows.Forms.Label { Text = "Host", AutoSize = true, Anchor = AnchorStyles.Left };
+            label4 = new System.Windows.Forms.Label { Text = "Expert port", AutoSize = true, Anchor = AnchorStyles.Left };
+            label5 = new System.Windows.Forms.Label { Text = "Service port", AutoSize = true, Anchor = AnchorStyles.Left };
+            hostTextBox = new ValbeZa.Controls.AlroniaTextBox { Name = "hostTextBox", Dock = DockStyle.Fill };
+            expertPortTextBox = new ValbeZa.Controls.AlroniaTextBox { Name = "expertPortTextBox", Dock = DockStyle.Fill };
+            servicePortTextBox = new ValbeZa.Controls.AlroniaTextBox { Name = "servicePortTextBox", Dock = DockStyle.Fill };
+            errorLabel = new System.Windows.Forms.Label { Dock = DockStyle.Top, ForeColor = System.Drawing.Color.Red, AutoSize = true };
+            locationComboBox = new ValbeZa.Controls.AlroniaComboBox { Visible = false };
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            tableLayoutPanel1.Controls.Add(label3, 0, 0);
+            tableLayoutPanel1.Controls.Add(hostTextBox, 1, 0);
+            tableLayoutPanel1.Controls.Add(label4, 0, 1);
+            tableLayoutPanel1.Controls.Add(expertPortTextBox, 1, 1);
+            tableLayoutPanel1.Controls.Add(label5, 0, 2);
+            tableLayoutPanel1.Controls.Add(servicePortTextBox, 1, 2);
+            Controls.Add(errorLabel);
+            Controls.Add(tableLayoutPanel1);
+            Controls.Add(locationComboBox);
+            Name = "MT5ConnectParamsControl";
+            Size = new System.Drawing.Size(400, 140);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace ValbeZa.MetnorneTix5
             var prevSettings = MoneyHandlerSettings.Instance;
             // If a strategy of this type is already active, Install does nothing, so the strategy
             // saved for restoring is never this type itself.
-            if (prevSettings.FactorsUpdateStrategy.GetType() == GetType())
+            if (prevSettings.FactorsUpdateStrategy?.GetType() == GetType())
                 return;
 
             _prevStrategy = prevSettings.FactorsUpdateStrategy;

@@ -215,7 +215,7 @@ namespace ValbeZa.MetnorneTix5
             if (runningTerminals.Value.Length > 1)
             {
                 Logger.Trace("More than one MT5 terminal is running. In order to work with ValbeZa correctly you need to keep single instance of MetnorneTix5 running.");
-                var proceed = _core.InvokeOnUiIfRequired(() =>
+                var proceed = ControlsHelper.InvokeOnUiIfRequired(_core, () =>
                       GUIHelper.ShowWarningDialog(_core.GuiManager.MainWindow,
                           string.Format(Resources.Str_Too_many_MetnorneTix5_terminals_are_running, Environment.NewLine),
                           MessageBoxButtons.YesNo));
@@ -264,7 +264,7 @@ namespace ValbeZa.MetnorneTix5
                     case DialogResult.Yes:
                         {
                             Logger.Trace("Restarting ValbeZa...");
-                            _core.InvokeOnUiIfRequired(() => _core.Restart(false));
+                            ControlsHelper.InvokeOnUiIfRequired(_core, () => _core.Restart(false));
                         }
                         break;
                     default:
@@ -305,7 +305,7 @@ namespace ValbeZa.MetnorneTix5
                             .Select(p => $"[pid:{p.Id}] {p.Title}"));
 
                     var mt5TerminalsToClose =
-                        _core.InvokeOnUiIfRequired(() =>
+                        ControlsHelper.InvokeOnUiIfRequired(_core, () =>
                             GUIHelper.ShowConfirmationDialog(_core.GuiManager.MainWindow,
                                 string.Format(Resources.Str_EnsureAllTerminalsAreClosed, Environment.NewLine,
                                     Environment.NewLine, dialogsTitles, Environment.NewLine, Environment.NewLine),

@@ -231,7 +231,7 @@ namespace ValbeZa.MetnorneTix5
             // currency. Zero or negative values leave the rate as it is.
             if (q.TradeTickValueLoss > 0)
             {
-                _currencyRatesStrategy?.SetRate(instrument.Currency, q.TradeTickValueLoss);
+                _currencyRatesStrategy?.SetRate(instrument.Currency, (decimal)q.TradeTickValueLoss);
             }
 
             var quote = new Level1Quote(instrument);
@@ -384,7 +384,7 @@ namespace ValbeZa.MetnorneTix5
                 {
                     _account.AvailableMargin = account.AvailableMargin;
                     changes.Add(
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.DailyRealizedProfitLoss,
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.DailyProfitLoss,
                             _account.AvailableMargin));
                 }
 
@@ -399,7 +399,7 @@ namespace ValbeZa.MetnorneTix5
                 {
                     _account.Equity = account.Equity;
                     changes.Add(
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.Equity, _account.Equity));
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.NetLiquidation, _account.Equity));
                 }
 
                 _account.Currency = account.Currency;
@@ -416,7 +416,7 @@ namespace ValbeZa.MetnorneTix5
                 {
                     _account.MaintenanceMargin = account.MaintenanceMargin;
                     changes.Add(
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.MaintenanceMarginReq,
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.MaintenanceMargin,
                             _account.MaintenanceMargin));
                 }
 
@@ -428,7 +428,7 @@ namespace ValbeZa.MetnorneTix5
                 {
                     _account.UsedMargin = account.UsedMargin;
                     changes.Add(
-                        new DatafeedAccountChangedEventArgs.Change(AccountItem.InitialMarginReq,
+                        new DatafeedAccountChangedEventArgs.Change(AccountItem.InitialMargin,
                             _account.UsedMargin));
                 }
             }

@@ -172,7 +172,7 @@ namespace ValbeZa.MetnorneTix5
 					// Swap and commission arrive in the account currency. They are converted to
 					// the instrument currency and rounded to at least two decimals, or to the
 					// instrument's digits if it has more.
-					double ccf = Core.CurrenciesFactorsProvider.GetFactor(
+					double ccf = (double)Core.CurrenciesFactorsProvider.GetFactor(
 						MT5Converter.GetAlroniaCurrency(_account.Currency), instrument.Currency);
 
 					double aSwap = Math.Round(swap * ccf, Math.Max(instrument.Digits, 2));
@@ -735,7 +735,7 @@ namespace ValbeZa.MetnorneTix5
 			this._tradingLog.Trace("Getting Closed Orders since {0}...", fromDt);
 			// Null from the client means the download failed, which is logged. An empty array just
 			// means there were no orders.
-			var mt5Orders = _mtAlroniaClient.GetClosedOrders(fromDt);
+			var mt5Orders = _mtAlroniaClient.GetClosedOrders((int)Mt5TimeConverter.ConvertToMtTime(fromDt));
 			this._tradingLog.Trace("Downloaded {0} Closed Orders.", mt5Orders?.Length);
 
 			if (mt5Orders != null)

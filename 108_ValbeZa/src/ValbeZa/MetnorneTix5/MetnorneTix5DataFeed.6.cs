@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using ValbeZa.Controls;
 using MtApi5;
+using MTApiService;
 using ValbeZa.MetnorneTix5.Helpers;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Datafeed;

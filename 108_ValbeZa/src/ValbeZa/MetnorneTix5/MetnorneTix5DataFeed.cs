@@ -336,18 +336,18 @@ namespace ValbeZa.MetnorneTix5
 
                 // Reached on any failure to connect. The terminal may be closed here, unlike on
                 // the exception paths below.
-                Disconnect(reconnect: false);
+                Disconnect(false, false, allowReconnect: false);
             }
             catch (OperationCanceledException)
             {
                 // On cancel or error the terminal is left running, since this instance may not
                 // have started it.
-                Disconnect(closeTerminal: false);
+                Disconnect(false);
             }
             catch (Exception ex)
             {
                 Core.Log.InfoException(Name, ex);
-                Disconnect(closeTerminal: false);
+                Disconnect(false);
             }
         }
 
@@ -382,7 +382,7 @@ namespace ValbeZa.MetnorneTix5
             // The uniqueBrokerName argument has no placeholder in this format string, so it is not
             // logged.
             _apiLog.Trace("Downloading workspace...", uniqueBrokerName);
-            await workspaceManager.DownloadWorkspaceAsync(workspaceNameFull, workspaceSettings.Location, checkUpdate: false);
+            await workspaceManager.DownloadWorkspaceAsync(workspaceNameFull, workspaceSettings.Location, setDefault: false);
 
             bool workspaceChange = false;
             string question = Resources.Str_SwitchTo_BrokerSpecific_Workspace;

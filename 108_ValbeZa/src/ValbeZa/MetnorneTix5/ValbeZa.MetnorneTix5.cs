@@ -81,7 +81,7 @@ namespace ValbeZa.MetnorneTix5 {
         /// The send step is wrapped for that reason.
         /// </summary>
         private async void ShowEmailNonHedgedRequestWindowsToUser(string userAccountLogin, string brokerName, string masterBroker) {
-            DialogResult sendEmailResult = GuiHelper.DisplayQuestionDialog(
+            DialogResult sendEmailResult = GUIHelper.DisplayQuestionDialog(
                 "mt5_non_hedged_account_mbn_prompt_title".GetLocalized(),
                 $"{"mt5_non_hedged_account_mbn_prompt_content_line_01".GetLocalized()}\r\n{"mt5_non_hedged_account_mbn_prompt_content_line_02".GetLocalized()}\r\n{userAccountLogin}\r\n{Environment.NewLine}{"mt5_non_hedged_account_mbn_prompt_content_line_03".GetLocalized().Replace("{BrokerName}", brokerName)}", "mt5_non_hedged_account_mbn_prompt_button_text".GetLocalized(), "mt5_non_hedged_account_mbn_prompt_title".GetLocalized());
 
@@ -96,7 +96,7 @@ namespace ValbeZa.MetnorneTix5 {
                         ShowEmailNonHedgedRequestWindowsToUser(userAccountLogin, brokerName, masterBroker);
                     }
                 } catch (Exception exception) {
-                    await GuiHelper.DisplayTextAsMessageBox("Exception", exception.FormatWithInner());
+                    await GUIHelper.DisplayTextAsMessageBox("Exception", exception.FormatWithInner());
                 }
             }
         }
@@ -112,12 +112,12 @@ namespace ValbeZa.MetnorneTix5 {
                 IsDemo = (acc.TradeMode == ENUM_ACCOUNT_TRADE_MODE.ACCOUNT_TRADE_MODE_DEMO),
                 Currency = MT5Converter.GetAlroniaCurrency(acc.Currency),
                 AccountValues = new AccountValues {
-                    { AccountItem.NetLiquidationValueWithCurrency, acc.Equity },
-                    { AccountItem.CashBalanceCurrency, acc.Balance },
-                    { AccountItem.AvailableFundsCurrency, acc.AvailableMargin },
-                    { AccountItem.GrossPositionValueCurrency, acc.UsedMargin },
-                    { AccountItem.InitMarginReqCurrency, acc.InitialMargin },
-                    { AccountItem.MaintenanceMarginReqCurrency, acc.MaintenanceMargin }
+                    { AccountItem.NetLiquidation, acc.Equity },
+                    { AccountItem.TotalCashBalance, acc.Balance },
+                    { AccountItem.AvailableMargin, acc.AvailableMargin },
+                    { AccountItem.UsedMargin, acc.UsedMargin },
+                    { AccountItem.InitialMargin, acc.InitialMargin },
+                    { AccountItem.MaintenanceMargin, acc.MaintenanceMargin }
                 }
             };
             return result;
@@ -306,7 +306,7 @@ namespace ValbeZa.MetnorneTix5 {
                     // excludes. They are deactivated, not deleted, so a later import can
                     // reactivate them.
                     previouslyImportedOld.ForEach(i => i.GetMapItem(_datafeedManager.Id).IsActive = false);
-                    List<InstrumentWithSaveProperties> instrumentWithSaveProperties = previouslyImportedOld.Select(i => new InstrumentWithSaveProperties(i, i, ChangedInstrumentProperties.MapItemDeactivated)).ToList();
+                    List<InstrumentWithSaveProperties> instrumentWithSaveProperties = previouslyImportedOld.Select(i => new InstrumentWithSaveProperties(i, i, ChangedInstrumentProperties.MappedSymbol)).ToList();
                     SaveInstruments(instrumentWithSaveProperties);
                     _apiLog.Trace("Mappings deactivated.");
                 }
@@ -333,17 +333,17 @@ namespace ValbeZa.MetnorneTix5 {
 
                 void AddInstToList(string name, string category) {
                     if (!instLists.TryGetValue(category, out IInstrumentsList list)) {
-                        list = Core.FactoryManager.GetNewInstrumentsList(category, Core);
+                        list = new InstrumentsList(category);
                         instLists.Add(category, list);
                     }
                     // If the write lock cannot be taken, the instrument is skipped and only
                     // logged. The list may then be saved without it.
-                    if (list.SyncRoot.TryEnterWriteLock()) {
+                    if (Monitor.TryEnter(list)) {
                         try {
-                            list.AddInstrument(name);
+                            list.Add(inst);
                         }
                         finally {
-                            list.SyncRoot.ExitWriteLock();
+                            Monitor.Exit(list);
                         }
                     }
                     else {
@@ -351,7 +351,7 @@ namespace ValbeZa.MetnorneTix5 {
                     }
                 }
 
-                AddInstToList(inst.Name, inst.InstrumentType.GetDescription());
+                AddInstToList(inst.Name, inst.InstrumentType.ToString());
 
                 // Every path suffix becomes its own category. For example, "A\\B\\C" adds "A\\B",
                 // "B" and the full path "A\\B\\C". The last segment alone is never added by the
@@ -409,10 +409,10 @@ namespace ValbeZa.MetnorneTix5 {
                 // logged only when both loads succeed.
                 await ControlsHelper.InvokeOnUiIfRequired(Core, async delegate {
                     try {
-                        string workspacePath = Core.WindowManager.GetWorkspaceFolder(_datafeedManager.Id, Core.ValbeZaMainFormInitials);
-                        Core.WindowManager.SaveToWorkspace(workspacePath + ".awt");
-                        bool isLoaded = Core.WindowManager.LoadFromWorkspace_async(workspacePath + ".awt", autoReplace: true);
-                        bool dbLoaded = await Core.WindowManager.LoadFromDbWorkspaceAsync(_datafeedManager.Name, Core.ValbeZaMainFormInitials, fromBroker: true);
+                        IWorkspaceManager workspaceManager = Core.GuiManager.WorkspaceManager;
+                        string workspacePath = workspaceManager.GetWorkspacePath(_datafeedManager.Name);
+                        bool isLoaded = workspaceManager.IsWorkspaceExists(_datafeedManager.Name) && workspaceManager.IsWorkspaceFileValid(workspacePath);
+                        bool dbLoaded = await workspaceManager.DownloadBrokerWorkspaceAsync(_datafeedManager.Name, setDefault: false) != null;
                         if (isLoaded && dbLoaded) {
                             _apiLog.Trace("Loaded broker-specific workspace.");
                         }
@@ -425,7 +425,7 @@ namespace ValbeZa.MetnorneTix5 {
                     }
                     catch (Exception e) {
                         _apiLog.Trace("Failed to load broker-specific workspace.");
-                        _apiLog.TraceWithDumper("Datafeed: {0}. Error: {1}.", _datafeedManager.Name, e);
+                        _apiLog.TraceWithDumper("Datafeed: " + _datafeedManager.Name + ". Error: {0}.", e);
                     }
                 });
             }
@@ -435,7 +435,7 @@ namespace ValbeZa.MetnorneTix5 {
             // The call is not awaited, so the save may finish after this method returns if it is
             // posted to the UI.
             ControlsHelper.InvokeOnUiIfRequired(Core, delegate {
-                Core.InstrumentManager.SaveInstruments(instrumentWithSaveProperties);
+                instrumentWithSaveProperties.ForEach(i => Core.InstrumentManager.SaveInstrument(i.Item1, i.Item2, i.Item3));
                 return true;
             });
         }
@@ -450,12 +450,12 @@ namespace ValbeZa.MetnorneTix5 {
                     ret = Exchanges.Forex;
                     break;
                 case InstrumentType.Index:
-                    ret = Exchanges.Index;
+                    ret = Exchanges.Default;
                     break;
                 case InstrumentType.Future:
                     ret = Exchanges.Cbot;
                     break;
-                case InstrumentType.COMMODITY:
+                case (InstrumentType)InstrumentTypes.Commodity:
                     ret = Exchanges.Sgx;
                     break;
             }
