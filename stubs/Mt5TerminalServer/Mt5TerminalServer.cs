@@ -30,7 +30,11 @@ namespace Mt5TerminalServer
             _bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
             _login = login;
             foreach (var port in ports)
+            {
+                // Both loopback names: the listener matches a request by the host it names.
                 _listener.Prefixes.Add($"http://127.0.0.1:{port}/MTApiService/");
+                _listener.Prefixes.Add($"http://localhost:{port}/MTApiService/");
+            }
             _listener.Start();
             new Thread(Listen) { IsBackground = true }.Start();
         }

@@ -510,7 +510,7 @@ namespace ValbeZa.MetnorneTix5
                         throw new ConnectionFailureException(Resources.Str_Could_Not_Retrieve_AccountInfo);
                     }
 
-                    cancellationToken.WaitOne();
+                    cancellationToken.WaitOne(1);
 
                     if (AccountConnection.IsActiveBroker)
                     {
@@ -592,7 +592,7 @@ namespace ValbeZa.MetnorneTix5
                     _apiLog.Trace("Importing instruments from MT5...");
                     await ImportInstrumentsAsync(r, acc, tokenSource.Token);
 
-                    cancellationToken.WaitOne();
+                    cancellationToken.WaitOne(1);
 
                     if (AccountConnection.IsActiveBroker)
                     {
