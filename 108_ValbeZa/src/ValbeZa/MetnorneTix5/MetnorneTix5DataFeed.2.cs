@@ -602,7 +602,7 @@ namespace ValbeZa.MetnorneTix5
                         // becomes null.
                         _activeOrders = orders?.ToDictionary(o => o.OrderTicket);
 
-                        cancellationToken.WaitOne();
+                        cancellationToken.WaitOne(1);
                         _apiLog.Trace($"{_activeOrders?.Count} Open orders downloaded.");
 
                         _apiLog.Trace("Downloading positions...");
@@ -610,7 +610,7 @@ namespace ValbeZa.MetnorneTix5
                         _positions = positions;
                         _apiLog.Trace("Positions downloaded.");
 
-                        cancellationToken.WaitOne();
+                        cancellationToken.WaitOne(1);
                     }
 
                     cancellationToken.WaitOne(1);
