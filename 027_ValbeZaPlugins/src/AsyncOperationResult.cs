@@ -60,6 +60,14 @@ namespace ValbeZa.Plugins
             // Null means no error was reported. A canceled result may carry no exception.
             get { return exception; }
         }
+
+        /// <summary>
+        /// Neither cancelled nor failed.
+        /// </summary>
+        public bool IsSuccessful
+        {
+            get { return !canceled && exception == null; }
+        }
     }
 
     /// <summary>
@@ -71,7 +79,11 @@ namespace ValbeZa.Plugins
         /// <summary>
         /// Holds default(TResult) when the result came from a failure or cancellation constructor.
         /// </summary>
-        readonly TResult result;
+        TResult result;
+
+        public AsyncOperationResult()
+        {
+        }
 
         /// <param name="result">The result of the asynchronous operation.</param>
         /// <param name="canceled">Whether the operation was canceled.</param>
@@ -111,5 +123,19 @@ namespace ValbeZa.Plugins
         {
             get { return result; }
         }
+
+        /// <summary>
+        /// The result, under the name the configuration's callers read and set it.
+        /// </summary>
+        public TResult Value
+        {
+            get { return result; }
+            set { result = value; }
+        }
+
+        /// <summary>
+        /// The value came from a local cache rather than from the server.
+        /// </summary>
+        public bool IsCachedValue { get; set; }
     }
 }

@@ -365,6 +365,18 @@ namespace ValbeZa.Plugins
         /// </summary>
         IConfigurationManager ConfigurationManager { get; }
 
+        /// <summary>
+        /// The connection to the main service that the configuration is fetched through.
+        /// </summary>
+        IConnectionManager ConnectionManager { get; }
+
+        ITracer Tracer { get; }
+
+        /// <summary>
+        /// The licences on offer, as the last client configuration gave them.
+        /// </summary>
+        LicenseInfo LicenseInfo { get; set; }
+
         IJobsScheduler JobsScheduler { get; }
 
         ILocalIPC LocalIPC { get; }

@@ -75,7 +75,7 @@ namespace ValbeZa.API
         public ITASerializator TASerializator { get; private set; }
 
         public override Guid Id => PluginId;
-        public override string Name { get; }
+        public override string Name => "API Manager";
         public override string Description { get; }
         public override void Init(ICore core) 
         {

@@ -31,7 +31,7 @@ namespace ValbeZa.Core
     /// licence, system time, main plug-ins, personal plug-ins, start-up tasks and packages), exposes the
     /// built-in managers found among the loaded plug-ins and runs the GUI until it closes.
     /// </summary>
-    public partial class ACore : ICore
+    public partial class ACore : ICore, ITracer
     {
         /// <summary>
         /// Main plug-ins are the ValbeZa.*.dll files of the installation directory.
@@ -52,6 +52,7 @@ namespace ValbeZa.Core
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
         private readonly AlroniaMainService.MainServiceSession _session;
         private readonly ApplicationOneRunningCloudProvider _cloudLock;
+        private readonly ConfigurationManager _configurationManager;
         private EnvironmentDescription.EnvironmentDescription _envDesc;
         private string _userDirectory;
         private string _dataDirectory;
@@ -72,6 +73,8 @@ namespace ValbeZa.Core
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
             _session = new AlroniaMainService.MainServiceSession(this);
             _cloudLock = new ApplicationOneRunningCloudProvider(this);
+            ConnectionManager = new ConnectionManager(_session);
+            _configurationManager = new ConfigurationManager(this);
             SystemRegistry = new SystemRegistry();
             StartupTasksScheduler = new StartupTasksScheduler.Scheduler(this);
             JobsScheduler = new JobsScheduler();
@@ -190,6 +193,7 @@ namespace ValbeZa.Core
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
                 RunPluginStep(plugin, p => p.Unload(), false);
 
+            _configurationManager.Dispose();
             _session.Disconnect();
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
             _envDesc?.Dispose();
@@ -201,6 +205,7 @@ namespace ValbeZa.Core
         private void LoadConfiguration()
         {
             Directory.CreateDirectory(Core.CurrentDataDirectory + Core.ConfigPath);
+            _configurationManager.Init();
         }
 
         private List<IPlugin> CreateMainPlugins()
@@ -531,7 +536,23 @@ namespace ValbeZa.Core
 
         public ITimeFrameFactory TimeFrameFactory { get { return GetPlugin<ITimeFrameFactory>(); } }
 
-        public IConfigurationManager ConfigurationManager { get { return null; } }
+        public IConfigurationManager ConfigurationManager { get { return _configurationManager; } }
+
+        /// <summary>
+        /// The connection to the main service, with the content requests of the core's own services.
+        /// </summary>
+        public ConnectionManager ConnectionManager { get; private set; }
+
+        IConnectionManager ICore.ConnectionManager { get { return ConnectionManager; } }
+
+        public ITracer Tracer { get { return this; } }
+
+        public LicenseInfo LicenseInfo { get; set; }
+
+        void ITracer.TraceException(Exception exception, string context)
+        {
+            Log?.InfoException("Core", context ?? exception.Message, exception);
+        }
 
         public IJobsScheduler JobsScheduler { get; private set; }
 

@@ -23,8 +23,8 @@ namespace ValbeZa.Core
 			this._core = core;
 			// Both settings are read once here; a missing key leaves the field null, since
 			// AppSettings returns null for absent keys.
-			this._exclusiveFilePath = ConfigurationManager.AppSettings["cloudExclusiveFilePath"];
-			this._cloudBasedBehavior = ConfigurationManager.AppSettings["cloudBasedBehavior"];
+			this._exclusiveFilePath = System.Configuration.ConfigurationManager.AppSettings["cloudExclusiveFilePath"];
+			this._cloudBasedBehavior = System.Configuration.ConfigurationManager.AppSettings["cloudBasedBehavior"];
 			// Lock file content is written and read as ASCII, so the owner and timestamp text
 			// should stay within that range.
 			this._encoding = Encoding.ASCII;

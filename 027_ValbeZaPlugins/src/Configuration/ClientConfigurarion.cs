@@ -25,6 +25,12 @@ namespace ValbeZa.Plugins.Configuration
 		[XmlElement("valbeZa")]
 		public ValbeZaConfiguration ValbeZa { get; set; }
 
+		[XmlArray("externalServices"), XmlArrayItem("service")]
+		public ExternalServiceConfiguration[] ExternalServices { get; set; }
+
+		[XmlArray("localization"), XmlArrayItem("text")]
+		public LocalizationConfiguration[] Localization { get; set; }
+
 		/// <summary>
 		/// Performs no checks, so child sections are not validated through this root.
 		/// </summary>

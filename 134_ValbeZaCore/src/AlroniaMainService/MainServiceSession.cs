@@ -59,6 +59,20 @@ namespace ValbeZa.Core.AlroniaMainService
         public IUserEx Account { get; private set; }
 
         /// <summary>
+        /// The connection the login went through; null while not connected.
+        /// </summary>
+        internal IServerConnection ExecutedConnection
+        {
+            get
+            {
+                var service = _service;
+                return service == null || ConnectionStatus != TelteNorConnectionStatus.Connected
+                    ? null
+                    : new ServerConnection(service.Endpoint.Address.Uri, service.ClientCredentials.Windows.ClientCredential);
+            }
+        }
+
+        /// <summary>
         /// The reason the main service gave for the last refused login.
         /// </summary>
         public string LastError { get; private set; }
@@ -157,7 +171,7 @@ namespace ValbeZa.Core.AlroniaMainService
         /// <summary>
         /// The session binding without security; the duplex contract needs a TCP transport.
         /// </summary>
-        private static Binding CreateBinding()
+        internal static Binding CreateBinding()
         {
             return new CustomBinding(new TextMessageEncodingBindingElement(), new TcpTransportBindingElement())
             {

@@ -62,7 +62,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         /// The addresses pinged: the "PingAddresses" setting of the program's configuration (addresses
         /// separated by commas), which points runs and tests at this machine; else the list above.
         /// </summary>
-        internal static IPAddress[] Addresses = ReadAddresses(ConfigurationManager.AppSettings["PingAddresses"]) ?? ipAddresses;
+        internal static IPAddress[] Addresses = ReadAddresses(System.Configuration.ConfigurationManager.AppSettings["PingAddresses"]) ?? ipAddresses;
 
         private static readonly TimeSpan CheckInterval = TimeSpan.FromSeconds(5);
         private const int PingTimeoutMs = 3000;

@@ -621,7 +621,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string GetConfigurationByName(string configName) {
-			return null;
+			return base.Channel.GetConfigurationByName(configName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

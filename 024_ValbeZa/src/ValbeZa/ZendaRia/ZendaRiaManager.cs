@@ -34,7 +34,7 @@ namespace ValbeZa.ZendaRia
         #region PluginBaseImpl
 
         public override Guid Id => PluginId;
-        public override string Name => null;
+        public override string Name => LogSources.ZendaRia;
         public override string Description => null;
 
         public override void Init(ICore core)

@@ -12,7 +12,7 @@ namespace ValbeZa.CorrelationMatrix {
 		internal static readonly Guid PluginGuid = new Guid("A2843609-7CE8-42F9-896F-3B1633735481");
 
 		public override Guid Id => PluginGuid;
-		public override string Name { get; } = null;
+		public override string Name => "Currency Correlation Matrix";
 		public override string Description { get; } = null;
 
 		private int counter;
