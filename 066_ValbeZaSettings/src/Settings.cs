@@ -27,7 +27,7 @@ namespace ValbeZa.Settings
     /// choices, browser links, mail settings, last-used history requests and key/value system
     /// properties kept in a small XML file.
     /// </summary>
-    public sealed class Settings : PluginBaseImpl, ISettings
+    public sealed partial class Settings : PluginBaseImpl, ISettings
     {
         #region Fields
 
@@ -140,7 +140,13 @@ namespace ValbeZa.Settings
                 _userCodePath = Path.Combine(_userPath, "UserCode");
             }
             if (!String.IsNullOrEmpty(core.GetDataDirectory()))
+            {
                 _dataPath = core.GetDataDirectory();
+                // The settings database stands in the data directory.
+                var database = new DatabaseCache.Database(Path.Combine(_dataPath, Path.GetFileName(DatabaseCache.DefaultDatabase.FullFilepath)));
+                _databaseFilePath = database.FullFilepath;
+                _databaseConnectionString = database.ConnectionString;
+            }
         }
 
         #region Tools
@@ -163,6 +169,8 @@ namespace ValbeZa.Settings
 
         public override void Load()
         {
+            MigrateDatabaseIfRequired();
+
             // The machine file is read first: it names the data directory last used.
             var machineFile = Path.Combine(_dataPath, SettingsFile4Machine);
             if (File.Exists(machineFile))

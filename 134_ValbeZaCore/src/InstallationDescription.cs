@@ -56,7 +56,7 @@ namespace ValbeZa.Core
 				// The registry string is parsed by Version, so a malformed stored value throws
 				// here on every access until one parse succeeds.
 				return version ??
-                       (version = new Version(core.SystemRegistry.GetValue<string>(@"Software\ValbeZa", "InstallationVersion",
+                       (version = new Version(core.SystemRegistry.GetValue<string>(@"HKEY_LOCAL_MACHINE\" + InstallationHelper.BaseSettingsKeyPath, "InstallationVersion",
 						CoreConstant.VERSION_INVALID)));
 			}
 		}

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact's SqlCeCommand: each execution runs the command text, passed through
 // SqlCeDialect (the few SQL Server Compact constructs that SQLite lacks), as a SQLite command on the
 // connection, binding the parameters by name. SQLite errors reach the caller as SqlCeException.
+using System.Collections.Generic;
 using System.Data.Common;
 using Microsoft.Data.Sqlite;
 
@@ -57,7 +58,7 @@ namespace System.Data.SqlServerCe
         {
             var text = SqlCeDialect.Translate(this.CommandText);
             if (text == null)
-                return -1;
+                return this.AlterColumn();
             using (var command = this.CreateSqliteCommand(text))
                 return Run(command.ExecuteNonQuery);
         }
@@ -93,6 +94,54 @@ namespace System.Data.SqlServerCe
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             return this.ExecuteReader(behavior);
+        }
+
+        /// <summary>
+        /// "ALTER TABLE t ALTER COLUMN c type ..." on SQLite, which can't change a column: the table is built anew
+        /// with the column's new type, its rows and indexes copied over.
+        /// </summary>
+        private int AlterColumn()
+        {
+            var alter = SqlCeDialect.ParseAlterColumn(this.CommandText);
+            var columns = new List<string>();
+            var keys = new List<string>();
+            using (var info = this.CreateSqliteCommand("select name, type, \"notnull\", dflt_value, pk from pragma_table_info(@table) order by cid"))
+            {
+                info.Parameters.AddWithValue("@table", alter.Table);
+                using (var reader = Run(info.ExecuteReader))
+                    while (reader.Read())
+                    {
+                        var name = reader.GetString(0);
+                        var type = String.Equals(name, alter.Column, StringComparison.OrdinalIgnoreCase) ? alter.Type : reader.GetString(1);
+                        columns.Add("[" + name + "] " + type + (reader.GetInt64(2) != 0 ? " NOT NULL" : "") + (reader.IsDBNull(3) ? "" : " DEFAULT " + reader.GetString(3)));
+                        if (reader.GetInt64(4) > 0)
+                            keys.Add("[" + name + "]");
+                    }
+            }
+            if (columns.Count == 0)
+                throw new SqlCeException("The table " + alter.Table + " does not exist.", null);
+
+            var indexes = new List<string>();
+            using (var list = this.CreateSqliteCommand("select sql from sqlite_master where type = 'index' and tbl_name = @table and sql is not null"))
+            {
+                list.Parameters.AddWithValue("@table", alter.Table);
+                using (var reader = Run(list.ExecuteReader))
+                    while (reader.Read())
+                        indexes.Add(reader.GetString(0));
+            }
+
+            var rebuild = new List<string>
+            {
+                "create table [" + alter.Table + "_altered] (" + String.Join(", ", columns) + (keys.Count > 0 ? ", primary key (" + String.Join(", ", keys) + ")" : "") + ")",
+                "insert into [" + alter.Table + "_altered] select * from [" + alter.Table + "]",
+                "drop table [" + alter.Table + "]",
+                "alter table [" + alter.Table + "_altered] rename to [" + alter.Table + "]",
+            };
+            rebuild.AddRange(indexes);
+            foreach (var statement in rebuild)
+                using (var command = this.CreateSqliteCommand(statement))
+                    Run(command.ExecuteNonQuery);
+            return 0;
         }
 
         private SqliteCommand CreateSqliteCommand(string text)

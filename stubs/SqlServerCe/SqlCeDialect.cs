@@ -8,8 +8,8 @@
 //  - "IF [NOT] EXISTS (query) DELETE/UPDATE ..." becomes the DELETE/UPDATE with "[NOT] EXISTS (query)" added
 //    to its WHERE clause;
 //  - "SELECT TOP n ..." becomes "SELECT ... LIMIT n";
-//  - "ALTER TABLE t ALTER COLUMN c type" is skipped: SQLite columns hold values of any type, so the values
-//    that follow are stored and compared as before.
+//  - "ALTER TABLE t ALTER COLUMN c type" has no SQLite text: SqlCeCommand builds the table anew with the
+//    column's new type.
 // Types such as [ntext], nvarchar(n) or decimal(p, s), and casts to them, run on SQLite as they are.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -23,7 +23,7 @@ namespace System.Data.SqlServerCe
         private static readonly Regex DboSchema = new Regex(@"(\[dbo\]|\bdbo)\.", Options);
         private static readonly Regex SchemaView = new Regex(@"\bINFORMATION_SCHEMA\.(\w+)", Options);
         private static readonly Regex GlobalVariable = new Regex(@"@@(IDENTITY|ROWCOUNT)\b", Options);
-        private static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\S+\s+ALTER\s+COLUMN\b[^;]*;?\s*$", Options);
+        private static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\[?(\w+)\]?\s+ALTER\s+COLUMN\s+\[?(\w+)\]?\s+(\w+(?:\s*\([^)]*\))?)[^;]*;?\s*$", Options);
         private static readonly Regex IfExists = new Regex(@"^\s*IF\s+(NOT\s+)?EXISTS\s*\(", Options);
         private static readonly Regex DeleteOrUpdate = new Regex(@"^\s*(DELETE|UPDATE)\b", Options);
         private static readonly Regex Where = new Regex(@"\bWHERE\b", Options);
@@ -52,13 +52,23 @@ namespace System.Data.SqlServerCe
         };
 
         /// <summary>
-        /// The SQLite text of a SQL Server Compact command, or null for a statement that SQLite has no need to run.
+        /// The table, column and new type of an "ALTER TABLE t ALTER COLUMN c type" command.
+        /// </summary>
+        public static (string Table, string Column, string Type) ParseAlterColumn(string sql)
+        {
+            var match = AlterColumn.Match(DboSchema.Replace(sql, String.Empty));
+            return (match.Groups[1].Value, match.Groups[2].Value, match.Groups[3].Value);
+        }
+
+        /// <summary>
+        /// The SQLite text of a SQL Server Compact command, or null for an "ALTER TABLE t ALTER COLUMN" command,
+        /// which SqlCeCommand runs as a rebuild of the table.
         /// </summary>
         public static string Translate(string sql)
         {
             if (String.IsNullOrWhiteSpace(sql))
                 throw new InvalidOperationException("The command text is not set.");
-            if (AlterColumn.IsMatch(sql))
+            if (AlterColumn.IsMatch(DboSchema.Replace(sql, String.Empty)))
                 return null;
 
             sql = DboSchema.Replace(sql, String.Empty);
