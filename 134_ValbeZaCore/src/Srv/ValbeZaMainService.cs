@@ -416,7 +416,9 @@ namespace ValbeZa.Core.Srv {
 		public void LoginAsync(string applicationToken, string activationKey, string computerId, object userState) {}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Logout() {}
+		public void Logout() {
+			base.Channel.Logout();
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -448,7 +450,9 @@ namespace ValbeZa.Core.Srv {
 		public void LogoutAsync(object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Heartbeet() {}
+		public void Heartbeet() {
+			base.Channel.Heartbeet();
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -480,7 +484,9 @@ namespace ValbeZa.Core.Srv {
 		public void HeartbeetAsync(object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetSessionInfo(ValbeZa.Core.Srv.SessionStatisticInformation info) {}
+		public void SetSessionInfo(ValbeZa.Core.Srv.SessionStatisticInformation info) {
+			base.Channel.SetSessionInfo(info);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -513,7 +519,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.ServerVersion GetVersion() {
-			return null;
+			return base.Channel.GetVersion();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -549,7 +555,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.UserEx GetMyAccount() {
-			return null;
+			return base.Channel.GetMyAccount();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -585,7 +591,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string GetConfiguration() {
-			return null;
+			return base.Channel.GetConfiguration();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -656,7 +662,9 @@ namespace ValbeZa.Core.Srv {
 		public void GetConfigurationByNameAsync(string configName, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SendActivationMessage(string targetComputerId, string details) {}
+		public void SendActivationMessage(string targetComputerId, string details) {
+			base.Channel.SendActivationMessage(targetComputerId, details);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -688,7 +696,9 @@ namespace ValbeZa.Core.Srv {
 		public void SendActivationMessageAsync(string targetComputerId, string details, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SendActivationMessage2ActivationKey(string activationKey, string targetComputerId, string details) {}
+		public void SendActivationMessage2ActivationKey(string activationKey, string targetComputerId, string details) {
+			base.Channel.SendActivationMessage2ActivationKey(activationKey, targetComputerId, details);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -721,7 +731,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZaMessage GetActivationMessage() {
-			return null;
+			return base.Channel.GetActivationMessage();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -756,7 +766,9 @@ namespace ValbeZa.Core.Srv {
 		public void GetActivationMessageAsync(object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void MarkMessagesAsReaded(System.Collections.Generic.List<long> msgIds) {}
+		public void MarkMessagesAsReaded(System.Collections.Generic.List<long> msgIds) {
+			base.Channel.MarkMessagesAsReaded(msgIds);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -788,7 +800,9 @@ namespace ValbeZa.Core.Srv {
 		public void MarkMessagesAsReadedAsync(System.Collections.Generic.List<long> msgIds, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void MarkMessagesAsDeleted(System.Collections.Generic.List<long> msgIds) {}
+		public void MarkMessagesAsDeleted(System.Collections.Generic.List<long> msgIds) {
+			base.Channel.MarkMessagesAsDeleted(msgIds);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -820,13 +834,19 @@ namespace ValbeZa.Core.Srv {
 		public void MarkMessagesAsDeletedAsync(System.Collections.Generic.List<long> msgIds, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestOpenedMessages(System.DateTime startDt, int requestId) {}
+		public void RequestOpenedMessages(System.DateTime startDt, int requestId) {
+			base.Channel.RequestOpenedMessages(startDt, requestId);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestOpenedMessagesWithPackage(System.DateTime startDt, int requestId, System.Collections.Generic.List<string> userPackagesList) {}
+		public void RequestOpenedMessagesWithPackage(System.DateTime startDt, int requestId, System.Collections.Generic.List<string> userPackagesList) {
+			base.Channel.RequestOpenedMessagesWithPackage(startDt, requestId, userPackagesList);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void UpdateInstalledPackages(System.Collections.Generic.List<string> userPackagesList) {}
+		public void UpdateInstalledPackages(System.Collections.Generic.List<string> userPackagesList) {
+			base.Channel.UpdateInstalledPackages(userPackagesList);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -858,7 +878,9 @@ namespace ValbeZa.Core.Srv {
 		public void RequestOpenedMessagesAsync(System.DateTime startDt, int requestId, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetUserDataDatafeedUsage(ValbeZa.Core.Srv.DatafeedUsageInfo info) {}
+		public void SetUserDataDatafeedUsage(ValbeZa.Core.Srv.DatafeedUsageInfo info) {
+			base.Channel.SetUserDataDatafeedUsage(info);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -890,7 +912,9 @@ namespace ValbeZa.Core.Srv {
 		public void SetUserDataDatafeedUsageAsync(ValbeZa.Core.Srv.DatafeedUsageInfo info, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SendUsageStatistics(ValbeZa.Core.Srv.SendUsageStatisticsRequest request) {}
+		public void SendUsageStatistics(ValbeZa.Core.Srv.SendUsageStatisticsRequest request) {
+			base.Channel.SendUsageStatistics(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -923,7 +947,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.LogsCollectorIgnoreList GetLogsCollectorIgnoreList(ValbeZa.Core.Srv.PagingPageDescriptor page) {
-			return null;
+			return base.Channel.GetLogsCollectorIgnoreList(page);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -959,7 +983,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.LogsCollectorUploadState GetLogsCollectorUploadState() {
-			return null;
+			return base.Channel.GetLogsCollectorUploadState();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -994,7 +1018,9 @@ namespace ValbeZa.Core.Srv {
 		public void GetLogsCollectorUploadStateAsync(object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void UploadLogsCollectorLogs(ValbeZa.Core.Srv.LogsCollectorUploadRequest request) {}
+		public void UploadLogsCollectorLogs(ValbeZa.Core.Srv.LogsCollectorUploadRequest request) {
+			base.Channel.UploadLogsCollectorLogs(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1027,7 +1053,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.CommissionCollectorUploadState GetCommissionCollectorUploadState(ValbeZa.Core.Srv.CommissionCollectorUploadStateRequest request) {
-			return null;
+			return base.Channel.GetCommissionCollectorUploadState(request);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1062,7 +1088,9 @@ namespace ValbeZa.Core.Srv {
 		public void GetCommissionCollectorUploadStateAsync(ValbeZa.Core.Srv.CommissionCollectorUploadStateRequest request, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void UploadCommissionCollectorLogs(ValbeZa.Core.Srv.CommissionCollectorUploadRequest request) {}
+		public void UploadCommissionCollectorLogs(ValbeZa.Core.Srv.CommissionCollectorUploadRequest request) {
+			base.Channel.UploadCommissionCollectorLogs(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1095,7 +1123,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool CheckNewProductName(string productName) {
-			return true;
+			return base.Channel.CheckNewProductName(productName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1131,7 +1159,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Collections.Generic.List<ValbeZa.Core.Srv.ProductDesc> GetMyProducts() {
-			return null;
+			return base.Channel.GetMyProducts();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1167,7 +1195,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool TrialTopLicense() {
-			return true;
+			return base.Channel.TrialTopLicense();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1202,7 +1230,9 @@ namespace ValbeZa.Core.Srv {
 		public void TrialTopLicenseAsync(object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SendMobileNotification(SendMobileNotificationParams parameters) {}
+		public void SendMobileNotification(SendMobileNotificationParams parameters) {
+			base.Channel.SendMobileNotification(parameters);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1234,7 +1264,9 @@ namespace ValbeZa.Core.Srv {
 		public void SendMobileNotificationAsync(SendMobileNotificationParams parameters, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Subscribe(ValbeZa.Core.Srv.Subscription subscription, ValbeZa.Core.Srv.SubscriptionInitialRequest request) {}
+		public void Subscribe(ValbeZa.Core.Srv.Subscription subscription, ValbeZa.Core.Srv.SubscriptionInitialRequest request) {
+			base.Channel.Subscribe(subscription, request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1266,7 +1298,9 @@ namespace ValbeZa.Core.Srv {
 		public void SubscribeAsync(ValbeZa.Core.Srv.Subscription subscription, ValbeZa.Core.Srv.SubscriptionInitialRequest request, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Unsubscribe(ValbeZa.Core.Srv.Subscription subscription) {}
+		public void Unsubscribe(ValbeZa.Core.Srv.Subscription subscription) {
+			base.Channel.Unsubscribe(subscription);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1298,7 +1332,9 @@ namespace ValbeZa.Core.Srv {
 		public void UnsubscribeAsync(ValbeZa.Core.Srv.Subscription subscription, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestEconobLastSentiments(ValbeZa.Core.Srv.EconobLastSentimentsRequest request) {}
+		public void RequestEconobLastSentiments(ValbeZa.Core.Srv.EconobLastSentimentsRequest request) {
+			base.Channel.RequestEconobLastSentiments(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1330,7 +1366,9 @@ namespace ValbeZa.Core.Srv {
 		public void RequestEconobLastSentimentsAsync(ValbeZa.Core.Srv.EconobLastSentimentsRequest request, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestEconobSentiments(ValbeZa.Core.Srv.EconobSentimentsRequest request) {}
+		public void RequestEconobSentiments(ValbeZa.Core.Srv.EconobSentimentsRequest request) {
+			base.Channel.RequestEconobSentiments(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1362,7 +1400,9 @@ namespace ValbeZa.Core.Srv {
 		public void RequestEconobSentimentsAsync(ValbeZa.Core.Srv.EconobSentimentsRequest request, object userState) {}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestEconobSentimentsAvg(ValbeZa.Core.Srv.EconobSentimentsAvgRequest request) {}
+		public void RequestEconobSentimentsAvg(ValbeZa.Core.Srv.EconobSentimentsAvgRequest request) {
+			base.Channel.RequestEconobSentimentsAvg(request);
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1395,7 +1435,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.EconobNewsClassificationsDesc GetEconobClassifications() {
-			return null;
+			return base.Channel.GetEconobClassifications();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1431,7 +1471,7 @@ namespace ValbeZa.Core.Srv {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ValbeZa.Core.Srv.PrivateLabel GetPrivateLabel(ValbeZa.Core.Srv.PrivateLabelQuery query) {
-			return null;
+			return base.Channel.GetPrivateLabel(query);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
