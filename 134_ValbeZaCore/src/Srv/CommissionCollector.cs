@@ -79,6 +79,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	
@@ -135,6 +136,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	
@@ -221,6 +223,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 

@@ -31,10 +31,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.extensionDataField;
             }
             set
             {
+                this.extensionDataField = value;
             }
         }
 
@@ -43,10 +44,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.DisplayNameField;
             }
             set
             {
+                this.DisplayNameField = value;
+                this.RaisePropertyChanged("DisplayName");
             }
         }
 
@@ -55,10 +58,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return 0L;
+                return this.IdField;
             }
             set
             {
+                this.IdField = value;
+                this.RaisePropertyChanged("Id");
             }
         }
 
@@ -66,28 +71,30 @@ namespace ValbeZa.Core.Srv
 
         protected void RaisePropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         public override bool Equals(object obj)
         {
-            return true;
+            var user = obj as User;
+            return user != null && user.Id == Id;
         }
 
         public override int GetHashCode()
         {
-            return 0;
+            return Id.GetHashCode();
         }
 
         public override string ToString()
         {
-            return null;
+            return DisplayName;
         }
 
         long ValbeZa.Plugins.TelteNor.IUser.Id
         {
             get
             {
-                return 0;
+                return Id;
             }
         }
 
@@ -95,7 +102,7 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return DisplayName;
             }
         }
     }
@@ -128,10 +135,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.ActivationKeyField;
             }
             set
             {
+                this.ActivationKeyField = value;
+                this.RaisePropertyChanged("ActivationKey");
             }
         }
 
@@ -140,10 +149,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.EmailField;
             }
             set
             {
+                this.EmailField = value;
+                this.RaisePropertyChanged("Email");
             }
         }
 
@@ -152,10 +163,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return LastLoginDtField;
+                return this.LastLoginDtField;
             }
             set
             {
+                this.LastLoginDtField = value;
+                this.RaisePropertyChanged("LastLoginDt");
             }
         }
 
@@ -164,10 +177,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return OrderDateField;
+                return this.OrderDateField;
             }
             set
             {
+                this.OrderDateField = value;
+                this.RaisePropertyChanged("OrderDate");
             }
         }
 
@@ -183,7 +198,7 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return ActivationKey;
             }
         }
 
@@ -199,7 +214,7 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return Email;
             }
         }
 
@@ -240,11 +255,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return extensionDataField;
+                return this.extensionDataField;
             }
             set
             {
-                extensionDataField = value;
+                this.extensionDataField = value;
             }
         }
 
@@ -253,11 +268,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return ErrTypeField;
+                return this.ErrTypeField;
             }
             set
             {
-                ErrTypeField = value;
+                this.ErrTypeField = value;
+                this.RaisePropertyChanged("ErrType");
             }
         }
 
@@ -266,11 +282,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return MessageField;
+                return this.MessageField;
             }
             set
             {
-                MessageField = value;
+                this.MessageField = value;
+                this.RaisePropertyChanged("Message");
             }
         }
 
@@ -278,6 +295,7 @@ namespace ValbeZa.Core.Srv
 
         protected void RaisePropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
     }
 
@@ -324,10 +342,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.extensionDataField;
             }
             set
             {
+                this.extensionDataField = value;
             }
         }
 
@@ -336,10 +355,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.ClientLanguageField;
             }
             set
             {
+                this.ClientLanguageField = value;
+                this.RaisePropertyChanged("ClientLanguage");
             }
         }
 
@@ -348,10 +369,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.ClientVersionField;
             }
             set
             {
+                this.ClientVersionField = value;
+                this.RaisePropertyChanged("ClientVersion");
             }
         }
 
@@ -360,10 +383,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.IpAddressField;
             }
             set
             {
+                this.IpAddressField = value;
+                this.RaisePropertyChanged("IpAddress");
             }
         }
 
@@ -372,10 +397,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return true;
+                return this.IsFirstCallFromAppStartField;
             }
             set
             {
+                this.IsFirstCallFromAppStartField = value;
+                this.RaisePropertyChanged("IsFirstCallFromAppStart");
             }
         }
 
@@ -384,10 +411,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return OsCommandsSetField;
+                return this.OsCommandsSetField;
             }
             set
             {
+                this.OsCommandsSetField = value;
+                this.RaisePropertyChanged("OsCommandsSet");
             }
         }
 
@@ -396,10 +425,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return OsTypeField;
+                return this.OsTypeField;
             }
             set
             {
+                this.OsTypeField = value;
+                this.RaisePropertyChanged("OsType");
             }
         }
 
@@ -408,10 +439,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.OsVersionField;
             }
             set
             {
+                this.OsVersionField = value;
+                this.RaisePropertyChanged("OsVersion");
             }
         }
 
@@ -419,6 +452,7 @@ namespace ValbeZa.Core.Srv
 
         protected void RaisePropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
     }
 
@@ -450,10 +484,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.extensionDataField;
             }
             set
             {
+                this.extensionDataField = value;
             }
         }
 
@@ -462,10 +497,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return 0;
+                return this.MajorField;
             }
             set
             {
+                this.MajorField = value;
+                this.RaisePropertyChanged("Major");
             }
         }
 
@@ -474,10 +511,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return 0;
+                return this.MinorField;
             }
             set
             {
+                this.MinorField = value;
+                this.RaisePropertyChanged("Minor");
             }
         }
 
@@ -485,6 +524,7 @@ namespace ValbeZa.Core.Srv
 
         protected void RaisePropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
     }
     #endregion
@@ -519,10 +559,11 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.extensionDataField;
             }
             set
             {
+                this.extensionDataField = value;
             }
         }
 
@@ -530,6 +571,7 @@ namespace ValbeZa.Core.Srv
 
         protected void RaisePropertyChanged(string propertyName)
         {
+            this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
     }
 
@@ -551,10 +593,12 @@ namespace ValbeZa.Core.Srv
         {
             get
             {
-                return null;
+                return this.ErrorField;
             }
             set
             {
+                this.ErrorField = value;
+                this.RaisePropertyChanged("Error");
             }
         }
     }

@@ -111,6 +111,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	
@@ -182,6 +183,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	
@@ -268,6 +270,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 	
@@ -399,6 +402,7 @@ namespace ValbeZa.Core.Srv
 
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
 	}
 
