@@ -32,7 +32,7 @@ namespace ValbeZa.AccountManager.Controls.AccountRequest
 				list.Invoke(() => list.Items.Add(workspace));
 				// The check runs before any download finishes, so duplicate links seen early can
 				// each start a download; the later result overwrites the dictionary entry.
-				if (!images.ContainsKey(workspace.ImageLink)) _ = GetImage(workspace.ImageLink);
+				if (!images.ContainsKey(workspace.Preview)) _ = GetImage(workspace.Preview);
 			}
 		});
 
@@ -46,12 +46,12 @@ namespace ValbeZa.AccountManager.Controls.AccountRequest
 		private void list_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (!ok.Enabled) ok.Enabled = true;
-			SelectedWorkspace = (ValbeZaBrokerWorkspaceConfiguration)list.SelectedItem;
+			SelectedWorkspace = (ValbeZaBrokerWorkspaceConfiguration)((ListBox)list).SelectedItem;
 			// Images download in the background, so an entry chosen before its picture arrives
 			// shows no image, and the picture does not appear later unless the selection changes
 			// again.
-			pictureBox1.Image = images.TryGetValue(SelectedWorkspace.ImageLink, out var image) ? image : null;
-			label1.Text = SelectedWorkspace.Description;
+			pictureBox1.Image = images.TryGetValue(SelectedWorkspace.Preview, out var image) ? image : null;
+			label1.Text = SelectedWorkspace.Name;
 		}
 		#endregion
 
