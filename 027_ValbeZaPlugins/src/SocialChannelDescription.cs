@@ -8,6 +8,14 @@ namespace ValbeZa.Plugins {
         private string _displayName;
         private object _tag;
 
+        public SocialChannelDescription() {
+        }
+
+        public SocialChannelDescription(string channel, string displayName) {
+            _channel = channel;
+            _displayName = displayName;
+        }
+
         /// <summary>
         /// Gets and sets the name of the channel.
         /// </summary>

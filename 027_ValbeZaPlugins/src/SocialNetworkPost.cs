@@ -28,5 +28,15 @@ namespace ValbeZa.Plugins
         public IList<ISocialChannel> Channels { get; set; }
 
 		public string Tag { get; set; }
+
+		/// <summary>
+		/// What the post is about (its instrument); null when it is about nothing in particular.
+		/// </summary>
+		public SocialNetworkPostAttachment Attachment { get; set; }
+
+		/// <summary>
+		/// The names of the only channels the post may go to; null allows every channel.
+		/// </summary>
+		public IList<string> Whitelist { get; set; }
     }
 }

@@ -15,6 +15,11 @@ namespace ValbeZa.Controls
         /// </summary>
         private const int EmGetTextRange = 0x044B;
 
+        /// <summary>
+        /// What the Down key does; Disabled leaves it to the text box.
+        /// </summary>
+        public DownBehaviorModes DownBehaviorMode { get; set; }
+
         private int linkStart = -1;
         private int linkEnd = -1;
 

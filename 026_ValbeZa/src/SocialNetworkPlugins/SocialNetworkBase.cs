@@ -84,7 +84,7 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected ICore Core()
 		{
-			return null;
+			return _core;
 		}
 
 		/// <summary>
@@ -184,6 +184,14 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Post(IWin32Window owner, SocialNetworkPost post)
 		{
+			try
+			{
+				SharePost(post);
+			}
+			catch (PostNotValidException e)
+			{
+				ShowMessage(e.Message);
+			}
 		}
 
 		public void Post(IWin32Window owner, SocialNetworkPost post, bool showDisclaimer)
@@ -199,6 +207,7 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void ShowMessage(string message)
 		{
+			MessageBox.Show(message, DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -225,11 +234,33 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SharePost(SocialNetworkPost post)
 		{
+			var imagePost = new ImageSocialPost
+			{
+				ParentPostId = post.ParentPostId, Message = post.Message, ImageGetter = post.ImageGetter, TextGetter = post.TextGetter,
+				Document = post.Document, Channels = post.Channels, Tag = post.Tag, Attachment = post.Attachment, Whitelist = post.Whitelist
+			};
+			imagePost.SetImage(post.ImageGetter?.Invoke());
+			SendPost(imagePost);
+		}
+
+		/// <summary>
+		/// Shares the post's text and picture into each of the community's sources, and waits until all have it.
+		/// </summary>
+		internal static void PostToChannels(ZendaRiaSocial.SharingSourceChannel[] channels, SocialNetworkPost post)
+		{
+			var image = (post as ImageSocialPost)?.GetImage() ?? post.ImageGetter?.Invoke();
+			var content = new ValbeZa.Plugins.ZendaRia.ZendaRiaPostContent
+			{
+				Content = post.Message ?? post.TextGetter?.Invoke(),
+				Photos = image == null ? new List<Image>() : new List<Image> { image }
+			};
+			Task.WhenAll(System.Linq.Enumerable.Select(channels, channel => channel.Source.SharePostAsync(content))).Wait();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SendPost(ImageSocialPost post)
 		{
+			Post(post);
 		}
 	}
 }

@@ -16,6 +16,13 @@ namespace ZendaRiaSocial
     {
         private readonly ICore core;
 
+        public ZendaRiaProvider(ICore core)
+            : base(core)
+        {
+            this.core = core;
+            DisplayName = "ZendaRia";
+        }
+
         public override string DisplayName { get; }
 
         public override bool SupportMarkDown => true;
@@ -86,7 +93,7 @@ namespace ZendaRiaSocial
             return sources.Any();
         }
 
-        private static IEnumerable<SocialChannelDescription> ToChannelDescriptions(IEnumerable<ISharingSource> sources)
+        private static IEnumerable<SocialChannelDescription> ToChannelDescriptions(IEnumerable<SharingSourceChannel> sources)
         {
             return sources.Select(x => new SocialChannelDescription(x.NackName, x.NackName)).ToArray();
         }
@@ -97,12 +104,12 @@ namespace ZendaRiaSocial
 
         public override IPostPreviewer CreatePreviewer()
         {
-            return new ZendaRiaPostPreviewer();
+            return new SocialNetworks.HtmlPreview.ChannelPostPreviewer();
         }
 
         public override IPostContentEditor CreateContentEditor()
         {
-            return new ZendaRiaPostContentEditor();
+            return new ValbeZa.SocialNetworks.ZendaRiaPostContentEditor();
         }
 
         /// <summary>
@@ -133,7 +140,7 @@ namespace ZendaRiaSocial
             var filter = shouldPostTo ?? new Func<ISocialChannel, bool>(ch => true);
             // Channel names are matched against source NackName values further down, so both must
             // hold the same text for a source to be picked.
-            var targetNetworks = (from channel in output where filter(channel) select channel.Name).ToArray();
+            var targetNetworks = (from channel in output where filter(channel) select channel.Channel).ToArray();
 
             SocialNetworkBase.PostToChannels((from source in sources.ToArray()
                                               where Enumerable.Contains(targetNetworks, source.NackName)

@@ -47,9 +47,11 @@ namespace ValbeZa.Controls.Html
         {
             add
             {
+                plainTextBox.TextChanged += value;
             }
             remove
             {
+                plainTextBox.TextChanged -= value;
             }
         }
 
@@ -61,9 +63,10 @@ namespace ValbeZa.Controls.Html
         [Browsable(true)]
         public new string Text 
         {
-            get => null;
+            get => plainTextBox.Text;
             set
             {
+                plainTextBox.Text = value;
             }
         }
 
@@ -139,8 +142,13 @@ namespace ValbeZa.Controls.Html
         {
         }
 
+        /// <summary>
+        /// The editor in its plain form: the text box over the whole control.
+        /// </summary>
         private void InitializeComponent()
         {
+            plainTextBox = new AlignedWatermarkedTextBox { Dock = DockStyle.Fill, Multiline = true, Name = "plainTextBox" };
+            Controls.Add(plainTextBox);
         }
     }
 }

@@ -29,7 +29,8 @@ namespace ValbeZa.SocialNetworks
         public override string Description => null;
 
         /// <summary>
-        /// These expose the client fields, which stay null unless assigned elsewhere.
+        /// These expose the client fields; only the community's is created (no Twitter or Facebook network
+        /// class stands in the code).
         /// </summary>
         public ISocialNetwork Facebook => facebookClient;
         public ISocialNetwork Twitter => twitterClient;
@@ -53,6 +54,7 @@ namespace ValbeZa.SocialNetworks
         {
             base.Init(core);
             postCreator = new PostCreator(core);
+            zendaRiaClient = new ZendaRiaSocial.ZendaRiaProvider(core);
         }
 
         public override void Unload()

@@ -29,7 +29,7 @@ namespace ValbeZa.SocialNetworks
             {
                 Dock = System.Windows.Forms.DockStyle.Fill,
                 DownBehaviorMode = DownBehaviorModes.Disabled,
-                MultiLine = true,
+                Multiline = true,
                 Location = new System.Drawing.Point(0, 0),
                 Text = ""
             };
@@ -64,10 +64,13 @@ namespace ValbeZa.SocialNetworks
         }
 
         /// <summary>
-        /// Always returns true regardless of newContent.
+        /// Sets the content only when it differs from what the editor holds, and tells whether it did.
         /// </summary>
         public bool SetContentIfHasChanges(string newContent)
         {
+            if (GetContent() == newContent)
+                return false;
+            SetContent(newContent);
             return true;
         }
 
@@ -79,6 +82,7 @@ namespace ValbeZa.SocialNetworks
 
         private void PostText_Changed(object sender, EventArgs e)
         {
+            ContentChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ValbeZa.Controls.Html;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using System;
@@ -25,7 +26,7 @@ namespace ValbeZa.SocialNetworks
 
             // Unhook the old editor so it no longer calls back into this control.
             if (_textBox != null)
-                _textBox.DocumentChanged -= PostText_DocumentChanged;
+                _textBox.TextChanged -= PostText_DocumentChanged;
 
             _textBox = new CtlHtmlEditor
             {
@@ -39,7 +40,7 @@ namespace ValbeZa.SocialNetworks
             this.ResumeLayout(false);
 
             // Hooked last so building the editor raises no change notification.
-            _textBox.DocumentChanged += PostText_DocumentChanged;
+            _textBox.TextChanged += PostText_DocumentChanged;
         }
 
 
@@ -48,7 +49,7 @@ namespace ValbeZa.SocialNetworks
         /// </summary>
         public string GetContent()
         {
-            return _textBox.HtmlText;
+            return _textBox.Text;
         }
 
         /// <summary>
@@ -57,18 +58,21 @@ namespace ValbeZa.SocialNetworks
         /// </summary>
         public void SetContent(string content)
         {
-            _textBox.DocumentChanged -= PostText_DocumentChanged;
+            _textBox.TextChanged -= PostText_DocumentChanged;
 
-            _textBox.HtmlText = content;
+            _textBox.Text = content;
 
-            _textBox.DocumentChanged += PostText_DocumentChanged;
+            _textBox.TextChanged += PostText_DocumentChanged;
         }
 
         /// <summary>
-        /// Always reports a change, whatever the content.
+        /// Sets the content only when it differs from what the editor holds, and tells whether it did.
         /// </summary>
         public bool SetContentIfHasChanges(string newContent)
         {
+            if (GetContent() == newContent)
+                return false;
+            SetContent(newContent);
             return true;
         }
 
@@ -85,6 +89,7 @@ namespace ValbeZa.SocialNetworks
 
         private void PostText_DocumentChanged(object sender, EventArgs e)
         {
+            ContentChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -1,14 +1,10 @@
 using System;
 using ValbeZa.Controls;
-using ValbeZa.Plugins.Tickers;
-using ValbeZa.Plugins.WebSocket;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 using Newtonsoft.Json;
 using ValbeZa.Helper;
 using ValbeZa.ZendaRia.ZendaRiaServices;
-using ValbeZa.ZendaRia.Helper;
-using ValbeZa.ZendaRia.ZendaRiaDataModels;
 
 namespace ValbeZa.ZendaRia.Controls.Webinars
 {
