@@ -1,9 +1,9 @@
 namespace JsonModels
 {
     /// <summary>
-    /// Generic envelope that adds the JSON "data" field to ApiResponse.
+    /// Generic envelope that adds the JSON "data" field to the service's base reply.
     /// </summary>
-    internal class DataResponse<T> : ApiResponse where T : class
+    internal class DataResponse<T> : Responses.PagedResponse where T : class
     {
         [Newtonsoft.Json.JsonProperty("data")]
         public T Data { get; set; }

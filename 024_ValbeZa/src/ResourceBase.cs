@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of a resource of the community service (a post, a rating, an owner).
+/// </summary>
+internal abstract class ResourceBase
+{
+}
