@@ -51,7 +51,7 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new CtlSimulationDatafeedParameters();
         }
 
         /// <summary>

@@ -89,6 +89,41 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(new Dictionary<string, double> { { "1", 99.8 }, { "2", 98.9 } }, fills);
         }
 
+        /// <summary>
+        /// Trading > Add New Account shows the simulation account's parameter panel: a new account starts
+        /// valid with its defaults, the currency picked there is the account's currency once connected,
+        /// an account with no cash is refused, and an existing account's parameters come back into the panel.
+        /// </summary>
+        [Fact]
+        public void ParameterPanelGivesTheAccountItsCurrencyAndRefusesNoCash()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-sim-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var simulation = (IDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            using (var panel = (DatafeedConnectParamsControlBase)simulation.CreateConnectParamsControl())
+            {
+                panel.SetUpDefaults(new AccountConnection { DatafeedManager = simulation, ConnectionName = "Paper" });
+                Assert.True(panel.CheckIsValid());
+                var parameters = panel.ConnectParameters;
+                Assert.Equal(Currencies.USD, parameters[SimulationConnectParametersConsts.Currency]);
+                parameters[SimulationConnectParametersConsts.Currency] = Currencies.EUR;
+                parameters[SimulationConnectParametersConsts.TriggerOn] = SimulationConnectParametersConsts.TriggerOnLast;
+
+                var account = new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation, DatafeedParameters = parameters };
+                core.RealtimeManager.ConnectDatafeedAsync(account, true, false).Wait();
+                var broker = (SimulationAccountDatafeed)core.RealtimeManager.GetDatafeed(account);
+                Assert.Equal(Currencies.EUR, broker.GetAccounts().Single().Currency);
+
+                panel.SetUpDefaults(account);
+                Assert.Equal(parameters, panel.ConnectParameters);
+
+                parameters[SimulationConnectParametersConsts.CashValue] = 0d;
+                panel.ConnectParameters = parameters;
+                Assert.False(panel.CheckIsValid());
+            }
+        }
+
         private static ITradingOrder CreateOrder(int id, Instrument instrument, OrderType type, OrderDirection direction, double price = 0, double stopPrice = 0)
         {
             var order = new Mock<ITradingOrder>();
