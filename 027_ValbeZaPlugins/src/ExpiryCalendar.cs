@@ -23,6 +23,29 @@ namespace ValbeZa.Plugins
         {
             return new ExpiryDateConfig(day <= 7 ? 1 : -1);
         }
+
+        /// <summary>
+        /// The expiry in the month (1 to 12) of a contract that expires about the given day of its
+        /// month: the nearest expiry weekday from that day, at the expiry time.
+        /// </summary>
+        public DateTime GetExpiry(int year, int month, int day)
+        {
+            var prevExpiryDiff = GetDateConfig(day).PrevExpiryDiff;
+
+            // Builds the candidate on the original expiry day, or the month's last day when the
+            // month is shorter.
+            var rollDate = new DateTime(year, month, Math.Min(day, DateTime.DaysInMonth(year, month)));
+
+            // Steps by prevExpiryDiff until the date falls on ExpiryDay. && binds tighter than ||,
+            // so the weekday test applies even when prevExpiryDiff is 0; in that case a date off the
+            // expiry weekday never changes and the loop does not end.
+            while (prevExpiryDiff != 0 && rollDate.Year != year || (int)rollDate.DayOfWeek != ExpiryDay)
+            {
+                rollDate = rollDate.AddDays(prevExpiryDiff);
+            }
+
+            return rollDate.Date + ExpiryTime;
+        }
     }
 
     /// <summary>

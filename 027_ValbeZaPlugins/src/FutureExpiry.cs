@@ -33,6 +33,14 @@ namespace ValbeZa.Plugins
         {
             get { return expiry; }
         }
+
+        /// <summary>
+        /// The expiry date as the expiry rule computed it.
+        /// </summary>
+        public DateTime CalculatedDateTime
+        {
+            get { return expiry; }
+        }
         /// <summary>   Konvertiert diese Instanz zur Darstellung in einem ToString-tauglichen Format. </summary>
         /// <returns>   Stringdarstellung. </returns>
         public override string ToString()

@@ -128,6 +128,14 @@ namespace ValbeZa.Plugins
         IInstrument[] GetInstrument(string symbol, Exchanges? exchange, Guid datafeedId);
         Instrument GetInstrument(string symbol, InstrumentType type);
         Instrument GetInstrumentByName(string name, InstrumentType type);
+
+        /// <summary>
+        /// The instrument of the given name (symbol or name) at the expiry; with createContract, when
+        /// none is at that expiry, the instrument of that name, for the caller to set to it. Of several
+        /// of that name the one at currentExpiry comes first; futuresOnly passes over instruments that
+        /// are no futures. Null when none has that name.
+        /// </summary>
+        IInstrument GetInstrumentByDefinition(string name, DateTime expiry, DateTime currentExpiry, bool futuresOnly, bool createContract);
         IInstrument GetInstrumentByISIN(string isin);
         bool IsConversion { get; }
         /// <summary>

@@ -402,7 +402,7 @@ namespace ValbeZa.Plugins
             var month = Expiry.Month - 1;
             var year = Expiry.Year;
             var day = Expiry.Day;
-            var prevExpiryDiff = Calendar.GetDateConfig(day).PrevExpiryDiff;
+            var calendar = Calendar;
             FutureExpiry newExpiry = null;
             while (newExpiry == null)
             {
@@ -411,20 +411,7 @@ namespace ValbeZa.Plugins
                 year += (month == 11) ? 1 : 0;
                 month = (month == 11) ? 0 : month + 1;
 
-
-                // Builds the candidate on the original expiry day, or the month's last day when the
-                // month is shorter.
-                var rollDate = new DateTime(year, month + 1, Math.Min(day, DateTime.DaysInMonth(year, month + 1)));
-
-                // Steps by prevExpiryDiff until the date falls on Calendar.ExpiryDay. && binds
-                // tighter than ||, so the weekday test applies even when prevExpiryDiff is 0; in
-                // that case a date off the expiry weekday never changes and the loop does not end.
-                while (prevExpiryDiff != 0 && rollDate.Year != year || (int)rollDate.DayOfWeek != Calendar.ExpiryDay)
-                {
-                    rollDate = rollDate.AddDays(prevExpiryDiff);
-                }
-
-                rollDate = rollDate.Date + Calendar.ExpiryTime;
+                var rollDate = calendar.GetExpiry(year, month + 1, day);
 
                 var newExpiries = FutureExpiries.GetExpiries(rollDate, Symbol, InstrumentType);
 

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
+using ValbeZa.InstrumentManager.Properties;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
 
@@ -87,8 +88,7 @@ namespace ValbeZa.InstrumentManager
             // The handlers are attached before the first load, so updates that arrive during the
             // load also refresh the panel.
             InstrumentManager.Manager.InstrumentSelected += InstrumentManagerOnInstrumentSelected;
-            _iCmeManager = _core.CmeManager;
-            _iCmeManager.ReceivedDataUpdated += QuotesOnReceivedDataUpdated;
+            InstrumentManager.Manager.InstrumentSaved += QuotesOnReceivedDataUpdated;
             ProviderMapingsOnReloadNeeded();
         }
 
@@ -116,7 +116,7 @@ namespace ValbeZa.InstrumentManager
 
                 // A provider that is not set is skipped. The executing and back-fill providers may
                 // be the same object, and the set below then removes the repeated instruments.
-                var arrayItems = new[] { _core.ExecutingProvider, _core.BackFillProvider }.Where(x => x != null);
+                var arrayItems = new[] { ExecutingProvider, BackFillProvider }.Where(x => x != null);
 
                 foreach (var provider in arrayItems)
                 {
@@ -148,7 +148,7 @@ namespace ValbeZa.InstrumentManager
                 handler.WaitForFinishedHandle();
             }
 
-            await LoadDataFromProviders(activeInstruments.Select(x => x.Instrument));
+            await LoadDataFromProviders(activeInstruments);
 
             BeginInvoke(new MethodInvoker(RefreshGrid));
 
@@ -158,7 +158,7 @@ namespace ValbeZa.InstrumentManager
         {
             try
             {
-                return _currentInstrument.GetAvailableFutureExpiries();
+                return GetAvailableFutureExpiries(_currentInstrument);
             }
             catch (Exception e)
             {
@@ -170,7 +170,7 @@ namespace ValbeZa.InstrumentManager
                 }
                 else
                 {
-                    _core.Services.EventLog.AddEntry(e);
+                    InstrumentManager.Manager.AddToLogfile(e.ToString(), ELogLevel.Error);
                 }
 
                 return null;
@@ -236,7 +236,7 @@ namespace ValbeZa.InstrumentManager
             // Expirations are reloaded only when the category or expiry differs from the current
             // instrument. Selecting another month of the same series does not reload.
             if (_currentInstrument == null
-                || (_currentInstrument.Category != newInstrument.Category)
+                || (_currentInstrument.InstrumentType != newInstrument.InstrumentType)
                 || (_currentInstrument.Expiry != newInstrument.Expiry))
 
             {
@@ -336,7 +336,7 @@ namespace ValbeZa.InstrumentManager
                 var selectedExpiration = fx.Contract;
 
                 var instrument =
-                    _core.Services.Backfill.GetInstrumentByDefinition(_currentInstrument.Name,
+                    _core.InstrumentManager.GetInstrumentByDefinition(_currentInstrument.Name,
                                                                    selectedExpiration,
                                                                    _currentInstrument.Expiry,
                                                                    true, true);
@@ -345,7 +345,7 @@ namespace ValbeZa.InstrumentManager
             }
             catch (Exception ex)
             {
-                _core.Services.EventLog.AddEntry(ex);
+                InstrumentManager.Manager.AddToLogfile(ex.ToString(), ELogLevel.Error);
             }
         }
 
@@ -462,7 +462,7 @@ namespace ValbeZa.InstrumentManager
             // the instrument's own expiry list.
             if (data.Expiries.IsContinuous)
             {
-                var instrument = InstrumentManager.Manager.GetBackFillInstrument(_currentInstrument, data.Expiries);
+                var instrument = GetBackFillInstrument(_currentInstrument, data.Expiries);
                 var element = data.Expiries;
 
                 return Task.Run(() =>
@@ -479,7 +479,7 @@ namespace ValbeZa.InstrumentManager
                         }
                         else
                         {
-                            _core.Services.EventLog.AddEntry(e);
+                            InstrumentManager.Manager.AddToLogfile(e.ToString(), ELogLevel.Error);
                         }
                     }
 
@@ -625,7 +625,7 @@ namespace ValbeZa.InstrumentManager
             }
             catch (Exception e)
             {
-                _core.Services.EventLog.AddEntry(e);
+                InstrumentManager.Manager.AddToLogfile(e.ToString(), ELogLevel.Error);
             }
             return false;
         }

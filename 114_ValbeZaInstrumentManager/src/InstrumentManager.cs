@@ -58,7 +58,32 @@ namespace ValbeZa.InstrumentManager
 
         public IOptionsManager OptionsManager { get; private set; }
 
-        public FuturesExpiries FuturesExpiries { get; } = new FuturesExpiries();
+        /// <summary>
+        /// This year's expiries of each future that has an expiry, by its expiry rule: monthly or
+        /// weekly on the weekday and time of its expiry, or its one expiry when set by hand.
+        /// </summary>
+        public FuturesExpiries FuturesExpiries
+        {
+            get
+            {
+                var year = DateTime.Today.Year;
+                var result = new FuturesExpiries();
+                foreach (var future in GetInstruments(InstrumentType.Future).Where(i => i.Expiry != default(DateTime)))
+                {
+                    var calendar = future.Calendar;
+                    IEnumerable<DateTime> dates;
+                    if (future.ExpiryMode == InstrumentExpiryMode.Manually)
+                        dates = new[] { future.Expiry };
+                    else if (future.ExpiryMode == InstrumentExpiryMode.Week)
+                        dates = Enumerable.Range(0, 53).Select(w => calendar.GetExpiry(year, 1, 1).AddDays(7 * w)).Where(d => d.Year == year);
+                    else
+                        dates = Enumerable.Range(1, 12).Select(m => calendar.GetExpiry(year, m, future.Expiry.Day));
+                    result.Add(new FutureExpiries(future, future.Symbol,
+                        dates.Select(d => new FutureExpiry(new DateTime(d.Year, d.Month, 1), d)).ToList().AsReadOnly()));
+                }
+                return result;
+            }
+        }
 
         public bool IsConversion { get; private set; }
 
@@ -837,6 +862,71 @@ namespace ValbeZa.InstrumentManager
         #endregion
 
         #region Futures
+
+        /// <summary>
+        /// Opens on the futures of the instrument manager; it follows the instrument selected.
+        /// </summary>
+        public IControl CreateFuturesExpirationCalendar()
+        {
+            return new CtlFuturesExpirationCalendar(Core);
+        }
+
+        /// <summary>
+        /// The instruments the manager holds in memory.
+        /// </summary>
+        public IEnumerable<IInstrument> GetCachedInstruments()
+        {
+            lock (_sync) return _instruments.Values.ToList<IInstrument>();
+        }
+
+        /// <summary>
+        /// The instruments mapped to a symbol of the provider's datafeed.
+        /// </summary>
+        public Task<IEnumerable<IInstrument>> GetCachedInstrumentsFromCacheFromProvider(IDatafeed provider)
+        {
+            var datafeedId = provider.DatafeedManager?.Id ?? Guid.Empty;
+            lock (_sync)
+                return Task.FromResult<IEnumerable<IInstrument>>(_mappings.Where(m => m.Key.Item1 == datafeedId && _instruments.ContainsKey(m.Value))
+                    .Select(m => _instruments[m.Value]).Distinct().ToList());
+        }
+
+        /// <summary>
+        /// Rolls each future that follows its expiry rule and whose expiry has passed on to its next
+        /// expiry, and saves it.
+        /// </summary>
+        public Task GetAndUpdateAllActiveContinuousExpiryDates()
+        {
+            return Task.Run(() =>
+            {
+                var now = DateTime.Now;
+                foreach (var future in GetInstruments(InstrumentType.Future).Where(i => i.ExpiryMode != InstrumentExpiryMode.Manually && i.Expiry != default(DateTime) && i.Expiry < now))
+                {
+                    var next = future.GetNextExpiry(now);
+                    if (next == null)
+                        continue;
+                    future.Expiry = next.Expiry;
+                    SaveInstrument(future, null, default(ChangedInstrumentProperties));
+                }
+            });
+        }
+
+        public IInstrument GetInstrumentByDefinition(string name, DateTime expiry, DateTime currentExpiry, bool futuresOnly, bool createContract)
+        {
+            List<Instrument> candidates;
+            lock (_sync)
+                candidates = _instruments.Values.Where(i => (!futuresOnly || i.InstrumentType == InstrumentType.Future)
+                                                            && (string.Equals(i.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(i.Symbol, name, StringComparison.OrdinalIgnoreCase)))
+                    .OrderBy(i => i.Expiry == currentExpiry ? 0 : 1).ToList();
+            return candidates.FirstOrDefault(i => i.Expiry == expiry) ?? (createContract ? candidates.FirstOrDefault() : null);
+        }
+
+        /// <summary>
+        /// Writes the message to the program's log.
+        /// </summary>
+        public void AddToLogfile(string message, ELogLevel level)
+        {
+            Core?.Log?.Info(level == ELogLevel.Error ? InfoLogLevel.Error : level == ELogLevel.Warn ? InfoLogLevel.Warning : InfoLogLevel.Info, Name, message);
+        }
 
         public void ValidateFuturesExpiry()
         {

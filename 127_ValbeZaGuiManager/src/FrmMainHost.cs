@@ -109,6 +109,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_CorrelationMatrix_Title, Resources.Img_CorrelationMatrix, (s, e) => AddControl((IControl)correlation.Restore(new CorrelationMatrix.CorrelationMatrixWorkspaceItemState(), null), Resources.Str_CorrelationMatrix_Title, Resources.FrmMain_CorrelationMatrix_Title)) { Name = MainMenuItems.CorrelationMatrix.ToString() });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
+            if (_core.InstrumentManager is ValbeZa.InstrumentManager.InstrumentManager futures)
+                file.DropDownItems.Add(new ToolStripMenuItem("Futures Expiration Calendar", null, (s, e) => ShowFuturesCalendar(futures)) { Name = MainMenuItems.FuturesCalendar.ToString() });
             if (_core.InstrumentManager != null && _core.ChartManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Single_Chart, Resources.CreateChart.ToBitmap(), (s, e) =>
                 {
@@ -169,6 +171,17 @@ namespace ValbeZa.GuiManager
         {
             var escort = _core.InstrumentManager.CreateInstrumentListEscort(false);
             _guiManager.CreateWindow(escort, CommonUiComponentTypesIds.InstrumentMarketsAndMappings, new CreateWindowSettings(), this)?.Show();
+        }
+
+        /// <summary>
+        /// Opens the futures expiration calendar on a future the user picks.
+        /// </summary>
+        private void ShowFuturesCalendar(ValbeZa.InstrumentManager.InstrumentManager instrumentManager)
+        {
+            var future = instrumentManager.SelectInstrument();
+            AddControl(instrumentManager.CreateFuturesExpirationCalendar(), "Futures Expiration Calendar", future?.Symbol ?? "Futures Expiration Calendar");
+            if (future != null)
+                BeginInvoke(new MethodInvoker(() => instrumentManager.SelectInstrument(future)));
         }
 
         /// <summary>

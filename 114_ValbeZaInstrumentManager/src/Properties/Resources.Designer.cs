@@ -1309,6 +1309,18 @@ namespace ValbeZa.InstrumentManager.Properties {
         /// <summary>
         ///   Looks up a localized string similar to OK.
         /// </summary>
+        internal static string SelectedFutureExpiryInstrumentCouldNotBeFound {
+            get {
+                return ResourceManager.GetString("SelectedFutureExpiryInstrumentCouldNotBeFound", resourceCulture);
+            }
+        }
+        
+        internal static string SetInstrumentValueOnProvider {
+            get {
+                return ResourceManager.GetString("SetInstrumentValueOnProvider", resourceCulture);
+            }
+        }
+        
         internal static string Str_Ok {
             get {
                 return ResourceManager.GetString("Str_Ok", resourceCulture);

@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
@@ -174,6 +176,88 @@ namespace ValbeZa.Tests.InstrumentManager
             }
 
             return text;
+        }
+
+        private static Instrument SaveFuture(InstrumentManagerPlugin manager, string symbol, DateTime expiry, InstrumentExpiryMode mode)
+        {
+            var future = new Instrument(manager.Core) { Symbol = symbol, Name = symbol, InstrumentType = InstrumentType.Future, Expiry = expiry, ExpiryMode = mode };
+            manager.SaveInstrument(future, null, default(ChangedInstrumentProperties));
+            return future;
+        }
+
+        private static void PumpUntil(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// The calendar lists the months of the future selected in the instrument manager, by its expiry rule (the
+        /// weekday and time of its expiry), and marks the month it is at; Set expiry on another month puts the saved
+        /// future at that month by hand, and the calendar then shows that one contract.
+        /// </summary>
+        [Fact]
+        public void ListsTheMonthsOfTheSelectedFutureAndSetsItsExpiry()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            var march = new DateTime(DateTime.Today.Year, 3, 15);
+            while (march.DayOfWeek != DayOfWeek.Friday)
+                march = march.AddDays(1);
+            var future = SaveFuture(manager, "ES", march.AddHours(15.5), InstrumentExpiryMode.Month);
+
+            using (var form = new Form())
+            {
+                var calendar = (Control)manager.CreateFuturesExpirationCalendar();
+                form.Controls.Add(calendar);
+                form.Show();
+                Find<CheckBox>(calendar, "showExpiredCheckBox").Checked = true;
+                manager.SelectInstrument(future);
+                var grid = Find<DataGridView>(calendar, "dataGridView");
+                PumpUntil(() => grid.Rows.Count == 12 && grid.Rows.Cast<DataGridViewRow>().All(r => r.Cells["Expires"].Value != null));
+
+                var expiries = grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)r.Cells["Expires"].Value).ToList();
+                Assert.Equal(Enumerable.Range(1, 12), expiries.Select(d => d.Month).OrderBy(m => m));
+                Assert.All(expiries, d => Assert.Equal(DayOfWeek.Friday, d.DayOfWeek));
+                Assert.All(expiries, d => Assert.Equal(new TimeSpan(15, 30, 0), d.TimeOfDay));
+                var current = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DefaultCellStyle.BackColor == Color.FromArgb(0, 220, 255));
+                Assert.Equal(future.Expiry, current.Cells["Expires"].Value);
+
+                var june = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DateTime)r.Cells["Expires"].Value).Month == 6);
+                var juneExpiry = (DateTime)june.Cells["Expires"].Value;
+                june.Selected = true;
+                var menu = (ContextMenuStrip)calendar.GetType().GetField("PopUpMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
+                ((ToolStripMenuItem)menu.Items[0]).PerformClick();
+                PumpUntil(() => grid.Rows.Count == 1);
+
+                var saved = manager.GetInstrument(future.Id);
+                Assert.Equal(juneExpiry, saved.Expiry);
+                Assert.Equal(InstrumentExpiryMode.Manually, saved.ExpiryMode);
+                Assert.Equal(juneExpiry, grid.Rows[0].Cells["Expires"].Value);
+            }
+        }
+
+        /// <summary>
+        /// A future that follows its expiry rule and whose expiry has passed rolls on to the next expiry by that
+        /// rule; a future whose expiry was set by hand stays where it is.
+        /// </summary>
+        [Fact]
+        public void RollsPassedFuturesOnToTheirNextExpiry()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            var passed = DateTime.Now.AddDays(-2);
+            var monthly = SaveFuture(manager, "CL", passed, InstrumentExpiryMode.Month);
+            monthly.AutoRolloverContracts = true;
+            var manual = SaveFuture(manager, "GC", passed, InstrumentExpiryMode.Manually);
+
+            manager.GetAndUpdateAllActiveContinuousExpiryDates().Wait();
+
+            var next = passed.AddMonths(1);
+            Assert.Equal(new ExpiryCalendar(passed).GetExpiry(next.Year, next.Month, passed.Day), manager.GetInstrument(monthly.Id).Expiry);
+            Assert.Equal(passed, manager.GetInstrument(manual.Id).Expiry);
         }
     }
 }
