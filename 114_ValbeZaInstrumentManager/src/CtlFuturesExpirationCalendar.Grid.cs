@@ -56,7 +56,7 @@ namespace ValbeZa.InstrumentManager
             searchTextBox = new AlroniaTextBox { Dock = DockStyle.Fill, Name = "searchTextBox" };
             searchButton = new AlroniaButton { Text = "Search", AutoSize = true };
             showExpiredCheckBox = new NCheckBox { Name = "showExpiredCheckBox", Text = "Show expired months", AutoSize = true };
-            refreshButton = new AlroniaButton { Text = "Refresh", AutoSize = true };
+            refreshButton = new AlroniaButton { Name = "refreshButton", Text = "Refresh", AutoSize = true };
             label1 = new Label { Text = "Expires today", AutoSize = true, BackColor = TodayCellColor };
             label2 = new Label { Text = "Expires within " + ExpiringDays + " days", AutoSize = true, BackColor = ExpiringCellColor };
             dataGridView = new AlroniaDataGridView
@@ -290,9 +290,12 @@ namespace ValbeZa.InstrumentManager
                 return new LoadedMonth(this, expiry);
             }
 
-            public bool IsActiveExpiration(bool showExpiredMonths)
+            /// <summary>
+            /// With expiredInactive a month that has expired is no longer active.
+            /// </summary>
+            public bool IsActiveExpiration(bool expiredInactive)
             {
-                return showExpiredMonths || !IsExpired;
+                return !(expiredInactive && IsExpired);
             }
 
             public override string ToString()

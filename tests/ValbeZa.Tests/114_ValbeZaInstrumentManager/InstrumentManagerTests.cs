@@ -226,6 +226,14 @@ namespace ValbeZa.Tests.InstrumentManager
                 var current = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DefaultCellStyle.BackColor == Color.FromArgb(0, 220, 255));
                 Assert.Equal(future.Expiry, current.Cells["Expires"].Value);
 
+                var showExpired = Find<CheckBox>(calendar, "showExpiredCheckBox");
+                showExpired.Checked = false;
+                Assert.Equal(expiries.Where(d => d >= DateTime.UtcNow.Date || d == future.Expiry).OrderBy(d => d),
+                    grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)r.Cells["Expires"].Value).OrderBy(d => d));
+                showExpired.Checked = true;
+                Find<Button>(calendar, "refreshButton").PerformClick();
+                PumpUntil(() => grid.Rows.Count == 12);
+
                 var june = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DateTime)r.Cells["Expires"].Value).Month == 6);
                 var juneExpiry = (DateTime)june.Cells["Expires"].Value;
                 june.Selected = true;
