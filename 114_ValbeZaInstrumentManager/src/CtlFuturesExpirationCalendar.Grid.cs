@@ -114,6 +114,11 @@ namespace ValbeZa.InstrumentManager
             showExpiredCheckBox.CheckedChanged += ShowExpiredExpirationMonthsChanged;
             refreshButton.Click += async (s, e) => await UpdateExpirations();
             setExpiryCommand.Click += SetExpiryMenuClick;
+            Disposed += (s, e) =>
+            {
+                InstrumentManager.Manager.InstrumentSelected -= InstrumentManagerOnInstrumentSelected;
+                InstrumentManager.Manager.InstrumentSaved -= QuotesOnReceivedDataUpdated;
+            };
         }
 
         /// <summary>
