@@ -38,6 +38,8 @@ namespace ValbeZa.InstrumentManager
         /// </summary>
         private readonly Dictionary<Tuple<Guid, string>, int> _mappings = new Dictionary<Tuple<Guid, string>, int>();
         private Instrument _emptyInstrument;
+        private FuturesCalendarFeature _futuresCalendar;
+        private FuturesRolloverFeature _futuresRollover;
 
         public static InstrumentManager Manager { get; private set; }
 
@@ -100,6 +102,10 @@ namespace ValbeZa.InstrumentManager
         {
             base.Init(core);
             Manager = this;
+            _futuresCalendar = new FuturesCalendarFeature(core);
+            _futuresRollover = new FuturesRolloverFeature(core);
+            core.FeatureManager?.RegisterFeature(_futuresCalendar);
+            core.FeatureManager?.RegisterFeature(_futuresRollover);
             DatabaseSettings.DataDirectory = core.GetDataDirectory();
             OpenDatabase();
         }
@@ -864,10 +870,13 @@ namespace ValbeZa.InstrumentManager
         #region Futures
 
         /// <summary>
-        /// Opens on the futures of the instrument manager; it follows the instrument selected.
+        /// Opens on the futures of the instrument manager; it follows the instrument selected. Behind the
+        /// FuturesCalendar licence feature.
         /// </summary>
         public IControl CreateFuturesExpirationCalendar()
         {
+            if (!_futuresCalendar.IsAvailable)
+                throw new InvalidOperationException($"The feature '{_futuresCalendar.Name}' is not available.");
             return new CtlFuturesExpirationCalendar(Core);
         }
 
@@ -892,10 +901,12 @@ namespace ValbeZa.InstrumentManager
 
         /// <summary>
         /// Rolls each future that follows its expiry rule and whose expiry has passed on to its next
-        /// expiry, and saves it.
+        /// expiry, and saves it; behind the FuturesRollover licence feature.
         /// </summary>
         public Task GetAndUpdateAllActiveContinuousExpiryDates()
         {
+            if (!_futuresRollover.IsAvailable)
+                return Task.FromResult(0);
             return Task.Run(() =>
             {
                 var now = DateTime.Now;

@@ -388,55 +388,6 @@ namespace ValbeZa.InstrumentManager
 namespace ValbeZa.InstrumentManager
 {
 	 /// <summary>
-	 /// Licence gate for futures calendars. IsAvailable is false, so the feature reads as
-	 /// unavailable.
-	 /// </summary>
-	 internal sealed class FuturesCalendarFeature
-  : global::ValbeZa.Plugins.Features.FeatureBase
- {
-  /// <summary>
-  /// General name of feature for logging purposes.
-  /// </summary>
-  public override string Name {
-   get { return default(string); }
-  }
-  /// <summary>
-  /// Returns true if feature is available.
-  /// </summary>
-  public override bool IsAvailable {
-   get { return default(bool); }
-  }
- }
-}
-
-
-namespace ValbeZa.InstrumentManager
-{
-	 /// <summary>
-	 /// Licence gate for futures rollover; it reports unavailable.
-	 /// </summary>
-	 internal sealed class FuturesRolloverFeature
-  : global::ValbeZa.Plugins.Features.FeatureBase
- {
-  /// <summary>
-  /// General name of feature for logging purposes.
-  /// </summary>
-  public override string Name {
-   get { return default(string); }
-  }
-  /// <summary>
-  /// Returns true if feature is available.
-  /// </summary>
-  public override bool IsAvailable {
-   get { return default(bool); }
-  }
- }
-}
-
-
-namespace ValbeZa.InstrumentManager
-{
-	 /// <summary>
 	 /// Licence gate for options trading; it reports unavailable.
 	 /// </summary>
 	 internal sealed class OptionsTradingFeature

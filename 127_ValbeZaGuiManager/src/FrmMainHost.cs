@@ -178,8 +178,18 @@ namespace ValbeZa.GuiManager
         /// </summary>
         private void ShowFuturesCalendar(ValbeZa.InstrumentManager.InstrumentManager instrumentManager)
         {
+            IControl calendar;
+            try
+            {
+                calendar = instrumentManager.CreateFuturesExpirationCalendar();
+            }
+            catch (InvalidOperationException exception)
+            {
+                System.Windows.Forms.MessageBox.Show(this, exception.Message, "Futures Expiration Calendar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             var future = instrumentManager.SelectInstrument();
-            AddControl(instrumentManager.CreateFuturesExpirationCalendar(), "Futures Expiration Calendar", future?.Symbol ?? "Futures Expiration Calendar");
+            AddControl(calendar, "Futures Expiration Calendar", future?.Symbol ?? "Futures Expiration Calendar");
             if (future != null)
                 BeginInvoke(new MethodInvoker(() => instrumentManager.SelectInstrument(future)));
         }

@@ -1,8 +1,6 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
@@ -185,87 +183,49 @@ namespace ValbeZa.Tests.InstrumentManager
             return future;
         }
 
-        private static void PumpUntil(Func<bool> condition)
+        /// <summary>
+        /// File > Futures Expiration Calendar and the roll-over of passed futures are behind the FuturesCalendar and
+        /// FuturesRollover licence features: on the demo licence the calendar is refused and a passed future stays.
+        /// </summary>
+        [Fact]
+        public void FuturesCalendarAndRolloverStayBehindTheirLicenceFeatures()
         {
-            var until = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            var core = LoadCore();
+            var manager = (InstrumentManagerPlugin)core.InstrumentManager;
+            var passed = DateTime.Now.AddDays(-2);
+            var future = SaveFuture(manager, "CL", passed, InstrumentExpiryMode.Month);
+
+            Assert.False(core.FeatureManager.IsFeatureAvailable("FuturesCalendar"));
+            Assert.Contains("FuturesCalendar", Assert.Throws<InvalidOperationException>(() => manager.CreateFuturesExpirationCalendar()).Message);
+            manager.GetAndUpdateAllActiveContinuousExpiryDates().Wait();
+            Assert.Equal(passed, manager.GetInstrument(future.Id).Expiry);
         }
 
         /// <summary>
-        /// The calendar lists the months of the future selected in the instrument manager, by its expiry rule (the
-        /// weekday and time of its expiry), and marks the month it is at; Set expiry on another month puts the saved
-        /// future at that month by hand, and the calendar then shows that one contract.
+        /// The manager lists this year's expiries of each future by its expiry rule (the weekday and time of its
+        /// expiry, near its day of the month), the calendar's months and what a future's next expiry is taken from;
+        /// a future set by hand lists its one expiry, and one without an expiry none.
         /// </summary>
         [Fact]
-        public void ListsTheMonthsOfTheSelectedFutureAndSetsItsExpiry()
+        public void ListsThisYearsExpiriesOfEachFutureByItsRule()
         {
             var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
-            var march = new DateTime(DateTime.Today.Year, 3, 15);
+            var year = DateTime.Today.Year;
+            var march = new DateTime(year, 3, 15);
             while (march.DayOfWeek != DayOfWeek.Friday)
                 march = march.AddDays(1);
-            var future = SaveFuture(manager, "ES", march.AddHours(15.5), InstrumentExpiryMode.Month);
+            var monthly = SaveFuture(manager, "ES", march.AddHours(15.5), InstrumentExpiryMode.Month);
+            var manual = SaveFuture(manager, "GC", new DateTime(year, 8, 27, 13, 0, 0), InstrumentExpiryMode.Manually);
+            SaveFuture(manager, "NQ", default(DateTime), InstrumentExpiryMode.Month);
 
-            using (var form = new Form())
-            {
-                var calendar = (Control)manager.CreateFuturesExpirationCalendar();
-                form.Controls.Add(calendar);
-                form.Show();
-                Find<CheckBox>(calendar, "showExpiredCheckBox").Checked = true;
-                manager.SelectInstrument(future);
-                var grid = Find<DataGridView>(calendar, "dataGridView");
-                PumpUntil(() => grid.Rows.Count == 12 && grid.Rows.Cast<DataGridViewRow>().All(r => r.Cells["Expires"].Value != null));
-
-                var expiries = grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)r.Cells["Expires"].Value).ToList();
-                Assert.Equal(Enumerable.Range(1, 12), expiries.Select(d => d.Month).OrderBy(m => m));
-                Assert.All(expiries, d => Assert.Equal(DayOfWeek.Friday, d.DayOfWeek));
-                Assert.All(expiries, d => Assert.Equal(new TimeSpan(15, 30, 0), d.TimeOfDay));
-                var current = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DefaultCellStyle.BackColor == Color.FromArgb(0, 220, 255));
-                Assert.Equal(future.Expiry, current.Cells["Expires"].Value);
-
-                var showExpired = Find<CheckBox>(calendar, "showExpiredCheckBox");
-                showExpired.Checked = false;
-                Assert.Equal(expiries.Where(d => d >= DateTime.UtcNow.Date || d == future.Expiry).OrderBy(d => d),
-                    grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)r.Cells["Expires"].Value).OrderBy(d => d));
-                showExpired.Checked = true;
-                Find<Button>(calendar, "refreshButton").PerformClick();
-                PumpUntil(() => grid.Rows.Count == 12);
-
-                var june = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DateTime)r.Cells["Expires"].Value).Month == 6);
-                var juneExpiry = (DateTime)june.Cells["Expires"].Value;
-                june.Selected = true;
-                var menu = (ContextMenuStrip)calendar.GetType().GetField("PopUpMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar);
-                ((ToolStripMenuItem)menu.Items[0]).PerformClick();
-                PumpUntil(() => grid.Rows.Count == 1);
-
-                var saved = manager.GetInstrument(future.Id);
-                Assert.Equal(juneExpiry, saved.Expiry);
-                Assert.Equal(InstrumentExpiryMode.Manually, saved.ExpiryMode);
-                Assert.Equal(juneExpiry, grid.Rows[0].Cells["Expires"].Value);
-            }
-        }
-
-        /// <summary>
-        /// A future that follows its expiry rule and whose expiry has passed rolls on to the next expiry by that
-        /// rule; a future whose expiry was set by hand stays where it is.
-        /// </summary>
-        [Fact]
-        public void RollsPassedFuturesOnToTheirNextExpiry()
-        {
-            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
-            var passed = DateTime.Now.AddDays(-2);
-            var monthly = SaveFuture(manager, "CL", passed, InstrumentExpiryMode.Month);
-            monthly.AutoRolloverContracts = true;
-            var manual = SaveFuture(manager, "GC", passed, InstrumentExpiryMode.Manually);
-
-            manager.GetAndUpdateAllActiveContinuousExpiryDates().Wait();
-
-            var next = passed.AddMonths(1);
-            Assert.Equal(new ExpiryCalendar(passed).GetExpiry(next.Year, next.Month, passed.Day), manager.GetInstrument(monthly.Id).Expiry);
-            Assert.Equal(passed, manager.GetInstrument(manual.Id).Expiry);
+            var expiries = manager.FuturesExpiries.ToDictionary(e => e.GroupName, e => e.ThisYearExpiryDates.Select(x => x.Expiry).ToList());
+            Assert.Equal(new[] { "ES", "GC" }, expiries.Keys.OrderBy(k => k));
+            var es = expiries["ES"];
+            Assert.Equal(Enumerable.Range(1, 12), es.Select(d => d.Month));
+            Assert.All(es, d => Assert.True(d.Year == year && d.DayOfWeek == DayOfWeek.Friday && d.TimeOfDay == new TimeSpan(15, 30, 0) && Math.Abs(d.Day - march.Day) <= 6));
+            Assert.Contains(monthly.Expiry, es);
+            Assert.Equal(new[] { manual.Expiry }, expiries["GC"]);
+            Assert.Equal(es[5], monthly.GetNextExpiry(es[4]).Expiry);
         }
     }
 }
