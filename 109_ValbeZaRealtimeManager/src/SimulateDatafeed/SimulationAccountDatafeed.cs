@@ -219,12 +219,14 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
         }
 
         /// <summary>
-        /// The one simulated account, named after the connection, in the currency its parameters give.
+        /// The one simulated account, named after the connection, in the currency and with the starting cash its
+        /// parameters give.
         /// </summary>
         public IEnumerable<DatafeedAccount> GetAccounts()
         {
-            object currency = null;
+            object currency = null, cash = null;
             ConnectParameters?.TryGetValue(SimulationConnectParametersConsts.Currency, out currency);
+            ConnectParameters?.TryGetValue(SimulationConnectParametersConsts.CashValue, out cash);
             var account = new DatafeedAccount
             {
                 AccountNumber = AccountConnection?.ConnectionName ?? Name,
@@ -232,6 +234,8 @@ namespace ValbeZa.RealtimeManager.SimulateDatafeed
             };
             if (currency is Currencies)
                 account.Currency = (Currencies)currency;
+            if (cash != null)
+                account.AccountValues = new AccountValues { { AccountItem.CashValue, Convert.ToDouble(cash, CultureInfo.InvariantCulture) } };
             return new[] { account };
         }
 

@@ -91,7 +91,7 @@ namespace ValbeZa.Tests.RealtimeManager
 
         /// <summary>
         /// Trading > Add New Account shows the simulation account's parameter panel: a new account starts
-        /// valid with its defaults, the currency picked there is the account's currency once connected,
+        /// valid with its defaults, the currency picked there and the starting cash are the account's once connected,
         /// an account with no cash is refused, and an existing account's parameters come back into the panel.
         /// </summary>
         [Fact]
@@ -114,6 +114,7 @@ namespace ValbeZa.Tests.RealtimeManager
                 core.RealtimeManager.ConnectDatafeedAsync(account, true, false).Wait();
                 var broker = (SimulationAccountDatafeed)core.RealtimeManager.GetDatafeed(account);
                 Assert.Equal(Currencies.EUR, broker.GetAccounts().Single().Currency);
+                Assert.Equal(100000d, broker.GetAccounts().Single().AccountValues[AccountItem.CashValue]);
 
                 panel.SetUpDefaults(account);
                 Assert.Equal(parameters, panel.ConnectParameters);
