@@ -901,24 +901,23 @@ namespace ValbeZa.InstrumentManager
 
         /// <summary>
         /// Rolls each future that follows its expiry rule and whose expiry has passed on to its next
-        /// expiry, and saves it; behind the FuturesRollover licence feature.
+        /// expiry, and saves it, on the caller's thread (the windows that follow saved instruments run on
+        /// it); behind the FuturesRollover licence feature.
         /// </summary>
         public Task GetAndUpdateAllActiveContinuousExpiryDates()
         {
             if (!_futuresRollover.IsAvailable)
                 return Task.FromResult(0);
-            return Task.Run(() =>
+            var now = DateTime.Now;
+            foreach (var future in GetInstruments(InstrumentType.Future).Where(i => i.ExpiryMode != InstrumentExpiryMode.Manually && i.Expiry != default(DateTime) && i.Expiry < now))
             {
-                var now = DateTime.Now;
-                foreach (var future in GetInstruments(InstrumentType.Future).Where(i => i.ExpiryMode != InstrumentExpiryMode.Manually && i.Expiry != default(DateTime) && i.Expiry < now))
-                {
-                    var next = future.GetNextExpiry(now);
-                    if (next == null)
-                        continue;
-                    future.Expiry = next.Expiry;
-                    SaveInstrument(future, null, default(ChangedInstrumentProperties));
-                }
-            });
+                var next = future.GetNextExpiry(now);
+                if (next == null)
+                    continue;
+                future.Expiry = next.Expiry;
+                SaveInstrument(future, null, default(ChangedInstrumentProperties));
+            }
+            return Task.FromResult(0);
         }
 
         public IInstrument GetInstrumentByDefinition(string name, DateTime expiry, DateTime currentExpiry, bool futuresOnly, bool createContract)
