@@ -31,7 +31,7 @@ namespace ChartErrorChannelDrawings
         public override DrawType DrawType
         {
             // The kind is a constant and does not depend on the two bar anchors.
-            get { return DrawType.Trend; }
+            get { return DrawType.ErrorChannel; }
         }
 
         /// <summary>

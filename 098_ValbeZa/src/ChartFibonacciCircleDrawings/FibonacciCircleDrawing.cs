@@ -30,7 +30,7 @@ namespace ChartFibonacciCircleDrawings
 		public override DrawType DrawType
 		{
 			// The kind is a constant and does not depend on the anchors or the ShowString setting.
-			get { return DrawType.FibonacciCircle; }
+			get { return DrawType.FibonacciArcs; }
 		}
 
         /// <summary>

@@ -17,6 +17,7 @@ namespace DRASALIA.Tags
 
 		public TagTextAppearance(Font font)
 		{
+			this.font = font;
 		}
 
 		public virtual Brush Fill
@@ -27,6 +28,7 @@ namespace DRASALIA.Tags
 			}
 			set
 			{
+				fill = value;
 			}
 		}
 
@@ -38,6 +40,7 @@ namespace DRASALIA.Tags
 			}
 			set
 			{
+				outline = value;
 			}
 		}
 
@@ -49,6 +52,7 @@ namespace DRASALIA.Tags
 			}
 			set
 			{
+				text = value;
 			}
 		}
 
@@ -60,6 +64,7 @@ namespace DRASALIA.Tags
 			}
 			set
 			{
+				font = value;
 			}
 		}
 

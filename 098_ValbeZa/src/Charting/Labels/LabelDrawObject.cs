@@ -9,13 +9,13 @@ using System.Windows.Forms.VisualStyles;
 namespace Charting.Labels
 {
     /// <summary>
-    /// The label reports the Text drawing kind, not a label kind.
+    /// The label reports the text drawing kind, not a label kind.
     /// </summary>
     internal class LabelDrawObject : DrawObjectBase<ChartLabel>, IText, IDrawObject
     {
         public override DrawType DrawType
         {
-            get { return DrawType.Text; }
+            get { return DrawType.TextObject; }
         }
 
         public int BarsAgo { get; set; }

@@ -20,12 +20,12 @@ namespace Drawings.HorizontalLine
         #endregion
 
         #region Properties
-        public double Price { get; set; }
+        public double Y { get; set; }
 
         //hoizontal lines do not show a Y2 value
         public double Y2
         {
-            // Constant zero, read-only, whatever Price holds.
+            // Constant zero, read-only, whatever Y holds.
             get { return 0; }
         }
 

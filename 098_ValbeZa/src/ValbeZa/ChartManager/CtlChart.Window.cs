@@ -115,6 +115,7 @@ namespace ValbeZa.ChartManager
             PaintTradeMarkers();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
+            PaintDrawObjects();
             _chart.Mark2Invalidate(true);
             OnHistoryLoaded?.Invoke(this, request);
         }

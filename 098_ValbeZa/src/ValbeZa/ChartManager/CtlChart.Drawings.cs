@@ -1,0 +1,178 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using ChartEllipseDrawings;
+using ChartSignalDrawings;
+using Charting.Labels;
+using Charting.TrendLines;
+using DRASALIA;
+using DRASALIA.Tags;
+using DrawingBase;
+using Drawings.GannFan;
+using Drawings.HorizontalLine;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The drawings that indicators, strategies and plug-ins put on the chart through IChart.AddDrawing*: each is
+    /// one of 135's chart objects in the panel of the given index (0: the price panel), handed back as 098's
+    /// drawing object (DrawObjectBase) that the chart keeps by id. A drawing added under the tag of one its owner
+    /// already has takes that one's place.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private readonly List<DrawObjectBase> _drawObjects = new List<DrawObjectBase>();
+        private int _lastDrawObjectId;
+
+        private static Pen CreatePen(Color color, DashStyle dashStyle, int width)
+        {
+            return new Pen(color, width) { DashStyle = dashStyle };
+        }
+
+        private ChartPanel GetPanel(int panel)
+        {
+            return panel >= 0 && panel < _chart.Panels.Count ? _chart.Panels[panel] : null;
+        }
+
+        private TDrawing AddDrawObject<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, TDrawing drawing)
+            where TDrawing : DrawObjectBase<TChartObj>
+            where TChartObj : class, IChartPanelObject
+        {
+            var same = _drawObjects.FirstOrDefault(d => d.Tag == tag && d.Owner == owner);
+            if (same != null)
+                RemoveDrawObject(same);
+            drawing.Id = ++_lastDrawObjectId;
+            drawing.Tag = tag;
+            drawing.Owner = owner;
+            drawing.Panel = panel;
+            drawing.IsAutoAdjustableScale = autoScale;
+            drawing.ChartObj = chartObject;
+            _drawObjects.Add(drawing);
+            // Before the bars come the chart has no panel: SetBars puts the drawings on their panels then.
+            GetPanel(panel)?.Objects.Add(chartObject);
+            _chart.Mark2Invalidate(true);
+            return drawing;
+        }
+
+        /// <summary>
+        /// Puts the kept drawings on the panels that SetBars has made again.
+        /// </summary>
+        private void PaintDrawObjects()
+        {
+            foreach (var drawing in _drawObjects)
+                GetPanel(drawing.Panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+        }
+
+        public bool RemoveDrawObject(IDrawObject drawing)
+        {
+            var drawObject = drawing as DrawObjectBase;
+            if (drawObject == null || !_drawObjects.Remove(drawObject))
+                return false;
+            GetPanel(drawObject.Panel)?.Objects.Remove((IChartPanelObject)drawObject.ChartObject);
+            _chart.Mark2Invalidate(true);
+            return true;
+        }
+
+        public bool RemoveDrawObject(int id)
+        {
+            return RemoveDrawObject(_drawObjects.FirstOrDefault(d => d.Id == id));
+        }
+
+        public IEnumerable<IDrawObject> GetDrawObjects()
+        {
+            return _drawObjects.ToList();
+        }
+
+        public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartTrendLine(startX, startY, endX, endY);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, line, new TrendLineDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+        }
+
+        public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
+
+        public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartHorizontalLine(y);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, line, new HorizontalLineDrawing { Y = y, Pen = pen });
+        }
+
+        public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingHorizontalLine(panel, owner, tag, autoScale, y, color, dashStyle, width, false);
+        }
+
+        public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+        {
+            var ellipse = new ChartEllipse(startX, startY, endX, endY);
+            var pen = new Pen(color);
+            ellipse.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
+            return AddDrawObject(panel, owner, tag, autoScale, ellipse, new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+        }
+
+        public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+        {
+            return AddDrawingEllipse(panel, owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+        }
+
+        public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            var label = new ChartLabel(x, y, text, yPixelOffset, alignment, hAlign, vAlign);
+            label.AddTag(new TagTextAppearance(font)
+            {
+                Text = new SolidBrush(textColor),
+                Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+                Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+            });
+            var drawing = new LabelDrawObject
+            {
+                X = x, Y = y, YpixelOffset = yPixelOffset, TextColor = textColor, Font = font, Alignment = alignment,
+                HorizontalAlign = hAlign, VerticalAlign = vAlign, Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor), FillColor = areaColor
+            };
+            ((IText)drawing).Text = text;
+            return AddDrawObject(panel, owner, tag, autoScale, label, drawing);
+        }
+
+        public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
+        {
+            return AddDrawingText(panel, owner, tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
+        }
+
+        public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            var signal = new ChartSignal(x, y, ChartSignalType.ArrowUp) { Color = color };
+            if (size.HasValue)
+                signal.Size = (int)Math.Round(size.Value);
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowUpSignalDrawing { X = x, Y = y, Color = color, Size = size });
+        }
+
+        public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
+        {
+            return AddDrawingArrowUp(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
+
+        public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
+        {
+            return AddDrawObject(panel, owner, tag, autoScale, new ChartGannFan(x1, y1, x2, y2), new GannFanDrawing { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2 });
+        }
+
+        public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2)
+        {
+            return AddDrawingGannFan(panel, owner, tag, autoScale, x1, y1, x2, y2, false);
+        }
+    }
+}
