@@ -12,28 +12,14 @@ using Xunit;
 
 namespace ValbeZa.Tests.ChartManager
 {
-    public class ChartIndicatorTests
+    public class ChartIndicatorTests : ChartTestBase
     {
         [Fact]
         public void SmaAddedToAChartHasTheClosesAveragesAndIsPaintedOverTheBarsAnOscillatorInItsOwnPanel()
         {
-            // Thirty daily bars closing at 100, 102, ... 158.
-            var store = new BarStore(null, null);
-            for (int i = 0; i < 30; i++)
-                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), 99 + 2 * i, 101 + 2 * i, 98 + 2 * i, 100 + 2 * i, 100));
-            var core = new Mock<ICore>();
-            var history = new Mock<IHistoryManager>();
-            history.Setup(h => h.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>())).Returns(Task.FromResult<IBarStore>(store));
-            core.Setup(c => c.HistoryManager).Returns(history.Object);
-            IChartManager manager = new ValbeZa.ChartManager.ChartManager();
-            manager.Init(core.Object);
-            var instrument = new Instrument(core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
-
-            IChart chart = manager.CreateChart(new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 30));
+            IChart chart = OpenChart();
             using ((IDisposable)chart)
             {
-                for (var wait = DateTime.Now.AddSeconds(20); chart.Bars == null && DateTime.Now < wait; Thread.Sleep(10))
-                    System.Windows.Forms.Application.DoEvents();
                 var sma = new SMA { Period = 4 };
                 chart.AddIndicator(sma);
                 Assert.Equal(1, chart.PanelsCount);
@@ -46,11 +32,9 @@ namespace ValbeZa.Tests.ChartManager
                 chart.AddIndicator(new PriceOscillator { Fast = 3, Slow = 6, Smooth = 2 });
                 Assert.Equal(2, chart.PanelsCount);
 
-                chart.Size = new Size(600, 400);
-                chart.Zoom(30);
                 using (var image = (Bitmap)chart.Draw2Image(false, false))
                 {
-                    var market = ((System.Windows.Forms.Control)chart).Controls.OfType<MarketChart>().Single();
+                    var market = Market(chart);
                     for (int i = 3; i < 29; i++)
                     {
                         // Half-way between two bars, where no candle is drawn.
