@@ -134,7 +134,6 @@ namespace ValbeZa.ChartManager
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
-        void IChart.ApplyTemplatePart(TemplateItem template, ChartTemplatePart templatePart) => throw new NotSupportedException();
         void IChart.SaveChart(string fileName) => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();

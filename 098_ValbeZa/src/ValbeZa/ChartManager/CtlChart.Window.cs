@@ -195,11 +195,24 @@ namespace ValbeZa.ChartManager
             if (chartTemplate == null)
                 return;
             _templateName = chartTemplate.Name;
+            ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
+        }
+
+        /// <summary>
+        /// Puts the given parts of a chart template on the chart (a chart group applies one part of its template to
+        /// every chart): of those the chart has, its indicators, trade markers and zoom. The chart keeps its template.
+        /// </summary>
+        public void ApplyTemplatePart(TemplateItem template, ChartTemplatePart templatePart)
+        {
+            var chartTemplate = template as ChartTemplateItem;
+            if (chartTemplate == null)
+                return;
             var serializator = _core?.ApiManager?.TASerializator;
-            if (serializator != null)
+            if ((templatePart & ChartTemplatePart.Indicators) != 0 && serializator != null)
                 SetIndicators((chartTemplate.Indicators ?? new List<TAState>()).Select(serializator.Restore).OfType<IIndicator>());
-            TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
-            if (chartTemplate.ZoomFactor > 0)
+            if ((templatePart & ChartTemplatePart.TradeMarkers) != 0)
+                TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
+            if ((templatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
                 Zoom(chartTemplate.ZoomFactor);
         }
 
