@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using ValbeZa.ChartManager;
-using ValbeZa.ChartManager.MarketChartCustomizations;
-using DRASALIA = ValbeZa.ChartManager.MarketChartCustomizations.MarketChartTagsVertical;
 
 namespace ChartTagStyles
 {

@@ -3,7 +3,6 @@ namespace PlainTags
     using System.Windows.Forms;
 
     using DRASALIA;
-    using DRASALIA.Renderers;
     using DRASALIA.Tags;
 
     using ChartTags;

@@ -3,7 +3,6 @@ using ValbeZa.ChartManager;
 using ValbeZa.Plugins;
 using ChartTradeMarkers;
 using TradeChart;
-using DRASALIA = ValbeZa.ChartManager.MarketChartCustomizations.MarketChartTagsVertical;
 
 namespace TradeMarkers
 {

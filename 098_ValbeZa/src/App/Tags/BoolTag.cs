@@ -1,6 +1,5 @@
 using System;
 using DRASALIA.Tags;
-using ValbeZa.Base;
 
 namespace App.Tags;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using ValbeZa.Compatibility;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
-using ValbeZa.Compatibility;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Newtonsoft.Json;

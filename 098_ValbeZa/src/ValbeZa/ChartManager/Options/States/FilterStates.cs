@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Newtonsoft.Json;
 using ValbeZa.Plugins;
 using Newtonsoft.Json.Converters;
-using ValbeZa.Compatibility;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.ChartManager.Options.States

@@ -2,12 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
-using ValbeZa.Compatibility;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Reflection;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Xml;
-using ValbeZa.UserSettings;
 using Newtonsoft.Json;
 using ExpandableObjectConverter = System.ComponentModel.ExpandableObjectConverter;
 
