@@ -13,10 +13,10 @@ namespace DRASALIA
 		public ChartRay()
 		{ }
 
-		public ChartRay(bool isDrawingMode)
+		public ChartRay(bool isDrawingMode) : base(isDrawingMode)
 		{ }
 
-		public ChartRay(DateTime x1, double y1, DateTime x2, double y2)
+		public ChartRay(DateTime x1, double y1, DateTime x2, double y2) : base(x1, y1, x2, y2)
 		{}
 		#endregion Constructors
 
@@ -24,50 +24,38 @@ namespace DRASALIA
 
 		public override void Paint(ChartPanel pnl, PaintEventArgs e)
 		{
-			SyncProjectionPoints(pnl);
-
-			// The ray runs from the first point through the drawing's own position.
-			// Cohen-Sutherland clipping draws nothing when the segment misses the canvas.
-			PointF p1 = this.Points[0].ProjPoint.TransformToRelative(pnl).ToPointF();
-			PointF p2 = this.TransformToRelative(pnl).ToPointF();
+			if (!IsVisible)
+				return;
+			// The ray runs from the first point through the second, on past the canvas's edge.
+			// Cohen-Sutherland clipping draws nothing when the ray misses the canvas.
+			PointF p1 = P1(pnl), p2 = P2(pnl);
+			RectangleF rectCanvasArea = new RectangleF(pnl.master.LeftMargin, pnl.AbsoluteTop, pnl.Width, pnl.AbsoluteHeight);
+			float length = Math.Max(Math.Abs(p2.X - p1.X), Math.Abs(p2.Y - p1.Y));
+			if (length > 0)
+			{
+				float reach = (rectCanvasArea.Width + rectCanvasArea.Height) / length + 1;
+				p2 = new PointF(p1.X + (p2.X - p1.X) * reach, p1.Y + (p2.Y - p1.Y) * reach);
+			}
 
 			PointF clippedP1, clippedP2;
 			if( rectCanvasArea.CohenSutherlandClipLine( p1, p2, out clippedP1, out clippedP2 ) )
 			{
-				e.Graphics.DrawLine(this.Pen, clippedP1, clippedP2 );
+				e.Graphics.DrawLine(LinePen, clippedP1, clippedP2 );
 			}
+			if (ShouldDrawSelection(pnl.master, this))
+				DrawSelection(e.Graphics, LinePen, P1(pnl), P2(pnl));
 		}
 		#endregion Paint
 
 		#region Update
 
 		/// <summary>
-		/// Updates the horizontal and vertical lines the actual ChartRay consist of.
+		/// The ray is painted from its two points each time (Paint), so there is nothing more to update.
 		/// </summary>
 		internal override void AdjustDrawing()
 		{
-			// This is the gap between the canvas bottom and the line's bottom, passed to the line
-			// as its vertical offset.
-			float offsetY = this.rectCanvasArea.Bottom - netRay.DrawingLine.Bounds.Bottom;
-
-			//Nothing else to do but tell the line to update.
-			netRay.DrawingLine.Update(offsetY);
+			base.AdjustDrawing();
 		}
-
-		private void UpdateCentralDrawingLine()
-		{
-			if (InitializeNetRay())
-			{
-			    ManageNetRay();
-			}
-		}
-
-	    protected override void OnTagAdded(Tag tag)
-	    {
-	        var step = tag as TagDrawingProperties;
-	        if (step != null)
-                TryManageynRay(step.Prop);
-        }
 		#endregion Update
 
 	}

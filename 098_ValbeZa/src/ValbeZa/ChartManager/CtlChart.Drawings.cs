@@ -15,6 +15,7 @@ using DRASALIA.Tags;
 using DrawingBase;
 using Drawings.GannFan;
 using Drawings.HorizontalLine;
+using Drawings.Ray;
 using ValbeZa.Plugins;
 #endregion
 
@@ -101,6 +102,19 @@ namespace ValbeZa.ChartManager
         public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
         {
             return AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
+
+        public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var ray = new ChartRay(anchor1X, anchor1Y, anchor2X, anchor2Y);
+            var pen = CreatePen(color, dashStyle, width);
+            ray.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, ray, new RayDrawing { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, Pen = pen });
+        }
+
+        public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingRay(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
         }
 
         public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
