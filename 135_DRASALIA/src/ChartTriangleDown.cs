@@ -24,7 +24,14 @@ namespace DRASALIA
 
         protected override void OnTagAdded(Tag tag)
         {
+            if (tag is TagDrawingProperties p)
+                _propertiesTag = p;
         }
+
+        /// <summary>
+        /// The side of the triangle in pixels.
+        /// </summary>
+        public int Size = 12;
 
         public override Tag PropertiesTag
         {
@@ -44,24 +51,20 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
-            var bounds = GetBounds(pnl);
-            // Bounds from GetBounds are relative to the plot area, so the plot area's top-left
-            // corner is added to get panel coordinates for painting.
-            int xS = bounds.Left + ChartPanel.TheChart.PaintPlotArea.Left;
-            int xE = bounds.Right + ChartPanel.TheChart.PaintPlotArea.Left;
-            int yS = bounds.Top + ChartPanel.TheChart.PaintPlotArea.Top;
-            int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
-            int h = yE - yS;
-            int w = xE - xS;
-            // Apex at top centre, base along the bottom edge, so the triangle points up. With w
-            // odd, w / 2 rounds down and the apex sits one pixel left of true centre.
-            Point p1 = new Point(xS + w / 2, yS);
-            Point p2 = new Point(xS , yS + h);
-            Point p3 = new Point(xS + w, yS + h);
+            if (!IsVisible)
+                return;
+            int x = (int)Geometry.GetDoubleXByDate(pnl.master, X), y = (int)Geometry.GetDoubleYByPrice(pnl, Y);
+            int w = Size, h = Size;
+            int xS = x - w / 2, xE = xS + w;
+            int yS = y - h, yE = yS + h;
+            // A triangle pointing down, its apex at the drawing's time and price.
+            Point p1 = new Point(xS + w / 2, yE);
+            Point p2 = new Point(xE, yS);
+            Point p3 = new Point(xS, yS);
             // Antialiasing is switched on only for the fill and reset to Default afterwards, so
             // later drawing on the same Graphics is not affected.
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            e.Graphics.FillPolygon(GetBrush(pnl), new Point[] { p1, p2, p3 });
+            e.Graphics.FillPolygon(_propertiesTag?.BackColor ?? Brushes.Blue, new Point[] { p1, p2, p3 });
             e.Graphics.SmoothingMode = SmoothingMode.Default;
         }
 

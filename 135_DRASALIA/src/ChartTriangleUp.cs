@@ -24,7 +24,14 @@ namespace DRASALIA
 
         protected override void OnTagAdded(Tag tag)
         {
+            if (tag is TagDrawingProperties p)
+                _propertiesTag = p;
         }
+
+        /// <summary>
+        /// The side of the triangle in pixels.
+        /// </summary>
+        public int Size = 12;
 
         public override Tag PropertiesTag
         {
@@ -44,24 +51,20 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
-            var bounds = GetBounds(pnl);
-            // Bounds are shifted by the plot area offset, as in the downward marker.
-            int xS = bounds.Left + ChartPanel.TheChart.PaintPlotArea.Left;
-            int xE = bounds.Right + ChartPanel.TheChart.PaintPlotArea.Left;
-            int yS = bounds.Top + ChartPanel.TheChart.PaintPlotArea.Top;
-            int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
-            int h = yE - yS;
-            int w = xE - xS;
-            // Apex at bottom centre and base along the top edge, so the triangle points down. The
-            // vertices are in the reverse winding of the other marker; a filled solid polygon
-            // looks the same either way.
-            Point p1 = new Point(xS + w/2, yE);
-            Point p2 = new Point(xE, yS);
-            Point p3 = new Point(xS, yS);
+            if (!IsVisible)
+                return;
+            int x = (int)Geometry.GetDoubleXByDate(pnl.master, X), y = (int)Geometry.GetDoubleYByPrice(pnl, Y);
+            int w = Size, h = Size;
+            int xS = x - w / 2, xE = xS + w;
+            int yS = y, yE = yS + h;
+            // A triangle pointing up, its apex at the drawing's time and price.
+            Point p1 = new Point(xS + w / 2, yS);
+            Point p2 = new Point(xS, yS + h);
+            Point p3 = new Point(xS + w, yS + h);
             // The smoothing mode is restored after the fill so later painting on this Graphics
             // keeps the default mode.
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            e.Graphics.FillPolygon(GetBrush(pnl), new Point[] {p1, p2, p3});
+            e.Graphics.FillPolygon(_propertiesTag?.BackColor ?? Brushes.Blue, new Point[] {p1, p2, p3});
             e.Graphics.SmoothingMode = SmoothingMode.Default;
         }
     }

@@ -79,5 +79,30 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+
+        [Fact]
+        public void AnUpTriangleStandsBelowItsPriceADownTriangleAbove()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                // Away from the candles: over the early bars, under the late ones.
+                chart.AddDrawingTriangleUp(0, null, "up", false, new DateTime(2024, 1, 6), 150, Color.Red);
+                chart.AddDrawingTriangleDown(0, null, "down", false, new DateTime(2024, 1, 21), 120, Color.Red);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    Func<int, double, int, bool> red = (index, price, dy) =>
+                    {
+                        var p = image.GetPixel((int)market.Projection.CoordForValue(index), Geometry.GetYByPrice(market.MainPanel, price) + dy);
+                        return p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80;
+                    };
+                    Assert.True(red(5, 150, 8));
+                    Assert.False(red(5, 150, -8));
+                    Assert.True(red(20, 120, -8));
+                    Assert.False(red(20, 120, 8));
+                }
+            }
+        }
     }
 }

@@ -10,6 +10,7 @@ using ChartEllipseDrawings;
 using ChartSignalDrawings;
 using Charting.Labels;
 using Charting.TrendLines;
+using Charting.Triangles;
 using DRASALIA;
 using DRASALIA.Tags;
 using DrawingBase;
@@ -177,6 +178,30 @@ namespace ValbeZa.ChartManager
         public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
         {
             return AddDrawingArrowUp(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
+
+        public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            var triangle = new ChartTriangleUp(x, y);
+            triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleUpDrawObject { X = x, Y = y, Color = color });
+        }
+
+        public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingTriangleUp(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            var triangle = new ChartTriangleDown(x, y);
+            triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDownDrawObject { X = x, Y = y, Color = color });
+        }
+
+        public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingTriangleDown(panel, owner, tag, autoScale, x, y, color, false);
         }
 
         public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
