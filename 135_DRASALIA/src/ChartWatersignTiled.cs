@@ -9,7 +9,7 @@ namespace DRASALIA
 
 		public Type ObjectType
 		{
-			get { return typeof(ChartWatermark); }
+			get { return typeof(ChartWatersign); }
 		}
 
 		public void OnSelect(bool selected, DRASALIA.ChartPanel pnl)
@@ -25,9 +25,9 @@ namespace DRASALIA
 		{
 			// Tiles start at the margins and may overrun the right and bottom edges. A null
 			// Watersign throws here.
-			for( int x = pnl.LeftMargin; x < pnl.Width; x += Watersign.Width )
+			for( int x = pnl.master.LeftMargin; x < pnl.Width; x += Watersign.Width )
 			{
-				for( int y = pnl.TopMargin; y < pnl.Height; y += Watersign.Height )
+				for( int y = (int)pnl.TopMargin; y < pnl.Height; y += Watersign.Height )
 				{
 					e.Graphics.DrawImage( Watersign, x, y );
 				}

@@ -16,6 +16,11 @@ namespace DRASALIA
 		public ChartColors Background = new ChartColors();
 
 		/// <summary>
+		/// Whether the element is selected on its chart, as its OnSelect was last told.
+		/// </summary>
+		public bool IsSelected { get; set; }
+
+		/// <summary>
 		/// A named value kept on the element, or def when it has none.
 		/// </summary>
 		public T Get<T>(string key, T def)
