@@ -10,7 +10,7 @@ namespace DRASALIA
     /// </summary>
     public class ChartDockObject : Taggable, IChartPanelObject, KChartPanelDockPosition
     {
-        public DockPosition DockPosition = DockPosition.None;
+        public virtual DockPosition DockPosition { get; set; } = DockPosition.None;
         public string Label = string.Empty;
         public object Owner;
         public Rectangle Bounds;

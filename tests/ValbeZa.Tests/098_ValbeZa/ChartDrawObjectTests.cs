@@ -104,5 +104,24 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+
+        [Fact]
+        public void AFixedTextStandsAtItsPlaceOfThePanel()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                chart.AddDrawingTextFixed(0, null, "nodata", "NO DATA", TextPosition.TopLeft, Color.Red, new Font(FontFamily.GenericSansSerif, 16, FontStyle.Bold), Color.Empty, Color.Empty);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    Func<int, int, int, int, int> redIn = (left, top, width, height) =>
+                        Enumerable.Range(left, width).Sum(x => Enumerable.Range(top, height).Count(y => image.GetPixel(x, y) is Color p && p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80));
+                    // In the top left corner of the plot area (the candles there are green and low), nowhere at the bottom left.
+                    int left = Market(chart).LeftMargin;
+                    Assert.True(redIn(left, 0, 100, 30) > 30);
+                    Assert.Equal(0, redIn(left, image.Height - 60, 100, 30));
+                }
+            }
+        }
     }
 }

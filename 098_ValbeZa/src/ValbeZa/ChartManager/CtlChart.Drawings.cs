@@ -7,7 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ChartEllipseDrawings;
+using ChartDocking;
 using ChartSignalDrawings;
+using Charting.FixedText;
 using Charting.Labels;
 using Charting.TrendLines;
 using Charting.Triangles;
@@ -165,6 +167,27 @@ namespace ValbeZa.ChartManager
         public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
         {
             return AddDrawingText(panel, owner, tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
+        }
+
+        public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            var label = new DockedChartText(text, textPosition);
+            label.AddTag(new TagTextAppearance(font)
+            {
+                Text = new SolidBrush(textColor),
+                Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+                Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+            });
+            return AddDrawObject(panel, owner, tag, false, label, new FixedTextDrawObject
+            {
+                Position = textPosition, SText = text, TextColor = textColor, Font = font, Color = areaColor,
+                Pen = outlineColor.IsEmpty ? null : new Pen(outlineColor)
+            });
+        }
+
+        public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
+        {
+            return AddDrawingTextFixed(panel, owner, tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
         }
 
         public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
