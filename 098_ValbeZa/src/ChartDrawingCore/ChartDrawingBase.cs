@@ -60,7 +60,6 @@ namespace ChartDrawingCore
         {
             // Runs once per application domain, before the first panel is created or any static
             // member is used.
-            Startup.Bootstrapper.Warmup();
             // For example, a short date of "dd.MM.yyyy" and a short time of "HH:mm" give
             // "dd.MM.yyyy HH:mm".
             DefaultDateTimeFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
