@@ -38,6 +38,15 @@ namespace ValbeZa.Tests.ChartManager
                 Assert.True(RedPixelsInRow(chart, 120) > 250);
                 Assert.NotEqual(line.Id, moved.Id);
 
+                // A vertical line runs down the panel at its bar.
+                var vertical = chart.AddDrawingVerticalLine(0, null, "day", new DateTime(2024, 1, 16), Color.Red, DashStyle.Solid, 1);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    int x = (int)Market(chart).Projection.CoordForValue(15);
+                    Assert.True(Enumerable.Range(20, 300).Count(y => Enumerable.Range(x - 1, 3).Any(v => image.GetPixel(v, y) is Color p && p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80)) > 250);
+                }
+                Assert.True(chart.RemoveDrawObject(vertical));
+
                 // Another tag stands beside it; removing by id takes only that one.
                 var trend = chart.AddDrawingTrendLine(0, null, "trend", false, new DateTime(2024, 1, 3), 104, new DateTime(2024, 1, 28), 154, Color.Blue, DashStyle.Solid, 2);
                 Assert.Equal(2, chart.GetDrawObjects().Count());

@@ -19,6 +19,7 @@ using DrawingBase;
 using Drawings.GannFan;
 using Drawings.HorizontalLine;
 using Drawings.Ray;
+using Drawings.VerticalLine;
 using ValbeZa.Plugins;
 #endregion
 
@@ -133,6 +134,19 @@ namespace ValbeZa.ChartManager
             return AddDrawingHorizontalLine(panel, owner, tag, autoScale, y, color, dashStyle, width, false);
         }
 
+        public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartVerticalLine(x);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, false, line, new VerticalLineDrawing { X = x, Pen = pen });
+        }
+
+        public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingVerticalLine(panel, owner, tag, x, color, dashStyle, width, false);
+        }
+
         public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
         {
             var ellipse = new ChartEllipse(startX, startY, endX, endY);
@@ -225,6 +239,19 @@ namespace ValbeZa.ChartManager
         public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
         {
             return AddDrawingTriangleDown(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            var signal = new ChartSignal(x, y, ChartSignalType.ArrowDown) { Color = color };
+            if (size.HasValue)
+                signal.Size = (int)Math.Round(size.Value);
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowDownSignalDrawing { X = x, Y = y, Color = color, Size = size });
+        }
+
+        public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
+        {
+            return AddDrawingArrowDown(panel, owner, tag, autoScale, x, y, color, size, false);
         }
 
         public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
