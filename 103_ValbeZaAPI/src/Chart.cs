@@ -699,7 +699,7 @@ namespace ValbeZa.API
         /// <returns>The new down arrow.</returns>
         internal IArrowDown AddArrowDown(string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingArrowDown(_panel, _owner, tag, autoScale, x, y, color, size, showOnTop));
         }
 
         /// <summary>
@@ -716,7 +716,7 @@ namespace ValbeZa.API
         /// <returns>The new up arrow.</returns>
         internal IArrowUp AddArrowUp(string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingArrowUp(_panel, _owner, tag, autoScale, x, y, color, size, showOnTop));
         }
 
         /// <summary>
@@ -896,7 +896,7 @@ namespace ValbeZa.API
         internal ITrendLine AddTrendLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTrendLine(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop));
         }
 
         /// <summary>
@@ -938,7 +938,7 @@ namespace ValbeZa.API
         internal IRay AddRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y,
          Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingRay(_panel, _owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, showOnTop));
         }
 
         /// <summary>
@@ -1127,7 +1127,7 @@ namespace ValbeZa.API
         internal IHorizontalLine AddHorizontalLine(string tag, bool autoScale, double y, Color color,
              DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingHorizontalLine(_panel, _owner, tag, autoScale, y, color, dashStyle, width, showOnTop));
         }
 
         /// <summary>
@@ -1142,7 +1142,7 @@ namespace ValbeZa.API
         /// <returns>The new vertical line.</returns>
         internal IVerticalLine AddVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingVerticalLine(_panel, _owner, tag, x, color, dashStyle, width, showOnTop));
         }
 
 
@@ -1707,6 +1707,16 @@ namespace ValbeZa.API
         /// </summary>
         /// <param name="tag">The tag to get the drawing object for.</param>
         /// <returns>The drawing or null if 'tag' was not found.</returns>
+        /// <summary>
+        /// Keeps a drawing the chart made under its tag, in place of the one it had under that tag.
+        /// </summary>
+        private T Keep<T>(string tag, T drawing) where T : class, IDrawObject
+        {
+            if (drawing != null)
+                _drawings.Drawings[tag] = drawing;
+            return drawing;
+        }
+
         internal IDrawObject GetDrawObjectByTag(string tag)
         {
             return null;

@@ -671,9 +671,14 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return chart;
 			}
 		}
+
+		/// <summary>
+		/// The chart the indicator stands on (SetChart), through which its drawings go.
+		/// </summary>
+		private Chart chart;
 
 		/// <summary>
 		/// Hidden from the grid but persisted as an XML attribute.
@@ -980,6 +985,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void SetChart(IChart originChart, int panel)
 		{
+			chart = new Chart(originChart, panel, this);
 		}
 
 		/// <summary>
@@ -1038,13 +1044,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowDown(tag, isAutoScale, x, y, color, size, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowUp(tag, isAutoScale, x, y, color, size, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1110,13 +1116,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTrendLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		/// <summary>
@@ -1138,7 +1144,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1205,7 +1211,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddVerticalLine(tag, x, color, dashStyle, width, showOnTop);
 		}
 
 		/// <summary>
@@ -1239,13 +1245,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
+			return AddChartArrowDown(tag, isAutoScale, x, y, color, size, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
+			return AddChartArrowUp(tag, isAutoScale, x, y, color, size, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1311,13 +1317,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1335,7 +1341,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1405,7 +1411,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartVerticalLine(tag, x, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

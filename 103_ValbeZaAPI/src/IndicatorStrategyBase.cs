@@ -416,12 +416,12 @@ namespace ValbeZa.API
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, barsAgo, y, color, null, showOnTop);
         }
 
         public IArrowDown AddChartArrowDown(string tag, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowDown(tag, true, barsAgo, y, color, null, showOnTop);
         }
 
         /// <summary>
@@ -429,32 +429,32 @@ namespace ValbeZa.API
         /// </summary>
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, Bars.GetTime(ProcessingBarIndex - barsAgo), y, color, size, showOnTop);
         }
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, x, y, color, null, showOnTop);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, barsAgo, y, color, null, showOnTop);
         }
 
         public IArrowUp AddChartArrowUp(string tag, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowUp(tag, true, barsAgo, y, color, null, showOnTop);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, Bars.GetTime(ProcessingBarIndex - barsAgo), y, color, size, showOnTop);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, x, y, color, null, showOnTop);
         }
 
         public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
@@ -780,42 +780,42 @@ namespace ValbeZa.API
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, barsAgo, y, color, false);
         }
 
         public IArrowDown AddChartArrowDown(string tag, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartArrowDown(tag, barsAgo, y, color, false);
         }
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, barsAgo, y, color, size, false);
         }
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, x, y, color, false);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, barsAgo, y, color, false);
         }
 
         public IArrowUp AddChartArrowUp(string tag, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartArrowUp(tag, barsAgo, y, color, false);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, int barsAgo, double y, Color color, double? size)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, barsAgo, y, color, size, false);
         }
 
         public IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, x, y, color, false);
         }
 
         public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)

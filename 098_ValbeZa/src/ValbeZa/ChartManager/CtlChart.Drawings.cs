@@ -75,6 +75,27 @@ namespace ValbeZa.ChartManager
                 GetPanel(drawing.Panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
         }
 
+        /// <summary>
+        /// The panel as an indicator's chart sees it: its bar colours and the price and time at a point.
+        /// </summary>
+        public IChartPanelManager CreateBarsBackColorManager(int panel)
+        {
+            return new ChartPanelManager(this, _chart, panel);
+        }
+
+        /// <summary>
+        /// Moves the drawings of an owner to another panel (an oscillator's drawings to the panel made for it).
+        /// </summary>
+        private void MoveDrawObjects(IIndicatorStrategy owner, int panel)
+        {
+            foreach (var drawing in _drawObjects.Where(d => d.Owner == owner && d.Panel != panel))
+            {
+                GetPanel(drawing.Panel)?.Objects.Remove((IChartPanelObject)drawing.ChartObject);
+                drawing.Panel = panel;
+                GetPanel(panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+            }
+        }
+
         public bool RemoveDrawObject(IDrawObject drawing)
         {
             var drawObject = drawing as DrawObjectBase;

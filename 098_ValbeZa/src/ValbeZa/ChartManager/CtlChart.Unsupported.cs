@@ -130,7 +130,6 @@ namespace ValbeZa.ChartManager
         void IChart.SynchronizeActionBar(object actionBarSettings) => throw new NotSupportedException();
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
-        IChartPanelManager IChart.CreateBarsBackColorManager(int panel) => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
         void IChart.SetStrategy(IRunningStrategy strategy) => throw new NotSupportedException();
         void IChart.ReloadStrategies() => throw new NotSupportedException();

@@ -113,9 +113,9 @@ namespace ValbeZa.ChartManager
                 _chart.MainPanel.Objects.Add(drawing);
             _tradeMarkers.Clear();
             PaintTradeMarkers();
+            PaintDrawObjects();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
-            PaintDrawObjects();
             _chart.Mark2Invalidate(true);
             OnHistoryLoaded?.Invoke(this, request);
         }
@@ -141,8 +141,12 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
+            // The indicator's drawings (arrows, lines, texts) go to its panel: the price panel, or its own one.
+            api.SetChart(this, 0);
             api.Update();
             ChartPanel panel = api.IsOverlay ? _chart.MainPanel : _chart.AddPanel(0.3);
+            if (!api.IsOverlay)
+                MoveDrawObjects(api, _chart.Panels.IndexOf(panel));
             for (int i = 0; i < api.Outputs.Count; i++)
             {
                 var output = api.Outputs[i];

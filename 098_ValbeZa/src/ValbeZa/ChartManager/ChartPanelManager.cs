@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DRASALIA;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// A panel of a chart as an indicator's or strategy's chart sees it (IChart.CreateBarsBackColorManager): the bar
+    /// colours it sets, by bar time, and the price and time at a point of the panel.
+    /// </summary>
+    internal sealed class ChartPanelManager : IChartPanelManager
+    {
+        private readonly CtlChart _chart;
+        private readonly MarketChart _marketChart;
+        private readonly int _panel;
+        private readonly Dictionary<DateTime, Color> _backColors = new Dictionary<DateTime, Color>();
+        private readonly Dictionary<DateTime, Color> _allBackColors = new Dictionary<DateTime, Color>();
+        private readonly Dictionary<DateTime, Color> _outlineColors = new Dictionary<DateTime, Color>();
+        private readonly Dictionary<DateTime, Color> _barColors = new Dictionary<DateTime, Color>();
+
+        public ChartPanelManager(CtlChart chart, MarketChart marketChart, int panel)
+        {
+            _chart = chart;
+            _marketChart = marketChart;
+            _panel = panel;
+        }
+
+        public IChart Chart { get { return _chart; } }
+
+        private static Color Get(Dictionary<DateTime, Color> colors, DateTime dateTime)
+        {
+            Color color;
+            return colors.TryGetValue(dateTime, out color) ? color : Color.Empty;
+        }
+
+        public void SetBarBackColor(Color color, DateTime dateTime, bool bAll)
+        {
+            (bAll ? _allBackColors : _backColors)[dateTime] = color;
+        }
+
+        public Color GetBarBackColor(DateTime dateTime, bool bAll)
+        {
+            return Get(bAll ? _allBackColors : _backColors, dateTime);
+        }
+
+        public void SetBarOutlineColor(Color color, DateTime dt)
+        {
+            _outlineColors[dt] = color;
+        }
+
+        public Color GetBarOutlineColor(DateTime dt)
+        {
+            return Get(_outlineColors, dt);
+        }
+
+        public Color GetBarColor(DateTime dt)
+        {
+            return Get(_barColors, dt);
+        }
+
+        public void SetBarColor(Color color, DateTime dt)
+        {
+            _barColors[dt] = color;
+        }
+
+        public double GetPriceByY(int y)
+        {
+            return _panel < _marketChart.Panels.Count ? Geometry.GetPriceByY(_marketChart.Panels[_panel], y) : double.NaN;
+        }
+
+        public DateTime GetDateTimeByX(int x)
+        {
+            return Geometry.GetDateByX(_marketChart, x);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using DRASALIA;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ChartManager
+{
+    public class IndicatorDrawingTests : ChartTestBase
+    {
+        /// <summary>
+        /// A user's indicator that marks the last close with a line and the bar five bars before it with an arrow.
+        /// </summary>
+        public class LastCloseMarks : Indicator
+        {
+            protected override void OnInit()
+            {
+                Add(new OutputDescriptor(Color.Empty, "Marks"));
+            }
+
+            protected override void OnCalculate()
+            {
+                if (ProcessingBarIndex < 29)
+                    return;
+                AddChartHorizontalLine("last close", false, Close[0], Color.Red, DashStyle.Solid, 1);
+                AddChartArrowUp("five bars ago", false, 5, Low[5] - 3, Color.Red, false);
+            }
+        }
+
+        [Fact]
+        public void AnIndicatorsLineAndArrowArePaintedOnItsChartOnceEach()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var marks = new LastCloseMarks();
+                chart.AddIndicator(marks);
+                // Painted again with the bars of a reload, the indicator's drawings take their own places again.
+                chart.ReloadChart();
+                for (var wait = DateTime.Now.AddSeconds(20); chart.HistoryRequestPending != null && DateTime.Now < wait; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.Equal(new[] { DrawType.HorizontalLine, DrawType.ArrowUp }, chart.GetDrawObjects().Select(d => d.DrawType).OrderBy(t => t).ToArray());
+                Assert.Equal(2, marks.Chart.Drawings.Count);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    Func<int, int, bool> red = (x, y) => Enumerable.Range(y - 1, 3).Select(v => image.GetPixel(x, v)).Any(p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
+                    // The line at the last close, 158, across the chart.
+                    int lineY = Geometry.GetYByPrice(market.MainPanel, 158);
+                    Assert.True(Enumerable.Range(market.LeftMargin, 400).Count(x => red(x, lineY)) > 300);
+                    // The arrow's tip at bar 24 (five before the last), three below its low (146): the arrow lies under it.
+                    int arrowX = (int)market.Projection.CoordForValue(24);
+                    Assert.True(red(arrowX, Geometry.GetYByPrice(market.MainPanel, 143) + 6));
+                }
+            }
+        }
+    }
+}
