@@ -1590,23 +1590,37 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Returns null for any name; check before using the indicator.
+        /// Creates the indicator of that name (the program's or the user build's); null for a name
+        /// the API manager doesn't list.
         /// </summary>
         public IIndicator CreateIndicator(string name)
         {
-            return default(IIndicator);
+            return ApiManager?.CreateIndicator(name);
         }
 
         public IIndicator CreateIndicator(string name, IEnumerable<ParamSetup> parameters)
         {
-            return default(IIndicator);
+            var indicator = CreateIndicator(name);
+            if (indicator is IndicatorBase controller && parameters != null)
+                ApplyParameters(controller, parameters);
+            return indicator;
         }
 
         /// <summary>
-        /// Empty; parameters passed to CreateIndicator are not applied.
+        /// Sets each named property of the indicator to its value, converted to the property's type.
         /// </summary>
         private static void ApplyParameters(IndicatorBase controller, IEnumerable<ParamSetup> parameters)
         {
+            foreach (var parameter in parameters)
+            {
+                var property = controller.GetType().GetProperty(parameter.Name);
+                if (property == null || !property.CanWrite)
+                    throw new ArgumentException("Unknown parameter " + parameter.Name + " of " + controller.GetType().Name);
+                var value = parameter.Value == null || property.PropertyType.IsInstanceOfType(parameter.Value)
+                    ? parameter.Value
+                    : Convert.ChangeType(parameter.Value, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+                property.SetValue(controller, value, null);
+            }
         }
 
         /// <summary>
@@ -1618,9 +1632,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public T CreateCombiner<T>() where T : ApiDataCombineBase, new()
         {
-            // Returns null (default of T) even though T has a parameterless constructor, so the
-            // caller gets no instance.
-            return default(T);
+            return CreateCombiner<T>(null);
         }
 
         /// <summary>
@@ -1633,17 +1645,20 @@ namespace ValbeZa.API
         /// <returns></returns>
         public T CreateCombiner<T>(Action<T> parametersSetup) where T : ApiDataCombineBase, new()
         {
-            // parametersSetup is never invoked; the result is null.
-            return default(T);
+            var unit = new T();
+            unit.InSeries = InSeries;
+            parametersSetup?.Invoke(unit);
+            InitializeChild(unit);
+            return unit;
         }
 
         /// <summary>
-        /// Obsolete wrapper kept for older scripts; returns null like GetCondition&lt;T&gt;.
+        /// Obsolete wrapper kept for older scripts; the same as GetCondition&lt;T&gt;.
         /// </summary>
         [Obsolete("Use 'T GetCondition<T>()' instead. This method used for backward compatibility.", false)]
         public T GetScan<T>() where T : ScanBase
         {
-            return default(T);
+            return GetCondition<T>();
         }
 
 
@@ -1656,14 +1671,13 @@ namespace ValbeZa.API
         /// </summary>
         public T GetCondition<T>() where T : ScanBase
         {
-            // Null is a documented result; always check before use.
-            return default(T);
+            return GetCondition<T>(InSeries);
         }
 
         [Obsolete("Use 'T GetCondition<T>(IDataSeries input)' instead. This method used for backward compatibility.", false)]
         public T GetScan<T>(IDataSeries input) where T : ScanBase
         {
-            return default(T);
+            return GetCondition<T>(input);
         }
 
 
@@ -1676,13 +1690,20 @@ namespace ValbeZa.API
         /// <returns></returns>
         public T GetCondition<T>(IDataSeries input) where T : ScanBase
         {
-            return default(T);
+            var condition = CachedCalculationUnits.GetCachedCondition(typeof(T).Name, input) as T;
+            if (condition == null)
+            {
+                condition = Activator.CreateInstance<T>();
+                InitializeCondition(condition, input);
+            }
+            condition.Update();
+            return condition;
         }
 
         [Obsolete("Use 'ScanBase GetCondition(string conditionName)' instead. This method used for backward compatibility.", false)]
         public ScanBase GetScan(String scanName)
         {
-            return default(ScanBase);
+            return GetCondition(scanName);
         }
 
         /// <summary>
@@ -1691,13 +1712,13 @@ namespace ValbeZa.API
         /// </summary>
         public ScanBase GetCondition(String conditionName)
         {
-            return default(ScanBase);
+            return GetCondition(conditionName, InSeries);
         }
 
         [Obsolete("Use 'ScanBase GetCondition(string conditionName, IDataSeries input)' instead. This method used for backward compatibility.", false)]
         public ScanBase GetScan(string scanName, IDataSeries input)
         {
-            return default(ScanBase);
+            return GetCondition(scanName, input);
         }
 
         /// <summary>
@@ -1706,13 +1727,22 @@ namespace ValbeZa.API
         /// </summary>
         public ScanBase GetCondition(string conditionName, IDataSeries input)
         {
-            return default(ScanBase);
+            var condition = CachedCalculationUnits.GetCachedCondition(conditionName, input);
+            if (condition == null)
+            {
+                condition = ApiManager?.CreateScan(conditionName) as ScanBase;
+                if (condition == null)
+                    return null;
+                InitializeCondition(condition, input);
+            }
+            condition.Update();
+            return condition;
         }
 
         [Obsolete("Use 'ScanBase GetCondition(Type conditionType)' instead. This method used for backward compatibility.", false)]
         public ScanBase GetScan(Type scanType)
         {
-            return default(ScanBase);
+            return GetCondition(scanType);
         }
 
         /// <summary>
@@ -1721,35 +1751,73 @@ namespace ValbeZa.API
         /// </summary>
         public ScanBase GetCondition(Type conditionType)
         {
-            return default(ScanBase);
+            if (conditionType == null || !typeof(ScanBase).IsAssignableFrom(conditionType))
+                return null;
+            var condition = CachedCalculationUnits.GetCachedCondition(conditionType.Name, InSeries);
+            if (condition == null)
+            {
+                condition = (ScanBase)Activator.CreateInstance(conditionType);
+                InitializeCondition(condition, InSeries);
+            }
+            condition.Update();
+            return condition;
         }
 
+        /// <summary>
+        /// Sets the condition up over this unit's bars and the input, and caches it.
+        /// </summary>
         private void InitializeCondition(ScanBase condition, IDataSeries useInput)
         {
+            condition.InSeries = useInput;
+            InitializeChild(condition);
+            CachedCalculationUnits.AddCondition2Cache(condition);
         }
 
         public T GetScriptedCondition<T>() where T : ScriptedConditionBase
         {
-            return default(T);
+            return GetScriptedCondition<T>(InSeries);
         }
 
         public T GetScriptedCondition<T>(IDataSeries input) where T : ScriptedConditionBase
         {
-            return default(T);
+            var condition = CachedCalculationUnits.GetCachedScriptedCondition(typeof(T).Name, input) as T;
+            if (condition == null)
+            {
+                condition = Activator.CreateInstance<T>();
+                InitializeScriptedCondition(condition, input);
+            }
+            condition.Update();
+            return condition;
         }
 
         public virtual ScriptedConditionBase GetScriptedCondition(string scName)
         {
-            return default(ScriptedConditionBase);
+            return GetScriptedCondition(scName, InSeries);
         }
 
+        /// <summary>
+        /// The scripted condition of that name (the user build's), set up over the input; null for a
+        /// name the API manager doesn't list.
+        /// </summary>
         public virtual ScriptedConditionBase GetScriptedCondition(string scName, IDataSeries input)
         {
-            return default(ScriptedConditionBase);
+            var condition = CachedCalculationUnits.GetCachedScriptedCondition(scName, input);
+            if (condition == null)
+            {
+                condition = ApiManager?.CreateScriptedCondition(scName) as ScriptedConditionBase;
+                if (condition == null)
+                    return null;
+                InitializeScriptedCondition(condition, input);
+            }
+            condition.Update();
+            return condition;
         }
 
         private void InitializeScriptedCondition(ScriptedConditionBase condition, IDataSeries useInput)
         {
+            condition.InSeries = useInput;
+            InitializeChild(condition);
+            CachedCalculationUnits.AddScriptedCondition2Cache(condition);
         }
 
         #region threading
@@ -2409,10 +2477,8 @@ namespace ValbeZa.API
             /// </value>
             public string Name
             {
-                // Returns null and discards assignments; the constructors also ignore their
-                // arguments.
-                get { return null; }
-                set { }
+                get { return _name; }
+                set { _name = value; }
             }
 
 
@@ -2424,8 +2490,8 @@ namespace ValbeZa.API
             /// </value>
             public object Value
             {
-                get { return null; }
-                set { }
+                get { return _value; }
+                set { _value = value; }
             }
 
 
@@ -2435,7 +2501,7 @@ namespace ValbeZa.API
             /// Initializes a new instance of the <see cref="ParamSetup"/> class.
             /// </summary>
             /// <param name="name">The name.</param>
-            public ParamSetup(string name) { }
+            public ParamSetup(string name) { _name = name; }
 
 
             /// <summary>
@@ -2443,7 +2509,7 @@ namespace ValbeZa.API
             /// </summary>
             /// <param name="name">The name.</param>
             /// <param name="value">The value.</param>
-            public ParamSetup(string name, object value) { }
+            public ParamSetup(string name, object value) { _name = name; _value = value; }
         }
         #endregion
         #endregion

@@ -95,6 +95,37 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal((103.0, OrderState.Cancelled), (stop.StopPrice, stop.State));
         }
 
+        /// <summary>
+        /// A strategy takes a scripted condition of the same user build by its name (the building blocks'
+        /// GetScriptedCondition): the condition is set up over the strategy's bars, calculated up to its bar and kept for
+        /// the next call, so the strategy trades as if it held the condition's rule itself; an unknown name gives null.
+        /// </summary>
+        [Fact]
+        public void StrategyTradesOnAScriptedConditionOfTheUserBuildTakenByName()
+        {
+            StrategyBase strategy;
+            var result = Backtest("OnUpBar", @"
+        public ScriptedConditionBase Taken;
+        public bool UnknownIsNull;
+        protected override void OnCalculate()
+        {
+            var up = GetScriptedCondition(""UpBar"");
+            Taken = Taken ?? up;
+            UnknownIsNull = GetScriptedCondition(""NoSuchCondition"") == null && ReferenceEquals(Taken, up);
+            if (ProcessingBarIndex < 1) return;
+            if (Trade.PositionType == PositionType.Flat && up.OutSeries[0] == 1) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && up.OutSeries[0] == -1) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } }, out strategy, @"
+    public class UpBar : ScriptedCondition
+    {
+        protected override void OnInit() { Add(new OutputDescriptor(System.Drawing.Color.Green, ""Occurred"")); }
+        protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex < 1 ? 0 : Math.Sign(InSeries[0] - InSeries[1])); }
+    }");
+
+            Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.True((bool)strategy.GetType().GetField("UnknownIsNull").GetValue(strategy));
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
@@ -110,13 +141,13 @@ namespace ValbeZa.Tests.ValbeZaAPI
             return Backtest(name, members, openClose, out strategy);
         }
 
-        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy)
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy, string otherClasses = "")
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var scripts = core.ApiManager.SciptManager;
-            scripts.UserProject.CreateStrategy(name, "using ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }\n}\n");
+            scripts.UserProject.CreateStrategy(name, "using System;\nusing ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }" + otherClasses + "\n}\n");
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
 
             var instrument = new Instrument(core) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
