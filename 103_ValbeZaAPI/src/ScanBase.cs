@@ -24,6 +24,7 @@ namespace ValbeZa.API
 
         protected ScanBase()
         {
+            _outSeries = new BoolSeries(this);
         }
         #endregion
 
@@ -149,16 +150,16 @@ namespace ValbeZa.API
         [XmlIgnore]
         public bool LastOutput
         {
-            get { return true; }
-            set { }
+            get { return _outSeries.Count > 0 && _outSeries[0]; }
+            set { _outSeries.Set(value); }
         }
 
         [Browsable(false)]
         [XmlIgnore]
         public int LastOutputInt
         {
-            get { return 0; }
-            set { }
+            get { return LastOutput ? 1 : 0; }
+            set { LastOutput = value != 0; }
         }
 
         #endregion
@@ -171,32 +172,36 @@ namespace ValbeZa.API
         [XmlIgnore]
         public int Count
         {
-            get { return 0; }
+            get { return _outSeries.Count; }
         }
 
+        /// <summary>
+        /// 1 where the condition held on that bar, else 0.
+        /// </summary>
         [Browsable(false)]
         [XmlIgnore]
         public double this[int barsAgo]
         {
             get
             {
-                return 0d;
+                return _outSeries[barsAgo] ? 1d : 0d;
             }
         }
 
         public double GetByIndex(int index)
         {
-            return 0;
+            return _outSeries.GetByIndex(index) ? 1d : 0d;
         }
 
         public IEnumerator<double> GetEnumerator()
         {
-            return null;
+            foreach (var occurred in _outSeries)
+                yield return occurred ? 1d : 0d;
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return null;
+            return GetEnumerator();
         }
 
         #endregion

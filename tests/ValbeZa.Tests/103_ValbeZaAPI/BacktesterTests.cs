@@ -96,12 +96,12 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// A strategy takes a scripted condition of the same user build by its name (the building blocks'
-        /// GetScriptedCondition): the condition is set up over the strategy's bars, calculated up to its bar and kept for
-        /// the next call, so the strategy trades as if it held the condition's rule itself; an unknown name gives null.
+        /// A strategy takes a scripted condition and a condition of the same user build by their names (the building
+        /// blocks' GetScriptedCondition and GetCondition): each is set up over the strategy's bars, calculated up to its bar
+        /// and kept for the next call, so the strategy trades as if it held their rules itself; an unknown name gives null.
         /// </summary>
         [Fact]
-        public void StrategyTradesOnAScriptedConditionOfTheUserBuildTakenByName()
+        public void StrategyTradesOnConditionsOfTheUserBuildTakenByName()
         {
             StrategyBase strategy;
             var result = Backtest("OnUpBar", @"
@@ -111,15 +111,19 @@ namespace ValbeZa.Tests.ValbeZaAPI
         {
             var up = GetScriptedCondition(""UpBar"");
             Taken = Taken ?? up;
-            UnknownIsNull = GetScriptedCondition(""NoSuchCondition"") == null && ReferenceEquals(Taken, up);
+            UnknownIsNull = GetScriptedCondition(""NoSuchCondition"") == null && GetCondition(""NoSuchCondition"") == null && ReferenceEquals(Taken, up);
             if (ProcessingBarIndex < 1) return;
             if (Trade.PositionType == PositionType.Flat && up.OutSeries[0] == 1) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
-            else if (Trade.PositionType == PositionType.Long && up.OutSeries[0] == -1) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+            else if (Trade.PositionType == PositionType.Long && GetCondition(""DownBar"")[0] == 1) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
         }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } }, out strategy, @"
     public class UpBar : ScriptedCondition
     {
         protected override void OnInit() { Add(new OutputDescriptor(System.Drawing.Color.Green, ""Occurred"")); }
         protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex < 1 ? 0 : Math.Sign(InSeries[0] - InSeries[1])); }
+    }
+    public class DownBar : ScanBase
+    {
+        protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex > 0 && InSeries[0] < InSeries[1]); }
     }");
 
             Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
