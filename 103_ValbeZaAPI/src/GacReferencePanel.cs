@@ -2,8 +2,11 @@
 
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.ScriptControl;
 
 #endregion
 
@@ -30,6 +33,19 @@ namespace ValbeZa.API
 
         public GacReferencePanel(ISelectReferenceDialog selectDialog)
         {
+            _selectDialog = selectDialog;
+            _comparer = new MyListViewItemComparer();
+            _listView = new NListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false, ListViewItemSorter = _comparer };
+            _listView.Columns.Add("Name", 260);
+            _listView.Columns.Add("Version", 90);
+            _listView.Columns.Add("Public key", 130);
+            _listView.Columns.Add("Location", 400);
+            _listView.ColumnClick += _EntryColumnClick;
+            _listView.DoubleClick += (s, e) => AddReference();
+            var filter = new TextBox { Dock = DockStyle.Top, Name = "Filter" };
+            filter.TextChanged += _EntryFilterTextChanged;
+            Controls.Add(_listView);
+            Controls.Add(filter);
         }
 
         #endregion
@@ -38,10 +54,16 @@ namespace ValbeZa.API
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
+            _items = ConvertToListViewItems().ToArray();
+            _filteredItems = _items;
+            BuildListView();
         }
 
         private void _EntryColumnClick(object sender, ColumnClickEventArgs e)
         {
+            _comparer.Column = e.Column;
+            _listView.Sort();
         }
 
         /// <summary>
@@ -51,15 +73,41 @@ namespace ValbeZa.API
         /// </summary>
         public void AddReference()
         {
+            foreach (ListViewItem item in _listView.SelectedItems)
+                _selectDialog.AddReference(ReferenceType.Gac, item.Text, item.SubItems[3].Text, item.Tag);
         }
 
         private void BuildListView()
         {
+            _listView.BeginUpdate();
+            _listView.Items.Clear();
+            _listView.Items.AddRange(_filteredItems);
+            _listView.EndUpdate();
         }
 
+        /// <summary>
+        /// The assemblies of the global assembly cache: Name/Version__PublicKeyToken/Name.dll under the runtime's cache
+        /// folder (Mono's gac beside its profiles, the framework's GAC_MSIL, GAC_32 and GAC_64).
+        /// </summary>
         private static List<ListViewItem> ConvertToListViewItems()
         {
-            return null;
+            var runtime = Path.GetDirectoryName(Path.GetDirectoryName(typeof(object).Assembly.Location));
+            var windows = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
+            var roots = new[] { Path.Combine(runtime, "gac") }
+                .Concat(new[] { "GAC_MSIL", "GAC_32", "GAC_64" }.Select(g => Path.Combine(windows, "Microsoft.NET", "assembly", g)))
+                .Where(Directory.Exists);
+            var items = new List<ListViewItem>();
+            foreach (var nameDir in roots.SelectMany(Directory.GetDirectories))
+                foreach (var versionDir in Directory.GetDirectories(nameDir))
+                {
+                    var file = Path.Combine(versionDir, Path.GetFileName(nameDir) + ".dll");
+                    var parts = Path.GetFileName(versionDir).Split(new[] { "__" }, StringSplitOptions.None);
+                    if (!File.Exists(file) || parts.Length != 2)
+                        continue;
+                    var name = new GacAssemblyName(Path.GetFileName(nameDir) + ", Version=" + parts[0].Replace("v4.0_", "") + ", PublicKeyToken=" + parts[1]);
+                    items.Add(new ListViewItem(new[] { name.Name, name.Version, name.PublicKey, file }) { Tag = name });
+                }
+            return items;
         }
 
         #region IReferencePanel Members
@@ -69,12 +117,19 @@ namespace ValbeZa.API
         /// </summary>
         void IReferencePanel.AddReference()
         {
+            AddReference();
         }
 
         #endregion
 
+        /// <summary>
+        /// Shows the assemblies whose name holds the filter text, case aside.
+        /// </summary>
         private void _EntryFilterTextChanged(object sender, EventArgs e)
         {
+            var text = ((Control)sender).Text.Trim();
+            _filteredItems = _items.Where(i => i.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
+            BuildListView();
         }
 
         private void _SearchHintTextChanged(object sender, EventArgs e)
@@ -99,13 +154,19 @@ namespace ValbeZa.API
             /// </summary>
             public int Column
             {
-                private get { return 0; }
-                set { }
+                private get { return col; }
+                set
+                {
+                    // A second click on the same column reverses its order.
+                    lastReverse = value == col && !lastReverse;
+                    col = value;
+                }
             }
 
             public int Compare(object x, object y)
             {
-                return 0;
+                var result = string.Compare(((ListViewItem)x).SubItems[Column].Text, ((ListViewItem)y).SubItems[Column].Text, StringComparison.OrdinalIgnoreCase);
+                return lastReverse ? -result : result;
             }
         }
 

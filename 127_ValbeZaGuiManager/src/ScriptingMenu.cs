@@ -9,7 +9,7 @@ namespace ValbeZa.GuiManager
 {
     /// <summary>
     /// The main window's scripting menu: the user project's indicators and strategies in the
-    /// script editor, and compiling the project.
+    /// script editor, compiling the project and its package references.
     /// </summary>
     internal static class ScriptingMenu
     {
@@ -21,6 +21,11 @@ namespace ValbeZa.GuiManager
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Strategy...", null, (s, e) => scripts.ChoseFile(APIType.Strategy)) { Name = "ScriptStrategy" });
             scripting.DropDownItems.Add(new ToolStripSeparator());
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Compile", null, (s, e) => Compile(core, scripts)) { Name = "Compile", ToolTipText = Resources.FrmMainHost_Compile });
+            scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Scripting_References, null, (s, e) =>
+            {
+                using (var dialog = new ValbeZa.API.SelectReferenceDialog(scripts.UserProject))
+                    dialog.ShowDialog(core.GuiManager.MainWindow);
+            }) { Name = "References" });
             var backtesting = core.Plugins.OfType<IBacktestingManager>().OfType<IPluginWorkspace>().FirstOrDefault();
             if (backtesting != null)
                 scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StrategyHandling, null, (s, e) => core.GuiManager.CreateWindow(backtesting.Restore(null, null), ((IPlugin)backtesting).Name, new CreateWindowSettings())?.Show()) { Name = "StrategyHandling" });

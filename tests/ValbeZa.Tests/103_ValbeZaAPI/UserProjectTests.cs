@@ -54,5 +54,48 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 Assert.Contains("(Line:6, Col:18)", (string)grid.Rows[0].Cells[1].Value);
             }
         }
+
+        /// <summary>
+        /// The package references dialog lists the global assembly cache; an assembly picked there (filtered by name)
+        /// and kept with OK is a reference of the user project, so a script using it compiles, which it did not before;
+        /// removed again, the next compile fails.
+        /// </summary>
+        [Fact]
+        public void AssemblyAddedInThePackageReferencesDialogIsCompiledWith()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-references-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = core.ApiManager.SciptManager;
+            var project = scripts.UserProject;
+            project.CreateIndicator("Encoded", "using ValbeZa.Custom;\nnamespace ValbeZa.UserCode\n{\n    public class Encoded : Indicator\n    {\n        public string Text { get { return System.Web.HttpUtility.HtmlEncode(\"<b>\"); } }\n    }\n}\n");
+            Assert.Contains(scripts.Build().Errors.Cast<CompilerError>(), e => !e.IsWarning);
+
+            using (var dialog = new SelectReferenceDialog(project))
+            {
+                dialog.Show();
+                var filter = dialog.gacPanel.Controls.OfType<TextBox>().Single();
+                var list = dialog.gacPanel.Controls.OfType<ListView>().Single();
+                filter.Text = "system.web";
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.Contains("System.Web", i.Text));
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "System.Web").Selected = true;
+                dialog.btnAdd.PerformClick();
+                dialog.btnAdd.PerformClick();
+                dialog.btnOk.PerformClick();
+            }
+            var reference = Assert.Single(project.References);
+            Assert.Equal("System.Web.dll", Path.GetFileName(reference));
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<CompilerError>(), e => !e.IsWarning);
+
+            using (var dialog = new SelectReferenceDialog(project))
+            {
+                dialog.Show();
+                dialog.lvReferences.Items[0].Selected = true;
+                dialog.btnRemove.PerformClick();
+                dialog.btnOk.PerformClick();
+            }
+            Assert.Empty(project.References);
+            Assert.Contains(scripts.Build().Errors.Cast<CompilerError>(), e => !e.IsWarning);
+        }
     }
 }

@@ -28,6 +28,8 @@ namespace ValbeZa.ScriptControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GacAssemblyName(string fullName)
         {
+            this.fullName = fullName;
+            nameParts = fullName.Split(',');
         }
         #endregion
 
@@ -38,7 +40,7 @@ namespace ValbeZa.ScriptControl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return nameParts[0].Trim();
             }
         }
         #endregion
@@ -50,7 +52,7 @@ namespace ValbeZa.ScriptControl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return Part("Version");
             }
         }
         #endregion
@@ -62,7 +64,7 @@ namespace ValbeZa.ScriptControl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return Part("PublicKeyToken");
             }
         }
         #endregion
@@ -74,7 +76,7 @@ namespace ValbeZa.ScriptControl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return fullName;
             }
         }
         #endregion
@@ -84,6 +86,20 @@ namespace ValbeZa.ScriptControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
+            return fullName;
+        }
+
+        /// <summary>
+        /// The value of a "Key=value" part of the name; null when the name has no such part.
+        /// </summary>
+        private string Part(string key)
+        {
+            foreach (var part in nameParts)
+            {
+                var pair = part.Split('=');
+                if (pair.Length == 2 && string.Equals(pair[0].Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    return pair[1].Trim();
+            }
             return null;
         }
         #endregion
@@ -97,7 +113,7 @@ namespace ValbeZa.ScriptControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Equals(GacAssemblyName other)
         {
-            return true;
+            return other != null && string.Equals(fullName, other.fullName, StringComparison.OrdinalIgnoreCase);
         }
         #endregion
 
@@ -106,20 +122,19 @@ namespace ValbeZa.ScriptControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(Object obj)
         {
-            return true;
+            return Equals(obj as GacAssemblyName);
         }
         #endregion
 
 
         #region int ValbeZa.ScriptControl.GacAssemblyName.GetHashCode()
         /// <summary>
-        /// Equal instances must return equal hash codes. A constant value meets that rule but puts
-        /// every name in one hash bucket.
+        /// Equal instances (the same full name, case aside) return equal hash codes.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return 0;
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(fullName);
         }
         #endregion
 
