@@ -90,7 +90,7 @@ namespace ValbeZa.TradingManager
             Dictionary<IInstrument, T> trades;
             // An unknown account gives null, not an empty sequence, so callers must check before
             // enumerating.
-            if (!_tradesPerAccount.TryGetValue(account, out trades))
+            if (account == null || !_tradesPerAccount.TryGetValue(account, out trades))
                 return null;
             T found;
             trades.TryGetValue(instrument, out found);

@@ -509,7 +509,9 @@ namespace ValbeZa.API
         /// </summary>
         public IBar GetBar(DateTime barTime)
         {
-            return null;
+            // Null when no bar has exactly that time.
+            int index = GetBarIndex(barTime);
+            return index >= 0 && GetByIndex(index).Time == barTime ? GetByIndex(index) : null;
         }
 
         /// <summary>
@@ -517,7 +519,7 @@ namespace ValbeZa.API
         /// </summary>
         public int GetBarIndex(IBar bar)
         {
-            return 0;
+            return GetBarIndex(bar.Time);
         }
 
         /// <summary>
@@ -525,7 +527,20 @@ namespace ValbeZa.API
         /// </summary>
         public int GetBarIndex(DateTime dt)
         {
-            return 0;
+            // The last bar at or before the time (the bar the time falls in); -1 when it lies before the first bar.
+            int low = 0, high = Count - 1, found = -1;
+            while (low <= high)
+            {
+                int middle = (low + high) / 2;
+                if (GetByIndex(middle).Time <= dt)
+                {
+                    found = middle;
+                    low = middle + 1;
+                }
+                else
+                    high = middle - 1;
+            }
+            return found;
         }
 
         /// <summary>
@@ -535,7 +550,7 @@ namespace ValbeZa.API
         {
             // Converts a time to the barsAgo convention. Index and barsAgo are linked by barsAgo =
             // Count - 1 - index.
-            return 0;
+            return Count - 1 - GetBarIndex(dt);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -37,8 +38,7 @@ namespace ValbeZa.API
 		/// </summary>
 		private readonly Dictionary<IInstrument, ITrade> m_Trades = new Dictionary<IInstrument, ITrade>();
 		/// <summary>
-		/// Both collections are wrapped in Lazy so they are built only on first access; they stay
-		/// null here, so reading .Value would throw.
+		/// Both collections are wrapped in Lazy so they are built only on first access.
 		/// </summary>
 		private readonly Lazy<PositionCollection<ITrade>>    m_AllTrades = null;
 		private readonly Lazy<PositionCollection<IPosition>> m_Positions = null;
@@ -76,7 +76,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         protected StrategyBase()
         {
-
+            m_AllTrades = new Lazy<PositionCollection<ITrade>>(CreateAllTrades);
+            m_Positions = new Lazy<PositionCollection<IPosition>>(CreatePositions);
+            m_TradePerformance = new StrategyPerformance();
         }
 
         /// <summary>
@@ -642,7 +644,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Positions.Value;
 			}
 		}
 
@@ -816,7 +818,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_AllTrades.Value;
 			}
 		}
 
@@ -839,7 +841,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_TradePerformance;
 			}
 		}
 
@@ -924,16 +926,24 @@ namespace ValbeZa.API
             return true;
         }
 
+        /// <summary>
+        /// The bars processed since the open trade was entered (0 on its entry bar); -1 when flat.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int BarsCountFromTradeOpen()
         {
-            return 0;
+            var trade = Trade;
+            return trade.PositionType == PositionType.Flat ? -1 : ProcessingBarIndex - Bars.GetBarIndex(trade.CreatedDateTime);
         }
 
+        /// <summary>
+        /// The bars processed since the last trade was closed (0 on its exit bar); -1 before any trade closed.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int BarsCountFromTradeClose()
         {
-            return 0;
+            var trades = m_TradePerformance.AllTrades;
+            return trades.Count == 0 ? -1 : ProcessingBarIndex - Bars.GetBarIndex(trades[trades.Count - 1].ExitTimestamp);
         }
 
 		/// <summary>
@@ -1317,13 +1327,17 @@ namespace ValbeZa.API
         internal void SetBacktestingInfo(IBacktestingInfo info)
         {
             if (m_BacktestingInfo != null)
+            {
                 m_BacktestingInfo.TradingProcessor.NewExecution -= OnTradingExecution;
+                m_BacktestingInfo.TradingProcessor.TradeClosed -= OnTradingTradeClosed;
+            }
             m_BacktestingInfo = info;
             if (info == null)
                 return;
             m_Orders.Clear();
             m_Executions.Clear();
             info.TradingProcessor.NewExecution += OnTradingExecution;
+            info.TradingProcessor.TradeClosed += OnTradingTradeClosed;
         }
 
         /// <summary>
@@ -1448,6 +1462,14 @@ namespace ValbeZa.API
             m_Executions.Add(execution);
             NewExecution(e.Execution, positionType);
             OnOrderExecution(execution);
+        }
+
+        /// <summary>
+        /// A closed trade of the strategy becomes a trade state of its performance.
+        /// </summary>
+        private void OnTradingTradeClosed(object sender, TradeEventArgs e)
+        {
+            m_TradePerformance.AddTradeState(new StrategyTradeState(e.Trade, TradingManager));
         }
 
 
@@ -2162,13 +2184,13 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private PositionCollection<ITrade> CreateAllTrades()
         {
-            return null;
+            return new PositionCollection<ITrade>(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private PositionCollection<IPosition> CreatePositions()
         {
-            return null;
+            return new PositionCollection<IPosition>(this);
         }
 
         /// <summary>
@@ -2295,14 +2317,30 @@ namespace ValbeZa.API
                 m_Strategy = strategy;
             }
 
+            /// <summary>
+            /// The trades: the strategy's closed trades in the order they closed, then the open trade; the positions:
+            /// the open trade alone.
+            /// </summary>
+            private List<T> Items
+            {
+                get
+                {
+                    var items = typeof(T) == typeof(ITrade)
+                        ? m_Strategy.m_TradePerformance.AllTrades.Select(state => state.Trade).ToList()
+                        : new List<ITrade>();
+                    var open = m_Strategy.Trade;
+                    if (open.PositionType != PositionType.Flat)
+                        items.Add(open);
+                    return items.Cast<T>().ToList();
+                }
+            }
+
             public int Count
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // Count is always 0 here, so the indexer and the enumerators are never reached
-                    // by a loop bounded by Count.
-                    return 0;
+                    return Items.Count;
                 }
             }
 
@@ -2311,41 +2349,35 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    // default(T) is null for reference types that implement IPosition, so callers
-                    // get null for every index.
-                    return default(T);
+                    return Items[index];
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             IEnumerator IEnumerable.GetEnumerator()
             {
-                // Returns null rather than an empty enumerator, so a foreach over this collection
-                // throws NullReferenceException.
-                return null;
+                return GetEnumerator();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public IEnumerator<T> GetEnumerator()
             {
-                // Same as the non-generic enumerator: null, so a foreach through IEnumerable<T>
-                // also throws.
-                return null;
+                return Items.GetEnumerator();
             }
 
+            /// <summary>
+            /// A trade is the same as another of its id (each read of the open trade wraps it anew).
+            /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool Contains(T item)
             {
-                // Contains reports true for any item, including null, even though Count is 0.
-                return true;
+                return IndexOf(item) >= 0;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public int IndexOf(T item)
             {
-                // IndexOf returns 0 for any item, which is also the first valid index, so 0 does
-                // not mean "not found".
-                return 0;
+                return item == null ? -1 : Items.FindIndex(i => i.Id == item.Id);
             }
         }
 
@@ -2365,7 +2397,7 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return m_AllTrades;
                 }
             }
 
@@ -2374,7 +2406,7 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return m_LongTrades;
                 }
             }
 
@@ -2383,7 +2415,7 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return m_ShortTrades;
                 }
             }
 
@@ -2392,7 +2424,7 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return m_WinningTrades;
                 }
             }
 
@@ -2401,13 +2433,19 @@ namespace ValbeZa.API
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return m_LosingTrades;
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void AddTradeState(ITradeState state)
             {
+                m_AllTrades.Add(state);
+                (state.Type == PositionType.Short ? m_ShortTrades : m_LongTrades).Add(state);
+                if (state.ClosedProfitLoss > 0)
+                    m_WinningTrades.Add(state);
+                else if (state.ClosedProfitLoss < 0)
+                    m_LosingTrades.Add(state);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2418,6 +2456,11 @@ namespace ValbeZa.API
             [MethodImpl(MethodImplOptions.NoInlining)]
             public StrategyPerformance()
             {
+                m_AllTrades = new TradeStates();
+                m_LongTrades = new TradeStates();
+                m_ShortTrades = new TradeStates();
+                m_WinningTrades = new TradeStates();
+                m_LosingTrades = new TradeStates();
             }
 
             /// <summary>
@@ -2443,8 +2486,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        // Every performance figure below reads 0 here.
-                        return 0;
+                        return this.Sum(t => t.Commission);
                     }
                 }
 
@@ -2453,7 +2495,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return this.Where(t => t.ClosedProfitLoss > 0).Sum(t => t.ClosedProfitLoss);
                     }
                 }
 
@@ -2462,7 +2504,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return this.Where(t => t.ClosedProfitLoss < 0).Sum(t => t.ClosedProfitLoss);
                     }
                 }
 
@@ -2482,7 +2524,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return this.Sum(t => t.ClosedProfitLoss);
                     }
                 }
 
@@ -2491,7 +2533,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return Count == 0 ? 0 : this.Average(t => t.ClosedProfitLoss);
                     }
                 }
 
@@ -2500,7 +2542,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return Math.Min(0, this.Select(t => t.ClosedProfitLoss).DefaultIfEmpty().Min());
                     }
                 }
 
@@ -2509,7 +2551,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return Math.Max(0, this.Select(t => t.ClosedProfitLoss).DefaultIfEmpty().Max());
                     }
                 }
 
@@ -2545,7 +2587,7 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return ValbeZa.API.Backtesting.BacktestStatisticResult.DrawDown(this.Select(t => t.ClosedProfitLoss));
                     }
                 }
 
@@ -2554,13 +2596,24 @@ namespace ValbeZa.API
                     [MethodImpl(MethodImplOptions.NoInlining)]
                     get
                     {
-                        return 0;
+                        return GetProfitPerMonth();
                     }
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 public TradeStates()
                 {
+                }
+
+                /// <summary>
+                /// The cumulated profit over the months from the first entry to the last exit (one month at least).
+                /// </summary>
+                private double GetProfitPerMonth()
+                {
+                    if (Count == 0)
+                        return 0;
+                    var months = (this.Max(t => t.ExitTimestamp) - this.Min(t => t.EntryTimestamp)).TotalDays / (365.25 / 12);
+                    return this.Sum(t => t.ClosedProfitLoss) / Math.Max(1, months);
                 }
             }
         }

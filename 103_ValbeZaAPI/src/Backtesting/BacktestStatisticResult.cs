@@ -59,17 +59,22 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public double MaxDrawDown
         {
-            get
+            get { return DrawDown(ClosedTrades.Select(x => x.ClosedProfitLoss)); }
+        }
+
+        /// <summary>
+        /// The largest fall of the sum of the profits, one by one, from a high it had reached before.
+        /// </summary>
+        internal static double DrawDown(IEnumerable<double> profits)
+        {
+            double equity = 0, high = 0, drawDown = 0;
+            foreach (var profit in profits)
             {
-                double equity = 0, high = 0, drawDown = 0;
-                foreach (var trade in ClosedTrades)
-                {
-                    equity += trade.ClosedProfitLoss;
-                    high = Math.Max(high, equity);
-                    drawDown = Math.Max(drawDown, high - equity);
-                }
-                return drawDown;
+                equity += profit;
+                high = Math.Max(high, equity);
+                drawDown = Math.Max(drawDown, high - equity);
             }
+            return drawDown;
         }
 
         [XmlElement("Strategy")]

@@ -130,6 +130,40 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.True((bool)strategy.GetType().GetField("UnknownIsNull").GetValue(strategy));
         }
 
+        /// <summary>
+        /// A strategy holding each trade two bars (BarsCountFromTradeOpen) and waiting two bars after one closed
+        /// (BarsCountFromTradeClose) trades as that rule says; its performance keeps the closed trades (all, long,
+        /// winning, losing, with their profit, largest winner and loser and draw-down) and its trades and positions list
+        /// them.
+        /// </summary>
+        [Fact]
+        public void StrategyCountsBarsFromItsTradesAndKeepsTheirPerformance()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Hold", @"
+        public int MostPositions;
+        protected override void OnCalculate()
+        {
+            MostPositions = Math.Max(MostPositions, Positions.Count);
+            if (Trade.PositionType == PositionType.Flat && (BarsCountFromTradeClose() == -1 || BarsCountFromTradeClose() >= 2)) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""In"" });
+            else if (BarsCountFromTradeOpen() == 2) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Out"" });
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } }, out strategy);
+
+            Assert.Equal(new[] { (100.0, 100.5), (103.0, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            var all = strategy.Performance.AllTrades;
+            Assert.Equal(new[] { (100.0, 100.5), (103.0, 102.0) }, all.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(2, strategy.Performance.LongTrades.Count);
+            Assert.Equal(0, strategy.Performance.ShortTrades.Count);
+            Assert.Equal(0.5, Assert.Single(strategy.Performance.WinningTrades).ClosedProfitLoss, 6);
+            Assert.Equal(-1.0, Assert.Single(strategy.Performance.LosingTrades).ClosedProfitLoss, 6);
+            var currency = all.TradesPerformance.Currency;
+            Assert.Equal((-0.5, 0.5, -1.0, 1.0), (Math.Round(currency.CumProfit, 6), currency.LargestWinner, currency.LargestLoser, Math.Round(currency.DrawDown, 6)));
+            Assert.Equal((0.5, -1.0), (all.TradesPerformance.GrossProfit, all.TradesPerformance.GrossLoss));
+            Assert.Equal(all.Select(t => t.Id), strategy.Trades.Select(t => t.Id));
+            Assert.Equal(0, strategy.Positions.Count);
+            Assert.Equal(1, (int)strategy.GetType().GetField("MostPositions").GetValue(strategy));
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
