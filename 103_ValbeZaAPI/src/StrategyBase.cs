@@ -1107,13 +1107,25 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// barsInProgressIndex picks the data series the order belongs to; ocoId links orders that
-        /// cancel each other.
+        /// barsInProgressIndex picks the data series the order belongs to (0 the strategy's own); ocoId links orders
+        /// that cancel each other, which the strategy's order path doesn't group (its stop loss and profit target
+        /// cancel each other on their own).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder SubmitOrder(int barsInProgressIndex, OrderDirection orderDirection, OrderType orderType, int quantity, double limitPrice, double stopPrice, string ocoId, string signalName)
         {
-            return null;
+            var bars = barsInProgressIndex > 0 ? MultiBars[barsInProgressIndex].Bars : null;
+            return SubmitOrder(new StrategyOrderParameters
+            {
+                Direction = orderDirection,
+                Type = orderType,
+                Quantity = quantity,
+                Price = limitPrice,
+                StopPrice = stopPrice,
+                SignalName = signalName,
+                Instrument = bars?.Instrument,
+                TimeFrame = bars?.TimeFrame,
+            });
         }
 
 

@@ -84,7 +84,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             if (ProcessingBarIndex == 1)
             {
                 SetUpTrailStop(CalculationMode.Price, 2);
-                SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+                SubmitOrder(0, OrderDirection.Buy, OrderType.Market, 1, 0, 0, """", ""Entry"");
             }
             if (ProcessingBarIndex == 4) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Exit"" });
         }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 101 }, { 101, 105 }, { 105, 104 }, { 104, 102.5 }, { 102.5, 101 } });
