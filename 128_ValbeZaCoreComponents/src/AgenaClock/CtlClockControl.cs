@@ -13,6 +13,9 @@ namespace ValbeZa.CoreComponents.AgenaClock
         /// </summary>
         public CtlClockControl()
         {
+            this.clockImage = global::ValbeZa.CoreComponents.Properties.Resources.Img_Clock;
+            this.hourBase = 24;
+            this.minuteBase = 60;
             this.InitializeComponent();
             this.clockPictureBox.Paint += delegate(object sender, PaintEventArgs e)
             {
@@ -26,10 +29,11 @@ namespace ValbeZa.CoreComponents.AgenaClock
                 // The angle is a fixed 43.2 degrees plus half of (CombineValues(hour…)[3] + minute
                 // part / 60). Element [3] is the 0/1 quotient of 59 by hourBase, so the hour term
                 // adds at most 0.5 degrees.
+                // The face turns about the box's centre (turned about the box's corner it left the box).
+                graphics.TranslateTransform((float)(this.clockPictureBox.Width / 2), (float)(this.clockPictureBox.Height / 2));
                 graphics.RotateTransform(43.2f + (float)(0.5 * ((double)this.CombineValues(this.hourValue, this.hourBase, 59)[3] + (double)this.CombineValues(this.minuteValue, this.minuteBase, 59)[0] * 1.0 / 60.0)));
-                // Centres the bitmap in the box. Width/2 is integer division before the float
-                // cast, so an odd box width of 59 gives 29, not 29.5.
-                graphics.DrawImage(image, (float)(this.clockPictureBox.Width / 2) - (float)image.Width / 2f, (float)(this.clockPictureBox.Height / 2) - (float)image.Height / 2f);
+                // Centres the bitmap on the box's centre.
+                graphics.DrawImage(image, -(float)image.Width / 2f, -(float)image.Height / 2f);
             };
         }
 

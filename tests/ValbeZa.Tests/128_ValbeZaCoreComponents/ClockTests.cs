@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.Tests.ValbeZaExe;
@@ -12,8 +14,8 @@ namespace ValbeZa.Tests.CoreComponents
     public class ClockTests
     {
         /// <summary>
-        /// The clock plug-in shows its time zones in the main window at the start; once closed, its toolbar item
-        /// shows a new one.
+        /// The clock plug-in shows its time zones in the main window at the start, its face drawn from the
+        /// program's clock image; once closed, its toolbar item shows a new one.
         /// </summary>
         [Fact]
         public void ClockShownAtStartAndAgainFromItsToolbarItemOnceClosed()
@@ -21,6 +23,7 @@ namespace ValbeZa.Tests.CoreComponents
             var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
             Control first = null, second = null;
             Exception error = null;
+            int darkPixels = 0;
             var thread = new Thread(() =>
             {
                 try
@@ -31,6 +34,15 @@ namespace ValbeZa.Tests.CoreComponents
                         all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
                         Func<Control> clock = () => Application.OpenForms.Cast<Form>().SelectMany(all).LastOrDefault(c => c.GetType().Name == "CtlTimeZones" && !c.IsDisposed);
                         first = clock();
+                        var face = all(first).OfType<PictureBox>().Single();
+                        using (var bitmap = new Bitmap(face.Width, face.Height))
+                        {
+                            using (var graphics = Graphics.FromImage(bitmap))
+                                typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(face, new object[] { new PaintEventArgs(graphics, face.ClientRectangle) });
+                            for (int x = 0; x < bitmap.Width; x++)
+                                for (int y = 0; y < bitmap.Height; y++)
+                                    if (bitmap.GetPixel(x, y).A > 0 && bitmap.GetPixel(x, y).GetBrightness() < 0.5f) darkPixels++;
+                        }
                         first.GetType().GetMethod("Close", Type.EmptyTypes).Invoke(first, null);
 
                         window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Worldwide Clock").PerformClick();
@@ -47,6 +59,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
 
             Assert.Null(error);
+            Assert.True(darkPixels > 50, "the clock face is not drawn");
             Assert.NotNull(first);
             Assert.True(first.IsDisposed);
             Assert.NotNull(second);
