@@ -18,7 +18,7 @@ namespace ValbeZa.Tests.ValmeTor
         /// <summary>
         /// A stop escort attached to a position of the simulation account places the stop order at its
         /// initial stop, moves it up as the bars rise and not down when one falls; the moved stop closes
-        /// the position when the price falls through it.
+        /// the position when the price falls through it. The window bears its caption, not its resource key.
         /// </summary>
         [Fact]
         public void AStopEscortOnASimulatedPositionMovesItsStopAsTheBarsRise()
@@ -30,6 +30,7 @@ namespace ValbeZa.Tests.ValmeTor
             var store = new BarStore(instrument, TimeFrame.Day1);
             bars.Take(3).ToList().ForEach(store.Add);
             var escort = new HedgeEscort(core);
+            Assert.Equal("Hedge Escort", escort.Text);
             var setup = escort.AttachStopEscort(position, new Stop_BarByBar { BarsBackInitialStop = 3, BarsBackHardTrail = 2, BarsBackSoftTrail = 3 }, store);
             Assert.Equal(99, setup.InitialStop);
             Func<ITradingOrder> stopOrder = () => core.TradingManager.RegisteredOrders.Single(o => o.Type == OrderType.Stop && o.State == OrderState.Working);
