@@ -67,6 +67,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
         public override void Loaded()
         {
             _backupService = new BackupService(Core);
+            InitializeToolbar();
         }
 
         public void MakeBackup(BackupType type)
@@ -99,8 +100,23 @@ namespace ValbeZa.CoreComponents.BackupRestore
                 control = factory();
         }
 
+        /// <summary>
+        /// Adds the Restore item to the main window's toolbar: it shows the restore screen (one at a time) in a
+        /// window of its own.
+        /// </summary>
         private void InitializeToolbar()
         {
+            var restore = Core.ToolbarManager.AddManagedDropDownItem(null, Properties.Resources.Str_CtlRestore_Caption, Properties.Resources.Str_CtlRestore_Caption, null, null, null, true);
+            restore.Click += delegate
+            {
+                if (_ctrlRestore != null && _ctrlRestore.IsClosed)
+                    _ctrlRestore = null;
+                EnsureControl(ref _ctrlRestore, () => new CtlRestore(Core) { AllowFloating = true });
+                if (_ctrlRestore.IsShown)
+                    _ctrlRestore.FindForm()?.Activate();
+                else
+                    _ctrlRestore.Show(Core.ToolkitLoader.CurrentWorkspace);
+            };
         }
 
         #endregion

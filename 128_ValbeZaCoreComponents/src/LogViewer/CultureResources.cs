@@ -17,6 +17,21 @@ namespace ValbeZa.CoreComponents.LogViewer
             return Localizer.GetStringByCulture(Constants.ConfirmCleanUpSr);
         }
 
+        public static string GetSrStringAdd()
+        {
+            return Properties.Resources.Str_TradeChangeAction_New;
+        }
+
+        public static string GetSrStringChange()
+        {
+            return Properties.Resources.Str_TradeChangeAction_Changed;
+        }
+
+        public static string GetSrStringRemove()
+        {
+            return Properties.Resources.Str_TradeChangeAction_Closed;
+        }
+
         public static string GetSrStringMessageBoxTitle()
         {
             return Localizer.GetStringByCulture(Constants.ConfiguratiLogSr);

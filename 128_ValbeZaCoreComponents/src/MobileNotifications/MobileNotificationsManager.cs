@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ValbeZa.Plugins;
 using ValbeZa.Server.DataModels;
 
@@ -16,7 +17,8 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         public override void Init(ICore core)
         {
-
+            base.Init(core);
+            _systemNotificationsHandler = new SystemNotificationsHandler(this);
         }
 
         public override Plugins.Features.IFeature[] GetRequiredFeatures()
@@ -26,19 +28,23 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         public override void Load()
         {
-            
+            _systemNotificationsHandler.Init();
         }
 
         private SystemNotificationsHandler _systemNotificationsHandler = null;
 
-        /// <summary>
-        /// Reports enabled unconditionally, even though SendNotification does nothing with its
-        /// arguments.
-        /// </summary>
         public bool IsEnabled => true;
 
+        /// <summary>
+        /// Hands the notification to the main service session for each enabled mobile notifier of the user's.
+        /// </summary>
         public void SendNotification(MobileNotificationBodyTemplate notification, DateTime? expiry = null, bool queueNotification = true, Plugins.AsyncOperationResultHandler onComplete = null)
         {
+            var notifiers = Core?.PreferenceManager?.MobileNotifiers?.Notifiers;
+            if (notifiers == null || Core.TelteNor == null)
+                return;
+            foreach (var notifier in notifiers.Where(n => n.IsEnabled))
+                Core.TelteNor.SendMobileNotification(notifier.Target, notification, expiry, queueNotification, onComplete);
         }
 
     }

@@ -6,7 +6,7 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Dispatchers;
 using ValbeZa.Server.DataModels;
-using CultureResources = ValbeZa.Settings.CultureResources;
+using CultureResources = ValbeZa.CoreComponents.LogViewer.CultureResources;
 
 namespace ValbeZa.CoreComponents.MobileNotifications
 {
@@ -27,6 +27,12 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         public void Init()
         {
+            var tradingManager = _manager.Core?.TradingManager;
+            if (tradingManager == null)
+                return;
+            tradingManager.NewTrade += Tm_TradeAdded;
+            tradingManager.TradeChanged += Tm_TradeChanged;
+            tradingManager.TradeRemoved += Tm_TradeRemoved;
         }
 
         private void Rt_datafeedConnectionStatusChanged(object sender, RealTimeManagerDatafeedConnectionStatusEventArgs e)
@@ -35,17 +41,17 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         private void Tm_TradeAdded(object sender, TradeEventArgs e)
         {
-            Tm_TradeChanged(e.Trade, TradeChangeAction.Add);
+            Tm_TradeChanged(e.Trade, TradeChangeAction.New);
         }
 
         private void Tm_TradeRemoved(object sender, TradeEventArgs e)
         {
-            Tm_TradeChanged(e.Trade, TradeChangeAction.Remove);
+            Tm_TradeChanged(e.Trade, TradeChangeAction.Closed);
         }
 
         private void Tm_TradeChanged(object sender, TradeEventArgs e)
         {
-            Tm_TradeChanged(e.Trade, TradeChangeAction.Change);
+            Tm_TradeChanged(e.Trade, TradeChangeAction.Changed);
         }
 
         /// <summary>
@@ -56,13 +62,13 @@ namespace ValbeZa.CoreComponents.MobileNotifications
         {
             switch (action)
             {
-                case TradeChangeAction.Add:
+                case TradeChangeAction.New:
                     return CultureResources.GetSrStringAdd();
 
-                case TradeChangeAction.Change:
+                case TradeChangeAction.Changed:
                     return CultureResources.GetSrStringChange();
 
-                case TradeChangeAction.Remove:
+                case TradeChangeAction.Closed:
                     return CultureResources.GetSrStringRemove();
 
                 default:
@@ -71,8 +77,8 @@ namespace ValbeZa.CoreComponents.MobileNotifications
         }
 
         /// <summary>
-        /// Casts to TradingTrade to read ActiveOrders, so any other ITradingTrade implementation
-        /// throws InvalidCastException here.
+        /// The body names the trade's instrument, its side and the number of working orders of its account in
+        /// that instrument.
         /// </summary>
         private void Tm_TradeChanged(ITradingTrade trade, TradeChangeAction action)
         {
@@ -80,7 +86,7 @@ namespace ValbeZa.CoreComponents.MobileNotifications
             // action>, 2".
             MobileNotificationBodyTemplate bodyTemplate = new MobileNotificationBodyTemplate
             {
-                Body = $"{trade.Instrument.Symbol}, {trade.GetString(PositionString.PositionAction)}, {((TradingTrade)trade).ActiveOrders.Count}",
+                Body = $"{trade.Instrument.Symbol}, {trade.Type}, {_manager.Core.TradingManager.GetRegisteredOrders(trade.Account, trade.Instrument).Count(o => o.State == OrderState.Working)}",
                 Title = $"{GetTradeChangeActionStr(action)} "
             };
             _manager.SendNotification(bodyTemplate);

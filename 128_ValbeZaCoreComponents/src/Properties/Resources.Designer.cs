@@ -76,6 +76,18 @@ namespace ValbeZa.CoreComponents.Properties {
 			get{return ResourceManager.GetString("File_RunValbeZaSetup", resourceCulture);}
 		}
 		
+		internal static string Str_TradeChangeAction_New{
+			get{return ResourceManager.GetString("Str_TradeChangeAction_New", resourceCulture);}
+		}
+		
+		internal static string Str_TradeChangeAction_Changed{
+			get{return ResourceManager.GetString("Str_TradeChangeAction_Changed", resourceCulture);}
+		}
+		
+		internal static string Str_TradeChangeAction_Closed{
+			get{return ResourceManager.GetString("Str_TradeChangeAction_Closed", resourceCulture);}
+		}
+		
 		internal static System.Drawing.Bitmap Img_Clock{
 			[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get{return (System.Drawing.Bitmap)ResourceManager.GetObject("Img_Clock", resourceCulture);}

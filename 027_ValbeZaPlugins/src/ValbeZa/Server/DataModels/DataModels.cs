@@ -19,6 +19,17 @@ namespace ValbeZa.Server.DataModels
 		[DataMember]
 		public string Text { get; set; }
 
+		/// <summary>
+		/// The notification's heading, shown above its body.
+		/// </summary>
+		[XmlElement]
+		[DataMember]
+		public string Title { get; set; }
+
+		[XmlElement]
+		[DataMember]
+		public string Body { get; set; }
+
 		public virtual MobileNotificationType GetNotificationType() { return MobileNotificationType.Unknown; }
 	}
 
