@@ -414,7 +414,7 @@ namespace ValbeZa.CoreComponents
       Cursor = Cursors.Default;
     }
 
-    private void OnMuteButtonCheckedStateChanged(object sender, Nevron.UI.WinForm.Controls.NListBoxItemEventArgs e)
+    private void OnMuteButtonCheckedStateChanged(object sender, ValbeZa.Controls.NListBoxItemEventArgs e)
     {
       var optionButton = (NOptionButton)sender;
       m_browser.IsMuted = optionButton.Checked;
