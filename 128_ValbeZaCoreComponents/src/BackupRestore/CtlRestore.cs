@@ -218,9 +218,9 @@ namespace ValbeZa.CoreComponents.BackupRestore
             this.btnSearch = new NButton { Text = "...", AutoSize = true };
             this.btnOpenUserFile = new NButton { Text = "*.zip", AutoSize = true };
             this.btnRestore = new NButton { Text = Properties.Resources.Str_CtlRestore_Caption, AutoSize = true, Enabled = false };
-            this.colPath = new DataGridViewTextBoxColumn { Name = "colPath", AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill };
-            this.colVersion = new DataGridViewTextBoxColumn { Name = "colVersion" };
-            this.colDate = new DataGridViewTextBoxColumn { Name = "colDate" };
+            this.colPath = new DataGridViewTextBoxColumn { Name = "colPath", HeaderText = "Backup", AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill };
+            this.colVersion = new DataGridViewTextBoxColumn { Name = "colVersion", HeaderText = "Version" };
+            this.colDate = new DataGridViewTextBoxColumn { Name = "colDate", HeaderText = "Date" };
             this.dgBackups = new AlroniaDataGridView { Dock = System.Windows.Forms.DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect };
             this.dgBackups.Columns.AddRange(this.colPath, this.colVersion, this.colDate);
             this.dgIncompatibleBackup = new AlroniaDataGridView { Dock = System.Windows.Forms.DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
