@@ -5,6 +5,18 @@ namespace ValbeZa.Helper
 {
     public static class FileSystemHelper
     {
+        private static Control _readNotifier;
+        private static Control _writeNotifier;
+
+        /// <summary>
+        /// Registers the controls that show disk read and write activity (null, null clears them).
+        /// </summary>
+        public static void SetFileStreamNotifier(Control readNotifier, Control writeNotifier)
+        {
+            _readNotifier = readNotifier;
+            _writeNotifier = writeNotifier;
+        }
+
         public static void Delete2RecycleBin(string path)
         {
 

@@ -56,7 +56,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         private CtlValbeZaDialog()
         {
-            Logger.Error("This should not being called?!");
+            Log.Error("This should not being called?!");
         }
 
         /// <summary>
@@ -90,10 +90,10 @@ namespace ValbeZa.GuiManager
                 // 10 pixels apart.
                 but.Margin = new Padding(5, 0, 5, 0);
                 but.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
-                but.ButtonAlignment = Nevron.UI.WinForm.Controls.ContentAlignment.MiddleCenter;
+                but.ButtonAlignment = System.Drawing.ContentAlignment.MiddleCenter;
                 // Every button shares one click handler, which can tell them apart by Tag.
                 but.Click += button_Click;
-                but.TextRenderingHint = Nevron.GraphicsCore.TextRenderingHint.ClearTypeGridFit;
+                but.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
                 ButtonTableLayoutPanel.Controls.Add(but);
             }
             // Set after the buttons are added, so the panel grows to fit however many buttons

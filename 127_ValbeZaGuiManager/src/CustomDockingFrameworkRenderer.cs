@@ -24,7 +24,7 @@ namespace ValbeZa.GuiManager
 		public CustomDockingFrameworkRenderer(FrmMainHost host, ICore core) : base()
 		{
 			this.host = host;
-			this.education = core.Education;
+			this.education = core.EducationManager;
 		}
 
 		/// <summary>
@@ -111,7 +111,7 @@ namespace ValbeZa.GuiManager
 			{
 				// Drawing errors are logged and swallowed so a failed picture never breaks
 				// painting of the tab strip.
-				Errorhandler.FastWrite(nameof(CustomDockingFrameworkRenderer), string.Format(ErrorInDraw, ex.Message), LogLevel.Error, ValbeZa.GuiManager.MessageClassification.FNotifications, false);
+				Log.Error(string.Format(ErrorInDraw, ex.Message));
 			}
 		}
 		#endregion not so cool stuff

@@ -66,6 +66,14 @@ namespace ValbeZa.GuiManager
             get { return _mainMenu; }
         }
 
+        /// <summary>
+        /// The tab strip that holds the main window's documents.
+        /// </summary>
+        internal System.Windows.Forms.Control TabStripControl
+        {
+            get { return _dockManager.DocumentManager.DocumentGroups.FirstOrDefault(); }
+        }
+
         internal NDockManager DockManager
         {
             get { return _dockManager; }

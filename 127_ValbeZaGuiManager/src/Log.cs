@@ -23,6 +23,11 @@ namespace ValbeZa.GuiManager
             CoreLog?.Info(InfoLogLevel.Info, "GuiManager", message);
         }
 
+        public static void Error(string message)
+        {
+            CoreLog?.Info(InfoLogLevel.Error, "GuiManager", message);
+        }
+
         public static void Error(string message, Exception exception)
         {
             CoreLog?.Info(InfoLogLevel.Error, "GuiManager", "{0}: {1}", message, exception);

@@ -20,8 +20,16 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
+	/// <summary>What a renderer paints with: the graphics and the rectangles (nothing more is kept).</summary>
 	public class NPaintContext
 	{
+		public Graphics Graphics { get; private set; }
+		public Nevron.GraphicsCore.NRectangle Bounds { get; private set; }
+
+		public static NPaintContext Create(Graphics graphics, Nevron.GraphicsCore.NRectangle sourceRect, Nevron.GraphicsCore.NRectangle destinationRect, NColorSchemeInfo colorScheme, NUISchema schema, double scale, object palette, global::System.Drawing.Text.TextRenderingHint textRenderingHint, bool rightToLeft, bool antiAlias, bool drawText, bool drawImage, bool enabled, object tag)
+		{
+			return new NPaintContext { Graphics = graphics, Bounds = destinationRect };
+		}
 	}
 
 	public class NTextShape
@@ -30,10 +38,18 @@ namespace Nevron.UI.WinForm.Controls
 
 	public class NThemeStyle
 	{
+		/// <summary>The task dialog's part of the theme.</summary>
+		public NThemeElementStyle TaskDialog { get; } = new NThemeElementStyle();
+	}
+
+	public class NThemeElementStyle
+	{
+		public NColorSchemeInfo ColorScheme { get; } = new NColorSchemeInfo();
 	}
 
 	public class NUISchema
 	{
+		public static readonly NUISchema Blue = new NUISchema();
 	}
 
 	public class NUIElementContainer
