@@ -124,6 +124,28 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The pane (the window) the control is shown in; null when it is in none.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        protected Form ParentContentPane
+        {
+            get { return FindForm(); }
+        }
+
+        /// <summary>
+        /// Closes the pane the control is shown in.
+        /// </summary>
+        protected void ClosePane()
+        {
+            var pane = ParentContentPane;
+            if (pane != null)
+                pane.Close();
+            else
+                Parent?.Controls.Remove(this);
+        }
+
+        /// <summary>
         /// Gets the window host of the user control.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -46,6 +46,21 @@ namespace ValbeZa.Plugins
         IChartGroupsManager ChartGroupsManager { get; }
         IProgressService CreateProgressService();
         IProgressService CreateProgressService(IWin32Window parent);
+
+        /// <summary>
+        /// The control that owns the GUI's windows (the main window).
+        /// </summary>
+        Control Owner { get; }
+
+        /// <summary>
+        /// Tells the GUI that a content pane was added to or removed from the screen.
+        /// </summary>
+        void ContentPaneStateChanged(PaneChangeReason reason);
+
+        /// <summary>
+        /// Shows a control in a window of its own, modal to the main window, until that window closes.
+        /// </summary>
+        void ShowModalContentPane(Control control, bool resizable);
         IEnumerable<T> EnumerateWindows<T>();
         IWindowControlHost CreateWindow(IControl control, string name, CreateWindowSettings settings, IWin32Window parent = null);
 

@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using ValbeZa.DTO;
-using ValbeZa.Base;
-using ValbeZa.GraphicProvider;
-using ValbeZa.UserControls.Main;
 using Nevron.UI.WinForm.Controls;
 
 /// <summary>

@@ -9,7 +9,6 @@ using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Helper.WMsFilters;
 using ValbeZa.Helper;
-using ValbeZa.Resources;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
 using Nevron;
@@ -173,6 +172,8 @@ namespace ValbeZa.GuiManager
         /// </summary>
         void IProgressService.Show()
 	    {
+	        _guiManager.ContentPaneStateChanged(PaneChangeReason.Add);
+	        _guiManager.CreateWindow(this, ((IProgressService)this).Name ?? Name, new CreateWindowSettings { WindowTitle = ((IProgressService)this).Name, ForceShowInCenter = true }, _owner)?.Show();
 	    }
 
         /// <summary>
@@ -181,6 +182,13 @@ namespace ValbeZa.GuiManager
         /// <param name="showDelay">Show delay before showing the control, if the control will be closed before this delay has elapsed the control will not be shown.</param>
         void IProgressService.Show(TimeSpan showDelay)
 	    {
+            // As ShowModal(showDelay): not shown when closed before the delay has elapsed.
+            new Thread(() =>
+            {
+                Thread.Sleep(showDelay);
+                if (!_disposed && !IsDisposed)
+                    _guiManager.Owner.BeginInvoke(new Action(() => { ((IProgressService)this).Show(); }));
+            }) { IsBackground = true }.Start();
 	    }
 
 	    /// <summary>
@@ -217,7 +225,7 @@ namespace ValbeZa.GuiManager
 			catch(Exception ex)
 			{
 				// Only the message of the original exception is passed on, not its stack trace.
-				ExceptionHandler.Instance.OnException(new Exception("Unable to show modal progress window:"+ex.Message));
+				Log.Error("Unable to show modal progress window:"+ex.Message);
 			}
 		}
 
@@ -297,11 +305,11 @@ namespace ValbeZa.GuiManager
 			// Switch on the style type.
 			switch(style)
 			{
-				case ProgressStyle.Blocks:
+				case ProgressStyle.Normal:
 					ProgressControl.ProgressBarStyle = NProgressBarStyle.Block;
 					break;
 
-				case ProgressStyle.Continuous:
+				case ProgressStyle.Wait:
 					ProgressControl.ProgressBarStyle = NProgressBarStyle.Continuous;
 					break;
 			}
@@ -359,6 +367,15 @@ namespace ValbeZa.GuiManager
         #endregion
 
         #region Overrides of Control
+
+        /// <summary>
+        /// Starts watching the user's input once the control stands in its window.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            InitializeProgressControl();
+        }
 
         /// <summary>
         /// Dispose the control.

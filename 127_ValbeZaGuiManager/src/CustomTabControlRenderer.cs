@@ -2,9 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserInterface;
-using ValbeZa.UserInterface.Chart;
-using ValbeZa.UserInterface.Chart.SessionOwnListOfInstruments;
 using Nevron.Presentation;
 using Nevron.UI.WinForm.Controls;
 

@@ -288,16 +288,35 @@ namespace ValbeZa.GuiManager
         #region Progress Services
 
         /// <summary>
-        /// Always returns null. Callers must not assume a progress service is available.
+        /// A progress window (bar and Stop button), owned by the main window until it is shown.
         /// </summary>
         public IProgressService CreateProgressService()
         {
-            return null;
+            return CreateProgressService(null);
         }
 
         public IProgressService CreateProgressService(IWin32Window parent)
         {
-            return null;
+            return new CtrProgressService(this, parent ?? _frmMainHost);
+        }
+
+        public Control Owner
+        {
+            get { return _frmMainHost; }
+        }
+
+        public void ContentPaneStateChanged(PaneChangeReason reason)
+        {
+            Log.Debug("Content pane: " + reason);
+        }
+
+        public void ShowModalContentPane(Control control, bool resizable)
+        {
+            using (var window = CreateWindow((IControl)control, control.Name, new CreateWindowSettings { WindowTitle = control.Text, ForceShowInCenter = true }))
+            {
+                ((Form)window).FormBorderStyle = resizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
+                window.ShowModal(_frmMainHost);
+            }
         }
 
         #endregion

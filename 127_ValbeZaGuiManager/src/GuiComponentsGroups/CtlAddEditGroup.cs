@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
-using ValbeZa.Resources;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.GuiComponentsGroups

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using ValbeZa.Resources;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.GuiComponentsGroups

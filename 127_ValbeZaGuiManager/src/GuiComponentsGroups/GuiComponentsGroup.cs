@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Windows.Controls;
 
 namespace ValbeZa.GuiManager.GuiComponentsGroups
 {

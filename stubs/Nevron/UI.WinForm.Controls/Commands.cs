@@ -353,6 +353,25 @@ namespace Nevron.UI.WinForm.Controls
 		{
 		}
 
+		/// <summary>The drop-down window of the command; the stand-in shows its items in WinForms menus instead.</summary>
+		protected virtual NMenuWindow CreateMenu()
+		{
+			return null;
+		}
+
+		/// <summary>Notifications of the command's drop-down opening and of the command being hovered or left.</summary>
+		protected virtual void OnPopup()
+		{
+		}
+
+		protected virtual void OnSelect()
+		{
+		}
+
+		protected virtual void OnDeselect()
+		{
+		}
+
 		public NCommandProperties Properties { get; private set; }
 
 		public NCommandCollection Commands { get; private set; }

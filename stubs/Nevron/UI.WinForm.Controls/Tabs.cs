@@ -129,5 +129,17 @@ namespace Nevron.UI.WinForm.Controls
 		protected virtual void DrawTabBackground(Graphics g)
 		{
 		}
+
+		/// <summary>The area the tab items stand in: the tab control's client area.</summary>
+		protected Rectangle TabItemsArea
+		{
+			get { return TabControl != null ? TabControl.ClientRectangle : Rectangle.Empty; }
+		}
+
+		/// <summary>The colour of a tab's caption.</summary>
+		protected virtual Color GetTabTextColor()
+		{
+			return SystemColors.ControlText;
+		}
 	}
 }

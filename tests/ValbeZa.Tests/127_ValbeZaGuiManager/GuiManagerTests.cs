@@ -75,6 +75,38 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// A progress service from the GUI manager shows its bar in a window of its own, titled with its name,
+        /// until it is closed.
+        /// </summary>
+        [Fact]
+        public void ProgressServiceShowsItsProgressUntilClosed()
+        {
+            string title = null;
+            int shownValue = -1;
+            bool visibleWhileShown = false, visibleAfterClose = true;
+            RunProgram(core =>
+            {
+                var progress = core.GuiManager.CreateProgressService();
+                progress.Name = "Importing instruments";
+                progress.Maximum = 10;
+                progress.Current = 4;
+                progress.Show();
+                var window = progress.GetProgressWindow().FindForm();
+                title = window.Text;
+                visibleWhileShown = window.Visible;
+                shownValue = progress.GetProgressWindow().Controls.Cast<Control>().SelectMany(Descendants).OfType<Nevron.UI.WinForm.Controls.NProgressBar>().Single().Value;
+                progress.Close();
+                Application.DoEvents();
+                visibleAfterClose = !window.IsDisposed && window.Visible;
+            });
+
+            Assert.Equal("Importing instruments", title);
+            Assert.True(visibleWhileShown);
+            Assert.Equal(4, shownValue);
+            Assert.False(visibleAfterClose);
+        }
+
+        /// <summary>
         /// A message box is answered by the user's button; with "don't show again" ticked, the
         /// same message is answered with its default button without being shown.
         /// </summary>
