@@ -195,10 +195,6 @@ namespace ValbeZa.Plugins.Orders
             return false;
         }
 
-#if UNRESOLVED_API
-        // Left out of the build: written against OrderAsset, EquityOption, Option, Contract,
-        // Periodicity, ICore.Instruments and ICore.ContractGroups, which stand nowhere; nothing
-        // calls these methods.
         /// <summary>
         /// Builds an order to place; throws when Quantity is null, since the order cannot be
         /// created without a volume.
@@ -208,77 +204,79 @@ namespace ValbeZa.Plugins.Orders
         {
             if (Quantity == null) throw new ArgumentNullException(nameof(Quantity));
 
-            // A contract in a group resolves to the front month, otherwise to the nearest related
-            // instrument by expiration.
-            var instr = ResolveOrderInstrument(instrument, instrument.Core);
-            var orderInstrument = instrument.Core.Instruments.GetCurrentContractFor(instr, DateTime.Now);
-            // Falls back to the resolved instrument when no current contract is found for it.
-            if (!orderInstrument.NotNull()) orderInstrument = instr;
+            // A futures instrument here carries its own contract roll, so the order goes to the
+            // instrument itself, on its current contract.
+            var orderInstrument = ResolveOrderInstrument(instrument, instrument.Core);
 
-            //final sanity check
-            if (instr.InstrumentType == Api.Constants.InstrumentType.Option &&
-                instrument.InstrumentType == Api.Constants.InstrumentType.Option)
+            var plainOrder = new Order4Place
             {
-                var eo1 = instr as EquityOption;
-                var io1 = instrument as EquityOption;
-
-                if (!eo1.Strike.Equals(io1.Strike) || eo1.RightType != io1.RightType)
-                    throw new Exception(
-                        $"Order/Instrument option mismatch ({instr.Name} vs {instrument.Name}). This may be caused by unsynchronized instrument expiration settings. Please check your portfolio."
-                    );
-            }
-
-
-            var plainOrder = new OrderAsset(orderInstrument)
-            {
-                CreatedForAccount = account,
-                TradingOrderType = Type,
-                TradingOrderMode = Mode,
-                TradingOrderDirection = OrderDirection,
-                TimeInForce = Tif,
-                Quantity = Quantity,
-                Name = $"{instrument.Name}/{account.Name}",
-                SocialNetworkPublisher = socialNetworkPublisher,
-                TYPostId = tyPostId,
-                CustomData = CustomData,
-                UId = Utils.GetRandomGuid()
+                Account = account,
+                Instrument = orderInstrument,
+                TimeFrame = tf as TimeFrame,
+                Type = Type,
+                Mode = Mode,
+                OrderDirection = OrderDirection,
+                Tif = Tif,
+                Quantity = Quantity.GetQuantity(instrument, account),
+                Name = $"{instrument.Symbol}/{account.Name}",
+                CustomData = CustomData != null ? TradingOrderCustomData.RestoreFromBytesInBinary(CustomData) : null
             };
 
             //check, if that order is actually same as original one
-            if (!this.Equals(plainOrder.ToSetup(false)))
+            if (!this.Equals(ToSetup(plainOrder, instrument, account)))
                 throw new Exception("Placed order does not match original setup");
 
             // Prices are worked out from the base price and tick size only after the match check,
             // so they never affect it.
             if (Price != null)
-                plainOrder.Limit = Price.GetPriceValue(instrument, basePrice, tickSize);
+                plainOrder.Price = Price.GetPrice(instrument, basePrice, tickSize, instrument.Core);
             if (StopPrice != null)
-                plainOrder.Stop = StopPrice.GetPriceValue(instrument, basePrice, tickSize);
+                plainOrder.StopPrice = StopPrice.GetPrice(instrument, basePrice, tickSize, instrument.Core);
 
             plainOrder.FromEntrySignal = FromEntrySignal;
 
-            // An option setup places the order on a fresh instrument of the same type, filled with
+            // An option setup places the order on a copy of the option instrument, filled with
             // the setup's right type, expiry and strike.
             if (OptionType != null)
             {
-                if (!(instrument is Option))
+                if (instrument.InstrumentType != InstrumentType.Option)
                     throw new Exception("Unable to place option order for non-option instrument");
 
                 plainOrder.Instrument = CreateInstrumentReplica(instrument);
-                var option = plainOrder.Instrument as Option;
-                option.RightType = OptionType.Value;
-                // A missing expiry becomes DateTime.MinValue.
-                option.ExpirationDate = OptionExpiry ?? DateTime.MinValue;
-
+                var option = new Instruments.OptionParameter
+                {
+                    OptionType = OptionType.Value,
+                    // A missing expiry becomes DateTime.MinValue.
+                    Expiry = OptionExpiry ?? DateTime.MinValue
+                };
                 if (OptionStrike != null)
-                    option.Strike = instrument.RoundToTickSize(OptionStrike.TicksAmountToStrike, tickSize);
+                    option.Strike = ((Instrument)instrument).Round2TickSize(OptionStrike.TicksAmountToStrike, tickSize);
+                plainOrder.Instrument.OptionInfo = option;
             }
 
             // DateTime.MinValue means no good-till date, so the order keeps its own.
             if (Gtd != DateTime.MinValue)
-                plainOrder.GoodTillDate = Gtd;
+                plainOrder.Gtd = Gtd;
 
             return plainOrder;
+        }
+
+        /// <summary>
+        /// The setup an order to place stands for: its direction, type, mode, this setup's
+        /// quantity when the order's volume is what it gives, and this setup's option fields.
+        /// </summary>
+        private OrderSetup ToSetup(Order4Place order, IInstrument instrument, IAccount account)
+        {
+            return new OrderSetup
+            {
+                OrderDirection = order.OrderDirection,
+                Type = order.Type,
+                Mode = order.Mode,
+                Quantity = Quantity.GetQuantity(instrument, account) == order.Quantity ? Quantity : new AbsoluteQuantity(order.Quantity),
+                OptionType = OptionType,
+                OptionExpiry = OptionExpiry,
+                OptionStrike = OptionStrike
+            };
         }
 
         /// <summary>
@@ -287,7 +285,7 @@ namespace ValbeZa.Plugins.Orders
         /// </summary>
         public string ToSocialNetworkString(ICore core, IInstrument instrument)
         {
-            var output = Core.DefaultJsonSerializerSettings;
+            var output = new JsonSerializerSettings();
             output.ContractResolver = new JsonExtension.LimitPropsContractResolver(
                 GetType().GetProperties().Where(o => o.CanRead).Select(o => o.Name).ToArray(),
                 instrument,
@@ -297,36 +295,19 @@ namespace ValbeZa.Plugins.Orders
             return s;
         }
 
-        private IInstrument CreateInstrumentReplica(IInstrument source)
+        private Instrument CreateInstrumentReplica(IInstrument source)
         {
-            var replica = (IInstrument) Activator.CreateInstance(source.GetType());
+            var replica = (Instrument) ((ICloneable) source).Clone();
             return replica;
         }
 
         /// <summary>
-        /// Takes the earliest related instrument still in the future; if none, the one with the
-        /// latest expiration, or null when none has an expiration.
+        /// An instrument with expiries resolves to itself: its current contract is its next expiry
+        /// from now, which the instrument works out; any other instrument is taken as it is.
         /// </summary>
-        private IInstrument ResolveOrderInstrument(IInstrument sourceInstrument, ICore core)
+        private Instrument ResolveOrderInstrument(IInstrument sourceInstrument, ICore core)
         {
-            if (sourceInstrument is Contract contract)
-                if (contract.ContractGroupId != null)
-                    return core.ContractGroups.GetFrontMonth(DateTime.Now,
-                        new Periodicity(BarPeriodType.Month, BarPeriod.Month, 1), 1);
-
-            var relatedInstruments = core.Instruments.FindAllBy(sourceInstrument).ToList();
-            var instrument = relatedInstruments
-                .Where(o => o.Expiration != null)
-                .Where(o => o.Expiration.ExpirationDate.ExpiresOn.HasValue)
-                .Where(o => o.Expiration.ExpirationDate.ExpiresOn > DateTime.Now)
-                .OrderBy(x => x.Expiration.ExpirationDate.ExpiresOn)
-                .FirstOrDefault()
-                ?? relatedInstruments
-                    .Where(x => x.Expiration != null)
-                    .OrderByDescending(x => x.Expiration.ExpirationDate.ExpiresOn)
-                    .FirstOrDefault();
-
-            return instrument;
+            return sourceInstrument as Instrument ?? core.InstrumentManager.GetInstrument(sourceInstrument.Symbol, sourceInstrument.InstrumentType);
         }
 
         #region ctr
@@ -339,6 +320,5 @@ namespace ValbeZa.Plugins.Orders
         }
 
         #endregion
-#endif
     }
 }
