@@ -17,6 +17,17 @@ namespace ValbeZa.Plugins
         /// </summary>
         protected IDatafeedAccountRequestControlHost RequestControlHost => Parent as IDatafeedAccountRequestControlHost;
 
+        public DatafeedAccountRequestControlBase()
+        {
+        }
+
+        /// <summary>
+        /// For a request control of the datafeed of that core.
+        /// </summary>
+        public DatafeedAccountRequestControlBase(ICore core) : this()
+        {
+        }
+
         /// <summary>
         /// Requests the account parameters by starting the UI. 
         /// </summary>

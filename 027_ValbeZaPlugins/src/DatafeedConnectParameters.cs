@@ -7,7 +7,7 @@ namespace ValbeZa.Plugins
     /// Keys and values are both object, so a key matches only when it equals the stored key object;
     /// the string constants below are the shared key names.
     /// </summary>
-    public class DatafeedConnectParameters : Dictionary<object, object>, IEquatable<DatafeedConnectParameters>
+    public partial class DatafeedConnectParameters : Dictionary<object, object>, IEquatable<DatafeedConnectParameters>
     {
         public const string IsActiveDatafeedProviderKey = "IsActiveDataFeedProvider";
         public const string IsActiveBrokerKey = "IsActiveBroker";

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace ValbeZa.Helper
 {
@@ -22,6 +23,10 @@ namespace ValbeZa.Helper
 
             public Country(string isoName2Letters, string isoName3Letters, string englishName, string displayName)
             {
+                _isoName2Letters = isoName2Letters;
+                _isoName3Letters = isoName3Letters;
+                _englishName = englishName;
+                _displayName = displayName;
             }
 
             public string IsoName2Letters => _isoName2Letters;
@@ -35,17 +40,20 @@ namespace ValbeZa.Helper
             /// </summary>
             public override int GetHashCode()
             {
-                return 0;
+                return _isoName2Letters?.GetHashCode() ?? 0;
             }
 
+            /// <summary>
+            /// Countries are the same when their two-letter codes are.
+            /// </summary>
             public override bool Equals(object obj)
             {
-                return true;
+                return obj is Country other && other._isoName2Letters == _isoName2Letters;
             }
 
             public override string ToString()
             {
-                return null;
+                return _displayName;
             }
         }
 
@@ -86,9 +94,18 @@ namespace ValbeZa.Helper
             }
         }
 
+        /// <summary>
+        /// One country per region of the specific cultures this machine knows, by display name.
+        /// </summary>
         public IEnumerable<Country> GetCountries()
         {
-            yield break;
+            return CultureInfo.GetCultures(CultureTypes.SpecificCultures)
+                .Where(c => c.LCID != CultureInfo.InvariantCulture.LCID)
+                .Select(c => { try { return new RegionInfo(c.Name); } catch (System.ArgumentException) { return null; } })
+                .Where(r => r != null)
+                .Select(ToCountry)
+                .Distinct()
+                .OrderBy(c => c.DisplayName);
         }
 
         public Country GetCurrentCountry()
@@ -102,7 +119,7 @@ namespace ValbeZa.Helper
         /// </summary>
         private static Country ToCountry(RegionInfo c)
         {
-            return null;
+            return new Country(c.TwoLetterISORegionName, c.ThreeLetterISORegionName, c.EnglishName, c.DisplayName);
         }
 
         public IEnumerable<Language> GetLanguages()

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
-using ValbeZa.Helper.GeoProvider;
-using ValbeZa.UserControls;
+using ValbeZa.Helper;
+using static ValbeZa.Helper.GeoProvider;
+using System.Linq;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 using System.Net;
@@ -76,8 +77,8 @@ namespace DatafeedAccountRequests
                     case ExternalAccountRequestField.FirstName: firstNameTextBox.Text = v.Value; break;
                     case ExternalAccountRequestField.LastName: lastNameTextBox.Text = v.Value; break;
                     case ExternalAccountRequestField.Email: this.emailTextBox.Text = v.Value; break;
-                    case ExternalAccountRequestField.PostCode: this.postCodeTextBox.Text = v.Value; break;
-                    case ExternalAccountRequestField.StreetAndNumber: this.streetTextBox.Text = v.Value; break;
+                    case ExternalAccountRequestField.Zip: this.postCodeTextBox.Text = v.Value; break;
+                    case ExternalAccountRequestField.Address: this.streetTextBox.Text = v.Value; break;
                 }
             }
         }
@@ -109,7 +110,7 @@ namespace DatafeedAccountRequests
                 // Provider parameters are replaced only when both login and password are
                 // non-empty; otherwise the existing connection parameters are left untouched.
                 if ((user != null) && !string.IsNullOrEmpty(user.Password) && !string.IsNullOrEmpty(user.Login)) // already registered
-                    core.DefaultDatafeedProvider.ConnectionParameters = new DatafeedConnectParameters()
+                    core.GetDefaultDatafeedProvider().DatafeedParameters = new DatafeedConnectParameters()
                     {
                         Login = user.Login,
                         Password = user.Password
@@ -138,10 +139,11 @@ namespace DatafeedAccountRequests
 
         private void FillCountries()
         {
-            for (int i = 0; Geography.Countries.Length > i; i++)
-                this.countryComboBox.Items.Add(Geography.Countries[i]);
+            var countries = new GeoProvider().GetCountries().ToArray();
+            for (int i = 0; countries.Length > i; i++)
+                this.countryComboBox.Items.Add(countries[i]);
 
-            // Index 0 throws if Geography.Countries is empty, so at least one country is required.
+            // Index 0 throws if the country list is empty, so at least one country is required.
             this.countryComboBox.SelectedIndex = 0;
         }
 

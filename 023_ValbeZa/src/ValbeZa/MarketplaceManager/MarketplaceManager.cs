@@ -5,7 +5,7 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.JobsScheduling;
-using ValbeZa.UserControls;
+using ValbeZa.Plugins.Utils;
 using TimeZoneInfo = System.TimeZoneInfo;
 
 namespace ValbeZa.MarketplaceManager
@@ -22,10 +22,10 @@ namespace ValbeZa.MarketplaceManager
         /// </summary>
         internal static readonly int ExchangesTypeLength;
 
-        private readonly IExchangeDescription[] exchangeDescriptions;
+        private readonly ExchangeDescription[] exchangeDescriptions = new ExchangeDescription[ExchangesTypeLength];
         private IJobDescriptor updateJob;
         private EventHandler exchangeDescriptionsChanged;
-        private readonly Saver saver;
+        private Saver saver;
 
         public override Guid Id
         {
@@ -62,9 +62,7 @@ namespace ValbeZa.MarketplaceManager
         public override void Init(ICore core)
         {
             base.Init(core);
-            // Subscribed before the state loads, and removed again in PreUnload so the host's
-            // event keeps no reference to an unloaded plugin.
-            Core.SettingsChanged += new EventHandler(this.OnSettingsChanged);
+            this.saver = new Saver(System.IO.Path.Combine(core.GetUserDirectory(), "Config", "Marketplace.xml"));
             this.LoadState();
             // Time zone data is reloaded only when the check passes; with an empty shift list the
             // check returns true, so the reload runs.
@@ -82,27 +80,23 @@ namespace ValbeZa.MarketplaceManager
         {
             // The first run is aligned to the start of the next minute and then repeats every
             // minute, so updates fall on minute boundaries.
-            var jobDesc = new JobDescriptor(MarketplaceManager.PluginId, "Update exchange schedule and timezone information", DateTime.Now.BeginOfNextMinute(), TimeSpan.FromMinutes(1.0));
-            jobDesc.UpdateExeutionAction(this.Name, false, (Action)(() => this.UpdateExchangeInformation()));
+            var now = DateTime.Now;
             // The descriptor is kept so PreUnload can remove the same job by its Id.
-            this.updateJob = jobDesc;
-            Core.PluginJobScheduler.AddJobOnceAsync(jobDesc);
+            this.updateJob = Core.JobsScheduler.EnqueueJob("Update exchange schedule and timezone information", new ActionJob(job => this.UpdateExchangeInformation()),
+                now.Date.AddHours(now.Hour).AddMinutes(now.Minute + 1), TimeSpan.FromMinutes(1.0));
         }
 
         public override void PreUnload()
         {
             // Null when Load never ran, in which case there is no job to remove.
             if (updateJob != null)
-                Core.PluginJobScheduler.RemoveJob(updateJob.Id);
-            // A new delegate over the same instance method compares equal, so this removes the
-            // handler added in Init.
-            Core.SettingsChanged -= new EventHandler(this.OnSettingsChanged);
+                Core.JobsScheduler.CancelJob(updateJob.Id);
         }
 
         public IExchangeDescription GetExchangeDescription(Exchanges exchange)
         {
             // Returns null when no description exists for the exchange.
-            return this.exchangeDescriptions.FirstOrDefault<IExchangeDescription>((Func<IExchangeDescription, bool>)(d => d.Exchange == exchange));
+            return this.exchangeDescriptions[(int)exchange];
         }
 
         /// <summary>
@@ -111,8 +105,7 @@ namespace ValbeZa.MarketplaceManager
         /// </summary>
         public IEnumerable<ExchangeDescription> GetDefaultSettings()
         {
-            IExchangeDescription[] descriptions = this.exchangeDescriptions;
-            foreach (IExchangeDescription exchangeDescription in descriptions)
+            foreach (ExchangeDescription exchangeDescription in this.exchangeDescriptions.Where(d => d != null))
             {
                 Exchanges exchange = exchangeDescription.Exchange;
                 // The zone's StandardName is stored as the id, so reading it back needs a lookup
@@ -125,7 +118,7 @@ namespace ValbeZa.MarketplaceManager
                     SessionClose = exchangeDescription.SessionClose.ToExchangeTime(exchange),
                     Reversal = exchangeDescription.Reversal.ToExchangeTime(exchange),
                     FlattenPositions = exchangeDescription.FlattenPositions.ToExchangeTime(exchange),
-                    TradeFreeSessions = (List<TradingFreeTimePeriod>)exchangeDescription.TradeFreeSessions.Where<ITradingFreeTimePeriod>((Func<ITradingFreeTimePeriod, bool>)(period => true)).Select(period => new TradingFreeTimePeriod()
+                    TradeFreeSessions = (List<TradingFreeTimePeriod>)exchangeDescription.TradeFreeSessions.Where(period => true).Select(period => new TradingFreeTimePeriod()
                     {
                         From = period.From.ToExchangeTime(exchange),
                         To = period.To.ToExchangeTime(exchange)
@@ -136,24 +129,46 @@ namespace ValbeZa.MarketplaceManager
             }
         }
 
+        /// <summary>
+        /// Open on a weekday (in exchange time) within the trading hours and outside the trade-free
+        /// sessions; an exchange with no description is always open.
+        /// </summary>
         public bool IsMarketOpen(IInstrument instrument, DateTime dt)
         {
-            return true;
+            var d = this.exchangeDescriptions[(int)instrument.Exchange];
+            if (d == null)
+                return true;
+            var exchangeTime = d.Convert2ExchangeTimeZone(dt);
+            return exchangeTime.DayOfWeek != DayOfWeek.Saturday && exchangeTime.DayOfWeek != DayOfWeek.Sunday
+                && d.OriginalTradingHours.IsDateTimeIn(exchangeTime) && !IsTradeFreeSession(d.Exchange, dt);
         }
 
+        /// <summary>
+        /// From the exchange's reversal time to its close.
+        /// </summary>
         public bool IsReversalTime(Exchanges exchange, DateTime dt)
         {
-            return true;
+            var d = this.exchangeDescriptions[(int)exchange];
+            return d != null && d.OriginalReversalTimesHours.Any(p => p.IsDateTimeIn(d.Convert2ExchangeTimeZone(dt)));
         }
 
         public bool IsTradeFreeSession(Exchanges exchange, DateTime dt)
         {
-            return true;
+            var d = this.exchangeDescriptions[(int)exchange];
+            return d != null && d.TradeFreeSessions.Any(p => p.IsDateTimeIn(d.Convert2ExchangeTimeZone(dt)));
         }
 
+        /// <summary>
+        /// From the exchange's flatten time to its close, or in a trade-free session that is to be flat.
+        /// </summary>
         public bool IsToFlatten(Exchanges exchange, DateTime dt)
         {
-            return true;
+            var d = this.exchangeDescriptions[(int)exchange];
+            if (d == null)
+                return false;
+            var exchangeTime = d.Convert2ExchangeTimeZone(dt);
+            return d.FlattenPositions.TimeOfDay != TimeSpan.Zero && new TimePeriod(d.FlattenPositions.TimeOfDay, d.SessionClose.TimeOfDay).IsDateTimeIn(exchangeTime)
+                || d.TradeFreeSessions.Any(p => p.IsFlat && p.IsDateTimeIn(exchangeTime));
         }
 
         public event EventHandler ExchangeDescriptionsChanged
@@ -170,6 +185,9 @@ namespace ValbeZa.MarketplaceManager
 
         internal void SetExchangeDescription(IExchangeDescription description)
         {
+            this.exchangeDescriptions[(int)description.Exchange] = (ExchangeDescription)description;
+            this.OnSettingsChanged(this, EventArgs.Empty);
+            this.OnExchangeDescriptionsChanged();
         }
 
         internal void OnExchangeDescriptionsChanged()
@@ -181,13 +199,24 @@ namespace ValbeZa.MarketplaceManager
                 handler(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// The descriptions kept in the user's Config/Marketplace.xml, or the exchange schedules
+        /// shipped beside the program until the user has changed one.
+        /// </summary>
         private void LoadState()
         {
+            var defaults = System.IO.Path.Combine(Core.InstallDir, "ValbeZa.MarketplaceManager.Exchanges.xml");
+            var state = this.Saver.Load<MarketplaceState>(defaults);
+            foreach (var description in state?.Exchanges ?? new List<ExchangeDescription>())
+                this.exchangeDescriptions[(int)description.Exchange] = description;
         }
 
+        /// <summary>
+        /// True when every shift names a zone that this machine knows.
+        /// </summary>
         private bool CheckTimeZoneInformation(List<TimeShiftDesc> timeShifts)
         {
-            return true;
+            return timeShifts.All(DelegateCache.Instance.IsValidTimeShift);
         }
 
         internal IEnumerable<IExchangeDescription> ExchangeDescriptions
@@ -213,12 +242,26 @@ namespace ValbeZa.MarketplaceManager
             // of another type makes the save throw InvalidCastException.
             this.Saver.Save<MarketplaceState>(new MarketplaceState()
             {
-                Exchanges = (this.ExchangeDescriptions.Select<IExchangeDescription, ExchangeDescription>((Func<IExchangeDescription, ExchangeDescription>)(d => (ExchangeDescription)d)).ToList<ExchangeDescription>())
+                Exchanges = (this.ExchangeDescriptions.Where(d => d != null).Select<IExchangeDescription, ExchangeDescription>((Func<IExchangeDescription, ExchangeDescription>)(d => (ExchangeDescription)d)).ToList<ExchangeDescription>())
             });
         }
 
+        /// <summary>
+        /// Moves each exchange whose time-zone shift has come (a valid, active shift) to its new zone,
+        /// then tells the subscribers when any moved.
+        /// </summary>
         private void ReloadTimeZoneInformation(List<TimeShiftDesc> timeZones)
         {
+            var due = timeZones.Where(DelegateCache.Instance.IsValidTimeShift).Where(DelegateCache.Instance.IsShiftActive)
+                .Where(t => DelegateCache.Instance.GetNearestTimeShiftUtc(t) <= DateTime.UtcNow).ToList();
+            foreach (var shift in due)
+            {
+                var description = this.exchangeDescriptions[(int)shift.Exchange];
+                if (description != null)
+                    description.TimeZoneId = shift.ToTimeZone;
+            }
+            if (due.Count > 0)
+                this.OnExchangeDescriptionsChanged();
         }
 
         private void UpdateExchangeInformation()
@@ -238,12 +281,12 @@ namespace ValbeZa.MarketplaceManager
             {
                 // Errors are logged and swallowed so one failed run does not stop the repeating
                 // job.
-                Core.Logger.Log(LogLevel.Error, LogStyle.Both, "Failed to check for updates in the time zone information.", ex.Message, this.LogSource);
+                Core.OnTraceMessage(this.LogSource + ": Failed to check for updates in the time zone information.", TraceMessageType.Error, ex);
             }
             finally
             {
                 // In finally, so the duration is logged whether the reload succeeds or fails.
-                Core.Logger.Log(LogLevel.Info, LogStyle.Both, string.Format("Exchange and Time Zone Information Update Complete in {0}", DateTime.UtcNow.Subtract(begin)), this.LogSource);
+                Core.OnTraceMessage(this.LogSource + ": " + string.Format("Exchange and Time Zone Information Update Complete in {0}", DateTime.UtcNow.Subtract(begin)), TraceMessageType.Info, null);
             }
         }
 
@@ -254,7 +297,7 @@ namespace ValbeZa.MarketplaceManager
         }
 
         [Serializable]
-        private sealed class DelegateCache
+        internal sealed class DelegateCache
         {
             public static readonly MarketplaceManager.DelegateCache Instance;
             public static Func<ITradingFreeTimePeriod, bool> FreePeriodFilter;
@@ -274,7 +317,7 @@ namespace ValbeZa.MarketplaceManager
                 Instance = new DelegateCache();
             }
 
-            private static TimeZoneInfo FindTimeZone(string name)
+            internal static TimeZoneInfo FindTimeZone(string name)
             {
                 if (string.IsNullOrEmpty(name))
                     return null;
@@ -290,7 +333,7 @@ namespace ValbeZa.MarketplaceManager
 
             internal TimeZoneInfo GetTimeZone(IExchangeDescription ed)
             {
-                return ed.TimeZone;
+                return ed.ExchangeTimeZone;
             }
 
             internal bool IsValidTimeZone(TimeZoneInfo tz)
@@ -352,7 +395,7 @@ namespace ValbeZa.MarketplaceManager
             internal bool IsTimePeriodActive(ITimePeriod period)
             {
                 // True only for periods that start strictly after the captured time.
-                return period.From > this.CapturedTime;
+                return period.GetStartDt(this.CapturedTime.Date) > this.CapturedTime;
             }
         }
 
@@ -363,7 +406,7 @@ namespace ValbeZa.MarketplaceManager
             internal bool IsInFreePeriod(ITradingFreeTimePeriod period)
             {
                 // True for periods that have already ended before the captured time.
-                return period.To < this.CapturedTime;
+                return period.GetEndDt(this.CapturedTime.Date) < this.CapturedTime;
             }
         }
 
@@ -373,7 +416,7 @@ namespace ValbeZa.MarketplaceManager
 
             internal bool IsFreePeriodActive(ITradingFreeTimePeriod period)
             {
-                return period.From > this.CapturedTime;
+                return period.GetStartDt(this.CapturedTime.Date) > this.CapturedTime;
             }
         }
 
@@ -389,7 +432,7 @@ namespace ValbeZa.MarketplaceManager
 
             internal void ScheduleJob(IJobDescriptor jobDesc)
             {
-                this.Owner.Core.PluginJobScheduler.AddJobOnceAsync(jobDesc);
+                this.Owner.Core.JobsScheduler.EnqueueJob(jobDesc.Name, jobDesc.Job, jobDesc.ScheduleTimestamp);
             }
 
             internal bool HasExchange(IExchangeDescription d)
@@ -427,7 +470,7 @@ namespace ValbeZa.MarketplaceManager
             internal bool MatchesInstrument(IInstrument i)
             {
                 // Instruments with no exchange or no zone are treated as matching any zone.
-                return i.ExchangeObj == null || i.ExchangeObj.TimeZone == null || i.ExchangeObj.TimeZone.StandardName == this.TimeZone.StandardName;
+                return i.ExchangeDescription == null || i.ExchangeDescription.ExchangeTimeZone == null || i.ExchangeDescription.ExchangeTimeZone.StandardName == this.TimeZone.StandardName;
             }
         }
     }

@@ -1123,7 +1123,8 @@ namespace ValbeZa.Plugins
 		Country,
 		City,
 		Address,
-		Zip
+		Zip,
+		Password
 	}
 	public enum FinancialPeriod
 	{

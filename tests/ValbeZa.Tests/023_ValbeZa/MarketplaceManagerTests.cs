@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.MarketplaceManager
+{
+    /// <summary>
+    /// The core's marketplace manager gives each instrument its exchange's schedule from the shipped exchange data.
+    /// </summary>
+    public class MarketplaceManagerTests
+    {
+        private readonly ACore _core = new ACore();
+
+        public MarketplaceManagerTests()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-marketplace-" + Guid.NewGuid().ToString("N"));
+            _core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+        }
+
+        /// <summary>A Tokyo time on a Wednesday, in this machine's time.</summary>
+        private static DateTime Tokyo(int hour, int minute, int day = 15)
+        {
+            var tokyo = TimeZoneInfo.FindSystemTimeZoneById("Asia/Tokyo");
+            return TimeZoneInfo.ConvertTime(new DateTime(2025, 1, day, hour, minute, 0), tokyo, TimeZoneInfo.Local);
+        }
+
+        [Fact]
+        public void InstrumentOnTokyoIsOpenInItsHoursButNotAtLunchAtTheWeekendOrAfterTheClose()
+        {
+            var instrument = new Instrument(_core) { Symbol = "7203", Exchange = Exchanges.Tse };
+            var marketplace = _core.MarketplaceManager;
+            Assert.NotNull(marketplace);
+
+            Assert.Equal(new TimeSpan(9, 0, 0), instrument.ExchangeDescription.OriginalTradingHours.StartTime);
+            Assert.Equal(Tokyo(9, 0).TimeOfDay, instrument.GetTradingHours().StartTime);
+            Assert.True(marketplace.IsMarketOpen(instrument, Tokyo(10, 0)));
+            Assert.True(instrument.IsInMarketHours(Tokyo(14, 59)));
+            Assert.False(marketplace.IsMarketOpen(instrument, Tokyo(12, 0)));
+            Assert.True(marketplace.IsTradeFreeSession(Exchanges.Tse, Tokyo(12, 0)));
+            Assert.False(marketplace.IsMarketOpen(instrument, Tokyo(15, 30)));
+            Assert.False(marketplace.IsMarketOpen(instrument, Tokyo(10, 0, day: 18)));
+        }
+
+        [Fact]
+        public void ExchangeWithoutScheduleIsAlwaysOpenAndNeverFlattens()
+        {
+            var instrument = new Instrument(_core) { Symbol = "X", Exchange = Exchanges.Kiev };
+            Assert.Null(instrument.ExchangeDescription);
+            Assert.True(_core.MarketplaceManager.IsMarketOpen(instrument, Tokyo(3, 0, day: 18)));
+            Assert.False(_core.MarketplaceManager.IsToFlatten(Exchanges.Kiev, Tokyo(3, 0)));
+        }
+    }
+}
