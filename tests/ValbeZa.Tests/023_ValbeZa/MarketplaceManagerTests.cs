@@ -12,11 +12,18 @@ namespace ValbeZa.Tests.MarketplaceManager
     public class MarketplaceManagerTests
     {
         private readonly ACore _core = new ACore();
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "valbeza-marketplace-" + Guid.NewGuid().ToString("N"));
 
         public MarketplaceManagerTests()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-marketplace-" + Guid.NewGuid().ToString("N"));
-            _core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            Directory.CreateDirectory(Path.Combine(_root, "User", "Config"));
+            // The user's kept state, which the manager reads instead of the shipped schedules: Tokyo flattens from 14:45 and reverses from 14:30.
+            File.WriteAllText(Path.Combine(_root, "User", "Config", "Marketplace.xml"),
+                "<MarketplaceState><Exchanges><ExchangeDescription Exchange=\"Tse\" TimeZoneId=\"Asia/Tokyo\"><MarketOpen>0001-01-01T09:00:00</MarketOpen>" +
+                "<SessionClose>0001-01-01T15:00:00</SessionClose><Reversal>0001-01-01T14:30:00</Reversal><FlattenPositions>0001-01-01T14:45:00</FlattenPositions>" +
+                "<TradeFreeSessions><TradingFreeTimePeriod IsFlat=\"true\"><From>0001-01-01T11:30:00</From><To>0001-01-01T12:30:00</To></TradingFreeTimePeriod></TradeFreeSessions>" +
+                "</ExchangeDescription></Exchanges></MarketplaceState>");
+            _core.Load(new[] { "-u", Path.Combine(_root, "User"), "-d", Path.Combine(_root, "Data"), "-s" });
         }
 
         /// <summary>A Tokyo time on a Wednesday, in this machine's time.</summary>
@@ -41,6 +48,18 @@ namespace ValbeZa.Tests.MarketplaceManager
             Assert.True(marketplace.IsTradeFreeSession(Exchanges.Tse, Tokyo(12, 0)));
             Assert.False(marketplace.IsMarketOpen(instrument, Tokyo(15, 30)));
             Assert.False(marketplace.IsMarketOpen(instrument, Tokyo(10, 0, day: 18)));
+        }
+
+        [Fact]
+        public void KeptScheduleFlattensFromItsFlattenTimeAndInAFlatTradeFreeSessionAndReversesFromItsReversalTime()
+        {
+            var marketplace = _core.MarketplaceManager;
+            Assert.False(marketplace.IsToFlatten(Exchanges.Tse, Tokyo(14, 40)));
+            Assert.True(marketplace.IsToFlatten(Exchanges.Tse, Tokyo(14, 50)));
+            Assert.True(marketplace.IsToFlatten(Exchanges.Tse, Tokyo(12, 0)));
+            Assert.False(marketplace.IsReversalTime(Exchanges.Tse, Tokyo(14, 0)));
+            Assert.True(marketplace.IsReversalTime(Exchanges.Tse, Tokyo(14, 35)));
+            Assert.Null(marketplace.GetExchangeDescription(Exchanges.Nyse));
         }
 
         [Fact]
