@@ -8,8 +8,8 @@ using ValbeZa.Plugins.Backtesting;
 namespace ValbeZa.GuiManager
 {
     /// <summary>
-    /// The main window's scripting menu: the user project's indicators and strategies in the
-    /// script editor, compiling the project and its package references.
+    /// The main window's scripting menu: the user project's indicators, strategies and scripted
+    /// conditions in the script editor, compiling the project and its package references.
     /// </summary>
     internal static class ScriptingMenu
     {
@@ -19,6 +19,7 @@ namespace ValbeZa.GuiManager
             var scripting = new ToolStripMenuItem(Resources.FrmMainHost_ScriptingCondition) { Name = "Scripting" };
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Indicator...", null, (s, e) => scripts.ChoseFile(APIType.Indicator)) { Name = "ScriptIndicator" });
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Strategy...", null, (s, e) => scripts.ChoseFile(APIType.Strategy)) { Name = "ScriptStrategy" });
+            scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_NewScriptingCondition + "...", null, (s, e) => scripts.ChoseFile(APIType.ScriptedCondition)) { Name = "ScriptCondition" });
             scripting.DropDownItems.Add(new ToolStripSeparator());
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Compile", null, (s, e) => Compile(core, scripts)) { Name = "Compile", ToolTipText = Resources.FrmMainHost_Compile });
             scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Scripting_References, null, (s, e) =>
