@@ -74,7 +74,7 @@ namespace ValbeZa.Controls
                     {
                         ((IDataGridViewEditingControl)dataGridView.EditingControl).EditingControlValueChanged = true;
                         dataGridView.CurrentCell.Value = control.SelectedValue;
-                        OnValueChanged(EventArgs.Empty);
+                        OnSelectedValueChanged(EventArgs.Empty);
                         dataGridView.NotifyCurrentCellDirty(true);
                     }
                 }

@@ -5,6 +5,9 @@ namespace ValbeZa.Controls.Wizard
     /// </summary>
     public interface IWizardSteps
     {
+        /// <summary>The step at the given index; null past the last step.</summary>
+        IWizardStep this[int index] { get; }
+
         IWizardStep Previos(IWizardStep current, int currentStep);
 
         IWizardStep Next(IWizardStep current, int currentStep);

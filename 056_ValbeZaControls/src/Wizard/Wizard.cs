@@ -52,7 +52,7 @@ namespace ValbeZa.Controls.Wizard
             if (DesignMode)
                 return;
 
-            Util.ApplyValbeZaStyle(this);
+            ValbeZa.Helper.ControlsHelper.ApplyPaletteForControlRecursive(this);
 
             if (Height == 0 || Width == 0)
                 return;
@@ -108,7 +108,7 @@ namespace ValbeZa.Controls.Wizard
 
             if ((Control)_current != null)
             {
-                Util.ApplyValbeZaStyle((Control)_current);
+                ValbeZa.Helper.ControlsHelper.ApplyPaletteForControlRecursive((Control)_current);
 
                 lblDescription.Text = _current.Description;
                 lblTitle.Text = _current.Title;
@@ -161,9 +161,9 @@ namespace ValbeZa.Controls.Wizard
 
         private void ApplyStyle()
         {
-            Util.ApplyValbeZaStyle(this);
+            ValbeZa.Helper.ControlsHelper.ApplyPaletteForControlRecursive(this);
             if (_current != null)
-                Util.ApplyValbeZaStyle((Control)_current);
+                ValbeZa.Helper.ControlsHelper.ApplyPaletteForControlRecursive((Control)_current);
         }
         #endregion
 

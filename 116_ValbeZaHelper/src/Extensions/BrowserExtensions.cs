@@ -7,19 +7,19 @@ namespace ValbeZa.Helper.Extensions
     public static class BrowserExtensions
     {
         /// <summary>
-        /// Completes true on the first loading-state change and false on a load error; whichever
+        /// Completes true when the document has loaded and false on a load error; whichever
         /// fires first detaches both handlers.
         /// </summary>
         public static Task<bool> NavigateAsync(this IBrowserComponent browser, Uri uri)
         {
             var taskCompletionSource = new TaskCompletionSource<bool>();
 
-            EventHandler<string> onLoadingStateChanged = null;
-            EventHandler<Uri> onLoadError = null;
+            EventHandler<Uri> onLoadingStateChanged = null;
+            EventHandler<string> onLoadError = null;
 
             onLoadingStateChanged = (sender, e) =>
             {
-                browser.LoadingStateChanged -= onLoadingStateChanged;
+                browser.DocumentCompleted -= onLoadingStateChanged;
                 browser.LoadError -= onLoadError;
 
                 // TrySetResult ignores a second completion if both events fire.
@@ -28,7 +28,7 @@ namespace ValbeZa.Helper.Extensions
 
             onLoadError = (sender, e) =>
             {
-                browser.LoadingStateChanged -= onLoadingStateChanged;
+                browser.DocumentCompleted -= onLoadingStateChanged;
                 browser.LoadError -= onLoadError;
 
                 taskCompletionSource.TrySetResult(false);
@@ -36,10 +36,10 @@ namespace ValbeZa.Helper.Extensions
 
             // Handlers are attached before GoTo so an event raised during navigation is not
             // missed.
-            browser.LoadingStateChanged += onLoadingStateChanged;
+            browser.DocumentCompleted += onLoadingStateChanged;
             browser.LoadError += onLoadError;
 
-            browser.GoTo(uri);
+            browser.Navigate(uri);
 
             return taskCompletionSource.Task;
         }

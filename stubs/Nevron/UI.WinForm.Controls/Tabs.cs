@@ -129,5 +129,9 @@ namespace Nevron.UI.WinForm.Controls
 		protected virtual void DrawTabBackground(Graphics g)
 		{
 		}
+
+		protected virtual void DrawTabText(Graphics g)
+		{
+		}
 	}
 }
