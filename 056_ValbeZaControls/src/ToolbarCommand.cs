@@ -42,6 +42,47 @@ namespace ValbeZa.Controls
         {
         }
 
+        /// <summary>
+        /// A command with the given caption (none when null) that reports its use as <paramref name="eventType"/>.
+        /// </summary>
+        public ToolbarCommand(string text, EventType eventType)
+        {
+            if (text != null)
+                Text = text;
+            EventType = eventType;
+        }
+
+        public EventType EventType { get; private set; }
+
+        /// <summary>
+        /// Raised when an item of the list this command hosts (its <see cref="EmbedObject"/>) is picked.
+        /// </summary>
+        public event CommandEventHandler ItemChanged;
+
+        /// <summary>
+        /// The hosted control; a hosted combo box raises <see cref="ItemChanged"/> when an item is picked in it.
+        /// </summary>
+        public override object EmbedObject
+        {
+            get { return base.EmbedObject; }
+            set
+            {
+                var oldBox = base.EmbedObject as System.Windows.Forms.ComboBox;
+                if (oldBox != null)
+                    oldBox.SelectionChangeCommitted -= OnEmbeddedItemPicked;
+                base.EmbedObject = value;
+                var box = value as System.Windows.Forms.ComboBox;
+                if (box != null)
+                    box.SelectionChangeCommitted += OnEmbeddedItemPicked;
+            }
+        }
+
+        private void OnEmbeddedItemPicked(object sender, EventArgs e)
+        {
+            CommandParameter = EventType.ListItemClicked;
+            ItemChanged?.Invoke(this, new CommandEventArgs(this));
+        }
+
         protected override NCommand CloneForPendant(NCommand from)
         {
             // The pendant is a new ToolbarCommand with default properties. Nothing is copied from

@@ -108,7 +108,22 @@ namespace ApiRequests
         /// but a dictionary needs unique keys.
         /// </summary>
         public IDictionary<string, string> QueryParameters
-            => this.parameters.ToDictionary(x => x.GetName(), x => x.GetValue());
+            => this.parameters.Concat(this.ExtraParamsKeys()).ToDictionary(x => x.GetName(), x => x.GetValue());
+
+        /// <summary>
+        /// Further query text ("name=value&amp;name=value"), sent with the parameters added one by one.
+        /// </summary>
+        protected string ExtraParams { get; set; }
+
+        /// <summary>
+        /// The reply's member that holds the data ParseResponse&lt;T&gt; reads; empty or null for the whole reply.
+        /// </summary>
+        protected string RootElement { get; set; }
+
+        private IEnumerable<RequestKey> ExtraParamsKeys()
+            => (this.ExtraParams ?? string.Empty).Split(new[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries)
+                .Select(x => x.Split(new[] { '=' }, 2))
+                .Select(x => new RequestKey(x[0], x.Length > 1 ? x[1] : string.Empty));
 
         public virtual EndpointType EndpointType => EndpointType.Inherit;
 
@@ -147,6 +162,26 @@ namespace ApiRequests
         }
 
         public TResponse GetResponse(RawResponse response) => this.ParseResponse(response);
+
+        /// <summary>
+        /// The reply read as <typeparamref name="T"/> (from its <see cref="RootElement"/> when one is set); a fault or
+        /// a failed status gives an empty <typeparamref name="T"/> carrying the error.
+        /// </summary>
+        protected T ParseResponse<T>(RawResponse response) where T : ApiResponse, new()
+        {
+            var error = new T();
+            if (string.IsNullOrEmpty(response?.Content) || this.ParseResponseForError(error, response.Content))
+                return error;
+            if (response.StatusCode != System.Net.HttpStatusCode.OK)
+            {
+                error.HasError = true;
+                error.ErrorMessage = ExtractFaultMessage(response);
+                return error;
+            }
+            return string.IsNullOrEmpty(this.RootElement)
+                ? response.ReadAs<T>()
+                : Newtonsoft.Json.Linq.JObject.Parse(response.Content).SelectToken(this.RootElement)?.ToObject<T>() ?? error;
+        }
 
         IApiResponse IApiRequest.ParseResponse(RawResponse response) => this.ParseResponse(response);
 

@@ -15,6 +15,11 @@ namespace SessionRequests
         public override System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Get;
         #endregion
 
+        public SessionRequest(string accountId, string orderNumber)
+            : base(accountId, orderNumber)
+        {
+        }
+
         /// <summary>
         /// The quote and interval are accepted but currently have no effect.
         /// </summary>

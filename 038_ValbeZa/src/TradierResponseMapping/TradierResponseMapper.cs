@@ -3,7 +3,7 @@ using ValbeZa.Tradier;
 using ValbeZa.Tradier.Commands;
 using ValbeZa.Tradier.Entities;
 using ValbeZa.Tradier.Helpers;
-using InstrumentCache;
+using InstrumentCaching;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Controls.Handlers

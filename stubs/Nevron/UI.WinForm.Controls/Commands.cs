@@ -373,7 +373,7 @@ namespace Nevron.UI.WinForm.Controls
 		public object CommandParameter { get; set; }
 
 		/// <summary>A control or value the command carries (a hosted editor, for example).</summary>
-		public object EmbedObject { get; set; }
+		public virtual object EmbedObject { get; set; }
 
 		public string Description
 		{

@@ -22,6 +22,9 @@ namespace ValbeZa.Tradier.Commands
         /// <summary>The reply's JSON, read member by member (null for an empty reply).</summary>
         public dynamic Response => string.IsNullOrEmpty(Content) ? null : Newtonsoft.Json.Linq.JObject.Parse(Content);
 
+        /// <summary>The reply's JSON read as <typeparamref name="T"/>.</summary>
+        public T ReadAs<T>() => Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Content);
+
         /// <summary>The API's error message, null for a reply that is no fault.</summary>
         public string Message => StatusCode == HttpStatusCode.OK ? null : Content;
     }
