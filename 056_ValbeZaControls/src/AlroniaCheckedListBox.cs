@@ -70,7 +70,7 @@ namespace ValbeZa.Controls
         public void SetItemChecked(int index, bool checkState)
         {
             // Indexes include the select-all entry when present.
-            Items[index].Checked = checkState;
+            ((NListBoxItem)Items[index]).Checked = checkState;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace ValbeZa.Controls
         /// <returns></returns>
         public bool GetItemChecked(int index)
         {
-            return Items[index].Checked;
+            return ((NListBoxItem)Items[index]).Checked;
         }
     }
 }

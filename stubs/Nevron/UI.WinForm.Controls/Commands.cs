@@ -709,7 +709,8 @@ namespace Nevron.UI.WinForm.Controls
 		public event CancelEventHandler Showing;
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;
-		public event EventHandler MenuClosed;
+		/// <summary>Raised when the menu has closed.</summary>
+		public event CancelEventHandler MenuClosed;
 
 		public void TrackPopup(Point screenLocation)
 		{
@@ -784,9 +785,9 @@ namespace Nevron.UI.WinForm.Controls
 			base.OnClosed(e);
 			if (CurrentPopupContextMenu == this)
 				CurrentPopupContextMenu = null;
-			EventHandler handler = this.MenuClosed;
+			CancelEventHandler handler = this.MenuClosed;
 			if (handler != null)
-				handler(this, EventArgs.Empty);
+				handler(this, new CancelEventArgs());
 		}
 	}
 

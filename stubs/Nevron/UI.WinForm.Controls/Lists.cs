@@ -30,6 +30,11 @@ namespace Nevron.UI.WinForm.Controls
 			this.Image = image;
 		}
 
+		/// <summary>An item of <paramref name="dispatcher"/>'s commands that stands for no command of its own.</summary>
+		public NListBoxItem(object dispatcher, string text) : this(dispatcher, null, text)
+		{
+		}
+
 		/// <summary>An item that stands for the command <paramref name="id"/> of <paramref name="dispatcher"/>.</summary>
 		public NListBoxItem(object dispatcher, string id, string text) : this(text)
 		{
@@ -270,6 +275,9 @@ namespace Nevron.UI.WinForm.Controls
 		private readonly NListBoxItemCollection _itemCollection;
 
 		public new NListBoxItemCollection Items { get { return this._itemCollection; } }
+
+		/// <summary>The dispatcher of the commands the list's items stand for.</summary>
+		public object CommandDispatcher { get; set; }
 
 		/// <summary>The selected item, or null.</summary>
 		public new NListBoxItem SelectedItem
