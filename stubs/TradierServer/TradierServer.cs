@@ -14,9 +14,12 @@
 //    <low>…</low><close>…</close><volume>…</volume></bar>…</bars></history>.
 //  - POST accounts/<account>/orders (symbol, side, quantity, type, duration, price, stop; in the query or the
 //    form body): takes an order for a symbol of the file, {"order":{"id":…,"status":"ok"}}; it stays open
-//    (this stand-in fills nothing). DELETE accounts/<account>/orders/<id>: cancels an open order. Another
+//    (this stand-in fills nothing), and an open buy order holds back its quantity times its price (a market
+//    order's: the symbol's last close) from the cash available.
+//  - user/balances (GET or POST): {"balances":{"account_number":<account>,"total_cash":<cash>,"equity":<cash>,
+//    "cash":{"cash_available":<cash less what open buy orders hold back>}}}. DELETE accounts/<account>/orders/<id>: cancels an open order. Another
 //    account, an unknown symbol or order, or a missing field gets 400 and {"errors":{"error":…}}.
-// Run: TradierServer.exe <bars.csv> <access token> [port] [account number]; then give the Tradier
+// Run: TradierServer.exe <bars.csv> <access token> [port] [account number] [cash]; then give the Tradier
 // connection that token and the address it prints as its server address.
 using System;
 using System.Collections.Generic;
@@ -50,12 +53,15 @@ namespace TradierServer
         private readonly string _account;
         private readonly Dictionary<string, Dictionary<string, int>> _sessions = new Dictionary<string, Dictionary<string, int>>();
         private readonly Dictionary<string, string> _orders = new Dictionary<string, string>();
+        private readonly Dictionary<string, double> _heldBack = new Dictionary<string, double>();
+        private readonly double _cash;
 
-        public TradierServer(string csvPath, string token, int port = 0, string account = "STANDIN1")
+        public TradierServer(string csvPath, string token, int port = 0, string account = "STANDIN1", double cash = 100000)
         {
             _bars = ReadBars(csvPath);
             _token = token;
             _account = account;
+            _cash = cash;
             if (port == 0)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -160,6 +166,8 @@ namespace TradierServer
             }
             if (method == "GET" && route == "markets/events/session")
                 return Events(query["sessionid"], (query["symbols"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            if (route == "user/balances")
+                return Balances();
             var orders = "accounts/" + _account + "/orders";
             if (method == "POST" && route == orders)
                 return PlaceOrder(query);
@@ -199,8 +207,21 @@ namespace TradierServer
             {
                 id = (_orders.Count + 1).ToString(Invariant);
                 _orders[id] = "open";
+                if (query["side"] == "buy")
+                    _heldBack[id] = int.Parse(query["quantity"], Invariant) * (string.IsNullOrEmpty(query["price"])
+                        ? _bars.Last(b => string.Equals(b.Symbol, query["symbol"], StringComparison.OrdinalIgnoreCase)).Close
+                        : double.Parse(query["price"], Invariant));
             }
             return "{\"order\":{\"id\":" + id + ",\"status\":\"ok\"}}";
+        }
+
+        private string Balances()
+        {
+            double available;
+            lock (_orders)
+                available = _cash - _heldBack.Where(h => _orders[h.Key] == "open").Sum(h => h.Value);
+            return string.Format(Invariant, "{{\"balances\":{{\"account_number\":\"{0}\",\"account_type\":\"cash\",\"total_cash\":{1},\"equity\":{1},\"cash\":{{\"cash_available\":{2}}}}}}}",
+                _account, _cash, available);
         }
 
         private string Events(string sessionId, IEnumerable<string> symbols)
@@ -264,10 +285,11 @@ namespace TradierServer
         {
             if (args.Length < 2)
             {
-                Console.WriteLine("Usage: TradierServer.exe <bars.csv> <access token> [port] [account number]");
+                Console.WriteLine("Usage: TradierServer.exe <bars.csv> <access token> [port] [account number] [cash]");
                 return;
             }
-            using (var server = new TradierServer(args[0], args[1], args.Length > 2 ? int.Parse(args[2], Invariant) : 0, args.Length > 3 ? args[3] : "STANDIN1"))
+            using (var server = new TradierServer(args[0], args[1], args.Length > 2 ? int.Parse(args[2], Invariant) : 0, args.Length > 3 ? args[3] : "STANDIN1",
+                args.Length > 4 ? double.Parse(args[4], Invariant) : 100000))
             {
                 Console.WriteLine("Answering Tradier requests on " + server.Address + " (Ctrl+C stops)");
                 Thread.Sleep(Timeout.Infinite);

@@ -25,15 +25,17 @@ namespace UserBalancesRequests
                 dynamic ev = JsonConvert.DeserializeObject<AccountBalancesEventDTO>(a.Content);
                 var accounts = new List<DatafeedAccount>();
                 var balances = ev.balances;
-                // Exactly one account is produced; available cash maps to ExLiquidity, total cash
-                // to NetLiquidity and equity to Value.
+                // Exactly one account is produced; available cash maps to its cash value, total cash
+                // to its total cash balance and equity to its net liquidation value.
                 accounts.Add(new DatafeedAccount()
                 {
-                    ExLiquidity = balances.cash.cash_available.ToString(),
-                    Name = balances.account_number.ToString(),
-                    NetLiquidity = balances.total_cash.ToString(),
-                    Value = balances.equity.ToString()
-
+                    AccountValues = new AccountValues
+                    {
+                        [AccountItem.CashValue] = (double)balances.cash.cash_available,
+                        [AccountItem.TotalCashBalance] = (double)balances.total_cash,
+                        [AccountItem.NetLiquidation] = (double)balances.equity
+                    },
+                    AccountNumber = balances.account_number.ToString()
                 });
                 var result = new GetUserBalancesResponse() { Accounts = accounts  };
                 return result;

@@ -142,6 +142,42 @@ namespace ValbeZa.Tests.Tradier
         }
 
         /// <summary>
+        /// The feed's account carries the broker's balances: the cash available drops by what an open
+        /// buy order holds back, and comes back when the order is cancelled.
+        /// </summary>
+        [Fact]
+        public void AccountBalancesFollowOpenBuyOrders()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret", cash: 5000))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                Func<AccountItem, double> balance = item => broker.GetAccounts().Single(a => a.AccountNumber == "STANDIN1").AccountValues[item];
+                Assert.Equal(5000, balance(AccountItem.CashValue));
+
+                var order = new Mock<ITradingOrder>();
+                order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = "ABC", Name = "ABC" });
+                order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+                order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+                order.SetupGet(o => o.Quantity).Returns(100);
+                order.SetupGet(o => o.Price).Returns(11.5);
+                broker.SubmitOrder(order.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                Assert.Equal(3850, balance(AccountItem.CashValue));
+                Assert.Equal(5000, balance(AccountItem.TotalCashBalance));
+
+                order.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(order.Object);
+                Assert.True(changes.TryTake(out _, TimeSpan.FromSeconds(20)));
+                Assert.Equal(5000, balance(AccountItem.CashValue));
+            }
+        }
+
+        /// <summary>
         /// A token the stand-in doesn't know: the connect fails with the server's fault and the feed
         /// is not connected.
         /// </summary>

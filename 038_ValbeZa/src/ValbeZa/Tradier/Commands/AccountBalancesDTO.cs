@@ -6,6 +6,7 @@ namespace ValbeZa.Tradier.Commands
     /// </summary>
     public class AccountBalancesDTO
     {
+        public string account_number { get; set; }
         public string account_type { get; set; }
         public double close_pl { get; set; }
         public double current_requirement { get; set; }

@@ -390,9 +390,22 @@ namespace ValbeZa.Tradier.Services
                 CancelOrder(order);
         }
 
+        /// <summary>
+        /// The profile's accounts, each with the balances the user's balances request gives for it (none when that
+        /// request fails).
+        /// </summary>
         public IEnumerable<DatafeedAccount> GetAccounts()
         {
-            return _accounts.Select(number => new DatafeedAccount { AccountNumber = number, Currency = Currencies.USD, IsDemo = _accountType == TradierAccountType.Sandbox });
+            var balances = Send(new UserBalancesRequests.UserBalancesRequest());
+            if (balances.HasError)
+                LogWarning("Balances failed: {0}", balances.ErrorMessage);
+            return _accounts.Select(number =>
+            {
+                var account = balances.Accounts?.FirstOrDefault(a => a.AccountNumber == number) ?? new DatafeedAccount { AccountNumber = number };
+                account.Currency = Currencies.USD;
+                account.IsDemo = _accountType == TradierAccountType.Sandbox;
+                return account;
+            }).ToList();
         }
 
         public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
