@@ -84,7 +84,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             if (ProcessingBarIndex == 1)
             {
                 SetUpTrailStop(CalculationMode.Price, 2);
-                SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+                SubmitOrder(0, OrderDirection.Buy, OrderType.Market, 1, 0, 0, """", ""Entry"");
             }
             if (ProcessingBarIndex == 4) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Exit"" });
         }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 101 }, { 101, 105 }, { 105, 104 }, { 104, 102.5 }, { 102.5, 101 } });
@@ -93,6 +93,75 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal((100.0, 104.0, Day(5)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
             var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Trail stop");
             Assert.Equal((103.0, OrderState.Cancelled), (stop.StopPrice, stop.State));
+        }
+
+        /// <summary>
+        /// A strategy takes a scripted condition and a condition of the same user build by their names (the building
+        /// blocks' GetScriptedCondition and GetCondition): each is set up over the strategy's bars, calculated up to its bar
+        /// and kept for the next call, so the strategy trades as if it held their rules itself; an unknown name gives null.
+        /// </summary>
+        [Fact]
+        public void StrategyTradesOnConditionsOfTheUserBuildTakenByName()
+        {
+            StrategyBase strategy;
+            var result = Backtest("OnUpBar", @"
+        public ScriptedConditionBase Taken;
+        public bool UnknownIsNull;
+        protected override void OnCalculate()
+        {
+            var up = GetScriptedCondition(""UpBar"");
+            Taken = Taken ?? up;
+            UnknownIsNull = GetScriptedCondition(""NoSuchCondition"") == null && GetCondition(""NoSuchCondition"") == null && ReferenceEquals(Taken, up);
+            if (ProcessingBarIndex < 1) return;
+            if (Trade.PositionType == PositionType.Flat && up.OutSeries[0] == 1) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && GetCondition(""DownBar"")[0] == 1) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } }, out strategy, @"
+    public class UpBar : ScriptedCondition
+    {
+        protected override void OnInit() { Add(new OutputDescriptor(System.Drawing.Color.Green, ""Occurred"")); }
+        protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex < 1 ? 0 : Math.Sign(InSeries[0] - InSeries[1])); }
+    }
+    public class DownBar : ScanBase
+    {
+        protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex > 0 && InSeries[0] < InSeries[1]); }
+    }");
+
+            Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.True((bool)strategy.GetType().GetField("UnknownIsNull").GetValue(strategy));
+        }
+
+        /// <summary>
+        /// A strategy holding each trade two bars (BarsCountFromTradeOpen) and waiting two bars after one closed
+        /// (BarsCountFromTradeClose) trades as that rule says; its performance keeps the closed trades (all, long,
+        /// winning, losing, with their profit, largest winner and loser and draw-down) and its trades and positions list
+        /// them.
+        /// </summary>
+        [Fact]
+        public void StrategyCountsBarsFromItsTradesAndKeepsTheirPerformance()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Hold", @"
+        public int MostPositions;
+        protected override void OnCalculate()
+        {
+            MostPositions = Math.Max(MostPositions, Positions.Count);
+            if (Trade.PositionType == PositionType.Flat && (BarsCountFromTradeClose() == -1 || BarsCountFromTradeClose() >= 2)) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""In"" });
+            else if (BarsCountFromTradeOpen() == 2) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Out"" });
+        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } }, out strategy);
+
+            Assert.Equal(new[] { (100.0, 100.5), (103.0, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            var all = strategy.Performance.AllTrades;
+            Assert.Equal(new[] { (100.0, 100.5), (103.0, 102.0) }, all.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(2, strategy.Performance.LongTrades.Count);
+            Assert.Equal(0, strategy.Performance.ShortTrades.Count);
+            Assert.Equal(0.5, Assert.Single(strategy.Performance.WinningTrades).ClosedProfitLoss, 6);
+            Assert.Equal(-1.0, Assert.Single(strategy.Performance.LosingTrades).ClosedProfitLoss, 6);
+            var currency = all.TradesPerformance.Currency;
+            Assert.Equal((-0.5, 0.5, -1.0, 1.0), (Math.Round(currency.CumProfit, 6), currency.LargestWinner, currency.LargestLoser, Math.Round(currency.DrawDown, 6)));
+            Assert.Equal((0.5, -1.0), (all.TradesPerformance.GrossProfit, all.TradesPerformance.GrossLoss));
+            Assert.Equal(all.Select(t => t.Id), strategy.Trades.Select(t => t.Id));
+            Assert.Equal(0, strategy.Positions.Count);
+            Assert.Equal(1, (int)strategy.GetType().GetField("MostPositions").GetValue(strategy));
         }
 
         private static DateTime Day(int i)
@@ -110,13 +179,13 @@ namespace ValbeZa.Tests.ValbeZaAPI
             return Backtest(name, members, openClose, out strategy);
         }
 
-        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy)
+        private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy, string otherClasses = "")
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var scripts = core.ApiManager.SciptManager;
-            scripts.UserProject.CreateStrategy(name, "using ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }\n}\n");
+            scripts.UserProject.CreateStrategy(name, "using System;\nusing ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }" + otherClasses + "\n}\n");
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
 
             var instrument = new Instrument(core) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };

@@ -1,0 +1,288 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using ChartEllipseDrawings;
+using ChartDocking;
+using ChartSignalDrawings;
+using Charting.FixedText;
+using Charting.Labels;
+using Charting.TrendLines;
+using Charting.Triangles;
+using DRASALIA;
+using DRASALIA.Tags;
+using DrawingBase;
+using Drawings.GannFan;
+using Drawings.HorizontalLine;
+using Drawings.Ray;
+using Drawings.VerticalLine;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The drawings that indicators, strategies and plug-ins put on the chart through IChart.AddDrawing*: each is
+    /// one of 135's chart objects in the panel of the given index (0: the price panel), handed back as 098's
+    /// drawing object (DrawObjectBase) that the chart keeps by id. A drawing added under the tag of one its owner
+    /// already has takes that one's place.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private readonly List<DrawObjectBase> _drawObjects = new List<DrawObjectBase>();
+        private int _lastDrawObjectId;
+
+        private static Pen CreatePen(Color color, DashStyle dashStyle, int width)
+        {
+            return new Pen(color, width) { DashStyle = dashStyle };
+        }
+
+        private ChartPanel GetPanel(int panel)
+        {
+            return panel >= 0 && panel < _chart.Panels.Count ? _chart.Panels[panel] : null;
+        }
+
+        private TDrawing AddDrawObject<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, TDrawing drawing)
+            where TDrawing : DrawObjectBase<TChartObj>
+            where TChartObj : class, IChartPanelObject
+        {
+            var same = _drawObjects.FirstOrDefault(d => d.Tag == tag && d.Owner == owner);
+            if (same != null)
+                RemoveDrawObject(same);
+            drawing.Id = ++_lastDrawObjectId;
+            drawing.Tag = tag;
+            drawing.Owner = owner;
+            drawing.Panel = panel;
+            drawing.IsAutoAdjustableScale = autoScale;
+            drawing.ChartObj = chartObject;
+            _drawObjects.Add(drawing);
+            // Before the bars come the chart has no panel: SetBars puts the drawings on their panels then.
+            GetPanel(panel)?.Objects.Add(chartObject);
+            _chart.Mark2Invalidate(true);
+            return drawing;
+        }
+
+        /// <summary>
+        /// Puts the kept drawings on the panels that SetBars has made again.
+        /// </summary>
+        private void PaintDrawObjects()
+        {
+            foreach (var drawing in _drawObjects)
+                GetPanel(drawing.Panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+        }
+
+        /// <summary>
+        /// The panel as an indicator's chart sees it: its bar colours and the price and time at a point.
+        /// </summary>
+        public IChartPanelManager CreateBarsBackColorManager(int panel)
+        {
+            return new ChartPanelManager(this, _chart, panel);
+        }
+
+        /// <summary>
+        /// Moves the drawings of an owner to another panel (an oscillator's drawings to the panel made for it).
+        /// </summary>
+        private void MoveDrawObjects(IIndicatorStrategy owner, int panel)
+        {
+            foreach (var drawing in _drawObjects.Where(d => d.Owner == owner && d.Panel != panel))
+            {
+                GetPanel(drawing.Panel)?.Objects.Remove((IChartPanelObject)drawing.ChartObject);
+                drawing.Panel = panel;
+                GetPanel(panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+            }
+        }
+
+        public bool RemoveDrawObject(IDrawObject drawing)
+        {
+            var drawObject = drawing as DrawObjectBase;
+            if (drawObject == null || !_drawObjects.Remove(drawObject))
+                return false;
+            GetPanel(drawObject.Panel)?.Objects.Remove((IChartPanelObject)drawObject.ChartObject);
+            _chart.Mark2Invalidate(true);
+            return true;
+        }
+
+        public bool RemoveDrawObject(int id)
+        {
+            return RemoveDrawObject(_drawObjects.FirstOrDefault(d => d.Id == id));
+        }
+
+        public IEnumerable<IDrawObject> GetDrawObjects()
+        {
+            return _drawObjects.ToList();
+        }
+
+        public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartTrendLine(startX, startY, endX, endY);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, line, new TrendLineDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+        }
+
+        public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
+
+        public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var ray = new ChartRay(anchor1X, anchor1Y, anchor2X, anchor2Y);
+            var pen = CreatePen(color, dashStyle, width);
+            ray.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, ray, new RayDrawing { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, Pen = pen });
+        }
+
+        public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingRay(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
+        }
+
+        public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartHorizontalLine(y);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, line, new HorizontalLineDrawing { Y = y, Pen = pen });
+        }
+
+        public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingHorizontalLine(panel, owner, tag, autoScale, y, color, dashStyle, width, false);
+        }
+
+        public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartVerticalLine(x);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, false, line, new VerticalLineDrawing { X = x, Pen = pen });
+        }
+
+        public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingVerticalLine(panel, owner, tag, x, color, dashStyle, width, false);
+        }
+
+        public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+        {
+            var ellipse = new ChartEllipse(startX, startY, endX, endY);
+            var pen = new Pen(color);
+            ellipse.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
+            return AddDrawObject(panel, owner, tag, autoScale, ellipse, new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+        }
+
+        public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+        {
+            return AddDrawingEllipse(panel, owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+        }
+
+        public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            var label = new ChartLabel(x, y, text, yPixelOffset, alignment, hAlign, vAlign);
+            label.AddTag(new TagTextAppearance(font)
+            {
+                Text = new SolidBrush(textColor),
+                Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+                Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+            });
+            var drawing = new LabelDrawObject
+            {
+                X = x, Y = y, YpixelOffset = yPixelOffset, TextColor = textColor, Font = font, Alignment = alignment,
+                HorizontalAlign = hAlign, VerticalAlign = vAlign, Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor), FillColor = areaColor
+            };
+            ((IText)drawing).Text = text;
+            return AddDrawObject(panel, owner, tag, autoScale, label, drawing);
+        }
+
+        public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
+        {
+            return AddDrawingText(panel, owner, tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
+        }
+
+        public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            var label = new DockedChartText(text, textPosition);
+            label.AddTag(new TagTextAppearance(font)
+            {
+                Text = new SolidBrush(textColor),
+                Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+                Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+            });
+            return AddDrawObject(panel, owner, tag, false, label, new FixedTextDrawObject
+            {
+                Position = textPosition, SText = text, TextColor = textColor, Font = font, Color = areaColor,
+                Pen = outlineColor.IsEmpty ? null : new Pen(outlineColor)
+            });
+        }
+
+        public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
+        {
+            return AddDrawingTextFixed(panel, owner, tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
+        }
+
+        public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            var signal = new ChartSignal(x, y, ChartSignalType.ArrowUp) { Color = color };
+            if (size.HasValue)
+                signal.Size = (int)Math.Round(size.Value);
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowUpSignalDrawing { X = x, Y = y, Color = color, Size = size });
+        }
+
+        public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
+        {
+            return AddDrawingArrowUp(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
+
+        public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            var triangle = new ChartTriangleUp(x, y);
+            triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleUpDrawObject { X = x, Y = y, Color = color });
+        }
+
+        public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingTriangleUp(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            var triangle = new ChartTriangleDown(x, y);
+            triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDownDrawObject { X = x, Y = y, Color = color });
+        }
+
+        public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingTriangleDown(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
+        {
+            var signal = new ChartSignal(x, y, ChartSignalType.ArrowDown) { Color = color };
+            if (size.HasValue)
+                signal.Size = (int)Math.Round(size.Value);
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowDownSignalDrawing { X = x, Y = y, Color = color, Size = size });
+        }
+
+        public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
+        {
+            return AddDrawingArrowDown(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
+
+        public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
+        {
+            return AddDrawObject(panel, owner, tag, autoScale, new ChartGannFan(x1, y1, x2, y2), new GannFanDrawing { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2 });
+        }
+
+        public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2)
+        {
+            return AddDrawingGannFan(panel, owner, tag, autoScale, x1, y1, x2, y2, false);
+        }
+    }
+}
