@@ -130,6 +130,10 @@ namespace Nevron.UI.WinForm.Controls
 		{
 		}
 
+		protected virtual void DrawTabText(Graphics g)
+		{
+		}
+
 		/// <summary>The area the tab items stand in: the tab control's client area.</summary>
 		protected Rectangle TabItemsArea
 		{
