@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ValbeZa.API;
-using ValbeZa.UserControls;
 
 namespace ValbeZa.GuiManager
 {
