@@ -387,6 +387,12 @@ namespace ValbeZa.GuiManager
             {
                 components.Dispose();
             }
+            // The filter is registered with the application: it goes with the control.
+            if (disposing && _userInputMessageFilter != null)
+            {
+                _userInputMessageFilter.Dispose();
+                _userInputMessageFilter = null;
+            }
             base.Dispose(disposing);
         }
         #endregion
