@@ -175,5 +175,57 @@ namespace ValbeZa.Tests.InstrumentManager
 
             return text;
         }
+
+        private static Instrument SaveFuture(InstrumentManagerPlugin manager, string symbol, DateTime expiry, InstrumentExpiryMode mode)
+        {
+            var future = new Instrument(manager.Core) { Symbol = symbol, Name = symbol, InstrumentType = InstrumentType.Future, Expiry = expiry, ExpiryMode = mode };
+            manager.SaveInstrument(future, null, default(ChangedInstrumentProperties));
+            return future;
+        }
+
+        /// <summary>
+        /// File > Futures Expiration Calendar and the roll-over of passed futures are behind the FuturesCalendar and
+        /// FuturesRollover licence features: on the demo licence the calendar is refused and a passed future stays.
+        /// </summary>
+        [Fact]
+        public void FuturesCalendarAndRolloverStayBehindTheirLicenceFeatures()
+        {
+            var core = LoadCore();
+            var manager = (InstrumentManagerPlugin)core.InstrumentManager;
+            var passed = DateTime.Now.AddDays(-2);
+            var future = SaveFuture(manager, "CL", passed, InstrumentExpiryMode.Month);
+
+            Assert.False(core.FeatureManager.IsFeatureAvailable("FuturesCalendar"));
+            Assert.Contains("FuturesCalendar", Assert.Throws<InvalidOperationException>(() => manager.CreateFuturesExpirationCalendar()).Message);
+            manager.GetAndUpdateAllActiveContinuousExpiryDates().Wait();
+            Assert.Equal(passed, manager.GetInstrument(future.Id).Expiry);
+        }
+
+        /// <summary>
+        /// The manager lists this year's expiries of each future by its expiry rule (the weekday and time of its
+        /// expiry, near its day of the month), the calendar's months and what a future's next expiry is taken from;
+        /// a future set by hand lists its one expiry, and one without an expiry none.
+        /// </summary>
+        [Fact]
+        public void ListsThisYearsExpiriesOfEachFutureByItsRule()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            var year = DateTime.Today.Year;
+            var march = new DateTime(year, 3, 15);
+            while (march.DayOfWeek != DayOfWeek.Friday)
+                march = march.AddDays(1);
+            var monthly = SaveFuture(manager, "ES", march.AddHours(15.5), InstrumentExpiryMode.Month);
+            var manual = SaveFuture(manager, "GC", new DateTime(year, 8, 27, 13, 0, 0), InstrumentExpiryMode.Manually);
+            SaveFuture(manager, "NQ", default(DateTime), InstrumentExpiryMode.Month);
+
+            var expiries = manager.FuturesExpiries.ToDictionary(e => e.GroupName, e => e.ThisYearExpiryDates.Select(x => x.Expiry).ToList());
+            Assert.Equal(new[] { "ES", "GC" }, expiries.Keys.OrderBy(k => k));
+            var es = expiries["ES"];
+            Assert.Equal(Enumerable.Range(1, 12), es.Select(d => d.Month));
+            Assert.All(es, d => Assert.True(d.Year == year && d.DayOfWeek == DayOfWeek.Friday && d.TimeOfDay == new TimeSpan(15, 30, 0) && Math.Abs(d.Day - march.Day) <= 6));
+            Assert.Contains(monthly.Expiry, es);
+            Assert.Equal(new[] { manual.Expiry }, expiries["GC"]);
+            Assert.Equal(es[5], monthly.GetNextExpiry(es[4]).Expiry);
+        }
     }
 }
