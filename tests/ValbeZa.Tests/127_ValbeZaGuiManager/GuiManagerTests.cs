@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -72,6 +73,24 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(answer);
             Assert.Equal("Assign time frame", opened.Text);
             Assert.Same(mainWindow, owner);
+        }
+
+        /// <summary>
+        /// Every item of the main window's menus shows a caption, none a resource key.
+        /// </summary>
+        [Fact]
+        public void MainMenuCaptionsAreNoResourceKeys()
+        {
+            List<string> keys = null;
+            RunProgram(core =>
+            {
+                Func<ToolStripItem, IEnumerable<ToolStripItem>> all = null;
+                all = i => new[] { i }.Concat((i as ToolStripMenuItem)?.DropDownItems.Cast<ToolStripItem>().SelectMany(all) ?? Enumerable.Empty<ToolStripItem>());
+                keys = core.GuiManager.MainWindow.MainMenuStrip.Items.Cast<ToolStripItem>().SelectMany(all)
+                    .Select(i => i.Text).Where(t => t != null && System.Text.RegularExpressions.Regex.IsMatch(t, @"^(Str_|FrmMainHost_)\w+$")).ToList();
+            });
+
+            Assert.Empty(keys);
         }
 
         /// <summary>
