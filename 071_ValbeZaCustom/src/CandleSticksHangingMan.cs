@@ -28,6 +28,9 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+			// The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+			Add(new OutputDescriptor(PatternFoundColor, "PatternFound"));
+			IsOverlay = false;
 		}
 		#endregion
 		

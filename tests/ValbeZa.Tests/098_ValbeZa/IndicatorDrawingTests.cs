@@ -59,5 +59,29 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+
+        [Fact]
+        public void ThreeWhiteSoldiersAfterAFallAreMarkedWithArrowsUnderTheirLastBar()
+        {
+            // Fifteen falling red bars, then rising white ones, each opening inside the body before.
+            var store = new ValbeZa.Helper.BarStore(null, null);
+            for (int i = 0; i < 30; i++)
+            {
+                double open = i < 15 ? 161 - 2 * i : 130 + 1.5 * (i - 15), close = i < 15 ? open - 2 : open + 2;
+                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), open, Math.Max(open, close) + 0.5, Math.Min(open, close) - 0.5, close, 100));
+            }
+            var history = new Moq.Mock<IHistoryManager>();
+            history.Setup(h => h.GetHistoryAsync(Moq.It.IsAny<DatafeedHistoryRequest>(), Moq.It.IsAny<System.Threading.CancellationToken?>())).Returns(System.Threading.Tasks.Task.FromResult<IBarStore>(store));
+            _core.Setup(c => c.HistoryManager).Returns(history.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                chart.AddIndicator(new CandleSticksThreeWhiteSoldiers { TrendStrength = 10 });
+                // Three white bars from bar 17 on, while the close is still below the close ten bars before (up to bar 19).
+                var arrows = chart.GetDrawObjects().OfType<IArrowUp>().Select(a => a.X).OrderBy(x => x).ToArray();
+                Assert.Equal(Enumerable.Range(17, 3).Select(i => new DateTime(2024, 1, 1).AddDays(i)).ToArray(), arrows);
+                Assert.Equal(2, chart.PanelsCount);
+            }
+        }
     }
 }
