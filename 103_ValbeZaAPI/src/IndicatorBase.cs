@@ -432,13 +432,19 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isAddDrawingsToPricePanel;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				isAddDrawingsToPricePanel = value;
 			}
 		}
+
+		/// <summary>
+		/// The indicator's drawings stand on the price panel unless it is told otherwise.
+		/// </summary>
+		private bool isAddDrawingsToPricePanel = true;
 
 		[Browsable(true)]
 		[DescriptionLocalized("Str_API_Displacement_Description", typeof(Resources))]

@@ -80,7 +80,14 @@ namespace ValbeZa.Tests.ChartManager
                 // Three white bars from bar 17 on, while the close is still below the close ten bars before (up to bar 19).
                 var arrows = chart.GetDrawObjects().OfType<IArrowUp>().Select(a => a.X).OrderBy(x => x).ToArray();
                 Assert.Equal(Enumerable.Range(17, 3).Select(i => new DateTime(2024, 1, 1).AddDays(i)).ToArray(), arrows);
+                // The pattern's signal has a panel of its own; its arrows stand on the price panel, in blue violet under bar 17.
                 Assert.Equal(2, chart.PanelsCount);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    int x = (int)market.Projection.CoordForValue(17), y = Geometry.GetYByPrice(market.MainPanel, 133.5);
+                    Assert.Contains(Enumerable.Range(y, 15).Select(v => image.GetPixel(x, v)), p => p.B > 180 && p.R > 100 && p.G < 80);
+                }
             }
         }
     }

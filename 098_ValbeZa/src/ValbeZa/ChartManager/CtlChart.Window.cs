@@ -141,11 +141,12 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
-            // The indicator's drawings (arrows, lines, texts) go to its panel: the price panel, or its own one.
+            // The indicator's drawings (arrows, lines, texts) stand on the price panel, or on the indicator's own
+            // panel when it adds them there.
             api.SetChart(this, 0);
             api.Update();
             ChartPanel panel = api.IsOverlay ? _chart.MainPanel : _chart.AddPanel(0.3);
-            if (!api.IsOverlay)
+            if (!api.IsOverlay && !api.IsAddDrawingsToPricePanel)
                 MoveDrawObjects(api, _chart.Panels.IndexOf(panel));
             for (int i = 0; i < api.Outputs.Count; i++)
             {
