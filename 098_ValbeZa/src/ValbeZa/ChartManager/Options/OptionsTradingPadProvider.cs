@@ -1,7 +1,10 @@
 using System;
 using System.Windows.Forms;
 using ValbeZa.ChartManager.Options.States;
+using ValbeZa.Compatibility;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.OrderExecution;
+using ValbeZa.Plugins.Product;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.ChartManager.Options
