@@ -190,11 +190,11 @@ namespace DRASALIA
             return Taggable.GetTag(new Taggable[] { this, pnl, pnl?.master?.Defaults }, def);
         }
         /// <summary>
-        /// A drawing is locked while the chart is in public (read-only) mode.
+        /// A drawing is locked while the chart is in public (read-only) mode, or when the user locked it.
         /// </summary>
-        protected bool IsLocked(ChartPanel pnl)
+        protected new bool IsLocked(ChartPanel pnl)
         {
-            return pnl?.master != null && pnl.master.IsInPublicMode;
+            return base.IsLocked || pnl?.master != null && pnl.master.IsInPublicMode;
         }
         protected bool IsNotEditable(ChartPanel pnl)
         {

@@ -81,6 +81,14 @@ namespace DRASALIA
         /// </summary>
         public virtual bool DrawingTest(ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (!IsDrawingMode)
+                return false;
+            // The drawing follows the mouse; the press puts it there and ends the drawing.
+            X = Geometry.GetDateByX(dpnl.master, x);
+            Y = Geometry.GetPriceByY(dpnl, y);
+            if (mop == DRASALIA.MouseOperation.LeftDown)
+                FinishDrawing(dpnl, true);
+            dpnl.master.Mark2Invalidate(true);
             return true;
         }
         protected void FinishDrawing(ChartPanel panel, bool restoreCursor)
@@ -149,6 +157,8 @@ namespace DRASALIA
 
         public virtual bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (IsDrawingMode)
+                return dpnl != null && DrawingTest(dpnl, x, y, mop);
             return dpnl != null && IsVisible && IsPointBelong2Drawing(x, y, dpnl);
         }
 
@@ -158,11 +168,11 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// A drawing is locked while the chart is in public (read-only) mode.
+        /// A drawing is locked while the chart is in public (read-only) mode, or when the user locked it.
         /// </summary>
-        protected bool IsLocked(ChartPanel pnl)
+        protected new bool IsLocked(ChartPanel pnl)
         {
-            return pnl?.master != null && pnl.master.IsInPublicMode;
+            return base.IsLocked || pnl?.master != null && pnl.master.IsInPublicMode;
         }
         protected bool IsNotEditable(ChartPanel pnl)
         {

@@ -23,6 +23,13 @@ namespace DRASALIA
         {
         }
 
+        /// <summary>
+        /// A line from the first of the points to the second.
+        /// </summary>
+        public ChartTrendLine(ProjectionPoint[] points) : this(points[0].Time, points[0].Price, points[1].Time, points[1].Price)
+        {
+        }
+
         public override Tag PropertiesTag => GetTag<TagDrawingProperties>();
 
         protected Pen LinePen => PropertiesTag is TagDrawingProperties p && p.Pen != null && p.Pen.Color.A > 0 ? p.Pen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;

@@ -105,22 +105,9 @@ namespace ValbeZa.Tests.ChartManager
                 var drawn = market.MainPanel.Objects.OfType<ChartTrendLine>().Single();
                 Assert.False(drawn.IsDrawingMode);
 
-                var serializer = new XmlSerializer(typeof(ChartManagerWorkspaceItemState));
-                var xml = new StringWriter();
-                serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
-                var state = (ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString()));
-
-                // The bars come after the chart is restored, as they do from a datafeed.
-                _core.Setup(c => c.HistoryManager.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>()))
-                    .Returns(Task.Delay(200).ContinueWith(t => ((IChart)chart).Bars));
-                var restoring = new ValbeZa.ChartManager.ChartManager();
-                restoring.Init(_core.Object);
-                restoring.RestorePluginState(state, null);
-                using ((IDisposable)restoring.AllCharts.Single())
+                using (var restoredChart = (IDisposable)SaveAndRestore(manager, (IChart)chart))
                 {
-                    var restored = Market(restoring.AllCharts.Single());
-                    for (var wait = DateTime.Now.AddSeconds(20); restoring.AllCharts.Single().Bars == null && DateTime.Now < wait; Thread.Sleep(10))
-                        Application.DoEvents();
+                    var restored = Market((IChart)restoredChart);
                     var line = restored.MainPanel.Objects.OfType<ChartTrendLine>().Single();
                     Assert.Equal(new[] { drawn.X1, drawn.X2 }, new[] { line.X1, line.X2 });
                     Assert.Equal(drawn.Y1, line.Y1, 6);
@@ -128,6 +115,70 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.True(line.Y2 > line.Y1 + 30);
                 }
             }
+        }
+
+        [Fact]
+        public void HorizontalAndVerticalLinesDrawnFromTheMenuArePaintedAgainWithTheirPenAfterRestore()
+        {
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            using (var chart = (IDisposable)OpenChart(manager))
+            {
+                var market = Market((IChart)chart);
+                ((IChart)chart).Draw2Image(false, false).Dispose();
+                int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
+                foreach (var tool in new[] { "cmdHorizontalLine", "cmdVerticalLine" })
+                {
+                    ClickMenu((IChart)chart, "cmdDrawings", tool);
+                    Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
+                    Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+                    Mouse(market, "OnMouseUp", MouseButtons.Left, x, y);
+                }
+                var horizontal = market.MainPanel.Objects.OfType<ChartHorizontalLine>().Single();
+                var vertical = market.MainPanel.Objects.OfType<ChartVerticalLine>().Single();
+                Assert.False(horizontal.IsDrawingMode || vertical.IsDrawingMode);
+                Assert.Equal(130, horizontal.Y, 0);
+                horizontal.Set(DefaultTags.PenColor, Color.Red);
+                horizontal.Set(DefaultTags.PenWidth, 3);
+
+                using (var restoredChart = (IDisposable)SaveAndRestore(manager, (IChart)chart))
+                {
+                    var panel = Market((IChart)restoredChart).MainPanel;
+                    var line = panel.Objects.OfType<ChartHorizontalLine>().Single();
+                    Assert.Equal(horizontal.Y, line.Y, 6);
+                    Assert.Equal(3f, line.Pen.Width);
+                    Assert.Equal(vertical.X, panel.Objects.OfType<ChartVerticalLine>().Single().X);
+                    ((IChart)restoredChart).Draw2Image(false, false).Dispose();
+                    int row = Geometry.GetYByPrice(panel, line.Y);
+                    using (var image = (Bitmap)((IChart)restoredChart).Draw2Image(false, false))
+                    {
+                        Assert.Contains(Enumerable.Range(row - 2, 5).Select(v => image.GetPixel(x + 40, v)), p => p.R > 200 && p.G < 60 && p.B < 60);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the chart manager's part of the workspace to XML and restores it in a new chart manager, the bars
+        /// coming after the chart is restored, as they do from a datafeed; answers the restored chart.
+        /// </summary>
+        private IChart SaveAndRestore(ValbeZa.ChartManager.ChartManager manager, IChart chart)
+        {
+            var serializer = new XmlSerializer(typeof(ChartManagerWorkspaceItemState));
+            var xml = new StringWriter();
+            serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
+            var state = (ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString()));
+            _core.Setup(c => c.HistoryManager.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>()))
+                .Returns(Task.Delay(200).ContinueWith(t => chart.Bars));
+            var restoring = new ValbeZa.ChartManager.ChartManager();
+            restoring.Init(_core.Object);
+            restoring.RestorePluginState(state, null);
+            var restored = restoring.AllCharts.Single();
+            for (var wait = DateTime.Now.AddSeconds(20); restored.Bars == null && DateTime.Now < wait; Thread.Sleep(10))
+                Application.DoEvents();
+            ((Control)restored).Size = new Size(600, 400);
+            restored.Zoom(30);
+            return restored;
         }
 
         [Fact]

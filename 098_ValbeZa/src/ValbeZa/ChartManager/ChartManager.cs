@@ -113,7 +113,7 @@ namespace ValbeZa.ChartManager
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
                     PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
                     BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0,
-                    TrendLines = chart.GetDrawingPoints()
+                    Drawings = chart.GetDrawingsWorkspaceItem()
                 });
             return state;
         }
@@ -127,7 +127,7 @@ namespace ValbeZa.ChartManager
             {
                 var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
                 if (instrument != null)
-                    ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.TrendLines);
+                    ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.Drawings, chart.TrendLines);
             }
         }
 

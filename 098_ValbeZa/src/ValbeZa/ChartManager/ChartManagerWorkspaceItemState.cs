@@ -34,7 +34,13 @@ namespace ValbeZa.ChartManager
             public int BarsCount { get; set; }
 
             /// <summary>
-            /// The trend lines drawn on the chart, two points each.
+            /// The drawings on the chart (trend lines, horizontal and vertical lines ...), as workspace items.
+            /// </summary>
+            [XmlElement]
+            public NewChartDrawingsForInstrumentWorkspaceItem Drawings { get; set; }
+
+            /// <summary>
+            /// The trend lines drawn on the chart, two points each, as earlier workspaces kept them (read only).
             /// </summary>
             [XmlArray]
             public List<DrawingPoint> TrendLines { get; set; } = new List<DrawingPoint>();

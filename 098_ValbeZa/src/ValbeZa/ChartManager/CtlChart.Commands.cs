@@ -20,7 +20,7 @@ namespace ValbeZa.ChartManager
     public sealed partial class CtlChart
     {
         private static SingletonServicesControl _services;
-        private readonly List<ChartTrendLine> _drawings = new List<ChartTrendLine>();
+        private ChartDrawingObjects _drawingObjects;
         private readonly List<IChartPanelObject> _tradeMarkers = new List<IChartPanelObject>();
         private ChartTradeMarkersViewMode _tradeMarkersViewMode = ChartTradeMarkersViewMode.Hidden;
 
@@ -30,6 +30,14 @@ namespace ValbeZa.ChartManager
         internal static SingletonServicesControl Services
         {
             get { return _services ?? (_services = new SingletonServicesControl()); }
+        }
+
+        /// <summary>
+        /// The drawings the user put on the chart, kept with the workspace.
+        /// </summary>
+        internal ChartDrawingObjects DrawingObjects
+        {
+            get { return _drawingObjects ?? (_drawingObjects = new ChartDrawingObjects(_chart)); }
         }
 
         /// <summary>
@@ -47,15 +55,8 @@ namespace ValbeZa.ChartManager
                     if (chosen != null)
                         SetIndicators(chosen);
                     break;
-                case nameof(SingletonServicesControl.cmdTrendLine):
-                    AddDrawing(new ChartTrendLine(true));
-                    break;
                 case nameof(SingletonServicesControl.cmdRemoveAllObjects):
-                    if (_chart.Panels.Count > 0)
-                        foreach (var drawing in _drawings)
-                            _chart.MainPanel.Objects.Remove(drawing);
-                    _drawings.Clear();
-                    _chart.Mark2Invalidate(true);
+                    DrawingObjects.Clear();
                     break;
                 case nameof(SingletonServicesControl.cmdTemplateLoad):
                     ApplyTemplate(_core.TemplateManager.LoadTemplate(TemplateCategory, argument));
@@ -87,6 +88,12 @@ namespace ValbeZa.ChartManager
                     break;
                 case nameof(SingletonServicesControl.cmdShowTradeLines):
                     TradeMarkersViewMode = _tradeMarkersViewMode ^ ChartTradeMarkersViewMode.TradesLines;
+                    break;
+                default:
+                    // The drawing tools: a drawing of the command's type in drawing mode, drawn with the mouse.
+                    var tool = Services.DrawingCommands.FirstOrDefault(c => c.menuItem.Name == command);
+                    if (tool.type != null)
+                        AddDrawing((IChartDrawing)Activator.CreateInstance(tool.type, new object[] { true }));
                     break;
             }
         }
@@ -139,27 +146,28 @@ namespace ValbeZa.ChartManager
         /// <summary>
         /// Puts a drawing on the price panel; one made in drawing mode takes its points from the mouse.
         /// </summary>
-        internal void AddDrawing(ChartTrendLine drawing)
+        internal void AddDrawing(IChartDrawing drawing)
         {
-            _drawings.Add(drawing);
-            // Before the bars come the chart has no panel: SetBars puts the drawings on the price panel then.
-            if (_chart.Panels.Count > 0)
-                _chart.MainPanel.Objects.Add(drawing);
-            _chart.Mark2Invalidate(true);
+            DrawingObjects.AddFinishedDrawing(drawing);
         }
 
         /// <summary>
-        /// The drawn trend lines, two points each, as the workspace keeps them.
+        /// The chart's drawings as the workspace keeps them: the workspace items of the chart's instrument.
         /// </summary>
-        internal List<DrawingPoint> GetDrawingPoints()
+        internal NewChartDrawingsForInstrumentWorkspaceItem GetDrawingsWorkspaceItem()
         {
-            return _drawings.Where(d => !d.IsDrawingMode)
-                .SelectMany(d => new[] { new DrawingPoint(d.X1, d.Y1), new DrawingPoint(d.X2, d.Y2) }).ToList();
+            return new NewChartDrawingsForInstrumentWorkspaceItem { Symbol = Instrument?.Symbol, List = DrawingObjects.GetWorkspaceItems() };
         }
 
-        internal void RestoreDrawings(IList<DrawingPoint> points)
+        /// <summary>
+        /// Draws again the drawings the workspace kept: its items, and the trend lines that older workspaces kept
+        /// as point pairs.
+        /// </summary>
+        internal void RestoreDrawings(NewChartDrawingsForInstrumentWorkspaceItem drawings, IList<DrawingPoint> points)
         {
-            for (int i = 0; i + 1 < points.Count; i += 2)
+            foreach (var item in drawings?.List ?? new List<BaseDrawingWorkspaceItem>())
+                item.DrawObject(this);
+            for (int i = 0; points != null && i + 1 < points.Count; i += 2)
                 AddDrawing(new ChartTrendLine(points[i].Time, points[i].Price, points[i + 1].Time, points[i + 1].Price));
         }
 

@@ -109,8 +109,7 @@ namespace ValbeZa.ChartManager
             _chart.MasterDataChart = data;
             _chart.AddPanel(1).Objects.Add(data);
             _bars = bars;
-            foreach (var drawing in _drawings)
-                _chart.MainPanel.Objects.Add(drawing);
+            DrawingObjects.PutOnPanels();
             _tradeMarkers.Clear();
             PaintTradeMarkers();
             PaintDrawObjects();

@@ -117,12 +117,20 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        /// <summary>
+        /// The drawing tools of the chart's Drawings menu, with the type of the drawing each one draws.
+        /// </summary>
         internal (ToolStripMenuItem menuItem, ToolbarCommand toolbarCommand, Type type)[] DrawingCommands
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return new[]
+                {
+                    (cmdTrendLine, cmdToolTrendLine, typeof(DRASALIA.ChartTrendLine)),
+                    (cmdHorizontalLine, cmdToolHorizontalLine, typeof(DRASALIA.ChartHorizontalLine)),
+                    (cmdVerticalLine, cmdToolVerticalLine, typeof(DRASALIA.ChartVerticalLine)),
+                };
             }
         }
 
@@ -211,6 +219,8 @@ namespace ValbeZa.ChartManager
             cmdDrawings = new ToolStripMenuItem("Drawings") { Name = nameof(cmdDrawings) };
             cmdTrendLine = new ToolStripMenuItem("Trend line") { Name = nameof(cmdTrendLine) };
             cmdRemoveAllObjects = new ToolStripMenuItem("Remove all drawings") { Name = nameof(cmdRemoveAllObjects) };
+            cmdHorizontalLine = new ToolStripMenuItem("Horizontal line") { Name = nameof(cmdHorizontalLine) };
+            cmdVerticalLine = new ToolStripMenuItem("Vertical line") { Name = nameof(cmdVerticalLine) };
             cmdTemplates = new ToolStripMenuItem("Templates") { Name = nameof(cmdTemplates) };
             cmdTemplateLoad = new ToolStripMenuItem("Load") { Name = nameof(cmdTemplateLoad) };
             cmdTemplateSave = new ToolStripMenuItem("Save") { Name = nameof(cmdTemplateSave) };
@@ -220,11 +230,11 @@ namespace ValbeZa.ChartManager
             cmdShowEntryExitMarkers = new ToolStripMenuItem("Entry and exit markers") { Name = nameof(cmdShowEntryExitMarkers) };
             cmdShowTradeLines = new ToolStripMenuItem("Trade lines") { Name = nameof(cmdShowTradeLines) };
             tssReloadData = new ToolStripSeparator();
-            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdRemoveAllObjects });
+            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
             CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
+            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;

@@ -20,6 +20,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     /// rebuilds the drawing on a chart.
     /// </summary>
     [Serializable]
+    [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem))]
     public abstract class BaseDrawingWorkspaceItem
     {
         #region Draw compatibility
@@ -175,20 +176,24 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public void DrawObject(CtlChart chart, bool checkIfColorsVisible = false)
         {
-            var g = this.CreateDrawing(chart);
+            // The drawings are Taggables (ChartDrawing, ChartDrawingOne, ChartFreeHand).
+            var g = (Taggable)this.CreateDrawing(chart);
+#if UNRESOLVED_API
             // An Elliott wave drawing is restored only from an ElliottWaveWorkspaceItem; any other
             // item that yields one returns before tags are applied or the drawing is added.
+            // (135's ChartElliottWave and the Elliott wave item are out of the build.)
             if (g is ChartElliottWave && !(this is ElliottWaveWorkspaceItem))
                 return;
+#endif
 
             this.AddDefaultTags2Drawing(g);
 
-            g.ExtensionMovement = (ChartDrawingSizingMovements)this.ExtensionMovement;
+            g.ExtensionMovement = (DrawingExtensionMovement)this.ExtensionMovement;
             g.Flag = this.Flag;
 
             // The drawing is added only after the tags, extension movement and flag are set, so it
             // enters the chart already styled.
-            var drawingEx = chart.DrawingObjects.AddFinishedDrawing(g);
+            var drawingEx = chart.DrawingObjects.AddFinishedDrawing((IChartDrawing)g, this.PanelDescriptor);
             // Runs after the drawing is added, so a subclass can remap colours that would vanish
             // against the chart background.
             ResetDrawingColorsAccordingToChart(chart);
@@ -199,6 +204,9 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
             // Particulars have to be overwritten in sub-classes
         }
 
+#if UNRESOLVED_API
+        // Nothing calls these two: they are written against chart settings (IChart.Core.AtMasAlertSettings,
+        // IChart.Properties) and chart types (point and figure, foot prints) that stand nowhere.
         protected string ConvertColorToUserFriendly(string originalColor, IChart chart)
         {
             // Mas.AnzeigeEinstellungen.TextFarbe
@@ -236,5 +244,6 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
             return true;
         }
+#endif
     }
 }

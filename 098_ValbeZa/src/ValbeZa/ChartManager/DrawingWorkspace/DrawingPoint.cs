@@ -51,6 +51,14 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 		}
         #endregion
 
+        /// <summary>
+        /// The point as the chart's drawings take it (time and price; the chart projects it onto its panel).
+        /// </summary>
+        public DRASALIA.ProjectionPoint ToProjectionPoint(CtlChart chart)
+        {
+            return new DRASALIA.ProjectionPoint(Time, Price);
+        }
+
         public override string ToString()
         {
             // Uses the current culture, so the text differs from machine to machine and should not

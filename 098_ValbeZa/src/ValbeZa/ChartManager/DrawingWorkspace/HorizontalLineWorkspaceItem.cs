@@ -12,8 +12,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     {
         #region Properties
         /// <summary>
-        /// ShowMarker and Label are not filled from the chart line by any constructor, so they keep
-        /// their defaults.
+        /// Whether the line's price marker shows, and its label.
         /// </summary>
         public bool ShowMarker { get; set; }
 		public string Label { get; set; }
@@ -22,15 +21,19 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public HorizontalLineWorkspaceItem() { }
 
-        public HorizontalLineWorkspaceItem(ChartHorizontalLine horizontalLine, PanelDescriptor panelDescriptor) : base(horizontalLine, panelDescriptor) { }
+        public HorizontalLineWorkspaceItem(ChartHorizontalLine horizontalLine, PanelDescriptor panelDescriptor) : base(horizontalLine, panelDescriptor)
+        {
+            ShowMarker = horizontalLine.ShowMarker;
+            Label = horizontalLine.Label;
+        }
 
         /// <summary>
         /// Creates Drawing Class in Chart
         /// </summary>
         public override IChartDrawing CreateDrawing(CtlChart chart)
         {
-            // Returns null, so this item is never redrawn on the chart; callers must handle null.
-            return null;
+            // The line stands at the price of its one point.
+            return new ChartHorizontalLine(this.Points[0].Price) { ShowMarker = ShowMarker, Label = Label };
         }
 
         #endregion

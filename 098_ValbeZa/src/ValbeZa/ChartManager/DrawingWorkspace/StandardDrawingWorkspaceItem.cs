@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using ValbeZa.Plugins;
 using ValbeZa.API;
 using DRASALIA;
+using ValbeZa.ChartManager.DrawingTemplate;
 
 // ReSharper disable BuiltInTypeReferenceStyle
 // ReSharper disable InconsistentNaming
@@ -22,7 +23,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     /// drawing.
     /// </summary>
     [Serializable]
-    public abstract class StandardDrawingWorkspaceItem : BaseDrawingWorkspaceItem
+    public abstract partial class StandardDrawingWorkspaceItem : BaseDrawingWorkspaceItem
     {
         #region Construction
 
@@ -42,9 +43,9 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         {
             // Only lines, ellipses and rectangles carry pen data here; any other type leaves
             // XmlPen and XmlFill unchanged.
-            if (taggable is ChartLine)
+            if (taggable is ChartTrendLine)
             {
-                ChartLine drawingObject = (ChartLine)taggable;
+                ChartTrendLine drawingObject = (ChartTrendLine)taggable;
 
                 XmlPen = ValbeZa.Helper.XmlConvertHelper.ConvertToXmlPen(drawingObject.Pen);
             }
@@ -54,12 +55,15 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                 XmlPen = ValbeZa.Helper.XmlConvertHelper.ConvertToXmlPen(drawingObject.Pen);
                 XmlFill = ValbeZa.Helper.XmlConvertHelper.ConvertFromBrush(drawingObject.Fill);
             }
+#if UNRESOLVED_API
+            // 135's ChartRectangle is out of the build (another generation of the chart).
             else if (taggable is ChartRectangle)
             {
                 ChartRectangle drawingObject = (ChartRectangle)taggable;
                 XmlPen = ValbeZa.Helper.XmlConvertHelper.ConvertToXmlPen(drawingObject.Pen);
                 XmlFill = ValbeZa.Helper.XmlConvertHelper.ConvertFromBrush(drawingObject.Fill);
             }
+#endif
         }
         #endregion
 

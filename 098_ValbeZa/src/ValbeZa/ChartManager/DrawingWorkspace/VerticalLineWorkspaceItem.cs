@@ -16,8 +16,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         #region Properties
 
         /// <summary>
-        /// ShowMarker and Label are not filled from the chart line by any constructor, so they keep
-        /// their defaults.
+        /// The line's label; ShowMarker is kept for the workspace's form (the vertical line has no marker).
         /// </summary>
         public bool ShowMarker { get; set; }
         public string Label { get; set; }
@@ -28,15 +27,18 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public VerticalLineWorkspaceItem() { }
 
-        public VerticalLineWorkspaceItem(ChartVerticalLine verticalLine, PanelDescriptor panelDescriptor) : base(verticalLine, panelDescriptor) { }
+        public VerticalLineWorkspaceItem(ChartVerticalLine verticalLine, PanelDescriptor panelDescriptor) : base(verticalLine, panelDescriptor)
+        {
+            Label = verticalLine.Label;
+        }
 
         /// <summary>
         /// Creates Drawing Class in Chart
         /// </summary>
         public override IChartDrawing CreateDrawing(CtlChart chart)
         {
-            // Returns null, so this item is never redrawn on the chart; callers must handle null.
-            return null;
+            // The line stands at the time of its one point.
+            return new ChartVerticalLine(this.Points[0].Time) { Label = Label ?? string.Empty };
         }
 
         #endregion
