@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DRASALIA;
-using DrawingItemConverters;
 using ValbeZa.ChartManager.DrawingWorkspace;
+using ValbeZa.Plugins;
 
 namespace ValbeZa.ChartManager
 {
@@ -49,13 +49,14 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// The finished drawings as the workspace keeps them.
+        /// The finished drawings as the workspace keeps them, the drawings of the chart's instrument.
         /// </summary>
-        public List<BaseDrawingWorkspaceItem> GetWorkspaceItems()
+        public ChartDrawingsForInstrument GetDrawingsForInstrument(Instrument instrument)
         {
-            return _drawings.Where(d => !d.Key.IsDrawingMode)
-                .Select(d => DrawingConverter.CreateWorkspaceItem(d.Key, new PanelDescriptor(d.Value)))
-                .Where(i => i != null).ToList();
+            var drawings = new ChartDrawingsForInstrument(instrument);
+            foreach (var drawing in _drawings.Where(d => !d.Key.IsDrawingMode))
+                drawings.AddDrawing(drawing.Key, new PanelDescriptor(drawing.Value), null, true);
+            return drawings;
         }
 
         private ChartPanel GetPanel(int index)

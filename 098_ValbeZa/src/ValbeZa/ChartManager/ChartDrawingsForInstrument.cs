@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ValbeZa.Plugins;
 using System.Xml.Serialization;
 using ValbeZa.ChartManager.DrawingWorkspace;
+using DrawingItemConverters;
 
 namespace ValbeZa.ChartManager
 {
@@ -17,22 +18,29 @@ namespace ValbeZa.ChartManager
 
         public ChartDrawingsForInstrument(Instrument instrument)
         {
-
+            Instrument = instrument;
+            drawings = new List<BaseDrawingWorkspaceItem>();
         }
 
-        public ChartDrawingsForInstrument(Instrument instrument, IEnumerable<DRASALIA.Taggable> objects, PanelDescriptor panel)
+        public ChartDrawingsForInstrument(Instrument instrument, IEnumerable<DRASALIA.Taggable> objects, PanelDescriptor panel) : this(instrument)
         {
-
+            foreach (var drawing in objects)
+                AddDrawing(drawing, panel, null, false);
         }
 
+#if UNRESOLVED_API
+        // The older workspace format: ChartDrawingsForInstrumentWorkspaceItem stands nowhere, and its drawings'
+        // ChartDrawingObjectsWorkspaceItem is written against enums (DrawingEnums) that stand nowhere.
         public ChartDrawingsForInstrument(ChartDrawingsForInstrumentWorkspaceItem workspaceItem, ICore core)
         {
 
         }
+#endif
 
         public ChartDrawingsForInstrument(NewChartDrawingsForInstrumentWorkspaceItem workspaceItem, ICore core)
         {
-
+            Instrument = core?.InstrumentManager?.GetInstrument(workspaceItem.Symbol) as Instrument;
+            drawings = workspaceItem.List ?? new List<BaseDrawingWorkspaceItem>();
         }
 
         /// <summary>
@@ -40,21 +48,31 @@ namespace ValbeZa.ChartManager
         /// </summary>
         public void DrawToChart(CtlChart chart, bool checkIfColorsVisible = false)
         {
-
+            foreach (var drawing in drawings)
+                drawing.DrawObject(chart, checkIfColorsVisible);
         }
 
         public NewChartDrawingsForInstrumentWorkspaceItem GetChartDrawingsForInstrumentWorkspaceItem()
         {
-            return null;
+            return new NewChartDrawingsForInstrumentWorkspaceItem { Symbol = Instrument?.Symbol, List = drawings };
         }
 
         public void AddChartDrawings(IEnumerable<BaseDrawingWorkspaceItem> objects)
         {
+            drawings.AddRange(objects);
         }
 
+        /// <summary>
+        /// Keeps a drawing as its workspace item; a drawing of a kind that has none is not kept (null).
+        /// </summary>
         public BaseDrawingWorkspaceItem AddDrawing(object drawing, PanelDescriptor panel, string preset, bool userModeOnly)
         {
-            return null;
+            var item = drawing is DRASALIA.IChartDrawing chartDrawing ? DrawingConverter.CreateWorkspaceItem(chartDrawing, panel) : null;
+            if (item == null)
+                return null;
+            item.Preset = preset;
+            drawings.Add(item);
+            return item;
         }
 
         /// <summary>

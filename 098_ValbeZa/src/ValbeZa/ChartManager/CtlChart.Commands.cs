@@ -156,7 +156,7 @@ namespace ValbeZa.ChartManager
         /// </summary>
         internal NewChartDrawingsForInstrumentWorkspaceItem GetDrawingsWorkspaceItem()
         {
-            return new NewChartDrawingsForInstrumentWorkspaceItem { Symbol = Instrument?.Symbol, List = DrawingObjects.GetWorkspaceItems() };
+            return DrawingObjects.GetDrawingsForInstrument(Instrument).GetChartDrawingsForInstrumentWorkspaceItem();
         }
 
         /// <summary>
@@ -165,8 +165,8 @@ namespace ValbeZa.ChartManager
         /// </summary>
         internal void RestoreDrawings(NewChartDrawingsForInstrumentWorkspaceItem drawings, IList<DrawingPoint> points)
         {
-            foreach (var item in drawings?.List ?? new List<BaseDrawingWorkspaceItem>())
-                item.DrawObject(this);
+            if (drawings != null)
+                new ChartDrawingsForInstrument(drawings, _core).DrawToChart(this);
             for (int i = 0; points != null && i + 1 < points.Count; i += 2)
                 AddDrawing(new ChartTrendLine(points[i].Time, points[i].Price, points[i + 1].Time, points[i + 1].Price));
         }
