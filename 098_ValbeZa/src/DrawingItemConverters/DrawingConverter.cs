@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DRASALIA;
 using ValbeZa.ChartManager.DrawingWorkspace;
 
@@ -29,6 +30,10 @@ namespace DrawingItemConverters
                 case ChartVerticalLine line when line.GetType() == typeof(ChartVerticalLine):
                     item = new VerticalLineWorkspaceItem(line, panel);
                     points = new List<DrawingPoint> { new DrawingPoint(line.X, line.Y) };
+                    break;
+                case ChartFreeHand stroke:
+                    item = new FreeHandWorkspaceItem(stroke, panel);
+                    points = stroke.Points.Select(p => new DrawingPoint(p.Time, p.Price)).ToList();
                     break;
                 default:
                     return null;

@@ -118,7 +118,7 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         [Fact]
-        public void HorizontalAndVerticalLinesDrawnFromTheMenuArePaintedAgainWithTheirPenAfterRestore()
+        public void HorizontalVerticalAndFreeHandDrawingsFromTheMenuAreThereAgainWithTheirPenAfterRestore()
         {
             var manager = new ValbeZa.ChartManager.ChartManager();
             manager.Init(_core.Object);
@@ -134,9 +134,16 @@ namespace ValbeZa.Tests.ChartManager
                     Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
                     Mouse(market, "OnMouseUp", MouseButtons.Left, x, y);
                 }
+                ClickMenu((IChart)chart, "cmdDrawings", "cmdFreeHand");
+                Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
+                Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+                Mouse(market, "OnMouseMove", MouseButtons.Left, x + 30, y + 40);
+                Mouse(market, "OnMouseUp", MouseButtons.Left, x + 60, y + 10);
+                var stroke = market.MainPanel.Objects.OfType<ChartFreeHand>().Single();
                 var horizontal = market.MainPanel.Objects.OfType<ChartHorizontalLine>().Single();
                 var vertical = market.MainPanel.Objects.OfType<ChartVerticalLine>().Single();
-                Assert.False(horizontal.IsDrawingMode || vertical.IsDrawingMode);
+                Assert.False(horizontal.IsDrawingMode || vertical.IsDrawingMode || stroke.IsDrawingMode);
+                Assert.Equal(3, stroke.Points.Count());
                 Assert.Equal(130, horizontal.Y, 0);
                 horizontal.Set(DefaultTags.PenColor, Color.Red);
                 horizontal.Set(DefaultTags.PenWidth, 3);
@@ -148,6 +155,7 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.Equal(horizontal.Y, line.Y, 6);
                     Assert.Equal(3f, line.Pen.Width);
                     Assert.Equal(vertical.X, panel.Objects.OfType<ChartVerticalLine>().Single().X);
+                    Assert.Equal(stroke.Points.Select(p => p.Price), panel.Objects.OfType<ChartFreeHand>().Single().Points.Select(p => p.Price));
                     ((IChart)restoredChart).Draw2Image(false, false).Dispose();
                     int row = Geometry.GetYByPrice(panel, line.Y);
                     using (var image = (Bitmap)((IChart)restoredChart).Draw2Image(false, false))

@@ -130,6 +130,7 @@ namespace ValbeZa.ChartManager
                     (cmdTrendLine, cmdToolTrendLine, typeof(DRASALIA.ChartTrendLine)),
                     (cmdHorizontalLine, cmdToolHorizontalLine, typeof(DRASALIA.ChartHorizontalLine)),
                     (cmdVerticalLine, cmdToolVerticalLine, typeof(DRASALIA.ChartVerticalLine)),
+                    (cmdFreeHand, cmdToolFreeHand, typeof(DRASALIA.ChartFreeHand)),
                 };
             }
         }
@@ -221,6 +222,7 @@ namespace ValbeZa.ChartManager
             cmdRemoveAllObjects = new ToolStripMenuItem("Remove all drawings") { Name = nameof(cmdRemoveAllObjects) };
             cmdHorizontalLine = new ToolStripMenuItem("Horizontal line") { Name = nameof(cmdHorizontalLine) };
             cmdVerticalLine = new ToolStripMenuItem("Vertical line") { Name = nameof(cmdVerticalLine) };
+            cmdFreeHand = new ToolStripMenuItem("Free hand") { Name = nameof(cmdFreeHand) };
             cmdTemplates = new ToolStripMenuItem("Templates") { Name = nameof(cmdTemplates) };
             cmdTemplateLoad = new ToolStripMenuItem("Load") { Name = nameof(cmdTemplateLoad) };
             cmdTemplateSave = new ToolStripMenuItem("Save") { Name = nameof(cmdTemplateSave) };
@@ -230,11 +232,11 @@ namespace ValbeZa.ChartManager
             cmdShowEntryExitMarkers = new ToolStripMenuItem("Entry and exit markers") { Name = nameof(cmdShowEntryExitMarkers) };
             cmdShowTradeLines = new ToolStripMenuItem("Trade lines") { Name = nameof(cmdShowTradeLines) };
             tssReloadData = new ToolStripSeparator();
-            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdRemoveAllObjects });
+            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
             CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
+            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;

@@ -20,7 +20,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     /// rebuilds the drawing on a chart.
     /// </summary>
     [Serializable]
-    [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem))]
+    [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem)), XmlInclude(typeof(FreeHandWorkspaceItem))]
     public abstract class BaseDrawingWorkspaceItem
     {
         #region Draw compatibility
