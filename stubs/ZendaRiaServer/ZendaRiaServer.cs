@@ -3,6 +3,8 @@
 //  - POST /api/oauth/token (the sign-in with e-mail and password): refused, 401 with
 //    {"error":"invalid_grant","message":"The user credentials were incorrect."};
 //  - POST /api/oauth/revoke (sign-out): 200;
+//  - POST /api/photos (a post's picture, multipart form with the file under "photo"): the picture is kept as
+//    received (Photos), and the upload refused 401 {"message":"Unauthenticated."}, as nobody is signed in;
 //  - any other call, e.g. GET /api/users/api-resource-owner (the token check): 401 {"message":"Unauthenticated."},
 //    as for a user who isn't signed in.
 // Nobody signs in. Run: ZendaRiaServer.exe [port] (default 8024); the plug-in reaches it with
@@ -21,6 +23,7 @@ namespace ZendaRiaServer
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly List<string> _requests = new List<string>();
+        private readonly List<byte[]> _photos = new List<byte[]>();
 
         public ZendaRiaServer(int port = 0)
         {
@@ -48,6 +51,14 @@ namespace ZendaRiaServer
             get { lock (_requests) return _requests.ToArray(); }
         }
 
+        /// <summary>
+        /// The files of the pictures posted so far, as sent.
+        /// </summary>
+        public IList<byte[]> Photos
+        {
+            get { lock (_photos) return _photos.ToArray(); }
+        }
+
         private void Serve()
         {
             while (_listener.IsListening)
@@ -67,13 +78,34 @@ namespace ZendaRiaServer
             Console.WriteLine(call);
             lock (_requests)
                 _requests.Add(call);
-            context.Request.InputStream.CopyTo(Stream.Null);
+            var body = new MemoryStream();
+            context.Request.InputStream.CopyTo(body);
+            if (call == "POST /api/photos")
+                lock (_photos)
+                    _photos.Add(FormFile(context.Request.ContentType, body.ToArray(), "photo"));
             if (call == "POST /api/oauth/token")
                 Write(context, 401, "{\"error\":\"invalid_grant\",\"message\":\"The user credentials were incorrect.\"}");
             else if (call == "POST /api/oauth/revoke")
                 Write(context, 200, "{}");
             else
                 Write(context, 401, "{\"message\":\"Unauthenticated.\"}");
+        }
+
+        /// <summary>
+        /// The content of the named file in a multipart form, null when the form has none.
+        /// </summary>
+        private static byte[] FormFile(string contentType, byte[] body, string name)
+        {
+            var boundary = "\r\n--" + contentType.Substring(contentType.IndexOf("boundary=", StringComparison.Ordinal) + 9).Trim('"');
+            var text = Encoding.GetEncoding("ISO-8859-1").GetString(body);
+            var header = text.IndexOf("name=\"" + name + "\"", StringComparison.Ordinal);
+            if (header < 0)
+                return null;
+            var start = text.IndexOf("\r\n\r\n", header, StringComparison.Ordinal) + 4;
+            var end = text.IndexOf(boundary, start, StringComparison.Ordinal);
+            var file = new byte[end - start];
+            Array.Copy(body, start, file, 0, file.Length);
+            return file;
         }
 
         private static void Write(HttpListenerContext context, int status, string body)

@@ -192,6 +192,10 @@ namespace SocialNetworkPlugins
 			{
 				ShowMessage(e.Message);
 			}
+			catch (ValbeZa.Plugins.ZendaRia.Exceptions.ZendaRiaException e)
+			{
+				ShowMessage(e.Message);
+			}
 		}
 
 		public void Post(IWin32Window owner, SocialNetworkPost post, bool showDisclaimer)
@@ -244,7 +248,8 @@ namespace SocialNetworkPlugins
 		}
 
 		/// <summary>
-		/// Shares the post's text and picture into each of the community's sources, and waits until all have it.
+		/// Shares the post's text and picture into each of the community's sources, and waits until all have it. A
+		/// source's refusal is thrown as the service's own exception.
 		/// </summary>
 		internal static void PostToChannels(ZendaRiaSocial.SharingSourceChannel[] channels, SocialNetworkPost post)
 		{
@@ -254,7 +259,7 @@ namespace SocialNetworkPlugins
 				Content = post.Message ?? post.TextGetter?.Invoke(),
 				Photos = image == null ? new List<Image>() : new List<Image> { image }
 			};
-			Task.WhenAll(System.Linq.Enumerable.Select(channels, channel => channel.Source.SharePostAsync(content))).Wait();
+			Task.WhenAll(System.Linq.Enumerable.Select(channels, channel => channel.Source.SharePostAsync(content))).GetAwaiter().GetResult();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,8 +22,8 @@ namespace ZendaRiaSocial
                 return new SharingSourceChannel[0];
 
             var channels = new List<SharingSourceChannel>();
-            foreach (var source in await sharingManager.GetSharingSourcesAsync(false, true, true))
-                channels.Add(new SharingSourceChannel(source, await source.CanShareIntoAsync()));
+            foreach (var source in await sharingManager.GetSharingSourcesAsync(false, true, true).ConfigureAwait(false))
+                channels.Add(new SharingSourceChannel(source, await source.CanShareIntoAsync().ConfigureAwait(false)));
             return channels;
         }
 

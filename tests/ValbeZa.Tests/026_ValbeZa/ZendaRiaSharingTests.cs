@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.SocialNetworks;
+using ValbeZa.ZendaRia.ZendaRiaServices;
 using Xunit;
 
 namespace ValbeZa.Tests.SocialNetworks
@@ -13,29 +16,49 @@ namespace ValbeZa.Tests.SocialNetworks
     {
         /// <summary>
         /// The community network that the social networks plug-in creates refuses a post about a futures contract
-        /// (only its continuous series may be shared), and with nobody signed in it has no channel: a post about a
-        /// stock goes nowhere, without failing.
+        /// (only its continuous series may be shared). A chart's post goes through the community's sharing manager
+        /// into its public place: the picture the chart draws reaches the stand-in, whose refusal (nobody is signed
+        /// in) comes back; the public place is the only channel, and nobody may publish signals there.
         /// </summary>
         [Fact]
-        public void ContractPostIsRefusedAndNothingIsSharedWithoutChannels()
+        public void ChartPictureReachesTheServiceWhichRefusesAnUnsignedUser()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-sn-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var network = core.SnManager.ZendaRia;
-            var contract = new Instrument((ICore)null) { Id = 7, Symbol = "ESZ6", MasterInstrumentId = 3 };
-            var stock = new Instrument((ICore)null) { Id = 8, Symbol = "AAPL" };
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            using (var picture = new Bitmap(40, 30))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address });
+                var network = core.SnManager.ZendaRia;
+                var contract = new Instrument((ICore)null) { Id = 7, Symbol = "ESZ6", MasterInstrumentId = 3 };
+                var refusal = Assert.Throws<PostNotValidException>(() => network.SharePost(new SocialNetworkPost { Message = "ES", Attachment = new SocialNetworkPostAttachment { Instrument = contract } }));
+                Assert.Contains("continuous series", refusal.Message);
+                Assert.Empty(server.Photos);
 
-            var refusal = Assert.Throws<PostNotValidException>(() => network.SharePost(new SocialNetworkPost { Message = "ES", Attachment = new SocialNetworkPostAttachment { Instrument = contract } }));
-            Assert.Contains("continuous series", refusal.Message);
+                var stock = new Instrument((ICore)null) { Id = 8, Symbol = "AAPL" };
+                picture.SetPixel(3, 4, Color.Red);
+                var chart = new Mock<IChart>();
+                chart.SetupGet(c => c.Instrument).Returns(stock);
+                chart.SetupProperty(c => c.HistoryRequest, new DatafeedHistoryRequest(stock, TimeFrame.Day1, 300));
+                chart.Setup(c => c.Draw2Image(false, false)).Returns(picture);
+                var post = core.SnManager.PostCreator.GetPostForChart(chart.Object, null, false, null);
+                post.Attachment = new SocialNetworkPostAttachment { Instrument = stock };
 
-            network.SharePost(new SocialNetworkPost { Message = "AAPL", Attachment = new SocialNetworkPostAttachment { Instrument = stock } });
-            IEnumerable<ISocialChannel> channels = null;
-            network.GetChannels((found, error) => channels = found);
-            for (var i = 0; i < 50 && channels == null; i++)
-                System.Threading.Thread.Sleep(100);
-            Assert.Empty(channels);
-            Assert.Empty(network.GetChannelsForShareSignalsAsync().Result);
+                var serviceRefusal = Assert.Throws<ZendaRiaAuthServiceException>(() => network.SharePost(post));
+                Assert.Equal("Unauthenticated.", serviceRefusal.Message);
+                using (var sent = new Bitmap(new MemoryStream(server.Photos.Single())))
+                {
+                    Assert.Equal(picture.Size, sent.Size);
+                    Assert.Equal(Color.Red.ToArgb(), sent.GetPixel(3, 4).ToArgb());
+                }
+
+                IEnumerable<ISocialChannel> channels = null;
+                network.GetChannels((found, error) => channels = found);
+                for (var i = 0; i < 50 && channels == null; i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal("Public", channels.Single().Channel);
+                Assert.Empty(network.GetChannelsForShareSignalsAsync().Result);
+            }
         }
 
         /// <summary>

@@ -26,6 +26,7 @@ namespace ValbeZa.ZendaRia
         private IEnumerable<TraderChallengeAccount> _cachedTraderChallengeAccounts = null;
         private IApiServices _services;
         private ZendaRiaApiAuthenticator _apiAuthenticator;
+        private Sharing.SharingManager _sharingManager;
         private DateTime _approxNow = DateTime.Now;
         private bool _loginPending = false;
 
@@ -43,6 +44,7 @@ namespace ValbeZa.ZendaRia
             this._apiAuthenticator = new ZendaRiaApiAuthenticator(core);
             this._apiAuthenticator.StatusChanged += this.ApiAuthenticator_StatusChanged;
             this._apiAuthenticator.WebLoginRequested += this.ApiAuthenticator_WebLoginRequested;
+            this._sharingManager = new Sharing.SharingManager(this._apiAuthenticator);
         }
 
         /// <summary>
@@ -87,10 +89,7 @@ namespace ValbeZa.ZendaRia
 
         public IZendaRiaApiAuthenticator ApiAuthenticator => this._apiAuthenticator;
 
-        /// <summary>
-        /// The sharing manager stands nowhere in the build and no part calls it.
-        /// </summary>
-        public ISharingManager SharingManager => null;
+        public ISharingManager SharingManager => this._sharingManager;
         IApiServices IZendaRiaServicesPlugin.Services => this._services;
 
         #endregion

@@ -28,6 +28,14 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
             get { return new Uri(_core?.GetServerLocation(ValbeZaServerType.ZendaRia) ?? DefaultServiceUri); }
         }
 
+        /// <summary>
+        /// The token the service gave at sign-in, none while nobody is signed in.
+        /// </summary>
+        internal ZendaRiaTokenDescription Token
+        {
+            get { return _token; }
+        }
+
         public bool IsAuthenticated
         {
             get { return _status == ZendaRiaConnectionStatus.Connected; }
@@ -117,7 +125,7 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
             return await VerifyTokenAsync(token) ? token : null;
         }
 
-        private static JObject ParseBody(string content)
+        internal static JObject ParseBody(string content)
         {
             try
             {
