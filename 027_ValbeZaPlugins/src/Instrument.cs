@@ -1140,8 +1140,7 @@ namespace ValbeZa.Plugins
 
         public void InsertMapItem(InstrumentMapItem mapItem)
         {
-            // Throws when no mappings have been set yet, because GetMap returns null.
-            _items = GetMap().Where(t => t.DatafeedId != mapItem.DatafeedId).Concat(new[] { mapItem }).ToList();
+            _items = (GetMap() ?? new List<InstrumentMapItem>()).Where(t => t.DatafeedId != mapItem.DatafeedId).Concat(new[] { mapItem }).ToList();
         }
 
         public IEnumerable<InstrumentMapItem> GetMap()

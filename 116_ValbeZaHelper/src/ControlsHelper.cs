@@ -218,10 +218,7 @@ namespace ValbeZa.Helper
             Func<TControl, TResult> action)
             where TControl : ISynchronizeInvoke
         {
-          
-            // This returns the default value of TResult without running the action, so
-            // reference-type results are null and value-type results are zero.
-            return default(TResult);
+            return control.InvokeRequired ? (TResult)control.Invoke(action, new object[] { control }) : action(control);
         }
 
         /// <summary>
@@ -240,7 +237,10 @@ namespace ValbeZa.Helper
             Action<TControl> action)
             where TControl : ISynchronizeInvoke
         {
-            
+            if (control.InvokeRequired)
+                control.Invoke(action, new object[] { control });
+            else
+                action(control);
         }
 
         /// <summary>
@@ -268,7 +268,10 @@ namespace ValbeZa.Helper
             TParam param) 
             where TControl: ISynchronizeInvoke
         {
-
+            if (control.InvokeRequired)
+                control.Invoke(action, new object[] { control, param });
+            else
+                action(control, param);
         }
 
         /// <summary>
@@ -335,6 +338,7 @@ namespace ValbeZa.Helper
         /// </param>
         public static void InvokeOnUiIfRequired(ICore core, Action action)
         {
+            InvokeOnUiIfRequired(core, () => { action(); return true; });
         }
 
         /// <summary>
@@ -349,7 +353,7 @@ namespace ValbeZa.Helper
         /// </param>
         public static void InvokeOnUiIfRequired(ICore core, Action<ICore> action)
         {
-
+            InvokeOnUiIfRequired(core, () => { action(core); return true; });
         }
 
         /// <summary>
@@ -367,7 +371,11 @@ namespace ValbeZa.Helper
         /// </param>
         public static void InvokeOnUiIfRequired(ICore core, Delegate method, params object[] @params)
         {
-
+            var ui = core?.GuiManager?.MainWindow;
+            if (ui != null && ui.InvokeRequired)
+                ui.Invoke(method, @params);
+            else
+                method.DynamicInvoke(@params);
         }
 
         /// <summary>
@@ -389,8 +397,10 @@ namespace ValbeZa.Helper
         /// </returns>
         public static T InvokeOnUiIfRequired<T>(ICore core, Func<T> action)
         {
-            // The function is not run on any thread, and the return is default(T).
-            return default(T);
+            // The main window's thread is the UI thread; without a main window (or its handle) the
+            // caller's thread runs it.
+            var ui = core?.GuiManager?.MainWindow;
+            return ui != null && ui.InvokeRequired ? (T)ui.Invoke(action) : action();
         }
 
         /// <summary>

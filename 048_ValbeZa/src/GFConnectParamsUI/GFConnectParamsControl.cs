@@ -33,15 +33,24 @@ namespace GFConnectParamsUI
 
         // SelectedItem must wrap a GFConnectionMode; any other item type throws here, the same as
         // an empty selection.
-        var connection = cboConnectionMode.SelectedItem as ListBoxItem<GFConnectionMode>;
-        if (connection == null)
+        var connection = cboConnectionMode.SelectedItem as NListBoxItem;
+        if (!(connection?.Value is GFConnectionMode))
           throw new InvalidOperationException();
         // The show-instruments flag is passed straight from the checkbox, which starts checked.
-        return (DatafeedConnectParameters) new GFDatafeedConnectParameters(connection.Item, this.login.Text, this.password.Text, this.checkBoxShowGFInstruments.Checked);
+        return (DatafeedConnectParameters) new GFDatafeedConnectParameters((GFConnectionMode) connection.Value, this.login.Text, this.password.Text, this.checkBoxShowGFInstruments.Checked);
       }
-      // The setter ignores its value, so parameters cannot be loaded back into the form this way.
       set
       {
+        if (value == null)
+          return;
+        this.login.Text = value.GetAsString(GFDatafeedConnectParameters.LoginKey) ?? string.Empty;
+        this.password.Text = value.GetAsString(GFDatafeedConnectParameters.PasswordKey) ?? string.Empty;
+        foreach (NListBoxItem item in this.cboConnectionMode.Items)
+          if (item.Value.ToString() == value.GetAsString(GFDatafeedConnectParameters.ModeKey))
+            this.cboConnectionMode.SelectedItem = item;
+        object show;
+        if (value.TryGetValue(GFDatafeedConnectParameters.ShowGFInstrumentsKey, out show))
+          this.checkBoxShowGFInstruments.Checked = Convert.ToBoolean(show);
       }
     }
 
@@ -53,10 +62,12 @@ namespace GFConnectParamsUI
     public override void SetUpDefaults(AccountConnection accountConnection)
     {
       // A null connection or null fields leave the boxes empty rather than throwing.
-      this.login.Text = accountConnection?.Login ?? string.Empty;
-      this.password.Text = accountConnection?.Password ?? string.Empty;
+      this.login.Text = accountConnection?.DatafeedParameters?.GetAsString(GFDatafeedConnectParameters.LoginKey) ?? string.Empty;
+      this.password.Text = accountConnection?.DatafeedParameters?.GetAsString(GFDatafeedConnectParameters.PasswordKey) ?? string.Empty;
     }
 
+#if UNRESOLVED_API
+    // Another generation of the instrument filter (name/ISIN values, market flags); nothing calls it.
     public static IInstrumentsFilter GetInstrumentsFilter()
     {
       return new InstrumentsFilter()
@@ -74,6 +85,8 @@ namespace GFConnectParamsUI
         Hotstocks_Instruments = false
       };
     }
+
+#endif
 
     public override bool ShowFinishDisclaimer() => true;
 

@@ -4,15 +4,13 @@ using GF.Api;
 using GF.Api.Contracts;
 using GF.Api.Contracts.Quotes;
 using GF.Api.Positions;
+using IPosition = GF.Api.Positions.IPosition;
 using GF.Api.Values.Orders;
-using GF.Api.Values.Positions;
 using GF.Api.Values.Quotes;
-using GF.Api.Values.Subscriptions;
 
 using ValbeZa.GF;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Utils;
-using GF.Api.Contracts.Dictionaries;
 using ValbeZa.Plugins.Broker.FxPro;
 
 namespace GFMappingUtils
@@ -57,15 +55,15 @@ namespace GFMappingUtils
             case GF.Api.Values.Orders.OrderState.Filled:
                 return ValbeZa.Plugins.OrderState.Filled;
             case GF.Api.Values.Orders.OrderState.New:
-                return ValbeZa.Plugins.OrderState.Submitted;
+                return ValbeZa.Plugins.OrderState.Accepted;
             case GF.Api.Values.Orders.OrderState.Cancelled:
                 return ValbeZa.Plugins.OrderState.Cancelled;
             case GF.Api.Values.Orders.OrderState.Suspended:
-                // Suspended and all unlisted states map to None, just as the fallback does.
-                return ValbeZa.Plugins.OrderState.None;
+                // Suspended and all unlisted states map to Unknown, just as the fallback does.
+                return ValbeZa.Plugins.OrderState.Unknown;
         }
 
-        return ValbeZa.Plugins.OrderState.None;
+        return ValbeZa.Plugins.OrderState.Unknown;
     }
 
     public static ValbeZa.Plugins.OrderDirection FromApiOrderSide(GF.Api.Values.Orders.OrderSide side)
@@ -77,7 +75,7 @@ namespace GFMappingUtils
         case GF.Api.Values.Orders.OrderSide.Sell:
             return ValbeZa.Plugins.OrderDirection.Sell;
       }
-      return ValbeZa.Plugins.OrderDirection.None;
+      return default(ValbeZa.Plugins.OrderDirection);
     }
 
     public static DateTime NormalizeTime(DateTime v, ITimeFrame t = null, IInstrument instrument = null)

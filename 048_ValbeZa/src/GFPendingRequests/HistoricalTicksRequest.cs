@@ -18,5 +18,9 @@ namespace GFPendingRequests
     public readonly object Tag;
     public readonly IContract Contract;
     public readonly List<GF.Api.Subscriptions.Ticks.Tick> Ticks;
+
+    public HistoricalTicksRequest(int id) : base(id)
+    {
+    }
   }
 }

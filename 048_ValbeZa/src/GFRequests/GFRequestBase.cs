@@ -11,10 +11,14 @@ namespace GFRequests
   internal abstract class GFRequestBase : IRequest
   {
     public ISubscription Subscription;
-    private readonly int id;
+    private int id;
     private bool cancelled;
 
-    public int Id => this.id;
+    public int Id
+    {
+      get => this.id;
+      set => this.id = value;
+    }
 
     public bool IsCancelled
     {

@@ -182,6 +182,13 @@ namespace Nevron.UI.WinForm.Controls
 			this.Items = new NListBoxItemCollection(base.Items);
 		}
 
+		// Appearance settings of the toolkit's combo box; the WinForms combo box draws its own list.
+		public bool BeveledItems { get; set; }
+
+		public global::System.Drawing.Point MenuPosition { get; set; }
+
+		public bool ThreeState { get; set; }
+
 		public new NListBoxItemCollection Items { get; private set; }
 
 		public NComboBoxTextBoxStyle TextBox { get; } = new NComboBoxTextBoxStyle();

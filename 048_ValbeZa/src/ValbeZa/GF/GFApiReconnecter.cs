@@ -6,7 +6,6 @@ using GF.Api;
 using GF.Api.Connection;
 using GF.Api.Logger;
 using GF.Api.Threading;
-using GF.Api.Utils;
 
 namespace ValbeZa.GF
 {

@@ -31,10 +31,7 @@ namespace ValbeZa.GF
 
     public override bool NeedShowDisclaimer => true;
 
-    /// <summary>
-    /// No IDatafeed is created here; callers receive null.
-    /// </summary>
-    public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => (IDatafeed) null;
+    public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => new GFDatafeed(this, accountConnection);
 
     public override IDatafeedConnectParamsControl CreateConnectParamsControl()
     {

@@ -32,7 +32,7 @@ namespace ValbeZa.MetnorneTix5
 
         public string GetSymbol(IInstrument instrument)
         {
-            var symbol = instrument.GetMappedSymbolFullExplicitly(_datafeedManagerId);
+            var symbol = instrument.GetMapItem(_datafeedManagerId)?.Symbol;
 
             // An empty or whitespace mapping gives an empty string rather than null.
             if (string.IsNullOrWhiteSpace(symbol))

@@ -155,7 +155,7 @@ namespace ValbeZa.MetnorneTix5 {
                 // with the same symbol therefore get separate instruments.
                 string symbol = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", s.Name, uniqueBrokerName)
                     .ToUpperInvariant();
-                Instrument inst = Core.InstrumentManager.GetInstrument(symbol);
+                Instrument inst = Core.InstrumentManager.GetInstrument(symbol) ?? new Instrument(Core);
                 // Instruments whose mapping for this datafeed was set explicitly are kept out of
                 // the stale-mapping deactivation below. They are still updated and imported.
                 if (inst.IsValid && inst.IsMappingExplicitlySet(_datafeedManager.Id)) {
@@ -326,7 +326,7 @@ namespace ValbeZa.MetnorneTix5 {
                 // This looks up by broker symbol through the mapping saved in the first pass.
                 // Symbols skipped there, such as unknown types, are not valid here and are left
                 // out of every list.
-                Instrument inst = Core.InstrumentManager.GetInstrument(s.Name, _datafeedManager.Id);
+                Instrument inst = Core.InstrumentManager.GetInstrument(s.Name, _datafeedManager.Id) ?? new Instrument(Core);
                 if (!inst.IsValid) {
                     continue;
                 }
