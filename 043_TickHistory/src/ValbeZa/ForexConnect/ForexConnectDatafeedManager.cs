@@ -30,7 +30,7 @@ public class ForexConnectDatafeedManager : DatafeedManagerBase
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return null;
+			return "ForexConnect";
 		}
 	}
 
@@ -39,20 +39,20 @@ public class ForexConnectDatafeedManager : DatafeedManagerBase
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return null;
+			return "ForexConnect datafeed and broker";
 		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
 	{
-		return null;
+		return new ForexConnectDatafeed(this, accountConnection);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override IDatafeedConnectParamsControl CreateConnectParamsControl()
 	{
-		return null;
+		return new ConnectParams.ForexConnectParamsControl();
 	}
 
 	public override bool IsBroker
