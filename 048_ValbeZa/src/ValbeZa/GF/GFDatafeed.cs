@@ -90,7 +90,6 @@ namespace ValbeZa.GF
 
         public override void Disconnect(bool isManualDisconnect)
         {
-            _reconnecter?.StopReconnecting();
             SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
         }
 
