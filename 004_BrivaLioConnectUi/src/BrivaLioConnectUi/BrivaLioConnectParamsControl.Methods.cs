@@ -8,6 +8,9 @@ namespace BrivaLioConnectUi
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,6 @@
 using ValbeZa.Plugins;
 using ValbeZa.BrivaLio;
+using Datafeed.WebSocket;
 using System.Runtime.CompilerServices;
 
 namespace BrivaLioConnectUi
@@ -16,15 +17,33 @@ namespace BrivaLioConnectUi
         public BrivaLioConnectParamsControl(BrivaLioDatafeedManager Datafeed)
         {
             _datafeedManager = Datafeed;
+            InitializeComponent();
         }
 
         public override DatafeedConnectParameters ConnectParameters
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get
+            {
+                return new DatafeedConnectParameters
+                {
+                    { WebSocketDatafeed.UserNameKey, textBox1.Text },
+                    { WebSocketDatafeed.PasswordKey, textBox2.Text },
+                    { WebSocketDatafeed.QuotesMethodKey, GetQuotesMethodValue().ToString() }
+                };
+            }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set
+            {
+                if (value == null)
+                    return;
+                textBox1.Text = value.GetAsString(WebSocketDatafeed.UserNameKey) ?? string.Empty;
+                textBox2.Text = value.GetAsString(WebSocketDatafeed.PasswordKey) ?? string.Empty;
+                GetQuotesMethod method;
+                if (System.Enum.TryParse(value.GetAsString(WebSocketDatafeed.QuotesMethodKey), out method))
+                    SetQuotesMethodValue(method);
+            }
         }
 
         /// <summary>
@@ -39,6 +58,7 @@ namespace BrivaLioConnectUi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetUpDefaults(AccountConnection connection)
         {
+            ConnectParameters = connection?.DatafeedParameters;
         }
 
         /// <summary>

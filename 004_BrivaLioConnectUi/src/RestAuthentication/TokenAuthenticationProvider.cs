@@ -1,5 +1,6 @@
 namespace RestAuthentication
 {
+    using ValbeZa.Helper;
     using ValbeZa.Helper.RestClient;
     using Authenticators;
     using Authorization;
@@ -7,6 +8,7 @@ namespace RestAuthentication
     using Datafeed.WebSocket;
     using Sessions;
     using RestSharp;
+    using RestRequest = RestSharp.RestRequest;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -17,7 +19,7 @@ namespace RestAuthentication
     {
         private readonly WebSocketDatafeed datafeed;
 
-        public TokenAuthenticationProvider(WebSocketDatafeed datafeed) : base(datafeed)
+        public TokenAuthenticationProvider(WebSocketDatafeed datafeed)
         {
             this.datafeed = datafeed;
         }
@@ -38,7 +40,8 @@ namespace RestAuthentication
             IRestResponse<SessionResponse> response = await this.datafeed.Client.ExecuteAsync<SessionResponse>(new RestRequest("authenticate/password", Method.POST) { 
                 RequestFormat = DataFormat.Json
             }.AddBody(this.datafeed.Account).AddHeader("Accept", "application/json"));
-            return response.Data.data.token;
+            // A refused login carries no session data, and gives no token.
+            return response.Data?.data?.token;
         }
 
         protected override Task<IAuthenticator> CreateAuthenticatorAsync(string token) => 

@@ -28,13 +28,13 @@ namespace ValbeZa.BrivaLio
         public override string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return "BrivaLio"; }
         }
 
         public override string Description
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return "BrivaLio options broker and datafeed"; }
         }
 
         /// <summary>
@@ -88,18 +88,19 @@ namespace ValbeZa.BrivaLio
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return null;
+            return new BrivaLioConnectUi.BrivaLioConnectParamsControl(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new Datafeed.WebSocket.WebSocketDatafeed(this, accountConnection);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void Init(ICore core)
         {
+            base.Init(core);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
