@@ -166,6 +166,34 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        [Fact]
+        public void DrawingsStayWithTheirInstrumentWhenTheChartShowsAnother()
+        {
+            using (var chart = (IDisposable)OpenChart())
+            {
+                var market = Market((IChart)chart);
+                ((IChart)chart).Draw2Image(false, false).Dispose();
+                int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
+                ClickMenu((IChart)chart, "cmdDrawings", "cmdHorizontalLine");
+                Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
+                Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+
+                var request = ((IChart)chart).HistoryRequest;
+                foreach (var symbol in new[] { "OTHER", "TEST" })
+                {
+                    var instrument = symbol == "TEST" ? _instrument : new Instrument(_core.Object) { Symbol = symbol, InstrumentType = InstrumentType.Stock };
+                    ((IChart)chart).HistoryRequest = new DatafeedHistoryRequest(instrument, request.TimeFrame, 30);
+                    for (var wait = DateTime.Now.AddSeconds(20); ((IChart)chart).HistoryRequestPending != null && DateTime.Now < wait; Thread.Sleep(10))
+                        Application.DoEvents();
+                    var lines = market.MainPanel.Objects.OfType<ChartHorizontalLine>().ToList();
+                    if (symbol == "OTHER")
+                        Assert.Empty(lines);
+                    else
+                        Assert.Equal(130, lines.Single().Y, 0);
+                }
+            }
+        }
+
         /// <summary>
         /// Saves the chart manager's part of the workspace to XML and restores it in a new chart manager, the bars
         /// coming after the chart is restored, as they do from a datafeed; answers the restored chart.

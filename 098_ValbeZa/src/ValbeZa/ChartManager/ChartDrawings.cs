@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
 using ValbeZa.ChartManager.DrawingWorkspace;
@@ -25,34 +26,42 @@ namespace ValbeZa.ChartManager
 			}
 		}
 
+		/// <summary>
+		/// Keeps the drawings of an instrument in place of those it had.
+		/// </summary>
 		public void InsertDrawings(ChartDrawingsForInstrument drawingsForInstrument)
 		{
-
+			this.drawings.RemoveAll(d => Equals(d.Instrument, drawingsForInstrument.Instrument));
+			this.drawings.Add(drawingsForInstrument);
 		}
 
 		public ChartDrawingsForInstrument GetDrawings(Instrument instrument)
 		{
-			return null;
+			return this.drawings.FirstOrDefault(d => Equals(d.Instrument, instrument));
 		}
 
+#if UNRESOLVED_API
+		// The older workspace format: ChartDrawingsWorkspaceItem stands nowhere.
 		public ChartDrawings(ChartDrawingsWorkspaceItem workspaceItem, ICore core)
 		{
 
 		}
+#endif
 
-		public ChartDrawings(NewChartDrawingsWorkspaceItem workspaceItem, ICore core)
+		public ChartDrawings(NewChartDrawingsWorkspaceItem workspaceItem, ICore core) : this()
 		{
-
+			foreach (var item in workspaceItem?.Items ?? new List<NewChartDrawingsForInstrumentWorkspaceItem>())
+				this.drawings.Add(new ChartDrawingsForInstrument(item, core));
 		}
 
 		public ChartDrawings()
 		{
-
+			this.drawings = new List<ChartDrawingsForInstrument>();
 		}
 
 		public NewChartDrawingsWorkspaceItem GetChartDrawingsFromWorkspace()
 		{
-			return null;
+			return new NewChartDrawingsWorkspaceItem { Items = this.drawings.Select(d => d.GetChartDrawingsForInstrumentWorkspaceItem()).ToList() };
 		}
 	}
 }

@@ -21,6 +21,7 @@ namespace ValbeZa.ChartManager
     {
         private static SingletonServicesControl _services;
         private ChartDrawingObjects _drawingObjects;
+        private readonly ChartDrawings _drawingsOfInstruments = new ChartDrawings();
         private readonly List<IChartPanelObject> _tradeMarkers = new List<IChartPanelObject>();
         private ChartTradeMarkersViewMode _tradeMarkersViewMode = ChartTradeMarkersViewMode.Hidden;
 
@@ -149,6 +150,19 @@ namespace ValbeZa.ChartManager
         internal void AddDrawing(IChartDrawing drawing)
         {
             DrawingObjects.AddFinishedDrawing(drawing);
+        }
+
+        /// <summary>
+        /// When the chart shows another instrument: keeps the drawings of the one it showed, and draws those the
+        /// new one had.
+        /// </summary>
+        private void SwitchDrawings(Instrument from, Instrument to)
+        {
+            if (from == null || Equals(from, to))
+                return;
+            _drawingsOfInstruments.InsertDrawings(DrawingObjects.GetDrawingsForInstrument(from));
+            DrawingObjects.Clear();
+            _drawingsOfInstruments.GetDrawings(to)?.DrawToChart(this);
         }
 
         /// <summary>

@@ -68,6 +68,7 @@ namespace ValbeZa.ChartManager
             {
                 var args = new HistoryRequestChangedEventArgs(_historyRequest, value);
                 HistoryRequestChanging?.Invoke(this, args);
+                SwitchDrawings(_historyRequest?.Instrument as Instrument, value?.Instrument as Instrument);
                 _historyRequest = value;
                 Text = value?.Instrument?.Symbol;
                 HistoryRequestChanged?.Invoke(this, args);
