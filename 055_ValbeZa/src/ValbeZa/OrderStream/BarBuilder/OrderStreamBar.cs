@@ -1,7 +1,4 @@
-using ValbeZa.DTO;
-using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserFunctions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,7 +15,7 @@ namespace ValbeZa.OrderStream.Control
         /// </summary>
         private static readonly Int32 MaxLevelCount = Enum.GetNames(typeof(StatLevel)).Length;
 
-        public List<StatisticLevelParams> Params;
+        public List<StatisticLevelParams> Params = new List<StatisticLevelParams>();
 
         #region Get
 
@@ -33,6 +33,16 @@ namespace ValbeZa.OrderStream.Control
             get { return Params.Where(x => true).Select(x => (Int32)x.Level).DefaultIfEmpty(0).Max(); }
         }
         #endregion
+
+        [XmlIgnore]
+        internal StatisticLevels Levels => this;
+
+        /// <summary>
+        /// The levels shown at a location.
+        /// </summary>
+        internal IEnumerable<StatisticLevelParams> Get(LocationType location) => Params.Where(x => x.Location == location);
+
+        internal void AddTopLevel(StatLevel level) => Params.Add(new StatisticLevelParams(level, true, Color.Gray, level.ToString()) { Location = LocationType.Top });
 
         public bool IsValid()
         {
@@ -80,6 +90,9 @@ namespace ValbeZa.OrderStream.Control
                 level = value;
             }
         }
+        [XmlAttribute]
+        public LocationType Location { get; set; }
+
         [XmlAttribute]
         public Boolean Checked
         {

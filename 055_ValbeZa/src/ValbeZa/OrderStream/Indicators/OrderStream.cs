@@ -10,6 +10,7 @@ namespace ValbeZa.OrderStream.Indicators
     using System.Drawing.Drawing2D;
     using System.Drawing.Imaging;
     using System.Xml.Serialization;
+    using System.Collections.Generic;
 
     [Description("OrderStream indicator for creating footprint chart")]
     public class OrderStream : OrderStreamIndicatorBase, IOrderStreamMainIndicator
@@ -34,14 +35,57 @@ namespace ValbeZa.OrderStream.Indicators
 
         protected override void OnInit()
         {
+            _processOrderStream = InitOrderStream();
+            _checkInit = true;
         }
 
+        /// <summary>
+        /// Takes the order-stream bars of the chart's bars, so painting reads the latest rows.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (_processOrderStream)
+                Bars4Paint = GetBarsForChart();
         }
 
+        /// <summary>
+        /// The order-stream bars the last calculation took, oldest first.
+        /// </summary>
+        [Browsable(false)]
+        [XmlIgnore]
+        public List<OrderStreamBar> Bars4Paint { get; private set; } = new List<OrderStreamBar>();
+
+        /// <summary>
+        /// Paints each bar's price levels as cells "bid x ask" across the bar's slot, coloured
+        /// by the side that won the level.
+        /// </summary>
         public override void OnPaint(Graphics g, Rectangle bounds, double min, double max)
         {
+            var bars = Bars4Paint;
+            if (!_processOrderStream || bars.Count == 0 || max <= min)
+            {
+                PaintWarningsIfNeed(g, StatisticsFont, bounds, false, false);
+                return;
+            }
+            var slot = (float)bounds.Width / bars.Count;
+            var step = _barSeries.LevelPrice(max) - _barSeries.LevelPrice(max - Instrument.TickSize * System.Math.Max(1, QuotesPerLevel));
+            _intervalHeight = System.Math.Max(1, bounds.Height * step / (max - min));
+            using (var text = new SolidBrush(_cellTextColor))
+            using (var grow = new SolidBrush(_growColor))
+            using (var fall = new SolidBrush(_fallColor))
+            {
+                for (var i = 0; i < bars.Count; i++)
+                {
+                    foreach (var row in bars[i].AskBidRows)
+                    {
+                        var y = bounds.Bottom - (float)((row.Key - min) / (max - min) * bounds.Height) - (float)_intervalHeight;
+                        var cell = new RectangleF(bounds.Left + i * slot, y, slot - 1, (float)_intervalHeight);
+                        if (ColorizeCells)
+                            g.FillRectangle(row.Value.AskVolume >= row.Value.BidVolume ? grow : fall, cell);
+                        g.DrawString(row.Value.BidVolume + "x" + row.Value.AskVolume, StatisticsFont, text, cell.Location);
+                    }
+                }
+            }
         }
 
         private void DrawText(Graphics g, Rectangle bounds)
@@ -83,11 +127,11 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         [InputParameter]
         [Description("Period to calculate max. value of OrderStream candles")]
-        public CalculatePeriod PeriodToCalculate { get { return _periodToCalculate; } set { } }
+        public CalculatePeriod PeriodToCalculate { get { return _periodToCalculate; } set { _periodToCalculate = value; } }
 
         [InputParameter]
         [Description("Coloring mode for OrderStream row background")]
-        public ColoringMode ColoringMode { get { return _coloringMode; } set { } }
+        public ColoringMode ColoringMode { get { return _coloringMode; } set { _coloringMode = value; } }
 
         [InputParameter]
         [Description("Imbalance ratio")]
@@ -112,17 +156,17 @@ namespace ValbeZa.OrderStream.Indicators
         [XmlIgnore]
         [InputParameter]
         [Description("Color of row if ask < bid")]
-        public Color GrowColor { get { return _growColor; } set { } }
+        public Color GrowColor { get { return _growColor; } set { _growColor = value; } }
 
         [XmlIgnore]
         [InputParameter]
         [Description("Color of row if ask > bid")]
-        public Color FallColor { get { return _fallColor; } set { } }
+        public Color FallColor { get { return _fallColor; } set { _fallColor = value; } }
 
         [XmlIgnore]
         [InputParameter]
         [Description("Color of text")]
-        public Color TextColor { get { return _cellTextColor; } set { } }
+        public Color TextColor { get { return _cellTextColor; } set { _cellTextColor = value; } }
 
         [XmlIgnore]
         [InputParameter]
@@ -168,10 +212,10 @@ namespace ValbeZa.OrderStream.Indicators
 
         #region Fields
         /// <summary>
-        /// Defaults: values are calculated over the current bar only and rows are not coloured.
+        /// Defaults: values are calculated over the current bar only, rows coloured by ask and bid sum.
         /// </summary>
-        private CalculatePeriod _periodToCalculate = CalculatePeriod.CurrentBar;
-        private ColoringMode _coloringMode = ColoringMode.None;
+        private CalculatePeriod _periodToCalculate = CalculatePeriod.Candle;
+        private ColoringMode _coloringMode = ColoringMode.AskBidSum;
         private Color _cellTextColor = Color.White;
         /// <summary>
         /// Default grow and fall colours are a muted green and a muted red.

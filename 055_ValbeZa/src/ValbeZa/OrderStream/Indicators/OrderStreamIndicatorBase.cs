@@ -3,39 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.API;
-using ValbeZa.UserCode;
-using ValbeZa.Caches;
-using ValbeZa.Data;
-using ValbeZa.DTO;
-using ValbeZa.Extensions;
-using ValbeZa.UserCode.Formatters;
 using ValbeZa.OrderStream.BarBuilder;
 using ValbeZa.OrderStream.Control;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Plugins.Broker.DAS;
-using ValbeZa.Plugins.Broker.DAS.Orders;
-using ValbeZa.Plugins.Broker.Simulation;
-using ValbeZa.Plugins.ChartStyles;
-using ValbeZa.Plugins.Charts;
-using ValbeZa.Plugins.Indicators;
-using ValbeZa.Plugins.MarketAnalyzerColumns;
-using ValbeZa.Plugins.OrderStream.Indicators;
-using ValbeZa.Plugins.OrderStream.Provider;
-using ValbeZa.Plugins.Panels;
-using ValbeZa.Plugins.Screens;
-using ValbeZa.Plugins.Streamer;
-using ValbeZa.ProviderSupport;
-using ValbeZa.Services;
-using ValbeZa.Services.Broker.DAS;
-using ValbeZa.Services.Broker.DAS.Orders;
-using ValbeZa.Services.Messages;
-using ValbeZa.Settings;
-using ValbeZa.Text;
-using ValbeZa.UserCode.Commons;
 using System.Drawing;
 using System.ComponentModel;
-using ValbeZa.Plugins.OrderStream;
 using ValbeZa.OrderStream.Properties;
 namespace ValbeZa.OrderStream.Indicators
 {
@@ -132,33 +104,11 @@ namespace ValbeZa.OrderStream.Indicators
             // Runs only in an interactive session.
             if (Environment.UserInteractive)
             {
-                try
-                {
-                    // A panel that is already suspended means another update pass is running, so
-                    // this one is skipped instead of nesting.
-                    if (IsPanelUpdateSuspended(args.Chart))
-                        return;
-
-                    SuspendPanelUpdate(args.Chart, true);
-                    // Example: AddedBars = 3 updates bar indices 2, 1, 0 and then 0 again;
-                    // AddedBars = 0 updates only index 0.
-                    var barIndex = args.AddedBars - 1;
-                    CalculateOnBarClose = false;
-                    Bars = args.Chart.Bars;
-
-                    while (barIndex >= 0)
-                    {
-                        Update(barIndex);
-                        --barIndex;
-                    }
-
-                    Update(0);
-                }
-                finally
-                {
-                    // Always resumed, even when Update throws, so the panel does not stay frozen.
-                    SuspendPanelUpdate(args.Chart, false);
-                }
+                // Bars of another instrument's series leave this indicator as it is.
+                if (!Equals(args.Instrument, Instrument))
+                    return;
+                Update(true);
+                Chart?.Refresh();
             }
         }
 
@@ -176,7 +126,7 @@ namespace ValbeZa.OrderStream.Indicators
         /// Locks the shared manager so that creating the series and reading its bars do not
         /// interleave with other indicators using the same manager.
         /// </summary>
-        internal List<OrderStreamBar> GetBarsForChart(Chart chart, bool force = false)
+        internal List<OrderStreamBar> GetBarsForChart(bool force = false)
         {
             lock (manager)
             {
@@ -184,7 +134,7 @@ namespace ValbeZa.OrderStream.Indicators
                 {
                     Loaded = false;
 
-                    _builder = OrderStreamBarBuilderFactory.Create(chart.BarsPeriod.Type);
+                    _builder = OrderStreamBarBuilderFactory.Create(TimeFrame, Instrument);
                     // The series is keyed by instrument, builder type and all four parameters; a
                     // null result is logged and thrown as an exception.
                     _barSeries = manager.GetData(Instrument, _builder.GetType(), QuotesPerLevel, HoursToLoad, BarsType, MinVolumeSize);
@@ -201,7 +151,7 @@ namespace ValbeZa.OrderStream.Indicators
                     }
                     else
                     {
-                        log($"{Instrument.Name}; QuotesPerLevel={QuotesPerLevel}; HoursToLoad={HoursToLoad}; BarsTypeHidden={BarsType}; MinVolumeSize={MinVolumeSize}", Log.ERROR);
+                        Log($"{Instrument.Name}; QuotesPerLevel={QuotesPerLevel}; HoursToLoad={HoursToLoad}; BarsTypeHidden={BarsType}; MinVolumeSize={MinVolumeSize}", InfoLogLevel.Error);
                         throw new Exception("OrderStream data is NULL !" + "\r\n" +
                                             Instrument.Name + "\r\n" +
                                             "QuotesPerLevel=" + QuotesPerLevel + "\r\n" +
@@ -213,23 +163,24 @@ namespace ValbeZa.OrderStream.Indicators
 
                 var list = new List<OrderStreamBar>();
 
-                chart.Bars.StartIndex.Foreach(i =>
+                var builder = (TimeOrderStreamBarBuilder)_builder;
+                for (var i = 0; Bars != null && i < Bars.Count; i++)
                 {
-                    var bar = _barSeries.FindBar(chart, i);
+                    var bar = _barSeries.FindBar(builder, Bars.GetTime(i));
 
                     if (bar == null)
-                        return;
+                        continue;
 
-                    if (bar.Volumes.Count == 0)
-                        return;
+                    if (bar.AskBidRows.Count == 0)
+                        continue;
 
                     // Bars whose total volume is below QuotesPerLevel are left out, as are bars
                     // with no volume levels.
-                    if (bar.Bar.Volume < QuotesPerLevel)
-                        return;
+                    if (bar.Volume < QuotesPerLevel)
+                        continue;
 
                     list.Add(bar);
-                });
+                }
 
                 return list;
             }
@@ -241,13 +192,15 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         protected virtual bool InitOrderStream()
         {
+            _isTimeBasedTimeFrame = OrderStreamBarBuilderFactory.IsTimeBased(TimeFrame);
+            _tfSeconds = _isTimeBasedTimeFrame ? TimeFrame.GetSeconds() : 0;
             if (!_isTimeBasedTimeFrame)
                 return false;
 
             if (!manager.SupportsInstrument(Instrument))
                 return false;
 
-            Calculate = CalculationMode.Bars;
+            manager.Attach(Core);
 
             return true;
         }
@@ -324,7 +277,7 @@ namespace ValbeZa.OrderStream.Indicators
     /// </summary>
     public abstract class OrderStreamStatisticsIndicatorBase : OrderStreamIndicatorBase
     {
-        private StatisticLevels _statistics;
+        private StatisticLevels _statistics = new StatisticLevels();
 
         [XmlAttribute]
         public StatisticLevels Statistics
