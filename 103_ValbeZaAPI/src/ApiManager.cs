@@ -327,13 +327,13 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// The program's own user-object types, from the custom-code dll and the escort dlls beside
+        /// The program's own user-object types, from the custom-code dll, the order-stream dll and the escort dlls beside
         /// this one.
         /// </summary>
         private void LoadHandlerTypes()
         {
             var errors = new List<string>();
-            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll" })
+            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValbeZa.OrderStream.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll" })
             {
                 var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
                 if (File.Exists(custom))

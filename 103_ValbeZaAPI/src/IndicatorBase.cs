@@ -204,11 +204,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return base.Instrument;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				base.Instrument = value;
 			}
 		}
 
@@ -241,11 +242,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return base.TimeFrame;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				base.TimeFrame = value;
 			}
 		}
 

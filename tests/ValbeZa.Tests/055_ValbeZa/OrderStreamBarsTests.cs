@@ -3,6 +3,8 @@ using System.Linq;
 using ValbeZa.OrderStream;
 using ValbeZa.OrderStream.BarBuilder;
 using ValbeZa.OrderStream.Indicators;
+using ValbeZa.API;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -44,6 +46,18 @@ namespace ValbeZa.Tests.OrderStream
             Assert.Equal(-7, second.Delta);
             Assert.Equal(2, second.AggregatedDelta);
             Assert.Equal(2, second.AskBidRows[100.0].TradesCount);
+
+            // The footprint indicator over the chart's minute bars takes the order-flow bar of each
+            // (none for the minute without trades).
+            var store = new BarStore(instrument, TimeFrame.Minute1);
+            for (int i = 0; i < 3; i++)
+                store.Add(new Bar(t0.Date.AddHours(10).AddMinutes(i), 100, 101, 99, 100, 10));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var footprint = new ValbeZa.OrderStream.Indicators.OrderStream { QuotesPerLevel = 2, BarsType = VolumeBarsType.AskBidVolume, MultiBars = multiBars };
+            footprint.Update();
+            Assert.True(footprint.Loaded);
+            Assert.Equal(new[] { first.Time, second.Time }, footprint.Bars4Paint.Select(b => b.Time));
         }
     }
 }
