@@ -58,6 +58,16 @@ namespace ValbeZa.Tests.OrderStream
             footprint.Update();
             Assert.True(footprint.Loaded);
             Assert.Equal(new[] { first.Time, second.Time }, footprint.Bars4Paint.Select(b => b.Time));
+
+            // Painted: the first bar's level 100.0 (more bought) in the grow colour, the second's
+            // (only sold) in the fall colour.
+            using (var bitmap = new System.Drawing.Bitmap(200, 100))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                footprint.OnPaint(g, new System.Drawing.Rectangle(0, 0, 200, 100), 99.5, 101);
+                Assert.Equal(footprint.GrowColor.ToArgb(), bitmap.GetPixel(90, 60).ToArgb());
+                Assert.Equal(footprint.FallColor.ToArgb(), bitmap.GetPixel(190, 60).ToArgb());
+            }
         }
     }
 }
