@@ -157,6 +157,8 @@ namespace ValbeZa.ChartManager
                 plot.AddTag(new TagDrawingProperties(api.OutputDescriptors[i].Pen));
                 panel.Objects.Add(plot);
             }
+            if (IndicatorPaintObject.PaintsItself(api))
+                panel.Objects.Add(new IndicatorPaintObject(api));
         }
 
         public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)

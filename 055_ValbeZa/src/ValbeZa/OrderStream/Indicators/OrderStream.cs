@@ -67,7 +67,9 @@ namespace ValbeZa.OrderStream.Indicators
                 PaintWarningsIfNeed(g, StatisticsFont, bounds, false, false);
                 return;
             }
-            var slot = (float)bounds.Width / bars.Count;
+            // On a chart, a bar's cells stand in its column among the visible bars; else the bars share the width.
+            var first = Chart != null ? Chart.FirstBarVisible : 0;
+            var slot = (float)bounds.Width / (float)(Chart != null ? System.Math.Max(1, Chart.BarsVisible) : bars.Count);
             var step = _barSeries.LevelPrice(max) - _barSeries.LevelPrice(max - Instrument.TickSize * System.Math.Max(1, QuotesPerLevel));
             _intervalHeight = System.Math.Max(1, bounds.Height * step / (max - min));
             using (var text = new SolidBrush(_cellTextColor))
@@ -79,7 +81,8 @@ namespace ValbeZa.OrderStream.Indicators
                     foreach (var row in bars[i].AskBidRows)
                     {
                         var y = bounds.Bottom - (float)((row.Key - min) / (max - min) * bounds.Height) - (float)_intervalHeight;
-                        var cell = new RectangleF(bounds.Left + i * slot, y, slot - 1, (float)_intervalHeight);
+                        var column = Chart != null ? Bars.GetBarIndex(bars[i].Time) - first : i;
+                        var cell = new RectangleF(bounds.Left + column * slot, y, slot - 1, (float)_intervalHeight);
                         if (ColorizeCells)
                             g.FillRectangle(row.Value.AskVolume >= row.Value.BidVolume ? grow : fall, cell);
                         g.DrawString(row.Value.BidVolume + "x" + row.Value.AskVolume, StatisticsFont, text, cell.Location);
