@@ -86,6 +86,10 @@ namespace ValbeZa.Controls
             Func<DataGridViewRow, IExternalChartDataSource> createChart,
             Func<DataGridViewRow, ValbeZa.Plugins.Utils.DateTimeRange> getDateRange)
         {
+            m_funcExternalChartDataSource = createChart;
+            m_externalChartDataSourceCreate = true;
+            m_funcGetDateRanges = getDateRange;
+            SetLinkedControl(dgv);
         }
 
 
@@ -94,10 +98,19 @@ namespace ValbeZa.Controls
             Func<DataGridViewRow, Tuple<IInstrument, ITimeFrame>> createChart,
             Func<DataGridViewRow, ValbeZa.Plugins.Utils.DateTimeRange> getDateRange)
         {
+            m_funcCreateChart = createChart;
+            m_funcGetDateRanges = getDateRange;
+            SetLinkedControl(dgv);
         }
 
+        /// <summary>
+        /// The grid the chart is linked to: it fills this control.
+        /// </summary>
         public void SetLinkedControl(AlroniaDataGridView dgv)
         {
+            m_dataViewGrid = dgv;
+            dgv.Dock = DockStyle.Fill;
+            Controls.Add(dgv);
         }
 
         public void ShowOnChart(

@@ -780,6 +780,17 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void UpdateControlInSuspendDrawing(Control control, Action action)
         {
+            // The control's layout waits until the action is done; it is then drawn once.
+            control.SuspendLayout();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                control.ResumeLayout();
+                control.Invalidate();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -990,6 +1001,17 @@ namespace ValbeZa.Helper
         public static async Task DecorateControlLoading(Control loadingHolderControl, 
             Func<Task> loadingActions)
         {
+            // The holder shows the wait cursor while the actions load.
+            var cursor = loadingHolderControl.Cursor;
+            loadingHolderControl.Cursor = Cursors.WaitCursor;
+            try
+            {
+                await loadingActions();
+            }
+            finally
+            {
+                loadingHolderControl.Cursor = cursor;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

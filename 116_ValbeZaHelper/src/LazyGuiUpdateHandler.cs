@@ -23,9 +23,10 @@ namespace ValbeZa.Helper
 
         public bool IsRefreshNeeded
         {
-            get { return default(bool); }
+            get { return isRefreshNeeded; }
             private set
             {
+                isRefreshNeeded = value;
             }
         }
 
@@ -34,34 +35,72 @@ namespace ValbeZa.Helper
         /// </summary>
         public LazyGuiUpdateHandler(Control control, Func<Task> refreshAction, bool isSingleActionInstanceRun = false)
         {
+            this.control = control;
+            this.refreshAction = refreshAction;
+            this.isSingleActionInstanceRun = isSingleActionInstanceRun;
+            if (isSingleActionInstanceRun)
+                executePattern = new SingleTaskExecutePattern<object>();
+            control.HandleCreated += OnControlStateChanged;
+            control.VisibleChanged += OnControlStateChanged;
         }
 
         public void Dispose()
         {
+            if (isDisposed)
+                return;
+            isDisposed = true;
+            control.HandleCreated -= OnControlStateChanged;
+            control.VisibleChanged -= OnControlStateChanged;
         }
 
         /// <summary>
         /// force defaults to false.
         /// </summary>
+        /// <summary>
+        /// Marks the control for a refresh, which runs now when the control is shown (or when forced) and
+        /// otherwise once it is.
+        /// </summary>
         public void RequestRefresh(bool force = false)
         {
+            if (isDisposed)
+                return;
+            IsRefreshNeeded = true;
+            if (force)
+                RunRefreshAsync();
+            else
+                RefreshIfNeeded();
         }
 
         private void OnControlStateChanged(object sender, EventArgs e)
         {
+            RefreshIfNeeded();
         }
 
         private void RefreshIfNeeded()
         {
+            if (!isDisposed && IsRefreshNeeded && control.IsHandleCreated && control.Visible)
+                RunRefreshAsync();
         }
 
         private Task RunRefreshAsync()
         {
-            return null;
+            IsRefreshNeeded = false;
+            return isSingleActionInstanceRun ? executePattern.ExecuteAsync(ExecuteRefreshAsync) : ExecuteRefreshAsync();
         }
 
+        /// <summary>
+        /// Runs the refresh on the control's thread: at once from it, posted from any other.
+        /// </summary>
         private async Task<object> ExecuteRefreshAsync()
         {
+            if (control.InvokeRequired)
+            {
+                if (control.IsHandleCreated && !control.IsDisposed)
+                    control.BeginInvoke(new Func<Task>(refreshAction));
+                return null;
+            }
+
+            await refreshAction();
             return null;
         }
     }

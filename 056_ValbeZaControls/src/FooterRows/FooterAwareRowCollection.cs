@@ -156,6 +156,18 @@ namespace FooterRows
         }
 
         /// <summary>
+        /// Clears the rows but keeps the footer, with its totals and caption, as the last row.
+        /// </summary>
+        public override void Clear()
+        {
+            var footer = FooterRow;
+            base.Clear();
+            // Clearing the columns clears the rows too, and a row needs columns.
+            if (footer != null && DataGridView != null && DataGridView.ColumnCount > 0)
+                base.Add(footer);
+        }
+
+        /// <summary>
         /// Pulls an index past the footer back to the footer's index, e.g. footer at 4 and index 6
         /// gives 4, so inserts never land after the footer.
         /// </summary>

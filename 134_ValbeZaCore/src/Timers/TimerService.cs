@@ -23,14 +23,18 @@ namespace ValbeZa.Core.Timers
         }
         #region ITimerService Members
 
+        /// <summary>
+        /// A window refreshes its views at this pace (a Windows Forms timer needs more than 0 ms); the fast
+        /// pace is half of it, and both are slower than the non-GUI ones.
+        /// </summary>
         public int DefaultGuiNormalUpdateTimeout
         {
-            get { return 0; }
+            get { return 500; }
         }
 
         public int DefaultGuiFastUpdateTimeout
         {
-            get { return 0; }
+            get { return 250; }
         }
 
         public int DefaultNonGuiNormalUpdateTimeout

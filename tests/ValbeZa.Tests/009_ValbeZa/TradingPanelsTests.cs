@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.Features;
+using ValbeZa.Tests.TradingManager;
+using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
+
+namespace ValbeZa.Tests.ValbeZaTradingGui
+{
+    public class TradingPanelsTests
+    {
+        /// <summary>The test's own licence state: the edition grants the feature.</summary>
+        private sealed class GrantedFeature : FeatureBase
+        {
+            private readonly string _name;
+            public GrantedFeature(string name) { _name = name; }
+            public override string Name => _name;
+            public override bool IsAvailable => true;
+        }
+
+        private static ToolStripMenuItem TradingMenuItem(ICore core, string text)
+        {
+            var trading = ((Form)core.GuiManager.MainWindow).MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Trading");
+            return trading.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
+        private static List<DataGridViewRow> Rows(string panelType)
+        {
+            return Application.OpenForms.Cast<Form>().SelectMany(Descendants).Where(c => c.GetType().Name == panelType)
+                .SelectMany(Descendants).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Where(r => !r.IsNewRow).ToList();
+        }
+
+        private static string Text(DataGridViewRow row) => string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)));
+
+        /// <summary>
+        /// With an edition that has the trading panels, a buy of 2 on the simulation account and the main window's
+        /// Trading > Flatten: the orders panel, opened from the Trading menu, shows both filled orders, the buy and
+        /// the closing sell; the trades panel opens beside it and keeps its totals row through its refreshes.
+        /// </summary>
+        [Fact]
+        public void OrdersPanelShowsTheBuyAndTheFlattenOrderAndTradesPanelKeepsItsTotals()
+        {
+            List<string> orders = null, trades = null;
+            RunProgram(core =>
+            {
+                foreach (var name in new[] { "Orders", "Trades", "Flatten" })
+                    core.FeatureManager.RegisterFeature(new GrantedFeature(name));
+                var instrument = new Instrument(core) { Symbol = "PNL", Name = "PNL", PointValue = 1 };
+                core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                var quotes = TradingManagerTests.ConnectPaper(core, instrument, 100);
+                core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 2, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+                quotes.Quote(instrument, 104);
+
+                TradingMenuItem(core, "FrmMainHost_Flatten").PerformClick();
+                TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg3).PerformClick();
+                TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg4).PerformClick();
+                orders = Rows("CtlOrderManager").Select(Text).ToList();
+                trades = Rows("CtlTrades").Select(Text).ToList();
+            });
+
+            Assert.Equal(2, orders.Count);
+            Assert.Contains(orders, o => o.Contains("|Buy|") && o.Contains("|Filled|"));
+            Assert.Contains(orders, o => o.Contains("|Sell|") && o.Contains("|Filled|") && o.Contains("|Close|"));
+            Assert.NotEmpty(trades);
+            Assert.All(trades, t => Assert.StartsWith("Total|", t));
+        }
+    }
+}
