@@ -432,13 +432,19 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isAddDrawingsToPricePanel;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				isAddDrawingsToPricePanel = value;
 			}
 		}
+
+		/// <summary>
+		/// The indicator's drawings stand on the price panel unless it is told otherwise.
+		/// </summary>
+		private bool isAddDrawingsToPricePanel = true;
 
 		[Browsable(true)]
 		[DescriptionLocalized("Str_API_Displacement_Description", typeof(Resources))]
@@ -671,9 +677,14 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return chart;
 			}
 		}
+
+		/// <summary>
+		/// The chart the indicator stands on (SetChart), through which its drawings go.
+		/// </summary>
+		private Chart chart;
 
 		/// <summary>
 		/// Hidden from the grid but persisted as an XML attribute.
@@ -980,6 +991,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void SetChart(IChart originChart, int panel)
 		{
+			chart = new Chart(originChart, panel, this);
 		}
 
 		/// <summary>
@@ -1038,13 +1050,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowDown(tag, isAutoScale, x, y, color, size, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowUp(tag, isAutoScale, x, y, color, size, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1110,13 +1122,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTrendLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		/// <summary>
@@ -1138,7 +1150,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1205,7 +1217,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddVerticalLine(tag, x, color, dashStyle, width, showOnTop);
 		}
 
 		/// <summary>
@@ -1239,13 +1251,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
+			return AddChartArrowDown(tag, isAutoScale, x, y, color, size, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
+			return AddChartArrowUp(tag, isAutoScale, x, y, color, size, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1311,13 +1323,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1335,7 +1347,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1405,7 +1417,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartVerticalLine(tag, x, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

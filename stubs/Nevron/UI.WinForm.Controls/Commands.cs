@@ -353,6 +353,25 @@ namespace Nevron.UI.WinForm.Controls
 		{
 		}
 
+		/// <summary>The drop-down window of the command; the stand-in shows its items in WinForms menus instead.</summary>
+		protected virtual NMenuWindow CreateMenu()
+		{
+			return null;
+		}
+
+		/// <summary>Notifications of the command's drop-down opening and of the command being hovered or left.</summary>
+		protected virtual void OnPopup()
+		{
+		}
+
+		protected virtual void OnSelect()
+		{
+		}
+
+		protected virtual void OnDeselect()
+		{
+		}
+
 		public NCommandProperties Properties { get; private set; }
 
 		public NCommandCollection Commands { get; private set; }
@@ -373,7 +392,7 @@ namespace Nevron.UI.WinForm.Controls
 		public object CommandParameter { get; set; }
 
 		/// <summary>A control or value the command carries (a hosted editor, for example).</summary>
-		public object EmbedObject { get; set; }
+		public virtual object EmbedObject { get; set; }
 
 		public string Description
 		{
@@ -709,7 +728,8 @@ namespace Nevron.UI.WinForm.Controls
 		public event CancelEventHandler Showing;
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;
-		public event EventHandler MenuClosed;
+		/// <summary>Raised when the menu has closed.</summary>
+		public event CancelEventHandler MenuClosed;
 
 		public void TrackPopup(Point screenLocation)
 		{
@@ -784,9 +804,9 @@ namespace Nevron.UI.WinForm.Controls
 			base.OnClosed(e);
 			if (CurrentPopupContextMenu == this)
 				CurrentPopupContextMenu = null;
-			EventHandler handler = this.MenuClosed;
+			CancelEventHandler handler = this.MenuClosed;
 			if (handler != null)
-				handler(this, EventArgs.Empty);
+				handler(this, new CancelEventArgs());
 		}
 	}
 

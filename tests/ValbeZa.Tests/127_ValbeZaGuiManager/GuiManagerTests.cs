@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -72,6 +73,56 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(answer);
             Assert.Equal("Assign time frame", opened.Text);
             Assert.Same(mainWindow, owner);
+        }
+
+        /// <summary>
+        /// Every item of the main window's menus shows a caption, none a resource key.
+        /// </summary>
+        [Fact]
+        public void MainMenuCaptionsAreNoResourceKeys()
+        {
+            List<string> keys = null;
+            RunProgram(core =>
+            {
+                Func<ToolStripItem, IEnumerable<ToolStripItem>> all = null;
+                all = i => new[] { i }.Concat((i as ToolStripMenuItem)?.DropDownItems.Cast<ToolStripItem>().SelectMany(all) ?? Enumerable.Empty<ToolStripItem>());
+                keys = core.GuiManager.MainWindow.MainMenuStrip.Items.Cast<ToolStripItem>().SelectMany(all)
+                    .Select(i => i.Text).Where(t => t != null && System.Text.RegularExpressions.Regex.IsMatch(t, @"^(Str_|FrmMainHost_)\w+$")).ToList();
+            });
+
+            Assert.Empty(keys);
+        }
+
+        /// <summary>
+        /// A progress service from the GUI manager shows its bar in a window of its own, titled with its name,
+        /// until it is closed.
+        /// </summary>
+        [Fact]
+        public void ProgressServiceShowsItsProgressUntilClosed()
+        {
+            string title = null;
+            int shownValue = -1;
+            bool visibleWhileShown = false, visibleAfterClose = true;
+            RunProgram(core =>
+            {
+                var progress = core.GuiManager.CreateProgressService();
+                progress.Name = "Importing instruments";
+                progress.Maximum = 10;
+                progress.Current = 4;
+                progress.Show();
+                var window = progress.GetProgressWindow().FindForm();
+                title = window.Text;
+                visibleWhileShown = window.Visible;
+                shownValue = progress.GetProgressWindow().Controls.Cast<Control>().SelectMany(Descendants).OfType<Nevron.UI.WinForm.Controls.NProgressBar>().Single().Value;
+                progress.Close();
+                Application.DoEvents();
+                visibleAfterClose = !window.IsDisposed && window.Visible;
+            });
+
+            Assert.Equal("Importing instruments", title);
+            Assert.True(visibleWhileShown);
+            Assert.Equal(4, shownValue);
+            Assert.False(visibleAfterClose);
         }
 
         /// <summary>

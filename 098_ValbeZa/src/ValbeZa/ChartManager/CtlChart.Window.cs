@@ -113,6 +113,7 @@ namespace ValbeZa.ChartManager
                 _chart.MainPanel.Objects.Add(drawing);
             _tradeMarkers.Clear();
             PaintTradeMarkers();
+            PaintDrawObjects();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
             _chart.Mark2Invalidate(true);
@@ -140,8 +141,13 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
+            // The indicator's drawings (arrows, lines, texts) stand on the price panel, or on the indicator's own
+            // panel when it adds them there.
+            api.SetChart(this, 0);
             api.Update();
             ChartPanel panel = api.IsOverlay ? _chart.MainPanel : _chart.AddPanel(0.3);
+            if (!api.IsOverlay && !api.IsAddDrawingsToPricePanel)
+                MoveDrawObjects(api, _chart.Panels.IndexOf(panel));
             for (int i = 0; i < api.Outputs.Count; i++)
             {
                 var output = api.Outputs[i];
@@ -194,11 +200,24 @@ namespace ValbeZa.ChartManager
             if (chartTemplate == null)
                 return;
             _templateName = chartTemplate.Name;
+            ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
+        }
+
+        /// <summary>
+        /// Puts the given parts of a chart template on the chart (a chart group applies one part of its template to
+        /// every chart): of those the chart has, its indicators, trade markers and zoom. The chart keeps its template.
+        /// </summary>
+        public void ApplyTemplatePart(TemplateItem template, ChartTemplatePart templatePart)
+        {
+            var chartTemplate = template as ChartTemplateItem;
+            if (chartTemplate == null)
+                return;
             var serializator = _core?.ApiManager?.TASerializator;
-            if (serializator != null)
+            if ((templatePart & ChartTemplatePart.Indicators) != 0 && serializator != null)
                 SetIndicators((chartTemplate.Indicators ?? new List<TAState>()).Select(serializator.Restore).OfType<IIndicator>());
-            TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
-            if (chartTemplate.ZoomFactor > 0)
+            if ((templatePart & ChartTemplatePart.TradeMarkers) != 0)
+                TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
+            if ((templatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
                 Zoom(chartTemplate.ZoomFactor);
         }
 
