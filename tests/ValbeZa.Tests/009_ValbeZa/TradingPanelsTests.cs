@@ -54,7 +54,7 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
                 core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 2, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
                 quotes.Quote(instrument, 104);
 
-                TradingMenuItem(core, "FrmMainHost_Flatten").PerformClick();
+                TradingMenuItem(core, new System.Resources.ResourceManager("ValbeZa.GuiManager.Properties.Resources", typeof(ValbeZa.GuiManager.GuiManager).Assembly).GetString("FrmMainHost_Flatten")).PerformClick();
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg3).PerformClick();
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg4).PerformClick();
                 orders = Rows("CtlOrderManager").Select(Text).ToList();
