@@ -26,7 +26,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public virtual T Clone()
 		{
-			return null;
+			return (T)MemberwiseClone();
 		}
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -46,6 +46,11 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void Save(ICore core, string path)
         {
+            var folder = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(folder))
+                Directory.CreateDirectory(folder);
+            using (var stream = File.Create(path))
+                Save(stream);
         }
 
         /// <summary>
@@ -55,6 +60,8 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void Save(Stream stream)
         {
+            // The counterpart of Read<TSettings>(Stream): the public members through XmlSerializer.
+            new XmlSerializer(GetType()).Serialize(stream, this);
         }
 
         /// <summary>

@@ -44,6 +44,21 @@ namespace DomCommandMenu
 
         private void InitializeComponent()
         {
+            components = new Container();
+            RowMenu = new NContextMenu(components);
+            BuyCommand = new NCommand("Buy");
+            SellCommand = new NCommand("Sell");
+            CancelAllCommand = new NCommand("Cancel All Orders");
+            ModifyCommand = new NCommand("Modify");
+            CloseCommand = new NCommand("Close Position");
+            FlattenCommand = new NCommand("Flatten");
+            RefreshCommand = new NCommand("Refresh");
+            RowMenu.Commands.AddRange(new[] { BuyCommand, SellCommand, CancelAllCommand, ModifyCommand, CloseCommand, FlattenCommand, RefreshCommand });
+            HeaderMenu = new NContextMenu(components);
+            SettingsCommand = new NCommand("Settings");
+            ColumnsCommand = new NCommand("Columns");
+            HeaderMenu.Commands.AddRange(new[] { SettingsCommand, ColumnsCommand });
+            Name = "DomContextMenuControl";
         }
     }
 }

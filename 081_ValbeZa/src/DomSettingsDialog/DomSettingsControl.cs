@@ -6,7 +6,6 @@ using ValbeZa.Controls;
 using ValbeZa.DOM;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
-using TradingPadControls;
 
 namespace DomSettingsDialog
 {
@@ -27,7 +26,7 @@ namespace DomSettingsDialog
 
         private readonly DomTradingPad _domManager;
 
-        public DOMSettings Shared { get { return Global.DOMSettings; } } 
+        public DOMSettings Shared { get { return DOMSettings.Current; } } 
 
         public DomSettingsControl(DomTradingPad domManager)
         {
@@ -58,6 +57,17 @@ namespace DomSettingsDialog
             // settings are stored.
             DialogResult = DialogResult.OK;
             Close();
+        }
+
+        /// <summary>The result and closing of the window the panel is shown in.</summary>
+        private DialogResult DialogResult
+        {
+            set { var form = FindForm(); if (form != null) form.DialogResult = value; }
+        }
+
+        private void Close()
+        {
+            FindForm()?.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -119,21 +129,25 @@ namespace DomSettingsDialog
             // 
             this.btnSaveConfiguration.Dock = DockStyle.Bottom;
             this.btnSaveConfiguration.Name = "btnSaveConfiguration";
+            this.btnSaveConfiguration.Text = "Save";
             // 
             // btnResetConfiguration
             // 
             this.btnResetConfiguration.Dock = DockStyle.Bottom;
             this.btnResetConfiguration.Name = "btnResetConfiguration";
+            this.btnResetConfiguration.Text = "Reset";
             // 
             // btnOk
             // 
             this.btnOk.Dock = DockStyle.Bottom;
             this.btnOk.Name = "btnOk";
+            this.btnOk.Text = "OK";
             // 
             // btnCancel
             // 
             this.btnCancel.Dock = DockStyle.Bottom;
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "Cancel";
             // 
             // DomSettingsControl
             // 

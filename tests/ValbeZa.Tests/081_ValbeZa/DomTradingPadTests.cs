@@ -59,6 +59,54 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// The ladder's row menu: a right click selects the row's price, Sell places a limit sell
+        /// there, and Close Position closes the filled position at the market.
+        /// </summary>
+        [Fact]
+        public void RowMenuSellsAtTheSelectedPriceAndClosesThePosition()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var simulation = core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as IDatafeedManager;
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            pad.SetParameters(null, instrument, null);
+            quotes.Datafeed.Push(instrument, 100, DateTime.Now);
+
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "100.25");
+            typeof(DataGridView).GetMethod("OnCellMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, row.Index, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            Func<string, ToolStripItem> command = text => grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+            command("Sell").PerformClick();
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            quotes.Datafeed.Push(instrument, 100.5, DateTime.Now);
+            var position = core.TradingManager.GetOpenedPosition(instrument);
+            Assert.Equal(PositionType.Short, position.Type);
+
+            command("Close Position").PerformClick();
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+        }
+
+        /// <summary>
+        /// The DOM settings the dialog saves are read back from the user's Config folder.
+        /// </summary>
+        [Fact]
+        public void SavedDomSettingsAreReadBack()
+        {
+            QuotesManager quotes;
+            LoadCore(out quotes);
+            var settings = ValbeZa.DOM.DOMSettings.Current.Clone();
+            settings.HeaderBackColor = Color.DarkViolet;
+            ValbeZa.DOM.DOMSettings.Current = settings;
+            settings.Save();
+            ValbeZa.DOM.DOMSettings.Current = null;
+            Assert.Equal(Color.DarkViolet.ToArgb(), ValbeZa.DOM.DOMSettings.Current.HeaderBackColor.ToArgb());
+            ValbeZa.DOM.DOMSettings.InitDefaultSettings();
+        }
+
+        /// <summary>
         /// Time and sales lists the trades newest first, leaves out those a quantity filter holds and
         /// colours those a quantity alert holds.
         /// </summary>

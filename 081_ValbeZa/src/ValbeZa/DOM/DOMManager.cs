@@ -25,9 +25,22 @@ namespace ValbeZa.DOM
             get { return "DOM ladder with order entry"; }
         }
 
+        public override void Init(ICore core)
+        {
+            base.Init(core);
+            DOMSettings.Core = core;
+        }
+
+        /// <summary>
+        /// The ladder, with its trade context menus (the plug-in host) on it.
+        /// </summary>
         public IChartTradingPad CreateTradingPad(Guid subId, IChart chart, BaseWorkspaceItemState state)
         {
-            return new DomTradingPad(Core);
+            var pad = new DomTradingPad(Core);
+            var host = new DomContextMenuPlugin.DomPluginHost(this);
+            host.Init();
+            host.SetContext(pad);
+            return pad;
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace ValbeZa.DOM
     /// <summary>
     /// Class DOMSettings is a new Class
     /// </summary>
-    public class DOMSettings : SettingsBase<DOMSettings>
+    public partial class DOMSettings : SettingsBase<DOMSettings>
     {
         #region Default Settings
 

@@ -18,7 +18,7 @@ namespace ValbeZa.DOM
         private const int LevelsAround = 10;
 
         private readonly ICore _core;
-        private readonly DOMSettings _settings = new DOMSettings();
+        private DOMSettings _settings = DOMSettings.Current;
         private readonly DataGridView _ladder;
         private readonly OrderEntryPanel _orderEntry;
         private readonly TimeSalesControl _timeSales;
@@ -48,6 +48,46 @@ namespace ValbeZa.DOM
             foreach (var name in new[] { "Buy", "Bid", "Price", "Ask", "Sell" })
                 _ladder.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
             _ladder.CellClick += OnLadderCellClick;
+            _ladder.CellMouseDown += OnLadderCellMouseDown;
+            ApplySettings();
+
+            _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
+
+            _timeSales = new TimeSalesControl(core) { Dock = DockStyle.Right };
+            _timeSales.Width = _timeSales.PreferredWidth;
+            _timeSales.PreferredWidthChanged += (s, e) => _timeSales.Width = _timeSales.PreferredWidth;
+
+            Controls.Add(_ladder);
+            Controls.Add(_timeSales);
+            Controls.Add(_orderEntry);
+        }
+
+        /// <summary>A right click on a row selects its price (for the row menu); on the header it asks for the header menu.</summary>
+        public event EventHandler<EventArgs<string>> PriceSelected;
+        public event EventHandler<EventArgs<Point>> HeaderMenuRequested;
+
+        internal TimeSalesControl TimeSales
+        {
+            get { return _timeSales; }
+        }
+
+        internal DataGridView Ladder
+        {
+            get { return _ladder; }
+        }
+
+        /// <summary>
+        /// Takes the shared DOM settings again (after the settings dialog saved them).
+        /// </summary>
+        public void RefreshShared()
+        {
+            _settings = DOMSettings.Current;
+            ApplySettings();
+            RefreshLadder();
+        }
+
+        private void ApplySettings()
+        {
             // The ladder's font and colours are the DOM settings'.
             _ladder.Font = _settings.Font;
             _ladder.EnableHeadersVisualStyles = false;
@@ -60,16 +100,6 @@ namespace ValbeZa.DOM
                 _ladder.Columns[name].DefaultCellStyle.BackColor = _settings.DefaultSizeBackColor;
                 _ladder.Columns[name].DefaultCellStyle.ForeColor = _settings.DefaultSizeForeColor;
             }
-
-            _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
-
-            _timeSales = new TimeSalesControl(core) { Dock = DockStyle.Right };
-            _timeSales.Width = _timeSales.PreferredWidth;
-            _timeSales.PreferredWidthChanged += (s, e) => _timeSales.Width = _timeSales.PreferredWidth;
-
-            Controls.Add(_ladder);
-            Controls.Add(_timeSales);
-            Controls.Add(_orderEntry);
         }
 
         public Instrument Instrument
@@ -166,16 +196,49 @@ namespace ValbeZa.DOM
             var column = _ladder.Columns[e.ColumnIndex].Name;
             if (column != "Buy" && column != "Sell")
                 return;
-            _core.TradingManager.SubmitOrder(new Order4Place
+            PlaceLimitOrder(column == "Buy" ? OrderDirection.Buy : OrderDirection.Sell, (double)_ladder.Rows[e.RowIndex].Tag);
+        }
+
+        private void OnLadderCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right)
+                return;
+            if (e.RowIndex < 0)
+                HeaderMenuRequested?.Invoke(this, new EventArgs<Point>(_ladder.PointToClient(Cursor.Position)));
+            else
+                PriceSelected?.Invoke(this, new EventArgs<string>(((double)_ladder.Rows[e.RowIndex].Tag).ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        /// <summary>
+        /// A limit order of the order entry quantity at the price, through the trading manager.
+        /// </summary>
+        internal ITradingOrder PlaceLimitOrder(OrderDirection direction, double price)
+        {
+            if (_instrument == null || _core.TradingManager == null)
+                return null;
+            return _core.TradingManager.SubmitOrder(new Order4Place
             {
                 Instrument = _instrument,
-                OrderDirection = column == "Buy" ? OrderDirection.Buy : OrderDirection.Sell,
+                OrderDirection = direction,
                 Quantity = _orderEntry.Quantity,
                 Type = OrderType.Limit,
-                Price = (double)_ladder.Rows[e.RowIndex].Tag,
+                Price = price,
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Day
             }, true);
+        }
+
+        /// <summary>
+        /// Scrolls the ladder so the row of the price is in view.
+        /// </summary>
+        internal void ScrollToPrice(double price)
+        {
+            foreach (DataGridViewRow row in _ladder.Rows)
+                if (Math.Abs((double)row.Tag - price) < TickSize / 2)
+                {
+                    _ladder.FirstDisplayedScrollingRowIndex = Math.Max(0, row.Index - _ladder.DisplayedRowCount(false) / 2);
+                    return;
+                }
         }
 
         private void Unsubscribe()

@@ -36,8 +36,16 @@ namespace ValbeZa.DOM
             foreach (var name in new[] { "Time", "Price", "Size", "Exchange" })
                 _trades.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
             _trades.Columns["Exchange"].Visible = false;
+            _trades.CellClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0)
+                    PriceSelected?.Invoke(this, new EventArgs<string>(Convert.ToString(_trades.Rows[e.RowIndex].Cells["Price"].Value)));
+            };
             Controls.Add(_trades);
         }
+
+        /// <summary>A click on a trade gives its price (as shown) to the DOM beside it.</summary>
+        public event EventHandler<EventArgs<string>> PriceSelected;
 
         public TimeSalesSettings Settings { get; private set; }
 
