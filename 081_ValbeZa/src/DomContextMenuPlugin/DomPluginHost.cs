@@ -60,7 +60,10 @@ namespace DomContextMenuPlugin
             _tradingPad = tradingPad;
             _tradingPad.Ladder.ContextMenuStrip = _panelButtons.RowMenu;
             _tradingPad.PriceSelected += OnTradingPadPriceSelected;
-            _tradingPad.HeaderMenuRequested += (s, e) => _panelButtons.HeaderMenu.Show(_tradingPad.Ladder, e.Value);
+            // The header's right click gives the header menu (Settings), a row's the row menu.
+            _tradingPad.Ladder.MouseMove += (s, e) =>
+                _tradingPad.Ladder.ContextMenuStrip = _tradingPad.Ladder.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.ColumnHeader
+                    ? _panelButtons.HeaderMenu : _panelButtons.RowMenu;
             SetOrder(_tradingPad.TimeSales);
         }
 

@@ -62,9 +62,8 @@ namespace ValbeZa.DOM
             Controls.Add(_orderEntry);
         }
 
-        /// <summary>A right click on a row selects its price (for the row menu); on the header it asks for the header menu.</summary>
+        /// <summary>A right click on a row selects its price for the row menu.</summary>
         public event EventHandler<EventArgs<string>> PriceSelected;
-        public event EventHandler<EventArgs<Point>> HeaderMenuRequested;
 
         internal TimeSalesControl TimeSales
         {
@@ -201,11 +200,7 @@ namespace ValbeZa.DOM
 
         private void OnLadderCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Right)
-                return;
-            if (e.RowIndex < 0)
-                HeaderMenuRequested?.Invoke(this, new EventArgs<Point>(_ladder.PointToClient(Cursor.Position)));
-            else
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
                 PriceSelected?.Invoke(this, new EventArgs<string>(((double)_ladder.Rows[e.RowIndex].Tag).ToString(System.Globalization.CultureInfo.InvariantCulture)));
         }
 
