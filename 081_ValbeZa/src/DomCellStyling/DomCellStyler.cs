@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.DOM;
-using InputServices;
 
 namespace DomCellStyling
 {
@@ -10,19 +9,19 @@ namespace DomCellStyling
         /// <summary>
         /// Colors a ladder cell by which side has orders at that price.
         /// </summary>
-        public static void ApplyDomStyle(NkvGsjTpRKNTA9XNUXj.PositionGroup priceDataItem,
+        public static void ApplyDomStyle(PositionGroup priceDataItem,
             DOMSettings domSettings, DataGridViewCellStyle cellStyle)
         {
             // Starts from the column background, so a level with no orders keeps it.
-            cellStyle.BackColor = domSettings.ColumnsBackground;
+            cellStyle.BackColor = domSettings.DefaultSizeBackColor;
 
             // Buy or sell color is used only when one side alone has orders. Levels with both
             // sides keep the background.
             if (priceDataItem.BuyOrderCount > 0 && priceDataItem.SellOrderCount == 0)
-                cellStyle.BackColor = domSettings.BuyColor;
+                cellStyle.BackColor = domSettings.BuySellRelationBuyColor;
 
             else if (priceDataItem.SellOrderCount > 0 && priceDataItem.BuyOrderCount == 0)
-                cellStyle.BackColor = domSettings.SellColor;
+                cellStyle.BackColor = domSettings.BuySellRelationSellColor;
         }
 
         /// <summary>

@@ -54,6 +54,10 @@ namespace ValbeZa.Tests.DOM
             typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Buy"].Index, row.Index) });
             Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            // The working buy order colours its row's Buy cell; other rows keep the default.
+            Func<string, Color> buyCell = price => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == price).Cells["Buy"].Style.BackColor;
+            Assert.Equal(ValbeZa.DOM.DOMSettings.Current.BuySellRelationBuyColor, buyCell("99.75"));
+            Assert.Equal(ValbeZa.DOM.DOMSettings.Current.DefaultSizeBackColor, buyCell("100.00"));
             quotes.Datafeed.Push(instrument, 99.5, DateTime.Now);
             Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DomCellStyling;
 using OrderEntryPanels;
 using ValbeZa.Plugins;
 
@@ -19,7 +20,7 @@ namespace ValbeZa.DOM
 
         private readonly ICore _core;
         private DOMSettings _settings = DOMSettings.Current;
-        private readonly DataGridView _ladder;
+        private readonly TradingGridView _ladder;
         private readonly OrderEntryPanel _orderEntry;
         private readonly TimeSalesControl _timeSales;
         private readonly Level2SubscribeDelegate _level2Subscriber;
@@ -35,7 +36,7 @@ namespace ValbeZa.DOM
             _level2Subscriber = update => Post(() => OnLevel2(update));
             _level1Subscriber = quote => Post(() => { _last = quote.LastPrice; RefreshLadder(); });
 
-            _ladder = new DataGridView
+            _ladder = new TradingGridView
             {
                 Dock = DockStyle.Fill,
                 ReadOnly = true,
@@ -173,6 +174,7 @@ namespace ValbeZa.DOM
             var top = Math.Round(prices.Max() / tick) + LevelsAround;
             var bottom = Math.Round(prices.Min() / tick) - LevelsAround;
             var digits = _instrument?.Digits ?? 2;
+            var orders = WorkingOrders();
             for (var level = top; level >= bottom; level--)
             {
                 var price = Math.Round(level * tick, 9);
@@ -180,6 +182,15 @@ namespace ValbeZa.DOM
                 var ask = SizeAt(Level2UpdateType.Ask, price);
                 var index = _ladder.Rows.Add("Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
                 _ladder.Rows[index].Tag = price;
+                // The Buy and Sell cells show which side has working orders at the price.
+                var atPrice = orders.Where(o => Math.Abs(o.Price - price) < tick / 2).ToList();
+                var group = new PositionGroup
+                {
+                    BuyOrderCount = atPrice.Count(o => o.OrderDirection == OrderDirection.Buy),
+                    SellOrderCount = atPrice.Count(o => o.OrderDirection != OrderDirection.Buy)
+                };
+                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Buy"].Style);
+                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Sell"].Style);
                 if (_last > 0 && Math.Abs(price - _last) < tick / 2)
                 {
                     _ladder.Rows[index].Cells["Price"].Style.BackColor = _settings.HighlightPriceBackColor;
@@ -211,7 +222,7 @@ namespace ValbeZa.DOM
         {
             if (_instrument == null || _core.TradingManager == null)
                 return null;
-            return _core.TradingManager.SubmitOrder(new Order4Place
+            var order = _core.TradingManager.SubmitOrder(new Order4Place
             {
                 Instrument = _instrument,
                 OrderDirection = direction,
@@ -221,6 +232,17 @@ namespace ValbeZa.DOM
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Day
             }, true);
+            RefreshLadder();
+            return order;
+        }
+
+        /// <summary>
+        /// The instrument's working orders on its account.
+        /// </summary>
+        private List<ITradingOrder> WorkingOrders()
+        {
+            var account = _instrument == null || _core.TradingManager == null ? null : _core.TradingManager.GetAccount(_instrument);
+            return account == null ? new List<ITradingOrder>() : _core.TradingManager.GetOpenedOrders(account, _instrument).ToList();
         }
 
         /// <summary>
