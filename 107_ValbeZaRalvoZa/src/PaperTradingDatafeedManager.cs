@@ -13,11 +13,11 @@ namespace ValbeZa.RalvoZa
         /// <summary>
         /// Settings come from the challenge feed's identifier, not this feed's own Id.
         /// </summary>
-        public override Guid ConfigurationId => TraderChallengeDatafeedManager.PluginId;
+        public Guid ConfigurationId => TraderChallengeDatafeedManager.PluginId;
 
         public override Guid Id => PluginId;
 
-        public override string Name => null;
+        public override string Name => FeedName;
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
-using ValbeZa.UserControls;
 using ValbeZa.Helper;
 using ValbeZa.RalvoZa.Helper.dxFeed;
 

@@ -17,7 +17,7 @@ namespace ValbeZa.RalvoZa
 
         public override Guid Id => FeedId;
 
-        public override string Name => null;
+        public override string Name => FeedName;
 
         public override bool IsBroker => false;
 
@@ -28,7 +28,7 @@ namespace ValbeZa.RalvoZa
         /// <summary>
         /// The setter ignores its value, so margin mappings always stay editable.
         /// </summary>
-        public override bool IsMappingsMarginEditable { get => true; protected set { } }
+        public bool IsMappingsMarginEditable { get => true; protected set { } }
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {

@@ -18,7 +18,7 @@ namespace ValbeZa.RalvoZa
 
         public override Guid Id => PluginId;
 
-        public override string Name => null;
+        public override string Name => FeedName;
 
         public override bool IsBroker => true;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
-using ValbeZa.UserSettings;
 using Newtonsoft.Json;
 
 namespace ValbeZa.RalvoZa.Configuration

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using ValbeZa.RalvoZa.Controls;
 
 namespace ValbeZa.RalvoZa.Configuration
 {

@@ -1,4 +1,4 @@
-using ValbeZa.RalvoZa.Helpers;
+using ValbeZa.RalvoZa.Models;
 
 using System.Collections.Generic;
 
