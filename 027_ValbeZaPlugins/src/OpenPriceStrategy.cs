@@ -6,6 +6,7 @@ namespace ValbeZa.Plugins
     public enum OpenPriceStrategy
     {
         NewTick,
-        PrevClose
+        PrevClose,
+        Disabled
     }
 }

@@ -6,6 +6,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.Helper;
 using ValbeZa.RalvoZa.Helper.dxFeed;
+using ValbeZa.RalvoZa.Impl;
 
 namespace ValbeZa.RalvoZa
 {
@@ -13,7 +14,7 @@ namespace ValbeZa.RalvoZa
     /// A single object serves history, ticks, level 1, level 2, time-and-sales and ask/bid history,
     /// and all of them depend on the parameters kept by Initialize.
     /// </summary>
-    public class RalvoZaDatafeed : DatafeedBase
+    public partial class RalvoZaDatafeed : DatafeedBase
                                         , IDatafeedHistory
                                         , IDatafeedConnection
                                         , IDatafeedTicks
@@ -23,14 +24,19 @@ namespace ValbeZa.RalvoZa
                                         , IDatafeedAskBidHistory
     {
         private DatafeedConnectionStatus connectionStatus;
-        private DatafeedConnectParameters connectParams;
+        private RalvoZaConnectParameters connectParams;
 
         public override DatafeedConnectionStatus ConnectionStatus
         {
             get => connectionStatus;
-            // Setting through SetProperty lets the base class raise change notification when the
-            // status changes.
-            protected set => base.SetProperty(ref connectionStatus, value);
+            // A change of status is told through ConnectionStatusChanged.
+            protected set
+            {
+                if (connectionStatus == value)
+                    return;
+                connectionStatus = value;
+                ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         
@@ -91,7 +97,7 @@ namespace ValbeZa.RalvoZa
                 throw new ArgumentNullException("connectParams", "Connect parameter can not be NULL");
             }
 
-            this.connectParams = connectParams;
+            this.connectParams = connectParams as RalvoZaConnectParameters ?? new RalvoZaConnectParameters(connectParams);
             // Loads settings only after the parameters are stored, so the load can read them.
             this.LoadDatafeedSettings();
         }
@@ -149,7 +155,10 @@ namespace ValbeZa.RalvoZa
 
         protected void Disconnect_dxFeed()
         {
-
+            dxFeedManager.Instance.IsConnectedChanged -= DxFeedEnabler_IsConnectedChanged;
+            dxFeedManager.Instance.DataFeed.BeforeReset -= OnBeforeResetSubscription;
+            dxFeedManager.Instance.Stop();
+            ConnectionStatus = DatafeedConnectionStatus.Disconnected;
         }
 
         #region subscribing
@@ -249,6 +258,7 @@ namespace ValbeZa.RalvoZa
         /// <param name="instrument"></param>
         public void Subscribe(Instrument instrument)
         {
+            dxFeedManager.Instance.DataFeed.Subscribe(instrument.Symbol, dxFeedEventType.Quote);
         }
 
         /// <summary>
@@ -259,8 +269,8 @@ namespace ValbeZa.RalvoZa
         /// </returns>
         public SubscribeType UnSubscribe(Instrument instrument)
         {
-            // default(SubscribeType) is the enum's zero value.
-            return default(SubscribeType);
+            dxFeedManager.Instance.DataFeed.Unsubscribe(instrument.Symbol, dxFeedEventType.Quote);
+            return SubscribeType.None;
         }
 
         #endregion

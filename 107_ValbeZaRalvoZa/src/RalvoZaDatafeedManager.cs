@@ -32,7 +32,7 @@ namespace ValbeZa.RalvoZa
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new RalvoZaDatafeed(this, accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()

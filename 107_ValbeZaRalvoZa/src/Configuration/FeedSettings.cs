@@ -41,12 +41,12 @@ namespace ValbeZa.RalvoZa.Configuration
         #region Props
 
         internal string ApiServerHost => this._connectParameters.MakeAdditionalUriProcessing();
-        internal string ApiServerAccount => this._connectParameters["Account"];
-        public string FuturesVariant => this._connectParameters.AdditionalParameter;
-        internal string ApiServerSecret => this._connectParameters["Password"];
-        internal string ApiServerSessionType => this._connectParameters["SessionType"];
-        internal string RestHistoryEndpointUrl => this._connectParameters["RestHistoryEndpointUrl"];
-        internal string RestHistorySecret => this._connectParameters["RestHistorySecret"];
+        internal string ApiServerAccount => this._connectParameters.GetAsString("Account");
+        public string FuturesVariant => this._connectParameters.GetAsString("AdditionalParameter");
+        internal string ApiServerSecret => this._connectParameters.GetAsString("Password");
+        internal string ApiServerSessionType => this._connectParameters.GetAsString("SessionType");
+        internal string RestHistoryEndpointUrl => this._connectParameters.GetAsString("RestHistoryEndpointUrl");
+        internal string RestHistorySecret => this._connectParameters.GetAsString("RestHistorySecret");
 
         internal TimeSpan BsReconnectionDelay => this.GetTimeSpanSetting("BsReconnectionDelay", this._bsReconnectionDelay);
         internal TimeSpan BsReconnectionDelayMax => this.GetTimeSpanSetting("BsReconnectionDelayMax", this._bsReconnectionDelayMax);
@@ -75,7 +75,7 @@ namespace ValbeZa.RalvoZa.Configuration
             if (this._tSpans.TryGetValue(key, out var result))
                 return result;
 
-            result = this._connectParameters.GetSetting(key, defaultValue);
+            result = this._connectParameters.Get(key, defaultValue);
 
             // The first read of a key is cached and returned from then on, so later changes to the
             // connect parameters are not seen for that key.
@@ -97,7 +97,7 @@ namespace ValbeZa.RalvoZa.Configuration
         
         private string GetStringPresetting(string name)
         {
-            var apiLog = this._connectParameters["ApiLog"];
+            var apiLog = this._connectParameters.GetAsString("ApiLog");
 
             // The ApiLog value is returned for every name except "LogLevel", and for "LogLevel"
             // too when ApiLog is "DEBUG". Only a "LogLevel" request with ApiLog not "DEBUG" reads
@@ -105,7 +105,7 @@ namespace ValbeZa.RalvoZa.Configuration
             if (!(name == "LogLevel") || !(apiLog != "DEBUG"))
                 return apiLog;
 
-            return this._connectParameters[name];
+            return this._connectParameters.GetAsString(name);
         }
 
         private bool TryParsePresetting(string val, out string parsedVal)
@@ -144,12 +144,12 @@ namespace ValbeZa.RalvoZa.Configuration
             }
         }
 
-        public CandlePriceType DataPriceType => _connectParameters.GetSetting(nameof(DataPriceType), CandlePriceType.Last);
+        public CandlePriceType DataPriceType => _connectParameters.Get(nameof(DataPriceType), CandlePriceType.Last);
 
-        public string TraderChallengeAccountNumber => _connectParameters[nameof(TraderChallengeAccountNumber)];
+        public string TraderChallengeAccountNumber => _connectParameters.GetAsString(nameof(TraderChallengeAccountNumber));
 
-        public BrokerSystemType BrokerSystemType => _connectParameters.GetSetting(nameof(BrokerSystemType), BrokerSystemType.DEFAULT);
-        public bool? PerformResetAccount => _connectParameters.GetSetting<bool?>("PerformResetAccount", null);
+        public BrokerSystemType BrokerSystemType => _connectParameters.Get(nameof(BrokerSystemType), default(BrokerSystemType));
+        public bool? PerformResetAccount => _connectParameters.Get<bool?>("PerformResetAccount", null);
 
         #endregion
 
@@ -171,7 +171,7 @@ namespace ValbeZa.RalvoZa.Configuration
 
         private string GetTFString(string name, bool trimDelimers = true)
         {
-            var apiLog = this._connectParameters[name].Trim();
+            var apiLog = this._connectParameters.GetAsString(name).Trim();
 
             return trimDelimers ? apiLog.Trim(':').Trim() : apiLog;
         }
@@ -203,6 +203,10 @@ namespace ValbeZa.RalvoZa.Configuration
             }
         }
 
+#if UNRESOLVED_API
+        // The override lookups read another shape of the override file (CandlePrice methodologies, LastPrice.Method
+        // with Params, SymbolConverter, IInstrument.Isin, SpreadCalculator.GetForSymbol); only the event converter,
+        // which is not in the build, calls them.
         public bool IsOverridesCandlePriceType(IInstrument instrument, out List<CandlePriceType> allowedTypes)
         {
             // Isin is preferred over Symbol, and both are reduced to the base symbol before
@@ -347,6 +351,7 @@ namespace ValbeZa.RalvoZa.Configuration
             return available.Contains(CandlePriceType.Default) ? CandlePriceType.Default : available.First();
         }
 
+#endif
         private Overrides GetDefaultSettingsConfig()
         {
             var assembly = GetType().Assembly;
@@ -364,11 +369,11 @@ namespace ValbeZa.RalvoZa.Configuration
                 if (obj is Overrides ovr)
                     return ovr;
 
-                // This fallback fills only CandlePrice. LastPrice and VolumeBySum stay null, and
+                // This fallback fills only PriceTypes. LastPrice and VolumeBySum stay null, and
                 // the lookups that use them would fail on that.
                 return new Overrides()
                 {
-                    CandlePrice = Array.Empty<Methodology>()
+                    PriceTypes = new OverridePriceType()
                 };
             }
         }
@@ -402,6 +407,7 @@ namespace ValbeZa.RalvoZa.Configuration
             }
         }
 
+#if UNRESOLVED_API
         internal string GetCandlePriceByType(IInstrument instrument)
         {
             var symbols = SymbolConverter.ToBaseSymbol(instrument.Isin ?? instrument.Symbol);
@@ -425,6 +431,7 @@ namespace ValbeZa.RalvoZa.Configuration
             return CandlePriceType.Last.ToString();
         }
 
+#endif
         /// <summary>
         /// Dispose func.
         /// </summary>

@@ -10,12 +10,13 @@ using System.Threading.Tasks;
 using ValbeZa.RalvoZa.Configuration;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
+using ValbeZa.RalvoZa.Helper;
 
 namespace ValbeZa.RalvoZa.Impl
 {
     internal class DxFeedReader : IDisposable
     {
-        private string GetEventsStreamUrl => $"{_settings.Host}/db-connect/api/v1/subscription";
+        private string GetEventsStreamUrl => $"{_settings.ApiServerHost}/db-connect/api/v1/subscription";
 
         private readonly List<Request> _requests = new List<Request>();
         private readonly AutoResetEvent _requestChanged = new AutoResetEvent(false);
@@ -23,6 +24,7 @@ namespace ValbeZa.RalvoZa.Impl
         private CancellationTokenSource _readerTokenSource;
         private readonly RealtimeConnector _connector;
         private readonly Thread _feedEventsReader;
+        private Timer _requestTimer;
         private readonly FeedSettings _settings;
         private int _connected;
         private int _lastEventTime;
@@ -37,32 +39,39 @@ namespace ValbeZa.RalvoZa.Impl
         {
             get
             {
-                var cookies = _cookieContainer?.GetCookies(new Uri(_settings.Host)).Cast<Cookie>().ToList();
+                var cookies = _cookieContainer?.GetCookies(new Uri(_settings.ApiServerHost)).Cast<Cookie>().ToList();
                 var cookie = cookies?.OrderByDescending(c => c.TimeStamp).FirstOrDefault();
                 return cookie?.Value;
             }
         }
 
-        private string SessionsUrl => $"{_settings.Host}/sessions";
+        private string SessionsUrl => $"{_settings.ApiServerHost}/sessions";
 
         internal event EventHandler Disconnected;
+        internal event EventHandler Connected;
         protected virtual bool StartFeedEventsReaderThreadThread => true;
 
         internal DxFeedReader(RealtimeConnector connector, FeedSettings s)
         {
             _connector = connector;
             _settings = s;
-            _feedUser = _settings.User;
-            _feedPassword = _settings.Password;
-            _cookieDomain = s.Host.ToLower()
+            _feedUser = _settings.ApiServerAccount;
+            _feedPassword = _settings.ApiServerSecret;
+            _cookieDomain = s.ApiServerHost.ToLower()
                 .Replace("http://", "")
-                .Replace("https://", "");
+                .Replace("https://", "")
+                .Split(':', '/')[0]; // a cookie's domain holds no port or path
 
             if (StartFeedEventsReaderThreadThread)
             {
                 _feedEventsReader = new Thread(ReadDxFeedEvents);
                 _feedEventsReader.Start();
             }
+
+            // The queued subscriptions are posted at the throttler's interval, on a timer of the reader's own (the
+            // core's timer service ticks on the main window's thread, and the feed connects on a worker thread).
+            var interval = (int)_settings.RcThrottlerInterval.TotalMilliseconds;
+            _requestTimer = new Timer(state => RequestTimerTick(null, interval, state), null, interval, interval);
 
             ValbeZa.API.CallbackHandler.GetInstance().RegisterGarbageCollectionListener(Release);
         }
@@ -234,13 +243,13 @@ namespace ValbeZa.RalvoZa.Impl
                 CookieContainer = _cookieContainer
             };
 
-            var tokenCookie = handler.CookieContainer.GetCookies(new Uri(_settings.Host))
+            var tokenCookie = handler.CookieContainer.GetCookies(new Uri(_settings.ApiServerHost))
                 .Cast<Cookie>()
                 .FirstOrDefault(c => c.Name.ToLower().Contains("oauth"));
 
             // Sends the session token under the existing OAuth-named cookie's name, or
             // "OAuth-Token" if there is none; with no session cookie the value is an empty string.
-            handler.CookieContainer.Add(new Uri(_settings.Host),
+            handler.CookieContainer.Add(new Uri(_settings.ApiServerHost),
                 new Cookie(tokenCookie?.Name ?? "OAuth-Token", GetSessionToken()) { Domain = _cookieDomain });
             handler.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
 
@@ -273,6 +282,7 @@ namespace ValbeZa.RalvoZa.Impl
             // time.
             if (Interlocked.Exchange(ref _connected, 1) == 1) return;
             Log.Print("Connected to DxFeed");
+            Connected?.Invoke(this, EventArgs.Empty);
         }
 
         private async Task<string> ReadAsync(StreamReader sr, CancellationToken cancellationToken)
@@ -296,6 +306,7 @@ namespace ValbeZa.RalvoZa.Impl
             // The event is set before cancelling so a reader waiting in WhenOneAsync wakes up and
             // sees the cancellation.
             _requestChanged.Set();
+            _requestTimer?.Dispose();
             _pollingTokenSource.Cancel();
             _readerTokenSource?.Cancel();
         }
