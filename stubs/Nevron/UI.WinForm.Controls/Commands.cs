@@ -392,7 +392,7 @@ namespace Nevron.UI.WinForm.Controls
 		public object CommandParameter { get; set; }
 
 		/// <summary>A control or value the command carries (a hosted editor, for example).</summary>
-		public object EmbedObject { get; set; }
+		public virtual object EmbedObject { get; set; }
 
 		public string Description
 		{
@@ -728,7 +728,8 @@ namespace Nevron.UI.WinForm.Controls
 		public event CancelEventHandler Showing;
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;
-		public event EventHandler MenuClosed;
+		/// <summary>Raised when the menu has closed.</summary>
+		public event CancelEventHandler MenuClosed;
 
 		public void TrackPopup(Point screenLocation)
 		{
@@ -803,9 +804,9 @@ namespace Nevron.UI.WinForm.Controls
 			base.OnClosed(e);
 			if (CurrentPopupContextMenu == this)
 				CurrentPopupContextMenu = null;
-			EventHandler handler = this.MenuClosed;
+			CancelEventHandler handler = this.MenuClosed;
 			if (handler != null)
-				handler(this, EventArgs.Empty);
+				handler(this, new CancelEventArgs());
 		}
 	}
 
