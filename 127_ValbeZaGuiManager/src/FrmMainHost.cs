@@ -124,8 +124,8 @@ namespace ValbeZa.GuiManager
                 {
                     var instrument = _core.InstrumentManager.SelectInstrument();
                     if (instrument != null)
-                        CreateChart(instrument);
-                }) { Name = "SingleChart" });
+                        CreateSingleTabChartGroup(instrument);
+                }) { Name = MainMenuItems.SingleChartGroup.ToString() });
             if (_core.InstrumentManager != null && _core.ChartManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_List_ChartGroup, null, (s, e) =>
                 {
@@ -287,11 +287,14 @@ namespace ValbeZa.GuiManager
         }
 
         /// <summary>
-        /// The tab chart group stays out of the build (see the project file).
+        /// Opens the single chart group of the instrument (a tab chart group of one instrument with a
+        /// day chart) in a document of its own.
         /// </summary>
         public IChartGroup CreateSingleTabChartGroup(Instrument instrument)
         {
-            throw new NotSupportedException("The tab chart group is not in the build.");
+            var group = new ChartGroups.TCG.TabChartGroup(_core, false, true, new[] { instrument }, null);
+            AddControl(group, instrument.ToString(), Resources.Str_FrmMainHost_CreateSingleChartGroup_WndTitle);
+            return group;
         }
 
         public IControlHost AddControl(IControl control, string name, string description)

@@ -555,6 +555,7 @@ namespace ValbeZa.GuiManager
             base.Init(core);
             _current = this;
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
+            BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.TCG.TabChartGroupWorkspaceItemState));
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -614,6 +615,14 @@ namespace ValbeZa.GuiManager
         /// <returns>A object instance; The deserialized version of the plugin.</returns>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            var tabGroupState = state as ChartGroups.TCG.TabChartGroupWorkspaceItemState;
+            if (tabGroupState != null)
+            {
+                var tabGroup = new ChartGroups.TCG.TabChartGroup(Core, tabGroupState, states);
+                HostManager?.AddControl(tabGroup, tabGroup.Instrument?.ToString() ?? Properties.Resources.FrmMainHost_InitToolbar_Tab_ChartGroup,
+                    tabGroupState.IsSingleInstrument ? Properties.Resources.Str_FrmMainHost_CreateSingleChartGroup_WndTitle : Properties.Resources.Str_FrmMainHost_CreateTabChartGroup_WndTitle);
+                return tabGroup;
+            }
             var groupState = state as ChartGroups.LCG.ListChartGroupWorkspaceItemState;
             if (groupState == null)
                 return null;

@@ -61,14 +61,15 @@ namespace ValbeZa.GuiManager
         public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states) where T : MainHostWorkspaceState, new()
         {
             // A minimised window is saved as normal, so the next start does not open minimised. The
-            // GUI manager's own documents (the list chart groups) are its sub-states; the other
+            // GUI manager's own documents (the list and tab chart groups) are its sub-states; the other
             // plug-ins save theirs.
             return new T
             {
                 Location = window.WorkspaceLocation,
                 Size = window.WorkspaceSize,
                 WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState,
-                SubStates = dockManager.DocumentManager.Documents.Select(d => d.Client).OfType<ChartGroups.LCG.ListChartGroup>()
+                SubStates = dockManager.DocumentManager.Documents.Select(d => d.Client)
+                                       .Where(c => c is ChartGroups.LCG.ListChartGroup || c is ChartGroups.TCG.TabChartGroup).Cast<IWorkspaceItem>()
                                        .Select(group => group.Save(states)).ToList()
             };
         }

@@ -117,6 +117,27 @@ namespace ValbeZa.GuiManager.ChartGroups
             return bitmap;
         }
 
+        /// <summary>
+        /// A group's hot keys: Ctrl with + or - steps the time frames of the charts, F5 reloads the chart.
+        /// </summary>
+        internal bool ProcessHotKey(Keys keyData, IChart chart)
+        {
+            switch (keyData)
+            {
+                case Keys.Add | Keys.Control:
+                    IncreaseTimeFrames();
+                    return true;
+                case Keys.Subtract | Keys.Control:
+                    DecreaseTimeFrames();
+                    return true;
+                case Keys.F5:
+                    chart?.ReloadChart();
+                    return chart != null;
+                default:
+                    return false;
+            }
+        }
+
         internal void IncreaseTimeFrames()
         {
             ModifyTimeFrames(value => value + 1);

@@ -175,23 +175,7 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
         /// <summary>
         /// Ctrl with + or - steps the time frames of the group's charts, F5 reloads the chart.
         /// </summary>
-        public bool ProcessHotKey(Keys keyData, IChart chart)
-        {
-            switch (keyData)
-            {
-                case Keys.Add | Keys.Control:
-                    _listOfCharts.IncreaseTimeFrames();
-                    return true;
-                case Keys.Subtract | Keys.Control:
-                    _listOfCharts.DecreaseTimeFrames();
-                    return true;
-                case Keys.F5:
-                    chart?.ReloadChart();
-                    return chart != null;
-                default:
-                    return false;
-            }
-        }
+        public bool ProcessHotKey(Keys keyData, IChart chart) => _listOfCharts.ProcessHotKey(keyData, chart);
 
         #endregion
 

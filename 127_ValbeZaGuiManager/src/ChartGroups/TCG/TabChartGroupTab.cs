@@ -3,13 +3,11 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ValbeZa.API;
-using ValbeZa.DTO;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls.Main;
 using Nevron.UI.WinForm.Controls;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ValbeZa.GuiManager.ChartGroups.TCG
 {
@@ -20,6 +18,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public ListOfChartsBaseCreator(IInstrument instrument, Func<ListOfChartsBase> creatorFunc)
         {
+            Instrument = instrument;
+            Creator = creatorFunc;
         }
     }
 
@@ -39,6 +39,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         /// list.
         /// </summary>
         private readonly ListOfChartsBaseCreator creator;
+        private readonly TabChartGroup chartGroup;
 
         public Color TabBackgroundColor
         {
@@ -50,18 +51,18 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public IEnumerable<IChart> Charts
         {
-            get { return null; }
+            get { return listOfCharts == null ? Enumerable.Empty<IChart>() : listOfCharts.Charts; }
         }
 
         public ListOfChartsBase ListOfCharts
         {
-            get { return null; }
-            private set { }
+            get { return listOfCharts; }
+            private set { listOfCharts = value; }
         }
 
         public IInstrument Instrument
         {
-            get { return null; }
+            get { return instrument; }
             // Tabs reject any attempt to assign an instrument through this setter with a
             // WorkspaceException.
             private set { throw new WorkspaceException("You can not set the Instrument of Tab chart group tabs"); }
@@ -69,7 +70,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public ITimeFrame TimeFrame
         {
-            get { return null; }
+            get { return timeFrame ?? Charts.Select(c => c.HistoryRequest?.TimeFrame).FirstOrDefault(f => f != null); }
             // The time frame cannot be assigned through this setter either; it throws a
             // WorkspaceException.
             private set { throw new WorkspaceException("You can not set the TimeFrame of TabChartGroups tabs"); }
@@ -77,37 +78,67 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public Action StrategyRunner
         {
-            get { return null; }
-            set { }
+            get { return strategyRunner; }
+            set { strategyRunner = value; }
         }
 
+        /// <summary>
+        /// A lazily loaded tab creates its chart list when it is first shown (InitListOfCharts).
+        /// </summary>
         public TabChartGroupTab(TabChartGroup chartGroup, bool isLazyLoading, ListOfChartsBaseCreator creator)
         {
+            this.chartGroup = chartGroup;
+            this.creator = creator;
+            instrument = creator.Instrument;
+            Text = instrument == null ? string.Empty : instrument.ToString();
+            if (!isLazyLoading)
+                InitListOfCharts();
         }
 
         internal void InitListOfCharts()
         {
+            if (listOfCharts != null)
+                return;
+            ListOfCharts = creator.Creator();
+            listOfCharts.Dock = DockStyle.Fill;
+            DefineListOfChartEvents(listOfCharts);
+            Controls.Add(listOfCharts);
+            StrategyRunner?.Invoke();
         }
 
         private void DefineListOfChartEvents(ListOfChartsBase listOfChartsBase)
         {
+            listOfChartsBase.ChartRequestChanged += (s, e) =>
+            {
+                if (e.Val2?.Instrument != null && Equals(instrument, e.Val2.Instrument) == false)
+                    InitListOfCharts_Instrument_InstrumentChanged(e.Val2.Instrument);
+            };
         }
 
         private void InitListOfCharts_Instrument_InstrumentChanged(IInstrument instrument)
         {
+            this.instrument = instrument;
+            Text = instrument == null ? string.Empty : instrument.ToString();
         }
 
         public void SetInstrument(Instrument instrument, IControl initiator)
         {
+            InitListOfCharts();
+            listOfCharts.SetInstrument(instrument, initiator);
+            InitListOfCharts_Instrument_InstrumentChanged(instrument);
         }
 
         public void SetInstrument(IInstrument inst, ITimeFrame timeFrame, IControl initiator)
         {
+            InitListOfCharts();
+            this.timeFrame = timeFrame;
+            listOfCharts.SetInstrument(inst as Instrument, timeFrame as TimeFrame, initiator);
+            InitListOfCharts_Instrument_InstrumentChanged(inst);
         }
 
         public int Id
         {
-            get { return 0; }
+            get { return GetHashCode(); }
         }
 
         public bool IsWindow
@@ -117,12 +148,12 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public bool IsValid
         {
-            get { return true; }
+            get { return !IsDisposed; }
         }
 
         public bool IsActive
         {
-            get { return true; }
+            get { return Selected; }
         }
 
         public Icon Icon {
@@ -132,21 +163,31 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public bool CanActivate
         {
-            get { return true; }
+            get { return !IsDisposed; }
         }
 
         string IControlHost.Text
         {
-            get { return null; }
-            set { }
+            get { return Text; }
+            set { Text = value; }
         }
 
         public void Activate()
         {
+            var tabControl = Parent as TabControl;
+            if (tabControl != null)
+                tabControl.SelectedTab = this;
+            chartGroup.ControlHost?.Activate();
         }
 
+        /// <summary>
+        /// Closes the charts of the tab and takes the tab out of its group.
+        /// </summary>
         public void Close()
         {
+            listOfCharts?.OnClosed();
+            Parent?.Controls.Remove(this);
+            Dispose();
         }
 
         /// <summary>
@@ -155,7 +196,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         /// </summary>
         public TabChartGroupTabWorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            return null;
+            return new TabChartGroupTabWorkspaceItemState { TabBackgroundColor = TabBackgroundColor };
         }
     }
 
@@ -185,8 +226,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         [XmlAttribute("TabBackgroundColor")]
         public string TabBackgroundColorString
         {
-            get { return null; }
-            set { }
+            get { return ColorTranslator.ToHtml(tabBackgroundColor); }
+            set { tabBackgroundColor = string.IsNullOrEmpty(value) ? Color.Empty : ColorTranslator.FromHtml(value); }
         }
     }
 
@@ -204,11 +245,13 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         /// </summary>
         private TabChartGroupTemplateItem(TabChartGroupTemplateItem source)
         {
+            Name = source.Name;
+            ListOfChartTemplate = source.ListOfChartTemplate?.Clone() as TemplateItem;
         }
 
         public override object Clone()
         {
-            return null;
+            return new TabChartGroupTemplateItem(this);
         }
     }
 
@@ -221,8 +264,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public TemplateItem ListOfChartTemplate
         {
-            get { return null; }
-            set { }
+            get { return listOfChartTemplate; }
+            set { listOfChartTemplate = value; }
         }
     }
 
@@ -246,7 +289,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         [XmlAttribute]
         public bool IsGalleryMode
         {
-            get { return true; }
+            get { return isGalleryMode; }
             // Tab chart groups do not support gallery mode, so assigning this property always
             // throws a WorkspaceException.
             set { throw new WorkspaceException("TabsChartGroup does not support the gallery mode!"); }
@@ -254,14 +297,14 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public List<ListOfChartsWorkspaceItemState> Charts
         {
-            get { return null; }
-            set { }
+            get { return charts; }
+            set { charts = value; }
         }
 
         public List<string> LazyInstrumentSymbolForTabs
         {
-            get { return null; }
-            set { }
+            get { return lazyInstrumentSymbolForTabs; }
+            set { lazyInstrumentSymbolForTabs = value; }
         }
 
         /// <summary>
@@ -270,27 +313,27 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         [XmlAttribute]
         public int SelectedTabIndex
         {
-            get { return 0; }
-            set { }
+            get { return selectedTabIndex; }
+            set { selectedTabIndex = value; }
         }
 
         public List<string> ReloadInstrumentListIds
         {
-            get { return null; }
-            set { }
+            get { return reloadInstrumentListIds; }
+            set { reloadInstrumentListIds = value; }
         }
 
         public List<TabChartGroupTabWorkspaceItemState> TabStates
         {
-            get { return null; }
-            set { }
+            get { return tabStates; }
+            set { tabStates = value; }
         }
 
         [XmlAttribute]
         public bool IsSingleInstrument
         {
-            get { return true; }
-            set { }
+            get { return isSingleInstrument; }
+            set { isSingleInstrument = value; }
         }
     }
 }

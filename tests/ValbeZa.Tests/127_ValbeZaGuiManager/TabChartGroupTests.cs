@@ -1,0 +1,82 @@
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
+
+namespace ValbeZa.Tests.GuiManager
+{
+    public class TabChartGroupTests
+    {
+        /// <summary>
+        /// The single chart group (File > Create 'Chart') holds a day chart of the instrument in the
+        /// main window, the chart manager keeps no loose copy of it, and it opens again with its chart
+        /// after a restart.
+        /// </summary>
+        [Fact]
+        public void SingleChartGroupHoldsAChartAndOpensAgainAfterARestart()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valbeza-tcg-" + System.Guid.NewGuid().ToString("N"));
+            string[] before = null, after = null;
+            TimeFrame[] frames = null;
+            bool inGroup = false;
+            int savedLoose = -1;
+            try
+            {
+                RunProgramIn(root, core =>
+                {
+                    var instrument = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                    core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                    var group = core.GuiManager.HostManager.CreateSingleTabChartGroup(core.InstrumentManager.GetInstrument("AAA"));
+                    before = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                    inGroup = group.Charts.All(c => ((Control)c).FindForm() == core.GuiManager.MainWindow && c.ChartGroup == group);
+                    savedLoose = ((ValbeZa.ChartManager.ChartManagerWorkspaceItemState)((IPluginWorkspace)core.ChartManager).SavePluginWorkspaceState(null)).Charts.Count;
+                });
+                RunProgramIn(root, core =>
+                {
+                    var group = core.GuiManager.HostManager.RootControls.SelectMany(Descendants).OfType<ITabChartGroup>().Single();
+                    after = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                    frames = group.Charts.Select(c => (TimeFrame)c.HistoryRequest.TimeFrame).ToArray();
+                });
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(root))
+                    System.IO.Directory.Delete(root, true);
+            }
+
+            Assert.Equal(new[] { "AAA" }, before);
+            Assert.True(inGroup);
+            Assert.Equal(0, savedLoose);
+            Assert.Equal(new[] { "AAA" }, after);
+            Assert.Equal(new[] { TimeFrame.Day1 }, frames);
+        }
+
+        /// <summary>
+        /// A tab is added once per instrument; removing an instrument closes its tab with its chart,
+        /// but the group's last tab stays.
+        /// </summary>
+        [Fact]
+        public void InstrumentTabsAreAddedOnceAndTheLastTabStays()
+        {
+            string[] added = null, removed = null, last = null;
+            RunProgram(core =>
+            {
+                var first = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                var second = new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock };
+                var group = (ITabChartGroup)core.GuiManager.HostManager.CreateSingleTabChartGroup(first);
+                group.AddInstrumentTab(second);
+                group.AddInstrumentTab(first);
+                added = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                group.RemoveInstrumentTab(first);
+                removed = group.Instruments.Select(i => i.Symbol).ToArray();
+                group.RemoveInstrumentTab(second);
+                last = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+            });
+
+            Assert.Equal(new[] { "AAA", "BBB" }, added);
+            Assert.Equal(new[] { "BBB" }, removed);
+            Assert.Equal(new[] { "BBB" }, last);
+        }
+    }
+}
