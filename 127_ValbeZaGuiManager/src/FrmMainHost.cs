@@ -133,6 +133,13 @@ namespace ValbeZa.GuiManager
                     if (list != null)
                         _guiManager.CreateListChartGroup(list, _core.Settings?.LastChartGroupHistoryRequests);
                 }) { Name = MainMenuItems.ListChartGroup.ToString() });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Tab_ChartGroup, null, (s, e) =>
+                {
+                    var list = _core.InstrumentManager.SelectInstrumentList();
+                    if (list != null)
+                        CreateTabChartGroup(list, _core.Settings?.LastChartGroupHistoryRequests);
+                }) { Name = MainMenuItems.TabChartGroup.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             if (_core.EODScreener is IPluginWorkspace screener)
@@ -294,6 +301,18 @@ namespace ValbeZa.GuiManager
         {
             var group = new ChartGroups.TCG.TabChartGroup(_core, false, true, new[] { instrument }, null);
             AddControl(group, instrument.ToString(), Resources.Str_FrmMainHost_CreateSingleChartGroup_WndTitle);
+            return group;
+        }
+
+        /// <summary>
+        /// Opens the tab chart group of an instruments list: a tab for each instrument with a chart for
+        /// each request's time frame (a day chart without requests); the first tab loads at once, the
+        /// others when they are first selected.
+        /// </summary>
+        internal ITabChartGroup CreateTabChartGroup(IInstrumentsList instrumentsList, IEnumerable<DatafeedHistoryRequest> requests)
+        {
+            var group = new ChartGroups.TCG.TabChartGroup(_core, false, false, instrumentsList.OfType<Instrument>(), requests);
+            AddControl(group, instrumentsList.Name, Resources.Str_FrmMainHost_CreateTabChartGroup_WndTitle);
             return group;
         }
 

@@ -53,30 +53,35 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
-        /// A tab is added once per instrument; removing an instrument closes its tab with its chart,
-        /// but the group's last tab stays.
+        /// The tab chart group of a list (File > Create 'Tab chart group') has a tab per instrument;
+        /// only the first tab loads its charts (one per time frame) until another tab is selected;
+        /// adding an instrument that has a tab selects that tab; removing an instrument closes its tab
+        /// with its charts, but the group's last tab stays.
         /// </summary>
         [Fact]
-        public void InstrumentTabsAreAddedOnceAndTheLastTabStays()
+        public void TabChartGroupLoadsATabWhenSelectedAndKeepsItsLastTab()
         {
-            string[] added = null, removed = null, last = null;
+            string[] first = null, selected = null, removed = null, last = null;
             RunProgram(core =>
             {
-                var first = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
-                var second = new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock };
-                var group = (ITabChartGroup)core.GuiManager.HostManager.CreateSingleTabChartGroup(first);
-                group.AddInstrumentTab(second);
-                group.AddInstrumentTab(first);
-                added = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
-                group.RemoveInstrumentTab(first);
+                var a = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                var b = new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock };
+                var host = core.GuiManager.HostManager;
+                var group = (ITabChartGroup)host.GetType().GetMethod("CreateTabChartGroup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(host, new object[] { new InstrumentsList("Tech") { a, b }, new[] { new DatafeedHistoryRequest(a, TimeFrame.Day1, 100), new DatafeedHistoryRequest(a, TimeFrame.Week1, 100) } });
+                first = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+                group.AddInstrumentTab(b);
+                selected = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
+                group.RemoveInstrumentTab(a);
                 removed = group.Instruments.Select(i => i.Symbol).ToArray();
-                group.RemoveInstrumentTab(second);
+                group.RemoveInstrumentTab(b);
                 last = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
             });
 
-            Assert.Equal(new[] { "AAA", "BBB" }, added);
+            Assert.Equal(new[] { "AAA " + TimeFrame.Day1, "AAA " + TimeFrame.Week1 }, first);
+            Assert.Equal(new[] { "AAA", "AAA", "BBB", "BBB" }, selected);
             Assert.Equal(new[] { "BBB" }, removed);
-            Assert.Equal(new[] { "BBB" }, last);
+            Assert.Equal(new[] { "BBB", "BBB" }, last);
         }
     }
 }
