@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DomCellStyling;
 using OrderEntryPanels;
 using ValbeZa.Plugins;
 
@@ -18,8 +19,8 @@ namespace ValbeZa.DOM
         private const int LevelsAround = 10;
 
         private readonly ICore _core;
-        private readonly DOMSettings _settings = new DOMSettings();
-        private readonly DataGridView _ladder;
+        private DOMSettings _settings = DOMSettings.Current;
+        private readonly TradingGridView _ladder;
         private readonly OrderEntryPanel _orderEntry;
         private readonly TimeSalesControl _timeSales;
         private readonly Level2SubscribeDelegate _level2Subscriber;
@@ -35,7 +36,7 @@ namespace ValbeZa.DOM
             _level2Subscriber = update => Post(() => OnLevel2(update));
             _level1Subscriber = quote => Post(() => { _last = quote.LastPrice; RefreshLadder(); });
 
-            _ladder = new DataGridView
+            _ladder = new TradingGridView
             {
                 Dock = DockStyle.Fill,
                 ReadOnly = true,
@@ -48,6 +49,45 @@ namespace ValbeZa.DOM
             foreach (var name in new[] { "Buy", "Bid", "Price", "Ask", "Sell" })
                 _ladder.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, SortMode = DataGridViewColumnSortMode.NotSortable });
             _ladder.CellClick += OnLadderCellClick;
+            _ladder.CellMouseDown += OnLadderCellMouseDown;
+            ApplySettings();
+
+            _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
+
+            _timeSales = new TimeSalesControl(core) { Dock = DockStyle.Right };
+            _timeSales.Width = _timeSales.PreferredWidth;
+            _timeSales.PreferredWidthChanged += (s, e) => _timeSales.Width = _timeSales.PreferredWidth;
+
+            Controls.Add(_ladder);
+            Controls.Add(_timeSales);
+            Controls.Add(_orderEntry);
+        }
+
+        /// <summary>A right click on a row selects its price for the row menu.</summary>
+        public event EventHandler<EventArgs<string>> PriceSelected;
+
+        internal TimeSalesControl TimeSales
+        {
+            get { return _timeSales; }
+        }
+
+        internal DataGridView Ladder
+        {
+            get { return _ladder; }
+        }
+
+        /// <summary>
+        /// Takes the shared DOM settings again (after the settings dialog saved them).
+        /// </summary>
+        public void RefreshShared()
+        {
+            _settings = DOMSettings.Current;
+            ApplySettings();
+            RefreshLadder();
+        }
+
+        private void ApplySettings()
+        {
             // The ladder's font and colours are the DOM settings'.
             _ladder.Font = _settings.Font;
             _ladder.EnableHeadersVisualStyles = false;
@@ -60,16 +100,6 @@ namespace ValbeZa.DOM
                 _ladder.Columns[name].DefaultCellStyle.BackColor = _settings.DefaultSizeBackColor;
                 _ladder.Columns[name].DefaultCellStyle.ForeColor = _settings.DefaultSizeForeColor;
             }
-
-            _orderEntry = new OrderEntryPanel { Dock = DockStyle.Top, Quantity = 1 };
-
-            _timeSales = new TimeSalesControl(core) { Dock = DockStyle.Right };
-            _timeSales.Width = _timeSales.PreferredWidth;
-            _timeSales.PreferredWidthChanged += (s, e) => _timeSales.Width = _timeSales.PreferredWidth;
-
-            Controls.Add(_ladder);
-            Controls.Add(_timeSales);
-            Controls.Add(_orderEntry);
         }
 
         public Instrument Instrument
@@ -144,6 +174,7 @@ namespace ValbeZa.DOM
             var top = Math.Round(prices.Max() / tick) + LevelsAround;
             var bottom = Math.Round(prices.Min() / tick) - LevelsAround;
             var digits = _instrument?.Digits ?? 2;
+            var orders = WorkingOrders();
             for (var level = top; level >= bottom; level--)
             {
                 var price = Math.Round(level * tick, 9);
@@ -151,6 +182,15 @@ namespace ValbeZa.DOM
                 var ask = SizeAt(Level2UpdateType.Ask, price);
                 var index = _ladder.Rows.Add("Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
                 _ladder.Rows[index].Tag = price;
+                // The Buy and Sell cells show which side has working orders at the price.
+                var atPrice = orders.Where(o => Math.Abs(o.Price - price) < tick / 2).ToList();
+                var group = new PositionGroup
+                {
+                    BuyOrderCount = atPrice.Count(o => o.OrderDirection == OrderDirection.Buy),
+                    SellOrderCount = atPrice.Count(o => o.OrderDirection != OrderDirection.Buy)
+                };
+                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Buy"].Style);
+                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Sell"].Style);
                 if (_last > 0 && Math.Abs(price - _last) < tick / 2)
                 {
                     _ladder.Rows[index].Cells["Price"].Style.BackColor = _settings.HighlightPriceBackColor;
@@ -166,16 +206,56 @@ namespace ValbeZa.DOM
             var column = _ladder.Columns[e.ColumnIndex].Name;
             if (column != "Buy" && column != "Sell")
                 return;
-            _core.TradingManager.SubmitOrder(new Order4Place
+            PlaceLimitOrder(column == "Buy" ? OrderDirection.Buy : OrderDirection.Sell, (double)_ladder.Rows[e.RowIndex].Tag);
+        }
+
+        private void OnLadderCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+                PriceSelected?.Invoke(this, new EventArgs<string>(((double)_ladder.Rows[e.RowIndex].Tag).ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        /// <summary>
+        /// A limit order of the order entry quantity at the price, through the trading manager.
+        /// </summary>
+        internal ITradingOrder PlaceLimitOrder(OrderDirection direction, double price)
+        {
+            if (_instrument == null || _core.TradingManager == null)
+                return null;
+            var order = _core.TradingManager.SubmitOrder(new Order4Place
             {
                 Instrument = _instrument,
-                OrderDirection = column == "Buy" ? OrderDirection.Buy : OrderDirection.Sell,
+                OrderDirection = direction,
                 Quantity = _orderEntry.Quantity,
                 Type = OrderType.Limit,
-                Price = (double)_ladder.Rows[e.RowIndex].Tag,
+                Price = price,
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Day
             }, true);
+            RefreshLadder();
+            return order;
+        }
+
+        /// <summary>
+        /// The instrument's working orders on its account.
+        /// </summary>
+        private List<ITradingOrder> WorkingOrders()
+        {
+            var account = _instrument == null || _core.TradingManager == null ? null : _core.TradingManager.GetAccount(_instrument);
+            return account == null ? new List<ITradingOrder>() : _core.TradingManager.GetOpenedOrders(account, _instrument).ToList();
+        }
+
+        /// <summary>
+        /// Scrolls the ladder so the row of the price is in view.
+        /// </summary>
+        internal void ScrollToPrice(double price)
+        {
+            foreach (DataGridViewRow row in _ladder.Rows)
+                if (Math.Abs((double)row.Tag - price) < TickSize / 2)
+                {
+                    _ladder.FirstDisplayedScrollingRowIndex = Math.Max(0, row.Index - _ladder.DisplayedRowCount(false) / 2);
+                    return;
+                }
         }
 
         private void Unsubscribe()
