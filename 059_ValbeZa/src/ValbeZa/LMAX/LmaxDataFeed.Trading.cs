@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.UserInput;
 using ValbeZa.LMAX.ClientApp;
 
 namespace ValbeZa.LMAX
@@ -13,9 +10,9 @@ namespace ValbeZa.LMAX
     {
         #region IDatafeedOrders members
         /// <summary>
-        /// Opening prices are taken at the midpoint.
+        /// Bars open at their first tick (this plug-in API's strategies have no midpoint one).
         /// </summary>
-        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.Midpoint;
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
 
         public event EventHandler<OrderChangedEventArgs> OrderChanged;
         public event EventHandler<DatafeedOrderEventArgs> NewOrder;
@@ -25,28 +22,28 @@ namespace ValbeZa.LMAX
         {
             // Simulated orders go to the simulation path and are never sent to the live
             // controller.
-            if (order.IsSimulated) ConnectionManager.Controller.SimulateSubmitOrder(order);
+            if (order.Account.IsSimulation) ConnectionManager.Controller.SimulateSubmitOrder(order);
             else ConnectionManager.Controller.SubmitOrder(order);
 
             // OrderChanged is raised straight after the controller call returns, whatever the
             // outcome of the request.
-            OnOrderChanged(new OrderChangedEventArgs { ChangedOrder = order });
+            OnOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber });
         }
                 
         public void ReplaceOrder(ITradingOrder order)
         {
-            if (order.IsSimulated) ConnectionManager.Controller.SimulateReplaceOrder(order);
+            if (order.Account.IsSimulation) ConnectionManager.Controller.SimulateReplaceOrder(order);
             else ConnectionManager.Controller.ReplaceOrder(order);
 
-            OnOrderChanged(new OrderChangedEventArgs { ChangedOrder = order });
+            OnOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber });
         }
 
         public void CancelOrder(ITradingOrder order)
         {
-            if (order.IsSimulated) ConnectionManager.Controller.SimulateCancelOrder(order);
+            if (order.Account.IsSimulation) ConnectionManager.Controller.SimulateCancelOrder(order);
             else ConnectionManager.Controller.CancelOrder(order);
 
-            OnOrderChanged(new OrderChangedEventArgs { ChangedOrder = order });
+            OnOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber });
         }
 
         /// <summary>
@@ -54,7 +51,7 @@ namespace ValbeZa.LMAX
         /// </summary>
         public void CancelAllOrders(IAccount account)
         {
-            if (account.IsSimulated) ConnectionManager.Controller.SimulateCancelAllOrders(account);
+            if (account.IsSimulation) ConnectionManager.Controller.SimulateCancelAllOrders(account);
             else ConnectionManager.Controller.CancelAllOrders(account);
         }
         
@@ -161,7 +158,7 @@ namespace ValbeZa.LMAX
         {
             // The log line is written before handlers run. A null Instrument or Position throws
             // here, and then no handler is called.
-            GetApiLog().Info($"Instrument: {args.Instrument.Core.Symbol};Instrument_Id={args.Instrument.Id};Size={args.Position.PositionSize.ToString(Const.DefaultFormatDateValue)};Direction={args.Position.OrderDirection};AverPrice={args.Position.AveragePrice.ToString(Const.DefaultFormatDateValue)};OpLost={args.Position.OpenProfitLoss.ToString(Const.DefaultFormatDateValue)};");
+            GetApiLog().Trace("{0}", $"Instrument: {args.Position.Instrument.Symbol};Instrument_Id={args.Position.Instrument.Id};Size={args.Position.Quantity.ToString(Const.DefaultFormatDateValue)};Direction={args.Position.Type};AverPrice={args.Position.Price.ToString(Const.DefaultFormatDateValue)};");
             PositionChanged?.Invoke(this, args);
         }
 

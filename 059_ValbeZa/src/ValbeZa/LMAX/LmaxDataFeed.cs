@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Datafeed;
-using ValbeZa.Plugins.Exchanges;
 using ValbeZa.Plugins.Tasks;
-using ValbeZa.UserInput;
 using ValbeZa.LMAX.ClientApp;
 using HistRequest = ValbeZa.Plugins.DatafeedHistoryRequest;
 using ApiLog = ValbeZa.Helper.Datafeed.ApiLog;
 using ValbeZa;
-using ValbeZa.Custom;
 
 namespace ValbeZa.LMAX
 {
@@ -47,27 +42,27 @@ namespace ValbeZa.LMAX
 
         public override void Initialize(DatafeedConnectParameters connectParams)
         {
-            base.Initialize(connectParams);
+            ConnectParameters = connectParams;
 
             // Without an Account parameter, AccountId keeps whatever value it had before this
             // call.
-            if (connectParams.Params.ContainsKey(DfParameterName.Account)) AccountId = connectParams.Params[DfParameterName.Account];
+            if (connectParams.Params.ContainsKey(DfParameterName.Account)) AccountId = connectParams.GetAsString(DfParameterName.Account);
 
             // When web API support exists and no ApiType parameter is given, the REST API is used
             // by default. Without web API support it is never used, whatever the parameter says.
             UseWebApi = PluginInfo.HasWebApiSupport && connectParams.Params.ContainsKey(DfParameterName.ApiType)
-                ? connectParams.Params[DfParameterName.ApiType] == ((int)DfParameterValue.ApiType.RestApi).ToString()
+                ? connectParams.GetAsString(DfParameterName.ApiType) == ((int)DfParameterValue.ApiType.RestApi).ToString()
                 : PluginInfo.HasWebApiSupport;
 
             // int.Parse throws when the Transport parameter is absent or not numeric, but only
             // when net trading support is on.
             Transport = PluginInfo.HasNetTradingSupport
-                ? (SessionTransport) int.Parse(connectParams.Params[DfParameterName.Transport])
+                ? (SessionTransport) int.Parse(connectParams.GetAsString(DfParameterName.Transport))
                 : default(SessionTransport);
 
             // The log is keyed by AccountId, so the account must be resolved above before this
             // line.
-            _marketLog = ApiLog.GetLog(PluginInfo.Log.Market, AccountId);
+            _marketLog = new ApiLog(this, PluginInfo.Log.Market + AccountId);
             // The FIX client path is taken only when native support and
             // Module.FixTimeSalesActivated are both set. It gates the FIX subscriptions below.
             OriginalClient = PluginInfo.HasNativeSupport && Module.FixTimeSalesActivated;
@@ -77,7 +72,7 @@ namespace ValbeZa.LMAX
         {
             // A token that has already stopped skips the connection attempt. A null token connects
             // without any cancellation check.
-            if (cancellationToken != null && cancellationToken.Stop) return;
+            if (cancellationToken != null && cancellationToken.IsCancellationRequested) return;
 
             ConnectionManager.Connect(cancellationToken, isManualConnection);
         }
@@ -132,12 +127,12 @@ namespace ValbeZa.LMAX
         /// </summary>
         public SubscribeType UnSubscribe(Instrument instrument)
         {
-            return SubscribeType.Unsubscribed;
+            return SubscribeType.None;
         }
 
         internal void HandlePersistentLevel1Quote(PersistentLevel1Quote quote)
         {
-            NewQuote?.Invoke(this, new Level1QuoteEventArgs { Quote = quote });
+            NewQuote?.Invoke(this, new Level1QuoteEventArgs(quote));
         }
         #endregion
 
@@ -153,7 +148,7 @@ namespace ValbeZa.LMAX
         }
         public SubscribeType UnsubscribeTimeSales(Instrument instrument)
         {
-            return SubscribeType.Unsubscribed;
+            return SubscribeType.None;
         }
 
         #endregion
@@ -173,12 +168,12 @@ namespace ValbeZa.LMAX
 
         public SubscribeType UnsubscribeLevel2(Instrument instrument)
         {
-            return SubscribeType.Unsubscribed;
+            return SubscribeType.None;
         }
 
         internal void HandleLevel2Update(DatafeedLevel2Update update)
         {
-            NewLevel2Update?.Invoke(this, update.GetEventArgs());
+            NewLevel2Update?.Invoke(this, new DatafeedLevel2UpdateEventArgs(update));
         }
         #endregion
 
