@@ -34,6 +34,19 @@ namespace ValbeZa.Tests.LMAX
             var error = Assert.Throws<InvalidOperationException>(() => datafeed.Connect(null, true));
             Assert.Equal("LMAX login failed: no login server answers for user trader at https://localhost:8059/ (CFD_DEMO)", error.Message);
             Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
+
+            // Without a session, a history request is answered at once with no bars, and a Level 1 subscription is
+            // refused.
+            var request = new DatafeedHistoryRequest();
+            IBarStore bars = null;
+            bool called = false;
+            var answered = 0;
+            ((IDatafeedHistory)datafeed).AsyncGetHistory(7, request, (feed, id, req, store) => { answered = id; bars = store; called = true; });
+            Assert.True(called);
+            Assert.Equal(7, answered);
+            Assert.Null(bars);
+            var refused = Assert.Throws<InvalidOperationException>(() => ((IDatafeedLevel1)datafeed).Subscribe(new Instrument(core) { Id = 1, Symbol = "EURUSD" }));
+            Assert.Equal("LMAX: not logged in.", refused.Message);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace ValbeZa.LMAX
         public LmaxDataFeed(IDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
         {
+            _connectionStatus = DatafeedConnectionStatus.Disconnected;
             ConnectionManager = new ConnectionManager(this);
             _NetMarketDF1 = new MarketClient(ConnectionManager);
             _FixMarketDF1 = new MarketClient(ConnectionManager);
