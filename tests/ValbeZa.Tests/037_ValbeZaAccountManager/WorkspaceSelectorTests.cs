@@ -32,7 +32,7 @@ namespace ValbeZa.Tests.AccountManager
                 form.Controls.Add(selector);
                 var list = selector.Controls.Find("list", true).OfType<ListBox>().Single();
                 var picture = selector.Controls.Find("pictureBox1", true).OfType<PictureBox>().Single();
-                for (var i = 0; i < 600; i++)
+                for (var i = 0; i < 100; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(50);

@@ -18,6 +18,8 @@ namespace ValbeZa.AccountManager.Controls.AccountRequest
 		public CtlWorkspaceSelector( System.Collections.Generic.IEnumerable<ValbeZaBrokerWorkspaceConfiguration> workspaces )
 		{
 			InitializeComponent();
+			// The list's handle is made here, so the loading thread can invoke on it before the control is shown.
+			_ = list.Handle;
 			// Loading runs without awaiting, so the constructor returns before the list is filled.
 			_ = Invoke(workspaces);
 		}
