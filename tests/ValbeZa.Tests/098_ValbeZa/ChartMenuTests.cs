@@ -195,6 +195,37 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// A chart inside a chart group is opened again by its group, not by the chart manager; the chart manager
+        /// keeps its drawings and gives them to the chart of that instrument and time frame when the group opens it.
+        /// </summary>
+        [Fact]
+        public void GroupChartGetsItsDrawingsBackWhenItsGroupOpensItAgain()
+        {
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            using (var chart = (IDisposable)OpenChart(manager))
+            {
+                var market = Market((IChart)chart);
+                ((IChart)chart).Draw2Image(false, false).Dispose();
+                int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
+                ClickMenu((IChart)chart, "cmdDrawings", "cmdHorizontalLine");
+                Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
+                Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+                ((IChart)chart).ChartGroup = new Mock<IChartGroup>().Object;
+
+                var serializer = new XmlSerializer(typeof(ChartManagerWorkspaceItemState));
+                var xml = new StringWriter();
+                serializer.Serialize(xml, manager.SavePluginWorkspaceState(null));
+                var restoring = new ValbeZa.ChartManager.ChartManager();
+                restoring.Init(_core.Object);
+                restoring.RestorePluginState((ChartManagerWorkspaceItemState)serializer.Deserialize(new StringReader(xml.ToString())), null);
+                Assert.Empty(restoring.AllCharts);
+                using (var reopened = (IDisposable)OpenChart(restoring))
+                    Assert.Equal(130, Market((IChart)reopened).MainPanel.Objects.OfType<ChartHorizontalLine>().Single().Y, 0);
+            }
+        }
+
+        /// <summary>
         /// Saves the chart manager's part of the workspace to XML and restores it in a new chart manager, the bars
         /// coming after the chart is restored, as they do from a datafeed; answers the restored chart.
         /// </summary>

@@ -41,6 +41,8 @@ namespace ValbeZa.FinancialCalendars
 
         public override void Load()
         {
+            // The saved calendars state is read back with the workspace, which knows only registered state types.
+            BaseWorkspaceItemState.RegisterType(typeof(FinancialCalendarWorkspaceItemState));
             try
             {
                 PluginImage = Resources.CalendarPicture;

@@ -77,6 +77,7 @@ namespace ValbeZa.ChartManager
             if (template != null)
                 chart.ApplyTemplate(template);
             _charts.Add(chart);
+            RestoreGroupChartDrawings(chart);
             chart.Disposed += (s, e) =>
             {
                 _charts.Remove(chart);
@@ -106,8 +107,8 @@ namespace ValbeZa.ChartManager
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
             var state = new ChartManagerWorkspaceItemState();
-            foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.ChartGroup == null && c.HistoryRequest?.Instrument != null))
-                state.Charts.Add(new ChartManagerWorkspaceItemState.OpenChart
+            foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.HistoryRequest?.Instrument != null))
+                (chart.ChartGroup == null ? state.Charts : state.GroupCharts).Add(new ChartManagerWorkspaceItemState.OpenChart
                 {
                     Symbol = chart.HistoryRequest.Instrument.Symbol,
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
@@ -129,6 +130,26 @@ namespace ValbeZa.ChartManager
                 if (instrument != null)
                     ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.Drawings, chart.TrendLines);
             }
+            // The groups' charts may stand already or come later (a tab loads its charts when first selected).
+            _groupChartDrawings = ((state as ChartManagerWorkspaceItemState)?.GroupCharts ?? new List<ChartManagerWorkspaceItemState.OpenChart>()).ToList();
+            foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.ChartGroup != null))
+                RestoreGroupChartDrawings(chart);
+        }
+
+        private List<ChartManagerWorkspaceItemState.OpenChart> _groupChartDrawings = new List<ChartManagerWorkspaceItemState.OpenChart>();
+
+        /// <summary>
+        /// Gives a chart the drawings kept for a group's chart of its instrument and time frame, once.
+        /// </summary>
+        private void RestoreGroupChartDrawings(CtlChart chart)
+        {
+            var request = chart.HistoryRequest;
+            var kept = _groupChartDrawings.FirstOrDefault(c => c.Symbol == request?.Instrument?.Symbol && c.Periodicity == request.TimeFrame.Periodicity
+                && c.PeriodicityValue == ((request.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1));
+            if (kept == null)
+                return;
+            _groupChartDrawings.Remove(kept);
+            chart.RestoreDrawings(kept.Drawings, kept.TrendLines);
         }
 
         public string FormatWindowCaption2HistoryRequest(DatafeedHistoryRequest request, IDatafeedHistory datafeed = null)

@@ -19,6 +19,12 @@ namespace ValbeZa.ChartManager
         [XmlArray]
         public List<OpenChart> Charts { get; set; } = new List<OpenChart>();
 
+        /// <summary>
+        /// The charts inside chart groups, for their drawings only: the groups keep and open the charts themselves.
+        /// </summary>
+        [XmlArray]
+        public List<OpenChart> GroupCharts { get; set; } = new List<OpenChart>();
+
         public class OpenChart
         {
             [XmlAttribute]
