@@ -162,9 +162,9 @@ namespace ValbeZa.Controls
 
             FillFilterTypes();
 
-            // Loading an empty state before the handlers are attached keeps the defaults from
+            // Loading the default state, today, before the handlers are attached keeps the defaults from
             // raising ApplyFilter during construction.
-            LoadState(new DateRangeFilterState());
+            LoadState(new DateRangeFilterState { FromDate = DateTime.Today, ToDate = DateTime.Today });
 
             // Any change to a date, an account check or the period raises ApplyFilter at once, so
             // the Apply button only forces an extra refresh.

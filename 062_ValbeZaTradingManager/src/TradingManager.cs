@@ -725,10 +725,14 @@ namespace ValbeZa.TradingManager
                 return;
             }
 
-            // Closed: it shows its side and the quantity it was entered with.
+            // Closed: it is flat now, shows its side and the quantity it was entered with, and its exit state holds
+            // the closed profit.
             trade.OriginType = side;
+            trade.Type = PositionType.Flat;
             trade.Quantity = (int)trade.CumulatedQuantity;
             trade.Expiration = execution.LastChange;
+            var exitState = new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview };
+            trade.PrevState = exitState;
             lock (_sync)
             {
                 _openTrades.Remove(trade);
@@ -736,7 +740,7 @@ namespace ValbeZa.TradingManager
             }
             TradeClosed?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
             TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.Execution));
-            AddTradeState(new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview }, trade);
+            AddTradeState(exitState, trade);
 
             if (reversed)
                 OpenTrade(execution, signedQuantity + before, factor);
@@ -948,7 +952,7 @@ namespace ValbeZa.TradingManager
                 .Where(t => account == null || Equals(t.Account, account))
                 .Where(t =>
                 {
-                    var time = filterType == DateRangeFilterType.ExitTime || filterType == DateRangeFilterType.LastChange ? t.LastChangeDateTime : t.CreatedDateTime;
+                    var time = filterType == DateRangeFilterType.ExitTime || filterType == DateRangeFilterType.LastChange || filterType == DateRangeFilterType.Closed ? t.LastChangeDateTime : t.CreatedDateTime;
                     return time >= startDt && time <= endDt;
                 })
                 .Take(limit)

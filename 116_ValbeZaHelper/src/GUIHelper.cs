@@ -154,7 +154,8 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object ConvertRoundedPrice2Object(double price, IInstrument instrument)
         {
-            return null;
+            // No price (0) leaves the cell empty; a price is rounded to the instrument's tick.
+            return price == 0 ? null : (object)price.RoundPrice(instrument);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -166,7 +167,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double RoundPL(double pl, IInstrument instrument)
         {
-            return 0;
+            return Math.Round(pl, 2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -184,7 +185,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object PL2Object(this double pl, IInstrument instrument, bool allowZero)
         {
-            return null;
+            return pl == 0 && !allowZero ? null : (object)RoundPL(pl, instrument);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,13 +197,17 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object PLPercent2Object(double percentPl, bool allowZero)
         {
-            return null;
+            return percentPl == 0 && !allowZero ? null : (object)Math.Round(percentPl, 3);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Account2String(this IAccount account, bool bFullName = false)
         {
-            return null;
+            // The full name adds the connection the account trades through, when it is named otherwise.
+            if (account == null)
+                return null;
+            var connection = account.AccountConnection?.ConnectionName;
+            return bFullName && !string.IsNullOrEmpty(connection) && connection != account.Name ? account.Name + " (" + connection + ")" : account.Name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -710,13 +715,13 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double Convert2DisplayCurrency(double amount, IInstrument instrument, ICore core)
         {
-            return 0;
+            return Convert2Currency(amount, instrument, core.PreferenceManager.DisplayCurrency);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double Convert2Currency(double amount, IInstrument instrument, Currencies currency)
         {
-            return 0;
+            return amount == 0 || instrument == null ? amount : (double)new ValbeZa.Plugins.MoneyHandler.Money((decimal)amount, instrument.Currency).ConvertToCurrency(currency).Amount;
         }        
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

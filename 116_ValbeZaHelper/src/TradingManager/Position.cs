@@ -61,8 +61,13 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public PositionType OriginType { get; set; }
 
+        private PositionType? _type;
+
+        /// <summary>
+        /// The side the position is on now: its origin side while it is open, Flat once its trade is closed.
+        /// </summary>
         [XmlIgnore]
-        public PositionType Type { get { return OriginType; } }
+        public PositionType Type { get { return _type ?? OriginType; } set { _type = value; } }
 
         [XmlAttribute]
         public double QuotePrice { get; set; }

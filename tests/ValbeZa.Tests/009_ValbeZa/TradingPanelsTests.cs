@@ -27,10 +27,12 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
             return trading.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
         }
 
-        private static List<DataGridViewRow> Rows(string panelType)
+        /// <summary>The rows of the panel's grids; only the shown ones when <paramref name="shownOnly"/> (the trades panel hides its left-over trades grid).</summary>
+        private static List<DataGridViewRow> Rows(string panelType, bool shownOnly = false)
         {
             return Application.OpenForms.Cast<Form>().SelectMany(Descendants).Where(c => c.GetType().Name == panelType)
-                .SelectMany(Descendants).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Where(r => !r.IsNewRow).ToList();
+                .SelectMany(Descendants).OfType<DataGridView>().Where(g => !shownOnly || g.Visible)
+                .SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Where(r => !r.IsNewRow).ToList();
         }
 
         private static string Text(DataGridViewRow row) => string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)));
@@ -38,10 +40,11 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
         /// <summary>
         /// With an edition that has the trading panels, a buy of 2 on the simulation account and the main window's
         /// Trading > Flatten: the orders panel, opened from the Trading menu, shows both filled orders, the buy and
-        /// the closing sell; the trades panel opens beside it and keeps its totals row through its refreshes.
+        /// the closing sell; the trades panel beside it lists the closed trade, flat now, with its profit, the price
+        /// difference times the quantity, (104 - 100) * 2, also in its totals row.
         /// </summary>
         [Fact]
-        public void OrdersPanelShowsTheBuyAndTheFlattenOrderAndTradesPanelKeepsItsTotals()
+        public void OrdersPanelShowsTheBuyAndTheFlattenOrderAndTradesPanelTheClosedTradeWithItsProfit()
         {
             List<string> orders = null, trades = null;
             RunProgram(core =>
@@ -58,14 +61,15 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg3).PerformClick();
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg4).PerformClick();
                 orders = Rows("CtlOrderManager").Select(Text).ToList();
-                trades = Rows("CtlTrades").Select(Text).ToList();
+                trades = Rows("CtlTrades", true).Select(Text).ToList();
             });
 
             Assert.Equal(2, orders.Count);
             Assert.Contains(orders, o => o.Contains("|Buy|") && o.Contains("|Filled|"));
             Assert.Contains(orders, o => o.Contains("|Sell|") && o.Contains("|Filled|") && o.Contains("|Close|"));
-            Assert.NotEmpty(trades);
-            Assert.All(trades, t => Assert.StartsWith("Total|", t));
+            Assert.Equal(2, trades.Count);
+            Assert.Contains(trades, t => t.StartsWith("Paper|") && t.Contains("|PNL|Long (Flat)|") && t.Contains("|Close|104.00") && t.Contains("|8.00|"));
+            Assert.Contains(trades, t => t.StartsWith("Total|") && t.Contains("|8.00|"));
         }
     }
 }

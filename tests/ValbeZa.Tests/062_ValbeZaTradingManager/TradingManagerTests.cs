@@ -89,6 +89,10 @@ namespace ValbeZa.Tests.TradingManager
             var trade = _core.TradingManager.GetTradesAsync(null, DateRangeFilterType.EntryTime, DateTime.MinValue, DateTime.MaxValue).Result.Single();
             Assert.Equal((100 - 90) * 4, trade.ClosedProfitLoss, 6);
             Assert.Equal(90, trade.ExitPrice, 6);
+            Assert.Equal((PositionType.Flat, PositionType.Short), (trade.Type, trade.OriginType));
+            Assert.Equal((100 - 90) * 4, trade.PrevState.ClosedProfitLoss, 6);
+            // The trades panel's "Closed" filter goes by the time the trade closed.
+            Assert.Same(trade, _core.TradingManager.GetTradesAsync(null, DateRangeFilterType.Closed, trade.LastChangeDateTime, DateTime.MaxValue).Result.Single());
             Assert.Equal((100 - 90) * 4, _core.TradingManager.GetTradeStates(trade).Single().ClosedProfitLoss, 6);
             Assert.Equal(2, _core.TradingManager.RegisteredOrders.Count(o => o.State == OrderState.Filled));
         }
