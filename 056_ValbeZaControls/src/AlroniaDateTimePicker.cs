@@ -47,10 +47,9 @@ namespace ValbeZa.Controls
 
         protected override void WndProc(ref Message m)
         {
-            // WM_PAINT (15) is swallowed, so the native control never paints itself through this
-            // path.
-            if (m.Msg != WM_PAINT)
-                base.WndProc(ref m);
+            // WM_PAINT (15) goes to the base too: it paints the picker through OnPaint and validates it. Swallowed,
+            // the window stayed invalid and the system posted WM_PAINT again at once, without end.
+            base.WndProc(ref m);
         }
     }
 }

@@ -41,7 +41,8 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
         /// With an edition that has the trading panels, a buy of 2 on the simulation account and the main window's
         /// Trading > Flatten: the orders panel, opened from the Trading menu, shows both filled orders, the buy and
         /// the closing sell; the trades panel beside it lists the closed trade, flat now, with its profit, the price
-        /// difference times the quantity, (104 - 100) * 2, also in its totals row.
+        /// difference times the quantity, (104 - 100) * 2, also in its totals row. Pending messages are then handled
+        /// and the queue empties (a panel that kept posting messages would hang here).
         /// </summary>
         [Fact]
         public void OrdersPanelShowsTheBuyAndTheFlattenOrderAndTradesPanelTheClosedTradeWithItsProfit()
@@ -60,6 +61,8 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
                 TradingMenuItem(core, new System.Resources.ResourceManager("ValbeZa.GuiManager.Properties.Resources", typeof(ValbeZa.GuiManager.GuiManager).Assembly).GetString("FrmMainHost_Flatten")).PerformClick();
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg3).PerformClick();
                 TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg4).PerformClick();
+                // The shown panels paint and handle their messages, and the queue empties.
+                Application.DoEvents();
                 orders = Rows("CtlOrderManager").Select(Text).ToList();
                 trades = Rows("CtlTrades", true).Select(Text).ToList();
             });
