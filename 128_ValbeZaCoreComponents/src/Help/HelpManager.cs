@@ -57,16 +57,14 @@ namespace ValbeZa.CoreComponents.Help
         {
             get
             {
-                // Returns null rather than a name, so callers that read Name must handle a null
-                // value.
-                return null;
+                // The name the core's log and plug-in lists show: the menu it fills.
+                return "Help";
             }
         }
         public override string Description
         {
             get
             {
-                // Returns null rather than text, just like Name.
                 return null;
             }
         }

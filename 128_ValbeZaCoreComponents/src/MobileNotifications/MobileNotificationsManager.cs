@@ -6,13 +6,12 @@ using ValbeZa.Server.DataModels;
 namespace ValbeZa.CoreComponents.MobileNotifications
 {
     /// <summary>
-    /// Plugin entry point for phone notifications; the shown members keep no state and send
-    /// nothing.
+    /// Plugin entry point for phone notifications: trade events go to the main service session for each enabled notifier.
     /// </summary>
     public sealed class MobileNotificationsManager : PluginBaseImpl, IMobileNotificationsManager
     {
         public override Guid Id => new Guid("01DD7037-2C35-4A9B-8B18-2FD60FFA4DB0");
-        public override string Name { get; }
+        public override string Name { get; } = "Mobile Notifications";
         public override string Description { get; }
 
         public override void Init(ICore core)
