@@ -172,11 +172,7 @@ namespace ValbeZa.Tests.ChartManager
             using (var chart = (IDisposable)OpenChart())
             {
                 var market = Market((IChart)chart);
-                ((IChart)chart).Draw2Image(false, false).Dispose();
-                int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
-                ClickMenu((IChart)chart, "cmdDrawings", "cmdHorizontalLine");
-                Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
-                Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+                DrawHorizontalLineAt130((IChart)chart);
 
                 var request = ((IChart)chart).HistoryRequest;
                 foreach (var symbol in new[] { "OTHER", "TEST" })
@@ -205,12 +201,7 @@ namespace ValbeZa.Tests.ChartManager
             manager.Init(_core.Object);
             using (var chart = (IDisposable)OpenChart(manager))
             {
-                var market = Market((IChart)chart);
-                ((IChart)chart).Draw2Image(false, false).Dispose();
-                int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
-                ClickMenu((IChart)chart, "cmdDrawings", "cmdHorizontalLine");
-                Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
-                Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
+                DrawHorizontalLineAt130((IChart)chart);
                 ((IChart)chart).ChartGroup = new Mock<IChartGroup>().Object;
 
                 var serializer = new XmlSerializer(typeof(ChartManagerWorkspaceItemState));
@@ -289,6 +280,19 @@ namespace ValbeZa.Tests.ChartManager
             templates.Init(_core.Object);
             templates.Load();
             return templates;
+        }
+
+        /// <summary>
+        /// Draws a horizontal line at 130 over bar 12 with the chart menu's tool, as the user's click does.
+        /// </summary>
+        private static void DrawHorizontalLineAt130(IChart chart)
+        {
+            var market = Market(chart);
+            chart.Draw2Image(false, false).Dispose();
+            int x = (int)market.Projection.CoordForValue(12), y = Geometry.GetYByPrice(market.MainPanel, 130);
+            ClickMenu(chart, "cmdDrawings", "cmdHorizontalLine");
+            Mouse(market, "OnMouseMove", MouseButtons.None, x, y);
+            Mouse(market, "OnMouseDown", MouseButtons.Left, x, y);
         }
 
         private static void Mouse(MarketChart market, string handler, MouseButtons button, int x, int y)
