@@ -56,6 +56,9 @@ namespace ValbeZa.ChartManager
                     if (chosen != null)
                         SetIndicators(chosen);
                     break;
+                case nameof(SingletonServicesControl.cmdAddPriceAlert):
+                    AddPriceAlert(_menuPrice);
+                    break;
                 case nameof(SingletonServicesControl.cmdRemoveAllObjects):
                     DrawingObjects.Clear();
                     break;
@@ -113,6 +116,7 @@ namespace ValbeZa.ChartManager
                     list.DropDownItems.Add(new ToolStripMenuItem(name) { Name = name, Checked = name == _templateName });
                 list.Enabled = templates.Count > 0;
             }
+            KeepMenuPrice();
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
         }

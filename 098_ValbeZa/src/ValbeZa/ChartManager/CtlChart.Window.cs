@@ -36,6 +36,7 @@ namespace ValbeZa.ChartManager
             EnableBarUpdate = enableBarUpdate;
             _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this, ContextMenuStrip = Services.CmnChart };
             Controls.Add(_chart);
+            InitAlerts();
             HistoryRequest = request;
         }
 

@@ -232,11 +232,13 @@ namespace ValbeZa.ChartManager
             cmdShowEntryExitMarkers = new ToolStripMenuItem("Entry and exit markers") { Name = nameof(cmdShowEntryExitMarkers) };
             cmdShowTradeLines = new ToolStripMenuItem("Trade lines") { Name = nameof(cmdShowTradeLines) };
             tssReloadData = new ToolStripSeparator();
+            cmdAddPriceAlert = new ToolStripMenuItem("Add price alert") { Name = nameof(cmdAddPriceAlert) };
+            tssAlerts = new ToolStripSeparator();
             cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines })
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;

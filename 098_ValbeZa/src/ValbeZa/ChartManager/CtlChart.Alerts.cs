@@ -1,0 +1,71 @@
+#region Using directives
+using System;
+using System.Linq;
+using DRASALIA;
+using PriceAlerts;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart's price alerts: the alert manager's alerts of this chart stand as lines on the price panel (the
+    /// PriceAlertTracker), and the chart menu's "Add price alert" sets one at the price under the menu.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private PriceAlertTracker _priceAlertTracker;
+        private double _menuPrice = double.NaN;
+
+        internal ICore Core { get { return _core; } }
+
+        internal MarketChart MarketChart { get { return _chart; } }
+
+        internal PriceAlertTracker PriceAlerts { get { return _priceAlertTracker; } }
+
+        /// <summary>
+        /// Follows the alert manager's price alerts; the lines are put on the panels again whenever the bars come.
+        /// </summary>
+        private void InitAlerts()
+        {
+            _priceAlertTracker = new PriceAlertTracker(this);
+            var manager = _core?.AlertManager;
+            if (manager == null)
+                return;
+            EventHandler<AlertEventArgs> onAlert = (s, e) => OnUiThread(() => _priceAlertTracker.HandleAlertAction(e.Alert as IPriceAlert, e.Action));
+            manager.Alert += onAlert;
+            Disposed += (s, e) => manager.Alert -= onAlert;
+            OnHistoryLoaded += (s, e) => _priceAlertTracker.SetAlerts(manager.PriceAlerts.ToList());
+        }
+
+        private void OnUiThread(Action action)
+        {
+            if (IsHandleCreated && InvokeRequired)
+                BeginInvoke(action);
+            else
+                action();
+        }
+
+        /// <summary>
+        /// Keeps the price at the place where the chart menu opens, for the menu's "Add price alert".
+        /// </summary>
+        private void KeepMenuPrice()
+        {
+            var point = _chart.PointToClient(MousePosition);
+            var panel = _chart.Panels.Count == 0 ? null : _chart.MainPanel;
+            _menuPrice = panel != null && point.Y >= panel.AbsoluteTop && point.Y < panel.AbsoluteTop + panel.AbsoluteHeight
+                ? Geometry.GetPriceByY(panel, point.Y)
+                : double.NaN;
+            if (double.IsNaN(_menuPrice) && _bars != null && _bars.Count > 0)
+                _menuPrice = _bars[_bars.Count - 1].Close;
+        }
+
+        /// <summary>
+        /// Sets a price alert of this chart at the given price (rounded to the chart's digits).
+        /// </summary>
+        internal IPriceAlert AddPriceAlert(double price)
+        {
+            return double.IsNaN(price) ? null : _priceAlertTracker.CreateAlert(Math.Round(price, Digits));
+        }
+    }
+}

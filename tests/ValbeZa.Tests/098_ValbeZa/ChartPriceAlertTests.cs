@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRASALIA;
+using Moq;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ChartManager
+{
+    public class ChartPriceAlertTests : ChartTestBase
+    {
+        /// <summary>
+        /// "Add price alert" in the chart's menu sets an alert of the chart in the alert manager and shows its line;
+        /// a quote on the side of the last close leaves it waiting, the quote that crosses its price fires it, and
+        /// the line shows it fired.
+        /// </summary>
+        [Fact]
+        public void PriceAlertSetOnTheChartFiresWhenTheLastPriceCrossesIt()
+        {
+            Level1SubscribeDelegate feed = null;
+            var realtime = new Mock<IRealtimeManager>();
+            realtime.Setup(r => r.SubscribeLevel1(It.IsAny<IInstrument>(), It.IsAny<Level1SubscribeDelegate>()))
+                .Callback<IInstrument, Level1SubscribeDelegate>((i, d) => feed = d);
+            _core.Setup(c => c.RealtimeManager).Returns(realtime.Object);
+            _core.Setup(c => c.GetUserDirectory()).Returns(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName);
+            var alerts = new ValbeZa.AlertManager.AlertManager();
+            alerts.Init(_core.Object);
+            _core.Setup(c => c.AlertManager).Returns(alerts);
+            var hits = 0;
+            alerts.Alert += (s, e) => hits += e.Action == AlertEventArgs.AlertAction.Hit ? 1 : 0;
+
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var market = Market(chart);
+                var menu = market.ContextMenuStrip;
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { market });
+                menu.Show(market, new Point(300, 100));
+                menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdAddPriceAlert").PerformClick();
+                menu.Close();
+
+                var alert = alerts.PriceAlerts.Single();
+                Assert.Equal(chart.GetType().GetProperty("Id").GetValue(chart), alert.ChartId);
+                var line = market.MainPanel.Objects.OfType<ChartPriceAlert>().Single();
+                Assert.Equal(alert.Price, line.Price);
+
+                // The bars close last at 158: the alert waits for the price to come from there to its own.
+                double side = alert.Price >= 158 ? 1 : -1;
+                feed(new Level1Quote(_instrument, alert.Price - side * 0.01, 1, DateTime.Now, true));
+                Assert.Equal(0, hits);
+                feed(new Level1Quote(_instrument, alert.Price + side * 0.01, 1, DateTime.Now, true));
+                Assert.Equal(1, hits);
+                Assert.Equal(PriceAlertState.Activated, line.State);
+            }
+        }
+    }
+}
