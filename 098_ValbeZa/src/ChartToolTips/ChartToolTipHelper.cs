@@ -1,8 +1,9 @@
 using ValbeZa.ChartManager;
 using ValbeZa.Plugins;
-using ChartPanels2;
 using DRASALIA;
 using System;
+using System.Linq;
+using System.Text;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -12,29 +13,79 @@ namespace ChartToolTips
 	{
 		public ChartToolTipHelper(CtlChart chart)
 		{
+			this.chart = chart;
 		}
 
+		/// <summary>
+		/// Shows the values of the bar under the mouse beside it; off the bars the tool tip goes.
+		/// </summary>
 		public void HandleMouseMove(int x, int y)
 		{
+			if (isShown && x == lastX && y == lastY)
+				return;
+			lastX = x;
+			lastY = y;
+			var data = chart.MarketChart.MasterDataChart;
+			int barIndex = data == null || x >= chart.MarketChart.MainPanel.GetAxisRect().Left ? -1 : data.BarAtClientCoord(x);
+			string text = data == null || barIndex < 0 || barIndex >= data.Count ? null : GetToolTipText(barIndex);
+			if (text == null)
+			{
+				ClearToolTip();
+				isShown = false;
+				return;
+			}
+			firstBarIndex = barIndex;
+			GetToolTip().Show(text, chart.MarketChart, x + 16, y + 16);
+			isShown = true;
 		}
 
+		/// <summary>
+		/// Shows the tool tip again with the values of its bar now (a new quote or indicator value).
+		/// </summary>
 		public void Refresh()
 		{
+			if (!isShown)
+				return;
+			isShown = false;
+			HandleMouseMove(lastX, lastY);
 		}
 
 		private string GetToolTipText(int barIndex)
 		{
-			return null;
+			var data = chart.MarketChart.MasterDataChart;
+			var candleBar = data.Get(barIndex) as CandleBar;
+			if (candleBar == null)
+				return null;
+			var text = new StringBuilder(FormatCandleBar(candleBar, barIndex, chart.Instrument));
+			foreach (var indicator in chart.Indicators)
+				text.Append(FormatIndicatorValues(indicator, barIndex, candleBar.Date));
+			return text.ToString();
 		}
 
 		private string FormatCandleBar(CandleBar candleBar, int barIndex, IInstrument instrument)
 		{
-			return null;
+			string format = "F" + chart.Digits;
+			var text = new StringBuilder();
+			text.AppendLine(candleBar.Date.ToString(chart.IntervalType >= DatafeedHistoryPeriodicity.Day ? "d" : "g"));
+			text.AppendLine("Open: " + candleBar.Open.ToString(format));
+			text.AppendLine("High: " + candleBar.High.ToString(format));
+			text.AppendLine("Low: " + candleBar.Low.ToString(format));
+			text.AppendLine("Close: " + candleBar.Close.ToString(format));
+			// The last bar is still forming: the last price of the instrument stands beside it.
+			double? lastPrice = barIndex == chart.MarketChart.MasterDataChart.Count - 1 && instrument != null ? GetLastPrice(chart.Core?.RealtimeManager?.GetLastQuote(instrument)) : null;
+			if (lastPrice != null)
+				text.AppendLine("Last: " + lastPrice.Value.ToString(format));
+			return text.ToString();
 		}
 
-		private static string FormatIndicatorValues(ChartIndicatorHost indicator, int barIndex, DateTime time)
+		private static string FormatIndicatorValues(IIndicator indicator, int barIndex, DateTime time)
 		{
-			return null;
+			var text = new StringBuilder();
+			var outputs = indicator.Outputs;
+			for (int i = 0; i < outputs.Count; i++)
+				if (barIndex < outputs[i].Count && !double.IsNaN(outputs[i].GetByIndex(barIndex)))
+					text.AppendLine(indicator + (outputs.Count > 1 ? " [" + (i + 1) + "]" : string.Empty) + ": " + outputs[i].GetByIndex(barIndex).ToString("0.#####"));
+			return text.ToString();
 		}
 
 		/// <summary>
@@ -44,10 +95,10 @@ namespace ChartToolTips
 		/// </summary>
 		private static TickBar FindTickBar(DataChart dataChart, DateTime time)
 		{
-			foreach (object obj in dataChart.Io3DQhF35Xg)
+			foreach (object obj in dataChart.Path)
 			{
-				Data data = (Data)obj;
-				bool flag = data is TickBar && data.Time == time;
+				TickBar data = (TickBar)obj;
+				bool flag = data is TickBar && data.Date == time;
 				if (flag)
 				{
 					return (TickBar)data;
@@ -57,12 +108,12 @@ namespace ChartToolTips
 		}
 
 		/// <summary>
-		/// Prefers the instrument's LastPrice and falls back to LastFilterPrice only when LastPrice
-		/// is null, so the result is null only if both are null.
+		/// Prefers the instrument's last price and falls back to its bid only when there is no last
+		/// price, so the result is null only if both are missing.
 		/// </summary>
-		private static double? GetLastPrice(DataChart dataChart, DateTime time)
+		private static double? GetLastPrice(Level1Quote quote)
 		{
-			double? lastPrice = dataChart.Spm3kDUU6x.Instrument.LastPrice;
+			double? lastPrice = quote != null && quote.LastPrice > 0 ? quote.LastPrice : (double?)null;
 			bool flag = lastPrice != null;
 			double? result;
 			if (flag)
@@ -71,7 +122,7 @@ namespace ChartToolTips
 			}
 			else
 			{
-				result = dataChart.Spm3kDUU6x.Instrument.LastFilterPrice;
+				result = quote != null && quote.BidPrice > 0 ? quote.BidPrice : (double?)null;
 			}
 			return result;
 		}
@@ -79,13 +130,16 @@ namespace ChartToolTips
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static ToolTip GetToolTip()
 		{
-			return null;
+			return toolTip ?? (toolTip = new ToolTip());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static ToolTip ClearToolTip()
 		{
-			return null;
+			var active = toolTip;
+			toolTip = null;
+			active?.Dispose();
+			return active;
 		}
 
 		private readonly CtlChart chart;

@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using DRASALIA;
+using ChartToolTips;
 using PriceAlerts;
 using ValbeZa.Plugins;
 #endregion
@@ -10,11 +11,13 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart's price alerts: the alert manager's alerts of this chart stand as lines on the price panel (the
-    /// PriceAlertTracker), and the chart menu's "Add price alert" sets one at the price under the menu.
+    /// PriceAlertTracker), and the chart menu's "Add price alert" sets one at the price under the menu. The chart's
+    /// tool tip (ChartToolTipHelper) shows the values of the bar under the mouse.
     /// </summary>
     public sealed partial class CtlChart
     {
         private PriceAlertTracker _priceAlertTracker;
+        private ChartToolTipHelper _toolTips;
         private double _menuPrice = double.NaN;
 
         internal ICore Core { get { return _core; } }
@@ -28,6 +31,10 @@ namespace ValbeZa.ChartManager
         /// </summary>
         private void InitAlerts()
         {
+            // The tool tip shows the values of the bar under the mouse.
+            _toolTips = new ChartToolTipHelper(this);
+            _chart.MouseMove += (s, e) => _toolTips.HandleMouseMove(e.X, e.Y);
+            _chart.MouseLeave += (s, e) => _toolTips.HandleMouseMove(-1, -1);
             _priceAlertTracker = new PriceAlertTracker(this);
             var manager = _core?.AlertManager;
             if (manager == null)
