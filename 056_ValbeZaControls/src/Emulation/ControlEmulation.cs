@@ -199,11 +199,16 @@ namespace ValbeZa.Controls.Emulation
         #region Methods
 
         /// <summary>
-        /// Always returns null as written.
+        /// The hidden form that the shadow controls, whose look the emulations paint, stand on; made once.
         /// </summary>
         public static NForm GetBackgroundShadownParent()
         {
-            return null;
+            return _backgroundShadowParent ?? (_backgroundShadowParent = new NForm { ShowInTaskbar = false });
+        }
+
+        private void DefaultParentChanged(object sender, EventArgs e)
+        {
+            Invalidate();
         }
 
         /// <summary>

@@ -2,8 +2,6 @@ namespace ActionBarControls
 {
     #region Imports
     using ValbeZa.ChartManager.ActionBar;
-    using ValbeZa.Custom;
-    using ValbeZa.CustomV;
     using ValbeZa.Plugins;
     using System;
     using System.Collections.Generic;
@@ -32,11 +30,22 @@ namespace ActionBarControls
         private ButtonItemBase hoverItem = null;
         // Item where mouse is down
         private ButtonItemBase pressedItem = null;
+        // The action items, one of each kind
+        private readonly ActionInstListView.ActionInstListBox instListConfig;
+        private readonly TradeSharingGroups.TradeSharingGroupRenderer tradeSharingConfig;
+        private readonly ActionBuySellControls.ActionBuySellControl buySellConfig;
+        private readonly ActionOrderTemplateView.ActionOrderTemplateListBox orderTemplateConfig;
+        private readonly ActionIndicatorsView.ActionIndicatorsListBox indicatorsConfig;
+        private readonly DrawingItemHandlers.DrawingItemHandler drawingConfig;
+        private readonly PriceStyleOverrides.PriceStyleController priceStyleConfig;
+        private string label;
+        private string title;
+        private Point positionPadding = Point.Empty;
 
         /// <summary>
         /// Each delegate stays null until a handler is added through its Add method and returns to
-        /// null when the last handler is removed. The matching On... method further down passes it
-        /// to Raise with this control as the sender.
+        /// null when the last handler is removed. The matching On... method further down invokes it,
+        /// when it is set, with this control as the sender.
         /// </summary>
         private EventHandler<ActionInstListItemEventArgs> instListItemClicked;
         private EventHandler<ActionBuySellItemEventArgs> buySellItemClicked;
@@ -105,7 +114,7 @@ namespace ActionBarControls
         /// <summary>
         /// Defines the theme which is used to display the action items
         /// </summary>
-        public string GetLabel(){return XcNstnVTHjWXZWEswJ9h.RFVVtuBrraF();}public void SetLabel(string v){XcNstnVTHjWXZWEswJ9h.MBaVtN75BrD(v);}public string GetTitle(){return OXiVtxIFbXN.aRNVtLNZYEF();}public void SetTitle(string v){OXiVtxIFbXN.ZCIVtDmU7t2(v);}
+        public string GetLabel(){return label;}public void SetLabel(string v){label = v;}public string GetTitle(){return title;}public void SetTitle(string v){title = v;}
 
         /// <summary>
         /// List which holds the config for every instrument list
@@ -114,8 +123,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionInstListItem> InstListItems
         {
-            get { return GetInstListConfig().EmVVtKqxTaX(); }
-            set { GetInstListConfig().rwlVt8HjfXb(value); }
+            get { return GetInstListConfig().Items; }
+            set { GetInstListConfig().Items = value; }
         }
 
         /// <summary>
@@ -125,8 +134,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<TradeSharingGroupedItem> TradeSharingItems
         {
-            get { return GetTradeSharingConfig().t7cVt1USLCP(); }
-            set { GetTradeSharingConfig().W64Vth3W3lD(value); }
+            get { return GetTradeSharingConfig().Items; }
+            set { GetTradeSharingConfig().Items = value; }
         }
 
         /// <summary>
@@ -136,8 +145,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionBuySellItem> BuySellItems
         {
-            get { return GetPainterFactory().KX7VtwwBRci(); }
-            set { GetPainterFactory().Sf5VtYQEvl6(value); }
+            get { return GetPainterFactory().Items; }
+            set { GetPainterFactory().Items = value; }
         }
 
         /// <summary>
@@ -147,8 +156,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionOrderTemplateItem> OrderTemplateItems
         {
-            get { return GetOrderTemplateConfig().SmVVthdPevT(); }
-            set { GetOrderTemplateConfig().evPVtPDKAmn(value); }
+            get { return GetOrderTemplateConfig().GetItems(); }
+            set { GetOrderTemplateConfig().SetItems(value); }
         }
 
         /// <summary>
@@ -158,8 +167,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionIndicatorsItem> IndicatorsItems
         {
-            get { return GetDrawingConfig().HeGVtkJUtCx(); }
-            set { GetDrawingConfig().suoVtAfJO2i(value); }
+            get { return GetIndicatorsConfig().Items; }
+            set { GetIndicatorsConfig().Items = value; }
         }
 
         /// <summary>
@@ -169,8 +178,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionDrawingItem> DrawingItems
         {
-            get { return CbGQCRVATIGd1V2nuWSC().n7eVAlmRWm(); }
-            set { CbGQCRVATIGd1V2nuWSC().UBiVANwSq1(value); }
+            get { return GetDrawingConfig().GetItems(); }
+            set { GetDrawingConfig().SetItems(value); }
         }
 
         /// <summary>
@@ -180,8 +189,8 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionPriceStyleItem> PriceStyleItems
         {
-            get { return GetPriceStyleConfig().OYRVACInsu(); }
-            set { GetPriceStyleConfig().eKZVAVWdpG(value); }
+            get { return GetPriceStyleConfig().GetItems(); }
+            set { GetPriceStyleConfig().SetItems(value); }
         }
 
         #endregion Public Properties
@@ -198,13 +207,20 @@ namespace ActionBarControls
                      ControlStyles.DoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 
             // Initialize all action items
-            items = new IEnumerable<ButtonItemBase>[]{GetInstListConfig().EmVVtKqxTaX().ToVtFoqZjpq(),
-                                            GetTradeSharingConfig().t7cVt1USLCP().ToVtFoqZjpq(),
-                                            GetPainterFactory().KX7VtwwBRci().ToVtFoqZjpq(),
-                                            GetOrderTemplateConfig().SmVVthdPevT().ToVtFoqZjpq(),
-                                            GetDrawingConfig().HeGVtkJUtCx().ToVtFoqZjpq(),
-                                            CbGQCRVATIGd1V2nuWSC().n7eVAlmRWm().ToVtFoqZjpq(),
-                                            GetPriceStyleConfig().OYRVACInsu().ToVtFoqZjpq()}.SelectMany(i => i).ToArray();
+            instListConfig = new ActionInstListView.ActionInstListBox(this);
+            tradeSharingConfig = new TradeSharingGroups.TradeSharingGroupRenderer(this);
+            buySellConfig = new ActionBuySellControls.ActionBuySellControl(this);
+            orderTemplateConfig = new ActionOrderTemplateView.ActionOrderTemplateListBox(this);
+            indicatorsConfig = new ActionIndicatorsView.ActionIndicatorsListBox(this);
+            drawingConfig = new DrawingItemHandlers.DrawingItemHandler(this);
+            priceStyleConfig = new PriceStyleOverrides.PriceStyleController(this);
+            items = new ButtonItemBase[]{GetInstListConfig(),
+                                            GetTradeSharingConfig(),
+                                            GetPainterFactory(),
+                                            GetOrderTemplateConfig(),
+                                            GetIndicatorsConfig(),
+                                            GetDrawingConfig(),
+                                            GetPriceStyleConfig()};
 
             // Execute Update
             RegisterItemEvents();
@@ -235,9 +251,9 @@ namespace ActionBarControls
             // button held. A press over an empty area changes no state until the next mouse move.
             if (pressedItem != null)
             {
-                GetItemAt(XcNstnVTHjWXZWEswJ9h.hy3VtgLxQkY(GetItemAt(this.PointToClient(MousePosition))));
+                GetItemAt(e.Location);
 
-                pressedItem.ZiKVTKNdoIj();
+                pressedItem.OnMouseDown(ToItemPoint(pressedItem, e.Location), e.Button);
                 Refresh();
             }
         }
@@ -248,13 +264,13 @@ namespace ActionBarControls
         /// <param name="e"></param>
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // The pressed item is only handed on when the bounds of the item now under the cursor
-            // differ from the bounds of the pressed item.
-            if (pressedItem != null && IsItemDragged(pressedItem, PointToClient(MousePosition)))
+            // The pressed item gets the release where it was pressed, wherever the cursor is now.
+            if (pressedItem != null)
             {
-                GetItemAt(XcNstnVTHjWXZWEswJ9h.hy3VtgLxQkY(GetItemAt(this.PointToClient(MousePosition))));
+                GetItemAt(e.Location);
 
-                WmmVtJ6FC4h(pressedItem, this.PointToScreen(GetItemBounds(pressedItem).Location));
+                pressedItem.OnMouseUp(ToItemPoint(pressedItem, e.Location), e.Button);
+                Refresh();
             }
         }
 
@@ -265,7 +281,7 @@ namespace ActionBarControls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // Runs before hit testing on every move, whether or not a button is held.
-            SIVtsFWZ8SL();
+            LayoutItems();
 
             ButtonItemBase item = GetItemAt(e.Location);
 
@@ -273,23 +289,22 @@ namespace ActionBarControls
             hoverItem = item;
 
             if (item != null)
-                item.e2hVTf2uNNT();
+                item.OnMouseMove(ToItemPoint(item, e.Location), e.Button);
 
             // With the left button held, a pressed item that no longer matches the item under the
             // cursor is released and cleared. Otherwise the item under the cursor becomes the
             // pressed item.
             if (e.Button == MouseButtons.Left)
             {
-                if (pressedItem != null && IsItemDragged(pressedItem, PointToClient(MousePosition)))
+                if (pressedItem != null && IsItemDragged(pressedItem, e.Location))
                 {
-                    pressedItem.GOqVTTqhLmm();
+                    pressedItem.OnMouseLeave();
                     pressedItem = null;
                 }
 
                 else if (item != null)
                 {
                     pressedItem = item;
-                    item.GOqVTTqhLmm();
                 }
                 else
                     pressedItem = null;
@@ -299,8 +314,8 @@ namespace ActionBarControls
                 // With no button held, the previous pressed item gets its call first. The hovered
                 // item, which may be null, then becomes the pressed item, so OnMouseDown later
                 // finds it set.
-                if (pressedItem != null)
-                    pressedItem.ZiKVTKNdoIj();
+                if (pressedItem != null && pressedItem != item)
+                    pressedItem.OnMouseLeave();
 
                 pressedItem = item;
             }
@@ -319,6 +334,8 @@ namespace ActionBarControls
             // Passing null only hides the tooltip, and only if it has already been created. Hover
             // and pressed state are left as they are.
             SelectItem(null);
+            foreach (ButtonItemBase item in items)
+                item.OnMouseLeave();
             Refresh();
         }
 
@@ -341,9 +358,13 @@ namespace ActionBarControls
                 #region Draw Items
 
                 // Painting also updates the hover state and tooltip through CanSelectItem, once
-                // for each item in array order.
+                // for each item in array order, and draws the item at its place.
+                LayoutItems();
                 foreach (ButtonItemBase item in items)
+                {
                     CanSelectItem(item);
+                    item.DrawItem(e.Graphics, e.ClipRectangle);
+                }
 
                 #endregion Draw Items
 
@@ -371,7 +392,7 @@ namespace ActionBarControls
         /// <param name="item"></param>
         internal void AddItem(ButtonItemBase item)
         {
-            this.rO8VtwLQPBi(item.TOUVtcJi1ae());
+            item.SetIsHot(false);
         }
 
         /// <summary>
@@ -380,7 +401,7 @@ namespace ActionBarControls
         /// <param name="item"></param>
         internal void RemoveItem(ButtonItemBase item)
         {
-            this.QwNVtUEaxJ5(item.OQqVtBZ3W3g());
+            item.Bounds = GetItemBounds(item);
         }
 
         /// <summary>
@@ -390,8 +411,8 @@ namespace ActionBarControls
         internal void SelectItem(ButtonItemBase item)
         {
             // The tooltip is anchored at the item's left edge and the top of the control (y = 0).
-            if (item != null)
-                ShowTooltip(item.S9DVtWfNqjC(), item.weUVt09c8J4(), new Point(GetItemBounds(item).X, 0), XcNstnVTHjWXZWEswJ9h.KxYVtGLLgdW(item));
+            if (item != null && item.ToolTipText != null)
+                ShowTooltip(GetTitle(), item.ToolTipText, new Point(GetItemBounds(item).X, 0), item.GetZOrder());
             else if (toolTip != null)
                 toolTip.Hide(this);
         }
@@ -438,7 +459,7 @@ namespace ActionBarControls
         /// <returns></returns>
         internal Point GetLastMouseLocation()
         {
-            return new Point((int)XcNstnVTHjWXZWEswJ9h.l7pVAkw95H());
+            return positionPadding;
         }
 
         /// <summary>
@@ -449,8 +470,8 @@ namespace ActionBarControls
         {
             // The tooltip is only shown again when it has already been created and an item is
             // hovered, so a tick before the first hover does nothing.
-            if (toolTip != null && hoverItem != null)
-                ShowTooltip(hoverItem.S9DVtWfNqjC(), hoverItem.weUVt09c8J4(), new Point(GetItemBounds(hoverItem).X, 0), XcNstnVTHjWXZWEswJ9h.KxYVtGLLgdW(hoverItem));
+            if (toolTip != null && hoverItem != null && hoverItem.ToolTipText != null)
+                ShowTooltip(GetTitle(), hoverItem.ToolTipText, new Point(GetItemBounds(hoverItem).X, 0), hoverItem.GetZOrder());
         }
 
         /// <summary>
@@ -489,9 +510,9 @@ namespace ActionBarControls
         /// <summary>
         /// Returns the item tree
         /// </summary>
-        public Owwnt3VA8nLPojNuveqD.TradeSharingGroupRenderer GetItemTree()
+        public TradeSharingGroups.TradeSharingGroupRenderer GetItemTree()
         {
-            return GetPriceStyleConfig().tbwVAGquD1(this.GetInstListConfig(), this.GetTradeSharingConfig(), this.GetPainterFactory(), this.GetOrderTemplateConfig());
+            return this.GetTradeSharingConfig();
         }
 
         /// <summary>
@@ -500,34 +521,43 @@ namespace ActionBarControls
         /// <returns></returns>
         private ActionInstListView.ActionInstListBox GetInstListConfig()
         {
-            return this.GetDrawingConfig().xBnVAtbnrV();
+            return this.instListConfig;
         }
 
         /// <summary>
         /// Return the TradeSharingConfig-Variable
         /// </summary>
         /// <returns></returns>
-        private ActionBuySellControls.ActionBuySellControl GetTradeSharingConfig()
+        private TradeSharingGroups.TradeSharingGroupRenderer GetTradeSharingConfig()
         {
-            return this.FSpVAr8vPOnclYbK4FRU();
+            return this.tradeSharingConfig;
         }
 
         /// <summary>
         /// Return the BuySellConfig-Variable
         /// </summary>
         /// <returns></returns>
-        public ActionOrderTemplateView.ActionOrderTemplateListBox GetPainterFactory()
+        public ActionBuySellControls.ActionBuySellControl GetPainterFactory()
         {
-            return this.byuVAhU231XM2TvDoyd9();
+            return this.buySellConfig;
         }
 
         /// <summary>
         /// Return the OrderTemplateConfig-Variable
         /// </summary>
         /// <returns></returns>
-        private ActionIndicatorsView.ActionIndicatorsListBox GetOrderTemplateConfig()
+        private ActionOrderTemplateView.ActionOrderTemplateListBox GetOrderTemplateConfig()
         {
-            return this.dnEVAhNyr4HHOLvkgufw();
+            return this.orderTemplateConfig;
+        }
+
+        /// <summary>
+        /// Return the IndicatorsConfig-Variable
+        /// </summary>
+        /// <returns></returns>
+        private ActionIndicatorsView.ActionIndicatorsListBox GetIndicatorsConfig()
+        {
+            return this.indicatorsConfig;
         }
 
         /// <summary>
@@ -536,7 +566,7 @@ namespace ActionBarControls
         /// <returns></returns>
         private DrawingItemHandlers.DrawingItemHandler GetDrawingConfig()
         {
-            return this.tARVAH2xsWsHOB6CAU5w();
+            return this.drawingConfig;
         }
 
         /// <summary>
@@ -545,7 +575,7 @@ namespace ActionBarControls
         /// <returns></returns>
         private PriceStyleOverrides.PriceStyleController GetPriceStyleConfig()
         {
-            return this.yvPVAeXwdCrHZ79HWK2Q();
+            return this.priceStyleConfig;
         }
 
         #endregion Config methods
@@ -558,7 +588,7 @@ namespace ActionBarControls
         /// <param name="item"></param>
         public void AddIndicator(ActionIndicatorsItem item)
         {
-            GetDrawingConfig().smfVAGK8MRj7d3wvou1(item);
+            GetIndicatorsConfig().AddItem(item);
         }
 
         /// <summary>
@@ -566,15 +596,15 @@ namespace ActionBarControls
         /// </summary>
         private void RegisterItemEvents()
         {
-            GetInstListConfig().bnc6tIc95hehongaD1((s, e) => OnInstListItemClicked(s, e));
-            GetTradeSharingConfig().bICVApK9wUuTWW87GxhH((s, e) => OnTradeSharingItemClicked(s, e));
-            GetPainterFactory().N81VAHrDF9TvQ4Vlqib0((s, e) => OnBuySellItemClicked(s, e));
-            GetDrawingConfig().s8bVAHdsFbrVTBurdhtr((s, e) => OnIndicatorsClicked(s, e));
-            GetDrawingConfig().O1rVAvaXdEnP0n7hOjTg((s, e) => OnIndicatorsAdded(s, e));
-            GetDrawingConfig().QFbVA9IjbePeAtH1Gow2((s, e) => OnIndicatorsRemoved(s, e));
-            GetDrawingConfig().JxpVAhixYSMdMxRmKiU9((s, e) => OnDrawingClicked(s, e));
-            GetPriceStyleConfig().l4xVA7gE10gf8fNEpDMK((s, e) => OnPriceStyleClicked(s, e));
-            GetOrderTemplateConfig().hReVAlUiA9Ylt0IVXd4S((s, e) => OnOrderTemplateClicked(s, e));
+            GetInstListConfig().ItemSelected += (s, e) => OnInstListItemClicked(s, e);
+            GetTradeSharingConfig().AddItemActivated((s, e) => OnTradeSharingItemClicked(s, e));
+            GetPainterFactory().AddItemClickedHandler((s, e) => OnBuySellItemClicked(s, e));
+            GetIndicatorsConfig().ItemSelected += (s, e) => OnIndicatorsClicked(s, e);
+            GetIndicatorsConfig().ItemActivated += (s, e) => OnIndicatorsAdded(s, e);
+            GetIndicatorsConfig().ItemChanged += (s, e) => OnIndicatorsRemoved(s, e);
+            GetDrawingConfig().AddDrawingChanged((s, e) => OnDrawingClicked(s, e));
+            GetPriceStyleConfig().AddStyleChanged((s, e) => OnPriceStyleClicked(s, e));
+            GetOrderTemplateConfig().ItemSelected += (s, e) => OnOrderTemplateClicked(s, e);
         }
 
         /// <summary>
@@ -588,15 +618,15 @@ namespace ActionBarControls
             int y = 0;
             // The point is shifted by the same offset that GetItemBounds applies.
             point.Offset(this.GetLastMouseLocation().X, this.GetLastMouseLocation().Y);
-            // Because y is still 0 here, horizontal is true only when the shifted point has a
-            // negative Y.
-            bool horizontal = point.Y < Math.Abs(y);
+            // The items stand side by side (as GetItemBounds lays them out), so every point below the
+            // top takes the horizontal hit test.
+            bool horizontal = point.Y >= Math.Abs(y);
 
             foreach (var item in items)
             {
                 if (item != null)
                 {
-                    System.Drawing.Size itemSize = XcNstnVTHjWXZWEswJ9h.x55VAhoaoGSW(item);
+                    System.Drawing.Size itemSize = item.GetSize();
 
                     // In horizontal layout items sit left to right, each starting where the
                     // previous width ends. For example, with widths 24 and 30 the second item
@@ -609,8 +639,8 @@ namespace ActionBarControls
                         {
                             sizeRec.Offset((int)this.GetLastMouseLocation().X, (int)this.GetLastMouseLocation().Y);
                             ButtonItemBase hitItem = item;
-                            hitItem.AndVASrF5GIGJV9cD1h = new Rectangle(new Point(x, y), itemSize);
-                            hitItem.AQrVAPfnz7kc8O2HZB(hitItem.AndVASrF5GIGJV9cD1h.Contains(point));
+                            hitItem.Bounds = new Rectangle(new Point(x, y), itemSize);
+                            hitItem.SetIsHot(hitItem.Bounds.Contains(point));
 
                             return item;
                         }
@@ -626,8 +656,8 @@ namespace ActionBarControls
                         if (sizeRec.Contains(new Point(point.X, point.Y - (int)this.GetLastMouseLocation().Y)))
                         {
                             ButtonItemBase hitItem = item;
-                            hitItem.AndVASrF5GIGJV9cD1h = new Rectangle(new Point(0, -y), itemSize);
-                            hitItem.AQrVAPfnz7kc8O2HZB(hitItem.AndVASrF5GIGJV9cD1h.Contains(point));
+                            hitItem.Bounds = new Rectangle(new Point(0, -y), itemSize);
+                            hitItem.SetIsHot(hitItem.Bounds.Contains(point));
 
                             return item;
                         }
@@ -658,19 +688,37 @@ namespace ActionBarControls
                     // A match is found either by reference or by Equals.
                     if ((target is ButtonItemBase && item == target) || item.Equals(target))
                     {
-                        Size sizeRec = XcNstnVTHjWXZWEswJ9h.x55VAhoaoGSW(item);
+                        Size sizeRec = item.GetSize();
                         Rectangle r = new Rectangle(new Point(x, 0), sizeRec);
                         r.Offset((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y));
                         return r;
                     }
                     else
-                        x += XcNstnVTHjWXZWEswJ9h.KPTVAMpQv1H(item);
+                        x += item.GetSize().Width;
                 }
             }
 
             // An empty rectangle is returned when the target is not found, for example when it is
             // null.
             return new Rectangle();
+        }
+
+        /// <summary>
+        /// Puts every item at its place, side by side.
+        /// </summary>
+        private void LayoutItems()
+        {
+            foreach (var item in items)
+                item.Bounds = GetItemBounds(item);
+        }
+
+        /// <summary>
+        /// The point in the item's own coordinates.
+        /// </summary>
+        private Point ToItemPoint(ButtonItemBase item, Point point)
+        {
+            Rectangle bounds = GetItemBounds(item);
+            return new Point(point.X - bounds.X, point.Y - bounds.Y);
         }
 
         /// <summary>
@@ -681,10 +729,9 @@ namespace ActionBarControls
         /// <returns></returns>
         private bool IsItemDragged(ButtonItemBase item, Point point)
         {
-            // GetItemAt may return null, in which case cliRec starts as an empty rectangle before
-            // the screen offset is added.
+            // GetItemAt may return null, in which case cliRec is an empty rectangle. Both bounds are
+            // in client coordinates.
             Rectangle cliRec = this.GetItemBounds(this.GetItemAt(point));
-            cliRec.Offset((int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).X, (int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).Y);
             Rectangle sourRec = this.GetItemBounds(item);
 
             // Any difference in position or size counts as dragged.
@@ -704,7 +751,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnTradeSharingItemClicked(object sender, ActionTradeSharingItemEventArgs e)
         {
-            tradeSharingItemClicked.Raise(this, e);
+            tradeSharingItemClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -714,7 +761,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnInstListItemClicked(object sender, ActionInstListItemEventArgs e)
         {
-            instListItemClicked.Raise(this, e);
+            instListItemClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -724,7 +771,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnBuySellItemClicked(object sender, ActionBuySellItemEventArgs e)
         {
-            buySellItemClicked.Raise(this, e);
+            buySellItemClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -734,7 +781,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsClicked(object sender, ActionIndicatorsEventArgs e)
         {
-            indicatorsClicked.Raise(this, e);
+            indicatorsClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -744,7 +791,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsAdded(object sender, ActionIndicatorsEventArgs e)
         {
-            indicatorsAdded.Raise(this, e);
+            indicatorsAdded?.Invoke(this, e);
         }
 
         /// <summary>
@@ -754,7 +801,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsRemoved(object sender, ActionIndicatorsEventArgs e)
         {
-            indicatorsRemoved.Raise(this, e);
+            indicatorsRemoved?.Invoke(this, e);
         }
 
         /// <summary>
@@ -764,7 +811,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnDrawingClicked(object sender, EventArgs<ActionDrawingItem> e)
         {
-            drawingClicked.Raise(this, e);
+            drawingClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -774,7 +821,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnPriceStyleClicked(object sender, EventArgs<ActionPriceStyleItem> e)
         {
-            priceStyleClicked.Raise(this, e);
+            priceStyleClicked?.Invoke(this, e);
         }
 
         /// <summary>
@@ -784,7 +831,7 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnOrderTemplateClicked(object sender, ActionOrderTemplateEventArgs e)
         {
-            orderTemplateClicked.Raise(this, e);
+            orderTemplateClicked?.Invoke(this, e);
         }
 
         #endregion Recieves action item events

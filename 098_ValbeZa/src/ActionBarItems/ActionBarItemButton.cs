@@ -44,14 +44,14 @@ namespace ActionBarItems
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override Color GetFillColor()
 		{
-			return item.BackColor;
+			return item.Color;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void SetFillColor(Color color)
 		{
-			item.BackColor = color;
+			item.Color = color;
 		}
 
 		public override bool IsEnabled

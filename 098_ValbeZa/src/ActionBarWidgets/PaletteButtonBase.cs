@@ -206,8 +206,27 @@ namespace ActionBarWidgets
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// Paints the button at its bounds: its fill, lighter under the mouse and darker pressed, its image and text.
+		/// </summary>
 		public virtual void Paint(global::System.Drawing.Graphics graphics)
 		{
+			global::System.Drawing.Color fill = GetFillColor().IsEmpty ? global::System.Drawing.SystemColors.Control : GetFillColor();
+			if (interactiveState == global::Nevron.UI.WinForm.Controls.InteractiveState.Hover || GetIsActive())
+				fill = ControlPaint.Light(fill);
+			else if (interactiveState == global::Nevron.UI.WinForm.Controls.InteractiveState.Pressed)
+				fill = ControlPaint.Dark(fill, 0.1f);
+			using (var brush = new global::System.Drawing.SolidBrush(fill))
+				graphics.FillRectangle(brush, Bounds);
+			graphics.DrawRectangle(global::System.Drawing.Pens.Gray, Bounds.X, Bounds.Y, Bounds.Width - 1, Bounds.Height - 1);
+			var textBounds = Bounds;
+			if (Image != null)
+			{
+				graphics.DrawImage(Image, Bounds.X + 2, Bounds.Y + (Bounds.Height - Image.Height) / 2);
+				textBounds = new global::System.Drawing.Rectangle(Bounds.X + Image.Width + 2, Bounds.Y, Bounds.Width - Image.Width - 2, Bounds.Height);
+			}
+			using (var brush = new global::System.Drawing.SolidBrush(IsEnabled ? global::System.Drawing.Color.Black : global::System.Drawing.Color.Gray))
+				graphics.DrawString(Text ?? string.Empty, TextFont, brush, textBounds, TextFormat);
 		}
 
 		/// <summary>
@@ -217,7 +236,7 @@ namespace ActionBarWidgets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool ContainsPoint(global::System.Drawing.Point point)
 		{
-			return false;
+			return Bounds.Contains(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,13 +248,13 @@ namespace ActionBarWidgets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool CanClick(global::System.Drawing.Point point)
 		{
-			return false;
+			return IsEnabled && ContainsPoint(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool CanStartDrag(global::System.Drawing.Point point)
 		{
-			return false;
+			return !isLocked && ContainsPoint(point);
 		}
 	}
 }

@@ -20,15 +20,19 @@ namespace ActionBuySellControls
 
         private EventHandler<ActionBuySellItemEventArgs> itemClicked;
 
-        /// <summary>
-        /// Handlers are not stored, so itemClicked is never raised through these methods.
-        /// </summary>
+        public ActionBuySellControl(ActionBarControls.ActionBarControl owner)
+            : base(owner)
+        {
+        }
+
         public void AddItemClickedHandler(EventHandler<ActionBuySellItemEventArgs> handler)
         {
+            itemClicked += handler;
         }
 
         public void RemoveItemClickedHandler(EventHandler<ActionBuySellItemEventArgs> handler)
         {
+            itemClicked -= handler;
         }
 
         #endregion
@@ -42,14 +46,25 @@ namespace ActionBuySellControls
         }
         #endregion
 
+        /// <summary>
+        /// "Buy" on the left half and "Sell" on the right, with the entry escort's name when the item has one.
+        /// </summary>
         protected override string GetItemText(ActionBuySellItem item, bool isHot)
         {
-            // Null item text; code that measures or draws it must handle null.
-            return null;
+            string name = item.Desc == null || string.IsNullOrEmpty(item.Desc.Name) ? string.Empty : " " + item.Desc.Name;
+            return (isHot ? "Sell" : "Buy") + name;
         }
 
+        /// <summary>
+        /// A click on an enabled entry asks for a buy (left half) or a sell (right half); a second click within half
+        /// a second of the first is taken as the same click.
+        /// </summary>
         protected override void UpdateItemState(ActionBuySellItem item, bool isHot)
         {
+            if (!item.IsEnabled || !IsOrderButtonEnabled() || (DateTime.Now - lastClickTime).TotalMilliseconds < 500)
+                return;
+            lastClickTime = DateTime.Now;
+            itemClicked?.Invoke(this, new ActionBuySellItemEventArgs(item, isHot ? ChartBuySellAction.Sell : ChartBuySellAction.Buy));
         }
 
         /// <summary>
@@ -64,10 +79,15 @@ namespace ActionBuySellControls
 
         private void DrawBuySellLabel(Graphics graphics, int index, bool isActive, Rectangle bounds, Point location, bool isEnabled)
         {
+            bool sell = location.X > 0;
+            DrawButton(graphics, bounds, GetItemText(items[index], sell), boldFont, sell ? Color.LightSalmon : Color.PaleGreen, isActive, isEnabled);
         }
 
         public override void DrawItem(Graphics graphics, Rectangle clipRectangle)
         {
+            for (int i = 0; i < items.Count; i++)
+                for (int side = 0; side < 2; side++)
+                    DrawBuySellLabel(graphics, i, this.index == i && checkState == (side == 1), new Rectangle(Bounds.X + (2 * i + side) * HalfWidth, Bounds.Y, HalfWidth, Height), new Point(side, 0), items[i].IsEnabled && IsOrderButtonEnabled());
         }
 
     }

@@ -49,9 +49,24 @@ namespace ActionInstListView
         [Browsable(false)]
         public List<ActionInstListItem> Items
         {
-            get { return null; }
-            set { }
+            get { return _Items; }
+            set
+            {
+                _Items.Clear();
+                if (value != null)
+                    _Items.AddRange(value);
+                Init();
+            }
         }
+
+        public ActionInstListBox(ActionBarControls.ActionBarControl owner)
+            : base(owner)
+        {
+            _Items = new List<ActionInstListItem>();
+            Init();
+        }
+
+        private int _hotIndex = -1;
 
         #endregion
 
@@ -59,6 +74,8 @@ namespace ActionInstListView
 
         public override void OnMouseDown(Point ptLoc, MouseButtons buttons)
         {
+            if (buttons == MouseButtons.Left)
+                OnMouseDown(ptLoc);
         }
 
         public override void OnMouseUp(Point ptLoc, MouseButtons buttons)
@@ -67,18 +84,41 @@ namespace ActionInstListView
 
         public override void OnMouseMove(Point ptLoc, MouseButtons buttons)
         {
+            int button;
+            Rectangle buttonRect;
+            GetButtonAtLocation(ptLoc, out button, out buttonRect);
+            _hotIndex = button;
+        }
+
+        public override void OnMouseLeave()
+        {
+            _hotIndex = -1;
         }
 
         private void DrawButton(Graphics graphics, int itemIndex, Rectangle buttonRect)
         {
+            var item = _Items[itemIndex];
+            buttonRect.Offset(Bounds.Location);
+            DrawButton(graphics, buttonRect, GetUpperText(item), Font, item.IsContains ? Color.LightSteelBlue : SystemColors.Control, GetInteractiveState(itemIndex, buttonRect, Point.Empty) == InteractiveState.Hover, true);
         }
 
+        /// <summary>
+        /// The title, then one button for each instrument list.
+        /// </summary>
         public override void DrawItem(Graphics graphics, Rectangle rcPaint)
         {
+            if (_Items.Count == 0)
+                return;
+            TextRenderer.DrawText(graphics, PrimaryText, Font, new Rectangle(Bounds.X, Bounds.Y, TextRenderer.MeasureText(PrimaryText, Font).Width, 22), SystemColors.ControlText, TextFormatFlags.VerticalCenter);
+            for (int i = _showLeft; i < _Items.Count; i++)
+                DrawButton(graphics, i, GetSignalRectangle(i));
         }
 
         private void Init()
         {
+            PrimaryText = "Lists:";
+            SecondaryText = null;
+            itemSize = _Items.Count == 0 ? Size.Empty : new Size(GetSignalRectangle(_Items.Count - 1).Right + 2, 22);
         }
 
         /// <summary>
@@ -86,7 +126,7 @@ namespace ActionInstListView
         /// </summary>
         protected InteractiveState GetInteractiveState(int index, Rectangle rect, Point mouseLocation)
         {
-            return default(InteractiveState);
+            return index == _hotIndex ? InteractiveState.Hover : InteractiveState.Normal;
         }
         #endregion
 
@@ -96,32 +136,51 @@ namespace ActionInstListView
         /// </summary>
         private void OnMouseDown(Point ptLoc)
         {
+            int button;
+            Rectangle buttonRect;
+            GetButtonAtLocation(ptLoc, out button, out buttonRect);
+            if (button >= 0)
+                ItemSelected?.Invoke(this, new ActionInstListItemEventArgs(_Items[button]));
         }
 
         /// <summary>
-        /// Returns the button index at the specified position.
+        /// Returns the button index at the specified position (-1 off the buttons).
         /// It also returns the button rectangle in the last parameter.
         /// </summary>
         private void GetButtonAtLocation(Point location, out int button, out Rectangle buttonRect)
         {
-            button = 0;
+            for (button = _showLeft; button < _Items.Count; button++)
+            {
+                buttonRect = GetSignalRectangle(button);
+                if (buttonRect.Contains(location))
+                    return;
+            }
+            button = -1;
             buttonRect = new Rectangle();
         }
         #endregion
 
         #region Functions
+        /// <summary>
+        /// The button of the item, in the control's own coordinates: after the title and the buttons before it.
+        /// </summary>
         private Rectangle GetSignalRectangle(int itemIndex)
         {
-            return new Rectangle();
+            int x = TextRenderer.MeasureText(PrimaryText ?? string.Empty, Font).Width + 2;
+            for (int i = _showLeft; i < itemIndex; i++)
+                x += MeasureButton(GetUpperText(_Items[i]), Font) + 2;
+            return new Rectangle(x, 0, MeasureButton(GetUpperText(_Items[itemIndex]), Font), 22);
         }
 
         private void Refresh(ActionInstListItem itemToRefresh)
         {
-        }        
+            Init();
+            owner.Invalidate();
+        }
 
         private string GetUpperText(ActionInstListItem item)
         {
-            return null;
+            return item.Name ?? (item.InstrumentList == null ? string.Empty : item.InstrumentList.Name);
         }
         #endregion
     }

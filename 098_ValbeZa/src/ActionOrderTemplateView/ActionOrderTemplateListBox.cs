@@ -26,20 +26,34 @@ namespace ActionOrderTemplateView
         /// </summary>
         private int _showLeft;
 
+        public ActionOrderTemplateListBox(ActionBarControls.ActionBarControl owner)
+            : base(owner)
+        {
+        }
+
         /// <summary>
         /// Called by the base class for each item button so that its wrapped item stays in step
         /// with the button.
         /// </summary>
         protected override void UpdateItemWrappers(ActionBarItemButton<ActionOrderTemplateItem> itemButton)
         {
+            itemButton.Text = itemButton.GetItem().OrderTemplateName;
+            itemButton.IsEnabled = true;
         }
 
         public override void DrawItem(Graphics graphics, Rectangle rcPaint)
         {
+            base.DrawItem(graphics, rcPaint);
         }
 
         public override void OnMouseMove(Point ptLoc, MouseButtons buttons)
         {
+            base.OnMouseMove(ptLoc, buttons);
+        }
+
+        protected override void OnItemClicked(ActionOrderTemplateItem item)
+        {
+            ItemSelected?.Invoke(this, new ActionOrderTemplateEventArgs(item));
         }
 
         /// <summary>
@@ -47,6 +61,7 @@ namespace ActionOrderTemplateView
         /// </summary>
         private void OnMouseDown(Point ptLoc)
         {
+            base.OnMouseDown(ptLoc, MouseButtons.Left);
         }
 
         /// <summary>
@@ -55,8 +70,9 @@ namespace ActionOrderTemplateView
         /// </summary>
         private void GetButtonAtLocation(Point location, out int button, out Rectangle buttonRect)
         {
-            button = 0;
-            buttonRect = new Rectangle();
+            location.Offset(Bounds.Location);
+            button = items.FindIndex(i => i.ContainsPoint(location));
+            buttonRect = button < 0 ? new Rectangle() : items[button].Bounds;
         }
     }
 }

@@ -32,18 +32,41 @@ namespace ControlItems
 
         private int zOrder;
         protected ActionBarControl owner;
+
+        /// <summary>
+        /// Where the owner lays the item out, in the owner's client coordinates.
+        /// </summary>
+        public Rectangle Bounds;
+
+        /// <summary>
+        /// The mouse is over the item.
+        /// </summary>
+        protected bool isHot;
         #endregion
 
         #region Public
 
         public int GetZOrder()
         {
-            // Always 0; SetZOrder does not store the value in zOrder.
-            return 0;
+            return zOrder;
         }
 
         public void SetZOrder(int value)
         {
+            zOrder = value;
+        }
+
+        public void SetIsHot(bool value)
+        {
+            isHot = value;
+        }
+
+        /// <summary>
+        /// The text that the owner's tool tip shows over the item; none by default.
+        /// </summary>
+        public virtual string ToolTipText
+        {
+            get { return null; }
         }
 
         public Size GetSize()
@@ -101,10 +124,31 @@ namespace ControlItems
 			{
 			}
 
+			/// <summary>
+			/// The colour at the middle of the bitmap; Color.Empty for no bitmap.
+			/// </summary>
 			protected static Color SampleColor(Bitmap bitmap)
 			{
-				// Always Color.Empty, whatever the bitmap, and even for null.
-				return Color.Empty;
+				return bitmap == null ? Color.Empty : bitmap.GetPixel(bitmap.Width / 2, bitmap.Height / 2);
+			}
+
+			/// <summary>
+			/// Paints one button of an item: its back, a frame that shows the mouse over it, and its text.
+			/// </summary>
+			protected static void DrawButton(Graphics graphics, Rectangle bounds, string text, Font font, Color backColor, bool isHot, bool isEnabled)
+			{
+				using (var back = new SolidBrush(isHot ? ControlPaint.Light(backColor) : backColor))
+					graphics.FillRectangle(back, bounds);
+				graphics.DrawRectangle(isHot ? Pens.DimGray : Pens.Gray, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+				TextRenderer.DrawText(graphics, text ?? string.Empty, font, bounds, isEnabled ? Color.Black : Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+			}
+
+			/// <summary>
+			/// The width of a button that shows the text.
+			/// </summary>
+			protected static int MeasureButton(string text, Font font)
+			{
+				return TextRenderer.MeasureText(text ?? string.Empty, font).Width + 10;
 			}
 
 			#endregion
@@ -138,8 +182,7 @@ namespace ControlItems
 
         protected Bitmap CreateBitmap(Size iSize)
         {
-            // Always null, so callers that draw into the result must handle null.
-            return null;
+            return new Bitmap(System.Math.Max(1, iSize.Width), System.Math.Max(1, iSize.Height));
         }
 
         #endregion

@@ -3,8 +3,6 @@ namespace DrawingItemHandlers
     #region Imports
     using ValbeZa.ChartManager;
     using ValbeZa.ChartManager.ActionBar;
-    using ValbeZa.Custom;
-    using ValbeZa.CustomV;
     using ValbeZa.Helper;
     using ValbeZa.Plugins;
     using System;
@@ -35,5 +33,20 @@ namespace DrawingItemHandlers
         public void RemoveDrawingChanged(EventHandler<EventArgs<ActionDrawingItem>> handler) { drawingChanged -= handler; }
 
         #endregion Private Variables
+
+        public DrawingItemHandler(ActionBarControls.ActionBarControl owner)
+            : base(owner)
+        {
+        }
+
+        protected override void UpdateItemWrappers(ActionBarItems.ActionBarItemButton<ActionDrawingItem> item)
+        {
+            item.Text = item.GetItem().ToString();
+        }
+
+        protected override void OnItemClicked(ActionDrawingItem item)
+        {
+            drawingChanged?.Invoke(this, new EventArgs<ActionDrawingItem>(item));
+        }
     }
 }

@@ -5,7 +5,6 @@ namespace PriceStyleOverrides
     using ValbeZa.API;
     using ValbeZa.CommonResources;
     using ValbeZa.Helper;
-    using ValbeZa.MarketChart;
     using ValbeZa.ChartManager.ActionBar;
     using Font = System.Drawing.Font;
 	using ValbeZa.Plugins;
@@ -24,16 +23,29 @@ namespace PriceStyleOverrides
 		/// Subscribers receive the chosen style item wrapped in EventArgs; attach and detach
 		/// through this pair.
 		/// </summary>
+		public PriceStyleController(ActionBarControls.ActionBarControl owner)
+			: base(owner)
+		{
+		}
+
 		public void AddStyleChanged(EventHandler<EventArgs<ActionPriceStyleItem>> handler)
 		{
+			styleChanged += handler;
 		}
 
 		public void RemoveStyleChanged(EventHandler<EventArgs<ActionPriceStyleItem>> handler)
 		{
+			styleChanged -= handler;
 		}
 
 		protected override void UpdateItemWrappers(ActionBarItems.ActionBarItemButton<ActionPriceStyleItem> item)
 		{
+			item.Text = item.GetItem().ToString();
+		}
+
+		protected override void OnItemClicked(ActionPriceStyleItem item)
+		{
+			styleChanged?.Invoke(this, new EventArgs<ActionPriceStyleItem>(item));
 		}
     }
 }

@@ -4,7 +4,6 @@ namespace TradeSharingGroups
 	using System.Drawing;
 	using ValbeZa.API;
 	using ValbeZa.Helper;
-	using ValbeZa.MarketChart;
 	using ValbeZa.Plugins;
 	using ValbeZa.CommonResources;
 	using ValbeZa.ChartManager.ActionBar;
@@ -33,12 +32,19 @@ namespace TradeSharingGroups
 		/// Handlers are registered through this add and remove pair rather than a declared event,
 		/// so subscribers keep the same delegate to detach.
 		/// </summary>
+		public TradeSharingGroupRenderer(ActionBarControls.ActionBarControl owner)
+			: base(owner)
+		{
+		}
+
 		public void AddItemActivated(EventHandler<ActionTradeSharingItemEventArgs> handler)
 		{
+			itemActivated += handler;
 		}
 
 		public void RemoveItemActivated(EventHandler<ActionTradeSharingItemEventArgs> handler)
 		{
+			itemActivated -= handler;
 		}
 		#endregion
 
@@ -46,11 +52,17 @@ namespace TradeSharingGroups
 
 		protected override String GetItemText(TradeSharingGroupedItem actionItem, Boolean right)
 		{
-			return null;
+			var item = right ? actionItem.Right : actionItem.Left;
+			return item == null ? String.Empty : item.Text;
 		}
 
 		protected override void UpdateItemState(TradeSharingGroupedItem actionItem, Boolean right)
 		{
+			var item = right ? actionItem.Right : actionItem.Left;
+			if (item == null || !item.IsEnabled)
+				return;
+			timestamp = DateTime.Now;
+			itemActivated?.Invoke(this, new ActionTradeSharingItemEventArgs(item, item.Action));
 		}
 
 		#endregion
@@ -59,6 +71,7 @@ namespace TradeSharingGroups
 
 		public override void DrawItem(Graphics graphics, Rectangle rectangle)
 		{
+			base.DrawItem(graphics, rectangle);
 		}
 		#endregion
 
@@ -66,6 +79,7 @@ namespace TradeSharingGroups
 
 		public void Refresh()
 		{
+			owner.Invalidate();
 		}
 
 		#endregion

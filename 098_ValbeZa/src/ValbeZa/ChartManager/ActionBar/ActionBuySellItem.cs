@@ -18,14 +18,14 @@ namespace ValbeZa.ChartManager.ActionBar
 
         public bool IsEnabled
         {
-            get { return true; }
-            set { }
+            get { return _isEnabled; }
+            set { _isEnabled = value; }
         }
 
         public ChartBuySellEntrySignalDesc Desc
         {
-            get { return null; }
-            set { }
+            get { return _desc; }
+            set { _desc = value; }
         }
 
         

@@ -24,7 +24,7 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public ActionBuySellItem Item
         {
-            get { return null; }
+            get { return _item; }
         }
 
         /// <summary>
@@ -42,7 +42,8 @@ namespace ValbeZa.ChartManager.ActionBar
 
         public ActionBuySellItemEventArgs(ActionBuySellItem item, ChartBuySellAction action)
         {
-
+            _item = item;
+            _action = action;
         }
         #endregion
     }

@@ -23,9 +23,9 @@ namespace ValbeZa.ChartManager.ActionBar
         {
             // Without a drawing the text is empty rather than throwing.
             if (Drawing == null) return String.Empty;
-            // The group and display text are joined by a space, for example "Lines" and "Trend"
-            // give "Lines Trend".
-            return String.Format("{0} {1}", Drawing.Group, Drawing.FunctionalityDisplay);
+            // The drawing type and its preset are joined by a space, for example "TrendLine" and
+            // "Thick" give "TrendLine Thick".
+            return String.Format("{0} {1}", Drawing.Type, Drawing.Preset).Trim();
         }
         #endregion
     }

@@ -23,13 +23,14 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public ActionIndicatorsItem Item
         {
-            get { return null; }
+            get { return _item; }
         }
 
         #endregion
 
         public ActionIndicatorsEventArgs(ActionIndicatorsItem item)
         {
+            _item = item;
         }
     }
 }

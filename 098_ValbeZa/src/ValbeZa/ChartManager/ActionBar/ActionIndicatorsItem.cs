@@ -44,9 +44,9 @@ namespace ValbeZa.ChartManager.ActionBar
         {
             get
             {
-                return null;
+                return _name;
             }
-            set { }
+            set { _name = value; }
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public TAState State
         {
-            get { return null; }
-            set { }
+            get { return _state; }
+            set { _state = value; }
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace ValbeZa.ChartManager.ActionBar
         public Color Color
         {
             get { return _color; }
-            set { }
+            set { _color = value; }
         }
 
         /// <summary>
@@ -72,8 +72,8 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public bool ExistsOnChart
         {
-            get { return true; }
-            set { }
+            get { return _existsOnChart; }
+            set { _existsOnChart = value; }
         }
 
         #endregion

@@ -34,9 +34,9 @@ namespace ValbeZa.ChartManager.ActionBar
         {
             get
             {
-                return null;
+                return _name;
             }
-            set { }
+            set { _name = value; }
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public bool IsContains
         {
-            get { return true; }
-            set { }
+            get { return _isContains; }
+            set { _isContains = value; }
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public IInstrumentsList InstrumentList
         {
-            get { return null; }
-            set { }
+            get { return _instrumentList; }
+            set { _instrumentList = value; }
         }
         #endregion
         

@@ -24,7 +24,7 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public ActionInstListItem Item
         {
-            get { return null; }
+            get { return _item; }
         }
 
         #endregion
@@ -35,6 +35,7 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public ActionInstListItemEventArgs(ActionInstListItem item)
         {
+            _item = item;
         }
         #endregion
 

@@ -17,8 +17,8 @@ namespace ValbeZa.ChartManager.ActionBar
 		/// </summary>
 		public virtual Boolean IsEnabled
 		{
-			get { return true; }
-			set { }
+			get { return isEnabled; }
+			set { isEnabled = value; }
 		}
 
 		/// <summary>
@@ -27,13 +27,13 @@ namespace ValbeZa.ChartManager.ActionBar
 		public Color Color
 		{
 			get { return color; }
-			set { }
+			set { color = value; }
 		}
 
 		public virtual Image Image
 		{
-			get { return null; }
-			set { }
+			get { return image; }
+			set { image = value; }
 		}
 	}
 }

@@ -25,13 +25,14 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public ActionOrderTemplateItem Item
         {
-            get { return null; }
+            get { return _item; }
         }
 
         #endregion
 
         public ActionOrderTemplateEventArgs(ActionOrderTemplateItem item)
         {
+            _item = item;
         }
     }
 }

@@ -32,8 +32,8 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public string OrderTemplateName
         {
-            get { return null; }
-            set { }
+            get { return _orderTemplateName; }
+            set { _orderTemplateName = value; }
         }
 
         #endregion
@@ -45,7 +45,7 @@ namespace ValbeZa.ChartManager.ActionBar
         /// </summary>
         public override string ToString()
         {
-            return null;
+            return _orderTemplateName ?? string.Empty;
         }
         #endregion
     }

@@ -13,13 +13,13 @@ namespace ValbeZa.ChartManager.ActionBar
 
 		public String Type
 		{
-			get { return null; }
-			set { }
+			get { return type; }
+			set { type = value; }
 		}
 
 		public override String ToString()
 		{
-			return null;
+			return type ?? String.Empty;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace ValbeZa.ChartManager.ActionBar
 		{
 			get
 			{
-				return null;
+				return item;
 			}
 		}
 
@@ -30,6 +30,8 @@ namespace ValbeZa.ChartManager.ActionBar
 
 		public ActionTradeSharingItemEventArgs(TradeSharingItem item, ChartTradeSharingAction action)
 		{
+			this.item = item;
+			this.action = action;
 		}
 	}
 }

@@ -14,14 +14,14 @@ namespace ValbeZa.ChartManager.ActionBar
 
 		public TradeSharingItem Left
 		{
-			get { return null; }
-			set { }
+			get { return left; }
+			set { left = value; }
 		}
 
 		public TradeSharingItem Right
 		{
-			get { return null; }
-			set { }
+			get { return right; }
+			set { right = value; }
 		}
 	}
 }

@@ -24,14 +24,14 @@ namespace ValbeZa.ChartManager.ActionBar
 
         public override Boolean IsEnabled
 		{
-            get { return true; }
-		    set { }
+            get { return isEnabled; }
+		    set { isEnabled = value; }
 		}
 
         public override Image Image
 		{
-            get { return null; }
-            set { }
+            get { return image; }
+            set { image = value; }
         }
 
 		/// <summary>
@@ -40,13 +40,13 @@ namespace ValbeZa.ChartManager.ActionBar
 		public ChartTradeSharingAction Action
 		{
 			get { return action; }
-            set { }
+            set { action = value; }
         }
 
 		public String Text
 		{
-			get { return null; }
-			set { }
+			get { return text; }
+			set { text = value; }
 		}
 	}
 }
