@@ -27,7 +27,8 @@ namespace ChartToolTips
 			lastY = y;
 			var data = chart.MarketChart.MasterDataChart;
 			int barIndex = data == null || x >= chart.MarketChart.MainPanel.GetAxisRect().Left ? -1 : data.BarAtClientCoord(x);
-			string text = data == null || barIndex < 0 || barIndex >= data.Count ? null : GetToolTipText(barIndex);
+			// A tool tip shows only over a chart in a window.
+			string text = data == null || barIndex < 0 || barIndex >= data.Count || chart.MarketChart.FindForm() == null ? null : GetToolTipText(barIndex);
 			if (text == null)
 			{
 				ClearToolTip();

@@ -24,7 +24,6 @@ namespace ValbeZa.ChartManager
         bool IChart.IsSomeStrategyRunning() => throw new NotSupportedException();
         bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        bool IChart.IsActionBarEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         double IChart.BarsPainted { get => throw new NotSupportedException(); }
@@ -127,7 +126,6 @@ namespace ValbeZa.ChartManager
         void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
         void IChart.AlignView2Objects() => throw new NotSupportedException();
         bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();
-        void IChart.SynchronizeActionBar(object actionBarSettings) => throw new NotSupportedException();
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
@@ -136,9 +134,6 @@ namespace ValbeZa.ChartManager
         void IChart.StartStrategy(IStrategy strategy) => throw new NotSupportedException();
         void IChart.StartValbeZaPlusPlus(IStrategy strategy, Instrument instrument, ITimeFrame timeFrame) => throw new NotSupportedException();
         void IChart.RemoveStrategy() => throw new NotSupportedException();
-        bool IChart.IsCustomActionBar() => throw new NotSupportedException();
-        void IChart.UpdateActionBar(bool reset) => throw new NotSupportedException();
-        void IChart.UpdateActionBar() => throw new NotSupportedException();
         void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
         void IChart.AsyncInvoke(Delegate method, object[] args) => throw new NotSupportedException();

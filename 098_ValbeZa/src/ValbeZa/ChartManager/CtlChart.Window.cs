@@ -37,6 +37,7 @@ namespace ValbeZa.ChartManager
             _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this, ContextMenuStrip = Services.CmnChart };
             Controls.Add(_chart);
             InitAlerts();
+            InitActionBar();
             HistoryRequest = request;
         }
 

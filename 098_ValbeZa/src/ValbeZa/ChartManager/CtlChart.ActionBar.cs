@@ -1,0 +1,157 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ActionBarControls;
+using ValbeZa.ChartManager.ActionBar;
+using ValbeZa.Plugins;
+#endregion
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart's action bar (ActionBarControl) above the chart: the instrument lists (a click lists the list's
+    /// instruments and the one picked goes on the chart), buy and sell (a market order of the chart's instrument
+    /// through the trading manager, with the order template picked on the bar), the order templates and the quick
+    /// indicators (a click puts the indicator on the chart, or takes it off).
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private ActionBarControl _actionBar;
+        private string _orderTemplate;
+
+        internal ActionBarControl ActionBarControl { get { return _actionBar; } }
+
+        private void InitActionBar()
+        {
+            _actionBar = new ActionBarControl { Dock = DockStyle.Top, Height = 24 };
+            _actionBar.AddInstListItemHandler(OnActionBarInstListClicked);
+            _actionBar.AddBuySellHandler(OnActionBarBuySellClicked);
+            _actionBar.AddOrderTemplateHandler(OnActionBarOrderTemplateClicked);
+            _actionBar.AddIndicatorsAddedHandler((s, e) => OnActionBarIndicatorClicked(e.Item, true));
+            _actionBar.AddIndicatorsRemovedHandler((s, e) => OnActionBarIndicatorClicked(e.Item, false));
+            Controls.Add(_actionBar);
+            IndicatorAdded += (s, e) => UpdateActionBar();
+            HistoryRequestChanged += (s, e) => UpdateActionBar();
+        }
+
+        public bool IsActionBarEnabled
+        {
+            get { return _actionBar.Visible; }
+            set { _actionBar.Visible = value; }
+        }
+
+        public bool IsCustomActionBar()
+        {
+            return false;
+        }
+
+        public void SynchronizeActionBar(object actionBarSettings)
+        {
+            UpdateActionBar();
+        }
+
+        public void UpdateActionBar(bool reset)
+        {
+            UpdateActionBar();
+        }
+
+        /// <summary>
+        /// Fills the bar: the static instrument lists, one buy/sell entry, the order templates of the preferences and
+        /// the quick indicators of the preferences (or, when there are none, the first ten indicators the API
+        /// manager knows), those on the chart marked.
+        /// </summary>
+        public void UpdateActionBar()
+        {
+            var lists = _core?.InstrumentManager?.GetStaticInstrumentLists() ?? Enumerable.Empty<IInstrumentsList>();
+            _actionBar.InstListItems = lists.Select(l => new ActionInstListItem { Name = l.Name, InstrumentList = l, IsContains = Instrument != null && l.Contains(Instrument) }).ToList();
+            _actionBar.BuySellItems = new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } };
+            _actionBar.OrderTemplateItems = (_core?.PreferenceManager?.DefaultOrderTemplatesEx ?? Enumerable.Empty<string>())
+                .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, Color = n == _orderTemplate ? System.Drawing.Color.LightSteelBlue : System.Drawing.Color.Empty, IsEnabled = true }).ToList();
+            var quick = (_core?.PreferenceManager?.ChartQuickIndicators ?? Enumerable.Empty<ChartQuickIndicator>())
+                .Select(q => new ActionIndicatorsItem { Name = q.Caption, State = q.State }).ToList();
+            if (quick.Count == 0)
+                quick = (_core?.ApiManager?.Indicator ?? Enumerable.Empty<Type>()).Select(t => t.Name).OrderBy(n => n).Take(10)
+                    .Select(n => new ActionIndicatorsItem { Name = n }).ToList();
+            foreach (var item in quick)
+                item.ExistsOnChart = _indicators.Any(i => i.GetType().Name == item.Name);
+            _actionBar.IndicatorsItems = quick;
+            _actionBar.Invalidate();
+        }
+
+        /// <summary>
+        /// Lists the list's instruments under its button; the instrument picked goes on the chart.
+        /// </summary>
+        private void OnActionBarInstListClicked(object sender, ActionInstListItemEventArgs e)
+        {
+            var menu = new ContextMenuStrip();
+            foreach (var instrument in e.Item.InstrumentList ?? Enumerable.Empty<Instrument>())
+            {
+                var picked = instrument;
+                menu.Items.Add(instrument.Symbol, null, (s, a) => ShowInstrument(picked)).Name = instrument.Symbol;
+            }
+            menu.Show(_actionBar, _actionBar.PointToClient(MousePosition));
+        }
+
+        /// <summary>
+        /// Shows the instrument on the chart in the chart's time frame and range.
+        /// </summary>
+        internal void ShowInstrument(Instrument instrument)
+        {
+            if (_historyRequest == null || instrument == null)
+                return;
+            HistoryRequest = new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument };
+        }
+
+        /// <summary>
+        /// A market order of one of the chart's instrument, bought or sold as the button says, through the trading
+        /// manager when it can trade the instrument; the order template picked on the bar goes with it.
+        /// </summary>
+        private void OnActionBarBuySellClicked(object sender, ActionBuySellItemEventArgs e)
+        {
+            var trading = _core?.TradingManager;
+            if (trading == null || Instrument == null || !trading.CanTrade(Instrument))
+                return;
+            var order = trading.SubmitOrder(new Order4Place
+            {
+                Instrument = Instrument,
+                OrderDirection = e.Action == ChartBuySellAction.Buy ? OrderDirection.Buy : OrderDirection.Sell,
+                Quantity = 1,
+                Type = OrderType.Market,
+                Mode = OrderMode.Direct,
+                Tif = TimeInForce.Day
+            }, true);
+            if (order != null && _orderTemplate != null)
+                trading.SetOrderStrategies(order, new[] { _orderTemplate });
+        }
+
+        /// <summary>
+        /// Picks the order template for the orders of the bar (a second click drops it).
+        /// </summary>
+        private void OnActionBarOrderTemplateClicked(object sender, ActionOrderTemplateEventArgs e)
+        {
+            _orderTemplate = e.Item.OrderTemplateName == _orderTemplate ? null : e.Item.OrderTemplateName;
+            UpdateActionBar();
+        }
+
+        /// <summary>
+        /// Puts the quick indicator on the chart (restored from its state, or made by its name) or takes it off.
+        /// </summary>
+        private void OnActionBarIndicatorClicked(ActionIndicatorsItem item, bool add)
+        {
+            if (!add)
+                SetIndicators(_indicators.Where(i => i.GetType().Name != item.Name).ToList());
+            else
+            {
+                var api = _core?.ApiManager;
+                var indicator = item.State != null && api?.TASerializator != null
+                    ? api.TASerializator.Restore(item.State) as IIndicator
+                    : api?.CreateIndicator(item.Name);
+                if (indicator != null)
+                    AddIndicator(indicator);
+            }
+            UpdateActionBar();
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Moq;
+using ValbeZa.Custom;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ChartManager
+{
+    public class ChartActionBarTests : ChartTestBase
+    {
+        /// <summary>
+        /// The chart's action bar shows the quick indicators after the buy and sell buttons; a click on the SMA
+        /// button puts an SMA on the chart, a second click takes it off.
+        /// </summary>
+        [Fact]
+        public void IndicatorButtonOfTheActionBarPutsTheIndicatorOnTheChartAndTakesItOff()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA) });
+            api.Setup(a => a.CreateIndicator("SMA")).Returns(() => new SMA { Period = 4 });
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var bar = ((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                Assert.True(bar.Visible && bar.Dock == DockStyle.Top);
+
+                // The buy and sell buttons take the first 88 pixels; the SMA button follows.
+                Click(bar, 95, 10);
+                Assert.IsType<SMA>(chart.Indicators.Single());
+                Click(bar, 95, 10);
+                Assert.Empty(chart.Indicators);
+            }
+        }
+
+        private static void Click(Control bar, int x, int y)
+        {
+            foreach (var step in new[] { Tuple.Create("OnMouseMove", MouseButtons.None), Tuple.Create("OnMouseDown", MouseButtons.Left), Tuple.Create("OnMouseUp", MouseButtons.Left) })
+                typeof(Control).GetMethod(step.Item1, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new MouseEventArgs(step.Item2, 1, x, y, 0) });
+        }
+    }
+}
