@@ -26,7 +26,7 @@ namespace ChartToolTips
 			lastX = x;
 			lastY = y;
 			var data = chart.MarketChart.MasterDataChart;
-			int barIndex = data == null || x >= chart.MarketChart.MainPanel.GetAxisRect().Left ? -1 : data.BarAtClientCoord(x);
+			int barIndex = data == null || x < 0 || x >= chart.MarketChart.MainPanel.GetAxisRect().Left ? -1 : data.BarAtClientCoord(x);
 			// A tool tip shows only over a chart in a window.
 			string text = data == null || barIndex < 0 || barIndex >= data.Count || chart.MarketChart.FindForm() == null ? null : GetToolTipText(barIndex);
 			if (text == null)

@@ -44,6 +44,7 @@ namespace PriceAlerts
                 Instrument = chart.Instrument,
                 Price = price,
                 TriggerOn = TriggerOnPriceType.Last,
+                IsGlobal = false,
                 ChartId = chart.Id,
                 IsActive = true,
                 Is2ShowMessageBox = true,

@@ -149,7 +149,7 @@ namespace ValbeZa.ChartManager
                     ? api.TASerializator.Restore(item.State) as IIndicator
                     : api?.CreateIndicator(item.Name);
                 if (indicator != null)
-                    AddIndicator(indicator);
+                    SetIndicators(_indicators.Concat(new[] { indicator }).ToList());
             }
             UpdateActionBar();
         }

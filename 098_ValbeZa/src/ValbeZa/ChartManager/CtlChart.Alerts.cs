@@ -36,13 +36,30 @@ namespace ValbeZa.ChartManager
             _chart.MouseMove += (s, e) => _toolTips.HandleMouseMove(e.X, e.Y);
             _chart.MouseLeave += (s, e) => _toolTips.HandleMouseMove(-1, -1);
             _priceAlertTracker = new PriceAlertTracker(this);
-            var manager = _core?.AlertManager;
-            if (manager == null)
+            HandleCreated += (s, e) => FollowAlerts();
+            OnHistoryLoaded += (s, e) =>
+            {
+                FollowAlerts();
+                if (_alertManager != null)
+                    _priceAlertTracker.SetAlerts(_alertManager.PriceAlerts.ToList());
+            };
+        }
+
+        private IAlertManager _alertManager;
+
+        /// <summary>
+        /// Follows the alert manager's alerts from the time the core has it (a chart of the workspace opens before
+        /// the plug-ins are all loaded).
+        /// </summary>
+        private void FollowAlerts()
+        {
+            if (_alertManager != null || _core?.AlertManager == null)
                 return;
+            var manager = _alertManager = _core.AlertManager;
             EventHandler<AlertEventArgs> onAlert = (s, e) => OnUiThread(() => _priceAlertTracker.HandleAlertAction(e.Alert as IPriceAlert, e.Action));
             manager.Alert += onAlert;
             Disposed += (s, e) => manager.Alert -= onAlert;
-            OnHistoryLoaded += (s, e) => _priceAlertTracker.SetAlerts(manager.PriceAlerts.ToList());
+            _priceAlertTracker.SetAlerts(manager.PriceAlerts.ToList());
         }
 
         private void OnUiThread(Action action)
@@ -72,6 +89,7 @@ namespace ValbeZa.ChartManager
         /// </summary>
         internal IPriceAlert AddPriceAlert(double price)
         {
+            FollowAlerts();
             return double.IsNaN(price) ? null : _priceAlertTracker.CreateAlert(Math.Round(price, Digits));
         }
     }
