@@ -36,6 +36,29 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// The action bar's Buy sends a market buy of the chart's instrument through the trading manager, but only
+        /// when the trading manager can trade the instrument.
+        /// </summary>
+        [Fact]
+        public void BuyButtonOfTheActionBarSendsAMarketOrderThroughTheTradingManager()
+        {
+            var trading = new Mock<ITradingManager>();
+            _core.Setup(c => c.TradingManager).Returns(trading.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var bar = ((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                Click(bar, 10, 10);
+                trading.Verify(t => t.SubmitOrder(It.IsAny<Order4Place>(), It.IsAny<bool>()), Times.Never());
+
+                trading.Setup(t => t.CanTrade(_instrument)).Returns(true);
+                System.Threading.Thread.Sleep(600);
+                Click(bar, 10, 10);
+                trading.Verify(t => t.SubmitOrder(It.Is<Order4Place>(o => o.Instrument == _instrument && o.OrderDirection == OrderDirection.Buy && o.Type == OrderType.Market), true), Times.Once());
+            }
+        }
+
         private static void Click(Control bar, int x, int y)
         {
             foreach (var step in new[] { Tuple.Create("OnMouseMove", MouseButtons.None), Tuple.Create("OnMouseDown", MouseButtons.Left), Tuple.Create("OnMouseUp", MouseButtons.Left) })
