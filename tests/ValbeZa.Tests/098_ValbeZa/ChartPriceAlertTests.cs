@@ -13,6 +13,32 @@ namespace ValbeZa.Tests.ChartManager
 {
     public class ChartPriceAlertTests : ChartTestBase
     {
+        private Level1SubscribeDelegate feed;
+        private readonly ValbeZa.AlertManager.AlertManager alerts = new ValbeZa.AlertManager.AlertManager();
+
+        public ChartPriceAlertTests()
+        {
+            var realtime = new Mock<IRealtimeManager>();
+            realtime.Setup(r => r.SubscribeLevel1(It.IsAny<IInstrument>(), It.IsAny<Level1SubscribeDelegate>()))
+                .Callback<IInstrument, Level1SubscribeDelegate>((i, d) => feed = d);
+            _core.Setup(c => c.RealtimeManager).Returns(realtime.Object);
+            _core.Setup(c => c.GetUserDirectory()).Returns(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName);
+            alerts.Init(_core.Object);
+            _core.Setup(c => c.AlertManager).Returns(alerts);
+        }
+
+        /// <summary>
+        /// Sets an alert on the chart with its menu's "Add price alert".
+        /// </summary>
+        private static void AddPriceAlert(MarketChart market)
+        {
+            var menu = market.ContextMenuStrip;
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { market });
+            menu.Show(market, new Point(300, 100));
+            menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdAddPriceAlert").PerformClick();
+            menu.Close();
+        }
+
         /// <summary>
         /// "Add price alert" in the chart's menu sets an alert of the chart in the alert manager and shows its line;
         /// a quote on the side of the last close leaves it waiting, the quote that crosses its price fires it, and
@@ -21,15 +47,6 @@ namespace ValbeZa.Tests.ChartManager
         [Fact]
         public void PriceAlertSetOnTheChartFiresWhenTheLastPriceCrossesIt()
         {
-            Level1SubscribeDelegate feed = null;
-            var realtime = new Mock<IRealtimeManager>();
-            realtime.Setup(r => r.SubscribeLevel1(It.IsAny<IInstrument>(), It.IsAny<Level1SubscribeDelegate>()))
-                .Callback<IInstrument, Level1SubscribeDelegate>((i, d) => feed = d);
-            _core.Setup(c => c.RealtimeManager).Returns(realtime.Object);
-            _core.Setup(c => c.GetUserDirectory()).Returns(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName);
-            var alerts = new ValbeZa.AlertManager.AlertManager();
-            alerts.Init(_core.Object);
-            _core.Setup(c => c.AlertManager).Returns(alerts);
             var hits = 0;
             alerts.Alert += (s, e) => hits += e.Action == AlertEventArgs.AlertAction.Hit ? 1 : 0;
 
@@ -37,11 +54,7 @@ namespace ValbeZa.Tests.ChartManager
             using ((IDisposable)chart)
             {
                 var market = Market(chart);
-                var menu = market.ContextMenuStrip;
-                typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { market });
-                menu.Show(market, new Point(300, 100));
-                menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdAddPriceAlert").PerformClick();
-                menu.Close();
+                AddPriceAlert(market);
 
                 var alert = alerts.PriceAlerts.Single();
                 Assert.Equal(chart.GetType().GetProperty("Id").GetValue(chart), alert.ChartId);
@@ -55,6 +68,33 @@ namespace ValbeZa.Tests.ChartManager
                 feed(new Level1Quote(_instrument, alert.Price + side * 0.01, 1, DateTime.Now, true));
                 Assert.Equal(1, hits);
                 Assert.Equal(PriceAlertState.Activated, line.State);
+            }
+        }
+
+        /// <summary>
+        /// The alert's line dragged to another price moves the alert there; its cancel button removes the alert and
+        /// the line.
+        /// </summary>
+        [Fact]
+        public void AlertLineMovesAndCancelsItsAlert()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var market = Market(chart);
+                AddPriceAlert(market);
+                chart.Draw2Image(false, false).Dispose();
+                var panel = market.MainPanel;
+                var line = panel.Objects.OfType<ChartPriceAlert>().Single();
+                int y = Geometry.GetYByPrice(panel, line.Price);
+                line.MouseTest(panel, panel, 100, y, MouseOperation.LeftDown);
+                line.MouseTest(panel, panel, 100, y + 20, MouseOperation.Move);
+                line.MouseTest(panel, panel, 100, y + 20, MouseOperation.LeftUp);
+                Assert.Equal(Geometry.GetPriceByY(panel, y + 20), alerts.PriceAlerts.Single().Price, 6);
+
+                line.MouseTest(panel, panel, panel.GetAxisRect().Left - 8, y + 20, MouseOperation.LeftDown);
+                Assert.Empty(alerts.PriceAlerts);
+                Assert.Empty(panel.Objects.OfType<ChartPriceAlert>());
             }
         }
     }
