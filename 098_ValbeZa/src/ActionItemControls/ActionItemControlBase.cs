@@ -91,6 +91,7 @@ namespace ActionItemControls
 
         public override void OnMouseDown(Point location, MouseButtons button)
         {
+			RecalculateSize();
 			location.Offset(Bounds.Location);
 			foreach (var item in items)
 				item.SetInteractiveState(item.CanClick(location) ? InteractiveState.Pressed : InteractiveState.Normal);
@@ -104,6 +105,7 @@ namespace ActionItemControls
 
 		public override void OnMouseMove(Point location, MouseButtons button)
         {
+			RecalculateSize();
 			location.Offset(Bounds.Location);
 			foreach (var item in items)
 				if (item.GetInteractiveState() != InteractiveState.Pressed || button == MouseButtons.None)
@@ -115,6 +117,7 @@ namespace ActionItemControls
 		/// </summary>
 		public override void OnMouseUp(Point location, MouseButtons button)
 		{
+			RecalculateSize();
 			location.Offset(Bounds.Location);
 			var pressed = items.FirstOrDefault(i => i.GetInteractiveState() == InteractiveState.Pressed);
 			OnMouseLeave();

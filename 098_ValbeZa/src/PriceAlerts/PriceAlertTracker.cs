@@ -18,6 +18,14 @@ namespace PriceAlerts
         private bool isEnabled = true;
 
         /// <summary>
+        /// The alerts that the chart shows.
+        /// </summary>
+        public IEnumerable<IPriceAlert> Alerts
+        {
+            get { return new List<IPriceAlert>(lines.Keys); }
+        }
+
+        /// <summary>
         /// Each tracker is bound to a single chart for its whole lifetime; the reference is never
         /// reassigned.
         /// </summary>

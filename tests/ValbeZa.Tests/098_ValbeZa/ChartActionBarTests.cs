@@ -59,6 +59,39 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// An orders template on the action bar places its orders and price alerts at their distances from the
+        /// chart's last price (158).
+        /// </summary>
+        [Fact]
+        public void OrdersTemplateButtonOfTheActionBarPlacesItsOrdersAndAlerts()
+        {
+            var templates = new Mock<ITemplateManager>();
+            templates.Setup(t => t.GetTemplates("OrdersTemplates")).Returns(new[] { "Bracket" });
+            templates.Setup(t => t.LoadTemplate("OrdersTemplates", "Bracket")).Returns(new ValbeZa.ChartManager.OrdersTemplateItem
+            {
+                Orders = { new ValbeZa.ChartManager.OrdersTemplateOrder { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 2, PriceOffset = -5, StopPriceOffset = double.NaN } },
+                PriceAlertOffsets = { 10 }
+            });
+            var trading = new Mock<ITradingManager>();
+            var alerts = new Mock<IAlertManager>();
+            _core.Setup(c => c.TemplateManager).Returns(templates.Object);
+            _core.Setup(c => c.TradingManager).Returns(trading.Object);
+            _core.Setup(c => c.AlertManager).Returns(alerts.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            var chart = OpenChart(manager);
+            using ((IDisposable)chart)
+            {
+                var bar = ((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                // The template's button follows the buy and sell buttons.
+                Click(bar, 95, 10);
+                trading.Verify(t => t.SubmitOrder(It.Is<Order4Place>(o => o.OrderDirection == OrderDirection.Buy && o.Type == OrderType.Limit && o.Quantity == 2 && o.Price == 153 && o.StopPrice == 0), true), Times.Once());
+                alerts.Verify(a => a.AddPriceAlert(It.Is<PriceAlertParams>(p => p.Price == 168 && p.Instrument == _instrument)), Times.Once());
+            }
+        }
+
         private static void Click(Control bar, int x, int y)
         {
             foreach (var step in new[] { Tuple.Create("OnMouseMove", MouseButtons.None), Tuple.Create("OnMouseDown", MouseButtons.Left), Tuple.Create("OnMouseUp", MouseButtons.Left) })

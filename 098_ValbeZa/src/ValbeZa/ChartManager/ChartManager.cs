@@ -93,6 +93,7 @@ namespace ValbeZa.ChartManager
             base.Init(core);
             BaseWorkspaceItemState.RegisterType(typeof(ChartManagerWorkspaceItemState));
             TemplateItem.RegisterType(typeof(ChartTemplateItem));
+            TemplateItem.RegisterType(typeof(OrdersTemplateItem));
         }
 
         /// <summary>
@@ -102,6 +103,7 @@ namespace ValbeZa.ChartManager
         {
             base.Load();
             Core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
+            OrdersTemplatesGuiHandler.Init();
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
@@ -193,8 +195,10 @@ namespace ValbeZa.ChartManager
 
         public IOrdersTemplatesGuiHandler OrdersTemplatesGuiHandler
         {
-            get { return null; }
+            get { return _ordersTemplates ?? (_ordersTemplates = new OrdersTemplatesGuiHandler(Core)); }
         }
+
+        private OrdersTemplatesGuiHandler _ordersTemplates;
 
         public IChartTradingPadTemplate TradingPadTemplate
         {

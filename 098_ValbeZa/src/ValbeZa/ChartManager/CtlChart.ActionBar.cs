@@ -13,13 +13,12 @@ namespace ValbeZa.ChartManager
     /// <summary>
     /// The chart's action bar (ActionBarControl) above the chart: the instrument lists (a click lists the list's
     /// instruments and the one picked goes on the chart), buy and sell (a market order of the chart's instrument
-    /// through the trading manager, with the order template picked on the bar), the order templates and the quick
+    /// through the trading manager), the orders templates (a click applies one on the chart) and the quick
     /// indicators (a click puts the indicator on the chart, or takes it off).
     /// </summary>
     public sealed partial class CtlChart
     {
         private ActionBarControl _actionBar;
-        private string _orderTemplate;
 
         internal ActionBarControl ActionBarControl { get { return _actionBar; } }
 
@@ -33,6 +32,13 @@ namespace ValbeZa.ChartManager
             _actionBar.AddIndicatorsRemovedHandler((s, e) => OnActionBarIndicatorClicked(e.Item, false));
             Controls.Add(_actionBar);
             IndicatorAdded += (s, e) => UpdateActionBar();
+            var ordersTemplates = _core?.ChartManager?.OrdersTemplatesGuiHandler as OrdersTemplatesGuiHandler;
+            if (ordersTemplates != null)
+            {
+                EventHandler onTemplates = (s, e) => UpdateActionBar();
+                ordersTemplates.TemplatesChanged += onTemplates;
+                Disposed += (s, e) => ordersTemplates.TemplatesChanged -= onTemplates;
+            }
             HistoryRequestChanged += (s, e) => UpdateActionBar();
         }
 
@@ -58,7 +64,7 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Fills the bar: the static instrument lists, one buy/sell entry, the order templates of the preferences and
+        /// Fills the bar: the static instrument lists, one buy/sell entry, the orders templates and
         /// the quick indicators of the preferences (or, when there are none, the first ten indicators the API
         /// manager knows), those on the chart marked.
         /// </summary>
@@ -67,8 +73,8 @@ namespace ValbeZa.ChartManager
             var lists = _core?.InstrumentManager?.GetStaticInstrumentLists() ?? Enumerable.Empty<IInstrumentsList>();
             _actionBar.InstListItems = lists.Select(l => new ActionInstListItem { Name = l.Name, InstrumentList = l, IsContains = Instrument != null && l.Contains(Instrument) }).ToList();
             _actionBar.BuySellItems = new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } };
-            _actionBar.OrderTemplateItems = (_core?.PreferenceManager?.DefaultOrderTemplatesEx ?? Enumerable.Empty<string>())
-                .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, Color = n == _orderTemplate ? System.Drawing.Color.LightSteelBlue : System.Drawing.Color.Empty, IsEnabled = true }).ToList();
+            _actionBar.OrderTemplateItems = (_core?.ChartManager?.OrdersTemplatesGuiHandler?.GetTemplates() ?? Enumerable.Empty<string>())
+                .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, IsEnabled = true }).ToList();
             var quick = (_core?.PreferenceManager?.ChartQuickIndicators ?? Enumerable.Empty<ChartQuickIndicator>())
                 .Select(q => new ActionIndicatorsItem { Name = q.Caption, State = q.State }).ToList();
             if (quick.Count == 0)
@@ -106,14 +112,14 @@ namespace ValbeZa.ChartManager
 
         /// <summary>
         /// A market order of one of the chart's instrument, bought or sold as the button says, through the trading
-        /// manager when it can trade the instrument; the order template picked on the bar goes with it.
+        /// manager when it can trade the instrument.
         /// </summary>
         private void OnActionBarBuySellClicked(object sender, ActionBuySellItemEventArgs e)
         {
             var trading = _core?.TradingManager;
             if (trading == null || Instrument == null || !trading.CanTrade(Instrument))
                 return;
-            var order = trading.SubmitOrder(new Order4Place
+            trading.SubmitOrder(new Order4Place
             {
                 Instrument = Instrument,
                 OrderDirection = e.Action == ChartBuySellAction.Buy ? OrderDirection.Buy : OrderDirection.Sell,
@@ -122,17 +128,24 @@ namespace ValbeZa.ChartManager
                 Mode = OrderMode.Direct,
                 Tif = TimeInForce.Day
             }, true);
-            if (order != null && _orderTemplate != null)
-                trading.SetOrderStrategies(order, new[] { _orderTemplate });
         }
 
         /// <summary>
-        /// Picks the order template for the orders of the bar (a second click drops it).
+        /// Applies the orders template on the chart: its orders and alerts at their distances from the last price.
         /// </summary>
         private void OnActionBarOrderTemplateClicked(object sender, ActionOrderTemplateEventArgs e)
         {
-            _orderTemplate = e.Item.OrderTemplateName == _orderTemplate ? null : e.Item.OrderTemplateName;
-            UpdateActionBar();
+            _core?.ChartManager?.OrdersTemplatesGuiHandler?.ProcessApply(this, e.Item.OrderTemplateName);
+        }
+
+        /// <summary>
+        /// The working orders of the chart's instrument on its account.
+        /// </summary>
+        private IEnumerable<ITradingOrder> WorkingOrders()
+        {
+            var trading = _core?.TradingManager;
+            var account = trading == null || Instrument == null ? null : trading.GetAccount(Instrument);
+            return account == null ? Enumerable.Empty<ITradingOrder>() : trading.GetOpenedOrders(account, Instrument).ToList();
         }
 
         /// <summary>

@@ -59,6 +59,15 @@ namespace ValbeZa.ChartManager
                 case nameof(SingletonServicesControl.cmdAddPriceAlert):
                     AddPriceAlert(_menuPrice);
                     break;
+                case nameof(SingletonServicesControl.cmdOrdersTemplatesCreate):
+                    _core.ChartManager.OrdersTemplatesGuiHandler.ProcessCreate(this, WorkingOrders(), _priceAlertTracker.Alerts);
+                    break;
+                case nameof(SingletonServicesControl.cmdOrdersTemplatesDelete):
+                    _core.ChartManager.OrdersTemplatesGuiHandler.ProcessDelete(this);
+                    break;
+                case nameof(SingletonServicesControl.cmdOrdersTemplates):
+                    _core.ChartManager.OrdersTemplatesGuiHandler.ProcessApply(this, argument);
+                    break;
                 case nameof(SingletonServicesControl.cmdRemoveAllObjects):
                     DrawingObjects.Clear();
                     break;
@@ -117,6 +126,15 @@ namespace ValbeZa.ChartManager
                 list.Enabled = templates.Count > 0;
             }
             KeepMenuPrice();
+            // Orders templates lists the templates after Create and Delete; one clicked is applied on the chart.
+            var ordersTemplates = services.cmdOrdersTemplates.DropDownItems;
+            while (ordersTemplates.Count > 3)
+                ordersTemplates.RemoveAt(3);
+            foreach (var name in _core?.ChartManager?.OrdersTemplatesGuiHandler?.GetTemplates() ?? Enumerable.Empty<string>())
+            {
+                var template = name;
+                ordersTemplates.Add(new ToolStripMenuItem(name, null, (s, e) => ExecuteCommand(nameof(SingletonServicesControl.cmdOrdersTemplates), template)) { Name = name });
+            }
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
         }

@@ -234,11 +234,16 @@ namespace ValbeZa.ChartManager
             tssReloadData = new ToolStripSeparator();
             cmdAddPriceAlert = new ToolStripMenuItem("Add price alert") { Name = nameof(cmdAddPriceAlert) };
             tssAlerts = new ToolStripSeparator();
+            cmdOrdersTemplates = new ToolStripMenuItem("Orders templates") { Name = nameof(cmdOrdersTemplates) };
+            cmdOrdersTemplatesCreate = new ToolStripMenuItem("Create...") { Name = nameof(cmdOrdersTemplatesCreate) };
+            cmdOrdersTemplatesDelete = new ToolStripMenuItem("Delete...") { Name = nameof(cmdOrdersTemplatesDelete) };
+            cmdOrdersTemplatesSeparator = new ToolStripSeparator();
+            cmdOrdersTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete, cmdOrdersTemplatesSeparator });
             cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert })
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
