@@ -21,6 +21,11 @@ namespace DRASALIA
         public PriceAlertState State;
         public string Text;
         public event ActionDelegate Action;
+
+        /// <summary>
+        /// The panel the line was last under the mouse on (its owner for the chart's mouse routing).
+        /// </summary>
+        public ChartPanel Panel;
         private bool dragging, moved;
 
         public ChartPriceAlert(double price)
@@ -78,6 +83,7 @@ namespace DRASALIA
         {
             if (dpnl == null)
                 return false;
+            Panel = dpnl;
             double lineY = Geometry.GetDoubleYByPrice(dpnl, Price);
             bool onLine = Math.Abs(y - lineY) <= 3 && x < dpnl.GetAxisRect().Left;
             bool onButton = CancelButton(dpnl, (float)lineY).Contains(x, y);

@@ -93,7 +93,7 @@ namespace PriceAlerts
                 line.State = alert.State;
                 line.Text = alert.Reason;
             }
-            chart.MarketChart.Invalidate();
+            chart.MarketChart.Mark2Invalidate(true);
         }
 
         public void ClearAlerts()
@@ -114,7 +114,7 @@ namespace PriceAlerts
                 if (enabled)
                     chart.MarketChart.MainPanel.Objects.Add(line);
             }
-            chart.MarketChart.Invalidate();
+            chart.MarketChart.Mark2Invalidate(true);
         }
 
         private void RegisterAlert(IPriceAlert alert)

@@ -126,6 +126,7 @@ namespace ValbeZa.ChartManager
                 list.Enabled = templates.Count > 0;
             }
             KeepMenuPrice();
+            _toolTips.HandleMouseMove(-1, -1);
             // Orders templates lists the templates after Create and Delete; one clicked is applied on the chart.
             var ordersTemplates = services.cmdOrdersTemplates.DropDownItems;
             while (ordersTemplates.Count > 3)
