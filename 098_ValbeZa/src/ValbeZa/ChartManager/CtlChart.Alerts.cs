@@ -35,6 +35,7 @@ namespace ValbeZa.ChartManager
             _toolTips = new ChartToolTipHelper(this);
             _chart.MouseMove += (s, e) => _toolTips.HandleMouseMove(e.X, e.Y);
             _chart.MouseLeave += (s, e) => _toolTips.HandleMouseMove(-1, -1);
+            _chart.VisibleChanged += (s, e) => _toolTips.HandleMouseMove(-1, -1);
             _priceAlertTracker = new PriceAlertTracker(this);
             HandleCreated += (s, e) => FollowAlerts();
             OnHistoryLoaded += (s, e) =>
