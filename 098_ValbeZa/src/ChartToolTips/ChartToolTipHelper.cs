@@ -83,9 +83,14 @@ namespace ChartToolTips
 		{
 			var text = new StringBuilder();
 			var outputs = indicator.Outputs;
+			var api = indicator as IApiBase;
+			string name = string.IsNullOrEmpty(api?.DisplayName) ? indicator.GetType().Name : api.DisplayName;
 			for (int i = 0; i < outputs.Count; i++)
-				if (barIndex < outputs[i].Count && !double.IsNaN(outputs[i].GetByIndex(barIndex)))
-					text.AppendLine(indicator + (outputs.Count > 1 ? " [" + (i + 1) + "]" : string.Empty) + ": " + outputs[i].GetByIndex(barIndex).ToString("0.#####"));
+			{
+				double value = barIndex < outputs[i].Count ? outputs[i].GetByIndex(barIndex) : double.NaN;
+				if (!double.IsNaN(value) && !double.IsInfinity(value))
+					text.AppendLine(name + (outputs.Count > 1 ? " [" + (i + 1) + "]" : string.Empty) + ": " + value.ToString("0.#####"));
+			}
 			return text.ToString();
 		}
 
