@@ -39,23 +39,80 @@ namespace DRASALIA
     private DateTime _x3Time;
     private double _y3Value;
 
-    public virtual DateTime X3 {get{return _x3Time;}set{}}
-    public virtual double Y3 {get{return default(double);}set{}}
+    public virtual DateTime X3 {get{return _x3Time;}set{_x3Time = value;}}
+    public virtual double Y3 {get{return _y3Value;}set{_y3Value = value;}}
+
+    /// <summary>
+    /// While drawn: 0 before the first press, 1 while the second point follows the drag, 2 while the third
+    /// point follows the mouse until the next press.
+    /// </summary>
+    private int _drawingStep;
 
     protected Chart3PDrawing()
     {
     }
 
-    protected Chart3PDrawing(bool isDrawingMode)
+    protected Chart3PDrawing(bool isDrawingMode) : base(isDrawingMode)
     {
     }
 
-    protected Chart3PDrawing(DateTime x1, double y1, DateTime x2, double y2, DateTime x3, double y3)
+    protected Chart3PDrawing(DateTime x1, double y1, DateTime x2, double y2, DateTime x3, double y3) : base(x1, y1, x2, y2)
     {
+      _x3Time = x3;
+      _y3Value = y3;
     }
 
     public override void Sync(IChartPanelObject sourceObject)
     {
+      base.Sync(sourceObject);
+      if (sourceObject is Chart3PDrawing o)
+      {
+        _x3Time = o.X3;
+        _y3Value = o.Y3;
+      }
+    }
+
+    /// <summary>
+    /// The press and drag put the first two points as for a line; after the release the third point follows
+    /// the mouse, and the next press puts it there and ends the drawing.
+    /// </summary>
+    protected override bool DrawingTest(ChartPanel dpnl, int x, int y, MouseOperation mop)
+    {
+      if (!IsDrawingMode)
+        return false;
+      MarketChart m = dpnl.master;
+      DateTime date = Geometry.GetDateByX(m, x);
+      double price = Geometry.GetPriceByY(dpnl, y);
+      switch (mop)
+      {
+        case MouseOperation.LeftDown when _drawingStep == 0:
+          X1 = X2 = X3 = date;
+          Y1 = Y2 = Y3 = price;
+          _drawingStep = 1;
+          m.MouseCaptureObject = this;
+          m.MouseCapturePanel = dpnl;
+          break;
+        case MouseOperation.LeftDown when _drawingStep == 2:
+          X3 = date;
+          Y3 = price;
+          FinishDrawing(dpnl, true);
+          break;
+        case MouseOperation.Move when _drawingStep == 1:
+          X2 = X3 = date;
+          Y2 = Y3 = price;
+          break;
+        case MouseOperation.Move when _drawingStep == 2:
+          X3 = date;
+          Y3 = price;
+          break;
+        case MouseOperation.LeftUp when _drawingStep == 1:
+          X2 = date;
+          Y2 = price;
+          _drawingStep = 2;
+          break;
+      }
+      m.Mark2Invalidate(true);
+      return true;
     }
 
     public override Rectangle GetDrawingSize(ChartPanel panel)
@@ -70,19 +127,32 @@ namespace DRASALIA
     {
     }
 
+    /// <summary>
+    /// Puts the three points' pixel positions on the panel.
+    /// </summary>
     protected virtual void PerformMouseAction(ChartPanel dpnl, int x, int y)
     {
       void CorrectX1()
       {
+        _x1 = Geometry.GetXByDate(dpnl.master, X1);
+        _y1 = Geometry.GetYByPrice(dpnl, Y1);
       }
 
       void CorrectX2()
       {
+        _x2 = Geometry.GetXByDate(dpnl.master, X2);
+        _y2 = Geometry.GetYByPrice(dpnl, Y2);
       }
 
       void CorrectX3()
       {
+        _x3 = Geometry.GetXByDate(dpnl.master, X3);
+        _y3 = Geometry.GetYByPrice(dpnl, Y3);
       }
+
+      CorrectX1();
+      CorrectX2();
+      CorrectX3();
     }
   }
 }

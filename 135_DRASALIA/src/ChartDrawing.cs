@@ -339,7 +339,7 @@ namespace DRASALIA
 
         internal static void DrawSelection(Graphics g, Pen pen, params Point[] points)
         {
-
+            DrawSelection(g, pen, Array.ConvertAll(points, p => (PointF)p));
         }
 
         private static SolidBrush CreateSelectionBrush(Pen pen)

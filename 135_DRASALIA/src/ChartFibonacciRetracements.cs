@@ -24,14 +24,17 @@ namespace DRASALIA
         private int _firstDrawingCoordinateCalc = int.MinValue;
         private bool _firstPriceUpdate = true;
 
+        private int _priceDigits = 2;
+
         public int PriceDigits
         {
             get
             {
-                return 0;
+                return _priceDigits;
             }
             set
             {
+                _priceDigits = value;
             }
         }
 
@@ -79,31 +82,76 @@ namespace DRASALIA
 
         private void InitTag()
         {
+            if (_tag == null)
+                _tag = FibonacciTag.RetracementsDefault;
+        }
+
+        /// <summary>
+        /// The levels: at each Fibonacci number n the price n of the way back from the second point to the first,
+        /// a line from the first point's time to the second's (on to the plot's edge when extended right).
+        /// </summary>
+        private IEnumerable<KeyValuePair<FibonacciNumber, int>> Levels(ChartPanel pnl)
+        {
+            InitTag();
+            foreach (FibonacciNumber n in _tag.Numbers)
+                if (!n.IsHidden)
+                    yield return new KeyValuePair<FibonacciNumber, int>(n, Geometry.GetYByPrice(pnl, Y2 + (Y1 - Y2) * n.Number));
+        }
+
+        private int RightEdge(ChartPanel pnl)
+        {
+            return (_tag.Options & FibonacciTag.DisplayOptions.ExtendRight) != 0 ? pnl.master.ViewWidth - pnl.master.RightMargin : Math.Max(_x1, _x2);
         }
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            if (!IsVisible)
+                return;
+            SyncProjectionPoints(pnl);
+            InitTag();
+            MarketChart m = pnl.master;
+            if (_tag.HelperPen != null && _tag.HelperPen.Color.A > 0)
+                e.Graphics.DrawLine(_tag.HelperPen, _x1, _y1, _x2, _y2);
+            int left = Math.Min(_x1, _x2), right = RightEdge(pnl);
+            foreach (var level in Levels(pnl))
+            {
+                Pen pen = level.Key.Pen ?? RectanglePen;
+                e.Graphics.DrawLine(pen, left, level.Value, right, level.Value);
+                if (!ShowText)
+                    continue;
+                using (var brush = new SolidBrush(pen.Color))
+                    e.Graphics.DrawString(string.Format("{0:0.0}% {1}", level.Key.Number * 100, Math.Round(Y2 + (Y1 - Y2) * level.Key.Number, PriceDigits)),
+                        Fonts.ChartLabelsFont, brush, left, level.Value - Fonts.ChartLabelsFont.Height);
+            }
+            if (ShouldDrawSelection(m, this))
+                DrawSelection(e.Graphics, RectanglePen, new PointF(_x1, _y1), new PointF(_x2, _y2));
         }
 
         /// <summary>
-        /// This always returns false, so mouse operations never hit this drawing through this test.
+        /// Hit on one of the level lines.
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (IsDrawingMode)
+                return DrawingTest(dpnl, x, y, mop);
+            SyncProjectionPoints(dpnl);
+            int left = Math.Min(_x1, _x2), right = RightEdge(dpnl);
+            foreach (var level in Levels(dpnl))
+                if (IsMouseNearLine(x, y, left, level.Value, right, level.Value, false))
+                    return true;
             return false;
         }
 
         /// <summary>
-        /// This returns null for every panel and for both values of forScale.
+        /// A drawing does not stretch the panel's price scale.
         /// </summary>
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            return base.GetBounds(pnl, forScale);
         }
 
-        /// <summary>
-        /// This always returns an empty, zero-sized rectangle.
-        /// </summary>
         public override Rectangle GetDrawingSize(ChartPanel panel)
         {
             return new Rectangle();
@@ -125,7 +173,7 @@ namespace DRASALIA
         {
             get
             {
-                return null;
+                return base.PropertiesTag;
             }
         }
     }

@@ -23,10 +23,10 @@ namespace DRASALIA
 		public ChartRectangle()
 		{ }
 
-		public ChartRectangle(bool isDrawingMode)
+		public ChartRectangle(bool isDrawingMode) : base(isDrawingMode)
 		{ }
 
-		public ChartRectangle(DateTime x1, double y1, DateTime x2, double y2)
+		public ChartRectangle(DateTime x1, double y1, DateTime x2, double y2) : base(x1, y1, x2, y2)
 		{}
 
 		#region Events
@@ -35,7 +35,7 @@ namespace DRASALIA
 		{
 			TagDrawingProperties properties = tag as TagDrawingProperties;
 			if (properties != null)
-			    MergeTagDrawingProperties(properties);
+			    _properties = properties;
 			
 		}
 		#endregion Events
@@ -48,30 +48,47 @@ namespace DRASALIA
 		protected int _x1, _y1;
 		protected int _x2, _y2;
 
+		private TagDrawingProperties _properties;
+
+		protected Pen RectanglePen => _properties?.Pen != null && _properties.Pen.Color.A > 0 ? _properties.Pen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;
+
+		/// <summary>
+		/// The pixel corners of the two anchors on the panel.
+		/// </summary>
+		protected void SyncProjectionPoints(ChartPanel pnl)
+		{
+			_x1 = Geometry.GetXByDate(pnl.master, X1);
+			_y1 = Geometry.GetYByPrice(pnl, Y1);
+			_x2 = Geometry.GetXByDate(pnl.master, X2);
+			_y2 = Geometry.GetYByPrice(pnl, Y2);
+		}
+
 		public override void Paint(ChartPanel pnl, PaintEventArgs e)
 		{
+			if (!IsVisible)
+				return;
 			SyncProjectionPoints(pnl);
 
-			ProjectionPoint p1 = Points[0].ProjPoint.TransformToAbsolute(ChartCanvas);
-			ProjectionPoint p2 = this.TransformToAbsolute(ChartCanvas);
 			// The other two corners pair each point's X with the other point's value, so the
 			// rectangle stays axis-aligned in value space.
-			ProjectionPoint p4 = new ProjectionPoint(p2.X, p1.DoubleY, p2.ValueShiftY, ChartCanvas.ValuesPerPixel);
-			ProjectionPoint p3 = new ProjectionPoint(p1.X, p2.DoubleY, p1.ValueShiftY, ChartCanvas.ValuesPerPixel);
+			Point p1 = new Point(_x1, _y1), p2 = new Point(_x2, _y2);
+			Point p4 = new Point(_x2, _y1), p3 = new Point(_x1, _y2);
+			if (_properties?.BackColor != null)
+				e.Graphics.FillRectangle(_properties.BackColor, Math.Min(_x1, _x2), Math.Min(_y1, _y2), Math.Abs(_x2 - _x1), Math.Abs(_y2 - _y1));
 
-			e.Graphics.DrawLine(this.Pen, p1.TransformToRelative(pnl).ToPointF(), p3.TransformToRelative(pnl).ToPointF() );
-			e.Graphics.DrawLine(this.Pen, p3.TransformToRelative(pnl).ToPointF(), p2.TransformToRelative(pnl).ToPointF() );
-			e.Graphics.DrawLine(this.Pen, p2.TransformToRelative(pnl).ToPointF(), p4.TransformToRelative(pnl).ToPointF() );
-			e.Graphics.DrawLine(this.Pen, p4.TransformToRelative(pnl).ToPointF(), p1.TransformToRelative(pnl).ToPointF() );
+			e.Graphics.DrawLine(RectanglePen, p1, p3);
+			e.Graphics.DrawLine(RectanglePen, p3, p2);
+			e.Graphics.DrawLine(RectanglePen, p2, p4);
+			e.Graphics.DrawLine(RectanglePen, p4, p1);
 
-			if(IsSelected)
+			if(ShouldDrawSelection(pnl.master, this))
 			{
 			    // Handles are drawn 7x7 with their top-left corner on the corner point, not
 			    // centred on it.
-			    DrawDot(e, new Rectangle((int)p1.TransformToRelative(pnl).X, (int)p1.TransformToRelative(pnl).Y, 7, 7));
-			    DrawDot(e, new Rectangle((int)p2.TransformToRelative(pnl).X, (int)p2.TransformToRelative(pnl).Y, 7, 7));
-			    DrawDot(e, new Rectangle((int)p3.TransformToRelative(pnl).X, (int)p3.TransformToRelative(pnl).Y, 7, 7));
-			    DrawDot(e, new Rectangle((int)p4.TransformToRelative(pnl).X, (int)p4.TransformToRelative(pnl).Y, 7, 7));
+			    DrawDot(e, new Rectangle(p1.X, p1.Y, 7, 7));
+			    DrawDot(e, new Rectangle(p2.X, p2.Y, 7, 7));
+			    DrawDot(e, new Rectangle(p3.X, p3.Y, 7, 7));
+			    DrawDot(e, new Rectangle(p4.X, p4.Y, 7, 7));
 			}
 
 		}
@@ -87,68 +104,18 @@ namespace DRASALIA
 		#endregion Paint
 
 		#region Mouse
+		/// <summary>
+		/// Hit on any of the four sides.
+		/// </summary>
 		public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
 		{
+			if (dpnl == null || !IsVisible)
+				return false;
+			if (IsDrawingMode)
+				return DrawingTest(dpnl, x, y, mop);
 			SyncProjectionPoints(dpnl);
-
-			Point ptSpace;
-			DrawingSpacePoints space = spaces.PointsContainDrawing(x, y, out ptSpace);
-
-			switch (mop)
-			{
-				case MouseOperation.Move:
-					// Remember drawing-internal   relative   mouse position when doing mouse hit-test.
-					MouseOffset = ptSpace;
-					return (space & DrawingSpacePoints.Inside) == DrawingSpacePoints.Inside;
-				case MouseOperation.Selection:
-					{
-						return (space & DrawingSpacePoints.OuterLine) == DrawingSpacePoints.OuterLine;
-					}
-				case MouseOperation.Resize:
-					return false;
-				case MouseOperation.MouseDown:
-					return (space & DrawingSpacePoints.OuterLine) == DrawingSpacePoints.OuterLine;
-				case MouseOperation.MouseUp:
-					{
-						// Releasing the button ends any drag in progress.
-						this._mouseAction = MouseAction.None;
-
-						return false;
-					}
-				case MouseOperation.MouseMove:
-					{
-						this.PerformMouseAction(dpnl, x, y);
-
-						return false;
-					}
-				default:
-					// Any operation not listed here throws, so new MouseOperation values need a
-					// case added.
-					throw new Exception("Unexpected ChartMouseOperation.Type " + mop + ".");
-			}
-		}
-
-		protected void PerformMouseAction(ChartPanel dpnl, int x, int y)
-		{
-			SyncProjectionPoints(dpnl);
-			Point ptValueSpace = new Point(x, y);
-
-			switch (this._mouseAction)
-			{
-				case MouseAction.MovePoint1:
-					this._x1 = ptValueSpace.X;
-					this._y1 = ptValueSpace.Y;
-					break;
-				case MouseAction.MovePoint2:
-					this._x2 = ptValueSpace.X;
-					this._y2 = ptValueSpace.Y;
-					break;
-				case MouseAction.MoveEntireDrawing:
-					ptValueSpace = new Point(x, y);
-					// The new position is the cursor minus the saved grab offset.
-					this.Position = new Point(ptValueSpace.X - this.MouseOffset.X, ptValueSpace.Y - this.MouseOffset.Y);
-					break;
-			}
+			return IsMouseNearLine(x, y, _x1, _y1, _x2, _y1, false) || IsMouseNearLine(x, y, _x2, _y1, _x2, _y2, false)
+				|| IsMouseNearLine(x, y, _x2, _y2, _x1, _y2, false) || IsMouseNearLine(x, y, _x1, _y2, _x1, _y1, false);
 		}
 
 		public override void OnSelect(bool selected, ChartPanel pnl)
@@ -159,24 +126,20 @@ namespace DRASALIA
 				this.IsSelected = selected;
 
 				// Invalidate canvas area
-				pnl.Invalidate();
+				pnl?.Invalidate();
 			}
 		}
 		#endregion Mouse
 
 		public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
 		{
-			// Outside scaling, the bounds span the whole panel. For scaling, only the canvas
-			// bounds are used.
-			if (!forScale)
-				return this.GetBoundsForEntirePanel(pnl);
-
-			return new ProjectionRectangle(this.CanvasBounds.X, this.CanvasBounds.Y, this.CanvasBounds.Width, this.CanvasBounds.Height, this.TraderReferenceChart, this.TraderReferenceInstrument);
+			// A drawing does not stretch the panel's price scale.
+			return forScale ? null : new ProjectionRectangle(X1, Math.Min(Y1, Y2), X2, Math.Max(Y1, Y2));
 		}
 
 		public override Tag PropertiesTag
 		{
-			get { return GetCurrentTagDrawingProperties(); }
+			get { return _properties; }
 		}
 	}
 }

@@ -75,6 +75,17 @@ namespace DRASALIA.Tags
 			}
 		}
 
+		/// <summary>
+		/// The retracement levels from 0 to 1.
+		/// </summary>
+		public static FibonacciTag RetracementsDefault
+		{
+			get
+			{
+				return fibRetracementValuesTag;
+			}
+		}
+
 		public static FibonacciTag TimeDefault
 		{
 			get
