@@ -6,9 +6,9 @@ using DRASALIA.Tags;
 namespace DRASALIA
 {
     /// <summary>
-    /// An arc from the first chart point to the second: half of the ellipse centred on the first point's row that
-    /// runs through both points (the upper half when the second point stands above the first, else the lower),
-    /// in the pen of its drawing properties tag.
+    /// An arc from the first chart point over the second: half of the ellipse centred at the second point's time
+    /// on the first point's row, through both points (the upper half when the second point stands above the
+    /// first, else the lower), in the pen of its drawing properties tag.
     /// </summary>
     public class ChartArc : ChartDrawing
     {
@@ -41,7 +41,7 @@ namespace DRASALIA
             if (!IsVisible)
                 return;
             Set(pnl);
-            var r = new Rectangle(Math.Min(_x1, _x2) - Math.Abs(_x2 - _x1), _y1 - Math.Abs(_y2 - _y1), 2 * Math.Abs(_x2 - _x1), 2 * Math.Abs(_y2 - _y1));
+            var r = new Rectangle(_x2 - Math.Abs(_x2 - _x1), _y1 - Math.Abs(_y2 - _y1), 2 * Math.Abs(_x2 - _x1), 2 * Math.Abs(_y2 - _y1));
             if (r.Width > 0 && r.Height > 0)
                 e.Graphics.DrawArc(Pen, r, _y2 <= _y1 ? 180 : 0, 180);
             if (ShouldDrawSelection(pnl.master, this))
@@ -49,7 +49,7 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// Hit on the arc: the point's normalised distance from the first point is close to 1, on the arc's side.
+        /// Hit on the arc: the point's normalised distance from the centre is close to 1, on the arc's side.
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
@@ -61,7 +61,7 @@ namespace DRASALIA
             double a = Math.Abs(_x2 - _x1), b = Math.Abs(_y2 - _y1);
             if (a < 1 || b < 1 || (y - _y1) * (_y2 - _y1) < 0)
                 return false;
-            double dx = (x - Math.Min(_x1, _x2)) / a, dy = (y - _y1) / b;
+            double dx = (x - _x2) / a, dy = (y - _y1) / b;
             return Math.Abs(Math.Sqrt(dx * dx + dy * dy) - 1) * Math.Min(a, b) <= Geometry.Deviation;
         }
 

@@ -78,6 +78,29 @@ namespace DRASALIA
         }
 
         /// <summary>
+        /// The first and second points as a date, a value and the index of their panel.
+        /// </summary>
+        public DateValueAnchor Anchor1
+        {
+            get { return new DateValueAnchor(X1, Y1, PanelIndex); }
+            set { X1 = value.Date; Y1 = value.Value; }
+        }
+
+        public DateValueAnchor Anchor2
+        {
+            get { return new DateValueAnchor(X2, Y2, PanelIndex); }
+            set { X2 = value.Date; Y2 = value.Value; }
+        }
+
+        /// <summary>
+        /// The index of the drawing's panel on its chart (0, the price panel, before it is on one).
+        /// </summary>
+        public int PanelIndex
+        {
+            get { return Panel?.master == null ? 0 : Math.Max(0, Panel.master.Panels.IndexOf(Panel)); }
+        }
+
+        /// <summary>
         /// The setter is private, so only this class can leave drawing mode.
         /// </summary>
         public bool IsDrawingMode

@@ -49,7 +49,7 @@ namespace DRASALIA
         {
             get
             {
-                return null;
+                return GetTag<TagDrawingProperties>();
             }
         }
 
@@ -86,16 +86,51 @@ namespace DRASALIA
             _priceDigits = priceDigits;
         }
 
+        /// <summary>
+        /// The levels: from the third point, the move from the first point to the second times each Fibonacci
+        /// number, a line from the third point's time to the plot's right edge.
+        /// </summary>
+        private IEnumerable<KeyValuePair<FibonacciNumber, int>> Levels(ChartPanel pnl)
+        {
+            foreach (FibonacciNumber n in (_tag ?? FibonacciTag.RetracementsDefault).Numbers)
+                if (!n.IsHidden)
+                    yield return new KeyValuePair<FibonacciNumber, int>(n, Geometry.GetYByPrice(pnl, Y3 + (Y2 - Y1) * n.Number));
+        }
+
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
-            base.Paint(pnl, e);
+            if (!IsVisible)
+                return;
+            PerformMouseAction(pnl, 0, 0);
+            var pen = (PropertiesTag as TagDrawingProperties)?.Pen ?? TagDrawingProperties.DefaultDrawingBluePen;
+            e.Graphics.DrawLines(pen, new[] { new System.Drawing.Point(_x1, _y1), new System.Drawing.Point(_x2, _y2), new System.Drawing.Point(_x3, _y3) });
+            int right = pnl.master.ViewWidth - pnl.master.RightMargin;
+            foreach (var level in Levels(pnl))
+            {
+                e.Graphics.DrawLine(level.Key.Pen ?? pen, _x3, level.Value, right, level.Value);
+                if (ShowText)
+                    using (var brush = new System.Drawing.SolidBrush((level.Key.Pen ?? pen).Color))
+                        e.Graphics.DrawString(string.Format("{0:0.0}% {1}", level.Key.Number * 100, Math.Round(Y3 + (Y2 - Y1) * level.Key.Number, Math.Max(0, PriceDigits))),
+                            Fonts.ChartLabelsFont, brush, _x3, level.Value - Fonts.ChartLabelsFont.Height);
+            }
+            if (ShouldDrawSelection(pnl.master, this))
+                DrawSelection(e.Graphics, pen, new System.Drawing.Point(_x1, _y1), new System.Drawing.Point(_x2, _y2), new System.Drawing.Point(_x3, _y3));
         }
 
         /// <summary>
-        /// This always returns false, so this override never reports a hit.
+        /// Hit on one of the level lines.
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (IsDrawingMode)
+                return DrawingTest(dpnl, x, y, mop);
+            PerformMouseAction(dpnl, x, y);
+            int right = dpnl.master.ViewWidth - dpnl.master.RightMargin;
+            foreach (var level in Levels(dpnl))
+                if (IsMouseNearLine(x, y, _x3, level.Value, right, level.Value, false))
+                    return true;
             return false;
         }
 
@@ -110,15 +145,12 @@ namespace DRASALIA
 
         public override void OnSelect(bool selected, ChartPanel pnl)
         {
-            base.OnSelect(selected, pnl);
+            pnl?.Invalidate();
         }
 
-        /// <summary>
-        /// This returns null regardless of the panel or forScale.
-        /// </summary>
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            return forScale ? null : new ProjectionRectangle(X1, Math.Min(Y1, Y2), X3, Math.Max(Y1, Y2));
         }
 
         protected override void OnTagAdded(Tag tag)
@@ -135,16 +167,9 @@ namespace DRASALIA
         {
         }
 
-        /// <summary>
-        /// This always returns false, so no point of the drawing is hit here.
-        /// </summary>
-        protected override bool DrawingTest(ChartPanel dpnl, int x, int y, MouseOperation mop)
-        {
-            return false;
-        }
-
         public override void Sync(IChartPanelObject sourceObject)
         {
+            base.Sync(sourceObject);
         }
     }
 }

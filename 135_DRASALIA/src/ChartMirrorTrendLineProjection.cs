@@ -92,7 +92,7 @@ namespace DRASALIA
             {
             }
         }
-        private aukJdAYIlqF2Bxkg92f state;
+        private object state;
         public ChartMirrorTrendLineProjection()
         {
         }

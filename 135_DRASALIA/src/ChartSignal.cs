@@ -20,6 +20,10 @@ namespace DRASALIA
         {
         }
 
+        protected ChartSignal(bool isDrawingMode) : base(isDrawingMode)
+        {
+        }
+
         public ChartSignal(DateTime x, double y, ChartSignalType type) : base(x, y)
         {
             SignalType = type;
@@ -30,6 +34,12 @@ namespace DRASALIA
         public PointF[] GetArrow(ChartPanel pnl)
         {
             float x = (float)Geometry.GetDoubleXByDate(pnl.master, X), y = (float)Geometry.GetDoubleYByPrice(pnl, Y);
+            if (SignalType == ChartSignalType.ArrowLeft || SignalType == ChartSignalType.ArrowRight)
+            {
+                // Pointing left: its tip at the point, its base to the right.
+                float w = SignalType == ChartSignalType.ArrowLeft ? Size : -Size;
+                return new[] { new PointF(x, y), new PointF(x + w, y - Size / 2f), new PointF(x + w, y + Size / 2f) };
+            }
             float h = SignalType == ChartSignalType.ArrowUp ? Size : -Size;
             return new[] { new PointF(x, y), new PointF(x - Size / 2f, y + h), new PointF(x + Size / 2f, y + h) };
         }
@@ -50,7 +60,7 @@ namespace DRASALIA
         protected override bool IsPointBelong2Drawing(int x, int y, ChartPanel panel)
         {
             PointF[] a = GetArrow(panel);
-            return x >= a[1].X && x <= a[2].X && y >= Math.Min(a[0].Y, a[1].Y) && y <= Math.Max(a[0].Y, a[1].Y);
+            return x >= Math.Min(a[0].X, a[1].X) && x <= Math.Max(a[0].X, a[2].X) && y >= Math.Min(a[0].Y, a[1].Y) && y <= Math.Max(a[0].Y, a[2].Y);
         }
 
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)

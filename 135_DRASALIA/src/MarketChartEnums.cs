@@ -4,7 +4,7 @@ namespace DRASALIA
     /// Values come from declaration order, starting at zero.
     /// </summary>
     public enum DockPosition : int { BottomRight, BottomLeft, BottomCenter, TopRight, TopLeft, TopCenter, Center, None, Custom }
-    public enum ChartSignalType : int { ArrowUp, ArrowDown }
+    public enum ChartSignalType : int { ArrowUp, ArrowDown, ArrowLeft, ArrowRight }
     public enum MouseOperation : int
     {
         Move, Enter, Leave, LeftDown, LeftUp, RightDown, RightUp, MiddleDown, MiddleUp, WheelUp, WheelDown, DoubleClick

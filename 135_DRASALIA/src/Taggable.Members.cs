@@ -147,6 +147,11 @@ namespace DRASALIA
 		public bool IsLocked { get; set; }
 
 		/// <summary>
+		/// The panels the drawing stands on.
+		/// </summary>
+		public DrawingSurfaceType DrawingSurface { get; set; }
+
+		/// <summary>
 		/// Whether the chart leaves the drawing out when it scales the panel to its content.
 		/// </summary>
 		public bool ShouldIgnoreAutoScale { get; set; } = true;
@@ -195,6 +200,32 @@ namespace DRASALIA
 				if (t is TTag)
 					return (TTag)t;
 			return null;
+		}
+	}
+
+	/// <summary>
+	/// Where a drawing stands: on its own panel, or on all panels of its chart.
+	/// </summary>
+	public enum DrawingSurfaceType
+	{
+		Panel,
+		AllPanels
+	}
+
+	/// <summary>
+	/// A point of a drawing: a date, a value and the index of the panel it stands on.
+	/// </summary>
+	public sealed class DateValueAnchor
+	{
+		public DateTime Date { get; }
+		public double Value { get; }
+		public int PanelIndex { get; }
+
+		public DateValueAnchor(DateTime date, double value, int panelIndex)
+		{
+			Date = date;
+			Value = value;
+			PanelIndex = panelIndex;
 		}
 	}
 
