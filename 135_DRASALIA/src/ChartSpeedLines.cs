@@ -28,6 +28,13 @@ namespace DRASALIA
         {
         }
 
+        /// <summary>
+        /// Lines from the first of the points through the second.
+        /// </summary>
+        public ChartSpeedLines(ProjectionPoint[] points) : this(points[0].Time, points[0].Price, points[1].Time, points[1].Price)
+        {
+        }
+
         public override Tag PropertiesTag => GetTag<TagDrawingProperties>();
 
         private IEnumerable<PointF> Ends(ChartPanel pnl)

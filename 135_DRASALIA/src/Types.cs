@@ -293,6 +293,13 @@ namespace DRASALIA
 		}
 
 		/// <summary>
+		/// The level, and the colour and width of its line (empty and 1 without a pen of its own).
+		/// </summary>
+		public double Value => Number;
+		public Color Color => Pen?.Color ?? Color.Empty;
+		public float LineWidth => Pen?.Width ?? 1;
+
+		/// <summary>
 		/// Chains with a null pen, so callers of this overload get no explicit pen.
 		/// </summary>
 		public FibonacciNumber(double number, bool isVisible)

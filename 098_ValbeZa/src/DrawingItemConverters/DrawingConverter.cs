@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRASALIA;
@@ -6,41 +7,115 @@ using ValbeZa.ChartManager.DrawingWorkspace;
 namespace DrawingItemConverters
 {
     /// <summary>
-    /// Maps chart drawings to the workspace items that save them, with their anchor points.
+    /// Maps chart drawings to the workspace items that save them, with their anchor points, and back.
     /// </summary>
     internal static class DrawingConverter
     {
+        /// <summary>
+        /// Each drawing kind with its item, the more derived kinds first (a ray is a trend line, a Fibonacci
+        /// retracement a rectangle).
+        /// </summary>
+        private static readonly Type[][] Kinds =
+        {
+            new[] { typeof(ChartRay), typeof(RayWorkspaceItem) },
+            new[] { typeof(ChartArrowLine), typeof(ArrowLineWorkspaceItem) },
+            new[] { typeof(ChartMirrorTrendLine), typeof(MirrorTrendLineWorkspaceItem) },
+            new[] { typeof(ChartTrendLine), typeof(TrendLineWorkspaceItem) },
+            new[] { typeof(ChartHorizontalLine), typeof(HorizontalLineWorkspaceItem) },
+            new[] { typeof(ChartVerticalLine), typeof(VerticalLineWorkspaceItem) },
+            new[] { typeof(ChartFreeHand), typeof(FreeHandWorkspaceItem) },
+            new[] { typeof(ChartEllipse), typeof(EllipseWorkspaceItem) },
+            new[] { typeof(ChartArc), typeof(ArcWorkspaceItem) },
+            new[] { typeof(ChartFibonacciRetracements), typeof(FibonacciRetracementsWorkspaceItem) },
+            new[] { typeof(ChartFibonacciTimeZones), typeof(FibonacciTimeZonesWorkspaceItem) },
+            new[] { typeof(ChartRectangle), typeof(RectangleWorkspaceItem) },
+            new[] { typeof(ChartFibonacciProjections), typeof(FibonacciProjectionsWorkspaceItem) },
+            new[] { typeof(ChartFibonacciFan), typeof(FibonacciFanWorkspaceItem) },
+            new[] { typeof(ChartFibonacciArcs), typeof(FibonacciArcsWorkspaceItem) },
+            new[] { typeof(ChartGannFanUp), typeof(GannFanUpWorkspaceItem) },
+            new[] { typeof(ChartGannFanDown), typeof(GannFanDownWorkspaceItem) },
+            new[] { typeof(ChartGannFan), typeof(GannFanWorkspaceItem) },
+            new[] { typeof(ChartSpeedLines), typeof(SpeedLinesWorkspaceItem) },
+            new[] { typeof(ChartTrendChannel), typeof(TrendChannelWorkspaceItem) },
+            new[] { typeof(ChartTriangle), typeof(TriangleWorkspaceItem) },
+            new[] { typeof(ChartTironeLevels), typeof(TironeLevelsWorkspaceItem) },
+            new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },
+            new[] { typeof(ChartSquare), typeof(SquareWorkspaceItem) },
+            new[] { typeof(ChartDiamond), typeof(DiamondWorkspaceItem) },
+            new[] { typeof(ChartArrowUp), typeof(ArrowUpWorkspaceItem) },
+            new[] { typeof(ChartArrowDown), typeof(ArrowDownWorkspaceItem) },
+            new[] { typeof(ChartArrowLeft), typeof(ArrowLeftWorkspaceItem) },
+            new[] { typeof(ChartArrowRight), typeof(ArrowRightWorkspaceItem) },
+        };
+
         /// <summary>
         /// The workspace item of a drawing, or null for a kind that has none.
         /// </summary>
         public static BaseDrawingWorkspaceItem CreateWorkspaceItem(IChartDrawing cd, PanelDescriptor panel)
         {
-            BaseDrawingWorkspaceItem item;
-            List<DrawingPoint> points;
+            var kind = Kinds.FirstOrDefault(k => k[0] == cd.GetType());
+            if (kind == null)
+                return null;
+            var item = (BaseDrawingWorkspaceItem)Activator.CreateInstance(kind[1], cd, panel);
+            item.Id = cd.Id;
+            item.Points = GetPoints(cd);
+            return item;
+        }
+
+        /// <summary>
+        /// A new drawing of the item's kind at the item's points, or null for an item of no kind or without points.
+        /// </summary>
+        public static IChartDrawing CreateDrawing(BaseDrawingWorkspaceItem item)
+        {
+            var kind = Kinds.FirstOrDefault(k => k[1] == item.GetType());
+            if (kind == null || item.Points == null || item.Points.Count == 0)
+                return null;
+            var drawing = (IChartDrawing)Activator.CreateInstance(kind[0], false);
+            SetPoints(drawing, item.Points);
+            return drawing;
+        }
+
+        /// <summary>
+        /// The drawing's anchors: its one point, its two points, or its three.
+        /// </summary>
+        public static List<DrawingPoint> GetPoints(IChartDrawing cd)
+        {
             switch (cd)
             {
-                case ChartTrendLine line when line.GetType() == typeof(ChartTrendLine):
-                    item = new TrendLineWorkspaceItem(line, panel);
-                    points = new List<DrawingPoint> { new DrawingPoint(line.X1, line.Y1), new DrawingPoint(line.X2, line.Y2) };
-                    break;
-                case ChartHorizontalLine line:
-                    item = new HorizontalLineWorkspaceItem(line, panel);
-                    points = new List<DrawingPoint> { new DrawingPoint(line.X, line.Y) };
-                    break;
-                case ChartVerticalLine line when line.GetType() == typeof(ChartVerticalLine):
-                    item = new VerticalLineWorkspaceItem(line, panel);
-                    points = new List<DrawingPoint> { new DrawingPoint(line.X, line.Y) };
-                    break;
                 case ChartFreeHand stroke:
-                    item = new FreeHandWorkspaceItem(stroke, panel);
-                    points = stroke.Points.Select(p => new DrawingPoint(p.Time, p.Price)).ToList();
-                    break;
-                default:
-                    return null;
+                    return stroke.Points.Select(p => new DrawingPoint(p.Time, p.Price)).ToList();
+                case ChartDrawingOne one:
+                    return new List<DrawingPoint> { new DrawingPoint(one.X, one.Y) };
+                case Chart3PDrawing three:
+                    return new List<DrawingPoint> { new DrawingPoint(three.X1, three.Y1), new DrawingPoint(three.X2, three.Y2), new DrawingPoint(three.X3, three.Y3) };
+                case ChartDrawing two:
+                    return new List<DrawingPoint> { new DrawingPoint(two.X1, two.Y1), new DrawingPoint(two.X2, two.Y2) };
             }
-            item.Id = cd.Id;
-            item.Points = points;
-            return item;
+            return null;
+        }
+
+        public static void SetPoints(IChartDrawing cd, IList<DrawingPoint> points)
+        {
+            if (points == null || points.Count == 0)
+                return;
+            switch (cd)
+            {
+                case ChartDrawingOne one:
+                    one.X = points[0].Time;
+                    one.Y = points[0].Price;
+                    break;
+                case ChartDrawing two when points.Count > 1:
+                    two.X1 = points[0].Time;
+                    two.Y1 = points[0].Price;
+                    two.X2 = points[1].Time;
+                    two.Y2 = points[1].Price;
+                    if (two is Chart3PDrawing three && points.Count > 2)
+                    {
+                        three.X3 = points[2].Time;
+                        three.Y3 = points[2].Price;
+                    }
+                    break;
+            }
         }
     }
 }

@@ -67,6 +67,35 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
+        /// A new drawing of the type (not in drawing mode) that a workspace item puts on the chart; the item's
+        /// DrawObject adds it to its panel.
+        /// </summary>
+        internal T AddNew<T>(ChartPanel panel, IIndicator indicator, string name) where T : IChartDrawing
+        {
+            return typeof(T).GetConstructor(new[] { typeof(bool) }) != null ? (T)Activator.CreateInstance(typeof(T), false) : Activator.CreateInstance<T>();
+        }
+
+        /// <summary>
+        /// The core's settings that the chart's drawings are made with.
+        /// </summary>
+        internal DrawingCore Core => new DrawingCore(_core);
+
+        internal sealed class DrawingCore
+        {
+            private readonly ICore _core;
+
+            public DrawingCore(ICore core)
+            {
+                _core = core;
+            }
+
+            /// <summary>
+            /// Whether the GUI wears a flat skin.
+            /// </summary>
+            public bool FlatSkin => _core?.GuiManager?.Skin?.IndexOf("Flat", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
         /// Puts the kept drawings on the panels that SetBars has made again.
         /// </summary>
         private void PaintDrawObjects()

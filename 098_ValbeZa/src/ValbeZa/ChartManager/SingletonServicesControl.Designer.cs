@@ -131,6 +131,29 @@ namespace ValbeZa.ChartManager
                     (cmdHorizontalLine, cmdToolHorizontalLine, typeof(DRASALIA.ChartHorizontalLine)),
                     (cmdVerticalLine, cmdToolVerticalLine, typeof(DRASALIA.ChartVerticalLine)),
                     (cmdFreeHand, cmdToolFreeHand, typeof(DRASALIA.ChartFreeHand)),
+                    (cmdRay, cmdToolRay, typeof(DRASALIA.ChartRay)),
+                    (cmdArrowLine, cmdToolArrowLine, typeof(DRASALIA.ChartArrowLine)),
+                    (cmdMirrorTrendLine, cmdToolMirrorTrendLine, typeof(DRASALIA.ChartMirrorTrendLine)),
+                    (cmdTrendChannel, cmdToolTrendChannel, typeof(DRASALIA.ChartTrendChannel)),
+                    (cmdSpeedLines, cmdToolSpeedLines, typeof(DRASALIA.ChartSpeedLines)),
+                    (cmdGannFan, cmdToolGannFan, typeof(DRASALIA.ChartGannFan)),
+                    (cmdTironeLevels, cmdToolTironeLevels, typeof(DRASALIA.ChartTironeLevels)),
+                    (cmdRectangle, cmdToolRectangle, typeof(DRASALIA.ChartRectangle)),
+                    (cmdEllipse, cmdToolEllipse, typeof(DRASALIA.ChartEllipse)),
+                    (cmdArc, cmdToolArc, typeof(DRASALIA.ChartArc)),
+                    (cmdTriangle, cmdToolTriangle, typeof(DRASALIA.ChartTriangle)),
+                    (cmdDot, cmdToolDot, typeof(DRASALIA.ChartDot)),
+                    (cmdSquare, cmdToolSquare, typeof(DRASALIA.ChartSquare)),
+                    (cmdDiamond, cmdToolDiamond, typeof(DRASALIA.ChartDiamond)),
+                    (cmdArrowUp, cmdToolArrowUp, typeof(DRASALIA.ChartArrowUp)),
+                    (cmdArrowDown, cmdToolArrowDown, typeof(DRASALIA.ChartArrowDown)),
+                    (cmdArrowLeft, cmdToolArrowLeft, typeof(DRASALIA.ChartArrowLeft)),
+                    (cmdArrowRight, cmdToolArrowRight, typeof(DRASALIA.ChartArrowRight)),
+                    (cmdFibonacciRetracements, cmdToolFibonacciRetracements, typeof(DRASALIA.ChartFibonacciRetracements)),
+                    (cmdFibonacciTimeZones, cmdToolFibonacciTimeZones, typeof(DRASALIA.ChartFibonacciTimeZones)),
+                    (cmdFibonacciProjections, cmdToolFibonacciProjections, typeof(DRASALIA.ChartFibonacciProjections)),
+                    (cmdFibonacciFan, cmdToolFibonacciFan, typeof(DRASALIA.ChartFibonacciFan)),
+                    (cmdFibonacciArcs, cmdToolFibonacciArcs, typeof(DRASALIA.ChartFibonacciArcs)),
                 };
             }
         }
@@ -232,7 +255,40 @@ namespace ValbeZa.ChartManager
             cmdShowEntryExitMarkers = new ToolStripMenuItem("Entry and exit markers") { Name = nameof(cmdShowEntryExitMarkers) };
             cmdShowTradeLines = new ToolStripMenuItem("Trade lines") { Name = nameof(cmdShowTradeLines) };
             tssReloadData = new ToolStripSeparator();
-            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects });
+            cmdLineShapes = new ToolStripMenuItem("Lines") { Name = nameof(cmdLineShapes) };
+            cmdGeometricShapes = new ToolStripMenuItem("Shapes") { Name = nameof(cmdGeometricShapes) };
+            cmdChartMarkers = new ToolStripMenuItem("Markers") { Name = nameof(cmdChartMarkers) };
+            cmdFiboShapes = new ToolStripMenuItem("Fibonacci") { Name = nameof(cmdFiboShapes) };
+            cmdRay = new ToolStripMenuItem("Ray") { Name = nameof(cmdRay) };
+            cmdArrowLine = new ToolStripMenuItem("Arrow line") { Name = nameof(cmdArrowLine) };
+            cmdMirrorTrendLine = new ToolStripMenuItem("Mirror trend line") { Name = nameof(cmdMirrorTrendLine) };
+            cmdTrendChannel = new ToolStripMenuItem("Trend channel") { Name = nameof(cmdTrendChannel) };
+            cmdSpeedLines = new ToolStripMenuItem("Speed lines") { Name = nameof(cmdSpeedLines) };
+            cmdGannFan = new ToolStripMenuItem("Gann fan") { Name = nameof(cmdGannFan) };
+            cmdTironeLevels = new ToolStripMenuItem("Tirone levels") { Name = nameof(cmdTironeLevels) };
+            cmdRectangle = new ToolStripMenuItem("Rectangle") { Name = nameof(cmdRectangle) };
+            cmdEllipse = new ToolStripMenuItem("Ellipse") { Name = nameof(cmdEllipse) };
+            cmdArc = new ToolStripMenuItem("Arc") { Name = nameof(cmdArc) };
+            cmdTriangle = new ToolStripMenuItem("Triangle") { Name = nameof(cmdTriangle) };
+            cmdDot = new ToolStripMenuItem("Dot") { Name = nameof(cmdDot) };
+            cmdSquare = new ToolStripMenuItem("Square") { Name = nameof(cmdSquare) };
+            cmdDiamond = new ToolStripMenuItem("Diamond") { Name = nameof(cmdDiamond) };
+            cmdArrowUp = new ToolStripMenuItem("Arrow up") { Name = nameof(cmdArrowUp) };
+            cmdArrowDown = new ToolStripMenuItem("Arrow down") { Name = nameof(cmdArrowDown) };
+            cmdArrowLeft = new ToolStripMenuItem("Arrow left") { Name = nameof(cmdArrowLeft) };
+            cmdArrowRight = new ToolStripMenuItem("Arrow right") { Name = nameof(cmdArrowRight) };
+            cmdFibonacciRetracements = new ToolStripMenuItem("Retracements") { Name = nameof(cmdFibonacciRetracements) };
+            cmdFibonacciTimeZones = new ToolStripMenuItem("Time zones") { Name = nameof(cmdFibonacciTimeZones) };
+            cmdFibonacciProjections = new ToolStripMenuItem("Projections") { Name = nameof(cmdFibonacciProjections) };
+            cmdFibonacciFan = new ToolStripMenuItem("Fan") { Name = nameof(cmdFibonacciFan) };
+            cmdFibonacciArcs = new ToolStripMenuItem("Arcs") { Name = nameof(cmdFibonacciArcs) };
+            cmdLineShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels });
+            cmdGeometricShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRectangle, cmdEllipse, cmdArc, cmdTriangle });
+            cmdChartMarkers.DropDownItems.AddRange(new ToolStripItem[] { cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight });
+            cmdFiboShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs });
+            foreach (ToolStripItem item in new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRectangle, cmdEllipse, cmdArc, cmdTriangle, cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight, cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs })
+                item.Click += HandleClick;
+            cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdLineShapes, cmdGeometricShapes, cmdChartMarkers, cmdFiboShapes, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
             CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssReloadData, cmdReloadChart });

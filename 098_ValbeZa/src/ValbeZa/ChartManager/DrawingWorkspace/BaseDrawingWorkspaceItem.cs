@@ -21,6 +21,14 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     /// </summary>
     [Serializable]
     [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem)), XmlInclude(typeof(FreeHandWorkspaceItem))]
+    [XmlInclude(typeof(EllipseWorkspaceItem)), XmlInclude(typeof(ArcWorkspaceItem)), XmlInclude(typeof(ArrowLineWorkspaceItem)), XmlInclude(typeof(RayWorkspaceItem))]
+    [XmlInclude(typeof(RectangleWorkspaceItem)), XmlInclude(typeof(DiamondWorkspaceItem)), XmlInclude(typeof(DotWorkspaceItem)), XmlInclude(typeof(GannFanWorkspaceItem))]
+    [XmlInclude(typeof(GannFanUpWorkspaceItem)), XmlInclude(typeof(GannFanDownWorkspaceItem)), XmlInclude(typeof(SquareWorkspaceItem))]
+    [XmlInclude(typeof(ArrowUpWorkspaceItem)), XmlInclude(typeof(ArrowDownWorkspaceItem)), XmlInclude(typeof(ArrowLeftWorkspaceItem)), XmlInclude(typeof(ArrowRightWorkspaceItem))]
+    [XmlInclude(typeof(FibonacciArcsWorkspaceItem)), XmlInclude(typeof(FibonacciFanWorkspaceItem)), XmlInclude(typeof(FibonacciRetracementsWorkspaceItem))]
+    [XmlInclude(typeof(FibonacciTimeZonesWorkspaceItem)), XmlInclude(typeof(FibonacciProjectionsWorkspaceItem)), XmlInclude(typeof(MirrorTrendLineWorkspaceItem))]
+    [XmlInclude(typeof(MirrorTrendLineProjectionWorkspaceItem)), XmlInclude(typeof(AndrewsPitchforkWorkspaceItem)), XmlInclude(typeof(TriangleWorkspaceItem))]
+    [XmlInclude(typeof(TironeLevelsWorkspaceItem)), XmlInclude(typeof(ErrorChannelWorkspaceItem)), XmlInclude(typeof(SpeedLinesWorkspaceItem)), XmlInclude(typeof(TrendChannelWorkspaceItem))]
     public abstract class BaseDrawingWorkspaceItem
     {
         #region Draw compatibility
@@ -29,7 +37,30 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         [JsonProperty("panelDescriptor")]
         public PanelDescriptor PanelDescriptor { get; set; }
 
-        public abstract IChartDrawing CreateDrawing(CtlChart chart);
+        /// <summary>
+        /// The drawing saved with the item: a drawing of its kind at its points (null when it has none).
+        /// </summary>
+        public virtual IChartDrawing CreateDrawing(CtlChart chart)
+        {
+            return DrawingItemConverters.DrawingConverter.CreateDrawing(this);
+        }
+
+        /// <summary>
+        /// The indicator a new drawing belongs to: the user's drawings belong to none.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public IIndicator SelectedIndicator { get; set; }
+
+        /// <summary>
+        /// Keeps a new drawing's points and id with the item.
+        /// </summary>
+        protected void SaveData(CtlChart chart, IChartDrawing drawing)
+        {
+            if (this.Points == null || this.Points.Count == 0)
+                this.Points = DrawingItemConverters.DrawingConverter.GetPoints(drawing);
+            drawing.Id = drawing.Id ?? this.Id;
+        }
 
         #endregion Draw compatibility
 
@@ -186,6 +217,8 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                 return;
 #endif
 
+            // Put at the points kept with the item, whichever way the item made it.
+            DrawingItemConverters.DrawingConverter.SetPoints((IChartDrawing)g, this.Points);
             this.AddDefaultTags2Drawing(g);
 
             g.ExtensionMovement = (DrawingExtensionMovement)this.ExtensionMovement;

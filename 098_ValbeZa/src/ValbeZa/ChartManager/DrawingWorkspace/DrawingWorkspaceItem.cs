@@ -7,10 +7,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     using System.Xml;
     using System.Xml.Serialization;
 
-    using Nevron.GraphicsCore;
     using DRASALIA;
-    using DRASALIA.Chart.Drawing.Templates;
-    using ValbeZa.Gui.Chart;
 
     #endregion
 
@@ -33,10 +30,9 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         public EllipseWorkspaceItem() { }
 
         /// <summary>
-        /// This overload does not copy anything from the ellipse or the panel descriptor into the
-        /// item.
+        /// Copies the ellipse's tags, pen and fill, and remembers its panel.
         /// </summary>
-        public EllipseWorkspaceItem(ChartEllipse ellipse, PanelDescriptor panelDescriptor)
+        public EllipseWorkspaceItem(ChartEllipse ellipse, PanelDescriptor panelDescriptor) : base(ellipse, panelDescriptor)
         {
         }
 
@@ -101,7 +97,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArcWorkspaceItem() { }
 
-        public ArcWorkspaceItem(ChartArc arc, PanelDescriptor panelDescriptor)
+        public ArcWorkspaceItem(ChartArc arc, PanelDescriptor panelDescriptor) : base(arc, panelDescriptor)
         {
         }
 
@@ -149,7 +145,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArrowLineWorkspaceItem() { }
 
-        public ArrowLineWorkspaceItem(ChartArrowLine arrowline, PanelDescriptor panelDescriptor)
+        public ArrowLineWorkspaceItem(ChartArrowLine arrowline, PanelDescriptor panelDescriptor) : base(arrowline, panelDescriptor)
         {
         }
 
@@ -194,7 +190,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public RayWorkspaceItem() { }
 
-        public RayWorkspaceItem(ChartRay ray, PanelDescriptor panelDescriptor)
+        public RayWorkspaceItem(ChartRay ray, PanelDescriptor panelDescriptor) : base(ray, panelDescriptor)
         {
         }
 
@@ -239,7 +235,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public RectangleWorkspaceItem() { }
 
-        public RectangleWorkspaceItem(ChartRectangle rectangle, PanelDescriptor panelDescriptor)
+        public RectangleWorkspaceItem(ChartRectangle rectangle, PanelDescriptor panelDescriptor) : base(rectangle, panelDescriptor)
         {
         }
 
@@ -290,7 +286,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public DiamondWorkspaceItem() { }
 
-        public DiamondWorkspaceItem(ChartDiamond diamond, PanelDescriptor panelDescriptor)
+        public DiamondWorkspaceItem(ChartDiamond diamond, PanelDescriptor panelDescriptor) : base(diamond, panelDescriptor)
         {
         }
 
@@ -334,7 +330,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public DotWorkspaceItem() { }
 
-        public DotWorkspaceItem(ChartDot dot, PanelDescriptor panelDescriptor)
+        public DotWorkspaceItem(ChartDot dot, PanelDescriptor panelDescriptor) : base(dot, panelDescriptor)
         {
         }
 
@@ -378,7 +374,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public GannFanWorkspaceItem() { }
 
-        public GannFanWorkspaceItem(ChartGannFan gannfan, PanelDescriptor panelDescriptor)
+        public GannFanWorkspaceItem(ChartGannFan gannfan, PanelDescriptor panelDescriptor) : base(gannfan, panelDescriptor)
         {
         }
 
@@ -422,7 +418,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public SquareWorkspaceItem() { }
 
-        public SquareWorkspaceItem(ChartSquare square, PanelDescriptor panelDescriptor)
+        public SquareWorkspaceItem(ChartSquare square, PanelDescriptor panelDescriptor) : base(square, panelDescriptor)
         {
         }
 
@@ -467,7 +463,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArrowRightWorkspaceItem() { }
 
-        public ArrowRightWorkspaceItem(ChartArrowRight arrowright, PanelDescriptor panelDescriptor)
+        public ArrowRightWorkspaceItem(ChartArrowRight arrowright, PanelDescriptor panelDescriptor) : base(arrowright, panelDescriptor)
         {
         }
 
@@ -511,7 +507,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArrowLeftWorkspaceItem() { }
 
-        public ArrowLeftWorkspaceItem(ChartArrowLeft arrowleft, PanelDescriptor panelDescriptor)
+        public ArrowLeftWorkspaceItem(ChartArrowLeft arrowleft, PanelDescriptor panelDescriptor) : base(arrowleft, panelDescriptor)
         {
         }
 
@@ -555,7 +551,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArrowUpWorkspaceItem() { }
 
-        public ArrowUpWorkspaceItem(ChartArrowUp arrowup, PanelDescriptor panelDescriptor)
+        public ArrowUpWorkspaceItem(ChartArrowUp arrowup, PanelDescriptor panelDescriptor) : base(arrowup, panelDescriptor)
         {
         }
 
@@ -599,7 +595,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ArrowDownWorkspaceItem() { }
 
-        public ArrowDownWorkspaceItem(ChartArrowDown arrowdown, PanelDescriptor panelDescriptor)
+        public ArrowDownWorkspaceItem(ChartArrowDown arrowdown, PanelDescriptor panelDescriptor) : base(arrowdown, panelDescriptor)
         {
         }
 
@@ -648,7 +644,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciArcsWorkspaceItem() { }
 
-        public FibonacciArcsWorkspaceItem(ChartFibonacciArcs fibonacciarcs, PanelDescriptor panelDescriptor)
+        public FibonacciArcsWorkspaceItem(ChartFibonacciArcs fibonacciarcs, PanelDescriptor panelDescriptor) : base(fibonacciarcs, panelDescriptor)
         {
         }
 
@@ -692,7 +688,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciFanWorkspaceItem() { }
 
-        public FibonacciFanWorkspaceItem(ChartFibonacciFan fibonaccifan, PanelDescriptor panelDescriptor)
+        public FibonacciFanWorkspaceItem(ChartFibonacciFan fibonaccifan, PanelDescriptor panelDescriptor) : base(fibonaccifan, panelDescriptor)
         {
         }
 
@@ -761,7 +757,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciRetracementsWorkspaceItem() { }
 
-        public FibonacciRetracementsWorkspaceItem(ChartFibonacciRetracements fibonacciRetracements, PanelDescriptor panelDescriptor)
+        public FibonacciRetracementsWorkspaceItem(ChartFibonacciRetracements fibonacciRetracements, PanelDescriptor panelDescriptor) : base(fibonacciRetracements, panelDescriptor)
         {
         }
 
@@ -805,7 +801,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciTimeZonesWorkspaceItem() { }
 
-        public FibonacciTimeZonesWorkspaceItem(ChartFibonacciTimeZones fibonaccitimezones, PanelDescriptor panelDescriptor)
+        public FibonacciTimeZonesWorkspaceItem(ChartFibonacciTimeZones fibonaccitimezones, PanelDescriptor panelDescriptor) : base(fibonaccitimezones, panelDescriptor)
         {
         }
 
@@ -850,7 +846,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public MirrorTrendLineWorkspaceItem() { }
 
-        public MirrorTrendLineWorkspaceItem(ChartMirrorTrendLine mirrortrendline, PanelDescriptor panelDescriptor)
+        public MirrorTrendLineWorkspaceItem(ChartMirrorTrendLine mirrortrendline, PanelDescriptor panelDescriptor) : base(mirrortrendline, panelDescriptor)
         {
         }
 
@@ -895,7 +891,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public MirrorTrendLineProjectionWorkspaceItem() { }
 
-        public MirrorTrendLineProjectionWorkspaceItem(ChartMirrorTrendLineProjection mirrortrendlineprojection, PanelDescriptor panelDescriptor)
+        public MirrorTrendLineProjectionWorkspaceItem(ChartMirrorTrendLineProjection mirrortrendlineprojection, PanelDescriptor panelDescriptor) : base(mirrortrendlineprojection, panelDescriptor)
         {
         }
 
@@ -964,7 +960,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciProjectionsWorkspaceItem() { }
 
-        public FibonacciProjectionsWorkspaceItem(ChartFibonacciProjections fibonacciProjections, PanelDescriptor panelDescriptor)
+        public FibonacciProjectionsWorkspaceItem(ChartFibonacciProjections fibonacciProjections, PanelDescriptor panelDescriptor) : base(fibonacciProjections, panelDescriptor)
         {
         }
 
@@ -1012,7 +1008,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public AndrewsPitchforkWorkspaceItem() { }
 
-        public AndrewsPitchforkWorkspaceItem(ChartAndrewsPitchfork andrewspitchfork, PanelDescriptor panelDescriptor)
+        public AndrewsPitchforkWorkspaceItem(ChartAndrewsPitchfork andrewspitchfork, PanelDescriptor panelDescriptor) : base(andrewspitchfork, panelDescriptor)
         {
         }
 
@@ -1056,7 +1052,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public TriangleWorkspaceItem() { }
 
-        public TriangleWorkspaceItem(ChartTriangle triangle, PanelDescriptor panelDescriptor)
+        public TriangleWorkspaceItem(ChartTriangle triangle, PanelDescriptor panelDescriptor) : base(triangle, panelDescriptor)
         {
         }
 
@@ -1089,6 +1085,8 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         #endregion
     }
     
+#if UNRESOLVED_API
+    // 135's ChartRuler stays out of the build (its text is written against chart bars of another generation).
     /// <summary>
     /// This item restores a ruler, or creates and saves a default one on all panels.
     /// </summary>
@@ -1099,7 +1097,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public RulerWorkspaceItem() { }
 
-        public RulerWorkspaceItem(ChartRuler ruler, PanelDescriptor panelDescriptor)
+        public RulerWorkspaceItem(ChartRuler ruler, PanelDescriptor panelDescriptor) : base(ruler, panelDescriptor)
         {
         }
 
@@ -1133,6 +1131,8 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         #endregion
     }
 
+#endif
+
     /// <summary>
     /// This item restores TironeLevels, or creates and saves a default one on all panels.
     /// </summary>
@@ -1143,7 +1143,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public TironeLevelsWorkspaceItem() { }
 
-        public TironeLevelsWorkspaceItem(ChartTironeLevels tironelevels, PanelDescriptor panelDescriptor)
+        public TironeLevelsWorkspaceItem(ChartTironeLevels tironelevels, PanelDescriptor panelDescriptor) : base(tironelevels, panelDescriptor)
         {
         }
 
@@ -1187,7 +1187,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public ErrorChannelWorkspaceItem() { }
 
-        public ErrorChannelWorkspaceItem(ChartErrorChannel errorchannel, PanelDescriptor panelDescriptor)
+        public ErrorChannelWorkspaceItem(ChartErrorChannel errorchannel, PanelDescriptor panelDescriptor) : base(errorchannel, panelDescriptor)
         {
         }
 

@@ -51,10 +51,17 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         protected FibonacciDrawingWorkspaceItem(Taggable taggable, PanelDescriptor panelDescriptor)
             : base(taggable, panelDescriptor)
         {
+#if UNRESOLVED_API
             GetPropertiesFromObject(taggable);
+#endif
         }
         #endregion
 
+        // The levels' own settings (display options, text position, numbers) are written against Fibonacci
+        // drawings and tags of another generation (ChartFibonacciRetracement, ChartFibonacciChannels,
+        // FibonacciNumberCollection, FibonacciTag.KeyName, CustomColorTable): the drawings are kept with their
+        // points, pen and fill, and draw their default levels.
+#if UNRESOLVED_API
         #region Fibonacci
         /// <summary>
         /// Each Fibonacci type repeats the same copy; a type not listed here leaves
@@ -160,5 +167,6 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                 }
         }
         #endregion
+#endif
     }
 }

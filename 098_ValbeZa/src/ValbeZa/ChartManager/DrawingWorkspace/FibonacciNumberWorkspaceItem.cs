@@ -6,6 +6,7 @@ using System.Drawing;
 using System.ComponentModel;
 
 using ValbeZa.Helper;
+using ValbeZa.TradingGui.Charting;
 using ValbeZa.Plugins;
 using DRASALIA;
 

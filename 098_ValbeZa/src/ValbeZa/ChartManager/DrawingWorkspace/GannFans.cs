@@ -11,12 +11,16 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     using Newtonsoft.Json;
 
     /// <summary>
-    /// Restores an up Gann fan. The fan is built from the chart's flat skin only; the stored points
-    /// are not passed to it here.
+    /// Restores an up Gann fan. The fan is built from the chart's flat skin; DrawObject puts it at the
+    /// stored points.
     /// </summary>
     [Serializable]
     public class GannFanUpWorkspaceItem : GannFanWorkspaceItem
     {
+        public GannFanUpWorkspaceItem() { }
+
+        public GannFanUpWorkspaceItem(ChartGannFanUp gannfan, PanelDescriptor panelDescriptor) : base(gannfan, panelDescriptor) { }
+
         #region Overrides of BaseDrawingWorkspaceItem
 
         public override IChartDrawing CreateDrawing(CtlChart chart)
@@ -34,6 +38,10 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     [Serializable]
     public class GannFanDownWorkspaceItem : GannFanWorkspaceItem
     {
+        public GannFanDownWorkspaceItem() { }
+
+        public GannFanDownWorkspaceItem(ChartGannFanDown gannfan, PanelDescriptor panelDescriptor) : base(gannfan, panelDescriptor) { }
+
         #region Overrides of BaseDrawingWorkspaceItem
 
         public override IChartDrawing CreateDrawing(CtlChart chart)

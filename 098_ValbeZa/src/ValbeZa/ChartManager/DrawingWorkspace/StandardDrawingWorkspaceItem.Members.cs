@@ -33,5 +33,20 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         [XmlAttribute]
         [DefaultValue(true)]
         public bool AllowDelete { get; set; } = true;
+
+        /// <summary>
+        /// The first and the last of the drawing's points.
+        /// </summary>
+        [XmlIgnore]
+        public System.DateTime StartDate => Points?.Count > 0 ? Points[0].Time : default(System.DateTime);
+
+        [XmlIgnore]
+        public double StartValue => Points?.Count > 0 ? Points[0].Price : 0;
+
+        [XmlIgnore]
+        public System.DateTime EndDate => Points?.Count > 0 ? Points[Points.Count - 1].Time : default(System.DateTime);
+
+        [XmlIgnore]
+        public double EndValue => Points?.Count > 0 ? Points[Points.Count - 1].Price : 0;
     }
 }

@@ -23,6 +23,11 @@ namespace ValbeZa.TradingGui.Charting
             return string.IsNullOrEmpty(color) ? Color.Empty : XmlHelper.XmlStringToColor(color);
         }
 
+        public static string ToHTMLColorString(this Color color)
+        {
+            return ColorTranslator.ToHtml(color);
+        }
+
         public static Font ToFont(this string font)
         {
             return XmlHelper.XmlStringToFont(font) ?? SystemFonts.DefaultFont;
