@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DRASALIA.Properties;
@@ -48,30 +49,58 @@ namespace DRASALIA
             }
         }
 
-        public override void Paint(ChartPanel pnl, PaintEventArgs e)
-        {
-        }
+
 
         /// <summary>
-        /// This always reports no hit, so mouse operations never select or move this drawing
-        /// through this test.
+        /// The arcs: half circles around the second point, towards the first, of each Fibonacci number times the
+        /// distance between the points.
         /// </summary>
+        private IEnumerable<float> Radii(ChartPanel pnl)
+        {
+            PerformMouseAction(pnl, 0, 0);
+            double distance = Math.Sqrt((double)(_x2 - _x1) * (_x2 - _x1) + (double)(_y2 - _y1) * (_y2 - _y1));
+            foreach (FibonacciNumber n in (_tag ?? FibonacciTag.ArcDefault).Numbers)
+                if (!n.IsHidden && distance * n.Number >= 1)
+                    yield return (float)(distance * n.Number);
+        }
+
+        public override void Paint(ChartPanel pnl, PaintEventArgs e)
+        {
+            if (!IsVisible)
+                return;
+            var pen = (PropertiesTag as TagDrawingProperties)?.Pen ?? TagDrawingProperties.DefaultDrawingBluePen;
+            foreach (float r in Radii(pnl))
+                e.Graphics.DrawArc(pen, _x2 - r, _y2 - r, 2 * r, 2 * r, _y1 >= _y2 ? 0 : 180, 180);
+            e.Graphics.DrawLine(pen, _x1, _y1, _x2, _y2);
+            if (ShouldDrawSelection(pnl.master, this))
+                DrawSelection(e.Graphics, pen, new Point(_x1, _y1), new Point(_x2, _y2));
+        }
+
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
-            return false;
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (IsDrawingMode)
+                return DrawingTest(dpnl, x, y, mop);
+            foreach (float r in Radii(dpnl))
+                if ((y - _y2) * (_y1 - _y2) >= 0 && Geometry.IsPointNearCircle(x, y, _x2, _y2, r))
+                    return true;
+            return IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false);
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)
         {
+            _x1 = Geometry.GetXByDate(dpnl.master, X1);
+            _y1 = Geometry.GetYByPrice(dpnl, Y1);
+            _x2 = Geometry.GetXByDate(dpnl.master, X2);
+            _y2 = Geometry.GetYByPrice(dpnl, Y2);
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)
         {
+            pnl?.Invalidate();
         }
 
-        /// <summary>
-        /// This returns null rather than an empty rectangle, so callers get no bounds from it.
-        /// </summary>
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
             return null;

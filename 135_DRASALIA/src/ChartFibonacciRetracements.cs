@@ -72,6 +72,7 @@ namespace DRASALIA
 
         protected override void OnTagAdded(Tag tag)
         {
+            base.OnTagAdded(tag);
             // A style tag with this Id must be a FibonacciTag or the cast throws. A later matching
             // tag replaces the stored one.
             if (tag is DrawingStyleTag && ((DrawingStyleTag)tag).Id == "ChartFibonacciRetracements_BaseStyle")

@@ -160,7 +160,7 @@ namespace DRASALIA
 
         public static bool IsPointNearCircle(int x, double y, int xc, double yc, double r)
         {
-            return true;
+            return Math.Abs(Math.Sqrt((x - xc) * (double)(x - xc) + (y - yc) * (y - yc)) - r) <= Deviation;
         }
 
         public static bool IsPointInsideRectangle(int x, double y, int x1, double y1, int x2, double y2)

@@ -166,6 +166,73 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// Each tool of the Drawings menu's lines, shapes, markers and Fibonacci draws with the mouse (one press for
+        /// a marker, a drag for two points, a drag and a press for three), and its drawing is there again at its
+        /// points after the workspace is saved and restored.
+        /// </summary>
+        [Fact]
+        public void EachDrawingToolsDrawingIsThereAgainAtItsPointsAfterRestore()
+        {
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            using (var chart = (IDisposable)OpenChart(manager))
+            {
+                var market = Market((IChart)chart);
+                ((IChart)chart).Draw2Image(false, false).Dispose();
+                int x1 = (int)market.Projection.CoordForValue(8), x2 = (int)market.Projection.CoordForValue(16), x3 = (int)market.Projection.CoordForValue(20);
+                int y1 = Geometry.GetYByPrice(market.MainPanel, 120), y2 = Geometry.GetYByPrice(market.MainPanel, 140), y3 = Geometry.GetYByPrice(market.MainPanel, 125);
+                var groups = new[] { "cmdLineShapes", "cmdGeometricShapes", "cmdChartMarkers", "cmdFiboShapes" };
+                foreach (var group in groups)
+                    foreach (var tool in market.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdDrawings")
+                        .DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == group).DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Name).ToList())
+                    {
+                        ClickMenu((IChart)chart, "cmdDrawings", group, tool);
+                        var drawing = market.MainPanel.Objects.OfType<IChartDrawing>().Last();
+                        Mouse(market, "OnMouseMove", MouseButtons.None, x1, y1);
+                        Mouse(market, "OnMouseDown", MouseButtons.Left, x1, y1);
+                        if (!(drawing is ChartDrawingOne))
+                        {
+                            Mouse(market, "OnMouseMove", MouseButtons.Left, x2, y2);
+                            Mouse(market, "OnMouseUp", MouseButtons.Left, x2, y2);
+                        }
+                        if (drawing is Chart3PDrawing)
+                        {
+                            Mouse(market, "OnMouseMove", MouseButtons.None, x3, y3);
+                            Mouse(market, "OnMouseDown", MouseButtons.Left, x3, y3);
+                        }
+                        Assert.False(drawing.IsDrawingMode, tool);
+                    }
+                var drawn = market.MainPanel.Objects.OfType<IChartDrawing>().ToList();
+                Assert.Equal(23, drawn.Count);
+
+                using (var restoredChart = (IDisposable)SaveAndRestore(manager, (IChart)chart))
+                {
+                    var restored = Market((IChart)restoredChart).MainPanel.Objects.OfType<IChartDrawing>().ToList();
+                    Assert.Equal(drawn.Select(d => d.GetType()), restored.Select(d => d.GetType()));
+                    foreach (var pair in drawn.Zip(restored, (d, r) => new[] { d, r }))
+                        Assert.Equal(Anchors(pair[0]), Anchors(pair[1]));
+                    Assert.Contains(drawn.OfType<ChartDrawing>(), d => Math.Abs(d.Y2 - 140) < 1 && Math.Abs(d.Y1 - 120) < 1);
+                    Assert.Equal(125, restored.OfType<ChartTriangle>().Single().Y3, 0);
+                    ((IChart)restoredChart).Draw2Image(false, false).Dispose();
+                }
+            }
+        }
+
+        private static string Anchors(IChartDrawing drawing)
+        {
+            switch (drawing)
+            {
+                case ChartDrawingOne one:
+                    return one.X + " " + one.Y.ToString("0.####");
+                case Chart3PDrawing three:
+                    return string.Join(" ", three.X1, three.Y1.ToString("0.####"), three.X2, three.Y2.ToString("0.####"), three.X3, three.Y3.ToString("0.####"));
+                case ChartDrawing two:
+                    return string.Join(" ", two.X1, two.Y1.ToString("0.####"), two.X2, two.Y2.ToString("0.####"));
+            }
+            return null;
+        }
+
         [Fact]
         public void DrawingsStayWithTheirInstrumentWhenTheChartShowsAnother()
         {

@@ -113,6 +113,49 @@ namespace ValbeZa.Tests.DRASALIA
             }
         }
 
+        /// <summary>
+        /// A rectangle paints its four sides at its corners' times and prices; a Fibonacci retracement paints a
+        /// level line at each level's price between its points' times, and is hit there.
+        /// </summary>
+        [Fact]
+        public void RectangleAndFibonacciRetracementPaintTheirLinesAtTheirAnchors()
+        {
+            using (var chart = new MarketChart { Size = new Size(400, 300) })
+            {
+                chart.ChartProperties = new ChartView { ShowCols = 40 };
+                chart.MasterDataChart = Bars(100);
+                ChartPanel panel = chart.AddPanel(1);
+                panel.Objects.Add(chart.MasterDataChart);
+                chart.Draw2Image(false).Dispose();
+                DateTime t1 = chart.MasterDataChart.Get(76).Date, t2 = chart.MasterDataChart.Get(82).Date;
+                var rectangle = new ChartRectangle(t1, 162, t2, 170);
+                rectangle.AddTag(new global::DRASALIA.Tags.TagDrawingProperties(new Pen(Color.Red, 1)));
+                var retracement = new ChartFibonacciRetracements(chart.MasterDataChart.Get(88).Date, 160, chart.MasterDataChart.Get(96).Date, 176) { ShowText = false };
+                retracement.AddTag(new global::DRASALIA.Tags.TagDrawingProperties(new Pen(Color.Lime, 1)));
+                panel.Objects.Add(rectangle);
+                panel.Objects.Add(retracement);
+                using (var image = (Bitmap)chart.Draw2Image(false))
+                {
+                    int x1 = Geometry.GetXByDate(chart, t1), x2 = Geometry.GetXByDate(chart, t2);
+                    int top = Geometry.GetYByPrice(panel, 170), bottom = Geometry.GetYByPrice(panel, 162), middle = (x1 + x2) / 2;
+                    Assert.True(IsColor(image.GetPixel(middle, top), Color.Red) && IsColor(image.GetPixel(middle, bottom), Color.Red));
+                    Assert.True(IsColor(image.GetPixel(x1, (top + bottom) / 2), Color.Red) && IsColor(image.GetPixel(x2, (top + bottom) / 2), Color.Red));
+                    Assert.False(IsColor(image.GetPixel(middle, (top + bottom) / 2), Color.Red));
+
+                    int fx = (Geometry.GetXByDate(chart, retracement.X1) + Geometry.GetXByDate(chart, retracement.X2)) / 2;
+                    foreach (double level in new[] { 0, 0.382, 0.5, 1 })
+                    {
+                        int row = Geometry.GetYByPrice(panel, 176 + (160 - 176) * level);
+                        Assert.True(IsColor(image.GetPixel(fx, row), Color.Lime), "level " + level);
+                        Assert.True(retracement.MouseTest(panel, panel, fx, row, MouseOperation.Move));
+                    }
+                    Assert.False(retracement.MouseTest(panel, panel, fx, Geometry.GetYByPrice(panel, 176 + (160 - 176) * 0.3), MouseOperation.Move));
+                }
+            }
+        }
+
+        static bool IsColor(Color c, Color expected) => Math.Abs(c.R - expected.R) < 40 && Math.Abs(c.G - expected.G) < 40 && Math.Abs(c.B - expected.B) < 40;
+
         [Fact]
         public void IndicatorSeriesInItsOwnPanelIsDrawnAsALineInItsPen()
         {
