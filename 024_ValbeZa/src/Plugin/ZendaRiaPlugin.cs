@@ -41,7 +41,7 @@ namespace Plugin
 
         public IUsersService CreateUsersService()
         {
-            return null;
+            return new Services2.UsersService(this);
         }
 
 
@@ -53,7 +53,7 @@ namespace Plugin
 
         public TraderChallenges.ITraderChallengeService CreateTraderChallengeService()
         {
-            return null;
+            return new Services2.ChallengeService(this);
         }
 
         /// <summary>
@@ -72,16 +72,18 @@ namespace Plugin
             // null result is retried next time.
             if (_me == null && !fromCacheOnly)
             {
-                // CreateUsersService returns null here, so this call throws a
-                // NullReferenceException.
-                _me = await CreateUsersService().GetMeAsync();
+                using (var users = CreateUsersService())
+                    _me = await users.GetMeAsync();
             }
             return _me;
         }
 
+        /// <summary>
+        /// The address of the service's part, under the community service the authenticator signs in at.
+        /// </summary>
         public Uri BuildServiceUrl(string urlSuffix)
         {
-            return null;
+            return new Uri(((ValbeZa.ZendaRia.ZendaRiaServices.Impl.ZendaRiaApiAuthenticator)_manager.ApiAuthenticator).ServiceUri, urlSuffix);
         }
 
 

@@ -11,6 +11,7 @@ using Responses;
 using RestSharp;
 using Services;
 using Tokens;
+using ValbeZa.zalveTro;
 using Method = RestSharp.Method;
 
 namespace RestGateway
@@ -33,20 +34,22 @@ namespace RestGateway
 
             public string GetName()
             {
-                return null;
+                return name;
             }
 
             public void SetName(string name)
             {
+                this.name = name;
             }
 
             public string GetValue()
             {
-                return null;
+                return value;
             }
 
             public void SetValue(string value)
             {
+                this.value = value;
             }
 
             public RequestParameter()
@@ -73,7 +76,9 @@ namespace RestGateway
 
             private static string ToValueString(object value)
             {
-                return null;
+                return value is DateTime date
+                    ? date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                    : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -87,6 +92,8 @@ namespace RestGateway
 
         protected RestClientBase(IApiServices settings)
         {
+            services = settings;
+            requestLogger = settings?.Manager?.Core?.GetxYardsRequestLogger();
         }
 
         public CancellationToken StopToken()
@@ -96,6 +103,7 @@ namespace RestGateway
 
         public void SetStopToken(CancellationToken value)
         {
+            stopToken = value;
         }
 
         protected IApiServices GetConfig()
@@ -123,7 +131,7 @@ namespace RestGateway
             IEnumerable<RequestParameter> urlSegments = null,
             IEnumerable<RequestParameter> queryParams = null) where TResponse : PagedResponse
         {
-            return null;
+            return ExecuteRequestAsync<TResponse>(CreateRequest(resource, Method.GET, headerParams, urlSegments, queryParams));
         }
 
         /// <summary>
@@ -137,7 +145,9 @@ namespace RestGateway
             IEnumerable<RequestParameter> urlSegments = null,
             IEnumerable<RequestParameter> queryParams = null) where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.GET, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<PagedResponse>(request);
         }
 
         /// <summary>
@@ -153,7 +163,9 @@ namespace RestGateway
             where TResponse : PagedResponse
             where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.POST, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<TResponse>(request);
         }
 
         protected Task<PagedResponse> ExecuteWithDataAsync<TBody>(
@@ -164,7 +176,9 @@ namespace RestGateway
             IEnumerable<RequestParameter> queryParams = null)
             where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.PUT, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<PagedResponse>(request);
         }
 
         protected Task<TResponse> ExecuteWithContentAsync<TResponse, TBody>(
@@ -176,7 +190,9 @@ namespace RestGateway
             where TResponse : PagedResponse
             where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.DELETE, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<TResponse>(request);
         }
 
         /// <summary>
@@ -191,7 +207,9 @@ namespace RestGateway
             IEnumerable<RequestParameter> queryParams = null)
             where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.POST, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<PagedResponse>(request);
         }
 
         /// <summary>
@@ -207,35 +225,75 @@ namespace RestGateway
             where TResponse : PagedResponse
             where TBody : EmptyMessage
         {
-            return null;
+            var request = CreateRequest(resource, Method.PATCH, headerParams, urlSegments, queryParams);
+            AddJsonBody(request, body);
+            return ExecuteRequestAsync<TResponse>(request);
         }
 
-        private Task<WebRequest> GetWebRequestAsync(Uri uri)
+        private async Task<WebRequest> GetWebRequestAsync(Uri uri)
         {
-            return null;
+            var request = (HttpWebRequest)WebRequest.Create(uri);
+            (await LoadConfigAsync().ConfigureAwait(false))?.Authenticate(request);
+            return request;
         }
 
-        protected Task<WebHeaderCollection> GetWebHeadersAsync(Uri uri, Stream outStream)
+        protected async Task<WebHeaderCollection> GetWebHeadersAsync(Uri uri, Stream outStream)
         {
-            return null;
+            var webRequest = await GetWebRequestAsync(uri).ConfigureAwait(false);
+            using (var response = await webRequest.GetResponseAsync().ConfigureAwait(false))
+            {
+                if (outStream != null)
+                    await response.GetResponseStream().CopyToAsync(outStream).ConfigureAwait(false);
+                return response.Headers;
+            }
         }
 
         /// <summary>
         /// The first try is the default, so callers outside the retry path do not pass the flag.
         /// </summary>
-        private Task<TResponse> ExecuteRequestAsync<TResponse>(IRestRequest request, bool isFirstTry = true)
+        private async Task<TResponse> ExecuteRequestAsync<TResponse>(IRestRequest request, bool isFirstTry = true)
             where TResponse : PagedResponse
         {
-            return null;
+            var restClient = await GetRestClientAsync().ConfigureAwait(false);
+            if (IsLoggingEnabled())
+                requestLogger?.Debug($"HTTP {request.Method} -> {BuildUrl(restClient, request)}");
+
+            var response = await restClient.ExecuteTaskAsync(request, ResolveCancelToken()).ConfigureAwait(false);
+            if (IsLoggingEnabled())
+                requestLogger?.Debug($"HTTP {request.Method} (response) -> {(int)response.StatusCode} {response.StatusCode}");
+
+            // The models name their keys with Json.NET's attributes, so the reply is read with it.
+            var body = ValbeZa.ZendaRia.ZendaRiaServices.Impl.ZendaRiaApiAuthenticator.ParseBody(response.Content);
+            var data = body?.ToObject<TResponse>();
+            if (await ShouldRetryAsync(request, isFirstTry, data).ConfigureAwait(false))
+                return await ExecuteRequestAsync<TResponse>(request, false).ConfigureAwait(false);
+
+            var reason = (string)body?["message"] ?? data?.Error ?? response.ErrorMessage ?? response.StatusDescription;
+            if (response.StatusCode == HttpStatusCode.Unauthorized)
+                throw new ValbeZa.ZendaRia.ZendaRiaServices.ZendaRiaAuthServiceException(reason);
+            if (response.StatusCode == HttpStatusCode.Forbidden)
+                throw new ValbeZa.ZendaRia.ZendaRiaServices.ZendaRiaAccessDeniedException(reason);
+            if (response.ResponseStatus != ResponseStatus.Completed)
+                throw new ValbeZa.ZendaRia.ZendaRiaServices.ZendaRiaNotConnectedException(reason, response.ErrorException);
+            if ((int)response.StatusCode >= 400 || data == null)
+                throw new ValbeZa.ZendaRia.ZendaRiaServices.ZendaRiaServiceException(reason, data);
+
+            return data;
         }
 
         /// <summary>
         /// This receives whether the request was the first try and the data already parsed, so the
         /// choice to resend can depend on both.
         /// </summary>
-        private Task<bool> ShouldRetryAsync<TResponse>(IRestRequest request, bool isFirstTry, TResponse responseData) where TResponse : PagedResponse
+        private async Task<bool> ShouldRetryAsync<TResponse>(IRestRequest request, bool isFirstTry, TResponse responseData) where TResponse : PagedResponse
         {
-            return null;
+            // One more try, with a fresh token, when the first reply gave nothing and a token can be had.
+            if (!isFirstTry || responseData != null || !services.Authentificator.IsAuthenticated())
+                return false;
+
+            client = null;
+            await GetRestClientAsync(true).ConfigureAwait(false);
+            return true;
         }
 
         private IRestRequest CreateRequest(
@@ -245,19 +303,34 @@ namespace RestGateway
             IEnumerable<RequestParameter> urlSegments,
             IEnumerable<RequestParameter> queryParams)
         {
-            return null;
+            var request = new RestRequest(resource, method);
+            foreach (var header in headerParams ?? new RequestParameter[0])
+                request.AddHeader(header.GetName(), header.GetValue());
+            foreach (var segment in urlSegments ?? new RequestParameter[0])
+                request.AddUrlSegment(segment.GetName(), segment.GetValue());
+            if (method == Method.GET || method == Method.DELETE)
+                AddQueryStringParameters(request, queryParams);
+            else
+                AddQueryParameters(request, queryParams);
+            return request;
         }
 
         private static void AddFormParameters(IRestRequest request, IEnumerable<RequestParameter> queryParams)
         {
+            foreach (var parameter in queryParams ?? new RequestParameter[0])
+                request.AddParameter(parameter.GetName(), parameter.GetValue(), ParameterType.GetOrPost);
         }
 
         private static void AddQueryParameters(IRestRequest request, IEnumerable<RequestParameter> queryParams)
         {
+            foreach (var parameter in queryParams ?? new RequestParameter[0])
+                request.AddQueryParameter(parameter.GetName(), parameter.GetValue());
         }
 
         private static void AddQueryStringParameters(IRestRequest request, IEnumerable<RequestParameter> queryParams)
         {
+            foreach (var parameter in queryParams ?? new RequestParameter[0])
+                request.AddParameter(parameter.GetName(), parameter.GetValue(), ParameterType.QueryString);
         }
 
         private static void AddJsonBody<TBody>(
@@ -265,6 +338,8 @@ namespace RestGateway
             TBody body)
             where TBody : EmptyMessage
         {
+            if (body != null)
+                request.AddParameter("application/json", Newtonsoft.Json.JsonConvert.SerializeObject(body), ParameterType.RequestBody);
         }
 
         /// <summary>
@@ -278,21 +353,25 @@ namespace RestGateway
 
         private string BuildUrl(IRestClient client, IRestRequest request)
         {
-            return null;
+            return client.BuildUri(request).ToString();
         }
 
-        private Task<IRestClient> GetRestClientAsync()
+        private async Task<IRestClient> GetRestClientAsync(bool force = false)
         {
-            return null;
+            if (client == null)
+                InitializeClient();
+            client.Authenticator = await services.Authentificator.CreateAuthenticatorAsync(force).ConfigureAwait(false);
+            return client;
         }
 
         private void InitializeClient()
         {
+            client = CreateClient<RestClient>(new Uri(GetBaseUrl()));
         }
 
         protected Task<ITokenAuthenticator> LoadConfigAsync()
         {
-            return null;
+            return services.Authentificator.CreateAuthenticatorAsync();
         }
 
         /// <summary>
@@ -301,7 +380,7 @@ namespace RestGateway
         /// </summary>
         internal static IRestClient CreateClient<TClient>(Uri url) where TClient : IRestClient, new()
         {
-            return null;
+            return new TClient { BaseUrl = url };
         }
 
         /// <summary>
@@ -310,6 +389,8 @@ namespace RestGateway
         /// </summary>
         public void Dispose()
         {
+            Dispose(true);
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using Authentication;
 using Plugin2;
 using Services;
 using TraderChallenges;
+using ChallengeModels;
 
 namespace ValbeZa.ZendaRia
 {
@@ -45,6 +46,7 @@ namespace ValbeZa.ZendaRia
             this._apiAuthenticator.StatusChanged += this.ApiAuthenticator_StatusChanged;
             this._apiAuthenticator.WebLoginRequested += this.ApiAuthenticator_WebLoginRequested;
             this._sharingManager = new Sharing.SharingManager(this._apiAuthenticator);
+            this._services = new Plugin.ZendaRiaPlugin(this, this._apiAuthenticator);
         }
 
         /// <summary>
@@ -173,8 +175,9 @@ namespace ValbeZa.ZendaRia
         /// </summary>
         private async Task<IEnumerable<TraderChallengeAccount>> FetchTraderChallengeAccountsAsync()
         {
-            ITraderChallengeService challengeService = this._services.CreateTraderChallengeService();
-            var challenges = await challengeService.GetChallengeAsync();
+            ChallengeList challenges;
+            using (ITraderChallengeService challengeService = this._services.CreateTraderChallengeService())
+                challenges = await challengeService.GetChallengeAsync();
 
             return challenges.Data.Select(tca => new TraderChallengeAccount(tca.TcId));
         }

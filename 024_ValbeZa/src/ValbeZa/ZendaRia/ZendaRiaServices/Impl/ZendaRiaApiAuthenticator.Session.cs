@@ -12,7 +12,7 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
     /// The sign-in state: the token the service gave, asked for through the login request and checked
     /// with the service before the user counts as signed in.
     /// </summary>
-    public sealed partial class ZendaRiaApiAuthenticator
+    public sealed partial class ZendaRiaApiAuthenticator : Authentication.IAuthService
     {
         private const string DefaultServiceUri = "https://beta-api.propdesk.example/";
 
@@ -123,6 +123,30 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
         async Task<ZendaRiaTokenDescription> IZendaRiaApiAuthenticator.VerifyTokenAsync(ZendaRiaTokenDescription token)
         {
             return await VerifyTokenAsync(token) ? token : null;
+        }
+
+        bool Authentication.IAuthService.IsAuthenticated()
+        {
+            return IsAuthenticated;
+        }
+
+        /// <summary>
+        /// The token held since the sign-in; none while nobody is signed in (a new one takes the sign-in window).
+        /// </summary>
+        Task<ZendaRiaTokenDescription> Authentication.IAuthService.RequestTokenAsync(bool force)
+        {
+            return Task.FromResult(_token);
+        }
+
+        Task<Tokens.ITokenAuthenticator> Authentication.IAuthService.CreateAuthenticatorAsync(bool force)
+        {
+            var token = _token;
+            return Task.FromResult<Tokens.ITokenAuthenticator>(new Tokens.TokenAuthenticator(token?.HeaderName ?? "Authorization", token?.AccessToken));
+        }
+
+        void Authentication.IAuthService.SignOut()
+        {
+            _ = SignOutAsync();
         }
 
         internal static JObject ParseBody(string content)

@@ -1,0 +1,29 @@
+using System;
+using System.Threading.Tasks;
+using Profiles2;
+using RestGateway;
+using Services;
+using Users;
+
+namespace Services2
+{
+    /// <summary>
+    /// The users' part of the service: the signed-in user's own profile.
+    /// </summary>
+    internal class UsersService : RestClientBase, IUsersService
+    {
+        public UsersService(IApiServices services) : base(services)
+        {
+        }
+
+        protected override string GetBaseUrl()
+        {
+            return GetConfig().BuildServiceUrl("api/").ToString();
+        }
+
+        public Task<TraderProfile> GetMeAsync()
+        {
+            return ExecuteAsync<TraderProfile>("users/api-resource-owner");
+        }
+    }
+}
