@@ -1,0 +1,193 @@
+// The shapes the chat message, its conversations and the questions are written against, which stand
+// nowhere else: each holds only what those models and their JSON name.
+using System;
+using Newtonsoft.Json;
+
+namespace ValbeZa.ZendaRia.ZendaRiaServices.Models
+{
+    /// <summary>
+    /// A model the service identifies by its numeric id (paged lists collect items by it).
+    /// </summary>
+    internal interface IZendaRiaModel
+    {
+        long Id { get; }
+    }
+}
+
+namespace Yi22nJYkiuLsmyhnXHb
+{
+    /// <summary>
+    /// Who wrote a message or question, as the service sends it under "owner".
+    /// </summary>
+    internal class QuestionOwner
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
+
+namespace VL61XHWrT2JmOyKaj2e
+{
+    /// <summary>
+    /// What a chat message carries: its text, or the photos, documents or videos it lists.
+    /// </summary>
+    internal enum MessageType
+    {
+        Text,
+        Photo,
+        Document,
+        Video
+    }
+}
+
+namespace HG49cXwkr1TwTcKQIvF
+{
+    internal class Photo : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("source")]
+        public Uri Source { get; set; }
+    }
+}
+
+namespace fRjdG8FsTi3PxGmRBA4
+{
+    internal class Document : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; }
+
+        [JsonProperty("source")]
+        public Uri Source { get; set; }
+    }
+}
+
+namespace vcHKiEHjAIUYyhku6Gl
+{
+    internal class Video : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("source")]
+        public Uri Source { get; set; }
+    }
+}
+
+namespace fNcM6AWGGkLiO2cdoXa
+{
+    /// <summary>
+    /// A message's attachment (ChatMessage.GetAttachment).
+    /// </summary>
+    internal class ChatAttachment
+    {
+    }
+}
+
+namespace Tl3ohLrS4778nRIXVil
+{
+    internal enum ConversationStatus
+    {
+        Registration,
+        Running,
+        Ended,
+        Canceled
+    }
+}
+
+namespace dCC3KmrWgxl223vUe0h
+{
+    internal enum ConversationType
+    {
+        Private,
+        Group,
+        Community,
+        Webinar
+    }
+}
+
+namespace xtIie7G9pS0CbwiBogV
+{
+    /// <summary>
+    /// Where a conversation's event takes place.
+    /// </summary>
+    internal class ConversationPlace
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; }
+    }
+}
+
+namespace matAfNPFHDpXsjUDJB
+{
+    /// <summary>
+    /// The reply to a sent message.
+    /// </summary>
+    internal class MessageResult : Responses.PagedResponse
+    {
+        [JsonProperty("data")]
+        public Cgq0Dekbot5dOTqx6T0.ChatMessage Message { get; set; }
+    }
+}
+
+namespace M5e6jH7VCHN6iTwpHk
+{
+    /// <summary>
+    /// A message to send into a conversation.
+    /// </summary>
+    internal class pb8OiOwRvginSiOrve : Placeholders.EmptyMessage
+    {
+        [JsonProperty("content")]
+        public string Content { get; set; }
+    }
+}
+
+namespace dvFHsJA7bSEBMnQcCtX
+{
+    internal class QuestionAnswer
+    {
+        [JsonProperty("content")]
+        public string Content { get; set; }
+
+        [JsonProperty("owner")]
+        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get; set; }
+
+        [JsonProperty("created_at")]
+        public DateTime CreatedAt { get; set; }
+    }
+}
+
+namespace MJ7YYXAFvmDDu20fcDx
+{
+    internal class QuestionCancellation
+    {
+        [JsonProperty("owner")]
+        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get; set; }
+
+        [JsonProperty("created_at")]
+        public DateTime CreatedAt { get; set; }
+    }
+}
+
+namespace gw0H1G26Py4r3XDrH9 { }
+namespace viSQWncvvH84nbv1cxx { }
+namespace rqeXF4BW6PXSlPZrVH { }
+namespace N9dGXUwHPoxYCi3Daal { }
+namespace UuKjyVwuDOKTdvpBgvu { }
+namespace bCXEAX6j7xcMZUTcZpP { }
