@@ -62,28 +62,17 @@ namespace HG49cXwkr1TwTcKQIvF
 
 namespace fRjdG8FsTi3PxGmRBA4
 {
-    internal class Document : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    internal class Document : HG49cXwkr1TwTcKQIvF.Photo
     {
-        [JsonProperty("id")]
-        public long Id { get; set; }
-
         [JsonProperty("name")]
         public string Name { get; set; }
-
-        [JsonProperty("source")]
-        public Uri Source { get; set; }
     }
 }
 
 namespace vcHKiEHjAIUYyhku6Gl
 {
-    internal class Video : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    internal class Video : HG49cXwkr1TwTcKQIvF.Photo
     {
-        [JsonProperty("id")]
-        public long Id { get; set; }
-
-        [JsonProperty("source")]
-        public Uri Source { get; set; }
     }
 }
 
@@ -124,13 +113,8 @@ namespace xtIie7G9pS0CbwiBogV
     /// <summary>
     /// Where a conversation's event takes place.
     /// </summary>
-    internal class ConversationPlace
+    internal class ConversationPlace : ValbeZa.ZendaRia.ZendaRiaServices.Models.Documents.ZendaRiaSharedPostPlace
     {
-        [JsonProperty("id")]
-        public long Id { get; set; }
-
-        [JsonProperty("name")]
-        public string Name { get; set; }
     }
 }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ValbeZa.Plugins.Json;
 using ValbeZa.Plugins.ZendaRia.Models;
 using Newtonsoft.Json;
+using AccountInfo = Accounts.AccountInfo;
 
 namespace App.Accounts
 {

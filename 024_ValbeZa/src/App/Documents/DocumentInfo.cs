@@ -1,5 +1,6 @@
 using ValbeZa.Plugins.ZendaRia.Models;
 using Newtonsoft.Json;
+using ValbeZa.Plugins.Json;
 using INotifyPropertyChanged = System.ComponentModel.INotifyPropertyChanged;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 using PropertyChangedEventHandler = System.ComponentModel.PropertyChangedEventHandler;
