@@ -35,9 +35,16 @@ namespace AbrSQ53wunu7atGUKIs
     }
 }
 
+/// <summary>
+/// A reply listing items of one kind under "data".
+/// </summary>
+internal class ResourceBase<T> : DataResponses.DataResponse<List<T>> where T : class
+{
+}
+
 namespace k4PwUVIfXn39MxsSZUY
 {
-    internal class ResourceBase<T> : DataResponses.DataResponse<List<T>> where T : class
+    internal class ResourceBase<T> : global::ResourceBase<T> where T : class
     {
     }
 }

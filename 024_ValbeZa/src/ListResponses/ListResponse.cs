@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ResponseItem = ItemResponses.ResponseItem;
 
 namespace ListResponses
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ValbeZa.Helper.GeoProvider;
+using static ValbeZa.Helper.GeoProvider;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.ZendaRia.Groups;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models.Questions;

@@ -54,6 +54,16 @@ namespace ValbeZa.Plugins.ZendaRia.MimeTypes
         }
 
         /// <summary>
+        /// The JPEG picture type.
+        /// </summary>
+        public static ZendaRiaMimeType JPEG => FromMime("image/jpeg");
+
+        /// <summary>
+        /// The type's value as it is sent (its first mime).
+        /// </summary>
+        public string Value => _mimes.FirstOrDefault();
+
+        /// <summary>
         /// Gets mime formats
         /// </summary>
         public IEnumerable<string> Mimes => _mimes;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using ValbeZa.Helper.GeoProvider;
+using static ValbeZa.Helper.GeoProvider;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.ZendaRia.Groups;

@@ -1,0 +1,963 @@
+// Shapes the community's contracts and models are written against, which stand nowhere else: each is
+// only the name its callers use (a base, a parameter, a reply or an item), with nothing that no caller asks for.
+using System;
+
+namespace App.Lists
+{
+    internal class ItemCollection<T> { }
+    internal class ResultItem { }
+}
+
+namespace EBDqu3Om40X9DPgN9xk
+{
+    internal class MeetingRecord { }
+}
+
+namespace ikfiDnKr14NfwMldgPj
+{
+    internal class L9WLrFKW6o4bQfJRY16 { }
+    internal class av0gJ1KBfthbIuAqbqx { }
+    internal class IgTAqSCDiioDSnEFBtx { }
+    internal class xOyUJlJne0sFFp13rN { }
+    internal class GC4tYcQW1McuT9Uk7S6 { }
+    internal class Yv4m5kMDcDQESnlY3OW { }
+}
+
+namespace pyawmI58QHclu1mNUJC
+{
+    internal interface JYcPQ05jcK06fkWoDC1 { }
+    internal class o808TlEu2QrZoOrAly6 { }
+    internal class TZENDcEBddJBO5MR3Jp { }
+    internal class hXvhbME85vREpm6nlb3 { }
+    internal class mV0AoQEkO3vxdOEnK8C { }
+    internal class fvb0gkEwXNmeneNLrQE { }
+}
+
+namespace tkX5hhCcvxbXeFyMDd8
+{
+    internal interface teu207C1rPJJ1reIY6V { }
+}
+
+namespace LcaYdExEsch3kakVQ3i
+{
+    internal class kVdpLY2XP25xc2Kc7Zn { }
+}
+
+namespace Nq386LOeSehTbV1PDs6
+{
+    internal class kox1yOOKuKSJ3lPgE0F { }
+}
+
+namespace Ga9y5GBi9hHbOc7uHR6
+{
+    internal class bZqy5kBqOS0L8y0flMW { }
+}
+
+namespace FJpRwQhb1nIYYFbKI1C
+{
+    internal class hdwtq6hBcLoMprLCuLw { }
+}
+
+namespace wvStHoBmlfsdJEj60Fy
+{
+    internal class ECotVWBTU9njW5XptXE { }
+}
+
+namespace jiYO6pBXNB59YqCT3ib
+{
+    internal class emqfQWBaMIKFh9QxHu5 { }
+}
+
+namespace DpiJRwKZGJvhae2MqcT
+{
+    internal class PdZTlbor604ry95P4Rb { }
+    internal class PGiaUyNDmttU7HhS7o7 { }
+    internal class jYmAyuaJ4jmfALl1mV { }
+    internal class otkMTM2u2ivRvQi3e0c { }
+    internal class oHmMmsHAm1XlMGEePj { }
+    internal class XTWs5BK7WWd7ypbnGO3 { }
+    internal class IgTAqSCDiioDSnEFBtx { }
+    internal class M5K7ia2ve43Z6hFBZru { }
+    internal class llyTuQ23reKWYRb1VcN { }
+    internal class fFn3sSr5OxLs0EFvpg8 { }
+    internal class jkJA4qItFiCApypmFm { }
+    internal class AAgvHOJR5n5dIWdQ8FY { }
+}
+
+namespace HXOWvJhZaIv0Mc1RuRS
+{
+    internal class GTNncWh7pfssds4vy98 { }
+}
+
+namespace nx0UHv4HYeuci5Cgcgo
+{
+    internal class cTB33Z4VoJAU0UgACQB { }
+}
+
+namespace aQr3wXb1DjYZ0hEdf25
+{
+    internal class zQXv5gbLyjphWndZA8B { }
+}
+
+namespace YKnqphZ83huESEJl4KM
+{
+    internal class t167NyZjU97PvkOqwlF { }
+}
+
+namespace DgZ7oIZwYUAeF4w4uJs
+{
+    internal class cALHxGZt9D5s7BRqLj0 { }
+}
+
+namespace kKp4U5705hUV8I2RC1F
+{
+    internal class UgMTo27EqS2BvmdT9ZF { }
+}
+
+namespace Kn0JaecHaanU87dw8ay
+{
+    internal class gRSk5FcVJMylHS5L4l0 { }
+}
+
+namespace Y6LVruc9V27meWfZlId
+{
+    internal class bHYchJcMbjvMwM4gwFC { }
+}
+
+namespace App.Orders
+{
+    internal enum OrderAction { }
+    internal class TradeInfo { }
+}
+
+namespace App.Photos
+{
+}
+
+namespace AcVTbRoVKDkNFlLPRZ1
+{
+    internal class PhotoImage { }
+}
+
+namespace bqOJ7OxJ8YFVGtPHKUQ
+{
+    internal class ExecutionInfo { }
+    internal class WebinarPicture { }
+    internal class WebinarOwner { }
+    internal class WebinarLanguage { }
+}
+
+namespace rLMcs9WF5AvUpEiqhFl
+{
+    internal interface IServiceBase { }
+    internal class MeetingPage { }
+    internal class MeetingQuery { }
+    internal class MeetingResult { }
+    internal class MeetingSummary { }
+    internal class MeetingUpdate { }
+    internal class MeetingBatchResult { }
+    internal class MeetingId { }
+    internal class ParticipantList { }
+    internal class ParticipantDetails { }
+    internal class RecordingInfo { }
+    internal class IMeetingRecord { }
+    internal class FileUpload { }
+    internal class AttachmentKind { }
+    internal class AttachmentResult { }
+}
+
+namespace Batching
+{
+    internal class ChatMessage { }
+}
+
+namespace PreviewBase
+{
+    internal abstract class PreviewItemBase
+    {
+        protected abstract Uri GetImageUri();
+    }
+}
+
+namespace PreviewModels
+{
+    internal class PreviewSource { }
+}
+
+namespace BoardHost
+{
+    internal class ClientManager { }
+}
+
+namespace BoardWorkspace
+{
+    internal class ZendaRiaBoardWorkspaceState { }
+}
+
+namespace VaEnl5qEXRbvptjm7d7
+{
+    internal class CallManager { }
+}
+
+namespace UNhRpiWH5maHjBcewjR
+{
+    internal class Meeting { }
+}
+
+namespace Challenges
+{
+    internal class Level { }
+    internal class ChallengeDetails { }
+}
+
+namespace ChatNotifications
+{
+    internal class ChatMessageArgs { }
+}
+
+namespace XYm5GB94YEDbHtLuyDv
+{
+    internal class ClientBase { }
+}
+
+namespace Collections
+{
+    internal class EntityCollectionBase<T> { }
+    internal class ListItem { }
+}
+
+namespace BgABJyoOoiYasKWiEDA
+{
+    internal interface IApiSession { }
+}
+
+namespace ContentModels
+{
+    internal class ContentOverview { }
+}
+
+namespace ContentResults
+{
+    internal class ContentQueryResult { }
+}
+
+namespace ContentQueries
+{
+    internal class ContentQuery { }
+}
+
+namespace Questions
+{
+    internal class QuestionList { }
+}
+
+namespace Posts
+{
+    internal class PostRequest { }
+}
+
+namespace Users
+{
+    internal class UserList { }
+}
+
+namespace N3fYWsCMVTYl9xi605Xv
+{
+    internal class TradeItem { }
+}
+
+namespace GOWvL9GsYY1vk23aS91d
+{
+    internal class TraderManager { }
+    internal class lY5oBaGsJh83O3NuXPrt { }
+}
+
+namespace AaLCVCaLbEj5s02WgmD
+{
+    internal interface MXVNCugf2U7mkZiIepE { }
+    internal class Rcs1VkaWGiqUZtaTHOW { }
+    internal class qtaHW5aQnh2eQq5bQOS { }
+    internal class KrX3iQaOs6tm6VI6T6j { }
+    internal class fGw26Fa4HYSW2rLIsIS { }
+}
+
+namespace DocumentHandling
+{
+    internal class DocumentHandlerCore { }
+}
+
+namespace FileModels
+{
+    internal class ZendaRiaFileBaseModel { }
+}
+
+namespace Uploads
+{
+    internal class AttachmentUploadResult { }
+}
+
+/// <summary>
+/// A key of an event the community's socket channel emits: its name, the event and its argument.
+/// </summary>
+internal abstract class EmitKeyBase
+{
+    public abstract string KeyName { get; }
+
+    public abstract string EmitEventName { get; }
+
+    public abstract object EmitArg { get; }
+
+    public abstract bool Equals(EmitKeyBase other);
+}
+internal class PortfolioItem { }
+internal class ProviderInfo { }
+internal class SharingSourceBase { }
+internal class TradeItem { }
+internal class Period { }
+internal class Trade { }
+internal class ListBase<T> { }
+internal class TradeRecord { }
+internal class ProviderIdConverter { }
+
+namespace B0rGekS43s17IEENuR9
+{
+    internal interface IEventBase { }
+    internal class EventPayload { }
+}
+
+namespace hjaAfHejsmSmQxJB6Mt
+{
+    internal class XrDCEReqptmMpDDr5HJ<T> { }
+}
+
+namespace Wel3iQeYEsYZY5Z8m2c
+{
+    internal class BH7fm8eJ2cV2OENW2Zu { }
+}
+
+namespace ItemResponses
+{
+    internal class EntityCollectionBase<T> { }
+    internal class ResponseItem { }
+}
+
+namespace ListResponses
+{
+    internal class EntityCollectionBase<T> { }
+}
+
+namespace CJGGe3OBBI4Ib9i6mjZ
+{
+    internal class ResponseItem { }
+}
+
+namespace M5e6jH7VCHN6iTwpHk
+{
+    internal class CallManagerCore { }
+    internal class IInvitationsManager { }
+    internal class ZendaRiaServices { }
+    internal class GroupFactory { }
+    internal class IGuiHandler { }
+    internal class INotifier { }
+}
+
+namespace FdrnVSw62TAjyZK9ifp
+{
+    internal class MeetingDetails { }
+    internal class MeetingSchedule { }
+    internal class MeetingRoom { }
+}
+
+namespace ParticipantStates
+{
+    internal class ParticipantStatus { }
+}
+
+namespace ParticipantRoles
+{
+    internal class ParticipantRole { }
+}
+
+namespace ParticipantKinds
+{
+    internal class ParticipantKind { }
+}
+
+namespace XfdFQQPsyWhn8SlcCoE
+{
+    internal class ParticipantChangeKind { }
+}
+
+namespace MeetingSessions
+{
+    internal class RecordBase<T> { }
+    internal class MeetingRecord { }
+    internal class Participant { }
+}
+
+namespace y0ScClXwDkYgOEyCboA
+{
+    internal class fMTIp8X6y4nlBk5qASJ { }
+}
+
+namespace yAFZGmjo4WCxfCQiLHa
+{
+    internal class Pjo1WRjQ34KSt1NfSIw { }
+}
+
+namespace z10YAWXNWShVO6wyIrT
+{
+    internal class ZendaRiaClient { }
+}
+
+namespace doeJ4kN8gkfuRsCALT3
+{
+    internal class cb2Ep1NgSUmao14YIJ1 { }
+}
+
+namespace pacimTV0wfmAIyOeQQx
+{
+    internal class vCYtmOVeKW51ke9QlwQ { }
+}
+
+namespace MeetingListings
+{
+    internal class MeetingListing { }
+}
+
+namespace MeetingPages
+{
+    internal class MeetingPage { }
+}
+
+namespace Recordings
+{
+    internal class RecordingList { }
+}
+
+namespace SessionModels
+{
+    internal class SessionInfo { }
+}
+
+namespace MeetingDetailsModels
+{
+    internal class MeetingDetails { }
+}
+
+namespace Downloads
+{
+    internal class AttachmentDownloadResult { }
+}
+
+namespace CommentOptions
+{
+    internal class AttachmentDescriptionOptions { }
+}
+
+namespace x6C5DNwevv5E2DKvG1r
+{
+    internal class ChannelEntry { }
+}
+
+namespace TuIQWb7AAcy6c4ytlrI
+{
+    internal class EventEntry { }
+}
+
+namespace BZMwqtdNxugtLE6aKkd
+{
+    internal class MemberEntry { }
+    internal abstract class DataSourceBase<T>
+    {
+        protected abstract string SourceName { get; }
+    }
+}
+
+namespace AXRWpjV656IjWBnTLdr
+{
+    internal class ResourceBase { }
+}
+
+namespace U2SAD93vMWJHWh0Objx
+{
+    internal class umKo0T31teK25Pxqndi { }
+}
+
+namespace BUqVDeYtOHKtH8wjMrA
+{
+    internal class DateRange { }
+    internal class TradeEntry { }
+}
+
+namespace RRWbxHDJXIkZgmaqMc6
+{
+    internal class ParticipantRole { }
+}
+
+namespace HLXifprdl49ZZrrSVF7
+{
+    internal class PermissionSet { }
+}
+
+namespace U29MXnpKV6Nf22DSVs
+{
+    internal class IServiceLocator { }
+}
+
+namespace Q22XZ9nsJavyymLROTu
+{
+    internal class VideoMedia { }
+    internal class NamedEntity { }
+}
+
+namespace ReferenceModels
+{
+    internal abstract class NodeBase
+    {
+        internal abstract NodeBase GetSelf();
+    }
+    internal class ComparedItem { }
+}
+
+namespace ChoopChatModel
+{
+    internal class RequestMessage { }
+    internal class ParticipantMediaState { }
+    internal interface IStateListener { }
+}
+
+namespace ResponseTypes
+{
+    internal class ListEntry { }
+}
+
+namespace nVfk7lhd79a8LsQ1N2T
+{
+    internal class ParticipantInfo2 { }
+}
+
+namespace aNiWS8CurSvWZ7DRpaC
+{
+    internal class ResponseBase { }
+}
+
+namespace QKcYEtaY0nrIokrqrLc
+{
+    internal class v48MH0aJAUcOvlSgbqE { }
+}
+
+namespace ChoopChatIpcComm
+{
+    internal class IpcParticipant { }
+}
+
+namespace oBaw3JYQkUAFjuODUm2
+{
+    internal class trPQRwY85BE3qlxT5Aw { }
+}
+
+namespace fBgCGK099PMNAHodUl
+{
+    internal class SubscriptionTarget { }
+}
+
+namespace NnvChv62I3NVXZWCQUO
+{
+    internal class XoEAkl6ySKund03mZn3 { }
+}
+
+namespace UserProfiles
+{
+    internal class Image2
+    {
+        [Newtonsoft.Json.JsonProperty("source")]
+        public string Uri { get; set; }
+    }
+}
+
+namespace WebhookEvents
+{
+    internal enum WebhookEventType
+    {
+        StreamVideoStart,
+        StreamVideoStop,
+        StreamAudioStart,
+        StreamAudioStop,
+        StreamScreenStart,
+        StreamScreenStop,
+        ParticipantJoin,
+        ParticipantLeave,
+        MeetingInvite
+    }
+    internal class EventContext { }
+}
+
+namespace Webinars
+{
+    internal class Execution { }
+    internal class Image2 { }
+    internal class Language2 { }
+}
+
+namespace jJd6Mf5MTDyjU4n2VOd
+{
+    internal class HQ39LU5rjtXmDw9ulWV { }
+}
+
+namespace eyQwpHDv3i6gBJrrPA4
+{
+    internal abstract class NodeBase
+    {
+        internal virtual NodeBase GetSelf() => this;
+    }
+}
+
+namespace AOVfvL4oyCjGrIoEmGw
+{
+    internal interface ITierNotifier { }
+}
+
+namespace bVAayADZkKT5e456WCC
+{
+    internal class TierInfo { }
+}
+
+namespace MeetingParticipants
+{
+    internal class QuestionPage { }
+    internal class Question { }
+    internal class ParticipantChangeKind { }
+    internal class ParticipantChangedArgs { }
+    internal class ChatMessage { }
+    internal class CallManager { }
+    internal class ClientManager { }
+    internal class YardServices { }
+    internal class Meeting { }
+    internal class MeetingState { }
+    internal class YardGroupType { }
+    internal class CurrentParticipant { }
+    internal class ChatMessagePage { }
+    internal class ChatAttachment { }
+    internal class ChatMessageRequest { }
+}
+
+namespace rqeXF4BW6PXSlPZrVH
+{
+    internal class WorkspaceContext { }
+}
+
+namespace honfcq8NIJbcggfvlqp
+{
+    internal class ParticipantBase { }
+    internal enum ParticipantRole
+    {
+        Listener,
+        Speaker
+    }
+    [Flags]
+    internal enum PermissionSet
+    {
+        None = 0,
+        RaiseHand = 1,
+        Host = 2,
+        Speak = 4,
+        Video = 8,
+        CanSpeak = 16,
+        Moderator = 32
+    }
+    /// <summary>
+    /// The meeting room a participant is in, as the signed-in user sees it.
+    /// </summary>
+    internal abstract class Room
+    {
+        public abstract long UserId { get; }
+
+        public abstract string UserName { get; }
+
+        public abstract bool IsHost { get; }
+
+        public abstract Capabilities Capabilities { get; }
+
+        public abstract ConversationResult Meeting { get; }
+
+        public abstract ParticipantRole Role { get; }
+
+        public abstract PermissionSet Permissions { get; }
+
+        public abstract System.Threading.Tasks.Task AssignRoleAsync(long userId, ParticipantRole? role);
+
+        public abstract System.Threading.Tasks.Task SetPermissionAsync(long userId, PermissionSet permissions, bool set);
+
+        public abstract System.Threading.Tasks.Task RefreshAsync();
+    }
+    internal class Capabilities { }
+    internal class ChannelEntry { }
+    internal class ConversationResult { }
+}
+
+namespace MQ7Ei5hPB28BEFWpMNu
+{
+    internal class Entry { }
+}
+
+namespace DV2uBA1SeqKMjjcY4t
+{
+    internal class ServiceCollection { }
+}
+
+namespace D09iQiwScsfARjMy8Jg
+{
+    internal abstract class ProfileBase
+    {
+        [Newtonsoft.Json.JsonProperty("id")]
+        public long Id { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("name")]
+        public string Name { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("system_name")]
+        public string SystemName { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("picture")]
+        public PhotoModels.ProfilePhoto Photo { get; set; }
+
+        public ValbeZa.Plugins.ZendaRia.Models.IZendaRiaPhoto Picture => Photo;
+    }
+}
+
+namespace FYxEsRt3dfqELwvBSTS
+{
+    internal class ProfileContext { }
+}
+
+namespace NsJP7ntrkeTQhDhKpXK
+{
+    internal class ProfileAccount { }
+}
+
+namespace AQXeBR6TLLHGXHJyQ6A
+{
+}
+
+namespace Bu2xk6MfPPE4MUNDA5f
+{
+}
+
+namespace CdjgXoIvGY4MOW7Awah
+{
+}
+
+namespace Controllables.InvitationsMgmt
+{
+}
+
+namespace Core.Url
+{
+}
+
+namespace D8vfhW2tZT2MJ8XATMM
+{
+}
+
+namespace EBQgKSYcYEDDOt3GLWC
+{
+}
+
+namespace F2fpILr1oKc5CXRwkfU
+{
+}
+
+namespace FLmXHQRLjAk3u0eDRLg
+{
+}
+
+namespace FokNQNpGsshqdGkT6nJ
+{
+}
+
+namespace GVuTPQrk4wx2A6pitHi
+{
+}
+
+namespace GuiTest
+{
+}
+
+namespace Helper
+{
+}
+
+namespace KS4jD5Kfu21576JQC72
+{
+}
+
+namespace KT3vrrJ2vmfpZ7A7TZD
+{
+}
+
+namespace KjrhvtYvjpt0Apa01qT
+{
+}
+
+namespace LVwfP3NfxK3rdjhWnxy
+{
+}
+
+namespace Logging
+{
+}
+
+namespace LwI0QPEGypwJ78BEXs
+{
+}
+
+namespace Misc
+{
+}
+
+namespace NlqG4jFYr7kwOCqFeoC
+{
+}
+
+namespace Pjx6jPXNNG1I4mVbNE
+{
+}
+
+namespace QPOkTOyRTiPoc1Ny1XZ
+{
+}
+
+namespace UR3CssXfyealp2gRUX
+{
+}
+
+namespace UYj0gDCfCSfgJ4hiH4J
+{
+}
+
+namespace Up0jHrEtUOONXppNe0W
+{
+}
+
+namespace VFrZ9thmZ2hwGijTur7
+{
+}
+
+namespace VaFRWwYlnttD03tK3Tq
+{
+}
+
+namespace W2DQrbIYl9CDR2JQyGN
+{
+}
+
+namespace WbGoXHMkdmIwgso8Yg
+{
+}
+
+namespace WdS8SyEjmWWTkfy2Hxr
+{
+}
+
+namespace Xja6xuQrLx5GBBNk4oP
+{
+}
+
+namespace YNbLiO2kEy6aMFj4XLM
+{
+}
+
+namespace eBUltG2JU8XPcSWPVVC
+{
+}
+
+namespace fKn5gm6HdO0Aml4rhD7
+{
+}
+
+namespace fQdIrs3GTaOhAC8cihT
+{
+}
+
+namespace fXe64FEsLAndO4sSAVJ
+{
+}
+
+namespace fmxsCsoGlOYrf72mSaN
+{
+}
+
+namespace jbAeTipaKTZYnZvpvfv
+{
+}
+
+namespace kNKl2NEO3oNXLhgvTEg
+{
+}
+
+namespace lBOk2SaoBqdAdJgCR0c
+{
+}
+
+namespace mUHARazG7BZ9Jp4mvk
+{
+}
+
+namespace qVpdHSKbmfCWUSYiyfp
+{
+}
+
+namespace r3X8QbalLFXQkFHwkPw
+{
+}
+
+namespace riDoo6g3mKfl8Fkf7XH
+{
+}
+
+namespace stejMuEbO1AvBeV9BDW
+{
+}
+
+namespace tsRMSN2Ih3LYbYLFTM7
+{
+}
+
+namespace uMaSpuEpR1EX6q71OKrY
+{
+}
+
+namespace ueQ9VXFJWlX5je9mlrh
+{
+}
+
+namespace vbUIkjrFEMftPywbx4d
+{
+}
+
+namespace xJ7yEWXZFCqeriYe0va
+{
+}
+
+namespace xZ8iV52ycTTXV5fXGPr
+{
+}
+
+namespace ymSY1693WRPFVlvMpjr
+{
+}
+
+namespace z5mPo6E81a1HT6M4Rvr
+{
+}
+
+namespace zHpeNW4KbnWU2pVUFCA
+{
+}
+
+namespace zfmTcl1A2NZrW39GjGu
+{
+}
+
+namespace ValbeZa.ZendaRia.Controls.Board.Controllables.InvitationsMgmt { }
