@@ -961,3 +961,129 @@ namespace zfmTcl1A2NZrW39GjGu
 }
 
 namespace ValbeZa.ZendaRia.Controls.Board.Controllables.InvitationsMgmt { }
+
+namespace CoreSupport
+{
+    internal abstract class NodeBase
+    {
+        internal abstract bool Matches(NodeBase other);
+
+        internal abstract NodeBase Self();
+    }
+    internal class vmcljkuIKyk4Ke81DWlM { }
+}
+
+namespace zjPMFIWrQ1OnDvl9fEE
+{
+    internal interface IDocumentListenerBase { }
+}
+
+namespace P12HUhfLkSIB0UE1EHU
+{
+    internal class DeahFkfH4EwUs7QMjGr { }
+}
+
+namespace WTtWSFfFjRX52q1KdeC
+{
+    internal class LY4aiNfhKAw6A9T02pX { }
+}
+
+namespace QMMqGxfwEUJadsIgT49
+{
+    internal class DefaultProvider { }
+}
+
+namespace PnU4FKfegURkjxkVVNs
+{
+    internal class K61LLjfyBU8rapp8vOB { }
+}
+
+namespace DxDZf9fz8P7SbXEeAYF
+{
+    internal class Y83v5rf6CPvJd1bpavA { }
+}
+
+namespace m6OaBSWNkWVsEcuHC2q
+{
+    internal class C0p3boWqEHIBTDvi54m { }
+}
+
+namespace L3sBh3WvqfZyJ2qKpNy
+{
+    internal class o5sbGt3zgXy6dI691vR { }
+}
+
+namespace ayQeyEGA2JPkyN5UeNi
+{
+    internal class TradeItem { }
+}
+
+namespace Gu0alXjDhqULQx8aEQm
+{
+    internal class QeKWwwj87fLOt08Qub5 { }
+}
+
+namespace T0fwQI4qaaoByLAnVNt
+{
+    internal class nLhwpw4GiE2Wq0JwvuD { }
+}
+
+namespace Qxkx1pJ2wWkMaLOcQFi
+{
+    internal interface IApiClient { }
+}
+
+namespace QHXA8Zkz26aaiQofxtX
+{
+    internal class lvEd7ak6d8tHoSnMqJs { }
+}
+
+namespace tOnDl97ubXddTkFbyay
+{
+    internal class DLohPV7vgQuf38Dw3G1 { }
+}
+
+namespace PWIgrxkkKqHAkld4lZV
+{
+    internal class BrokerAccount { }
+}
+
+namespace w0t1fykuSTxpMKOsPeM
+{
+    internal class nWYVutkvnKDM7FcOx3N { }
+}
+
+namespace NdyUD67JDtMsyIOyTTt
+{
+    internal class JfJq6c7a1AcC9rL5k9V { }
+}
+
+namespace eQeUXB2LeWGhHliYjWR
+{
+    internal class AccountTradesList { }
+}
+
+namespace Qx6t9h2reoXwg28OvLp
+{
+    internal class xItDR12tcHvGe1UGDgZ { }
+}
+
+namespace ykqsH6Z5RcJZLiqbfrR
+{
+    internal class W4CB0eZrE5ZYEPN2uY2 { }
+}
+
+namespace gR3PGfZh3l5MvdqYmVE
+{
+    internal class h6YdvbZwMSIrG0sF67Z { }
+}
+
+namespace HD02XoSULZJXxDQPYO9
+{
+    internal class TRVkHOSn5PYKX4K79k6 { }
+}
+
+namespace SrlPpZ8GZgHy6qdj6pZ
+{
+    internal class kU7d5F8EhWktd3j42ib { }
+}
