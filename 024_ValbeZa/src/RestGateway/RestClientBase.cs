@@ -77,7 +77,7 @@ namespace RestGateway
             private static string ToValueString(object value)
             {
                 return value is DateTime date
-                    ? date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                    ? date.ToString("dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                     : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
