@@ -1087,3 +1087,24 @@ namespace SrlPpZ8GZgHy6qdj6pZ
 {
     internal class kU7d5F8EhWktd3j42ib { }
 }
+
+namespace PopupSessionControls
+{
+    internal class SessionEventArgs { }
+    internal class ParticipantInfo2 { }
+    internal class PopupBase { }
+    internal interface ISessionListener { }
+}
+
+namespace HgCvFXtmtPwcKObBT6r
+{
+    internal class ProfileService { }
+    internal class ControlContext { }
+}
+
+
+namespace XGEgf1vv2kUOQ2JakP4
+{
+}
+
+
