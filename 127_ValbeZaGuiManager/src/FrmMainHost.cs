@@ -236,7 +236,9 @@ namespace ValbeZa.GuiManager
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            var chart = _dockManager.DocumentManager.ActiveDocument?.Client as IChart;
+            // A chart group's document holds its charts: the visible one is the chart in front.
+            var client = _dockManager.DocumentManager.ActiveDocument?.Client;
+            var chart = client as IChart ?? (client as IChartGroup)?.Charts.FirstOrDefault(c => (c as Control)?.Visible == true);
             if (chart?.ChartGroup != null && chart.ChartGroup.ProcessHotKey(keyData, chart))
                 return true;
             if (chart?.Instrument != null && _core.TradingManager != null && _core.TradingManager.ProcessTradingKeys(keyData, chart.Instrument, _core.TimeFrame))

@@ -7,6 +7,7 @@ using ValbeZa.MarketplaceManager;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 
+using SettingsFormBase = MarketplaceSettings.ExchangeSettingsControl;
 namespace ExchangeSettings
 {
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.MarketplaceManager;
 using ValbeZa.Plugins;
 using System.Windows.Forms;
@@ -20,6 +21,11 @@ namespace MarketplaceSettings
         /// </summary>
         protected readonly TimeZoneInfo ExchangeTimeZone;
         protected readonly MarketplaceManager Marketplace;
+        /// <summary>
+        /// Told when the page's grid rows change before they are committed.
+        /// </summary>
+        protected EventHandler RowsChanged;
+        private ExchangeDescription[] exchanges = new ExchangeDescription[0];
 
         public ExchangeSettingsControl()
         {
@@ -27,9 +33,8 @@ namespace MarketplaceSettings
 
         public ExchangeSettingsControl(MarketplaceManager manager):this()
         {
-            // FindSystemTimeZoneById throws TimeZoneNotFoundException when the id is absent on the
-            // machine, which makes construction fail.
-            ExchangeTimeZone = TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
+            // Under Mono on Linux the zone stands under its IANA id only.
+            ExchangeTimeZone = MarketplaceManager.DelegateCache.FindTimeZone("W. Europe Standard Time") ?? MarketplaceManager.DelegateCache.FindTimeZone("Europe/Berlin");
             Marketplace = manager;
         }
 
@@ -70,6 +75,9 @@ namespace MarketplaceSettings
         /// </summary>
         public sealed override void SaveSettings(bool forceSave = true)
         {
+            Save(exchanges);
+            foreach (var exchange in exchanges)
+                Marketplace.SetExchangeDescription(exchange);
         }
 
         public override void VerifySettings()
@@ -79,10 +87,14 @@ namespace MarketplaceSettings
 
         public sealed override void LoadSettings()
         {
+            exchanges = Marketplace.ExchangeDescriptions.Where(d => d != null).Cast<ExchangeDescription>().ToArray();
+            LoadSettings(exchanges);
         }
 
         public override void ResetSettings()
         {
+            exchanges = Marketplace.GetDefaultSettings().ToArray();
+            LoadSettings(exchanges);
         }
     }
 }

@@ -10,6 +10,7 @@ using ValbeZa.MarketplaceManager;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
 
+using ExchangeSettingsControlBase = MarketplaceSettings.ExchangeSettingsControl;
 namespace App.Exchanges.Settings
 {
     /// <summary>
