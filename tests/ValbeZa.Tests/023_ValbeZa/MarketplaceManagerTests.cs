@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using Xunit;
@@ -69,6 +70,25 @@ namespace ValbeZa.Tests.MarketplaceManager
             Assert.Null(instrument.ExchangeDescription);
             Assert.True(_core.MarketplaceManager.IsMarketOpen(instrument, Tokyo(3, 0, day: 18)));
             Assert.False(_core.MarketplaceManager.IsToFlatten(Exchanges.Kiev, Tokyo(3, 0)));
+        }
+
+        [Fact]
+        public void ExchangeSettingsPageSavesAnEditedScheduleThatTheNextStartReadsBack()
+        {
+            var marketplace = (global::ValbeZa.MarketplaceManager.MarketplaceManager)_core.MarketplaceManager;
+            var pageType = marketplace.GetType().Assembly.GetType("ExchangeSettings.ExchangeDescriptionForm", true);
+            using (var page = (GuiSettingsBaseControl)Activator.CreateInstance(pageType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { marketplace }, null))
+            {
+                page.LoadSettings();
+                // The page's grid is bound to the descriptions it loaded: an edit of Tokyo's flatten time lands in the bound row.
+                var tokyo = (global::ValbeZa.MarketplaceManager.ExchangeDescription)marketplace.GetExchangeDescription(Exchanges.Tse);
+                tokyo.FlattenPositions = new DateTime(1, 1, 1, 14, 0, 0);
+                page.SaveSettings();
+            }
+
+            var next = new ACore();
+            next.Load(new[] { "-u", Path.Combine(_root, "User"), "-d", Path.Combine(_root, "Data"), "-s" });
+            Assert.True(next.MarketplaceManager.IsToFlatten(Exchanges.Tse, Tokyo(14, 10)));
         }
     }
 }

@@ -12,7 +12,8 @@ namespace ValbeZa.Tests.KeyboardManager
     {
         /// <summary>
         /// F2 set as the trading category's Buy Market key: pressed on the main window with a chart in
-        /// front, it buys the chart's instrument on the simulation account at the current price.
+        /// front (in the chart group that File > Create 'Chart' opens), it buys the chart's instrument on
+        /// the simulation account at the current price.
         /// </summary>
         [Fact]
         public void HotKeyRunsItsCommandOnTheMainWindow()
@@ -25,7 +26,8 @@ namespace ValbeZa.Tests.KeyboardManager
                 TradingManagerTests.ConnectPaper(core, instrument, 100);
 
                 core.KeyboardManager.ChangeKeyAction(core.TradingManager.TradingKeyboardCategory, Keys.F2, (int)TradingActions.BuyMarket, "Buy Market", true);
-                core.GuiManager.HostManager.CreateChart(instrument);
+                ((ValbeZa.GuiManager.FrmMainHost)core.GuiManager.MainWindow).CreateSingleTabChartGroup(instrument);
+                Application.DoEvents();
                 var key = Message.Create(core.GuiManager.MainWindow.Handle, 0x100, (IntPtr)Keys.F2, IntPtr.Zero);
                 core.GuiManager.MainWindow.PreProcessMessage(ref key);
                 position = core.TradingManager.GetOpenedPositions().SingleOrDefault();
