@@ -23,7 +23,21 @@ namespace ValbeZa.CorrelationMatrix {
 		/// Rebuilds a workspace item from saved state. The states map is keyed by int.
 		/// </summary>
 		public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states) =>
-			state is CorrelationMatrixWorkspaceItemState matrixState ? new CorrelationMatrixControl(Core, matrixState) : null;
+			control = state is CorrelationMatrixWorkspaceItemState matrixState ? new CorrelationMatrixControl(Core, matrixState) : null;
+
+		private CorrelationMatrixControl control;
+
+		/// <summary>
+		/// The matrix window, while it is open, is kept with the workspace and opened again at the next start.
+		/// </summary>
+		public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates) =>
+			control?.FindForm() == null ? null : control.Save(guiStates);
+
+		public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+		{
+			if (Restore(state as WorkspaceItemState, states) is CorrelationMatrixControl matrix)
+				Core.GuiManager?.HostManager?.AddControl(matrix, Name, Name);
+		}
 
 		#region task related
 

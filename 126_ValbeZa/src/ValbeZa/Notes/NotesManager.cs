@@ -78,6 +78,20 @@ namespace ValbeZa.Notes
             return null;
         }
 
+        /// <summary>
+        /// The notes window, while it is open, is kept with the workspace and opened again at the next start.
+        /// </summary>
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            return _control?.FindForm() == null ? null : _control.Save(guiStates);
+        }
+
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            if (Restore(state as WorkspaceItemState, states) is NotesControl control)
+                Core.GuiManager?.HostManager?.AddControl(control, "Notes", "Notes");
+        }
+
         internal void RegisterControl(NotesControl control)
         {
             _control = control;
