@@ -63,5 +63,22 @@ namespace ValbeZa.Tests.Notes
                 }
             }
         }
+
+        /// <summary>
+        /// The notes window opened from File > Notes is kept with the workspace when the program closes and is
+        /// open again at the next start.
+        /// </summary>
+        [Fact]
+        public void NotesWindowOpensAgainAtTheNextStart()
+        {
+            GuiManager.GuiManagerTests.RunProgramIn(_root, core =>
+                ((Form)core.GuiManager.MainWindow).MainMenuStrip.Items.OfType<ToolStripMenuItem>().First()
+                    .DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick());
+
+            var reopened = false;
+            GuiManager.GuiManagerTests.RunProgramIn(_root, core =>
+                reopened = ((ValbeZa.GuiManager.FrmMainHost)core.GuiManager.MainWindow).SubItems.Any(item => item.GetType().Name == "NotesControl"));
+            Assert.True(reopened);
+        }
     }
 }
