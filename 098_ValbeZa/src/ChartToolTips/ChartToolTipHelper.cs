@@ -73,7 +73,7 @@ namespace ChartToolTips
 			text.AppendLine("Low: " + candleBar.Low.ToString(format));
 			text.AppendLine("Close: " + candleBar.Close.ToString(format));
 			// The last bar is still forming: the last price of the instrument stands beside it.
-			double? lastPrice = barIndex == chart.MarketChart.MasterDataChart.Count - 1 && instrument != null ? GetLastPrice(chart.Core?.RealtimeManager?.GetLastQuote(instrument)) : null;
+			double? lastPrice = barIndex == chart.MarketChart.MasterDataChart.Count - 1 && instrument != null ? GetLastPrice(chart.ChartCore?.RealtimeManager?.GetLastQuote(instrument)) : null;
 			if (lastPrice != null)
 				text.AppendLine("Last: " + lastPrice.Value.ToString(format));
 			return text.ToString();

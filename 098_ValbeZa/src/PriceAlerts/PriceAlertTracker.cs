@@ -43,7 +43,7 @@ namespace PriceAlerts
 
         public IPriceAlert CreateAlert(double price)
         {
-            var manager = chart.Core?.AlertManager;
+            var manager = chart.ChartCore?.AlertManager;
             if (manager == null || chart.Instrument == null)
                 return null;
             // The last close is the price the alert has seen, so it fires when a quote crosses its price from there.
@@ -143,13 +143,13 @@ namespace PriceAlerts
 
         private void EditLine(ChartPriceAlert line)
         {
-            chart.Core?.AlertManager?.GuiHandler?.ShowEditPriceAlert(chart, WrapAlert(line));
+            chart.ChartCore?.AlertManager?.GuiHandler?.ShowEditPriceAlert(chart, WrapAlert(line));
         }
 
         private void ApplyLineAction(ChartPriceAlert line, ChartPanel panel, ChartPriceAlert.ActionType actionType)
         {
             var alert = WrapAlert(line);
-            var manager = chart.Core?.AlertManager;
+            var manager = chart.ChartCore?.AlertManager;
             if (alert == null || manager == null)
                 return;
             switch (actionType)

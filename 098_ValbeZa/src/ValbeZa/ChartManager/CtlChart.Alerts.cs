@@ -20,7 +20,7 @@ namespace ValbeZa.ChartManager
         private ChartToolTipHelper _toolTips;
         private double _menuPrice = double.NaN;
 
-        internal ICore Core { get { return _core; } }
+        internal ICore ChartCore { get { return _core; } }
 
         internal MarketChart MarketChart { get { return _chart; } }
 
