@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -12,13 +13,10 @@ namespace ValbeZa.Custom
     public class ADX : Indicator
     {
 		#region Variables
-		/// <summary>
-		/// The default of 10 is held here, but the Period property neither returns nor stores it;
-		/// reads always give 0 and assignments are discarded.
-		/// </summary>
 		private int _Period = 10;
 		/// <summary>
-		/// These working series are declared but never assigned, so they stay null throughout.
+		/// The working series: the Wilder sums of the true range (ATR) and of the up and down moves, and the
+		/// directional index (DX) that the ADX smooths.
 		/// </summary>
 		private DataSeries ADXCalc;
 		private DataSeries ATR;
@@ -31,17 +29,17 @@ namespace ValbeZa.Custom
         [InputParameter]
         [Description("Historical Periods")]
 		public int Period
-		{ get { return 0; } set { } }
+		{ get { return _Period; } set { _Period = value; } }
 
         /// <summary>
         /// Hidden from the property grid and XML serialization because it is an output series, not
-        /// a setting; it always returns null.
+        /// a setting.
         /// </summary>
         [Browsable(false)]
         [XmlIgnore()]
         public DataSeries ADXSeries
         {
-            get { return null; }
+            get { return Outputs[0]; }
         }
 
         /// <summary>
@@ -104,6 +102,12 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+			Add(new OutputDescriptor(Color.Blue, "ADX"));
+			IsOverlay = false;
+			ADXCalc = new DataSeries(this);
+			ATR = new DataSeries(this);
+			DMDownCalc = new DataSeries(this);
+			DMUpCalc = new DataSeries(this);
 		}
 		#endregion
 		/// <summary>
@@ -111,6 +115,24 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+			if (ProcessingBarIndex == 0)
+			{
+				ATR.Set(High[0] - Low[0]);
+				DMUpCalc.Set(0);
+				DMDownCalc.Set(0);
+				ADXSeries.Set(50);
+				return;
+			}
+			// Wilder's directional movement: only the larger of the up and the down move counts.
+			double up = High[0] - High[1], down = Low[1] - Low[0];
+			double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
+			ATR.Set(ATR[1] - ATR[1] / Period + tr);
+			DMUpCalc.Set(DMUpCalc[1] - DMUpCalc[1] / Period + (up > down && up > 0 ? up : 0));
+			DMDownCalc.Set(DMDownCalc[1] - DMDownCalc[1] / Period + (down > up && down > 0 ? down : 0));
+			double diPlus = ATR[0] == 0 ? 0 : 100 * DMUpCalc[0] / ATR[0];
+			double diMinus = ATR[0] == 0 ? 0 : 100 * DMDownCalc[0] / ATR[0];
+			ADXCalc.Set(diPlus + diMinus == 0 ? 0 : 100 * Math.Abs(diPlus - diMinus) / (diPlus + diMinus));
+			ADXSeries.Set(((Period - 1) * ADXSeries[1] + ADXCalc[0]) / Period);
 		}
 
 		/// <summary>

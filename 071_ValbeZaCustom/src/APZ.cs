@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -6,19 +8,16 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.Custom
 {
-    /// <summary>
-    /// Both band series currently return null, so consumers must check before plotting.
-    /// </summary>
     [Description("This is a technical indicator developed by Lee Leibfarth in 2006. The Adaptive Price Zone is a volatility-based indicator shown as a set of bands laid over a price chart. The APZ, which is particularly useful in non-trending, choppy markets, was developed with the aim of helping traders to find potential turning points in the markets. The APZ is based on a short-term, double-smoothed EMA that reacts rapidly to price changes with reduced lag. It works in the following way: the bands create a channel that envelopes the average price and tracks price changes. If the price crosses over the upper band of the zone, this creates an opportunity for the trader to trade a reversal. For the lower band, the reverse is true.")]
     public class APZ : Indicator
     {
 		#region Variables
 		/// <summary>
-		/// Defaults of 4.5 for the band percentage and 20 bars; the BandPct and Period properties
-		/// do not expose them, reading 0 and dropping assignments.
+		/// Defaults of 4.5 for the band percentage and 20 bars.
 		/// </summary>
 		private double _BandPct = 4.5;
 		private int _Period = 20;
+		private DataSeries _range;
 		#endregion
 
 		#region Properties
@@ -39,7 +38,7 @@ namespace ValbeZa.Custom
 			// settings.
 			get
 			{
-				return null;
+				return Outputs[1];
 			}
 		}
 
@@ -55,24 +54,20 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return null;
+				return Outputs[0];
 			}
 		}
 		#endregion
 
-        /// <summary>
-        /// Declared as an input parameter, so it appears in the settings dialog even though the
-        /// value set there is not kept.
-        /// </summary>
         [InputParameter]
         [Description("Deviation")]
 		public double BandPct
-		{ get { return 0; } set { } }
+		{ get { return _BandPct; } set { _BandPct = value; } }
 
         [InputParameter]
         [Description("Count of historical bars")]
 		public int Period
-		{ get { return 0; } set { } }
+		{ get { return _Period; } set { _Period = value; } }
 
 		/// <summary>
 		/// Private and always 0; nothing shown reads it.
@@ -100,6 +95,9 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+			Add(new OutputDescriptor(Color.Blue, "Upper"));
+			Add(new OutputDescriptor(Color.Blue, "Lower"));
+			_range = new DataSeries(this);
 		}
 		#endregion
 		/// <summary>
@@ -107,6 +105,14 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+			// The bands stand BandPct double-smoothed bar ranges around the double-smoothed close, both smoothed
+			// over the square root of Period bars (20 gives 4).
+			int period = (int)Math.Round(Math.Sqrt(Period));
+			_range.Set(High[0] - Low[0]);
+			double middle = EMA(EMA(Close, period), period)[0];
+			double offset = BandPct * EMA(EMA(_range, period), period)[0];
+			Upper.Set(middle + offset);
+			Lower.Set(middle - offset);
 		}
 		#endregion
     }

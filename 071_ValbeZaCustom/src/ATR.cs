@@ -39,6 +39,7 @@ namespace ValbeZa.Custom
         {
             Add(new OutputDescriptor(Color.Gray, "TR"));
             Add(new OutputDescriptor(Color.Red, "ATR"));
+            IsOverlay = false;
         }
 
         protected override void OnCalculate()

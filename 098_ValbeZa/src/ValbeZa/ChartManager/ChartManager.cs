@@ -112,6 +112,7 @@ namespace ValbeZa.ChartManager
             foreach (var chart in _charts.OfType<CtlChart>().Where(c => c.HistoryRequest?.Instrument != null))
                 (chart.ChartGroup == null ? state.Charts : state.GroupCharts).Add(new ChartManagerWorkspaceItemState.OpenChart
                 {
+                    Id = chart.Id,
                     Symbol = chart.HistoryRequest.Instrument.Symbol,
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
                     PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
@@ -129,8 +130,11 @@ namespace ValbeZa.ChartManager
             foreach (var chart in (state as ChartManagerWorkspaceItemState)?.Charts ?? new List<ChartManagerWorkspaceItemState.OpenChart>())
             {
                 var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
-                if (instrument != null)
-                    ((CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount))).RestoreDrawings(chart.Drawings, chart.TrendLines);
+                if (instrument == null)
+                    continue;
+                var restored = (CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
+                restored.Id = chart.Id ?? restored.Id;
+                restored.RestoreDrawings(chart.Drawings, chart.TrendLines);
             }
             // The groups' charts may stand already or come later (a tab loads its charts when first selected).
             _groupChartDrawings = ((state as ChartManagerWorkspaceItemState)?.GroupCharts ?? new List<ChartManagerWorkspaceItemState.OpenChart>()).ToList();

@@ -27,6 +27,12 @@ namespace ValbeZa.ChartManager
 
         public class OpenChart
         {
+            /// <summary>
+            /// The chart's id, which its own price alerts name.
+            /// </summary>
+            [XmlAttribute]
+            public string Id { get; set; }
+
             [XmlAttribute]
             public string Symbol { get; set; }
 

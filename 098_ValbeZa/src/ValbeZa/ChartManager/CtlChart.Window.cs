@@ -41,7 +41,21 @@ namespace ValbeZa.ChartManager
             HistoryRequest = request;
         }
 
-        public string Id { get; set; } = Guid.NewGuid().ToString();
+        private string _id = Guid.NewGuid().ToString();
+
+        /// <summary>
+        /// The chart's id (kept in the workspace); the chart shows the price alerts that name it.
+        /// </summary>
+        public string Id
+        {
+            get { return _id; }
+            set
+            {
+                _id = value;
+                if (_alertManager != null)
+                    _priceAlertTracker.SetAlerts(_alertManager.PriceAlerts.ToList());
+            }
+        }
 
         #region IChart
 
