@@ -56,6 +56,7 @@ namespace ValbeZa.Custom
             Add(new OutputDescriptor(System.Drawing.Color.Blue, "Loss"));
             
             OutputDescriptors[0].Pen = new Pen(Color.FromArgb(255, 0, 0, 255), 3);
+            IsOverlay = false;
         }
 
         protected override void OnCalculate()

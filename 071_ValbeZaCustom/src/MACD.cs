@@ -38,6 +38,7 @@ namespace ValbeZa.Custom
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "MACD"));
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, "Avg"));
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "Diff"));
+            IsOverlay = false;
         }
 
         #endregion

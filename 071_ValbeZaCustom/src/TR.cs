@@ -26,6 +26,7 @@ namespace ValbeZa.Custom
         protected override void OnInit()
         {
             Add(new OutputDescriptor(Color.Gray, "TR"));
+            IsOverlay = false;
         }
 
         protected override void OnCalculate()
