@@ -99,26 +99,31 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
-        /// A chart keeps its id in the workspace, so its own alert is on it again when the workspace is restored.
+        /// A chart keeps its id in the workspace, so its own alert is on it again when the workspace is restored, a
+        /// chart of a chart group too (the group opens it again itself).
         /// </summary>
         [Fact]
         public void ChartsOwnAlertIsOnItAgainAfterTheWorkspaceIsRestored()
         {
-            var manager = new ValbeZa.ChartManager.ChartManager();
-            manager.Init(_core.Object);
-            var chart = OpenChart(manager);
-            AddPriceAlert(Market(chart));
-            var state = manager.SavePluginWorkspaceState(null);
-            ((IDisposable)chart).Dispose();
-
-            manager.RestorePluginState(state, null);
-            var restored = manager.AllCharts.Single();
-            using ((IDisposable)restored)
+            foreach (var grouped in new[] { false, true })
             {
-                var market = Market(restored);
-                for (var wait = DateTime.Now.AddSeconds(20); (market.Panels.Count == 0 || !market.MainPanel.Objects.OfType<ChartPriceAlert>().Any()) && DateTime.Now < wait; System.Threading.Thread.Sleep(10))
-                    Application.DoEvents();
-                Assert.Equal(alerts.PriceAlerts.Single().Price, market.MainPanel.Objects.OfType<ChartPriceAlert>().Single().Price);
+                var manager = new ValbeZa.ChartManager.ChartManager();
+                manager.Init(_core.Object);
+                var chart = OpenChart(manager);
+                chart.ChartGroup = grouped ? new Mock<IChartGroup>().Object : null;
+                AddPriceAlert(Market(chart));
+                var state = manager.SavePluginWorkspaceState(null);
+                ((IDisposable)chart).Dispose();
+
+                manager.RestorePluginState(state, null);
+                var restored = grouped ? OpenChart(manager) : manager.AllCharts.Single();
+                using ((IDisposable)restored)
+                {
+                    var market = Market(restored);
+                    for (var wait = DateTime.Now.AddSeconds(20); (market.Panels.Count == 0 || !market.MainPanel.Objects.OfType<ChartPriceAlert>().Any()) && DateTime.Now < wait; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                    Assert.Equal(alerts.PriceAlerts.Last().Price, market.MainPanel.Objects.OfType<ChartPriceAlert>().Single().Price);
+                }
             }
         }
     }

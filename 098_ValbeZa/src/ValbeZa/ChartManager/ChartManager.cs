@@ -145,7 +145,7 @@ namespace ValbeZa.ChartManager
         private List<ChartManagerWorkspaceItemState.OpenChart> _groupChartDrawings = new List<ChartManagerWorkspaceItemState.OpenChart>();
 
         /// <summary>
-        /// Gives a chart the drawings kept for a group's chart of its instrument and time frame, once.
+        /// Gives a chart the id and drawings kept for a group's chart of its instrument and time frame, once.
         /// </summary>
         private void RestoreGroupChartDrawings(CtlChart chart)
         {
@@ -155,6 +155,7 @@ namespace ValbeZa.ChartManager
             if (kept == null)
                 return;
             _groupChartDrawings.Remove(kept);
+            chart.Id = kept.Id ?? chart.Id;
             chart.RestoreDrawings(kept.Drawings, kept.TrendLines);
         }
 
