@@ -31,6 +31,13 @@ namespace ValbeZa.Plugins
         /// Time frame this one is built from.
         /// </summary>
         ITimeFrame RootTimeFrame { get; }
+
+        /// <summary>
+        /// The parameters must be updated for an instrument before bars are built (see UpdateAsync).
+        /// </summary>
+        bool NeedsUpdate { get; }
+
+        System.Threading.Tasks.Task UpdateAsync(IInstrument instrument);
         
         bool Greater(ITimeFrame tf);
         bool Smaller(ITimeFrame tf);

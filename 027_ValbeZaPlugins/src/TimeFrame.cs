@@ -175,6 +175,12 @@ namespace ValbeZa.Plugins
 		[Browsable(false)]
 		public ITimeFrame RootTimeFrame { get { return Value == 1 ? this : new TimeFrame(Periodicity, 1); } }
 
+		[Browsable(false)]
+		[XmlIgnore]
+		public bool NeedsUpdate { get { return Parameters.NeedsUpdate; } }
+
+		public System.Threading.Tasks.Task UpdateAsync(IInstrument instrument) { return Parameters.UpdateAsync(instrument); }
+
 		object ICloneable.Clone()
 		{
 			return Clone();

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.API;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Bars;
+using ValbeZa.Plugins.TimeFrames;
 using System.Threading;
 using ValbeZa.Helper.Cache;
 using System.Diagnostics;
@@ -624,8 +626,7 @@ namespace ValbeZa.HistoryManager
 
         public bool IsHistoryRequestSupported(IInstrument instrument, ITimeFrame timeFrame)
         {
-            // Bars that are not built on time have no builder here.
-            return timeFrame != null && !timeFrame.IsEmpty && !timeFrame.IsNtb && GetCurrentHistoryDatafeed(instrument) != null;
+            return timeFrame != null && !timeFrame.IsEmpty && GetCurrentHistoryDatafeed(instrument) != null;
         }
 
         #endregion
@@ -743,9 +744,11 @@ namespace ValbeZa.HistoryManager
                     return;
                 }
 
-                // The datafeed is asked for what it serves (e.g. minutes for an hourly request);
-                // that is what the database keeps, and the requested bars are built from it.
-                requestData.DatafeedRequest = requestData.DatafeedHistory.ConvertToSupportedRequest(request.Clone()) ?? request;
+                // The datafeed is asked for what it serves (e.g. minutes for an hourly request, the
+                // source bars of a Renko one); that is what the database keeps, and the requested
+                // bars are built from it.
+                var regular = request.TimeFrame.BarTypeDescriptor.ConvertToRegularRequest(request.Clone());
+                requestData.DatafeedRequest = requestData.DatafeedHistory.ConvertToSupportedRequest(regular) ?? regular;
                 requestData.DatafeedRequestParts = new Queue<DatafeedHistoryRequest>(
                     request.ReloadHistory
                         ? HistoryStore.Split(requestData.DatafeedRequest, default(DataRange))
@@ -892,10 +895,34 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         internal static BarStore BuildBars(DatafeedHistoryRequest request, IEnumerable<Bar> bars)
         {
-            var builder = new TimeBasedBarBuilder(request.Instrument, request.TimeFrame);
+            var builder = CreateBarBuilder(request.Instrument, request.TimeFrame);
             foreach (var bar in bars.OrderBy(b => b.Timestamp))
                 builder.Add(bar);
             return (BarStore)builder.BarStore;
+        }
+
+        /// <summary>
+        /// The builder of the time frame's bars: its bar type's, or that of its tick, volume, range
+        /// or reversal periodicity, or the time-based one.
+        /// </summary>
+        internal static IBarBuilder CreateBarBuilder(IInstrument instrument, ITimeFrame timeFrame)
+        {
+            // Regular time frames carry no parameters of their own (see the time frame factory's keys).
+            if (!timeFrame.Parameters.GetType().IsNested && !(timeFrame.Parameters is RegularTimeFrameParameters))
+                return timeFrame.BarTypeDescriptor.CreateBarBuilder(instrument, timeFrame);
+            switch (timeFrame.RootTimeFrame.Periodicity)
+            {
+                case DatafeedHistoryPeriodicity.Tick:
+                    return timeFrame.Value > 1 ? new TickBarBuilder(instrument, timeFrame) : (IBarBuilder)new TimeBasedBarBuilder(instrument, timeFrame);
+                case DatafeedHistoryPeriodicity.Volume:
+                    return new VolumeBarBuilder(instrument, timeFrame);
+                case DatafeedHistoryPeriodicity.Range:
+                    return new RangeBarBuilder(instrument, timeFrame);
+                case DatafeedHistoryPeriodicity.Reversal:
+                    return new ReversalBarBuilder(instrument, timeFrame);
+                default:
+                    return new TimeBasedBarBuilder(instrument, timeFrame);
+            }
         }
 
         private void LogMessage(string message, SeverityLevel severity)

@@ -71,7 +71,7 @@ namespace ValbeZa.Plugins.TimeFrames
 
         public override string ToString()
         {
-            return this.ToParametersString(Core.Instance.Settings.Culture);
+            return this.ToParametersString(System.Globalization.CultureInfo.CurrentCulture);
         }
 
         #endregion

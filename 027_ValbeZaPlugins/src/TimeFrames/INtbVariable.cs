@@ -46,5 +46,17 @@ namespace ValbeZa.Plugins.TimeFrames
         bool NeedsUpdate { get; }
 
         string ToString(IFormatProvider formatProvider);
+
+        /// <summary>
+        /// The kind of the variable, as the time frame parameters set and show it.
+        /// </summary>
+        NtbVariableType Type { get; set; }
+
+        /// <summary>
+        /// The value as set; the parameters' strings show it.
+        /// </summary>
+        double DefaultValue { get; }
+
+        new INtbVariable Clone();
     }
 }

@@ -54,7 +54,7 @@ namespace ValbeZa.Plugins.TimeFrames
         public NtbVariableType ReversalType
         {
             get { return (NtbVariableType)Reversal.Type; }
-            set { Reversal.Type = (NtbVariableSpecialType)value; }
+            set { Reversal.Type = value; }
         }
 
         #endregion
@@ -125,7 +125,7 @@ namespace ValbeZa.Plugins.TimeFrames
 
         public override string ToString()
         {
-            return this.ToParametersString(Core.Instance.Settings.Culture);
+            return this.ToParametersString(System.Globalization.CultureInfo.CurrentCulture);
         }
 
         #endregion

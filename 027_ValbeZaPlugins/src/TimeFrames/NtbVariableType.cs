@@ -17,5 +17,11 @@ namespace ValbeZa.Plugins.TimeFrames
         Points,
         [EnumDisplayName(@"Not set")]
         NotSet,
+        [EnumDisplayName(@"Percent")]
+        Percent,
+        [EnumDisplayName(@"Pip")]
+        Pip,
+        [EnumDisplayName(@"Number")]
+        Number,
     }
 }

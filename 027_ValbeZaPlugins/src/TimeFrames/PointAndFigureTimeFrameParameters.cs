@@ -51,7 +51,7 @@ namespace ValbeZa.Plugins.TimeFrames
         public NtbVariableType BoxSizeType
         {
             get { return (NtbVariableType)BoxSize.Type; }
-            set { BoxSize.Type = (NtbVariableSpecialType)value; }
+            set { BoxSize.Type = value; }
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace ValbeZa.Plugins.TimeFrames
         {
             // Calls this class's own ToParametersString with the platform culture, so the text is
             // the box size alone.
-            return this.ToParametersString(Core.Instance.Settings.Culture);
+            return this.ToParametersString(System.Globalization.CultureInfo.CurrentCulture);
         }
 
         #endregion

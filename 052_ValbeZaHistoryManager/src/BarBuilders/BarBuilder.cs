@@ -33,7 +33,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
         /// <summary>
         /// The last bar is still forming: a later bar, quote or tick may change it.
         /// </summary>
-        public bool HasPartialBar => BarStore.Count > 0;
+        public virtual bool HasPartialBar => BarStore.Count > 0;
 
         protected Bar LastBar => BarStore.Count == 0 ? null : BarStore[BarStore.Count - 1];
 
@@ -117,7 +117,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
             return new Bar(time, open, Math.Max(open, price), Math.Min(open, price), price, volume);
         }
 
-        public void Clear()
+        public virtual void Clear()
         {
             BarStore.Clear();
         }
@@ -125,14 +125,14 @@ namespace ValbeZa.HistoryManager.BarBuilders
         /// <summary>
         /// The builder keeps no state beside its store's last bar.
         /// </summary>
-        public void RecalculateState()
+        public virtual void RecalculateState()
         {
         }
 
         /// <summary>
         /// Drops a last bar that lies in the future.
         /// </summary>
-        public void RemoveProjectionBar()
+        public virtual void RemoveProjectionBar()
         {
             if (LastBar != null && LastBar.Timestamp > DateTime.Now)
                 BarStore.RemoveAt(BarStore.Count - 1);
@@ -154,7 +154,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
             TransferFrom(barStore, startIndex);
         }
 
-        public void RemoveRange(int index, int count)
+        public virtual void RemoveRange(int index, int count)
         {
             BarStore.RemoveRange(index, count);
         }

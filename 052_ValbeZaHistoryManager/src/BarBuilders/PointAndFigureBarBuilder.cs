@@ -18,36 +18,69 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		private readonly INtbVariable _cellSize;
 		private readonly int _reversalSteps;
 
+		/// <summary>
+		/// The forming column's first box and its extreme (top of a rising column, bottom of a falling one).
+		/// </summary>
 		private double _open;
 		private double _high;
 		private bool _isRising;
 		private bool _historyIsCompleted;
 
 		/// <summary>
-		/// Always 0, so any arithmetic on the cell size sees a zero cell.
+		/// Each bar is a column of boxes: rising columns go up from their open, falling ones down; a
+		/// column turns when the price goes the reversal's boxes against it.
 		/// </summary>
-		private double CellSize { get { return 0; } }
+		public PointAndFigureBarBuilder(IInstrument instrument, ITimeFrame timeFrame, PointAndFigureTimeFrameParameters parameters)
+			: base(instrument, timeFrame, parameters.SourceTimeFrame)
+		{
+			_cellSize = parameters.BoxSize;
+			_reversalSteps = Math.Max(1, parameters.ReversalAmount);
+		}
+
+		private double CellSize { get { return _cellSize.RawValue > 0 ? _cellSize.RawValue : _cellSize.Value; } }
+
+		private double Reversal { get { return CellSize * _reversalSteps; } }
 
 		/// <summary>
-		/// Always 0, whatever the reversal step count.
-		/// </summary>
-		private double Reversal { get { return 0; } }
-
-		/// <summary>
-		/// Always true: this builder reports a partial bar, unlike the line break builder.
+		/// The last column still grows.
 		/// </summary>
 		public override bool HasPartialBar { get { return true; } }
 
+		/// <summary>
+		/// The first column starts at the price; a new one a box beyond the last column's extreme,
+		/// against its direction.
+		/// </summary>
 		protected override void Init(IBar bar, DateTime? refPoint = null)
 		{
+			if (BarStore.Count == 0)
+			{
+				_open = _high = bar.Close;
+				_isRising = true;
+				SetCurrentBar(bar.Time, _open, _high, _high, _high, bar.Volume, false);
+				return;
+			}
+			var cell = CellSize;
+			_isRising = !_isRising;
+			_open = _isRising ? _high + cell : _high - cell;
+			var boxes = Math.Floor(Math.Abs(bar.Close - _high) / cell + 1e-9);
+			_high = _isRising ? _high + boxes * cell : _high - boxes * cell;
+			SetCurrentBar(bar.Time, _open, Math.Max(_open, _high), Math.Min(_open, _high), _high, bar.Volume, false);
 		}
 
 		public override void Clear()
 		{
+			base.Clear();
+			_open = _high = 0;
 		}
 
 		public override void RecalculateState()
 		{
+			var last = LastBar;
+			if (last == null)
+				return;
+			_open = last.Open;
+			_high = last.Close;
+			_isRising = last.Close >= last.Open;
 		}
 
 		public override void RemoveProjectionBar()
@@ -56,17 +89,17 @@ namespace ValbeZa.HistoryManager.BarBuilders
 
 		protected override bool Continue(IBar bar)
 		{
-			return true;
+			return Continue(bar.Time, bar.Close, bar.Volume);
 		}
 
 		protected override bool Continue(Level1Quote quote)
 		{
-			return true;
+			return Continue(quote.Timestamp, quote.LastPrice, 0);
 		}
 
 		protected override bool Continue(DatafeedTickData tick)
 		{
-			return true;
+			return Continue(tick.Timestamp, tick.Price, tick.Volume);
 		}
 
 		/// <summary>
@@ -74,14 +107,27 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		public override bool WillCreateNewBar(Level1Quote quote)
 		{
-			// Always true: every quote is treated as starting a new bar.
-			return true;
+			return LastBar == null || (_isRising ? quote.LastPrice <= _high - Reversal : quote.LastPrice >= _high + Reversal);
 		}
 
 		#region Continue
 
+		/// <summary>
+		/// Extends the column by whole boxes; says false when the price turns it.
+		/// </summary>
 		private bool Continue(DateTime nextDate, double close, long volume)
 		{
+			var cell = CellSize;
+			var boxes = Math.Floor(Math.Abs(close - _high) / cell + 1e-9);
+			var single = _open == _high;
+			if (single && boxes >= 1)
+				_isRising = close > _high;
+			else if (boxes >= _reversalSteps && (_isRising ? close < _high : close > _high))
+				return false;
+			if (boxes >= 1 && (_isRising ? close > _high : close < _high))
+				_high = _isRising ? _high + boxes * cell : _high - boxes * cell;
+			var bar = LastBar;
+			SetCurrentBar(nextDate, _open, Math.Max(_open, _high), Math.Min(_open, _high), _high, bar.Volume + volume, true);
 			return true;
 		}
 
@@ -91,6 +137,17 @@ namespace ValbeZa.HistoryManager.BarBuilders
 
 		private void SetCurrentBar(DateTime nextDate, double open, double high, double low, double close, long volume, bool useForCurrentBar)
 		{
+			if (!useForCurrentBar)
+			{
+				BarStore.Add(new Bar(nextDate, open, high, low, close, volume));
+				return;
+			}
+			var bar = LastBar;
+			bar.Open = open;
+			bar.High = high;
+			bar.Low = low;
+			bar.Close = close;
+			bar.Volume = volume;
 		}
 
 		#endregion

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 using ValbeZa.API;
-using ValbeZa.Base;
-using ValbeZa.Base.BarBuilder;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Bars;
 using ValbeZa.Plugins.TimeFrames;
@@ -16,23 +14,33 @@ namespace ValbeZa.HistoryManager.BarBuilders
 	/// </summary>
 	internal sealed class RangeBarBuilder : BarBuilder
 	{
+		/// <summary>
+		/// A bar spans at most the time frame's value in ticks of the instrument.
+		/// </summary>
+		public RangeBarBuilder(IInstrument instrument, ITimeFrame timeFrame) : base(instrument, timeFrame)
+		{
+		}
+
+		private double Range => TimeFrame.Value * Instrument.TickSize;
+
 		protected override void Init(IBar bar, DateTime? refPoint = null)
 		{
+			BarStore.Add(new Bar(bar.Time, bar.Close, bar.Close, bar.Close, bar.Close, bar.Volume));
 		}
 
 		protected override bool Continue(IBar bar)
 		{
-			return true;
+			return Continue(bar.Time, bar.Close, bar.Volume);
 		}
 
 		protected override bool Continue(Level1Quote quote)
 		{
-			return true;
+			return Continue(quote.Timestamp, quote.LastPrice, 0);
 		}
 
 		protected override bool Continue(DatafeedTickData tick)
 		{
-			return true;
+			return Continue(tick.Timestamp, tick.Price, tick.Volume);
 		}
 
 		/// <summary>
@@ -40,18 +48,30 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		public override bool WillCreateNewBar(Level1Quote quote)
 		{
-			// Always true: every quote is treated as starting a new bar.
-			return true;
+			return LastBar == null || !Continue(quote.LastPrice);
 		}
 
 		#region Continue
 
 		/// <summary>
-		/// Always true, so processing continues for any date, price and volume.
+		/// The price stays in the last bar while its high and low stay within the range.
 		/// </summary>
 		private bool Continue(DateTime nextDate, double close, long volume)
 		{
+			if (!Continue(close))
+				return false;
+			var bar = LastBar;
+			bar.High = Math.Max(bar.High, close);
+			bar.Low = Math.Min(bar.Low, close);
+			bar.Close = close;
+			bar.Volume += volume;
 			return true;
+		}
+
+		private bool Continue(double price)
+		{
+			var bar = LastBar;
+			return Math.Max(bar.High, price) - Math.Min(bar.Low, price) <= Range + Range * 1e-9;
 		}
 
 		#endregion

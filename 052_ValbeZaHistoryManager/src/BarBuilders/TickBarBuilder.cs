@@ -11,41 +11,58 @@ namespace ValbeZa.HistoryManager.BarBuilders
 	/// </summary>
 	internal sealed class TickBarBuilder : BarBuilder
 	{
+		/// <summary>
+		/// The ticks in the last bar; a bar holds the time frame's value of ticks.
+		/// </summary>
+		private int _ticks;
+
+		public TickBarBuilder(IInstrument instrument, ITimeFrame timeFrame) : base(instrument, timeFrame)
+		{
+		}
+
 		protected override void Init(IBar bar, DateTime? refPoint = null)
 		{
+			BarStore.Add(new Bar(bar.Time, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
+			_ticks = 1;
 		}
 
 		protected override bool Continue(IBar bar)
 		{
-			return true;
+			return Continue(bar.Time, bar.Close, bar.Volume);
 		}
 
 		protected override bool Continue(Level1Quote quote)
 		{
-			return true;
+			return Continue(quote.Timestamp, quote.LastPrice, 0);
 		}
 
 		protected override bool Continue(DatafeedTickData tick)
 		{
-			return true;
+			return Continue(tick.Timestamp, tick.Price, tick.Volume);
 		}
 
+		/// <summary>
+		/// Tick bars have no time of their own to lie in the future.
+		/// </summary>
 		public override void RemoveProjectionBar()
 		{
 		}
 
 		/// <summary>
-		/// Does nothing for any index or count, including out-of-range values.
+		/// After removing the last bar the tick count of the bar now last is not known: it counts as full.
 		/// </summary>
 		public override void RemoveRange(int index, int count)
 		{
+			base.RemoveRange(index, count);
+			if (index + count >= BarStore.Count)
+				_ticks = TimeFrame.Value;
 		}
 
 		#region Continue
 
 		private bool Continue(DateTime nextDate)
 		{
-			return true;
+			return _ticks < TimeFrame.Value;
 		}
 
 		/// <summary>
@@ -53,19 +70,23 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		public override bool WillCreateNewBar(Level1Quote quote)
 		{
-			// Always true: every quote is treated as starting a new bar.
-			return true;
+			return LastBar == null || !Continue(quote.Timestamp);
 		}
 
 		#endregion
 
 		#region Continue
 
-		/// <summary>
-		/// Always true for any date, price and volume.
-		/// </summary>
 		private bool Continue(DateTime nextDate, double close, long volume)
 		{
+			if (!Continue(nextDate))
+				return false;
+			var bar = LastBar;
+			bar.High = Math.Max(bar.High, close);
+			bar.Low = Math.Min(bar.Low, close);
+			bar.Close = close;
+			bar.Volume += volume;
+			_ticks++;
 			return true;
 		}
 

@@ -11,23 +11,31 @@ namespace ValbeZa.HistoryManager.BarBuilders
 	/// </summary>
 	internal sealed class VolumeBarBuilder : BarBuilder
 	{
+		/// <summary>
+		/// A bar takes trades until its volume reaches the time frame's value.
+		/// </summary>
+		public VolumeBarBuilder(IInstrument instrument, ITimeFrame timeFrame) : base(instrument, timeFrame)
+		{
+		}
+
 		protected override void Init(IBar bar, DateTime? refPoint = null)
 		{
+			BarStore.Add(new Bar(bar.Time, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
 		}
 
 		protected override bool Continue(IBar bar)
 		{
-			return true;
+			return Continue(bar.Time, bar.Close, bar.High, bar.Low, bar.Open, bar.Volume);
 		}
 
 		protected override bool Continue(Level1Quote quote)
 		{
-			return true;
+			return Continue(quote.Timestamp, quote.LastPrice, quote.LastPrice, quote.LastPrice, quote.LastPrice, 0);
 		}
 
 		protected override bool Continue(DatafeedTickData tick)
 		{
-			return true;
+			return Continue(tick.Timestamp, tick.Price, tick.Price, tick.Price, tick.Price, tick.Volume);
 		}
 
 		/// <summary>
@@ -35,8 +43,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		public override bool WillCreateNewBar(Level1Quote quote)
 		{
-			// Always true: every quote is treated as starting a new bar.
-			return true;
+			return LastBar == null || LastBar.Volume >= TimeFrame.Value;
 		}
 
 		#region Continue
@@ -47,6 +54,13 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		private bool Continue(DateTime nextDate, double close, double high, double low, double open, long volume)
 		{
+			var bar = LastBar;
+			if (bar.Volume >= TimeFrame.Value)
+				return false;
+			bar.High = Math.Max(bar.High, high);
+			bar.Low = Math.Min(bar.Low, low);
+			bar.Close = close;
+			bar.Volume += volume;
 			return true;
 		}
 		#endregion

@@ -45,6 +45,12 @@ namespace ValbeZa.HistoryManager.TimeFrames
         public override void Init(ICore core)
         {
             base.Init(core);
+            Register(nameof(RenkoTimeFrameParameters), new RenkoBarTypeDescriptor());
+            Register(nameof(KagiTimeFrameParameters), new KagiBarTypeDescriptor());
+            Register(nameof(LineBreakTimeFrameParameters), new LineBreakBarTypeDescriptor());
+            Register(nameof(PointAndFigureTimeFrameParameters), new PointAndFigureBarTypeDescriptor());
+            Register(nameof(HeikinAshiTimeFrameParameters), new HeikinAshiBarTypeDescriptor());
+            // Last, so that the names of the other bar types are read by their own descriptors first.
             Register(KeyString(DatafeedHistoryPeriodicity.Minute, null), CreateRegularBarTypeDescriptor());
         }
         #endregion

@@ -7,6 +7,7 @@ using Moq;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
+using ValbeZa.Plugins.TimeFrames;
 using Xunit;
 
 namespace ValbeZa.Tests.HistoryManager
@@ -192,6 +193,49 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(4, _datafeed.Requests.Count);
             Assert.Equal(from.AddDays(20), _datafeed.Requests[3].FromDate);
             Assert.Equal(2 * 1440 + 1, bars.Count);
+        }
+        [Fact]
+        public async Task TickVolumeRangeAndRenkoBarsAreBuiltOfTheStoredMinutes()
+        {
+            var from = DateTime.Today.AddDays(-2).AddHours(10);
+            _datafeed.DataFrom = from.AddHours(-1);
+            _datafeed.DataTo = from.AddHours(2);
+            _instrument.NativeTickSize = 0.25;
+            var factory = new ValbeZa.HistoryManager.TimeFrames.TimeFrameFactory();
+            factory.Init(new Mock<ICore>().Object);
+            var renko = factory.Create(DatafeedHistoryPeriodicity.Renko,
+                new RenkoTimeFrameParameters(TimeFrame.Minute1, new NtbVariable(1, NtbVariableType.Fixed)));
+
+            // Three minutes (volumes 1, 2, 3…) a bar.
+            var ticks = await GetWithoutCache(new TimeFrame(DatafeedHistoryPeriodicity.Tick, 3), from, from.AddHours(1));
+            Assert.Equal(20, ticks.Count);
+            Assert.Equal(6, ticks[0].Volume);
+            Assert.Equal(TestDatafeed.Price(from.AddMinutes(3)), ticks[0].Close);
+
+            // A bar closes once its volume reaches 100.
+            var volume = await GetWithoutCache(new TimeFrame(DatafeedHistoryPeriodicity.Volume, 100), from, from.AddHours(1));
+            Assert.Equal(Enumerable.Range(1, 60).Sum(), volume.Sum(b => b.Volume));
+            Assert.All(volume.Take(volume.Count - 1), b => Assert.InRange(b.Volume, 100, 159));
+
+            // A bar spans at most 4 ticks; the price that opens the next would have gone beyond.
+            var range = await GetWithoutCache(new TimeFrame(DatafeedHistoryPeriodicity.Range, 4), from, from.AddHours(1));
+            Assert.True(range.Count > 5);
+            for (var i = 0; i < range.Count - 1; i++)
+            {
+                Assert.True(range[i].High - range[i].Low <= 1.0 + 1e-9);
+                Assert.True(Math.Max(range[i].High, range[i + 1].Open) - Math.Min(range[i].Low, range[i + 1].Open) > 1.0);
+            }
+
+            // Bricks of 1.0: each goes on from the last one's close, or turns at its open.
+            var bricks = await GetWithoutCache(renko, from, from.AddHours(1));
+            Assert.True(bricks.Count > 5);
+            Assert.Equal(TimeFrame.Minute1, _datafeed.Requests.Last().TimeFrame);
+            for (var i = 1; i < bricks.Count - 1; i++)
+            {
+                Assert.Equal(1.0, Math.Abs(bricks[i].Close - bricks[i].Open), 9);
+                Assert.True(Math.Abs(bricks[i].Open - bricks[i - 1].Close) < 1e-9 || Math.Abs(bricks[i].Open - bricks[i - 1].Open) < 1e-9);
+            }
+            Assert.Contains(bricks, b => b.Close < b.Open);
         }
     }
 }
