@@ -136,5 +136,41 @@ namespace ValmeTor.TradingJournal.Properties {
                 return ResourceManager.GetString("TradingJournal_ManageStrategyTags_Title", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Best / Worst Performers - Profits.
+        /// </summary>
+        internal static string Best__Worst_Performers___Profits {
+            get {
+                return ResourceManager.GetString("Best__Worst_Performers___Profits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Best / Worst Performers - Losses.
+        /// </summary>
+        internal static string Best__Worst_Performers__Losses {
+            get {
+                return ResourceManager.GetString("Best__Worst_Performers__Losses", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Loss.
+        /// </summary>
+        internal static string Loss {
+            get {
+                return ResourceManager.GetString("Loss", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Profit.
+        /// </summary>
+        internal static string Profit {
+            get {
+                return ResourceManager.GetString("Profit", resourceCulture);
+            }
+        }
     }
 }

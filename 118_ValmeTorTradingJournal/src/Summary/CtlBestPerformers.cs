@@ -21,11 +21,11 @@ namespace ValmeTor.TradingJournal.Summary
 	{
 		#region Private Variables
 		private System.ComponentModel.IContainer components;
-		private Chart kvpChart;
+		private System.Windows.Forms.DataVisualization.Charting.Chart kvpChart;
 		#endregion
 
 		#region Constructors
-		public CtlBestPerformers(ICore core)
+		public CtlBestPerformers(ICore core) : base(core)
 		{
 			#region Init components
 			InitializeComponent();
@@ -42,8 +42,7 @@ namespace ValmeTor.TradingJournal.Summary
 			{
 				// Sum up PnL per instrument
 				var tuples = data
-					.Select(x => x.Trade)
-					.GroupBy(x => x.Instrument, (x, y) => Tuple.Create(x, y.Sum(z => z.Cost.Profit)))
+					.GroupBy(x => x.Instrument?.Symbol ?? x.TradeState?.Instrument?.Symbol, (x, y) => Tuple.Create(x, y.Sum(z => z.ProfitValue)))
 					.OrderByDescending(x => x.Item2)
 					.ToList();
 
@@ -55,7 +54,7 @@ namespace ValmeTor.TradingJournal.Summary
 
 				tuples.Take(15).ToList().ForEach(x =>
 				{
-					profitNames.Add(x.Item1.ToString());
+					profitNames.Add(x.Item1);
 					profitValues.Add(x.Item2);
 				});
 
@@ -63,7 +62,7 @@ namespace ValmeTor.TradingJournal.Summary
 				// first; with fewer than thirty instruments the two series overlap.
 				tuples.AsEnumerable().Reverse().Take(15).ToList().ForEach(x =>
 				{
-					lossNames.Add(x.Item1.ToString());
+					lossNames.Add(x.Item1);
 					lossValues.Add(x.Item2);
 				});
 
@@ -87,8 +86,7 @@ namespace ValmeTor.TradingJournal.Summary
 			}
 			catch (Exception ex)
 			{
-				Core.Loggers.Log(ex.ToString());
-				ExceptionWindow.ShowExceptionWindow(ex);
+				Core?.Log?.InfoException("TradingJournal", ex);
 			}
 		}
 		#endregion

@@ -24,13 +24,13 @@ namespace ValmeTor.TradingJournal.Summary
 
 		private readonly PeridPnL _period;
 		private System.ComponentModel.IContainer components;
-		private Chart chart;
+		private System.Windows.Forms.DataVisualization.Charting.Chart chart;
 
 		#endregion
 
 		#region Constructors
 
-		public CtlPeriodPnL(ICore core, PeridPnL period)
+		public CtlPeriodPnL(ICore core, PeridPnL period) : base(core)
 		{
 			#region Init components
 			InitializeComponent();
@@ -47,7 +47,7 @@ namespace ValmeTor.TradingJournal.Summary
 			// Sum up the P&L per trade and accumulate the trades of each period
 			var list = data
 				.GroupBy(KeySelector, (time, items) => Tuple.Create(time, items
-					.GroupBy(x => x.Trade, (trade, y) => trade.Cost.Profit)
+					.GroupBy(x => x.TradeState?.Id, (trade, y) => y.First().ProfitValue)
 					.Aggregate(new double[] { 0, 0 }, (tuple, d) =>
 					{
 						// Slot 0 counts trades and slot 1 sums profit; the double array is turned
@@ -102,10 +102,10 @@ namespace ValmeTor.TradingJournal.Summary
 			{
 				switch (_period)
 				{
-					case PeridPnL.Years: return x => new DateTime(x.Trade.Execution.Time.Year, 1, 1);
-					case PeridPnL.Months: return x => new DateTime(x.Trade.Execution.Time.Year, x.Trade.Execution.Time.Month, 1);
-					case PeridPnL.Weeks: return x => x.Trade.Execution.Time.Date.AddDays(-(((int)x.Trade.Execution.Time.DayOfWeek + 6) % 7));
-					default: return x => x.Trade.Execution.Time.Date;
+					case PeridPnL.Yearly: return x => new DateTime(x.TradeState.ExitTimestamp.Year, 1, 1);
+					case PeridPnL.Monthly: return x => new DateTime(x.TradeState.ExitTimestamp.Year, x.TradeState.ExitTimestamp.Month, 1);
+					case PeridPnL.Weekly: return x => x.TradeState.ExitTimestamp.Date.AddDays(-(((int)x.TradeState.ExitTimestamp.DayOfWeek + 6) % 7));
+					default: return x => x.TradeState.ExitTimestamp.Date;
 				}
 			}
 		}
@@ -114,11 +114,11 @@ namespace ValmeTor.TradingJournal.Summary
 		{
 			switch (_period)
 			{
-				case PeridPnL.Years: return a.Item1.Year.ToString();
-				case PeridPnL.Months: return string.Format("{0}-{1:00}", a.Item1.Year, a.Item1.Month);
+				case PeridPnL.Yearly: return a.Item1.Year.ToString();
+				case PeridPnL.Monthly: return string.Format("{0}-{1:00}", a.Item1.Year, a.Item1.Month);
 				// The year is taken from the Thursday of the week so that weeks crossing a year
 				// boundary are labelled with their ISO-style year.
-				case PeridPnL.Weeks: return string.Format("{0}-W{1:00}", a.Item1.AddDays(3).Year, CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(a.Item1, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday));
+				case PeridPnL.Weekly: return string.Format("{0}-W{1:00}", a.Item1.AddDays(3).Year, CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(a.Item1, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday));
 				default: return string.Format("{0}-{1:00}-{2:00}", a.Item1.Year, a.Item1.Month, a.Item1.Day);
 			}
 		}

@@ -39,9 +39,7 @@ namespace ValmeTor.TradingJournal.Summary
 			// Grouping by Direction yields one group per PositionType value present; only the
 			// Short and Long groups are charted below.
 			var sh = data
-				.Select(x => x.Trade)
-				.Where(x => x != null)
-				.GroupBy(x => x.Direction)
+				.GroupBy(x => x.Position)
 				.ToList();
 
 			var shorttrades = sh.Where(x => x.Key == PositionType.Short).Select(x => new { Direction = x.Key, Tradecount = x.Count() }).ToList();

@@ -31,7 +31,7 @@ namespace ValmeTor.TradingJournal.Summary
 		{
 			var tradesPerTags = useTags
 				? journalCollection.GroupBy(item => item.Tag)
-				: journalCollection.GroupBy(item => item.Trade.Strategy);
+				: journalCollection.GroupBy(item => (object)item.StrategyTag);
 
 			var table = new System.Data.DataTable { };
 
@@ -48,11 +48,11 @@ namespace ValmeTor.TradingJournal.Summary
 				// Items are grouped by trade first so that a trade with several items is counted
 				// and summed once; trades is incremented inside Sum as each group is visited.
 				var profit = g
-					.GroupBy(t => t.Trade)
+					.GroupBy(t => t.TradeState?.Id)
 					.Sum(y =>
 					{
 						trades++;
-						return y.Key.Cost.Profit;
+						return y.First().ProfitValue;
 					});
 
 				// A total of exactly zero is labelled "Loss".
@@ -68,7 +68,7 @@ namespace ValmeTor.TradingJournal.Summary
 
 		#region Constructors
 
-		public CtlStrategyRanking(ICore core)
+		public CtlStrategyRanking(ICore core) : base(core)
 		{
 			#region Init components
 			InitializeComponent();
@@ -108,12 +108,14 @@ namespace ValmeTor.TradingJournal.Summary
 					dataGridView1.DataSource = bindingSource;
 				};
 
-				Invoke(d);
+				if (InvokeRequired)
+					Invoke(d);
+				else
+					d();
 			}
 			catch (Exception ex)
 			{
-				Core.Loggers.Log(ex.ToString());
-				ExceptionWindow.ShowExceptionWindow(ex);
+				Core?.Log?.InfoException("TradingJournal", ex);
 			}
 		}
 		#endregion

@@ -35,12 +35,9 @@ namespace ValmeTor.TradingJournal.Summary
 		/// <param name="data">data to show in this summary control</param>
 		public override void Update(IEnumerable<TradingJournalItem> data)
 		{
-			// Trades are grouped by IsWinner, so there are at most two groups; items without a
-			// trade are dropped before grouping.
+			// Trades are grouped by whether they won, so there are at most two groups.
 			var sh = data
-				.Select(x => x.Trade)
-				.Where(x => x != null)
-				.GroupBy(x => x.IsWinner)
+				.GroupBy(x => x.ProfitValue > 0)
 				.ToList();
 
 			var wins = sh.Where(x => x.Key).Select(x => new { IsWinner = x.Key, Tradecount = x.Count() }).ToList();

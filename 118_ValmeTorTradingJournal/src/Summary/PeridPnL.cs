@@ -10,6 +10,7 @@ namespace ValmeTor.TradingJournal.Summary
         Weekly,
         Monthly,
         WeekDay,
-        DayHours
+        DayHours,
+        Yearly
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ValmeTor.TradingJournal;
+using ValmeTor.TradingJournal.Summary;
 
 namespace ValbeZa.UserControls
 {
@@ -12,13 +13,15 @@ namespace ValbeZa.UserControls
     /// The trading journal's window: the journal's trades (closed trades of the accounts, kept in the
     /// ValmeTor database) that the current template's filters select, one row each with its account,
     /// instrument, side, size, entry and exit, profit, strategy tag and notes. A trade that closes while
-    /// the window is open is added to it.
+    /// the window is open is added to it. Its Summary tab shows the same trades as charts: won and lost,
+    /// long and short, profit by day and by month, the best and worst instruments and the strategy tags' ranking.
     /// </summary>
     internal sealed class UCTradingJournal : AlroniaBaseUserControl
     {
         private readonly ICore _core;
         private readonly TradingJournalWorkspaceItemState _state;
         private readonly DataGridView _grid;
+        private readonly List<SummaryControl> _summaries = new List<SummaryControl>();
 
         public UCTradingJournal(ICore core, TradingJournalWorkspaceItemState state)
         {
@@ -38,7 +41,27 @@ namespace ValbeZa.UserControls
             };
             foreach (var column in new[] { "Entry time", "Exit time", "Account", "Instrument", "Side", "Size", "Entry price", "Exit price", "Profit", "Strategy tag", "Notes" })
                 _grid.Columns.Add(column.Replace(" ", ""), column);
-            Controls.Add(_grid);
+            var summary = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 2, Name = "tlpSummary" };
+            for (var i = 0; i < 3; i++)
+                summary.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / 3));
+            for (var i = 0; i < 2; i++)
+                summary.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
+            _summaries.AddRange(new SummaryControl[]
+            {
+                new CtlWinLoss(core), new CtlShortLongTrades(core), new CtlPeriodPnL(core, PeridPnL.Daily),
+                new CtlPeriodPnL(core, PeridPnL.Monthly), new CtlBestPerformers(core), new CtlStrategyRanking(core),
+            });
+            foreach (var control in _summaries)
+            {
+                control.Dock = DockStyle.Fill;
+                summary.Controls.Add(control);
+            }
+            var tabs = new TabControl { Dock = DockStyle.Fill, Name = "tabJournal" };
+            tabs.TabPages.Add("Trades");
+            tabs.TabPages.Add("Summary");
+            tabs.TabPages[0].Controls.Add(_grid);
+            tabs.TabPages[1].Controls.Add(summary);
+            Controls.Add(tabs);
 
             if (_core.TradingManager != null)
                 _core.TradingManager.TradeState += OnTradeState;
@@ -118,6 +141,8 @@ namespace ValbeZa.UserControls
                     item.StrategyTag,
                     state.TradeCommentPreview);
             }
+            foreach (var control in _summaries)
+                control.Update(items);
         }
 
         private void OnTradeState(object sender, TradingTradeStateEventArgs e)

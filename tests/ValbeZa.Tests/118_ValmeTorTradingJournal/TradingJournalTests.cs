@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
@@ -41,7 +42,7 @@ namespace ValbeZa.Tests.TradingJournal
             {
                 var journal = Assert.IsType<TradingJournalManager>(running.Plugins.Single(p => p.Name == "Trading Journal"));
                 var window = (Control)journal.Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null);
-                var row = Descendants(window).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single();
+                var row = Descendants(window).OfType<DataGridView>().Single(g => g.Name == "grdTrades").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal("Paper", row.Cells["Account"].Value);
                 Assert.Equal("ABC", row.Cells["Instrument"].Value);
                 Assert.Equal(PositionType.Long, row.Cells["Side"].Value);
@@ -57,8 +58,17 @@ namespace ValbeZa.Tests.TradingJournal
             later.TradingManager.SubmitOrder(new Order4Place { Instrument = again, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
             laterQuotes.Quote(again, 101);
             later.TradingManager.Flat(later.TradingManager.GetAccount(again), again);
-            var rows = Descendants((Control)later.Plugins.OfType<TradingJournalManager>().Single().Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null)).OfType<DataGridView>().Single().Rows;
+            var controls = Descendants((Control)later.Plugins.OfType<TradingJournalManager>().Single().Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null)).ToList();
+            var rows = controls.OfType<DataGridView>().Single(g => g.Name == "grdTrades").Rows;
             Assert.Equal(new[] { 104.5, 101 }, rows.Cast<DataGridViewRow>().Select(r => (double)r.Cells["Exitprice"].Value).OrderByDescending(p => p));
+
+            // The summary tab: two trades won, none lost; the profit of the day and of the month is both trades' profit.
+            var winLoss = controls.Single(c => c.Name == "wLChart").Controls.OfType<Chart>().Single();
+            winLoss.DataBind();
+            Assert.Equal(new[] { 2.0, 0.0 }, winLoss.Series.Select(s => s.Points.Single().YValues[0]));
+            var periods = controls.Where(c => c.Name == "CtlPeriodPnL").Select(c => c.Controls.OfType<Chart>().Single().Series[0].Points).ToList();
+            Assert.Equal(2, periods.Count);
+            Assert.All(periods, points => Assert.Equal(13.5 + 1, points.Sum(p => p.YValues[0]), 6));
         }
 
         private static ACore Restart(string[] args)
