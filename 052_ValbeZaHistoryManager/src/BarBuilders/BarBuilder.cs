@@ -117,6 +117,18 @@ namespace ValbeZa.HistoryManager.BarBuilders
             return new Bar(time, open, Math.Max(open, price), Math.Min(open, price), price, volume);
         }
 
+        /// <summary>
+        /// Adds a price range and its volume to the last bar.
+        /// </summary>
+        protected void Merge(double high, double low, double close, long volume)
+        {
+            var bar = LastBar;
+            bar.High = Math.Max(bar.High, high);
+            bar.Low = Math.Min(bar.Low, low);
+            bar.Close = close;
+            bar.Volume += volume;
+        }
+
         public virtual void Clear()
         {
             BarStore.Clear();

@@ -60,11 +60,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		{
 			if (!Continue(close))
 				return false;
-			var bar = LastBar;
-			bar.High = Math.Max(bar.High, close);
-			bar.Low = Math.Min(bar.Low, close);
-			bar.Close = close;
-			bar.Volume += volume;
+			Merge(close, close, close, volume);
 			return true;
 		}
 

@@ -81,11 +81,7 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		{
 			if (!Continue(nextDate))
 				return false;
-			var bar = LastBar;
-			bar.High = Math.Max(bar.High, close);
-			bar.Low = Math.Min(bar.Low, close);
-			bar.Close = close;
-			bar.Volume += volume;
+			Merge(close, close, close, volume);
 			_ticks++;
 			return true;
 		}

@@ -54,13 +54,9 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		/// </summary>
 		private bool Continue(DateTime nextDate, double close, double high, double low, double open, long volume)
 		{
-			var bar = LastBar;
-			if (bar.Volume >= TimeFrame.Value)
+			if (LastBar.Volume >= TimeFrame.Value)
 				return false;
-			bar.High = Math.Max(bar.High, high);
-			bar.Low = Math.Min(bar.Low, low);
-			bar.Close = close;
-			bar.Volume += volume;
+			Merge(high, low, close, volume);
 			return true;
 		}
 		#endregion

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
+using Chart = System.Windows.Forms.DataVisualization.Charting.Chart;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
