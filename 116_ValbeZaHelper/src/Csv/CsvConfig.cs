@@ -1,16 +1,14 @@
 using System.Globalization;
 
-using Plugin = ValbeZa.Plugins;
-
 namespace ValbeZa.Helper.Csv;
 
 public class CsvConfig
 {
     /// <summary>
-    /// Defaults are a semicolon delimiter, the platform CSV culture and a header row.
+    /// Defaults are a semicolon delimiter, the invariant culture and a header row.
     /// </summary>
     private string? delimiter = ";";
-    private CultureInfo? culture = Plugin::CoreService.CsvFormat;
+    private CultureInfo? culture = CultureInfo.InvariantCulture;
     private bool addHeaders = true;
 
     public string? Delimiter { get => delimiter; set => delimiter = value; }

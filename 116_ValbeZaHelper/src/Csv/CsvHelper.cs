@@ -18,12 +18,6 @@ namespace ValbeZa.Helper.Csv;
 
 public static class CsvHelper
 {
-    static CsvHelper()
-    {
-        TypeConverterFactory.AddConverter<IInstrument>(new InstrumentCsvConverter());
-        TypeConverterFactory.AddConverter<ITimeFrame>(new TimeFrameCsvConverter());
-    }
-
     public static CsvWriter CreateWriter(StreamWriter writer, CsvConfig? csvConfig = null)
     {
         csvConfig = csvConfig ?? new CsvConfig();
@@ -38,15 +32,17 @@ public static class CsvHelper
     {
         csvConfig = csvConfig ?? new CsvConfig();
          
-        return new CsvConfiguration
+        var configuration = new CsvConfiguration(csvConfig.Culture ?? CultureInfo.InvariantCulture)
         {
-            CultureInfo = csvConfig.Culture ?? CultureInfo.InvariantCulture,
             Delimiter = csvConfig.Delimiter,
             HasHeaderRecord = true,
             AllowComments = true,
-            IsHeaderCaseSensitive = false,
-            WillThrowOnMissingField = false
+            PrepareHeaderForMatch = (header, index) => header.ToLowerInvariant(),
+            MissingFieldFound = null
         };
+        configuration.TypeConverterCache.AddConverter<IInstrument>(new InstrumentCsvConverter());
+        configuration.TypeConverterCache.AddConverter<ITimeFrame>(new TimeFrameCsvConverter());
+        return configuration;
     }
 
     public static void WriteCsv(Stream stream, IEnumerable<IBar> bars, CancellationToken? cancellationToken = null, CsvConfig? config = null) =>
@@ -62,6 +58,7 @@ public static class CsvHelper
         // T needs a public parameterless constructor; converters are chosen from this default
         // instance's property values.
         var tempRecord = Activator.CreateInstance(typeof(T));
+        var converterCache = CreateConfiguration(config).TypeConverterCache;
         var converters = desiredProperties.Select(pi =>
         {
             var value = pi.GetValue(tempRecord);
@@ -69,7 +66,7 @@ public static class CsvHelper
             // A property whose default value is null gets the object converter, so a derived value
             // type is not used for it.
             return
-                TypeConverterFactory.GetConverter(value != null
+                converterCache.GetConverter(value != null
                                                       ? value.GetType()
                                                       : typeof(object));
         });
@@ -123,7 +120,9 @@ public static class CsvHelper
     {
         using (var csv = CreateReader(reader))
         {
-            // The header row is read by the reader, so the column is found by name, ignoring case.
+            // The header row is read first, so the column is found by name, ignoring case.
+            if (csv.Read())
+                csv.ReadHeader();
             while (csv.Read())
             {
                 var element = csv.GetField<T>(columnName);
@@ -147,7 +146,7 @@ public static class CsvHelper
         /// </summary>
         internal static CsvBar BarSelector(IBar bar) => new CsvBar
         {
-            Timestamp = bar.Time.ToString(CsvConfig.DateTimeTestsFormat, Data.DataProvider.CsvFormat()),
+            Timestamp = bar.Time.ToString(CsvConfig.DateTimeTestsFormat, CultureInfo.InvariantCulture),
             High = bar.High,
             Low = bar.Low,
             Close = bar.Close,

@@ -1,31 +1,30 @@
 using System;
 using CsvHelper.TypeConversion;
 using ValbeZa.Plugins;
-using Data = ValbeZa.Data.DataProvider;
+using System.Linq;
+using CsvHelper;
+using CsvHelper.Configuration;
 
 namespace ValbeZa.Helper.Csv.TypeConverters;
 
 /// <summary>
-/// Writes an instrument by its long name and reads it back by the same name.
+/// Writes an instrument by its symbol and reads it back from the instrument manager by the same symbol.
 /// </summary>
 public class InstrumentCsvConverter : DefaultTypeConverter
 {
-    public override bool CanConvertTo(Type type) => true;
-
-    public override string ConvertToString(TypeConverterOptions options, object value)
+    public override string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
     {
         var instrument = (IInstrument)value;
-        // A null serialization result writes an empty field instead of throwing.
-        var result = Data.Current.Instrument.SerializeFromInstrument(instrument)?.LongName;
+        // A null instrument writes an empty field instead of throwing.
+        var result = instrument?.Symbol;
 
         return result;
     }
 
-    public override object ConvertFromString(TypeConverterOptions options, string text)
+    public override object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
     {
-        var result = Data.Current.Instrument.CreateInstrumentByLongName(text);
+        var result = Core.Instance.InstrumentManager.GetInstruments(i => i.Symbol == text).FirstOrDefault();
 
         return result;
     }
-    public override bool CanConvertFrom(Type type) => true;
 }

@@ -1,7 +1,9 @@
 using System;
 using CsvHelper.TypeConversion;
 using ValbeZa.Plugins;
-using Data = ValbeZa.Data.DataProvider;
+using System.Linq;
+using CsvHelper;
+using CsvHelper.Configuration;
 
 namespace ValbeZa.Helper.Csv.TypeConverters;
 
@@ -10,19 +12,16 @@ namespace ValbeZa.Helper.Csv.TypeConverters;
 /// </summary>
 public class TimeFrameCsvConverter : DefaultTypeConverter
 {
-    public override bool CanConvertTo(Type type) => true;
-
-    public override string ConvertToString(TypeConverterOptions options, object value)
+    public override string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
     {
         // The cast throws for values that are not ITimeFrame.
         var timeFrame = (ITimeFrame)value;
          
-        return Data.Current.TimeFrame.SerializeTimeFrame(timeFrame);
+        return timeFrame.ToString();
     }
 
-    public override object ConvertFromString(TypeConverterOptions options, string text)
+    public override object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
     {
-        return Data.Current.TimeFrame.CreateTimeFrameFromString(text);
+        return Core.Instance.TimeFrameFactory.Parse(text);
     }
-    public override bool CanConvertFrom(Type type) => true;
 }
