@@ -37,7 +37,17 @@ namespace ValbeZa.HistoryManager.BarBuilders
 			_reversalSteps = Math.Max(1, parameters.ReversalAmount);
 		}
 
-		private double CellSize { get { return _cellSize.RawValue > 0 ? _cellSize.RawValue : _cellSize.Value; } }
+		/// <summary>
+		/// The size as calculated for the instrument; before that, a size in points counts the instrument's ticks.
+		/// </summary>
+		private double CellSize
+		{
+			get
+			{
+				return _cellSize.RawValue > 0 ? _cellSize.RawValue
+					: _cellSize.Type == NtbVariableType.Points ? _cellSize.Value * Instrument.TickSize : _cellSize.Value;
+			}
+		}
 
 		private double Reversal { get { return CellSize * _reversalSteps; } }
 
@@ -118,6 +128,8 @@ namespace ValbeZa.HistoryManager.BarBuilders
 		private bool Continue(DateTime nextDate, double close, long volume)
 		{
 			var cell = CellSize;
+			if (cell <= 0)
+				return true;
 			var boxes = Math.Floor(Math.Abs(close - _high) / cell + 1e-9);
 			var single = _open == _high;
 			if (single && boxes >= 1)

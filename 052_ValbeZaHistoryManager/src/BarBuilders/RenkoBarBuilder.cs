@@ -32,7 +32,17 @@ namespace ValbeZa.HistoryManager.BarBuilders
 			_cellSize = parameters.BrickSize;
 		}
 
-		private double CellSize { get { return _cellSize.RawValue > 0 ? _cellSize.RawValue : _cellSize.Value; } }
+		/// <summary>
+		/// The size as calculated for the instrument; before that, a size in points counts the instrument's ticks.
+		/// </summary>
+		private double CellSize
+		{
+			get
+			{
+				return _cellSize.RawValue > 0 ? _cellSize.RawValue
+					: _cellSize.Type == NtbVariableType.Points ? _cellSize.Value * Instrument.TickSize : _cellSize.Value;
+			}
+		}
 
 		/// <summary>
 		/// The forming brick is the last bar.

@@ -236,6 +236,22 @@ namespace ValbeZa.Tests.HistoryManager
                 Assert.True(Math.Abs(bricks[i].Open - bricks[i - 1].Close) < 1e-9 || Math.Abs(bricks[i].Open - bricks[i - 1].Open) < 1e-9);
             }
             Assert.Contains(bricks, b => b.Close < b.Open);
+
+            // Three-line break: each line starts at the last line's top or bottom.
+            var lines = await GetWithoutCache(factory.Create(DatafeedHistoryPeriodicity.LineBreak, new LineBreakTimeFrameParameters(TimeFrame.Minute1)), from, from.AddHours(1));
+            Assert.True(lines.Count > 5);
+            for (var i = 1; i < lines.Count; i++)
+                Assert.Contains(lines[i].Open, new[] { lines[i - 1].Open, lines[i - 1].Close });
+
+            // Point & figure with boxes of 1.0 and a 3-box reversal: columns turn, each a box beyond the last one's end.
+            var columns = await GetWithoutCache(factory.Create(DatafeedHistoryPeriodicity.PointAndFigure,
+                new PointAndFigureTimeFrameParameters(TimeFrame.Minute1, new NtbVariable(1, NtbVariableType.Fixed), 3)), from, from.AddHours(1));
+            Assert.True(columns.Count > 1);
+            for (var i = 1; i < columns.Count; i++)
+            {
+                Assert.NotEqual(columns[i - 1].Close > columns[i - 1].Open, columns[i].Close > columns[i].Open);
+                Assert.Equal(1.0, Math.Abs(columns[i].Open - columns[i - 1].Close), 9);
+            }
         }
     }
 }
