@@ -852,13 +852,16 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _tag;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_tag = value;
 			}
 		}
+
+		private object _tag;
 
 		#endregion
 

@@ -25,7 +25,7 @@ namespace ValbeZa.API.Backtesting
         private readonly DataGridView _trades = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Trades", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly PropertyGrid _settingsGrid = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private Instrument _instrument;
-        private IBacktester _backtester;
+        private BacktestRunner _runner;
 
         public CtlBacktest(ICore core)
         {
@@ -80,7 +80,8 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// Loads the instrument's daily bars of the last 300 days and backtests the chosen strategy on them.
+        /// Backtests the chosen strategy through the runner on the instrument's daily bars of the last 300 days,
+        /// which each of the runner's backtesters loads from the history manager.
         /// </summary>
         public void Start()
         {
@@ -95,21 +96,32 @@ namespace ValbeZa.API.Backtesting
                 return;
             _startButton.Enabled = false;
             _statistics.Text = "Loading " + _instrument.Symbol + "...";
-            _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(_instrument, Plugins.TimeFrame.Day1, 300)).ContinueWith(t =>
+            Exception error = null;
+            var runner = new BacktestRunner(_core, strategy, Settings, LoadHistory, new IInstrument[] { _instrument }, Plugins.TimeFrame.Day1);
+            runner.Error += (s, e) => error = e.Exception;
+            runner.ResultSetChanged += (s, e) =>
             {
-                if (t.Status != TaskStatus.RanToCompletion || t.Result == null || t.Result.Count == 0)
-                {
-                    BeginInvoke((Action)(() => { _statistics.Text = "No history for " + _instrument.Symbol; _startButton.Enabled = true; }));
-                    return;
-                }
-                var statistics = new StatisticHandler();
-                _backtester = new Backtester(_core, strategy, Settings, new HistoryBarsDataStore(t.Result), new TradingProcessor(), statistics);
-                _backtester.StateChanged += (s, e) => BeginInvoke((Action)(() => ShowResult(e, (BacktestStatisticResult)statistics.GenerateResult())));
-                _backtester.Start();
-            });
+                if (e.State == BacktestingState.Done)
+                    BeginInvoke((Action)(() => ShowResult(error, runner.ResultSet.OfType<BacktestStatisticResult>().FirstOrDefault() ?? new BacktestStatisticResult())));
+            };
+            _runner = runner;
+            runner.Start();
         }
 
-        private void ShowResult(BacktestingStateEventArgs e, BacktestStatisticResult result)
+        /// <summary>
+        /// The data store of one of the runner's backtesters: the daily history of the instrument its strategy copy
+        /// is tagged with.
+        /// </summary>
+        private IDataStore LoadHistory(IBacktester backtester)
+        {
+            var instrument = (IInstrument)backtester.Strategy.Tag;
+            var bars = _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300)).Result;
+            if (bars == null || bars.Count == 0)
+                throw new InvalidOperationException("No history for " + instrument.Symbol);
+            return new HistoryBarsDataStore(bars);
+        }
+
+        private void ShowResult(Exception exception, BacktestStatisticResult result)
         {
             _startButton.Enabled = true;
             Result = result;
@@ -117,7 +129,7 @@ namespace ValbeZa.API.Backtesting
             foreach (var trade in result.ClosedTrades)
                 _trades.Rows.Add(trade.Id, trade.OriginType, trade.CreatedDateTime.ToShortDateString(), trade.EntryPrice.ToString("0.####"),
                     trade.LastChangeDateTime.ToShortDateString(), trade.ExitPrice.ToString("0.####"), trade.Quantity, trade.ClosedProfitLoss.ToString("0.##"));
-            _statistics.Text = e.Exception != null ? e.Exception.Message : string.Format(
+            _statistics.Text = exception != null ? exception.Message : string.Format(
                 "Trades: {0}   Winners: {1}   Losers: {2}   Net profit: {3:0.##}   Gross profit: {4:0.##}   Gross loss: {5:0.##}   Profit factor: {6:0.##}   Max drawdown: {7:0.##}",
                 result.ClosedTrades.Count, result.WinningTrades, result.LosingTrades, result.NetProfit, result.GrossProfit, result.GrossLoss, result.ProfitFactor, result.MaxDrawDown);
             BacktestDone?.Invoke(this, EventArgs.Empty);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
@@ -30,7 +31,7 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         /// <param name="results"></param>
         public StatisticResultSet(IEnumerable<IBacktestStatisticResult> results)
-            : base()
+            : base(results)
         { }
 
         /// <summary>
@@ -38,10 +39,16 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public void Dispose()
         {
+            Dispose(true);
         }
 
         private void Dispose(bool disposing)
         {
+            if (!disposing)
+                return;
+            foreach (var result in this)
+                result.Dispose();
+            Clear();
         }
 
         #endregion
@@ -55,7 +62,41 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         private ITradingTradeEx GetTradeEx(int tradeId)
         {
-            return null;
+            return this.OfType<IExternalChartDataSource>().Where(r => r.Trades != null).SelectMany(r => r.Trades)
+                .FirstOrDefault(t => t.Trade.Id == tradeId);
+        }
+
+        private IEnumerable<ITradingTrade> Trades
+        {
+            get { return this.Where(r => r.Trades != null).SelectMany(r => r.Trades).Select(t => t.Trade).Concat(this.OfType<BacktestStatisticResult>().SelectMany(r => r.ClosedTrades)); }
+        }
+
+        private IEnumerable<ITradingOrder> Orders
+        {
+            get { return this.Where(r => r.Orders != null).SelectMany(r => r.Orders); }
+        }
+
+        private IEnumerable<ITradingExecution> Executions
+        {
+            get { return this.Where(r => r.Executions != null).SelectMany(r => r.Executions); }
+        }
+
+        private static ExecutionHistory ToHistory(ITradingExecution execution)
+        {
+            return new ExecutionHistory(execution.Id, execution.Id, execution.DatafeedMessage)
+            {
+                LastChange = execution.LastChange, Price = execution.Price, Quantity = execution.Quantity, Commission = execution.Commission,
+                OrderId = execution.Order.Id, Instrument = execution.Order.Instrument, OrderDirection = execution.Order.OrderDirection,
+                OrderName = execution.Order.Name, Account = execution.Order.Account
+            };
+        }
+
+        /// <summary>
+        /// A trade's orders are its entry order and the orders that exit from it.
+        /// </summary>
+        private static bool IsTradeOrder(ITradingTrade trade, ITradingOrder order)
+        {
+            return trade.EntryOrder != null && (order == trade.EntryOrder || order.EntryOrder == trade.EntryOrder);
         }
 
         #endregion
@@ -69,18 +110,16 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public IEnumerable<ITradingTradeState> GetTradeStates(ITradingTrade trade)
         {
-            return null;
+            var tradeEx = trade == null ? null : GetTradeEx(trade.Id);
+            return tradeEx != null && tradeEx.TradeStates != null ? tradeEx.TradeStates : Enumerable.Empty<ITradingTradeState>();
         }
 
         #endregion
 
-        /// <summary>
-        /// Returns null rather than an empty sequence, so a foreach over the result throws
-        /// NullReferenceException. This applies to each IEnumerable query in this class.
-        /// </summary>
         public IEnumerable<ExecutionHistory> GetTradeStateExecutions(ITradingTradeState tradeState)
         {
-            return null;
+            var tradeEx = tradeState == null ? null : GetTradeEx(tradeState.TradeId);
+            return tradeEx == null ? Enumerable.Empty<ExecutionHistory>() : tradeEx.GetTradeStateExecutions(tradeState).Select(ToHistory);
         }
 
         #region Getter for IEnumerable<ITradingOrder>
@@ -92,7 +131,7 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public IEnumerable<ITradingOrder> GetTradeOrders(ITradingTrade trade)
         {
-            return null;
+            return Orders.Where(o => IsTradeOrder(trade, o)).ToList();
         }
 
         #endregion
@@ -106,7 +145,7 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public IEnumerable<ExecutionHistory> GetExecutions(int orderId)
         {
-            return null;
+            return Executions.Where(e => e.Order != null && e.Order.Id == orderId).Select(ToHistory).ToList();
         }
 
         #endregion
@@ -118,9 +157,10 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public int GetTradeIdByExecutionId(int executionId)
         {
-            // Every execution id maps to 0, so callers cannot tell a trade with id 0 from an
-            // execution that has no trade.
-            return 0;
+            // An execution that belongs to no trade maps to 0.
+            var execution = Executions.FirstOrDefault(e => e.Id == executionId);
+            var trade = execution == null ? null : Trades.FirstOrDefault(t => IsTradeOrder(t, execution.Order));
+            return trade == null ? 0 : trade.Id;
 
         }
 
@@ -131,7 +171,7 @@ namespace ValbeZa.API.Backtesting
         /// <returns></returns>
         public ITradingTrade GetTrade(int id)
         {
-            return null;
+            return Trades.FirstOrDefault(t => t.Id == id);
         }
 
         /// <summary>
@@ -141,19 +181,21 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         public IEnumerable<ITradingTradeState> GetTradeStates(ITrade trade)
         {
-            return null;
-        }
-
-        public IEnumerable<ITradingTrade> GetOpenedTrades()
-        {
-            return null;
+            return GetTradeStates(trade as ITradingTrade);
         }
 
         /// <summary>
-        /// The getter returns null on every read, so a foreach over OpenedOrders must check for
-        /// null first.
+        /// The trades still open when their runs ended (kept open by the settings).
         /// </summary>
-        public IEnumerable<ITradingOrder> OpenedOrders => null;
+        public IEnumerable<ITradingTrade> GetOpenedTrades()
+        {
+            return Trades.Where(t => t.Expiration == default(DateTime)).ToList();
+        }
+
+        /// <summary>
+        /// The orders still working when their runs ended.
+        /// </summary>
+        public IEnumerable<ITradingOrder> OpenedOrders => Orders.Where(o => o.IsOrderOpened).ToList();
     }
 
     #endregion

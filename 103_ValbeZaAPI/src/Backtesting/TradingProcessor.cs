@@ -25,6 +25,11 @@ namespace ValbeZa.API.Backtesting
         {
         }
 
+        /// <summary>
+        /// Ids go on across processors, so the runs of one backtest (one an instrument) never share an id.
+        /// </summary>
+        private static int s_lastOrderId, s_lastExecutionId, s_lastTradeId;
+
         #endregion
 
         #region ITradingManager Members
@@ -624,7 +629,7 @@ namespace ValbeZa.API.Backtesting
 
         private void RegisterOrderInternal(Order order)
         {
-            order.Id = _orderDict.Count + 1;
+            order.Id = System.Threading.Interlocked.Increment(ref s_lastOrderId);
             order.OrderNumber = order.Id.ToString();
             _orderDict.Add(order.Id, order);
             _newOrder?.Invoke(this, new OrderEventArgs(order));
@@ -696,7 +701,7 @@ namespace ValbeZa.API.Backtesting
             order.LastChange = bar.Timestamp;
             var execution = new Execution
             {
-                Id = _executions.Count + 1,
+                Id = System.Threading.Interlocked.Increment(ref s_lastExecutionId),
                 Order = order,
                 XmlOrderId = order.Id,
                 Price = price,
@@ -1016,6 +1021,10 @@ namespace ValbeZa.API.Backtesting
                 return;
             }
             int closed = Math.Min(Math.Abs(before), Math.Abs(signedQuantity));
+            // The order exits from the trade's entry order.
+            var exit = order as Order;
+            if (exit != null && exit.EntryOrder == null)
+                exit.EntryOrder = open.EntryOrder;
             open.AvgExitPrice = (open.AvgExitPrice * open.Volume + execution.Price * closed) / (open.Volume + closed);
             open.Volume += closed;
             open.ExitPrice = execution.Price;
@@ -1039,7 +1048,7 @@ namespace ValbeZa.API.Backtesting
             var order = execution.Order;
             double closedPL;
             var trade = _tradeCalculator.AddExecution2Position(null, order.OrderDirection, execution.Price, signedQuantity, execution.Commission, execution.LastChange, 1, out closedPL);
-            trade.Id = _tradesList.Count + 1;
+            trade.Id = System.Threading.Interlocked.Increment(ref s_lastTradeId);
             trade.Instrument = order.Instrument;
             trade.TimeFrame = order.TimeFrame;
             trade.EntryOrder = order;

@@ -164,6 +164,61 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(1, (int)strategy.GetType().GetField("MostPositions").GetValue(strategy));
         }
 
+        /// <summary>
+        /// The runner backtests a copy of the strategy on each instrument, each copy on the bars its data store callback
+        /// gives for the instrument it is tagged with; the result set holds each run's trades, and finds a trade's orders
+        /// and executions and the trade of an execution.
+        /// </summary>
+        [Fact]
+        public void RunnerBacktestsTheStrategyOnEachInstrumentIntoOneResultSet()
+        {
+            var core = CompileStrategy("Runner", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex < 1) return;
+            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+        }", "");
+            var bars = new[] { Bars(core, "AAA", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 } }),
+                Bars(core, "BBB", new double[,] { { 50, 50 }, { 50, 49 }, { 49, 51 }, { 52, 53 }, { 54, 52 }, { 51, 50 } }) };
+            var runner = new BacktestRunner(core, core.ApiManager.CreateStrategy("Runner"), new BacktestingSettings(),
+                b => new HistoryBarsDataStore(bars.Single(x => x.Instrument == b.Strategy.Tag)), bars.Select(x => x.Instrument), TimeFrame.Day1);
+            var done = new ManualResetEventSlim();
+            runner.ResultSetChanged += (s, e) => { if (e.State == BacktestingState.Done) done.Set(); };
+            runner.Start();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+
+            var set = runner.ResultSet;
+            Assert.Equal(new[] { (102.0, 100.5), (52.0, 51.0) }, set.Cast<BacktestStatisticResult>().OrderBy(r => r.ClosedTrades[0].Instrument.Symbol)
+                .Select(r => (Assert.Single(r.ClosedTrades).EntryPrice, r.ClosedTrades[0].ExitPrice)).ToArray());
+            var trade = set.Cast<BacktestStatisticResult>().SelectMany(r => r.ClosedTrades).Single(t => t.Instrument.Symbol == "BBB");
+            Assert.Same(trade, set.GetTrade(trade.Id));
+            var orders = set.GetTradeOrders(trade).ToList();
+            Assert.Equal(new[] { "Up", "Down" }, orders.Select(o => o.Name));
+            var exit = Assert.Single(set.GetExecutions(orders[1].Id));
+            Assert.Equal((51.0, trade.Id), (exit.Price, set.GetTradeIdByExecutionId(exit.Id)));
+            Assert.Empty(set.GetOpenedTrades());
+        }
+
+        private static ACore CompileStrategy(string name, string members, string otherClasses)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = core.ApiManager.SciptManager;
+            scripts.UserProject.CreateStrategy(name, "using System;\nusing ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }" + otherClasses + "\n}\n");
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
+            return core;
+        }
+
+        private static BarStore Bars(ICore core, string symbol, double[,] openClose)
+        {
+            var bars = new BarStore(new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock }, TimeFrame.Day1);
+            for (int i = 0; i < openClose.GetLength(0); i++)
+                bars.Add(new Bar(Day(i), openClose[i, 0], Math.Max(openClose[i, 0], openClose[i, 1]), Math.Min(openClose[i, 0], openClose[i, 1]), openClose[i, 1], 100));
+            return bars;
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
@@ -181,17 +236,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
         private static BacktestStatisticResult Backtest(string name, string members, double[,] openClose, out StrategyBase strategy, string otherClasses = "")
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var scripts = core.ApiManager.SciptManager;
-            scripts.UserProject.CreateStrategy(name, "using System;\nusing ValbeZa.API;\nusing ValbeZa.Custom;\nusing ValbeZa.Plugins;\nnamespace ValbeZa.UserCode\n{\n    public class " + name + " : Strategy\n    {" + members + "\n    }" + otherClasses + "\n}\n");
-            Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
-
-            var instrument = new Instrument(core) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
-            var bars = new BarStore(instrument, TimeFrame.Day1);
-            for (int i = 0; i < openClose.GetLength(0); i++)
-                bars.Add(new Bar(Day(i), openClose[i, 0], Math.Max(openClose[i, 0], openClose[i, 1]), Math.Min(openClose[i, 0], openClose[i, 1]), openClose[i, 1], 100));
+            var core = CompileStrategy(name, members, otherClasses);
+            var bars = Bars(core, "TEST", openClose);
 
             var settings = new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close };
             var statistics = new StatisticHandler();
