@@ -28,6 +28,20 @@ namespace ValbeZa.Plugins
         {
             get;
         }
+        /// <summary>
+        /// The symbol at the broker (the master symbol of a contract that has one).
+        /// </summary>
+        string IBKRSymbol
+        {
+            get;
+        }
+        /// <summary>
+        /// The symbol with its exchange, one an instrument of the vendor's list.
+        /// </summary>
+        string VendorSymbol
+        {
+            get;
+        }
         string Name
         {
             get;

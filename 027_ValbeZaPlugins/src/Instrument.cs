@@ -29,6 +29,8 @@ namespace ValbeZa.Plugins
         public int Id { get; set; }
         public Currencies Currency { get; set; }
         public string Symbol { get; set; }
+        public string IBKRSymbol => string.IsNullOrEmpty(MasterSymbol) ? Symbol : MasterSymbol;
+        public string VendorSymbol => Symbol + ":" + Exchange;
         public string Name { get; set; }
 
         public double PointValue { get; set; }

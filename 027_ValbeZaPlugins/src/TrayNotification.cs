@@ -34,7 +34,10 @@ namespace ValbeZa.Plugins
     /// <param name="action">The action.</param>
     public TrayNotification(string id, string content, TimeSpan expiry, Action<ITrayNotification> action)
     {
-
+      m_Id = id;
+      m_Content = content;
+      m_Expiry = expiry;
+      m_Action = action;
     }
 
     #endregion
@@ -46,7 +49,7 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Id;
       }
     }
 
@@ -54,7 +57,7 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Content;
       }
     }
 
@@ -62,10 +65,11 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Sound;
       }
       set
       {
+        m_Sound = value;
       }
     }
 
@@ -77,10 +81,11 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Tag;
       }
       set
       {
+        m_Tag = value;
       }
     }
 
@@ -89,11 +94,17 @@ namespace ValbeZa.Plugins
     /// </summary>
     public bool Expiry(DateTime showTime, DateTime checkTime)
     {
-      return true;
+      return checkTime - showTime >= m_Expiry;
     }
 
+    /// <summary>
+    /// Runs the click action; false when the notice has none.
+    /// </summary>
     public bool Click()
     {
+      if (m_Action == null)
+        return false;
+      m_Action(this);
       return true;
     }
 

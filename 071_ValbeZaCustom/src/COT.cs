@@ -335,7 +335,7 @@ namespace ValbeZa.Custom
 
             Thread waiterThread = new Thread((ThreadStart)delegate
             {
-                while(cotFilesLoaded==0)
+                while(cotFilesLoaded==0 || loaderThread.IsAlive)
                 {
                     Thread.Sleep(1000);
                 }
@@ -607,8 +607,9 @@ namespace ValbeZa.Custom
         {
             NonCommercial = new OpenInterestPercent(s[0], s[1], s[2]);
             Commercial = new OpenInterestPercent(s[3], s[4], s[5]);
-            ReportableTotal = new OpenInterestPercent(s[6], s[7], "");
-            NonReportable = new OpenInterestPercent(s[8], s[9], "");
+            ReportableTotal = new OpenInterestPercent(s[6], s[7], "0");
+            // The rows give the reportable shares; the non-reportable ones are the rest of the open interest.
+            NonReportable = new OpenInterestPercent((100 - ReportableTotal.Long).ToString(CultureInfo.InvariantCulture), (100 - ReportableTotal.Short).ToString(CultureInfo.InvariantCulture), "0");
         }
 
         /// <summary>
@@ -730,8 +731,9 @@ namespace ValbeZa.Custom
             NonCommercial = new OpenInterest(s[0], s[1], s[2]);
             Commercial = new OpenInterest(s[3], s[4], s[5]);
             ReportableTotal = new OpenInterest(s[6], s[7], "");
-            NonReportable = new OpenInterest(s[8], s[9], "");
-            OI = Convert.ToDouble(s[10], CultureInfo.InvariantCulture);
+            OI = Convert.ToDouble(s[8], CultureInfo.InvariantCulture);
+            // The rows give the reportable positions; the non-reportable ones are the rest of the open interest.
+            NonReportable = new OpenInterest(((int)OI - ReportableTotal.Long).ToString(CultureInfo.InvariantCulture), ((int)OI - ReportableTotal.Short).ToString(CultureInfo.InvariantCulture), "");
         }
 
         /// <summary>

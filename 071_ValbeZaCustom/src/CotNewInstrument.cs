@@ -9,6 +9,17 @@ namespace ValbeZa.Custom
         public string ExchangeCode { get; set; }
 
         /// <summary>
+        /// The market's symbol at the broker; a '*' stands for the contract month.
+        /// </summary>
+        public string IBKRSymbol { get; set; }
+
+        /// <summary>
+        /// The CFTC market code and exchange as the report rows give them.
+        /// </summary>
+        public string SecondId => Code;
+        public string cotExchange => ExchangeCode;
+
+        /// <summary>
         /// Stores all three values exactly as passed; nulls and empty strings are not rejected.
         /// </summary>
         public CotNewInstrument(string name, string code, string exchangeCode)

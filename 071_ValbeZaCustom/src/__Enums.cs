@@ -189,7 +189,12 @@ namespace ValbeZa.Custom
 		NonCommercial,
 		Commercial,
 		NonReportable,
-		ReportableTotal
+		ReportableTotal,
+		// The names the COT helpers use.
+		Specs = NonCommercial,
+		Commercials = Commercial,
+		SmallTrader = NonReportable,
+		Total = ReportableTotal
 	}
 
 	public enum ReportType {
@@ -215,7 +220,8 @@ namespace ValbeZa.Custom
 		Netto,
 		Long,
 		Short,
-		OI
+		OI,
+		AbsNetto
 	}
 
 	#endregion

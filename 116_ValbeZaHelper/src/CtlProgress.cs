@@ -44,6 +44,48 @@ namespace ValbeZa.Helper
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void Disappear() { }
 
+      private int _maxCount;
+      private int _count;
+
+      /// <summary>
+      /// A progress line whose count is set when the work starts.
+      /// </summary>
+      public CtlProgress()
+         : this(0, string.Empty)
+      {
+      }
+
+      /// <summary>
+      /// The steps done so far, and how many the work has.
+      /// </summary>
+      public int Count => _count;
+      public int MaxCount => _maxCount;
+
+      /// <summary>
+      /// Starts the work of the given count of steps.
+      /// </summary>
+      public void Start(int maxCount)
+      {
+         _maxCount = maxCount;
+         _count = 0;
+      }
+
+      /// <summary>
+      /// Counts one step done (more steps than the work has leave it full).
+      /// </summary>
+      public void Step()
+      {
+         System.Threading.Interlocked.Increment(ref _count);
+      }
+
+      /// <summary>
+      /// Marks the work done.
+      /// </summary>
+      public void Finish()
+      {
+         _count = _maxCount;
+      }
+
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override void Dispose(bool disposing) { }
 

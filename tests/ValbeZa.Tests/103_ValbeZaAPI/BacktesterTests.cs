@@ -16,6 +16,17 @@ namespace ValbeZa.Tests.ValbeZaAPI
     public class BacktesterTests
     {
         /// <summary>
+        /// Buy when flat and a bar closes up, close the long trade when a bar closes down.
+        /// </summary>
+        private const string UpDownRule = @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex < 1) return;
+            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
+            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
+        }";
+
+        /// <summary>
         /// A user strategy compiled from source (buy when flat and a bar closes up, close the long trade when a bar closes down) and
         /// backtested on given bars fills each order at the next bar's open, closes the trade left open at the last
         /// close, and its statistics sum the trades.
@@ -23,13 +34,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void CompiledStrategyBacktestedOnBarsGivesTheTradesOfItsRule()
         {
-            var result = Backtest("UpDown", @"
-        protected override void OnCalculate()
-        {
-            if (ProcessingBarIndex < 1) return;
-            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
-            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
-        }", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } });
+            var result = Backtest("UpDown", UpDownRule, new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 }, { 100, 101 }, { 101.5, 103 }, { 103, 102 } });
 
             Assert.Equal(new[] { (102.0, 100.5), (101.5, 102.0) }, result.ClosedTrades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
             Assert.Equal(new[] { Day(4), Day(7) }, result.ClosedTrades.Select(t => t.LastChangeDateTime).ToArray());
@@ -172,13 +177,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void RunnerBacktestsTheStrategyOnEachInstrumentIntoOneResultSet()
         {
-            var core = CompileStrategy("Runner", @"
-        protected override void OnCalculate()
-        {
-            if (ProcessingBarIndex < 1) return;
-            if (Trade.PositionType == PositionType.Flat && Close[0] > Close[1]) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Up"" });
-            else if (Trade.PositionType == PositionType.Long && Close[0] < Close[1]) CloseLongTrade(new StrategyOrderParameters { Type = OrderType.Market, SignalName = ""Down"" });
-        }", "");
+            var core = CompileStrategy("Runner", UpDownRule, "");
             var bars = new[] { Bars(core, "AAA", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 } }),
                 Bars(core, "BBB", new double[,] { { 50, 50 }, { 50, 49 }, { 49, 51 }, { 52, 53 }, { 54, 52 }, { 51, 50 } }) };
             var runner = new BacktestRunner(core, core.ApiManager.CreateStrategy("Runner"), new BacktestingSettings(),
