@@ -9,3 +9,17 @@ namespace ValbeZa.API
         public const string ValmeTorStrategy = "ValmeTor Strategy";
     }
 }
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// The names of the analyzer-session and strategy-manager features.
+    /// </summary>
+    internal static class Labels
+    {
+        public const string AnalyzerSessionFeatureName = "Analyzer Session";
+        public const string StandardAnalyzerSessionFeatureName = "Standard Analyzer Session";
+        public const string ScanAnalyzerSessionFeatureName = "Scan Analyzer Session";
+        public const string StrategyManagerFeatureName = "Strategy Manager";
+    }
+}
