@@ -14,7 +14,7 @@ namespace ValbeZa.Helper.Clipboard
         /// thread. With ignoreErrors a failure (no clipboard, locked by another process) is
         /// swallowed, otherwise it is thrown.
         /// </summary>
-        public static void SetText(string text, bool ignoreErrors)
+        public static void SetText(string text, bool ignoreErrors = true)
         {
             Exception error = null;
 
