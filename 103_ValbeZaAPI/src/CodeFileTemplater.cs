@@ -87,7 +87,12 @@ namespace ValbeZa.API
         /// <param name="parameters">An indicator parameters.</param>
         public string GenerateIndicator(IndicatorParameters parameters)
         {
-            return null;
+            var x = new StringBuilder();
+            AppendUserClassStart(x, parameters.Name, parameters.Description, "Indicator", parameters.InputParameters);
+            AppendInit(x, parameters.PlotParams, parameters.OscilatorParametrses, parameters.IsOverlay, parameters.CalculateOnBarClose);
+            AppendCalculate(x, parameters.PlotParams);
+            AppendUserClassEnd(x, parameters.InputParameters, parameters.PlotParams);
+            return x.ToString();
         }
 
         /// <summary>
@@ -96,7 +101,98 @@ namespace ValbeZa.API
         /// <param name="parameters">A condition parameters.</param>
         public string GenerateCondition(ConditionParameters parameters)
         {
-            return null;
+            var x = new StringBuilder();
+            AppendUserClassStart(x, parameters.Name, parameters.Description, "ScriptedCondition", parameters.InputParameters);
+            AppendInit(x, parameters.PlotParams, null, parameters.IsOverlay, parameters.CalculateOnBarClose);
+            AppendCalculate(x, parameters.PlotParams);
+            AppendUserClassEnd(x, parameters.InputParameters, parameters.PlotParams);
+            return x.ToString();
+        }
+
+        /// <summary>
+        /// Appends the usings, the user code's namespace and the class head with its inputs' constants and fields.
+        /// </summary>
+        private static void AppendUserClassStart(StringBuilder x, string name, string description, string baseClass, List<InputParameter> inputs)
+        {
+            inputs = inputs ?? new List<InputParameter>();
+            AppendHeader(x);
+            AppendUsings(x, new[] { "ValbeZa.API", "ValbeZa.Custom", "ValbeZa.Plugins" });
+            x.AppendLine();
+            x.AppendLine("namespace ValbeZa.UserCode");
+            x.AppendLine("{");
+            x.AppendLine("/// <summary>");
+            x.AppendFormat("/// {0}", FormatInputDescription(string.IsNullOrEmpty(description) ? name : description)).AppendLine();
+            x.AppendLine("/// </summary>");
+            x.AppendFormat("[Description(\"{0}\")]", (description ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "").Replace("\n", " ")).AppendLine();
+            x.AppendFormat("public class {0} : {1}", name, baseClass).AppendLine();
+            x.AppendLine("{");
+            AppendConstantsRegion(x);
+            AppendInputConstants(x, inputs);
+            AppendInputFields(x, inputs);
+        }
+
+        /// <summary>
+        /// Appends OnInit: an output a plot, a level line a level, the overlay and the calculation on closed bars.
+        /// </summary>
+        private static void AppendInit(StringBuilder x, List<PlotsParam> plots, List<OscilatorParameter> levels, bool isOverlay, bool calculateOnBarClose)
+        {
+            x.AppendLine();
+            x.AppendLine("\tprotected override void OnInit()");
+            x.AppendLine("\t{");
+            foreach (var plot in plots ?? new List<PlotsParam>())
+                x.AppendFormat("\t\tAdd(new OutputDescriptor({0}, OutputSerieDrawStyle.{1}, \"{2}\"));", FormatColor(plot.Color), GetDrawStyleName(plot.Style), plot.Name).AppendLine();
+            foreach (var level in levels ?? new List<OscilatorParameter>())
+                x.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "\t\tAdd(new LevelLine({0}, {1}, \"{2}\"));", FormatColor(level.Color), level.Value, level.Name).AppendLine();
+            x.AppendFormat("\t\tIsOverlay = {0};", isOverlay ? "true" : "false").AppendLine();
+            x.AppendFormat("\t\tCalculateOnClosedBar = {0};", calculateOnBarClose ? "true" : "false").AppendLine();
+            x.AppendLine("\t}");
+        }
+
+        /// <summary>
+        /// Appends OnCalculate, which sets each output to the input series until the user writes the rule.
+        /// </summary>
+        private static void AppendCalculate(StringBuilder x, List<PlotsParam> plots)
+        {
+            x.AppendLine();
+            x.AppendLine("\tprotected override void OnCalculate()");
+            x.AppendLine("\t{");
+            foreach (var plot in plots ?? new List<PlotsParam>())
+                x.AppendFormat("\t\t{0}.Set(InSeries[0]);", ToIdentifier(plot.Name)).AppendLine();
+            x.AppendLine("\t}");
+        }
+
+        /// <summary>
+        /// Appends the inputs' properties, an output series property a plot, and closes the class and namespace.
+        /// </summary>
+        private static void AppendUserClassEnd(StringBuilder x, List<InputParameter> inputs, List<PlotsParam> plots)
+        {
+            x.AppendLine();
+            x.AppendLine("\t#region Properties");
+            x.AppendLine();
+            AppendInputProperties(x, inputs ?? new List<InputParameter>());
+            var index = 0;
+            foreach (var plot in plots ?? new List<PlotsParam>())
+            {
+                x.AppendLine("\t[Browsable(false)]");
+                x.AppendLine("\t[XmlIgnore]");
+                x.AppendFormat("\tpublic DataSeries {0}", ToIdentifier(plot.Name)).AppendLine();
+                x.AppendLine("\t{");
+                x.AppendFormat("\t\tget {{ return Outputs[{0}]; }}", index++).AppendLine();
+                x.AppendLine("\t}");
+                x.AppendLine();
+            }
+            x.AppendLine("\t#endregion");
+            x.AppendLine("}");
+            x.AppendLine("}");
+        }
+
+        /// <summary>
+        /// A plot's name as a property name: "Output 1" gives "Output_1".
+        /// </summary>
+        private static string ToIdentifier(string a)
+        {
+            var b = new string((a ?? string.Empty).Select(ch => char.IsLetterOrDigit(ch) ? ch : '_').ToArray());
+            return b.Length == 0 || char.IsDigit(b[0]) ? "_" + b : b;
         }
 
         /// <summary>
@@ -130,7 +226,19 @@ namespace ValbeZa.API
         /// <param name="parameters">A strategy parameters.</param>
         public string GenerateStrategy(StrategyParameters parameters)
         {
-            return null;
+            var x = new StringBuilder();
+            AppendUserClassStart(x, parameters.Name, parameters.Description, "Strategy", parameters.InputParameters);
+            x.AppendLine();
+            x.AppendLine("\tprotected override void OnInit()");
+            x.AppendLine("\t{");
+            x.AppendFormat("\t\tCalculateOnClosedBar = {0};", parameters.CalculateOnBarClose ? "true" : "false").AppendLine();
+            x.AppendLine("\t}");
+            x.AppendLine();
+            x.AppendLine("\tprotected override void OnCalculate()");
+            x.AppendLine("\t{");
+            x.AppendLine("\t}");
+            AppendUserClassEnd(x, parameters.InputParameters, null);
+            return x.ToString();
         }
 
         /// <summary>
@@ -173,7 +281,20 @@ namespace ValbeZa.API
         /// <param name="parameters">An alert handler parameters.</param>
         public string GenerateAlertHandler(AlertHandlerParameters parameters)
         {
-            return null;
+            var x = new StringBuilder();
+            AppendHeader(x);
+            AppendUsings(x, new[] { "ValbeZa.Plugins" });
+            x.AppendLine();
+            x.AppendLine("namespace ValbeZa.UserCode");
+            x.AppendLine("{");
+            x.AppendLine("/// <summary>");
+            x.AppendFormat("/// {0}", FormatInputDescription(string.IsNullOrEmpty(parameters.Description) ? parameters.Name : parameters.Description)).AppendLine();
+            x.AppendLine("/// </summary>");
+            x.AppendFormat("public class {0} : IAlertHandler", parameters.Name).AppendLine();
+            x.AppendLine("{");
+            x.AppendLine("}");
+            x.AppendLine("}");
+            return x.ToString();
         }
 
         /// <summary>
@@ -284,8 +405,8 @@ namespace ValbeZa.API
         /// <param name="b">A list of input parameters.</param>
         private static void AppendInputFields(StringBuilder a, List<InputParameter> b)
         {
-            // Non-constant inputs become private backing fields, each with its default value when
-            // one is given.
+            // Non-constant inputs become private backing fields (the input's name after an underscore), each with
+            // its default value when one is given.
             var c = b.Where(x => !x.IsConstant);
             var d = true;
 
@@ -295,7 +416,7 @@ namespace ValbeZa.API
                 else d = false;
 
                 a
-                    .AppendFormat("\tprivate {0} {1}{2};", GetInputTypeName(input.Type), input.Name, FormatInputValue(input.Type, input.Value))
+                    .AppendFormat("\tprivate {0} _{1}{2};", GetInputTypeName(input.Type), input.Name, FormatInputValue(input.Type, input.Value))
                     .AppendLine();
             }
 
@@ -337,13 +458,13 @@ namespace ValbeZa.API
                         .AppendLine();
 
                 a
-                    .AppendFormat("\t\t\treturn {0};", input.Name)
+                    .AppendFormat("\t\t\treturn _{0};", input.Name)
                     .AppendLine()
                     .AppendLine("\t\t}")
                     .AppendLine()
                     .AppendLine("\t\tset")
                     .AppendLine("\t\t{")
-                    .AppendFormat("\t\t\t{0} = value;", input.Name)
+                    .AppendFormat("\t\t\t_{0} = value;", input.Name)
                     .AppendLine()
                     .AppendLine("\t\t}")
                     .AppendLine("\t}")

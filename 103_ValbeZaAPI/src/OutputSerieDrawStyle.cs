@@ -18,6 +18,8 @@ namespace ValbeZa.API
         TriangleUp,
         TriangleDown,
         TriangleLeft, 
-        TriangleRight
+        TriangleRight,
+        // Round dots, as the code templater writes them.
+        Circles
     }
 }

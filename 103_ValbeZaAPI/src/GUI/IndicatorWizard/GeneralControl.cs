@@ -31,7 +31,7 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         public List<OscilatorParameter> OscilatorParametrses { get; set; }
     }
 
-    class InputParameter
+    partial class InputParameter
     {
         [ReadOnly(true)]
         [Browsable(true)]

@@ -19,6 +19,17 @@ namespace ValbeZa.API.GUI.IndicatorWizard
 		/// offered.
 		/// </summary>
 		[Browsable(false)]
-		None
+		None,
+		// The names and kinds the code templater writes; the wizard offers the four above.
+		[Browsable(false)]
+		Integer = Int,
+		[Browsable(false)]
+		Float = 10,
+		[Browsable(false)]
+		Decimal,
+		[Browsable(false)]
+		DateTime,
+		[Browsable(false)]
+		Color
 	}
 }

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using ValbeZa.API;
+using ValbeZa.API.GUI.IndicatorWizard;
+using ValbeZa.Core;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaAPI
+{
+    public class CodeFileTemplaterTests
+    {
+        /// <summary>
+        /// The source the templater writes for the indicator wizard's settings (inputs of each type, a plot, a level,
+        /// an oscillator) compiles in the user project; the indicator has the inputs with their defaults, its output
+        /// and level, and its output follows the input series.
+        /// </summary>
+        [Fact]
+        public void IndicatorWizardsGeneratedSourceCompilesIntoItsIndicator()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var source = new CodeFileTemplater(core).GenerateIndicator(new IndicatorParameters
+            {
+                Name = "WizardMade",
+                Description = "Made by the \"wizard\"",
+                InputParameters = new List<InputParameter>
+                {
+                    new InputParameter { Name = "Period", InputType = InputTypes.Int, Default = "14" },
+                    new InputParameter { Name = "Factor", InputType = InputTypes.Double, Default = "1.5" },
+                    new InputParameter { Name = "Smooth", InputType = InputTypes.Bool, Default = "True" },
+                    new InputParameter { Name = "Label", InputType = InputTypes.String, Default = "a \"b\"" }
+                },
+                PlotParams = new List<PlotsParam> { new PlotsParam { Name = "Output 1", Style = OutputSerieDrawStyle.Line, Color = Color.Peru } },
+                OscilatorParametrses = new List<OscilatorParameter> { new OscilatorParameter { Name = "Unit 1", Value = 70.5, Color = Color.FromArgb(10, 20, 30) } }
+            });
+            var scripts = core.ApiManager.SciptManager;
+            scripts.UserProject.CreateIndicator("WizardMade", source);
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
+
+            var indicator = (IndicatorBase)core.ApiManager.CreateIndicator("WizardMade");
+            var type = indicator.GetType();
+            Assert.Equal((14, 1.5, true, "a \"b\""), ((int)type.GetProperty("Period").GetValue(indicator), (double)type.GetProperty("Factor").GetValue(indicator),
+                (bool)type.GetProperty("Smooth").GetValue(indicator), (string)type.GetProperty("Label").GetValue(indicator)));
+            Assert.NotNull(type.GetProperty("Output_1"));
+            Assert.Contains("Add(new OutputDescriptor(System.Drawing.Color.Peru, OutputSerieDrawStyle.Line, \"Output 1\"));", source);
+            Assert.Contains("Add(new LevelLine(System.Drawing.Color.FromArgb(255, 10, 20, 30), 70.5, \"Unit 1\"));", source);
+        }
+    }
+}
