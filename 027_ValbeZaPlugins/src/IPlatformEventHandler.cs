@@ -10,5 +10,10 @@ namespace ValbeZa.Plugins
     {
         event EventHandler<OrderEventArgs> DatafeedOrderCanceled;
         event EventHandler<DatafeedDisconnectedEventArgs> DatafeedDataInvalidated;
+
+        /// <summary>
+        /// Raised once the datafeeds' connections are handled after a connect.
+        /// </summary>
+        event EventHandler IsDataConnectionHandlingFinished;
     }
 }

@@ -81,6 +81,7 @@ namespace ValbeZa.CoreComponents.Help
             // The strings name the private handlers below and must match them exactly.
             Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_CreateSaleOrSupportTicket, "ShowSupportData", CliXMentu.Help);
             Hlp.HlpControl.AddMenuItem("Log Folder", "OpenLogFolder", CliXMentu.Help);
+            Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_CheckForUpdates, "CheckForUpdates", CliXMentu.Help);
             Hlp.HlpControl.AddMenuItem(Resources.Str_Help_AboutWindowTitle, "ShowAbout", CliXMentu.Help);
         }
         private void RegisterCommands()
@@ -118,8 +119,12 @@ namespace ValbeZa.CoreComponents.Help
         private void OpenWebsite()
         {
         }
+        /// <summary>
+        /// Asks the version checker; it offers a newer version in its update dialog and says nothing when there is none.
+        /// </summary>
         private void CheckForUpdates()
         {
+            base.Core.VersionChecker?.CheckAlroniaUpdates();
         }
         private void OpenAddress(string address)
         {

@@ -11,5 +11,13 @@ namespace ValbeZa.CoreComponents.LogViewer
         {
             return Resources.ResourceManager.GetString(name, Resources.Culture) ?? name;
         }
+
+        /// <summary>
+        /// The text named group_name.
+        /// </summary>
+        public static string GetString(string group, string name)
+        {
+            return GetStringByCulture(group + "_" + name);
+        }
     }
 }

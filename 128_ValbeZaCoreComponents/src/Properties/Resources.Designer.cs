@@ -486,6 +486,10 @@ namespace ValbeZa.CoreComponents.Properties {
 			get{return ResourceManager.GetString("Str_HelpLicenseActivation", resourceCulture);}
 		}
 		
+		internal static string Str_HelpManager_CheckForUpdates {
+			get { return ResourceManager.GetString("Str_HelpManager_CheckForUpdates", resourceCulture); }
+		}
+
 		internal static string Str_HelpManager_CreateSaleOrSupportTicket {
 			[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return ResourceManager.GetString("Str_HelpManager_CreateSaleOrSupportTicket", resourceCulture); }

@@ -9,6 +9,7 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
+using ValbeZa.CoreComponents.LogViewer;
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.CoreComponents.Versioning
@@ -132,7 +133,7 @@ namespace ValbeZa.CoreComponents.Versioning
 			// from this button.
 			InstallLater = !forceInstall;
 			_fileDownloaded = true;
-			Close();
+			ClosePane();
 		}
 
 		private void DownloadUris(Action<Uri> action)
@@ -233,7 +234,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
 		{
 			_fileDownloaded = true;
-			Close();
+			ClosePane();
 		}
 
 		private bool Download()
@@ -261,7 +262,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		{
 			_fileDownloaded = true;
 
-			Close();
+			ClosePane();
 		}
 
 		/// <summary>
@@ -276,7 +277,7 @@ namespace ValbeZa.CoreComponents.Versioning
 
 			InstallLater = false;
 
-			Close();
+			ClosePane();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -9,8 +9,8 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
+using ValbeZa.CoreComponents.LogViewer;
 using ValbeZa.Plugins.Xml;
-using ValbeZa.Properties;
 
 namespace ValbeZa.CoreComponents.Versioning
 {
@@ -166,7 +166,7 @@ namespace ValbeZa.CoreComponents.Versioning
 
         public bool CheckIfAlroniaNeedToUpdate()
         {
-			if (CheckIfAlroniaVersionSupported() && !Core.Instance.Debug)
+			if (CheckIfAlroniaVersionSupported() && !Core.Debug)
 			{
 				ValbeZaVersionConfiguration supportedVersion = GetSupportedVersion();
 
@@ -242,7 +242,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		/// </summary>
 		public ValbeZaVersionConfiguration GetMinorVersion()
 		{
-			string currentVersion = Core.Instance.PlatformEventHandler.DesktopVersion;
+			string currentVersion = Core.PlatformEventHandler.DesktopVersion;
 
 			ValbeZaVersionConfiguration versionConfiguration = GetSupportedVersion();
 
@@ -270,7 +270,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		/// </summary>
 		public ValbeZaVersionConfiguration GetMajorVersion()
 		{
-			string currentVersion = Core.Instance.PlatformEventHandler.DesktopVersion;
+			string currentVersion = Core.PlatformEventHandler.DesktopVersion;
 
 			ValbeZaVersionConfiguration versionConfiguration = GetSupportedVersion();
 
@@ -340,7 +340,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		{
 			return GetSupportedVersion()
 				.DatafeedVersions
-				.FirstOrDefault(d => d.DatafeedId == provider.Id);
+				.FirstOrDefault(d => d.Id == provider.Id);
 		}
 
 		#endregion
@@ -356,7 +356,7 @@ namespace ValbeZa.CoreComponents.Versioning
 
 			// No recheck for an invalid stored version or when auto-update is disabled on the
 			// command line.
-			if (!IsVersionValid(currentVersion, true) || Core.Instance.Args.DisableAutoUpdate)
+			if (!IsVersionValid(currentVersion, true) || Core.Args.DisableAutoUpdate)
 			{
 				return false;
 			}
@@ -395,7 +395,7 @@ namespace ValbeZa.CoreComponents.Versioning
 
 		private void DynamicConnect(object sender, EventArgs e)
 		{
-			foreach (var provider in Core.Instance.DatafeedManagers)
+			foreach (var provider in Core.DatafeedManagers)
 			{
 				// Only providers with dynamic logon and their own version entry are considered;
 				// each one ends up in skippedDatafeeds either way.

@@ -18,6 +18,8 @@ namespace ValbeZa.Core.CoreServices
             _core = core;
         }
 
+        public event EventHandler IsDataConnectionHandlingFinished;
+
         public event EventHandler<OrderEventArgs> DatafeedOrderCanceled
         {
             add
