@@ -85,6 +85,12 @@ namespace ValbeZa.Plugins.Configuration
                 }
         }
 
+        /// <summary>
+        /// The ad's image file on this machine.
+        /// </summary>
+        [XmlAttribute]
+        public string File { get; set; }
+
         [XmlAttribute]
         public bool ImageOnly
         {

@@ -126,31 +126,26 @@ namespace ValbeZa.CoreComponents.Ads
             this.filePath = config.File;
             // The ad is active only in the free version and only when its file exists on disk.
             this.active = ((isFreeVersion ? true : false) && File.Exists(this.filePath));
-            this.minVersion = new Version((config.MinVersion.IsNullOrEmptyOrDBNull()) ? "0.0.0.0" : config.MinVersion);
-            this.maxVersion = new Version((config.MaxVersion.IsNullOrEmptyOrDBNull()) ? "12.0.0.0" : config.MaxVersion);
-            this.preferredWidth = new int?(config.Width);
-            // The first holder always comes from Location. Each non-empty, trimmed entry of the
-            // comma-separated Places list adds another holder with the same group and partner.
-            this.holders.Add(new AdHolder(config.Location, config.Group, config.Partner));
-            this.duration = TimeSpan.FromSeconds((double)config.Duration);
-            foreach (string place in from x in config.Places.Split(new char[]
-            {
-                ','
-            }, StringSplitOptions.RemoveEmptyEntries)
+            this.minVersion = new Version((config.MinimumVersion.IsNullOrEmptyOrDBNull()) ? "0.0.0.0" : config.MinimumVersion);
+            this.maxVersion = new Version((config.MaximumVersion.IsNullOrEmptyOrDBNull()) ? "12.0.0.0" : config.MaximumVersion);
+            this.preferredWidth = new int?(config.PreferredWidth);
+            // Each trimmed entry of the holders list that names a place adds that place.
+            this.duration = TimeSpan.FromSeconds(double.Parse(config.Duration ?? "0", System.Globalization.CultureInfo.InvariantCulture));
+            foreach (string place in from x in config.Holders ?? new List<string>()
                                     select x.Trim())
             {
-                this.holders.Add(new AdHolder(place, config.Group, config.Partner));
+                AdHolder holder;
+                if (Enum.TryParse(place, out holder))
+                    this.holders.Add(holder);
             }
-            // The colour is parsed as hex ARGB. For example, "FF000000" becomes 0xFF000000, which
-            // overflows to a negative int, and FromArgb reads that as opaque black.
-            this.textColor = Color.FromArgb(Convert.ToInt32(config.TextColor, 16));
+            this.textColor = config.TextColor;
             // An explicit ResourceUri wins. Otherwise an active ad uses the standard bundled
             // image, and an inactive one uses its own file path.
             this.resourceUri = ((config.ResourceUri == null) ? (this.active ? new Uri(PluginProperties.PluginResourcesPath + "Ad_Standard_General_15_Free.png", UriKind.Relative) : new Uri(this.filePath, UriKind.RelativeOrAbsolute)) : new Uri(config.ResourceUri, UriKind.RelativeOrAbsolute));
             this.imageOnly = config.ImageOnly;
             this.text = (config.Text.IsNullOrEmptyOrDBNull() ? "Control URL." : config.Text);
             // An empty Uri falls back to the plugin's user-control URL.
-            this.uri = new Uri((config.Uri.IsNullOrEmptyOrDBNull() ? PluginProperties.UserControlUrl : config.Uri), UriKind.RelativeOrAbsolute);
+            this.uri = new Uri((config.TargetUri.IsNullOrEmptyOrDBNull() ? PluginProperties.UserControlUrl : config.TargetUri), UriKind.RelativeOrAbsolute);
         }
 
         public void Visit(AdHolder context, Control ctl = null)

@@ -18,6 +18,8 @@ namespace ValbeZa.CoreComponents.Ads
         private readonly CacheExpiryInTimeSpan urlCacheExpiry;
         private readonly HashSet<IAd> allAds = new HashSet<IAd>();
         private readonly TimeSpan updateInterval;
+        private readonly Dictionary<string, List<IAd>> cache = new Dictionary<string, List<IAd>>();
+        private readonly Random random = new Random();
 
         public override string Name
         {
@@ -31,10 +33,13 @@ namespace ValbeZa.CoreComponents.Ads
 
         public override void Init(ICore core)
         {
+            base.Init(core);
+            core.Loaded += OnApplicationReady;
         }
 
         public override void Unload()
         {
+            Core.Loaded -= OnApplicationReady;
         }
 
         /// <summary>
@@ -62,6 +67,15 @@ namespace ValbeZa.CoreComponents.Ads
             {
                 return;
             }
+
+            // The ads are the "ads" item of the configuration server; none comes without a connection to it.
+            var response = await Core.ConfigurationManager.GetConfigurationAsync("ads", urlCacheExpiry?.TimeSpan);
+            if (string.IsNullOrEmpty(response))
+            {
+                return;
+            }
+
+            await CacheAllAdsFromConfig(LoadConfig(response).Ads ?? new List<AdConfiguration>());
         }
 
         private async Task CacheAllAdsFromConfig(IEnumerable<AdConfiguration> adConfigs)
@@ -69,6 +83,18 @@ namespace ValbeZa.CoreComponents.Ads
             // Only ads whose IsActiveDuringCurrentTime returns true at this call are grouped, so
             // an ad outside its time window is left out of every slot group until the next
             // refresh.
+            allAds.Clear();
+            var version = new Version(PluginProperties.Version);
+            // The base edition is the free one; an ad that shows in the paid version too counts as free for all.
+            foreach (var config in adConfigs.Where(c => c.Enabled))
+            {
+                allAds.Add(new Ad(config, Core.LicenseValidator?.IsBaseExact == true || config.ShowInPayedVersion, version));
+            }
+
+            lock (cache)
+            {
+                cache.Clear();
+            }
             var activeAds = new HashSet<IAd>(allAds.Where(x => x.IsActiveDuringCurrentTime()));
 
             // Prepare the ad name -> ads collection
@@ -90,6 +116,10 @@ namespace ValbeZa.CoreComponents.Ads
 
         private void SetAdsToCache(string key, IEnumerable<IAd> activeAds)
         {
+            lock (cache)
+            {
+                cache[key] = activeAds.ToList();
+            }
         }
 
         private AdsConfiguration LoadConfig(string response)
@@ -109,19 +139,26 @@ namespace ValbeZa.CoreComponents.Ads
             return new XmlSerializer(typeof(AdsConfiguration));
         }
 
+        /// <summary>
+        /// The cached active ads that show in the holder.
+        /// </summary>
         public IEnumerable<IAd> GetAds(AdHolder holder)
         {
-            return new List<IAd>();
+            lock (cache)
+            {
+                return cache.Values.SelectMany(x => x).Where(x => x.Holder.Contains(holder)).ToList();
+            }
         }
 
         public IAd GetRandomAd(AdHolder holder)
         {
-            return null;
+            var ads = GetAds(holder).ToList();
+            return ads.Count == 0 ? null : ads[random.Next(ads.Count)];
         }
 
         public IAd GetAd(AdHolder holder)
         {
-            return null;
+            return GetAds(holder).FirstOrDefault();
         }
 
         public AdsManager()
