@@ -102,7 +102,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
 
         /// <summary>
         /// Adds the Restore item to the main window's toolbar: it shows the restore screen (one at a time) in a
-        /// window of its own.
+        /// window of its own; and the Reset item, which resets the main window's layout.
         /// </summary>
         private void InitializeToolbar()
         {
@@ -117,6 +117,8 @@ namespace ValbeZa.CoreComponents.BackupRestore
                 else
                     _ctrlRestore.Show(Core.ToolkitLoader.CurrentWorkspace);
             };
+            var reset = Core.ToolbarManager.AddManagedDropDownItem(null, Properties.Resources.Str_ValbeZaResetter_Caption, Properties.Resources.Str_ValbeZaResetter_Caption, null, null, null, true);
+            reset.Click += delegate { new ValbeZaResetter(Core).ResetValbeZa(); };
         }
 
         #endregion

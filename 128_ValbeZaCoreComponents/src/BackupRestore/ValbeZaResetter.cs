@@ -23,7 +23,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
                 m_core.Dispatcher.BeginInvoke(new Action(() => {
                     try
                     {
-                        m_core.Window.LayoutTemplate = ValbeZa.Properties.Resources.LayoutTemplateZeroTrust;
+                        m_core.Window.LayoutTemplate = Properties.Resources.LayoutTemplateZeroTrust;
 
                         // The template is saved before asking, so answering No still keeps the
                         // reset layout for the next start.

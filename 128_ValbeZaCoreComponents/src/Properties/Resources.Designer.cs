@@ -486,6 +486,14 @@ namespace ValbeZa.CoreComponents.Properties {
 			get{return ResourceManager.GetString("Str_HelpLicenseActivation", resourceCulture);}
 		}
 		
+		internal static string LayoutTemplateZeroTrust {
+			get { return ResourceManager.GetString("LayoutTemplateZeroTrust", resourceCulture); }
+		}
+
+		internal static string Str_ValbeZaResetter_Caption {
+			get { return ResourceManager.GetString("Str_ValbeZaResetter_Caption", resourceCulture); }
+		}
+
 		internal static string Str_HelpManager_CheckForUpdates {
 			get { return ResourceManager.GetString("Str_HelpManager_CheckForUpdates", resourceCulture); }
 		}
