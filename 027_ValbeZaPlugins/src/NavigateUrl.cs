@@ -32,11 +32,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _Url;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_Url = value;
 			}
 		}
 
@@ -46,13 +47,32 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _Name;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_Name = value;
 			}
 		}
+
+		/// <summary>
+		/// The address as it was given.
+		/// </summary>
+		[XmlIgnore]
+		public string OriginalUrl => _Url;
+
+		/// <summary>
+		/// The plug-in whose view the address shows (empty for a plain web page).
+		/// </summary>
+		[XmlIgnore]
+		public Guid OwnerPluginId { get; set; }
+
+		/// <summary>
+		/// Where the address opens.
+		/// </summary>
+		[XmlIgnore]
+		public LinkBrowser Browser { get; set; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NavigateUrl()
@@ -66,12 +86,21 @@ namespace ValbeZa.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NavigateUrl(string url, string name = "")
 		{
+			_Url = url;
+			_Name = name;
+		}
+
+		public NavigateUrl(string url, Guid ownerPluginId, LinkBrowser browser = null)
+			: this(url)
+		{
+			OwnerPluginId = ownerPluginId;
+			Browser = browser ?? new LinkBrowser();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return null;
+			return string.IsNullOrEmpty(_Name) ? _Url : _Name;
 		}
 
 		/// <summary>
@@ -81,13 +110,23 @@ namespace ValbeZa.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Equals(object obj)
 		{
-			return true;
+			var other = obj as NavigateUrl;
+			return other != null && string.Equals(_Url, other._Url, StringComparison.OrdinalIgnoreCase);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
-			return 0;
+			return _Url == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(_Url);
 		}
+	}
+
+	/// <summary>
+	/// Where a link opens: in the program's own web tab, or, when External is set, in the system's browser.
+	/// </summary>
+	[Serializable]
+	public sealed class LinkBrowser
+	{
+		public bool External { get; set; }
 	}
 }

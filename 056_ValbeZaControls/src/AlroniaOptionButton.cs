@@ -4,6 +4,17 @@ using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.Controls
 {
+    public delegate void NOptionButtonEventHandler(object sender, NListBoxItemEventArgs e);
+
+    /// <summary>
+    /// Font Awesome glyphs that buttons show.
+    /// </summary>
+    public static class Fonts
+    {
+        public const string FASpeakerSolid = "\uf028";
+        public const string FASpeakerMuteSolid = "\uf6a9";
+    }
+
     #region AlroniaOptionButton
 
     /// <summary>
@@ -21,6 +32,20 @@ namespace ValbeZa.Controls
         {
             add { }
             remove { }
+        }
+
+        /// <summary>
+        /// Raised when the button is checked or unchecked.
+        /// </summary>
+        public event NOptionButtonEventHandler ButtonCheckedStateChanged;
+
+        /// <summary>
+        /// The Font Awesome glyph the button shows as its text.
+        /// </summary>
+        public string FontAwesomeUI
+        {
+            get { return Text; }
+            set { Text = value; }
         }
 
         public bool DropDownOnClick
@@ -43,6 +68,12 @@ namespace ValbeZa.Controls
         #endregion
 
         #region methods
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            ButtonCheckedStateChanged?.Invoke(this, new NListBoxItemEventArgs(null));
+        }
 
         protected override void OnGotFocus(EventArgs e)
         {

@@ -80,14 +80,18 @@ namespace ValbeZa.CoreComponents
       InitializeComponent();
 
       m_core = core;
+      m_uniqueId = options?.OwnerPluginId ?? WebTabManager.PluginId;
 
       // Throws if no IBrowserManager plugin is registered; WebTabManager only declares that plugin
       // as an optional feature.
-      m_browser = core.Plugins.GetPlugin<IBrowserManager>().CreateBrowser(m_core, options);
+      m_browser = core.Plugins.GetPlugin<IBrowserComponentManager>().CreateBrowser(m_core, options);
       // Every tab starts muted. The IsMuted value in the options is not applied here.
       m_browser.IsMuted = true;
 
-      m_browser.IsMutedChanged += OnIsMutedChanged;
+      m_browser.MuteStateChanged += OnIsMutedChanged;
+      m_browser.Navigated += OnNavigateComplete;
+      m_browser.DocumentCompleted += (sender, uri) => OnDocumentCompleted(sender, true);
+      m_browser.LoadError += (sender, message) => OnNavigateError(sender, m_browser.Uri);
 
       PnlNative.Controls.Add(m_browser.Control);
 
@@ -95,7 +99,7 @@ namespace ValbeZa.CoreComponents
 
       m_visitedPages = new List<NavigateUrl>();
 
-      m_startPage = options?.StartPage;
+      m_startPage = options?.InitialUrl;
       // The tab subscribes to its own event, so m_defaultPage follows every DefaultPageChanged
       // raised by OnSetDefaultPageCommand.
       DefaultPageChanged += (sender, page) => m_defaultPage = page;
@@ -121,7 +125,7 @@ namespace ValbeZa.CoreComponents
     /// Built fresh from the browser's current location on every read, unlike CurrentSource, which
     /// is only set on first show and on navigation complete.
     /// </summary>
-    public NavigateUrl CurrentUrl => new NavigateUrl(m_browser.DocumentLocation);
+    public NavigateUrl CurrentUrl => new NavigateUrl(m_browser.Address);
 
     #endregion
 
@@ -133,17 +137,17 @@ namespace ValbeZa.CoreComponents
     }
 
     /// <summary>
-    /// If Internet Explorer is busy, this call only stops the current load and returns; the
+    /// If the browser is busy, this call only stops the current load and returns; the
     /// requested url is dropped and must be sent again.
     /// </summary>
     public void Navigate(string url)
     {
       // check whether the browser is currently busy
-      if (m_browser.InternetExplorer != null && m_browser.InternetExplorer.Busy)
+      if (m_browser.IsLoading)
       {
         var form = FindForm();
         if(form != null) form.Cursor = Cursors.Default;
-        m_browser.InternetExplorer.Stop();
+        m_browser.Stop();
       }
       else
       {
@@ -211,7 +215,7 @@ namespace ValbeZa.CoreComponents
         return;
       }
 
-      if (Parent is FloatingWindow) {
+      if (Parent is Form) {
         Parent.Text = url.OriginalUrl;
       }
 
@@ -329,13 +333,13 @@ namespace ValbeZa.CoreComponents
 
     private void OnNavigateError(object sender, System.Uri e)
     {
-      m_core.Log(new LogMessage(WebTabTextResource.ErrorBrowseUrl, LogLevel.Warning));
+      m_core.Log?.Info(InfoLogLevel.Warning, Name, WebTabTextResource.ErrorBrowseUrl);
       VisitStartPage(new Exception(e.ToString()), e.AbsolutePath);
     }
 
     private void OnNavigateComplete(object sender, System.Uri e)
     {
-      m_core.Log(new LogMessage(String.Format(WebTabTextResource.Browsing, e.AbsoluteUri), LogLevel.Info));
+      m_core.Log?.Info(InfoLogLevel.Info, Name, String.Format(WebTabTextResource.Browsing, e.AbsoluteUri));
 
       var url = new NavigateUrl(e.AbsoluteUri);
       CurrentSource = url;
@@ -382,7 +386,7 @@ namespace ValbeZa.CoreComponents
       if (url == null)
         return;
 
-      if (Parent is FloatingWindow)
+      if (Parent is Form)
         Parent.Text = url.OriginalUrl;
 
       NavigateToUrl(url);
@@ -414,7 +418,7 @@ namespace ValbeZa.CoreComponents
       Cursor = Cursors.Default;
     }
 
-    private void OnMuteButtonCheckedStateChanged(object sender, ValbeZa.Controls.NListBoxItemEventArgs e)
+    private void OnMuteButtonCheckedStateChanged(object sender, NListBoxItemEventArgs e)
     {
       var optionButton = (NOptionButton)sender;
       m_browser.IsMuted = optionButton.Checked;

@@ -39,6 +39,12 @@ namespace ValbeZa.CoreComponents.WebBrowser
     [XmlAttribute]
     public bool IsMuted { get; set; }
 
+    /// <summary>
+    /// The tab's size when it was saved.
+    /// </summary>
+    [XmlElement]
+    public System.Drawing.Size ControlSize { get; set; }
+
     #endregion
   }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValbeZa.API;
+using ValbeZa.CoreComponents.LogViewer;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
@@ -59,11 +60,18 @@ namespace ValbeZa.CoreComponents.WebBrowser
     {
       // The feature is optional, so the plugin can still load without a browser manager. In that
       // case creating a tab throws in the WebBrowserTab constructor.
-      return new IFeature[] { new OptionalFeature(() => core.Plugins.GetPlugin<IBrowserManager>() != null) };
+      return new IFeature[] { new OptionalFeature(() => Core.Plugins.GetPlugin<IBrowserComponentManager>() != null) };
     }
 
+    /// <summary>
+    /// Tools > Web Tab opens a web tab in the main window on the default page of the settings (an empty tab
+    /// when there is none).
+    /// </summary>
     private void OnWebBrowserMenu()
     {
+      var page = Core.Settings?.DefaultNavigationUrl;
+      var webTab = AddWebTab(new CreateBrowserOptions { InitialUrl = page, OwnerPluginId = PluginId });
+      Core.GuiManager.HostManager.AddControl(webTab, GUI.WebTab, page?.OriginalUrl ?? GUI.WebTab);
     }
     #endregion
     #region Load / Save
@@ -73,6 +81,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
     /// </summary>
     public override void Load()
     {
+      Hlp.HlpControl.AddMenuItem(GUI.WebTab, "OnWebBrowserMenu", CliXMentu.Tools);
     }
 
     public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
@@ -89,7 +98,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
       WebBrowserWorkspaceItemState wbState = (state as WebBrowserWorkspaceItemState);
 
       ValbeZa.Plugins.IWebTab webTab = CreateWebTab(
-          new CreateBrowserOptions { StartPage = wbState.NavigateUrl, IsMuted = wbState.IsMuted },
+          new CreateBrowserOptions { InitialUrl = wbState.NavigateUrl, IsMuted = wbState.IsMuted },
           state);
       return webTab;
     }
@@ -137,7 +146,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
     {
       // Only SettingsRequested, DefaultPageChanged and DocumentCompleted are wired. None are
       // unsubscribed, so the manager keeps every created tab alive through these handlers.
-      var webTab = new WebBrowserTab(core, createOptions);
+      var webTab = new WebBrowserTab(Core, createOptions);
       webTab.SettingsRequested += OnWebTabSettingsRequested;
       webTab.DefaultPageChanged += OnWebBrowserDefaultPageChanged;
       webTab.DocumentCompleted += OnWebTabDocumentCompleted;
@@ -146,7 +155,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
     #region Events
     private void OnWebBrowserDefaultPageChanged(object sender, NavigateUrl url)
     {
-      core.SendTransaction(
+      Core.SendTransaction(
         new InternalTransaction(
           new TabEventArgs(this, InternalTransactionEventType.WebBrowserDefaultPageChanged, url)));
     }
@@ -160,7 +169,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
 
     private void OnWebTabSettingsRequested(object sender, EventArgs e)
     {
-      PluginSettings.OpenDialog(((WebBrowserTab)sender).Site, core);
+      PluginSettings.OpenDialog(((WebBrowserTab)sender).Site, Core);
     }
 
     private void OnWebTabClosed(IWebTab webTab)

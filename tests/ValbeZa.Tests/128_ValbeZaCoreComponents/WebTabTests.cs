@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.ValbeZaExe;
+using Xunit;
+
+namespace ValbeZa.Tests.CoreComponents
+{
+    public class WebTabTests
+    {
+        /// <summary>
+        /// Tools > Web Tab opens a web tab in the main window on the settings' default page (a page of this test),
+        /// loads it through the browser component and saves its address with the workspace.
+        /// </summary>
+        [Fact]
+        public void WebTabOpensTheDefaultPageFromTheToolsMenu()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
+            const string page = "http://127.0.0.1:18733/start/";
+            string shown = null, saved = null;
+            Exception error = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(page);
+                listener.Start();
+                listener.BeginGetContext(result =>
+                {
+                    var context = listener.EndGetContext(result);
+                    var body = Encoding.UTF8.GetBytes("<html><title>Start</title><body>Market news</body></html>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                        {
+                            var core = global::ValbeZa.Plugins.Core.Instance;
+                            core.Settings.DefaultNavigationUrl = new NavigateUrl(page);
+                            var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                            tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
+                            var tab = core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
+                            var until = DateTime.Now.AddSeconds(30);
+                            while (shown == null && DateTime.Now < until)
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(20);
+                                shown = ((Control)tab).Controls.Find("PnlNative", true).Single().Controls.Cast<Control>().Single().Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Contains("Market news"));
+                            }
+                            saved = tab.CurrentUrl.Url;
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            Assert.Equal("Market news", shown);
+            Assert.Equal(page, saved);
+        }
+    }
+}
