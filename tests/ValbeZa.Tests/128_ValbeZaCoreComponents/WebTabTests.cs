@@ -43,6 +43,9 @@ namespace ValbeZa.Tests.CoreComponents
                         {
                             var core = global::ValbeZa.Plugins.Core.Instance;
                             core.Settings.DefaultNavigationUrl = new NavigateUrl(page);
+                            // Mono posts WinForms continuations to the first UI thread of the process; this test's
+                            // program runs on a thread of its own.
+                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
                             var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                             tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
                             var tab = core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
@@ -69,6 +72,21 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Null(error);
             Assert.Equal("Market news", shown);
             Assert.Equal(page, saved);
+        }
+
+        private sealed class WindowContext : SynchronizationContext
+        {
+            private readonly Control _window;
+
+            public WindowContext(Control window)
+            {
+                _window = window;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _window.BeginInvoke(d, state);
+            }
         }
     }
 }
