@@ -45,6 +45,7 @@ namespace ValbeZa.Tests.CoreComponents
                             core.Settings.DefaultNavigationUrl = new NavigateUrl(page);
                             // Mono posts WinForms continuations to the first UI thread of the process; this test's
                             // program runs on a thread of its own.
+                            WindowsFormsSynchronizationContext.AutoInstall = false;
                             SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
                             var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                             tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
@@ -57,6 +58,7 @@ namespace ValbeZa.Tests.CoreComponents
                                 shown = ((Control)tab).Controls.Find("PnlNative", true).Single().Controls.Cast<Control>().Single().Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Contains("Market news"));
                             }
                             saved = tab.CurrentUrl.Url;
+                            WindowsFormsSynchronizationContext.AutoInstall = true;
                         });
                     }
                     catch (Exception e)
