@@ -12,7 +12,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
 	/// title, side and bottom areas, the icon, the caption, and the close, maximize and minimize
 	/// buttons with their image areas.
 	/// </summary>
-	internal class BorderSizeCalculator
+	internal partial class BorderSizeCalculator
 	{
 		private readonly FormTitleRenderer renderer;
 

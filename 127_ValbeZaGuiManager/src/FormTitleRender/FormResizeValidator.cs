@@ -9,7 +9,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
 	/// <summary>
 	/// Checks the minimum size and padding of the form served by one FormTitleRenderer.
 	/// </summary>
-	internal class FormResizeValidator
+	internal partial class FormResizeValidator
 	{
 		private readonly FormTitleRenderer renderer;
 

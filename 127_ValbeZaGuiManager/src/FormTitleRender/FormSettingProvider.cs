@@ -5,7 +5,7 @@ using ValbeZa.GuiManager.FormTitleRender;
 
 namespace ValbeZa.GuiManager.FormTitleRender
 {
-	internal class FormSettingProvider
+	internal partial class FormSettingProvider
 	{
 		/// <summary>
 		/// The form whose frame options this provider reports. It is readonly and fixed for the

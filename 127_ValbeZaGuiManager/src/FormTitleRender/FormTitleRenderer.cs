@@ -684,7 +684,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
                     // paint after this branch.
                     Dispose();
 
-                    ValbeZa.Plugins.Globals.MainForm.Invalidate();
+                    ValbeZa.Plugins.Core.Instance?.GuiManager?.MainWindow?.Invalidate();
                     owner.Close();
                     break;
                 case HTMINBUTTON:

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.GuiManager.FormTitleRender;
@@ -31,15 +32,15 @@ namespace ValbeZa.GuiManager.TaskDialog
     {
         private int calculatedWidth;
         private TableLayoutPanel layoutPanel;
-        private readonly NPaletteUIElementHost buttonHost;
-        private readonly NPaletteUIElementHost contentHost;
-        private readonly NUIElementContainer buttonContainer;
-        private readonly NPaletteUIElementHost footerHost;
+        private readonly NPaletteUIElementHost buttonHost = new NPaletteUIElementHost();
+        private readonly NPaletteUIElementHost contentHost = new NPaletteUIElementHost();
+        private readonly NUIElementContainer buttonContainer = new NUIElementContainer();
+        private readonly NPaletteUIElementHost footerHost = new NPaletteUIElementHost();
         private readonly FormTitleRenderer titleRenderer;
         private readonly System.Threading.Timer closeTimer;
         private int lastActivityTick;
         private int closeDelay;
-        private readonly object syncRoot;
+        private readonly object syncRoot = new object();
         private readonly int initialHeight;
 
         public NPushButtonElement[] UserButtons { get; set; }
@@ -111,54 +112,129 @@ namespace ValbeZa.GuiManager.TaskDialog
             return (int)ShowDialog(parent);
         }
 
+        /// <summary>
+        /// The content text, progress bar and verification box above the row of buttons.
+        /// </summary>
         private void InitializeComponent()
         {
+            Content = new NLabelElement { AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(12) };
+            ProgressBar = new NProgressBarElement { Dock = DockStyle.Top, Visible = false };
+            Verification = new NCheckBoxElement { AutoSize = true, Visible = false };
+            layoutPanel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, AutoSize = true };
+
+            contentHost.AutoSize = true;
+            contentHost.Dock = DockStyle.Fill;
+            contentHost.Controls.Add(ProgressBar);
+            contentHost.Controls.Add(Content);
+            footerHost.AutoSize = true;
+            footerHost.Dock = DockStyle.Fill;
+            footerHost.Controls.Add(Verification);
+            buttonContainer.AutoSize = true;
+            buttonContainer.Dock = DockStyle.Right;
+            buttonContainer.FlowDirection = FlowDirection.RightToLeft;
+            buttonContainer.MouseMove += OnButtonContainerMouseMove;
+            buttonHost.AutoSize = true;
+            buttonHost.Dock = DockStyle.Fill;
+            buttonHost.Controls.Add(buttonContainer);
+            buttonHost.Resize += OnHostResize;
+
+            layoutPanel.Controls.Add(contentHost, 0, 0);
+            layoutPanel.Controls.Add(footerHost, 0, 1);
+            layoutPanel.Controls.Add(buttonHost, 0, 2);
+
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+            Controls.Add(layoutPanel);
         }
 
         private void LayoutControls()
         {
+            LayoutCaption();
+            LayoutContent();
+            LayoutButtons();
+            ApplyButtonStyles();
+            UpdateSize();
+            UpdatePosition();
         }
 
         private void ApplyButtonStyles()
         {
+            foreach (var button in UserButtons ?? new NPushButtonElement[0])
+            {
+                button.FlatStyle = FlatStyle.Flat;
+                button.AutoSize = true;
+            }
+            UpdateColors();
         }
 
         private void UpdateColors()
         {
+            foreach (var button in UserButtons ?? new NPushButtonElement[0])
+                UpdateButtonColor(button);
         }
 
+        /// <summary>
+        /// The answer a button gives is kept with it; the dialog, not WinForms, closes with it.
+        /// </summary>
         private void SetButtonResult(NPushButtonElement button, int result)
         {
+            button.Tag = result;
+            button.DialogResult = DialogResult.None;
         }
 
         private void UpdateButtonColor(NPushButtonElement button, bool isPressed = false)
         {
+            var color = DrawColor(button, IsMouseInButton(button), BackColor);
+            button.BackColor = isPressed ? ControlPaint.Dark(color) : color;
         }
 
         private Color DrawColor(NPushButtonElement button, bool isMouseOver, Color baseColor)
         {
-            return Color.Empty;
+            return isMouseOver ? ControlPaint.Light(baseColor) : baseColor;
         }
 
         private int GetContentHeight()
         {
-            return 0;
+            return Content.PreferredHeight + Content.Padding.Vertical + (ProgressBar.Visible ? ProgressBar.Height : 0);
         }
 
         private void LayoutContent()
         {
+            Content.MaximumSize = new Size(Math.Max(MinimumWidth, calculatedWidth > 0 ? calculatedWidth : DefaultWidth) - Content.Padding.Horizontal, 0);
+            ProgressBar.Visible = ProgressType != TaskDialogProgressType.None;
+            ProgressBar.Style = ProgressType == TaskDialogProgressType.Marquee ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks;
+            Verification.Visible = !string.IsNullOrEmpty(Verification.Text);
         }
 
         private void LayoutCaption()
         {
+            Text = Title ?? string.Empty;
+            if (CaptionImage != null)
+                Icon = Icon.FromHandle(CaptionImage.GetHicon());
         }
 
+        /// <summary>
+        /// The user buttons from right to left, each answering with its result (its Tag, else its DialogResult);
+        /// the default one takes Enter.
+        /// </summary>
         private void LayoutButtons()
         {
+            buttonContainer.Controls.Clear();
+            foreach (var button in Enumerable.Reverse(UserButtons ?? new NPushButtonElement[0]))
+            {
+                SetButtonResult(button, button.Tag is int ? (int)button.Tag : (int)button.DialogResult);
+                button.Click -= OnButtonClick;
+                button.Click += OnButtonClick;
+                buttonContainer.Controls.Add(button);
+                if ((int)button.Tag == DefaultButtonId)
+                    AcceptButton = button;
+            }
         }
 
         private void OnHostResize(object sender, EventArgs e)
         {
+            UpdateLayout();
         }
 
         private void ApplyTheme()
@@ -172,42 +248,74 @@ namespace ValbeZa.GuiManager.TaskDialog
 
         private void UpdateLayout()
         {
+            LayoutContent();
+            UpdateSize();
         }
 
+        /// <summary>
+        /// The preferred width (never below the minimum), else the default one; as high as the content and the buttons.
+        /// </summary>
         private void UpdateSize()
         {
+            calculatedWidth = PreferredWidth > 0 ? Math.Max(MinimumWidth, PreferredWidth) : DefaultWidth;
+            var buttons = ScaleSize(new NSize(calculatedWidth, buttonContainer.PreferredSize.Height + 16));
+            ClientSize = new Size(buttons.Width, GetContentHeight() + (Verification.Visible ? Verification.Height : 0) + buttons.Height);
         }
 
         private void UpdatePosition()
         {
+            StartPosition = GetStartPosition();
         }
 
+        /// <summary>
+        /// Tells the Notify handlers on the dialog's thread that the timer ticked.
+        /// </summary>
         private void OnCloseTimerElapsed(object state)
         {
+            lock (syncRoot)
+            {
+                if (IsDisposed || !IsHandleCreated)
+                    return;
+            }
+            BeginInvoke(new MethodInvoker(() => Notify?.Invoke(this, new AlroniaTaskDialogEventArgs(this, TaskDialogNotification.Timer) { Form = this })));
         }
 
         private T FindElement<T>(string name)
         {
-            return default(T);
+            return Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
 
         private NPaintContext CreatePaintContext()
         {
-            return null;
+            return NPaintContext.Create(CreateGraphics(), default(Nevron.GraphicsCore.NRectangle), default(Nevron.GraphicsCore.NRectangle), null, null, 1, null,
+                System.Drawing.Text.TextRenderingHint.SystemDefault, RightToLeft == RightToLeft.Yes, true, true, true, Enabled, null);
         }
 
+        /// <summary>
+        /// The size at the screen's resolution (96 dpi is one to one).
+        /// </summary>
         private NSize ScaleSize(NSize size)
         {
-            return default(NSize);
+            using (var graphics = CreateGraphics())
+                return new NSize(size.Width * graphics.DpiX / 96, size.Height * graphics.DpiY / 96);
         }
 
         private FormStartPosition GetStartPosition()
         {
-            return FormStartPosition.Manual;
+            return DisplayPosition == TaskDialogDisplayPosition.CenterScreen ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
         }
 
+        /// <summary>
+        /// Escape answers Cancel.
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (keyData == Keys.Escape)
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return true;
+            }
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
@@ -221,6 +329,8 @@ namespace ValbeZa.GuiManager.TaskDialog
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            LayoutControls();
+            Notify?.Invoke(this, new AlroniaTaskDialogEventArgs(this, TaskDialogNotification.Created) { Form = this });
         }
 
         protected override void OnClosing(CancelEventArgs e)
@@ -231,6 +341,7 @@ namespace ValbeZa.GuiManager.TaskDialog
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
+            Notify?.Invoke(this, new AlroniaTaskDialogEventArgs(this, TaskDialogNotification.Destroyed) { Form = this });
         }
 
         protected override void Dispose(bool disposing)
@@ -252,10 +363,20 @@ namespace ValbeZa.GuiManager.TaskDialog
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
+            closeTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
         }
 
+        /// <summary>
+        /// A button closes the dialog with its answer unless a Notify handler cancels the click.
+        /// </summary>
         private void OnButtonClick(object sender, EventArgs e)
         {
+            var button = (NPushButtonElement)sender;
+            UpdateButtonColor(button, true);
+            if (!HandleButtonClick(button))
+                return;
+            DialogResult = (DialogResult)(int)button.Tag;
+            Close();
         }
 
         /// <summary>
@@ -268,20 +389,26 @@ namespace ValbeZa.GuiManager.TaskDialog
 
         private void ResetCloseTimer()
         {
+            lock (syncRoot)
+                lastActivityTick = Environment.TickCount;
         }
 
         private void OnButtonContainerMouseMove(object sender, MouseEventArgs e)
         {
+            ResetCloseTimer();
+            UpdateColors();
         }
 
         private bool IsMouseInButton(NPushButtonElement button)
         {
-            return true;
+            return button.IsHandleCreated && button.ClientRectangle.Contains(button.PointToClient(MousePosition));
         }
 
         private bool HandleButtonClick(NPushButtonElement button)
         {
-            return true;
+            var args = new AlroniaTaskDialogEventArgs(this, TaskDialogNotification.ButtonClicked) { Form = this };
+            Notify?.Invoke(button, args);
+            return !args.Cancel;
         }
     }
 }

@@ -52,20 +52,22 @@ namespace Nevron.UI.WinForm.Controls
 		public static readonly NUISchema Blue = new NUISchema();
 	}
 
-	public class NUIElementContainer
+	/// <summary>Lays its elements out in a row.</summary>
+	public class NUIElementContainer : FlowLayoutPanel
 	{
 	}
 
-	public class NPaletteUIElementHost
+	/// <summary>Hosts elements; a panel.</summary>
+	public class NPaletteUIElementHost : Panel
 	{
 	}
 
-	public class NPushButtonElement
+	public class NPushButtonElement : Button
 	{
 	}
 
-	/// <summary>A caption drawn by a control (a group's header, say); its settings are stored only.</summary>
-	public class NLabelElement
+	/// <summary>A label (a group's header, say); its Nevron settings are stored only.</summary>
+	public class NLabelElement : Label
 	{
 		public Nevron.UI.ContentAlignment Alignment { get; set; }
 		public bool DrawFocusRectangle { get; set; }
@@ -84,7 +86,7 @@ namespace Nevron.UI.WinForm.Controls
 		public Nevron.UI.NPadding MeasurePadding { get; set; }
 	}
 
-	public class NCheckBoxElement
+	public class NCheckBoxElement : CheckBox
 	{
 	}
 
@@ -100,7 +102,7 @@ namespace Nevron.UI.WinForm.Controls
 	{
 	}
 
-	public class NProgressBarElement
+	public class NProgressBarElement : ProgressBar
 	{
 	}
 
