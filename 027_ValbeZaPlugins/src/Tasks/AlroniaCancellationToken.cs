@@ -50,6 +50,12 @@ namespace ValbeZa.Plugins.Tasks
             get { return this.resetEvent.WaitOne(0); }
         }
 
+        /// <summary>Whether the connect this token belongs to is still running (a datafeed clears it when it gives up).</summary>
+        public bool IsConnecting { get; set; }
+
+        /// <summary>The framework token of the cancellation as it stands now.</summary>
+        public CancellationToken Token => IsCancellationRequested ? new CancellationToken(true) : CancellationToken.None;
+
         public WaitHandle WaitHandle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -749,7 +749,10 @@ namespace ValbeZa.Plugins
 		Reconnecting,
 		Disconnecting,
 		Disconnected,
-		ConnectionLost
+		ConnectionLost,
+		// Logged in, the session not yet set up: it follows every other state (the Rithmic datafeed waits until
+		// its status reaches it).
+		Initialized
 	}
 	public enum DatafeedHistoryPeriodicity
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Rithmic.RAPIPlus
@@ -7,7 +8,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
     /// <summary>
     /// Specifies the Api Params of a RapiInstance done with the new template
     /// </summary>
-    public class RithmicApiParams : ICloneable<RithmicApiParams>, System.ICloneable
+    public class RithmicApiParams : com.omnesys.rapi.REngineParams, ICloneable<RithmicApiParams>, System.ICloneable
     {
         /// <summary>
         /// Defaults apply to new instances. Clone copies the current values instead of resetting to
@@ -45,6 +46,14 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// <summary>
         /// Returns the same result as the typed Clone, so both interfaces behave alike.
         /// </summary>
+        /// <summary>
+        /// The parameters of each system the broker offers (RithmicTraderConsts' system types), named after it.
+        /// </summary>
+        public static IEnumerable<RithmicApiParams> All()
+        {
+            return RithmicTraderConsts.ListOfSystems(null).Select(system => new RithmicApiParams { Name = system, DisplayName = system });
+        }
+
         object System.ICloneable.Clone()
         {
             return this.Clone();

@@ -15,6 +15,8 @@ using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.Rithmic.RAPIPlus.Runner;
 using com.omnesys.rapi;
+using IDatafeedBrands = ValbeZa.Plugins.Datafeeds.IDatafeedBrands;
+#if UNRESOLVED_API
 using AccountType = com.omnesys.rapi.AccountType;
 using LimitOrderParams = com.omnesys.rapi.LimitOrderParams;
 using MarketOrderParams = com.omnesys.rapi.MarketOrderParams;
@@ -23,19 +25,28 @@ using OrderSide = com.omnesys.rapi.OrderSide;
 using OrderStatus = com.omnesys.rapi.OrderStatus;
 using OrderType = com.omnesys.rapi.OrderType;
 using PositionType = ValbeZa.Plugins.PositionType;
+#endif
 using REngine = com.omnesys.rapi.REngine;
+#if UNRESOLVED_API
 using REngineParams = com.omnesys.rapi.REngineParams;
 using REngine_OrderController = com.omnesys.rapi.REngine_OrderController;
+#endif
 using RResponse = com.omnesys.rapi.RResponse;
+#if UNRESOLVED_API
 using SecondaryExchange = com.omnesys.rapi.SecondaryExchange;
+#endif
 using username = ValbeZa.Rithmic.RAPIPlus.RithmicApiParams.username;
 
 namespace ValbeZa.Rithmic.RAPIPlus
 {
-    public sealed partial class RithmicDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedConnection, IDatafeedLevel2,
+    public sealed partial class RithmicDatafeed : DatafeedBase, IDatafeedConnection,
+#if UNRESOLVED_API
+        IDatafeedLevel1, IDatafeedLevel2,
         IDatafeedTimeSales, IDatafeedHistory,
         IDatafeedTicks, IDatafeedOrders, IDatafeedPositionsUpdater, IDatafeedPositions,
-        IDatafeedBrands, IDatafeedAskBidHistory, IDatafeedOptionInstruments
+        IDatafeedAskBidHistory, IDatafeedOptionInstruments,
+#endif
+        IDatafeedBrands
     {
         /// <summary>
         /// Same twelve codes as MonthCodesStartF, rotated left by one: index 0 is G and F moves to
@@ -46,7 +57,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #region Settings
 
-        private RithmicSettings Settings { get; }
+        private RithmicSettings Settings { get; set; }
 
         #endregion
 
@@ -65,26 +76,22 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #region Datafeed Events
 
-        /// <summary>
-        /// The accessors discard every handler, so subscribing to this event never delivers a
-        /// notification. The same holds for every no-op event in this class.
-        /// </summary>
         public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _limitsOverflow += value; }
+            remove { _limitsOverflow -= value; }
         }
 
         public override event EventHandler<EventArgs> ConnectionStatusChanged
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _connectionStatusChanged += value; }
+            remove { _connectionStatusChanged -= value; }
         }
 
         public override event EventHandler<EventArgs> ReconnectRequested
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _reconnectRequested += value; }
+            remove { _reconnectRequested -= value; }
         }
 
         #endregion
@@ -93,6 +100,8 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         public override void Initialize(DatafeedConnectParameters connectParams)
         {
+            ConnectParameters = connectParams;
+            Settings = new RithmicSettings(connectParams);
         }
 
         /// <summary>
@@ -212,6 +221,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 cancellationToken.Token.ThrowIfCancellationRequested();
             }, true, Library.Instance.MarketOrderRouting.WaitForSetState);
 
+#if UNRESOLVED_API
             var callbackHandler = RithmicDatafeedCallbacks.RithmicCallbackHandler.Instance;
             if (callbackHandler != null)
             {
@@ -220,7 +230,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 callbackHandler.AvailableInstruments.CollectionChanged -= SubscribeAvailableInstrumentsOnCollectionChanged;
                 callbackHandler.AvailableInstruments.CollectionChanged += SubscribeAvailableInstrumentsOnCollectionChanged;
             }
+#endif
         }
+#if UNRESOLVED_API
 
         /// <summary>
         /// Copies the updated contract specification onto the first mapped instrument of the same
@@ -243,6 +255,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             isolatedMapped.Instrument.ContractSpecification = eventArgs.Instrument.ContractSpecification;
         }
 
+#endif
         private void TraceError(Exception exception)
         {
             TraceException($"Exception caught while connecting: {exception}");
@@ -290,15 +303,18 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 try { _api.terminateApi(); } catch { /* no-op */ }
                 ConnectionStatus = DatafeedConnectionStatus.Disconnected;
             }
+#if UNRESOLVED_API
             // An empty array, not null, tells the platform no bar types are available after
             // disconnect.
             AvailableDataTypes = new BarDataTypes[0];
+#endif
         }
 
         public IEnumerable<ConnectionBrandDescription> Brands => EnabledBrands;
 
         #endregion
 
+#if UNRESOLVED_API
         #region Level 1 Quote
 
         /// <summary>
@@ -1561,6 +1577,8 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
 
+        #endregion // Generic Form Orders, which the Connections and Level 2 regions below end in the file
+#endif
         #region Connections
 
         /// <summary>
@@ -1571,6 +1589,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
         private void EngineOnLoginComplete(RResponse rResponse)
         {
             ConnectionStatus = DatafeedConnectionStatus.Initialized;
+#if UNRESOLVED_API
             _callback = new RithmicApiCallback();
             ExecuteSyncMessageWorker("Engine_OrderController Constructor", null, () =>
             {
@@ -1600,12 +1619,14 @@ namespace ValbeZa.Rithmic.RAPIPlus
             //INFO: is necessery to get account information on login response to get accountId
             UpdateAccountInformation();
 
+#endif
             var responseArray = rResponse.resultList.ToArray();
 
             var statuses = string.Join(";", responseArray.Select(r => r.GetValue("status")));
             var messages = string.Join(";", responseArray.Select(r => r.GetValue("user_msg")));
 
             TraceInfo($@"Logon Complete, Response = {statuses}, Message = {messages}");
+#if UNRESOLVED_API
             ProcessPendingOrders();
             Connect(AservUserID, AservPassword, CrmServer, Settings.Server.ToString(),
                 new StrExHandlerDelegate(HandleConnectionEventMessage));
@@ -1616,9 +1637,11 @@ namespace ValbeZa.Rithmic.RAPIPlus
                  () => _api.SubscribeToBrokerStatus(),
 
                 response => TraceDetailedMessage(response));
+#endif
         }
 
 
+#if UNRESOLVED_API
         private void HandleConnectionEventMessage(params object[] args)
         {
             // The status event is expected in args[1].
@@ -1863,8 +1886,11 @@ namespace ValbeZa.Rithmic.RAPIPlus
             }
         }
 
+#endif
         #endregion
 
+#if UNRESOLVED_API
+        #region Generic Form Orders
         #region Level 2
 
         public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update
@@ -2007,5 +2033,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
         }
 
         #endregion
+#endif
     }
 }

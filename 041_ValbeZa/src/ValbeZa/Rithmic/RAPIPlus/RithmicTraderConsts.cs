@@ -1,5 +1,6 @@
 using ValbeZa.Plugins;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace ValbeZa.Rithmic.RAPIPlus
@@ -67,7 +68,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IEnumerable<string> ListOfSystems(IDatafeedManager datafeedManager)
 		{
-			return null;
+			return typeof(RithmicTraderConsts).GetFields()
+				.Where(field => field.IsLiteral && field.Name.StartsWith("SystemType"))
+				.Select(field => (string)field.GetRawConstantValue());
 		}
 	}
 }

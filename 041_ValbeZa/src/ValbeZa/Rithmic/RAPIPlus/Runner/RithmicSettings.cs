@@ -9,6 +9,9 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
     {
         public RithmicSettings(DatafeedConnectParameters connectParameters)
         {
+            this.connectParameters = connectParameters ?? new DatafeedConnectParameters();
+            this.marketDataPort = this.connectParameters.GetAsInt32(RithmicConsts.ParamBrokerPort1, 0);
+            this.historyDataPort = this.connectParameters.GetAsInt32(RithmicConsts.ParamBrokerPort2, 0);
         }
 
         /// <summary>
@@ -23,37 +26,27 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
 
         private readonly DatafeedConnectParameters connectParameters;
 
-        /// <summary>
-        /// Always returns 0, whatever the stored port field holds.
-        /// </summary>
         public int MarketDataPort
         {
             get
             {
-                return 0;
+                return marketDataPort;
             }
         }
 
-        /// <summary>
-        /// Always returns 0, whatever the stored port field holds.
-        /// </summary>
         public int HistoryDataPort
         {
             get
             {
-                return 0;
+                return historyDataPort;
             }
         }
 
-        /// <summary>
-        /// Both login getters and both password getters return null, so callers must handle null
-        /// credentials.
-        /// </summary>
         public string OrdersPassword
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamPassword);
             }
         }
 
@@ -61,7 +54,7 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamUserName);
             }
         }
 
@@ -69,7 +62,7 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamMarketDataPassword) ?? OrdersPassword;
             }
         }
 
@@ -77,7 +70,7 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamMarketDataUserName) ?? OrdersLogin;
             }
         }
 
@@ -85,7 +78,7 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamApiSystemType);
             }
         }
 
@@ -93,30 +86,55 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamMarketDataSystemType) ?? RithmicTraderOrdersSystem;
             }
         }
 
         /// <summary>
-        /// Returns null, so a caller that builds a path from this value needs its own null check.
+        /// Null when the connection names no install directory, so a caller that builds a path from this value
+        /// needs its own null check.
         /// </summary>
         public string RithmicTraderInstallationPath
         {
             get
             {
-                return null;
+                return connectParameters.GetAsString(RithmicConsts.ParamRTraderInstallDir);
             }
         }
 
-        /// <summary>
-        /// Always true, so any shutdown step that checks this flag on disconnect always runs.
-        /// </summary>
         public bool CloseRithmicOnDisconnect
         {
             get
             {
-                return true;
+                return connectParameters.GetAsBool(RithmicConsts.ParamCloseRTraderAfterDisconnect, true);
             }
         }
+
+        /// <summary>
+        /// The broker's environment, by the chosen system: its paper-trading and test systems, else live.
+        /// </summary>
+        public RithmicServerEnvironment Server
+        {
+            get
+            {
+                var system = RithmicTraderOrdersSystem ?? string.Empty;
+                if (system.StartsWith("Rithmic Paper Trading"))
+                    return RithmicServerEnvironment.Paper;
+                return system.StartsWith("Rithmic Test") ? RithmicServerEnvironment.Test : RithmicServerEnvironment.Live;
+            }
+        }
+
+        /// <summary>Whether the library traces its calls (the connection's log option).</summary>
+        public bool TraceLevel => connectParameters.GetAsBool(RithmicConsts.ParamTradingLog, false);
+
+        /// <summary>The market data the connection asks for.</summary>
+        public string DataType => connectParameters.GetAsString(RithmicConsts.ParamMarketData);
+    }
+
+    public enum RithmicServerEnvironment
+    {
+        Live,
+        Paper,
+        Test
     }
 }

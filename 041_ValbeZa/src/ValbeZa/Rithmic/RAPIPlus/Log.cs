@@ -1,0 +1,13 @@
+using ValbeZa.Plugins;
+
+namespace ValbeZa.Rithmic.RAPIPlus
+{
+    /// <summary>The Rithmic parts' log: the core's, under the datafeed's name.</summary>
+    public static class Log
+    {
+        public static void Error(string message, object detail)
+        {
+            Core.Instance?.Log?.Info(InfoLogLevel.Error, RithmicDatafeed.DatafeedName, "{0}: {1}", message, detail);
+        }
+    }
+}
