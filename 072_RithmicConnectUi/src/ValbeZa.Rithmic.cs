@@ -59,8 +59,9 @@ namespace RithmicConnectUi
         }
 
         /// <summary>
-        /// Every field is instantiated here but no layout or parenting is done. A control added
-        /// later must also be created in this method, or its first use will find a null field.
+        /// Creates every field, then lays the login, server and extra groups and the option check boxes out in
+        /// the main panel. A control added later must also be created in this method, or its first use will find
+        /// a null field.
         /// </summary>
         private void InitializeComponent()
         {
@@ -98,23 +99,119 @@ namespace RithmicConnectUi
             this.optionCheckBox3 = new Nevron.UI.WinForm.Controls.NCheckBox();
             this.optionCheckBox4 = new Nevron.UI.WinForm.Controls.NCheckBox();
             this.actionButton = new ValbeZa.Controls.AlroniaButton();
+
+            this.headerTextBox.ReadOnly = true;
+            this.headerTextBox.Dock = DockStyle.Top;
+            this.headerTextBox.Text = "Rithmic R|API+";
+            this.passwordTextBox.UseSystemPasswordChar = true;
+            this.extraTextBox2.UseSystemPasswordChar = true;
+            this.systemComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.systemComboBox.DisplayMember = nameof(RithmicApiParams.DisplayName);
+            this.systemComboBox.Items.AddRange(RithmicApiParams.All().ToArray<object>());
+            this.gatewayComboBox.Items.AddRange(RithmicTraderConsts.ListOfSystems(null).ToArray<object>());
+            Layout(this.loginGroupBox, this.loginTableLayoutPanel, "Login",
+                this.userLabel, "User", this.userTextBox,
+                this.passwordLabel, "Password", this.passwordTextBox,
+                this.accountLabel, "Account", this.accountTextBox);
+            Layout(this.serverGroupBox, this.serverTableLayoutPanel, "Server",
+                this.systemLabel, "System", this.systemComboBox,
+                this.gatewayLabel, "Market data system", this.gatewayComboBox);
+            Layout(this.extraGroupBox, this.extraTableLayoutPanel, "Market data login (if another)",
+                this.extraLabel1, "User", this.extraTextBox1,
+                this.extraLabel2, "Password", this.extraTextBox2);
+            this.optionCheckBox1.Text = "Log trading";
+            this.optionCheckBox2.Text = "Log market data";
+            this.optionCheckBox3.Text = "Simple R|API";
+            this.optionCheckBox4.Text = "Close R|Trader after disconnect";
+            this.optionsTableLayoutPanel.ColumnCount = 2;
+            this.optionsTableLayoutPanel.Dock = DockStyle.Top;
+            this.optionsTableLayoutPanel.AutoSize = true;
+            foreach (var box in new[] { this.optionCheckBox1, this.optionCheckBox2, this.optionCheckBox3, this.optionCheckBox4 })
+            {
+                box.AutoSize = true;
+                this.optionsTableLayoutPanel.Controls.Add(box);
+            }
+            this.mainPanel.Dock = DockStyle.Fill;
+            this.mainPanel.AutoScroll = true;
+            this.mainPanel.Controls.Add(this.optionsTableLayoutPanel);
+            this.mainPanel.Controls.Add(this.extraGroupBox);
+            this.mainPanel.Controls.Add(this.serverGroupBox);
+            this.mainPanel.Controls.Add(this.loginGroupBox);
+            this.mainPanel.Controls.Add(this.headerTextBox);
+            this.Controls.Add(this.mainPanel);
+        }
+
+        /// <summary>Puts label/field pairs in rows of a group's table and the group at the top of its parent.</summary>
+        private static void Layout(GroupBox group, TableLayoutPanel table, string title, params object[] rows)
+        {
+            group.Text = title;
+            group.Dock = DockStyle.Top;
+            group.AutoSize = true;
+            table.ColumnCount = 2;
+            table.Dock = DockStyle.Fill;
+            table.AutoSize = true;
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130F));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            for (int i = 0; i < rows.Length; i += 3)
+            {
+                var label = (Label)rows[i];
+                label.Text = (string)rows[i + 1];
+                label.AutoSize = true;
+                label.Anchor = AnchorStyles.Left;
+                var field = (Control)rows[i + 2];
+                field.Dock = DockStyle.Fill;
+                table.Controls.Add(label);
+                table.Controls.Add(field);
+            }
+            group.Controls.Add(table);
         }
 
         public override DatafeedConnectParameters ConnectParameters
         {
             get
             {
-                return null;
+                var parameters = new DatafeedConnectParameters();
+                StoreText(this.userTextBox, parameters, RithmicConsts.ParamUserName);
+                StoreText(this.passwordTextBox, parameters, RithmicConsts.ParamPassword);
+                StoreText(this.accountTextBox, parameters, RithmicConsts.ParamAccount);
+                if (HasText(this.extraTextBox1))
+                    StoreText(this.extraTextBox1, parameters, RithmicConsts.ParamMarketDataUserName);
+                if (HasText(this.extraTextBox2))
+                    StoreText(this.extraTextBox2, parameters, RithmicConsts.ParamMarketDataPassword);
+                parameters[RithmicConsts.ParamApiSystemType] = (this.systemComboBox.SelectedItem as RithmicApiParams)?.Name;
+                parameters[RithmicConsts.ParamMarketDataSystemType] = this.gatewayComboBox.SelectedItem as string;
+                parameters[RithmicConsts.ParamTradingLog] = this.optionCheckBox1.Checked.ToString();
+                parameters[RithmicConsts.ParamMarketDataLog] = this.optionCheckBox2.Checked.ToString();
+                parameters[RithmicConsts.ParamIsSimpleRapi] = this.optionCheckBox3.Checked.ToString();
+                parameters[RithmicConsts.ParamCloseRTraderAfterDisconnect] = this.optionCheckBox4.Checked.ToString();
+                return parameters;
             }
 
             set
             {
+                if (value == null)
+                    return;
+                LoadText(this.userTextBox, value, RithmicConsts.ParamUserName);
+                LoadText(this.passwordTextBox, value, RithmicConsts.ParamPassword);
+                LoadText(this.accountTextBox, value, RithmicConsts.ParamAccount);
+                LoadText(this.extraTextBox1, value, RithmicConsts.ParamMarketDataUserName);
+                LoadText(this.extraTextBox2, value, RithmicConsts.ParamMarketDataPassword);
+                var system = value.GetAsString(RithmicConsts.ParamApiSystemType);
+                var item = this.systemComboBox.Items.OfType<RithmicApiParams>().FirstOrDefault(p => p.Name == system);
+                if (item != null)
+                    this.systemComboBox.SelectedItem = item;
+                this.gatewayComboBox.SelectedItem = value.GetAsString(RithmicConsts.ParamMarketDataSystemType);
+                this.optionCheckBox1.Checked = value.GetAsBool(RithmicConsts.ParamTradingLog, false);
+                this.optionCheckBox2.Checked = value.GetAsBool(RithmicConsts.ParamMarketDataLog, false);
+                this.optionCheckBox3.Checked = value.GetAsBool(RithmicConsts.ParamIsSimpleRapi, false);
+                this.optionCheckBox4.Checked = value.GetAsBool(RithmicConsts.ParamCloseRTraderAfterDisconnect, true);
             }
         }
 
+        /// <summary>A connection needs a user, a password and a system.</summary>
         public override bool CheckIsValid()
         {
-            return true;
+            return HasText(this.userTextBox) && HasText(this.passwordTextBox) && this.systemComboBox.SelectedItem != null;
         }
 
         public override void SetUpDefaults(AccountConnection accountConnection)
@@ -209,18 +306,18 @@ namespace ValbeZa.Rithmic
             }
         }
 
-		public override string Name => null;
+		public override string Name => RithmicDatafeed.DatafeedName;
 
-		public override string Description => null;
+		public override string Description => "Rithmic R|API+ futures datafeed and broker";
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return default(IDatafeed);
+            return new RithmicDatafeed(this, accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()
         {
-            return default(IDatafeedConnectParamsControl);
+            return new RithmicConnectUi.RithmicConnectParamsControl(this);
         }
 
 		/// <summary>
@@ -231,7 +328,7 @@ namespace ValbeZa.Rithmic
 
 		public override bool IsDatafeedProvider => true;
 
-		public override IInstrumentsFilter DefaultInstrumentFilter => null;
+		public override IInstrumentsFilter DefaultInstrumentFilter => RithmicConnectUi.RithmicConnectParamsControl.CreateInstrumentFilter();
 
 		public override bool NeedShowDisclaimer => true;
 

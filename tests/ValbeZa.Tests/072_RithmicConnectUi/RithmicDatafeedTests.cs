@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.Rithmic
+{
+    public class RithmicDatafeedTests
+    {
+        /// <summary>
+        /// The core creates the Rithmic plug-in; its connect panel gives back the login, system and options it was
+        /// set up with; the datafeed creates the R|API+ engine with them, which the library's stand-in refuses (no
+        /// server answers): the connect logs the engine's failure and the code's "not initialized" message, and the
+        /// feed stays disconnected.
+        /// </summary>
+        [Fact]
+        public void RefusedEngineLeavesTheFeedDisconnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rithmic-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var manager = (IDatafeedManager)core.GetPluginById(new Guid("EBB045B6-0C5A-49e0-8F48-1292C3834971"));
+
+            var panel = manager.CreateConnectParamsControl();
+            panel.ConnectParameters = new DatafeedConnectParameters
+            {
+                { "UserName", "trader" }, { "Password", "secret" }, { "SystemType", "Rithmic Paper Trading - Europe" }, { "Log", "True" }
+            };
+            Assert.True(panel.CheckIsValid());
+            var parameters = panel.ConnectParameters;
+            Assert.Equal("trader", parameters.GetAsString("UserName"));
+            Assert.Equal("Rithmic Paper Trading - Europe", parameters.GetAsString("SystemType"));
+            Assert.Equal("True", parameters.GetAsString("Log"));
+
+            var datafeed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
+            datafeed.Initialize(parameters);
+            var since = DateTime.Now.AddSeconds(-1);
+            datafeed.Connect(null, true);
+
+            Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
+            var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
+                .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
+            Assert.Contains(errors, m => m.StartsWith("API initalize error: System.InvalidOperationException: R|API+ engine: no server answers for application ValbeZa (RAPIPlus)."));
+            Assert.Contains("Cannot perform connect for ValbeZa RithmicRAPIPlus datafeed if API is not initialized!", errors);
+        }
+    }
+}
