@@ -147,19 +147,22 @@ namespace RithmicConnectUi
             group.Text = title;
             group.Dock = DockStyle.Top;
             group.AutoSize = true;
+            group.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             table.ColumnCount = 2;
             table.Dock = DockStyle.Fill;
             table.AutoSize = true;
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            table.RowCount = rows.Length / 3;
             for (int i = 0; i < rows.Length; i += 3)
             {
+                table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                 var label = (Label)rows[i];
                 label.Text = (string)rows[i + 1];
                 label.AutoSize = true;
                 label.Anchor = AnchorStyles.Left;
                 var field = (Control)rows[i + 2];
-                field.Dock = DockStyle.Fill;
+                field.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 table.Controls.Add(label);
                 table.Controls.Add(field);
             }

@@ -167,6 +167,14 @@ namespace ValbeZa.RealtimeManager
                     RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
                     throw;
                 }
+                // A datafeed that reports itself disconnected when its connect returns was refused (it logged why).
+                if (datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected)
+                {
+                    lock (_sync)
+                        _connecting.Remove(datafeed);
+                    RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
+                    return;
+                }
 
                 var level1 = datafeed as IDatafeedLevel1;
                 if (level1 != null)
