@@ -11,9 +11,9 @@ namespace ValbeZa.Tests.Rithmic
     {
         /// <summary>
         /// The core creates the Rithmic plug-in; its connect panel gives back the login, system and options it was
-        /// set up with; the datafeed creates the R|API+ engine with them, which the library's stand-in refuses (no
-        /// server answers): the connect logs the engine's failure and the code's "not initialized" message, and the
-        /// feed stays disconnected.
+        /// set up with; connected through the realtime manager, the datafeed creates the R|API+ engine with them,
+        /// which the library's stand-in refuses (no server answers): the connect logs the engine's failure and the
+        /// code's "not initialized" message, and the connection stays disconnected.
         /// </summary>
         [Fact]
         public void RefusedEngineLeavesTheFeedDisconnected()
@@ -34,12 +34,13 @@ namespace ValbeZa.Tests.Rithmic
             Assert.Equal("Rithmic Paper Trading - Europe", parameters.GetAsString("SystemType"));
             Assert.Equal("True", parameters.GetAsString("Log"));
 
-            var datafeed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
-            datafeed.Initialize(parameters);
+            // The realtime manager connects the account's datafeed as the program does; a feed that stays
+            // disconnected is not taken as connected.
+            var connection = new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager, DatafeedParameters = parameters };
             var since = DateTime.Now.AddSeconds(-1);
-            datafeed.Connect(null, true);
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
 
-            Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
+            Assert.False(core.RealtimeManager.IsAccountConnectionConnected(connection));
             var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
                 .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
             Assert.Contains(errors, m => m.StartsWith("API initalize error: System.InvalidOperationException: R|API+ engine: no server answers for application ValbeZa (RAPIPlus)."));
