@@ -16,6 +16,7 @@ namespace ValbeZa.AccountManager
         private readonly TextBox _txtName = new TextBox { Dock = DockStyle.Top };
         private readonly Panel _pnlParameters = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
         private IDatafeedConnectParamsControl _parametersControl;
+        private string _managerName;
 
         public FrmAccountConnectionCreate(ICore core, IEnumerable<IDatafeedManager> managers, IDatafeedManager manager, string name)
         {
@@ -58,8 +59,9 @@ namespace ValbeZa.AccountManager
         private void ShowParameters()
         {
             _pnlParameters.Controls.Clear();
-            if (Manager != null && string.IsNullOrEmpty(_txtName.Text))
-                _txtName.Text = Manager.Name;
+            // The name follows the chosen datafeed until the user types another.
+            if (Manager != null && (string.IsNullOrEmpty(_txtName.Text) || _txtName.Text == _managerName))
+                _txtName.Text = _managerName = Manager.Name;
             _parametersControl = Manager?.CreateConnectParamsControl();
             if (_parametersControl == null)
                 return;

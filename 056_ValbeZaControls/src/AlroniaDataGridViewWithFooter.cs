@@ -20,7 +20,7 @@ namespace ValbeZa.Controls
 
         public AlroniaDataGridViewWithFooter()
         {
-            this.ScrollBars = ScrollBars.None;
+            this.ScrollBars = ScrollBars.Both;
         }
 
         protected override DataGridViewRowCollection CreateRowsInstance()

@@ -223,15 +223,17 @@ using Nevron.UI.WinForm.Controls;
         private void notifyCreate()
         {
             string message;
+            var icon = MessageBoxIcon.Hand;
             if (this.m_InstrumentList != null && this.m_InstrumentList.Length > 0)
             {
                 message = AppConfigurationProvider.Instance().GetValue("InstrumentManager", "InstrumentCreated");
+                icon = MessageBoxIcon.Information;
             }
             else
             {
                 message = AppConfigurationProvider.Instance().GetValue("InstrumentManager", "InstrumentNotCreated");
             }
-            ShowMessage("Notification", message, MessageBoxIcon.Hand);
+            ShowMessage("Notification", message, icon);
             base.ControlHost?.Close();
         }
 

@@ -459,6 +459,8 @@ namespace ValbeZa.GuiManager.StatusBar
                 // Takes a copy with ToList before releasing the controls so the dictionary is not
                 // enumerated while entries are released.
                 labelPictureOuts.ToList().ForEach(ReleaseConnectionControls);
+                // Status changes that come after (the disconnects at the close) find no released label.
+                labelPictureOuts.Clear();
 
                 if (components != null) components.Dispose();
             }
@@ -486,10 +488,8 @@ namespace ValbeZa.GuiManager.StatusBar
 
                 lpo.PictureBoxes.Add(test);
                 lpo.Label.Parent.Controls.Add(test);
-                // Each icon is inserted at the label's index minus one in the parent's control
-                // order; -1 (the first label) means the end, which Mono's collection doesn't take.
-                var index = lpo.Label.Parent.Controls.IndexOf(lpo.Label) - 1;
-                lpo.Label.Parent.Controls.SetChildIndex(test, index < 0 ? lpo.Label.Parent.Controls.Count - 1 : index);
+                // Each icon is inserted at the label's index, just before the label.
+                lpo.Label.Parent.Controls.SetChildIndex(test, lpo.Label.Parent.Controls.IndexOf(lpo.Label));
             }
         }
         #endregion private methods

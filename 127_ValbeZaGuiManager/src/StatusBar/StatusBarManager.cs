@@ -25,6 +25,9 @@ namespace ValbeZa.GuiManager.StatusBar
         public void Init()
         {
             _statusBar.ShowNetworkStatus();
+            // With its handle made here, InvokeRequired brings the datafeeds' status changes onto this thread
+            // even before the main window shows.
+            var handle = _statusBar.Handle;
             var realtime = _statusBar.Core?.RealtimeManager;
             if (realtime == null)
                 return;

@@ -101,13 +101,12 @@ namespace ValbeZa.CoreComponents.BackupRestore
         }
 
         /// <summary>
-        /// Adds the Restore item to the main window's toolbar: it shows the restore screen (one at a time) in a
+        /// Adds the Restore item to the main window's Tools menu: it shows the restore screen (one at a time) in a
         /// window of its own.
         /// </summary>
         private void InitializeToolbar()
         {
-            var restore = Core.ToolbarManager.AddManagedDropDownItem(null, Properties.Resources.Str_CtlRestore_Caption, Properties.Resources.Str_CtlRestore_Caption, null, null, null, true);
-            restore.Click += delegate
+            Core.ToolBarManager.OtherMenu.SystemTools.Add(Properties.Resources.Str_CtlRestore_Caption, restore =>
             {
                 if (_ctrlRestore != null && _ctrlRestore.IsClosed)
                     _ctrlRestore = null;
@@ -116,7 +115,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
                     _ctrlRestore.FindForm()?.Activate();
                 else
                     _ctrlRestore.Show(Core.ToolkitLoader.CurrentWorkspace);
-            };
+            });
         }
 
         #endregion

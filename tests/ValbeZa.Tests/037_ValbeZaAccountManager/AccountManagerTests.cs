@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using Xunit;
@@ -40,6 +42,30 @@ namespace ValbeZa.Tests.AccountManager
                 Thread.Sleep(100);
             Assert.True(next.TradingManager.CanTrade(null));
             Assert.Equal("Paper", next.TradingManager.GetAccount((IInstrument)null).Name);
+        }
+    
+
+        /// <summary>
+        /// Trading > Add New Account: the Name box follows the chosen datafeed until the user types a name of his own.
+        /// </summary>
+        [Fact]
+        public void NewConnectionNameFollowsTheChosenDatafeed()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-accounts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var type = core.AccountManager.GetType().Assembly.GetType("ValbeZa.AccountManager.FrmAccountConnectionCreate");
+            using (var form = (Form)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new object[] { core, core.AccountManager.AvailableDatafeedProviders, null, null }, null))
+            {
+                var datafeed = form.Controls.OfType<ComboBox>().Single();
+                var name = form.Controls.OfType<TextBox>().Single();
+                datafeed.SelectedIndex = 1;
+                Assert.Equal(((IDatafeedManager)datafeed.SelectedItem).Name, name.Text);
+                name.Text = "Mine";
+                datafeed.SelectedIndex = 0;
+                Assert.Equal("Mine", name.Text);
+            }
         }
     }
 }

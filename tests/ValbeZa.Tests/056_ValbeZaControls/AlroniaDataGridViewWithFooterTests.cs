@@ -34,6 +34,25 @@ namespace ValbeZa.Tests.ValbeZaControls
                 Assert.Equal("2", grid.FooterRow.Cells[0].Value);
             }
         }
+
+        /// <summary>
+        /// Columns wider than the grid (the trades panel's) scroll sideways.
+        /// </summary>
+        [Fact]
+        public void ColumnsWiderThanTheGridShowTheHorizontalScrollBar()
+        {
+            using (var form = new Form { Width = 300 })
+            {
+                var grid = new AlroniaDataGridViewWithFooter { Dock = DockStyle.Fill };
+                for (var i = 0; i < 5; i++)
+                    grid.Columns[grid.Columns.Add("c" + i, "c" + i)].Width = 150;
+                form.Controls.Add(grid);
+                form.Show();
+                Application.DoEvents();
+
+                Assert.True(grid.Controls.OfType<HScrollBar>().Single().Visible);
+            }
+        }
     
         /// <summary>
         /// Totals and a caption that a summation handler puts into the footer stay there when the grid paints it.

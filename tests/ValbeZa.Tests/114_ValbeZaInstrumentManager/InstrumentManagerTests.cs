@@ -63,6 +63,7 @@ namespace ValbeZa.Tests.InstrumentManager
             }
 
             Assert.Contains("The instruments have been created.", message);
+            Assert.Contains("Information", message);
             var list = manager.GetInstrumentList("Tech");
             Assert.Equal(new[] { "AAPL", "MSFT", "IBM" }, list.Cast<Instrument>().Select(i => i.Symbol).ToArray());
             Assert.Equal("Microsoft", manager.GetInstrument("MSFT").Name);
@@ -160,9 +161,9 @@ namespace ValbeZa.Tests.InstrumentManager
                     var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
                     if (box == null)
                         return;
-                    // Mono's message box draws its text itself and keeps it in a field.
+                    // Mono's message box draws its text itself and keeps it in a field, its icon's kind in another.
                     text = string.Join("\n", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+                        .Where(f => f.FieldType == typeof(string) || f.Name == "alert_type").Select(f => "" + f.GetValue(box)));
                     box.Close();
                 };
                 timer.Start();

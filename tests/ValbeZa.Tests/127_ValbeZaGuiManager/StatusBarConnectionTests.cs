@@ -13,14 +13,14 @@ namespace ValbeZa.Tests.GuiManager
         /// <summary>
         /// A datafeed connection whose status changes shows in the main window's status bar under its
         /// connection's name with a dot of the status colour, and the status bar manager lists it with
-        /// its status.
+        /// its status. With a second connection, each dot stands just before its own label.
         /// </summary>
         [Fact]
         public void DatafeedConnectionShowsItsStatusInTheStatusBar()
         {
             StatusBarDatafeedConnection[] listed = null;
             string label = null;
-            Color dot = Color.Empty;
+            Color dot = Color.Empty, otherDot = Color.Empty;
             RunProgram(core =>
             {
                 var datafeed = new Mock<IDatafeed>();
@@ -29,18 +29,28 @@ namespace ValbeZa.Tests.GuiManager
                 var statusBar = core.GuiManager.StatusBarManager;
                 statusBar.UpdateConnectionStatusControl(datafeed.Object, DatafeedConnectionStatus.Connecting);
                 statusBar.UpdateConnectionStatusControl(datafeed.Object, DatafeedConnectionStatus.Connected);
+                var other = new Mock<IDatafeed>();
+                other.Setup(d => d.Name).Returns("Other");
+                statusBar.UpdateConnectionStatusControl(other.Object, DatafeedConnectionStatus.Disconnected);
 
                 listed = statusBar.GetConnectionsAtStatusBar().ToArray();
                 var controls = Descendants(core.GuiManager.MainWindow).ToList();
                 label = controls.OfType<Label>().Single(l => l.Name == "My Yahoo").Text;
-                var picture = controls.OfType<PictureBox>().Single(p => p.Parent == controls.OfType<Label>().Single(l => l.Name == "My Yahoo").Parent);
-                dot = ((Bitmap)picture.Image).GetPixel(6, 6);
+                Color DotBefore(string name)
+                {
+                    var named = controls.OfType<Label>().Single(l => l.Name == name);
+                    var picture = (PictureBox)named.Parent.Controls[named.Parent.Controls.IndexOf(named) - 1];
+                    return ((Bitmap)picture.Image).GetPixel(6, 6);
+                }
+                dot = DotBefore("My Yahoo");
+                otherDot = DotBefore("Other");
             });
 
-            Assert.Equal("My Yahoo", listed.Single().ConnectionName);
-            Assert.Equal(DatafeedConnectionStatus.Connected, listed.Single().Status);
+            Assert.Equal("My Yahoo", listed.First().ConnectionName);
+            Assert.Equal(DatafeedConnectionStatus.Connected, listed.First().Status);
             Assert.Equal("My Yahoo:", label);
             Assert.Equal(Color.Green.ToArgb(), dot.ToArgb());
+            Assert.Equal(Color.Gray.ToArgb(), otherDot.ToArgb());
         }
     }
 }

@@ -12,7 +12,8 @@ namespace ValbeZa.Tests.CoreComponents
     public class RestoreTests
     {
         /// <summary>
-        /// The backup manager's Restore item on the main window opens the restore screen on the backups' folder;
+        /// The backup manager's Restore item in the main window's Tools menu (not a menu of its own, which pushed the
+        /// last menu off a 1000-pixel window) opens the restore screen on the backups' folder;
         /// a second click while it is open shows no second one.
         /// </summary>
         [Fact]
@@ -30,7 +31,8 @@ namespace ValbeZa.Tests.CoreComponents
                     {
                         Func<Control, IEnumerable<Control>> all = null;
                         all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
-                        var item = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Restore");
+                        var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                        var item = tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Restore");
                         item.PerformClick();
                         item.PerformClick();
                         Application.DoEvents();
