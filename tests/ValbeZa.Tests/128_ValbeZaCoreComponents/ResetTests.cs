@@ -45,7 +45,7 @@ namespace ValbeZa.Tests.CoreComponents
                             timer.Stop();
                         };
                         timer.Start();
-                        window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Reset Layout").PerformClick();
+                        window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Reset Layout").PerformClick();
                         var until = DateTime.Now.AddSeconds(20);
                         while (question == null && DateTime.Now < until)
                         {
