@@ -30,7 +30,7 @@ namespace ChartFibonacciRetracementDrawings
 		public override DrawType DrawType
 		{
 			// The kind is a constant and does not depend on the anchors or the ShowString setting.
-			get { return DrawType.FibonacciRetracements;  }
+			get { return DrawType.FibonacciRetracement;  }
 		}
 
 		/// <summary>

@@ -132,5 +132,21 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+        [Fact]
+        public void ADotAPlugInDrawsIsPaintedAtItsBarAndPrice()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var dot = chart.AddDrawingDot(0, null, "dot", false, new DateTime(2024, 1, 6), 150, Color.Red);
+                Assert.Equal(DrawType.Dot, dot.DrawType);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    var p = image.GetPixel((int)market.Projection.CoordForValue(5), Geometry.GetYByPrice(market.MainPanel, 150));
+                    Assert.True(p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
+                }
+            }
+        }
     }
 }

@@ -36,6 +36,7 @@ namespace Drawings.FibonacciProjections
         public double Y3 { get; set; }
 
         public Pen Pen { get; set; }
+        Pen IFibonacciExtensions.pen { get => Pen; set => Pen = value; }
         public bool ShowString { get; set; }
 
         #endregion

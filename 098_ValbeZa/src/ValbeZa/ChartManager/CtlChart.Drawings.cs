@@ -6,19 +6,26 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using ChartDiamondDrawings;
+using ChartDotDrawings;
 using ChartEllipseDrawings;
+using ChartFibonacciRetracementDrawings;
 using ChartDocking;
 using ChartSignalDrawings;
 using Charting.FixedText;
 using Charting.Labels;
+using Charting.Squares;
 using Charting.TrendLines;
 using Charting.Triangles;
 using DRASALIA;
 using DRASALIA.Tags;
 using DrawingBase;
+using Drawings.FibonacciProjections;
+using Drawings.FibonacciTimeZones;
 using Drawings.GannFan;
 using Drawings.HorizontalLine;
 using Drawings.Ray;
+using Drawings.Rectangle;
 using Drawings.VerticalLine;
 using ValbeZa.Plugins;
 #endregion
@@ -64,6 +71,17 @@ namespace ValbeZa.ChartManager
             GetPanel(panel)?.Objects.Add(chartObject);
             _chart.Mark2Invalidate(true);
             return drawing;
+        }
+
+        /// <summary>
+        /// A marker filled with the colour.
+        /// </summary>
+        private TDrawing AddFilled<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, TDrawing drawing)
+            where TDrawing : DrawObjectBase<TChartObj>
+            where TChartObj : ChartDrawingOne
+        {
+            chartObject.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing);
         }
 
         /// <summary>
@@ -312,6 +330,94 @@ namespace ValbeZa.ChartManager
         public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2)
         {
             return AddDrawingGannFan(panel, owner, tag, autoScale, x1, y1, x2, y2, false);
+        }
+        public IDot AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return AddFilled(panel, owner, tag, autoScale, new ChartDot(x, y), color, new DotDrawing { X = x, Y = y, Color = color });
+        }
+
+        public IDot AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingDot(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public ISquare AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return AddFilled(panel, owner, tag, autoScale, new ChartSquare(x, y), color, new SquareDrawObject { X = x, Y = y, Color = color });
+        }
+
+        public ISquare AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingSquare(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public IDiamond AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
+        {
+            return AddFilled(panel, owner, tag, autoScale, new ChartDiamond(x, y), color, new DiamondDrawing { X = x, Y = y, Color = color });
+        }
+
+        public IDiamond AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
+        {
+            return AddDrawingDiamond(panel, owner, tag, autoScale, x, y, color, false);
+        }
+
+        public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
+        {
+            var rectangle = new ChartRectangle(startX, startY, endX, endY);
+            var pen = new Pen(color);
+            rectangle.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
+            return AddDrawObject(panel, owner, tag, autoScale, rectangle, new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+        }
+
+        public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
+        {
+            return AddDrawingRectangle(panel, owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+        }
+
+        public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
+        {
+            var triangle = new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y);
+            var pen = new Pen(color);
+            triangle.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
+            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor });
+        }
+
+        public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
+        {
+            return AddDrawingTriangle(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
+        }
+
+        public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+        {
+            var fibonacci = new ChartFibonacciRetracements(startX, startY, endX, endY);
+            return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciRetracementDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+        }
+
+        public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY)
+        {
+            return AddDrawingFibonacciRetracements(panel, owner, tag, autoScale, startX, startY, endX, endY, false);
+        }
+
+        public IFibonacciProjections AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
+        {
+            var fibonacci = new ChartFibonacciProjections(anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y);
+            return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciProjectionsDrawing { X1 = anchor1Time, Y1 = anchor1Y, X2 = anchor2Time, Y2 = anchor2Y, X3 = anchor3Time, Y3 = anchor3Y, Pen = fibonacci.Pen });
+        }
+
+        public IFibonacciProjections AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
+        {
+            return AddDrawingFibonacciProjections(panel, owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
+        }
+
+        public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
+        {
+            var fibonacci = new ChartFibonacciTimeZones(startX, startY, endX, endY);
+            return AddDrawObject(panel, owner, tag, false, fibonacci, new FibonacciTimeZonesDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+        }
+
+        public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY)
+        {
+            return AddDrawingFibonacciTimeExtensions(panel, owner, tag, startX, startY, endX, endY, false);
         }
     }
 }
