@@ -27,10 +27,10 @@ namespace DRASALIA
 		public ChartRuler()
 		{ }
 
-		public ChartRuler(bool isDrawingMode)
+		public ChartRuler(bool isDrawingMode) : base(isDrawingMode)
 		{ }
 
-		public ChartRuler(DateTime x1, double y1, DateTime x2, double y2) 
+		public ChartRuler(DateTime x1, double y1, DateTime x2, double y2) : base(x1, y1, x2, y2)
 		{ }
         #endregion Constructors
 
@@ -39,22 +39,32 @@ namespace DRASALIA
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
 			base.Paint(pnl, e);
+			if (!IsVisible)
+				return;
 
-			SyncProjectionPoints(pnl);
+			Point p1 = Point.Round(P1(pnl));
+			Point p2 = Point.Round(P2(pnl));
 
-			Point p1 = this.Points[0].ProjPoint.TransformToRelative(pnl).ToPoint();
-			Point p2 = this.TransformToRelative(pnl).ToPoint();
-
-			e.Graphics.DrawLine(this.Pen				// rubberband line 1
-						       , p1.X
-						       , p1.Y
-						       , p2.X
-						       , p2.Y);
 			e.Graphics.DrawLine(this.Pen				// rubberband line 2
 						       , p1.X
 						       , p1.Y
 						       , p1.X + 20
 						       , p1.Y);
+
+			// The distances stand beside the second point.
+			string text = CreateText(pnl.master, DefaultDisplayInfo);
+			SizeF size = e.Graphics.MeasureString(text, Fonts.ChartFont);
+			_textRect = new RectangleF(p2.X + 4, p2.Y - size.Height - 2, size.Width, size.Height);
+			using (var brush = new SolidBrush(this.Pen.Color))
+				e.Graphics.DrawString(text, Fonts.ChartFont, brush, _textRect.Location);
+		}
+
+		/// <summary>
+		/// The bar index of a time on the chart.
+		/// </summary>
+		private static int Index(MarketChart mChart, DateTime time)
+		{
+			return (int)Math.Round(mChart.Projection.ValueForCoord(Geometry.GetDoubleXByDate(mChart, time)));
 		}
         #endregion Paint
 
@@ -66,8 +76,9 @@ namespace DRASALIA
 			bool separator = false;
 			// Both distances are signed here and shown as absolute values. Bars excludes one
 			// endpoint: indexes 10 and 15 give 4.
-			var vdist = this.Points[1].Y - this.Points[0].Y;
-			var bdist = System.Math.Floor(((decimal)(this.Points[1].Index - this.Points[0].Index))) - 1;
+			int index1 = Index(mChart, X1), index2 = Index(mChart, X2);
+			var vdist = this.Y2 - this.Y1;
+			var bdist = System.Math.Floor(((decimal)(index2 - index1))) - 1;
 			if (flags.HasFlag(DisplayInfo.Absolute))
 			{
 				sb.Append(string.Format("DELTA: {0}", System.Math.Abs(vdist)));
@@ -85,7 +96,7 @@ namespace DRASALIA
 			{
 				// This divides by the first point's price; a zero Y gives infinity or NaN. Amount
 				// is the same ratio scaled to 10000, as in basis points.
-				var percent = System.Math.Round((this.Points[1].Y - this.Points[0].Y) / this.Points[0].Y * 100, 2);
+				var percent = System.Math.Round((this.Y2 - this.Y1) / this.Y1 * 100, 2);
 				if (separator)
 					sb.Append(" - ");
 				sb.Append(string.Format("%: {0:n2}", percent));
@@ -93,12 +104,14 @@ namespace DRASALIA
 			}
 			if (flags.HasFlag(DisplayInfo.Amount))
 			{
-				var amount = System.Math.Round((this.Points[1].Y - this.Points[0].Y) / this.Points[0].Y * 10000, 2);
+				var amount = System.Math.Round((this.Y2 - this.Y1) / this.Y1 * 10000, 2);
 				if (separator)
 					sb.Append(" - ");
 				sb.Append(string.Format("AMT: {0:n2}", amount));
 				separator = true;
 			}
+#if UNRESOLVED_API
+			// MarketChart.Bars.DaysPerBar (the days each bar spans) stands nowhere in this generation of the chart.
 			// Weekdays are shown only when the second point is left of the first.
 			if (this.Points[1].Index < this.Points[0].Index)
 			{
@@ -126,6 +139,7 @@ namespace DRASALIA
 				sb.Append(string.Format("WEEKDAYS: {0}", System.Math.Abs(wwwdist)));
 				separator = true;
 			}
+#endif
 			return sb.ToString();
 		}
 
@@ -140,9 +154,9 @@ namespace DRASALIA
 			{
 				TagDrawingProperties properties = tag as TagDrawingProperties;
 
-				if (properties.Prop != null)
+				if (properties.Pen != null)
 				{
-					this.Prop = properties.Prop;
+					this.Pen = properties.Pen;
 				}
 			}
 		}

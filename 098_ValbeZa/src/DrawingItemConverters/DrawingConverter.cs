@@ -39,6 +39,7 @@ namespace DrawingItemConverters
             new[] { typeof(ChartTrendChannel), typeof(TrendChannelWorkspaceItem) },
             new[] { typeof(ChartTriangle), typeof(TriangleWorkspaceItem) },
             new[] { typeof(ChartTironeLevels), typeof(TironeLevelsWorkspaceItem) },
+            new[] { typeof(ChartRuler), typeof(RulerWorkspaceItem) },
             new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },
             new[] { typeof(ChartSquare), typeof(SquareWorkspaceItem) },
             new[] { typeof(ChartDiamond), typeof(DiamondWorkspaceItem) },

@@ -204,7 +204,7 @@ namespace ValbeZa.Tests.ChartManager
                         Assert.False(drawing.IsDrawingMode, tool);
                     }
                 var drawn = market.MainPanel.Objects.OfType<IChartDrawing>().ToList();
-                Assert.Equal(23, drawn.Count);
+                Assert.Equal(24, drawn.Count);
 
                 using (var restoredChart = (IDisposable)SaveAndRestore(manager, (IChart)chart))
                 {

@@ -138,6 +138,7 @@ namespace ValbeZa.ChartManager
                     (cmdSpeedLines, cmdToolSpeedLines, typeof(DRASALIA.ChartSpeedLines)),
                     (cmdGannFan, cmdToolGannFan, typeof(DRASALIA.ChartGannFan)),
                     (cmdTironeLevels, cmdToolTironeLevels, typeof(DRASALIA.ChartTironeLevels)),
+                    (cmdRuler, cmdToolRuler, typeof(DRASALIA.ChartRuler)),
                     (cmdRectangle, cmdToolRectangle, typeof(DRASALIA.ChartRectangle)),
                     (cmdEllipse, cmdToolEllipse, typeof(DRASALIA.ChartEllipse)),
                     (cmdArc, cmdToolArc, typeof(DRASALIA.ChartArc)),
@@ -266,6 +267,7 @@ namespace ValbeZa.ChartManager
             cmdSpeedLines = new ToolStripMenuItem("Speed lines") { Name = nameof(cmdSpeedLines) };
             cmdGannFan = new ToolStripMenuItem("Gann fan") { Name = nameof(cmdGannFan) };
             cmdTironeLevels = new ToolStripMenuItem("Tirone levels") { Name = nameof(cmdTironeLevels) };
+            cmdRuler = new ToolStripMenuItem("Ruler") { Name = nameof(cmdRuler) };
             cmdRectangle = new ToolStripMenuItem("Rectangle") { Name = nameof(cmdRectangle) };
             cmdEllipse = new ToolStripMenuItem("Ellipse") { Name = nameof(cmdEllipse) };
             cmdArc = new ToolStripMenuItem("Arc") { Name = nameof(cmdArc) };
@@ -282,11 +284,11 @@ namespace ValbeZa.ChartManager
             cmdFibonacciProjections = new ToolStripMenuItem("Projections") { Name = nameof(cmdFibonacciProjections) };
             cmdFibonacciFan = new ToolStripMenuItem("Fan") { Name = nameof(cmdFibonacciFan) };
             cmdFibonacciArcs = new ToolStripMenuItem("Arcs") { Name = nameof(cmdFibonacciArcs) };
-            cmdLineShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels });
+            cmdLineShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler });
             cmdGeometricShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRectangle, cmdEllipse, cmdArc, cmdTriangle });
             cmdChartMarkers.DropDownItems.AddRange(new ToolStripItem[] { cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight });
             cmdFiboShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs });
-            foreach (ToolStripItem item in new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRectangle, cmdEllipse, cmdArc, cmdTriangle, cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight, cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs })
+            foreach (ToolStripItem item in new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler, cmdRectangle, cmdEllipse, cmdArc, cmdTriangle, cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight, cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs })
                 item.Click += HandleClick;
             cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdLineShapes, cmdGeometricShapes, cmdChartMarkers, cmdFiboShapes, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });

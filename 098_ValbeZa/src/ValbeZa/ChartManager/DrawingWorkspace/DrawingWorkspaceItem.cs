@@ -1085,8 +1085,6 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         #endregion
     }
     
-#if UNRESOLVED_API
-    // 135's ChartRuler stays out of the build (its text is written against chart bars of another generation).
     /// <summary>
     /// This item restores a ruler, or creates and saves a default one on all panels.
     /// </summary>
@@ -1131,7 +1129,6 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         #endregion
     }
 
-#endif
 
     /// <summary>
     /// This item restores TironeLevels, or creates and saves a default one on all panels.
