@@ -9,7 +9,7 @@ namespace DRASALIA
     /// A straight line between two chart points (time and price); the base of the ray and the
     /// ruler. Drawn with the pen of its drawing properties tag.
     /// </summary>
-    public class ChartTrendLine : ChartDrawing
+    public class ChartTrendLine : ChartLine
     {
         public ChartTrendLine()
         {
@@ -43,6 +43,7 @@ namespace DRASALIA
                 return;
             PointF p1 = P1(pnl), p2 = P2(pnl);
             e.Graphics.DrawLine(LinePen, p1, p2);
+            PaintEnds(e.Graphics, p1, p2);
             if (ShouldDrawSelection(pnl.master, this))
                 DrawSelection(e.Graphics, LinePen, p1, p2);
         }

@@ -45,6 +45,17 @@ namespace DRASALIA
 		}
 
 		/// <summary>
+		/// The tag of the given type; when there is none, a new one added if create is set, else null.
+		/// </summary>
+		public TTag GetTag<TTag>(bool create) where TTag : Tag, new()
+		{
+			TTag tag = GetTag<TTag>();
+			if (tag == null && create)
+				AddTag(tag = new TTag());
+			return tag;
+		}
+
+		/// <summary>
 		/// Get tag of given type
 		/// Use this method when you haven't object yet
 		/// </summary>

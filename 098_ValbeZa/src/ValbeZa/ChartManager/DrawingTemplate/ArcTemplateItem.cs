@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The arc is not read, so the template stays at its defaults.
-        /// </summary>
-        public ArcTemplateItem( ChartArc arc )
+        public ArcTemplateItem( ChartArc arc ) : base(arc)
         {
         }
 

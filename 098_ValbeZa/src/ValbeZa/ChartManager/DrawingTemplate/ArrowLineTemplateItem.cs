@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The arrow line is not read, so the template stays at its defaults.
-        /// </summary>
-        public ArrowLineTemplateItem( ChartArrowLine arrowline )
+        public ArrowLineTemplateItem( ChartArrowLine arrowline ) : base(arrowline)
         {
         }
 

@@ -38,7 +38,8 @@ namespace ValbeZa.ChartManager.DrawingTemplate
   #region Properties
 
   private List <XmlPen> m_lines;
-  [ XmlElement ]
+  // A line without a begin or end pen keeps a null in its place (ApplyToDrawing reads them by index).
+  [ XmlElement( IsNullable = true ) ]
   public List <XmlPen> Lines
   {
    get { return m_lines; }
@@ -313,6 +314,14 @@ namespace ValbeZa.ChartManager.DrawingTemplate
   #endregion
 
   #region Load
+
+  /// <summary>
+  /// Puts the tags of the template's kind on a drawing made from it.
+  /// </summary>
+  protected virtual void AddTags2Drawing( Taggable taggable )
+  {
+   AddDefaultTags2Drawing( taggable );
+  }
 
   public abstract void InitFromTag(Tag tag);
 

@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The diamond is not read, so the template stays at its defaults.
-        /// </summary>
-        public DiamondTemplateItem( ChartDiamond diamond )
+        public DiamondTemplateItem( ChartDiamond diamond ) : base(diamond)
         {
         }
 

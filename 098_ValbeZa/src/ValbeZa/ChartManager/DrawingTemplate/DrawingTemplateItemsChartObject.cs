@@ -1,20 +1,16 @@
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.UserControls;
 using Newtonsoft.Json;
 using DRASALIA;
-using DRASALIA.Core;
-using DRASALIA.Drawing;
 using DRASALIA.Tags;
-using Nevron.GraphicsCore;
-using Nevron.Transitions;
 using System;
 using System.CodeDom;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing;
 using System.Drawing.Design;
 using System.Xml.Serialization;
-using JSONConverters = ValbeZa.Helper.JSONConverters;
 
 namespace ValbeZa.ChartManager.DrawingTemplate
 {
@@ -32,7 +28,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public DotTemplateItem() { }
 
-		public DotTemplateItem(ChartDot dot)
+		public DotTemplateItem(ChartDot dot) : base(dot)
 		{
 
 		}
@@ -47,7 +43,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public SquareTemplateItem() { }
 
-		public SquareTemplateItem(ChartSquare square)
+		public SquareTemplateItem(ChartSquare square) : base(square)
 		{
 
 
@@ -63,7 +59,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ArrowRightTemplateItem() { }
 
-		public ArrowRightTemplateItem(ChartArrowRight arrowright)
+		public ArrowRightTemplateItem(ChartArrowRight arrowright) : base(arrowright)
 		{
 
 
@@ -80,7 +76,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ArrowLeftTemplateItem() { }
 
-		public ArrowLeftTemplateItem(ChartArrowLeft arrowleft)
+		public ArrowLeftTemplateItem(ChartArrowLeft arrowleft) : base(arrowleft)
 		{
 
 
@@ -97,7 +93,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ArrowUpTemplateItem() { }
 
-		public ArrowUpTemplateItem(ChartArrowUp arrowup)
+		public ArrowUpTemplateItem(ChartArrowUp arrowup) : base(arrowup)
 		{
 
 
@@ -114,7 +110,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ArrowDownTemplateItem() { }
 
-		public ArrowDownTemplateItem(ChartArrowDown arrowdown)
+		public ArrowDownTemplateItem(ChartArrowDown arrowdown) : base(arrowdown)
 		{
 
 
@@ -131,7 +127,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public GannFanTemplateItem() { }
 
-		public GannFanTemplateItem(ChartGannFan gannfan)
+		public GannFanTemplateItem(ChartGannFan gannfan) : base(gannfan)
 		{
 
 
@@ -149,7 +145,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public AndrewsPitchforkTemplateItem() { }
 
-		public AndrewsPitchforkTemplateItem(ChartAndrewsPitchfork andrewspitchfork)
+		public AndrewsPitchforkTemplateItem(ChartAndrewsPitchfork andrewspitchfork) : base(andrewspitchfork)
 		{
 
 
@@ -168,7 +164,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public TriangleTemplateItem() { }
 
-		public TriangleTemplateItem(ChartTriangle triangle)
+		public TriangleTemplateItem(ChartTriangle triangle) : base(triangle)
 		{
 
 
@@ -186,7 +182,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public RulerTemplateItem() { }
 
-		public RulerTemplateItem(ChartRuler ruler)
+		public RulerTemplateItem(ChartRuler ruler) : base(ruler)
 		{
 
 
@@ -205,7 +201,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public TironeLevelsTemplateItem() { }
 
-		public TironeLevelsTemplateItem(ChartTironeLevels tironelevels)
+		public TironeLevelsTemplateItem(ChartTironeLevels tironelevels) : base(tironelevels)
 		{
 
 
@@ -221,7 +217,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ErrorChannelTemplateItem() { }
 
-		public ErrorChannelTemplateItem(ChartErrorChannel errorchannel)
+		public ErrorChannelTemplateItem(ChartErrorChannel errorchannel) : base(errorchannel)
 		{
 
 
@@ -234,6 +230,8 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		#endregion
 	}
 
+#if UNRESOLVED_API
+	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
 	[Serializable]
 	public class QuadrantLinesTemplateItem : StandardDrawingTemplateItem
 	{
@@ -241,7 +239,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public QuadrantLinesTemplateItem() { }
 
-		public QuadrantLinesTemplateItem(ChartQuadrantLines quadrantlines)
+		public QuadrantLinesTemplateItem(ChartQuadrantLines quadrantlines) : base(quadrantlines)
 		{
 
 
@@ -250,7 +248,10 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
+#endif
 
+#if UNRESOLVED_API
+	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
 	[Serializable]
 	public class RaffRegressionTemplateItem : StandardDrawingTemplateItem
 	{
@@ -258,7 +259,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public RaffRegressionTemplateItem() { }
 
-		public RaffRegressionTemplateItem(ChartRaffRegression raffregression)
+		public RaffRegressionTemplateItem(ChartRaffRegression raffregression) : base(raffregression)
 		{
 
 
@@ -266,6 +267,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
+#endif
 
 	[Serializable]
 	public class TrendChannelTemplateItem : StandardDrawingTemplateItem
@@ -274,7 +276,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public TrendChannelTemplateItem() { }
 
-		public TrendChannelTemplateItem(ChartTrendChannel trendchannel)
+		public TrendChannelTemplateItem(ChartTrendChannel trendchannel) : base(trendchannel)
 		{
 
 
@@ -304,7 +306,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public HorizontalLineTemplateItem() { }
 
-		public HorizontalLineTemplateItem(ChartHorizontalLine horizontalline)
+		public HorizontalLineTemplateItem(ChartHorizontalLine horizontalline) : base(horizontalline)
 		{
 
 
@@ -344,7 +346,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public VerticalLineTemplateItem() { }
 
-		public VerticalLineTemplateItem(ChartVerticalLine verticalline)
+		public VerticalLineTemplateItem(ChartVerticalLine verticalline) : base(verticalline)
 		{
 
 
@@ -372,7 +374,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FreeHandTemplateItem() { }
 
-		public FreeHandTemplateItem(ChartFreeHand freehand)
+		public FreeHandTemplateItem(ChartFreeHand freehand) : base(freehand)
 		{
 
 
@@ -382,6 +384,8 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		#endregion
 	}
 
+#if UNRESOLVED_API
+	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
 	[Serializable]
 	public class ElliottWaveTemplateItem : StandardDrawingTemplateItem
 	{
@@ -389,7 +393,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public ElliottWaveTemplateItem() { }
 
-		public ElliottWaveTemplateItem(ChartElliottWave elliottwave)
+		public ElliottWaveTemplateItem(ChartElliottWave elliottwave) : base(elliottwave)
 		{
 
 
@@ -398,6 +402,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
+#endif
 
 
 	#endregion
@@ -414,7 +419,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FibonacciArcsTemplateItem() { }
 
-		public FibonacciArcsTemplateItem(ChartFibonacciArcs fibonacciarcs)
+		public FibonacciArcsTemplateItem(ChartFibonacciArcs fibonacciarcs) : base(fibonacciarcs)
 		{
 
 
@@ -432,7 +437,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FibonacciFanTemplateItem() { }
 
-		public FibonacciFanTemplateItem(ChartFibonacciFan fibonaccifan)
+		public FibonacciFanTemplateItem(ChartFibonacciFan fibonaccifan) : base(fibonaccifan)
 		{
 
 
@@ -451,7 +456,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FibonacciRetracementsTemplateItem() { }
 
-		public FibonacciRetracementsTemplateItem(ChartFibonacciRetracements fibonacciretracements)
+		public FibonacciRetracementsTemplateItem(ChartFibonacciRetracements fibonacciretracements) : base(fibonacciretracements)
 		{
 
 
@@ -469,7 +474,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FibonacciTimeZonesTemplateItem() { }
 
-		public FibonacciTimeZonesTemplateItem(ChartFibonacciTimeZones fibonaccitimezones)
+		public FibonacciTimeZonesTemplateItem(ChartFibonacciTimeZones fibonaccitimezones) : base(fibonaccitimezones)
 		{
 
 
@@ -486,7 +491,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public FibonacciProjectionsTemplateItem() { }
 
-		public FibonacciProjectionsTemplateItem(ChartFibonacciProjections fibonacciprojections)
+		public FibonacciProjectionsTemplateItem(ChartFibonacciProjections fibonacciprojections) : base(fibonacciprojections)
 		{
 
 
@@ -505,7 +510,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public MirrorTrendLineTemplateItem() { }
 
-		public MirrorTrendLineTemplateItem(ChartMirrorTrendLine mirrortrendline)
+		public MirrorTrendLineTemplateItem(ChartMirrorTrendLine mirrortrendline) : base(mirrortrendline)
 		{
 
 
@@ -527,7 +532,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public MirrorTrendLineProjectionTemplateItem() { }
 
-		public MirrorTrendLineProjectionTemplateItem(ChartMirrorTrendLineProjection mirrortrendlineprojection)
+		public MirrorTrendLineProjectionTemplateItem(ChartMirrorTrendLineProjection mirrortrendlineprojection) : base(mirrortrendlineprojection)
 		{
 
 
@@ -556,7 +561,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		public LabelTemplateItem() { }
 
-		public LabelTemplateItem(ChartLabel label)
+		public LabelTemplateItem(ChartLabel label) : base(label)
 		{
 
 
@@ -583,8 +588,9 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		protected StandardDrawingTemplateItem() { }
 
-		protected StandardDrawingTemplateItem(Taggable taggable)
+		protected StandardDrawingTemplateItem(Taggable taggable) : base(taggable)
 		{
+			GetPropertiesFromObject(taggable);
 		}
 		#endregion
 
@@ -595,6 +601,16 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		/// </summary>
 		protected void GetPropertiesFromObject(Taggable taggable)
 		{
+			// The drawing's pens: its line, and for a chart line the line again, its begin and its end (ApplyToDrawing
+			// reads them at 0, 2 and 3); the fill as the back colour.
+			var chartLine = taggable as ChartLine;
+			Lines = chartLine != null
+				? new List<XmlPen> { new XmlPen(taggable.Pen), new XmlPen(taggable.Pen), chartLine.BeginPen == null ? null : new XmlPen(chartLine.BeginPen), chartLine.EndPen == null ? null : new XmlPen(chartLine.EndPen) }
+				: new List<XmlPen> { new XmlPen(taggable.Pen) };
+			var fill = taggable.GetTag<TagDrawingProperties>()?.BackColor as SolidBrush;
+			BackColor = (fill?.Color ?? Color.Empty).ToArgb().ToString();
+#if UNRESOLVED_API
+			// The property list, dynamics and analyzer of another generation of the drawings.
 			// The taggable must not be null. The list is read from the drawing at call time, so
 			// later edits to the drawing are not reflected here.
 			base.PropertiesConfiguration = taggable.GetPropertysList();
@@ -602,6 +618,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 			// complete preset.
 			base.BTDynamics = taggable.GetDynamicsList();
 			StringCollection properties = PropertyAnalyzer.GetProperties(taggable);
+#endif
 		}
 
 		/// <summary>
@@ -612,6 +629,9 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		/// </summary>
 		protected override void AddTags2Drawing(Taggable taggable)
 		{
+			AddDefaultTags2Drawing(taggable);
+#if UNRESOLVED_API
+			// The tag set, ids and plug-in marks of another generation of the drawings.
 			// if the user want to base News, etc.. all drawings should have the userplugin-tag
 			if (StringHelper.BoolParse(taggable.TagSet.TryGet(C.TAG_USER_CROSSREF, "false")) == false)
 			{
@@ -625,6 +645,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 			}
 			else
 				taggable.LoadAvailable(taggable.GetType(), false, ((Taggable)taggable).TagSet.TryGet<int>(C.TAG_USER_CRTID));
+#endif
 		}
 
 		/// <summary>

@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The ellipse is not read, so the template stays at its defaults.
-        /// </summary>
-        public EllipseTemplateItem( ChartEllipse ellipse )
+        public EllipseTemplateItem( ChartEllipse ellipse ) : base(ellipse)
         {
         }
 

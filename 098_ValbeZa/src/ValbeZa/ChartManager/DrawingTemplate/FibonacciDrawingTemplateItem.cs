@@ -28,11 +28,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// Only the Fibonacci part is read here; the base pen and tag defaults are not gathered by
-        /// this constructor.
-        /// </summary>
-        protected FibonacciDrawingTemplateItem(Taggable taggable)
+        protected FibonacciDrawingTemplateItem(Taggable taggable) : base(taggable)
         {
             GetPropertiesFromObject(taggable);
         }

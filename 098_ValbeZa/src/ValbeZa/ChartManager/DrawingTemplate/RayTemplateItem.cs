@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The ray is not read, so the template stays at its defaults.
-        /// </summary>
-        public RayTemplateItem( ChartRay ray )
+        public RayTemplateItem( ChartRay ray ) : base(ray)
         {
         }
 

@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The rectangle is not read, so the template stays at its defaults.
-        /// </summary>
-        public RectangleTemplateItem( ChartRectangle rectangle )
+        public RectangleTemplateItem( ChartRectangle rectangle ) : base(rectangle)
         {
         }
 

@@ -26,7 +26,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         /// <summary>
         /// The speed lines are not read, so the template stays at its defaults.
         /// </summary>
-        public SpeedLinesTemplateItem( ChartSpeedLines speedlines )
+        public SpeedLinesTemplateItem( ChartSpeedLines speedlines ) : base(speedlines)
         {
         }
 

@@ -9,8 +9,6 @@ namespace ValbeZa.ChartManager.DrawingTemplate
     using System.Xml.Serialization;
     using DRASALIA;
     using DRASALIA.Tags;
-    using Controls.Dialogs;
-    using Enums;
 
     #endregion
 
@@ -78,11 +76,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// Only the text fields are read here; the base constructor that gathers pen and tag
-        /// defaults is not called.
-        /// </summary>
-        public TextTemplateItem( Taggable label )
+        public TextTemplateItem( Taggable label ) : base( label )
         {
             GetPropertiesFromObject( label );
         }

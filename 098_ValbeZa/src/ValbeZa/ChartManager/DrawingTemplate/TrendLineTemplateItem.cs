@@ -23,10 +23,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         {
         }
 
-        /// <summary>
-        /// The trend line is not read, so the template stays at its defaults.
-        /// </summary>
-        public TrendLineTemplateItem( ChartTrendLine trendline )
+        public TrendLineTemplateItem( ChartTrendLine trendline ) : base(trendline)
         {
         }
 
