@@ -11,6 +11,13 @@ namespace DRASALIA
     {
         private DrawingLine _line;
         private FibonacciTag _tag;
+
+        /// <summary>
+        /// The levels and how they are shown (the workspace keeps them with the drawing).
+        /// </summary>
+        public FibonacciTag.DisplayOptions DisplayOptions => (_tag ?? FibonacciTag.ArcDefault).Options;
+        public FibonacciTag.TextPosition TextPosition => (_tag ?? FibonacciTag.ArcDefault).PositionOfText;
+        public List<FibonacciNumber> Numbers => (_tag ?? FibonacciTag.ArcDefault).Numbers;
         private BaseCoords _baseCoords;
 
         private int _x1;

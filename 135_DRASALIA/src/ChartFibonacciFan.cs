@@ -22,6 +22,13 @@ namespace DRASALIA
         private DrawingLine _line;
         private List<LineWithText> _fibLines;
         private FibonacciTag _tag;
+
+        /// <summary>
+        /// The levels and how they are shown (the workspace keeps them with the drawing).
+        /// </summary>
+        public FibonacciTag.DisplayOptions DisplayOptions => (_tag ?? FibonacciTag.FanDefault).Options;
+        public FibonacciTag.TextPosition TextPosition => (_tag ?? FibonacciTag.FanDefault).PositionOfText;
+        public List<FibonacciNumber> Numbers => (_tag ?? FibonacciTag.FanDefault).Numbers;
         private BaseCoords _baseCoords;
 
         private int _x1;

@@ -17,6 +17,13 @@ namespace DRASALIA
         /// </summary>
         private int _firstDrawingCoordinateCalc = int.MinValue;
         private FibonacciTag _tag;
+
+        /// <summary>
+        /// The levels and how they are shown (the workspace keeps them with the drawing).
+        /// </summary>
+        public FibonacciTag.DisplayOptions DisplayOptions => (_tag ?? FibonacciTag.RetracementsDefault).Options;
+        public FibonacciTag.TextPosition TextPosition => (_tag ?? FibonacciTag.RetracementsDefault).PositionOfText;
+        public List<FibonacciNumber> Numbers => (_tag ?? FibonacciTag.RetracementsDefault).Numbers;
         private bool _logarithmicScale;
         /// <summary>
         /// The default is -5 until a constructor or the property sets another digit count.

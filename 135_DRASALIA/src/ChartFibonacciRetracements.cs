@@ -14,6 +14,13 @@ namespace DRASALIA
     public class ChartFibonacciRetracements : ChartRectangle
     {
         private FibonacciTag _tag;
+
+        /// <summary>
+        /// The levels and how they are shown (the workspace keeps them with the drawing).
+        /// </summary>
+        public FibonacciTag.DisplayOptions DisplayOptions => (_tag ?? FibonacciTag.RetracementsDefault).Options;
+        public FibonacciTag.TextPosition TextPosition => (_tag ?? FibonacciTag.RetracementsDefault).PositionOfText;
+        public List<FibonacciNumber> Numbers => (_tag ?? FibonacciTag.RetracementsDefault).Numbers;
         internal List<LineWithText> FiboLines;
         private bool _logarithmicScale;
         private ChartPanel _referencePanel;

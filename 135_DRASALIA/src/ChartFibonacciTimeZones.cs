@@ -18,6 +18,14 @@ namespace DRASALIA
 		private Tags.FibonacciTag fibonacciTag;
 
 		/// <summary>
+		/// The levels and how they are shown, when a Fibonacci tag gives them (the zones themselves stand at the
+		/// Fibonacci numbers).
+		/// </summary>
+		public Tags.FibonacciTag.DisplayOptions DisplayOptions => fibonacciTag?.Options ?? DRASALIA.Tags.FibonacciTag.DisplayOptions.None;
+		public Tags.FibonacciTag.TextPosition TextPosition => fibonacciTag?.PositionOfText ?? DRASALIA.Tags.FibonacciTag.TextPosition.None;
+		public System.Collections.Generic.List<FibonacciNumber> Numbers => fibonacciTag?.Numbers ?? new System.Collections.Generic.List<FibonacciNumber>();
+
+		/// <summary>
 		/// Controls whether zone labels are painted beside the lines.
 		/// </summary>
 		public bool ShowText;

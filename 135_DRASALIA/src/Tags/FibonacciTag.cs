@@ -8,7 +8,7 @@ namespace DRASALIA.Tags
 	/// Drawing settings for a Fibonacci tool. It holds the level list, a helper pen, snapping mode,
 	/// display flags and label placement.
 	/// </summary>
-	public partial class FibonacciTag : Tag
+	public partial class FibonacciTag : DrawingStyleTag
 	{
 		public enum TextPosition
 		{

@@ -205,6 +205,8 @@ namespace ValbeZa.Tests.ChartManager
                     }
                 var drawn = market.MainPanel.Objects.OfType<IChartDrawing>().ToList();
                 Assert.Equal(24, drawn.Count);
+                // The retracement's own levels go with it.
+                drawn.OfType<ChartFibonacciRetracements>().Single().AddTag(new global::DRASALIA.Tags.FibonacciTag(new[] { new FibonacciNumber(0.5, true, new Pen(Color.Red, 2)) }) { Id = "ChartFibonacciRetracements_BaseStyle" });
 
                 using (var restoredChart = (IDisposable)SaveAndRestore(manager, (IChart)chart))
                 {
@@ -214,6 +216,8 @@ namespace ValbeZa.Tests.ChartManager
                         Assert.Equal(Anchors(pair[0]), Anchors(pair[1]));
                     Assert.Contains(drawn.OfType<ChartDrawing>(), d => Math.Abs(d.Y2 - 140) < 1 && Math.Abs(d.Y1 - 120) < 1);
                     Assert.Equal(125, restored.OfType<ChartTriangle>().Single().Y3, 0);
+                    var level = restored.OfType<ChartFibonacciRetracements>().Single().Numbers.Single();
+                    Assert.Equal(new object[] { 0.5, Color.Red.ToArgb(), 2f }, new object[] { level.Value, level.Color.ToArgb(), level.LineWidth });
                     ((IChart)restoredChart).Draw2Image(false, false).Dispose();
                 }
             }

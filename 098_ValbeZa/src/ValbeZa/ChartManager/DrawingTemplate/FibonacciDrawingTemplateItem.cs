@@ -54,10 +54,12 @@ namespace ValbeZa.ChartManager.DrawingTemplate
         #region To DrawingTemplateItem
 
         /// <summary>
-        /// Leaves all Fibonacci properties at their defaults.
+        /// The drawing's pen, for ApplyToDrawing; the levels stay at their defaults.
         /// </summary>
         protected void GetPropertiesFromObject(Taggable taggable)
         {
+            Lines = new List<XmlPen> { new XmlPen(taggable.Pen) };
+            BackColor = System.Drawing.Color.Empty.ToArgb().ToString();
         }
 
         #endregion

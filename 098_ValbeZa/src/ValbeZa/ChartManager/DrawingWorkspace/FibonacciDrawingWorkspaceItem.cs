@@ -8,6 +8,7 @@ using System.Drawing;
 
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
+using ValbeZa.TradingGui.Charting;
 using Newtonsoft.Json;
 using DRASALIA;
 using DRASALIA.Tags;
@@ -51,17 +52,21 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         protected FibonacciDrawingWorkspaceItem(Taggable taggable, PanelDescriptor panelDescriptor)
             : base(taggable, panelDescriptor)
         {
-#if UNRESOLVED_API
             GetPropertiesFromObject(taggable);
-#endif
         }
         #endregion
 
-        // The levels' own settings (display options, text position, numbers) are written against Fibonacci
-        // drawings and tags of another generation (ChartFibonacciRetracement, ChartFibonacciChannels,
-        // FibonacciNumberCollection, FibonacciTag.KeyName, CustomColorTable): the drawings are kept with their
-        // points, pen and fill, and draw their default levels.
-#if UNRESOLVED_API
+        /// <summary>
+        /// The drawing, with the levels kept with the item (a workspace saved without them gives the default levels).
+        /// </summary>
+        public override IChartDrawing CreateDrawing(CtlChart chart)
+        {
+            IChartDrawing drawing = base.CreateDrawing(chart);
+            if (drawing != null && FibonacciNumbers != null)
+                AddTags2Drawing((Taggable)drawing);
+            return drawing;
+        }
+
         #region Fibonacci
         /// <summary>
         /// Each Fibonacci type repeats the same copy; a type not listed here leaves
@@ -69,9 +74,9 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         /// </summary>
         protected void GetPropertiesFromObject(Taggable taggable)
         {
-            if(taggable is ChartFibonacciRetracement)
+            if(taggable is ChartFibonacciRetracements)
             {
-                ChartFibonacciRetracement t = (ChartFibonacciRetracement)taggable;
+                ChartFibonacciRetracements t = (ChartFibonacciRetracements)taggable;
 
                 DisplayOptions = (int) t.DisplayOptions;
                 TextPosition = (int) t.TextPosition;
@@ -87,9 +92,9 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
                 FibonacciNumbers = t.Numbers.Cast<FibonacciNumber>().Select(n => new FibonacciNumberWorkspaceItem(n)).ToList();
             }
-            else if (taggable is ChartFibonacciChannels)
+            else if (taggable is ChartFibonacciProjections)
             {
-                ChartFibonacciChannels t = (ChartFibonacciChannels)taggable;
+                ChartFibonacciProjections t = (ChartFibonacciProjections)taggable;
 
                 DisplayOptions = (int)t.DisplayOptions;
                 TextPosition = (int)t.TextPosition;
@@ -128,25 +133,22 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         {
             // Enum.Parse on the integer string accepts values outside the defined members without
             // throwing. A null FibonacciNumbers throws here.
-            FibonacciTag tag = new FibonacciTag
+            FibonacciTag tag = new FibonacciTag(FibonacciNumbers.Select(n => new FibonacciNumber(n.Value, n.IsVisible,
+                new Pen(string.IsNullOrEmpty(n.Color) ? MColor.FromArgb(255, 0, 0, 0) : n.Color.ToColor(), n.LineWidth))))
             {
-                DisplayOptions = (FibonacciDisplayOptions)Enum.Parse(typeof(FibonacciDisplayOptions), DisplayOptions.ToString()),
-                TextPosition = (FibonacciTextPosition)Enum.Parse(typeof(FibonacciTextPosition), TextPosition.ToString()),
-                Numbers = new FibonacciNumberCollection(FibonacciNumbers.Select(n => new FibonacciNumber
-                    {
-                        IsVisible = n.IsVisible,
-                        Value = n.Value,
-                        Color = (string.IsNullOrEmpty(n.Color) ? MColor.FromArgb(255, 0, 0, 0) : n.Color.ToColor()),
-                        LineWidth = n.LineWidth,
-                    }))
+                Options = (FibonacciTag.DisplayOptions)Enum.Parse(typeof(FibonacciTag.DisplayOptions), DisplayOptions.ToString()),
+                PositionOfText = (FibonacciTag.TextPosition)Enum.Parse(typeof(FibonacciTag.TextPosition), TextPosition.ToString()),
+                // The style the drawing of this kind takes its levels from.
+                Id = taggable.GetType().Name + "_BaseStyle",
             };
 
-            // The tag is stored under FibonacciTag.KeyName, so a later call replaces the earlier
-            // tag.
-            taggable.SetTag(FibonacciTag.KeyName, tag);
+            // A drawing keeps one tag of a type, so a later call replaces the earlier tag.
+            taggable.AddTag(tag);
             return tag;
         }
 
+#if UNRESOLVED_API
+        // CustomColorTable (the user's named colours) stands nowhere.
         /// <summary>
         /// After the base colors are reset, each level color that names an entry in
         /// CustomColorTable is replaced by that entry's HTML color string.
@@ -166,7 +168,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                     }
                 }
         }
-        #endregion
 #endif
+        #endregion
     }
 }
