@@ -80,15 +80,76 @@ namespace DRASALIA
 
         public ChartErrorChannel(DataChart data)
         {
-
+            DataChart = data;
         }
-        public ChartErrorChannel(bool isDrawingMode, DataChart data)
+        public ChartErrorChannel(bool isDrawingMode) : this(isDrawingMode, null)
         {
-
         }
-        public ChartErrorChannel(DateTime x1, DateTime x2, DataChart data)
+        public ChartErrorChannel(bool isDrawingMode, DataChart data) : base(isDrawingMode)
         {
+            DataChart = data;
+        }
+        public ChartErrorChannel(DateTime x1, DateTime x2, DataChart data) : base(x1, 0, x2, 0)
+        {
+            DataChart = data;
+        }
 
+        /// <summary>
+        /// The bars between the two times.
+        /// </summary>
+        protected List<CandleBar> BarsBetween(DataChart data)
+        {
+            var bars = new List<CandleBar>();
+            DateTime from = X1 < X2 ? X1 : X2, to = X1 < X2 ? X2 : X1;
+            for (int i = 0; data != null && i < data.Count; i++)
+                if (data.Get(i) is CandleBar bar && bar.Date >= from && bar.Date <= to)
+                    bars.Add(bar);
+            return bars;
+        }
+
+        /// <summary>
+        /// How far a time lies from the first time towards the second (0 at the first, 1 at the second).
+        /// </summary>
+        protected double At(DateTime time)
+        {
+            return X2 == X1 ? 0 : (time - X1).TotalMilliseconds / (X2 - X1).TotalMilliseconds;
+        }
+
+        /// <summary>
+        /// The base line's prices at the two times: through the two points.
+        /// </summary>
+        protected virtual void MainLine(List<CandleBar> bars, out double y1, out double y2)
+        {
+            y1 = Y1;
+            y2 = Y2;
+        }
+
+        /// <summary>
+        /// The channel's lines as their prices at the first and the second time: the base line, and the lines
+        /// bounding the bars' highs above it and their lows below it.
+        /// </summary>
+        public virtual IList<double[]> GetLines(DataChart data)
+        {
+            var bars = BarsBetween(data);
+            MainLine(bars, out double y1, out double y2);
+            double up = 0, down = 0;
+            foreach (CandleBar bar in bars)
+            {
+                double line = y1 + (y2 - y1) * At(bar.Date);
+                up = Math.Max(up, bar.High - line);
+                down = Math.Max(down, line - bar.Low);
+            }
+            Y1h = y1 + up; Y2h = y2 + up; Y1l = y1 - down; Y2l = y2 - down;
+            X1h = X1l = X1; X2h = X2l = X2;
+            Range = up + down;
+            return new[] { new[] { y1, y2 }, new[] { Y1h, Y2h }, new[] { Y1l, Y2l } };
+        }
+
+        private IEnumerable<Point[]> Rows(ChartPanel pnl)
+        {
+            int x1 = Geometry.GetXByDate(pnl.master, X1), x2 = Geometry.GetXByDate(pnl.master, X2);
+            foreach (double[] line in GetLines(DataChart ?? pnl.master.MasterDataChart))
+                yield return new[] { new Point(x1, Geometry.GetYByPrice(pnl, line[0])), new Point(x2, Geometry.GetYByPrice(pnl, line[1])) };
         }
 
         /// <summary>
@@ -118,7 +179,10 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
-
+            if (!IsVisible)
+                return;
+            foreach (Point[] row in Rows(pnl))
+                e.Graphics.DrawLine(Pen, row[0], row[1]);
         }
 
         protected virtual void CalculateLines(ChartPanel pnl)
@@ -127,11 +191,18 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// Reports a hit for every mouse position and operation.
+        /// While drawn, the first press and the drag give the two points; then a hit on any of the lines.
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
-            return true;
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (IsDrawingMode)
+                return DrawingTest(dpnl, x, y, mop);
+            foreach (Point[] row in Rows(dpnl))
+                if (IsMouseNearLine(x, y, row[0].X, row[0].Y, row[1].X, row[1].Y, false))
+                    return true;
+            return false;
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)
@@ -141,20 +212,19 @@ namespace DRASALIA
 
         public override void OnSelect(bool selected, ChartPanel pnl)
         {
+            pnl?.Invalidate();
         }
         public override ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
         {
-            return null;
+            // A channel does not stretch the panel's price scale.
+            return forScale ? null : new ProjectionRectangle(X1, Math.Min(Y1, Y2), X2, Math.Max(Y1, Y2));
         }
 
         public override Tag PropertiesTag
         {
-            get { return null; }
+            get { return GetTag<TagDrawingProperties>(); }
         }
 
-        /// <summary>
-        /// Overrides the base size but also returns Rectangle.Empty.
-        /// </summary>
         public override Rectangle GetDrawingSize(ChartPanel panel)
         {
             return Rectangle.Empty;

@@ -6,8 +6,37 @@ using ValbeZa.Helper;
 
 namespace DRASALIA
 {
+	/// <summary>
+	/// Quadrant lines over the bars between two times: from the highest high H to the lowest low L, lines at H,
+	/// at three quarters, half and a quarter of the way down, and at L, from the first time to the second.
+	/// </summary>
 	public class ChartQuadrantLines : ChartErrorChannel
 	{
+		public ChartQuadrantLines() : base(false, null)
+		{
+		}
+
+		public ChartQuadrantLines(bool isDrawingMode) : base(isDrawingMode, null)
+		{
+		}
+
+		public override System.Collections.Generic.IList<double[]> GetLines(DataChart data)
+		{
+			double high = double.MinValue, low = double.MaxValue;
+			foreach (CandleBar bar in BarsBetween(data))
+			{
+				high = Math.Max(high, bar.High);
+				low = Math.Min(low, bar.Low);
+			}
+			var lines = new System.Collections.Generic.List<double[]>();
+			for (int quarter = 0; high >= low && quarter <= 4; quarter++)
+				lines.Add(new[] { high - (high - low) * quarter / 4, high - (high - low) * quarter / 4 });
+			return lines;
+		}
+
+#if UNRESOLVED_API
+		// Written against the points and lines of another generation of the channel (Points["A"], Lines["MAIN_TOP"],
+		// ChartPoint, TraderReferenceCanvas, Extend, EntirePanel); GetLines above gives the quadrant lines.
 		public override void Update()
 		{
 			Lines.Clear();
@@ -163,5 +192,6 @@ namespace DRASALIA
 				UpdateLines(index, Points["B"].Index + indexOffset, pnl, top, center, bottom);
 			}
 		}
+#endif
 	}
 }

@@ -40,6 +40,8 @@ namespace DrawingItemConverters
             new[] { typeof(ChartTriangle), typeof(TriangleWorkspaceItem) },
             new[] { typeof(ChartTironeLevels), typeof(TironeLevelsWorkspaceItem) },
             new[] { typeof(ChartRuler), typeof(RulerWorkspaceItem) },
+            new[] { typeof(ChartQuadrantLines), typeof(QuadrantLinesWorkspaceItem) },
+            new[] { typeof(ChartRaffRegression), typeof(RaffRegressionWorkspaceItem) },
             new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },
             new[] { typeof(ChartSquare), typeof(SquareWorkspaceItem) },
             new[] { typeof(ChartDiamond), typeof(DiamondWorkspaceItem) },

@@ -30,6 +30,7 @@ namespace Drawings.QuadrantLines
         public DateTime X2 { get; set; }
 
         public Pen Pen { get; set; }
+        Pen IQuadrantLines.pen { get => Pen; set => Pen = value; }
 
         #endregion
         #region Methods

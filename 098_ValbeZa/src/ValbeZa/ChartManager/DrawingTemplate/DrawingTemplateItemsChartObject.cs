@@ -230,8 +230,6 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		#endregion
 	}
 
-#if UNRESOLVED_API
-	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
 	[Serializable]
 	public class QuadrantLinesTemplateItem : StandardDrawingTemplateItem
 	{
@@ -248,10 +246,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
-#endif
 
-#if UNRESOLVED_API
-	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
 	[Serializable]
 	public class RaffRegressionTemplateItem : StandardDrawingTemplateItem
 	{
@@ -267,7 +262,6 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
-#endif
 
 	[Serializable]
 	public class TrendChannelTemplateItem : StandardDrawingTemplateItem
@@ -385,7 +379,7 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 	}
 
 #if UNRESOLVED_API
-	// 135's Elliott wave, quadrant lines and Raff regression stay out of the build.
+	// 135's Elliott wave stays out of the build.
 	[Serializable]
 	public class ElliottWaveTemplateItem : StandardDrawingTemplateItem
 	{

@@ -25,8 +25,8 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         /// </summary>
         public override IChartDrawing CreateDrawing(CtlChart chart)
         {
-            // Returns null, so this item is never redrawn on the chart; callers must handle null.
-            return null;
+            // The saved drawing, at the item's points.
+            return base.CreateDrawing(chart);
         }
 
         #endregion
