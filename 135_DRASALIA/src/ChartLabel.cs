@@ -74,6 +74,28 @@ namespace DRASALIA
 
         public VerticalAlignment VAlign;
 
+        /// <summary>
+        /// The label's font and text colour, kept in its text appearance tag.
+        /// </summary>
+        public Font Font
+        {
+            get { return (this.appearance ?? TagTextAppearance.Default).Font ?? Fonts.ChartFont; }
+            set { Appearance().Font = value; }
+        }
+
+        public Color TextColor
+        {
+            get { return ((this.appearance ?? TagTextAppearance.Default).Text as SolidBrush)?.Color ?? Color.Black; }
+            set { Appearance().Text = new SolidBrush(value); }
+        }
+
+        private TagTextAppearance Appearance()
+        {
+            if (this.appearance == null)
+                AddTag(new TagTextAppearance(Fonts.ChartFont));
+            return this.appearance;
+        }
+
         protected override void OnTagAdded(Tag tag)
         {
             if (tag is TagTextAppearance a)

@@ -40,6 +40,7 @@ namespace DrawingItemConverters
             new[] { typeof(ChartTriangle), typeof(TriangleWorkspaceItem) },
             new[] { typeof(ChartTironeLevels), typeof(TironeLevelsWorkspaceItem) },
             new[] { typeof(ChartRuler), typeof(RulerWorkspaceItem) },
+            new[] { typeof(ChartLabel), typeof(LabelWorkspaceItem) },
             new[] { typeof(ChartQuadrantLines), typeof(QuadrantLinesWorkspaceItem) },
             new[] { typeof(ChartRaffRegression), typeof(RaffRegressionWorkspaceItem) },
             new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },

@@ -29,7 +29,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     [XmlInclude(typeof(FibonacciTimeZonesWorkspaceItem)), XmlInclude(typeof(FibonacciProjectionsWorkspaceItem)), XmlInclude(typeof(MirrorTrendLineWorkspaceItem))]
     [XmlInclude(typeof(MirrorTrendLineProjectionWorkspaceItem)), XmlInclude(typeof(AndrewsPitchforkWorkspaceItem)), XmlInclude(typeof(TriangleWorkspaceItem))]
     [XmlInclude(typeof(TironeLevelsWorkspaceItem)), XmlInclude(typeof(ErrorChannelWorkspaceItem)), XmlInclude(typeof(SpeedLinesWorkspaceItem)), XmlInclude(typeof(TrendChannelWorkspaceItem))]
-    [XmlInclude(typeof(RulerWorkspaceItem)), XmlInclude(typeof(QuadrantLinesWorkspaceItem)), XmlInclude(typeof(RaffRegressionWorkspaceItem))]
+    [XmlInclude(typeof(RulerWorkspaceItem)), XmlInclude(typeof(QuadrantLinesWorkspaceItem)), XmlInclude(typeof(RaffRegressionWorkspaceItem)), XmlInclude(typeof(LabelWorkspaceItem))]
     public abstract class BaseDrawingWorkspaceItem
     {
         #region Draw compatibility

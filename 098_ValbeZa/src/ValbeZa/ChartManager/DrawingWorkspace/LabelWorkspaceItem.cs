@@ -7,6 +7,7 @@ using System.Drawing;
 
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
+using ValbeZa.TradingGui.Charting;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using DRASALIA;
@@ -85,14 +86,15 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         /// </summary>
         public override IChartDrawing CreateDrawing(CtlChart chart)
         {
-            ChartLabel drawing = new ChartLabel
-            {
-                Text = Text,
-                TextColor = TextColor.ToColor(),
-                Font = new Font(FontFamily, FontSize),
-                FromTime = Time.FromTime,
-                ToTime = Time.ToTime,
-            };
+            // The saved label at the item's point, else a new one.
+            ChartLabel drawing = (ChartLabel)base.CreateDrawing(chart) ?? chart.AddNew<ChartLabel>(null, this.SelectedIndicator, "");
+            drawing.Text = Text;
+            drawing.TextColor = TextColor.ToColor();
+            drawing.Font = new Font(FontFamily, FontSize);
+
+#if UNRESOLVED_API
+            // The label's time span, plot item, panel position, layer and ChartText appearance are of another
+            // generation of the chart (Time, Plot, PlotItem, PanelPosition, DrawingLayer, ChartText).
 
             // The plot position is applied only when a plot was stored.
             if(!Plot.IsEmpty())
@@ -117,9 +119,11 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
             AddTags2Drawing(drawing);
             // The panel position is also set as a tag so it stays with the drawing.
             drawing.Tag.SetTag("DBRPanelPosition", PanelPosition);
+#endif
 
             return drawing;
         }
+#if UNRESOLVED_API
         /// <summary>
         /// A temporary ChartText is built only so its tag holds fill, pen and alignment in the
         /// expected format. That tag is copied to the label, then the temporary object is disposed.
@@ -137,6 +141,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
             taggable.SetTag(hack.GetKeyName(), hack.Tag.GetTag(hack.GetKeyName()));
             hack.Dispose();
         }
+#endif
         #endregion
     }
 }
