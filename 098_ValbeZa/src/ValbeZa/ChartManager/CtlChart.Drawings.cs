@@ -9,6 +9,7 @@ using System.Windows.Forms.VisualStyles;
 using ChartDiamondDrawings;
 using ChartDotDrawings;
 using ChartEllipseDrawings;
+using ChartFibonacciCircleDrawings;
 using ChartFibonacciRetracementDrawings;
 using ChartDocking;
 using ChartSignalDrawings;
@@ -418,6 +419,16 @@ namespace ValbeZa.ChartManager
         public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY)
         {
             return AddDrawingFibonacciTimeExtensions(panel, owner, tag, startX, startY, endX, endY, false);
+        }
+        public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
+        {
+            var fibonacci = new ChartFibonacciArcs(startX, startY, endTime, endY);
+            return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciCircleDrawing { X1 = startX, Y1 = startY, X2 = endTime, Y2 = endY, Pen = fibonacci.Pen });
+        }
+
+        public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY)
+        {
+            return AddDrawingFibonacciCircle(panel, owner, tag, autoScale, startX, startY, endTime, endY, false);
         }
     }
 }
