@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DRASALIA;
 using Xunit;
@@ -155,6 +156,18 @@ namespace ValbeZa.Tests.DRASALIA
         }
 
         static bool IsColor(Color c, Color expected) => Math.Abs(c.R - expected.R) < 40 && Math.Abs(c.G - expected.G) < 40 && Math.Abs(c.B - expected.B) < 40;
+
+        [Fact]
+        public void QuadrantLinesStandAtTheHighTheLowAndTheQuartersRaffLinesAsFarAsTheFurthestBar()
+        {
+            var data = Bars(20);
+            DateTime from = new DateTime(2024, 1, 2, 9, 0, 0), to = from.AddMinutes(9);
+            var quadrant = new ChartQuadrantLines(false) { X1 = from, X2 = to };
+            Assert.Equal(new[] { 110, 107.25, 104.5, 101.75, 99 }, quadrant.GetLines(data).Select(l => l[0]));
+            // The closes rise by one a bar: the regression runs through them; the lows lie 1.5 below it.
+            var raff = new ChartRaffRegression(false) { X1 = from, X2 = to };
+            Assert.Equal(new[] { 100.5, 109.5, 102, 111, 99, 108 }, raff.GetLines(data).SelectMany(l => l).Select(v => Math.Round(v, 6)));
+        }
 
         [Fact]
         public void IndicatorSeriesInItsOwnPanelIsDrawnAsALineInItsPen()
