@@ -148,5 +148,30 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+        private class Level : IRegionBorder
+        {
+            private readonly double _price;
+            public Level(double price) { _price = price; }
+            public int Count => 2;
+            public double GetY(int index) => _price;
+            public DateTime GetDT(int index) => new DateTime(2024, 1, index == 0 ? 3 : 12);
+        }
+
+        [Fact]
+        public void ARegionFillsTheAreaBetweenItsTwoBorders()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                chart.AddDrawingRegion(0, null, "region", new Level(150), new Level(140), Color.Empty, Color.Red);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    Func<double, bool> red = price => image.GetPixel((int)market.Projection.CoordForValue(7), Geometry.GetYByPrice(market.MainPanel, price)) is Color p && p.R > 200 && p.R - p.G > 80;
+                    Assert.True(red(145));
+                    Assert.False(red(155));
+                }
+            }
+        }
     }
 }

@@ -15,6 +15,7 @@ using ChartDocking;
 using ChartSignalDrawings;
 using Charting.FixedText;
 using Charting.Labels;
+using Charting.Regions;
 using Charting.Squares;
 using Charting.TrendLines;
 using Charting.Triangles;
@@ -28,6 +29,7 @@ using Drawings.HorizontalLine;
 using Drawings.Ray;
 using Drawings.Rectangle;
 using Drawings.VerticalLine;
+using RegionBorderCharts;
 using ValbeZa.Plugins;
 #endregion
 
@@ -429,6 +431,17 @@ namespace ValbeZa.ChartManager
         public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY)
         {
             return AddDrawingFibonacciCircle(panel, owner, tag, autoScale, startX, startY, endTime, endY, false);
+        }
+        public IRegion AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor, bool showOnTop)
+        {
+            var pen = outlineColor.IsEmpty ? null : new Pen(outlineColor);
+            var region = new RegionBorderPanelObject(border1, border2) { Pen = pen, Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor) };
+            return AddDrawObject(panel, owner, tag, false, region, new RegionDrawObject { Pen = pen, Color = areaColor });
+        }
+
+        public IRegion AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor)
+        {
+            return AddDrawingRegion(panel, owner, tag, border1, border2, outlineColor, areaColor, false);
         }
     }
 }
