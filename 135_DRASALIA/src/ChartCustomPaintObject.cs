@@ -28,6 +28,7 @@ namespace DRASALIA
 
         public void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            _paintDelegate?.Invoke(pnl, e);
         }
 
         /// <summary>

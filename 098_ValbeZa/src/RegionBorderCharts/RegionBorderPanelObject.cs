@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -12,21 +11,12 @@ namespace RegionBorderCharts
     /// The area between two borders (each a line of prices at times), filled with the area colour and outlined
     /// with the pen, as IChart.AddDrawingRegion puts it on the chart.
     /// </summary>
-    internal class RegionBorderPanelObject : IChartPanelObject
+    internal class RegionBorderPanelObject : ChartCustomPaintObject
     {
-        private readonly IRegionBorder _border1;
-        private readonly IRegionBorder _border2;
-
-        public Pen Pen;
-        public Brush Fill;
-
-        public RegionBorderPanelObject(IRegionBorder border1, IRegionBorder border2)
+        public RegionBorderPanelObject(IRegionBorder border1, IRegionBorder border2, Pen pen, Brush fill)
+            : base((pnl, e) => Paint(pnl, e, border1, border2, pen, fill))
         {
-            _border1 = border1;
-            _border2 = border2;
         }
-
-        public Type ObjectType => GetType();
 
         private static IEnumerable<PointF> Points(ChartPanel pnl, IRegionBorder border)
         {
@@ -37,33 +27,15 @@ namespace RegionBorderCharts
         /// <summary>
         /// Along the first border, and back along the second.
         /// </summary>
-        public void Paint(ChartPanel pnl, PaintEventArgs e)
+        private static void Paint(ChartPanel pnl, PaintEventArgs e, IRegionBorder border1, IRegionBorder border2, Pen pen, Brush fill)
         {
-            PointF[] outline = Points(pnl, _border1).Concat(Points(pnl, _border2).Reverse()).ToArray();
+            PointF[] outline = Points(pnl, border1).Concat(Points(pnl, border2).Reverse()).ToArray();
             if (outline.Length < 3)
                 return;
-            if (Fill != null)
-                e.Graphics.FillPolygon(Fill, outline);
-            if (Pen != null)
-                e.Graphics.DrawPolygon(Pen, outline);
-        }
-
-        public bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
-        {
-            return false;
-        }
-
-        public void OnSelect(bool selected, ChartPanel pnl)
-        {
-        }
-
-        public ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
-        {
-            return null;
-        }
-
-        public void Sync(IChartPanelObject sourceObject)
-        {
+            if (fill != null)
+                e.Graphics.FillPolygon(fill, outline);
+            if (pen != null)
+                e.Graphics.DrawPolygon(pen, outline);
         }
     }
 }

@@ -77,6 +77,18 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
+        /// A shape outlined in the colour and filled with the area colour (none when empty).
+        /// </summary>
+        private TDrawing AddOutlined<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, Color areaColor, Func<Pen, TDrawing> drawing)
+            where TDrawing : DrawObjectBase<TChartObj>
+            where TChartObj : Taggable, IChartPanelObject
+        {
+            var pen = new Pen(color);
+            chartObject.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
+            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing(pen));
+        }
+
+        /// <summary>
         /// A marker filled with the colour.
         /// </summary>
         private TDrawing AddFilled<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, TDrawing drawing)
@@ -220,10 +232,7 @@ namespace ValbeZa.ChartManager
 
         public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
         {
-            var ellipse = new ChartEllipse(startX, startY, endX, endY);
-            var pen = new Pen(color);
-            ellipse.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
-            return AddDrawObject(panel, owner, tag, autoScale, ellipse, new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+            return AddOutlined(panel, owner, tag, autoScale, new ChartEllipse(startX, startY, endX, endY), color, areaColor, pen => new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
         }
 
         public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
@@ -366,10 +375,7 @@ namespace ValbeZa.ChartManager
 
         public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
         {
-            var rectangle = new ChartRectangle(startX, startY, endX, endY);
-            var pen = new Pen(color);
-            rectangle.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
-            return AddDrawObject(panel, owner, tag, autoScale, rectangle, new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+            return AddOutlined(panel, owner, tag, autoScale, new ChartRectangle(startX, startY, endX, endY), color, areaColor, pen => new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
         }
 
         public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
@@ -379,10 +385,7 @@ namespace ValbeZa.ChartManager
 
         public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
         {
-            var triangle = new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y);
-            var pen = new Pen(color);
-            triangle.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
-            return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor });
+            return AddOutlined(panel, owner, tag, autoScale, new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y), color, areaColor, pen => new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor });
         }
 
         public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
@@ -435,7 +438,7 @@ namespace ValbeZa.ChartManager
         public IRegion AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor, bool showOnTop)
         {
             var pen = outlineColor.IsEmpty ? null : new Pen(outlineColor);
-            var region = new RegionBorderPanelObject(border1, border2) { Pen = pen, Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor) };
+            var region = new RegionBorderPanelObject(border1, border2, pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor));
             return AddDrawObject(panel, owner, tag, false, region, new RegionDrawObject { Pen = pen, Color = areaColor });
         }
 
