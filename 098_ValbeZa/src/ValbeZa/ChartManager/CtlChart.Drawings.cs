@@ -22,6 +22,7 @@ using Charting.Triangles;
 using DRASALIA;
 using DRASALIA.Tags;
 using DrawingBase;
+using Drawings.ArrowLine;
 using Drawings.FibonacciProjections;
 using Drawings.FibonacciTimeZones;
 using Drawings.GannFan;
@@ -202,6 +203,19 @@ namespace ValbeZa.ChartManager
         public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
         {
             return AddDrawingRay(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
+        }
+
+        public IArrowLine AddDrawingArrowLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = new ChartArrowLine(startX, startY, endX, endY);
+            var pen = CreatePen(color, dashStyle, width);
+            line.AddTag(new TagDrawingProperties(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, (ChartTrendLine)line, new ArrowLineDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+        }
+
+        public IArrowLine AddDrawingArrowLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingArrowLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
