@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ValbeZa.Helper;
 using DRASALIA.Tags;
 
 namespace DRASALIA
@@ -42,10 +43,26 @@ namespace DRASALIA
             if (!IsVisible)
                 return;
             PointF p1 = P1(pnl), p2 = P2(pnl);
-            e.Graphics.DrawLine(LinePen, p1, p2);
+            if (!ExtendXBegin && !ExtendXEnd)
+                e.Graphics.DrawLine(LinePen, p1, p2);
+            else if (Extended(pnl, p1, p2, out PointF begin, out PointF end))
+                e.Graphics.DrawLine(LinePen, begin, end);
             PaintEnds(e.Graphics, p1, p2);
             if (ShouldDrawSelection(pnl.master, this))
                 DrawSelection(e.Graphics, LinePen, p1, p2);
+        }
+
+        /// <summary>
+        /// The line carried on past its first (second) point to the canvas's edge when extended at its begin (end),
+        /// clipped to the canvas; false when it misses the canvas.
+        /// </summary>
+        private bool Extended(ChartPanel pnl, PointF p1, PointF p2, out PointF begin, out PointF end)
+        {
+            RectangleF canvas = new RectangleF(pnl.master.LeftMargin, pnl.AbsoluteTop, pnl.Width, pnl.AbsoluteHeight);
+            float dx = p2.X - p1.X, dy = p2.Y - p1.Y, reach = (canvas.Width + canvas.Height) / Math.Max(1, Math.Max(Math.Abs(dx), Math.Abs(dy))) + 1;
+            PointF a = ExtendXBegin ? new PointF(p2.X - dx * reach, p2.Y - dy * reach) : p1;
+            PointF b = ExtendXEnd ? new PointF(p1.X + dx * reach, p1.Y + dy * reach) : p2;
+            return canvas.CohenSutherlandClipLine(a, b, out begin, out end);
         }
 
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)

@@ -72,19 +72,23 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         [Fact]
-        public void ARayRunsOnPastItsSecondPointToTheEdgeOfTheChart()
+        public void ARayRunsOnPastItsSecondPointAnExtendedLineBeforeItsFirstToo()
         {
             var chart = OpenChart();
             using ((IDisposable)chart)
             {
                 // Through the bars of January 3rd (index 2) at 104 and January 10th (index 9) at 118: two a bar.
                 chart.AddDrawingRay(0, null, "ray", false, new DateTime(2024, 1, 3), 104, new DateTime(2024, 1, 10), 118, Color.Red, DashStyle.Solid, 1);
+                // An extended line runs on before its first point too.
+                chart.AddDrawingExtendedLine(0, null, "line", false, new DateTime(2024, 1, 10), 150, new DateTime(2024, 1, 15), 150, Color.Red, DashStyle.Solid, 1);
                 using (var image = (Bitmap)chart.Draw2Image(false, false))
                 {
                     var market = Market(chart);
                     int x = (int)market.Projection.CoordForValue(25);
                     int y = Geometry.GetYByPrice(market.MainPanel, 104 + 2 * (25 - 2));
                     Assert.Contains(Enumerable.Range(y - 2, 5).Select(v => image.GetPixel(x, v)), p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
+                    y = Geometry.GetYByPrice(market.MainPanel, 150);
+                    Assert.Contains(Enumerable.Range(y - 1, 3).Select(v => image.GetPixel((int)market.Projection.CoordForValue(2), v)), p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
                 }
             }
         }

@@ -192,6 +192,21 @@ namespace ValbeZa.ChartManager
             return AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
+        /// <summary>
+        /// A trend line carried on past both its points to the chart's edges.
+        /// </summary>
+        public ITrendLine AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var line = (TrendLineDrawObject)AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
+            line.ChartObj.ExtendXBegin = line.ChartObj.ExtendXEnd = true;
+            return line;
+        }
+
+        public ITrendLine AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingExtendedLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
+
         public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
             var ray = new ChartRay(anchor1X, anchor1Y, anchor2X, anchor2Y);
