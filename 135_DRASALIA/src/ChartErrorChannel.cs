@@ -82,6 +82,9 @@ namespace DRASALIA
         {
             DataChart = data;
         }
+        public ChartErrorChannel() : this(false, null)
+        {
+        }
         public ChartErrorChannel(bool isDrawingMode) : this(isDrawingMode, null)
         {
         }

@@ -41,6 +41,7 @@ namespace DrawingItemConverters
             new[] { typeof(ChartTironeLevels), typeof(TironeLevelsWorkspaceItem) },
             new[] { typeof(ChartRuler), typeof(RulerWorkspaceItem) },
             new[] { typeof(ChartLabel), typeof(LabelWorkspaceItem) },
+            new[] { typeof(ChartErrorChannel), typeof(ErrorChannelWorkspaceItem) },
             new[] { typeof(ChartQuadrantLines), typeof(QuadrantLinesWorkspaceItem) },
             new[] { typeof(ChartRaffRegression), typeof(RaffRegressionWorkspaceItem) },
             new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },
