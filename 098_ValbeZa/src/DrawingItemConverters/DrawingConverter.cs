@@ -42,6 +42,7 @@ namespace DrawingItemConverters
             new[] { typeof(ChartRuler), typeof(RulerWorkspaceItem) },
             new[] { typeof(ChartLabel), typeof(LabelWorkspaceItem) },
             new[] { typeof(ChartErrorChannel), typeof(ErrorChannelWorkspaceItem) },
+            new[] { typeof(ChartAndrewsPitchfork), typeof(AndrewsPitchforkWorkspaceItem) },
             new[] { typeof(ChartQuadrantLines), typeof(QuadrantLinesWorkspaceItem) },
             new[] { typeof(ChartRaffRegression), typeof(RaffRegressionWorkspaceItem) },
             new[] { typeof(ChartDot), typeof(DotWorkspaceItem) },

@@ -204,7 +204,7 @@ namespace ValbeZa.Tests.ChartManager
                         Assert.False(drawing.IsDrawingMode, tool);
                     }
                 var drawn = market.MainPanel.Objects.OfType<IChartDrawing>().ToList();
-                Assert.Equal(27, drawn.Count);
+                Assert.Equal(28, drawn.Count);
                 // The retracement's own levels go with it.
                 drawn.OfType<ChartFibonacciRetracements>().Single().AddTag(new global::DRASALIA.Tags.FibonacciTag(new[] { new FibonacciNumber(0.5, true, new Pen(Color.Red, 2)) }) { Id = "ChartFibonacciRetracements_BaseStyle" });
 
