@@ -56,7 +56,7 @@ namespace ValbeZa.API
 		private IBacktestingInfo m_BacktestingInfo;
 		private bool m_IsToRecover;
 		private bool m_KeepAlive;
-		private bool m_IsRealtime;
+		private bool m_IsRealtime = true;
 		private string m_OwnerChartId;
 		private IAccount m_Account;
 		private double m_AccountSize;
@@ -436,12 +436,13 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true; only code in this assembly may set it.
-				return true;
+				// False while a started strategy calculates its history bars; only code in this assembly may set it.
+				return m_IsRealtime;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				m_IsRealtime = value;
 			}
 		}
 
@@ -492,11 +493,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Account;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				m_Account = value;
 			}
 		}
 
@@ -1079,7 +1081,11 @@ namespace ValbeZa.API
                 IsAutomated = true,
                 IsManuallyConfirmable = false,
                 Strategies = new[] { Name },
+                Account = Account,
             };
+            // History bars of a started strategy are calculated without sending their orders.
+            if (!IsRealtime && m_BacktestingInfo == null)
+                return null;
             var tradingOrder = TradingManager.SubmitOrder(order4Place, false);
             if (tradingOrder == null)
                 return null;
@@ -1467,7 +1473,7 @@ namespace ValbeZa.API
             }, false);
         }
 
-        private void OnTradingExecution(object sender, ExecutionEventArgs e)
+        internal void OnTradingExecution(object sender, ExecutionEventArgs e)
         {
             if (!m_Orders.ContainsKey(e.Execution.Order.Id))
                 return;

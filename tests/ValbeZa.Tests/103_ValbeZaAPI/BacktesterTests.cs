@@ -18,7 +18,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         /// <summary>
         /// Buy when flat and a bar closes up, close the long trade when a bar closes down.
         /// </summary>
-        private const string UpDownRule = @"
+        internal const string UpDownRule = @"
         protected override void OnCalculate()
         {
             if (ProcessingBarIndex < 1) return;
@@ -199,7 +199,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Empty(set.GetOpenedTrades());
         }
 
-        private static ACore CompileStrategy(string name, string members, string otherClasses)
+        internal static ACore CompileStrategy(string name, string members, string otherClasses)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();

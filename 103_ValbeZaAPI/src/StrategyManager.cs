@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.API
+{
+    /// <summary>
+    /// The strategy manager plug-in: starts user strategies on an instrument and time frame of an account, calculates
+    /// their history bars without sending orders, then lets them trade through the core's trading manager, and routes
+    /// the account's executions and order events to the strategy that placed the order.
+    /// </summary>
+    public sealed class StrategyManager : PluginBaseImpl, IStrategyManager
+    {
+        /// <summary>
+        /// Saved workspaces refer to the plug-in by this Guid.
+        /// </summary>
+        internal static readonly Guid PluginId = new Guid("5B0E2C71-8D4A-4F3E-9C61-0A7D2E4B9F13");
+        private readonly List<Running> _running = new List<Running>();
+        private readonly object _sync = new object();
+        private int _lastId;
+
+        public override Guid Id { get { return PluginId; } }
+        public override string Name { get { return "Strategy Manager"; } }
+
+        public event EventHandler<RunningStrategyEventArgs> RunningStrategyAdded;
+        public event EventHandler<RunningStrategyEventArgs> RunningStrategyStoped;
+        public event EventHandler<RunningStrategyEventArgs> RunningStrategyStateChanged;
+
+        /// <summary>
+        /// The trading manager is a main plug-in too: it is there once all are inited.
+        /// </summary>
+        public override void Load()
+        {
+            base.Load();
+            Core.TradingManager.NewExecution += OnNewExecution;
+        }
+
+        public override void Unload()
+        {
+            CloseAllStrategies();
+            Core.TradingManager.NewExecution -= OnNewExecution;
+            base.Unload();
+        }
+
+        public IEnumerable<IRunningStrategy> RunningStrategies
+        {
+            get { lock (_sync) return _running.ToList(); }
+        }
+
+        /// <summary>
+        /// A strategy runs when the instrument can be traded and no strategy runs on the same account, instrument and
+        /// time frame.
+        /// </summary>
+        public bool CanRunStrategy(IAccount account, IInstrument instrument, ITimeFrame timeFrame, IStrategy strategy)
+        {
+            return strategy is StrategyBase && CanRunATppStrategy(account, instrument, timeFrame);
+        }
+
+        public bool CanRunATppStrategy(IAccount account, IInstrument instrument, ITimeFrame timeFrame)
+        {
+            return instrument != null && Core.TradingManager.CanTrade(instrument) && !FindStrategies(account, instrument, timeFrame).Any();
+        }
+
+        public IRunningStrategy StartStrategy(IStrategy strategy, IChart chart)
+        {
+            return StartStrategy(strategy.Instrument, strategy.TimeFrameEx, strategy, chart, null);
+        }
+
+        public IRunningStrategy StartStrategy(IInstrument instrument, ITimeFrame timeFrame, IStrategy strategy)
+        {
+            return StartStrategy(instrument, timeFrame, strategy, null, null);
+        }
+
+        /// <summary>
+        /// Without a local store the instrument's history comes from the history manager. The strategy calculates all
+        /// bars but the last with its orders held back, then the last bar, whose orders go to the account.
+        /// </summary>
+        public IRunningStrategy StartStrategy(IInstrument instrument, ITimeFrame timeFrame, IStrategy strategy, IChart chart, IBarStore localStore)
+        {
+            var strategyBase = strategy as StrategyBase;
+            if (strategyBase == null || instrument == null || timeFrame == null)
+                return null;
+            var history = localStore ?? Core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument, timeFrame, 300)).Result;
+            if (strategyBase.Account == null)
+                strategyBase.Account = Core.TradingManager.GetAccount(instrument);
+            if (!CanRunStrategy(strategyBase.Account, instrument, timeFrame, strategy))
+                return null;
+            var bars = new BarStore(instrument, timeFrame);
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(bars));
+            strategyBase.MultiBars = multiBars;
+            var running = new Running(++_lastId, strategyBase, instrument, timeFrame, bars);
+            lock (_sync)
+                _running.Add(running);
+            RunningStrategyAdded?.Invoke(this, new RunningStrategyEventArgs(running));
+
+            strategyBase.IsRealtime = false;
+            foreach (var bar in (history ?? (IEnumerable<Bar>)new Bar[0]).Take(Math.Max(0, (history?.Count ?? 0) - 1)))
+                running.OnBar(bar);
+            strategyBase.IsRealtime = true;
+            if (history != null && history.Count > 0)
+                running.OnBar(history[history.Count - 1]);
+            RunningStrategyStateChanged?.Invoke(this, new RunningStrategyEventArgs(running));
+            return running;
+        }
+
+        public void EditStrategy(IRunningStrategy strategy, IStrategy editedStrategy)
+        {
+        }
+
+        public bool SendStrategy2Background(IRunningStrategy strategy, IChart chart, StrategyBackgroundKind backgroundKind = StrategyBackgroundKind.Default)
+        {
+            return strategy is Running;
+        }
+
+        public bool ActivateStrategy(IRunningStrategy strategy, IChart chart)
+        {
+            return strategy is Running;
+        }
+
+        /// <summary>
+        /// With CloseTradesOnStop the strategy's open trade on its instrument is closed.
+        /// </summary>
+        public bool StopStrategy(IRunningStrategy strategy)
+        {
+            var running = strategy as Running;
+            lock (_sync)
+                if (running == null || !_running.Remove(running))
+                    return false;
+            running.Disposed = true;
+            if (running.Strategy.CloseTradesOnStop)
+            {
+                var trade = Core.TradingManager.GetOpenedTrade(running.Strategy.Account, running.Instrument);
+                if (trade != null)
+                    Core.TradingManager.CloseTrade(trade, false);
+            }
+            RunningStrategyStoped?.Invoke(this, new RunningStrategyEventArgs(running));
+            return true;
+        }
+
+        public bool StopStrategy(IAccount account, IInstrument instrument, ITimeFrame timeFrame)
+        {
+            return FindStrategies(account, instrument, timeFrame).ToList().Aggregate(false, (stopped, s) => StopStrategy(s) | stopped);
+        }
+
+        public void CloseAllStrategies()
+        {
+            foreach (var strategy in RunningStrategies)
+                StopStrategy(strategy);
+        }
+
+        /// <summary>
+        /// A null account matches every account.
+        /// </summary>
+        public IEnumerable<IRunningStrategy> FindStrategies(IAccount account, IInstrument instrument, ITimeFrame timeFrame)
+        {
+            lock (_sync)
+                return _running.Where(r => (account == null || r.Strategy.Account == null || r.Strategy.Account == account)
+                    && Equals(r.Instrument, instrument) && Equals(r.TimeFrame, timeFrame)).ToList();
+        }
+
+        public bool CancelOrderRequest(ITradingOrder order)
+        {
+            var strategy = Owner(order);
+            return strategy == null || strategy.OrderCancelRequest(order);
+        }
+
+        public bool OrderUpdating(Order4Place order4Place, IOrderUpdatingContext context)
+        {
+            var order = Core.TradingManager.GetOrder(order4Place.Id);
+            var strategy = Owner(order);
+            if (strategy != null)
+                strategy.OrderUpdating(order4Place, context);
+            return true;
+        }
+
+        public bool NewOrderManualSubmit(ITradingOrder order, bool bReplaced)
+        {
+            var strategy = Owner(order);
+            return strategy == null || (bReplaced ? strategy.OrderManualReplaced(order) : strategy.OrderManualSubmit(order));
+        }
+
+        public bool TradeAutoFlatten(ITradingTrade trade)
+        {
+            var running = RunningStrategies.Cast<Running>().FirstOrDefault(r => Equals(r.Instrument, trade.Instrument));
+            return running == null || running.StrategyBase.TradeAutoFlatten(trade);
+        }
+
+        public void OrderHit(ITradingOrder order)
+        {
+            Owner(order)?.OrderHit(order);
+        }
+
+        public string[] GetStrategiesOnOrderModeChanged(IRunningStrategy strategy, ITradingOrder order, OrderMode orderMode)
+        {
+            return RunningStrategies.Where(s => s != strategy && !s.Strategy.IsOrderModeAllowed(order, orderMode)).Select(s => s.Strategy.Name).ToArray();
+        }
+
+        public bool IsChartHasOwnedStrategies(IChart chart)
+        {
+            return false;
+        }
+
+        public void ProcessChartBuySellAction(IRunningStrategy strategy, IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
+        {
+            (strategy as Running)?.StrategyBase.ProcessChartBuySellAction(chart, signal, action);
+        }
+
+        public void ProcessChartBuySellAction(IStrategy strategy, IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
+        {
+            (strategy as StrategyBase)?.ProcessChartBuySellAction(chart, signal, action);
+        }
+
+        public void ProcessChartTradingPadChanged(IRunningStrategy strategy, IChart originChart, TradingPadChangedEventArgs e)
+        {
+            (strategy as Running)?.StrategyBase.ProcessChartTradingPadChanged(originChart, e);
+        }
+
+        /// <summary>
+        /// The running strategy that placed the order; null for orders of no strategy.
+        /// </summary>
+        private StrategyBase Owner(ITradingOrder order)
+        {
+            return order == null ? null : RunningStrategies.Cast<Running>().Select(r => r.StrategyBase).FirstOrDefault(s => s.GetOrder(order) != null);
+        }
+
+        private void OnNewExecution(object sender, ExecutionEventArgs e)
+        {
+            Owner(e.Execution.Order)?.OnTradingExecution(sender, e);
+        }
+
+        /// <summary>
+        /// A strategy started by the manager, with the bars it calculates on.
+        /// </summary>
+        private sealed class Running : IRunningStrategy
+        {
+            private readonly BarStore _bars;
+
+            public Running(int id, StrategyBase strategy, IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
+            {
+                Id = id;
+                StrategyBase = strategy;
+                Instrument = instrument;
+                TimeFrame = timeFrame;
+                _bars = bars;
+                StartDateTime = DateTime.Now;
+            }
+
+            public int Id { get; private set; }
+            public DateTime StartDateTime { get; private set; }
+            public StrategyBase StrategyBase { get; private set; }
+            public IStrategy Strategy { get { return StrategyBase; } }
+            public IInstrument Instrument { get; private set; }
+            public ITimeFrame TimeFrame { get; private set; }
+            public bool BackgroundRunning { get { return true; } }
+            public bool Disposed { get; set; }
+
+            public event EventHandler<OrderEventArgs> OrderWarning { add { } remove { } }
+            public event EventHandler DisplayNameChanged
+            {
+                add { StrategyBase.DisplayNameChanged += value; }
+                remove { StrategyBase.DisplayNameChanged -= value; }
+            }
+
+            /// <summary>
+            /// The strategy calculates a new bar.
+            /// </summary>
+            public void OnBar(Bar bar)
+            {
+                if (Disposed)
+                    return;
+                _bars.Add(bar);
+                StrategyBase.Update();
+                StrategyBase.UpdateCalculationSettings();
+            }
+
+            public override string ToString()
+            {
+                return StrategyBase.Name + " " + Instrument + " " + TimeFrame;
+            }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using ValbeZa.RealtimeManager.SimulateDatafeed;
+using ValbeZa.Tests.TradingManager;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaAPI
+{
+    public class StrategyManagerTests
+    {
+        /// <summary>
+        /// A compiled strategy (buy when flat and a bar closes up) started by the core's strategy manager on a
+        /// simulated account calculates its history bars without sending orders, and places the one buy its rule
+        /// implies on the last bar, which the account fills; stopping it with CloseTradesOnStop closes the trade.
+        /// </summary>
+        [Fact]
+        public void StartedStrategyPlacesTheOrderOfItsRuleOnTheLastBarOnly()
+        {
+            var core = BacktesterTests.CompileStrategy("Live", BacktesterTests.UpDownRule, "");
+            Assert.NotNull(core.StrategyManager);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Quote(instrument, 101);
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            var closes = new[] { 100, 101, 102, 101, 100, 101.0 };
+            for (int i = 0; i < closes.Length; i++)
+                bars.Add(new Bar(new DateTime(2026, 1, 1).AddDays(i), closes[i], closes[i], closes[i], closes[i], 100));
+
+            var strategy = core.ApiManager.CreateStrategy("Live");
+            strategy.CloseTradesOnStop = true;
+            var running = core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, strategy, null, bars);
+
+            Assert.NotNull(running);
+            Assert.Same(running, core.StrategyManager.FindStrategies(null, instrument, TimeFrame.Day1).Single());
+            var order = Assert.Single(core.TradingManager.RegisteredOrders);
+            Assert.Equal((OrderDirection.Buy, OrderState.Filled, 1), (order.OrderDirection, order.State, order.Quantity));
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+            Assert.False(core.StrategyManager.CanRunStrategy(null, instrument, TimeFrame.Day1, strategy));
+
+            Assert.True(core.StrategyManager.StopStrategy(running));
+            Assert.Empty(core.StrategyManager.RunningStrategies);
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+        }
+    }
+}
