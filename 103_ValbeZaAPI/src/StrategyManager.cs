@@ -9,7 +9,8 @@ namespace ValbeZa.API
     /// <summary>
     /// The strategy manager plug-in: starts user strategies on an instrument and time frame of an account, calculates
     /// their history bars without sending orders, then lets them trade through the core's trading manager, and routes
-    /// the account's executions and order events to the strategy that placed the order.
+    /// the account's executions and order events to the strategy that placed the order. Once started, a strategy
+    /// calculates each bar that the instrument's last prices close.
     /// </summary>
     public sealed class StrategyManager : PluginBaseImpl, IStrategyManager
     {
@@ -102,6 +103,7 @@ namespace ValbeZa.API
             strategyBase.IsRealtime = true;
             if (history != null && history.Count > 0)
                 running.OnBar(history[history.Count - 1]);
+            Core.RealtimeManager.SubscribeLevel1(instrument, running.Quote);
             RunningStrategyStateChanged?.Invoke(this, new RunningStrategyEventArgs(running));
             return running;
         }
@@ -130,6 +132,7 @@ namespace ValbeZa.API
                 if (running == null || !_running.Remove(running))
                     return false;
             running.Disposed = true;
+            Core.RealtimeManager.UnsubscribeLevel1(running.Instrument, running.Quote);
             if (running.Strategy.CloseTradesOnStop)
             {
                 var trade = Core.TradingManager.GetOpenedTrade(running.Strategy.Account, running.Instrument);
@@ -237,6 +240,7 @@ namespace ValbeZa.API
         private sealed class Running : IRunningStrategy
         {
             private readonly BarStore _bars;
+            private Bar _forming;
 
             public Running(int id, StrategyBase strategy, IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
             {
@@ -246,7 +250,13 @@ namespace ValbeZa.API
                 TimeFrame = timeFrame;
                 _bars = bars;
                 StartDateTime = DateTime.Now;
+                Quote = OnQuote;
             }
+
+            /// <summary>
+            /// The level 1 subscription, one delegate instance for subscribing and unsubscribing.
+            /// </summary>
+            public readonly Level1SubscribeDelegate Quote;
 
             public int Id { get; private set; }
             public DateTime StartDateTime { get; private set; }
@@ -274,6 +284,36 @@ namespace ValbeZa.API
                 _bars.Add(bar);
                 StrategyBase.Update();
                 StrategyBase.UpdateCalculationSettings();
+            }
+
+            /// <summary>
+            /// Last prices build the bar of their period; a price of a later period closes it, and the strategy
+            /// calculates the closed bar. Prices of periods the history already holds are left.
+            /// </summary>
+            private void OnQuote(Level1Quote quote)
+            {
+                var price = quote.LastPrice;
+                if (Disposed || price <= 0)
+                    return;
+                var time = TimeFrame.Truncate(quote.Timestamp, Instrument);
+                lock (_bars)
+                {
+                    if (_forming != null && time > _forming.Timestamp)
+                    {
+                        OnBar(_forming);
+                        _forming = null;
+                    }
+                    if (_forming == null)
+                    {
+                        if (_bars.Count == 0 || time > _bars[_bars.Count - 1].Timestamp)
+                            _forming = new Bar(time, price, price, price, price, quote.VolumeLast);
+                        return;
+                    }
+                    _forming.High = Math.Max(_forming.High, price);
+                    _forming.Low = Math.Min(_forming.Low, price);
+                    _forming.Close = price;
+                    _forming.Volume += quote.VolumeLast;
+                }
             }
 
             public override string ToString()

@@ -125,10 +125,10 @@ namespace ValbeZa.Tests.TradingManager
             public void Subscribe(Instrument instrument) => Quote(instrument, _price);
             public SubscribeType UnSubscribe(Instrument instrument) => default(SubscribeType);
 
-            public void Quote(Instrument instrument, double price)
+            public void Quote(Instrument instrument, double price, DateTime? time = null)
             {
                 _price = price;
-                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, price, price, price, 10, 10, 1000, DateTime.Now)));
+                NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, price, price, price, 10, 10, 1000, time ?? DateTime.Now)));
             }
         }
     }

@@ -13,7 +13,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
         /// <summary>
         /// A compiled strategy (buy when flat and a bar closes up) started by the core's strategy manager on a
         /// simulated account calculates its history bars without sending orders, and places the one buy its rule
-        /// implies on the last bar, which the account fills; stopping it with CloseTradesOnStop closes the trade.
+        /// implies on the last bar, which the account fills. Then the last prices build bars: the one that closes
+        /// down closes the trade. A strategy stopped with CloseTradesOnStop closes its trade.
         /// </summary>
         [Fact]
         public void StartedStrategyPlacesTheOrderOfItsRuleOnTheLastBarOnly()
@@ -43,6 +44,15 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
             Assert.False(core.StrategyManager.CanRunStrategy(null, instrument, TimeFrame.Day1, strategy));
 
+            quotes.Quote(instrument, 100, DateTime.Today.AddDays(1));
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+            quotes.Quote(instrument, 100, DateTime.Today.AddDays(2));
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            Assert.Equal(OrderDirection.Sell, core.TradingManager.RegisteredOrders.Last().OrderDirection);
+
+            quotes.Quote(instrument, 101, DateTime.Today.AddDays(3));
+            quotes.Quote(instrument, 101, DateTime.Today.AddDays(4));
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
             Assert.True(core.StrategyManager.StopStrategy(running));
             Assert.Empty(core.StrategyManager.RunningStrategies);
             Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
