@@ -92,9 +92,9 @@ namespace ValbeZa.API
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new Bars(bars));
             strategyBase.MultiBars = multiBars;
-            var running = new Running(++_lastId, strategyBase, instrument, timeFrame, bars);
+            Running running;
             lock (_sync)
-                _running.Add(running);
+                _running.Add(running = new Running(++_lastId, strategyBase, instrument, timeFrame, bars));
             RunningStrategyAdded?.Invoke(this, new RunningStrategyEventArgs(running));
 
             strategyBase.IsRealtime = false;
