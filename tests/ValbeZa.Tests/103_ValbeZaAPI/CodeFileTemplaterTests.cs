@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ValbeZa.API;
+using ValbeZa.API.GUI.AlertHandlerWizard;
 using ValbeZa.API.GUI.IndicatorWizard;
 using ValbeZa.Core;
 using Xunit;
@@ -48,6 +50,40 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.NotNull(type.GetProperty("Output_1"));
             Assert.Contains("Add(new OutputDescriptor(System.Drawing.Color.Peru, OutputSerieDrawStyle.Line, \"Output 1\"));", source);
             Assert.Contains("Add(new LevelLine(System.Drawing.Color.FromArgb(255, 10, 20, 30), 70.5, \"Unit 1\"));", source);
+        }
+
+        private sealed class AlertHandlerStep : ValbeZa.API.GUI.AlertHandlerWizard.GeneralControl
+        {
+            public AlertHandlerStep(ValbeZa.Plugins.ICore core) : base(core) { }
+            public void Ok() { btnOK.PerformClick(); }
+        }
+
+        /// <summary>
+        /// The alert-handler wizard step starts from its default name and description; OK closes its form with them,
+        /// and the alert handler the templater writes from them compiles in the user project.
+        /// </summary>
+        [Fact]
+        public void AlertHandlerWizardStepsParametersGiveACompiledAlertHandler()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            using (var form = new Form())
+            {
+                var step = new AlertHandlerStep(core);
+                form.Controls.Add(step);
+                form.Show();
+                step.Ok();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                var parameters = (AlertHandlerParameters)step.GetParameters();
+                Assert.Equal(("Entry", "Entry System"), (parameters.Name, parameters.Description));
+
+                var scripts = core.ApiManager.SciptManager;
+                scripts.UserProject.CreateAlertHandler(parameters.Name, new CodeFileTemplater(core).GenerateAlertHandler(parameters));
+                var result = scripts.Build();
+                Assert.DoesNotContain(result.Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
+                Assert.NotNull(System.Reflection.Assembly.LoadFile(result.OutputFile).GetType("ValbeZa.UserCode.Entry"));
+            }
         }
     }
 }

@@ -154,3 +154,17 @@ namespace ValbeZa.API
         }
     }
 }
+
+namespace ValbeZa.API.GUI
+{
+    /// <summary>
+    /// The wizard steps' message box.
+    /// </summary>
+    internal static class Log
+    {
+        public static DialogResult MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+}
