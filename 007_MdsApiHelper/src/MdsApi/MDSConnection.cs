@@ -4,19 +4,20 @@ using System.Runtime.InteropServices;
 namespace MdsApi
 {
     ///<summary>This class wraps an interface to the native MDS Connection Library
-    ///for use from C#</summary>
+    ///for use from C#. The native library is not served: each call goes to the managed stand-in
+    ///MdsConnection.NativeConnection (stubs/MdsConnection).</summary>
     internal class MDSConnection
     {
         ///<summary>Creates unique connection handle</summary>
         ///<returns>Connection handle - might be used in other MDSConnection calls</returns>
-        [DllImport("MDSConnection.dll")]
-        public static extern int MDSCreateConnection();
+        public static int MDSCreateConnection()
+            => MdsConnection.NativeConnection.MDSCreateConnection();
 
         ///<summary>Destroys connection handle allocated by MDSCreateConnection method</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<returns>Non-zero value if managed to destroy - zero otherwise.</returns>
-        [DllImport("MDSConnection.dll")]
-        public static extern int MDSDestroyConnection(int handle);
+        public static int MDSDestroyConnection(int handle)
+            => MdsConnection.NativeConnection.MDSDestroyConnection(handle);
         
         ///<summary>Connects to the specified connection server</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
@@ -24,41 +25,41 @@ namespace MdsApi
         /// <i>null-terminated</i> string</param>
         ///<param name="serverPort">Server port number to connect to</param>
         ///<param name="timeOutInMillisec">Timeout value used by TCP connection</param>
-        [DllImport("MDSConnection.dll")]
-        public static extern int MDSConnect(int handle,
-            [MarshalAs(UnmanagedType.LPStr)] string serverName, ushort serverPort, int timeOutInMillisec);
+        public static int MDSConnect(int handle,
+            string serverName, ushort serverPort, int timeOutInMillisec)
+            => MdsConnection.NativeConnection.MDSConnect(handle, serverName, serverPort, timeOutInMillisec);
 
         ///<summary>Disconnects from the currently connected server</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
-        [DllImport("MDSConnection.dll")]
-        public static extern void MDSDisconnect(int handle);
+        public static void MDSDisconnect(int handle)
+            => MdsConnection.NativeConnection.MDSDisconnect(handle);
 
         ///<summary>Returns the last network error (if is)</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<returns>Code of the last error that was occurred while attempting
         ///to process a network data</returns>
-        [DllImport("MDSConnection.dll")]
-        public static extern int MDSGetLastNetworkError(int handle);
+        public static int MDSGetLastNetworkError(int handle)
+            => MdsConnection.NativeConnection.MDSGetLastNetworkError(handle);
 
         ///<summary>Returns the description of the last network error</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<returns>Text description of the last network error occurred</returns>
-        [DllImport("MDSConnection.dll")]
-        public static extern IntPtr MDSGetLastErrorDescription(int handle);
+        public static IntPtr MDSGetLastErrorDescription(int handle)
+            => MdsConnection.NativeConnection.MDSGetLastErrorDescription(handle);
 
         ///<summary>Determines whether current connection is established</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<returns>True if connected - otherwise - False</returns>
-        [DllImport("MDSConnection.dll")]
-        public static extern bool MDSIsConnected(int handle);
+        public static bool MDSIsConnected(int handle)
+            => MdsConnection.NativeConnection.MDSIsConnected(handle);
 
         ///<summary>Sends a data buffer over the network</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<param name="buffer">Contains a data byte array to transfer</param>
         ///<param name="bufferSize">Number of bytes in the buffer to send</param>
         ///<returns>Zero if failed - otherwise - number of bytes were sent</returns>
-        [DllImport("MDSConnection.dll")]
-        public unsafe static extern int MDSSend(int handle, void* buffer, int bufferSize);
+        public unsafe static int MDSSend(int handle, void* buffer, int bufferSize)
+            => MdsConnection.NativeConnection.MDSSend(handle, buffer, bufferSize);
 
         ///<summary>Receives data from network</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
@@ -68,19 +69,19 @@ namespace MdsApi
         ///<param name="timeoutInMillisec">Timeout set to nonblocking mode - 0 if in blocking</param>
         ///<returns>Zero if error while receivining data - otherwise - non-zero.
         ///In case of error, use MDSGetLastNetworkError to determine the desciption of the error</returns>
-        [DllImport("MDSConnection.dll")]
-        public unsafe static extern int MDSReceive(int handle, void* buffer, int bufferSize, ref int bytesWritten, int timeoutInMillisec);
+        public unsafe static int MDSReceive(int handle, void* buffer, int bufferSize, ref int bytesWritten, int timeoutInMillisec)
+            => MdsConnection.NativeConnection.MDSReceive(handle, buffer, bufferSize, ref bytesWritten, timeoutInMillisec);
 
         ///<summary>Determines whether the connection uses Unicode transport</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
-        [DllImport("MDSConnection.dll")]
-        public static extern bool MDSIsUnicode(int handle);
+        public static bool MDSIsUnicode(int handle)
+            => MdsConnection.NativeConnection.MDSIsUnicode(handle);
 
         ///<summary>Sets the specified unicode or ASCII to the connection handle</summary>
         ///<param name="handle">Handle returned by a previous call to the CreateConnection</param>
         ///<param name="unicode">Specify true to set to unicode transport</param>
         ///<remarks>Should be set prior to call MDSConnect</remarks>
-        [DllImport("MDSConnection.dll")]
-        public static extern void MDSSetUnicode(int handle, bool unicode);
+        public static void MDSSetUnicode(int handle, bool unicode)
+            => MdsConnection.NativeConnection.MDSSetUnicode(handle, unicode);
     }
 }

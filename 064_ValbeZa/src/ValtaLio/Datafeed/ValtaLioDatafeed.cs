@@ -14,7 +14,11 @@ using ValbeZa.ValtaLio;
 
 namespace ValtaLio.Datafeed
 {
+#if UNRESOLVED_API
     sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedHistory, IDatafeedOrders, IDatafeedPositions
+#else
+    sealed partial class ValtaLioDatafeed : DatafeedBase
+#endif
     {
         public override string Name
         {
@@ -42,6 +46,7 @@ namespace ValtaLio.Datafeed
         public override event EventHandler<EventArgs> ConnectionStatusChanged;
         public override event EventHandler<EventArgs> ReconnectRequested;
 
+#if UNRESOLVED_API
         internal void RefreshState()
         {
             AssertConnected();
@@ -71,6 +76,8 @@ namespace ValtaLio.Datafeed
         }
 
 
+#endif
+
         #endregion
 
         public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
@@ -80,19 +87,35 @@ namespace ValtaLio.Datafeed
             // Repeat calls are ignored, so the base setup runs only once per instance.
             if (InitializeCalled)
                 return;
-            base.Initialize(parameters);
+            ConnectParameters = parameters;
+            InitializeCalled = true;
         }
 
         public override void Connect(AlroniaCancellationToken setup, bool alive)
         {
-            
+            AccountType = GetParameter(AccountTypeParameter, FwAccountType.Demo.ToString());
+            ValtaLio = new ValtaLioService(new FwHost(GetParameter(ServerParameter, DefaultServer)));
+            SetConnectionStatus(DatafeedConnectionStatus.Connecting);
+            try
+            {
+                ValtaLio.login(GetParameter(UserParameter, string.Empty), GetParameter(PasswordParameter, string.Empty), AccountType);
+                SetConnectionStatus(DatafeedConnectionStatus.Connected);
+            }
+            catch (FwHost.Exception e)
+            {
+                LogError("Could not log in to ValtaLio ({0}): {1}", e.CauseCode, e.Message);
+                SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
+            }
         }
 
         public override void Disconnect(bool alive)
         {
+            ValtaLio?.logout();
+            SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
         }
 
 
+#if UNRESOLVED_API
         #region Historical Data
 
         public OpenPriceStrategy OpenPriceStrategy
@@ -111,9 +134,9 @@ namespace ValtaLio.Datafeed
 
    
             #region Worker
-                ValtaLio.Async.RunAsync
+                ValtaLioService.Async.RunAsync
                 (
-                    delegate(ValtaLio.Async async)
+                    delegate(ValtaLioService.Async async)
                     {
                         async.RequestReference = requestReference;
                         // The cast throws if LastBarDate is null, before the worker ever runs.
@@ -154,7 +177,7 @@ namespace ValtaLio.Datafeed
                                 finally { async.Dispose(); }
 
 
-                            }, new ValtaLio.QueryHistoryArgs
+                            }, new ValtaLioService.QueryHistoryArgs
                             {
                                 AllowPartial = true,
                                 EndDate = request.FirstBarDate,
@@ -222,7 +245,7 @@ namespace ValtaLio.Datafeed
         {
             AssertConnected();
 
-            var request = new ValtaLio.NewOrderRequest();
+            var request = new ValtaLioService.NewOrderRequest();
             // An order that is both limit and stop gets only the limit rate, because the stop
             // branch is an else.
             if (order is IOrderLimit)
@@ -353,7 +376,7 @@ namespace ValtaLio.Datafeed
             }
             try
             {
-                ValtaLio.change_order(new ValtaLio.UpdateOrderRequest
+                ValtaLio.change_order(new ValtaLioService.UpdateOrderRequest
                 {
                     OrderId = order.Id,
                     Limit = limit,
@@ -743,5 +766,6 @@ namespace ValtaLio.Datafeed
 
         #endregion
 
+#endif
     }
 }
