@@ -60,6 +60,7 @@ namespace MdsApi
         Categories,
         Sources,
         ISINs,
+        Rules,
     }
 
     /// <summary>The result of a connection call: 0 is success, as the connection library returns it.</summary>
@@ -158,7 +159,7 @@ namespace MdsApi
     }
 
     /// <summary>A message: its top-level folders.</summary>
-    public abstract class IMessage
+    public abstract partial class IMessage
     {
         public abstract IMessageFolder CreateFolder(MessageFolderName name);
         public abstract void AddFolder(IMessageFolder folder);
@@ -222,7 +223,7 @@ namespace MdsApi
         public override IMessageFolderIterator GetFolders() => new ListIterator<IMessageFolder>(_folders);
     }
 
-    internal class Message : IMessage
+    public class Message : IMessage
     {
         private readonly List<IMessageFolder> _folders = new List<IMessageFolder>();
 

@@ -13,8 +13,15 @@ namespace HistoryBarRequests
 		public readonly ValbeZa.Plugins.DatafeedHistoryBarsCallback Callback;
 		public ValbeZa.Plugins.IBarStore BarStore;
 
-		public HistoryBarsRequest(int requestId, ValbeZa.Plugins.DatafeedHistoryRequest request, ValbeZa.Plugins.DatafeedHistoryBarsCallback callback)
+		public readonly ValbeZa.Plugins.DatafeedHistoryRequest Request;
+
+		public HistoryBarsRequest(int requestId, int operationId, ValbeZa.Plugins.DatafeedHistoryRequest request, ValbeZa.Plugins.DatafeedHistoryBarsCallback callback)
+			: base(requestId, operationId)
 		{
+			Request = request;
+			BarCount = request.BarsCount;
+			Callback = callback;
+			BarStore = new ValbeZa.Helper.BarStore(request.Instrument, request.TimeFrame);
 		}
 	}
 }

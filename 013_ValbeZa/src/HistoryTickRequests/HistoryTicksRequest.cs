@@ -19,8 +19,18 @@ namespace HistoryTickRequests
 		/// <summary>
 		/// From and To bound the requested tick range; Data and MaxTicks are fixed at construction.
 		/// </summary>
-		public HistoryTicksRequest(int requestId, ValbeZa.Plugins.Instrument instrument, System.DateTime from, System.DateTime to, ValbeZa.Plugins.DatafeedHistoryTicksCallback callback)
+		public readonly ValbeZa.Plugins.IInstrument Instrument;
+
+		public System.DateTime FromDateTime => From;
+
+		public HistoryTicksRequest(int requestId, int operationId, ValbeZa.Plugins.IInstrument instrument, System.DateTime from, System.DateTime to, ValbeZa.Plugins.DatafeedHistoryTicksCallback callback)
+			: base(requestId, operationId)
 		{
+			Instrument = instrument;
+			From = from;
+			To = to;
+			Callback = callback;
+			Data = new ValbeZa.Plugins.DatafeedTicksData(instrument as ValbeZa.Plugins.Instrument);
 		}
 	}
 }

@@ -7,14 +7,14 @@ namespace MdsDateTimeToStruct
 	{
 		public static DateTimeStruct ToMdsStruct(this DateTime value)
 		{
-			return null;
+			return DateTimeStruct.FromDateTime(value);
 		}
 		/// <summary>
 		/// Separate from ToMdsStruct so callers choose between local-time and UTC conversion.
 		/// </summary>
 		public static DateTimeStruct ToMdsStructUtc(this DateTime value)
 		{
-			return null;
+			return DateTimeStruct.FromDateTime(value.ToUniversalTime());
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using ValbeZa.Plugins;
-using MDSAPINET_NS;
 
 namespace Core.Bootstrap
 {

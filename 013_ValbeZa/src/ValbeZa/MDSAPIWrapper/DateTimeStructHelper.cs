@@ -1,4 +1,5 @@
 using MdsApi;
+using MdsStructToDateTime;
 using System;
 
 namespace ValbeZa.MDSAPIWrapper

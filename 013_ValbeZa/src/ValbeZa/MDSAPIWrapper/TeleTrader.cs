@@ -156,7 +156,7 @@ namespace ValbeZa.MDSAPIWrapper
             // Initialize from starting the Disconnect2 thread.
             Disconnect(false);
 
-            InstanceId = connectParams.InstanceId;
+            InstanceId = connectParams.GetAsString(nameof(InstanceId));
 
             Logger.Instance.Info("initialize 'teletrader' Datafeed");
 
@@ -169,6 +169,7 @@ namespace ValbeZa.MDSAPIWrapper
             Logger.Instance.Info("connect 'teletrader' Datafeed");
 
             _isManualConnection = isManualConnection;
+            ConnectSession();
         }
 
         public override void Disconnect(bool isManualDisconnect)
@@ -204,7 +205,7 @@ namespace ValbeZa.MDSAPIWrapper
 
             // An instrument that is null, invalid or from another provider gets 0.01 without any
             // server request, with isStable left true.
-            if (instrument == null || !instrument.IsValid() || instrument.Provider != Provider.MDSAPIWrapper)
+            if (instrument == null || !instrument.IsValid || !DatafeedsHelper.IsTeleTrader(instrument.GetDatafeed()))
                 return 0.01;
 
             int operationId = GetNextOperationId();
@@ -255,7 +256,7 @@ namespace ValbeZa.MDSAPIWrapper
             if (_isInitialized)
                 _datafeedSubscriptionLevel1.Subscribe(instrument, false);
             else
-                Logger.Instance.Warn("!InitializationProgress! Datafeed has not been initialized trying to subscribe for {0}", instrument.FullName);
+                Logger.Instance.Warn("!InitializationProgress! Datafeed has not been initialized trying to subscribe for {0}", instrument.Symbol);
         }
 
         public SubscribeType UnSubscribe(Instrument instrument)
@@ -266,7 +267,7 @@ namespace ValbeZa.MDSAPIWrapper
             _datafeedSubscriptionL2.UnSubscribe(instrument); // stop l2 as well
             _datafeedSubscriptionTimeSales.UnSubscribe(instrument); // stop Time & Sales as well
 
-            return SubscribeType.L1;
+            return SubscribeType.Level1;
         }
         #endregion
 
@@ -281,7 +282,7 @@ namespace ValbeZa.MDSAPIWrapper
         {
             _datafeedSubscriptionL2.UnSubscribe(instrument);
 
-            return SubscribeType.L1;
+            return SubscribeType.Level1;
         }
         public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update = delegate { };
         #endregion
@@ -297,7 +298,7 @@ namespace ValbeZa.MDSAPIWrapper
         {
             _datafeedSubscriptionTimeSales.UnSubscribe(instrument);
 
-            return SubscribeType.L1;
+            return SubscribeType.Level1;
         }
         public event EventHandler<DatafeedTimeSalesInfoEventArgs> NewTimeSalesItem = delegate { };
         #endregion
@@ -330,7 +331,7 @@ namespace ValbeZa.MDSAPIWrapper
         /// </summary>
         public bool HasHistoryLimit { get { return !IsRealTime; } }
 
-        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.TickEstimated;
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
 
         #endregion
 
@@ -459,7 +460,7 @@ namespace ValbeZa.MDSAPIWrapper
                         if (--request.RequestMessages[0].Counter == 0)
                         {
                             _requestHistoryQueue.RemoveAt(i);
-                            request.Callback(request, null);
+                            request.Callback(this, request.RequestId, request.Request, request.BarStore);
                         }
                     }
                 }
@@ -492,7 +493,7 @@ namespace ValbeZa.MDSAPIWrapper
                         if (--request.RequestMessages[0].Counter == 0)
                         {
                             _requestTicksHistoryQueue.RemoveAt(i);
-                            request.Callback(request, null);
+                            request.Callback(this, request.RequestId, request.Data);
                         }
                     }
                 }
@@ -510,16 +511,16 @@ namespace ValbeZa.MDSAPIWrapper
                                 new MdsApiHelper.ConstIDRule(hRequest.OperationId),
                                 new MdsApiHelper.ItemTypeRule(GetDatafeedInstrumentType(hRequest.Request.Instrument)),
                                 new MdsApiHelper.SymbolRule(hRequest.Request.Instrument.Symbol),
-                                new MdsApiHelper.PeriodTypeRule(hRequest.Request.PeriodType),
-                                new MdsApiHelper.PeriodIntervalRule(hRequest.Request.BarPeriod),
+                                new MdsApiHelper.PeriodTypeRule((int)hRequest.Request.TimeFrame.Periodicity),
+                                new MdsApiHelper.PeriodIntervalRule(hRequest.Request.TimeFrame.Value),
                                 GetMaximumHistoricalDepth(hRequest.Request),
-                                new MdsApiHelper.FromRule(MdsApi.ParameterType.DateTimeStruct, ConvertToServerTime(hRequest.Request.FromDateTime)),
+                                new MdsApiHelper.FromRule(MdsApi.ParameterType.DateTimeStruct, ConvertToServerTime(hRequest.Request.FromDate)),
                             };
 
             MdsApi.ObjectType iType = MdsApi.ObjectType.ContinuedBar;
             // Tick-period bars use the configured object type, unless it is Undefined. Every other
             // period uses ContinuedBar.
-            if (hRequest.Request.PeriodType == BarPeriodType.Tick && ContinuedBarObjectInfo.ProcessDatafeedObjectType != MdsApi.ObjectType.Undefined)
+            if (hRequest.Request.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Tick && ContinuedBarObjectInfo.ProcessDatafeedObjectType != MdsApi.ObjectType.Undefined)
                 iType = ContinuedBarObjectInfo.ProcessDatafeedObjectType;
 
             requestMessage.MakeMessage(MdsApi.MessageType.Request, iType, rules);
