@@ -48,7 +48,6 @@ namespace ValbeZa.MDSAPIWrapper
         public TeleTrader(IDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
         {
-            Id = base.Id;
             Logger.Instance.Manager = manager as DatafeedManagerBase;
             _datafeedSubscriptionLevel1 = new DatafeedSubscription(this, MdsApi.ObjectType.Quote);
             _datafeedSubscriptionL2 = new DatafeedSubscription(this, MdsApi.ObjectType.Quote);
