@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Log;
 using ValbeZa.ValtaLio;
 
 namespace ValtaLio.Datafeed
@@ -45,6 +46,12 @@ namespace ValtaLio.Datafeed
         {
             ConnectionStatus = status;
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void AssertConnected()
+        {
+            if (!IsConnected)
+                throw new ConnectionLostException();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ValtaLio.Datafeed
 #if UNRESOLVED_API
     sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedHistory, IDatafeedOrders, IDatafeedPositions
 #else
-    sealed partial class ValtaLioDatafeed : DatafeedBase
+    sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedHistory
 #endif
     {
         public override string Name
@@ -115,17 +115,16 @@ namespace ValtaLio.Datafeed
         }
 
 
-#if UNRESOLVED_API
         #region Historical Data
 
         public OpenPriceStrategy OpenPriceStrategy
         {
-            get { return OpenPriceStrategy.BarPriceInPeriod; }
+            get { return OpenPriceStrategy.NewTick; }
         }
 
         public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
         {
-            return null;
+            return request;
         }
 
         public void AsyncGetHistory(int requestReference, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
@@ -140,10 +139,10 @@ namespace ValtaLio.Datafeed
                     {
                         async.RequestReference = requestReference;
                         // The cast throws if LastBarDate is null, before the worker ever runs.
-                        async.AregmentDate = ((DateTime)request.LastBarDate);
-                        async.AregmentInterval = request.Value;
-                        async.AregmentCount = request.Step;
-                        async.AregmentEndDate = request.FirstBarDate;
+                        async.AregmentDate = request.FromDate;
+                        async.AregmentInterval = request.TimeFrame;
+                        async.AregmentCount = request.BarsCount;
+                        async.AregmentEndDate = request.ToDate;
                         async.AregmentModel = GetQuotesMethod;
                         async.SetHost(ValtaLio.Host);
 
@@ -164,25 +163,29 @@ namespace ValtaLio.Datafeed
                                             builder.Add(new Bar
                                                 (
                                                 bar.Date,
+                                                    bar.Open,
                                                 Math.Max(Math.Max(bar.High, bar.Open), Math.Max(bar.Low, bar.Close)),
                                                     Math.Min(Math.Min(bar.High, bar.Open), Math.Min(bar.Low, bar.Close)),
-                                                    bar.Open,
                                                     bar.Close,
                                                     (long)bar.Volume
                                                 )
                                             );
                                 // The async handle is disposed even if the callback throws, so it
                                 // cannot leak.
-                                try { callback(async.RequestReference, exception, builder); }
+                                if (exception != null)
+                                    LogError("History of {0} failed ({1}): {2}", request.Instrument.Name, exception.CauseCode, message);
+                                var store = new BarStore(request.Instrument, request.TimeFrame);
+                                store.AddRange(builder);
+                                try { callback(this, async.RequestReference, request, store); }
                                 finally { async.Dispose(); }
 
 
                             }, new ValtaLioService.QueryHistoryArgs
                             {
                                 AllowPartial = true,
-                                EndDate = request.FirstBarDate,
-                                StartDate = request.LastBarDate,
-                                Period = PeriodHelper.CharToPeriod(request.Value),
+                                EndDate = request.ToDate,
+                                StartDate = request.FromDate,
+                                Period = PeriodHelper.CharToPeriod(request.TimeFrame),
                                 GetQuotesMethod = GetQuotesMethod
                             });
                     });
@@ -201,7 +204,8 @@ namespace ValtaLio.Datafeed
 
         public DatafeedLimits GetDatafeedLimits()
         {
-            var limits = base.GetDatafeedLimits();
+            var limits = new DatafeedLimits();
+#if UNRESOLVED_API
 
             foreach (var ft in PeriodHelper.BarTypes)
             {
@@ -223,6 +227,7 @@ namespace ValtaLio.Datafeed
             limits.MaxIntradayPeriod = Bars.EolPeriods;
 
             limits.NewTickInMilliSeconds = false;
+#endif
             return limits;
 
         }
@@ -231,6 +236,7 @@ namespace ValtaLio.Datafeed
 
 
 
+#if UNRESOLVED_API
         #region Orders
 
         #region Interface-Events

@@ -21,6 +21,14 @@ namespace ValbeZa.Plugins.Log
         }
     }
 
+    /// <summary>Thrown by a call that needs the broker session while there is none.</summary>
+    class ConnectionLostException : Exception
+    {
+        public ConnectionLostException() : base("The connection to the broker is lost.")
+        {
+        }
+    }
+
     /// <summary>Raises a datafeed's events off the caller's thread, in the order they were posted.</summary>
     static class EventDispatcher
     {

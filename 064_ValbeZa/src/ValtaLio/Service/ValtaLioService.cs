@@ -109,7 +109,7 @@ namespace ValtaLio.Datafeed
         {
             public int RequestReference { get; set; }
             public DateTime AregmentDate { get; set; }
-            public TimeSpan AregmentInterval { get; set; }
+            public ValbeZa.Plugins.ITimeFrame AregmentInterval { get; set; }
             public int AregmentCount { get; set; }
             public DateTime AregmentEndDate { get; set; }
             public GetQuotesMethod AregmentModel { get; set; }
@@ -239,6 +239,27 @@ namespace ValtaLio.Datafeed
         {
             public double BidSize { get; set; }
             public double AskSize { get; set; }
+        }
+    }
+}
+
+namespace ValtaLio.Datafeed
+{
+    /// <summary>The service's names of bar periods.</summary>
+    static class PeriodHelper
+    {
+        /// <summary>The period as the service names it: m1, m5, H1, D1, W1, M1 (minutes, hours, days, weeks, months).</summary>
+        public static string CharToPeriod(ValbeZa.Plugins.ITimeFrame timeFrame)
+        {
+            switch (timeFrame.Periodicity)
+            {
+                case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Minute: return "m" + timeFrame.Value;
+                case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Hour: return "H" + timeFrame.Value;
+                case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Day: return "D" + timeFrame.Value;
+                case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Week: return "W" + timeFrame.Value;
+                case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Month: return "M" + timeFrame.Value;
+                default: throw new System.NotSupportedException("ValtaLio has no " + timeFrame.Periodicity + " bars");
+            }
         }
     }
 }
