@@ -13,11 +13,14 @@ using ChartFibonacciCircleDrawings;
 using ChartFibonacciRetracementDrawings;
 using ChartDocking;
 using ChartSignalDrawings;
+using Charting.Arcs;
 using Charting.FixedText;
+using Charting.Pitchforks;
 using Charting.Labels;
 using Charting.Regions;
 using Charting.Squares;
 using Charting.TrendLines;
+using Charting.TrendChannels;
 using Charting.Triangles;
 using DRASALIA;
 using DRASALIA.Tags;
@@ -420,6 +423,66 @@ namespace ValbeZa.ChartManager
         public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
         {
             return AddDrawingTriangle(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
+        }
+
+        public IAndrewsPitchfork AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
+        {
+            var pen = CreatePen(color, dashStyle, width);
+            var pitchfork = new ChartAndrewsPitchfork(x1, anchor1Y, x2, anchor2Y, x3, anchor3Y) { Pen = pen };
+            return AddDrawObject(panel, owner, tag, autoScale, pitchfork, new AndrewsPitchforkDrawObject { X1 = x1, Y1 = anchor1Y, X2 = x2, Y2 = anchor2Y, X3 = x3, Y3 = anchor3Y, pen = pen });
+        }
+
+        public IAndrewsPitchfork AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
+        {
+            return AddDrawingAndrewsPitchfork(panel, owner, tag, autoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, false);
+        }
+
+        /// <summary>
+        /// 135's arc runs from its first point over its second, the top of the arc. Without a middle point (its
+        /// markers default(DateTime) and double.NegativeInfinity) the end point is that top; else the middle is.
+        /// </summary>
+        public IArc AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop, DateTime middleX = default(DateTime), double middleY = double.NegativeInfinity)
+        {
+            bool middle = middleX != default(DateTime) && !double.IsNegativeInfinity(middleY);
+            var pen = CreatePen(color, dashStyle, width);
+            var arc = new ChartArc(startX, startY, middle ? middleX : endX, middle ? middleY : endY) { Pen = pen };
+            return AddDrawObject(panel, owner, tag, autoScale, arc, new ArcDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+        }
+
+        public IArc AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, DateTime middleX = default(DateTime), double middleY = double.NegativeInfinity)
+        {
+            return AddDrawingArc(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false, middleX, middleY);
+        }
+
+        /// <summary>
+        /// 135's channel takes a third point for its parallel: the high or low, between the two times, that lies
+        /// furthest from the line through the two anchors (the first anchor before the bars come).
+        /// </summary>
+        public ITrendChannel AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
+        {
+            DateTime x3 = anchor1Time;
+            double y3 = anchor1Y, furthest = 0;
+            var data = _chart.MasterDataChart;
+            for (int i = 0; data != null && i < data.Count; i++)
+            {
+                if (!(data.Get(i) is CandleBar bar) || bar.Date < anchor1Time == bar.Date < anchor2Time && bar.Date != anchor1Time && bar.Date != anchor2Time)
+                    continue;
+                double line = anchor2Time == anchor1Time ? anchor1Y : anchor1Y + (anchor2Y - anchor1Y) * (bar.Date - anchor1Time).TotalSeconds / (anchor2Time - anchor1Time).TotalSeconds;
+                foreach (double price in new[] { bar.High, bar.Low })
+                    if (Math.Abs(price - line) > furthest)
+                    {
+                        furthest = Math.Abs(price - line);
+                        x3 = bar.Date;
+                        y3 = price;
+                    }
+            }
+            var channel = new ChartTrendChannel(anchor1Time, anchor1Y, anchor2Time, anchor2Y, x3, y3);
+            return AddDrawObject(panel, owner, tag, autoScale, channel, new TrendChannelDrawObject { X1 = anchor1Time, X2 = anchor2Time, Pen = channel.Pen });
+        }
+
+        public ITrendChannel AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
+        {
+            return AddDrawingTrendChannel(panel, owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
         }
 
         public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)

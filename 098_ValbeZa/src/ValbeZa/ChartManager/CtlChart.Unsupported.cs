@@ -86,13 +86,7 @@ namespace ValbeZa.ChartManager
         void IChart.LoadInstrument(IInstrument instrument, IExternalDataSource dataSource, Color? lineColor) => throw new NotSupportedException();
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
-        IAndrewsPitchfork IChart.AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop) => throw new NotSupportedException();
-        IArc IChart.AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop, DateTime middleX, double middleY) => throw new NotSupportedException();
-        ITrendChannel IChart.AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop) => throw new NotSupportedException();
-        IAndrewsPitchfork IChart.AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width) => throw new NotSupportedException();
-        IArc IChart.AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, DateTime middleX, double middleY) => throw new NotSupportedException();
         ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
-        ITrendChannel IChart.AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y) => throw new NotSupportedException();
         void IChart.MarkAsInvalidate() => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
