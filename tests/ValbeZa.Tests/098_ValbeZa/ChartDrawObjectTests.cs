@@ -152,6 +152,33 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+        [Fact]
+        public void AnArcATrendChannelAndAPitchforkArePaintedThroughTheirPoints()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                Func<int, DateTime> day = index => new DateTime(2024, 1, 1).AddDays(index);
+                // The arc from the bar of index 2 at 150 to that of 12, over its middle at index 7, 156.
+                chart.AddDrawingArc(0, null, "arc", false, day(2), 150, day(12), 150, Color.Red, DashStyle.Solid, 1, day(7), 156);
+                // A flat channel at 150 over the bars 2 to 12: its parallel runs through their lowest low, 102.
+                chart.AddDrawingTrendChannel(0, null, "channel", false, day(2), 150, day(12), 150);
+                // The median from index 2 at 160 through the base's middle (index 6, 150), with its parallels.
+                chart.AddDrawingAndrewsPitchfork(0, null, "fork", false, day(2), 160, day(6), 155, day(6), 145, Color.Red, DashStyle.Solid, 1);
+                Assert.Equal("Arc TrendChannel AndrewPitchfork", string.Join(" ", chart.GetDrawObjects().Select(d => d.DrawType)));
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    Func<int, double, Func<Color, bool>, bool> at = (index, price, colour) =>
+                        Enumerable.Range(-2, 5).Any(dy => colour(image.GetPixel((int)market.Projection.CoordForValue(index), Geometry.GetYByPrice(market.MainPanel, price) + dy)));
+                    Func<Color, bool> red = p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80;
+                    Assert.True(at(7, 156, red));
+                    Assert.True(at(7, 102, p => p.B > 200 && p.B - p.R > 80 && p.B - p.G > 80));
+                    Assert.True(at(10, 140, red) && at(10, 145, red) && at(10, 135, red));
+                }
+            }
+        }
+
         private class Level : IRegionBorder
         {
             private readonly double _price;
