@@ -90,7 +90,7 @@ namespace DRASALIA
 
         public static object Owner(this IChartPanelObject o)
         {
-            return (o as ChartDockObject)?.Owner ?? (o as ChartDrawing)?.Panel ?? (o as ChartDrawingOne)?.Panel ?? (o as ChartFreeHand)?.Panel ?? (o as ChartPriceAlert)?.Panel
+            return (o as ChartDockObject)?.Owner ?? (o as ChartDrawing)?.Panel ?? (o as ChartDrawingOne)?.Panel ?? (o as ChartFreeHand)?.Panel ?? (o as ChartElliottWave)?.Panel ?? (o as ChartPriceAlert)?.Panel
                 ?? ((o as ChartPriceMarker)?.Owner as IChartPanelObject)?.Owner();
         }
 

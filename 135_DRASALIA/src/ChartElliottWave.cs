@@ -9,6 +9,12 @@ using System.Windows.Forms;
 
 namespace DRASALIA
 {
+    /// <summary>
+    /// An Elliott wave: its points joined by lines and labelled with a degree's texts. The paint and mouse bodies of
+    /// another generation (ProjectionPoint.IsActive/XIndex, DrawingLine.Points/ArrowPen,
+    /// TagDrawingProperties.DisplayStyle, MarketChart.ChartStyle/ActiveLine ...) stay under UNRESOLVED_API; this
+    /// generation's stand beside them.
+    /// </summary>
     public partial class ChartElliottWave : Taggable, IChartDrawing, IChartPanelObject, IChartObjectsNotifyReceiver
     {
         /// <summary>
@@ -59,7 +65,7 @@ namespace DRASALIA
         private int _textStringWidth; 
         private readonly List<Point> _points = new List<Point>();
         private string _idField;
-        private TextCreationMode _tempMode;
+        private object _tempMode;
         private bool _mouseCapture;
         private bool _mouseDownMiddle;
         private ProjectionRectangle _lastBounds;
@@ -132,6 +138,13 @@ namespace DRASALIA
         }
 
         /// <summary>
+        /// A wave to draw with the mouse (the chart's drawing tool).
+        /// </summary>
+        public ChartElliottWave(bool isDrawingMode) : this(isDrawingMode, 0)
+        {
+        }
+
+        /// <summary>
         /// Creates a new <see cref="T:DRASALIA.ChartElliottWave" />.
         /// </summary>
         /// <param name="isDrawingMode"></param>
@@ -144,6 +157,7 @@ namespace DRASALIA
             IsDrawingMode = isDrawingMode;
             _startPoint = startPoint;
             Init();
+#if UNRESOLVED_API
             if (!IsDrawingMode)
             {
                 // When not drawing, the last placeholder is marked inactive and the start point is
@@ -151,6 +165,7 @@ namespace DRASALIA
                 Points.Last().IsActive = false;
                 Points.RemoveAt(_startPoint);
             }
+#endif
         }
 
         /// <summary>
@@ -164,6 +179,8 @@ namespace DRASALIA
             var projectionPoints = points as IList<ProjectionPoint> ?? points.ToList();
             _pointsCount = projectionPoints.Count();
             Points = new List<ProjectionPoint>(projectionPoints);
+            // A wave given its points is drawn already.
+            IsDrawingMode = false;
             Init();
         }
 
@@ -174,6 +191,7 @@ namespace DRASALIA
         /// </summary>
         private void Init()
         {
+#if UNRESOLVED_API
             if (Points == null)
             {
                 Points = new List<ProjectionPoint>();
@@ -184,6 +202,11 @@ namespace DRASALIA
                     Points.Add(new ProjectionPoint(new DateTime(2000, 01, 01), 0, this, i));
                 }
             }
+#else
+            // Drawn with the mouse, the wave starts with no points; each press adds one.
+            if (Points == null)
+                Points = new List<ProjectionPoint>();
+#endif
             for (var i = 0; i < _pointsCount - 1; i++)
             {
                 var line = new DrawingLine();
@@ -194,6 +217,7 @@ namespace DRASALIA
 
         #region Drawing
 
+#if UNRESOLVED_API
         void IChartPanelObject.Paint(ChartPanel pnl, PaintEventArgs e)
         {
             // Nothing is painted until every point is active, so a wave that is only partly placed
@@ -337,6 +361,30 @@ namespace DRASALIA
         {
             UpdateMarketChart(MarketChart, true);
         }
+#else
+        /// <summary>
+        /// The degree whose labels the points after the first take.
+        /// </summary>
+        public DisplayStyle Style { get; set; } = DisplayStyle.Primary;
+
+        /// <summary>
+        /// The points joined by lines in the wave's pen, each after the first labelled with the degree's text,
+        /// above a rise and below a fall.
+        /// </summary>
+        void IChartPanelObject.Paint(ChartPanel pnl, PaintEventArgs e)
+        {
+            if (!IsVisible || Points.Count == 0)
+                return;
+            _points.Clear();
+            _points.AddRange(Points.Select(p => new Point(Geometry.GetXByDate(pnl.master, p.X), Geometry.GetYByPrice(pnl, p.Y))));
+            var pen = _tagProperties?.Pen ?? TagDrawingProperties.DefaultDrawingBluePen;
+            if (_points.Count > 1)
+                e.Graphics.DrawLines(pen, _points.ToArray());
+            for (var i = 1; i < _points.Count; i++)
+                DrawText(Style, i - 1, new RectangleF(_points[i].X, _points[i].Y + (_points[i].Y <= _points[i - 1].Y ? -10 : 10), 0, 0), e.Graphics, DefaultFont, pen.Color);
+            PostPaint(pnl, e);
+        }
+#endif
 
         public void PostPaint(ChartPanel pnl, PaintEventArgs e)
         {
@@ -351,8 +399,10 @@ namespace DRASALIA
             var point = new Point(e.ClipRectangle.Width - 5, 5);
             var str = "Right Click to Stop Drawing";
             var strSize = e.Graphics.MeasureString(str, DefaultFont);
+#if UNRESOLVED_API
             if (panel != null && panel.Owner == MarketChart.MainPanel && (panel.MarketChart.ChartStyle.ToString().Contains("Range") || panel.MarketChart.ChartStyle.ToString().Contains("Reversal")))
                 point.X -= panel.Width - 2 * (int)strSize.Width;
+#endif
             e.Graphics.DrawString(str, DefaultFont, Brushes.Black, point);
         }
 
@@ -381,6 +431,7 @@ namespace DRASALIA
             }
         }
 
+#if UNRESOLVED_API
         private Rectangle GetTextRectangle(int x, int y, MarketChart chart, ProjectionPoint point, string text, int textHeight, Font font, Graphics graphics)
         {
             var size = MeasureText(text, font, graphics);
@@ -400,6 +451,7 @@ namespace DRASALIA
                 ? new Rectangle(x + _textStringWidth + 5, y - textHeight - 10, _textStringWidth, Convert.ToInt32(size.Height))
                 : new Rectangle(x - _textStringWidth - 5, y - textHeight - 10, _textStringWidth, Convert.ToInt32(size.Height));
         }
+#endif
 
         private SizeF MeasureText(string text, Font font, Graphics graphics)
         {
@@ -430,6 +482,7 @@ namespace DRASALIA
         /// <param name="y"></param>
         /// <param name="mop"></param>
         /// <returns></returns>
+#if UNRESOLVED_API
         public bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {
             // CheckChange is asked first; when it handles the event, no other hit testing happens.
@@ -742,10 +795,44 @@ namespace DRASALIA
             }
             ResetPointsAndRedrawLines(panel.MarketChart);
         }
+#else
+        public bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
+        {
+            if (dpnl == null || !IsVisible)
+                return false;
+            if (!IsDrawingMode)
+            {
+                for (var i = 1; i < _points.Count; i++)
+                    if (Geometry.IsPointNearLine(x, y, _points[i - 1].X, _points[i - 1].Y, _points[i].X, _points[i].Y))
+                        return true;
+                return false;
+            }
+            // While drawn, each press adds the wave's next point; a right press, or its last point, ends it.
+            var m = dpnl.master;
+            if (mop == MouseOperation.LeftDown)
+            {
+                Points.Add(new ProjectionPoint(Geometry.GetDateByX(m, x), Geometry.GetPriceByY(dpnl, y)));
+                m.MouseCaptureObject = this;
+                m.MouseCapturePanel = dpnl;
+            }
+            if (mop == MouseOperation.RightDown && Points.Count > 1 || Points.Count == _pointsCount)
+            {
+                IsDrawingMode = false;
+                if (m.MouseCaptureObject == this)
+                    m.MouseCaptureObject = null;
+                m.MouseCapturePanel = null;
+                m.RestoreCursor();
+                m.OnObjectDrawn();
+            }
+            m.Mark2Invalidate(true);
+            return true;
+        }
+#endif
         #endregion
 
         #region IDrawing Implementation
 
+#if UNRESOLVED_API
         public void OnSelect(bool selected, ChartPanel pnl)
         {
             if (MarketChart == null)
@@ -782,6 +869,19 @@ namespace DRASALIA
             rect.RightBottom = new ProjectionPoint(Points.Max(p => p.X), Points.Max(p => p.YValue));
             return rect;
         }
+#else
+        public void OnSelect(bool selected, ChartPanel pnl)
+        {
+            IsSelected = selected;
+        }
+
+        public ProjectionRectangle GetBounds(ChartPanel pnl, bool forScale = false)
+        {
+            if (IsDrawingMode || Points.Count == 0)
+                return null;
+            return new ProjectionRectangle(Points.Min(p => p.X), Points.Min(p => p.Y), Points.Max(p => p.X), Points.Max(p => p.Y));
+        }
+#endif
 
         public void Sync(IChartPanelObject sourceObject)
         {
@@ -838,12 +938,16 @@ namespace DRASALIA
 
         #region IChartObjectsNotifyReceiver Implementation
 
+        internal ChartPanel Panel;
+
         void IChartObjectsNotifyReceiver.OnAdded(ChartPanel panel)
         {
+            Panel = panel;
         }
 
         void IChartObjectsNotifyReceiver.OnRemoved(ChartPanel panel)
         {
+            Panel = null;
         }
 
         #endregion

@@ -24,6 +24,7 @@ namespace DrawingItemConverters
             new[] { typeof(ChartHorizontalLine), typeof(HorizontalLineWorkspaceItem) },
             new[] { typeof(ChartVerticalLine), typeof(VerticalLineWorkspaceItem) },
             new[] { typeof(ChartFreeHand), typeof(FreeHandWorkspaceItem) },
+            new[] { typeof(ChartElliottWave), typeof(ElliottWaveWorkspaceItem) },
             new[] { typeof(ChartEllipse), typeof(EllipseWorkspaceItem) },
             new[] { typeof(ChartArc), typeof(ArcWorkspaceItem) },
             new[] { typeof(ChartFibonacciRetracements), typeof(FibonacciRetracementsWorkspaceItem) },
@@ -90,6 +91,8 @@ namespace DrawingItemConverters
             {
                 case ChartFreeHand stroke:
                     return stroke.Points.Select(p => new DrawingPoint(p.Time, p.Price)).ToList();
+                case ChartElliottWave wave:
+                    return wave.Points.Select(p => new DrawingPoint(p.Time, p.Price)).ToList();
                 case ChartDrawingOne one:
                     return new List<DrawingPoint> { new DrawingPoint(one.X, one.Y) };
                 case Chart3PDrawing three:
@@ -106,6 +109,9 @@ namespace DrawingItemConverters
                 return;
             switch (cd)
             {
+                case ChartElliottWave wave:
+                    wave.Points = points.Select(p => new ProjectionPoint(p.Time, p.Price)).ToList();
+                    break;
                 case ChartDrawingOne one:
                     one.X = points[0].Time;
                     one.Y = points[0].Price;

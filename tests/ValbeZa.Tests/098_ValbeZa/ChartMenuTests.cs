@@ -196,15 +196,18 @@ namespace ValbeZa.Tests.ChartManager
                             Mouse(market, "OnMouseMove", MouseButtons.Left, x2, y2);
                             Mouse(market, "OnMouseUp", MouseButtons.Left, x2, y2);
                         }
-                        if (drawing is Chart3PDrawing)
+                        if (drawing is Chart3PDrawing || drawing is ChartElliottWave)
                         {
                             Mouse(market, "OnMouseMove", MouseButtons.None, x3, y3);
                             Mouse(market, "OnMouseDown", MouseButtons.Left, x3, y3);
                         }
+                        // A wave takes a press a point until the right press.
+                        if (drawing is ChartElliottWave)
+                            Mouse(market, "OnMouseDown", MouseButtons.Right, x3, y3);
                         Assert.False(drawing.IsDrawingMode, tool);
                     }
                 var drawn = market.MainPanel.Objects.OfType<IChartDrawing>().ToList();
-                Assert.Equal(28, drawn.Count);
+                Assert.Equal(29, drawn.Count);
                 // The retracement's own levels go with it.
                 drawn.OfType<ChartFibonacciRetracements>().Single().AddTag(new global::DRASALIA.Tags.FibonacciTag(new[] { new FibonacciNumber(0.5, true, new Pen(Color.Red, 2)) }) { Id = "ChartFibonacciRetracements_BaseStyle" });
 
@@ -212,6 +215,7 @@ namespace ValbeZa.Tests.ChartManager
                 {
                     var restored = Market((IChart)restoredChart).MainPanel.Objects.OfType<IChartDrawing>().ToList();
                     Assert.Equal(drawn.Select(d => d.GetType()), restored.Select(d => d.GetType()));
+                    Assert.DoesNotContain(restored, d => d.IsDrawingMode);
                     foreach (var pair in drawn.Zip(restored, (d, r) => new[] { d, r }))
                         Assert.Equal(Anchors(pair[0]), Anchors(pair[1]));
                     Assert.Contains(drawn.OfType<ChartDrawing>(), d => Math.Abs(d.Y2 - 140) < 1 && Math.Abs(d.Y1 - 120) < 1);
@@ -229,6 +233,8 @@ namespace ValbeZa.Tests.ChartManager
             {
                 case ChartDrawingOne one:
                     return one.X + " " + one.Y.ToString("0.####");
+                case ChartElliottWave wave:
+                    return string.Join(" ", wave.Points.Select(p => p.X + " " + p.Y.ToString("0.####")));
                 case Chart3PDrawing three:
                     return string.Join(" ", three.X1, three.Y1.ToString("0.####"), three.X2, three.Y2.ToString("0.####"), three.X3, three.Y3.ToString("0.####"));
                 case ChartDrawing two:

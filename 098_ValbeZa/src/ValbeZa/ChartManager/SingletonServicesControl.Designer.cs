@@ -140,6 +140,7 @@ namespace ValbeZa.ChartManager
                     (cmdTironeLevels, cmdToolTironeLevels, typeof(DRASALIA.ChartTironeLevels)),
                     (cmdRuler, cmdToolRuler, typeof(DRASALIA.ChartRuler)),
                     (cmdAndrewsPitchfork, cmdToolAndrewsPitchfork, typeof(DRASALIA.ChartAndrewsPitchfork)),
+                    (cmdElliottWave, cmdToolElliottWave, typeof(DRASALIA.ChartElliottWave)),
                     (cmdErrorChannel, cmdToolErrorChannel, typeof(DRASALIA.ChartErrorChannel)),
                     (cmdQuadrantLines, cmdToolQuadrantLines, typeof(DRASALIA.ChartQuadrantLines)),
                     (cmdRaffRegression, cmdToolRaffRegression, typeof(DRASALIA.ChartRaffRegression)),
@@ -280,6 +281,7 @@ namespace ValbeZa.ChartManager
             cmdTironeLevels = new ToolStripMenuItem("Tirone levels") { Name = nameof(cmdTironeLevels) };
             cmdRuler = new ToolStripMenuItem("Ruler") { Name = nameof(cmdRuler) };
             cmdAndrewsPitchfork = new ToolStripMenuItem("Andrews pitchfork") { Name = nameof(cmdAndrewsPitchfork) };
+            cmdElliottWave = new ToolStripMenuItem("Elliott wave") { Name = nameof(cmdElliottWave) };
             cmdErrorChannel = new ToolStripMenuItem("Error channel") { Name = nameof(cmdErrorChannel) };
             cmdQuadrantLines = new ToolStripMenuItem("Quadrant lines") { Name = nameof(cmdQuadrantLines) };
             cmdRaffRegression = new ToolStripMenuItem("Raff regression") { Name = nameof(cmdRaffRegression) };
@@ -299,11 +301,11 @@ namespace ValbeZa.ChartManager
             cmdFibonacciProjections = new ToolStripMenuItem("Projections") { Name = nameof(cmdFibonacciProjections) };
             cmdFibonacciFan = new ToolStripMenuItem("Fan") { Name = nameof(cmdFibonacciFan) };
             cmdFibonacciArcs = new ToolStripMenuItem("Arcs") { Name = nameof(cmdFibonacciArcs) };
-            cmdLineShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler, cmdAndrewsPitchfork, cmdErrorChannel, cmdQuadrantLines, cmdRaffRegression });
+            cmdLineShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler, cmdAndrewsPitchfork, cmdElliottWave, cmdErrorChannel, cmdQuadrantLines, cmdRaffRegression });
             cmdGeometricShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdRectangle, cmdEllipse, cmdArc, cmdTriangle });
             cmdChartMarkers.DropDownItems.AddRange(new ToolStripItem[] { cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight });
             cmdFiboShapes.DropDownItems.AddRange(new ToolStripItem[] { cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs });
-            foreach (ToolStripItem item in new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler, cmdAndrewsPitchfork, cmdErrorChannel, cmdQuadrantLines, cmdRaffRegression, cmdRectangle, cmdEllipse, cmdArc, cmdTriangle, cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight, cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs })
+            foreach (ToolStripItem item in new ToolStripItem[] { cmdRay, cmdArrowLine, cmdMirrorTrendLine, cmdTrendChannel, cmdSpeedLines, cmdGannFan, cmdTironeLevels, cmdRuler, cmdAndrewsPitchfork, cmdElliottWave, cmdErrorChannel, cmdQuadrantLines, cmdRaffRegression, cmdRectangle, cmdEllipse, cmdArc, cmdTriangle, cmdDot, cmdSquare, cmdDiamond, cmdArrowUp, cmdArrowDown, cmdArrowLeft, cmdArrowRight, cmdFibonacciRetracements, cmdFibonacciTimeZones, cmdFibonacciProjections, cmdFibonacciFan, cmdFibonacciArcs })
                 item.Click += HandleClick;
             cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdLineShapes, cmdGeometricShapes, cmdChartMarkers, cmdFiboShapes, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });

@@ -378,8 +378,6 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 		#endregion
 	}
 
-#if UNRESOLVED_API
-	// 135's Elliott wave stays out of the build.
 	[Serializable]
 	public class ElliottWaveTemplateItem : StandardDrawingTemplateItem
 	{
@@ -396,7 +394,6 @@ namespace ValbeZa.ChartManager.DrawingTemplate
 
 		#endregion
 	}
-#endif
 
 
 	#endregion

@@ -20,7 +20,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
     /// rebuilds the drawing on a chart.
     /// </summary>
     [Serializable]
-    [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem)), XmlInclude(typeof(FreeHandWorkspaceItem))]
+    [XmlInclude(typeof(TrendLineWorkspaceItem)), XmlInclude(typeof(HorizontalLineWorkspaceItem)), XmlInclude(typeof(VerticalLineWorkspaceItem)), XmlInclude(typeof(FreeHandWorkspaceItem)), XmlInclude(typeof(ElliottWaveWorkspaceItem))]
     [XmlInclude(typeof(EllipseWorkspaceItem)), XmlInclude(typeof(ArcWorkspaceItem)), XmlInclude(typeof(ArrowLineWorkspaceItem)), XmlInclude(typeof(RayWorkspaceItem))]
     [XmlInclude(typeof(RectangleWorkspaceItem)), XmlInclude(typeof(DiamondWorkspaceItem)), XmlInclude(typeof(DotWorkspaceItem)), XmlInclude(typeof(GannFanWorkspaceItem))]
     [XmlInclude(typeof(GannFanUpWorkspaceItem)), XmlInclude(typeof(GannFanDownWorkspaceItem)), XmlInclude(typeof(SquareWorkspaceItem))]
@@ -210,13 +210,10 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
         {
             // The drawings are Taggables (ChartDrawing, ChartDrawingOne, ChartFreeHand).
             var g = (Taggable)this.CreateDrawing(chart);
-#if UNRESOLVED_API
             // An Elliott wave drawing is restored only from an ElliottWaveWorkspaceItem; any other
             // item that yields one returns before tags are applied or the drawing is added.
-            // (135's ChartElliottWave and the Elliott wave item are out of the build.)
             if (g is ChartElliottWave && !(this is ElliottWaveWorkspaceItem))
                 return;
-#endif
 
             // Put at the points kept with the item, whichever way the item made it.
             DrawingItemConverters.DrawingConverter.SetPoints((IChartDrawing)g, this.Points);
