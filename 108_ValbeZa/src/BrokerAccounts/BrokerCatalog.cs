@@ -31,7 +31,7 @@ namespace BrokerAccounts
 
         internal static List<AccountInfo> BrokerServers()
         {
-            return default(List<AccountInfo>);
+            return brokerServers;
         }
 
         internal static string FormatServerName(string serverName)
