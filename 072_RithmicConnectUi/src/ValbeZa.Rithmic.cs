@@ -149,7 +149,7 @@ namespace RithmicConnectUi
             group.AutoSize = true;
             group.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             table.ColumnCount = 2;
-            table.Dock = DockStyle.Fill;
+            table.Dock = DockStyle.Top;
             table.AutoSize = true;
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
