@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -39,8 +40,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				// No backing series is created in OnInit, so every read of AD yields null.
-				return null;
+return Outputs[0];
 			}
 		}
 		#endregion
@@ -56,6 +56,8 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+            Add(new OutputDescriptor(Color.Orange, "AD"));
+            IsOverlay = false;
 		}
 		#endregion
 		/// <summary>
@@ -63,6 +65,10 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+            // Each bar adds its volume, weighted by where the close stands in the bar's range (-1 at the low, +1 at the high).
+            double range = High[0] - Low[0];
+            double flow = range == 0 ? 0 : ((Close[0] - Low[0]) - (High[0] - Close[0])) / range * Volume[0];
+            AD.Set((ProcessingBarIndex == 0 ? 0 : AD[1]) + flow);
 		}
 		#endregion
 	}

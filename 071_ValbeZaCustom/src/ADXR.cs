@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -32,10 +33,8 @@ namespace ValbeZa.Custom
         [InputParameter]
         public int Interval
 		{
-			// Always reads 0 and ignores assigned values, so a stored setting will not round-trip
-			// through this property.
-			get { return 0; }
-			set { }
+get { return _Interval; }
+			set { _Interval = value; }
 		}
 
         /// <summary>
@@ -43,10 +42,10 @@ namespace ValbeZa.Custom
         /// </summary>
         [Description("Numbers of historical bars.")]
         [InputParameter]
-        public int Period
+public int Period
 		{
-			get { return 0; }
-			set { }
+			get { return _Period; }
+			set { _Period = value; }
 		}
 
 
@@ -99,6 +98,8 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+            Add(new OutputDescriptor(Color.Blue, "ADXR"));
+            IsOverlay = false;
 		}
 		#endregion
 
@@ -107,6 +108,9 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+            // The current ADX and the ADX Interval bars ago, averaged; before then the ADX alone.
+            ADX adx = ADX(Period);
+            OutSeries.Set(ProcessingBarIndex < Interval ? adx[0] : (adx[0] + adx[Interval]) / 2);
 		}
 	}
 }

@@ -28,7 +28,8 @@ namespace ValbeZa.Custom
 		    private int higherPeriod = 34;
 		    private int period = 5;
 		    private Color growingColor;
-		    private Color fallingColor;
+private Color fallingColor;
+		    private DataSeries ao;
 		    #endregion
         	
            #region Initalize Zeug
@@ -38,7 +39,9 @@ namespace ValbeZa.Custom
 		            //def dieses plot properties zeug...
 			  	    Add(new OutputDescriptor(Color.FromArgb(255, 92, 172, 238), "AC"));
 			  	    //wieviele param: full, sparse,vertical
-			  	    this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
+this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
+			  	    IsOverlay = false;
+			  	    ao = new DataSeries(this);
 		     }
            #endregion
 		     
@@ -46,13 +49,10 @@ namespace ValbeZa.Custom
 		     
 		     protected override void OnCalculate()
             {
-                //change or calc here
-                MACD macd = MACD(this.LowerPeriod, this.HigherPeriod, 1);
-                SMA sma = SMA(Period);
-                
-                
-             	// The value equals the MACD difference minus the SMA plot at the current bar.
-             	Outputs[0].Set(macd.Diff[0] - sma.Outputs[0][0]);
+                // The awesome oscillator (the LowerPeriod SMA less the HigherPeriod SMA of the median price)
+                // less its own Period SMA.
+                ao.Set(SMA(Median, LowerPeriod)[0] - SMA(Median, HigherPeriod)[0]);
+                Outputs[0].Set(ao[0] - SMA(ao, Period)[0]);
                 // The bar takes the growing colour when the value rises above the previous one and the
                 // falling colour otherwise.
                 if (Outputs[0][0] > Outputs[0][1])

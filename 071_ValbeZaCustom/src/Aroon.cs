@@ -1,4 +1,7 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -16,8 +19,8 @@ namespace ValbeZa.Custom
     {
 		#region Variables
 		/// <summary>
-		/// AroonX and AroonY default to 10 bars; the high and low counters and the up and down
-		/// values start at 0 and nothing shown changes them.
+/// AroonX and AroonY, the periods of Up and Down, default to 10 bars; AroonHi and AroonLo count the bars
+		/// since the period's high and low.
 		/// </summary>
 		private int _AroonX = 10;
 		private int _AroonHi = 0;
@@ -41,11 +44,9 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries Down
 		{
-			// Down and Up are hidden output series that currently return null, so any caller
-			// plotting or comparing them must handle null.
 			get
 			{
-				return null;
+				return Outputs[1];
 			}
 		}
 
@@ -59,10 +60,9 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries Up
 		{
-			// Up returns null just as Down does; neither series is created in OnInit.
 			get
 			{
-				return null;
+				return Outputs[0];
 			}
 		}
 		#endregion
@@ -73,7 +73,7 @@ namespace ValbeZa.Custom
 		[Description("Historical Bars")]
         [InputParameter]
 		public int Period
-		{ get { return 0; } set { } }
+		{ get { return _AroonX; } set { _AroonX = value; _AroonY = value; } }
 
 		#endregion
 
@@ -94,7 +94,9 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
-			
+            Add(new OutputDescriptor(Color.Green, "Up"));
+            Add(new OutputDescriptor(Color.Red, "Down"));
+            IsOverlay = false;
 		}
 		#endregion
 		/// <summary>
@@ -102,16 +104,29 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+            if (Period <= 0) return;
+            // Bars since the highest high (AroonHi) and the lowest low (AroonLo) of the last Period + 1 bars.
+            _AroonHi = 0;
+            _AroonLo = 0;
+            for (int i = 1; i <= Math.Min(Period, ProcessingBarIndex); i++)
+            {
+                if (High[i] > High[_AroonHi]) _AroonHi = i;
+                if (Low[i] < Low[_AroonLo]) _AroonLo = i;
+            }
+            _Aronup = GetBarValue(_AroonHi);
+            _Arondown = GetBarValue(_AroonLo);
+            Up.Set(_Aronup);
+            Down.Set(_Arondown);
 		}
 		#endregion
 
 		#region Methods
         /// <summary>
-        /// Always returns 0 for any bar argument a, so any look-up built on it sees a flat zero.
+        /// The Aroon value of an extreme a bars ago: 100 at the current bar, 0 at Period bars ago.
         /// </summary>
         private double GetBarValue(int a)
 		{
-			return 0;
+			return 100.0 * (Period - a) / Period;
 		}
 		#endregion
     }

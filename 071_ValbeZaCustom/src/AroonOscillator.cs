@@ -32,7 +32,10 @@ namespace ValbeZa.Custom
         #region Methods
 
         protected override void OnInit()
-        { }
+        {
+            Add(new OutputDescriptor(Color.Violet, "AroonOscillator"));
+            IsOverlay = false;
+        }
 
         protected override void OnCalculate()
         {
@@ -93,11 +96,17 @@ namespace ValbeZa.Custom
         }
 
         /// <summary>
-        /// Always returns zero here, so every bar is plotted with the middle colour.
+        /// Aroon-Up less Aroon-Down: each is 100 * (period - bars since the period's high, or low) / period.
         /// </summary>
         private double GetAroonOscillator(int upPeriod, int downPeriod, int price)
         {
-            return 0.0;
+            int sinceHigh = 0, sinceLow = 0;
+            for (int i = 1; i <= Math.Min(upPeriod, ProcessingBarIndex); i++)
+                if (High[i] > High[sinceHigh]) sinceHigh = i;
+            for (int i = 1; i <= Math.Min(downPeriod, ProcessingBarIndex); i++)
+                if (Low[i] < Low[sinceLow]) sinceLow = i;
+            if (upPeriod <= 0 || downPeriod <= 0) return 0.0;
+            return 100.0 * (upPeriod - sinceHigh) / upPeriod - 100.0 * (downPeriod - sinceLow) / downPeriod;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
@@ -21,7 +22,9 @@ namespace ValbeZa.Custom
         #region Private Methods
         protected override void OnInit()
         {
-
+            Add(new OutputDescriptor(Color.Blue, "BollBandWidth"));
+            Add(new OutputDescriptor(Color.Red, "Threshold"));
+            IsOverlay = false;
         }
         protected override void OnCalculate()
         {

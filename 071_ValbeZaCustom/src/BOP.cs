@@ -1,4 +1,5 @@
 using System.Drawing.Drawing2D;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.ComponentModel;
@@ -32,10 +33,19 @@ namespace ValbeZa.Custom
         private DataSeries _smooth;
 
         protected override void OnInit()
-        {}
+        {
+            Add(new OutputDescriptor(Color.Blue, "BOP"));
+            IsOverlay = false;
+            _smooth = new DataSeries(this);
+        }
 
         protected override void OnCalculate()
-        {}
+        {
+            // Where the close stands against the open, in parts of the bar's range, smoothed by an SMA of Smooth bars.
+            double range = High[0] - Low[0];
+            _smooth.Set(range == 0 ? 0 : (Close[0] - Open[0]) / range);
+            OutSeries.Set(Smooth > 1 ? SMA(_smooth, Smooth)[0] : _smooth[0]);
+        }
 
         #endregion
 

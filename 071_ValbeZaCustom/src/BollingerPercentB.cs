@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 
@@ -15,6 +16,8 @@ namespace ValbeZa.Custom
         #region Private Methods
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Blue, "PctB"));
+            IsOverlay = false;
         }
         protected override void OnCalculate()
         {

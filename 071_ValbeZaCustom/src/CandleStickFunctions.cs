@@ -1,5 +1,6 @@
 using System;
 using ValbeZa.Plugins;
+using ValbeZa.API;
 
 namespace ValbeZa.Custom
 {
@@ -135,6 +136,100 @@ namespace ValbeZa.Custom
                 return false;
             return indicator.High[1] > indicator.High[2] && indicator.Close[1] < indicator.Close[2]
                    && indicator.Close[0] < indicator.Close[1];
+        }
+
+        public static bool IsBullishEngulfing(Indicator indicator)
+        {
+            // A rising body that engulfs the body of the falling bar before it.
+            return HasBars(indicator, 2) && indicator.Close[1] < indicator.Open[1] && indicator.Close[0] > indicator.Open[0]
+                   && indicator.Open[0] <= indicator.Close[1] && indicator.Close[0] >= indicator.Open[1] && Body(indicator, 0) > Body(indicator, 1);
+        }
+
+        public static bool IsBearishEngulfing(Indicator indicator)
+        {
+            // A falling body that engulfs the body of the rising bar before it.
+            return HasBars(indicator, 2) && indicator.Close[1] > indicator.Open[1] && indicator.Close[0] < indicator.Open[0]
+                   && indicator.Open[0] >= indicator.Close[1] && indicator.Close[0] <= indicator.Open[1] && Body(indicator, 0) > Body(indicator, 1);
+        }
+
+        public static bool IsBullishHarami(Indicator indicator)
+        {
+            // A small rising body inside the body of the falling bar before it.
+            return HasBars(indicator, 2) && indicator.Close[1] < indicator.Open[1] && indicator.Close[0] > indicator.Open[0]
+                   && indicator.Open[0] > indicator.Close[1] && indicator.Close[0] < indicator.Open[1];
+        }
+
+        public static bool IsBearishHarami(Indicator indicator)
+        {
+            // A small falling body inside the body of the rising bar before it.
+            return HasBars(indicator, 2) && indicator.Close[1] > indicator.Open[1] && indicator.Close[0] < indicator.Open[0]
+                   && indicator.Open[0] < indicator.Close[1] && indicator.Close[0] > indicator.Open[1];
+        }
+
+        public static bool IsDarkCloudCover(Indicator indicator)
+        {
+            // After a rising bar, a bar opens above its high and closes below the middle of its body.
+            return HasBars(indicator, 2) && indicator.Close[1] > indicator.Open[1] && indicator.Open[0] > indicator.High[1]
+                   && indicator.Close[0] < (indicator.Open[1] + indicator.Close[1]) / 2 && indicator.Close[0] > indicator.Open[1];
+        }
+
+        public static bool IsDoji(Indicator indicator)
+        {
+            // Open and close (nearly) equal: the body is at most a twentieth of the range.
+            return Range(indicator, 0) > 0 && Body(indicator, 0) <= 0.05 * Range(indicator, 0);
+        }
+
+        public static bool IsEveningStar(Indicator indicator)
+        {
+            // A rising bar, a small body gapping above it, then a falling bar closing below the middle of the first body.
+            if (!HasBars(indicator, 3))
+                return false;
+            bool firstRises = indicator.Close[2] > indicator.Open[2];
+            bool starGapsUp = Math.Min(indicator.Open[1], indicator.Close[1]) > indicator.Close[2] && Body(indicator, 1) < Body(indicator, 2);
+            bool lastFalls = indicator.Close[0] < indicator.Open[0] && indicator.Close[0] < (indicator.Open[2] + indicator.Close[2]) / 2;
+            return firstRises && starGapsUp && lastFalls;
+        }
+
+        public static bool IsHammer(Indicator indicator)
+        {
+            // The hanging man's shape: a small body at the top with a lower shadow at least twice the body.
+            return IsHangingMan(indicator);
+        }
+
+        public static bool IsGreenHammer(Indicator indicator)
+        {
+            return IsHammer(indicator) && indicator.Close[0] > indicator.Open[0];
+        }
+
+        /// <summary>
+        /// The test of the given pattern, and the trend it turns: -1 for a bullish pattern (after a fall), 1 for a
+        /// bearish one (after a rise), 0 for the doji, which needs no trend.
+        /// </summary>
+        public static bool IsPattern(Indicator indicator, CandleStickPatterns pattern, out int trend)
+        {
+            switch (pattern)
+            {
+                case CandleStickPatterns.BearishEngulfing: trend = 1; return IsBearishEngulfing(indicator);
+                case CandleStickPatterns.BearishHarami: trend = 1; return IsBearishHarami(indicator);
+                case CandleStickPatterns.BullishEngulfing: trend = -1; return IsBullishEngulfing(indicator);
+                case CandleStickPatterns.BullishHarami: trend = -1; return IsBullishHarami(indicator);
+                case CandleStickPatterns.DarkCloudCover: trend = 1; return IsDarkCloudCover(indicator);
+                case CandleStickPatterns.Doji: trend = 0; return IsDoji(indicator);
+                case CandleStickPatterns.EveningStar: trend = 1; return IsEveningStar(indicator);
+                case CandleStickPatterns.GreenHammer: trend = -1; return IsGreenHammer(indicator);
+                case CandleStickPatterns.Hammer: trend = -1; return IsHammer(indicator);
+                case CandleStickPatterns.HangingMan: trend = 1; return IsHangingMan(indicator);
+                case CandleStickPatterns.InvertedHammer: trend = -1; return IsInvertedHammer(indicator);
+                case CandleStickPatterns.MorningStar: trend = -1; return IsMorningStar(indicator);
+                case CandleStickPatterns.RedInvertedHammer: trend = -1; return IsRedInvertedHammer(indicator);
+                case CandleStickPatterns.ReversalBarLong: trend = -1; return IsReversalBarLong(indicator);
+                case CandleStickPatterns.ReversalBarShort: trend = 1; return IsReversalBarShort(indicator);
+                case CandleStickPatterns.ShootingStar: trend = 1; return IsShootingStar(indicator);
+                case CandleStickPatterns.ThreeBlackCrows: trend = 1; return IsThreeBlackCrows(indicator);
+                case CandleStickPatterns.ThreeWhiteSoldiers: trend = -1; return IsThreeWhiteSoldiers(indicator);
+                case CandleStickPatterns.UpsideGapTwoCrows: trend = 1; return IsUpsideGapTwoCrows(indicator);
+                default: trend = 1; return IsUpsideTasukiGap(indicator);
+            }
         }
 
         private static bool HasBars(Indicator indicator, int count)

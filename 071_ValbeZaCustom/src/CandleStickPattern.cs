@@ -38,10 +38,34 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            // The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+            Add(new OutputDescriptor(_trendColor.IsEmpty ? _bearish : _trendColor, "PatternFound"));
+            IsOverlay = false;
         }
 
         protected override void OnCalculate()
         {
+            // The chosen pattern counts when it turns the trend of the TrendStrength bars before it (the doji needs none).
+            int trend;
+            if (CandleStickFunctions.IsPattern(this, StickPatterns, out trend))
+            {
+                if (trend == 0 || CandleStickFunctions.IsTrend(this, TrendStrength, 1) == trend)
+                {
+                    if (trend < 0)
+                        AddChartArrowUp(StickPatterns.ToString() + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), _bullish, false);
+                    else
+                        AddChartArrowDown(StickPatterns.ToString() + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), _bearish, false);
+                    PatternFound.Set(1);
+                }
+                else
+                {
+                    PatternFound.Set(-1);
+                }
+            }
+            else
+            {
+                PatternFound.Set(0);
+            }
         }
 
         #endregion

@@ -24,10 +24,30 @@ namespace ValbeZa.Custom
 		private Color TrendOl_Style;
 		protected override void OnInit()
 		{
+            // The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+            Add(new OutputDescriptor(Color.Red, "PatternFound"));
+            IsOverlay = false;
 		}
 
 		protected override void OnCalculate()
 		{
+            // The pattern counts when it turns the trend of the TrendStrength bars before its first bar.
+            if (CandleStickFunctions.IsDarkCloudCover(this))
+            {
+                if (CandleStickFunctions.IsTrend(this, TrendStrength, 2) == 1)
+                {
+                    AddChartArrowDown("DarkCloudCover" + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), Color.BlueViolet, false);
+                    PatternFound.Set(1);
+                }
+                else
+                {
+                    PatternFound.Set(-1);
+                }
+            }
+            else
+            {
+                PatternFound.Set(0);
+            }
 		}
 
 		#endregion

@@ -25,10 +25,23 @@ namespace ValbeZa.Custom
 		private Color TrendOl_Style;
     	protected override void OnInit()
 		{
-		}
+            // The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+            Add(new OutputDescriptor(Color.Red, "PatternFound"));
+            IsOverlay = false;
+    	}
 
 		protected override void OnCalculate()
 		{
+            // The doji needs no trend before it: it marks indecision wherever it stands.
+            if (CandleStickFunctions.IsDoji(this))
+            {
+                AddChartArrowDown("Doji" + ProcessingBarIndex, true, 0, High[0] + (4 * TickSize), Color.BlueViolet, false);
+                PatternFound.Set(1);
+            }
+            else
+            {
+                PatternFound.Set(0);
+            }
 		}
 
 		#endregion

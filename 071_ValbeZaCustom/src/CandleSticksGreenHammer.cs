@@ -25,10 +25,30 @@ namespace ValbeZa.Custom
 		private Color TrendOl_Style;
 		protected override void OnInit()
 		{
+            // The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+            Add(new OutputDescriptor(Color.Red, "PatternFound"));
+            IsOverlay = false;
 		}
 
 		protected override void OnCalculate()
 		{
+            // The pattern counts when it turns the trend of the TrendStrength bars before its first bar.
+            if (CandleStickFunctions.IsGreenHammer(this))
+            {
+                if (CandleStickFunctions.IsTrend(this, TrendStrength, 1) == -1)
+                {
+                    AddChartArrowUp("GreenHammer" + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet, false);
+                    PatternFound.Set(1);
+                }
+                else
+                {
+                    PatternFound.Set(-1);
+                }
+            }
+            else
+            {
+                PatternFound.Set(0);
+            }
 		}
 
 		#endregion

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
@@ -9,6 +10,33 @@ namespace ValbeZa.Custom
 	[Description("Candlestick-Pattern: Hammer.")]
 	public class CandleSticksHammer : Indicator
 	{
+		protected override void OnInit()
+		{
+			// The pattern signal (1 found, -1 found against the trend, 0 none) stands in a panel of its own.
+			Add(new OutputDescriptor(Color.Red, "PatternFound"));
+			IsOverlay = false;
+		}
+
+		protected override void OnCalculate()
+		{
+			// A hammer counts when it follows a fall over the TrendStrength bars before it.
+			if (CandleStickFunctions.IsHammer(this))
+			{
+				if (CandleStickFunctions.IsTrend(this, TrendStrength, 1) == -1)
+				{
+					AddChartArrowUp("Hammer" + ProcessingBarIndex, true, 0, Low[0] - (2 * TickSize), Color.BlueViolet, false);
+					PatternFound.Set(1);
+				}
+				else
+				{
+					PatternFound.Set(-1);
+				}
+			}
+			else
+			{
+				PatternFound.Set(0);
+			}
+		}
 
 		#region Object "PatternFound" Properties
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using ValbeZa.API;
@@ -25,6 +26,8 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+            Add(new OutputDescriptor(Color.Orange, "CMF"));
+            IsOverlay = false;
 		}
 		#endregion
 		
@@ -36,7 +39,7 @@ namespace ValbeZa.Custom
 		{
 			double volM = 0;
 			double totVol = 0;
-            for (int k = 0; k < Period ;k++)
+for (int k = 0; k < Math.Min(Period, ProcessingBarIndex + 1); k++)
             {
                 double HL = High[k] - Low[k];
                 // Bars with no range, where the high equals the low, add volume to totVol but

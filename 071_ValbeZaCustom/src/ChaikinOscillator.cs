@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -23,6 +24,10 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnInit()
 		{
+            Add(new OutputDescriptor(Color.Orange, "ChaikinOscillator"));
+            IsOverlay = false;
+            ADLine = new DataSeries(this);
+            EMA_ADLine = new DataSeries(this);
 		}
 		#endregion
 		
@@ -35,19 +40,14 @@ namespace ValbeZa.Custom
 			// The guard requires both periods to be positive and Fast to be below Slow.
 			if(Fast>0 && Slow>0 && Fast<Slow)
 			{
-	            double volM = 0;
-	            // Only the last Fast bars are summed. No exponential average is used, even though
-	            // the description mentions one.
-	            for (int k = 0; k < Fast ; k++)
-        	    {
-               	double HL = High[k] - Low[k];
-              	  if (HL != 0)
-                    volM += ((Close[k] - Low[k]) - (High[k] - Close[k])) / HL * Volume[k];                
-  	          }
-		
-				// The sum of Fast bars is divided by Slow. For example, with Fast 3 and Slow 10, a
-				// sum of 300 gives 30.
-				OutSeries.Set(volM / Slow);
+				// The accumulation/distribution line: each bar adds its volume, weighted by where the close
+				// stands in the bar's range.
+				double HL = High[0] - Low[0];
+				double volM = HL != 0 ? ((Close[0] - Low[0]) - (High[0] - Close[0])) / HL * Volume[0] : 0;
+				ADLine.Set((ProcessingBarIndex == 0 ? 0 : ADLine[1]) + volM);
+				// The oscillator is the Fast EMA less the Slow EMA of that line.
+				EMA_ADLine.Set(EMA(ADLine, Fast)[0]);
+				OutSeries.Set(EMA_ADLine[0] - EMA(ADLine, Slow)[0]);
 			}
 			else 
 			{

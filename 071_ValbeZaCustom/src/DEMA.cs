@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
@@ -29,33 +30,16 @@ namespace ValbeZa.Custom
 		{
 			// The recurrence reads two earlier values, so a warm-up of twice the period is
 			// requested.
-			RequiredBarsCount = Period * 2;
+RequiredBarsCount = Period * 2;
+			Add(new OutputDescriptor(Color.Orange, "DEMA"));
 		}
 
 		protected override void OnCalculate()
 		{
-            // Squared smoothing factor. For example, Period 9 gives (2/10)^2 = 0.04.
-            double alpha1_2 = Math.Pow((double)2 / (Period + 1), 2);
-
-            if (FirstTickOfBar && ProcessingBarIndex == 0)
-            {
-                // The first bar seeds the series with the close because there are no earlier
-                // values to extend.
-                OutSeries.Set(Close[0]);
-            }
-            else
-            {
-                Ayenax += 1;
-                // Two-step extrapolation from the last two outputs plus an alpha-squared term. The
-                // Input terms reduce to Input[0] - Input[1].
-                double value =  2 * OutSeries.GetValue(1) - OutSeries.GetValue(2) + alpha1_2 * (InSeries[0] - 2 * InSeries[1] + InSeries[1]);
-
-                OutSeries.Set(value);
-
-            }
-        
+            // Twice the EMA less the EMA of that EMA: the lag of the single EMA is taken out.
+            EMA ema = EMA(InSeries, Period);
+            OutSeries.Set(2 * ema[0] - EMA(ema, Period)[0]);
 		}
-
         int Ayenax = 0;
 
         #endregion

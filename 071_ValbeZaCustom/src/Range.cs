@@ -25,11 +25,11 @@ namespace ValbeZa.Custom
 		{
 			// A non-positive tick size would make the division below meaningless or infinite, so
 			// the bar is skipped and left unset.
-			if (Bars.Instrument.MasterInstrument.TickSize <= 0)
+			if (Bars.Instrument.TickSize <= 0)
 				return;
 			
 			// Span is rounded to whole ticks, e.g. high 101.50, low 100.25, tick 0.25 gives 5.
-			OutSeries.Set(Math.Round((High[0] - Low[0]) / Bars.Instrument.MasterInstrument.TickSize));
+			OutSeries.Set(Math.Round((High[0] - Low[0]) /Bars.Instrument.TickSize));
 		}
 	}
 }

@@ -2,6 +2,7 @@
 
 using System;
 using System.ComponentModel;
+using System.Drawing;
 
 using ValbeZa.Helper;
 using ValbeZa.API;
@@ -22,40 +23,25 @@ namespace ValbeZa.Custom
         #region Initalize Indicator
          	protected override void OnInit()
 	     {
-			
+			Add(new OutputDescriptor(Color.Orange, "StdDev"));
+			IsOverlay = false;
 		}
 		#endregion
 
 	    #region Datareihen-Berechnung
 
+	    /// <summary>
+	    /// The population standard deviation of the last Period inputs around their mean; fewer bars use those there are.
+	    /// </summary>
 	    protected override void OnCalculate()
 		{
-			//  calculate the STD value	  
-			int pe = this.Period;
-			double data=0;
-            int lastCalcBar = this.ProcessingBarIndex;
-
-            // The loop covers up to six bars, but each pass computes the same value from the
-            // current bar's closes.
-            for (int barNo = ProcessingBarIndex - Math.Min(ProcessingBarIndex, 5); barNo <= lastCalcBar; barNo++)
-			{
-				if (ProcessingBarIndex >= pe) 
-				{	
-				    data=0;
-					// Each deviation is measured against the current close, Close[0], and not
-					// against the mean of the window.
-					for (int i=0;i<pe;i++) data=data+Math.Pow(Close[i]-Close[0],2);
-                    Outputs[0].Set(SquareRoot(data /pe));
-				} 
-				else 
-				{
-				    data=0;
-					for (int i=0;i<ProcessingBarIndex;i++) data=data+Math.Pow(Close[i]-Close[0],2);
-                    // When fewer than Period bars exist, CurBar closes are summed but divided by
-                    // CurBar + 1.
-                    Outputs[0].Set(SquareRoot(data / (ProcessingBarIndex+1)));
-				}
-			}
+			int pe = Math.Min(Period, ProcessingBarIndex + 1);
+			if (pe <= 0) return;
+			double mean = 0, data = 0;
+			for (int i = 0; i < pe; i++) mean += InSeries[i];
+			mean /= pe;
+			for (int i = 0; i < pe; i++) data = data + Math.Pow(InSeries[i] - mean, 2);
+			Outputs[0].Set(SquareRoot(data / pe));
 		}
 		#endregion
 

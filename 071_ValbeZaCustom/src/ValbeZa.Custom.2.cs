@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -24,10 +25,21 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Blue, "Lower band"));
+            Add(new OutputDescriptor(Color.Orange, "Middle band"));
+            Add(new OutputDescriptor(Color.Blue, "Upper band"));
         }
 
+        /// <summary>
+        /// The middle band is the SMA of Period inputs, the outer bands stand NumStdDev standard deviations from it.
+        /// </summary>
         protected override void OnCalculate()
         {
+            double middle = SMA(InSeries, Period)[0];
+            double offset = NumStdDev * StdDev(InSeries, Period)[0];
+            Lower.Set(middle - offset);
+            Middle.Set(middle);
+            Upper.Set(middle + offset);
         }
 
         #endregion
@@ -135,6 +147,16 @@ namespace ValbeZa.Custom
         }
 
         public override ConditionsFilter ConditionFilter => ConditionsFilter.Normal;
+
+        public override int LowerIndex
+        {
+            get { return 0; }
+        }
+
+        public override int UpperIndex
+        {
+            get { return 2; }
+        }
 
         #endregion
     }

@@ -48,7 +48,10 @@ namespace ValbeZa.Tests.ChartManager
         {
             foreach (var name in new[] { "CandleSticksHangingMan", "ClimacticDistance", "CMO", "ConstantLines", "CurrentDayOHL", "EMA", "HighestHighPrice",
                 "HMA", "KAMA", "LowestLowPrice", "MACD", "MAEnvelopes", "NBarsDown", "ParabolicSAR", "PercentEnvelopes", "PFE", "PivotPoints", "PPO",
-                "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP" })
+"ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
+"StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
+                "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
+                "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
