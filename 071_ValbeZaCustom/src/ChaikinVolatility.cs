@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -28,14 +29,24 @@ namespace ValbeZa.Custom
 	
     public class ChaikinVolatility : Indicator
     {
+        private DataSeries _range;
+
         #region Methods
 		
 		protected override void OnInit()
 		{
-        }		
+            Add(new OutputDescriptor(Color.Orange, "ChaikinVolatility"));
+            IsOverlay = false;
+            _range = new DataSeries(this);
+		}		
 
 		protected override void OnCalculate()
 		{
+            // The EMA of the bars' ranges, and its change over Period bars in percent.
+            _range.Set(High[0] - Low[0]);
+            EMA ema = EMA(_range, Period);
+            if (ProcessingBarIndex < Period || ema[Period] == 0) return;
+            OutSeries.Set(100 * (ema[0] - ema[Period]) / ema[Period]);
 		}
 		#endregion
 

@@ -13,7 +13,8 @@ namespace ValbeZa.Custom
    	public class DMIndex : Indicator
     {
         private int _period;
-        private int _count;
+private int _count;
+        private DataSeries _volatility;
 
         #region Properties
 
@@ -32,14 +33,23 @@ namespace ValbeZa.Custom
 			
 			// A single line plot named DMIndex is registered, so one output series exists.
 			OutputDescriptor plot = new OutputDescriptor(Color.YellowGreen, OutputSerieDrawStyle.Line, "DMIndex");
-			Add(plot);
+Add(plot);
+			IsOverlay = false;
+			_volatility = new DataSeries(this);
         }
 
         
 
         protected override void OnCalculate()
         {
-        
+            // Chande and Kroll: the RSI's period shrinks as the 5-bar standard deviation grows against its 10-bar
+            // average (14 bars at the average), kept within 5 to 30 bars.
+            _volatility.Set(StdDev(InSeries, 5)[0]);
+            double average = SMA(_volatility, 10)[0];
+            _count = ProcessingBarIndex + 1;
+            if (_count < 10 || _volatility[0] == 0) return;
+            _period = Math.Max(5, Math.Min(30, (int)(14 * average / _volatility[0])));
+            OutSeries.Set(RSI(InSeries, _period, Smooth)[0]);
         }
                
         #endregion

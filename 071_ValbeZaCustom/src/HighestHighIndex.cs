@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
@@ -12,6 +13,24 @@ namespace ValbeZa.Custom
     [Description("The Highest High Index prints the index for the bars with the highest high within a specified number of periods. It is slightly different from the HighestBar() function in that it can be visualized within the chart.")]
 	public class HighestHighIndex : Indicator
 	{
+		protected override void OnInit()
+		{
+			Add(new OutputDescriptor(Color.Blue, "HighestHigh"));
+			IsOverlay = false;
+		}
+
+		/// <summary>
+		/// How many bars ago the highest high of the last BarsBack bars stood (the latest of equal highs).
+		/// </summary>
+		protected override void OnCalculate()
+		{
+			int index = 0;
+			for (int i = 1; i < Math.Min(BarsBack, ProcessingBarIndex + 1); i++)
+				if (High[i] > High[index])
+					index = i;
+			HighestHigh.Set(index);
+		}
+
 
 		#region Object HighestHigh Properties
 

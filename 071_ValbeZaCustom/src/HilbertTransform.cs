@@ -1,3 +1,4 @@
+using System;
 using ValbeZa.Plugins;
 using System.ComponentModel;
 using ValbeZa.API;
@@ -8,9 +9,8 @@ using System.Xml.Serialization;
 
 namespace ValbeZa.Custom
 {
-    /// <summary>
-    /// Declares four output lines and a WMA period; OnCalculate writes no values, so the fields and
-    /// outputs stay unset on every bar.
+/// <summary>
+    /// Declares four output lines and a WMA period: the in-phase and quadrature parts and the cycle period.
     /// </summary>
     [Description("HilbertTransform Indicator")]
     public class HilbertTransform : Indicator
@@ -55,7 +55,21 @@ namespace ValbeZa.Custom
             Add(new OutputDescriptor(Color.GreenYellow, "CyclePeriod"));
 
 
-            CalculateOnClosedBar = true;
+CalculateOnClosedBar = true;
+            IsOverlay = false;
+            price = new DataSeries(this);
+            smooth = new DataSeries(this);
+            detrender = new DataSeries(this);
+            inPhase1 = new DataSeries(this);
+            quadrature1 = new DataSeries(this);
+            jInPhase = new DataSeries(this);
+            jQuadrature = new DataSeries(this);
+            inPhase2 = new DataSeries(this);
+            quadrature2 = new DataSeries(this);
+            real = new DataSeries(this);
+            imaginary = new DataSeries(this);
+            period = new DataSeries(this);
+            smoothPeriod = new DataSeries(this);
 
         }
 
@@ -64,11 +78,58 @@ namespace ValbeZa.Custom
             CalculateHilbertTransform();
         }
 
-        /// <summary>
-        /// Called once per closed bar from OnCalculate; it leaves every series untouched.
+/// <summary>
+        /// Ehlers' Hilbert transform of the median price, smoothed by a WMA of WMAPeriods bars: the detrended price's
+        /// in-phase and quadrature parts, and the cycle period that the homodyne discriminator measures from their
+        /// bar-to-bar phase change.
         /// </summary>
         private void CalculateHilbertTransform()
         {
+            price.Set(Median[0]);
+            int n = Math.Max(1, Math.Min(WMAPeriods, ProcessingBarIndex + 1));
+            double sum = 0;
+            for (int i = 0; i < n; i++)
+                sum += (n - i) * price[i];
+            smooth.Set(sum / (n * (n + 1) / 2.0));
+            if (ProcessingBarIndex < 6)
+            {
+                foreach (DataSeries series in new[] { detrender, inPhase1, quadrature1, jInPhase, jQuadrature, inPhase2, quadrature2, real, imaginary })
+                    series.Set(0);
+                period.Set(6);
+                smoothPeriod.Set(6);
+                return;
+            }
+            double adjust = 0.075 * period[1] + 0.54;
+            detrender.Set(Hilbert(smooth) * adjust);
+            quadrature1.Set(Hilbert(detrender) * adjust);
+            inPhase1.Set(detrender[3]);
+            jInPhase.Set(Hilbert(inPhase1) * adjust);
+            jQuadrature.Set(Hilbert(quadrature1) * adjust);
+            // The phasors advanced by 90 degrees, smoothed.
+            inPhase2.Set(0.2 * (inPhase1[0] - jQuadrature[0]) + 0.8 * inPhase2[1]);
+            quadrature2.Set(0.2 * (quadrature1[0] + jInPhase[0]) + 0.8 * quadrature2[1]);
+            // The homodyne discriminator: the phase change between this bar and the last one.
+            real.Set(0.2 * (inPhase2[0] * inPhase2[1] + quadrature2[0] * quadrature2[1]) + 0.8 * real[1]);
+            imaginary.Set(0.2 * (inPhase2[0] * quadrature2[1] - quadrature2[0] * inPhase2[1]) + 0.8 * imaginary[1]);
+            double cycle = period[1];
+            if (imaginary[0] != 0 && real[0] != 0)
+                cycle = 2 * Math.PI / Math.Atan(imaginary[0] / real[0]);
+            cycle = Math.Max(0.67 * period[1], Math.Min(1.5 * period[1], cycle));
+            cycle = Math.Max(6, Math.Min(50, cycle));
+            period.Set(0.2 * cycle + 0.8 * period[1]);
+            smoothPeriod.Set(0.33 * period[0] + 0.67 * smoothPeriod[1]);
+            InPhase.Set(inPhase1[0]);
+            Quadrature.Set(quadrature1[0]);
+            CyclePeriod.Set(period[0]);
+            CycleSmoothPeriod.Set(smoothPeriod[0]);
+        }
+
+        /// <summary>
+        /// The Hilbert transform's FIR filter over bars 0, 2, 4 and 6 of the series.
+        /// </summary>
+        private static double Hilbert(DataSeries series)
+        {
+            return 0.0962 * series[0] + 0.5769 * series[2] - 0.5769 * series[4] - 0.0962 * series[6];
         }
         #endregion
 
@@ -110,8 +171,8 @@ namespace ValbeZa.Custom
         #endregion
 
 
-        /// <summary>
-        /// Stored and shown as a setting, but no calculation reads it.
+/// <summary>
+        /// The bars of the WMA that smooths the price.
         /// </summary>
         [DisplayName("WMA Periods")]
         [InputParameter()]

@@ -9,8 +9,8 @@ using System.Xml.Serialization;
 
 namespace ValbeZa.Custom
 {
-    /// <summary>
-    /// Declares a single output line; OnCalculate writes no values, so Homodyne stays unset.
+/// <summary>
+    /// Declares a single output line: the cycle period that the homodyne discriminator measures.
     /// </summary>
     [Description("HomodyneDiscriminator")]
     public class HomodyneDiscriminator : Indicator
@@ -21,11 +21,15 @@ namespace ValbeZa.Custom
         {
             // Homodyne reads Outputs[0], so this must stay the first output added.
             Add(new OutputDescriptor(new Pen(Color.DarkOrange, 1), OutputSerieDrawStyle.Line, "Homodyne"));
-            CalculateOnClosedBar = true;
+CalculateOnClosedBar = true;
+            IsOverlay = false;
         }
 
         protected override void OnCalculate()
         {
+            // The homodyne discriminator's cycle period of Ehlers' Hilbert transform, over a 4-bar WMA of the price.
+            HilbertTransform hilbert = CachedCalculationUnits.GetCachedIndicator<HilbertTransform>(InSeries, i => i.WMAPeriods == 4, i => i.WMAPeriods = 4);
+            Homodyne.Set(hilbert.CyclePeriod[0]);
         }
         #endregion
 

@@ -51,7 +51,8 @@ namespace ValbeZa.Tests.ChartManager
 "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
 "StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
-                "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer" })
+"CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
+                "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex", "HilbertTransform", "HomodyneDiscriminator" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
