@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -37,7 +39,9 @@ namespace ValbeZa.Custom
 			xpDat	= new DataSeries(this);
 			pdnCM	= new DataSeries(this);
 			vTP		= new DataSeries(this);
-			vTR		= new DataSeries(this);
+vTR		= new DataSeries(this);
+			Add(new OutputDescriptor(Color.Green, "DI-Plus"));
+			Add(new OutputDescriptor(Color.Red, "DI-Minus"));
 
 		}
 		
@@ -101,16 +105,37 @@ namespace ValbeZa.Custom
 		
 		#region Helper'
 		
+/// <summary>
+		/// The share of the last Wilder sum that each bar lets go of.
+		/// </summary>
 		private double AdxSmooth()
 		{
-			return 0;
+			return 1.0 / _Period;
 		}
-		
+
 		/// <summary>
-		/// Receives the period as a double.
+		/// Receives the period as a double. Wilder's directional movement: the up move (vTP) and the down move
+		/// (pdnCM) count only where they are the larger; their Wilder sums against the sum of the true range (vTR)
+		/// give DI+ and DI-.
 		/// </summary>
 		private void CalcDM(double nPeriod)
 		{
+			if (ProcessingBarIndex == 0 || nPeriod <= 0)
+			{
+				vTP.Set(0);
+				pdnCM.Set(0);
+				vTR.Set(High[0] - Low[0]);
+				return;
+			}
+			double up = High[0] - High[1], down = Low[1] - Low[0];
+			double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
+			vTP.Set(vTP[1] - vTP[1] * AdxSmooth() + (up > down && up > 0 ? up : 0));
+			pdnCM.Set(pdnCM[1] - pdnCM[1] * AdxSmooth() + (down > up && down > 0 ? down : 0));
+			vTR.Set(vTR[1] - vTR[1] * AdxSmooth() + tr);
+			xpDat.Set(vTR[0] == 0 ? 0 : 100 * vTP[0] / vTR[0]);
+			xmDat.Set(vTR[0] == 0 ? 0 : 100 * pdnCM[0] / vTR[0]);
+			Outputs[0].Set(xpDat[0]);
+			Outputs[1].Set(xmDat[0]);
 		}
 		
 		#endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using ValbeZa.API;
 using ValbeZa.Plugins;
@@ -37,7 +38,11 @@ namespace ValbeZa.Custom
 			IsStackable 		 = false;
 			DiPlus				= new DataSeries(this);
 			DiMinus				= new DataSeries(this);
-			Adx					= new DataSeries(this);
+Adx					= new DataSeries(this);
+			IsOverlay = false;
+			Add(new OutputDescriptor(Color.Green, "DI+"));
+			Add(new OutputDescriptor(Color.Red, "DI-"));
+			Add(new OutputDescriptor(Color.Blue, "ADX"));
 		}
 		
 		
@@ -54,8 +59,8 @@ namespace ValbeZa.Custom
 			else
 			{			
 				
-				double dHigh = InSeries[0];
-				// Both values come from Input: dHigh is the current input, and dLow is the
+double dHigh = InSeries[0] - InSeries[1];
+				// Both values come from Input: dHigh is the rise of the input, and dLow is the
 				// previous input minus the current one.
 				double dLow = InSeries[1] - InSeries[0];
 				
@@ -73,6 +78,12 @@ namespace ValbeZa.Custom
 				// when both values are 0.
 				double dPos = ((DiPlus.GetValue() + DiMinus.GetValue()) > 0) ? DIfMinPlus / (DiPlus.GetValue() + DiMinus.GetValue()) : 0;
 				Adx.Set(dPos);
+				// Wilder's smoothing over Period bars: the smoothed moves give DI+ and DI- (the input's change is the
+				// sum of the two moves), and the smoothed DX is the ADX.
+				double up = SMMA(DiPlus, _Period)[0], dn = SMMA(DiMinus, _Period)[0];
+				Outputs[0].Set(up + dn > 0 ? 100 * up / (up + dn) : 0);
+				Outputs[1].Set(up + dn > 0 ? 100 * dn / (up + dn) : 0);
+				Outputs[2].Set(100 * SMMA(Adx, _Period)[0]);
 			}
 			
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -9,6 +10,33 @@ namespace ValbeZa.Custom
 	[Description("The Donchian channel can also be called the '4-week-rule'; this is how it works: when the current price reaches a peak above the high of the past 4 weeks, a new long position is opened. If a short position is open simultaneously, it is closed. This works vice versa with shorts. The  Donchian channel trading system is a purely trend-following system based on the concept “buy when it is strong, sell when it is weak”. The famous “Turtles” also employed this breakout system. This indicator displays the highs and lows of the last n days as lines above and below the price development. 20 days represent 4 weeks. ")]
 	public class DonchianChannel : ThreeChannelsIndicatorBase
 	{
+		protected override void OnInit()
+		{
+			Add(new OutputDescriptor(Color.Orange, "Mean"));
+			Add(new OutputDescriptor(Color.Blue, "Upper"));
+			Add(new OutputDescriptor(Color.Blue, "Lower"));
+		}
+
+		/// <summary>
+		/// The highest and the lowest price of the last Period bars (highs and lows, or closes), and their mean.
+		/// </summary>
+		protected override void OnCalculate()
+		{
+			int count = Math.Min(Period, ProcessingBarIndex + 1);
+			if (count <= 0) return;
+			IDataSeries highs = Mode == DonchianChannelMode.OnClose ? Close : High;
+			IDataSeries lows = Mode == DonchianChannelMode.OnClose ? Close : Low;
+			double upper = highs[0], lower = lows[0];
+			for (int i = 1; i < count; i++)
+			{
+				upper = Math.Max(upper, highs[i]);
+				lower = Math.Min(lower, lows[i]);
+			}
+			Upper.Set(upper);
+			Lower.Set(lower);
+			Mean.Set((upper + lower) / 2);
+		}
+
 		[Description("Numbers of historical bars")]
 		[InputParameter]
 		public int Period { get; set; }

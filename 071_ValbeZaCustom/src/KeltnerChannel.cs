@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
@@ -18,7 +19,13 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Orange, "Midline"));
+            Add(new OutputDescriptor(Color.Blue, "Upper"));
+            Add(new OutputDescriptor(Color.Blue, "Lower"));
+            _range = new DataSeries(this);
         }
+        private DataSeries _range;
+
     #region Methods
 
         /// <summary>
@@ -27,6 +34,14 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The average of the typical price, and the bands OffsetMultiplier average ranges (high - low) off it; both
+            // averages over Period bars, SMA or EMA as MaType says.
+            _range.Set(High[0] - Low[0]);
+            double middle = MaType == KeltnerChannelMaType.EMA ? EMA(Typical, Period)[0] : SMA(Typical, Period)[0];
+            double offset = OffsetMultiplier * (MaType == KeltnerChannelMaType.EMA ? EMA(_range, Period)[0] : SMA(_range, Period)[0]);
+            Midline.Set(middle);
+            Upper.Set(middle + offset);
+            Lower.Set(middle - offset);
         }
 
     #endregion

@@ -52,7 +52,7 @@ namespace ValbeZa.Tests.ChartManager
 "StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
 "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
-                "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex", "HilbertTransform", "HomodyneDiscriminator" })
+                "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator", "DM", "DonchianChannel", "KeltnerChannel" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
