@@ -40,7 +40,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-return Outputs[0];
+				return Outputs[0];
 			}
 		}
 		#endregion

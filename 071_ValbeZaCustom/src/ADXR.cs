@@ -33,7 +33,7 @@ namespace ValbeZa.Custom
         [InputParameter]
         public int Interval
 		{
-get { return _Interval; }
+			get { return _Interval; }
 			set { _Interval = value; }
 		}
 
@@ -42,7 +42,7 @@ get { return _Interval; }
         /// </summary>
         [Description("Numbers of historical bars.")]
         [InputParameter]
-public int Period
+		public int Period
 		{
 			get { return _Period; }
 			set { _Period = value; }

@@ -28,7 +28,7 @@ namespace ValbeZa.Custom
 		    private int higherPeriod = 34;
 		    private int period = 5;
 		    private Color growingColor;
-private Color fallingColor;
+		    private Color fallingColor;
 		    private DataSeries ao;
 		    #endregion
         	
@@ -39,7 +39,7 @@ private Color fallingColor;
 		            //def dieses plot properties zeug...
 			  	    Add(new OutputDescriptor(Color.FromArgb(255, 92, 172, 238), "AC"));
 			  	    //wieviele param: full, sparse,vertical
-this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
+			  	    this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
 			  	    IsOverlay = false;
 			  	    ao = new DataSeries(this);
 		     }

@@ -19,7 +19,7 @@ namespace ValbeZa.Custom
     {
 		#region Variables
 		/// <summary>
-/// AroonX and AroonY, the periods of Up and Down, default to 10 bars; AroonHi and AroonLo count the bars
+		/// AroonX and AroonY, the periods of Up and Down, default to 10 bars; AroonHi and AroonLo count the bars
 		/// since the period's high and low.
 		/// </summary>
 		private int _AroonX = 10;

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using System;
@@ -19,6 +20,11 @@ namespace ValbeZa.Custom
         #region Private Methods
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Green, OutputSerieDrawStyle.Bar, "EntrySignal"));
+            Add(new OutputDescriptor(Color.Lime, OutputSerieDrawStyle.Bar, "PositiveSpeed"));
+            Add(new OutputDescriptor(Color.Red, OutputSerieDrawStyle.Bar, "ExitSignal"));
+            Add(new OutputDescriptor(Color.Orange, OutputSerieDrawStyle.Line, "NegativeSpeed"));
+            IsOverlay = false;
         }
         protected override void OnCalculate()
         {

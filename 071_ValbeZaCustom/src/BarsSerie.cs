@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -14,6 +15,7 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Orange, OutputSerieDrawStyle.Line, "Serie"));
         }
 
         protected override void OnCalculate()

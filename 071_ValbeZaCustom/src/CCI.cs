@@ -12,7 +12,7 @@ namespace ValbeZa.Custom
   [Description("The Commodity Channel Index (CCI), which was created by Donald Lambert and actually featured in Commodities magazine in 1980, is a versatile indicator that can be used for identifying a new trend or as a warning of extreme conditions. Lambert originally developed the CCI as a means to identify cyclical turns in commodities – however, the indicator can also successfully be applied to ETFs, indices, stocks and various other securities. In general, what CCI does is to measure the current price level relative to an average price level over a specified period of time. When prices are well above their average, CCI is relatively high. When prices are far below their average, CCI is relatively low. This is how CCI can be used for identifying overbought and oversold levels.")]
   public class CCI : Indicator{ 
 		#region Variables
-/// <summary>
+		/// <summary>
 		/// Period has no default and starts at 0; the CCI then gives no value.
 		/// </summary>
 		private int period;

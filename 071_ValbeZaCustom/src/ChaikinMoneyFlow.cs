@@ -39,7 +39,7 @@ namespace ValbeZa.Custom
 		{
 			double volM = 0;
 			double totVol = 0;
-for (int k = 0; k < Math.Min(Period, ProcessingBarIndex + 1); k++)
+            for (int k = 0; k < Math.Min(Period, ProcessingBarIndex + 1); k++)
             {
                 double HL = High[k] - Low[k];
                 // Bars with no range, where the high equals the low, add volume to totVol but

@@ -30,7 +30,7 @@ namespace ValbeZa.Custom
 		{
 			// The recurrence reads two earlier values, so a warm-up of twice the period is
 			// requested.
-RequiredBarsCount = Period * 2;
+			RequiredBarsCount = Period * 2;
 			Add(new OutputDescriptor(Color.Orange, "DEMA"));
 		}
 

@@ -39,7 +39,7 @@ namespace ValbeZa.Custom
 			xpDat	= new DataSeries(this);
 			pdnCM	= new DataSeries(this);
 			vTP		= new DataSeries(this);
-vTR		= new DataSeries(this);
+			vTR		= new DataSeries(this);
 			Add(new OutputDescriptor(Color.Green, "DI-Plus"));
 			Add(new OutputDescriptor(Color.Red, "DI-Minus"));
 
@@ -105,7 +105,7 @@ vTR		= new DataSeries(this);
 		
 		#region Helper'
 		
-/// <summary>
+		/// <summary>
 		/// The share of the last Wilder sum that each bar lets go of.
 		/// </summary>
 		private double AdxSmooth()

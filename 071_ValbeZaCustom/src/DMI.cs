@@ -38,7 +38,7 @@ namespace ValbeZa.Custom
 			IsStackable 		 = false;
 			DiPlus				= new DataSeries(this);
 			DiMinus				= new DataSeries(this);
-Adx					= new DataSeries(this);
+			Adx					= new DataSeries(this);
 			IsOverlay = false;
 			Add(new OutputDescriptor(Color.Green, "DI+"));
 			Add(new OutputDescriptor(Color.Red, "DI-"));
@@ -59,7 +59,7 @@ Adx					= new DataSeries(this);
 			else
 			{			
 				
-double dHigh = InSeries[0] - InSeries[1];
+				double dHigh = InSeries[0] - InSeries[1];
 				// Both values come from Input: dHigh is the rise of the input, and dLow is the
 				// previous input minus the current one.
 				double dLow = InSeries[1] - InSeries[0];

@@ -13,7 +13,7 @@ namespace ValbeZa.Custom
    	public class DMIndex : Indicator
     {
         private int _period;
-private int _count;
+        private int _count;
         private DataSeries _volatility;
 
         #region Properties
@@ -33,7 +33,7 @@ private int _count;
 			
 			// A single line plot named DMIndex is registered, so one output series exists.
 			OutputDescriptor plot = new OutputDescriptor(Color.YellowGreen, OutputSerieDrawStyle.Line, "DMIndex");
-Add(plot);
+			Add(plot);
 			IsOverlay = false;
 			_volatility = new DataSeries(this);
         }

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 
 using ValbeZa.API;
@@ -30,6 +31,8 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Blue, OutputSerieDrawStyle.Bar, "DailyClose"));
+            IsOverlay = false;
         }
 
         protected override void OnStart()
@@ -43,6 +46,11 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The first bar of a day sets the day's open, the zero line; each bar shows its close's distance from it.
+            isNewDay = ProcessingBarIndex == 0 || Bars.GetTime(ProcessingBarIndex).Date != Bars.GetTime(ProcessingBarIndex - 1).Date;
+            if (isNewDay)
+                dailyOpen = Open[0];
+            DailyClose.Set(Close[0] - dailyOpen);
         }
         #endregion
 

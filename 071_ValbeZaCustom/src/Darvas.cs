@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 
 using ValbeZa.API;
@@ -33,12 +34,16 @@ namespace ValbeZa.Custom
         /// 0 would already sit below every positive price.
         /// </summary>
         double TempLowestPrice=1000000;
+        bool buySignal;
+        bool sellSignal;
         #endregion
 
         #region Lifecycle methods
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Green, "Upper"));
+            Add(new OutputDescriptor(Color.Red, "Lower"));
         }
 
         /// <summary>
@@ -48,6 +53,26 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // A box's top is a high that NoOfBarsToWaitForBreakOut bars do not pass; its bottom then a low that as many bars
+            // do not pass. A close out of a finished box is a breakout, and the search starts again.
+            ResetBuySignal();
+            ResetSellSignal();
+            if (ProcessingBarIndex == 0)
+            {
+                ResetUpperBoundDetectionState();
+                return;
+            }
+            if (bLookingForNewUpperBound)
+                SetUpperBound(ProcessingBarIndex);
+            else if (bLookingForNewLowerBound)
+                SetLowerBound(ProcessingBarIndex);
+            else
+                DetectBreakouts();
+            if (CurrentBoundHighestPrice > 0 && !bLookingForNewUpperBound && !bLookingForNewLowerBound)
+            {
+                Upper.Set(CurrentBoundHighestPrice);
+                Lower.Set(CurrentBoundLowestPrice);
+            }
         }
 
         /// <summary>
@@ -56,6 +81,20 @@ namespace ValbeZa.Custom
         /// <param name="a"></param>
         private void SetUpperBound(int a)
         {
+            if (High[0] > TempHighestPrice)
+            {
+                TempHighestPrice = High[0];
+                CountOfBarsHighNotUpdated = 0;
+                bUpperBoundUpdatedInPreviousBar = true;
+                return;
+            }
+            bUpperBoundUpdatedInPreviousBar = false;
+            if (++CountOfBarsHighNotUpdated < NoOfBarsToWaitForBreakOut)
+                return;
+            // The high stood: it is the box's top, and the bottom is looked for from here.
+            CurrentBoundHighestPrice = TempHighestPrice;
+            bLookingForNewUpperBound = false;
+            ResetLowerBoundDetectionState();
         }
 
         /// <summary>
@@ -63,6 +102,11 @@ namespace ValbeZa.Custom
         /// </summary>
         private void ResetUpperBoundDetectionState()
         {
+            bLookingForNewUpperBound = true;
+            bLookingForNewLowerBound = false;
+            bUpperBoundUpdatedInPreviousBar = false;
+            CountOfBarsHighNotUpdated = 0;
+            TempHighestPrice = High[0];
         }
 
         /// <summary>
@@ -71,6 +115,22 @@ namespace ValbeZa.Custom
         /// <param name="a"></param>
         private void SetLowerBound(int a)
         {
+            // A high above the top spoils the box: its top is looked for again.
+            if (High[0] > CurrentBoundHighestPrice)
+            {
+                ResetUpperBoundDetectionState();
+                return;
+            }
+            if (Low[0] < TempLowestPrice)
+            {
+                TempLowestPrice = Low[0];
+                CountOfBarsLowNotUpdated = 0;
+                return;
+            }
+            if (++CountOfBarsLowNotUpdated < NoOfBarsToWaitForBreakOut)
+                return;
+            CurrentBoundLowestPrice = TempLowestPrice;
+            bLookingForNewLowerBound = false;
         }
 
         /// <summary>
@@ -78,6 +138,9 @@ namespace ValbeZa.Custom
         /// </summary>
         private void ResetLowerBoundDetectionState()
         {
+            bLookingForNewLowerBound = true;
+            CountOfBarsLowNotUpdated = 0;
+            TempLowestPrice = Low[0];
         }
 
         /// <summary>
@@ -85,6 +148,7 @@ namespace ValbeZa.Custom
         /// </summary>
         private void SetBuySignal()
         {
+            buySignal = true;
         }
 
         /// <summary>
@@ -92,6 +156,7 @@ namespace ValbeZa.Custom
         /// </summary>
         private void SetSellSignal()
         {
+            sellSignal = true;
         }
 
         /// <summary>
@@ -99,14 +164,26 @@ namespace ValbeZa.Custom
         /// </summary>
         private void DetectBreakouts()
         {
+            if (Close[0] > CurrentBoundHighestPrice)
+            {
+                SetBuySignal();
+                ResetUpperBoundDetectionState();
+            }
+            else if (Close[0] < CurrentBoundLowestPrice)
+            {
+                SetSellSignal();
+                ResetUpperBoundDetectionState();
+            }
         }
 
         private void ResetBuySignal()
         {
+            buySignal = false;
         }
 
         private void ResetSellSignal()
         {
+            sellSignal = false;
         }
 
         #endregion
@@ -119,8 +196,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public bool BuySignal
         {
-            get { return true; }
-            set { }
+            get { return buySignal; }
+            set { buySignal = value; }
         }
 
         [Browsable(false)]
@@ -134,8 +211,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public bool SellSignal
         {
-            get { return true; }
-            set { }
+            get { return sellSignal; }
+            set { sellSignal = value; }
         }
 
         [Browsable(false)]

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -26,16 +27,31 @@ namespace ValbeZa.Custom
         private double lastValue;
         private double gapOffset;
         private int smaPeriod;
+        private DataSeries adjusted;
         #endregion
 
         #region Private Methods
         protected override void OnInit()
         {
-
+            Add(new OutputDescriptor(Color.Orange, "MySMA"));
+            adjusted = new DataSeries(this);
         }
         protected override void OnCalculate()
         {
-
+            // Each session's opening gap (its first open less the last close) is added to gapOffset; the SMA runs over the
+            // closes with the gaps taken out and is shifted back by the gaps so far, so a gap does not drag the average.
+            DateTime barTime = Bars.GetTime(ProcessingBarIndex);
+            if (ProcessingBarIndex > 0 && barTime.Date != lastBarTime.Date)
+                gapOffset += Open[0] - Close[1];
+            lastBarTime = barTime;
+            adjusted.Set(Close[0] - gapOffset);
+            smaPeriod = Math.Min(SMAPeriod, ProcessingBarIndex + 1);
+            if (smaPeriod <= 0) return;
+            double sum = 0;
+            for (int i = 0; i < smaPeriod; i++)
+                sum += adjusted[i];
+            lastValue = sum / smaPeriod + gapOffset;
+            MySMA.Set(lastValue);
         }
 
 

@@ -54,6 +54,9 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Blue, "Probability"));
+            IsOverlay = false;
+            hands = new DataSeries(this);
         }
 
         #endregion
@@ -64,6 +67,14 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
+            // Of the holdings of Days bars that have ended by this bar, the share that gained (0 to 1).
+            if (Days <= 0 || ProcessingBarIndex < Days)
+                return;
+            hands.Set(Close[0] - Close[Days]);
+            if (hands[0] > 0) highnums[ProcessingBarIndex] = 1;
+            else if (hands[0] < 0) lownums[ProcessingBarIndex] = 1;
+            else midnums[ProcessingBarIndex] = 1;
+            Probability.Set((double)highnums.Count / (highnums.Count + lownums.Count + midnums.Count));
         }
 
         #region Properties

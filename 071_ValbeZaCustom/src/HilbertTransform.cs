@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 
 namespace ValbeZa.Custom
 {
-/// <summary>
+    /// <summary>
     /// Declares four output lines and a WMA period: the in-phase and quadrature parts and the cycle period.
     /// </summary>
     [Description("HilbertTransform Indicator")]
@@ -55,7 +55,7 @@ namespace ValbeZa.Custom
             Add(new OutputDescriptor(Color.GreenYellow, "CyclePeriod"));
 
 
-CalculateOnClosedBar = true;
+            CalculateOnClosedBar = true;
             IsOverlay = false;
             price = new DataSeries(this);
             smooth = new DataSeries(this);
@@ -78,7 +78,7 @@ CalculateOnClosedBar = true;
             CalculateHilbertTransform();
         }
 
-/// <summary>
+        /// <summary>
         /// Ehlers' Hilbert transform of the median price, smoothed by a WMA of WMAPeriods bars: the detrended price's
         /// in-phase and quadrature parts, and the cycle period that the homodyne discriminator measures from their
         /// bar-to-bar phase change.
@@ -171,7 +171,7 @@ CalculateOnClosedBar = true;
         #endregion
 
 
-/// <summary>
+        /// <summary>
         /// The bars of the WMA that smooths the price.
         /// </summary>
         [DisplayName("WMA Periods")]

@@ -74,8 +74,7 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-
-         
+            hands = new DataSeries(this);
         }
 
         #region OnStart
@@ -104,6 +103,20 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
+            // The gain or loss in percent of each holding of Days bars that has ended by this bar: their average (the
+            // potential), best, worst, and the share that gained (the probability).
+            if (Days <= 0 || ProcessingBarIndex < Days || Close[Days] == 0)
+                return;
+            double gain = 100 * (Close[0] - Close[Days]) / Close[Days];
+            int count = lownums.Count + highnums.Count + midnums.Count + 1;
+            if (gain > 0) highnums[ProcessingBarIndex] = 1;
+            else if (gain < 0) lownums[ProcessingBarIndex] = 1;
+            else midnums[ProcessingBarIndex] = 1;
+            localPotential += (gain - localPotential) / count;
+            localUpperRange = count == 1 ? gain : Math.Max(localUpperRange, gain);
+            localLowerRange = count == 1 ? gain : Math.Min(localLowerRange, gain);
+            localProbability = (double)highnums.Count / count;
+            hands.Set(gain);
         }
 
         #endregion

@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 
 namespace ValbeZa.Custom
 {
-/// <summary>
+    /// <summary>
     /// Declares a single output line: the cycle period that the homodyne discriminator measures.
     /// </summary>
     [Description("HomodyneDiscriminator")]
@@ -21,7 +21,7 @@ namespace ValbeZa.Custom
         {
             // Homodyne reads Outputs[0], so this must stay the first output added.
             Add(new OutputDescriptor(new Pen(Color.DarkOrange, 1), OutputSerieDrawStyle.Line, "Homodyne"));
-CalculateOnClosedBar = true;
+            CalculateOnClosedBar = true;
             IsOverlay = false;
         }
 

@@ -29,7 +29,7 @@ namespace ValbeZa.Custom
             {
                 // This Name is what the platform shows for the indicator, not the class name.
                 Caption = "6b38b_CT_PriceVolume";
-Add(new OutputDescriptor(Color.Silver, OutputSerieDrawStyle.Bar, "Price * Volume"));
+                Add(new OutputDescriptor(Color.Silver, OutputSerieDrawStyle.Bar, "Price * Volume"));
                 IsOverlay = false;
             }
             #endregion

@@ -263,19 +263,19 @@ namespace ValbeZa.Custom
 		/// <summary> Draw open line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show open")]
-		public bool ShowOpen { get; set; }
+		public bool ShowOpen { get { return LineOpen; } set { LineOpen = value; } }
 		/// <summary> Draw high line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show high")]
-		public bool ShowHigh { get; set; }
+		public bool ShowHigh { get { return LineHigh; } set { LineHigh = value; } }
 		/// <summary> Draw low line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show low")]
-		public bool ShowLow { get; set; }
+		public bool ShowLow { get { return LineLow; } set { LineLow = value; } }
 		/// <summary> Draw close line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show close")]
-		public bool ShowClose { get; set; }
+		public bool ShowClose { get { return LineClose; } set { LineClose = value; } }
 		/// <summary> EOD or Intraday Calculation </summary>
 		[Browsable(true)]
 		[DisplayName("Calculation Mode")]

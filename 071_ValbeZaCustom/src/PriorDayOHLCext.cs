@@ -58,9 +58,6 @@ namespace ValbeZa.Custom
 			IsOverlay = true;
 		}
 
-		/// <summary>
-		/// Empty, so IncludeWeekend has no effect on the calculation.
-		/// </summary>
 		protected override void OnStart()
 		{
 		}
@@ -73,11 +70,39 @@ namespace ValbeZa.Custom
 			// Without bars, there is no latest value to read.
 			if (Bars.Count < 1) return;
 
-			// Writes the latest bar's values, not the previous day's, despite the output names.
-			this.PriorClose[0] = Close[0];
-			this.PriorOpen[0] = Open[0];
-			this.PriorHigh[0] = High[0];
-			this.PriorLow[0] = Low[0];
+			// The prior day's bars stand before the first bar of this bar's day; without IncludeWeekend, weekend bars
+			// count to the Friday before them.
+			int first = DayStart(ProcessingBarIndex);
+			if (first == 0) return;
+			int priorFirst = DayStart(first - 1);
+			LastOpen = Bars.GetOpen(priorFirst);
+			LastHigh = Bars.GetHigh(priorFirst);
+			LastLow = Bars.GetLow(priorFirst);
+			for (int i = priorFirst + 1; i < first; i++)
+			{
+				LastHigh = Math.Max(LastHigh, Bars.GetHigh(i));
+				LastLow = Math.Min(LastLow, Bars.GetLow(i));
+			}
+			LastClose = Bars.GetClose(first - 1);
+			this.PriorClose[0] = LastClose;
+			this.PriorOpen[0] = LastOpen;
+			this.PriorHigh[0] = LastHigh;
+			this.PriorLow[0] = LastLow;
+		}
+
+		/// <summary>
+		/// The index of the first bar of the day of bar index.
+		/// </summary>
+		private int DayStart(int index)
+		{
+			while (index > 0 && (Bars.GetTime(index).Date == Bars.GetTime(index - 1).Date || (!IncludeWeekend && IsWeekend(Bars.GetTime(index)))))
+				index--;
+			return index;
+		}
+
+		private static bool IsWeekend(DateTime time)
+		{
+			return time.DayOfWeek == DayOfWeek.Saturday || time.DayOfWeek == DayOfWeek.Sunday;
 		}
 
 		/// <summary>Open of Prior Bar </summary>
@@ -118,19 +143,19 @@ namespace ValbeZa.Custom
 		/// <summary> Draw open line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show Open")]
-		public bool ShowOpen { get; set; }
+		public bool ShowOpen { get { return LineOpen; } set { LineOpen = value; } }
 		/// <summary> Draw high line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show High")]
-		public bool ShowHigh { get; set; }
+		public bool ShowHigh { get { return LineHigh; } set { LineHigh = value; } }
 		/// <summary> Draw low line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show Low")]
-		public bool ShowLow { get; set; }
+		public bool ShowLow { get { return LineLow; } set { LineLow = value; } }
 		/// <summary> Draw close line on Chart </summary>
 		[Browsable(true)]
 		[DisplayName("Show Close")]
-		public bool ShowClose { get; set; }
+		public bool ShowClose { get { return LineClose; } set { LineClose = value; } }
 		/// <summary> Include weekend bars </summary>
 		[Browsable(true)]
 		[Category("Parameters")]

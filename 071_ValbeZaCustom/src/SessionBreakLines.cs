@@ -132,11 +132,11 @@ namespace ValbeZa.Custom
 
 		protected override void OnCalculate()
 		{
-				for(int i = 1; i <= this.Bars.Count; i++)
+				for(int i = 1; i < this.Bars.Count; i++)
 				{			
 					
 				
-					// Loop runs from 1 to Bars.Count, so each step compares a bar with the one
+					// Loop runs from 1 to the last bar, so each step compares a bar with the one
 					// just before it, and a break is counted wherever the calendar day differs
 					// between the two.
 					DateTime CurTime = this.Bars.GetTime(i);

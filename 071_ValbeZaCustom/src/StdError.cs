@@ -34,7 +34,7 @@ namespace ValbeZa.Custom
 	     {
              Add(new OutputDescriptor(Color.Orange, "Middle"));
              Add(new OutputDescriptor(Color.Blue, "Lower"));
-Add(new OutputDescriptor(Color.Blue, "Upper"));
+			Add(new OutputDescriptor(Color.Blue, "Upper"));
 			regression = new DataSeries(this);
 			standardError = new DataSeries(this);
     	 }

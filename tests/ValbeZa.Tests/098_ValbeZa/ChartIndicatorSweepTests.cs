@@ -52,7 +52,8 @@ namespace ValbeZa.Tests.ChartManager
 "StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
 "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
-                "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator", "DM", "DonchianChannel", "KeltnerChannel" })
+                "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator","DM", "DonchianChannel", "KeltnerChannel", "BarsSerie",
+                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
