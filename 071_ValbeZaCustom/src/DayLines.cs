@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.API;
@@ -66,6 +67,15 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            ds_PriorHigh = new DataSeries(this);
+            ds_PriorLow = new DataSeries(this);
+            ds_PriorClose = new DataSeries(this);
+            ds_TodaysOpen = new DataSeries(this);
+            // A line is drawn only where it is to be shown.
+            if (ShowYesterdaysHigh) Add(new OutputDescriptor(Color.Green, "PriorHigh"));
+            if (ShowYesterdaysLow) Add(new OutputDescriptor(Color.Red, "PriorLow"));
+            if (ShowYesterdaysClose) Add(new OutputDescriptor(Color.Blue, "PriorClose"));
+            if (ShowTodaysOpen) Add(new OutputDescriptor(Color.Orange, "TodaysOpen"));
         }
 
         protected override void OnStart()
@@ -78,6 +88,7 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            PerformMyDayLines();
         }
 
         /// <summary>
@@ -85,22 +96,58 @@ namespace ValbeZa.Custom
         /// </summary>
         public void PerformMyDayLines()
         {
+            // At the first bar of a day, the day before becomes yesterday and this bar's open today's open; the
+            // running high, low and close of the day are kept in the 2DaysAgo fields until the day ends.
+            barTime = Bars.GetTime(ProcessingBarIndex);
+            if (ProcessingBarIndex == 0 || barTime.Date != m_CurrentBar.Date)
+            {
+                if (ProcessingBarIndex > 0)
+                {
+                    m_yesterdaysHigh = m_2DaysAgoHigh;
+                    m_yesterdaysLow = m_2DaysAgoLow;
+                    m_yesterdaysClose = m_2DaysAgoClose;
+                    m_DaysBackLimit++;
+                }
+                m_bFirst = ProcessingBarIndex == 0;
+                m_CurrentBar = barTime;
+                m_todaysOpen = Open[0];
+                m_2DaysAgoHigh = High[0];
+                m_2DaysAgoLow = Low[0];
+            }
+            m_2DaysAgoHigh = Math.Max(m_2DaysAgoHigh, High[0]);
+            m_2DaysAgoLow = Math.Min(m_2DaysAgoLow, Low[0]);
+            m_2DaysAgoClose = Close[0];
+            SetTodaysOpen(m_todaysOpen);
+            // Yesterday is known from the second day on.
+            if (m_DaysBackLimit == 0)
+                return;
+            SetYesterdaysHigh(m_yesterdaysHigh);
+            SetYesterdaysLow(m_yesterdaysLow);
+            SetYesterdaysClose(m_yesterdaysClose);
         }
 
         private void SetYesterdaysHigh(double a)
         {
+            ds_PriorHigh.Set(a);
+            SetOutput(0, ShowYesterdaysHigh, a);
         }
 
         private void SetYesterdaysLow(double a)
         {
+            ds_PriorLow.Set(a);
+            SetOutput(1, ShowYesterdaysLow, a);
         }
 
         private void SetYesterdaysClose(double a)
         {
+            ds_PriorClose.Set(a);
+            SetOutput(2, ShowYesterdaysClose, a);
         }
 
         private void SetTodaysOpen(double a)
         {
+            ds_TodaysOpen.Set(a);
+            SetOutput(3, ShowTodaysOpen, a);
         }
 
         /// <summary>
@@ -110,7 +157,22 @@ namespace ValbeZa.Custom
         /// <returns>price value</returns>
         public double GetTodaysOpen(int barsAgo)
         {
-            return 0;
+            return ds_TodaysOpen[barsAgo];
+        }
+
+        /// <summary>
+        /// Sets the line of the shown value of the given place (yesterday's high, low, close, today's open):
+        /// only the shown values have outputs, in that order.
+        /// </summary>
+        private void SetOutput(int place, bool shown, double value)
+        {
+            if (!shown)
+                return;
+            bool[] shows = { ShowYesterdaysHigh, ShowYesterdaysLow, ShowYesterdaysClose, ShowTodaysOpen };
+            int index = 0;
+            for (int i = 0; i < place; i++)
+                if (shows[i]) index++;
+            Outputs[index].Set(value);
         }
 
         /// <summary>
@@ -120,7 +182,7 @@ namespace ValbeZa.Custom
         /// <returns>price value</returns>
         public double GetPriorHigh(int barsAgo)
         {
-            return 0;
+            return ds_PriorHigh[barsAgo];
         }
 
         /// <summary>
@@ -130,7 +192,7 @@ namespace ValbeZa.Custom
         /// <returns>price value</returns>
         public double GetPriorLow(int barsAgo)
         {
-            return 0;
+            return ds_PriorLow[barsAgo];
         }
 
         /// <summary>
@@ -140,7 +202,7 @@ namespace ValbeZa.Custom
         /// <returns>price value</returns>
         public double GetPriorClose(int barsAgo)
         {
-            return 0;
+            return ds_PriorClose[barsAgo];
         }
         #endregion
 

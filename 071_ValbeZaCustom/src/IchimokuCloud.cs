@@ -36,7 +36,22 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
-
+            // Tenkan sen and kijun sen: the middle of the range of the last PeriodFast and PeriodMedium bars. The chikou
+            // span is the close, PeriodMedium bars back; the senkou spans (the middle of the two lines, and the middle of
+            // the PeriodSlow range) stand PeriodMedium bars ahead, so the predictors hold them as of this bar.
+            double tenkan = MiddleOfRange(PeriodFast), kijun = MiddleOfRange(PeriodMedium);
+            TenkanSen.Set(tenkan);
+            KijunSen.Set(kijun);
+            senkouSpanAPredictor.Set((tenkan + kijun) / 2);
+            senkouSpanBPredictor.Set(MiddleOfRange(PeriodSlow));
+            if (ProcessingBarIndex >= PeriodMedium)
+            {
+                ChikouSpan.Set(PeriodMedium, Close[0]);
+                SenkouSpanA.Set(senkouSpanAPredictor[PeriodMedium]);
+                SenkouSpanB.Set(senkouSpanBPredictor[PeriodMedium]);
+                cloudTop.Set(Math.Max(SenkouSpanA[0], SenkouSpanB[0]));
+                cloudBottom.Set(Math.Min(SenkouSpanA[0], SenkouSpanB[0]));
+            }
         }
 
         /// <summary>
@@ -126,8 +141,21 @@ namespace ValbeZa.Custom
                 pointBaselineTwo = currentPointBase;
             }
         }
+        /// <summary>
+        /// The middle of the highest high and the lowest low of the last period bars.
+        /// </summary>
+        private double MiddleOfRange(int period)
+        {
+            int count = Math.Max(1, Math.Min(period, ProcessingBarIndex + 1));
+            double high = High[0], low = Low[0];
+            for (int i = 1; i < count; i++)
+            {
+                high = Math.Max(high, High[i]);
+                low = Math.Min(low, Low[i]);
+            }
+            return (high + low) / 2;
+        }
         #endregion
-
         #region Overrides
 
         /// <summary>
@@ -143,9 +171,9 @@ namespace ValbeZa.Custom
 
         #region Fields
 
-        private int periodFast;
-        private int periodMedium;
-        private int periodSlow;
+        private int periodFast = 9;
+        private int periodMedium = 26;
+        private int periodSlow = 52;
         private bool showTenkanSen;
         private bool showKijunSen;
         private bool showChikouSpan;

@@ -53,7 +53,7 @@ namespace ValbeZa.Tests.ChartManager
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
 "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
                 "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator","DM", "DonchianChannel", "KeltnerChannel", "BarsSerie",
-                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability" })
+                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
