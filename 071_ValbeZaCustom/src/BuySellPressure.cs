@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -50,10 +51,42 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Green, "BuyPressure"));
+            Add(new OutputDescriptor(Color.Red, "SellPressure"));
+            IsOverlay = false;
+            _buySeries = new DataSeries(this);
+            _sellSeries = new DataSeries(this);
+        }
+
+        /// <summary>
+        /// A trade at or above the ask is a buy, at or below the bid a sell; inside trades are not counted.
+        /// </summary>
+        protected override void OnLevel1(Level1Args e)
+        {
+            if (e.MarketDataType != MarketDataType.Last || _buySeries == null)
+                return;
+            if (e.AskPrice > 0 && e.Price >= e.AskPrice)
+                _buySeries.Set(_buySeries[0] + e.Volume);
+            else if (e.BidPrice > 0 && e.Price <= e.BidPrice)
+                _sellSeries.Set(_sellSeries[0] + e.Volume);
         }
 
         protected override void OnCalculate()
         {
+            // A new bar starts its own counts; the pressure is each side's share in percent of the bar's classified volume.
+            if (ProcessingBarIndex != _lastBar || Bars.GetTime(ProcessingBarIndex) != _currentBarTime)
+            {
+                _lastBar = ProcessingBarIndex;
+                _currentBarTime = Bars.GetTime(ProcessingBarIndex);
+                _buySeries.Set(0);
+                _sellSeries.Set(0);
+            }
+            double total = _buySeries[0] + _sellSeries[0];
+            if (total == 0)
+                return;
+            _lastValue = 100 * _buySeries[0] / total;
+            BuyPressure.Set(_lastValue);
+            SellPressure.Set(100 - _lastValue);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -45,10 +46,36 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(Color.Red, OutputSerieDrawStyle.Bar, "SellVolume"));
+            Add(new OutputDescriptor(Color.Green, OutputSerieDrawStyle.Bar, "BuyVolume"));
+            IsOverlay = false;
+        }
+
+        /// <summary>
+        /// A trade at or above the ask is a buy, at or below the bid a sell, counted to the last bar.
+        /// </summary>
+        protected override void OnLevel1(Level1Args e)
+        {
+            if (e.MarketDataType != MarketDataType.Last || _buyvol.Count == 0)
+                return;
+            if (e.AskPrice > 0 && e.Price >= e.AskPrice)
+                _buyvol[_buyvol.Count - 1] += e.Volume;
+            else if (e.BidPrice > 0 && e.Price <= e.BidPrice)
+                _sellvol[_sellvol.Count - 1] += e.Volume;
         }
 
         protected override void OnCalculate()
         {
+            // Each bar shows the volume traded at or above the ask (buys) and at or below the bid (sells) while it ran.
+            while (_buyvol.Count <= ProcessingBarIndex)
+            {
+                _buyvol.Add(0);
+                _sellvol.Add(0);
+            }
+            if (_buyvol[ProcessingBarIndex] + _sellvol[ProcessingBarIndex] == 0)
+                return;
+            BuyVolume.Set(_buyvol[ProcessingBarIndex]);
+            SellVolume.Set(_sellvol[ProcessingBarIndex]);
         }
 
         #endregion

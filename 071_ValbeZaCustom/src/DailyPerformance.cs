@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -43,21 +44,73 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(this.TextColor, "Performance"));
+            IsOverlay = false;
         }
 
         protected override void OnBarsRequirements()
         {
         }
 
-        protected override void OnCalculate() { }
+        /// <summary>
+        /// The close against the reference: the open of the day DaysAgo days before this bar's day, or the close of
+        /// the day before that one; in points, ticks, percent or the instrument's currency.
+        /// </summary>
+        protected override void OnCalculate()
+        {
+            int dayStart = ProcessingBarIndex;
+            for (int days = 0; ; days++)
+            {
+                while (dayStart > 0 && Bars.GetTime(dayStart).Date == Bars.GetTime(dayStart - 1).Date)
+                    dayStart--;
+                if (days == DaysAgo || dayStart == 0)
+                    break;
+                dayStart--;
+            }
+            double reference;
+            if (Reference == DailyPerformanceReference.Open)
+                reference = Bars.GetOpen(dayStart);
+            else if (dayStart > 0)
+                reference = Bars.GetClose(dayStart - 1);
+            else
+                return;
+            double points = Close[0] - reference;
+            switch (Mode)
+            {
+                case DailyPerformanceCalculationMode.Ticks:
+                    if (Bars.Instrument == null || Bars.Instrument.TickSize <= 0) return;
+                    Outputs[0].Set(Math.Round(points / Bars.Instrument.TickSize));
+                    break;
+                case DailyPerformanceCalculationMode.Percent:
+                    if (reference == 0) return;
+                    Outputs[0].Set(100 * points / reference);
+                    break;
+                case DailyPerformanceCalculationMode.Currency:
+                    if (Bars.Instrument == null) return;
+                    Outputs[0].Set(points * Bars.Instrument.PointValue);
+                    break;
+                default:
+                    Outputs[0].Set(points);
+                    break;
+            }
+        }
 
         protected override void OnDispose()
         {
+            if (this.font != null)
+                this.font.Dispose();
         }
 
         protected override string FormatPrice4Marker(double price, double max, double min)
         {
-            return null;
+            // The marker shows the value with its unit.
+            strBuilder.Clear();
+            strBuilder.Append(Mode == DailyPerformanceCalculationMode.Ticks ? price.ToString("0") : price.ToString("0.00"));
+            if (Mode == DailyPerformanceCalculationMode.Percent)
+                strBuilder.Append(" %");
+            else if (Mode == DailyPerformanceCalculationMode.Ticks)
+                strBuilder.Append(" ticks");
+            return strBuilder.ToString();
         }
 
         #region Properties
@@ -73,6 +126,7 @@ namespace ValbeZa.Custom
             }
             set
             {
+                this.reference = value;
             }
         }
 
@@ -87,6 +141,7 @@ namespace ValbeZa.Custom
             }
             set
             {
+                this.mode = value;
             }
         }
 
@@ -97,10 +152,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return this.daysAgo;
             }
             set
             {
+                this.daysAgo = value;
             }
         }
 
@@ -114,10 +170,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return true;
+                return this.show;
             }
             set
             {
+                this.show = value;
             }
         }
 
@@ -132,10 +189,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return null;
+                return SerializableFont.ToString(this.TextFont);
             }
             set
             {
+                this.font = SerializableFont.FromString(value);
             }
         }
 
@@ -146,10 +204,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return null;
+                return this.font ?? NORMAL_FONT;
             }
             set
             {
+                this.font = value;
             }
         }
 
@@ -161,10 +220,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return null;
+                return SerializableColor.ToString(this.TextColor);
             }
             set
             {
+                this.color = SerializableColor.FromString(value);
             }
         }
 
@@ -175,11 +235,12 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return Color.Empty;
+                return this.color ?? this.getDefaultColor();
             }
 
             set
             {
+                this.color = value;
             }
         }
 

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -49,9 +50,34 @@ namespace ValbeZa.Custom
         {
         }
 
+        /// <summary>
+        ///     The lines are drawn once, with the last bar.
+        /// </summary>
+        protected override void OnCalculate()
+        {
+            if (expiries == null || ProcessingBarIndex < Bars.Count - 1)
+                return;
+            foreach (DateTime expiry in expiries)
+                AddChartVerticalLine("Expiry" + expiry.Ticks, expiry, LineColor, DashStyle.Dash, 1);
+        }
+
         protected override void OnStart()
         {
-            
+            // The chart instrument's future expiries and, when asked, those of its options, from its first bar on (or
+            // from now, without the outdated ones); the first ExpiryCount of them.
+            IInstrument instrument = Bars == null ? null : Bars.Instrument;
+            if (instrument == null)
+            {
+                expiries = Enumerable.Empty<DateTime>();
+                return;
+            }
+            DateTime from = IgnoreOutdated || Bars.Count == 0 ? DateTime.Now : Bars.GetTime(0);
+            List<DateTime> found = new List<DateTime>();
+            for (FutureExpiry expiry = instrument.GetNextExpiry(from); expiry != null && found.Count < ExpiryCount; expiry = instrument.GetNextExpiry(expiry.Expiry))
+                found.Add(expiry.Expiry);
+            if (ShowOptionExpiries && Core != null && Core.InstrumentManager != null)
+                found.AddRange((Core.InstrumentManager.GetOptions(instrument.Id) ?? Enumerable.Empty<IInstrument>()).Select(o => o.Expiry).Where(e => e > from));
+            expiries = found.Distinct().OrderBy(e => e).Take(ExpiryCount).ToList();
         }
 
         #endregion

@@ -53,7 +53,7 @@ namespace ValbeZa.Tests.ChartManager
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
 "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
                 "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator","DM", "DonchianChannel", "KeltnerChannel", "BarsSerie",
-                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud" })
+                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud", "DailyPerformance" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
