@@ -41,6 +41,41 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// On bars that rise by 2 a day (high close + 1, low close - 2) the filled indicators give their textbook values.
+        /// </summary>
+        [Fact]
+        public void FilledIndicatorsGiveTheirTextbookValuesOnRisingBars()
+        {
+            IChart chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var stdDev = new StdDev { Period = 5 };
+                var bollinger = new Bollinger { NumStdDev = 2, Period = 5 };
+                var cci = new CCI { Period = 5 };
+                var aroon = new Aroon { Period = 5 };
+                var dema = new DEMA { Period = 5 };
+                var adl = new ADL();
+                var donchian = new DonchianChannel { Period = 5, Mode = DonchianChannelMode.OnHighLow };
+                foreach (var indicator in new IndicatorBase[] { stdDev, bollinger, cci, aroon, dema, adl, donchian })
+                    chart.AddIndicator(indicator);
+                // Closes 150 ... 158 around their mean 154: the population deviation is the root of 8.
+                Assert.Equal(Math.Sqrt(8), stdDev.Outputs[0].GetByIndex(29), 6);
+                Assert.Equal(154, bollinger.Middle.GetByIndex(29), 6);
+                Assert.Equal(4 * Math.Sqrt(8), bollinger.Upper.GetByIndex(29) - bollinger.Lower.GetByIndex(29), 6);
+                // The typical price stands 4 over its 5-bar mean, whose mean deviation is 2.4.
+                Assert.Equal(4 / (0.015 * 2.4), cci.Outputs[0].GetByIndex(29), 6);
+                Assert.Equal(100, aroon.Up.GetByIndex(29), 6);
+                Assert.Equal(0, aroon.Down.GetByIndex(29), 6);
+                // The double EMA follows a straight line without lag.
+                Assert.Equal(158, dema.Outputs[0].GetByIndex(29), 1);
+                // Each bar closes a third of its range over the middle: a third of its volume (100) is added.
+                Assert.Equal(1000, adl.AD.GetByIndex(29), 6);
+                Assert.Equal(159, donchian.Upper.GetByIndex(29), 6);
+                Assert.Equal(148, donchian.Lower.GetByIndex(29), 6);
+            }
+        }
+
+        /// <summary>
         /// The indicators of the chart's indicator dialog that compute: each, added with its periods set, has values.
         /// </summary>
         [Fact]
