@@ -56,7 +56,9 @@ namespace ValbeZa.Tests.ChartManager
                 var dema = new DEMA { Period = 5 };
                 var adl = new ADL();
                 var donchian = new DonchianChannel { Period = 5, Mode = DonchianChannelMode.OnHighLow };
-                foreach (var indicator in new IndicatorBase[] { stdDev, bollinger, cci, aroon, dema, adl, donchian })
+                var dmi = new DMI { Period = 5 };
+                var dayLines = new DayLines { ShowYesterdaysHigh = true };
+                foreach (var indicator in new IndicatorBase[] { stdDev, bollinger, cci, aroon, dema, adl, donchian, dmi, dayLines })
                     chart.AddIndicator(indicator);
                 // Closes 150 ... 158 around their mean 154: the population deviation is the root of 8.
                 Assert.Equal(Math.Sqrt(8), stdDev.Outputs[0].GetByIndex(29), 6);
@@ -72,6 +74,11 @@ namespace ValbeZa.Tests.ChartManager
                 Assert.Equal(1000, adl.AD.GetByIndex(29), 6);
                 Assert.Equal(159, donchian.Upper.GetByIndex(29), 6);
                 Assert.Equal(148, donchian.Lower.GetByIndex(29), 6);
+                // The input only rises: all directional movement is up.
+                Assert.Equal(100, dmi.Outputs[0].GetByIndex(29), 6);
+                Assert.Equal(0, dmi.Outputs[1].GetByIndex(29), 6);
+                // Each bar is a day of its own: yesterday's high is the last bar's.
+                Assert.Equal(157, dayLines.PriorHigh.GetByIndex(29), 6);
             }
         }
 
