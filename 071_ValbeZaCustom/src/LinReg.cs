@@ -13,11 +13,9 @@ namespace ValbeZa.Custom
     [Description("Linear Regression is used to determine trends. Here, the prices are set as dependent variables, and time is set as an independent variable. Using the method for determination of the smallest square, a straight line is placed through the price movements in such a way that the distance between the prices and the line deviates as little as possible. Using this method also establishes a trend between two points in time. The regression line can be found in the middle of the price channel, and the indicator provides the end values of multiple linear regression trend lines. Each point along this indicator is therefore an end value of a linear regression trend line. What results is quite similar to a smoothing average, with the difference that the regression line exhibits less lag.")]
     public class LinReg : Indicator
     {
-        /// <summary>
-        /// Plots and a default Period must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "LinReg"));
         }
 
     #region Methods
@@ -28,6 +26,18 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            if (Period <= 0)
+                return;
+            // x runs 0 … n - 1 from the oldest bar to this one.
+            int n = System.Math.Min(Period, ProcessingBarIndex + 1);
+            double sumX = n * (n - 1) / 2.0, sumX2 = (n - 1) * n * (2.0 * n - 1) / 6, sumY = 0, sumXY = 0;
+            for (int barsAgo = 0; barsAgo < n; barsAgo++)
+            {
+                sumY += InSeries[barsAgo];
+                sumXY += (n - 1 - barsAgo) * InSeries[barsAgo];
+            }
+            double slope = n == 1 ? 0 : (n * sumXY - sumX * sumY) / (n * sumX2 - sumX * sumX);
+            OutSeries.Set((sumY - slope * sumX) / n + slope * (n - 1));
         }
 
     #endregion

@@ -8,7 +8,7 @@ using ValbeZa.Helper;
 namespace ValbeZa.Custom
 {
     /// <summary>
-    /// Exposes a bar-count setting but calculates nothing.
+    /// The highest value of the input over the last Period bars.
     /// </summary>
     [Description("Shows the Max value out of a dataseries")]
     public class MAX : Indicator
@@ -19,23 +19,24 @@ namespace ValbeZa.Custom
         [InputParameter]
         public int Period
         {
-            get
-            {
-                // Always 0, not the default of 3 held in period; set values are discarded.
-                return 0;
-            }
-            set
-            {
-            }
+            get { return period; }
+            set { period = value; }
         }
 
         #endregion
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "MAX"));
         }
 
         protected override void OnCalculate()
         {
+            if (period <= 0)
+                return;
+            double max = InSeries[0];
+            for (int barsAgo = 1; barsAgo < System.Math.Min(period, ProcessingBarIndex + 1); barsAgo++)
+                max = System.Math.Max(max, InSeries[barsAgo]);
+            OutSeries.Set(max);
         }
 
         [XmlIgnore]

@@ -31,6 +31,10 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            positiveFlow = new DataSeries(this);
+            negativeFlow = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "MFI"));
         }
 
 		#endregion
@@ -42,6 +46,20 @@ namespace ValbeZa.Custom
 		///</summary>
         protected override void OnCalculate()
         {
+            // The money flow (typical price × volume) counts as positive when the typical price rises, as negative
+            // when it falls; MFI = 100 - 100 / (1 + positive / negative) over the last Period bars.
+            double flow = Typical[0] * Volume[0];
+            positiveFlow.Set(ProcessingBarIndex > 0 && Typical[0] > Typical[1] ? flow : 0);
+            negativeFlow.Set(ProcessingBarIndex > 0 && Typical[0] < Typical[1] ? flow : 0);
+            if (period <= 0 || ProcessingBarIndex < period)
+                return;
+            double positive = 0, negative = 0;
+            for (int barsAgo = 0; barsAgo < period; barsAgo++)
+            {
+                positive += positiveFlow[barsAgo];
+                negative += negativeFlow[barsAgo];
+            }
+            OutSeries.Set(negative == 0 ? 100 : 100 - 100 / (1 + positive / negative));
         }
 		#endregion
 

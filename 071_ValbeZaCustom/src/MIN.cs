@@ -25,6 +25,7 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "MIN"));
         }
 
 		#endregion
@@ -36,6 +37,12 @@ namespace ValbeZa.Custom
 		///</summary>
         protected override void OnCalculate()
         {
+            if (period <= 0)
+                return;
+            double min = InSeries[0];
+            for (int barsAgo = 1; barsAgo < System.Math.Min(period, ProcessingBarIndex + 1); barsAgo++)
+                min = System.Math.Min(min, InSeries[barsAgo]);
+            OutSeries.Set(min);
         }
 		#endregion
 

@@ -26,6 +26,8 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Teal, "Momentum"));
         }
 
 		#endregion
@@ -37,6 +39,8 @@ namespace ValbeZa.Custom
 		///</summary>
         protected override void OnCalculate()
         {
+            // The change against the value Period bars back (against the first bar while fewer stand).
+            OutSeries.Set(InSeries[0] - InSeries[System.Math.Min(period, ProcessingBarIndex)]);
         }
 		#endregion
 

@@ -19,6 +19,8 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "OBV"));
         }
 		#endregion
 
@@ -28,6 +30,15 @@ namespace ValbeZa.Custom
         ///</summary>
         protected override void OnCalculate()
         {
+            // The volume is added on a close above the last, taken off on one below it.
+            if (ProcessingBarIndex == 0)
+                OutSeries.Set(0);
+            else if (Close[0] > Close[1])
+                OutSeries.Set(OutSeries[1] + Volume[0]);
+            else if (Close[0] < Close[1])
+                OutSeries.Set(OutSeries[1] - Volume[0]);
+            else
+                OutSeries.Set(OutSeries[1]);
         }
         #endregion
     }

@@ -37,6 +37,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "SUM"));
         }
 
         /// <summary>
@@ -44,6 +46,14 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The sum takes a value once Period bars stand.
+            _indicatorStartOffset = Period - 1;
+            if (Period <= 0 || ProcessingBarIndex < _indicatorStartOffset)
+                return;
+            double sum = 0;
+            for (int barsAgo = 0; barsAgo < Period; barsAgo++)
+                sum += InSeries[barsAgo];
+            OutSeries.Set(sum);
         }
         
     }

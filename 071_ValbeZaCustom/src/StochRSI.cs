@@ -77,12 +77,26 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "StochRSI"));
         }
 
+        /// <summary>
+        /// Where the RSI stands in its range of the last Period bars, 0 … 1 (0.5 while the range is flat).
+        /// </summary>
         protected override void OnCalculate()
         {
-        
-
+            if (Period <= 0)
+                return;
+            RSI rsi = RSI(InSeries, Period, 0);
+            start = System.Math.Min(Period, ProcessingBarIndex + 1);
+            double high = rsi[0], low = rsi[0];
+            for (int barsAgo = 1; barsAgo < start; barsAgo++)
+            {
+                high = System.Math.Max(high, rsi[barsAgo]);
+                low = System.Math.Min(low, rsi[barsAgo]);
+            }
+            OutSeries.Set(high == low ? 0.5 : (rsi[0] - low) / (high - low));
         }
     }
 }

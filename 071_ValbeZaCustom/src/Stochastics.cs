@@ -105,10 +105,30 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            stoch = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "D"));
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "K"));
         }
 
+        /// <summary>
+        /// The fast %K (where the close stands in the PeriodK bars' range, 0 … 100) is averaged over Smooth bars to %K,
+        /// and %K over PeriodD bars to %D.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (PeriodK <= 0 || Smooth <= 0 || PeriodD <= 0)
+                return;
+            stoch.Set(StochasticsFast(InSeries, PeriodD, PeriodK).K[0]);
+            double k = 0, d = 0;
+            int count = System.Math.Min(Smooth, ProcessingBarIndex + 1);
+            for (int barsAgo = 0; barsAgo < count; barsAgo++)
+                k += stoch[barsAgo];
+            K.Set(k / count);
+            count = System.Math.Min(PeriodD, ProcessingBarIndex + 1);
+            for (int barsAgo = 0; barsAgo < count; barsAgo++)
+                d += K[barsAgo];
+            D.Set(d / count);
         }
 
         /// <summary>

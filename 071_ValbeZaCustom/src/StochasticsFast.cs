@@ -97,10 +97,25 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "D"));
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "K"));
         }
 
+        /// <summary>
+        /// %K: where the close stands in the PeriodK bars' range (0 … 100); %D: %K averaged over PeriodD bars.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (PeriodK <= 0 || PeriodD <= 0)
+                return;
+            double high = MAX(High, PeriodK)[0], low = MIN(Low, PeriodK)[0];
+            K.Set(high - low == 0 ? 50 : 100 * (Close[0] - low) / (high - low));
+            double d = 0;
+            int count = System.Math.Min(PeriodD, ProcessingBarIndex + 1);
+            for (int barsAgo = 0; barsAgo < count; barsAgo++)
+                d += K[barsAgo];
+            D.Set(d / count);
         }
 
         /// <summary>

@@ -16,12 +16,18 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
-
+            tema_EMA = new DataSeries(this);
+            tema_EMAofEMA = new DataSeries(this);
+            tema_EMAofEMAofEMA = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "TEMA"));
         }
 
         protected override void OnCalculate()
         {
-
+            tema_EMA.Set(EMA(InSeries, _period)[0]);
+            tema_EMAofEMA.Set(EMA(tema_EMA, _period)[0]);
+            tema_EMAofEMAofEMA.Set(EMA(tema_EMAofEMA, _period)[0]);
+            OutSeries.Set(3 * tema_EMA[0] - 3 * tema_EMAofEMA[0] + tema_EMAofEMAofEMA[0]);
         }
 
         #region <Properties>
@@ -30,8 +36,8 @@ namespace ValbeZa.Custom
         [Description("Count of historical Bars")]
         public int Period
         {
-            get { return 0; }
-            set { }
+            get { return _period; }
+            set { _period = value; }
         }
         /// <summary>
         /// Backing field for Period.

@@ -22,12 +22,17 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "TMA"));
         }
 
         protected override void OnCalculate()
         {
-
+            // The SMA over (Period + 1) / 2 bars of the SMA over Period / 2 + 1 bars (for Period 7: of length 4 and 4).
+            _firstPeriod = _period / 2 + 1;
+            _secondPeriod = (_period + 1) / 2;
+            if (_period <= 0 || ProcessingBarIndex < _firstPeriod + _secondPeriod - 2)
+                return;
+            OutSeries.Set(SMA(SMA(InSeries, _firstPeriod), _secondPeriod)[0]);
         }
 
         #region Properties
@@ -36,8 +41,8 @@ namespace ValbeZa.Custom
         [Description("Count of historical Bars")]
         public int Period
         {
-            get { return 0; }
-            set { }
+            get { return _period; }
+            set { _period = value; }
         }
 
         [Browsable(false)]

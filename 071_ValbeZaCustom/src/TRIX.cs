@@ -23,9 +23,20 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "Default"));
+            Add(new OutputDescriptor(System.Drawing.Color.DarkViolet, "Signal"));
         }
+        /// <summary>
+        /// The one-bar change of the triple EMA of the input, in percent; the signal is its EMA over SignalPeriod.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (ProcessingBarIndex == 0)
+                return;
+            EMA tripleEma = EMA(EMA(EMA(InSeries, Period), Period), Period);
+            Default.Set(100 * (tripleEma[0] - tripleEma[1]) / tripleEma[1]);
+            Signal.Set(EMA(Default, SignalPeriod)[0]);
         }
 
         #region Properties

@@ -28,10 +28,27 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            _fastEma = new DataSeries(this);
+            _fastAbsEma = new DataSeries(this);
+            _slowEma = new DataSeries(this);
+            _slowAbsEma = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "TSI"));
         }
 
         protected override void OnCalculate()
         {
+            // The one-bar change and its size, each smoothed by an EMA over Slow and that by one over Fast:
+            // TSI = 100 × smoothed change / smoothed size.
+            double change = ProcessingBarIndex == 0 ? 0 : InSeries[0] - InSeries[1];
+            double slowK = 2.0 / (Slow + 1), fastK = 2.0 / (Fast + 1);
+            bool first = ProcessingBarIndex == 0;
+            _slowEma.Set(first ? change : slowK * change + (1 - slowK) * _slowEma[1]);
+            _slowAbsEma.Set(first ? System.Math.Abs(change) : slowK * System.Math.Abs(change) + (1 - slowK) * _slowAbsEma[1]);
+            _fastEma.Set(first ? _slowEma[0] : fastK * _slowEma[0] + (1 - fastK) * _fastEma[1]);
+            _fastAbsEma.Set(first ? _slowAbsEma[0] : fastK * _slowAbsEma[0] + (1 - fastK) * _fastAbsEma[1]);
+            if (_fastAbsEma[0] != 0)
+                OutSeries.Set(100 * _fastEma[0] / _fastAbsEma[0]);
         }
 
         #region Properties

@@ -40,10 +40,35 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            _buyingPressure = new DataSeries(this);
+            _trueRange = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "UltimateOscillator"));
         }
 
         protected override void OnCalculate()
         {
+            // Buying pressure is the close over the lower of low and last close, the true range the span from that
+            // to the higher of high and last close; the three averages (pressure sum / range sum over Fast,
+            // Intermediate and Slow bars) weigh 4 : 2 : 1.
+            double priorClose = ProcessingBarIndex == 0 ? Close[0] : Close[1];
+            _buyingPressure.Set(Close[0] - System.Math.Min(Low[0], priorClose));
+            _trueRange.Set(System.Math.Max(High[0], priorClose) - System.Math.Min(Low[0], priorClose));
+            int slowest = System.Math.Max(_Fast, System.Math.Max(_Intermediate, _Slow));
+            if (_Fast <= 0 || _Intermediate <= 0 || _Slow <= 0 || ProcessingBarIndex < slowest - 1)
+                return;
+            double[] pressure = new double[3], range = new double[3];
+            int[] periods = { _Fast, _Intermediate, _Slow };
+            for (int barsAgo = 0; barsAgo < slowest; barsAgo++)
+                for (int i = 0; i < 3; i++)
+                    if (barsAgo < periods[i])
+                    {
+                        pressure[i] += _buyingPressure[barsAgo];
+                        range[i] += _trueRange[barsAgo];
+                    }
+            if (range[2] == 0 || range[1] == 0 || range[0] == 0)
+                return;
+            OutSeries.Set(100 * (4 * pressure[0] / range[0] + 2 * pressure[1] / range[1] + pressure[2] / range[2]) / 7);
         }
 
         #region Properties

@@ -30,10 +30,13 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(new System.Drawing.Pen(System.Drawing.Color.Blue, 2), OutputSerieDrawStyle.Bar, "VOL"));
         }
 
         protected override void OnCalculate()
         {
+            OutSeries.Set(Volume[0]);
         }
    }
 }

@@ -11,10 +11,22 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "VWMA"));
         }
 
         protected override void OnCalculate()
         {
+            // The input's values over the last Period bars, each weighed by its bar's volume.
+            if (Period <= 0)
+                return;
+            double weighted = 0, volume = 0;
+            for (int barsAgo = 0; barsAgo < System.Math.Min(Period, ProcessingBarIndex + 1); barsAgo++)
+            {
+                weighted += InSeries[barsAgo] * Volume[barsAgo];
+                volume += Volume[barsAgo];
+            }
+            if (volume != 0)
+                OutSeries.Set(weighted / volume);
         }
 
         [InputParameter]

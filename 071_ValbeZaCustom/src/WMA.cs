@@ -18,12 +18,26 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "WMA"));
 		}
 
 
+        /// <summary>
+        /// Weights the last Period values 1 … Period, the newest the heaviest; the first bars use the bars there are.
+        /// </summary>
         protected override void OnCalculate()
         {
-           
+            if (Period <= 0)
+                return;
+            _divider = 0;
+            _startValue = 0;
+            int count = System.Math.Min(Period, ProcessingBarIndex + 1);
+            for (_index = 0; _index < count; _index++)
+            {
+                _divider += count - _index;
+                _startValue += (count - _index) * InSeries[_index];
+            }
+            OutSeries.Set(_startValue / _divider);
 		}
 
 		[InputParameter]

@@ -11,9 +11,19 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "Williams %R"));
         }
+
+        /// <summary>
+        /// -100 × (highest high − close) / (highest high − lowest low) over the last Period bars.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (Period <= 0)
+                return;
+            double high = MAX(High, Period)[0], low = MIN(Low, Period)[0];
+            OutSeries.Set(high - low == 0 ? -50 : -100 * (high - Close[0]) / (high - low));
         }
 
         [InputParameter]

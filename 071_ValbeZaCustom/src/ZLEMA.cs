@@ -20,13 +20,23 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-		}
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "ZLEMA"));
+        }
 
 
         protected override void OnCalculate()
-		{
-           
-		}
+        {
+            // An EMA of the input plus its change over (Period - 1) / 2 bars, which takes out the EMA's lag.
+            _lag = (Period - 1) / 2;
+            _multiplier = 2.0 / (Period + 1);
+            if (ProcessingBarIndex < _lag)
+            {
+                OutSeries.Set(InSeries[0]);
+                return;
+            }
+            _EMAZlag = 2 * InSeries[0] - InSeries[_lag];
+            OutSeries.Set(_multiplier * _EMAZlag + (1 - _multiplier) * OutSeries[1]);
+        }
 
 		[InputParameter]
 		[Description("Count of historical Bars")]

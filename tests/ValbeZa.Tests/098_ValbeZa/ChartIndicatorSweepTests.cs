@@ -48,7 +48,9 @@ namespace ValbeZa.Tests.ChartManager
         {
             foreach (var name in new[] { "CandleSticksHangingMan", "ClimacticDistance", "CMO", "ConstantLines", "CurrentDayOHL", "EMA", "HighestHighPrice",
                 "HMA", "KAMA", "LowestLowPrice", "MACD", "MAEnvelopes", "NBarsDown", "ParabolicSAR", "PercentEnvelopes", "PFE", "PivotPoints", "PPO",
-                "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP" })
+                "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
+                "WMA", "MAX", "MIN", "SUM", "Momentum", "Stochastics", "StochasticsFast", "WilliamsR", "OBV", "VOL", "TEMA", "TRIX", "LinReg", "MFI", "StochRSI",
+                "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
