@@ -5,16 +5,15 @@ namespace ValbeZa.Custom
 {
     /// <summary>
     /// KeyReversalDown searches within a predefined number of periods to find turning points with the following characteristics:
-    /// 1) The current close is lower than the previous close2) The current low is Lower than or equal to the lowest low of the last n bars 
+    /// 1) The current close is lower than the previous close 2) The current high is higher than or equal to the highest high of the last n bars
     /// </summary>
-    [Description("KeyReversalDown searches within a predefined number of periods to find turning points with the following characteristics: 1) The current close is lower than the previous close2) The current low is Lower than or equal to the lowest low of the last n bars ")]
+    [Description("KeyReversalDown searches within a predefined number of periods to find turning points with the following characteristics: 1) The current close is lower than the previous close 2) The current high is higher than or equal to the highest high of the last n bars")]
     public class KeyReversalDown : Indicator
     {
-        /// <summary>
-        /// Plots and defaults for Period must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "KeyReversal"));
         }
     #region Methods
         /// <summary>
@@ -23,6 +22,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // 1 where the high reaches the highest high of the Period bars before and the close falls below the last close.
+            OutSeries.Set(ProcessingBarIndex >= Period && Period > 0 && High[0] >= MAX(High, Period)[1] && Close[0] < Close[1] ? 1 : 0);
         }
     #endregion
 

@@ -9,15 +9,17 @@ namespace ValbeZa.Custom
     [Description("When a key reversal happens at the specified SMA")]
     public class KeyReversalDownAtSMA : Indicator
     {
-        /// <summary>
-        /// Plots and defaults for Period and SMAPeriod must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "KeyReversal"));
         }
     #region Methods
         protected override void OnCalculate()
         {
+            // 1 where a key reversal's bar reaches the SMA from below.
+            double average = SMA(SMAPeriod)[0];
+            OutSeries.Set(KeyReversalDown(Period)[0] == 1 && ProcessingBarIndex >= SMAPeriod - 1 && High[0] >= average ? 1 : 0);
         }
 
         /// <summary>

@@ -4,17 +4,16 @@ using ValbeZa.API;
 namespace ValbeZa.Custom
 {
     /// <summary>
-    /// KeyReversalDown searches within a predefined number of periods to find turning points with the following characteristics:
-    /// 1) The current close is lower than the previous close2) The current high is higher than or equal to the highest high of the last n bars 
+    /// KeyReversalUp searches within a predefined number of periods to find turning points with the following characteristics:
+    /// 1) The current close is higher than the previous close 2) The current low is lower than or equal to the lowest low of the last n bars
     /// </summary>
-    [Description("KeyReversalDown searches within a predefined number of periods to find turning points with the following characteristics: 1) The current close is lower than the previous close2) The current high is higher than or equal to the highest high of the last n bars ")]
+    [Description("KeyReversalUp searches within a predefined number of periods to find turning points with the following characteristics: 1) The current close is higher than the previous close 2) The current low is lower than or equal to the lowest low of the last n bars")]
     public class KeyReversalUp : Indicator
     {
-        /// <summary>
-        /// Plots and defaults for Period must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "KeyReversal"));
         }
     #region Methods
         /// <summary>
@@ -23,6 +22,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // 1 where the low reaches the lowest low of the Period bars before and the close rises above the last close.
+            OutSeries.Set(ProcessingBarIndex >= Period && Period > 0 && Low[0] <= MIN(Low, Period)[1] && Close[0] > Close[1] ? 1 : 0);
         }
     #endregion
     #region Properties

@@ -9,17 +9,19 @@ namespace ValbeZa.Custom
     [Description("When a key reversal happens at the specified EMA")]
     public class KeyReversalUpAtEMA : Indicator
     {
-        /// <summary>
-        /// Plots and defaults for Period and EMAPeriod must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "KeyReversal"));
         }
 
     #region Methods
 
         protected override void OnCalculate()
         {
+            // 1 where a key reversal's bar reaches the EMA from above.
+            double average = EMA(EMAPeriod)[0];
+            OutSeries.Set(KeyReversalUp(Period)[0] == 1 && ProcessingBarIndex >= EMAPeriod - 1 && Low[0] <= average ? 1 : 0);
         }
 
         /// <summary>

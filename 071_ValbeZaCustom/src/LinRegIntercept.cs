@@ -10,11 +10,9 @@ namespace ValbeZa.Custom
     [Description("The Linear Regression Intercept outputs the value of the regression constant, i.e. the mathematical intersection of where the regression line meets the price axis. A straight line can be accurately determined with the help of the slope and intercept values. ")]
     public class LinRegIntercept : Indicator
     {
-        /// <summary>
-        /// Plots and a default Period must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "LinRegIntercept"));
         }
     #region Methods
         /// <summary>
@@ -23,6 +21,11 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The fitted line at the oldest bar of the window (x = 0): it passes through the mean (SMA) at the
+            // middle bar, and the end value (LinReg) lies as far above the mean as the start lies below it.
+            if (Period <= 0 || ProcessingBarIndex < Period - 1)
+                return;
+            OutSeries.Set(2 * SMA(InSeries, Period)[0] - LinReg(InSeries, Period)[0]);
         }
 
     #endregion

@@ -9,11 +9,10 @@ namespace ValbeZa.Custom
     [Description("The Linear Regression Slope outputs the slope of the linear regression line, and is a measurement of the regression line’s “elevation”.")]
     public class LinRegSlope : Indicator
     {
-        /// <summary>
-        /// Plots and a default Period must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "LinRegSlope"));
         }
     #region
 
@@ -23,6 +22,11 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The fitted line passes through the mean of the last Period values at their middle bar, so its slope
+            // is the end value (LinReg) less the mean (SMA), over half the window.
+            if (Period < 2 || ProcessingBarIndex < Period - 1)
+                return;
+            OutSeries.Set((LinReg(InSeries, Period)[0] - SMA(InSeries, Period)[0]) * 2 / (Period - 1));
         }
     #endregion
 

@@ -10,11 +10,10 @@ namespace ValbeZa.Custom
     [Description("LowestLowIndex delivers the index of the bar with the lowest low within a predefined number of periods.")]
     public class LowestLowIndex : Indicator
     {
-        /// <summary>
-        /// Plots and a default BarsBack must be set here, before OnCalculate runs.
-        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Red, "LowestLow"));
         }
 
     #region Methods
@@ -25,6 +24,14 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // How many bars ago the lowest low of the last BarsBack bars stands; of equal lows, the latest.
+            if (BarsBack <= 0)
+                return;
+            int lowest = 0;
+            for (int barsAgo = 1; barsAgo < System.Math.Min(BarsBack, ProcessingBarIndex + 1); barsAgo++)
+                if (Low[barsAgo] < Low[lowest])
+                    lowest = barsAgo;
+            LowestLow.Set(lowest);
         }
 
     #endregion

@@ -31,6 +31,8 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Green, "Trigger"));
         }
 
 		#endregion
@@ -42,13 +44,33 @@ namespace ValbeZa.Custom
 		///</summary>
         protected override void OnCalculate()
         {
+            // 1 once each enabled test has held for the last BarCount bars, else 0.
+            startBar = barCount;
+            if (ProcessingBarIndex < startBar)
+            {
+                OutSeries.Set(0);
+                return;
+            }
+            EvaluateBars();
+            OutSeries.Set((!barUp || barUpCount == barCount) && (!higherHigh || higherHighCount == barCount)
+                && (!higherLow || higherLowCount == barCount) ? 1 : 0);
         }
 		#endregion
 
         #region Methods
 
+        /// <summary>
+        /// Counts, for each test, the bars up to this one that pass it in a row (at most BarCount).
+        /// </summary>
         private void EvaluateBars()
         {
+            barUpCount = higherHighCount = higherLowCount = 0;
+            while (barUpCount < barCount && Close[barUpCount] > Open[barUpCount])
+                barUpCount++;
+            while (higherHighCount < barCount && High[higherHighCount] > High[higherHighCount + 1])
+                higherHighCount++;
+            while (higherLowCount < barCount && Low[higherLowCount] > Low[higherLowCount + 1])
+                higherLowCount++;
         }
         #endregion
 

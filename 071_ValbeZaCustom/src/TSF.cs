@@ -25,19 +25,25 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-
+            _forecastSeries = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "TSF"));
         }
 
         protected override void OnCalculate()
         {
-
+            if (_Period <= 0 || ProcessingBarIndex < _Period - 1)
+                return;
+            _forecastSeries.Set(GetTSF());
+            OutSeries.Set(_forecastSeries[0]);
         }
 
         #region Methods
 
      private double GetTSF()
 		{
-		return 0.0;
+		// The regression line of the last Period values carried Forecast bars past this one.
+		double end = LinReg(InSeries, _Period)[0];
+		return _Period < 2 ? end : end + _Forecast * (end - SMA(InSeries, _Period)[0]) * 2 / (_Period - 1);
 		}
 
 		#endregion

@@ -33,10 +33,13 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "VOLMA"));
         }
 
         protected override void OnCalculate()
         {
+            OutSeries.Set(EMA(Volume, _Period)[0]);
         }
 
         #region Properties

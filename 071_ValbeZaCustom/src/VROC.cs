@@ -32,9 +32,21 @@ namespace ValbeZa.Custom
         #region Event Handlers
         protected override void OnInit()
         {
+            IsOverlay = false;
+            vROC = new DataSeries(this);
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "VROC"));
         }
         protected override void OnCalculate()
         {
+            // The volume's change against Period bars back, in percent, averaged over the last Smooth bars.
+            if (period <= 0 || smooth <= 0 || ProcessingBarIndex < period)
+                return;
+            vROC.Set(Volume[period] == 0 ? 0 : 100 * (Volume[0] - Volume[period]) / Volume[period]);
+            double sum = 0;
+            int count = System.Math.Min(smooth, ProcessingBarIndex - period + 1);
+            for (int barsAgo = 0; barsAgo < count; barsAgo++)
+                sum += vROC[barsAgo];
+            OutSeries.Set(sum / count);
         }
         #endregion
 
@@ -44,8 +56,8 @@ namespace ValbeZa.Custom
         [Description("Count of historical Bars")]
         public int Period
         {
-            get { return 0; }
-            set { }
+            get { return period; }
+            set { period = value; }
         }
         #endregion
 
@@ -54,8 +66,8 @@ namespace ValbeZa.Custom
         [Description("Smoothing bars")]
         public int Smooth
         {
-            get { return 0; }
-            set { }
+            get { return smooth; }
+            set { smooth = value; }
         }
         #endregion
         #endregion

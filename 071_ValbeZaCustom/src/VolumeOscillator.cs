@@ -34,10 +34,14 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Blue, "VolumeOscillator"));
         }
 
         protected override void OnCalculate()
         {
+            // The fast average of the volume less the slow one.
+            OutSeries.Set(EMA(Volume, _Fast)[0] - EMA(Volume, _Slow)[0]);
         }
 
         #region Properties

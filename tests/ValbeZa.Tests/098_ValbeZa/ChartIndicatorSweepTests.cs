@@ -50,7 +50,8 @@ namespace ValbeZa.Tests.ChartManager
                 "HMA", "KAMA", "LowestLowPrice", "MACD", "MAEnvelopes", "NBarsDown", "ParabolicSAR", "PercentEnvelopes", "PFE", "PivotPoints", "PPO",
                 "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
                 "WMA", "MAX", "MIN", "SUM", "Momentum", "Stochastics", "StochasticsFast", "WilliamsR", "OBV", "VOL", "TEMA", "TRIX", "LinReg", "MFI", "StochRSI",
-                "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA" })
+                "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA", "LinRegSlope", "LinRegIntercept", "TSF", "LowestLowIndex", "NBarsUp", "VOLMA",
+                "VolumeOscillator", "VROC", "KeyReversalDown", "KeyReversalUp", "KeyReversalDownAtEMA", "KeyReversalDownAtSMA", "KeyReversalUpAtEMA", "KeyReversalUpAtSMA" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
