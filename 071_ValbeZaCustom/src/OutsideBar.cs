@@ -37,6 +37,12 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            outsideBar = new BoolSeries(this);
+            insideBar = new BoolSeries(this);
+            Add(new OutputDescriptor(new System.Drawing.Pen(System.Drawing.Color.Green, 2), OutputSerieDrawStyle.Dot, "OutsideBarHigh"));
+            Add(new OutputDescriptor(new System.Drawing.Pen(System.Drawing.Color.Red, 2), OutputSerieDrawStyle.Dot, "OutsideBarLow"));
+            outsideBarHigh = Outputs[0];
+            outsideBarLow = Outputs[1];
         }
 		#endregion
 
@@ -46,6 +52,29 @@ namespace ValbeZa.Custom
         ///</summary>
         protected override void OnCalculate()
         {
+            // A bar inside the last bar's range makes that bar an outside bar; the bars after it that stay inside its
+            // range are inside bars, and its high and low are drawn until a bar breaks out of them.
+            if (ProcessingBarIndex == 0)
+                return;
+            bool active = oBarHigh != 0 || oBarLow != 0;
+            if (active && High[0] <= oBarHigh && Low[0] >= oBarLow)
+                insideBar.Set(true);
+            else if (High[0] <= High[1] && Low[0] >= Low[1])
+            {
+                oBarHigh = High[1];
+                oBarLow = Low[1];
+                outsideBar.Set(1, true);
+                insideBar.Set(true);
+                outsideBarHigh.Set(1, oBarHigh);
+                outsideBarLow.Set(1, oBarLow);
+            }
+            else
+            {
+                oBarHigh = oBarLow = 0;
+                return;
+            }
+            outsideBarHigh.Set(oBarHigh);
+            outsideBarLow.Set(oBarLow);
         }
 
        

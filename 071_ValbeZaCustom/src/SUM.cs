@@ -46,12 +46,11 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
-            // The sum takes a value once Period bars stand.
-            _indicatorStartOffset = Period - 1;
-            if (Period <= 0 || ProcessingBarIndex < _indicatorStartOffset)
+            // The first bars sum the bars there are.
+            if (Period <= 0)
                 return;
             double sum = 0;
-            for (int barsAgo = 0; barsAgo < Period; barsAgo++)
+            for (int barsAgo = 0; barsAgo < System.Math.Min(Period, ProcessingBarIndex + 1); barsAgo++)
                 sum += InSeries[barsAgo];
             OutSeries.Set(sum);
         }

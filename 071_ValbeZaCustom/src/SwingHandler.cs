@@ -17,6 +17,7 @@ namespace ValbeZa.Custom
         #region OnStartUp
         protected override void OnInit()
         {
+            base.OnInit();
         }
 
         #endregion

@@ -25,10 +25,19 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "VMA"));
         }
 
         protected override void OnCalculate()
         {
+            // An EMA over Period whose factor is scaled by the volatility index |CMO(VolatilityPeriod)| / 100.
+            if (ProcessingBarIndex == 0)
+            {
+                OutSeries.Set(InSeries[0]);
+                return;
+            }
+            double alpha = 2.0 / (_Period + 1) * System.Math.Abs(CMO(InSeries, _VolatilityPeriod)[0]) / 100;
+            OutSeries.Set(alpha * InSeries[0] + (1 - alpha) * OutSeries[1]);
         }
 
         /// <summary>

@@ -37,6 +37,7 @@ namespace ValbeZa.Custom
         private double lastShortDeviation = 0;
         private ZigZagType zigzagType = ZigZagType.Percent;
         private ZigZagLabel label = ZigZagLabel.None;
+        private bool useHighLow = true;
         private DataSeries lowSeries;
         private DataSeries highSeries;
 
@@ -55,6 +56,11 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
+            zigZagTop = new DataSeries(this);
+            zigZagButtom = new DataSeries(this);
+            zigZagTopLabelSeries = new DataSeries(this);
+            zigZagButtomLabelSeries = new DataSeries(this);
+            Add(new OutputDescriptor(new System.Drawing.Pen(System.Drawing.Color.Blue, 2), OutputSerieDrawStyle.Line, "ZigZag"));
         }
 
         #endregion
@@ -63,8 +69,89 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
+            // The line turns once the price has come back from the last extreme by the deviation; it runs from the last
+            // turning point to the extreme since, which moves on while the price goes on that way.
+            double high = useHighLow ? High[0] : InSeries[0], low = useHighLow ? Low[0] : InSeries[0];
+            if (ProcessingBarIndex == 0 || neverDrawn && zigZagTopIndex < 0)
+            {
+                zigZagTopIndex = zigZagButtomIndex = ProcessingBarIndex;
+                zigZagTopValue = high;
+                zigZagButtomValue = low;
+                currentFinalDirection = 0;
+                return;
+            }
+            if (currentFinalDirection >= 0 && high >= zigZagTopValue)
+            {
+                zigZagTopValue = high;
+                zigZagTopIndex = ProcessingBarIndex;
+            }
+            if (currentFinalDirection <= 0 && low <= zigZagButtomValue)
+            {
+                zigZagButtomValue = low;
+                zigZagButtomIndex = ProcessingBarIndex;
+            }
+            if (currentFinalDirection >= 0 && zigZagTopIndex != ProcessingBarIndex && zigZagTopValue - low >= Deviation(zigZagTopValue))
+            {
+                // The top stands: a falling leg starts from it.
+                SetTurn(zigZagTop, zigZagTopLabelSeries, zigZagTopIndex, zigZagTopValue, zigZagButtomIndex, zigZagButtomValue);
+                currentFinalDirection = -1;
+                zigZagButtomValue = low;
+                zigZagButtomIndex = ProcessingBarIndex;
+            }
+            else if (currentFinalDirection <= 0 && zigZagButtomIndex != ProcessingBarIndex && high - zigZagButtomValue >= Deviation(zigZagButtomValue))
+            {
+                SetTurn(zigZagButtom, zigZagButtomLabelSeries, zigZagButtomIndex, zigZagButtomValue, zigZagTopIndex, zigZagTopValue);
+                currentFinalDirection = 1;
+                zigZagTopValue = high;
+                zigZagTopIndex = ProcessingBarIndex;
+            }
+            if (currentFinalDirection == 1)
+                DrawLeg(zigZagButtomIndex, zigZagButtomValue, zigZagTopIndex, zigZagTopValue);
+            else if (currentFinalDirection == -1)
+                DrawLeg(zigZagTopIndex, zigZagTopValue, zigZagButtomIndex, zigZagButtomValue);
         }
 
+        /// <summary>
+        /// The move that turns the line: DeviationValue percent of the price, points, or ATRs (of 14 bars).
+        /// </summary>
+        private double Deviation(double price)
+        {
+            if (zigzagType == ZigZagType.Points)
+                return myZigZagValue;
+            if (zigzagType == ZigZagType.ATRs)
+                return myZigZagValue * ATR(InSeries, 14)[0];
+            return price * myZigZagValue / 100;
+        }
+
+        /// <summary>
+        /// Marks a turning point and its label value against the turning point before it.
+        /// </summary>
+        private void SetTurn(DataSeries turns, DataSeries labels, int index, double value, int previousIndex, double previousValue)
+        {
+            int barsAgo = ProcessingBarIndex - index;
+            turns.Set(barsAgo, value);
+            lastShortDeviation = value - previousValue;
+            if (label == ZigZagLabel.EndPrice)
+                labels.Set(barsAgo, value);
+            else if (label == ZigZagLabel.ChangeInPrice)
+                labels.Set(barsAgo, lastShortDeviation);
+            else if (label == ZigZagLabel.ChangeInPricePercent && previousValue != 0)
+                labels.Set(barsAgo, 100 * lastShortDeviation / previousValue);
+            else if (label == ZigZagLabel.NumberOfBars)
+                labels.Set(barsAgo, index - previousIndex);
+        }
+
+        /// <summary>
+        /// Draws the line straight from the last turning point to the extreme since, and none after it.
+        /// </summary>
+        private void DrawLeg(int fromIndex, double fromValue, int toIndex, double toValue)
+        {
+            neverDrawn = false;
+            for (int index = fromIndex; index <= toIndex; index++)
+                OutSeries.Set(ProcessingBarIndex - index, toIndex == fromIndex ? toValue : fromValue + (toValue - fromValue) * (index - fromIndex) / (toIndex - fromIndex));
+            for (int index = toIndex + 1; index <= ProcessingBarIndex; index++)
+                OutSeries.Reset(ProcessingBarIndex - index);
+        }
         #endregion
 
         #region Properties
@@ -110,10 +197,8 @@ namespace ValbeZa.Custom
         [Description("How to plot the ZigZag-Lines.")]
         public bool UseHighLow
         {
-            // This always reads true, and the setter discards any assigned value, so the option
-            // cannot be switched off.
-            get { return true; }
-            set { }
+            get { return useHighLow; }
+            set { useHighLow = value; }
         }
 
         /// <summary>

@@ -51,7 +51,8 @@ namespace ValbeZa.Tests.ChartManager
                 "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
                 "WMA", "MAX", "MIN", "SUM", "Momentum", "Stochastics", "StochasticsFast", "WilliamsR", "OBV", "VOL", "TEMA", "TRIX", "LinReg", "MFI", "StochRSI",
                 "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA", "LinRegSlope", "LinRegIntercept", "TSF", "LowestLowIndex", "NBarsUp", "VOLMA",
-                "VolumeOscillator", "VROC", "KeyReversalDown", "KeyReversalUp", "KeyReversalDownAtEMA", "KeyReversalDownAtSMA", "KeyReversalUpAtEMA", "KeyReversalUpAtSMA" })
+                "VolumeOscillator", "VROC", "KeyReversalDown", "KeyReversalUp", "KeyReversalDownAtEMA", "KeyReversalDownAtSMA", "KeyReversalUpAtEMA", "KeyReversalUpAtSMA",
+                "ZigZag", "RangeIndicator", "VMA", "MAMA", "RIND" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
