@@ -24,23 +24,28 @@ namespace ValbeZa.Custom
 		#region Private Parameter
 		private Color _color;
 		/// <summary>
-		/// Backing fields for the line appearance; the matching property setters do not store
-		/// values, so these keep their default values.
+		/// Backing fields for the line appearance.
 		/// </summary>
 		private DashStyle _style;
 		private int _width;
 		#endregion
-		protected override void OnInit()
-		{
-		}
+        protected override void OnInit()
+        {
+            Add(new OutputDescriptor(new Pen(_color, _width) { DashStyle = _style }, OutputSerieDrawStyle.Line, "PriceLine"));
+        }
 
 		/// <summary>
 		/// Step 3: This method is executed when the indicator is calculated (with live data or from the chart). 
 		/// All indicator logic should be run from here.
 		/// </summary>
-		protected override void OnCalculate()
-		{
-		}
+        protected override void OnCalculate()
+        {
+            // At the last bar the line is drawn across all the bars at its close.
+            if (!IsProcessingBarIndexLast)
+                return;
+            for (int barsAgo = 0; barsAgo <= ProcessingBarIndex; barsAgo++)
+                OutSeries.Set(barsAgo, Close[0]);
+        }
 
 		/// <summary>
 		/// Returns null rather than a display name.
@@ -53,8 +58,8 @@ namespace ValbeZa.Custom
 		[Browsable(false)]
 		public  string ColorSerialize
 		{
-		    get { return null; }
-		    set {  }
+		    get { return SerializableColor.ToString(_color); }
+		    set { _color = SerializableColor.FromString(value); }
 		}
 
 		[Description("Color of the line")]
@@ -64,7 +69,7 @@ namespace ValbeZa.Custom
 		public Color LineColor
 		{
 		    get { return _color; }
-		    set {  }
+		    set { _color = value; }
 		}
 
 		[Description("Style of line")]
@@ -73,7 +78,7 @@ namespace ValbeZa.Custom
 		public DashStyle LineStyle
 		{
 		    get { return _style; }
-		    set {  }
+		    set { _style = value; }
 		}
 
 		[Description("LineWidth")]
@@ -82,7 +87,7 @@ namespace ValbeZa.Custom
 		public int LineWidth
 		{
 		    get { return _width; }
-		    set {  }
+		    set { _width = value; }
 		}
 	}
 }

@@ -42,6 +42,8 @@ namespace ValbeZa.Custom
         #region Event Handlers
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(new Pen(colorDoji, 2), OutputSerieDrawStyle.Bar, "VolumeUpDown"));
         }
 
         /// <summary>
@@ -49,6 +51,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            OutSeries.Set(Volume[0]);
+            OutSeries.SetElementColor(0, Close[0] > Open[0] ? colorUp : Close[0] < Open[0] ? colorDown : colorDoji);
         }
         #endregion
 
@@ -61,12 +65,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializeUp
         {
-            get
-            {
-                return null;
-
-            }
-            set { }
+            get { return SerializableColor.ToString(colorUp); }
+            set { colorUp = SerializableColor.FromString(value); }
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace ValbeZa.Custom
         public Color UpColor
         {
             get { return colorUp; }
-            set { }
+            set { colorUp = value; }
         }
         #endregion
 
@@ -90,8 +90,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializeDown
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(colorDown); }
+            set { colorDown = SerializableColor.FromString(value); }
         }
 
         [DisplayName("2 Down Color")]
@@ -100,7 +100,7 @@ namespace ValbeZa.Custom
         public Color DownColor
         {
             get { return colorDown; }
-            set { }
+            set { colorDown = value; }
         }
         #endregion
 
@@ -112,8 +112,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string ColorSerializeDoji
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(colorDoji); }
+            set { colorDoji = SerializableColor.FromString(value); }
         }
 
         [DisplayName("3 Doji Color")]
@@ -122,7 +122,7 @@ namespace ValbeZa.Custom
         public Color DojiColor
         {
             get { return colorDoji; }
-            set { }
+            set { colorDoji = value; }
         }
         #endregion
         #endregion

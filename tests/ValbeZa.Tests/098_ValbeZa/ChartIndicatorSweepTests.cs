@@ -52,7 +52,7 @@ namespace ValbeZa.Tests.ChartManager
                 "WMA", "MAX", "MIN", "SUM", "Momentum", "Stochastics", "StochasticsFast", "WilliamsR", "OBV", "VOL", "TEMA", "TRIX", "LinReg", "MFI", "StochRSI",
                 "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA", "LinRegSlope", "LinRegIntercept", "TSF", "LowestLowIndex", "NBarsUp", "VOLMA",
                 "VolumeOscillator", "VROC", "KeyReversalDown", "KeyReversalUp", "KeyReversalDownAtEMA", "KeyReversalDownAtSMA", "KeyReversalUpAtEMA", "KeyReversalUpAtSMA",
-                "ZigZag", "RangeIndicator", "VMA", "MAMA", "RIND" })
+                "ZigZag", "RangeIndicator", "VMA", "MAMA", "RIND", "VolumeUpDown", "PriceLine" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
