@@ -37,6 +37,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = false;
+            Add(new OutputDescriptor(System.Drawing.Color.Orange, "SUM"));
         }
 
         /// <summary>
@@ -44,6 +46,13 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The first bars sum the bars there are.
+            if (Period <= 0)
+                return;
+            double sum = 0;
+            for (int barsAgo = 0; barsAgo < System.Math.Min(Period, ProcessingBarIndex + 1); barsAgo++)
+                sum += InSeries[barsAgo];
+            OutSeries.Set(sum);
         }
         
     }

@@ -90,12 +90,16 @@ namespace ValbeZa.Tests.ChartManager
         {
             foreach (var name in new[] { "CandleSticksHangingMan", "ClimacticDistance", "CMO", "ConstantLines", "CurrentDayOHL", "EMA", "HighestHighPrice",
                 "HMA", "KAMA", "LowestLowPrice", "MACD", "MAEnvelopes", "NBarsDown", "ParabolicSAR", "PercentEnvelopes", "PFE", "PivotPoints", "PPO",
-"ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
-"StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
+                "ROC", "RSI", "RSL", "RSquared", "RSS", "RVI", "SMMA", "SuperTrend", "T3", "TR", "VWAP",
+                "StdDev", "Bollinger", "BollingerPercentB", "BBWidth", "StdError", "Aroon", "CCI", "DEMA", "ChaikinMoneyFlow", "ChaikinOscillator", "ADL", "ADXR", "BOP",
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
-"CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
+                "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
                 "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator","DM", "DonchianChannel", "KeltnerChannel", "BarsSerie",
-                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud", "DailyPerformance" })
+                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud", "DailyPerformance",
+                "WMA", "MAX", "MIN", "SUM", "Momentum", "Stochastics", "StochasticsFast", "WilliamsR", "OBV", "VOL", "TEMA", "TRIX", "LinReg", "MFI", "StochRSI",
+                "TSI", "UltimateOscillator", "ZLEMA", "VWMA", "TMA", "LinRegSlope", "LinRegIntercept", "TSF", "LowestLowIndex", "NBarsUp", "VOLMA",
+                "VolumeOscillator", "VROC", "KeyReversalDown", "KeyReversalUp", "KeyReversalDownAtEMA", "KeyReversalDownAtSMA", "KeyReversalUpAtEMA", "KeyReversalUpAtSMA",
+                "ZigZag", "RangeIndicator", "VMA", "MAMA", "RIND", "VolumeUpDown", "PriceLine" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)
