@@ -52,16 +52,20 @@ namespace ValbeZa.Controls
         public AlroniaDataGridViewFooterRow FooterRow => (this.Rows as FooterAwareRowCollection)?.FooterRow;
 
         /// <summary>
-        /// Left empty so selection state never changes on any row or cell, including the footer.
+        /// The footer row is never selected; the other rows and cells are.
         /// </summary>
         protected override void SetSelectedRowCore(int rowIndex, bool selected)
         {
             // don't change footer-row
+            if (!(this.Rows.SharedRow(rowIndex) is AlroniaDataGridViewFooterRow))
+                base.SetSelectedRowCore(rowIndex, selected);
         }
 
         protected override void SetSelectedCellCore(int columnIndex, int rowIndex, bool selected)
         {
             // don't change footer-row
+            if (!(this.Rows.SharedRow(rowIndex) is AlroniaDataGridViewFooterRow))
+                base.SetSelectedCellCore(columnIndex, rowIndex, selected);
         }
 
         protected override void OnSorted(EventArgs e)

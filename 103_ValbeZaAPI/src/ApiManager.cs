@@ -193,16 +193,16 @@ namespace ValbeZa.API
             return indicator is IndicatorBase;
         }
 
-        public string ValmeTorStrategyName => null;
+        public string ValmeTorStrategyName => "ValmeTorStrategy";
 
         public Type GetValmeTorStrategy()
         {
-            return null;
+            return Get(_strategies, ValmeTorStrategyName);
         }
 
         public IStrategy CreateValmeTorStrategy()
         {
-            return null;
+            return (IStrategy)Create(GetValmeTorStrategy());
         }
 
         public bool IsValmeTorStrategy(IStrategy strategy)
@@ -327,13 +327,13 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// The program's own user-object types, from the custom-code dll, the order-stream dll and the escort dlls beside
-        /// this one.
+        /// The program's own user-object types, from the custom-code dll, the order-stream dll, the escort dlls and the
+        /// ValmeTor strategy add-on beside this one.
         /// </summary>
         private void LoadHandlerTypes()
         {
             var errors = new List<string>();
-            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValbeZa.OrderStream.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll" })
+            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValbeZa.OrderStream.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll", "ValmeTor.Silver.dll" })
             {
                 var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
                 if (File.Exists(custom))

@@ -1,5 +1,4 @@
 using ValbeZa.Custom;
-using ValbeZa.CustomUtils;
 using ValbeZa.Helper;
 using System;
 using System.Drawing;
