@@ -628,6 +628,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowDgvContextMenu(DataGridView dgv, NContextMenu ctxMenu, MouseEventArgs e)
         {
+            ctxMenu.Show(dgv, e.Location);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

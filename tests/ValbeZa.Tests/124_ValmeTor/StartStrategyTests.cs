@@ -83,13 +83,16 @@ namespace ValbeZa.Tests.ValmeTorSilver
                 Application.DoEvents();
                 var panel = Application.OpenForms.Cast<Form>().SelectMany(Descendants).Single(c => c.GetType().Name == "CtlTrades");
                 var grid = Descendants(panel).OfType<DataGridView>().First(g => g.Rows.Cast<DataGridViewRow>().Any(r => r.Tag == trade));
-                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == trade).Selected = true;
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == trade);
+                row.Selected = true;
+                var cell = grid.GetCellDisplayRectangle(1, row.Index, false);
 
+                // A right click on the trade's row opens the panel's context menu.
+                Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
                 var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-                var showing = panel.GetType().GetMethod("CntxMenuShowing", flags);
+                panel.GetType().GetMethod("DgvTradesMouseUp", flags).Invoke(panel, new object[] { grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
                 var command = (NCommand)panel.GetType().GetField("cmdStartStrategy", flags).GetValue(panel);
-                showing.Invoke(panel, new object[] { null, new CancelEventArgs() });
-                enabledBefore = command.Enabled;
+                enabledBefore = command.Enabled && command.Owner is NContextMenu menu && menu.Visible;
                 command.PerformClick();
                 running = core.StrategyManager.FindStrategies(null, instrument, TimeFrame.Day1).SingleOrDefault();
                 isValmeTor = running != null && core.ApiManager.IsValmeTorStrategy(running.Strategy);
