@@ -59,14 +59,14 @@ namespace ValbeZa.Tests.ValmeTorSilver
         /// <summary>
         /// An open trade with a time frame, selected in the trades panel: its context menu enables "Start strategy", and
         /// the command starts the ValmeTor strategy on the trade's instrument and time frame through the strategy
-        /// manager.
+        /// manager; while it runs, the command is disabled for that trade.
         /// </summary>
         [Fact]
         public void StartStrategyOnATradeStartsTheValmeTorStrategy()
         {
             IRunningStrategy running = null;
             bool isValmeTor = false;
-            bool enabledBefore = false;
+            bool enabledBefore = false, enabledAfter = true;
             RunProgram(core =>
             {
                 core.FeatureManager.RegisterFeature(new GrantedFeature());
@@ -90,17 +90,21 @@ namespace ValbeZa.Tests.ValmeTorSilver
                 // A right click on the trade's row opens the panel's context menu.
                 Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
                 var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-                panel.GetType().GetMethod("DgvTradesMouseUp", flags).Invoke(panel, new object[] { grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                var rightClick = new object[] { grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) };
+                panel.GetType().GetMethod("DgvTradesMouseUp", flags).Invoke(panel, rightClick);
                 var command = (NCommand)panel.GetType().GetField("cmdStartStrategy", flags).GetValue(panel);
                 enabledBefore = command.Enabled && command.Owner is NContextMenu menu && menu.Visible;
                 command.PerformClick();
                 running = core.StrategyManager.FindStrategies(null, instrument, TimeFrame.Day1).SingleOrDefault();
                 isValmeTor = running != null && core.ApiManager.IsValmeTorStrategy(running.Strategy);
+                panel.GetType().GetMethod("DgvTradesMouseUp", flags).Invoke(panel, rightClick);
+                enabledAfter = command.Enabled;
             });
 
             Assert.True(enabledBefore);
             Assert.NotNull(running);
             Assert.True(isValmeTor);
+            Assert.False(enabledAfter);
             Assert.Equal("ValmeTorStrategy", running.Strategy.GetType().Name);
         }
     }
