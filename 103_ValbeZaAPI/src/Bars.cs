@@ -644,7 +644,31 @@ namespace ValbeZa.API
         /// </summary>
         public DateTime FitDateTimeToTimeFrame(DateTime timestamp)
         {
-            return new DateTime();
+            ITimeFrame tf = TimeFrame;
+            int value = tf != null ? Math.Max(1, tf.PeriodicityValue) : 1;
+            switch (tf != null ? tf.Periodicity : DatafeedHistoryPeriodicity.Tick)
+            {
+                case DatafeedHistoryPeriodicity.Second:
+                    return timestamp.Date.AddSeconds((int)timestamp.TimeOfDay.TotalSeconds / value * value);
+                case DatafeedHistoryPeriodicity.Minute:
+                    return timestamp.Date.AddMinutes((int)timestamp.TimeOfDay.TotalMinutes / value * value);
+                case DatafeedHistoryPeriodicity.Hour:
+                    return timestamp.Date.AddHours(timestamp.Hour / value * value);
+                case DatafeedHistoryPeriodicity.Day:
+                    return timestamp.Date;
+                case DatafeedHistoryPeriodicity.Week:
+                    return timestamp.Date.AddDays(-(((int)timestamp.DayOfWeek + 6) % 7));
+                case DatafeedHistoryPeriodicity.Month:
+                    return new DateTime(timestamp.Year, timestamp.Month, 1);
+                case DatafeedHistoryPeriodicity.Quarter:
+                    return new DateTime(timestamp.Year, (timestamp.Month - 1) / 3 * 3 + 1, 1);
+                case DatafeedHistoryPeriodicity.Year:
+                    return new DateTime(timestamp.Year, 1, 1);
+                default:
+                    // Bars not cut by time (ticks, volume, range…): the opening time of the bar the time falls in.
+                    int index = GetBarIndex(timestamp);
+                    return index >= 0 ? GetTime(index) : timestamp;
+            }
         }
         #endregion
 

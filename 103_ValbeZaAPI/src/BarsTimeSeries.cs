@@ -36,10 +36,9 @@ namespace ValbeZa.API
         /// </summary>
         public int Count
         {
-            // Always 0 here, even though the enumerator yields one time per bar.
             get
             {
-                return 0;
+                return _barsStore.Count;
             }
         }
 
@@ -49,11 +48,10 @@ namespace ValbeZa.API
         /// <param name="barsAgo">The barsAgo to index by.</param>
         public DateTime this[int barsAgo]
         {
-            // Returns default(DateTime) for any index, with no range check.
+            // barsAgo counts back from the bar being processed, as the bars' price series do.
             get
             {
-                return new DateTime();
-
+                return GetByIndex(_barsStore.ProcessingBarIndex - barsAgo);
             }
         }
 
@@ -63,8 +61,9 @@ namespace ValbeZa.API
         /// <param name="index">The barsAgo of the series to lookup on.</param>
         public DateTime GetByIndex(int index)
         {
-            // Same as the indexer: default(DateTime) for every index.
-            return new DateTime();
+            if (index < 0 || index >= _barsStore.Count)
+                return new DateTime();
+            return _barsStore.GetTime(index);
         }
 
         #endregion

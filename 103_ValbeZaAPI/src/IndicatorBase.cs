@@ -767,9 +767,11 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _plotColors ?? (_plotColors = new PlotColors(this));
 			}
 		}
+
+		private PlotColors _plotColors;
 
 		/// <summary>
 		/// An interface-typed property. The custom converter and editor handle it in the grid, and

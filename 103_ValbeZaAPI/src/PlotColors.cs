@@ -12,22 +12,20 @@ namespace ValbeZa.API
 
         public PlotColors(IndicatorBase indicator)
         {
-
+            _indicator = indicator;
         }
         public int Count
         {
             get
             {
-                // With a count of zero, a loop from 0 to Count never reads the indexer.
-                return 0;
+                return _indicator.Outputs.Count;
             }
         }
         public IATColors this[int index]
         {
             get
             {
-                // Returns null for any index, with no range check.
-                return null;
+                return new IndicatorColors(_indicator, index);
             }
         }
     
@@ -38,37 +36,41 @@ namespace ValbeZa.API
 
             public IndicatorColors(IndicatorBase indicator, int pth)
             {
-                
+                _parent = indicator;
+                _plotIndex = pth;
+            }
+
+            private DataSeries Output
+            {
+                get { return _parent.Outputs[_plotIndex]; }
             }
 
             public int Count
             {
                 get
                 {
-                    return 0;
-                }
-            }
-
-            public Color this[int index]
-            {
-                get
-                {
-                    // The getter gives White for any index, and the setter ignores the assigned
-                    // colour.
-                    return Color.White;
-                }
-                set
-                {
-                    
+                    return Output.Count;
                 }
             }
 
             /// <summary>
-            /// Has no effect, like the indexer setter.
+            /// The colour of the plot's value barsAgo bars back; Color.Empty where none was set.
             /// </summary>
+            public Color this[int index]
+            {
+                get
+                {
+                    return Output.GetElementColor(index);
+                }
+                set
+                {
+                    Output.SetElementColor(index, value);
+                }
+            }
+
             public void Set(int i, Color color)
             {
-                
+                Output.SetElementColor(i, color);
             }
         }
     }
