@@ -894,8 +894,8 @@ namespace ValbeZa.API
         [Browsable(false)]
         public IEnumerable<BarsSeriesInfo> UsedBarsSeries
         {
-            // Returns null; check before enumerating.
-            get { return null; }
+            // The bars series that OnBarsRequirements asked for through the Add overloads.
+            get { return _usedBarsSeries ?? (_usedBarsSeries = new List<BarsSeriesInfo>()); }
         }
 
         /// <summary>
@@ -1416,10 +1416,12 @@ namespace ValbeZa.API
         #region WORK IN PROGRESS
 
         /// <summary>
-        /// Virtual hook; empty in the base.
+        /// Collects the bars series the unit asks for in OnBarsRequirements (UsedBarsSeries), for the host to load.
         /// </summary>
         public virtual void SetUpRequirements()
         {
+            _usedBarsSeries = new List<BarsSeriesInfo>();
+            OnBarsRequirements();
         }
 
 
@@ -1487,6 +1489,7 @@ namespace ValbeZa.API
 
         public virtual void MarketData(Level1Args args)
         {
+            OnLevel1(args);
         }
 
         public void MarketDepthData(Level2Args args)
@@ -2013,10 +2016,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool Add(ITimeFrame tf)
         {
-
-            // Reports success for any time frame, including null. Nothing is registered, so
-            // UsedBarsSeries stays as returned by its getter.
-            return true;
+            return AddTimeFrame(tf, 0);
         }
 
         public bool Add(IInstrument instrument)
@@ -2039,13 +2039,14 @@ namespace ValbeZa.API
 
         public bool Add(ITimeFrame timeFrame, int barsCount)
         {
-
-            return true;
+            return AddTimeFrame(timeFrame, barsCount);
         }
 
         private bool AddTimeFrame(ITimeFrame tf, int barsCount)
         {
-
+            if (tf == null)
+                return false;
+            ((List<BarsSeriesInfo>)UsedBarsSeries).Add(new BarsSeriesInfo(Instrument, tf));
             return true;
         }
 

@@ -275,11 +275,19 @@ namespace ValbeZa.API
         /// is expected. This applies to the other .Bars and ProcessingBarIndexInternal lookups
         /// below as well.
         /// </summary>
+        /// <summary>
+        /// The instrument of the calculation unit, or of the main bars when the bars were built with no unit.
+        /// </summary>
+        private IInstrument DefaultInstrument
+        {
+            get { return DataCombine != null ? DataCombine.Instrument : _mainItem?.Bars?.Instrument; }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IBars GetBars(ITimeFrame tf)
         {
-            // With no instrument given, the instrument defaults to DataCombine.Instrument.
-            return (IBars)this.FindItem(DataCombine.Instrument, tf).Bars;
+            // With no instrument given, the instrument defaults to DefaultInstrument.
+            return (IBars)this.FindItem(DefaultInstrument, tf).Bars;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -291,7 +299,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetProcessingBarIndex(ITimeFrame tf)
         {
-            return this.FindItem(DataCombine.Instrument, tf).ProcessingBarIndexInternal;
+            return this.FindItem(DefaultInstrument, tf).ProcessingBarIndexInternal;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -303,7 +311,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IMultiBarsItem GetBarsItem(ITimeFrame tf)
         {
-            return this.FindBarsItem(DataCombine.Instrument, tf, false);
+            return this.FindBarsItem(DefaultInstrument, tf, false);
         }
 
         /// <summary>
@@ -370,7 +378,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsBarsExists(ITimeFrame tf)
         {
-            return this.FindItem(DataCombine.Instrument, tf) != null;
+            return this.FindItem(DefaultInstrument, tf) != null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -24,7 +24,10 @@ namespace ValbeZa.API.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("ValbeZa.API.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
             }
         }
         
@@ -35,297 +38,298 @@ namespace ValbeZa.API.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
 
         internal static string AddSymbolsTitle {
             get {
-                return null;
+                return ResourceManager.GetString("AddSymbolsTitle", resourceCulture);
             }
         }
 
         internal static string ValbeZaOrderWrapper_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("ValbeZaOrderWrapper_msg1", resourceCulture);
             }
         }
 
         internal static string ValbeZaOrderWrapper_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("ValbeZaOrderWrapper_msg3", resourceCulture);
             }
         }
 
         internal static string ApiBase_ExceptionInInitialize {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_ExceptionInInitialize", resourceCulture);
             }
         }
 
         internal static string ApiBase_ExceptionInInitRequirements {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_ExceptionInInitRequirements", resourceCulture);
             }
         }
 
         internal static string ApiBase_ExceptionInOnBarUpdate {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_ExceptionInOnBarUpdate", resourceCulture);
             }
         }
 
         internal static string ApiBase_ExceptionInOnStartUp {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_ExceptionInOnStartUp", resourceCulture);
             }
         }
 
         internal static string ApiBase_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_msg5", resourceCulture);
             }
         }
 
         internal static string ApiBase_msg6 {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_msg6", resourceCulture);
             }
         }
 
         internal static string ApiBase_SetUpWarning {
             get {
-                return null;
+                return ResourceManager.GetString("ApiBase_SetUpWarning", resourceCulture);
             }
         }
 
         internal static string ApiDataCombineBase_Price_types_not_supported_by__0_ {
             get {
-                return null;
+                return ResourceManager.GetString("ApiDataCombineBase_Price_types_not_supported_by__0_", resourceCulture);
             }
         }
 
         internal static string ApiManager_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("ApiManager_msg1", resourceCulture);
             }
         }
 
         internal static string ColumnBase_Illegilar_RelativeColumnWidth_value {
             get {
-                return null;
+                return ResourceManager.GetString("ColumnBase_Illegilar_RelativeColumnWidth_value", resourceCulture);
             }
         }
 
         internal static string ConvertControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_msg1", resourceCulture);
             }
         }
 
         internal static string ConvertControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_msg2", resourceCulture);
             }
         }
 
         internal static string ConvertControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_msg3", resourceCulture);
             }
         }
 
         internal static string ConvertControl_Starategy_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_Starategy_msg3", resourceCulture);
             }
         }
 
         internal static string ConvertControl_Strategy_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_Strategy_msg1", resourceCulture);
             }
         }
 
         internal static string ConvertControl_Strategy_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("ConvertControl_Strategy_msg2", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_Active {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_Active", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_Background {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_Background", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_msg1", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_msg2", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_StopStrategiesConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_StopStrategiesConfirmation", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_StopStrategyWithOrderConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_StopStrategyWithOrderConfirmation", resourceCulture);
             }
         }
 
         internal static string CtlStrategyManager_StopStrategyWithTradeConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("CtlStrategyManager_StopStrategyWithTradeConfirmation", resourceCulture);
             }
         }
         
         internal static string CtlTickDownloader_Download_Cancel {
             get {
-                return null;
+                return ResourceManager.GetString("CtlTickDownloader_Download_Cancel", resourceCulture);
             }
         }
 
         internal static string CtlTickDownloader_Download_Str {
             get {
-                return null;
+                return ResourceManager.GetString("CtlTickDownloader_Download_Str", resourceCulture);
             }
         }
 
         internal static string CtlUserCodeEdit_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("CtlUserCodeEdit_msg1", resourceCulture);
             }
         }
 
         internal static string GacReferencePanel_Choose_Specific_Assembly_Version {
             get {
-                return null;
+                return ResourceManager.GetString("GacReferencePanel_Choose_Specific_Assembly_Version", resourceCulture);
             }
         }
 
         internal static string GacReferencePanel_Path {
             get {
-                return null;
+                return ResourceManager.GetString("GacReferencePanel_Path", resourceCulture);
             }
         }
 
         internal static string GacReferencePanel_Reference {
             get {
-                return null;
+                return ResourceManager.GetString("GacReferencePanel_Reference", resourceCulture);
             }
         }
 
         internal static string GacReferencePanel_Version {
             get {
-                return null;
+                return ResourceManager.GetString("GacReferencePanel_Version", resourceCulture);
             }
         }
 
         internal static string GeneralControl_AlertHandler_NotValid {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_AlertHandler_NotValid", resourceCulture);
             }
         }
 
         internal static string GeneralControl_AlertHandler_Overide {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_AlertHandler_Overide", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg1", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg2", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg3", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg4", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg5", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg6 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg6", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg7 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg7", resourceCulture);
             }
         }
 
         internal static string GeneralControl_msg8 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_msg8", resourceCulture);
             }
         }
 
         internal static string GeneralControl_Strategy_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_Strategy_msg1", resourceCulture);
             }
         }
 
         internal static string GeneralControl_Strategy_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_Strategy_msg2", resourceCulture);
             }
         }
 
         internal static string GeneralControl_Strategy_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_Strategy_msg3", resourceCulture);
             }
         }
 
         internal static string GeneralControl_Strategy_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_Strategy_msg4", resourceCulture);
             }
         }
 
         internal static string GeneralControl_Strategy_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("GeneralControl_Strategy_msg5", resourceCulture);
             }
         }
         
@@ -393,2587 +397,2587 @@ namespace ValbeZa.API.Properties {
 
         internal static string InputControl__Strategy_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl__Strategy_msg1", resourceCulture);
             }
         }
 
         internal static string InputControl__Strategy_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl__Strategy_msg2", resourceCulture);
             }
         }
 
         internal static string InputControl__Strategy_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl__Strategy_msg3", resourceCulture);
             }
         }
 
         internal static string InputControl__Strategy_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl__Strategy_msg4", resourceCulture);
             }
         }
 
         internal static string InputControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg1", resourceCulture);
             }
         }
 
         internal static string InputControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg2", resourceCulture);
             }
         }
 
         internal static string InputControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg3", resourceCulture);
             }
         }
 
         internal static string InputControl_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg4", resourceCulture);
             }
         }
 
         internal static string InputControl_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg5", resourceCulture);
             }
         }
 
         internal static string InputControl_msg6 {
             get {
-                return null;
+                return ResourceManager.GetString("InputControl_msg6", resourceCulture);
             }
         }
 
         internal static string MultiBars_GetEmptyBarsMsg {
             get {
-                return null;
+                return ResourceManager.GetString("MultiBars_GetEmptyBarsMsg", resourceCulture);
             }
         }
 
         internal static string MyCondition1 {
             get {
-                return null;
+                return ResourceManager.GetString("MyCondition1", resourceCulture);
             }
         }
 
         internal static string OscilatorControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("OscilatorControl_msg1", resourceCulture);
             }
         }
 
         internal static string OscilatorControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("OscilatorControl_msg2", resourceCulture);
             }
         }
 
         internal static string OscilatorControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("OscilatorControl_msg3", resourceCulture);
             }
         }
 
         internal static string OscilatorControl_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("OscilatorControl_msg4", resourceCulture);
             }
         }
 
         internal static string ParametersControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("ParametersControl_msg1", resourceCulture);
             }
         }
 
         internal static string ParametersControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("ParametersControl_msg2", resourceCulture);
             }
         }
 
         internal static string ParametersControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("ParametersControl_msg3", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg1", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg2", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg3", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg4", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg5", resourceCulture);
             }
         }
 
         internal static string PlotsControl_msg6 {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_msg6", resourceCulture);
             }
         }
         
         internal static string PlotsControl_Occurred {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_Occurred", resourceCulture);
             }
         }
         
         internal static string PlotsControl_Price {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_Price", resourceCulture);
             }
         }
         
         internal static string PlotsControl_Target {
             get {
-                return null;
+                return ResourceManager.GetString("PlotsControl_Target", resourceCulture);
             }
         }
 
         internal static string QuickChartColumn_Illegilar_color {
             get {
-                return null;
+                return ResourceManager.GetString("QuickChartColumn_Illegilar_color", resourceCulture);
             }
         }
 
         internal static string QuickChartColumn_Illegilar_value__Must_be_between_4_and_10000 {
             get {
-                return null;
+                return ResourceManager.GetString("QuickChartColumn_Illegilar_value__Must_be_between_4_and_10000", resourceCulture);
             }
         }
 
         internal static string ScanBase_Can_t_set_Input_in_Scanns {
             get {
-                return null;
+                return ResourceManager.GetString("ScanBase_Can_t_set_Input_in_Scanns", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_DataGridViewDragDrop_Can_t_add_new_row_ {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_DataGridViewDragDrop_Can_t_add_new_row_", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg1", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg10 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg10", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg2", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg3", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg4", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg5", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg6 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg6", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg7 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg7", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg8 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg8", resourceCulture);
             }
         }
 
         internal static string Scanning_Escort_msg9 {
             get {
-                return null;
+                return ResourceManager.GetString("Scanning_Escort_msg9", resourceCulture);
             }
         }
 
         internal static string ScanningEscort_IncorrectScanType {
             get {
-                return null;
+                return ResourceManager.GetString("ScanningEscort_IncorrectScanType", resourceCulture);
             }
         }
 
         internal static string ScanToolIndicator_BarsAgo_should_be_greater_or_equal_0 {
             get {
-                return null;
+                return ResourceManager.GetString("ScanToolIndicator_BarsAgo_should_be_greater_or_equal_0", resourceCulture);
             }
         }
 
         internal static string ScanToolIndicator_InheritedTimeFrame {
             get {
-                return null;
+                return ResourceManager.GetString("ScanToolIndicator_InheritedTimeFrame", resourceCulture);
             }
         }
 
         internal static string ScanToolScan_BarsAgo_should_be_greater_or_equal_0 {
             get {
-                return null;
+                return ResourceManager.GetString("ScanToolScan_BarsAgo_should_be_greater_or_equal_0", resourceCulture);
             }
         }
 
         internal static string ScanToolScriptedCondition_BarsAgo_should_be_greater_or_equal_0 {
             get {
-                return null;
+                return ResourceManager.GetString("ScanToolScriptedCondition_BarsAgo_should_be_greater_or_equal_0", resourceCulture);
             }
         }
 
         internal static string ScanToolScriptedCondition_InheritedTimeFrame {
             get {
-                return null;
+                return ResourceManager.GetString("ScanToolScriptedCondition_InheritedTimeFrame", resourceCulture);
             }
         }
 
         internal static string ScriptingCondition_InvalidName {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptingCondition_InvalidName", resourceCulture);
             }
         }
 
         internal static string ScriptingCondition_OverwriteConfirmation {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptingCondition_OverwriteConfirmation", resourceCulture);
             }
         }
 
         internal static string ScriptManager_CreateNewAlertHandler {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptManager_CreateNewAlertHandler", resourceCulture);
             }
         }
 
         internal static string ScriptManager_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptManager_msg3", resourceCulture);
             }
         }
 
         internal static string ScriptManager_msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptManager_msg4", resourceCulture);
             }
         }
 
         internal static string ScriptManager_msg5 {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptManager_msg5", resourceCulture);
             }
         }
 
         internal static string ScriptManager_NewScann_Scanning_Escort {
             get {
-                return null;
+                return ResourceManager.GetString("ScriptManager_NewScann_Scanning_Escort", resourceCulture);
             }
         }
 
         internal static string SingleInput_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("SingleInput_msg1", resourceCulture);
             }
         }
 
         internal static string SingleInput_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("SingleInput_msg2", resourceCulture);
             }
         }
 
         internal static string SingleOscilator_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("SingleOscilator_msg1", resourceCulture);
             }
         }
 
         internal static string SingleOscilator_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("SingleOscilator_msg2", resourceCulture);
             }
         }
 
         internal static string SinglePlot_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("SinglePlot_msg1", resourceCulture);
             }
         }
 
         internal static string SinglePlot_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("SinglePlot_msg2", resourceCulture);
             }
         }
 
         internal static string StartControl_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_msg1", resourceCulture);
             }
         }
 
         internal static string StartControl_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_msg2", resourceCulture);
             }
         }
 
         internal static string StartControl_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_msg3", resourceCulture);
             }
         }
 
         internal static string StartControl_Strategy_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_Strategy_msg1", resourceCulture);
             }
         }
 
         internal static string StartControl_Strategy_msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_Strategy_msg2", resourceCulture);
             }
         }
 
         internal static string StartControl_Strategy_msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("StartControl_Strategy_msg3", resourceCulture);
             }
         }
 
         internal static string Str_ActionIsNotAllowedInThisContext {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ActionIsNotAllowedInThisContext", resourceCulture);
             }
         }
 
         internal static string Str_AlertCondition_Color_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AlertCondition_Color_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_AlertCondition_SoundFile_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AlertCondition_SoundFile_Description", resourceCulture);
             }
         }
 
         internal static string Str_AlertCondition_SoundFile_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_AlertCondition_SoundFile_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculateOnClosedBar_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculateOnClosedBar_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculateOnClosedBar_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculateOnClosedBar_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculationUpdatesTimeFrame_CalculationUpdatesTimeFrameIsInvalid_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculationUpdatesTimeFrame_CalculationUpdatesTimeFrameIsInvalid_Error", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculationUpdatesTimeFrame_ComplexTimeFramesIsNotAllowed_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculationUpdatesTimeFrame_ComplexTimeFramesIsNotAllowed_Error", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculationUpdatesTimeFrame_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculationUpdatesTimeFrame_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculationUpdatesTimeFrame_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculationUpdatesTimeFrame_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_CalculationUpdatesTimeFrame_TimeBasedTimeFramesIsOnlyAllowed_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_CalculationUpdatesTimeFrame_TimeBasedTimeFramesIsOnlyAllowed_Error", resourceCulture);
             }
         }
 
         internal static string Str_API_Caption_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Caption_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Caption_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Caption_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_AlignAtDecimalPoint_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_AlignAtDecimalPoint_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_AlignAtDecimalPoint_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_AlignAtDecimalPoint_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_BackColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_BackColor_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_BackColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_BackColor_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_ContentAlignment_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_ContentAlignment_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_ContentAlignment_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_ContentAlignment_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_DataReloadInterval_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_DataReloadInterval_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_DataReloadInterval_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_DataReloadInterval_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_Decimals_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_Decimals_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_Decimals_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_Decimals_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_Font_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_Font_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_Font_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_Font_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_RelativeColumnWidth_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_RelativeColumnWidth_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Column_RelativeColumnWidth_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Column_RelativeColumnWidth_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_DisabledMsg {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_DisabledMsg", resourceCulture);
             }
         }
 
         internal static string Str_API_Displacement_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Displacement_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Displacement_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Displacement_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_InputPriceType_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_InputPriceType_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_InputPriceType_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_InputPriceType_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Instrument_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Instrument_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Instrument_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Instrument_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_IsAutoAdjustableScale_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsAutoAdjustableScale_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_IsAutoAdjustableScale_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsAutoAdjustableScale_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_IsShowInDataBox_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsShowInDataBox_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_IsShowInDataBox_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsShowInDataBox_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_IsShowPriceMarkers_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsShowPriceMarkers_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_IsShowPriceMarkers_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_IsShowPriceMarkers_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Lines_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Lines_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Lines_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Lines_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_LoadBarsCount_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_LoadBarsCount_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_MaximumBarsCount_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_MaximumBarsCount_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_MaximumBarsCount_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_MaximumBarsCount_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Panel_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Panel_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Panel_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Panel_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_Plots_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Plots_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_Plots_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_Plots_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_RequiredBarsCount_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_RequiredBarsCount_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_RequiredBarsCount_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_RequiredBarsCount_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_TimeFrame_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_TimeFrame_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_TimeFrame_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_TimeFrame_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_API_ToManyRequestError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_ToManyRequestError", resourceCulture);
             }
         }
 
         internal static string Str_API_VerticalGridLines_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_VerticalGridLines_Description", resourceCulture);
             }
         }
 
         internal static string Str_API_VerticalGridLines_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_API_VerticalGridLines_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_ApiBase_Infotip_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiBase_Infotip_Format", resourceCulture);
             }
         }
 
         internal static string Str_ApiBase_LogException_MsgFormat {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiBase_LogException_MsgFormat", resourceCulture);
             }
         }
 
         internal static string Str_ApiBase_TraceUnhandledException_Msg {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiBase_TraceUnhandledException_Msg", resourceCulture);
             }
         }
 
         internal static string Str_ApiBase_TraceUnhandledException_Silent {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiBase_TraceUnhandledException_Silent", resourceCulture);
             }
         }
 
         internal static string Str_ApiDataCombineBase_Infotip_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiDataCombineBase_Infotip_Format", resourceCulture);
             }
         }
 
         internal static string Str_ApiDataCombineBase_Infotip_Format_WithoutInstrument {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiDataCombineBase_Infotip_Format_WithoutInstrument", resourceCulture);
             }
         }
 
         internal static string Str_ApiItemsSelector_ClmDescription_Text {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiItemsSelector_ClmDescription_Text", resourceCulture);
             }
         }
 
         internal static string Str_ApiItemsSelector_ClmName_Text {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiItemsSelector_ClmName_Text", resourceCulture);
             }
         }
 
         internal static string Str_ApiItemsSelector_ErrorInTaInstantuating_Message_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ApiItemsSelector_ErrorInTaInstantuating_Message_Format", resourceCulture);
             }
         }
 
         internal static string Str_Backtest {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtest", resourceCulture);
             }
         }
 
         internal static string Str_Backtester_Calculating {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtester_Calculating", resourceCulture);
             }
         }
 
         internal static string Str_Backtester_DataLoadingFinished {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtester_DataLoadingFinished", resourceCulture);
             }
         }
 
         internal static string Str_Backtester_LoadingData_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtester_LoadingData_Message", resourceCulture);
             }
         }
 
         internal static string Str_Backtester_LoadingData_MessageFormat {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtester_LoadingData_MessageFormat", resourceCulture);
             }
         }
 
         internal static string Str_Backtester_Preparing {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtester_Preparing", resourceCulture);
             }
         }
 
         internal static string Str_Backtesting_Graph_Amount_InBrackets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Amount_InBrackets", resourceCulture);
             }
         }
 
         internal static string Str_Backtesting_Graph_CumulatedProfit_AllEquities_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_CumulatedProfit_AllEquities_Label_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_CumulatedProfit_SingleEquity_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_CumulatedProfit_SingleEquity_Label_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Date {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Date", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_EfficiencyPercent {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_EfficiencyPercent", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_EfficiencyPlot_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_EfficiencyPlot_Label_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Loss_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Loss_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Mae_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Mae_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Mae_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Mae_Label_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_All {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_All", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_CumulativeProfit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_CumulativeProfit", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_DailyNetProfit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_DailyNetProfit", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_EntryEfficiency {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_EntryEfficiency", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_ExitEfficiency {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_ExitEfficiency", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Graph {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Graph", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Long {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Long", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Losing {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Losing", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_MAE {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_MAE", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_MFE {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_MFE", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_MontlyNetProfit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_MontlyNetProfit", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Short {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Short", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_TotalEfficiency {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_TotalEfficiency", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_TradeProfitLoss {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_TradeProfitLoss", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Trades {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Trades", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_WeeklyNetProfit {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_WeeklyNetProfit", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_Winning {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_Winning", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Menu_WinningLosing {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Menu_WinningLosing", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Mfe_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Mfe_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Mfe_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Mfe_Label_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_NetProfit_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_NetProfit_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Percent_InBrackets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Percent_InBrackets", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_ProfitLoss_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_ProfitLoss_Format", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_ProfitLossAmount {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_ProfitLossAmount", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_Ticks_InBrackets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_Ticks_InBrackets", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_TradeNumber {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_TradeNumber", resourceCulture);
             }
         }
         
         internal static string Str_Backtesting_Graph_TradesProfitLossPlot_Label_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_Graph_TradesProfitLossPlot_Label_Format", resourceCulture);
             }
         }
 
         internal static string Str_Backtesting_ReduceBarsRequiredDueToBarsCount {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Backtesting_ReduceBarsRequiredDueToBarsCount", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_AdvOrdersHandlingSettings_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_AdvOrdersHandlingSettings_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_AdvOrdersHandlingSettings_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_AdvOrdersHandlingSettings_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_BuyingPower_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_BuyingPower_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_BuyingPower_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_BuyingPower_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_CashValue_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_CashValue_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_CashValue_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_CashValue_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_Commission_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_Commission_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_Commission_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_Commission_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_CurrencyMode_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_CurrencyMode_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_CurrencyMode_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_CurrencyMode_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_EnableTradingBreaks_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_EnableTradingBreaks_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_EnableTradingBreaks_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_EnableTradingBreaks_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_OpenTradeAtEndHandleMode_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_OpenTradeAtEndHandleMode_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_OpenTradeAtEndHandleMode_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_OpenTradeAtEndHandleMode_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_OrdersHandlingMode_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_OrdersHandlingMode_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_OrdersHandlingMode_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_OrdersHandlingMode_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_Slippage_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_Slippage_Description", resourceCulture);
             }
         }
         
         internal static string Str_BacktestingSettings_Slippage_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestingSettings_Slippage_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_BacktestRunner_MissingHistoryConnectionForInstrument_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_BacktestRunner_MissingHistoryConnectionForInstrument_Format", resourceCulture);
             }
         }
 
         internal static string Str_Canceled {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Canceled", resourceCulture);
             }
         }
 
         internal static string Str_CannotStartAtppWhileUserStrategyIsRunning {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CannotStartAtppWhileUserStrategyIsRunning", resourceCulture);
             }
         }
 
         internal static string Str_CannotStartStrategyTwice {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CannotStartStrategyTwice", resourceCulture);
             }
         }
 
         internal static string Str_Column_DisplayFormat_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_DisplayFormat_Description", resourceCulture);
             }
         }
         
         internal static string Str_Column_DisplayFormat_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_DisplayFormat_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_Column_InstrumentProperty_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_InstrumentProperty_Description", resourceCulture);
             }
         }
         
         internal static string Str_Column_InstrumentProperty_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_InstrumentProperty_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_Column_UnderlyingOptionsType_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_UnderlyingOptionsType_Description", resourceCulture);
             }
         }
         
         internal static string Str_Column_UnderlyingOptionsType_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_UnderlyingOptionsType_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_Column_UpdateInMarketHoursOnly_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_UpdateInMarketHoursOnly_Description", resourceCulture);
             }
         }
         
         internal static string Str_Column_UpdateInMarketHoursOnly_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Column_UpdateInMarketHoursOnly_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAbove_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAbove_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAbove_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAbove_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAboveLower_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAboveLower_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAboveLower_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAboveLower_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAboveUpper_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAboveUpper_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossAboveUpper_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossAboveUpper_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelow_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelow_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelow_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelow_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelowLower_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelowLower_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelowLower_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelowLower_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelowUpper_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelowUpper_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertCrossBelowUpper_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertCrossBelowUpper_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsAbove_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsAbove_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsAbove_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsAbove_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsAboveUpper_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsAboveUpper_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsAboveUpper_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsAboveUpper_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsBelow_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsBelow_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsBelow_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsBelow_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsBelowLower_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsBelowLower_Description", resourceCulture);
             }
         }
         
         internal static string Str_ColumnBase_AlertIsBelowLower_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ColumnBase_AlertIsBelowLower_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_Conditions {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Conditions", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_BarsRequiredShouldBeEqualHigher2InAdvancedMode {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_BarsRequiredShouldBeEqualHigher2InAdvancedMode", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_CurrencyModeInstrumentNotPossible {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_CurrencyModeInstrumentNotPossible", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_FileWithDescendingOrderRecords_Exception_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_FileWithDescendingOrderRecords_Exception_Message", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_NoSelectedInstruments4Backtest {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_NoSelectedInstruments4Backtest", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_SelectFile_Error_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_SelectFile_Error_Message", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_SelectValidFileTimeFrame_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_SelectValidFileTimeFrame_Message", resourceCulture);
             }
         }
 
         internal static string Str_CtlBacktest_TimeFrameIsIncorrect {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlBacktest_TimeFrameIsIncorrect", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_Error", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_GetErrorDescription_ErrorDescription {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_GetErrorDescription_ErrorDescription", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_ShowErrors_CompilationError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_ShowErrors_CompilationError", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_ShowErrors_CompiledSuccessfully {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_ShowErrors_CompiledSuccessfully", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_UpdateErrosView_Etc {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_UpdateErrosView_Etc", resourceCulture);
             }
         }
         
         internal static string Str_CtlCompilationErrorsDetails_Warning {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlCompilationErrorsDetails_Warning", resourceCulture);
             }
         }
 
         internal static string Str_CtlTickDownloader_FolderIsNotWritable {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTickDownloader_FolderIsNotWritable", resourceCulture);
             }
         }
 
         internal static string Str_CtlTradingInfo_Execution {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradingInfo_Execution", resourceCulture);
             }
         }
 
         internal static string Str_CtlTradingInfo_Order {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradingInfo_Order", resourceCulture);
             }
         }
 
         internal static string Str_CtlTradingInfo_PartialTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradingInfo_PartialTrade", resourceCulture);
             }
         }
 
         internal static string Str_CtlTradingInfo_Trade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlTradingInfo_Trade", resourceCulture);
             }
         }
 
         internal static string Str_CumulativeIndexesIndicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CumulativeIndexesIndicators", resourceCulture);
             }
         }
 
         internal static string Str_CumulativeIndexIndicator_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CumulativeIndexIndicator_Description", resourceCulture);
             }
         }
 
         internal static string Str_CustomIndicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CustomIndicators", resourceCulture);
             }
         }
 
         internal static string Str_DatafeedBarsDataStore_NtbDetected {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DatafeedBarsDataStore_NtbDetected", resourceCulture);
             }
         }
 
         internal static string Str_DateColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DateColumn_Description", resourceCulture);
             }
         }
 
         internal static string Str_DateColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DateColumn_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_DayCancellationOfOrders_AdvOrdersHandlingSettings_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DayCancellationOfOrders_AdvOrdersHandlingSettings_Description", resourceCulture);
             }
         }
         
         internal static string Str_DayCancellationOfOrders_AdvOrdersHandlingSettings_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_DayCancellationOfOrders_AdvOrdersHandlingSettings_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_EditConditionEscortWndTitleFormat {
             get {
-                return null;
+                return ResourceManager.GetString("Str_EditConditionEscortWndTitleFormat", resourceCulture);
             }
         }
         
         internal static string Str_EditExecution {
             get {
-                return null;
+                return ResourceManager.GetString("Str_EditExecution", resourceCulture);
             }
         }
         
         internal static string Str_EditOrder {
             get {
-                return null;
+                return ResourceManager.GetString("Str_EditOrder", resourceCulture);
             }
         }
         
         internal static string Str_EditTrade {
             get {
-                return null;
+                return ResourceManager.GetString("Str_EditTrade", resourceCulture);
             }
         }
         
         internal static string Str_Empty_InTriangularBrackets {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Empty_InTriangularBrackets", resourceCulture);
             }
         }
         
         internal static string Str_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Error", resourceCulture);
             }
         }
         
         internal static string Str_FileBarsDataStore_FileNotExist {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FileBarsDataStore_FileNotExist", resourceCulture);
             }
         }
         
         internal static string Str_FileBarsDataStore_RequestedInstrumentButAvailable {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FileBarsDataStore_RequestedInstrumentButAvailable", resourceCulture);
             }
         }
         
         internal static string Str_FileBarsDataStore_RequestedTFButAvailable {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FileBarsDataStore_RequestedTFButAvailable", resourceCulture);
             }
         }
         
         internal static string Str_FunamentalIndicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_FunamentalIndicators", resourceCulture);
             }
         }
 
         internal static string Str_GeneralControl_DefaultValueInvalid {
             get {
-                return null;
+                return ResourceManager.GetString("Str_GeneralControl_DefaultValueInvalid", resourceCulture);
             }
         }
 
         internal static string Str_GeneralControl_ParameterNameAlreadyInUse {
             get {
-                return null;
+                return ResourceManager.GetString("Str_GeneralControl_ParameterNameAlreadyInUse", resourceCulture);
             }
         }
 
         internal static string Str_GeneralControl_ParameterNameCannotBeEmpty {
             get {
-                return null;
+                return ResourceManager.GetString("Str_GeneralControl_ParameterNameCannotBeEmpty", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorColumn_IndicatorName_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorColumn_IndicatorName_Description", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorColumn_IndicatorName_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorColumn_IndicatorName_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorColumn_IndicatorValuePropertyName_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorColumn_IndicatorValuePropertyName_Description", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorColumn_IndicatorValuePropertyName_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorColumn_IndicatorValuePropertyName_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_Indicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Indicators", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorStrategyBase_IndicatorNotFree {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorStrategyBase_IndicatorNotFree", resourceCulture);
             }
         }
 
         internal static string Str_IndicatorWithNameDoesNotExist_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_IndicatorWithNameDoesNotExist_Format", resourceCulture);
             }
         }
         
         internal static string Str_Input {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Input", resourceCulture);
             }
         }
         
         internal static string Str_InputParameter_Name_DefaultValue {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InputParameter_Name_DefaultValue", resourceCulture);
             }
         }
         
         internal static string Str_InputParameter_Name_MinValue {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InputParameter_Name_MinValue", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentColumn_Description", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentColumn_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentCommentColumn_CommentLengthLess200Symbols {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentCommentColumn_CommentLengthLess200Symbols", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentCommentColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentCommentColumn_Description", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentCommentColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentCommentColumn_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentInfoColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentInfoColumn_Description", resourceCulture);
             }
         }
 
         internal static string Str_InstrumentInfoColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentInfoColumn_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_InstrumentNameColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentNameColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_InstrumentNameColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentNameColumn_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_InstrumentTypeColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentTypeColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_InstrumentTypeColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InstrumentTypeColumn_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_InsufficientAmountOfHistoricalData {
             get {
-                return null;
+                return ResourceManager.GetString("Str_InsufficientAmountOfHistoricalData", resourceCulture);
             }
         }
 
         internal static string Str_NoCategory {
             get {
-                return null;
+                return ResourceManager.GetString("Str_NoCategory", resourceCulture);
             }
         }
         
         internal static string Str_OptionsIndicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_OptionsIndicators", resourceCulture);
             }
         }
         
         internal static string Str_OscilatorParameter_Value_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_OscilatorParameter_Value_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_ParameterNullOrEmptyError {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ParameterNullOrEmptyError", resourceCulture);
             }
         }
         
         internal static string Str_PauseColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PauseColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_PauseColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PauseColumn_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PLColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PLColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_PLColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PLColumn_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PLColumn_NoStrategy {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PLColumn_NoStrategy", resourceCulture);
             }
         }
         
         internal static string Str_PlotsParam_Color_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PlotsParam_Color_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PlotsParam_InputType_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PlotsParam_InputType_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PlotsParam_Name_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PlotsParam_Name_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PlotsParam_Style_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PlotsParam_Style_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_PremiumIndicators {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PremiumIndicators", resourceCulture);
             }
         }
 
         internal static string Str_PropertyWithNameInIndicatorDoesNotExist_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_PropertyWithNameInIndicatorDoesNotExist_Format", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_GraphLineColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_GraphLineColor_Description", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_GraphLineColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_GraphLineColor_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_MaxPricesToDrawCount_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_MaxPricesToDrawCount_Description", resourceCulture);
             }
         }
         
         internal static string Str_QuickChartColumn_MaxPricesToDrawCount_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_QuickChartColumn_MaxPricesToDrawCount_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_Remove {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Remove", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ArrowColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ArrowColor_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ArrowColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ArrowColor_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ArrowSize_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ArrowSize_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ArrowSize_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ArrowSize_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_BarHighlightColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_BarHighlightColor_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_BarHighlightColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_BarHighlightColor_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_IsEntry_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_IsEntry_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_IsShowTextMarker_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_IsShowTextMarker_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_IsStop_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_IsStop_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_IsTarget_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_IsTarget_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ScanColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ScanColor_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ScanColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ScanColor_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_ScanType_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_ScanType_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_TextColor_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_TextColor_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanBase_TextColor_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanBase_TextColor_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanLexemInstrumentList_InstrumentListNotAvailable_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanLexemInstrumentList_InstrumentListNotAvailable_Message", resourceCulture);
             }
         }
         
         internal static string Str_ScanLexemScan_ConditionMissing_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanLexemScan_ConditionMissing_Message", resourceCulture);
             }
         }
         
         internal static string Str_ScanLexemScan_IndicatorMissing_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanLexemScan_IndicatorMissing_Message", resourceCulture);
             }
         }
         
         internal static string Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_IsFalse {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_IsFalse", resourceCulture);
             }
         }
         
         internal static string Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_IsTrue {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_IsTrue", resourceCulture);
             }
         }
         
         internal static string Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_Unspecified {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Scanning_Escort_CbCalculateOnBarCloseCheckStateChanged_Unspecified", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_AdvCalculation_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_AdvCalculation_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_Conditions_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_Conditions_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_CumulativeIndexes_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_CumulativeIndexes_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_CustomIndicators_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_CustomIndicators_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_DynamicList_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_DynamicList_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_EmptyName_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_EmptyName_Error", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_FundamentalsPresets_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_FundamentalsPresets_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_Indicators_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_Indicators_NodeText", resourceCulture);
             }
         }
 
         internal static string Str_ScanningEscort_InvalidName_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_InvalidName_Error", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_NewName_Title {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_NewName_Title", resourceCulture);
             }
         }
 
         internal static string Str_ScanningEscort_NewNameAlreadyExists_Error_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_NewNameAlreadyExists_Error_Format", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_NewNameAlreadyExists_Warning_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_NewNameAlreadyExists_Warning_Format", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_NewNameCannotBeEqual2CurrentConditionName_Error {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_NewNameCannotBeEqual2CurrentConditionName_Error", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_NewNameHasBeenSuccessfullySaved_Message {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_NewNameHasBeenSuccessfullySaved_Message", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_PremiumIndicators_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_PremiumIndicators_NodeText", resourceCulture);
             }
         }
 
         internal static string Str_ScanningEscort_ScriptedConditions_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ScriptedConditions_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_Series_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_Series_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_SimpleCalculation_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_SimpleCalculation_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_Unable2LoadCondition_Message_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_Unable2LoadCondition_Message_Format", resourceCulture);
             }
         }
 
         internal static string Str_ScanningEscort_Value_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_Value_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueBoolean_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueBoolean_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueChar_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueChar_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueDateTime_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueDateTime_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValuedayOfWeek_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValuedayOfWeek_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueMonthOfYear_NodeTexxt {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueMonthOfYear_NodeTexxt", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueNumber_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueNumber_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueString_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueString_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanningEscort_ValueTimeSpan_NodeText {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanningEscort_ValueTimeSpan_NodeText", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_AdvancedCalculation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_AdvancedCalculation", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_BarsAgo_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_BarsAgo_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_BarsAgo_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_BarsAgo_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_InputPriceType_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_InputPriceType_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_RoundToTickSize_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_RoundToTickSize_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_RoundToTickSize_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_RoundToTickSize_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanTool_SimpleCalculation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanTool_SimpleCalculation", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolCumulativeIndexIndicator_InvalidIndicatorType {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolCumulativeIndexIndicator_InvalidIndicatorType", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolIndicator_BarsAgo_NotAllowed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolIndicator_BarsAgo_NotAllowed", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolIndicator_IndicatorName_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolIndicator_IndicatorName_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolIndicator_IndicatorName_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolIndicator_IndicatorName_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_ScanToolIndicator_InputPriceType_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolIndicator_InputPriceType_Description", resourceCulture);
             }
         }
 
         internal static string Str_ScanToolIndicator_NotValidNoOutputSeries {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolIndicator_NotValidNoOutputSeries", resourceCulture);
             }
         }
 
         internal static string Str_ScanToolScan_Name_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolScan_Name_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolSeries_ScanSerie_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolSeries_ScanSerie_Description", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolSeries_ScanSerie_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolSeries_ScanSerie_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_ScanToolsView_PerformScanToolCalculationChanged_SelectedToolNotCorrectlyConfigured {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolsView_PerformScanToolCalculationChanged_SelectedToolNotCorrectlyConfigured", resourceCulture);
             }
         }
         
         internal static string Str_ScanToolValue_Value_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScanToolValue_Value_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_ScriptedConditionColumn_Disabled {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptedConditionColumn_Disabled", resourceCulture);
             }
         }
         
         internal static string Str_ScriptedConditions {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptedConditions", resourceCulture);
             }
         }
         
         internal static string Str_ScriptEditor_ParameterNameCannotBeEmpty {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptEditor_ParameterNameCannotBeEmpty", resourceCulture);
             }
         }
         
         internal static string Str_ScriptEditor_ParameterNameIsInUse {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptEditor_ParameterNameIsInUse", resourceCulture);
             }
         }
         
         internal static string Str_ScriptEditor_ParameterNameIsNotValid {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptEditor_ParameterNameIsNotValid", resourceCulture);
             }
         }
         
         internal static string Str_ScriptingWnd_Title {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptingWnd_Title", resourceCulture);
             }
         }
 
         internal static string Str_ScriptManager_EditAlertsWndTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_EditAlertsWndTitle", resourceCulture);
             }
         }
         
         internal static string Str_ScriptManager_EditIndicatorsWndTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_EditIndicatorsWndTitle", resourceCulture);
             }
         }
         
         internal static string Str_ScriptManager_EditScansWndTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_EditScansWndTitle", resourceCulture);
             }
         }
         
         internal static string Str_ScriptManager_EditStrategiesWndTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_EditStrategiesWndTitle", resourceCulture);
             }
         }
 
         internal static string Str_ScriptManager_Script_Convert {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_Script_Convert", resourceCulture);
             }
         }
         
         internal static string Str_ScriptManager_Script_New {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_Script_New", resourceCulture);
             }
         }
         
         internal static string Str_ScriptManager_VisualStudioIsRunning {
             get {
-                return null;
+                return ResourceManager.GetString("Str_ScriptManager_VisualStudioIsRunning", resourceCulture);
             }
         }
         
         internal static string Str_SelectReferences {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SelectReferences", resourceCulture);
             }
         }
         
         internal static string Str_Series {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Series", resourceCulture);
             }
         }
         
         internal static string Str_SeriesAndOutputValues {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SeriesAndOutputValues", resourceCulture);
             }
         }
         
         internal static string Str_SeriesAndOutValues_Description_Format_1 {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SeriesAndOutValues_Description_Format_1", resourceCulture);
             }
         }
         
         internal static string Str_SeriesAndOutValues_Description_Format_2 {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SeriesAndOutValues_Description_Format_2", resourceCulture);
             }
         }
         
         internal static string Str_SeriesBarsAgo {
             get {
-                return null;
+                return ResourceManager.GetString("Str_SeriesBarsAgo", resourceCulture);
             }
         }
         
         internal static string Str_StandartColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StandartColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_StandartColumnBase_Infotip_Format_WithoutInstrument {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StandartColumnBase_Infotip_Format_WithoutInstrument", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_CloseTradesOnStop_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_CloseTradesOnStop_Description", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_CloseTradesOnStop_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_CloseTradesOnStop_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_DefaultOrderQuantity_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_DefaultOrderQuantity_Description", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_DefaultOrderQuantity_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_DefaultOrderQuantity_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_IsToRecover_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_IsToRecover_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_PrintOrders_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_PrintOrders_Description", resourceCulture);
             }
         }
 
         internal static string Str_Strategy_PrintOrders_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_PrintOrders_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_Strategy_TimeInForce_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_TimeInForce_Description", resourceCulture);
             }
         }
         
         internal static string Str_Strategy_TimeInForce_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Strategy_TimeInForce_DisplayName", resourceCulture);
             }
         }
         
         internal static string Str_StrategyBase_CloseStrategyOnSymbolChange {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StrategyBase_CloseStrategyOnSymbolChange", resourceCulture);
             }
         }
         
         internal static string Str_StrategyBase_CloseStrategyOnSymbolChange_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StrategyBase_CloseStrategyOnSymbolChange_Description", resourceCulture);
             }
         }
         
         internal static string Str_StrategyManager_EnableCounterTradingIfNeed_ValmeTorStrategyHasBeenStarted {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StrategyManager_EnableCounterTradingIfNeed_ValmeTorStrategyHasBeenStarted", resourceCulture);
             }
         }
         
         internal static string Str_StrategyManager_LoadStrategies_InvalidTimeFrame {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StrategyManager_LoadStrategies_InvalidTimeFrame", resourceCulture);
             }
         }
         
         internal static string Str_StrategyManager_StartStrategyError_InvalidTimeFrame {
             get {
-                return null;
+                return ResourceManager.GetString("Str_StrategyManager_StartStrategyError_InvalidTimeFrame", resourceCulture);
             }
         }
 
         internal static string Str_TimestampColumn_Description {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TimestampColumn_Description", resourceCulture);
             }
         }
         
         internal static string Str_TimestampColumn_DisplayName {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TimestampColumn_DisplayName", resourceCulture);
             }
         }
 
         internal static string Str_TradingProcessor_AutoFlattenDueToMarketPlaceEscortFlatSetting_Format {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TradingProcessor_AutoFlattenDueToMarketPlaceEscortFlatSetting_Format", resourceCulture);
             }
         }
         
         internal static string Str_TradingProcessor_OrderIsClosed {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TradingProcessor_OrderIsClosed", resourceCulture);
             }
         }
         
         internal static string Str_TradingProcessor_OrderNotFound {
             get {
-                return null;
+                return ResourceManager.GetString("Str_TradingProcessor_OrderNotFound", resourceCulture);
             }
         }
         
         internal static string Str_UserProject_ErrorDuringCompilation {
             get {
-                return null;
+                return ResourceManager.GetString("Str_UserProject_ErrorDuringCompilation", resourceCulture);
             }
         }
 
         internal static string Str_Warning_Run_UserStrategy_When_ATpp_IsRunning {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Warning_Run_UserStrategy_When_ATpp_IsRunning", resourceCulture);
             }
         }
 
         internal static string Str_Warning_Run_UserStrategy_When_ATpp_IsRunning_LogInfo {
             get {
-                return null;
+                return ResourceManager.GetString("Str_Warning_Run_UserStrategy_When_ATpp_IsRunning_LogInfo", resourceCulture);
             }
         }
 
         internal static string Strategy {
             get {
-                return null;
+                return ResourceManager.GetString("Strategy", resourceCulture);
             }
         }
         
         internal static string StrategyBase_CustomMsg {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyBase_CustomMsg", resourceCulture);
             }
         }
 
         internal static string StrategyBase_Default_Quantity_should_be_equal_or_greater_than_0 {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyBase_Default_Quantity_should_be_equal_or_greater_than_0", resourceCulture);
             }
         }
 
         internal static string StrategyBase_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyBase_msg1", resourceCulture);
             }
         }
 
         internal static string StrategyManager_LoadStrategiesError {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_LoadStrategiesError", resourceCulture);
             }
         }
 
         internal static string StrategyManager_LoadStrategyError {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_LoadStrategyError", resourceCulture);
             }
         }
 
         internal static string StrategyManager_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_msg1", resourceCulture);
             }
         }
 
         internal static string StrategyManager_SaveStrategiesError {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_SaveStrategiesError", resourceCulture);
             }
         }
 
         internal static string StrategyManager_SaveStrategyError {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_SaveStrategyError", resourceCulture);
             }
         }
 
         internal static string StrategyManager_Strategy_aborted___0_ {
             get {
-                return null;
+                return ResourceManager.GetString("StrategyManager_Strategy_aborted___0_", resourceCulture);
             }
         }
         
         internal static string UserCode {
             get {
-                return null;
+                return ResourceManager.GetString("UserCode", resourceCulture);
             }
         }
         
         internal static string UserCodeAssemblyInfo {
             get {
-                return null;
+                return ResourceManager.GetString("UserCodeAssemblyInfo", resourceCulture);
             }
         }
         

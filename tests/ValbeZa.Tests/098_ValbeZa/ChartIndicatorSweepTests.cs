@@ -95,7 +95,8 @@ namespace ValbeZa.Tests.ChartManager
                 "CandleStickPattern", "CandleSticksBearishEngulfing", "CandleSticksBearishHarami", "CandleSticksBullishEngulfing", "CandleSticksBullishHarami",
 "CandleSticksDarkCloudCover", "CandleSticksDoji", "CandleSticksEveningStar", "CandleSticksGreenHammer", "CandleSticksHammer", "ChaikinVolatility", "DMIndex",
                 "DoubleStochastics", "EaseOfMovement", "FisherTransform", "FOSC", "HighestHighIndex","HilbertTransform", "HomodyneDiscriminator","DM", "DonchianChannel", "KeltnerChannel", "BarsSerie",
-                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud", "DailyPerformance" })
+                "BBBreakOutSpeed", "PriorDayOHLCext", "DailyQuoteMoves", "GapSMA", "HNDProbability", "IchimokuCloud", "DailyPerformance",
+                "AroonOscillator", "AcceleratorOscillator", "PriceVolume", "PriorDayOHLC" })
             {
                 IChart chart = OpenChart();
                 using ((IDisposable)chart)

@@ -21,14 +21,14 @@ namespace ValbeZa.Tests.ChartManager
 
         protected ChartTestBase()
         {
+            _instrument = new Instrument(_core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
             // Thirty daily bars closing at 100, 102, ... 158.
-            var store = new BarStore(null, null);
+            var store = new BarStore(_instrument, TimeFrame.Day1);
             for (int i = 0; i < 30; i++)
                 store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), 99 + 2 * i, 101 + 2 * i, 98 + 2 * i, 100 + 2 * i, 100));
             var history = new Mock<IHistoryManager>();
             history.Setup(h => h.GetHistoryAsync(It.IsAny<DatafeedHistoryRequest>(), It.IsAny<CancellationToken?>())).Returns(Task.FromResult<IBarStore>(store));
             _core.Setup(c => c.HistoryManager).Returns(history.Object);
-            _instrument = new Instrument(_core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
             var instruments = new Mock<IInstrumentManager>();
             instruments.Setup(m => m.GetInstrument("TEST")).Returns(_instrument);
             _core.Setup(c => c.InstrumentManager).Returns(instruments.Object);

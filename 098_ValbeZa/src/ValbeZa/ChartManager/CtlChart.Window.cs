@@ -126,6 +126,7 @@ namespace ValbeZa.ChartManager
             _chart.MasterDataChart = data;
             _chart.AddPanel(1).Objects.Add(data);
             _bars = bars;
+            _timeFrameBars.Clear();
             DrawingObjects.PutOnPanels();
             _tradeMarkers.Clear();
             PaintTradeMarkers();
@@ -157,6 +158,22 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
+            // The other time frames the indicator asks for (OnBarsRequirements) come from the history manager; the
+            // indicator is painted once they are there.
+            api.SetUpRequirements();
+            foreach (var series in api.UsedBarsSeries)
+            {
+                if (multiBars.IsBarsExists(series.TimeFrame))
+                    continue;
+                IBarStore bars;
+                if (!_timeFrameBars.TryGetValue(series.TimeFrame, out bars))
+                {
+                    LoadTimeFrameBars(series.TimeFrame, indicator);
+                    return;
+                }
+                if (bars != null)
+                    multiBars.AddBars(new ValbeZa.API.Bars(bars));
+            }
             // The indicator's drawings (arrows, lines, texts) stand on the price panel, or on the indicator's own
             // panel when it adds them there.
             api.SetChart(this, 0);
@@ -175,6 +192,36 @@ namespace ValbeZa.ChartManager
             }
             if (IndicatorPaintObject.PaintsItself(api))
                 panel.Objects.Add(new IndicatorPaintObject(api));
+        }
+
+        private readonly Dictionary<ITimeFrame, IBarStore> _timeFrameBars = new Dictionary<ITimeFrame, IBarStore>();
+
+        /// <summary>
+        /// Asks the history manager for the chart's instrument in another time frame, then paints the indicator.
+        /// </summary>
+        private void LoadTimeFrameBars(ITimeFrame timeFrame, IIndicator indicator)
+        {
+            if (_historyRequest == null || _core?.HistoryManager == null)
+            {
+                _timeFrameBars[timeFrame] = null;
+                PaintIndicator(indicator);
+                return;
+            }
+            var request = new DatafeedHistoryRequest(_historyRequest) { TimeFrame = timeFrame };
+            _core.HistoryManager.GetHistoryAsync(request).ContinueWith(t =>
+            {
+                Action paint = () =>
+                {
+                    if (request.Instrument != _historyRequest?.Instrument || !_indicators.Contains(indicator))
+                        return;
+                    _timeFrameBars[timeFrame] = t.Status == TaskStatus.RanToCompletion ? t.Result : null;
+                    PaintIndicator(indicator);
+                };
+                if (IsHandleCreated)
+                    BeginInvoke(paint);
+                else
+                    paint();
+            });
         }
 
         public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
