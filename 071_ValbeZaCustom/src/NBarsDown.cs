@@ -16,6 +16,7 @@ namespace ValbeZa.Custom
     {
         protected override void OnInit()
         {
+            IsOverlay = false;
             Add(new OutputDescriptor(Color.Crimson, "Trigger"));
         }
 

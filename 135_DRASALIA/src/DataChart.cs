@@ -129,10 +129,17 @@ namespace DRASALIA
 
     public Line(bool up, int x1, int y1, int x2, int y2, DRASALIA.Tags.TagTickAppearance appearance)
     {
+      Up = up;
+      X1 = x1;
+      Y1 = y1;
+      X2 = x2;
+      Y2 = y2;
+      Appearance = appearance;
     }
 
     public void Paint(Graphics g, int zero)
     {
+      Appearance?.Paint(g, Up, false, X1, Y1, X2, Y2, zero);
     }
   }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DRASALIA.Tags;
@@ -36,8 +37,8 @@ namespace DRASALIA
 
     /// <summary>
     /// Draws the visible bars of the series on the panel: candles for candle bars, in the
-    /// up and down colours of the candle appearance tag, and a line through the values for
-    /// plain ticks.
+    /// up and down colours of the candle appearance tag, and plain ticks in the style of their
+    /// tick appearance tag (a line through the values without one).
     /// </summary>
     protected void PaintBars(DataChart data, ChartPanel pnl, PaintEventArgs e)
     {
@@ -52,6 +53,9 @@ namespace DRASALIA
       // A series of plain values (an indicator's plot) is drawn with the pen of its drawing
       // properties.
       TagDrawingProperties plot = data.GetTag<TagDrawingProperties>();
+      // Its style (bars from the zero line, dots, ...) is the tick appearance among its tags; without one, a line.
+      TagTickAppearance look = ((System.Collections.IList)data.Tags).OfType<TagTickAppearance>().FirstOrDefault();
+      int zero = Geometry.GetYByPrice(pnl, 0);
       Pen lineDown = appr.LineDown ?? new Pen(ValbeZa.Helper.DefaultColors.Red);
       double half = Math.Max(0.5, px.ColWidth * chart.CandleHalfWidthRatio);
 
@@ -71,8 +75,17 @@ namespace DRASALIA
             continue;
           }
           var p = new PointF(x0, Geometry.GetYByPrice(pnl, bar.Value));
-          if (previous.HasValue && !double.IsNaN(bar.Value))
-            e.Graphics.DrawLine(plot?.Pen ?? lineUp, previous.Value, p);
+          // A bar's own colour (an indicator's per-bar colour) comes with its drawing properties.
+          Pen pen = bar.GetTag<TagDrawingProperties>()?.Pen ?? plot?.Pen ?? lineUp;
+          if (look != null)
+          {
+            Pen seriesPen = look.Line;
+            look.Line = pen;
+            new Line(true, (int)px.CoordForValue(c - 1), (int)(previous?.Y ?? p.Y), (int)x0, (int)p.Y, look).Paint(e.Graphics, zero);
+            look.Line = seriesPen;
+          }
+          else if (previous.HasValue)
+            e.Graphics.DrawLine(pen, previous.Value, p);
           previous = p;
           continue;
         }

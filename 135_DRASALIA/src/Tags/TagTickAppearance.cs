@@ -1,3 +1,4 @@
+using System;
 using ValbeZa.API;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,11 +35,13 @@ namespace DRASALIA.Tags
 
 		public TagTickAppearance(Pen line)
 		{
+			Line = line;
 		}
 
-		private Pen GetPen(bool up, bool isPartial)
+		protected Pen GetPen(bool up, bool isPartial)
 		{
-			return null;
+			Pen pen = isPartial ? (up ? PartialLineUp : PartialLineDown) : (up ? null : LineDown);
+			return pen ?? Line ?? Pens.Black;
 		}
 
 		public static TagTickAppearance GetDefault(object pnl)
@@ -52,6 +55,7 @@ namespace DRASALIA.Tags
 		/// </summary>
 		public virtual void Paint(Graphics g, bool isUp, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			g.DrawLine(GetPen(isUp, isPartial), x1, y1, x2, y2);
 		}
 
 		/// <summary>
@@ -134,8 +138,15 @@ namespace DRASALIA.Tags
 			}
 		}
 
+		/// <summary>
+		/// A bar from the zero line to the value at x2, half a column wide (at least the pen's width).
+		/// </summary>
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			Pen pen = GetPen(up, isPartial);
+			int w = Math.Max((int)pen.Width, IsAdaptiveWidth ? Math.Abs(x2 - x1) / 2 : 0);
+			using (var brush = new SolidBrush(pen.Color))
+				g.FillRectangle(brush, x2 - w / 2, Math.Min(y2, zero), Math.Max(1, w), Math.Max(1, Math.Abs(zero - y2)));
 		}
 	}
 
@@ -143,8 +154,14 @@ namespace DRASALIA.Tags
 	{
 		public object Fill;
 
+		/// <summary>
+		/// A block from the zero line to the value, the column's whole width, in Fill or the pen's colour.
+		/// </summary>
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			int w = Math.Max(1, Math.Abs(x2 - x1) - 1);
+			var brush = Fill as Brush ?? new SolidBrush(GetPen(up, isPartial).Color);
+			g.FillRectangle(brush, x2 - w / 2, Math.Min(y2, zero), w, Math.Max(1, Math.Abs(zero - y2)));
 		}
 	}
 
@@ -152,6 +169,9 @@ namespace DRASALIA.Tags
 	{
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			Pen pen = GetPen(up, isPartial);
+			g.DrawLine(pen, x2 - 3, y2 - 3, x2 + 3, y2 + 3);
+			g.DrawLine(pen, x2 - 3, y2 + 3, x2 + 3, y2 - 3);
 		}
 	}
 
@@ -159,15 +179,26 @@ namespace DRASALIA.Tags
 	{
 		public object Fill;
 
+		/// <summary>
+		/// A round dot at the value, a pen's width wider than the pen.
+		/// </summary>
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			int r = Math.Max(2, (int)GetPen(up, isPartial).Width + 1);
+			var brush = Fill as Brush ?? new SolidBrush(GetPen(up, isPartial).Color);
+			g.FillEllipse(brush, x2 - r, y2 - r, 2 * r, 2 * r);
 		}
 	}
 
 	public class TagTickAppearanceHash : TagTickAppearance
 	{
+		/// <summary>
+		/// A dash across the column at the value.
+		/// </summary>
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			int w = Math.Max(4, Math.Abs(x2 - x1) / 2);
+			g.DrawLine(GetPen(up, isPartial), x2 - w / 2, y2, x2 + w / 2, y2);
 		}
 	}
 
@@ -175,6 +206,9 @@ namespace DRASALIA.Tags
 	{
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			int r = Math.Max(2, (int)GetPen(up, isPartial).Width + 1);
+			using (var brush = new SolidBrush(GetPen(up, isPartial).Color))
+				g.FillRectangle(brush, x2 - r, y2 - r, 2 * r, 2 * r);
 		}
 	}
 
@@ -187,8 +221,12 @@ namespace DRASALIA.Tags
 		public DataChart Source;
 		public ChartPanel Panel;
 
+		/// <summary>
+		/// A level from the previous bar to this one at the value.
+		/// </summary>
 		public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
 		{
+			g.DrawLine(GetPen(up, isPartial), x1, y2, x2, y2);
 		}
 	}
 }

@@ -146,7 +146,7 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Computes the indicator over the chart's bars and adds each of its plots, in the pen of its output, to the
+        /// Computes the indicator over the chart's bars and adds each of its plots, in the pen and draw style of its output, to the
         /// price panel, or to a panel of its own when the indicator is no overlay (an oscillator).
         /// </summary>
         private void PaintIndicator(IIndicator indicator)
@@ -167,14 +167,53 @@ namespace ValbeZa.ChartManager
             for (int i = 0; i < api.Outputs.Count; i++)
             {
                 var output = api.Outputs[i];
+                var descriptor = api.OutputDescriptors[i];
+                var style = descriptor.OutputSerieDrawStyle;
                 var plot = new DataChart { Period = _chart.MasterDataChart.Period };
                 for (int c = 0; c < _bars.Count; c++)
-                    plot.Add(new TickBar(_bars[c].Timestamp, output.IsElementVisibleByIndex(c) ? output.GetByIndex(c) : double.NaN));
-                plot.AddTag(new TagDrawingProperties(api.OutputDescriptors[i].Pen));
+                {
+                    var bar = new TickBar(_bars[c].Timestamp, output.IsElementVisibleByIndex(c) ? output.GetByIndex(c) : double.NaN);
+                    var color = output.GetElementColorByIndex(c);
+                    if (!color.IsEmpty)
+                        bar.AddTag(new TagDrawingProperties(new Pen(color, descriptor.Pen?.Width ?? 1)));
+                    plot.Add(bar);
+                    // Triangles are marks at the values that are set.
+                    if ((style == OutputSerieDrawStyle.TriangleUp || style == OutputSerieDrawStyle.TriangleDown) && !double.IsNaN(bar.Value))
+                    {
+                        var mark = style == OutputSerieDrawStyle.TriangleUp ? (ChartDrawingOne)new ChartTriangleUp(bar.Date, bar.Value) : new ChartTriangleDown(bar.Date, bar.Value);
+                        mark.AddTag(new TagDrawingProperties(null, new SolidBrush(color.IsEmpty ? descriptor.PlotColor : color)));
+                        panel.Objects.Add(mark);
+                    }
+                }
+                plot.AddTag(new TagDrawingProperties(descriptor.Pen));
+                var look = Appearance(style);
+                if (look != null)
+                    plot.AddTag(look);
                 panel.Objects.Add(plot);
             }
             if (IndicatorPaintObject.PaintsItself(api))
                 panel.Objects.Add(new IndicatorPaintObject(api));
+        }
+
+        /// <summary>
+        /// The chart's tick appearance for an output's draw style; none (a line) for a line.
+        /// </summary>
+        private static TagTickAppearance Appearance(OutputSerieDrawStyle style)
+        {
+            switch (style)
+            {
+                case OutputSerieDrawStyle.Bar: return new TagTickAppearanceBar();
+                case OutputSerieDrawStyle.Block: return new TagTickAppearanceBlock();
+                case OutputSerieDrawStyle.Cross: return new TagTickAppearanceCross();
+                case OutputSerieDrawStyle.Dot:
+                case OutputSerieDrawStyle.Circles: return new TagTickAppearanceDot();
+                case OutputSerieDrawStyle.Hash: return new TagTickAppearanceHash();
+                case OutputSerieDrawStyle.HLine: return new TagTickAppearanceHLine();
+                case OutputSerieDrawStyle.Square: return new TagTickAppearanceSquare();
+                case OutputSerieDrawStyle.TriangleUp:
+                case OutputSerieDrawStyle.TriangleDown: return new TagTickHide();
+                default: return null;
+            }
         }
 
         public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
