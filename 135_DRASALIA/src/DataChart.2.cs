@@ -568,6 +568,12 @@ namespace DRASALIA
 			}
 			if (low > high)
 				return new ProjectionRectangle (0.0, 0.0, 0.0, 0.0);
+			// Bars and blocks stand on the zero line, which is then in the scale.
+			if (GetTag<Tags.TagTickAppearanceBar>() != null || GetTag<Tags.TagTickAppearanceBlock>() != null)
+			{
+				high = Math.Max(high, 0);
+				low = Math.Min(low, 0);
+			}
 			return new ProjectionRectangle (first, high, last, low);
 		}
 

@@ -45,9 +45,9 @@ namespace ValbeZa.Tests.ChartManager
                         {
                             var color = panel == 2 ? Color.Blue : Color.Lime;
                             var p = market.Panels[panel];
-                            int top = Geometry.GetYByPrice(p, 100), bottom = p.AbsoluteTop + p.AbsoluteHeight - 3;
+                            int top = Geometry.GetYByPrice(p, 100), bottom = Geometry.GetYByPrice(p, 0) - 1;
                             Assert.True(bottom > top + 4);
-                            // From the value down to the panel's foot at the bar, nothing between bars.
+                            // From the value down to zero at the bar, nothing between bars.
                             foreach (var y in new[] { top + 2, (top + bottom) / 2, bottom })
                                 Assert.Equal(color.ToArgb(), image.GetPixel(x, y).ToArgb());
                             Assert.NotEqual(color.ToArgb(), image.GetPixel(gap, (top + bottom) / 2).ToArgb());
