@@ -94,6 +94,24 @@ namespace ValbeZa.Core.Plugins
             // assemblyFileNames are accepted by the filter below.
             FilterAssemblies(folderPath, assemblyFileNames);
 
+            // Under Mono the catalog's load by name raises AssemblyResolve before it tries the
+            // file, and the start program's resolver throws for names outside its own folder; the
+            // catalog then skips the file without a word. Loaded here first, the resolver finds
+            // each assembly among the loaded ones, and a file that can't load is reported.
+            foreach (var file in assemblyFileNames.ToList())
+            {
+                try
+                {
+                    System.Reflection.Assembly.LoadFrom(file);
+                }
+                catch (Exception e)
+                {
+                    assemblyFileNames.Remove(file);
+                    exceptions.Add(e);
+                    _core.Log?.InfoException("PluginManager", file, e);
+                }
+            }
+
             try
             {
                 // Create catalog from directory.
