@@ -351,6 +351,26 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        [Fact]
+        public void ChartsIndicatorsAreThereAgainAfterTheWorkspaceIsSavedAndRestored()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.TASerializator).Returns(new ValbeZa.API.TASerializator(_core.Object));
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            using (var chart = (IDisposable)OpenChart(manager))
+            {
+                ((IChart)chart).AddIndicator(new SMA { Period = 7 });
+                using (var restored = (IDisposable)SaveAndRestore(manager, (IChart)chart))
+                {
+                    var sma = Assert.IsType<SMA>(((IChart)restored).Indicators.Single());
+                    Assert.Equal(7, sma.Period);
+                    Assert.Equal(100 + 2 * 29 - 6, sma.OutSeries.GetByIndex(29), 10);
+                }
+            }
+        }
+
         private ValbeZa.TemplateManager.TemplateManager NewTemplateManager()
         {
             var templates = new ValbeZa.TemplateManager.TemplateManager();

@@ -117,7 +117,8 @@ namespace ValbeZa.ChartManager
                     Periodicity = chart.HistoryRequest.TimeFrame.Periodicity,
                     PeriodicityValue = (chart.HistoryRequest.TimeFrame as TimeFrame)?.PeriodicityValue ?? 1,
                     BarsCount = chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : chart.Bars?.Count ?? 0,
-                    Drawings = chart.GetDrawingsWorkspaceItem()
+                    Drawings = chart.GetDrawingsWorkspaceItem(),
+                    Indicators = (chart.GetTemplate() as ChartTemplateItem)?.Indicators
                 });
             return state;
         }
@@ -135,6 +136,8 @@ namespace ValbeZa.ChartManager
                 var restored = (CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
                 restored.Id = chart.Id ?? restored.Id;
                 restored.RestoreDrawings(chart.Drawings, chart.TrendLines);
+                if (chart.Indicators != null)
+                    restored.ApplyTemplatePart(new ChartTemplateItem { Indicators = chart.Indicators }, ChartTemplatePart.Indicators);
             }
             // The groups' charts may stand already or come later (a tab loads its charts when first selected).
             _groupChartDrawings = ((state as ChartManagerWorkspaceItemState)?.GroupCharts ?? new List<ChartManagerWorkspaceItemState.OpenChart>()).ToList();
@@ -157,6 +160,8 @@ namespace ValbeZa.ChartManager
             _groupChartDrawings.Remove(kept);
             chart.Id = kept.Id ?? chart.Id;
             chart.RestoreDrawings(kept.Drawings, kept.TrendLines);
+            if (kept.Indicators != null)
+                chart.ApplyTemplatePart(new ChartTemplateItem { Indicators = kept.Indicators }, ChartTemplatePart.Indicators);
         }
 
         public string FormatWindowCaption2HistoryRequest(DatafeedHistoryRequest request, IDatafeedHistory datafeed = null)

@@ -7,7 +7,7 @@ using ValbeZa.Plugins;
 namespace ValbeZa.ChartManager
 {
     /// <summary>
-    /// The chart manager's part of the workspace: the instrument and time frame of each open chart.
+    /// The chart manager's part of the workspace: the instrument, time frame, drawings and indicators of each open chart.
     /// </summary>
     public class ChartManagerWorkspaceItemState : BaseWorkspaceItemState
     {
@@ -50,6 +50,12 @@ namespace ValbeZa.ChartManager
             /// </summary>
             [XmlElement]
             public NewChartDrawingsForInstrumentWorkspaceItem Drawings { get; set; }
+
+            /// <summary>
+            /// The chart's indicators with their parameters, as its template keeps them (null in earlier workspaces).
+            /// </summary>
+            [XmlArray]
+            public List<TAState> Indicators { get; set; }
 
             /// <summary>
             /// The trend lines drawn on the chart, two points each, as earlier workspaces kept them (read only).
