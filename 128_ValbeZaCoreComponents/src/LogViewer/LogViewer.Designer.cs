@@ -67,6 +67,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             this.Controls.Add(this.PB);
             this.Controls.Add(this.dateRangeFilter);
             this.Name = "LogViewer";
+            this.Size = new System.Drawing.Size(600, 400);
             this.ResumeLayout(false);
         }
 

@@ -21,6 +21,7 @@ namespace ValbeZa.Tests.CoreComponents
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-logviewer-" + Guid.NewGuid().ToString("N"));
             string[] shown = null;
+            var size = System.Drawing.Size.Empty;
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -40,6 +41,7 @@ namespace ValbeZa.Tests.CoreComponents
                         var grid = Application.OpenForms.Cast<Form>().SelectMany(all)
                                               .Single(c => c.GetType().Name == "LogViewer").Controls.OfType<DataGridView>().Single();
                         shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value).ToArray();
+                        size = grid.FindForm().ClientSize;
                         grid.FindForm().Close();
                     });
                 }
@@ -55,6 +57,8 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Null(error);
             Assert.Contains("Reconnect 2 of 5|Warning", shown);
             Assert.Equal("Connection lost|Error", shown[0]);
+            // Its window takes the viewer's own size, usable without a window manager.
+            Assert.Equal(new System.Drawing.Size(600, 400), size);
         }
     }
 }
