@@ -50,12 +50,15 @@ namespace ValbeZa.CoreComponents.Languages
         }
 
         /// <summary>
-        /// The culture saved in the settings; the current UI culture when none is saved.
+        /// The culture saved in the settings; the current UI culture when none is saved, English when that one's
+        /// language is not offered (the invariant culture of a machine without a language).
         /// </summary>
         private CultureInfo GetSavedCulture()
         {
             var name = Core == null || Core.Settings == null ? null : (Core.Settings.CurrentCulture ?? Core.Settings.CurrentLanguage);
-            return string.IsNullOrEmpty(name) ? CultureInfo.CurrentUICulture : CultureInfo.GetCultureInfo(name);
+            if (string.IsNullOrEmpty(name))
+                name = SupportedCustomerLanguages.Any(l => l.Code == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName) ? CultureInfo.CurrentUICulture.Name : EnglishLanguage.Code;
+            return CultureInfo.GetCultureInfo(name);
         }
 
         /// <summary>

@@ -11,7 +11,8 @@ namespace ValbeZa.Tests.CoreComponents
     public class LanguageManagerTests
     {
         /// <summary>
-        /// A chosen language lands in the settings and the UI culture; one that is not offered is turned away.
+        /// A start on a machine without a language (the invariant UI culture) starts in English; a chosen language
+        /// lands in the settings and the UI culture; one that is not offered is turned away.
         /// </summary>
         [Fact]
         public void SelectLanguageKeepsOnlyOfferedLanguages()
@@ -22,8 +23,10 @@ namespace ValbeZa.Tests.CoreComponents
             {
                 using (var server = new RefusingMainService())
                 {
+                    Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
                     var core = new ACore();
                     core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
+                    Assert.Equal("en", core.Settings.CurrentLanguage);
 
                     core.LanguageManager.SelectLanguage(CultureInfo.GetCultureInfo("de-DE"));
                     Assert.Equal("de", core.Settings.CurrentLanguage);
