@@ -489,6 +489,16 @@ namespace ValbeZa.Plugins
         void SetDataDirectory(string dir);
 
         /// <summary>
+        /// The directory the core keeps its own data in (the data directory), e.g. the server messages' store.
+        /// </summary>
+        string ApplicationDataPath { get; }
+
+        /// <summary>
+        /// The password of the core's encrypted local stores: this installation's id.
+        /// </summary>
+        string Password { get; }
+
+        /// <summary>
         /// Get application log directory
         /// </summary>
         /// <returns></returns>

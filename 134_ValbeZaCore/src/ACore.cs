@@ -50,7 +50,7 @@ namespace ValbeZa.Core
         private readonly SynchronizationContext _mainContext;
         private readonly CommandLineArgs _commandLineArgs = new CommandLineArgs();
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
-        private readonly AlroniaMainService.MainServiceSession _session;
+        private readonly AlroniaMainService.Service _session;
         private readonly ApplicationOneRunningCloudProvider _cloudLock;
         private readonly ConfigurationManager _configurationManager;
         private EnvironmentDescription.EnvironmentDescription _envDesc;
@@ -71,7 +71,7 @@ namespace ValbeZa.Core
             CoreInstanse.SetCore(this);
 
             _exceptionHandler = new CoreUnhandledExceptionHandler(this);
-            _session = new AlroniaMainService.MainServiceSession(this);
+            _session = new AlroniaMainService.Service(this);
             _cloudLock = new ApplicationOneRunningCloudProvider(this);
             ConnectionManager = new ConnectionManager(_session);
             _configurationManager = new ConfigurationManager(this);
@@ -679,8 +679,7 @@ namespace ValbeZa.Core
             return Task.Run(() =>
             {
                 var validator = LicenseValidator;
-                var computerId = SystemRegistry.GetValueInDefaultDir(InstallationHelper.InstallIdValueName, null) as string ?? Environment.MachineName;
-                _session.Connect(validator?.ActivationKey, computerId);
+                _session.Connect(validator?.ActivationKey, ComputerId);
 
                 CoreType = _session.ConnectionStatus == TelteNorConnectionStatus.Connected && validator != null && validator.IsLicenseOnlineActivated
                     ? GetEdition(validator)
@@ -734,6 +733,12 @@ namespace ValbeZa.Core
             InstallationHelper.SetUserDirectory(dir);
             _userDirectory = AppendSeparator(dir);
         }
+
+        public string ApplicationDataPath { get { return GetDataDirectory(); } }
+
+        public string Password { get { return ComputerId; } }
+
+        private string ComputerId { get { return SystemRegistry.GetValueInDefaultDir(InstallationHelper.InstallIdValueName, null) as string ?? Environment.MachineName; } }
 
         public string GetDataDirectory()
         {

@@ -11,9 +11,9 @@ namespace ValbeZa.Core
     /// </summary>
     public sealed class ConnectionManager : IConnectionManager
     {
-        private readonly AlroniaMainService.MainServiceSession _session;
+        private readonly AlroniaMainService.Service _session;
 
-        internal ConnectionManager(AlroniaMainService.MainServiceSession session)
+        internal ConnectionManager(AlroniaMainService.Service session)
         {
             _session = session;
         }

@@ -31,7 +31,7 @@ namespace ValbeZa.Core
                 query.Add("language=" + language);
             var item = application + "/" + name + (query.Count > 0 ? "?" + string.Join("&", query) : string.Empty);
 
-            var client = new ValbeZaMainServiceClient(new InstanceContext(new object()), AlroniaMainService.MainServiceSession.CreateBinding(), new EndpointAddress(_address));
+            var client = new ValbeZaMainServiceClient(new InstanceContext(new object()), AlroniaMainService.Service.CreateBinding(), new EndpointAddress(_address));
             if (_credentials is NetworkCredential credential)
                 client.ClientCredentials.Windows.ClientCredential = credential;
             try

@@ -9,5 +9,6 @@ namespace ValbeZa.Plugins.TelteNor
         High = 0x1,
         Warning = 0x2,
         Message = 0x3,
+        Medium = 0x4,
     }
 }

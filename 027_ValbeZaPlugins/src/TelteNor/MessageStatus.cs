@@ -10,6 +10,10 @@ namespace ValbeZa.Plugins.TelteNor
         NotReaded = 2,
         Postponed = 3,
         Readed = 4,
-        Deleted = 5
+        Deleted = 5,
+        New = 6,
+        Open = 7,
+        Closed = 8,
+        Expired = 9
     }
 }

@@ -6,10 +6,11 @@ using ValbeZa.Plugins.Utils;
 using ValbeZa.Helper;
 using ValbeZa.Server.DataModels;
 using ValbeZa.Core.Srv;
+using MessagePriority = ValbeZa.Plugins.TelteNor.MessagePriority;
 
 #endregion
 
-namespace ValbeZa.Core.AgenaMainService
+namespace ValbeZa.Core.AlroniaMainService
 {
     /// <summary>
     /// Adapts a stored message for the user interface, adding a lazily parsed body, a priority and

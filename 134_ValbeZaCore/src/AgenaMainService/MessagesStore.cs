@@ -10,13 +10,12 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
 using ValbeZa.Plugins.Utils;
 using ValbeZa.Server.DataModels;
-using ValbeZa.UserFunctions;
-using ValbeZa.Core.TelteNor;
 using ValbeZa.Helper;
+using MessagePriority = ValbeZa.Plugins.TelteNor.MessagePriority;
 
 #endregion
 
-namespace ValbeZa.Core.AgenaMainService
+namespace ValbeZa.Core.AlroniaMainService
 {
     /// <summary>
     /// Local store of server notices in an encrypted SQLite file. Every method opens its own
@@ -77,7 +76,7 @@ namespace ValbeZa.Core.AgenaMainService
         /// Status is always reported as New; the return value is true only when the insert affected
         /// exactly one row.
         /// </summary>
-        public bool SaveMsg(ValbeZaMessage msg, out Plugins.TelteNor.MessageStatus status)
+        public bool SaveMsg(ValbeZaMessage msg, out ValbeZa.Plugins.TelteNor.MessageStatus status)
         {
             var messagePersist = msg.CreatePersistObj();
 
@@ -85,7 +84,7 @@ namespace ValbeZa.Core.AgenaMainService
             try
             {
                 var result = conn.Insert(messagePersist);
-                status = Plugins.TelteNor.MessageStatus.New;
+                status = ValbeZa.Plugins.TelteNor.MessageStatus.New;
                 return (result == 1);
             }
             finally
@@ -197,12 +196,12 @@ namespace ValbeZa.Core.AgenaMainService
             }
         }
         
-        public void UpdateMessageStatus(long msgId, Plugins.TelteNor.MessageStatus status)
+        public void UpdateMessageStatus(long msgId, ValbeZa.Plugins.TelteNor.MessageStatus status)
         {
             var conn = GetSqLiteConnection();
             // Only Closed and Expired set done to true; any other status reopens the message.
             var sql = "UPDATE " + UserMessageTableHelper.UserMessageTableName + " SET up_to_date=False, " +
-                                  UserMessageTableHelper.ColnameDone + "=" + this._core.EncodeParam(status == Plugins.TelteNor.MessageStatus.Closed || status == Plugins.TelteNor.MessageStatus.Expired) +
+                                  UserMessageTableHelper.ColnameDone + "=" + this._core.EncodeParam(status == ValbeZa.Plugins.TelteNor.MessageStatus.Closed || status == ValbeZa.Plugins.TelteNor.MessageStatus.Expired) +
                                   " WHERE _id = " + this._core.EncodeParam(msgId);
             try
             {
@@ -375,9 +374,9 @@ namespace ValbeZa.Core.AgenaMainService
         /// The timestamp comparison is strict, so a message stamped exactly at startDt is left out.
         /// A maxCount of zero or less means no limit.
         /// </summary>
-        public IEnumerable<Pair<ValbeZaMessage, Plugins.TelteNor.MessageStatus>> GetLastMessages(DateTime startDt, int maxCount)
+        public IEnumerable<Pair<ValbeZaMessage, ValbeZa.Plugins.TelteNor.MessageStatus>> GetLastMessages(DateTime startDt, int maxCount)
         {
-            var l = new List<Pair<ValbeZaMessage, Plugins.TelteNor.MessageStatus>>();
+            var l = new List<Pair<ValbeZaMessage, ValbeZa.Plugins.TelteNor.MessageStatus>>();
 
             var conn = GetSqLiteConnection();
             try
@@ -387,8 +386,8 @@ namespace ValbeZa.Core.AgenaMainService
                     var msg = DecodePersistMsg(r);
                     // Status is derived from done alone: done gives Closed, otherwise Open;
                     // Expired is never returned here.
-                    var status = r.GetBoolean(r.GetOrdinal(UserMessageTableHelper.ColnameDone)) ? Plugins.TelteNor.MessageStatus.Closed : Plugins.TelteNor.MessageStatus.Open;
-                    l.Add(new Pair<ValbeZaMessage, Plugins.TelteNor.MessageStatus>(msg, status));
+                    var status = r.GetBoolean(r.GetOrdinal(UserMessageTableHelper.ColnameDone)) ? ValbeZa.Plugins.TelteNor.MessageStatus.Closed : ValbeZa.Plugins.TelteNor.MessageStatus.Open;
+                    l.Add(new Pair<ValbeZaMessage, ValbeZa.Plugins.TelteNor.MessageStatus>(msg, status));
                     return true;
                 });
                 return l;

@@ -3,10 +3,11 @@
 using System;
 using ValbeZa.Plugins.TelteNor;
 using ValbeZa.Server.DataModels;
+using MessagePayloadActionType = ValbeZa.Plugins.TelteNor.MessagePayloadActionType;
 
 #endregion
 
-namespace ValbeZa.Core.AgenaMainService
+namespace ValbeZa.Core.AlroniaMainService
 {
     internal sealed class ServerMessagePayloadAction : IServerMessagePayloadAction
     {
@@ -25,12 +26,12 @@ namespace ValbeZa.Core.AgenaMainService
         MessagePayloadActionType IServerMessagePayloadAction.Type
         {
             // Any type other than UpdateStrategy is reported as UpdateIndicator.
-            get { return _ma.Type == MessagePayloadActionType.UpdateStrategy ? MessagePayloadActionType.UpdateStrategy : MessagePayloadActionType.UpdateIndicator; }
+            get { return _ma.Type == ValbeZa.Server.DataModels.MessagePayloadActionType.UpdateStrategy ? MessagePayloadActionType.UpdateStrategy : MessagePayloadActionType.UpdateIndicator; }
         }
 
         Version IServerMessagePayloadAction.Version
         {
-            get { return _ma.Version; }
+            get { return _ma.Version == null ? null : new Version(_ma.Version); }
         }
 
         string IServerMessagePayloadAction.Description

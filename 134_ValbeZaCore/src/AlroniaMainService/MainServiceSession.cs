@@ -25,9 +25,10 @@ namespace ValbeZa.Core.AlroniaMainService
     /// The main-service session the core exposes as ICore.TelteNor, on the contract the build holds
     /// (Srv/ValbeZaMainService.cs): it logs in with the licence's activation key and this computer's id,
     /// reports the outcome as its connection status and serves the operations of that contract while
-    /// connected. (Service.cs, the fuller session, is written against another contract and stays out.)
+    /// connected; the messages the service sends are kept in the message store.
+    /// (Service.cs, the fuller session, is written against another contract and stays out.)
     /// </summary>
-    internal sealed class MainServiceSession : IAlroniaMainService, IAlroniaEconobService, ValbeZaMainServiceCallback
+    internal sealed class Service : IAlroniaMainService, IAlroniaEconobService, ValbeZaMainServiceCallback
     {
         /// <summary>
         /// The main service's address as the code names it, under the binding's scheme;
@@ -39,8 +40,9 @@ namespace ValbeZa.Core.AlroniaMainService
         private readonly object _locker = new object();
         private ValbeZaMainServiceClient _service;
         private TelteNorConnectionStatus _connectionStatus = TelteNorConnectionStatus.Disconnected;
+        private IMessagesStore _messagesStore;
 
-        public MainServiceSession(ICore core)
+        public Service(ICore core)
         {
             _core = core;
         }
@@ -213,8 +215,16 @@ namespace ValbeZa.Core.AlroniaMainService
 
         #region Callback
 
+        /// <summary>
+        /// A message the service sends is kept in the message store; a new one is handed on as MessageCome.
+        /// </summary>
         public void OnMessage(Event msg)
         {
+            var message = msg as ValbeZaMessage;
+            if (message == null || !MessagesStore.SaveMsg(message, out var status))
+                return;
+
+            MessageCome?.Invoke(this, new EventArgs<IServerMessage>(new MessageWrapper(message, status)));
         }
 
         public IAsyncResult BeginOnMessage(Event msg, AsyncCallback callback, object asyncState)
@@ -238,9 +248,14 @@ namespace ValbeZa.Core.AlroniaMainService
             Call(s => { s.SendActivationMessage2ActivationKey(activationKey, targetComputerId, details); return 0; });
         }
 
+        /// <summary>
+        /// The message is done in the store and waits there to be reported read while the service can't be reached.
+        /// </summary>
         public void MarkMessageAsReaded(IServerMessage msg)
         {
+            MessagesStore.MarkMessageAsPendingReaded(msg.Id);
             Call(s => { s.MarkMessagesAsReaded(new List<long> { msg.Id }); return 0; });
+            MessagesStore.UnMarkMessage4PendingReaded(msg.Id);
         }
 
         public void PostponeMessage(IServerMessage msg)
@@ -249,11 +264,31 @@ namespace ValbeZa.Core.AlroniaMainService
         }
 
         /// <summary>
-        /// The session keeps no message store: no message has come.
+        /// The local store of the server's messages (in the data directory), made on first use.
+        /// </summary>
+        internal IMessagesStore MessagesStore
+        {
+            get
+            {
+                lock (_locker)
+                {
+                    if (_messagesStore == null)
+                    {
+                        var store = new MessagesStore(this, _core);
+                        store.Init();
+                        _messagesStore = store;
+                    }
+                    return _messagesStore;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The kept messages after startDt, newest first.
         /// </summary>
         public IEnumerable<IServerMessage> GetLastMessages(DateTime startDt, int maxCount)
         {
-            return Enumerable.Empty<IServerMessage>();
+            return MessagesStore.GetLastMessages(startDt, maxCount).Select(m => new MessageWrapper(m.First, m.Second)).ToList();
         }
 
         public void GetMyProductsAsync(AsyncOperationResultHandler<IEnumerable<ILicensedProductDesc>> onLoaded)

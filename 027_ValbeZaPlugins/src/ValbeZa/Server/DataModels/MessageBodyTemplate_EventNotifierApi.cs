@@ -168,6 +168,15 @@ namespace ValbeZa.Server.DataModels
         }
 
         /// <summary>
+        /// The message's Url as an absolute address to open on a click; null without one.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public Uri ClickURI
+        {
+            get { return Uri.TryCreate(this.url, UriKind.Absolute, out var uri) ? uri : null; }
+        }
+
+        /// <summary>
         /// URL to load HTML message from. If this is present, the Html parameter will be discarded.
         /// </summary>
         [System.Runtime.Serialization.DataMember]

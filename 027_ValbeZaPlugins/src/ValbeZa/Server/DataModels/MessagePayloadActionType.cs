@@ -8,6 +8,8 @@ namespace ValbeZa.Server.DataModels
 	[System.Xml.Serialization.XmlType("ServerMessagePayloadActionType")]
 	public enum MessagePayloadActionType
 	{
-		SendSupportData = 1
+		SendSupportData = 1,
+		UpdateIndicator = 2,
+		UpdateStrategy = 3
 	}
 }
