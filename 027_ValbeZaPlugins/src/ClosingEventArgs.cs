@@ -8,6 +8,18 @@ namespace ValbeZa.Plugins
     /// </summary>
     public class ClosingEventArgs : EventArgs
     {
+        public ClosingEventArgs()
+        {
+        }
+
+        /// <summary>
+        /// value false: what was asked for (closing, the next step) doesn't go ahead, so Cancel is set.
+        /// </summary>
+        public ClosingEventArgs(bool value)
+        {
+            Cancel = !value;
+        }
+
         #region Properties
 
         /// <summary>

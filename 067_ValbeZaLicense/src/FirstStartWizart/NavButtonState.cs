@@ -21,9 +21,9 @@ namespace ValbeZa.License.FirstStartWizart
             // NoInlining keeps each accessor a separate method that the JIT does not fold into its
             // callers, so it still appears as its own frame in stack traces.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return enabled; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { enabled = value; }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace ValbeZa.License.FirstStartWizart
         public bool Visible
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return visible; }
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace ValbeZa.License.FirstStartWizart
             // Text has a readonly backing field, so a caption is fixed at construction; a new
             // caption needs a new NavButtonState.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return text; }
         }
 
         /// <summary>
@@ -69,9 +69,9 @@ namespace ValbeZa.License.FirstStartWizart
             // Column index places the button in a column of the navigation panel. Unlike Text and
             // Visible it is settable, so a button can be moved without building a new state.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default; }
+            get { return columnIndex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { columnIndex = value; }
         }
 
         /// <summary>
@@ -84,6 +84,10 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NavButtonState(string text, bool enabled, bool visible, int columnIndex)
         {
+            this.text = text;
+            this.enabled = enabled;
+            this.visible = visible;
+            this.columnIndex = columnIndex;
         }
 
         /// <summary>
@@ -94,7 +98,7 @@ namespace ValbeZa.License.FirstStartWizart
         public override string ToString()
         {
             // Used for logging, so it should describe all four settings on one line.
-            return null;
+            return string.Format("{0} (enabled: {1}, visible: {2}, column: {3})", text, enabled, visible, columnIndex);
         }
     }
 }

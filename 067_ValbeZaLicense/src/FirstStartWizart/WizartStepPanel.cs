@@ -2,9 +2,11 @@ namespace ValbeZa.License.FirstStartWizart
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Drawing;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using ValbeZa.License.Licensing;
     using ValbeZa.Plugins;
 
     /// <summary>
@@ -35,7 +37,7 @@ namespace ValbeZa.License.FirstStartWizart
         {
             // Get-only, so steps can use the license validator but cannot replace it.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default; }
+            get { return core?.LicenseValidator as LicenseValidator; }
         }
 
         /// <summary>
@@ -52,7 +54,7 @@ namespace ValbeZa.License.FirstStartWizart
             // The backing field is readonly, so the core a step works against is fixed for the
             // panel's lifetime.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default; }
+            get { return core; }
         }
 
         /// <summary>
@@ -72,6 +74,10 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WizartStepPanel(ICore core, CtlFirstStartupEverConfigurationDialog ctlFirstStart)
         {
+            this.core = core;
+            CtlFirstStart = ctlFirstStart;
+            SupportedFeeds = core.Plugins.OfType<IDatafeedManagerAccountsRequestor>().ToList();
+            Dock = DockStyle.Fill;
         }
 
         /// <summary>
@@ -81,6 +87,9 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                NotifyIfValid();
         }
 
         /// <summary>
@@ -92,6 +101,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void ChangeWindowSize(System.Drawing.Size? size, bool hideStatus = false, bool hideToolbar = false)
         {
+            CtlFirstStart?.ChangeWindowSize(size, hideStatus, hideToolbar);
         }
 
         /// <summary>
@@ -101,6 +111,8 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DisplayAndTrace(string message)
         {
+            Display(message);
+            Trace(message);
         }
 
         /// <summary>
@@ -110,6 +122,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Display(string message)
         {
+            CtlFirstStart?.SetDisplayMessage(message);
         }
 
         /// <summary>
@@ -119,6 +132,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Trace(Exception ex)
         {
+            Trace(ex.ToString());
         }
 
         /// <summary>
@@ -128,6 +142,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Trace(string message)
         {
+            core?.Log?.Info(InfoLogLevel.Warning, "First start", "{0}", message);
         }
 
         /// <summary>
@@ -137,6 +152,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void ShowWarning(string message)
         {
+            MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -147,6 +163,8 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DisplayAndTrace(string place, Exception ex)
         {
+            Display(place + ": " + ex.Message);
+            Trace(ex);
         }
 
         /// <summary>
@@ -160,7 +178,7 @@ namespace ValbeZa.License.FirstStartWizart
         {
             // A nullable result gives a third state besides valid and invalid. StateChanged
             // carries the same bool? type, so this value can reach listeners unchanged.
-            return default;
+            return true;
         }
 
         /// <summary>
@@ -169,6 +187,7 @@ namespace ValbeZa.License.FirstStartWizart
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void NotifyIfValid()
         {
+            StateChanged?.Invoke(this, IsValid());
         }
 
         /// <summary>
@@ -180,7 +199,12 @@ namespace ValbeZa.License.FirstStartWizart
         {
             // Keyed by DialogResult, so cancel, back and next each map to at most one
             // NavButtonState. A dictionary cannot hold two states for the same button.
-            return null;
+            return new Dictionary<DialogResult, NavButtonState>
+            {
+                { DialogResult.Cancel, new NavButtonState(Properties.Resources.Str_WizartStepPanel_GetNavButtonSettings_Cancel, true, true, 0) },
+                { DialogResult.Retry, new NavButtonState(Properties.Resources.Str_WizartStepPanel_GetNavButtonSettings_Back, CanGoBack(), true, 2) },
+                { DialogResult.OK, new NavButtonState(Properties.Resources.Str_WizartStepPanel_GetNavButtonSettings_Next, CanGoNext(), true, 3) }
+            };
         }
 
         /// <summary>

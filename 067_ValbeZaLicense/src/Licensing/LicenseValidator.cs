@@ -249,6 +249,34 @@ namespace ValbeZa.License.Licensing
 
         #region Window
 
+        /// <summary>
+        /// At the first start ever the first-start wizard is shown (not with -s, which skips the start's prompts).
+        /// </summary>
+        public override void Loaded()
+        {
+            base.Loaded();
+            if (Core.IsFirstRunEver() && Core.CommandLineArgs?.NoErrors != true)
+                LaunchFirstStartWizart();
+        }
+
+        /// <summary>
+        /// Shows the first-start wizard; OK when the user went through to its last step.
+        /// </summary>
+        internal DialogResult LaunchFirstStartWizart()
+        {
+            using (var form = new FrmFirstStartWizart(Core))
+            {
+                try
+                {
+                    return form.ShowDialog(Core.GuiManager?.MainWindow);
+                }
+                finally
+                {
+                    Program.MainForm = null;
+                }
+            }
+        }
+
         public void ShowLicensesWindow()
         {
             ShowLicensesWindow(null);

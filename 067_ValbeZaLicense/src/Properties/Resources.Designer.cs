@@ -22,16 +22,20 @@ namespace ValbeZa.License.Properties
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("ValbeZa.License.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
             }
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
 
@@ -43,7 +47,7 @@ namespace ValbeZa.License.Properties
 
         internal static string CtlFirstStartupEverConfigurationDialog_GoToBack {
             get {
-                return null;
+                return ResourceManager.GetString("CtlFirstStartupEverConfigurationDialog_GoToBack", resourceCulture);
             }
         }
 
@@ -223,7 +227,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlDemoQuestionAtAndromedaSatisfaction_Reason_Only4Professional {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlDemoQuestionAtAndromedaSatisfaction_Reason_Only4Professional", resourceCulture);
             }
         }
 
@@ -259,19 +263,19 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlFirstStartupEverConfigurationDialog_Cancel {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlFirstStartupEverConfigurationDialog_Cancel", resourceCulture);
             }
         }
 
         internal static string Str_CtlFirstStartupEverConfigurationDialog_DoYouWantToCancelFirstSetup {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlFirstStartupEverConfigurationDialog_DoYouWantToCancelFirstSetup", resourceCulture);
             }
         }
 
         internal static string Str_CtlFirstStartupEverConfigurationDialog_GoToNext {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlFirstStartupEverConfigurationDialog_GoToNext", resourceCulture);
             }
         }
 
@@ -481,19 +485,19 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlLoginOrRegister_PleaseSelect {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlLoginOrRegister_PleaseSelect", resourceCulture);
             }
         }
 
         internal static string Str_CtlLoginOrRegister_SetupYourValbeZa {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlLoginOrRegister_SetupYourValbeZa", resourceCulture);
             }
         }
 
         internal static string Str_CtlRequestDemo_AcceptDataPrivacyPolicy {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestDemo_AcceptDataPrivacyPolicy", resourceCulture);
             }
         }
 
@@ -505,7 +509,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestDemo_DataPrivacyPolicyTitle {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestDemo_DataPrivacyPolicyTitle", resourceCulture);
             }
         }
 
@@ -547,7 +551,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestStartAccounts_ErrorDuringRequest {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_ErrorDuringRequest", resourceCulture);
             }
         }
 
@@ -583,19 +587,19 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestStartAccounts_PleaseRegisterOrLoginInto_TY {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_PleaseRegisterOrLoginInto_TY", resourceCulture);
             }
         }
 
         internal static string Str_CtlRequestStartAccounts_RegisterInAlroniaWorld {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_RegisterInAlroniaWorld", resourceCulture);
             }
         }
 
         internal static string Str_CtlRequestStartAccounts_RequestingNewDemoAccount {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_RequestingNewDemoAccount", resourceCulture);
             }
         }
 
@@ -625,7 +629,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestStartAccounts_ThanksForJoin {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_ThanksForJoin", resourceCulture);
             }
         }
 
@@ -637,7 +641,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestStartAccounts_WeCreatedAccountsForYou {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_WeCreatedAccountsForYou", resourceCulture);
             }
         }
 
@@ -655,7 +659,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_CtlRequestStartAccounts_YouHaveLicenseKey {
             get {
-                return null;
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_YouHaveLicenseKey", resourceCulture);
             }
         }
 
@@ -781,7 +785,7 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_LicenseValidator_LaunchFirstStartWizart_Title {
             get {
-                return null;
+                return ResourceManager.GetString("Str_LicenseValidator_LaunchFirstStartWizart_Title", resourceCulture);
             }
         }
 
@@ -937,19 +941,19 @@ namespace ValbeZa.License.Properties
 
         internal static string Str_WizartStepPanel_GetNavButtonSettings_Back {
             get {
-                return null;
+                return ResourceManager.GetString("Str_WizartStepPanel_GetNavButtonSettings_Back", resourceCulture);
             }
         }
 
         internal static string Str_WizartStepPanel_GetNavButtonSettings_Cancel {
             get {
-                return null;
+                return ResourceManager.GetString("Str_WizartStepPanel_GetNavButtonSettings_Cancel", resourceCulture);
             }
         }
 
         internal static string Str_WizartStepPanel_GetNavButtonSettings_Next {
             get {
-                return null;
+                return ResourceManager.GetString("Str_WizartStepPanel_GetNavButtonSettings_Next", resourceCulture);
             }
         }
 
@@ -962,6 +966,24 @@ namespace ValbeZa.License.Properties
         internal static string UnableToReleaseLicense {
             get {
                 return null;
+            }
+        }
+
+        internal static string Str_CtlRequestStartAccounts_UserName {
+            get {
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_UserName", resourceCulture);
+            }
+        }
+
+        internal static string Str_CtlRequestStartAccounts_Email {
+            get {
+                return ResourceManager.GetString("Str_CtlRequestStartAccounts_Email", resourceCulture);
+            }
+        }
+
+        internal static string Str_CtlLoginOrRegister_PrivateUser {
+            get {
+                return ResourceManager.GetString("Str_CtlLoginOrRegister_PrivateUser", resourceCulture);
             }
         }
     }
