@@ -409,8 +409,8 @@ namespace ValbeZa.License.FirstStartWizart
 		    titleLabel = new Label { Dock = DockStyle.Top, Height = 32, Font = new Font(Font.FontFamily, 12f, FontStyle.Bold), Padding = new Padding(8, 8, 8, 0) };
 		    contentPanel = new Panel { Dock = DockStyle.Fill, Padding = new Padding(8) };
 		    messageLabel = new Label { Dock = DockStyle.Bottom, Height = 48, ForeColor = Color.DarkRed, Padding = new Padding(8, 0, 8, 0), Visible = false };
-		    termsLinkLabel = new AlroniaLinkLabel { AutoSize = true, Text = Resources.Str_CtlRequestDemo_DataPrivacyPolicyTitle };
-		    privacyLinkLabel = new AlroniaLinkLabel { AutoSize = true, Text = Resources.Str_CtlRequestDemo_AcceptDataPrivacyPolicy };
+		    termsLinkLabel = new AlroniaLinkLabel { AutoSize = true, Text = Resources.Str_CtlFirstStartupEverConfigurationDialog_TermsAndConditions };
+		    privacyLinkLabel = new AlroniaLinkLabel { AutoSize = true, Text = Resources.Str_CtlRequestDemo_DataPrivacyPolicyTitle };
 		    termsLinkLabel.LinkClicked += OnTermsLinkClicked;
 		    privacyLinkLabel.LinkClicked += OnPrivacyLinkClicked;
 		    cancelButton = new AlroniaButton { Text = Resources.Str_CtlFirstStartupEverConfigurationDialog_Cancel, Anchor = AnchorStyles.Left };

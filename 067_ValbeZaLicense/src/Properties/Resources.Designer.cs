@@ -986,5 +986,11 @@ namespace ValbeZa.License.Properties
                 return ResourceManager.GetString("Str_CtlLoginOrRegister_PrivateUser", resourceCulture);
             }
         }
+
+        internal static string Str_CtlFirstStartupEverConfigurationDialog_TermsAndConditions {
+            get {
+                return ResourceManager.GetString("Str_CtlFirstStartupEverConfigurationDialog_TermsAndConditions", resourceCulture);
+            }
+        }
     }
 }
