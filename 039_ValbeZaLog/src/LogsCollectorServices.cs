@@ -39,8 +39,7 @@ namespace ValbeZa.Log
 		}
 
 		/// <summary>
-		/// A signal that stays set until it is reset. Its waits count in seconds (the collector waits 1 s
-		/// between its checks for the quit, 10 s between its passes).
+		/// A signal that stays set until it is reset.
 		/// </summary>
 		internal sealed class AppSignal
 		{
@@ -54,19 +53,17 @@ namespace ValbeZa.Log
 					_set = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 			}
 
-			public bool WaitOne(int seconds) { return _set.Task.Wait(ToMilliseconds(seconds)); }
-
-			private static int ToMilliseconds(int seconds) { return seconds == Timeout.Infinite ? Timeout.Infinite : seconds * 1000; }
+			public bool WaitOne(int milliseconds) { return _set.Task.Wait(milliseconds); }
 
 			/// <summary>
 			/// True when the signal is set within the time (Timeout.Infinite: until it is).
 			/// </summary>
-			public async Task<bool> WaitOneAsync(int seconds, CancellationToken cancellationToken)
+			public async Task<bool> WaitOneAsync(int milliseconds, CancellationToken cancellationToken)
 			{
 				var set = _set.Task;
-				if (set.IsCompleted || seconds == 0)
+				if (set.IsCompleted || milliseconds == 0)
 					return set.IsCompleted;
-				await Task.WhenAny(set, Task.Delay(ToMilliseconds(seconds), cancellationToken)).ConfigureAwait(false);
+				await Task.WhenAny(set, Task.Delay(milliseconds, cancellationToken)).ConfigureAwait(false);
 				cancellationToken.ThrowIfCancellationRequested();
 				return set.IsCompleted;
 			}
