@@ -118,7 +118,6 @@ namespace ValbeZa.ChartManager
         /// </summary>
         private void SetBars(DatafeedHistoryRequest request, IBarStore bars)
         {
-            HistoryRequestPending = null;
             var data = new DataChart { Period = (int)request.TimeFrame.GetSeconds() };
             foreach (var bar in bars)
                 data.Add(new CandleBar(bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close));
@@ -134,6 +133,8 @@ namespace ValbeZa.ChartManager
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
             _chart.Mark2Invalidate(true);
+            // The request stays pending until its bars and what stands on them are on the chart.
+            HistoryRequestPending = null;
             OnHistoryLoaded?.Invoke(this, request);
         }
 
