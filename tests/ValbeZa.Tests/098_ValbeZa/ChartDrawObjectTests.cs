@@ -72,19 +72,23 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         [Fact]
-        public void ARayRunsOnPastItsSecondPointToTheEdgeOfTheChart()
+        public void ARayRunsOnPastItsSecondPointAnExtendedLineBeforeItsFirstToo()
         {
             var chart = OpenChart();
             using ((IDisposable)chart)
             {
                 // Through the bars of January 3rd (index 2) at 104 and January 10th (index 9) at 118: two a bar.
                 chart.AddDrawingRay(0, null, "ray", false, new DateTime(2024, 1, 3), 104, new DateTime(2024, 1, 10), 118, Color.Red, DashStyle.Solid, 1);
+                // An extended line runs on before its first point too.
+                chart.AddDrawingExtendedLine(0, null, "line", false, new DateTime(2024, 1, 10), 150, new DateTime(2024, 1, 15), 150, Color.Red, DashStyle.Solid, 1);
                 using (var image = (Bitmap)chart.Draw2Image(false, false))
                 {
                     var market = Market(chart);
                     int x = (int)market.Projection.CoordForValue(25);
                     int y = Geometry.GetYByPrice(market.MainPanel, 104 + 2 * (25 - 2));
                     Assert.Contains(Enumerable.Range(y - 2, 5).Select(v => image.GetPixel(x, v)), p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
+                    y = Geometry.GetYByPrice(market.MainPanel, 150);
+                    Assert.Contains(Enumerable.Range(y - 1, 3).Select(v => image.GetPixel((int)market.Projection.CoordForValue(2), v)), p => p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
                 }
             }
         }
@@ -129,6 +133,47 @@ namespace ValbeZa.Tests.ChartManager
                     int left = Market(chart).LeftMargin;
                     Assert.True(redIn(left, 0, 100, 30) > 30);
                     Assert.Equal(0, redIn(left, image.Height - 60, 100, 30));
+                }
+            }
+        }
+        [Fact]
+        public void ADotAPlugInDrawsIsPaintedAtItsBarAndPrice()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var dot = chart.AddDrawingDot(0, null, "dot", false, new DateTime(2024, 1, 6), 150, Color.Red);
+                Assert.Equal(DrawType.Dot, dot.DrawType);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    var p = image.GetPixel((int)market.Projection.CoordForValue(5), Geometry.GetYByPrice(market.MainPanel, 150));
+                    Assert.True(p.R > 200 && p.R - p.G > 80 && p.R - p.B > 80);
+                }
+            }
+        }
+        private class Level : IRegionBorder
+        {
+            private readonly double _price;
+            public Level(double price) { _price = price; }
+            public int Count => 2;
+            public double GetY(int index) => _price;
+            public DateTime GetDT(int index) => new DateTime(2024, 1, index == 0 ? 3 : 12);
+        }
+
+        [Fact]
+        public void ARegionFillsTheAreaBetweenItsTwoBorders()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                chart.AddDrawingRegion(0, null, "region", new Level(150), new Level(140), Color.Empty, Color.Red);
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    Func<double, bool> red = price => image.GetPixel((int)market.Projection.CoordForValue(7), Geometry.GetYByPrice(market.MainPanel, price)) is Color p && p.R > 200 && p.R - p.G > 80;
+                    Assert.True(red(145));
+                    Assert.False(red(155));
                 }
             }
         }
