@@ -14,7 +14,11 @@ using ValbeZa.ValtaLio;
 
 namespace ValtaLio.Datafeed
 {
+#if UNRESOLVED_API
     sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedHistory, IDatafeedOrders, IDatafeedPositions
+#else
+    sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedHistory
+#endif
     {
         public override string Name
         {
@@ -42,6 +46,7 @@ namespace ValtaLio.Datafeed
         public override event EventHandler<EventArgs> ConnectionStatusChanged;
         public override event EventHandler<EventArgs> ReconnectRequested;
 
+#if UNRESOLVED_API
         internal void RefreshState()
         {
             AssertConnected();
@@ -71,6 +76,8 @@ namespace ValtaLio.Datafeed
         }
 
 
+#endif
+
         #endregion
 
         public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
@@ -80,16 +87,31 @@ namespace ValtaLio.Datafeed
             // Repeat calls are ignored, so the base setup runs only once per instance.
             if (InitializeCalled)
                 return;
-            base.Initialize(parameters);
+            ConnectParameters = parameters;
+            InitializeCalled = true;
         }
 
         public override void Connect(AlroniaCancellationToken setup, bool alive)
         {
-            
+            AccountType = GetParameter(AccountTypeParameter, FwAccountType.Demo.ToString());
+            ValtaLio = new ValtaLioService(new FwHost(GetParameter(ServerParameter, DefaultServer)));
+            SetConnectionStatus(DatafeedConnectionStatus.Connecting);
+            try
+            {
+                ValtaLio.login(GetParameter(UserParameter, string.Empty), GetParameter(PasswordParameter, string.Empty), AccountType);
+                SetConnectionStatus(DatafeedConnectionStatus.Connected);
+            }
+            catch (FwHost.Exception e)
+            {
+                LogError("Could not log in to ValtaLio ({0}): {1}", e.CauseCode, e.Message);
+                SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
+            }
         }
 
         public override void Disconnect(bool alive)
         {
+            ValtaLio?.logout();
+            SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
         }
 
 
@@ -97,12 +119,12 @@ namespace ValtaLio.Datafeed
 
         public OpenPriceStrategy OpenPriceStrategy
         {
-            get { return OpenPriceStrategy.BarPriceInPeriod; }
+            get { return OpenPriceStrategy.NewTick; }
         }
 
         public DatafeedHistoryRequest ConvertToSupportedRequest(DatafeedHistoryRequest request)
         {
-            return null;
+            return request;
         }
 
         public void AsyncGetHistory(int requestReference, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
@@ -111,16 +133,16 @@ namespace ValtaLio.Datafeed
 
    
             #region Worker
-                ValtaLio.Async.RunAsync
+                ValtaLioService.Async.RunAsync
                 (
-                    delegate(ValtaLio.Async async)
+                    delegate(ValtaLioService.Async async)
                     {
                         async.RequestReference = requestReference;
                         // The cast throws if LastBarDate is null, before the worker ever runs.
-                        async.AregmentDate = ((DateTime)request.LastBarDate);
-                        async.AregmentInterval = request.Value;
-                        async.AregmentCount = request.Step;
-                        async.AregmentEndDate = request.FirstBarDate;
+                        async.AregmentDate = request.FromDate;
+                        async.AregmentInterval = request.TimeFrame;
+                        async.AregmentCount = request.BarsCount;
+                        async.AregmentEndDate = request.ToDate;
                         async.AregmentModel = GetQuotesMethod;
                         async.SetHost(ValtaLio.Host);
 
@@ -141,25 +163,29 @@ namespace ValtaLio.Datafeed
                                             builder.Add(new Bar
                                                 (
                                                 bar.Date,
+                                                    bar.Open,
                                                 Math.Max(Math.Max(bar.High, bar.Open), Math.Max(bar.Low, bar.Close)),
                                                     Math.Min(Math.Min(bar.High, bar.Open), Math.Min(bar.Low, bar.Close)),
-                                                    bar.Open,
                                                     bar.Close,
                                                     (long)bar.Volume
                                                 )
                                             );
                                 // The async handle is disposed even if the callback throws, so it
                                 // cannot leak.
-                                try { callback(async.RequestReference, exception, builder); }
+                                if (exception != null)
+                                    LogError("History of {0} failed ({1}): {2}", request.Instrument.Name, exception.CauseCode, message);
+                                var store = new BarStore(request.Instrument, request.TimeFrame);
+                                store.AddRange(builder);
+                                try { callback(this, async.RequestReference, request, store); }
                                 finally { async.Dispose(); }
 
 
-                            }, new ValtaLio.QueryHistoryArgs
+                            }, new ValtaLioService.QueryHistoryArgs
                             {
                                 AllowPartial = true,
-                                EndDate = request.FirstBarDate,
-                                StartDate = request.LastBarDate,
-                                Period = PeriodHelper.CharToPeriod(request.Value),
+                                EndDate = request.ToDate,
+                                StartDate = request.FromDate,
+                                Period = PeriodHelper.CharToPeriod(request.TimeFrame),
                                 GetQuotesMethod = GetQuotesMethod
                             });
                     });
@@ -178,7 +204,8 @@ namespace ValtaLio.Datafeed
 
         public DatafeedLimits GetDatafeedLimits()
         {
-            var limits = base.GetDatafeedLimits();
+            var limits = new DatafeedLimits();
+#if UNRESOLVED_API
 
             foreach (var ft in PeriodHelper.BarTypes)
             {
@@ -200,6 +227,7 @@ namespace ValtaLio.Datafeed
             limits.MaxIntradayPeriod = Bars.EolPeriods;
 
             limits.NewTickInMilliSeconds = false;
+#endif
             return limits;
 
         }
@@ -208,6 +236,7 @@ namespace ValtaLio.Datafeed
 
 
 
+#if UNRESOLVED_API
         #region Orders
 
         #region Interface-Events
@@ -222,7 +251,7 @@ namespace ValtaLio.Datafeed
         {
             AssertConnected();
 
-            var request = new ValtaLio.NewOrderRequest();
+            var request = new ValtaLioService.NewOrderRequest();
             // An order that is both limit and stop gets only the limit rate, because the stop
             // branch is an else.
             if (order is IOrderLimit)
@@ -353,7 +382,7 @@ namespace ValtaLio.Datafeed
             }
             try
             {
-                ValtaLio.change_order(new ValtaLio.UpdateOrderRequest
+                ValtaLio.change_order(new ValtaLioService.UpdateOrderRequest
                 {
                     OrderId = order.Id,
                     Limit = limit,
@@ -743,5 +772,6 @@ namespace ValtaLio.Datafeed
 
         #endregion
 
+#endif
     }
 }
