@@ -192,7 +192,7 @@ namespace ValbeZa.API
         void OnVisualStudioClosed()
         {
             // Once Close has run, nothing further can be sent until the server is started again.
-            server.Close();
+            server.Stop(0);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace ValbeZa.API
         /// </summary>
         void OnException(ExceptionMsg m)
         {
-            Exception ex = new Exception(m.Error);
+            Exception ex = new Exception(m.Message);
         }
         #endregion
 
