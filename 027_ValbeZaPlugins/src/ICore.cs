@@ -498,6 +498,19 @@ namespace ValbeZa.Plugins
         /// </summary>
         string Password { get; }
 
+        IAuthentication Authentication { get; }
+
+        IEventManager EventManager { get; }
+
+        /// <summary>
+        /// The program's part of the client configuration (ConfigurationManager).
+        /// </summary>
+        IValbeZaOptions Options { get; }
+
+        IValbeZaInfo ValbeZaInfo { get; }
+
+        IStorage Storage { get; }
+
         /// <summary>
         /// Get application log directory
         /// </summary>

@@ -83,6 +83,7 @@ namespace ValbeZa.Log
             _mainLogFile = Path.Combine(logsDirectory, MainLogFileName);
             _logger = new Logger("ValbeZa", _mainLogFile, Path.Combine(logsDirectory, InfoLogFileName));
             _logger.InfoRecordAdded += LogsCollector_NewLineRead;
+            StartLogsCollector(core, logsDirectory);
             IsReady = true;
         }
 
@@ -420,6 +421,20 @@ namespace ValbeZa.Log
         /// Signature matches the InfoLogEventArgs event handler so it can be attached to a
         /// collector's line-read event.
         /// </summary>
+        /// <summary>
+        /// The logs collector reads this directory's log files; it runs once the core has loaded and stops
+        /// when the application closes.
+        /// </summary>
+        private static void StartLogsCollector(ICore core, string logsDirectory)
+        {
+            LogsCollector.Program.AppInitSignal.Reset();
+            LogsCollector.Program.AppQuitSignal.Reset();
+            LogsCollector.Target.BaseLogConfig = new LogsCollector.LogFilesConfig(logsDirectory);
+            core.Loaded += (s, e) => LogsCollector.Program.AppInitSignal.Set();
+            core.ApplicationCloseToken.Register(LogsCollector.Program.AppQuitSignal.Set);
+            new LogsCollector(core).Init();
+        }
+
         private void LogsCollector_NewLineRead(object sender, InfoLogEventArgs e)
         {
             _infoRecordAddedHandler?.Invoke(this, e);

@@ -14,9 +14,14 @@ using ValbeZa.Plugins.Errors;
 using ValbeZa.Plugins.Utils;
 using ValbeZa.Plugins.WebAPI.Basic;
 using NLog;
+using LogsCollectorState = ValbeZa.Plugins.TelteNor.LogCollector.LogsCollectorState;
+using LogsCollectorUploadData = ValbeZa.Plugins.TelteNor.LogCollector.LogsCollectorUploadData;
+using LogsCollectorUploadEntry = ValbeZa.Plugins.TelteNor.LogCollector.LogsCollectorUploadEntry;
+using LogsCollectorIgnoreDesc = ValbeZa.Plugins.TelteNor.LogCollector.LogsCollectorIgnoreDesc;
+using LogsCollectorUploadEntryUnique = ValbeZa.Plugins.TelteNor.LogCollector.LogsCollectorUploadEntryUnique;
 
 namespace ValbeZa.Log {
-	internal class LogsCollector : IInitable, IDisposable {
+	internal partial class LogsCollector : IInitable, IDisposable {
 		private static readonly TimeSpan scanPeriod = TimeSpan.FromSeconds(1);
 
 		private readonly ICore core;
@@ -131,12 +136,13 @@ namespace ValbeZa.Log {
 			try {
 				await FlushAsync().ConfigureAwait(false);
 			} finally {
-				// Rescheduling happens only if inProcess was still 1; StopProcessing resets it to
-				// 0, so a stop during a flush ends the loop after the current pass.
+				// Rescheduling happens only if inProcess is still 1; StopProcessing resets it to
+				// 0, so a stop during a flush ends the loop after the current pass. (It stays 1
+				// while the loop runs, so StartProcessing makes no second timer.)
 				if (
 					!disposeCts.IsCancellationRequested
 					&& timer != null
-					&& Interlocked.Exchange(ref inProcess, 0) != 0
+					&& Volatile.Read(ref inProcess) != 0
 				)
 					timer.Change(scanPeriod, Timeout.InfiniteTimeSpan);
 			}
@@ -145,7 +151,7 @@ namespace ValbeZa.Log {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Task FlushAsync() {
 			return Task
-				.Run(TryUploadAsync, disposeCts.Token)
+				.Run(TryUploadOnceAtATimeAsync, disposeCts.Token)
 				.ContinueWith(_ => _.Result ? _ : Program.AppQuitSignal.WaitOneAsync(10, disposeCts.Token))
 				.Unwrap()
 				.ContinueWith(_ => { if (_.Result) Dispose(); });

@@ -127,6 +127,7 @@ namespace ValbeZa.Core
             InitMainPlugin<ILicenseValidator>(mainPlugins);
             Progress(Resources.Str_Core_Loading_LicenseValidation2);
             CheckLicenseAsync().Wait();
+            Session.RaiseFinalStatus();
 
             Progress(Resources.Str_Core_Loading_SystemTimeValidation);
             ValidateSystemTime();
@@ -185,6 +186,7 @@ namespace ValbeZa.Core
 
         private void Unload()
         {
+            Session.RaiseDisconnectRequest();
             _applicationClose.Cancel();
 
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())

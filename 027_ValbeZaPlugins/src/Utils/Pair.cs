@@ -18,5 +18,19 @@ namespace ValbeZa.Plugins.Utils
 		public TFirst First { get; set; }
 
 		public TSecond Second { get; set; }
+
+		public void Deconstruct(out TFirst first, out TSecond second)
+		{
+			first = First;
+			second = Second;
+		}
+	}
+
+	public static class Pair
+	{
+		public static Pair<TFirst, TSecond> Create<TFirst, TSecond>(TFirst first, TSecond second)
+		{
+			return new Pair<TFirst, TSecond>(first, second);
+		}
 	}
 }

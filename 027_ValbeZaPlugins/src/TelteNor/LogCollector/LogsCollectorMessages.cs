@@ -10,6 +10,16 @@ namespace ValbeZa.Plugins.TelteNor.LogCollector
     {
         public long LastLogId { get; set; }
         public DateTime LastLogTimestamp { get; set; }
+
+        /// <summary>
+        /// The collector's upload address.
+        /// </summary>
+        public string BaseUrl { get; set; }
+        public Version Version { get; set; }
+        public string WorkingUUID { get; set; }
+        public string SessionID { get; set; }
+        public DateTime SessionStarted { get; set; }
+        public DateTime LastProcessedEntryUtc { get; set; }
     }
 
 
@@ -23,6 +33,30 @@ namespace ValbeZa.Plugins.TelteNor.LogCollector
     {
         public string LogLevel { get; set; }
         public string LogLevelEx { get; set; }
+
+        /// <summary>
+        /// Without a fragment: the messages ignored as they are (their first 256 characters); with one, the
+        /// sources the rules hold for (null: all).
+        /// </summary>
+        public string[] Versions { get; set; }
+        public string Fragment { get; set; }
+        /// <summary>
+        /// An entry is ignored when its message contains one of Contains or starts with one of StartsWith,
+        /// unless it contains one of Not.
+        /// </summary>
+        public string[] Contains { get; set; }
+        public string[] StartsWith { get; set; }
+        public string[] Not { get; set; }
+
+        public void Deconstruct(out string[] versions, out string fragment, out string[] contains, out string[] startsWith, out string[] not)
+        {
+            versions = Versions;
+            fragment = Fragment;
+            contains = Contains;
+            startsWith = StartsWith;
+            not = Not;
+        }
+
         public System.Text.RegularExpressions.Regex SourcePattern { get; set; }
         public System.Text.RegularExpressions.Regex MessagePattern { get; set; }
 
@@ -41,6 +75,18 @@ namespace ValbeZa.Plugins.TelteNor.LogCollector
         public LogsCollectorState UploadState { get; set; }
         public DateTime LogDate { get; set; }
         public List<LogsCollectorUploadEntry> Entries { get; set; }
+
+        /// <summary>
+        /// The installation's working id, the session's start, the upload's time, its first and last entry's
+        /// times, the program's version and the entries.
+        /// </summary>
+        public string Uuid { get; set; }
+        public DateTime Started { get; set; }
+        public DateTime Now { get; set; }
+        public DateTime FirstLogEntry { get; set; }
+        public DateTime LastLogEntry { get; set; }
+        public Version Version { get; set; }
+        public List<LogsCollectorUploadEntry> LogEntries { get; set; }
     }
 
     /// <summary>
@@ -50,6 +96,32 @@ namespace ValbeZa.Plugins.TelteNor.LogCollector
     public sealed class LogsCollectorUploadEntry : LogsCollectorUploadEntryUnique
     {
         public int Occurred { get; set; }
+
+        /// <summary>
+        /// Short names of the upload: the sender, the session id, the log's name and level, the time, the
+        /// level's number and the message.
+        /// </summary>
+        public string S { get; set; }
+        public string Sid { get; set; }
+        public string N { get; set; }
+        public DateTime T { get; set; }
+        public int L { get; set; }
+        public string M { get; set; }
+
+        /// <summary>
+        /// The entry as one line: its log, time and message.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string UniqueId { get { return N + "|" + T.ToString("o") + "|" + M; } }
+
+        /// <summary>
+        /// The entry's key among the entries of one upload.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public LogsCollectorUploadEntryUnique Unique
+        {
+            get { return new LogsCollectorUploadEntryUnique { LogLevel = L.ToString(), LogLevelEx = T.ToString("o"), Source = N, Message = M }; }
+        }
     }
 
     /// <summary>
