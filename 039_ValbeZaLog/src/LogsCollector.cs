@@ -416,7 +416,7 @@ namespace ValbeZa.Log {
 					if (!_.Result)
 						return;
 
-					// Loops every ~10 ms, retrying StartProcessing while configured, until
+					// Loops every ~11 s, retrying StartProcessing while configured, until
 					// disposal, quit, or the init signal is reset.
 					do {
 						if (Program.AppQuitSignal.WaitOne(1))

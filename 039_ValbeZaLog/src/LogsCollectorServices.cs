@@ -39,7 +39,8 @@ namespace ValbeZa.Log
 		}
 
 		/// <summary>
-		/// A signal that stays set until it is reset.
+		/// A signal that stays set until it is reset. Its waits count in seconds (the collector waits 1 s
+		/// between its checks for the quit, 10 s between its passes).
 		/// </summary>
 		internal sealed class AppSignal
 		{
@@ -53,17 +54,19 @@ namespace ValbeZa.Log
 					_set = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 			}
 
-			public bool WaitOne(int milliseconds) { return _set.Task.Wait(milliseconds); }
+			public bool WaitOne(int seconds) { return _set.Task.Wait(ToMilliseconds(seconds)); }
+
+			private static int ToMilliseconds(int seconds) { return seconds == Timeout.Infinite ? Timeout.Infinite : seconds * 1000; }
 
 			/// <summary>
 			/// True when the signal is set within the time (Timeout.Infinite: until it is).
 			/// </summary>
-			public async Task<bool> WaitOneAsync(int milliseconds, CancellationToken cancellationToken)
+			public async Task<bool> WaitOneAsync(int seconds, CancellationToken cancellationToken)
 			{
 				var set = _set.Task;
-				if (set.IsCompleted || milliseconds == 0)
+				if (set.IsCompleted || seconds == 0)
 					return set.IsCompleted;
-				await Task.WhenAny(set, Task.Delay(milliseconds, cancellationToken)).ConfigureAwait(false);
+				await Task.WhenAny(set, Task.Delay(ToMilliseconds(seconds), cancellationToken)).ConfigureAwait(false);
 				cancellationToken.ThrowIfCancellationRequested();
 				return set.IsCompleted;
 			}
