@@ -11,14 +11,16 @@ namespace ValbeZa.Plugins
         private readonly ChangeAction action;
 
         public GuiComponentsGroupEventArgs(IGuiComponentsGroup group, ChangeAction action)
-        { }
+        {
+            this.group = group;
+            this.action = action;
+        }
         
         public IGuiComponentsGroup Group
         {
             get
             {
-                // Returns null, so only Action carries data to handlers.
-                return null;
+                return this.group;
             }
         }
 

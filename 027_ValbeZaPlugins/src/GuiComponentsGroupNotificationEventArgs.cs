@@ -15,14 +15,17 @@ namespace ValbeZa.Plugins
             IGuiComponentsGroup @group,
             IControl initiator,
             IGuiComponentsGroupNotification notification)
-        { }
+        {
+            this.group = @group;
+            this.initiator = initiator;
+            this.notification = notification;
+        }
 
         public IGuiComponentsGroup Group
         {
             get
             {
-                // Returns null, so handlers must not dereference Group.
-                return null;
+                return this.group;
             }
         }
 
@@ -30,8 +33,7 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                // Returns null for every instance.
-                return null;
+                return this.initiator;
             }
         }
 
@@ -39,8 +41,7 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                // Returns null, so a handler has no notification to read.
-                return null;
+                return this.notification;
             }
         }
     }

@@ -14,7 +14,7 @@ namespace ValbeZa.GuiManager
   /// </summary>
   [Obsolete("It is old version of workspace state")]
   [Serializable]
-  public class FreeFlyingDocumentItemState : WorkspaceItemState
+  public partial class FreeFlyingDocumentItemState : WorkspaceItemState
   {
     private Point _Location = new Point(0, 0);
 
@@ -31,7 +31,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _Location; }
       // for serializer support
-      set { value = _Location; }
+      set { _Location = value; }
     }
 
     private Size _Size = new Size(0, 0);
@@ -40,7 +40,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _Size; }
       // for serializer support
-      set { value = _Size; }
+      set { _Size = value; }
     }
 
     private FormWindowState _WindowState = FormWindowState.Normal;
@@ -53,7 +53,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _WindowState; }
       // for serializer support
-      set { value = _WindowState; }
+      set { _WindowState = value; }
     }
 
     public string Text { get; set; }

@@ -12,8 +12,11 @@ using ValbeZa.Custom;
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.GuiManager.Localize;
 using ValbeZa.GuiManager.CaptionButtons;
+using CaptionButton = ValbeZa.GuiManager.CaptionButtons.CaptionButton;
 using ValbeZa.Helper;
 using ValbeZa.UserInput;
+using ValbeZa.GuiManager.GuiComponentsGroups;
+using FrmChart = ValbeZa.Plugins.IChart;
 
 #endregion
 
@@ -23,7 +26,7 @@ namespace ValbeZa.GuiManager
     /// Floating window that shows workspace items as tabs, one item per tab on that tab's first
     /// page. It draws its own caption buttons and saves and restores its tabs with the workspace.
     /// </summary>
-    internal sealed class FrmFreeFlyingDocuments : FrmWorkspaceItemsContainer, IWorkspaceItem, IControl
+    internal sealed partial class FrmFreeFlyingDocuments : FrmWorkspaceItemsContainer, IWorkspaceItem, IControl
     {
         private CaptionButton _maximizeRestoreButton;
 
@@ -48,15 +51,15 @@ namespace ValbeZa.GuiManager
             this._icon = IconHelper.GetIcon(IconHelper.EIcon.WindowTimeAndSales);
 
             // btnClose
-            this._btnClose = new CaptionButton(CaptionButton.Style.Close, Captions.CLOSE);
+            this._btnClose = new CaptionButton(CaptionButton.Kind.Close, Captions.CLOSE);
             this._btnClose.Click += btnClose_Click;
 
             // btnMaximizeRestore
-            this._maximizeRestoreButton = new CaptionButton(CaptionButton.Style.Maximize, Captions.MAXIMIZE + "/" + Captions.RESTORE_DOWN);
+            this._maximizeRestoreButton = new CaptionButton(CaptionButton.Kind.Maximize, Captions.MAXIMIZE + "/" + Captions.RESTORE_DOWN);
             this._maximizeRestoreButton.Click += btnMaximizeRestore_Click;
 
             // btnMinimize
-            this._btnMinimize = new CaptionButton(CaptionButton.Style.Minimize, Captions.MINIMIZE);
+            this._btnMinimize = new CaptionButton(CaptionButton.Kind.Minimize, Captions.MINIMIZE);
             this._btnMinimize.Click += btnMinimize_Click;
 
             _cmsContainerContextMenu = new WorkspaceItemsContainerContextMenu(_host);
@@ -78,7 +81,7 @@ namespace ValbeZa.GuiManager
         public FrmFreeFlyingDocuments(FrmMainHost host, WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states, ICore core)
             : this(host, core)
         {
-            FreeFlyingWindowItemState ffstate = state as FreeFlyingWindowItemState;
+            FreeFlyingWindowState ffstate = state as FreeFlyingWindowState;
             if (ffstate != null)
                 if (!this.Disposing && !this.IsDisposed && this.IsHandleCreated)
                     this.BeginInvoke(new MethodInvoker(() =>
@@ -174,7 +177,7 @@ namespace ValbeZa.GuiManager
         #region Methods
         public void RestoreWindowState()
         {
-            FreeFlyingWindowItemState ffstate = State as FreeFlyingWindowItemState;
+            FreeFlyingWindowState ffstate = State as FreeFlyingWindowState;
             if (ffstate != null)
             {
                 this.WindowState = ffstate.WindowState;
@@ -348,9 +351,9 @@ namespace ValbeZa.GuiManager
             // The button style follows the state it leads to: Maximize while the window is normal,
             // Normal while it is maximized.
             if (!this.IsMaximized())
-                this._maximizeRestoreButton.Style = CaptionButton.Style.Maximize;
+                this._maximizeRestoreButton.ButtonKind = CaptionButton.Kind.Maximize;
             else
-                this._maximizeRestoreButton.Style = CaptionButton.Style.Normal;
+                this._maximizeRestoreButton.ButtonKind = CaptionButton.Kind.Normal;
         }
 
         /// <summary>
@@ -665,7 +668,7 @@ namespace ValbeZa.GuiManager
                         bCloseAllowed = workspaceItem.ControlHost.InvokeCloseButtonClicked(button, eventArgs,
                             bRemoveTabAutomaticaly);
                         // After the close, position listeners are told with group 0.
-                        workspaceItem.ControlHost.InvokePositionChanged(new GuiComponentsGroupEventArgs(0));
+                        workspaceItem.ControlHost.InvokePositionChanged(new GuiComponentsGroupEventArgs(null, ChangeAction.Edit));
                     }
                 }
             }
@@ -745,7 +748,7 @@ namespace ValbeZa.GuiManager
         void IControl.Show() { Show(); }
         void IControl.Update() { Update(); }
         int IControl.Bottom { get { return Bottom; } }
-        Rectangle IControl.Bounds { set { Bounds = value; } }
+        Rectangle IControl.Bounds { get { return Bounds; } set { Bounds = value; } }
         bool IControl.CanFocus { get { return CanFocus; } }
         bool IControl.CanSelect { get { return CanSelect; } }
         Rectangle IControl.ClientRectangle { get { return ClientRectangle; } }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using ValbeZa.Controls.Enums;
 using ValbeZa.Plugins;
 
@@ -18,20 +19,37 @@ namespace ValbeZa.GuiManager
             _state = state;
         }
 
+        private string _text;
+
+        /// <summary>
+        /// The window the item's tab stands in.
+        /// </summary>
+        internal FrmFreeFlyingDocuments Window
+        {
+            get { return _wnd; }
+        }
+
         public void Dispose()
         {
         }
 
         public int Id
         {
-            get { return 0; }
-            set{}
+            get { return id; }
+            set { id = value; }
         }
 
+        /// <summary>
+        /// The caption of the item's tab.
+        /// </summary>
         public string Text
         {
-            get { return null; }
-            set {}
+            get { return _text; }
+            set
+            {
+                _text = value;
+                _wnd.UpdateCaption(_item);
+            }
         }
 
         public bool IsWindow
@@ -41,18 +59,18 @@ namespace ValbeZa.GuiManager
 
         public bool IsValid
         {
-            get { return true; }
+            get { return !_wnd.IsDisposed && _wnd.SubItems.Contains(_item); }
         }
 
         public bool IsActive
         {
-            get {return true; }
+            get { return IsValid && _wnd.IsItemActive(_item); }
         }
 
         public Icon Icon
         {
-            get { return null; }
-            set{}
+            get { return _wnd.Icon; }
+            set { }
         }
 
         public bool CanActivate
@@ -62,10 +80,25 @@ namespace ValbeZa.GuiManager
 
         public void Activate()
         {
+            _wnd.ActivateItem(_item);
+            _wnd.Activate();
         }
 
         public void Close()
         {
+            _wnd.PerformCloseClick(true, _item);
+        }
+
+        /// <summary>
+        /// The close button's click: the item's tab goes and the item is disposed; the window closes with its last
+        /// tab.
+        /// </summary>
+        internal bool CloseItem(bool removeTab)
+        {
+            if (removeTab)
+                _wnd.RemoveItem(_item);
+            _item.Dispose();
+            return true;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _Location; }
       // for serializer support
-      set { value = _Location; }
+      set { _Location = value; }
     }
 
     private Size _Size = new Size(0, 0);
@@ -35,7 +35,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _Size; }
       // for serializer support
-      set { value = _Size; }
+      set { _Size = value; }
     }
 
     private FormWindowState _WindowState = FormWindowState.Normal;
@@ -45,7 +45,7 @@ namespace ValbeZa.GuiManager
     {
       get { return _WindowState; }
       // for serializer support
-      set { value = _WindowState; }
+      set { _WindowState = value; }
     }
 
     /// <summary>

@@ -358,9 +358,45 @@ namespace ValbeZa.GuiManager
             var name = document.Text;
             document.Client = null;
             _dockManager.DocumentManager.RemoveDocument(document);
+            // A workspace item floats out in a documents window, which attaches it back.
+            if (control is IWorkspaceItem item)
+            {
+                var documents = new FrmFreeFlyingDocuments(this, _core) { Size = windowSize, StartPosition = FormStartPosition.WindowsDefaultLocation };
+                item.ControlHost = new FrmFreeFlyingDocumentsHost(documents, item, null) { Text = name };
+                documents.AttachItem(item, name, document.ToolTipText, 0);
+                StateManager.AddState(documents);
+                documents.Show();
+                return;
+            }
             var window = CreateWindow(control, name, new CreateWindowSettings { IsMainWindowOwner = false, WindowTitle = name });
             window.Size = windowSize;
             window.Show();
+        }
+
+        /// <summary>
+        /// The item leaves its documents window.
+        /// </summary>
+        internal void RemoveFreeFlyingDocumentsFromMainHost(IWorkspaceItem item)
+        {
+            item.ControlHost = null;
+        }
+
+        /// <summary>
+        /// Puts a floating document back in a document of the main window; its documents window closes with its
+        /// last document.
+        /// </summary>
+        internal void AttachToWorkspace(System.Windows.Forms.Control control, bool activate)
+        {
+            var window = control.FindForm() as FrmFreeFlyingDocuments;
+            var name = (control.Parent as TabPage)?.Text ?? control.Text;
+            AddControl((IControl)control, name, name);
+            if (activate)
+                _dockManager.DocumentManager.ActiveDocument = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
+            if (window != null && !window.SubItems.Any())
+            {
+                window.IsManualControlClosing = true;
+                window.BeginInvoke(new MethodInvoker(window.Close));
+            }
         }
 
         public void ShowWarning(string message)
@@ -469,6 +505,11 @@ namespace ValbeZa.GuiManager
             // The windows the main window owns (plug-ins' windows, notifications) close with it.
             foreach (var owned in OwnedForms)
                 owned.Close();
+            foreach (var documents in StateManager.Windows)
+            {
+                documents.IsManualControlClosing = true;
+                documents.Close();
+            }
 
             try
             {

@@ -7,7 +7,7 @@ namespace ValbeZa.GuiManager
     /// <summary>
     /// Form that hosts workspace items.
     /// </summary>
-    public class FrmWorkspaceItemsContainer : EducationalBaseForm
+    public partial class FrmWorkspaceItemsContainer : EducationalBaseForm
     {
         private bool _highlightWindow;
 

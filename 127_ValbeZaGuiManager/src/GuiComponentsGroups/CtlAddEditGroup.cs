@@ -9,10 +9,10 @@ using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.GuiManager.GuiComponentsGroups
 {
-    internal sealed class CtlAddEditGroup : AlroniaBaseUserControl
+    internal sealed partial class CtlAddEditGroup : AlroniaBaseUserControl
     {
         private readonly IGuiComponentsGroupsManager _manager;
-        private IGuiComponentsGroup _editGroup;
+        private GuiComponentsGroup _editGroup;
 
         public IGuiComponentsGroup Group
         {
@@ -55,7 +55,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
         public CtlAddEditGroup(IGuiComponentsGroupsManager manager, IGuiComponentsGroup gr)
         {
             _manager = manager;
-            _editGroup = gr;
+            _editGroup = (GuiComponentsGroup)gr;
             InitializeComponent();
             tbName.Text = gr.Name;
             richTextBox1.Text = gr.Description;
@@ -230,7 +230,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
             //
             // CtlAddEditGroup
             //
-            AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            AutoScaleDimensions = new System.Drawing.SizeF(5F, 13F);
             ClientSize = new System.Drawing.Size(386, offSep
                 );
             Controls.Add(btnCancel);

@@ -51,7 +51,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
         private int _indexOf(IGuiComponentsGroup group)
         {
             for(var i = 0; i < listBox.Items.Count; i++)
-                if(((IGuiComponentsGroup)listBox.Items[i].Tag).Equals(group))
+                if(((IGuiComponentsGroup)((NListBoxItem)listBox.Items[i]).Tag).Equals(group))
                     return i;
             return -1;
         }
@@ -212,7 +212,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
             // 
             // CtlEditGroups
             // 
-            AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            AutoScaleDimensions = new System.Drawing.SizeF(5F, 13F);
             Controls.Add(btnApply);
             Controls.Add(btnRemove);
             Controls.Add(btnEdit);

@@ -4,7 +4,7 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.GuiManager.GuiComponentsGroups
 {
-    internal class GuiComponentsGroup : IGuiComponentsGroup
+    internal partial class GuiComponentsGroup : IGuiComponentsGroup
     {
         public int Id { get; set; }
         public string Name { get; set; }

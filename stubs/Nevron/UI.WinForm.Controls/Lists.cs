@@ -46,6 +46,12 @@ namespace Nevron.UI.WinForm.Controls
 		public object Value { get; set; }
 		public object Tag { get; set; }
 		public Image Image { get; set; }
+		/// <summary>The item's image, under the name a list's DisplayImageMember gives.</summary>
+		public Image ImagePath
+		{
+			get { return this.Image; }
+			set { this.Image = value; }
+		}
 		public bool Checked { get; set; }
 		public bool Enabled { get; set; }
 		public object CommandParameter { get; set; }

@@ -39,6 +39,12 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NCloseButtonHost CloseButtonHost { get; private set; }
 
+		/// <summary>The tab's pages.</summary>
+		public new List<NTabPage> TabPages
+		{
+			get { return base.TabPages.OfType<NTabPage>().ToList(); }
+		}
+
 		/// <summary>Whether the tab is the selected one of its strip.</summary>
 		public bool Selected
 		{
@@ -61,12 +67,44 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
-	/// <summary>A strip of tabs laid out side by side.</summary>
-	public class NTabStrip : FlowLayoutPanel
+	/// <summary>The tabs of a strip; a tab added by its caption gets one page of that caption.</summary>
+	public class NTabCollection : List<NTab>
+	{
+		private readonly NTabStrip _owner;
+
+		internal NTabCollection(NTabStrip owner)
+		{
+			this._owner = owner;
+		}
+
+		public NTab Add(string text)
+		{
+			NTab tab = new NTab { Text = text };
+			((TabControl)tab).TabPages.Add(new NTabPage { Text = text });
+			this._owner.AddTab(tab);
+			return tab;
+		}
+
+		public new void Clear()
+		{
+			foreach (NTab tab in this)
+				this._owner.Controls.Remove(tab);
+			base.Clear();
+			this._owner.SelectedTabIndex = -1;
+		}
+	}
+
+	/// <summary>A strip of tabs: the selected tab fills it, the others are hidden.</summary>
+	public class NTabStrip : Panel
 	{
 		private int _selectedTabIndex = -1;
 
-		public List<NTab> Tabs { get; } = new List<NTab>();
+		public NTabStrip()
+		{
+			this.Tabs = new NTabCollection(this);
+		}
+
+		public NTabCollection Tabs { get; private set; }
 
 		public NTab SelectedTab
 		{
@@ -80,6 +118,8 @@ namespace Nevron.UI.WinForm.Controls
 			set
 			{
 				this._selectedTabIndex = value;
+				for (int i = 0; i < this.Tabs.Count; i++)
+					this.Tabs[i].Visible = i == value;
 				if (value >= 0 && value < this.Tabs.Count)
 					this.Tabs[value].Focus();
 			}
@@ -87,6 +127,7 @@ namespace Nevron.UI.WinForm.Controls
 
 		public void AddTab(NTab tab)
 		{
+			tab.Dock = DockStyle.Fill;
 			this.Tabs.Add(tab);
 			this.Controls.Add(tab);
 		}
