@@ -45,8 +45,8 @@ namespace ValbeZa.GuiManager.Localize
         public const string HdrChartroomWindowDesactivate = "Close";
         public const string MsgChartroomWindowDesactivate = "Minimize the window, or choose the documents to close?";
         public const string MsgChartroomWindowDesactivateMinimizeToolbar = "Minimize";
-        public const string MsgChartroomWindowDesactivateYesWindow = "Choose documents";
-        public const string MsgChartroomWindowDesactivateDocument = "Cancel";
+        public const string MsgChartroomWindowDesactivateYesWindow = "Close documents";
+        public const string MsgChartroomWindowDesactivateDocument = "Choose";
     }
 }
 
@@ -283,11 +283,29 @@ namespace ValbeZa.GuiManager
             _groups = new ToolStripMenuItem(Resources.Str_Groups);
             Items.Add(new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Attach2, null, (s, e) => AttachActiveItem?.Invoke(this, new Attach2EventArgs())));
             Items.Add(_groups);
-            Items.Add(new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Close, null, (s, e) => CloseItemsGroupClick?.Invoke(this, EventArgs.Empty)));
+            // The close command asks and then opens this menu again with the window's documents: it runs once the
+            // menu has closed.
+            Items.Add(new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_Close, null, (s, e) =>
+                ((Control)WorkspaceItem).BeginInvoke(new MethodInvoker(() => CloseItemsGroupClick?.Invoke(this, EventArgs.Empty)))));
             Items.Add(new ToolStripMenuItem(Resources.Str_WorkspaceItemsContainerContextMenu_MainWindowText, null, (s, e) => TopLeftControlClick?.Invoke(this, EventArgs.Empty)));
         }
 
-        public IWorkspaceItem WorkspaceItem { get; set; }
+        private IWorkspaceItem _workspaceItem;
+
+        /// <summary>
+        /// The documents window whose menu this is: it opens on a right click in the window.
+        /// </summary>
+        public IWorkspaceItem WorkspaceItem
+        {
+            get { return _workspaceItem; }
+            set
+            {
+                _workspaceItem = value;
+                var window = value as Control;
+                if (window != null)
+                    window.ContextMenuStrip = this;
+            }
+        }
 
         public event EventHandler<Attach2EventArgs> AttachActiveItem;
         public event EventHandler RestoreGroup;

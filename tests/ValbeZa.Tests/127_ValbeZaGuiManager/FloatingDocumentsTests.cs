@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.GuiManager;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.GuiManager
+{
+    public class FloatingDocumentsTests
+    {
+        /// <summary>
+        /// Window > Detach floats the notes document out in a documents window; the Attach item of that window's menu
+        /// docks it back in the main window, and the documents window closes.
+        /// </summary>
+        [Fact]
+        public void DocumentFloatsOutAndDocksBack()
+        {
+            bool floated = false, docked = false, windowClosed = false;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var menu = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>();
+                menu.First().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick();
+                var notes = main.SubItems.Single(item => item.GetType().Name == "NotesControl");
+                menu.Single(i => i.Text == "&Window").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "DetachTab").PerformClick();
+
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FrmFreeFlyingDocuments");
+                floated = !main.SubItems.Contains(notes) && ((Control)notes).FindForm() == window && notes.ControlHost.Text == "Notes";
+                window.ContextMenuStrip.Items[0].PerformClick();
+                Application.DoEvents();
+
+                docked = main.SubItems.Contains(notes);
+                windowClosed = window.IsDisposed;
+            });
+
+            Assert.True(floated, "the notes document did not float out");
+            Assert.True(docked, "the notes document is not back in the main window");
+            Assert.True(windowClosed, "the empty documents window stayed open");
+        }
+
+        /// <summary>
+        /// Two windows in one group: what one tells the group (an instrument) reaches the group's listeners with the
+        /// group and the window that told it; the group is stored and read back at the next start, and a removed
+        /// group holds no window any more.
+        /// </summary>
+        [Fact]
+        public void GroupLinksTwoWindowsAndIsKeptUntilRemoved()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-groups-" + Guid.NewGuid().ToString("N"));
+            var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
+            try
+            {
+                var core = new ACore();
+                core.Load(args);
+                var manager = core.GuiComponentsGroupsManager;
+                var group = manager.CreateGroup("Blue", "Tech", Color.Blue);
+                var instrument = new Instrument(core) { Symbol = "AAPL", InstrumentType = InstrumentType.Stock };
+                using (var first = new AlroniaBaseUserControl())
+                using (var second = new AlroniaBaseUserControl())
+                using (var alone = new AlroniaBaseUserControl())
+                {
+                    ((IControl)first).SetGroup(group);
+                    ((IControl)second).SetGroup(group);
+                    GuiComponentsGroupNotificationEventArgs told = null;
+                    manager.Notification += (sender, e) => told = e;
+                    manager.NotifyGroup(alone, manager.CreateNotification4Instrument(instrument));
+                    Assert.Null(told);
+
+                    manager.NotifyGroup(first, manager.CreateNotification4Instrument(instrument));
+                    Assert.Same(group, told.Group);
+                    Assert.Same(first, told.Initiator);
+                    Assert.Same(instrument, told.Notification.Instrument);
+                    Assert.True(second.GetGroup().EqualsSafety(group));
+
+                    var next = new ACore();
+                    next.Load(args);
+                    var stored = next.GuiComponentsGroupsManager.Groups.Single();
+                    Assert.Equal(new object[] { group.Id, "Blue", "Tech", Color.Blue.ToArgb() }, new object[] { stored.Id, stored.Name, stored.Description, stored.Color.ToArgb() });
+
+                    manager.RemoveGroup(group);
+                    Assert.Null(second.GetGroup());
+                    Assert.Empty(manager.Groups);
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+        }
+    }
+}
