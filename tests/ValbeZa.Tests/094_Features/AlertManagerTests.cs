@@ -82,5 +82,41 @@ namespace ValbeZa.Tests.AlertManager
             Assert.Same(alert, Assert.Single(hits));
             Assert.Equal(PriceAlertState.Activated, alert.State);
         }
+
+        /// <summary>
+        /// The time alerts panel that the alert manager restores lists the alerts; a one-off alert's row goes when it
+        /// fires, and the delete button removes its alert from the manager.
+        /// </summary>
+        [Fact]
+        public void TimeAlertsPanelFollowsTheAlerts()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var alerts = core.AlertManager;
+            var daily = alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = DateTime.Now.AddDays(1), Reason = "daily", Iteration = 1, IterationType = IterationType.Day, IsActive = true });
+            alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = DateTime.Now.AddSeconds(2), Reason = "once", IsActive = true });
+
+            using (var panel = (System.Windows.Forms.Control)((IPluginWorkspace)alerts).Restore(new ValbeZa.AlertManager.TimeAlertsWorkspaceItemState(), null))
+            {
+                var handle = panel.Handle;
+                var grid = panel.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                Func<string[]> messages = () => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray();
+                Assert.Equal(new[] { "daily", "once" }, messages());
+                Assert.Equal("Day", grid.Rows[0].Cells[3].Value);
+
+                for (var i = 0; i < 100 && messages().Length > 1; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(new[] { "daily" }, messages());
+
+                panel.GetType().GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(panel, new object[] { grid, new System.Windows.Forms.DataGridViewCellEventArgs(grid.Columns.Count - 1, 0) });
+                Assert.Empty(messages());
+                Assert.DoesNotContain(daily, alerts.TimeAlerts);
+            }
+        }
     }
 }

@@ -373,6 +373,19 @@ namespace ValbeZa.AlertManager
             Core?.Log?.Info(InfoLogLevel.Alert, Name, message ?? alert.Parameter ?? string.Empty);
         }
 
+        /// <summary>
+        /// The time alerts panel of a saved state opens in a document of the main window.
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var timeAlertsState = state as TimeAlertsWorkspaceItemState;
+            if (timeAlertsState == null)
+                return null;
+            var panel = new TimeAlertsWorkspace.TimeAlertsPanel(this, timeAlertsState);
+            Core.GuiManager?.HostManager?.AddControl(panel, panel.DefaultCaption, panel.DefaultCaption);
+            return panel;
+        }
+
         public IAlertManagerGuiHandler GuiHandler
         {
             get { return null; }

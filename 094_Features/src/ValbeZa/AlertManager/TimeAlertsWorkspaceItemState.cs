@@ -17,6 +17,11 @@ namespace ValbeZa.AlertManager
         public DGVState DGV { get { return dgvState; } set { dgvState = value; } }
         private DGVState dgvState = null;
 
+        /// <summary>
+        /// Where the panel stood in its window.
+        /// </summary>
+        public System.Windows.Forms.DockStyle Dock { get; set; }
+
         public bool IsDefaultCaption
         {
             get { return isDefaultCaption; }
