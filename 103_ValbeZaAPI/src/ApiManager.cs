@@ -83,6 +83,7 @@ namespace ValbeZa.API
             scriptManager = new ScriptManager(core);
             guiHandler = new GUIHandler(this);
             TASerializator = taSerializator = new TASerializator(core);
+            ValbeZa.UserCode.Providers.Core = core;
         }
         /// <summary>
         /// User code is the scripting feature.

@@ -88,37 +88,19 @@ namespace ValbeZa.API.ScanningEscort
         }
 
         /// <summary>
-        /// Only a state snapshot is written: Ident and Strategy are cast from the indicator and the
-        /// update states are cloned. Returns null when no indicator is set, so the element is
-        /// omitted.
+        /// Only a state snapshot is written: the indicator's type and parameter values. Returns null when no
+        /// indicator is set, so the element is omitted; reading it makes an indicator of that type again.
         /// </summary>
         [XmlElement]
         public TAState XmlIndicator
         {
             get
             {
-                if (_indicator != null)
-                {
-                    TAState taState = new TAState
-                    {
-                        Ident = (Ident)_indicator.Ident,
-                        Strategy = (Strategy)_indicator.Strategy,
-                        FieldUpdateState = _indicator.FieldUpdateState.Clone(),
-                        MappingUpdateState = _indicator.MappingUpdateState.Clone(),
-                    };
-
-                    return taState;
-                }
-                else
-                {
-                    return null;
-                }
+                return _indicator != null ? new TASerializator(null).Save(_indicator) : null;
             }
             set
             {
-                // Deserializing discards the read state and leaves Indicator null, so Verify
-                // throws until the indicator is assigned again.
-                _indicator = null;
+                _indicator = new TASerializator(null).Restore(value) as IndicatorBase;
             }
         }
 
@@ -147,7 +129,7 @@ namespace ValbeZa.API.ScanningEscort
         #endregion
 
         /// <summary>
-        /// Must run before a scan, because a lexem loaded from XML always has a null Indicator.
+        /// Must run before a scan: a lexem loaded from XML has no Indicator when its type is no longer loaded.
         /// </summary>
         public override void Verify()
         {

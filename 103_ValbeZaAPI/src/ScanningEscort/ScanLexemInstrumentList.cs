@@ -36,7 +36,7 @@ namespace ValbeZa.API.ScanningEscort
         {
             get
             {
-                return _instrumentListName;
+                return _instrumentsList != null ? _instrumentsList.Name : _instrumentListName;
             }
             set
             {
@@ -55,8 +55,7 @@ namespace ValbeZa.API.ScanningEscort
         #region ICloneable Members
 
         /// <summary>
-        /// The clone shares the list object but leaves InstrumentListName unset, so a clone without
-        /// a list cannot be resolved by Verify.
+        /// The clone shares the list object; its name is the list's name.
         /// </summary>
         public override object Clone()
         {

@@ -43,30 +43,19 @@ namespace ValbeZa.API.ScanningEscort
         }
 
         /// <summary>
-        /// Writes clones of the scan's Ident and Strategy so the saved state does not alias the
-        /// live scan; null when no scan is set.
+        /// Writes the scan's type and parameter values, so the saved state does not alias the live scan; null when
+        /// no scan is set. Reading it makes a scan of that type again.
         /// </summary>
         [XmlElement]
         public TAState XmlScan
         {
             get
             {
-                if (_scan != null)
-                {
-
-                    TAState taState = new TAState { Ident = (Ident)_scan.Ident.Clone(), Strategy = (Strategy)_scan.Strategy.Clone() };
-
-                    return taState;
-                }
-                else
-                {
-                    return null;
-                }
+                return _scan != null ? new TASerializator(null).Save(_scan) : null;
             }
             set
             {
-                // Reading XML clears Scan, so it must be assigned again before Verify passes.
-                _scan = null;
+                _scan = new TASerializator(null).Restore(value) as ScanBase;
             }
         }
 
@@ -92,7 +81,7 @@ namespace ValbeZa.API.ScanningEscort
         #endregion
 
         /// <summary>
-        /// Throws when no scan is assigned, which is always the case right after deserialization.
+        /// Throws when no scan is assigned, as after loading a scan whose type is no longer loaded.
         /// </summary>
         public override void Verify()
         {

@@ -33,12 +33,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ScriptedConditionBase);
+				return _condition;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_condition = value;
 			}
 		}
 
@@ -48,12 +48,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(int?);
+				return _barsAgo;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_barsAgo = value;
 			}
 		}
 
@@ -66,12 +66,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(string);
+				return _serie;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_serie = value;
 			}
 		}
 
@@ -81,12 +81,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(TAState);
+				return _condition != null ? new TASerializator(null).Save(_condition) : null;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_condition = new TASerializator(null).Restore(value) as ScriptedConditionBase;
 			}
 		}
 
@@ -101,19 +101,22 @@ namespace ValbeZa.API.ScanningEscort
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public ScanLexemScriptedCondition(ScriptedConditionBase condition, int? barsAgo, string serie)
 		{
-
+			_condition = condition;
+			_barsAgo = barsAgo;
+			_serie = serie;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override object Clone()
 		{
-			return default(object);
+			return new ScanLexemScriptedCondition(_condition, _barsAgo, _serie);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Verify()
 		{
-
+			if (Condition == null)
+				throw new ApplicationException("Condition is null");
 		}
 	}
 }

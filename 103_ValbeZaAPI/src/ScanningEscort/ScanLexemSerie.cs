@@ -36,7 +36,7 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_type = value;
 			}
 		}
 
@@ -50,12 +50,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(IInstrument);
+				return _instrument;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_instrument = value;
 			}
 		}
 
@@ -65,12 +65,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(InstrumentState);
+				return _instrument != null ? InstrumentState.GetState(ValbeZa.UserCode.Providers.Core, _instrument) : null;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_instrument = value == null ? null : (IInstrument)value.Create(ValbeZa.UserCode.Providers.Core);
 			}
 		}
 
@@ -80,12 +80,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(TimeFrame);
+				return _timeFrame;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_timeFrame = value;
 			}
 		}
 
@@ -98,12 +98,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(int?);
+				return _barsAgo;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_barsAgo = value;
 			}
 		}
 
@@ -119,13 +119,16 @@ namespace ValbeZa.API.ScanningEscort
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ScanLexemSerie(ScanSerieType type, IInstrument instrument, ITimeFrame tf, int? barAgo)
 		{
-
+			_type = type;
+			_instrument = instrument;
+			_timeFrame = tf == null ? null : new TimeFrame(tf);
+			_barsAgo = barAgo;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object Clone()
 		{
-			 return default(object);
+			 return new ScanLexemSerie(_type, _instrument, _timeFrame, _barsAgo);
 		}
 	}
 }

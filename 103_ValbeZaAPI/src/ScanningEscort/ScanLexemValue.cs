@@ -45,7 +45,7 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_type = value;
 			}
 		}
 
@@ -61,12 +61,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(double);
+				return _doubleValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_doubleValue = value;
 			}
 		}
 
@@ -77,12 +77,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return true;
+				return _boolValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_boolValue = value;
 			}
 		}
 
@@ -93,12 +93,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(char);
+				return _charValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_charValue = value;
 			}
 		}
 
@@ -109,12 +109,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(string);
+				return _stringValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_stringValue = value;
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_dateTimeValue = value;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_timeSpanValue = value;
 			}
 		}
 
@@ -160,12 +160,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(string);
+				return _type == LexemType.TimeSpan ? _timeSpanValue.ToString() : string.Empty;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_timeSpanValue = string.IsNullOrEmpty(value) ? TimeSpan.Zero : TimeSpan.Parse(value);
 			}
 		}
 
@@ -179,12 +179,12 @@ namespace ValbeZa.API.ScanningEscort
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				 return default(EnumValueDesc);
+				return _enumValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-
+				_enumValue = value;
 			}
 		}
 
@@ -197,19 +197,45 @@ namespace ValbeZa.API.ScanningEscort
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ScanLexemValue(object value)
 		{
+			switch (value)
+			{
+				case bool b: _type = LexemType.Boolean; _boolValue = b; break;
+				case char c: _type = LexemType.Char; _charValue = c; break;
+				case string str: _type = LexemType.String; _stringValue = str; break;
+				case DateTime dt: _type = LexemType.DateTime; _dateTimeValue = dt; break;
+				case TimeSpan ts: _type = LexemType.TimeSpan; _timeSpanValue = ts; break;
+				case Enum e: _type = LexemType.Enum; _enumValue = new EnumValueDesc { Type = e.GetType().AssemblyQualifiedName, Value = e.ToString() }; break;
+				default: _type = LexemType.Double; _doubleValue = Convert.ToDouble(value ?? 0d); break;
+			}
+		}
 
+		/// <summary>
+		/// The value of the lexem's type.
+		/// </summary>
+		public object GetValue()
+		{
+			switch (_type)
+			{
+				case LexemType.Boolean: return _boolValue;
+				case LexemType.Char: return _charValue;
+				case LexemType.String: return _stringValue;
+				case LexemType.DateTime: return _dateTimeValue;
+				case LexemType.TimeSpan: return _timeSpanValue;
+				case LexemType.Enum: return _enumValue?.GetValue();
+				default: return _doubleValue;
+			}
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override object Clone()
 		{
-			return default(object);
+			return new ScanLexemValue(GetValue());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return default(string);
+			return Convert.ToString(GetValue(), System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		/// <summary>
@@ -227,12 +253,12 @@ namespace ValbeZa.API.ScanningEscort
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					 return default(string);
+					 return _type;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
-
+					_type = value;
 				}
 			}
 
@@ -242,19 +268,20 @@ namespace ValbeZa.API.ScanningEscort
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					 return default(string);
+					 return _value;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
-
+					_value = value;
 				}
 			}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
 			public object GetValue()
 			{
-				return default(object);
+				var type = System.Type.GetType(_type, false);
+				return type == null ? null : Enum.Parse(type, _value);
 			}
 	
 		}

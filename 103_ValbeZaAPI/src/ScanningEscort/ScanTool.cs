@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Reflection;
@@ -30,8 +32,14 @@ namespace ValbeZa.API.ScanningEscort
         /// Every block is created for one grid, and the grid is passed in from the start.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        protected ScanTool()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected ScanTool(ScanToolPropertyGrid propertyGrid)
         {
+            this.propertyGrid = propertyGrid;
         }
 
         /// <summary>
@@ -41,9 +49,9 @@ namespace ValbeZa.API.ScanningEscort
         public ScanToolPropertyGrid PropertyGrid
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return propertyGrid; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set { }
+            protected set { propertyGrid = value; }
         }
 
         /// <summary>
@@ -53,77 +61,77 @@ namespace ValbeZa.API.ScanningEscort
         public abstract object Clone();
 
         /// <summary>
-        /// These descriptor methods all return null here. A subclass that needs a real answer must
-        /// override them.
+        /// These descriptor methods answer what TypeDescriptor reads from the tool's type. A subclass
+        /// overrides them to change the answer.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual AttributeCollection GetAttributes()
         {
-            return (AttributeCollection)null;
+            return TypeDescriptor.GetAttributes(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string GetClassName()
         {
-            return (string)null;
+            return TypeDescriptor.GetClassName(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string GetComponentName()
         {
-            return (string)null;
+            return TypeDescriptor.GetComponentName(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual TypeConverter GetConverter()
         {
-            return (TypeConverter)null;
+            return TypeDescriptor.GetConverter(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual EventDescriptor GetDefaultEvent()
         {
-            return (EventDescriptor)null;
+            return TypeDescriptor.GetDefaultEvent(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual PropertyDescriptor GetDefaultProperty()
         {
-            return (PropertyDescriptor)null;
+            return TypeDescriptor.GetDefaultProperty(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual object GetEditor(Type editorBaseType)
         {
-            return (object)null;
+            return TypeDescriptor.GetEditor(this, editorBaseType, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual EventDescriptorCollection GetEvents()
         {
-            return (EventDescriptorCollection)null;
+            return TypeDescriptor.GetEvents(this, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual EventDescriptorCollection GetEvents(Attribute[] attributes)
         {
-            return (EventDescriptorCollection)null;
+            return TypeDescriptor.GetEvents(this, attributes, true);
         }
 
         /// <summary>
-        /// Returns null unless overridden. ScanToolIndicator overrides the filtered overload to
+        /// The tool's browsable properties. ScanToolIndicator overrides the filtered overload to
         /// build its own list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual PropertyDescriptorCollection GetProperties()
         {
-            return (PropertyDescriptorCollection)null;
+            return GetProperties(new Attribute[0]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return (PropertyDescriptorCollection)null;
+            return TypeDescriptor.GetProperties(this, attributes, true);
         }
 
         /// <summary>
@@ -183,6 +191,19 @@ namespace ValbeZa.API.ScanningEscort
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ScanTool FromLexem(ScanToolPropertyGrid propGrid, ScanLexem lexem)
         {
+            switch (lexem)
+            {
+                case ScanLexemSerie serie:
+                    return new ScanToolSeries(serie.Instrument, serie.TimeFrame, serie.Type) { BarsAgo = serie.BarsAgo, PropertyGrid = propGrid };
+                case ScanLexemValue value:
+                    var tool = (ScanTool)Activator.CreateInstance(typeof(ScanToolValue<>).MakeGenericType(value.GetValue()?.GetType() ?? typeof(double)));
+                    tool.GetType().GetProperty("Value").SetValue(tool, value.GetValue());
+                    tool.PropertyGrid = propGrid;
+                    return tool;
+                case ScanLexemInstrumentList list:
+                    list.Verify();
+                    return new ScanToolInstrumentList(list.InstrumentsList) { PropertyGrid = propGrid };
+            }
             return null;
         }
 
@@ -192,15 +213,18 @@ namespace ValbeZa.API.ScanningEscort
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetBarsAgo(ScanTool tool, int? barsAgo)
         {
+            var property = tool.GetType().GetProperty("BarsAgo");
+            if (property != null && property.CanWrite)
+                property.SetValue(tool, barsAgo);
         }
 
         /// <summary>
-        /// Returns null here.
+        /// The tool's BarsAgo, or null when it has none.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int? GetBarsAgo(ScanTool tool)
         {
-            return null;
+            return (int?)tool.GetType().GetProperty("BarsAgo")?.GetValue(tool);
         }
 
         /// <summary>
@@ -210,7 +234,9 @@ namespace ValbeZa.API.ScanningEscort
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal static Attribute[] GetAttributes(PropertyInfo property, Attribute[] defAttributes)
         {
-            return null;
+            var attributes = new List<Attribute>(property.GetCustomAttributes(true).OfType<Attribute>());
+            attributes.AddRange(defAttributes.Where(a => attributes.All(b => b.GetType() != a.GetType())));
+            return attributes.ToArray();
         }
     }
 }

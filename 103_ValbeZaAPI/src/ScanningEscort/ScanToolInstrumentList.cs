@@ -16,34 +16,38 @@ namespace ValbeZa.API.ScanningEscort
         /// </summary>
         private readonly IInstrumentsList _instrumentList;
 
+        public ScanToolInstrumentList(IInstrumentsList instrumentList)
+        {
+            _instrumentList = instrumentList;
+        }
+
+        public IInstrumentsList InstrumentList
+        {
+            get { return _instrumentList; }
+        }
+
         public override string TreeNodeText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return ToString(); }
         }
 
-        /// <summary>
-        /// Returns null here. Callers that copy a block must handle a null result.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            return null;
+            return new ScanToolInstrumentList(_instrumentList) { PropertyGrid = PropertyGrid };
         }
 
-        /// <summary>
-        /// Returns null here, so an expression built from this block gets no token for it.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override ScanLexem GetLexem()
         {
-            return null;
+            return new ScanLexemInstrumentList(_instrumentList);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return _instrumentList == null ? string.Empty : _instrumentList.Name;
         }
     }
 }

@@ -14,8 +14,8 @@ namespace ValbeZa.API.ScanningEscort
     {
         private T _value;
 
-        [ValbeZa.Helper.DisplayNameLocalized("Str_ScanToolValue_Value_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
-        [ValbeZa.Helper.CategoryGeneral]
+        [DisplayNameLocalized("Str_ScanToolValue_Value_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
+        [CategoryGeneral]
         [System.ComponentModel.Browsable(true)]
         public T Value { get => _value; set => _value = value; }
 
@@ -24,7 +24,7 @@ namespace ValbeZa.API.ScanningEscort
 
         public override string ToString() => _value == null ? string.Empty : ($"'{_value.ToString()}'");
 
-        public override ScanLexem GetLexem() => new ScanLexem { StringRepresentation = ToString() };
+        public override ScanLexem GetLexem() => new ScanLexemValue(_value);
 
         /// <summary>
         /// Copies the value reference; for a reference type T the clone shares the value object.

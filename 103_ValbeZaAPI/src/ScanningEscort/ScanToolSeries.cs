@@ -3,11 +3,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using ValbeZa.Plugins.TimeFrames;
-using ValbeZa.Properties;
+using ValbeZa.API.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Attributes;
 using Converter = ValbeZa.Plugins.TimeFrames.Converter;
+using ValbeZa.API.Properties;
 
 namespace ValbeZa.API.ScanningEscort
 {
@@ -43,7 +44,7 @@ namespace ValbeZa.API.ScanningEscort
             get { return _type; }
             set
             {
-
+                _type = value;
             }
         }
 
@@ -61,7 +62,7 @@ namespace ValbeZa.API.ScanningEscort
             }
             set
             {
-
+                _instrument = value;
             }
         }
 
@@ -78,7 +79,7 @@ namespace ValbeZa.API.ScanningEscort
             }
             set
             {
-
+                _timeFrame = value;
             }
         }
 
@@ -91,7 +92,7 @@ namespace ValbeZa.API.ScanningEscort
             get { return _barsAgo; }
             set
             {
-
+                _barsAgo = value;
             }
         }
 
@@ -107,6 +108,16 @@ namespace ValbeZa.API.ScanningEscort
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// A series of the instrument on the time frame; a null instrument is the scanned instrument.
+        /// </summary>
+        public ScanToolSeries(IInstrument instrument, ITimeFrame timeFrame, ScanSerieType type)
+        {
+            _instrument = instrument;
+            _timeFrame = timeFrame;
+            _type = type;
+        }
 
         public override string ToString()
         {
@@ -144,7 +155,7 @@ namespace ValbeZa.API.ScanningEscort
 
         public override ScanLexem GetLexem()
         {
-            return new ScanLexemSeries(this);
+            return new ScanLexemSerie(ScanSerie, Instrument, TimeFrame, BarsAgo);
         }
 
         public override string GetToolTip()

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Text;
 
-using ValbeZa.Properties;
+using ValbeZa.API.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Attributes;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.Properties;
+using ValbeZa.API.Properties;
 using ValbeZa.API.ScanningEscort.Operations;
 
 namespace ValbeZa.API.ScanningEscort.Popups
