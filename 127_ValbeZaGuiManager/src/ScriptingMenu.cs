@@ -9,7 +9,8 @@ namespace ValbeZa.GuiManager
 {
     /// <summary>
     /// The main window's scripting menu: the user project's indicators, strategies and scripted
-    /// conditions in the script editor, compiling the project and its package references.
+    /// conditions in the script editor, compiling the project and its package references, the
+    /// Scanning Escort builder.
     /// </summary>
     internal static class ScriptingMenu
     {
@@ -30,6 +31,8 @@ namespace ValbeZa.GuiManager
             var backtesting = core.Plugins.OfType<IBacktestingManager>().OfType<IPluginWorkspace>().FirstOrDefault();
             if (backtesting != null)
                 scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StrategyHandling, null, (s, e) => core.GuiManager.CreateWindow(backtesting.Restore(null, null), ((IPlugin)backtesting).Name, new CreateWindowSettings())?.Show()) { Name = "StrategyHandling" });
+            scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_ScanningEscortMenuItem, Resources.Img_ScanningEscort, (s, e) =>
+                core.GuiManager.CreateWindow(new ValbeZa.API.ScanningEscort.ScanningEscortControl(core), Resources.FrmMainHost_ScanningEscortMenuItem, new CreateWindowSettings())?.Show()) { Name = MainMenuItems.ScanningEscortInMenu.ToString() });
             return scripting;
         }
 

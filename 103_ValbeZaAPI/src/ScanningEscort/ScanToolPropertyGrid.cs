@@ -12,14 +12,20 @@ namespace ValbeZa.API.ScanningEscort
     internal class ScanToolPropertyGrid : AlroniaPropertyGrid
     {
         /// <summary>
-        /// Does nothing here, so ScanTool and DataGridView are never set by this method.
+        /// Shows the tool's settings, read-only unless editing is allowed; the grid that holds the tool is kept.
         /// </summary>
-        public void SetCurrentTool(DataGridView dgv, ScanTool tool, bool isAllowEdit) {}
+        public void SetCurrentTool(DataGridView dgv, ScanTool tool, bool isAllowEdit)
+        {
+            ScanTool = tool;
+            DataGridView = dgv;
+            Enabled = isAllowEdit;
+            SelectedObject = tool;
+        }
 
         [Browsable(false)]
-        public ScanTool ScanTool { get; }
+        public ScanTool ScanTool { get; private set; }
 
         [Browsable(false)]
-        public DataGridView DataGridView { get; }
+        public DataGridView DataGridView { get; private set; }
     }
 }

@@ -61,13 +61,56 @@ namespace ValbeZa.API.ScanningEscort
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ScanWizartState(ScanLexems lexems)
         {
-
+            _lexems = lexems;
+            _priority = lexems.Priority;
+            _advanced = lexems.Advanced;
+            _scanType = lexems.ScanType;
+            _isEntry = lexems.IsEntry;
+            _isStop = lexems.IsStop;
+            _isTarget = lexems.IsTarget;
+            _category = lexems.Category;
+            _description = lexems.Description;
+            _arrowColor = lexems.ArrowColor;
+            _arrowSize = lexems.ArrowSize;
+            _textColor = lexems.TextColor;
+            _scanColor = lexems.ScanColor;
+            _barHighlightColor = lexems.BarHighlightColor;
+            _calculateOnBarClose = lexems.CalculateOnBarClose;
         }
 
+        /// <summary>
+        /// Hands the state's settings, which XML keeps on the state, back to its lexems.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RestoreLexems(ScanWizartState state)
         {
+            if (state.Lexems == null)
+                state.Lexems = new ScanLexems();
+            var lexems = state.Lexems;
+            lexems.Priority = state.Priority;
+            lexems.Advanced = state.Advanved;
+            lexems.ScanType = state.ScanType;
+            lexems.IsEntry = state.IsEntry;
+            lexems.IsStop = state.IsStop;
+            lexems.IsTarget = state.IsTarget;
+            lexems.Category = state.Category;
+            lexems.Description = state.Description;
+            lexems.ArrowColor = state.ArrowColor;
+            lexems.ArrowSize = state.ArrowSize;
+            lexems.TextColor = state.TextColor;
+            lexems.ScanColor = state.ScanColor;
+            lexems.BarHighlightColor = state.BarHighlightColor;
+            lexems.CalculateOnBarClose = state.CalculateOnBarClose;
+        }
 
+        private static string ToXml(System.Nullable<System.Drawing.Color> color)
+        {
+            return color.HasValue ? XmlHelper.ColorXmlString(color.Value) : null;
+        }
+
+        private static System.Nullable<System.Drawing.Color> FromXml(string value)
+        {
+            return string.IsNullOrEmpty(value) ? (System.Nullable<System.Drawing.Color>)null : XmlHelper.XmlStringToColor(value);
         }
 
         /// <summary>
@@ -79,12 +122,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(ScanLexems);
+                return _lexems;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _lexems = value;
             }
         }
 
@@ -103,7 +146,7 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _priority = value;
             }
         }
 
@@ -117,12 +160,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _advanced;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _advanced = value;
             }
         }
 
@@ -137,7 +180,7 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _scanType = value;
             }
         }
 
@@ -147,12 +190,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _isEntry;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _isEntry = value;
             }
         }
 
@@ -162,12 +205,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _isStop;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _isStop = value;
             }
         }
 
@@ -177,12 +220,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _isTarget;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _isTarget = value;
             }
         }
 
@@ -196,12 +239,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return _category;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _category = value;
             }
         }
 
@@ -211,12 +254,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return _description;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _description = value;
             }
         }
 
@@ -231,12 +274,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<System.Drawing.Color>);
+                return _arrowColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _arrowColor = value;
             }
         }
 
@@ -249,12 +292,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<bool>);
+                return _calculateOnBarClose;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _calculateOnBarClose = value;
             }
         }
 
@@ -268,12 +311,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return ToXml(_arrowColor);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _arrowColor = FromXml(value);
             }
         }
 
@@ -287,12 +330,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<double>);
+                return _arrowSize;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _arrowSize = value;
             }
         }
 
@@ -302,12 +345,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<System.Drawing.Color>);
+                return _textColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _textColor = value;
             }
         }
 
@@ -317,12 +360,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return ToXml(_textColor);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _textColor = FromXml(value);
             }
         }
 
@@ -332,12 +375,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<System.Drawing.Color>);
+                return _scanColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _scanColor = value;
             }
         }
 
@@ -347,12 +390,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return ToXml(_scanColor);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _scanColor = FromXml(value);
             }
         }
 
@@ -362,12 +405,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(System.Nullable<System.Drawing.Color>);
+                return _barHighlightColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _barHighlightColor = value;
             }
         }
 
@@ -377,12 +420,12 @@ namespace ValbeZa.API.ScanningEscort
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return ToXml(_barHighlightColor);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _barHighlightColor = FromXml(value);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ValbeZa.API.ScanningEscort.Operations
 {
@@ -23,26 +24,30 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public IEnumerable<string> GetOperationsNames()
         {
-            return null;
+            return _ops.Select(op => op.Key);
         }
 
         public string GetDefaultOperationName()
         {
-            return null;
+            return _ops[0].Key;
         }
 
         public string GetOperationNameFromLexem(ScanLexem lexem)
         {
-            return null;
+            var operation = lexem as ScanLexemArifmeticOperation;
+            return operation == null ? null : GetOperationName(operation.Operation);
         }
 
         public string GetOperationName(ScanArifmeticOperation operation)
         {
-            return null;
+            return _ops.First(op => op.Value == operation).Key;
         }
 
         public ScanArifmeticOperation? GetOperationFromName(string name)
         {
+            foreach (var op in _ops)
+                if (op.Key == name)
+                    return op.Value;
             return null;
         }
 
@@ -61,7 +66,8 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public ScanLexem CreateLexem(string opName, int count)
         {
-            return null;
+            var operation = GetOperationFromName(opName);
+            return operation == null ? null : new ScanLexemArifmeticOperation(operation.Value);
         }
 
         /// <summary>

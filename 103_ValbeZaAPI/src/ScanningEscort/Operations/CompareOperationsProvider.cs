@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ValbeZa.Helper;
 
@@ -11,19 +12,31 @@ namespace ValbeZa.API.ScanningEscort.Operations
         /// </summary>
         private static readonly string[] _ops = {">", "<", ">=", "<=", "==", "!=", "cr-a", "cr-b"};
 
+        /// <summary>
+        /// The comparison of each of the first six symbols.
+        /// </summary>
+        private static readonly ScanOperation[] Operations =
+        {
+            ScanOperation.Great, ScanOperation.Less, ScanOperation.GreatEqual, ScanOperation.LessEqual, ScanOperation.Equal, ScanOperation.NotEqual
+        };
+
         public IEnumerable<string> GetOperationsNames()
         {
-            return null;
+            return _ops;
         }
 
         public string GetDefaultOperationName()
         {
-            return null;
+            return _ops[0];
         }
 
         public string GetOperationNameFromLexem(ScanLexem lexem)
         {
-            return null;
+            var operation = lexem as ScanLexemOperation;
+            if (operation != null)
+                return _ops[Array.IndexOf(Operations, operation.Operation)];
+            var cross = lexem as ScanLexemCrossOperation;
+            return cross == null ? null : (cross.Operation == ScanCrossOperation.CrossAbove ? "cr-a" : "cr-b");
         }
 
         /// <summary>
@@ -36,12 +49,19 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public int GetCountFromLexem(ScanLexem lexem)
         {
-            return 0;
+            var cross = lexem as ScanLexemCrossOperation;
+            return cross == null ? 0 : cross.Period;
         }
 
         public ScanLexem CreateLexem(string opName, int count)
         {
-            return null;
+            switch (opName)
+            {
+                case "cr-a": return new ScanLexemCrossOperation(ScanCrossOperation.CrossAbove, count);
+                case "cr-b": return new ScanLexemCrossOperation(ScanCrossOperation.CrossBelow, count);
+            }
+            var index = Array.IndexOf(_ops, opName);
+            return index < 0 ? null : new ScanLexemOperation(Operations[index]);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ValbeZa.API.ScanningEscort.Operations
@@ -12,17 +13,18 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public IEnumerable<string> GetOperationsNames()
         {
-            return null;
+            return _ops;
         }
 
         public string GetDefaultOperationName()
         {
-            return null;
+            return _ops[0];
         }
 
         public string GetOperationNameFromLexem(ScanLexem lexem)
         {
-            return null;
+            var condition = lexem as ScanLexemCondition;
+            return condition == null ? _ops[0] : condition.Condition.ToString().ToUpperInvariant();
         }
 
         /// <summary>
@@ -40,7 +42,8 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public ScanLexem CreateLexem(string opName, int count)
         {
-            return null;
+            ScanCondition condition;
+            return Enum.TryParse(opName, true, out condition) ? new ScanLexemCondition(condition) : null;
         }
 
         /// <summary>
