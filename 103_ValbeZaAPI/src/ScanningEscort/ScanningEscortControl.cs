@@ -178,7 +178,7 @@ namespace ValbeZa.API.ScanningEscort
                         break;
                     }
                 }
-                Invoke((Action)(() => ShowResults(instruments.Count, found, error)));
+                BeginInvoke((Action)(() => ShowResults(instruments.Count, found, error)));
             });
         }
 

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Moq;
+using ValbeZa.API.ScanningEscort;
+using ValbeZa.API.ScanningEscort.Operations;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaAPI
+{
+    public class ScanningEscortTests
+    {
+        /// <summary>
+        /// The Scanning Escort window scans the instruments of the list in its condition on their daily history:
+        /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200" holds on the last bar of AAA only (BBB closes
+        /// down, CCC trades too little); the condition saved as a scan state and loaded again finds the same.
+        /// </summary>
+        [Fact]
+        public void ScanListsTheInstrumentsWhoseConditionHoldsOnTheLastBar()
+        {
+            var core = new Mock<ICore>();
+            var history = new Mock<IHistoryManager>();
+            var list = new InstrumentsList("Watch");
+            foreach (var (symbol, closes, volume) in new[] { ("AAA", new[] { 10, 11.0 }, 200), ("BBB", new[] { 11, 10.0 }, 200), ("CCC", new[] { 10, 11.0 }, 150) })
+            {
+                var instrument = new Instrument(core.Object) { Symbol = symbol };
+                list.Add(instrument);
+                var store = new BarStore(instrument, TimeFrame.Day1);
+                store.AddRange(closes.Select((c, i) => new Bar(new DateTime(2026, 3, 2).AddDays(i), c, c, c, c, volume)));
+                history.Setup(h => h.GetHistoryAsync(It.Is<DatafeedHistoryRequest>(r => r.Instrument == instrument), It.IsAny<System.Threading.CancellationToken?>())).Returns(Task.FromResult<IBarStore>(store));
+            }
+            core.Setup(c => c.HistoryManager).Returns(history.Object);
+            core.Setup(c => c.InstrumentManager.GetStaticInstrumentLists()).Returns(new IInstrumentsList[] { list });
+            ValbeZa.UserCode.Providers.Core = core.Object;
+
+            var escort = new ScanningEscortControl(core.Object);
+            var compare = new CompareOperationsProvider();
+            var arithmetic = new ArifmeticOperationsProvider();
+            escort.AddTool(new ScanToolInstrumentList(list));
+            escort.AddTool(new ScanToolSeries(null, null, ScanSerieType.Close));
+            escort.AddOperation(compare.CreateLexem(">", 0));
+            escort.AddTool(new ScanToolSeries(null, null, ScanSerieType.Close) { BarsAgo = 1 });
+            escort.AddOperation(new LogicalOperationsProvider().CreateLexem("AND", 0));
+            escort.AddOperation(new ScanLexemOpenBracket());
+            escort.AddTool(new ScanToolSeries(null, null, ScanSerieType.Volume));
+            escort.AddOperation(arithmetic.CreateLexem("-", 0));
+            escort.AddTool(new ScanToolValue<double> { Value = 100 });
+            escort.AddOperation(new ScanLexemCloseBracket());
+            escort.AddOperation(arithmetic.CreateLexem("*", 0));
+            escort.AddTool(new ScanToolValue<double> { Value = 2 });
+            escort.AddOperation(compare.CreateLexem(">=", 0));
+            escort.AddTool(new ScanToolValue<double> { Value = 200 });
+            Assert.Equal(new[] { "AAA" }, Scan(escort));
+
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(ScanWizartState)).Serialize(xml, new ScanWizartState(escort.GetLexems()));
+            var state = (ScanWizartState)new XmlSerializer(typeof(ScanWizartState)).Deserialize(new StringReader(xml.ToString()));
+            ScanWizartState.RestoreLexems(state);
+            var loaded = new ScanningEscortControl(core.Object);
+            loaded.SetLexems(state.Lexems);
+            Assert.Equal(new[] { "AAA" }, Scan(loaded));
+        }
+
+        private static string[] Scan(ScanningEscortControl escort)
+        {
+            var done = false;
+            escort.ScanDone += (s, e) => done = true;
+            escort.CreateControl();
+            var handle = escort.Handle;
+            escort.StartScan();
+            var until = DateTime.Now.AddSeconds(20);
+            while (!done && DateTime.Now < until)
+                Application.DoEvents();
+            Assert.True(done);
+            return escort.Found.Select(i => i.Symbol).ToArray();
+        }
+    }
+}
