@@ -165,10 +165,14 @@ namespace ValbeZa.API.ScanningEscort
             {
                 var found = new List<IInstrument>();
                 string error = null;
+                var withoutHistory = 0;
                 foreach (var instrument in instruments)
                 {
                     try
                     {
+                        var bars = LoadBars(instrument, TimeFrame.Day1);
+                        if (bars == null || bars.Count == 0)
+                            withoutHistory++;
                         if (calculator.IsTrue(instrument, 0))
                             found.Add(instrument);
                     }
@@ -178,6 +182,8 @@ namespace ValbeZa.API.ScanningEscort
                         break;
                     }
                 }
+                if (error == null && withoutHistory > 0)
+                    error = string.Format("{0} of {1} instruments meet the condition; {2} have no daily history.", found.Count, instruments.Count, withoutHistory);
                 BeginInvoke((Action)(() => ShowResults(instruments.Count, found, error)));
             });
         }
@@ -211,7 +217,9 @@ namespace ValbeZa.API.ScanningEscort
                 if (_history.TryGetValue(key, out bars))
                     return bars;
                 bars = _core.HistoryManager?.GetHistoryAsync(new DatafeedHistoryRequest(instrument, timeFrame, HistoryBars)).Result;
-                _history[key] = bars;
+                // No history yet (no datafeed gave any) is asked for again at the next scan.
+                if (bars != null && bars.Count > 0)
+                    _history[key] = bars;
                 return bars;
             }
         }
