@@ -1502,11 +1502,11 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Returns null for any property name, including one that does not exist.
+        /// The output value of that property name; null when there is none.
         /// </summary>
         public OutputValueDescriptor GetOutputValueInformation(string propertyName)
         {
-            return null;
+            return GetOutputValuesInformation(false).FirstOrDefault(d => d.Property.Name == propertyName);
         }
 
         public OutputValueDescriptor[] GetOutputValuesInformation()
@@ -1515,25 +1515,39 @@ namespace ValbeZa.API
             return GetOutputValuesInformation(false);
         }
 
+        /// <summary>
+        /// The output values that the user type itself declares: its public series properties (an indicator's
+        /// outputs), and unless only series are asked for, its hidden number and bool properties.
+        /// </summary>
         public OutputValueDescriptor[] GetOutputValuesInformation(bool onlySeries)
         {
-            // Returns null, not an empty array.
-            return null;
-
+            var descriptors = new List<OutputValueDescriptor>();
+            foreach (var property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                    continue;
+                var type = property.PropertyType;
+                var isOwn = property.DeclaringType.Assembly != typeof(ApiDataCombineBase).Assembly;
+                var isSerie = isOwn && typeof(ISeries<double>).IsAssignableFrom(type);
+                var isValue = !onlySeries && isOwn
+                    && (type == typeof(double) || type == typeof(float) || type == typeof(int) || type == typeof(long) || type == typeof(bool))
+                    && property.GetCustomAttributes(typeof(BrowsableAttribute), true).OfType<BrowsableAttribute>().Any(a => !a.Browsable);
+                if (isSerie || isValue)
+                    descriptors.Add(new OutputValueDescriptor(property, GetPropertyDisplayName(property), GetPropertyDescription(property), isSerie, isSerie || type == typeof(double) || type == typeof(float)));
+            }
+            return descriptors.ToArray();
         }
 
         private string GetPropertyDisplayName(PropertyInfo property)
         {
-
-            return default(string);
+            var attribute = property.GetCustomAttributes(typeof(DisplayNameAttribute), true).OfType<DisplayNameAttribute>().FirstOrDefault();
+            return attribute != null && !string.IsNullOrEmpty(attribute.DisplayName) ? attribute.DisplayName : property.Name;
         }
-
-
 
         private string GetPropertyDescription(PropertyInfo property)
         {
-
-            return default(string);
+            var attribute = property.GetCustomAttributes(typeof(DescriptionAttribute), true).OfType<DescriptionAttribute>().FirstOrDefault();
+            return attribute != null ? attribute.Description : string.Empty;
         }
 
 

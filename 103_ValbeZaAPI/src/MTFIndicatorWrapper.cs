@@ -244,28 +244,33 @@ namespace ValbeZa.API
 			isFloatPoint_ = isFloatPoint;
 		}
 
-		public System.Reflection.PropertyInfo Property => null;
+		public System.Reflection.PropertyInfo Property => property_;
 
-		public string DisplayName => null;
+		public string DisplayName => displayName_;
 
-		public string Description => null;
+		public string Description => description_;
 
-		public bool IsSerie => true;
+		public bool IsSerie => isSerie_;
 
-		public bool IsFloatPoint => true;
+		public bool IsFloatPoint => isFloatPoint_;
 
 		public override string ToString()
 		{
-			return null;
+			return displayName_;
 		}
+
+		/// <summary>
+		/// Two descriptors of one property are equal.
+		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return true;
+			var other = obj as OutputValueDescriptor;
+			return other != null && Equals(other.property_, property_);
 		}
 
 		public override int GetHashCode()
 		{
-			return 0;
+			return property_ == null ? 0 : property_.GetHashCode();
 		}
 
 

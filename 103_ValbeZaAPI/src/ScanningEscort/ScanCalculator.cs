@@ -316,9 +316,11 @@ namespace ValbeZa.API.ScanningEscort
                 }
                 var indicator = computed as IndicatorBase;
                 ISeries<double> series = computed as ISeries<double>;
-                if (indicator != null && !string.IsNullOrEmpty(serie))
+                if (!string.IsNullOrEmpty(serie))
                 {
-                    var index = indicator.OutputDescriptors.ToList().FindIndex(d => d.Name == serie);
+                    // The output property of that name, else the plot of that name.
+                    series = computed.GetType().GetProperty(serie)?.GetValue(computed) as ISeries<double> ?? series;
+                    var index = indicator == null ? -1 : indicator.OutputDescriptors.ToList().FindIndex(d => d.Name == serie);
                     if (index >= 0)
                         series = indicator.Outputs[index];
                 }

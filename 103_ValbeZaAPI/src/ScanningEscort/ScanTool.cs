@@ -200,6 +200,10 @@ namespace ValbeZa.API.ScanningEscort
                     tool.GetType().GetProperty("Value").SetValue(tool, value.GetValue());
                     tool.PropertyGrid = propGrid;
                     return tool;
+                case ScanLexemIndicator indicator when indicator.Indicator != null:
+                    var indicatorTool = new ScanToolIndicator(indicator.Indicator) { BarsAgo = indicator.BarsAgo, RoundToTickSize = indicator.RoundToTickSize, PropertyGrid = propGrid };
+                    indicatorTool.OutputValues.ForEach(o => o.InUse = o.Descriptor.Property.Name == indicator.Serie);
+                    return indicatorTool;
                 case ScanLexemInstrumentList list:
                     list.Verify();
                     return new ScanToolInstrumentList(list.InstrumentsList) { PropertyGrid = propGrid };

@@ -13,7 +13,7 @@ using ValbeZa.Plugins;
 namespace ValbeZa.API.ScanningEscort
 {
     /// <summary>
-    /// The Scanning Escort builder: the tools (series, values, instrument lists) on the left, the condition in the
+    /// The Scanning Escort builder: the tools (series, values, indicators, instrument lists) on the left, the condition in the
     /// middle with the comparison, arithmetic and logical operations above it, the selected tool's settings on the
     /// right. Scan runs the condition on the daily bars of the instruments of its instrument lists and lists those
     /// whose condition holds on their last bar. Save and Load keep the condition as a scan state (XML).
@@ -76,8 +76,8 @@ namespace ValbeZa.API.ScanningEscort
             Size = new Size(900, 560);
 
             FillTools();
-            _tools.NodeMouseDoubleClick += (s, e) => AddTool(e.Node.Tag as ScanTool);
-            _tools.AfterSelect += (s, e) => ShowTool(e.Node.Tag as ScanTool);
+            _tools.NodeMouseDoubleClick += (s, e) => AddTool(NodeTool(e.Node));
+            _tools.AfterSelect += (s, e) => ShowTool(NodeTool(e.Node));
             _condition.SelectedIndexChanged += (s, e) => ShowTool(_condition.SelectedItem is Item item ? item.Value as ScanTool : null);
             _propertyGrid.PropertyValueChanged += (s, e) => RefreshCondition();
             remove.Click += (s, e) => RemoveSelected();
@@ -245,13 +245,37 @@ namespace ValbeZa.API.ScanningEscort
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValueDateTime_NodeText ?? "Date") { Tag = new ScanToolValue<DateTime> { Value = DateTime.Today } });
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValueTimeSpan_NodeText ?? "Time of day") { Tag = new ScanToolValue<TimeSpan>() });
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValuedayOfWeek_NodeText ?? "Day of week") { Tag = new ScanToolValue<DayOfWeek>() });
+            var apiManager = _core.ApiManager as ApiManager;
+            if (apiManager != null)
+            {
+                // Each indicator's tool is made when it is first chosen.
+                var indicators = _tools.Nodes.Add(Resources.Str_ScanningEscort_Indicators_NodeText ?? "Indicators");
+                foreach (var name in apiManager.GetNames(APIType.Indicator))
+                    indicators.Nodes.Add(new TreeNode(name) { Tag = name, Name = "Indicator" });
+                indicators.Collapse();
+            }
             var lists = _tools.Nodes.Add(Resources.Str_ScanningEscort_DynamicList_NodeText ?? "Instrument lists");
             foreach (var list in ValbeZa.UserCode.Providers.Instruments)
             {
                 var tool = new ScanToolInstrumentList(list);
                 lists.Nodes.Add(new TreeNode(tool.TreeNodeText) { Tag = tool });
             }
-            _tools.ExpandAll();
+            series.Expand();
+            values.Expand();
+            lists.Expand();
+        }
+
+        /// <summary>
+        /// The node's tool; an indicator's node gets its tool (a new indicator of that name) the first time.
+        /// </summary>
+        private ScanTool NodeTool(TreeNode node)
+        {
+            if (node.Tag is string name && node.Name == "Indicator")
+            {
+                var indicator = _core.ApiManager.CreateIndicator(name) as IndicatorBase;
+                node.Tag = indicator == null ? null : new ScanToolIndicator(indicator);
+            }
+            return node.Tag as ScanTool;
         }
 
         private void ShowTool(ScanTool tool)

@@ -17,8 +17,9 @@ namespace ValbeZa.Tests.ValbeZaAPI
     {
         /// <summary>
         /// The Scanning Escort window scans the instruments of the list in its condition on their daily history:
-        /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200" holds on the last bar of AAA only (BBB closes
-        /// down, CCC trades too little); the condition saved as a scan state and loaded again finds the same.
+        /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200", and on its next line "Close > SMA(2)", hold on the
+        /// last bar of AAA only (BBB closes down, CCC trades too little); the condition saved as a scan state and
+        /// loaded again finds the same.
         /// </summary>
         [Fact]
         public void ScanListsTheInstrumentsWhoseConditionHoldsOnTheLastBar()
@@ -55,6 +56,10 @@ namespace ValbeZa.Tests.ValbeZaAPI
             escort.AddTool(new ScanToolValue<double> { Value = 2 });
             escort.AddOperation(compare.CreateLexem(">=", 0));
             escort.AddTool(new ScanToolValue<double> { Value = 200 });
+            escort.AddOperation(new ScanLexemEol());
+            escort.AddTool(new ScanToolSeries(null, null, ScanSerieType.Close));
+            escort.AddOperation(compare.CreateLexem(">", 0));
+            escort.AddTool(new ScanToolIndicator(new ValbeZa.Custom.SMA { Period = 2 }));
             Assert.Equal(new[] { "AAA" }, Scan(escort));
 
             var xml = new StringWriter();
