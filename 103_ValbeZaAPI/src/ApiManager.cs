@@ -213,12 +213,12 @@ namespace ValbeZa.API
 
         public bool IsAnalyzerEscortColumn(Type type)
         {
-            return true;
+            return typeof(IAnalyzerEscortColumn).IsAssignableFrom(type);
         }
 
         public bool IsAnalyzerEscortColumn(IColumn column)
         {
-            return true;
+            return column is IAnalyzerEscortColumn;
         }
         /// <summary>
         /// Every Create method below returns null for a name it doesn't list.
@@ -328,12 +328,12 @@ namespace ValbeZa.API
 
         /// <summary>
         /// The program's own user-object types, from the custom-code dll, the order-stream dll, the escort dlls and the
-        /// ValmeTor strategy add-on beside this one.
+        /// ValmeTor strategy and analyzer-escort column add-ons beside this one.
         /// </summary>
         private void LoadHandlerTypes()
         {
             var errors = new List<string>();
-            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValbeZa.OrderStream.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll", "ValmeTor.Silver.dll" })
+            foreach (var name in new[] { "ValbeZa.Custom.dll", "ValbeZa.OrderStream.dll", "ValmeTor.EntryEscorts.dll", "ValmeTor.StopEscorts.dll", "ValmeTor.TargetEscorts.dll", "ValmeTor.Silver.dll", "ValmeTor.Gold.dll" })
             {
                 var custom = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
                 if (File.Exists(custom))

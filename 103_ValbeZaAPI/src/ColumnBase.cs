@@ -174,9 +174,17 @@ namespace ValbeZa.API
         [Browsable(false)]
         public string Text
         {
-            get { return null; }
-            set { }
+            get { return _text; }
+            set
+            {
+                if (_text == value)
+                    return;
+                _text = value;
+                OnValueChanged();
+            }
         }
+
+        private string _text;
 
         [XmlIgnore]
         [Browsable(false)]
@@ -513,9 +521,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public string GetTooltip(object data)
         {
-            // GetTooltip does not delegate to GetTooltipCore, so overriding the core method alone
-            // yields no tooltip.
-            return null;
+            return GetTooltipCore(data);
         }
 
         /// <summary>

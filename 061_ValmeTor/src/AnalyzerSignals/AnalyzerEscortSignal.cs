@@ -25,26 +25,20 @@ namespace AnalyzerSignals
         private readonly Color signalColor;
         public DateTime GetSignalTime() => signalTime;
 
-        /// <summary>
-        /// Column is always null here, whatever column the constructor receives.
-        /// </summary>
-        public IAnalyzerEscortColumn Column => null;
+        public IAnalyzerEscortColumn Column => column;
 
         public EntryBase GetEntry()
         {
-            return null;
+            return entry;
         }
 
         public ConditionPriority GetPriority() => priority;
 
         public SignalType GetSignalType() => signalType;
 
-        /// <summary>
-        /// Bar index and bar count always read as 0, independent of the constructor arguments.
-        /// </summary>
-        public int GetBarIndex() => 0;
+        public int GetBarIndex() => barIndex;
 
-        public int GetBarCount() => 0;
+        public int GetBarCount() => barCount;
 
         public Color GetSignalColor() => signalColor;
 
@@ -60,21 +54,29 @@ namespace AnalyzerSignals
             ConditionPriority priority,
             int offset)
         {
+            this.column = column;
+            this.entry = entry;
+            this.signalType = signalType;
+            this.barIndex = barIndex;
+            this.barCount = barCount;
+            this.id = id;
+            this.signalColor = signalColor;
+            this.text = text;
+            this.priority = priority;
+            var bars = (column as ColumnBase)?.Bars;
+            signalTime = bars != null && barIndex - offset >= 0 && barIndex - offset < bars.Count ? bars[barIndex - offset].Time : DateTime.MinValue;
         }
 
-        public override string ToString() => null;
+        public override string ToString() => text;
 
-        /// <summary>
-        /// GetHashCode is constant, so every instance falls into the same hash bucket.
-        /// </summary>
         public override int GetHashCode()
         {
-            return 0;
+            return id;
         }
 
         public override bool Equals(object other)
         {
-            return true;
+            return other is AnalyzerEscortSignal signal && signal.id == id && signal.column == column;
         }
     }
 }

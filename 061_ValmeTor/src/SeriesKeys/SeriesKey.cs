@@ -19,6 +19,9 @@ namespace SeriesKeys
         {
             // Starts from default, so all three fields begin null before any assignment.
             this = default(SeriesKey);
+            _instrument = instrument;
+            _timeFrame = timeFrame;
+            _attribute = id;
         }
 
         /// <summary>
@@ -27,19 +30,19 @@ namespace SeriesKeys
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return 0;
+            return ((_instrument?.GetHashCode() ?? 0) * 397 ^ (_timeFrame?.GetHashCode() ?? 0)) * 397 ^ (_attribute?.GetHashCode() ?? 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Equals(SeriesKey other)
         {
-            return true;
+            return Equals(_instrument, other._instrument) && Equals(_timeFrame, other._timeFrame) && _attribute == other._attribute;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
-            return true;
+            return obj is SeriesKey && Equals((SeriesKey)obj);
         }
     }
 }

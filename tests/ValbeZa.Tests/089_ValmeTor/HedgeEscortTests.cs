@@ -51,7 +51,7 @@ namespace ValbeZa.Tests.ValmeTor
         /// <summary>
         /// A core whose simulation account bought 10 ABC at 100.5 from the quotes datafeed.
         /// </summary>
-        private static ACore Trade(out Instrument instrument, out TradingManagerTests.QuotesDatafeed quotes)
+        internal static ACore Trade(out Instrument instrument, out TradingManagerTests.QuotesDatafeed quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-hedge-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();

@@ -1,17 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using ValbeZa.Custom;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Attributes;
 using ValmeTor.PreferenceManager;
 using ValbeZa.Helper;
 using ValbeZa.API;
 using ValmeTor.Base;
 using ValmeTor.Preferences;
 using ValmeTor.Gold.Properties;
+using AnalyzerSignals;
 
 namespace ValmeTor.Gold.AnalyzerEscort
 {
@@ -71,9 +74,19 @@ namespace ValmeTor.Gold.AnalyzerEscort
     private Color signalColor;
     private IndicatorBase seasonalIndicator;
     private bool isSessionValid;
+    private AnalyzerEscortManager analyzerEscortManager;
+    private List<IEntryBase> entries;
+    private int signalId;
 
     public AnalyzerEscortColumn()
     {
+      signals = new List<AnalyzerEscortSignal>();
+      selectedSignals = new List<AnalyzerEscortSignal>();
+      currentSignals = new List<AnalyzerEscortSignal>();
+      backNoSignalColor = Color.Empty;
+      signalColor = Color.LightGreen;
+      showSignalOutsideRth = true;
+      requiredBars = 300;
     }
 
     /// <summary>
@@ -89,10 +102,15 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return null;
+        return session ?? string.Empty;
       }
       set
       {
+        if (session == value)
+          return;
+        session = value;
+        isInitialized = false;
+        ResetSignals();
       }
     }
 
@@ -111,20 +129,40 @@ namespace ValmeTor.Gold.AnalyzerEscort
       }
       set
       {
+        signalDirection = value;
+        UpdateSignals();
       }
     }
 
     private void InitializeEntryEscorts()
     {
+      primaryEscorts = GetPrimaryEscorts();
+      secondaryEscorts = GetSecondaryEscorts();
+      tertiaryEscorts = GetTertiaryEscorts();
+      entries = new[] { primaryEscorts, secondaryEscorts, tertiaryEscorts }.Where(c => c != null).SelectMany(c => c.List).OfType<IEntryBase>().Distinct().ToList();
+      // A session without stored escorts runs the entry escorts of the escort dlls.
+      if (entries.Count == 0 && Core != null)
+        entries = Core.ApiManager.Indicator.Where(t => typeof(IEntryBase).IsAssignableFrom(t) && !t.IsAbstract && t.Name.StartsWith("Entry_"))
+          .Select(t => new EscortManager(Core).GetEscortObject(null, "Entry_", "Entry_" + t.Namespace + "." + t.Name + ",1")).OfType<IEntryBase>().ToList();
+      isInitialized = true;
     }
 
     private Bitmap CreateSignalBitmap(Color color)
     {
-      return null;
+      var bitmap = new Bitmap(8, 8);
+      using (var graphics = Graphics.FromImage(bitmap))
+      using (var brush = new SolidBrush(color))
+        graphics.FillEllipse(brush, 0, 0, 7, 7);
+      return bitmap;
     }
 
+    /// <summary>
+    /// A click on the cell acts on the column's current signal: its entry escort places the entry order.
+    /// </summary>
     public void ActivateSignal()
     {
+      if (lastSignal != null)
+        OnSelectedValueChanged(lastSignal);
     }
 
     [CategoryGeneral]
@@ -135,10 +173,11 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return true;
+        return showSignalOutsideRth;
       }
       set
       {
+        showSignalOutsideRth = value;
       }
     }
 
@@ -159,6 +198,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
       }
       set
       {
+        backNoSignalColor = value;
       }
     }
 
@@ -172,10 +212,13 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return (string) null;
+        return backNoSignalColor.ToArgb().ToString();
       }
       set
       {
+        int argb;
+        if (int.TryParse(value, out argb))
+          backNoSignalColor = Color.FromArgb(argb);
       }
     }
 
@@ -183,7 +226,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return (string) null;
+        return "The entry escorts of the analyzer session and their signals";
       }
     }
 
@@ -191,7 +234,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return null;
+        return string.IsNullOrEmpty(Session) ? "Analyzer Escort" : Session;
       }
     }
 
@@ -203,20 +246,25 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return 0;
+        return requiredBars;
       }
       set
       {
+        requiredBars = value;
       }
     }
 
     internal string[] GetSessionNames()
     {
-      return null;
+      return GetPreferenceManager()?.GetAnalyzerSessionNames();
     }
 
     private void EnsureSignalBitmap()
     {
+      if (emptyBitmap == null)
+        emptyBitmap = new Bitmap(8, 8);
+      if (signalBitmap == null)
+        signalBitmap = CreateSignalBitmap(signalColor);
     }
 
     /// <summary>
@@ -230,6 +278,10 @@ namespace ValmeTor.Gold.AnalyzerEscort
 
     protected override void OnInit()
     {
+      if (!isInitialized)
+        InitializeEntryEscorts();
+      analyzerEscortManager = CreateAnalyzerEscortManager();
+      analyzerEscortManager?.Register(this);
     }
 
     public override bool CheckValidity()
@@ -255,22 +307,63 @@ namespace ValmeTor.Gold.AnalyzerEscort
 
     public override void Dispose()
     {
+      analyzerEscortManager?.Unregister(this);
+      ResetSignals();
     }
 
     protected override void OnLevel1(Level1Args e)
     {
+      UpdateHighLow();
     }
 
     private void SubscribeContextChanged()
     {
     }
 
+    /// <summary>
+    /// Runs each entry escort of the session on the bar: an escort whose trade direction is set signals its
+    /// entry (a new signal when the direction or price changed); a flat escort's signal is dropped.
+    /// </summary>
     protected override void OnCalculate()
     {
+      if (!isInitialized)
+        InitializeEntryEscorts();
+      var feeder = GetStrategyFeeder();
+      bool changed = false;
+      foreach (var entry in entries.OfType<EntryBase>())
+      {
+        if (ProcessingBarIndex + 1 < entry.GetMinimumBars())
+          continue;
+        entry.SetUp(feeder);
+        entry.PerformBarUpdate();
+        var type = entry.TradeDirection == TradeDirection.Buy ? SignalType.Long : entry.TradeDirection == TradeDirection.Sell ? SignalType.Short : SignalType.None;
+        var text = $"{(type == SignalType.Long ? "Long" : "Short")} {entry.GetType().Name} {entry.GetEntryPrice().ToString("F" + GetDecimals())}";
+        var old = signals.FirstOrDefault(s => s.GetEntry() == entry);
+        if (old != null && (type == SignalType.None || old.ToString() != text))
+        {
+          signals.Remove(old);
+          changed = true;
+          old = null;
+        }
+        if (type == SignalType.None || old != null)
+          continue;
+        signals.Add(new AnalyzerEscortSignal(this, entry, type, ProcessingBarIndex, Bars.Count, ++signalId, signalColor, text, ConditionPriority.Medium, 0));
+        changed = true;
+      }
+      if (changed)
+        UpdateSignals();
     }
 
+    /// <summary>
+    /// The signals shown: those the direction filter lets through, newest first; the newest is the cell's text.
+    /// </summary>
     private void UpdateSignals()
     {
+      currentSignals = GetOrderedSignals().ToList();
+      lastSignal = currentSignals.FirstOrDefault();
+      SetSignal(lastSignal != null);
+      SetSignalEscort(lastSignal?.GetEntry());
+      Text = lastSignal?.ToString() ?? string.Empty;
     }
 
     /// <summary>
@@ -279,7 +372,8 @@ namespace ValmeTor.Gold.AnalyzerEscort
     /// </summary>
     private int CompareBySignalTime(AnalyzerSignals.AnalyzerEscortSignal first, AnalyzerSignals.AnalyzerEscortSignal second)
     {
-      return 0;
+      int byTime = second.GetSignalTime().CompareTo(first.GetSignalTime());
+      return byTime != 0 ? byTime : second.GetBarIndex().CompareTo(first.GetBarIndex());
     }
 
     private void UpdateSessions()
@@ -305,15 +399,28 @@ namespace ValmeTor.Gold.AnalyzerEscort
 
     private void UpdateHighLow()
     {
+      if (ResetHighLow || ActualHigh == 0)
+      {
+        ActualHigh = ActualLow = CurrentLast;
+        ResetHighLow = false;
+      }
+      ActualHigh = Math.Max(ActualHigh, CurrentLast);
+      ActualLow = Math.Min(ActualLow, CurrentLast);
     }
 
     private void ResetSignals()
     {
+      signals.Clear();
+      selectedSignals.Clear();
+      currentSignals = new List<AnalyzerEscortSignal>();
+      lastSignal = null;
+      hasSignal = false;
+      signalEscort = null;
     }
 
     private AnalyzerEscortManager CreateAnalyzerEscortManager()
     {
-      return (AnalyzerEscortManager) null;
+      return Core == null ? null : AnalyzerEscortManager.Get(Core);
     }
 
     /// <summary>
@@ -327,26 +434,33 @@ namespace ValmeTor.Gold.AnalyzerEscort
 
     private void SetSignalEscort(IEntryBase entry)
     {
+      signalEscort = entry;
     }
 
     private int GetDecimals()
     {
-      return 0;
+      var tickSize = Instrument?.TickSize ?? 0;
+      return tickSize > 0 ? Math.Max(0, (int)Math.Ceiling(-Math.Log10(tickSize) - 1e-9)) : 2;
     }
 
+    /// <summary>
+    /// Each entry escort of the session with its state: its signal, or none.
+    /// </summary>
     protected override string GetTooltipCore(object data)
     {
-      return null;
+      if (entries == null)
+        return null;
+      return string.Join(Environment.NewLine, entries.Select(e => e.GetType().Name + ": " + (signals.FirstOrDefault(s => s.GetEntry() == e)?.ToString() ?? "no signal")));
     }
 
     public override string ToString()
     {
-      return null;
+      return DisplayName;
     }
 
     private bool IsAfterLastTradedDate(DateTime time, ITimeFrame timeFrame)
     {
-      return true;
+      return Bars != null && Bars.Count > 0 && time > Time[0];
     }
 
     public bool IsReversalTime(DateTime currentTime)
@@ -356,22 +470,22 @@ namespace ValmeTor.Gold.AnalyzerEscort
 
     private SetupManager GetSetupManager()
     {
-      return null;
+      return setupManager ?? (setupManager = LoadSetupManager(false));
     }
 
     private SetupManager LoadSetupManager(bool skipServices)
     {
-      return null;
+      return CreateAnalyzerEscortManager()?.SetupManager;
     }
 
     private IPreferenceManager GetPreferenceManager()
     {
-      return (IPreferenceManager) null;
+      return Core?.PreferenceManager;
     }
 
     private string GetSessionName()
     {
-      return null;
+      return Session;
     }
 
     [Browsable(false)]
@@ -379,7 +493,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return (IHedgeEscortManager) null;
+        return Core?.HedgeEscortManager;
       }
     }
 
@@ -393,7 +507,12 @@ namespace ValmeTor.Gold.AnalyzerEscort
     /// </summary>
     public StrategyFeeder GetStrategyFeeder()
     {
-      return new StrategyFeeder();
+      return new StrategyFeeder
+      {
+        parent = this, Open = Open, High = High, Low = Low, Close = Close, Time = Time, Bars = Bars, instrument = Instrument,
+        tickSize = Instrument != null && Instrument.TickSize > 0 ? Instrument.TickSize : 0.01, processingBarIndex = ProcessingBarIndex,
+        actualPrice = CurrentLast, currentBid = CurrentBid, currentAsk = CurrentAsk, currentHigh = ActualHigh, currentLow = ActualLow,
+      };
     }
 
     /// <summary>
@@ -405,7 +524,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return null;
+        return GetValues();
       }
     }
 
@@ -414,7 +533,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return null;
+        return GetCurrentValue();
       }
     }
 
@@ -431,21 +550,24 @@ namespace ValmeTor.Gold.AnalyzerEscort
     /// </summary>
     public void HandleSelectedValueChanged(object selectedValue)
     {
+      OnSelectedValueChanged(selectedValue);
     }
 
     private object GetCurrentValue()
     {
-      return null;
+      return lastSignal;
     }
 
     private IEnumerable<object> GetValues()
     {
-      return null;
+      return currentSignals.Cast<object>().ToList();
     }
 
     private IEnumerable<AnalyzerSignals.AnalyzerEscortSignal> GetOrderedSignals()
     {
-      return null;
+      var visible = signals.Where(s => IsSignalVisible(s) && IsSignalAllowed(s)).ToList();
+      visible.Sort(CompareBySignalTime);
+      return visible;
     }
 
     /// <summary>
@@ -453,11 +575,33 @@ namespace ValmeTor.Gold.AnalyzerEscort
     /// </summary>
     private static int ComparePriority(AnalyzerSignals.AnalyzerEscortSignal first, AnalyzerSignals.AnalyzerEscortSignal second)
     {
-      return 0;
+      return first.GetPriority().CompareTo(second.GetPriority());
     }
 
+    /// <summary>
+    /// The chosen signal's entry escort places its entry order: a buy or sell of one unit of the instrument
+    /// at the escort's entry price, of the escort's order type.
+    /// </summary>
     private bool OnSelectedValueChanged(object selectedValue)
     {
+      var signal = selectedValue as AnalyzerEscortSignal;
+      if (signal == null || Core?.TradingManager == null || Instrument == null)
+        return false;
+      var entry = signal.GetEntry();
+      var price = entry.GetEntryPrice();
+      var type = entry.OrderType;
+      Core.TradingManager.SubmitOrder(new Order4Place
+      {
+        Instrument = (Instrument)Instrument,
+        OrderDirection = CreateBuySellAction(signal) == ChartBuySellAction.Buy ? OrderDirection.Buy : OrderDirection.Sell,
+        Type = type,
+        Quantity = 1,
+        Price = type == OrderType.Limit || type == OrderType.StopLimit ? price : 0,
+        StopPrice = type == OrderType.Stop || type == OrderType.StopLimit ? price : 0,
+        Name = entry.GetType().Name,
+        Mode = OrderMode.Direct,
+        Tif = TimeInForce.Day,
+      }, false);
       return true;
     }
 
@@ -466,33 +610,33 @@ namespace ValmeTor.Gold.AnalyzerEscort
     /// </summary>
     protected override bool OnMouseDoubleClick(DataGridView grid, DataGridViewCellMouseEventArgs e)
     {
-      return true;
+      return lastSignal != null && OnSelectedValueChanged(lastSignal);
     }
 
     private bool IsSignalVisible(AnalyzerSignals.AnalyzerEscortSignal signal)
     {
-      return true;
+      return signalDirection == SignalType.None || signal.GetSignalType() == signalDirection;
     }
 
     private ChartBuySellAction CreateBuySellAction(
       AnalyzerSignals.AnalyzerEscortSignal signal)
     {
-      return (ChartBuySellAction) null;
+      return signal.GetSignalType() == SignalType.Short ? ChartBuySellAction.Sell : ChartBuySellAction.Buy;
     }
 
     private EntryEscortCollection GetPrimaryEscorts()
     {
-      return (EntryEscortCollection) null;
+      return GetSetupManager()?.GetAllEntries(Session);
     }
 
     private EntryEscortCollection GetSecondaryEscorts()
     {
-      return (EntryEscortCollection) null;
+      return GetSetupManager()?.GetEntryConditions(Session);
     }
 
     private EntryEscortCollection GetTertiaryEscorts()
     {
-      return (EntryEscortCollection) null;
+      return GetSetupManager()?.GetScriptedEntryConditions(Session);
     }
 
     /// <summary>
@@ -518,15 +662,17 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return true;
+        return hasSignal;
       }
       set
       {
+        SetSignal(value);
       }
     }
 
     public void SetSignal(bool value)
     {
+      hasSignal = value;
     }
 
     [XmlIgnore]
@@ -535,13 +681,13 @@ namespace ValmeTor.Gold.AnalyzerEscort
     {
       get
       {
-        return null;
+        return signalEscort;
       }
     }
 
     private bool IsSignalAllowed(AnalyzerSignals.AnalyzerEscortSignal signal)
     {
-      return true;
+      return showSignalOutsideRth || Instrument == null || !IsAfterLastTradedDate(signal.GetSignalTime(), TimeFrame);
     }
   }
 }

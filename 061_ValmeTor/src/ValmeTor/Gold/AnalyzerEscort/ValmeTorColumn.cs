@@ -23,22 +23,22 @@ namespace ValmeTor.Gold.AnalyzerEscort
         #region Indicator Methods
 
         /// <summary>
-        /// Every indicator shortcut in this region returns null whatever its arguments are, so
+        /// The shortcuts that the Column base offers hand on to it; the others return null, so
         /// callers must check for null before using the result. NoInlining stops the JIT from
         /// folding these bodies into their callers, so each call remains a real call to this
         /// method.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Range Range() { return null; }
+        public Range Range() { return base.Range(); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Range Range(IDataSeries input) { return null; }
+        public Range Range(IDataSeries input) { return base.Range(input); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Momentum Momentum(int period) { return null; }
+        public Momentum Momentum(int period) { return base.Momentum(period); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Momentum Momentum(IDataSeries input, int period) { return null; }
+        public Momentum Momentum(IDataSeries input, int period) { return base.Momentum(input, period); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPressure MarketPressure(int period, double deviation, int rangePercentage, int momentumPeriod, int lookBackPeriod) { return null; }
@@ -73,7 +73,7 @@ namespace ValmeTor.Gold.AnalyzerEscort
         public SmaMTF SmaMTF(IDataSeries input, int mTFMinutes, int period, string seriesType) { return null; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PivotPoints PivotPoints(PivotPointsMode mode) { return null; }
+        public PivotPoints PivotPoints(PivotPointsMode mode) { return base.PivotPoints(mode); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PivotPoints PivotPoints(IDataSeries input, PivotPointsMode mode) { return null; }
@@ -117,10 +117,10 @@ namespace ValmeTor.Gold.AnalyzerEscort
         public GapSMA GapSMA(IDataSeries input, int sMAPeriod) { return null; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize) { return null; }
+        public BBBreakOutSpeed BBBreakOutSpeed(double bandsDeviation, int bandsPeriod, int signalSize) { return base.BBBreakOutSpeed(bandsDeviation, bandsPeriod, signalSize); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize) { return null; }
+        public BBBreakOutSpeed BBBreakOutSpeed(IDataSeries input, double bandsDeviation, int bandsPeriod, int signalSize) { return base.BBBreakOutSpeed(input, bandsDeviation, bandsPeriod, signalSize); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SwingHandler SwingHandler(int sensibility, int barsRequired) { return null; }

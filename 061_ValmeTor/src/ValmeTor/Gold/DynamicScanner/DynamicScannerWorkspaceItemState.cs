@@ -33,27 +33,27 @@ namespace ValmeTor.Gold.DynamicScanner
         public int ListChartGroupId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return _listChartGroupId; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _listChartGroupId = value; }
         }
 
         [XmlAttribute]
         public bool IsShowOpenOrders
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return _isShowOpenOrders; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _isShowOpenOrders = value; }
         }
 
         [XmlAttribute]
         public bool IsShowOpenTrades
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return _isShowOpenTrades; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _isShowOpenTrades = value; }
         }
 
         /// <summary>
@@ -63,9 +63,9 @@ namespace ValmeTor.Gold.DynamicScanner
         public List<string> SelectedSessions
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _selectedSessions; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _selectedSessions = value; }
         }
     }
 }
