@@ -31,6 +31,8 @@ namespace ValbeZa.Tests.ValmeTor
             bars.Take(3).ToList().ForEach(store.Add);
             var escort = new HedgeEscort(core);
             Assert.Equal("Hedge Escort", escort.Text);
+            Assert.Null(escort.AttachStopEscort(position, new Stop_BarByBar(), store));
+            Assert.Empty(core.TradingManager.RegisteredOrders.Where(o => o.Type == OrderType.Stop));
             var setup = escort.AttachStopEscort(position, new Stop_BarByBar { BarsBackInitialStop = 3, BarsBackHardTrail = 2, BarsBackSoftTrail = 3 }, store);
             Assert.Equal(99, setup.InitialStop);
             Func<ITradingOrder> stopOrder = () => core.TradingManager.RegisteredOrders.Single(o => o.Type == OrderType.Stop && o.State == OrderState.Working);

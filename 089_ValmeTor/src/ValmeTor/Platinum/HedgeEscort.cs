@@ -49,7 +49,12 @@ namespace ValmeTor.Platinum
             if (_core.TradingManager != null)
             {
                 _core.TradingManager.NewPosition += (s, e) => BeginRefresh();
-                _core.TradingManager.PositionClosed += (s, e) => BeginRefresh();
+                _core.TradingManager.PositionClosed += (s, e) =>
+                {
+                    lock (_escorted)
+                        _escorted.RemoveAll(x => x.Position.Account == e.Position.Account && x.Position.Instrument == e.Position.Instrument);
+                    BeginRefresh();
+                };
             }
             RefreshPositions();
         }
@@ -65,7 +70,8 @@ namespace ValmeTor.Platinum
 
         /// <summary>
         /// Attaches the stop escort to the position: the setup of the position takes the escort's initial stop
-        /// over the given bars and places the stop order for the position's quantity.
+        /// over the given bars and places the stop order for the position's quantity. An escort that gives no stop price
+        /// on these bars (its inputs unset) places none: null.
         /// </summary>
         public Setup AttachStopEscort(ITradingPosition position, IStopBase stop, IBarStore bars)
         {
@@ -73,6 +79,8 @@ namespace ValmeTor.Platinum
             setup.SetTradeMode(TradeMode.trading);
             var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
             setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
+            if (double.IsNaN(setup.InitialStop) || setup.InitialStop <= 0)
+                return null;
             setup.ActiveStop = setup.InitialStop;
             var stopOrder = PlaceExit(position, setup, OrderType.Stop, setup.InitialStop, stop.GetType().Name);
             stopOrder.IsStopLoss = true;
@@ -187,6 +195,11 @@ namespace ValmeTor.Platinum
                         return;
                     }
                     var setup = AttachStopEscort(position, (IStopBase)escort, t.Result);
+                    if (setup == null)
+                    {
+                        MessageBox.Show(this, escort.GetType().Name + " gives no stop on these bars: set its inputs", Text);
+                        return;
+                    }
                     _core.RealtimeManager?.SubscribeLevel1(position.Instrument, quote =>
                     {
                         if (quote.LastPrice > 0)
