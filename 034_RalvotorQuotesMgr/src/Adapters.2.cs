@@ -20,10 +20,7 @@ namespace Ralvotor.QuotesMgr
 				onTaskCompleted = NativeMemory.entry( mOnTaskCompleted ), onTaskCanceled = NativeMemory.entry( mOnTaskCanceled ) } );
 		}
 
-		unsafe private void checkNativeCallback()
-		{
-			if( mNativeCallback.get() == null ) throw new ObjectDisposedException( GetType().Name );
-		}
+		unsafe private void checkNativeCallback() { NativeMemory.check( mNativeCallback.get(), this ); }
 
 		private void destroy()
 		{
@@ -45,10 +42,7 @@ namespace Ralvotor.QuotesMgr
 				onTaskCompleted = NativeMemory.entry( mOnTaskCompleted ), onTaskCanceled = NativeMemory.entry( mOnTaskCanceled ) } );
 		}
 
-		unsafe private void checkNativeCallback()
-		{
-			if( mNativeCallback.get() == null ) throw new ObjectDisposedException( GetType().Name );
-		}
+		unsafe private void checkNativeCallback() { NativeMemory.check( mNativeCallback.get(), this ); }
 
 		private void destroy()
 		{
@@ -70,10 +64,7 @@ namespace Ralvotor.QuotesMgr
 				onTaskCompleted = NativeMemory.entry( mOnTaskCompleted ), onTaskCanceled = NativeMemory.entry( mOnTaskCanceled ) } );
 		}
 
-		unsafe private void checkNativeCallback()
-		{
-			if( mNativeCallback.get() == null ) throw new ObjectDisposedException( GetType().Name );
-		}
+		unsafe private void checkNativeCallback() { NativeMemory.check( mNativeCallback.get(), this ); }
 
 		private void destroy()
 		{
@@ -95,10 +86,7 @@ namespace Ralvotor.QuotesMgr
 				onTaskCompleted = NativeMemory.entry( mOnTaskCompleted ), onTaskCanceled = NativeMemory.entry( mOnTaskCanceled ) } );
 		}
 
-		unsafe private void checkNativeCallback()
-		{
-			if( mNativeCallback.get() == null ) throw new ObjectDisposedException( GetType().Name );
-		}
+		unsafe private void checkNativeCallback() { NativeMemory.check( mNativeCallback.get(), this ); }
 
 		private void destroy()
 		{
@@ -122,10 +110,7 @@ namespace Ralvotor.QuotesMgr
 				onTaskCanceled = NativeMemory.entry( mOnTaskCanceled ) } );
 		}
 
-		unsafe private void checkNativeCallback()
-		{
-			if( mNativeCallback.get() == null ) throw new ObjectDisposedException( GetType().Name );
-		}
+		unsafe private void checkNativeCallback() { NativeMemory.check( mNativeCallback.get(), this ); }
 
 		private void destroy()
 		{

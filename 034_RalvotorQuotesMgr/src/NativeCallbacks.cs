@@ -67,6 +67,11 @@ namespace Ralvotor.QuotesMgr
 			}
 		}
 
+		unsafe internal static void check( void* ptr, object owner )
+		{
+			if( ptr == null ) throw new ObjectDisposedException( owner.GetType().Name );
+		}
+
 		internal static IntPtr entry( Delegate d )
 		{
 			return Marshal.GetFunctionPointerForDelegate( d );

@@ -54,105 +54,77 @@ namespace Ralvotor.QuotesMgr
 		}
 	}
 
-	unsafe public class PrepareQuotesTask : Task
+	/// <summary>
+	/// A task that holds its native task and its adapter directly.
+	/// </summary>
+	unsafe public abstract class AdaptedTask : Task
 	{
-		private quotesmgr.IPrepareQuotesTask* mNative;
-		private PrepareQuotesAdapter mAdapter;
+		private void* mNative;
+		private IDisposable mAdapter;
 
-		internal PrepareQuotesTask( quotesmgr.IPrepareQuotesTask* native, PrepareQuotesAdapter adapter )
+		internal AdaptedTask( void* native, IDisposable adapter )
 		{
 			mNative = native;
 			mAdapter = adapter;
-			mAdapter.setTask( this );
+		}
+
+		internal override quotesmgr.Task* getNative()
+		{
+			if( mNative == null ) throw new ObjectDisposedException( GetType().Name );
+			return (quotesmgr.Task*)mNative;
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				mAdapter?.Dispose();
+				mAdapter = null;
+				mNative = null;
+			}
+			base.Dispose( disposing );
+		}
+	}
+
+	unsafe public class PrepareQuotesTask : AdaptedTask
+	{
+		private readonly PrepareQuotesAdapter mAdapter;
+
+		internal PrepareQuotesTask( quotesmgr.IPrepareQuotesTask* native, PrepareQuotesAdapter adapter ) : base( native, adapter )
+		{
+			( mAdapter = adapter ).setTask( this );
 		}
 
 		public override TaskType Type { get { getNative(); return TaskType.PrepareQuotesTask; } }
 
 		public IPrepareQuotesCallback getCallback() { getNative(); return mAdapter.getCallback(); }
-
-		internal override quotesmgr.Task* getNative()
-		{
-			if( mNative == null ) throw new ObjectDisposedException( GetType().Name );
-			return (quotesmgr.Task*)mNative;
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				mAdapter?.Dispose();
-				mAdapter = null;
-				mNative = null;
-			}
-			base.Dispose( disposing );
-		}
 	}
 
-	unsafe public class RemoveQuotesTask : Task
+	unsafe public class RemoveQuotesTask : AdaptedTask
 	{
-		private quotesmgr.IRemoveQuotesTask* mNative;
-		private RemoveQuotesAdapter mAdapter;
+		private readonly RemoveQuotesAdapter mAdapter;
 
-		internal RemoveQuotesTask( quotesmgr.IRemoveQuotesTask* native, RemoveQuotesAdapter adapter )
+		internal RemoveQuotesTask( quotesmgr.IRemoveQuotesTask* native, RemoveQuotesAdapter adapter ) : base( native, adapter )
 		{
-			mNative = native;
-			mAdapter = adapter;
-			mAdapter.setTask( this );
+			( mAdapter = adapter ).setTask( this );
 		}
 
 		public override TaskType Type { get { getNative(); return TaskType.RemoveQuotesTask; } }
 
 		public IRemoveQuotesCallback getCallback() { getNative(); return mAdapter.getCallback(); }
-
-		internal override quotesmgr.Task* getNative()
-		{
-			if( mNative == null ) throw new ObjectDisposedException( GetType().Name );
-			return (quotesmgr.Task*)mNative;
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				mAdapter?.Dispose();
-				mAdapter = null;
-				mNative = null;
-			}
-			base.Dispose( disposing );
-		}
 	}
 
-	unsafe public class ReceiveBarQuotesTask : Task
+	unsafe public class ReceiveBarQuotesTask : AdaptedTask
 	{
-		private quotesmgr.IReceiveBarQuotesTask* mNative;
-		private ReceiveBarQuotesAdapter mAdapter;
+		private readonly ReceiveBarQuotesAdapter mAdapter;
 
-		internal ReceiveBarQuotesTask( quotesmgr.IReceiveBarQuotesTask* native, ReceiveBarQuotesAdapter adapter )
+		internal ReceiveBarQuotesTask( quotesmgr.IReceiveBarQuotesTask* native, ReceiveBarQuotesAdapter adapter ) : base( native, adapter )
 		{
-			mNative = native;
-			mAdapter = adapter;
-			mAdapter.setTask( this );
+			( mAdapter = adapter ).setTask( this );
 		}
 
 		public override TaskType Type { get { getNative(); return TaskType.ReceiveBarQuotesTask; } }
 
 		public IReceiveBarQuotesCallback getCallback() { getNative(); return mAdapter.getCallback(); }
-
-		internal override quotesmgr.Task* getNative()
-		{
-			if( mNative == null ) throw new ObjectDisposedException( GetType().Name );
-			return (quotesmgr.Task*)mNative;
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				mAdapter?.Dispose();
-				mAdapter = null;
-				mNative = null;
-			}
-			base.Dispose( disposing );
-		}
 	}
 }
