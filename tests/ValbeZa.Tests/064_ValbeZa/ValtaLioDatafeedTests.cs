@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Tasks;
 using Xunit;
 
 namespace ValbeZa.Tests.ValtaLio
@@ -39,6 +40,14 @@ namespace ValbeZa.Tests.ValtaLio
             var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
                 .Where(m => m.Source == "ValtaLio").Select(m => m.Message).ToList();
             Assert.Contains("Could not log in to ValtaLio (LOGIN_REFUSED): The ValtaLio trading server at localhost refused the login of trader (Live): no trading server is available.", errors);
+
+            // Its Level 1 quotes need the session: subscribing throws, and unsubscribing leaves the subscription.
+            var level1 = (IDatafeedLevel1)manager.CreateDatafeed(connection);
+            level1.Initialize(parameters);
+            level1.Connect(new AlroniaCancellationToken(), true);
+            var instrument = new Instrument(core) { Name = "EUR/USD" };
+            Assert.Equal("ConnectionLostException", Assert.ThrowsAny<Exception>(() => level1.Subscribe(instrument)).GetType().Name);
+            Assert.Equal(SubscribeType.Level1, level1.UnSubscribe(instrument));
         }
     }
 }

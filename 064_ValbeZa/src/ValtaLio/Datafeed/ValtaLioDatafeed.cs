@@ -17,7 +17,7 @@ namespace ValtaLio.Datafeed
 #if UNRESOLVED_API
     sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedHistory, IDatafeedOrders, IDatafeedPositions
 #else
-    sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedHistory
+    sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
 #endif
     {
         public override string Name
@@ -623,6 +623,7 @@ namespace ValtaLio.Datafeed
         #endregion
 
         #endregion
+#endif
         #region Realtime 
 
         #region Interface-Events
@@ -644,6 +645,7 @@ namespace ValtaLio.Datafeed
 
         #endregion
         
+#if UNRESOLVED_API
         #region Position Handling
 
         #region Interface-Events
@@ -704,6 +706,9 @@ namespace ValtaLio.Datafeed
 
         #endregion
 
+        #endregion // Position Handling: the subscriptions below stand outside it, as the #if blocks need
+
+#endif
         
         #region Subscription methods
 
@@ -738,18 +743,9 @@ namespace ValtaLio.Datafeed
                 }
                 else
                 {
-                    RaiseNewQuote(new PersistentLevel1Quote()
-                    {
-                        Instrument = instrument,
-                        DateTime = DateTime.UtcNow,
-                        Bid = quote.Bid,
-                        BidSize = (int)q2.BidSize,
-                        Ask = quote.Ask,
-                        AskSize = (int)q2.AskSize,
-                        Last = quote.Ask,
-                        LastSize = 1
-
-                    });
+                    // The last price is the ask and the last size 1.
+                    RaiseNewQuote(new PersistentLevel1Quote(instrument, quote.Ask, quote.Bid, quote.Ask,
+                        (int)q2.AskSize, (int)q2.BidSize, 1, DateTime.UtcNow));
                 }
             });
         }
@@ -760,18 +756,16 @@ namespace ValtaLio.Datafeed
             {
                 ValtaLio.unsubscribe(instrument.Name);
                 instrument.Unflag(DatafeedFlags.LevelIIIncomingData);
-                // On success the instrument's incoming-data flag is cleared; a broker error
-                // returns Failed and leaves the flag set.
-                return SubscribeType.Sync;
+                // On success the instrument's incoming-data flag is cleared and no subscription is
+                // left; a broker error leaves the flag and the Level 1 subscription.
+                return SubscribeType.None;
             }
             catch (FwHost.Exception)
-            { return SubscribeType.Failed; }
+            { return SubscribeType.Level1; }
         }
 
         #endregion
 
-        #endregion
 
-#endif
     }
 }
