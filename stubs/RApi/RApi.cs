@@ -52,6 +52,29 @@ namespace com.omnesys.rapi
     public delegate void LoginCompleteHandler(RResponse response);
 
     /// <summary>The library's process-wide settings.</summary>
+    /// <summary>The reference data of one instrument, as the engine answers a reference-data request.</summary>
+    public class RefDataInfo
+    {
+    }
+
+    /// <summary>An alert the engine raises about its connections.</summary>
+    public class AlertInfo
+    {
+        public int AlertType;
+        public int InfoType;
+        public int AlertCode;
+        public int Level;
+        public string[] UserMsg = new string[0];
+    }
+
+    /// <summary>The application's handler of the engine's administrative alerts.</summary>
+    public abstract class AdmCallbacks
+    {
+        public virtual void Alert(AlertInfo alert)
+        {
+        }
+    }
+
     public sealed class Library
     {
         public static Library Instance { get; } = new Library();
