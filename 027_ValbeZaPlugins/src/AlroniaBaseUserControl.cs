@@ -45,6 +45,12 @@ namespace ValbeZa.Plugins
 
         #endregion
 
+        /// <summary>The control's inner padding, one side at a time.</summary>
+        public int PadTop { get { return Padding.Top; } set { Padding = new Padding(Padding.Left, value, Padding.Right, Padding.Bottom); } }
+        public int PadLeft { get { return Padding.Left; } set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); } }
+        public int PadRight { get { return Padding.Right; } set { Padding = new Padding(Padding.Left, Padding.Top, value, Padding.Bottom); } }
+        public int PadBottom { get { return Padding.Bottom; } set { Padding = new Padding(Padding.Left, Padding.Top, Padding.Right, value); } }
+
         /// <summary>
         /// A constructor.
         /// </summary>

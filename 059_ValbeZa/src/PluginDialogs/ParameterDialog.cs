@@ -11,6 +11,7 @@ using ValbeZa.Controls;
 using Nevron.UI.WinForm.Controls;
 using Nevron.GraphicsCore;
 using Nevron.UI;
+using ContentAlignment = System.Drawing.ContentAlignment;
 
 #endregion
 
