@@ -501,7 +501,7 @@ namespace velroria.Net
 									{
 										// Bytes between the first SOH and the last SOH before ETX
 										// are skipped, and are traced only if warnings are on.
-										if (((curpos - start) >= 1) && (velroria.Net.Connection.TraceWarnings))
+										if (((curpos - start) >= 1) && (velroria.Connection.TraceWarnings))
 										{
 											Trace.TraceWarning("Invalid data found in feed ({0} bytes, start pos={1}, packet len={2}): {3}", 
 												curpos - start, start, _fullStream.Size, Encoding.ASCII.GetString(_fullStream.Buffer, start, curpos - start));
@@ -786,7 +786,7 @@ namespace velroria.Net
 									
 									if (curpos < end)
 									{
-										if (((curpos - start) >= 1) && (velroria.Net.Connection.TraceWarnings))
+										if (((curpos - start) >= 1) && (velroria.Connection.TraceWarnings))
 										{
 											Trace.TraceWarning("Invalid data found in feed ({0} bytes, start pos={1}, packet len={2}): {3}", 
 												curpos - start, start, _fullStream.Size, Encoding.ASCII.GetString(_fullStream.Buffer, start, curpos - start));

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using velroria.Historical.Client;
 using System.Text;
 using System.Timers;
 using velroria.Parser;
