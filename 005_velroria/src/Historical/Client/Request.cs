@@ -98,10 +98,13 @@ namespace velroria.Historical.Client
 				return client.DownloadString(url);
 		}
 
-		/// <summary>Equity times come an hour ahead of the feed's clock when the timestamp correction is on.</summary>
+		/// <summary>
+		/// Whether a record's exchange time is taken an hour back, as the feed processor takes exchange times of
+		/// equities when the timestamp correction is off.
+		/// </summary>
 		protected bool AdjustSymbolTimestamps(string symbol)
 		{
-			return Connection.TimestampCorrectionEnabled && new velroria.Symbol(symbol).IsEquity;
+			return !Connection.TimestampCorrectionEnabled && new velroria.Symbol(symbol).IsEquity;
 		}
 
 		/// <summary>Downloads the query on a worker thread (Begin); its records come through NewRecord.</summary>

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using velroria;
+using DdfConnection = velroria.Connection;
+using velroria.Historical.Client;
+using Xunit;
+
+namespace ValbeZa.Tests.Ddf
+{
+    /// <summary>The DDF client library on the stand-in of its streaming and historical servers.</summary>
+    public class DdfClientTests
+    {
+        private static string Csv => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "057_ValbeZa", "example", "bars.csv");
+
+        [Fact]
+        public void StreamingClientGetsRefreshAndTradesOfItsSymbol()
+        {
+            using (var server = new DdfServer.DdfServer(Csv, "trader", "secret"))
+            {
+                DdfConnection.Server = "127.0.0.1";
+                DdfConnection.Port = (ushort)server.StreamPort;
+                DdfConnection.Username = "trader";
+                DdfConnection.Password = "secret";
+                var traded = new ManualResetEventSlim();
+                Quote last = null;
+                var client = new Client();
+                client.NewQuote += (s, e) => { last = e.Quote; if (e.Quote.Record == '2') traded.Set(); };
+                try
+                {
+                    client.Filter = Filter.Referential;
+                    client.Symbols = "AAPL";
+                    Assert.True(traded.Wait(15000), "no trade reached the client");
+                    Assert.Equal("AAPL", last.Symbol);
+                    Assert.Equal(174.54f, last.Sessions["combined"].Last, 2);
+                    Assert.Equal(175.00f, last.Sessions["combined"].Open1, 2);
+                    Assert.Equal(174.54f, client.GetQuote("AAPL").Bid, 2);
+                }
+                finally
+                {
+                    client.Symbols = "";
+                    DdfConnection.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void LatestMinutesAreParsedFromTheHistoryAnswerAndALoginErrorIsThrown()
+        {
+            using (var server = new DdfServer.DdfServer(Csv, "trader", "secret"))
+            {
+                var request = new LatestMinutesRequest
+                {
+                    Server = "http://127.0.0.1:" + server.HistoryPort, Username = "trader", Password = "secret",
+                    Symbol = "AAPL", Interval = 5,
+                };
+                var bars = request.GetResponse().Cast<IntradayRecord>().ToList();
+                Assert.Equal(new DateTime(2024, 3, 4, 9, 30, 0), bars[0].Timestamp);
+                Assert.Equal(175.00, bars[0].Open, 2);
+                Assert.True(bars[0].Volume > 17846);
+
+                request.Password = "wrong";
+                Assert.Throws<HistoricalServerException>(() => request.GetResponse());
+            }
+        }
+    }
+}
