@@ -8,7 +8,7 @@ using HGPKPodiMWpgnMsGCnc;
 
 namespace DukascopyFeed
 {
-	internal class DukascopyConnection : i055uldoml6peyZprle
+	internal class DukascopyConnection : i055uldoml6peyZprle, IQuoteStreamer
 	{
 		private TcpMessageClient messageClient;
 
@@ -19,6 +19,9 @@ namespace DukascopyFeed
 
 		public void Connect(TcpMessageClient a)
 		{
+			messageClient = a;
+			_webSocketService = a;
+			a.MessageReceived += HandleMessage;
 		}
 
 		public void Disconnect()
@@ -28,18 +31,22 @@ namespace DukascopyFeed
 
 		public void Subscribe(Instrument a)
 		{
+			messageClient.Send("SUBSCRIBE " + InstrumentParser.GetInstrumentCode(a.Symbol));
 		}
 
 		public void Unsubscribe(Instrument a)
 		{
+			messageClient.Send("UNSUBSCRIBE " + InstrumentParser.GetInstrumentCode(a.Symbol));
 		}
 
 		public void SubscribeLevel2(Instrument a)
 		{
+			messageClient.Send("SUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(a.Symbol));
 		}
 
 		public void UnsubscribeLevel2(Instrument a)
 		{
+			messageClient.Send("UNSUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(a.Symbol));
 		}
 
 		private void HandleMessage(string a)
@@ -99,9 +106,10 @@ namespace DukascopyFeed
 
 		private void HandleTick(string[] a)
 		{
-			// The instrument is read from field 1 before the array may be shortened below.
+			// The instrument is read from field 1 before the array may be shortened below: a tick with
+			// two more leading fields is cut back to the eight fields read below.
 			string instrumentName = InstrumentParser.GetInstrumentName(a[1]);
-			a = ((a.Length == 8) ? a.Skip(2).ToArray() : a);
+			a = ((a.Length == 10) ? a.Skip(2).ToArray() : a);
 			// A field 3 starting with '-' marks a tick that is dropped.
 			if (a[3][0] != '-')
 			{
