@@ -32,8 +32,8 @@ namespace HGPKPodiMWpgnMsGCnc
 	}
 
 	/// <summary>
-	/// Keeps the last message of each code the handler passes on (heartbeats, account and order messages) and
-	/// the buying and selling limits of each instrument.
+	/// Keeps the last message of each code the handler passes on (heartbeats, account and order messages; the first
+	/// of each code goes to the trace) and the buying and selling limits of each instrument.
 	/// </summary>
 	internal sealed class MessageAggregator
 	{
@@ -50,9 +50,14 @@ namespace HGPKPodiMWpgnMsGCnc
 		{
 			int space = message.IndexOf(' ');
 			string code = space > 0 ? message.Substring(0, space) : message;
+			bool first;
 			lock (_lastByCode)
+			{
+				first = !_lastByCode.ContainsKey(code);
 				_lastByCode[code] = message;
-			_owner.Log("Dukascopy message " + message, eLoggingLevel.Debug);
+			}
+			if (first)
+				_owner.Log("Dukascopy message " + message, eLoggingLevel.Debug);
 		}
 
 		public string LastMessage(string code)
