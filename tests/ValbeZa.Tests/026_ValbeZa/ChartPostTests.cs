@@ -1,39 +1,47 @@
 using System;
 using System.Drawing;
-using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Moq;
-using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.SocialNetworks;
+using ValbeZa.Tests.ChartManager;
 using Xunit;
 
 namespace ValbeZa.Tests.SocialNetworks
 {
-    public class ChartPostTests
+    public class ChartPostTests : ChartTestBase
     {
         /// <summary>
-        /// The social networks plug-in that the core creates builds a chart's post: the picture is the one the
-        /// chart draws (with the watermark asked for), the message names the instrument and time frame, the tag
-        /// the symbol.
+        /// The chart menu's Share analysis > Chart to Trader's Yard hands the community network the chart's post, built
+        /// by the social networks plug-in's post creator: the picture the chart draws, its symbol and time frame.
         /// </summary>
         [Fact]
-        public void ChartPostCarriesThePictureTheChartDraws()
+        public void ChartMenuSharesThePictureTheChartDraws()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-sn-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var instrument = new Instrument((ICore)null) { Symbol = "AAPL" };
-            using (var picture = new Bitmap(40, 30))
+            var network = new Mock<ISocialNetwork>();
+            SocialNetworkPost posted = null;
+            network.Setup(n => n.Post(It.IsAny<IWin32Window>(), It.IsAny<SocialNetworkPost>(), true)).Callback<IWin32Window, SocialNetworkPost, bool>((w, p, d) => posted = p);
+            var sn = new Mock<ISocialNetworksManager>();
+            sn.Setup(s => s.ZendaRia).Returns(network.Object);
+            sn.Setup(s => s.PostCreator).Returns(new PostCreator(_core.Object));
+            _core.Setup(c => c.SnManager).Returns(sn.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
             {
-                var chart = new Mock<IChart>();
-                chart.SetupGet(c => c.Instrument).Returns(instrument);
-                chart.SetupProperty(c => c.HistoryRequest, new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 300));
-                chart.Setup(c => c.Draw2Image(false, false)).Returns(picture);
+                var market = Market(chart);
+                var menu = market.ContextMenuStrip;
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { market });
+                menu.Show(market, new Point(10, 10));
+                var share = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdShareAnalysis");
+                share.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "cmdShareChartAnalysisToZendaRia").PerformClick();
+                menu.Close();
 
-                var post = core.SnManager.PostCreator.GetPostForChart(chart.Object, null, false, null);
-
-                Assert.Same(picture, post.ImageGetter());
-                Assert.Equal("AAPL " + TimeFrame.Day1, post.Message);
-                Assert.Equal("#AAPL", post.Tag);
+                Assert.Equal("TEST " + TimeFrame.Day1, posted.Message);
+                Assert.Equal("#TEST", posted.Tag);
+                using (var picture = posted.ImageGetter())
+                    Assert.Equal(market.Size, picture.Size);
             }
         }
     }

@@ -68,6 +68,12 @@ namespace ValbeZa.ChartManager
                 case nameof(SingletonServicesControl.cmdOrdersTemplates):
                     _core.ChartManager.OrdersTemplatesGuiHandler.ProcessApply(this, argument);
                     break;
+                case nameof(SingletonServicesControl.cmdShareChartAnalysisToZendaRia):
+                    _core.SnManager?.ZendaRia?.Post(FindForm(), ((IChart)this).GetChartPostWithAnalytics(false), true);
+                    break;
+                case nameof(SingletonServicesControl.cmdShareChartOrdersSetupToZendaRia):
+                    _core.SnManager?.ZendaRia?.Post(FindForm(), ((IChart)this).GetChartPostWithOrdersSetup(false), true);
+                    break;
                 case nameof(SingletonServicesControl.cmdRemoveAllObjects):
                     DrawingObjects.Clear();
                     break;
@@ -110,6 +116,14 @@ namespace ValbeZa.ChartManager
                     break;
             }
         }
+
+        /// <summary>
+        /// The chart's posts for the social networks: the picture the chart draws (its analysis), with the working
+        /// orders for an orders setup.
+        /// </summary>
+        SocialNetworkPost IChart.GetChartPost(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
+        SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
+        SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, WorkingOrders().ToList(), true, forChartGroup);
 
         /// <summary>
         /// Shows the chart's state in the shared menu as it opens over the chart.

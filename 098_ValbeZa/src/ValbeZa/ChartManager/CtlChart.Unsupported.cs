@@ -120,10 +120,7 @@ namespace ValbeZa.ChartManager
         double IChart.GetMaxVisiblePrice() => throw new NotSupportedException();
         void IChart.SetBackColor(Color backColor) => throw new NotSupportedException();
         Color IChart.GetBackColorAt(int x, int y) => throw new NotSupportedException();
-        SocialNetworkPost IChart.GetChartPost(bool? forChartGroup) => throw new NotSupportedException();
-        SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup) => throw new NotSupportedException();
         bool IChart.CanShareTrade() => throw new NotSupportedException();
-        SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup) => throw new NotSupportedException();
         SocialNetworkPost IChart.GetChartPostWithAtPlusPlusSetupTool(bool? forChartGroup) => throw new NotSupportedException();
     }
 }

@@ -310,8 +310,16 @@ namespace ValbeZa.ChartManager
             cmdDrawings.DropDownItems.AddRange(new ToolStripItem[] { cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdLineShapes, cmdGeometricShapes, cmdChartMarkers, cmdFiboShapes, cmdRemoveAllObjects });
             cmdTemplates.DropDownItems.AddRange(new ToolStripItem[] { cmdTemplateLoad, cmdTemplateSave, cmdTemplateSaveAs, cmdTemplateRemove });
             cmdTradeVisualization.DropDownItems.AddRange(new ToolStripItem[] { cmdShowEntryExitMarkers, cmdShowTradeLines });
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
+            // Sharing into the community (Trader's Yard): the chart's picture, or with its working orders.
+            tssSocialTrading = new ToolStripSeparator();
+            cmdShareAnalysis = new ToolStripMenuItem("Share analysis") { Name = nameof(cmdShareAnalysis) };
+            cmdShareChartAnalysisToZendaRia = new ToolStripMenuItem("Chart to Trader's Yard") { Name = nameof(cmdShareChartAnalysisToZendaRia) };
+            cmdShareOrdersSetup = new ToolStripMenuItem("Share orders setup") { Name = nameof(cmdShareOrdersSetup) };
+            cmdShareChartOrdersSetupToZendaRia = new ToolStripMenuItem("Chart to Trader's Yard") { Name = nameof(cmdShareChartOrdersSetupToZendaRia) };
+            cmdShareAnalysis.DropDownItems.Add(cmdShareChartAnalysisToZendaRia);
+            cmdShareOrdersSetup.DropDownItems.Add(cmdShareChartOrdersSetupToZendaRia);
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
