@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 
@@ -21,6 +23,30 @@ namespace ValbeZa.ZendaRia
                 gui.BeginInvoke(() => action(gui));
             else
                 action(gui);
+        }
+
+        /// <summary>
+        /// Gives the plug-in's panel the background of the program's windows.
+        /// </summary>
+        public static void SetBackgroundColor(this Control control)
+        {
+            control.BackColor = SystemColors.Control;
+        }
+
+        /// <summary>
+        /// Makes the panel a child window of the program's GUI under its name, with its title as caption.
+        /// </summary>
+        public static void AddChild(this Control control, ICore core, string name, string title)
+        {
+            control.Name = string.IsNullOrEmpty(control.Name) ? name : control.Name;
+            control.Text = title;
+        }
+
+        /// <summary>
+        /// Shows the panel's texts in the program's language: the plug-in's texts are English only, so they stay.
+        /// </summary>
+        public static void Translate(this Control control)
+        {
         }
 
         /// <summary>

@@ -7,9 +7,6 @@ using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Helper.Unmanaged;
 using ValbeZa.Plugins;
-using Clipboard = System.Windows.Clipboard;
-using Cursor = System.Windows.Input.Cursor;
-using Cursors = System.Windows.Input.Cursors;
 using Panel = System.Windows.Forms.Panel;
 
 namespace ValbeZa.ZendaRia.ChoopChat
