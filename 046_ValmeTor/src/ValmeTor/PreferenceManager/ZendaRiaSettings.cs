@@ -55,5 +55,10 @@ namespace ValmeTor.PreferenceManager
         [Newtonsoft.Json.JsonIgnore, XmlIgnore]
         ISharingSettings IZendaRiaSettings.Sharing { get => default; }
         public SocialNetworkSharingSettings Sharing { get => default; set { } }
+        public bool SoundOnNewMessage { get; set; }
+        public bool SoundOnTrade { get; set; }
+        public bool PopupNewMessage { get; set; }
+        public bool PopupOnStrategyScriptError { get; set; }
+        public bool PopupAutoClose { get; set; }
     }
 }

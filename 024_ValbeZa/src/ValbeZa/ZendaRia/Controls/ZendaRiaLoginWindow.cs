@@ -20,12 +20,12 @@ namespace ValbeZa.ZendaRia.Controls
         private readonly TextBox _password = new TextBox { Width = 260, PasswordChar = '*' };
         private readonly Label _message = new Label { AutoSize = true, ForeColor = Color.DarkRed, MaximumSize = new Size(360, 0) };
         private readonly Button _signIn = new Button { Text = "Sign in", AutoSize = true };
-        private readonly Button _cancel = new Button { Text = Resources.Str_Cancel, AutoSize = true, DialogResult = DialogResult.Cancel };
+        private readonly Button _cancel = new Button { Text = Properties.Resources.Str_Cancel, AutoSize = true, DialogResult = DialogResult.Cancel };
 
         public ZendaRiaLoginWindow(ZendaRiaApiAuthenticator authenticator, YardsLoginData loginData)
         {
             _authenticator = authenticator;
-            Text = Resources.Str_CtlWebLogin_LoginWindowTitle;
+            Text = Properties.Resources.Str_CtlWebLogin_LoginWindowTitle;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
@@ -65,7 +65,7 @@ namespace ValbeZa.ZendaRia.Controls
             }
             catch (ZendaRiaException ex)
             {
-                _message.Text = Resources.Str_GuiHandler_ZendaRiaAuthenticationFailed_Exception_Message + Environment.NewLine + ex.Message;
+                _message.Text = Properties.Resources.Str_GuiHandler_ZendaRiaAuthenticationFailed_Exception_Message + Environment.NewLine + ex.Message;
             }
             finally
             {

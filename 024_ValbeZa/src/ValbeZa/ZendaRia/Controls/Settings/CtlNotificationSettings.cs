@@ -8,7 +8,7 @@ namespace ValbeZa.ZendaRia.Controls.Settings;
 /// Settings panel for chat and trade alerts; Init must run before Save, because Save compares
 /// against and writes into the settings object Init stored, not the one passed to Save.
 /// </summary>
-public class CtlNotificationSettings : AlroniaBaseUserControl
+public partial class CtlNotificationSettings : AlroniaBaseUserControl
 {
 	private IZendaRiaSettings zendaRiaSettings;
 
