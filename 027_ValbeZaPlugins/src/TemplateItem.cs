@@ -83,6 +83,18 @@ public abstract partial class TemplateItem : ICloneable
   }
 
   /// <summary>
+  /// Copies the values every template carries (name, description, category, creator, provider key) from one to another.
+  /// </summary>
+  public static void Copy(TemplateItem from, TemplateItem to)
+  {
+    to.Name = from.Name;
+    to.Description = from.Description;
+    to.Category = from.Category;
+    to.Creator = from.Creator;
+    to.TemplateProviderKey = from.TemplateProviderKey;
+  }
+
+  /// <summary>
   /// Gets the name of the template item.
   /// </summary>
   /// <value>The name of the template item.</value>

@@ -71,6 +71,8 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public override void Save(XmlNode parentNode)
         {
+            using (var writer = parentNode.CreateNavigator().AppendChild())
+                new XmlSerializer(GetType()).Serialize(writer, this);
         }
 
         /// <summary>
@@ -80,7 +82,36 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public override void Restore(XmlNode node)
         {
+            // The node is the settings' own element; its values are copied into this instance.
+            object read;
+            using (var reader = new XmlNodeReader(node))
+                read = new XmlSerializer(GetType()).Deserialize(reader);
+            foreach (var property in GetType().GetProperties())
+                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    property.SetValue(this, property.GetValue(read));
         }
+
+        /// <summary>
+        /// Saves the settings to their file in the user folder (the type's name).
+        /// </summary>
+        public void Save()
+        {
+            Save(Core.Instance, DefaultPath);
+        }
+
+        /// <summary>
+        /// Restores the settings saved by <see cref="Save()"/>; without a saved file they stay as they are.
+        /// </summary>
+        public void Restore()
+        {
+            if (!File.Exists(DefaultPath))
+                return;
+            var doc = new XmlDocument();
+            doc.Load(DefaultPath);
+            Restore(doc.DocumentElement);
+        }
+
+        private string DefaultPath => Path.Combine(Core.Instance.GetUserDirectory(), "Settings", GetType().Name + ".xml");
 
         /// <summary>
         /// Creates a new settings instance from the specified file system path.

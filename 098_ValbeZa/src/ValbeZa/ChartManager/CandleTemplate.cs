@@ -91,20 +91,20 @@ namespace ValbeZa.ChartManager
         [XmlIgnore()]
         public Color UpTickColor { get { return upTickColor; } set { upTickColor = value; } }
         [XmlAttribute("UpTickColor")]
-        public string XmlUpTickColor { get { return GetHexColor(upTickColor); } set { upTickColor = GetColorFromString(value); } }
+        public string XmlUpTickColor { get { return ConvertColor2String(upTickColor); } set { upTickColor = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color DownTickColor { get { return downTickColor; } set { downTickColor = value; } }
         [XmlAttribute("DownTickColor")]
-        public string XmlDownTickColor { get { return GetHexColor(downTickColor); } set { downTickColor = GetColorFromString(value); } }
+        public string XmlDownTickColor { get { return ConvertColor2String(downTickColor); } set { downTickColor = ConvertColorFromString(value); } }
 
         [XmlIgnore()]
         public Color UpOutMarketTickColor { get { return upMarketTickColor; } set { upMarketTickColor = value; } }
         [XmlAttribute("UpOutMarketTickColor")]
-        public string XmlUpOutMarketTickColor { get { return GetHexColor(upMarketTickColor); } set { upMarketTickColor = GetColorFromString(value); } }
+        public string XmlUpOutMarketTickColor { get { return ConvertColor2String(upMarketTickColor); } set { upMarketTickColor = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color DownOutMarketTickColor { get { return downOutMarketTickColor; } set { downOutMarketTickColor = value; } }
         [XmlAttribute("DownOutMarketTickColor")]
-        public string XmlDownOutMarketTickColor { get { return GetHexColor(downOutMarketTickColor); } set { downOutMarketTickColor = GetColorFromString(value); } }
+        public string XmlDownOutMarketTickColor { get { return ConvertColor2String(downOutMarketTickColor); } set { downOutMarketTickColor = ConvertColorFromString(value); } }
 
         [XmlAttribute()]
         public int CandleMinWidth { get { return minimalWidth; } set { minimalWidth = value; } }
@@ -112,28 +112,28 @@ namespace ValbeZa.ChartManager
         [XmlIgnore()]
         public Color UpCandleBorderColor { get { return upCandleBorderColor; } set { upCandleBorderColor = value; } }
         [XmlAttribute()]
-        public string XmlUpCandleBorderColor { get { return GetHexColor(upCandleBorderColor); } set { upCandleBorderColor = GetColorFromString(value); } }
+        public string XmlUpCandleBorderColor { get { return ConvertColor2String(upCandleBorderColor); } set { upCandleBorderColor = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color DownCandleBorderColor { get { return downCandleBorderColor; } set { downCandleBorderColor = value; } }
         [XmlAttribute()]
-        public string XmlDownCandleBorderColor { get { return GetHexColor(downCandleBorderColor); } set { downCandleBorderColor = GetColorFromString(value); } }
+        public string XmlDownCandleBorderColor { get { return ConvertColor2String(downCandleBorderColor); } set { downCandleBorderColor = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color UpOutMarketCandleBorderColor { get { return upMarketCandleBorderColor; } set { upMarketCandleBorderColor = value; } }
         [XmlAttribute()]
-        public string XmlUpOutMarketCandleBorderColor { get { return GetHexColor(upMarketCandleBorderColor); } set { upMarketCandleBorderColor = GetColorFromString(value); } }
+        public string XmlUpOutMarketCandleBorderColor { get { return ConvertColor2String(upMarketCandleBorderColor); } set { upMarketCandleBorderColor = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color DownOutMarketCandleBorderColor { get { return downMarketCandleBorderColor; } set { downMarketCandleBorderColor = value; } }
         [XmlAttribute()]
-        public string XmlDownOutMarketCandleBorderColor { get { return GetHexColor(downMarketCandleBorderColor); } set { downMarketCandleBorderColor = GetColorFromString(value); } }
+        public string XmlDownOutMarketCandleBorderColor { get { return ConvertColor2String(downMarketCandleBorderColor); } set { downMarketCandleBorderColor = ConvertColorFromString(value); } }
 
         [XmlIgnore()]
         public Color DownPartialTickColor { get { return downPartialFill; } set { downPartialFill = value; } }
         [XmlAttribute()]
-        public string XmlDownPartialTickColor { get { return GetHexColor(downPartialFill); } set { downPartialFill = GetColorFromString(value); } }
+        public string XmlDownPartialTickColor { get { return ConvertColor2String(downPartialFill); } set { downPartialFill = ConvertColorFromString(value); } }
         [XmlIgnore()]
         public Color UpPartialTickColor { get { return upPartialFill; } set { upPartialFill = value; } }
         [XmlAttribute()]
-        public string XmlUpPartialTickColor { get { return GetHexColor(upPartialFill); } set { upPartialFill = GetColorFromString(value); } }
+        public string XmlUpPartialTickColor { get { return ConvertColor2String(upPartialFill); } set { upPartialFill = ConvertColorFromString(value); } }
 
         [XmlAttribute()]
         public int UpCandleBorderWidth { get { return upCandleBorderWidth; } set { upCandleBorderWidth = value; } }

@@ -52,7 +52,7 @@ namespace ValbeZa.ChartManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				foreach (BarPeriodType barPeriodType in Enum.GetValues(typeof(BarPeriodType)))
+				foreach (DatafeedHistoryPeriodicity barPeriodType in Enum.GetValues(typeof(DatafeedHistoryPeriodicity)))
 				{
 					yield return barPeriodType.ToString();
 				}
@@ -82,7 +82,7 @@ namespace ValbeZa.ChartManager
 			foreach (string barType in CacheKeys)
 			{
 				string templateName = barType;
-				// Only templates whose Name matches a BarPeriodType name are kept; null entries
+				// Only templates whose Name matches a DatafeedHistoryPeriodicity name are kept; null entries
 				// and unknown names are dropped.
 				AddTemplate(templateName, templates.Where((CandleTemplate item) => item != null && item.Name == templateName));
 			}
@@ -169,7 +169,7 @@ namespace ValbeZa.ChartManager
 			CandleTemplate[] templates = Templates;
 			foreach (CandleTemplate candleTemplate in templates)
 			{
-				candleTemplate.Candle3DStyle = is3D;
+				candleTemplate.Bar3DStyle = is3D;
 			}
 		}
 	}

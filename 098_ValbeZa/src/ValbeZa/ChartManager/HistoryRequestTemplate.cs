@@ -1,9 +1,7 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using ValbeZa.Base;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.MarketData;
 
 namespace ValbeZa.ChartManager;
 
@@ -104,10 +102,10 @@ public class HistoryRequestTemplate : TemplateItem
 			DaysBack = DaysBack,
 			FromDate = FromDate,
 			ToDate = ToDate,
-			Id = Id,
+			TemplateProviderKey = TemplateProviderKey,
 			Name = Name,
 			Description = Description,
-			Author = Author
+			Creator = Creator
 		};
 	}
 }

@@ -49,9 +49,9 @@ namespace ValbeZa.ChartManager
 				_timeFrame = value;
 				// A time frame without a period type is given Minute, so a partly filled XML
 				// element still loads as a usable time frame.
-				if (_timeFrame != null && _timeFrame.BarsPeriodType == null)
+				if (_timeFrame != null && !Enum.IsDefined(typeof(DatafeedHistoryPeriodicity), _timeFrame.Periodicity))
 				{
-					_timeFrame.BarsPeriodType = BarPeriodType.Minute;
+					_timeFrame.Periodicity = DatafeedHistoryPeriodicity.Minute;
 				}
 			}
 		}

@@ -12,24 +12,28 @@ namespace ValbeZa.ChartManager
     private readonly int[] _compressed;
     private readonly int _range;
 
-    public int LevelCount => 0;
+    public int LevelCount => _levelCount;
 
     public ZOrderManager(int levelCount)
     {
+      _levelCount = levelCount;
+      _compressed = new int[levelCount];
+      _range = int.MaxValue / levelCount;
     }
 
     public int GetNextZOrder(int level)
     {
-      return 0;
+      return level * _range + ++_compressed[level];
     }
 
     public void SetCompressed(int level, int value)
     {
+      _compressed[level] = value;
     }
 
     public IInt32Range GetRange(int level)
     {
-      return (IInt32Range) null;
+      return new Int32Range(level * _range, (level + 1) * _range - 1);
     }
   }
 }
