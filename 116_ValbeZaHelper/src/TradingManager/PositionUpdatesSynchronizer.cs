@@ -67,7 +67,7 @@ namespace ValbeZa.Helper.TradingManager
             {
                 // A missing account name falls back to "Demo", so positions without an account
                 // share one key per instrument.
-                var key = new DatafeedPositionKey(datafeedPosition.AccountName ?? "Demo", datafeedPosition.MarketInstrument);
+                var key = new DatafeedPositionKey(datafeedPosition.Account ?? "Demo", datafeedPosition.Instrument);
                 PositionEntry entry;
 
                 if (!TryGetValue(key, out entry))
@@ -91,7 +91,7 @@ namespace ValbeZa.Helper.TradingManager
 
                 if (!TryGetValue(key, out entry))
                 {
-                    entry = new PositionEntry { Position = new DatafeedPosition(account, instrument) };
+                    entry = new PositionEntry { Position = new DatafeedPosition { Account = account, Instrument = instrument as Instrument } };
                     this[key] = entry;
                 }
                 return entry;
@@ -203,9 +203,9 @@ namespace ValbeZa.Helper.TradingManager
         {
             // Anything other than Long, including a flat direction, is treated as short, so its
             // volume is negated.
-            return position.Direction == MarketPositionDirection.Long
-                ? position.Volume
-                : -position.Volume;
+            return position.Type == PositionType.Long
+                ? position.Quantity
+                : -position.Quantity;
         }
 
         private static int Compare(DatafeedPosition a, DatafeedPosition b)
@@ -213,7 +213,7 @@ namespace ValbeZa.Helper.TradingManager
             if (a == null || b == null)
                 return 0;
 
-            var delta = a.Time - b.Time;
+            var delta = a.LastChangeDateTime - b.LastChangeDateTime;
             // Times that differ by less than a whole second compare as equal, because only
             // whole-second components are checked.
             if (delta.Days == 0 && delta.Hours == 0 && delta.Minutes == 0 && delta.Seconds == 0)
