@@ -53,5 +53,10 @@ namespace ValbeZa.Internal.Eod.Parameters
 		{
 			get { return ResourceManager.GetString("FloatShort", Culture); }
 		}
+
+		public static string InstitutionalTransactions
+		{
+			get { return ResourceManager.GetString("InstitutionalTransactions", Culture); }
+		}
 	}
 }

@@ -21,5 +21,17 @@ namespace ValbeZa.Internal.Eod.ScreenerApi
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _value; }
 		}
+
+		/// <summary>The condition that the indicator is less than the value.</summary>
+		public Newtonsoft.Json.Linq.JObject Less<TValue>(TValue value)
+		{
+			return ApiHelper.Less(this, value);
+		}
+
+		/// <summary>The condition that the indicator is greater than the value.</summary>
+		public Newtonsoft.Json.Linq.JObject Greater<TValue>(TValue value)
+		{
+			return ApiHelper.Greater(this, value);
+		}
 	}
 }

@@ -451,6 +451,12 @@ namespace ValbeZa.EODScreener.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Today.
         /// </summary>
+        internal static string FP_FundamentalsEarningsRelease {
+            get {
+                return ResourceManager.GetString("FP_FundamentalsEarningsRelease", resourceCulture);
+            }
+        }
+        
         internal static string FP_EarningsDate_Today {
             get {
                 return ResourceManager.GetString("FP_EarningsDate_Today", resourceCulture);

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using ValbeZa.EODScreener.Properties;
 using ValbeZa.Internal.Eod.Parameters;
 using ValbeZa.Internal.Eod.ScreenerApi;
+using Resources = ValbeZa.EODScreener.Properties.Resources;
 
 namespace ValbeZa.EODScreener.InternalEod.Parameters
 {
