@@ -4,7 +4,6 @@ namespace ValbeZa.EODScreener.Fundamentals
 	using System;
 	using System.Windows.Forms;
 	using System.Drawing;
-	using ValbeZa.UserInterface.Common;
 
 	#endregion
 	

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ValbeZa.Base;
 using ValbeZa.Helper;
 using ValbeZa.Internal.Eod.Columns;
 
