@@ -75,6 +75,16 @@ namespace com.omnesys.rapi
         }
     }
 
+    /// <summary>The parts of an instrument's book a market-data subscription asks for.</summary>
+    [Flags]
+    public enum SubscriptionFlags
+    {
+        None = 0,
+        TopOfBook = 1,
+        BackOfBook = 2,
+        All = TopOfBook | BackOfBook,
+    }
+
     public sealed class Library
     {
         public static Library Instance { get; } = new Library();
@@ -108,6 +118,10 @@ namespace com.omnesys.rapi
         public string GetVersion() => "stand-in";
 
         public void beginLogin() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void subscribe(string exchange, string symbol, SubscriptionFlags flags, object context) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void unsubscribe(string exchange, string symbol) => throw new InvalidOperationException("R|API+ engine: not connected.");
 
         public void endEngine() { }
 

@@ -7,7 +7,7 @@ namespace QuoteHandling
    /// <summary>
    /// Keeps the latest level 1 quote together with the DOM handler whose instrument it belongs to.
    /// </summary>
-   internal sealed class Level1QuoteHolder
+   internal sealed partial class Level1QuoteHolder
    {
       public Level1Quote quote;
 

@@ -17,16 +17,3 @@ namespace PluginDialogs
     }
 }
 
-namespace ValbeZa.UserControl
-{
-    /// <summary>The plug-in's message boxes, shown over the program's main window.</summary>
-    internal static class MessageBox
-    {
-        public static DialogResult Show(string text) => Show(text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None);
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return System.Windows.Forms.MessageBox.Show(ValbeZa.Plugins.CoreInstanse.Current?.GuiManager?.MainWindow, text, caption, buttons, icon);
-        }
-    }
-}

@@ -57,7 +57,7 @@ namespace PluginDialogs
 
         private void OnCancelClick(object? sender, EventArgs e)
         {
-            DialogResult dialogResult = ValbeZa.UserControl.MessageBox.Show("Exit parameter configuration?", "Spread Settings", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.None);
+            DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("Exit parameter configuration?", "Spread Settings", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.None);
             // Only an explicit No keeps the dialog open; Yes sets the parent form's result to
             // Cancel, which closes it.
             bool cancel = dialogResult == DialogResult.No;
@@ -77,7 +77,7 @@ namespace PluginDialogs
             // no result set.
             if (string.IsNullOrWhiteSpace(text))
             {
-                ValbeZa.UserControl.MessageBox.Show("Password cannot be empty.");
+                System.Windows.Forms.MessageBox.Show("Password cannot be empty.");
                 return;
             }
 

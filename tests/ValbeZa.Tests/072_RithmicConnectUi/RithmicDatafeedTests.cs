@@ -46,5 +46,34 @@ namespace ValbeZa.Tests.Rithmic
             Assert.Contains(errors, m => m.StartsWith("API initalize error: System.InvalidOperationException: R|API+ engine: no server answers for application ValbeZa (RAPIPlus)."));
             Assert.Contains("Cannot perform connect for ValbeZa RithmicRAPIPlus datafeed if API is not initialized!", errors);
         }
+
+        /// <summary>
+        /// Unsubscribing Level 1 keeps what another stream of the instrument still needs and says which: Level 2
+        /// first, then Time and Sales. Each change goes to the engine, which a refused connect never created.
+        /// </summary>
+        [Fact]
+        public void UnsubscribingLevel1ReportsTheStreamStillSubscribed()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rithmic-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var manager = (IDatafeedManager)core.GetPluginById(new Guid("EBB045B6-0C5A-49e0-8F48-1292C3834971"));
+            var feed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
+            var instrument = new Instrument(core) { Symbol = "ESZ6", Exchange = Exchanges.Globex };
+            var since = DateTime.Now.AddSeconds(-1);
+
+            ((IDatafeedLevel1)feed).Subscribe(instrument);
+            ((IDatafeedLevel2)feed).SubscribeLevel2(instrument);
+            ((IDatafeedTimeSales)feed).SubscribeTimeSales(instrument);
+            Assert.Equal(SubscribeType.Level2, ((IDatafeedLevel1)feed).UnSubscribe(instrument));
+            Assert.Equal(SubscribeType.None, ((IDatafeedLevel2)feed).UnsubscribeLevel2(instrument));
+            ((IDatafeedLevel1)feed).Subscribe(instrument);
+            Assert.Equal(SubscribeType.TimeAndSales, ((IDatafeedLevel1)feed).UnSubscribe(instrument));
+            Assert.Equal(SubscribeType.None, ((IDatafeedTimeSales)feed).UnsubscribeTimeSales(instrument));
+
+            var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
+                .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
+            Assert.Contains("ESZ6@Globex: cannot change the market-data subscription (TopOfBook, ByLastTrade) if API is not initialized!", errors);
+        }
     }
 }

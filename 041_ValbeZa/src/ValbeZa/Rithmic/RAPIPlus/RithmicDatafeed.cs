@@ -40,9 +40,10 @@ using username = ValbeZa.Rithmic.RAPIPlus.RithmicApiParams.username;
 namespace ValbeZa.Rithmic.RAPIPlus
 {
     public sealed partial class RithmicDatafeed : DatafeedBase, IDatafeedConnection,
-#if UNRESOLVED_API
         IDatafeedLevel1, IDatafeedLevel2,
-        IDatafeedTimeSales, IDatafeedHistory,
+        IDatafeedTimeSales,
+#if UNRESOLVED_API
+        IDatafeedHistory,
         IDatafeedTicks, IDatafeedOrders, IDatafeedPositionsUpdater, IDatafeedPositions,
         IDatafeedAskBidHistory, IDatafeedOptionInstruments,
 #endif
@@ -314,7 +315,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
 
-#if UNRESOLVED_API
         #region Level 1 Quote
 
         /// <summary>
@@ -322,20 +322,20 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// </summary>
         public event EventHandler<Level1QuoteEventArgs> NewQuote
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _newQuote += value; }
+            remove { _newQuote -= value; }
         }
 
         public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _dayOhlcvPartChanged += value; }
+            remove { _dayOhlcvPartChanged -= value; }
         }
 
         public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _dayOhlcvChanged += value; }
+            remove { _dayOhlcvChanged -= value; }
         }
 
 
@@ -358,13 +358,14 @@ namespace ValbeZa.Rithmic.RAPIPlus
             {
                 TraceInfo($"{instrument}: Level1 is already subscribed!");
 
-                if (MarketDataSubscription(instrument, SubscribeType.Level2) || MarketDataSubscription(instrument, SubscribeType.TimeSale))
+                if (MarketDataSubscription(instrument, SubscribeType.Level2) || MarketDataSubscription(instrument, SubscribeType.TimeAndSales))
                     LevelSubscription(mappedInstrument, SubscriptionFlags.TopOfBook, QuoteHandling.Level1QuoteHolder.DepthByLTT);
 
                 return;
             }
 
             TraceInfo($"{instrument}: Level1 receiving quote starting.");
+            MarkSubscription(instrument, SubscribeType.Level1, true);
             LevelSubscription(mappedInstrument, SubscriptionFlags.TopOfBook, QuoteHandling.Level1QuoteHolder.DepthByLTT);
         }
         /// <summary>
@@ -382,6 +383,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             }
 
             var mappedInstrument = InstrumentMapping(instrument);
+            MarkSubscription(instrument, SubscribeType.Level1, false);
 
 
             if (MarketDataSubscription(instrument, SubscribeType.Level2))
@@ -390,11 +392,11 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 LevelSubscription(mappedInstrument, SubscriptionFlags.TopOfBook, QuoteHandling.Level1QuoteHolder.DepthByOrder);
                 return SubscribeType.Level2;
             }
-            if (MarketDataSubscription(instrument, SubscribeType.TimeSale))
+            if (MarketDataSubscription(instrument, SubscribeType.TimeAndSales))
             {
                 TraceInfo($"{instrument}: TimeSale is still subscribed");
                 LevelSubscription(mappedInstrument, SubscriptionFlags.TopOfBook, QuoteHandling.Level1QuoteHolder.None);
-                return SubscribeType.TimeSale;
+                return SubscribeType.TimeAndSales;
             }
 
             LevelSubscription(mappedInstrument, SubscriptionFlags.None, QuoteHandling.Level1QuoteHolder.None);
@@ -427,6 +429,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 return;
             }
 
+            MarkSubscription(instrument, SubscribeType.Level2, true);
             LevelSubscription(mappedInstrument, SubscriptionFlags.All, QuoteHandling.Level1QuoteHolder.DepthByOrder);
             TraceInfo($"{instrument}: Level2 subscribtion done.");
 
@@ -445,6 +448,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             }
 
             var mappedInstrument = InstrumentMapping(instrument);
+            MarkSubscription(instrument, SubscribeType.Level2, false);
 
             if (MarketDataSubscription(instrument, SubscribeType.Level1))
             {
@@ -478,13 +482,14 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
             var mappedInstrument = InstrumentMapping(instrument);
 
-            if (MarketDataSubscription(instrument, SubscribeType.TimeSale))
+            if (MarketDataSubscription(instrument, SubscribeType.TimeAndSales))
             {
                 TraceInfo($"{instrument}: Time&Sales is already subscribed!");
                 return;
             }
 
 
+            MarkSubscription(instrument, SubscribeType.TimeAndSales, true);
             LevelSubscription(mappedInstrument, SubscriptionFlags.TopOfBook | SubscriptionFlags.BackOfBook, QuoteHandling.Level1QuoteHolder.DepthByOrder);
             TraceInfo($"{instrument}: Time&Sales subscribtion done.");
         }
@@ -502,6 +507,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             }
 
             var mappedInstrument = InstrumentMapping(instrument);
+            MarkSubscription(instrument, SubscribeType.TimeAndSales, false);
 
             if (MarketDataSubscription(instrument, SubscribeType.Level1))
             {
@@ -518,12 +524,13 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         public event EventHandler<DatafeedTimeSalesInfoEventArgs> NewTimeSalesItem
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _newTimeSalesItem += value; }
+            remove { _newTimeSalesItem -= value; }
         }
 
         #endregion
 
+#if UNRESOLVED_API
         #region Generic Form Orders
 
         #region SubmitOrder
@@ -1889,14 +1896,13 @@ namespace ValbeZa.Rithmic.RAPIPlus
 #endif
         #endregion
 
-#if UNRESOLVED_API
         #region Generic Form Orders
         #region Level 2
 
         public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _newLevel2Update += value; }
+            remove { _newLevel2Update -= value; }
         }
 
         public void FireDayOhlcvPartChanged(DayOHLCVPartChangedEventArgs e)
@@ -1905,6 +1911,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
         #endregion
+#if UNRESOLVED_API
 
 
         #region Ask/Bid Historical Room
