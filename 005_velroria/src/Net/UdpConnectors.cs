@@ -139,8 +139,8 @@ namespace velroria.Net
 	}
 
 	/// <summary>
-	/// The HTTP stream's query asked again whenever an answer ends, so that each answer is a refresh of the
-	/// symbols' quotes.
+	/// The HTTP refresh mode: the HTTP stream's query, whose answer is the server's refresh of the symbols' quotes;
+	/// the data timeout asks again.
 	/// </summary>
 	class HttpRefresh : HttpStream
 	{
