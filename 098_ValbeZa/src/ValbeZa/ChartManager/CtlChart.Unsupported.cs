@@ -27,53 +27,16 @@ namespace ValbeZa.ChartManager
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         double IChart.BarsPainted { get => throw new NotSupportedException(); }
-        int IChart.FirstBarPainted { get => throw new NotSupportedException(); }
-        DateTime IChart.FirstBarTimePainted { get => throw new NotSupportedException(); }
-        int IChart.LastBarPainted { get => throw new NotSupportedException(); }
-        DateTime IChart.LastBarTimePainted { get => throw new NotSupportedException(); }
-        DateTime IChart.LastBarTimeVisible { get => throw new NotSupportedException(); }
-        DateTime IChart.FirstBarTimeVisible { get => throw new NotSupportedException(); }
-        Color IChart.GradientBottomColor { get => throw new NotSupportedException(); }
-        Color IChart.GradientTopColor { get => throw new NotSupportedException(); }
-        int IChart.BarSpace { get => throw new NotSupportedException(); }
-        int IChart.BarWidth { get => throw new NotSupportedException(); }
-        int IChart.CanvasTop { get => throw new NotSupportedException(); }
-        int IChart.CanvasBottom { get => throw new NotSupportedException(); }
-        int IChart.CanvasRight { get => throw new NotSupportedException(); }
-        int IChart.CanvasLeft { get => throw new NotSupportedException(); }
-        int IChart.BarMarginRight { get => throw new NotSupportedException(); }
-        int IChart.BarMarginLeft { get => throw new NotSupportedException(); }
-        Color IChart.ChartFontColor { get => throw new NotSupportedException(); }
         Color IChart.UpColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         Color IChart.DownColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
         ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.ShowStopLine { get => throw new NotSupportedException(); }
-        int IChart.GetXByBarDt(DateTime dt) => throw new NotSupportedException();
-        int IChart.GetXByBarIndex(int index) => throw new NotSupportedException();
-        int IChart.GetYByValue(double value) => throw new NotSupportedException();
-        int IChart.GetYByValue(double value, int panel) => throw new NotSupportedException();
-        int IChart.GetPanelZeroVisibleYCoordinate(int panel) => throw new NotSupportedException();
-        int IChart.GetPanelHeight(int panel) => throw new NotSupportedException();
         IChartTradingPad IChart.GetTradingPad() => throw new NotSupportedException();
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
         ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        event EventHandler<StrategyChangedEventArgs> IChart.StrategyChanged { add { } remove { } }
-        event EventHandler<EventArgs<bool>> IChart.MaxMinChartSize { add { } remove { } }
-        event EventHandler<TradingPadChangedEventArgs> IChart.TradingPadChanged { add { } remove { } }
-        event MouseEventHandler IChart.ChartPanelMouseDown { add { } remove { } }
-        event MouseEventHandler IChart.ChartPanelMouseMove { add { } remove { } }
-        event EventHandler IChart.BarTypeChanged { add { } remove { } }
-        event EventHandler IChart.MasterViewChanged { add { } remove { } }
-        event EventHandler IChart.MasterPriceViewChanged { add { } remove { } }
-        event EventHandler IChart.MasterDateViewChanged { add { } remove { } }
-        event EventHandler IChart.RequestDragDrop { add { } remove { } }
-        event EventHandler IChart.ChartGroupCreateChart { add { } remove { } }
-        event EventHandler IChart.ChartGroupRemoveChart { add { } remove { } }
-        event EventHandler<ChartIndicatorEventArgs> IChart.IndicatorLoaded { add { } remove { } }
-        event EventHandler<ChartIndicatorEventArgs> IChart.IndicatorRemoved { add { } remove { } }
         void IChart.SetTradingPad(IChartStrategyTradingPad tradingPad) => throw new NotSupportedException();
         ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
         int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();

@@ -35,6 +35,9 @@ namespace ValbeZa.ChartManager
             _core = core;
             EnableBarUpdate = enableBarUpdate;
             _chart = new MarketChart { Dock = DockStyle.Fill, ChartProperties = this, ContextMenuStrip = Services.CmnChart };
+            _chart.MouseDown += OnChartPanelMouseDown;
+            _chart.MouseMove += OnChartPanelMouseMove;
+            _chart.MouseDoubleClick += OnChartPanelMouseDoubleClick;
             Controls.Add(_chart);
             InitAlerts();
             InitActionBar();
@@ -62,17 +65,11 @@ namespace ValbeZa.ChartManager
         public IChartGroup ChartGroup { get; set; }
         public bool EnableBarUpdate { get; set; }
         public DatafeedHistoryRequest HistoryRequestPending { get; private set; }
-        public IBarStore Bars { get { return _bars; } }
         public string BarType { get { return _historyRequest?.BarType; } }
-        public Instrument Instrument { get { return _historyRequest?.Instrument as Instrument; } }
         public IList<IIndicator> Indicators { get { return _indicators; } }
         public int PanelsCount { get { return _chart.Panels.Count; } }
         public string TemplateCategory { get { return _core?.ChartManager?.TemplatesCategory; } }
 
-        public event EventHandler<HistoryRequestChangedEventArgs> HistoryRequestChanging;
-        public event EventHandler<HistoryRequestChangedEventArgs> HistoryRequestChanged;
-        public event EventHandler<DatafeedHistoryRequest> OnHistoryLoaded;
-        public event EventHandler<ChartIndicatorEventArgs> IndicatorAdded;
 
         /// <summary>
         /// Setting the request loads its bars from the history manager.
@@ -281,20 +278,18 @@ namespace ValbeZa.ChartManager
             _chart.Invalidate();
         }
 
-        public double BarsVisible { get { return ShowCols; } }
-        public int LastBarVisible { get { return Math.Max(0, (_bars?.Count ?? 0) - 1 - (int)ShiftCols); } }
-        public int FirstBarVisible { get { return Math.Max(0, LastBarVisible - (int)ShowCols + 1); } }
+        /// <summary>
+        /// The time of the bar at the index, or none without bars.
+        /// </summary>
+        private DateTime BarTime(int index)
+        {
+            return _bars != null && index >= 0 && index < _bars.Count ? _bars[index].Timestamp : default(DateTime);
+        }
 
         #endregion
 
         #region IWorkspaceItem, ITemplatable
 
-        public IEnumerable<IWorkspaceItem> SubItems { get { return Enumerable.Empty<IWorkspaceItem>(); } }
-
-        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
-        {
-            return null;
-        }
 
         /// <summary>
         /// Puts a chart template's indicators (with their parameters), trade markers and zoom on the chart.
@@ -347,7 +342,6 @@ namespace ValbeZa.ChartManager
 
         public double PointValue { get { return 1; } }
         public int Digits { get { return 2; } }
-        public Color ChartFontColor { get { return ForeColor; } }
         public double ShowCols { get; set; } = 80;
         public double ShiftCols { get; set; }
         public double StartCol { get; set; }
