@@ -6,8 +6,8 @@ using Xunit;
 namespace ValbeZa.Tests.ChartManager
 {
     /// <summary>
-    /// What the chart tells indicators and strategies through IChart: the bars it paints, and where a bar or a
-    /// price stands on it; a mouse press on its panels reaches ChartPanelMouseDown.
+    /// What the chart tells indicators and strategies through IChart: the bars it paints (a date range sets them), and where a
+    /// bar or a price stands on it; a mouse press on its panels reaches ChartPanelMouseDown.
     /// </summary>
     public class ChartCoordinateTests : ChartTestBase
     {
@@ -28,6 +28,11 @@ namespace ValbeZa.Tests.ChartManager
             Assert.True(high < low);
             Assert.InRange(high, chart.CanvasTop, chart.CanvasBottom);
             Assert.InRange(low, chart.CanvasTop, chart.CanvasBottom);
+
+            // A date range puts its bars on the chart.
+            chart.SetDateRange(new DateTime(2024, 1, 5), new DateTime(2024, 1, 14));
+            Assert.Equal(4, chart.FirstBarPainted);
+            Assert.Equal(13, chart.LastBarPainted);
 
             MouseEventArgs pressed = null;
             chart.ChartPanelMouseDown += (s, e) => pressed = e;
