@@ -81,6 +81,20 @@ namespace ValbeZa.Tests.AlertManager
 
             Assert.Same(alert, Assert.Single(hits));
             Assert.Equal(PriceAlertState.Activated, alert.State);
+
+            // The price alerts panel the manager restores shows it; Delete on its row removes it.
+            using (var panel = (System.Windows.Forms.Control)((IPluginWorkspace)core.AlertManager).Restore(new ValbeZa.AlertManager.PriceAlertsWorkspaceItemState(), null))
+            {
+                var handle = panel.Handle;
+                var grid = panel.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                var row = grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "above 102", PriceAlertState.Activated }, new[] { row.Cells["messageCol"].Value, row.Cells["triggerAtCol"].Value });
+                row.Selected = true;
+                panel.GetType().GetMethod("grdAlert_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(panel, new object[] { grid, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Delete) });
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Empty(core.AlertManager.PriceAlerts);
+            }
         }
 
         /// <summary>

@@ -374,10 +374,17 @@ namespace ValbeZa.AlertManager
         }
 
         /// <summary>
-        /// The time alerts panel of a saved state opens in a document of the main window.
+        /// The price or time alerts panel of a saved state opens in a document of the main window.
         /// </summary>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            var priceAlertsState = state as PriceAlertsWorkspaceItemState;
+            if (priceAlertsState != null)
+            {
+                var prices = new AlertManagerViews.AlertManagerControl(this, priceAlertsState);
+                Core.GuiManager?.HostManager?.AddControl(prices, prices.DefaultCaption, prices.DefaultCaption);
+                return prices;
+            }
             var timeAlertsState = state as TimeAlertsWorkspaceItemState;
             if (timeAlertsState == null)
                 return null;
