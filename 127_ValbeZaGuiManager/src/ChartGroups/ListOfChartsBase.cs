@@ -118,12 +118,17 @@ namespace ValbeZa.GuiManager.ChartGroups
         }
 
         /// <summary>
-        /// A group's hot keys: Ctrl with + or - steps the time frames of the charts, F5 reloads the chart.
+        /// A group's hot keys: Ctrl with + or - steps the time frames of the charts, Ctrl+Space maximizes the chart
+        /// or puts it back (ChartGroupBase's keys), F5 reloads the chart.
         /// </summary>
         internal bool ProcessHotKey(Keys keyData, IChart chart)
         {
             switch (keyData)
             {
+                case Keys.Space | Keys.Control:
+                    if (chart != null)
+                        ChartMaxMinChartSize(chart, new EventArgs<bool>(_maximizedChart != chart));
+                    return chart != null;
                 case Keys.Add | Keys.Control:
                     IncreaseTimeFrames();
                     return true;

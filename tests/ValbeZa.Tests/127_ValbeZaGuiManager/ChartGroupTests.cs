@@ -20,6 +20,7 @@ namespace ValbeZa.Tests.GuiManager
             string[] before = null, after = null;
             TimeFrame[] frames = null;
             bool inGroup = false;
+            bool[] maximized = null, restored = null;
             int savedLoose = -1, watched = -1;
             object looseWatches = "none saved yet";
             RunProgram(core =>
@@ -36,6 +37,11 @@ namespace ValbeZa.Tests.GuiManager
                 before = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
                 frames = group.Charts.Select(c => (TimeFrame)c.HistoryRequest.TimeFrame).ToArray();
                 inGroup = group.Charts.All(c => ((Control)c).FindForm() == core.GuiManager.MainWindow && c.ChartGroup == group);
+                var daily = group.Charts.First();
+                group.ProcessHotKey(Keys.Control | Keys.Space, daily);
+                maximized = group.Charts.Select(c => ((Control)c).Visible).ToArray();
+                group.ProcessHotKey(Keys.Control | Keys.Space, daily);
+                restored = group.Charts.Select(c => ((Control)c).Visible).ToArray();
                 group.SetInstrument(second, null);
                 after = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol).ToArray();
                 savedLoose = ((ValbeZa.ChartManager.ChartManagerWorkspaceItemState)((IPluginWorkspace)core.ChartManager).SavePluginWorkspaceState(null)).Charts.Count;
@@ -46,6 +52,8 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "AAA", "AAA" }, before);
             Assert.Equal(new[] { TimeFrame.Day1, TimeFrame.Hour1 }, frames);
             Assert.True(inGroup);
+            Assert.Equal(new[] { true, false }, maximized);
+            Assert.Equal(new[] { true, true }, restored);
             Assert.Equal(new[] { "BBB", "BBB" }, after);
             Assert.Equal(0, savedLoose);
             Assert.Equal(2, watched);
