@@ -214,6 +214,8 @@ namespace ValbeZa.API.ScanningEscort
                     var expression = calculator.Parse(calculation.Lexems);
                     return expression;
                 case ScanLexemIndicator indicator:
+                    if (indicator.RoundToTickSize)
+                        return (c, b) => c.RoundToTickSize(c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0)));
                     return (c, b) => c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0));
                 case ScanLexemScriptedCondition condition:
                     return (c, b) => c.Api(condition.Condition, condition.Serie, b + (condition.BarsAgo ?? 0));
@@ -268,6 +270,12 @@ namespace ValbeZa.API.ScanningEscort
                 if (!_bars.TryGetValue(key, out bars))
                     _bars[key] = bars = _owner._loadBars(instrument, timeFrame);
                 return bars;
+            }
+
+            public double RoundToTickSize(double value)
+            {
+                var tick = _instrument.TickSize;
+                return tick > 0 ? Math.Round(value / tick) * tick : value;
             }
 
             public double Serie(ScanLexemSerie serie, int barsAgo)
