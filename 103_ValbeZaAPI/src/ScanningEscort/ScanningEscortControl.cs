@@ -78,7 +78,14 @@ namespace ValbeZa.API.ScanningEscort
             FillTools();
             _tools.NodeMouseDoubleClick += (s, e) => AddTool(NodeTool(e.Node));
             _tools.AfterSelect += (s, e) => ShowTool(NodeTool(e.Node));
-            _condition.SelectedIndexChanged += (s, e) => ShowTool(_condition.SelectedItem is Item item ? item.Value as ScanTool : null);
+            _condition.SelectedIndexChanged += (s, e) =>
+            {
+                var selected = (_condition.SelectedItem as Item)?.Value;
+                ShowTool(selected as ScanTool);
+                // A cross's bar count is set in the grid.
+                if (selected is ScanLexemCrossOperation)
+                    _propertyGrid.SelectedObject = selected;
+            };
             _propertyGrid.PropertyValueChanged += (s, e) => RefreshCondition();
             remove.Click += (s, e) => RemoveSelected();
             clear.Click += (s, e) => { _items.Clear(); RefreshCondition(); };

@@ -71,6 +71,26 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(new[] { "AAA" }, Scan(loaded));
         }
 
+        /// <summary>
+        /// A cross above holds on the bar where the series goes from at or below the value to above it, and on the
+        /// bars after it within its bar count; a cross below of the same series doesn't.
+        /// </summary>
+        [Fact]
+        public void CrossHoldsWithinItsBarCount()
+        {
+            var instrument = new Instrument(null) { Symbol = "AAA" };
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.AddRange(new[] { 9, 10, 11, 12.0 }.Select((c, i) => new Bar(new DateTime(2026, 3, 2).AddDays(i), c, c, c, c, 100)));
+            Func<string, int, bool> holds = (op, count) => new ScanCalculator(new ScanLexem[]
+            {
+                new ScanLexemSerie(ScanSerieType.Close, null, null, null), new CompareOperationsProvider().CreateLexem(op, count), new ScanLexemValue(10.0)
+            }, TimeFrame.Day1, (i, tf) => bars).IsTrue(instrument, 0);
+
+            Assert.False(holds("cr-a", 1));
+            Assert.True(holds("cr-a", 2));
+            Assert.False(holds("cr-b", 3));
+        }
+
         private static string[] Scan(ScanningEscortControl escort)
         {
             var done = false;
