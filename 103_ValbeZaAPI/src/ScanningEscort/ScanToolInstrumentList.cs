@@ -21,6 +21,7 @@ namespace ValbeZa.API.ScanningEscort
             _instrumentList = instrumentList;
         }
 
+        [System.ComponentModel.Browsable(false)]
         public IInstrumentsList InstrumentList
         {
             get { return _instrumentList; }

@@ -13,7 +13,7 @@ using ValbeZa.Plugins;
 namespace ValbeZa.API.ScanningEscort
 {
     /// <summary>
-    /// The Scanning Escort builder: the tools (series, values, indicators, instrument lists) on the left, the condition in the
+    /// The Scanning Escort builder: the tools (series, values, indicators, scripted conditions, instrument lists) on the left, the condition in the
     /// middle with the comparison, arithmetic and logical operations above it, the selected tool's settings on the
     /// right. Scan runs the condition on the daily bars of the instruments of its instrument lists and lists those
     /// whose condition holds on their last bar. Save and Load keep the condition as a scan state (XML).
@@ -260,6 +260,10 @@ namespace ValbeZa.API.ScanningEscort
                 foreach (var name in apiManager.GetNames(APIType.Indicator))
                     indicators.Nodes.Add(new TreeNode(name) { Tag = name, Name = "Indicator" });
                 indicators.Collapse();
+                // A scripted condition is an indicator whose plots (such as Occurred) tell where it holds.
+                var conditions = _tools.Nodes.Add(Resources.Str_ScanningEscort_ScriptedConditions_NodeText ?? "Scripted conditions");
+                foreach (var name in apiManager.GetNames(APIType.ScriptedCondition))
+                    conditions.Nodes.Add(new TreeNode(name) { Tag = name, Name = "ScriptedCondition" });
             }
             var lists = _tools.Nodes.Add(Resources.Str_ScanningEscort_DynamicList_NodeText ?? "Instrument lists");
             foreach (var list in ValbeZa.UserCode.Providers.Instruments)
@@ -273,13 +277,14 @@ namespace ValbeZa.API.ScanningEscort
         }
 
         /// <summary>
-        /// The node's tool; an indicator's node gets its tool (a new indicator of that name) the first time.
+        /// The node's tool; an indicator's or scripted condition's node gets its tool (a new one of that name) the
+        /// first time.
         /// </summary>
         private ScanTool NodeTool(TreeNode node)
         {
-            if (node.Tag is string name && node.Name == "Indicator")
+            if (node.Tag is string name && (node.Name == "Indicator" || node.Name == "ScriptedCondition"))
             {
-                var indicator = _core.ApiManager.CreateIndicator(name) as IndicatorBase;
+                var indicator = (node.Name == "Indicator" ? (object)_core.ApiManager.CreateIndicator(name) : ((ApiManager)_core.ApiManager).CreateScriptedCondition(name)) as IndicatorBase;
                 node.Tag = indicator == null ? null : new ScanToolIndicator(indicator);
             }
             return node.Tag as ScanTool;
