@@ -251,6 +251,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         IAlroniaMainService TelteNor { get; }
 
+        /// <summary>
+        /// The server's messages (the main-service session keeps them).
+        /// </summary>
+        IMessageHandler MessageHandler { get; }
+
         ISocialNetworksManager SnManager { get; }
 
         ILanguageManager LanguageManager { get; }

@@ -431,8 +431,9 @@ namespace ValbeZa.Log
             LogsCollector.Program.AppQuitSignal.Reset();
             LogsCollector.Target.BaseLogConfig = new LogsCollector.LogFilesConfig(logsDirectory);
             core.Loaded += (s, e) => LogsCollector.Program.AppInitSignal.Set();
-            core.ApplicationCloseToken.Register(LogsCollector.Program.AppQuitSignal.Set);
-            new LogsCollector(core).Init();
+            var collector = new LogsCollector(core);
+            core.ApplicationCloseToken.Register(() => { LogsCollector.Program.AppQuitSignal.Set(); collector.Dispose(); });
+            collector.Init();
         }
 
         private void LogsCollector_NewLineRead(object sender, InfoLogEventArgs e)

@@ -416,7 +416,8 @@ namespace ValbeZa.Log {
 					if (!_.Result)
 						return;
 
-					// Loops every ~11 s, retrying StartProcessing while configured, until
+					// Loops every ~11 s on a thread of its own (it blocks between its checks),
+					// retrying StartProcessing while configured, until
 					// disposal, quit, or the init signal is reset.
 					do {
 						if (Program.AppQuitSignal.WaitOne(1))
@@ -433,7 +434,7 @@ namespace ValbeZa.Log {
 					// Processing is always stopped when the loop exits, including on exception.
 					StopProcessing();
 				}
-			}, TaskScheduler.Default);
+			}, CancellationToken.None, TaskContinuationOptions.LongRunning, TaskScheduler.Default);
 
 			return scanner;
 		}

@@ -112,6 +112,9 @@ namespace ValbeZa.GuiManager
             var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
             if (notes != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
+            var serverMessages = _core.Plugins.OfType<ValbeZa.Core.AlroniaMessagesViewer.Manager>().FirstOrDefault();
+            if (serverMessages != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_InitMainMenu_ServerMessages, Resources.Img_Message, (s, e) => AddControl((IControl)serverMessages.Restore(new ValbeZa.Core.AlroniaMessagesViewer.ServerMessagesViewerWorkspaceItemState(), null), Resources.Str_FrmMainHost_InitMainMenu_ServerMessages, Resources.Str_FrmMainHost_InitMainMenu_ServerMessages)) { Name = MainMenuItems.ServerMessagesViewer.ToString() });
             var correlation = _core.Plugins.OfType<CorrelationMatrix.Manager>().FirstOrDefault();
             if (correlation != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_CorrelationMatrix_Title, Resources.Img_CorrelationMatrix, (s, e) => AddControl((IControl)correlation.Restore(new CorrelationMatrix.CorrelationMatrixWorkspaceItemState(), null), Resources.Str_CorrelationMatrix_Title, Resources.FrmMain_CorrelationMatrix_Title)) { Name = MainMenuItems.CorrelationMatrix.ToString() });

@@ -39,9 +39,14 @@ namespace ValbeZa.Core
             public SessionServices(ACore core)
             {
                 _core = core;
-                core._session.ConnectionStatusChanged += (s, e) => ServiceConnectionStatusChanged?.Invoke(this, e);
+                core._session.ConnectionStatusChanged += (s, e) => Task.Run(() => ServiceConnectionStatusChanged?.Invoke(this, e));
             }
 
+            /// <summary>
+            /// Raised on a pool thread, as is ServiceConnectionStatusChanged: a handler that waits for the client
+            /// configuration (async void) then belongs to no caller's synchronization context, which would wait
+            /// for it (a test's does) while no configuration comes.
+            /// </summary>
             public event EventHandler FinalStatus;
 
             public event EventHandler DisconnectRequest;
@@ -50,7 +55,7 @@ namespace ValbeZa.Core
 
             internal void RaiseFinalStatus()
             {
-                FinalStatus?.Invoke(_core, EventArgs.Empty);
+                Task.Run(() => FinalStatus?.Invoke(_core, EventArgs.Empty));
             }
 
             internal void RaiseDisconnectRequest()

@@ -391,6 +391,8 @@ namespace ValbeZa.Core
 
         public CancellationToken ApplicationCloseToken { get { return _applicationClose.Token; } }
 
+        public IMessageHandler MessageHandler { get { return _session; } }
+
         public ILog Log { get { return GetPlugin<ILog>(); } }
 
         public void LogException(string message, Exception ex, ValbeZa.Plugins.User.ExceptionType type)

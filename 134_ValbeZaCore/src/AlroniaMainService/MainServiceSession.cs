@@ -28,7 +28,7 @@ namespace ValbeZa.Core.AlroniaMainService
     /// connected; the messages the service sends are kept in the message store.
     /// (Service.cs, the fuller session, is written against another contract and stays out.)
     /// </summary>
-    internal sealed class Service : IAlroniaMainService, IAlroniaEconobService, ValbeZaMainServiceCallback
+    internal sealed class Service : IAlroniaMainService, IAlroniaEconobService, ValbeZaMainServiceCallback, IMessageHandler
     {
         /// <summary>
         /// The main service's address as the code names it, under the binding's scheme;
@@ -224,7 +224,10 @@ namespace ValbeZa.Core.AlroniaMainService
             if (message == null || !MessagesStore.SaveMsg(message, out var status))
                 return;
 
-            MessageCome?.Invoke(this, new EventArgs<IServerMessage>(new MessageWrapper(message, status)));
+            var wrapper = new MessageWrapper(message, status);
+            MessageCome?.Invoke(this, new EventArgs<IServerMessage>(wrapper));
+            MessageStatusChanged?.Invoke(this, new EventArgs<IServerMessage>(wrapper));
+            ShowNotification?.Invoke(this, new EventArgs<IServerMessage>(wrapper));
         }
 
         public IAsyncResult BeginOnMessage(Event msg, AsyncCallback callback, object asyncState)
@@ -257,6 +260,54 @@ namespace ValbeZa.Core.AlroniaMainService
             Call(s => { s.MarkMessagesAsReaded(new List<long> { msg.Id }); return 0; });
             MessagesStore.UnMarkMessage4PendingReaded(msg.Id);
         }
+
+        #region Message handler (ICore.MessageHandler)
+
+        public event EventHandler<EventArgs<IServerMessage>> ShowNotification;
+        public event EventHandler<EventArgs<IServerMessage>> MessageDeleted;
+
+        /// <summary>
+        /// The kept messages but the deleted ones, newest first.
+        /// </summary>
+        IEnumerable<IServerMessage> IMessageHandler.GetMessages()
+        {
+            var deleted = new HashSet<long>(MessagesStore.GetPendingMessages4MarkAsDeleted());
+            return GetLastMessages(DateTime.MinValue, 0).Where(m => !deleted.Contains(m.Id)).ToList();
+        }
+
+        /// <summary>
+        /// While the service can't be told, the message waits in the store as pending read.
+        /// </summary>
+        void IMessageHandler.MarkMessageAsReaded(IServerMessage msg)
+        {
+            try
+            {
+                MarkMessageAsReaded(msg);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            MessageStatusChanged?.Invoke(this, new EventArgs<IServerMessage>(new MessageWrapper(((MessageWrapper)msg).OrigMessage, MessageStatus.Closed)));
+        }
+
+        /// <summary>
+        /// The store keeps the message flagged as deleted (the flag is its only mark of a deletion), and
+        /// the service is told when it can be.
+        /// </summary>
+        void IMessageHandler.DeleteMessage(IServerMessage msg)
+        {
+            MessagesStore.MarkMessageAsPendingDelete(msg.Id);
+            MessageDeleted?.Invoke(this, new EventArgs<IServerMessage>(msg));
+            try
+            {
+                Call(s => { s.MarkMessagesAsDeleted(new List<long> { msg.Id }); return 0; });
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        #endregion
 
         public void PostponeMessage(IServerMessage msg)
         {

@@ -1,11 +1,8 @@
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.AlroniaInterfaces;
 using ValbeZa.Plugins.TelteNor;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValbeZa.Plugins.AlroniaDialogs;
-using ValbeZa.Plugins.AlroniaForms;
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.Controls;
 
@@ -31,13 +28,17 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
 
         public override void Init(ICore core)
         {
+            base.Init(core);
             // Subscribed here and removed in PreUnload. The two must stay paired, or the core
             // keeps a reference to this plugin after it unloads.
             core.MessageHandler.ShowNotification += MessageHandler_ShowNotification;
         }
 
+        private ICore TheCore => Core;
+
         public override void Load()
         {
+            BaseWorkspaceItemState.RegisterType(typeof(ServerMessagesViewerWorkspaceItemState));
         }
 
         public override void PreUnload()
@@ -50,11 +51,19 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         /// </summary>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            return null;
+            var wState = state as ServerMessagesViewerWorkspaceItemState;
+            if (wState == null)
+                return null;
+
+            _ctlMessages = new CtlMessages(this, wState);
+            return _ctlMessages;
         }
 
         private void ShowMessagesViewer()
         {
+            var ctlMessages = GetMessagesControl();
+            if (ctlMessages.ControlHost == null)
+                TheCore.GuiManager.CreateWindow(ctlMessages, Name, new CreateWindowSettings { WindowTitle = ctlMessages.DefaultCaption });
         }
 
         /// <summary>
@@ -62,35 +71,65 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         /// </summary>
         internal void CtlMessagesClosed()
         {
+            _ctlMessages = null;
         }
 
         private void MessageHandler_ShowNotification(object sender, EventArgs<IServerMessage> e)
         {
+            var gui = TheCore.GuiManager;
+            if (gui == null)
+                return;
+
+            gui.BeginInvoke(() => ShowMessage(e.Value));
         }
 
+        /// <summary>
+        /// An open list shows the message; otherwise a high-priority one opens at once and any other
+        /// comes as a tray notification.
+        /// </summary>
         private void ShowMessage(IServerMessage msg)
         {
+            if (_ctlMessages != null)
+                ShowMessageInViewer(msg);
+            else if (msg.Priority == MessagePriority.High)
+                ShowMessageDialog(msg);
+            else
+                ShowMessageAsNofication(msg);
         }
 
         internal void ShowMessageAsNofication(IServerMessage msg)
         {
+            var trayNotifications = TheCore.GuiManager?.TrayNotificationsManager;
+            if (trayNotifications == null)
+                return;
+
+            trayNotifications.ShowNotification(new TrayNotification("ServerMessage" + msg.Id, msg.Name, TimeSpan.FromMinutes(1),
+                n => ShowMessageDialog(msg)));
         }
 
         public void ShowMessageDialog(IServerMessage msg)
         {
+            var ctlMessage = new CtlMessage(TheCore, msg);
+            ctlMessage.Closed += MessageDialog_Closed;
+            TheCore.GuiManager.CreateWindow(ctlMessage, msg.Name, new CreateWindowSettings { WindowTitle = msg.Name, ShowInTaskbar = false });
         }
 
         private static void MessageDialog_Closed(object sender, EventArgs e)
         {
+            var ctlMessage = (CtlMessage)sender;
+            ctlMessage.Closed -= MessageDialog_Closed;
+            ctlMessage.Dispose();
         }
 
         private void ShowMessageInViewer(IServerMessage msg)
         {
+            ShowMessagesViewer();
+            _ctlMessages.SelectMessage(msg);
         }
 
         private CtlMessages GetMessagesControl()
         {
-            return null;
+            return _ctlMessages ?? (_ctlMessages = new CtlMessages(this, new ServerMessagesViewerWorkspaceItemState()));
         }
     }
 }

@@ -12,10 +12,10 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
     /// Serializable because it is stored as part of the saved workspace.
     /// </summary>
     [Serializable]
-    public class ServerMessagesViewerWorkspaceItemState : Plugins.WorkspaceItemState
+    public class ServerMessagesViewerWorkspaceItemState : ValbeZa.Plugins.WorkspaceItemState
     {
         private Helper.DGVState _dgvState;
-        private bool _isDefaultCaption;
+        private bool _isDefaultCaption = true;
 
         /// <summary>
         /// Ties this state to the messages viewer plugin's Id.
@@ -24,8 +24,8 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
 
         public Helper.DGVState DgvState
         {
-            get { return null; }
-            set { }
+            get { return _dgvState; }
+            set { _dgvState = value; }
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         [XmlAttribute]
         public bool IsDefaultCaption
         {
-            get { return true; }
-            set { }
+            get { return _isDefaultCaption; }
+            set { _isDefaultCaption = value; }
         }
     }
 }

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core;
+using ValbeZa.Core.AlroniaMainService;
+using ValbeZa.Core.AlroniaMessagesViewer;
+using ValbeZa.Core.Srv;
+using ValbeZa.Plugins.TelteNor;
+using Xunit;
+
+namespace ValbeZa.Tests.Core
+{
+    public class MessagesViewerTests
+    {
+        /// <summary>
+        /// The message viewer (File > Server Messages) lists the message the service sent, unread; marked read
+        /// from the list it reads Read, and deleted it leaves the list and stays out of it when opened again.
+        /// </summary>
+        [Fact]
+        public void ViewerListsTheStoredMessage()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-viewer-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            ((Service)core.TelteNor).OnMessage(new ValbeZaMessage { id = 3, name = "New release", html = "<p>2.0</p>", timestamp = DateTime.UtcNow });
+            var viewer = core.Plugins.OfType<Manager>().Single();
+
+            using (var form = new Form())
+            {
+                form.Controls.Add((Control)viewer.Restore(new ServerMessagesViewerWorkspaceItemState(), null));
+                form.Show();
+                var grid = form.Controls[0].Controls.OfType<DataGridView>().Single();
+                var row = Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+                Assert.Equal("New release", row.Cells[2].Value);
+                Assert.Equal("Unread", row.Cells[0].Value);
+
+                var message = (IServerMessage)row.Tag;
+                core.MessageHandler.MarkMessageAsReaded(message);
+                Assert.Equal("Read", row.Cells[0].Value);
+                core.MessageHandler.DeleteMessage(message);
+                Assert.Empty(grid.Rows);
+            }
+            Assert.Empty(core.MessageHandler.GetMessages());
+        }
+    }
+}
