@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ValbeZa.Controls;
 using Nevron.UI.WinForm.Controls;
 
@@ -70,7 +71,8 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
             LocalizeLabels();
             HandleThemes();
 
-            foreach (var message in _manager.Core.MessageHandler.GetMessages())
+            // Each row comes in on top, so the oldest goes first.
+            foreach (var message in _manager.Core.MessageHandler.GetMessages().Reverse())
                 UpdateMessage(message);
             _isLoaded = true;
         }

@@ -63,7 +63,7 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         {
             var ctlMessages = GetMessagesControl();
             if (ctlMessages.ControlHost == null)
-                TheCore.GuiManager.CreateWindow(ctlMessages, Name, new CreateWindowSettings { WindowTitle = ctlMessages.DefaultCaption });
+                TheCore.GuiManager.CreateWindow(ctlMessages, Name, new CreateWindowSettings { WindowTitle = ctlMessages.DefaultCaption })?.Show();
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
         {
             var ctlMessage = new CtlMessage(TheCore, msg);
             ctlMessage.Closed += MessageDialog_Closed;
-            TheCore.GuiManager.CreateWindow(ctlMessage, msg.Name, new CreateWindowSettings { WindowTitle = msg.Name, ShowInTaskbar = false });
+            TheCore.GuiManager.CreateWindow(ctlMessage, msg.Name, new CreateWindowSettings { WindowTitle = msg.Name, ShowInTaskbar = false })?.Show();
         }
 
         private static void MessageDialog_Closed(object sender, EventArgs e)
