@@ -431,9 +431,8 @@ namespace ValbeZa.Log
             LogsCollector.Program.AppQuitSignal.Reset();
             LogsCollector.Target.BaseLogConfig = new LogsCollector.LogFilesConfig(logsDirectory);
             core.Loaded += (s, e) => LogsCollector.Program.AppInitSignal.Set();
-            var collector = new LogsCollector(core);
-            core.ApplicationCloseToken.Register(() => { LogsCollector.Program.AppQuitSignal.Set(); collector.Dispose(); });
-            collector.Init();
+            core.ApplicationCloseToken.Register(LogsCollector.Program.AppQuitSignal.Set);
+            new LogsCollector(core).Init();
         }
 
         private void LogsCollector_NewLineRead(object sender, InfoLogEventArgs e)

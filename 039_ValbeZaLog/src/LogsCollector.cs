@@ -126,13 +126,15 @@ namespace ValbeZa.Log {
 		public void Dispose() {
 			StopProcessing();
 
-			// StopProcessing runs first so a pending timer does not fire against the disposed
-			// token source.
-			disposeCts.Dispose();
+			// StopProcessing runs first so no new pass starts; the token source is cancelled, not disposed,
+			// because a pass or a timer callback already under way still reads its token.
+			disposeCts.Cancel();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private async void OnFlushTimer(object state) {
+			if (disposeCts.IsCancellationRequested)
+				return;
 			try {
 				await FlushAsync().ConfigureAwait(false);
 			} finally {

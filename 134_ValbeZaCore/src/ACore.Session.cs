@@ -63,12 +63,18 @@ namespace ValbeZa.Core
                 DisconnectRequest?.Invoke(_core, EventArgs.Empty);
             }
 
-            public ValbeZaConfiguration Value { get { return _core._configurationManager.GetConfiguration()?.ValbeZa; } }
+            /// <summary>
+            /// An empty part while no client configuration has come (its callers read its members at once).
+            /// </summary>
+            public ValbeZaConfiguration Value { get { return _core._configurationManager.GetConfiguration()?.ValbeZa ?? new ValbeZaConfiguration(); } }
 
+            /// <summary>
+            /// Ends when the client configuration has come, or quietly when the waiter gives up (cancels).
+            /// </summary>
             public async Task WaitUntilLoadAsync(CancellationToken cancellationToken)
             {
-                while (_core._configurationManager.GetConfiguration() == null)
-                    await Task.Delay(100, cancellationToken).ConfigureAwait(false);
+                while (_core._configurationManager.GetConfiguration() == null && !cancellationToken.IsCancellationRequested)
+                    await Task.Delay(100).ConfigureAwait(false);
             }
 
             public Task<Version> GetVersion()
