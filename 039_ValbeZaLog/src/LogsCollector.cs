@@ -126,13 +126,15 @@ namespace ValbeZa.Log {
 		public void Dispose() {
 			StopProcessing();
 
-			// StopProcessing runs first so a pending timer does not fire against the disposed
-			// token source.
-			disposeCts.Dispose();
+			// StopProcessing runs first so no new pass starts; the token source is cancelled, not disposed,
+			// because a pass or a timer callback already under way still reads its token.
+			disposeCts.Cancel();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private async void OnFlushTimer(object state) {
+			if (disposeCts.IsCancellationRequested)
+				return;
 			try {
 				await FlushAsync().ConfigureAwait(false);
 			} finally {
@@ -416,7 +418,8 @@ namespace ValbeZa.Log {
 					if (!_.Result)
 						return;
 
-					// Loops every ~11 s, retrying StartProcessing while configured, until
+					// Loops every ~11 s on a thread of its own (it blocks between its checks),
+					// retrying StartProcessing while configured, until
 					// disposal, quit, or the init signal is reset.
 					do {
 						if (Program.AppQuitSignal.WaitOne(1))
@@ -433,7 +436,7 @@ namespace ValbeZa.Log {
 					// Processing is always stopped when the loop exits, including on exception.
 					StopProcessing();
 				}
-			}, TaskScheduler.Default);
+			}, CancellationToken.None, TaskContinuationOptions.LongRunning, TaskScheduler.Default);
 
 			return scanner;
 		}
