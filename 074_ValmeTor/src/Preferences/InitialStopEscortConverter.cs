@@ -19,7 +19,7 @@ namespace ValmeTor.Preferences
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return null;
+            return new StandardValuesCollection(EscortNames.Of(typeof(ValbeZa.Plugins.IStopBase), "Stop_"));
         }
     }
 }
