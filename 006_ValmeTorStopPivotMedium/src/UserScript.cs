@@ -6,14 +6,15 @@ using ValmeTor.Stop_PivotMedium;
 // The namespaces that the old-dialect script's using lines name and that hold nothing it uses.
 namespace ValbeZa.Plugins.Alerts { }
 namespace ValbeZa.Plugins.Backtester { }
+namespace ValbeZa.Plugins.Kpis { }
+namespace ValbeZa.Plugins.Screeners { }
+// The user controls, the datafeed and quick trading.
 namespace ValbeZa.UserControls { }
 namespace ValbeZa.UserControls.Resources { }
 namespace ValbeZa.UserControls.Analytics { }
 namespace ValbeZa.DataFeed { }
 namespace ValbeZa.DataFeed.FastTick { }
-namespace ValbeZa.Plugins.Kpis { }
 namespace ValbeZa.QuickTrade { }
-namespace ValbeZa.Plugins.Screeners { }
 
 namespace ValbeZa.UserCode
 {
