@@ -23,7 +23,13 @@ namespace WatchRowSorting
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WatchRowSorter(Dictionary<IInstrument, DateTime> nextEarningsDates)
         {
+            _nextEarningsDates = nextEarningsDates;
+            _sortOrder = SortOrder.Ascending;
+            _sortEnabled = true;
         }
+
+        private bool _sortEnabled;
+        private TimeSpan _resortTimeout;
 
         /// <summary>
         /// Compares two rows and returns an integer indicating their relative order.
@@ -39,22 +45,31 @@ namespace WatchRowSorting
         public int Compare(IRow row1, IRow row2)
         {
             // The watch-list sort depends on a consistent order here: the same pair always gives
-            // the same sign, and swapping the rows flips it.
-            return 0;
+            // the same sign, and swapping the rows flips it. Rows by their instrument's next earnings
+            // date; rows without one come last, by symbol.
+            DateTime date1, date2;
+            bool has1 = row1?.Instrument != null && _nextEarningsDates.TryGetValue(row1.Instrument, out date1);
+            bool has2 = row2?.Instrument != null && _nextEarningsDates.TryGetValue(row2.Instrument, out date2);
+            if (has1 != has2)
+                return has1 ? -1 : 1;
+            int result = has1 ? _nextEarningsDates[row1.Instrument].CompareTo(_nextEarningsDates[row2.Instrument]) : 0;
+            if (result == 0)
+                result = string.CompareOrdinal(row1?.Instrument?.Symbol, row2?.Instrument?.Symbol);
+            return _sortOrder == SortOrder.Descending ? -result : result;
         }
 
         public List<WatchControlSortItem> SortItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => null;
+            get => new List<WatchControlSortItem>();
         }
 
         public bool SortEnabled
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return false; }
+            get { return _sortEnabled; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _sortEnabled = value; }
         }
 
         /// <summary>
@@ -63,9 +78,9 @@ namespace WatchRowSorting
         public TimeSpan ResortTimeout
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return TimeSpan.Zero; }
+            get { return _resortTimeout; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _resortTimeout = value; }
         }
     }
 }
