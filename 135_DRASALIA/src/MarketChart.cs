@@ -697,8 +697,9 @@ namespace DRASALIA
 			this._downY = e.Y;
 			this._downX = e.X;
             this._downTime = DateTime.Now;
-            // DownCol is the bar under the press point and is recorded before base handlers run.
-            this.Projection.DownCol = this.MasterDataChart.BarAtClientCoord((int)this._downX);
+            // DownCol is the bar under the press point and is recorded before base handlers run;
+            // a chart whose bars haven't come yet has no master data chart, and no bar under it.
+            this.Projection.DownCol = this.MasterDataChart == null ? 0 : this.MasterDataChart.BarAtClientCoord((int)this._downX);
             this.MouseAction(e.Button == MouseButtons.Right ? MouseOperation.RightDown : MouseOperation.LeftDown, e);
 
 			base.OnMouseDown( e );

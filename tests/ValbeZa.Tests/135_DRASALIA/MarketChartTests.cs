@@ -52,6 +52,7 @@ namespace ValbeZa.Tests.DRASALIA
             public void Drag(int x, int y = 100) => OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
             public void Press(int x, int y) => OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             public void Release(int x, int y) => OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            public void RightPress(int x, int y) => OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
         }
 
         static DataChart Bars(int count)
@@ -84,6 +85,21 @@ namespace ValbeZa.Tests.DRASALIA
                 Assert.Equal(3, view.ShiftCols);
                 chart.UpdateLayout();
                 Assert.Equal(100 - 20 - 3, chart.Projection.StartViewCol);
+            }
+        }
+
+        /// <summary>
+        /// A chart window whose bars haven't come yet has no master data chart: a right click on it is taken.
+        /// </summary>
+        [Fact]
+        public void RightClickOnAChartWithNoBars()
+        {
+            using (var chart = new MouseChart { Size = new Size(400, 300) })
+            {
+                chart.ChartProperties = new ChartView { ShowCols = 20 };
+                chart.AddPanel(1);
+                chart.RightPress(100, 100);
+                Assert.Equal(0, chart.Projection.DownCol);
             }
         }
 

@@ -12,23 +12,40 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ValbeZa.API;
 using ValbeZa.Controls;
-using ValbeZa.Controls.PopupControls;
-using ValbeZa.Controls.PopupControls.TradeMarkerControls;
-using ValbeZa.Custom;
-using ValbeZa.DAL;
-using ValbeZa.DAL.CassandraPersistence;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.BackTests;
-using ValbeZa.Properties;
-using ValbeZa.Userland;
 using Nevron.UI.WinForm.Controls;
 using Newtonsoft.Json;
 using DRASALIA;
 using Drawings;
-using NFont = Nevron.Drawing.NFont;
-using NFontList = Nevron.Collections.NTypedList<Nevron.Drawing.NFont>;
-using ValbeZa.GUI_Controls;
+using System.Linq;
+using ChartDiamondDrawings;
+using ChartDotDrawings;
+using ChartEllipseDrawings;
+using ChartFibonacciCircleDrawings;
+using ChartFibonacciRetracementDrawings;
+using ChartDocking;
+using ChartSignalDrawings;
+using Charting.Arcs;
+using Charting.FixedText;
+using Charting.Pitchforks;
+using Charting.Labels;
+using Charting.Regions;
+using Charting.Squares;
+using Charting.TrendLines;
+using Charting.TrendChannels;
+using Charting.Triangles;
+using DRASALIA.Tags;
+using DrawingBase;
+using Drawings.ArrowLine;
+using Drawings.FibonacciProjections;
+using Drawings.FibonacciTimeZones;
+using Drawings.GannFan;
+using Drawings.HorizontalLine;
+using Drawings.Ray;
+using Drawings.Rectangle;
+using Drawings.VerticalLine;
+using RegionBorderCharts;
 
 namespace ValbeZa.ChartManager
 {
@@ -52,107 +69,148 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDiamond AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
-		}
+			return AddFilled(panel, owner, tag, autoScale, new ChartDiamond(x, y), color, new DiamondDrawing { X = x, Y = y, Color = color });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDot AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
-		}
+			return AddFilled(panel, owner, tag, autoScale, new ChartDot(x, y), color, new DotDrawing { X = x, Y = y, Color = color });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			return AddOutlined(panel, owner, tag, autoScale, new ChartEllipse(startX, startY, endX, endY), color, areaColor, pen => new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
 		{
-			return null;
-		}
+			var fibonacci = new ChartFibonacciArcs(startX, startY, endTime, endY);
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciCircleDrawing { X1 = startX, Y1 = startY, X2 = endTime, Y2 = endY, Pen = fibonacci.Pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
-		}
+			var fibonacci = new ChartFibonacciRetracements(startX, startY, endX, endY);
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciRetracementDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciProjections AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
 		{
-			return null;
-		}
+			var fibonacci = new ChartFibonacciProjections(anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y);
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciProjectionsDrawing { X1 = anchor1Time, Y1 = anchor1Y, X2 = anchor2Time, Y2 = anchor2Y, X3 = anchor3Time, Y3 = anchor3Y, Pen = fibonacci.Pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
-		}
+			var fibonacci = new ChartFibonacciTimeZones(startX, startY, endX, endY);
+			return AddDrawObject(panel, owner, tag, false, fibonacci, new FibonacciTimeZonesDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
 		{
-			return null;
-		}
+			return AddDrawObject(panel, owner, tag, autoScale, new ChartGannFan(x1, y1, x2, y2), new GannFanDrawing { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2 });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
-		}
+			var line = new ChartHorizontalLine(y);
+			var pen = CreatePen(color, dashStyle, width);
+			line.AddTag(new TagDrawingProperties(pen));
+			return AddDrawObject(panel, owner, tag, autoScale, line, new HorizontalLineDrawing { Y = y, Pen = pen });
+        }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale,
 											  DateTime startX, double startY, DateTime endX, double endY,
 											  Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
-		}
+			var line = new ChartTrendLine(startX, startY, endX, endY);
+			var pen = CreatePen(color, dashStyle, width);
+			line.AddTag(new TagDrawingProperties(pen));
+			return AddDrawObject(panel, owner, tag, autoScale, line, new TrendLineDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendLine AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale,
 												 DateTime startX, double startY, DateTime endX, double endY,
 												 Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
-		}
+			var line = (TrendLineDrawObject)AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
+			line.ChartObj.ExtendXBegin = line.ChartObj.ExtendXEnd = true;
+			return line;
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
-		}
+			var ray = new ChartRay(anchor1X, anchor1Y, anchor2X, anchor2Y);
+			var pen = CreatePen(color, dashStyle, width);
+			ray.AddTag(new TagDrawingProperties(pen));
+			return AddDrawObject(panel, owner, tag, autoScale, ray, new RayDrawing { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, Pen = pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			return AddOutlined(panel, owner, tag, autoScale, new ChartRectangle(startX, startY, endX, endY), color, areaColor, pen => new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRegion AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			var pen = outlineColor.IsEmpty ? null : new Pen(outlineColor);
+			var region = new RegionBorderPanelObject(border1, border2, pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor));
+			return AddDrawObject(panel, owner, tag, false, region, new RegionDrawObject { Pen = pen, Color = areaColor });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ISquare AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
-		}
+			return AddFilled(panel, owner, tag, autoScale, new ChartSquare(x, y), color, new SquareDrawObject { X = x, Y = y, Color = color });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			var label = new ChartLabel(x, y, text, yPixelOffset, alignment, hAlign, vAlign);
+			label.AddTag(new TagTextAppearance(font)
+            {
+				Text = new SolidBrush(textColor),
+				Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+				Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+			});
+			var drawing = new LabelDrawObject
+            {
+				X = x, Y = y, YpixelOffset = yPixelOffset, TextColor = textColor, Font = font, Alignment = alignment,
+				HorizontalAlign = hAlign, VerticalAlign = vAlign, Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor), FillColor = areaColor
+			};
+			((IText)drawing).Text = text;
+			return AddDrawObject(panel, owner, tag, autoScale, label, drawing);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			var label = new DockedChartText(text, textPosition);
+			label.AddTag(new TagTextAppearance(font)
+            {
+				Text = new SolidBrush(textColor),
+				Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor),
+				Fill = areaColor.IsEmpty ? null : new SolidBrush(areaColor)
+			});
+			return AddDrawObject(panel, owner, tag, false, label, new FixedTextDrawObject
+            {
+				Position = textPosition, SText = text, TextColor = textColor, Font = font, Color = areaColor,
+				Pen = outlineColor.IsEmpty ? null : new Pen(outlineColor)
+			});
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ITextFixed BuildFixedText(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, Padding padding, int? maxWidth = null, bool showOnTop = false)
@@ -163,188 +221,212 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
-		}
+			return AddOutlined(panel, owner, tag, autoScale, new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y), color, areaColor, pen => new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
-		}
+			var triangle = new ChartTriangleUp(x, y);
+			triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleUpDrawObject { X = x, Y = y, Color = color });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
-		}
+			var triangle = new ChartTriangleDown(x, y);
+			triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
+			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDownDrawObject { X = x, Y = y, Color = color });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
-		}
+			var line = new ChartVerticalLine(x);
+			var pen = CreatePen(color, dashStyle, width);
+			line.AddTag(new TagDrawingProperties(pen));
+			return AddDrawObject(panel, owner, tag, false, line, new VerticalLineDrawing { X = x, Pen = pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendChannel AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
 		{
-			return null;
-		}
+			DateTime x3 = anchor1Time;
+			double y3 = anchor1Y, furthest = 0;
+			var data = _chart.MasterDataChart;
+			for (int i = 0; data != null && i < data.Count; i++)
+            {
+				if (!(data.Get(i) is CandleBar bar) || bar.Date < anchor1Time == bar.Date < anchor2Time && bar.Date != anchor1Time && bar.Date != anchor2Time)
+					continue;
+				double line = anchor2Time == anchor1Time ? anchor1Y : anchor1Y + (anchor2Y - anchor1Y) * (bar.Date - anchor1Time).TotalSeconds / (anchor2Time - anchor1Time).TotalSeconds;
+				foreach (double price in new[] { bar.High, bar.Low })
+					if (Math.Abs(price - line) > furthest)
+					{
+						furthest = Math.Abs(price - line);
+						x3 = bar.Date;
+						y3 = price;
+					}
+            }
+			var channel = new ChartTrendChannel(anchor1Time, anchor1Y, anchor2Time, anchor2Y, x3, y3);
+			return AddDrawObject(panel, owner, tag, autoScale, channel, new TrendChannelDrawObject { X1 = anchor1Time, X2 = anchor2Time, Pen = channel.Pen });
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IAndrewsPitchfork AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, DateTime x3, double y3, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingAndrewsPitchfork(panel, owner, tag, autoScale, x1, y1, x2, y2, x3, y3, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IArc AddDrawingArc(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, DateTime middleX = default(DateTime), double middleY = double.NegativeInfinity)
 		{
-			return null;
-		}
+			return AddDrawingArc(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false, middleX, middleY);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
-		}
+			return AddDrawingArrowDown(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size)
 		{
-			return null;
-		}
+			return AddDrawingArrowUp(panel, owner, tag, autoScale, x, y, color, size, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IArrowLine AddDrawingArrowLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingArrowLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDiamond AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
-		}
+			return AddDrawingDiamond(panel, owner, tag, autoScale, x, y, color, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDot AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
-		}
+			return AddDrawingDot(panel, owner, tag, autoScale, x, y, color, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingEllipse(panel, owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY)
 		{
-			return null;
-		}
+			return AddDrawingFibonacciCircle(panel, owner, tag, autoScale, startX, startY, endTime, endY, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
-		}
+			return AddDrawingFibonacciRetracements(panel, owner, tag, autoScale, startX, startY, endX, endY, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciProjections AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
 		{
-			return null;
-		}
+			return AddDrawingFibonacciProjections(panel, owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
-		}
+			return AddDrawingFibonacciTimeExtensions(panel, owner, tag, startX, startY, endX, endY, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2)
 		{
-			return null;
-		}
+			return AddDrawingGannFan(panel, owner, tag, autoScale, x1, y1, x2, y2, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IHorizontalLine AddDrawingHorizontalLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, double y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingHorizontalLine(panel, owner, tag, autoScale, y, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingTrendLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendLine AddDrawingExtendedLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingExtendedLine(panel, owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRay AddDrawingRay(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingRay(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingRectangle(panel, owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRegion AddDrawingRegion(int panel, IIndicatorStrategy owner, string tag, IRegionBorder border1, IRegionBorder border2, Color outlineColor, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingRegion(panel, owner, tag, border1, border2, outlineColor, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ISquare AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
-		}
+			return AddDrawingSquare(panel, owner, tag, autoScale, x, y, color, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IText AddDrawingText(int panel, IIndicatorStrategy owner, string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingText(panel, owner, tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITextFixed AddDrawingTextFixed(int panel, IIndicatorStrategy owner, string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingTextFixed(panel, owner, tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
 		{
-			return null;
-		}
+			return AddDrawingTriangle(panel, owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangleUp AddDrawingTriangleUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
-		}
+			return AddDrawingTriangleUp(panel, owner, tag, autoScale, x, y, color, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangleDown AddDrawingTriangleDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
-		}
+			return AddDrawingTriangleDown(panel, owner, tag, autoScale, x, y, color, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IVerticalLine AddDrawingVerticalLine(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
-		}
+			return AddDrawingVerticalLine(panel, owner, tag, x, color, dashStyle, width, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITimeAlertDrawing AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
@@ -355,8 +437,8 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendChannel AddDrawingTrendChannel(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
 		{
-			return null;
-		}
+			return AddDrawingTrendChannel(panel, owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RemoveDrawingsOfType<TDrawing>(string tag) where TDrawing : DRASALIA.IChartDrawing
@@ -366,24 +448,30 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool RemoveDrawObject(IDrawObject drawing)
 		{
+			var drawObject = drawing as DrawObjectBase;
+			if (drawObject == null || !_drawObjects.Remove(drawObject))
+				return false;
+			GetPanel(drawObject.Panel)?.Objects.Remove((IChartPanelObject)drawObject.ChartObject);
+			_chart.Mark2Invalidate(true);
 			return true;
-		}
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool RemoveDrawObject(int id)
 		{
-			return true;
-		}
+			return RemoveDrawObject(_drawObjects.FirstOrDefault(d => d.Id == id));
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEnumerable<IDrawObject> GetDrawObjects()
 		{
-			return null;
-		}
+			return _drawObjects.ToList();
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void MarkAsInvalidate()
 		{
+			_chart.Invalidate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -394,7 +482,17 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ApplyTemplatePart(TemplateItem template, ChartTemplatePart chartTemplatePart)
 		{
-		}
+			var chartTemplate = template as ChartTemplateItem;
+			if (chartTemplate == null)
+				return;
+			var serializator = _core?.ApiManager?.TASerializator;
+			if ((chartTemplatePart & ChartTemplatePart.Indicators) != 0 && serializator != null)
+				SetIndicators((chartTemplate.Indicators ?? new List<TAState>()).Select(serializator.Restore).OfType<IIndicator>());
+			if ((chartTemplatePart & ChartTemplatePart.TradeMarkers) != 0)
+				TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
+			if ((chartTemplatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
+				Zoom(chartTemplate.ZoomFactor);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string GetTemplateName(ChartTemplateItem templateItem)
@@ -405,7 +503,12 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ApplyTemplate(TemplateItem template)
 		{
-		}
+			var chartTemplate = template as ChartTemplateItem;
+			if (chartTemplate == null)
+				return;
+			_templateName = chartTemplate.Name;
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyChartTemplateItem(ChartTemplateItem templateItem, bool partial)
@@ -415,7 +518,8 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SynchronizeActionBar(object actionBarSettings)
 		{
-		}
+			UpdateActionBar();
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyActionBarSettings(ChartActionBarSettings settings, bool synchronize)
@@ -425,69 +529,57 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TemplateItem GetTemplate()
 		{
-			return null;
-		}
+			var serializator = _core?.ApiManager?.TASerializator;
+			return new ChartTemplateItem
+            {
+				Name = _templateName,
+				Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
+				TradeMarkersViewMode = _tradeMarkersViewMode,
+				ZoomFactor = ZoomFactor
+			};
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AlignView2Objects()
 		{
 		}
         public string BarType
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            private set
-            {
-            }
-        }
+		{ get { return _historyRequest?.BarType; } }
 
 		public bool EnableBarUpdate
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get
-			{
-				return true;
-			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			set
-			{
-			}
-		}
+		{ get; set; }
 
 		public ChartTradeMarkersViewMode TradeMarkersViewMode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get
-			{
-				return default(ChartTradeMarkersViewMode);
-			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return _tradeMarkersViewMode; }
 			set
-			{
-			}
-		}
+            {
+				_tradeMarkersViewMode = value;
+				PaintTradeMarkers();
+            }
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsStopLineVisible()
 		{
-			return true;
+			return _showStopLine;
 		}
+
+		private bool _showStopLine = true, _showTradingData = true, _showPriceAlertLines = true;
+		private ChartTraderBarTypeViewModes _showTraderBarsTypes;
 
 		public bool ShowStopLine
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return IsStopLineVisible();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_showStopLine = value;
+				MarkAsInvalidate();
 			}
 		}
 
@@ -496,11 +588,13 @@ namespace ValbeZa.ChartManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return IsTradingDataVisible();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_showTradingData = value;
+				MarkAsInvalidate();
 			}
 		}
 
@@ -509,24 +603,25 @@ namespace ValbeZa.ChartManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ChartTraderBarTypeViewModes);
+				return _showTraderBarsTypes;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_showTraderBarsTypes = value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsTradingDataVisible()
 		{
-			return true;
+			return _showTradingData;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsPriceAlertVisible()
 		{
-			return true;
+			return _showPriceAlertLines;
 		}
 
 		public bool ShowPriceAlertLines
@@ -534,11 +629,13 @@ namespace ValbeZa.ChartManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return IsPriceAlertVisible();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_showPriceAlertLines = value;
+				MarkAsInvalidate();
 			}
 		}
 
@@ -547,7 +644,7 @@ namespace ValbeZa.ChartManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0.0;
+				return Bars == null ? 0.0 : LastBarPainted - FirstBarPainted + 1;
 			}
 		}
 	}

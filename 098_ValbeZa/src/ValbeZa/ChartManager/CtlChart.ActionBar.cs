@@ -53,11 +53,6 @@ namespace ValbeZa.ChartManager
             return false;
         }
 
-        public void SynchronizeActionBar(object actionBarSettings)
-        {
-            UpdateActionBar();
-        }
-
         public void UpdateActionBar(bool reset)
         {
             UpdateActionBar();

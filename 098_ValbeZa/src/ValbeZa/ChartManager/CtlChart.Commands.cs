@@ -222,16 +222,6 @@ namespace ValbeZa.ChartManager
                 AddDrawing(new ChartTrendLine(points[i].Time, points[i].Price, points[i + 1].Time, points[i + 1].Price));
         }
 
-        public ChartTradeMarkersViewMode TradeMarkersViewMode
-        {
-            get { return _tradeMarkersViewMode; }
-            set
-            {
-                _tradeMarkersViewMode = value;
-                PaintTradeMarkers();
-            }
-        }
-
         /// <summary>
         /// Marks the trades of the chart's instrument: an arrow at each entry (up for a long, down for a short) and
         /// at each exit, and with the trade lines a line from the entry to the exit (or to the last bar while open).

@@ -25,14 +25,9 @@ namespace ValbeZa.ChartManager
         bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        double IChart.BarsPainted { get => throw new NotSupportedException(); }
-        Color IChart.UpColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        Color IChart.DownColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
         ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        bool IChart.ShowStopLine { get => throw new NotSupportedException(); }
         IChartTradingPad IChart.GetTradingPad() => throw new NotSupportedException();
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
@@ -50,7 +45,6 @@ namespace ValbeZa.ChartManager
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
-        void IChart.MarkAsInvalidate() => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
@@ -74,7 +68,6 @@ namespace ValbeZa.ChartManager
         void IChart.SetChartMean(double mean) => throw new NotSupportedException();
         void IChart.UpdateSnapshot(ITradingTrade trade) => throw new NotSupportedException();
         void IChart.SetMaximizeStatus(bool bMaximize) => throw new NotSupportedException();
-        void IChart.SetYRange(double min, double max) => throw new NotSupportedException();
         void IChart.CheckObsoleteOptionWarnings() => throw new NotSupportedException();
         void IChart.AddOptionTradingWarnings() => throw new NotSupportedException();
         double IChart.GetMinVisiblePrice() => throw new NotSupportedException();

@@ -63,9 +63,7 @@ namespace ValbeZa.ChartManager
         #region IChart
 
         public IChartGroup ChartGroup { get; set; }
-        public bool EnableBarUpdate { get; set; }
         public DatafeedHistoryRequest HistoryRequestPending { get; private set; }
-        public string BarType { get { return _historyRequest?.BarType; } }
         public IList<IIndicator> Indicators { get { return _indicators; } }
         public int PanelsCount { get { return _chart.Panels.Count; } }
         public string TemplateCategory { get { return _core?.ChartManager?.TemplatesCategory; } }
@@ -290,51 +288,6 @@ namespace ValbeZa.ChartManager
 
         #region IWorkspaceItem, ITemplatable
 
-
-        /// <summary>
-        /// Puts a chart template's indicators (with their parameters), trade markers and zoom on the chart.
-        /// </summary>
-        public void ApplyTemplate(TemplateItem template)
-        {
-            var chartTemplate = template as ChartTemplateItem;
-            if (chartTemplate == null)
-                return;
-            _templateName = chartTemplate.Name;
-            ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
-        }
-
-        /// <summary>
-        /// Puts the given parts of a chart template on the chart (a chart group applies one part of its template to
-        /// every chart): of those the chart has, its indicators, trade markers and zoom. The chart keeps its template.
-        /// </summary>
-        public void ApplyTemplatePart(TemplateItem template, ChartTemplatePart templatePart)
-        {
-            var chartTemplate = template as ChartTemplateItem;
-            if (chartTemplate == null)
-                return;
-            var serializator = _core?.ApiManager?.TASerializator;
-            if ((templatePart & ChartTemplatePart.Indicators) != 0 && serializator != null)
-                SetIndicators((chartTemplate.Indicators ?? new List<TAState>()).Select(serializator.Restore).OfType<IIndicator>());
-            if ((templatePart & ChartTemplatePart.TradeMarkers) != 0)
-                TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
-            if ((templatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
-                Zoom(chartTemplate.ZoomFactor);
-        }
-
-        /// <summary>
-        /// The chart as a template: its indicators with their parameters, trade markers and zoom.
-        /// </summary>
-        public TemplateItem GetTemplate()
-        {
-            var serializator = _core?.ApiManager?.TASerializator;
-            return new ChartTemplateItem
-            {
-                Name = _templateName,
-                Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
-                TradeMarkersViewMode = _tradeMarkersViewMode,
-                ZoomFactor = ZoomFactor
-            };
-        }
 
         #endregion
 
