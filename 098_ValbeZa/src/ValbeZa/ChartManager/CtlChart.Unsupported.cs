@@ -19,9 +19,6 @@ namespace ValbeZa.ChartManager
     public sealed partial class CtlChart
     {
         IEnumerable<Pair<IInstrument, ITimeFrame>> IChart.SecondarySeries { get => throw new NotSupportedException(); }
-        IRunningStrategy IChart.GetAtppStrategy() => throw new NotSupportedException();
-        IEnumerable<IRunningStrategy> IChart.RunningStrategies { get => throw new NotSupportedException(); }
-        bool IChart.IsSomeStrategyRunning() => throw new NotSupportedException();
         bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
@@ -56,11 +53,6 @@ namespace ValbeZa.ChartManager
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
-        void IChart.SetStrategy(IRunningStrategy strategy) => throw new NotSupportedException();
-        void IChart.ReloadStrategies() => throw new NotSupportedException();
-        void IChart.StartStrategy(IStrategy strategy) => throw new NotSupportedException();
-        void IChart.StartValbeZaPlusPlus(IStrategy strategy, Instrument instrument, ITimeFrame timeFrame) => throw new NotSupportedException();
-        void IChart.RemoveStrategy() => throw new NotSupportedException();
         void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
         void IChart.ZoomVertical(double zoomFactor) => throw new NotSupportedException();
