@@ -25,11 +25,9 @@ namespace ValbeZa.ChartManager
         TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
         ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        IChartTradingPad IChart.GetTradingPad() => throw new NotSupportedException();
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
         ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        void IChart.SetTradingPad(IChartStrategyTradingPad tradingPad) => throw new NotSupportedException();
         ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
         int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();
         IEnumerable<int> IChart.GetIdForIndicatorsOfType<T>(bool compareByName) => throw new NotSupportedException();
