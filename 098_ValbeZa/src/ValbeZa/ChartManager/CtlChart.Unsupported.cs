@@ -18,7 +18,6 @@ namespace ValbeZa.ChartManager
     /// </summary>
     public sealed partial class CtlChart
     {
-        IEnumerable<Pair<IInstrument, ITimeFrame>> IChart.SecondarySeries { get => throw new NotSupportedException(); }
         bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
@@ -34,9 +33,6 @@ namespace ValbeZa.ChartManager
         void IChart.RemoveIndicator(int indicatorId) => throw new NotSupportedException();
         void IChart.RemoveIndicatorFromTemplate(int indicatorId) => throw new NotSupportedException();
         void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
-        void IChart.AddInstrument(IInstrument instrument) => throw new NotSupportedException();
-        void IChart.RemoveInstrument(IInstrument instrument) => throw new NotSupportedException();
-        void IChart.LoadInstrument(IInstrument instrument, IExternalDataSource dataSource, Color? lineColor) => throw new NotSupportedException();
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();

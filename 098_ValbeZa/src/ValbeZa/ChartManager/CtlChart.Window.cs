@@ -127,6 +127,7 @@ namespace ValbeZa.ChartManager
             PaintDrawObjects();
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
+            PaintSecondarySeries();
             _chart.Mark2Invalidate(true);
             // The request stays pending until its bars and what stands on them are on the chart.
             HistoryRequestPending = null;
