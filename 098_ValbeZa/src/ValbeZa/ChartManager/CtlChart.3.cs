@@ -542,6 +542,10 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AlignView2Objects()
 		{
+			// Each panel's price range is fitted to what stands on it in the visible bars.
+			foreach (ChartPanel panel in _chart.Panels)
+				panel.ScaleToObjects();
+			MarkAsInvalidate();
 		}
         public string BarType
 		{ get { return _historyRequest?.BarType; } }

@@ -12,13 +12,13 @@ using ValbeZa.Plugins.Utils;
 namespace ValbeZa.ChartManager
 {
     /// <summary>
-    /// The members of IChart that nothing in the build calls yet: their bodies stand in the partial
-    /// files of the class that stay out of the build (drawings, strategies, trading pad, templates,
-    /// secondary series, action bar, social sharing), so they throw NotSupportedException.
+    /// The members of IChart whose bodies stand in the partial files of the class that stay out of the
+    /// build (CtlChart.cs, .2, .5: the quick trader and its settings, the trading panel, fonts and
+    /// candle borders, the chart's image file, option warnings, social sharing), so they throw
+    /// NotSupportedException.
     /// </summary>
     public sealed partial class CtlChart
     {
-        bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
@@ -42,7 +42,6 @@ namespace ValbeZa.ChartManager
         void IChart.SaveChart(string fileName) => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
-        void IChart.AlignView2Objects() => throw new NotSupportedException();
         bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
@@ -53,7 +52,6 @@ namespace ValbeZa.ChartManager
         void IChart.SetChartScope(double scope) => throw new NotSupportedException();
         void IChart.SetChartMean(double mean) => throw new NotSupportedException();
         void IChart.UpdateSnapshot(ITradingTrade trade) => throw new NotSupportedException();
-        void IChart.SetMaximizeStatus(bool bMaximize) => throw new NotSupportedException();
         void IChart.CheckObsoleteOptionWarnings() => throw new NotSupportedException();
         void IChart.AddOptionTradingWarnings() => throw new NotSupportedException();
         double IChart.GetMinVisiblePrice() => throw new NotSupportedException();
