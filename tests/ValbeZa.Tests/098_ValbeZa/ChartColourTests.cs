@@ -1,10 +1,12 @@
 using System.Drawing;
+using System.IO;
 using Xunit;
 
 namespace ValbeZa.Tests.ChartManager
 {
     /// <summary>
-    /// IChart's candle colours paint the candles, and SetYRange fixes the price scale the chart paints with.
+    /// IChart's candle colours paint the candles, and SetYRange fixes the price scale the chart paints with; SaveChart
+    /// writes that picture to a file.
     /// </summary>
     public class ChartColourTests : ChartTestBase
     {
@@ -22,6 +24,11 @@ namespace ValbeZa.Tests.ChartManager
                 // 155 stands half way down the fixed range.
                 Assert.InRange(chart.GetYByValue(155), (chart.CanvasTop + chart.CanvasBottom) / 2 - 25, (chart.CanvasTop + chart.CanvasBottom) / 2 + 25);
             }
+            string file = Path.GetTempFileName();
+            chart.SaveChart(file);
+            using (var saved = new Bitmap(file))
+                Assert.Equal(Color.Blue.ToArgb(), saved.GetPixel(chart.GetXByBarIndex(29), chart.GetYByValue(157.5)).ToArgb());
+            File.Delete(file);
         }
     }
 }

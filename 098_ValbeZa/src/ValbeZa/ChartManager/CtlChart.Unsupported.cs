@@ -14,7 +14,7 @@ namespace ValbeZa.ChartManager
     /// <summary>
     /// The members of IChart whose bodies stand in the partial files of the class that stay out of the
     /// build (CtlChart.cs, .2, .5: the quick trader and its settings, the trading panel, fonts and
-    /// candle borders, the chart's image file, option warnings, social sharing), so they throw
+    /// candle borders, zoom and scale, option warnings, social sharing), so they throw
     /// NotSupportedException.
     /// </summary>
     public sealed partial class CtlChart
@@ -39,7 +39,6 @@ namespace ValbeZa.ChartManager
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
-        void IChart.SaveChart(string fileName) => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
         bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();

@@ -266,6 +266,15 @@ namespace ValbeZa.ChartManager
             return _chart.Draw2Image(drawWhiteBackground);
         }
 
+        /// <summary>
+        /// Writes the chart's picture, on a white background, to the file (PNG).
+        /// </summary>
+        public void SaveChart(string fileName)
+        {
+            using (Image image = Draw2Image(true, true))
+                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
+        }
+
         public int ZoomFactor { get { return (int)Math.Round(ShowCols); } }
 
         /// <summary>
