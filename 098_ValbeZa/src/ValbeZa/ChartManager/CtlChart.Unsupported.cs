@@ -12,69 +12,45 @@ using ValbeZa.Plugins.Utils;
 namespace ValbeZa.ChartManager
 {
     /// <summary>
-    /// The members of IChart that nothing in the build calls yet: their bodies stand in the partial
-    /// files of the class that stay out of the build (drawings, strategies, trading pad, templates,
-    /// secondary series, action bar, social sharing), so they throw NotSupportedException.
+    /// The members of IChart whose bodies stand in the partial files of the class that stay out of the
+    /// build (CtlChart.cs, .2, .5: the quick trader and its settings, the trading panel, fonts and
+    /// candle borders, zoom and scale, option warnings, social sharing), so they throw
+    /// NotSupportedException.
     /// </summary>
     public sealed partial class CtlChart
     {
-        IEnumerable<Pair<IInstrument, ITimeFrame>> IChart.SecondarySeries { get => throw new NotSupportedException(); }
-        IRunningStrategy IChart.GetAtppStrategy() => throw new NotSupportedException();
-        IEnumerable<IRunningStrategy> IChart.RunningStrategies { get => throw new NotSupportedException(); }
-        bool IChart.IsSomeStrategyRunning() => throw new NotSupportedException();
-        bool IChart.Maximized { get => throw new NotSupportedException(); }
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        bool IChart.ShowTradingData { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        double IChart.BarsPainted { get => throw new NotSupportedException(); }
-        Color IChart.UpColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        Color IChart.DownColor { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
         ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        bool IChart.ShowStopLine { get => throw new NotSupportedException(); }
-        IChartTradingPad IChart.GetTradingPad() => throw new NotSupportedException();
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
         ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        void IChart.SetTradingPad(IChartStrategyTradingPad tradingPad) => throw new NotSupportedException();
         ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
         int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();
         IEnumerable<int> IChart.GetIdForIndicatorsOfType<T>(bool compareByName) => throw new NotSupportedException();
         void IChart.RemoveIndicator(int indicatorId) => throw new NotSupportedException();
         void IChart.RemoveIndicatorFromTemplate(int indicatorId) => throw new NotSupportedException();
         void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
-        void IChart.AddInstrument(IInstrument instrument) => throw new NotSupportedException();
-        void IChart.RemoveInstrument(IInstrument instrument) => throw new NotSupportedException();
-        void IChart.LoadInstrument(IInstrument instrument, IExternalDataSource dataSource, Color? lineColor) => throw new NotSupportedException();
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
-        void IChart.MarkAsInvalidate() => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
-        void IChart.SaveChart(string fileName) => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
         void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
-        void IChart.AlignView2Objects() => throw new NotSupportedException();
         bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
-        void IChart.SetStrategy(IRunningStrategy strategy) => throw new NotSupportedException();
-        void IChart.ReloadStrategies() => throw new NotSupportedException();
-        void IChart.StartStrategy(IStrategy strategy) => throw new NotSupportedException();
-        void IChart.StartValbeZaPlusPlus(IStrategy strategy, Instrument instrument, ITimeFrame timeFrame) => throw new NotSupportedException();
-        void IChart.RemoveStrategy() => throw new NotSupportedException();
         void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
         void IChart.ZoomVertical(double zoomFactor) => throw new NotSupportedException();
         void IChart.SetChartScope(double scope) => throw new NotSupportedException();
         void IChart.SetChartMean(double mean) => throw new NotSupportedException();
         void IChart.UpdateSnapshot(ITradingTrade trade) => throw new NotSupportedException();
-        void IChart.SetMaximizeStatus(bool bMaximize) => throw new NotSupportedException();
-        void IChart.SetYRange(double min, double max) => throw new NotSupportedException();
         void IChart.CheckObsoleteOptionWarnings() => throw new NotSupportedException();
         void IChart.AddOptionTradingWarnings() => throw new NotSupportedException();
         double IChart.GetMinVisiblePrice() => throw new NotSupportedException();
