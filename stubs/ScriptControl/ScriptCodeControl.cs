@@ -112,6 +112,7 @@ namespace ValbeZa.ScriptControl
             box.Select(Math.Max(index, 0), 0);
             box.ScrollToCaret();
             box.Focus();
+            CaretChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -124,7 +125,8 @@ namespace ValbeZa.ScriptControl
                 if (_tabs.SelectedTab == null)
                     return 0;
                 var box = Box(_tabs.SelectedTab);
-                return box.GetLineFromCharIndex(box.SelectionStart) + 1;
+                // Counted from the text: Mono's GetLineFromCharIndex answers one more than .NET's.
+                return box.Text.Take(box.SelectionStart).Count(c => c == '\n') + 1;
             }
         }
 
