@@ -65,6 +65,12 @@ namespace ValbeZa.Plugins
         #region Properties
 
         /// <summary>
+        /// How the host docks this control.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public DockContainer DockContainer { get; } = new DockContainer();
+
+        /// <summary>
         /// Gets whether the user control is closed.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -9,7 +9,21 @@ namespace Nevron.Drawing.Bitmaps { internal static class NamespaceMarker { } }
 namespace Nevron.Gfx { internal static class NamespaceMarker { } }
 namespace Nevron.Imaging.Office2007 { internal static class NamespaceMarker { } }
 namespace Nevron.Licensing { internal static class NamespaceMarker { } }
-namespace Nevron.Localization.Extensions { internal static class NamespaceMarker { } }
+namespace Nevron.Localization.Extensions
+{
+    /// <summary>Marks any control's text for translation, as the stand-in's NButton does for itself.</summary>
+    public static class ControlTranslationExtensions
+    {
+        private static readonly global::System.Runtime.CompilerServices.ConditionalWeakTable<global::System.Windows.Forms.Control, string> ids =
+            new global::System.Runtime.CompilerServices.ConditionalWeakTable<global::System.Windows.Forms.Control, string>();
+
+        public static void SetNevronTranslationID(this global::System.Windows.Forms.Control control, string id)
+        {
+            ids.Remove(control);
+            ids.Add(control, id);
+        }
+    }
+}
 namespace Nevron.Presentation { internal static class NamespaceMarker { } }
 namespace Nevron.Presentation.GraphicsCore { internal static class NamespaceMarker { } }
 namespace Nevron.Presentation.Text { internal static class NamespaceMarker { } }
