@@ -19,38 +19,77 @@ namespace ValbeZa.Controls.EditTradingData
         private CtlExecutionHistoryView ctlExecutionHistoryView;
 
         /// <summary>
-        /// Has no setter and is never assigned in the constructor, so it stays null.
+        /// The execution as it was given; it is not changed here.
         /// </summary>
         public ExecutionHistory OriginalExecution { get; }
 
+        /// <summary>
+        /// The copy that is edited; Apply writes the editors into it.
+        /// </summary>
         public ExecutionHistory Execution { get; private set; }
 
-        /// <summary>
-        /// Stores the passed reference as is; a null execution is not rejected here.
-        /// </summary>
         public CtlEditExecutionHistory(ExecutionHistory execution)
         {
-            Execution = execution;
+            InitializeComponent();
+            OriginalExecution = execution;
+            Execution = new ExecutionHistory(execution);
         }
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
+            ctlExecutionHistoryView.Execution = Execution;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            Execution = new ExecutionHistory(OriginalExecution);
+            var form = FindForm();
+            if (form != null)
+                form.DialogResult = DialogResult.Cancel;
         }
 
         private void btnApply_Click(object sender, EventArgs e)
         {
+            ctlExecutionHistoryView.UpdateExecution();
+            var form = FindForm();
+            if (form != null)
+                form.DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            components = new Container();
+            ctlExecutionHistoryView = new CtlExecutionHistoryView();
+            btnApply = new NButton();
+            btnCancel = new NButton();
+            SuspendLayout();
+            ctlExecutionHistoryView.Location = new System.Drawing.Point(0, 0);
+            ctlExecutionHistoryView.Size = new System.Drawing.Size(300, 130);
+            ctlExecutionHistoryView.Name = "ctlExecutionHistoryView";
+            btnApply.Location = new System.Drawing.Point(60, 136);
+            btnApply.Size = new System.Drawing.Size(110, 24);
+            btnApply.Name = "btnApply";
+            btnApply.Text = "Apply";
+            btnApply.Click += btnApply_Click;
+            btnCancel.Location = new System.Drawing.Point(180, 136);
+            btnCancel.Size = new System.Drawing.Size(110, 24);
+            btnCancel.Name = "btnCancel";
+            btnCancel.Text = "Cancel";
+            btnCancel.Click += btnCancel_Click;
+            Controls.Add(ctlExecutionHistoryView);
+            Controls.Add(btnApply);
+            Controls.Add(btnCancel);
+            Name = "CtlEditExecutionHistory";
+            Size = new System.Drawing.Size(300, 168);
+            ResumeLayout(false);
         }
     }
 }

@@ -40,6 +40,15 @@ namespace ValbeZa.Controls.TradeViews
         public bool IsEditable { get; set; }
 
         /// <summary>
+        /// What the editor lets the user change.
+        /// </summary>
+        public EditTradingDataMode Mode
+        {
+            get { return ctlTradeStateView.Mode; }
+            set { ctlTradeStateView.Mode = value; }
+        }
+
+        /// <summary>
         /// InitializeComponent must run first so the buttons and editor exist before handlers are
         /// attached and the state is assigned; the editor's TradeState is then set directly
         /// alongside the bound property.
