@@ -72,6 +72,10 @@ namespace ValbeZa.Controls.Emulation
 
         #region Construction
 
+        public VScrollBarEmulation(Control parent) : base(parent)
+        {
+        }
+
         /// <summary>
         /// Runs once per process: subscribes to palette changes and builds the default colours
         /// before the first instance exists.
