@@ -396,6 +396,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         event EventHandler Loaded;
 
+        /// <summary>
+        /// Occurs when the core starts closing, before its plug-ins unload, so open components can stop their work.
+        /// </summary>
+        event EventHandler<ClosingEventArgs> ClosingComponents;
+
         #endregion
 
         /// <summary>

@@ -14,5 +14,19 @@ namespace ValbeZa.Plugins
             Directory.CreateDirectory(directory);
             File.WriteAllText(Path.Combine(directory, fileName), value);
         }
+
+        /// <summary>
+        /// A path in the temp folder named after the token type; numbered, it takes the first free number.
+        /// </summary>
+        public string CreateTempFileFromToken(System.Type token, bool numbered)
+        {
+            var name = Path.Combine(Path.GetTempPath(), token.Name);
+            if (!numbered)
+                return name + ".tmp";
+            var i = 1;
+            while (File.Exists(name + "_" + i + ".tmp"))
+                i++;
+            return name + "_" + i + ".tmp";
+        }
     }
 }

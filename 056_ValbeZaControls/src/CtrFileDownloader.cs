@@ -85,7 +85,7 @@ namespace ValbeZa.Controls
                 {
                     // A failure to set the bar value is passed on to the application exception
                     // handling instead of being swallowed.
-                    AlroniaException.Throw(ex, Core);
+                    AlroniaException.Throw(ex, Core.Instance);
                 }
             }, ControlAccessRule.WaitOnControlCreation);
         }
@@ -242,7 +242,7 @@ namespace ValbeZa.Controls
             this.buttonCancel.AccessibleDescription = "Cancel file download";
             this.descriptionLabel.AccessibleName = "Lbl Loading Download";
             
-            this.Core.ClosingComponents += this.OnClosingComponents;
+            Core.Instance.ClosingComponents += this.OnClosingComponents;
             
             ((System.ComponentModel.ISupportInitialize)(this.buttonCancel)).EndInit();
             this.ResumeLayout(false);

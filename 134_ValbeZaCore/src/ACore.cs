@@ -188,6 +188,7 @@ namespace ValbeZa.Core
         {
             Session.RaiseDisconnectRequest();
             _applicationClose.Cancel();
+            ClosingComponents?.Invoke(this, new ClosingEventArgs());
 
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
                 RunPluginStep(plugin, p => p.PreUnload(), false);
@@ -567,6 +568,8 @@ namespace ValbeZa.Core
         public IBrowserComponentManager BrowserManager { get { return GetPlugin<IBrowserComponentManager>(); } }
 
         public event EventHandler Loaded;
+
+        public event EventHandler<ClosingEventArgs> ClosingComponents;
 
         #endregion
 
