@@ -175,6 +175,15 @@ namespace Nevron.UI.WinForm.Controls
 		{
 		}
 
+		/// <summary>Draws the selected tab's background in the standard and in the Windows default styles.</summary>
+		protected virtual void DrawTabStandardBackground(Graphics g)
+		{
+		}
+
+		protected virtual void DrawTabWinDefBackground(Graphics g)
+		{
+		}
+
 		/// <summary>The area the tab items stand in: the tab control's client area.</summary>
 		protected Rectangle TabItemsArea
 		{
