@@ -225,6 +225,8 @@ namespace Popups
 		public FilterPopup(ValbeZa.Plugins.ICore core, string sTitle, System.Windows.Forms.Control control, System.Drawing.Point point)
 		{
 			filterControl = new Dialogs.FilterControl(core, sTitle);
+			WindowControl = filterControl;
+			PopupSize = filterControl.Size;
 			
 			BehaviorOnShow = NPopupShowType.Fade;
 			BehaviorOnHide = NPopupShowType.Fade;

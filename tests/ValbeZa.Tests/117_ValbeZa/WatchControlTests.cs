@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.Tests.RealtimeManager;
@@ -72,6 +74,42 @@ namespace ValbeZa.Tests.WatchManager
             Assert.Equal(1, state.SortColumn);
             Assert.Equal(SortOrder.Descending, state.SortOrder);
             Assert.Equal("a", state.Filter);
+        }
+
+        /// <summary>
+        /// The watch's add-column command opens the add-column pop-up; Add puts a column of the typed name
+        /// into the watch, sorted as chosen, and closes the pop-up.
+        /// </summary>
+        [Fact]
+        public void AddColumnPopupAddsASortedColumn()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            watch.Subscribe(new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.01 });
+            ((Control)watch).CreateControl();
+
+            watch.GetType().GetMethod("OnAddColumnCommand", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(watch, new object[] { null, null });
+            var popup = Application.OpenForms.OfType<NPopup>().Last();
+            try
+            {
+                Assert.True(popup.Visible);
+                popup.Controls.Find("nameTextBox", true).Single().Text = "Note";
+                ((ComboBox)popup.Controls.Find("valueTypeComboBox", true).Single()).SelectedIndex = 2;
+                ((ComboBox)popup.Controls.Find("sortComboBox", true).Single()).SelectedIndex = 1;
+                ((Button)popup.Controls.Find("addButton", true).Single()).PerformClick();
+
+                var column = Grid(watch).Columns["Note"];
+                Assert.Equal(typeof(string), column.ValueType);
+                var state = (WatchWorkspaceItemState)watch.Save(null);
+                Assert.Equal(column.Index, state.SortColumn);
+                Assert.Equal(SortOrder.Descending, state.SortOrder);
+                Assert.False(popup.Visible);
+            }
+            finally
+            {
+                popup.Dispose();
+            }
         }
 
         private static IWatchComponent CreateWatch(out ACore core, out QuotesManager quotes)

@@ -332,9 +332,15 @@ namespace ValbeZa.WatchManager
         }
         void OnAddColumnCommand(object sender, CommandEventArgs e)
         {
+            var popup = new Popups.FilterPopup(core, "AddColumn", grid, grid.Location + new Size(grid.PointToClient(Cursor.Position)));
+            popup.GetOwnerControl().AddColumnChanged(OnColumnChanged);
         }
         void OnColumnChanged(object sender, EventArgs<ColumnBase> e)
         {
+            var index = AddColumn(e.Value);
+            var column = e.Value as ValbeZa.DefaultColumns.CColumnHtml;
+            if (column != null && column.SortType != ValbeZa.DefaultColumns.SortDirection.None)
+                SortColumn(index, column.SortType == ValbeZa.DefaultColumns.SortDirection.Ascending ? SortOrder.Ascending : SortOrder.Descending);
         }
         void RebuildColumns2()
         {
