@@ -6,5 +6,9 @@ namespace ValbeZa.Core.Packages
         /// Prefix for file names belonging to ValmeTor references.
         /// </summary>
         public const string ValmeTorPrefix = "ValmeTor.";
+
+        public ValmeTorFileReference(string fullFilePath, string baseDir = null) : base(fullFilePath, baseDir)
+        {
+        }
     }
 }
