@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Features;
-using ZGC = ZedGraph;
 
 namespace ValbeZa.CorrelationMatrix
 {

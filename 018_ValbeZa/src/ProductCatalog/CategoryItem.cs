@@ -1,0 +1,9 @@
+namespace ProductCatalog
+{
+    /// <summary>
+    /// One entry of a category catalogue.
+    /// </summary>
+    internal class CategoryItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace cxuWtqKmFEhOg0xoZY
+{
+    /// <summary>
+    /// A product of a category set, the key of the product symbol map.
+    /// </summary>
+    internal class Product
+    {
+    }
+}

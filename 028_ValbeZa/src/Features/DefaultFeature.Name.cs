@@ -1,0 +1,10 @@
+namespace Features
+{
+    sealed partial class DefaultFeature
+    {
+        private static string GetDisplayName()
+        {
+            return ValbeZa.KeyboardManager.strings.MsgKeyboardManagerName;
+        }
+    }
+}
