@@ -1108,3 +1108,28 @@ namespace XGEgf1vv2kUOQ2JakP4
 }
 
 
+namespace ZendaRiaAuth
+{
+    internal abstract class TokenProviderBase { }
+    internal class SessionToken { }
+    internal class AccountInfo : Accounts.AccountInfo { }
+}
+
+namespace Mn8VcXHA2FI5fkiIXx { }
+namespace PBltggYPhdjHJk3QH77 { }
+namespace wyJ6jm7LFtugc2jRs2 { }
+
+namespace SocketEvents
+{
+    internal class SocketClientContext { }
+    internal enum RetryPolicy { }
+    internal interface IResponseModel { }
+    internal class EventKey { }
+    internal interface IEventPayload { }
+}
+
+namespace KAZRCqAcmTMkF61UFdH { }
+namespace LXg48HrWuHHyBXlFmhw { }
+namespace cgC8JVhrKcnc1adesqZ { }
+namespace oXMJlcrHV4NFyqyFo0R { }
+namespace uZdy65ANtyhi2qQl1Tp { }

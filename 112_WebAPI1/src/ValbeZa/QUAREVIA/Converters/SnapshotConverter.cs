@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace ValbeZa.QUAREVIA.Converters {
     /// <summary>
-    /// Keeps the latest open position per contract, with long and short sides in separate maps so
+    /// Keeps the latest state of each open position, with long and short sides in separate maps so
     /// one side never overwrites the other.
     /// </summary>
     internal sealed class SnapshotConverter {
@@ -20,20 +20,20 @@ namespace ValbeZa.QUAREVIA.Converters {
             position = null;
             this.longPositions = new Dictionary<Int32, WebAPI_1.OpenPosition>();
             this.shortPositions = new Dictionary<Int32, WebAPI_1.OpenPosition>();
-            this.position = new DatafeedPosition(instrument, accountName);
+            this.position = new DatafeedPosition { Instrument = instrument, Account = accountName };
         }
 
         /// <summary>
-        /// A later entry with the same contract id replaces an earlier one on the chosen side. An
+        /// A later entry with the same position id replaces an earlier one on the chosen side. An
         /// empty sequence changes nothing, and the same position object is always returned.
         /// </summary>
         public DatafeedPosition Process(IEnumerable<WebAPI_1.OpenPosition> openPositions, Boolean isShortPositions) {
             foreach (var openPosition in openPositions) {
                 if (!isShortPositions) {
-                    this.longPositions[openPosition.ContractMetadata.ContractId] = openPosition;
+                    this.longPositions[openPosition.id] = openPosition;
                     continue;
                 }
-                this.shortPositions[openPosition.ContractMetadata.ContractId] = openPosition;
+                this.shortPositions[openPosition.id] = openPosition;
             }
             return this.position;
         }
