@@ -112,6 +112,8 @@ namespace ValbeZa.GuiManager
             var notes = _core.Plugins.OfType<NotesManager>().FirstOrDefault();
             if (notes != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Notes, null, (s, e) => AddControl((IControl)notes.Restore(new NotesWorkspaceItemState(), null), Resources.FrmMainHost_Notes, Resources.FrmMainHost_Notes)) { Name = "Notes" });
+            if (notes != null && _core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InstrumentNotes, null, (s, e) => ShowInstrumentNotes(notes)) { Name = "InstrumentNotes" });
             var serverMessages = _core.Plugins.OfType<ValbeZa.Core.AlroniaMessagesViewer.Manager>().FirstOrDefault();
             if (serverMessages != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_InitMainMenu_ServerMessages, Resources.Img_Message, (s, e) => AddControl((IControl)serverMessages.Restore(new ValbeZa.Core.AlroniaMessagesViewer.ServerMessagesViewerWorkspaceItemState(), null), Resources.Str_FrmMainHost_InitMainMenu_ServerMessages, Resources.Str_FrmMainHost_InitMainMenu_ServerMessages)) { Name = MainMenuItems.ServerMessagesViewer.ToString() });
@@ -152,6 +154,8 @@ namespace ValbeZa.GuiManager
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
             if (domManager != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });
+            if (domManager != null && _core.InstrumentManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_TimesAndSales, null, (s, e) => ShowTimesAndSales(domManager)) { Name = MainMenuItems.MenuTimesAndSales.ToString() });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
@@ -231,6 +235,29 @@ namespace ValbeZa.GuiManager
             var pad = domManager.CreateTradingPad(Guid.NewGuid(), null, null);
             pad.SetParameters(null, instrument, null);
             AddControl(pad, Resources.FrmMainHost_DOM, instrument.Symbol);
+        }
+
+        /// <summary>
+        /// Opens the time and sales of an instrument the user picks.
+        /// </summary>
+        private void ShowTimesAndSales(IDOMManager domManager)
+        {
+            var instrument = _core.InstrumentManager.SelectInstrument();
+            if (instrument == null)
+                return;
+            var timeSales = domManager.CreateTimeSalesControl();
+            timeSales.Instrument = instrument;
+            AddControl(timeSales, Resources.FrmMainHost_TimesAndSales, instrument.Symbol);
+        }
+
+        /// <summary>
+        /// Opens the notes of an instrument the user picks.
+        /// </summary>
+        private void ShowInstrumentNotes(NotesManager notes)
+        {
+            var instrument = _core.InstrumentManager.SelectInstrument();
+            if (instrument != null)
+                AddControl((IControl)notes.Restore(new NotesWorkspaceItemState { Instrument = instrument }, null), Resources.FrmMainHost_InstrumentNotes, instrument.Symbol);
         }
 
         /// <summary>

@@ -21,6 +21,7 @@ namespace ValbeZa.GuiManager
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Indicator...", null, (s, e) => scripts.ChoseFile(APIType.Indicator)) { Name = "ScriptIndicator" });
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Strategy...", null, (s, e) => scripts.ChoseFile(APIType.Strategy)) { Name = "ScriptStrategy" });
             scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_NewScriptingCondition + "...", null, (s, e) => scripts.ChoseFile(APIType.ScriptedCondition)) { Name = "ScriptCondition" });
+            scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Alert_Handler + "...", null, (s, e) => scripts.ChoseFile(APIType.AlertHandler)) { Name = MainMenuItems.ScriptingAlertHandler.ToString() });
             scripting.DropDownItems.Add(new ToolStripSeparator());
             scripting.DropDownItems.Add(new ToolStripMenuItem("&Compile", null, (s, e) => Compile(core, scripts)) { Name = "Compile", ToolTipText = Resources.FrmMainHost_Compile });
             scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Scripting_References, null, (s, e) =>
