@@ -1,6 +1,5 @@
 using ValbeZa.API;
 using ValbeZa.GuiManager.ChartGroups.TCG;
-using Emoji.Wpf;
 using Nevron.UI.Command;
 using Nevron.UI.WinForm.Controls;
 using System;

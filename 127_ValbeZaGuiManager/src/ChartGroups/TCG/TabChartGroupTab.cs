@@ -262,6 +262,19 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
     {
         private TemplateItem listOfChartTemplate;
 
+        protected ChartGroupTemplateItemBase()
+        {
+        }
+
+        /// <summary>
+        /// Copies the name and a clone of the chart list template (the list and gallery group templates' Clone).
+        /// </summary>
+        protected ChartGroupTemplateItemBase(ChartGroupTemplateItemBase source)
+        {
+            Name = source.Name;
+            ListOfChartTemplate = source.ListOfChartTemplate?.Clone() as TemplateItem;
+        }
+
         public TemplateItem ListOfChartTemplate
         {
             get { return listOfChartTemplate; }
