@@ -156,6 +156,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_DOM, null, (s, e) => ShowDom(domManager)) { Name = "DOM" });
             if (domManager != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_TimesAndSales, null, (s, e) => ShowTimesAndSales(domManager)) { Name = MainMenuItems.MenuTimesAndSales.ToString() });
+            if (_core.HistoryManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StopHistoryLoading, null, (s, e) => _core.HistoryManager.StopAllAsyncGet()) { Name = MainMenuItems.StopHistoryLoading.ToString(), ToolTipText = Resources.FrmMainHost_StopLoadingHistory_Tooltip });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
