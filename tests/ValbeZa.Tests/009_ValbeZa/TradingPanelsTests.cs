@@ -74,5 +74,28 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
             Assert.Contains(trades, t => t.StartsWith("Paper|") && t.Contains("|PNL|Long (Flat)|") && t.Contains("|Close|104.00") && t.Contains("|8.00|"));
             Assert.Contains(trades, t => t.StartsWith("Total|") && t.Contains("|8.00|"));
         }
+
+        /// <summary>
+        /// An orders panel opened from the Trading menu is written to the workspace file with the plug-in's state and
+        /// opens again in the main window when the workspace is read back.
+        /// </summary>
+        [Fact]
+        public void OpenPanelIsKeptWithTheWorkspace()
+        {
+            int before = 0, after = 0;
+            RunProgram(core =>
+            {
+                core.FeatureManager.RegisterFeature(new GrantedFeature("Orders"));
+                TradingMenuItem(core, ValbeZa.TradingGui.Properties.Resources.TradingGui_msg3).PerformClick();
+                var main = (Form)core.GuiManager.MainWindow;
+                before = Descendants(main).Count(c => c.GetType().Name == "CtlOrderManager");
+                foreach (var step in new[] { "SaveWorkspace", "RestoreWorkspace" })
+                    main.GetType().GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, null);
+                after = Descendants(main).Count(c => c.GetType().Name == "CtlOrderManager");
+            });
+
+            Assert.Equal(1, before);
+            Assert.Equal(2, after);
+        }
     }
 }

@@ -28,6 +28,11 @@ namespace ValbeZa.TradingGui
         private static TradingGui _current;
 
         /// <summary>
+        /// The panels opened through Restore, kept with the workspace until they close.
+        /// </summary>
+        private readonly List<IWorkspaceItem> _panels = new List<IWorkspaceItem>();
+
+        /// <summary>
         /// Gets the current.
         /// </summary>
         /// <value>The current.</value>
@@ -158,7 +163,10 @@ namespace ValbeZa.TradingGui
         /// <returns>BaseWorkspaceItemState.</returns>
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            return new TradingGuiPluginWorkspaceItemState();
+            return new TradingGuiPluginWorkspaceItemState
+            {
+                Panels = _panels.Where(panel => (panel as Control)?.FindForm() != null).Select(panel => panel.Save(guiStates)).Where(state => state != null).ToList()
+            };
         }
 
         /// <summary>
@@ -168,6 +176,18 @@ namespace ValbeZa.TradingGui
         /// <param name="states">The states.</param>
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            foreach (var panel in (state as TradingGuiPluginWorkspaceItemState)?.Panels ?? new List<WorkspaceItemState>())
+            {
+                try
+                {
+                    Restore(panel, states);
+                }
+                catch (InvalidOperationException exception)
+                {
+                    // The edition no longer offers the panel.
+                    Core?.Log?.InfoException(Name, exception);
+                }
+            }
         }
 
         /// <summary>
@@ -198,6 +218,7 @@ namespace ValbeZa.TradingGui
 
             var caption = (item as ICaptionProvider)?.DefaultCaption ?? item.Name;
             Core?.GuiManager?.HostManager?.AddControl(item, caption, caption);
+            _panels.Add(item);
             return item;
         }
 
@@ -223,6 +244,7 @@ namespace ValbeZa.TradingGui
         /// <param name="control">The control.</param>
         public void TradingControlClosed(AlroniaBaseUserControl control)
         {
+            _panels.Remove(control as IWorkspaceItem);
         }
 
         /// <summary>

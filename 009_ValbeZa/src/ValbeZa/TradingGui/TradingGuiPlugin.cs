@@ -85,6 +85,11 @@ namespace ValbeZa.TradingGui
 
         public List<int> JournalConnectedInstrumentHolders { [MethodImpl(MethodImplOptions.NoInlining)] get { return journalConnectedInstrumentHolders; } [MethodImpl(MethodImplOptions.NoInlining)] set { journalConnectedInstrumentHolders = value; } }
 
+        /// <summary>
+        /// The states of the plug-in's open panels, opened again with the workspace.
+        /// </summary>
+        public List<WorkspaceItemState> Panels { get; set; }
+
         public List<int> ExecutionsConnectedInstrumentHolders { [MethodImpl(MethodImplOptions.NoInlining)] get { return executionsConnectedInstrumentHolders; } [MethodImpl(MethodImplOptions.NoInlining)] set { executionsConnectedInstrumentHolders = value; } }
     }
 
