@@ -22,6 +22,24 @@ namespace ValbeZa.Custom
 
         #endregion
 
+        /// <summary>
+        /// A swing that the bar Strength bars back makes joins the pending swings; one that the price has traded
+        /// through since is pending no more.
+        /// </summary>
+        protected override void OnCalculate()
+        {
+            base.OnCalculate();
+            if (Strength <= 0 || ProcessingBarIndex < 2 * Strength)
+                return;
+            int bar = ProcessingBarIndex - Strength;
+            if (SwingHighBar(0, 1, Strength + 1) == Strength && (swingsHigh.Count == 0 || swingsHigh[swingsHigh.Count - 1].BarIndex != bar))
+                swingsHigh.Add(new SwingPoint { BarIndex = bar, Value = High[Strength] });
+            if (SwingLowBar(0, 1, Strength + 1) == Strength && (swingsLow.Count == 0 || swingsLow[swingsLow.Count - 1].BarIndex != bar))
+                swingsLow.Add(new SwingPoint { BarIndex = bar, Value = Low[Strength] });
+            swingsHigh.ForEach(s => s.IsPending = s.IsPending && !(s.BarIndex < bar && High[0] > s.Value));
+            swingsLow.ForEach(s => s.IsPending = s.IsPending && !(s.BarIndex < bar && Low[0] < s.Value));
+        }
+
         #region OnCalculate
         /// <summary>
         /// height low/high price ของ bar ที่ต้องการหา swings

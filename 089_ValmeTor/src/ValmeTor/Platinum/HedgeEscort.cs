@@ -78,7 +78,7 @@ namespace ValmeTor.Platinum
             var setup = NewSetup(position);
             setup.SetTradeMode(TradeMode.trading);
             var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
-            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
+            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder(escorted.Stop));
             if (double.IsNaN(setup.InitialStop) || setup.InitialStop <= 0)
                 return null;
             setup.ActiveStop = setup.InitialStop;
@@ -93,14 +93,19 @@ namespace ValmeTor.Platinum
 
         /// <summary>
         /// Attaches the target escort to the position: its first target level over the given bars gets a limit
-        /// order that closes the position's quantity there.
+        /// order that closes the position's quantity there. The risk is the one of the stop escort attached to the
+        /// position, and the swings are the position's bars'. An escort that gives no target there places none: null.
         /// </summary>
         public Setup AttachTargetEscort(ITradingPosition position, ITargetBase target, IBarStore bars)
         {
             var setup = NewSetup(position);
+            lock (_escorted)
+                setup.InitialStop = _escorted.LastOrDefault(e => e.Position.Account == position.Account && e.Position.Instrument == position.Instrument)?.Setup.InitialStop ?? 0;
             var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
-            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
+            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder((TargetBase)target), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection, swingHandler = escorted.Swings() };
             ((TargetBase)target).RetrieveTargets(setup, null, feeder);
+            if (double.IsNaN(feeder.targetPrice1) || feeder.targetPrice1 <= 0)
+                return null;
             setup.SetTargetPrice1(feeder.targetPrice1);
             setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
             return setup;
@@ -164,7 +169,7 @@ namespace ValmeTor.Platinum
             else
                 escorted.Bars.Add(bar);
 
-            var current = escorted.Stop.GetCurrentStopPrice(setup.ActiveStop, null, setup, escorted.Feeder());
+            var current = escorted.Stop.GetCurrentStopPrice(setup.ActiveStop, null, setup, escorted.Feeder(escorted.Stop));
             bool inFavour = setup.tradeDirection == TradeDirection.Buy ? current > setup.ActiveStop : current < setup.ActiveStop;
             if (double.IsNaN(current) || current <= 0 || !inFavour)
                 return;
@@ -191,7 +196,8 @@ namespace ValmeTor.Platinum
                 {
                     if (escort is ITargetBase)
                     {
-                        AttachTargetEscort(position, (ITargetBase)escort, t.Result);
+                        if (AttachTargetEscort(position, (ITargetBase)escort, t.Result) == null)
+                            MessageBox.Show(this, escort.GetType().Name + " gives no target on these bars: set its inputs", Text);
                         return;
                     }
                     var setup = AttachStopEscort(position, (IStopBase)escort, t.Result);
@@ -251,14 +257,33 @@ namespace ValmeTor.Platinum
             public IBarStore Bars;
 
             /// <summary>
-            /// The strategy feeder of the position's bars, as the stop escorts read them.
+            /// The swing highs and lows of the position's bars, at the fast pivot sensibility (CascadedPivots').
             /// </summary>
-            public StrategyFeeder Feeder()
+            public SwingHandler Swings()
+            {
+                var swings = new SwingHandler { MultiBars = NewMultiBars(), Strength = 5 };
+                swings.Update();
+                return swings;
+            }
+
+            private MultiBars NewMultiBars()
             {
                 var multiBars = new MultiBars(null, (IApiDataCombine)null);
                 multiBars.AddBars(new Bars(Bars));
+                return multiBars;
+            }
+
+            /// <summary>
+            /// The strategy feeder of the position's bars, as the escorts read them; the escort, an indicator,
+            /// is calculated over them too (the Super Trend stop reads its own bars).
+            /// </summary>
+            public StrategyFeeder Feeder(EscortBase escort)
+            {
+                var multiBars = NewMultiBars();
                 var lead = new EmptyIndicator { MultiBars = multiBars };
                 lead.Update();
+                escort.MultiBars = multiBars;
+                escort.Update();
                 return new StrategyFeeder
                 {
                     Open = lead.Open, High = lead.High, Low = lead.Low, Close = lead.Close, instrument = Position.Instrument,
