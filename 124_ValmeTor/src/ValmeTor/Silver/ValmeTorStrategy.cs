@@ -63,6 +63,9 @@ namespace ValmeTor.Silver
                 return;
             var direction = position.Type == PositionType.Short ? TradeDirection.Sell : TradeDirection.Buy;
             int quantity = Math.Abs(position.Quantity);
+            // The escort, an indicator, runs over the strategy's bars (the Super Trend stop reads its own).
+            _stop.MultiBars = MultiBars;
+            _stop.Update();
             var setup = new Setup(null, Instrument, TimeFrame, null, null, null) { tradeDirection = direction, OrderSize = quantity, ActiveStop = _activeStop };
             var feeder = new StrategyFeeder
             {
