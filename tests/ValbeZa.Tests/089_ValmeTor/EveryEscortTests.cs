@@ -18,7 +18,8 @@ namespace ValbeZa.Tests.ValmeTor
         /// Each escort that the hedge-escort window offers, created by the escort manager with its inputs set, runs on a
         /// long simulated position over bars that swing between 96 and 104: a stop escort places its stop below the
         /// market, a target escort its target above (the pivot target at the swing high, the risk targets at the risk of
-        /// the stop attached before), and the position stays open. Only the escorts without a rule of their own give none.
+        /// the stop attached before), and the position stays open. Only the escorts without a rule of their own give none; each
+        /// escort replaces the earlier one of its kind and its order.
         /// </summary>
         [Fact]
         public void EveryOfferedEscortRunsOnAPosition()
@@ -53,6 +54,9 @@ namespace ValbeZa.Tests.ValmeTor
             Assert.Equal(new[] { "Stop_EightTrail", "Stop_InitialRisk", "Stop_PivotSlow", "Target_NoTarget" }, none);
             Assert.Equal(104, targets["Target_Pivot2Levels"], 6);
             Assert.NotNull(core.TradingManager.GetOpenedPosition(instrument));
+            var working = core.TradingManager.RegisteredOrders.Where(o => o.State == OrderState.Working).ToList();
+            Assert.Equal("Stop Limit", string.Join(" ", working.Select(o => o.Type).OrderBy(t => t)));
+            Assert.Equal(104, working.Single(o => o.Type == OrderType.Limit).Price, 6);
         }
     }
 }

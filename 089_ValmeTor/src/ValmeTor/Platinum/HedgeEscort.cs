@@ -15,7 +15,7 @@ namespace ValmeTor.Platinum
 {
     /// <summary>
     /// The hedge-escort window: the running positions of the trading accounts, and the escorts attached
-    /// to each. An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
+    /// to each (one stop and one target escort: another of its kind replaces it and its order). An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
     /// bar, as its rule says; it never moves the stop against the position.
     /// </summary>
     public class HedgeEscort : AlroniaBaseUserControl
@@ -25,6 +25,7 @@ namespace ValmeTor.Platinum
         private readonly ComboBox _escorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
         private readonly PropertyGrid _inputs = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private readonly List<EscortedPosition> _escorted = new List<EscortedPosition>();
+        private readonly List<KeyValuePair<ITradingPosition, Setup>> _targets = new List<KeyValuePair<ITradingPosition, Setup>>();
 
         public HedgeEscort(ICore core)
         {
@@ -52,7 +53,9 @@ namespace ValmeTor.Platinum
                 _core.TradingManager.PositionClosed += (s, e) =>
                 {
                     lock (_escorted)
-                        _escorted.RemoveAll(x => x.Position.Account == e.Position.Account && x.Position.Instrument == e.Position.Instrument);
+                        _escorted.RemoveAll(x => SamePosition(x.Position, e.Position));
+                    lock (_targets)
+                        _targets.RemoveAll(x => SamePosition(x.Key, e.Position));
                     BeginRefresh();
                 };
             }
@@ -82,6 +85,12 @@ namespace ValmeTor.Platinum
             if (double.IsNaN(setup.InitialStop) || setup.InitialStop <= 0)
                 return null;
             setup.ActiveStop = setup.InitialStop;
+            lock (_escorted)
+            {
+                foreach (var earlier in _escorted.Where(e => SamePosition(e.Position, position)))
+                    CancelExit(earlier.Setup.GetStopOrder());
+                _escorted.RemoveAll(e => SamePosition(e.Position, position));
+            }
             var stopOrder = PlaceExit(position, setup, OrderType.Stop, setup.InitialStop, stop.GetType().Name);
             stopOrder.IsStopLoss = true;
             setup.SetStopOrder(stopOrder);
@@ -107,8 +116,30 @@ namespace ValmeTor.Platinum
             if (double.IsNaN(feeder.targetPrice1) || feeder.targetPrice1 <= 0)
                 return null;
             setup.SetTargetPrice1(feeder.targetPrice1);
-            setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+            lock (_targets)
+            {
+                foreach (var earlier in _targets.Where(t => SamePosition(t.Key, position)))
+                    CancelExit(earlier.Value.GetTargetOrder1());
+                _targets.RemoveAll(t => SamePosition(t.Key, position));
+                setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+                _targets.Add(new KeyValuePair<ITradingPosition, Setup>(position, setup));
+            }
             return setup;
+        }
+
+        private static bool SamePosition(ITradingPosition a, ITradingPosition b)
+        {
+            return a.Account == b.Account && a.Instrument == b.Instrument;
+        }
+
+        /// <summary>
+        /// Cancels the exit order of an escort that another escort of its kind replaces on the position.
+        /// </summary>
+        private void CancelExit(OrderWrapper exit)
+        {
+            var order = (exit?.Order as StrategyOrder)?.TradingOrder;
+            if (order != null && order.State == OrderState.Working)
+                _core.TradingManager.CancelOrder(order, true);
         }
 
         private static Setup NewSetup(ITradingPosition position)
