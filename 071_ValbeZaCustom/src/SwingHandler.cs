@@ -313,9 +313,10 @@ namespace ValbeZa.Custom
         [InputParameter]
         public int Sensibility
         {
-            get { return 0; }
-            set { }
+            get { return _sensibility; }
+            set { _sensibility = value; }
         }
+        private int _sensibility;
         #endregion
 
         #region PendingSwings
