@@ -15,7 +15,7 @@ namespace ValmeTor.Platinum
 {
     /// <summary>
     /// The hedge-escort window: the running positions of the trading accounts, and the escorts attached
-    /// to each. An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
+    /// to each (one stop and one target escort: another of its kind replaces it and its order). An attached target escort places its first target; an attached stop escort places the position's stop at its initial stop and moves it, bar by
     /// bar, as its rule says; it never moves the stop against the position.
     /// </summary>
     public class HedgeEscort : AlroniaBaseUserControl
@@ -25,6 +25,7 @@ namespace ValmeTor.Platinum
         private readonly ComboBox _escorts = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 320 };
         private readonly PropertyGrid _inputs = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private readonly List<EscortedPosition> _escorted = new List<EscortedPosition>();
+        private readonly List<KeyValuePair<ITradingPosition, Setup>> _targets = new List<KeyValuePair<ITradingPosition, Setup>>();
 
         public HedgeEscort(ICore core)
         {
@@ -52,7 +53,9 @@ namespace ValmeTor.Platinum
                 _core.TradingManager.PositionClosed += (s, e) =>
                 {
                     lock (_escorted)
-                        _escorted.RemoveAll(x => x.Position.Account == e.Position.Account && x.Position.Instrument == e.Position.Instrument);
+                        _escorted.RemoveAll(x => SamePosition(x.Position, e.Position));
+                    lock (_targets)
+                        _targets.RemoveAll(x => SamePosition(x.Key, e.Position));
                     BeginRefresh();
                 };
             }
@@ -78,10 +81,16 @@ namespace ValmeTor.Platinum
             var setup = NewSetup(position);
             setup.SetTradeMode(TradeMode.trading);
             var escorted = new EscortedPosition { Position = position, Stop = (StopBase)stop, Setup = setup, Bars = bars };
-            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder());
+            setup.InitialStop = escorted.Stop.GetInitialStopPrice(null, setup.tradeDirection, position.EntryPrice, escorted.Feeder(escorted.Stop));
             if (double.IsNaN(setup.InitialStop) || setup.InitialStop <= 0)
                 return null;
             setup.ActiveStop = setup.InitialStop;
+            lock (_escorted)
+            {
+                foreach (var earlier in _escorted.Where(e => SamePosition(e.Position, position)))
+                    CancelExit(earlier.Setup.GetStopOrder());
+                _escorted.RemoveAll(e => SamePosition(e.Position, position));
+            }
             var stopOrder = PlaceExit(position, setup, OrderType.Stop, setup.InitialStop, stop.GetType().Name);
             stopOrder.IsStopLoss = true;
             setup.SetStopOrder(stopOrder);
@@ -93,17 +102,44 @@ namespace ValmeTor.Platinum
 
         /// <summary>
         /// Attaches the target escort to the position: its first target level over the given bars gets a limit
-        /// order that closes the position's quantity there.
+        /// order that closes the position's quantity there. The risk is the one of the stop escort attached to the
+        /// position, and the swings are the position's bars'. An escort that gives no target there places none: null.
         /// </summary>
         public Setup AttachTargetEscort(ITradingPosition position, ITargetBase target, IBarStore bars)
         {
             var setup = NewSetup(position);
+            lock (_escorted)
+                setup.InitialStop = _escorted.LastOrDefault(e => e.Position.Account == position.Account && e.Position.Instrument == position.Instrument)?.Setup.InitialStop ?? 0;
             var escorted = new EscortedPosition { Position = position, Setup = setup, Bars = bars };
-            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder(), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection };
+            var feeder = new TargetFeeder(null) { strategyFeeder = escorted.Feeder((TargetBase)target), entryPrice = position.EntryPrice, positionSize = setup.OrderSize, tradeDirection = setup.tradeDirection, swingHandler = escorted.Swings() };
             ((TargetBase)target).RetrieveTargets(setup, null, feeder);
+            if (double.IsNaN(feeder.targetPrice1) || feeder.targetPrice1 <= 0)
+                return null;
             setup.SetTargetPrice1(feeder.targetPrice1);
-            setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+            lock (_targets)
+            {
+                foreach (var earlier in _targets.Where(t => SamePosition(t.Key, position)))
+                    CancelExit(earlier.Value.GetTargetOrder1());
+                _targets.RemoveAll(t => SamePosition(t.Key, position));
+                setup.SetTargetOrder1(PlaceExit(position, setup, OrderType.Limit, feeder.targetPrice1, target.GetType().Name));
+                _targets.Add(new KeyValuePair<ITradingPosition, Setup>(position, setup));
+            }
             return setup;
+        }
+
+        private static bool SamePosition(ITradingPosition a, ITradingPosition b)
+        {
+            return a.Account == b.Account && a.Instrument == b.Instrument;
+        }
+
+        /// <summary>
+        /// Cancels the exit order of an escort that another escort of its kind replaces on the position.
+        /// </summary>
+        private void CancelExit(OrderWrapper exit)
+        {
+            var order = (exit?.Order as StrategyOrder)?.TradingOrder;
+            if (order != null && order.State == OrderState.Working)
+                _core.TradingManager.CancelOrder(order, true);
         }
 
         private static Setup NewSetup(ITradingPosition position)
@@ -164,7 +200,7 @@ namespace ValmeTor.Platinum
             else
                 escorted.Bars.Add(bar);
 
-            var current = escorted.Stop.GetCurrentStopPrice(setup.ActiveStop, null, setup, escorted.Feeder());
+            var current = escorted.Stop.GetCurrentStopPrice(setup.ActiveStop, null, setup, escorted.Feeder(escorted.Stop));
             bool inFavour = setup.tradeDirection == TradeDirection.Buy ? current > setup.ActiveStop : current < setup.ActiveStop;
             if (double.IsNaN(current) || current <= 0 || !inFavour)
                 return;
@@ -191,7 +227,8 @@ namespace ValmeTor.Platinum
                 {
                     if (escort is ITargetBase)
                     {
-                        AttachTargetEscort(position, (ITargetBase)escort, t.Result);
+                        if (AttachTargetEscort(position, (ITargetBase)escort, t.Result) == null)
+                            MessageBox.Show(this, escort.GetType().Name + " gives no target on these bars: set its inputs", Text);
                         return;
                     }
                     var setup = AttachStopEscort(position, (IStopBase)escort, t.Result);
@@ -251,14 +288,33 @@ namespace ValmeTor.Platinum
             public IBarStore Bars;
 
             /// <summary>
-            /// The strategy feeder of the position's bars, as the stop escorts read them.
+            /// The swing highs and lows of the position's bars, at the fast pivot sensibility (CascadedPivots').
             /// </summary>
-            public StrategyFeeder Feeder()
+            public SwingHandler Swings()
+            {
+                var swings = new SwingHandler { MultiBars = NewMultiBars(), Strength = 5 };
+                swings.Update();
+                return swings;
+            }
+
+            private MultiBars NewMultiBars()
             {
                 var multiBars = new MultiBars(null, (IApiDataCombine)null);
                 multiBars.AddBars(new Bars(Bars));
+                return multiBars;
+            }
+
+            /// <summary>
+            /// The strategy feeder of the position's bars, as the escorts read them; the escort, an indicator,
+            /// is calculated over them too (the Super Trend stop reads its own bars).
+            /// </summary>
+            public StrategyFeeder Feeder(EscortBase escort)
+            {
+                var multiBars = NewMultiBars();
                 var lead = new EmptyIndicator { MultiBars = multiBars };
                 lead.Update();
+                escort.MultiBars = multiBars;
+                escort.Update();
                 return new StrategyFeeder
                 {
                     Open = lead.Open, High = lead.High, Low = lead.Low, Close = lead.Close, instrument = Position.Instrument,
