@@ -15,7 +15,9 @@
 //  - POST accounts/<account>/orders (symbol, side, quantity, type, duration, price, stop; in the query or the
 //    form body): takes an order for a symbol of the file, {"order":{"id":…,"status":"ok"}}; it stays open
 //    (this stand-in fills nothing), and an open buy order holds back its quantity times its price (a market
-//    order's: the symbol's last close) from the cash available.
+//    order's: the symbol's last close) from the cash available. GET accounts/<account>/orders: the orders taken,
+//    as <?xml …?><orders><order><id/><type/><symbol/><side/><quantity/><status>open|canceled</status><duration/><price/>
+//    <stop/>…<create_date/><transaction_date/><class/></order>…</orders>.
 //  - user/balances (GET or POST): {"balances":{"account_number":<account>,"total_cash":<cash>,"equity":<cash>,
 //    "cash":{"cash_available":<cash less what open buy orders hold back>}}}. DELETE accounts/<account>/orders/<id>: cancels an open order. Another
 //    account, an unknown symbol or order, or a missing field gets 400 and {"errors":{"error":…}}.
@@ -53,6 +55,7 @@ namespace TradierServer
         private readonly string _account;
         private readonly Dictionary<string, Dictionary<string, int>> _sessions = new Dictionary<string, Dictionary<string, int>>();
         private readonly Dictionary<string, string> _orders = new Dictionary<string, string>();
+        private readonly Dictionary<string, OrderRecord> _orderRecords = new Dictionary<string, OrderRecord>();
         private readonly Dictionary<string, double> _heldBack = new Dictionary<string, double>();
         private readonly double _cash;
 
@@ -171,6 +174,8 @@ namespace TradierServer
             var orders = "accounts/" + _account + "/orders";
             if (method == "POST" && route == orders)
                 return PlaceOrder(query);
+            if (method == "GET" && route == orders)
+                return Orders();
             if (method == "DELETE" && route.StartsWith(orders + "/", StringComparison.Ordinal))
             {
                 var id = route.Substring(orders.Length + 1);
@@ -180,6 +185,7 @@ namespace TradierServer
                     if (!_orders.TryGetValue(id, out status) || status != "open")
                         throw new ArgumentException("Order not found or not open: " + id);
                     _orders[id] = "canceled";
+                    _orderRecords[id].Changed = DateTime.UtcNow;
                 }
                 return "{\"order\":{\"id\":" + id + ",\"status\":\"ok\"}}";
             }
@@ -207,12 +213,48 @@ namespace TradierServer
             {
                 id = (_orders.Count + 1).ToString(Invariant);
                 _orders[id] = "open";
+                _orderRecords[id] = new OrderRecord { Fields = new System.Collections.Specialized.NameValueCollection(query), Created = DateTime.UtcNow };
+                _orderRecords[id].Changed = _orderRecords[id].Created;
                 if (query["side"] == "buy")
                     _heldBack[id] = int.Parse(query["quantity"], Invariant) * (string.IsNullOrEmpty(query["price"])
                         ? _bars.Last(b => string.Equals(b.Symbol, query["symbol"], StringComparison.OrdinalIgnoreCase)).Close
                         : double.Parse(query["price"], Invariant));
             }
             return "{\"order\":{\"id\":" + id + ",\"status\":\"ok\"}}";
+        }
+
+        private sealed class OrderRecord
+        {
+            public System.Collections.Specialized.NameValueCollection Fields;
+            public DateTime Created, Changed;
+        }
+
+        /// <summary>The account's orders, as the XML the feed reads: nothing is filled, so each has its whole quantity left.</summary>
+        private string Orders()
+        {
+            var orders = new XElement("orders");
+            lock (_orders)
+                foreach (var order in _orderRecords)
+                {
+                    var fields = order.Value.Fields;
+                    orders.Add(new XElement("order",
+                        new XElement("id", order.Key),
+                        new XElement("type", fields["type"]),
+                        new XElement("symbol", fields["symbol"].ToUpperInvariant()),
+                        new XElement("side", fields["side"]),
+                        new XElement("quantity", fields["quantity"]),
+                        new XElement("status", _orders[order.Key]),
+                        new XElement("duration", fields["duration"]),
+                        new XElement("price", fields["price"] ?? "0"),
+                        new XElement("stop", fields["stop"] ?? "0"),
+                        new XElement("avg_fill_price", "0"),
+                        new XElement("exec_quantity", "0"),
+                        new XElement("remaining_quantity", _orders[order.Key] == "open" ? fields["quantity"] : "0"),
+                        new XElement("create_date", order.Value.Created.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'", Invariant)),
+                        new XElement("transaction_date", order.Value.Changed.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'", Invariant)),
+                        new XElement("class", fields["class"])));
+                }
+            return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + orders.ToString(SaveOptions.DisableFormatting);
         }
 
         private string Balances()

@@ -148,6 +148,9 @@ namespace ApiRequests
             return response.StatusCode == System.Net.HttpStatusCode.OK ? null : response.Content;
         }
 
+        /// <summary>The API's time format (UTC, with milliseconds).</summary>
+        protected const string DateFormatStandard = "yyyy-MM-dd'T'HH:mm:ss.fff'Z'";
+
         /// <summary>
         /// True, with the reply's error set on the result, when the raw reply is a fault.
         /// </summary>

@@ -97,8 +97,9 @@ namespace ValbeZa.Tests.Tradier
         }
 
         /// <summary>
-        /// An order sent through the feed works under the broker's order id and is cancelled by it;
-        /// an order for a symbol the broker doesn't know is rejected with its message.
+        /// An order sent through the feed works under the broker's order id and is cancelled by it (the broker's
+        /// account orders list it as opened, then as closed); an order for a symbol the broker doesn't know is
+        /// rejected with its message.
         /// </summary>
         [Fact]
         public void OrdersAreSentCancelledOrRejected()
@@ -128,11 +129,16 @@ namespace ValbeZa.Tests.Tradier
                 Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
                 Assert.Equal(OrderState.Working, working.OrderState);
                 Assert.Equal("1", working.NewOrderNumber);
+                var opened = broker.GetOpenedOrders(null).Single();
+                Assert.Equal(("1", "ABC", OrderDirection.Buy, OrderType.Limit, 10, 11.5, OrderState.Working, "STANDIN1"),
+                    (opened.OrderNumber, opened.RawSymbol, opened.OrderDirection, opened.Type, opened.Quantity, opened.Price, opened.State, opened.Account));
 
                 placed.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
                 broker.CancelOrder(placed.Object);
                 Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
                 Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+                Assert.Empty(broker.GetOpenedOrders(null));
+                Assert.Equal(OrderState.Cancelled, broker.GetClosedOrders(null, DateTime.Today).Single().State);
 
                 broker.SubmitOrder(limitBuy("XYZ").Object);
                 Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace ValbeZa.Tradier.Entities
 {
-    public class TOrder
+    public partial class TOrder
     {
         #region Properties
 
@@ -82,10 +82,10 @@ namespace ValbeZa.Tradier.Entities
         public double RemainingQuantity
             { get; set; }
 
-        public string CreateDate
+        public DateTime CreateDate
             { get; set; }
 
-        public string TransactionDate
+        public DateTime TransactionDate
             { get; set; }
 
         public string Class
@@ -133,7 +133,7 @@ namespace ValbeZa.Tradier.Entities
 
         #region Constructors
 
-        private TOrder()
+        internal TOrder()
         {
         }
 

@@ -14,6 +14,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.Tradier.Commands;
 using ValbeZa.Tradier.Commands.Requests;
+using ValbeZa.Tradier.Entities;
 using ValbeZa.Tradier.Helpers;
 
 namespace ValbeZa.Tradier.Services
@@ -283,17 +284,6 @@ namespace ValbeZa.Tradier.Services
         /// <summary>The connection's account number, else the profile's first account.</summary>
         private string AccountNumber => string.IsNullOrEmpty(GetParameter(AccountNumberParameter)) ? _accounts.FirstOrDefault() : GetParameter(AccountNumberParameter);
 
-        private static string GetOrderType(OrderType type)
-        {
-            switch (type)
-            {
-                case OrderType.Limit: return "limit";
-                case OrderType.Stop: return "stop";
-                case OrderType.StopLimit: return "stop_limit";
-                default: return "market";
-            }
-        }
-
         private void RaiseOrderChanged(ITradingOrder order, OrderState state, string newOrderNumber, string message)
         {
             OrderChanged?.Invoke(this, new OrderChangedEventArgs
@@ -324,7 +314,7 @@ namespace ValbeZa.Tradier.Services
                 request.AddQueryParameter("symbol", order.Instrument.Symbol);
                 request.AddQueryParameter("side", order.OrderDirection == OrderDirection.Sell ? "sell" : "buy");
                 request.AddQueryParameter("quantity", order.Quantity);
-                request.AddQueryParameter("type", GetOrderType(order.Type));
+                request.AddQueryParameter("type", order.Type.GetTradierOrderType());
                 request.AddQueryParameter("duration", order.Tif == TimeInForce.Gtc ? "gtc" : "day");
                 if (order.Type == OrderType.Limit || order.Type == OrderType.StopLimit)
                     request.AddQueryParameter("price", order.Price.ToString(Util.CurrentLocale));
@@ -408,14 +398,60 @@ namespace ValbeZa.Tradier.Services
             }).ToList();
         }
 
+        /// <summary>The account's orders that the broker closed (filled, cancelled, expired, rejected) since the date.</summary>
         public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
         {
-            return new List<RecoveredOrder>();
+            return GetOrders(account).Where(o => o.IsClosed && o.TransactionDate >= fromDt).Select(ToRecoveredOrder).ToList();
         }
 
+        /// <summary>The account's orders that still work at the broker, as the account-orders request reads them.</summary>
         public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
         {
-            return new List<RecoveredOrder>();
+            return GetOrders(account).Where(o => !o.IsClosed).Select(ToRecoveredOrder).ToList();
+        }
+
+        private List<TOrder> GetOrders(IAccount account)
+        {
+            var number = string.IsNullOrEmpty(account?.Name) || !_accounts.Contains(account.Name) ? AccountNumber : account.Name;
+            var response = Send(new AccountOrdersRequest(number ?? string.Empty));
+            if (response.Orders == null)
+                LogWarning("Orders of {0} failed: {1}", number, response.ErrorMessage);
+            var orders = response.Orders ?? new List<TOrder>();
+            orders.ForEach(o => o.SetAccount(number));
+            return orders;
+        }
+
+        private static RecoveredOrder ToRecoveredOrder(TOrder order)
+        {
+            OrderState state;
+            switch (order.Status)
+            {
+                case TOrderStatus.Filled: state = OrderState.Filled; break;
+                case TOrderStatus.PartiallyFilled: state = OrderState.PartFilled; break;
+                case TOrderStatus.Canceled: case TOrderStatus.Expired: state = OrderState.Cancelled; break;
+                case TOrderStatus.Rejected: case TOrderStatus.Error: state = OrderState.Rejected; break;
+                case TOrderStatus.Pending: state = OrderState.PendingSubmit; break;
+                default: state = OrderState.Working; break;
+            }
+            return new RecoveredOrder
+            {
+                OrderNumber = order.OrderNumber,
+                Account = order.GetAccount(),
+                RawSymbol = order.Symbol,
+                RawInstrumentType = order.Class == "option" ? InstrumentType.Option : InstrumentType.Stock,
+                Type = order.Type == "limit" ? OrderType.Limit : order.Type == "stop" ? OrderType.Stop : order.Type == "stop_limit" ? OrderType.StopLimit : OrderType.Market,
+                OrderDirection = order.Side.StartsWith("sell") ? OrderDirection.Sell : OrderDirection.Buy,
+                Tif = order.Duration == TOrderDuration.Gtc ? TimeInForce.Gtc : TimeInForce.Day,
+                Quantity = (int)order.Quantity,
+                FilledQuantity = (int)order.ExecQuantity,
+                Price = order.Price,
+                StopPrice = order.StopPrice,
+                AvgFillPrice = order.AvgFillPrice,
+                State = state,
+                CreationTime = order.CreateDate,
+                LastChange = order.TransactionDate,
+                DatafeedMessage = string.IsNullOrEmpty(order.ReasonDescription) ? null : order.ReasonDescription,
+            };
         }
 
         public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce)

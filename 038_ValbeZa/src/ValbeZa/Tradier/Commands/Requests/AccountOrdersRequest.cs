@@ -19,6 +19,7 @@ namespace ValbeZa.Tradier.Commands.Requests
     {
         public override string Route => $"accounts/{AccountId}/orders";
         public override RequestKind Kind => RequestKind.AccountData;
+        public override HttpMethod Method => HttpMethod.Get;
 
         public string AccountId { get; set; }
         public bool Paged { get; set; }
