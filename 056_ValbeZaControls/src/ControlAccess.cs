@@ -44,6 +44,10 @@ namespace ValbeZa.Controls
         {
         }
 
+        public AlroniaException(string message) : base(message)
+        {
+        }
+
         /// <summary>Logs the error with the core's log and throws it on.</summary>
         public static void Throw(Exception exception, ICore core)
         {

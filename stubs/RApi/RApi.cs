@@ -85,6 +85,199 @@ namespace com.omnesys.rapi
         All = TopOfBook | BackOfBook,
     }
 
+
+    /// <summary>An account as the engine names it.</summary>
+    public class AccountInfo
+    {
+        public string accountId;
+        public string accountName;
+        public string brokerID;
+        public string fcmId;
+        public string ibId;
+
+        public bool Matches(AccountInfo other) => other != null && accountId == other.accountId && fcmId == other.fcmId && ibId == other.ibId;
+
+        public override bool Equals(object obj) => Matches(obj as AccountInfo);
+
+        public override int GetHashCode() => (accountId ?? "").GetHashCode();
+
+        public override string ToString() => $"{fcmId}/{ibId}/{accountId}";
+    }
+
+    public enum AccountType { Live, Simulated }
+
+    public enum OrderSide { Buy, Sell }
+
+    public enum OrderType { Unspecified, MarketOrder, Limit, StopMarket, StopLimit }
+
+    /// <summary>An order's state at the broker.</summary>
+    public enum OrderStatus { Unknown, Pending, Open, PartiallyFilled, Filled, Cancelled, Rejected, ModifyPending, CancelPending }
+
+    [Flags]
+    public enum PositionType { NONE = 0, LONG = 1, SHORT = 2, NET = 4 }
+
+    public enum SecondaryExchange { None }
+
+    /// <summary>The instrument an order is for.</summary>
+    public class InstrumentParams
+    {
+        public string exchange;
+        public string symbol;
+    }
+
+    public class MarketOrderParams
+    {
+        public OrderSide side;
+        public int quantity;
+    }
+
+    public class LimitOrderParams : MarketOrderParams
+    {
+        public double price;
+    }
+
+    public class StopMarketOrderParams : MarketOrderParams
+    {
+        public double triggerPrice;
+    }
+
+    public class StopLimitOrderParams : LimitOrderParams
+    {
+        public double triggerPrice;
+    }
+
+    public class ModifyLimitOrderParams : LimitOrderParams
+    {
+        public string orderNum;
+    }
+
+    /// <summary>A new order: its account, instrument and the parameters of its one type.</summary>
+    public class SubmitOrderParams
+    {
+        public string userTag;
+        public AccountInfo accountInfo;
+        public InstrumentParams instrument;
+        public MarketOrderParams marketOrderParams;
+        public LimitOrderParams limitOrderParams;
+        public StopMarketOrderParams stopMarketOrderParams;
+        public StopLimitOrderParams stopLimitOrderParams;
+    }
+
+    public class CancelAllOrdersInfo
+    {
+        public AccountInfo accountInfo;
+        public string reason;
+        public string userTag;
+
+        public override string ToString() => $"{accountInfo}: {reason} ({userTag})";
+    }
+
+    public class TradedInstrumentListParams
+    {
+        public string exchangeCode;
+        public bool someExchangeCode;
+        public string tradingSymbol;
+        public bool someTradingSymbol;
+    }
+
+    public class PnLPositionListParams
+    {
+        public string account;
+        public bool someAccount;
+        public string symbol;
+        public bool someSymbol;
+    }
+
+    /// <summary>A side and its quantity.</summary>
+    public class SideQty
+    {
+        public int type;
+        public double qty;
+    }
+
+    /// <summary>One position of an account, as the profit-and-loss requests answer it.</summary>
+    public class PnLPosition
+    {
+        public string symbol;
+        public SideQty sideQty = new SideQty();
+        public double openPositionQty;
+        public double avgOpenFillPrice;
+        public double avgBuyPrice;
+        public string openPl;
+    }
+
+    /// <summary>An answer to a request: the server's messages (the first is its status) and its results.</summary>
+    public class RResponse<T>
+    {
+        public List<string> userMsg = new List<string>();
+        public List<T> resultList = new List<T>();
+    }
+
+    /// <summary>An order notification's identity at the broker.</summary>
+    public class OrderNotification
+    {
+        public string RpOrderId;
+        public bool RpOrderIdSpecified;
+    }
+
+    /// <summary>The connection events of the hub login.</summary>
+    public enum connectionStatusEvents
+    {
+        HUB_LOGIN_IN_PROGRESS, HUB_LOGIN_COMPLETE, HUB_LOGIN_FAILED, HUB_OFFLINE, HUB_ONLINE, LOGOUT_COMPLETE,
+        ACCT_POSITIONS_RETREIVED, ACCT_MARKET_POSITION_UPDATE,
+    }
+
+    public enum HubConnectionState { HLR_NONE, HLR_PRELIM_LOGIN_SUCCESSFUL, HLR_LOGIN_SUCCESSFUL }
+
+    public delegate void LoginComplete(params object[] args);
+    public delegate void HandleResponse(params object[] args);
+    public delegate void StrExHandlerDelegate(params object[] args);
+    public delegate void OnPendingModifyOperationResume(string orderNum);
+    public delegate void OnPendingOperation(string orderNum);
+    public delegate void OnStatusChange(string orderNum, OrderStatus status);
+    public delegate void OnSequencedIdentifierChange(string orderNum, string identifier);
+    public delegate void OnOrderSent(string orderNum);
+    public delegate void OnRecoveredNotificationEnd();
+    public delegate void OnTransaction(string orderNum, RResponse response);
+    public delegate void OnProblemResolved(string orderNum);
+
+    /// <summary>The engine's order routing: it calls the application back about its orders.</summary>
+    public class REngine_OrderController
+    {
+        public REngine_OrderController(OnPendingModifyOperationResume pendingModifyOperationResume, OnPendingOperation pendingOperation,
+            OnStatusChange statusChange, OnSequencedIdentifierChange sequencedIdentifierChange, OnOrderSent orderSent,
+            OnRecoveredNotificationEnd recoveredNotificationEnd, OnTransaction transaction, OnProblemResolved problemResolved)
+        {
+        }
+
+        public bool IsAdapterReady() => false;
+
+        public void GET_ACCOUNT_EXPOSURES() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void REQUEST_MARKET_POSITION_UPDATES() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void PassThroughOpenOrdersRequested() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void QUERY_INSTRUMENT_PRIVLAGES() => throw new InvalidOperationException("R|API+ engine: not connected.");
+    }
+
+    /// <summary>The login to the broker's hub, in two phases.</summary>
+    public class LoginManager
+    {
+        public event LoginComplete loginComplete;
+        public event HandleResponse responseHandler;
+
+        public void beginLoginPhase1() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void login(string user, string password) => throw new InvalidOperationException("R|API+ engine: not connected.");
+    }
+
+    /// <summary>One of the broker's systems the engine knows.</summary>
+    public class RSystem
+    {
+        public string name;
+    }
+
     public sealed class Library
     {
         public static Library Instance { get; } = new Library();
@@ -122,6 +315,39 @@ namespace com.omnesys.rapi
         public void subscribe(string exchange, string symbol, SubscriptionFlags flags, object context) => throw new InvalidOperationException("R|API+ engine: not connected.");
 
         public void unsubscribe(string exchange, string symbol) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public REngine_OrderController OrderController { get; set; }
+
+        public LoginManager loginManager { get; } = new LoginManager();
+
+        public string user;
+        public string password;
+        public string gateway;
+        public string system;
+        public int domain;
+
+        /// <summary>The systems the engine knows.</summary>
+        public RSystem[] systems = new RSystem[0];
+
+        public event EventHandler<string> loginSuccessful;
+
+        public void configureSystemFromCmdLine() { }
+
+        public AccountInfo[] listAccounts() => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void OpenNewOrder(SubmitOrderParams order) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void CancelOrder(string orderNum) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public void CancelAllOrders(CancelAllOrdersInfo info) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public RResponse<string> FilteredTradedInstrumentList(TradedInstrumentListParams request) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public RResponse<PnLPosition> PnLPositionList(PnLPositionListParams request) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public RResponse<PnLPosition> PnLPositionSnapshot(PnLPositionListParams request) => throw new InvalidOperationException("R|API+ engine: not connected.");
+
+        public RResponse SubscribeToBrokerStatus() => throw new InvalidOperationException("R|API+ engine: not connected.");
 
         public void endEngine() { }
 

@@ -47,6 +47,18 @@ namespace ValbeZa.Tests.Rithmic
             Assert.Contains("Cannot perform connect for ValbeZa RithmicRAPIPlus datafeed if API is not initialized!", errors);
         }
 
+        /// <summary>The datafeed the core's Rithmic plug-in creates, and an instrument of the exchange's.</summary>
+        private static IDatafeed CreateFeed(out ACore core, out Instrument instrument)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rithmic-" + Guid.NewGuid().ToString("N"));
+            core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var manager = (IDatafeedManager)core.GetPluginById(new Guid("EBB045B6-0C5A-49e0-8F48-1292C3834971"));
+            var feed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
+            instrument = new Instrument(core) { Symbol = "ESZ6", Exchange = Exchanges.Globex };
+            return feed;
+        }
+
         /// <summary>
         /// Unsubscribing Level 1 keeps what another stream of the instrument still needs and says which: Level 2
         /// first, then Time and Sales. Each change goes to the engine, which a refused connect never created.
@@ -54,12 +66,7 @@ namespace ValbeZa.Tests.Rithmic
         [Fact]
         public void UnsubscribingLevel1ReportsTheStreamStillSubscribed()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-rithmic-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var manager = (IDatafeedManager)core.GetPluginById(new Guid("EBB045B6-0C5A-49e0-8F48-1292C3834971"));
-            var feed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
-            var instrument = new Instrument(core) { Symbol = "ESZ6", Exchange = Exchanges.Globex };
+            var feed = CreateFeed(out var core, out var instrument);
             var since = DateTime.Now.AddSeconds(-1);
 
             ((IDatafeedLevel1)feed).Subscribe(instrument);
@@ -74,6 +81,33 @@ namespace ValbeZa.Tests.Rithmic
             var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
                 .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
             Assert.Contains("ESZ6@Globex: cannot change the market-data subscription (TopOfBook, ByLastTrade) if API is not initialized!", errors);
+        }
+
+        /// <summary>
+        /// The datafeed the plug-in creates is a broker and a history source. Without an engine an order is not
+        /// sent (the code's "not initialized" message); a tick request from 90 days ago is cut to the last 30 days,
+        /// and is answered through its callback with a bar store of the request's instrument.
+        /// </summary>
+        [Fact]
+        public void OrdersAndHistoryWithoutAnEngine()
+        {
+            var feed = CreateFeed(out var core, out var instrument);
+            var since = DateTime.Now.AddSeconds(-1);
+
+            ((IDatafeedOrders)feed).SubmitOrder(new Moq.Mock<ITradingOrder>().Object);
+            var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
+                .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
+            Assert.Contains("Rithmic API is not Initialized", errors);
+
+            var request = new DatafeedHistoryRequest(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Tick, 1), DateTime.UtcNow.AddDays(-90), DateTime.UtcNow);
+            ValbeZa.Rithmic.RAPIPlus.RithmicDatafeed.GetCorrectStartEndDt4HistRequest(request, out var isTicks, out var start, out _);
+            Assert.True(isTicks);
+            Assert.Equal(DateTime.UtcNow.Date.AddDays(-30), start);
+            var answered = new System.Threading.ManualResetEventSlim();
+            IBarStore bars = null;
+            ((IDatafeedHistory)feed).AsyncGetHistory(1, request, (f, id, r, b) => { bars = b; answered.Set(); });
+            Assert.True(answered.Wait(10000));
+            Assert.Same(instrument, bars.Instrument);
         }
     }
 }

@@ -19,12 +19,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
         private EventHandler<DatafeedLevel2UpdateEventArgs> _newLevel2Update;
         private EventHandler<DatafeedTimeSalesInfoEventArgs> _newTimeSalesItem;
 
-        /// <summary>The instrument as the engine names it: its exchange and symbol.</summary>
-        private static KeyValuePair<string, string> InstrumentMapping(Instrument instrument)
-        {
-            return new KeyValuePair<string, string>(instrument.Exchange.ToString(), instrument.Symbol);
-        }
-
         private bool IsSubscribed(Instrument instrument) => MarketDataSubscription(instrument, SubscribeType.Level1);
 
         private bool MarketDataSubscription(Instrument instrument, SubscribeType type)
@@ -50,24 +44,26 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// Sets the engine's subscription of the instrument to the given parts of the book, and how the quote holder
         /// follows depth; no parts ends it.
         /// </summary>
-        private void LevelSubscription(KeyValuePair<string, string> mapped, SubscriptionFlags flags, QuoteHandling.Level1QuoteHolder.Depth depth)
+        private void LevelSubscription(MappedInstrument mapped, SubscriptionFlags flags, QuoteHandling.Level1QuoteHolder.Depth depth)
         {
+            var exchange = mapped.MappedInstrumentParams.exchange;
+            var symbol = mapped.MappedInstrumentParams.symbol;
             var api = _api;
             if (api == null)
             {
-                TraceException($"{mapped.Value}@{mapped.Key}: cannot change the market-data subscription ({flags}, {depth}) if API is not initialized!");
+                TraceException($"{symbol}@{exchange}: cannot change the market-data subscription ({flags}, {depth}) if API is not initialized!");
                 return;
             }
             try
             {
                 if (flags == SubscriptionFlags.None)
-                    api.unsubscribe(mapped.Key, mapped.Value);
+                    api.unsubscribe(exchange, symbol);
                 else
-                    api.subscribe(mapped.Key, mapped.Value, flags, depth);
+                    api.subscribe(exchange, symbol, flags, depth);
             }
             catch (Exception exception)
             {
-                TraceException($"{mapped.Value}@{mapped.Key}: market-data subscription ({flags}, {depth}) failed: {exception.Message}");
+                TraceException($"{symbol}@{exchange}: market-data subscription ({flags}, {depth}) failed: {exception.Message}");
             }
         }
     }

@@ -111,6 +111,15 @@ namespace ValbeZa.Rithmic.RAPIPlus
         {
             public static string LogDirectory => Path.Combine(ValbeZa.Plugins.Core.Instance?.GetLogsDirectory() ?? Path.GetTempPath(), "Rithmic");
 
+            public const string DatafeedName = RithmicDatafeed.DatafeedName;
+
+            /// <summary>What the Id of a position that no trading connection routes ends in (positions copied from another trader).</summary>
+            public const string RithmicOrderSymbolsPostFixForCopyTradingPositions = "Copy";
+
+            /// <summary>Days back the broker serves intraday bars and ticks: the sixty and thirty days the history requests are cut to.</summary>
+            public const int HistoryLimitDaysIntraday = 60;
+            public const int HistoryLimitDays = 30;
+
             public static string DatafeedDirectory => Path.Combine(ValbeZa.Plugins.Core.Instance?.GetDataDirectory() ?? Path.GetTempPath(), "Datafeeds");
         }
     }

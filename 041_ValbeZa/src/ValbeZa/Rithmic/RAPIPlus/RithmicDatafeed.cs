@@ -16,7 +16,6 @@ using ValbeZa.Plugins.Tasks;
 using ValbeZa.Rithmic.RAPIPlus.Runner;
 using com.omnesys.rapi;
 using IDatafeedBrands = ValbeZa.Plugins.Datafeeds.IDatafeedBrands;
-#if UNRESOLVED_API
 using AccountType = com.omnesys.rapi.AccountType;
 using LimitOrderParams = com.omnesys.rapi.LimitOrderParams;
 using MarketOrderParams = com.omnesys.rapi.MarketOrderParams;
@@ -25,16 +24,11 @@ using OrderSide = com.omnesys.rapi.OrderSide;
 using OrderStatus = com.omnesys.rapi.OrderStatus;
 using OrderType = com.omnesys.rapi.OrderType;
 using PositionType = ValbeZa.Plugins.PositionType;
-#endif
 using REngine = com.omnesys.rapi.REngine;
-#if UNRESOLVED_API
 using REngineParams = com.omnesys.rapi.REngineParams;
 using REngine_OrderController = com.omnesys.rapi.REngine_OrderController;
-#endif
 using RResponse = com.omnesys.rapi.RResponse;
-#if UNRESOLVED_API
 using SecondaryExchange = com.omnesys.rapi.SecondaryExchange;
-#endif
 using username = ValbeZa.Rithmic.RAPIPlus.RithmicApiParams.username;
 
 namespace ValbeZa.Rithmic.RAPIPlus
@@ -42,11 +36,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
     public sealed partial class RithmicDatafeed : DatafeedBase, IDatafeedConnection,
         IDatafeedLevel1, IDatafeedLevel2,
         IDatafeedTimeSales,
-#if UNRESOLVED_API
         IDatafeedHistory,
         IDatafeedTicks, IDatafeedOrders, IDatafeedPositionsUpdater, IDatafeedPositions,
         IDatafeedAskBidHistory, IDatafeedOptionInstruments,
-#endif
         IDatafeedBrands
     {
         /// <summary>
@@ -222,7 +214,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 cancellationToken.Token.ThrowIfCancellationRequested();
             }, true, Library.Instance.MarketOrderRouting.WaitForSetState);
 
-#if UNRESOLVED_API
             var callbackHandler = RithmicDatafeedCallbacks.RithmicCallbackHandler.Instance;
             if (callbackHandler != null)
             {
@@ -231,9 +222,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 callbackHandler.AvailableInstruments.CollectionChanged -= SubscribeAvailableInstrumentsOnCollectionChanged;
                 callbackHandler.AvailableInstruments.CollectionChanged += SubscribeAvailableInstrumentsOnCollectionChanged;
             }
-#endif
         }
-#if UNRESOLVED_API
 
         /// <summary>
         /// Copies the updated contract specification onto the first mapped instrument of the same
@@ -256,7 +245,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
             isolatedMapped.Instrument.ContractSpecification = eventArgs.Instrument.ContractSpecification;
         }
 
-#endif
         private void TraceError(Exception exception)
         {
             TraceException($"Exception caught while connecting: {exception}");
@@ -304,11 +292,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 try { _api.terminateApi(); } catch { /* no-op */ }
                 ConnectionStatus = DatafeedConnectionStatus.Disconnected;
             }
-#if UNRESOLVED_API
             // An empty array, not null, tells the platform no bar types are available after
             // disconnect.
             AvailableDataTypes = new BarDataTypes[0];
-#endif
         }
 
         public IEnumerable<ConnectionBrandDescription> Brands => EnabledBrands;
@@ -530,7 +516,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
 
-#if UNRESOLVED_API
         #region Generic Form Orders
 
         #region SubmitOrder
@@ -602,6 +587,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
             ExecuteNativeCall("OpenNewOrder", () => { _api?.OpenNewOrder(newOrder); });
             TraceInfo($"{GetOrderStateString(orderBase)}: Adding new pending Order to Session");
+            AddPendingOrder(order, mappedAccount);
             // Pending orders are processed after the native submit so the new order takes part in
             // that pass.
             ProcessPendingOrders();
@@ -1069,8 +1055,8 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         public event EventHandler<OrderChangedEventArgs> OrderChanged
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _orderChanged += value; }
+            remove { _orderChanged -= value; }
         }
 
         public event EventHandler<DatafeedOrderEventArgs> NewOrder
@@ -1294,12 +1280,13 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         public event EventHandler<DatafeedPositionEventArgs> PositionChanged
         {
-            add { /* no-op */ }
-            remove { /* no-op */ }
+            add { _positionChanged += value; }
+            remove { _positionChanged -= value; }
         }
 
         public void FirePositionChanged(DatafeedPositionEventArgs e)
         {
+            _positionChanged?.Invoke(this, e);
         }
 
         #endregion
@@ -1333,7 +1320,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                 if (IsInstrumentUpdateRequested(instrument))
                     UpdatePositionCacheForInstrument(new DatafeedPosition()
                     {
-                        Instrument = instrument,
+                        Instrument = instrument as Instrument,
                         PositionId = $"{account.Name} {instrument.Name}",
                         Id = instrument.ContractSpecification.MappingInfo.FirstOrDefault(x => x.mapKey == Config.DatafeedName)?.brokerSpecific,
                         PositionType = PositionType.Flat,
@@ -1513,7 +1500,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
         #region Bars History
 
         public bool HasHistoryLimit => false;
-        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.FromBarBefore;
+        public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.PrevClose;
 
         #endregion
 
@@ -1584,8 +1571,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
 
-        #endregion // Generic Form Orders, which the Connections and Level 2 regions below end in the file
-#endif
         #region Connections
 
         /// <summary>
@@ -1596,7 +1581,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
         private void EngineOnLoginComplete(RResponse rResponse)
         {
             ConnectionStatus = DatafeedConnectionStatus.Initialized;
-#if UNRESOLVED_API
             _callback = new RithmicApiCallback();
             ExecuteSyncMessageWorker("Engine_OrderController Constructor", null, () =>
             {
@@ -1626,14 +1610,12 @@ namespace ValbeZa.Rithmic.RAPIPlus
             //INFO: is necessery to get account information on login response to get accountId
             UpdateAccountInformation();
 
-#endif
             var responseArray = rResponse.resultList.ToArray();
 
             var statuses = string.Join(";", responseArray.Select(r => r.GetValue("status")));
             var messages = string.Join(";", responseArray.Select(r => r.GetValue("user_msg")));
 
             TraceInfo($@"Logon Complete, Response = {statuses}, Message = {messages}");
-#if UNRESOLVED_API
             ProcessPendingOrders();
             Connect(AservUserID, AservPassword, CrmServer, Settings.Server.ToString(),
                 new StrExHandlerDelegate(HandleConnectionEventMessage));
@@ -1644,11 +1626,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
                  () => _api.SubscribeToBrokerStatus(),
 
                 response => TraceDetailedMessage(response));
-#endif
         }
 
 
-#if UNRESOLVED_API
         private void HandleConnectionEventMessage(params object[] args)
         {
             // The status event is expected in args[1].
@@ -1758,7 +1738,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                     .Select(int.Parse).All(v => v != 0))
                 Log.Info($"API REQUEST {traceCallingMethodName} :{message}");
             else
-                Trace.WriteLine($"API REQUEST {traceCallingMethodName} :{message}");
+                System.Diagnostics.Trace.WriteLine($"API REQUEST {traceCallingMethodName} :{message}");
         }
         private void Connect(string user,
             string password, string gateway,
@@ -1867,7 +1847,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
         {
             try
             {
-                ConnectionStatus = message == "exp" ? DatafeedConnectionStatus.Broken : DatafeedConnectionStatus.Initialized;
+                ConnectionStatus = message == "exp" ? DatafeedConnectionStatus.ConnectionLost : DatafeedConnectionStatus.Initialized;
 
                 if (!comController.IsAdapterReady())
                 {
@@ -1893,10 +1873,8 @@ namespace ValbeZa.Rithmic.RAPIPlus
             }
         }
 
-#endif
         #endregion
 
-        #region Generic Form Orders
         #region Level 2
 
         public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update
@@ -1911,7 +1889,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         #endregion
         #endregion
-#if UNRESOLVED_API
 
 
         #region Ask/Bid Historical Room
@@ -2040,6 +2017,5 @@ namespace ValbeZa.Rithmic.RAPIPlus
         }
 
         #endregion
-#endif
     }
 }
