@@ -21,31 +21,31 @@ namespace InstrumentSubscription
 
         public IInstrument Instrument
         {
-            get { return null; }
+            get { return instrument; }
         }
 
         public string Symbol
         {
-            get { return null; }
-            set { }
+            get { return symbol; }
+            set { symbol = value; }
         }
 
         public string Exchange
         {
-            get { return null; }
-            set { }
+            get { return exchange; }
+            set { exchange = value; }
         }
 
         public string TradingClass
         {
-            get { return null; }
-            set { }
+            get { return tradingClass; }
+            set { tradingClass = value; }
         }
 
         public string ContractMonth
         {
-            get { return null; }
-            set { }
+            get { return contractMonth; }
+            set { contractMonth = value; }
         }
 
         /// <summary>
@@ -53,17 +53,23 @@ namespace InstrumentSubscription
         /// </summary>
         public bool IsConnected
         {
-            get { return true; }
-            private set { }
+            get { return isConnected; }
+            private set { isConnected = value; }
         }
 
-        public InstrumentFeed(IInstrument instrument) { }
+        public InstrumentFeed(IInstrument instrument)
+        {
+            this.instrument = instrument;
+            symbol = instrument?.Symbol;
+            exchange = instrument?.Exchange.ToString();
+        }
 
         /// <summary>
         /// Overrides the ManagedWorker disposal so the feed can release its own resources.
         /// </summary>
         public override void Dispose()
         {
+            IsConnected = false;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace PositionRelay
         /// </summary>
         public Action<List<DatafeedPosition>> PositionsReceived;
 
-        public override void OnPositionsReceived(List<DatafeedPosition> positions) { }
+        public override void OnPositionsReceived(List<DatafeedPosition> positions) => PositionsReceived?.Invoke(positions);
 
         public PositionRelay2() { }
     }

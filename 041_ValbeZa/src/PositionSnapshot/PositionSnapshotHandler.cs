@@ -11,13 +11,20 @@ namespace PositionSnapshot
     {
         private readonly List<DatafeedPosition> positions;
 
-        public List<DatafeedPosition> Positions { get { return null; } }
+        public List<DatafeedPosition> Positions { get { return positions; } }
 
         /// <summary>
         /// Each update is delivered as a whole list of positions.
         /// </summary>
-        public override void OnPositionsReceived(List<DatafeedPosition> positions) { }
+        public override void OnPositionsReceived(List<DatafeedPosition> positions)
+        {
+            this.positions.Clear();
+            this.positions.AddRange(positions);
+        }
 
-        public PositionSnapshotHandler() { }
+        public PositionSnapshotHandler()
+        {
+            positions = new List<DatafeedPosition>();
+        }
     }
 }

@@ -21,30 +21,34 @@ namespace RecoveredOrderFeed
 
         public string LoginAccount
         {
-            get { return null; }
-            set { }
+            get { return loginAccount; }
+            set { loginAccount = value; }
         }
 
         public string LoginPassword
         {
-            get { return null; }
+            get { return loginPassword; }
         }
 
         public string LoginSystem
         {
-            get { return null; }
+            get { return loginSystem; }
         }
 
         public string LoginGateway
         {
-            get { return null; }
-            set { }
+            get { return loginGateway; }
+            set { loginGateway = value; }
         }
 
         public OptionContract RecoveredOrder
         {
-            get { return null; }
-            set { }
+            get { return recoveredOrder; }
+            set
+            {
+                recoveredOrder = value;
+                IsReady = value != null;
+            }
         }
 
         /// <summary>
@@ -52,18 +56,23 @@ namespace RecoveredOrderFeed
         /// </summary>
         public bool IsReady
         {
-            get { return true; }
-            private set { }
+            get { return isReady; }
+            private set { isReady = value; }
         }
 
         /// <summary>
         /// Only the system and password are needed to construct; set the account and gateway before
         /// use.
         /// </summary>
-        public RecoveredOrderSource(string loginSystem, string loginPassword) { }
+        public RecoveredOrderSource(string loginSystem, string loginPassword)
+        {
+            this.loginSystem = loginSystem;
+            this.loginPassword = loginPassword;
+        }
 
         public override void Dispose()
         {
+            RecoveredOrder = null;
         }
     }
 }

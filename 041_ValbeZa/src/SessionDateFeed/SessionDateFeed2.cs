@@ -15,10 +15,13 @@ namespace SessionDateFeed
         /// </summary>
         private readonly List<DateTime> sessionDates;
 
-        public List<DateTime> SessionDates { get { return null; } }
+        public List<DateTime> SessionDates { get { return sessionDates; } }
 
         public List<RecoveredOrder> RecoveredOrders { get { return null; } }
 
-        public SessionDateFeed2() { }
+        public SessionDateFeed2()
+        {
+            sessionDates = new List<DateTime>();
+        }
     }
 }

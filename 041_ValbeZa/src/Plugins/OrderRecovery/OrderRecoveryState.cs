@@ -23,7 +23,7 @@ namespace Plugins.OrderRecovery
         [System.Runtime.CompilerServices.SpecialName]
         public List<DateTime> GetRecoveryTimes()
         {
-            return null;
+            return recoveryTimes;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(

@@ -7,17 +7,17 @@ namespace ValbeZa.Rithmic.RAPIPlus
     {
         public static void Info(string message)
         {
-            Core.Instance?.Log?.Info(InfoLogLevel.Info, RithmicDatafeed.DatafeedName, "{0}", message);
+            ValbeZa.Plugins.Core.Instance?.Log?.Info(InfoLogLevel.Info, RithmicDatafeed.DatafeedName, "{0}", message);
         }
 
         public static void WarnFormat(string message)
         {
-            Core.Instance?.Log?.Info(InfoLogLevel.Warning, RithmicDatafeed.DatafeedName, "{0}", message);
+            ValbeZa.Plugins.Core.Instance?.Log?.Info(InfoLogLevel.Warning, RithmicDatafeed.DatafeedName, "{0}", message);
         }
 
         public static void Error(string message, object detail)
         {
-            Core.Instance?.Log?.Info(InfoLogLevel.Error, RithmicDatafeed.DatafeedName, "{0}: {1}", message, detail);
+            ValbeZa.Plugins.Core.Instance?.Log?.Info(InfoLogLevel.Error, RithmicDatafeed.DatafeedName, "{0}: {1}", message, detail);
         }
     }
 }
