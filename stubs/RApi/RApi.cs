@@ -1,7 +1,9 @@
 // Stand-in for the broker's R|API+ .NET library (com.omnesys.rapi), which no package registry serves: the members
-// the Rithmic datafeed (041) calls. The real engine logs in to the broker's trading servers, which command other
-// machines and are not rebuilt here; this engine connects to nothing, so creating it fails as an engine that finds
-// no server does.
+// the Rithmic datafeed (041) calls (the engine and its login, market-data subscriptions, orders and the order
+// controller, accounts, position and traded-instrument lists, the hub login, and their parameter and answer types).
+// The real engine logs in to the broker's trading servers, which command other machines and are not rebuilt here;
+// this engine connects to nothing, so creating it fails as an engine that finds no server does, and each call that
+// would reach the servers fails as "not connected".
 using System;
 using System.Collections.Generic;
 
