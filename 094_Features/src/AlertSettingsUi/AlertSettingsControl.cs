@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using Nevron.UI.WinForm.Controls;
+using IterationType = TimeAlertsWorkspace.IterationType;
 
 namespace AlertSettingsUi
 {

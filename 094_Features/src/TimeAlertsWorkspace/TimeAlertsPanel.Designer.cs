@@ -26,6 +26,8 @@ namespace TimeAlertsWorkspace
             this.components = new System.ComponentModel.Container();
             this.contextMenuAlerts = new NContextMenu();
             this.commandDelete = new NCommand();
+            this.commandAddNew = new NCommand();
+            this.commandSettings = new NCommand();
             this.dataGridViewAlerts = new AlroniaDataGridView();
             this.columnSelect = new DataGridViewCheckBoxColumn();
             this.columnOccurrence = new DataGridViewTextBoxColumn();
@@ -44,6 +46,17 @@ namespace TimeAlertsWorkspace
             this.commandDelete.Properties.Text = "Delete";
             this.commandDelete.Click += new CommandEventHandler(this.OnDeleteCommandClick);
             this.contextMenuAlerts.Commands.Add(this.commandDelete);
+            this.commandAddNew.Properties.Text = "Add new...";
+            this.commandAddNew.Click += (s, e) => alertManager.GuiHandler.ShowAddTimeAlert(this);
+            this.contextMenuAlerts.Commands.Add(this.commandAddNew);
+            this.commandSettings.Properties.Text = "Settings...";
+            this.commandSettings.Click += (s, e) =>
+            {
+                var alert = dataGridViewAlerts.SelectedRows.Count > 0 ? dataGridViewAlerts.SelectedRows[0].Tag as ValbeZa.Plugins.ITimeAlert : null;
+                if (alert != null)
+                    alertManager.GuiHandler.ShowEditTimeAlert(this, alert);
+            };
+            this.contextMenuAlerts.Commands.Add(this.commandSettings);
             //
             // columns: select, occurrence, message, repeat, iteration, alert, info, message box, delete
             //

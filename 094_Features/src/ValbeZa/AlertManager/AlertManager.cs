@@ -395,8 +395,10 @@ namespace ValbeZa.AlertManager
 
         public IAlertManagerGuiHandler GuiHandler
         {
-            get { return null; }
+            get { return _guiHandler ?? (_guiHandler = new AlertManagerGuiHandler(this)); }
         }
+
+        private AlertManagerGuiHandler _guiHandler;
 
         private void Fire(IAlert alert)
         {
