@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using LicenseServer;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ValbeZa.Tests.AlertManager
@@ -131,6 +133,99 @@ namespace ValbeZa.Tests.AlertManager
                 Assert.Empty(messages());
                 Assert.DoesNotContain(daily, alerts.TimeAlerts);
             }
+        }
+    
+
+        /// <summary>
+        /// The time alerts panel's Add new opens the alert settings dialog and OK adds the alert as set there; its Settings
+        /// edits the selected alert, a "once next day" repeat making it a one-off a day later.
+        /// </summary>
+        [Fact]
+        public void TimeAlertDialogAddsAndEditsTheAlert()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var time = DateTime.Today.AddDays(2).AddHours(9);
+            using (var panel = (Control)((IPluginWorkspace)core.AlertManager).Restore(new ValbeZa.AlertManager.TimeAlertsWorkspaceItemState(), null))
+            {
+                var handle = panel.Handle;
+                Func<string, object> command = name => panel.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+                AnswerDialog(form =>
+                {
+                    Find<TextBox>(form, t => t.Location.Y == 72).Text = "lunch";
+                    Find<DateTimePicker>(form, d => true).Value = time;
+                    Find<NumericUpDown>(form, n => true).Value = 2;
+                    Select(Find<ComboBox>(form, c => true), "Hour");
+                });
+                ((ToolStripItem)command("commandAddNew")).PerformClick();
+                var alert = Assert.Single(core.AlertManager.TimeAlerts);
+                Assert.Equal(Tuple.Create("lunch", time, 2, IterationType.Hour), Tuple.Create(alert.Reason, alert.OccurrenceDateTime, alert.Iteration, alert.IterationType));
+
+                Find<DataGridView>(panel, g => true).Rows[0].Selected = true;
+                AnswerDialog(form => Select(Find<ComboBox>(form, c => true), "OnceNextDay"));
+                ((ToolStripItem)command("commandSettings")).PerformClick();
+                Assert.Equal(Tuple.Create("lunch", time.AddDays(1), 0), Tuple.Create(alert.Reason, alert.OccurrenceDateTime, alert.Iteration));
+            }
+        }
+
+        /// <summary>
+        /// The price alert dialog the chart opens on an alert line (GuiHandler.ShowEditPriceAlert) edits its price, trigger and
+        /// message; Cancel leaves it as it was.
+        /// </summary>
+        [Fact]
+        public void PriceAlertDialogEditsTheAlert()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var alert = core.AlertManager.AddPriceAlert(new PriceAlertParams { Instrument = new Instrument(core) { Symbol = "ABC" }, Price = 102, Reason = "a", IsActive = true });
+            AnswerDialog(form =>
+            {
+                Find<NumericUpDown>(form, n => true).Value = 105.5m;
+                Find<TextBox>(form, t => t.Text == "a").Text = "b";
+                Select(Find<ComboBox>(form, c => true), "Bid");
+            });
+            core.AlertManager.GuiHandler.ShowEditPriceAlert(null, alert);
+            Assert.Equal(Tuple.Create(105.5, TriggerOnPriceType.Bid, "b"), Tuple.Create(alert.Price, alert.TriggerOn, alert.Reason));
+
+            AnswerDialog(form => Find<NumericUpDown>(form, n => true).Value = 90, DialogResult.Cancel);
+            core.AlertManager.GuiHandler.ShowEditPriceAlert(null, alert);
+            Assert.Equal(105.5, alert.Price);
+        }
+
+        /// <summary>
+        /// Fills the next modal dialog once it shows, then presses its OK (or Cancel) button.
+        /// </summary>
+        private static void AnswerDialog(Action<Form> fill, DialogResult press = DialogResult.OK)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                fill(form);
+                Find<Button>(form, b => b.DialogResult == press).PerformClick();
+            };
+            timer.Start();
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                var found = control as T != null && match((T)control) ? (T)control : Find(control, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static void Select(ComboBox box, string item)
+        {
+            box.SelectedItem = box.Items.Cast<object>().Single(i => Enum.GetName(i.GetType(), i) == item);
         }
     }
 }
