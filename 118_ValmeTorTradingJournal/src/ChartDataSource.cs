@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Statistics;
@@ -6,7 +7,7 @@ using ValbeZa.Plugins.Statistics;
 namespace ValmeTor.TradingJournal
 {
     /// <summary>
-    /// Adds no data of its own beyond what StatisticResult carries.
+    /// Hands a statistics result's bars, trades and the trades' executions to a chart.
     /// </summary>
     internal sealed class ChartDataSource : StatisticResult, IExternalChartDataSource, IExternalDataSource
     {
@@ -17,12 +18,11 @@ namespace ValmeTor.TradingJournal
         #region IExternalChartDataSource Members
 
         /// <summary>
-        /// Both chart lists return null rather than an empty list, so callers reading Trades or
-        /// Executions must handle null.
+        /// The result's trades.
         /// </summary>
         IList<ITradingTradeEx> IExternalChartDataSource.Trades
         {
-            get { return null; }
+            get { return Trades; }
         }
 
         #endregion
@@ -35,7 +35,7 @@ namespace ValmeTor.TradingJournal
         /// </summary>
         public IList<ITradingExecution> Executions
         {
-            get { return null; }
+            get { return Trades?.Where(t => t.Executions != null).SelectMany(t => t.Executions).ToList(); }
         }
         #endregion
     }

@@ -38,6 +38,8 @@ namespace ValbeZa.Helper.Gui
 
 		private void ApplyPalette()
 		{
+			if (Pallete != null)
+				NUIManager.Palette.CopyFrom(Pallete);
 		}
 
 		private void ApplyFrame()

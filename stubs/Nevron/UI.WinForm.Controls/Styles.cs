@@ -301,6 +301,11 @@ namespace Nevron.UI.WinForm.Controls
 
 	public delegate void PaletteChangeEventHandler(NPalette sender, PaletteChangeEventArgs args);
 
+	/// <summary>The window frames Nevron draws around forms; the stand-in draws none.</summary>
+	public enum PredefinedFrame
+	{
+	}
+
 	/// <summary>The colours controls are drawn with; the WinForms system colours by default.</summary>
 	public class NPalette
 	{
