@@ -18,18 +18,18 @@ namespace ValbeZa.Plugins
         public InstrumentState State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_State; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {}
+            set { m_State = value; }
         }
 
         [XmlElement]
         public CachedProperties CachedProperties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_CachedProperties; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {}
+            set { m_CachedProperties = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,12 +68,21 @@ namespace ValbeZa.Plugins
         public Dictionary<InstrumentState, CachedProperties> CachePerInstrument
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return m_CachePerInstrument ?? (m_CachePerInstrument = new Dictionary<InstrumentState, CachedProperties>()); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {}
+            set { m_CachePerInstrument = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InstrumentsCache() {}
+
+        /// <summary>
+        /// A cache that holds the given instruments, each with empty cached properties.
+        /// </summary>
+        public InstrumentsCache(IEnumerable<IInstrument> instruments)
+        {
+            foreach (var instrument in instruments)
+                CachePerInstrument[InstrumentState.GetState(null, instrument)] = new CachedProperties();
+        }
     }
 }
