@@ -31,7 +31,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             createdTimestamp = createTime;
             // Pinned to day 3 of the master's expiry month, the same day IsRegularExpiry tests. An
             // expiry on the 21st becomes the 3rd of that month.
-            masterExpiry = new DateTime(masterInstrument.Expiration.Year, masterInstrument.Expiration.Month, 3);
+            masterExpiry = new DateTime(masterInstrument.Expiry.Year, masterInstrument.Expiry.Month, 3);
         }
 
         /// <summary>
