@@ -25,6 +25,7 @@ namespace ValbeZa.Plugins.Statistics
 		public List<ITradingTradeEx> Trades = null;
 
 		private Currencies currency;
+		private IBarStore store;
 
 		public bool IsValid
 		{
@@ -41,6 +42,7 @@ namespace ValbeZa.Plugins.Statistics
 			get => currency;
             set
 			{
+				currency = value;
 			}
 		}
 
@@ -51,9 +53,10 @@ namespace ValbeZa.Plugins.Statistics
 		[XmlIgnore]
 		public IBarStore Store
 		{
-			get => default(IBarStore);
+			get => store;
             set
 			{
+				store = value;
 			}
 		}
 
@@ -72,7 +75,7 @@ namespace ValbeZa.Plugins.Statistics
 
 		#region IStatisticResult Members
 
-		IList<ITradingTradeEx> IStatisticResult.Trades => default(IList<ITradingTradeEx>);
+		IList<ITradingTradeEx> IStatisticResult.Trades => Trades;
 
         #endregion
 
