@@ -55,20 +55,38 @@ namespace ValbeZa.Plugins
         [XmlElement]
         public List<InstrumentCache> XmlList
         {
+            // XmlSerializer writes the records this returns, and on reading adds the records it reads to the
+            // same list; CachePerInstrument takes them over on its next read.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                var cache = CachePerInstrument;
+                m_XmlList = new List<InstrumentCache>();
+                foreach (var pair in cache)
+                    m_XmlList.Add(new InstrumentCache { State = pair.Key, CachedProperties = pair.Value });
+                return m_XmlList;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {}
+            set { m_XmlList = value; }
         }
 
         [XmlIgnore]
         public Dictionary<InstrumentState, CachedProperties> CachePerInstrument
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return m_CachePerInstrument ?? (m_CachePerInstrument = new Dictionary<InstrumentState, CachedProperties>()); }
+            get
+            {
+                if (m_CachePerInstrument == null)
+                    m_CachePerInstrument = new Dictionary<InstrumentState, CachedProperties>();
+                if (m_XmlList != null)
+                {
+                    foreach (var item in m_XmlList)
+                        if (item.State != null && !m_CachePerInstrument.ContainsKey(item.State))
+                            m_CachePerInstrument.Add(item.State, item.CachedProperties);
+                    m_XmlList = null;
+                }
+                return m_CachePerInstrument;
+            }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_CachePerInstrument = value; }
         }
