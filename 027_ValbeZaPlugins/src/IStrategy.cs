@@ -13,6 +13,10 @@ namespace ValbeZa.Plugins
 		StrategyTradingOptions TradingOptions { get; }
 		IAccount Account { get; }
 		ITimeFrame TimeFrameEx { get; }
+		/// <summary>
+		/// The first date a backtest of the strategy calculates.
+		/// </summary>
+		DateTime BacktestStartDate { get; }
 	
 		/// <summary>
 		/// IsToRecover, TraceOrders and CloseTradesOnStop are per-strategy flags that can be set.

@@ -28,6 +28,11 @@ namespace ValbeZa.Plugins
         public readonly TradeUpdateReason Reason;
 
         /// <summary>
+        /// The strategy's trade that the change belongs to, when a strategy manager raises the event.
+        /// </summary>
+        public object TradeBase { get; set; }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="TradeEventArgs"/> class.
         /// </summary>
         /// <param name="trade">The trade.</param>

@@ -76,6 +76,12 @@ namespace ValbeZa.Controls
 
         private bool m_multipleReadOnly = false;
 
+        /// <summary>
+        /// The instrument and time frame of the chart a workspace links to this control.
+        /// </summary>
+        public IInstrument Instrument { get; set; }
+        public ITimeFrame TimeFrame { get; set; }
+
         public AlroniaLinkedChartControl()
             : base()
         {

@@ -75,13 +75,13 @@ namespace ValbeZa.API
 
 		/// <summary>
 		/// Returns DateTimeRange.Empty when the row is not tied to a calculated strategy or the
-		/// names cannot be resolved.
+		/// names cannot be resolved; else the time from the strategy's start until now.
 		/// </summary>
 		private DateTimeRange GetTimeRange (System.Windows.Forms.DataGridViewRow row)
 		{
 			var dt = GetInstrumentAndTimeFrame (row);
 			if (dt != null)
-				return new DateTimeRange (dt.Item2.StartDate, dt.Item2.EndDate);
+				return new DateTimeRange (((IRunningStrategy) row.Tag).StartDateTime, DateTime.Now);
 			return DateTimeRange.Empty;
 		}
 
@@ -376,10 +376,10 @@ namespace ValbeZa.API
 				// Comparing the formatted text avoids rewriting the cell and recolouring the row
 				// when the displayed value would not change, e.g. 12.341 and 12.344 both shown as
 				// "12.34".
-				if (string.Equals (value as string, profit.ToString (instrument.ProfitLossFormat), StringComparison.Ordinal))
+				if (string.Equals (value as string, profit.ToString (ProfitLossFormat), StringComparison.Ordinal))
 					return;
 				row.DefaultCellStyle.BackColor = GetProfitColor (profit);
-				cell.Value = profit.ToString (instrument.ProfitLossFormat);
+				cell.Value = profit.ToString (ProfitLossFormat);
 			};
 			InvokeIfNeccessary (method);
 		}

@@ -22,7 +22,7 @@ namespace ValbeZa.API
 	/// Base class for all quantitative trade ideas. Contains standard methods / properties for setting / editing
 	/// orders, trades, positions as well as the standard methods / properties available via the PowerScript language.
 	/// </summary>
-	abstract public class StrategyBase : IndicatorStrategyBase, IStrategy
+	abstract public class StrategyBase : CalculatedStrategyBase, IStrategy
 	{
 		private Chart                   m_Chart;
 		private readonly List<Chart>             m_Charts = new List<Chart>();
@@ -728,6 +728,10 @@ namespace ValbeZa.API
 		protected virtual void OnDisplayNameChanged()
 		{
 		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+        public DateTime BacktestStartDate { get; set; }
 
 		[Browsable(false)]
 		[XmlIgnore]

@@ -12,13 +12,13 @@ namespace ValbeZa.API
     /// the account's executions and order events to the strategy that placed the order. Once started, a strategy
     /// calculates each bar that the instrument's last prices close.
     /// </summary>
-    public sealed class StrategyManager : PluginBaseImpl, IStrategyManager
+    public sealed partial class StrategyManager : PluginBaseImpl, IStrategyManager
     {
         /// <summary>
         /// Saved workspaces refer to the plug-in by this Guid.
         /// </summary>
         internal static readonly Guid PluginId = new Guid("5B0E2C71-8D4A-4F3E-9C61-0A7D2E4B9F13");
-        private readonly List<Running> _running = new List<Running>();
+        private readonly List<RunningStrategy> _running = new List<RunningStrategy>();
         private readonly object _sync = new object();
         private int _lastId;
 
@@ -81,20 +81,29 @@ namespace ValbeZa.API
         public IRunningStrategy StartStrategy(IInstrument instrument, ITimeFrame timeFrame, IStrategy strategy, IChart chart, IBarStore localStore)
         {
             var strategyBase = strategy as StrategyBase;
-            if (strategyBase == null || instrument == null || timeFrame == null)
+            return strategyBase == null ? null : Start(new RunningStrategy(this) { StrategyBase = strategyBase, Chart = chart }, instrument, timeFrame, chart, localStore);
+        }
+
+        private IRunningStrategy Start(RunningStrategy running, IInstrument instrument, ITimeFrame timeFrame, IChart chart, IBarStore localStore)
+        {
+            var strategyBase = running.StrategyBase;
+            if (instrument == null || timeFrame == null)
                 return null;
             var history = localStore ?? Core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument, timeFrame, 300)).Result;
             if (strategyBase.Account == null)
                 strategyBase.Account = Core.TradingManager.GetAccount(instrument);
-            if (!CanRunStrategy(strategyBase.Account, instrument, timeFrame, strategy))
+            if (!CanRunStrategy(strategyBase.Account, instrument, timeFrame, strategyBase))
                 return null;
             var bars = new BarStore(instrument, timeFrame);
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new Bars(bars));
             strategyBase.MultiBars = multiBars;
-            Running running;
             lock (_sync)
-                _running.Add(running = new Running(++_lastId, strategyBase, instrument, timeFrame, bars));
+            {
+                running.Setup(++_lastId, instrument, timeFrame, bars);
+                _running.Add(running);
+                _shown.Add(running);
+            }
             RunningStrategyAdded?.Invoke(this, new RunningStrategyEventArgs(running));
 
             strategyBase.IsRealtime = false;
@@ -105,6 +114,7 @@ namespace ValbeZa.API
                 running.OnBar(history[history.Count - 1]);
             Core.RealtimeManager.SubscribeLevel1(instrument, running.Quote);
             RunningStrategyStateChanged?.Invoke(this, new RunningStrategyEventArgs(running));
+            NotifyRunningStatus(running, true);
             return running;
         }
 
@@ -114,12 +124,12 @@ namespace ValbeZa.API
 
         public bool SendStrategy2Background(IRunningStrategy strategy, IChart chart, StrategyBackgroundKind backgroundKind = StrategyBackgroundKind.Default)
         {
-            return strategy is Running;
+            return strategy is RunningStrategy;
         }
 
         public bool ActivateStrategy(IRunningStrategy strategy, IChart chart)
         {
-            return strategy is Running;
+            return strategy is RunningStrategy;
         }
 
         /// <summary>
@@ -127,7 +137,7 @@ namespace ValbeZa.API
         /// </summary>
         public bool StopStrategy(IRunningStrategy strategy)
         {
-            var running = strategy as Running;
+            var running = strategy as RunningStrategy;
             lock (_sync)
                 if (running == null || !_running.Remove(running))
                     return false;
@@ -140,6 +150,7 @@ namespace ValbeZa.API
                     Core.TradingManager.CloseTrade(trade, false);
             }
             RunningStrategyStoped?.Invoke(this, new RunningStrategyEventArgs(running));
+            NotifyRunningStatus(running, false);
             return true;
         }
 
@@ -182,12 +193,14 @@ namespace ValbeZa.API
         public bool NewOrderManualSubmit(ITradingOrder order, bool bReplaced)
         {
             var strategy = Owner(order);
+            if (strategy != null)
+                OnStrategyOrderSubmitted(order);
             return strategy == null || (bReplaced ? strategy.OrderManualReplaced(order) : strategy.OrderManualSubmit(order));
         }
 
         public bool TradeAutoFlatten(ITradingTrade trade)
         {
-            var running = RunningStrategies.Cast<Running>().FirstOrDefault(r => Equals(r.Instrument, trade.Instrument));
+            var running = RunningStrategies.Cast<RunningStrategy>().FirstOrDefault(r => Equals(r.Instrument, trade.Instrument));
             return running == null || running.StrategyBase.TradeAutoFlatten(trade);
         }
 
@@ -208,7 +221,7 @@ namespace ValbeZa.API
 
         public void ProcessChartBuySellAction(IRunningStrategy strategy, IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
         {
-            (strategy as Running)?.StrategyBase.ProcessChartBuySellAction(chart, signal, action);
+            (strategy as RunningStrategy)?.StrategyBase.ProcessChartBuySellAction(chart, signal, action);
         }
 
         public void ProcessChartBuySellAction(IStrategy strategy, IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
@@ -218,7 +231,7 @@ namespace ValbeZa.API
 
         public void ProcessChartTradingPadChanged(IRunningStrategy strategy, IChart originChart, TradingPadChangedEventArgs e)
         {
-            (strategy as Running)?.StrategyBase.ProcessChartTradingPadChanged(originChart, e);
+            (strategy as RunningStrategy)?.StrategyBase.ProcessChartTradingPadChanged(originChart, e);
         }
 
         /// <summary>
@@ -226,100 +239,104 @@ namespace ValbeZa.API
         /// </summary>
         private StrategyBase Owner(ITradingOrder order)
         {
-            return order == null ? null : RunningStrategies.Cast<Running>().Select(r => r.StrategyBase).FirstOrDefault(s => s.GetOrder(order) != null);
+            return order == null ? null : RunningStrategies.Cast<RunningStrategy>().Select(r => r.StrategyBase).FirstOrDefault(s => s.GetOrder(order) != null);
         }
 
         private void OnNewExecution(object sender, ExecutionEventArgs e)
         {
-            Owner(e.Execution.Order)?.OnTradingExecution(sender, e);
+            var owner = Owner(e.Execution.Order);
+            if (owner == null)
+                return;
+            owner.OnTradingExecution(sender, e);
+            var running = RunningStrategies.Cast<RunningStrategy>().FirstOrDefault(r => r.StrategyBase == owner);
+            OnStrategyTrade(running, Core.TradingManager.GetOpenedTrade(owner.Account, running?.Instrument));
+        }
+    }
+
+    /// <summary>
+    /// A strategy started by the manager, with the bars it calculates on.
+    /// </summary>
+    internal sealed partial class RunningStrategy : IRunningStrategy
+    {
+        private BarStore _bars;
+        private Bar _forming;
+
+        internal void Setup(int id, IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
+        {
+            Id = id;
+            Instrument = instrument;
+            TimeFrame = timeFrame;
+            _bars = bars;
+            StartDateTime = DateTime.Now;
         }
 
         /// <summary>
-        /// A strategy started by the manager, with the bars it calculates on.
+        /// The level 1 subscription, one delegate instance for subscribing and unsubscribing.
         /// </summary>
-        private sealed class Running : IRunningStrategy
+        public readonly Level1SubscribeDelegate Quote;
+
+        public int Id { get; private set; }
+        public DateTime StartDateTime { get; set; }
+        public StrategyBase StrategyBase { get; internal set; }
+        public IStrategy Strategy { get { return StrategyBase; } }
+        public IInstrument Instrument { get; private set; }
+        public ITimeFrame TimeFrame { get; private set; }
+        public bool BackgroundRunning { get { return true; } }
+        public bool Disposed { get; set; }
+        internal int BarCount { get { return _bars == null ? 0 : _bars.Count; } }
+
+        public event EventHandler<OrderEventArgs> OrderWarning { add { } remove { } }
+        public event EventHandler DisplayNameChanged
         {
-            private readonly BarStore _bars;
-            private Bar _forming;
+            add { StrategyBase.DisplayNameChanged += value; }
+            remove { StrategyBase.DisplayNameChanged -= value; }
+        }
 
-            public Running(int id, StrategyBase strategy, IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
+        /// <summary>
+        /// The strategy calculates a new bar.
+        /// </summary>
+        public void OnBar(Bar bar)
+        {
+            if (Disposed)
+                return;
+            _bars.Add(bar);
+            StrategyBase.Update();
+            StrategyBase.UpdateCalculationSettings();
+        }
+
+        /// <summary>
+        /// Last prices build the bar of their period; a price of a later period closes it, and the strategy
+        /// calculates the closed bar. Prices of periods the history already holds are left.
+        /// </summary>
+        private void OnQuote(Level1Quote quote)
+        {
+            var price = quote.LastPrice;
+            if (Disposed || price <= 0)
+                return;
+            var time = TimeFrame.Truncate(quote.Timestamp, Instrument);
+            lock (_bars)
             {
-                Id = id;
-                StrategyBase = strategy;
-                Instrument = instrument;
-                TimeFrame = timeFrame;
-                _bars = bars;
-                StartDateTime = DateTime.Now;
-                Quote = OnQuote;
-            }
-
-            /// <summary>
-            /// The level 1 subscription, one delegate instance for subscribing and unsubscribing.
-            /// </summary>
-            public readonly Level1SubscribeDelegate Quote;
-
-            public int Id { get; private set; }
-            public DateTime StartDateTime { get; private set; }
-            public StrategyBase StrategyBase { get; private set; }
-            public IStrategy Strategy { get { return StrategyBase; } }
-            public IInstrument Instrument { get; private set; }
-            public ITimeFrame TimeFrame { get; private set; }
-            public bool BackgroundRunning { get { return true; } }
-            public bool Disposed { get; set; }
-
-            public event EventHandler<OrderEventArgs> OrderWarning { add { } remove { } }
-            public event EventHandler DisplayNameChanged
-            {
-                add { StrategyBase.DisplayNameChanged += value; }
-                remove { StrategyBase.DisplayNameChanged -= value; }
-            }
-
-            /// <summary>
-            /// The strategy calculates a new bar.
-            /// </summary>
-            public void OnBar(Bar bar)
-            {
-                if (Disposed)
-                    return;
-                _bars.Add(bar);
-                StrategyBase.Update();
-                StrategyBase.UpdateCalculationSettings();
-            }
-
-            /// <summary>
-            /// Last prices build the bar of their period; a price of a later period closes it, and the strategy
-            /// calculates the closed bar. Prices of periods the history already holds are left.
-            /// </summary>
-            private void OnQuote(Level1Quote quote)
-            {
-                var price = quote.LastPrice;
-                if (Disposed || price <= 0)
-                    return;
-                var time = TimeFrame.Truncate(quote.Timestamp, Instrument);
-                lock (_bars)
+                if (_forming != null && time > _forming.Timestamp)
                 {
-                    if (_forming != null && time > _forming.Timestamp)
-                    {
-                        OnBar(_forming);
-                        _forming = null;
-                    }
-                    if (_forming == null)
-                    {
-                        if (_bars.Count == 0 || time > _bars[_bars.Count - 1].Timestamp)
-                            _forming = new Bar(time, price, price, price, price, quote.VolumeLast);
-                        return;
-                    }
-                    _forming.High = Math.Max(_forming.High, price);
-                    _forming.Low = Math.Min(_forming.Low, price);
-                    _forming.Close = price;
-                    _forming.Volume += quote.VolumeLast;
+                    OnBar(_forming);
+                    _forming = null;
                 }
+                if (_forming == null)
+                {
+                    if (_bars.Count == 0 || time > _bars[_bars.Count - 1].Timestamp)
+                        _forming = new Bar(time, price, price, price, price, quote.VolumeLast);
+                    return;
+                }
+                _forming.High = Math.Max(_forming.High, price);
+                _forming.Low = Math.Min(_forming.Low, price);
+                _forming.Close = price;
+                _forming.Volume += quote.VolumeLast;
             }
+        }
 
-            public override string ToString()
-            {
-                return StrategyBase.Name + " " + Instrument + " " + TimeFrame;
-            }
+        public override string ToString()
+        {
+            return StrategyBase.Name + " " + Instrument + " " + TimeFrame;
         }
     }
 }

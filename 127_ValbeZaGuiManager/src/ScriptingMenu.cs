@@ -28,9 +28,16 @@ namespace ValbeZa.GuiManager
                 using (var dialog = new ValbeZa.API.SelectReferenceDialog(scripts.UserProject))
                     dialog.ShowDialog(core.GuiManager.MainWindow);
             }) { Name = "References" });
+            // Strategy Handling: the strategy manager's window of the running strategies, and the backtest window.
+            var handling = new ToolStripMenuItem(Resources.FrmMainHost_StrategyHandling) { Name = "StrategyHandling" };
+            var strategies = core.StrategyManager as IPluginWorkspace;
+            if (strategies != null)
+                handling.DropDownItems.Add(new ToolStripMenuItem(strategies.Name, Resources.Img_StrategyManager, (s, e) => core.GuiManager.CreateWindow(strategies.Restore(null, null), strategies.Name, new CreateWindowSettings())?.Show()) { Name = "StrategyManager" });
             var backtesting = core.Plugins.OfType<IBacktestingManager>().OfType<IPluginWorkspace>().FirstOrDefault();
             if (backtesting != null)
-                scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StrategyHandling, null, (s, e) => core.GuiManager.CreateWindow(backtesting.Restore(null, null), ((IPlugin)backtesting).Name, new CreateWindowSettings())?.Show()) { Name = "StrategyHandling" });
+                handling.DropDownItems.Add(new ToolStripMenuItem(backtesting.Name, null, (s, e) => core.GuiManager.CreateWindow(backtesting.Restore(null, null), backtesting.Name, new CreateWindowSettings())?.Show()) { Name = "Backtesting" });
+            if (handling.DropDownItems.Count > 0)
+                scripting.DropDownItems.Add(handling);
             scripting.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_ScanningEscortMenuItem, Resources.Img_ScanningEscort, (s, e) =>
                 core.GuiManager.CreateWindow(new ValbeZa.API.ScanningEscort.ScanningEscortControl(core), Resources.FrmMainHost_ScanningEscortMenuItem, new CreateWindowSettings())?.Show()) { Name = MainMenuItems.ScanningEscortInMenu.ToString() });
             return scripting;
