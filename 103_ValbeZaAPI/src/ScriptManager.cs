@@ -112,8 +112,30 @@ namespace ValbeZa.API
         {
             using (var dialog = new OpenFileDialog { Filter = "C# files (*.cs)|*.cs", InitialDirectory = GetDir(type), CheckFileExists = false })
             {
-                if (dialog.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK)
-                    EditFile(dialog.FileName);
+                if (dialog.ShowDialog(_core.GuiManager?.MainWindow) != DialogResult.OK)
+                    return;
+                var file = dialog.FileName;
+                if (type == APIType.Indicator && !File.Exists(file))
+                    file = CreateIndicatorWithWizard(Path.GetFileNameWithoutExtension(file));
+                if (file != null)
+                    EditFile(file);
+            }
+        }
+
+        /// <summary>
+        /// A new indicator: the indicator wizard's step takes its inputs, plots and levels, and the templater writes
+        /// the indicator's file into the project; null when the user cancels.
+        /// </summary>
+        internal string CreateIndicatorWithWizard(string name)
+        {
+            using (var form = new Form { Text = "New indicator", Size = new System.Drawing.Size(640, 520), StartPosition = FormStartPosition.CenterParent })
+            {
+                var step = new GUI.IndicatorWizard.GeneralControl(_userProject, _core) { Dock = DockStyle.Fill, IndicatorName = name };
+                form.Controls.Add(step);
+                if (form.ShowDialog(_core.GuiManager?.MainWindow) != DialogResult.OK)
+                    return null;
+                var parameters = (GUI.IndicatorWizard.IndicatorParameters)step.GetParameters();
+                return _userProject.CreateIndicator(parameters.Name, new CodeFileTemplater(_core).GenerateIndicator(parameters));
             }
         }
 

@@ -52,6 +52,35 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Contains("Add(new LevelLine(System.Drawing.Color.FromArgb(255, 10, 20, 30), 70.5, \"Unit 1\"));", source);
         }
 
+        /// <summary>
+        /// Scripting > Indicator... with a new name: the indicator wizard opens with that name, and its OK writes the
+        /// indicator's file into the project, which compiles into the indicator.
+        /// </summary>
+        [Fact]
+        public void NewIndicatorFileIsWrittenByTheWizard()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var step = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ValbeZa.API.GUI.IndicatorWizard.GeneralControl>()).FirstOrDefault();
+                var ok = (Button)step?.GetType().GetField("btnOk", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(step);
+                if (ok != null && ok.Enabled)
+                {
+                    timer.Stop();
+                    ok.PerformClick();
+                }
+            };
+            timer.Start();
+            var file = scripts.CreateIndicatorWithWizard("FromWizard");
+            Assert.Equal(Path.Combine(scripts.UserProject.IndicatorsDir, "FromWizard.cs"), file);
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
+            Assert.Equal("FromWizard", core.ApiManager.CreateIndicator("FromWizard").GetType().Name);
+        }
+
         private sealed class AlertHandlerStep : ValbeZa.API.GUI.AlertHandlerWizard.GeneralControl
         {
             public AlertHandlerStep(ValbeZa.Plugins.ICore core) : base(core) { }

@@ -41,6 +41,39 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         }
 
         /// <summary>
+        /// The indicator's name, as the file the user named gives it.
+        /// </summary>
+        internal string IndicatorName
+        {
+            set { txtName.Text = value; }
+        }
+
+        /// <summary>
+        /// OK and Cancel close the form that holds the step.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            btnOk.Click -= OnOk;
+            btnOk.Click += OnOk;
+            btnCancel.Click -= OnCancel;
+            btnCancel.Click += OnCancel;
+            UpdateJoinPath();
+        }
+
+        private void OnOk(object sender, EventArgs e)
+        {
+            if (ParentForm != null)
+                ParentForm.DialogResult = DialogResult.OK;
+        }
+
+        private void OnCancel(object sender, EventArgs e)
+        {
+            if (ParentForm != null)
+                ParentForm.DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>
         /// The step can be finished once the indicator has a name.
         /// </summary>
         private void UpdateJoinPath()
