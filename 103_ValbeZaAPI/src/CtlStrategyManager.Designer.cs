@@ -98,7 +98,7 @@ namespace ValbeZa.API
 				return;
 			var strategy = rs.StrategyBase;
 			var hasTrade = strategy.Account != null && rs.Instrument != null && strategyManager.Core.TradingManager.GetOpenedTrade (strategy.Account, rs.Instrument) != null;
-			if (hasTrade && MessageBox.Show (this, string.Format (Resources.CtlStrategyManager_StopStrategyWithTradeConfirmation ?? "{0}", strategy.Name), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+			if (hasTrade && MessageBox.Show (this, string.Format (Resources.CtlStrategyManager_StopStrategyWithTradeConfirmation, strategy.Name), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
 			strategyManager.StopStrategy (rs);
 		}

@@ -40,6 +40,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
                 var row = Assert.Single(grid.Rows.Cast<DataGridViewRow>());
                 Assert.Same(running, row.Tag);
+                Assert.Equal("Background", row.Cells["Total"].Value);
                 Assert.Equal(("ABC", TimeFrame.Day1.ToString(), 3), ((string)row.Cells["Instrument"].Value, (string)row.Cells["TimeFrame"].Value, (int)row.Cells["BarCount"].Value));
 
                 var click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
