@@ -41,6 +41,9 @@ namespace ValbeZa.ChartManager
             Controls.Add(_chart);
             InitAlerts();
             InitActionBar();
+            // The chart's window is made on the thread that makes the chart, so that its bars are shown on that
+            // thread, after what the chart manager gives the new chart (its group's drawings), and not beside it.
+            CreateHandle();
             HistoryRequest = request;
         }
 
@@ -100,11 +103,9 @@ namespace ValbeZa.ChartManager
             {
                 if (t.Status != TaskStatus.RanToCompletion || request != _historyRequest)
                     return;
-                // A window on the screen shows them on its own thread.
+                // The chart shows them on its own thread; a chart whose window is gone shows nothing more.
                 if (IsHandleCreated)
                     BeginInvoke((Action)(() => SetBars(request, t.Result)));
-                else
-                    SetBars(request, t.Result);
             });
         }
 
