@@ -43,6 +43,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         ValbeZaConfiguration Value { get; }
 
+        /// <summary>
+        /// The program's folder, with its closing separator (the quick trader's button images stand under it).
+        /// </summary>
+        string ProgramFilesPath { get; }
+
         Task WaitUntilLoadAsync(CancellationToken cancellationToken);
     }
 

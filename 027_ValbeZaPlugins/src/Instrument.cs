@@ -15,6 +15,10 @@ namespace ValbeZa.Plugins
     public partial class Instrument : IInstrument, IEqualityComparer<IInstrument>, IComparable<IInstrument>, IComparer<IInstrument>, ICloneable<IInstrument>, ICloneable, IFormattable
     {
         public const int UsdUsxDifference = 100;
+        /// <summary>
+        /// The largest quantity an order of the instrument can take (the quick trader's quantity field is an int).
+        /// </summary>
+        public const int MAX_QUANTITY = int.MaxValue;
 
         private List<InstrumentMapItem> _items;
         private IPriceFormatter _priceFormatter;

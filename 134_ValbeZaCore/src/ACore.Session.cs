@@ -69,6 +69,11 @@ namespace ValbeZa.Core
             public ValbeZaConfiguration Value { get { return _core._configurationManager.GetConfiguration()?.ValbeZa ?? new ValbeZaConfiguration(); } }
 
             /// <summary>
+            /// The program's folder, with its closing separator.
+            /// </summary>
+            public string ProgramFilesPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+
+            /// <summary>
             /// Ends when the client configuration has come, or quietly when the waiter gives up (cancels).
             /// </summary>
             public async Task WaitUntilLoadAsync(CancellationToken cancellationToken)

@@ -752,7 +752,7 @@ namespace DRASALIA {
 
         public bool IsDrawingMode = false;
 
-        internal IChartPanelObject QuickTrader; // the quick trader (ChartQuickTrader) stays out of the build
+        internal ChartQuickTrader QuickTrader;
 
         static bool IsJunctionObjectOf(IChartPanelObject a, ChartPanel b) { return a is ChartJunctionObject && ((ChartJunctionObject)a).Panel == b; }
 

@@ -231,8 +231,9 @@ namespace DRASALIA
         {
             _isKeyInput = false;
 
-            // Level colors come from the general chart style when it is a ChartStyle; otherwise
-            // fixed system brushes are used.
+            // Level colors come from the general chart style when it is a ChartStyle (a trade manager's
+            // options of another generation, under UNRESOLVED_API); otherwise fixed system brushes are used.
+#if UNRESOLVED_API
             ChartStyle cs = Core.Instance.TradeManager.GeneralOptions.Style as ChartStyle;
             if (cs != null)
             {
@@ -242,6 +243,7 @@ namespace DRASALIA
                 SellForeBrush = new SolidBrush(cs.AskLevelsForeColor);
             }
             else
+#endif
             {
                 BuyBackBrush = Brushes.SkyBlue as SolidBrush; 
                 BuyForeBrush = Brushes.Black as SolidBrush; 
@@ -285,13 +287,13 @@ namespace DRASALIA
             // is the fallback when that file is absent.
             string pth = "scripts\\Indicators\\ValbeZa.ChartingLibrary.Nevron\\tradebutton_blue_full.png";
             if (!System.IO.File.Exists(pth))
-                image = (Bitmap)Bitmap.FromFile(string.Format(@"{0}Images\Charts\tradebutton_blue_full.png", Core.Instance.Options.ProgramFilesPath));
+                image = (Bitmap)Bitmap.FromFile(ChartImagePath("tradebutton_blue_full.png"));
             else
                 image = (Bitmap)Bitmap.FromFile(pth);
 
             pth = "scripts\\Indicators\\ValbeZa.ChartingLibrary.Nevron\\tradebutton_blue.png";
             if (!System.IO.File.Exists(pth))
-                imageBuy = (Bitmap)Bitmap.FromFile(string.Format(@"{0}Images\Charts\tradebutton_blue.png", Core.Instance.Options.ProgramFilesPath));
+                imageBuy = (Bitmap)Bitmap.FromFile(ChartImagePath("tradebutton_blue.png"));
             else
                 imageBuy = (Bitmap)Bitmap.FromFile(pth);
 
@@ -301,12 +303,10 @@ namespace DRASALIA
             if (image.Width != EditorSize.Width || image.Height != EditorSize.Height)
             {
                 image =
-                    new Bitmap(Image.FromFile(string.Format(@"{0}Images\Charts\tradebutton_blue_full.png",
-                                                            Core.Instance.Options.ProgramFilesPath)),
+                    new Bitmap(Image.FromFile(ChartImagePath("tradebutton_blue_full.png")),
                                EditorSize.Width, EditorSize.Height);
                 imageBuy =
-                    new Bitmap(Image.FromFile(string.Format(@"{0}Images\Charts\tradebutton_blue.png",
-                                                             Core.Instance.Options.ProgramFilesPath)),
+                    new Bitmap(Image.FromFile(ChartImagePath("tradebutton_blue.png")),
                                EditorSize.Width, EditorSize.Height);
             }
 
@@ -322,15 +322,14 @@ namespace DRASALIA
 
             pth = "scripts\\Indicators\\ValbeZa.ChartingLibrary.Nevron\\tradebutton_red.png";
             if (!System.IO.File.Exists(pth))
-                imageSell = (Bitmap)Bitmap.FromFile(string.Format(@"{0}Images\Charts\tradebutton_red.png", Core.Instance.Options.ProgramFilesPath));
+                imageSell = (Bitmap)Bitmap.FromFile(ChartImagePath("tradebutton_red.png"));
             else
                 imageSell = (Bitmap)Bitmap.FromFile(pth);
 
             if (imageSell.Width != EditorSize.Width || imageSell.Height != EditorSize.Height)
             {
                 imageSell =
-                    new Bitmap(Image.FromFile(string.Format(@"{0}Images\Charts\tradebutton_red.png",
-                                                               Core.Instance.Options.ProgramFilesPath)),
+                    new Bitmap(Image.FromFile(ChartImagePath("tradebutton_red.png")),
                                EditorSize.Width, EditorSize.Height);
             }
 
@@ -417,7 +416,7 @@ namespace DRASALIA
             _showProgressBar = MinimizeQuickTraderBoxInChart;
             
             // Each popup button acts only on MouseUp, so a press and release count as one click.
-            if (_popupButtonBuy.Contains(new Point(x, y)) && mop == MouseOperation.MouseUp)
+            if (_popupButtonBuy.Contains(new Point(x, y)) && mop == MouseOperation.LeftUp)
             {
                 _showProgressBar = MinimizeQuickTraderBoxInChart = false;
                 UpdateNeeded = true;
@@ -425,7 +424,7 @@ namespace DRASALIA
                 return true;
             }
 
-            if (_popupButtonClose.Contains(new Point(x, y)) && mop == MouseOperation.MouseUp)
+            if (_popupButtonClose.Contains(new Point(x, y)) && mop == MouseOperation.LeftUp)
             {
                 _showProgressBar = MinimizeQuickTraderBoxInChart = true;
                 UpdateNeeded = true;
@@ -433,7 +432,7 @@ namespace DRASALIA
                 return true;
             }
 
-            if (_popupButtonSell.Contains(new Point(x, y)) && mop == MouseOperation.MouseUp)
+            if (_popupButtonSell.Contains(new Point(x, y)) && mop == MouseOperation.LeftUp)
             {
                 UpdateNeeded = true;
 
@@ -446,7 +445,7 @@ namespace DRASALIA
                     _showProgressBar = !_editorLocation.IsEmpty;
             }
 
-            if ((_buyFrame.Contains(new Point(x, y)) || _sellFrame.Contains(new Point(x, y))) && mop == MouseOperation.MouseUp)
+            if ((_buyFrame.Contains(new Point(x, y)) || _sellFrame.Contains(new Point(x, y))) && mop == MouseOperation.LeftUp)
             {
                 UpdateNeeded = true;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Datafeeds;
 using ValbeZa.Controls;
 using ValbeZa.ChartManager.Settings;
+using ValbeZa.ChartManager.ActionBar;
 
 namespace ValbeZa.ChartManager
 {
@@ -61,14 +63,15 @@ namespace ValbeZa.ChartManager
 
         #region Public Properties
 
+        private bool _copyrightWatermark = true;
+
         /// <summary>
-        /// The getter always reports true and the setter discards its value, so assigning false has
-        /// no effect on later reads.
+        /// Whether the chart's picture carries the watermark; on by default.
         /// </summary>
         public bool CopyrightWatermark
         {
-            get { return true; }
-            set { }
+            get { return _copyrightWatermark; }
+            set { _copyrightWatermark = value; }
         }
 
         /// <summary>
@@ -123,12 +126,12 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Always returns null whatever the flags are, so callers must handle a null image before
-        /// saving, copying or drawing it.
+        /// The chart's picture at the window's size, on white when asked.
         /// </summary>
         public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
         {
-            return null;
+            _chart.Size = ClientSize;
+            return _chart.Draw2Image(drawWhiteBackground);
         }
 
         #endregion
@@ -136,12 +139,12 @@ namespace ValbeZa.ChartManager
         #region Bitmap
 
         /// <summary>
-        /// Writes nothing and does not check the file name, so an empty or null path raises no
-        /// error here.
+        /// Writes the chart's picture, on a white background, to the file (PNG).
         /// </summary>
         public void SaveChart(string fileName)
         {
-
+            using (Image image = Draw2Image(true, true))
+                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         #endregion
@@ -328,17 +331,22 @@ namespace ValbeZa.ChartManager
         #region ShowHide Trading Panel
 
         /// <summary>
-        /// The template is not read, so null is accepted and behaves the same as the overload
-        /// without arguments.
+        /// Applies the trading pad template, then shows or hides the pad as the overload without arguments.
         /// </summary>
         public void ShowHideTradingPanel(IChartTradingPadTemplate template)
         {
-
+            ApplyTradingPadTemplate(template);
+            ShowHideTradingPanel();
         }
 
+        /// <summary>
+        /// Shows the chart's trading pad when it is hidden, hides it when it is shown.
+        /// </summary>
         public void ShowHideTradingPanel()
         {
-
+            var control = _tradingPad as Control;
+            if (control != null)
+                control.Visible = !control.Visible;
         }
 
         #endregion
@@ -574,21 +582,26 @@ namespace ValbeZa.ChartManager
         #region Autoscale panel
 
         /// <summary>
-        /// Reports true for both values of growOnly, so a caller cannot use the result to tell
-        /// whether any panel was rescaled.
+        /// Fits every panel's price range to what stands on it in the visible bars; answers whether the chart has
+        /// panels to fit.
         /// </summary>
         public bool AutoScaleChart(bool growOnly)
         {
-            return true;
+            for (int i = 0; i < _chart.Panels.Count; i++)
+                AutoScalePanel(i, growOnly);
+            return _chart.Panels.Count > 0;
         }
 
         /// <summary>
-        /// The panel index is not checked, so out-of-range or negative values are accepted without
-        /// error.
+        /// Fits the panel's price range to what stands on it in the visible bars (an index of no panel does
+        /// nothing).
         /// </summary>
         public void AutoScalePanel(int pnl, bool growOnly)
         {
-
+            if (pnl < 0 || pnl >= _chart.Panels.Count)
+                return;
+            _chart.Panels[pnl].ScaleToObjects();
+            MarkAsInvalidate();
         }
 
         #endregion
@@ -752,40 +765,75 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// The order type and event arguments are not used, so no order is submitted from here.
+        /// An order of the chart's instrument, of the type, through the trading manager when it can trade the
+        /// instrument: bought or sold as the quick trader's click says, of its quantity and strategy unless the
+        /// arguments name them, a limit at the bid for a buy (the ask for a sell), a stop at the ask for a buy (the
+        /// bid for a sell).
         /// </summary>
         private void SubmitOrder(DRASALIA.ChartQuickTrader.OrderEventArgs e, OrderType orderType)
         {
+            var trading = _core?.TradingManager;
+            if (trading == null || Instrument == null || !trading.CanTrade(Instrument))
+                return;
+            var strategy = e.Strategy ?? _quickTrader?.SelectedStrategy;
+            double near = e.IsBuyOrder ? _quickTrader?.BidPrice ?? 0 : _quickTrader?.AskPrice ?? 0;
+            double far = e.IsBuyOrder ? _quickTrader?.AskPrice ?? 0 : _quickTrader?.BidPrice ?? 0;
+            trading.SubmitOrder(new Order4Place
+            {
+                Instrument = Instrument,
+                OrderDirection = e.IsBuyOrder ? OrderDirection.Buy : OrderDirection.Sell,
+                Quantity = e.Quantity > 0 ? e.Quantity : _quickTrader?.Quantity ?? 1,
+                Type = orderType,
+                Price = e.Price > 0 ? e.Price : orderType == OrderType.Limit || orderType == OrderType.StopLimit ? near : 0,
+                StopPrice = orderType == OrderType.Stop || orderType == OrderType.StopLimit ? far : 0,
+                Strategies = string.IsNullOrEmpty(strategy) ? null : new[] { strategy },
+                Mode = OrderMode.Direct,
+                Tif = TimeInForce.Day
+            }, true);
         }
 
         #endregion
 
         #region Level2
 
+        private readonly SortedDictionary<double, long> _level2Bids = new SortedDictionary<double, long>(), _level2Asks = new SortedDictionary<double, long>();
+
         /// <summary>
-        /// The operation is ignored, so adds, updates and removals all leave the book unchanged.
+        /// Puts the update in the chart's order book (bids or asks): its size at its price, or the price out of
+        /// the book when it is removed; the quick trader's bid and ask are the book's best.
         /// </summary>
         private void ApplyLevel2Update(DatafeedLevel2Update datafeedLevel, Operation operation)
         {
-
+            var book = datafeedLevel.UpdateType == Level2UpdateType.Bid ? _level2Bids : _level2Asks;
+            lock (book)
+            {
+                if (operation == Operation.Remove)
+                    book.Remove(datafeedLevel.Price);
+                else
+                    book[datafeedLevel.Price] = datafeedLevel.Size;
+            }
+            if (_quickTrader == null)
+                return;
+            var best = GetVolumeProfile(datafeedLevel.UpdateType == Level2UpdateType.Bid).Select(l => l.Key).DefaultIfEmpty().First();
+            if (datafeedLevel.UpdateType == Level2UpdateType.Bid)
+                _quickTrader.BidPrice = best;
+            else
+                _quickTrader.AskPrice = best;
+            MarkAsInvalidate();
         }
 
         /// <summary>
-        /// Returns null rather than an empty sequence for both bids and asks, so enumerate the
-        /// result only after a null check.
+        /// The book's bids, the best (highest) first, or its asks, the best (lowest) first.
         /// </summary>
         private IEnumerable<KeyValuePair<double, long>> GetVolumeProfile(bool doGetBids)
         {
-            return null;
+            return BuildVolumeProfile(doGetBids, doGetBids ? _level2Bids : _level2Asks);
         }
 
-        /// <summary>
-        /// The entries dictionary is not read and null is always returned, so a null dictionary is
-        /// accepted.
-        /// </summary>
         private IEnumerable<KeyValuePair<double, long>> BuildVolumeProfile(bool doGetBids, SortedDictionary<double, long> entries)
         {
-            return null;
+            lock (entries)
+                return (doGetBids ? entries.Reverse() : entries).ToList();
         }
 
         #endregion
@@ -833,16 +881,46 @@ namespace ValbeZa.ChartManager
 
         }
 
-        internal void UpdateActionBar()
+        /// <summary>
+        /// Fills the bar: the static instrument lists, one buy/sell entry, the orders templates and
+        /// the quick indicators of the preferences (or, when there are none, the first ten indicators the API
+        /// manager knows), those on the chart marked.
+        /// </summary>
+        public void UpdateActionBar()
         {
-
+            var lists = _core?.InstrumentManager?.GetStaticInstrumentLists() ?? Enumerable.Empty<IInstrumentsList>();
+            _actionBar.InstListItems = lists.Select(l => new ActionInstListItem { Name = l.Name, InstrumentList = l, IsContains = Instrument != null && l.Contains(Instrument) }).ToList();
+            _actionBar.BuySellItems = new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } };
+            _actionBar.OrderTemplateItems = (_core?.ChartManager?.OrdersTemplatesGuiHandler?.GetTemplates() ?? Enumerable.Empty<string>())
+                .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, IsEnabled = true }).ToList();
+            var quick = (_core?.PreferenceManager?.ChartQuickIndicators ?? Enumerable.Empty<ChartQuickIndicator>())
+                .Select(q => new ActionIndicatorsItem { Name = q.Caption, State = q.State }).ToList();
+            if (quick.Count == 0)
+                quick = (_core?.ApiManager?.Indicator ?? Enumerable.Empty<Type>()).Select(t => t.Name).OrderBy(n => n).Take(10)
+                    .Select(n => new ActionIndicatorsItem { Name = n }).ToList();
+            foreach (var item in quick)
+                item.ExistsOnChart = _indicators.Any(i => i.GetType().Name == item.Name);
+            _actionBar.IndicatorsItems = quick;
+            _actionBar.Invalidate();
         }
 
         #region Open/Close QuickTrader
 
+        /// <summary>
+        /// The quick trader's settings (quantity, levels, distances, minimized) in a dialog; they apply as they are
+        /// changed.
+        /// </summary>
         public void OpenQuickTraderSettings()
         {
-
+            if (_quickTrader == null)
+                return;
+            using (var form = new Form { Text = "Quick trader", StartPosition = FormStartPosition.CenterParent, Size = new Size(320, 400), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                var grid = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = _quickTrader, ToolbarVisible = false, HelpVisible = false };
+                grid.PropertyValueChanged += (s, e) => MarkAsInvalidate();
+                form.Controls.Add(grid);
+                form.ShowDialog(FindForm());
+            }
         }
 
         public void CmdTraderBarSettingsOnClick()

@@ -492,6 +492,8 @@ namespace ValbeZa.ChartManager
 				TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
 			if ((chartTemplatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
 				Zoom(chartTemplate.ZoomFactor);
+			if ((chartTemplatePart & ChartTemplatePart.QuickTraderSettings) != 0)
+				ShowQuickTrader = chartTemplate.ShowQuickTrader;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -507,7 +509,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -535,7 +537,8 @@ namespace ValbeZa.ChartManager
 				Name = _templateName,
 				Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
 				TradeMarkersViewMode = _tradeMarkersViewMode,
-				ZoomFactor = ZoomFactor
+				ZoomFactor = ZoomFactor,
+				ShowQuickTrader = ShowQuickTrader
 			};
         }
 

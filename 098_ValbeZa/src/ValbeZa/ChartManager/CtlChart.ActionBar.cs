@@ -59,29 +59,6 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Fills the bar: the static instrument lists, one buy/sell entry, the orders templates and
-        /// the quick indicators of the preferences (or, when there are none, the first ten indicators the API
-        /// manager knows), those on the chart marked.
-        /// </summary>
-        public void UpdateActionBar()
-        {
-            var lists = _core?.InstrumentManager?.GetStaticInstrumentLists() ?? Enumerable.Empty<IInstrumentsList>();
-            _actionBar.InstListItems = lists.Select(l => new ActionInstListItem { Name = l.Name, InstrumentList = l, IsContains = Instrument != null && l.Contains(Instrument) }).ToList();
-            _actionBar.BuySellItems = new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } };
-            _actionBar.OrderTemplateItems = (_core?.ChartManager?.OrdersTemplatesGuiHandler?.GetTemplates() ?? Enumerable.Empty<string>())
-                .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, IsEnabled = true }).ToList();
-            var quick = (_core?.PreferenceManager?.ChartQuickIndicators ?? Enumerable.Empty<ChartQuickIndicator>())
-                .Select(q => new ActionIndicatorsItem { Name = q.Caption, State = q.State }).ToList();
-            if (quick.Count == 0)
-                quick = (_core?.ApiManager?.Indicator ?? Enumerable.Empty<Type>()).Select(t => t.Name).OrderBy(n => n).Take(10)
-                    .Select(n => new ActionIndicatorsItem { Name = n }).ToList();
-            foreach (var item in quick)
-                item.ExistsOnChart = _indicators.Any(i => i.GetType().Name == item.Name);
-            _actionBar.IndicatorsItems = quick;
-            _actionBar.Invalidate();
-        }
-
-        /// <summary>
         /// Lists the list's instruments under its button; the instrument picked goes on the chart.
         /// </summary>
         private void OnActionBarInstListClicked(object sender, ActionInstListItemEventArgs e)

@@ -51,6 +51,9 @@ namespace ValbeZa.ChartManager
                 case nameof(SingletonServicesControl.cmdReloadChart):
                     ReloadChart();
                     break;
+                case nameof(SingletonServicesControl.cmdQuickTraderProperties):
+                    OpenQuickTraderSettings();
+                    break;
                 case nameof(SingletonServicesControl.cmdIndicators):
                     var chosen = _core.ChartManager.ShowEditIndicatorsWindow(_indicators.ToList());
                     if (chosen != null)

@@ -13,9 +13,8 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The members of IChart whose bodies stand in the partial files of the class that stay out of the
-    /// build (CtlChart.cs, .2, .5: the quick trader and its settings, the trading panel, fonts and
-    /// candle borders, zoom and scale, option warnings, social sharing), so they throw
-    /// NotSupportedException.
+    /// build (CtlChart.cs, .5: the trading panel's collapsed status, fonts and candle borders, zoom and
+    /// scope, option warnings, social sharing), so they throw NotSupportedException.
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -25,7 +24,6 @@ namespace ValbeZa.ChartManager
         ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        IChartQuickTrader IChart.QuickTrader { get => throw new NotSupportedException(); }
         ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
         int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();
@@ -37,13 +35,8 @@ namespace ValbeZa.ChartManager
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
-        bool IChart.CopyrightWatermark { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
-        void IChart.ShowHideTradingPanel() => throw new NotSupportedException();
-        void IChart.ShowHideTradingPanel(IChartTradingPadTemplate template) => throw new NotSupportedException();
-        bool IChart.AutoScaleChart(bool growOnly) => throw new NotSupportedException();
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
-        void IChart.OpenQuickTraderSettings() => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
         void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();

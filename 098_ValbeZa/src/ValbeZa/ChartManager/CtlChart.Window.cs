@@ -129,6 +129,7 @@ namespace ValbeZa.ChartManager
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
             PaintSecondarySeries();
+            PutQuickTraderOnPanel();
             _chart.Mark2Invalidate(true);
             // The request stays pending until its bars and what stands on them are on the chart.
             HistoryRequestPending = null;
@@ -259,21 +260,6 @@ namespace ValbeZa.ChartManager
                 case OutputSerieDrawStyle.TriangleDown: return new TagTickHide();
                 default: return null;
             }
-        }
-
-        public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
-        {
-            _chart.Size = ClientSize;
-            return _chart.Draw2Image(drawWhiteBackground);
-        }
-
-        /// <summary>
-        /// Writes the chart's picture, on a white background, to the file (PNG).
-        /// </summary>
-        public void SaveChart(string fileName)
-        {
-            using (Image image = Draw2Image(true, true))
-                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         public int ZoomFactor { get { return (int)Math.Round(ShowCols); } }

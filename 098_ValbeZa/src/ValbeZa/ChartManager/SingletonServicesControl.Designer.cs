@@ -323,8 +323,20 @@ namespace ValbeZa.ChartManager
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
-            CmnChart.Opening += (s, e) => FindChart(CmnChart.SourceControl)?.UpdateMenu(this);
+            // Over the chart's quick trader the quick trader's menu opens instead.
+            CmnQuickTrader = new AlroniaWinFormsContextMenu();
+            cmdQuickTraderProperties = new ToolStripMenuItem("Properties...") { Name = nameof(cmdQuickTraderProperties) };
+            cmdQuickTraderProperties.Click += HandleClick;
+            CmnQuickTrader.Items.Add(cmdQuickTraderProperties);
+            CmnChart.Opening += (s, e) =>
+            {
+                var chart = FindChart(CmnChart.SourceControl);
+                e.Cancel = chart != null && chart.OpenQuickTraderMenu(this);
+                if (!e.Cancel)
+                    chart?.UpdateMenu(this);
+            };
             components.Add(CmnChart);
+            components.Add(CmnQuickTrader);
         }
 
         /// <summary>

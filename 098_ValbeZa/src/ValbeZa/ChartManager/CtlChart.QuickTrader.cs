@@ -1,0 +1,120 @@
+using System.Drawing;
+using System.Windows.Forms;
+using DRASALIA;
+using ValbeZa.Plugins;
+
+namespace ValbeZa.ChartManager
+{
+    /// <summary>
+    /// The chart's quick trader (135's ChartQuickTrader): on the price panel when the chart's template shows it, its
+    /// clicks placing orders of the chart's instrument (CtlChart.2.cs SubmitOrder), its levels the chart's order book.
+    /// The first-commit adapter that IChart.QuickTrader hands out (QuickTraderAdapter) stands in CtlChart.5.cs, which
+    /// stays out of the build; QuickTraderOfChart does its work until .5 is merged.
+    /// </summary>
+    public sealed partial class CtlChart
+    {
+        private ChartQuickTrader _quickTrader;
+        private bool _showQuickTrader;
+
+        /// <summary>
+        /// Whether the quick trader stands on the chart's price panel.
+        /// </summary>
+        internal bool ShowQuickTrader
+        {
+            get { return _showQuickTrader; }
+            set
+            {
+                _showQuickTrader = value;
+                PutQuickTraderOnPanel();
+            }
+        }
+
+        public IChartQuickTrader QuickTrader
+        {
+            get { return new QuickTraderOfChart(this); }
+        }
+
+        /// <summary>
+        /// Puts the quick trader on the price panel (made with its first showing) or takes it off; SetBars puts it on
+        /// the panels it makes again.
+        /// </summary>
+        private void PutQuickTraderOnPanel()
+        {
+            if (_showQuickTrader && _quickTrader == null)
+            {
+                _quickTrader = new ChartQuickTrader { DistanceToPriceScale = 12, DistanceBetweenBuySell = 2, Level2GetterCallback = GetVolumeProfile };
+                _quickTrader.NewMarketOrder += (s, e) => SubmitOrder(e, OrderType.Market);
+                _quickTrader.NewLimitOrder += (s, e) => SubmitOrder(e, OrderType.Limit);
+                _quickTrader.NewStopOrder += (s, e) => SubmitOrder(e, OrderType.Stop);
+                _quickTrader.NewStopLimitOrder += (s, e) => SubmitOrder(e, OrderType.StopLimit);
+                // The levels and the bid and ask come from the instrument's order book.
+                var instrument = Instrument;
+                var realtime = _core?.RealtimeManager;
+                if (realtime != null && instrument != null)
+                {
+                    Level2SubscribeDelegate onLevel2 = update => ApplyLevel2Update(update, update.Size == 0 ? Operation.Remove : Operation.Update);
+                    realtime.SubscribeLevel2(instrument, onLevel2);
+                    Disposed += (s, e) => realtime.UnsubscribeLevel2(instrument, onLevel2);
+                }
+            }
+            if (_quickTrader == null || _chart.Panels.Count == 0)
+                return;
+            var objects = _chart.MainPanel.Objects;
+            if (_showQuickTrader && !objects.Contains(_quickTrader))
+                objects.Add(_quickTrader);
+            else if (!_showQuickTrader && objects.Contains(_quickTrader))
+                objects.Remove(_quickTrader);
+            _chart.Mark2Invalidate(true);
+        }
+
+        /// <summary>
+        /// Opens the quick trader's menu instead of the chart's when the menu is asked for over the quick trader.
+        /// </summary>
+        internal bool OpenQuickTraderMenu(SingletonServicesControl services)
+        {
+            var point = _chart.PointToClient(MousePosition);
+            if (!_showQuickTrader || _quickTrader == null || !_quickTrader.Bound.Contains(point))
+                return false;
+            services.CmnQuickTrader.Show(_chart, point);
+            return true;
+        }
+
+        private sealed class QuickTraderOfChart : IChartQuickTrader
+        {
+            private readonly CtlChart _owner;
+
+            public QuickTraderOfChart(CtlChart chart)
+            {
+                _owner = chart;
+            }
+
+            public string Strategy
+            {
+                get { return _owner._quickTrader?.SelectedStrategy; }
+                set
+                {
+                    if (_owner._quickTrader != null)
+                        _owner._quickTrader.SelectedStrategy = value;
+                }
+            }
+
+            public int Quantity
+            {
+                get { return _owner._quickTrader?.Quantity ?? 0; }
+                set
+                {
+                    if (_owner._quickTrader != null)
+                        _owner._quickTrader.Quantity = value;
+                }
+            }
+
+            /// <summary>
+            /// Whether the quick trader stands on the chart.
+            /// </summary>
+            public bool Active
+            {
+                get { return _owner._showQuickTrader; }
+            }
+        }
+    }
+}
