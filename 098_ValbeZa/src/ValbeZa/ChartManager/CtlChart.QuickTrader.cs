@@ -75,6 +75,7 @@ namespace ValbeZa.ChartManager
             var point = _chart.PointToClient(MousePosition);
             if (!_showQuickTrader || _quickTrader == null || !_quickTrader.Bound.Contains(point))
                 return false;
+            services.CmnQuickTrader.Tag = this;
             services.CmnQuickTrader.Show(_chart, point);
             return true;
         }

@@ -326,7 +326,8 @@ namespace ValbeZa.ChartManager
             // Over the chart's quick trader the quick trader's menu opens instead.
             CmnQuickTrader = new AlroniaWinFormsContextMenu();
             cmdQuickTraderProperties = new ToolStripMenuItem("Properties...") { Name = nameof(cmdQuickTraderProperties) };
-            cmdQuickTraderProperties.Click += HandleClick;
+            // The chart that opened the menu is its Tag.
+            cmdQuickTraderProperties.Click += (s, e) => (CmnQuickTrader.Tag as CtlChart)?.ExecuteCommand(nameof(cmdQuickTraderProperties), null);
             CmnQuickTrader.Items.Add(cmdQuickTraderProperties);
             CmnChart.Opening += (s, e) =>
             {
