@@ -380,6 +380,60 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// Candle properties... lists the chart's candle colours, and an up colour set there is the chart's.
+        /// </summary>
+        [Fact]
+        public void CandlePropertiesSetTheChartsUpColour()
+        {
+            var chart = OpenChart();
+            var shown = InDialog("Candles", grid =>
+            {
+                var items = grid.SelectedGridItem.Parent.GridItems.Cast<GridItem>().ToList();
+                items.Single(i => i.Label == "UpColor").PropertyDescriptor.SetValue(grid.SelectedObject, Color.Blue);
+                return string.Join(" ", items.Select(i => i.Label).OrderBy(l => l));
+            }, () => ClickMenu(chart, "cmdCandleProperties"));
+            Assert.Equal("DownColor UpColor", shown);
+            Assert.Equal(Color.Blue.ToArgb(), chart.UpColor.ToArgb());
+        }
+
+        /// <summary>
+        /// Drawing properties... opened over a drawing shows that drawing's properties.
+        /// </summary>
+        [Fact]
+        public void DrawingPropertiesShowTheDrawingUnderTheMenu()
+        {
+            var chart = OpenChart();
+            DrawHorizontalLineAt130(chart);
+            var market = Market(chart);
+            Mouse(market, "OnMouseMove", MouseButtons.None, 100, Geometry.GetYByPrice(market.MainPanel, 130));
+            var shown = InDialog("Drawing", grid => grid.SelectedObject, () => ClickMenu(chart, "cmdDrawingProperties"));
+            Assert.Same(market.MainPanel.Objects.OfType<ChartHorizontalLine>().Single(), shown);
+        }
+
+        /// <summary>
+        /// Opens a dialog with the action, and answers what look finds in its property grid before the dialog closes.
+        /// </summary>
+        private static T InDialog<T>(string title, Func<PropertyGrid, T> look, Action open)
+        {
+            T found = default(T);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == title);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    found = look(All<PropertyGrid>(dialog).Single());
+                    dialog.Close();
+                };
+                timer.Start();
+                open();
+            }
+            return found;
+        }
+
+        /// <summary>
         /// Draws a horizontal line at 130 over bar 12 with the chart menu's tool, as the user's click does.
         /// </summary>
         private static void DrawHorizontalLineAt130(IChart chart)

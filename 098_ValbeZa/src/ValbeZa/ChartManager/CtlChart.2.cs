@@ -912,15 +912,8 @@ namespace ValbeZa.ChartManager
         /// </summary>
         public void OpenQuickTraderSettings()
         {
-            if (_quickTrader == null)
-                return;
-            using (var form = new Form { Text = "Quick trader", StartPosition = FormStartPosition.CenterParent, Size = new Size(320, 400), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
-            {
-                var grid = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = _quickTrader, ToolbarVisible = false, HelpVisible = false };
-                grid.PropertyValueChanged += (s, e) => MarkAsInvalidate();
-                form.Controls.Add(grid);
-                form.ShowDialog(FindForm());
-            }
+            if (_quickTrader != null)
+                ShowProperties("Quick trader", _quickTrader);
         }
 
         public void CmdTraderBarSettingsOnClick()

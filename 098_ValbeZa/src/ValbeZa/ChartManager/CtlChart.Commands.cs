@@ -54,6 +54,12 @@ namespace ValbeZa.ChartManager
                 case nameof(SingletonServicesControl.cmdQuickTraderProperties):
                     OpenQuickTraderSettings();
                     break;
+                case nameof(SingletonServicesControl.cmdCandleProperties):
+                    ShowProperties("Candles", new CandleProperties(this));
+                    break;
+                case nameof(SingletonServicesControl.cmdDrawingProperties) when _menuDrawing != null:
+                    ShowProperties("Drawing", _menuDrawing);
+                    break;
                 case nameof(SingletonServicesControl.cmdIndicators):
                     var chosen = _core.ChartManager.ShowEditIndicatorsWindow(_indicators.ToList());
                     if (chosen != null)
@@ -131,6 +137,53 @@ namespace ValbeZa.ChartManager
         /// <summary>
         /// Shows the chart's state in the shared menu as it opens over the chart.
         /// </summary>
+        private IChartDrawing _menuDrawing;
+
+        /// <summary>
+        /// The chart's candle colours, as Candle properties... shows them.
+        /// </summary>
+        private sealed class CandleProperties
+        {
+            private readonly CtlChart _chart;
+
+            public CandleProperties(CtlChart chart)
+            {
+                _chart = chart;
+            }
+
+            public Color UpColor
+            {
+                get { return _chart.UpColor; }
+                set { _chart.UpColor = value; }
+            }
+
+            public Color DownColor
+            {
+                get { return _chart.DownColor; }
+                set { _chart.DownColor = value; }
+            }
+        }
+
+        /// <summary>
+        /// The object's properties in a dialog over the chart; they apply as they are changed, and the chart is
+        /// painted again.
+        /// </summary>
+        private void ShowProperties(string title, object target)
+        {
+            using (var form = new Form { Text = title, StartPosition = FormStartPosition.CenterParent, Size = new Size(320, 400), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                var grid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false, HelpVisible = false };
+                grid.SelectedObject = target;
+                grid.PropertyValueChanged += (s, e) =>
+                {
+                    _chart.Mark2Invalidate(true);
+                    _chart.Invalidate();
+                };
+                form.Controls.Add(grid);
+                form.ShowDialog(FindForm());
+            }
+        }
+
         internal void UpdateMenu(SingletonServicesControl services)
         {
             // Load and Remove list the saved chart templates.
@@ -143,6 +196,9 @@ namespace ValbeZa.ChartManager
                 list.Enabled = templates.Count > 0;
             }
             KeepMenuPrice();
+            // Drawing properties are those of the drawing the menu opens on (or the one selected).
+            _menuDrawing = _chart.MouseHoverObject as IChartDrawing ?? _chart.SelectedObject as IChartDrawing;
+            services.cmdDrawingProperties.Enabled = _menuDrawing != null;
             _toolTips.HandleMouseMove(-1, -1);
             // Orders templates lists the templates after Create and Delete; one clicked is applied on the chart.
             var ordersTemplates = services.cmdOrdersTemplates.DropDownItems;

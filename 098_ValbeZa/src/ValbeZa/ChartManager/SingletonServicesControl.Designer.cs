@@ -318,8 +318,10 @@ namespace ValbeZa.ChartManager
             cmdShareChartOrdersSetupToZendaRia = new ToolStripMenuItem("Chart to Trader's Yard") { Name = nameof(cmdShareChartOrdersSetupToZendaRia) };
             cmdShareAnalysis.DropDownItems.Add(cmdShareChartAnalysisToZendaRia);
             cmdShareOrdersSetup.DropDownItems.Add(cmdShareChartOrdersSetupToZendaRia);
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
+            cmdDrawingProperties = new ToolStripMenuItem("Drawing properties...") { Name = nameof(cmdDrawingProperties) };
+            cmdCandleProperties = new ToolStripMenuItem("Candle properties...") { Name = nameof(cmdCandleProperties) };
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdDrawingProperties, cmdCandleProperties, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdDrawingProperties, cmdCandleProperties, cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
