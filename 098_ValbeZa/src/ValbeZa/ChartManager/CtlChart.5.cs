@@ -8,11 +8,6 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Datafeeds;
 using ValbeZa.Plugins.Features;
 using ValbeZa.Plugins.Utils;
-using ChartModels;
-using ChartPanels2;
-using Drawings;
-using Hosting;
-using JGWE3dfthpm9jxl4dVJ;
 using DRASALIA;
 using DRASALIA.Tags;
 using OptionChainPanels;
@@ -27,9 +22,15 @@ namespace ValbeZa.ChartManager
 {
     public sealed partial class CtlChart : AlroniaBaseUserControl, IChart, IPluginResource, IWorkspaceItem, IControl, IDisposable, ITemplatable, IInstrumentHolder, IMarketChartInstrumentPropertiesProvider
     {
+        /// <summary>
+        /// Lets the quick trader go with the chart, then disposes the window as every control does.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                _quickTrader?.Dispose();
+            base.Dispose(disposing);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -37,6 +38,11 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        // The members under UNRESOLVED_API belong to another generation of the chart window: the static constructor
+        // sets fields that stand in CtlChart.cs (out of the build), the others take ChartIndicatorHost, ChartDataEvent,
+        // SplitterControl, CtlOptionChainSettings, StrategyContext, NamedInstrumentsLists<,> and ChartCallbacks'
+        // ChartSeries, PanelTagPair<,>, IChartImpositionObject, ChartTraderBar, which stand nowhere; nothing calls them.
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         static CtlChart()
         {
@@ -50,6 +56,7 @@ namespace ValbeZa.ChartManager
             // all charts.
             Calendar = new GregorianCalendar();
         }
+#endif
 
         /// <summary>
         /// Returns false for every watermark, so any caller that checks this never treats a
@@ -95,11 +102,13 @@ namespace ValbeZa.ChartManager
             return true;
         }
 
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsIndicatorShown(ChartIndicatorHost indicator)
         {
             return true;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanAttachChart(IChart chart)
@@ -192,16 +201,19 @@ namespace ValbeZa.ChartManager
         {
         }
 
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleDataEvent(ChartDataEvent dataEvent)
         {
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyTraderBarSettings(CtlTraderBarSettings settings)
         {
         }
 
+#if UNRESOLVED_API
         /// <summary>
         /// Static and returns null, so callers must handle a null splitter before adding it to a
         /// control tree.
@@ -211,7 +223,9 @@ namespace ValbeZa.ChartManager
         {
             return default(SplitterControl);
         }
+#endif
 
+#if UNRESOLVED_API
         /// <summary>
         /// Returns null for any state; the option chain layout must tolerate a missing panel.
         /// </summary>
@@ -220,16 +234,19 @@ namespace ValbeZa.ChartManager
         {
             return default(IOptionChainPanel);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshLayout()
         {
         }
 
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyOptionChainSettings(CtlOptionChainSettings settings)
         {
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplySecondarySeries(SecondarySerieTemplates templates)
@@ -280,18 +297,23 @@ namespace ValbeZa.ChartManager
             return true;
         }
 
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanSelectItem(StrategyContext context)
         {
             return true;
         }
+#endif
 
+#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanEditItem(StrategyContext context)
         {
             return true;
         }
+#endif
 
+#if UNRESOLVED_API
         /// <summary>
         /// Returns null rather than an empty sequence; enumerating the result without a null check
         /// throws.
@@ -301,6 +323,7 @@ namespace ValbeZa.ChartManager
         {
             return default(IEnumerable<ActionIndicatorsItem>);
         }
+#endif
 
         /// <summary>
         /// Returns null for every description; callers adding the result to an action bar must skip
@@ -326,6 +349,7 @@ namespace ValbeZa.ChartManager
         {
         }
 
+#if UNRESOLVED_API
         /// <summary>
         /// NamedInstrumentsLists may be a value type or a class; if it is a class, the default here
         /// is null.
@@ -335,6 +359,7 @@ namespace ValbeZa.ChartManager
         {
             return default(NamedInstrumentsLists<string, IInstrumentsList>);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnTimerTick(object sender, EventArgs e)
@@ -361,10 +386,12 @@ namespace ValbeZa.ChartManager
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                DragEnter += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                DragEnter -= value;
             }
         }
 
@@ -373,10 +400,12 @@ namespace ValbeZa.ChartManager
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                DragDrop += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                DragDrop -= value;
             }
         }
 
@@ -385,10 +414,12 @@ namespace ValbeZa.ChartManager
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                Closed += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                Closed -= value;
             }
         }
 
@@ -402,54 +433,59 @@ namespace ValbeZa.ChartManager
             [MethodImpl(MethodImplOptions.NoInlining)]
             public QuickTraderAdapter(CtlChart chart)
             {
+                owner = chart;
             }
 
             /// <summary>
-            /// The getter always returns null and the setter keeps nothing, so a value that is set
-            /// does not read back.
+            /// The quick trader's selected strategy (null while the chart has no quick trader).
             /// </summary>
             public string Strategy
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return null;
+                    return owner._quickTrader?.SelectedStrategy;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    if (owner._quickTrader != null)
+                        owner._quickTrader.SelectedStrategy = value;
                 }
             }
 
             /// <summary>
-            /// Always reads 0 whatever was set; treat a zero quantity as the normal result here.
+            /// The quick trader's quantity (0 while the chart has no quick trader).
             /// </summary>
             public int Quantity
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return 0;
+                    return owner._quickTrader?.Quantity ?? 0;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
+                    if (owner._quickTrader != null)
+                        owner._quickTrader.Quantity = value;
                 }
             }
 
             /// <summary>
-            /// Always true, so quick-trade callers see the adapter as active.
+            /// Whether the quick trader stands on the chart.
             /// </summary>
             public bool Active
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return true;
+                    return owner._showQuickTrader;
                 }
             }
         }
 
+#if UNRESOLVED_API
         [Serializable]
         private sealed partial class ChartCallbacks
         {
@@ -763,5 +799,6 @@ namespace ValbeZa.ChartManager
                 return default(IEnumerable<DataChart>);
             }
         }
+#endif
     }
 }

@@ -8,8 +8,7 @@ namespace ValbeZa.ChartManager
     /// <summary>
     /// The chart's quick trader (135's ChartQuickTrader): on the price panel when the chart's template shows it, its
     /// clicks placing orders of the chart's instrument (CtlChart.2.cs SubmitOrder), its levels the chart's order book.
-    /// The first-commit adapter that IChart.QuickTrader hands out (QuickTraderAdapter) stands in CtlChart.5.cs, which
-    /// stays out of the build; QuickTraderOfChart does its work until .5 is merged.
+    /// IChart.QuickTrader hands out CtlChart.5.cs's QuickTraderAdapter over it.
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -31,7 +30,7 @@ namespace ValbeZa.ChartManager
 
         public IChartQuickTrader QuickTrader
         {
-            get { return new QuickTraderOfChart(this); }
+            get { return new QuickTraderAdapter(this); }
         }
 
         /// <summary>
@@ -78,44 +77,6 @@ namespace ValbeZa.ChartManager
             services.CmnQuickTrader.Tag = this;
             services.CmnQuickTrader.Show(_chart, point);
             return true;
-        }
-
-        private sealed class QuickTraderOfChart : IChartQuickTrader
-        {
-            private readonly CtlChart _owner;
-
-            public QuickTraderOfChart(CtlChart chart)
-            {
-                _owner = chart;
-            }
-
-            public string Strategy
-            {
-                get { return _owner._quickTrader?.SelectedStrategy; }
-                set
-                {
-                    if (_owner._quickTrader != null)
-                        _owner._quickTrader.SelectedStrategy = value;
-                }
-            }
-
-            public int Quantity
-            {
-                get { return _owner._quickTrader?.Quantity ?? 0; }
-                set
-                {
-                    if (_owner._quickTrader != null)
-                        _owner._quickTrader.Quantity = value;
-                }
-            }
-
-            /// <summary>
-            /// Whether the quick trader stands on the chart.
-            /// </summary>
-            public bool Active
-            {
-                get { return _owner._showQuickTrader; }
-            }
         }
     }
 }
