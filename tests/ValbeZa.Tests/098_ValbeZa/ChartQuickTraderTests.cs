@@ -17,12 +17,41 @@ namespace ValbeZa.Tests.ChartManager
     /// </summary>
     public class ChartQuickTraderTests : ChartTestBase
     {
-        [Fact]
-        public void QuickTraderOnTheChartBuysItsQuantityAtMarket()
+        public ChartQuickTraderTests()
         {
             var options = new Mock<IValbeZaOptions>();
             options.Setup(o => o.ProgramFilesPath).Returns(AppDomain.CurrentDomain.BaseDirectory);
             _core.Setup(c => c.Options).Returns(options.Object);
+        }
+
+        /// <summary>
+        /// The template's quick trader settings minimize the box to its button, and the chart's template keeps them.
+        /// </summary>
+        [Fact]
+        public void TemplatesQuickTraderSettingsApplyAndAreKept()
+        {
+            var previous = CoreInstanse.Current;
+            CoreInstanse.SetCore(_core.Object);
+            try
+            {
+                var chart = OpenChart();
+                chart.ApplyTemplate(new ChartTemplateItem { ShowQuickTrader = true, QuickTraderSettings = new QuickTraderSettings { MinimizeQuickTraderBoxInChart = true, PriceLevels = 5 } });
+                chart.Draw2Image(false, false).Dispose();
+                var trader = ((Control)chart).Controls.OfType<MarketChart>().Single().MainPanel.Objects.OfType<ChartQuickTrader>().Single();
+                Assert.Equal(new System.Drawing.Size(20, 20), trader.Bound.Size);
+                var kept = ((ChartTemplateItem)chart.GetTemplate()).QuickTraderSettings;
+                Assert.True(kept.MinimizeQuickTraderBoxInChart);
+                Assert.Equal(5, kept.PriceLevels);
+            }
+            finally
+            {
+                CoreInstanse.SetCore(previous);
+            }
+        }
+
+        [Fact]
+        public void QuickTraderOnTheChartBuysItsQuantityAtMarket()
+        {
             var trading = new Mock<ITradingManager>();
             trading.Setup(t => t.CanTrade(_instrument)).Returns(true);
             Order4Place sent = null;

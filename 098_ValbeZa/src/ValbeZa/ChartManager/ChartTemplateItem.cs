@@ -283,6 +283,12 @@ public sealed class ChartTemplateItem : TemplateItem
     [XmlAttribute]
     public bool ShowQuickTrader { get; set; } = true;
 
+    /// <summary>
+    /// What the template is of (the quick trader's settings place its editor anew for a plain chart's).
+    /// </summary>
+    [XmlAttribute]
+    public ChartType ChartType { get; set; }
+
     [XmlAttribute]
     public bool ShowSpreadLines { get; set; } = true;
 

@@ -933,14 +933,58 @@ namespace ValbeZa.ChartManager
 
         #region Options
 
+        /// <summary>
+        /// Keeps the quick trader's settings (a template's) and gives them to the quick trader: its colours (those
+        /// set), widths, distances, levels, minimized box and editor place.
+        /// </summary>
         private void ApplyQuickTraderSettings(QuickTraderSettings settings)
         {
-
+            if (settings == null)
+                return;
+            _quickTraderSettings = settings;
+            var trader = _quickTrader;
+            if (trader == null)
+                return;
+            if (!settings.BuyBackColor.IsEmpty)
+                trader.BuyBackBrush = new SolidBrush(settings.BuyBackColor);
+            if (!settings.BuyForeColor.IsEmpty)
+                trader.BuyForeBrush = new SolidBrush(settings.BuyForeColor);
+            if (!settings.SellBackColor.IsEmpty)
+                trader.SellBackBrush = new SolidBrush(settings.SellBackColor);
+            if (!settings.SellForeColor.IsEmpty)
+                trader.SellForeBrush = new SolidBrush(settings.SellForeColor);
+            trader.BuyLineWidth = settings.BuyWidth;
+            trader.SellLineWidth = settings.SellWidth;
+            trader.DistanceBetweenBuySell = settings.DistanceBetweenBuySell;
+            trader.DistanceToPriceScale = settings.DistanceToPriceScale;
+            trader.PriceLevels = settings.PriceLevels;
+            trader.AutoScalePriceLevels = settings.AutoScalePriceLevels;
+            trader.MinimizeQuickTraderBoxInChart = settings.MinimizeQuickTraderBoxInChart;
+            trader.EditorLocation = settings.EditorLocation;
+            MarkAsInvalidate();
         }
 
+        /// <summary>
+        /// Takes the quick trader's settings as they stand into those the chart's template keeps.
+        /// </summary>
         private void SaveTraderSettings()
         {
-
+            var trader = _quickTrader;
+            if (trader == null)
+                return;
+            var settings = _quickTraderSettings ?? (_quickTraderSettings = new QuickTraderSettings());
+            settings.BuyBackColor = trader.BuyBackBrush.Color;
+            settings.BuyForeColor = trader.BuyForeBrush.Color;
+            settings.SellBackColor = trader.SellBackBrush.Color;
+            settings.SellForeColor = trader.SellForeBrush.Color;
+            settings.BuyWidth = trader.BuyLineWidth;
+            settings.SellWidth = trader.SellLineWidth;
+            settings.DistanceBetweenBuySell = trader.DistanceBetweenBuySell;
+            settings.DistanceToPriceScale = trader.DistanceToPriceScale;
+            settings.PriceLevels = trader.PriceLevels;
+            settings.AutoScalePriceLevels = trader.AutoScalePriceLevels;
+            settings.MinimizeQuickTraderBoxInChart = trader.MinimizeQuickTraderBoxInChart;
+            settings.EditorLocation = trader.EditorLocation;
         }
 
         private void ApplyCrossHairSettings(CrossHairSettings settings)

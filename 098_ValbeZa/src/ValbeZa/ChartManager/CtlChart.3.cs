@@ -493,7 +493,10 @@ namespace ValbeZa.ChartManager
 			if ((chartTemplatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
 				Zoom(chartTemplate.ZoomFactor);
 			if ((chartTemplatePart & ChartTemplatePart.QuickTraderSettings) != 0)
+			{
+				ApplyQuickTraderSettings(chartTemplate.QuickTraderSettings);
 				ShowQuickTrader = chartTemplate.ShowQuickTrader;
+			}
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -532,13 +535,15 @@ namespace ValbeZa.ChartManager
 		public TemplateItem GetTemplate()
 		{
 			var serializator = _core?.ApiManager?.TASerializator;
+			SaveTraderSettings();
 			return new ChartTemplateItem
             {
 				Name = _templateName,
 				Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
 				TradeMarkersViewMode = _tradeMarkersViewMode,
 				ZoomFactor = ZoomFactor,
-				ShowQuickTrader = ShowQuickTrader
+				ShowQuickTrader = ShowQuickTrader,
+				QuickTraderSettings = _quickTraderSettings
 			};
         }
 

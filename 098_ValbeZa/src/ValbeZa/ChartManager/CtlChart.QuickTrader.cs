@@ -14,6 +14,7 @@ namespace ValbeZa.ChartManager
     {
         private ChartQuickTrader _quickTrader;
         private bool _showQuickTrader;
+        private QuickTraderSettings _quickTraderSettings;
 
         /// <summary>
         /// Whether the quick trader stands on the chart's price panel.
@@ -46,6 +47,7 @@ namespace ValbeZa.ChartManager
                 _quickTrader.NewLimitOrder += (s, e) => SubmitOrder(e, OrderType.Limit);
                 _quickTrader.NewStopOrder += (s, e) => SubmitOrder(e, OrderType.Stop);
                 _quickTrader.NewStopLimitOrder += (s, e) => SubmitOrder(e, OrderType.StopLimit);
+                ApplyQuickTraderSettings(_quickTraderSettings);
                 // The levels and the bid and ask come from the instrument's order book.
                 var instrument = Instrument;
                 var realtime = _core?.RealtimeManager;
