@@ -38,15 +38,17 @@ namespace DRASALIA
 		}
 
 		/// <summary>
-		/// The marker is registered with both the panel and the chart's secondary objects, so it
-		/// has to be removed from both before disposal.
+		/// The marker stands among the panel's objects (and, in the chart of another generation, among the chart's
+		/// secondary objects), so it has to be removed from them before disposal.
 		/// </summary>
 		public void RemoveDrawing(ChartPanel pnl)
 		{
 			if( marker != null )
 			{
-				pnl.ChartObjects.Remove(marker);
+				pnl.Objects.Remove(marker);
+#if UNRESOLVED_API
 				pnl.Chart.SecondaryChartObjects.Remove(marker);
+#endif
 				marker.Dispose();
 				marker = null;
 			}
@@ -69,8 +71,10 @@ namespace DRASALIA
 				marker.Price = Price;
 				marker.EnablePriceChange = false;
 
-				pnl.ChartObjects.AddUnique(marker);
+				pnl.Objects.AddUnique(marker);
+#if UNRESOLVED_API
 				pnl.Chart.SecondaryChartObjects.Add(marker, false);
+#endif
 			}
 		}
 

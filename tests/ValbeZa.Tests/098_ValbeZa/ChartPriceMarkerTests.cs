@@ -13,6 +13,18 @@ namespace ValbeZa.Tests.ChartManager
     public class ChartPriceMarkerTests : ChartTestBase
     {
         /// <summary>
+        /// A chart template that shows the price line puts the last close on the price axis.
+        /// </summary>
+        [Fact]
+        public void TemplatesPriceLineMarksTheLastClose()
+        {
+            var chart = OpenChart();
+            chart.ApplyTemplate(new ValbeZa.ChartManager.ChartTemplateItem { ShowPriceLine = true, ShowQuickTrader = false });
+            chart.Draw2Image(false, false).Dispose();
+            Assert.Equal(158, Market(chart).MainPanel.Objects.OfType<ChartPriceMarker>().Single().Price);
+        }
+
+        /// <summary>
         /// A horizontal line's price marker on the axis, dragged with the mouse while the chart's tool bar is on,
         /// takes the line to the price it is dropped at.
         /// </summary>

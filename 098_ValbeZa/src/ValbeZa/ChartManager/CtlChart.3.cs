@@ -492,6 +492,8 @@ namespace ValbeZa.ChartManager
 				TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
 			if ((chartTemplatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
 				Zoom(chartTemplate.ZoomFactor);
+			if ((chartTemplatePart & ChartTemplatePart.ShowPriceLine) != 0)
+				ShowPriceLine = chartTemplate.ShowPriceLine;
 			if ((chartTemplatePart & ChartTemplatePart.QuickTraderSettings) != 0)
 			{
 				ApplyQuickTraderSettings(chartTemplate.QuickTraderSettings);
@@ -512,7 +514,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,6 +545,7 @@ namespace ValbeZa.ChartManager
 				TradeMarkersViewMode = _tradeMarkersViewMode,
 				ZoomFactor = ZoomFactor,
 				ShowQuickTrader = ShowQuickTrader,
+				ShowPriceLine = ShowPriceLine,
 				QuickTraderSettings = _quickTraderSettings
 			};
         }

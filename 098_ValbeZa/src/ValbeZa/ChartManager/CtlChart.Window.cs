@@ -130,10 +130,46 @@ namespace ValbeZa.ChartManager
                 PaintIndicator(indicator);
             PaintSecondarySeries();
             PutQuickTraderOnPanel();
+            PutPriceLine();
             _chart.Mark2Invalidate(true);
             // The request stays pending until its bars and what stands on them are on the chart.
             HistoryRequestPending = null;
             OnHistoryLoaded?.Invoke(this, request);
+        }
+
+        private ChartPriceLine _priceLine;
+        private bool _showPriceLine;
+
+        /// <summary>
+        /// Whether the last close stands on the price axis (a chart template's ShowPriceLine).
+        /// </summary>
+        internal bool ShowPriceLine
+        {
+            get { return _showPriceLine; }
+            set
+            {
+                _showPriceLine = value;
+                PutPriceLine();
+            }
+        }
+
+        /// <summary>
+        /// Puts the price line at the last close on the price panel, or takes it off.
+        /// </summary>
+        private void PutPriceLine()
+        {
+            if (_chart.Panels.Count == 0)
+                return;
+            var panel = _chart.MainPanel;
+            if (_priceLine != null)
+            {
+                _priceLine.RemoveDrawing(panel);
+                panel.Objects.Remove(_priceLine);
+                _priceLine = null;
+            }
+            if (_showPriceLine && _bars != null && _bars.Count > 0)
+                panel.Objects.Add(_priceLine = new ChartPriceLine(_bars[_bars.Count - 1].Close) { ShowLine = true, ShowPrice = true });
+            _chart.Mark2Invalidate(true);
         }
 
         public int AddIndicator(IIndicator indicator)
