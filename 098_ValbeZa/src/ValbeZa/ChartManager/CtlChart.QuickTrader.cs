@@ -48,16 +48,11 @@ namespace ValbeZa.ChartManager
                 _quickTrader.NewStopOrder += (s, e) => SubmitOrder(e, OrderType.Stop);
                 _quickTrader.NewStopLimitOrder += (s, e) => SubmitOrder(e, OrderType.StopLimit);
                 ApplyQuickTraderSettings(_quickTraderSettings);
-                // The levels and the bid and ask come from the instrument's order book.
-                var instrument = Instrument;
-                var realtime = _core?.RealtimeManager;
-                if (realtime != null && instrument != null)
-                {
-                    Level2SubscribeDelegate onLevel2 = update => ApplyLevel2Update(update, update.Size == 0 ? Operation.Remove : Operation.Update);
-                    realtime.SubscribeLevel2(instrument, onLevel2);
-                    Disposed += (s, e) => realtime.UnsubscribeLevel2(instrument, onLevel2);
-                }
+                _onLevel2 = update => ApplyLevel2Update(update, update.Size == 0 ? Operation.Remove : Operation.Update);
+                Disposed += (s, e) => SubscribeLevel2(null);
             }
+            if (_quickTrader != null && !Equals(_level2Instrument, Instrument))
+                SubscribeLevel2(Instrument);
             if (_quickTrader == null || _chart.Panels.Count == 0)
                 return;
             var objects = _chart.MainPanel.Objects;
@@ -66,6 +61,29 @@ namespace ValbeZa.ChartManager
             else if (!_showQuickTrader && objects.Contains(_quickTrader))
                 objects.Remove(_quickTrader);
             _chart.Mark2Invalidate(true);
+        }
+
+        private IInstrument _level2Instrument;
+        private Level2SubscribeDelegate _onLevel2;
+
+        /// <summary>
+        /// The quick trader's levels and its bid and ask come from the order book of the chart's instrument: leaves
+        /// the book of the one before (its levels too) and follows the instrument's.
+        /// </summary>
+        private void SubscribeLevel2(IInstrument instrument)
+        {
+            var realtime = _core?.RealtimeManager;
+            if (realtime == null)
+                return;
+            if (_level2Instrument != null)
+                realtime.UnsubscribeLevel2(_level2Instrument, _onLevel2);
+            lock (_level2Bids)
+                _level2Bids.Clear();
+            lock (_level2Asks)
+                _level2Asks.Clear();
+            _level2Instrument = instrument;
+            if (instrument != null)
+                realtime.SubscribeLevel2(instrument, _onLevel2);
         }
 
         /// <summary>
