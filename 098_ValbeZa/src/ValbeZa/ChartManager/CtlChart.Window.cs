@@ -41,6 +41,9 @@ namespace ValbeZa.ChartManager
             Controls.Add(_chart);
             InitAlerts();
             InitActionBar();
+            // The chart's window is made on the thread that makes the chart, so that its bars are shown on that
+            // thread, after what the chart manager gives the new chart (its group's drawings), and not beside it.
+            CreateHandle();
             HistoryRequest = request;
         }
 
@@ -100,11 +103,9 @@ namespace ValbeZa.ChartManager
             {
                 if (t.Status != TaskStatus.RanToCompletion || request != _historyRequest)
                     return;
-                // A window on the screen shows them on its own thread.
+                // The chart shows them on its own thread; a chart whose window is gone shows nothing more.
                 if (IsHandleCreated)
                     BeginInvoke((Action)(() => SetBars(request, t.Result)));
-                else
-                    SetBars(request, t.Result);
             });
         }
 
@@ -128,10 +129,47 @@ namespace ValbeZa.ChartManager
             foreach (var indicator in _indicators)
                 PaintIndicator(indicator);
             PaintSecondarySeries();
+            PutQuickTraderOnPanel();
+            PutPriceLine();
             _chart.Mark2Invalidate(true);
             // The request stays pending until its bars and what stands on them are on the chart.
             HistoryRequestPending = null;
             OnHistoryLoaded?.Invoke(this, request);
+        }
+
+        private ChartPriceLine _priceLine;
+        private bool _showPriceLine;
+
+        /// <summary>
+        /// Whether the last close stands on the price axis (a chart template's ShowPriceLine).
+        /// </summary>
+        internal bool ShowPriceLine
+        {
+            get { return _showPriceLine; }
+            set
+            {
+                _showPriceLine = value;
+                PutPriceLine();
+            }
+        }
+
+        /// <summary>
+        /// Puts the price line at the last close on the price panel, or takes it off.
+        /// </summary>
+        private void PutPriceLine()
+        {
+            if (_chart.Panels.Count == 0)
+                return;
+            var panel = _chart.MainPanel;
+            if (_priceLine != null)
+            {
+                _priceLine.RemoveDrawing(panel);
+                panel.Objects.Remove(_priceLine);
+                _priceLine = null;
+            }
+            if (_showPriceLine && _bars != null && _bars.Count > 0)
+                panel.Objects.Add(_priceLine = new ChartPriceLine(_bars[_bars.Count - 1].Close) { ShowLine = true, ShowPrice = true });
+            _chart.Mark2Invalidate(true);
         }
 
         public int AddIndicator(IIndicator indicator)
@@ -258,21 +296,6 @@ namespace ValbeZa.ChartManager
                 case OutputSerieDrawStyle.TriangleDown: return new TagTickHide();
                 default: return null;
             }
-        }
-
-        public Image Draw2Image(bool drawWatermark, bool drawWhiteBackground)
-        {
-            _chart.Size = ClientSize;
-            return _chart.Draw2Image(drawWhiteBackground);
-        }
-
-        /// <summary>
-        /// Writes the chart's picture, on a white background, to the file (PNG).
-        /// </summary>
-        public void SaveChart(string fileName)
-        {
-            using (Image image = Draw2Image(true, true))
-                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         public int ZoomFactor { get { return (int)Math.Round(ShowCols); } }
