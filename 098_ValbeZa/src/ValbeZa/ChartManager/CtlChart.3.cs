@@ -492,6 +492,13 @@ namespace ValbeZa.ChartManager
 				TradeMarkersViewMode = chartTemplate.TradeMarkersViewMode;
 			if ((chartTemplatePart & ChartTemplatePart.ZoomFactor) != 0 && chartTemplate.ZoomFactor > 0)
 				Zoom(chartTemplate.ZoomFactor);
+			if ((chartTemplatePart & ChartTemplatePart.ShowPriceLine) != 0)
+				ShowPriceLine = chartTemplate.ShowPriceLine;
+			if ((chartTemplatePart & ChartTemplatePart.QuickTraderSettings) != 0)
+			{
+				ApplyQuickTraderSettings(chartTemplate.QuickTraderSettings);
+				ShowQuickTrader = chartTemplate.ShowQuickTrader;
+			}
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -507,7 +514,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -530,12 +537,16 @@ namespace ValbeZa.ChartManager
 		public TemplateItem GetTemplate()
 		{
 			var serializator = _core?.ApiManager?.TASerializator;
+			SaveTraderSettings();
 			return new ChartTemplateItem
             {
 				Name = _templateName,
 				Indicators = serializator == null ? null : _indicators.OfType<IApiBase>().Select(serializator.Save).ToList(),
 				TradeMarkersViewMode = _tradeMarkersViewMode,
-				ZoomFactor = ZoomFactor
+				ZoomFactor = ZoomFactor,
+				ShowQuickTrader = ShowQuickTrader,
+				ShowPriceLine = ShowPriceLine,
+				QuickTraderSettings = _quickTraderSettings
 			};
         }
 

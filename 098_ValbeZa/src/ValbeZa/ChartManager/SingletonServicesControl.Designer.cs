@@ -318,13 +318,28 @@ namespace ValbeZa.ChartManager
             cmdShareChartOrdersSetupToZendaRia = new ToolStripMenuItem("Chart to Trader's Yard") { Name = nameof(cmdShareChartOrdersSetupToZendaRia) };
             cmdShareAnalysis.DropDownItems.Add(cmdShareChartAnalysisToZendaRia);
             cmdShareOrdersSetup.DropDownItems.Add(cmdShareChartOrdersSetupToZendaRia);
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
-            foreach (var item in new[] { cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
+            cmdDrawingProperties = new ToolStripMenuItem("Drawing properties...") { Name = nameof(cmdDrawingProperties) };
+            cmdCandleProperties = new ToolStripMenuItem("Candle properties...") { Name = nameof(cmdCandleProperties) };
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdDrawingProperties, cmdCandleProperties, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
+            foreach (var item in new[] { cmdDrawingProperties, cmdCandleProperties, cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
             cmdTemplateRemove.DropDownItemClicked += HandleToolStripItemClick;
-            CmnChart.Opening += (s, e) => FindChart(CmnChart.SourceControl)?.UpdateMenu(this);
+            // Over the chart's quick trader the quick trader's menu opens instead.
+            CmnQuickTrader = new AlroniaWinFormsContextMenu();
+            cmdQuickTraderProperties = new ToolStripMenuItem("Properties...") { Name = nameof(cmdQuickTraderProperties) };
+            // The chart that opened the menu is its Tag.
+            cmdQuickTraderProperties.Click += (s, e) => (CmnQuickTrader.Tag as CtlChart)?.ExecuteCommand(nameof(cmdQuickTraderProperties), null);
+            CmnQuickTrader.Items.Add(cmdQuickTraderProperties);
+            CmnChart.Opening += (s, e) =>
+            {
+                var chart = FindChart(CmnChart.SourceControl);
+                e.Cancel = chart != null && chart.OpenQuickTraderMenu(this);
+                if (!e.Cancel)
+                    chart?.UpdateMenu(this);
+            };
             components.Add(CmnChart);
+            components.Add(CmnQuickTrader);
         }
 
         /// <summary>
