@@ -276,13 +276,22 @@ namespace ValbeZa.RealtimeManager
                 if (level2 != null) level2.NewLevel2Update += OnLevel2Update;
                 if (timeSales != null) timeSales.NewTimeSalesItem += OnTimeSales;
                 if (options != null) options.NewOptionsUpdate += OnOptionUpdate;
+                datafeed.ConnectionStatusChanged += OnDatafeedConnectionStatusChanged;
             }
             else
             {
                 if (level2 != null) level2.NewLevel2Update -= OnLevel2Update;
                 if (timeSales != null) timeSales.NewTimeSalesItem -= OnTimeSales;
                 if (options != null) options.NewOptionsUpdate -= OnOptionUpdate;
+                datafeed.ConnectionStatusChanged -= OnDatafeedConnectionStatusChanged;
             }
+        }
+
+        /// <summary>A connected datafeed's own change of status (such as its connection lost) is told on.</summary>
+        private void OnDatafeedConnectionStatusChanged(object sender, EventArgs e)
+        {
+            var datafeed = (IDatafeed)sender;
+            RaiseConnectionStatus(datafeed, datafeed.ConnectionStatus);
         }
 
         private void OnLevel2Update(object sender, DatafeedLevel2UpdateEventArgs e)

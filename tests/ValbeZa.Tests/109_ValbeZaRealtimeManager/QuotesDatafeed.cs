@@ -37,6 +37,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public override void Initialize(DatafeedConnectParameters connectParams) { }
         public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
         public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
+        public void LoseConnection() { ConnectionStatus = DatafeedConnectionStatus.ConnectionLost; ConnectionStatusChanged?.Invoke(this, EventArgs.Empty); }
         public void Subscribe(Instrument instrument)
         {
             if (!double.IsNaN(_manager.SubscribePrice))

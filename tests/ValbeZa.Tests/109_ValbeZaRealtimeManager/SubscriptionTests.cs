@@ -10,6 +10,14 @@ namespace ValbeZa.Tests.RealtimeManager
 {
     public class SubscriptionTests
     {
+        private static ACore LoadCore()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            return core;
+        }
+
         /// <summary>
         /// Every Level 1 subscriber of an instrument gets its quotes and, when it subscribes, the last
         /// one; the datafeed is unsubscribed only when the last subscriber leaves.
@@ -17,9 +25,7 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void SharesQuotesAmongSubscribersAndUnsubscribesWithTheLast()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = LoadCore();
             var realtime = core.RealtimeManager;
             var quotes = new QuotesManager(core);
             realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
@@ -49,15 +55,32 @@ namespace ValbeZa.Tests.RealtimeManager
         }
 
         /// <summary>
+        /// A connected datafeed that reports its connection lost is shown so through the realtime
+        /// manager's connection status (the status bar's dot turns red).
+        /// </summary>
+        [Fact]
+        public void TellsADatafeedsLostConnection()
+        {
+            var core = LoadCore();
+            var realtime = core.RealtimeManager;
+            var quotes = new QuotesManager(core);
+            var statuses = new List<DatafeedConnectionStatus>();
+            realtime.ConnectionStatusChanged += (s, e) => statuses.Add(e.Status);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+
+            quotes.Datafeed.LoseConnection();
+
+            Assert.Equal("Connecting Connected ConnectionLost", string.Join(" ", statuses));
+        }
+
+        /// <summary>
         /// The realtime cache merges an option's partial updates of one day (a later ask keeps the
         /// earlier bid) and starts again with the first update of a new day.
         /// </summary>
         [Fact]
         public void CachesAnOptionsUpdatesOfADay()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = LoadCore();
             var realtime = core.RealtimeManager;
             var quotes = new QuotesManager(core);
             realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
