@@ -154,9 +154,10 @@ namespace ValbeZa.Log {
 		private Task FlushAsync() {
 			return Task
 				.Run(TryUploadOnceAtATimeAsync, disposeCts.Token)
-				.ContinueWith(_ => _.Result ? _ : Program.AppQuitSignal.WaitOneAsync(10, disposeCts.Token))
+				.ContinueWith(_ => _.IsCanceled || _.Result ? _ : Program.AppQuitSignal.WaitOneAsync(10, disposeCts.Token))
 				.Unwrap()
-				.ContinueWith(_ => { if (_.Result) Dispose(); });
+				// A pass or wait cancelled by Dispose ends the loop as the quit does.
+				.ContinueWith(_ => { if (_.IsCanceled || _.Result) Dispose(); });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

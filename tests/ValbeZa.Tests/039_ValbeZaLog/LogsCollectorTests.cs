@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using ValbeZa.Core;
 using Xunit;
@@ -39,6 +41,24 @@ namespace ValbeZa.Tests.Log
                 Assert.Contains(entries, e => (string)e["N"] == "ValbeZa.INFO" && ((string)e["M"]).Contains("Validating license"));
                 Assert.DoesNotContain(entries, e => (string)e["N"] == "ValbeZa.DEBUG");
             }
+        }
+
+        /// <summary>
+        /// A flush pass waiting for its next turn when the collector is disposed (the program's exit) ends
+        /// quietly: the exit showed its TaskCanceledException as an unexpected error and stayed open.
+        /// </summary>
+        [Fact]
+        public void DisposeEndsAWaitingFlushQuietly()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-logs-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var type = typeof(ValbeZa.Log.LogManager).Assembly.GetType("ValbeZa.Log.LogsCollector");
+            var collector = Activator.CreateInstance(type, core);
+            var flush = (Task)type.GetMethod("FlushAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(collector, null);
+            Thread.Sleep(2000);
+            ((IDisposable)collector).Dispose();
+            Assert.True(flush.Wait(5000));
         }
     }
 }
