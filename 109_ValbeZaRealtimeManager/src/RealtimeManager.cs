@@ -138,6 +138,9 @@ namespace ValbeZa.RealtimeManager
         /// </summary>
         public Task ConnectDatafeedAsync(AccountConnection ac, bool isManualConnection, bool isValidate)
         {
+            // A datafeed that lost its connection is let go, so that connecting again starts a new one.
+            if (GetDatafeed(ac)?.ConnectionStatus == DatafeedConnectionStatus.ConnectionLost)
+                DisconnectDatafeed(ac, false);
             var connecting = new AccountConnectionCancelEventArgs(ac);
             DatafeedConnecting?.Invoke(this, connecting);
             if (connecting.Cancel || IsAccountConnectionConnected(ac))

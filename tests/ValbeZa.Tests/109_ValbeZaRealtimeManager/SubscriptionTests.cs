@@ -56,7 +56,8 @@ namespace ValbeZa.Tests.RealtimeManager
 
         /// <summary>
         /// A connected datafeed that reports its connection lost is shown so through the realtime
-        /// manager's connection status (the status bar's dot turns red).
+        /// manager's connection status (the status bar's dot turns red); connecting again (the status
+        /// bar's Connect) lets it go and connects a new one.
         /// </summary>
         [Fact]
         public void TellsADatafeedsLostConnection()
@@ -66,11 +67,13 @@ namespace ValbeZa.Tests.RealtimeManager
             var quotes = new QuotesManager(core);
             var statuses = new List<DatafeedConnectionStatus>();
             realtime.ConnectionStatusChanged += (s, e) => statuses.Add(e.Status);
-            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var connection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes };
+            realtime.ConnectDatafeedAsync(connection, true, false).Wait();
 
             quotes.Datafeed.LoseConnection();
-
             Assert.Equal("Connecting Connected ConnectionLost", string.Join(" ", statuses));
+            realtime.ConnectDatafeedAsync(connection, true, false).Wait();
+            Assert.Equal("Connecting Connected ConnectionLost Disconnecting Disconnected Connecting Connected", string.Join(" ", statuses));
         }
 
         /// <summary>
