@@ -42,5 +42,23 @@ namespace ValbeZa.Plugins
         void Remove();
 
         string GetPackageNameWithVersion();
+
+        /// <summary>
+        /// The package file: its name, full path, and the package's full name and version text.
+        /// </summary>
+        string FileName { get; }
+
+        string FilePath { get; }
+
+        string FullName { get; }
+
+        string VersionInfo { get; }
+
+        /// <summary>
+        /// The newer package found for this one (null: none), and whether its file is there to import.
+        /// </summary>
+        IPackage UpdatePackage { get; }
+
+        bool IsUpdateReady { get; }
     }
 }

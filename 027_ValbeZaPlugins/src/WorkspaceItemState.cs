@@ -33,6 +33,22 @@ namespace ValbeZa.Plugins
 		[System.Xml.Serialization.XmlAttribute]
 		public string WorkspaceContext { get; set; }
 
+		/// <summary>
+		/// The item's id, kind and type id, and the workspace it was saved in, by which a package carries it
+		/// (Guid.Empty: none).
+		/// </summary>
+		[System.Xml.Serialization.XmlAttribute]
+		public Guid Id { get; set; }
+
+		[System.Xml.Serialization.XmlAttribute]
+		public string TypeId { get; set; }
+
+		[System.Xml.Serialization.XmlAttribute]
+		public WorkspaceItemTypes ItemType { get; set; }
+
+		[System.Xml.Serialization.XmlAttribute]
+		public Guid WorkspaceId { get; set; }
+
 		public WorkspaceExternalXmlData ExternalXmlData
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

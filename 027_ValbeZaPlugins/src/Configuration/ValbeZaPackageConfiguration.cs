@@ -64,6 +64,19 @@ namespace ValbeZa.Plugins.Configuration
 			set { _releaseNotesUrl = value; }
 		}
 
+		/// <summary>
+		/// The package file's name in the packages folder, whether it is imported at the start, and the version
+		/// installed.
+		/// </summary>
+		[XmlAttribute("fileName")]
+		public string FileName { get; set; }
+
+		[XmlAttribute("autoStart")]
+		public bool AutoStart { get; set; }
+
+		[XmlAttribute("packageVersion")]
+		public string PackageVersion { get; set; }
+
 		public void Validate()
 		{
 		}

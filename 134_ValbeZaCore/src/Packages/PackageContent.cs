@@ -6,7 +6,7 @@ namespace ValbeZa.Core.Packages
     /// <summary>
     /// Lists of package entries grouped by kind; any list may be null when unset.
     /// </summary>
-    internal class PackageContent
+    public partial class PackageContent
     {
         public List<string> Indicators { get; set; }
         public List<string> Conditions { get; set; }

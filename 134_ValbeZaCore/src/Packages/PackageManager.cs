@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using ValbeZa.ChartManager;
 using ValbeZa.Core.Packages;
 using ValbeZa.Core.Packages.Controls;
+using ValbeZa.Core.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
@@ -27,7 +28,7 @@ using Newtonsoft.Json;
 
 namespace ValbeZa.Core.Packages
 {
-    public class PackageManager : PluginBaseImpl, IPackageManager
+    public partial class PackageManager : PluginBaseImpl, IPackageManager
     {
 		internal static Guid PluginId = new Guid("B827D079-8E19-4ca7-BC13-8CD8B0BAA73D");
 		private static string PackageVersionsToSkipKey = "PackageVersionsToSkip";
@@ -92,9 +93,9 @@ namespace ValbeZa.Core.Packages
 
                 // The config is read again on every access, so the returned list is a fresh copy
                 // and changes made to it are not saved.
-                using (var fs = new StreamLogger(Core.CurrentDataDirectory + Core.ConfigPath + AppConfiguration.ConfigFilename, true))
+                using (var fs = new StreamLogger(ValbeZa.Core.Core.CurrentDataDirectory + ValbeZa.Core.Core.ConfigPath + AppConfiguration.ConfigFilename, true))
                 {
-                    var serializer = new XmlSerializer(typeof(AppConfiguration), Core.Singleton.XmlConfigurationExtraTypes);
+                    var serializer = new XmlSerializer(typeof(AppConfiguration), ValbeZa.Core.Core.Singleton.XmlConfigurationExtraTypes);
 
 					var xmlReader = System.Xml.XmlReader.Create(fs);
 					// If the file is not an AppConfiguration, an empty list is returned instead of
@@ -283,7 +284,7 @@ namespace ValbeZa.Core.Packages
 					// File names are compared without extension and case-sensitively. For example,
 					// "Tools.zip" matches an imported "Tools.zip" but not "tools.zip".
 					if (Path.GetFileNameWithoutExtension(Path.GetFileName(file)).Equals(Path.GetFileNameWithoutExtension(package.FileName)))
-						package.RemoveFromToolbarMenu(Menus.Toolbar.Id, Plugins.MenuPaths.Tools);
+						package.RemoveFromToolbarMenu(Menus.Toolbar.Id, MenuPaths.Tools);
 				}
 			}
 
@@ -471,7 +472,7 @@ namespace ValbeZa.Core.Packages
 			{
 				// The package being imported is left out by FullName, so its own states are not
 				// counted as already supplied by another package.
-				var loadingPackages = this.GetImportedPackages().Where(p=>p.FullName != content.FullName).ToList();
+				var loadingPackages = this.GetImportedPackages().OfType<Package>().Where(p=>p.FullName != content.FullName).ToList();
 
 				
                 // A state is kept only if no storage item in this package shares its Id and no
@@ -538,7 +539,7 @@ namespace ValbeZa.Core.Packages
         private void ShowMessageBoxPackageStateHasWorkspaceId(String path, WorkspaceItemState state)
         {
             String message = String.Format(LanguageManager.T["CorePackageManagerWorkspaceIdMessage"], path, state.TypeId, state.Id);
-            Log(message, LanguageManager.TranslationSource["PackageManagerMainList"], Plugins.Notify.Status.Warning);
+            this.Log(message, LanguageManager.TranslationSource["PackageManagerMainList"], Status.Warning);
             MessageBox.Show(message, LanguageManager.TranslationSource["Warning"], MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
@@ -580,7 +581,7 @@ namespace ValbeZa.Core.Packages
 			// AutoStart is cleared for the packages being updated so that a startup load does not
 			// import the old file during the update. Matching is by FileName.
 			this.PackagesConfiguration.Where(config => packages.Select(p=>p.FileName).Contains(config.FileName)).ToList().ForEach(config => config.AutoStart = false);
-			Core.Singleton.ReloadConfigurationThreaded();
+			ValbeZa.Core.Core.Singleton.ReloadConfigurationThreaded();
 
 			CtlNotifyWindow.ShowMessage(LanguageManager.T["CorePackageManagerUpdateInProgress"], LanguageManager.T["CorePackageManagerDoNotTerminateApplication"]);
 
@@ -618,13 +619,13 @@ namespace ValbeZa.Core.Packages
 			// Maps "Name.PackageVersion" to the index of its first occurrence. Grouping first
 			// keeps ToDictionary from throwing when the stored file already holds duplicate
 			// entries.
-			var versionsIndexDic = versionsToSkip.Select(x => new { key = $@"{x.Name}.{x.PackageVersion}", index = versionsToSkip.IndexOf(x) }).GroupBy(y => y.key).ToDictionary(g => g.Key, g => g.Select(x => x.index).First());
+			var versionsIndexDic = versionsToSkip.Select(x => new { key = $@"{x.Name}.{x.Version}", index = versionsToSkip.IndexOf(x) }).GroupBy(y => y.key).ToDictionary(g => g.Key, g => g.Select(x => x.index).First());
 
-			var packageVersions = validPackages.Select(p => new PackageVersion() { Name = p.Name, PackageVersion = p.PackageVersion });
+			var packageVersions = validPackages.Select(p => new PackageVersion() { Name = p.Name, Version = p.PackageVersion });
 
 			packageVersions.ForEach(p =>
 			{
-				var key = $@"{p.Name}.{p.PackageVersion}";
+				var key = $@"{p.Name}.{p.Version}";
 
 				// Remember the versioning of the skipped packages and prevent an update dialog for that packages
 
@@ -651,9 +652,9 @@ namespace ValbeZa.Core.Packages
 			string[] autostartPackages = new string[0];
 
 			// load autostart packages
-			using (var fs = new StreamLogger(Core.CurrentDataDirectory + Core.ConfigPath + AppConfiguration.ConfigFilename, true))
+			using (var fs = new StreamLogger(ValbeZa.Core.Core.CurrentDataDirectory + ValbeZa.Core.Core.ConfigPath + AppConfiguration.ConfigFilename, true))
 			{
-				var serializer = new XmlSerializer(typeof(AppConfiguration), Core.Singleton.XmlConfigurationExtraTypes);
+				var serializer = new XmlSerializer(typeof(AppConfiguration), ValbeZa.Core.Core.Singleton.XmlConfigurationExtraTypes);
 				var xmlReader = System.Xml.XmlReader.Create(fs);
 
 				if (serializer.CanDeserialize(xmlReader))
@@ -715,7 +716,7 @@ namespace ValbeZa.Core.Packages
 		public IEnumerable<IPackage> GetImportedPackages()
 		{
 			var packagesStrings = string.Empty;
-			var packagesDirectory = Core.CurrentDataDirectory;
+			var packagesDirectory = ValbeZa.Core.Core.CurrentDataDirectory;
 			var productPackagesDirectory = this.GetDefaultPackagePresetsPatch();
 
 			var fileName = $@"{CurrentDataDirectory}{ConfigPath}packages.json";

@@ -813,6 +813,11 @@ namespace ValbeZa.Core.Properties
             }
         }
 
+        internal static string GeneralShortErrorDescriptionText
+        {
+            get { return ResourceManager.GetString("GeneralShortErrorDescriptionText", resourceCulture); }
+        }
+
         internal static string Str_Error_Code_Not_Exist
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

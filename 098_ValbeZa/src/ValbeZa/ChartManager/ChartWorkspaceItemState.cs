@@ -339,7 +339,7 @@ namespace ValbeZa.ChartManager
     /// reads this setting from the workspace instead.
     /// </summary>
     [XmlAttribute("Periodicity")]
-    [DefaultValue(DatafeedHistoryPeriodicity.Daily)]
+    [DefaultValue(DatafeedHistoryPeriodicity.Day)]
     [Obsolete("use property from workspace")]
     public DatafeedHistoryPeriodicity ObsoletePeriodicity
     {

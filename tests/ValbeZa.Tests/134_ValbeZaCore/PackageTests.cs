@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using ValbeZa.Core;
+using ValbeZa.Core.Packages;
+using ValbeZa.Plugins;
+using ValbeZa.WatchManager;
+using Xunit;
+
+namespace ValbeZa.Tests.Core
+{
+    public class PackageTests
+    {
+        private static ACore Start(string root)
+        {
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            return core;
+        }
+
+        /// <summary>
+        /// Imports as the main window does: its thread goes on pumping messages while the import runs.
+        /// </summary>
+        private static void Import(ACore core, string file)
+        {
+            var import = core.PackageManager.ImportPackagesAsync(new[] { file });
+            var deadline = DateTime.UtcNow.AddSeconds(60);
+            while (!import.IsCompleted && DateTime.UtcNow < deadline)
+                System.Windows.Forms.Application.DoEvents();
+            import.Wait();
+        }
+
+        /// <summary>
+        /// An exported package (a zip of the workspace items) imports through the core's package manager: the
+        /// package is listed with its watch list state, and is listed again on the next start.
+        /// </summary>
+        [Fact]
+        public void ExportedPackageImportsWithItsWorkspaceItems()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
+            var core = Start(root);
+            var watch = new WatchWorkspaceItemState { Id = Guid.NewGuid(), TypeId = "WatchListId", ItemType = WorkspaceItemTypes.Watch };
+            var content = new PackageContent();
+            content.WatchWorkspaceItemStates.Add(watch);
+            var file = Path.Combine(root, "MyExport.zip");
+            using (var stream = File.Create(file))
+                content.WriteXml(stream);
+
+            Import(core, file);
+
+            var package = core.PackageManager.GetImportedPackages().Cast<Package>().Single();
+            Assert.Equal("MyExport", package.Name);
+            Assert.Equal(watch.Id, package.WatchWorkspaceItemStates.Single().Id);
+            Assert.Equal(file, Start(root).PackageManager.GetImportedPackages().Single().FilePath);
+        }
+
+        /// <summary>
+        /// A package that asks for licence validation is not imported while the licence refuses it: its file is
+        /// marked NOLIC.
+        /// </summary>
+        [Fact]
+        public void PackageWithoutLicenceIsNotImported()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
+            var core = Start(root);
+            var file = Path.Combine(root, "Licensed.zip");
+            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            using (var entry = zip.CreateEntry(DeconstructorItemNames.Metadata).Open())
+                new PackageMetadata { Name = "Licensed", Version = "1.0", EnableLicenseValidation = true, ProductNumber = "1" }.Write(entry);
+
+            Import(core, file);
+
+            Assert.Empty(core.PackageManager.GetImportedPackages());
+            Assert.True(File.Exists(file + ".NOLIC"));
+        }
+    }
+}
