@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace ValbeZa.Plugins
 {
@@ -34,24 +33,23 @@ namespace ValbeZa.Plugins
     public static class MenuUtility
     {
         /// <summary>
-        /// The toolbar's drop-down of the given name; null where the main window has none.
+        /// The toolbar's drop-down of the given name (Tools is the core's OtherMenu); it is put on the main menu with
+        /// its first item.
         /// </summary>
-        public static IToolbarItem FindMenuItem(int menuId, string path)
+        public static MainMenuToolBarMenu FindMenuItem(int menuId, string path)
         {
-            if (menuId != Menus.Toolbar.Id)
+            var core = Core.Instance;
+            if (menuId != Menus.Toolbar.Id || core == null)
                 return null;
-            var strip = Core.Instance?.GuiManager?.MainWindow?.MainMenuStrip;
-            return strip?.Items.OfType<IToolbarItem>().FirstOrDefault(i => i.Name == path);
+            return path == MenuPaths.Tools ? core.ToolBarManager.OtherMenu : new MainMenuToolBarMenu(core, path);
         }
 
         /// <summary>
-        /// Adds a sub-item with the text to the drop-down; a click calls the handler.
+        /// Adds an item with the text to the drop-down; a click calls the handler.
         /// </summary>
-        public static T Click<T>(this IToolbarItem parent, IPlugin plugin, EventHandler handler, string text) where T : class, IToolbarItem
+        public static T Click<T>(this MainMenuToolBarMenu menu, IPlugin plugin, EventHandler handler, string text) where T : class, IToolbarItem
         {
-            var item = plugin.Core.ToolbarManager.CreateToolbarItem(parent, parent.SubItems.Count(), text);
-            item.Click += (sender, args) => handler(sender, EventArgs.Empty);
-            return item as T;
+            return menu.Add(text, item => handler(item, EventArgs.Empty)) as T;
         }
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Windows.Forms;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Core.Packages
@@ -94,16 +95,16 @@ namespace ValbeZa.Core.Packages
         }
 
         /// <summary>
-        /// Removes the items the package put in the drop-down.
+        /// Removes the items the package put in the main menu's drop-down of that name.
         /// </summary>
         public void RemoveFromToolbarMenu(int menuId, string path)
         {
-            var menu = MenuUtility.FindMenuItem(menuId, path);
-            var toolbar = Manager?.Core?.ToolbarManager;
-            if (menu == null || toolbar == null)
+            var strip = menuId == Menus.Toolbar.Id ? Core.Instance?.GuiManager?.MainWindow?.MainMenuStrip : null;
+            var menu = strip?.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Name == path);
+            if (menu == null)
                 return;
-            foreach (var item in menu.SubItems.Where(i => i.Name == Name).ToList())
-                toolbar.DeleteToolbarItem(item.Id);
+            foreach (var item in menu.DropDownItems.OfType<ToolStripItem>().Where(i => i.Text == Name).ToList())
+                menu.DropDownItems.Remove(item);
         }
 
         /// <summary>

@@ -37,6 +37,19 @@ namespace ValbeZa.Core.Packages
         private FormPackages FormPackages { get; set; }
 
         /// <summary>
+        /// The Tools menu's imported-packages item opens the imported-packages view.
+        /// </summary>
+        public override void Init(ICore core)
+        {
+            base.Init(core);
+            PluginRegistry.Register("PackageManagerMainList", () =>
+            {
+                ctlViewImportedPackages = new Controls.CtlViewImportedPackages(this, new ViewImportedPackagesWorkspaceItemState());
+                Core.GuiManager?.CreateWindow(ctlViewImportedPackages, LanguageManager.T["PackageManagerMainList"], new CreateWindowSettings())?.Show();
+            });
+        }
+
+        /// <summary>
         /// The packages set to start with the program are imported once the plug-ins have loaded.
         /// </summary>
         public override void Loaded()
