@@ -8,8 +8,9 @@ using ValbeZa.Plugins;
 using ValbeZa.WatchManager;
 using Xunit;
 
-namespace ValbeZa.Tests.Core
+namespace ValbeZa.Tests.CorePackages
 {
+    // A namespace of its own, so tests/run.sh gives it its own test host: after its message pumping, the Core tests' host didn't exit.
     public class PackageTests
     {
         private static ACore Start(string root)
