@@ -651,11 +651,11 @@ namespace ValbeZa.HistoryManager
                 }
                 else
                 {
-                    // A connected history datafeed that announced the instrument comes first, then
-                    // the others in the order they connected.
+                    // The connected history datafeed the instrument is mapped to comes first, then one
+                    // that announced it, then the others in the order they connected.
                     result = datafeedInstruments
                         .Where(p => p.Key is IDatafeedHistory)
-                        .OrderBy(p => instrument != null && p.Value.Contains(instrument.Symbol) ? 0 : 1)
+                        .OrderBy(p => instrument == null ? 2 : DatafeedsHelper.IsKnownInstrument4Datafeed(p.Key, instrument) ? 0 : p.Value.Contains(instrument.Symbol) ? 1 : 2)
                         .Select(p => (IDatafeedHistory)p.Key)
                         .FirstOrDefault();
                     if (result != null && instrument != null)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using ValbeZa.Plugins.Tasks;
@@ -95,12 +96,13 @@ namespace ValbeZa.RealtimeManager
         }
 
         /// <summary>
-        /// The instrument's datafeed (Instrument.DefaultDatafeed asks here): the first connected data
-        /// provider.
+        /// The instrument's datafeed (Instrument.DefaultDatafeed asks here): the connected data provider
+        /// the instrument is mapped to, else the first connected one.
         /// </summary>
         public IDatafeed GetDatafeed(IInstrument instrument)
         {
-            return ConnectedConnections.FirstOrDefault(d => d is IDatafeedLevel1 && d.DatafeedManager.IsDatafeedProvider);
+            var providers = ConnectedConnections.Where(d => d is IDatafeedLevel1 && d.DatafeedManager.IsDatafeedProvider).ToList();
+            return providers.FirstOrDefault(d => DatafeedsHelper.IsKnownInstrument4Datafeed(d, instrument)) ?? providers.FirstOrDefault();
         }
 
         public bool IsAccountConnectionConnected(AccountConnection connection) => GetDatafeed(connection) != null;

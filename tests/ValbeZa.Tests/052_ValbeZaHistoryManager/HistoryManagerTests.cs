@@ -65,7 +65,7 @@ namespace ValbeZa.Tests.HistoryManager
         }
 
         private readonly string _root = Path.Combine(Path.GetTempPath(), "valbeza-history-" + Guid.NewGuid().ToString("N"));
-        private readonly TestDatafeed _datafeed;
+        private readonly TestDatafeed _datafeed, _second;
         private readonly IHistoryManager _manager;
         private readonly Instrument _instrument;
 
@@ -74,9 +74,13 @@ namespace ValbeZa.Tests.HistoryManager
             var datafeedManager = new Mock<IDatafeedManager>();
             datafeedManager.Setup(m => m.Id).Returns(new Guid("2E9B7C1A-0D4F-4B8E-9A55-6C3D1F0B7E21"));
             _datafeed = new TestDatafeed(datafeedManager.Object);
+            var secondManager = new Mock<IDatafeedManager>();
+            secondManager.Setup(m => m.Id).Returns(SecondId);
+            secondManager.Setup(m => m.MappingsId).Returns(SecondId);
+            _second = new TestDatafeed(secondManager.Object);
 
             var realtimeManager = new Mock<IRealtimeManager>();
-            realtimeManager.Setup(r => r.ConnectedConnections).Returns(new IDatafeed[] { _datafeed });
+            realtimeManager.Setup(r => r.ConnectedConnections).Returns(new IDatafeed[] { _datafeed, _second });
             var core = new Mock<ICore>();
             core.Setup(c => c.GetDataDirectory()).Returns(_root);
             core.Setup(c => c.RealtimeManager).Returns(realtimeManager.Object);
@@ -94,10 +98,12 @@ namespace ValbeZa.Tests.HistoryManager
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        private Task<IBarStore> GetWithoutCache(ITimeFrame tf, DateTime from, DateTime to)
+        private static readonly Guid SecondId = new Guid("7C41E0B2-5F3A-4D9C-8E17-0A6B2D4F9C35");
+
+        private Task<IBarStore> GetWithoutCache(ITimeFrame tf, DateTime from, DateTime to, Instrument instrument = null)
         {
             var tcs = new TaskCompletionSource<IBarStore>();
-            _manager.AsyncGetHistory(_manager.GenerateRequestId(), new DatafeedHistoryRequest(_instrument, tf, from, to), false,
+            _manager.AsyncGetHistory(_manager.GenerateRequestId(), new DatafeedHistoryRequest(instrument ?? _instrument, tf, from, to), false,
                 (df, id, r, bars) => tcs.TrySetResult(bars), 0, false);
             return tcs.Task;
         }
@@ -128,6 +134,25 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(6, fourHours.Count);
             Assert.Equal(Enumerable.Range(1, 60).Sum() * 4, fourHours[2].Volume);
             Assert.Equal(day.AddDays(1).AddHours(8), fourHours[2].Timestamp);
+        }
+
+        /// <summary>
+        /// Two datafeeds connected: an instrument mapped to the second gets its bars from the second.
+        /// </summary>
+        [Fact]
+        public async Task AnInstrumentOfTheSecondDatafeedGetsItsBarsFromIt()
+        {
+            var other = new Instrument(new Mock<ICore>().Object) { Symbol = "OTHER", InstrumentType = InstrumentType.Stock };
+            other.InsertMapItem(new InstrumentMapItem(SecondId) { Symbol = "OTHER" });
+            var from = new DateTime(2024, 3, 4, 10, 0, 0);
+            _second.DataFrom = from;
+            _second.DataTo = from.AddHours(1);
+
+            var bars = await GetWithoutCache(TimeFrame.Minute1, from, from.AddMinutes(59), other);
+
+            Assert.Equal(60, bars.Count);
+            Assert.NotEmpty(_second.Requests);
+            Assert.Empty(_datafeed.Requests);
         }
 
         [Fact]

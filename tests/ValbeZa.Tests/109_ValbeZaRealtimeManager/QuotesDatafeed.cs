@@ -13,10 +13,11 @@ namespace ValbeZa.Tests.RealtimeManager
     /// </summary>
     internal sealed class QuotesManager : DatafeedManagerBase
     {
-        public QuotesManager(ICore core) { Init(core); }
+        private readonly Guid _id;
+        public QuotesManager(ICore core, string id = "6A1D1B3E-9F0C-4E57-8B2A-5C3D7E9F1A24") { _id = new Guid(id); Init(core); }
         public double SubscribePrice = double.NaN;
         public QuotesDatafeed Datafeed;
-        public override Guid Id => new Guid("6A1D1B3E-9F0C-4E57-8B2A-5C3D7E9F1A24");
+        public override Guid Id => _id;
         public override string Name => "Quotes";
         public override bool IsDatafeedProvider => true;
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => Datafeed = new QuotesDatafeed(this, accountConnection);

@@ -55,6 +55,28 @@ namespace ValbeZa.Tests.RealtimeManager
         }
 
         /// <summary>
+        /// With two data providers connected, an instrument mapped to the second is quoted by the second.
+        /// </summary>
+        [Fact]
+        public void AnInstrumentIsSubscribedAtTheDatafeedItIsMappedTo()
+        {
+            var core = LoadCore();
+            var realtime = core.RealtimeManager;
+            var first = new QuotesManager(core) { SubscribePrice = 1 };
+            var second = new QuotesManager(core, "0B5E2C47-3A19-4D8F-A6E1-92C4F7D3B850") { SubscribePrice = 2 };
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "First", DatafeedManager = first }, true, false).Wait();
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Second", DatafeedManager = second }, true, false).Wait();
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            instrument.InsertMapItem(new InstrumentMapItem(second.Id) { Symbol = "ABC" });
+
+            var prices = new List<double>();
+            realtime.SubscribeLevel1(instrument, q => prices.Add(q.LastPrice));
+
+            Assert.Same(second.Datafeed, realtime.GetDatafeed(instrument));
+            Assert.Equal(new[] { 2.0 }, prices);
+        }
+
+        /// <summary>
         /// A connected datafeed that reports its connection lost is shown so through the realtime
         /// manager's connection status (the status bar's dot turns red); connecting again (the status
         /// bar's Connect) lets it go and connects a new one.
