@@ -17,7 +17,9 @@
 //    (this stand-in fills nothing), and an open buy order holds back its quantity times its price (a market
 //    order's: the symbol's last close) from the cash available. GET accounts/<account>/orders: the orders taken,
 //    as <?xml …?><orders><order><id/><type/><symbol/><side/><quantity/><status>open|canceled</status><duration/><price/>
-//    <stop/>…<create_date/><transaction_date/><class/></order>…</orders>.
+//    <stop/>…<create_date/><transaction_date/><class/></order>…</orders>. GET accounts/<account>/orders/<id>: that order
+//    as a JSON object {"id":…,"type":…,"symbol":…,"side":…,"quantity":…,"status":…,"duration":…,"price":…,"stop":…,"class":…}.
+//    GET accounts/<account>/positions: <positions>null</positions> (nothing is filled, so no position is held).
 //  - user/balances (GET or POST): {"balances":{"account_number":<account>,"total_cash":<cash>,"equity":<cash>,
 //    "cash":{"cash_available":<cash less what open buy orders hold back>}}}. DELETE accounts/<account>/orders/<id>: cancels an open order. Another
 //    account, an unknown symbol or order, or a missing field gets 400 and {"errors":{"error":…}}.
@@ -176,6 +178,10 @@ namespace TradierServer
                 return PlaceOrder(query);
             if (method == "GET" && route == orders)
                 return Orders();
+            if (method == "GET" && route.StartsWith(orders + "/", StringComparison.Ordinal))
+                return OrderStatus(route.Substring(orders.Length + 1));
+            if (method == "GET" && route == "accounts/" + _account + "/positions")
+                return "<?xml version=\"1.0\" encoding=\"UTF-8\"?><positions>null</positions>";
             if (method == "DELETE" && route.StartsWith(orders + "/", StringComparison.Ordinal))
             {
                 var id = route.Substring(orders.Length + 1);
@@ -255,6 +261,21 @@ namespace TradierServer
                         new XElement("class", fields["class"])));
                 }
             return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + orders.ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>One order of the account, as a JSON object of its fields.</summary>
+        private string OrderStatus(string id)
+        {
+            lock (_orders)
+            {
+                OrderRecord record;
+                if (!_orderRecords.TryGetValue(id, out record))
+                    throw new ArgumentException("Order not found: " + id);
+                var fields = record.Fields;
+                return string.Format(Invariant, "{{\"id\":{0},\"type\":\"{1}\",\"symbol\":\"{2}\",\"side\":\"{3}\",\"quantity\":{4},\"status\":\"{5}\",\"duration\":\"{6}\",\"price\":{7},\"stop\":{8},\"class\":\"{9}\"}}",
+                    id, fields["type"], fields["symbol"].ToUpperInvariant(), fields["side"], fields["quantity"], _orders[id], fields["duration"],
+                    fields["price"] ?? "0", fields["stop"] ?? "0", fields["class"]);
+            }
         }
 
         private string Balances()

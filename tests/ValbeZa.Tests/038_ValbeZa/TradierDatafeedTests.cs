@@ -33,7 +33,7 @@ namespace ValbeZa.Tests.Tradier
         /// Starts a core and connects the Tradier feed (created by the core) through the realtime
         /// manager to the stand-in, whose address is the connection's server address.
         /// </summary>
-        private static ACore Connect(string root, string address, string token, out AccountConnection connection)
+        private static ACore Connect(string root, string address, string token, out AccountConnection connection, string orderPollingMs = "")
         {
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
@@ -41,11 +41,18 @@ namespace ValbeZa.Tests.Tradier
             {
                 ConnectionName = "Tradier",
                 DatafeedManager = (IDatafeedManager)core.GetPluginById(TradierId),
-                DatafeedParameters = new DatafeedConnectParameters { { "Environment", "Sandbox" }, { "AccessToken", token }, { "ApiEndpoint", address } },
+                DatafeedParameters = new DatafeedConnectParameters { { "Environment", "Sandbox" }, { "AccessToken", token }, { "ApiEndpoint", address }, { "OrderPollingFrequencyMS", orderPollingMs } },
                 IsActiveDataFeedProvider = true,
             };
             core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
             return core;
+        }
+
+        private static Mock<ITradingOrder> LimitBuy(ACore core, string symbol)
+        {
+            var instrument = new Instrument(core) { Symbol = symbol, Name = symbol };
+            return Mock.Get(Mock.Of<ITradingOrder>(o => o.Id == 7 && o.Instrument == instrument && o.Type == OrderType.Limit
+                && o.OrderDirection == OrderDirection.Buy && o.Quantity == 10 && o.Price == 11.5));
         }
 
         /// <summary>
@@ -112,17 +119,7 @@ namespace ValbeZa.Tests.Tradier
                 var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
                 var changes = new BlockingCollection<OrderChangedEventArgs>();
                 broker.OrderChanged += (s, e) => changes.Add(e);
-                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
-                {
-                    var order = new Mock<ITradingOrder>();
-                    order.SetupGet(o => o.Id).Returns(7);
-                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
-                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
-                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
-                    order.SetupGet(o => o.Quantity).Returns(10);
-                    order.SetupGet(o => o.Price).Returns(11.5);
-                    return order;
-                };
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol => LimitBuy(core, symbol);
 
                 var placed = limitBuy("ABC");
                 broker.SubmitOrder(placed.Object);
@@ -144,6 +141,31 @@ namespace ValbeZa.Tests.Tradier
                 Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
                 Assert.Equal(OrderState.Rejected, rejected.OrderState);
                 Assert.Contains("Invalid symbol", rejected.DatafeedMessage);
+            }
+        }
+
+        /// <summary>
+        /// A working order that the broker cancels is found closed by the order-status polling and reported
+        /// cancelled; the account holds no position at the broker.
+        /// </summary>
+        [Fact]
+        public void PolledOrderStatusReportsABrokerCancel()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection, "200");
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                broker.SubmitOrder(LimitBuy(core, "ABC").Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+
+                server.Answer("DELETE", new Uri(server.Address + "accounts/STANDIN1/orders/" + working.NewOrderNumber));
+                Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
+                Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+                Assert.Empty(((IDatafeedPositions)broker).GetOpenedPositions());
             }
         }
 

@@ -29,11 +29,11 @@ namespace App.Tradier.OrderStatus
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Each {Name} placeholder is filled at send time, the account and order ids from
-				// the properties below.
-				return "{Kind}/{Command}/{AccountId}/order/{OrderId}.{DataFormat}";
+				return $"accounts/{AccountId}/orders/{OrderId}";
 			}
 		}
+		public override System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Get;
+
 		public override RequestKind Kind
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

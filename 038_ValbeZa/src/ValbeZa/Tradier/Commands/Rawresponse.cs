@@ -19,6 +19,12 @@ namespace ValbeZa.Tradier.Commands
 
         public string RawResult => Content;
 
+        /// <summary>The reply's body, as the requests of the order-status generation read it.</summary>
+        public string Data => Content;
+
+        /// <summary>The reply's status as an HTTP response (its success flag, code and standard reason phrase).</summary>
+        public System.Net.Http.HttpResponseMessage HttpResponse => new System.Net.Http.HttpResponseMessage(StatusCode);
+
         /// <summary>The reply's JSON, read member by member (null for an empty reply).</summary>
         public dynamic Response => string.IsNullOrEmpty(Content) ? null : Newtonsoft.Json.Linq.JObject.Parse(Content);
 

@@ -26,7 +26,7 @@ namespace ValbeZa.Tradier.Services
     /// through the request dispatcher. The API's
     /// address is the environment's (OAuthClient.ApiEndpoint), or the connection's "ApiEndpoint".
     /// </summary>
-    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders
+    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders, IDatafeedPositions
     {
         public const string EnvironmentParameter = "Environment";
         public const string AccountNumberParameter = "AccountNumber";
@@ -43,6 +43,7 @@ namespace ValbeZa.Tradier.Services
         private RequestDispatcher _dispatcher;
         private string _sessionId;
         private Timer _quoteTimer;
+        private Timer _orderTimer;
         private TradierAccountType _accountType;
         private List<string> _accounts = new List<string>();
         private readonly Dictionary<string, ITradingOrder> _openOrders = new Dictionary<string, ITradingOrder>();
@@ -110,12 +111,17 @@ namespace ValbeZa.Tradier.Services
             }
             SetConnectionStatus(DatafeedConnectionStatus.Connected);
             _quoteTimer = new Timer(_ => RequestQuotes(), null, TimeSpan.Zero, QuoteInterval);
+            int pollingMs;
+            if (int.TryParse(GetParameter(OrderPollingParameter), out pollingMs) && pollingMs > 0)
+                _orderTimer = new Timer(_ => PollOrders(), null, pollingMs, pollingMs);
         }
 
         public override void Disconnect(bool isManualDisconnect)
         {
             _quoteTimer?.Dispose();
             _quoteTimer = null;
+            _orderTimer?.Dispose();
+            _orderTimer = null;
             _dispatcher?.Shutdown();
             lock (_sync)
                 _pendingHistory.Clear();
@@ -369,6 +375,48 @@ namespace ValbeZa.Tradier.Services
                     RaiseOrderChanged(order, OrderState.CancelRejected, null, e.Message);
                 }
             });
+        }
+
+        /// <summary>
+        /// Every "order polling frequency" ms: each working order's status at the broker; an order the broker closed
+        /// (filled, cancelled, expired, rejected) is reported in its new state and no longer polled.
+        /// </summary>
+        private void PollOrders()
+        {
+            List<KeyValuePair<string, ITradingOrder>> orders;
+            lock (_sync)
+                orders = _openOrders.ToList();
+            foreach (var entry in orders)
+            {
+                try
+                {
+                    var status = Send(new App.Tradier.OrderStatus.GetOrderStatusRequest(AccountNumber ?? string.Empty, entry.Key));
+                    if (status.HasError || status.Order == null || !status.Order.IsClosed)
+                        continue;
+                    lock (_sync)
+                        if (!_openOrders.Remove(entry.Key))
+                            continue;
+                    RaiseOrderChanged(entry.Value, ToRecoveredOrder(status.Order).State, null, string.IsNullOrEmpty(status.Order.ReasonDescription) ? null : status.Order.ReasonDescription);
+                }
+                catch (Exception e)
+                {
+                    LogWarning("Order status of {0} failed: {1}", entry.Key, e.Message);
+                }
+            }
+        }
+
+        public event EventHandler<DatafeedPositionEventArgs> PositionChanged;
+
+        /// <summary>The account's positions at the broker, each on the instrument of its symbol.</summary>
+        public IEnumerable<DatafeedPosition> GetOpenedPositions()
+        {
+            var response = Send(new AccountPositionsRequest(AccountNumber ?? string.Empty));
+            if (response.Positions == null)
+                LogWarning("Positions failed: {0}", response.ErrorMessage);
+            var positions = response.Positions ?? new List<DatafeedPosition>();
+            foreach (var position in positions)
+                position.Instrument = Core?.InstrumentManager?.GetInstrument(position.Instrument.Symbol) as Instrument ?? position.Instrument;
+            return positions;
         }
 
         public void CancelAllOrders(IAccount account)

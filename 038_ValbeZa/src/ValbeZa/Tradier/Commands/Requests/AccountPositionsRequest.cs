@@ -56,9 +56,9 @@ namespace ValbeZa.Tradier.Commands.Requests
                 var date = Util.ParseDateTime(node["date_acquired"]?.InnerText, DateFormatStandard);
                 var pos = new DatafeedPosition()
                 {
-                    Symbol = node["symbol"]?.InnerText ?? String.Empty,
-                    Quantity = Util.ParseDouble(node["quantity"]?.InnerText),
-                    TransactionTime = date?.ToLocalTime() ?? DateTime.MinValue,
+                    Instrument = new Instrument(null) { Symbol = node["symbol"]?.InnerText ?? String.Empty },
+                    Quantity = (int)Util.ParseDouble(node["quantity"]?.InnerText),
+                    LastChangeDateTime = date?.ToLocalTime() ?? DateTime.MinValue,
                     Price = Util.ParseDouble(node["cost_basis"]?.InnerText)
                 };
 
@@ -72,6 +72,8 @@ namespace ValbeZa.Tradier.Commands.Requests
 
         private void PreparePosition(DatafeedPosition position)
         {
+            position.Account = AccountId;
+            position.Type = position.Quantity < 0 ? PositionType.Short : PositionType.Long;
         }
     }
 }
