@@ -31,6 +31,10 @@ namespace ValbeZa.RealtimeManager
         private readonly List<IDatafeed> _connected = new List<IDatafeed>();
         private readonly List<IDatafeed> _connecting = new List<IDatafeed>();
         private readonly RealTimeSubscribersPerInstrument _subscribers;
+        private readonly HashSet<AccountConnection> _reconnecting = new HashSet<AccountConnection>();
+
+        /// <summary>Time between two attempts to connect a datafeed that asked to be reconnected.</summary>
+        private static readonly TimeSpan ReconnectInterval = TimeSpan.FromSeconds(5);
         private ReplayDataManager _replayDataManager;
 
         public RealtimeManager()
@@ -50,6 +54,8 @@ namespace ValbeZa.RealtimeManager
 
         public override void Unload()
         {
+            lock (_sync)
+                _reconnecting.Clear();
             foreach (var datafeed in ConnectedConnections.ToList())
                 DisconnectDatafeed(datafeed.AccountConnection, false);
             base.Unload();
@@ -210,6 +216,9 @@ namespace ValbeZa.RealtimeManager
 
         public void DisconnectDatafeed(AccountConnection ac, bool isManualDisconnect)
         {
+            if (isManualDisconnect)
+                lock (_sync)
+                    _reconnecting.Remove(ac);
             var datafeed = GetDatafeed(ac);
             if (datafeed == null)
                 return;
@@ -280,6 +289,7 @@ namespace ValbeZa.RealtimeManager
                 if (timeSales != null) timeSales.NewTimeSalesItem += OnTimeSales;
                 if (options != null) options.NewOptionsUpdate += OnOptionUpdate;
                 datafeed.ConnectionStatusChanged += OnDatafeedConnectionStatusChanged;
+                datafeed.ReconnectRequested += OnDatafeedReconnectRequested;
             }
             else
             {
@@ -287,6 +297,7 @@ namespace ValbeZa.RealtimeManager
                 if (timeSales != null) timeSales.NewTimeSalesItem -= OnTimeSales;
                 if (options != null) options.NewOptionsUpdate -= OnOptionUpdate;
                 datafeed.ConnectionStatusChanged -= OnDatafeedConnectionStatusChanged;
+                datafeed.ReconnectRequested -= OnDatafeedReconnectRequested;
             }
         }
 
@@ -295,6 +306,42 @@ namespace ValbeZa.RealtimeManager
         {
             var datafeed = (IDatafeed)sender;
             RaiseConnectionStatus(datafeed, datafeed.ConnectionStatus);
+        }
+
+        /// <summary>
+        /// A datafeed that lost its connection asks to be reconnected: its connection is connected anew (a new datafeed,
+        /// subscribed again to the instruments with Level 1 subscribers), every ReconnectInterval until that succeeds,
+        /// the connection is disconnected by hand or the manager unloads.
+        /// </summary>
+        private void OnDatafeedReconnectRequested(object sender, EventArgs e)
+        {
+            var ac = ((IDatafeed)sender).AccountConnection;
+            lock (_sync)
+                if (ac == null || !_reconnecting.Add(ac))
+                    return;
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    lock (_sync)
+                        if (!_reconnecting.Contains(ac))
+                            return;
+                    ac.DatafeedManager.LogInfo("Reconnecting to datafeed {0}", ac.ConnectionName);
+                    try
+                    {
+                        await ConnectDatafeedAsync(ac, false, false);
+                    }
+                    catch (Exception ex)
+                    {
+                        ac.DatafeedManager.LogWarning("Reconnecting {0} failed: {1}", ac.ConnectionName, ex.GetBaseException().Message);
+                    }
+                    if (IsAccountConnectionConnected(ac))
+                        break;
+                    await Task.Delay(ReconnectInterval);
+                }
+                lock (_sync)
+                    _reconnecting.Remove(ac);
+            });
         }
 
         private void OnLevel2Update(object sender, DatafeedLevel2UpdateEventArgs e)

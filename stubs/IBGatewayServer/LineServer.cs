@@ -68,6 +68,7 @@ namespace IBGatewayServer
     public abstract class LineServer : IDisposable
     {
         private readonly TcpListener listener;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
 
         protected LineServer(int port)
         {
@@ -92,6 +93,8 @@ namespace IBGatewayServer
                 while (true)
                 {
                     var client = listener.AcceptTcpClient();
+                    lock (clients)
+                        clients.Add(client);
                     new Thread(() => Serve(client)) { IsBackground = true }.Start();
                 }
             }
@@ -125,11 +128,17 @@ namespace IBGatewayServer
             {
             }
             session.StopAll();
+            lock (clients)
+                clients.Remove(client);
         }
 
+        /// <summary>Stops listening and drops the clients still connected.</summary>
         public void Dispose()
         {
             listener.Stop();
+            lock (clients)
+                foreach (var client in clients.ToList())
+                    client.Close();
         }
     }
 }

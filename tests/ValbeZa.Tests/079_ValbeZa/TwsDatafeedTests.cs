@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Threading;
 using Moq;
 using ValbeZa.Plugins;
 using Xunit;
@@ -52,6 +53,33 @@ namespace ValbeZa.Tests.IBDatafeed
                 broker.CancelOrder(order.Object);
                 Assert.True(changes.TryTake(out var cancelled, TimeSpan.FromSeconds(20)));
                 Assert.Equal(OrderState.Cancelled, cancelled.OrderState);
+            }
+        }
+
+        /// <summary>
+        /// When the gateway drops the connection, the feed's connection is lost and the realtime manager
+        /// connects it again once a gateway answers on its port.
+        /// </summary>
+        [Fact]
+        public void DroppedGatewayIsReconnected()
+        {
+            var root = NewRoot();
+            var csv = WriteBars(root);
+            DatafeedConnectParameters parameters;
+            AccountConnection connection;
+            var server = StartServer(csv, out parameters);
+            var core = Connect(root, parameters, out connection);
+            var lost = core.RealtimeManager.GetDatafeed(connection);
+
+            server.Dispose();
+            SpinWait.SpinUntil(() => lost.ConnectionStatus == DatafeedConnectionStatus.ConnectionLost, TimeSpan.FromSeconds(10));
+            Assert.Equal(DatafeedConnectionStatus.ConnectionLost, lost.ConnectionStatus);
+            using (new IBGatewayServer.IBGatewayServer(csv, int.Parse(parameters["Port"].ToString())))
+            {
+                IDatafeed again = null;
+                Assert.True(SpinWait.SpinUntil(() => (again = core.RealtimeManager.GetDatafeed(connection)) != null && again != lost, TimeSpan.FromSeconds(30)));
+                Assert.Equal(DatafeedConnectionStatus.Connected, again.ConnectionStatus);
+                core.RealtimeManager.DisconnectDatafeed(connection, true);
             }
         }
     }
