@@ -71,7 +71,7 @@ namespace ValbeZa.API.Backtesting
                 {
                     var strategy = (IStrategy)Activator.CreateInstance(_strategyTemplate.GetType());
                     strategy.Tag = instrument;
-                    var worker = new Backtester(_core, strategy, _settings, _dataStoreCreateCallback, new TradingProcessor(), new StatisticHandler());
+                    var worker = new Backtester(_core, strategy, _settings, _dataStoreCreateCallback, new TradingProcessor(), new StatisticHandler()) { TimeFrame = _timeFrame };
                     worker.Progress += OnWorkerProgress;
                     worker.StateChanged += OnWorkerStateChanged;
                     _executedWorkers.Add(worker);

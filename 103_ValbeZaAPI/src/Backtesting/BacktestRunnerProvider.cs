@@ -42,13 +42,14 @@ namespace ValbeZa.API.Backtesting
         private IDateTimeRange _dateTimeRange;
         private ITimeFrame _timeFrame;
         private readonly Dictionary<IInstrument, DatafeedBarsDataStore> _barsDataStores;
-        private readonly Dictionary<IInstrument, DatafeedTicksDataStore> _ticksDataStores;
 
         /// <summary>
         /// Initializes a new <see cref="BacktestRunnerProvider"/>.
         /// </summary>
         public BacktestRunnerProvider(ICore core)
         {
+            _core = core;
+            _barsDataStores = new Dictionary<IInstrument, DatafeedBarsDataStore>();
         }
 
         /// <summary>
@@ -57,32 +58,59 @@ namespace ValbeZa.API.Backtesting
         public BacktestRunner CreateRunner(IStrategy strategy, IBacktestingSettings settings, BacktestingDataSourceType dataSource,
                                            IEnumerable<IInstrument> instruments, ITimeFrame timeFrame, FilesSourceParameters filesSourceParameters)
         {
-            // Returns null for every input, so callers must check the result before running it.
-            return null;
+            InitializeRange(settings, timeFrame);
+            Backtester.DataStoreCreateCallback dataStoreCreateCallback;
+            switch (dataSource)
+            {
+                case FileWithBars:
+                    // The file itself, or the instrument's file (its symbol, .csv) under the root path.
+                    dataStoreCreateCallback = backtester =>
+                    {
+                        var instrument = (IInstrument)backtester.Strategy.Tag;
+                        var path = File.Exists(filesSourceParameters.Path) ? filesSourceParameters.Path : Path.Combine(filesSourceParameters.Path, instrument.Symbol + ".csv");
+                        return new FileBarsDataStore(_core, path, instrument, filesSourceParameters.FileTimeFrame ?? _timeFrame);
+                    };
+                    break;
+                case FileWithTicks:
+                    // The tick stores stay out of the build.
+                    throw new System.NotSupportedException(dataSource.ToString());
+                default:
+                    dataStoreCreateCallback = backtester => GetBarsDataStore((IInstrument)backtester.Strategy.Tag);
+                    break;
+            }
+            return new BacktestRunner(_core, strategy, settings, dataStoreCreateCallback, instruments, _timeFrame);
         }
 
         /// <summary>
-        /// Intended to derive the test date range from the settings and time frame; it currently
-        /// does nothing, so _dateTimeRange and _timeFrame stay unset.
+        /// The test date range is the settings' one; settings without one get the last 300 bars of the time frame
+        /// (a bar a minute at least) up to now.
         /// </summary>
         void InitializeRange(IBacktestingSettings settings, ITimeFrame timeFrame)
         {
+            _timeFrame = timeFrame;
+            _dateTimeRange = settings.DateTimeRange;
+            if (_dateTimeRange == null || _dateTimeRange.End <= _dateTimeRange.Begin)
+            {
+                var end = System.DateTime.Now;
+                _dateTimeRange = new DateTimeRange(end.AddSeconds(-300 * System.Math.Max(60, timeFrame.GetSeconds())), end);
+                var backtestingSettings = settings as BacktestingSettings;
+                if (backtestingSettings != null)
+                    backtestingSettings.DateTimeRange = _dateTimeRange;
+            }
         }
 
         /// <summary>
-        /// Returns null; nothing is added to _barsDataStores.
+        /// The instrument's store, created at its first request.
         /// </summary>
         DatafeedBarsDataStore GetBarsDataStore(IInstrument instrument)
         {
-            return default(DatafeedBarsDataStore);
-        }
-
-        /// <summary>
-        /// Returns null; nothing is added to _ticksDataStores.
-        /// </summary>
-        DatafeedTicksDataStore GetTicksDataStore(IInstrument instrument)
-        {
-            return default(DatafeedTicksDataStore);
+            lock (_barsDataStores)
+            {
+                DatafeedBarsDataStore store;
+                if (!_barsDataStores.TryGetValue(instrument, out store))
+                    _barsDataStores.Add(instrument, store = new DatafeedBarsDataStore(_core));
+                return store;
+            }
         }
     }
 }

@@ -141,6 +141,11 @@ namespace ValbeZa.API.Backtesting
 			get { return _state; }
 		}
 
+		/// <summary>
+		/// The time frame of the bars the run loads (daily unless the runner sets another).
+		/// </summary>
+		public ITimeFrame TimeFrame { get; set; } = ValbeZa.Plugins.TimeFrame.Day1;
+
 		#endregion
 
 		public event EventHandler<BacktestingStateEventArgs> StateChanged
@@ -194,8 +199,21 @@ namespace ValbeZa.API.Backtesting
 					if (_dataStore == null)
 						throw new InvalidOperationException("datastore is null after DataStoreCreateCallback() returned");
 				}
-				var history = (HistoryBarsDataStore)_dataStore;
-				var bars = new ValbeZa.Helper.BarStore(history.Bars.Instrument, history.Bars.TimeFrame);
+				// The store loads the bars of the instrument the strategy is tagged with, in the settings' range.
+				var requests = new List<BarsRequest>();
+				if (_strategy.Tag is IInstrument)
+					requests.Add(new BarsRequest((IInstrument)_strategy.Tag, TimeFrame, _settings.DateTimeRange, 0));
+				var history = (BarsDataStoreBase)_dataStore;
+				Exception loadError = null;
+				using (var loaded = new System.Threading.ManualResetEventSlim())
+				{
+					history.InitAsync(requests, ex => { loadError = ex; loaded.Set(); });
+					System.Threading.WaitHandle.WaitAny(new[] { loaded.WaitHandle, _cancellationToken.WaitHandle });
+				}
+				_cancellationToken.ThrowIfCancellationRequested();
+				if (loadError != null)
+					throw loadError;
+				var bars = new ValbeZa.Helper.BarStore(history.CurrentBars.Instrument, history.CurrentBars.TimeFrame);
 				var multiBars = new MultiBars(null, (IApiDataCombine)null);
 				multiBars.AddBars(new Bars(bars));
 				StrategyBase.MultiBars = multiBars;
@@ -210,13 +228,13 @@ namespace ValbeZa.API.Backtesting
 				{
 					_cancellationToken.ThrowIfCancellationRequested();
 					Bar bar = history.Current;
-					_tradingProcessor.ProcessBarUpdate(bars.Instrument, bar, previous);
+					_tradingProcessor.ProcessBarUpdate(bars.Instrument, bar, history.Previous);
 					bars.Add(bar);
 					StrategyBase.Update();
 					StrategyBase.UpdateCalculationSettings();
 					_dataStore.PerformUpdates(this);
 					previous = bar;
-					RaiseStarted(new ProgressProviderStatusEventArgs((double)bars.Count / history.Bars.Count, _strategy.Name));
+					RaiseStarted(new ProgressProviderStatusEventArgs((double)history.PassedCount / history.TotalCount, _strategy.Name));
 				}
 				if (_settings.OpenTradeAtEndHandleMode == BacktestingOpenTradeAtEndHandleMode.Close && previous != null)
 				{

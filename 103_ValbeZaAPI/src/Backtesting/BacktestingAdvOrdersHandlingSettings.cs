@@ -63,11 +63,11 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// Returns null rather than a copy.
+        /// A copy of the settings.
         /// </summary>
         public override BacktestingAdvOrdersHandlingSettings Clone()
         {
-            return null;
+            return (BacktestingAdvOrdersHandlingSettings)MemberwiseClone();
         }
     }
 }

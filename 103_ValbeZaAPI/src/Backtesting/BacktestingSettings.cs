@@ -37,6 +37,12 @@ namespace ValbeZa.API.Backtesting
         /// <summary>Initializes a new instance of the <see cref="BacktestingSettings" /> class.</summary>
         public BacktestingSettings()
         {
+            // The declared defaults: a million of buying power and cash, trading breaks on.
+            BuyingPower = 1000000;
+            CashValue = 1000000;
+            EnableTradingBreaks = true;
+            _commission = new CommissionSettings();
+            _advOrdersHandlingSettings = new BacktestingAdvOrdersHandlingSettings();
         }
 
         #endregion
@@ -54,10 +60,6 @@ namespace ValbeZa.API.Backtesting
             get { return false; }
         }
 
-        /// <summary>
-        /// The DefaultValue attribute only drives property-grid reset and XML default omission; it
-        /// does not initialize the auto-property, which starts at 0 unless set elsewhere.
-        /// </summary>
         [XmlAttribute, Category("Trading")]
         [DescriptionLocalized("Str_BacktestingSettings_BuyingPower_Description", typeof(Cappuccino))]
         [DisplayNameLocalized("Str_BacktestingSettings_BuyingPower_DisplayName", typeof(Cappuccino))]
@@ -66,10 +68,6 @@ namespace ValbeZa.API.Backtesting
 
         #region Properties
 
-        /// <summary>
-        /// Like BuyingPower, the declared default of 1000000 is metadata only; the backing value
-        /// begins at 0.
-        /// </summary>
         [XmlAttribute, Category("Trading")]
         [DescriptionLocalized("Str_BacktestingSettings_CashValue_Description", typeof(Cappuccino))]
         [DisplayNameLocalized("Str_BacktestingSettings_CashValue_DisplayName", typeof(Cappuccino))]
@@ -85,10 +83,6 @@ namespace ValbeZa.API.Backtesting
         [DisplayNameLocalized("Str_BacktestingSettings_Slippage_DisplayName", typeof(Cappuccino))]
         public int Slippage { get; set; }
 
-        /// <summary>
-        /// The auto-property starts false even though the declared default is true, so an unset
-        /// value differs from the property grid's notion of default.
-        /// </summary>
         [XmlAttribute, Category("Trading")]
         [DescriptionLocalized("Str_BacktestingSettings_EnableTradingBreaks_Description", typeof(Cappuccino))]
         [DisplayNameLocalized("Str_BacktestingSettings_EnableTradingBreaks_DisplayName", typeof(Cappuccino))]
@@ -226,11 +220,14 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// Returns null instead of a copy, so callers must handle a null result.
+        /// A copy with its own commission and advanced orders handling settings.
         /// </summary>
         public override BacktestingSettings Clone()
         {
-            return null;
+            var clone = (BacktestingSettings)MemberwiseClone();
+            clone._commission = _commission == null ? null : _commission.Clone();
+            clone._advOrdersHandlingSettings = _advOrdersHandlingSettings == null ? null : _advOrdersHandlingSettings.Clone();
+            return clone;
         }
     }
 }

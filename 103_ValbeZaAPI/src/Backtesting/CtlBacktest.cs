@@ -20,6 +20,7 @@ namespace ValbeZa.API.Backtesting
         private readonly ICore _core;
         private readonly ComboBox _strategies = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Name = "Strategies" };
         private readonly Button _instrumentButton = new Button { Text = "Instrument...", AutoSize = true, Name = "Instrument" };
+        private readonly Button _fileButton = new Button { Text = "Bars file...", AutoSize = true, Name = "BarsFile" };
         private readonly Button _startButton = new Button { Text = "Start", AutoSize = true, Name = "Start" };
         private readonly Label _statistics = new Label { Dock = DockStyle.Bottom, Height = 44, Name = "Statistics" };
         private readonly DataGridView _trades = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Trades", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
@@ -34,6 +35,7 @@ namespace ValbeZa.API.Backtesting
             top.Controls.Add(new Label { Text = "Strategy", AutoSize = true, Margin = new Padding(3, 8, 3, 3) });
             top.Controls.Add(_strategies);
             top.Controls.Add(_instrumentButton);
+            top.Controls.Add(_fileButton);
             top.Controls.Add(_startButton);
             foreach (var column in new[] { "#", "Side", "Entry time", "Entry", "Exit time", "Exit", "Quantity", "Profit" })
                 _trades.Columns.Add(column, column);
@@ -50,6 +52,7 @@ namespace ValbeZa.API.Backtesting
             if (_strategies.Items.Count > 0)
                 _strategies.SelectedIndex = _strategies.Items.Count - 1;
             _instrumentButton.Click += (s, e) => SelectInstrument(core.InstrumentManager != null ? core.InstrumentManager.SelectInstrument() : null);
+            _fileButton.Click += (s, e) => SelectBarsFile();
             _startButton.Click += (s, e) => Start();
         }
 
@@ -74,14 +77,33 @@ namespace ValbeZa.API.Backtesting
             _instrumentButton.Text = instrument.Symbol;
         }
 
+        /// <summary>
+        /// The CSV bars file (Date, Open, High, Low, Close, Volume columns) a run reads instead of the history; the
+        /// settings' data source then is FileWithBars.
+        /// </summary>
+        public string BarsFile { get; private set; }
+
+        private void SelectBarsFile()
+        {
+            using (var dialog = new OpenFileDialog { Filter = "CSV bars (*.csv;*.gz)|*.csv;*.gz|All files|*.*" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                BarsFile = dialog.FileName;
+                Settings.DataSourceType = BacktestingDataSourceType.FileWithBars;
+                _fileButton.Text = System.IO.Path.GetFileName(BarsFile);
+            }
+        }
+
         public void SelectStrategy(string name)
         {
             _strategies.SelectedItem = name;
         }
 
         /// <summary>
-        /// Backtests the chosen strategy through the runner on the instrument's daily bars of the last 300 days,
-        /// which each of the runner's backtesters loads from the history manager.
+        /// Backtests the chosen strategy through the runner on the instrument's daily bars of the settings' range (the
+        /// last 300 days when it has none), which each of the runner's backtesters loads from the history manager, or
+        /// on the bars of the chosen file.
         /// </summary>
         public void Start()
         {
@@ -92,12 +114,14 @@ namespace ValbeZa.API.Backtesting
             }
             var name = _strategies.SelectedItem as string;
             var strategy = name != null ? _core.ApiManager.CreateStrategy(name) : null;
-            if (strategy == null || _core.HistoryManager == null)
+            if (strategy == null || (_core.HistoryManager == null && BarsFile == null))
                 return;
             _startButton.Enabled = false;
             _statistics.Text = "Loading " + _instrument.Symbol + "...";
             Exception error = null;
-            var runner = new BacktestRunner(_core, strategy, Settings, LoadHistory, new IInstrument[] { _instrument }, Plugins.TimeFrame.Day1);
+            var files = new BacktestRunnerProvider.FilesSourceParameters { Path = BarsFile, FileTimeFrame = Plugins.TimeFrame.Day1 };
+            var runner = new BacktestRunnerProvider(_core).CreateRunner(strategy, Settings, BarsFile != null ? Settings.DataSourceType : BacktestingDataSourceType.Datafeed,
+                new IInstrument[] { _instrument }, Plugins.TimeFrame.Day1, files);
             runner.Error += (s, e) => error = e.Exception;
             runner.ResultSetChanged += (s, e) =>
             {
@@ -106,19 +130,6 @@ namespace ValbeZa.API.Backtesting
             };
             _runner = runner;
             runner.Start();
-        }
-
-        /// <summary>
-        /// The data store of one of the runner's backtesters: the daily history of the instrument its strategy copy
-        /// is tagged with.
-        /// </summary>
-        private IDataStore LoadHistory(IBacktester backtester)
-        {
-            var instrument = (IInstrument)backtester.Strategy.Tag;
-            var bars = _core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300)).Result;
-            if (bars == null || bars.Count == 0)
-                throw new InvalidOperationException("No history for " + instrument.Symbol);
-            return new HistoryBarsDataStore(bars);
         }
 
         private void ShowResult(Exception exception, BacktestStatisticResult result)

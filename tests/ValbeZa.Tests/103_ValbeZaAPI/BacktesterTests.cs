@@ -170,8 +170,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// The runner backtests a copy of the strategy on each instrument, each copy on the bars its data store callback
-        /// gives for the instrument it is tagged with; the result set holds each run's trades, and finds a trade's orders
+        /// The runner the provider makes for bars files backtests a copy of the strategy on each instrument, each copy on
+        /// the bars of the instrument's file under the root path; the result set holds each run's trades, and finds a trade's orders
         /// and executions and the trade of an execution.
         /// </summary>
         [Fact]
@@ -180,8 +180,11 @@ namespace ValbeZa.Tests.ValbeZaAPI
             var core = CompileStrategy("Runner", UpDownRule, "");
             var bars = new[] { Bars(core, "AAA", new double[,] { { 100, 100 }, { 100, 101 }, { 102, 102 }, { 102, 101 }, { 100.5, 100 } }),
                 Bars(core, "BBB", new double[,] { { 50, 50 }, { 50, 49 }, { 49, 51 }, { 52, 53 }, { 54, 52 }, { 51, 50 } }) };
-            var runner = new BacktestRunner(core, core.ApiManager.CreateStrategy("Runner"), new BacktestingSettings(),
-                b => new HistoryBarsDataStore(bars.Single(x => x.Instrument == b.Strategy.Tag)), bars.Select(x => x.Instrument), TimeFrame.Day1);
+            var folder = Path.GetDirectoryName(Csv(bars[0]));
+            File.Copy(Csv(bars[1]), Path.Combine(folder, "BBB.csv"));
+            File.Move(Path.Combine(folder, "AAA.csv.tmp"), Path.Combine(folder, "AAA.csv"));
+            var runner = new BacktestRunnerProvider(core).CreateRunner(core.ApiManager.CreateStrategy("Runner"), new BacktestingSettings(), BacktestingDataSourceType.FileWithBars,
+                bars.Select(x => x.Instrument), TimeFrame.Day1, new BacktestRunnerProvider.FilesSourceParameters { Path = folder });
             var done = new ManualResetEventSlim();
             runner.ResultSetChanged += (s, e) => { if (e.State == BacktestingState.Done) done.Set(); };
             runner.Start();
@@ -218,6 +221,32 @@ namespace ValbeZa.Tests.ValbeZaAPI
             return bars;
         }
 
+        /// <summary>
+        /// Writes the bars to a CSV file (a new folder each, the file named after the symbol plus .tmp) and returns its path.
+        /// </summary>
+        private static string Csv(BarStore bars)
+        {
+            var path = Path.Combine(Path.GetTempPath(), "valbeza-bars-" + Guid.NewGuid().ToString("N"), bars.Instrument.Symbol + ".csv.tmp");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllLines(path, new[] { "Date,Open,High,Low,Close,Volume" }.Concat(bars.Select(b => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "{0:yyyy-MM-ddTHH:mm:ssZ},{1},{2},{3},{4},{5}", b.Timestamp, b.Open, b.High, b.Low, b.Close, b.Volume))));
+            return path;
+        }
+
+        /// <summary>
+        /// A CSV bars file's columns are found by their headers (a date and a time column joined, no volume column
+        /// giving -1) and its numbers read in the invariant culture.
+        /// </summary>
+        [Fact]
+        public void CsvBarsFileIsParsedByItsHeaders()
+        {
+            var csv = "Time, Date,Close,Low,High,Open\n10:30:00Z,2026-01-02,101.5,99,\"1,102\",100\n";
+            var bars = new CsvBarsParser().Parse(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(csv)));
+
+            var bar = Assert.Single(bars);
+            Assert.Equal((new DateTime(2026, 1, 2, 10, 30, 0), 100.0, 1102.0, 99.0, 101.5, -1L), (bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
@@ -241,7 +270,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
             var settings = new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close };
             var statistics = new StatisticHandler();
             strategy = (StrategyBase)core.ApiManager.CreateStrategy(name);
-            var backtester = new Backtester(core, strategy, settings, new HistoryBarsDataStore(bars), new TradingProcessor(), statistics);
+            strategy.Tag = bars.Instrument;
+            var backtester = new Backtester(core, strategy, settings, new FileBarsDataStore(core, Csv(bars), bars.Instrument, TimeFrame.Day1), new TradingProcessor(), statistics);
             var done = new ManualResetEventSlim();
             BacktestingStateEventArgs end = null;
             backtester.StateChanged += (s, e) => { end = e; done.Set(); };

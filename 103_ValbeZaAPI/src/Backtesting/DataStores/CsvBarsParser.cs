@@ -14,8 +14,8 @@ namespace ValbeZa.API.Backtesting.DataStores
 	{
 		public IList<Bar> Parse(Stream stream)
 		{
-			var result = new List<Bar>();
-			Parse(stream, new PreviewBarStore(result));
+			var result = new ValbeZa.Helper.BarStore(null, null);
+			Parse(stream, result);
 			return result;
 		}
 
@@ -23,7 +23,9 @@ namespace ValbeZa.API.Backtesting.DataStores
 		{
 			using (var reader = CreateReader(new StreamReader(stream)))
 			{
-				reader.Configuration.TrimFields = true;
+				reader.Configuration.TrimOptions = TrimOptions.Trim;
+				reader.Read();
+				reader.ReadHeader();
 				ReadBars(reader, outStore);
 			}
 		}
@@ -68,7 +70,7 @@ namespace ValbeZa.API.Backtesting.DataStores
 					colLow(reader),
 					colClose(reader),
 					colVolume(reader));
-				outStore.Append(d);
+				outStore.Add(d);
 			}
 		}
 
@@ -116,9 +118,9 @@ namespace ValbeZa.API.Backtesting.DataStores
 		/// </summary>
 		internal static int IndexOfHeader(CsvReader reader, Func<string, bool> predicate)
 		{
-			for (int i = 0, count = reader.FieldHeaders.Length; i < count; i++)
+			for (int i = 0, count = reader.Context.HeaderRecord.Length; i < count; i++)
 			{
-				var column = reader.FieldHeaders[i].ToLower();
+				var column = reader.Context.HeaderRecord[i].ToLower();
 
 				if (predicate(column))
 				{
@@ -142,24 +144,14 @@ namespace ValbeZa.API.Backtesting.DataStores
 
 		internal static CsvReader CreateReader(StreamReader streamReader)
 		{
-			var csvReader = default(CsvReader);
+			// A header record and the comma as delimiter.
+			CsvConfiguration csvconfig = new CsvConfiguration (CultureInfo.InvariantCulture);
+			csvconfig.Delimiter = ",";
+			csvconfig.HasHeaderRecord = true;
+			// A column a file lacks (index -1) reads as no field.
+			csvconfig.MissingFieldFound = null;
 
-			// Any other import mode leaves the reader null.
-			switch (Core.Instance.Preferences.CsvImportMode)
-			{
-				case CsvImportMode.Advanced:
-					CsvConfiguration csvconfig = new CsvConfiguration ();
-					csvconfig.Delimiter = Core.Instance.Preferences.CsvDelimiter;
-					csvconfig.HasHeaderRecord = true;
-								
-					csvReader = new CsvReader (streamReader, csvconfig);
-					break;
-
-				case CsvImportMode.CsvHelper:
-					csvReader = new CsvReader (streamReader);
-					break;
-			}
-
+			var csvReader = new CsvReader (streamReader, csvconfig);
 			return csvReader;
 		}
 	}

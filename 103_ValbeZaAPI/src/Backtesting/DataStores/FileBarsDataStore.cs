@@ -16,23 +16,50 @@ namespace ValbeZa.API.Backtesting.DataStores
         private readonly string _filePath;
         private readonly IInstrument _instrument;
         private readonly ITimeFrame _timeFrame;
+        private volatile bool _started;
+
+        /// <summary>
+        /// A store of the bars of one instrument and time frame in a CSV file (or a gzipped one, .gz).
+        /// </summary>
+        public FileBarsDataStore(ICore core, string filePath, IInstrument instrument, ITimeFrame timeFrame)
+            : base(core)
+        {
+            _filePath = filePath;
+            _instrument = instrument;
+            _timeFrame = timeFrame;
+        }
 
         protected override void ProcessRequest(DatafeedHistoryRequest dfRequest)
         {
-            CheckArgument.NotNullOrWhiteSpace("dfRequest.DatafeedId", dfRequest.DatafeedId);
             // This store reads one file, so it serves only the instrument and time frame it was
             // built for.
             if (dfRequest.Instrument != _instrument)
                 throw new ArgumentException($"Can not work with multiple instruments: " +
                                             $"requested {dfRequest.Instrument}, supported {_instrument}");
 
-            if (dfRequest.Periodicity != _timeFrame)
+            if (!Equals(dfRequest.TimeFrame, _timeFrame))
                 throw new ArgumentException($"Can not work with multiple periodicities: " +
-                                            $"requested {dfRequest.Periodicity}, supported {_timeFrame}");
+                                            $"requested {dfRequest.TimeFrame}, supported {_timeFrame}");
             // Reading starts once, in the background, so the caller is not blocked by file
             // loading.
             if (!_started)
                 Task.Run(() => { Start(dfRequest); });
+        }
+
+        /// <summary>
+        /// Reads the file's bars and hands them on as the request's bars; a file that can't be read fails the loading.
+        /// </summary>
+        private void Start(DatafeedHistoryRequest dfRequest)
+        {
+            _started = true;
+            try
+            {
+                ProcessBars(dfRequest, ReadBars());
+            }
+            catch (Exception exc)
+            {
+                OnError(exc);
+            }
         }
 
         private Stream OpenFileStream()
@@ -48,12 +75,15 @@ namespace ValbeZa.API.Backtesting.DataStores
 
         internal static DateTimeRange GetFileDateRange(string filePath, ICore core)
         {
-            // The reader is opened only to read its start and end times and is disposed right
-            // after.
-            using (var reader = new CsvTickFileReader(filePath, null, core))
-            {
-                return new DateTimeRange(reader.StartTime, reader.EndTime);
-            }
+            // The file is read only for its first and last bar times.
+            var bars = new FileBarsDataStore(core, filePath, null, null).ReadBars();
+            return bars.Count == 0 ? DateTimeRange.Empty : new DateTimeRange(bars[0].Timestamp, bars[bars.Count - 1].Timestamp);
+        }
+
+        private System.Collections.Generic.IList<Bar> ReadBars()
+        {
+            using (var stream = OpenFileStream())
+                return new CsvBarsParser().Parse(stream);
         }
     }
 }
