@@ -50,7 +50,7 @@ namespace ValbeZa.API.Backtesting
             if (apiManager != null)
                 _strategies.Items.AddRange(apiManager.GetNames(APIType.Strategy).Cast<object>().ToArray());
             if (_strategies.Items.Count > 0)
-                _strategies.SelectedIndex = _strategies.Items.Count - 1;
+                _strategies.SelectedIndex = 0;
             _instrumentButton.Click += (s, e) => SelectInstrument(core.InstrumentManager != null ? core.InstrumentManager.SelectInstrument() : null);
             _fileButton.Click += (s, e) => SelectBarsFile();
             _startButton.Click += (s, e) => Start();
