@@ -18,6 +18,7 @@ namespace ValbeZa.ChartManager.Options.States
             }
             set
             {
+                this._condition = value;
             }
         }
 

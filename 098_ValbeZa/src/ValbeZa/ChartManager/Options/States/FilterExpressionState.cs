@@ -19,6 +19,7 @@ namespace ValbeZa.ChartManager.Options.States
             }
             set
             {
+                this._column = value;
             }
         }
 
@@ -30,6 +31,7 @@ namespace ValbeZa.ChartManager.Options.States
             }
             set
             {
+                this._operation = value;
             }
         }
 
@@ -41,6 +43,7 @@ namespace ValbeZa.ChartManager.Options.States
             }
             set
             {
+                this._value = value;
             }
         }
 

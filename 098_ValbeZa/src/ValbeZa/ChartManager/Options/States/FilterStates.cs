@@ -20,10 +20,12 @@ namespace ValbeZa.ChartManager.Options.States
 
     public FilterStates(IEnumerable<FilterState> list)
     {
+      this.States = new List<FilterState>(list);
     }
 
     public FilterStates()
     {
+      this.States = new List<FilterState>();
     }
 
     [System.Xml.Serialization.XmlAttribute]
@@ -35,6 +37,7 @@ namespace ValbeZa.ChartManager.Options.States
       }
       set
       {
+        this._expanderState = value;
       }
     }
 
