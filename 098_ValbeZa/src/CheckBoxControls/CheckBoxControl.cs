@@ -22,6 +22,7 @@ namespace CheckBoxControls
         private EventHandler checkedChanged;
         private IContainer components;
         private NCheckBox checkBox;
+        private DisplayStyle displayStyle;
 
         #region Constructor
         /// <summary>
@@ -37,12 +38,15 @@ namespace CheckBoxControls
         public CheckBoxControl(bool isVisible, DisplayStyle style)
         {
             InitializeComponent();
+            Visible = isVisible;
+            displayStyle = style;
         }
         #endregion
 
         #region EventHandlers
         private void OnCheckBoxCheckedChanged(object sender, EventArgs e)
         {
+            checkedChanged?.Invoke(this, e);
         }
 
         #endregion
@@ -51,22 +55,22 @@ namespace CheckBoxControls
 
         public void AddCheckedChanged(EventHandler handler)
         {
+            checkedChanged += handler;
         }
 
         public void RemoveCheckedChanged(EventHandler handler)
         {
+            checkedChanged -= handler;
         }
 
-        /// <summary>
-        /// Always reports true, whatever was passed to SetChecked.
-        /// </summary>
         public bool GetChecked()
         {
-            return true;
+            return checkBox.Checked;
         }
 
         public void SetChecked(bool value)
         {
+            checkBox.Checked = value;
         }
 
         public DisplayStyle GetDisplayStyle()
@@ -94,6 +98,9 @@ namespace CheckBoxControls
 
         private void InitializeComponent()
         {
+            checkBox = new NCheckBox { Dock = DockStyle.Fill };
+            checkBox.CheckedChanged += OnCheckBoxCheckedChanged;
+            Controls.Add(checkBox);
         }
 
     }
