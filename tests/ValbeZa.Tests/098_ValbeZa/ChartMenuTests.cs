@@ -380,20 +380,32 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
-        /// Candle properties... lists the chart's candle colours, and an up colour set there is the chart's.
+        /// Candle properties... opens the chart's properties: an up colour and a weekly time frame set there and
+        /// confirmed are the chart's.
         /// </summary>
         [Fact]
-        public void CandlePropertiesSetTheChartsUpColour()
+        public void ChartPropertiesSetTheChartsUpColourAndTimeFrame()
         {
             var chart = OpenChart();
-            var shown = InDialog("Candles", grid =>
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                var items = grid.SelectedGridItem.Parent.GridItems.Cast<GridItem>().ToList();
-                items.Single(i => i.Label == "UpColor").PropertyDescriptor.SetValue(grid.SelectedObject, Color.Blue);
-                return string.Join(" ", items.Select(i => i.Label).OrderBy(l => l));
-            }, () => ClickMenu(chart, "cmdCandleProperties"));
-            Assert.Equal("DownColor UpColor", shown);
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => All<ValbeZa.ChartManager.Settings.CtlChartParametersAndCandleProperties>(f).Any());
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    Assert.Equal("TEST (Day)", dialog.Text);
+                    var grid = All<PropertyGrid>(dialog).Single();
+                    System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["UpTickColor"].SetValue(grid.SelectedObject, Color.Blue);
+                    All<ComboBox>(dialog).Single().SelectedItem = DatafeedHistoryPeriodicity.Week;
+                    All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                ClickMenu(chart, "cmdCandleProperties");
+            }
             Assert.Equal(Color.Blue.ToArgb(), chart.UpColor.ToArgb());
+            Assert.Equal(DatafeedHistoryPeriodicity.Week, ((CtlChart)chart).HistoryRequest.TimeFrame.Periodicity);
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace ValbeZa.ChartManager
                     OpenQuickTraderSettings();
                     break;
                 case nameof(SingletonServicesControl.cmdCandleProperties):
-                    ShowProperties("Candles", new CandleProperties(this));
+                    ShowChartProperties();
                     break;
                 case nameof(SingletonServicesControl.cmdDrawingProperties) when _menuDrawing != null:
                     ShowProperties("Drawing", _menuDrawing);
@@ -140,28 +140,32 @@ namespace ValbeZa.ChartManager
         private IChartDrawing _menuDrawing;
 
         /// <summary>
-        /// The chart's candle colours, as Candle properties... shows them.
+        /// The chart's parameters and candle properties (CtlChartParametersAndCandleProperties) in a dialog over the
+        /// chart; OK applies the candle colours and, when the time frame or days back changed, loads the chart again.
         /// </summary>
-        private sealed class CandleProperties
+        private void ShowChartProperties()
         {
-            private readonly CtlChart _chart;
-
-            public CandleProperties(CtlChart chart)
+            using (var properties = new Settings.CtlChartParametersAndCandleProperties(IntervalType, this) { Dock = DockStyle.Fill })
+            using (var form = new Form { Text = properties.GetTitle(), StartPosition = FormStartPosition.CenterParent, Size = new Size(360, 420), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
             {
-                _chart = chart;
+                form.Controls.Add(properties);
+                if (form.ShowDialog(FindForm()) != DialogResult.OK)
+                    return;
+                ApplyChartProperties(properties);
             }
+        }
 
-            public Color UpColor
+        internal void ApplyChartProperties(Settings.CtlChartParametersAndCandleProperties properties)
+        {
+            var template = properties.chartSettings.Template;
+            if (template != null)
             {
-                get { return _chart.UpColor; }
-                set { _chart.UpColor = value; }
+                UpColor = template.UpTickColor;
+                DownColor = template.DownTickColor;
             }
-
-            public Color DownColor
-            {
-                get { return _chart.DownColor; }
-                set { _chart.DownColor = value; }
-            }
+            var request = properties.HistoryRequest;
+            if (request != null && !request.Equals(HistoryRequest))
+                HistoryRequest = request;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace ValbeZa.ChartManager.Settings
 
         internal string GetTitle()
         {
-            return null;
+            return string.Format("{0} ({1})", _chart?.Text, _periodicity);
         }
 
         internal bool IsInitialized()
@@ -54,6 +54,10 @@ namespace ValbeZa.ChartManager.Settings
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            if (_chart == null)
+                return;
+            _ctrlChartParameters.HistoryRequest = _chart.HistoryRequest;
+            chartSettings.Template = new CandleTemplate { UpTickColor = _chart.UpColor, DownTickColor = _chart.DownColor };
         }
         #endregion Ctor
 
@@ -95,9 +99,11 @@ namespace ValbeZa.ChartManager.Settings
             SuspendLayout();
 
             _ctrlChartParameters.Dock = DockStyle.Fill;
+            tabPageChartParameters.Text = "Chart parameters";
             tabPageChartParameters.Controls.Add(_ctrlChartParameters);
 
             chartSettings.Dock = DockStyle.Fill;
+            tabPageCandleProperties.Text = "Candle properties";
             tabPageCandleProperties.Controls.Add(chartSettings);
 
             tabControl.Dock = DockStyle.Fill;
@@ -109,6 +115,10 @@ namespace ValbeZa.ChartManager.Settings
             tableLayoutPanelButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tableLayoutPanelButtons.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             tableLayoutPanelButtons.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            btnFirst.Text = "OK";
+            btnFirst.DialogResult = DialogResult.OK;
+            btnSecond.Text = "Cancel";
+            btnSecond.DialogResult = DialogResult.Cancel;
             tableLayoutPanelButtons.Controls.Add(chkOption, 0, 0);
             tableLayoutPanelButtons.Controls.Add(btnFirst, 1, 0);
             tableLayoutPanelButtons.Controls.Add(btnSecond, 2, 0);
