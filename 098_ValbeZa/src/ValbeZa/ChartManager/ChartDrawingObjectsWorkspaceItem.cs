@@ -5,6 +5,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
+using ValbeZa.ChartManager.DrawingWorkspace;
+using ValbeZa.TradingGui.Charting;
+using DrawingEnums = DRASALIA;
 
 namespace ValbeZa.ChartManager
 {
@@ -109,6 +112,27 @@ namespace ValbeZa.ChartManager
 
         public ChartDrawingObjectsWorkspaceItem(PanelDescriptor p, DateTime x1, DateTime x2, DateTime x3, double y1, double y2, double y3, bool b, string s, ChartDrawingObjectType type, float width, DashStyle style, Color color, Color backColor, FiboTag numbers, bool ignoreAutoScale, DrawingEnums.MagnetizeType magnetize, string preset, DrawingEnums.DrawingExtensionDirection extensionDirection, DrawingEnums.DrawingExtensionMovement extensionMovement)
         {
+            PanelDescriptor = p;
+            X1 = x1;
+            X2 = x2;
+            X3 = x3;
+            Y1 = y1;
+            Y2 = y2;
+            Y3 = y3;
+            bVal = b;
+            Text = s;
+            Type = type;
+            XmlType = type.ToString();
+            Width = width;
+            Style = (int)style;
+            PenColor = color.ToRossElement();
+            BackColor = backColor.ToRossElement();
+            FibonacciTag = numbers;
+            AutoScaleIgnore = ignoreAutoScale;
+            _magnetize = magnetize;
+            Preset = preset;
+            _extensionDirection = extensionDirection;
+            _extensionMovement = extensionMovement;
         }
 
         /// <summary>

@@ -4,6 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
+using ValbeZa.TradingGui.Charting;
+using DrawingEnums = DRASALIA;
 
 namespace ValbeZa.ChartManager
 {
@@ -49,6 +51,14 @@ namespace ValbeZa.ChartManager
 
         public DrawingPropTag(Color color, Color backColor, float width, DashStyle style, DrawingEnums.MagnetizeType magnetize, DrawingEnums.DrawingExtensionDirection extensionDirection, DrawingEnums.DrawingExtensionMovement extensionMovement, int flag)
         {
+            Color = color.ToRossElement();
+            BackColor = backColor.ToRossElement();
+            Width = width;
+            Style = (int)style;
+            _magnetize = magnetize;
+            _extensionDirection = extensionDirection;
+            _extensionMovement = extensionMovement;
+            Flag = flag;
         }
 
         /// <summary>
