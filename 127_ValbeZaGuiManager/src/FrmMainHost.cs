@@ -182,6 +182,8 @@ namespace ValbeZa.GuiManager
                     yard.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StConnectDisconnect, Resources.Img_SocialTrading, (s, e) => _core.ZendaRiaManager.ForceUserToSignIn()) { Name = MainMenuItems.SocialTradingConnectDisconnect.ToString() });
                 if (_core.zalveTroManager != null)
                     yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
+                if (_core.ZendaRiaManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Settings, null, (s, e) => ShowZendaRiaSettings()) { Name = MainMenuItems.ZendaRiaSettings.ToString() });
                 menu.Items.Add(yard);
             }
 
@@ -224,6 +226,27 @@ namespace ValbeZa.GuiManager
         private void ShowShop()
         {
             AddControl((IControl)_core.zalveTroManager.GetShopControl(), Resources.Str_ZendaRia_Shop, Resources.Str_ZendaRia_Shop);
+        }
+
+        /// <summary>
+        /// Opens the community's settings page in a dialog; OK saves it.
+        /// </summary>
+        private void ShowZendaRiaSettings()
+        {
+            using (var page = new ValbeZa.ZendaRia.Controls.Settings.CtlZendaRiaSettings(_core.ZendaRiaManager) { Dock = DockStyle.Fill })
+            using (var dialog = new Form { Text = Resources.Str_ZendaRia + " - " + Resources.Str_ZendaRia_Settings, Size = new Size(460, 620), StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false })
+            {
+                var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                buttons.Controls.AddRange(new Control[] { cancel, ok });
+                dialog.Controls.Add(page);
+                dialog.Controls.Add(buttons);
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    page.SaveSettings();
+            }
         }
 
         /// <summary>

@@ -220,6 +220,12 @@ namespace Profiles2
         [JsonProperty("auth_id")]
         public string AuthId { get; set; }
 
+        [JsonProperty("firstname")]
+        public string FirstName { get; set; }
+
+        [JsonProperty("lastname")]
+        public string LastName { get; set; }
+
         [JsonProperty("is_share_to_public_allowed")]
         public bool IsShareToPublicAllowed { get; set; }
 

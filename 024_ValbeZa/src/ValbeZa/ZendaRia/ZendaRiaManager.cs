@@ -47,6 +47,7 @@ namespace ValbeZa.ZendaRia
             this._apiAuthenticator.WebLoginRequested += this.ApiAuthenticator_WebLoginRequested;
             this._sharingManager = new Sharing.SharingManager(this._apiAuthenticator);
             this._services = new Plugin.ZendaRiaPlugin(this, this._apiAuthenticator);
+            Instance = new ZendaRiaWrapper(core);
         }
 
         /// <summary>
@@ -61,6 +62,7 @@ namespace ValbeZa.ZendaRia
             // The status is pushed through the GUI thread because the handler may resume on
             // another thread after the await.
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
+            this._webClientStatus.Raise(this, stat);
         }
 
         public override Plugins.Features.IFeature[] GetRequiredFeatures()
@@ -230,6 +232,7 @@ namespace ValbeZa.ZendaRia
             // If AuthenticateAsync throws, this line is skipped and the flag stays set, so later
             // calls return without prompting.
             this._loginPending = false;
+            this.OnAuthenticationResponse?.Invoke(this, EventArgs.Empty);
 
             if (!loginResult)
             {

@@ -10,5 +10,7 @@ namespace ValbeZa.Plugins.ZendaRia.Models
         /// Tells whether this user may share to the public source.
         /// </summary>
         bool IsShareToPublicAllowed { get; }
+        string FirstName { get; }
+        string LastName { get; }
     }
 }

@@ -36,7 +36,7 @@ public sealed partial class CtlZendaRiaSettings : GuiSettingsBaseControl
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public CtlZendaRiaSettings(IZendaRiaManager manager)
-		: base(null, manager)
+		: base(Properties.Settings.Default, manager)
 	{
 		InitializeComponent();
 		// Login status is shown in its settings mode here rather than as a standalone panel.
