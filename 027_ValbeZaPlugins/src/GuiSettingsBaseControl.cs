@@ -79,10 +79,12 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// Shows the values again, on the page's thread.
+        /// Shows the values again, on the page's thread; a closed page shows nothing.
         /// </summary>
         protected void RefreshSettings()
         {
+            if (IsDisposed)
+                return;
             if (!InvokeRequired)
                 LoadSettings();
             else if (IsHandleCreated)
