@@ -7,16 +7,11 @@ namespace ValbeZa.Core.GlobalFeatures
     /// Feature switch whose availability never changes at run time; IsAvailable always returns
     /// true.
     /// </summary>
-    internal sealed class BasicActionBarDrawingsFeature : FeatureBase
+    internal sealed partial class BasicActionBarDrawingsFeature : FeatureBase
     {
         public override string Name
         {
             get { return "Basic ActionBar Drawings"; }
-        }
-
-        public override bool IsAvailable
-        {
-            get { return true; }
         }
     }
 

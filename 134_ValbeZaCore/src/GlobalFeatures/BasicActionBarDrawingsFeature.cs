@@ -6,10 +6,8 @@ namespace ValbeZa.Core.GlobalFeatures
     /// <summary>
     /// Feature switch for action bar drawing tools, sealed and unconditionally available.
     /// </summary>
-    sealed class BasicActionBarDrawingsFeature : FeatureBase
+    sealed partial class BasicActionBarDrawingsFeature : FeatureBase
     {
-        public override string Name { [MethodImpl(MethodImplOptions.NoInlining)] get => null; }
-        
         /// <summary>
         /// Returns true on every call; nothing here can turn the feature off.
         /// </summary>

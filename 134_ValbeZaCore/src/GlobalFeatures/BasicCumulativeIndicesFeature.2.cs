@@ -6,16 +6,11 @@ namespace ValbeZa.Core.GlobalFeatures
     /// <summary>
     /// Feature switch that is always available, since IsAvailable returns a constant true.
     /// </summary>
-    internal sealed class BasicCumulativeIndicesFeature : FeatureBase
+    internal sealed partial class BasicCumulativeIndicesFeature : FeatureBase
     {
         public override string Name
         {
             get { return "Basic Cumulative Indices"; }
-        }
-
-        public override bool IsAvailable
-        {
-            get { return true; }
         }
     }
 

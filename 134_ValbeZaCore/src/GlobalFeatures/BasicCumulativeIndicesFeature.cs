@@ -6,10 +6,8 @@ namespace ValbeZa.Core.GlobalFeatures
     /// <summary>
     /// Feature switch for cumulative indices, sealed and unconditionally available.
     /// </summary>
-    sealed class BasicCumulativeIndicesFeature : FeatureBase
+    sealed partial class BasicCumulativeIndicesFeature : FeatureBase
     {
-        public override string Name { [MethodImpl(MethodImplOptions.NoInlining)] get => null; }
-        
         /// <summary>
         /// Constant true, so availability never depends on runtime state.
         /// </summary>
