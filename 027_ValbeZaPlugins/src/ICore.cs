@@ -84,6 +84,11 @@ namespace ValbeZa.Plugins
         long GetUsedMemory();
 
         /// <summary>
+        /// When the core started (UTC).
+        /// </summary>
+        DateTime StartTime { get; }
+
+        /// <summary>
         /// Gets the log manager.
         /// </summary>
         ILogManager LogManager { get; }

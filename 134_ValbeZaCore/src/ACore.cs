@@ -58,6 +58,7 @@ namespace ValbeZa.Core
         private string _dataDirectory;
         private bool _isFirstRun;
         private bool _isLoaded;
+        private readonly SystemResourcesWarningHandler _systemResourcesWarningHandler;
 
         public ACore()
         {
@@ -89,6 +90,7 @@ namespace ValbeZa.Core
             AssembliesProcessor = new AssembliesProcessor(this);
             FileSystem = new FileSystem();
             EmailSender = new EmailSender(this);
+            _systemResourcesWarningHandler = new SystemResourcesWarningHandler(this);
         }
 
         #region Start
@@ -98,6 +100,7 @@ namespace ValbeZa.Core
         /// </summary>
         public virtual void Load(string[] args)
         {
+            StartTime = DateTime.UtcNow;
             Progress(Resources.Str_Core_Initialization);
             _commandLineArgs.Parse(args ?? new string[0]);
             _exceptionHandler.Init();
@@ -160,6 +163,8 @@ namespace ValbeZa.Core
 
             Progress(Resources.Str_Core_Finishing);
             ((StartupTasksScheduler.Scheduler)StartupTasksScheduler).Load();
+            _systemResourcesWarningHandler.Init();
+            TimerService.StartTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
 
             _isLoaded = true;
             Loaded?.Invoke(this, EventArgs.Empty);
@@ -196,6 +201,8 @@ namespace ValbeZa.Core
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
                 RunPluginStep(plugin, p => p.Unload(), false);
 
+            TimerService.StopTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
+            _systemResourcesWarningHandler.Dispose();
             _configurationManager.Dispose();
             _session.Disconnect();
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
@@ -203,6 +210,11 @@ namespace ValbeZa.Core
             _cloudLock.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
+        }
+
+        private void CheckSystemResources(ITimerService scheduler, int timeout, object state)
+        {
+            SystemResourcesManager.CheckMemory(this);
         }
 
         private void LoadConfiguration()
@@ -400,6 +412,8 @@ namespace ValbeZa.Core
         {
             Log?.InfoException("Core", message, ex);
         }
+
+        public DateTime StartTime { get; private set; }
 
         public long GetUsedMemory()
         {
