@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Linq;
-using System.Threading;
 using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
