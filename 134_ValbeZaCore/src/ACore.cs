@@ -59,6 +59,7 @@ namespace ValbeZa.Core
         private bool _isFirstRun;
         private bool _isLoaded;
         private readonly SystemResourcesWarningHandler _systemResourcesWarningHandler;
+        private readonly DNS.ValbeZaDnsResolver _dnsResolver = new DNS.ValbeZaDnsResolver();
 
         public ACore()
         {
@@ -164,6 +165,7 @@ namespace ValbeZa.Core
             Progress(Resources.Str_Core_Finishing);
             ((StartupTasksScheduler.Scheduler)StartupTasksScheduler).Load();
             _systemResourcesWarningHandler.Init();
+            _dnsResolver.Init(this);
             TimerService.StartTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
 
             _isLoaded = true;
@@ -203,6 +205,7 @@ namespace ValbeZa.Core
 
             TimerService.StopTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
             _systemResourcesWarningHandler.Dispose();
+            _dnsResolver.Unload();
             _configurationManager.Dispose();
             _session.Disconnect();
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
@@ -591,7 +594,7 @@ namespace ValbeZa.Core
 
         #region Plug-ins
 
-        public IEnumerable<IPlugin> Plugins { get { return _plugins.ToList(); } }
+        public IEnumerable<IPlugin> Plugins { get { return new CorePluginList(_plugins, new object[] { TimerService, _dnsResolver }); } }
 
         public T GetPluginByType<T>() where T : IPlugin
         {

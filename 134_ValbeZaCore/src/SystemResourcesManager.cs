@@ -68,20 +68,5 @@ namespace ValbeZa.Core
                 core.Log?.Info(level, source, "{0}", message);
             }
         }
-
-        extension(System.Collections.Generic.IEnumerable<IPlugin> plugins)
-        {
-            /// <summary>
-            /// The core's texts by name (the name itself where none is held).
-            /// </summary>
-            public PluginsLocalizer Localizer => PluginsLocalizer.Instance;
-        }
-    }
-
-    internal sealed class PluginsLocalizer
-    {
-        internal static readonly PluginsLocalizer Instance = new PluginsLocalizer();
-
-        public string this[string name] => Resources.ResourceManager.GetString(name, Resources.Culture) ?? name;
     }
 }

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using System.Runtime.CompilerServices;
-using ValbeZa.UserSettings.ValbeZa.Controller;
 
 namespace ValbeZa.Core.DNS
 {
@@ -23,20 +22,32 @@ namespace ValbeZa.Core.DNS
         public bool DisabledByConfig
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return DisableSetting; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Resolve(string baseUrl, bool force = false)
         {
-            return null;
+            if (DisabledByConfig || string.IsNullOrEmpty(baseUrl) || IsLocalAddress(baseUrl))
+                return baseUrl;
+
+            var mapped = GetMappedAddress(baseUrl);
+            if (mapped != null)
+                return mapped;
+
+            string host;
+            if (force && _cache != null && Uri.TryCreate(baseUrl, UriKind.Absolute, out var uri) && (host = uri.Host) != null)
+                _cache.Refresh(host);
+
+            string resolved;
+            return TryResolveUrl(baseUrl, out resolved) ? resolved : baseUrl;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsDnsServiceAvailable()
         {
-            return true;
+            return _initalized && !DisabledByConfig;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,27 +133,53 @@ namespace ValbeZa.Core.DNS
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsHostMapped(string a) {
-            return true;
+            return _staticFallbacks != null && _staticFallbacks.Any(m => m.StartsWith(a + "=", StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// Fills the cache with the addresses of the servers the core talks to.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Init(ICore core)
         {
+            lock (_lock)
+            {
+                _core = core;
+                _staticFallbacks = ReadMappings();
+                if (DisabledByConfig)
+                    return;
+
+                _cache = new ValbeZaDnsCache(OnCacheFilled);
+                _cache.Fill(Enum.GetValues(typeof(ValbeZaServerType)).Cast<ValbeZaServerType>()
+                    .Select(t => core.GetServerLocation(t))
+                    .Where(l => l != null && !IsLocalAddress(l) && GetMappedAddress(l) == null)
+                    .Select(l => Uri.TryCreate(l, UriKind.Absolute, out var uri) ? uri.Host : null)
+                    .Where(h => h != null));
+                _initalized = true;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Unload()
         {
+            lock (_lock)
+            {
+                _initalized = false;
+                _cache = null;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ValbeZaSettings_OnResetDefaultValues(object sender, EventArgs e)
         {
+            _staticFallbacks = ReadMappings();
+            _cache?.Clear();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCacheFilled()
         {
+            _core?.Log?.Info(InfoLogLevel.Info, "DNS", "{0} host(s) resolved", _cache?.Count ?? 0);
         }
 
         #region DNS mappings
@@ -150,7 +187,12 @@ namespace ValbeZa.Core.DNS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetMappedAddress(string a)
         {
-            return null;
+            Uri uri;
+            if (!Uri.TryCreate(a, UriKind.Absolute, out uri) || !IsHostMapped(uri.Host))
+                return null;
+
+            var address = _staticFallbacks.First(m => m.StartsWith(uri.Host + "=", StringComparison.OrdinalIgnoreCase)).Substring(uri.Host.Length + 1);
+            return new UriBuilder(a) { Host = address }.Uri.ToString().TrimEnd('/');
         }
 
 
@@ -161,7 +203,12 @@ namespace ValbeZa.Core.DNS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsLocalAddress(string a)
         {
-            return true;
+            Uri uri;
+            if (!Uri.TryCreate(a, UriKind.Absolute, out uri))
+                return false;
+
+            IPAddress ip;
+            return uri.IsLoopback || (IPAddress.TryParse(uri.Host, out ip) && IPAddress.IsLoopback(ip));
         }
 
         #endregion

@@ -22,7 +22,11 @@ namespace ValbeZa.Tests.Core
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var logged = new BlockingCollection<InfoLogMessage>();
-            core.Log.InfoRecordAdded += (sender, e) => logged.Add(e.Message);
+            core.Log.InfoRecordAdded += (sender, e) =>
+            {
+                if (e.Message.Source.Contains("System resources") || e.Message.Source.Contains("Memory warning"))
+                    logged.Add(e.Message);
+            };
 
             var started = new Mock<ICore>();
             started.Setup(c => c.StartTime).Returns(DateTime.UtcNow.AddMinutes(-2));
