@@ -50,6 +50,11 @@ namespace ValbeZa.Plugins
         /// Null when the creator passed no reason.
         /// </summary>
         public ReloadReason? ConnectionReason { get { return _connectionReason; } }
+
+        /// <summary>
+        /// What happened to the datafeed's configuration, for events that report one.
+        /// </summary>
+        public OperationCode Change { get; set; }
         #endregion
 
         #region Methods
@@ -63,6 +68,14 @@ namespace ValbeZa.Plugins
         }
 
         #endregion
+    }
+
+    public enum OperationCode
+    {
+        Update,
+        Add,
+        Del,
+        Import
     }
 
     public class DatafeedConnectedEventArgs : DatafeedEventArgs

@@ -18,5 +18,24 @@ namespace ValbeZa.Plugins
             Accounts = accounts;
             Connected = bConnected;
         }
+
+        /// <summary>
+        /// The feed joined (connected) or left the trading feeds.
+        /// </summary>
+        public CollectionChanged Changed
+        {
+            get { return Connected ? CollectionChanged.Added : CollectionChanged.Removed; }
+        }
+
+        public IEnumerable<IDatafeedOrders> NewItems
+        {
+            get { return Connected ? new[] { Datafeed } : new IDatafeedOrders[0]; }
+        }
+    }
+
+    public enum CollectionChanged
+    {
+        Added,
+        Removed
     }
 }

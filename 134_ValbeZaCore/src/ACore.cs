@@ -60,6 +60,7 @@ namespace ValbeZa.Core
         private bool _isLoaded;
         private readonly SystemResourcesWarningHandler _systemResourcesWarningHandler;
         private readonly DNS.ValbeZaDnsResolver _dnsResolver = new DNS.ValbeZaDnsResolver();
+        private readonly StatisticHandler.Handler _usageStatistics;
 
         public ACore()
         {
@@ -92,6 +93,7 @@ namespace ValbeZa.Core
             FileSystem = new FileSystem();
             EmailSender = new EmailSender(this);
             _systemResourcesWarningHandler = new SystemResourcesWarningHandler(this);
+            _usageStatistics = new StatisticHandler.Handler(this);
         }
 
         #region Start
@@ -127,6 +129,7 @@ namespace ValbeZa.Core
             InitMainPlugin<ILogManager>(mainPlugins);
             InitMainPlugin<ISettings>(mainPlugins);
 
+            _usageStatistics.Init();
             Progress(Resources.Str_Core_Loading_LicenseValidation1);
             InitMainPlugin<ILicenseValidator>(mainPlugins);
             Progress(Resources.Str_Core_Loading_LicenseValidation2);
@@ -166,6 +169,7 @@ namespace ValbeZa.Core
             ((StartupTasksScheduler.Scheduler)StartupTasksScheduler).Load();
             _systemResourcesWarningHandler.Init();
             _dnsResolver.Init(this);
+            Datafeeds.Attach(TradingManager);
             TimerService.StartTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
 
             _isLoaded = true;
@@ -580,7 +584,9 @@ namespace ValbeZa.Core
 
         public ILocalIPC LocalIPC { get { return null; } }
 
-        public IUsageStatistics UsageStatistics { get { return null; } }
+        public IUsageStatistics UsageStatistics { get { return _usageStatistics; } }
+
+        internal CoreDatafeeds Datafeeds { get; } = new CoreDatafeeds();
 
         public IxYardsManager zalveTroManager { get { return GetPlugin<IxYardsManager>(); } }
 

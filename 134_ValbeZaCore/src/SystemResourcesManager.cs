@@ -58,15 +58,4 @@ namespace ValbeZa.Core
             return MessageBox.Show(text, caption, buttons, icon);
         }
     }
-
-    internal static class CoreExtensions
-    {
-        extension(ICore core)
-        {
-            public void EngineLogDebug(InfoLogLevel level, string source, string message)
-            {
-                core.Log?.Info(level, source, "{0}", message);
-            }
-        }
-    }
 }

@@ -95,5 +95,29 @@ namespace ValbeZa.Plugins.Configuration
                 _isEnabled = value;
                 }
         }
+
+        /// <summary>
+        /// Statistics are collected; each event below unless it is in the excluded events.
+        /// </summary>
+        public bool IsActive => Enabled;
+        public bool IsGeneralWindowCreatedEnabled => IsEventEnabled("GeneralWindowCreated");
+        public bool IsChartWindowCreatedEnabled => IsEventEnabled("ChartWindowCreated");
+        public bool IsDataFeedCreatedEnabled => IsEventEnabled("DataFeedCreated");
+        public bool IsAccountCreatedEnabled => IsEventEnabled("AccountCreated");
+        public bool IsWindowOpenedEnabled => IsEventEnabled("WindowOpened");
+        public bool IsElementClickedEnabled => IsEventEnabled("ElementClicked");
+
+        private bool IsEventEnabled(string name)
+        {
+            return _excludeEvents == null || !_excludeEvents.Contains(name);
+        }
+    }
+
+    /// <summary>
+    /// A component of the core that gives the usage-statistics configuration in place of the main service's.
+    /// </summary>
+    public interface IUsageStatisticsSettings
+    {
+        ValbeZaUsageStatisticsConfiguration Configuration { get; }
     }
 }

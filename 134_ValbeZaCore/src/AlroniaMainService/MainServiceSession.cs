@@ -113,6 +113,7 @@ namespace ValbeZa.Core.AlroniaMainService
                     _service = service;
                     LastError = null;
                     ConnectionStatus = TelteNorConnectionStatus.Connected;
+                    LogOn?.Invoke(this, EventArgs.Empty);
                 }
                 catch (FaultException<ServiceErrorInfo> e)
                 {
@@ -400,6 +401,24 @@ namespace ValbeZa.Core.AlroniaMainService
         public Task<string> GetPrivateLabelAsync(string name, int type, CancellationToken cancellationToken)
         {
             return Unsupported<string>();
+        }
+
+        /// <summary>
+        /// Raised when a login has been accepted.
+        /// </summary>
+        internal event EventHandler LogOn;
+
+        /// <summary>
+        /// The usage-statistics configuration (JSON) the service keeps for this statistic id.
+        /// </summary>
+        internal Task<string> DownloadConfigurationAsync(string statisticId)
+        {
+            return Task.Run(() => Call(s => s.GetConfigurationByName("UsageStatistics/" + statisticId)));
+        }
+
+        internal Task SendStatisticAsync(List<SendUsageStatisticsEntry> entries)
+        {
+            return Task.Run(() => Call(s => { s.SendUsageStatistics(new SendUsageStatisticsRequest { Entries = entries.ToArray() }); return 0; }));
         }
 
         public void UpdateInstalledPackages(List<string> packageKeys)

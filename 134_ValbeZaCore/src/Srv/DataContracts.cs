@@ -11,6 +11,39 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "SendUsageStatisticsRequest", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     internal class SendUsageStatisticsRequest : object
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public SendUsageStatisticsEntry[] Entries { get; set; }
+    }
+
+    /// <summary>
+    /// One usage event: the module it happened in, the event, the licence's activation code and the context.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "SendUsageStatisticsEntry", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal class SendUsageStatisticsEntry : object
+    {
+        public SendUsageStatisticsEntry(string module, string @event, string activationCode, string context)
+        {
+            Module = module;
+            Event = @event;
+            ActivationCode = activationCode;
+            Context = context;
+            Timestamp = global::System.DateTime.UtcNow;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Module { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Event { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ActivationCode { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Context { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public global::System.DateTime Timestamp { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "PagingPageDescriptor", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]

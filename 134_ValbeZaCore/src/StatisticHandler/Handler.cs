@@ -14,7 +14,7 @@ namespace ValbeZa.Core.StatisticHandler
     {
         private readonly List<SendUsageStatisticsEntry> _entries;
         private readonly TimeSpan? _timeSpanFilter;
-        private Func<string, string, string, bool> _filterAction;
+        private Func<string, string, string, bool> _filterAction = delegate { return false; }; // nothing is sent until the configuration is applied
 
         private Service Service
         {
@@ -58,7 +58,7 @@ namespace ValbeZa.Core.StatisticHandler
             }
             catch(Exception ex)
             {
-                _core.Log.Print(EventType.Statistic, LogLevel.Warn, this, ex.ToString());
+                _core.Log.Info(InfoLogLevel.Warning, nameof(Handler), ex.ToString());
             }
         }
 
@@ -141,7 +141,7 @@ namespace ValbeZa.Core.StatisticHandler
             }
             catch(Exception ex)
             {
-                _core.Log.Print(EventType.Remote, LogLevel.Warn, nameof(Handler), ex.ToString());
+                _core.Log.Info(InfoLogLevel.Warning, nameof(Handler), ex.ToString());
             }
         }
 
@@ -174,7 +174,7 @@ namespace ValbeZa.Core.StatisticHandler
         {
             if(e.Changed != CollectionChanged.Added)
                 return;
-            var datafeedTrading = e.NewItems.OfType<IDatafeedTrading>();
+            var datafeedTrading = e.NewItems.OfType<IDatafeedOrders>();
             foreach(var datafeed in datafeedTrading)
             {
                 var assemblyName = datafeed.GetType().Assembly.ToAssemblyName();
