@@ -15,7 +15,8 @@ namespace ValbeZa.Tests.Core
         /// The start logs the main-service session in at the address "-p App=" names (the refusing
         /// stand-in on 127.0.0.1); the licence validator main plug-in takes the refusal: no activation,
         /// demo, no edition; the core stays Free and the start goes on to its end, with the core's free
-        /// features registered and offered and the trading GUI's features registered and refused.
+        /// features registered and offered and the trading GUI's features registered and refused. The
+        /// usage statistics, given no configuration, skip every event.
         /// </summary>
         [Fact]
         public void RefusedLicenceLeavesTheCoreFree()
@@ -40,6 +41,8 @@ namespace ValbeZa.Tests.Core
                 Assert.True(core.FeatureManager.IsFeatureAvailable("Basic Cumulative Indices"));
                 Assert.NotNull(core.FeatureManager.GetFeature("Orders"));
                 Assert.False(core.FeatureManager.IsFeatureAvailable("Orders"));
+                core.UsageStatistics.SendStatistic("Charts", "ChartWindowCreated");
+                core.UsageStatistics.SendStatistic(core, "Main", "ElementClicked");
             }
         }
     }
