@@ -35,12 +35,15 @@ namespace ValbeZa.Core.AlroniaMainService
         /// "-p App=net.tcp://host:port/..." points it elsewhere.
         /// </summary>
         private const string DefaultLocation = "net.tcp://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaMainService";
+        private const string SupportDataLocation = "http://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaSupportDataService";
 
         private readonly ICore _core;
         private readonly object _locker = new object();
         private ValbeZaMainServiceClient _service;
         private TelteNorConnectionStatus _connectionStatus = TelteNorConnectionStatus.Disconnected;
         private IMessagesStore _messagesStore;
+        private string _activationKey;
+        private string _computerId;
 
         public Service(ICore core)
         {
@@ -103,6 +106,8 @@ namespace ValbeZa.Core.AlroniaMainService
             lock (_locker)
             {
                 Disconnect();
+                _activationKey = activationKey;
+                _computerId = computerId;
                 ConnectionStatus = TelteNorConnectionStatus.Connecting;
                 var service = new ValbeZaMainServiceClient(new InstanceContext(this), CreateBinding(),
                     new EndpointAddress(_core.GetServerLocation(ValbeZaServerType.App) ?? DefaultLocation));
@@ -393,9 +398,25 @@ namespace ValbeZa.Core.AlroniaMainService
             return Unsupported<int>();
         }
 
-        public Task UploadZipFileToSupportAsync(Stream data)
+        /// <summary>
+        /// The zip goes to the support-data service ("-p Web=" names its address) with the licence's
+        /// activation key and this computer's id.
+        /// </summary>
+        public async Task UploadZipFileToSupportAsync(Stream data)
         {
-            return Unsupported<int>();
+            var binding = new BasicHttpBinding { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue, SendTimeout = TimeSpan.FromMinutes(5) };
+            var client = new ValbeZa.Core.Srv.SupportData.ValbeZaSupportDataServiceClient(binding,
+                new EndpointAddress(_core.GetServerLocation(ValbeZaServerType.Web) ?? SupportDataLocation));
+            try
+            {
+                await client.UploadSupportDataAsync(_activationKey, _core.Description, _computerId, ValbeZa.Core.Srv.SupportData.DataFormat.Zip, data).ConfigureAwait(false);
+                client.Close();
+            }
+            catch (Exception)
+            {
+                Abort(client);
+                throw;
+            }
         }
 
         public Task<string> GetPrivateLabelAsync(string name, int type, CancellationToken cancellationToken)

@@ -92,23 +92,6 @@ namespace ValbeZa.Core.Srv.SupportData
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute()]
-    internal interface ValbeZaSupportDataService {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ValbeZaSupportDataService/UploadSupportData", ReplyAction="http://tempuri.org/ValbeZaSupportDataService/UploadSupportDataResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://tempuri.org/ValbeZaSupportDataService/UploadSupportDataServiceErrorInfoFa" +
-            "ult", Name="ServiceErrorInfo", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
-        [System.Xml.Serialization.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(object[]))]
-        UploadSupportDataResponse UploadSupportData(SupportData request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ValbeZaSupportDataService/UploadSupportData", ReplyAction="http://tempuri.org/ValbeZaSupportDataService/UploadSupportDataResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://tempuri.org/ValbeZaSupportDataService/UploadSupportDataServiceErrorInfoFa" +
-            "ult", Name="ServiceErrorInfo", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
-        System.Threading.Tasks.Task<UploadSupportDataResponse> UploadSupportDataAsync(SupportData request);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     internal class ValbeZaSupportDataServiceClient : System.ServiceModel.ClientBase<ValbeZaSupportDataService>, ValbeZaSupportDataService {
         
@@ -133,19 +116,20 @@ namespace ValbeZa.Core.Srv.SupportData
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         UploadSupportDataResponse ValbeZaSupportDataService.UploadSupportData(SupportData request) {
-            return null;
+            return base.Channel.UploadSupportData(request);
         }
         
         public void UploadSupportData(string ActivationKey, string ApplicationToken, string ComputerId, DataFormat DataFormat, System.IO.Stream Data) {
+            ((ValbeZaSupportDataService)this).UploadSupportData(new SupportData(ActivationKey, ApplicationToken, ComputerId, DataFormat, Data));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<UploadSupportDataResponse> ValbeZaSupportDataService.UploadSupportDataAsync(SupportData request) {
-            return null;
+            return base.Channel.UploadSupportDataAsync(request);
         }
         
         public System.Threading.Tasks.Task<UploadSupportDataResponse> UploadSupportDataAsync(string ActivationKey, string ApplicationToken, string ComputerId, DataFormat DataFormat, System.IO.Stream Data) {
-            return null;
+            return ((ValbeZaSupportDataService)this).UploadSupportDataAsync(new SupportData(ActivationKey, ApplicationToken, ComputerId, DataFormat, Data));
         }
     }
 }
