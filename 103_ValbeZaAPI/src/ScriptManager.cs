@@ -117,6 +117,8 @@ namespace ValbeZa.API
                 var file = dialog.FileName;
                 if (type == APIType.Indicator && !File.Exists(file))
                     file = CreateIndicatorWithWizard(Path.GetFileNameWithoutExtension(file));
+                else if (type == APIType.Strategy && !File.Exists(file))
+                    file = CreateStrategyWithWizard(Path.GetFileNameWithoutExtension(file));
                 if (file != null)
                     EditFile(file);
             }
@@ -136,6 +138,20 @@ namespace ValbeZa.API
                     return null;
                 var parameters = (GUI.IndicatorWizard.IndicatorParameters)step.GetParameters();
                 return _userProject.CreateIndicator(parameters.Name, new CodeFileTemplater(_core).GenerateIndicator(parameters));
+            }
+        }
+
+        /// <summary>
+        /// A new strategy: the strategy wizard's step takes its inputs, and its OK writes the strategy's file into the
+        /// project and builds it; null when the user cancels.
+        /// </summary>
+        internal string CreateStrategyWithWizard(string name)
+        {
+            using (var form = new Form { Text = "New strategy", Size = new System.Drawing.Size(520, 360), StartPosition = FormStartPosition.CenterParent })
+            {
+                var step = new GUI.StrategyWizard.GeneralControl(_userProject, _core) { Dock = DockStyle.Fill, StrategyName = name };
+                form.Controls.Add(step);
+                return form.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK ? step.StrategyFile : null;
             }
         }
 

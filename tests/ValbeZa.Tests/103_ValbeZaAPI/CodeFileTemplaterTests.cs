@@ -22,9 +22,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void IndicatorWizardsGeneratedSourceCompilesIntoItsIndicator()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = NewCore();
             var source = new CodeFileTemplater(core).GenerateIndicator(new IndicatorParameters
             {
                 Name = "WizardMade",
@@ -59,26 +57,75 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void NewIndicatorFileIsWrittenByTheWizard()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = NewCore();
             var scripts = (ScriptManager)core.ApiManager.SciptManager;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            OnStep<ValbeZa.API.GUI.IndicatorWizard.GeneralControl>(step =>
             {
-                var step = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ValbeZa.API.GUI.IndicatorWizard.GeneralControl>()).FirstOrDefault();
-                var ok = (Button)step?.GetType().GetField("btnOk", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(step);
-                if (ok != null && ok.Enabled)
-                {
-                    timer.Stop();
-                    ok.PerformClick();
-                }
-            };
-            timer.Start();
+                var ok = (Button)Field(step, "btnOk");
+                if (!ok.Enabled)
+                    return true;
+                ok.PerformClick();
+                return false;
+            });
             var file = scripts.CreateIndicatorWithWizard("FromWizard");
             Assert.Equal(Path.Combine(scripts.UserProject.IndicatorsDir, "FromWizard.cs"), file);
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
             Assert.Equal("FromWizard", core.ApiManager.CreateIndicator("FromWizard").GetType().Name);
+        }
+
+        /// <summary>
+        /// Scripting > Strategy... with a new name: the strategy wizard opens with that name; its OK writes the
+        /// strategy's file with the grid's inputs (a property and an unticked one, a constant) and builds the project,
+        /// which then has the strategy.
+        /// </summary>
+        [Fact]
+        public void NewStrategyFromTheWizardCompiles()
+        {
+            var core = NewCore();
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            OnStep<ValbeZa.API.GUI.StrategyWizard.GeneralControl>(step =>
+            {
+                ((DataGridView)Field(step, "dgvParams")).DataSource = new List<InputParameter>
+                {
+                    new InputParameter { Name = "Period", InputType = InputTypes.Int, Default = "20" },
+                    new InputParameter { Name = "Risk", InputType = InputTypes.Double, Default = "0.5", IsInput = false }
+                };
+                ((Button)Field(step, "btnOK")).PerformClick();
+                return false;
+            });
+            var file = scripts.CreateStrategyWithWizard("FromWizard");
+            Assert.Equal(Path.Combine(scripts.UserProject.StrategiesDir, "FromWizard.cs"), file);
+            Assert.Contains("public const double Risk", File.ReadAllText(file));
+            var strategy = core.ApiManager.CreateStrategy("FromWizard");
+            Assert.Equal(20, (int)strategy.GetType().GetProperty("Period").GetValue(strategy));
+        }
+
+        private static ACore NewCore()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            return core;
+        }
+
+        private static object Field(object step, string name)
+        {
+            return step.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(step);
+        }
+
+        /// <summary>
+        /// Once a wizard form shows its step, acts on it until the action returns false.
+        /// </summary>
+        private static void OnStep<T>(Func<T, bool> act) where T : Control
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var step = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault();
+                if (step != null && !act(step))
+                    timer.Stop();
+            };
+            timer.Start();
         }
 
         private sealed class AlertHandlerStep : ValbeZa.API.GUI.AlertHandlerWizard.GeneralControl
@@ -94,9 +141,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void AlertHandlerWizardStepsParametersGiveACompiledAlertHandler()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = NewCore();
             using (var form = new Form())
             {
                 var step = new AlertHandlerStep(core);

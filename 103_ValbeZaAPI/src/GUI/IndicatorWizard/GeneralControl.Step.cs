@@ -107,9 +107,15 @@ namespace ValbeZa.API.GUI.IndicatorWizard
     partial class InputParameter
     {
         /// <summary>
-        /// The wizard's inputs are properties, never constants.
+        /// An input is a property unless the strategy wizard's grid unticks it, which makes it a constant.
         /// </summary>
-        public bool IsConstant => false;
+        public bool IsInput { get; set; } = true;
+
+        public bool IsConstant => !IsInput;
+
+        public string Max { get; set; }
+
+        public string Step { get; set; }
 
         public InputTypes Type => InputType;
 

@@ -376,10 +376,11 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         /// </summary>
         private void dgvPlots_UserAddedRow(object sender, EventArgs e)
         {
-
+            // Mono adds the row after the typed name is in its cell: that name stays.
+            var typed = dgvPlots.CurrentRow.Cells[0].Value as string;
             var param = new PlotsParam
                             {
-                                Name = Language.T("Output ") + (this.dgvPlots.RowCount ),
+                                Name = !string.IsNullOrWhiteSpace(typed) ? typed : Language.T("Output ") + (this.dgvPlots.RowCount ),
                                 Style = OutputSerieDrawStyle.Line,
                                 Color = DefaultColorsInternal[dgvPlots.RowCount - 1 < DefaultColorsInternal.Length ? dgvPlots.RowCount - 1 : 0]
                             };

@@ -14,7 +14,7 @@ namespace ValbeZa.API.GUI.StrategyWizard
     /// Dialog that creates a strategy from a name and a grid of input parameters bound to
     /// StrategyParameters.
     /// </summary>
-    public class GeneralControl : AlroniaBaseUserControl
+    public partial class GeneralControl : AlroniaBaseUserControl
     {
         private readonly IUserProject _project;
         private readonly ICore _core;
@@ -104,15 +104,15 @@ namespace ValbeZa.API.GUI.StrategyWizard
             var valueTypeColumn = new AlroniaDataGridViewComboBoxColumn
                     {
                         Name = "ValueType",
-                        DataSource = (DataSourceType[]) Enum.GetValues(typeof (DataSourceType)),
-                        DataPropertyName = "ValueType",
+                        DataSource = (InputTypes[]) Enum.GetValues(typeof (InputTypes)),
+                        DataPropertyName = "InputType",
                     };
 
 
             var defaultValueColumn = new AlroniaDataGridViewTextBoxColumn
                     {
                         Name = "DefaultValue",
-                        DataPropertyName = "DefaultValue",
+                        DataPropertyName = "Default",
                     };
 
             var minColumn = new AlroniaDataGridViewTextBoxColumn
@@ -161,21 +161,10 @@ namespace ValbeZa.API.GUI.StrategyWizard
                 // Commits the cell being edited so its value reaches InputParameters before the
                 // list is copied.
                 dgvParams.EndEdit();
-                // ToList copies the rows, so later grid edits do not change the stored strategy.
-                var strategy = _project.Strategies.Add(Guid.NewGuid(), txtName.Text, ((StrategyParameters)Parameters).InputParameters.ToList());
-                strategy.CalculateOnBarClose = ((StrategyParameters)Parameters).CalculateOnBarClose;
-                // Set before Save so the new strategy is written with the project.
-                strategy.IsPersisted = true;
+                // The templater writes the strategy's file into the project, which is then built.
+                StrategyFile = _project.CreateStrategy(txtName.Text, new CodeFileTemplater(_core).GenerateStrategy((StrategyParameters)Parameters));
 
-                _project.Save();
-
-                // Registered under the project strategy's own Id, keeping both records tied to one
-                // identity.
-                var sut = _core.UserStrategyManager.Add(strategy.Id, strategy.Name, strategy.Script, LocalDevelopmentTypes.Strategy);
-                
-                _core.UserStrategyManager.Compile();
-
-                _core.CancelPluginTreeRefreshAndAddedPersistedNodesOfPlugins();
+                _core.ApiManager.SciptManager.Build();
 
                 DialogResult = DialogResult.OK;
                 Close();

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ValbeZa.Controls
+{
+    public class AlroniaDataGridViewCheckBoxColumn : DataGridViewCheckBoxColumn
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ValbeZa.API.GUI.IndicatorWizard;
+
+namespace ValbeZa.API.GUI.StrategyWizard
+{
+    /// <summary>
+    /// The step's wizard state and its hosting form: OK and Cancel close the form that shows the step.
+    /// </summary>
+    public partial class GeneralControl
+    {
+        private readonly IWizardParameters Parameters = new StrategyParameters { InputParameters = new List<InputParameter>() };
+
+        internal string StrategyName
+        {
+            set { txtName.Text = value; }
+        }
+
+        /// <summary>
+        /// The strategy's file that OK wrote into the project.
+        /// </summary>
+        internal string StrategyFile { get; private set; }
+
+        private DialogResult DialogResult
+        {
+            set
+            {
+                if (ParentForm != null)
+                    ParentForm.DialogResult = value;
+            }
+        }
+
+        private void Close()
+        {
+            ParentForm?.Close();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            btnCancel.Click -= OnCancel;
+            btnCancel.Click += OnCancel;
+        }
+
+        private void OnCancel(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+    }
+}
