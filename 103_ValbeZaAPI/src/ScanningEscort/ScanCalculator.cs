@@ -218,7 +218,7 @@ namespace ValbeZa.API.ScanningEscort
                         return (c, b) => c.RoundToTickSize(c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0)));
                     return (c, b) => c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0));
                 case ScanLexemScriptedCondition condition:
-                    return (c, b) => c.Api(condition.Condition, condition.Serie, b + (condition.BarsAgo ?? 0));
+                    return (c, b) => c.Api(condition.Condition, condition.Serie, b + (condition.BarsAgo ?? 0), condition.OutsideWatchlistRequest, condition.OutsideTFRequest);
                 case ScanLexemScan scan:
                     return (c, b) => c.Api(scan.Scan, null, b + (scan.BarsAgo ?? 0));
             }
@@ -303,14 +303,15 @@ namespace ValbeZa.API.ScanningEscort
 
             /// <summary>
             /// An indicator's, scripted condition's or scan's value: a copy of it with the same parameters is computed
-            /// once on the instrument's bars, as a chart computes it. A named serie is that output of the indicator.
+            /// once on the instrument's bars (or those of the instrument and time frame asked for), as a chart computes
+            /// it. A named serie is that output of the indicator.
             /// </summary>
-            public double Api(ApiDataCombineBase api, string serie, int barsAgo)
+            public double Api(ApiDataCombineBase api, string serie, int barsAgo, IInstrument instrument = null, ITimeFrame timeFrame = null)
             {
                 ApiDataCombineBase computed;
                 if (!_apis.TryGetValue(api, out computed))
                 {
-                    var bars = Bars(null, null);
+                    var bars = Bars(instrument, timeFrame);
                     if (bars == null || bars.Count == 0)
                         return double.NaN;
                     var serializator = new TASerializator(null);

@@ -106,6 +106,35 @@ namespace ValbeZa.API.ScanningEscort
 			_serie = serie;
 		}
 
+		/// <summary>
+		/// The condition of a scripted condition's tool with its bars ago; its series are added by AddIndicator.
+		/// </summary>
+		internal ScanLexemScriptedCondition(ScanToolScriptedCondition tool)
+			: this(tool.Condition, tool.BarsAgo, null)
+		{
+		}
+
+		/// <summary>
+		/// The instrument the condition is asked on instead of the scanned one; null for the scanned one.
+		/// </summary>
+		[XmlIgnore]
+		public IInstrument OutsideWatchlistRequest { get; set; }
+
+		/// <summary>
+		/// The time frame the condition is asked on instead of the scan's; null for the scan's.
+		/// </summary>
+		[XmlIgnore]
+		public ITimeFrame OutsideTFRequest { get; set; }
+
+		/// <summary>
+		/// Adds an output series of the condition that the lexem reads; the first one added is its Serie.
+		/// </summary>
+		public void AddIndicator(ITimeFrame timeFrame, IInstrument instrument, string serie, bool inUse)
+		{
+			if (inUse && _serie == null)
+				_serie = serie;
+		}
+
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override object Clone()
 		{

@@ -55,6 +55,13 @@ namespace ValbeZa.API.ScanningEscort
         }
 
         /// <summary>
+        /// The tool this one stands under: the calculation whose operand it is, or the tool before it in the
+        /// condition; null for none.
+        /// </summary>
+        [Browsable(false)]
+        public ScanTool Uplink { get; set; }
+
+        /// <summary>
         /// Blocks are cloned when they are copied in the editor, so a clone must not share settings
         /// that can be edited.
         /// </summary>
@@ -204,6 +211,12 @@ namespace ValbeZa.API.ScanningEscort
                     var indicatorTool = new ScanToolIndicator(indicator.Indicator) { BarsAgo = indicator.BarsAgo, RoundToTickSize = indicator.RoundToTickSize, PropertyGrid = propGrid };
                     indicatorTool.OutputValues.ForEach(o => o.InUse = o.Descriptor.Property.Name == indicator.Serie);
                     return indicatorTool;
+                case ScanLexemScriptedCondition condition when condition.Condition != null:
+                    var conditionTool = new ScanToolScriptedCondition(condition.Condition) { BarsAgo = condition.BarsAgo, PropertyGrid = propGrid };
+                    conditionTool.Series.ForEach(s => s.InUse = s.Name == condition.Serie);
+                    return conditionTool;
+                case ScanLexemScan scan when scan.Scan != null:
+                    return new ScanToolScan(scan.Scan) { BarsAgo = scan.BarsAgo, PropertyGrid = propGrid };
                 case ScanLexemInstrumentList list:
                     list.Verify();
                     return new ScanToolInstrumentList(list.InstrumentsList) { PropertyGrid = propGrid };

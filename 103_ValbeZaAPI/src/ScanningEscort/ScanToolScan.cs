@@ -27,7 +27,7 @@ namespace ValbeZa.API.ScanningEscort
         public ScanBase Scan
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _scan; }
         }
 
         [DescriptionLocalized("Str_ScanToolScan_Name_Description", typeof(Resources))]
@@ -37,7 +37,7 @@ namespace ValbeZa.API.ScanningEscort
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _scan.Name; }
         }
 
         /// <summary>
@@ -81,46 +81,53 @@ namespace ValbeZa.API.ScanningEscort
         public int? BarsAgo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _barsAgo; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set;
+            set { _barsAgo = value; }
         }
 
         [Browsable(false)]
         public override string TreeNodeText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _scan.Name + GetTimeFrameStr(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return "Scan: " + TreeNodeText + (_barsAgo != null ? " (" + _barsAgo + " bars ago)" : "");
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ScanToolScan(ScanBase scan)
+        {
+            _scan = scan;
         }
 
         /// <summary>
-        /// Gives the time frame as text for the block label. It returns null here.
+        /// Gives the time frame as text for the block label: empty for the scan's own.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetTimeFrameStr()
         {
-            return null;
+            return TimeFrame != null ? " (" + TimeFrame + ")" : string.Empty;
         }
 
-        /// <summary>
-        /// Returns null here, so the scan gets no token.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override ScanLexem GetLexem()
         {
-            return null;
+            return new ScanLexemScan(_scan, _barsAgo);
         }
 
+        /// <summary>
+        /// The clone gets a copy of the scan with the same parameters.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            return null;
+            var serializator = new TASerializator(null);
+            return new ScanToolScan(serializator.Restore(serializator.Save(_scan)) as ScanBase ?? _scan) { _barsAgo = _barsAgo, PropertyGrid = PropertyGrid };
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using ValbeZa.Plugins;
 
 
 namespace ValbeZa.API.ScanningEscort
@@ -65,11 +66,21 @@ namespace ValbeZa.API.ScanningEscort
         
         private void InitSeries()
         {
+            // The condition's output series; the first is used until another is chosen.
+            foreach (var output in _condition.GetOutputValuesInformation(true))
+                _series.Add(new IndicatorSerie { Name = output.Property.Name, InUse = _series.Count == 0 });
         }
 
         public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return null;
+            var properties = TypeDescriptor.GetProperties(this, attributes, true).Cast<PropertyDescriptor>().ToList();
+            properties.AddRange(TypeDescriptor.GetProperties(_condition, new Attribute[] { new InputParameterAttribute() }).Cast<PropertyDescriptor>());
+            return new PropertyDescriptorCollection(properties.ToArray());
+        }
+
+        public override object GetPropertyOwner(PropertyDescriptor pd)
+        {
+            return pd.ComponentType.IsInstanceOfType(this) ? this : (object)_condition;
         }
 
         public override void ValueChanged(object changedObject, PropertyInfo property, object value)
@@ -79,12 +90,12 @@ namespace ValbeZa.API.ScanningEscort
 
         public override ScanLexem GetLexem()
         {
-            ScanToolView uplink = GetUplinkView();
+            ScanTool uplink = Uplink;
 
             // When the parent element is a data series, its time frame and instrument take
             // precedence over this element's own. An empty string means no value is available from
             // either source.
-            string tfStr = uplink is ScanToolSeries ? (((ScanToolSeries)uplink).TimeFrame).ToString() 
+            string tfStr = uplink is ScanToolSeries ? Convert.ToString(((ScanToolSeries)uplink).TimeFrame) 
                             : (TimeFrame != null ? TimeFrame.ToString() : "");
 
             string instrStr = uplink is ScanToolSeries ? (((ScanToolSeries)uplink).Instrument).ExportDescriptiveString() 
@@ -92,8 +103,8 @@ namespace ValbeZa.API.ScanningEscort
 
             // With an empty string neither flag is set, so no outside-watchlist or
             // outside-time-frame request is made.
-            bool isForeignTf = tfStr != "" && !TimeFrame.Equals(tfStr);
-            bool isForeignInstr = instrStr != "" && ((IInstrument)Instrument).ID != instrStr;
+            bool isForeignTf = tfStr != "" && Convert.ToString(TimeFrame) != tfStr;
+            bool isForeignInstr = instrStr != "" && ((IInstrument)Instrument).ExportDescriptiveString() != instrStr;
 
 
             ScanLexemScriptedCondition lexem = new ScanLexemScriptedCondition(this);

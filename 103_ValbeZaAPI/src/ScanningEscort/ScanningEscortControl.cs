@@ -110,6 +110,10 @@ namespace ValbeZa.API.ScanningEscort
         public ScanLexems GetLexems()
         {
             var lexems = new ScanLexems();
+            // A tool stands under the tool before it in the condition.
+            for (int i = 0; i < _items.Count; i++)
+                if (_items[i] is ScanTool tool)
+                    tool.Uplink = _items.Take(i).OfType<ScanTool>().LastOrDefault();
             lexems.AddRange(_items.Select(i => i is ScanTool tool ? tool.GetLexem() : (ScanLexem)((ICloneable)i).Clone()));
             return lexems;
         }
@@ -264,6 +268,9 @@ namespace ValbeZa.API.ScanningEscort
                 var conditions = _tools.Nodes.Add(Resources.Str_ScanningEscort_ScriptedConditions_NodeText ?? "Scripted conditions");
                 foreach (var name in apiManager.GetNames(APIType.ScriptedCondition))
                     conditions.Nodes.Add(new TreeNode(name) { Tag = name, Name = "ScriptedCondition" });
+                var scans = _tools.Nodes.Add(Resources.Str_ScanningEscort_Conditions_NodeText ?? "Conditions");
+                foreach (var name in apiManager.GetNames(APIType.Scann))
+                    scans.Nodes.Add(new TreeNode(name) { Tag = name, Name = "Scan" });
             }
             var lists = _tools.Nodes.Add(Resources.Str_ScanningEscort_DynamicList_NodeText ?? "Instrument lists");
             foreach (var list in ValbeZa.UserCode.Providers.Instruments)
@@ -282,10 +289,20 @@ namespace ValbeZa.API.ScanningEscort
         /// </summary>
         private ScanTool NodeTool(TreeNode node)
         {
-            if (node.Tag is string name && (node.Name == "Indicator" || node.Name == "ScriptedCondition"))
+            if (node.Tag is string name && node.Name == "Indicator")
             {
-                var indicator = (node.Name == "Indicator" ? (object)_core.ApiManager.CreateIndicator(name) : ((ApiManager)_core.ApiManager).CreateScriptedCondition(name)) as IndicatorBase;
+                var indicator = _core.ApiManager.CreateIndicator(name) as IndicatorBase;
                 node.Tag = indicator == null ? null : new ScanToolIndicator(indicator);
+            }
+            else if (node.Tag is string conditionName && node.Name == "ScriptedCondition")
+            {
+                var condition = ((ApiManager)_core.ApiManager).CreateScriptedCondition(conditionName) as ScriptedConditionBase;
+                node.Tag = condition == null ? null : new ScanToolScriptedCondition(condition);
+            }
+            else if (node.Tag is string scanName && node.Name == "Scan")
+            {
+                var scan = ((ApiManager)_core.ApiManager).CreateScan(scanName) as ScanBase;
+                node.Tag = scan == null ? null : new ScanToolScan(scan);
             }
             return node.Tag as ScanTool;
         }

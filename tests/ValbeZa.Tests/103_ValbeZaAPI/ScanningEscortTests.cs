@@ -17,9 +17,9 @@ namespace ValbeZa.Tests.ValbeZaAPI
     {
         /// <summary>
         /// The Scanning Escort window scans the instruments of the list in its condition on their daily history:
-        /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200", and on its next line "Close > SMA(2)", hold on the
-        /// last bar of AAA only (BBB closes down, CCC trades too little); the condition saved as a scan state and
-        /// loaded again finds the same.
+        /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200", on its next line "Close > SMA(2)" and on the last
+        /// "UpBar > 0" (a scripted condition), hold on the last bar of AAA only (BBB closes down, CCC trades too little);
+        /// the condition saved as a scan state and loaded again finds the same.
         /// </summary>
         [Fact]
         public void ScanListsTheInstrumentsWhoseConditionHoldsOnTheLastBar()
@@ -60,6 +60,10 @@ namespace ValbeZa.Tests.ValbeZaAPI
             escort.AddTool(new ScanToolSeries(null, null, ScanSerieType.Close));
             escort.AddOperation(compare.CreateLexem(">", 0));
             escort.AddTool(new ScanToolIndicator(new ValbeZa.Custom.SMA { Period = 2 }));
+            escort.AddOperation(new ScanLexemEol());
+            escort.AddTool(new ScanToolScriptedCondition(new UpBar()));
+            escort.AddOperation(compare.CreateLexem(">", 0));
+            escort.AddTool(new ScanToolValue<double> { Value = 0 });
             Assert.Equal(new[] { "AAA" }, Scan(escort));
 
             var xml = new StringWriter();
@@ -89,6 +93,12 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.False(holds("cr-a", 1));
             Assert.True(holds("cr-a", 2));
             Assert.False(holds("cr-b", 3));
+        }
+
+        public class UpBar : ValbeZa.Custom.ScriptedCondition
+        {
+            protected override void OnInit() { Add(new ValbeZa.API.OutputDescriptor(System.Drawing.Color.Green, "Occurred")); }
+            protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex < 1 ? 0 : Math.Sign(InSeries[0] - InSeries[1])); }
         }
 
         private static string[] Scan(ScanningEscortControl escort)
