@@ -74,6 +74,30 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A plot name typed into the indicator step's new plot row is that plot's name (Mono adds the row after the
+        /// typed name is in it).
+        /// </summary>
+        [Fact]
+        public void PlotNameTypedIntoTheNewRowStays()
+        {
+            var core = NewCore();
+            using (var form = new Form())
+            {
+                var step = new ValbeZa.API.GUI.IndicatorWizard.GeneralControl(core.ApiManager.SciptManager.UserProject, core) { IndicatorName = "Typed" };
+                form.Controls.Add(step);
+                form.Show();
+                var grid = (DataGridView)Field(step, "dgvPlots");
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "MyPlot";
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Assert.Equal(new[] { "MyPlot" }, ((IndicatorParameters)step.GetParameters()).PlotParams.Select(p => p.Name).ToArray());
+            }
+        }
+
+        /// <summary>
         /// Scripting > Strategy... with a new name: the strategy wizard opens with that name; its OK writes the
         /// strategy's file with the grid's inputs (a property and an unticked one, a constant) and builds the project,
         /// which then has the strategy.

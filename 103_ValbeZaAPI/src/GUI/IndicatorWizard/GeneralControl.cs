@@ -297,6 +297,10 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         /// </summary>
         private void dgvLevels_UserAddedRow(object sender, EventArgs e)
         {
+            var row = AddedRow(dgvLevels, e);
+            if (row == null)
+                return;
+            var typed = row.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
             var param = new OscilatorParameter
                             {
                                 Name = Language.T("Unit ") + (this.dgvLevels.RowCount ),
@@ -306,11 +310,32 @@ namespace ValbeZa.API.GUI.IndicatorWizard
 
             // The cells are filled before the Tag is attached. CellValueChanged returns early
             // while the Tag is null, so these writes do not overwrite the new parameter.
-            dgvLevels.CurrentRow.Cells[0].Value = param.Name;
-            dgvLevels.CurrentRow.Cells[1].Value = param.Color.Name;
-            dgvLevels.CurrentRow.Cells[2].Value = param.Value;
+            row.Cells[0].Value = param.Name;
+            row.Cells[1].Value = param.Color.Name;
+            row.Cells[2].Value = param.Value;
 
-            dgvLevels.CurrentRow.Tag = param;
+            row.Tag = param;
+            KeepTyped(row, typed);
+        }
+
+        /// <summary>
+        /// The row the user added: the one before the grid's new row. Mono raises UserAddedRow once the typed value is
+        /// in that row, with the new row current (and also while the new row is only entered: no row then).
+        /// </summary>
+        private static DataGridViewRow AddedRow(DataGridView grid, EventArgs e)
+        {
+            var index = ((DataGridViewRowEventArgs)e).Row.Index - 1;
+            return index >= 0 ? grid.Rows[index] : null;
+        }
+
+        /// <summary>
+        /// Puts back what the user typed before the row was added (under Mono), now that the row's Tag takes it.
+        /// </summary>
+        private static void KeepTyped(DataGridViewRow row, object[] typed)
+        {
+            for (var i = 0; i < typed.Length; i++)
+                if (typed[i] != null && !(typed[i] is string text && text.Length == 0))
+                    row.Cells[i].Value = typed[i];
         }
 
         private void dgvLevels_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -376,22 +401,25 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         /// </summary>
         private void dgvPlots_UserAddedRow(object sender, EventArgs e)
         {
-            // Mono adds the row after the typed name is in its cell: that name stays.
-            var typed = dgvPlots.CurrentRow.Cells[0].Value as string;
+            var row = AddedRow(dgvPlots, e);
+            if (row == null)
+                return;
+            var typed = row.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
             var param = new PlotsParam
                             {
-                                Name = !string.IsNullOrWhiteSpace(typed) ? typed : Language.T("Output ") + (this.dgvPlots.RowCount ),
+                                Name = Language.T("Output ") + (this.dgvPlots.RowCount ),
                                 Style = OutputSerieDrawStyle.Line,
                                 Color = DefaultColorsInternal[dgvPlots.RowCount - 1 < DefaultColorsInternal.Length ? dgvPlots.RowCount - 1 : 0]
                             };
 
-            dgvPlots.CurrentRow.Cells[0].Value = param.Name;
+            row.Cells[0].Value = param.Name;
             // Style is stored as enum text. dgvPlots_CellValueChanged parses it back with
             // EnumTypeConverter, so both must use the same text form.
-            dgvPlots.CurrentRow.Cells[1].Value = param.Style.ToString();
-            dgvPlots.CurrentRow.Cells[2].Value = param.Color.Name;
+            row.Cells[1].Value = param.Style.ToString();
+            row.Cells[2].Value = param.Color.Name;
 
-            dgvPlots.CurrentRow.Tag = param;
+            row.Tag = param;
+            KeepTyped(row, typed);
         }
 
         private void dgvPlots_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -451,7 +479,10 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         /// </summary>
         private void dgvParams_UserAddedRow(object sender, EventArgs e)
         {
-
+            var row = AddedRow(dgvParams, e);
+            if (row == null)
+                return;
+            var typed = row.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
             var param = new InputParameter
             {
                 Name = "param" + (this.dgvParams.RowCount + 1),
@@ -463,13 +494,14 @@ namespace ValbeZa.API.GUI.IndicatorWizard
 
             // Cells are written before the Tag is set, for the same reason as with levels:
             // CellValueChanged ignores rows without a Tag.
-            dgvParams.CurrentRow.Cells[0].Value = param.Name;
-            dgvParams.CurrentRow.Cells[1].Value = param.InputType.ToString();
-            dgvParams.CurrentRow.Cells[2].Value = param.Default;
-            dgvParams.CurrentRow.Cells[3].Value = param.Min;
-            dgvParams.CurrentRow.Cells[4].Value = param.Description;
+            row.Cells[0].Value = param.Name;
+            row.Cells[1].Value = param.InputType.ToString();
+            row.Cells[2].Value = param.Default;
+            row.Cells[3].Value = param.Min;
+            row.Cells[4].Value = param.Description;
 
-            dgvParams.CurrentRow.Tag = param;
+            row.Tag = param;
+            KeepTyped(row, typed);
         }
 
         private void dgvParams_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
