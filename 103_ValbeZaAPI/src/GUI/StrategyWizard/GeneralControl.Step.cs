@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.API.GUI.IndicatorWizard;
 
@@ -41,6 +42,27 @@ namespace ValbeZa.API.GUI.StrategyWizard
             base.OnParentChanged(e);
             btnCancel.Click -= OnCancel;
             btnCancel.Click += OnCancel;
+            var binding = dgvParams.DataBindings["DataSource"];
+            binding.Format -= ToAddableList;
+            binding.Format += ToAddableList;
+            binding.Parse -= FromAddableList;
+            binding.Parse += FromAddableList;
+            binding.ReadValue();
+        }
+
+        /// <summary>
+        /// The grid adds rows to the inputs through a binding list over them: a plain list takes none.
+        /// </summary>
+        private void ToAddableList(object sender, ConvertEventArgs e)
+        {
+            if (e.Value is List<InputParameter> list)
+                e.Value = new BindingList<InputParameter>(list);
+        }
+
+        private void FromAddableList(object sender, ConvertEventArgs e)
+        {
+            if (!(e.Value is List<InputParameter>))
+                e.Value = ((StrategyParameters)Parameters).InputParameters;
         }
 
         private void OnCancel(object sender, EventArgs e)
