@@ -214,7 +214,8 @@ namespace ValbeZa.API.GUI.StrategyWizard
             txtName = new NTextBox();
             lblParams = new Label();
             dgvParams = new AlroniaDataGridView();
-            buttonPanel = new Panel();
+            // The buttons flow from the right: anchoring places them by the panel's width before the form's.
+            buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft };
             btnOK = new AlroniaButton();
             btnCancel = new AlroniaButton();
             propertyGrid = new AlroniaPropertyGrid();
@@ -265,8 +266,8 @@ namespace ValbeZa.API.GUI.StrategyWizard
 
             propertyGrid.Name = "propertyGrid";
 
-            buttonPanel.Controls.Add(btnOK);
             buttonPanel.Controls.Add(btnCancel);
+            buttonPanel.Controls.Add(btnOK);
             buttonPanel.Dock = DockStyle.Fill;
             buttonPanel.Name = "buttonPanel";
             buttonPanel.TabIndex = 3;
