@@ -18,7 +18,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         /// <summary>
         /// The Scanning Escort window scans the instruments of the list in its condition on their daily history:
         /// "Close > Close 1 bar ago AND (Volume - 100) * 2 >= 200", on its next line "Close > SMA(2)" and on the last
-        /// "UpBar > 0" (a scripted condition), hold on the last bar of AAA only (BBB closes down, CCC trades too little);
+        /// "UpBar > 0" (a scripted condition) AND "UpClose == 1" (a scan), hold on the last bar of AAA only (BBB closes down, CCC trades too little);
         /// the condition saved as a scan state and loaded again finds the same.
         /// </summary>
         [Fact]
@@ -64,6 +64,10 @@ namespace ValbeZa.Tests.ValbeZaAPI
             escort.AddTool(new ScanToolScriptedCondition(new UpBar()));
             escort.AddOperation(compare.CreateLexem(">", 0));
             escort.AddTool(new ScanToolValue<double> { Value = 0 });
+            escort.AddOperation(new LogicalOperationsProvider().CreateLexem("AND", 0));
+            escort.AddTool(new ScanToolScan(new UpClose()));
+            escort.AddOperation(compare.CreateLexem("==", 0));
+            escort.AddTool(new ScanToolValue<double> { Value = 1 });
             Assert.Equal(new[] { "AAA" }, Scan(escort));
 
             var xml = new StringWriter();
@@ -99,6 +103,11 @@ namespace ValbeZa.Tests.ValbeZaAPI
         {
             protected override void OnInit() { Add(new ValbeZa.API.OutputDescriptor(System.Drawing.Color.Green, "Occurred")); }
             protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex < 1 ? 0 : Math.Sign(InSeries[0] - InSeries[1])); }
+        }
+
+        public class UpClose : ValbeZa.API.ScanBase
+        {
+            protected override void OnCalculate() { OutSeries.Set(ProcessingBarIndex > 0 && InSeries[0] > InSeries[1]); }
         }
 
         private static string[] Scan(ScanningEscortControl escort)
