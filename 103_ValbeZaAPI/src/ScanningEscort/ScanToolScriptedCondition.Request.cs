@@ -19,6 +19,7 @@ namespace ValbeZa.API.ScanningEscort
             InitSeries();
         }
 
+        [Editor(typeof(InstrumentTypeGuiEditor), typeof(System.Drawing.Design.UITypeEditor))]
         [TypeConverter(typeof(InstrumentConverter))]
         [DescriptionLocalized("Str_API_Instrument_Description", typeof(Resources))]
         [DisplayNameLocalized("Str_API_Instrument_DisplayName", typeof(Resources))]

@@ -132,6 +132,8 @@ namespace ValbeZa.API.ScanningEscort
                 clone.Series.Add(item);
             }
             clone._barsAgo = this._barsAgo;
+            clone.Instrument = Instrument;
+            clone.TimeFrame = TimeFrame;
 
             return clone;
         }
