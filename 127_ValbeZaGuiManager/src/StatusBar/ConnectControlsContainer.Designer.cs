@@ -16,10 +16,12 @@ namespace ValbeZa.GuiManager.StatusBar
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            statusBarLayout = new FlexLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0), BackColor = Color.Transparent };
+            statusBarLayout = new FlexLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0), BackColor = Color.Transparent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             Controls.Add(statusBarLayout);
             Name = "ConnectControlsContainer";
             Size = new Size(200, 22);
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
         }
 
         /// <summary>

@@ -8,7 +8,10 @@ namespace ValbeZa.GuiManager.StatusBar
         {
             components = new Container();
             // ConnectionStatusPanel
-            Width = 120;
+            // At least 120 wide, wider as the connections' names need.
+            MinimumSize = new System.Drawing.Size(120, 0);
+            AutoSize = true;
+            AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
         }
     }
 }
