@@ -13,7 +13,8 @@ namespace ValbeZa.Tests.GuiManager
         /// <summary>
         /// A datafeed connection whose status changes shows in the main window's status bar under its
         /// connection's name with a dot of the status colour, and the status bar manager lists it with
-        /// its status. With a second connection, each dot stands just before its own label.
+        /// its status. With a second connection, each dot stands just before its own label, and the panel
+        /// widens to show both names whole.
         /// </summary>
         [Fact]
         public void DatafeedConnectionShowsItsStatusInTheStatusBar()
@@ -21,6 +22,7 @@ namespace ValbeZa.Tests.GuiManager
             StatusBarDatafeedConnection[] listed = null;
             string label = null;
             Color dot = Color.Empty, otherDot = Color.Empty;
+            int otherRight = 0, panelWidth = 0;
             RunProgram(core =>
             {
                 var datafeed = new Mock<IDatafeed>();
@@ -30,7 +32,7 @@ namespace ValbeZa.Tests.GuiManager
                 statusBar.UpdateConnectionStatusControl(datafeed.Object, DatafeedConnectionStatus.Connecting);
                 statusBar.UpdateConnectionStatusControl(datafeed.Object, DatafeedConnectionStatus.Connected);
                 var other = new Mock<IDatafeed>();
-                other.Setup(d => d.Name).Returns("Other");
+                other.Setup(d => d.Name).Returns("Other datafeed");
                 statusBar.UpdateConnectionStatusControl(other.Object, DatafeedConnectionStatus.Disconnected);
 
                 listed = statusBar.GetConnectionsAtStatusBar().ToArray();
@@ -43,7 +45,11 @@ namespace ValbeZa.Tests.GuiManager
                     return ((Bitmap)picture.Image).GetPixel(6, 6);
                 }
                 dot = DotBefore("My Yahoo");
-                otherDot = DotBefore("Other");
+                otherDot = DotBefore("Other datafeed");
+                var otherLabel = controls.OfType<Label>().Single(l => l.Name == "Other datafeed");
+                var panel = otherLabel.Parent.Parent.Parent;
+                otherRight = panel.PointToClient(otherLabel.PointToScreen(new Point(otherLabel.PreferredWidth, 0))).X;
+                panelWidth = panel.ClientSize.Width;
             });
 
             Assert.Equal("My Yahoo", listed.First().ConnectionName);
@@ -51,6 +57,7 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal("My Yahoo:", label);
             Assert.Equal(Color.Green.ToArgb(), dot.ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), otherDot.ToArgb());
+            Assert.InRange(otherRight, 1, panelWidth);
         }
     }
 }
