@@ -30,5 +30,18 @@ namespace ValbeZa.Tests.Rithmic
                 Assert.True(options.Bottom <= panel.Height, "options at " + options.Bounds);
             }
         }
+
+        /// <summary>
+        /// The Add New Account dialog's defaults select the first system, so a login and password are enough to accept it.
+        /// </summary>
+        [Fact]
+        public void DefaultsSelectASystem()
+        {
+            var panel = new ValbeZa.Rithmic.DatafeedManager().CreateConnectParamsControl();
+            panel.SetUpDefaults(new ValbeZa.Plugins.AccountConnection());
+            foreach (var name in new[] { "userTextBox", "passwordTextBox" })
+                ((Control)panel.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel)).Text = "x";
+            Assert.True(panel.CheckIsValid());
+        }
     }
 }

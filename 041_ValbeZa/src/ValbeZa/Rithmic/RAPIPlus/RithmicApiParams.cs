@@ -47,12 +47,16 @@ namespace ValbeZa.Rithmic.RAPIPlus
         /// Returns the same result as the typed Clone, so both interfaces behave alike.
         /// </summary>
         /// <summary>
-        /// The parameters of each system the broker offers (RithmicTraderConsts' system types), named after it.
+        /// The parameters of each system the broker offers (RithmicTraderConsts' system types), named after it;
+        /// the same objects each call, so a list filled from one call finds the items of another.
         /// </summary>
         public static IEnumerable<RithmicApiParams> All()
         {
-            return RithmicTraderConsts.ListOfSystems(null).Select(system => new RithmicApiParams { Name = system, DisplayName = system });
+            return Systems;
         }
+
+        private static readonly RithmicApiParams[] Systems = RithmicTraderConsts.ListOfSystems(null)
+            .Select(system => new RithmicApiParams { Name = system, DisplayName = system }).ToArray();
 
         object System.ICloneable.Clone()
         {
