@@ -156,7 +156,7 @@ namespace ValbeZa.RealtimeManager
 
             var datafeed = ac.DatafeedManager.CreateDatafeed(ac);
             if (datafeed == null)
-                throw new InvalidOperationException("No datafeed for connection " + ac.ConnectionName);
+                return Task.FromException(new InvalidOperationException("No datafeed for connection " + ac.ConnectionName));
             if (datafeed.Id == null)
                 datafeed.Id = Core?.GeneratePluginResourceUniqueId() ?? Guid.NewGuid().ToString("N");
 

@@ -19,6 +19,18 @@ namespace ValbeZa.Tests.RealtimeManager
         }
 
         /// <summary>
+        /// A manager that creates no datafeed (Paper Trading, ZendaRia Challenge) fails its connect task, which the
+        /// account manager logs, instead of throwing into the Add New Account dialog.
+        /// </summary>
+        [Fact]
+        public void ConnectWithoutDatafeedFailsItsTask()
+        {
+            var manager = new Moq.Mock<IDatafeedManager>().Object;
+            var task = LoadCore().RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = manager }, false, false);
+            Assert.IsType<InvalidOperationException>(task.Exception.InnerException);
+        }
+
+        /// <summary>
         /// Every Level 1 subscriber of an instrument gets its quotes and, when it subscribes, the last
         /// one; the datafeed is unsubscribed only when the last subscriber leaves.
         /// </summary>
