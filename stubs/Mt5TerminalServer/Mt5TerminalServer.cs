@@ -87,7 +87,7 @@ namespace Mt5TerminalServer
                     {
                         Login = _login, AccountName = "Demo " + _login, Currency = "USD", Server = "Local-Demo",
                         AccountCompany = "Local terminal", Balance = 100000, Equity = 100000, IsTradeAllowed = true,
-                        MarginMode = ENUM_ACCOUNT_MARGIN_MODE.ACCOUNT_MARGIN_MODE_RETAIL_HEDGING,
+                        MarginMode = ENUM_ACCOUNT_MARGIN_MODE.ACCOUNT_MARGIN_MODE_RETAIL_NETTING,
                         TradeMode = ENUM_ACCOUNT_TRADE_MODE.ACCOUNT_TRADE_MODE_DEMO
                     }));
                 case Mt5CommandType.GetActiveOrders:
