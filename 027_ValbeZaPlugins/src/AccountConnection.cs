@@ -64,29 +64,32 @@ namespace ValbeZa.Plugins
 
 		public override string ToString()
 		{
-			return null;
+			return this.ConnectionName;
 		}
 
 		/// <summary>
-		/// Returns true for any object, including null or another type.
+		/// Connections are equal when they have the same id and name.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return true;
+			var other = obj as AccountConnection;
+			return other != null && this.Id == other.Id && this.ConnectionName == other.ConnectionName;
 		}
 
 		public override int GetHashCode()
 		{
-			// Constant, so every connection lands in the same hash bucket, consistent with Equals.
-			return 0;
+			return this.Id;
 		}
 
 		/// <summary>
-		/// Every connection compares as equal, so sorting leaves no defined order.
+		/// Connections sort by name, then by id.
 		/// </summary>
 		public int CompareTo(AccountConnection other)
 		{
-			return 0;
+			if (other == null)
+				return 1;
+			var byName = string.Compare(this.ConnectionName, other.ConnectionName, StringComparison.CurrentCulture);
+			return byName != 0 ? byName : this.Id.CompareTo(other.Id);
 		}
 	}
 }

@@ -1223,9 +1223,11 @@ namespace ValbeZa.Plugins
 
         public IInstrument Clone()
         {
-            var clone = new Instrument(Core);
-            // Only the mappings are deep-copied; all other properties keep their defaults.
-            clone.InsertMapItems(GetMap().Select(o => o.Clone()));
+            var clone = (Instrument)MemberwiseClone();
+            // The mappings are deep-copied; the other properties are copied as they are.
+            clone._items = null;
+            if (_items != null)
+                clone.InsertMapItems(_items.Select(o => o.Clone()));
 
             return clone;
         }

@@ -103,7 +103,13 @@ namespace ValbeZa.Plugins
         /// <summary>
         /// Additional data
         /// </summary>
-        public string AddtData { get; set; }
+        public string AddtData
+        {
+            get { return _addtData; }
+            set { _addtData = value; _additionalData = null; }
+        }
+
+        private string _addtData;
 
         /// <summary>
         /// Options Available
@@ -114,15 +120,22 @@ namespace ValbeZa.Plugins
 
         #region Methods
 
+        /// <summary>
+        /// Whether the datafeed quotes this mapping in US cents (USX): its additional data names the
+        /// currency.
+        /// </summary>
         public bool IsUsx()
         {
-            return true;
+            return string.Equals(GetAdditionalField(UsxCurrencyKey) as string, UsxCurrency, StringComparison.OrdinalIgnoreCase);
         }
 
         public bool IsNotUsx()
         {
-            return true;
+            return !IsUsx();
         }
+
+        private const string UsxCurrencyKey = "Currency";
+        private const string UsxCurrency = "USX";
 
         #endregion
 
@@ -145,7 +158,12 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsSame(InstrumentMapItem other)
         {
-            return true;
+            return other != null && DatafeedId == other.DatafeedId && Symbol == other.Symbol && IsActive == other.IsActive
+                   && Margin == other.Margin && StopDistance == other.StopDistance && MinQuantity == other.MinQuantity
+                   && MaxQuantity == other.MaxQuantity && MinStepQuantity == other.MinStepQuantity
+                   && QuantityDivider == other.QuantityDivider && PriceMultiplier == other.PriceMultiplier
+                   && PointValue == other.PointValue && TickSize == other.TickSize && AddtData == other.AddtData
+                   && Equals(Commission, other.Commission);
         }
         #endregion
 
@@ -153,7 +171,9 @@ namespace ValbeZa.Plugins
 
         public InstrumentMapItem Clone()
         {
-            return null;
+            var clone = (InstrumentMapItem)MemberwiseClone();
+            clone._additionalData = null;
+            return clone;
         }
 
         #endregion
@@ -162,12 +182,13 @@ namespace ValbeZa.Plugins
 
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as InstrumentMapItem;
+            return other != null && DatafeedId == other.DatafeedId && Symbol == other.Symbol;
         }
 
         public override int GetHashCode()
         {
-            return 0;
+            return DatafeedId.GetHashCode() ^ (Symbol?.GetHashCode() ?? 0);
         }
 
         #endregion
@@ -180,7 +201,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         object System.ICloneable.Clone()
         {
-            return null;
+            return Clone();
         }
 
         #endregion
@@ -202,7 +223,12 @@ namespace ValbeZa.Plugins
         /// <returns>Value that corresponds to the key</returns>
         public object GetAdditionalField(string key, object defaultValue = null)
         {
-            return null;
+            if (_additionalData == null)
+                _additionalData = string.IsNullOrWhiteSpace(AddtData)
+                    ? new Dictionary<string, object>()
+                    : JsonConvert.DeserializeObject<Dictionary<string, object>>(AddtData) ?? new Dictionary<string, object>();
+
+            return _additionalData.TryGetValue(key, out var value) ? value : defaultValue;
         }
     }
 }

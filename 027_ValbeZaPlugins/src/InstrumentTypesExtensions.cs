@@ -11,12 +11,21 @@ namespace ValbeZa.Plugins
         /// </summary>
         public static InstrumentTypes ToTypes(this InstrumentType type)
         {
-            return default(InstrumentTypes);
+            switch (type)
+            {
+                case InstrumentType.Future: return InstrumentTypes.Future;
+                case InstrumentType.Stock: return InstrumentTypes.Stock;
+                case InstrumentType.Index: return InstrumentTypes.Index;
+                case InstrumentType.Currency: return InstrumentTypes.Currency;
+                case InstrumentType.Option: return InstrumentTypes.Option;
+                case InstrumentType.CFD: return InstrumentTypes.CFD;
+                default: return InstrumentTypes.Unknown;
+            }
         }
 
         public static InstrumentTypes ToTypes(this IEnumerable<InstrumentType> types)
         {
-            return default(InstrumentTypes);
+            return types == null ? InstrumentTypes.None : types.Aggregate(InstrumentTypes.None, (all, t) => all | t.ToTypes());
         }
 
         /// <summary>
@@ -24,32 +33,35 @@ namespace ValbeZa.Plugins
         /// </summary>
         public static InstrumentType ToSingleType(this InstrumentTypes types)
         {
-            return default(InstrumentType);
+            var single = types.AsEnumerable().ToList();
+            return single.Count == 1 ? single[0] : InstrumentType.Unknown;
         }
 
         public static IEnumerable<InstrumentType> AsEnumerable(this InstrumentTypes types)
         {
-            yield break;
+            foreach (InstrumentType type in Enum.GetValues(typeof(InstrumentType)))
+                if (type != InstrumentType.Unknown && types.Contains(type))
+                    yield return type;
         }
 
         public static InstrumentType[] ToArray(this InstrumentTypes types)
         {
-            return null;
+            return types.AsEnumerable().ToArray();
         }
 
         public static List<InstrumentType> ToList(this InstrumentTypes types)
         {
-            return null;
+            return types.AsEnumerable().ToList();
         }
 
         public static bool Contains(this InstrumentTypes types, InstrumentType instrumentType)
         {
-            return true;
+            return types.Contains(instrumentType.ToTypes());
         }
 
         public static bool Contains(this InstrumentTypes types, InstrumentTypes instrumentTypes)
         {
-            return true;
+            return (types & instrumentTypes) == instrumentTypes;
         }
 
         public static InstrumentTypes Substract(this InstrumentTypes op1, InstrumentTypes op2)
@@ -62,7 +74,7 @@ namespace ValbeZa.Plugins
 
         public static InstrumentTypes Union(this InstrumentTypes op1, InstrumentTypes op2)
         {
-            return default(InstrumentTypes);
+            return op1 | op2;
         }
 
         public static InstrumentTypes Intersect(this InstrumentTypes op1, InstrumentTypes op2)
@@ -91,7 +103,10 @@ namespace ValbeZa.Plugins
         /// </summary>
         public static string ToStringEx(this InstrumentTypes types, bool unknownAsAll = false)
         {
-            return null;
+            if (types == InstrumentTypes.Unknown && !unknownAsAll)
+                return InstrumentTypesNames[InstrumentType.Unknown];
+
+            return string.Join(", ", types.AsEnumerable().Select(t => InstrumentTypesNames[t]));
         }
     }
 

@@ -27,6 +27,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         private InstrumentTypes instrumentTypes;
         private bool hasLayer;
+        private bool? isMarketsOnly;
 
         /// <summary>
         /// The matching instrument types. If <see cref="InstrumentTypes.All"/> or <c>0</c> all would be matched; you
@@ -48,10 +49,8 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsMarketsOnly
         {
-            // Always reads true, whatever was assigned; the setter only records that a condition
-            // was set.
-            get { return true; }
-            set { this.hasLayer = true; }
+            get { return this.isMarketsOnly ?? this.instrumentTypes != InstrumentTypes.Future; }
+            set { this.isMarketsOnly = value; this.hasLayer = true; }
         }
 
         /// <summary>
@@ -66,20 +65,20 @@ namespace ValbeZa.Plugins
         {
             get
             {
-                // Returns null, so callers must handle a null sequence rather than an empty one.
-                return null;
+                return this.exchanges;
             }
             set
             {
-                // Only marks that a condition was set; the assigned sequence is not kept.
+                this.exchanges.Clear();
+                if (value != null)
+                    this.exchanges.UnionWith(value);
                 this.hasLayer = true;
             }
         }
 
         public bool IsAllExchanges
         {
-            // Always true, so no exchange restriction is reported.
-            get { return true; }
+            get { return this.exchanges.Count == 0; }
         }
 
         /// <summary>
@@ -93,18 +92,38 @@ namespace ValbeZa.Plugins
         /// </summary>
         public InstrumentsFilter(InstrumentTypes types)
             : this()
-        { }
+        {
+            this.instrumentTypes = types;
+        }
 
+        /// <summary>
+        /// Zero and <see cref="InstrumentTypes.Unknown"/> both mean all types; the form kept is zero.
+        /// </summary>
         public void Normalize()
-        { }
+        {
+            if (this.instrumentTypes == InstrumentTypes.Unknown)
+                this.instrumentTypes = InstrumentTypes.None;
+        }
+
+        private static bool IsAllTypes(InstrumentTypes types)
+        {
+            return types == InstrumentTypes.None || types == InstrumentTypes.Unknown;
+        }
 
         /// <summary>
         /// Calculates intersection between this and other filter.
         /// </summary>
         public IInstrumentsFilter IntersectWith(IInstrumentsFilter other)
         {
-            // Returns null, so callers must check the result before using it.
-            return null;
+            if (other == null)
+                return Clone();
+
+            var result = new InstrumentsFilter(IsAllTypes(this.instrumentTypes) ? other.InstrumentTypes
+                : IsAllTypes(other.InstrumentTypes) ? this.instrumentTypes : this.instrumentTypes.Intersect(other.InstrumentTypes));
+            if (!IsAllExchanges || !other.IsAllExchanges)
+                result.Exchanges = IsAllExchanges ? other.Exchanges
+                    : other.IsAllExchanges ? this.exchanges : this.exchanges.Intersect(other.Exchanges);
+            return result;
         }
 
         /// <summary>
@@ -112,8 +131,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool Intersects(IInstrumentsFilter other)
         {
-            // Returns true for any other filter, including null.
-            return true;
+            return other != null
+                   && (IsAllTypes(this.instrumentTypes) || IsAllTypes(other.InstrumentTypes) || this.instrumentTypes.Intersect(other.InstrumentTypes) != 0)
+                   && (IsAllExchanges || other.IsAllExchanges || other.Exchanges.Any(this.exchanges.Contains));
         }
 
         /// <summary>
@@ -124,7 +144,9 @@ namespace ValbeZa.Plugins
         /// <param name="other">The instance to check for regarding the containment.</param>
         public bool Contains(IInstrumentsFilter other)
         {
-            return true;
+            return other != null
+                   && (IsAllTypes(this.instrumentTypes) || !IsAllTypes(other.InstrumentTypes) && this.instrumentTypes.Contains(other.InstrumentTypes))
+                   && (IsAllExchanges || !other.IsAllExchanges && other.Exchanges.All(this.exchanges.Contains));
         }
 
         /// <summary>
@@ -132,7 +154,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsExchangeMatch(IInstrument instrument)
         {
-            return true;
+            return instrument != null && (IsAllExchanges || this.exchanges.Contains(instrument.Exchange));
         }
 
         /// <summary>
@@ -140,7 +162,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsExactMatch(IInstrument instrument)
         {
-            return true;
+            return instrument != null && this.instrumentTypes.Contains(instrument.InstrumentType) && IsExchangeMatch(instrument);
         }
 
         /// <summary>
@@ -148,13 +170,14 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsMatch(IInstrument instrument)
         {
-            // Every instrument matches, including null.
-            return true;
+            return instrument != null
+                   && (IsAllTypes(this.instrumentTypes) || this.instrumentTypes.Contains(instrument.InstrumentType))
+                   && IsExchangeMatch(instrument);
         }
 
         public string ToInstrumentTypesString(bool unknownAsAll = false)
         {
-            return null;
+            return this.instrumentTypes.ToStringEx(unknownAsAll);
         }
 
         /// <summary>
@@ -162,8 +185,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public IInstrumentsFilter Clone()
         {
-            // Returns null, so a caller's copy must be checked before use.
-            return null;
+            var clone = new InstrumentsFilter(this.instrumentTypes) { isMarketsOnly = this.isMarketsOnly, hasLayer = this.hasLayer };
+            clone.exchanges.UnionWith(this.exchanges);
+            return clone;
         }
 
         /// <summary>
@@ -172,7 +196,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         object ICloneable.Clone()
         {
-            return null;
+            return Clone();
         }
     }
 }

@@ -318,7 +318,28 @@ namespace ValbeZa.InstrumentManager
                 foreach (var key in _mappings.Where(m => m.Key.Item1 == id && m.Value == instrumentId).Select(m => m.Key).ToList())
                     _mappings.Remove(key);
                 _mappings[Tuple.Create(id, symbol)] = instrumentId;
+                PutMapping((Instrument)instrument, id, symbol);
             }
+        }
+
+        /// <summary>
+        /// Puts a datafeed's symbol on the instrument, so routing by mapping sees it; a new mapping
+        /// takes the instrument's own values, as an instrument without mappings gives them.
+        /// </summary>
+        private static void PutMapping(Instrument instrument, Guid datafeedId, string symbol)
+        {
+            var item = instrument.GetMapItem(datafeedId);
+            if (item != null)
+            {
+                item.Symbol = symbol;
+                return;
+            }
+
+            instrument.InsertMapItem(new InstrumentMapItem(datafeedId)
+            {
+                Symbol = symbol, IsActive = true, Margin = instrument.Margin, PointValue = instrument.PointValue, TickSize = instrument.NativeTickSize,
+                StopDistance = 1, MinQuantity = 1, MaxQuantity = 1, QuantityDivider = 1, MinStepQuantity = 1, PriceMultiplier = 1
+            });
         }
 
         public void SearchInstrumentsAsync(string pattern, InstrumentsSearchField field, int maxInstrumentsCount, Action<string, InstrumentsSearchField, List<IInstrument>> callback)
@@ -778,7 +799,11 @@ namespace ValbeZa.InstrumentManager
                     using (var command = new SqlCeCommand { CommandText = "SELECT InstrumentId, DatafeedId, Symbol FROM InstrumentMappings", Connection = connection })
                     using (var reader = command.ExecuteReader())
                         while (reader.Read())
+                        {
                             _mappings[Tuple.Create(Guid.Parse(reader.GetString(1)), reader.GetString(2))] = reader.GetInt32(0);
+                            if (_instruments.TryGetValue(reader.GetInt32(0), out var mapped))
+                                PutMapping(mapped, Guid.Parse(reader.GetString(1)), reader.GetString(2));
+                        }
 
                     using (var command = new SqlCeCommand { CommandText = "SELECT Id, Name, CategoryName, IsFavorite FROM InstrumentLists", Connection = connection })
                     using (var reader = command.ExecuteReader())

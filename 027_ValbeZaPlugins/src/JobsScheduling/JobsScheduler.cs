@@ -11,6 +11,7 @@ namespace ValbeZa.Plugins.JobsScheduling
 	public sealed class JobsScheduler : IJobsScheduler, IDisposable
 	{
 		private readonly Timer m_jobPollingTimer;
+		private readonly TimeSpan m_resolutionInterval;
 		private long m_jobId = 0;
         #region queue
 
@@ -26,6 +27,7 @@ namespace ValbeZa.Plugins.JobsScheduling
 		public JobsScheduler(TimeSpan resolutionInterval)
 		{
 			m_syncRoot         = new object();
+			m_resolutionInterval = resolutionInterval;
 
 			#region queue
 
@@ -218,7 +220,7 @@ namespace ValbeZa.Plugins.JobsScheduling
 			}
 			finally
 			{
-				m_jobPollingTimer?.Change(0, Timeout.Infinite);
+				m_jobPollingTimer?.Change(m_resolutionInterval, m_resolutionInterval);
 				if (Monitor.IsEntered(m_syncRoot))
 					Monitor.Exit(m_syncRoot);
 			}

@@ -87,6 +87,25 @@ namespace ValbeZa.Tests.InstrumentManager
         }
 
         /// <summary>
+        /// A datafeed mapping that the manager adds stands on the instrument (routing by mapping sees it), also
+        /// after a restart.
+        /// </summary>
+        [Fact]
+        public void MappingsStandOnTheInstruments()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            var feed = Guid.NewGuid();
+            var instrument = new Instrument(manager.Core) { Symbol = "ES", InstrumentType = InstrumentType.Future, Margin = 500 };
+            manager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+            manager.AddInstrumentMapping(instrument, feed, "ESZ4");
+
+            Assert.Equal("ESZ4", instrument.GetMappedSymbol(feed));
+            Assert.Equal(500, instrument.GetMappedRawMargin(feed));
+            var restarted = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            Assert.Equal("ESZ4", restarted.GetInstrument("ES", InstrumentType.Future).GetMapItem(feed)?.Symbol);
+        }
+
+        /// <summary>
         /// The feedback panel sends the message and the instrument to the instrument service of the host that
         /// "-p ValbeZaServer=" names (here a listener on this machine); the service's failure is shown.
         /// </summary>
