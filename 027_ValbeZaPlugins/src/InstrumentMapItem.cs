@@ -223,10 +223,11 @@ namespace ValbeZa.Plugins
         /// <returns>Value that corresponds to the key</returns>
         public object GetAdditionalField(string key, object defaultValue = null)
         {
+            // The additional data is a JSON object of named fields; any other text holds none.
             if (_additionalData == null)
-                _additionalData = string.IsNullOrWhiteSpace(AddtData)
-                    ? new Dictionary<string, object>()
-                    : JsonConvert.DeserializeObject<Dictionary<string, object>>(AddtData) ?? new Dictionary<string, object>();
+                _additionalData = AddtData?.TrimStart().StartsWith("{") == true
+                    ? JsonConvert.DeserializeObject<Dictionary<string, object>>(AddtData) ?? new Dictionary<string, object>()
+                    : new Dictionary<string, object>();
 
             return _additionalData.TryGetValue(key, out var value) ? value : defaultValue;
         }

@@ -84,7 +84,8 @@ namespace ValbeZa.Tests.Plugins
         }
 
         /// <summary>
-        /// The scheduler polls at its resolution: a job due shortly after a poll waits for the next one.
+        /// The scheduler polls at its resolution: a job due between two polls runs at the next one, neither
+        /// earlier (no busy loop) nor never (the polling goes on).
         /// </summary>
         [Fact]
         public void SchedulerPollsAtItsResolution()
@@ -92,11 +93,12 @@ namespace ValbeZa.Tests.Plugins
             var ran = new ManualResetEventSlim();
             var job = new Mock<IJob>();
             job.Setup(j => j.Run(It.IsAny<IJobDescriptor>())).Callback(() => ran.Set());
-            using (var scheduler = new JobsScheduler(TimeSpan.FromSeconds(30)))
+            using (var scheduler = new JobsScheduler(TimeSpan.FromMilliseconds(600)))
             {
-                Thread.Sleep(100);
+                Thread.Sleep(50);
                 scheduler.EnqueueJob(job.Object, DateTime.Now.AddMilliseconds(100));
-                Assert.False(ran.Wait(600));
+                Assert.False(ran.Wait(300));
+                Assert.True(ran.Wait(2000));
             }
         }
     }
