@@ -301,7 +301,7 @@ namespace ValbeZa.GuiManager
 
         public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            return MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, states);
+            return MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, states, _core);
         }
 
         public IWindowControlHost CreateWindow(IControl control, string name)
@@ -562,7 +562,7 @@ namespace ValbeZa.GuiManager
             var workspace = new Workspace
             {
                 Version = WorkspaceVersion,
-                GuiItem = MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, guiStates),
+                GuiItem = MainHostHelper.SaveMainWindowItems<MainHostWorkspaceState>(this, _dockManager, guiStates, _core),
                 PluginItems = _core.Plugins.OfType<IPluginWorkspace>()
                                    .Select(p => p.SavePluginWorkspaceState(guiStates))
                                    .Where(state => state != null)

@@ -58,19 +58,21 @@ namespace ValbeZa.GuiManager
         /// with window bounds and item states.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states) where T : MainHostWorkspaceState, new()
+        public static T SaveMainWindowItems<T>(WorkspaceBaseForm window, NDockManager dockManager, IDictionary<IWorkspaceItem, WorkspaceItemState> states, ICore core = null) where T : MainHostWorkspaceState, new()
         {
             // A minimised window is saved as normal, so the next start does not open minimised. The
-            // GUI manager's own documents (the list and tab chart groups) are its sub-states; the other
-            // plug-ins save theirs.
+            // documents whose plug-in keeps no list of its own are the sub-states: the GUI manager's
+            // list and tab chart groups, the DOM and time and sales windows and the alert manager's
+            // panels; the other plug-ins save theirs.
             return new T
             {
                 Location = window.WorkspaceLocation,
                 Size = window.WorkspaceSize,
                 WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState,
                 SubStates = dockManager.DocumentManager.Documents.Select(d => d.Client)
-                                       .Where(c => c is ChartGroups.LCG.ListChartGroup || c is ChartGroups.TCG.TabChartGroup).Cast<IWorkspaceItem>()
-                                       .Select(group => group.Save(states)).ToList()
+                                       .Where(c => c is ChartGroups.LCG.ListChartGroup || c is ChartGroups.TCG.TabChartGroup || c is IChartTradingPad || c is ITimeSalesControl
+                                                   || (c is IWorkspaceItem && c.GetType().Assembly == core?.AlertManager?.GetType().Assembly)).Cast<IWorkspaceItem>()
+                                       .Select(item => item.Save(states)).Where(state => state != null).ToList()
             };
         }
 

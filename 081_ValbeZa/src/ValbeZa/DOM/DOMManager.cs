@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.DOM
@@ -29,6 +30,32 @@ namespace ValbeZa.DOM
         {
             base.Init(core);
             DOMSettings.Core = core;
+            BaseWorkspaceItemState.RegisterType(typeof(DomWorkspaceItemState));
+            BaseWorkspaceItemState.RegisterType(typeof(TimesSalesWorkspaceItemState));
+            BaseWorkspaceItemState.RegisterType(typeof(TimesSalesTemplate));
+        }
+
+        /// <summary>
+        /// The DOM or time and sales window of a saved state opens again in a document of the main window.
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var timeSalesState = state as TimesSalesWorkspaceItemState;
+            if (timeSalesState != null)
+            {
+                var timeSales = (TimeSalesControl)CreateTimeSalesControl();
+                timeSales.ApplyTemplate(timeSalesState.Template);
+                timeSales.Instrument = timeSalesState.InstrumentState?.Create(Core);
+                Core.GuiManager?.HostManager?.AddControl(timeSales, "Time & Sales", timeSales.Instrument?.Symbol);
+                return timeSales;
+            }
+            var domState = state as DomWorkspaceItemState;
+            if (domState == null)
+                return null;
+            var pad = (DomTradingPad)CreateTradingPad(Guid.NewGuid(), null, domState);
+            pad.SetParameters(null, domState.InstrumentState?.Create(Core), null);
+            Core.GuiManager?.HostManager?.AddControl(pad, Name, pad.Instrument?.Symbol);
+            return pad;
         }
 
         /// <summary>

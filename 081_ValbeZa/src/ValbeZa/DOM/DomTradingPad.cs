@@ -14,7 +14,7 @@ namespace ValbeZa.DOM
     /// sizes right of it; a click in the buy or sell column places a limit order of the order entry
     /// quantity at the row's price through the trading manager. Time and sales stands beside it.
     /// </summary>
-    public sealed class DomTradingPad : AlroniaBaseUserControl, IChartTradingPad
+    public sealed class DomTradingPad : AlroniaBaseUserControl, IChartTradingPad, IWorkspaceItem
     {
         private const int LevelsAround = 10;
 
@@ -105,6 +105,19 @@ namespace ValbeZa.DOM
         public Instrument Instrument
         {
             get { return _instrument; }
+        }
+
+        public IEnumerable<IWorkspaceItem> SubItems
+        {
+            get { return Enumerable.Empty<IWorkspaceItem>(); }
+        }
+
+        /// <summary>
+        /// A DOM window is kept with the workspace by its instrument.
+        /// </summary>
+        public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return new DomWorkspaceItemState { InstrumentState = _instrument == null ? null : InstrumentState.GetState(_core, _instrument) };
         }
 
         /// <summary>

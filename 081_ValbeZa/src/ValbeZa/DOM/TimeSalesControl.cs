@@ -9,7 +9,7 @@ namespace ValbeZa.DOM
     /// Time and sales: the instrument's trades, newest first; trades whose size a quantity filter
     /// holds are left out, and those a quantity alert holds take the alert's colours.
     /// </summary>
-    public sealed class TimeSalesControl : AlroniaBaseUserControl, ITimeSalesControl
+    public sealed class TimeSalesControl : AlroniaBaseUserControl, ITimeSalesControl, IWorkspaceItem
     {
         private const int MaxRows = 500;
 
@@ -135,6 +135,24 @@ namespace ValbeZa.DOM
         public TemplateItem GetTemplate()
         {
             return new TimesSalesTemplate { Settings = Settings.Clone() };
+        }
+
+        public System.Collections.Generic.IEnumerable<IWorkspaceItem> SubItems
+        {
+            get { return Enumerable.Empty<IWorkspaceItem>(); }
+        }
+
+        /// <summary>
+        /// A time and sales window is kept with the workspace by its instrument and settings.
+        /// </summary>
+        public WorkspaceItemState Save(System.Collections.Generic.IDictionary<IWorkspaceItem, WorkspaceItemState> states)
+        {
+            return new TimesSalesWorkspaceItemState
+            {
+                IsDefaultCaption = true,
+                InstrumentState = _instrument == null ? null : InstrumentState.GetState(_core, _instrument),
+                Template = GetTemplate()
+            };
         }
 
         protected override void Dispose(bool disposing)

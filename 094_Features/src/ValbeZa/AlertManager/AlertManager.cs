@@ -52,6 +52,8 @@ namespace ValbeZa.AlertManager
         public override void Load()
         {
             base.Load();
+            BaseWorkspaceItemState.RegisterType(typeof(PriceAlertsWorkspaceItemState));
+            BaseWorkspaceItemState.RegisterType(typeof(TimeAlertsWorkspaceItemState));
             LoadAlerts();
             _timeAlertsTimer = new Timer(_ => CheckTimeAlerts(DateTime.Now), null, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1));
         }
