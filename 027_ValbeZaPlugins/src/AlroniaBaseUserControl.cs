@@ -268,6 +268,16 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// Closes the dialog the control stands in with the result.
+        /// </summary>
+        protected void EndDialog(DialogResult result)
+        {
+            var form = FindForm();
+            if (form != null)
+                form.DialogResult = result;
+        }
+
+        /// <summary>
         /// Fires the Closed event.
         /// </summary>
         public virtual void OnClosed()

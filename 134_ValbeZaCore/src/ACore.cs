@@ -31,7 +31,7 @@ namespace ValbeZa.Core
     /// licence, system time, main plug-ins, personal plug-ins, start-up tasks and packages), exposes the
     /// built-in managers found among the loaded plug-ins and runs the GUI until it closes.
     /// </summary>
-    public partial class ACore : ICore, ITracer
+    public partial class ACore : ICore, ITracer, IApplication
     {
         /// <summary>
         /// Main plug-ins are the ValbeZa.*.dll files of the installation directory.

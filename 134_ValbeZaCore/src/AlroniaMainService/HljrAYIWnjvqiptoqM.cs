@@ -51,6 +51,10 @@ namespace ValbeZa.Core.Packages.Controls
         Skip,
         Copy,
         Update,
+        /// <summary>Keeps both: the item is brought in beside the existing one.</summary>
+        Ignore,
+        /// <summary>The item takes the existing one's place.</summary>
+        Replace,
     }
 }
 namespace ValbeZa.Core.Plugins

@@ -53,7 +53,7 @@ namespace ValbeZa.Core.Packages
         /// </summary>
         public IInstrument GetInstrument(ICore core)
         {
-            return core.Instruments.GetBySymbol(Symbol);
+            return core.InstrumentManager.GetInstrument(Symbol);
         }
     }
 }

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins.Utils;
 using ValbeZa.Plugins.Notify;
 
 namespace ValbeZa.Core.Packages
@@ -19,6 +21,24 @@ namespace ValbeZa.Core.Packages
         internal UserPackageManager UserPackageManager
         {
             get { return _userPackageManager ?? (_userPackageManager = new UserPackageManager()); }
+        }
+
+        /// <summary>
+        /// The folder the user's packages are kept in.
+        /// </summary>
+        internal static string PackagesPath
+        {
+            get { return new UserPackageManager().PackagesPath; }
+        }
+
+        /// <summary>
+        /// The update window's Import: the package's downloaded update goes in in its place (each update saves the
+        /// packages list, one row or several).
+        /// </summary>
+        internal void InstallUpdate(Pair<IPackage, ValbeZaPackageConfiguration> pair, bool isSingle)
+        {
+            if (pair.First.IsUpdateReady)
+                UpdatePackage(pair.First.UpdatePackage.FilePath, null, false);
         }
 
         private static string CurrentDataDirectory
@@ -89,6 +109,28 @@ namespace ValbeZa.Core.Packages
         }
 
         /// <summary>
+        /// An older version of the package stands imported: the replace dialog asks whether it is removed (the import
+        /// goes on) or the import stops.
+        /// </summary>
+        private bool ReplaceOlderVersion(PackageMetadata metadata)
+        {
+            Version version;
+            if (!Version.TryParse(metadata.Version, out version) || !UserPackageManager.ImportedPackages.Any(p => p.Name == metadata.Name && p.Version != null && p.Version < version))
+                return true;
+
+            Func<bool> ask = () =>
+            {
+                using (var window = Core.GuiManager.CreateWindow(new Controls.CtlReplaceWorkspace(Core), ValbeZa.Core.Properties.Resources.Str_CtlReplaceWorkspace_Title, new CreateWindowSettings()))
+                    return window.ShowModal() == true;
+            };
+            var mainWindow = Core?.GuiManager?.MainWindow as Control;
+            var replace = mainWindow != null && (mainWindow.InvokeRequired ? (bool)mainWindow.Invoke(ask) : ask());
+            if (replace)
+                RemovePerPackageWorkspaceItems(metadata.Name);
+            return replace;
+        }
+
+        /// <summary>
         /// Marks a package file that is not imported by putting its state after its name.
         /// </summary>
         private void SetPackageStateAndRenamePackage(string filePath, string state)
@@ -132,6 +174,18 @@ namespace ValbeZa.Core.Packages
                         source.CopyTo(destination);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// The replace dialog's text box follows the choice made: it shows the folder of the packages, where the
+    /// previous package lies.
+    /// </summary>
+    internal static class ReplaceWorkspaceExtensions
+    {
+        internal static void AdjustToCondition(this ICore core, Control box)
+        {
+            box.Text = PackageManager.PackagesPath;
         }
     }
 

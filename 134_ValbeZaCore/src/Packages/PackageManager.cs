@@ -337,6 +337,9 @@ namespace ValbeZa.Core.Packages
 							this.Log(String.Format("There is a newer version for the package at: {0}", filePath), nameof(PackageManager), Status.Info);
 							return false;
 						}
+
+						if (!this.ReplaceOlderVersion(reader))
+							return false;
 					}
 
 					var content = PackageDeconstructor.Deconstruct(filePath);

@@ -14,6 +14,12 @@ namespace Nevron.UI.WinForm.Controls
 		/// <summary>The name of the command a text box runs when its text is committed.</summary>
 		public const string CommitCommandName = "Commit";
 
+		/// <summary>The text box takes a transparent background, as its designers set it.</summary>
+		public NTextBox()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
 		private ErrorProvider _errorProvider;
 		private TextMaskFormat _mask;
 

@@ -31,14 +31,14 @@ namespace ValbeZa.Core.Packages.Controls
 
             RadioButton_Open.Click += RadioButton_Open_Clicked;
 
-            // Every press of Select ends the dialog with Cancel; only the open-folder choice adds
-            // a side step first.
+            // Select ends the dialog with OK when the older package is to be removed, else with
+            // Cancel; the open-folder choice opens the packages folder first.
             AdjustAbortTo.Click += (c, d) =>
             {
                 if (RadioButton_Open.Checked)
                     (_core as IApplication).TryOpenFolder(PackageManager.PackagesPath);
 
-                EndDialog(DialogResult.Cancel);
+                EndDialog(RadioButton_Append.Checked ? DialogResult.OK : DialogResult.Cancel);
             };
         }
 
@@ -126,6 +126,7 @@ namespace ValbeZa.Core.Packages.Controls
             this.AdjustAbortTo.NBorderWidth = 1;
             this.AdjustAbortTo.NMouseDownColor = System.Drawing.Color.White;
             this.AdjustAbortTo.NMouseOverColor = System.Drawing.Color.Gainsboro;
+            this.AdjustAbortTo.Location = new System.Drawing.Point(260, 47);
             this.AdjustAbortTo.Size = new System.Drawing.Size(75, 23);
             this.AdjustAbortTo.Text = "Select";
             // 
@@ -181,6 +182,7 @@ namespace ValbeZa.Core.Packages.Controls
             this.Controls.Add(this.RadioButton_Append);
             this.Controls.Add(this.Label_Question);
             this.Controls.Add(this.AdjustTo);
+            this.Controls.Add(this.AdjustAbortTo);
             this.Controls.Add(this.Label1);
             this.Name = "CtlReplaceWorkspace";
             this.Size = new System.Drawing.Size(370, 196);

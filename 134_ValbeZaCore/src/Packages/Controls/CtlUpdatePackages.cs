@@ -32,7 +32,7 @@ namespace ValbeZa.Core.Packages.Controls
             // Rows follow the list order, and the name column is the only key later used to find a
             // row's package.
             foreach (var item in _packages)
-                gridPackages.Rows.Add(item.definition.FullName, item.definition.Version);
+                gridPackages.Rows.Add(item.First.FullName, item.First.Version);
 
             btnCheckNow.Click += CheckNowClicked;
             gridPackages.CellContentClick += GridCellContentClick;
@@ -76,7 +76,7 @@ namespace ValbeZa.Core.Packages.Controls
                 var pid = (string) row.Cells[colPackageName.Index].Value;
 
                 // The type pattern skips rows whose name matches no package instead of throwing.
-                if (_packages.FirstOrDefault(x => x.definition.FullName == pid) is Pair<IPackage, ValbeZaPackageConfiguration> pair)
+                if (_packages.FirstOrDefault(x => x.First.FullName == pid) is Pair<IPackage, ValbeZaPackageConfiguration> pair)
                     _manager.InstallUpdate(pair, gridPackages.Rows.Count == 1);
             }
 
@@ -103,14 +103,14 @@ namespace ValbeZa.Core.Packages.Controls
 
                 // First throws if a row name is missing from the list, which the constructor's one
                 // row per package prevents.
-                var pair = _packages.First(x => x.definition.FullName == name);
-                var data = pair.definition;
+                var pair = _packages.First(x => x.First.FullName == name);
+                var data = pair.First;
 
                 row.Cells[colInstalledVersion.Index].Value = data.Version;
 
                 // Packages are matched to results by config file, so two packages sharing one
                 // config file share the result.
-                if (!updates.Contains(data.ConfigFile))
+                if (!updates.Contains(data.FileName))
                 {
                     row.Cells[colDownload.Index].Value = "No updates available";
                     continue;
@@ -119,7 +119,7 @@ namespace ValbeZa.Core.Packages.Controls
                 // The latest-version cell reuses the installed version text with a suffix.
                 row.Cells[colLatestVersion.Index].Value = string.Format("{0} (Update available)", data.Version);
 
-                row.Cells[colDownload.Index].Value = pair.configuration.DownloadLink;
+                row.Cells[colDownload.Index].Value = pair.Second.UpdateUrl;
             }
 
             Enabled = !Enabled;
@@ -135,8 +135,8 @@ namespace ValbeZa.Core.Packages.Controls
                 var setup = await GetLatestSetupFile(pair);
 
                 // Only file names are compared, ignoring any path or host in the link.
-                if (setup != null && Path.GetFileName(setup) == Path.GetFileName(pair.configuration.DownloadLink))
-                    updates.Add(pair.definition.ConfigFile);
+                if (setup != null && Path.GetFileName(setup) == Path.GetFileName(pair.Second.UpdateUrl))
+                    updates.Add(pair.First.FileName);
             }
 
             return updates;
@@ -146,7 +146,7 @@ namespace ValbeZa.Core.Packages.Controls
         {
             using (var web = new WebClient())
             {
-                var file = await web.DownloadStringTaskAsync(pair.configuration.DownloadLink);
+                var file = await web.DownloadStringTaskAsync(pair.Second.UpdateUrl);
 
                 // Splitting on "href" and the closing quote-bracket yields fragments; the first
                 // containing ".ZIP" wins. The match is case-sensitive, so ".zip" links are missed
@@ -293,7 +293,7 @@ namespace ValbeZa.Core.Packages.Controls
             this.gridPackages.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.gridPackages.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.gridPackages.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
-            this.gridPackages.ColumnHeadersDefaultCellStyle.BorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
+            this.gridPackages.AdvancedColumnHeadersBorderStyle.All = System.Windows.Forms.DataGridViewAdvancedCellBorderStyle.None;
             this.gridPackages.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.gridPackages.ColumnHeadersDefaultCellStyle.Padding = new System.Windows.Forms.Padding(0, 0, 0, 13);
             this.gridPackages.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
+using ValbeZa.Plugins.Utils;
 
 namespace ValbeZa.Core.Packages.Controls
 {
@@ -71,12 +72,40 @@ namespace ValbeZa.Core.Packages.Controls
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (!_initialized)
+				UpdatePackages();
+			_initialized = true;
 		}
 		#endregion
 
         #region >> UpdatePackages <<
+        /// <summary>
+        /// Lists the imported packages again: name, version and the workspace each went into.
+        /// </summary>
         public void UpdatePackages()
         {
+            dgvImportedPackages.Rows.Clear();
+            foreach (var package in _packageManager.GetImportedPackages())
+                dgvImportedPackages.Rows[dgvImportedPackages.Rows.Add(package.Name, package.Version?.ToString(), (package as Package)?.Workspace)].Tag = package;
+        }
+
+        /// <summary>
+        /// The update window: the imported packages with their versions, each beside its configuration.
+        /// </summary>
+        private void ShowUpdates()
+        {
+            var configurations = _packageManager.PackagesConfiguration;
+            var packages = _packageManager.GetImportedPackages()
+                .Select(p => new Pair<IPackage, ValbeZaPackageConfiguration>(p, configurations.FirstOrDefault(c => c.FileName == p.FileName) ?? new ValbeZaPackageConfiguration { FileName = p.FileName, Name = p.Name, UpdateUrl = p.UpdateUrl }))
+                .ToList();
+            ShowDialog(new CtlUpdatePackages(_packageManager, packages), "Package Updates");
+            UpdatePackages();
+        }
+
+        private void ShowDialog(IControl control, string title)
+        {
+            using (var window = _packageManager.Core.GuiManager.CreateWindow(control, title, new CreateWindowSettings(), FindForm()))
+                window.ShowModal();
         }
 		#endregion
 
@@ -127,6 +156,7 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> DgvImportedPackages_SelectionChanged <<
         private void DgvImportedPackages_SelectionChanged()
         {
+            command5.Enabled = SelectedCell() != null;
 		}
 		#endregion
 
@@ -173,6 +203,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         private void ContextMenu_Opening(object a, CancelEventArgs b)
         {
+            DgvImportedPackages_SelectionChanged();
         }
 
         #endregion
@@ -180,7 +211,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         private void BtnCreateProduct_Click()
         {
-
+            ShowDialog(new CtlCreateProduct(_packageManager.Core), Properties.Resources.Str_CtlCreateProduct_Title);
         }
 
         #endregion
@@ -188,7 +219,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         private void BtnProducts_Click()
         {
-
+            ShowDialog(new CtlProducts(_packageManager.Core), Properties.Resources.Str_CtlProducts_Title);
         }
 
         #endregion
@@ -207,15 +238,37 @@ namespace ValbeZa.Core.Packages.Controls
         #endregion
         #region >> BtnOpenImportFile_Click <<
 
-        private void BtnOpenImportFile_Click()
+        /// <summary>
+        /// Imports the package files the user picks, then lists the packages again.
+        /// </summary>
+        private async void BtnOpenImportFile_Click()
         {
+            string[] files;
+            using (var dialog = new OpenFileDialog { Filter = LanguageManager.T["ArchiveFile"] + "|*.zip", Multiselect = true })
+            {
+                if (dialog.ShowDialog(FindForm()) != DialogResult.OK)
+                    return;
+                files = dialog.FileNames;
+            }
+            await _packageManager.ImportPackagesAsync(files);
+            if (!IsDisposed)
+                BeginInvoke(new Action(UpdatePackages));
         }
         #endregion
 
         #region >> BtnDeletePackage_Click <<
 
+        /// <summary>
+        /// Takes the selected package off the imported packages.
+        /// </summary>
         private void BtnDeletePackage_Click()
         {
+            var cell = SelectedCell();
+            if (cell == null || !DgvImportedPackages_Verify())
+                return;
+            ((IPackage)cell.OwningRow.Tag).Remove();
+            _packageManager.SavePackageStrings();
+            UpdatePackages();
         }
         #endregion
 
@@ -234,6 +287,8 @@ namespace ValbeZa.Core.Packages.Controls
         /// </summary>
         private void TlpImportedPackages_KeyUp(object a, KeyEventArgs b)
         {
+            if (b.KeyCode == Keys.Delete)
+                BtnDeletePackage_Click();
         }
 
         #endregion
@@ -244,6 +299,16 @@ namespace ValbeZa.Core.Packages.Controls
         /// </summary>
         private void Any_ItemClick(object a, Nevron.UI.WinForm.Controls.CommandEventArgs b)
         {
+            if (a == command1)
+                ShowUpdates();
+            else if (a == command2)
+                BtnCreateProduct_Click();
+            else if (a == command3)
+                BtnProducts_Click();
+            else if (a == command4)
+                BtnOpenImportFile_Click();
+            else if (a == command5)
+                BtnDeletePackage_Click();
 		}
         #endregion
 
@@ -267,6 +332,44 @@ namespace ValbeZa.Core.Packages.Controls
 
         private void InitializeComponent()
 		{
+            components = new Container();
+            contextMenu = new Nevron.UI.WinForm.Controls.NContextMenu();
+            command1 = new Nevron.UI.WinForm.Controls.NCommand("Updates...");
+            command2 = new Nevron.UI.WinForm.Controls.NCommand("Create product...");
+            command3 = new Nevron.UI.WinForm.Controls.NCommand("Products...");
+            command4 = new Nevron.UI.WinForm.Controls.NCommand("Import package...");
+            command5 = new Nevron.UI.WinForm.Controls.NCommand("Delete package");
+            dgvImportedPackages = new AlroniaDataGridView();
+            textBoxColumn1 = new DataGridViewTextBoxColumn { Name = "colName", HeaderText = "Package", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill };
+            textBoxColumn2 = new DataGridViewTextBoxColumn { Name = "colVersion", HeaderText = "Version" };
+            textBoxColumn3 = new DataGridViewTextBoxColumn { Name = "colWorkspace", HeaderText = "Workspace" };
+            ((ISupportInitialize)dgvImportedPackages).BeginInit();
+            SuspendLayout();
+
+            foreach (var command in new[] { command1, command2, command3, command4, command5 })
+            {
+                command.Executed += Any_ItemClick;
+                contextMenu.Commands.Add(command);
+            }
+            contextMenu.Opening += ContextMenu_Opening;
+
+            dgvImportedPackages.AllowUserToAddRows = false;
+            dgvImportedPackages.AllowUserToDeleteRows = false;
+            dgvImportedPackages.ReadOnly = true;
+            dgvImportedPackages.MultiSelect = false;
+            dgvImportedPackages.RowHeadersVisible = false;
+            dgvImportedPackages.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvImportedPackages.Dock = DockStyle.Fill;
+            dgvImportedPackages.Columns.AddRange(new DataGridViewColumn[] { textBoxColumn1, textBoxColumn2, textBoxColumn3 });
+            dgvImportedPackages.ContextMenuStrip = contextMenu;
+            dgvImportedPackages.KeyUp += TlpImportedPackages_KeyUp;
+            dgvImportedPackages.SelectionChanged += (s, e) => DgvImportedPackages_SelectionChanged();
+
+            Controls.Add(dgvImportedPackages);
+            Name = "CtlViewImportedPackages";
+            Size = new System.Drawing.Size(600, 350);
+            ((ISupportInitialize)dgvImportedPackages).EndInit();
+            ResumeLayout(false);
 		}
        
 

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Core.Packages;
+using ValbeZa.Core.Packages.Controls;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.GuiManager
+{
+    // Runs the whole program, as the GUI manager's tests do (the package namespace's tests run a core of their own).
+    public class PackageWindowsTests
+    {
+        private static string WritePackage(string folder, string name, string version)
+        {
+            var file = Path.Combine(folder, name + "_" + version + ".zip");
+            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            using (var entry = zip.CreateEntry(DeconstructorItemNames.Metadata).Open())
+                new PackageMetadata { Name = name, Version = version }.Write(entry);
+            return file;
+        }
+
+        private static void Import(ICore core, string file)
+        {
+            var import = core.PackageManager.ImportPackagesAsync(new[] { file });
+            var deadline = DateTime.UtcNow.AddSeconds(60);
+            while (!import.IsCompleted && DateTime.UtcNow < deadline)
+                Application.DoEvents();
+            import.Wait();
+        }
+
+        /// <summary>
+        /// A newer version of an imported package opens the replace dialog: "Remove older" and Select put the new
+        /// version in the older one's place; the imported-packages view lists it.
+        /// </summary>
+        [Fact]
+        public void NewerVersionReplacesTheOlderWhenTheUserSaysSo()
+        {
+            string[] versions = null, listed = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var folder = Path.Combine(core.GetDataDirectory(), "Incoming");
+                Directory.CreateDirectory(folder);
+                Import(core, WritePackage(folder, "Tools", "1.0"));
+
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlReplaceWorkspace>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    ((RadioButton)dialog.Controls["RadioButton_Append"]).Checked = true;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Select").PerformClick();
+                };
+                timer.Start();
+                Import(core, WritePackage(folder, "Tools", "2.0"));
+                timer.Dispose();
+                versions = core.PackageManager.GetImportedPackages().Select(p => p.Version.ToString()).ToArray();
+
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                listed = view.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value).ToArray();
+                view.FindForm().Close();
+            });
+
+            Assert.Equal(new[] { "2.0" }, versions);
+            Assert.Equal(new[] { "Tools 2.0" }, listed);
+        }
+    }
+}
