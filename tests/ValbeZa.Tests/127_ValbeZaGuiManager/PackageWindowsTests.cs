@@ -24,11 +24,16 @@ namespace ValbeZa.Tests.GuiManager
 
         private static void Import(ICore core, string file)
         {
+            // Mono's WinForms synchronization context posts to the first GUI thread of the process, which an earlier
+            // test's program ran on: the import's continuations go to the thread pool instead.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             var import = core.PackageManager.ImportPackagesAsync(new[] { file });
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             var deadline = DateTime.UtcNow.AddSeconds(60);
             while (!import.IsCompleted && DateTime.UtcNow < deadline)
                 Application.DoEvents();
-            import.Wait();
+            Assert.True(import.IsCompleted, "the import did not finish");
         }
 
         /// <summary>
