@@ -16,7 +16,7 @@ namespace ValbeZa.Custom
     /// This is the base for indicators with upper, middle and lower bands. IRegionIndicator lets
     /// the chart fill the areas between them.
     /// </summary>
-    public abstract class ThreeChannelsIndicatorBase
+    public abstract partial class ThreeChannelsIndicatorBase
         : Indicator, IRegionIndicator
     {
         /// <summary>
