@@ -37,19 +37,21 @@ namespace ValbeZa.Custom
         {
             //just a dummy value to have anything in the charts
             this.Value = double.MinValue;
+
+            // The text is worked out now and again whenever the trading datafeed changes.
+            this.tradingManager = this.Core?.TradingManager;
+            if (this.tradingManager != null)
+                this.tradingManager.TradingDatafeedChanged += this.InstrumentsUpdater_TradingDatafeedChanged;
+            this.GetData();
         }
 
         public override void Dispose()
         {
-            // Handlers are unhooked only when an updater was set, because the subscriptions depend
-            // on it.
-            if (this.instrumentsUpdater != null)
+            // The handler is unhooked only when a trading manager was there to hook it.
+            if (this.tradingManager != null)
             {
-                this.Instrument.InstrumentChanged -= this.Instrument_InstrumentChanged;
-                this.instrumentsUpdater.TradingDatafeedChanged -=
+                this.tradingManager.TradingDatafeedChanged -=
                     this.InstrumentsUpdater_TradingDatafeedChanged;
-                this.instrumentsUpdater.DatafeedDisconnected -=
-                    this.InstrumentsUpdater_DatafeedDisconnected;
             }
 
             base.Dispose();
@@ -157,8 +159,8 @@ namespace ValbeZa.Custom
             // account available" is shown.
             this.GetAccountInfoAsync().ContinueWith(this.GetAccountInfoCompleted);
 
-            if (this.Instrument.SecurityType != SecurityType.Equity &&
-                this.Instrument.SecurityType != SecurityType.Future)
+            if (this.Instrument.InstrumentType != InstrumentType.Stock &&
+                this.Instrument.InstrumentType != InstrumentType.Future)
             {
                 outString = "Currently only implemented for Stocks and Futures";
             }
@@ -183,11 +185,10 @@ namespace ValbeZa.Custom
 
                         // Shares or contracts are exposure divided by the last close, rounded half
                         // away from zero: 10,000 of exposure at a close of 40 gives 250, and at 33
-                        // gives 303. Futures take the close from the current rollover contract
-                        // instead of the continuous series.
+                        // gives 303; the close is the last of the chart's bars.
                         outString =
-                                $"Available Position Size {(this.Instrument.SecurityType == SecurityType.Equity ? "Shares" : "Contracts")}: " +
-                                $"{Math.Round(availablePositionSize / (this.Instrument.SecurityType == SecurityType.Equity ? this.Instrument.Bars.Close[0] : this.Instrument.RolloverCollection.CurrentInstrument.Bars.Close[0]), MidpointRounding.AwayFromZero)}";
+                                $"Available Position Size {(this.Instrument.InstrumentType == InstrumentType.Stock ? "Shares" : "Contracts")}: " +
+                                $"{Math.Round(availablePositionSize / this.Close[0], MidpointRounding.AwayFromZero)}";
                     }
                 }
             }
@@ -227,7 +228,7 @@ namespace ValbeZa.Custom
 
 #pragma warning disable 649
         private IEnumerable<TraderChallengeAccount> accounts;
-        private IDatafeedInstrumentsUpdater instrumentsUpdater;
+        private ITradingManager tradingManager;
         private IAccount account;
 #pragma warning restore 649
         [Browsable(false)]

@@ -96,10 +96,25 @@ namespace ValbeZa.Plugins.ZendaRia.Models
         public double? PositionSizeLimit
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return positionSizeLimit; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { positionSizeLimit = value; }
         }
+
+        /// <summary>
+        /// The challenge's dates (breached, passed, expiration); MinValue while not reached.
+        /// </summary>
+        public TraderChallengeProperties ChallengeProperties { get; } = new TraderChallengeProperties();
+
+        /// <summary>
+        /// Whether today's losses have reached the challenge's daily limit.
+        /// </summary>
+        public bool DailyLossLimitExceeded { get; set; }
+
+        /// <summary>
+        /// The exposure the account may still take: its position size limit, none when no limit is known.
+        /// </summary>
+        public double GetAvailableExposure() => positionSizeLimit ?? 0;
 
         private bool canObserveFuturesData;
 
