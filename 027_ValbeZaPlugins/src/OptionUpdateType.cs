@@ -28,6 +28,11 @@ namespace ValbeZa.Plugins
         Timestamp = 4096,
 
         /// <summary>
+        /// The option's price as a pricing model projects it (no datafeed sends it); not part of All.
+        /// </summary>
+        ProjPrice = 8192,
+
+        /// <summary>
         /// Greeks = 64 | 128 | 256 | 512 = 960.
         /// </summary>
         Greeks = Delta | Gamma | Vega | Theta,

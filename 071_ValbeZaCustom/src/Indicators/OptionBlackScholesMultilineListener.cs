@@ -53,6 +53,15 @@ namespace ValbeZa.Custom.Indicators
             IsOverlay = true;
         }
 
+        /// <summary>
+        /// The projected price gets an output of its own after the option fields.
+        /// </summary>
+        protected override void InitParameters()
+        {
+            Add(new OutputDescriptor(System.Drawing.Color.Gold, $"{DataSeriesName} {OptionUpdateType.ProjPrice}"));
+            InputPlotGroupMap[OptionUpdateType.ProjPrice] = Outputs[Outputs.Count - 1];
+        }
+
         protected override void OnCalculate()
         {
             if (!IsOptionExists)
@@ -71,37 +80,39 @@ namespace ValbeZa.Custom.Indicators
 
             if (lastOptionUpdate == null)
                 return;
-            double optPrice = lastOptionUpdate.Last;
+            double optPrice = lastOptionUpdate.LastPrice;
             // Without a positive last trade price nothing is plotted.
             if (optPrice <= 0)
                 return;
 
             double TTM;
-            switch (InputPlotGroupMap.First().Key.MarketDataType)
+            IOptionParameter option = lastOptionUpdate.Instrument.OptionInfo;
+            switch (TimeFrame.Periodicity)
             {    
-                case MarketDataType.IntraDay:
-                    var inputInstrument = InputPlotGroupMap.First().Key;
+                case DatafeedHistoryPeriodicity.Day:
+                case DatafeedHistoryPeriodicity.Week:
+                case DatafeedHistoryPeriodicity.Month:
+                case DatafeedHistoryPeriodicity.Quarter:
+                case DatafeedHistoryPeriodicity.Year:
+                    // End-of-day data uses the update's own timestamp with no bar adjustment.
+                    TTM = (option.Expiry - lastOptionUpdate.Timestamp).TotalDays / DaysInYear;
+                    break;
+                default:
                     // An update that falls after the current bar but before the next interval
                     // starts is timed from the previous bar instead.
-                    DateTime optionTime = inputInstrument.PreviousDayData != null &&
-                                    inputInstrument.ActualDayData.Time < lastOptionUpdate.Timestamp &&
-                                    lastOptionUpdate.Timestamp < inputInstrument.GetNextIntervalStart(inputInstrument.ActualDayData.Time) ?
-                                       inputInstrument.PreviousDayData.Time :
+                    DateTime optionTime = ProcessingBarIndex > 0 &&
+                                    Time[0] < lastOptionUpdate.Timestamp &&
+                                    lastOptionUpdate.Timestamp < Bars.GetSuspectedBarDate(Time[0], 1) ?
+                                       Time[1] :
                                        lastOptionUpdate.Timestamp;
 
                     // Time to maturity in years, e.g. 90 days to expiry with 360 days per year
                     // gives 0.25.
-                    TTM = (lastOptionUpdate.Option.Expiration - optionTime).TotalDays / DaysInYear;
+                    TTM = (option.Expiry - optionTime).TotalDays / DaysInYear;
                     break;
-                case MarketDataType.EOD:
-                    // End-of-day data uses the update's own timestamp with no bar adjustment.
-                    TTM = (lastOptionUpdate.Option.Expiration - lastOptionUpdate.Timestamp).TotalDays / DaysInYear;
-                    break;
-                default:
-                    throw new ArgumentException("MarketDataType unknown");
             }
 
-            double volatility = lastOptionUpdate.ImpVol;
+            double volatility = lastOptionUpdate.ImpliedVolatility;
             // A volatility of zero or below stops the calculation before the model is built.
             if (volatility <= 0)
                 return;
@@ -119,10 +130,12 @@ namespace ValbeZa.Custom.Indicators
 
         private void CalculateGreeks(OptionUpdate update, double timeToMaturity, out double delta, out double gamma, out double vega, out double theta, out double price)
         {
-            // Spot is the underlying's last price, volatility is the implied volatility from the
-            // update, and the call flag comes from the option's type.
-            BlackScholes blackScholes = new BlackScholes(update.Underlying.Last, update.Option.StrikePrice, timeToMaturity,
-                           update.ImpVol, RiskFreeRate, DividendYield, update.Option.OptionType == OptionType.Call);
+            // Spot is the underlying's last price (the close of the chart, which shows the underlying),
+            // volatility is the implied volatility from the update, and the call flag comes from the
+            // option's type.
+            IOptionParameter option = update.Instrument.OptionInfo;
+            BlackScholes blackScholes = new BlackScholes(Close[0], option.Strike, timeToMaturity,
+                           update.ImpliedVolatility, RiskFreeRate, DividendYield, option.OptionType == OptionType.Call);
             delta = blackScholes.GetDelta();
             gamma = blackScholes.GetGamma();
             vega = blackScholes.GetVega();

@@ -233,6 +233,16 @@ namespace ValbeZa.Custom.Indicators
         }
 
         /// <summary>
+        /// Puts a value worked out for an option field into its output.
+        /// </summary>
+        protected void PlotValue(OptionUpdateType field, double value)
+        {
+            DataSeries series;
+            if (InputPlotGroupMap.TryGetValue(field, out series) && series != null)
+                series.Set(value);
+        }
+
+        /// <summary>
         /// Takes the subscribed option's updates from the realtime manager.
         /// </summary>
         private OptionUpdatesSubscribeDelegate OptionUpdatedAction
