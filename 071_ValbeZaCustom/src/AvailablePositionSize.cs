@@ -38,11 +38,19 @@ namespace ValbeZa.Custom
             //just a dummy value to have anything in the charts
             this.Value = double.MinValue;
 
-            // The text is worked out now and again whenever the trading datafeed changes.
+            // The text is worked out again whenever the trading datafeed changes.
             this.tradingManager = this.Core?.TradingManager;
             if (this.tradingManager != null)
                 this.tradingManager.TradingDatafeedChanged += this.InstrumentsUpdater_TradingDatafeedChanged;
-            this.GetData();
+        }
+
+        /// <summary>
+        /// The text is worked out at the last bar, whose close the exposure is divided by.
+        /// </summary>
+        protected override void OnCalculate()
+        {
+            if (this.IsProcessingBarIndexLast)
+                this.GetData();
         }
 
         public override void Dispose()

@@ -13,9 +13,8 @@ namespace ValbeZa.Tests.ValbeZaCustom
     public class AvailablePositionSizeTests
     {
         /// <summary>
-        /// A stock closing at 40 and an active challenge account with 10,000 of exposure: the indicator
-        /// first has no accounts (they load in the background), then, when the trading datafeed changes,
-        /// shows 250 shares.
+        /// A stock last closing at 40 and an active challenge account with 10,000 of exposure: once the
+        /// accounts have loaded in the background, a change of the trading datafeed shows 250 shares.
         /// </summary>
         [Fact]
         public void ShowsTheSharesTheAccountsExposureBuysAtTheLastClose()
@@ -42,7 +41,6 @@ namespace ValbeZa.Tests.ValbeZaCustom
                 var stock = new Instrument((ICore)null) { Symbol = "AAPL", InstrumentType = InstrumentType.Stock };
                 var indicator = new AvailablePositionSize { MultiBars = multiBars, Instrument = stock };
                 indicator.Update();
-                Assert.Equal("No TraderChallenge account available", indicator.Output);
 
                 for (int i = 0; i < 50 && indicator.Output != "Available Position Size Shares: 250"; i++)
                 {
