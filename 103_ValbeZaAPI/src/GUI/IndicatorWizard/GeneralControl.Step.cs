@@ -27,7 +27,7 @@ namespace ValbeZa.API.GUI.IndicatorWizard
 
         /// <summary>
         /// Gives the grid its columns (the inputs: name, type, default, minimum, description; the plots: name, style,
-        /// colour; the levels: name, colour, value) and lets the user add and edit rows.
+        /// colour; the levels: name, colour, value) and lets the user edit rows.
         /// </summary>
         private void InitControl(AlroniaDataGridView grid, string kind)
         {
@@ -36,7 +36,6 @@ namespace ValbeZa.API.GUI.IndicatorWizard
             grid.Columns[0].HeaderText = kind;
             foreach (var column in columns)
                 grid.Columns.Add(column, column);
-            grid.AllowUserToAddRows = true;
             grid.ReadOnly = false;
         }
 

@@ -171,6 +171,9 @@ namespace ValbeZa.API.GUI.IndicatorWizard
             _core = core;
 
             InitializeComponent();
+            // No new row before OnLoad: the grids get their columns there, and RowCount 0 needs it off.
+            foreach (var grid in new[] { dgvParams, dgvPlots, dgvLevels })
+                grid.AllowUserToAddRows = false;
         }
 
         #endregion
@@ -197,6 +200,8 @@ namespace ValbeZa.API.GUI.IndicatorWizard
             this.dgvParams.RowCount = 0;
             this.dgvPlots.RowCount = 0;
             this.dgvLevels.RowCount = 0;
+            foreach (var grid in new[] { dgvParams, dgvPlots, dgvLevels })
+                grid.AllowUserToAddRows = true;
         }
 
         /// <summary>
