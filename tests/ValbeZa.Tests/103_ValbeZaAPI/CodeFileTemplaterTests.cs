@@ -53,8 +53,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// Scripting > Indicator... with a new name: the indicator wizard opens with that name, and its OK writes the
-        /// indicator's file into the project, which compiles into the indicator.
+        /// Scripting > Indicator... with a new name: the indicator wizard opens with that name (its grids set up without
+        /// an error), and its OK writes the indicator's file into the project, which compiles into the indicator.
         /// </summary>
         [Fact]
         public void NewIndicatorFileIsWrittenByTheWizard()
@@ -75,7 +75,12 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 }
             };
             timer.Start();
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => thrown = thrown ?? e.Exception;
+            Application.ThreadException += onError;
             var file = scripts.CreateIndicatorWithWizard("FromWizard");
+            Application.ThreadException -= onError;
+            Assert.Null(thrown);
             Assert.Equal(Path.Combine(scripts.UserProject.IndicatorsDir, "FromWizard.cs"), file);
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
             Assert.Equal("FromWizard", core.ApiManager.CreateIndicator("FromWizard").GetType().Name);
