@@ -58,6 +58,9 @@ namespace ValbeZa.Core
         private string _dataDirectory;
         private bool _isFirstRun;
         private bool _isLoaded;
+        private readonly SystemResourcesWarningHandler _systemResourcesWarningHandler;
+        private readonly DNS.ValbeZaDnsResolver _dnsResolver = new DNS.ValbeZaDnsResolver();
+        private readonly StatisticHandler.Handler _usageStatistics;
 
         public ACore()
         {
@@ -89,6 +92,8 @@ namespace ValbeZa.Core
             AssembliesProcessor = new AssembliesProcessor(this);
             FileSystem = new FileSystem();
             EmailSender = new EmailSender(this);
+            _systemResourcesWarningHandler = new SystemResourcesWarningHandler(this);
+            _usageStatistics = new StatisticHandler.Handler(this);
         }
 
         #region Start
@@ -98,6 +103,7 @@ namespace ValbeZa.Core
         /// </summary>
         public virtual void Load(string[] args)
         {
+            StartTime = DateTime.UtcNow;
             Progress(Resources.Str_Core_Initialization);
             _commandLineArgs.Parse(args ?? new string[0]);
             _exceptionHandler.Init();
@@ -123,6 +129,7 @@ namespace ValbeZa.Core
             InitMainPlugin<ILogManager>(mainPlugins);
             InitMainPlugin<ISettings>(mainPlugins);
 
+            _usageStatistics.Init();
             Progress(Resources.Str_Core_Loading_LicenseValidation1);
             InitMainPlugin<ILicenseValidator>(mainPlugins);
             Progress(Resources.Str_Core_Loading_LicenseValidation2);
@@ -160,6 +167,10 @@ namespace ValbeZa.Core
 
             Progress(Resources.Str_Core_Finishing);
             ((StartupTasksScheduler.Scheduler)StartupTasksScheduler).Load();
+            _systemResourcesWarningHandler.Init();
+            _dnsResolver.Init(this);
+            Datafeeds.Attach(TradingManager);
+            TimerService.StartTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
 
             _isLoaded = true;
             Loaded?.Invoke(this, EventArgs.Empty);
@@ -196,6 +207,9 @@ namespace ValbeZa.Core
             foreach (var plugin in _plugins.AsEnumerable().Reverse().ToList())
                 RunPluginStep(plugin, p => p.Unload(), false);
 
+            TimerService.StopTicking(TimerService.DefaultNonGuiNormalUpdateTimeout, CheckSystemResources);
+            _systemResourcesWarningHandler.Dispose();
+            _dnsResolver.Unload();
             _configurationManager.Dispose();
             _session.Disconnect();
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
@@ -203,6 +217,11 @@ namespace ValbeZa.Core
             _cloudLock.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
+        }
+
+        private void CheckSystemResources(ITimerService scheduler, int timeout, object state)
+        {
+            SystemResourcesManager.CheckMemory(this);
         }
 
         private void LoadConfiguration()
@@ -401,6 +420,8 @@ namespace ValbeZa.Core
             Log?.InfoException("Core", message, ex);
         }
 
+        public DateTime StartTime { get; private set; }
+
         public long GetUsedMemory()
         {
             using (var process = Process.GetCurrentProcess())
@@ -563,7 +584,9 @@ namespace ValbeZa.Core
 
         public ILocalIPC LocalIPC { get { return null; } }
 
-        public IUsageStatistics UsageStatistics { get { return null; } }
+        public IUsageStatistics UsageStatistics { get { return _usageStatistics; } }
+
+        internal CoreDatafeeds Datafeeds { get; } = new CoreDatafeeds();
 
         public IxYardsManager zalveTroManager { get { return GetPlugin<IxYardsManager>(); } }
 
@@ -577,7 +600,7 @@ namespace ValbeZa.Core
 
         #region Plug-ins
 
-        public IEnumerable<IPlugin> Plugins { get { return _plugins.ToList(); } }
+        public IEnumerable<IPlugin> Plugins { get { return new CorePluginList(_plugins, new object[] { TimerService, _dnsResolver }); } }
 
         public T GetPluginByType<T>() where T : IPlugin
         {
