@@ -14,6 +14,8 @@ namespace ValbeZa.Plugins.TelteNor
         New = 6,
         Open = 7,
         Closed = 8,
-        Expired = 9
+        Expired = 9,
+        Updated = 10,
+        Removed = 11
     }
 }

@@ -14,7 +14,6 @@ using ValbeZa.Plugins.TelteNor.LogCollector;
 using ValbeZa.Plugins.TelteNor.Econob;
 using ValbeZa.Core.Srv.SupportData;
 using System.Threading.Tasks;
-using ValbeZa.MiscModified;
 using System.IO;
 using System.IdentityModel.Selectors;
 using System.IdentityModel.Tokens;
@@ -24,6 +23,12 @@ using System.ServiceModel.Configuration;
 using System.ServiceModel.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
+using LogsCollectorState = ValbeZa.Plugins.TelteNor.LogsCollectorState;
+using LogsCollectorUploadData = ValbeZa.Plugins.TelteNor.LogsCollectorUploadData;
+using LogsCollectorIgnoreDesc = ValbeZa.Plugins.TelteNor.LogsCollectorIgnoreDesc;
+using CommissionCollectorState = ValbeZa.Plugins.TelteNor.CommissionCollectorState;
+using CommissionCollectorUploadData = ValbeZa.Plugins.TelteNor.CommissionCollectorUploadData;
+using EconobSentimentsRequest = ValbeZa.Plugins.TelteNor.Econob.EconobSentimentsRequest;
 
 namespace ValbeZa.Core.AlroniaMainService
 {

@@ -49,6 +49,14 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "PagingPageDescriptor", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     internal class PagingPageDescriptor : object
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int? MaxId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int PageSize { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int? TotalCount { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobSentimentsRequest", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -69,6 +77,17 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "DatafeedUsageInfo", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     internal class DatafeedUsageInfo : object
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string MasterBroker { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Feed { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public BrokerAccType BrokerAccType { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string AccountNumber { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "LogsCollectorIgnoreList", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -79,6 +98,35 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobNewsClassificationFilter", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     internal class EconobNewsClassificationFilter : object
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByEvent { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByEventActual { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByQoqChange { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByQoqChangeActual { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByRating { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByRatingActual { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByRevision { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByRevisionActual { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByYoyChange { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool? IsByYoyChangeActual { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "MessageEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
@@ -89,6 +137,16 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "DisconnectEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
     internal class DisconnectEvent : Event
     {
+        public DisconnectEvent()
+        {
+            Type = Types.Disconnect;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public DisconnectReason Reason { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Details { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "MessageHistoryEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
@@ -119,5 +177,45 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobSentimentsResponse", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
     internal class EconobSentimentsResponse : Event
     {
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "BrokerAccType", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal enum BrokerAccType
+    {
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        DEMO = 0,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        REAL = 1,
+    }
+
+    /// <summary>
+    /// Every event the main service sends says what it is; the session dispatches on it.
+    /// </summary>
+    internal partial class Event
+    {
+        internal enum Types
+        {
+            Unknown = 0,
+            Invalid,
+            Disconnect,
+            LoginFailed,
+            Generic,
+            Chart,
+            Watchlist,
+            Portfolio,
+            Activation,
+            LicenseError,
+            UserError,
+            PackageError,
+            InvalidCall,
+            TimestampException,
+            Exception,
+            InvalidMessageException,
+            MessageStoreFillingProcessResumeRequired,
+            MessageStoreFull,
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public Types Type { get; set; }
     }
 }

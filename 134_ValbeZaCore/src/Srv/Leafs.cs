@@ -548,7 +548,7 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(EconobSentimentsAvgEvent))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(ValbeZaMessage4Request))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(EconobSentimentsResponse))]
-    internal class Event : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged
+    internal partial class Event : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged
     {
 
         [NonSerialized]

@@ -16,6 +16,20 @@ namespace ValbeZa.Core.Srv
         Logout = 1,
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ServerShutdown = 2,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AlreadyConnected = 3,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AuthenticationProblem = 4,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        IdleTimeout = 5,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InvalidAddressesConfiguration = 6,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InternalServerError = 7,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RecoverableError = 8,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ProtectedApplicationNotFoundAsParent = 9,
     }
     
     /// <summary>
