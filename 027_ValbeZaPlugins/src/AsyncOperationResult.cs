@@ -137,5 +137,25 @@ namespace ValbeZa.Plugins
         /// The value came from a local cache rather than from the server.
         /// </summary>
         public bool IsCachedValue { get; set; }
+
+        /// <summary>
+        /// A failure reported to a handler of any result type.
+        /// </summary>
+        public static implicit operator AsyncOperationResult<TResult>(FaultedOperationResult faulted)
+        {
+            return new AsyncOperationResult<TResult>(faulted.Exception);
+        }
+    }
+
+    /// <summary>
+    /// The outcome of an operation that failed, with the text the caller shows for it.
+    /// </summary>
+    public sealed class FaultedOperationResult : AsyncOperationResult
+    {
+        public FaultedOperationResult(Exception exception) : base(exception)
+        {
+        }
+
+        public string MessageValue { get; set; }
     }
 }

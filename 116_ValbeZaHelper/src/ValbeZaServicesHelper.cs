@@ -11,6 +11,15 @@ namespace ValbeZa.Helper
         /// </summary>
         public static readonly TimeSpan HeartbeetTimeout = TimeSpan.FromSeconds(40);
 
+        /// <summary>
+        /// Throws the failure an operation's result carries, naming the operation.
+        /// </summary>
+        public static void EvaluateAndThrowFault(AsyncOperationResult result, string operation)
+        {
+            if (result.Exception != null)
+                throw new InvalidOperationException(operation + " failed: " + result.Exception.Message, result.Exception);
+        }
+
         #region Structures
 
         /// <summary>
