@@ -9,7 +9,7 @@ namespace ValbeZa.Core.AlroniaMainService
     /// <summary>
     /// Holds the details text of an activation message.
     /// </summary>
-    internal sealed class ActivationMessage : IActivationMessage
+    internal sealed partial class ActivationMessage : IActivationMessage
     {
         private readonly string _details;
 

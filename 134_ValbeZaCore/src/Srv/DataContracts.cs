@@ -130,8 +130,141 @@ namespace ValbeZa.Core.Srv
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "MessageEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    /// <summary>
+    /// An event that carries a message of the service: what the session keeps, shows and confirms.
+    /// </summary>
     internal class MessageEvent : Event
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public long Id { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public global::System.Guid UniqueId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Source { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Html { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Url { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public global::System.DateTime CreationTime { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public global::ValbeZa.Plugins.TelteNor.MessageStatus Status { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string MessageValue { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string Details { get; set; }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "ChartEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class ChartEvent : MessageEvent
+    {
+        public ChartEvent()
+        {
+            Type = Types.Chart;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public long InstrumentId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int InstrumentCount { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsServerInstrument { get; set; }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "WatchlistEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class WatchlistEvent : MessageEvent
+    {
+        public WatchlistEvent()
+        {
+            Type = Types.Watchlist;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int InstrumentCount { get; set; }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "PortfolioEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class PortfolioEvent : MessageEvent
+    {
+        public PortfolioEvent()
+        {
+            Type = Types.Portfolio;
+        }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "GenericEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class GenericEvent : MessageEvent
+    {
+        public GenericEvent()
+        {
+            Type = Types.Generic;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public GenericMessageType GenericType { get; set; }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "ActivationEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class ActivationEvent : MessageEvent
+    {
+        public ActivationEvent()
+        {
+            Type = Types.Activation;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public ActivationMessageType Action { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string GroupingId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string AccountKey { get; set; }
+    }
+
+    /// <summary>
+    /// An event the service could not make into a message; the session shows what it says.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "InvalidEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
+    internal class InvalidEvent : MessageEvent
+    {
+        public InvalidEvent()
+        {
+            Type = Types.Invalid;
+        }
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "GenericMessageType", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal enum GenericMessageType
+    {
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        Message = 0,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        Event = 1,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        UnacknowledgeableEvent = 2,
+    }
+
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "ActivationMessageType", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal enum ActivationMessageType
+    {
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        Listed = 0,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        Unlisted = 1,
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "DisconnectEvent", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
@@ -191,6 +324,12 @@ namespace ValbeZa.Core.Srv
     /// <summary>
     /// Every event the main service sends says what it is; the session dispatches on it.
     /// </summary>
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(ChartEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(WatchlistEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(PortfolioEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(GenericEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(ActivationEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(InvalidEvent))]
     internal partial class Event
     {
         internal enum Types

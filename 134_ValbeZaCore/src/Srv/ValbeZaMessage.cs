@@ -21,6 +21,36 @@ namespace ValbeZa.Core.Srv
         [DataMember] public MessagePriority priority;
         [DataMember] public DateTime timestamp;
         [DataMember] public MessagePayloadAction payloadAction;
+        [DataMember] public ValbeZaMessageType MessageType { get; set; }
+        [DataMember] public MessageStatus Status { get; set; }
+        [DataMember] public string Source { get; set; }
+        [DataMember] public Guid UniqueId { get; set; }
+        [DataMember] public DateTime CreationTime { get; set; }
+        [DataMember] public string MessageValue { get; set; }
+        [DataMember] public string Details { get; set; }
+
+        public ValbeZaMessage()
+        {
+        }
+
+        /// <summary>
+        /// The message an event of the service carries.
+        /// </summary>
+        protected ValbeZaMessage(ValbeZaMessageType type, MessageEvent e)
+        {
+            MessageType = type;
+            id = e.Id;
+            name = e.Name;
+            html = e.Html;
+            url = e.Url;
+            timestamp = e.CreationTime;
+            UniqueId = e.UniqueId;
+            Source = e.Source;
+            CreationTime = e.CreationTime;
+            Status = e.Status;
+            MessageValue = e.MessageValue;
+            Details = e.Details;
+        }
 
         /// <summary>
         /// The row the message store keeps for the message: open, nothing pending.

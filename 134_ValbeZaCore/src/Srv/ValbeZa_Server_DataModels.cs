@@ -127,6 +127,16 @@ namespace ValbeZa.Core.Srv
         MessageRemoved = 3,
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Shutdown = 4,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Chart = 5,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Watchlist = 6,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Portfolio = 7,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Generic = 8,
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Invalid = 9,
     }
     
     /// <summary>
