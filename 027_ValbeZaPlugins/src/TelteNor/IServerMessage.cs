@@ -24,5 +24,10 @@ namespace ValbeZa.Plugins.TelteNor
         IMessageViewSize ViewSize { get; }
 
         IServerMessagePayloadAction PayloadAction { get; }
+
+        /// <summary>
+        /// The id the service confirms the message's delivery by.
+        /// </summary>
+        Guid UniqueId { get; }
     }
 }

@@ -33,7 +33,45 @@ namespace ValbeZa.Core.AlroniaMainService
             _status = status;
         }
 
+        /// <summary>
+        /// A message of the session: where it came from decides how it is delivered.
+        /// </summary>
+        public MessageWrapper(Service session, ValbeZaMessage message, MessageStatus status, ClearanceSource source = ClearanceSource.ServerMessage)
+            : this(message, status)
+        {
+            Source = source;
+        }
+
         #endregion
+
+        public enum ClearanceSource
+        {
+            ServerMessage,
+            ServerBatchMessage
+        }
+
+        public ClearanceSource Source { get; private set; }
+
+        /// <summary>
+        /// The session's name of the message.
+        /// </summary>
+        public ValbeZaMessage AlroniaMessage
+        {
+            get { return _origMessage; }
+        }
+
+        /// <summary>
+        /// The message's row in the message store.
+        /// </summary>
+        public long DbId
+        {
+            get { return _origMessage.id; }
+        }
+
+        public Guid UniqueId
+        {
+            get { return _origMessage.UniqueId; }
+        }
 
         public ValbeZaMessage OrigMessage
         {
