@@ -28,6 +28,14 @@ namespace LicenseServer
         [EnumMember] ActivationKeyDoesNotExists = 11,
     }
 
+    [DataContract(Name = "ConnectRequest", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    public class ConnectRequest
+    {
+        [DataMember] public string ActivationKey { get; set; }
+        [DataMember] public string ComputerId { get; set; }
+        [DataMember] public byte[] Certificate { get; set; }
+    }
+
     [DataContract(Name = "ServiceErrorInfo", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     public class ServiceErrorInfo
     {
@@ -48,6 +56,10 @@ namespace LicenseServer
         [OperationContract(ReplyAction = RefusingMainService.LoginReplyAction)]
         [FaultContract(typeof(ServiceErrorInfo), Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name = "ServiceFault", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         User Login(string applicationToken, string activationKey, string computerId);
+
+        [OperationContract(ReplyAction = RefusingMainService.ConnectReplyAction)]
+        [FaultContract(typeof(ServiceErrorInfo), Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ConnectServiceFaultError", Name = "ServiceFault", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
+        void Connect(ConnectRequest request);
     }
 
     /// <summary>
@@ -57,6 +69,7 @@ namespace LicenseServer
     public sealed class RefusingMainService : IMainService, IDisposable
     {
         internal const string LoginReplyAction = "http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginResponse";
+        internal const string ConnectReplyAction = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ConnectResponse";
 
         private readonly ServiceHost _host;
 
@@ -86,8 +99,21 @@ namespace LicenseServer
 
         public User Login(string applicationToken, string activationKey, string computerId)
         {
+            throw Refuse(activationKey);
+        }
+
+        /// <summary>
+        /// The session's login (the fuller session connects with a request) is refused the same way.
+        /// </summary>
+        public void Connect(ConnectRequest request)
+        {
+            throw Refuse(request?.ActivationKey);
+        }
+
+        private FaultException<ServiceErrorInfo> Refuse(string activationKey)
+        {
             RefusedLogins++;
-            throw new FaultException<ServiceErrorInfo>(
+            return new FaultException<ServiceErrorInfo>(
                 new ServiceErrorInfo { ErrType = ServiceErrorInfoType.ActivationKeyDoesNotExists, Message = "No licence is registered for activation key '" + activationKey + "'." },
                 new FaultReason("Licence refused"));
         }
@@ -111,8 +137,10 @@ namespace LicenseServer
             public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
             {
                 var faultException = error as FaultException;
+                var action = OperationContext.Current?.IncomingMessageHeaders?.Action;
                 if (faultException != null)
-                    fault = Message.CreateMessage(version, faultException.CreateMessageFault(), LoginReplyAction);
+                    fault = Message.CreateMessage(version, faultException.CreateMessageFault(),
+                        action != null && action.EndsWith("/Connect") ? ConnectReplyAction : LoginReplyAction);
             }
 
             public void AddBindingParameters(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase, Collection<ServiceEndpoint> endpoints, BindingParameterCollection bindingParameters)

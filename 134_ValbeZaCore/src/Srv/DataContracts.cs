@@ -357,4 +357,58 @@ namespace ValbeZa.Core.Srv
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Types Type { get; set; }
     }
+
+    /// <summary>
+    /// The session's login: the licence's activation key, this computer's id and the client certificate.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "ConnectRequest", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal class ConnectRequest
+    {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ActivationKey { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ComputerId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] Certificate { get; set; }
+    }
+
+    /// <summary>
+    /// The sentiments of some instruments, averaged over a range of weeks in the past years.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobSentimentsAvgRequestEntry", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal class EconobSentimentsAvgRequestEntry
+    {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string[] Instruments { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int YrsBack { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int WeeksDelta { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int WeeksRange { get; set; }
+    }
+
+    /// <summary>
+    /// A range: its begin and its end.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Name = "PairOf{0}", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
+    internal class Pair<T>
+    {
+        public Pair(T first, T second)
+        {
+            First = first;
+            Second = second;
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public T First { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public T Second { get; set; }
+    }
 }

@@ -18,7 +18,7 @@ namespace ValbeZa.Core.Srv {
 
     [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
 	[global::System.ServiceModel.ServiceContractAttribute(ConfigurationName="ValbeZa.Core.Srv.ValbeZaMainService", CallbackContract=typeof(ValbeZaMainServiceCallback))]
-	internal interface ValbeZaMainService {
+	internal partial interface ValbeZaMainService {
         [global::System.ServiceModel.OperationContractAttribute(ReplyAction="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginResponse")]
         [global::System.ServiceModel.FaultContractAttribute(typeof(ServiceErrorInfo), Action="http://www.valbeza.com/SrvContract/ValbeZaMainService/LoginServiceFaultError", Name="ServiceFault", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
         ValbeZa.Core.Srv.User Login(string applicationToken, string activationKey, string computerId);
@@ -309,7 +309,7 @@ namespace ValbeZa.Core.Srv {
 	
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
-	internal class ValbeZaMainServiceClient : System.ServiceModel.DuplexClientBase<ValbeZaMainService>, ValbeZaMainService {
+	internal partial class ValbeZaMainServiceClient : System.ServiceModel.DuplexClientBase<ValbeZaMainService>, ValbeZaMainService {
 		
 		public event System.EventHandler<LoginCompletedEventArgs> LoginCompleted;
 		

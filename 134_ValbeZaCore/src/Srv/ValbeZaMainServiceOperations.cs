@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
@@ -19,6 +20,8 @@ namespace ValbeZa.Core.Srv
             public CommunicationState State => ((ICommunicationObject)service).State;
 
             public void Abort() => ((ICommunicationObject)service).Abort();
+
+            public Task Shutdown(CancellationToken cancellationToken) => Task.Run(() => service.Shutdown(), cancellationToken);
 
             public void ConnectToDatafeed(DatafeedUsageInfo info) => service.SetUserDataDatafeedUsage(info);
 
@@ -64,5 +67,52 @@ namespace ValbeZa.Core.Srv
                 handler(result);
             });
         }
+    }
+
+    /// <summary>
+    /// The session's own operations: its connection (the login, answered by events on the callback), the run
+    /// of its pending tasks, its shutdown and the economic-sentiment requests.
+    /// </summary>
+    internal partial interface ValbeZaMainService
+    {
+        [OperationContract(ReplyAction = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ConnectResponse")]
+        [FaultContract(typeof(ServiceErrorInfo), Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ConnectServiceFaultError", Name = "ServiceFault", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Shared.DataStructures")]
+        void Connect(ConnectRequest request);
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/SchedulePendingTasksRun")]
+        void SchedulePendingTasksRun();
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/Shutdown")]
+        void Shutdown();
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/UnsubscribeEconomicSentimentEvents")]
+        void UnsubscribeEconomicSentimentEvents();
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/RequestEconomicSentiments")]
+        void RequestEconomicSentiments(int requestId, EconobSentimentsAvgRequestEntry[] requests);
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/RequestEconomicSentimentsEx2")]
+        void RequestEconomicSentimentsEx2(int requestId, Pair<DateTime> timestamps, Pair<double?> ignoreValues, EconobNewsClassificationFilter filter, string[] instruments);
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/RequestEconomicSentimentsEx3")]
+        void RequestEconomicSentimentsEx3(int[] requestIds);
+    }
+
+    internal partial class ValbeZaMainServiceClient
+    {
+        public void Connect(ConnectRequest request) => Channel.Connect(request);
+
+        public void SchedulePendingTasksRun() => Channel.SchedulePendingTasksRun();
+
+        public void Shutdown() => Channel.Shutdown();
+
+        public void UnsubscribeEconomicSentimentEvents() => Channel.UnsubscribeEconomicSentimentEvents();
+
+        public void RequestEconomicSentiments(int requestId, EconobSentimentsAvgRequestEntry[] requests) => Channel.RequestEconomicSentiments(requestId, requests);
+
+        public void RequestEconomicSentimentsEx2(int requestId, Pair<DateTime> timestamps, Pair<double?> ignoreValues, EconobNewsClassificationFilter filter, string[] instruments) =>
+            Channel.RequestEconomicSentimentsEx2(requestId, timestamps, ignoreValues, filter, instruments);
+
+        public void RequestEconomicSentimentsEx3(int[] requestIds) => Channel.RequestEconomicSentimentsEx3(requestIds);
     }
 }
