@@ -556,6 +556,7 @@ namespace ValbeZa.GuiManager
             _current = this;
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.TCG.TabChartGroupWorkspaceItemState));
+            ChartGroups.Gallery.GalleryChartGroup.RegisterWorkspaceItemsClass();
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -622,6 +623,13 @@ namespace ValbeZa.GuiManager
                 HostManager?.AddControl(tabGroup, tabGroup.Instrument?.ToString() ?? Properties.Resources.FrmMainHost_InitToolbar_Tab_ChartGroup,
                     tabGroupState.IsSingleInstrument ? Properties.Resources.Str_FrmMainHost_CreateSingleChartGroup_WndTitle : Properties.Resources.Str_FrmMainHost_CreateTabChartGroup_WndTitle);
                 return tabGroup;
+            }
+            var galleryState = state as ChartGroups.Gallery.GalleryChartGroupWorkspaceItemState;
+            if (galleryState != null)
+            {
+                var gallery = new ChartGroups.Gallery.GalleryChartGroup(Core, galleryState, states);
+                HostManager?.AddControl(gallery, Properties.Resources.Str_FrmMainHost_ChartGallery, Properties.Resources.Str_FrmMainHost_CreateChartGallery_WndTitle);
+                return gallery;
             }
             var groupState = state as ChartGroups.LCG.ListChartGroupWorkspaceItemState;
             if (groupState == null)

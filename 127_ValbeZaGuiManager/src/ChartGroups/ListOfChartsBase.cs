@@ -156,7 +156,7 @@ namespace ValbeZa.GuiManager.ChartGroups
         /// <summary>
         /// Gives every chart of the group a time frame of the same periodicity with its value changed.
         /// </summary>
-        private void ModifyTimeFrames(Func<int, int> mod)
+        internal void ModifyTimeFrames(Func<int, int> mod)
         {
             foreach (var chart in Charts.Where(c => c.HistoryRequest != null))
             {

@@ -2,25 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
-using ValbeZa.API;
-using ValbeZa.Application;
-using ValbeZa.Controls;
-using ValbeZa.CoreProxy;
-using ValbeZa.Custom;
-using ValbeZa.Errors;
-using ValbeZa.Helper;
+using Nevron.UI.WinForm.Controls;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.BarsType;
-using ValbeZa.Services;
-using ValbeZa.UserInterface.Chart;
-using ValbeZa.UserInterface.MenuCreator;
-using ValbeZa.UserInterface.Overlays;
-using ValbeZa.UserInterface.Wizards;
-using AT = ValbeZa.API.Legacy;
-using Task = System.Threading.Tasks.Task;
-using MenuItem = ValbeZa.UserInterface.MenuCreator.MenuItem;
 
 namespace ValbeZa.GuiManager.ChartGroups.Gallery
 {
@@ -28,19 +13,25 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
     /// Gallery form of a chart group: several charts laid out side by side as one group, kept in
     /// step and driven by saved layouts.
     /// </summary>
-    internal class GalleryChartGroup: ChartGroupBase, IControlHost, IDisposable, IGalleryChartGroup, IChartGroup, IControl, IChartGroupSynchronizer, IWorkspaceItem, ITemplatable
+    internal class GalleryChartGroup: CaptionUpdaterBaseImpl, IControlHost, IDisposable, IGalleryChartGroup, IChartGroup, IControl, IChartGroupSynchronizer, IWorkspaceItem, ITemplatable
     {
         /// <summary>
         /// Always true, so a template sync tab is offered for this group.
         /// </summary>
         public bool HasTabForSyncTemplate => true;
 
+        private readonly ICore Core;
+        private ListOfCharts _listOfCharts;
+        private string _selectedTemplateName;
+
         /// <summary>
         /// Private constructor shared by the public ones; it takes only the core.
         /// </summary>
         private GalleryChartGroup(ICore core)
         {
-
+            Core = core;
+            InitializeComponent();
+            InitCore();
         }
 
         /// <summary>
@@ -48,61 +39,106 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// items that were already restored.
         /// </summary>
         public GalleryChartGroup(ICore core, GalleryChartGroupWorkspaceItemState state, IDictionary<int, IWorkspaceItem> restoredStates)
+            : this(core)
         {
-
+            Mode = state.Mode;
+            foreach (var chart in state.ListOfChartsState?.Charts ?? new List<ListOfChartsWorkspaceItemState.ChartState>())
+            {
+                var instrument = core.InstrumentManager?.GetInstrument(chart.Symbol);
+                if (instrument != null)
+                    _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount)));
+            }
+            Text = Charts.FirstOrDefault()?.Instrument?.ToString();
         }
 
         /// <summary>
         /// Builds a new group from the given history requests, the template name and the bar type.
         /// </summary>
         public GalleryChartGroup(ICore core, GalleryChartGroupMode mode, IEnumerable<DatafeedHistoryRequest> initHistoryRequests, string selectedTemlate, string barType)
+            : this(core)
         {
-
+            Mode = mode;
+            _selectedTemplateName = selectedTemlate;
+            var template = selectedTemlate == null ? null : core.TemplateManager?.LoadTemplate(TemplateCategory, selectedTemlate);
+            foreach (var request in initHistoryRequests ?? Enumerable.Empty<DatafeedHistoryRequest>())
+                _listOfCharts.AddChart(new ChartItem(request, template));
+            Text = Charts.FirstOrDefault()?.Instrument?.ToString();
         }
 
         private void InitCore()
         {
-
+            _listOfCharts = new ListOfCharts(Core, this) { Dock = DockStyle.Fill };
+            Controls.Add(_listOfCharts);
+            InitTemplateEvents();
         }
 
         private void InitializeComponent()
         {
-
+            Name = "GalleryChartGroup";
+            Size = new Size(800, 600);
         }
 
         private void InitTemplateEvents()
         {
-
+            _listOfCharts.ChartRequestChanged += OnChartHistoryRequestChanged;
+            _listOfCharts.LoadTemplateClick += OnTemplateSelected;
+            _listOfCharts.SaveAsTemplateClick += OnSaveTemplateAs;
+            _listOfCharts.SaveTemplateClick += OnSaveTemplateClick;
+            _listOfCharts.SaveAsDefaultTemplateClick += OnSaveAsDefaultTemplateClick;
+            _listOfCharts.RemoveTemplateClick += OnTemplateRemoved;
         }
 
+        private void OnSaveAsDefaultTemplateClick(object sender, EventArgs e)
+        {
+            SaveGalleryCgTemplateAs();
+        }
+
+        /// <summary>
+        /// In the single-instrument mode the other charts follow the instrument of the chart whose
+        /// request changed, each in its own time frame; in the default mode they follow its time frame.
+        /// </summary>
         private void OnChartHistoryRequestChanged(object sender, EventArgs<IChart, DatafeedHistoryRequest> e)
         {
-
+            OnChartTimeFrameChanged(sender, new EventArgs<IChart>(e.Val1));
+            if (Mode != GalleryChartGroupMode.SingleInstrument || e.Val2?.Instrument == null)
+                return;
+            foreach (var chart in GetChartsToSynchronize(e.Val1).Where(c => c.HistoryRequest != null && !Equals(c.HistoryRequest.Instrument, e.Val2.Instrument)))
+                chart.HistoryRequest = new DatafeedHistoryRequest(e.Val2.Instrument, chart.HistoryRequest.TimeFrame, chart.HistoryRequest.BarsCount);
         }
 
         private void OnTemplateSelected(object sender, EventArgs<string> e)
         {
-
+            LoadGalleryChartGroupTemplate(e.Value);
         }
 
         private void OnTemplateRenamed(object sender, EventArgs<string> e)
         {
-
+            RenameGalleryCgTemplateTo(e.Value);
         }
 
         private void OnSaveTemplateClick(object sender, EventArgs e)
         {
-
+            SaveGalleryCgTemplate();
         }
 
         private void OnDeleteTemplateClick(object sender, EventArgs e)
         {
+            if (_selectedTemplateName == null)
+                return;
+            Core.TemplateManager?.DeleteTemplate(TemplateCategory, _selectedTemplateName);
+            UpdateGalleryCgTemplates();
+        }
 
+        private void OnTemplateRemoved(object sender, EventArgs<string> e)
+        {
+            Core.TemplateManager?.DeleteTemplate(TemplateCategory, e.Value);
+            UpdateGalleryCgTemplates();
         }
 
         private void OnSaveTemplateAs(object sender, EventArgs<string> e)
         {
-
+            UpdateGalleryCgTemplates(e.Value);
+            SaveGalleryCgTemplate();
         }
 
         /// <summary>
@@ -116,13 +152,17 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// Returns null rather than an empty sequence, so callers that enumerate it must check for
         /// null first.
         /// </summary>
-        public IEnumerable<IChart> Charts => null;
+        public IEnumerable<IChart> Charts => _listOfCharts.Charts;
 
-        public string TemplateCategory => null;
+        public string TemplateCategory => Core.ChartManager?.TemplatesCategory;
 
-        public string SelectedTemplateName => null;
+        public string SelectedTemplateName => _selectedTemplateName;
 
-        public ChartMode ChartsMode { get; set; }
+        public ChartMode ChartsMode
+        {
+            get { return _listOfCharts.ChartsMode; }
+            set { _listOfCharts.ChartsMode = value; }
+        }
 
         /// <summary>
         /// Always true; this is how gallery groups are told apart from other chart groups.
@@ -131,42 +171,48 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
 
         public ToolStripMenuItem CreateChartGroupMenuItem(IChart chart)
         {
-            return null;
+            return _listOfCharts.CreateChartGroupMenuItem(chart);
         }
         
         public void ReleaseChartGroupMenuItem(ToolStripMenuItem menuItem)
         {
-
+            _listOfCharts.ReleaseChartGroupMenuItem(menuItem);
         }
 
         public ToolStripMenuItem CreateChartTemplateSyncMenuItem(IChart chart)
         {
-            return null;
+            return _listOfCharts.GetChartTemplateSyncMenuItem(chart);
         }
 
         public void RemoveChartTemplateSyncMenuItem(IChart chart)
         {
-
+            _listOfCharts.ReleaseChartTemplateSyncMenuItem(chart);
         }
 
         public object CreateChartGroupToolbarItem(IChart chart, object cmd)
         {
-            return null;
+            return _listOfCharts.CreateChartGroupToolItem(chart, cmd ?? new NCommand());
         }
         
         public void ReleaseChartGroupMenuItem(object command)
         {
-
+            _listOfCharts.ReleaseChartGroupToolItem(command as NCommand);
         }
 
         public void ApplyChartsTemplate(TemplateItem template, IChart initiator)
         {
-
+            if (template == null)
+                throw new ArgumentNullException("template");
+            foreach (var chart in GetChartsToSynchronize(initiator))
+                chart.ApplyTemplate(template);
         }
 
         public void ApplyChartsTemplatePart(TemplateItem template, ChartTemplatePart templatePart, IChart initiator)
         {
-
+            if (template == null)
+                throw new ArgumentNullException("template");
+            foreach (var chart in GetChartsToSynchronize(initiator))
+                chart.ApplyTemplatePart(template, templatePart);
         }
 
         /// <summary>
@@ -175,22 +221,28 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// </summary>
         private IEnumerable<IChart> GetChartsToSynchronize(IChart initiator, bool includeInitiator = false)
         {
-            return null;
+            return Charts.Where(c => includeInitiator || c != initiator).ToList();
         }
 
         public void Print()
         {
-
+            using (var image = (Bitmap)DrawChart())
+            using (var printer = new SingleImagePrinter())
+                if (printer.ShowPrintDialog() == DialogResult.OK)
+                    printer.Print(image);
         }
 
+        /// <summary>
+        /// The gallery has no watermark of its own: the picture is the charts as laid out.
+        /// </summary>
         public Image Draw2Image(bool chartOnly, bool drawWatermark)
         {
-            return null;
+            return DrawChart();
         }
 
         private Image DrawChart()
         {
-            return null;
+            return _listOfCharts.DrawToBitmap();
         }
 
         /// <summary>
@@ -203,7 +255,8 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
 
         public void Activate(IControl control)
         {
-
+            ControlHost?.Activate();
+            control?.Focus();
         }
 
         /// <summary>
@@ -223,30 +276,39 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
 
         public void Activate()
         {
-
+            ControlHost?.Activate();
         }
 
         public void Close()
         {
-
+            ControlHost?.Close();
         }
 
         /// <summary>
-        /// Returns true for every key, which reports each key as handled.
+        /// The group's hot keys act on the chart that has the focus; other keys go on as usual.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            return true;
+            var chart = Charts.FirstOrDefault(c => ((Control)c).ContainsFocus);
+            return (chart != null && ProcessHotKey(keyData, chart)) || base.ProcessDialogKey(keyData);
+        }
+
+        public bool ProcessHotKey(Keys keyData, IChart chart)
+        {
+            return _listOfCharts.ProcessHotKey(keyData, chart);
         }
 
         public override void OnClosing(ref bool cancel)
         {
-
+            _listOfCharts.OnClosing(ref cancel);
+            if (!cancel)
+                base.OnClosing(ref cancel);
         }
 
         public override void OnClosed()
         {
-
+            _listOfCharts.OnClosed();
+            base.OnClosed();
         }
         
         /// <summary>
@@ -254,12 +316,12 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// </summary>
         internal void IncreaseTimeFrames()
         {
-
+            ChangeTimeFrames(value => value + 1);
         }
 
         internal void DecreaseTimeFrames()
         {
-
+            ChangeTimeFrames(value => Math.Max(1, value - 1));
         }
 
         /// <summary>
@@ -267,17 +329,25 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// </summary>
         private void ChangeTimeFrames(Func<int, int> changeValue)
         {
-
+            _listOfCharts.ModifyTimeFrames(changeValue);
         }
 
+        /// <summary>
+        /// In the default mode (several instruments) the other charts take the time frame of the
+        /// chart that changed it.
+        /// </summary>
         private void OnChartTimeFrameChanged(object sender, EventArgs<IChart> e)
         {
-
+            var timeFrame = e.Value?.HistoryRequest?.TimeFrame;
+            if (Mode != GalleryChartGroupMode.Default || timeFrame == null)
+                return;
+            foreach (var chart in GetChartsToSynchronize(e.Value).Where(c => c.HistoryRequest != null && !Equals(c.HistoryRequest.TimeFrame, timeFrame)))
+                chart.HistoryRequest = new DatafeedHistoryRequest(chart.HistoryRequest.Instrument, timeFrame, chart.HistoryRequest.BarsCount);
         }
 
         private void LoadGalleryChartGroupTemplate()
         {
-
+            LoadGalleryChartGroupTemplate(Core.TemplateManager?.GetDefaultTemplateName(TemplateCategory));
         }
 
         /// <summary>
@@ -285,27 +355,46 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// </summary>
         private void LoadGalleryChartGroupTemplate(string templateName)
         {
-
+            var template = templateName == null ? null : Core.TemplateManager?.LoadTemplate(TemplateCategory, templateName);
+            if (template == null)
+                return;
+            UpdateGalleryCgTemplates(templateName);
+            ApplyTemplate(template);
         }
 
+        /// <summary>
+        /// A selected template that was deleted is no longer selected.
+        /// </summary>
         private void UpdateGalleryCgTemplates()
         {
-
+            var templates = Core.TemplateManager?.GetTemplates(TemplateCategory) ?? Enumerable.Empty<string>();
+            UpdateGalleryCgTemplates(templates.Contains(_selectedTemplateName) ? _selectedTemplateName : null);
         }
 
         private void UpdateGalleryCgTemplates(string newTemplateName)
         {
-
+            _selectedTemplateName = newTemplateName;
         }
 
+        /// <summary>
+        /// Saves the first chart's template under the selected name (as the default without one).
+        /// </summary>
         private void SaveGalleryCgTemplate()
         {
-
+            var template = GetTemplate();
+            if (template == null || Core.TemplateManager == null)
+                return;
+            if (_selectedTemplateName == null)
+                Core.TemplateManager.SaveDefaultTemplate(TemplateCategory, template);
+            else
+                Core.TemplateManager.SaveTemplate(TemplateCategory, _selectedTemplateName, template);
         }
 
         private void SaveGalleryCgTemplateAs()
         {
-
+            var template = GetTemplate();
+            if (template != null)
+                Core.TemplateManager?.SaveDefaultTemplate(TemplateCategory, template);
         }
 
         private void RenameGalleryCgTemplate()
@@ -315,42 +404,52 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
 
         private void RenameGalleryCgTemplateTo(string newName)
         {
-
+            if (_selectedTemplateName == null || string.IsNullOrEmpty(newName))
+                return;
+            Core.TemplateManager?.RenameTemplate(TemplateCategory, _selectedTemplateName, newName);
+            UpdateGalleryCgTemplates(newName);
         }
 
         public static void RegisterWorkspaceItemsClass()
         {
-
+            BaseWorkspaceItemState.RegisterType(typeof(GalleryChartGroupWorkspaceItemState));
         }
 
-        /// <summary>
-        /// Returns null, so callers must not enumerate it without a null check.
-        /// </summary>
-        public IEnumerable<IWorkspaceItem> SubItems => null;
+        public IEnumerable<IWorkspaceItem> SubItems => Enumerable.Empty<IWorkspaceItem>();
 
         public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            return null;
+            var state = new GalleryChartGroupWorkspaceItemState { Mode = Mode, ListOfChartsState = _listOfCharts.Save(states) };
+            states[this] = state;
+            return state;
         }
 
         public void ApplyTemplate(TemplateItem template)
         {
-
+            foreach (var chart in Charts)
+                chart.ApplyTemplate(template);
         }
 
         public TemplateItem GetTemplate()
         {
-            return null;
+            return Charts.FirstOrDefault()?.GetTemplate();
         }
 
         protected override void Dispose(bool disposing)
         {
-
+            if (disposing)
+                ReleaseEvents();
+            base.Dispose(disposing);
         }
 
         private void ReleaseEvents()
         {
-
+            _listOfCharts.ChartRequestChanged -= OnChartHistoryRequestChanged;
+            _listOfCharts.LoadTemplateClick -= OnTemplateSelected;
+            _listOfCharts.SaveAsTemplateClick -= OnSaveTemplateAs;
+            _listOfCharts.SaveTemplateClick -= OnSaveTemplateClick;
+            _listOfCharts.SaveAsDefaultTemplateClick -= OnSaveAsDefaultTemplateClick;
+            _listOfCharts.RemoveTemplateClick -= OnTemplateRemoved;
         }
     }
 }

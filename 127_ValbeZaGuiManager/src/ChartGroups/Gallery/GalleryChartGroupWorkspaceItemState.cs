@@ -22,10 +22,10 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         }
 
         /// <summary>
-        /// Matches the DefaultValue, so XmlSerializer omits the attribute when Mode is ByTime, and
-        /// a missing attribute reads back as ByTime.
+        /// Matches the DefaultValue, so XmlSerializer omits the attribute when Mode is Default, and
+        /// a missing attribute reads back as Default.
         /// </summary>
-        [DefaultValue(GalleryChartGroupMode.ByTime)]
+        [DefaultValue(GalleryChartGroupMode.Default)]
         [XmlAttribute]
         public GalleryChartGroupMode Mode
         {
