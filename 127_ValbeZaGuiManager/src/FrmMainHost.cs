@@ -145,6 +145,13 @@ namespace ValbeZa.GuiManager
                     if (list != null)
                         CreateTabChartGroup(list, _core.Settings?.LastChartGroupHistoryRequests);
                 }) { Name = MainMenuItems.TabChartGroup.ToString() });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_ChartGallery, null, (s, e) =>
+                {
+                    var list = _core.InstrumentManager.SelectInstrumentList();
+                    if (list != null)
+                        CreateChartGallery(list, _core.Settings?.LastChartGroupHistoryRequests?.FirstOrDefault());
+                }) { Name = "ChartGallery" });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             if (_core.EODScreener is IPluginWorkspace screener)
@@ -370,6 +377,18 @@ namespace ValbeZa.GuiManager
         {
             var group = new ChartGroups.TCG.TabChartGroup(_core, false, false, instrumentsList.OfType<Instrument>(), requests);
             AddControl(group, instrumentsList.Name, Resources.Str_FrmMainHost_CreateTabChartGroup_WndTitle);
+            return group;
+        }
+
+        /// <summary>
+        /// Opens the chart gallery of an instruments list: a chart of each instrument side by side, all
+        /// in the time frame of the request (a day chart of 300 bars without one).
+        /// </summary>
+        internal IGalleryChartGroup CreateChartGallery(IInstrumentsList instrumentsList, DatafeedHistoryRequest request)
+        {
+            var requests = instrumentsList.OfType<Instrument>().Select(i => new DatafeedHistoryRequest(i, request?.TimeFrame ?? Plugins.TimeFrame.Day1, request?.BarsCount ?? 300));
+            var group = new ChartGroups.Gallery.GalleryChartGroup(_core, GalleryChartGroupMode.Default, requests, null, null);
+            AddControl(group, instrumentsList.Name, Resources.Str_FrmMainHost_CreateChartGallery_WndTitle);
             return group;
         }
 

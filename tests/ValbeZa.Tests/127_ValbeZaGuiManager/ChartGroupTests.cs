@@ -107,5 +107,42 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { TimeFrame.Day1, TimeFrame.Week1 }, frames);
             Assert.Equal(new[] { "AAA", "BBB" }, watched);
         }
+
+        /// <summary>
+        /// The chart gallery of a list (File > Chart Gallery) holds a chart of each instrument in the
+        /// list's time frame, and comes back with them after a restart.
+        /// </summary>
+        [Fact]
+        public void ChartGalleryHoldsTwoChartsAndComesBackAfterARestart()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valbeza-gallery-" + System.Guid.NewGuid().ToString("N"));
+            string[] before = null, after = null;
+            try
+            {
+                RunProgramIn(root, core =>
+                {
+                    foreach (var symbol in new[] { "AAA", "BBB" })
+                        core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                    var list = new InstrumentsList("Tech") { core.InstrumentManager.GetInstrument("AAA"), core.InstrumentManager.GetInstrument("BBB") };
+                    var host = core.GuiManager.HostManager;
+                    var group = (IGalleryChartGroup)host.GetType().GetMethod("CreateChartGallery", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(host, new object[] { list, new DatafeedHistoryRequest(list[0], TimeFrame.Week1, 100) });
+                    before = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+                });
+                RunProgramIn(root, core =>
+                {
+                    var group = core.GuiManager.HostManager.RootControls.SelectMany(Descendants).OfType<IGalleryChartGroup>().Single();
+                    after = group.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+                });
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(root))
+                    System.IO.Directory.Delete(root, true);
+            }
+
+            Assert.Equal(new[] { "AAA " + TimeFrame.Week1, "BBB " + TimeFrame.Week1 }, before);
+            Assert.Equal(before, after);
+        }
     }
 }
