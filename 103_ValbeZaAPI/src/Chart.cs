@@ -1991,7 +1991,7 @@ namespace ValbeZa.API
         /// </summary>
         public int BarSpace
         {
-            get { return 0; }
+            get { return _chart.BarSpace; }
         }
 
         /// <summary>
@@ -1999,7 +1999,7 @@ namespace ValbeZa.API
         /// </summary>
         public int BarWidth
         {
-            get { return 0; }
+            get { return _chart.BarWidth; }
         }
 
         /// <summary>
@@ -2007,7 +2007,7 @@ namespace ValbeZa.API
         /// </summary>
         public int CanvasTop
         {
-            get { return 0; }
+            get { return _chart.CanvasTop; }
         }
 
         /// <summary>
@@ -2015,7 +2015,7 @@ namespace ValbeZa.API
         /// </summary>
         public int CanvasLeft
         {
-            get { return 0; }
+            get { return _chart.CanvasLeft; }
         }
 
         /// <summary>

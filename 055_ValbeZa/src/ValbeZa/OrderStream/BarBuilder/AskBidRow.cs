@@ -4,7 +4,7 @@ namespace ValbeZa.OrderStream.BarBuilder
 	/// Volume at one price level of a bar, split by the side the trades hit, plus how many trades
 	/// made it up.
 	/// </summary>
-	public class AskBidRow
+	public partial class AskBidRow
 	{
 		public int AskVolume { get; set; }
 		public int BidVolume { get; set; }

@@ -8,7 +8,7 @@ namespace ValbeZa.OrderStream.BarBuilder
 	/// <summary>
 	/// Class representing the processed OrderStream historical volume data for later access. 
 	/// </summary>
-	public class OrderStreamBar
+	public partial class OrderStreamBar
 	{
 		/// <summary>
 		/// Position of the bar in its series.

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 namespace ValbeZa.OrderStream.Control
 {
     [Serializable]
-    public class StatisticLevels
+    public partial class StatisticLevels
     {
         /// <summary>
         /// Count of names declared in StatLevel, so it tracks the enum if members are added.
@@ -74,7 +74,7 @@ namespace ValbeZa.OrderStream.Control
     }
 
     [Serializable]
-    public class StatisticLevelParams
+    public partial class StatisticLevelParams
     {
         private StatLevel level;
         private Boolean isChecked;

@@ -15,6 +15,7 @@ namespace ValbeZa.OrderStream.Indicators
     {
         private readonly List<TimeAndSalesData> _ticks = new List<TimeAndSalesData>();
         private readonly Dictionary<long, List<OrderStreamBar>> _bars = new Dictionary<long, List<OrderStreamBar>>();
+        private TimeOrderStreamBarBuilder _lastBuilder;
         private readonly List<EventHandler> _historyLoaded = new List<EventHandler>();
 
         public IInstrument Instrument { get; }
@@ -85,6 +86,7 @@ namespace ValbeZa.OrderStream.Indicators
         {
             lock (_bars)
             {
+                _lastBuilder = builder;
                 if (!_bars.TryGetValue(builder.Seconds, out var bars))
                 {
                     bars = new List<OrderStreamBar>();
@@ -94,6 +96,28 @@ namespace ValbeZa.OrderStream.Indicators
                 }
                 return bars.ToList();
             }
+        }
+
+        /// <summary>
+        /// The bars of the time frame last asked for (none before that).
+        /// </summary>
+        public List<OrderStreamBar> GetBars()
+        {
+            return _lastBuilder != null ? GetBars(_lastBuilder) : new List<OrderStreamBar>();
+        }
+
+        /// <summary>
+        /// The bars shown on the chart, with their left and right pixels set.
+        /// </summary>
+        public List<OrderStreamBar> GetBars(OrderStreamChartControl chart)
+        {
+            var bars = GetBars().Where(b => b.Time >= chart.FirstVisibleBarTime && b.Time <= chart.LastVisibleBarTime).ToList();
+            foreach (var bar in bars)
+            {
+                bar.X = chart.GetXByBarTime(bar.Time) - chart.BarWidth / 2f;
+                bar.EndX = bar.X + chart.BarWidth;
+            }
+            return bars;
         }
 
         /// <summary>
@@ -121,7 +145,7 @@ namespace ValbeZa.OrderStream.Indicators
             }
             var level = LevelPrice(tick.Price);
             if (!bar.AskBidRows.TryGetValue(level, out var row))
-                bar.AskBidRows[level] = row = new AskBidRow();
+                bar.AskBidRows[level] = row = new AskBidRow { Price = level };
             row.TradesCount++;
             if (tick.Kind == PriceKind.Ask)
             {
@@ -134,6 +158,7 @@ namespace ValbeZa.OrderStream.Indicators
                 bar.SellVolume += tick.Quantity;
             }
             bar.Volume += tick.Quantity;
+            bar.Close = tick.Price;
             bar.High = Math.Max(bar.High, tick.Price);
             bar.Low = Math.Min(bar.Low, tick.Price);
             var oldDelta = bar.Delta;

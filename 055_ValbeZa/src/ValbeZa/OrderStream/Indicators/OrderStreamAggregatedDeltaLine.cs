@@ -21,7 +21,7 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         protected override IEnumerable<StatLevel> AllowedLevels
         {
-            get { return null; }
+            get { return AllowedLevelsList; }
         }
 
         public OrderStreamAggregatedDeltaLine()
@@ -31,6 +31,7 @@ namespace ValbeZa.OrderStream.Indicators
 
         protected override void OnInit()
         {
+            InitOrderStream();
         }
 
         /// <summary>
@@ -38,6 +39,8 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         protected override void SetBarStatisticsValue(OrderStreamBar bar, int barsAgo = 0)
         {
+            // The bar's delta summed with the deltas of all the series' bars before it.
+            SetValue(0, bar.AggregatedDelta, barsAgo);
         }
     }
 }

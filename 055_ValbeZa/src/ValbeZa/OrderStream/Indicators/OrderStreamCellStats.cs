@@ -7,11 +7,11 @@ using System.ComponentModel;
 using System.Security.AccessControl;
 using System.Xml.Serialization;
 using ValbeZa.API;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.OrderStream.BarBuilder;
 using ValbeZa.OrderStream.Control;
 using Font = System.Drawing.Font;
-using ValbeZa.OrderStream.DependencyInjection;
 
 
 namespace ValbeZa.OrderStream.Indicators
@@ -180,8 +180,8 @@ namespace ValbeZa.OrderStream.Indicators
         [Browsable(false)]
         public string FontSerialize
         {
-            get => FontObjectSerializer.Serialize(TextFont) ?? _defaultFont.ToBase64Serialize();
-            set => _textFont = (value != null ? FontObjectSerializer.Deserialize(value) : TextFont) ?? _defaultFont;
+            get => FontXmlConverter.ConvertToString(TextFont ?? _defaultFont);
+            set => _textFont = (value != null ? FontXmlConverter.ConvertFromString(value) : TextFont) ?? _defaultFont;
         }
 
         [XmlIgnore]

@@ -275,7 +275,7 @@ namespace ValbeZa.OrderStream.Indicators
     /// <summary>
     /// Adds configurable statistic levels; defaults are filled in when none are configured.
     /// </summary>
-    public abstract class OrderStreamStatisticsIndicatorBase : OrderStreamIndicatorBase
+    public abstract partial class OrderStreamStatisticsIndicatorBase : OrderStreamIndicatorBase
     {
         private StatisticLevels _statistics = new StatisticLevels();
 
@@ -295,6 +295,7 @@ namespace ValbeZa.OrderStream.Indicators
 
         protected override bool InitOrderStream()
         {
+            InitStatisticsOutputs();
             if (!base.InitOrderStream())
                 return false;
 

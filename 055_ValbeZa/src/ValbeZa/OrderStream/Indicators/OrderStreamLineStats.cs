@@ -7,38 +7,12 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.API;
+using ValbeZa.Helper;
 using ValbeZa.UserCode;
-using ValbeZa.Caches;
-using ValbeZa.Data;
-using ValbeZa.DTO;
-using ValbeZa.Extensions;
-using ValbeZa.UserCode.Formatters;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.Broker;
-using ValbeZa.Plugins.Broker.DAS;
-using ValbeZa.Plugins.Broker.DAS.Orders;
-using ValbeZa.Plugins.Broker.Simulation;
-using ValbeZa.Plugins.ChartStyles;
-using ValbeZa.Plugins.Charts;
-using ValbeZa.Plugins.Indicators;
-using ValbeZa.Plugins.MarketAnalyzerColumns;
-using ValbeZa.Plugins.OrderStream.Provider;
-using ValbeZa.Plugins.Panels;
-using ValbeZa.Plugins.Screens;
-using ValbeZa.Plugins.Streamer;
-using ValbeZa.ProviderSupport;
-using ValbeZa.Services;
-using ValbeZa.Services.Broker.DAS;
-using ValbeZa.Services.Broker.DAS.Orders;
-using ValbeZa.Services.Messages;
-using ValbeZa.Settings;
-using ValbeZa.Text;
-using ValbeZa.UserCode.Commons;
 using ValbeZa.OrderStream.BarBuilder;
 using ValbeZa.OrderStream.Control;
 using Font = System.Drawing.Font;
-using ValbeZa.OrderStream.DependencyInjection;
-using ValbeZa.Plugins.OrderStream.Indicators;
 
 namespace ValbeZa.OrderStream.Indicators
 {
@@ -89,7 +63,7 @@ namespace ValbeZa.OrderStream.Indicators
             // All outputs except the hidden one turn red when the timeframe is not time-based.
             OutputDescriptors.Where(x => x.Name != "HiddenSeries").ForEach(x => { x.PlotColor = _isTimeBasedTimeFrame ? Color.Gray : Color.Red; });
 
-            SetBarOutputs(Bars.LastBar.Time);
+            SetBarOutputs(Bars[0].Time);
         }
 
         protected void SetBarOutputs(DateTime time)
@@ -256,7 +230,7 @@ namespace ValbeZa.OrderStream.Indicators
         protected override void OnDispose()
         {
             OutputDescriptors.SkipWhile(_output => OutputDescriptors.IndexOf(_output) < 0)
-                .TakeWhile(_output => OutputDescriptors.IndexOf(_output) < OutputDescriptors.Count).ForEach((x, i) => x.PlotDataSet = data => data.Clear());
+                .TakeWhile(_output => OutputDescriptors.IndexOf(_output) < OutputDescriptors.Count).ForEach((x, i) => Enumerable.Range(0, Outputs[i].Count).ForEach(barsAgo => Outputs[i].Reset(barsAgo)));
         }
 
         public override void OnPaint(Graphics g, Rectangle bounds, double min, double max, bool isPricePanel)
