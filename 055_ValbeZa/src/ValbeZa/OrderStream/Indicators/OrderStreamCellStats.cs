@@ -39,7 +39,7 @@ namespace ValbeZa.OrderStream.Indicators
 
         SolidBrush _brush, _boundBrush;
         Pen _boundPen;
-        Font _textFont;
+        Font _textFont = _defaultFont;
         Color _textColor;
 
         protected override IEnumerable<StatLevel> AllowedLevels => _availableLevels;

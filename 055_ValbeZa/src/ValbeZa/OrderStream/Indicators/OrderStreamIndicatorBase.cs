@@ -325,6 +325,8 @@ namespace ValbeZa.OrderStream.Indicators
                 }
             }
 
+            // The statistics read the order-stream bars of the chart's time frame from the series.
+            GetBarsForChart();
             return true;
         }
     }

@@ -170,11 +170,8 @@ namespace ValbeZa.OrderStream.Indicators
                 if (level == null)
                     return;
 
-                var I = Convert.ToInt32((list.IndexOf(_long) + 1f) / 2);
-                var X = list.Count * 2 - (list.IndexOf(_long) * 2 + 1);
-
-                var index = list.Count - (list.Count / (1 + I) * X) +
-                            (AllowedLevels.Count() - list.IndexOf(_long) - 1);
+                // The level's own output (outputs are added one per allowed level, in their order).
+                var index = AllowedLevels.ToList().IndexOf(level.Value);
 
                 int length;
 

@@ -81,12 +81,11 @@ namespace ValbeZa.OrderStream.Indicators
         }
 
         /// <summary>
-        /// An output is hidden when it has no output of that name or its plot width is 0.
+        /// An output is hidden when the indicator has no output of that name.
         /// </summary>
         protected bool IsOutputHidden(string name)
         {
-            var output = OutputDescriptors.FirstOrDefault(x => x.Name == name);
-            return output == null || output.Width <= 0;
+            return OutputDescriptors.All(x => x.Name != name);
         }
 
         /// <summary>
