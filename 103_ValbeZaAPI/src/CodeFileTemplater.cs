@@ -102,10 +102,11 @@ namespace ValbeZa.API
         public string GenerateCondition(ConditionParameters parameters)
         {
             var x = new StringBuilder();
+            var plots = parameters.PlotParams.Count > 0 ? parameters.PlotParams : new List<PlotsParam> { new PlotsParam { Name = "Occurred", Color = Color.Green } };
             AppendUserClassStart(x, parameters.Name, parameters.Description, "ScriptedCondition", parameters.InputParameters);
-            AppendInit(x, parameters.PlotParams, null, parameters.IsOverlay, parameters.CalculateOnBarClose);
-            AppendCalculate(x, parameters.PlotParams);
-            AppendUserClassEnd(x, parameters.InputParameters, parameters.PlotParams);
+            AppendInit(x, plots, null, parameters.IsOverlay, parameters.CalculateOnBarClose);
+            AppendConditionCalculate(x, plots, parameters.InputParameters);
+            AppendUserClassEnd(x, parameters.InputParameters, plots);
             return x.ToString();
         }
 
@@ -158,6 +159,33 @@ namespace ValbeZa.API
             x.AppendLine("\t{");
             foreach (var plot in plots ?? new List<PlotsParam>())
                 x.AppendFormat("\t\t{0}.Set(InSeries[0]);", ToIdentifier(plot.Name)).AppendLine();
+            x.AppendLine("\t}");
+        }
+
+        /// <summary>
+        /// Appends a condition's OnCalculate: each plot is 1 when the rule held on Min. Duration bars in a row that end
+        /// within Valid Bars bars ago, else 0; the rule itself is a method the user writes (an up bar until then).
+        /// </summary>
+        private static void AppendConditionCalculate(StringBuilder x, List<PlotsParam> plots, List<InputParameter> inputs)
+        {
+            Func<string, string, string> input = (name, otherwise) => inputs.Any(i => i.Name == name) ? name : otherwise;
+            x.AppendLine();
+            x.AppendLine("\tprotected override void OnCalculate()");
+            x.AppendLine("\t{");
+            x.AppendLine("\t\tvar occurred = false;");
+            x.AppendFormat("\t\tfor (int valid = 0; valid <= {0} && !occurred; valid++)", input("ValidBars", "0")).AppendLine();
+            x.AppendLine("\t\t{");
+            x.AppendFormat("\t\t\toccurred = ProcessingBarIndex >= valid + {0};", input("MinDuration", "1")).AppendLine();
+            x.AppendFormat("\t\t\tfor (int i = valid; i < valid + {0} && occurred; i++)", input("MinDuration", "1")).AppendLine();
+            x.AppendLine("\t\t\t\toccurred = Rule(i);");
+            x.AppendLine("\t\t}");
+            foreach (var plot in plots)
+                x.AppendFormat("\t\t{0}.Set(occurred ? 1 : 0);", ToIdentifier(plot.Name)).AppendLine();
+            x.AppendLine("\t}");
+            x.AppendLine();
+            x.AppendLine("\tprivate bool Rule(int barsAgo)");
+            x.AppendLine("\t{");
+            x.AppendLine("\t\treturn InSeries[barsAgo] > InSeries[barsAgo + 1];");
             x.AppendLine("\t}");
         }
 

@@ -119,6 +119,8 @@ namespace ValbeZa.API
                     file = CreateIndicatorWithWizard(Path.GetFileNameWithoutExtension(file));
                 else if (type == APIType.Strategy && !File.Exists(file))
                     file = CreateStrategyWithWizard(Path.GetFileNameWithoutExtension(file));
+                else if (type == APIType.ScriptedCondition && !File.Exists(file))
+                    file = CreateConditionWithWizard(Path.GetFileNameWithoutExtension(file));
                 if (file != null)
                     EditFile(file);
             }
@@ -130,15 +132,11 @@ namespace ValbeZa.API
         /// </summary>
         internal string CreateIndicatorWithWizard(string name)
         {
-            using (var form = new Form { Text = "New indicator", Size = new System.Drawing.Size(640, 520), StartPosition = FormStartPosition.CenterParent })
-            {
-                var step = new GUI.IndicatorWizard.GeneralControl(_userProject, _core) { Dock = DockStyle.Fill, IndicatorName = name };
-                form.Controls.Add(step);
-                if (form.ShowDialog(_core.GuiManager?.MainWindow) != DialogResult.OK)
-                    return null;
-                var parameters = (GUI.IndicatorWizard.IndicatorParameters)step.GetParameters();
-                return _userProject.CreateIndicator(parameters.Name, new CodeFileTemplater(_core).GenerateIndicator(parameters));
-            }
+            var step = new GUI.IndicatorWizard.GeneralControl(_userProject, _core) { IndicatorName = name };
+            if (!ShowWizard("New indicator", step, 640, 520))
+                return null;
+            var parameters = (GUI.IndicatorWizard.IndicatorParameters)step.GetParameters();
+            return _userProject.CreateIndicator(parameters.Name, new CodeFileTemplater(_core).GenerateIndicator(parameters));
         }
 
         /// <summary>
@@ -147,11 +145,35 @@ namespace ValbeZa.API
         /// </summary>
         internal string CreateStrategyWithWizard(string name)
         {
-            using (var form = new Form { Text = "New strategy", Size = new System.Drawing.Size(520, 360), StartPosition = FormStartPosition.CenterParent })
+            var step = new GUI.StrategyWizard.GeneralControl(_userProject, _core) { StrategyName = name };
+            return ShowWizard("New strategy", step, 520, 360) ? step.StrategyFile : null;
+        }
+
+        /// <summary>
+        /// A new scripted condition: the condition wizard's step takes its name, valid bars, minimum duration and
+        /// flags, and the templater writes the condition's file into the project; null when the user cancels.
+        /// </summary>
+        internal string CreateConditionWithWizard(string name)
+        {
+            var step = new GUI.ConditionWizard.GeneralControl(_userProject, _core) { ConditionName = name };
+            if (!ShowWizard("New scripted condition", step, 640, 520))
+                return null;
+            var parameters = (GUI.ConditionWizard.ConditionParameters)step.GetParameters();
+            var file = Path.Combine(_userProject.ScriptedConditionsDir, parameters.Name + ".cs");
+            _userProject.Save(file, new CodeFileTemplater(_core).GenerateCondition(parameters));
+            return file;
+        }
+
+        /// <summary>
+        /// Shows a wizard step in its own dialog; true when the step closes it with OK.
+        /// </summary>
+        private bool ShowWizard(string text, Control step, int width, int height)
+        {
+            using (var form = new Form { Text = text, Size = new System.Drawing.Size(width, height), StartPosition = FormStartPosition.CenterParent })
             {
-                var step = new GUI.StrategyWizard.GeneralControl(_userProject, _core) { Dock = DockStyle.Fill, StrategyName = name };
+                step.Dock = DockStyle.Fill;
                 form.Controls.Add(step);
-                return form.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK ? step.StrategyFile : null;
+                return form.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK;
             }
         }
 

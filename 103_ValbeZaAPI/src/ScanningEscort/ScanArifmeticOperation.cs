@@ -11,6 +11,11 @@ namespace ValbeZa.API.ScanningEscort
         Minus,
         Multiple,
         Div,
-        Mod
+        Mod,
+        /// <summary>
+        /// Joins the lexems of two rules of one condition plot (the condition wizard's New Bar, Valid Bars and
+        /// Min. Duration rows).
+        /// </summary>
+        Group
     }
 }

@@ -262,6 +262,11 @@ namespace Nevron.UI.WinForm.Controls
 			get { return this.DesignMode; }
 		}
 
+		public bool CurrentCellDirty
+		{
+			get { return this.IsCurrentCellDirty; }
+		}
+
 		/// <summary>Runs <paramref name="action"/> on the grid's thread.</summary>
 		public void AccessorForControl(Action action)
 		{

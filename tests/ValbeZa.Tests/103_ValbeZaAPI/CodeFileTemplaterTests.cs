@@ -124,6 +124,38 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(20, (int)strategy.GetType().GetProperty("Period").GetValue(strategy));
         }
 
+        /// <summary>
+        /// The condition wizard's OK writes the condition with its valid bars and minimum duration; built, it holds
+        /// where the rule (an up bar) held on two bars in a row ending at most one bar ago.
+        /// </summary>
+        [Fact]
+        public void NewConditionFromTheWizardHoldsOnItsBars()
+        {
+            var core = NewCore();
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            OnStep<ValbeZa.API.GUI.ConditionWizard.GeneralControl>(step =>
+            {
+                ((NumericUpDown)Field(step, "nudValidBars")).Value = 1;
+                ((NumericUpDown)Field(step, "nudMinDuration")).Value = 2;
+                ((Button)Field(step, "btnOK")).PerformClick();
+                return false;
+            });
+            var file = scripts.CreateConditionWithWizard("TwoUp");
+            Assert.Equal(Path.Combine(scripts.UserProject.ScriptedConditionsDir, "TwoUp.cs"), file);
+            Assert.Empty(scripts.Build().Errors);
+            var condition = (ScriptedConditionBase)core.ApiManager.CreateScriptedCondition("TwoUp");
+            var instrument = new ValbeZa.Plugins.Instrument(null) { Symbol = "AAA" };
+            var bars = new ValbeZa.Helper.BarStore(instrument, ValbeZa.Plugins.TimeFrame.Day1);
+            bars.AddRange(new[] { 10, 11, 12, 11, 10, 9.0 }.Select((c, i) => new ValbeZa.Plugins.Bar(new DateTime(2026, 3, 2).AddDays(i), c, c, c, c, 100)));
+            var calculator = new ValbeZa.API.ScanningEscort.ScanCalculator(new ValbeZa.API.ScanningEscort.ScanLexem[]
+            {
+                new ValbeZa.API.ScanningEscort.ScanToolScriptedCondition(condition).GetLexem(),
+                new ValbeZa.API.ScanningEscort.Operations.CompareOperationsProvider().CreateLexem(">", 0),
+                new ValbeZa.API.ScanningEscort.ScanLexemValue(0.0)
+            }, ValbeZa.Plugins.TimeFrame.Day1, (i, tf) => bars);
+            Assert.Equal(new[] { false, false, true, true, false, false }, Enumerable.Range(0, 6).Select(b => calculator.IsTrue(instrument, 5 - b)).ToArray());
+        }
+
         private static ACore NewCore()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));

@@ -197,10 +197,15 @@ namespace ValbeZa.API
 namespace ValbeZa.API.GUI
 {
     /// <summary>
-    /// The wizard steps' message box.
+    /// The wizard steps' message box, and their debug lines into the core's log.
     /// </summary>
     internal static class Log
     {
+        public static void Debug(string message)
+        {
+            ValbeZa.Plugins.Core.Instance?.Log?.Debug(message);
+        }
+
         public static DialogResult MessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon);

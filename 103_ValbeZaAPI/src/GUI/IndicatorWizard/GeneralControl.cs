@@ -65,7 +65,7 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         }
     }
 
-    class PlotsParam
+    partial class PlotsParam
     {
         [DisplayNameLocalized("Str_PlotsParam_Name_DisplayName", typeof(Resources))]
         [Browsable(true)]
