@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using ValbeZa.Plugins;
 using System.Text.RegularExpressions;
+using System.IO;
 
 namespace ValbeZa.API
 {
@@ -16,6 +17,20 @@ namespace ValbeZa.API
 
         private readonly ICore _core;
         private readonly IEnumerable<string> _brokerNames;
+        private List<string> _codeElements = new List<string>();
+
+        /// <summary>
+        /// The NinjnorneTix names and the ValbeZa names that stand for them.
+        /// </summary>
+        private static readonly KeyValuePair<string, string>[] NinjaTokens =
+        {
+            new KeyValuePair<string, string>("OnBarUpdate", "OnCalculate"),
+            new KeyValuePair<string, string>("Initialize", "OnInit"),
+            new KeyValuePair<string, string>("CurrentBar", "ProcessingBarIndex"),
+            new KeyValuePair<string, string>("Input", "InSeries"),
+            new KeyValuePair<string, string>("CalculateOnBarClose", "CalculateOnClosedBar"),
+            new KeyValuePair<string, string>("Overlay", "IsOverlay")
+        };
 
         #endregion Fields
 
@@ -25,6 +40,11 @@ namespace ValbeZa.API
         /// Creates a new instance of a <see cref="ScriptConverter"/>.
         /// </summary>
         /// <param name="core"><see cref="ICore"/> instance.</param>
+        internal ScriptConverter()
+            : this(Core.Instance)
+        {
+        }
+
         internal ScriptConverter(ICore core)
         {
             _core = core;
@@ -41,7 +61,7 @@ namespace ValbeZa.API
         /// <returns><see cref="System.Boolean"/></returns>
         internal bool IsConvertFromAlroniaScriptNeeded(string scriptFilePath, int version)
         {
-            return true;
+            return File.Exists(scriptFilePath) && !File.ReadAllText(scriptFilePath).Contains(": UserScript");
         }
 
         /// <summary>
@@ -104,7 +124,7 @@ namespace ValbeZa.API
         /// <returns><see cref="bool"/>Flag semicolon script true.</returns>
         private bool IsSemicolonLanguage(string sourceFile)
         {
-            return true;
+            return !IsCSharpLanguage(sourceFile) && sourceFile.Contains(";");
         }
         
         /// <summary>
@@ -114,7 +134,19 @@ namespace ValbeZa.API
         /// <returns><see cref="bool"/>Flag Csharp script true.</returns>
         private bool IsCSharpLanguage(string sourceFile)
         {
-            return true;
+            return Regex.IsMatch(sourceFile, @"\bclass\s+\w+");
+        }
+
+        /// <summary>
+        /// The converted text of a script's lines: a C# script is a NinjnorneTix one, any other an AlroniaScript.
+        /// </summary>
+        internal string ConvertToScript(string[] lines)
+        {
+            var source = string.Join(Environment.NewLine, lines);
+            if (IsCSharpLanguage(source))
+                return ConvertNinjnorneTixScript(source);
+            string errors;
+            return ParseScriptMetaData(replaceValbeZaMethods(source), out errors);
         }
 
         /// <summary>
@@ -125,7 +157,11 @@ namespace ValbeZa.API
         /// <returns>string: Content of converted ValbeZa script</returns>
         internal string ConvertFromAlroniaScript(string scriptFilePath, int version)
         {
-            return null;
+            var source = File.ReadAllText(scriptFilePath);
+            if (!IsConvertFromAlroniaScriptNeeded(scriptFilePath, version))
+                return source;
+            string errors;
+            return ParseScriptMetaData(replaceValbeZaMethods(source), out errors);
         }
 
         /// <summary>
@@ -135,7 +171,8 @@ namespace ValbeZa.API
         /// <returns>string: Content of converted NinjnorneTix script</returns>
         internal string ConvertFromNinjnorneTixScript(string scriptFilePath)
         {
-            return null;
+            _codeElements = getCodeElementsList(scriptFilePath);
+            return ConvertNinjnorneTixScript(File.ReadAllText(scriptFilePath));
         }
 
         /// <summary>
@@ -145,7 +182,17 @@ namespace ValbeZa.API
         /// <returns><see cref="String"/>Converted script.</returns>
         private string ConvertNinjnorneTixScript(string sourceScript)
         {
-            return null;
+            var sb = new StringBuilder(sourceScript);
+            ReplaceNamespace(sb, "NinjnorneTix", "ValbeZa.UserCode");
+            foreach (var token in NinjaTokens)
+                if (!IsInCodeElementsList(token.Key))
+                    ReplaceTokenWithoutBrackets(sb, token.Key, token.Value);
+            ReplaceTokenWithoutBracketsWithArgument(sb, "EnterLong", args => GetEnterOrderMatch(args, OrderDirection.Buy, OrderType.Market));
+            ReplaceTokenWithoutBracketsWithArgument(sb, "EnterShort", args => GetEnterOrderMatch(args, OrderDirection.Sell, OrderType.Market));
+            ReplaceTokenWithoutBracketsWithArgument(sb, "ExitLong", args => GetExitLongOrderMatch(args, OrderDirection.Sell, OrderType.Market));
+            ReplaceTokenWithoutBracketsWithArgument(sb, "ExitShort", args => GetExitLongOrderMatch(args, OrderDirection.Buy, OrderType.Market));
+            MergeUsingDeclarations(sb, _brokerNames.ToList());
+            return replaceNinjaMethods(sb.ToString(), "Print");
         }
 
         /// <summary>
@@ -154,7 +201,8 @@ namespace ValbeZa.API
         /// <param name="sourceScript">The source script.</param>
         private string replaceNinjaMethods(string sourceScript, string missingNinjaEntity)
         {
-            return null;
+            // A call that ValbeZa has no counterpart of becomes a comment.
+            return Regex.Replace(sourceScript, @"^(\s*)(" + Regex.Escape(missingNinjaEntity) + @"\s*\(.*)$", "$1// $2", RegexOptions.Multiline);
         }
 
         /// <summary>
@@ -162,7 +210,7 @@ namespace ValbeZa.API
         /// </summary>
         private static string GetExitLongOrderMatch(MatchCollection args, OrderDirection order, OrderType orderType)
         {
-            return null;
+            return GetEnterOrderMatch(args, order, orderType);
         }
 
         /// <summary>
@@ -170,19 +218,31 @@ namespace ValbeZa.API
         /// </summary>
         private static string GetEnterOrderMatch(MatchCollection args, OrderDirection order, OrderType orderType)
         {
-            return null;
-        } 
+            // The arguments: a quantity and a signal name, each optional.
+            var quantity = args.Cast<Match>().Select(m => m.Value.Trim()).FirstOrDefault(a => !a.StartsWith("\"")) ?? "1";
+            var signal = args.Cast<Match>().Select(m => m.Value.Trim()).FirstOrDefault(a => a.StartsWith("\"")) ?? "\"\"";
+            return string.Format("SubmitOrder(0, OrderDirection.{0}, OrderType.{1}, {2}, 0, 0, \"\", {3})", order, orderType, quantity, signal);
+        }
 
         private static void ReplaceTokenWithoutBracketsWithArgument(StringBuilder sb, string name, Func<MatchCollection, string> argsToToString)
         {
+            var text = Regex.Replace(sb.ToString(), @"\b" + Regex.Escape(name) + @"\s*\(([^()]*)\)",
+                m => argsToToString(Regex.Matches(m.Groups[1].Value, @"[^,]+")));
+            sb.Clear().Append(text);
         }
 
         private void ReplaceTokenWithoutBrackets(StringBuilder sb, string name, string replacement)
         {
+            ReplaceTokenWithMatch(sb, name, m => sb.Remove(m.Index, m.Length).Insert(m.Index, replacement));
         }
 
+        /// <summary>
+        /// Hands each whole-word match of the name, from the last to the first, to the converter.
+        /// </summary>
         private static void ReplaceTokenWithMatch(StringBuilder sb, string name, Action<Match> replacementConverter)
         {
+            foreach (var match in Regex.Matches(sb.ToString(), @"(?<![\w.])" + Regex.Escape(name) + @"\b").Cast<Match>().Reverse())
+                replacementConverter(match);
         }
 
 
@@ -193,19 +253,35 @@ namespace ValbeZa.API
         /// <returns>Script with new methods.</returns>
         private string replaceValbeZaMethods(string sourceScript)
         {
-            return null;
+            var sb = new StringBuilder(sourceScript);
+            ReplaceNamespace(sb, "AlroniaScript", "ValbeZa.UserCode");
+            ReplaceFieldWriteAccess(sb, "Value");
+            RemoveGetValueIndex(sb);
+            return sb.ToString();
         }
 
         private static void ReplaceNamespace(StringBuilder sb, string oldNamespace, string newNamespace)
         {
+            var text = Regex.Replace(sb.ToString(), @"^(\s*(?:using|namespace)\s+)" + Regex.Escape(oldNamespace) + @"(?:\.\w+)*\b", "$1" + newNamespace, RegexOptions.Multiline);
+            sb.Clear().Append(text);
         }
 
+        /// <summary>
+        /// "field = value;" becomes "field.Set(value);": a series is written through Set.
+        /// </summary>
         private static void ReplaceFieldWriteAccess(StringBuilder sb, string fieldName)
         {
+            var text = Regex.Replace(sb.ToString(), @"(?<![\w.])" + Regex.Escape(fieldName) + @"\s*=(?!=)\s*([^;]+);", fieldName + ".Set($1);");
+            sb.Clear().Append(text);
         }
 
+        /// <summary>
+        /// "series.GetValue(n)" becomes "series[n]".
+        /// </summary>
         private static void RemoveGetValueIndex(StringBuilder sb)
         {
+            var text = Regex.Replace(sb.ToString(), @"\.GetValue\(([^()]*)\)", "[$1]");
+            sb.Clear().Append(text);
         }
 
         /// <summary>
@@ -215,16 +291,30 @@ namespace ValbeZa.API
         /// <returns><see cref="System.Collections.Generic.List{String}"/>List of code elements.</returns>
         private List<string> getCodeElementsList(string filePath)
         {
-            return null;
+            // The names the script declares itself (classes, methods, properties, fields), which keep their name.
+            return Regex.Matches(File.ReadAllText(filePath), @"\b(?:class|void|int|double|bool|string|DataSeries)\s+(\w+)")
+                .Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
         }
 
         private bool IsInCodeElementsList(string token)
         {
-            return true;
+            return _codeElements.Contains(token);
         }
 
+        /// <summary>
+        /// Puts the script's usings, each once and with the ValbeZa ones, at its top; a broker's namespace goes.
+        /// </summary>
         private void MergeUsingDeclarations(StringBuilder sb, List<string> brokerNames)
         {
+            var usingRegex = new Regex(@"^\s*using\s+([\w.]+)\s*;\s*$\n?", RegexOptions.Multiline);
+            var text = sb.ToString();
+            var usings = usingRegex.Matches(text).Cast<Match>().Select(m => m.Groups[1].Value)
+                .Concat(new[] { "ValbeZa.API", "ValbeZa.Custom", "ValbeZa.Plugins" })
+                .Where(u => !brokerNames.Any(b => u.Split('.').Contains(b))).Distinct();
+            sb.Clear();
+            foreach (var u in usings)
+                sb.AppendFormat("using {0};", u).AppendLine();
+            sb.Append(usingRegex.Replace(text, string.Empty));
         }
         #endregion Methods
     }

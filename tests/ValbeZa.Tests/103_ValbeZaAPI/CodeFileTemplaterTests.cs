@@ -156,6 +156,31 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(new[] { false, false, true, true, false, false }, Enumerable.Range(0, 6).Select(b => calculator.IsTrue(instrument, 5 - b)).ToArray());
         }
 
+        /// <summary>
+        /// A NinjnorneTix strategy converted by the script converter builds in the user project: its namespace, its
+        /// event names and its orders become ValbeZa's, and a call with no counterpart becomes a comment.
+        /// </summary>
+        [Fact]
+        public void ConvertedNinjnorneTixStrategyCompiles()
+        {
+            var core = NewCore();
+            var script = new ValbeZa.API.ScriptConverter(core).ConvertToScript(new[]
+            {
+                "using System;", "using NinjnorneTix.Strategy;", "namespace NinjnorneTix.Strategy", "{",
+                "public class Converted : Strategy", "{",
+                "    protected override void Initialize() { CalculateOnBarClose = true; }",
+                "    protected override void OnBarUpdate()", "    {",
+                "        if (CurrentBar > 0 && Input[0] > Input[1]) EnterLong(2, \"Up\"); else ExitLong();",
+                "        Print(\"bar \" + CurrentBar);", "    }", "}", "}"
+            });
+            Assert.Contains("SubmitOrder(0, OrderDirection.Buy, OrderType.Market, 2, 0, 0, \"\", \"Up\")", script);
+            Assert.Contains("// Print(", script);
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            scripts.UserProject.CreateStrategy("Converted", script);
+            Assert.Empty(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>().Where(e => !e.IsWarning));
+            Assert.NotNull(core.ApiManager.CreateStrategy("Converted"));
+        }
+
         private static ACore NewCore()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
