@@ -157,14 +157,15 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// A NinjnorneTix strategy converted by the script converter builds in the user project: its namespace, its
-        /// event names and its orders become ValbeZa's, and a call with no counterpart becomes a comment.
+        /// The strategy convert step converts a NinjnorneTix strategy file (namespace, event names and orders become
+        /// ValbeZa's, a call with no counterpart a comment), and its OK writes it into the project, which builds.
         /// </summary>
         [Fact]
         public void ConvertedNinjnorneTixStrategyCompiles()
         {
             var core = NewCore();
-            var script = new ValbeZa.API.ScriptConverter(core).ConvertToScript(new[]
+            var source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cs");
+            File.WriteAllLines(source, new[]
             {
                 "using System;", "using NinjnorneTix.Strategy;", "namespace NinjnorneTix.Strategy", "{",
                 "public class Converted : Strategy", "{",
@@ -173,11 +174,20 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 "        if (CurrentBar > 0 && Input[0] > Input[1]) EnterLong(2, \"Up\"); else ExitLong();",
                 "        Print(\"bar \" + CurrentBar);", "    }", "}", "}"
             });
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            using (var form = new Form())
+            {
+                var step = new ValbeZa.API.GUI.StrategyWizard.ConvertControl(scripts.UserProject, core);
+                form.Controls.Add(step);
+                form.Show();
+                ((TextBox)Field(step, "txtName")).Text = "Converted";
+                ((TextBox)Field(step, "txtScript")).Text = source;
+                ((Button)Field(step, "btnOpenFile")).PerformClick();
+                ((Button)Field(step, "btnOK")).PerformClick();
+            }
+            var script = File.ReadAllText(Path.Combine(scripts.UserProject.StrategiesDir, "Converted.cs"));
             Assert.Contains("SubmitOrder(0, OrderDirection.Buy, OrderType.Market, 2, 0, 0, \"\", \"Up\")", script);
             Assert.Contains("// Print(", script);
-            var scripts = (ScriptManager)core.ApiManager.SciptManager;
-            scripts.UserProject.CreateStrategy("Converted", script);
-            Assert.Empty(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>().Where(e => !e.IsWarning));
             Assert.NotNull(core.ApiManager.CreateStrategy("Converted"));
         }
 

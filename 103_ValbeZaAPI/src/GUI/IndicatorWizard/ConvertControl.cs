@@ -11,10 +11,10 @@ using Nevron.UI.WinForm.Controls;
 namespace ValbeZa.API.GUI.IndicatorWizard
 {
     /// <summary>
-    /// Indicator version of the convert dialog, sending the script to UserIndicatorManager rather
-    /// than the strategy manager.
+    /// Indicator version of the convert dialog, writing the script into the project's indicators
+    /// rather than its strategies.
     /// </summary>
-    public class ConvertControl : AlroniaBaseUserControl
+    public partial class ConvertControl : AlroniaBaseUserControl
     {
         private readonly ICore _core;
         private readonly IUserProject _project;
@@ -78,13 +78,13 @@ namespace ValbeZa.API.GUI.IndicatorWizard
         }
 
         /// <summary>
-        /// The path comes from txtName, not txtScript; ReadAllLines throws when that path does not
+        /// Converts the script file named in txtScript; ReadAllLines throws when that path does not
         /// exist.
         /// </summary>
         private void btnOpenFile_Click(object sender, EventArgs e)
         {
             var sc = new ScriptConverter();
-            var content = sc.ConvertToScript(File.ReadAllLines(txtName.Text));
+            var content = sc.ConvertToScript(File.ReadAllLines(txtScript.Text));
             ((ConvertIndicatorParameters)Parameters).Script = content;
 
             btnOK.Enabled = ValidateInput();
@@ -98,14 +98,11 @@ namespace ValbeZa.API.GUI.IndicatorWizard
             btnOK.Enabled = false;
 
 
-            _project.Save();
 
-            // Each click gets a new Guid, so running it twice registers two indicators.
-            var sut = _core.UserIndicatorManager.Add(Guid.NewGuid(), txtName.Text, ((ConvertIndicatorParameters)Parameters).Script, LocalDevelopmentTypes.Indicator);
+            var sut = _project.CreateIndicator(txtName.Text, ((ConvertIndicatorParameters)Parameters).Script);
 
-            _core.UserIndicatorManager.Compile();
+            _core.ApiManager.SciptManager.Build();
 
-            _core.CancelPluginTreeRefreshAndAddedPersistedNodesOfPlugins();
             
             DialogResult = DialogResult.OK;
             Close();

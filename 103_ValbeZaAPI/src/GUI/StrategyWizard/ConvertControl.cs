@@ -12,10 +12,10 @@ using Nevron.UI.WinForm.Controls;
 namespace ValbeZa.API.GUI.StrategyWizard
 {
     /// <summary>
-    /// Dialog that turns a script file into a new strategy: save the project, register, compile,
-    /// then refresh plugins.
+    /// Dialog that turns a script file into a new strategy: write it into the project, then build
+    /// the project.
     /// </summary>
-    public class ConvertControl : AlroniaBaseUserControl
+    public partial class ConvertControl : AlroniaBaseUserControl
     {
         private readonly ICore _core;
         private readonly IUserProject _project;
@@ -82,13 +82,13 @@ namespace ValbeZa.API.GUI.StrategyWizard
         }
 
         /// <summary>
-        /// The file path is read from txtName, and ReadAllLines throws if that path is missing or
+        /// The file path is read from txtScript, and ReadAllLines throws if that path is missing or
         /// unreadable.
         /// </summary>
         private void btnOpenFile_Click(object sender, EventArgs e)
         {
             var sc = new ScriptConverter();
-            var content = sc.ConvertToScript(File.ReadAllLines(txtName.Text));
+            var content = sc.ConvertToScript(File.ReadAllLines(txtScript.Text));
             ((ConvertStrategyParameters) Parameters).Script = content;
 
             btnOK.Enabled = ValidateInput();
@@ -102,17 +102,11 @@ namespace ValbeZa.API.GUI.StrategyWizard
             btnOK.Enabled = false;
 
 
-            // The project is saved before registration, so the save holds whatever state existed
-            // before this script is added.
-            _project.Save();
 
-            // Each click gets a new Guid, so repeated conversions of one file yield separate
-            // strategies.
-            var sut = _core.UserStrategyManager.Add(Guid.NewGuid(), txtName.Text, ((ConvertStrategyParameters) Parameters).Script, LocalDevelopmentTypes.Strategy);
+            var sut = _project.CreateStrategy(txtName.Text, ((ConvertStrategyParameters)Parameters).Script);
 
-            _core.UserStrategyManager.Compile();
+            _core.ApiManager.SciptManager.Build();
 
-            _core.CancelPluginTreeRefreshAndAddedPersistedNodesOfPlugins();
 
             DialogResult = DialogResult.OK;
             Close();
