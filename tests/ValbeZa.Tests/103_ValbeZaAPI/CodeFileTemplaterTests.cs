@@ -129,6 +129,73 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(20, (int)strategy.GetType().GetProperty("Period").GetValue(strategy));
         }
 
+        /// <summary>
+        /// The condition wizard's OK writes the condition with its valid bars and minimum duration; built, it holds
+        /// where the rule (an up bar) held on two bars in a row ending at most one bar ago.
+        /// </summary>
+        [Fact]
+        public void NewConditionFromTheWizardHoldsOnItsBars()
+        {
+            var core = NewCore();
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            OnStep<ValbeZa.API.GUI.ConditionWizard.GeneralControl>(step =>
+            {
+                ((NumericUpDown)Field(step, "nudValidBars")).Value = 1;
+                ((NumericUpDown)Field(step, "nudMinDuration")).Value = 2;
+                ((Button)Field(step, "btnOK")).PerformClick();
+                return false;
+            });
+            var file = scripts.CreateConditionWithWizard("TwoUp");
+            Assert.Equal(Path.Combine(scripts.UserProject.ScriptedConditionsDir, "TwoUp.cs"), file);
+            Assert.Empty(scripts.Build().Errors);
+            var condition = (ScriptedConditionBase)core.ApiManager.CreateScriptedCondition("TwoUp");
+            var instrument = new ValbeZa.Plugins.Instrument(null) { Symbol = "AAA" };
+            var bars = new ValbeZa.Helper.BarStore(instrument, ValbeZa.Plugins.TimeFrame.Day1);
+            bars.AddRange(new[] { 10, 11, 12, 11, 10, 9.0 }.Select((c, i) => new ValbeZa.Plugins.Bar(new DateTime(2026, 3, 2).AddDays(i), c, c, c, c, 100)));
+            var calculator = new ValbeZa.API.ScanningEscort.ScanCalculator(new ValbeZa.API.ScanningEscort.ScanLexem[]
+            {
+                new ValbeZa.API.ScanningEscort.ScanToolScriptedCondition(condition).GetLexem(),
+                new ValbeZa.API.ScanningEscort.Operations.CompareOperationsProvider().CreateLexem(">", 0),
+                new ValbeZa.API.ScanningEscort.ScanLexemValue(0.0)
+            }, ValbeZa.Plugins.TimeFrame.Day1, (i, tf) => bars);
+            Assert.Equal(new[] { false, false, true, true, false, false }, Enumerable.Range(0, 6).Select(b => calculator.IsTrue(instrument, 5 - b)).ToArray());
+        }
+
+        /// <summary>
+        /// The strategy convert step converts a NinjnorneTix strategy file (namespace, event names and orders become
+        /// ValbeZa's, a call with no counterpart a comment), and its OK writes it into the project, which builds.
+        /// </summary>
+        [Fact]
+        public void ConvertedNinjnorneTixStrategyCompiles()
+        {
+            var core = NewCore();
+            var source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cs");
+            File.WriteAllLines(source, new[]
+            {
+                "using System;", "using NinjnorneTix.Strategy;", "namespace NinjnorneTix.Strategy", "{",
+                "public class Converted : Strategy", "{",
+                "    protected override void Initialize() { CalculateOnBarClose = true; }",
+                "    protected override void OnBarUpdate()", "    {",
+                "        if (CurrentBar > 0 && Input[0] > Input[1]) EnterLong(2, \"Up\"); else ExitLong();",
+                "        Print(\"bar \" + CurrentBar);", "    }", "}", "}"
+            });
+            var scripts = (ScriptManager)core.ApiManager.SciptManager;
+            using (var form = new Form())
+            {
+                var step = new ValbeZa.API.GUI.StrategyWizard.ConvertControl(scripts.UserProject, core);
+                form.Controls.Add(step);
+                form.Show();
+                ((TextBox)Field(step, "txtName")).Text = "Converted";
+                ((TextBox)Field(step, "txtScript")).Text = source;
+                ((Button)Field(step, "btnOpenFile")).PerformClick();
+                ((Button)Field(step, "btnOK")).PerformClick();
+            }
+            var script = File.ReadAllText(Path.Combine(scripts.UserProject.StrategiesDir, "Converted.cs"));
+            Assert.Contains("SubmitOrder(0, OrderDirection.Buy, OrderType.Market, 2, 0, 0, \"\", \"Up\")", script);
+            Assert.Contains("// Print(", script);
+            Assert.NotNull(core.ApiManager.CreateStrategy("Converted"));
+        }
+
         private static ACore NewCore()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
