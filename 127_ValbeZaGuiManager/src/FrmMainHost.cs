@@ -99,7 +99,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         private MenuStrip CreateMainMenu()
         {
-            var menu = new MenuStrip { Dock = DockStyle.Top };
+            var menu = new MenuStrip { Dock = DockStyle.Top, LayoutStyle = ToolStripLayoutStyle.Flow };
 
             var file = new ToolStripMenuItem("&File");
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_Login, null, (s, e) => ShowLoginWindow()) { Name = "Login" });
