@@ -42,6 +42,12 @@ namespace ValbeZa.CoreComponents.BackupRestore
         /// </summary>
         public void Show(IHostManager workspace, AgenaTabbedDocumentConfiguration configuration)
         {
+            // A control that already stands in a document is brought to the front, not added again.
+            if (Parent != null && ControlHost != null && ControlHost.CanActivate)
+            {
+                ControlHost.Activate();
+                return;
+            }
             IsShown = workspace?.AddControl(this, DefaultCaption, DefaultCaption) != null;
         }
 

@@ -15,7 +15,8 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// The clock plug-in shows its time zones in the main window at the start, its face drawn from the
-        /// program's clock image; once closed, its toolbar item shows a new one.
+        /// program's clock image; once closed, its toolbar item shows a new one, and while open brings it to the front
+        /// in its one document.
         /// </summary>
         [Fact]
         public void ClockShownAtStartAndAgainFromItsToolbarItemOnceClosed()
@@ -23,7 +24,7 @@ namespace ValbeZa.Tests.CoreComponents
             var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
             Control first = null, second = null;
             Exception error = null;
-            int darkPixels = 0;
+            int darkPixels = 0, documents = 0;
             var thread = new Thread(() =>
             {
                 try
@@ -47,6 +48,9 @@ namespace ValbeZa.Tests.CoreComponents
 
                         window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Worldwide Clock").PerformClick();
                         second = clock();
+                        window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Worldwide Clock").PerformClick();
+                        var dock = (Nevron.UI.WinForm.Docking.NDockManager)window.GetType().GetProperty("DockManager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+                        documents = dock.DocumentManager.Documents.Count(d => d.Client == second);
                     });
                 }
                 catch (Exception e)
@@ -64,6 +68,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.True(first.IsDisposed);
             Assert.NotNull(second);
             Assert.NotSame(first, second);
+            Assert.Equal(1, documents);
         }
     }
 }
