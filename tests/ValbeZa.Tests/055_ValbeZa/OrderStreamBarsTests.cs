@@ -15,7 +15,7 @@ namespace ValbeZa.Tests.OrderStream
         [Fact]
         public void RealtimeTradesBuildOrderFlowBarsByLevelAndSide()
         {
-            var instrument = new Instrument((ICore)null) { Symbol = "ESOF", InstrumentType = InstrumentType.Future, NativeTickSize = 0.25 };
+            var instrument = new Instrument((ICore)null) { Symbol = "ESOF", Name = "ESOF", InstrumentType = InstrumentType.Future, NativeTickSize = 0.25 };
             var manager = OrderStreamManager.Instance;
             var series = manager.GetData(instrument, typeof(TimeOrderStreamBarBuilder), 2, 0, VolumeBarsType.AskBidVolume, 0);
             var builder = (TimeOrderStreamBarBuilder)OrderStreamBarBuilderFactory.Create(TimeFrame.Minute1, instrument);

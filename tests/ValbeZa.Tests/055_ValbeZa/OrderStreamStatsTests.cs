@@ -22,7 +22,7 @@ namespace ValbeZa.Tests.OrderStream
         /// </summary>
         private static T Run<T>(string symbol, Mock<IChart> chart = null) where T : OrderStreamStatisticsIndicatorBase, new()
         {
-            var instrument = new Instrument((ICore)null) { Symbol = symbol, InstrumentType = InstrumentType.Future, NativeTickSize = 0.25 };
+            var instrument = new Instrument((ICore)null) { Symbol = symbol, Name = symbol, InstrumentType = InstrumentType.Future, NativeTickSize = 0.25 };
             var manager = OrderStreamManager.Instance;
             manager.GetData(instrument, typeof(TimeOrderStreamBarBuilder), 2, 0, VolumeBarsType.AskBidVolume, 0);
             manager.OnLevel1(new Level1Quote(instrument, 100.25, 100.0, 100.0, 5, 5, 0, T0, Exchanges.Cme, Level1Quote.UpdateType.Ask, T0.Date, true));
