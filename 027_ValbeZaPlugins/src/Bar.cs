@@ -135,6 +135,15 @@ namespace ValbeZa.Plugins
 
 
         /// <summary>
+        /// A bar as a datafeed's event converter writes it (RalvoZa, 107): close before high and low; whether it is a day
+        /// bar is the request's, not the bar's.
+        /// </summary>
+        public Bar(bool isEod, double open, double close, double high, double low, DateTime timestamp, long volume = 0)
+            : this(timestamp, open, high, low, close, volume)
+        {
+        }
+
+        /// <summary>
         /// Constructs a Bar using the given timestamp and values for Open, High, Low and Close
         /// </summary>
         /// <param name="timestamp">Timestamp of the Bar</param>

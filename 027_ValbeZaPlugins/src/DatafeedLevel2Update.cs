@@ -27,6 +27,16 @@ namespace ValbeZa.Plugins
         /// <summary>   The exchange. </summary>
         public Exchanges Exchange;
 
+        // The names a datafeed's event converter writes the update under (RalvoZa, 107).
+        public const int DataTypeLevel2Update = 2;
+        public int DataType;
+        public Level2OperationType OperationType;
+        public int Position;
+        public bool IsBid;
+        public string MarketMakerID { get { return MarketMaker; } set { MarketMaker = value; } }
+        public DateTime Time { get { return Timestamp; } set { Timestamp = value; } }
+        public Level2UpdateType Type { get { return UpdateType; } set { UpdateType = value; } }
+
         /// <summary>   Initializes a new instance of the DatafeedLevel2Update class. </summary>
         public DatafeedLevel2Update()
         { }

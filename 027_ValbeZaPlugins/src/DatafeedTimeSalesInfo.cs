@@ -34,6 +34,13 @@ namespace ValbeZa.Plugins
         /// </summary>
         public Exchanges Exchange;
 
+        // The names a datafeed's event converter writes the trade under (RalvoZa, 107).
+        public const int DataTypeTimeSales = 1;
+        public int DataType;
+        public bool IsHistory;
+        public string ExchangeCode;
+        public DateTime Time { get { return Timestamp; } set { Timestamp = value; } }
+
 
         #endregion
 

@@ -134,6 +134,7 @@ namespace ValbeZa.Plugins
 		public int AskSize
 		{
 			get { return _askSize; }
+			set { SetAskSize(value); }
 		}
 
 		public bool IsAskSizeChanged
@@ -160,6 +161,7 @@ namespace ValbeZa.Plugins
 		public int BidSize
 		{
 			get { return _bidSize; }
+			set { SetBidSize(value); }
 		}
 
 		public bool IsBidSizeChanged
@@ -196,6 +198,7 @@ namespace ValbeZa.Plugins
 		public long Volume
 		{
 			get { return _volume; }
+			set { SetVolume(value); }
 		}
 
 		public bool IsVolumeChanged
@@ -212,6 +215,31 @@ namespace ValbeZa.Plugins
 		public DateTime SessionDate
 		{
 			get { return _sessionDate; }
+		}
+
+		// The names a datafeed's event converter writes the quote under (RalvoZa, 107); each sets its field's change
+		// flag like the setter it stands for.
+		public double Last { get { return _lastPrice; } set { SetLastPrice(value); } }
+		public double Bid { get { return _bidPrice; } set { SetBidPrice(value); } }
+		public double Ask { get { return _askPrice; } set { SetAskPrice(value); } }
+		public DateTime Time { get { return _timestamp; } set { SetTimestamp(value); } }
+		public QuoteUpdateType MarketDataType { get { return _quoteUpdateType; } set { _quoteUpdateType = value; } }
+		public double Open { get; set; }
+		public double High { get; set; }
+		public double Low { get; set; }
+		public double Settle { get; set; }
+		public long OpenInterest { get; set; }
+		public double ImpliedVolatility { get; set; }
+		public double Delta { get; set; }
+		public double Gamma { get; set; }
+		public double Theta { get; set; }
+		public double Vega { get; set; }
+		public double Rho { get; set; }
+
+		public void RestoreBidAsk(out double bid, out double ask)
+		{
+			bid = _bidPrice;
+			ask = _askPrice;
 		}
 		#endregion
 

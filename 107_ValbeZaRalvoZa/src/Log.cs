@@ -64,3 +64,24 @@ namespace ValbeZa.RalvoZa
         }
     }
 }
+
+namespace ValbeZa.Helper
+{
+    /// <summary>
+    /// The feed's error entries in the core's log.
+    /// </summary>
+    internal static class Logger
+    {
+        public static void Error(string message, System.Exception ex)
+        {
+            ValbeZa.RalvoZa.Log.Print(message + ": " + ex.Message);
+        }
+    }
+
+    internal static class DateTimeExtensions
+    {
+        /// <summary>The time in local time, of unspecified kind, as the program's bars hold it.</summary>
+        public static System.DateTime ToLocalTimeUnspec(this System.DateTime time) =>
+            System.DateTime.SpecifyKind(time.ToLocalTime(), System.DateTimeKind.Unspecified);
+    }
+}

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.Helper;
+using ValbeZa.RalvoZa.Helper;
 using ValbeZa.RalvoZa.Helper.dxFeed;
 using ValbeZa.RalvoZa.Impl;
 
@@ -25,6 +27,7 @@ namespace ValbeZa.RalvoZa
     {
         private DatafeedConnectionStatus connectionStatus;
         private RalvoZaConnectParameters connectParams;
+        private readonly Dictionary<string, RtData> lastCandles = new Dictionary<string, RtData>();
 
         public override DatafeedConnectionStatus ConnectionStatus
         {
@@ -132,6 +135,8 @@ namespace ValbeZa.RalvoZa
             dxFeedManager.Instance.DataFeed.RecalculateCandlesDayly =
                 this.connectParams.RecalculateCandlesDaylyOnConnection;
             dxFeedManager.Instance.DataFeed.BeforeReset += OnBeforeResetSubscription;
+            dxFeedManager.Instance.DataFeed.MarketData += OnMarketData;
+            Converter.Init(this, dxFeedManager.Instance.Settings);
 
 
             // Reports Connected at once without waiting for the feed; later changes arrive through
@@ -157,6 +162,7 @@ namespace ValbeZa.RalvoZa
         {
             dxFeedManager.Instance.IsConnectedChanged -= DxFeedEnabler_IsConnectedChanged;
             dxFeedManager.Instance.DataFeed.BeforeReset -= OnBeforeResetSubscription;
+            dxFeedManager.Instance.DataFeed.MarketData -= OnMarketData;
             dxFeedManager.Instance.Stop();
             ConnectionStatus = DatafeedConnectionStatus.Disconnected;
         }
@@ -258,6 +264,7 @@ namespace ValbeZa.RalvoZa
         /// <param name="instrument"></param>
         public void Subscribe(Instrument instrument)
         {
+            Helper.DatafeedManager.Instance.Watch(instrument, DatafeedName);
             dxFeedManager.Instance.DataFeed.Subscribe(instrument.Symbol, dxFeedEventType.Quote);
         }
 
@@ -269,6 +276,7 @@ namespace ValbeZa.RalvoZa
         /// </returns>
         public SubscribeType UnSubscribe(Instrument instrument)
         {
+            Helper.DatafeedManager.Instance.Unwatch(instrument, DatafeedName);
             dxFeedManager.Instance.DataFeed.Unsubscribe(instrument.Symbol, dxFeedEventType.Quote);
             return SubscribeType.None;
         }
@@ -349,6 +357,34 @@ namespace ValbeZa.RalvoZa
 
         private void OnBeforeResetSubscription(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Each quote and candle of a stream event becomes a Level 1 quote of the subscribed instruments of its symbol.
+        /// </summary>
+        private void OnMarketData(object sender, MarketDataResponse response)
+        {
+            foreach (var item in response.Quote ?? new Dictionary<string, dxQuote>())
+                RaiseQuotes(item.Key, Converter.ToL1Quote(item.Value, null));
+            foreach (var item in response.Candle ?? new Dictionary<string, List<dxCandle>>())
+                foreach (var candle in item.Value)
+                {
+                    lastCandles.TryGetValue(item.Key, out var data);
+                    RaiseQuotes(item.Key, Converter.ToL1Quote(candle, data));
+                    if (data == null || data.LastClosePrice != candle.closePrice.mDoubleValue)
+                        lastCandles[item.Key] = new RtData
+                        {
+                            LastClosePrice = candle.closePrice.mDoubleValue,
+                            LastClosePriceTime = DateTime.Now,
+                            Timestamp = candle.time.mDateTimeValue
+                        };
+                }
+        }
+
+        private void RaiseQuotes(string symbol, IEnumerable<PersistentLevel1Quote> quotes)
+        {
+            foreach (var quote in quotes.Where(q => q.Instrument.Symbol == symbol))
+                NewQuote?.Invoke(this, new Level1QuoteEventArgs(quote));
         }
 
         #endregion

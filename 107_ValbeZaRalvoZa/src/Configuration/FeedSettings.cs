@@ -70,6 +70,12 @@ namespace ValbeZa.RalvoZa.Configuration
         internal TimeSpan AfDxFeedConnectionTimeout => this.GetTimeSpanSetting(nameof(AfDxFeedConnectionTimeout), TimeSpan.FromSeconds(10));
         internal TimeSpan AfDxFeedDisconnectionTimeout => this.GetTimeSpanSetting(nameof(AfDxFeedDisconnectionTimeout), TimeSpan.FromSeconds(5));
 
+        /// <summary>Seconds after which a candle close that repeats is let through as the last price again.</summary>
+        internal double RFQTimeOut => this.GetTimeSpanSetting(nameof(RFQTimeOut), TimeSpan.FromSeconds(5)).TotalSeconds;
+
+        /// <summary>The settings the shared dxFeed connection runs with.</summary>
+        internal static FeedSettings Instance => ValbeZa.RalvoZa.Impl.dxFeedManager.Instance.Settings;
+
         private TimeSpan GetTimeSpanSetting(string key, TimeSpan defaultValue)
         {
             if (this._tSpans.TryGetValue(key, out var result))

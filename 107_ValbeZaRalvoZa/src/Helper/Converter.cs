@@ -31,6 +31,7 @@ namespace ValbeZa.RalvoZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Init(RalvoZaDatafeed feed, FeedSettings settings)
         {
+            feedSettings = settings;
         }
 
         /// <summary>
@@ -46,7 +47,7 @@ namespace ValbeZa.RalvoZa.Helper
                 if (!instrument.InstrumentSupportsFeed(RalvoZaDatafeed.DatafeedName))
                     continue;
 
-                Level1Quote quote = new Level1Quote(default(DateTime), default(double), default(long), default(double), default(long), default(double), default(long), default(double), default(long), default(long), default(long), default(double));
+                Level1Quote quote = new Level1Quote();
 
                 var last = dxQuote.lastPrice.mDoubleValue;
                 if (last > 0  && !double.IsNaN(last))
@@ -60,7 +61,7 @@ namespace ValbeZa.RalvoZa.Helper
                 // Sizes are only checked for being positive before they are cut to long; the
                 // fraction is dropped, so 12.9 becomes 12.
                 if (bidSize > 0 )
-                    quote.BidSize = (long) bidSize;
+                    quote.BidSize = (int) bidSize;
 
                 var ask = dxQuote.askPrice.mDoubleValue;
                 if (ask > 0 && !double.IsNaN(ask))
@@ -68,10 +69,9 @@ namespace ValbeZa.RalvoZa.Helper
 
                 var askSize = dxQuote.askSize.mDoubleValue;
                 if (askSize > 0)
-                    quote.AskSize = (long) askSize;
+                    quote.AskSize = (int) askSize;
 
-                yield return new PersistentLevel1Quote(instrument,
-                    quote,Output.Definitions.Span.Tick, 1, isFinal:true);
+                yield return new PersistentLevel1Quote(quote, instrument);
             }
         }
 
@@ -87,7 +87,7 @@ namespace ValbeZa.RalvoZa.Helper
                 if (!instrument.InstrumentSupportsFeed(RalvoZaDatafeed.DatafeedName))
                     continue;
 
-                Level1Quote quote = new Level1Quote(default(DateTime), default(double), default(long), default(double), default(long), default(double), default(long), default(double), default(long), default(long), default(long), default(double));
+                Level1Quote quote = new Level1Quote();
 
                 var bid = dxCandle.bidClosePrice.mDoubleValue;
                 if (bid > 0)
@@ -110,7 +110,7 @@ namespace ValbeZa.RalvoZa.Helper
                 // Volume is copied even when it is zero, and the fraction is dropped.
                 quote.Volume = (long)dxCandle.volume.mDoubleValue;
 
-                yield return new PersistentLevel1Quote(instrument, quote, Output.Definitions.Span.Tick, 1, isFinal: true);
+                yield return new PersistentLevel1Quote(quote, instrument);
             }
         }
 
@@ -128,7 +128,7 @@ namespace ValbeZa.RalvoZa.Helper
 
                     Instrument = instrument,
 
-                    Size = (long)timeAndSale.size.mDoubleValue,
+                    Size = (int)timeAndSale.size.mDoubleValue,
                     Price = timeAndSale.price.mDoubleValue,
 
                     Time = timeAndSale.time.mDateTimeValue,
@@ -142,22 +142,13 @@ namespace ValbeZa.RalvoZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static TimeAndSalesData ToTimeAndSales(dxTimeAndSale timeAndSale, IInstrument instrument)
         {
-            return new TimeAndSalesData()
-            {
-                DataType = ReturnObject.DataTypeTimeSales,
+            // A trade at the ask is a buy, at the bid a sell; any other price is a plain last.
+            var price = timeAndSale.price.mDoubleValue;
+            var kind = price == timeAndSale.askPrice.mDoubleValue ? PriceKind.Ask
+                : price == timeAndSale.bidPrice.mDoubleValue ? PriceKind.Bid : PriceKind.Last;
 
-                Instrument = instrument,
-
-                Size = (long)timeAndSale.size.mDoubleValue,
-                Price = timeAndSale.price.mDoubleValue,
-                BidPrice = timeAndSale.bidPrice.mDoubleValue,
-                AskPrice = timeAndSale.askPrice.mDoubleValue,
-
-                Time = timeAndSale.time.mDateTimeValue,
-                IsHistory = timeAndSale.IsHistory,
-
-                ExchangeCode = timeAndSale.exchangeCode.ToString(),
-            };
+            return new TimeAndSalesData(instrument, timeAndSale.time.mDateTimeValue, price,
+                (int)timeAndSale.size.mDoubleValue, kind);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,7 +161,7 @@ namespace ValbeZa.RalvoZa.Helper
                 Instrument = instrument,
 
                 Price = item.price.mDoubleValue,
-                Size = (long)item.size.mDoubleValue,
+                Size = (int)item.size.mDoubleValue,
 
                 Type = type,
                 MarketMakerID = GenerateMarketMakerName(instrument, (int)item.index.mDoubleValue),
@@ -199,9 +190,7 @@ namespace ValbeZa.RalvoZa.Helper
         {
             foreach (var instrument in instruments)
             {
-                yield return new PersistentLevel1Quote(instrument,
-                    ToL1Quote(timeAndSale, quote, instrument, isHistory),
-                    Output.Definitions.Span.Tick, 1, isFinal:true);
+                yield return new PersistentLevel1Quote(ToL1Quote(timeAndSale, quote, instrument, isHistory), instrument);
             }
         }
 
@@ -259,7 +248,7 @@ namespace ValbeZa.RalvoZa.Helper
         }
 
         /// <summary>
-        /// Sizes and issuers are fixed at 0 and null, because a candle gives only closing bid, ask
+        /// Sizes are fixed at 0, because a candle gives only closing bid, ask
         /// and greeks.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,27 +256,15 @@ namespace ValbeZa.RalvoZa.Helper
         {
             var ask = candle.askClosePrice.mDoubleValue;
             var bid = candle.bidClosePrice.mDoubleValue;
-            var impvol = candle.impVolatility.mDoubleValue;
-            var delta = candle.deltaClosePrice.mDoubleValue;
-            var gamma = candle.gammaClosePrice.mDoubleValue;
-            var vega = candle.vegaClosePrice.mDoubleValue;
-            var theta = candle.thetaClosePrice.mDoubleValue;
-            var rho = candle.rhoClosePrice.mDoubleValue;
 
-            return new DatafeedTickData
+            // The tick carries the closing bid and ask; the candle's greeks have no place in it.
+            return new DatafeedTickDataEx
             {
-                Ask = ask,
-                Bid = bid,
+                AskPrice = ask,
+                BidPrice = bid,
                 AskSize = 0,
-                AskIssuer = null,
-                BidIssuer = null,
                 BidSize = 0,
-                ImpliedVolatility = impvol,
-                Delta = delta,
-                Gamma = gamma,
-                Vega = vega,
-                Theta = theta,
-                Rho = rho
+                Timestamp = candle.time.mDateTimeValue
             };
         }
 
@@ -339,7 +316,7 @@ namespace ValbeZa.RalvoZa.Helper
         {
             // next is set to the current time, then the local copy of now is moved one second
             // ahead and compared with the data timestamp.
-            return (now = (next = now).Add(Output.Diagnostics.TimeDisplayFormat.ParseTimeFrame("1S"))) > data.Timestamp;
+            return (now = (next = now).Add(TimeSpan.FromSeconds(1))) > data.Timestamp;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -490,7 +467,7 @@ namespace ValbeZa.RalvoZa.Helper
                         deserializedData = new MarketDataResponse()
                         {
                             values = tickHistResult.data.Values.Select(q =>
-                                new PersistentLevel1Quote(null,
+                                new PersistentLevel1Quote(
                                     new Level1Quote()
                                     {
                                         Bid = q.Bid,
@@ -500,7 +477,7 @@ namespace ValbeZa.RalvoZa.Helper
                                         Volume = q.Volume,
                                         ImpliedVolatility = q.ImpliedVolatility,
                                         MarketDataType = MarketDataType.Delayed
-                                    }, Output.Definitions.Span.Tick, 1, isFinal: true)).ToArray(),
+                                    }, null)).ToArray(),
                             status =
                                 tickHistResult.meta.Results.Status
                         };

@@ -20,12 +20,16 @@ namespace ValbeZa.RalvoZa.Impl
         public event EventHandler BeforeReset;
         public event EventHandler IsConnectedChanged;
 
+        /// <summary>Raised for each event the stream brings.</summary>
+        public event EventHandler<MarketDataResponse> MarketData;
+
         internal void Start(FeedSettings settings)
         {
             Stop();
             _reader = new DxFeedReader(new RealtimeConnector(), settings);
             _reader.Connected += (s, e) => SetConnected(true);
             _reader.Disconnected += (s, e) => SetConnected(false);
+            _reader.MarketData += (s, e) => MarketData?.Invoke(this, e);
         }
 
         internal void Stop()

@@ -11,6 +11,7 @@ using ValbeZa.RalvoZa.Configuration;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using ValbeZa.RalvoZa.Helper;
+using Newtonsoft.Json;
 
 namespace ValbeZa.RalvoZa.Impl
 {
@@ -48,6 +49,7 @@ namespace ValbeZa.RalvoZa.Impl
         private string SessionsUrl => $"{_settings.ApiServerHost}/sessions";
 
         internal event EventHandler Disconnected;
+        internal event EventHandler<MarketDataResponse> MarketData;
         internal event EventHandler Connected;
         protected virtual bool StartFeedEventsReaderThreadThread => true;
 
@@ -220,6 +222,7 @@ namespace ValbeZa.RalvoZa.Impl
                         break;
 
                     CheckConnected(data);
+                    OnMarketData(data);
                 }
             }
         }
@@ -283,6 +286,22 @@ namespace ValbeZa.RalvoZa.Impl
             if (Interlocked.Exchange(ref _connected, 1) == 1) return;
             Log.Print("Connected to DxFeed");
             Connected?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void OnMarketData(string data)
+        {
+            MarketDataResponse response;
+            try
+            {
+                response = JsonConvert.DeserializeObject<MarketDataResponse>(data);
+            }
+            catch (JsonException e)
+            {
+                Log.Print($"Unreadable event: {e.Message}");
+                return;
+            }
+            if (response != null)
+                MarketData?.Invoke(this, response);
         }
 
         private async Task<string> ReadAsync(StreamReader sr, CancellationToken cancellationToken)

@@ -20,5 +20,13 @@ namespace ValbeZa.RalvoZa.Impl
         public Dictionary<string, List<dxTimeAndSale>> TimeAndSale { get; set; }
 
         public Dictionary<string, List<dxOrder>> Order { get; set; }
+
+        /// <summary>Whether there was a reply at all (FromJson of an empty text gives an invalid one).</summary>
+        public bool isValid { get; set; } = true;
+
+        /// <summary>The rows of a REST reply (quotes, bars, ticks or Level 2 updates), as FromJson reads them.</summary>
+        public object[] values { get; set; }
+
+        public string status { get; set; }
     }
 }

@@ -22,10 +22,11 @@ namespace ValbeZa.Tests.RalvoZa
 
         /// <summary>
         /// The feed the core creates connects to the stand-in: a Level 1 subscription opens the event stream, the
-        /// stand-in gets the symbol on the core's timer, and once the stream is gone the feed reports Disconnected.
+        /// stand-in gets the symbol, its quote for the symbol reaches the subscriber, and once the stream is gone the
+        /// feed reports Disconnected.
         /// </summary>
         [Fact]
-        public void SubscriptionReachesTheStandInAndALostStreamDisconnects()
+        public void SubscribedInstrumentGetsTheStandInsQuoteAndALostStreamDisconnects()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-ralvoza-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
@@ -44,9 +45,13 @@ namespace ValbeZa.Tests.RalvoZa
             core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
             var datafeed = (IDatafeedConnection)core.RealtimeManager.GetDatafeed(connection);
 
-            core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, q => { });
+            Level1Quote quote = null;
+            core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, q => quote = q);
 
             Assert.True(WaitFor(() => server.Subscribed("").Contains("ABC")));
+            Assert.True(WaitFor(() => quote != null));
+            Assert.Equal(10.5, quote.BidPrice);
+            Assert.Equal("ABC", quote.Instrument.Symbol);
             Assert.Equal(DatafeedConnectionStatus.Connected, datafeed.ConnectionStatus);
             server.Dispose();
             Assert.True(WaitFor(() => datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected));
