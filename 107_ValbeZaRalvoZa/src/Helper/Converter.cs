@@ -47,7 +47,8 @@ namespace ValbeZa.RalvoZa.Helper
                 if (!instrument.InstrumentSupportsFeed(RalvoZaDatafeed.DatafeedName))
                     continue;
 
-                Level1Quote quote = new Level1Quote();
+                // A real-time quote with no field marked changed yet: each setter below marks its own.
+                var quote = new PersistentLevel1Quote(instrument, default(double), default(double), default(double), default(int), default(int), default(long), default(DateTime), Exchanges.Unknown, Level1Quote.UpdateType.None, true);
 
                 var last = dxQuote.lastPrice.mDoubleValue;
                 if (last > 0  && !double.IsNaN(last))
@@ -71,7 +72,7 @@ namespace ValbeZa.RalvoZa.Helper
                 if (askSize > 0)
                     quote.AskSize = (int) askSize;
 
-                yield return new PersistentLevel1Quote(quote, instrument);
+                yield return quote;
             }
         }
 
@@ -87,7 +88,8 @@ namespace ValbeZa.RalvoZa.Helper
                 if (!instrument.InstrumentSupportsFeed(RalvoZaDatafeed.DatafeedName))
                     continue;
 
-                Level1Quote quote = new Level1Quote();
+                // A real-time quote with no field marked changed yet: each setter below marks its own.
+                var quote = new PersistentLevel1Quote(instrument, default(double), default(double), default(double), default(int), default(int), default(long), default(DateTime), Exchanges.Unknown, Level1Quote.UpdateType.None, true);
 
                 var bid = dxCandle.bidClosePrice.mDoubleValue;
                 if (bid > 0)
@@ -110,7 +112,7 @@ namespace ValbeZa.RalvoZa.Helper
                 // Volume is copied even when it is zero, and the fraction is dropped.
                 quote.Volume = (long)dxCandle.volume.mDoubleValue;
 
-                yield return new PersistentLevel1Quote(quote, instrument);
+                yield return quote;
             }
         }
 
