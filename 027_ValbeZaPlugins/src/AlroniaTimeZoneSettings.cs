@@ -29,7 +29,8 @@ namespace ValbeZa.Plugins
             get
             {
                 var clock = _settings.AlroniaClockSettings ?? (_settings.AlroniaClockSettings = new AlroniaClockSettings());
-                return clock.TimeZones ?? (clock.TimeZones = new List<AlroniaTimeZone>());
+                // Without saved zones the clock starts with the local one as its preset.
+                return clock.TimeZones ?? (clock.TimeZones = new List<AlroniaTimeZone> { new AlroniaTimeZone { Id = TimeZoneInfo.Local.Id, IsPreset = true } });
             }
         }
 

@@ -52,6 +52,10 @@ namespace ValbeZa.CoreComponents.AgenaClock
 
         private global::System.Windows.Forms.DataGridViewTextBoxColumn timeZoneColumn;
 
+        private global::System.Windows.Forms.DataGridViewTextBoxColumn timeZoneDescriptionColumn;
+
+        private global::System.Windows.Forms.DataGridViewTextBoxColumn fullNameColumn;
+
         private CtlClockControl clockControl;
 
         public override String DefaultCaption
@@ -93,6 +97,18 @@ namespace ValbeZa.CoreComponents.AgenaClock
             // Unfreezes column 0 after the designer set-up, so horizontal scrolling is not pinned
             // to it.
             this.gridContainer.Columns[0].Frozen = false;
+            this.gridContainer.CellMouseEnter += new DataGridViewCellEventHandler(this.OnCellMouseEnter);
+            this.gridContainer.MouseMove += new MouseEventHandler(this.OnGridMouseMove);
+            this.gridContainer.MouseUp += new MouseEventHandler(this.OnGridMouseUp);
+            ((NCommand)this.moveCommand.Items[0]).Click += new CommandEventHandler(this.OnMoveCommandClick);
+            ((NCommand)this.addCommand.Items[0]).Click += new CommandEventHandler(this.OnAddCommandClick);
+            ((NCommand)this.editCommand.Items[0]).Click += new CommandEventHandler(this.OnEditCommandClick);
+            this.LoadTimeZones();
+            this.timer.Tick += new EventHandler(this.OnTimerTick);
+            this.timer.Core = core;
+            this.timer.Interval = core.Settings.PluginProperties.AgenaTimeZone.TimerInterval;
+            this.timer.Start();
+            this.OnTimerTick(this.timer, EventArgs.Empty);
         }
 
         private void SortRows()
@@ -150,10 +166,10 @@ namespace ValbeZa.CoreComponents.AgenaClock
             {
                 DataGridViewRow dataGridViewRow = new DataGridViewRow();
                 dataGridViewRow.CreateCells(this.gridContainer);
+                this.gridContainer.Rows.Add(dataGridViewRow);
                 dataGridViewRow.Cells["tzId"].Value = current.Id;
                 dataGridViewRow.Cells["timeZoneDescriptionColumn"].Value = Util.CleanResString("UI_Label_Local");
                 dataGridViewRow.Cells["timeZone"].Value = "";
-                this.gridContainer.Rows.Add(dataGridViewRow);
             }
             foreach (AlroniaTimeZone current2 in from zone in this.core.Settings.PluginProperties.AgenaTimeZone.Collection
                                                where !zone.IsPreset
@@ -161,10 +177,10 @@ namespace ValbeZa.CoreComponents.AgenaClock
             {
                 DataGridViewRow dataGridViewRow2 = new DataGridViewRow();
                 dataGridViewRow2.CreateCells(this.gridContainer);
+                this.gridContainer.Rows.Add(dataGridViewRow2);
                 dataGridViewRow2.Cells["tzId"].Value = current2.Id;
                 dataGridViewRow2.Cells["timeZoneDescriptionColumn"].Value = Util.CleanResString("UI_Label_Custom");
                 dataGridViewRow2.Cells["timeZone"].Value = current2.DisplayName;
-                this.gridContainer.Rows.Add(dataGridViewRow2);
             }
             // Sorting, header, abbreviations and cleared selection run after all rows exist, so
             // each pass sees the final row set.
@@ -178,9 +194,9 @@ namespace ValbeZa.CoreComponents.AgenaClock
         {
             foreach (DataGridViewRow dataGridViewRow in this.gridContainer.Rows)
             {
-                this.core.Legacy.GetTimeZoneInfoById(Convert.ToString(dataGridViewRow.Cells[5].Value));
+                this.core.Legacy.GetTimeZoneInfoById(Convert.ToString(dataGridViewRow.Cells[0].Value));
                 dataGridViewRow.Cells[3].Value = this.core.Legacy.GetTimeZoneAbbreviationById(Convert.ToString(dataGridViewRow.Cells[0].Value), DateTime.Now);
-                dataGridViewRow.Cells[7].Value = this.core.Legacy.GetTimeZoneFullNameById(Convert.ToString(dataGridViewRow.Cells[0].Value), DateTime.Now);
+                dataGridViewRow.Cells[5].Value = this.core.Legacy.GetTimeZoneFullNameById(Convert.ToString(dataGridViewRow.Cells[0].Value), DateTime.Now);
                 // The id cell is made read-only on every pass, because rows are recreated on each
                 // load.
                 dataGridViewRow.Cells[0].ReadOnly = true;
@@ -289,7 +305,44 @@ namespace ValbeZa.CoreComponents.AgenaClock
 
         private void OnTimerTick(object sender, EventArgs e)
         {
-            this.UpdateToolTips(DateTime.Now);
+            // The core's timer service may tick on another thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler(this.OnTimerTick), sender, e);
+                return;
+            }
+            if (this.IsDisposed)
+                return;
+            DateTime now = DateTime.Now;
+            this.UpdateToolTips(now);
+            this.UpdateClockHeader();
+            this.clockControl.ClockTick(now, TimeZoneInfo.Local.StandardName);
+            foreach (DataGridViewRow dataGridViewRow in this.gridContainer.Rows)
+            {
+                dataGridViewRow.Cells["timeColumn"].Value = CtlTimeZones.FormatTime(TimeZoneInfo.ConvertTimeBySystemTimeZoneId(now, Convert.ToString(dataGridViewRow.Cells[0].Value)));
+            }
+        }
+
+        private void OnAddCommandClick(object sender, CommandEventArgs e)
+        {
+            // The new zone starts as the local one; the select form names it only when it is confirmed.
+            AlroniaTimeZone timeZone = new AlroniaTimeZone { Id = TimeZoneInfo.Local.Id };
+            this.core.Services.InstallService<ISelectTimeZoneFormService>().Do(delegate(ISelectTimeZoneFormService service)
+            {
+                service.TimeZone = timeZone;
+                service.Show();
+            });
+            if (timeZone.DisplayName == null)
+                return;
+            this.core.Settings.PluginProperties.AgenaTimeZone.Collection.Add(timeZone);
+            this.core.Settings.PluginProperties.AgenaTimeZone.Update();
+            IAgenaStateClient stateClient = this.core.Services.GetService<IAgenaStateClient>();
+            if (stateClient != null && stateClient.Enabled)
+            {
+                stateClient.Update<AlroniaTimeZone>(timeZone);
+            }
+            this.LoadTimeZones();
+            this.OnTimerTick(this.timer, EventArgs.Empty);
         }
 
         private void OnGridMouseDown(object sender, MouseEventArgs e)
@@ -489,6 +542,8 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.timeColumn = new global::ValbeZa.Controls.DataGridViewDateTimeColumn();
             this.tzIdColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
             this.timeZoneColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.timeZoneDescriptionColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.fullNameColumn = new global::System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clockColumn = new global::ValbeZa.Controls.DataGridViewDateTimeColumn();
             this.timer = new global::ValbeZa.Controls.AlroniaTimer(this.components);
             this.contextMenu = new Nevron.UI.WinForm.Controls.NContextMenu();
@@ -537,10 +592,12 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.gridContainer.ColumnHeadersHeightSizeMode = global::System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.gridContainer.Columns.AddRange(new global::System.Windows.Forms.DataGridViewColumn[]
 			{
-				this.timeColumn,
 				this.tzIdColumn,
+				this.timeZoneDescriptionColumn,
 				this.timeZoneColumn,
-				this.clockColumn
+				this.clockColumn,
+				this.timeColumn,
+				this.fullNameColumn
 			});
             this.gridContainer.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.gridContainer.Location = new global::System.Drawing.Point(0, 0);
@@ -562,7 +619,13 @@ namespace ValbeZa.CoreComponents.AgenaClock
             this.timeColumn.HeaderText = "Time";
             this.timeColumn.Name = "timeColumn";
             this.timeColumn.ReadOnly = true;
-            this.timeColumn.Visible = false;
+            this.timeZoneDescriptionColumn.HeaderText = "";
+            this.timeZoneDescriptionColumn.Name = "timeZoneDescriptionColumn";
+            this.timeZoneDescriptionColumn.ReadOnly = true;
+            this.fullNameColumn.HeaderText = "Time Zone";
+            this.fullNameColumn.Name = "fullNameColumn";
+            this.fullNameColumn.ReadOnly = true;
+            this.fullNameColumn.Width = 250;
             this.tzIdColumn.FillWeight = 99f;
             this.tzIdColumn.HeaderText = "Country";
             this.tzIdColumn.Name = "tzId";

@@ -70,5 +70,53 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.NotSame(first, second);
             Assert.Equal(1, documents);
         }
+
+        /// <summary>
+        /// A zone added through the clock's Add command and its time-zone form is listed with its time, and is
+        /// still listed when the clock is opened again.
+        /// </summary>
+        [Fact]
+        public void AddedTimeZoneShowsItsTimeAndIsKept()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
+            string shown = null, expected = null;
+            bool kept = false;
+            Exception error = null;
+            var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                Func<Control> clock = () => Application.OpenForms.Cast<Form>().SelectMany(all).LastOrDefault(c => c.GetType().Name == "CtlTimeZones" && !c.IsDisposed);
+                Func<Control, DataGridViewRow> tokyo = c => all(c).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().SingleOrDefault(r => (string)r.Cells["tzId"].Value == "Asia/Tokyo");
+                var control = clock();
+                var answer = new System.Windows.Forms.Timer { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (form == null) return;
+                    answer.Stop();
+                    var zones = form.Controls.OfType<ComboBox>().Single();
+                    zones.SelectedItem = zones.Items.Cast<TimeZoneInfo>().Single(z => z.Id == "Asia/Tokyo");
+                    form.AcceptButton.PerformClick();
+                };
+                answer.Start();
+                var add = control.GetType().GetMethod("OnAddCommandClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                add.Invoke(control, new object[] { null, null });
+                answer.Dispose();
+                shown = (string)tokyo(control)?.Cells["timeColumn"].Value;
+                expected = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.Now, "Asia/Tokyo").ToString("HH:mm");
+                control.GetType().GetMethod("Close", Type.EmptyTypes).Invoke(control, null);
+                window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Worldwide Clock").PerformClick();
+                kept = tokyo(clock()) != null;
+            }); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.NotNull(shown);
+            Assert.StartsWith(expected.Substring(0, 2), shown);
+            Assert.True(kept, "the added zone is not listed again");
+        }
     }
 }
