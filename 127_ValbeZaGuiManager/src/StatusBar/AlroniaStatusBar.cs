@@ -26,6 +26,7 @@ namespace ValbeZa.GuiManager.StatusBar
         private readonly HistoricalRequestsStatusPanel _historicalRequestsStatusPanel;
         private readonly SystemStatusPanel m_SystemStatusPanel;
         private readonly CpuStatusPanel m_CpuStatusPanel;
+        private readonly DriveStatusPanel m_DriveStatusPanel;
         private readonly NetworkStatusPanel m_NetworkStatusPanel;
         private readonly AdsStatusBarPanel m_AdsStatusBarPanel;
         private readonly InstalledVersionPanel _installedVersionPanel;
@@ -95,6 +96,11 @@ namespace ValbeZa.GuiManager.StatusBar
             m_CpuStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
             m_CpuStatusPanel.HideCpuStatus();
             Container.Children.Add(m_CpuStatusPanel);
+
+            m_DriveStatusPanel = new DriveStatusPanel(this);
+            m_DriveStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
+            m_DriveStatusPanel.HideDriveStatus();
+            Container.Children.Add(m_DriveStatusPanel);
 
             m_NetworkStatusPanel = new NetworkStatusPanel(this);
             m_NetworkStatusPanel.BorderPadding = new NPadding?(new NPadding(3, 3, 15, 3));
@@ -329,6 +335,34 @@ namespace ValbeZa.GuiManager.StatusBar
             CpuStatusPanel.HideCpuStatus();
         }
 
+        /// <summary>
+        /// Shows the drive space panel
+        /// </summary>
+        public void ShowDriveStatus()
+        {
+            if (InvokeRequired)
+            {
+                Invoke((Action)(ShowDriveStatus));
+                return;
+            }
+
+            m_DriveStatusPanel.ShowDriveStatus();
+        }
+
+        /// <summary>
+        /// Hides the drive space device status panel
+        /// </summary>
+        public void HideDriveStatus()
+        {
+            if (InvokeRequired)
+            {
+                Invoke((Action)(HideDriveStatus));
+                return;
+            }
+
+            m_DriveStatusPanel.HideDriveStatus();
+        }
+
         #region Dispose
         /// <summary>Dispose</summary>
         protected override void Dispose(bool disposing)
@@ -351,6 +385,7 @@ namespace ValbeZa.GuiManager.StatusBar
                 HandleDispose(_historicalRequestsStatusPanel);
                 HandleDispose(m_SystemStatusPanel);
                 HandleDispose(m_CpuStatusPanel);
+                HandleDispose(m_DriveStatusPanel);
                 HandleDispose(m_NetworkStatusPanel);
                 HandleDispose(_serverMessageStatusPanel);
                 HandleDispose(m_AdsStatusBarPanel);

@@ -62,6 +62,24 @@ namespace ValbeZa.GuiManager.StatusBar
             // Forwards to the hosted control. Does nothing if the layouts no longer hold one.
             base.Layouts.OfType<DriveStatusControl>().FirstOrDefault()?.HideHddStatus();
         }
+
+        /// <summary>
+        /// Shows the panel with the read and write hdd status
+        /// </summary>
+        public void ShowDriveStatus()
+        {
+            Visible = true;
+            ShowHddStatus();
+        }
+
+        /// <summary>
+        /// Hides the hdd status; the hidden panel takes no room in the status bar
+        /// </summary>
+        public void HideDriveStatus()
+        {
+            HideHddStatus();
+            Visible = false;
+        }
         #endregion
         #region Overrides
 

@@ -1,6 +1,7 @@
 // Stand-in for the Nevron UI toolkit (not served by any package registry): the status bar and its
 // panels as WinForms panels. The bar docks at the bottom of its form and lays its panels out left
-// to right in the order they are added; a panel shows its icon and the controls of its layout.
+// to right in the order they are added, onto a further line where they don't fit; a panel shows
+// its icon and the controls of its layout.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +24,7 @@ namespace Nevron.UI.WinForm.Controls
 		Never
 	}
 
-	/// <summary>The panels of a status bar; adding one docks it right of the others.</summary>
+	/// <summary>The panels of a status bar; adding one puts it right of the others.</summary>
 	public class NStatusBarChildren : IEnumerable<NStatusBarPanel>
 	{
 		private readonly NStatusBar _owner;
@@ -39,11 +40,9 @@ namespace Nevron.UI.WinForm.Controls
 		public void Add(NStatusBarPanel panel)
 		{
 			this._panels.Add(panel);
-			panel.Dock = DockStyle.Left;
+			panel.Height = NStatusBar.LineHeight;
+			panel.Margin = Padding.Empty;
 			this._owner.Controls.Add(panel);
-			// WinForms docks the children from the back of the z-order forward, so each new panel goes to
-			// the front to be docked last and stand rightmost.
-			panel.BringToFront();
 		}
 
 		public void Remove(NStatusBarPanel panel)
@@ -73,13 +72,18 @@ namespace Nevron.UI.WinForm.Controls
 		public NStatusBarChildren Children { get; private set; }
 	}
 
-	public class NStatusBar : Panel
+	public class NStatusBar : FlowLayoutPanel
 	{
+		internal const int LineHeight = 24;
+
 		public NStatusBar()
 		{
 			this.Container = new NStatusBarContainer(this);
 			this.Dock = DockStyle.Bottom;
-			this.Height = 24;
+			this.WrapContents = true;
+			this.AutoSize = true;
+			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			this.MinimumSize = new Size(0, LineHeight);
 		}
 
 		/// <summary>Holds the panels of the bar.</summary>

@@ -14,7 +14,7 @@ namespace ValbeZa.Tests.GuiManager
         /// A datafeed connection whose status changes shows in the main window's status bar under its
         /// connection's name with a dot of the status colour, and the status bar manager lists it with
         /// its status. With a second connection, each dot stands just before its own label, and the panel
-        /// widens to show both names whole.
+        /// widens to show both names whole. Every panel of the bar stands within the main window.
         /// </summary>
         [Fact]
         public void DatafeedConnectionShowsItsStatusInTheStatusBar()
@@ -23,6 +23,7 @@ namespace ValbeZa.Tests.GuiManager
             string label = null;
             Color dot = Color.Empty, otherDot = Color.Empty;
             int otherRight = 0, panelWidth = 0;
+            string outside = null;
             RunProgram(core =>
             {
                 var datafeed = new Mock<IDatafeed>();
@@ -50,6 +51,8 @@ namespace ValbeZa.Tests.GuiManager
                 var panel = otherLabel.Parent.Parent.Parent;
                 otherRight = panel.PointToClient(otherLabel.PointToScreen(new Point(otherLabel.PreferredWidth, 0))).X;
                 panelWidth = panel.ClientSize.Width;
+                var bar = panel.Parent;
+                outside = string.Join(",", bar.Controls.Cast<Control>().Where(c => c.Visible && (c.Right > bar.ClientSize.Width || c.Bottom > bar.ClientSize.Height)).Select(c => c.GetType().Name));
             });
 
             Assert.Equal("My Yahoo", listed.First().ConnectionName);
@@ -58,6 +61,7 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(Color.Green.ToArgb(), dot.ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), otherDot.ToArgb());
             Assert.InRange(otherRight, 1, panelWidth);
+            Assert.Equal("", outside);
         }
     }
 }
