@@ -13,5 +13,10 @@ Disconnected,
 LoginFailure,
 UserNotFound,
 LicenseExpired,
+InvalidServerCertificate,
+ClientConnectionError,
+UserLicenseDeprecated,
+UserLicenseExpired,
+Faulted,
 }
 }
