@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Reflection;
 using ValbeZa.Plugins;
 
@@ -24,6 +25,29 @@ namespace ValbeZa.Core
             /// The events of the core's datafeeds.
             /// </summary>
             public CoreDatafeeds Datafeeds => (core as ACore)?.Datafeeds;
+
+            /// <summary>
+            /// Runs handlers on the main window's thread (the GUI manager).
+            /// </summary>
+            public CoreDispatcher Dispatcher => new CoreDispatcher(core.GuiManager);
+
+            /// <summary>
+            /// The manager that connects the datafeeds and reports their connections.
+            /// </summary>
+            public IRealtimeManager DatafeedManager => core.RealtimeManager;
+
+            /// <summary>
+            /// True once the program is closing.
+            /// </summary>
+            public bool IsExitPending => core.ApplicationCloseToken.IsCancellationRequested;
+
+            /// <summary>
+            /// Logs a call a plug-in made that failed.
+            /// </summary>
+            public void NotifyInvalidCallByPlugin(string message)
+            {
+                core.Log?.Info(InfoLogLevel.Error, "Core", "{0}", message);
+            }
         }
 
         extension(ILicenseValidator license)
@@ -34,6 +58,36 @@ namespace ValbeZa.Core
         extension(Assembly assembly)
         {
             public string ToAssemblyName() => assembly.FullName;
+        }
+    }
+
+    /// <summary>
+    /// Runs a handler on the main window's thread, without waiting for it; directly when there is no main
+    /// window or the caller is already on its thread.
+    /// </summary>
+    internal sealed class CoreDispatcher
+    {
+        private readonly ISynchronizeInvoke _gui;
+
+        internal CoreDispatcher(ISynchronizeInvoke gui)
+        {
+            _gui = gui;
+        }
+
+        public void DoInvoke(Delegate handler, params object[] args)
+        {
+            if (handler == null)
+                return;
+
+            if (_gui != null && _gui.InvokeRequired)
+                _gui.BeginInvoke(handler, args);
+            else
+                handler.DynamicInvoke(args);
+        }
+
+        public void DoInvoke(Action handler)
+        {
+            DoInvoke((Delegate)handler);
         }
     }
 
