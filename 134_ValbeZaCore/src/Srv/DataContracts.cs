@@ -93,6 +93,17 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "LogsCollectorIgnoreList", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     internal class LogsCollectorIgnoreList : object
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public LogsCollectorIgnoreListEntry[] Entries { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int? MaxId { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int PageSize { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int TotalCount { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobNewsClassificationFilter", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]

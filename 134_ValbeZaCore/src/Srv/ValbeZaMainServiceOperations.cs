@@ -46,6 +46,27 @@ namespace ValbeZa.Core.Srv
 
             public void GetConfigurationAsync(string name, AsyncOperationResultHandler<string> onLoaded) =>
                 Run(() => service.GetConfigurationByName(name), onLoaded);
+
+            /// <summary>
+            /// The last log entry the logs collector received.
+            /// </summary>
+            public Task<LogsCollectorState> GetLogCollectorStateAsync() => Task.Run(() =>
+            {
+                var state = service.GetLogsCollectorUploadState();
+                return new LogsCollectorState { LastLogId = state.LastLogId, LastLogTimestamp = state.LastLogTimestamp };
+            });
+
+            /// <summary>
+            /// A page of the log entries the logs collector ignores.
+            /// </summary>
+            public Task<LogsCollectorIgnoreList> GetLogCollectorListAsync(PagingPageDescriptor page) =>
+                Task.Run(() => service.GetLogsCollectorIgnoreList(page));
+
+            /// <summary>
+            /// The value of the private label of the given type for the named consumer.
+            /// </summary>
+            public Task<string> GetPrivateLabelAsync(PrivateLabelDescriptor descriptor) =>
+                Task.Run(() => service.GetPrivateLabel(new PrivateLabelQuery { Consumer = descriptor.name, Type = descriptor.type })?.Value);
         }
 
         /// <summary>
@@ -67,6 +88,15 @@ namespace ValbeZa.Core.Srv
                 handler(result);
             });
         }
+    }
+
+    /// <summary>
+    /// A private label as the session asks for it: its type and consumer name.
+    /// </summary>
+    internal sealed class PrivateLabelDescriptor
+    {
+        public int type;
+        public string name;
     }
 
     /// <summary>
