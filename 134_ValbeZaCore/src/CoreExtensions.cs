@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using ValbeZa.Plugins;
 
@@ -48,6 +50,18 @@ namespace ValbeZa.Core
             {
                 core.Log?.Info(InfoLogLevel.Error, "Core", "{0}", message);
             }
+
+            /// <summary>
+            /// Where error reports are written: the logs directory.
+            /// </summary>
+            public string ErrorLogPath => core.GetLogsDirectory();
+
+            public string UserName => Environment.UserName;
+
+            /// <summary>
+            /// The core's build (its assembly version), as error reports name it.
+            /// </summary>
+            public string ValbeZaBuild => core.GetType().Assembly.GetName().Version.ToString();
         }
 
         extension(ILicenseValidator license)
@@ -58,6 +72,31 @@ namespace ValbeZa.Core
         extension(Assembly assembly)
         {
             public string ToAssemblyName() => assembly.FullName;
+        }
+    }
+
+    /// <summary>
+    /// Error reports of the core's services: a report file in the given directory (its time, user, build,
+    /// source and exception), or a trace line.
+    /// </summary>
+    internal static class ErrorLog
+    {
+        public static void ReportNonWindowsError(string source, string directory, string userName, string build, Exception e)
+        {
+            try
+            {
+                File.WriteAllText(Path.Combine(directory, "ErrorReport_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".txt"),
+                    string.Join(Environment.NewLine, DateTime.Now.ToString("u"), userName, build, source, e.ToString()));
+            }
+            catch (IOException ex)
+            {
+                Trace.WriteLine(source + ": " + e + Environment.NewLine + "(not written: " + ex.Message + ")", " error");
+            }
+        }
+
+        public static void FormatError(string message)
+        {
+            Trace.WriteLine(DateTime.Now + ": " + message, " error");
         }
     }
 
