@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Core
@@ -97,6 +98,19 @@ namespace ValbeZa.Core
         public static void FormatError(string message)
         {
             Trace.WriteLine(DateTime.Now + ": " + message, " error");
+        }
+    }
+
+    /// <summary>
+    /// Runs an action on a named background thread of its own.
+    /// </summary>
+    internal static class CustomThread
+    {
+        public static Thread Start(Action action, string name)
+        {
+            var thread = new Thread(() => action()) { Name = name, IsBackground = true };
+            thread.Start();
+            return thread;
         }
     }
 
