@@ -170,6 +170,52 @@ namespace ValbeZa.Core.AlroniaMainService
             }
         }
 
+        int missedMessagesRequestId;
+
+        /// <summary>
+        /// A message's new status: kept, told to the service and to the session's listeners.
+        /// </summary>
+        void UpdateMessageStatus(ValbeZaMessage message, MessageStatus status)
+        {
+            message.Status = status;
+            OnMessageStatusChanged(message);
+        }
+
+        /// <summary>
+        /// Tells the service that a message was read or deleted. The store keeps the mark while the service
+        /// is told (a read one's mark goes once it is; a deletion's mark is its only record and stays).
+        /// </summary>
+        void SendMessageStatus(ValbeZaMessage message)
+        {
+            switch (message.Status)
+            {
+                case MessageStatus.Readed:
+                    if (messagesStore != null)
+                        messagesStore.MarkMessageAsPendingReaded(message.id);
+                    service.MarkMessagesAsReaded(new List<long> { message.id });
+                    if (messagesStore != null)
+                        messagesStore.UnMarkMessage4PendingReaded(message.id);
+                    break;
+
+                case MessageStatus.Deleted:
+                case MessageStatus.Removed:
+                    if (messagesStore != null)
+                        messagesStore.MarkMessageAsPendingDelete(message.id);
+                    service.MarkMessagesAsDeleted(new List<long> { message.id });
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Asks the service again for the open messages since the newest one kept.
+        /// </summary>
+        void RequestMissedMessages()
+        {
+            messagesStoreFillingProcessResumeTm = DateTime.Now;
+            var since = messagesStore != null ? messagesStore.GetRecentMessageTimestamp() : DateTime.MinValue;
+            InvokeWhenConnected(() => service.RequestOpenedMessages(since, Interlocked.Increment(ref missedMessagesRequestId)));
+        }
+
         MessageWrapper FindMessage(ValbeZaMessage message)
         {
             return messages.FirstOrDefault(m => m.UniqueId == message.UniqueId);
