@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.Threading;
 using ValbeZa.Core.Srv;
@@ -171,6 +172,32 @@ namespace ValbeZa.Core.AlroniaMainService
         }
 
         int missedMessagesRequestId;
+
+        /// <summary>
+        /// The session logs in with the licence's activation key only: without one it doesn't connect.
+        /// </summary>
+        bool IsActivationKeyRequired
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// The login: the activation key, this computer's id and the client certificate (its public part).
+        /// </summary>
+        static ConnectRequest CreateConnectRequest(string activationKey, string computerId, X509Certificate2 certificate)
+        {
+            return new ConnectRequest { ActivationKey = activationKey, ComputerId = computerId, Certificate = certificate.RawData };
+        }
+
+        /// <summary>
+        /// The session's heartbeat on the service.
+        /// </summary>
+        void Ping()
+        {
+            var s = service;
+            if (s != null)
+                s.Heartbeet();
+        }
 
         /// <summary>
         /// A message's new status: kept, told to the service and to the session's listeners.
