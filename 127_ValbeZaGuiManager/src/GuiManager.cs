@@ -557,6 +557,8 @@ namespace ValbeZa.GuiManager
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.TCG.TabChartGroupWorkspaceItemState));
             ChartGroups.Gallery.GalleryChartGroup.RegisterWorkspaceItemsClass();
+            TemplateItem.RegisterType(typeof(ChartGroups.ListOfChartsTemplateItem));
+            TemplateItem.RegisterType(typeof(ChartGroups.Gallery.GalleryChartGroupTemplateItem));
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -578,6 +580,7 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public override void Load()
         {
+            Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.GalleryChartGroup);
             _frmMainHost = new FrmMainHost(this, Core);
             _frmMainHost.StatusBarManager.Init();
         }

@@ -386,12 +386,40 @@ namespace ValbeZa.GuiManager.ChartGroups
             return state;
         }
 
+        /// <summary>
+        /// The list takes the template's charts, each in its time frame and bar count with its chart
+        /// template, and the template's layout. A chart shows the selected instrument, else the
+        /// instrument of the chart that stood in its place, else the symbol it showed in the template.
+        /// </summary>
         public override void ApplyTemplate(TemplateItem template, Instrument selectedInstrument, ListOfChartsBase originList)
-        { }
+        {
+            var listTemplate = template as ListOfChartsTemplateItem;
+            if (listTemplate == null)
+                return;
+            var instruments = Charts.Select(c => c.HistoryRequest?.Instrument as Instrument).ToList();
+            while (ChartsCount > 0)
+                RemoveChart(ChartsCount - 1);
+            for (int i = 0; i < listTemplate.Charts.Count; i++)
+            {
+                var chart = listTemplate.Charts[i];
+                var instrument = selectedInstrument ?? (i < instruments.Count ? instruments[i] : null) ?? Core.InstrumentManager?.GetInstrument(chart.Symbol);
+                if (instrument != null)
+                    AddChart(new ChartItem(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount),
+                        i < listTemplate.ChartTemplates.Count ? listTemplate.ChartTemplates[i] : null));
+            }
+            var splitter = listTemplate.Splitter;
+            if (splitter != null)
+                SetTabType(new SplitterParams { SpType = splitter.SpType, Spliter1Distanse = splitter.Spliter1Distanse, IsSimetric = splitter.IsSimetric, Width = splitter.Width, Height = splitter.Height });
+        }
 
         public override TemplateItem GetTemplate()
         {
-            return null;
+            return new ListOfChartsTemplateItem
+            {
+                Splitter = new SplitterTemplateParams { SpType = _splitterParams.SpType, Spliter1Distanse = _splitterParams.Spliter1Distanse, IsSimetric = _splitterParams.IsSimetric, Width = _splitterParams.Width, Height = _splitterParams.Height },
+                Charts = base.Save(null).Charts,
+                ChartTemplates = Charts.Where(c => c.HistoryRequest?.Instrument != null).Select(c => c.GetTemplate()).ToList()
+            };
         }
 
         #endregion

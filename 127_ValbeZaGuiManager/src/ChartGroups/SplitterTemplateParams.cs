@@ -64,11 +64,17 @@ namespace ValbeZa.GuiManager.ChartGroups
         }
 
         /// <summary>
-        /// The copy constructor copies nothing, so a copy keeps default values for every property.
+        /// A copy of every property of the other.
         /// </summary>
         public SplitterTemplateParams(SplitterTemplateParams other)
         {
-            
+            SpType = other.SpType;
+            Spliter1Distanse = other.Spliter1Distanse;
+            Spliter2Distanse = other.Spliter2Distanse;
+            Spliter3Distanse = other.Spliter3Distanse;
+            IsSimetric = other.IsSimetric;
+            Width = other.Width;
+            Height = other.Height;
         }
     }
 }

@@ -144,5 +144,34 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "AAA " + TimeFrame.Week1, "BBB " + TimeFrame.Week1 }, before);
             Assert.Equal(before, after);
         }
+
+        /// <summary>
+        /// A gallery's template, saved and read back from its file, gives another gallery the charts of
+        /// the first in their time frames: a chart keeps the instrument of the chart in its place, one
+        /// more chart shows the template's instrument.
+        /// </summary>
+        [Fact]
+        public void GalleryTemplateGivesAnotherGalleryItsChartsAndTimeFrames()
+        {
+            string[] applied = null;
+            RunProgram(core =>
+            {
+                foreach (var symbol in new[] { "AAA", "BBB", "CCC" })
+                    core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                var host = core.GuiManager.HostManager;
+                var create = host.GetType().GetMethod("CreateChartGallery", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var aaa = core.InstrumentManager.GetInstrument("AAA");
+                var source = (ITemplatable)create.Invoke(host, new object[] { new InstrumentsList("Two") { aaa, core.InstrumentManager.GetInstrument("BBB") }, new DatafeedHistoryRequest(aaa, TimeFrame.Week1, 100) });
+                core.TemplateManager.SaveTemplate(CommonTemplateCategories.GalleryChartGroup, "Weekly", source.GetTemplate());
+                core.TemplateManager.RefreshTemplates();
+
+                var ccc = core.InstrumentManager.GetInstrument("CCC");
+                var target = (IGalleryChartGroup)create.Invoke(host, new object[] { new InstrumentsList("One") { ccc }, new DatafeedHistoryRequest(ccc, TimeFrame.Day1, 100) });
+                ((ITemplatable)target).ApplyTemplate(core.TemplateManager.LoadTemplate(CommonTemplateCategories.GalleryChartGroup, "Weekly"));
+                applied = target.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+            });
+
+            Assert.Equal(new[] { "CCC " + TimeFrame.Week1, "BBB " + TimeFrame.Week1 }, applied);
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
+using ValbeZa.GuiManager.ChartGroups.TCG;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.GuiManager.ChartGroups.Gallery
@@ -61,7 +62,9 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
             _selectedTemplateName = selectedTemlate;
             var template = selectedTemlate == null ? null : core.TemplateManager?.LoadTemplate(TemplateCategory, selectedTemlate);
             foreach (var request in initHistoryRequests ?? Enumerable.Empty<DatafeedHistoryRequest>())
-                _listOfCharts.AddChart(new ChartItem(request, template));
+                _listOfCharts.AddChart(new ChartItem(request));
+            if (template != null)
+                ApplyTemplate(template);
             Text = Charts.FirstOrDefault()?.Instrument?.ToString();
         }
 
@@ -154,7 +157,7 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         /// </summary>
         public IEnumerable<IChart> Charts => _listOfCharts.Charts;
 
-        public string TemplateCategory => Core.ChartManager?.TemplatesCategory;
+        public string TemplateCategory => CommonTemplateCategories.GalleryChartGroup;
 
         public string SelectedTemplateName => _selectedTemplateName;
 
@@ -377,7 +380,7 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
         }
 
         /// <summary>
-        /// Saves the first chart's template under the selected name (as the default without one).
+        /// Saves the group's template under the selected name (as the default without one).
         /// </summary>
         private void SaveGalleryCgTemplate()
         {
@@ -424,15 +427,20 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
             return state;
         }
 
+        /// <summary>
+        /// The charts take the template's time frames, chart templates and layout; each keeps the
+        /// instrument of the chart in its place.
+        /// </summary>
         public void ApplyTemplate(TemplateItem template)
         {
-            foreach (var chart in Charts)
-                chart.ApplyTemplate(template);
+            var groupTemplate = template as ChartGroupTemplateItemBase;
+            if (groupTemplate != null)
+                _listOfCharts.ApplyTemplate(groupTemplate.ListOfChartTemplate, null, null);
         }
 
         public TemplateItem GetTemplate()
         {
-            return Charts.FirstOrDefault()?.GetTemplate();
+            return new GalleryChartGroupTemplateItem { Name = _selectedTemplateName, ListOfChartTemplate = _listOfCharts.GetTemplate() };
         }
 
         protected override void Dispose(bool disposing)
