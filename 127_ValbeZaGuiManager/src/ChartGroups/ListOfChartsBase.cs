@@ -187,39 +187,51 @@ namespace ValbeZa.GuiManager.ChartGroups
 
   /* templates */
 
+        /// <summary>
+        /// The commands list the saved templates of the group's category, one for each.
+        /// </summary>
         protected List<MenuCommand> LoadCommandsCallback()
         {
-            return null;
+            return TemplateNames().Select(CreateCommand).ToList();
         }
 
         protected List<MenuCommand> SaveAsCommandsCallback()
         {
-            return null;
+            return TemplateNames().Select(name => new MenuCommand(name, SaveTemplateExecute)).ToList();
         }
 
         protected List<MenuCommand> RemoveCommandsCallback()
         {
-            return null;
+            return TemplateNames().Select(CreateRemoveCommand).ToList();
         }
 
+        private IEnumerable<string> TemplateNames()
+        {
+            var category = ChartGroup?.TemplateCategory;
+            return category == null ? Enumerable.Empty<string>() : Core.TemplateManager?.GetTemplates(category) ?? Enumerable.Empty<string>();
+        }
+
+        /// <summary>
+        /// A command's parameter is the name of its template.
+        /// </summary>
         protected void SaveTemplateExecute(object obj)
         {
-           
+            OnSaveAsTemplateClick(new EventArgs<string>(obj as string));
         }
 
         protected void LoadTemplateExecute(object obj)
         {
-            
+            OnLoadTemplateClick(new EventArgs<string>(obj as string));
         }
 
         protected void RemoveTemplateExecute(object obj)
         {
-            
+            OnRemoveTemplateClick(new EventArgs<string>(obj as string));
         }
 
         protected void CmdListOfChartsPrintChartGroupClick(object sender, EventArgs e)
         {
-            
+            ChartGroup?.Print();
         }
 
         protected void CmdListOfChartsPrintChartGroupListClick(object sender, EventArgs e)
@@ -227,24 +239,43 @@ namespace ValbeZa.GuiManager.ChartGroups
             
         }
 
+        /// <summary>
+        /// Load and Remove take the name of the clicked item; Save As asks for a name.
+        /// </summary>
         protected void CmdListOfChartsTemplateLoadClick(object sender, EventArgs e)
         {
+            LoadTemplateExecute((sender as ToolStripItem)?.Text);
         }
 
         protected void CmdListOfChartsTemplateSaveClick(object sender, EventArgs e)
         {
+            OnSaveTemplateClick(e);
         }
 
         protected void CmdListOfChartsTemplateSaveAsClick(object sender, EventArgs e)
         {
+            NInputDialog.ShowInputDialog("Please enter template name:", "Save As ...", string.Empty, "OK", "Cancel");
+            var dialog = NInputDialog.LastInputDialog;
+            dialog.Closed += (s, args) =>
+            {
+                if (dialog.DialogResult != ResultButton.OK)
+                    return;
+                // A name the template manager refuses keeps the dialog open.
+                var name = dialog.CommandItem.Text.Trim();
+                args.CancelClosing = Core.TemplateManager?.IsValidName(name) != true;
+                if (!args.CancelClosing)
+                    SaveTemplateExecute(name);
+            };
         }
 
         protected void CmdListOfChartsTemplateSaveAsDefaultClick(object sender, EventArgs e)
         {
+            OnSaveAsDefaultTemplateClick(e);
         }
 
         protected void CmdListOfChartsTemplateRemoveClick(object sender, EventArgs e)
         {
+            RemoveTemplateExecute((sender as ToolStripItem)?.Text);
         }
 
         protected void CmdListOfChartsSaveAsImageClick(object sender, EventArgs e)
@@ -578,12 +609,12 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         private MenuCommand CreateCommand(string caption)
         {
-            return null;
+            return new MenuCommand(caption, LoadTemplateExecute);
         }
 
         private MenuCommand CreateRemoveCommand(string caption)
         {
-            return null;
+            return new MenuCommand(caption, RemoveTemplateExecute);
         }
 
         /// <summary>
