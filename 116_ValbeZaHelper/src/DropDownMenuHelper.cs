@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -19,16 +20,30 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public DropDownMenuHelper(ToolStripMenuItem item, System.Func<List<MenuCommand>> commandsCallback)
         {
+            _item = item;
+            _commandsCallback = commandsCallback;
+            _item.DropDownOpening += HandleDropDownOpening;
+            Rebuild();
         }
+
+        private readonly System.Func<List<MenuCommand>> _commandsCallback;
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void HandleDropDownOpening(object sender, System.EventArgs e)
         {
+            Rebuild();
         }
 
+        /// <summary>
+        /// One item for each command; the item stays enabled while it has commands.
+        /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void Rebuild()
         {
+            ClearItems();
+            foreach (var command in _commandsCallback() ?? new List<MenuCommand>())
+                _item.DropDownItems.Add(new ToolStripMenuItem(command.Text, command.Image, command.OnClick) { Checked = command.IsChecked, Enabled = command.IsEnabled, Tag = command });
+            _item.Enabled = _item.DropDownItems.Count > 0;
         }
 
         /// <summary>
@@ -38,11 +53,19 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void Dispose()
         {
+            _item.DropDownOpening -= HandleDropDownOpening;
+            ClearItems();
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void ClearItems()
         {
+            foreach (var item in _item.DropDownItems.Cast<ToolStripItem>().ToList())
+            {
+                (item.Tag as MenuCommand)?.Dispose();
+                item.Dispose();
+            }
+            _item.DropDownItems.Clear();
         }
     }
 }

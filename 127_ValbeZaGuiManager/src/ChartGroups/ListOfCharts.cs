@@ -202,7 +202,9 @@ namespace ValbeZa.GuiManager.ChartGroups
                 };
             }
             // The item is titled with the chart's caption; its image is set when its drop-down opens.
-            return new ChartGroupToolStripMenuItem { Text = GetChartTitle(GetChartIndex(chart)), Initializer = initChartGroupToolStripMenuItemAction };
+            var item = new ChartGroupToolStripMenuItem { Text = GetChartTitle(GetChartIndex(chart)), Initializer = initChartGroupToolStripMenuItemAction };
+            SetMenuParameters(item, GetChartIndex(chart));
+            return item;
         }
 
         private Action<ChartGroupToolStripMenuItem> CreateOneChartGroupMenuItemDisable(IChart chart)
@@ -248,13 +250,32 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         public override void ReleaseChartGroupMenuItem(ToolStripMenuItem menuItem)
         {
+            _menuItemParams.ForEach(CleanDropDownMenuHelper);
+            _menuItemParams.Clear();
+            menuItem?.Dispose();
         }
 
         /// <summary>
-        /// Create General items of the CharterGroup base menu items.
+        /// Create General items of the CharterGroup base menu items: the group's templates (load,
+        /// save, save as, save as default, remove) and print.
         /// </summary>
         public override void SetMenuParameters(ToolStripMenuItem menuItem, int chartNumber)
-        {}
+        {
+            var load = new ToolStripMenuItem("Load Template");
+            var remove = new ToolStripMenuItem(Properties.Resources.ListChartGroup_Remove_Template);
+            _menuItemParams.Add(new DropDownMenuHelper(load, LoadCommandsCallback));
+            _menuItemParams.Add(new DropDownMenuHelper(remove, RemoveCommandsCallback));
+            menuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                load,
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_Save + " Template", null, CmdListOfChartsTemplateSaveClick),
+                new ToolStripMenuItem("Save Template As...", null, CmdListOfChartsTemplateSaveAsClick),
+                new ToolStripMenuItem("Save Template As Default", null, CmdListOfChartsTemplateSaveAsDefaultClick),
+                remove,
+                new ToolStripSeparator(),
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_PrintChartGroup, null, CmdListOfChartsPrintChartGroupClick)
+            });
+        }
         #endregion
 
         #region create CommandBars Tool item

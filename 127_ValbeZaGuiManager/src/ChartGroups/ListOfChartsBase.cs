@@ -300,7 +300,7 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         protected static void CleanDropDownMenuHelper(DropDownMenuHelper helper)
         {
-
+            helper?.Dispose();
         }
 
         public List<IChart> Charts

@@ -146,7 +146,7 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
-        /// A gallery's template, saved and read back from its file, gives another gallery the charts of
+        /// A gallery's template, saved from its chart-group menu and read back from its file, gives another gallery the charts of
         /// the first in their time frames: a chart keeps the instrument of the chart in its place, one
         /// more chart shows the template's instrument.
         /// </summary>
@@ -162,12 +162,13 @@ namespace ValbeZa.Tests.GuiManager
                 var create = host.GetType().GetMethod("CreateChartGallery", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 var aaa = core.InstrumentManager.GetInstrument("AAA");
                 var source = (ITemplatable)create.Invoke(host, new object[] { new InstrumentsList("Two") { aaa, core.InstrumentManager.GetInstrument("BBB") }, new DatafeedHistoryRequest(aaa, TimeFrame.Week1, 100) });
-                core.TemplateManager.SaveTemplate(CommonTemplateCategories.GalleryChartGroup, "Weekly", source.GetTemplate());
+                var groupItem = ((IChartGroup)source).CreateChartGroupMenuItem(((IChartGroup)source).Charts.First());
+                groupItem.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Save Template As Default").PerformClick();
                 core.TemplateManager.RefreshTemplates();
 
                 var ccc = core.InstrumentManager.GetInstrument("CCC");
                 var target = (IGalleryChartGroup)create.Invoke(host, new object[] { new InstrumentsList("One") { ccc }, new DatafeedHistoryRequest(ccc, TimeFrame.Day1, 100) });
-                ((ITemplatable)target).ApplyTemplate(core.TemplateManager.LoadTemplate(CommonTemplateCategories.GalleryChartGroup, "Weekly"));
+                ((ITemplatable)target).ApplyTemplate(core.TemplateManager.LoadDefaultTemplate(CommonTemplateCategories.GalleryChartGroup));
                 applied = target.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
             });
 

@@ -215,6 +215,19 @@ namespace ValbeZa.ChartManager
             }
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
+            // A chart of a group ends the menu with the group's item (its templates, print).
+            foreach (var old in services.CmnChart.Items.OfType<ToolStripMenuItem>().Where(item => item.Name == nameof(ChartGroup)).ToList())
+            {
+                services.CmnChart.Items.Remove(old);
+                (old.Tag as IChartGroup)?.ReleaseChartGroupMenuItem(old);
+            }
+            var groupItem = ChartGroup?.CreateChartGroupMenuItem(this);
+            if (groupItem != null)
+            {
+                groupItem.Name = nameof(ChartGroup);
+                groupItem.Tag = ChartGroup;
+                services.CmnChart.Items.Add(groupItem);
+            }
         }
 
         /// <summary>
