@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using ValbeZa.CoreComponents.LogViewer;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
@@ -22,6 +23,7 @@ namespace ValbeZa.CoreComponents.Versioning
 		{
 			if (File.Exists(SupportedVersionFile))
 			{
+				Settings.Settings.FileSettings.FileManager.UpdateVersion = ReadSupportedVersionFile();
 				return CheckIfAlroniaVersionSupported(Settings.Settings.FileSettings.FileManager.UpdateVersion);
 			}
 
@@ -39,6 +41,26 @@ namespace ValbeZa.CoreComponents.Versioning
 			}
 
 			return CheckIfAlroniaVersionSupported(GetSupportedVersion());
+		}
+
+		/// <summary>
+		/// The version that the SupportedVersion.xml beside the program names (its version element, download and release
+		/// notes addresses); null when the file does not read as one.
+		/// </summary>
+		private ValbeZaVersionConfiguration ReadSupportedVersionFile()
+		{
+			try
+			{
+				using (var stream = File.OpenRead(SupportedVersionFile))
+				{
+					return (ValbeZaVersionConfiguration)new XmlSerializer(typeof(ValbeZaVersionConfiguration)).Deserialize(stream);
+				}
+			}
+			catch (Exception e)
+			{
+				Logger.Instance.FatalExc(e);
+				return null;
+			}
 		}
 
 		/// <summary>

@@ -55,5 +55,68 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.False(needed);
             Assert.False(rolledBack);
         }
+
+        /// <summary>
+        /// Help > Check for Updates with a SupportedVersion.xml beside the program: a newer version there is offered in
+        /// the update dialog; the running version is up to date and opens none.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdatesOffersANewerVersionOfTheSupportedVersionFile()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-version-" + Guid.NewGuid().ToString("N"));
+            var file = Path.Combine(Application.StartupPath, "SupportedVersion.xml");
+            var offered = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        var current = global::ValbeZa.Plugins.Configuration.ValbeZaVersion.CurrentVersion;
+                        var help = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Help");
+                        Func<Control, IEnumerable<Control>> all = null;
+                        all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                        timer.Tick += (sender, e) =>
+                        {
+                            var dialog = Application.OpenForms.Cast<Form>().SelectMany(all).FirstOrDefault(c => c.GetType().Name == "CtlLoadVersion");
+                            if (dialog == null)
+                                return;
+                            offered.Add(File.ReadAllText(file));
+                            all(dialog).OfType<Button>().First().PerformClick();
+                        };
+                        timer.Start();
+                        foreach (var version in new[] { new Version(current.Major + 1, 0, 0, 0), current })
+                        {
+                            File.WriteAllText(file, "<ValbeZaVersionConfiguration><version channel=\"stable\">" + version +
+                                "</version><downloadUrl>http://127.0.0.1:9/setup.exe</downloadUrl><releaseNotesUrl>about:blank</releaseNotesUrl></ValbeZaVersionConfiguration>");
+                            help.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Check for Updates").PerformClick();
+                            for (var i = 0; i < 30; i++)
+                            {
+                                Thread.Sleep(100);
+                                Application.DoEvents();
+                            }
+                        }
+                        timer.Dispose();
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.Single(offered);
+            Assert.DoesNotContain(global::ValbeZa.Plugins.Configuration.ValbeZaVersion.CurrentVersion + "<", offered[0]);
+        }
     }
 }
