@@ -305,6 +305,31 @@ namespace ValbeZa.CoreComponents.Versioning
 			installLaterCommand = new NCommand();
 			SuspendLayout();
 
+			lblInfo.AutoSize = false;
+			lblInfo.Location = new System.Drawing.Point(12, 12);
+			lblInfo.Size = new System.Drawing.Size(376, 36);
+			lblInfo.Text = string.Format(Properties.Resources.Str_Versioning_CtlLoadVersion_DoYouWantToUpdate_Format, _newVersion?.VersionString);
+			lnkReleaseNotes.Location = new System.Drawing.Point(12, 52);
+			lnkReleaseNotes.Size = new System.Drawing.Size(200, 20);
+			lnkReleaseNotes.Text = "Release notes";
+			lblStatus.Location = new System.Drawing.Point(12, 80);
+			lblStatus.Size = new System.Drawing.Size(300, 20);
+			progressBar.Location = new System.Drawing.Point(12, 104);
+			progressBar.Size = new System.Drawing.Size(320, 20);
+			lblProgress.Location = new System.Drawing.Point(340, 104);
+			lblProgress.Size = new System.Drawing.Size(48, 20);
+			optInstallLater.Location = new System.Drawing.Point(12, 134);
+			optInstallLater.Size = new System.Drawing.Size(200, 24);
+			optInstallLater.Text = "Install later";
+			optInstallLater.Checked = true;
+			lnkCancel.Location = new System.Drawing.Point(12, 168);
+			lnkCancel.Size = new System.Drawing.Size(100, 20);
+			lnkCancel.Text = "Cancel";
+			btnRestart.Location = new System.Drawing.Point(288, 164);
+			btnRestart.Size = new System.Drawing.Size(100, 26);
+			btnRestart.Text = "OK";
+			Size = new System.Drawing.Size(400, 200);
+
 			btnRestart.Click += RestartClicked;
 			lnkReleaseNotes.LinkClicked += OnReleaseNotes;
 			lnkCancel.LinkClicked += OnCancel;

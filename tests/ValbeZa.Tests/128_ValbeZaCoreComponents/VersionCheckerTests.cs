@@ -83,7 +83,7 @@ namespace ValbeZa.Tests.CoreComponents
                             var dialog = Application.OpenForms.Cast<Form>().SelectMany(all).FirstOrDefault(c => c.GetType().Name == "CtlLoadVersion");
                             if (dialog == null)
                                 return;
-                            offered.Add(File.ReadAllText(file));
+                            offered.Add(string.Join(" ", all(dialog).Select(c => c.Text)));
                             all(dialog).OfType<Button>().First().PerformClick();
                         };
                         timer.Start();
@@ -116,7 +116,7 @@ namespace ValbeZa.Tests.CoreComponents
 
             Assert.Null(error);
             Assert.Single(offered);
-            Assert.DoesNotContain(global::ValbeZa.Plugins.Configuration.ValbeZaVersion.CurrentVersion + "<", offered[0]);
+            Assert.Contains("Version " + (global::ValbeZa.Plugins.Configuration.ValbeZaVersion.CurrentVersion.Major + 1) + ".0.0.0 is available", offered[0]);
         }
     }
 }
