@@ -211,8 +211,8 @@ namespace ValbeZa.RalvoZa.Configuration
 
 #if UNRESOLVED_API
         // The override lookups read another shape of the override file (CandlePrice methodologies, LastPrice.Method
-        // with Params, SymbolConverter, IInstrument.Isin, SpreadCalculator.GetForSymbol); only the event converter,
-        // which is not in the build, calls them.
+        // with Params, SymbolConverter, IInstrument.Isin, SpreadCalculator.GetForSymbol); nothing in the build calls
+        // them (the event converter doesn't).
         public bool IsOverridesCandlePriceType(IInstrument instrument, out List<CandlePriceType> allowedTypes)
         {
             // Isin is preferred over Symbol, and both are reduced to the base symbol before
