@@ -559,6 +559,8 @@ namespace ValbeZa.GuiManager
             ChartGroups.Gallery.GalleryChartGroup.RegisterWorkspaceItemsClass();
             TemplateItem.RegisterType(typeof(ChartGroups.ListOfChartsTemplateItem));
             TemplateItem.RegisterType(typeof(ChartGroups.Gallery.GalleryChartGroupTemplateItem));
+            TemplateItem.RegisterType(typeof(ChartGroups.LCG.ListChartGroupTemplateItem));
+            TemplateItem.RegisterType(typeof(ChartGroups.TCG.TabChartGroupTemplateItem));
             foreach (var feature in new FeatureBase[] { new ExportToExcelFeature(), new PrintFeature(), new SaveAsImageFeature(), new MailFeature(), new MultipleWorkspacesFeature(), new PortfolioMixerFeature(), new SupportTicketsFeature(), new HedgeEscortFeature() })
                 core.FeatureManager?.RegisterFeature(feature);
             SystemEvents.SessionSwitch += OnSystemSessionSwitch;
@@ -581,6 +583,8 @@ namespace ValbeZa.GuiManager
         public override void Load()
         {
             Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.GalleryChartGroup);
+            Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.ListChartGroup);
+            Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.TabChartGroup);
             _frmMainHost = new FrmMainHost(this, Core);
             _frmMainHost.StatusBarManager.Init();
         }

@@ -495,6 +495,25 @@ namespace ValbeZa.GuiManager.ChartGroups
         }
 
         /// <summary>
+        /// The template events of a group that keeps no selected template (the list and tab groups):
+        /// its group template is loaded, saved (as the default without a name) and removed in its category.
+        /// </summary>
+        internal void HandleTemplateClicks(ITemplatable group)
+        {
+            EventHandler<EventArgs> saveDefault = (s, e) => Core.TemplateManager?.SaveDefaultTemplate(ChartGroup.TemplateCategory, group.GetTemplate());
+            LoadTemplateClick += (s, e) =>
+            {
+                var template = Core.TemplateManager?.LoadTemplate(ChartGroup.TemplateCategory, e.Value);
+                if (template != null)
+                    group.ApplyTemplate(template);
+            };
+            SaveAsTemplateClick += (s, e) => Core.TemplateManager?.SaveTemplate(ChartGroup.TemplateCategory, e.Value, group.GetTemplate());
+            SaveTemplateClick += saveDefault;
+            SaveAsDefaultTemplateClick += saveDefault;
+            RemoveTemplateClick += (s, e) => Core.TemplateManager?.DeleteTemplate(ChartGroup.TemplateCategory, e.Value);
+        }
+
+        /// <summary>
         /// A request for the instrument in the time frame and bar count of the group's last chart
         /// (a day chart of 300 bars in an empty group).
         /// </summary>

@@ -174,5 +174,33 @@ namespace ValbeZa.Tests.GuiManager
 
             Assert.Equal(new[] { "CCC " + TimeFrame.Week1, "BBB " + TimeFrame.Week1 }, applied);
         }
+
+        /// <summary>
+        /// A list chart group's template, saved from its chart-group menu, gives a list chart group
+        /// opened with that template's name the first group's time frames in its own instrument.
+        /// </summary>
+        [Fact]
+        public void ListChartGroupOpenedWithASavedTemplateTakesItsTimeFrames()
+        {
+            string[] applied = null;
+            RunProgram(core =>
+            {
+                var aaa = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                var source = core.GuiManager.CreateListChartGroup(new InstrumentsList("One") { aaa }, new[]
+                {
+                    new DatafeedHistoryRequest(aaa, TimeFrame.Hour1, 100),
+                    new DatafeedHistoryRequest(aaa, TimeFrame.Week1, 100)
+                });
+                var groupItem = source.CreateChartGroupMenuItem(source.Charts.First());
+                groupItem.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Save Template As Default").PerformClick();
+                core.TemplateManager.RefreshTemplates();
+
+                var ccc = new Instrument(core) { Symbol = "CCC", InstrumentType = InstrumentType.Stock };
+                var target = core.GuiManager.CreateListChartGroup(new InstrumentsList("Other") { ccc }, core.TemplateManager.GetDefaultTemplateName(CommonTemplateCategories.ListChartGroup));
+                applied = target.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+            });
+
+            Assert.Equal(new[] { "CCC " + TimeFrame.Hour1, "CCC " + TimeFrame.Week1 }, applied);
+        }
     }
 }

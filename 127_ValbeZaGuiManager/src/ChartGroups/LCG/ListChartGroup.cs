@@ -14,7 +14,7 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
     /// instrument selected in it on the right, one chart for each history request (time frame) the
     /// group is created with.
     /// </summary>
-    internal sealed class ListChartGroup : AlroniaBaseUserControl, IListChartGroup, IWorkspaceItem
+    internal sealed class ListChartGroup : AlroniaBaseUserControl, IListChartGroup, IWorkspaceItem, ITemplatable
     {
         private readonly ICore _core;
         private readonly SplitContainer _split;
@@ -47,6 +47,7 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
             _split.SizeChanged += placeSplitter;
             _listOfCharts = new ListOfCharts(core, this) { Dock = DockStyle.Fill };
             _listOfCharts.ChartRequestChanged += (s, e) => ChartRequestChanged?.Invoke(this, e);
+            _listOfCharts.HandleTemplateClicks(this);
             _split.Panel2.Controls.Add(_listOfCharts);
             Controls.Add(_split);
 
@@ -75,7 +76,9 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
                 requests.Add(new DatafeedHistoryRequest(_instrument as Instrument, TimeFrame.Week1, 300));
             }
             foreach (var request in requests)
-                _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(_instrument as Instrument ?? request.Instrument, request.TimeFrame, request.BarsCount), template));
+                _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(_instrument as Instrument ?? request.Instrument, request.TimeFrame, request.BarsCount)));
+            if (template != null)
+                ApplyTemplate(template);
         }
 
         /// <summary>
@@ -109,7 +112,7 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
 
         public IEnumerable<IChart> Charts => _listOfCharts.Charts;
 
-        public string TemplateCategory => _core.ChartManager?.TemplatesCategory;
+        public string TemplateCategory => CommonTemplateCategories.ListChartGroup;
 
         public string SelectedTemplateName => null;
 
@@ -284,6 +287,28 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
         }
 
         #endregion
+
+        /// <summary>
+        /// The group's charts take the template's charts in the selected instrument, and the watch its width.
+        /// </summary>
+        public void ApplyTemplate(TemplateItem template)
+        {
+            var groupTemplate = template as ListChartGroupTemplateItem;
+            if (groupTemplate == null)
+                return;
+            _listOfCharts.ApplyTemplate(groupTemplate.ListOfChartTemplate, _instrument as Instrument, null);
+            if (groupTemplate.MainSplitterDistanseRatio > 0 && _split.Width > 0)
+                _split.SplitterDistance = (int)(_split.Width * groupTemplate.MainSplitterDistanseRatio);
+        }
+
+        public TemplateItem GetTemplate()
+        {
+            return new ListChartGroupTemplateItem
+            {
+                ListOfChartTemplate = _listOfCharts.GetTemplate(),
+                MainSplitterDistanseRatio = _split.Width == 0 ? 0 : _split.SplitterDistance / (double)_split.Width
+            };
+        }
 
         public override void OnClosed()
         {

@@ -13,7 +13,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
     /// instrument (one chart for each history request the group is created with). The single chart
     /// group is a tab chart group of one instrument.
     /// </summary>
-    public partial class TabChartGroup : CaptionUpdaterBaseImpl, ITabChartGroup, IWorkspaceItem
+    public partial class TabChartGroup : CaptionUpdaterBaseImpl, ITabChartGroup, IWorkspaceItem, ITemplatable
     {
         private readonly ICore Core;
         private readonly bool isSingleInstrument;
@@ -104,6 +104,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
             var tab = new TabChartGroupTab(this, isLazyLoading, new ListOfChartsBaseCreator(instrument, () =>
             {
                 var listOfCharts = new ListOfCharts(Core, this);
+                listOfCharts.HandleTemplateClicks(this);
                 foreach (var request in tabRequests)
                     listOfCharts.AddChart(new ChartItem(request));
                 return listOfCharts;
@@ -133,7 +134,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
         public IEnumerable<IChart> Charts => Tabs.SelectMany(t => t.Charts).ToList();
 
-        public string TemplateCategory => Core.ChartManager?.TemplatesCategory;
+        public string TemplateCategory => CommonTemplateCategories.TabChartGroup;
 
         public string SelectedTemplateName => null;
 
@@ -365,6 +366,21 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         }
 
         #endregion
+
+        /// <summary>
+        /// The template is the selected tab's charts; applied, they show in the selected tab's instrument.
+        /// </summary>
+        public void ApplyTemplate(TemplateItem template)
+        {
+            SelectedTab?.InitListOfCharts();
+            SelectedTab?.ListOfCharts?.ApplyTemplate((template as TabChartGroupTemplateItem)?.ListOfChartTemplate, SelectedTab.Instrument as Instrument, null);
+        }
+
+        public TemplateItem GetTemplate()
+        {
+            SelectedTab?.InitListOfCharts();
+            return new TabChartGroupTemplateItem { ListOfChartTemplate = SelectedTab?.ListOfCharts?.GetTemplate() };
+        }
 
         public override void OnClosed()
         {
