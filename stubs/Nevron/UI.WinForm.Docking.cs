@@ -95,6 +95,14 @@ namespace Nevron.UI.WinForm.Docking
 			get { return this.SelectedTab as NUIDocument; }
 			set { this.SelectedTab = value; }
 		}
+
+		/// <summary>The group's context menu is its tabs' menu: a right-click in a document (passed up to the group
+		/// by the control under the mouse, named in WParam) opens none, so the document's own menu stays.</summary>
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg != 0x007B /* WM_CONTEXTMENU */ || m.WParam == this.Handle)
+				base.WndProc(ref m);
+		}
 	}
 
 	public class DocumentEventArgs : EventArgs

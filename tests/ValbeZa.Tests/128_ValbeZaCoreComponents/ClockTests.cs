@@ -72,15 +72,15 @@ namespace ValbeZa.Tests.CoreComponents
         }
 
         /// <summary>
-        /// A zone added through the clock's Add command and its time-zone form is listed with its time, and is
-        /// still listed when the clock is opened again.
+        /// A right-click on the clock's grid opens its own menu (not the document tab's); a zone added through its Add
+        /// command and the time-zone form is listed with its time, and is still listed when the clock is opened again.
         /// </summary>
         [Fact]
         public void AddedTimeZoneShowsItsTimeAndIsKept()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
             string shown = null, expected = null;
-            bool kept = false;
+            bool kept = false, clockMenu = false, tabMenu = true;
             Exception error = null;
             var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
             {
@@ -100,8 +100,17 @@ namespace ValbeZa.Tests.CoreComponents
                     form.AcceptButton.PerformClick();
                 };
                 answer.Start();
-                var add = control.GetType().GetMethod("OnAddCommandClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                add.Invoke(control, new object[] { null, null });
+                // The mouse passes over the grid's header (which clears the selection), then right-clicks where no row is.
+                var grid = all(control).OfType<DataGridView>().Single();
+                var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                Action<int, int, int, int> send = (msg, keys, x, y) => wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, msg, (IntPtr)keys, (IntPtr)(x | (y << 16))) });
+                send(0x0200, 0, grid.Width / 2, 5);
+                send(0x0204, 2, grid.Width - 5, grid.Height - 5);
+                send(0x0205, 0, grid.Width - 5, grid.Height - 5);
+                var menu = (ContextMenuStrip)control.GetType().GetField("contextMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+                clockMenu = menu.Visible;
+                tabMenu = control.Parent.Parent.ContextMenuStrip.Visible;
+                ((ToolStripMenuItem)menu.Items[1]).DropDownItems[0].PerformClick();
                 answer.Dispose();
                 shown = (string)tokyo(control)?.Cells["timeColumn"].Value;
                 expected = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.Now, "Asia/Tokyo").ToString("HH:mm");
@@ -114,6 +123,8 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
 
             Assert.Null(error);
+            Assert.True(clockMenu, "a right-click on the grid does not open the clock's menu");
+            Assert.False(tabMenu, "a right-click on the grid opens the document tab's menu");
             Assert.NotNull(shown);
             Assert.StartsWith(expected.Substring(0, 2), shown);
             Assert.True(kept, "the added zone is not listed again");
