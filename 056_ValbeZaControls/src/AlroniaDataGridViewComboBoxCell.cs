@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -22,5 +23,27 @@ namespace ValbeZa.Controls
                 .Max() + SystemInformation.VerticalScrollBarWidth;
             comboBox.DropDownWidth = Math.Max(comboBox.Width, width);
         }
+
+        /// <summary>
+        /// Paints the cell showing the given text, in the given fore colour unless it is empty.
+        /// </summary>
+        protected void InternalPaint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState,
+            string text, Color foreColor, object formattedValue, string errorText, DataGridViewCellStyle cellStyle,
+            DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts, StyleColors style)
+        {
+            var textStyle = new DataGridViewCellStyle(cellStyle);
+            if (!foreColor.IsEmpty)
+                textStyle.ForeColor = foreColor;
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, text, text, errorText, textStyle, advancedBorderStyle, paintParts);
+        }
+    }
+
+    /// <summary>
+    /// The look a cell is painted in.
+    /// </summary>
+    public enum StyleColors
+    {
+        Default,
+        DropDownList
     }
 }

@@ -2471,6 +2471,18 @@ namespace ValbeZa.API.Properties {
             }
         }
         
+        internal static string Str_ScanToolSimpleRelationalOperatorView_OpDataDataError_Text {
+            get {
+                return ResourceManager.GetString("Str_ScanToolSimpleRelationalOperatorView_OpDataDataError_Text", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolSimpleRelationalOperatorView_OpDataDataError_DisplayText {
+            get {
+                return ResourceManager.GetString("Str_ScanToolSimpleRelationalOperatorView_OpDataDataError_DisplayText", resourceCulture);
+            }
+        }
+        
         internal static string Str_ScanningEscort_Series_NodeText {
             get {
                 return ResourceManager.GetString("Str_ScanningEscort_Series_NodeText", resourceCulture);

@@ -16,6 +16,10 @@ namespace ValbeZa.API.ScanningEscort
         /// Joins the lexems of two rules of one condition plot (the condition wizard's New Bar, Valid Bars and
         /// Min. Duration rows).
         /// </summary>
-        Group
+        Group,
+        /// <summary>
+        /// No operation: a simple calculation without one gives its left operand.
+        /// </summary>
+        None
     }
 }

@@ -210,19 +210,32 @@ namespace ValbeZa.API.ScanningEscort
                 case ScanLexemSerie serie:
                     return (c, b) => c.Serie(serie, b + (serie.BarsAgo ?? 0));
                 case ScanLexemCalculation calculation:
-                    var calculator = new ScanCalculator(calculation.Lexems, _timeFrame, _loadBars);
-                    var expression = calculator.Parse(calculation.Lexems);
-                    return expression;
+                    return Round(Inner(calculation.Lexems), calculation.RoundToTickSize);
+                case ScanLexemSimpleCalculation simple:
+                    var left = Inner(new List<ScanLexem> { simple.Left });
+                    var result = simple.Operation == ScanArifmeticOperation.None ? left : Arithmetic(simple.Operation, left, Inner(new List<ScanLexem> { simple.Right }));
+                    return Round(result, simple.RoundToTickSize);
                 case ScanLexemIndicator indicator:
-                    if (indicator.RoundToTickSize)
-                        return (c, b) => c.RoundToTickSize(c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0)));
-                    return (c, b) => c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0));
+                    return Round((c, b) => c.Api(indicator.Indicator, indicator.Serie, b + (indicator.BarsAgo ?? 0)), indicator.RoundToTickSize);
                 case ScanLexemScriptedCondition condition:
                     return (c, b) => c.Api(condition.Condition, condition.Serie, b + (condition.BarsAgo ?? 0), condition.OutsideWatchlistRequest, condition.OutsideTFRequest);
                 case ScanLexemScan scan:
                     return (c, b) => c.Api(scan.Scan, null, b + (scan.BarsAgo ?? 0));
             }
             throw new ApplicationException("Unexpected " + lexem);
+        }
+
+        /// <summary>
+        /// A calculation's lexems as one expression of its own.
+        /// </summary>
+        private Operand Inner(List<ScanLexem> lexems)
+        {
+            return new ScanCalculator(lexems, _timeFrame, _loadBars).Parse(lexems);
+        }
+
+        private static Operand Round(Operand operand, bool roundToTickSize)
+        {
+            return roundToTickSize ? (c, b) => c.RoundToTickSize(operand(c, b)) : operand;
         }
 
         /// <summary>

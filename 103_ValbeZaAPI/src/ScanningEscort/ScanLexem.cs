@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Design;
@@ -18,6 +19,7 @@ namespace ValbeZa.API.ScanningEscort
     /// must be added to this list, or serializing an expression that contains it fails.
     /// </summary>
     [XmlInclude(typeof(ScanLexemCalculation))]
+    [XmlInclude(typeof(ScanLexemSimpleCalculation))]
     [XmlInclude(typeof(ScanLexemInstrumentList))]
     [XmlInclude(typeof(ScanLexemCondition))]
     [XmlInclude(typeof(ScanLexemOperation))]
@@ -39,6 +41,18 @@ namespace ValbeZa.API.ScanningEscort
         /// in another.
         /// </summary>
         public abstract object Clone();
+
+        /// <summary>
+        /// The lexem's text as an editor shows it.
+        /// </summary>
+        [XmlIgnore]
+        public string StringRepresentation { get; set; }
+
+        /// <summary>
+        /// The tools that can stand in the lexem's place; the one whose text is the lexem's is its tool.
+        /// </summary>
+        [XmlIgnore]
+        internal List<ScanTool> SideTools { get; } = new List<ScanTool>();
 
         /// <summary>
         /// Does nothing by default, so a lexem with no checks of its own always passes. Subclasses

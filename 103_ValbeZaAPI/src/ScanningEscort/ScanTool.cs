@@ -192,6 +192,35 @@ namespace ValbeZa.API.ScanningEscort
         public abstract ScanLexem GetLexem();
 
         /// <summary>
+        /// The tool as text: its parts' texts; setting it takes the parts the text names.
+        /// </summary>
+        [Browsable(false)]
+        public string ToolString
+        {
+            get { return string.Join(" ", GetComplexLexem().Select(l => l.StringRepresentation)); }
+            set { SetToolFromString(value); }
+        }
+
+        /// <summary>
+        /// The tool's parts, each lexem with its text: here the tool's one lexem.
+        /// </summary>
+        public virtual List<ScanLexem> GetComplexLexem()
+        {
+            var lexem = GetLexem();
+            lexem.StringRepresentation = ToString();
+            lexem.SideTools.Add(this);
+            return new List<ScanLexem> { lexem };
+        }
+
+        /// <summary>
+        /// Takes the parts the text names; false when it names none that fit (the tool stays as it was).
+        /// </summary>
+        public virtual bool SetToolFromString(string text)
+        {
+            return text == ToolString;
+        }
+
+        /// <summary>
         /// The reverse of GetLexem. It rebuilds an editor block for the given grid from a stored
         /// token.
         /// </summary>
@@ -217,6 +246,10 @@ namespace ValbeZa.API.ScanningEscort
                     return conditionTool;
                 case ScanLexemScan scan when scan.Scan != null:
                     return new ScanToolScan(scan.Scan) { BarsAgo = scan.BarsAgo, PropertyGrid = propGrid };
+                case ScanLexemSimpleCalculation simple:
+                    return new ScanToolSimpleCalculation { LeftOperand = FromLexem(propGrid, simple.Left), Operation = simple.Operation, RightOperand = FromLexem(propGrid, simple.Right), RoundToTickSize = simple.RoundToTickSize, PropertyGrid = propGrid };
+                case ScanLexemCalculation calculation:
+                    return new ScanToolAdvCalculation(calculation.Lexems) { RoundToTickSize = calculation.RoundToTickSize, PropertyGrid = propGrid };
                 case ScanLexemInstrumentList list:
                     list.Verify();
                     return new ScanToolInstrumentList(list.InstrumentsList) { PropertyGrid = propGrid };

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using ValbeZa.API.Properties;
@@ -17,26 +18,41 @@ namespace ValbeZa.API.ScanningEscort
         private readonly List<ScanLexem> _lexems;
         private bool _roundToTickSize;
 
+        public ScanToolAdvCalculation()
+        {
+            _lexems = new List<ScanLexem>();
+        }
+
+        public ScanToolAdvCalculation(IEnumerable<ScanLexem> lexems)
+        {
+            _lexems = new List<ScanLexem>(lexems);
+        }
+
+        /// <summary>
+        /// The calculation's lexems (operands, arithmetic and brackets), as one expression.
+        /// </summary>
+        [Browsable(false)]
+        public List<ScanLexem> Lexems
+        {
+            get { return _lexems; }
+        }
+
         [CategoryGeneral]
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return ToString(); }
         }
 
-        /// <summary>
-        /// Its getter always returns true and its setter drops the value, so the grid can never
-        /// turn it off.
-        /// </summary>
         [CategoryGeneral]
         [DescriptionLocalized("Str_ScanTool_RoundToTickSize_Description", typeof(Resources))]
         [DisplayNameLocalized("Str_ScanTool_RoundToTickSize_DisplayName", typeof(Resources))]
         public bool RoundToTickSize
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return _roundToTickSize; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _roundToTickSize = value; }
         }
 
         /// <summary>
@@ -46,41 +62,45 @@ namespace ValbeZa.API.ScanningEscort
         public override string TreeNodeText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return Resources.Str_ScanTool_AdvancedCalculation ?? "Advanced calculation"; }
         }
 
         /// <summary>
-        /// Returns null here, so the calculation is never written to the expression.
+        /// The calculation's lexems in one lexem, which the scan reads as one operand.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override ScanLexem GetLexem()
         {
-            return null;
+            return new ScanLexemCalculation(GetInnerLexems()) { IsAdvanced = true, RoundToTickSize = RoundToTickSize };
         }
 
         /// <summary>
-        /// Returns null here. Callers must handle null instead of an empty list.
+        /// Copies of the calculation's lexems.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ScanLexem> GetInnerLexems()
         {
-            return null;
+            return _lexems.Select(l => (ScanLexem)l.Clone()).ToList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            return null;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string ToString()
-        {
-            return null;
+            return new ScanToolAdvCalculation(GetInnerLexems()) { _roundToTickSize = _roundToTickSize, PropertyGrid = PropertyGrid };
         }
 
         /// <summary>
-        /// Returns null here, so no popup opens for a calculation.
+        /// For example "[Close - Open]".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            return "[" + string.Join(" ", _lexems.Select(l => ScanningEscortControl.Describe(FromLexem(null, l) ?? (object)l))) + "]";
+        }
+
+        /// <summary>
+        /// No popup: the calculation's editor (ScanToolAdvCalculationView) edits its lexems in the advanced tools view,
+        /// which is not in the build.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override ScanToolPopupView CreatePopupView(ICore core)

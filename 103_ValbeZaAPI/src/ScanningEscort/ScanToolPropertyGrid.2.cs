@@ -10,7 +10,7 @@ namespace ValbeZa.API.ScanningEscort
     /// Typed value tool; its text is the value in single quotes, for example 5 becomes '5', and
     /// null gives an empty string.
     /// </summary>
-    internal sealed class ScanToolValue<T> : ScanToolValue
+    internal sealed class ScanToolValue<T> : ScanToolValue, IScanToolValue
     {
         private T _value;
 
@@ -18,6 +18,9 @@ namespace ValbeZa.API.ScanningEscort
         [CategoryGeneral]
         [System.ComponentModel.Browsable(true)]
         public T Value { get => _value; set => _value = value; }
+
+        [System.ComponentModel.Browsable(false)]
+        public Type ValueType => typeof(T);
 
         [System.ComponentModel.Browsable(false)]
         public override string TreeNodeText => _value == null ? string.Empty : (_value is DateTime) ? ((DateTime)Convert.ChangeType(_value, typeof(DateTime))).ToShortDateString() : _value.ToString();
@@ -34,6 +37,14 @@ namespace ValbeZa.API.ScanningEscort
 
     internal abstract class ScanToolValue : ScanTool
     {
+    }
+
+    /// <summary>
+    /// A value tool: the type of its value.
+    /// </summary>
+    internal interface IScanToolValue
+    {
+        Type ValueType { get; }
     }
 
     internal class ToolProperty

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Text;
 
 using ValbeZa.API.Properties;
@@ -48,10 +51,7 @@ namespace ValbeZa.API.ScanningEscort
         public ScanArifmeticOperation? Operation
         {
             get { return _operation; }
-            set
-            {
- 
-            }
+            set { _operation = value; }
         }
 
         [ReadOnly(true)]
@@ -87,10 +87,7 @@ namespace ValbeZa.API.ScanningEscort
             {
                 return _roundToTickSize;
             }
-            set
-            {
- 
-            }
+            set { _roundToTickSize = value; }
         }
 
         [Browsable(false)]
@@ -130,6 +127,8 @@ namespace ValbeZa.API.ScanningEscort
                 clone._leftArgument.Uplink = clone;
             }
             clone._operation = _operation;
+            clone._roundToTickSize = _roundToTickSize;
+            clone.PropertyGrid = PropertyGrid;
             if (_rightArgument != null)
             {
                 clone._rightArgument = _rightArgument.Clone() as ScanTool;
@@ -137,6 +136,71 @@ namespace ValbeZa.API.ScanningEscort
             }
 
             return clone;
+        }
+
+        /// <summary>
+        /// The calculation's parts: left operand, operation, right operand.
+        /// </summary>
+        [Browsable(false)]
+        public List<ScanLexem> Lexems
+        {
+            get { return GetComplexLexem(); }
+        }
+
+        /// <summary>
+        /// Each operand's lexem offers the operands a calculation can take (each series, a number) beside its own.
+        /// </summary>
+        public override List<ScanLexem> GetComplexLexem()
+        {
+            var operation = new ScanLexemArifmeticOperation(_operation ?? ScanArifmeticOperation.None) { StringRepresentation = Convert.ToString(_operation) };
+            return new List<ScanLexem> { OperandLexem(_leftArgument), operation, OperandLexem(_rightArgument) };
+        }
+
+        private static ScanLexem OperandLexem(ScanTool operand)
+        {
+            var lexem = operand?.GetLexem() ?? new ScanLexemValue();
+            var builder = new StringBuilder();
+            ToStringHelper(operand, builder);
+            lexem.StringRepresentation = builder.ToString();
+            lexem.SideTools.AddRange(OperandTools().Select(t => t.ToString() == lexem.StringRepresentation ? operand : t));
+            if (operand != null && !lexem.SideTools.Contains(operand))
+                lexem.SideTools.Add(operand);
+            return lexem;
+        }
+
+        private static IEnumerable<ScanTool> OperandTools()
+        {
+            foreach (ScanSerieType type in Enum.GetValues(typeof(ScanSerieType)))
+                yield return new ScanToolSeries(null, null, type);
+            yield return new ScanToolValue<double>();
+        }
+
+        /// <summary>
+        /// Reads "left operation right" (as ToString writes it) of series and numbers.
+        /// </summary>
+        public override bool SetToolFromString(string text)
+        {
+            foreach (ScanArifmeticOperation operation in Enum.GetValues(typeof(ScanArifmeticOperation)))
+            {
+                var parts = text.Split(new[] { " " + operation + " " }, 2, StringSplitOptions.None);
+                var left = parts.Length == 2 ? Operand(parts[0]) : null;
+                var right = parts.Length == 2 ? Operand(parts[1]) : null;
+                if (left == null || right == null)
+                    continue;
+                LeftOperand = left;
+                _operation = operation;
+                RightOperand = right;
+                return true;
+            }
+            return false;
+        }
+
+        private static ScanTool Operand(string text)
+        {
+            double value;
+            if (text.Length > 1 && text[0] == '\'' && text[text.Length - 1] == '\'' && double.TryParse(text.Substring(1, text.Length - 2), out value))
+                return new ScanToolValue<double> { Value = value };
+            return OperandTools().FirstOrDefault(t => t.ToString() == text);
         }
 
         public override string ToString()
@@ -155,7 +219,7 @@ namespace ValbeZa.API.ScanningEscort
         /// <summary>
         /// A missing operand prints as "?", for example "? Plus &lt;right&gt;".
         /// </summary>
-        private void ToStringHelper(ScanTool tool, StringBuilder strBuilder)
+        private static void ToStringHelper(ScanTool tool, StringBuilder strBuilder)
         {
             if (tool == null) strBuilder.Append("?");
             else strBuilder.Append(tool.ToString());
@@ -164,7 +228,7 @@ namespace ValbeZa.API.ScanningEscort
         #region CreateCorrespondedViews
         public override ValbeZa.API.ScanningEscort.Popups.ScanToolPopupView CreatePopupView(ValbeZa.Plugins.ICore core)
         {
-            return new ValbeZa.API.ScanningEscort.Popups.ScanToolSimpleCalcPopup(Leader.Core, this);
+            return new ValbeZa.API.ScanningEscort.Popups.ScanToolSimpleCalculationView(this, PropertyGrid);
         }
         #endregion
     }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValbeZa.API.Properties;
 using ValbeZa.API.ScanningEscort.Operations;
+using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.API.ScanningEscort
@@ -29,9 +30,9 @@ namespace ValbeZa.API.ScanningEscort
         private readonly DataGridView _results = new DataGridView { Dock = DockStyle.Bottom, Height = 170, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Results", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly Label _status = new Label { Dock = DockStyle.Bottom, Height = 22, Name = "Status" };
         private readonly Button _scanButton = new Button { Text = "Scan", AutoSize = true, Name = "Scan" };
-        private readonly CompareOperationsProvider _compare = new CompareOperationsProvider();
-        private readonly ArifmeticOperationsProvider _arithmetic = new ArifmeticOperationsProvider();
-        private readonly LogicalOperationsProvider _logical = new LogicalOperationsProvider();
+        private static readonly CompareOperationsProvider _compare = new CompareOperationsProvider();
+        private static readonly ArifmeticOperationsProvider _arithmetic = new ArifmeticOperationsProvider();
+        private static readonly LogicalOperationsProvider _logical = new LogicalOperationsProvider();
 
         /// <summary>
         /// The condition's items: tools (whose settings stay editable) and operation lexems.
@@ -86,6 +87,7 @@ namespace ValbeZa.API.ScanningEscort
                 if (selected is ScanLexemCrossOperation)
                     _propertyGrid.SelectedObject = selected;
             };
+            _condition.DoubleClick += (s, e) => EditSelected();
             _propertyGrid.PropertyValueChanged += (s, e) => RefreshCondition();
             remove.Click += (s, e) => RemoveSelected();
             clear.Click += (s, e) => { _items.Clear(); RefreshCondition(); };
@@ -256,6 +258,8 @@ namespace ValbeZa.API.ScanningEscort
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValueDateTime_NodeText ?? "Date") { Tag = new ScanToolValue<DateTime> { Value = DateTime.Today } });
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValueTimeSpan_NodeText ?? "Time of day") { Tag = new ScanToolValue<TimeSpan>() });
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValuedayOfWeek_NodeText ?? "Day of week") { Tag = new ScanToolValue<DayOfWeek>() });
+            // Its operands and operation are chosen in its editor (double-click it in the condition).
+            _tools.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_SimpleCalculation_NodeText ?? "Simple calculation") { Tag = new ScanToolSimpleCalculation() });
             var apiManager = _core.ApiManager as ApiManager;
             if (apiManager != null)
             {
@@ -312,6 +316,26 @@ namespace ValbeZa.API.ScanningEscort
             _propertyGrid.SetCurrentTool(null, tool, true);
         }
 
+        /// <summary>
+        /// Opens the selected tool's editor (a simple calculation's) under its line; its OK changes the tool.
+        /// </summary>
+        private void EditSelected()
+        {
+            var index = _condition.SelectedIndex;
+            var view = index < 0 ? null : (_items[index] as ScanTool)?.CreatePopupView(_core);
+            if (view == null)
+                return;
+            var popup = new ScanToolPopupHost<ScanToolPopupView>(view);
+            view.ScanToolChanged += (s, e) =>
+            {
+                popup.Close();
+                RefreshCondition();
+                ShowTool(_items[index] as ScanTool);
+            };
+            var line = _condition.GetItemRectangle(index);
+            popup.Show(_condition, new Point(line.Left, line.Bottom));
+        }
+
         private void RemoveSelected()
         {
             var index = _condition.SelectedIndex;
@@ -334,7 +358,10 @@ namespace ValbeZa.API.ScanningEscort
                 _condition.SelectedIndex = selected;
         }
 
-        private string Describe(object item)
+        /// <summary>
+        /// A condition item's text: a tool's own, an operation's name.
+        /// </summary>
+        internal static string Describe(object item)
         {
             switch (item)
             {

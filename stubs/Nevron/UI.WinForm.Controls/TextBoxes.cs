@@ -139,6 +139,23 @@ namespace Nevron.UI.WinForm.Controls
 		public string UIName { get; set; }
 		public string ValueUnit { get; set; }
 
+		// A spin button pressed (here: any step up or down).
+		protected virtual void OnSpinMouseDown(MouseEventArgs e)
+		{
+		}
+
+		public override void UpButton()
+		{
+			OnSpinMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			base.UpButton();
+		}
+
+		public override void DownButton()
+		{
+			OnSpinMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			base.DownButton();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -99,6 +99,41 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.False(holds("cr-b", 3));
         }
 
+        /// <summary>
+        /// A simple calculation (Close - Open) and an advanced one ([(High - Low) * 2]) give the values of their
+        /// arithmetic on the bar, also once saved as a scan state and loaded again.
+        /// </summary>
+        [Fact]
+        public void CalculationsGiveTheValueOfTheirArithmetic()
+        {
+            var instrument = new Instrument(null) { Symbol = "AAA" };
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.Add(new Bar(new DateTime(2026, 3, 2), 10, 13, 9, 12, 100));
+            var simple = new ScanToolSimpleCalculation
+            {
+                LeftOperand = new ScanToolSeries(null, null, ScanSerieType.Close), Operation = ScanArifmeticOperation.Minus,
+                RightOperand = new ScanToolSeries(null, null, ScanSerieType.Open)
+            };
+            var advanced = new ScanToolAdvCalculation(new ScanLexem[]
+            {
+                new ScanLexemOpenBracket(), new ScanLexemSerie(ScanSerieType.High, null, null, null), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Minus),
+                new ScanLexemSerie(ScanSerieType.Low, null, null, null), new ScanLexemCloseBracket(), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Multiple), new ScanLexemValue(2.0)
+            });
+            Func<ScanLexem, double, bool> equals = (lexem, value) => new ScanCalculator(new[] { lexem, new CompareOperationsProvider().CreateLexem("==", 0), new ScanLexemValue(value) },
+                TimeFrame.Day1, (i, tf) => bars).IsTrue(instrument, 0);
+
+            Assert.True(equals(simple.GetLexem(), 2));
+            Assert.False(equals(simple.GetLexem(), 3));
+            Assert.True(equals(advanced.GetLexem(), 8));
+
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(ScanWizartState)).Serialize(xml, new ScanWizartState(new ScanLexems { simple.GetLexem(), advanced.GetLexem() }));
+            var loaded = ((ScanWizartState)new XmlSerializer(typeof(ScanWizartState)).Deserialize(new StringReader(xml.ToString()))).Lexems
+                .Select(l => ScanTool.FromLexem(null, l).GetLexem()).ToList();
+            Assert.True(equals(loaded[0], 2));
+            Assert.True(equals(loaded[1], 8));
+        }
+
         public class UpBar : ValbeZa.Custom.ScriptedCondition
         {
             protected override void OnInit() { Add(new ValbeZa.API.OutputDescriptor(System.Drawing.Color.Green, "Occurred")); }

@@ -21,16 +21,21 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public CtlCount()
         {
+            InitializeComponent();
         }
 
-        public int Count { get; set; }
+        public int Count { get { return (int)Value; } set { Value = value; } }
 
         protected override void OnSpinMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
+            _isSpinButtonClicked = true;
+            base.OnSpinMouseDown(e);
         }
 
         protected override void OnLostFocus(EventArgs e)
         {
+            base.OnLostFocus(e);
+            FireNeedHideIfNeeded();
         }
 
         /// <summary>
@@ -43,14 +48,28 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         private void FireNeedHideIfNeeded()
         {
+            if (_isSpinButtonClicked)
+            {
+                _isSpinButtonClicked = false;
+                return;
+            }
+            NeedHide?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                components?.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            Minimum = 1;
+            Maximum = 1000;
+            Value = 1;
+            Width = 50;
+            Name = "ctlCount";
         }
     }
 }

@@ -19,25 +19,47 @@ namespace ValbeZa.API.ScanningEscort.Popups
 
         public ScanToolPopupHost(T view)
         {
+            _view = view;
+            _view.Host = this;
+            InitPopup();
         }
 
+        /// <summary>
+        /// While the popup is open, scrolling its grid closes it (its row moves away).
+        /// </summary>
         private void LockOverlay()
         {
+            if (_hostedDGV != null)
+                _hostedDGV.Scroll += HostedDgvScroll;
         }
 
         private void UnlockOverlay()
         {
+            if (_hostedDGV != null)
+                _hostedDGV.Scroll -= HostedDgvScroll;
+        }
+
+        private void HostedDgvScroll(object sender, ScrollEventArgs e)
+        {
+            _hostedDGV_Scroll(_hostedDGV);
         }
 
         private void InitPopup()
         {
+            AutoSize = false;
+            Padding = Padding.Empty;
+            var host = new ToolStripControlHost(_view) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = _view.Size };
+            Items.Add(host);
+            Size = host.Size;
+            if (_view is ScanToolPopupView popupView)
+                popupView.CloseRequest += _view_CloseRequest;
         }
 
-        public T View { get; }
+        public T View { get { return _view; } }
 
-        public DataGridView HostedDgv { get; }
+        public DataGridView HostedDgv { get { return _hostedDGV; } }
 
-        public DataGridViewRow HostedRow { get; }
+        public DataGridViewRow HostedRow { get { return _hostedRow; } }
 
         /// <summary>
         /// Remembers the grid and row it is anchored to, so HostedDgv and HostedRow refer to the
@@ -45,20 +67,29 @@ namespace ValbeZa.API.ScanningEscort.Popups
         /// </summary>
         public void Show(DataGridView hostedDgv, DataGridViewRow hostedRow, Point location)
         {
+            _hostedDGV = hostedDgv;
+            _hostedRow = hostedRow;
+            _enterLocation = location;
+            LockOverlay();
+            Show(hostedDgv, location);
         }
 
         private void _hostedDGV_Scroll(DataGridView dgv)
         {
+            Close();
         }
 
-        protected override bool TopMost { get; }
+        protected override bool TopMost { get { return true; } }
 
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
         {
+            base.OnClosed(e);
+            UnlockOverlay();
         }
 
         private void _view_CloseRequest(object sender, System.EventArgs e)
         {
+            Close();
         }
     }
 }

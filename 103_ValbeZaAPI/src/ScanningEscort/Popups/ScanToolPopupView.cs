@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ValbeZa.Plugins;
 
 namespace ValbeZa.API.ScanningEscort.Popups
 {
@@ -27,10 +28,34 @@ namespace ValbeZa.API.ScanningEscort.Popups
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
         }
 
         protected ScanToolPopupView(ScanTool tool, ScanToolPropertyGrid propertyGrid)
         {
+            _tool = tool;
+            _propertyGrid = propertyGrid;
+        }
+
+        /// <summary>
+        /// The grid that shows the settings of the tool being edited.
+        /// </summary>
+        protected ScanToolPropertyGrid _editorPropertyGrid;
+
+        protected ICore _core;
+
+        /// <summary>
+        /// The grid a tool was last dragged from.
+        /// </summary>
+        protected DataGridView sendingGridView;
+
+        /// <summary>
+        /// The edited tool changed: the same event as ScanToolChanged.
+        /// </summary>
+        public event EventHandler<EventArgs> ReloadRequired
+        {
+            add { ScanToolChanged += value; }
+            remove { ScanToolChanged -= value; }
         }
 
         /// <summary>
@@ -39,11 +64,11 @@ namespace ValbeZa.API.ScanningEscort.Popups
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual ScanTool ScanTool { get; }
+        public virtual ScanTool ScanTool { get { return _tool; } }
 
-        protected ScanToolPropertyGrid PropertyGrid { get; }
+        protected ScanToolPropertyGrid PropertyGrid { get { return _propertyGrid ?? _editorPropertyGrid; } }
 
-        protected ScanTool ToolCopy { get; }
+        protected ScanTool ToolCopy { get { return ScanTool?.Clone() as ScanTool; } }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -51,10 +76,59 @@ namespace ValbeZa.API.ScanningEscort.Popups
 
         protected void FireScanToolChanged()
         {
+            ScanToolChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected void FireCloseRequest()
         {
+            CloseRequest?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected void RaiseReloadRequired(object sender)
+        {
+            FireScanToolChanged();
+        }
+
+        protected void CloseEditor()
+        {
+            FireCloseRequest();
+        }
+
+        /// <summary>
+        /// Shows the tool's settings in the editor's grid.
+        /// </summary>
+        /// <summary>
+        /// Whether the grid a tool was last dragged from holds a tool in its current row.
+        /// </summary>
+        protected bool IsLastDraggedScanToolSelectable()
+        {
+            return sendingGridView?.CurrentRow?.Tag is ScanTool;
+        }
+
+        protected void UpdateLastSelectedScanTool(ScanTool tool)
+        {
+            _editorPropertyGrid?.SetCurrentTool(null, tool, true);
+        }
+
+        /// <summary>
+        /// Whether the tool is whole: its own check, then its lexem's; otherwise the reason is shown.
+        /// </summary>
+        protected bool Validate(ScanTool tool)
+        {
+            string message;
+            try
+            {
+                if (tool.IsValid(out message))
+                    tool.GetLexem().Verify();
+            }
+            catch (ApplicationException ex)
+            {
+                message = ex.Message;
+            }
+            if (message == null)
+                return true;
+            MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
         }
 
         public virtual void CommitAllEditings()

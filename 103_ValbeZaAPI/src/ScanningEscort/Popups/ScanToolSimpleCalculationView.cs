@@ -55,6 +55,51 @@ namespace ValbeZa.API.ScanningEscort.Popups
             }
         }
 
+        /// <summary>
+        /// The operation's selector, then the rows of the tool's parts.
+        /// </summary>
+        private void ViewLoad(object sender, EventArgs e)
+        {
+            _operationSelector = new OperationSelector<ArifmeticOperationsProvider>(new ScanLexemArifmeticOperation(_tool.Operation ?? ScanArifmeticOperation.Plus));
+            _pnlOperation.Controls.Add(_operationSelector);
+            RefreshView();
+            var parts = new[] { "Left operand", "Operation", "Right operand" };
+            var lexems = _tool.GetComplexLexem();
+            for (var i = 0; i < _dgvEntry.Rows.Count && i < parts.Length; i++)
+            {
+                _dgvEntry.Rows[i].Cells[0].Value = parts[i];
+                _dgvEntry.Rows[i].Cells[1].Value = lexems[i].StringRepresentation;
+                _dgvEntry.Rows[i].Cells[2].ReadOnly = i == 1;
+            }
+        }
+
+        /// <summary>
+        /// A calculation of the chosen operands and operation.
+        /// </summary>
+        private ScanToolSimpleCalculation GenerateScanTool()
+        {
+            return new ScanToolSimpleCalculation
+            {
+                LeftOperand = (_dgvEntry.Rows[0].Cells[2].Value as ScanTool)?.Clone() as ScanTool,
+                Operation = (_operationSelector.Operation as ScanLexemArifmeticOperation)?.Operation,
+                RightOperand = (_dgvEntry.Rows[2].Cells[2].Value as ScanTool)?.Clone() as ScanTool
+            };
+        }
+
+        private void DgvEntryCurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (_dgvEntry.IsCurrentCellDirty)
+                _dgvEntry.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        /// <summary>
+        /// The chosen operand's settings (a number's value, a series' bars ago) show beside the grid.
+        /// </summary>
+        private void DgvEntryCellChanged(object sender, EventArgs e)
+        {
+            _operandGrid.SelectedObject = _dgvEntry.CurrentRow?.Cells[2].Value as ScanTool;
+        }
+
         private static void OpDataDataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             WriteErrorLineOrShowMessage(Resources.Str_ScanToolSimpleRelationalOperatorView_OpDataDataError_Text,
@@ -72,7 +117,8 @@ namespace ValbeZa.API.ScanningEscort.Popups
             var newTool = GenerateScanTool();
             _tool.ToolString = newTool.ToolString;
             UpdateLastSelectedScanTool(_tool);
-            ((ScanToolPopupHost<ScanToolSimpleCalculationView>) Parent).AnchorRow.Cells[2].Value = _tool.ToolString;
+            if (Host?.HostedRow != null)
+                Host.HostedRow.Cells[2].Value = _tool.ToolString;
 
             RaiseReloadRequired(this);
         }
