@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Controls;
@@ -80,10 +81,19 @@ namespace ValbeZa.API.ScanningEscort.Popups
         {
             return new ScanToolSimpleCalculation
             {
-                LeftOperand = (_dgvEntry.Rows[0].Cells[2].Value as ScanTool)?.Clone() as ScanTool,
+                LeftOperand = RowTool(0)?.Clone() as ScanTool,
                 Operation = (_operationSelector.Operation as ScanLexemArifmeticOperation)?.Operation,
-                RightOperand = (_dgvEntry.Rows[2].Cells[2].Value as ScanTool)?.Clone() as ScanTool
+                RightOperand = RowTool(2)?.Clone() as ScanTool
             };
+        }
+
+        /// <summary>
+        /// The row's chosen tool (a cell may hold the chosen item's text).
+        /// </summary>
+        private ScanTool RowTool(int rowIndex)
+        {
+            var cell = (DataGridViewComboBoxCell)_dgvEntry.Rows[rowIndex].Cells[2];
+            return cell.Value as ScanTool ?? cell.Items.OfType<ScanTool>().FirstOrDefault(t => t.ToString() == Convert.ToString(cell.Value));
         }
 
         private void DgvEntryCurrentCellDirtyStateChanged(object sender, EventArgs e)
@@ -97,7 +107,7 @@ namespace ValbeZa.API.ScanningEscort.Popups
         /// </summary>
         private void DgvEntryCellChanged(object sender, EventArgs e)
         {
-            _operandGrid.SelectedObject = _dgvEntry.CurrentRow?.Cells[2].Value as ScanTool;
+            _operandGrid.SelectedObject = _dgvEntry.CurrentRow == null ? null : RowTool(_dgvEntry.CurrentRow.Index);
         }
 
         private static void OpDataDataError(object sender, DataGridViewDataErrorEventArgs e)
