@@ -134,6 +134,34 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.True(equals(loaded[1], 8));
         }
 
+        /// <summary>
+        /// A simple calculation's editor (its popup view, as the window opens it) gives the tool the operands and the
+        /// operation chosen in it on OK.
+        /// </summary>
+        [Fact]
+        public void SimpleCalculationEditorSetsTheChosenOperandsAndOperation()
+        {
+            var tool = new ScanToolSimpleCalculation();
+            var view = tool.CreatePopupView(null);
+            var changed = false;
+            view.ScanToolChanged += (s, e) => changed = true;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var grid = (DataGridView)view.Controls["_dgvEntry"];
+                foreach (var (row, text) in new[] { (0, "Close"), (2, "Open") })
+                {
+                    var cell = (DataGridViewComboBoxCell)grid.Rows[row].Cells[2];
+                    cell.Value = cell.Items.Cast<ScanTool>().First(t => t.ToString() == text);
+                }
+                ((ComboBox)view.Controls["_pnlOperation"].Controls[0].Controls["opCombo"]).SelectedItem = "-";
+                ((Button)view.Controls["_pnlButtons"].Controls["_btnOk"]).PerformClick();
+            }
+            Assert.True(changed);
+            Assert.Equal("Close Minus Open", tool.ToString());
+        }
+
         public class UpBar : ValbeZa.Custom.ScriptedCondition
         {
             protected override void OnInit() { Add(new ValbeZa.API.OutputDescriptor(System.Drawing.Color.Green, "Occurred")); }
