@@ -278,6 +278,21 @@ namespace ValbeZa.Plugins
             this.SetDateRange(fromDate, toDate);
         }
 
+        /// <summary>
+        /// A date range request with its time frame given as a period (milliseconds for seconds and minutes, else a
+        /// count) of an interval; the other arguments name the service's history and price kind, which the request
+        /// doesn't hold.
+        /// </summary>
+        public DatafeedHistoryRequest(IInstrument instrument, int index, DateTime fromTime, DateTime toTime, int period,
+            DatafeedHistoryPeriodicity interval, bool marketTimeOnly, DataType? dataType, DataType? secondaryDataType,
+            HistoryTradeCallbackType tradeCallbackType, int barsCount, bool reloadHistory)
+            : this(instrument, new TimeFrame(interval, interval == DatafeedHistoryPeriodicity.Second ? period / 1000
+                : interval == DatafeedHistoryPeriodicity.Minute ? period / 60000 : period), fromTime, toTime)
+        {
+            IsMarketTimeonly = marketTimeOnly;
+            ReloadHistory = reloadHistory;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(IInstrument instrument, ITimeFrame timeFrame, int daysBack, DateTime toDate, string barType)
             : this(instrument, timeFrame, barType)

@@ -83,5 +83,27 @@ namespace ValbeZa.Helper
         /// <summary>The time in local time, of unspecified kind, as the program's bars hold it.</summary>
         public static System.DateTime ToLocalTimeUnspec(this System.DateTime time) =>
             System.DateTime.SpecifyKind(time.ToLocalTime(), System.DateTimeKind.Unspecified);
+
+        /// <summary>Milliseconds since 1970-01-01 UTC, the time a local time stands for.</summary>
+        public static long ToUnixMiliseconds(this System.DateTime time) =>
+            new System.DateTimeOffset(time).ToUnixTimeMilliseconds();
+    }
+
+    internal static class EnumerableExtensions
+    {
+        public static System.Collections.Generic.IEnumerable<System.Linq.IGrouping<TKey, T>> ToGrouping<T, TKey>(
+            this System.Collections.Generic.IEnumerable<T> items, System.Func<T, TKey> key) =>
+            System.Linq.Enumerable.GroupBy(items, key);
+    }
+
+    /// <summary>The lines an exception is logged with: each message of it and its inner exceptions, then its stack.</summary>
+    internal static class Telemetry
+    {
+        public static System.Collections.Generic.IEnumerable<string> LogException(System.Exception ex)
+        {
+            for (var e = ex; e != null; e = e.InnerException)
+                yield return e.GetType().Name + ": " + e.Message;
+            yield return ex.StackTrace;
+        }
     }
 }

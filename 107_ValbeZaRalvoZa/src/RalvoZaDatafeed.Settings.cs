@@ -13,11 +13,14 @@ namespace ValbeZa.RalvoZa
         }
 
         /// <summary>
-        /// The feed's settings from the stored parameters; the shared dxFeed connection starts with them.
+        /// The feed's settings from the stored parameters; the shared dxFeed connection starts with them, and the
+        /// history reader reads with them.
         /// </summary>
         private void LoadDatafeedSettings()
         {
-            dxFeedManager.Instance.Settings = new FeedSettings(DatafeedManager, connectParams);
+            var settings = new FeedSettings(DatafeedManager, connectParams);
+            dxFeedManager.Instance.Settings = settings;
+            historyConnector = new HistoryConnector(this, settings);
         }
     }
 }

@@ -27,6 +27,7 @@ namespace ValbeZa.RalvoZa
     {
         private DatafeedConnectionStatus connectionStatus;
         private RalvoZaConnectParameters connectParams;
+        private HistoryConnector historyConnector;
         private readonly Dictionary<string, RtData> lastCandles = new Dictionary<string, RtData>();
 
         public override DatafeedConnectionStatus ConnectionStatus
@@ -207,17 +208,22 @@ namespace ValbeZa.RalvoZa
         public DatafeedHistoryRequest ConvertToSupportedRequest(
             DatafeedHistoryRequest request)
         {
-            return null;
+            return historyConnector.ConvertToSupportedRequest(request);
         }
 
+        /// <summary>
+        /// The bars come from the service's REST history: its prices of the request's range, in bars of its time frame.
+        /// </summary>
         public void AsyncGetHistory(int requestId,
             DatafeedHistoryRequest request,
             DatafeedHistoryBarsCallback callback)
         {
+            historyConnector.RequestBars(requestId, request, bars => callback?.Invoke(this, requestId, request, bars));
         }
 
         public void StopAsyncGet(int requestId)
         {
+            historyConnector.StopRequest(requestId);
         }
         #endregion
 
@@ -291,6 +297,8 @@ namespace ValbeZa.RalvoZa
         /// <param name="instrument"></param>
         public void SubscribeLevel2(Instrument instrument)
         {
+            Helper.DatafeedManager.Instance.Watch(instrument, DatafeedName);
+            dxFeedManager.Instance.DataFeed.Subscribe(instrument.Symbol, dxFeedEventType.Order);
         }
 
         /// <summary>
@@ -300,7 +308,9 @@ namespace ValbeZa.RalvoZa
         /// <returns></returns>
         public SubscribeType UnsubscribeLevel2(Instrument instrument)
         {
-            return default(SubscribeType);
+            Helper.DatafeedManager.Instance.Unwatch(instrument, DatafeedName);
+            dxFeedManager.Instance.DataFeed.Unsubscribe(instrument.Symbol, dxFeedEventType.Order);
+            return SubscribeType.None;
         }
 
         #endregion
@@ -312,6 +322,8 @@ namespace ValbeZa.RalvoZa
         /// <param name="instrument"></param>
         public void SubscribeTimeSales(Instrument instrument)
         {
+            Helper.DatafeedManager.Instance.Watch(instrument, DatafeedName);
+            dxFeedManager.Instance.DataFeed.Subscribe(instrument.Symbol, dxFeedEventType.TimeAndSale);
         }
 
         /// <summary>
@@ -321,7 +333,9 @@ namespace ValbeZa.RalvoZa
         /// <returns></returns>
         public SubscribeType UnsubscribeTimeSales(Instrument instrument)
         {
-            return default(SubscribeType);
+            Helper.DatafeedManager.Instance.Unwatch(instrument, DatafeedName);
+            dxFeedManager.Instance.DataFeed.Unsubscribe(instrument.Symbol, dxFeedEventType.TimeAndSale);
+            return SubscribeType.None;
         }
 
         #endregion
@@ -334,8 +348,7 @@ namespace ValbeZa.RalvoZa
         /// <returns>Asynchronous awaitable operation (<seealso cref="Task"/>).</returns>
         public Task<AskBidHistoryData> AsyncGetAskBidHistory(int requestId, DatafeedHistoryRequest request)
         {
-            // Completes at once with null data, so callers awaiting it never block.
-            return Task.FromResult<AskBidHistoryData>(null);
+            return historyConnector.AsyncGetAskBidHistory(requestId, request);
         }
         /// <summary>
         /// Stops <see cref="AsyncGetHistory">asynchronous history calculation.</see>
@@ -343,6 +356,7 @@ namespace ValbeZa.RalvoZa
         /// <param name="requestId">Identifier of the request to stop.</param>
         public void StopGetAskBidHistory(int requestId)
         {
+            historyConnector.StopRequest(requestId);
         }
         #endregion
 
@@ -360,7 +374,8 @@ namespace ValbeZa.RalvoZa
         }
 
         /// <summary>
-        /// Each quote and candle of a stream event becomes a Level 1 quote of the subscribed instruments of its symbol.
+        /// Each quote and candle of a stream event becomes a Level 1 quote of the subscribed instruments of its symbol,
+        /// each trade a time-and-sales item and each order a Level 2 update of them.
         /// </summary>
         private void OnMarketData(object sender, MarketDataResponse response)
         {
@@ -379,7 +394,18 @@ namespace ValbeZa.RalvoZa
                             Timestamp = candle.time.mDateTimeValue
                         };
                 }
+            foreach (var item in response.TimeAndSale ?? new Dictionary<string, List<dxTimeAndSale>>())
+                foreach (var trade in item.Value)
+                    foreach (var info in Converter.ToTimeAndSales(trade, Subscribed(item.Key)))
+                        NewTimeSalesItem?.Invoke(this, new DatafeedTimeSalesInfoEventArgs(info));
+            foreach (var item in response.Order ?? new Dictionary<string, List<dxOrder>>())
+                foreach (var order in item.Value)
+                    foreach (var instrument in Subscribed(item.Key))
+                        NewLevel2Update?.Invoke(this, new DatafeedLevel2UpdateEventArgs(Converter.ToL2Update(order, instrument)));
         }
+
+        private IEnumerable<IInstrument> Subscribed(string symbol) =>
+            Helper.DatafeedManager.Instance.WatchList.Where(i => i.Symbol == symbol && i.InstrumentSupportsFeed(DatafeedName)).ToList();
 
         private void RaiseQuotes(string symbol, IEnumerable<PersistentLevel1Quote> quotes)
         {

@@ -11,6 +11,17 @@ namespace ValbeZa.Helper
             Bars = new BarStore(request.Instrument, request.TimeFrame);
         }
 
+        /// <summary>A request for the bars of an instrument, the newest <paramref name="index"/> bars back.</summary>
+        public HistoryDataRequest(IInstrument instrument, int index, int barsCount, DatafeedHistoryBarsCallback callback)
+            : this(new DatafeedHistoryRequest { Instrument = instrument })
+        {
+            Index = index;
+            BarsCount = barsCount;
+            Callback = callback;
+        }
+
+        public int Index { get; }
+        public int BarsCount { get; }
         public int Id { get; set; }
         public bool IsCancelled { get; set; }
         public DatafeedHistoryRequest DatafeedRequest { get; }

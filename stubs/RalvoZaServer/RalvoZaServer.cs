@@ -7,9 +7,14 @@
 //  - GET db-connect/api/v1/subscription: the event stream, one line each: {"Status":"OK"} at once, then each
 //    subscribed symbol's events from the file, each sent once, then {"Status":"OK"} every second as the heartbeat,
 //    until the reader closes the stream.
-// Run: RalvoZaServer.exe <events file> [port]; then give the RalvoZa connection the printed address as its Host.
+//  - GET api/v1/quotes?underlier=A&timestamp=<ms since 1970, UTC>: the REST history, a JSON array of the prices file's
+//    prices of that symbol from that time on, [{"priceEffective":10.5,"timestamp":"2026-01-05T10:00:00"}, ...]. The
+//    prices file holds one price a line: the symbol, its local time and the price, e.g. ABC 2026-01-05T10:00:00 10.5
+// Run: RalvoZaServer.exe <events file> [port] [prices file]; then give the RalvoZa connection the printed address as
+// its Host.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -24,11 +29,16 @@ namespace RalvoZaServer
         private const string Heartbeat = "{\"Status\":\"OK\"}";
         private readonly HttpListener _listener = new HttpListener();
         private readonly List<KeyValuePair<string, string>> _events;
+        private readonly List<string[]> _prices;
         private readonly Dictionary<string, HashSet<string>> _subscriptions = new Dictionary<string, HashSet<string>>();
         private volatile bool _stopped;
 
-        public RalvoZaServer(string eventsFile, int port = 0)
+        public RalvoZaServer(string eventsFile, int port = 0, string pricesFile = null)
         {
+            _prices = (pricesFile == null ? new string[0] : File.ReadAllLines(pricesFile))
+                .Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(p => p.Length == 3)
+                .ToList();
             _events = File.ReadAllLines(eventsFile)
                 .Select(l => l.Trim())
                 .Where(l => l.Length > 0 && l.IndexOf(' ') > 0)
@@ -84,6 +94,11 @@ namespace RalvoZaServer
                     Stream(context);
                     return;
                 }
+                if (context.Request.HttpMethod == "GET" && path == "api/v1/quotes")
+                {
+                    Write(context, 200, Prices(context.Request.QueryString["underlier"], context.Request.QueryString["timestamp"]));
+                    return;
+                }
                 if (context.Request.HttpMethod == "POST" && parts.Length == 3 && parts[0] == "sessions" && parts[2] == "subscription")
                 {
                     lock (_subscriptions)
@@ -129,6 +144,16 @@ namespace RalvoZaServer
             }
         }
 
+        private string Prices(string symbol, string timestamp)
+        {
+            var from = DateTimeOffset.FromUnixTimeMilliseconds(long.Parse(timestamp ?? "0", CultureInfo.InvariantCulture)).UtcDateTime;
+            var prices = _prices
+                .Where(p => p[0] == symbol && DateTime.Parse(p[1], CultureInfo.InvariantCulture).ToUniversalTime() >= from)
+                .Select(p => "{\"priceEffective\":" + double.Parse(p[2], CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) +
+                             ",\"timestamp\":\"" + p[1] + "\"}");
+            return "[" + string.Join(",", prices) + "]";
+        }
+
         private static void Write(HttpListenerContext context, int status, string body)
         {
             var bytes = Encoding.UTF8.GetBytes(body);
@@ -149,10 +174,10 @@ namespace RalvoZaServer
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("RalvoZaServer.exe <events file> [port]");
+                Console.WriteLine("RalvoZaServer.exe <events file> [port] [prices file]");
                 return;
             }
-            using (var server = new RalvoZaServer(args[0], args.Length > 1 ? int.Parse(args[1]) : 8107))
+            using (var server = new RalvoZaServer(args[0], args.Length > 1 ? int.Parse(args[1]) : 8107, args.Length > 2 ? args[2] : null))
             {
                 Console.WriteLine("RalvoZa stand-in at " + server.Address);
                 Thread.Sleep(Timeout.Infinite);

@@ -48,6 +48,11 @@ namespace ValbeZa.RalvoZa.Configuration
         internal string RestHistoryEndpointUrl => this._connectParameters.GetAsString("RestHistoryEndpointUrl");
         internal string RestHistorySecret => this._connectParameters.GetAsString("RestHistorySecret");
 
+        /// <summary>The REST history reader's address: RestHistoryEndpointUrl, else the API server's.</summary>
+        internal string csTradingApiBaseAddress => string.IsNullOrWhiteSpace(RestHistoryEndpointUrl) ? ApiServerHost : RestHistoryEndpointUrl.TrimEnd('/');
+        internal string zendaRiaApiUserName => ApiServerAccount;
+        internal string zendaRiaApiPassword => RestHistorySecret ?? ApiServerSecret;
+
         internal TimeSpan BsReconnectionDelay => this.GetTimeSpanSetting("BsReconnectionDelay", this._bsReconnectionDelay);
         internal TimeSpan BsReconnectionDelayMax => this.GetTimeSpanSetting("BsReconnectionDelayMax", this._bsReconnectionDelayMax);
         internal TimeSpan BsReconnectTimeout => this.GetTimeSpanSetting("BsReconnectTimeout", this._bsReconnectTimeout);

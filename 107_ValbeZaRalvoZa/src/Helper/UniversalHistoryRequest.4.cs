@@ -8,7 +8,7 @@ namespace ValbeZa.RalvoZa.Helper
     /// Fans one history request out to several data types in turn, in an order that depends on the
     /// bar interval.
     /// </summary>
-    public class UniversalHistoryRequest : HistoryDataRequest
+    public partial class UniversalHistoryRequest : HistoryDataRequest
     {
         internal DatafeedTicksData Interticket { get; }
         internal DateTime? MaximumFutureFromTime { get; }

@@ -28,5 +28,8 @@ namespace ValbeZa.RalvoZa.Impl
         public object[] values { get; set; }
 
         public string status { get; set; }
+
+        /// <summary>The prices of the REST history reader's reply, one entry a symbol.</summary>
+        public List<ValbeZa.DTO.MarketData> MarketData { get; set; } = new List<ValbeZa.DTO.MarketData>();
     }
 }

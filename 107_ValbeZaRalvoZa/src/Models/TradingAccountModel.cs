@@ -15,14 +15,14 @@ namespace ValbeZa.RalvoZa.Models
         /// returns 0 for any not present.
         /// </summary>
         public static readonly AccountItem[] MandatoryAccountItems = new AccountItem[] {
-            AccountItem.FullInitialMargin,
-            AccountItem.FullMaintenanceMargin,
-            AccountItem.CashBalance,
+            AccountItem.InitialMargin,
+            AccountItem.MaintenanceMargin,
+            AccountItem.TotalCashBalance,
             AccountItem.NetLiquidation,
-            AccountItem.FullAvailableFunds,
-            AccountItem.FullExcessLiquidity,
-            AccountItem.UnrealizedPnL,
-            AccountItem.RealizedPnL,
+            AccountItem.AvailableMargin,
+            AccountItem.ExcessMaintenanceMargin,
+            AccountItem.UnrealizedProfitLoss,
+            AccountItem.RealizedProfitLoss,
             AccountItem.Leverage
         };
 

@@ -25,6 +25,50 @@ namespace ValbeZa.Tests.RalvoZa
         /// stand-in gets the symbol, its quote for the symbol reaches the subscriber, and once the stream is gone the
         /// feed reports Disconnected.
         /// </summary>
+        private static IDatafeed Connect(string root, RalvoZaServer.RalvoZaServer server, Guid feedId, out ACore core)
+        {
+            core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var connection = new AccountConnection
+            {
+                ConnectionName = "RalvoZa",
+                DatafeedManager = (IDatafeedManager)core.GetPluginById(feedId),
+                DatafeedParameters = new DatafeedConnectParameters { { "Host", server.Address } },
+                IsActiveDataFeedProvider = true,
+            };
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            return core.RealtimeManager.GetDatafeed(connection);
+        }
+
+        /// <summary>
+        /// A history request reads the stand-in's prices of the symbol through the REST history reader, and its
+        /// prices come back as bars of the request's time frame.
+        /// </summary>
+        [Fact]
+        public void HistoryBarsAreBuiltFromTheStandInsPrices()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-ralvoza-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "events.txt"), "");
+            File.WriteAllLines(Path.Combine(root, "prices.txt"), new[]
+            {
+                "ABC 2026-01-05T10:00:00 10", "ABC 2026-01-05T10:00:30 12", "XYZ 2026-01-05T10:00:40 50",
+                "ABC 2026-01-05T10:00:50 9.5", "ABC 2026-01-05T10:01:10 11"
+            });
+            using (var server = new RalvoZaServer.RalvoZaServer(Path.Combine(root, "events.txt"), 0, Path.Combine(root, "prices.txt")))
+            {
+                var history = (IDatafeedHistory)Connect(root, server, RalvoZaId, out var core);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC" }, new TimeFrame(DatafeedHistoryPeriodicity.Minute, 1),
+                    new DateTime(2026, 1, 5, 9, 0, 0), new DateTime(2026, 1, 5, 11, 0, 0));
+                IBarStore bars = null;
+                history.AsyncGetHistory(1, request, (feed, id, r, store) => bars = store);
+
+                Assert.True(WaitFor(() => bars != null));
+                Assert.Equal(new[] { "10:00 10 12 9.5 9.5", "10:01 11 11 11 11" },
+                    bars.Select(b => $"{b.Timestamp:HH:mm} {b.Open} {b.High} {b.Low} {b.Close}"));
+            }
+        }
+
         [Fact]
         public void SubscribedInstrumentGetsTheStandInsQuoteAndALostStreamDisconnects()
         {
@@ -33,17 +77,7 @@ namespace ValbeZa.Tests.RalvoZa
             var events = Path.Combine(root, "events.txt");
             File.WriteAllLines(events, new[] { "ABC {\"Status\":\"OK\",\"Quote\":{\"ABC\":{\"bidPrice\":{\"mDoubleValue\":10.5}}}}" });
             var server = new RalvoZaServer.RalvoZaServer(events);
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var connection = new AccountConnection
-            {
-                ConnectionName = "RalvoZa",
-                DatafeedManager = (IDatafeedManager)core.GetPluginById(RalvoZaId),
-                DatafeedParameters = new DatafeedConnectParameters { { "Host", server.Address } },
-                IsActiveDataFeedProvider = true,
-            };
-            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
-            var datafeed = (IDatafeedConnection)core.RealtimeManager.GetDatafeed(connection);
+            var datafeed = (IDatafeedConnection)Connect(root, server, RalvoZaId, out var core);
 
             Level1Quote quote = null;
             core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, q => quote = q);

@@ -161,7 +161,10 @@ namespace ValbeZa.Plugins
 		Currency,
 
 		[EnumDisplayName("None")]
-		None
+		None,
+
+		[EnumDisplayName("Leverage")]
+		Leverage
 	}
 	/// <summary>
 	/// Numbering starts at 1, so default(AccountType), which is 0, matches no named member. An

@@ -13,6 +13,7 @@ namespace ValbeZa.RalvoZa.Models.Response
 
         public AccountResponse(TradingAccountModel tradingAccountModel)
         {
+            Data = tradingAccountModel;
         }
     }
 }
