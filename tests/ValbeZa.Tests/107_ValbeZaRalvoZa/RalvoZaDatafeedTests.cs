@@ -57,13 +57,12 @@ namespace ValbeZa.Tests.RalvoZa
             });
             using (var server = new RalvoZaServer.RalvoZaServer(Path.Combine(root, "events.txt"), 0, Path.Combine(root, "prices.txt")))
             {
-                var history = (IDatafeedHistory)Connect(root, server, RalvoZaId, out var core);
-                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC" }, new TimeFrame(DatafeedHistoryPeriodicity.Minute, 1),
-                    new DateTime(2026, 1, 5, 9, 0, 0), new DateTime(2026, 1, 5, 11, 0, 0));
-                IBarStore bars = null;
-                history.AsyncGetHistory(1, request, (feed, id, r, store) => bars = store);
+                Connect(root, server, RalvoZaId, out var core);
+                var history = core.HistoryManager.GetHistoryAsync(new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Minute, 1), new DateTime(2026, 1, 5, 9, 0, 0), new DateTime(2026, 1, 5, 11, 0, 0)));
 
-                Assert.True(WaitFor(() => bars != null));
+                Assert.True(history.Wait(TimeSpan.FromSeconds(20)));
+                var bars = history.Result;
                 Assert.Equal(new[] { "10:00 10 12 9.5 9.5", "10:01 11 11 11 11" },
                     bars.Select(b => $"{b.Timestamp:HH:mm} {b.Open} {b.High} {b.Low} {b.Close}"));
             }
@@ -75,17 +74,30 @@ namespace ValbeZa.Tests.RalvoZa
             var root = Path.Combine(Path.GetTempPath(), "valbeza-ralvoza-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
             var events = Path.Combine(root, "events.txt");
-            File.WriteAllLines(events, new[] { "ABC {\"Status\":\"OK\",\"Quote\":{\"ABC\":{\"bidPrice\":{\"mDoubleValue\":10.5}}}}" });
+            File.WriteAllLines(events, new[]
+            {
+                "ABC {\"Status\":\"OK\",\"Quote\":{\"ABC\":{\"bidPrice\":{\"mDoubleValue\":10.5}}}}",
+                "ABC {\"Status\":\"OK\",\"TimeAndSale\":{\"ABC\":[{\"price\":{\"mDoubleValue\":10.55},\"size\":{\"mDoubleValue\":300}}]}}",
+                "ABC {\"Status\":\"OK\",\"Order\":{\"ABC\":[{\"index\":{\"mDoubleValue\":1},\"price\":{\"mDoubleValue\":10.4},\"size\":{\"mDoubleValue\":7},\"side\":{\"isAsk\":false}}]}}"
+            });
             var server = new RalvoZaServer.RalvoZaServer(events);
             var datafeed = (IDatafeedConnection)Connect(root, server, RalvoZaId, out var core);
 
             Level1Quote quote = null;
-            core.RealtimeManager.SubscribeLevel1(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, q => quote = q);
+            DatafeedTimeSalesInfo trade = null;
+            DatafeedLevel2Update order = null;
+            var abc = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            core.RealtimeManager.SubscribeLevel1(abc, q => quote = q);
+            core.RealtimeManager.SubscribeTimeSales(abc, t => trade = t);
+            core.RealtimeManager.SubscribeLevel2(abc, u => order = u);
 
             Assert.True(WaitFor(() => server.Subscribed("").Contains("ABC")));
             Assert.True(WaitFor(() => quote != null));
             Assert.Equal(10.5, quote.BidPrice);
             Assert.Equal("ABC", quote.Instrument.Symbol);
+            Assert.True(WaitFor(() => trade != null && order != null));
+            Assert.Equal((10.55, 300), (trade.Price, trade.Size));
+            Assert.Equal((10.4, 7, Level2UpdateType.Bid), (order.Price, order.Size, order.Type));
             Assert.Equal(DatafeedConnectionStatus.Connected, datafeed.ConnectionStatus);
             server.Dispose();
             Assert.True(WaitFor(() => datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected));
