@@ -192,10 +192,14 @@ namespace ValbeZa.API
         {
             get
             {
-                return 0;
+                return this.value;
             }
             set
             {
+                if (this.value.Equals(value))
+                    return;
+                this.value = value;
+                OnValueChanged();
             }
         }
 

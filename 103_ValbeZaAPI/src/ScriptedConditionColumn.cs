@@ -15,6 +15,13 @@ namespace ValbeZa.API
 
 	public sealed class ScriptedConditionColumn : IndicatorColumn
 	{
+		#region Variables
+
+		private string _conditionName;
+		private ScriptedConditionBase _condition;
+
+		#endregion
+
 		#region Properties
 
 		/// <summary>
@@ -50,8 +57,8 @@ namespace ValbeZa.API
 		[Clonable(AllowAutoClone = false)]
 		public string ConditionName
 		{
-			get { return null; }
-			set { }
+			get { return _condition != null ? _condition.Name : _conditionName; }
+			set { _conditionName = value; }
 		}
 
 		[XmlIgnore]
@@ -60,7 +67,10 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return null;
+				// The user build's condition of that name, created on first use.
+				if (_condition == null && ApiManager != null && !string.IsNullOrEmpty(_conditionName))
+					_condition = ApiManager.CreateScriptedCondition(_conditionName) as ScriptedConditionBase;
+				return _condition;
 			}
 		}
 
@@ -73,10 +83,11 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return null;
+				return _condition;
 			}
 			set
 			{
+				_condition = value;
 			}
 		}
 
@@ -110,11 +121,12 @@ namespace ValbeZa.API
 
 		protected override void OnCalculate()
 		{
+			CalculateValue(Condition, ScriptedConditionBase.PlotOccurredName);
 		}
 
 		public override string FormatValue(double value)
 		{
-			return null;
+			return base.FormatValue(value);
 		}
 
 		protected internal override void GenerateDefaultCaption(Type type = null)
@@ -133,13 +145,13 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return null;
+				return ConditionName;
 			}
 		}
 
 		public override string ToString()
 		{
-			return null;
+			return DisplayName;
 		}
 
 		#endregion

@@ -3,12 +3,12 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using ValbeZa.Helper.Reflection;
-using ValbeZa.Properties;
+using ValbeZa.API.Properties;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.API.Controls
 {
-    public class InputPriceTypeGuiEditor : AlroniaBaseUserControl
+    public partial class InputPriceTypeGuiEditor : AlroniaBaseUserControl
     {
         #region Nested type: DataCombinePropertyProvider
 

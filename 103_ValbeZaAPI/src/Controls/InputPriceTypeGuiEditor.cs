@@ -12,7 +12,7 @@ using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.API.Controls
 {
-    public class InputPriceTypeGuiEditor : AlroniaBaseUserControl
+    public partial class InputPriceTypeGuiEditor : AlroniaBaseUserControl
     {
         private readonly ApiDataCombineBase _linkItem;
         private readonly Dictionary<ApiDataCombineBase, int> _priceTypeMapDefaultConstant;
