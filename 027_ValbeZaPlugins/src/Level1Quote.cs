@@ -223,6 +223,21 @@ namespace ValbeZa.Plugins
 		public double Bid { get { return _bidPrice; } set { SetBidPrice(value); } }
 		public double Ask { get { return _askPrice; } set { SetAskPrice(value); } }
 		public DateTime Time { get { return _timestamp; } set { SetTimestamp(value); } }
+		// The names a tick download writes its quotes under (103's TickDownloader): the time, the bid and ask with their
+		// sizes, and the mark of a placeholder sent where a slice has no bar.
+		public DateTime DateTime { get { return _timestamp; } set { SetTimestamp(value); } }
+		public bool MisingBar { get; set; }
+		public TimeBidAsk BidAskData
+		{
+			get { return new TimeBidAsk { BidPrice = _bidPrice, BidSize = _bidSize, AskPrice = _askPrice, AskSize = _askSize, Time = _timestamp }; }
+			set
+			{
+				SetBidPrice(value.BidPrice);
+				SetBidSize(value.BidSize);
+				SetAskPrice(value.AskPrice);
+				SetAskSize(value.AskSize);
+			}
+		}
 		public QuoteUpdateType MarketDataType { get { return _quoteUpdateType; } set { _quoteUpdateType = value; } }
 		public double Open { get; set; }
 		public double High { get; set; }

@@ -13,5 +13,21 @@ namespace ValbeZa.Helper
         public DateTime ToDate { get; set; }
         public DatafeedTicksData Result { get; set; }
         public DatafeedHistoryTicksCallback Callback { get; set; }
+
+        /// <summary>The account connection id of the datafeed the ticks are asked from.</summary>
+        public int InstrumentStreamingDatafeedId { get; set; }
+
+        /// <summary>The range's start and end, the From and To dates.</summary>
+        public DateTime StartTime
+        {
+            get { return FromDate; }
+            set { FromDate = value; }
+        }
+
+        public DateTime EndTime
+        {
+            get { return ToDate; }
+            set { ToDate = value; }
+        }
     }
 }

@@ -43,6 +43,7 @@ namespace ValbeZa.API.Backtesting
         {
             base.Init(core);
             _core = core;
+            DataStores.DatafeedsProvider.Instance = new DataStores.DatafeedsProvider(core);
         }
 
         public override IFeature[] GetRequiredFeatures()

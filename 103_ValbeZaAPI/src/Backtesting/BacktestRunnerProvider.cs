@@ -67,13 +67,13 @@ namespace ValbeZa.API.Backtesting
                     dataStoreCreateCallback = backtester =>
                     {
                         var instrument = (IInstrument)backtester.Strategy.Tag;
-                        var path = File.Exists(filesSourceParameters.Path) ? filesSourceParameters.Path : Path.Combine(filesSourceParameters.Path, instrument.Symbol + ".csv");
-                        return new FileBarsDataStore(_core, path, instrument, filesSourceParameters.FileTimeFrame ?? _timeFrame);
+                        return new FileBarsDataStore(_core, GetFilePath(filesSourceParameters, instrument), instrument, filesSourceParameters.FileTimeFrame ?? _timeFrame);
                     };
                     break;
                 case FileWithTicks:
-                    // The tick stores stay out of the build.
-                    throw new System.NotSupportedException(dataSource.ToString());
+                    // The ticks build the bars of the run's time frame.
+                    dataStoreCreateCallback = backtester => new FileTicksDataStore(_core, GetFilePath(filesSourceParameters, (IInstrument)backtester.Strategy.Tag));
+                    break;
                 default:
                     dataStoreCreateCallback = backtester => GetBarsDataStore((IInstrument)backtester.Strategy.Tag);
                     break;
@@ -97,6 +97,11 @@ namespace ValbeZa.API.Backtesting
                 if (backtestingSettings != null)
                     backtestingSettings.DateTimeRange = _dateTimeRange;
             }
+        }
+
+        static string GetFilePath(FilesSourceParameters filesSourceParameters, IInstrument instrument)
+        {
+            return File.Exists(filesSourceParameters.Path) ? filesSourceParameters.Path : Path.Combine(filesSourceParameters.Path, instrument.Symbol + ".csv");
         }
 
         /// <summary>

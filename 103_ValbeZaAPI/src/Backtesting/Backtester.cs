@@ -203,7 +203,7 @@ namespace ValbeZa.API.Backtesting
 				var requests = new List<BarsRequest>();
 				if (_strategy.Tag is IInstrument)
 					requests.Add(new BarsRequest((IInstrument)_strategy.Tag, TimeFrame, _settings.DateTimeRange, 0));
-				var history = (BarsDataStoreBase)_dataStore;
+				var history = (DataStoreBase)_dataStore;
 				Exception loadError = null;
 				using (var loaded = new System.Threading.ManualResetEventSlim())
 				{
@@ -227,13 +227,23 @@ namespace ValbeZa.API.Backtesting
 				while (_dataStore.PerformNextStep())
 				{
 					_cancellationToken.ThrowIfCancellationRequested();
+					// A bars step fills the working orders on its bar before the strategy calculates it. A ticks step
+					// completes a bar only when its tick opens the next one (or after the last tick): the strategy
+					// calculates the completed bar, then the orders are filled at the tick.
 					Bar bar = history.Current;
-					_tradingProcessor.ProcessBarUpdate(bars.Instrument, bar, history.Previous);
-					bars.Add(bar);
-					StrategyBase.Update();
-					StrategyBase.UpdateCalculationSettings();
+					if (history.IsBarsBased)
+						_tradingProcessor.ProcessBarUpdate(bars.Instrument, bar, history.Previous);
+					if (bar != null)
+					{
+						bars.Add(bar);
+						StrategyBase.Update();
+						StrategyBase.UpdateCalculationSettings();
+						previous = bar;
+					}
+					var tick = (history as TicksDataStoreBase)?.CurrentTick;
+					if (tick != null)
+						_tradingProcessor.ProcessBarUpdate(bars.Instrument, new Bar(tick.Timestamp, tick.LastPrice, tick.LastPrice, tick.LastPrice, tick.LastPrice, tick.Volume), bar);
 					_dataStore.PerformUpdates(this);
-					previous = bar;
 					RaiseStarted(new ProgressProviderStatusEventArgs((double)history.PassedCount / history.TotalCount, _strategy.Name));
 				}
 				if (_settings.OpenTradeAtEndHandleMode == BacktestingOpenTradeAtEndHandleMode.Close && previous != null)

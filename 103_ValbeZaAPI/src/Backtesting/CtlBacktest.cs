@@ -20,7 +20,7 @@ namespace ValbeZa.API.Backtesting
         private readonly ICore _core;
         private readonly ComboBox _strategies = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Name = "Strategies" };
         private readonly Button _instrumentButton = new Button { Text = "Instrument...", AutoSize = true, Name = "Instrument" };
-        private readonly Button _fileButton = new Button { Text = "Bars file...", AutoSize = true, Name = "BarsFile" };
+        private readonly Button _fileButton = new Button { Text = "Bars/ticks file...", AutoSize = true, Name = "BarsFile" };
         private readonly Button _startButton = new Button { Text = "Start", AutoSize = true, Name = "Start" };
         private readonly Label _statistics = new Label { Dock = DockStyle.Bottom, Height = 44, Name = "Statistics" };
         private readonly DataGridView _trades = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Trades", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
@@ -78,19 +78,20 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// The CSV bars file (Date, Open, High, Low, Close, Volume columns) a run reads instead of the history; the
-        /// settings' data source then is FileWithBars.
+        /// The CSV bars file (Date, Open, High, Low, Close, Volume columns) or ticks file (Date, Time, Trade and, if it has
+        /// them, Bid, Ask, Volume columns) a run reads instead of the history; the settings' data source then is
+        /// FileWithBars or FileWithTicks, as the dialog's file type.
         /// </summary>
         public string BarsFile { get; private set; }
 
         private void SelectBarsFile()
         {
-            using (var dialog = new OpenFileDialog { Filter = "CSV bars (*.csv;*.gz)|*.csv;*.gz|All files|*.*" })
+            using (var dialog = new OpenFileDialog { Filter = "CSV bars (*.csv;*.gz)|*.csv;*.gz|CSV ticks (*.csv;*.gz)|*.csv;*.gz|All files|*.*" })
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 BarsFile = dialog.FileName;
-                Settings.DataSourceType = BacktestingDataSourceType.FileWithBars;
+                Settings.DataSourceType = dialog.FilterIndex == 2 ? BacktestingDataSourceType.FileWithTicks : BacktestingDataSourceType.FileWithBars;
                 _fileButton.Text = System.IO.Path.GetFileName(BarsFile);
             }
         }

@@ -202,6 +202,35 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Empty(set.GetOpenedTrades());
         }
 
+        /// <summary>
+        /// The runner the provider makes for a ticks file (the window's ticks file type) builds the run's daily bars from
+        /// the file's ticks; the rule calculates a bar once the first tick of the next day completes it, and its order
+        /// fills at that tick; the trade left open is closed at the last bar's close.
+        /// </summary>
+        [Fact]
+        public void TicksFileBacktestCalculatesTheBarsTheTicksBuildAndFillsAtTheNextTick()
+        {
+            var core = CompileStrategy("Ticks", UpDownRule, "");
+            var days = new[] { new[] { 100, 100.5, 100 }, new[] { 100.2, 101 }, new[] { 101.5, 102 }, new[] { 102.2, 101 }, new[] { 100.8, 100 }, new[] { 100.1, 100.6 }, new[] { 100.9, 101.4 } };
+            var path = Path.Combine(Path.GetTempPath(), "valbeza-ticks-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[] { "Date,Time,Trade,Volume" }.Concat(days.SelectMany((day, i) => day.Select((price, j) => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "{0:yyyy-MM-dd},{1:00}:00:00Z,{2},10", Day(i), 10 + j, price)))));
+            var instrument = new Instrument(core) { Symbol = "TICKS", InstrumentType = InstrumentType.Stock };
+            var runner = new BacktestRunnerProvider(core).CreateRunner(core.ApiManager.CreateStrategy("Ticks"), new BacktestingSettings { OpenTradeAtEndHandleMode = BacktestingOpenTradeAtEndHandleMode.Close },
+                BacktestingDataSourceType.FileWithTicks, new[] { instrument }, TimeFrame.Day1, new BacktestRunnerProvider.FilesSourceParameters { Path = path });
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            runner.Error += (s, e) => error = e.Exception;
+            runner.ResultSetChanged += (s, e) => { if (e.State == BacktestingState.Done) done.Set(); };
+            runner.Start();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+
+            Assert.Null(error);
+            var trades = runner.ResultSet.Cast<BacktestStatisticResult>().Single().ClosedTrades;
+            Assert.Equal(new[] { (101.5, 100.8), (100.9, 101.4) }, trades.Select(t => (t.EntryPrice, t.ExitPrice)).ToArray());
+            Assert.Equal(new[] { Day(4).AddHours(10), Day(6) }, trades.Select(t => t.LastChangeDateTime).ToArray());
+        }
+
         internal static ACore CompileStrategy(string name, string members, string otherClasses)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backtest-" + Guid.NewGuid().ToString("N"));

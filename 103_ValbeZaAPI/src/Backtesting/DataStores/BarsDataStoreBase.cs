@@ -33,27 +33,15 @@ namespace ValbeZa.API.Backtesting.DataStores
 			}
 		}
 
-		protected readonly ICore Core;
-		private Action<Exception> _notifyReady;
 		private readonly List<BarContext> _contexts = new List<BarContext>();
 		/// <summary>
 		/// The context the last step moved; its current bar is the one the run stands on.
 		/// </summary>
 		private BarContext _current;
-		protected readonly object SyncRoot = new object();
-		/// <summary>
-		/// Set once the bars of every request have arrived (or failed), when the ready callback has been called.
-		/// </summary>
-		protected bool IsReady;
-		/// <summary>
-		/// Returned by GetLastQuote for instruments that have no context, so callers always get a
-		/// non-null quote with unit prices and a maximal timestamp.
-		/// </summary>
-		private static readonly Level1Quote DefaultQuote = new Level1Quote(null, 1, 1, 1, 1, 1, 1, DateTime.MaxValue, ValbeZa.Plugins.Exchanges.Default);
 
 		protected BarsDataStoreBase(ICore core)
+			: base(core)
 		{
-			Core = core;
 		}
 
 		public override bool IsBarsBased
@@ -68,9 +56,8 @@ namespace ValbeZa.API.Backtesting.DataStores
 				// A store used again starts from no bars.
 				_contexts.Clear();
 				_current = null;
-				IsReady = false;
 			}
-			this._notifyReady = onReadyCallback;
+			BeginLoading(onReadyCallback);
 			var requests = pRequests.ToList();
 			var dfRequests = new List<DatafeedHistoryRequest>();
 
@@ -98,10 +85,7 @@ namespace ValbeZa.API.Backtesting.DataStores
 				}
 			}
 			if (dfRequests.Count == 0)
-			{
-				IsReady = true;
-				onReadyCallback(null);
-			}
+				SetReady(null);
 			foreach (var dfRequest in dfRequests)
 			{
 				try
@@ -149,33 +133,15 @@ namespace ValbeZa.API.Backtesting.DataStores
 					ctx.Loaded = true;
 
 					// The store becomes ready only once every context has its bars;
-					// _notifyReady is called at most once because IsReady is checked first.
-					if (!IsReady && _contexts.All(a => a.Loaded))
-					{
-						IsReady = true;
-						_notifyReady(null);
-					}
+					// the ready callback is called at most once.
+					if (_contexts.All(a => a.Loaded))
+						SetReady(null);
 				}
 			}
 			catch (Exception exc)
 			{
 				Core?.Log?.Info(InfoLogLevel.Warning, "ProcessBars", "{0}", exc);
 			}
-		}
-
-		/// <summary>
-		/// A request that fails ends the loading: the ready callback gets its exception.
-		/// </summary>
-		protected void OnError(Exception exception)
-		{
-			Core?.Log?.Info(InfoLogLevel.Error, "BarsDataStoreBase", "OnError({0})", exception);
-			lock (SyncRoot)
-			{
-				if (IsReady)
-					return;
-				IsReady = true;
-			}
-			_notifyReady(exception);
 		}
 
 		public override IEnumerable<IBarBuilder> GetInitalBars()
@@ -234,8 +200,8 @@ namespace ValbeZa.API.Backtesting.DataStores
 					// Only the chosen context moves forward, so other contexts wait until their
 					// timestamps come due.
 					_current = context;
-					Current = context.Bars[index];
-					Previous = index + 1 < context.Bars.Count ? context.Bars[index + 1] : null;
+					_currentBar = context.Bars[index];
+					_previousBar = index + 1 < context.Bars.Count ? context.Bars[index + 1] : null;
 					context.ContinuedIndex++; // Increment bar by bar --> moves the "now"
 				}
 				return context != null;
@@ -253,17 +219,26 @@ namespace ValbeZa.API.Backtesting.DataStores
 			}
 		}
 
+		private Bar _currentBar;
+		private Bar _previousBar;
+
 		/// <summary>
 		/// The bar the last step moved to, and the bar of its instrument and time frame before it (null for its first).
 		/// </summary>
-		public Bar Current { get; private set; }
+		public override Bar Current
+		{
+			get { return _currentBar; }
+		}
 
-		public Bar Previous { get; private set; }
+		public override Bar Previous
+		{
+			get { return _previousBar; }
+		}
 
 		/// <summary>
 		/// The bars of the instrument and time frame the last step moved in, newest first.
 		/// </summary>
-		public IBarStore CurrentBars
+		public override IBarStore CurrentBars
 		{
 			get { lock (SyncRoot) return (_current ?? _contexts.FirstOrDefault())?.Bars; }
 		}
@@ -271,12 +246,12 @@ namespace ValbeZa.API.Backtesting.DataStores
 		/// <summary>
 		/// The number of bars of all contexts, and how many of them the steps passed.
 		/// </summary>
-		public int TotalCount
+		public override int TotalCount
 		{
 			get { lock (SyncRoot) return _contexts.Sum(c => c.Bars.Count); }
 		}
 
-		public int PassedCount
+		public override int PassedCount
 		{
 			get { lock (SyncRoot) return _contexts.Sum(c => Math.Min(c.ContinuedIndex, c.Bars.Count)); }
 		}

@@ -62,10 +62,10 @@ namespace ValbeZa.API.Backtesting.DataStores
             }
         }
 
-        private Stream OpenFileStream()
+        internal static Stream OpenFileStream(string filePath)
         {
-            var fileStream = new FileStream(_filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-            var extension = Path.GetExtension(_filePath) ?? String.Empty;
+            var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+            var extension = Path.GetExtension(filePath) ?? String.Empty;
             // The extension test ignores case, so ".GZ" files are also decompressed; a path with
             // no extension is read as plain text.
             return String.Equals(extension, ".gz", StringComparison.OrdinalIgnoreCase)
@@ -82,7 +82,7 @@ namespace ValbeZa.API.Backtesting.DataStores
 
         private System.Collections.Generic.IList<Bar> ReadBars()
         {
-            using (var stream = OpenFileStream())
+            using (var stream = OpenFileStream(_filePath))
                 return new CsvBarsParser().Parse(stream);
         }
     }

@@ -11,6 +11,16 @@ namespace ValbeZa.API.Backtesting.DataStores
     internal sealed class FileTicksDataStore : TicksDataStoreBase
     {
         private readonly TicksFileReader _reader;
+        private volatile bool _started;
+
+        /// <summary>
+        /// A store of the ticks of one instrument in a CSV ticks file (or a gzipped one, .gz).
+        /// </summary>
+        public FileTicksDataStore(ICore core, string filePath)
+            : base(core)
+        {
+            _reader = new TicksFileReader(filePath, AddTicks);
+        }
 
         protected override void ProcessRequest(DatafeedTicksRequest request)
         {
@@ -19,6 +29,7 @@ namespace ValbeZa.API.Backtesting.DataStores
                 try
                 {
                     // Reading begins only if the store has not started yet.
+                    _started = true;
                     _reader.Start(request.Instrument);
                 }
                 catch(OperationCanceledException ex)
@@ -35,7 +46,7 @@ namespace ValbeZa.API.Backtesting.DataStores
         public override void Stop()
         {
             base.Stop();
-            
+            _reader.Stop();
         }
 
         
