@@ -42,6 +42,7 @@ namespace ValbeZa.API.Backtesting
         private IDateTimeRange _dateTimeRange;
         private ITimeFrame _timeFrame;
         private readonly Dictionary<IInstrument, DatafeedBarsDataStore> _barsDataStores;
+        private readonly Dictionary<IInstrument, DatafeedTicksDataStore> _ticksDataStores;
 
         /// <summary>
         /// Initializes a new <see cref="BacktestRunnerProvider"/>.
@@ -50,6 +51,7 @@ namespace ValbeZa.API.Backtesting
         {
             _core = core;
             _barsDataStores = new Dictionary<IInstrument, DatafeedBarsDataStore>();
+            _ticksDataStores = new Dictionary<IInstrument, DatafeedTicksDataStore>();
         }
 
         /// <summary>
@@ -75,7 +77,11 @@ namespace ValbeZa.API.Backtesting
                     dataStoreCreateCallback = backtester => new FileTicksDataStore(_core, GetFilePath(filesSourceParameters, (IInstrument)backtester.Strategy.Tag));
                     break;
                 default:
-                    dataStoreCreateCallback = backtester => GetBarsDataStore((IInstrument)backtester.Strategy.Tag);
+                    // A tick time frame replays the datafeed's ticks, any other its bars.
+                    if (timeFrame.Periodicity == DatafeedHistoryPeriodicity.Tick)
+                        dataStoreCreateCallback = backtester => GetTicksDataStore((IInstrument)backtester.Strategy.Tag);
+                    else
+                        dataStoreCreateCallback = backtester => GetBarsDataStore((IInstrument)backtester.Strategy.Tag);
                     break;
             }
             return new BacktestRunner(_core, strategy, settings, dataStoreCreateCallback, instruments, _timeFrame);
@@ -109,11 +115,24 @@ namespace ValbeZa.API.Backtesting
         /// </summary>
         DatafeedBarsDataStore GetBarsDataStore(IInstrument instrument)
         {
-            lock (_barsDataStores)
+            return GetStore(_barsDataStores, instrument, () => new DatafeedBarsDataStore(_core));
+        }
+
+        /// <summary>
+        /// The instrument's ticks store, created at its first request; it keeps the datafeed's ticks for the next run.
+        /// </summary>
+        DatafeedTicksDataStore GetTicksDataStore(IInstrument instrument)
+        {
+            return GetStore(_ticksDataStores, instrument, () => new DatafeedTicksDataStore(_core));
+        }
+
+        static T GetStore<T>(Dictionary<IInstrument, T> stores, IInstrument instrument, System.Func<T> create)
+        {
+            lock (stores)
             {
-                DatafeedBarsDataStore store;
-                if (!_barsDataStores.TryGetValue(instrument, out store))
-                    _barsDataStores.Add(instrument, store = new DatafeedBarsDataStore(_core));
+                T store;
+                if (!stores.TryGetValue(instrument, out store))
+                    stores.Add(instrument, store = create());
                 return store;
             }
         }

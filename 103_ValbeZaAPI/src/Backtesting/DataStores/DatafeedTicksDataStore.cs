@@ -14,24 +14,33 @@ namespace ValbeZa.API.Backtesting.DataStores
     {
         private readonly Dictionary<DatafeedTicksRequest, Tuple<IEnumerable<Level1Quote>,int>> _dataCache;
         private readonly List<ActiveRequest> _activeRequests;
+
+        public DatafeedTicksDataStore(ICore core)
+            : base(core)
+        {
+            _dataCache = new Dictionary<DatafeedTicksRequest, Tuple<IEnumerable<Level1Quote>, int>>();
+            _activeRequests = new List<ActiveRequest>();
+        }
+
         protected override void ProcessRequest(DatafeedTicksRequest request)
         {
             // Repeated request objects are ignored while a download for them is still running; the
             // check uses reference equality.
             if (_activeRequests.Exists(r => r.Request == request))  return;
-            var df = DatafeedsProvider.Instance.GetCachedDatafeedTicks(request.Instrument.StreamingDatafeed.ID);
+            // The instrument's datafeed, found among the connected ones by its account connection.
+            var df = DatafeedsProvider.Instance.GetCachedDatafeedTicks(request.Instrument.GetDatafeed()?.AccountConnection?.Id ?? 0);
             if (df == null) throw new DataException("No valid ticks datafeed for instrument found!");
 
             // A cached result is replayed without contacting the feed, so progress jumps straight
             // to 100.
             if (_dataCache.TryGetValue(request, out var res))
             {
-                AddTicks(df, res.Item2, request, Enumerate(res.Item1));
+                AddTicks(df, res.Item2, request, res.Item1);
                 RaiseProgress(100);
                 return;
             }
 
-            RequestNextInternal(this, df, 1, request.RequestStartTime, (id, data) =>
+            RequestNextInternal(request, df, 1, request.StartTimestamp, (id, data) =>
             {
                 // Only the first batch for a request is cached; later batches for the same request
                 // leave the entry unchanged.
@@ -50,48 +59,55 @@ namespace ValbeZa.API.Backtesting.DataStores
         private bool IsRequestActive(DatafeedTicksRequest request)
             => _activeRequests.Any(t => t.Request == request);
 
+        /// <summary>
+        /// Asks the datafeed for the request's ticks from the time on, under the id (which Stop cancels); the ticks it
+        /// gives come back as quotes of the request's instrument, and the request is done.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RequestNextInternal(
-            IDatafeedHistory df,
+            DatafeedTicksRequest request,
+            IDatafeedTicks df,
             int id,
-            DatafeedHistoryRequest request,
-            IBarStore bars)
+            DateTime from,
+            Action<int, RequestResult> onData,
+            Action onComplete)
         {
-            // Returns early so a completed request is never sent to the feed again.
-            if (request.IsComplete)
-                return;                     // kein weiterer Batch nötig
-
-            df.RequestNext(request);
-
-            // Bars are added only after the batch that completes the request, not after each
-            // batch.
-            if (request.IsComplete)
-                AddBars(df, id, bars);
+            _activeRequests.Add(new ActiveRequest { Request = request, Id = id, Datafeed = df });
+            df.AsyncGetTicks(id, request.Instrument, from, request.EndTimestamp, (datafeed, requestId, ticks) =>
+            {
+                var quotes = (ticks ?? new DatafeedTicksData()).Select(t => ToQuote(request.Instrument, t)).ToList();
+                onData(requestId, new RequestResult { TickRows = quotes, TotalCount = quotes.Count });
+                onComplete();
+            });
         }
 
+        /// <summary>
+        /// A tick as a quote: its price is the last, and its bid and ask (the price when the tick has none).
+        /// </summary>
+        private static Level1Quote ToQuote(IInstrument instrument, DatafeedTickData tick)
+        {
+            var ex = tick as DatafeedTickDataEx;
+            return ex != null
+                ? new Level1Quote(instrument, ex.AskPrice, ex.BidPrice, ex.Price, ex.AskSize, ex.BidSize, ex.Volume, ex.Timestamp, Exchanges.Default)
+                : new Level1Quote(instrument, tick.Price, tick.Price, tick.Price, 0, 0, tick.Volume, tick.Timestamp, Exchanges.Default);
+        }
+
+        /// <summary>
+        /// The ticks of the request go to its instrument's stream, enumerated with their count for the progress.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddTicks(
-            IDatafeedHistory df,
-            int id,
-            DatafeedTicksData requestData)
+            IDatafeedTicks df,
+            int count,
+            DatafeedTicksRequest request,
+            IEnumerable<Level1Quote> ticks)
         {
-            var ticksData = df.GetData(id) as DatafeedTicksData;
-            // Nothing is appended when the feed holds no ticks data under this id.
-            ticksData?.Ticks.AddRange(requestData.Ticks);
+            AddTicks(request.Instrument, ticks);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ConcatEnumerateTicks(int id, IEnumerable<Level1Quote> bars, int totalCount)
+        protected override IEnumerator<Level1Quote> Enumerate(IList<Level1Quote> ticks)
         {
-            var totalRequests = _streams[id].EqualsHistoryRequest.GetTotalRequests();
-            // Example: 50 ticks, 3 total requests and a total of 1000 give (50 + 200) * 100 / 1000
-            // = 25.
-            double progress = (bars.Count() + (100 * (totalRequests - 1))) * 100 / totalCount;
-            // The formula can exceed 100 when the counts disagree, so the value is capped.
-            if (progress > 100) progress = 100;
-            RaiseProgress(progress);
-            foreach (var tick in bars)
-                _ticks.Enqueue(new Container(id, tick));
+            return new ResultEnumeratorWithProgress(ticks, ticks.Count);
         }
         protected override double GetProgress(IEnumerator<Level1Quote> quotesEnumerator)
         {
@@ -107,9 +123,16 @@ namespace ValbeZa.API.Backtesting.DataStores
             base.Stop();
             // Each feed download still running is asked to stop before the list is emptied.
             foreach (var t in _activeRequests)
-                t.Datafeed.StopRequest(t.Id);
+                t.Datafeed.StopAsyncGetTicks(t.Id);
             _activeRequests.Clear();
         }
+
+            private sealed class RequestResult
+            {
+                internal IEnumerable<Level1Quote> TickRows { get; set; }
+
+                internal int TotalCount { get; set; }
+            }
 
             private sealed class ActiveRequest
             {

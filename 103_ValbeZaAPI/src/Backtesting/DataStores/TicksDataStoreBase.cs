@@ -113,12 +113,20 @@ namespace ValbeZa.API.Backtesting.DataStores
 				var stream = _streams.First(s => Equals(s.Request.Instrument, instrument));
 				var sorted = ticks.OrderBy(t => t.Timestamp).ToList();
 				stream.Count = sorted.Count;
-				stream.Quotes = sorted.GetEnumerator();
+				stream.Quotes = Enumerate(sorted);
 				stream.Next = stream.Quotes.MoveNext() ? stream.Quotes.Current : null;
 				stream.Loaded = true;
 				if (_streams.All(s => s.Loaded))
 					SetReady(null);
 			}
+		}
+
+		/// <summary>
+		/// The enumerator the steps take a stream's ticks from (GetProgress is asked about it).
+		/// </summary>
+		protected virtual IEnumerator<Level1Quote> Enumerate(IList<Level1Quote> ticks)
+		{
+			return ticks.GetEnumerator();
 		}
 
 		protected void RaiseProgress(double progress)
