@@ -70,6 +70,10 @@ namespace ValbeZa.API.Backtesting
                 foreach (var instrument in _instruments)
                 {
                     var strategy = (IStrategy)Activator.CreateInstance(_strategyTemplate.GetType());
+                    // The copy takes the template's parameters (its browsable properties that can be set).
+                    foreach (System.ComponentModel.PropertyDescriptor parameter in System.ComponentModel.TypeDescriptor.GetProperties(_strategyTemplate, new Attribute[] { System.ComponentModel.BrowsableAttribute.Yes }))
+                        if (!parameter.IsReadOnly)
+                            parameter.SetValue(strategy, parameter.GetValue(_strategyTemplate));
                     strategy.Tag = instrument;
                     var worker = new Backtester(_core, strategy, _settings, _dataStoreCreateCallback, new TradingProcessor(), new StatisticHandler()) { TimeFrame = _timeFrame };
                     worker.Progress += OnWorkerProgress;

@@ -27,6 +27,12 @@ namespace ValbeZa.API.Backtesting
         private readonly PropertyGrid _settingsGrid = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private Instrument _instrument;
         private BacktestRunner _runner;
+        private BacktestingSettings _settings;
+        /// <summary>
+        /// The chosen strategy, whose parameters the grid edits; each run backtests copies of it.
+        /// </summary>
+        private IStrategy _strategy;
+        private string _strategyName;
 
         public CtlBacktest(ICore core)
         {
@@ -49,6 +55,7 @@ namespace ValbeZa.API.Backtesting
             var apiManager = core.ApiManager as ApiManager;
             if (apiManager != null)
                 _strategies.Items.AddRange(apiManager.GetNames(APIType.Strategy).Cast<object>().ToArray());
+            _strategies.SelectedIndexChanged += (s, e) => SelectStrategy(_strategies.SelectedItem as string);
             if (_strategies.Items.Count > 0)
                 _strategies.SelectedIndex = 0;
             _instrumentButton.Click += (s, e) => SelectInstrument(core.InstrumentManager != null ? core.InstrumentManager.SelectInstrument() : null);
@@ -56,10 +63,22 @@ namespace ValbeZa.API.Backtesting
             _startButton.Click += (s, e) => Start();
         }
 
+        /// <summary>
+        /// The settings the grid shows, with the chosen strategy's parameters.
+        /// </summary>
         public BacktestingSettings Settings
         {
-            get { return (BacktestingSettings)_settingsGrid.SelectedObject; }
-            set { _settingsGrid.SelectedObject = value; }
+            get { return _settings; }
+            set
+            {
+                _settings = value;
+                ShowSettings();
+            }
+        }
+
+        private void ShowSettings()
+        {
+            _settingsGrid.SelectedObject = new Controls.BacktestingSettingsPropertyProvider(new Controls.BacktestingSettingsWrapper(_settings, _strategy));
         }
 
         /// <summary>
@@ -99,6 +118,13 @@ namespace ValbeZa.API.Backtesting
         public void SelectStrategy(string name)
         {
             _strategies.SelectedItem = name;
+            if (name != null && name != _strategyName)
+            {
+                _strategyName = name;
+                _strategy = _core.ApiManager.CreateStrategy(name);
+                if (_settings != null)
+                    ShowSettings();
+            }
         }
 
         /// <summary>
@@ -113,8 +139,7 @@ namespace ValbeZa.API.Backtesting
                 _statistics.Text = Resources.Str_CtlBacktest_NoSelectedInstruments4Backtest ?? "Select an instrument to backtest on.";
                 return;
             }
-            var name = _strategies.SelectedItem as string;
-            var strategy = name != null ? _core.ApiManager.CreateStrategy(name) : null;
+            var strategy = _strategy;
             if (strategy == null || (_core.HistoryManager == null && BarsFile == null))
                 return;
             _startButton.Enabled = false;
