@@ -11,9 +11,9 @@ using ValbeZa.Plugins.Backtesting;
 namespace ValbeZa.API.Backtesting
 {
     /// <summary>
-    /// The backtest window: a strategy of the user build, an instrument and the backtesting settings; Start loads the
-    /// instrument's daily history from the history manager, backtests the strategy on it, and lists the closed trades
-    /// with the run's statistics.
+    /// The backtest window: a strategy of the user build, an instrument and the backtesting settings with the strategy's
+    /// parameters; Start loads the instrument's daily history from the history manager (or the bars or ticks of a chosen
+    /// file), backtests the strategy on it, and lists the closed trades with the run's statistics.
     /// </summary>
     internal sealed class CtlBacktest : AlroniaBaseUserControl, IWorkspaceItem
     {
