@@ -11,22 +11,28 @@ using ValbeZa.Plugins.Backtesting;
 namespace ValbeZa.API.Backtesting
 {
     /// <summary>
-    /// The backtest window: a strategy of the user build, an instrument and the backtesting settings; Start loads the
-    /// instrument's daily history from the history manager, backtests the strategy on it, and lists the closed trades
-    /// with the run's statistics.
+    /// The backtest window: a strategy of the user build, an instrument and the backtesting settings with the strategy's
+    /// parameters; Start loads the instrument's daily history from the history manager (or the bars or ticks of a chosen
+    /// file), backtests the strategy on it, and lists the closed trades with the run's statistics.
     /// </summary>
     internal sealed class CtlBacktest : AlroniaBaseUserControl, IWorkspaceItem
     {
         private readonly ICore _core;
         private readonly ComboBox _strategies = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Name = "Strategies" };
         private readonly Button _instrumentButton = new Button { Text = "Instrument...", AutoSize = true, Name = "Instrument" };
-        private readonly Button _fileButton = new Button { Text = "Bars file...", AutoSize = true, Name = "BarsFile" };
+        private readonly Button _fileButton = new Button { Text = "Bars/ticks file...", AutoSize = true, Name = "BarsFile" };
         private readonly Button _startButton = new Button { Text = "Start", AutoSize = true, Name = "Start" };
         private readonly Label _statistics = new Label { Dock = DockStyle.Bottom, Height = 44, Name = "Statistics" };
         private readonly DataGridView _trades = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Name = "Trades", AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly PropertyGrid _settingsGrid = new PropertyGrid { Dock = DockStyle.Right, Width = 260, ToolbarVisible = false };
         private Instrument _instrument;
         private BacktestRunner _runner;
+        private BacktestingSettings _settings;
+        /// <summary>
+        /// The chosen strategy, whose parameters the grid edits; each run backtests copies of it.
+        /// </summary>
+        private IStrategy _strategy;
+        private string _strategyName;
 
         public CtlBacktest(ICore core)
         {
@@ -49,6 +55,7 @@ namespace ValbeZa.API.Backtesting
             var apiManager = core.ApiManager as ApiManager;
             if (apiManager != null)
                 _strategies.Items.AddRange(apiManager.GetNames(APIType.Strategy).Cast<object>().ToArray());
+            _strategies.SelectedIndexChanged += (s, e) => SelectStrategy(_strategies.SelectedItem as string);
             if (_strategies.Items.Count > 0)
                 _strategies.SelectedIndex = 0;
             _instrumentButton.Click += (s, e) => SelectInstrument(core.InstrumentManager != null ? core.InstrumentManager.SelectInstrument() : null);
@@ -56,10 +63,22 @@ namespace ValbeZa.API.Backtesting
             _startButton.Click += (s, e) => Start();
         }
 
+        /// <summary>
+        /// The settings the grid shows, with the chosen strategy's parameters.
+        /// </summary>
         public BacktestingSettings Settings
         {
-            get { return (BacktestingSettings)_settingsGrid.SelectedObject; }
-            set { _settingsGrid.SelectedObject = value; }
+            get { return _settings; }
+            set
+            {
+                _settings = value;
+                ShowSettings();
+            }
+        }
+
+        private void ShowSettings()
+        {
+            _settingsGrid.SelectedObject = new Controls.BacktestingSettingsPropertyProvider(new Controls.BacktestingSettingsWrapper(_settings, _strategy));
         }
 
         /// <summary>
@@ -78,19 +97,20 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// The CSV bars file (Date, Open, High, Low, Close, Volume columns) a run reads instead of the history; the
-        /// settings' data source then is FileWithBars.
+        /// The CSV bars file (Date, Open, High, Low, Close, Volume columns) or ticks file (Date, Time, Trade and, if it has
+        /// them, Bid, Ask, Volume columns) a run reads instead of the history; the settings' data source then is
+        /// FileWithBars or FileWithTicks, as the dialog's file type.
         /// </summary>
         public string BarsFile { get; private set; }
 
         private void SelectBarsFile()
         {
-            using (var dialog = new OpenFileDialog { Filter = "CSV bars (*.csv;*.gz)|*.csv;*.gz|All files|*.*" })
+            using (var dialog = new OpenFileDialog { Filter = "CSV bars (*.csv;*.gz)|*.csv;*.gz|CSV ticks (*.csv;*.gz)|*.csv;*.gz|All files|*.*" })
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 BarsFile = dialog.FileName;
-                Settings.DataSourceType = BacktestingDataSourceType.FileWithBars;
+                Settings.DataSourceType = dialog.FilterIndex == 2 ? BacktestingDataSourceType.FileWithTicks : BacktestingDataSourceType.FileWithBars;
                 _fileButton.Text = System.IO.Path.GetFileName(BarsFile);
             }
         }
@@ -98,6 +118,13 @@ namespace ValbeZa.API.Backtesting
         public void SelectStrategy(string name)
         {
             _strategies.SelectedItem = name;
+            if (name != null && name != _strategyName)
+            {
+                _strategyName = name;
+                _strategy = _core.ApiManager.CreateStrategy(name);
+                if (_settings != null)
+                    ShowSettings();
+            }
         }
 
         /// <summary>
@@ -112,8 +139,7 @@ namespace ValbeZa.API.Backtesting
                 _statistics.Text = Resources.Str_CtlBacktest_NoSelectedInstruments4Backtest ?? "Select an instrument to backtest on.";
                 return;
             }
-            var name = _strategies.SelectedItem as string;
-            var strategy = name != null ? _core.ApiManager.CreateStrategy(name) : null;
+            var strategy = _strategy;
             if (strategy == null || (_core.HistoryManager == null && BarsFile == null))
                 return;
             _startButton.Enabled = false;
