@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -19,6 +20,14 @@ namespace Datafeeds
         protected SocketClient logger;
         private int connectionAttempts;
         private readonly StringBuilder sessionLog;
+        private readonly StringBuilder received = new StringBuilder();
+        private int attempt;
+        /// <summary>The Level 1 quote handlers, raised by the Level 1 channel.</summary>
+        protected EventHandler<Level1QuoteEventArgs> level1QuoteReceived;
+        /// <summary>The quotes of the symbols waiting for their daily bar, by symbol.</summary>
+        protected readonly ConcurrentDictionary<string, Level1Quote> quotesAwaitingDayBar = new ConcurrentDictionary<string, Level1Quote>();
+        /// <summary>Where a quote completed with its daily bar goes.</summary>
+        protected IDayPriceUpdater dayPriceUpdater;
         private EventHandler statusChanged;
         private EventHandler<DatafeedConnectionStatusEventArgs> connectionStatusChanged;
         private EventHandler<FeedErrorEventArgs> errorOccurred;
@@ -26,9 +35,15 @@ namespace Datafeeds
         protected abstract char[] GetMessageDelimiters();
         protected abstract string Name { get; }
 
+        /// <summary>The local client's host and the port of this channel.</summary>
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        public void SetDayPriceUpdater(IDayPriceUpdater a) => dayPriceUpdater = a;
+
         /// <summary>
-        /// The attempt count is only stored here; the connect loop in Start never reads or
-        /// decrements it.
+        /// How many times the connect loop in Start tries before it gives up.
         /// </summary>
         public int GetConnectionAttempts() => connectionAttempts;
 
@@ -49,7 +64,7 @@ namespace Datafeeds
         public void RemoveErrorOccurred(
 	        EventHandler<FeedErrorEventArgs> a) => errorOccurred -= a;
 
-        protected bool IsRunning() => true;
+        protected bool IsRunning() => attempt++ < connectionAttempts && !this.stopSignal.WaitOne(0);
 
         protected DatafeedBase(int connectionAttempts)
         {
@@ -64,20 +79,24 @@ namespace Datafeeds
         /// </summary>
         public void Start(AlroniaCancellationToken token)
         {
-            token.Register(Disconnect);
+            token.Canceled += (s, e) => Disconnect();
             DateTime t = DateTime.MinValue;
             // Reset before looping so a stop left over from an earlier session does not end this
             // one at once.
             this.stopSignal.Reset();
+            attempt = 0;
 
-            // IsRunning always returns true, so the loop ends only through one of the break
-            // statements.
             while (IsRunning())
             {
                 bool flag = false;
                 try
                 {
                     this.logger = new SocketClient(new byte[32768]);
+                    this.logger.Connect(Host, Port);
+                    var receive = new SocketAsyncEventArgs();
+                    receive.Completed += OnSocketOperationCompleted;
+                    if (!this.logger.ReceiveAsync(receive))
+                        ThreadPool.QueueUserWorkItem(_ => OnSocketOperationCompleted(this.logger, receive));
                     this.OnStatusChanged((object) this, EventArgs.Empty);
                     this.sessionLog.Clear();
                     // A successful connect leaves the loop after raising StatusChanged and
@@ -93,9 +112,6 @@ namespace Datafeeds
                         str = this.sessionLog.ToString();
                     else
                         str = ex.Message;
-                    // Error 10048 stops retrying only while t plus 3 seconds is not before now.
-                    // With t left at DateTime.MinValue that window is long past, so in practice
-                    // the error is logged and the loop retries.
                     if (ex.ErrorCode ==
                         10048 && t.Add(
 	                        TimeSpan.FromSeconds(3.0)) >=
@@ -133,7 +149,25 @@ namespace Datafeeds
             }
         }
 
-        public void Disconnect() => this.stopSignal.Set();
+        public void Disconnect()
+        {
+            this.stopSignal.Set();
+            this.logger?.Dispose();
+        }
+
+        /// <summary>"n,&lt;symbol&gt;": the client knows no such symbol.</summary>
+        protected void LogSymbolNotFound(string message)
+        {
+            string[] fields = message.Split(',');
+            LogError("# " + Name + ": symbol " + (fields.Length > 1 ? fields[1] : string.Empty) + " not found");
+        }
+
+        /// <summary>Sends one line of the client's protocol on this channel.</summary>
+        protected void Send(string line)
+        {
+            WriteLog("> " + line);
+            this.logger.Send(line);
+        }
 
         /// <summary>
         /// Locks the builder because log lines can come from threads other than the connect loop.
@@ -142,8 +176,8 @@ namespace Datafeeds
         {
             lock (this.sessionLog)
                 this.sessionLog.AppendLine(
-	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, ConnectionName.Value,
-	                              GetType().Name, gw8lpFht5sHczkMQrKZ.fXVCBoQFem(), a));
+	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, Name,
+	                              GetType().Name, Thread.CurrentThread.ManagedThreadId, a));
         }
 
         protected void OnConnected() => this.OnDisconnected();
@@ -192,8 +226,45 @@ namespace Datafeeds
             connectionStatusChanged(sender, (DatafeedConnectionStatusEventArgs) e);
         }
 
+        /// <summary>
+        /// Each receive: the text up to its last message delimiter goes to LogMessage (what follows
+        /// waits for the next receive), then the next receive starts. A closed socket ends the
+        /// session: unless Disconnect closed it, the connection is lost.
+        /// </summary>
         private void OnSocketOperationCompleted(object sender, SocketAsyncEventArgs e)
         {
+            try
+            {
+                do
+                {
+                    if (e.SocketError != SocketError.Success || e.BytesTransferred == 0)
+                        break;
+                    received.Append(Encoding.ASCII.GetString(e.Buffer, 0, e.BytesTransferred));
+                    var text = received.ToString();
+                    var end = text.LastIndexOfAny(GetMessageDelimiters());
+                    if (end >= 0)
+                    {
+                        received.Remove(0, end + 1);
+                        LogMessage(text.Substring(0, end + 1));
+                    }
+                    if (this.stopSignal.WaitOne(0))
+                        break;
+                    if (this.logger.ReceiveAsync(e))
+                        return;
+                }
+                while (true);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (Exception ex)
+            {
+                LogError("# " + Name + ": " + ex.Message, ex);
+            }
+            received.Clear();
+            e.Dispose();
+            if (!this.stopSignal.WaitOne(0))
+                OnConnectionStatusChanged(DatafeedConnectionStatus.Connected, DatafeedConnectionStatus.ConnectionLost);
         }
     }
 }

@@ -6,6 +6,8 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Datafeeds;
+using Level1Feed;
+using DatafeedBase = Datafeeds.DatafeedBase;
 
 namespace HistoryDatafeeds
 {

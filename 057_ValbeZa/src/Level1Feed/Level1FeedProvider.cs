@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -7,6 +8,7 @@ using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using Datafeeds;
+using DatafeedBase = Datafeeds.DatafeedBase;
 using FeedEvents;
 using InstrumentIndex;
 using Quotes;
@@ -54,11 +56,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isConnected;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				isConnected = value;
 			}
 		}
 
@@ -67,10 +70,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				connectionStateChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				connectionStateChanged -= value;
 			}
 		}
 
@@ -79,17 +84,17 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				// Subscribers are stored in the base's ihsUEAbjLk delegate rather than a local
+				// Subscribers are stored in the base's level1QuoteReceived delegate rather than a local
 				// field, so the base raises this event. Delegate.Combine accepts a null current
 				// value.
-				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.ihsUEAbjLk, value);
+				base.level1QuoteReceived = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.level1QuoteReceived, value);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				// Delegate.Remove returns null once the last handler is gone, which leaves the
 				// event with no subscribers.
-				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.ihsUEAbjLk, value);
+				base.level1QuoteReceived = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.level1QuoteReceived, value);
 			}
 		}
 
@@ -98,10 +103,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				timeSalesReceived += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				timeSalesReceived -= value;
 			}
 		}
 
@@ -110,10 +117,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				optionUpdated += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				optionUpdated -= value;
 			}
 		}
 
@@ -122,10 +131,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				dailyBarReceived += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				dailyBarReceived -= value;
 			}
 		}
 
@@ -134,10 +145,12 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				connectionStatusChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				connectionStatusChanged -= value;
 			}
 		}
 
@@ -146,17 +159,19 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				connectionFailed += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				connectionFailed -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override char[] DF64qONPET()
+		protected override char[] GetMessageDelimiters()
 		{
-			return null;
+			return Separators;
 		}
 
 		protected override string Name
@@ -164,59 +179,166 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return "IQ_Level1";
 			}
+		}
+
+		/// <summary>The Level 1 fields the channel selects; each update carries them in this order.</summary>
+		private static readonly string[] UpdateFields = { "Most Recent Trade", "Most Recent Trade Size", "Most Recent Trade Time", "Bid", "Ask", "Total Volume" };
+
+		private static readonly System.Globalization.CultureInfo Invariant = System.Globalization.CultureInfo.InvariantCulture;
+
+		private string[] fieldNames = new string[0];
+
+		public Level1FeedProvider()
+			: base(1)
+		{
+			subscribedSymbols = new LookupTable<string>();
+			pendingQuoteRequests = new Dictionary<string, TaskCompletionSource<QuoteRecord>>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SubscribeInstrument(string symbol, IInstrument instrument)
 		{
+			SubscriptionState state = subscribedSymbols.GetOrAdd(symbol);
+			bool isNew;
+			lock (state)
+			{
+				isNew = state.Instruments.Count == 0;
+				state.Instruments.Add(instrument);
+			}
+			if (isNew && isConnected)
+				Send("w" + symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UnsubscribeInstrument(string symbol, IInstrument instrument)
 		{
+			SubscriptionState state;
+			if (!subscribedSymbols.TryGetValue(symbol, out state))
+				return;
+			bool isEmpty;
+			lock (state)
+			{
+				state.Instruments.Remove(instrument);
+				isEmpty = state.Instruments.Count == 0;
+			}
+			if (isEmpty)
+				RemoveSymbol(symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveSymbol(string symbol)
 		{
+			SubscriptionState state;
+			subscribedSymbols.TryRemove(symbol, out state);
+			if (isConnected)
+				Send("r" + symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Task<QuoteRecord> RequestQuoteAsync(string symbol, CancellationToken cancellationToken)
 		{
-			return null;
+			RequestState request = new RequestState { CompletionSource = new TaskCompletionSource<QuoteRecord>(), Token = cancellationToken, Owner = this, Symbol = symbol };
+			lock (pendingQuoteRequests)
+				pendingQuoteRequests[symbol] = request.CompletionSource;
+			request.TokenRegistration = cancellationToken.Register(request.OnCancelled);
+			request.CompletionSource.Task.ContinueWith(request.OnRequestCompleted);
+			if (!subscribedSymbols.ContainsKey(symbol))
+				Send("w" + symbol);
+			return request.CompletionSource.Task;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void eTe4hNISU0(object sender, EventArgs e)
+		protected override void OnStatusChanged(object sender, EventArgs e)
 		{
+			// Connected: the fields are selected; the channel counts as connected once the client
+			// answers with them (HandleReset).
+			isResetPending = true;
+			Send("S,SELECT UPDATE FIELDS," + string.Join(",", UpdateFields));
+			base.OnStatusChanged(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void LogMessage(string message)
 		{
+			foreach (string line in message.Split(Separators, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string text = line.TrimEnd('\r');
+				switch (text.Split(',')[0])
+				{
+					case "Q":
+						HandleUpdateMessage(text);
+						break;
+					case "P":
+						HandleQuoteMessage(text);
+						break;
+					case "n":
+						HandleInvalidMessage(text);
+						break;
+					case "S":
+						HandleSequenceMessage(text);
+						break;
+					case "E":
+						LogError("# " + Name + ": " + text);
+						break;
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LogDataFeedIdentifier(string identifier)
 		{
+			WriteLog("Data feed " + identifier);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleQuoteMessage(string message)
 		{
+			// A summary ("P") carries the same fields as an update.
+			HandleUpdateMessage(message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleReset()
 		{
+			isResetPending = false;
+			IsConnected = true;
+			foreach (string symbol in subscribedSymbols.Keys)
+				Send("w" + symbol);
+			connectionStateChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleUpdateMessage(string message)
 		{
+			string[] fields = message.Split(',');
+			SubscriptionState state;
+			if (fields.Length < 2)
+				return;
+			double price;
+			long volume;
+			double.TryParse(GetField(fields, "Most Recent Trade"), System.Globalization.NumberStyles.Float, Invariant, out price);
+			long.TryParse(GetField(fields, "Total Volume"), System.Globalization.NumberStyles.Integer, Invariant, out volume);
+			TimeSpan time;
+			DateTime now = TimeSpan.TryParse(GetField(fields, "Most Recent Trade Time"), Invariant, out time) ? DateTime.Today + time : DateTime.Now;
+			if (subscribedSymbols.TryGetValue(fields[1], out state))
+			{
+				IInstrument[] instruments;
+				lock (state)
+				{
+					state.Sequence++;
+					instruments = new IInstrument[state.Instruments.Count];
+					state.Instruments.CopyTo(instruments);
+				}
+				for (int i = 0; i < instruments.Length; i++)
+				{
+					PersistentLevel1Quote quote = new PersistentLevel1Quote(instruments[i], 0, 0, price, 0, 0, volume, now);
+					if (TryParseQuoteFields(quote, fields, state, price, now, volume))
+						AddQuote(quote, i);
+				}
+			}
+			CompleteQuoteRequest(fields[1], fields);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -227,6 +349,14 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool TryParseQuoteFields(Level1Quote quote, string[] fields, SubscriptionState state, double price, DateTime now, long volume)
 		{
+			double bid, ask;
+			if (!double.TryParse(GetField(fields, "Bid"), System.Globalization.NumberStyles.Float, Invariant, out bid)
+				| !double.TryParse(GetField(fields, "Ask"), System.Globalization.NumberStyles.Float, Invariant, out ask))
+				return false;
+			quote.SetBidPrice(bid);
+			quote.SetAskPrice(ask);
+			quote.SetUpdate(GetUpdateType(fields[1], state.LastQuote == null || state.LastQuote.LastPrice != price));
+			state.LastQuote = quote;
 			return true;
 		}
 
@@ -243,6 +373,7 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleInvalidMessage(string message)
 		{
+			LogSymbolNotFound(message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -253,19 +384,20 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddQuote(PersistentLevel1Quote quote, int index)
 		{
+			level1QuoteReceived?.Invoke(this, new Level1QuoteEventArgs(quote));
 		}
 
 		/// <summary>
-		/// Applies a daily bar to the quote cached in Tt9vbQLnbQ and hands that quote on to
-		/// yfS8mSQhY3 once. A bar for a symbol with no cached quote is logged and dropped.
+		/// Applies a daily bar to the quote cached in quotesAwaitingDayBar and hands that quote on to
+		/// dayPriceUpdater once. A bar for a symbol with no cached quote is logged and dropped.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleDailyBar(DayOHLCV bar)
 		{
 			Level1Quote value = default(Level1Quote);
-			if (!base.Tt9vbQLnbQ.TryGetValue(bar.Symbol, out value))
+			if (!base.quotesAwaitingDayBar.TryGetValue(bar.Instrument.Symbol, out value))
 			{
-				Log.Debug(string.Concat(bar.Symbol, " not found in LastPrice-List"));
+				Log.Debug(string.Concat(bar.Instrument.Symbol, " not found in LastPrice-List"));
 				return;
 			}
 			DateTime date = bar.Date;
@@ -275,11 +407,11 @@ namespace Level1Feed
 			// Removing the entry after the update means a second bar for the same symbol finds
 			// nothing and only logs. The day price is passed only if this call is the one that
 			// removed the entry, so two concurrent bars cannot both forward it.
-			if (base.Tt9vbQLnbQ.TryRemove(value.Symbol, out var removedQuote))
+			if (base.quotesAwaitingDayBar.TryRemove(value.Instrument.Symbol, out var removedQuote))
 			{
 				// Only the calendar date is passed: a bar stamped 2024-03-05 16:30 is forwarded as
 				// 2024-03-05 00:00.
-				base.yfS8mSQhY3.UpdateDayPrice(removedQuote, date.Date);
+				base.dayPriceUpdater.UpdateDayPrice(removedQuote, date.Date);
 			}
 		}
 
@@ -291,12 +423,42 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleSequenceMessage(string message)
 		{
+			// "S,CURRENT UPDATE FIELDNAMES,Symbol,<fields>": the order of each update's fields.
+			string[] fields = message.Split(',');
+			if (fields.Length > 1 && fields[1] == "CURRENT UPDATE FIELDNAMES")
+			{
+				fieldNames = fields.Skip(2).ToArray();
+				if (isResetPending)
+					HandleReset();
+			}
+			else if (fields.Length > 2 && fields[1] == "KEY")
+				LogDataFeedIdentifier(fields[2]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Level1Quote.UpdateType GetUpdateType(string symbol, bool changed)
 		{
-			return default(Level1Quote.UpdateType);
+			return changed ? Level1Quote.UpdateType.Last | Level1Quote.UpdateType.Bid | Level1Quote.UpdateType.Ask : Level1Quote.UpdateType.Bid | Level1Quote.UpdateType.Ask;
+		}
+
+		/// <summary>The value of the named field in an update, null when the client doesn't send it.</summary>
+		private string GetField(string[] fields, string name)
+		{
+			int index = Array.IndexOf(fieldNames, name);
+			return index >= 0 && index + 1 < fields.Length ? fields[index + 1] : null;
+		}
+
+		/// <summary>Answers the pending one-off quote request of the symbol with the update's bid and ask.</summary>
+		private void CompleteQuoteRequest(string symbol, string[] fields)
+		{
+			TaskCompletionSource<QuoteRecord> completion;
+			lock (pendingQuoteRequests)
+				if (!pendingQuoteRequests.TryGetValue(symbol, out completion))
+					return;
+			double bid, ask;
+			double.TryParse(GetField(fields, "Bid"), System.Globalization.NumberStyles.Float, Invariant, out bid);
+			double.TryParse(GetField(fields, "Ask"), System.Globalization.NumberStyles.Float, Invariant, out ask);
+			completion.TrySetResult(new QuoteRecord { Symbol = symbol, Bid = bid, Ask = ask, Timestamp = DateTime.Now });
 		}
 
 		/// <summary>
@@ -320,11 +482,18 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnCancelled()
 			{
+				IsCanceled = true;
+				CompletionSource.TrySetCanceled();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void OnRequestCompleted(Task<QuoteRecord> task)
 			{
+				TokenRegistration.Dispose();
+				lock (Owner.pendingQuoteRequests)
+					Owner.pendingQuoteRequests.Remove(Symbol);
+				if (!Owner.subscribedSymbols.ContainsKey(Symbol) && Owner.isConnected)
+					Owner.Send("r" + Symbol);
 			}
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
 using Datafeeds;
+using DatafeedBase = Datafeeds.DatafeedBase;
 using FeedEvents;
 using InstrumentSetLookup;
 
@@ -39,11 +40,12 @@ namespace Level2Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isStreaming;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
+				isStreaming = value;
 			}
 		}
 
@@ -52,10 +54,12 @@ namespace Level2Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				level2Updated += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				level2Updated -= value;
 			}
 		}
 
@@ -64,17 +68,19 @@ namespace Level2Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				connectionStatusChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				connectionStatusChanged -= value;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override char[] DF64qONPET()
+		protected override char[] GetMessageDelimiters()
 		{
-			return null;
+			return Separators;
 		}
 
 		protected override string Name
@@ -82,58 +88,121 @@ namespace Level2Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return "IQ_Level2";
 			}
+		}
+
+		private static readonly System.Globalization.CultureInfo Invariant = System.Globalization.CultureInfo.InvariantCulture;
+
+		public Level2FeedProvider()
+			: base(1)
+		{
+			subscribedSymbols = new InstrumentMultiMap<string>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SubscribeInstrument(string symbol, IInstrument instrument)
 		{
+			isSubscribed = true;
+			if (subscribedSymbols.Add(symbol, instrument) && isStreaming)
+				Send("w" + symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UnsubscribeInstrument(string symbol, IInstrument instrument)
 		{
+			if (subscribedSymbols.Remove(symbol, instrument) && isStreaming)
+				Send("r" + symbol);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void eTe4hNISU0(object sender, EventArgs e)
+		protected override void OnStatusChanged(object sender, EventArgs e)
 		{
+			IsStreaming = true;
+			if (isSubscribed)
+				foreach (string symbol in subscribedSymbols.Keys)
+					Send("w" + symbol);
+			base.OnStatusChanged(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void LogMessage(string message)
 		{
+			// The CR LF pairs leave empty fragments between them, dropped here.
+			foreach (string line in message.Split(Separators, StringSplitOptions.RemoveEmptyEntries))
+			{
+				switch (line.Split(',')[0])
+				{
+					case "Z":
+					case "2":
+						HandleHistoryMessage(line);
+						break;
+					case "T":
+						HandleIdleCheck(line);
+						break;
+					case "n":
+						HandleSanityCheck(line);
+						break;
+					case "S":
+						HandleTriggerLine(line);
+						break;
+					case "E":
+						LogError("# " + Name + ": " + line);
+						break;
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LogDataFeedIdentifier(string identifier)
 		{
+			WriteLog("Data feed " + identifier);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleHistoryMessage(string message)
 		{
+			// "Z,<symbol>,<market maker>,<bid>,<ask>,<bid size>,<ask size>,…": one market maker's
+			// bid and ask, as an update of each side.
+			string[] fields = message.Split(',');
+			double bid, ask;
+			int bidSize, askSize;
+			if (fields.Length < 7 || !double.TryParse(fields[3], System.Globalization.NumberStyles.Float, Invariant, out bid)
+				|| !double.TryParse(fields[4], System.Globalization.NumberStyles.Float, Invariant, out ask))
+				return;
+			int.TryParse(fields[5], System.Globalization.NumberStyles.Integer, Invariant, out bidSize);
+			int.TryParse(fields[6], System.Globalization.NumberStyles.Integer, Invariant, out askSize);
+			foreach (IInstrument instrument in subscribedSymbols.Get(fields[1]))
+			{
+				LogLevel2Update(new DatafeedLevel2Update(instrument, fields[2], DateTime.Now, bid, bidSize, Level2UpdateType.Bid, Exchanges.Default));
+				LogLevel2Update(new DatafeedLevel2Update(instrument, fields[2], DateTime.Now, ask, askSize, Level2UpdateType.Ask, Exchanges.Default));
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleTriggerLine(string message)
 		{
+			string[] fields = message.Split(',');
+			if (fields.Length > 2 && fields[1] == "KEY")
+				LogDataFeedIdentifier(fields[2]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleSanityCheck(string message)
 		{
+			LogSymbolNotFound(message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LogLevel2Update(DatafeedLevel2Update update)
 		{
+			level2Updated?.Invoke(this, new DatafeedLevel2UpdateEventArgs(update));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleIdleCheck(string message)
 		{
+			// "T,<time>": the client's time stamp, a sign of life only.
 		}
 	}
 }

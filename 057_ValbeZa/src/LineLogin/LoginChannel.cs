@@ -5,6 +5,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.Helper;
 using Datafeeds;
+using DatafeedBase = Datafeeds.DatafeedBase;
 using ServerConfig;
 
 namespace LineLogin
@@ -30,34 +31,37 @@ namespace LineLogin
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetServerHost()
 		{
-			return null;
+			return serverHost;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetServerHost(string a)
 		{
+			serverHost = a;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetSessionToken()
 		{
-			return null;
+			return sessionToken;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetSessionToken(string a)
 		{
+			sessionToken = a;
 		}
 		public string UserId
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return userId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				userId = value;
 			}
 		}
 		public string Password
@@ -65,29 +69,31 @@ namespace LineLogin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return password;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				password = value;
 			}
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool GetConnected()
 		{
-			return true;
+			return connected;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetConnected(bool a)
 		{
+			connected = a;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool IsAuthenticated()
 		{
-			return true;
+			return authenticated;
 		}
 		/// <summary>
 		/// The setter is private while the getter is public, so only this class can change the
@@ -97,6 +103,7 @@ namespace LineLogin
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetAuthenticated(bool a)
 		{
+			authenticated = a;
 		}
 		/// <summary>
 		/// Supplies the split characters to the base class; they are set once in the static
@@ -104,24 +111,41 @@ namespace LineLogin
 		/// </summary>
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override char[] GetLineSeparators()
+		protected override char[] GetMessageDelimiters()
 		{
-			return null;
+			return separators;
 		}
 		protected override string Name
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return "IQ_Admin";
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void OnTimerElapsed(object a, EventArgs b)
+		protected override void OnStatusChanged(object a, EventArgs b)
 		{
+			SetConnected(true);
+			// The admin port takes the login and connects the client to the servers; "S,STATS,…"
+			// answers once it is connected (LogMessage).
+			if (!string.IsNullOrEmpty(userId))
+			{
+				Send("S,SET LOGINID," + userId);
+				Send("S,SET PASSWORD," + password);
+			}
+			Send("S,CONNECT");
+			base.OnStatusChanged(a, b);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void LogMessage(string a)
+		{
+			foreach (string line in a.Split(separators, StringSplitOptions.RemoveEmptyEntries))
+				if (line.StartsWith("S,STATS,", StringComparison.Ordinal))
+					SetAuthenticated(true);
+		}
+		public LoginChannel()
+			: base(1)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

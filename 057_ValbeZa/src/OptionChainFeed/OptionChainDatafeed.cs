@@ -8,6 +8,7 @@ using ValbeZa.IQ;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using Datafeeds;
+using DatafeedBase = Datafeeds.DatafeedBase;
 
 namespace OptionChainFeed
 {

@@ -21,11 +21,12 @@ namespace Quotes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return symbol;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				symbol = value;
 			}
 		}
 
@@ -34,11 +35,12 @@ namespace Quotes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return bid;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				bid = value;
 			}
 		}
 
@@ -47,17 +49,15 @@ namespace Quotes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return ask;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				ask = value;
 			}
 		}
 
-		/// <summary>
-		/// Of the shown accessors, only this getter reads a backing field.
-		/// </summary>
 		public DateTime Timestamp
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,6 +68,7 @@ namespace Quotes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				timestamp = value;
 			}
 		}
 

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Level1Feed;
 using ServerConfig;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -16,23 +17,20 @@ namespace ValbeZa.IQ
 {
     /// <summary>
     /// The IQ datafeed: talks to the local client's ports (ServerInfo: the connection's host and
-    /// ports) in the client's line protocol. Level 1 keeps one connection open: it selects the
-    /// update fields, watches ("w") the subscribed symbols and turns the "Q" updates into quotes.
-    /// Each history request asks the lookup port for bars (HIT intervals, HDT days, HWX weeks, HMX
+    /// ports) in the client's line protocol. Level 1 runs through the Level 1 channel
+    /// (Level1FeedProvider), which selects the update fields, watches ("w") the subscribed
+    /// symbols and turns the "Q" updates into quotes. Each history request asks the lookup port for bars (HIT intervals, HDT days, HWX weeks, HMX
     /// months) and reads the rows up to "!ENDMSG!".
     /// </summary>
     internal sealed class IQDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
     {
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
-        private static readonly string[] UpdateFields = { "Most Recent Trade", "Most Recent Trade Size", "Most Recent Trade Time", "Bid", "Ask", "Total Volume" };
         private static readonly TimeSpan AnswerTimeout = TimeSpan.FromSeconds(10);
         private readonly object _sync = new object();
         private readonly Dictionary<string, Instrument> _subscribed = new Dictionary<string, Instrument>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<int> _pendingHistory = new HashSet<int>();
         private ServerInfo _serverInfo;
-        private TcpClient _level1;
-        private StreamWriter _level1Writer;
-        private string[] _fieldNames = new string[0];
+        private Level1FeedProvider _level1;
 
         public IQDatafeed(IQDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -63,32 +61,30 @@ namespace ValbeZa.IQ
         public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
             SetConnectionStatus(DatafeedConnectionStatus.Connecting);
-            try
-            {
-                _level1 = new TcpClient(_serverInfo.GetHostName(), _serverInfo.Level1Port);
-                var reader = new StreamReader(_level1.GetStream(), Encoding.ASCII);
-                _level1Writer = new StreamWriter(_level1.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
-                var selected = new ManualResetEventSlim();
-                new Thread(() => ReadLevel1(reader, selected)) { IsBackground = true, Name = "IQ Level 1" }.Start();
-                Send("S,SELECT UPDATE FIELDS," + string.Join(",", UpdateFields));
-                if (!selected.Wait(AnswerTimeout))
-                    throw new IOException("IQFeed: the client on port " + _serverInfo.Level1Port + " did not answer");
-            }
-            catch (Exception)
-            {
-                _level1?.Close();
-                SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
-                throw;
-            }
-            SetConnectionStatus(DatafeedConnectionStatus.Connected);
+            var level1 = new Level1FeedProvider { Host = _serverInfo.GetHostName(), Port = _serverInfo.Level1Port };
+            var selected = new ManualResetEventSlim();
+            string error = null;
+            level1.ConnectionStateChanged += (s, e) => selected.Set();
+            level1.AddErrorOccurred((s, e) => LogError("IQFeed: {0}", error = e.GetMessage()));
+            level1.Level1QuoteReceived += (s, e) => NewQuote?.Invoke(this, e);
+            level1.AddConnectionStatusChanged(OnLevel1ConnectionStatusChanged);
             lock (_sync)
-                foreach (var symbol in _subscribed.Keys)
-                    Send("w" + symbol);
+                foreach (var instrument in _subscribed.Values)
+                    level1.SubscribeInstrument(instrument.Symbol, instrument);
+            level1.Start(cancellationToken ?? new AlroniaCancellationToken());
+            if (!selected.Wait(AnswerTimeout) || !level1.IsConnected)
+            {
+                level1.Disconnect();
+                SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
+                throw new IOException("IQFeed: the client on port " + _serverInfo.Level1Port + " did not answer" + (error == null ? "" : ": " + error));
+            }
+            _level1 = level1;
+            SetConnectionStatus(DatafeedConnectionStatus.Connected);
         }
 
         public override void Disconnect(bool isManualDisconnect)
         {
-            _level1?.Close();
+            _level1?.Disconnect();
             lock (_sync)
                 _pendingHistory.Clear();
             SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
@@ -100,99 +96,30 @@ namespace ValbeZa.IQ
             ConnectionStatusChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        private void Send(string line)
-        {
-            lock (_level1Writer)
-                _level1Writer.WriteLine(line);
-        }
-
         #region Level 1
 
         public void Subscribe(Instrument instrument)
         {
             lock (_sync)
                 _subscribed[instrument.Symbol] = instrument;
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                Send("w" + instrument.Symbol);
+            _level1?.SubscribeInstrument(instrument.Symbol, instrument);
         }
 
         public SubscribeType UnSubscribe(Instrument instrument)
         {
             lock (_sync)
                 _subscribed.Remove(instrument.Symbol);
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                Send("r" + instrument.Symbol);
+            _level1?.UnsubscribeInstrument(instrument.Symbol, instrument);
             return SubscribeType.Level1;
         }
 
-        private void ReadLevel1(StreamReader reader, ManualResetEventSlim selected)
+        /// <summary>The Level 1 channel's socket closed without a disconnect: the connection is lost.</summary>
+        private void OnLevel1ConnectionStatusChanged(object sender, DatafeedConnectionStatusEventArgs e)
         {
-            try
-            {
-                string line;
-                while ((line = reader.ReadLine()) != null)
-                {
-                    var fields = line.Split(',');
-                    switch (fields[0])
-                    {
-                        case "S":
-                            if (fields.Length > 1 && fields[1] == "CURRENT UPDATE FIELDNAMES")
-                            {
-                                _fieldNames = fields.Skip(2).ToArray();
-                                selected.Set();
-                            }
-                            break;
-                        case "Q":
-                        case "P":
-                            HandleQuoteMessage(fields);
-                            break;
-                        case "n":
-                            LogWarning("IQFeed: symbol {0} not found", fields.ElementAtOrDefault(1));
-                            break;
-                        case "E":
-                            LogError("IQFeed: {0}", line);
-                            break;
-                    }
-                }
-            }
-            catch (IOException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-            {
-                SetConnectionStatus(DatafeedConnectionStatus.ConnectionLost);
-                ReconnectRequested?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        /// <summary>
-        /// "Q,&lt;symbol&gt;,&lt;the selected fields&gt;": the trade, its size and time, bid, ask and
-        /// the day's volume.
-        /// </summary>
-        private void HandleQuoteMessage(string[] fields)
-        {
-            Instrument instrument;
-            lock (_sync)
-                if (fields.Length < 2 || !_subscribed.TryGetValue(fields[1], out instrument))
-                    return;
-            Func<string, string> field = name =>
-            {
-                var index = Array.IndexOf(_fieldNames, name);
-                return index >= 0 && index + 1 < fields.Length ? fields[index + 1] : null;
-            };
-            double last, bid, ask;
-            long volume;
-            double.TryParse(field("Most Recent Trade"), NumberStyles.Float, Invariant, out last);
-            double.TryParse(field("Bid"), NumberStyles.Float, Invariant, out bid);
-            double.TryParse(field("Ask"), NumberStyles.Float, Invariant, out ask);
-            long.TryParse(field("Total Volume"), NumberStyles.Integer, Invariant, out volume);
-            TimeSpan time;
-            var timestamp = TimeSpan.TryParse(field("Most Recent Trade Time"), Invariant, out time) ? DateTime.Today + time : DateTime.Now;
-            var quote = new PersistentLevel1Quote(instrument, ask, bid, last, 0, 0, volume, timestamp);
-            NewQuote?.Invoke(this, new Level1QuoteEventArgs(quote));
+            if (sender != _level1 || ConnectionStatus != DatafeedConnectionStatus.Connected)
+                return;
+            SetConnectionStatus(DatafeedConnectionStatus.ConnectionLost);
+            ReconnectRequested?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
