@@ -14,7 +14,11 @@
 //    00:00:00,High,Low,Open,Close,Volume,0,"; "HWX"/"HMX,<symbol>,<count>,,<id>" the last count weeks or
 //    months in the same form. Each answer ends with "<id>,!ENDMSG!,"; an unknown symbol gets
 //    "<id>,E,Invalid symbol.," first.
-// Run: IQFeedServer.exe <bars.csv> [level1 port] [lookup port] (5009 and 9100 by default, the client's own).
+//  - Level 2: "w<symbol>" watches a symbol's book ("n,<symbol>" when the file has none of it); twice a second it
+//    gets its next bar as one market maker's "Z,<symbol>,MD01,<bid>,<ask>,<bid size>,<ask size>,<time>,": bid
+//    and ask the close, both sizes the bar's volume. "r<symbol>" stops it.
+// Run: IQFeedServer.exe <bars.csv> [level1 port] [lookup port] [level2 port] (5009, 9100 and 9200 by default, the
+// client's own).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,14 +45,18 @@ namespace IQFeedServer
         private readonly List<PriceBar> _bars;
         private readonly TcpListener _level1;
         private readonly TcpListener _lookup;
+        private readonly TcpListener _level2;
 
-        public IQFeedServer(string csvPath, int level1Port = 0, int lookupPort = 0)
+        public IQFeedServer(string csvPath, int level1Port = 0, int lookupPort = 0, int level2Port = 0)
         {
             _bars = ReadBars(csvPath);
             _level1 = new TcpListener(IPAddress.Loopback, level1Port);
             _lookup = new TcpListener(IPAddress.Loopback, lookupPort);
             _level1.Start();
             _lookup.Start();
+            _level2 = new TcpListener(IPAddress.Loopback, level2Port);
+            _level2.Start();
+            new Thread(() => Accept(_level2, ServeLevel2)) { IsBackground = true }.Start();
             new Thread(() => Accept(_level1, ServeLevel1)) { IsBackground = true }.Start();
             new Thread(() => Accept(_lookup, ServeLookup)) { IsBackground = true }.Start();
         }
@@ -56,6 +64,8 @@ namespace IQFeedServer
         public int Level1Port => ((IPEndPoint)_level1.LocalEndpoint).Port;
 
         public int LookupPort => ((IPEndPoint)_lookup.LocalEndpoint).Port;
+
+        public int Level2Port => ((IPEndPoint)_level2.LocalEndpoint).Port;
 
         public static List<PriceBar> ReadBars(string csvPath)
         {
@@ -155,6 +165,41 @@ namespace IQFeedServer
             }
         }
 
+        private void ServeLevel2(TcpClient client)
+        {
+            var stream = client.GetStream();
+            var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+            var reader = new StreamReader(stream, Encoding.ASCII);
+            var watched = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+            var timer = new Timer(_ =>
+            {
+                lock (writer)
+                    foreach (var symbol in watched.Keys.ToList())
+                    {
+                        var bars = BarsOf(symbol);
+                        var bar = bars[Math.Min(watched[symbol]++, bars.Count - 1)];
+                        writer.WriteLine(string.Format(Invariant, "Z,{0},MD01,{1},{1},{2},{2},{3:HH:mm:ss},", bar.Symbol, bar.Close, bar.Volume, bar.Time));
+                    }
+            }, null, 500, 500);
+            using (timer)
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                    lock (writer)
+                    {
+                        var symbol = line.Substring(Math.Min(1, line.Length)).Trim();
+                        if (line.StartsWith("w", StringComparison.Ordinal) && BarsOf(symbol).Count == 0)
+                            writer.WriteLine("n," + symbol);
+                        else if (line.StartsWith("w", StringComparison.Ordinal))
+                            watched[symbol] = watched.ContainsKey(symbol) ? watched[symbol] : 0;
+                        else if (line.StartsWith("r", StringComparison.Ordinal))
+                            watched.Remove(symbol);
+                        else
+                            writer.WriteLine("E,!SYNTAX_ERROR!,");
+                    }
+            }
+        }
+
         /// <summary>The symbol's next bar as a Q message with the selected fields.</summary>
         private string QuoteLine(string symbol, int index, IEnumerable<string> fields)
         {
@@ -243,18 +288,20 @@ namespace IQFeedServer
         {
             _level1.Stop();
             _lookup.Stop();
+            _level2.Stop();
         }
 
         public static void Main(string[] args)
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("Usage: IQFeedServer.exe <bars.csv> [level1 port] [lookup port]");
+                Console.WriteLine("Usage: IQFeedServer.exe <bars.csv> [level1 port] [lookup port] [level2 port]");
                 return;
             }
-            using (var server = new IQFeedServer(args[0], args.Length > 1 ? int.Parse(args[1], Invariant) : 5009, args.Length > 2 ? int.Parse(args[2], Invariant) : 9100))
+            using (var server = new IQFeedServer(args[0], args.Length > 1 ? int.Parse(args[1], Invariant) : 5009, args.Length > 2 ? int.Parse(args[2], Invariant) : 9100,
+                args.Length > 3 ? int.Parse(args[3], Invariant) : 9200))
             {
-                Console.WriteLine("Answering on 127.0.0.1: Level 1 port " + server.Level1Port + ", lookup port " + server.LookupPort + " (Ctrl+C stops)");
+                Console.WriteLine("Answering on 127.0.0.1: Level 1 port " + server.Level1Port + ", lookup port " + server.LookupPort + ", Level 2 port " + server.Level2Port + " (Ctrl+C stops)");
                 Thread.Sleep(Timeout.Infinite);
             }
         }

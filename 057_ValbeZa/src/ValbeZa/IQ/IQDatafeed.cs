@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Level1Feed;
+using Level2Feed;
 using ServerConfig;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -19,10 +20,12 @@ namespace ValbeZa.IQ
     /// The IQ datafeed: talks to the local client's ports (ServerInfo: the connection's host and
     /// ports) in the client's line protocol. Level 1 runs through the Level 1 channel
     /// (Level1FeedProvider), which selects the update fields, watches ("w") the subscribed
-    /// symbols and turns the "Q" updates into quotes. Each history request asks the lookup port for bars (HIT intervals, HDT days, HWX weeks, HMX
+    /// symbols and turns the "Q" updates into quotes; Level 2 through the Level 2 channel
+    /// (Level2FeedProvider) on the client's Level 2 port, opened at the first Level 2
+    /// subscription. Each history request asks the lookup port for bars (HIT intervals, HDT days, HWX weeks, HMX
     /// months) and reads the rows up to "!ENDMSG!".
     /// </summary>
-    internal sealed class IQDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
+    internal sealed class IQDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedLevel2
     {
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
         private static readonly TimeSpan AnswerTimeout = TimeSpan.FromSeconds(10);
@@ -31,6 +34,7 @@ namespace ValbeZa.IQ
         private readonly HashSet<int> _pendingHistory = new HashSet<int>();
         private ServerInfo _serverInfo;
         private Level1FeedProvider _level1;
+        private Level2FeedProvider _level2;
 
         public IQDatafeed(IQDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -47,6 +51,7 @@ namespace ValbeZa.IQ
         public event EventHandler<Level1QuoteEventArgs> NewQuote;
         public event EventHandler<DayOHLCVEventArgs> DayOHLCVChanged;
         public event EventHandler<DayOHLCVPartChangedEventArgs> DayOHLCVPartChanged;
+        public event EventHandler<DatafeedLevel2UpdateEventArgs> NewLevel2Update;
 
         public override void Initialize(DatafeedConnectParameters connectParams)
         {
@@ -85,6 +90,8 @@ namespace ValbeZa.IQ
         public override void Disconnect(bool isManualDisconnect)
         {
             _level1?.Disconnect();
+            _level2?.Disconnect();
+            _level2 = null;
             lock (_sync)
                 _pendingHistory.Clear();
             SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
@@ -120,6 +127,31 @@ namespace ValbeZa.IQ
                 return;
             SetConnectionStatus(DatafeedConnectionStatus.ConnectionLost);
             ReconnectRequested?.Invoke(this, EventArgs.Empty);
+        }
+
+        #endregion
+
+        #region Level 2
+
+        public void SubscribeLevel2(Instrument instrument)
+        {
+            lock (_sync)
+            {
+                if (_level2 == null)
+                {
+                    _level2 = new Level2FeedProvider { Host = _serverInfo.GetHostName(), Port = _serverInfo.Level2Port };
+                    _level2.AddErrorOccurred((s, e) => LogError("IQFeed: {0}", e.GetMessage()));
+                    _level2.Level2Updated += (s, e) => NewLevel2Update?.Invoke(this, e);
+                    _level2.Start(new AlroniaCancellationToken());
+                }
+            }
+            _level2.SubscribeInstrument(instrument.Symbol, instrument);
+        }
+
+        public SubscribeType UnsubscribeLevel2(Instrument instrument)
+        {
+            _level2?.UnsubscribeInstrument(instrument.Symbol, instrument);
+            return SubscribeType.Level2;
         }
 
         #endregion
