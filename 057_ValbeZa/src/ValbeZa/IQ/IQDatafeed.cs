@@ -70,7 +70,7 @@ namespace ValbeZa.IQ
             var selected = new ManualResetEventSlim();
             string error = null;
             level1.ConnectionStateChanged += (s, e) => selected.Set();
-            level1.AddErrorOccurred((s, e) => LogError("IQFeed: {0}", error = e.GetMessage()));
+            level1.AddErrorOccurred((s, e) => { LogError("IQFeed: {0}", error = e.GetMessage()); selected.Set(); });
             level1.Level1QuoteReceived += (s, e) => NewQuote?.Invoke(this, e);
             level1.AddConnectionStatusChanged(OnLevel1ConnectionStatusChanged);
             lock (_sync)
