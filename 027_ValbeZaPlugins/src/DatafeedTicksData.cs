@@ -31,6 +31,9 @@ namespace ValbeZa.Plugins
 
         public DatafeedTickData(DateTime timestamp, double price, long volume)
         {
+            Timestamp = timestamp;
+            Price = price;
+            Volume = volume;
         }
 
         /// <summary>
@@ -38,6 +41,7 @@ namespace ValbeZa.Plugins
         /// <inheritdoc cref="DatafeedTickData"/>
         /// </summary>
         public DatafeedTickData(DatafeedTickData tickData)
+            : this(tickData.Timestamp, tickData.Price, tickData.Volume)
         {
         }
     }
@@ -67,7 +71,12 @@ namespace ValbeZa.Plugins
         /// Default constructor with arguments
         /// </summary>
         public DatafeedTickDataEx(DateTime timestamp, double price, long volume, double askPrice, int askSize, double bidPrice, int bidSize)
+            : base(timestamp, price, volume)
         {
+            AskPrice = askPrice;
+            AskSize = askSize;
+            BidPrice = bidPrice;
+            BidSize = bidSize;
         }
 
 
@@ -77,6 +86,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         /// <param name="tickData"></param>
         public DatafeedTickDataEx(DatafeedTickDataEx tickData)
+            : this(tickData.Timestamp, tickData.Price, tickData.Volume, tickData.AskPrice, tickData.AskSize, tickData.BidPrice, tickData.BidSize)
         {
         }
     }

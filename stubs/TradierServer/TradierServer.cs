@@ -12,6 +12,9 @@
 //    the days from start to end (inclusive), grouped into the interval, as the XML the feed reads:
 //    <history><bars><bar><time>yyyy-MM-dd</time><timestart>HH:mm:ss</timestart><open>…</open><high>…</high>
 //    <low>…</low><close>…</close><volume>…</volume></bar>…</bars></history>.
+//  - GET markets/timesales?symbol=…&interval=tick&start=…&end=…: each row of the file from start to end as one trade,
+//    {"series":{"data":[{"time":"yyyy-MM-ddTHH:mm:ss","price":<close>,"open":…,"high":…,"low":…,"close":…,
+//    "volume":<volume>},…]}}.
 //  - POST accounts/<account>/orders (symbol, side, quantity, type, duration, price, stop; in the query or the
 //    form body): takes an order for a symbol of the file, {"order":{"id":…,"status":"ok"}}; it stays open
 //    (this stand-in fills nothing), and an open buy order holds back its quantity times its price (a market
@@ -197,6 +200,8 @@ namespace TradierServer
             }
             if (route.StartsWith("accounts/", StringComparison.Ordinal))
                 throw new ArgumentException("Account not found");
+            if (route == "markets/timesales")
+                return TimeAndSales(query["symbol"], DateTime.Parse(query["start"], Invariant), DateTime.Parse(query["end"], Invariant));
             if (route == "markets/history")
                 return History(query["symbol"], query["interval"] ?? "daily", DateTime.Parse(query["start"], Invariant), DateTime.Parse(query["end"], Invariant));
             return null;
@@ -337,6 +342,14 @@ namespace TradierServer
                 new XElement("low", g.Min(b => b.Low).ToString(Invariant)), new XElement("close", g.Last().Close.ToString(Invariant)),
                 new XElement("volume", g.Sum(b => b.Volume).ToString(Invariant))));
             return new XElement("history", new XElement("bars", bars)).ToString(SaveOptions.DisableFormatting);
+        }
+
+        private string TimeAndSales(string symbol, DateTime start, DateTime end)
+        {
+            var trades = _bars.Where(b => string.Equals(b.Symbol, symbol, StringComparison.OrdinalIgnoreCase) && b.Time >= start && b.Time <= end)
+                .Select(b => string.Format(Invariant, "{{\"time\":\"{0:yyyy-MM-ddTHH:mm:ss}\",\"price\":{1},\"open\":{2},\"high\":{3},\"low\":{4},\"close\":{1},\"volume\":{5}}}",
+                    b.Time, b.Close, b.Open, b.High, b.Low, b.Volume));
+            return "{\"series\":{\"data\":[" + string.Join(",", trades) + "]}}";
         }
 
         public void Dispose()

@@ -18,5 +18,8 @@ namespace MarketData
         public double Close { get; set; }
         public long OpenInterest { get; set; }
         public double AdjustedClose { get; set; }
+        /// <summary>A time-and-sales entry's time (its "time").</summary>
+        [Newtonsoft.Json.JsonProperty("time")]
+        public DateTime datetime { get; set; }
     }
 }

@@ -55,6 +55,29 @@ namespace ValbeZa.Tests.Tradier
                 && o.OrderDirection == OrderDirection.Buy && o.Quantity == 10 && o.Price == 11.5));
         }
 
+        /// <summary>The feed's tick history is the time-and-sales request's trades: each at its time, price and volume.</summary>
+        [Fact]
+        public void TicksComeFromTimeAndSales()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var feed = (IDatafeedTicks)core.RealtimeManager.GetDatafeed(connection);
+
+                DatafeedTicksData ticks = null;
+                var done = new ManualResetEventSlim();
+                feed.AsyncGetTicks(3, new Instrument(core) { Symbol = "ABC", Name = "ABC" }, new DateTime(2024, 3, 5), new DateTime(2024, 3, 5, 23, 59, 0),
+                    (f, id, data) => { ticks = data; done.Set(); });
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { new DateTime(2024, 3, 5, 9, 30, 0), new DateTime(2024, 3, 5, 9, 31, 0) }, ticks.Select(t => t.Timestamp).ToArray());
+                Assert.Equal(new[] { 11.5, 12.5 }, ticks.Select(t => t.Price).ToArray());
+                Assert.Equal(new[] { 600L, 500L }, ticks.Select(t => t.Volume).ToArray());
+            }
+        }
+
         /// <summary>
         /// Connected with the stand-in's token, the feed gives the history manager the days' bars
         /// that the stand-in builds from the CSV file's minute rows, and they reach the history

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
+using ValbeZa.Tradier;
 using ValbeZa.Tradier.Commands;
 using ApiRequests;
 using MarketData;
@@ -36,9 +37,7 @@ namespace App.Tradier.TimeAndSales
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Start and end use the pattern yyyy-M-d H:mm, so 9 March 2021 14:05 goes out as
-				// 2021-3-9 14:05.
-				return "{Kind}/{Command}.{DataFormat}?symbol={Symbol}&interval={Interval}&start={TimeFrom:yyyy-M-d H:mm}&end={TimeTo:yyyy-M-d H:mm}";
+				return "markets/timesales";
 			}
 		}
 
@@ -46,7 +45,15 @@ namespace App.Tradier.TimeAndSales
 		public override void Init()
 		{
 			base.Init();
+			AddQueryParameter("symbol", Symbol);
+			AddQueryParameter("interval", Interval);
+			AddQueryParameter("start", StartDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
+			AddQueryParameter("end", EndDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
+			if (!string.IsNullOrEmpty(SessionFilter))
+				AddQueryParameter("session_filter", SessionFilter);
 		}
+
+		public override System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Get;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override GetTimeAndSalesResponse ParseResponse(RawResponse rawResponse)
@@ -69,28 +76,21 @@ namespace App.Tradier.TimeAndSales
 			{
 				PriceBar[] priceBars = ticksObj.series.data.ToObject<PriceBar[]>();
 
-				// Only the timestamp of each entry is used for the tick; price is 0 and size is 1
-				// for every one.
+				// Each entry is a tick at its time, price and volume.
 				foreach (var priceBar in priceBars)
-					response.Ticks.AddTick(priceBar.datetime, 0, 1, 1, 0, false, null, true);
+					response.Ticks.Add(new DatafeedTickData(priceBar.datetime, priceBar.price, priceBar.Volume));
 
-				// One bar per entry in the same order as the ticks, keeping only the time and the
-				// interval; all prices and the volume are 0, and both sizes are 1.
+				// One bar per entry in the same order as the ticks.
 				response.Data =
 					priceBars.Select(priceBar =>
 						new Bar
 						{
-							Time = priceBar.datetime,
-							Ask = 0,
-							AskSize = 1,
-							Bid = 0,
-							BidSize = 1,
-							Close = 0,
-							Open = 0,
-							High = 0,
-							Low = 0,
-							Interval = priceBar.time,
-							Volume = 0,
+							Timestamp = priceBar.datetime,
+							Close = priceBar.Close,
+							Open = priceBar.open,
+							High = priceBar.High,
+							Low = priceBar.Low,
+							Volume = priceBar.Volume,
 						}
 					).ToList();
 			}

@@ -16,17 +16,18 @@ using ValbeZa.Tradier.Commands;
 using ValbeZa.Tradier.Commands.Requests;
 using ValbeZa.Tradier.Entities;
 using ValbeZa.Tradier.Helpers;
+using App.Tradier.TimeAndSales;
 
 namespace ValbeZa.Tradier.Services
 {
     /// <summary>
     /// The brokerage's datafeed: connects with the connection's access token (the user profile must
-    /// answer), opens a market-events session, asks for history bars and reads the subscribed
+    /// answer), opens a market-events session, asks for history bars and time-and-sales ticks, reads the subscribed
     /// instruments' quotes from the session's events, and sends and cancels the account's orders, all
     /// through the request dispatcher. The API's
     /// address is the environment's (OAuthClient.ApiEndpoint), or the connection's "ApiEndpoint".
     /// </summary>
-    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders, IDatafeedPositions
+    internal sealed class Datafeed : DatafeedBase, IDatafeedHistory, IDatafeedTicks, IDatafeedLevel1, IDatafeedOrders, IDatafeedPositions
     {
         public const string EnvironmentParameter = "Environment";
         public const string AccountNumberParameter = "AccountNumber";
@@ -217,6 +218,37 @@ namespace ValbeZa.Tradier.Services
         {
             lock (_sync)
                 _pendingHistory.Remove(requestId);
+        }
+
+        /// <summary>The instrument's trades from the time-and-sales request ("tick" interval), one tick each.</summary>
+        public void AsyncGetTicks(int requestId, IInstrument instrument, DateTime fromDateTime, DateTime toDateTime, DatafeedHistoryTicksCallback callback)
+        {
+            lock (_sync)
+                _pendingHistory.Add(requestId);
+            Task.Run(() =>
+            {
+                var ticks = new DatafeedTicksData(instrument as Instrument);
+                try
+                {
+                    var response = Send(new TimeAndSalesRequest { Symbol = instrument.Symbol, Interval = "tick", StartDate = fromDateTime, EndDate = toDateTime });
+                    if (response.HasError)
+                        LogWarning("Ticks request {0} failed: {1}", instrument.Symbol, response.ErrorMessage);
+                    ticks.AddRange(response.Ticks ?? new DatafeedTicksData());
+                }
+                catch (Exception e)
+                {
+                    LogWarning("Ticks request {0} failed: {1}", instrument.Symbol, e.Message);
+                }
+                lock (_sync)
+                    if (!_pendingHistory.Remove(requestId))
+                        return;
+                callback(this, requestId, ticks);
+            });
+        }
+
+        public void StopAsyncGetTicks(int requestId)
+        {
+            StopAsyncGet(requestId);
         }
 
         #endregion
