@@ -91,5 +91,22 @@ namespace DatafeedRequests
 			get { return isEnabled; }
 			set { isEnabled = value; }
 		}
+
+		/// <summary>The contract the state's events are about (its target contract).</summary>
+		public Contract Contract
+		{
+			get { return targetContract; }
+			set { targetContract = value; }
+		}
+
+		/// <summary>How many bars the request expects (its bar count).</summary>
+		public int ExpectedCount
+		{
+			get { return barCount; }
+			set { barCount = value; }
+		}
+
+		/// <summary>Whether the state is a trade event (trades rather than quotes).</summary>
+		public bool IsTrade { get; set; }
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Startup;
-using yhormBTpLOnCn3RQtNY;
 
 namespace TradeReports
 {
