@@ -72,7 +72,7 @@ namespace ValbeZa.IQ
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return "Level 1 quotes and history from the local IQ client";
+				return "Level 1 and Level 2 quotes and history from the local IQ client";
 			}
 		}
 
