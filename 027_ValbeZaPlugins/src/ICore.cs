@@ -601,5 +601,15 @@ namespace ValbeZa.Plugins
         /// <param name="func"></param>
         /// <returns></returns>
         T ExecuteInMainThread<T>(Func<T> func);
+
+        /// <summary>
+        /// Milliseconds on the core's clock, counted from the core's start.
+        /// </summary>
+        long GetCurrentMilliseconds();
+
+        /// <summary>
+        /// The top window of the user interface (the main window), or null before the GUI is up.
+        /// </summary>
+        System.Windows.Forms.Form GetUiTopParent { get; }
     }
 }

@@ -681,6 +681,16 @@ namespace ValbeZa.Core
                 RestartProcess();
         }
 
+        public long GetCurrentMilliseconds()
+        {
+            return (long)(DateTime.UtcNow - StartTime).TotalMilliseconds;
+        }
+
+        public System.Windows.Forms.Form GetUiTopParent
+        {
+            get { return GuiManager?.MainWindow; }
+        }
+
         public bool Close(CoreCloseMode mode)
         {
             if (mode == CoreCloseMode.Immediate)

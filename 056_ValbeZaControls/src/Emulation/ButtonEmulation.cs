@@ -50,6 +50,17 @@ namespace ValbeZa.Controls.Emulation
 
         #endregion
 
+        /// <summary>
+        /// A button drawn on <paramref name="parent"/>, which hands it its paint and mouse events.
+        /// </summary>
+        public ButtonEmulation(Control parent) : base(parent)
+        {
+            Parent.Paint += button_Paint;
+            Parent.MouseDown += button_MouseDown;
+            Parent.MouseMove += button_MouseMove;
+            Parent.MouseUp += button_MouseUp;
+        }
+
         #region Properties
 
         private bool ParentEnabled
