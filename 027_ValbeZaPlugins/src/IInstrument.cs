@@ -128,6 +128,20 @@ namespace ValbeZa.Plugins
             get;
         }
         /// <summary>
+        /// The broker account on which a position-resolving candidate holds this instrument; null otherwise.
+        /// </summary>
+        string Account
+        {
+            get;
+        }
+        /// <summary>
+        /// The open quantity the account holds in this candidate.
+        /// </summary>
+        int OpenQuantity
+        {
+            get;
+        }
+        /// <summary>
         /// Property that can be changed, unlike Exchange, so an instrument can be assigned to
         /// another exchange.
         /// </summary>

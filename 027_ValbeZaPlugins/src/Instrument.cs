@@ -86,6 +86,14 @@ namespace ValbeZa.Plugins
 
         [XmlIgnore]
         [JsonIgnore]
+        public string Account { get; set; }
+
+        [XmlIgnore]
+        [JsonIgnore]
+        public int OpenQuantity { get; set; }
+
+        [XmlIgnore]
+        [JsonIgnore]
         public DateTime NextExpiry => ExpiryMode == InstrumentExpiryMode.Manually
             ? Expiry
             : GetNextExpiry(DateTime.Now)?.Expiry ?? Expiry;

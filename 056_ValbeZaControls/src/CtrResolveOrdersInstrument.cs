@@ -60,6 +60,8 @@ namespace ValbeZa.Controls
         /// </summary>
         public IList<ResolveOrderInstrumentItem> Items => _items;
 
+        private ICore Core => _core;
+
         public CtrResolveOrdersInstrument(ICore core, bool isExecutions, IList<ResolveOrderInstrumentItem> items)
         {
             _core = core;
@@ -120,10 +122,8 @@ namespace ValbeZa.Controls
             columnInstrument.Items.Clear();
 
             // load the instruments
-            var markets = Core.Markets.All;
-
             columnInstrument.Items.AddRange(
-                markets.Values.SelectMany(a => a.Instruments.ToArray()).ToArray());
+                Core.InstrumentManager.GetInstruments(i => true).Cast<object>().ToArray());
         }
 
         private void UpdateItemRow(ResolveOrderInstrumentItem instrumentAssignment)

@@ -78,6 +78,8 @@ namespace ValbeZa.Controls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            InitializeColumns();
+            UpdateColumns();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,21 +92,66 @@ namespace ValbeZa.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeColumns()
         {
+            account.HeaderText = "Account";
+            symbol.HeaderText = "Symbol";
+            exchange.HeaderText = "Exchange";
+            instrument.HeaderText = "Instrument";
+            expiration.HeaderText = "Expiration";
+            instrumentType.HeaderText = "Type";
+            positionType.HeaderText = "Position";
+            quantity.HeaderText = "Qty.";
+            price.HeaderText = "Price";
+            openQuantity.HeaderText = "Open Qty.";
+            lastChangeTime.HeaderText = "Last Change";
+            positionPriceCalculated.HeaderText = "Price Calculated";
+            foreach (DataGridViewColumn column in dataGridView.Columns)
+                column.ReadOnly = column != instrument;
+            linkLabel.Text = "Clear the selection";
+            btnAutomatedSelection.Text = "Automated selection";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateColumns()
         {
+            dataGridView.Rows.Clear();
+            foreach (var item in m_Items)
+            {
+                var row = dataGridView.Rows[dataGridView.Rows.Add()];
+                row.Tag = item;
+                UpdateRow(row, item);
+            }
+            UpdateSummary();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDataGridView(ResolvePositionInstrumentItem item)
         {
+            var row = dataGridView.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == item);
+            if (row != null)
+                UpdateRow(row, item);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRow(DataGridViewRow row, ResolvePositionInstrumentItem item)
         {
+            var cell = (DataGridViewComboBoxCell)row.Cells[instrument.Name];
+            cell.Items.Clear();
+            foreach (var candidate in item.InstrumentCandidates ?? new List<IInstrument>())
+                cell.Items.Add(candidate);
+            cell.Value = item.ResolvedInstrument;
+
+            row.Cells[account.Name].Value = item.Account;
+            row.Cells[symbol.Name].Value = item.Symbol;
+            row.Cells[exchange.Name].Value = item.Exchange;
+            row.Cells[expiration.Name].Value = item.Expiration;
+            row.Cells[instrumentType.Name].Value = item.InstrumentType;
+            row.Cells[positionType.Name].Value = item.PositionType;
+            row.Cells[quantity.Name].Value = item.Quantity;
+            row.Cells[price.Name].Value = item.Price;
+            row.Cells[openQuantity.Name].Value = item.ResolvedInstrument?.OpenQuantity;
+            row.Cells[lastChangeTime.Name].Value = item.LastChangeTime;
+            row.Cells[positionPriceCalculated.Name].Value = item.PositionPriceCalculated;
+            EnableRowSelector(row, item.InstrumentCandidates != null && item.InstrumentCandidates.Count > 1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,6 +178,16 @@ namespace ValbeZa.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateSummary()
         {
+            // Takes the instruments picked in the grid into the items, then counts the resolved ones.
+            foreach (DataGridViewRow row in dataGridView.Rows)
+            {
+                var item = row.Tag as ResolvePositionInstrumentItem;
+                var picked = row.Cells[instrument.Name].Value as IInstrument;
+                if (item != null && picked != null)
+                    item.ResolvedInstrument = picked;
+            }
+            m_RosolvedInstrumentsCount = m_Items.Count(i => i.ResolvedInstrument != null);
+            btnAutomatedSelection.Text = string.Format("Automated selection ({0} of {1} resolved)", m_RosolvedInstrumentsCount, m_Items.Length);
         }
 
         #endregion
@@ -199,7 +256,7 @@ namespace ValbeZa.Controls
 
             m_AutoResolveIsActive = false;
 
-            Close();
+            ClosePane();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,6 +324,14 @@ namespace ValbeZa.Controls
         {
             dataGridView.ClearSelection();
             m_AutoResolveIsActive = false;
+        }
+
+        /// <summary>
+        /// Writes a step of the resolving, and what it changed, to the core's log.
+        /// </summary>
+        private void PopLog(string step, string message = null)
+        {
+            m_Core?.Log?.Info(InfoLogLevel.Info, "ResolvePositionInstruments", message == null ? step : step + ": " + message);
         }
 
         #region Cleanup

@@ -19,6 +19,31 @@ namespace ValbeZa.Controls
         public IInstrument ResolvedInstrument { get; set; }
         public object Tag { get; set; }
 
+        /// <summary>The instrument the user picked for the order; the resolved one until then.</summary>
+        public IInstrument OutputInstrument { get; set; }
+        /// <summary>Set when the user cancels the order instead of mapping it.</summary>
+        public bool OutputIsCancelled { get; set; }
+
+        /// <summary>The instrument the order stands on now.</summary>
+        public IInstrument Instrument => ResolvedInstrument;
+
+        // The order's own values as the grid shows them.
+        public string AccountName => Order?.Account;
+        public DateTime ArrivalTimeUtc => Order?.CreationTime ?? default(DateTime);
+        public string InputSymbol => Symbol ?? Order?.RawSymbol;
+        public IInstrument InputInstrument => Order?.Instrument;
+        public OrderType? InputType => Order?.Type;
+        public string InputSignalName => Order?.Name;
+        public int? InputQty => Order?.Quantity;
+        public double? InputPrice => Order?.Price;
+        public OrderState? InputStatus => Order?.State;
+        public string InputReason => Order?.DatafeedMessage;
+        public string InputOrderNumber => Order?.OrderNumber;
+        public DateTime InputOrderTimeUtc => Order?.LastChange ?? default(DateTime);
+        public OrderDirection? InputSide => Order?.OrderDirection;
+        public string InputDisplayStatus => Order == null ? null : Order.State + (Order.FilledQuantity > 0 ? " " + Order.FilledQuantity + "/" + Order.Quantity : "");
+        public int? InputBalToOpen => Order == null ? (int?)null : Order.Quantity - Order.FilledQuantity;
+
         public ResolveOrderInstrumentItem(string symbol, RecoveredOrder order, IEnumerable<IInstrument> instruments)
         {
             this.Symbol = symbol;
@@ -40,9 +65,15 @@ namespace ValbeZa.Controls
             // Resolved ones match on ordinal, case-sensitive expiration, exchange and name.
             return (this.ResolvedInstrument == null && other.ResolvedInstrument == null) ||
                 (this.ResolvedInstrument != null && other.ResolvedInstrument != null &&
-                  0 == String.Compare(this.ResolvedInstrument.Expiration, other.ResolvedInstrument.Expiration, StringComparison.Ordinal) &&
-                  0 == String.Compare(this.ResolvedInstrument.Exchange, other.ResolvedInstrument.Exchange, StringComparison.Ordinal) &&
+                  0 == String.Compare(ExpirationOf(this.ResolvedInstrument), ExpirationOf(other.ResolvedInstrument), StringComparison.Ordinal) &&
+                  0 == String.Compare(this.ResolvedInstrument.Exchange.ToString(), other.ResolvedInstrument.Exchange.ToString(), StringComparison.Ordinal) &&
                   0 == String.Compare(this.ResolvedInstrument.Name, other.ResolvedInstrument.Name, StringComparison.Ordinal));
+        }
+
+        /// <summary>An instrument's expiry as text (year, month, day); null when it has none.</summary>
+        private static string ExpirationOf(IInstrument instrument)
+        {
+            return instrument.Expiry == default(DateTime) ? null : instrument.Expiry.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
