@@ -239,6 +239,18 @@ namespace ValbeZa.Plugins
             this.BarType = barType;
         }
 
+        /// <summary>
+        /// A request as a chart's parameters give it: from <paramref name="from"/> (the default date for no
+        /// lower bound) until <paramref name="until"/>, or the last <paramref name="barsBackCount"/> bars.
+        /// </summary>
+        public DatafeedHistoryRequest(DateTime from, DateTime until, int barsBackCount, ITimeFrame timeFrame)
+            : this(null, timeFrame)
+        {
+            _startDate = from;
+            _endDate = until;
+            _barsCount = barsBackCount;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DatafeedHistoryRequest(ICore core)
         {

@@ -611,5 +611,10 @@ namespace ValbeZa.Plugins
         /// The top window of the user interface (the main window), or null before the GUI is up.
         /// </summary>
         System.Windows.Forms.Form GetUiTopParent { get; }
+
+        /// <summary>
+        /// The user's settings shared by all parts.
+        /// </summary>
+        CommonUserSettings Common { get; }
     }
 }

@@ -15,5 +15,9 @@ namespace ValbeZa.Plugins
         string CategoryName { get; set; }
         bool IsStatic { get; set; }
         bool IsFavorite { get; set; }
+        /// <summary>
+        /// The kind of list, by its flags: favourite, static or dynamic.
+        /// </summary>
+        EnumInstrumentsListType InstrumentsListType { get; }
     }
 }

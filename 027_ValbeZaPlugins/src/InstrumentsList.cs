@@ -44,6 +44,9 @@ namespace ValbeZa.Plugins
         /// </summary>
         public bool IsFavorite { get; set; }
 
+        [System.Xml.Serialization.XmlIgnore]
+        public EnumInstrumentsListType InstrumentsListType => IsFavorite ? EnumInstrumentsListType.Favorite : IsStatic ? EnumInstrumentsListType.Static : EnumInstrumentsListType.Dynamic;
+
         /// <summary>
         /// The name of this list's category set by the user. The category name
         /// is used to organize lists within the Lists user interface. It has no

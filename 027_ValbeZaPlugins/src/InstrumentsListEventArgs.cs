@@ -17,6 +17,19 @@ namespace ValbeZa.Plugins
             this.list = list;
         }
 
+        /// <summary>   An event named by <paramref name="eventName"/> about the list, carrying <paramref name="value"/>. </summary>
+        public InstrumentsListEventArgs(IInstrumentsList list, string eventName, object value) : this(list)
+        {
+            EventName = eventName;
+            Value = value;
+        }
+
+        /// <summary>   The name of the event; null for a change of the list. </summary>
+        public string EventName { get; }
+
+        /// <summary>   What the event carries (the instrument a named event is about). </summary>
+        public object Value { get; }
+
         /// <summary>   Gets the list. </summary>
         /// <value> The list. </value>
         public IInstrumentsList List

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,6 +95,34 @@ namespace ValbeZa.Controls
 
         public event EventHandler<SInstrumentEventArgs> InstrumentSelected;
 
+        private List<IInstrument> _offered;
+
+        /// <summary>
+        /// Shows <paramref name="instrument"/> as the selected one.
+        /// </summary>
+        public void SetInstrument(IInstrument instrument)
+        {
+            this.Instrument = instrument;
+        }
+
+        /// <summary>
+        /// The instruments the input looks the typed symbol up in; null for all of the core's instruments.
+        /// </summary>
+        public void SetInstruments(IEnumerable<Instrument> instruments)
+        {
+            _offered = instruments?.Cast<IInstrument>().ToList();
+        }
+
+        /// <summary>
+        /// An instrument whose trade data has been subscribed is offered too.
+        /// </summary>
+        public void AddDistribTradeSubscribed(object value)
+        {
+            var instrument = value as IInstrument;
+            if (instrument != null && _offered != null && !_offered.Contains(instrument))
+                _offered.Add(instrument);
+        }
+
         private void TextBoxKeyDown(object sender, KeyEventArgs e)
         {
             this.OnKeyDown(e);
@@ -110,7 +139,9 @@ namespace ValbeZa.Controls
             if (_instrument != null && string.Equals(_instrument.Symbol, symbol, StringComparison.OrdinalIgnoreCase))
                 return;
 
-            _instrument = symbol.Length == 0 || this.Core?.InstrumentManager == null
+            _instrument = symbol.Length == 0 ? null
+                : _offered != null ? _offered.FirstOrDefault(i => string.Equals(i.Symbol, symbol, StringComparison.OrdinalIgnoreCase))
+                : this.Core?.InstrumentManager == null
                 ? null
                 : this.Core.InstrumentManager
                     .GetInstruments(i => string.Equals(i.Symbol, symbol, StringComparison.OrdinalIgnoreCase))

@@ -116,7 +116,7 @@ namespace ValbeZa.Controls
 
         private bool SelectedInstListFromHelper_Filter(NTreeNode linkedNode, IInstrumentsList selectedVbList)
         {
-            return LinkedNodeExtensions.GetItemFromNode<IInstrumentsList>(linkedNode).MapTo(Config.MainApplicationTargetDesiredType) ==
+            return LinkedNodeExtensions.GetItemFromNode<IInstrumentsList>(linkedNode) ==
                 selectedVbList;
         }
 
@@ -145,7 +145,7 @@ namespace ValbeZa.Controls
                     var typeNode = rootNode.Nodes.FirstOrDefault(subNode =>
                     {
                         EnumInstrumentsListType testType;
-                        return Enum.TryParse(subNode.Text, out testType) && testType == t.MapTo(Config.MainApplicationTargetDesiredType);
+                        return Enum.TryParse(subNode.Text, out testType) && testType == t;
                     });
 
                     if (typeNode == null)
@@ -167,11 +167,45 @@ namespace ValbeZa.Controls
         {
             // The event carries the list mapped to the application's target type, not the node's
             // raw item.
-            var selectedList = e.Node.GetItemFromNode<IInstrumentsList>().MapTo(Config.MainApplicationTargetDesiredType);
+            var selectedList = e.Node.GetItemFromNode<IInstrumentsList>();
             var handler = _easSelectedInstListChanged;
             if (handler != null)
                 handler(this, new InstrumentsListEventArgs(selectedList));
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Raised when the user picks another list.
+        /// </summary>
+        public event EventHandler SelectedIndexChanged;
+
+        private event EventHandler<NTreeNodeEventArgs> SelectChanged
+        {
+            add { SelectedNodeChanged += value; }
+            remove { SelectedNodeChanged -= value; }
+        }
+
+        /// <summary>
+        /// An event about the lists: a change of a list shown here fills the tree again.
+        /// </summary>
+        public void OnEvent(InstrumentsListEventArgs e)
+        {
+            if (e.EventName == null && e.List != null && _easInstrumentsList != null && _easInstrumentsList.Contains(e.List))
+                FillItems();
+        }
+
+        /// <summary>
+        /// Fills the tree again: one root, and a node per list that <paramref name="place"/> puts under its type.
+        /// </summary>
+        private void FillItems(IEnumerable<IInstrumentsList> lists, Action<NTreeNode, EnumInstrumentsListType> place)
+        {
+            Clear();
+            AddNode(new NTreeNode(RootText));
+            foreach (var list in lists)
+                place(list.GetAsLinkedNode(ValueMember), list.InstrumentsListType);
+        }
+
+        private const string RootText = "Instrument Lists";
 
         private string GetGroupKeyId(IInstrumentsList t)
         {

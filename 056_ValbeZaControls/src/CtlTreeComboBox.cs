@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Nevron.GraphicsCore;
@@ -424,6 +425,33 @@ namespace ValbeZa.Controls
         protected void Clear()
         {
             treeView.Nodes.Clear();
+        }
+
+        /// <summary>
+        /// The tree's root nodes.
+        /// </summary>
+        protected NTreeNodeCollection Nodes
+        {
+            get { return treeView.Nodes; }
+        }
+
+        /// <summary>
+        /// The member of an item whose text names the item's node.
+        /// </summary>
+        protected string GetItem_DefaultName<T>()
+        {
+            return "Name";
+        }
+
+        /// <summary>
+        /// The item of the tree's node named as the selected node; null when none is selected or found.
+        /// </summary>
+        protected T GetItemFromSelectedName<T>() where T : class
+        {
+            if (SelectedNode == null)
+                return null;
+            var node = treeView.GetNodes(n => n.Name == SelectedNode.Name && n.Tag is T).FirstOrDefault();
+            return node != null ? (T)node.Tag : SelectedNode.Tag as T;
         }
 
         public void CollapseSelectTree(int level)

@@ -47,19 +47,28 @@ namespace ValbeZa.Controls
         public ICore Core
         {
             get { return _core; }
-            set { _core = value; }
+            set
+            {
+                _core = value;
+                instrumentInput.Core = value;
+                instrumentListsComboBox.Core = value;
+            }
         }
 
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public IEnumerable<IInstrumentsList> InstrumentsList { get; set; }
+        public IEnumerable<IInstrumentsList> InstrumentsList
+        {
+            get { return instrumentListsComboBox.InstrumentsList; }
+            set { instrumentListsComboBox.InstrumentsList = value; }
+        }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
         public IInstrumentsList GetSelectedList(Currencies? basketCurrency = null)
         {
-            return null;
+            return instrumentListsComboBox.SelectedList;
         }
 
         #endregion
@@ -70,11 +79,11 @@ namespace ValbeZa.Controls
         {
             // An empty input counts as valid, so no instrument is needed; any typed text must
             // resolve to a selected instrument.
-            if (string.IsNullOrEmpty(instrumentInput.Text))
+            if (string.IsNullOrEmpty(instrumentInput.Symbol))
             {
                 return true;
             }
-            return instrumentInput.InstrumentSelected;
+            return instrumentInput.Instrument != null;
         }
 
         public void SetInstrument(IInstrument instrument)
@@ -91,7 +100,7 @@ namespace ValbeZa.Controls
         private void instrumentListsComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Reloads the instrument input with the list now chosen in the combo box.
-            instrumentInput.SetInstruments(instrumentListsComboBox.InstrumentsList);
+            instrumentInput.SetInstruments(instrumentListsComboBox.SelectedList);
         }
 
         private void instrumentInput_KeyDown(object sender, KeyEventArgs e)

@@ -5,6 +5,11 @@ namespace ValbeZa.Controls
     /// </summary>
     internal static class Strings
     {
+        public static System.Resources.ResourceManager ResourceManager
+        {
+            get { return Properties.Resources.ResourceManager; }
+        }
+
         public static string MessageBoxDiscardTradeCommentChangesQ
         {
             get { return "The comment of the trade has changed. Discard the changes?"; }

@@ -681,6 +681,8 @@ namespace ValbeZa.Core
                 RestartProcess();
         }
 
+        public CommonUserSettings Common { get; } = new CommonUserSettings();
+
         public long GetCurrentMilliseconds()
         {
             return (long)(DateTime.UtcNow - StartTime).TotalMilliseconds;
