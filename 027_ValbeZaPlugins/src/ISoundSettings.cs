@@ -10,6 +10,15 @@ namespace ValbeZa.Plugins
         bool IsEnabled { get; set; }
         string Sound { get; set; }
 
+        /// <summary>
+        /// The beep's pitch in hertz and length in milliseconds, and how many times, how many seconds apart,
+        /// the sound is given.
+        /// </summary>
+        int BeepFrequency { get; set; }
+        int BeepMilliseconds { get; set; }
+        int Repeatitions { get; set; }
+        int IntervalSeconds { get; set; }
+
         void Apply(ISoundSettings other);
     }
 }

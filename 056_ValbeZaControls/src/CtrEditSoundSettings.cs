@@ -8,6 +8,7 @@ using System.Media;
 using System.IO;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
+using ValmeTor.PreferenceManager;
 using RES = ValbeZa.Controls.Properties.Resources;
 
 namespace ValbeZa.Controls
@@ -33,7 +34,7 @@ namespace ValbeZa.Controls
 
         private static ICore Core
         {
-            get { return API.Core.Instance; }
+            get { return Plugins.Core.Instance; }
         }
 
         /// <summary>
@@ -45,7 +46,7 @@ namespace ValbeZa.Controls
             // GetSoundSettings; a null clears them and leaves the combo text as it was.
             m_SoundSettings = settings;
             if (settings != null)
-                cmbSoundSelection.Text = settings.WaveFile;
+                cmbSoundSelection.Text = settings.Sound;
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace ValbeZa.Controls
             try
             {
                 var wavefilenames = Directory.GetFiles(
-                      Settings.SoundPath, @"*.wav");
+                      Core.Settings.SoundsDir, @"*.wav");
                 foreach (var item in wavefilenames)
                 {
                     // Only the bare name is listed, so the wave file name is stored without folder
@@ -74,8 +75,8 @@ namespace ValbeZa.Controls
             }
             catch (Exception e)
             {
-                API.Log.Print(API.Log.COMPONENT_CONTROLS,
-                    API.Log.STATE_ERROR,
+                Log.Print(Log.COMPONENT_CONTROLS,
+                    Log.STATE_ERROR,
                     "RefreshSoundSelection() production of list went wrong " + e.ToString());
 
                 //Könnte nämlich schief gehen, wenn der Folder nicht angelegt wäre.
@@ -95,7 +96,7 @@ namespace ValbeZa.Controls
             // to SetSoundSettings; without them the beep and interval values stay at the
             // SoundSettings defaults.
             ko = new SoundSettings();
-            ko.WaveFile = cmbSoundSelection.Text;
+            ko.Sound = cmbSoundSelection.Text;
             if (m_SoundSettings != null)
             {
                 ko.BeepFrequency = m_SoundSettings.BeepFrequency;
@@ -177,8 +178,8 @@ namespace ValbeZa.Controls
                 Thread.Sleep(TimeSpan.FromSeconds(SSfromUI.IntervalSeconds));
                 return;
             }
-            Helper.Log.Print(Helper.Log.COMPONENT_CONTROLS, Helper.Log.STATE_DEBUG, "DEBUG starting saved sound was pressend: " + ((String) this.cmbSoundSelection.SelectedValue ?? (this.cmbSoundSelection.SelectedValue = this.cmbSoundSelection.Text)), false);
-            SoundHelper.PlayWaveFile(SSfromUI);
+            Log.Print(Log.COMPONENT_CONTROLS, Log.STATE_DEBUG, "DEBUG starting saved sound was pressend: " + ((String) this.cmbSoundSelection.SelectedValue ?? (this.cmbSoundSelection.SelectedValue = this.cmbSoundSelection.Text)));
+            Core.SoundsManager.PlaySound(SSfromUI.Sound, true);
         }
 
         /// <summary>
@@ -221,11 +222,20 @@ namespace ValbeZa.Controls
             this.cmbSoundSelection.Name = "cmbSoundSelection";
             this.btnSound.Name = "btnSound";
             this.btnSettings.Name = "btnSettings";
+            this.ckbPlaySound.Size = new Size(16, 16);
+            this.ckbPlaySound.Checked = true;
+            this.cmbSoundSelection.Size = new Size(150, 21);
+            this.btnSound.Text = "Play";
+            this.btnSound.Bounds = new Rectangle(176, 0, 40, 21);
+            this.btnSettings.Text = "...";
+            this.btnSettings.Bounds = new Rectangle(218, 0, 24, 21);
+            this.Size = new Size(244, 22);
             this.Controls.Add(this.ckbPlaySound);
             this.Controls.Add(this.cmbSoundSelection);
             this.Controls.Add(this.btnSound);
             this.Controls.Add(this.btnSettings);
             this.Name = "CtrEditSoundSettings";
+            this.ResetLayout();
             this.ResumeLayout(false);
         }
     }

@@ -9,7 +9,9 @@ namespace ValbeZa.Controls
     internal static class Log
     {
         public const string COMPONENT_USER = "User";
+        public const string COMPONENT_CONTROLS = "Controls";
         public const string STATE_ERROR = "Error";
+        public const string STATE_DEBUG = "Debug";
 
         /// <summary>
         /// Writes a message of a component in a state (an error state logs as an error).

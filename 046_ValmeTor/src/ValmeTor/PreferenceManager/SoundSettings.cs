@@ -53,6 +53,11 @@ namespace ValmeTor.PreferenceManager
             set { sound = value; }
         }
 
+        public int BeepFrequency { get; set; } = 800;
+        public int BeepMilliseconds { get; set; } = 200;
+        public int Repeatitions { get; set; } = 1;
+        public int IntervalSeconds { get; set; } = 1;
+
         #endregion //Public Properties
 
         #region Public Methods
