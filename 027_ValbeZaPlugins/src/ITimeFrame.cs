@@ -68,6 +68,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         TimeSpan Interval { get; }
 
+        /// <summary>
+        /// The name shown to the user: the periodicity, preceded by the value when it is not 1.
+        /// </summary>
+        string DisplayName { get; }
+
 		string ToString(string format);
     }
 }

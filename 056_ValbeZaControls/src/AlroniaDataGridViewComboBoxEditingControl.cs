@@ -15,6 +15,16 @@ namespace ValbeZa.Controls
         protected DataGridView DataGridView => EditingControlDataGridView;
 
         /// <summary>
+        /// The row of the cell being edited.
+        /// </summary>
+        protected int RowIndex => EditingControlRowIndex;
+
+        /// <summary>
+        /// The column of the cell being edited.
+        /// </summary>
+        protected DataGridViewColumn OwningColumn => DataGridView?.CurrentCell?.OwningColumn;
+
+        /// <summary>
         /// The value the editor holds for the cell.
         /// </summary>
         public object Value { get; set; }

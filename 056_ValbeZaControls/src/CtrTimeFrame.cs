@@ -16,6 +16,19 @@ namespace ValbeZa.Controls
         private readonly Button _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
         private bool _allowNoTimeFrame = true;
 
+        /// <summary>
+        /// Raised when OK or Cancel is pressed, with that button's result.
+        /// </summary>
+        public event EventHandler<EventArgs<DialogResult>> ControlFinished;
+
+        /// <summary>
+        /// A picker over the running core's time frames, none chosen yet.
+        /// </summary>
+        public CtrTimeFrame()
+            : this(Core.Instance, null)
+        {
+        }
+
         public CtrTimeFrame(ICore core, ITimeFrame timeFrame)
         {
             Size = new System.Drawing.Size(260, 80);
@@ -23,6 +36,8 @@ namespace ValbeZa.Controls
             _btnCancel.Location = new System.Drawing.Point(Width - 85, Height - 30);
             _btnOk.Click += (s, e) => { if (WindowControlHost != null) WindowControlHost.DialogResult = true; };
             _btnCancel.Click += (s, e) => { if (WindowControlHost != null) WindowControlHost.DialogResult = false; };
+            _btnOk.Click += (s, e) => ControlFinished?.Invoke(this, new EventArgs<DialogResult>(DialogResult.OK));
+            _btnCancel.Click += (s, e) => ControlFinished?.Invoke(this, new EventArgs<DialogResult>(DialogResult.Cancel));
             Controls.Add(_btnOk);
             Controls.Add(_btnCancel);
             Controls.Add(_cmbTimeFrame);
@@ -60,6 +75,16 @@ namespace ValbeZa.Controls
         public ITimeFrame TimeFrame
         {
             get { return _cmbTimeFrame.SelectedItem as ITimeFrame; }
+        }
+
+        /// <summary>
+        /// Shows the given time frame as the choice, adding it when the list lacks it; null chooses none.
+        /// </summary>
+        public void SetTimeFrame(ITimeFrame timeFrame)
+        {
+            if (timeFrame != null && !_cmbTimeFrame.Items.Contains(timeFrame))
+                _cmbTimeFrame.Items.Insert(_cmbTimeFrame.Items.Contains(NoTimeFrame) ? 1 : 0, timeFrame);
+            _cmbTimeFrame.SelectedItem = timeFrame ?? (_cmbTimeFrame.Items.Contains(NoTimeFrame) ? (object)NoTimeFrame : null);
         }
 
         protected override void OnControlHostChanged(IControlHost prevControlHost, IControlHost newControlHost)

@@ -51,11 +51,9 @@ namespace ValbeZa.Controls
             return formattedValue;
         }
 
-        /// <summary>
-        /// Left empty, so the grid draws nothing for this cell's contents.
-        /// </summary>
         protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
         }
 
         /// <summary>

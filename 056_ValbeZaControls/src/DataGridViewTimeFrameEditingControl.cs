@@ -87,7 +87,8 @@ namespace ValbeZa.Controls
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (Visible)
+            // Mono's grid has no editing panel (it throws) and hosts the editor itself.
+            if (Visible && Type.GetType("Mono.Runtime") == null)
                 this.DataGridView.EditingPanel.Controls.Add(this);
         }
 

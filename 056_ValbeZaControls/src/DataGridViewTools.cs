@@ -15,5 +15,13 @@ namespace ValbeZa.Controls
             var font = cell.Style.Font ?? cell.DataGridView?.Font ?? Control.DefaultFont;
             return font.Height;
         }
+
+        /// <summary>
+        /// The height the row shows at, taking a shared row's state at the given index.
+        /// </summary>
+        public static int GetHeight(this DataGridViewRow row, int rowIndex)
+        {
+            return (row.GetState(rowIndex) & DataGridViewElementStates.Visible) != 0 ? row.Height : 0;
+        }
     }
 }

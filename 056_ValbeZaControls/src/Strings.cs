@@ -10,6 +10,11 @@ namespace ValbeZa.Controls
             get { return "The comment of the trade has changed. Discard the changes?"; }
         }
 
+        public static string PleaseSelect
+        {
+            get { return "Please select"; }
+        }
+
         public static string DialogTitleDiscardChangesQ
         {
             get { return "Discard changes?"; }
