@@ -129,6 +129,11 @@ namespace ValbeZa.Plugins
         INewsManager NewsManager { get; }
 
         /// <summary>
+        /// The time frames offered to the user (the chart time frames of the preferences).
+        /// </summary>
+        IEnumerable<ITimeFrame> TimeFrames { get; }
+
+        /// <summary>
         /// Gets the datafeed managers.
         /// </summary>
         IEnumerable<IDatafeedManager> DatafeedManagers { get; }

@@ -73,6 +73,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         string DisplayName { get; }
 
+        /// <summary>
+        /// The kind of the periodicity, with every non-time-based kind as NoTimeBased.
+        /// </summary>
+        TimeFramePeriodicity PeriodicityConverted { get; }
+
 		string ToString(string format);
     }
 }

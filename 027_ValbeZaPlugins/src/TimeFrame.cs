@@ -220,7 +220,16 @@ namespace ValbeZa.Plugins
 		public override int GetHashCode() { return 17 ^ Periodicity.GetHashCode() ^ PeriodicityValue ^ Parameters.GetHashCode() ^ BarTypeDescriptor.GetHashCode(); }
 		public override bool Equals(object obj) { return IsEquals(this, obj as ITimeFrame); }
 		public override string ToString() { return Value == 1 ? Enum.GetName(typeof(DatafeedHistoryPeriodicity), Periodicity) : Periodicity.ToString(); }
-		public string DisplayName { get { var kind = _intradayBarsPeriodConverter.Kind(Periodicity); return PeriodicityValue == 1 ? kind.ToString() : PeriodicityValue + " " + kind; } }
+		public string DisplayName { get { return PeriodicityValue == 1 ? KindName(this) : PeriodicityValue + " " + KindName(this); } }
+		public TimeFramePeriodicity PeriodicityConverted
+		{
+			get
+			{
+				TimeFramePeriodicity result;
+				return !IsNtb && Enum.TryParse(KindName(this), out result) ? result : TimeFramePeriodicity.NoTimeBased;
+			}
+		}
+		internal static string KindName(ITimeFrame tf) { return _intradayBarsPeriodConverter.Kind(tf.Periodicity).ToString(); }
 		public bool Equals(ITimeFrame tf) { return IsEquals(this, tf); }
 		public int CompareTo(ITimeFrame other) { return TimeRelations.Instance.Compare(this, other); }
 		public int CompareTo(object obj) { return TimeRelations.Instance.Compare(this, obj as ITimeFrame); }

@@ -9,5 +9,14 @@ namespace ValbeZa.Plugins
 		{
 			return timeFrame == null ? null : timeFrame.Periodicity + " " + timeFrame.Value;
 		}
+
+		/// <summary>
+		/// The text a time frame is kept and offered under, "Kind Value" (e.g. "Minute 5"); ValbeZa.Cbi.TimeFrame
+		/// parses it back.
+		/// </summary>
+		public static string ToSerializableString(this ITimeFrame timeFrame)
+		{
+			return timeFrame == null ? null : TimeFrame.KindName(timeFrame) + " " + timeFrame.Value;
+		}
 	}
 }

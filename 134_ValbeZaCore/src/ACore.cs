@@ -444,6 +444,8 @@ namespace ValbeZa.Core
 
         public INewsManager NewsManager { get { return GetPlugin<INewsManager>(); } }
 
+        public IEnumerable<ITimeFrame> TimeFrames { get { return PreferenceManager?.ChartTimeFrames ?? Enumerable.Empty<TimeFrame>(); } }
+
         public IEnumerable<IDatafeedManager> DatafeedManagers { get { return _plugins.OfType<IDatafeedManager>().ToList(); } }
 
         public IDatafeedManager GetDatafeedManagerById(Guid id)

@@ -162,10 +162,11 @@ namespace Nevron.UI.WinForm.Controls
 			return this._items.GetEnumerator();
 		}
 
-		/// <summary>The items that are list box items (what LINQ sees).</summary>
+		/// <summary>The items as list box items (what LINQ sees); a plain value shows as an item of its text, whose
+		/// Value is that entry.</summary>
 		IEnumerator<NListBoxItem> IEnumerable<NListBoxItem>.GetEnumerator()
 		{
-			return this._items.OfType<NListBoxItem>().GetEnumerator();
+			return this._items.Cast<object>().Select(i => i as NListBoxItem ?? new NListBoxItem(i)).GetEnumerator();
 		}
 	}
 

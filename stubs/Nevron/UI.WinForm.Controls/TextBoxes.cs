@@ -204,6 +204,17 @@ namespace Nevron.UI.WinForm.Controls
 		public NColorsInfo ListAreaColors { get; } = new NColorsInfo();
 		public Color BorderColor { get; set; }
 
+		/// <summary>The selected entry; an item that stands for a plain value of the list selects that value.</summary>
+		public new object SelectedItem
+		{
+			get { return base.SelectedItem; }
+			set
+			{
+				var item = value as NListBoxItem;
+				base.SelectedItem = item != null && !base.Items.Contains(item) && item.Value != null && base.Items.Contains(item.Value) ? item.Value : value;
+			}
+		}
+
 		/// <summary>The selected entry as a list item.</summary>
 		public NListBoxItem SelectedNItem
 		{
