@@ -9,7 +9,11 @@ namespace ValbeZa.Plugins
 		Name,
 		Isin,
 		InstrumentType,
-        Exchanges
+        Exchanges,
+		/// <summary>
+		/// Any of symbol, name and ISIN.
+		/// </summary>
+		ListAll
   }
 
 }

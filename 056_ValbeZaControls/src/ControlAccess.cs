@@ -37,6 +37,26 @@ namespace ValbeZa.Controls
         }
     }
 
+    /// <summary>Runs an action on the thread that owns a control, one at a time for that control.</summary>
+    public static class ControlLockExtensions
+    {
+        /// <summary>Waits for the action to run on the control's thread; a disposed control runs nothing.</summary>
+        public static void PerformWithLock(this Control owner, Control control, Action action)
+        {
+            if (control.IsDisposed || control.Disposing)
+                return;
+
+            if (control.IsHandleCreated && control.InvokeRequired)
+            {
+                control.Invoke((Action)(() => PerformWithLock(owner, control, action)));
+                return;
+            }
+
+            lock (control)
+                action();
+        }
+    }
+
     /// <summary>An error passed on to the application's exception handling.</summary>
     public class AlroniaException : Exception
     {

@@ -70,7 +70,7 @@ public sealed class CtlInstrumentAutoCompletePopup : UserControl
         {
             rbSymbol.Checked = field == InstrumentsSearchField.Symbol;
             rbName.Checked = field == InstrumentsSearchField.Name;
-            rbIsin.Checked = field == InstrumentsSearchField.ISIN;
+            rbIsin.Checked = field == InstrumentsSearchField.Isin;
         }
 
         private InstrumentsSearchField GetInstrumentsSearchField()
@@ -81,7 +81,7 @@ public sealed class CtlInstrumentAutoCompletePopup : UserControl
             else if (rbName.Checked)
                 return InstrumentsSearchField.Name;
             else if (rbIsin.Checked)
-                return InstrumentsSearchField.ISIN;
+                return InstrumentsSearchField.Isin;
 
             return InstrumentsSearchField.ListAll;
         }
