@@ -48,10 +48,13 @@ namespace ValbeZa.Controls
 
 		private void TrackPopup()
 		{
+			PrepareMenu();
+			ActivateMenu();
 		}
 
 		private void OnHookMouseMove(object sender, HookEventArgs e)
 		{
+			UpdateHoverState();
 		}
 
 		private void ActivateMenu()
@@ -110,12 +113,31 @@ namespace ValbeZa.Controls
 			return null;
 		}
 
+		/// <summary>
+		/// Selects the command under the mouse while the mouse is over this menu.
+		/// </summary>
 		private void UpdateHoverState()
 		{
+			if (!Visible || !IsMouseOverMenu(MouseManager.MousePosition))
+				return;
+
+			MouseManager.HoveringMenu = this;
+			NCommand command = FindHoveredCommand(this);
+			if (IsCommandUnderPoint(command, PointToClient(MouseManager.MousePosition)) && !command.Selected)
+				command.Select();
 		}
 
 		protected override void OnTimer(object sender, EventArgs e)
 		{
+			base.OnTimer(sender, e);
+			UpdateHoverState();
+		}
+
+		protected override void OnOpening(System.ComponentModel.CancelEventArgs e)
+		{
+			base.OnOpening(e);
+			if (!e.Cancel)
+				TrackPopup();
 		}
 
 		#endregion

@@ -236,6 +236,44 @@ namespace Nevron.UI.WinForm.Controls
 		protected virtual void OnMenuOpening(EventArgs e)
 		{
 		}
+
+		/// <summary>Whether the application is the active one while the menu shows.</summary>
+		public bool AppActive { get; set; }
+
+		/// <summary>Gives the menu window the focus.</summary>
+		public void Activate()
+		{
+			this.Focus();
+		}
+
+		/// <summary>Whether the screen point is over the shown menu window.</summary>
+		protected bool IsMouseOverMenuWindowArea(Point point)
+		{
+			return this.Visible && this.Bounds.Contains(point);
+		}
+	}
+
+	/// <summary>The mouse as menus see it: where it is on the screen and the menu window it hovers.</summary>
+	public static class MouseManager
+	{
+		public static NMenuWindow HoveringMenu { get; set; }
+
+		public static Point MousePosition
+		{
+			get { return Control.MousePosition; }
+		}
+	}
+
+	/// <summary>Runs an action on a control's thread and waits for it.</summary>
+	public static class InvokeHelper
+	{
+		public static void Execute(Control control, Action action)
+		{
+			if (control.InvokeRequired)
+				control.Invoke(action);
+			else
+				action();
+		}
 	}
 
 	/// <summary>A menu (a context menu strip).</summary>
