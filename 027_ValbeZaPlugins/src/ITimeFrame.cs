@@ -68,6 +68,16 @@ namespace ValbeZa.Plugins
         /// </summary>
         TimeSpan Interval { get; }
 
+        /// <summary>
+        /// The name shown to the user: the periodicity, preceded by the value when it is not 1.
+        /// </summary>
+        string DisplayName { get; }
+
+        /// <summary>
+        /// The kind of the periodicity, with every non-time-based kind as NoTimeBased.
+        /// </summary>
+        TimeFramePeriodicity PeriodicityConverted { get; }
+
 		string ToString(string format);
     }
 }
