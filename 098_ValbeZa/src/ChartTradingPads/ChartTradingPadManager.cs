@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using TradingPadTemplates;
 using ValbeZa.ChartManager;
 using ValbeZa.Plugins;
 
@@ -29,16 +31,21 @@ namespace ChartTradingPads
 
         public IEnumerable<IChartTradingPadTemplate> GetTemplates()
         {
-            return null;
+            return this.templates.OrderBy(t => t.Parameters.Order).ToList();
         }
 
         public IChartTradingPadTemplate RegisterTemplate(ChartTradingPadRegistrationParameters parameters)
         {
-            return null;
+            var template = new ChartTradingPadTemplate(parameters);
+            // A provider registering the same sub-id again replaces its earlier template.
+            this.RemoveTemplate(template);
+            this.templates.Add(template);
+            return template;
         }
 
         private void RemoveTemplate(IChartTradingPadTemplate template)
         {
+            this.templates.Remove(template);
         }
 
         /// <summary>

@@ -14,6 +14,9 @@ namespace TradingPadTemplates
         public ChartTradingPadTemplate(ChartTradingPadRegistrationParameters parameters)
         {
             this.registrationParameters = parameters;
+            this.Parameters = parameters;
+            this.Provider = parameters.Provider;
+            this.SubId = parameters.SubId;
         }
 
         public IChartTradingPadProvider Provider { get; }
@@ -26,7 +29,7 @@ namespace TradingPadTemplates
 
         public IChartTradingPad CreatePad(IChart chart, BaseWorkspaceItemState state)
         {
-            return null;
+            return this.Provider.CreateTradingPad(this.SubId, chart, state);
         }
 
         /// <summary>
@@ -35,12 +38,13 @@ namespace TradingPadTemplates
         /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as ChartTradingPadTemplate;
+            return other != null && other.Provider == this.Provider && other.SubId == this.SubId;
         }
 
         public override int GetHashCode()
         {
-            return 0;
+            return (this.Provider?.GetHashCode() ?? 0) ^ this.SubId.GetHashCode();
         }
     }
 }

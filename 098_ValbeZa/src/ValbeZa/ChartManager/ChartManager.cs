@@ -15,6 +15,11 @@ namespace ValbeZa.ChartManager
 
         private readonly List<IChart> _charts = new List<IChart>();
 
+        public ChartManager()
+        {
+            _tradingPads = new ChartTradingPads.ChartTradingPadManager(this);
+        }
+
         public override Guid Id
         {
             get { return PluginId; }
@@ -200,8 +205,10 @@ namespace ValbeZa.ChartManager
 
         public IEnumerable<IChartTradingPadTemplate> TradingPadTemplates
         {
-            get { return Enumerable.Empty<IChartTradingPadTemplate>(); }
+            get { return _tradingPads.GetTemplates(); }
         }
+
+        private readonly ChartTradingPads.ChartTradingPadManager _tradingPads;
 
         public IOrdersTemplatesGuiHandler OrdersTemplatesGuiHandler
         {
@@ -210,9 +217,16 @@ namespace ValbeZa.ChartManager
 
         private OrdersTemplatesGuiHandler _ordersTemplates;
 
+        /// <summary>
+        /// The default pad's template (TradingPadIdentifiers2.DefaultTradingPadId), else the first registered one.
+        /// </summary>
         public IChartTradingPadTemplate TradingPadTemplate
         {
-            get { return null; }
+            get
+            {
+                var templates = TradingPadTemplates.ToList();
+                return templates.FirstOrDefault(t => t.SubId == TradingPadIdentifiers.TradingPadIdentifiers2.DefaultTradingPadId) ?? templates.FirstOrDefault();
+            }
         }
 
 
@@ -223,7 +237,7 @@ namespace ValbeZa.ChartManager
 
         public void RegisterTradingPad(ChartTradingPadRegistrationParameters parameters)
         {
-            throw new NotSupportedException();
+            _tradingPads.RegisterTemplate(parameters);
         }
 
         public void RemoveFromChartGroup(string tabName, Instrument instrument)

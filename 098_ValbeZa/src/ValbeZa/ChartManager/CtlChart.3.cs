@@ -499,6 +499,8 @@ namespace ValbeZa.ChartManager
 				ApplyQuickTraderSettings(chartTemplate.QuickTraderSettings);
 				ShowQuickTrader = chartTemplate.ShowQuickTrader;
 			}
+			if ((chartTemplatePart & ChartTemplatePart.TradingPads) != 0 && chartTemplate.TradingPadState != null)
+				ApplyTradingPadState(chartTemplate.TradingPadState);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -514,7 +516,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine | ChartTemplatePart.TradingPads);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -546,7 +548,8 @@ namespace ValbeZa.ChartManager
 				ZoomFactor = ZoomFactor,
 				ShowQuickTrader = ShowQuickTrader,
 				ShowPriceLine = ShowPriceLine,
-				QuickTraderSettings = _quickTraderSettings
+				QuickTraderSettings = _quickTraderSettings,
+				TradingPadState = GetTradingPadState()
 			};
         }
 
