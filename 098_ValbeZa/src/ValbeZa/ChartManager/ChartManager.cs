@@ -200,8 +200,8 @@ namespace ValbeZa.ChartManager
 
         #region Not in the build yet
 
-        // The trading pads, order templates, indicator and strategy dialogs, chart groups and action-bar
-        // drawings belong to parts of the chart window that stay out of the build (see the project file).
+        // The strategy dialog, chart groups and action-bar drawings belong to parts of the chart window that stay
+        // out of the build (see the project file); the trading pads' registry and the orders templates are in.
 
         public IEnumerable<IChartTradingPadTemplate> TradingPadTemplates
         {
