@@ -30,14 +30,24 @@ namespace ValbeZa.Custom.Indicators
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
-        public DataSeries OptionSeries { get { return null; } }
+        public DataSeries OptionSeries { get { return Outputs.Count > 0 ? Outputs[0] : null; } }
 
         protected override void OnInit()
         {
+            base.OnInit();
+            // One output, in the colour of the option type, carries the chosen field.
+            Add(new OutputDescriptor(OptionType == OptionType.Put ? PutsDefaultColor : CallsDefaultColor, $"{GetType().Name} {OptionUpdateType}"));
+            InputPlotGroupMap.Clear();
+            InputPlotGroupMap[OptionUpdateType] = Outputs[0];
+            SetCaptionWithParameter($"{OptionUpdateType} {OptionType} ATM");
+            InitOptions();
         }
 
         protected override void OnCalculate()
         {
+            // Nothing is plotted until the selector finds a contract.
+            if (IsOptionExists)
+                PlotValue(OptionUpdateType);
         }
     }
 }
