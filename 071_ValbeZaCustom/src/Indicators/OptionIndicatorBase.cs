@@ -90,6 +90,19 @@ namespace ValbeZa.Custom.Indicators
         {
         }
 
+        /// <summary>
+        /// One output, in the colour of the option type, carries the chosen field; then the
+        /// contract is subscribed.
+        /// </summary>
+        protected void InitFieldOutput(OptionUpdateType field, OptionType optionType, string captionParameter)
+        {
+            Add(new OutputDescriptor(optionType == OptionType.Put ? PutsDefaultColor : CallsDefaultColor, $"{GetType().Name} {field}"));
+            InputPlotGroupMap.Clear();
+            InputPlotGroupMap[field] = Outputs[0];
+            SetCaptionWithParameter(captionParameter);
+            InitOptions();
+        }
+
         protected override void OnDispose()
         {
             base.OnDispose();

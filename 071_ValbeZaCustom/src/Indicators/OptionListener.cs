@@ -36,12 +36,7 @@ namespace ValbeZa.Custom.Indicators
         protected override void OnInit()
         {
             base.OnInit();
-            // One output, in the colour of the option type, carries the chosen field.
-            Add(new OutputDescriptor(OptionType == OptionType.Put ? PutsDefaultColor : CallsDefaultColor, $"{GetType().Name} {OptionUpdateType}"));
-            InputPlotGroupMap.Clear();
-            InputPlotGroupMap[OptionUpdateType] = Outputs[0];
-            SetCaptionWithParameter($"{OptionUpdateType} {OptionType} {Strike} {Expiry}");
-            InitOptions();
+            InitFieldOutput(OptionUpdateType, OptionType, $"{OptionUpdateType} {OptionType} {Strike} {Expiry}");
         }
 
         /// <summary>

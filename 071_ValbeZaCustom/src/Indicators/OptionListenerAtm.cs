@@ -35,12 +35,7 @@ namespace ValbeZa.Custom.Indicators
         protected override void OnInit()
         {
             base.OnInit();
-            // One output, in the colour of the option type, carries the chosen field.
-            Add(new OutputDescriptor(OptionType == OptionType.Put ? PutsDefaultColor : CallsDefaultColor, $"{GetType().Name} {OptionUpdateType}"));
-            InputPlotGroupMap.Clear();
-            InputPlotGroupMap[OptionUpdateType] = Outputs[0];
-            SetCaptionWithParameter($"{OptionUpdateType} {OptionType} ATM");
-            InitOptions();
+            InitFieldOutput(OptionUpdateType, OptionType, $"{OptionUpdateType} {OptionType} ATM");
         }
 
         protected override void OnCalculate()
