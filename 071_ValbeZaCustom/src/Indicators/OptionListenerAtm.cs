@@ -30,14 +30,19 @@ namespace ValbeZa.Custom.Indicators
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
-        public DataSeries OptionSeries { get { return null; } }
+        public DataSeries OptionSeries { get { return Outputs.Count > 0 ? Outputs[0] : null; } }
 
         protected override void OnInit()
         {
+            base.OnInit();
+            InitFieldOutput(OptionUpdateType, OptionType, $"{OptionUpdateType} {OptionType} ATM");
         }
 
         protected override void OnCalculate()
         {
+            // Nothing is plotted until the selector finds a contract.
+            if (IsOptionExists)
+                PlotValue(OptionUpdateType);
         }
     }
 }
