@@ -12,8 +12,7 @@ namespace ValbeZa.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IArchivator CreateArchivator()
         {
-            // Callers must allow for a null archiver.
-            return null;
+            return new ValbeZa.Helper.Archivators.Archivator();
         }
     }
 }

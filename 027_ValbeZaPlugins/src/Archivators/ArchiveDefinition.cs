@@ -17,6 +17,10 @@ namespace ValbeZa.Plugins.Archivators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArchiveDefinition(Stream archiveOutStream, string description, string password, IEnumerable<ArchiveEntry> entries)
         {
+            this.archiveOutStream = archiveOutStream;
+            this.description = description;
+            this.password = password;
+            this.entries = entries;
         }
 
         public Stream ArchiveOutStream
@@ -50,6 +54,9 @@ namespace ValbeZa.Plugins.Archivators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            archiveOutStream?.Dispose();
+            foreach (var entry in entries ?? new ArchiveEntry[0])
+                entry.Dispose();
         }
 
         #region Constants and variables

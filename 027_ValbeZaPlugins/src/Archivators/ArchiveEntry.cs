@@ -40,6 +40,44 @@ namespace ValbeZa.Plugins.Archivators
             return _stream;
         }
 
+        /// <summary>
+        /// The entry as the archivator (116) writes and reads it: a name ending in '/' is a directory; an
+        /// entry with Data writes those bytes, any other writes through StreamSource (its stream by default).
+        /// </summary>
+        public string Name
+        {
+            get { return _relativePath; }
+            set { _relativePath = value; }
+        }
+
+        public bool IsDirectory => _relativePath.EndsWith("/");
+
+        public System.DateTime DateTime { get; set; } = System.DateTime.Now;
+
+        public byte[] Data { get; set; }
+
+        public bool IsStreamEntry => Data == null;
+
+        public System.Action<Stream> StreamSource
+        {
+            get { return _streamSource ?? CopyTo; }
+            set { _streamSource = value; }
+        }
+
+        public bool SetUnnormalizedSize { get; set; }
+
+        public long UnnormalizedSize { get; set; }
+
+        private void CopyTo(Stream output)
+        {
+            var stream = GetStream();
+            stream.CopyTo(output);
+            if (stream != _stream)
+                stream.Dispose();
+        }
+
+        private System.Action<Stream> _streamSource;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Dispose()
         {

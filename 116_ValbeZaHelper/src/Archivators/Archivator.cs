@@ -15,21 +15,21 @@ namespace ValbeZa.Helper.Archivators
 	{
 		public void Save(ArchiveDefinition def)
 		{
-			using ZipOutputStream zipOutputStream = def.CreateOutputArchive();
+			using ZipOutputStream zipOutputStream = new ZipOutputStream(def.ArchiveOutStream) { Password = def.Password };
 			
 			// A null comment leaves the archive comment unset.
-			if (def.Comment != null)
-				zipOutputStream.SetComment(def.Comment);
+			if (def.Description != null)
+				zipOutputStream.SetComment(def.Description);
 
-			foreach (ArchiveEntry entry in def)
+			foreach (ArchiveEntry entry in def.Entries)
 			{
 				if (entry.IsDirectory)
 				{
-					zipOutputStream.PutNextEntry(entry.Name.CreateDirectoryEntry().SetDateTime(entry.DateTime));
+					zipOutputStream.PutNextEntry(new ZipEntry(entry.Name) { DateTime = entry.DateTime });
 				}
 				else
 				{
-					ZipEntry zipEntry = entry.Name.CreateFileEntry().SetDateTime(entry.DateTime);
+					ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(entry.Name)) { DateTime = entry.DateTime };
 					// Lets the stored size be set ahead of writing, for entries whose size is
 					// known in advance.
 					if (entry.SetUnnormalizedSize)
@@ -73,14 +73,25 @@ namespace ValbeZa.Helper.Archivators
 			
 			// The name is normalized before lookup; ReadAll and GetDateTime use that normalized
 			// name.
-			entry.Name = entry.Name.NormalizeName();
+			entry.Name = ZipEntry.CleanName(entry.Name);
 			if (directories.Contains(entry.Name))
 				return;
 			
-			entry.Data = zipFile.ReadAll(entry.Name);
-			entry.DateTime = zipFile.GetDateTime(entry.Name);
+			entry.Data = ReadAll(zipFile, entry.Name);
+			entry.DateTime = zipFile.GetEntry(entry.Name).DateTime;
 		}
 		
+		/// <summary>
+		/// The bytes of the named entry.
+		/// </summary>
+		internal static byte[] ReadAll(ZipFile zipFile, string name)
+		{
+			using var input = zipFile.GetInputStream(zipFile.GetEntry(name));
+			var output = new MemoryStream();
+			input.CopyTo(output);
+			return output.ToArray();
+		}
+
 		public IInputArchive Open(Stream stream)
 			=> new InputArchive(new ZipFile(stream));
 		

@@ -30,8 +30,9 @@ namespace ValbeZa.Helper.Archivators
 		{
 			var directories = new List<string>();
 			
-			foreach (ArchiveEntry entry in this.zipFile)
+			foreach (ZipEntry zipEntry in this.zipFile)
 			{
+				var entry = new ArchiveEntry(zipEntry.Name, null) { DateTime = zipEntry.DateTime };
 				Archivator.Process(entry, this.zipFile, directories);
 				
 				// Process has already filled Data for file entries, so the else branch reads the
@@ -40,13 +41,13 @@ namespace ValbeZa.Helper.Archivators
 				{
 					if (entry.IsStreamEntry)
 					{
-						var fileStream = this.zipFile.GetInputStream(entry.Name);
+						var fileStream = this.zipFile.GetInputStream(this.zipFile.GetEntry(entry.Name));
 						this.instatiatedStreams.Add(fileStream);
 						entry.StreamSource = fileStream.CopyTo;
 					}
 					else
 					{
-						entry.Data = this.zipFile.ReadAll(entry.Name);
+						entry.Data = Archivator.ReadAll(this.zipFile, entry.Name);
 					}
 				}
 				
