@@ -59,6 +59,11 @@ namespace ValbeZa.Controls
         {
             get { return _color; }
             set {
+                if (_color == value)
+                    return;
+                _color = value;
+                Invalidate();
+                OnColorChanged();
                 }
         }
 
@@ -69,10 +74,12 @@ namespace ValbeZa.Controls
         public event EventHandler ColorChanged
         {
             add {
+                Events.AddHandler(EventColorChanged, value);
                 }
 
             remove
             {
+                Events.RemoveHandler(EventColorChanged, value);
             }
         }
 
@@ -90,6 +97,7 @@ namespace ValbeZa.Controls
         /// </summary>
         protected internal virtual void OnColorChanged()
         {
+            (Events[EventColorChanged] as EventHandler)?.Invoke(this, EventArgs.Empty);
         }
 
         protected internal virtual void DrawColorRect(Graphics g)

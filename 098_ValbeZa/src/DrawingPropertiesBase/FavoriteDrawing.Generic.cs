@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using ValbeZa.Plugins;
 using System.ComponentModel;
@@ -8,6 +9,8 @@ using System.Windows.Forms;
 using DRASALIA.Tags;
 using ValbeZa.ChartManager;
 using ValbeZa.ChartManager.DrawingTemplate;
+using ValbeZa.Controls;
+using ValbeZa.TradingGui.Charting;
 
 namespace DrawingPropertiesBase
 {
@@ -46,6 +49,7 @@ namespace DrawingPropertiesBase
         {
             // Created empty, so every lookup finds nothing until an entry is added.
             this.dashStyles = new Dictionary<string, DashStyle>();
+            InitializeDefaults();
         }
 
         #endregion
@@ -68,47 +72,48 @@ namespace DrawingPropertiesBase
             return 0;
         }
 
-        /// <summary>
-        /// Always null, even after SetDrawing, because the setter stores nothing.
-        /// </summary>
         public IChartDrawing GetDrawing()
         {
-            return null;
+            return drawing;
         }
 
         public void SetDrawing(IChartDrawing value)
         {
+            drawing = value;
         }
 
         public IChart Chart
         {
-            // The getter always returns null and the setter drops the value, so a chart assigned
-            // here is not kept.
-            get { return null; }
-            set { }
+            get { return chart; }
+            set
+            {
+                chart = value;
+                chartChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         #endregion
 
         #region Events
 
-        /// <summary>
-        /// These add and remove methods attach nothing, so handlers passed in are never called.
-        /// </summary>
         public void AddChartChangedHandler(EventHandler<EventArgs> handler)
         {
+            chartChanged += handler;
         }
 
         public void RemoveChartChangedHandler(EventHandler<EventArgs> handler)
         {
+            chartChanged -= handler;
         }
 
         public void AddPropertiesChangedHandler(EventHandler handler)
         {
+            propertiesChanged += handler;
         }
 
         public void RemovePropertiesChangedHandler(EventHandler handler)
         {
+            propertiesChanged -= handler;
         }
 
         #endregion
@@ -117,8 +122,13 @@ namespace DrawingPropertiesBase
 
         #region Public
 
+        /// <summary>
+        /// Shows the drawing's properties; the panel's changes go to this drawing.
+        /// </summary>
         public virtual void SetProperties(IChartDrawing drawing)
         {
+            SetDrawing(drawing);
+            ShowInUI(() => UpdateUIFromTag(drawing?.PropertiesTag));
         }
 
         #endregion
@@ -126,16 +136,21 @@ namespace DrawingPropertiesBase
         #region Protected
 
 		/// <summary>
-		/// Always 0, even when the value is absent or the dictionary is empty, so callers cannot
-		/// detect a missing value from the result.
+		/// The position of the value among the dictionary's values, or -1.
 		/// </summary>
 		protected int IndexOfValue<TKey, TValue>(TValue value, Dictionary<TKey, TValue> dict)
 		{
-			return 0;
+			return new List<TValue>(dict.Values).IndexOf(value);
 		}
 
+        /// <summary>
+        /// The line styles the panels offer, by name.
+        /// </summary>
         protected void InitializeDefaults()
         {
+            dashStyles.Clear();
+            foreach (DashStyle style in new[] { DashStyle.Solid, DashStyle.Dash, DashStyle.Dot, DashStyle.DashDot, DashStyle.DashDotDot })
+                dashStyles.Add(style.ToString(), style);
         }
 
         protected void ClearCache()
@@ -151,19 +166,103 @@ namespace DrawingPropertiesBase
         /// </summary>
         protected virtual void RefreshPropertiesFromUI()
         {
-            
+            propertiesChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public void LoadFromWorkspace(DrawingPropertiesWorkspaceItem dpwi)
         {
+            ShowInUI(() => UpdateUIFromTag(GetPropertiesTag(dpwi)));
+            RefreshPropertiesFromUI();
         }
 
         public void LoadFromTemplate(BaseDrawingTemplateItem fd)
         {
+            ShowInUI(() => UpdateUIFromTemplate(fd));
+            RefreshPropertiesFromUI();
         }
 
         public void ResetToDefaults()
         {
+            ShowInUI(InternalRestoreDefaultProperties);
+            RefreshPropertiesFromUI();
+        }
+
+        /// <summary>
+        /// Fills the UI with isUpdatingUI set, so the fill is no user edit.
+        /// </summary>
+        private void ShowInUI(Action fill)
+        {
+            isUpdatingUI = true;
+            try
+            {
+                fill();
+            }
+            finally
+            {
+                isUpdatingUI = false;
+            }
+        }
+
+        /// <summary>
+        /// Shows a pen in the thickness, style and colour controls of a panel.
+        /// </summary>
+        protected void ShowPen(Pen pen, NumericUpDown thickness, ComboBox style, AlroniaColorButton color)
+        {
+            thickness.Value = Math.Max(thickness.Minimum, Math.Min(thickness.Maximum, (decimal)pen.Width));
+            style.SelectedIndex = IndexOfValue(pen.DashStyle, dashStyles);
+            color.Color = pen.Color;
+        }
+
+        /// <summary>
+        /// The pen that the thickness, style and colour controls of a panel show.
+        /// </summary>
+        protected Pen PenFromUI(NumericUpDown thickness, ComboBox style, AlroniaColorButton color)
+        {
+            var name = style.SelectedItem as string;
+            return new Pen(color.Color, (float)thickness.Value) { DashStyle = name != null ? dashStyles[name] : DashStyle.Solid };
+        }
+
+        /// <summary>
+        /// The rows of the drawing's name and pen that every panel starts with.
+        /// </summary>
+        protected void AddPenRows(Label nameLabel, TextBox name, Label colorLabel, AlroniaColorButton color, Label styleLabel, ComboBox style, Label thicknessLabel, NumericUpDown thickness)
+        {
+            AddRow(nameLabel, "Name", name);
+            AddRow(colorLabel, "Line color", color);
+            AddRow(styleLabel, "Line style", style);
+            AddRow(thicknessLabel, "Line thickness", thickness);
+            style.DropDownStyle = ComboBoxStyle.DropDownList;
+            style.Items.AddRange(new List<string>(dashStyles.Keys).ToArray());
+            thickness.Minimum = 1;
+            thickness.Maximum = 10;
+        }
+
+        /// <summary>
+        /// Puts a label and its control on the next row of the panel.
+        /// </summary>
+        protected void AddRow(Label label, string text, Control control)
+        {
+            var top = 8 + Controls.Count / 2 * 28;
+            label.Text = text;
+            label.AutoSize = true;
+            label.Location = new Point(8, top + 3);
+            control.Location = new Point(110, top);
+            control.Width = 140;
+            Controls.Add(label);
+            Controls.Add(control);
+        }
+
+        /// <summary>
+        /// Puts the pen (and the fill, unless null) on the drawing the panel shows.
+        /// </summary>
+        protected void ApplyToDrawing(Pen pen, Color? fill)
+        {
+            var taggable = drawing as Taggable;
+            if (taggable == null)
+                return;
+            taggable.Pen = pen;
+            if (fill.HasValue)
+                taggable.Set(DefaultTags.BackColor, fill.Value);
         }
 
 		/// <summary>
@@ -187,11 +286,21 @@ namespace DrawingPropertiesBase
         /// <param name="fd">The drawing-properties to use</param>
         public virtual void UpdateUIFromTemplate(BaseDrawingTemplateItem fd)
         {
+            var back = Color.FromName(fd.BackColor ?? string.Empty);
+            int argb;
+            if (int.TryParse(fd.BackColor, out argb))
+                back = Color.FromArgb(argb);
+            var pen = string.IsNullOrEmpty(fd.PenColor) ? null : new Pen(Color.FromArgb(Convert.ToInt32(fd.PenColor)), fd.Width) { DashStyle = fd.Style };
+            UpdateUIFromTag(new TagDrawingProperties(pen, back.A == 0 ? null : new SolidBrush(back)));
         }
 
         protected virtual Tag GetPropertiesTag(DrawingPropertiesWorkspaceItem dpwi)
         {
-            return null;
+            var dp = dpwi?.DpTag;
+            if (dp == null)
+                return null;
+            var back = dp.BackColor.ToColor();
+            return new TagDrawingProperties(new Pen(dp.Color.ToColor(), (float)dp.Width) { DashStyle = (DashStyle)dp.Style }, back.IsEmpty ? null : new SolidBrush(back));
         }
 
         public virtual Tag CreatePropertiesTag()

@@ -22,6 +22,25 @@ namespace ShapePropertiesUI
 		/// </summary>
 		private void InitializeComponent()
 		{
+			components = new System.ComponentModel.Container();
+			this.lbLblDrawingName = new System.Windows.Forms.Label();
+			this.tbDrawingName = new NTextBox();
+			this.lbLblLineColor = new System.Windows.Forms.Label();
+			this.colBtnLineColor = new ValbeZa.Controls.AlroniaColorButton();
+			this.lbLblLineStyle = new System.Windows.Forms.Label();
+			this.cboLineStyle = new ValbeZa.Controls.AlroniaComboBox();
+			this.lbLblLineThickness = new System.Windows.Forms.Label();
+			this.numBoxLineThickness = new NNumericUpDown();
+			this.SuspendLayout();
+			AddPenRows(this.lbLblDrawingName, this.tbDrawingName, this.lbLblLineColor, this.colBtnLineColor, this.lbLblLineStyle, this.cboLineStyle, this.lbLblLineThickness, this.numBoxLineThickness);
+			this.tbDrawingName.TextChanged += new System.EventHandler(this.OnDrawingNameChanged);
+			this.numBoxLineThickness.ValueChanged += new System.EventHandler(this.OnLineThicknessChanged);
+			this.colBtnLineColor.ColorChanged += new System.EventHandler(this.OnLineStyleChanged);
+			this.cboLineStyle.SelectedIndexChanged += new System.EventHandler(this.OnLineStyleChanged);
+			this.defaultLineStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+			this.Size = new System.Drawing.Size(260, 128);
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 
         #endregion

@@ -28,51 +28,59 @@ namespace ShapePropertiesUI
 
         #region Overrides
 
-		/// <summary>
-		/// Each override here has an empty body, so loading a drawing leaves the line style,
-		/// colour, thickness and name fields unchanged.
-		/// </summary>
 		public override void SetProperties(IChartDrawing drawing)
 		{
+			base.SetProperties(drawing);
 		}
 
+        /// <summary>
+        /// Puts the pen that the panel shows on the drawing.
+        /// </summary>
         protected override void RefreshPropertiesFromUI()
 		{
+			var tag = CreateDrawingPropertiesTag();
+			ApplyToDrawing(tag.Pen, null);
+			base.RefreshPropertiesFromUI();
 		}
 
 		protected override void InternalRestoreDefaultProperties()
 		{
+			UpdateUIFromTag(null);
 		}
 
+		/// <summary>
+		/// Shows the tag's pen (the default pen without a tag).
+		/// </summary>
 		protected override void UpdateUIFromTag(Tag tag)
 		{
+			var properties = tag as TagDrawingProperties;
+			var pen = properties?.Pen ?? TagDrawingProperties.DefaultDrawingBluePen;
+			ShowPen(pen, numBoxLineThickness, cboLineStyle, colBtnLineColor);
 		}
 
         public override void UpdateUIFromTemplate(BaseDrawingTemplateItem fd)
 		{
+			base.UpdateUIFromTemplate(fd);
 		}
 
 		protected override Tag GetPropertiesTag(DrawingPropertiesWorkspaceItem dpwi)
 		{
-			// Callers get null rather than a tag, so any caller that reads the result must handle
-			// null.
-			return null;
+			return base.GetPropertiesTag(dpwi);
 		}
 
         public override Tag CreatePropertiesTag()
         {
-            // Always null; no properties tag is built from the UI values.
-            return null;
+            return CreateDrawingPropertiesTag();
         }
 
         #endregion
 
         /// <summary>
-        /// Returns null, so nothing in this class yields a TagDrawingProperties.
+        /// The drawing properties that the panel shows.
         /// </summary>
         private TagDrawingProperties CreateDrawingPropertiesTag()
         {
-            return null;
+            return new TagDrawingProperties(PenFromUI(numBoxLineThickness, cboLineStyle, colBtnLineColor));
         }
 
         #endregion
@@ -81,29 +89,31 @@ namespace ShapePropertiesUI
 
         private void OnLineThicknessChanged(object sender, EventArgs e)
         {
-
+            if (!isUpdatingUI)
+                RefreshPropertiesFromUI();
         }
         
         private void OnLineStyleChanged(object sender, EventArgs e)
         {
-
+            if (!isUpdatingUI)
+                RefreshPropertiesFromUI();
         }
 
         private void OnDrawingNameChanged(object sender, EventArgs e)
         {
-
+            if (!isUpdatingUI)
+                RefreshPropertiesFromUI();
         }
 
         #endregion
 
         #region Resources Dispose
 
-        /// <summary>
-        /// The override does not call base.Dispose, so the base class never runs its own cleanup
-        /// through this path.
-        /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         #endregion
