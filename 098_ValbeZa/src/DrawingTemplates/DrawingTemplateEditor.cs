@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.ChartManager.DrawingTemplate;
 using ValbeZa.Controls;
@@ -48,6 +49,14 @@ namespace DrawingTemplates
             get { return _name; }
         }
 
+        /// <summary>
+        /// Whether the template has changes not saved yet.
+        /// </summary>
+        private bool EditModeActive
+        {
+            get { return _hasChanges; }
+        }
+
         public void AddSaved(EventHandler<EventArgs> value)
         {
             _saved += value;
@@ -85,6 +94,9 @@ namespace DrawingTemplates
 			var iDrawing = (IChartDrawing)item;
 			_propertiesControl = ChartTemplateLookup.ChartTemplateLookup.FindDrawingTemplate(_chart, iDrawing);
 			_drawing = ChartTemplateLookup.ChartTemplateLookup.FindTemplateItem(iDrawing);
+			_propertiesControl.Dock = DockStyle.Fill;
+			_propertiesControl.AddPropertiesChangedHandler(OnDrawingPropertyChanged);
+			_propertiesTabPage.Controls.Add(_propertiesControl);
 
 			// The name is added before the combo box is refilled so that the current name is among
 			// its items.
@@ -187,10 +199,33 @@ namespace DrawingTemplates
 
         private void SetXmlValue()
         {
+            SetXmlValue(_templateComboBox.Text.Trim());
         }
 
+        /// <summary>
+        /// Saves the drawing's look as the template of the given name, in the category of its kind of template.
+        /// </summary>
         private void SetXmlValue(string key)
         {
+            var drawing = _propertiesControl?.GetDrawing();
+            if (drawing == null || !_templateManager.IsValidName(key))
+                return;
+            var itemType = typeof(BaseDrawingTemplateItem).Assembly.GetTypes().FirstOrDefault(t => t.IsSubclassOf(typeof(BaseDrawingTemplateItem)) && !t.IsAbstract && t.GetConstructors().Any(c => c.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { drawing.GetType() })));
+            if (itemType == null)
+                return;
+            _templateItem = (BaseDrawingTemplateItem)Activator.CreateInstance(itemType, drawing);
+            _templateItem.Name = key;
+            TemplateItem.RegisterType(itemType);
+            _templateManager.RegisterTemplateCategory(itemType.Name);
+            _templateManager.SaveTemplate(itemType.Name, key, _templateItem);
+            _name = key;
+            AddTemplateName(key);
+            _hasChanges = false;
+        }
+
+        private void SetControlChanged(Control page)
+        {
+            _hasChanges = true;
         }
 
         private void FilterTemplateNames(string filterText)

@@ -176,6 +176,15 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
+        /// Ends the mouse action of every open chart (the drawing templates' editor, after a save).
+        /// </summary>
+        public void ResetMouseAction()
+        {
+            foreach (var chart in _charts.OfType<CtlChart>())
+                chart.ResetMouseAction();
+        }
+
+        /// <summary>
         /// Reloads the bars of every open chart of the instrument.
         /// </summary>
         public void ReloadCharts(IInstrument instrument)

@@ -266,6 +266,15 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
+        /// Ends the chart's mouse action: no object keeps the mouse.
+        /// </summary>
+        internal void ResetMouseAction()
+        {
+            _chart.MouseCaptureObject = null;
+            _chart.MouseCapturePanel = null;
+        }
+
+        /// <summary>
         /// When the chart shows another instrument: keeps the drawings of the one it showed, and draws those the
         /// new one had.
         /// </summary>

@@ -145,6 +145,12 @@ namespace ValbeZa.ChartManager.DrawingTemplate
   public bool IsGlobalDrawing { get; set; }
 
   /// <summary>
+  /// Whether a drawing made from the template keeps the colour it was created with (the templates' editor sets it).
+  /// </summary>
+  [ XmlAttribute ]
+  public bool UseCreationColor { get; set; }
+
+  /// <summary>
   /// In case the Drawing Template Item can only have one color (like an horizontalline or
   /// a text template), the color can be transfered using this method
   /// otherwise it should return null
