@@ -186,5 +186,28 @@ namespace ValbeZa.Plugins
         /// The combo strategy of an order an instrument was created with
         /// </summary>
         public IComboStrategy ComboStrategy;
+
+        public OrderChangedEventArgs()
+        {
+        }
+
+        /// <summary>
+        /// The update of an order (its original order aside) to the given state: its number, state, prices,
+        /// quantities and the datafeed's message and data.
+        /// </summary>
+        public OrderChangedEventArgs(ITradingOrder order, ITradingOrder originalOrder, TradingOrderState state)
+        {
+            OrderNumber = order.OrderNumber ?? originalOrder?.OrderNumber;
+            LastChange = DateTime.Now;
+            OrderState = state.State;
+            Price = state.Price;
+            StopPrice = state.StopPrice;
+            Quantity = state.Quantity;
+            OrderType = order.Type;
+            DatafeedMessage = state.DatafeedMessage;
+            DatafeedData = state.DatafeedData;
+            FilledPrice = state.AvgFillPrice;
+            FilledQuantity = state.FilledQuantity;
+        }
     }
 }

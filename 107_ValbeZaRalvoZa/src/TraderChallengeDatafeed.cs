@@ -19,13 +19,13 @@ namespace ValbeZa.RalvoZa
 
     using RestSharp;
 
-    using SocketIO.Core;
+    using SocketIOClient;
 
     using Currencies = ValbeZa.Plugins.Currencies;
-    using DatafeedOrderState = ValbeZa.Plugins.DatafeedOrderState;
-    using DatafeedTick = ValbeZa.Plugins.DatafeedTick;
-    using DatafeedUserInformation = ValbeZa.Plugins.DatafeedUserInformation;
-    using EventArgs = ValbeZa.Plugins.EventArgs;
+    using DatafeedOrderState = ValbeZa.Plugins.OrderState;
+    using DatafeedTick = ValbeZa.Plugins.DatafeedTickData;
+    using DatafeedUserInformation = ValbeZa.UserSettings.UserSetting;
+    using EventArgs = System.EventArgs;
     using IDatafeedTradableInstrumentsProvider = ValbeZa.Plugins.Instruments.IDatafeedTradableInstrumentsProvider;
     using TimeInForce = ValbeZa.Plugins.TimeInForce;
     using TraderChallengeInstrument = ValbeZa.Plugins.ZendaRia.Models.TraderChallengeInstrument;
@@ -199,7 +199,7 @@ namespace ValbeZa.RalvoZa
 
             TyAccountInfo subAccount =
                 await this.loginHelper.GetAccountDetailByIdAsync(
-                    Convert.ToString(((TraderChallengeAccount)order.Account).Key));
+                    order.Account.Name);
             if (!subAccount.result.name.StartsWith($"{this.tokenStore.AccountGroup}:"))
             {
                 Output.Write($"Wrong account group.");
@@ -214,46 +214,46 @@ namespace ValbeZa.RalvoZa
 
             var orderPos = (from cP in positions
                             where order.Instrument.Symbol == cP.ticker &&
-                                order.Account.Key == Convert.ToUInt64(cP.accountId)
+                                order.Account.Name == cP.accountId
                             select cP).FirstOrDefault();
 
             if (orderPos != null)
             {
-                if (order.Direction != (OrderDirection)DirectionConverter.FromTy(orderPos.side))
+                if (order.OrderDirection != (OrderDirection)DirectionConverter.FromTy(orderPos.side))
                 {
                     TySubAccountClose closingSubAccount =
                         await this.loginHelper.CloseSubAccountAsync(currentAccount.result.id, subAccount.result.id);
 
                     if (closingSubAccount.result != null)
                     {
-                        this.FireNewOrder(new TradingOrderState(order)
+                        this.FireNewOrder(new TradingOrderState(order, this)
                         {
                             Id = closingSubAccount.result.id,
-                            AvgPrice = orderPos.price,
-                            BrokerState = "FILLED",
-                            ExpireTime = DateTime.MaxValue,
-                            OrderState = OrderState.Filled,
+                            AvgFillPrice = orderPos.price,
+                            DatafeedData = "FILLED",
+                            Gtd = DateTime.MaxValue,
+                            State = OrderState.Filled,
                             Name = order.Name,
-                            Error = string.Empty
+                            DatafeedMessage = string.Empty
                         });
                     }
                     else
                     {
-                        this.FireNewOrder(new TradingOrderState(order)
+                        this.FireNewOrder(new TradingOrderState(order, this)
                         {
                             Id = subAccount.result.id,
-                            AvgPrice = orderPos.price,
-                            BrokerState = "ERROR",
-                            ExpireTime = DateTime.MaxValue,
-                            OrderState = OrderState.Rejected,
+                            AvgFillPrice = orderPos.price,
+                            DatafeedData = "ERROR",
+                            Gtd = DateTime.MaxValue,
+                            State = OrderState.Rejected,
                             Name = order.Name,
-                            Error = "Subaccount is not closed"
+                            DatafeedMessage = "Subaccount is not closed"
                         });
                     }
                 }
             }
 
-            var side = DirectionConverter.ToTy(order.Direction);
+            var side = DirectionConverter.ToTy(order.OrderDirection);
             Output.Write("Submitting TY order...");
             JObject obsOrder = JObject.Parse(@"{
                 _id: null,
@@ -273,15 +273,15 @@ namespace ValbeZa.RalvoZa
                 stopLoss: null,
                 takeProfit: null,
             }");
-            obsOrder["accountId"] = ((TraderChallengeAccount)order.Account).Key;
-            obsOrder["orderType"] = order.TypeSignalR;
-            obsOrder["orderTypeCode"] = order.Type;
+            obsOrder["accountId"] = order.Account.Name;
+            obsOrder["orderType"] = order.Type.ToString().ToLowerInvariant();
+            obsOrder["orderTypeCode"] = OrderTypeConverter.ToTy(order.Type);
             obsOrder["volume"] = (double)order.Quantity;
             obsOrder["price"] = order.Price;
             obsOrder["side"] = side;
             obsOrder["ticker"] = order.Instrument.Symbol;
             obsOrder["stopLoss"] = order.StopPrice;
-            obsOrder["takeProfit"] = order.ProfitTargetPrice;
+            obsOrder["takeProfit"] = null;
 
             JObject obsData = JObject.Parse(@"{
                  'type':'order',
@@ -305,53 +305,53 @@ namespace ValbeZa.RalvoZa
 
                 if (eventAsJson["data"]["type"].Value<string>() == "execution-report")
                 {
-                    this.FireNewOrder(new TradingOrderState(order)
+                    this.FireNewOrder(new TradingOrderState(order, this)
                                           {
-                                              Id = string.Concat(order.Instrument.Symbol, order.Account, order.Direction),
-                                              AvgPrice = order.Price,
-                                              BrokerState = eventAsJson["data"]["data"]["text"].Value<string>(),
-                                              ExpireTime = DateTime.MaxValue,
-                                              OrderState = OrderState.Filled,
+                                              Id = string.Concat(order.Instrument.Symbol, order.Account, order.OrderDirection).AsId(),
+                                              AvgFillPrice = order.Price,
+                                              DatafeedData = eventAsJson["data"]["data"]["text"].Value<string>(),
+                                              Gtd = DateTime.MaxValue,
+                                              State = OrderState.Filled,
                                               Name = order.Name,
-                                              Error = string.Empty
+                                              DatafeedMessage = string.Empty
                                           });
                 }
                 else if (eventAsJson["data"]["data"]["ordRejReason"].Value<string>() == null)
                 {
-                    this.FireNewOrder(new TradingOrderState(order)
+                    this.FireNewOrder(new TradingOrderState(order, this)
                                           {
                                               Id = eventAsJson["data"]["data"]["orderId"].Value<string>()
                                                                                .AsId(),
-                                              AvgPrice = order.Price,
-                                              BrokerState = eventAsJson["data"]["data"]["text"].Value<string>(),
-                                              ExpireTime = DateTime.MaxValue,
-                                              OrderState = OrderState.Working,
+                                              AvgFillPrice = order.Price,
+                                              DatafeedData = eventAsJson["data"]["data"]["text"].Value<string>(),
+                                              Gtd = DateTime.MaxValue,
+                                              State = OrderState.Working,
                                               Name = order.Name,
-                                              Error = string.Empty
+                                              DatafeedMessage = string.Empty
                                           });
                 }
                 else
                 {
-                    this.FireNewOrder(new TradingOrderState(order)
+                    this.FireNewOrder(new TradingOrderState(order, this)
                                           {
-                                              Id = null,
-                                              Error = eventAsJson["data"]["data"]["ordRejReason"]
+                                              Id = 0,
+                                              DatafeedMessage = eventAsJson["data"]["data"]["ordRejReason"]
                                                                  .Value<string>(),
-                                              AvgPrice = order.Price,
-                                              BrokerState = eventAsJson["data"]["data"]["text"].Value<string>(),
-                                              ExpireTime = DateTime.MaxValue,
-                                              OrderState = OrderState.Rejected,
+                                              AvgFillPrice = order.Price,
+                                              DatafeedData = eventAsJson["data"]["data"]["text"].Value<string>(),
+                                              Gtd = DateTime.MaxValue,
+                                              State = OrderState.Rejected,
                                               Name = order.Name,
                                           });
                 }
             }
             else
             {
-                this.FireNewOrder(new TradingOrderState(order)
+                this.FireNewOrder(new TradingOrderState(order, this)
                                       {
-                                          Error = response,
-                                          OrderState = OrderState.Rejected,
-                                          ExpireTime = DateTime.MaxValue,
+                                          DatafeedMessage = response,
+                                          State = OrderState.Rejected,
+                                          Gtd = DateTime.MaxValue,
                                           Name = order.Name
                                       });
             }
@@ -397,7 +397,7 @@ namespace ValbeZa.RalvoZa
             }";
             JObject jobject = JObject.Parse(MessageCancelOrder);
 
-            jobject["data"]["accountId"] = Convert.ToString(order.Account.Key);
+            jobject["data"]["accountId"] = order.Account.Name;
             jobject["data"]["orderId"] = order.Id;
 
             var trials = 0;
@@ -412,11 +412,11 @@ namespace ValbeZa.RalvoZa
 
             Output.Write($"Got response: {response}");
             this.FireOrderChanged(new OrderChangedEventArgs(order, order.OriginalOrder,
-                                                            new TradingOrderState(order)
+                                                            new TradingOrderState(order, this)
                                                                 {
-                                                                    BrokerState = response.CMessageFormattingBsorjson(
+                                                                    DatafeedData = response.CMessageFormattingBsorjson(
                                                                         "message"),
-                                                                    PriceRevised = order.Price,
+                                                                    Price = order.Price,
                                                                     Quantity = order.Quantity
                                                                 }));
             await this.GetAccountAndFireAccountChangedAsync();
@@ -442,7 +442,7 @@ namespace ValbeZa.RalvoZa
 
             VirtualAccountOrders orders =
                 await this.loginHelper.GetOpenOrderByAccountIdAsync(
-                    Convert.ToString(((TraderChallengeAccount)account).Key));
+                    account.Name);
 
             if (orders != null)
             {
@@ -471,15 +471,15 @@ namespace ValbeZa.RalvoZa
                         Output.Write($"Got response: {response}");
                         this.FireOrderChanged(new OrderChangedEventArgs(
                                                   new TradingOrder(OrderAction.CancelOrder, account, null,
-                                                                   order.orderId, OrderType.Undefined),
+                                                                   order.orderId, OrderType.Unknown),
                                                   new TradingOrder(OrderAction.CancelOrder, account, null,
                                                                    order.orderId,
-                                                                   OrderType.Undefined),
+                                                                   OrderType.Unknown),
                                                   new TradingOrderState(new TradingOrder(OrderAction.CancelOrder,
                                                                             account, null,
-                                                                            order.orderId, OrderType.Undefined))
+                                                                            order.orderId, OrderType.Unknown), this)
                                                   {
-                                                      BrokerState = response.CMessageFormattingBsorjson("message")
+                                                      DatafeedData = response.CMessageFormattingBsorjson("message")
                                                   }));
                         Thread.Sleep(200);
                     }
@@ -604,18 +604,17 @@ namespace ValbeZa.RalvoZa
                 orders.Add(new RecoveredOrder
                                {
                                    Name = order.subAccountID,
-                                   Time = UnixTimeStampConverter.UnixTimeStampToDateTime(order.openAt),
-                                   Account = account, Id = Convert.ToString(order.id),
+                                   CreationTime = UnixTimeStampConverter.UnixTimeStampToDateTime(order.openAt),
+                                   Account = account.Name, Id = order.id,
                                    Instrument = this.GetInstrument(order.ticker),
                                    Type = OrderTypeConverter.FromTy(order.type),
-                                   Direction = DirectionConverter.FromTy(order.side),
+                                   OrderDirection = DirectionConverter.FromTy(order.side),
                                    Quantity = (int)order.volume,
                                    Price = order.price, StopPrice = order.stopLoss,
-                                   ProfitTargetPrice = order.takeProfit,
-                                   ExecutedQuantity = (int)order.volume,
-                                   ExpireTime = DateTime.MaxValue,
-                                   AverageFillPrice = order.price,
-                                   Comment = "source: " + order.id
+                                   FilledQuantity = (int)order.volume,
+                                   Gtd = DateTime.MaxValue,
+                                   AvgFillPrice = order.price,
+                                   DatafeedMessage = "source: " + order.id
                                });
             }
 
@@ -633,7 +632,7 @@ namespace ValbeZa.RalvoZa
                 return recoveredOrders;
             }
 
-            TyAccountChallengeInfo(account.Key, out TyAccountInfo subaccount, out TyAccountInfo challengeAccount);
+            TyAccountChallengeInfo(account.Name, out TyAccountInfo subaccount, out TyAccountInfo challengeAccount);
             if (challengeAccount.result.positions == null)
             {
                 Output.Write(
@@ -659,25 +658,23 @@ namespace ValbeZa.RalvoZa
                         recoveredOrders.Add(new RecoveredOrder
                                                 {
                                                     Name = position.positionID,
-                                                    Time = UnixTimeStampConverter.UnixTimeStampToDateTime(
+                                                    CreationTime = UnixTimeStampConverter.UnixTimeStampToDateTime(
                                                         position.openAt),
-                                                    Account = account,
-                                                    ParentOrderId = null, FilledVolume = position.volume,
+                                                    Account = account.Name,
                                                     Instrument = this.GetInstrument(position.ticker),
                                                     Type = OrderTypeConverter.FromTy(
                                                         position.stopLoss == 0 && position.takeProfit == 0
                                                             ? 1
                                                             : 2),
-                                                    Direction =
+                                                    OrderDirection =
                                                         DirectionConverter.FromTy(position.side),
                                                     Quantity = (int)position.volume,
                                                     Price = position.price,
                                                     StopPrice = position.stopLoss,
-                                                    ProfitTargetPrice = position.takeProfit,
-                                                    ExecutedQuantity = (int)position.volume,
-                                                    ExpireTime = DateTime.MaxValue,
-                                                    AverageFillPrice = position.price,
-                                                    Comment = "source: " + position.subAccountID
+                                                    FilledQuantity = (int)position.volume,
+                                                    Gtd = DateTime.MaxValue,
+                                                    AvgFillPrice = position.price,
+                                                    DatafeedMessage = "source: " + position.subAccountID
                                                 });
                     }
                 }
@@ -759,20 +756,18 @@ namespace ValbeZa.RalvoZa
                                            {
                                                Instrument = new TraderChallengeInstrument(pos.ticker),
                                                Quantity = (int)pos.volume,
-                                               EntryPrice = pos.price,
-                                               Time = UnixTimeStampConverter.UnixTimeStampToDateTime(pos.openAt),
-                                               OpenPL = pos.calc.profit,
+                                               Price = pos.price,
+                                               LastChangeDateTime = UnixTimeStampConverter.UnixTimeStampToDateTime(pos.openAt),
                                                Account = new TraderChallengeDatafeedAccount(account.result.id,
                                                    Convert.ToString(account.result.id),
                                                    account.result.description, account.result.name,
                                                    account.result.account.balance,
                                                    account.result.account.balance,
                                                    account.result.account.balance,
-                                                   null, this, DateTime.Now, null),
-                                               Name = pos.refno,
-                                               Direction =
+                                                   null, this, DateTime.Now, null).AccountNumber,
+                                               Type =
                                                    DirectionConverter
-                                                       .FromTy(pos.side)
+                                                       .FromTy(pos.side) == OrderDirection.Sell ? PositionType.Short : PositionType.Long
                                            });
             }
 
@@ -851,7 +846,7 @@ namespace ValbeZa.RalvoZa
         {
             var evt = this.PositionProfitLossChanged;
             evt?.Invoke(this,
-                        new PositionProfitLossChangedEventArgs(symbol, account, closedPL, openPL, quantity));
+                        new PositionProfitLossChangedEventArgs(this.GetInstrument(symbol), account, closedPL, openPL, quantity));
         }
         private bool IsAccountAllowed(TraderChallengeAccount a) => true;
     }

@@ -28,7 +28,7 @@ namespace ValbeZa.RalvoZa
 
         public override IDatafeed CreateDatafeed(AccountConnection accountConnection)
         {
-            return null;
+            return new TraderChallengeDatafeed(this, accountConnection);
         }
 
         public override IDatafeedConnectParamsControl CreateConnectParamsControl()

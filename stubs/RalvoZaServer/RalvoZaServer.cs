@@ -10,6 +10,9 @@
 //  - GET api/v1/quotes?underlier=A&timestamp=<ms since 1970, UTC>: the REST history, a JSON array of the prices file's
 //    prices of that symbol from that time on, [{"priceEffective":10.5,"timestamp":"2026-01-05T10:00:00"}, ...]. The
 //    prices file holds one price a line: the symbol, its local time and the price, e.g. ABC 2026-01-05T10:00:00 10.5
+//  - POST <any path>/auth/login, {"username":…,"password":…}: the trader challenge service's login (the challenge
+//    datafeed's REST address). That service is a trading server, so every login is refused: 401 with
+//    {"message":"no challenge trader <username> on this service"}.
 // Run: RalvoZaServer.exe <events file> [port] [prices file]; then give the RalvoZa connection the printed address as
 // its Host.
 using System;
@@ -32,6 +35,13 @@ namespace RalvoZaServer
         private readonly List<string[]> _prices;
         private readonly Dictionary<string, HashSet<string>> _subscriptions = new Dictionary<string, HashSet<string>>();
         private volatile bool _stopped;
+        private readonly List<string> _logins = new List<string>();
+
+        /// <summary>The user names of the challenge logins asked (and refused), in order.</summary>
+        public string[] Logins
+        {
+            get { lock (_logins) return _logins.ToArray(); }
+        }
 
         public RalvoZaServer(string eventsFile, int port = 0, string pricesFile = null)
         {
@@ -97,6 +107,17 @@ namespace RalvoZaServer
                 if (context.Request.HttpMethod == "GET" && path == "api/v1/quotes")
                 {
                     Write(context, 200, Prices(context.Request.QueryString["underlier"], context.Request.QueryString["timestamp"]));
+                    return;
+                }
+                if (context.Request.HttpMethod == "POST" && path.EndsWith("auth/login"))
+                {
+                    string body;
+                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                        body = reader.ReadToEnd();
+                    var user = System.Text.RegularExpressions.Regex.Match(body, "\"username\"\\s*:\\s*\"([^\"]*)\"").Groups[1].Value;
+                    lock (_logins)
+                        _logins.Add(user);
+                    Write(context, 401, "{\"message\":\"no challenge trader " + user + " on this service\"}");
                     return;
                 }
                 if (context.Request.HttpMethod == "POST" && parts.Length == 3 && parts[0] == "sessions" && parts[2] == "subscription")

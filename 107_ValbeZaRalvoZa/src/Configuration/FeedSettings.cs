@@ -51,6 +51,9 @@ namespace ValbeZa.RalvoZa.Configuration
         /// <summary>The REST history reader's address: RestHistoryEndpointUrl, else the API server's.</summary>
         internal string csTradingApiBaseAddress => string.IsNullOrWhiteSpace(RestHistoryEndpointUrl) ? ApiServerHost : RestHistoryEndpointUrl.TrimEnd('/');
         internal string zendaRiaApiUserName => ApiServerAccount;
+        // The brokerage REST service's base address and its client's timeout (connect parameter HttpClientTimeOut, seconds).
+        internal string Url => csTradingApiBaseAddress?.TrimEnd('/');
+        internal int HttpClienTimeOutInSeconds => _connectParameters.Get("HttpClientTimeOut", 30);
         internal string zendaRiaApiPassword => RestHistorySecret ?? ApiServerSecret;
 
         internal TimeSpan BsReconnectionDelay => this.GetTimeSpanSetting("BsReconnectionDelay", this._bsReconnectionDelay);

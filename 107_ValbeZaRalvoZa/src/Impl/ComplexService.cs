@@ -15,7 +15,7 @@ using System.Reflection;
 
 namespace ValbeZa.RalvoZa.Impl
 {
-    internal abstract class ComplexService : BroadcastService
+    internal abstract partial class ComplexService : BroadcastService
     {
         /// <summary>
         /// Overridden by services whose endpoints sit under a version path segment; null or
@@ -242,7 +242,7 @@ namespace ValbeZa.RalvoZa.Impl
             {
                 foreach (var parameter in queryParams)
                 {
-                    request.AddOrUpdateQueryParameter(parameter.Name, parameter.Value);
+                    request.AddOrUpdateParameter(parameter.Name, parameter.Value, ParameterType.QueryString);
                 }
             }
         }

@@ -755,7 +755,11 @@ namespace ValbeZa.Plugins
 		ConnectionLost,
 		// Logged in, the session not yet set up: it follows every other state (the Rithmic datafeed waits until
 		// its status reaches it).
-		Initialized
+		Initialized,
+		// Credentials sent, the service's answer not yet come (the challenge datafeed).
+		WaitingLogin,
+		// The service refused or failed the connection; the datafeed logs its reason.
+		Error
 	}
 	public enum DatafeedHistoryPeriodicity
 	{

@@ -18,6 +18,16 @@ namespace ValbeZa.RalvoZa.Models.Response
         [JsonProperty("error")]
         public string Error { get; set; }
 
+        [JsonProperty("message")]
+        public string Message { get; set; }
+
+        [JsonProperty("exceptionMessage")]
+        public string ExceptionMessage { get; set; }
+
+        /// <summary>The server answered without an error.</summary>
+        [JsonIgnore]
+        public bool IsSuccessStatusCode => Error == null && ExceptionMessage == null;
+
         public BrokerageServerResponseBase()
         {
         }
