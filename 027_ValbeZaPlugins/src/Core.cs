@@ -32,6 +32,11 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The installed platform's framework data.
+        /// </summary>
+        public static PlattformData PlattformData { get; } = new PlattformData();
+
+        /// <summary>
         /// Version of the running program.
         /// </summary>
         public static string ProductVersion
@@ -45,6 +50,17 @@ namespace ValbeZa.Plugins
         public static string WindowsVersion
         {
             get { return System.Environment.OSVersion.Version.ToString(); }
+        }
+    }
+
+    /// <summary>
+    /// The installed platform: its framework version is the installation's version (0.0 before a core runs).
+    /// </summary>
+    public sealed class PlattformData
+    {
+        public System.Version CurrentFrameworkVersion
+        {
+            get { return Core.Instance?.InstallationDescription?.Version ?? new System.Version(0, 0); }
         }
     }
 }

@@ -52,6 +52,21 @@ namespace ValbeZa.Plugins
         System.DateTime LastTriggerTime { get; }
         string Parameter { get; }
         string Sound { get; }
+        /// <summary>
+        /// The alert's text, as the alerts list shows it.
+        /// </summary>
+        string Message { get; }
+        /// <summary>
+        /// When the alert fired, or is due.
+        /// </summary>
+        System.DateTime EventDateTime { get; }
+        bool Fired { get; }
+        bool IsDataBasedAlert { get; }
+        bool IsTimeBasedAlert { get; }
+        /// <summary>
+        /// Switches the alert off; its manager still holds it until it is removed there.
+        /// </summary>
+        void DeleteAlert();
     }
 
     public interface IAlertManager : IPlugin
@@ -77,6 +92,12 @@ namespace ValbeZa.Plugins
         System.Collections.Generic.IEnumerable<string> RecentPriceAlertSounds { get; }
         System.Collections.Generic.IEnumerable<ITimeAlert> TimeAlerts { get; }
         IAlertManagerGuiHandler GuiHandler { get; }
+        /// <summary>
+        /// Every alert, price and time.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<IAlert> Alerts { get; }
+        void RemoveAlert(IAlert alert);
+        void DeleteAllAlerts();
 
         event System.EventHandler<AlertEventArgs> Alert;
     }

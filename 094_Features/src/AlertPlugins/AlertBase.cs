@@ -27,6 +27,20 @@ namespace AlertPlugins
         public bool IsActive { get; set; }
 
         /// <summary>
+        /// The alert as the advanced alerts editor lists it.
+        /// </summary>
+        public abstract string Message { get; }
+        public abstract DateTime EventDateTime { get; }
+        public abstract bool Fired { get; }
+        public bool IsDataBasedAlert => !IsTimeBasedAlert;
+        public bool IsTimeBasedAlert => this is ITimeAlert;
+
+        public void DeleteAlert()
+        {
+            IsActive = false;
+        }
+
+        /// <summary>
         /// Internal, so only types in this assembly can derive from this base.
         /// </summary>
         internal AlertBase()

@@ -1,3 +1,4 @@
+using System;
 using ValbeZa.Plugins;
 using AlertPlugins;
 using System.Collections.Generic;
@@ -44,6 +45,12 @@ namespace PriceAlertModels
 
         public IList<ITradingOrder> IfDoneOrders { get; set; }
 
-        #endregion      
+        #endregion
+
+        public override string Message => string.IsNullOrEmpty(Reason) ? Instrument?.Symbol + " " + Price : Reason;
+
+        public override DateTime EventDateTime => LastTriggerTime;
+
+        public override bool Fired => State == PriceAlertState.Activated;      
     }
 }

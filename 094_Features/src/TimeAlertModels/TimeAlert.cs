@@ -35,5 +35,11 @@ namespace TimeAlertModels
 
         #endregion
 
+        public override string Message => Reason ?? string.Empty;
+
+        public override DateTime EventDateTime => OccurrenceDateTime;
+
+        public override bool Fired => Performed;
+
     }
 }

@@ -326,12 +326,12 @@ namespace ValbeZa.AlertManager
         /// <summary>
         /// Every alert, price and time.
         /// </summary>
-        internal IEnumerable<IAlert> Alerts
+        public IEnumerable<IAlert> Alerts
         {
             get { return PriceAlerts.Cast<IAlert>().Concat(TimeAlerts).ToList(); }
         }
 
-        internal void RemoveAlert(IAlert alert)
+        public void RemoveAlert(IAlert alert)
         {
             if (alert is IPriceAlert)
                 RemovePriceAlert((IPriceAlert)alert);
@@ -339,7 +339,7 @@ namespace ValbeZa.AlertManager
                 RemoveTimeAlert((ITimeAlert)alert);
         }
 
-        internal void DeleteAllAlerts()
+        public void DeleteAllAlerts()
         {
             foreach (var alert in Alerts)
                 RemoveAlert(alert);

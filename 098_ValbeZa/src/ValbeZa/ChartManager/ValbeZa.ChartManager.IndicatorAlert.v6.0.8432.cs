@@ -250,5 +250,20 @@ namespace ValbeZa.ChartManager
 		public void CleanUp()
 		{
 		}
+
+		public string Message => Reason ?? string.Empty;
+
+		public DateTime EventDateTime => LastTriggerTime;
+
+		public bool Fired => State == PriceAlertState.Activated;
+
+		public bool IsDataBasedAlert => true;
+
+		public bool IsTimeBasedAlert => false;
+
+		public void DeleteAlert()
+		{
+			IsActive = false;
+		}
 	}
 }

@@ -43,6 +43,12 @@ namespace ValbeZa.AlertManager.Properties {
             }
         }
         
+        internal static global::System.Drawing.Bitmap cancel {
+            get {
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("cancel", resourceCulture)));
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Email {0} to {1} with subject: {2} {3} (Test Message).
         /// </summary>
