@@ -293,6 +293,15 @@ namespace ValbeZa.Plugins
                 Closed(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Called by a control on its explicit disposal: a control disposed without being closed leaves the
+        /// datafeed adapter manager's notices too.
+        /// </summary>
+        protected virtual void OnDispose()
+        {
+            DatafeedAdapterManager.Connected -= DatafeedAdapterManagerConnected;
+        }
+
         private void DatafeedAdapterManagerConnected(object sender, EventArgs e)
         {
             // Raised by the static manager and may come from any thread; overrides must marshal to

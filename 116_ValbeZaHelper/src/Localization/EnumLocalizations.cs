@@ -1,7 +1,7 @@
 using ValbeZa.CommonResources;
 using ValbeZa.Plugins;
 
-namespace ValbeZa.Helper.Localization
+namespace ValbeZa.Helper
 {
     /// <summary>
     /// Defines string localizations dictionaries for plugin specific enumerations.

@@ -112,8 +112,13 @@ namespace Nevron.UI.WinForm.Controls
 	public class NNumericUpDown : NumericUpDown
 	{
 		// The up and down buttons, kept for the settings the designers make on them.
-		public Button ButtonIncrement { get; } = new Button();
-		public Button ButtonDecrement { get; } = new Button();
+		public NSpinButton ButtonIncrement { get; } = new NSpinButton();
+		public NSpinButton ButtonDecrement { get; } = new NSpinButton();
+
+		public sealed class NSpinButton : Button
+		{
+			public string FenceName { get; set; }
+		}
 
 		// Style settings, stored only.
 		public NBackStyle BackStyle { get; } = new NBackStyle();

@@ -125,7 +125,7 @@ namespace ValbeZa.WatchManager
             this.nupdResortInterval.GlassInfo.ImageMargin.Right = 0;
             this.nupdResortInterval.GlassInfo.ImageMargin.Top = 0;
             this.nupdResortInterval.GlassOpacity = 200;
-            this.nupdResortInterval.Increment = 1D;
+            this.nupdResortInterval.Increment = 1M;
             this.nupdResortInterval.Location = new System.Drawing.Point(6, 32);
             this.nupdResortInterval.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.nupdResortInterval.MaximumSize = new System.Drawing.Size(1660, 23);
@@ -136,7 +136,7 @@ namespace ValbeZa.WatchManager
             this.nupdResortInterval.TabIndex = 0;
             this.nupdResortInterval.Text = "nNumericUpDown1";
             this.nupdResortInterval.ThreeState = true;
-            this.nupdResortInterval.Value = 0D;
+            this.nupdResortInterval.Value = 0M;
             this.nupdResortInterval.ValueUnit = "";
             // 
             // btnApply
