@@ -20,6 +20,13 @@ namespace ValbeZa.Helper
                 throw new InvalidOperationException(operation + " failed: " + result.Exception.Message, result.Exception);
         }
 
+        /// <summary>
+        /// A synchronous call throws its fault itself: nothing is left to evaluate after it.
+        /// </summary>
+        public static void EvaluateAndThrowFault(string operation)
+        {
+        }
+
         #region Structures
 
         /// <summary>

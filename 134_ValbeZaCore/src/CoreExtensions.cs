@@ -37,7 +37,7 @@ namespace ValbeZa.Core
             /// <summary>
             /// The manager that connects the datafeeds and reports their connections.
             /// </summary>
-            public IRealtimeManager DatafeedManager => core.RealtimeManager;
+            public CoreDatafeedManager DatafeedManager => new CoreDatafeedManager(core.RealtimeManager);
 
             /// <summary>
             /// True once the program is closing.
@@ -158,6 +158,36 @@ namespace ValbeZa.Core
         {
             if (tradingManager != null)
                 tradingManager.TradingDatafeedChanged += (sender, e) => ItemsChanged?.Invoke(sender, e);
+        }
+    }
+
+    /// <summary>
+    /// The realtime manager's datafeed connections as the session hears them: connected, and failed to
+    /// connect. Without a realtime manager (before the main plug-ins load) there is nothing to hear.
+    /// </summary>
+    internal sealed class CoreDatafeedManager
+    {
+        private readonly IRealtimeManager _manager;
+
+        public CoreDatafeedManager(IRealtimeManager manager)
+        {
+            _manager = manager;
+        }
+
+        public event EventHandler<DatafeedConnectedEventArgs> DatafeedConnected
+        {
+            add { if (_manager != null) _manager.DatafeedConnected += value; }
+            remove { if (_manager != null) _manager.DatafeedConnected -= value; }
+        }
+
+        public event EventHandler DatafeedConnectFailed
+        {
+            add
+            {
+                if (_manager != null)
+                    _manager.ConnectionStatusChanged += (s, e) => { if (e.Status == DatafeedConnectionStatus.ConnectionLost) value(s, e); };
+            }
+            remove { }
         }
     }
 }

@@ -19,6 +19,14 @@ namespace ValbeZa.Core.AlroniaMainService
                 store.SaveMsg(msg, out status);
             }
 
+            /// <summary>
+            /// A message done with (delivered and confirmed) is closed in the store.
+            /// </summary>
+            public void RemoveMessageState(long dbId)
+            {
+                store.UpdateMessageStatus(dbId, MessageStatus.Closed);
+            }
+
             public void SetMessageStatus(long dbId, MessageStatus status)
             {
                 store.UpdateMessageStatus(dbId, status);

@@ -1,5 +1,6 @@
 using System;
 using ValbeZa.Core.Srv;
+using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
 using ValbeZa.Server.DataModels;
 using MessagePriority = ValbeZa.Plugins.TelteNor.MessagePriority;
@@ -13,6 +14,28 @@ namespace ValbeZa.Core.AlroniaMainService
     {
         protected ServerMessage(ValbeZaMessageType type, MessageEvent e) : base(type, e)
         {
+        }
+
+        protected ServerMessage()
+        {
+        }
+
+        /// <summary>
+        /// A message that names new instruments has the core fetch them.
+        /// </summary>
+        public void SyncData(ICore core)
+        {
+            var count = this is ChartMessage chart ? chart.InstrumentCount : (this as WatchlistMessage)?.InstrumentCount ?? 0;
+            if (count > 0)
+                core.Instruments.DownloadAllAsync();
+        }
+
+        /// <summary>
+        /// The message's time, sent in the service's time zone, as local time.
+        /// </summary>
+        public void AttachTimeZone(ICore core)
+        {
+            timestamp = CreationTime.ToValbeZaTimeZone(core.SystemVariables.ValbeZaTimeZone).ToLocalTime();
         }
 
         long IServerMessage.Id => id;
@@ -84,7 +107,7 @@ namespace ValbeZa.Core.AlroniaMainService
     /// <summary>
     /// An activation message is a message of the service about the accounts of an activation key.
     /// </summary>
-    internal sealed partial class ActivationMessage : ValbeZaMessage
+    internal sealed partial class ActivationMessage : ServerMessage
     {
         public ActivationMessage(ActivationEvent e) : base(ValbeZaMessageType.Activation, e)
         {

@@ -134,7 +134,7 @@ namespace ValbeZa.Core.AlroniaMainService
 
         public bool IsSessionInfoSent { get { return true; } }
 
-        TelteNorConnectionStatus connectionStatus;
+        TelteNorConnectionStatus connectionStatus = TelteNorConnectionStatus.Disconnected;
         /// <summary>
         /// Current connection status
         /// </summary>
@@ -693,7 +693,7 @@ namespace ValbeZa.Core.AlroniaMainService
             {
                 messages.Remove(message1);
                 if (messagesStore != null)
-                    messagesStore.RemoveMessageState(message1.AlroniaMessage.UniqueId);
+                    messagesStore.RemoveMessageState(message1.DbId);
             }
         }
 
@@ -871,14 +871,20 @@ namespace ValbeZa.Core.AlroniaMainService
 
         protected virtual IMessagesStore CreateMessagesStore()
         {
-            return null;
+            if (messagesStore != null)
+                return messagesStore;
+
+            var store = new MessagesStore(this, core);
+            store.Init();
+            return store;
         }
 
         protected virtual ValbeZaMainService CreateService() { return null; }
 
         private ValbeZa.Core.Srv.SupportData.ValbeZaSupportDataServiceClient CreateSupportDataClient()
         {
-            var srv = new ValbeZa.Core.Srv.SupportData.ValbeZaSupportDataServiceClient();
+            var srv = new ValbeZa.Core.Srv.SupportData.ValbeZaSupportDataServiceClient(new BasicHttpBinding { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue, SendTimeout = TimeSpan.FromMinutes(5) },
+                new EndpointAddress(core.GetServerLocation(ValbeZaServerType.Web) ?? SupportDataLocation));
             return srv;
         }
 
@@ -889,8 +895,8 @@ namespace ValbeZa.Core.AlroniaMainService
 
             ValbeZaMainServiceClient svrc;
 
-            svrc = new ValbeZaMainServiceClient("BasicNoSecurity_ValbeZaMainService",
-                           "http://localhost/v2.0/ValbeZaWebHost.svc/ValbeZaMainService");
+            svrc = new ValbeZaMainServiceClient(new InstanceContext(this), CreateBinding(),
+                           new EndpointAddress(core.GetServerLocation(ValbeZaServerType.App) ?? DefaultLocation));
 
 			if (svrc.Endpoint.Behaviors.Find<System.ServiceModel.Description.ClientCredentials>() != null)
 			svrc.Endpoint.Behaviors.Remove(svrc.Endpoint.Behaviors.Find<System.ServiceModel.Description.ClientCredentials>());
@@ -1162,7 +1168,7 @@ namespace ValbeZa.Core.AlroniaMainService
             lock (messages)
             {
                 b = messages
-                    .FirstOrDefault(m => string.Compare(m.Source, a.Source, StringComparison.Ordinal) == 0);
+                    .FirstOrDefault(m => string.Compare(m.AlroniaMessage.Source, a.Source, StringComparison.Ordinal) == 0);
                 if (b != null)
                 {
                     if (messagesStore != null)
@@ -1539,7 +1545,7 @@ namespace ValbeZa.Core.AlroniaMainService
             {
                 MasterBroker = masterBroker,
                 Feed = datafeed.Name,
-                BrokerAccType = brokAccType == BrokerAccountType.DEMO ? Srv.BrokerAccType.DEMO : Srv.BrokerAccType.REAL,
+                BrokerAccType = brokAccType == BrokerAccountType.Demo ? Srv.BrokerAccType.DEMO : Srv.BrokerAccType.REAL,
                 AccountNumber = accountNumber
             };
 

@@ -13,7 +13,7 @@ namespace ValbeZa.Core.Srv
 	[Serializable]
 	[DataContract(Name="EconobNewsClassificationsDesc", Namespace="http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels.Econ" +
 		"ob")]
-	internal class EconobNewsClassificationsDesc : IExtensibleDataObject, INotifyPropertyChanged, IEconobNewsClassificationsDesc
+	internal partial class EconobNewsClassificationsDesc : IExtensibleDataObject, INotifyPropertyChanged, IEconobNewsClassificationsDesc
 	{
 		[NonSerialized]
 		private ExtensionDataObject extensionDataField;

@@ -321,6 +321,17 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "EconobSentimentsResponse", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels", IsReference = true)]
     internal class EconobSentimentsResponse : Event
     {
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int RequestId { get; set; }
+
+        /// <summary>
+        /// The last part of the answer: the request is done with it.
+        /// </summary>
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsFull { get; set; }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public EconobSentimentEntry[] Sentiments { get; set; }
     }
 
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "BrokerAccType", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
@@ -341,6 +352,8 @@ namespace ValbeZa.Core.Srv
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(GenericEvent))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(ActivationEvent))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(InvalidEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(ServiceEvent))]
+    [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(EconobSentimentsResponse))]
     internal partial class Event
     {
         internal enum Types

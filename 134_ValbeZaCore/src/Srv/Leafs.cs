@@ -14,7 +14,7 @@ namespace ValbeZa.Core.Srv
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.Runtime.Serialization.DataContractAttribute(Name = "User", Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(UserEx))]
-    internal class User : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged, ValbeZa.Plugins.TelteNor.IUser
+    internal partial class User : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged, ValbeZa.Plugins.TelteNor.IUser
     {
 
         [NonSerialized]

@@ -17,7 +17,7 @@ namespace ValbeZa.Core.Srv
 	[DataContractAttribute(Name = "LogsCollectorIgnoreListEntry",
 		Namespace = "http://schemas.datacontract.org/2004/07/ValbeZa.Server.DataModels")]
 	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-	internal class LogsCollectorIgnoreListEntry : IExtensibleDataObject, INotifyPropertyChanged
+	internal partial class LogsCollectorIgnoreListEntry : IExtensibleDataObject, INotifyPropertyChanged
 	{
 		[NonSerialized]
 		private ExtensionDataObject extensionDataField;

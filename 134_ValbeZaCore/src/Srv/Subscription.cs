@@ -73,7 +73,7 @@ namespace ValbeZa.Core.Srv {
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    internal class EconobSubscriptionAvgPeriod : object, global::System.Runtime.Serialization.IExtensibleDataObject, global::System.ComponentModel.INotifyPropertyChanged {
+    internal partial class EconobSubscriptionAvgPeriod : object, global::System.Runtime.Serialization.IExtensibleDataObject, global::System.ComponentModel.INotifyPropertyChanged {
         
         [global::System.NonSerializedAttribute()]
         private global::System.Runtime.Serialization.ExtensionDataObject extensionDataField;

@@ -6,6 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
+using CommissionCollectorUploadData = ValbeZa.Plugins.TelteNor.CommissionCollectorUploadData;
+using LogsCollectorUploadData = ValbeZa.Plugins.TelteNor.LogsCollectorUploadData;
 
 namespace ValbeZa.Core.Srv
 {
@@ -61,6 +63,51 @@ namespace ValbeZa.Core.Srv
             /// </summary>
             public Task<LogsCollectorIgnoreList> GetLogCollectorListAsync(PagingPageDescriptor page) =>
                 Task.Run(() => service.GetLogsCollectorIgnoreList(page));
+
+            /// <summary>
+            /// The last date of the account's commissions the collector received.
+            /// </summary>
+            public Task<CommissionCollectorState> GetCommissionCollectorStateAsync(CommissionCollectorBrokerPair account) => Task.Run(() =>
+            {
+                var state = service.GetCommissionCollectorUploadState(new CommissionCollectorUploadStateRequest { AccountName = account.AccountNumber });
+                return new CommissionCollectorState { LastReportedDate = state.LastReportedDate };
+            });
+
+            public Task UploadCommissionCollectorDataAsync(CommissionCollectorUploadData data) =>
+                Task.Run(() => service.UploadCommissionCollectorLogs(new CommissionCollectorUploadRequest { AccountName = data.AccountNumber }));
+
+            public Task UploadLogCollectorDataAsync(LogsCollectorUploadData data) =>
+                Task.Run(() => service.UploadLogsCollectorLogs(new LogsCollectorUploadRequest { LogDate = data.Timestamp }));
+
+            /// <summary>
+            /// Sends the notification to the target device (its type and id) until it expires; the
+            /// parameters' completion hears how it went.
+            /// </summary>
+            public Task SendMobileNotificationAsync(SendMobileNotificationParams parameters) => Task.Run(() =>
+            {
+                Exception error = null;
+                try
+                {
+                    MobileDeviceType deviceType;
+                    Enum.TryParse(parameters.ApplicationId, out deviceType);
+                    parameters.DeviceType = deviceType;
+                    parameters.DeviceId = parameters.ApplicationKey;
+                    parameters.Expiry = parameters.expiry;
+                    parameters.Notification = parameters.notification == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(parameters.notification);
+                    service.SendMobileNotification(parameters);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                parameters.onComplete?.Invoke(new AsyncOperationResult(error));
+            });
+
+            /// <summary>
+            /// Subscribes the session to the economic sentiments: their averaging periods and news filter.
+            /// </summary>
+            public void ConnectToEconobSentiments(IEnumerable<EconobSubscriptionAvgPeriod> avgPeriods, EconobNewsClassificationFilter filter, DateTime? lastSentimentsStart) =>
+                service.Subscribe(new EconobSubscription { AvgPeriods = avgPeriods.ToList() }, new SubscriptionInitialRequest());
 
             /// <summary>
             /// The value of the private label of the given type for the named consumer.
@@ -126,6 +173,12 @@ namespace ValbeZa.Core.Srv
 
         [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/RequestEconomicSentimentsEx3")]
         void RequestEconomicSentimentsEx3(int[] requestIds);
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ConfirmMessageDelivery")]
+        void ConfirmMessageDelivery(Guid uniqueId);
+
+        [OperationContract(IsOneWay = true, Action = "http://www.valbeza.com/SrvContract/ValbeZaMainService/ScheduleJob")]
+        void ScheduleJob(string key, long periodSerial, JobTriggerDescriptor trigger, TimeSpan pingInterval, object context);
     }
 
     internal partial class ValbeZaMainServiceClient
@@ -144,5 +197,26 @@ namespace ValbeZa.Core.Srv
             Channel.RequestEconomicSentimentsEx2(requestId, timestamps, ignoreValues, filter, instruments);
 
         public void RequestEconomicSentimentsEx3(int[] requestIds) => Channel.RequestEconomicSentimentsEx3(requestIds);
+
+        public void ConfirmMessageDelivery(Guid uniqueId) => Channel.ConfirmMessageDelivery(uniqueId);
+
+        public void ScheduleJob(string key, long periodSerial, JobTriggerDescriptor trigger, TimeSpan pingInterval, object context) =>
+            Channel.ScheduleJob(key, periodSerial, trigger, pingInterval, context);
+    }
+}
+
+namespace ValbeZa.Core.Srv.SupportData
+{
+    internal static class SupportDataOperations
+    {
+        extension(ValbeZaSupportDataServiceClient client)
+        {
+            /// <summary>
+            /// Uploads the request's zip with the licence's activation key, the program's token and this
+            /// computer's id the request carries.
+            /// </summary>
+            public Task<UploadSupportDataResponse> UploadZipFileToSupportAsync(UploadSupportDataRequest request) =>
+                client.UploadSupportDataAsync(request.ActivationKey, request.ApplicationToken, request.ComputerId, DataFormat.Zip, request.ZipFile);
+        }
     }
 }

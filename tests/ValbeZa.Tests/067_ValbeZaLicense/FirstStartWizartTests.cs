@@ -21,8 +21,9 @@ namespace ValbeZa.Tests.License
 
         /// <summary>
         /// The first-start wizard as the licence validator shows it: the start-accounts step takes the user's
-        /// name and e-mail, the next step registers; the main service (the refusing stand-in) refuses the
-        /// session's login, so the wizard shows the refusal and stays on the login-or-register step.
+        /// name and e-mail, the next step registers; without an activation key the session does not log in
+        /// to the main service (the refusing stand-in hears nothing), so the wizard shows the failure and
+        /// stays on the login-or-register step.
         /// </summary>
         [Fact]
         public void RegistrationShowsTheRefusal()
@@ -49,9 +50,9 @@ namespace ValbeZa.Tests.License
                     form.Wizart.PerformNext();
                     Application.DoEvents();
 
-                    Assert.Equal(2, server.RefusedLogins);
-                    Assert.Equal(TelteNorConnectionStatus.UserNotFound, core.TelteNor.ConnectionStatus);
-                    Assert.Contains(All(form).OfType<Label>(), l => l.Visible && l.Text == "The registration failed: UserNotFound");
+                    Assert.Equal(0, server.RefusedLogins);
+                    Assert.Equal(TelteNorConnectionStatus.Disconnected, core.TelteNor.ConnectionStatus);
+                    Assert.Contains(All(form).OfType<Label>(), l => l.Visible && l.Text == "The registration failed: Disconnected");
                     Assert.Same(loginOrRegister, All(form).OfType<WizartStepPanel>().Single(p => p.Parent != null && p.Visible));
                 }
             }

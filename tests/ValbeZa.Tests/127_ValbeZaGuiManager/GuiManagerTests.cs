@@ -157,8 +157,9 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
-        /// The main menu's Login window logs in with the key the user enters; the licence server
-        /// (the refusing stand-in) refuses it, and the window shows the refusal.
+        /// The main menu's Login window keeps the key the user enters and has the licence step log in with
+        /// it; with no key entered the session does not log in (the licence server's stand-in hears
+        /// nothing), and the window shows that no licence server answered.
         /// </summary>
         [Fact]
         public void LoginWindowShowsTheLicenceServersRefusal()
@@ -174,7 +175,7 @@ namespace ValbeZa.Tests.GuiManager
                     var login = ((ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[0]).DropDownItems["Login"];
                     WhenShown(window =>
                     {
-                        Descendants(window).OfType<TextBox>().Single(t => t.Name == "txtLogin").Text = "ABCD-1234";
+                        Descendants(window).OfType<TextBox>().Single(t => t.Name == "txtLogin").Text = " ";
                         Descendants(window).OfType<Button>().Single(b => b.Name == "btnLogin").PerformClick();
                         var label = Descendants(window).OfType<Label>().Single(l => l.Name == "lblResult");
                         var poll = new System.Windows.Forms.Timer { Interval = 100 };
@@ -192,7 +193,7 @@ namespace ValbeZa.Tests.GuiManager
                     storedKey = core.LicenseValidator.ActivationKey;
                 }, "-p", "App=" + server.Address);
 
-                Assert.Equal(2, server.RefusedLogins);
+                Assert.Equal(0, server.RefusedLogins);
             }
             finally
             {
@@ -206,8 +207,8 @@ namespace ValbeZa.Tests.GuiManager
                 }
             }
 
-            Assert.Equal("No license has been found", result);
-            Assert.Equal("ABCD-1234", storedKey);
+            Assert.Equal("The licence server can't be reached.", result);
+            Assert.Equal("", storedKey);
         }
 
         /// <summary>

@@ -12,9 +12,10 @@ namespace ValbeZa.Tests.Core
     public class LicenceTests
     {
         /// <summary>
-        /// The start logs the main-service session in at the address "-p App=" names (the refusing
-        /// stand-in on 127.0.0.1); the licence validator main plug-in takes the refusal: no activation,
-        /// demo, no edition; the core stays Free and the start goes on to its end, with the core's free
+        /// The start's licence step: without an activation key the main-service session does not log in
+        /// (nothing reaches the stand-in at the address "-p App=" names) and stays disconnected; the licence
+        /// validator main plug-in takes it: no activation, demo, no edition; the core stays Free and the
+        /// start goes on to its end, with the core's free
         /// features registered and offered and the trading GUI's features registered and refused. The
         /// usage statistics, given no configuration, skip every event.
         /// </summary>
@@ -27,8 +28,8 @@ namespace ValbeZa.Tests.Core
                 var core = new ACore();
                 core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
 
-                Assert.Equal(1, server.RefusedLogins);
-                Assert.Equal(TelteNorConnectionStatus.UserNotFound, core.TelteNor.ConnectionStatus);
+                Assert.Equal(0, server.RefusedLogins);
+                Assert.Equal(TelteNorConnectionStatus.Disconnected, core.TelteNor.ConnectionStatus);
                 var validator = Assert.IsType<LicenseValidator>(core.LicenseValidator);
                 Assert.Equal(RecentActivatedState.NotActivated, validator.LastOnlineActivationState);
                 Assert.False(validator.IsLicenseOnlineActivated);

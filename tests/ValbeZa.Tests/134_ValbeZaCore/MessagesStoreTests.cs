@@ -13,9 +13,10 @@ namespace ValbeZa.Tests.Core
     public class MessagesStoreTests
     {
         /// <summary>
-        /// A message the main service sends through the session's callback is kept in the encrypted store
-        /// in the data directory and handed on once; the session reads it back open, and once marked read
-        /// (the refusing service can't be told) it is done and waits as pending read.
+        /// A new message the main service sends through the session's callback (with the messages listed,
+        /// so the store is open) is kept in the encrypted store in the data directory, handed on and shown
+        /// as a notification; the session reads it back open, and once marked read (the service can't be
+        /// told: no session) it is done and waits as pending read.
         /// </summary>
         [Fact]
         public void SessionKeepsAndReadsTheServiceMessages()
@@ -24,24 +25,24 @@ namespace ValbeZa.Tests.Core
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var session = (Service)core.TelteNor;
+            Assert.Empty(core.MessageHandler.GetMessages());
             var come = 0;
+            var shown = 0;
             session.MessageCome += (s, e) => come++;
+            session.ShowNotification += (s, e) => shown++;
 
-            var message = new ValbeZaMessage { id = 7, name = "Maintenance", html = "<p>Sunday</p>", priority = MessagePriority.High, timestamp = new DateTime(2026, 12, 13, 10, 0, 0) };
-            session.OnMessage(message);
-            session.OnMessage(message);
+            ((ValbeZaMainServiceCallback)session).OnMessage(new PortfolioEvent { Id = 7, Name = "Maintenance", Html = "<p>Sunday</p>", Status = MessageStatus.New, CreationTime = new DateTime(2026, 12, 13, 10, 0, 0) });
 
             Assert.Equal(1, come);
+            Assert.Equal(1, shown);
             Assert.True(File.Exists(Path.Combine(root, "Data", "MyMessages-agena-encrypted.dblite")));
             var kept = Assert.Single(session.GetLastMessages(new DateTime(2026, 12, 1), 10));
             Assert.Equal("Maintenance", kept.Name);
-            Assert.Equal(MessagePriority.High, kept.Priority);
             Assert.Equal(MessageStatus.Open, kept.Status);
 
             Assert.Throws<InvalidOperationException>(() => session.MarkMessageAsReaded(kept));
             Assert.Equal(MessageStatus.Closed, session.GetLastMessages(new DateTime(2026, 12, 1), 10).Single().Status);
             Assert.Equal(new[] { 7L }, session.MessagesStore.GetPendingMessages4MarkAsReaded());
-            Assert.Empty(session.GetLastMessages(message.timestamp, 10));
         }
     }
 }

@@ -23,7 +23,8 @@ namespace ValbeZa.Tests.Core
             var root = Path.Combine(Path.GetTempPath(), "valbeza-viewer-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            ((Service)core.TelteNor).OnMessage(new ValbeZaMessage { id = 3, name = "New release", html = "<p>2.0</p>", timestamp = DateTime.UtcNow });
+            Assert.Empty(core.MessageHandler.GetMessages());
+            ((ValbeZaMainServiceCallback)core.TelteNor).OnMessage(new WatchlistEvent { Id = 3, Name = "New release", Html = "<p>2.0</p>", Status = MessageStatus.New, CreationTime = DateTime.UtcNow });
             var viewer = core.Plugins.OfType<Manager>().Single();
 
             using (var form = new Form())

@@ -9,6 +9,21 @@ namespace ValbeZa.Plugins.TelteNor.Econob
 	/// </summary>
 	public class NewsClassificationFilter
 	{
+		/// <summary>
+		/// The kinds of news the filter takes (by event, rating, revision, quarter and year change), each
+		/// as forecast and as actual.
+		/// </summary>
+		public bool IsByEvent { get; set; }
+		public bool IsByEventActual { get; set; }
+		public bool IsByQoqChange { get; set; }
+		public bool IsByQoqChangeActual { get; set; }
+		public bool IsByRating { get; set; }
+		public bool IsByRatingActual { get; set; }
+		public bool IsByRevision { get; set; }
+		public bool IsByRevisionActual { get; set; }
+		public bool IsByYoyChange { get; set; }
+		public bool IsByYoyChangeActual { get; set; }
+
 		public List<int> Main { get; set; }
 		public List<int> Sub { get; set; }
 		
