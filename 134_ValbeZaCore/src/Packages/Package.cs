@@ -80,6 +80,9 @@ namespace ValbeZa.Core.Packages
         public void Remove()
         {
             RemoveInvalidPackage();
+            // The files its import wrote go with it (those of the kinds the core keeps).
+            foreach (var item in StorageItemStates.OfType<ImporterPackageItem>())
+                item.Remove(Core.Instance);
             if (File.Exists(FilePath))
                 File.Delete(FilePath);
         }

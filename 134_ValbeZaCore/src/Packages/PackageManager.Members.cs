@@ -156,10 +156,12 @@ namespace ValbeZa.Core.Packages
 
         /// <summary>
         /// Writes the package's files into the data directory, each under its path in the package; a path leading
-        /// out of it is refused.
+        /// out of it is refused. Returns each file with what the import did to it (created, or replaced the one
+        /// there).
         /// </summary>
-        private void ExtractFilesFromPackage(IEnumerable<string> entries, string filePath)
+        private List<PackageItem> ExtractFilesFromPackage(IEnumerable<string> entries, string filePath)
         {
+            var items = new List<PackageItem>();
             var basePath = Path.GetFullPath(CurrentDataDirectory);
             using (var zip = System.IO.Compression.ZipFile.OpenRead(filePath))
             {
@@ -168,12 +170,15 @@ namespace ValbeZa.Core.Packages
                     var target = Path.GetFullPath(Path.Combine(basePath, name));
                     if (!target.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                         throw new UnauthorizedAccessException("Path is outside of the target directory: " + name);
+                    var action = File.Exists(target) ? ImporterPackageItem.FileAction.Replaced : ImporterPackageItem.FileAction.Created;
                     Directory.CreateDirectory(Path.GetDirectoryName(target));
                     using (var source = zip.GetEntry(name).Open())
                     using (var destination = File.Create(target))
                         source.CopyTo(destination);
+                    items.Add(new ImporterPackageItem(name, target, filePath) { Action = action });
                 }
             }
+            return items;
         }
     }
 

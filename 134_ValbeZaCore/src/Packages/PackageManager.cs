@@ -369,10 +369,11 @@ namespace ValbeZa.Core.Packages
 					// even if a later step throws.
 					this.HandleWorkspaceItems(filePath, content);
 
+					List<PackageItem> importedFiles = null;
 					if (content.MiscellaneousItemZipEntries.Any())
 					{
 						this.Log(LanguageManager.T["CorePackageManagerExtractMessage"], LanguageManager.TranslationSource["PackageManagerMainList"], Status.Info);
-						this.ExtractFilesFromPackage(content.MiscellaneousItemZipEntries, filePath);
+						importedFiles = this.ExtractFilesFromPackage(content.MiscellaneousItemZipEntries, filePath);
 					}
 
 					// Adds the package only when Package.GetPackage finds none for this path, so
@@ -380,7 +381,14 @@ namespace ValbeZa.Core.Packages
 					// deconstructed a second time for the stored instance.
 					IPackage package = Package.GetPackage(filePath);
 					if (package == null)
-						this.UserPackageManager.ImportedPackages.Add(PackageDeconstructor.Deconstruct(filePath));
+					{
+						var imported = PackageDeconstructor.Deconstruct(filePath);
+						this.UserPackageManager.ImportedPackages.Add(imported);
+						package = imported;
+					}
+					// The stored package keeps what the import did to each of its files (the imported-files report).
+					if (importedFiles != null && package is Package)
+						((Package)package).StorageItemStates = importedFiles;
 
 					// During a batch the caller saves once at the end, rather than once per
 					// package.

@@ -57,6 +57,42 @@ namespace ValbeZa.Tests.CorePackages
         }
 
         /// <summary>
+        /// A package's files are written into the data directory by its import; the imported-files report (opened
+        /// from the package's name in the imported packages) lists each with what the import did, and deleting the
+        /// package deletes the indicator file it brought.
+        /// </summary>
+        [Fact]
+        public void ImportedFilesAreReportedAndGoWithThePackage()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
+            var core = Start(root);
+            var file = Path.Combine(root, "Indicators.zip");
+            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            {
+                using (var entry = zip.CreateEntry(DeconstructorItemNames.Metadata).Open())
+                    new PackageMetadata { Name = "Indicators", Version = "1.0" }.Write(entry);
+                using (var entry = new StreamWriter(zip.CreateEntry("Indicators/My.nt").Open()))
+                    entry.Write("indicator");
+            }
+
+            Import(core, file);
+
+            var package = core.PackageManager.GetImportedPackages().Cast<Package>().Single();
+            var target = Path.Combine(core.GetDataDirectory(), "Indicators", "My.nt");
+            Assert.True(File.Exists(target));
+            using (var report = new ValbeZa.Core.Packages.Controls.CtlViewImportedFiles(core, package))
+            {
+                var row = report.Controls.OfType<System.Windows.Forms.DataGridView>().Single().Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single();
+                Assert.Equal("Indicators/My.nt", row.Cells[0].Value);
+                Assert.Equal("Created", row.Cells[1].Value);
+            }
+
+            package.Remove();
+            Assert.False(File.Exists(target));
+            Assert.Empty(core.PackageManager.GetImportedPackages());
+        }
+
+        /// <summary>
         /// A package that asks for licence validation is not imported while the licence refuses it: its file is
         /// marked NOLIC.
         /// </summary>

@@ -37,6 +37,11 @@ namespace ValbeZa.Core.Packages.Controls
 		#region >> PopulatePackagingReport <<
 	    private void PopulatePackagingReport(ICore a, Package b)
 	    {
+	        foreach (var item in b.StorageItemStates)
+	        {
+	            var imported = item as ImporterPackageItem;
+	            dgvImportedFiles.Rows.Add(item.Id, imported == null ? null : FirstCharUpper(imported.Action));
+	        }
         }
 
 		#endregion
@@ -44,8 +49,18 @@ namespace ValbeZa.Core.Packages.Controls
 	    /// <summary>
 	    /// Turns a file action value into display text for the action column.
 	    /// </summary>
-	    private static string FirstCharUpper(ImporterPackageItem.FileAction a) =>
-            null;
+	    private static string FirstCharUpper(ImporterPackageItem.FileAction a)
+	    {
+	        switch (a)
+	        {
+	            case ImporterPackageItem.FileAction.Created:
+	                return Properties.Resources.Str_CtlViewImportedFiles_Action2String_Created;
+	            case ImporterPackageItem.FileAction.Replaced:
+	                return Properties.Resources.Str_CtlViewImportedFiles_Action2String_Replaced;
+	            default:
+	                return Properties.Resources.Str_CtlViewImportedFiles_Action2String_Patched;
+	        }
+	    }
 
         #endregion
 
@@ -69,6 +84,25 @@ namespace ValbeZa.Core.Packages.Controls
 
 		private void InitializeComponent()
 		{
+		    dgvImportedFiles = new AlroniaDataGridView();
+		    colFile = new DataGridViewTextBoxColumn { Name = "colFile", HeaderText = "File", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill };
+		    colAction = new DataGridViewTextBoxColumn { Name = "colAction", HeaderText = "Action" };
+		    ((System.ComponentModel.ISupportInitialize)dgvImportedFiles).BeginInit();
+		    SuspendLayout();
+
+		    dgvImportedFiles.AllowUserToAddRows = false;
+		    dgvImportedFiles.AllowUserToDeleteRows = false;
+		    dgvImportedFiles.ReadOnly = true;
+		    dgvImportedFiles.RowHeadersVisible = false;
+		    dgvImportedFiles.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+		    dgvImportedFiles.Dock = DockStyle.Fill;
+		    dgvImportedFiles.Columns.AddRange(new DataGridViewColumn[] { colFile, colAction });
+
+		    Controls.Add(dgvImportedFiles);
+		    Name = "CtlViewImportedFiles";
+		    Size = new System.Drawing.Size(500, 300);
+		    ((System.ComponentModel.ISupportInitialize)dgvImportedFiles).EndInit();
+		    ResumeLayout(false);
 		}
 
 		#endregion

@@ -148,8 +148,16 @@ namespace ValbeZa.Core.Packages.Controls
         #endregion
 
         #region >> DgvImportedPackages_CellContentClick <<
+        /// <summary>
+        /// A package's name opens the report of the files its import wrote.
+        /// </summary>
         private void DgvImportedPackages_CellContentClick(object a, DataGridViewCellEventArgs b)
         {
+            if (b.RowIndex < 0 || b.ColumnIndex != textBoxColumn1.Index)
+                return;
+            var package = dgvImportedPackages.Rows[b.RowIndex].Tag as Package;
+            if (package != null)
+                ShowDialog(new CtlViewImportedFiles(_packageManager.Core, package), Properties.Resources.Str_CtlShowImportedFilesWnd_Title);
         }
 
 		#endregion
@@ -364,6 +372,7 @@ namespace ValbeZa.Core.Packages.Controls
             dgvImportedPackages.ContextMenuStrip = contextMenu;
             dgvImportedPackages.KeyUp += TlpImportedPackages_KeyUp;
             dgvImportedPackages.SelectionChanged += (s, e) => DgvImportedPackages_SelectionChanged();
+            dgvImportedPackages.CellContentClick += DgvImportedPackages_CellContentClick;
 
             Controls.Add(dgvImportedPackages);
             Name = "CtlViewImportedPackages";
