@@ -1,8 +1,8 @@
 namespace ValbeZa.Helper
 {
     /// <summary>
-    /// The numbered texts of the panels (Localization.resx beside this file); a number with no text gives
-    /// the number itself.
+    /// The numbered texts of the panels (Localization.resx beside this file). The numbered table stands nowhere and
+    /// its texts are not put in by hand, so a number gives the number itself.
     /// </summary>
     public static class Localization
     {
