@@ -254,6 +254,11 @@ namespace ValbeZa.Plugins
 
         ILicenseValidator LicenseValidator { get; }
 
+        /// <summary>
+        /// Gets the user handler (the current user's key file).
+        /// </summary>
+        IUserHandler UserHandler { get; }
+
         IPackageManager PackageManager { get; }
 
         /// <summary>

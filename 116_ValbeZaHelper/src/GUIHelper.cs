@@ -825,6 +825,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OpenInBrowser(string uri)
         {
+            System.Diagnostics.Process.Start(uri);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

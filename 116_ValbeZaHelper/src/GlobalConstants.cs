@@ -9,6 +9,12 @@ namespace ValbeZa.Helper
         public const string ValbeZaExeName = "ValbeZa.exe";
 
         /// <summary>
+        /// The interactive chart's library (135) and the charting library (Nevron), in the program's folder.
+        /// </summary>
+        public const string InteractiveChartFileName = "DRASALIA.dll";
+        public const string ChartingFileName = "Nevron.dll";
+
+        /// <summary>
         /// Local and UTC epochs differ by the machine's offset, so pick the one that matches the
         /// kind of the value being converted; mixing them shifts times by hours.
         /// </summary>

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using ValbeZa.CommonResources;
 using ValbeZa.Plugins;
 using ValbeZa.Controls;
 using ValbeZa.Controls.Rtf;

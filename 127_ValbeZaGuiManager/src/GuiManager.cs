@@ -445,6 +445,10 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public void OpenAboutWindow()
         {
+            // The page shows the machine's key and the installed components; the program and its version stand in the title.
+            var title = Properties.Resources.Str_GuiManager_AboutApplicationTitle + " - " + Core.Description + " " + global::ValbeZa.Plugins.Core.PlatformLongVersion;
+            using (var window = CreateWindow(new CtlDevelopmentInformation(Core), "CtlDevelopmentInformation", new CreateWindowSettings { WindowTitle = title, ForceShowInCenter = true }))
+                window?.ShowModal(_frmMainHost);
         }
 
         /// <summary>

@@ -499,6 +499,11 @@ namespace ValbeZa.Core
 
         public ILicenseValidator LicenseValidator { get { return GetPlugin<ILicenseValidator>(); } }
 
+        /// <summary>
+        /// The user's licence key file lies in his user directory.
+        /// </summary>
+        public IUserHandler UserHandler { get { return new UserHandler(GetUserDirectory()); } }
+
         public bool IsFeatureSupported(string featureKey)
         {
             var validator = LicenseValidator;

@@ -92,7 +92,7 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void ShowAbout()
         {
-            MessageBox.Show(base.Core.GuiManager?.MainWindow, base.Core.Description + Environment.NewLine + Plugins.Core.PlatformLongVersion, Resources.Str_Help_AboutWindowTitle);
+            base.Core.GuiManager?.OpenAboutWindow();
         }
         /// <summary>
         /// One support dialog at a time: a second call brings the open one forward.
