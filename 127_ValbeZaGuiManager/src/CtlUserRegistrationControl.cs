@@ -17,11 +17,12 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public CtlUserRegistrationControl(bool showClientKey, bool showServerKey, bool showCancel)
         {
-            _login = new CtlValbeZaLogin(global::ValbeZa.Core.Core.Instance, showCancel) { Dock = DockStyle.Fill };
-            Controls.Add(_login);
+            _login = new CtlValbeZaLogin(global::ValbeZa.Core.Core.Instance, showCancel);
             Name = "CtlUserRegistrationControl";
             Size = _login.Size;
             Text = _login.Text;
+            _login.Dock = DockStyle.Fill;
+            Controls.Add(_login);
         }
 
         /// <summary>
