@@ -16,6 +16,8 @@ using System.Threading.Tasks;
 using ValbeZa.Custom;
 using ValbeZa.Helper;
 using ValbeZa.HistoryManager.BarBuilders;
+using ValbeZa.HistoryManager.Pipelines;
+using ValbeZa.Helper.Pipelines;
 using ValbeZa.SqliteHistory;
 using JetBrains.Annotations;
 using ValbeZa.HistoryManager.Properties;
@@ -75,6 +77,9 @@ namespace ValbeZa.HistoryManager
         private bool isLoaded;
         private List<AccountConnection> accountConnections;
         private RequestsConveyer requestsConveyer;
+        private Pipeline pipeline;
+
+        internal HistoryStore HistoryStore => historyStore;
 
         public override void Load()
         {
@@ -83,6 +88,11 @@ namespace ValbeZa.HistoryManager
             historyStore = new HistoryStore(Core);
             atrCache = new ATRCache(Core);
             requestsConveyer = new RequestsConveyer(ProcessPendingRequests);
+            pipeline = new Pipeline(new IPipelineUnit[]
+            {
+                new DatafeedRequestConverterUnit(Core), new BarsCountCheckerUnit(Core), new BarsCombinerUnit(Core),
+                new CacheCheckerUnit(Core),
+            });
             BarRequestCache = new BarRequestCache((datafeedId, request, callback) => GetHistory(datafeedId, request, callback, request.IsMarketTimeonly));
             InitializeDatafeeds();
             isLoaded = true;
@@ -744,16 +754,13 @@ namespace ValbeZa.HistoryManager
                     return;
                 }
 
-                // The datafeed is asked for what it serves (e.g. minutes for an hourly request, the
-                // source bars of a Renko one); that is what the database keeps, and the requested
-                // bars are built from it.
-                var regular = request.TimeFrame.BarTypeDescriptor.ConvertToRegularRequest(request.Clone());
-                requestData.DatafeedRequest = requestData.DatafeedHistory.ConvertToSupportedRequest(regular) ?? regular;
-                requestData.DatafeedRequestParts = new Queue<DatafeedHistoryRequest>(
-                    request.ReloadHistory
-                        ? HistoryStore.Split(requestData.DatafeedRequest, default(DataRange))
-                        : historyStore.GetMissingParts(requestData.DatafeedHistoryId, requestData.DatafeedRequest));
-                RequestNextPart(requestData);
+                // The pipeline converts the request to the datafeed's, checks the database for it and
+                // builds the requested bars once the missing parts are stored.
+                requestData.PipelineItemId = GenerateRequestId();
+                pipeline.AddItem(new PipelineItem<HistoryRequestData>(requestData.PipelineItemId)
+                    { UserData = requestData, CompleteAction = OnPipelineItemDone });
+                if (requestData.DatafeedRequestParts != null)
+                    RequestNextPart(requestData);
             }
             catch (Exception ex)
             {
@@ -769,32 +776,8 @@ namespace ValbeZa.HistoryManager
         internal void FinishGettingHistoryHelper(HistoryRequestData state)
         {
             var request = state.Request;
-            var tf = request.TimeFrame;
-            try
-            {
-                // The stored bars that make up the requested bars, from the first requested bar's
-                // start to the last one's end.
-                var first = tf.Truncate(request.FromDate, request.Instrument);
-                var last = tf.Truncate(request.ToDate, request.Instrument);
-                var stored = new DatafeedHistoryRequest(request.Instrument, state.DatafeedRequest.TimeFrame,
-                    first, tf.AddInterval(last, 1, request.Instrument).AddMilliseconds(-1), request.BarType);
-                var bars = historyStore.GetBars(state.DatafeedHistoryId, stored, state.IsMarketTimeOnly);
-
-                var result = BuildBars(request, bars);
-                for (var i = result.Count - 1; i >= 0; i--)
-                    if (result[i].Timestamp < first || result[i].Timestamp > last)
-                        result.RemoveAt(i);
-                ApplyBarUpdates(state.DatafeedHistoryId, request, result);
-                state.Result = result;
-                LogMessage(string.Format(Resources.Str_HistoryManager_DataLoaded, request.Instrument, tf,
-                    (int)(DateTime.Now - state.Started).TotalMilliseconds), SeverityLevel.Info);
-            }
-            catch (Exception ex)
-            {
-                LogException(ex, "History request " + state.RequestId);
-                CompleteRequestWithError(state, (int)ErrorCode.DATAFEED_ERROR);
-                return;
-            }
+            LogMessage(string.Format(Resources.Str_HistoryManager_DataLoaded, request.Instrument, request.TimeFrame,
+                (int)(DateTime.Now - state.Started).TotalMilliseconds), SeverityLevel.Info);
 
             requestsConveyer.Finish(state);
             if (state.IsStop)
@@ -859,7 +842,7 @@ namespace ValbeZa.HistoryManager
         {
             if (requestData.DatafeedRequestParts.Count == 0)
             {
-                FinishGettingHistoryHelper(requestData);
+                pipeline.CompleteItem(requestData.PipelineItemId);
                 OnHistoryFinished(requestData.DatafeedHistory, EventArgs.Empty);
                 return;
             }
@@ -871,12 +854,13 @@ namespace ValbeZa.HistoryManager
                 {
                     if (requestData.IsStop)
                     {
-                        requestsConveyer.Finish(requestData);
+                        pipeline.CancelItem(requestData.PipelineItemId);
                         return;
                     }
                     if (bars == null && id < 0 && id != (int)ErrorCode.NO_DATA)
                     {
-                        CompleteRequestWithError(requestData, id);
+                        requestData.ErrorCode = id;
+                        pipeline.CancelItem(requestData.PipelineItemId);
                         return;
                     }
                     historyStore.SaveBars(requestData.DatafeedHistoryId, part, bars ?? Enumerable.Empty<Bar>());
@@ -885,9 +869,24 @@ namespace ValbeZa.HistoryManager
                 catch (Exception ex)
                 {
                     LogException(ex, "History request " + requestData.RequestId);
-                    CompleteRequestWithError(requestData, (int)ErrorCode.DATAFEED_ERROR);
+                    requestData.ErrorCode = (int)ErrorCode.DATAFEED_ERROR;
+                    pipeline.CancelItem(requestData.PipelineItemId);
                 }
             });
+        }
+
+        /// <summary>
+        /// A request leaves the pipeline completed with its bars, or failed or stopped without them.
+        /// </summary>
+        private void OnPipelineItemDone(IPipelineItem item)
+        {
+            var requestData = ((PipelineItem<HistoryRequestData>)item).UserData;
+            if (requestData.ErrorCode != 0)
+                CompleteRequestWithError(requestData, requestData.ErrorCode);
+            else if (requestData.Result == null)
+                requestsConveyer.Finish(requestData);
+            else
+                FinishGettingHistoryHelper(requestData);
         }
 
         /// <summary>

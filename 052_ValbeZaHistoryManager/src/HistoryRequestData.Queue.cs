@@ -44,6 +44,12 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public System.Collections.Generic.Queue<DatafeedHistoryRequest> DatafeedRequestParts { get; set; }
 
+        /// <summary>
+        /// The request's id in the manager's pipeline, and the error it ends with (0 for none).
+        /// </summary>
+        public int PipelineItemId;
+        public int ErrorCode;
+
         public IBarStore Result { get; set; }
 
         public bool IsStop => IsCancellationRequested;

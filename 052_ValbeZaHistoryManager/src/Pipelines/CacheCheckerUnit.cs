@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ValbeZa.Helper.Pipelines;
 using ValbeZa.Plugins;
 using JetBrains.Annotations;
@@ -18,18 +19,47 @@ namespace ValbeZa.HistoryManager.Pipelines
 		[CanBeNull]
 		public Func<HistoryRequestData, bool> ShouldCheck { get; set; }
 
+		public CacheCheckerUnit(ICore core) : base(core)
+		{
+		}
+
+		/// <summary>
+		/// A request the history database holds whole is completed here; otherwise its missing
+		/// parts are left for the datafeed.
+		/// </summary>
 		public override void AddItem(IPipelineProcessingItem item)
 		{
+			var requestData = this.CompleteIfNotAlive(item);
+			if (requestData == null)
+				return;
+			var request = requestData.DatafeedRequest;
+			try
+			{
+				if (IsCacheComplete(requestData, request))
+				{
+					Pipeline.BeginCompleteItem(item);
+					return;
+				}
+				requestData.DatafeedRequestParts = new Queue<DatafeedHistoryRequest>(CanCheck(requestData)
+					? requestData.Manager.HistoryStore.GetMissingParts(requestData.DatafeedHistoryId, request)
+					: HistoryStore.Split(request, default(DataRange)));
+			}
+			catch (Exception ex)
+			{
+				this.Abort(item, ex);
+				return;
+			}
+			MoveToNextUnit(item);
 		}
 
 		private bool CanCheck(HistoryRequestData requestData)
 		{
-			return true;
+			return !requestData.Request.ReloadHistory && (ShouldCheck == null || ShouldCheck(requestData));
 		}
 
 		private bool IsCached([NotNull] HistoryRequestData requestData, DatafeedHistoryRequest request)
 		{
-			return true;
+			return CanCheck(requestData) && requestData.Manager.HistoryStore.GetMissingParts(requestData.DatafeedHistoryId, request).Count == 0;
 		}
 
 		/// <summary>
@@ -37,7 +67,7 @@ namespace ValbeZa.HistoryManager.Pipelines
 		/// </summary>
 		private bool IsCacheComplete([NotNull] HistoryRequestData requestData, [NotNull] DatafeedHistoryRequest request)
 		{
-			return true;
+			return IsCached(requestData, request);
 		}
 	}
 }

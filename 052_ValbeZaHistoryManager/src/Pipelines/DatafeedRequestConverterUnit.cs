@@ -9,12 +9,31 @@ namespace ValbeZa.HistoryManager.Pipelines
 	/// </summary>
 	internal sealed class DatafeedRequestConverterUnit : DataItemsPipelineUnitBase<DatafeedRequestConverterUnit.UnitData>
 	{
+		public DatafeedRequestConverterUnit(ICore core) : base(core)
+		{
+		}
+
 		public override void AddItem(IPipelineProcessingItem item)
 		{
+			var requestData = this.CompleteIfNotAlive(item);
+			if (requestData == null)
+				return;
+			try
+			{
+				requestData.DatafeedRequest = ConvertRequest(requestData, requestData.Request);
+			}
+			catch (System.Exception ex)
+			{
+				this.Abort(item, ex);
+				return;
+			}
+			Add(item, new UnitData());
+			MoveToNextUnit(item);
 		}
 
 		public override void CompleteItem(IPipelineProcessingItem item)
 		{
+			base.CompleteItem(item);
 		}
 
 		/// <summary>
@@ -22,7 +41,11 @@ namespace ValbeZa.HistoryManager.Pipelines
 		/// </summary>
 		private DatafeedHistoryRequest ConvertRequest(HistoryRequestData requestData, [NotNull] DatafeedHistoryRequest request)
 		{
-			return null;
+			// The datafeed is asked for what it serves (e.g. minutes for an hourly request, the
+			// source bars of a Renko one); that is what the database keeps, and the requested
+			// bars are built from it.
+			var regular = request.TimeFrame.BarTypeDescriptor.ConvertToRegularRequest(request.Clone());
+			return requestData.DatafeedHistory.ConvertToSupportedRequest(regular) ?? regular;
 		}
 
 		internal sealed class UnitData

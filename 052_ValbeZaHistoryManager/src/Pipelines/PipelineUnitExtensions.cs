@@ -15,7 +15,7 @@ namespace ValbeZa.HistoryManager.Pipelines
         /// </summary>
         public static HistoryRequestData GetRequestData(this PipelineUnitBase pipelineUnit, IPipelineProcessingItem processingItem)
         {
-            return null;
+            return (processingItem.PipelineItem as PipelineItem<HistoryRequestData>)?.UserData;
         }
 
         /// <summary>
@@ -23,6 +23,10 @@ namespace ValbeZa.HistoryManager.Pipelines
         /// </summary>
         public static HistoryRequestData CompleteIfNotAlive(this PipelineUnitBase pipelineUnit, IPipelineProcessingItem processingItem)
         {
+            var requestData = pipelineUnit.GetRequestData(processingItem);
+            if (requestData != null && !requestData.IsStop)
+                return requestData;
+            pipelineUnit.Pipeline.BeginCompleteItem(processingItem);
             return null;
         }
 
@@ -31,6 +35,10 @@ namespace ValbeZa.HistoryManager.Pipelines
         /// </summary>
         public static void Abort(this PipelineUnitBase pipelineUnit, IPipelineProcessingItem processingItem, Exception ex)
         {
+            var requestData = pipelineUnit.GetRequestData(processingItem);
+            requestData.Manager.LogException(ex, "History request " + requestData.RequestId);
+            requestData.ErrorCode = (int)ValbeZa.SqliteHistory.ErrorCode.DATAFEED_ERROR;
+            pipelineUnit.Pipeline.BeginCancelItem(processingItem);
         }
         #endregion
     }

@@ -8,7 +8,7 @@ namespace ValbeZa.Helper.Pipelines
     /// </summary>
     public abstract class DataItemsPipelineUnitBase<T> : PipelineUnitBase
     {
-        protected readonly PipelineUnitDataDictionary<T> Id2Data = null;
+        protected readonly PipelineUnitDataDictionary<T> Id2Data = new PipelineUnitDataDictionary<T>();
 
         protected DataItemsPipelineUnitBase(ICore core) : base(core)
         {
@@ -22,7 +22,8 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return this.Id2Data.Values.Select(_ => _.ProcessingItem);
+                lock (SyncRoot)
+                    return this.Id2Data.Values.Select(_ => _.ProcessingItem).ToList();
             }
         }
 
@@ -31,11 +32,14 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         protected override void RemoveItem(IPipelineProcessingItem item)
         {
-            this.Id2Data.Remove(item);
+            lock (SyncRoot)
+                this.Id2Data.Remove(item);
         }
 
         public virtual void Add(IPipelineProcessingItem item, T userData)
         {
+            lock (SyncRoot)
+                this.Id2Data.Add(item, userData);
         }
 
         /// <summary>
@@ -43,7 +47,8 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         protected T GetUnitData(IPipelineProcessingItem item)
         {
-            return default( T );
+            lock (SyncRoot)
+                return this.Id2Data.TryGetValue(item.PipelineItem.Id, out var data) ? data.UserData : default( T );
         }
     }
 }

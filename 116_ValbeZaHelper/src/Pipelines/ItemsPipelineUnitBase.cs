@@ -7,7 +7,7 @@ namespace ValbeZa.Helper.Pipelines
     /// </summary>
     public abstract class ItemsPipelineUnitBase : PipelineUnitBase
     {
-        protected readonly PipelineProcessingItemDictionary Id2Item = null;
+        protected readonly PipelineProcessingItemDictionary Id2Item = new PipelineProcessingItemDictionary();
 
         protected ItemsPipelineUnitBase(ICore core) : base(core)
         {
@@ -25,10 +25,14 @@ namespace ValbeZa.Helper.Pipelines
 
         public override void AddItem(IPipelineProcessingItem item)
         {
+            lock (SyncRoot)
+                this.Id2Item.Add(item);
         }
 
         protected override void RemoveItem(IPipelineProcessingItem item)
         {
+            lock (SyncRoot)
+                this.Id2Item.Remove(item);
         }
     }
 }

@@ -11,6 +11,15 @@ namespace ValbeZa.Helper.Pipelines
     {
         public Pipeline(IEnumerable<IPipelineUnit> units)
         {
+            this.units = new List<IPipelineUnit>(units).ToArray();
+            id2Item = new Dictionary<int, PipelineProcessingItem>();
+            syncRoot = new object();
+            for (var i = 0; i < this.units.Length; i++)
+            {
+                this.units[i].Pipeline = this;
+                this.units[i].PrevUnit = i > 0 ? this.units[i - 1] : null;
+                this.units[i].NextUnit = i + 1 < this.units.Length ? this.units[i + 1] : null;
+            }
         }
 
         /// <summary>
@@ -20,7 +29,7 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return units;
             }
         }
 
@@ -29,6 +38,11 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public void AddItem(IPipelineItem item)
         {
+            var processingItem = new PipelineProcessingItem(item);
+            lock (syncRoot)
+                id2Item.Add(item.Id, processingItem);
+            processingItem.State = PipelineItemState.Processing;
+            units[0].AddItem(processingItem);
         }
 
         #region Cancel
@@ -38,26 +52,93 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public void CancelItem(int itemId)
         {
+            var item = FindItem(itemId);
+            if (item != null)
+                BeginCancelItem(item);
         }
 
+        /// <summary>
+        /// Cancellation runs from the first unit to the last.
+        /// </summary>
         public void BeginCancelItem(IPipelineProcessingItem item)
         {
+            if (!SetState(item, PipelineItemState.Cancelling))
+                return;
+            units[0].CancelItem(item);
         }
 
         public void EndCancelItem(IPipelineProcessingItem item)
         {
+            if (SetState(item, PipelineItemState.Cancelled))
+                Release(item);
         }
 
         #endregion Cancel
 
         #region Complete
 
+        /// <summary>
+        /// Completes an item by its id.
+        /// </summary>
+        public void CompleteItem(int itemId)
+        {
+            var item = FindItem(itemId);
+            if (item != null)
+                BeginCompleteItem(item);
+        }
+
+        /// <summary>
+        /// Completion runs from the last unit back to the first.
+        /// </summary>
         public void BeginCompleteItem(IPipelineProcessingItem item)
         {
+            if (!SetState(item, PipelineItemState.Completing))
+                return;
+            units[units.Length - 1].CompleteItem(item);
         }
 
         public void EndCompleteItem(IPipelineProcessingItem item)
         {
+            if (SetState(item, PipelineItemState.Completed))
+                Release(item);
+        }
+
+        /// <summary>
+        /// An item that is being completed or cancelled, or is done, takes no other transition.
+        /// </summary>
+        private bool SetState(IPipelineProcessingItem item, PipelineItemState state)
+        {
+            lock (syncRoot)
+            {
+                var processingItem = (PipelineProcessingItem)item;
+                var current = processingItem.State;
+                var allowed = state == PipelineItemState.Completed ? current == PipelineItemState.Completing
+                    : state == PipelineItemState.Cancelled ? current == PipelineItemState.Cancelling
+                    : current == PipelineItemState.Processing || current == PipelineItemState.Pending;
+                if (allowed)
+                    processingItem.State = state;
+                return allowed;
+            }
+        }
+
+        private PipelineProcessingItem FindItem(int itemId)
+        {
+            lock (syncRoot)
+                return id2Item.TryGetValue(itemId, out var item) ? item : null;
+        }
+
+        private void Release(IPipelineProcessingItem item)
+        {
+            lock (syncRoot)
+                id2Item.Remove(item.PipelineItem.Id);
+            try
+            {
+                item.PipelineItem.CompleteAction?.Invoke(item.PipelineItem);
+            }
+            catch (Exception ex)
+            {
+                Pipeline_ItemCompleteFailed(item, ex);
+            }
         }
 
         #endregion Complete
@@ -79,6 +160,7 @@ namespace ValbeZa.Helper.Pipelines
 
         private void Pipeline_ItemCompleteFailed(IPipelineProcessingItem item, Exception error)
         {
+            System.Diagnostics.Trace.TraceError("Pipeline item {0}: {1}", item.PipelineItem.Id, error);
         }
     }
 }

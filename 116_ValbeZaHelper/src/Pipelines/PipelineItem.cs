@@ -10,8 +10,8 @@ namespace ValbeZa.Helper.Pipelines
 
         public T UserData
         {
-            get;
-            set;
+            get { return userData; }
+            set { userData = value; }
         }
 
         private readonly int id;
@@ -19,13 +19,14 @@ namespace ValbeZa.Helper.Pipelines
 
         public PipelineItem(int id)
         {
+            this.id = id;
         }
 
         public int Id
         {
             get
             {
-                return 0;
+                return id;
             }
         }
 
@@ -34,8 +35,8 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public Action<IPipelineItem> CompleteAction
         {
-            get;
-            set;
+            get { return completeAction; }
+            set { completeAction = value; }
         }
     }
 }

@@ -12,12 +12,13 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return pipelineItem;
             }
         }
 
         public PipelineItemEventArgs(IPipelineItem item)
         {
+            this.pipelineItem = item;
         }
     }
 }

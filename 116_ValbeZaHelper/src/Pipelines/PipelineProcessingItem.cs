@@ -12,7 +12,7 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return pipelineItem;
             }
         }
 
@@ -28,6 +28,8 @@ namespace ValbeZa.Helper.Pipelines
 
         public PipelineProcessingItem(IPipelineItem item)
         {
+            pipelineItem = item;
+            state = PipelineItemState.Pending;
         }
     }
 }

@@ -8,6 +8,7 @@ namespace ValbeZa.Helper.Pipelines
     {
         public void Add(IPipelineProcessingItem processingItem)
         {
+            this[processingItem.PipelineItem.Id] = processingItem;
         }
 
         /// <summary>
@@ -15,16 +16,21 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public IPipelineProcessingItem RemoveItem(int id)
         {
-            return null;
+            if (!TryGetValue(id, out var item))
+                return null;
+            Remove(id);
+            return item;
         }
 
         public bool Remove(IPipelineProcessingItem item)
         {
-            return true;
+            return Remove(item.PipelineItem.Id);
         }
 
         public void AddRange(IDictionary<int, IPipelineProcessingItem> id2Item)
         {
+            foreach (var pair in id2Item)
+                this[pair.Key] = pair.Value;
         }
     }
 }

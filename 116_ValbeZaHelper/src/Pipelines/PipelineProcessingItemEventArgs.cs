@@ -14,12 +14,13 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return item;
             }
         }
 
         public PipelineProcessingItemEventArgs(IPipelineProcessingItem item)
         {
+            this.item = item;
         }
     }
 }

@@ -28,16 +28,19 @@ namespace ValbeZa.Helper.Pipelines
 
         protected PipelineUnitBase(ICore core)
         {
+            Core = core;
+            SyncRoot = new object();
         }
 
         public IPipelineInternal Pipeline
         {
             get
             {
-                return null;
+                return pipeline;
             }
             set
             {
+                pipeline = value;
             }
         }
 
@@ -45,10 +48,11 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return nextUnit;
             }
             set
             {
+                nextUnit = value;
             }
         }
 
@@ -56,10 +60,11 @@ namespace ValbeZa.Helper.Pipelines
         {
             get
             {
-                return null;
+                return prevUnit;
             }
             set
             {
+                prevUnit = value;
             }
         }
 
@@ -76,6 +81,8 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public virtual void AddItems(IEnumerable<IPipelineProcessingItem> items)
         {
+            foreach (var item in items.ToList())
+                AddItem(item);
         }
 
         /// <summary>
@@ -83,6 +90,8 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public virtual void CancelItem(IPipelineProcessingItem item)
         {
+            RemoveItem(item);
+            CancelInNextUnit(item);
         }
 
         /// <summary>
@@ -90,6 +99,8 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public virtual void CompleteItem(IPipelineProcessingItem item)
         {
+            RemoveItem(item);
+            CompleteInPrevUnit(item);
         }
 
         /// <summary>
@@ -105,14 +116,25 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         protected void MoveToNextUnit(IEnumerable<IPipelineProcessingItem> items)
         {
+            if (nextUnit != null)
+                nextUnit.AddItems(items);
         }
 
+        /// <summary>
+        /// Past the last unit the item stays in the pipeline until its owner completes it.
+        /// </summary>
         protected void MoveToNextUnit(IPipelineProcessingItem item)
         {
+            if (nextUnit != null)
+                nextUnit.AddItem(item);
         }
 
         protected void CancelInNextUnit(IPipelineProcessingItem item)
         {
+            if (nextUnit != null)
+                nextUnit.CancelItem(item);
+            else
+                pipeline?.EndCancelItem(item);
         }
 
         /// <summary>
@@ -120,6 +142,10 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         protected void CompleteInPrevUnit(IPipelineProcessingItem item)
         {
+            if (prevUnit != null)
+                prevUnit.CompleteItem(item);
+            else
+                pipeline?.EndCompleteItem(item);
         }
     }
 }

@@ -13,16 +13,19 @@ namespace ValbeZa.Helper.Pipelines
 
         public T UserData
         {
-            get;
-            set;
+            get { return userData; }
+            set { userData = value; }
         }
 
         public PipelineUnitData(IPipelineProcessingItem processingItem)
         {
+            ProcessingItem = processingItem;
         }
 
         public PipelineUnitData(IPipelineProcessingItem processingItem, T userData)
+            : this(processingItem)
         {
+            this.userData = userData;
         }
     }
 }

@@ -8,6 +8,7 @@ namespace ValbeZa.Helper.Pipelines
     {
         public void Add(IPipelineProcessingItem processingItem, T userData)
         {
+            this[processingItem.PipelineItem.Id] = new PipelineUnitData<T>(processingItem, userData);
         }
 
         /// <summary>
@@ -15,16 +16,21 @@ namespace ValbeZa.Helper.Pipelines
         /// </summary>
         public PipelineUnitData<T> RemoveItem(int id)
         {
-            return null;
+            if (!TryGetValue(id, out var data))
+                return null;
+            Remove(id);
+            return data;
         }
 
         public bool Remove(IPipelineProcessingItem item)
         {
-            return true;
+            return Remove(item.PipelineItem.Id);
         }
 
         public void AddRange(IDictionary<int, PipelineUnitData<T>> id2Data)
         {
+            foreach (var pair in id2Data)
+                this[pair.Key] = pair.Value;
         }
     }
 }

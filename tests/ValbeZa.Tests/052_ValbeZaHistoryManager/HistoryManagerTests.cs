@@ -22,6 +22,7 @@ namespace ValbeZa.Tests.HistoryManager
         {
             public readonly List<DatafeedHistoryRequest> Requests = new List<DatafeedHistoryRequest>();
             public DateTime DataFrom, DataTo;
+            public int ErrorId;
 
             public TestDatafeed(IDatafeedManager manager)
             {
@@ -40,6 +41,11 @@ namespace ValbeZa.Tests.HistoryManager
             {
                 lock (Requests)
                     Requests.Add(request);
+                if (ErrorId != 0)
+                {
+                    callback(this, ErrorId, request, null);
+                    return;
+                }
                 var store = new BarStore(request.Instrument, request.TimeFrame);
                 for (var t = request.TimeFrame.Truncate(request.FromDate, null); t <= request.ToDate; t = request.TimeFrame.AddInterval(t, 1, null))
                     if (t >= DataFrom && t < DataTo)
@@ -153,6 +159,22 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(60, bars.Count);
             Assert.NotEmpty(_second.Requests);
             Assert.Empty(_datafeed.Requests);
+        }
+
+        [Fact]
+        public async Task ADatafeedErrorReachesTheCallerAndFreesTheDatafeedForTheNextRequest()
+        {
+            var from = new DateTime(2024, 3, 4, 10, 0, 0);
+            _datafeed.DataFrom = from;
+            _datafeed.DataTo = from.AddHours(1);
+            _datafeed.ErrorId = -4;
+            var answer = new TaskCompletionSource<int>();
+            _manager.AsyncGetHistory(_manager.GenerateRequestId(), new DatafeedHistoryRequest(_instrument, TimeFrame.Minute1, from, from.AddMinutes(59)),
+                false, (df, id, r, bars) => answer.TrySetResult(bars == null ? id : 0), 0, false);
+            Assert.Equal(-4, await answer.Task);
+
+            _datafeed.ErrorId = 0;
+            Assert.Equal(60, (await GetWithoutCache(TimeFrame.Minute1, from, from.AddMinutes(59))).Count);
         }
 
         [Fact]
