@@ -90,8 +90,8 @@ namespace ValbeZa.HistoryManager
             requestsConveyer = new RequestsConveyer(ProcessPendingRequests);
             pipeline = new Pipeline(new IPipelineUnit[]
             {
-                new DatafeedRequestConverterUnit(Core), new BarsCountCheckerUnit(Core), new BarsCombinerUnit(Core),
-                new CacheCheckerUnit(Core),
+                new DatafeedRequestConverterUnit(Core), new ComplexTimeFrameRequestUnit(Core), new BarsCountCheckerUnit(Core),
+                new ComplexTimeFrameReducerUnit(Core), new BarsCombinerUnit(Core), new CacheCheckerUnit(Core),
             });
             BarRequestCache = new BarRequestCache((datafeedId, request, callback) => GetHistory(datafeedId, request, callback, request.IsMarketTimeonly));
             InitializeDatafeeds();

@@ -65,9 +65,6 @@ namespace ValbeZa.HistoryManager.Pipelines
 			var bars = requestData.Manager.HistoryStore.GetBars(requestData.DatafeedHistoryId, stored, requestData.IsMarketTimeOnly);
 
 			var result = HistoryManager.BuildBars(request, bars);
-			for (var i = result.Count - 1; i >= 0; i--)
-				if (result[i].Timestamp < range.Begin || result[i].Timestamp > range.End)
-					result.RemoveAt(i);
 			requestData.Manager.ApplyBarUpdates(requestData.DatafeedHistoryId, request, result);
 			requestData.Result = result;
 		}

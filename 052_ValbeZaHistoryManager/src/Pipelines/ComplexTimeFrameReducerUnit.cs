@@ -11,21 +11,46 @@ namespace ValbeZa.HistoryManager.Pipelines
 	/// </summary>
 	internal sealed class ComplexTimeFrameReducerUnit : DataItemsPipelineUnitBase<ComplexTimeFrameReducerUnit.UnitData>
 	{
-		public override void AddItem(IPipelineProcessingItem item)
+		public ComplexTimeFrameReducerUnit(ICore core) : base(core)
 		{
 		}
 
+		public override void AddItem(IPipelineProcessingItem item)
+		{
+			var requestData = this.CompleteIfNotAlive(item);
+			if (requestData == null)
+				return;
+			if (ShouldReduce(item, requestData))
+				Add(item, new UnitData(requestData.Request));
+			MoveToNextUnit(item);
+		}
+
+		/// <summary>
+		/// The bars built of a wider datafeed range are cut back to the requested ones.
+		/// </summary>
 		public override void CompleteItem(IPipelineProcessingItem item)
 		{
+			var result = this.GetRequestData(item)?.Result;
+			if (result != null && TryGetOriginalItem(item, out var originalItem))
+			{
+				var request = GetUnitData(originalItem).Request;
+				var first = request.TimeFrame.Truncate(request.FromDate, request.Instrument);
+				var last = request.TimeFrame.Truncate(request.ToDate, request.Instrument);
+				for (var i = result.Count - 1; i >= 0; i--)
+					if (result[i].Timestamp < first || result[i].Timestamp > last)
+						result.RemoveAt(i);
+			}
+			base.CompleteItem(item);
 		}
 
 		public override void CancelItem(IPipelineProcessingItem item)
 		{
+			base.CancelItem(item);
 		}
 
 		private bool ShouldReduce(IPipelineProcessingItem item, HistoryRequestData requestData)
 		{
-			return true;
+			return requestData.Request.IsComplexSubTimeFrameRequest(requestData.DatafeedHistory);
 		}
 
 		/// <summary>
@@ -34,8 +59,8 @@ namespace ValbeZa.HistoryManager.Pipelines
 		/// </summary>
 		private bool TryGetOriginalItem([NotNull] IPipelineProcessingItem item, out IPipelineProcessingItem originalItem)
 		{
-			originalItem = null;
-			return true;
+			originalItem = item;
+			return GetUnitData(item) != null;
 		}
 
 		internal sealed class UnitData
@@ -45,7 +70,10 @@ namespace ValbeZa.HistoryManager.Pipelines
 			/// </summary>
 			public UnitData([NotNull] DatafeedHistoryRequest request)
 			{
+				Request = request;
 			}
+
+			public DatafeedHistoryRequest Request { get; }
 		}
 	}
 }

@@ -41,11 +41,7 @@ namespace ValbeZa.HistoryManager.Pipelines
 		/// </summary>
 		private DatafeedHistoryRequest ConvertRequest(HistoryRequestData requestData, [NotNull] DatafeedHistoryRequest request)
 		{
-			// The datafeed is asked for what it serves (e.g. minutes for an hourly request, the
-			// source bars of a Renko one); that is what the database keeps, and the requested
-			// bars are built from it.
-			var regular = request.TimeFrame.BarTypeDescriptor.ConvertToRegularRequest(request.Clone());
-			return requestData.DatafeedHistory.ConvertToSupportedRequest(regular) ?? regular;
+			return requestData.DatafeedHistory.ToSupportedRequest(request);
 		}
 
 		internal sealed class UnitData

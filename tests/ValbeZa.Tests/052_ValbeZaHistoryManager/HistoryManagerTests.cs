@@ -178,6 +178,19 @@ namespace ValbeZa.Tests.HistoryManager
         }
 
         [Fact]
+        public async Task TheDatafeedIsAskedForAllMinutesOfTheLastHour()
+        {
+            var from = new DateTime(2024, 3, 4, 10, 0, 0);
+            _datafeed.DataFrom = from;
+            _datafeed.DataTo = from.AddHours(3);
+
+            var hours = await GetWithoutCache(TimeFrame.Hour1, from, from.AddHours(2));
+
+            Assert.Equal(new[] { from, from.AddHours(1), from.AddHours(2) }, hours.Select(b => b.Timestamp));
+            Assert.Equal(Enumerable.Range(1, 60).Sum(), hours[2].Volume);
+        }
+
+        [Fact]
         public async Task DaysMakeWeeksThatStartOnMonday()
         {
             var monday = new DateTime(2024, 3, 4);
