@@ -26,6 +26,11 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
+        /// The link as written.
+        /// </summary>
+        public string Link => m_Url?.OriginalString;
+
+        /// <summary>
         /// The url is held in a readonly field, so it cannot change once the event data is created.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -190,6 +190,8 @@ namespace ValbeZa.GuiManager
                 if (_core.zalveTroManager != null)
                     yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Shop, Resources.Img_Shop, (s, e) => ShowShop()) { Name = MainMenuItems.Shop.ToString() });
                 if (_core.ZendaRiaManager != null)
+                    yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Chat, null, (s, e) => AddControl((IControl)((IPluginWorkspace)_core.ZendaRiaManager).Restore(new ValbeZa.ZendaRia.Controls.Chat.ZendaRiaChatsWorkspaceState(), null), Resources.Str_ZendaRia_Chat, Resources.Str_ZendaRia_Chat)) { Name = MainMenuItems.ZendaRiaChat.ToString() });
+                if (_core.ZendaRiaManager != null)
                     yard.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_ZendaRia_Settings, null, (s, e) => ShowZendaRiaSettings()) { Name = MainMenuItems.ZendaRiaSettings.ToString() });
                 menu.Items.Add(yard);
             }

@@ -10,5 +10,9 @@ namespace ValbeZa.Plugins.ZendaRia
         Reconnecting,
         Disconnecting,
         Disconnected,
+        /// <summary>
+        /// The community plug-in is unloading: its connection is gone for good.
+        /// </summary>
+        Disposed,
     }
 }

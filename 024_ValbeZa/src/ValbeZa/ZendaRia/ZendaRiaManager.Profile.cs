@@ -33,6 +33,21 @@ namespace ValbeZa.ZendaRia
         /// </summary>
         public IZendaRiaConnectionStatusSource ZendaRiaSocketWrapper => this._socketStatus;
 
+        /// <summary>
+        /// Tells whether the service is connected (a user is signed in).
+        /// </summary>
+        public bool IsConnected => this._apiAuthenticator.GetZendaRiaConnectionStatus().IsConnected();
+
+        /// <summary>
+        /// Raised when the service's connection status changes.
+        /// </summary>
+        public event EventHandler<EventArgs<ZendaRiaConnectionStatus>> ZendaRiaConnectionStatusChanged;
+
+        /// <summary>
+        /// The community service's address.
+        /// </summary>
+        internal Uri ServiceUri => this._apiAuthenticator.ServiceUri;
+
         public async Task RefreshMyProfile()
         {
             try

@@ -63,6 +63,7 @@ namespace ValbeZa.ZendaRia
             // another thread after the await.
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
             this._webClientStatus.Raise(this, stat);
+            this.ZendaRiaConnectionStatusChanged?.Invoke(this, new EventArgs<ZendaRiaConnectionStatus>(stat));
         }
 
         public override Plugins.Features.IFeature[] GetRequiredFeatures()
@@ -80,11 +81,12 @@ namespace ValbeZa.ZendaRia
         {
             this._apiAuthenticator.StatusChanged -= this.ApiAuthenticator_StatusChanged;
             this._apiAuthenticator.WebLoginRequested -= this.ApiAuthenticator_WebLoginRequested;
+            this.ZendaRiaConnectionStatusChanged?.Invoke(this, new EventArgs<ZendaRiaConnectionStatus>(ZendaRiaConnectionStatus.Disposed));
         }
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            return null;
+            return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? new Controls.Chat.CtlWebChats(this).Restore(chats) : null;
         }
 
         #endregion

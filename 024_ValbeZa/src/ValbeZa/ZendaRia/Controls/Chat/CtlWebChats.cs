@@ -16,7 +16,7 @@ namespace ValbeZa.ZendaRia.Controls.Chat;
 /// <summary>
 /// Browser-hosted chat panel that stores its split layout and last chat in the workspace.
 /// </summary>
-public sealed class CtlWebChats : AlroniaBaseUserControl, IWorkspaceItem, IControl, IDisposable, ICaptionImageProvider
+public sealed partial class CtlWebChats : ZendaRiaBaseControl, IWorkspaceItem, IControl, IDisposable, ICaptionImageProvider
 {
 	private static readonly Regex MeetingLinkRegex;
 
@@ -72,13 +72,13 @@ public sealed class CtlWebChats : AlroniaBaseUserControl, IWorkspaceItem, IContr
 	{
 		// A session is opened only once per connection; other statuses except Disposed are
 		// ignored.
-		if (e.Data == ZendaRiaConnectionStatus.Connected && base.CurrentWebChatUserSessionConnection == null)
+		if (e.Value == ZendaRiaConnectionStatus.Connected && base.CurrentWebChatUserSessionConnection == null)
 		{
 			base.CurrentWebChatUserSessionConnection = WebChatUserSessionConnection.GetUserSessionConnection("ZendaRiaManager.ZendaRiaConnectionStatusChanged.Connected", WebChatClientType.ValbeZa, (NotificationFrequency?)null);
 		}
 		else
 		{
-			if (e.Data != ZendaRiaConnectionStatus.Disposed)
+			if (e.Value != ZendaRiaConnectionStatus.Disposed)
 			{
 				return;
 			}
@@ -168,6 +168,18 @@ public sealed class CtlWebChats : AlroniaBaseUserControl, IWorkspaceItem, IContr
 	{
 		components = new Container();
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(CtlWebChats));
+		SuspendLayout();
+		// The chats page is shown by the program's browser component; without one the window stays empty.
+		browser = ZendaRiaManager.Core.BrowserManager?.CreateBrowser(ChatsUri);
+		if (browser is Control view)
+		{
+			view.Dock = DockStyle.Fill;
+			browser.LinkClicked += OnLinkClicked;
+			Controls.Add(view);
+		}
+		Name = "CtlWebChats";
+		Size = new System.Drawing.Size(800, 600);
+		ResumeLayout(false);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
