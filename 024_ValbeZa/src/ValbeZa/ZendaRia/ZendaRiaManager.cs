@@ -30,6 +30,7 @@ namespace ValbeZa.ZendaRia
         private Sharing.SharingManager _sharingManager;
         private DateTime _approxNow = DateTime.Now;
         private bool _loginPending = false;
+        private Controls.Chat.CtlWebChats _chats;
 
         #endregion
 
@@ -73,6 +74,7 @@ namespace ValbeZa.ZendaRia
 
         public override void Load()
         {
+            BaseWorkspaceItemState.RegisterType(typeof(Controls.Chat.ZendaRiaChatsWorkspaceState));
             var stat = this._apiAuthenticator.GetZendaRiaConnectionStatus();
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
         }
@@ -86,7 +88,21 @@ namespace ValbeZa.ZendaRia
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? new Controls.Chat.CtlWebChats(this).Restore(chats) : null;
+            return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? this._chats = new Controls.Chat.CtlWebChats(this).Restore(chats) : null;
+        }
+
+        /// <summary>
+        /// The chats window is kept in the workspace while it is open.
+        /// </summary>
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            return this._chats?.FindForm() == null ? null : this._chats.Save(guiStates);
+        }
+
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            if (this.Restore(state as WorkspaceItemState, states) is Controls.Chat.CtlWebChats chats)
+                this.Core.GuiManager?.HostManager?.AddControl(chats, this.Name, this.Name);
         }
 
         #endregion
