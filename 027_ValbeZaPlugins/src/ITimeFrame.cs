@@ -10,6 +10,10 @@ namespace ValbeZa.Plugins
     public interface ITimeFrame : IEquatable<ITimeFrame>, IComparable<ITimeFrame>, IComparable, ICloneable<ITimeFrame>, ICloneable, IFormattable
     {
         DatafeedHistoryPeriodicity Periodicity { get; }
+        /// <summary>
+        /// The name the time frame is shown and shared under, e.g. "Day" or "60 Min".
+        /// </summary>
+        string Name { get; }
         int PeriodicityValue { get; }
         int Value { get; }
 

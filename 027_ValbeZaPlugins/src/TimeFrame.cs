@@ -221,6 +221,7 @@ namespace ValbeZa.Plugins
 		public override bool Equals(object obj) { return IsEquals(this, obj as ITimeFrame); }
 		public override string ToString() { return Value == 1 ? Enum.GetName(typeof(DatafeedHistoryPeriodicity), Periodicity) : Periodicity.ToString(); }
 		public string DisplayName { get { return PeriodicityValue == 1 ? KindName(this) : PeriodicityValue + " " + KindName(this); } }
+		string ITimeFrame.Name { get { return DisplayName; } }
 		public TimeFramePeriodicity PeriodicityConverted
 		{
 			get

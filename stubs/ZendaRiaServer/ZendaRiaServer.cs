@@ -5,6 +5,8 @@
 //  - POST /api/oauth/revoke (sign-out): 200;
 //  - POST /api/photos (a post's picture, multipart form with the file under "photo"): the picture is kept as
 //    received (Photos), and the upload refused 401 {"message":"Unauthenticated."}, as nobody is signed in;
+//  - POST /api/documents (a post's shared content, the file under "document"): kept as received (Documents),
+//    and refused the same way;
 //  - any other call, e.g. GET /api/users/api-resource-owner (the token check): 401 {"message":"Unauthenticated."},
 //    as for a user who isn't signed in.
 // Nobody signs in. Run: ZendaRiaServer.exe [port] (default 8024); the plug-in reaches it with
@@ -24,6 +26,7 @@ namespace ZendaRiaServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly List<string> _requests = new List<string>();
         private readonly List<byte[]> _photos = new List<byte[]>();
+        private readonly List<byte[]> _documents = new List<byte[]>();
 
         public ZendaRiaServer(int port = 0)
         {
@@ -59,6 +62,14 @@ namespace ZendaRiaServer
             get { lock (_photos) return _photos.ToArray(); }
         }
 
+        /// <summary>
+        /// The files of the shared contents posted so far, as sent.
+        /// </summary>
+        public IList<byte[]> Documents
+        {
+            get { lock (_documents) return _documents.ToArray(); }
+        }
+
         private void Serve()
         {
             while (_listener.IsListening)
@@ -83,6 +94,9 @@ namespace ZendaRiaServer
             if (call == "POST /api/photos")
                 lock (_photos)
                     _photos.Add(FormFile(context.Request.ContentType, body.ToArray(), "photo"));
+            if (call == "POST /api/documents")
+                lock (_documents)
+                    _documents.Add(FormFile(context.Request.ContentType, body.ToArray(), "document"));
             if (call == "POST /api/oauth/token")
                 Write(context, 401, "{\"error\":\"invalid_grant\",\"message\":\"The user credentials were incorrect.\"}");
             else if (call == "POST /api/oauth/revoke")

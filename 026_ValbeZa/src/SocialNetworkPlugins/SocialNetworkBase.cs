@@ -248,7 +248,7 @@ namespace SocialNetworkPlugins
 		}
 
 		/// <summary>
-		/// Shares the post's text and picture into each of the community's sources, and waits until all have it. A
+		/// Shares the post's text, picture and shared content into each of the community's sources, and waits until all have it. A
 		/// source's refusal is thrown as the service's own exception.
 		/// </summary>
 		internal static void PostToChannels(ZendaRiaSocial.SharingSourceChannel[] channels, SocialNetworkPost post)
@@ -257,7 +257,8 @@ namespace SocialNetworkPlugins
 			var content = new ValbeZa.Plugins.ZendaRia.ZendaRiaPostContent
 			{
 				Content = post.Message ?? post.TextGetter?.Invoke(),
-				Photos = image == null ? new List<Image>() : new List<Image> { image }
+				Photos = image == null ? new List<Image>() : new List<Image> { image },
+				Documents = post.Document is ValbeZa.Plugins.ZendaRia.ISharedContent shared ? new List<ValbeZa.Plugins.ZendaRia.ISharedContent> { shared } : new List<ValbeZa.Plugins.ZendaRia.ISharedContent>()
 			};
 			Task.WhenAll(System.Linq.Enumerable.Select(channels, channel => channel.Source.SharePostAsync(content))).GetAwaiter().GetResult();
 		}

@@ -446,6 +446,44 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// Share analysis > Chart to Trader's Yard: the chart's post carries its analysis (symbol, time frame and the
+        /// drawings as the workspace keeps them), which the community network sends to the service; the stand-in
+        /// keeps it and refuses, as nobody is signed in.
+        /// </summary>
+        [Fact]
+        public void SharedAnalysisCarriesTheDrawingsToTheCommunityWhichRefusesAnUnsignedUser()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-share-" + Guid.NewGuid().ToString("N"));
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            {
+                var community = new ValbeZa.Core.ACore();
+                community.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address });
+                SocialNetworkPost posted = null;
+                var network = new Mock<ISocialNetwork>();
+                network.Setup(n => n.Post(It.IsAny<IWin32Window>(), It.IsAny<SocialNetworkPost>(), true)).Callback<IWin32Window, SocialNetworkPost, bool>((w, p, d) => posted = p);
+                var sn = new Mock<ISocialNetworksManager>();
+                sn.Setup(m => m.ZendaRia).Returns(network.Object);
+                sn.Setup(m => m.PostCreator).Returns(community.SnManager.PostCreator);
+                _core.Setup(c => c.SnManager).Returns(sn.Object);
+                using (var chart = (IDisposable)OpenChart())
+                {
+                    DrawHorizontalLineAt130((IChart)chart);
+                    ClickMenu((IChart)chart, "cmdShareAnalysis", "cmdShareChartAnalysisToZendaRia");
+                }
+
+                var analysis = Assert.IsType<ValbeZa.ChartManager.ZendaRia.SharedContentModels.AnalysisSharedContent>(posted.Document);
+                Assert.Equal("TEST_Day_Analysis", analysis.GetName());
+                Assert.Equal(130, ((ValbeZa.ChartManager.DrawingWorkspace.HorizontalLineWorkspaceItem)analysis.Drawings.Single()).Points[0].Price, 0);
+                var refusal = Assert.Throws<ValbeZa.ZendaRia.ZendaRiaServices.ZendaRiaAuthServiceException>(() => community.SnManager.ZendaRia.SharePost(posted));
+                Assert.Equal("Unauthenticated.", refusal.Message);
+                var sent = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(server.Documents.Single()));
+                Assert.Equal("TEST", (string)sent["symbol"]);
+                Assert.Equal(analysis.Unique, (string)sent["unique"]);
+                Assert.Single(sent["drawings"]);
+            }
+        }
+
+        /// <summary>
         /// Draws a horizontal line at 130 over bar 12 with the chart menu's tool, as the user's click does.
         /// </summary>
         private static void DrawHorizontalLineAt130(IChart chart)

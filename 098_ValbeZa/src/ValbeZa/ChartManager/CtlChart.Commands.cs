@@ -127,11 +127,16 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// The chart's posts for the social networks: the picture the chart draws (its analysis), with the working
-        /// orders for an orders setup.
+        /// The chart's posts for the social networks: the picture the chart draws, with its drawings as the shared
+        /// analysis, or with the working orders for an orders setup.
         /// </summary>
         SocialNetworkPost IChart.GetChartPost(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
-        SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
+        SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup)
+        {
+            var post = _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
+            post.Document = new ZendaRia.SharedContentModels.AnalysisSharedContent(this);
+            return post;
+        }
         SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, WorkingOrders().ToList(), true, forChartGroup);
 
         /// <summary>

@@ -1,5 +1,7 @@
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
@@ -15,7 +17,7 @@ namespace ValbeZa.Helper.ZendaRia.SharedData
     /// Base for shared content. Unique and RevisionVersion travel in JSON under camelCase names;
     /// subclasses supply the name and MIME type.
     /// </summary>
-    public abstract class SharedContentBase : ISharedContent, IDocument
+    public abstract class SharedContentBase : ISharedContent, IDocument, INotifyPropertyChanged
     {
         #region Variables
 
@@ -50,21 +52,26 @@ namespace ValbeZa.Helper.ZendaRia.SharedData
         #region Methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected SharedContentBase() { }
-        
+        protected SharedContentBase()
+        {
+            Unique = System.Guid.NewGuid().ToString("N");
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void RaisePropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
         public abstract string GetName();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual byte[] Serialize(ICore core)
         {
-            // The base version always returns an empty array; subclasses override it to supply
-            // content.
-            using (var stream = new MemoryStream())
-            {
-                stream.Flush();
-
-                return stream.ToArray();
-            }
+            // The content as JSON (UTF-8), under the names its JsonProperty attributes give.
+            return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(this));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,8 +84,7 @@ namespace ValbeZa.Helper.ZendaRia.SharedData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public XmlSerializer GetSerializer(ICore core)
         {
-            // Always null and not virtual, so callers must cope with having no XmlSerializer.
-            return null;
+            return BaseWorkspaceItemState.CreateSerializer(GetType());
         }
         #endregion
     }

@@ -48,6 +48,8 @@ namespace ValbeZa.ZendaRia.Sharing
 
         internal bool IsSignedIn => _authenticator.IsAuthenticated;
 
+        internal ICore Core => _authenticator.Core;
+
         internal IEnumerable<ISharedData> SharedData
         {
             get { lock (_sharedData) return _sharedData.ToArray(); }

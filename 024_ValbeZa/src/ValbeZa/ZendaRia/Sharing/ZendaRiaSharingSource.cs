@@ -73,12 +73,15 @@ namespace ValbeZa.ZendaRia.Sharing
         }
 
         /// <summary>
-        /// Uploads each picture of the post, then creates the post in this source. The service's refusal (e.g. for a
+        /// Uploads the post's shared content and each of its pictures, then creates the post in this source. The service's refusal (e.g. for a
         /// user who isn't signed in) is thrown as a ZendaRiaServiceException with its reason.
         /// </summary>
         /// <returns>The post's id.</returns>
         public async Task<long> SharePostAsync(ZendaRiaPostContent content)
         {
+            var documents = new List<long>();
+            foreach (var document in content.Documents ?? new List<ISharedContent>())
+                documents.Add(await UploadDocumentAsync(document).ConfigureAwait(false));
             var photos = new List<long>();
             foreach (var photo in content.Photos ?? new List<Image>())
                 photos.Add(await UploadPhotoAsync(photo, ZendaRiaAttachmentUploadContext.Post).ConfigureAwait(false));
@@ -87,6 +90,7 @@ namespace ValbeZa.ZendaRia.Sharing
             {
                 ["content"] = content.Content,
                 ["photos"] = new JArray(photos),
+                ["documents"] = new JArray(documents),
                 ["privacy"] = (Type == SharingSourceType.Public ? ZendaRiaPostPrivacy.Public
                     : Type == SharingSourceType.Account ? ZendaRiaPostPrivacy.Protected : ZendaRiaPostPrivacy.Private).ToString().ToLowerInvariant()
             };
@@ -95,6 +99,19 @@ namespace ValbeZa.ZendaRia.Sharing
 
             var request = new RestRequest("api/posts", Method.POST);
             request.AddParameter("application/json", post.ToString(), ParameterType.RequestBody);
+            return (long)(await _manager.SendAsync(request).ConfigureAwait(false))["id"];
+        }
+
+        /// <summary>
+        /// Uploads the shared content (a chart's analysis, a trading set-up) as its serialized file, under its name
+        /// and mime type.
+        /// </summary>
+        private async Task<long> UploadDocumentAsync(ISharedContent document)
+        {
+            var request = new RestRequest("api/documents", Method.POST);
+            request.AddParameter("context", ZendaRiaAttachmentUploadContext.Post.ToString().ToLowerInvariant());
+            request.AddParameter("mime", document.MimeType.Name);
+            request.AddFile("document", document.Serialize(_manager.Core), document.GetName() + ".json", "application/json");
             return (long)(await _manager.SendAsync(request).ConfigureAwait(false))["id"];
         }
 

@@ -14,6 +14,8 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
     {
         private readonly ICore _core;
 
+        internal ICore Core => _core;
+
         private Uri ApiResourceUri => new Uri(ServiceUri, "api/users/api-resource-owner");
 
         /// <summary>
