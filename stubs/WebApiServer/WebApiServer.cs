@@ -11,11 +11,18 @@
 //  - time bar request (GET): the file's bars between from and to, grouped into the asked unit (minutes,
 //    hours, days, weeks, months) and count, prices in ticks of the contract's scale, one report.
 //  - market data subscription (level > 0): twice a second each subscribed contract gets its next bar of
-//    the file as a trade (close, volume) and best bid and ask (close); level 0 ends it.
+//    the file as a trade (close, volume) and best bid and ask (close); from level 4 (the order book) also a
+//    bid at the bar's low and an ask at its high, each with the bar's volume; level 0 ends it.
+//  - time and sales request (GET): the file's bars between from and to as trades (close, volume, at the
+//    bar's time), one report.
 //  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
 //    changed and cancelled by their order id, none filled; an unknown contract or order id is rejected.
+//  - last statement balances: the account's cash (the start argument, 0 by default) as its balance and
+//    total value. Trade subscription: its status, the collateral (margin: the working orders' quantity
+//    times price; purchasing power: cash less margin, sent again on each order change), no positions
+//    (nothing is filled), then the snapshot's completion.
 //  - ping: pong; logoff: logged off, and the socket is closed.
-// Run: WebApiServer.exe <bars.csv> <user> <password> [port] (8112 by default).
+// Run: WebApiServer.exe <bars.csv> <user> <password> [port] [cash] (port 8112 by default).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,14 +41,17 @@ namespace WebApiServer
     public sealed class WebApiServer : IDisposable
     {
         private const double PriceScale = 0.01;
+        private const uint DepthOfMarketLevel = 4;
         private readonly List<PriceBar> _bars;
         private readonly List<string> _symbols;
         private readonly string _user, _password;
         private readonly TcpListener _listener;
         private readonly DateTime _baseTime;
+        private readonly double _cash;
 
-        public WebApiServer(string csvPath, string user, string password, int port = 0)
+        public WebApiServer(string csvPath, string user, string password, int port = 0, double cash = 0)
         {
+            _cash = cash;
             _bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
             _symbols = _bars.Select(b => b.Symbol.ToUpperInvariant()).Distinct().ToList();
             _user = user;
@@ -85,7 +95,9 @@ namespace WebApiServer
         {
             public Stream Stream;
             public bool LoggedOn;
+            public uint TradeSubscriptionId;
             public readonly Dictionary<uint, int> Subscribed = new Dictionary<uint, int>();
+            public readonly HashSet<uint> Depth = new HashSet<uint>();
             public readonly object Sync = new object();
             public readonly Dictionary<string, OrderStatus> Orders = new Dictionary<string, OrderStatus>();
         }
@@ -297,8 +309,40 @@ namespace WebApiServer
                 answer.information_report.Add(report);
                 Send(session, answer);
             }
+            foreach (var request in message.information_request.Where(r => r.last_statement_balances_request != null))
+            {
+                var report = new InformationReport { id = request.id, is_report_complete = true, last_statement_balances_report = new LastStatementBalancesReport() };
+                report.last_statement_balances_report.balance.Add(new Balance { id = 1, account_id = 1, currency = "USD", balance = _cash, total_value = _cash });
+                var answer = new ServerMsg();
+                answer.information_report.Add(report);
+                Send(session, answer);
+            }
+            foreach (var subscription in message.trade_subscription)
+            {
+                session.TradeSubscriptionId = subscription.subscribe ? subscription.id : 0;
+                if (!subscription.subscribe)
+                    continue;
+                var answer = new ServerMsg();
+                answer.trade_subscription_status.Add(new TradeSubscriptionStatus { id = subscription.id });
+                answer.collateral_status.Add(Collateral(session));
+                var completion = new TradeSnapshotCompletion { subscription_id = subscription.id };
+                completion.subscription_scope.AddRange(subscription.subscription_scope);
+                answer.trade_snapshot_completion.Add(completion);
+                Send(session, answer);
+            }
             foreach (var request in message.order_request)
-                Send(session, Order(session, request));
+            {
+                var answer = Order(session, request);
+                if (session.TradeSubscriptionId != 0 && answer.order_status.Count > 0)
+                    answer.collateral_status.Add(Collateral(session));
+                Send(session, answer);
+            }
+            foreach (var request in message.time_and_sales_request)
+            {
+                var answer = new ServerMsg();
+                answer.time_and_sales_report.Add(Trades(request));
+                Send(session, answer);
+            }
             foreach (var request in message.information_request.Where(r => r.symbol_resolution_request != null))
             {
                 var contract = Contract(request.symbol_resolution_request.symbol);
@@ -327,6 +371,10 @@ namespace WebApiServer
                         session.Subscribed.Remove(subscription.contract_id);
                     else if (!session.Subscribed.ContainsKey(subscription.contract_id))
                         session.Subscribed[subscription.contract_id] = 0;
+                    if (subscription.level >= DepthOfMarketLevel)
+                        session.Depth.Add(subscription.contract_id);
+                    else
+                        session.Depth.Remove(subscription.contract_id);
                     var answer = new ServerMsg();
                     answer.market_data_subscription_status.Add(new MarketDataSubscriptionStatus
                     {
@@ -374,6 +422,34 @@ namespace WebApiServer
                 answer.order_status.Add(status);
             }
             return answer;
+        }
+
+        /// <summary>The account's margin (its working orders' quantity times price) and purchasing power.</summary>
+        private CollateralStatus Collateral(Session session)
+        {
+            double margin;
+            lock (session.Sync)
+                margin = session.Orders.Values.Where(o => o.status == (uint)shared_1.OrderStatus.Status.WORKING)
+                    .Sum(o => o.remaining_qty * (o.order.limit_price != 0 ? o.order.limit_price : o.order.stop_price) * PriceScale);
+            return new CollateralStatus { account_id = 1, currency = "USD", total_margin = margin, purchasing_power = _cash - margin };
+        }
+
+        private TimeAndSalesReport Trades(TimeAndSalesRequest request)
+        {
+            var parameters = request.time_and_sales_parameters;
+            var bars = BarsOf(parameters.contract_id);
+            var report = new TimeAndSalesReport { request_id = request.request_id, is_report_complete = true };
+            if (bars.Count == 0)
+            {
+                report.result_code = (uint)TimeAndSalesReport.ResultCode.NOT_FOUND;
+                report.text_message = "Unknown contract " + parameters.contract_id;
+                return report;
+            }
+            var from = ToDateTime(parameters.from_utc_time);
+            var to = parameters.to_utc_time == 0 ? DateTime.MaxValue : ToDateTime(parameters.to_utc_time);
+            foreach (var bar in bars.Where(b => b.Time >= from && b.Time <= to))
+                report.quote.Add(new Quote { type = (uint)Quote.Type.TRADE, quote_utc_time = ToUtcTime(DateTime.SpecifyKind(bar.Time, DateTimeKind.Utc)), price = ToPrice(bar.Close), volume = (ulong)bar.Volume });
+            return report;
         }
 
         private TimeBarReport TimeBars(TimeBarRequest request)
@@ -436,6 +512,11 @@ namespace WebApiServer
                         data.quote.Add(new Quote { type = (uint)Quote.Type.TRADE, quote_utc_time = now, price = ToPrice(bar.Close), volume = (ulong)bar.Volume });
                         data.quote.Add(new Quote { type = (uint)Quote.Type.BESTBID, quote_utc_time = now, price = ToPrice(bar.Close) });
                         data.quote.Add(new Quote { type = (uint)Quote.Type.BESTASK, quote_utc_time = now, price = ToPrice(bar.Close) });
+                        if (session.Depth.Contains(contractId))
+                        {
+                            data.quote.Add(new Quote { type = (uint)Quote.Type.BID, quote_utc_time = now, price = ToPrice(bar.Low), volume = (ulong)bar.Volume });
+                            data.quote.Add(new Quote { type = (uint)Quote.Type.ASK, quote_utc_time = now, price = ToPrice(bar.High), volume = (ulong)bar.Volume });
+                        }
                         answer.real_time_market_data.Add(data);
                     }
                     Send(session, answer);
@@ -454,10 +535,11 @@ namespace WebApiServer
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: WebApiServer.exe <bars.csv> <user> <password> [port]");
+                Console.Error.WriteLine("usage: WebApiServer.exe <bars.csv> <user> <password> [port] [cash]");
                 Environment.Exit(2);
             }
-            using (var server = new WebApiServer(args[0], args[1], args[2], args.Length > 3 ? int.Parse(args[3]) : 8112))
+            using (var server = new WebApiServer(args[0], args[1], args[2], args.Length > 3 ? int.Parse(args[3]) : 8112,
+                args.Length > 4 ? double.Parse(args[4], System.Globalization.CultureInfo.InvariantCulture) : 0))
             {
                 Console.WriteLine("Answering on " + server.Address);
                 Thread.Sleep(Timeout.Infinite);

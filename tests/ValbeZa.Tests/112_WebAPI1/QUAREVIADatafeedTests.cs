@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -46,6 +47,18 @@ namespace ValbeZa.Tests.QUAREVIA
             };
             core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
             return core;
+        }
+
+        private static Mock<ITradingOrder> LimitBuy(ACore core, string symbol)
+        {
+            var order = new Mock<ITradingOrder>();
+            order.SetupGet(o => o.Id).Returns(7);
+            order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
+            order.SetupGet(o => o.Type).Returns(OrderType.Limit);
+            order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
+            order.SetupGet(o => o.Quantity).Returns(1);
+            order.SetupGet(o => o.Price).Returns(5100.25);
+            return order;
         }
 
         /// <summary>
@@ -97,17 +110,7 @@ namespace ValbeZa.Tests.QUAREVIA
                 Assert.Equal(new[] { "trader" }, broker.GetAccounts().Select(a => a.AccountNumber));
                 var changes = new BlockingCollection<OrderChangedEventArgs>();
                 broker.OrderChanged += (s, e) => changes.Add(e);
-                Func<string, Mock<ITradingOrder>> limitBuy = symbol =>
-                {
-                    var order = new Mock<ITradingOrder>();
-                    order.SetupGet(o => o.Id).Returns(7);
-                    order.SetupGet(o => o.Instrument).Returns(new Instrument(core) { Symbol = symbol, Name = symbol });
-                    order.SetupGet(o => o.Type).Returns(OrderType.Limit);
-                    order.SetupGet(o => o.OrderDirection).Returns(OrderDirection.Buy);
-                    order.SetupGet(o => o.Quantity).Returns(1);
-                    order.SetupGet(o => o.Price).Returns(5100.25);
-                    return order;
-                };
+                Func<string, Mock<ITradingOrder>> limitBuy = symbol => LimitBuy(core, symbol);
 
                 var placed = limitBuy("ESM6");
                 broker.SubmitOrder(placed.Object);
@@ -124,6 +127,88 @@ namespace ValbeZa.Tests.QUAREVIA
                 Assert.True(changes.TryTake(out var rejected, TimeSpan.FromSeconds(20)));
                 Assert.Equal(OrderState.Rejected, rejected.OrderState);
                 Assert.Contains("XYZ", rejected.DatafeedMessage);
+            }
+        }
+
+        /// <summary>
+        /// Level 2 and time and sales subscribers of the realtime manager get the order book's bid and
+        /// ask and the trades of the contract's market data.
+        /// </summary>
+        [Fact]
+        public void Level2AndTimeAndSalesComeFromTheMarketData()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6" };
+                var depth = new BlockingCollection<DatafeedLevel2Update>();
+                var trades = new BlockingCollection<DatafeedTimeSalesInfo>();
+                core.RealtimeManager.SubscribeLevel2(instrument, depth.Add);
+                core.RealtimeManager.SubscribeTimeSales(instrument, trades.Add);
+
+                Assert.True(trades.TryTake(out var trade, TimeSpan.FromSeconds(20)));
+                Assert.Equal(5105.75, trade.Price);
+                Assert.Equal(1000, trade.Size);
+                Assert.True(depth.TryTake(out var bid, TimeSpan.FromSeconds(20)));
+                Assert.True(depth.TryTake(out var ask, TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { Level2UpdateType.Bid, Level2UpdateType.Ask }, new[] { bid.UpdateType, ask.UpdateType });
+                Assert.Equal(new[] { 5095.0, 5110.5 }, new[] { bid.Price, ask.Price });
+            }
+        }
+
+        /// <summary>
+        /// The ticks between two times are the trades of the gateway's time and sales report.
+        /// </summary>
+        [Fact]
+        public void TicksComeFromTheTimeAndSalesReport()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var datafeed = (IDatafeedTicks)core.RealtimeManager.GetDatafeed(connection);
+                var result = new BlockingCollection<DatafeedTicksData>();
+                datafeed.AsyncGetTicks(1, new Instrument(core) { Symbol = "ESM6", Name = "ESM6" }, new DateTime(2026, 3, 5), new DateTime(2026, 3, 6, 23, 0, 0), (df, id, ticks) => result.Add(ticks));
+
+                Assert.True(result.TryTake(out var got, TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { 5115.25, 5125.5, 5135.0 }, got.Select(t => t.Price));
+                Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), got[1].Timestamp);
+                Assert.Equal(500, got[1].Volume);
+            }
+        }
+
+        /// <summary>
+        /// The trade subscription brings the account's collateral: a working limit order takes its
+        /// price times quantity from the purchasing power of the stand-in's cash. Nothing is filled, so
+        /// the account's positions update is empty.
+        /// </summary>
+        [Fact]
+        public void CollateralAndPositionsComeFromTheTradeSubscription()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret", 0, 10000))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<DatafeedAccountChangedEventArgs>();
+                broker.AccountChanged += (s, e) => changes.Add(e);
+                broker.SubmitOrder(LimitBuy(core, "ESM6").Object);
+
+                // The subscription's first collateral (all the cash) may come before or after the handler.
+                var powers = new List<double>();
+                while (powers.LastOrDefault() != 10000 - 5100.25 && changes.TryTake(out var change, TimeSpan.FromSeconds(20)))
+                    powers.AddRange(change.Changes.Where(c => c.ChangedItem == AccountItem.BuyingPower && change.Account == "trader").Select(c => c.Value));
+                Assert.Equal(10000 - 5100.25, powers.Last());
+
+                var account = new Mock<IAccount>();
+                account.SetupGet(a => a.Name).Returns("trader");
+                List<DatafeedPosition> positions = null;
+                ((IDatafeedPositionsUpdater)broker).GetPositionsUpdate(account.Object, new IInstrument[0], (a, p) => positions = p);
+                Assert.Empty(positions);
             }
         }
 

@@ -58,6 +58,13 @@ namespace ValbeZa.QUAREVIA
         private readonly Dictionary<uint, TradingOrderState> orderRequests = new Dictionary<uint, TradingOrderState>();
         private readonly Dictionary<string, TradingOrderState> ordersByClientId = new Dictionary<string, TradingOrderState>();
         private readonly Dictionary<uint, PersistentLevel1Quote> lastQuotes = new Dictionary<uint, PersistentLevel1Quote>();
+        private readonly Dictionary<string, DatafeedPosition> positions = new Dictionary<string, DatafeedPosition>();
+        private readonly HashSet<string> level2Symbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<string> timeSalesSymbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private uint tradeSubscriptionId;
+
+        /// <summary>Market data levels: trades with best bid and ask, and with the order book besides.</summary>
+        private const uint TradesAndBestLevel = 2, DepthOfMarketLevel = 4;
 
         public QUAREVIADatafeed(Guid dataGuid, AccountConnection accountConnection, QUAREVIADatafeedManager manager)
             : base(manager, accountConnection)
@@ -135,8 +142,35 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 level1Subscriptions[metadata.contract_id] = new Level1QuoteSubscription(instrument);
             var message = new ClientMsg();
-            message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 2, request_id = GetNextRequestId() });
+            bool depth;
+            lock (sync)
+                depth = level2Symbols.Contains(GetSymbol(instrument));
+            message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = depth ? DepthOfMarketLevel : TradesAndBestLevel, request_id = GetNextRequestId() });
             Send(message);
+        }
+
+        /// <summary>
+        /// The contract's trades go to the time and sales subscribers, its order book's bids and asks
+        /// (a zero volume empties the price level) to the Level 2 subscribers.
+        /// </summary>
+        private void RaiseTimeSalesAndLevel2(IInstrument instrument, RealTimeMarketData data, ContractMetadata metadata)
+        {
+            bool timeSales, depth;
+            lock (sync)
+            {
+                timeSales = timeSalesSymbols.Contains(GetSymbol(instrument));
+                depth = level2Symbols.Contains(GetSymbol(instrument));
+            }
+            foreach (var quote in data.quote)
+            {
+                var time = Converters.QUAREVIAConverter.ToDateTime(quote.quote_utc_time);
+                var price = Converters.QUAREVIAConverter.ToPrice(quote.price, metadata);
+                if (timeSales && quote.type == (uint)Quote.Type.TRADE)
+                    newTimeSalesItem?.Invoke(this, new DatafeedTimeSalesInfoEventArgs(new DatafeedTimeSalesInfo(instrument, time, price, (int)quote.volume, Exchanges.Default)));
+                else if (depth && (quote.type == (uint)Quote.Type.BID || quote.type == (uint)Quote.Type.ASK))
+                    newLevel2Update?.Invoke(this, new DatafeedLevel2UpdateEventArgs(new DatafeedLevel2Update(instrument, "QUAREVIA", time, price, (int)quote.volume,
+                        quote.type == (uint)Quote.Type.BID ? Level2UpdateType.Bid : Level2UpdateType.Ask, Exchanges.Default)));
+            }
         }
 
         /// <summary>

@@ -152,6 +152,8 @@ namespace ValbeZa.QUAREVIA
                 throw new ConnectorException(reason);
             }
             LoadAccounts();
+            RequestTradeSnapshot();
+            SubscribeTrades();
             SetConnected();
             ResubscribeMarketData();
         }      
@@ -184,6 +186,7 @@ namespace ValbeZa.QUAREVIA
             {
                 try
                 {
+                    UnsubscribeTrades();
                     Send(new ClientMsg { logoff = new Logoff { text_message = "logoff" } });
                 }
                 catch (Exception)
@@ -302,11 +305,18 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void AsyncGetTicks(int requestId, IInstrument instrument, DateTime startDt, DateTime endDt, DatafeedHistoryTicksCallback callback)
         {
+            var info = new DatafeedTicksRequestInfo { RequestId = requestId, Instrument = instrument, StartDate = startDt, EndDate = endDt, Callback = callback };
+            var metadata = GetContractMetadata(instrument);
+            if (metadata == null)
+                RequestSymbolResolution(instrument, RequestKind.GetTicks, info);
+            else
+                RequestTicksHistory(info, metadata, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void StopAsyncGetTicks(int requestId)
         {
+            StopAsyncGet(requestId);
         }
         
 
@@ -404,6 +414,10 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SubscribeTimeSales(Instrument instrument)
         {
+            lock (sync)
+                timeSalesSymbols.Add(GetSymbol(instrument));
+            // The trades come with the contract's market data.
+            Subscribe(instrument);
         }
 
         /// <summary>
@@ -419,8 +433,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SubscribeType UnsubscribeTimeSales(Instrument instrument)
         {
-            // None means no time and sales subscription existed or was removed.
-            return SubscribeType.None;
+            lock (sync)
+                return timeSalesSymbols.Remove(GetSymbol(instrument)) ? SubscribeType.TimeAndSales : SubscribeType.None;
         }
 
         /// <summary>
@@ -453,6 +467,9 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SubscribeLevel2(Instrument instrument)
         {
+            lock (sync)
+                level2Symbols.Add(GetSymbol(instrument));
+            Subscribe(instrument);
         }
 
         /// <summary>
@@ -468,8 +485,14 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SubscribeType UnsubscribeLevel2(Instrument instrument)
         {
-            // None means no level 2 subscription existed or was removed.
-            return SubscribeType.None;
+            bool removed;
+            lock (sync)
+                removed = level2Symbols.Remove(GetSymbol(instrument));
+            var metadata = GetContractMetadata(instrument);
+            // The contract's subscription goes back to trades and best bid and ask.
+            if (removed && metadata != null && ConnectionStatus == DatafeedConnectionStatus.Connected)
+                SubscribeMarketData(instrument, metadata);
+            return removed ? SubscribeType.Level2 : SubscribeType.None;
         }
 
         /// <summary>
@@ -754,7 +777,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IEnumerable<DatafeedPosition> GetOpenedPositions()
         {
-            return null;
+            lock (sync)
+                return positions.Values.Where(p => p.Quantity != 0).Select(p => new DatafeedPosition(p)).ToList();
         }
 
         /// <summary>
@@ -783,6 +807,9 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetPositionsUpdate(IAccount account, IEnumerable<IInstrument> instruments, DatafeedPositionsUpdaterCallback callback)
         {
+            var symbols = new HashSet<string>((instruments ?? Enumerable.Empty<IInstrument>()).Select(GetSymbol), StringComparer.OrdinalIgnoreCase);
+            var list = GetOpenedPositions().Where(p => p.Account == account?.Name && (symbols.Count == 0 || symbols.Contains(p.Instrument.Symbol))).ToList();
+            callback?.Invoke(account, list);
         }
 
         #endregion
@@ -952,6 +979,16 @@ namespace ValbeZa.QUAREVIA
                 HandleOrderRequestReject(reject);
             foreach (var status in servMsg.order_status)
                 HandleOrderStatus(status);
+            foreach (var status in servMsg.trade_subscription_status)
+                HandleTradeSubscriptionStatus(status);
+            foreach (var completion in servMsg.trade_snapshot_completion)
+                HandleTradeSnapshotCompletion(completion);
+            foreach (var status in servMsg.position_status)
+                HandlePositionStatus(status);
+            foreach (var status in servMsg.collateral_status)
+                HandleCollateralStatus(status);
+            foreach (var report in servMsg.time_and_sales_report)
+                HandleTimeAndSalesReport(report);
         }
 
 
@@ -992,8 +1029,14 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleCollateralStatus(CollateralStatus collateralStatus)
         {
-
-
+            var account = GetDatafeedAccount(collateralStatus.account_id);
+            if (account == null)
+                return;
+            accountChanged?.Invoke(this, new DatafeedAccountChangedEventArgs(account.AccountNumber, new[]
+            {
+                new DatafeedAccountChangedEventArgs.Change(AccountItem.UsedMargin, collateralStatus.total_margin),
+                new DatafeedAccountChangedEventArgs.Change(AccountItem.BuyingPower, collateralStatus.purchasing_power),
+            }));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1027,6 +1070,18 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleLastStatementBalancesReport(LastStatementBalancesReport report)
         {
+            foreach (var balance in report.balance)
+            {
+                var account = GetDatafeedAccount(balance.account_id);
+                if (account == null)
+                    continue;
+                accountChanged?.Invoke(this, new DatafeedAccountChangedEventArgs(account.AccountNumber, new[]
+                {
+                    new DatafeedAccountChangedEventArgs.Change(AccountItem.CashValue, balance.balance),
+                    new DatafeedAccountChangedEventArgs.Change(AccountItem.NetLiquidation, balance.total_value),
+                    new DatafeedAccountChangedEventArgs.Change(AccountItem.UnrealizedProfitLoss, balance.upl),
+                }));
+            }
         }
         #endregion
 
@@ -1051,6 +1106,12 @@ namespace ValbeZa.QUAREVIA
                 pending.CompletionEvent.Set();
                 return;
             }
+            if (pending.Kind == RequestKind.LoadBalances)
+            {
+                if (report.last_statement_balances_report != null)
+                    HandleLastStatementBalancesReport(report.last_statement_balances_report);
+                return;
+            }
             if (report.status_code >= (uint)InformationReport.StatusCode.FAILURE || report.symbol_resolution_report == null)
             {
                 var reason = (Properties.Resources.Str_QUAREVIADatafeed_ContractMetadataNotFound ?? "No contract for") + " " + GetSymbol(pending.Instrument) + ": " + report.text_message;
@@ -1059,6 +1120,8 @@ namespace ValbeZa.QUAREVIA
                     FailHistoryRequest((DatafeedHistoryRequestInfo)pending.State, new ConnectorException(reason));
                 else if (pending.Kind == RequestKind.SubmitOrder)
                     RaiseOrderChanged(ToOrderState((ITradingOrder)pending.State), OrderState.Rejected, null, reason);
+                else if (pending.Kind == RequestKind.GetTicks)
+                    FailTicksRequest((DatafeedTicksRequestInfo)pending.State, new ConnectorException(reason));
                 return;
             }
             var metadata = report.symbol_resolution_report.contract_metadata;
@@ -1071,6 +1134,8 @@ namespace ValbeZa.QUAREVIA
                 SubscribeMarketData(pending.Instrument, metadata);
             else if (pending.Kind == RequestKind.SubmitOrder)
                 SendOrderRequest((ITradingOrder)pending.State, metadata, false);
+            else if (pending.Kind == RequestKind.GetTicks)
+                RequestTicksHistory((DatafeedTicksRequestInfo)pending.State, metadata, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1123,6 +1188,7 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 lastQuotes[realTimeMarketData.contract_id] = level1;
             RaiseNewQuote(level1);
+            RaiseTimeSalesAndLevel2(subscription.Quote.Instrument, realTimeMarketData, metadata);
         }
 
         #endregion
@@ -1145,6 +1211,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleTradeSubscriptionStatus(TradeSubscriptionStatus trade_status)
         {
+            if (trade_status.status_code >= (uint)TradeSubscriptionStatus.StatusCode.FAILURE)
+                Log("QUAREVIA: trade subscription " + trade_status.id + " failed: " + trade_status.text_message, trade_status.text_message);
         }
         #endregion
         #endregion
@@ -1213,7 +1281,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleTradeSnapshotCompletion(TradeSnapshotCompletion report)
         {
-
+            Log("QUAREVIA: trade snapshot " + report.subscription_id + " complete", null);
         }
         #endregion
         #endregion
@@ -1247,13 +1315,20 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandlePositionStatus(PositionStatus posStatus)
         {
-
+            if (posStatus.contract_metadata != null)
+                StoreContractMetadata(new[] { posStatus.contract_metadata });
+            UpdatePosition(posStatus);
+            RaisePositionChanged(posStatus);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdatePosition(PositionStatus status)
         {
-
+            var position = CreateDatafeedPosition(status);
+            if (position == null)
+                return;
+            lock (sync)
+                positions[status.account_id + "/" + status.contract_id] = position;
         }
 
 
@@ -1261,7 +1336,11 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RaisePositionChanged(PositionStatus positionStatus)
         {
-
+            DatafeedPosition position;
+            lock (sync)
+                if (!positions.TryGetValue(positionStatus.account_id + "/" + positionStatus.contract_id, out position))
+                    return;
+            positionChanged?.Invoke(this, new DatafeedPositionEventArgs(new DatafeedPosition(position)));
         }
 
 
@@ -1269,7 +1348,19 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private DatafeedPosition CreateDatafeedPosition(PositionStatus positionStatus)
         {
-            return null;
+            ContractMetadata metadata;
+            lock (sync)
+                metadataById.TryGetValue(positionStatus.contract_id, out metadata);
+            var instrument = GetInstrumentByContractId(positionStatus.contract_id) ?? (metadata == null ? null : GetInstrumentByMetadata(metadata));
+            var account = GetDatafeedAccount(positionStatus.account_id);
+            if (instrument == null || account == null)
+                return null;
+            var quantity = (int)positionStatus.open_position.Sum(p => (long)p.qty);
+            // The open positions' average price, weighted by their quantities.
+            var price = quantity == 0 ? 0 : positionStatus.open_position.Sum(p => p.qty * p.price_correct) / quantity;
+            var lastChange = positionStatus.open_position.Select(p => QUAREVIAConverter.ToDateTime(p.trade_utc_time)).DefaultIfEmpty(DateTime.UtcNow).Max();
+            var type = quantity == 0 ? PositionType.Flat : positionStatus.is_short_open_position ? PositionType.Short : PositionType.Long;
+            return new DatafeedPosition(instrument as Instrument, type, lastChange, quantity, price, account.AccountNumber);
         }
 
         #endregion
@@ -1278,7 +1369,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private DatafeedAccount GetDatafeedAccount(int accountId)
         {
-            return null;
+            lock (sync)
+                return accounts.Values.Where(a => a.account_id == accountId).Select(a => new DatafeedAccount { AccountNumber = a.name, BrokerId = a.brokerage_account_id }).FirstOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1315,7 +1407,10 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private IInstrument GetInstrumentByMetadata(ContractMetadata metadata)
         {
-            return null;
+            lock (sync)
+                if (level1Instruments.TryGetValue(metadata.contract_symbol, out var instrument))
+                    return instrument;
+            return new Instrument(Core) { Symbol = metadata.contract_symbol, Name = metadata.contract_symbol };
         }
         #endregion
         #endregion
@@ -1393,6 +1488,7 @@ namespace ValbeZa.QUAREVIA
                 historyRequests.Clear();
                 level1Subscriptions.Clear();
                 lastQuotes.Clear();
+                positions.Clear();
             }
             ConnectionStatus = DatafeedConnectionStatus.Disconnected;
         }
@@ -1515,18 +1611,32 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SubscribeTrades()
         {
-
+            var subscription = new TradeSubscription { id = GetNextRequestId(), publication_type = (uint)TradeSubscription.PublicationType.ALL_AUTHORIZED, subscribe = true };
+            subscription.subscription_scope.AddRange(new[] { (uint)TradeSubscription.SubscriptionScope.ORDERS, (uint)TradeSubscription.SubscriptionScope.POSITIONS, (uint)TradeSubscription.SubscriptionScope.COLLATERAL });
+            tradeSubscriptionId = subscription.id;
+            var message = new ClientMsg();
+            message.trade_subscription.Add(subscription);
+            Send(message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UnsubscribeTrades()
         {
-
+            var message = new ClientMsg();
+            message.trade_subscription.Add(new TradeSubscription { id = tradeSubscriptionId, subscribe = false });
+            Send(message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RequestTradeSnapshot()
         {
+            // The accounts' last statement balances; the trade subscription brings positions and collateral.
+            var id = GetNextRequestId();
+            lock (sync)
+                informationRequests[id] = new SubmitInformationRequestResult(id, new PendingRequest { Kind = RequestKind.LoadBalances });
+            var message = new ClientMsg();
+            message.information_request.Add(new InformationRequest { id = id, last_statement_balances_request = new LastStatementBalancesRequest() });
+            Send(message);
         }
         #endregion
 
@@ -1723,6 +1833,26 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RequestTicksHistory(DatafeedTicksRequestInfo request, ContractMetadata metadata, bool isMetadataUpdated)
         {
+            var id = GetNextRequestId();
+            var data = new LiveContractDetailsData(request);
+            data.SetTicksData(new DatafeedTicksData(request.Instrument as Instrument));
+            lock (sync)
+                historyRequests[id] = data;
+            LogTicksRequest(request, "trades");
+            var message = new ClientMsg();
+            message.time_and_sales_request.Add(new TimeAndSalesRequest
+            {
+                request_id = id,
+                request_type = (uint)TimeAndSalesRequest.RequestType.GET,
+                time_and_sales_parameters = new TimeAndSalesParameters
+                {
+                    contract_id = metadata.contract_id,
+                    level = (uint)TimeAndSalesParameters.Level.TRADES,
+                    from_utc_time = QUAREVIAConverter.ToUtcTime(request.StartDate),
+                    to_utc_time = QUAREVIAConverter.ToUtcTime(request.EndDate),
+                },
+            });
+            Send(message);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1733,11 +1863,33 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleTimeAndSalesReport(TimeAndSalesReport tsReport)
         {
+            LiveContractDetailsData data;
+            lock (sync)
+            {
+                if (!historyRequests.TryGetValue(tsReport.request_id, out data) || data.GetTicksData() == null)
+                    return;
+                if (tsReport.is_report_complete || tsReport.result_code >= (uint)TimeAndSalesReport.ResultCode.FAILURE)
+                    historyRequests.Remove(tsReport.request_id);
+            }
+            var request = (DatafeedTicksRequestInfo)data.GetRequestInfo();
+            if (tsReport.result_code >= (uint)TimeAndSalesReport.ResultCode.FAILURE)
+            {
+                FailTicksRequest(request, new ConnectorException(tsReport.text_message));
+                return;
+            }
+            var ticks = new TickCollector();
+            AppendTicks(tsReport, request, ticks);
+            data.GetTicksData().AddRange(ticks);
+            if (tsReport.is_report_complete)
+                CompleteTicksRequest(request, data.GetTicksData());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AppendTicks(TimeAndSalesReport tsReport, DatafeedTicksRequestInfo request, TickCollector ticks)
         {
+            var metadata = GetContractMetadata(request.Instrument);
+            foreach (var quote in tsReport.quote.Where(q => q.type == (uint)Quote.Type.TRADE))
+                ticks.Add(new DatafeedTickData(QUAREVIAConverter.ToDateTime(quote.quote_utc_time), QUAREVIAConverter.ToPrice(quote.price, metadata), (long)quote.volume));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1748,16 +1900,21 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FailTicksRequest(DatafeedTicksRequestInfo request, Exception ex)
         {
+            var reason = (ex as ConnectorException)?.ErrorText ?? ex.Message;
+            Log("QUAREVIA: ticks request " + request.RequestId + " failed: " + reason, reason);
+            CompleteTicksRequest(request, new DatafeedTicksData(request.Instrument as Instrument));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LogTicksRequest(DatafeedTicksRequestInfo request, string ticks)
         {
+            Log("QUAREVIA: ticks request " + request.RequestId + " " + GetSymbol(request.Instrument) + " " + ticks + " " + request.StartDate.ToString("u") + " - " + request.EndDate.ToString("u"), null);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CompleteTicksRequest(DatafeedTicksRequestInfo request, DatafeedTicksData result)
         {
+            request.Callback?.Invoke(this, request.RequestId, result);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
