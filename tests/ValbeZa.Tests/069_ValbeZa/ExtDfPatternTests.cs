@@ -92,5 +92,28 @@ class Bridge : ICallbackProcessor
 
             File.Delete(exe);
         }
+
+        private sealed class Resender : ICallbackProcessor
+        {
+            public ExtDfClient Client;
+            public int Errors;
+            public void ProcessMessage(IMessage msg) { }
+            public void OnConnected() { }
+            public void OnDisconnected() { }
+            public void OnError(Exception ex) { Errors++; Client.SendMessage(new ExceptionMsg(ex)); }
+        }
+
+        /// <summary>
+        /// A write on a link that is gone is reported once, even when the error handler sends the
+        /// error over the link, as the bridge programs do.
+        /// </summary>
+        [Fact]
+        public void FailedSendIsReportedOnce()
+        {
+            var processor = new Resender();
+            processor.Client = new ExtDfClient(processor, new string[0]);
+            processor.Client.SendMessage(new LoginMsg { Login = "trader", Password = "secret" });
+            Assert.Equal(1, processor.Errors);
+        }
     }
 }
