@@ -1,6 +1,7 @@
 // Stand-in for the RalvoZa (107) market-data service, which can't be reached from here. On
-// http://127.0.0.1:<port>/ it answers the feed's event reader from a data file the user gives it, one event a line:
-// the symbol, a space, and the event as the service sends it (one JSON object), e.g.
+// http://127.0.0.1:<port>/ (and localhost, the feed's default host) it answers the feed's event reader from a data
+// file the user gives it, one event a line: the symbol, a space, and the event as the service sends it (one JSON
+// object), e.g.
 //   ABC {"Status":"OK","Quote":{"ABC":{"bidPrice":{"mDoubleValue":10.5},"askPrice":{"mDoubleValue":10.6}}}}
 //  - POST sessions/<session token>/subscription?Quote=A,B&Candle=C: subscribes the session (the token from the
 //    reader's session cookie, empty without one) to those symbols.
@@ -63,6 +64,7 @@ namespace RalvoZaServer
             }
             Address = "http://127.0.0.1:" + port;
             _listener.Prefixes.Add(Address + "/");
+            _listener.Prefixes.Add("http://localhost:" + port + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
         }
