@@ -178,12 +178,13 @@ namespace ValbeZa.RealtimeManager
                     RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
                     throw;
                 }
-                // A datafeed that reports itself disconnected when its connect returns was refused (it logged why).
-                if (datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected)
+                // A datafeed that reports itself disconnected or in error when its connect returns was refused (it
+                // logged why).
+                if (datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected || datafeed.ConnectionStatus == DatafeedConnectionStatus.Error)
                 {
                     lock (_sync)
                         _connecting.Remove(datafeed);
-                    RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
+                    RaiseConnectionStatus(datafeed, datafeed.ConnectionStatus);
                     return;
                 }
 

@@ -31,6 +31,24 @@ namespace ValbeZa.Tests.RealtimeManager
         }
 
         /// <summary>
+        /// A datafeed in error when its connect returns (the challenge datafeed without a stored login) was refused and
+        /// doesn't count as connected.
+        /// </summary>
+        [Fact]
+        public void ConnectEndingInErrorIsNotConnected()
+        {
+            var datafeed = new Moq.Mock<IDatafeed>();
+            datafeed.Setup(d => d.ConnectionStatus).Returns(DatafeedConnectionStatus.Error);
+            var manager = new Moq.Mock<IDatafeedManager>();
+            manager.Setup(m => m.CreateDatafeed(Moq.It.IsAny<AccountConnection>())).Returns(datafeed.Object);
+            var connection = new AccountConnection { ConnectionName = "Challenge", DatafeedManager = manager.Object };
+            datafeed.Setup(d => d.AccountConnection).Returns(connection);
+            var realtime = LoadCore().RealtimeManager;
+            realtime.ConnectDatafeedAsync(connection, true, false).Wait();
+            Assert.False(realtime.IsAccountConnectionConnected(connection));
+        }
+
+        /// <summary>
         /// Every Level 1 subscriber of an instrument gets its quotes and, when it subscribes, the last
         /// one; the datafeed is unsubscribed only when the last subscriber leaves.
         /// </summary>
