@@ -16,11 +16,11 @@
 //  - time and sales request (GET): the file's bars between from and to as trades (close, volume, at the
 //    bar's time), one report.
 //  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
-//    changed and cancelled by their order id, none filled; an unknown contract or order id is rejected.
+//    changed and cancelled by their order id (kept across connections), none filled; an unknown contract or order id is rejected.
 //  - last statement balances: the account's cash (the start argument, 0 by default) as its balance and
 //    total value. Trade subscription: its status, the collateral (margin: the working orders' quantity
-//    times price; purchasing power: cash less margin, sent again on each order change), no positions
-//    (nothing is filled), then the snapshot's completion.
+//    times price; purchasing power: cash less margin, sent again on each order change), the working
+//    orders' statuses, no positions (nothing is filled), then the snapshot's completion.
 //  - ping: pong; logoff: logged off, and the socket is closed.
 // Run: WebApiServer.exe <bars.csv> <user> <password> [port] [cash] (port 8112 by default).
 using System;
@@ -48,6 +48,7 @@ namespace WebApiServer
         private readonly TcpListener _listener;
         private readonly DateTime _baseTime;
         private readonly double _cash;
+        private readonly Dictionary<string, OrderStatus> _orders = new Dictionary<string, OrderStatus>();
 
         public WebApiServer(string csvPath, string user, string password, int port = 0, double cash = 0)
         {
@@ -99,14 +100,15 @@ namespace WebApiServer
             public readonly Dictionary<uint, int> Subscribed = new Dictionary<uint, int>();
             public readonly HashSet<uint> Depth = new HashSet<uint>();
             public readonly object Sync = new object();
-            public readonly Dictionary<string, OrderStatus> Orders = new Dictionary<string, OrderStatus>();
+            public Dictionary<string, OrderStatus> Orders;
         }
 
         private void Serve(TcpClient client)
         {
             using (client)
             {
-                var session = new Session { Stream = client.GetStream() };
+                // The orders stay with the server, so a reconnected client finds its working orders.
+                var session = new Session { Stream = client.GetStream(), Orders = _orders };
                 Timer quotes = null;
                 try
                 {
@@ -325,6 +327,13 @@ namespace WebApiServer
                 var answer = new ServerMsg();
                 answer.trade_subscription_status.Add(new TradeSubscriptionStatus { id = subscription.id });
                 answer.collateral_status.Add(Collateral(session));
+                lock (session.Sync)
+                    foreach (var order in session.Orders.Values.Where(o => o.status == (uint)shared_1.OrderStatus.Status.WORKING))
+                    {
+                        var status = Serializer.DeepClone(order);
+                        status.contract_metadata.Add(Contract(_symbols[(int)order.order.contract_id - 1]));
+                        answer.order_status.Add(status);
+                    }
                 var completion = new TradeSnapshotCompletion { subscription_id = subscription.id };
                 completion.subscription_scope.AddRange(subscription.subscription_scope);
                 answer.trade_snapshot_completion.Add(completion);

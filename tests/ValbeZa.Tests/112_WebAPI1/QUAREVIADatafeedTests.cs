@@ -131,6 +131,40 @@ namespace ValbeZa.Tests.QUAREVIA
         }
 
         /// <summary>
+        /// A working order the gateway holds comes back as an opened order after a reconnect, with its
+        /// number, account, symbol, side, quantity and price.
+        /// </summary>
+        [Fact]
+        public void WorkingOrderIsRecoveredAfterAReconnect()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var account = new Mock<IAccount>();
+                account.SetupGet(a => a.Name).Returns("trader");
+                Func<IList<RecoveredOrder>> awaitOpened = () =>
+                {
+                    IList<RecoveredOrder> found = null;
+                    for (var deadline = DateTime.Now.AddSeconds(20); (found == null || found.Count == 0) && DateTime.Now < deadline; Thread.Sleep(100))
+                        found = ((IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection)).GetOpenedOrders(account.Object);
+                    return found;
+                };
+                ((IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection)).SubmitOrder(LimitBuy(core, "ESM6").Object);
+                Assert.Single(awaitOpened());
+
+                core.RealtimeManager.DisconnectDatafeed(connection, true);
+                core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+                var opened = awaitOpened();
+
+                var order = Assert.Single(opened);
+                Assert.Equal(new object[] { "1", "trader", "ESM6", OrderDirection.Buy, OrderType.Limit, 1, 5100.25, OrderState.Working },
+                    new object[] { order.OrderNumber, order.Account, order.Instrument.Symbol, order.OrderDirection, order.Type, order.Quantity, order.Price, order.State });
+            }
+        }
+
+        /// <summary>
         /// Level 2 and time and sales subscribers of the realtime manager get the order book's bid and
         /// ask and the trades of the contract's market data.
         /// </summary>

@@ -58,6 +58,7 @@ namespace ValbeZa.QUAREVIA
         private readonly Dictionary<uint, TradingOrderState> orderRequests = new Dictionary<uint, TradingOrderState>();
         private readonly Dictionary<string, TradingOrderState> ordersByClientId = new Dictionary<string, TradingOrderState>();
         private readonly Dictionary<uint, PersistentLevel1Quote> lastQuotes = new Dictionary<uint, PersistentLevel1Quote>();
+        private readonly Dictionary<string, OrderStatus> orderStatuses = new Dictionary<string, OrderStatus>();
         private readonly Dictionary<string, DatafeedPosition> positions = new Dictionary<string, DatafeedPosition>();
         private readonly HashSet<string> level2Symbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> timeSalesSymbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);

@@ -721,7 +721,46 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
         {
-            return null;
+            List<OrderStatus> statuses;
+            lock (sync)
+                statuses = orderStatuses.Values.ToList();
+            return statuses.Select(ToRecoveredOrder)
+                .Where(o => o.Instrument != null && (account == null || o.Account == account.Name)
+                    && (o.State == OrderState.Working || o.State == OrderState.PartFilled || o.State == OrderState.PendingSubmit
+                        || o.State == OrderState.PendingCancel || o.State == OrderState.PendingReplace))
+                .ToList();
+        }
+
+        /// <summary>The order the server holds, as the trading manager recovers it.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private RecoveredOrder ToRecoveredOrder(OrderStatus status)
+        {
+            ContractMetadata metadata;
+            lock (sync)
+                metadataById.TryGetValue(status.order.contract_id, out metadata);
+            metadata = metadata ?? status.contract_metadata.FirstOrDefault();
+            var scale = metadata == null ? 1 : metadata.correct_price_scale;
+            var order = status.order;
+            OrderType type;
+            switch ((Order.OrderType)order.order_type)
+            {
+                case Order.OrderType.LMT: type = OrderType.Limit; break;
+                case Order.OrderType.STP: type = OrderType.Stop; break;
+                case Order.OrderType.STL: type = OrderType.StopLimit; break;
+                default: type = OrderType.Market; break;
+            }
+            var time = QUAREVIAConverter.ToDateTime(status.status_utc_time);
+            int id;
+            return new RecoveredOrder
+            {
+                Id = int.TryParse(order.cl_order_id, out id) ? id : 0, OrderNumber = status.order_id, Account = GetDatafeedAccount(status.account_id)?.AccountNumber,
+                Instrument = metadata == null ? null : GetInstrumentByMetadata(metadata) as Instrument, RawSymbol = metadata?.contract_symbol,
+                Type = type, OrderDirection = order.side == (uint)Order.Side.BUY ? OrderDirection.Buy : OrderDirection.Sell,
+                Quantity = (int)order.qty, FilledQuantity = (int)status.fill_qty, AvgFillPrice = status.avg_fill_price_correct,
+                Price = order.limit_price * scale, StopPrice = order.stop_price * scale, State = ToOrderState(status),
+                Tif = order.duration == (uint)Order.Duration.GTC ? ValbeZa.Plugins.TimeInForce.Gtc : ValbeZa.Plugins.TimeInForce.Day,
+                CreationTime = time, LastChange = time,
+            };
         }
 
         /// <summary>
@@ -1251,6 +1290,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleOrderStatus(OrderStatus order)
         {
+            if (order.contract_metadata.Count > 0)
+                StoreContractMetadata(order.contract_metadata);
             ProcessOrderStatus(order);
         }
 
@@ -1259,8 +1300,18 @@ namespace ValbeZa.QUAREVIA
         {
             TradingOrderState order;
             lock (sync)
+            {
+                orderStatuses[status.order_id] = status;
                 if (!ordersByClientId.TryGetValue(status.order.cl_order_id, out order))
                     return;
+            }
+            var state = ToOrderState(status);
+            RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static OrderState ToOrderState(OrderStatus status)
+        {
             OrderState state;
             switch ((shared_1.OrderStatus.Status)status.status)
             {
@@ -1273,7 +1324,7 @@ namespace ValbeZa.QUAREVIA
                 case shared_1.OrderStatus.Status.FILLED: state = OrderState.Filled; break;
                 default: state = status.fill_qty > 0 ? OrderState.PartFilled : OrderState.Working; break;
             }
-            RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault());
+            return state;
         }
         #endregion
 
@@ -1489,6 +1540,7 @@ namespace ValbeZa.QUAREVIA
                 level1Subscriptions.Clear();
                 lastQuotes.Clear();
                 positions.Clear();
+                orderStatuses.Clear();
             }
             ConnectionStatus = DatafeedConnectionStatus.Disconnected;
         }
