@@ -16,7 +16,8 @@
 //  - time and sales request (GET): the file's bars between from and to as trades (close, volume, at the
 //    bar's time), one report.
 //  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
-//    changed and cancelled by their order id (kept across connections), none filled; an unknown contract or order id is rejected.
+//    changed and cancelled by their order id or all of an account's at once (kept across connections),
+//    none filled; an unknown contract or order id is rejected.
 //  - last statement balances: the account's cash (the start argument, 0 by default) as its balance and
 //    total value. Trade subscription: its status, the collateral (margin: the working orders' quantity
 //    times price; purchasing power: cash less margin, sent again on each order change), the working
@@ -339,7 +340,22 @@ namespace WebApiServer
                 answer.trade_snapshot_completion.Add(completion);
                 Send(session, answer);
             }
-            foreach (var request in message.order_request)
+            foreach (var request in message.order_request.Where(r => r.cancel_all_orders != null))
+            {
+                var answer = new ServerMsg();
+                var accounts = request.cancel_all_orders.account_order_filter.Select(f => f.account_id).ToList();
+                lock (session.Sync)
+                    foreach (var status in session.Orders.Values.Where(o => o.status == (uint)shared_1.OrderStatus.Status.WORKING && (accounts.Count == 0 || accounts.Contains(o.account_id))))
+                    {
+                        status.status = (uint)shared_1.OrderStatus.Status.CANCELLED;
+                        status.status_utc_time = ToUtcTime(DateTime.UtcNow);
+                        answer.order_status.Add(status);
+                    }
+                if (session.TradeSubscriptionId != 0)
+                    answer.collateral_status.Add(Collateral(session));
+                Send(session, answer);
+            }
+            foreach (var request in message.order_request.Where(r => r.cancel_all_orders == null))
             {
                 var answer = Order(session, request);
                 if (session.TradeSubscriptionId != 0 && answer.order_status.Count > 0)

@@ -132,10 +132,11 @@ namespace ValbeZa.Tests.QUAREVIA
 
         /// <summary>
         /// A working order the gateway holds comes back as an opened order after a reconnect, with its
-        /// number, account, symbol, side, quantity and price.
+        /// number, account, symbol, side, quantity and price; cancelling all the account's orders
+        /// leaves none opened.
         /// </summary>
         [Fact]
-        public void WorkingOrderIsRecoveredAfterAReconnect()
+        public void WorkingOrderIsRecoveredAfterAReconnectAndCancelledByCancelAll()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
             using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
@@ -161,6 +162,12 @@ namespace ValbeZa.Tests.QUAREVIA
                 var order = Assert.Single(opened);
                 Assert.Equal(new object[] { "1", "trader", "ESM6", OrderDirection.Buy, OrderType.Limit, 1, 5100.25, OrderState.Working },
                     new object[] { order.OrderNumber, order.Account, order.Instrument.Symbol, order.OrderDirection, order.Type, order.Quantity, order.Price, order.State });
+
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                broker.CancelAllOrders(account.Object);
+                for (var deadline = DateTime.Now.AddSeconds(20); broker.GetOpenedOrders(account.Object).Count > 0 && DateTime.Now < deadline; )
+                    Thread.Sleep(100);
+                Assert.Empty(broker.GetOpenedOrders(account.Object));
             }
         }
 

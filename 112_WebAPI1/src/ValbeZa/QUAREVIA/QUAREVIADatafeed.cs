@@ -588,6 +588,15 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CancelAllOrders(IAccount account)
         {
+            var request = new OrderRequest
+            {
+                request_id = GetNextRequestId(),
+                cancel_all_orders = new CancelAllOrders { when_utc_time = QUAREVIAConverter.ToUtcTime(DateTime.UtcNow) },
+            };
+            request.cancel_all_orders.account_order_filter.Add(new AccountOrderFilter { account_id = GetAccountId(account) });
+            var message = new ClientMsg();
+            message.order_request.Add(request);
+            Send(message);
         }
 
         /// <summary>
