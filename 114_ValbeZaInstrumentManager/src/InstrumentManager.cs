@@ -108,6 +108,9 @@ namespace ValbeZa.InstrumentManager
             core.FeatureManager?.RegisterFeature(_futuresRollover);
             DatabaseSettings.DataDirectory = core.GetDataDirectory();
             OpenDatabase();
+            var optionsManager = new global::ValbeZa.InstrumentManager.OptionsManager.OptionsManager(core, this);
+            optionsManager.Init();
+            OptionsManager = optionsManager;
         }
 
         #region Instruments

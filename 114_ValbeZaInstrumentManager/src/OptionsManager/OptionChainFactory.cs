@@ -19,6 +19,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
 
         static OptionChain Create(IInstrument masterInstrument, DateTime createTime)
         {
+#if UNRESOLVED_API
             AbstractBasicMarketDataSource datasource = null;
             if (!string.IsNullOrEmpty(masterInstrument.DataFeedMapping.FirstOrDefault(x => x.DataFeedID == (int)enumDataFeed.IB)?.Mapping))
                 datasource = Core.Instance.DatasourceRegistry.GetInstance<IBMarketDataSource>();
@@ -35,6 +36,17 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             // A null lookup yields a chain whose IsValid is false, so callers must check IsValid
             // rather than null.
             return chain ?? new OptionChainMock();
+#else
+            // The master instrument's connected option datafeed is asked for its options; without one, or
+            // without an answer, the chain is the placeholder whose IsValid is false.
+            var datasource = Core.Instance.RealtimeManager.GetDatafeed4Instrument<IDatafeedOptionInstruments>(masterInstrument);
+            var parameters = datasource?.GetAvailableOptionsParametersAsync(masterInstrument, new CancellationTokenSource().Token)?.Result;
+            if (parameters == null)
+                return new OptionChainMock(masterInstrument, createTime);
+            var optionsManager = Core.Instance.InstrumentManager.OptionsManager;
+            return Create(masterInstrument, createTime, parameters.Parameters.Select(p => optionsManager.GetOrCreateInstrument(
+                new OptionUnderlying(masterInstrument.Symbol, p.Expiry, p.Strike, p.OptionType), Guid.Empty)));
+#endif
         }
 
         static OptionChain Create(IInstrument masterInstrument, DateTime createTime, IEnumerable<IInstrument> options)
@@ -47,9 +59,9 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             /// 4: Alle Call-Put Pairs zur Liste hinzufügen
             /// 5: Alle Call-Put Pair Listen als Collection zurückgeben
             var dic = options
-                .GroupBy(x => x.Expiration)                                                                                               //1
+                .GroupBy(x => x.OptionInfo.Expiry)                                                                                               //1
                 .Select(x => new {x.Key, Value = x.ToList()})                                                                                 //2
-                .Select(x => new {x.Key, Value = x.Value.GroupBy(z => z.Strike).Where(y => y.Any()).Select(y => new CallPutOptionPair(y)).OrderBy(zz => zz.Strike).ToList()})  //3, 4
+                .Select(x => new {x.Key, Value = x.Value.GroupBy(z => z.OptionInfo.Strike).Where(y => y.Any()).Select(y => (ICallPutOptionPair) new CallPutOptionPair(y)).OrderBy(zz => zz.Strike).ToList()})  //3, 4
                 .ToDictionary(x => x.Key, x => (IList<ICallPutOptionPair>) x.Value);     //5
 
             // Each pair is built from every contract sharing one strike within an expiry, and

@@ -1,3 +1,4 @@
+using System;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.InstrumentManager.OptionsManager
@@ -8,5 +9,9 @@ namespace ValbeZa.InstrumentManager.OptionsManager
         /// Marks the placeholder chain returned when the feed lookup gives nothing.
         /// </summary>
         public override bool IsValid => false;
+
+        public OptionChainMock(IInstrument masterInstrument, DateTime createTime) : base(masterInstrument, createTime)
+        {
+        }
     }
 }

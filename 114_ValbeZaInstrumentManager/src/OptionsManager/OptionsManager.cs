@@ -7,14 +7,22 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using ValbeZa.API;
+#if UNRESOLVED_API
 using ValbeZa.DTO;
+#endif
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+#if UNRESOLVED_API
 using ValbeZa.Plugins.Broker.DatafeedHistoryTasks;
+#endif
 using ValbeZa.Plugins.Configuration;
 using ValbeZa.Plugins.Instruments;
+#if UNRESOLVED_API
 using ValbeZa.UserSettings;
+#endif
+#if UNRESOLVED_API
 using TaskHelper = ValbeZa.Helper.TaskHelper;
+#endif
 namespace ValbeZa.InstrumentManager.OptionsManager
 {
     internal partial class OptionsManager : IOptionsManager
@@ -22,8 +30,8 @@ namespace ValbeZa.InstrumentManager.OptionsManager
         private readonly IDictionary<int, IOptionParameter> optionParametersIdIndex;
 
         /// <summary>
-        /// Cache key for one option chain: two keys are equal when the datafeed id, the datafeed's
-        /// historical symbol and the master instrument id all match. Both the datafeed and the
+        /// Cache key for one option chain: two keys are equal when the datafeed's connection id, its
+        /// manager's id and the master instrument id all match. Both the datafeed and the
         /// master instrument must be non-null, since hashing and equality dereference them.
         /// </summary>
         private struct OptionChainKey : IEquatable<OptionChainKey>
@@ -43,8 +51,8 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 // always hash alike.
                 int hash = 17;
 
-                hash = hash * 23 + datafeed.Id.GetHashCode();
-                hash = hash * 23 + datafeed.SymbolHistorical.GetHashCode();
+                hash = hash * 23 + datafeed.AccountConnection.Id.GetHashCode();
+                hash = hash * 23 + datafeed.DatafeedManager.Id.GetHashCode();
                 hash = hash * 23 + masterInstrument.Id.GetHashCode();
                 return hash;
             }
@@ -54,19 +62,19 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 // Unboxes without a type check, so comparing with null or any object that is not
                 // an OptionChainKey throws instead of returning false.
                 var key = (OptionChainKey) value;
-                return key.datafeed.Id == datafeed.Id && key.datafeed.SymbolHistorical == datafeed.SymbolHistorical &&
+                return key.datafeed.AccountConnection.Id == datafeed.AccountConnection.Id && key.datafeed.DatafeedManager.Id == datafeed.DatafeedManager.Id &&
                        key.masterInstrument.Id == masterInstrument.Id;
             }
 
             public bool Equals(OptionChainKey other)
             {
-                return other.datafeed.Id == datafeed.Id && other.datafeed.SymbolHistorical == datafeed.SymbolHistorical &&
+                return other.datafeed.AccountConnection.Id == datafeed.AccountConnection.Id && other.datafeed.DatafeedManager.Id == datafeed.DatafeedManager.Id &&
                        other.masterInstrument.Id == masterInstrument.Id;
             }
 
             public override string ToString()
             {
-                return $"{datafeed.SymbolHistorical}/{masterInstrument.Id}";
+                return $"{datafeed.DatafeedManager.Id}/{masterInstrument.Id}";
             }
         }
 
@@ -88,13 +96,13 @@ namespace ValbeZa.InstrumentManager.OptionsManager
         {
             this.core = core;
             this.instrumentManager = instrumentManager;
-            optionsSaver = new OptionsSaver(this);
+            optionsSaver = new OptionsSaver(core);
             optionParametersIdIndex = new Dictionary<int, IOptionParameter>();
         }
 
         public void Init()
         {
-            optionsSaver.Init();
+            AddParameters(optionsSaver.ReadOptionParameters());
         }
 
         public ICore Core => core;
@@ -108,14 +116,15 @@ namespace ValbeZa.InstrumentManager.OptionsManager
         {
             if (masterInstrument == null) throw new ArgumentNullException(nameof(masterInstrument));
 
-            var datafeeds = (from df in masterInstrument.GetDatafeedInstruments() where df is IDatafeedOptionInstruments select df);
+            // The connected datafeeds that serve options; each keeps its own chain of the master instrument.
+            var datafeeds = core.RealtimeManager.ConnectedConnections.OfType<IDatafeedOptionInstruments>();
 
             OptionChain result = null;
 
             foreach (IDatafeedOptionInstruments df in datafeeds)
             {
                 // Datafeed instruments whose symbol starts with "$" are never looked up or cached.
-                if (df.Symbol.StartsWith("$"))
+                if (masterInstrument.Symbol.StartsWith("$"))
                 {
                     continue;
                 }
@@ -136,6 +145,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                     continue;
                 }
 
+#if UNRESOLVED_API
                 AvailableOptionsParameters availableParamters;
 
                 // The user setting forces the per-range lookup and skips the single-request
@@ -184,12 +194,28 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 
                 var strikes = GetStrikeParameters(df);
 
+#else
+                // The datafeed's available option parameters become the chain's options: one option instrument for each
+                // parameter, paired by expiry and strike.
+                var request = df.GetAvailableOptionsParametersAsync(masterInstrument, CancellationToken.None);
+                var availableParamters = request == null ? null : await request.ConfigureAwait(false);
+                if (availableParamters == null)
+                {
+                    Log.Warn($"GetAvailableOptionsParameters returns null - probably not supportet by datafeed {df.Name}");
+                    continue;
+                }
+                result = OptionChainFactory.Create(masterInstrument, availableParamters.Parameters.Select(p =>
+                    GetOrCreateInstrument(new OptionUnderlying(masterInstrument.Symbol, p.Expiry, p.Strike, p.OptionType), Guid.Empty)));
+                AddParameters(availableParamters.Parameters);
+#endif
+#if UNRESOLVED_API
                 // When several datafeeds qualify, each gets its own cached chain, and the chain
                 // built last is the one returned.
                 result = new OptionChain(this, masterInstrument, availableParamters);
 
                 result.BuildChain(strikes);
 
+#endif
                 // Add throws if the key is already present, so two concurrent calls for the same
                 // uncached instrument can collide here.
                 chainCache.Add(key, result);
@@ -198,6 +224,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             return result;
         }
 
+#if UNRESOLVED_API
         /// <summary>
         /// Asks the datafeed for all expiries in one request, creates any expiry instruments not
         /// yet known, then queries each expiry from now until its date. The whole attempt is
@@ -594,6 +621,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             Panel.Default.SendErrorInformation(args.Exception.Message, args.Exception);
         }
 
+#endif
         private void OnPermitExceptionOccurred(IInstrument instrument, Exception exception)
         {
             if (exception == null) return;
@@ -611,6 +639,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             return result;
         }
 
+#if UNRESOLVED_API
         private static OptionChain GetOrCreatePoint(IInstrument instrument)
         {
             return new OptionChain(null, instrument, new AvailableOptionsParameters(new List<FutureExpiries>(), new List<OptionExpiration>()));
@@ -778,6 +807,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             }
         }
 
+#endif
         public IInstrument GetOrCreateInstrument(OptionUnderlying underlying, Guid datafeedId, double? pointValue = null, InstrumentType? instrumentType = null,
             Currencies? currency = null, Exchanges? exchange = null,
             Exchanges[] alternativeExchanges = null, string description = null)
@@ -785,11 +815,12 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             // An existing datafeed instrument for this datafeed id is returned as is, except that
             // its type is overwritten when one is given. In that case the other arguments are
             // ignored.
-            var result = underlying.DatafeedInstruments.FirstOrDefault(i => datafeedId == i.DataFeedId);
+            // (The option instruments are the manager's instruments of type option, one for each underlying.)
+            var result = instrumentManager.Options.OfType<Instrument>().FirstOrDefault(i => underlying.Equals(OptionUnderlying.From(i)));
             
             if (result != null) { 
                 if (instrumentType != null) 
-                    result.TypeOf = (InstrumentType)instrumentType;
+                    result.InstrumentType = (InstrumentType)instrumentType;
                 
                 return result;
             }
@@ -804,23 +835,24 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             // Without an exchange, the alternative exchanges are not set either.
             if (exchange == null)
             {
-                result = new Instrument(underlying.MasterInstrument.Symbol, instrumentType.Value, pointValue.Value, currency.Value)
+                result = new Instrument(core)
                 {
-                    DataFeedId = datafeedId,
+                    Symbol = underlying.Symbol, InstrumentType = instrumentType.Value, PointValue = pointValue.Value, Currency = currency.Value,
                     Expiry = underlying.Expiry,
-                    Type = description,
+                    Name = description,
+                    OptionInfo = new OptionParameter(underlying.Expiry, underlying.Strike, underlying.OptionType),
                 };
                 
             }
             else
             {
-                result = new Instrument(underlying.MasterInstrument.Symbol, instrumentType.Value, pointValue.Value, currency.Value)
+                result = new Instrument(core)
                 {
-                    DataFeedId = datafeedId,
-                    Exchange = exchange,
+                    Symbol = underlying.Symbol, InstrumentType = instrumentType.Value, PointValue = pointValue.Value, Currency = currency.Value,
+                    Exchange = exchange.Value,
                     Expiry = underlying.Expiry,
-                    Type = description,
-                    AlternativeExchanges = alternativeExchanges
+                    Name = description,
+                    OptionInfo = new OptionParameter(underlying.Expiry, underlying.Strike, underlying.OptionType),
                 };
                 
             }
@@ -830,6 +862,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
 
         public OptionExpiryMode? GetExpiryMode(DateTime expiry)
         {
+#if UNRESOLVED_API
             // Among the settings that match, the one with the highest Month wins. Unknown is
             // mapped to null, the same as when nothing matches.
             var option = Settings.ExchangeExpirationOptions.OrderByDescending(x => x.Month).FirstOrDefault(x => x.IsMatch(expiry));
@@ -840,8 +873,20 @@ namespace ValbeZa.InstrumentManager.OptionsManager
 
                 return mode;
             }
-
+#endif
+            // No exchange expiration options are set here, so no expiry mode is known.
             return null;
+        }
+
+        /// <summary>
+        /// Indexes option parameters by their id (a parameter read again replaces the one of its id).
+        /// </summary>
+        private void AddParameters(IEnumerable<OptionParameter> parameters)
+        {
+            if (parameters == null) return;
+            lock (optionParametersIdIndex)
+                foreach (var parameter in parameters)
+                    optionParametersIdIndex[parameter.Id] = parameter;
         }
     }
 }

@@ -48,7 +48,8 @@ namespace ValbeZa.Tests.RealtimeManager
         public SubscribeType UnSubscribe(Instrument instrument) { UnsubscribeCount++; return SubscribeType.Level1; }
         public event EventHandler<OptionUpdateArgs> NewOptionsUpdate;
         public bool RequestOptionsForSingleFutureExpirationInTime => false;
-        public Task<AvailableOptionsParameters> GetAvailableOptionsParametersAsync(IInstrument masterInstrument, CancellationToken ct) => Task.FromResult<AvailableOptionsParameters>(null);
+        public AvailableOptionsParameters OptionParameters;
+        public Task<AvailableOptionsParameters> GetAvailableOptionsParametersAsync(IInstrument masterInstrument, CancellationToken ct) => Task.FromResult(OptionParameters);
         public int OptionSubscribeCount;
         public void SubscribeOptionsUpdates(IInstrument option) => OptionSubscribeCount++;
         public SubscribeType UnSubscribeOptions(IInstrument option) => SubscribeType.Options;

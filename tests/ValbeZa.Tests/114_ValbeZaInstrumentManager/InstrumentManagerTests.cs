@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Instruments;
+using ValbeZa.Tests.RealtimeManager;
 using Xunit;
 using InstrumentManagerPlugin = ValbeZa.InstrumentManager.InstrumentManager;
 
@@ -39,6 +41,39 @@ namespace ValbeZa.Tests.InstrumentManager
             Assert.Contains(manager, core.Plugins);
             Assert.Same(core, manager.Core);
             Assert.True(File.Exists(Path.Combine(_root, "Data", "Instruments.sdf")));
+        }
+
+        /// <summary>
+        /// The options manager builds a master instrument's chain from the connected option datafeed's option
+        /// parameters: one contract each, paired by expiry and strike (ascending), the day-3 expiries regular; the
+        /// chain is cached and handed out again to a cached-only request.
+        /// </summary>
+        [Fact]
+        public void OptionsManagerBuildsTheChainFromTheDatafeedsOptions()
+        {
+            var core = LoadCore();
+            var quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            DateTime june = new DateTime(2025, 6, 3), july = new DateTime(2025, 7, 18);
+            quotes.Datafeed.OptionParameters = new AvailableOptionsParameters(new[]
+            {
+                new OptionParameter(june, 110, OptionType.Call), new OptionParameter(june, 100, OptionType.Put),
+                new OptionParameter(june, 100, OptionType.Call), new OptionParameter(july, 100, OptionType.Put)
+            });
+            var master = new Instrument(core) { Symbol = "ABC", InstrumentType = InstrumentType.Stock };
+            var options = core.InstrumentManager.OptionsManager;
+
+            Assert.Null(options.GetOptionChainAsync(master, true).Result);
+            var chain = options.GetOptionChainAsync(master).Result;
+
+            Assert.True(chain.IsValid);
+            Assert.Equal(new[] { june }, chain.RegularExpiryList);
+            Assert.Equal(new[] { 100d, 110d }, chain.GetStrikes(june));
+            var pair = chain.Options[june][0];
+            Assert.Equal(OptionType.Call, pair.CallOption.OptionInfo.OptionType);
+            Assert.Equal(new object[] { "ABC", 100d, OptionType.Put }, new object[] { pair.PutOption.Symbol, pair.PutOption.OptionInfo.Strike, pair.PutOption.OptionInfo.OptionType });
+            Assert.Null(chain.Options[july].Single().CallOption);
+            Assert.Same(chain, options.GetOptionChainAsync(master, true).Result);
         }
 
         /// <summary>
