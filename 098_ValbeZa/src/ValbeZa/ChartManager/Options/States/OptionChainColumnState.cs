@@ -24,6 +24,11 @@ namespace ValbeZa.ChartManager.Options.States
 
     public OptionChainColumnState(string name, ValbeZa.Plugins.OptionChainColumn column, System.Drawing.Color color, bool visible)
     {
+      this._name = name;
+      this._displayName = name;
+      this._column = (int)column;
+      this._color = color;
+      this._visible = visible;
     }
 
     /// <summary>
@@ -40,6 +45,7 @@ namespace ValbeZa.ChartManager.Options.States
       }
       set
       {
+        this._color = value;
       }
     }
 
@@ -56,6 +62,7 @@ namespace ValbeZa.ChartManager.Options.States
       }
       set
       {
+        this._name = value;
       }
     }
 
@@ -65,10 +72,11 @@ namespace ValbeZa.ChartManager.Options.States
     {
       get
       {
-        return default(ValbeZa.Plugins.OptionChainColumn);
+        return (ValbeZa.Plugins.OptionChainColumn)this._column;
       }
       set
       {
+        this._column = (int)value;
       }
     }
 
@@ -115,10 +123,11 @@ namespace ValbeZa.ChartManager.Options.States
     {
       get
       {
-        return null;
+        return ((ValbeZa.Plugins.OptionChainColumn)this._column).ToString();
       }
       set
       {
+        this._column = (int)System.Enum.Parse(typeof(ValbeZa.Plugins.OptionChainColumn), value);
       }
     }
 
@@ -128,10 +137,11 @@ namespace ValbeZa.ChartManager.Options.States
     {
       get
       {
-        return true;
+        return this._visible;
       }
       set
       {
+        this._visible = value;
       }
     }
 
@@ -148,6 +158,7 @@ namespace ValbeZa.ChartManager.Options.States
       }
       set
       {
+        this._width = value;
       }
     }
 
@@ -170,6 +181,8 @@ namespace ValbeZa.ChartManager.Options.States
     private bool _isValid;
 
     private float _width;
+
+    private bool _visible = true;
 
     private System.Drawing.Color _color;
   }

@@ -32,7 +32,7 @@ namespace ValbeZa.ChartManager.Options.Controls.Chain
         {
             // Each header is shortened once, when Map is built, so changes to Replaces later have
             // no effect on existing entries.
-            return new OptionChainColumnState(column,AbbreviateHeader(description), color,alignRightColumns);
+            return new OptionChainColumnState(AbbreviateHeader(description), column, color, alignRightColumns);
         }
 
         /// <summary>
@@ -78,44 +78,44 @@ namespace ValbeZa.ChartManager.Options.Controls.Chain
         {
             {OptionChainColumn.CallsBidSize, Fill(OptionChainColumn.CallsBidSize, Resources.Str_OptionChainColumnsConfig_CallsBidSize, Bid)},
             {OptionChainColumn.CallsBid, Fill(OptionChainColumn.CallsBid, Resources.Str_OptionChainColumnsConfig_CallsBid, Bid)},
-            {OptionChainColumn.CallsMid, Fill(OptionChainColumn.CallsMid, Resources.Str_OptionChainColumnsConfig_CallsMid, Middle)},
+            {OptionChainColumn.CallsMiddle, Fill(OptionChainColumn.CallsMiddle, Resources.Str_OptionChainColumnsConfig_CallsMid, Middle)},
             {OptionChainColumn.CallsAsk, Fill(OptionChainColumn.CallsAsk, Resources.Str_OptionChainColumnsConfig_CallsAsk, Ask)},
             {OptionChainColumn.CallsAskSize, Fill(OptionChainColumn.CallsAskSize, Resources.Str_OptionChainColumnsConfig_CallsAskSize, Ask)},
             {OptionChainColumn.CallsSpread, Fill(OptionChainColumn.CallsSpread, Resources.Str_OptionChainColumnsConfig_CallsSpread, Default)},
             {OptionChainColumn.CallsLast, Fill(OptionChainColumn.CallsLast, Resources.Str_OptionChainColumnsConfig_CallsLast, Default)},
 
             {OptionChainColumn.CallsVolume, Fill(OptionChainColumn.CallsVolume, Resources.Str_OptionChainColumnsConfig_CallsVolume, Default)},
-            {OptionChainColumn.CallsOI, Fill(OptionChainColumn.CallsOI, Resources.Str_OptionChainColumnsConfig_CallsOI, Default)},
-            {OptionChainColumn.CallsIV, Fill(OptionChainColumn.CallsIV, Resources.Str_OptionChainColumnsConfig_CallsIV, Default)},
+            {OptionChainColumn.CallsOpenInterest, Fill(OptionChainColumn.CallsOpenInterest, Resources.Str_OptionChainColumnsConfig_CallsOI, Default)},
+            {OptionChainColumn.CallsImpliedVolatility, Fill(OptionChainColumn.CallsImpliedVolatility, Resources.Str_OptionChainColumnsConfig_CallsIV, Default)},
 
             {OptionChainColumn.CallsDelta, Fill(OptionChainColumn.CallsDelta, Resources.Str_OptionChainColumnsConfig_CallsDelta, Delta)},
             {OptionChainColumn.CallsGamma, Fill(OptionChainColumn.CallsGamma, Resources.Str_OptionChainColumnsConfig_CallsGamma, Delta)},
             {OptionChainColumn.CallsVega, Fill(OptionChainColumn.CallsVega, Resources.Str_OptionChainColumnsConfig_CallsVega, Delta)},
             {OptionChainColumn.CallsTheta, Fill(OptionChainColumn.CallsTheta, Resources.Str_OptionChainColumnsConfig_CallsTheta, Delta)},
-            {OptionChainColumn.CallsOpenPL, Fill(OptionChainColumn.CallsOpenPL, Resources.Str_OptionChainColumnsConfig_CallsOpenPL, Trading)},
-            {OptionChainColumn.CallsOpenQty, Fill(OptionChainColumn.CallsOpenQty, Resources.Str_OptionChainColumnsConfig_CallsOpenQty, Trading)},
+            {OptionChainColumn.CallsOpenProfitLoss, Fill(OptionChainColumn.CallsOpenProfitLoss, Resources.Str_OptionChainColumnsConfig_CallsOpenPL, Trading)},
+            {OptionChainColumn.CallsOpenQuantity, Fill(OptionChainColumn.CallsOpenQuantity, Resources.Str_OptionChainColumnsConfig_CallsOpenQty, Trading)},
 			{OptionChainColumn.CallsTimeValue, Fill(OptionChainColumn.CallsTimeValue, Resources.Str_OptionChainColumnsConfig_CallsTimeValue, Trading, false)},
 
             {OptionChainColumn.Strike, Fill(OptionChainColumn.Strike, Resources.Str_OptionChainColumnsConfig_Strike, Strike)},
 
             {OptionChainColumn.PutsBidSize, Fill(OptionChainColumn.PutsBidSize, Resources.Str_OptionChainColumnsConfig_PutsBidSize, Bid)},
             {OptionChainColumn.PutsBid, Fill(OptionChainColumn.PutsBid, Resources.Str_OptionChainColumnsConfig_PutsBid, Bid)},
-            {OptionChainColumn.PutsMid, Fill(OptionChainColumn.PutsMid, Resources.Str_OptionChainColumnsConfig_PutsMid, Middle)},
+            {OptionChainColumn.PutsMiddle, Fill(OptionChainColumn.PutsMiddle, Resources.Str_OptionChainColumnsConfig_PutsMid, Middle)},
             {OptionChainColumn.PutsAsk, Fill(OptionChainColumn.PutsAsk, Resources.Str_OptionChainColumnsConfig_PutsAsk, Ask)},
             {OptionChainColumn.PutsAskSize, Fill(OptionChainColumn.PutsAskSize, Resources.Str_OptionChainColumnsConfig_PutsAskSize, Ask)},
             {OptionChainColumn.PutsSpread, Fill(OptionChainColumn.PutsSpread, Resources.Str_OptionChainColumnsConfig_PutsSpread, Default)},
             {OptionChainColumn.PutsLast, Fill(OptionChainColumn.PutsLast, Resources.Str_OptionChainColumnsConfig_PutsLast, Default)},
 
             {OptionChainColumn.PutsVolume, Fill(OptionChainColumn.PutsVolume, Resources.Str_OptionChainColumnsConfig_PutsVolume, Default)},
-            {OptionChainColumn.PutsOI, Fill(OptionChainColumn.PutsOI, Resources.Str_OptionChainColumnsConfig_PutsOI, Default)},
-            {OptionChainColumn.PutsIV, Fill(OptionChainColumn.PutsIV, Resources.Str_OptionChainColumnsConfig_PutsIV, Default)},
+            {OptionChainColumn.PutsOpenInterest, Fill(OptionChainColumn.PutsOpenInterest, Resources.Str_OptionChainColumnsConfig_PutsOI, Default)},
+            {OptionChainColumn.PutsImpliedVolatility, Fill(OptionChainColumn.PutsImpliedVolatility, Resources.Str_OptionChainColumnsConfig_PutsIV, Default)},
 
             {OptionChainColumn.PutsDelta, Fill(OptionChainColumn.PutsDelta, Resources.Str_OptionChainColumnsConfig_PutsDelta, Delta)},
             {OptionChainColumn.PutsGamma, Fill(OptionChainColumn.PutsGamma, Resources.Str_OptionChainColumnsConfig_PutsGamma, Delta)},
             {OptionChainColumn.PutsVega, Fill(OptionChainColumn.PutsVega, Resources.Str_OptionChainColumnsConfig_PutsVega, Delta)},
             {OptionChainColumn.PutsTheta, Fill(OptionChainColumn.PutsTheta, Resources.Str_OptionChainColumnsConfig_PutsTheta, Delta)},
-            {OptionChainColumn.PutsOpenPL, Fill(OptionChainColumn.PutsOpenPL, Resources.Str_OptionChainColumnsConfig_PutsOpenPL, Trading)},
-            {OptionChainColumn.PutsOpenQty, Fill(OptionChainColumn.PutsOpenQty, Resources.Str_OptionChainColumnsConfig_PutsOpenQty, Trading)},
+            {OptionChainColumn.PutsOpenProfitLoss, Fill(OptionChainColumn.PutsOpenProfitLoss, Resources.Str_OptionChainColumnsConfig_PutsOpenPL, Trading)},
+            {OptionChainColumn.PutsOpenQuantity, Fill(OptionChainColumn.PutsOpenQuantity, Resources.Str_OptionChainColumnsConfig_PutsOpenQty, Trading)},
             {OptionChainColumn.PutsTimeValue, Fill(OptionChainColumn.PutsTimeValue, Resources.Str_OptionChainColumnsConfig_PutsTimeValue, Trading, false)}
         };
     }
