@@ -80,16 +80,16 @@ namespace StrikeRanges
         private bool SuppressEvents { get; set; }
 
         /// <summary>
-        /// Any mode other than Strikes is shown as the range radio button, so reading the mode back
-        /// only ever yields Strikes or Range.
+        /// A count of strikes is the absolute mode, a range the percent mode; any mode other than absolute is
+        /// shown as the range radio button.
         /// </summary>
         private StrikeRangeMode Mode
         {
-            get => _strikesRadioButton.Checked ? StrikeRangeMode.Strikes : StrikeRangeMode.Range;
+            get => _strikesRadioButton.Checked ? StrikeRangeMode.Absolute : StrikeRangeMode.Percent;
             set
             {
-                _strikesRadioButton.Checked = value == StrikeRangeMode.Strikes;
-                _rangeRadioButton.Checked = value != StrikeRangeMode.Strikes;
+                _strikesRadioButton.Checked = value == StrikeRangeMode.Absolute;
+                _rangeRadioButton.Checked = value != StrikeRangeMode.Absolute;
             }
         }
 
@@ -141,7 +141,7 @@ namespace StrikeRanges
 
             _strikesUpDown.Value = 3;
             _rangeUpDown.Value = 3;
-            Mode = StrikeRangeMode.Strikes;
+            Mode = StrikeRangeMode.Absolute;
 
             // In the constructor no handler can be attached yet, so nothing is raised here at that
             // time.
@@ -153,7 +153,8 @@ namespace StrikeRanges
 
         internal StrikeRangeChangedArgs CreateChangedArgs()
         {
-            return new StrikeRangeChangedArgs();
+            var bound = Mode == StrikeRangeMode.Absolute ? Strikes : Range;
+            return new StrikeRangeChangedArgs(bound, bound, Mode, _optionCheckBox.Checked);
         }
 
         private void OnModeChanged(object sender, EventArgs e)
@@ -170,8 +171,8 @@ namespace StrikeRanges
 
         private void UpdateControlStates()
         {
-            _strikesUpDown.Enabled = Mode == StrikeRangeMode.Strikes;
-            _rangeUpDown.Enabled = Mode != StrikeRangeMode.Strikes;
+            _strikesUpDown.Enabled = Mode == StrikeRangeMode.Absolute;
+            _rangeUpDown.Enabled = Mode != StrikeRangeMode.Absolute;
         }
 
         private void OnOptionCheckedChanged(object sender, EventArgs e)
@@ -192,12 +193,12 @@ namespace StrikeRanges
         /// <returns></returns>
         public StrikeRangeState GetRangeState()
         {
-            // Only the strike count and the mode are stored; the range value and the check box are
-            // not part of the state.
+            // Only the strike count (as From) and the mode are stored; the range value and the check box
+            // are not part of the state.
             StrikeRangeState state = new StrikeRangeState();
-            state.Strikes = Strikes;
+            state.From = Strikes;
 
-            state.Mode = Mode;
+            state.RangeMode = Mode;
             return state;
         }
 
@@ -214,9 +215,9 @@ namespace StrikeRanges
 
             // The value is cast to decimal for the up-down; a value outside its minimum and
             // maximum is rejected by the up-down.
-            Strikes = state.Strikes;
+            Strikes = state.From;
 
-            Mode = state.Mode;
+            Mode = state.RangeMode;
 
             UpdateControlStates();
 
