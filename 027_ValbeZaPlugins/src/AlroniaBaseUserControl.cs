@@ -71,6 +71,12 @@ namespace ValbeZa.Plugins
         public DockContainer DockContainer { get; } = new DockContainer();
 
         /// <summary>
+        /// The action buttons the host gives this control.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ActionButtons ActionButtons { get; } = new ActionButtons();
+
+        /// <summary>
         /// Gets whether the user control is closed.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

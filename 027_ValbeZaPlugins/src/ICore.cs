@@ -173,6 +173,11 @@ namespace ValbeZa.Plugins
 
         ITimeFrame TimeFrame { get; }
 
+        /// <summary>
+        /// The time frame editors start with: the first of the preferences' chart time frames, else one day.
+        /// </summary>
+        TimeFrame DefaultTimeFrame { get; }
+
         string BarType { get; }
 
         IBarsCache BarsCache { get; }

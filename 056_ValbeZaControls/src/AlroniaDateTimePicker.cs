@@ -11,6 +11,21 @@ namespace ValbeZa.Controls
 
         public bool ShowValueIfDisable;
 
+        private ValbeZa.Plugins.TimeFrame _timeFrame;
+
+        /// <summary>
+        /// The time frame of the dates picked: an intraday one shows the time of day too, others the date only.
+        /// </summary>
+        public ValbeZa.Plugins.TimeFrame TimeFrame
+        {
+            get { return _timeFrame; }
+            set
+            {
+                _timeFrame = value;
+                CustomFormat = value == null || value.IsIntraDay ? "dd.MM.yyyy HH:mm:ss" : "dd.MM.yyyy";
+            }
+        }
+
         public AlroniaDateTimePicker()
         {
             Format = DateTimePickerFormat.Custom;

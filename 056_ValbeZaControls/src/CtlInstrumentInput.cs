@@ -45,6 +45,17 @@ namespace ValbeZa.Controls
         }
 
         /// <summary>
+        /// The selected instrument, as editors that take any value read it.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object Value
+        {
+            get { return Instrument; }
+            set { Instrument = value as IInstrument; }
+        }
+
+        /// <summary>
         /// The text in the box.
         /// </summary>
         [DefaultValue("")]

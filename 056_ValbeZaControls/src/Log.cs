@@ -12,6 +12,7 @@ namespace ValbeZa.Controls
         public const string COMPONENT_CONTROLS = "Controls";
         public const string STATE_ERROR = "Error";
         public const string STATE_DEBUG = "Debug";
+        public const string ERROR = STATE_ERROR;
 
         /// <summary>
         /// Writes a message of a component in a state (an error state logs as an error).
@@ -19,6 +20,14 @@ namespace ValbeZa.Controls
         public static void Print(string component, string state, string message)
         {
             Core.Instance?.Log?.Info(state == STATE_ERROR ? InfoLogLevel.Error : InfoLogLevel.Info, component, "{0}", message);
+        }
+
+        /// <summary>
+        /// Writes a message of the controls in a state.
+        /// </summary>
+        public static void Print(string state, string message)
+        {
+            Print(COMPONENT_CONTROLS, state, message);
         }
 
         public static void Error(string source, Exception exception)

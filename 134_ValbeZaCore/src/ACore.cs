@@ -446,6 +446,8 @@ namespace ValbeZa.Core
 
         public IEnumerable<ITimeFrame> TimeFrames { get { return PreferenceManager?.ChartTimeFrames ?? Enumerable.Empty<TimeFrame>(); } }
 
+        public TimeFrame DefaultTimeFrame { get { return PreferenceManager?.ChartTimeFrames?.FirstOrDefault() ?? (TimeFrame)ValbeZa.Plugins.TimeFrame.Day1; } }
+
         public IEnumerable<IDatafeedManager> DatafeedManagers { get { return _plugins.OfType<IDatafeedManager>().ToList(); } }
 
         public IDatafeedManager GetDatafeedManagerById(Guid id)

@@ -66,6 +66,48 @@ namespace ValbeZa.Controls.EditTradingData
             }
         }
 
+        /// <summary>
+        /// The trade shown for editing: setting it shows its values in the controls.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Trade Trade
+        {
+            get { return Position; }
+            set
+            {
+                Position = value ?? new Trade();
+                InitializeTradeEditMode();
+            }
+        }
+
+        /// <summary>
+        /// Whether the entered trade may be taken.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsValid => ValidateTrade();
+
+        /// <summary>
+        /// Where the number boxes show their up-down buttons (None hides them).
+        /// </summary>
+        [DefaultValue(GlobalUtilities.WindowsUpDownButtons.Right)]
+        public GlobalUtilities.WindowsUpDownButtons ShowUpDown
+        {
+            get { return showUpDown; }
+            set
+            {
+                showUpDown = value;
+                foreach (var box in pnlMain.Controls.OfType<NNumericUpDown>())
+                {
+                    box.UpDownAlign = value == GlobalUtilities.WindowsUpDownButtons.Left ? LeftRightAlignment.Left : LeftRightAlignment.Right;
+                    foreach (Control part in box.Controls)
+                        if (!(part is TextBoxBase))
+                            part.Visible = value != GlobalUtilities.WindowsUpDownButtons.None;
+                }
+            }
+        }
+        private GlobalUtilities.WindowsUpDownButtons showUpDown = GlobalUtilities.WindowsUpDownButtons.Right;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool AllowTypeEditing
         {
@@ -101,10 +143,10 @@ namespace ValbeZa.Controls.EditTradingData
         {
             switch (mode)
             {
-                case EditTradingDataMode.Editable:
+                case EditTradingDataMode.EditAll:
                     this.Enabled = true;
                     break;
-                case EditTradingDataMode.NotEditable:
+                case 0:
                     this.Enabled = false;
                     break;
             }
@@ -114,8 +156,33 @@ namespace ValbeZa.Controls.EditTradingData
         {
         }
 
+        /// <summary>
+        /// Shows the held trade's values in the controls, the reverse of UpdateFromUI.
+        /// </summary>
         private void InitializeTradeEditMode()
         {
+            cbPositionType.SelectedItem = editTrade.Type;
+            instrumentInput.Value = editTrade.Instrument;
+            SetNumber(nQuantity, editTrade.Quantity);
+            SetNumber(nEntryPrice, editTrade.EntryPrice);
+            SetNumber(nExitPrice, editTrade.ExitPrice);
+            SetNumber(nCommission, editTrade.Commission);
+            SetNumber(priority, editTrade.Priority);
+            txtEntryOrderReason.Text = editTrade.EntryReason;
+            txtExitOrderReason.Text = editTrade.ExitReason;
+            txtExitRemarks.Text = editTrade.Comment;
+            chkActive.Checked = editTrade.Active;
+            if (editTrade.CreatedDateTime >= timeToDate1.MinDate)
+                timeToDate1.DateTime = editTrade.CreatedDateTime;
+            if (editTrade.ExitDate >= dtpExitDate.MinDate)
+                dtpExitDate.Value = editTrade.ExitDate;
+        }
+
+        private static void SetNumber(NNumericUpDown box, double value)
+        {
+            box.DecimalPlaces = 5;
+            box.Maximum = decimal.MaxValue;
+            box.Value = (decimal)value;
         }
 
 
@@ -129,12 +196,12 @@ namespace ValbeZa.Controls.EditTradingData
             try
             {
                 // A null selection fails this unboxing cast and skips every later assignment.
-                editTrade.PositionType = (PositionType)cbPositionType.SelectedItem;
-                editTrade.EntryPrice = nEntryPrice.Value;
-                editTrade.ExitPrice = nExitPrice.Value;
+                editTrade.Type = (PositionType)cbPositionType.SelectedItem;
+                editTrade.EntryPrice = (double)nEntryPrice.Value;
+                editTrade.ExitPrice = (double)nExitPrice.Value;
                 // Empty reasons are stored as "none" rather than as an empty string.
-                editTrade.EntryOrderReason = string.IsNullOrEmpty(this.txtEntryOrderReason.Text) ? "none" : txtEntryOrderReason.Text;
-                editTrade.ExitOrderReason = string.IsNullOrEmpty(this.txtExitOrderReason.Text) ? "none" : txtExitOrderReason.Text;
+                editTrade.EntryReason = string.IsNullOrEmpty(this.txtEntryOrderReason.Text) ? "none" : txtEntryOrderReason.Text;
+                editTrade.ExitReason = string.IsNullOrEmpty(this.txtExitOrderReason.Text) ? "none" : txtExitOrderReason.Text;
                 editTrade.Priority = (int)this.priority.Value;
 
                 // A zero or negative entry price is replaced by the bar's open at the entry date,
@@ -142,16 +209,16 @@ namespace ValbeZa.Controls.EditTradingData
                 // trade's previous values, since they are copied from the controls further down.
                 if (this.editTrade.EntryPrice <= 0)
                 {
-                    editTrade.EntryPrice = Instrument.MasterInstrument.Round2TickSize(HistoricalDataManager
+                    editTrade.EntryPrice = this.editTrade.Instrument.Round2TickSize(HistoricalDataManager
                         .Instance.GetInstrumentUpdate(this.editTrade.Instrument, Core.Instance.DefaultTimeFrame,
-                            this.editTrade.EntryDate).Open);
+                            this.editTrade.CreatedDateTime).Open);
                 }
 
                 // The exit price is filled only when the exit date is not before the entry date,
                 // so a trade still open keeps its zero exit price.
-                if (this.editTrade.ExitPrice <= 0 && this.editTrade.ExitDate >= editTrade.EntryDate)
+                if (this.editTrade.ExitPrice <= 0 && this.editTrade.ExitDate >= editTrade.CreatedDateTime)
                 {
-                    editTrade.ExitPrice = Instrument.MasterInstrument.Round2TickSize(HistoricalDataManager
+                    editTrade.ExitPrice = this.editTrade.Instrument.Round2TickSize(HistoricalDataManager
                         .Instance.GetInstrumentUpdate(this.editTrade.Instrument, Core.Instance.DefaultTimeFrame,
                             this.editTrade.ExitDate).Open);
                 }
@@ -162,18 +229,18 @@ namespace ValbeZa.Controls.EditTradingData
                 
                 // Otherwise a stored commission under 0.01 is set to 0.005 per unit, e.g. 200
                 // units give 1.0; the assignment from nCommission below overwrites this value.
-                if (this.editTrade.Commission < .01m && false == bCommissionZeroException )
+                if (this.editTrade.Commission < .01 && false == bCommissionZeroException )
                 {
-                    editTrade.Commission = .005m * this.editTrade.Quantity;
+                    editTrade.Commission = .005 * this.editTrade.Quantity;
                 }
 
                 editTrade.Instrument = (Instrument)this.instrumentInput.Value;
-                editTrade.EntryDate = this.timeToDate1.DateTime;
+                editTrade.CreatedDateTime = this.timeToDate1.DateTime;
 
                 // The cast drops any fractional part of the quantity.
                 editTrade.Quantity = (int)this.nQuantity.Value;
-                editTrade.ExitRemarks = this.txtExitRemarks.Text;
-                editTrade.Commission = this.nCommission.Value;
+                editTrade.Comment = this.txtExitRemarks.Text;
+                editTrade.Commission = (double)this.nCommission.Value;
 
                 editTrade.Active = this.chkActive.Checked;
                 editTrade.ExitDate = this.dtpExitDate.Value;
@@ -221,7 +288,7 @@ namespace ValbeZa.Controls.EditTradingData
             this.nNumericUpDown2 = new NNumericUpDown();
             this.dateTimePicker1 = new AlroniaDateTimePicker();
             this.chkActive = new NCheckBox();
-            this.pnlMain = new Panel();
+            this.pnlMain = new FlowLayoutPanel();
             this.pnlMain.SuspendLayout();
             this.SuspendLayout();
 

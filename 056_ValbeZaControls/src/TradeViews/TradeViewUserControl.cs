@@ -41,6 +41,20 @@ namespace ValbeZa.Controls.TradeViews
         public bool IsEditable { get; set; }
 
         /// <summary>
+        /// What the editor lets the user change.
+        /// </summary>
+        public EditTradingDataMode Mode
+        {
+            get { return mode; }
+            set
+            {
+                mode = value;
+                ctlTradeView.SetMode(value);
+            }
+        }
+        private EditTradingDataMode mode;
+
+        /// <summary>
         /// The trade is stored through the Trade property after InitializeComponent has already
         /// bound the editor to it, so the editor is also set directly rather than relying on the
         /// binding to pick up the new value.
@@ -103,7 +117,7 @@ namespace ValbeZa.Controls.TradeViews
             // 
             // btn_ok
             // 
-            btnOk.DataBindings.Add(new Binding(DesignerStrings.BoundProperty(), ctlTradeView, DesignerStrings.ValidityProperty(), true, DataSourceUpdateMode.OnPropertyChanged));
+            btnOk.DataBindings.Add(new Binding(nameof(btnOk.Enabled), ctlTradeView, DesignerStrings.ValidityProperty(), true, DataSourceUpdateMode.OnPropertyChanged));
             btnOk.DialogResult = DialogResult.OK;
             btnOk.Location = new Point(0x138, 190);
             btnOk.Name = DesignerStrings.OkButtonName();

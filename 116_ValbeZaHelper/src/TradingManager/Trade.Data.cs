@@ -54,6 +54,24 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public string Comment { get; set; }
 
+        /// <summary>
+        /// When the trade was closed, as entered in the trade editor.
+        /// </summary>
+        [XmlAttribute]
+        public System.DateTime ExitDate { get; set; }
+
+        /// <summary>
+        /// The order in which the trade is handled among others; the trade editor sets it.
+        /// </summary>
+        [XmlAttribute]
+        public int Priority { get; set; }
+
+        /// <summary>
+        /// Whether the trade still takes part (is not switched off in the trade editor).
+        /// </summary>
+        [XmlAttribute]
+        public bool Active { get; set; }
+
         private bool _isLong
         {
             get { return OriginType == PositionType.Long; }

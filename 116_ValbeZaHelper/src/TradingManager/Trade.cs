@@ -305,6 +305,9 @@ namespace ValbeZa.Helper.TradingManager
             to._customData = from._customData;
             to._copiedFromSocialNetwork = from._copiedFromSocialNetwork;
             to._needShareToSocialNetwork = from._needShareToSocialNetwork;
+            to.ExitDate = from.ExitDate;
+            to.Priority = from.Priority;
+            to.Active = from.Active;
         }
 
         /// <summary>
