@@ -189,11 +189,6 @@ namespace BoardHost
     internal class ClientManager { }
 }
 
-namespace BoardWorkspace
-{
-    internal class ZendaRiaBoardWorkspaceState { }
-}
-
 namespace VaEnl5qEXRbvptjm7d7
 {
     internal class CallManager { }
@@ -961,6 +956,7 @@ namespace zfmTcl1A2NZrW39GjGu
 }
 
 namespace ValbeZa.ZendaRia.Controls.Board.Controllables.InvitationsMgmt { }
+namespace ValbeZa.ZendaRia.Controls.Board.Layout { }
 
 namespace CoreSupport
 {

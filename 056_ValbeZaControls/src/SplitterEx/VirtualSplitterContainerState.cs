@@ -6,7 +6,7 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.Controls.SplitterEx
 {
-	public class VirtualSplitterContainerState : ICloneable<VirtualSplitterContainerState>, ICloneable
+	public partial class VirtualSplitterContainerState : ICloneable<VirtualSplitterContainerState>, ICloneable
 	{
 		private readonly List<VirtualSplitterPanelState> _panelStates;
 		private Orientation _orientation;

@@ -31,9 +31,9 @@ namespace ValbeZa.ZendaRia.Controls.Board
 
 		/// <summary>
 		/// The preferred video quality is saved as an XML attribute so it is restored with the
-		/// board.
+		/// board; a new board starts low, as the meeting page does (0 is no quality and can't be saved).
 		/// </summary>
 		[XmlAttribute]
-		public VIDEO_QUALITY_LEVELS PrefferedVideoQuality { get; set; }
+		public VIDEO_QUALITY_LEVELS PrefferedVideoQuality { get; set; } = VIDEO_QUALITY_LEVELS.LOW;
 	}
 }
