@@ -2483,6 +2483,120 @@ namespace ValbeZa.API.Properties {
             }
         }
         
+        internal static string Str_ScanToolsViewEx_DgvEntryDataError_DisplayText {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_DgvEntryDataError_DisplayText", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_DgvEntryDataError_Text {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_DgvEntryDataError_Text", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Advanced_Caclulation {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Advanced_Caclulation", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Aggregation_Functions {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Aggregation_Functions", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Base_Data {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Base_Data", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Constants {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Constants", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Date_Time {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Date_Time", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Localized {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Localized", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Logarithmic_Functions {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Logarithmic_Functions", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_OHLC_Data {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_OHLC_Data", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Other_Math_Funcions {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Other_Math_Funcions", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Price_VoumeData {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Price_VoumeData", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Simple_Calculation {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Simple_Calculation", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Simple_Relation_Operator {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Simple_Relation_Operator", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Standard_Math_Funcions {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Standard_Math_Funcions", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_Trigonometric_Functions {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_Trigonometric_Functions", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_InitQuickOpsContextMenu_draggedScanTool_is_null {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_InitQuickOpsContextMenu_draggedScanTool_is_null", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_UpdateToolStringRepresentation_DisplayText {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_UpdateToolStringRepresentation_DisplayText", resourceCulture);
+            }
+        }
+        
+        internal static string Str_ScanToolsViewEx_UpdateToolStringRepresentation_FormatText {
+            get {
+                return ResourceManager.GetString("Str_ScanToolsViewEx_UpdateToolStringRepresentation_FormatText", resourceCulture);
+            }
+        }
+        
         internal static string Str_ScanningEscort_Series_NodeText {
             get {
                 return ResourceManager.GetString("Str_ScanningEscort_Series_NodeText", resourceCulture);

@@ -62,6 +62,15 @@ namespace ValbeZa.API.ScanningEscort
         public ScanTool Uplink { get; set; }
 
         /// <summary>
+        /// The tool's kind, which picks its editor in the advanced tools view.
+        /// </summary>
+        [Browsable(false)]
+        public virtual ScanToolType Type
+        {
+            get { return ScanToolType.None; }
+        }
+
+        /// <summary>
         /// Blocks are cloned when they are copied in the editor, so a clone must not share settings
         /// that can be edited.
         /// </summary>

@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using ValbeZa.API.Properties;
+using ValbeZa.API.ScanningEscort.Operations;
 using ValbeZa.API.ScanningEscort.Popups;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -98,14 +100,56 @@ namespace ValbeZa.API.ScanningEscort
             return "[" + string.Join(" ", _lexems.Select(l => ScanningEscortControl.Describe(FromLexem(null, l) ?? (object)l))) + "]";
         }
 
+        [Browsable(false)]
+        public override ScanToolType Type
+        {
+            get { return ScanToolType.ArithmeticOperation; }
+        }
+
         /// <summary>
-        /// No popup: the calculation's editor (ScanToolAdvCalculationView) edits its lexems in the advanced tools view,
-        /// which is not in the build.
+        /// Copies of the calculation's lexems, each with its text and its tool.
+        /// </summary>
+        public override List<ScanLexem> GetComplexLexem()
+        {
+            return GetInnerLexems().Select(l =>
+            {
+                var tool = FromLexem(PropertyGrid, l);
+                l.StringRepresentation = ScanningEscortControl.Describe(tool ?? (object)l);
+                if (tool != null)
+                    l.SideTools.Add(tool);
+                return l;
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Reads the lexems from their texts (as GetComplexLexem writes them, one space apart): series, numbers in
+        /// quotes, arithmetic and brackets.
+        /// </summary>
+        public override bool SetToolFromString(string text)
+        {
+            var lexems = new List<ScanLexem>();
+            foreach (var part in (text ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var lexem = part == "(" ? new ScanLexemOpenBracket() : part == ")" ? new ScanLexemCloseBracket()
+                    : Arithmetic.CreateLexem(part, 0) ?? ScanToolSimpleCalculation.Operand(part)?.GetLexem();
+                if (lexem == null)
+                    return false;
+                lexems.Add(lexem);
+            }
+            _lexems.Clear();
+            _lexems.AddRange(lexems);
+            return true;
+        }
+
+        private static readonly ArifmeticOperationsProvider Arithmetic = new ArifmeticOperationsProvider();
+
+        /// <summary>
+        /// Its editor lists the calculation's lexems in the advanced tools view.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override ScanToolPopupView CreatePopupView(ICore core)
         {
-            return null;
+            return new ScanToolAdvCalculationView(this, PropertyGrid, core);
         }
     }
 }

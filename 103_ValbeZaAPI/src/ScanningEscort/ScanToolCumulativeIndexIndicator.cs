@@ -18,6 +18,15 @@ namespace ValbeZa.API.ScanningEscort
     internal partial class ScanToolCumulativeIndexIndicator : ScanToolIndicator
     {
         /// <summary>
+        /// The tool of a cumulative index indicator, under the cumulative indexes' label.
+        /// </summary>
+        public ScanToolCumulativeIndexIndicator()
+            : base(new CumulativeIndexIndicator())
+        {
+            TreeNodeText = Resources.Str_CumulativeIndexesIndicators;
+        }
+
+        /// <summary>
         /// Only the tree label, so it stays out of the grid. An override on a subclass hides the
         /// one on ScanToolIndicator.
         /// </summary>

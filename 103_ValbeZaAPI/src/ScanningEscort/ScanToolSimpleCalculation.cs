@@ -91,6 +91,12 @@ namespace ValbeZa.API.ScanningEscort
         }
 
         [Browsable(false)]
+        public override ValbeZa.API.ScanningEscort.Popups.ScanToolType Type
+        {
+            get { return ValbeZa.API.ScanningEscort.Popups.ScanToolType.Constants; }
+        }
+
+        [Browsable(false)]
         public override string TreeNodeText
         {
             get
@@ -195,7 +201,10 @@ namespace ValbeZa.API.ScanningEscort
             return false;
         }
 
-        private static ScanTool Operand(string text)
+        /// <summary>
+        /// The series or number (in quotes) the text names; null for none.
+        /// </summary>
+        internal static ScanTool Operand(string text)
         {
             double value;
             if (text.Length > 1 && text[0] == '\'' && text[text.Length - 1] == '\'' && double.TryParse(text.Substring(1, text.Length - 2), out value))

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -30,6 +31,45 @@ namespace ValbeZa.API.ScanningEscort
             if (dataGridView == null || !dataGridView.IsCurrentCellDirty)
                 return;
             dataGridView.EndEdit(DataGridViewDataErrorContexts.Commit);
+        }
+    }
+
+    /// <summary>
+    /// Helpers of the tools views.
+    /// </summary>
+    internal static class ScanToolsViewExtensions
+    {
+        /// <summary>
+        /// Whether the value lies from the first bound to the second, both included.
+        /// </summary>
+        public static bool IsBetween(this int value, int from, int to)
+        {
+            return value >= from && value <= to;
+        }
+
+        /// <summary>
+        /// Holds the grid's layout and painting until the result is disposed; then the grid is drawn once.
+        /// </summary>
+        public static IDisposable SuspendRepaint(this DataGridView dataGridView)
+        {
+            dataGridView.SuspendLayout();
+            return new RepaintResumer(dataGridView);
+        }
+
+        private sealed class RepaintResumer : IDisposable
+        {
+            private readonly DataGridView _dataGridView;
+
+            public RepaintResumer(DataGridView dataGridView)
+            {
+                _dataGridView = dataGridView;
+            }
+
+            public void Dispose()
+            {
+                _dataGridView.ResumeLayout();
+                _dataGridView.Invalidate();
+            }
         }
     }
 

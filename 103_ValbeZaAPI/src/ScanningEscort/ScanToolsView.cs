@@ -16,11 +16,12 @@ namespace ValbeZa.API.ScanningEscort
     /// Two grids with a narrow column between them. That column holds the move and remove buttons
     /// and the comparisons panel.
     /// </summary>
-    internal class ScanToolsView : UserControl
+    internal partial class ScanToolsView : UserControl
     {
         public ScanToolsView()
         {
             InitializeComponent();
+            InitializeToolbox();
         }
 
         /// <summary>

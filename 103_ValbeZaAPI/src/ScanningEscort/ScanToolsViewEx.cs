@@ -20,7 +20,7 @@ namespace ValbeZa.API.ScanningEscort
     /// </summary>
     /// <typeparam name="TOperationsProvider">Type of operations provider in configuration (reflection)</typeparam>
     /// <typeparam name="TAddtOperationsProvider">Type of additional operation provider</typeparam>
-    internal class ScanToolsViewEx<TOperationsProvider, TAddtOperationsProvider> :
+    internal partial class ScanToolsViewEx<TOperationsProvider, TAddtOperationsProvider> :
         ScanToolsView where TOperationsProvider : IOperationsProvider, new() where TAddtOperationsProvider : IOperationsProvider, new()
     {
         /// <summary>
@@ -65,6 +65,7 @@ namespace ValbeZa.API.ScanningEscort
             // resizes it to half the first tab's width.
             _dgvEntry.Columns[_dgcDescription.Name].Width = (1*_dgvEntry.Width)/2;
             InitQuickOpsContextMenu();
+            HookToolbox();
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -469,7 +470,7 @@ namespace ValbeZa.API.ScanningEscort
 
         private void DropDownFieldListDragEnter(object sender, DragEventArgs e)
         {
-            e.Effect = e.Data.GetDataPresent(typeof (ScanTool)) ? DragDropEffects.MoveOrCopy : DragDropEffects.None;
+            e.Effect = e.Data.GetDataPresent(typeof (ScanTool)) ? DragDropEffects.Move | DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private ScanTool DropDownFieldListDragDropBase(object sender, DragEventArgs e, bool pointsToDgvEntry, out DataGridView target)

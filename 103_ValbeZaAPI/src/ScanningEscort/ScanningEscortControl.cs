@@ -260,6 +260,8 @@ namespace ValbeZa.API.ScanningEscort
             values.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_ValuedayOfWeek_NodeText ?? "Day of week") { Tag = new ScanToolValue<DayOfWeek>() });
             // Its operands and operation are chosen in its editor (double-click it in the condition).
             _tools.Nodes.Add(new TreeNode(Resources.Str_ScanningEscort_SimpleCalculation_NodeText ?? "Simple calculation") { Tag = new ScanToolSimpleCalculation() });
+            // Its lines (operands, arithmetic, brackets) are made in its editor.
+            _tools.Nodes.Add(new TreeNode(Resources.Str_ScanTool_AdvancedCalculation ?? "Advanced calculation") { Tag = new ScanToolAdvCalculation() });
             var apiManager = _core.ApiManager as ApiManager;
             if (apiManager != null)
             {

@@ -162,6 +162,42 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal("Close Minus Open", tool.ToString());
         }
 
+        /// <summary>
+        /// An advanced calculation's editor lists its lexems as lines (High - Low); the arithmetic button's "+" and the
+        /// view's own Close add lines, and OK gives the tool the lines' calculation: 13 - 9 + 12 = 16 on the bar.
+        /// </summary>
+        [Fact]
+        public void AdvancedCalculationEditorBuildsTheCalculationOfItsLines()
+        {
+            var instrument = new Instrument(null) { Symbol = "AAA" };
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.Add(new Bar(new DateTime(2026, 3, 2), 10, 13, 9, 12, 100));
+            var tool = new ScanToolAdvCalculation(new ScanLexem[]
+            {
+                new ScanLexemSerie(ScanSerieType.High, null, null, null), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Minus), new ScanLexemSerie(ScanSerieType.Low, null, null, null)
+            });
+            var view = tool.CreatePopupView(null);
+            var changed = false;
+            view.ScanToolChanged += (s, e) => changed = true;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var grid = (DataGridView)view.Controls.Find("_dgvEntry", true)[0];
+                Func<string[]> lines = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["_dgcEntry"].Value)).ToArray();
+                Assert.Equal(new[] { "High", "-", "Low" }, lines());
+                Action<string, string> choose = (button, item) => ((OperationSelector<ArifmeticOperationsProvider>)view.Controls.Find("Op" + button, true)[0].Parent)
+                    .ctx.Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
+                choose("+-", "+");
+                choose("()", "Close");
+                Assert.Equal(new[] { "High", "-", "Low", "+", "Close" }, lines());
+                ((Button)view.Controls.Find("_btnOk", true)[0]).PerformClick();
+            }
+            Assert.True(changed);
+            Assert.True(new ScanCalculator(new[] { tool.GetLexem(), new CompareOperationsProvider().CreateLexem("==", 0), new ScanLexemValue(16.0) },
+                TimeFrame.Day1, (i, tf) => bars).IsTrue(instrument, 0));
+        }
+
         public class UpBar : ValbeZa.Custom.ScriptedCondition
         {
             protected override void OnInit() { Add(new ValbeZa.API.OutputDescriptor(System.Drawing.Color.Green, "Occurred")); }

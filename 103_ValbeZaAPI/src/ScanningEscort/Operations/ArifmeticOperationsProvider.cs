@@ -78,5 +78,17 @@ namespace ValbeZa.API.ScanningEscort.Operations
         {
             return false;
         }
+
+        ScanToolsView IOperationsProvider.ScanToolsView { get; set; }
+
+        string IOperationsProvider.GetButtonText()
+        {
+            return "+-";
+        }
+
+        System.Windows.Forms.ToolStripItem[] IOperationsProvider.GetMenuItems()
+        {
+            return this.GetOperationMenuItems();
+        }
     }
 }

@@ -71,5 +71,17 @@ namespace ValbeZa.API.ScanningEscort.Operations
         {
             return true;
         }
+
+        ScanToolsView IOperationsProvider.ScanToolsView { get; set; }
+
+        string IOperationsProvider.GetButtonText()
+        {
+            return "<>";
+        }
+
+        System.Windows.Forms.ToolStripItem[] IOperationsProvider.GetMenuItems()
+        {
+            return this.GetOperationMenuItems();
+        }
     }
 }

@@ -21,6 +21,11 @@ namespace ValbeZa.API.ScanningEscort.Operations
 
         public event EventHandler OperationChanged;
 
+        /// <summary>
+        /// The operations' menu, which the selector's toolbox button opens below it.
+        /// </summary>
+        internal readonly ContextMenuStrip ctx = new ContextMenuStrip();
+
         public OperationSelector()
         {
             _operationsProvider = new TProvider();

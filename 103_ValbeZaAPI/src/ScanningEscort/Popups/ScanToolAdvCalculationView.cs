@@ -11,7 +11,7 @@ namespace ValbeZa.API.ScanningEscort.Popups
     internal partial class ScanToolAdvCalculationView : ScanToolPopupView
     {
         /// <summary>
-        /// A second entry view used only to hold and commit the calculation's lexem rows.
+        /// The calculation's lines: the advanced tools view, shown in the editor.
         /// </summary>
         private readonly ScanToolsViewEx<ArifmeticOperationsProvider, ArifmeticOperationsProvider> _dgvEditProxy = null;
         private readonly bool _allowEdit = false;
@@ -34,7 +34,8 @@ namespace ValbeZa.API.ScanningEscort.Popups
             _tool = tool;
             _editorPropertyGrid = propertyGrid;
             _core = core;
-            _dgvEditProxy = new ScanToolsViewEx<ArifmeticOperationsProvider, ArifmeticOperationsProvider>(core, propertyGrid);
+            _dgvEditProxy = new ScanToolsViewEx<ArifmeticOperationsProvider, ArifmeticOperationsProvider>(core, propertyGrid) { Dock = DockStyle.Fill, AutoSize = false };
+            _pnlEditor.Controls.Add(_dgvEditProxy);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -42,7 +43,7 @@ namespace ValbeZa.API.ScanningEscort.Popups
 #pragma warning disable CS0618 // Type or member is obsolete
             // Lexems are applied on load and not in the constructor; OnLoad does not call the
             // base, so Load handlers are not raised.
-            _dgvEditProxy.ApplyLexems(_tool.Lexems, true);
+            _dgvEditProxy.ApplyLexems(_tool.GetComplexLexem(), true);
 #pragma warning restore CS0618 // Type or member is obsolete
         }
 

@@ -55,6 +55,34 @@ namespace ValbeZa.API.ScanningEscort.Popups
                 popupView.CloseRequest += _view_CloseRequest;
         }
 
+        /// <summary>
+        /// A popup for the view that edits the tool of the owner's grid row (ShowPopupAnchored shows it there).
+        /// </summary>
+        public ScanToolPopupHost(T view, Control owner, int rowIndex)
+            : this(view)
+        {
+            _prevParentControl = owner;
+        }
+
+        /// <summary>
+        /// Raised when the popup has closed.
+        /// </summary>
+        public event FormClosedEventHandler FormClosed;
+
+        /// <summary>
+        /// The row the popup edits.
+        /// </summary>
+        public DataGridViewRow AnchorRow { get { return _hostedRow; } }
+
+        /// <summary>
+        /// Shows the popup below the grid's cell.
+        /// </summary>
+        public void ShowPopupAnchored(DataGridView dgv, int rowIndex, int columnIndex)
+        {
+            var cell = dgv.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            Show(dgv, dgv.Rows[rowIndex], new Point(cell.Left, cell.Bottom));
+        }
+
         public T View { get { return _view; } }
 
         public DataGridView HostedDgv { get { return _hostedDGV; } }
@@ -85,6 +113,7 @@ namespace ValbeZa.API.ScanningEscort.Popups
         {
             base.OnClosed(e);
             UnlockOverlay();
+            FormClosed?.Invoke(this, new FormClosedEventArgs(CloseReason.UserClosing));
         }
 
         private void _view_CloseRequest(object sender, System.EventArgs e)

@@ -131,6 +131,14 @@ namespace ValbeZa.API.ScanningEscort.Popups
             return false;
         }
 
+        /// <summary>
+        /// Shows the edited tool's settings in the editor's grid.
+        /// </summary>
+        public void Initialize()
+        {
+            UpdateLastSelectedScanTool(ScanTool);
+        }
+
         public virtual void CommitAllEditings()
         {
         }
