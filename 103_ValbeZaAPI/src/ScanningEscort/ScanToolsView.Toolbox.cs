@@ -110,17 +110,19 @@ namespace ValbeZa.API.ScanningEscort
             var toolbox = new FlowLayoutPanel { Name = "Toolbox", Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoSize = true };
             toolbox.Controls.AddRange(new Control[] { _labelPrettyLoadBefore, _buttonLoad, _labelPrettySaveBefore, _buttonSave });
 
-            // The entry tabs take the left grid's place, the toolbox the right one's; the buttons stand in the middle.
-            dgvLeft.Visible = dgvRight.Visible = false;
-            tlpToolsContainer.ColumnStyles[2] = new ColumnStyle(SizeType.AutoSize);
+            // The entry tabs take the grids' place, the toolbox stands right; the buttons stand in the middle.
+            tlpToolsContainer.Controls.Clear();
+            tlpToolsContainer.ColumnStyles[0] = new ColumnStyle(SizeType.Percent, 100F);
+            tlpToolsContainer.ColumnStyles[2] = new ColumnStyle(SizeType.Absolute, 90F);
+            tlpToolsContainer.RowStyles[4] = new RowStyle(SizeType.Percent, 100F);
             tlpToolsContainer.Controls.Add(TabControlMain, 0, 0);
             tlpToolsContainer.SetRowSpan(TabControlMain, 5);
+            tlpToolsContainer.Controls.Add(pnlComparations, 1, 0);
+            tlpToolsContainer.Controls.Add(btnMoveUp, 1, 1);
+            tlpToolsContainer.Controls.Add(btnMoveDown, 1, 2);
+            tlpToolsContainer.Controls.Add(btnRemove, 1, 3);
             tlpToolsContainer.Controls.Add(toolbox, 2, 0);
             tlpToolsContainer.SetRowSpan(toolbox, 5);
-            tlpToolsContainer.SetCellPosition(pnlComparations, new TableLayoutPanelCellPosition(1, 0));
-            tlpToolsContainer.SetCellPosition(btnMoveUp, new TableLayoutPanelCellPosition(1, 1));
-            tlpToolsContainer.SetCellPosition(btnMoveDown, new TableLayoutPanelCellPosition(1, 2));
-            tlpToolsContainer.SetCellPosition(btnRemove, new TableLayoutPanelCellPosition(1, 4));
             pnlComparations.FlowDirection = FlowDirection.TopDown;
             pnlComparations.AutoSize = true;
         }

@@ -11,16 +11,18 @@ namespace ValbeZa.API.ScanningEscort
     internal partial class ScanToolsViewEx<TOperationsProvider, TAddtOperationsProvider>
     {
         /// <summary>
-        /// A button in the middle column whose menu holds the items.
+        /// A selector in the middle column shown as a button whose menu holds the items.
         /// </summary>
         private OperationSelector<TOperationsProvider> AddOperation(string text, ToolStripItem[] menuItems)
         {
-            var selector = new OperationSelector<TOperationsProvider> { Width = 34, Height = 24 };
+            var selector = new OperationSelector<TOperationsProvider> { Width = 36, Height = 24 };
             selector.ctx.Items.AddRange(menuItems);
-            var button = new Button { Text = text, Dock = DockStyle.Fill, Name = "Op" + text };
+            var button = new Button { Text = text, Dock = DockStyle.Fill, Name = "Op" + text, Padding = Padding.Empty };
             button.Click += (s, e) => OpButtonClick(selector, e);
+            // The button stands in the selector's place; its menu picks the operation.
+            foreach (Control control in selector.Controls)
+                control.Visible = false;
             selector.Controls.Add(button);
-            button.BringToFront();
             pnlComparations.Controls.Add(selector);
             return selector;
         }
@@ -42,7 +44,8 @@ namespace ValbeZa.API.ScanningEscort
                 new ToolStripSeparator()
             };
             var operands = Enum.GetValues(typeof(ScanSerieType)).Cast<ScanSerieType>().Select(t => (ScanTool)new ScanToolSeries(null, null, t)).Concat(new[] { new ScanToolValue<double>() });
-            items.AddRange(operands.Select(t => new ToolStripMenuItem(t.TreeNodeText, null, (s, e) => AddLexem(t.GetComplexLexem()[0]))));
+            items.AddRange(operands.Select(t => new ToolStripMenuItem(t is ScanToolValue ? Properties.Resources.Str_ScanningEscort_ValueNumber_NodeText ?? "Number" : t.TreeNodeText, null,
+                (s, e) => AddLexem(t.GetComplexLexem()[0]))));
             return items.ToArray();
         }
 
