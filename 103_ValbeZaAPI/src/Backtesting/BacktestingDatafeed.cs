@@ -13,6 +13,11 @@ namespace ValbeZa.API.Backtesting
     /// </summary>
     internal sealed class BacktestingDatafeed : DatafeedBase, IBacktestDatafeed
     {
+        public BacktestingDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
+            : base(manager, accountConnection)
+        {
+        }
+
         #region IDatafeed members
 
         public IBacktester Backtester { get; set; }
