@@ -51,6 +51,48 @@ namespace ValbeZa.Plugins
         {
             get { return System.Environment.OSVersion.Version.ToString(); }
         }
+
+        /// <summary>
+        /// The earliest time a setting or a cache mark holds: no time set.
+        /// </summary>
+        public static System.DateTime MinDate
+        {
+            get { return System.DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// The folder of the recorded replay databases (Backtests in the data directory).
+        /// </summary>
+        public static string ReplayDataFolder
+        {
+            get { return System.IO.Path.Combine(Instance?.GetDataDirectory() ?? "", "Backtests"); }
+        }
+
+        /// <summary>
+        /// Raised by PublishRemoveWsItem for the parts that show a plug-in's workspace item.
+        /// </summary>
+        public static event System.EventHandler<WsItemRemovedEventArgs> WsItemRemoved;
+
+        /// <summary>
+        /// Tells that the workspace item of the plug-in is gone.
+        /// </summary>
+        public static void PublishRemoveWsItem(System.Guid pluginId, string wsItem)
+        {
+            WsItemRemoved?.Invoke(null, new WsItemRemovedEventArgs(pluginId, wsItem));
+        }
+    }
+
+    public sealed class WsItemRemovedEventArgs : System.EventArgs
+    {
+        public WsItemRemovedEventArgs(System.Guid pluginId, string wsItem)
+        {
+            PluginId = pluginId;
+            WsItem = wsItem;
+        }
+
+        public System.Guid PluginId { get; }
+
+        public string WsItem { get; }
     }
 
     /// <summary>

@@ -103,6 +103,14 @@ namespace ValbeZa.Plugins
         {
             get;
         }
+
+        /// <summary>
+        /// The instrument's datafeed gives its ticks.
+        /// </summary>
+        bool IsTickFeedAvailable
+        {
+            get;
+        }
         double Margin
         {
             get;

@@ -152,6 +152,8 @@ namespace ValbeZa.Plugins
                                && AssignedExchange != Exchanges.Unknown
                                && IsStateImplemented();
 
+        public bool IsTickFeedAvailable => DefaultDatafeed is IDatafeedTicks;
+
         public double Margin { get; set; }
 
         [JsonIgnore]

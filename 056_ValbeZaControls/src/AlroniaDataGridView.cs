@@ -127,6 +127,16 @@ namespace ValbeZa.Controls
         public DGVState SaveDGVState() => this.GetState();
 
         /// <summary>
+        /// Takes the sort off the column: its rows stay in their order and its header shows no sort glyph.
+        /// </summary>
+        public void ColumnSortModeNone(string columnName)
+        {
+            var column = this.Columns[columnName];
+            if (column != null)
+                column.HeaderCell.SortGlyphDirection = SortOrder.None;
+        }
+
+        /// <summary>
         /// Applies a saved layout; columns the state does not name keep their layout.
         /// </summary>
         public void InitState(DGVState state)

@@ -53,6 +53,15 @@ namespace ValbeZa.RealtimeManager
             _replayDataManager = new ReplayDataManager(this);
         }
 
+        /// <summary>
+        /// Opens the record manager window on the replay data manager.
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var recordManagerState = state as RecordingManagerGuiWorkspaceItemState;
+            return recordManagerState != null ? new CtlRecordManager(_replayDataManager, recordManagerState) : base.Restore(state, states);
+        }
+
         public override void Unload()
         {
             lock (_sync)

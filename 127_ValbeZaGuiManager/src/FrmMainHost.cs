@@ -120,6 +120,12 @@ namespace ValbeZa.GuiManager
             var correlation = _core.Plugins.OfType<CorrelationMatrix.Manager>().FirstOrDefault();
             if (correlation != null && _core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_CorrelationMatrix_Title, Resources.Img_CorrelationMatrix, (s, e) => AddControl((IControl)correlation.Restore(new CorrelationMatrix.CorrelationMatrixWorkspaceItemState(), null), Resources.Str_CorrelationMatrix_Title, Resources.FrmMain_CorrelationMatrix_Title)) { Name = MainMenuItems.CorrelationMatrix.ToString() });
+            if (_core.RealtimeManager is ValbeZa.RealtimeManager.RealtimeManager realtime)
+                file.DropDownItems.Add(new ToolStripMenuItem("Replay Data Manager", Resources.Img_RecordManager, (s, e) =>
+                {
+                    var recordManager = realtime.Restore(new ValbeZa.RealtimeManager.ReplayData.RecordingManagerGuiWorkspaceItemState(), null);
+                    AddControl((IControl)recordManager, ((ICaptionProvider)recordManager).DefaultCaption, ((ICaptionProvider)recordManager).DefaultCaption);
+                }) { Name = MainMenuItems.RecordManager.ToString() });
             if (_core.InstrumentManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_MarketsAndMappings, null, (s, e) => ShowInstrumentManager()) { Name = MainMenuItems.MenuInstrumentMarketsAndMappings.ToString() });
             if (_core.InstrumentManager is ValbeZa.InstrumentManager.InstrumentManager futures)

@@ -42,6 +42,33 @@ namespace ValbeZa.RealtimeManager.Properties {
             }
         }
 
+        internal static string DataFeedPlay {
+            get {
+                return "Play";
+            }
+        }
+
+        internal static string DataFeedStop {
+            get {
+                return "Stop";
+            }
+        }
+
+        internal static string NoData {
+            get {
+                return "No data";
+            }
+        }
+
+        /// <summary>
+        ///   The clear image of the common resources (082).
+        /// </summary>
+        internal static System.Drawing.Bitmap DataFeedClear2_16x16 {
+            get {
+                return global::ValbeZa.CommonResources.ImageResources.Img_Delete;
+            }
+        }
+
         internal static string CtlRecordManager_ImportFromUrlTitle {
             get {
                 return null;

@@ -33,13 +33,13 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             // The grid binds to the manager itself, so rows follow whatever list the manager
             // exposes.
-            dgvRecords.DataSource = replayDataManager;
             rowsById = new Dictionary<Guid, DataGridViewRow>();
+            dgvRecords.DataSource = replayDataManager;
 
             // A saved grid layout is applied only when the workspace state carries one.
             if (state.DGV != null)
             {
-                dgvRecords.ApplyState(state.DGV);
+                dgvRecords.InitState(state.DGV);
                 // A restored sort column has its sort mode cleared after the layout is applied.
                 if (dgvRecords.SortedColumn != null)
                     dgvRecords.ColumnSortModeNone(dgvRecords.SortedColumn.Name);
@@ -52,7 +52,6 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 desiredWidth += column.Width;
             Width = desiredWidth;
 
-            ((Form)Parent).FormClosing += (_, e) => e.Cancel = cancelClosing;
             // These subscriptions are never removed in Dispose, so the manager keeps references to
             // this panel.
             replayDataManager.ReplaingItemChanged += OnReplayingItemChanged;
@@ -96,7 +95,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 replayDataManager.SetActualStorage(fileToChange.Name);
                 Enabled = true;
             };
-            ((Form)Parent).Controls.Add(sb);
+            FindForm().Controls.Add(sb);
             sb.BringToFront();
             sb.Parent.BringToFront();
         }
@@ -135,7 +134,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
         private void OnReplayingItemChanged(object sender, ReplaingItemChangedEventArgs e)
         {
-            UpdateRow(false, e.ReplayItem);
+            UpdateRow(false, e.ReplayDataItem);
         }
 
         /// <summary>
@@ -144,7 +143,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         private void OnReplayingItemStateChanged(object sender, ReplaingItemChangedEventArgs e)
         {
             CtlRecordManager_VisibilityChanged(null, null);
-            UpdateRow(true, e.ReplayItem);
+            UpdateRow(true, e.ReplayDataItem);
         }
 
         private void OnChangeStorage(object sender, CommandEventArgs e)
@@ -362,7 +361,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         /// </summary>
         private void UpdateRow(bool stateChanged, IReplayDataItem replayDataItem)
         {
-            if (replayDataItem.State == ReplayDataState.Started)
+            if (replayDataItem.State == ReplayDataState.Replaying)
                 return;
             FillRow(rowsById[replayDataItem.Id], replayDataItem);
             CtlRecordManager_VisibilityChanged(null, EventArgs.Empty);
@@ -378,7 +377,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
             string comment = Common.CleanHTML(item.Comment, new Styling(Skin.CurrentSkin, StylingMode.Light), 8);
             row.Cells[index].Value = comment;
             row.Cells[index].ToolTipText = Common.RetriveEstimationString(item.TimeFrom, item.TimeTo);
-            string playToolTip = item.State == ReplayDataState.Started ? Resources.DataFeedStop : Resources.DataFeedPlay;
+            string playToolTip = item.State == ReplayDataState.Replaying ? Resources.DataFeedStop : Resources.DataFeedPlay;
             row.Cells["Play"].ToolTipText = playToolTip;
             if (row.Cells["Play"].OwningColumn is DataGridViewPlayPauseColumn)
             {

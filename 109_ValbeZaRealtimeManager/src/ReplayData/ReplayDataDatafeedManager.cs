@@ -19,6 +19,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             ReplayDataManager = replayDataManager;
             Saver = saver;
+            Instance = this;
             AccountConnectionInst = new AccountConnection
             {
                 ConnectionName = "Replay Datafeed",
@@ -28,6 +29,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
         }
 
         private ReplayDataDatafeed _datafeed;
+
+        /// <summary>The replay datafeed manager of the running realtime manager.</summary>
+        internal static ReplayDataDatafeedManager Instance { get; private set; }
 
         #endregion
 

@@ -8,7 +8,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
     /// Recording model; equality and hashing use only Id, so other fields may change without
     /// breaking dictionary lookups.
     /// </summary>
-    internal class ReplayDataItem : IReplayDataItem
+    internal partial class ReplayDataItem : IReplayDataItem
     {
         #region Constructors
 

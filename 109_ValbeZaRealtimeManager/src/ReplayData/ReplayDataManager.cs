@@ -12,7 +12,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
     /// recording, through ReplayDataManagerSaver) and plays recordings back through the replay
     /// datafeed, which the realtime manager connects like any other datafeed.
     /// </summary>
-    internal sealed class ReplayDataManager : IReplayDataManager
+    internal sealed partial class ReplayDataManager : IReplayDataManager
     {
         /// <summary>Instruments of each recording, by its database file.</summary>
         private static readonly Dictionary<string, List<Instrument>> InstrumentsByStorage = new Dictionary<string, List<Instrument>>();
@@ -20,7 +20,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
         private readonly RealtimeManager _realtimeManager;
         private readonly ReplayDataManagerSaver _saver;
         private readonly ReplayDataDatafeedManager _datafeedManager;
-        private readonly List<ReplayDataItem> _items = new List<ReplayDataItem>();
+        private readonly System.ComponentModel.BindingList<ReplayDataItem> _items = new System.ComponentModel.BindingList<ReplayDataItem>();
         private readonly object _sync = new object();
 
         /// <summary>Internal instrument ids of the recording being written or played.</summary>
