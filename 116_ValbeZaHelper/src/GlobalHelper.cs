@@ -99,6 +99,14 @@ namespace ValbeZa.Helper
             return Color.FromArgb(color.A, 255 - color.R, 255 - color.G, 255 - color.B);
         }
 
+        /// <summary>
+        /// True for the white theme (the theme named "White").
+        /// </summary>
+        public static bool IsUsingWhiteTheme(string theme)
+        {
+            return theme == "White";
+        }
+
         public static Color ToGray(Color color)
         {
             var gray = (int)Math.Round(color.R * .299 + color.G * .587 + color.B * .114);

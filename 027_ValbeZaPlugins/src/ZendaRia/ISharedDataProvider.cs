@@ -15,6 +15,11 @@ namespace ValbeZa.Plugins.ZendaRia
         SharedDataProviderCategory Category { get; }
 
         /// <summary>
+        /// Gets what the provider keeps of the core for its data: the settings the data is shown with.
+        /// </summary>
+        CoreCache CoreCache { get; }
+
+        /// <summary>
         /// Gets the supported mime types.
         /// </summary>
         IEnumerable<ZendaRiaMimeType> GetSupportedMimeTypes();

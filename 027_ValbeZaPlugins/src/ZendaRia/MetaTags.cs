@@ -19,6 +19,10 @@ namespace ValbeZa.Plugins.ZendaRia
 		public string DisplayName { get; set; }
 		public List<MetaTagAction> Actions { get; set; }
 		public object Value { get; set; }
+		/// <summary>
+		/// Further values of the tag by key, e.g. "backColor" (a Color) for the colours its data is shown in.
+		/// </summary>
+		public Dictionary<string, object> Metadata { get; set; } = new Dictionary<string, object>();
 	}
 
 	public class MetaTagAction

@@ -59,6 +59,11 @@ namespace ValbeZa.Plugins.ZendaRia.MimeTypes
         public static ZendaRiaMimeType JPEG => FromMime("image/jpeg");
 
         /// <summary>
+        /// The application's shared signal.
+        /// </summary>
+        public static ZendaRiaMimeType Signal => ValbeZa.ZendaRiaMimeValbeZa.Signal;
+
+        /// <summary>
         /// The type's value as it is sent (its first mime).
         /// </summary>
         public string Value => _mimes.FirstOrDefault();

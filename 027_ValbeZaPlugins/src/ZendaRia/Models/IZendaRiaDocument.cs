@@ -44,6 +44,11 @@ namespace ValbeZa.Plugins.ZendaRia.Models
         object Meta { get; }
 
         /// <summary>
+        /// Gets the meta tags of the document (its colours and the entries shown beside it).
+        /// </summary>
+        System.Collections.Generic.IEnumerable<MetaTag> MetaTags { get; }
+
+        /// <summary>
         /// Gets the posts.
         /// </summary>
         IZendaRiaSharedPostPlace[] Posts { get; }

@@ -176,7 +176,17 @@ namespace ValbeZa.Helper.ZendaRia.SharedData
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected Task<T> GetContent<T>(ICore core) where T : SharedContentBase, new()
         {
-            return Task.FromResult(default(T));
+            try
+            {
+                return Document.GetSourceAsync<T>(core);
+            }
+            catch
+            {
+                var content = new T();
+#pragma warning disable CS0612
+                return Document.GetSourceAsync<T>(core, content.GetSerializer(core));
+#pragma warning restore CS0612
+            }
         }
 
         #endregion SharedContent

@@ -1,4 +1,4 @@
-using ValbeZa.API;
+
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Json;
 using ValbeZa.Plugins.ZendaRia;

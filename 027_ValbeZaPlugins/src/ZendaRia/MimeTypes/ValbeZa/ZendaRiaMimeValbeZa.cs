@@ -1,14 +1,16 @@
 namespace ValbeZa.Plugins.ZendaRia.MimeTypes.ValbeZa
 {
     /// <summary>
-    /// The application's own contents shared on ZendaRia: a chart's analysis (its drawings) and a trading set-up
-    /// (the orders of a trade).
+    /// The application's own contents shared on ZendaRia: a chart's analysis (its drawings), a trading set-up
+    /// (the orders of a trade) and a signal.
     /// </summary>
     public static class ZendaRiaMimeValbeZa
     {
         public static readonly ZendaRiaMimeType Analysis = new Content("analysis");
 
         public static readonly ZendaRiaMimeType TradingPlusPlus = new Content("trading_setup");
+
+        public static readonly ZendaRiaMimeType Signal = new Content("signal");
 
         private sealed class Content : ZendaRiaMimeValbeZaType
         {

@@ -68,6 +68,15 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Models.Signals
         public Uri PostUrl { get; }
         public long PostId { get; }
 
+        /// <summary>
+        /// A signal comes without a document, as a signal, in its first revision, shared when it was created, by its place's user.
+        /// </summary>
+        public IZendaRiaDocument Document => null;
+        public int RevisionVersion => 1;
+        public DateTime CreateTimestamp => CreateTime;
+        public string PublisherName => User?.Name;
+        public ValbeZa.Plugins.ZendaRia.MimeTypes.ZendaRiaMimeType MimeType => ValbeZa.Plugins.ZendaRia.MimeTypes.ZendaRiaMimeType.Signal;
+
         [JsonProperty("price")]
         public double? Price { get; set; }
     }
