@@ -3,10 +3,11 @@ namespace SharedAnalysisProviders
     using System.Collections.Generic;
 
     using ValbeZa.ChartManager;
-    using ValbeZa.ChartManager.InstrumentNews;
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.ZendaRia;
     using ValbeZa.Plugins.ZendaRia.MimeTypes;
+    using ValbeZa.Plugins.ZendaRia.MimeTypes.ValbeZa;
+    using ValbeZa.Plugins.ZendaRia.Models;
     using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 
     /// <summary>
@@ -21,24 +22,32 @@ namespace SharedAnalysisProviders
         public AnalysisSharedDataProvider(ICore core)
         {
             this.core = core;
+            CoreCache = new CoreCache(core);
         }
 
         public SharedDataProviderCategory Category => category;
 
+        public CoreCache CoreCache { get; }
+
         public IEnumerable<ZendaRiaMimeType> GetSupportedMimeTypes()
         {
             // The single MIME type this provider claims, so only that type is routed here.
-            yield return CxmY6uVmI1B1360CqVa.A9X1tG08QL;
+            yield return ZendaRiaMimeValbeZa.Analysis;
         }
 
         public ISharedData Parse(ISharingSource originalSource, IZendaRiaSharedData parent)
         {
-            // Always returns null, so this provider never builds shared data from a source.
-            return null;
+            // A document named as a shared chart analysis; anything else is not this provider's.
+            var document = parent as IZendaRiaDocument;
+            return document == null ? null : SharedData.Adapters.SharedDataAdapter.CreateAdapter(core, this, originalSource, document);
         }
 
+        /// <summary>
+        /// The sharing manager takes the data on the new instrument in place of the data.
+        /// </summary>
         public void ChangeInstrument(ISharedInstrDepData instrDepData, IInstrument newInstrument)
         {
+            core.ZendaRiaManager.SharingManager.ChangeSharedData(instrDepData, ((SharedData.Base.SharedInstrumentDataBase)instrDepData).ForInstrument(newInstrument));
         }
 
         public bool SharingDataMustBeDisplayed(out string reason)

@@ -4,6 +4,7 @@ using ValbeZa.Plugins.ZendaRia.MimeTypes;
 using ValbeZa.Plugins.ZendaRia.MimeTypes.ValbeZa;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 using System.Collections.Generic;
+using SharedData.Models;
 
 namespace ZendaRiaSignals
 {
@@ -24,31 +25,37 @@ namespace ZendaRiaSignals
         public SignalsDataProvider(ICore core)
         {
             _core = core;
+            CoreCache = new CoreCache(core);
         }
 
         public SharedDataProviderCategory Category => _category;
+
+        public CoreCache CoreCache { get; }
 
         public IEnumerable<ZendaRiaMimeType> GetSupportedMimeTypes()
         {
             return new[]
             {
-                ZendaRiaMimeValbeZa.TradingPlusPlus
+                ZendaRiaMimeType.Signal
             };
         }
 
         public ISharedData Parse(ISharingSource source, IZendaRiaSharedData data)
         {
-            if (data.MimeType == ZendaRiaMimeValbeZa.TradingPlusPlus)
+            if (data.MimeType == ZendaRiaMimeType.Signal)
             {
-                return _core.PluginFactory.ZendaRiaModelChache.Get<SignalSharedData>(data.Content);
+                return SignalSharedData.FromSharedData(_core, this, source, data);
             }
 
             return null;
         }
 
+        /// <summary>
+        /// The sharing manager takes the signal on the new instrument in place of the signal.
+        /// </summary>
         public void ChangeInstrument(ISharedInstrDepData data, IInstrument instrument)
         {
-           
+            _core.ZendaRiaManager.SharingManager.ChangeSharedData(data, ((SharedData.Base.SharedInstrumentDataBase)data).ForInstrument(instrument));
         }
 
         public bool SharingDataMustBeDisplayed(out string legalText)

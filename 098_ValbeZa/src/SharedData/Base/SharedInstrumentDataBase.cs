@@ -1,4 +1,6 @@
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.ZendaRia;
+using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 
 namespace SharedData.Base
 {
@@ -7,12 +9,21 @@ namespace SharedData.Base
 	/// </summary>
 	internal abstract class SharedInstrumentDataBase:ValbeZa.Helper.ZendaRia.SharedData.SharedInstrTfDepDataBase
 	{
-		protected ICore ResolveCore(){return null;}
+		protected SharedInstrumentDataBase(ISharedDataProvider provider,ISharingSource source,IZendaRiaSharedData data)
+			:base(provider,source,data)
+		{
+		}
+		protected ICore ResolveCore(){return Provider.CoreCache.Core;}
 		/// <summary>
 		/// Returns the data for the given instrument.
 		/// </summary>
-		internal SharedInstrumentDataBase ForInstrument(IInstrument instrument){return null;}
-		protected void Reset(){}
-		protected void Refresh(IInstrument instrument){}
+		internal SharedInstrumentDataBase ForInstrument(IInstrument instrument)
+		{
+			var copy=(SharedInstrumentDataBase)Clone();
+			copy.Refresh(instrument);
+			return copy;
+		}
+		protected void Reset(){Instrument=null;TimeFrame=null;}
+		protected void Refresh(IInstrument instrument){Instrument=instrument;}
 	}
 }

@@ -102,13 +102,17 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// The chart templates' category, once every main plug-in (the template manager too) is there.
+        /// The chart templates' category, once every main plug-in (the template manager too) is there; the providers
+        /// of the chart analyses and signals shared through the community.
         /// </summary>
         public override void Load()
         {
             base.Load();
             Core.TemplateManager?.RegisterTemplateCategory(TemplatesCategory);
             OrdersTemplatesGuiHandler.Init();
+            var sharing = Core.ZendaRiaManager?.SharingManager;
+            sharing?.RegisterProvider(new SharedAnalysisProviders.AnalysisSharedDataProvider(Core));
+            sharing?.RegisterProvider(new ZendaRiaSignals.SignalsDataProvider(Core));
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)

@@ -23,13 +23,16 @@ namespace ValbeZa.ChartManager
     public sealed partial class CtlChart : AlroniaBaseUserControl, IChart, IPluginResource, IWorkspaceItem, IControl, IDisposable, ITemplatable, IInstrumentHolder, IMarketChartInstrumentPropertiesProvider
     {
         /// <summary>
-        /// Lets the quick trader go with the chart, then disposes the window as every control does.
+        /// Lets the quick trader and the community's signals go with the chart, then disposes the window as every control does.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _quickTrader?.Dispose();
+                _zendaRiaConnector?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -45,7 +45,13 @@ namespace ValbeZa.ChartManager
             // thread, after what the chart manager gives the new chart (its group's drawings), and not beside it.
             CreateHandle();
             HistoryRequest = request;
+            _zendaRiaConnector = new ZendaRiaBridge.ZendaRiaConnector(this);
         }
+
+        /// <summary>
+        /// Shows on the chart the signals shared through the community for its instrument and time frame.
+        /// </summary>
+        private readonly ZendaRiaBridge.ZendaRiaConnector _zendaRiaConnector;
 
         private string _id = Guid.NewGuid().ToString();
 
