@@ -292,6 +292,11 @@ namespace ValbeZa.Plugins
 
         IZendaRiaManager ZendaRiaManager { get; }
 
+        /// <summary>
+        /// The community's data on the trading shared into it: how shared orders changed since.
+        /// </summary>
+        ValbeZa.Plugins.ZendaRia.ZendaRiaDataService ZendaRiaDataService { get; }
+
         IBackupManager BackupManager { get; }
 
         IEducationManager EducationManager { get; }

@@ -39,6 +39,11 @@ namespace ValbeZa.Plugins
         TriggerOnPriceType HitTrigger { get; }
         OrderDirection OrderDirection { get; }
         OrderState State { get; }
+
+        /// <summary>
+        /// True once the order is wholly filled.
+        /// </summary>
+        bool IsFilled { get; }
         int FilledQuantity { get; }
         string ToLongString();
         string ToShortString();

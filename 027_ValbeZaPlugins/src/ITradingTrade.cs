@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.Plugins
@@ -9,6 +10,16 @@ namespace ValbeZa.Plugins
     public interface ITradingTrade : ITradingPosition
     {
         ITradingOrder EntryOrder { get; }
+
+        /// <summary>
+        /// The orders the trade holds.
+        /// </summary>
+        IEnumerable<ITradingOrder> Orders { get; }
+
+        /// <summary>
+        /// The trade's id (as shared trades name it).
+        /// </summary>
+        int TradeId { get; }
         string ExitReason { get; }
         double ExitPrice { get; }
         double AvgExitPrice { get; }

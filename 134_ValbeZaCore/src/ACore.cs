@@ -530,6 +530,10 @@ namespace ValbeZa.Core
 
         public IZendaRiaManager ZendaRiaManager { get { return GetPlugin<IZendaRiaManager>(); } }
 
+        private ValbeZa.Plugins.ZendaRia.ZendaRiaDataService _zendaRiaDataService;
+
+        public ValbeZa.Plugins.ZendaRia.ZendaRiaDataService ZendaRiaDataService { get { return _zendaRiaDataService ?? (_zendaRiaDataService = new ValbeZa.Plugins.ZendaRia.ZendaRiaDataService(this)); } }
+
         public IBackupManager BackupManager { get { return GetPlugin<IBackupManager>(); } }
 
         public IEducationManager EducationManager { get { return GetPlugin<IEducationManager>(); } }

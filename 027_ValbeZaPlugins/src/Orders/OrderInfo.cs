@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.Plugins.Attributes;
 using Newtonsoft.Json;
@@ -45,6 +47,28 @@ namespace ValbeZa.Plugins.Orders
         {
             get { return _isManuallyConfirmable; }
             set { _isManuallyConfirmable = value; }
+        }
+
+        /// <summary>
+        /// The setups of the orders as they stand: id, name, direction, type, mode, time in force, quantity and
+        /// prices (a price of 0, as an order type without it has, stays unset); a proposal stays one.
+        /// </summary>
+        public static IEnumerable<OrderInfo> Create(IEnumerable<ITradingOrder> orders)
+        {
+            return orders.Select(o => new OrderInfo
+            {
+                Id = o.Id,
+                Name = o.Name,
+                OrderDirection = o.OrderDirection,
+                Type = o.Type,
+                Mode = o.Mode,
+                Tif = o.Tif,
+                Quantity = new AbsoluteQuantity(o.Quantity),
+                Price = o.Price > 0 ? new FixedPrice(o.Price) : null,
+                StopPrice = o.StopPrice > 0 ? new FixedPrice(o.StopPrice) : null,
+                IsProposal = o.IsProposal,
+                IsPending = o.IsPending
+            }).ToList();
         }
 
         #region FillData

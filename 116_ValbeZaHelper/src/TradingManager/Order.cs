@@ -203,6 +203,9 @@ namespace ValbeZa.Helper.TradingManager
 		[System.Xml.Serialization.XmlIgnore]
 		public bool IsPending { get { return OrderHelper.IsOrderStatePending(State); } }
 
+		[System.Xml.Serialization.XmlIgnore]
+		public bool IsFilled { get { return State == OrderState.Filled; } }
+
 		[System.Xml.Serialization.XmlAttribute]
 		public int FilledQuantity { get; set; }
 

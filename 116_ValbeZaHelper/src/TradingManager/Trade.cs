@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -47,6 +48,21 @@ namespace ValbeZa.Helper.TradingManager
             {
                 _entryOrder = value;
             }
+        }
+
+        /// <summary>
+        /// The orders the trade holds: its entry order (the trading manager gives the exits, GetTradeOrders).
+        /// </summary>
+        [XmlIgnore]
+        public IEnumerable<ITradingOrder> Orders
+        {
+            get { return _entryOrder == null ? new ITradingOrder[0] : new[] { _entryOrder }; }
+        }
+
+        [XmlIgnore]
+        public int TradeId
+        {
+            get { return Id; }
         }
 
         [XmlAttribute("EntryOrderId")]

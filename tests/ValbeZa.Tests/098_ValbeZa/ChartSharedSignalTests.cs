@@ -56,6 +56,41 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// Share orders setup: the chart's post carries the trading setup of its working orders (symbol, time frame,
+        /// orders), sent as JSON; its change description gives the entry order's price as it stands now.
+        /// </summary>
+        [Fact]
+        public void OrdersSetupPostCarriesTheWorkingOrdersAndDescribesTheirChange()
+        {
+            var account = Mock.Of<IAccount>();
+            var order = new Mock<ITradingOrder>();
+            order.Setup(o => o.Id).Returns(7);
+            order.Setup(o => o.Price).Returns(120);
+            order.Setup(o => o.Quantity).Returns(3);
+            var trading = new Mock<ITradingManager>();
+            trading.Setup(t => t.GetAccount(_instrument)).Returns(account);
+            trading.Setup(t => t.GetOpenedOrders(account, _instrument)).Returns(new[] { order.Object });
+            trading.Setup(t => t.GetOrder(7)).Returns(order.Object);
+            _core.Setup(c => c.TradingManager).Returns(trading.Object);
+            _core.Setup(c => c.ZendaRiaDataService).Returns(new ZendaRiaDataService(_core.Object));
+            var sn = new Mock<ISocialNetworksManager>();
+            sn.Setup(m => m.PostCreator.GetPostForChart(It.IsAny<IChart>(), It.IsAny<IList<ITradingOrder>>(), true, false)).Returns(new SocialNetworkPost());
+            _core.Setup(c => c.SnManager).Returns(sn.Object);
+
+            using (var chart = (IDisposable)OpenChart())
+            {
+                var setup = Assert.IsType<ValbeZa.ChartManager.ZendaRia.SharedContentModels.TradingSetupSharedContent>(((IChart)chart).GetChartPostWithOrdersSetup(false).Document);
+                Assert.Equal("TEST_Day_TradingSetup", setup.GetName());
+                Assert.Equal(new[] { 7 }, setup.OrderIds);
+                var sent = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(setup.Serialize(_core.Object)));
+                Assert.Equal(7, (int)sent["orders"][0]["orderId"]);
+                Assert.Equal("TEST", (string)sent["symbol"]);
+                order.Setup(o => o.Price).Returns(121);
+                Assert.Equal("Entry: 121", setup.GetDescriptionOfChanges(_core.Object, setup));
+            }
+        }
+
         private IZendaRiaSignal Signal(ITimeFrame timeFrame, long id)
         {
             return Mock.Of<IZendaRiaSignal>(s => s.MimeType == ZendaRiaMimeType.Signal && s.Name == "Breakout" &&

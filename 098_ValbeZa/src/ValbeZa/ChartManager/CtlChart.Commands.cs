@@ -128,7 +128,7 @@ namespace ValbeZa.ChartManager
 
         /// <summary>
         /// The chart's posts for the social networks: the picture the chart draws, with its drawings as the shared
-        /// analysis, or with the working orders for an orders setup.
+        /// analysis, or with the working orders (and their trading setup) for an orders setup.
         /// </summary>
         SocialNetworkPost IChart.GetChartPost(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, null, true, forChartGroup);
         SocialNetworkPost IChart.GetChartPostWithAnalytics(bool? forChartGroup)
@@ -137,7 +137,13 @@ namespace ValbeZa.ChartManager
             post.Document = new ZendaRia.SharedContentModels.AnalysisSharedContent(this);
             return post;
         }
-        SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup) => _core.SnManager.PostCreator.GetPostForChart(this, WorkingOrders().ToList(), true, forChartGroup);
+        SocialNetworkPost IChart.GetChartPostWithOrdersSetup(bool? forChartGroup)
+        {
+            var orders = WorkingOrders().ToList();
+            var post = _core.SnManager.PostCreator.GetPostForChart(this, orders, true, forChartGroup);
+            post.Document = new ZendaRia.SharedContentModels.TradingSetupSharedContent(Instrument, TimeFrame, orders, null);
+            return post;
+        }
 
         /// <summary>
         /// Shows the chart's state in the shared menu as it opens over the chart.

@@ -5,7 +5,7 @@ using ValbeZa.Helper;
 using ValbeZa.Helper.ZendaRia.SharedData;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Orders;
-using ValbeZa.Plugins.Setups;
+
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.Plugins.ZendaRia.MimeTypes;
 using ValbeZa.Plugins.ZendaRia.MimeTypes.ValbeZa;
@@ -109,7 +109,7 @@ namespace ValbeZa.ChartManager.ZendaRia.SharedContentModels
             if (trade != null)
             {
                 Symbol = trade.Instrument.Symbol;
-                TimeFrame = trade.TimeFrame.Name;
+                TimeFrame = ((ITimeFrame)trade.TimeFrame).Name;
                 Orders = OrderInfo.Create(trade.Orders).ToList();
                 _tradeId = trade.TradeId;
             }
