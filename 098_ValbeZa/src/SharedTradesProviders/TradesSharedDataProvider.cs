@@ -6,6 +6,8 @@ namespace SharedTradesProviders
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.ZendaRia;
     using ValbeZa.Plugins.ZendaRia.MimeTypes;
+    using ValbeZa.Plugins.ZendaRia.MimeTypes.ValbeZa;
+    using ValbeZa.Plugins.ZendaRia.Models;
     using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 
     /// <summary>
@@ -20,24 +22,32 @@ namespace SharedTradesProviders
         public TradesSharedDataProvider(ICore core)
         {
             this.core = core;
+            CoreCache = new CoreCache(core);
         }
 
         public SharedDataProviderCategory Category => category;
 
+        public CoreCache CoreCache { get; }
+
         public IEnumerable<ZendaRiaMimeType> GetSupportedMimeTypes()
         {
             // The single MIME type this provider claims.
-            yield return f94s2odqguCGVxYHteh.A9X1tG08QL;
+            yield return ZendaRiaMimeValbeZa.TradingPlusPlus;
         }
 
         public ISharedData Parse(ISharingSource originalSource, IZendaRiaSharedData parent)
         {
-            // Always returns null, so no shared data is ever produced here.
-            return null;
+            // A document named as a trading setup; anything else is not this provider's.
+            var document = parent as IZendaRiaDocument;
+            return document == null ? null : SharedData.Contents.TradingSetupSharedData.CreateTradingSetupFromDocument(core, this, originalSource, document);
         }
 
+        /// <summary>
+        /// The sharing manager takes the setup on the new instrument in place of the setup.
+        /// </summary>
         public void ChangeInstrument(ISharedInstrDepData instrDepData, IInstrument newInstrument)
         {
+            core.ZendaRiaManager.SharingManager.ChangeSharedData(instrDepData, ((SharedData.Base.SharedInstrumentDataBase)instrDepData).ForInstrument(newInstrument));
         }
 
         public bool SharingDataMustBeDisplayed(out string reason)

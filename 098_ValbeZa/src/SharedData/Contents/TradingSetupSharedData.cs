@@ -26,16 +26,70 @@ namespace SharedData.Contents
 		private static readonly Regex VersionedSetupFileNamePattern = new Regex("^Version (?<v>\\d+) [\\w\\s]*Setup \\((?<i>.+)\\) \\((?<t>.+)\\)\\.xsetup$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 		private static readonly Color SetupColor = Color.PaleGoldenrod;
 
+		protected TradingSetupSharedData(ISharedDataProvider provider,ISharingSource sharingSource,IZendaRiaDocument document)
+			:base(provider,sharingSource,document)
+		{
+		}
 		public override Color Color{get=>SetupColor;}
-		public override Task ProcessSharedDataAsync(IChart chart){return null;}
-		public override Task<ISharedContent> GetSharedDataContentAsync(bool logError){return null;}
-		protected void ApplyTradingSetup(TradingSetupSharedContent content){}
-		public override string ToString(){return null;}
+		/// <summary>
+		/// Reads the colours, then takes the setup's own instrument and time frame from its content.
+		/// </summary>
+		public override async Task ProcessSharedDataAsync(IChart chart)
+		{
+			await base.ProcessSharedDataAsync(chart).ConfigureAwait(false);
+			ApplyTradingSetup((TradingSetupSharedContent)await GetSharedDataContentAsync(true).ConfigureAwait(false));
+		}
+		/// <summary>
+		/// The setup's content from its document; a failure is logged when asked, and gives null.
+		/// </summary>
+		public override async Task<ISharedContent> GetSharedDataContentAsync(bool logError)
+		{
+			try
+			{
+				return await GetContent<TradingSetupSharedContent>(ResolveCore()).ConfigureAwait(false);
+			}
+			catch (System.Exception ex) when (logError)
+			{
+				ResolveCore().Log.InfoException("ZendaRia", ex);
+				return null;
+			}
+		}
+		protected void ApplyTradingSetup(TradingSetupSharedContent content)
+		{
+			if(content==null)
+				return;
+			var core=ResolveCore();
+			Refresh(core.InstrumentManager.GetInstrument(content.Symbol));
+			TimeFrame=core.TimeFrameFactory.Parse(content.TimeFrame);
+		}
+		public override string ToString(){return $"{Document.Name} ({Instrument?.Symbol}, {TimeFrame?.Name})";}
+		/// <summary>
+		/// The setup of a document named as one ("... Setup (instrument) (time frame).xsetup", or with a "Version n "
+		/// prefix that gives its revision), on that instrument and time frame; null for any other document.
+		/// </summary>
 		internal static TradingSetupSharedData CreateTradingSetupFromDocument
 		(ICore core,ISharedDataProvider provider,ISharingSource sharingSource,IZendaRiaDocument document)
 		{
-			return null;
+			var match=VersionedSetupFileNamePattern.Match(document.Name??string.Empty);
+			if(!match.Success)
+				match=SetupFileNamePattern.Match(document.Name??string.Empty);
+			if(!match.Success)
+				return null;
+			var setup=new TradingSetupSharedData(provider,sharingSource,document);
+			setup.Refresh(core.InstrumentManager.GetInstrument(match.Groups["i"].Value));
+			setup.TimeFrame=core.TimeFrameFactory.Parse(match.Groups["t"].Value);
+			if(match.Groups["v"].Success)
+				setup.RevisionVersion=int.Parse(match.Groups["v"].Value);
+			return setup;
 		}
-		protected override List<MetaTag> GetMetaTags(){return null;}
+		/// <summary>
+		/// One tag: the setup's name, in the setup colour (the back colour the symbol colour is taken from).
+		/// </summary>
+		protected override List<MetaTag> GetMetaTags()
+		{
+			var tag=new MetaTag{Name="setup",DisplayName=Document.Name,Value=ToString()};
+			tag.Metadata["backColor"]=Color;
+			return new List<MetaTag>{tag};
+		}
 	}
 }

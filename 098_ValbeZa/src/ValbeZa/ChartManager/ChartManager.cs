@@ -103,7 +103,7 @@ namespace ValbeZa.ChartManager
 
         /// <summary>
         /// The chart templates' category, once every main plug-in (the template manager too) is there; the providers
-        /// of the chart analyses and signals shared through the community.
+        /// of the chart analyses, signals and trading setups shared through the community.
         /// </summary>
         public override void Load()
         {
@@ -113,6 +113,7 @@ namespace ValbeZa.ChartManager
             var sharing = Core.ZendaRiaManager?.SharingManager;
             sharing?.RegisterProvider(new SharedAnalysisProviders.AnalysisSharedDataProvider(Core));
             sharing?.RegisterProvider(new ZendaRiaSignals.SignalsDataProvider(Core));
+            sharing?.RegisterProvider(new SharedTradesProviders.TradesSharedDataProvider(Core));
         }
 
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
