@@ -49,5 +49,8 @@ namespace ValbeZa.ChartManager.Properties
         internal static string Str_OptionChainColumnsConfig_PutsOpenPL => ResourceManager.GetString("Str_OptionChainColumnsConfig_PutsOpenPL");
         internal static string Str_OptionChainColumnsConfig_PutsOpenQty => ResourceManager.GetString("Str_OptionChainColumnsConfig_PutsOpenQty");
         internal static string Str_OptionChainColumnsConfig_PutsTimeValue => ResourceManager.GetString("Str_OptionChainColumnsConfig_PutsTimeValue");
+        internal static string Str_AnalysisSharedDataProvider_Category => ResourceManager.GetString("Str_AnalysisSharedDataProvider_Category");
+        internal static string Str_RegularOrdersSharedDataProvider_Category => ResourceManager.GetString("Str_RegularOrdersSharedDataProvider_Category");
+        internal static string Str_SignalSharedDataProvider_Category => ResourceManager.GetString("Str_SignalSharedDataProvider_Category");
     }
 }
