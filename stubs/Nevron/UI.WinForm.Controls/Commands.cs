@@ -374,6 +374,15 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NCommandProperties Properties { get; private set; }
 
+		/// <summary>The checked state as the toolkit keeps it, following the item's check.</summary>
+		private bool m_Checked;
+
+		protected override void OnCheckedChanged(EventArgs e)
+		{
+			this.m_Checked = this.Checked;
+			base.OnCheckedChanged(e);
+		}
+
 		public NCommandCollection Commands { get; private set; }
 
 		/// <summary>The drop-down items of the command.</summary>

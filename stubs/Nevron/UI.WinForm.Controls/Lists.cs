@@ -54,6 +54,8 @@ namespace Nevron.UI.WinForm.Controls
 		}
 		public bool Checked { get; set; }
 		public bool Enabled { get; set; }
+		/// <summary>Whether the mouse is over the item; its list box keeps it as the mouse moves.</summary>
+		internal bool isHovered;
 		public object CommandParameter { get; set; }
 		public object CommandDispatcher { get; private set; }
 		public string CommandId { get; private set; }
@@ -365,6 +367,25 @@ namespace Nevron.UI.WinForm.Controls
 			}
 			e.DrawFocusRectangle();
 			base.OnDrawItem(e);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			int index = this.IndexFromPoint(e.Location);
+			this.SetHovered(index >= 0 ? base.Items[index] as NListBoxItem : null);
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			base.OnMouseLeave(e);
+			this.SetHovered(null);
+		}
+
+		private void SetHovered(NListBoxItem hovered)
+		{
+			foreach (NListBoxItem item in this._itemCollection)
+				item.isHovered = item == hovered;
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)

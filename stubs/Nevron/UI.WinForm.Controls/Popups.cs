@@ -219,7 +219,7 @@ namespace Nevron.UI.WinForm.Controls
 	}
 
 	/// <summary>A menu window: a context menu showing the commands of its contents.</summary>
-	public class NMenuWindow : ContextMenuStrip
+	public class NMenuWindow : NMenu
 	{
 		/// <summary>The command bars and commands the window shows.</summary>
 		public List<object> Contents { get; } = new List<object>();
@@ -276,9 +276,11 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
-	/// <summary>A menu (a context menu strip).</summary>
+	/// <summary>A menu (a context menu strip); its scroll indicators show above and below the items.</summary>
 	public class NMenu : ContextMenuStrip
 	{
+		private readonly Label m_ScrollUpLabel = new Label { Text = "\u25B2", AutoSize = true };
+		private readonly Label m_ScrollDownLabel = new Label { Text = "\u25BC", AutoSize = true };
 	}
 
 	public enum ResultButton
