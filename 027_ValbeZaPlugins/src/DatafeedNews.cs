@@ -49,6 +49,18 @@ namespace ValbeZa.Plugins
             get { return _categories; }
         }
 
+        /// <summary>The names of the item's sources, comma-separated.</summary>
+        public string Source
+        {
+            get { return _sources == null ? string.Empty : string.Join(", ", Array.ConvertAll(_sources, s => s.Name)); }
+        }
+
+        /// <summary>The names of the item's categories, comma-separated.</summary>
+        public string Category
+        {
+            get { return _categories == null ? string.Empty : string.Join(", ", Array.ConvertAll(_categories, c => c.Name)); }
+        }
+
         public bool HasSubscription
         {
             get { return _hasSubscription; }

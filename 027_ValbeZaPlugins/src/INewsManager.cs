@@ -38,5 +38,11 @@ namespace ValbeZa.Plugins
         /// <param name="newsDescription">instance of news description</param>
         /// <returns>instance of news content</returns>
         Task<NewsContent> GetNewsBodyAsync(NewsDescription newsDescription);
+
+        /// <summary>
+        /// Gets the news that name an instrument among their securities.
+        /// </summary>
+        /// <param name="instrumentId">the instrument's id in the instrument manager</param>
+        Task<List<NewsDescription>> GetNewsForInstrumentAsync(int instrumentId);
     }
 }

@@ -20,6 +20,12 @@ namespace ValbeZa.Controls
         /// </summary>
         public DownBehaviorModes DownBehaviorMode { get; set; }
 
+        /// <summary>Appends the text and a line break.</summary>
+        public void WriteLine(string text)
+        {
+            AppendText(text + Environment.NewLine);
+        }
+
         private int linkStart = -1;
         private int linkEnd = -1;
 

@@ -9,7 +9,7 @@ using Cursors = System.Windows.Forms.Cursors;
 // ReSharper disable once CheckNamespace
 namespace ValbeZa.Controls
 {
-    public class CtlNews : AlroniaBaseUserControl
+    public partial class CtlNews : AlroniaBaseUserControl
     {
         #region Variables
         private readonly INewsManager _newsManager;
@@ -30,11 +30,10 @@ namespace ValbeZa.Controls
 
         #region Constructor
         public CtlNews(ICore core)
-            : base(core)
         {
             InitializeComponent();
 
-            _newsManager = core.News;
+            _newsManager = core.NewsManager;
 
             // Columns are bound by position: 0 date, 1 type, 2 source, 3 category, 4 headline.
             // Reordering the designer columns silently changes what every field below refers to.
@@ -306,8 +305,8 @@ namespace ValbeZa.Controls
                 contentMessage.Clear();
             }));
 
-            var txt = await _newsManager.GetNewsContentAsync(row.newsDesc).ConfigureAwait(true);
-            contentMessage.WriteLine(txt);
+            var txt = await _newsManager.GetNewsBodyAsync(row.newsDesc).ConfigureAwait(true);
+            contentMessage.WriteLine(txt?.Body);
         }
 
         #endregion
@@ -382,6 +381,14 @@ namespace ValbeZa.Controls
             mainView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             mainView.Size = new System.Drawing.Size(987, 338);
             mainView.TabIndex = 0;
+            mainView.AllowUserToAddRows = false;
+            mainView.VirtualMode = true;
+            mainView.Columns.Add("Date", "Date");
+            mainView.Columns.Add("Type", "Type");
+            mainView.Columns.Add("Source", "Source");
+            mainView.Columns.Add("Category", "Category");
+            mainView.Columns.Add("Headline", "Headline");
+            mainView.SelectionChanged += async (sender, e) => await SelectionDisplayUpdate();
             // 
             // contentMessage
             // 

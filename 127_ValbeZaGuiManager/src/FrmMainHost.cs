@@ -576,6 +576,9 @@ namespace ValbeZa.GuiManager
                 e.Cancel = true;
                 return;
             }
+            ValbeZa.Controls.__Resources.__Events_Global.PersistItemsOnExit.RaiseValbeZaProcessClosing(e);
+            if (e.Cancel)
+                return;
 
             IsTerminating = true;
             // The windows the main window owns (plug-ins' windows, notifications) close with it.

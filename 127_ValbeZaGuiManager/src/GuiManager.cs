@@ -369,6 +369,7 @@ namespace ValbeZa.GuiManager
                 return;
 
             _frmMainHost.RestoreWorkspace();
+            ValbeZa.Controls.__Resources.__Events_Global.PersistItemsOnExit.RaiseRestoreItemsOnStartup();
             _frmMainHost.Shown += (sender, args) =>
             {
                 while (_beginInvokeStack.Count > 0)

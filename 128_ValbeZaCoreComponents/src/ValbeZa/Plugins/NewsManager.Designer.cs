@@ -72,6 +72,20 @@ namespace ValbeZa.Plugins
       return m_datafeed?.GetNewsContentAsync(newsDescription);
     }
 
+    /// <summary>
+    /// The news the datafeed holds whose securities name the instrument's symbol; none without a news datafeed or
+    /// for an unknown instrument.
+    /// </summary>
+    public async Task<List<NewsDescription>> GetNewsForInstrumentAsync(int instrumentId)
+    {
+      var instrument = Core.InstrumentManager?.GetInstrument(instrumentId);
+      var datafeed = m_datafeed;
+      if (instrument == null || datafeed == null)
+        return new List<NewsDescription>();
+      var news = await datafeed.GetNewsAsync(DateTime.MinValue).ConfigureAwait(false) ?? new List<NewsDescription>();
+      return news.Where(n => n.Securities != null && n.Securities.Contains(instrument.Symbol, StringComparer.OrdinalIgnoreCase)).ToList();
+    }
+
     public void SubscribeNews(NewsSubscribeDelegate newsSubscriber)
     {
       m_newsSubscribers.Add(newsSubscriber);
