@@ -762,6 +762,12 @@ namespace Nevron.UI.WinForm.Controls
 			this.ResumeLayout();
 		}
 
+		/// <summary>The renderer that draws the menu.</summary>
+		public void SetRenderer(ToolStripRenderer renderer)
+		{
+			this.Renderer = renderer;
+		}
+
 		/// <summary>Opens the menu under <paramref name="control"/>.</summary>
 		public void PopupMenu(Control control)
 		{
