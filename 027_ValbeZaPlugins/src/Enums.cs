@@ -175,11 +175,24 @@ Chart,
 Selection,
 List,
 }
+/// <summary>
+/// Amount, Percent and Ticks give the unit of a trade's figures; Total, Long and Short are flags of the
+/// statistics' views (all trades, the long ones, the short ones), Both the long and the short view.
+/// </summary>
 public enum TradePerformanceViewType
 {
 Amount,
 Percent,
 Ticks,
+Total = 4,
+Long = 8,
+Short = 16,
+Both = Long | Short,
+}
+public enum TradingTradeType
+{
+Single,
+Combo,
 }
 public enum TradeUpdateReason
 {

@@ -49,5 +49,10 @@ namespace ValbeZa.Plugins
         bool IsSharedTrade { get; }
 
         bool NeedShareToSocialNetwork { get; set; }
+
+        /// <summary>
+        /// A copy taken of a trade at one moment rather than the trade as it runs; statistics leave it out.
+        /// </summary>
+        bool IsSnapshotTrade { get; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ValbeZa.Plugins
@@ -15,6 +16,36 @@ namespace ValbeZa.Plugins
         IEnumerable<ITradingOrder> GetOrders();
         ITradingTradePerformance Performance { get; }
         TradeVisibility Visibility { get; }
+
+        /// <summary>
+        /// The side, the result and the kind of the trade as the statistics count them: IsWinner is null
+        /// for a trade that neither won nor lost.
+        /// </summary>
+        bool IsLong { get; }
+        bool IsShort { get; }
+        bool? IsWinner { get; }
+        double Profit { get; }
+        TradingTradeType Type { get; }
+        ITradingTradeTag Tag { get; }
+
+        /// <summary>
+        /// The trade's size and the account's size it was taken on.
+        /// </summary>
+        double Shares { get; }
+        double Capital { get; }
+
+        /// <summary>
+        /// When the trade ended.
+        /// </summary>
+        DateTime Time { get; }
+    }
+
+    /// <summary>
+    /// A tag the user gave a trade.
+    /// </summary>
+    public interface ITradingTradeTag
+    {
+        int Id { get; }
     }
 
     public interface ITradingTradePerformance

@@ -232,6 +232,7 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
                                 Timeframe = s.Timeframe,
                                 TradeState = TradeStateRepository.ToTradeState(s.TradeStateId),
                             };
+                            item.Trade = TradeStateRepository.ToTrade(item.TradeState);
                             // A later state with the same id overwrites an earlier one, so each
                             // trade state appears only once.
                             TradeStates[item.TradeState.Id] = item;
@@ -538,7 +539,7 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
         }
     }
 
-    public class TradingJournalTag : ICloneable<TradingJournalTag>, ICloneable
+    public class TradingJournalTag : ICloneable<TradingJournalTag>, ICloneable, ITradingTradeTag
     {
         [XmlAttribute]
         public Int32 Id { get; set; } = -1;

@@ -31,6 +31,11 @@ namespace ValmeTor.TradingJournal
         /// </summary>
         public int RatingsJournalId { get; set; }
 
+        /// <summary>
+        /// An item that holds no trade state.
+        /// </summary>
+        public bool Empty => TradeState == null;
+
         public string StrategyTag { get; set; }
         public int StrategyTagId { get; set; }
 

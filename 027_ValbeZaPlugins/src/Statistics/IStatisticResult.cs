@@ -31,5 +31,21 @@ namespace ValbeZa.Plugins.Statistics
         /// </summary>
         /// <value>The Trades.</value>
         IList<ITradingTradeEx> Trades { get; }
+
+        /// <summary>
+        /// The instrument the result's trades were made on.
+        /// </summary>
+        string InstrumentName { get; }
+
+        /// <summary>
+        /// The trades still open, and the closed ones.
+        /// </summary>
+        int OpenTradesCount { get; }
+        int TradesCount { get; }
+
+        /// <summary>
+        /// The commissions the trades paid.
+        /// </summary>
+        double TradingCosts { get; }
     }
 }

@@ -73,6 +73,18 @@ namespace ValbeZa.Plugins.Statistics
 			}
 		}
 
+		[XmlIgnore]
+		public string InstrumentName { get; set; }
+
+		[XmlIgnore]
+		public int OpenTradesCount { get; set; }
+
+		[XmlIgnore]
+		public int TradesCount { get; set; }
+
+		[XmlIgnore]
+		public double TradingCosts { get; set; }
+
 		#region IStatisticResult Members
 
 		IList<ITradingTradeEx> IStatisticResult.Trades => Trades;

@@ -11,6 +11,12 @@ namespace ValbeZa.Plugins.Statistics
     /// </summary>
     public class StatisticResult4PeriodRecord
     {
+        /// <summary>
+        /// The summary of the period's trades.
+        /// </summary>
+        [JsonIgnore]
+        public StatisticResultSummary Summary { get; set; }
+
         [JsonProperty("Period")]
         public DateTime Period { get; set; }
 

@@ -9,6 +9,35 @@ namespace ValbeZa.Plugins.Statistics
     /// </summary>
     public class StatisticResultSummary
     {
+        #region Groups
+        /// <summary>
+        /// The results the summary was made from, and their trades in groups: long, short, all and combos.
+        /// </summary>
+        public System.Collections.Generic.IList<IStatisticResult> IgnoredResults { get; set; }
+        public ITradingTradesGroup LongTrades { get; set; }
+        public ITradingTradesGroup ShortTrades { get; set; }
+        public ITradingTradesGroup AllTrades { get; set; }
+        public ITradingTradesGroup ComboTrades { get; set; }
+
+        /// <summary>
+        /// Winners in percent of all trades, the mean and the sum of their profits, the profit against
+        /// the drawdown and against buy and hold.
+        /// </summary>
+        public double WinRatePercent { get; set; }
+        public double AverageProfit { get; set; }
+        public double TotalProfit { get; set; }
+        public double ProfitToDrawdown { get; set; }
+        public double ProfitToBuyAndHold { get; set; }
+
+        /// <summary>
+        /// The trades' tag ids: their mean, spread and skew; and the mean position size against the capital.
+        /// </summary>
+        public double TagIdMean { get; set; }
+        public double TagIdDeviation { get; set; }
+        public double TagIdSkew { get; set; }
+        public double AveragePositionSizePercent { get; set; }
+        #endregion
+
         #region AllTrades
         /// <summary>
         /// Setters store whatever is passed, including null for the Values.DoubleType properties.

@@ -54,6 +54,12 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public string Comment { get; set; }
 
+        /// <summary>
+        /// A copy taken of the trade at one moment rather than the trade as it runs; statistics leave it out.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsSnapshotTrade { get; set; }
+
         private bool _isLong
         {
             get { return OriginType == PositionType.Long; }

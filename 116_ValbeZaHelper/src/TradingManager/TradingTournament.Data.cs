@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
 
@@ -7,7 +9,7 @@ namespace ValbeZa.Helper.TradingManager
 {
     public sealed class TradingTradeEx : ITradingTradeEx, ITradingTradePerformance
     {
-        private Trade _trade;
+        private ITradingTrade _trade;
         private List<TradeState> _tradeStates;
         private readonly List<Execution> _executions;
         private double _mae;
@@ -17,6 +19,70 @@ namespace ValbeZa.Helper.TradingManager
         private int _barStartIndex;
         private int _barEndIndex;
         private TradeVisibility _visibility;
+        private readonly double _profitInPoints;
+        private readonly double _initialRisk;
+        private readonly double _positionSize;
+        private readonly double _profit;
+        private readonly bool _isLong;
+        private readonly double _commission;
+        private readonly double _pointValue;
+        private readonly ITradingTradeTag _tag;
+
+        public TradingTradeEx()
+        {
+            _tradeStates = new List<TradeState>();
+            _executions = new List<Execution>();
+        }
+
+        /// <summary>
+        /// A trade with its state and the figures it made: the profit in points and in money, the initial
+        /// risk, the size, the side, the best and the worst it stood (run-up and draw-down), the commission,
+        /// the instrument's point value and the user's tag.
+        /// </summary>
+        public TradingTradeEx(ITradingTrade trade, TradeState tradeState, double profitInPoints, double initialRisk,
+                              double positionSize, double profit, bool isLong, double runup, double drawdown,
+                              double commission, double pointValue, ITradingTradeTag tag)
+            : this()
+        {
+            _trade = trade;
+            if (tradeState != null)
+                _tradeStates.Add(tradeState);
+            _profitInPoints = profitInPoints;
+            _initialRisk = initialRisk;
+            _positionSize = positionSize;
+            _profit = profit;
+            _isLong = isLong;
+            _mfe = runup;
+            _mae = drawdown;
+            _commission = commission;
+            _pointValue = pointValue;
+            _tag = tag;
+        }
+
+        public double ProfitInPoints => _profitInPoints;
+        public double InitialRisk => _initialRisk;
+        public double Commission => _commission;
+        public double PointValue => _pointValue;
+
+        /// <summary>
+        /// Still open: its last state has no exit yet.
+        /// </summary>
+        public bool IsOpen => _tradeStates.Count > 0 && _tradeStates[_tradeStates.Count - 1].ExitTimestamp == default(DateTime);
+
+        /// <summary>
+        /// The account the trade was made on.
+        /// </summary>
+        public IAccount Account => _trade?.Account;
+
+        public bool IsLong => _isLong;
+        public bool IsShort => !_isLong;
+        public bool? IsWinner => _profit > 0 ? true : _profit < 0 ? false : (bool?)null;
+        public double Profit => _profit;
+        public TradingTradeType Type => TradingTradeType.Single;
+        public ITradingTradeTag Tag => _tag;
+        public double Shares => _positionSize;
+        public double Capital => _trade?.ExitAccountSize ?? 0;
+        public DateTime Time => _tradeStates.Count > 0 ? _tradeStates[_tradeStates.Count - 1].ExitTimestamp : _trade?.LastChangeDateTime ?? default(DateTime);
 
         /// <summary>
         /// Excluded from XML; trade states are written through XmlTradeStates instead.
@@ -24,7 +90,7 @@ namespace ValbeZa.Helper.TradingManager
         [XmlIgnore]
         public List<TradeState> RawTradeStates
         {
-            get { return null; }
+            get { return _tradeStates; }
         }
 
         /// <summary>
@@ -33,7 +99,7 @@ namespace ValbeZa.Helper.TradingManager
         [XmlIgnore]
         public List<Execution> RawExecutions
         {
-            get { return null; }
+            get { return _executions; }
         }
 
         public void UpdateTrade(ITradingTrade trade)
@@ -55,15 +121,15 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public double Mae
         {
-            get { return 0; }
-            set { }
+            get { return _mae; }
+            set { _mae = value; }
         }
 
         [XmlAttribute]
         public double Mfe
         {
-            get { return 0; }
-            set { }
+            get { return _mfe; }
+            set { _mfe = value; }
         }
 
         [XmlIgnore]
@@ -190,26 +256,26 @@ namespace ValbeZa.Helper.TradingManager
         /// </summary>
         ITradingTrade ITradingTradeEx.Trade
         {
-            get { return null; }
+            get { return _trade; }
         }
 
         [XmlElement("Trade")]
         public Trade XmlTrade
         {
-            get { return null; }
-            set { }
+            get { return _trade as Trade; }
+            set { _trade = value; }
         }
 
         IList<ITradingTradeState> ITradingTradeEx.TradeStates
         {
-            get { return null; }
+            get { return _tradeStates.Cast<ITradingTradeState>().ToList(); }
         }
 
         [XmlElement("TradeStates")]
         public List<TradeState> XmlTradeStates
         {
-            get { return null; }
-            set { }
+            get { return _tradeStates; }
+            set { _tradeStates = value; }
         }
 
         /// <summary>
@@ -225,7 +291,7 @@ namespace ValbeZa.Helper.TradingManager
 
         IList<ITradingExecution> ITradingTradeEx.Executions
         {
-            get { return null; }
+            get { return _executions.Cast<ITradingExecution>().ToList(); }
         }
 
 

@@ -93,5 +93,29 @@ namespace ValmeTor.Shared
                 }
             }
         }
+
+        /// <summary>
+        /// The closed trade a kept state records (its instrument, side, size, prices, times, profit, commission
+        /// and note); null without a state.
+        /// </summary>
+        public static Trade ToTrade(TradeState state)
+        {
+            if (state == null)
+                return null;
+            return new Trade
+            {
+                Id = state.TradeId,
+                Instrument = state.Instrument,
+                OriginType = state.Type,
+                Quantity = state.Quantity,
+                EntryPrice = state.EntryPrice,
+                ExitPrice = state.ExitPrice,
+                CreatedDateTime = state.EntryTimestamp,
+                LastChangeDateTime = state.ExitTimestamp,
+                ClosedProfitLoss = state.ClosedProfitLoss,
+                Commission = state.Commission,
+                CommentPreview = state.TradeCommentPreview,
+            };
+        }
     }
 }

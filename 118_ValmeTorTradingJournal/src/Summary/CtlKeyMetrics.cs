@@ -138,6 +138,16 @@ namespace ValmeTor.TradingJournal.Summary
         }
 
 
+        /// <summary>
+        /// Sorts the grid again by its sorted column in the order given; unsorted, it stays as filled.
+        /// </summary>
+        private void SortDataGridView(SortOrder order)
+        {
+            var column = KeyMetricsDataGridView.SortedColumn;
+            if (column != null && order != SortOrder.None)
+                KeyMetricsDataGridView.Sort(column, order == SortOrder.Ascending ? System.ComponentModel.ListSortDirection.Ascending : System.ComponentModel.ListSortDirection.Descending);
+        }
+
 	    /// <summary>
         /// Clean up any resources being used.
         /// </summary>

@@ -14,7 +14,7 @@ namespace ValbeZa.UserControls
     /// ValmeTor database) that the current template's filters select, one row each with its account,
     /// instrument, side, size, entry and exit, profit, strategy tag and notes. A trade that closes while
     /// the window is open is added to it. Its Summary tab shows the same trades as charts: won and lost,
-    /// long and short, profit by day and by month, the best and worst instruments and the strategy tags' ranking.
+    /// long and short, profit by day and by month, the best and worst instruments, the strategy tags' ranking and each instrument's key metrics (open and closed trades, costs).
     /// </summary>
     internal sealed class UCTradingJournal : AlroniaBaseUserControl
     {
@@ -41,15 +41,16 @@ namespace ValbeZa.UserControls
             };
             foreach (var column in new[] { "Entry time", "Exit time", "Account", "Instrument", "Side", "Size", "Entry price", "Exit price", "Profit", "Strategy tag", "Notes" })
                 _grid.Columns.Add(column.Replace(" ", ""), column);
-            var summary = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 2, Name = "tlpSummary" };
-            for (var i = 0; i < 3; i++)
-                summary.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / 3));
+            var summary = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 4, RowCount = 2, Name = "tlpSummary" };
+            for (var i = 0; i < 4; i++)
+                summary.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / 4));
             for (var i = 0; i < 2; i++)
                 summary.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
             _summaries.AddRange(new SummaryControl[]
             {
                 new CtlWinLoss(core), new CtlShortLongTrades(core), new CtlPeriodPnL(core, PeridPnL.Daily),
                 new CtlPeriodPnL(core, PeridPnL.Monthly), new CtlBestPerformers(core), new CtlStrategyRanking(core),
+                new CtlKeyMetrics(core),
             });
             foreach (var control in _summaries)
             {

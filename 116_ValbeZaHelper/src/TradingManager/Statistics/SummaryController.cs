@@ -11,7 +11,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
     /// Defines a helper class that provides functionality of binding &lt;see cref="IStatisticProvider"/>
     /// summary report to &lt;see cref="DataGridView"/> controls.
     /// </summary>
-    public sealed class SummaryController
+    public sealed partial class SummaryController
     {
         private readonly int indexTradesAll;
         private readonly int indexTradesLong;
