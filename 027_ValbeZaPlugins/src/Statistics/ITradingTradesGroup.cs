@@ -18,8 +18,8 @@ namespace ValbeZa.Plugins.Statistics
         void Add(ITradingTradeEx trade);
 
         /// <summary>
-        /// The sum of the value over the group's trades.
+        /// The mean of the value over the group's trades; NaN without trades.
         /// </summary>
-        double Sum(Func<ITradingTradeEx, double> value);
+        double Average(Func<ITradingTradeEx, double> value);
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Chart = System.Windows.Forms.DataVisualization.Charting.Chart;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Statistics;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
 using ValbeZa.Tests.TradingManager;
 using ValmeTor.TradingJournal;
@@ -69,6 +70,17 @@ namespace ValbeZa.Tests.TradingJournal
             var periods = controls.Where(c => c.Name == "CtlPeriodPnL").Select(c => c.Controls.OfType<Chart>().Single().Series[0].Points).ToList();
             Assert.Equal(2, periods.Count);
             Assert.All(periods, points => Assert.Equal(13.5 + 1, points.Sum(p => p.YValues[0]), 6));
+
+            // The key metrics: ABC with no open trade and two closed ones; its statistics count both as long
+            // winners with their profit.
+            var keyMetrics = controls.Single(c => c.Name == "CtlKeyMetrics");
+            var metrics = keyMetrics.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single(r => !r.IsNewRow);
+            Assert.Equal(new object[] { "ABC", 0, 2, 0.0 }, metrics.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            var provider = (IStatisticProvider)keyMetrics;
+            var summary = provider.CreateStatisticResultProcessor().GenerateSummary(provider.GetResultSet(), provider.GetViewType(), provider.GetTradesFilter());
+            Assert.Equal(2, summary.LongTrades.Trades.Count(t => t.IsWinner == true));
+            Assert.Empty(summary.ShortTrades.Trades);
+            Assert.Equal((13.5 + 1) / 2, summary.AllTrades.Average(t => t.Profit), 6);
         }
 
         private static ACore Restart(string[] args)

@@ -95,8 +95,8 @@ namespace ValbeZa.Helper.TradingManager.Statistics
             // otherwise they keep their defaults.
             if ((viewType & viewFlags) == viewFlags)
             {
-                double meanTagId = a.Sum(t1 => (double) t1.Tag.Id);
-                double averagePositionSize = a.Sum(t1 => t1.Shares/t1.Capital);
+                double meanTagId = a.Average(t1 => (double) t1.Tag.Id);
+                double averagePositionSize = a.Average(t1 => t1.Shares/t1.Capital);
 
                 // Win rate in percent, for example 3 winners of 4 trades gives 75; with no trades
                 // it is NaN, not zero.
@@ -115,15 +115,15 @@ namespace ValbeZa.Helper.TradingManager.Statistics
 
                 statisticResultSummary.TagIdMean = meanTagId;
                 statisticResultSummary.TagIdDeviation =
-                    Math.Sqrt(a.Sum(t => Math.Pow(t.Tag.Id - meanTagId, 2)));
+                    Math.Sqrt(a.Average(t => Math.Pow(t.Tag.Id - meanTagId, 2)));
 
                 statisticResultSummary.AveragePositionSizePercent = averagePositionSize;
 
-                double sumDeviation = a.Sum(t => (t.Tag.Id - meanTagId) );
-                double sumSquaredDeviation = a.Sum(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId));
+                double sumDeviation = a.Average(t => (t.Tag.Id - meanTagId) );
+                double sumSquaredDeviation = a.Average(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId));
 
                 // Guards the division below, since a zero spread of tag ids would divide by zero.
-                if (Math.Sqrt(a.Sum(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId))) > 0)
+                if (Math.Sqrt(a.Average(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId))) > 0)
                 {
                     statisticResultSummary.TagIdSkew = (sumDeviation / sumSquaredDeviation) /
                                                                 Math.Sqrt(sumSquaredDeviation);

@@ -33,9 +33,9 @@ namespace ValbeZa.Helper.TradingManager.Statistics
                 _resultData["Profit/Drawdown"] = _equity / _maxDrawdown;
         }
 
-        public double Sum(Func<ITradingTradeEx, double> value)
+        public double Average(Func<ITradingTradeEx, double> value)
         {
-            return _trades.Sum(value);
+            return _trades.Count > 0 ? _trades.Average(value) : double.NaN;
         }
     }
 
