@@ -56,6 +56,11 @@ namespace ValbeZa.Plugins
         double AvgFillPrice { get; }
         string DatafeedMessage { get; }
         IAccount Account { get; }
+
+        /// <summary>
+        /// The id of the order's account; 0 without one.
+        /// </summary>
+        int AccountId { get; }
         bool IsProposal { get; set; }
         object Tag { get; }
         bool IsOrderHitted { get; }

@@ -230,6 +230,9 @@ namespace ValbeZa.Helper.TradingManager
 		[System.Xml.Serialization.XmlIgnore]
 		public IAccount Account { get; set; }
 
+		[System.Xml.Serialization.XmlIgnore]
+		public int AccountId => Account?.Id ?? 0;
+
 		/// <summary>
 		/// Broker Account for faster performance on datafeeds
 		/// </summary>

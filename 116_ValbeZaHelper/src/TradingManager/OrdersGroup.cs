@@ -21,6 +21,31 @@ namespace ValbeZa.Helper.TradingManager
             get { return _priceAlerts; }
         }
 
+        /// <summary>
+        /// The group's name.
+        /// </summary>
+        [XmlAttribute]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// The ids of the instruments the group's orders are in, each once.
+        /// </summary>
+        [XmlIgnore]
+        public List<int> SymbolsIds => AllInstruments().Select(i => i.Id).ToList();
+
+        /// <summary>
+        /// The instruments the group's orders are in, each once, in the orders' order.
+        /// </summary>
+        public IEnumerable<Instrument> AllInstruments()
+        {
+            return this.Select(o => o.Instrument).Where(i => i != null).Distinct();
+        }
+
+        protected void AddOrder(ITradingOrder order)
+        {
+            Add(order);
+        }
+
         [XmlIgnore()]
         public virtual bool IsClosed { get { return this.All(order => order.IsOrderClosed); } }
 		
