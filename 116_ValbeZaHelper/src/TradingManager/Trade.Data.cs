@@ -72,6 +72,12 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public bool Active { get; set; }
 
+        /// <summary>
+        /// A copy taken of the trade at one moment rather than the trade as it runs; statistics leave it out.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsSnapshotTrade { get; set; }
+
         private bool _isLong
         {
             get { return OriginType == PositionType.Long; }
