@@ -81,6 +81,8 @@ namespace ValmeTor.TradingJournal.Summary
         #region ITradingTrade
         public bool IsSnapshotTrade => _trade.IsSnapshotTrade;
         public int Id => _trade.Id;
+        public int TradeId => _trade.TradeId;
+        public IEnumerable<ITradingOrder> Orders => _trade.Orders;
         public Instrument Instrument => _trade.Instrument;
         public TimeFrame TimeFrame => _trade.TimeFrame;
         public string EntryReason => _trade.EntryReason;
