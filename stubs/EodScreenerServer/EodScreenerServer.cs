@@ -145,10 +145,12 @@ namespace EodScreenerServer
 
         private const int ExportPageSize = 20;
 
-        /// <summary>Export columns by the screener's column id: No., Ticker, Price, Change (%), Volume.</summary>
+        /// <summary>Export columns by the screener's column id: No., Ticker, ATR, SMA20/50 (%), RSI, change
+        /// from open, gap, average volume, Price, Change (%), Volume.</summary>
         private static readonly Dictionary<string, string> ExportColumns = new Dictionary<string, string>
         {
-            ["0"] = "No.", ["1"] = "Symbol", ["65"] = "Price", ["66"] = "ChangePercent", ["67"] = "Volume",
+            ["0"] = "No.", ["1"] = "Symbol", ["49"] = "Atr14", ["52"] = "Sma20Percent", ["53"] = "Sma50Percent", ["59"] = "Rsi14",
+            ["60"] = "FromOpen", ["61"] = "Gap", ["63"] = "AvgVolume", ["65"] = "Price", ["66"] = "ChangePercent", ["67"] = "Volume",
         };
 
         private static string ExportHeader(string columns) => string.Join(",", (columns ?? "").Split(',').Select(c => ExportColumns[c]));

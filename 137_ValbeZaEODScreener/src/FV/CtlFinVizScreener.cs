@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.EODScreener.FV.Columns;
+using ValbeZa.EODScreener.FV.Controls;
 using ValbeZa.EODScreener.FV.DataProcessing;
 using ValbeZa.EODScreener.FV.Parameters;
 using ValbeZa.EODScreener.FV.PluginStates;
@@ -21,7 +22,7 @@ namespace ValbeZa.EODScreener.FV
         private const string Title = "FinViz Screener";
         private readonly ScreenerManager _manager;
         private readonly FilterParametersSet _parameters = new FilterParametersSet();
-        private readonly List<ReportColumn> _columns = new List<ReportColumn> { new RcTicker(), new RcPrice(), new RcChange() };
+        private readonly ReportColumns _columns = new ReportColumns();
         private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel _filters = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
         private readonly Label _status = new Label { AutoSize = true, Padding = new Padding(6, 6, 0, 0) };
@@ -47,12 +48,14 @@ namespace ValbeZa.EODScreener.FV
             var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
             var screen = new Button { Text = "Screen", AutoSize = true };
             var reset = new Button { Text = "Reset", AutoSize = true };
+            var columns = new Button { Text = "Columns", AutoSize = true };
             screen.Click += async (s, e) => await ScreenAsync();
             reset.Click += (s, e) => { _parameters.Reset(); BuildFilters(); };
-            toolbar.Controls.AddRange(new Control[] { screen, reset, _status });
+            columns.Click += async (s, e) => { if (EditColumns()) await ScreenAsync(); };
+            toolbar.Controls.AddRange(new Control[] { screen, reset, columns, _status });
 
-            foreach (var column in _columns)
-                Grid.Columns.Add(column.CreateDgvColumn());
+            _columns.Copy(ReportColumns.AvailableColumns.Where(c => c is RcTicker || c is RcPrice || c is RcChange));
+            BuildColumns();
             _split.Panel1.Controls.Add(_filters);
             _split.Panel2.Controls.Add(Grid);
             Controls.Add(_split);
@@ -63,6 +66,42 @@ namespace ValbeZa.EODScreener.FV
         }
 
         internal FilterParametersSet Parameters => _parameters;
+
+        internal ReportColumns Columns => _columns;
+
+        /// <summary>
+        /// The chosen columns in FinViz id order, the order of the export's fields.
+        /// </summary>
+        private List<ReportColumn> RequestColumns => _columns.OrderBy(c => c.Index).ToList();
+
+        /// <summary>
+        /// Opens the column editor; true when its OK chose new columns.
+        /// </summary>
+        private bool EditColumns()
+        {
+            var editor = new CtlEditReportColumns(_columns) { Dock = DockStyle.Fill };
+            using (var form = new Form { Text = "Columns", ClientSize = editor.Size, StartPosition = FormStartPosition.CenterParent })
+            {
+                form.Controls.Add(editor);
+                form.ShowDialog(this);
+            }
+            if (editor.IsChanged)
+                BuildColumns();
+            return editor.IsChanged;
+        }
+
+        /// <summary>
+        /// The grid's columns: the export's fields in order, shown in the chosen order.
+        /// </summary>
+        private void BuildColumns()
+        {
+            Grid.Rows.Clear();
+            Grid.Columns.Clear();
+            foreach (var column in RequestColumns)
+                Grid.Columns.Add(column.CreateDgvColumn());
+            for (var i = 0; i < _columns.Count; i++)
+                Grid.Columns[RequestColumns.IndexOf(_columns[i])].DisplayIndex = i;
+        }
 
         /// <summary>
         /// Puts the screener in a document of the main window and screens.
@@ -110,8 +149,8 @@ namespace ValbeZa.EODScreener.FV
                 var core = _manager.Core;
                 if (_requester == null)
                     _requester = new Requester(core, rows => { }, (rows, total) => { });
-                var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, _parameters, "", _columns, null, out var symbols);
-                var result = await _requester.DownloadDataAsync(new Request(uri, _columns, symbols));
+                var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, _parameters, "", RequestColumns, null, out var symbols);
+                var result = await _requester.DownloadDataAsync(new Request(uri, RequestColumns, symbols));
                 Grid.Rows.Clear();
                 foreach (var row in result)
                     Grid.Rows.Add(row.ToArray());

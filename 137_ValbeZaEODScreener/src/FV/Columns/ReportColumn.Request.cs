@@ -12,6 +12,13 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         public virtual ScreenerField Column => this is RcTicker ? ScreenerField.Ticker : ScreenerField.Other;
 
+        private System.Windows.Forms.DataGridViewColumn _dgvColumn;
+
+        /// <summary>
+        /// This column's grid column, made once by CreateDgvColumn.
+        /// </summary>
+        public System.Windows.Forms.DataGridViewColumn DgvColumn => _dgvColumn ?? (_dgvColumn = CreateDgvColumn());
+
         private static double GetMultiplier(ref string str)
         {
             var factor = str.EndsWith("K") ? 1e3 : str.EndsWith("M") ? 1e6 : str.EndsWith("B") ? 1e9 : 1.0;

@@ -68,7 +68,7 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         #region DataGridView Binding
 
-        virtual protected Type DgvColumnType => null;
+        virtual protected Type DgvColumnType => typeof(DataGridViewTextBoxColumn);
 
         virtual protected DataGridViewAutoSizeColumnMode DgvColumnAutoSizeMode => DataGridViewAutoSizeColumnMode.NotSet;
 
@@ -82,7 +82,6 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         virtual public DataGridViewColumn CreateDgvColumn()
         {
-            // Subclasses that reach this call must supply DgvColumnType.
             var clm = (DataGridViewColumn)Activator.CreateInstance(DgvColumnType);
             clm.Name = ToString();
             clm.DefaultCellStyle.Font = Style.Font;

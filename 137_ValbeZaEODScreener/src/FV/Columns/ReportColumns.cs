@@ -7,21 +7,18 @@ using System.Collections.Generic;
 
 namespace ValbeZa.EODScreener.FV.Columns
 {
-    internal class ReportColumns : IEnumerable<ReportColumn>
+    internal partial class ReportColumns : IEnumerable<ReportColumn>
     {
         private readonly List<ReportColumn> _columns;
 
         /// <summary>
-        /// Finds by reflection every type in this assembly whose direct base is the generic
-        /// ReportColumn&lt;,&gt;, so a new column class appears without registration. A type
-        /// deriving one level further down is not picked up.
+        /// Finds by reflection every concrete ReportColumn type in this assembly, so a new column
+        /// class appears without registration.
         /// </summary>
         public ReportColumns()
         {
             _columns = typeof(ReportColumns).Assembly.GetTypes()
-                .Where(type => type.BaseType is Type baseType &&
-                               baseType.IsGenericType &&
-                               baseType.GetGenericTypeDefinition() == typeof(ReportColumn<,>))
+                .Where(type => !type.IsAbstract && typeof(ReportColumn).IsAssignableFrom(type))
                 .Select(type => Activator.CreateInstance(type) as ReportColumn)
                 .ToList();
         }

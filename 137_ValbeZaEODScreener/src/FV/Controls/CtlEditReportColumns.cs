@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Controls;
 using ValbeZa.EODScreener.FV.Columns;
+using ValbeZa.EODScreener.FV.Settings;
 using ValbeZa.EODScreener.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
@@ -120,6 +121,7 @@ namespace ValbeZa.EODScreener.FV.Controls
 			reportColumns.Copy(visibleColumns);
 
 			IsChanged = true;
+			FindForm()?.Close();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

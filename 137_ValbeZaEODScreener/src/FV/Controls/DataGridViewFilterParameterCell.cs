@@ -14,7 +14,7 @@ namespace ValbeZa.EODScreener.FV.Controls
     /// Combo box cell whose list items are the rows of an attached filter parameter's value table,
     /// painted with its own border, text and drop-down arrow.
     /// </summary>
-    internal sealed class DataGridViewFilterParameterCell : ValbeZa.Controls.AlroniaDataGridViewComboBoxCell
+    internal sealed partial class DataGridViewFilterParameterCell : ValbeZa.Controls.AlroniaDataGridViewComboBoxCell
     {
         #region Fields
 

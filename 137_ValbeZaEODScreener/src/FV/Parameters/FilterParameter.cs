@@ -5,7 +5,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
     /// (DefaultValue, none for "any"), its caption, and the query code of the choice set now (Value), which goes
     /// into the export request as FilterAbbr.
     /// </summary>
-    internal abstract class FilterParameter
+    internal abstract class FilterParameter : System.IDisposable
     {
         private string value;
 
@@ -27,5 +27,23 @@ namespace ValbeZa.EODScreener.FV.Parameters
         }
 
         public string FilterAbbr => Value;
+
+        /// <summary>
+        /// The choices as a table, one row a choice, for the filter's grid cell.
+        /// </summary>
+        public DataType.ValueTable ValueTable => new DataType.ValueTable(Values);
+
+        /// <summary>
+        /// Raised when a choice leaves the parameter; the cell that shows it then lists the rest.
+        /// </summary>
+        public event System.EventHandler ValueRemoved;
+
+        /// <summary>
+        /// Lets go of the cell that listened for removed choices.
+        /// </summary>
+        public void Dispose()
+        {
+            ValueRemoved = null;
+        }
     }
 }
