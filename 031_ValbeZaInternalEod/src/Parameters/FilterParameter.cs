@@ -10,7 +10,7 @@ using Newtonsoft.Json.Linq;
 
 namespace ValbeZa.Internal.Eod.Parameters
 {
-	public abstract class FilterParameter : IEquatable<FilterParameter>
+	public abstract partial class FilterParameter : IEquatable<FilterParameter>
 	{
 		/// <summary>
 		/// Static, so this one dictionary keyed by Type is shared by every instance of every

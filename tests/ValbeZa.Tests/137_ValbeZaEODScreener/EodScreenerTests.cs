@@ -85,6 +85,24 @@ namespace ValbeZa.Tests.EODScreener
             });
         }
 
+        /// <summary>
+        /// A filter's combo box sets its parameter to the value it shows; its first entry clears it.
+        /// </summary>
+        [Fact]
+        public void FilterBoxSetsTheValueItShows()
+        {
+            WithScreener((manager, screener) =>
+            {
+                var parameter = screener.Parameters.Parameters.Single(p => p.Id == "dividendY");
+                var box = screener.Controls.Find("dividendY", true).OfType<FilterParameterComboBox>().Single();
+                box.SelectedIndex = 2;
+
+                Assert.Equal(((ValbeZa.Internal.Eod.AlroniaItem)box.SelectedItem).Id, parameter.GetValueId());
+                box.SelectedIndex = 0;
+                Assert.True(parameter.IsDefault);
+            });
+        }
+
         [Fact]
         public void SavedScreenIsReadBackWithItsFiltersAndColumns()
         {

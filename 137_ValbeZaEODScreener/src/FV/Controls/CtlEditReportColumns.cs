@@ -150,11 +150,11 @@ namespace ValbeZa.EODScreener.FV.Controls
 				{
 					var dataGridViewRows = dataGridView1.Rows;
 
-					// Inserting at index first moves the source row down by one when it lay below,
-					// so the old copy is then at rowIndex + 1.
-					dataGridViewRows.Insert(index, dataGridViewRows[rowIndex]);
-
-					dataGridViewRows.RemoveAt(rowIndex + 1);
+					// A row can stand in one place of the grid only, so it is taken out before it is
+					// put at index; the rows above index are the defaults already placed.
+					var row = dataGridViewRows[rowIndex];
+					dataGridViewRows.RemoveAt(rowIndex);
+					dataGridViewRows.Insert(index, row);
 				}
 
 				((DataGridViewCheckBoxCell)dataGridView1.Rows[index].Cells[1]).Value = true;

@@ -142,7 +142,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
         }
 
         /// <summary>
-        /// A row per filter parameter: its values to pick from, or, for a parameter without values, a
+        /// A row per filter parameter: its values to pick from (the parameter's combo box), or, for a parameter without values, a
         /// range typed as "from,to".
         /// </summary>
         private void BuildFilters()
@@ -157,11 +157,10 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
                 ComboBox box;
                 if (parameter.Values.Length > 0)
                 {
-                    box = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
-                    box.Items.AddRange(parameter.Values.Cast<object>().ToArray());
-                    box.SelectedItem = parameter.CurrentValue;
-                    var p = parameter;
-                    box.SelectedIndexChanged += (s, e) => p.CurrentValue = (FilterParamValue)((ComboBox)s).SelectedItem;
+                    var filterBox = new FilterParameterComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+                    _filters.Controls.Add(filterBox);
+                    filterBox.AttachParameter(parameter);
+                    box = filterBox;
                 }
                 else
                 {

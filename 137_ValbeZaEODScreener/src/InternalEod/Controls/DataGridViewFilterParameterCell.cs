@@ -14,7 +14,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
     /// Grid cell version of FilterParameterComboBox, using the same 0 = none, n = item n-1 index
     /// scheme.
     /// </summary>
-    internal class DataGridViewFilterParameterCell : AlroniaDataGridViewComboBoxCell
+    internal partial class DataGridViewFilterParameterCell : AlroniaDataGridViewComboBoxCell
     {
         protected FilterParameter _parameter;
         internal FilterParameter Parameter => _parameter;
@@ -35,7 +35,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             DataSource = comboBoxOptions;
 
             // sync selected item
-            int itemIndex = comboBoxOptions.FindIndex(i => i.Id == _parameter.ValueChanged);
+            int itemIndex = comboBoxOptions.Skip(1).ToList().FindIndex(i => i.Id == _parameter.ValueChanged);
             // Value may be null or not yet an int, so it is read through the null-protected getter
             // before comparing.
             if (CSharpHelper.NullProtectedGetter(() => (int)Value) != itemIndex + 1)

@@ -5,7 +5,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
     /// <summary>
     /// Marker type; Column.CreateDgvColumn checks for it by type.
     /// </summary>
-    internal class DataGridViewFilterParameterColumn : AlroniaDataGridViewComboBoxColumn
+    internal partial class DataGridViewFilterParameterColumn : AlroniaDataGridViewComboBoxColumn
     {
     }
 }

@@ -4,7 +4,6 @@ using ValbeZa.Helper;
 using ValbeZa.Internal.Eod;
 using ValbeZa.Internal.Eod.Parameters;
 using ValbeZa.Plugins;
-using ValbeZa.Text;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -41,12 +40,14 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             if (_parameter == null)
                 return;
 
-            // put new DataSource
+            // put new DataSource; binding selects its first entry, which clears the parameter, so its
+            // value is read first
             var comboBoxOptions = _parameter.GetItemsList();
+            var value = _parameter.ValueChanged;
             DataSource = comboBoxOptions;
 
             // sync selected item
-            int itemIndex = comboBoxOptions.FindIndex(i => i.Id == _parameter.ValueChanged);
+            int itemIndex = comboBoxOptions.Skip(1).ToList().FindIndex(i => i.Id == value);
             // Assigning only on a real change avoids raising the selection-changed handler, which
             // would write the value back.
             if (SelectedIndex != itemIndex + 1)
