@@ -54,7 +54,7 @@ namespace ValbeZa.EODScreener.FV
             columns.Click += async (s, e) => { if (EditColumns()) await ScreenAsync(); };
             toolbar.Controls.AddRange(new Control[] { screen, reset, columns, _status });
 
-            _columns.Copy(ReportColumns.AvailableColumns.Where(c => c is RcTicker || c is RcPrice || c is RcChange));
+            _columns.Copy(ReportColumns.AvailableColumns.Where(c => c is RcTicker || c is RcPrice || c is RcChange).OrderBy(c => c.Index));
             BuildColumns();
             _split.Panel1.Controls.Add(_filters);
             _split.Panel2.Controls.Add(Grid);
@@ -70,7 +70,8 @@ namespace ValbeZa.EODScreener.FV
         internal ReportColumns Columns => _columns;
 
         /// <summary>
-        /// The chosen columns in FinViz id order, the order of the export's fields.
+        /// The chosen columns in FinViz id order, the order of the export's fields (ReportColumn.GetColumnData
+        /// finds a field by it).
         /// </summary>
         private List<ReportColumn> RequestColumns => _columns.OrderBy(c => c.Index).ToList();
 
@@ -91,16 +92,14 @@ namespace ValbeZa.EODScreener.FV
         }
 
         /// <summary>
-        /// The grid's columns: the export's fields in order, shown in the chosen order.
+        /// The grid's columns, in the chosen order.
         /// </summary>
         private void BuildColumns()
         {
             Grid.Rows.Clear();
             Grid.Columns.Clear();
-            foreach (var column in RequestColumns)
+            foreach (var column in _columns)
                 Grid.Columns.Add(column.CreateDgvColumn());
-            for (var i = 0; i < _columns.Count; i++)
-                Grid.Columns[RequestColumns.IndexOf(_columns[i])].DisplayIndex = i;
         }
 
         /// <summary>
@@ -152,8 +151,9 @@ namespace ValbeZa.EODScreener.FV
                 var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, _parameters, "", RequestColumns, null, out var symbols);
                 var result = await _requester.DownloadDataAsync(new Request(uri, RequestColumns, symbols));
                 Grid.Rows.Clear();
+                var requestColumns = RequestColumns;
                 foreach (var row in result)
-                    Grid.Rows.Add(row.ToArray());
+                    Grid.Rows.Add(_columns.Select(c => row[requestColumns.IndexOf(c)]).ToArray());
                 _status.Text = result.Count + " rows";
             }
             catch (Exception e)

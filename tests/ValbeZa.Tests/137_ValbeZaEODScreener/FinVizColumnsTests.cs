@@ -9,7 +9,8 @@ namespace ValbeZa.Tests.EODScreener
 {
     /// <summary>
     /// The FinViz screener's column editor: Reset checks the default columns (FinViz ids below the default
-    /// count, in id order) and OK writes the checked rows, in their order, back into the column list.
+    /// count, in id order) and OK writes the checked rows, in their order, back into the column list; every
+    /// column it offers makes a grid column.
     /// </summary>
     public class FinVizColumnsTests
     {
@@ -28,6 +29,8 @@ namespace ValbeZa.Tests.EODScreener
             }
 
             Assert.True(editor.IsChanged);
+            // Whichever columns are chosen, the screener's grid can show them.
+            Assert.All(ReportColumns.AvailableColumns, c => Assert.NotNull(c.CreateDgvColumn()));
             Assert.Equal(new[] { "No.", "Ticker", "Company", "Sector", "Industry", "Country", "Market Cap" },
                 Enumerable.Range(0, columns.Count).Select(i => columns[i].DisplayName).ToArray());
         }

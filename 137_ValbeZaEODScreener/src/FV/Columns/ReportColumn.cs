@@ -68,7 +68,7 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         #region DataGridView Binding
 
-        virtual protected Type DgvColumnType => typeof(DataGridViewTextBoxColumn);
+        virtual protected Type DgvColumnType => null;
 
         virtual protected DataGridViewAutoSizeColumnMode DgvColumnAutoSizeMode => DataGridViewAutoSizeColumnMode.NotSet;
 
@@ -82,7 +82,10 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         virtual public DataGridViewColumn CreateDgvColumn()
         {
-            var clm = (DataGridViewColumn)Activator.CreateInstance(DgvColumnType);
+            // A column without a grid column type, or with only its values' type, shows its text.
+            var clm = DgvColumnType != null && typeof(DataGridViewColumn).IsAssignableFrom(DgvColumnType)
+                ? (DataGridViewColumn)Activator.CreateInstance(DgvColumnType)
+                : new DataGridViewTextBoxColumn();
             clm.Name = ToString();
             clm.DefaultCellStyle.Font = Style.Font;
             clm.DefaultCellStyle.BackColor = Style.BackColor;
