@@ -9,15 +9,10 @@ using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ValbeZa.Plugins.InSight;
-using ValbeZa.Text;
 using ValbeZa.UserControls;
 using ValbeZa.EODScreener.InternalEod.Columns;
-using ValbeZa.EODScreener.InternalEod.DataManager;
-using ValbeZa.EODScreener.InternalEod.FlatPanel;
 using ValbeZa.EODScreener.InternalEod.Parameters;
 using ValbeZa.EODScreener.InternalEod.PluginStates;
-using ValbeZa.Internal.WebInsight;
 using Newtonsoft.Json.Linq;
 
 namespace ValbeZa.EODScreener
@@ -47,12 +42,12 @@ namespace ValbeZa.EODScreener
         /// <summary>
         /// Returns a common name of this plugin
         /// </summary>
-        public override string Name { [MethodImpl(MethodImplOptions.NoInlining)] get { return "SuperTrend"; } }
+        public override string Name { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Fundamentals"; } }
 
         /// <summary>
         /// Returns a description of this plugin
         /// </summary>
-        public override string Description { [MethodImpl(MethodImplOptions.NoInlining)] get { return "SuperTrend Plugin"; } }
+        public override string Description { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Fundamentals pad beside a chart"; } }
 
         /// <summary>
         /// A set of features that will be checked by the core for compatibility
@@ -71,11 +66,18 @@ namespace ValbeZa.EODScreener
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Init(ICore core)
         {
+            base.Init(core);
+            if (PluginEntryPoint.Core == null)
+                PluginEntryPoint.Core = core;
         }
 
+        /// <summary>
+        /// Offers the pad beside every chart.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Load()
         {
+            Core?.ChartManager?.RegisterTradingPad(new ChartTradingPadRegistrationParameters(this, PluginId, "Fundamentals"));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,14 +96,20 @@ namespace ValbeZa.EODScreener
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IChartTradingPad CreateTradingPad(Guid subId, IChart chart, BaseWorkspaceItemState state)
         {
-            return null;
+            var pad = new ValbeZa.EODScreener.Fundamentals.CtlFundamentalsPad(this, state as ValbeZa.EODScreener.Fundamentals.FundamentalsPadWorkspaceItemState);
+            _pads.Add(pad);
+            pad.Disposed += (s, e) => _pads.Remove(pad);
+            return pad;
         }
 
+        /// <summary>
+        /// The pad needs a licence activated online that gives the fundamentals feature.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CheckLicense()
         {
-            // The license check always passes.
-            return true;
+            return Core?.LicenseValidator != null && Core.LicenseValidator.IsLicenseOnlineActivated
+                && ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureFundamentals);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,15 +118,14 @@ namespace ValbeZa.EODScreener
         }
 
         /// <summary>
-        /// Returns null without any request when the instrument's SymbolNumber contains "OMXS", so
-        /// callers must treat null as "no data". Other instruments are looked up by Symbol, not
-        /// SymbolNumber, and the columns argument does not narrow the request.
+        /// Returns null without any request when the instrument's symbol contains "OMXS", so
+        /// callers must treat null as "no data". The columns argument does not narrow the request.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal async Task<IDictionary<string, object>> GetFundamentalsAsync(IInstrument instrument, IEnumerable<string> columns, CancellationToken cancellationToken)
         {
             // Check OMX symbol support
-            if(instrument.SymbolNumber.Contains("OMXS"))
+            if(instrument.Symbol.Contains("OMXS"))
                 return null;
 
             // The cancellation token is passed through, so a cancelled request ends this await

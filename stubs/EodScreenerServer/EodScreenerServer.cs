@@ -12,7 +12,7 @@
 // PricePrev (the day before's close), Volume, AvgVolume (of up to 20 days), Change (price less
 // PricePrev), ChangePercent, Gap and FromOpen (in %), Sma20Percent and Sma50Percent (price over the
 // 20- and 50-day average, in %), Rsi14, Atr14, Chg1YrPercent (price over the close a year before, in %); a column
-// that needs more days than the file has is empty.
+// that needs more days than the file has, or that this server does not compute, is empty.
 // Run: EodScreenerServer.exe <bars.csv> [port]; then point the screener's address at the one it prints.
 using System;
 using System.Collections.Generic;
@@ -205,8 +205,7 @@ namespace EodScreenerServer
         {
             var select = (JArray)query["select"] ?? new JArray();
             var columns = select.Where(s => s["column"] != null).Select(s => (string)s["column"]).ToList();
-            foreach (var column in columns.Where(c => !_rows.Any(r => r.ContainsKey(c)) && _rows.Count > 0))
-                throw new ArgumentException("Unknown column " + column);
+            // A selected column this server doesn't compute comes back empty.
             var countSelector = select.Select(s => s["count"]).FirstOrDefault(c => c != null && c.Type == JTokenType.Integer);
             var pageSize = (int?)query["page"]?["size"] ?? (int?)countSelector ?? DefaultPageSize;
             var page = (int?)query["page"]?["page"] ?? 1;

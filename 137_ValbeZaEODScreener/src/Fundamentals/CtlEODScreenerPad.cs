@@ -4,6 +4,7 @@ namespace ValbeZa.EODScreener.Fundamentals
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Threading;
@@ -79,7 +80,18 @@ namespace ValbeZa.EODScreener.Fundamentals
 
         public CtlFundamentalsPad(FundamentalsChartTradingPadProvider manager, FundamentalsPadWorkspaceItemState state = null)
         {
+            this._ChartTradingPadManager = manager;
+            this._State = state ?? new FundamentalsPadWorkspaceItemState();
+            this._ICore = manager?.Core;
+            this._Columns = new Columns(ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureProFeatures));
+            this._DicColumns = new Dictionary<string, int>();
+            this._DicGetColumns = new Dictionary<string, string>();
             this.InitializeComponent();
+            this.colName.HeaderText = "Name";
+            this.colValue.HeaderText = "Value";
+            // The grid shows its rows from the list SetData gives it.
+            this.eodScreenerDataGridView1.AutoGenerateColumns = false;
+            this.eodScreenerDataGridView1.VirtualMode = true;
         }
         #endregion
 
@@ -117,11 +129,9 @@ namespace ValbeZa.EODScreener.Fundamentals
             {
                 if (this._Chart != null)
                 {
-                    // Clears the instrument on the linked chart as well as unhooking from it, so
-                    // that chart does not keep this pad's instrument after the pad closes.
-                    this._Chart.Instrument = null;
                     this._Chart.HistoryRequestChanged -= this.OnChartHistoryRequestChanged;
                 }
+                this._CancellationTokenSource?.Cancel();
 
                 // These handlers are removed here although no subscription to them appears in this
                 // class; removing an absent handler is harmless.
@@ -227,10 +237,14 @@ namespace ValbeZa.EODScreener.Fundamentals
         public void SetParameters(IChart chart, Instrument instrument, TimeFrame tf)
         {
 
-            // Only keeps references; no chart event is subscribed to here, while DisposeControl
-            // still unsubscribes from the history request event.
+            // Follows the chart's instrument: a new history request reloads the values.
+            if (this._Chart != null)
+                this._Chart.HistoryRequestChanged -= this.OnChartHistoryRequestChanged;
             this._Instrument = instrument;
             this._Chart = chart;
+            if (this._Chart != null)
+                this._Chart.HistoryRequestChanged += this.OnChartHistoryRequestChanged;
+            this.UpdateValueList();
         }
         #endregion
 
@@ -240,6 +254,7 @@ namespace ValbeZa.EODScreener.Fundamentals
 
         private void OnChartHistoryRequestChanged(object sender, HistoryRequestChangedEventArgs e)
         {
+            this.UpdateValueList(false);
         }
         #endregion
 
@@ -276,15 +291,51 @@ namespace ValbeZa.EODScreener.Fundamentals
         #endregion
 
         #region UpdateValueList
+        /// <summary>
+        /// Loads the values of the chart's instrument; unless forced, only when the instrument changed.
+        /// </summary>
         private void UpdateValueList(bool force = true)
         {
+            var instrument = (IInstrument)this._Chart?.Instrument ?? this._Instrument;
+            if (instrument == null || !force && ReferenceEquals(instrument, this._Instrument))
+                return;
+            this._Instrument = instrument;
+            var task = this.LoadValueListAsync(instrument);
         }
         #endregion
 
         #region LoadValueListAsync
 
+        /// <summary>
+        /// One row a column: its name and the instrument's value, from the screener's server; a newer load
+        /// cancels this one.
+        /// </summary>
         private async Task LoadValueListAsync(IInstrument instrument)
         {
+            this._CancellationTokenSource?.Cancel();
+            var cancellation = this._CancellationTokenSource = new CancellationTokenSource();
+            try
+            {
+                var values = await this._ChartTradingPadManager.GetFundamentalsAsync(instrument, this._Columns.Select(c => c.Id), cancellation.Token);
+                if (cancellation.IsCancellationRequested || this.IsDisposed)
+                    return;
+                var rows = new List<IList<object>>();
+                foreach (var column in this._Columns)
+                {
+                    object value = null;
+                    values?.TryGetValue(column.Id, out value);
+                    rows.Add(new List<object> { false, column.DisplayName ?? column.Name, value });
+                }
+                this.eodScreenerDataGridView1.SetData(rows);
+                this.eodScreenerDataGridView1.Invalidate();
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            catch (Exception ex)
+            {
+                ValbeZa.Helper.Log.Print($"Fundamentals of {instrument.Symbol}: {ex.Message}");
+            }
         }
 
         #endregion
@@ -305,8 +356,7 @@ namespace ValbeZa.EODScreener.Fundamentals
 
         public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
         {
-            // Returns null, so nothing about this pad is written into the workspace.
-            return null;
+            return this._State;
         }
 
         protected override void Dispose(bool disposing)

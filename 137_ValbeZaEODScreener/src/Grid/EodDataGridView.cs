@@ -17,7 +17,7 @@ namespace ValbeZa.EODScreener.Grid
     /// <summary>
     /// DataGridView extension for eod screener tool.
     /// </summary>
-    internal sealed class EodDataGridView : AlroniaDataGridView
+    internal sealed partial class EodDataGridView : AlroniaDataGridView
     {
         private List<IList<object>> originalData;
         private ICore core;

@@ -253,6 +253,9 @@ namespace Nevron.UI.WinForm.Controls
 		public string CommandName { get; set; }
 		public NPalette Palette { get; } = new NPalette();
 
+		/// <summary>Which of its parts' clicks the button keeps for itself.</summary>
+		public NConsumeOptions Consume { get; } = new NConsumeOptions();
+
 		public virtual void ApplyPalette(NPalette palette)
 		{
 			NPalette target = this.Palette;
@@ -263,5 +266,11 @@ namespace Nevron.UI.WinForm.Controls
 		protected virtual void DropDown()
 		{
 		}
+	}
+
+	/// <summary>The parts of an option button whose clicks it keeps (Item: its item part, 1 to keep them).</summary>
+	public class NConsumeOptions
+	{
+		public int Item { get; set; }
 	}
 }

@@ -15,7 +15,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
     /// <summary>
     /// Kolonne innerhalb des Screener-Grids
     /// </summary>
-    internal abstract class Column : ValbeZa.Internal.Eod.Columns.Column
+    internal abstract partial class Column : ValbeZa.Internal.Eod.Columns.Column
     {
         #region Constants
 
