@@ -12,7 +12,7 @@
 // PricePrev (the day before's close), Volume, AvgVolume (of up to 20 days), Change (price less
 // PricePrev), ChangePercent, Gap and FromOpen (in %), Sma20Percent and Sma50Percent (price over the
 // 20- and 50-day average, in %), Rsi14, Atr14, Chg1YrPercent (price over the close a year before, in %); a column
-// that needs more days than the file has is empty.
+// that needs more days than the file has, or that this server does not compute, is empty.
 // Run: EodScreenerServer.exe <bars.csv> [port]; then point the screener's address at the one it prints.
 using System;
 using System.Collections.Generic;
@@ -145,10 +145,12 @@ namespace EodScreenerServer
 
         private const int ExportPageSize = 20;
 
-        /// <summary>Export columns by the screener's column id: No., Ticker, Price, Change (%), Volume.</summary>
+        /// <summary>Export columns by the screener's column id: No., Ticker, ATR, SMA20/50 (%), RSI, change
+        /// from open, gap, average volume, Price, Change (%), Volume.</summary>
         private static readonly Dictionary<string, string> ExportColumns = new Dictionary<string, string>
         {
-            ["0"] = "No.", ["1"] = "Symbol", ["65"] = "Price", ["66"] = "ChangePercent", ["67"] = "Volume",
+            ["0"] = "No.", ["1"] = "Symbol", ["49"] = "Atr14", ["52"] = "Sma20Percent", ["53"] = "Sma50Percent", ["59"] = "Rsi14",
+            ["60"] = "FromOpen", ["61"] = "Gap", ["63"] = "AvgVolume", ["65"] = "Price", ["66"] = "ChangePercent", ["67"] = "Volume",
         };
 
         private static string ExportHeader(string columns) => string.Join(",", (columns ?? "").Split(',').Select(c => ExportColumns[c]));
@@ -203,8 +205,7 @@ namespace EodScreenerServer
         {
             var select = (JArray)query["select"] ?? new JArray();
             var columns = select.Where(s => s["column"] != null).Select(s => (string)s["column"]).ToList();
-            foreach (var column in columns.Where(c => !_rows.Any(r => r.ContainsKey(c)) && _rows.Count > 0))
-                throw new ArgumentException("Unknown column " + column);
+            // A selected column this server doesn't compute comes back empty.
             var countSelector = select.Select(s => s["count"]).FirstOrDefault(c => c != null && c.Type == JTokenType.Integer);
             var pageSize = (int?)query["page"]?["size"] ?? (int?)countSelector ?? DefaultPageSize;
             var page = (int?)query["page"]?["page"] ?? 1;
