@@ -359,6 +359,10 @@ namespace ValbeZa.Plugins
         bool IsExpiryEquals(DateTime dt);
         bool HasOptionInfo { get; }
         IOptionParameter OptionInfo { get; }
+        /// <summary>
+        /// The option chains of this instrument as their master.
+        /// </summary>
+        InstrumentOptionsProvider OptionsProvider { get; }
         string GetDisplayPropertyValue(InstrumentProperty instrumentProperty);
         string ToString(string format);
         /// <summary>

@@ -279,6 +279,10 @@ namespace ValbeZa.Plugins
 
         public bool HasOptionInfo => OptionInfo != null && OptionInfo.Strike > 0 && OptionInfo.Expiry != default(DateTime);
 
+        [JsonIgnore]
+        [XmlIgnore]
+        public InstrumentOptionsProvider OptionsProvider => new InstrumentOptionsProvider(this);
+
         #endregion
 
         public string ExtendedSymbol

@@ -66,12 +66,12 @@ namespace ValbeZa.Custom.Indicators
 			{
 				// One array is reused for every entry. Each pass overwrites both slots before the
 				// label is formatted.
-				var args = new object[] { OptionType.Ignore, "Full chain of options" };
+				var args = new object[] { OptionType.NotSet, "Full chain of options" };
 				foreach (OptionType t in Enum.GetValues(typeof(OptionType)))
 				{
-					// The Ignore entry is skipped, so it is not listed with the other option
+					// The NotSet entry is skipped, so it is not listed with the other option
 					// types.
-					if (t == OptionType.Ignore)
+					if (t == OptionType.NotSet)
 						continue;
 
 					args[0] = t;
@@ -114,6 +114,8 @@ namespace ValbeZa.Custom.Indicators
 
 		public override void Dispose()
 		{
+			foreach (var f in DatafeedConnectedService.RegisteredFeeds)
+				f.Connected -= OnDatafeedConnected;
 			base.Dispose();
 		}
 
@@ -195,7 +197,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get
 			{
-				return null;
+				return ColorTranslator.ToHtml(PutsColor);
 			}
 			set
 			{
@@ -213,6 +215,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get { return putsColor; }
 			set { 
+				putsColor = value;
 			}
 		}
 
@@ -221,7 +224,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get
 			{
-				return null;
+				return ColorTranslator.ToHtml(CallsColor);
 			}
 			set
 			{
@@ -237,6 +240,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get { return callsColor; }
 			set { 
+				callsColor = value;
 			}
 		}
 
@@ -245,7 +249,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get
 			{
-				return null;
+				return ColorTranslator.ToHtml(StrikeColor);
 			}
 			set
 			{
@@ -261,6 +265,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get { return strikeColor; }
 			set { 
+				strikeColor = value;
 			}
 		}
 
@@ -271,6 +276,7 @@ namespace ValbeZa.Custom.Indicators
 		{
 			get { return direction; }
 			set { 
+				direction = value;
 			}
 		}
 
@@ -292,8 +298,8 @@ namespace ValbeZa.Custom.Indicators
 		[Browsable(false)]
 		public double Strike
 		{
-			get { return 0; }
-			set { }
+			get { return strike; }
+			set { strike = value; }
 		}
 
 		#endregion Properties

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using ValbeZa.API;
@@ -120,6 +121,21 @@ namespace ValbeZa.Custom.Indicators
         /// The name the outputs and caption give the series, the indicator's type name by default.
         /// </summary>
         protected string DataSeriesName { get; set; }
+
+        /// <summary>
+        /// The value chosen in each selector, by selector name.
+        /// </summary>
+        protected Dictionary<string, object> SelectorValues { get; } = new Dictionary<string, object>();
+
+        /// <summary>
+        /// Offers a value, shown as its label, in the named selector; the first value offered stays chosen until
+        /// another is chosen (the list of labels a selector shows stands nowhere in the program).
+        /// </summary>
+        protected void AddSelectorValue(string selector, object value, string label)
+        {
+            if (!SelectorValues.ContainsKey(selector))
+                SelectorValues[selector] = value;
+        }
 
         protected override void OnInit()
         {
