@@ -20,6 +20,24 @@ namespace ValbeZa.Tests.CoreComponents
         [Fact]
         public void BackupZipsDataAndUserFoldersUnderTheirGroups()
         {
+            // The core keeps its folders in the user's registry: put the program's own back afterwards.
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\ValbeZa"))
+            {
+                var saved = new[] { "BaseSettingsDir", "DataDir" }.Select(n => Tuple.Create(n, key.GetValue(n))).ToArray();
+                try
+                {
+                    BackupThroughTheManager();
+                }
+                finally
+                {
+                    foreach (var value in saved)
+                        if (value.Item2 == null) key.DeleteValue(value.Item1, false); else key.SetValue(value.Item1, value.Item2);
+                }
+            }
+        }
+
+        private static void BackupThroughTheManager()
+        {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-backup-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
             core.SetUserDirectory(Path.Combine(root, "User"));
