@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.API;
@@ -29,8 +31,7 @@ namespace ZendaRiaColumns
         private SharedDataProviderCategory dataCategory;
 
         /// <summary>
-        /// Kept out of the property grid and out of XML persistence. Reads always yield null, and
-        /// assigned values are not stored.
+        /// Kept out of the property grid and out of XML persistence.
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
@@ -38,16 +39,16 @@ namespace ZendaRiaColumns
         {
             get
             {
-                return null;
+                return this.signalsViewer;
             }
             set
             {
+                this.signalsViewer = value;
             }
         }
 
         /// <summary>
-        /// Not shown in the property grid or serialized. Reads return the dataCategory field, which
-        /// this setter never changes.
+        /// Not shown in the property grid or serialized: the category whose shared data the column offers.
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
@@ -59,6 +60,8 @@ namespace ZendaRiaColumns
             }
             set
             {
+                this.dataCategory = value;
+                ResetState();
             }
         }
         #endregion
@@ -67,7 +70,8 @@ namespace ZendaRiaColumns
 
         internal void ResetState()
         {
-
+            sharedData = null;
+            counter = 0;
         }
        
         #endregion
@@ -91,21 +95,25 @@ namespace ZendaRiaColumns
 
         protected override void OnInit()
         {
-
+            UpdateData();
         }
 
         protected override void OnCalculate()
         {
-
+            RefreshValues();
         }
 
         #endregion
 
         #region pd.column - eps
 
+        /// <summary>
+        /// Loads the row's shared data until it has some.
+        /// </summary>
         private void RefreshValues()
         {
-
+            if (sharedData == null)
+                UpdateData();
         }
 
         /// <summary>
@@ -127,30 +135,33 @@ namespace ZendaRiaColumns
 
         protected override object GetCurrentValue()
         {
-            return null;
+            return sharedData;
         }
 
-        /// <summary>
-        /// Callers receive null here, not an empty sequence, so they must check for null before
-        /// enumerating.
-        /// </summary>
         protected override IEnumerable<object> GetValues()
         {
-            return null;
+            return GetInstruments().Cast<object>();
         }
 
         /// <summary>
-        /// Yields null as well, so enumerating the result without a null check throws.
+        /// The shared data the sharing manager keeps for the row's instrument, of this column's category.
         /// </summary>
         protected IEnumerable<ISharedInstrDepData> GetInstruments()
         {
-            return null;
+            var sharing = Core?.ZendaRiaManager?.SharingManager;
+            if (sharing == null || Instrument == null)
+                return Enumerable.Empty<ISharedInstrDepData>();
+            var items = Task.Run(() => sharing.GetSharedDataAsync(true, Instrument)).Result;
+            return (items ?? Enumerable.Empty<ISharedData>()).OfType<ISharedInstrDepData>()
+                .Where(d => d.Provider != null && d.Provider.Category.Equals(dataCategory) && ValidData(d)).ToList();
         }
 
 
         protected override void OnSelectedValueChanged(object value)
         {
-
+            sharedData = value as ISharedInstrDepData;
+            if (sharedData is ISharedInstrTfDepData data)
+                SetupChart(data);
         }
 
         #endregion
@@ -159,7 +170,8 @@ namespace ZendaRiaColumns
 
         private void UpdateData()
         {
-
+            sharedData = GetInstruments().FirstOrDefault();
+            counter++;
         }
 
         
@@ -167,9 +179,13 @@ namespace ZendaRiaColumns
 
         #region HistoryRequestChanged
 
+        /// <summary>
+        /// Shows the data again on a chart that has come back to its instrument and time frame.
+        /// </summary>
         private void OnHistoryRequestChanged(object sender, HistoryRequestChangedEventArgs e)
         {
-          
+            if (sharedData is ISharedInstrTfDepData data && FindChart(data) == sender)
+                SetupChart(data);
         }
 
         #endregion
@@ -178,17 +194,22 @@ namespace ZendaRiaColumns
 
 
         /// <summary>
-        /// Returns null, which callers must read as "no matching chart".
+        /// The open chart of the data's instrument and time frame; null when there is none.
         /// </summary>
         private IChart FindChart(ISharedInstrTfDepData data)
         {
-            return null;
-
-        }         
+            return Core?.ChartManager?.AllCharts.FirstOrDefault(c => Equals(c.HistoryRequest?.Instrument, data.Instrument) &&
+                                                                    Equals(c.HistoryRequest?.TimeFrame, data.TimeFrame));
+        }
 
         private void SetupChart(ISharedInstrTfDepData data)
         {
-            
+            var chart = FindChart(data);
+            if (chart == null)
+                return;
+            chart.HistoryRequestChanged -= OnHistoryRequestChanged;
+            chart.HistoryRequestChanged += OnHistoryRequestChanged;
+            data.ProcessSharedDataAsync(chart);
         }
            
      
@@ -196,33 +217,53 @@ namespace ZendaRiaColumns
 
         #region ICloneable
         /// <summary>
-        /// The copy is null, so code that clones the column must handle a null result.
+        /// The copy keeps the same signals viewer and category.
         /// </summary>
         public override object Clone()
         {
-            return null;
+            var clone = (SharedDataColumn)base.Clone();
+            clone.signalsViewer = signalsViewer;
+            clone.dataCategory = dataCategory;
+            return clone;
         }
         #endregion
 
         #region UI events & li
 
+        /// <summary>
+        /// The column's category, with one item a provider category to choose from.
+        /// </summary>
         public virtual ToolStripMenuItem CreateMenuItem()
         {
-            return null;
+            var item = new ToolStripMenuItem(dataCategory.DisplayName);
+            foreach (var provider in Core?.ZendaRiaManager?.SharingManager?.Providers ?? Enumerable.Empty<ISharedDataProvider>())
+            {
+                var sub = new ToolStripMenuItem(provider.Category.DisplayName) { Tag = provider.Category };
+                sub.Click += OnMenuItemClick;
+                item.DropDownItems.Add(sub);
+            }
+            item.DropDownOpening += OnMenuItemOpening;
+            return item;
         }
 
         public virtual void ReleaseMenuItem(ToolStripMenuItem item)
         {
-
+            item.DropDownOpening -= OnMenuItemOpening;
+            foreach (ToolStripItem sub in item.DropDownItems)
+                sub.Click -= OnMenuItemClick;
+            item.Dispose();
         }
 
         private void OnMenuItemClick(object sender, EventArgs e)
         {
-
+            DataCategory = (SharedDataProviderCategory)((ToolStripItem)sender).Tag;
+            UpdateData();
         }
 
         private void OnMenuItemOpening(object sender, EventArgs e)
         {
+            foreach (ToolStripMenuItem sub in ((ToolStripMenuItem)sender).DropDownItems)
+                sub.Checked = dataCategory.Equals(sub.Tag);
         }
 
         #endregion
@@ -230,11 +271,11 @@ namespace ZendaRiaColumns
         #region helper
 
         /// <summary>
-        /// Gives null for every input, including null values.
+        /// The shared data as its text; null as an empty string.
         /// </summary>
         public override string FormatValue(object value)
         {
-            return null;
+            return value != null ? value.ToString() : string.Empty;
         }
 
         /// <summary>
