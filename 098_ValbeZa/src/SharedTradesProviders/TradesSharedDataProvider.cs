@@ -37,9 +37,9 @@ namespace SharedTradesProviders
 
         public ISharedData Parse(ISharingSource originalSource, IZendaRiaSharedData parent)
         {
-            // A document named as a trading setup; anything else is not this provider's.
+            // A document named as a ++ or plain trading setup; anything else is not this provider's.
             var document = parent as IZendaRiaDocument;
-            return document == null ? null : SharedData.Contents.TradingSetupSharedData.CreateTradingSetupFromDocument(core, this, originalSource, document);
+            return document == null ? null : SharedData.Setups.SetupSharedData.CreateSetupFromDocument(core, this, originalSource, document);
         }
 
         /// <summary>

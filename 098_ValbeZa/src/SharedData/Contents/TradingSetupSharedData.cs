@@ -42,11 +42,18 @@ namespace SharedData.Contents
 		/// <summary>
 		/// The setup's content from its document; a failure is logged when asked, and gives null.
 		/// </summary>
-		public override async Task<ISharedContent> GetSharedDataContentAsync(bool logError)
+		public override Task<ISharedContent> GetSharedDataContentAsync(bool logError)
+		{
+			return GetSetupContentAsync<TradingSetupSharedContent>(logError);
+		}
+		/// <summary>
+		/// The document's content as the given setup model; a failure is logged when asked, and gives null.
+		/// </summary>
+		protected async Task<ISharedContent> GetSetupContentAsync<T>(bool logError) where T : TradingSetupSharedContent, new()
 		{
 			try
 			{
-				return await GetContent<TradingSetupSharedContent>(ResolveCore()).ConfigureAwait(false);
+				return await GetContent<T>(ResolveCore()).ConfigureAwait(false);
 			}
 			catch (System.Exception ex) when (logError)
 			{
@@ -75,7 +82,13 @@ namespace SharedData.Contents
 				match=SetupFileNamePattern.Match(document.Name??string.Empty);
 			if(!match.Success)
 				return null;
-			var setup=new TradingSetupSharedData(provider,sharingSource,document);
+			return Locate(new TradingSetupSharedData(provider,sharingSource,document),core,match);
+		}
+		/// <summary>
+		/// Puts the setup on the instrument and time frame its name matched, and the revision a "Version n " prefix gives.
+		/// </summary>
+		protected static TradingSetupSharedData Locate(TradingSetupSharedData setup,ICore core,Match match)
+		{
 			setup.Refresh(core.InstrumentManager.GetInstrument(match.Groups["i"].Value));
 			setup.TimeFrame=core.TimeFrameFactory.Parse(match.Groups["t"].Value);
 			if(match.Groups["v"].Success)
