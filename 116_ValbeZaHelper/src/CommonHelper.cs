@@ -9,6 +9,11 @@ namespace ValbeZa.Helper
     public static class CommonHelper
     {
         /// <summary>
+        /// The file and product versions of the running program.
+        /// </summary>
+        public static FileVersionInfo CurrentValbeZaAssemblyInfo => FileVersionInfo.GetVersionInfo(ValbeZa.UserSpecific.Constants.AssemblyPath);
+
+        /// <summary>
         /// The file version of the given file.
         /// </summary>
         public static string GetVersionInfo(string fileName)

@@ -12,10 +12,10 @@ using System.Reflection;
 using System.Text;
 using ValbeZa.Plugins;
 using Microsoft.Win32;
-using Constants = ValbeZa.UserSpecific.Constants;
-
 namespace ValbeZa.Helper.CustomerPcInfo
 {
+	using Constants = ValbeZa.UserSpecific.Constants;
+
 	public partial class CustomerPcInfoCollector
 	{
 		private readonly Exception _exception;
@@ -58,7 +58,7 @@ namespace ValbeZa.Helper.CustomerPcInfo
 					$".NET: {GetNetVersion()}",
 					$"Environment.WorkingSet: {Environment.WorkingSet}"));
 
-			// A licence lookup failure only goes to the output window, so the report is still
+			// A licence lookup failure only goes to the log, so the report is still
 			// returned without that section.
 			try
 			{
@@ -67,7 +67,7 @@ namespace ValbeZa.Helper.CustomerPcInfo
 			}
 			catch (Exception ex)
 			{
-				ValbeZa.API.PrintToOutputWindow(
+				Core?.Log?.Info(InfoLogLevel.Error, nameof(CustomerPcInfoCollector), "{0}",
 					$"Error getting license details: {ex}");
 			}
 

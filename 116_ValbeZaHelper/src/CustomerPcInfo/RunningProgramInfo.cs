@@ -110,7 +110,24 @@ namespace ValbeZa.Helper.CustomerPcInfo
 
         internal static RunningProgramInfo FromProcess( Process p )
         {
-			return default;
+			try
+			{
+				return new RunningProgramInfo
+				{
+					Name = p.ProcessName,
+					ID = p.Id,
+					StartTime = p.StartTime,
+					Status = p.Responding ? "Running" : "Not Responding",
+					Memory = p.WorkingSet64 / 1024 / 1024 + "MB",
+					SessionId = p.SessionId,
+					Type = ResourceType.Process
+				};
+			}
+			catch ( Exception )
+			{
+				// A process that ended or belongs to another user can't be read.
+				return default;
+			}
         }
 
         private static string
