@@ -12,7 +12,7 @@ using ValbeZa.Controls;
 using ValbeZa.Helper.CustomerPcInfo;
 using ValbeZa.Plugins;
 
-namespace ValbeZa.Core.Controls
+namespace ValbeZa.Controls
 {
 	/// <summary>
 	/// Error panel shown after an unexpected fault; the user can describe it and build a support
@@ -34,6 +34,7 @@ namespace ValbeZa.Core.Controls
 		private AlroniaButton btnCreateSupportRequest;
 		private AlroniaButton btnClose;
 		private AlroniaCheckBox chkAttachFiles;
+		private CtlMailFeedback fennetiaFeedback;
 
 		public CtlUnhandledException(ICore core, Exception ex)
 		{
@@ -234,6 +235,7 @@ namespace ValbeZa.Core.Controls
 			chkAttachFiles = new AlroniaCheckBox();
 			btnCreateSupportRequest = new AlroniaButton();
 			btnClose = new AlroniaButton();
+			fennetiaFeedback = new CtlMailFeedback(Core);
 			SuspendLayout();
 			// 
 			// lblMessage
@@ -278,15 +280,23 @@ namespace ValbeZa.Core.Controls
 			btnClose.Text = "Schließen";
 			btnClose.Click += OnCloseApplication;
 			// 
+			// fennetiaFeedback
+			// 
+			fennetiaFeedback.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			fennetiaFeedback.Location = new Point(8, 258);
+			fennetiaFeedback.Name = "fennetiaFeedback";
+			fennetiaFeedback.Size = new Size(464, 120);
+			// 
 			// CtlUnhandledException
 			// 
 			Controls.Add(lblMessage);
+			Controls.Add(fennetiaFeedback);
 			Controls.Add(txtDescription);
 			Controls.Add(chkAttachFiles);
 			Controls.Add(btnCreateSupportRequest);
 			Controls.Add(btnClose);
 			Name = "CtlUnhandledException";
-			Size = new Size(480, 260);
+			Size = new Size(480, 386);
 			ResumeLayout(false);
 		}
 		#endregion
