@@ -5,7 +5,7 @@ namespace DRASALIA
 	/// </summary>
 	public class ChartTimeAlert : ChartVerticalLine
 	{
-		public ChartTimeAlert(System.DateTime pos)
+		public ChartTimeAlert(System.DateTime pos) : base(pos)
 		{
 		}
 
@@ -13,7 +13,7 @@ namespace DRASALIA
 		{
 			get
 			{ 
-				return null;
+				return typeof(ChartTimeAlert);
 			}
 		}
 	}

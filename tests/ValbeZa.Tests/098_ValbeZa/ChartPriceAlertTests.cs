@@ -126,5 +126,30 @@ namespace ValbeZa.Tests.ChartManager
                 }
             }
         }
+        /// <summary>
+        /// A time alert of the alert manager stands on the chart as a time line at its time (while the bars reach
+        /// it), moves with the alert and goes with it.
+        /// </summary>
+        [Fact]
+        public void TimeAlertOfTheAlertManagerStandsOnTheChartAsATimeLine()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var panel = Market(chart).MainPanel;
+                var alert = alerts.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = new DateTime(2024, 1, 5), Reason = "five", IsActive = true });
+                var line = panel.Objects.OfType<ChartTimeAlert>().Single();
+                Assert.Equal(new DateTime(2024, 1, 5), line.X);
+                Assert.True(line.IsVisible);
+                Assert.Equal("five", line.Label);
+
+                alerts.EditTimeAlert(alert, new TimeAlertParams { FirstOccuranceDate = new DateTime(2030, 1, 1), Reason = "later", IsActive = true });
+                line = panel.Objects.OfType<ChartTimeAlert>().Single();
+                Assert.False(line.IsVisible);
+
+                alerts.RemoveTimeAlert(alert);
+                Assert.Empty(panel.Objects.OfType<ChartTimeAlert>());
+            }
+        }
     }
 }

@@ -431,7 +431,12 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITimeAlertDrawing AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
 		{
-			return null;
+			var line = new ChartTimeAlert(x) { Label = label ?? string.Empty, Image = image };
+			var pen = CreatePen(color, dashStyle, width);
+			line.AddTag(new TagDrawingProperties(pen));
+			if (image != null)
+				line.ImageSize = image.Size;
+			return AddDrawObject<Drawings.TimeAlert.TimeAlertDrawing, ChartVerticalLine>(panel, owner, tag, false, line, new Drawings.TimeAlert.TimeAlertDrawing { X = x, Pen = pen, Label = label });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

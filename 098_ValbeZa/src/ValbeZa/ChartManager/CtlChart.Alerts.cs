@@ -4,6 +4,7 @@ using System.Linq;
 using DRASALIA;
 using ChartToolTips;
 using PriceAlerts;
+using TimeAlerts;
 using ValbeZa.Plugins;
 #endregion
 
@@ -11,12 +12,13 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart's price alerts: the alert manager's alerts of this chart stand as lines on the price panel (the
-    /// PriceAlertTracker), and the chart menu's "Add price alert" sets one at the price under the menu. The chart's
+    /// PriceAlertTracker), its time alerts as time lines (the TimeAlertManager), and the chart menu's "Add price alert" sets one at the price under the menu. The chart's
     /// tool tip (ChartToolTipHelper) shows the values of the bar under the mouse.
     /// </summary>
     public sealed partial class CtlChart
     {
         private PriceAlertTracker _priceAlertTracker;
+        private TimeAlertManager _timeAlertManager;
         private ChartToolTipHelper _toolTips;
         private double _menuPrice = double.NaN;
 
@@ -37,12 +39,16 @@ namespace ValbeZa.ChartManager
             _chart.MouseLeave += (s, e) => _toolTips.HandleMouseMove(-1, -1);
             _chart.VisibleChanged += (s, e) => _toolTips.HandleMouseMove(-1, -1);
             _priceAlertTracker = new PriceAlertTracker(this);
+            _timeAlertManager = new TimeAlertManager(this);
             HandleCreated += (s, e) => FollowAlerts();
             OnHistoryLoaded += (s, e) =>
             {
                 FollowAlerts();
                 if (_alertManager != null)
+                {
                     _priceAlertTracker.SetAlerts(_alertManager.PriceAlerts.ToList());
+                    _timeAlertManager.LoadAlerts(_alertManager.TimeAlerts);
+                }
             };
         }
 
@@ -57,10 +63,17 @@ namespace ValbeZa.ChartManager
             if (_alertManager != null || _core?.AlertManager == null)
                 return;
             var manager = _alertManager = _core.AlertManager;
-            EventHandler<AlertEventArgs> onAlert = (s, e) => OnUiThread(() => _priceAlertTracker.HandleAlertAction(e.Alert as IPriceAlert, e.Action));
+            EventHandler<AlertEventArgs> onAlert = (s, e) => OnUiThread(() =>
+            {
+                if (e.Alert is ITimeAlert timeAlert)
+                    _timeAlertManager.HandleAlertAction(timeAlert, e.Action);
+                else
+                    _priceAlertTracker.HandleAlertAction(e.Alert as IPriceAlert, e.Action);
+            });
             manager.Alert += onAlert;
             Disposed += (s, e) => manager.Alert -= onAlert;
             _priceAlertTracker.SetAlerts(manager.PriceAlerts.ToList());
+            _timeAlertManager.LoadAlerts(manager.TimeAlerts);
         }
 
         private void OnUiThread(Action action)

@@ -33,7 +33,6 @@ namespace ValbeZa.ChartManager
         void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
-        ITimeAlertDrawing IChart.AddDrawingTimeAlert(int panel, IIndicatorStrategy owner, string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label, Image image, bool showOnTop) => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
         void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
