@@ -78,6 +78,7 @@ namespace ValbeZa.ChartManager
 			}
 			set
 			{
+				lastTriggerTime = value;
 			}
 		}
 		[XmlAttribute]
@@ -121,6 +122,7 @@ namespace ValbeZa.ChartManager
 			}
 			set
 			{
+				state = value;
 			}
 		}
 		[XmlAttribute]
@@ -140,7 +142,7 @@ namespace ValbeZa.ChartManager
 		{
 			get
 			{
-				return null;
+				return alertSource;
 			}
 		}
 		[XmlAttribute]
@@ -160,7 +162,7 @@ namespace ValbeZa.ChartManager
 		/// until one is created here.
 		/// </summary>
 		[XmlIgnore]
-		public DrawingEnums.ChartPriceAlert ChartAlert
+		public DRASALIA.ChartPriceAlert ChartAlert
 		{
 			get;
 			private set;
@@ -219,8 +221,15 @@ namespace ValbeZa.ChartManager
 		{
 		}
 
-		internal IndicatorAlert(ChartAlertController manager, int id, string indicatorId, int plotIndex, DrawingEnums.ChartPriceAlert.ActionDelegate action)
+		internal IndicatorAlert(ChartAlertController manager, int id, string indicatorId, int plotIndex, DRASALIA.ChartPriceAlert.ActionDelegate action)
 		{
+			Manager = manager;
+			Id = id;
+			IndicatorId = indicatorId;
+			PlotIndex = plotIndex;
+			// The alert's line on the chart stands at its price; the line's move, cancel and properties go to the action.
+			ChartAlert = new DRASALIA.ChartPriceAlert(Price);
+			ChartAlert.Action += action;
 		}
 
 		public bool CheckOnUpdate()
@@ -234,21 +243,23 @@ namespace ValbeZa.ChartManager
 
 		public int CompareTo(object obj)
 		{
-			return 0;
+			return obj is IndicatorAlert other ? Id.CompareTo(other.Id) : 1;
 		}
 
 		public override bool Equals(object obj)
 		{
-			return true;
+			return obj is IndicatorAlert other && other.Id == Id;
 		}
 
 		public override int GetHashCode()
 		{
-			return 0;
+			return Id;
 		}
 
 		public void CleanUp()
 		{
+			ChartAlert?.Dispose();
+			ChartAlert = null;
 		}
 
 		public string Message => Reason ?? string.Empty;
