@@ -1160,7 +1160,7 @@ namespace ValbeZa.API
         /// <returns>The new drawing time alert.</returns>
         internal ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTimeAlert(_panel, _owner, tag, x, color, dashStyle, width, label, image, showOnTop));
         }
 
 

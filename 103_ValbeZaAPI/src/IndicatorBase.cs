@@ -1231,7 +1231,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
 		{
-			return null;
+			return Chart?.AddDrawingTimeAlert(tag, x, color, dashStyle, width, label, image, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

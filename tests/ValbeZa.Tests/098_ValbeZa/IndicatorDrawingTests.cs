@@ -31,6 +31,38 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// A user's indicator that marks the time of the bar five bars before the last with a time alert line.
+        /// </summary>
+        public class FiveBarsAgoTimeAlert : Indicator
+        {
+            protected override void OnInit()
+            {
+                Add(new OutputDescriptor(Color.Empty, "Marks"));
+            }
+
+            protected override void OnCalculate()
+            {
+                if (ProcessingBarIndex == 29)
+                    AddDrawingTimeAlert("five bars ago", Time[5], Color.Blue, DashStyle.Dash, 2, "mark");
+            }
+        }
+
+        [Fact]
+        public void AnIndicatorsTimeAlertStandsOnItsChartAtItsTime()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var marks = new FiveBarsAgoTimeAlert();
+                chart.AddIndicator(marks);
+                Assert.Equal(DrawType.TimeAlert, chart.GetDrawObjects().Single().DrawType);
+                var line = Market(chart).MainPanel.Objects.OfType<ChartTimeAlert>().Single();
+                Assert.Equal(new DateTime(2024, 1, 1).AddDays(24), line.X);
+                Assert.Equal("mark", line.Label);
+            }
+        }
+
         [Fact]
         public void AnIndicatorsLineAndArrowArePaintedOnItsChartOnceEach()
         {
