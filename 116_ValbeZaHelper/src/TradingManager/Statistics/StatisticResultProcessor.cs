@@ -138,6 +138,25 @@ namespace ValbeZa.Helper.TradingManager.Statistics
             return statisticResultSummary;
         }
 
+#if UNRESOLVED_API
+        // Unused helpers on result members (the trade's and result's tag, the trade's entry and exit time) that no
+        // result model has.
+        private static int GetTradeTagId(IStatisticResult r)
+        {
+            return r.Trade.Tag.Id;
+        }
+
+        private static double GetTagId(IStatisticResult r)
+        {
+            return r.Tag.Id;
+        }
+
+        private static DateTimeRange GetTradeTimeRange(IStatisticResult r)
+        {
+            return new DateTimeRange(r.Trade.EntryTime, r.Trade.ExitTime);
+        }
+#endif
+
         /// <summary>
         /// Periods are counted back from the current local time, so the same trades can give
         /// different records on another day.
