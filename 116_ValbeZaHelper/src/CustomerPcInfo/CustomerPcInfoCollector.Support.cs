@@ -300,7 +300,7 @@ namespace ValbeZa.Helper.CustomerPcInfo
 				}
 			}
 
-			public ReadOnlyCollection<IDatafeed> VisibleDatafeeds => manager.AvailableDatafeeds.Where(d => manager?.IsAvailable == true).ToList().AsReadOnly();
+			public ReadOnlyCollection<IDatafeed> VisibleDatafeeds => manager.IsAvailable ? manager.AvailableDatafeeds : new List<IDatafeed>().AsReadOnly();
 
 			public IDatafeed SelectedRealtimeDatafeed
 			{
