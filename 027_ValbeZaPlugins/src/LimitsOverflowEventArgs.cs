@@ -21,6 +21,6 @@ namespace ValbeZa.Plugins
         }
 
         public DatafeedLimitTypes Limits => limits;
-        public string Details => null;
+        public string Details => details;
     }
 }

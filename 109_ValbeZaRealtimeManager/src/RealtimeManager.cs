@@ -37,6 +37,13 @@ namespace ValbeZa.RealtimeManager
         /// <summary>Time between two attempts to connect a datafeed that asked to be reconnected.</summary>
         private static readonly TimeSpan ReconnectInterval = TimeSpan.FromSeconds(5);
         private ReplayDataManager _replayDataManager;
+        private RealtimeManagerGuiHandler _guiHandler;
+        private RealtimeManagerMainWindow _gui;
+
+        /// <summary>The loaded realtime manager, whose core the manager's log writes to.</summary>
+        internal static RealtimeManager Current;
+
+        internal readonly InfoLogLevel LOG_LEVEL_INFO = InfoLogLevel.Info;
 
         public RealtimeManager()
         {
@@ -50,7 +57,24 @@ namespace ValbeZa.RealtimeManager
         public override void Init(ICore core)
         {
             base.Init(core);
+            Current = this;
             _replayDataManager = new ReplayDataManager(this);
+        }
+
+        /// <summary>
+        /// The handler that brings the connections' states to the main window's toolbar and logs them.
+        /// </summary>
+        internal RealtimeManagerGuiHandler GuiHandler
+        {
+            get { return _guiHandler ?? (_guiHandler = new RealtimeManagerGuiHandler(this)); }
+        }
+
+        /// <summary>
+        /// The main window's items the handler touches.
+        /// </summary>
+        internal RealtimeManagerMainWindow Gui
+        {
+            get { return _gui ?? (_gui = new RealtimeManagerMainWindow(this)); }
         }
 
         /// <summary>
@@ -265,6 +289,9 @@ namespace ValbeZa.RealtimeManager
 
         private void RaiseConnectionStatus(IDatafeed datafeed, DatafeedConnectionStatus status)
         {
+            GuiHandler.UpdateConnectionStatus(datafeed, status);
+            if (datafeed.AccountConnection != null)
+                GuiHandler.DisableDisconnect(datafeed.AccountConnection);
             ConnectionStatusChanged?.Invoke(this, new RealTimeManagerDatafeedConnectionStatusEventArgs(datafeed, status));
         }
 
@@ -302,6 +329,7 @@ namespace ValbeZa.RealtimeManager
                 if (options != null) options.NewOptionsUpdate += OnOptionUpdate;
                 datafeed.ConnectionStatusChanged += OnDatafeedConnectionStatusChanged;
                 datafeed.ReconnectRequested += OnDatafeedReconnectRequested;
+                datafeed.LimitsOverflow += OnDatafeedLimitsOverflow;
             }
             else
             {
@@ -310,7 +338,14 @@ namespace ValbeZa.RealtimeManager
                 if (options != null) options.NewOptionsUpdate -= OnOptionUpdate;
                 datafeed.ConnectionStatusChanged -= OnDatafeedConnectionStatusChanged;
                 datafeed.ReconnectRequested -= OnDatafeedReconnectRequested;
+                datafeed.LimitsOverflow -= OnDatafeedLimitsOverflow;
             }
+        }
+
+        /// <summary>A connected datafeed that went past its limits has it logged as a warning.</summary>
+        private void OnDatafeedLimitsOverflow(object sender, LimitsOverflowEventArgs e)
+        {
+            GuiHandler.ShowLimitsOverflow((IDatafeed)sender, e.Limits, e.Details ?? string.Empty);
         }
 
         /// <summary>A connected datafeed's own change of status (such as its connection lost) is told on.</summary>

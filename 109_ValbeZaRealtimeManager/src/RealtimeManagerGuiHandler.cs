@@ -88,13 +88,13 @@ namespace ValbeZa.RealtimeManager
 
 		public void ShowExceptionDgv (Exception ex)
 		{
-			string name = Localization.GetString("Error");
+			string name = Localization.Get("Error");
 			Gui.GuiUtilities.ShowExceptionDialog(ex, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		public void UpdateMainMenu ()
 		{
-			manager.Context.ExecFromUiThread(() =>
+			ExecFromUiThread(() =>
 			{
 			    if (manager.Gui.tsbReconnect.Available) {
 			        toolStripManager.ExecOverAllItems(item => {
@@ -106,6 +106,10 @@ namespace ValbeZa.RealtimeManager
 
 		public void SetGui2ConnectStatus (IDatafeed df, DatafeedConnectionStatus status)
 		{
+			// The status bar's datafeed panel already shows each connection's status images (127's
+			// StatusBarManager follows ConnectionStatusChanged); the old image controller, its main form
+			// and IAccountDependency stand nowhere.
+#if UNRESOLVED_API
 			// The cast throws InvalidCastException if the datafeed does not implement
 			// IAccountDependency.
 			long dfId = ((IAccountDependency)df).AccountId;
@@ -115,19 +119,20 @@ namespace ValbeZa.RealtimeManager
 
 			// Methods2Items throws KeyNotFoundException on the UI thread if the status has no
 			// entry.
-			manager.Context.ExecFromUiThread(() => controller.Methods2Items[status]());
+			ExecFromUiThread(() => controller.Methods2Items[status]());
+#endif
 		}
 
 		public void DisableDisconnect (AccountConnection accConn)
 		{
 			// Disable inactive connection buttons in frmMain
-			manager.Context.ExecFromUiThread(() =>
+			ExecFromUiThread(() =>
 			{
                 toolStripManager.ExecOverAllItems(item => {
                     // Only coloured buttons bound to an AccountConnection are touched; each is
                     // enabled exactly when its datafeed is connected.
                     if (item is ValbeZa.Controls.ToolStripButtonColored && ((ToolStripButtonColored)item).Object is AccountConnection) {
-                        ((ToolStripItem)item).Enabled = ((AccountConnection)((ToolStripButtonColored)item).Object).Datafeed.IsConnected;
+                        ((ToolStripItem)item).Enabled = manager.IsAccountConnectionConnected((AccountConnection)((ToolStripButtonColored)item).Object);
                     }
                 });
             });
@@ -150,6 +155,8 @@ namespace ValbeZa.RealtimeManager
 				.ForEach(btn => btn.StateMain = ToolStripMenuItemsState.Default);
 		}
 
+		// Nothing calls it; the old main form's account-button controller stands nowhere.
+#if UNRESOLVED_API
 		private void ReloadMenuAndStatusPanel(object o)
 		{
 			Task.Factory.StartNew(() =>
@@ -158,6 +165,7 @@ namespace ValbeZa.RealtimeManager
 				});
 
 		}
+#endif
 
 		public void UpdateReplayStatus(IReplayDatafeed datafeed)
 		{
@@ -170,10 +178,12 @@ namespace ValbeZa.RealtimeManager
 		{
 			Log.Info("UpdateConnectionStatus... " + status.ToString(), Util.WhoAmI(), manager.LOG_LEVEL_INFO);
 
-			// Only DISCONNECTING is written back to the datafeed; every other status is just
-			// logged.
+			// Every status is logged. A datafeed's status is its own (IDatafeed has no setter; the
+			// manager raises Disconnecting itself), so the write-back stays out.
+#if UNRESOLVED_API
 			if (status == DatafeedConnectionStatus.DISCONNECTING)
 				datafeed.DatafeedConnectionStatus = DatafeedConnectionStatus.DISCONNECTING;
+#endif
 		}
 
 		public void ShowLimitsOverflow(IDatafeed datafeed, DatafeedLimitTypes types, string details)

@@ -806,7 +806,13 @@ namespace ValbeZa.Plugins
 
 		Level2 = 4,
 
-		TimeSales = 8
+		TimeSales = 8,
+
+		/// <summary>The datafeed's limit of historical data requests.</summary>
+		HistoricalDataRequests = 16,
+
+		/// <summary>The datafeed's limit of simultaneous requests.</summary>
+		SimultaneousRequestsCount = 32
 	}
 	public enum DateRangeFilterType
 	{
