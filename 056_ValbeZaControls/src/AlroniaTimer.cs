@@ -25,8 +25,30 @@ namespace ValbeZa.Controls
 
         public event System.EventHandler Tick;
 
+        /// <summary>
+        /// Raised on the starting thread by the timer's own clock every Interval while it runs (between Start and
+        /// Stop).
+        /// </summary>
+        public event System.EventHandler Elapsed;
+
         public AlroniaTimer()
         {
+            _timer.Tick += (sender, e) => Elapsed?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Whether Start raises Elapsed at once, before the first Interval has passed.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool Immediate { get; set; }
+
+        /// <summary>
+        /// Whether the timer's own clock runs (Start called, Stop not since).
+        /// </summary>
+        [Browsable(false)]
+        public bool IsRunning
+        {
+            get { return _timer.Enabled; }
         }
 
         /// <summary>
@@ -34,7 +56,7 @@ namespace ValbeZa.Controls
         /// </summary>
         [DefaultValue(false)]
         public bool ClosesInPlaceSettingsForm { get; set; }
-        public AlroniaTimer(System.ComponentModel.IContainer container)
+        public AlroniaTimer(System.ComponentModel.IContainer container) : this()
         {
             container.Add(this);
         }
@@ -70,9 +92,12 @@ namespace ValbeZa.Controls
         public object Tag { get; set; }
         public void Start()
         {
-            // Without a core there is no timer service, so Start does nothing.
+            // Without a core there is no timer service: only the timer's own clock (Elapsed) starts.
             if (this.core == null)
+            {
+                StartClock();
                 return;
+            }
 
             Start(this.core);
         }
@@ -82,7 +107,15 @@ namespace ValbeZa.Controls
             // Registers the tick callback with the current interval; changing Interval later does
             // not affect a running registration.
             core.TimerService.StartTicking(_interval,  OnTimerServiceTick);
+            StartClock();
+        }
+
+        private void StartClock()
+        {
+            _timer.Interval = Math.Max(1, _interval);
             _timer.Start();
+            if (Immediate)
+                Elapsed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace ResortScheduling
             pendingResorts = new Dictionary<ColumnCellStyle, ResortEntry>();
             timer = new AlroniaTimer();
             timer.Immediate = true;
-            timer.Interval = ResortCheckInterval;
+            timer.Interval = (int)ResortCheckInterval.TotalMilliseconds;
             timer.Elapsed += OnTimerElapsed;
 
             timer.Start();

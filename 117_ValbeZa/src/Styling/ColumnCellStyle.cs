@@ -114,6 +114,22 @@ namespace Styling
         }
 
         /// <summary>
+        /// The cell's row: the value the style was made with.
+        /// </summary>
+        internal Object XE8nLWa97j
+        {
+            get { return _payload; }
+        }
+
+        /// <summary>
+        /// The cell's column index: the parameter the style was made with.
+        /// </summary>
+        internal Object CZJntak2eg
+        {
+            get { return _tag; }
+        }
+
+        /// <summary>
         /// Only the column, scheduler, payload and tag are set here; colours stay Color.Empty, font
         /// and values stay null, and IsVisible starts false until SetIsVisible is called.
         /// </summary>

@@ -487,7 +487,10 @@ namespace ValbeZa.WatchManager
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 UnsubscribeEvents();
+                resortScheduler?.Dispose();
+            }
             base.Dispose(disposing);
         }
         void UnsubscribeEvents()

@@ -680,7 +680,7 @@ namespace ValbeZa.WatchManager
 		        values[(int)WatchField.AskSize] = quote.AskSize;
 		    }
 		    if (sorter.SortItems.Count > 0)
-		        RefreshData();
+		        ResortAfterUpdate(row);
 		    else
 		        RefreshLayout();
 		}
