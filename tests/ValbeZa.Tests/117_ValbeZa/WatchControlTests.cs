@@ -77,6 +77,38 @@ namespace ValbeZa.Tests.WatchManager
         }
 
         /// <summary>
+        /// With a re-sort interval, a sorted watch keeps its order when a quote changes it and re-sorts the row once
+        /// its value has stood still for the re-sort scheduler's delay.
+        /// </summary>
+        [Fact]
+        public void ResortsAChangedRowAfterTheResortInterval()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            var instruments = new[] { "AAA", "BBB" }.Select(s => new Instrument(core) { Symbol = s, Name = s, NativeTickSize = 0.01 }).ToArray();
+            foreach (var instrument in instruments)
+                watch.Subscribe(instrument);
+            quotes.Datafeed.Push(instruments[0], 10, DateTime.Now);
+            quotes.Datafeed.Push(instruments[1], 20, DateTime.Now);
+            Assert.True(watch.SortColumn(1, SortOrder.Descending));
+            ((WatchControl)watch).ResortTimeout = TimeSpan.FromSeconds(1);
+
+            var changed = DateTime.Now;
+            quotes.Datafeed.Push(instruments[0], 30, DateTime.Now);
+            Assert.Equal(new[] { "BBB", "AAA" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+            while (watch.Instruments.First().Symbol == "BBB" && DateTime.Now - changed < TimeSpan.FromSeconds(5))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+
+            Assert.Equal(new[] { "AAA", "BBB" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+            Assert.True(DateTime.Now - changed >= TimeSpan.FromMilliseconds(1400));
+            ((Control)watch).Dispose();
+        }
+
+        /// <summary>
         /// The watch's add-column command opens the add-column pop-up; Add puts a column of the typed name
         /// into the watch, sorted as chosen, and closes the pop-up.
         /// </summary>
