@@ -26,5 +26,13 @@ namespace ValbeZa.Helper.TradingManager
         {
             return subPoints * instrument.TickSize;
         }
+
+        /// <summary>
+        /// The instrument's currency as shown beside its prices: its code.
+        /// </summary>
+        public static string GetCurrencyDisplayName(this IInstrument instrument)
+        {
+            return instrument.Currency.ToString();
+        }
     }
 }

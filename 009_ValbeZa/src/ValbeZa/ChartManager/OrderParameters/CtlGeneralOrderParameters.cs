@@ -33,6 +33,15 @@ namespace ValbeZa.ChartManager.OrderParameters
             set { _nudQuantity.Minimum = value; }
         }
 
+        /// <summary>
+        /// A number of contracts put in the quantity box; 0 puts back the least quantity.
+        /// </summary>
+        public int CustomNumOfContracts
+        {
+            get { return Quantity; }
+            set { Quantity = value > 0 ? value : MinQuantity; }
+        }
+
         public string OptionUnderlying { get; set; }
 
         public OptionType OptionType { get; set; }

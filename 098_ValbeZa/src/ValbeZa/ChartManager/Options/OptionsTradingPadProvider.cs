@@ -1,10 +1,14 @@
 using System;
 using System.Windows.Forms;
 using ValbeZa.ChartManager.Options.States;
+#if UNRESOLVED_API
 using ValbeZa.Compatibility;
+#endif
 using ValbeZa.Plugins;
+#if UNRESOLVED_API
 using ValbeZa.Plugins.OrderExecution;
 using ValbeZa.Plugins.Product;
+#endif
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.ChartManager.Options
@@ -24,19 +28,23 @@ namespace ValbeZa.ChartManager.Options
 
         public override string Name
         {
-            get { return null; }
+            get { return "Options"; }
         }
 
         public override string Description
         {
             get
             {
-                return null;
+                return "Options trading pad beside a chart";
             }
         }
 
+        /// <summary>
+        /// Offers the pad beside every chart (the chart manager, a main plug-in, is there by now).
+        /// </summary>
         public override void Load()
         {
+            Core?.ChartManager?.RegisterTradingPad(new ChartTradingPadRegistrationParameters(this, PluginId, Name));
         }
 
         /// <summary>
@@ -44,13 +52,14 @@ namespace ValbeZa.ChartManager.Options
         /// </summary>
         public IChartTradingPad CreateTradingPad(Guid subId, IChart chart, BaseWorkspaceItemState state)
         {
-            return null;
+            return new OptionsPad.OptionsTradingPadControl(Core);
         }
 
-        /// <summary>Checks the license.</summary>
+        /// <summary>Checks the license: an online-activated licence with options trading, as the option indicators.</summary>
         public bool CheckLicense()
         {
-            return true;
+            ILicenseValidator validator = Core?.LicenseValidator;
+            return validator != null && validator.IsLicenseOnlineActivated && validator.IsOptionsTrading;
         }
 
         private void CreateProduct()
