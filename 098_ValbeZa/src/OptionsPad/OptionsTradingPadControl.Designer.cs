@@ -89,6 +89,7 @@ namespace OptionsPad
       lblMessage.Height = 36;
 
       ctlOrderParameters.Dock = DockStyle.Top;
+      ctlOrderParameters.MinQuantity = 1;
 
       grpPlaceOrders.Text = "Place orders";
       grpPlaceOrders.Dock = DockStyle.Bottom;
