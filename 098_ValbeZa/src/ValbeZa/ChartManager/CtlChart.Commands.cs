@@ -224,6 +224,16 @@ namespace ValbeZa.ChartManager
                 var template = name;
                 ordersTemplates.Add(new ToolStripMenuItem(name, null, (s, e) => ExecuteCommand(nameof(SingletonServicesControl.cmdOrdersTemplates), template)) { Name = name });
             }
+            // The registered trading pads: one clicked shows its pad beside the chart, or hides it; a pad whose
+            // provider's licence check refuses is greyed out.
+            var items = services.CmnChart.Items;
+            int padIndex = items.IndexOf(services.cmdTradingPadsStartDelimiter);
+            while (items[padIndex + 1] != services.cmdTradingPadsEndDelimiter)
+                items.RemoveAt(padIndex + 1);
+            var pads = _core?.ChartManager?.TradingPadTemplates?.ToList() ?? new List<IChartTradingPadTemplate>();
+            foreach (var pad in pads)
+                items.Insert(++padIndex, new ToolStripMenuItem(pad.Parameters.Name, null, (s, e) => ShowHideTradingPanel(pad)) { Name = pad.Parameters.Name, Enabled = pad.Provider.CheckLicense() });
+            services.cmdTradingPadsStartDelimiter.Available = pads.Count > 0;
             services.cmdShowEntryExitMarkers.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.Trades) != 0;
             services.cmdShowTradeLines.Checked = (_tradeMarkersViewMode & ChartTradeMarkersViewMode.TradesLines) != 0;
             // A chart of a group ends the menu with the group's item (its templates, print).

@@ -320,7 +320,10 @@ namespace ValbeZa.ChartManager
             cmdShareOrdersSetup.DropDownItems.Add(cmdShareChartOrdersSetupToZendaRia);
             cmdDrawingProperties = new ToolStripMenuItem("Drawing properties...") { Name = nameof(cmdDrawingProperties) };
             cmdCandleProperties = new ToolStripMenuItem("Candle properties...") { Name = nameof(cmdCandleProperties) };
-            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdDrawingProperties, cmdCandleProperties, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, tssReloadData, cmdReloadChart });
+            // The registered trading pads are listed between these two (CtlChart.UpdateMenu); the end is only a mark.
+            cmdTradingPadsStartDelimiter = new ToolStripSeparator { Name = nameof(cmdTradingPadsStartDelimiter) };
+            cmdTradingPadsEndDelimiter = new ToolStripSeparator { Name = nameof(cmdTradingPadsEndDelimiter), Available = false };
+            CmnChart.Items.AddRange(new ToolStripItem[] { cmdIndicators, cmdDrawings, cmdDrawingProperties, cmdCandleProperties, cmdTemplates, cmdTradeVisualization, tssAlerts, cmdAddPriceAlert, cmdOrdersTemplates, tssSocialTrading, cmdShareAnalysis, cmdShareOrdersSetup, cmdTradingPadsStartDelimiter, cmdTradingPadsEndDelimiter, tssReloadData, cmdReloadChart });
             foreach (var item in new[] { cmdDrawingProperties, cmdCandleProperties, cmdShareChartAnalysisToZendaRia, cmdShareChartOrdersSetupToZendaRia, cmdReloadChart, cmdIndicators, cmdTrendLine, cmdHorizontalLine, cmdVerticalLine, cmdFreeHand, cmdRemoveAllObjects, cmdTemplateSave, cmdTemplateSaveAs, cmdShowEntryExitMarkers, cmdShowTradeLines, cmdAddPriceAlert, cmdOrdersTemplatesCreate, cmdOrdersTemplatesDelete })
                 item.Click += HandleClick;
             cmdTemplateLoad.DropDownItemClicked += HandleToolStripItemClick;
