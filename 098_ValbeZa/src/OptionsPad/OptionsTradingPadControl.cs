@@ -348,6 +348,8 @@ namespace OptionsPad
         return;
       string currencyName;
       InitializeParameters(out _strikePrice, out currencyName);
+      // The expiration switch may have been "True" already, with no change to show the date again.
+      SetExpirationEnabled(GetExpirationFlag());
       ICallPutOptionPair pair = _optionsView.Cast<DataRowView>().Select(r => (ICallPutOptionPair)r["Pair"]).FirstOrDefault(p => p.Strike == _strikePrice);
       _price = (instrument.OptionInfo.OptionType == OptionType.Put ? pair?.PutsAsk : pair?.CallAsk) ?? 0;
       if (_price.IsValidPrice())
