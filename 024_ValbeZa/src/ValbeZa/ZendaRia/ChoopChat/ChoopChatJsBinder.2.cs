@@ -51,7 +51,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
         /// <summary>
         /// Stays InConnection until the page reports a change of status.
         /// </summary>
-        public ChoopChatConnectionStatus ConnectionStatus { get; set; } = ChoopChatConnectionStatus.InConnection;
+        public ChoopChatConnectionStatus ConnectionStatus { get; set; } = ChoopChatConnectionStatus.Connecting;
 
         /// <summary>
         /// Devices count as available until the page reports otherwise or raises an error.
@@ -94,13 +94,13 @@ namespace ValbeZa.ZendaRia.ChoopChat
 
         public object GetScreenSharingOptions()
         {
-            this.ResetConnection();
+            this.ResetState();
             return null;
         }
 
         public string GetScreenSharingSourceId()
         {
-            return this.LoadSettings().ScreenSharingSource;
+            return this.GetSettings().ScreenSharingSource;
         }
 
         private void OnFlagChanged(bool value)
@@ -133,9 +133,11 @@ namespace ValbeZa.ZendaRia.ChoopChat
             this._isVideoConferenceActive = false;
         }
 
+#if UNRESOLVED_API // ChoopChatJsBinder.cs holds the working OnLeftAlone
         public void OnLeftAlone()
         {
         }
+#endif
 
         public void OnParticipantJoined(string data)
         {

@@ -8,8 +8,9 @@ using System.Threading.Tasks;
 
 namespace ValbeZa.ZendaRia.ChoopChat
 {
-    public class ChoopChatJsBinder : JsBinder
+    public partial class ChoopChatJsBinder : JsBinder
     {
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public event EventHandler<ParticipantInfo> ParticipantJoined;
 
         public event EventHandler<ParticipantInfo> ParticipantLeft;
@@ -77,10 +78,16 @@ namespace ValbeZa.ZendaRia.ChoopChat
         {
         }
 
+#endif
         internal void ResetState()
         {
+            // A new conference starts: no conference joined yet and the devices as in a fresh call.
+            this._isVideoConferenceActive = false;
+            this._isVideoConferenceRunning = false;
+            this.SetDefaultDeviceStates();
         }
 
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public object GetScreenSharingOptions()
         {
             return null;
@@ -91,31 +98,58 @@ namespace ValbeZa.ZendaRia.ChoopChat
             return null;
         }
 
+#endif
         internal ChoopChatSettings GetSettings()
         {
-            return null;
+            return this._settings;
         }
 
         public void SetScreenSharingSourceId(string value)
         {
+            this._settings.ScreenSharingSource = value;
         }
 
         private void SetScreenSharingState(bool isInScreenSharing)
         {
+            this.IsInScreenSharing = isInScreenSharing;
+            this.ScreenSharingStatusChanged?.Invoke(this, isInScreenSharing);
         }
 
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public void CheckAvailabilities()
         {
         }
 
+#endif
         internal void RefreshState()
         {
+            this.RaiseConnectionStatusChanged();
         }
 
+        /// <summary>
+        /// Connected while the page's conference is joined; after a leave, lost while the conference still runs
+        /// (the page left it, nobody hung up), else still connecting.
+        /// </summary>
+        private void RaiseConnectionStatusChanged()
+        {
+            this.ConnectionStatus = this._isVideoConferenceActive ? ChoopChatConnectionStatus.Connected
+                : this._isVideoConferenceRunning ? ChoopChatConnectionStatus.ConnectionLost : ChoopChatConnectionStatus.Connecting;
+            this.ConnectionStatusChanged?.Invoke(this, this.ConnectionStatus);
+        }
+
+        private readonly ChoopChatSettings _settings = new ChoopChatSettings();
+
+        /// <summary>
+        /// The browser the meeting page runs in; the binder scripts it.
+        /// </summary>
+        private IBrowserComponent BrowserApiControl => this.Browser;
+
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public void OnVideoConferenceJoined(string data)
         {
         }
 
+#endif
         /// <summary>
         /// Puts every device flag back to the state of a fresh call: devices available, nothing
         /// muted, no screen sharing. Availability and mute events are raised after all fields are
@@ -136,20 +170,26 @@ namespace ValbeZa.ZendaRia.ChoopChat
             this.AudioMuteStatusChanged?.Invoke(this, IsAudioMuted);
         }
 
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public void OnPrefferedVideoQualityChanged(VIDEO_QUALITY_LEVELS videoQuality)
         {
         }
 
+#endif
         public void SettingsChanged()
         {
         }
 
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public void OnVideoConferenceLeft(string data)
         {
         }
 
+#endif
         public void OnReadyToClose(string data)
         {
+            // The page gives the delay (in milliseconds) after which the meeting window may close.
+            _ = this.CloseAfterDelay(data);
         }
 
         /// <summary>
@@ -174,6 +214,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
             return null;
         }
 
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
         public void OnParticipantJoined(string data)
         {
         }
@@ -225,5 +266,6 @@ namespace ValbeZa.ZendaRia.ChoopChat
         public void HangUp()
         {
         }
+#endif
     }
 }
