@@ -186,7 +186,21 @@ namespace PreviewModels
 
 namespace BoardHost
 {
-    internal class ClientManager { }
+    /// <summary>
+    /// The community manager a meeting board is opened for (the board factory's handle on it); a plain one
+    /// (no manager) serves as a lock object.
+    /// </summary>
+    internal class ClientManager
+    {
+        public ClientManager() { }
+
+        public ClientManager(ValbeZa.Plugins.ZendaRia.IZendaRiaManager manager)
+        {
+            this.Manager = manager;
+        }
+
+        public ValbeZa.Plugins.ZendaRia.IZendaRiaManager Manager { get; }
+    }
 }
 
 namespace VaEnl5qEXRbvptjm7d7

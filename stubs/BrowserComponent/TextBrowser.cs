@@ -103,7 +103,7 @@ namespace ValbeZa.BrowserComponent
         public Task<ValbeZa.Plugins.HtmlElement> GetElementById(string id) => Task.FromResult<ValbeZa.Plugins.HtmlElement>(null);
         public void ExecuteJs(string script, string frameName = null) { }
         public void ExecuteJsInAllFrames(string script) { }
-        public void RegisterJsBinder(JsBinder jsBinder) { }
+        public void RegisterJsBinder(JsBinder jsBinder) => jsBinder.Browser = this;
         public Task<string> EvaluateJsAsync(string script, string frameName = null) => Task.FromResult<string>(null);
         public Task<bool> WaitForInitializationAsync() => Task.FromResult(true);
         public Task SetCookieAsync(string url, CookieOptions cookie) => Task.CompletedTask;

@@ -49,6 +49,8 @@ namespace ValbeZa.ZendaRia
             this._sharingManager = new Sharing.SharingManager(this._apiAuthenticator);
             this._services = new Plugin.ZendaRiaPlugin(this, this._apiAuthenticator);
             Instance = new ZendaRiaWrapper(core);
+            Controls.Board.PluginCallback.Instance = new Controls.Board.PluginCallback(this.OpenGUI);
+            Controls.Board.WorkspaceItemFactory.Start(core);
         }
 
         /// <summary>
@@ -75,6 +77,7 @@ namespace ValbeZa.ZendaRia
         public override void Load()
         {
             BaseWorkspaceItemState.RegisterType(typeof(Controls.Chat.ZendaRiaChatsWorkspaceState));
+            BaseWorkspaceItemState.RegisterType(typeof(Controls.Board.ZendaRiaBoardWorkspaceState));
             var stat = this._apiAuthenticator.GetZendaRiaConnectionStatus();
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
         }
@@ -88,6 +91,8 @@ namespace ValbeZa.ZendaRia
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            if (state is Controls.Board.ZendaRiaBoardWorkspaceState board)
+                return Controls.Board.BoardFactory.CreateWorkspaceItemFromState(new BoardHost.ClientManager(this), board);
             return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? this._chats = new Controls.Chat.CtlWebChats(this).Restore(chats) : null;
         }
 

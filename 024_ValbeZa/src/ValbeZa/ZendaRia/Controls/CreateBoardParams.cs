@@ -41,5 +41,39 @@ namespace ValbeZa.ZendaRia.Controls
             get { return inviter; }
             set { inviter = value; }
         }
+
+        /// <summary>
+        /// The meeting room of the board: the room id given, else the meeting's name.
+        /// </summary>
+        internal virtual string GetBoardName(BoardHost.ClientManager clientManager)
+        {
+            return RoomId ?? MeetingName;
+        }
+
+        /// <summary>
+        /// A board for the meeting of a group (a yard) by its id.
+        /// </summary>
+        public sealed class Group : CreateBoardParams
+        {
+            public long Id { get; set; }
+
+            internal override string GetBoardName(BoardHost.ClientManager clientManager)
+            {
+                return base.GetBoardName(clientManager) ?? "group-" + Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>
+        /// A board for a webinar by its id.
+        /// </summary>
+        public sealed class Webinar : CreateBoardParams
+        {
+            public long Id { get; set; }
+
+            internal override string GetBoardName(BoardHost.ClientManager clientManager)
+            {
+                return base.GetBoardName(clientManager) ?? "webinar-" + Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
     }
 }

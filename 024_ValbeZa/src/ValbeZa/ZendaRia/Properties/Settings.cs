@@ -20,6 +20,17 @@ namespace ValbeZa.ZendaRia.Properties
             set { this[nameof(YoutubeSettings)] = value; }
         }
 
+        /// <summary>
+        /// Meeting boards are of the service's development server.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool IsDevelopmentServer
+        {
+            get { return (bool)this[nameof(IsDevelopmentServer)]; }
+            set { this[nameof(IsDevelopmentServer)] = value; }
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("True")]
         public bool RestoreLayout

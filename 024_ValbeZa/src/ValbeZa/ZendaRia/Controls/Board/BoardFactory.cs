@@ -1,11 +1,9 @@
 using ValbeZa.Plugins.ZendaRia;
-using ValbeZa.ZendaRia.Socket;
 using System;
 using ValbeZa.Plugins;
 using System.Threading.Tasks;
 
 using ValbeZa.ZendaRia.ChoopChat;
-using ValbeZa.ZendaRia.ChoopChat.ConferenceEngines.WebRTC;
 using ValbeZa.ZendaRia.ZendaRiaClient;
 using ValbeZa.Helper;
 using System.Windows.Forms;
@@ -16,7 +14,7 @@ namespace ValbeZa.ZendaRia.Controls.Board
 	{
 		public static async Task<IZendaRiaBoard> CreateBoard4WebinarAsync( IZendaRiaManager manager, long id, VideoConferenceEngine engine )
 		{
-			var board = (IZendaRiaBoard)CreateBoardWorkspaceItem( (BoardHost.ClientManager)manager, new CreateBoardParams.Webinar() { Id = id }, engine );
+			var board = (IZendaRiaBoard)CreateBoardWorkspaceItem( new BoardHost.ClientManager( manager ), new CreateBoardParams.Webinar() { Id = id }, engine );
 			// The board is built on the calling thread; only the dialog open runs after the switch
 			// to the workspace item factory queue.
 			await Task.Factory.SwitchTo(WorkspaceItemFactory.WorkspaceItemFactoryQueue);
@@ -26,7 +24,7 @@ namespace ValbeZa.ZendaRia.Controls.Board
 
 		public static async Task<IZendaRiaBoard> CreateBoard4GroupAsync( IZendaRiaManager manager, long id, VideoConferenceEngine engine )
 		{
-			var board = (IZendaRiaBoard)CreateBoardWorkspaceItem( (BoardHost.ClientManager)manager, new CreateBoardParams.Group() { Id = id }, engine );
+			var board = (IZendaRiaBoard)CreateBoardWorkspaceItem( new BoardHost.ClientManager( manager ), new CreateBoardParams.Group() { Id = id }, engine );
 			await Task.Factory.SwitchTo(WorkspaceItemFactory.WorkspaceItemFactoryQueue);
 			PluginCallback.Instance.OpenDialog( board.GetWorkspaceItemState() );
 			return board;
@@ -37,7 +35,7 @@ namespace ValbeZa.ZendaRia.Controls.Board
 		/// </summary>
 		internal static IZendaRiaBoard CreateBoard( BoardHost.ClientManager clientManager, ZendaRiaGroups.IZendaRiaGroupSession session, VideoConferenceEngine engine = default( VideoConferenceEngine ) )
 		{
-			return (IZendaRiaBoard)CreateBoardWorkspaceItem( clientManager, new CreateBoardParams.Group() { Id = session.Id }, engine );
+			return (IZendaRiaBoard)CreateBoardWorkspaceItem( clientManager, new CreateBoardParams.Group() { Id = long.Parse( session.Id ) }, engine );
 		}
 
 		/// <summary>
@@ -67,7 +65,7 @@ namespace ValbeZa.ZendaRia.Controls.Board
 		/// </summary>
 		public static async Task<IZendaRiaBoard> CreateBoardFromStartupParametersAsync( IZendaRiaManager manager, ClientStartParameters startParameters )
 		{
-			return await CreateBoard4GroupAsync( manager, startParameters.GroupId, default( VideoConferenceEngine ) );
+			return await CreateBoard4GroupAsync( manager, startParameters.Id, default( VideoConferenceEngine ) );
 		}
 	}
 }

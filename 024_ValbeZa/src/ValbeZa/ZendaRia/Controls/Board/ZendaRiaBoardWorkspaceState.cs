@@ -20,6 +20,12 @@ namespace ValbeZa.ZendaRia.Controls.Board
 		[XmlAttribute]
 		public bool IsDevelopmentServer { get; set; }
 
+		/// <summary>
+		/// The board's meeting room (CreateBoardParams.GetBoardName); its page is the service's meeting/&lt;name&gt;.
+		/// </summary>
+		[XmlAttribute]
+		public string Name { get; set; }
+
 		[XmlElement]
 		public ZendaRiaGroupDescriptor GroupDescriptor { get; set; }
 
