@@ -651,11 +651,6 @@ namespace MeetingParticipants
     internal class ChatMessageRequest { }
 }
 
-namespace rqeXF4BW6PXSlPZrVH
-{
-    internal class WorkspaceContext { }
-}
-
 namespace honfcq8NIJbcggfvlqp
 {
     internal class ParticipantBase { }

@@ -36,6 +36,11 @@ namespace PagedGridPlugin
         }
 
         private readonly WorkspaceContext source;
+
+        /// <summary>
+        /// Set once the window has been shown.
+        /// </summary>
+        private bool FormVisible { get; set; }
         /// <summary>
         /// Starts at -1, which is set before any subscription exists.
         /// </summary>
@@ -170,6 +175,12 @@ namespace PagedGridPlugin
             await OpenRowAsync(dataGridView.Rows[e.RowIndex]);
         }
 
+        private void dataGridView_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+                ValbeZa.Helper.GUIHelper.ShowDgvContextMenu(dataGridView, gridContextMenu, e);
+        }
+
         private void gridContextMenu_BeforePopup(object sender, CancelEventArgs e)
         {
             // The menu is cancelled when the current row is missing or holds no RowModel, so
@@ -216,6 +227,19 @@ namespace PagedGridPlugin
             ((ISupportInitialize)dataGridView).BeginInit();
             SuspendLayout();
 
+            column1.DataPropertyName = "Id";
+            column1.HeaderText = "Id";
+            column2.DataPropertyName = "Name";
+            column2.HeaderText = "Name";
+            column3.DataPropertyName = "Title";
+            column3.HeaderText = "Title";
+            column4.DataPropertyName = "Type";
+            column4.HeaderText = "Type";
+            column5.DataPropertyName = "State";
+            column5.HeaderText = "State";
+            column6.DataPropertyName = "Description";
+            column6.HeaderText = "Description";
+
             dataGridView.AllowUserToAddRows = false;
             dataGridView.AllowUserToDeleteRows = false;
             dataGridView.AutoGenerateColumns = false;
@@ -224,9 +248,10 @@ namespace PagedGridPlugin
             dataGridView.Dock = DockStyle.Fill;
             dataGridView.ReadOnly = true;
             dataGridView.CellDoubleClick += dataGridView_CellDoubleClick;
+            dataGridView.MouseUp += dataGridView_MouseUp;
 
             gridPagingPanel.Dock = DockStyle.Bottom;
-            gridPagingPanel.PageChanged += gridPagingPanel_PageChanged;
+            gridPagingPanel.CurrentPageChanged += gridPagingPanel_PageChanged;
 
             openCommand.Properties.Text = "Open";
             openCommand.Click += contextCommand_Click;

@@ -78,6 +78,7 @@ namespace ValbeZa.ZendaRia
         {
             BaseWorkspaceItemState.RegisterType(typeof(Controls.Chat.ZendaRiaChatsWorkspaceState));
             BaseWorkspaceItemState.RegisterType(typeof(Controls.Board.ZendaRiaBoardWorkspaceState));
+            BaseWorkspaceItemState.RegisterType(typeof(Controls.Groups.ZendaRiaYardsWorkspaceState));
             var stat = this._apiAuthenticator.GetZendaRiaConnectionStatus();
             this.Core.InvokeOnGui(g => g.SetConnectionStatus(this, stat));
         }
@@ -91,6 +92,8 @@ namespace ValbeZa.ZendaRia
 
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+            if (state is Controls.Groups.ZendaRiaYardsWorkspaceState yards)
+                return new PagedGridPlugin.PagedGridControl(new rqeXF4BW6PXSlPZrVH.WorkspaceContext(this), yards);
             if (state is Controls.Board.ZendaRiaBoardWorkspaceState board)
                 return Controls.Board.BoardFactory.CreateWorkspaceItemFromState(new BoardHost.ClientManager(this), board);
             return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? this._chats = new Controls.Chat.CtlWebChats(this).Restore(chats) : null;
