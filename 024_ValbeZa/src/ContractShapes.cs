@@ -416,7 +416,15 @@ namespace yAFZGmjo4WCxfCQiLHa
 
 namespace z10YAWXNWShVO6wyIrT
 {
-    internal class ZendaRiaClient { }
+    /// <summary>
+    /// A meeting the user takes part in: its window and, once joined, the video engine's session.
+    /// </summary>
+    internal class ZendaRiaClient
+    {
+        public System.Windows.Forms.Control Control { get; set; }
+
+        public raldaNo.NorneTix.Client.ClientTypes.RealtimeSessionResult XZGHXlTrB6b4uGAJXc61 { get; set; }
+    }
 }
 
 namespace doeJ4kN8gkfuRsCALT3

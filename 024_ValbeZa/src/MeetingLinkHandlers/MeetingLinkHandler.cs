@@ -31,7 +31,7 @@ namespace MeetingLinkHandlers
             long num = 0L;
             // UriBuilder adds a scheme when the link has none, so bare "zendaria.com/..." text
             // still yields a host; malformed text throws UriFormatException here.
-            switch (new UriBuilder(e.LinkText).Host)
+            switch (new UriBuilder(e.Link).Host)
             {
                 // Only links on this host are handled; any other host leaves Cancel unset, so the
                 // default link handling proceeds.
@@ -39,17 +39,17 @@ namespace MeetingLinkHandlers
                     // Group 3 is the digit run after the path segment, e.g.
                     // "zendaria.com/video-call/42" gives "42"; long.Parse throws OverflowException
                     // when that run exceeds long.MaxValue.
-                    if (MeetingLinkHandler.VideoCallLinkPattern.IsMatch(e.LinkText))
+                    if (MeetingLinkHandler.VideoCallLinkPattern.IsMatch(e.Link))
                     {
-                        num = long.Parse(MeetingLinkHandler.VideoCallLinkPattern.Match(e.LinkText)
+                        num = long.Parse(MeetingLinkHandler.VideoCallLinkPattern.Match(e.Link)
                             .Groups[3].Value);
                         // The task is discarded, so the click returns at once and any exception
                         // inside the join is not observed here.
                         _ = MeetingLinkHandler.JoinFriendAsync(manager, num);
                     }
-                    else if (MeetingLinkHandler.MeetingLinkPattern.IsMatch(e.LinkText))
+                    else if (MeetingLinkHandler.MeetingLinkPattern.IsMatch(e.Link))
                     {
-                        num = long.Parse(MeetingLinkHandler.MeetingLinkPattern.Match(e.LinkText)
+                        num = long.Parse(MeetingLinkHandler.MeetingLinkPattern.Match(e.Link)
                             .Groups[3].Value);
                         _ = MeetingLinkHandler.JoinMeetingAsync(manager, num);
                     }
@@ -64,6 +64,7 @@ namespace MeetingLinkHandlers
         {
             var context = new MeetingJoinContext
             {
+                MeetingId = meetingId,
                 Manager = manager,
                 Client = new ZendaRiaClient()
             };
@@ -80,6 +81,7 @@ namespace MeetingLinkHandlers
         {
             var context = new FriendJoinContext
             {
+                FriendId = friendId,
                 Manager = manager,
                 Client = new ZendaRiaClient()
             };
@@ -127,6 +129,8 @@ namespace MeetingLinkHandlers
 
         private sealed class MeetingJoinContext
         {
+            public long MeetingId;
+
             public TraderManager Manager;
 
             public ZendaRiaClient Client;
@@ -137,12 +141,14 @@ namespace MeetingLinkHandlers
                 TraderManager.YaAOV2zvq8(core);
                 // Both join contexts open the "#pipCallWindow" target and differ only in the
                 // "call-in" or "meeting-in" argument.
-                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "call-in", "#pipCallWindow");
+                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "call-in", "#pipCallWindow", this.MeetingId);
             }
         }
 
         private sealed class FriendJoinContext
         {
+            public long FriendId;
+
             public TraderManager Manager;
 
             public ZendaRiaClient Client;
@@ -151,7 +157,7 @@ namespace MeetingLinkHandlers
             {
                 UwsOW9TlAJLiBo.gG8JfQTlV9ATPs();
                 TraderManager.YaAOV2zvq8(core);
-                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "meeting-in", "#pipCallWindow");
+                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "meeting-in", "#pipCallWindow", this.FriendId);
             }
         }
     }
