@@ -186,7 +186,21 @@ namespace PreviewModels
 
 namespace BoardHost
 {
-    internal class ClientManager { }
+    /// <summary>
+    /// The community manager a meeting board is opened for (the board factory's handle on it); a plain one
+    /// (no manager) serves as a lock object.
+    /// </summary>
+    internal class ClientManager
+    {
+        public ClientManager() { }
+
+        public ClientManager(ValbeZa.Plugins.ZendaRia.IZendaRiaManager manager)
+        {
+            this.Manager = manager;
+        }
+
+        public ValbeZa.Plugins.ZendaRia.IZendaRiaManager Manager { get; }
+    }
 }
 
 namespace VaEnl5qEXRbvptjm7d7
@@ -402,7 +416,15 @@ namespace yAFZGmjo4WCxfCQiLHa
 
 namespace z10YAWXNWShVO6wyIrT
 {
-    internal class ZendaRiaClient { }
+    /// <summary>
+    /// A meeting the user takes part in: its window and, once joined, the video engine's session.
+    /// </summary>
+    internal class ZendaRiaClient
+    {
+        public System.Windows.Forms.Control Control { get; set; }
+
+        public raldaNo.NorneTix.Client.ClientTypes.RealtimeSessionResult XZGHXlTrB6b4uGAJXc61 { get; set; }
+    }
 }
 
 namespace doeJ4kN8gkfuRsCALT3
@@ -635,11 +657,6 @@ namespace MeetingParticipants
     internal class ChatMessagePage { }
     internal class ChatAttachment { }
     internal class ChatMessageRequest { }
-}
-
-namespace rqeXF4BW6PXSlPZrVH
-{
-    internal class WorkspaceContext { }
 }
 
 namespace honfcq8NIJbcggfvlqp
