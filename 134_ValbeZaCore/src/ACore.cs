@@ -39,6 +39,11 @@ namespace ValbeZa.Core
         private const string MainPluginsFilesPattern = "ValbeZa.*.dll";
 
         /// <summary>
+        /// The ValmeTor strategy add-on beside them holds a main plug-in too, which offers the add-on's chart pad.
+        /// </summary>
+        private const string ValmeTorStrategyPluginFile = "ValmeTor.Silver.dll";
+
+        /// <summary>
         /// A clock further than this from the time server's is warned of at the start.
         /// </summary>
         private static readonly TimeSpan MaxSystemTimeBias = TimeSpan.FromSeconds(10);
@@ -234,7 +239,7 @@ namespace ValbeZa.Core
         {
             var plugins = new List<IPlugin>();
 
-            foreach (var file in Directory.GetFiles(InstallDir, MainPluginsFilesPattern).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            foreach (var file in Directory.GetFiles(InstallDir, MainPluginsFilesPattern).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).Concat(Directory.GetFiles(InstallDir, ValmeTorStrategyPluginFile)))
             {
                 Progress(string.Format(Resources.Str_Core_Loading_LoadingMainPluginsFile_Format, Path.GetFileName(file)));
                 try

@@ -8,14 +8,18 @@ namespace TradingPadProviders
 	internal sealed class ChartTradingPadProvider : IChartTradingPadProvider
 	{
 		/// <summary>
-		/// Registering the pad state type with both the workspace and template stores lets saved
+		/// Registering the pad state type with the workspace store lets saved
 		/// layouts rebuild it as a LocationPointChartPadWorkspaceItem, which the type check in
 		/// CreateTradingPad relies on.
 		/// </summary>
 		static ChartTradingPadProvider()
 		{
 			BaseWorkspaceItemState.RegisterType(typeof(LocationPointChartPadWorkspaceItem));
+#if UNRESOLVED_API
+			// TemplateItem.RegisterType takes template items only and refuses this workspace state, which threw here
+			// and so left the provider unusable; chart templates keep the pad's id, not its state.
 			TemplateItem.RegisterType(typeof(LocationPointChartPadWorkspaceItem));
+#endif
 		}
 
 		public IChartTradingPad CreateTradingPad(Guid id, IChart chart, BaseWorkspaceItemState state)

@@ -19,8 +19,12 @@ namespace ValmeTor.Silver
         /// </summary>
         public override string Name => null;
                 
+        /// <summary>
+        /// Offers the add-on's LocationPoint pad beside every chart.
+        /// </summary>
         public override void Load()
         {
+            Core?.ChartManager?.RegisterTradingPad(new ChartTradingPadRegistrationParameters(new TradingPadProviders.ChartTradingPadProvider(Core), StrategyGuid, "LocationPoint"));
         }
 
         public override IFeature[] GetRequiredFeatures()
