@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ValbeZa.Controls;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.AccountManager
@@ -80,6 +81,8 @@ namespace ValbeZa.AccountManager
             var manager = Manager;
             if (manager == null || string.IsNullOrWhiteSpace(_txtName.Text) || _parametersControl != null && !_parametersControl.CheckIsValid())
                 return;
+            if (!AgreeToDisclaimer(manager))
+                return;
             AccountConnection = new AccountConnection
             {
                 ConnectionName = _txtName.Text.Trim(),
@@ -89,6 +92,21 @@ namespace ValbeZa.AccountManager
                 IsActiveDataFeedProvider = manager.IsDatafeedProvider,
             };
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// A datafeed that needs a disclaimer (and whose connect parameters show it at the finish) is connected
+        /// only once the user agrees to it.
+        /// </summary>
+        private bool AgreeToDisclaimer(IDatafeedManager manager)
+        {
+            if ((manager as DatafeedManagerBase)?.NeedShowDisclaimer != true || _parametersControl != null && !_parametersControl.ShowFinishDisclaimer())
+                return true;
+            using (var form = new Form { Text = manager.Name, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, ClientSize = new Size(475, 126) })
+            {
+                form.Controls.Add(new CtlAccountConnectionDisclaimer(manager.Name) { Dock = DockStyle.Fill, ShowButtons = true });
+                return form.ShowDialog(this) == DialogResult.OK;
+            }
         }
     }
 }

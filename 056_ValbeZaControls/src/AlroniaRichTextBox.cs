@@ -15,6 +15,18 @@ namespace ValbeZa.Controls
         /// </summary>
         private const int EmGetTextRange = 0x044B;
 
+        public AlroniaRichTextBox()
+        {
+        }
+
+        /// <summary>
+        /// A box made by a designer: the container disposes it with its other components.
+        /// </summary>
+        public AlroniaRichTextBox(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+        }
+
         /// <summary>
         /// What the Down key does; Disabled leaves it to the text box.
         /// </summary>

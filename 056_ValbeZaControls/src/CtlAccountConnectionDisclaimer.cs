@@ -26,7 +26,16 @@ namespace ValbeZa.Controls
         private NButton butNo;
         private Panel pnlDisclaimer;
 
-        public bool ShowButtons { get; set; }
+        private bool _showButtons;
+
+        /// <summary>
+        /// Whether the control shows its own Agreed and Cancel buttons, which then close the dialog it stands in.
+        /// </summary>
+        public bool ShowButtons
+        {
+            get { return _showButtons; }
+            set { _showButtons = butYes.Visible = butNo.Visible = value; }
+        }
         /// <summary>
         /// standard constructor
         /// </summary>
@@ -34,6 +43,7 @@ namespace ValbeZa.Controls
         public CtlAccountConnectionDisclaimer([Localizable(true)] string text)
         {
             InitializeComponent();
+            txtText.Text = text;
 
             // URL detection is off in the designer, yet links still raise this event. Only
             // absolute http and https links are opened; other schemes are ignored.
@@ -92,6 +102,16 @@ namespace ValbeZa.Controls
             }
         }
 
+        private void OnOK()
+        {
+            EndDialog(DialogResult.OK);
+        }
+
+        private void OnCancel()
+        {
+            EndDialog(DialogResult.Cancel);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -105,6 +125,14 @@ namespace ValbeZa.Controls
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Puts the account provider's further terms below the text the control was made with.
+        /// </summary>
+        private void SetText(string extra)
+        {
+            txtText.Text = string.IsNullOrEmpty(txtText.Text) ? extra : txtText.Text + Environment.NewLine + Environment.NewLine + extra;
+        }
+
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();

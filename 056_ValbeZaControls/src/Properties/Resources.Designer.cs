@@ -45,6 +45,12 @@ namespace ValbeZa.Controls.Properties {
             }
         }
         
+        internal static string DialogAccountProviderDisclaimerExtra {
+            get {
+                return ResourceManager.GetString("DialogAccountProviderDisclaimerExtra", resourceCulture);
+            }
+        }
+        
         internal static string CtrChartGroupInstruments_Dynamic_List {
             get {
                 return ResourceManager.GetString("CtrChartGroupInstruments_Dynamic_List", resourceCulture);

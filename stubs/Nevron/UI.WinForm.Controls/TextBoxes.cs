@@ -107,6 +107,37 @@ namespace Nevron.UI.WinForm.Controls
 
 	public class NRichTextBox : RichTextBox
 	{
+		private bool _transparent;
+
+		/// <summary>A transparent back colour, which a WinForms rich text box can't draw, shows its parent's.</summary>
+		public override Color BackColor
+		{
+			get { return base.BackColor; }
+			set
+			{
+				this._transparent = value.A < 255;
+				base.BackColor = this._transparent ? this.ParentBackColor : value;
+			}
+		}
+
+		private Color ParentBackColor
+		{
+			get { return this.Parent != null ? this.Parent.BackColor : SystemColors.Control; }
+		}
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (this._transparent)
+				base.BackColor = this.ParentBackColor;
+		}
+
+		protected override void OnParentBackColorChanged(EventArgs e)
+		{
+			base.OnParentBackColorChanged(e);
+			if (this._transparent)
+				base.BackColor = this.ParentBackColor;
+		}
 	}
 
 	public class NNumericUpDown : NumericUpDown
