@@ -47,7 +47,48 @@ namespace ValbeZa.Plugins
             set { _name = value; }
         }
 
+        /// <summary>
+        /// The key of the signal this one follows (its Guid, or for a deeper one the keys along its chain
+        /// combined); empty for a signal that follows none.
+        /// </summary>
+        [XmlAttribute]
+        public string ReferenceEntrySignal { get; set; }
+
+        /// <summary>
+        /// The signal's key on the chart, the same in every run: a Guid made from its session and name.
+        /// </summary>
+        [XmlIgnore]
+        public ChartKey ChartKey
+        {
+            get
+            {
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                    return new ChartKey(new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Session + "." + Name))));
+            }
+        }
+
+        /// <summary>
+        /// The signal's full name, its session before its name.
+        /// </summary>
+        [XmlIgnore]
+        public string Tooltip
+        {
+            get { return String.IsNullOrEmpty(Session) ? Name : Session + "." + Name; }
+        }
+
         #endregion
+
+        /// <summary>
+        /// The signal as the core keeps it among the chart's entry escorts (same session and name), else this one.
+        /// </summary>
+        public ChartBuySellEntrySignalDesc GetBuyOrSellEntrySignal(ICore core)
+        {
+            var escorts = core?.PreferenceManager?.ChartEntryEscorts;
+            foreach (var escort in escorts ?? new ChartBuySellEntrySignalDesc[0])
+                if (Equals(escort))
+                    return escort;
+            return this;
+        }
 
         /// <summary>
         /// Consistent with Equals: both fields feed the hash, combined with the factor 397.
@@ -102,7 +143,8 @@ namespace ValbeZa.Plugins
             return new ChartBuySellEntrySignalDesc
                        {
                            _name = _name,
-                           _session = _session
+                           _session = _session,
+                           ReferenceEntrySignal = ReferenceEntrySignal
                        };
         }
 
@@ -123,4 +165,17 @@ namespace ValbeZa.Plugins
 	        return Name;
 	    }
 	}
+
+    /// <summary>
+    /// The key of an entry signal on a chart.
+    /// </summary>
+    public sealed class ChartKey
+    {
+        public ChartKey(Guid guid)
+        {
+            Guid = guid;
+        }
+
+        public Guid Guid { get; }
+    }
 }

@@ -13,6 +13,13 @@ namespace ValbeZa.Controls
     public sealed class CtlEntryEscortsSelector : AlroniaTreeViewEx
     {
         private ICore _core;
+        private NHitTestInfo lastHitInfo;
+        private string _lastToolTipText = string.Empty;
+
+        /// <summary>
+        /// Raised when the user selects other signals (GetSelectedSignals gives them).
+        /// </summary>
+        public event EventHandler SelectedSignalsChanged;
 
         public void Init(ICore core, IEnumerable<ChartBuySellEntrySignalDesc> signals)
         {
@@ -76,6 +83,17 @@ namespace ValbeZa.Controls
 
                 AddNodeRec(parentGuid.CombinedGuid(signal.ChartKey.Guid), childNode, setup2Node);
             }
+        }
+
+        private void SelectionChanged()
+        {
+            SelectedSignalsChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private static void ExpandNodeRec(NTreeNode node)
+        {
+            node.Expand();
+            foreach (NTreeNode child in node.Nodes) ExpandNodeRec(child);
         }
 
         public IEnumerable<ChartBuySellEntrySignalDesc> GetSelectedSignals()
@@ -171,6 +189,17 @@ namespace ValbeZa.Controls
                         lastHitInfo = NHitTestInfo.Zero;
                 }
             }
+        }
+    }
+
+    internal static class ChartBuySellEntrySignalDescExtensions
+    {
+        /// <summary>
+        /// The signal's node: its name, keyed by its key under the parent's.
+        /// </summary>
+        public static NTreeNode GetAsTreeNode(this ChartBuySellEntrySignalDesc signal, ICore core, string parentGuid)
+        {
+            return new NTreeNode(signal.ToString()) { Name = parentGuid.CombinedGuid(signal.ChartKey.Guid) };
         }
     }
 }

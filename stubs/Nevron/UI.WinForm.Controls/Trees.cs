@@ -284,16 +284,56 @@ namespace Nevron.UI.WinForm.Controls
 
 	public class NTreeViewEx : NTreeView
 	{
+		public NTreeViewEx()
+		{
+			this.SelectedNodes = new NSelectedNodeCollection(this);
+		}
+
 		public bool ShowPopup { get; set; }
 
 		/// <summary>The selected nodes (WinForms trees select one).</summary>
-		public IEnumerable<NTreeNode> SelectedNodes
+		public NSelectedNodeCollection SelectedNodes { get; private set; }
+
+		/// <summary>The tree's tool tip.</summary>
+		public ToolTip ToolTip { get; set; } = new ToolTip();
+
+		/// <summary>The tool tip of the tree itself, shown over a label that has none of its own.</summary>
+		public string ToolTipText { get; set; }
+
+		public event EventHandler ToolTipTextChanged;
+
+		/// <summary>What lies under the mouse.</summary>
+		protected NHitTestInfo hitTestInfo
 		{
 			get
 			{
-				NTreeNode node = this.SelectedNode;
-				return node != null ? new[] { node } : new NTreeNode[0];
+				TreeViewHitTestInfo hit = this.HitTest(this.PointToClient(Control.MousePosition));
+				NTreeNode node = hit.Node as NTreeNode;
+				return new NHitTestInfo
+				{
+					Item = node,
+					Node = node,
+					HTFlags = hit.Location == TreeViewHitTestLocations.Label ? NHitTestFlags.Label : NHitTestFlags.None
+				};
 			}
+		}
+
+		protected virtual void OnToolTipTextChanged()
+		{
+			EventHandler handler = this.ToolTipTextChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		/// <summary>Stops drawing while the nodes change.</summary>
+		public void Suspend()
+		{
+			this.BeginUpdate();
+		}
+
+		public void Resume()
+		{
+			this.EndUpdate();
 		}
 
 		public event MouseEventHandler NodeCollapsed;
@@ -329,6 +369,38 @@ namespace Nevron.UI.WinForm.Controls
 			EventHandler handler = this.NodeFocusChanged;
 			if (handler != null)
 				handler(this, EventArgs.Empty);
+			this.SelectedNodes.OnSelectionChanged();
+		}
+	}
+
+	/// <summary>The selected nodes of a tree, and the notice that they changed.</summary>
+	public class NSelectedNodeCollection : IEnumerable<NTreeNode>
+	{
+		private readonly NTreeView _tree;
+
+		internal NSelectedNodeCollection(NTreeView tree)
+		{
+			this._tree = tree;
+		}
+
+		public event EventHandler SelectionChanged;
+
+		internal void OnSelectionChanged()
+		{
+			EventHandler handler = this.SelectionChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		public IEnumerator<NTreeNode> GetEnumerator()
+		{
+			NTreeNode node = this._tree.SelectedNode;
+			return ((IEnumerable<NTreeNode>)(node != null ? new[] { node } : new NTreeNode[0])).GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return this.GetEnumerator();
 		}
 	}
 
@@ -509,6 +581,8 @@ namespace Nevron.UI.WinForm.Controls
 
 		public NHitTestFlags Flags;
 		public object Item;
+		public NTreeNode Node;
+		public NHitTestFlags HTFlags;
 	}
 
 	[Flags]
