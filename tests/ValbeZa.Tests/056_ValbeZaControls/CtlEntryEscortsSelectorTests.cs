@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Windows.Forms;
 using ValbeZa.Controls;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -12,11 +14,14 @@ namespace ValbeZa.Tests.ValbeZaControls
         {
             var breakout = new ChartBuySellEntrySignalDesc("Gold", "Breakout");
             var pullback = new ChartBuySellEntrySignalDesc("Gold", "Pullback") { ReferenceEntrySignal = breakout.ChartKey.Guid.ToString() };
-            var retest = new ChartBuySellEntrySignalDesc("Gold", "Retest") { ReferenceEntrySignal = "_".CombinedGuidOf(breakout, pullback) };
+            var retest = new ChartBuySellEntrySignalDesc("Gold", "Retest") { ReferenceEntrySignal = breakout.ChartKey.Guid.ToString().CombinedGuid(pullback.ChartKey.Guid) };
             var orphan = new ChartBuySellEntrySignalDesc("Gold", "Orphan") { ReferenceEntrySignal = System.Guid.NewGuid().ToString() };
 
-            using (var selector = new CtlEntryEscortsSelector())
+            using (var form = new Form())
             {
+                var selector = new CtlEntryEscortsSelector { Dock = DockStyle.Fill };
+                form.Controls.Add(selector);
+                form.Show();
                 var changed = 0;
                 selector.SelectedSignalsChanged += (s, e) => changed++;
                 selector.Init(null, new[] { retest, pullback, orphan, breakout });
@@ -31,14 +36,6 @@ namespace ValbeZa.Tests.ValbeZaControls
                 Assert.Equal(1, changed);
                 Assert.Equal(new[] { retest }, selector.GetSelectedSignals());
             }
-        }
-    }
-
-    internal static class SignalKeys
-    {
-        public static string CombinedGuidOf(this string top, params ChartBuySellEntrySignalDesc[] chain)
-        {
-            return chain.Aggregate(top, (key, signal) => ValbeZa.Helper.CoreUtils.CombinedGuid(key, signal.ChartKey.Guid));
         }
     }
 }
