@@ -102,9 +102,9 @@ namespace ValbeZa.AccountManager
         {
             if ((manager as DatafeedManagerBase)?.NeedShowDisclaimer != true || _parametersControl != null && !_parametersControl.ShowFinishDisclaimer())
                 return true;
-            using (var form = new Form { Text = manager.Name, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, ClientSize = new Size(475, 126) })
+            using (var form = new Form { Text = manager.Name, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
             {
-                form.Controls.Add(new CtlAccountConnectionDisclaimer(manager.Name) { Dock = DockStyle.Fill, ShowButtons = true });
+                form.Controls.Add(new CtlAccountConnectionDisclaimer(manager.Name) { ShowButtons = true });
                 return form.ShowDialog(this) == DialogResult.OK;
             }
         }
