@@ -1,32 +1,66 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 using ValbeZa.Controls;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
 using Xunit;
 
 namespace ValbeZa.Tests.ValbeZaControls
 {
     public class CtlAccountConnectionDisclaimerTests
     {
+        /// <summary>
+        /// Trading > Add New Account with a datafeed that needs a disclaimer: OK opens the disclaimer with the
+        /// provider's terms, and the connection is made once the user chooses Agreed.
+        /// </summary>
         [Fact]
-        public void ShowsTheProviderTermsAndAgreedClosesItsDialogWithOk()
+        public void NewAccountOfADatafeedThatNeedsItIsMadeOnceTheDisclaimerIsAgreed()
         {
-            using (var form = new Form())
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-disclaimer-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var manager = core.AccountManager.AvailableDatafeedProviders.First(m => (m as DatafeedManagerBase)?.NeedShowDisclaimer == true && m.Name == "BrivaLio");
+            var type = core.AccountManager.GetType().Assembly.GetType("ValbeZa.AccountManager.FrmAccountConnectionCreate");
+            using (var dialog = (Form)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new object[] { core, core.AccountManager.AvailableDatafeedProviders, manager, "Mine" }, null))
+            using (var timer = new Timer { Interval = 100 })
+            using (var watchdog = new Timer { Interval = 20000 })
             {
-                var disclaimer = new CtlAccountConnectionDisclaimer("Broker X") { Dock = DockStyle.Fill, ShowButtons = true };
-                form.Controls.Add(disclaimer);
-                form.Show();
-                Application.DoEvents();
+                // A disclaimer that doesn't close ends both windows, so that the test fails instead of waiting.
+                watchdog.Tick += (s, e) =>
+                {
+                    watchdog.Stop();
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList())
+                        form.Close();
+                    dialog.Close();
+                };
+                string terms = null;
+                timer.Tick += (s, e) =>
+                {
+                    var disclaimer = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CtlAccountConnectionDisclaimer>()).FirstOrDefault();
+                    if (disclaimer == null)
+                        return;
+                    timer.Stop();
+                    terms = disclaimer.Controls[0].Controls.OfType<AlroniaRichTextBox>().Single().Text;
+                    disclaimer.Controls[0].Controls.OfType<NButton>().Single(b => b.Text == "Agreed").PerformClick();
+                };
+                dialog.Shown += (s, e) =>
+                {
+                    timer.Start();
+                    watchdog.Start();
+                    dialog.AcceptButton.PerformClick();
+                };
 
-                var text = disclaimer.Controls[0].Controls.OfType<AlroniaRichTextBox>().Single().Text;
-                Assert.StartsWith("Broker X", text);
-                Assert.Contains("Agreed", text);
-
-                var agreed = disclaimer.Controls[0].Controls.OfType<NButton>().Single(b => b.Text == "Agreed");
-                Assert.True(agreed.Visible);
-                agreed.PerformClick();
-
-                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.StartsWith("BrivaLio", terms);
+                Assert.Contains("Choose Agreed", terms);
+                var connection = (AccountConnection)type.GetProperty("AccountConnection").GetValue(dialog);
+                Assert.Equal("Mine", connection.ConnectionName);
+                Assert.Same(manager, connection.DatafeedManager);
             }
         }
     }
