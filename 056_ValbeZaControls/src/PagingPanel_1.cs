@@ -111,7 +111,8 @@ namespace ValbeZa.Controls
 
         private void OnNumUpDownOnValueChanged(object sender, EventArgs e)
         {
-            PageChanged(Page, Page + 1);
+            // The page typed or set is the one asked for.
+            PageChanged(Page, Page);
         }
 
         #endregion

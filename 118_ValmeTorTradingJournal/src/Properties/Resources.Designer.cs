@@ -172,5 +172,20 @@ namespace ValmeTor.TradingJournal.Properties {
                 return ResourceManager.GetString("Profit", resourceCulture);
             }
         }
+    
+        /// <summary>
+        /// The pictures of a bought and a sold trade (blank stand-ins: no image of them is there).
+        /// </summary>
+        internal static System.Drawing.Bitmap Trade_Buy {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Trade_Buy", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Trade_Sell {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Trade_Sell", resourceCulture)));
+            }
+        }
     }
 }

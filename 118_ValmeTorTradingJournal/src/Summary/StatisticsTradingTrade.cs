@@ -129,7 +129,8 @@ namespace ValmeTor.TradingJournal.Summary
     }
 
     /// <summary>
-    /// The contract a trade was made in: its point value, unknown (null) without an instrument or one.
+    /// The contract a trade was made in: its point value, unknown (null) without an instrument or one, and
+    /// its symbol with its name.
     /// </summary>
     internal sealed class ContractDetails
     {
@@ -137,8 +138,11 @@ namespace ValmeTor.TradingJournal.Summary
         {
             if (instrument != null && instrument.PointValue > 0)
                 PointValue = instrument.PointValue;
+            FullDescription = instrument == null ? string.Empty : (instrument.Symbol + " " + instrument.Name).Trim();
         }
 
         public double? PointValue { get; }
+
+        public string FullDescription { get; }
     }
 }

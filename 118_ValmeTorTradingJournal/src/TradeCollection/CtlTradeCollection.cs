@@ -7,11 +7,11 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using ValbeZa.CommonResources;
 using ValbeZa.Controls;
-using ValbeZa.CommonResources.Serialization;
 using ValbeZa.Helper;
 using ValbeZa.Helper.TradingManager;
 using ValbeZa.Plugins;
 using static ValbeZa.Plugins.PluginBaseHelper;
+using ValmeTor.TradingJournal.Summary;
 
 namespace ValmeTor.TradingJournal.TradeCollection
 {
@@ -92,6 +92,15 @@ namespace ValmeTor.TradingJournal.TradeCollection
             _currentData = _data.GroupBy(x => x.Trade).ToArray();
         }
 
+        /// <summary>
+        /// Shows the trades given, a page of them at a time.
+        /// </summary>
+        public override void Update(IEnumerable<TradingJournalItem> data)
+        {
+            MarkToUpdate(data?.ToList());
+            UpdateControl();
+        }
+
         public void UpdateControl()
         {
             // The section is released right after the check, so the rest of the method runs
@@ -109,6 +118,15 @@ namespace ValmeTor.TradingJournal.TradeCollection
             }
 
             if (IsHandleCreated == false) return;
+
+            // One trade a page: the page shown stays, within the new count.
+            var page = Math.Min(Math.Max(_shownPage, 1), _currentData.Length);
+            _shownPage = 0;
+            if (_currentData.Length == 0)
+                pPaging.ResetPages();
+            else
+                pPaging.SetupPages(page, _currentData.Length);
+            ShowPage(page);
         }
 
         #endregion
@@ -117,11 +135,39 @@ namespace ValmeTor.TradingJournal.TradeCollection
 
         private void pPaging_CurrentPageChanged(object sender, PagingPanel.PageChangedEventArgs e)
         {
+            if (_currentData == null || _currentData.Length == 0) return;
+            ShowPage(Math.Min(Math.Max(e.NewPage, 1), _currentData.Length));
         }
 
         #endregion
 
         #region Helpers
+
+        /// <summary>
+        /// The page shown, from 1; 0 while none is.
+        /// </summary>
+        int _shownPage;
+
+        /// <summary>
+        /// Shows the page's trade (1 is the first) on its trade page; page 0, or no trades, shows none.
+        /// </summary>
+        void ShowPage(int page)
+        {
+            if (page == _shownPage) return;
+            _shownPage = page;
+            if (page > 0 && pPaging.Page != page) pPaging.Page = page;
+
+            var old = tlpMain.GetControlFromPosition(0, 0);
+            if (old != null)
+            {
+                tlpMain.Controls.Remove(old);
+                old.Dispose();
+            }
+            if (page == 0) return;
+
+            var view = new CtlTradeView(Core, _currentData[page - 1].ToList()) { Dock = DockStyle.Fill };
+            tlpMain.Controls.Add(view, 0, 0);
+        }
 
         void UpdateTodaysSummary(int length)
         {

@@ -9,8 +9,8 @@ using System.Windows.Forms;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.UserControls;
-using ValbeZa.Plugins.Charts;
 using ValbeZa.Helper;
+using ValbeZa.Helper.TradingManager;
 using ValbeZa.Controls;
 
 #endregion
@@ -86,12 +86,14 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			if (null == trade) return;
 
 			// Add some other interesting information
-			pictureBoxAction.Image = trade.Action == OrderAction.Buy ? Properties.Resources.Trade_Buy : Properties.Resources.Trade_Sell;
+			pictureBoxAction.Image = trade.Action == OrderDirection.Buy ? Properties.Resources.Trade_Buy : Properties.Resources.Trade_Sell;
+#if UNRESOLVED_API
 			pictureBoxInstrument.Image = trade.Instrument.GetIcon();
+#endif
 
-			Name.Text = trade.Instrument.LocalSymbol;
-			Description.Text = trade.Instrument.Description;
-			openedAt.Text = LocalizeDateTime(trade.Entry.Time).ToString("F");
+			Name.Text = trade.Instrument.Symbol;
+			Description.Text = trade.Instrument.Name;
+			openedAt.Text = LocalizeDateTime(trade.Entry.LastChange).ToString("F");
 
 			labelStrategy.Text = trade.Strategy;
 			MaxSlippage.Text = trade.MaxSlippage.ToString();
@@ -122,9 +124,9 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			// otherwise all four fields read "n/a".
 			if (trade.Profit.Profit < trade.InitialRisk.Profit)
 			{
-				r1.Text = FormatDurationAndPercent(trade.RMultiple, trade.RMultiple);
+				r1.Text = FormatDurationAndPercent(trade.LastChangeDateTime, trade.RMultiple);
 
-				rr1.Text = FormatDurationAndPercent(trade.RRMultiple, trade.RRMultiple);
+				rr1.Text = FormatDurationAndPercent(trade.LastChangeDateTime, trade.RRMultiple);
 			}
 			else
 			{
@@ -140,7 +142,7 @@ namespace ValmeTor.TradingJournal.TradeCollection
 				PLnotCollected.ForeColor = magenta;
 				// The percentage divides by cost quantity times the minimum increment, so a zero
 				// in either factor yields infinity or NaN in the text.
-				PLnotCollected.Text = String.Format("{0} ({1:0.#}%)", Math.Round(trade.PL_not_collected, 2), 100.0 * trade.PL_not_collected / (trade.Cost.Quantity * trade.Instrument.CalcMinimumIncrement()));
+				PLnotCollected.Text = String.Format("{0} ({1:0.#}%)", Math.Round(trade.PL_not_collected, 2), 100.0 * trade.PL_not_collected / (trade.Cost.Quantity * trade.Instrument.TickSize));
 			}
 			else
 			{
@@ -168,11 +170,19 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			// skips the duration.
 			if (!(b <= 1E-09))
 			{
-				TimeSpan t = a - _core.Time;
+				TimeSpan t = a - _core.Time.Now();
 				empty = Utilities.FormatDuration(t) + "  ";
 			}
 			// b is scaled to a percent with one optional decimal, e.g. 0.256 gives "25.6%".
 			return empty + String.Format("{0:0.#}%", 100 * b);
+		}
+
+		/// <summary>
+		/// A journal time (kept in UTC unless marked local) in this machine's local time.
+		/// </summary>
+		private static DateTime LocalizeDateTime(DateTime time)
+		{
+			return time.Kind == DateTimeKind.Local ? time : DateTime.SpecifyKind(time, DateTimeKind.Utc).ToLocalTime();
 		}
 
 		private void OnRefreshClick(object a, EventArgs b)
@@ -182,12 +192,16 @@ namespace ValmeTor.TradingJournal.TradeCollection
 
 		private void OnCloseTradeClick(object a, EventArgs b)
 		{
+#if UNRESOLVED_API
 			Trade.CloseTrade(true);
+#endif
 		}
 
 		private void OnChartClick(object a, EventArgs b)
 		{
+#if UNRESOLVED_API
 			Trade.DoChart();
+#endif
 		}
 		#endregion
 
@@ -195,7 +209,7 @@ namespace ValmeTor.TradingJournal.TradeCollection
 		/// <summary>
 		/// The trade of the first item stands for the whole view; an empty item list throws here.
 		/// </summary>
-		public ITradingTrade Trade
+		public Trade Trade
 		{
 			get
 			{

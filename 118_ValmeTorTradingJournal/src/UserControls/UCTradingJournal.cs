@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ValmeTor.TradingJournal;
 using ValmeTor.TradingJournal.Summary;
+using ValmeTor.TradingJournal.TradeCollection;
 
 namespace ValbeZa.UserControls
 {
@@ -14,7 +15,8 @@ namespace ValbeZa.UserControls
     /// ValmeTor database) that the current template's filters select, one row each with its account,
     /// instrument, side, size, entry and exit, profit, strategy tag and notes. A trade that closes while
     /// the window is open is added to it. Its Summary tab shows the same trades as charts: won and lost,
-    /// long and short, profit by day and by month, the best and worst instruments, the strategy tags' ranking and each instrument's key metrics (open and closed trades, costs).
+    /// long and short, profit by day and by month, the best and worst instruments, the strategy tags' ranking, each instrument's key metrics (open and closed trades, costs) and
+    /// the trades one a page, each on its trade page (its fills, profit, risk and excursions).
     /// </summary>
     internal sealed class UCTradingJournal : AlroniaBaseUserControl
     {
@@ -50,7 +52,7 @@ namespace ValbeZa.UserControls
             {
                 new CtlWinLoss(core), new CtlShortLongTrades(core), new CtlPeriodPnL(core, PeridPnL.Daily),
                 new CtlPeriodPnL(core, PeridPnL.Monthly), new CtlBestPerformers(core), new CtlStrategyRanking(core),
-                new CtlKeyMetrics(core),
+                new CtlKeyMetrics(core), new CtlTradeCollection(core),
             });
             foreach (var control in _summaries)
             {
@@ -129,7 +131,7 @@ namespace ValbeZa.UserControls
             foreach (var item in items)
             {
                 var state = item.TradeState;
-                _grid.Rows.Add(
+                item.Rnr = _grid.Rows.Add(
                     state.EntryTimestamp.ToString("g", CultureInfo.CurrentCulture),
                     state.ExitTimestamp.ToString("g", CultureInfo.CurrentCulture),
                     item.AccountName,

@@ -1,0 +1,148 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+using ValbeZa.Controls;
+
+namespace ValmeTor.TradingJournal.TradeCollection
+{
+	internal partial class CtlTradeView
+	{
+		#region Controls
+		private Label Entry;
+		private new Label Name;
+		private Label Description;
+		private Label openedAt;
+		private Label MaxSlippage;
+		private Label SamplingError;
+		private Label Orders;
+		private Label Signal;
+		private Label r2r1th;
+		private Label rar1th;
+		private Label riskSize;
+		private Label rewardSize;
+		private Label mfe1;
+		private Label mae1;
+		private Label etd1;
+		private Label bop1;
+		private Label runup1;
+		private Label drawdown1;
+		private Label r1;
+		private Label r2;
+		private Label rr1;
+		private Label rr2;
+		private Label label1;
+		private Label PLnotCollected;
+		private Label PlAbs;
+		private Label PlPerc;
+		#endregion
+
+		#region Component Designer generated code
+
+		/// <summary>
+		/// The trade's page: on top its side and instrument pictures, symbol, name, opening time, strategy, profit
+		/// and a Refresh button; on the left its fills; on the right its figures, a caption and one or two values a
+		/// row.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.panel1 = new Panel();
+			this.splitContainer1 = new SplitContainer();
+			this.pictureBoxAction = new PictureBox();
+			this.pictureBoxInstrument = new PictureBox();
+			this.labelStrategy = new Label();
+			this.actionButton = new AlroniaButton();
+			this.Name = NewLabel();
+			this.Description = NewLabel();
+			this.openedAt = NewLabel();
+			this.PlAbs = NewLabel();
+			this.PlPerc = NewLabel();
+			this.Entry = new Label();
+			this.splitContainer1.SuspendLayout();
+			this.panel1.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// panel1
+			// 
+			this.panel1.Dock = DockStyle.Top;
+			this.panel1.Height = 48;
+			this.panel1.Name = "panel1";
+			this.pictureBoxAction.Location = new Point(4, 4);
+			this.pictureBoxAction.Size = new Size(16, 16);
+			this.pictureBoxAction.Name = "pictureBoxAction";
+			this.pictureBoxInstrument.Location = new Point(4, 26);
+			this.pictureBoxInstrument.Size = new Size(16, 16);
+			this.pictureBoxInstrument.Name = "pictureBoxInstrument";
+			this.Name.Location = new Point(24, 4);
+			this.Name.Font = new Font(this.Font, FontStyle.Bold);
+			this.Description.Location = new Point(124, 4);
+			this.openedAt.Location = new Point(24, 26);
+			this.labelStrategy.AutoSize = true;
+			this.labelStrategy.Location = new Point(224, 26);
+			this.labelStrategy.Name = "labelStrategy";
+			this.PlAbs.Location = new Point(324, 4);
+			this.PlPerc.Location = new Point(324, 26);
+			this.actionButton.Location = new Point(424, 4);
+			this.actionButton.Size = new Size(75, 23);
+			this.actionButton.Name = "actionButton";
+			this.actionButton.Text = "Refresh";
+			this.actionButton.Click += new System.EventHandler(this.OnRefreshClick);
+			this.panel1.Controls.AddRange(new Control[] { this.pictureBoxAction, this.pictureBoxInstrument, this.Name, this.Description, this.openedAt, this.labelStrategy, this.PlAbs, this.PlPerc, this.actionButton });
+			// 
+			// splitContainer1
+			// 
+			this.splitContainer1.Dock = DockStyle.Fill;
+			this.splitContainer1.Name = "splitContainer1";
+			this.Entry.Dock = DockStyle.Fill;
+			this.Entry.Name = "Entry";
+			this.splitContainer1.Panel1.Controls.Add(this.Entry);
+			this.splitContainer1.Panel2.AutoScroll = true;
+			var row = 0;
+			AddRow(this.splitContainer1.Panel2, row++, this.label2 = new Label(), "Max slippage", this.MaxSlippage = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label3 = new Label(), "Sampling error", this.SamplingError = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label4 = new Label(), "Entry orders", this.Orders = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label5 = new Label(), "Signal", this.Signal = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label6 = new Label(), "Reward / risk", this.r2r1th = NewLabel(), this.rar1th = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label7 = new Label(), "Risk / reward size", this.riskSize = NewLabel(), this.rewardSize = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label8 = new Label(), "MFE / MAE", this.mfe1 = NewLabel(), this.mae1 = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label9 = new Label(), "ETD / BOP", this.etd1 = NewLabel(), this.bop1 = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label10 = new Label(), "Run-up / drawdown", this.runup1 = NewLabel(), this.drawdown1 = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label11 = new Label(), "R-multiple", this.r1 = NewLabel(), this.r2 = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label12 = new Label(), "RR-multiple", this.rr1 = NewLabel(), this.rr2 = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label1 = new Label(), "P&L not collected", this.PLnotCollected = NewLabel());
+			// 
+			// CtlTradeView
+			// 
+			this.Controls.Add(this.splitContainer1);
+			this.Controls.Add(this.panel1);
+			base.Name = "CtlTradeView";
+			this.Size = new Size(520, 320);
+			this.panel1.ResumeLayout(false);
+			this.splitContainer1.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		private static Label NewLabel()
+		{
+			return new Label { AutoSize = true };
+		}
+
+		/// <summary>
+		/// A row of figures: its caption and its values beside it.
+		/// </summary>
+		private static void AddRow(Control parent, int row, Label caption, string text, params Label[] values)
+		{
+			caption.AutoSize = true;
+			caption.Text = text;
+			caption.Location = new Point(4, 4 + row * 20);
+			parent.Controls.Add(caption);
+			for (var i = 0; i < values.Length; i++)
+			{
+				values[i].Location = new Point(130 + i * 110, 4 + row * 20);
+				parent.Controls.Add(values[i]);
+			}
+		}
+
+		#endregion
+	}
+}
