@@ -169,12 +169,11 @@ namespace ValbeZa.Helper.TradingManager
             {
                 int hash = 17;
                 // The hash includes base.GetHashCode, Id and Price, which Equals does not compare.
-                // It also throws if Instrument or Account is null.
                 hash = hash * 23 + base.GetHashCode();
                 hash = hash * 23 + this.Id.GetHashCode();
-                hash = hash * 23 + this.Instrument.GetHashCode();
+                hash = hash * 23 + (this.Instrument?.GetHashCode() ?? 0);
                 hash = hash * 23 + this.Quantity.GetHashCode();
-                hash = hash * 23 + this.Account.GetHashCode();
+                hash = hash * 23 + (this.Account?.GetHashCode() ?? 0);
                 hash = hash * 23 + this.Price.GetHashCode();
                 return hash;
             }

@@ -52,11 +52,11 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			this.pictureBoxInstrument = new PictureBox();
 			this.labelStrategy = new Label();
 			this.actionButton = new AlroniaButton();
-			this.Name = NewLabel();
-			this.Description = NewLabel();
-			this.openedAt = NewLabel();
-			this.PlAbs = NewLabel();
-			this.PlPerc = NewLabel();
+			this.Name = NewLabel("Name");
+			this.Description = NewLabel("Description");
+			this.openedAt = NewLabel("openedAt");
+			this.PlAbs = NewLabel("PlAbs");
+			this.PlPerc = NewLabel("PlPerc");
 			this.Entry = new Label();
 			this.splitContainer1.SuspendLayout();
 			this.panel1.SuspendLayout();
@@ -98,18 +98,18 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			this.splitContainer1.Panel1.Controls.Add(this.Entry);
 			this.splitContainer1.Panel2.AutoScroll = true;
 			var row = 0;
-			AddRow(this.splitContainer1.Panel2, row++, this.label2 = new Label(), "Max slippage", this.MaxSlippage = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label3 = new Label(), "Sampling error", this.SamplingError = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label4 = new Label(), "Entry orders", this.Orders = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label5 = new Label(), "Signal", this.Signal = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label6 = new Label(), "Reward / risk", this.r2r1th = NewLabel(), this.rar1th = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label7 = new Label(), "Risk / reward size", this.riskSize = NewLabel(), this.rewardSize = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label8 = new Label(), "MFE / MAE", this.mfe1 = NewLabel(), this.mae1 = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label9 = new Label(), "ETD / BOP", this.etd1 = NewLabel(), this.bop1 = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label10 = new Label(), "Run-up / drawdown", this.runup1 = NewLabel(), this.drawdown1 = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label11 = new Label(), "R-multiple", this.r1 = NewLabel(), this.r2 = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label12 = new Label(), "RR-multiple", this.rr1 = NewLabel(), this.rr2 = NewLabel());
-			AddRow(this.splitContainer1.Panel2, row++, this.label1 = new Label(), "P&L not collected", this.PLnotCollected = NewLabel());
+			AddRow(this.splitContainer1.Panel2, row++, this.label2 = NewLabel("label2"), "Max slippage", this.MaxSlippage = NewLabel("MaxSlippage"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label3 = NewLabel("label3"), "Sampling error", this.SamplingError = NewLabel("SamplingError"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label4 = NewLabel("label4"), "Entry orders", this.Orders = NewLabel("Orders"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label5 = NewLabel("label5"), "Signal", this.Signal = NewLabel("Signal"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label6 = NewLabel("label6"), "Reward / risk", this.r2r1th = NewLabel("r2r1th"), this.rar1th = NewLabel("rar1th"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label7 = NewLabel("label7"), "Risk / reward size", this.riskSize = NewLabel("riskSize"), this.rewardSize = NewLabel("rewardSize"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label8 = NewLabel("label8"), "MFE / MAE", this.mfe1 = NewLabel("mfe1"), this.mae1 = NewLabel("mae1"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label9 = NewLabel("label9"), "ETD / BOP", this.etd1 = NewLabel("etd1"), this.bop1 = NewLabel("bop1"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label10 = NewLabel("label10"), "Run-up / drawdown", this.runup1 = NewLabel("runup1"), this.drawdown1 = NewLabel("drawdown1"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label11 = NewLabel("label11"), "R-multiple", this.r1 = NewLabel("r1"), this.r2 = NewLabel("r2"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label12 = NewLabel("label12"), "RR-multiple", this.rr1 = NewLabel("rr1"), this.rr2 = NewLabel("rr2"));
+			AddRow(this.splitContainer1.Panel2, row++, this.label1 = NewLabel("label1"), "P&L not collected", this.PLnotCollected = NewLabel("PLnotCollected"));
 			// 
 			// CtlTradeView
 			// 
@@ -122,9 +122,9 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			this.ResumeLayout(false);
 		}
 
-		private static Label NewLabel()
+		private static Label NewLabel(string name)
 		{
-			return new Label { AutoSize = true };
+			return new Label { AutoSize = true, Name = name };
 		}
 
 		/// <summary>

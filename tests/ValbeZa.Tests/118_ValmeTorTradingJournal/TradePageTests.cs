@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValbeZa.Controls;
+using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.TradingManager;
+using ValmeTor.TradingJournal;
+using Xunit;
+
+namespace ValbeZa.Tests.TradingJournal
+{
+    public class TradePageTests
+    {
+        /// <summary>
+        /// The journal's Summary tab pages its trades, one trade page each: the fill, symbol, profit (green for a
+        /// gain, red for a loss) and, without an initial stop, no R-multiple.
+        /// </summary>
+        [Fact]
+        public void SummaryPagesTradesOnTradePages()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradepage-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "Abc Inc", PointValue = 1 };
+            core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+            var quotes = TradingManagerTests.ConnectPaper(core, instrument, 100);
+            Trade(core, instrument, OrderDirection.Buy, 3);
+            quotes.Quote(instrument, 104.5);
+            core.TradingManager.Flat(core.TradingManager.GetAccount(instrument), instrument);
+            Trade(core, instrument, OrderDirection.Sell, 1);
+            quotes.Quote(instrument, 106);
+            core.TradingManager.Flat(core.TradingManager.GetAccount(instrument), instrument);
+
+            var journal = core.Plugins.OfType<TradingJournalManager>().Single();
+            var window = (Control)journal.Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null);
+            var collection = Descendants(window).Single(c => c.Name == "CtlTradeCollection");
+            var paging = Descendants(collection).OfType<PagingPanel>().Single();
+            Assert.Equal(2, paging.PagesCount);
+
+            var pages = new[] { 1, 2 }.Select(page =>
+            {
+                paging.Page = page;
+                var view = Descendants(collection).Single(c => c.Name == "CtlTradeView");
+                return Descendants(view).Where(c => !string.IsNullOrEmpty(c.Name)).ToDictionary(c => c.Name, c => c);
+            }).ToList();
+            var bought = pages.Single(p => p["Entry"].Text.Contains("Buy 3 ABC Abc Inc @ 100"));
+            var sold = pages.Single(p => p["Entry"].Text.Contains("Sell 1 ABC Abc Inc @ 104.5"));
+            Assert.Equal("ABC", bought["Name"].Text);
+            Assert.Equal("Abc Inc", bought["Description"].Text);
+            Assert.Equal(Color.Green.ToArgb(), bought["PlAbs"].ForeColor.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), sold["PlAbs"].ForeColor.ToArgb());
+            Assert.Equal("n/a", bought["r1"].Text);
+        }
+
+        private static void Trade(ICore core, Instrument instrument, OrderDirection direction, int quantity)
+        {
+            core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = direction, Quantity = quantity, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+    }
+}
