@@ -177,12 +177,12 @@ namespace ValbeZa.Controls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.tableLayoutPanel1);
             this.Controls.Add(this.buttonNext);
             this.Controls.Add(this.buttonPrev);
             this.Controls.Add(this.labelSlash);
             this.Controls.Add(this.labelTotalPagesCount);
             this.Controls.Add(this.numUpDown);
+            this.Controls.Add(this.tableLayoutPanel1);
             this.MinimumSize = new System.Drawing.Size(0, 20);
             this.Name = "PagingPanel";
             this.Size = new System.Drawing.Size(399, 40);

@@ -153,10 +153,10 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			}
 
 			PlAbs.ForeColor = trade.Profit.AbsoluteProfit.GetColor();
-			PlAbs.Text = "";
+			PlAbs.Text = Math.Round(trade.Profit.AbsoluteProfit, 2).ToString();
 
 			PlPerc.ForeColor = trade.Profit.Profit.GetColor();
-			PlPerc.Text = "";
+			PlPerc.Text = String.Format("{0:0.#}%", 100.0 * trade.Profit.Profit);
 		}
 
 		/// <summary>

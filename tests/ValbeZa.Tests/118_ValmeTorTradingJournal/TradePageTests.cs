@@ -52,6 +52,8 @@ namespace ValbeZa.Tests.TradingJournal
             Assert.Equal("Abc Inc", bought["Description"].Text);
             Assert.Equal(Color.Green.ToArgb(), bought["PlAbs"].ForeColor.ToArgb());
             Assert.Equal(Color.Red.ToArgb(), sold["PlAbs"].ForeColor.ToArgb());
+            Assert.Equal((13.5).ToString(), bought["PlAbs"].Text);
+            Assert.Equal((-1.5).ToString(), sold["PlAbs"].Text);
             Assert.Equal("n/a", bought["r1"].Text);
         }
 
