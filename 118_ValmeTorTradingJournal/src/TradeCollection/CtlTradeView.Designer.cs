@@ -39,7 +39,7 @@ namespace ValmeTor.TradingJournal.TradeCollection
 		#region Component Designer generated code
 
 		/// <summary>
-		/// The trade's page: on top its side and instrument pictures, symbol, name, opening time, strategy, profit
+		/// The trade's page: on top its side and instrument pictures, symbol, profit, name, strategy, opening time
 		/// and a Refresh button; on the left its fills; on the right its figures, a caption and one or two values a
 		/// row.
 		/// </summary>
@@ -65,24 +65,24 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			// panel1
 			// 
 			this.panel1.Dock = DockStyle.Top;
-			this.panel1.Height = 48;
+			this.panel1.Height = 92;
 			this.panel1.Name = "panel1";
 			this.pictureBoxAction.Location = new Point(4, 4);
 			this.pictureBoxAction.Size = new Size(16, 16);
 			this.pictureBoxAction.Name = "pictureBoxAction";
-			this.pictureBoxInstrument.Location = new Point(4, 26);
+			this.pictureBoxInstrument.Location = new Point(4, 24);
 			this.pictureBoxInstrument.Size = new Size(16, 16);
 			this.pictureBoxInstrument.Name = "pictureBoxInstrument";
 			this.Name.Location = new Point(24, 4);
 			this.Name.Font = new Font(this.Font, FontStyle.Bold);
-			this.Description.Location = new Point(124, 4);
-			this.openedAt.Location = new Point(24, 26);
+			this.Description.Location = new Point(24, 24);
+			this.openedAt.Location = new Point(24, 44);
 			this.labelStrategy.AutoSize = true;
-			this.labelStrategy.Location = new Point(224, 26);
+			this.labelStrategy.Location = new Point(190, 24);
 			this.labelStrategy.Name = "labelStrategy";
-			this.PlAbs.Location = new Point(324, 4);
-			this.PlPerc.Location = new Point(324, 26);
-			this.actionButton.Location = new Point(424, 4);
+			this.PlAbs.Location = new Point(120, 4);
+			this.PlPerc.Location = new Point(190, 4);
+			this.actionButton.Location = new Point(24, 64);
 			this.actionButton.Size = new Size(75, 23);
 			this.actionButton.Name = "actionButton";
 			this.actionButton.Text = "Refresh";
@@ -138,7 +138,7 @@ namespace ValmeTor.TradingJournal.TradeCollection
 			parent.Controls.Add(caption);
 			for (var i = 0; i < values.Length; i++)
 			{
-				values[i].Location = new Point(130 + i * 110, 4 + row * 20);
+				values[i].Location = new Point(130 + i * 80, 4 + row * 20);
 				parent.Controls.Add(values[i]);
 			}
 		}
