@@ -56,7 +56,7 @@ namespace DRASALIA
 			this.Behavior = new DataChartBehavior.Auxiliary();
 		}
 
-		TickBar applySlackCoeff(TickBar a, double b, double c)
+		TickBar applySlackCoeff(SecondaryTickBar a, double b, double c)
 		{
 			// Only bars whose Data is 0 are reshaped, and a clone is changed, so the source bar is
 			// left as it is. The open moves toward the close by b, then the close moves toward

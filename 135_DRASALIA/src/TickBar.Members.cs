@@ -16,7 +16,7 @@ namespace DRASALIA
 		/// <summary>
 		/// The bar's value, read as Data by the data charts.
 		/// </summary>
-		public double Data
+		public virtual double Data
 		{
 			get { return Value; }
 			set { Value = value; }
