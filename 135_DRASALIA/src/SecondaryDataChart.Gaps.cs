@@ -89,8 +89,8 @@ namespace DRASALIA
 	}
 
 	/// <summary>
-	/// Paints a secondary series' visible bars (slack coefficients and inversion applied) as its behaviour paints a
-	/// series: candles, or a line of the values in the pen of its drawing properties.
+	/// Paints a secondary series as its behaviour paints a series: a line through the prices (Data) of its visible
+	/// bars (slack coefficients and inversion applied), in its tick appearance and the pen of its drawing properties.
 	/// </summary>
 	internal sealed class SecondaryDataChartRenderer : TargetRenderer
 	{
@@ -101,7 +101,10 @@ namespace DRASALIA
 			foreach (Tag tag in (IList)data.Tags)
 				visual.AddTag(tag);
 			for (int r = 0; r < data.Count; r++)
-				visual.Add((secondary != null ? secondary.GetVisual(r, pnl) : null) ?? data.Get(r));
+			{
+				TickBar bar = (secondary != null ? secondary.GetVisual(r, pnl) : null) ?? data.Get(r);
+				visual.Add(new TickBar(bar.Date, bar.Data));
+			}
 			(data.Behavior ?? DataChartBehavior.Default).Paint(visual, pnl, e);
 		}
 	}

@@ -25,7 +25,7 @@ namespace ValbeZa.Tests.ChartManager
             var pair = chart.SecondarySeries.Single();
             Assert.Same(other, pair.First);
             Assert.Equal(TimeFrame.Day1, pair.Second);
-            var line = Market(chart).Panels[1].Objects.OfType<DataChart>().Single();
+            var line = Market(chart).Panels[1].Objects.OfType<SecondaryDataChart>().Single();
             Assert.Equal(158, line.Get(29).Value);
 
             chart.RemoveInstrument(other);

@@ -24,8 +24,13 @@ namespace ValbeZa.ChartManager
         {
             public Pair<IInstrument, ITimeFrame> Key;
             public Color Color;
-            public IBarStore Bars;
+            public IO8M92acbU9HH6pI2XT.SecondaryChartLoader Loader;
         }
+
+        /// <summary>
+        /// The history manager the secondary series' loaders ask for their bars.
+        /// </summary>
+        internal IHistoryManager HistoryManager => _core?.HistoryManager;
 
         public IEnumerable<Pair<IInstrument, ITimeFrame>> SecondarySeries => _secondarySeries.Select(s => s.Key).ToArray();
 
@@ -46,54 +51,51 @@ namespace ValbeZa.ChartManager
                 return;
             var serie = new SecondarySerie { Key = new Pair<IInstrument, ITimeFrame>(instrument, _historyRequest.TimeFrame), Color = lineColor ?? Color.DarkOrange };
             _secondarySeries.Add(serie);
-            if (dataSource != null)
-            {
-                ShowSecondarySerie(serie, dataSource.Store);
-                return;
-            }
+            // The serie's loader keeps its bars and puts them against the chart's (SecondaryChartLoader).
             var request = new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument };
-            _core.HistoryManager.GetHistoryAsync(request).ContinueWith(t =>
-            {
-                if (t.Status != TaskStatus.RanToCompletion)
-                    return;
-                if (IsHandleCreated)
-                    BeginInvoke((Action)(() => ShowSecondarySerie(serie, t.Result)));
-                else
-                    ShowSecondarySerie(serie, t.Result);
-            });
-        }
-
-        private void ShowSecondarySerie(SecondarySerie serie, IBarStore bars)
-        {
-            if (!_secondarySeries.Contains(serie))
-                return;
-            serie.Bars = bars;
+            serie.Loader = new IO8M92acbU9HH6pI2XT.SecondaryChartLoader(this, request, null);
+            if (dataSource != null)
+                serie.Loader.AttachBarStore(dataSource.Store);
+            else
+                serie.Loader.StartLoading();
             if (_bars != null)
                 PaintSecondarySerie(serie);
         }
 
         private void PaintSecondarySeries()
         {
-            foreach (var serie in _secondarySeries.Where(s => s.Bars != null))
+            foreach (var serie in _secondarySeries)
                 PaintSecondarySerie(serie);
         }
 
         /// <summary>
-        /// The serie's close at each of the chart's bars (none where the instrument has no bar at that time).
+        /// Shows the serie of the loader once its bars have come, if it is still on the chart.
+        /// </summary>
+        internal void ShowSecondaryChart(IO8M92acbU9HH6pI2XT.SecondaryChartLoader loader)
+        {
+            var serie = _secondarySeries.FirstOrDefault(s => s.Loader == loader);
+            if (serie != null && _bars != null)
+                PaintSecondarySerie(serie);
+        }
+
+        /// <summary>
+        /// The serie's bars against the chart's, in a panel of their own, as its loader puts them.
         /// </summary>
         private void PaintSecondarySerie(SecondarySerie serie)
         {
-            var closes = new Dictionary<DateTime, double>();
-            foreach (var bar in serie.Bars)
-                closes[bar.Timestamp] = bar.Close;
-            var line = new DataChart { Period = _chart.MasterDataChart.Period };
-            line.AddTag(new TagDrawingProperties(new Pen(serie.Color, 1)));
-            foreach (var bar in _bars)
-            {
-                double close;
-                line.Add(new TickBar(bar.Timestamp, closes.TryGetValue(bar.Timestamp, out close) ? close : double.NaN));
-            }
-            _chart.AddPanel(0.3).Objects.Add(line);
+            if (!serie.Loader.IsLoaded())
+                return;
+            var series = serie.Loader.GetSecondaryChart();
+            series.GetTag<TagDrawingProperties>(true).Pen = new Pen(serie.Color, 1);
+            serie.Loader.Refresh();
+            ChartPanel panel = _chart.AddPanel(0.3);
+            panel.Objects.Add(series);
+            // The secondary chart leaves the vertical scale to the panel's other objects: its prices, not drawn, give it.
+            var scale = new DataChart { Period = series.Period };
+            for (int i = 0; i < series.Count; i++)
+                scale.Add(new TickBar(series.GetDate(i), series.Get(i).Data));
+            scale.AddTag(new TagTickHide());
+            panel.Objects.Add(scale);
             _chart.Mark2Invalidate(true);
         }
     }
