@@ -7,6 +7,7 @@ namespace ValbeZa.ChartManager.InstrumentNews
 
     using DRASALIA;
     using Plugins;
+    using ValbeZa.Controls;
 
     using Nevron.Chart;
 
@@ -18,6 +19,8 @@ namespace ValbeZa.ChartManager.InstrumentNews
         private IBrowserComponent browser;
         private readonly ICore core;
         private IContainer components;
+        private CtlNews news;
+        private Instrument instrument;
 
         public CtlInstrumentNews(ICore core)
         {
@@ -27,14 +30,43 @@ namespace ValbeZa.ChartManager.InstrumentNews
 
         protected override void DisposeControl(bool disposing)
         {
+            this.browser?.Dispose();
+            base.DisposeControl(disposing);
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+
+            base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// The pad's child under the browser: the instrument's news from the core's news manager (056's news list).
+        /// </summary>
         private void InitializeComponent()
         {
+            this.components = new Container();
+            this.news = new CtlNews(this.core);
+            this.SuspendLayout();
+            this.news.Dock = DockStyle.Fill;
+            this.news.Name = "news";
+            this.news.HandleCreated += this.OnNewsHandleCreated;
+            this.Controls.Add(this.news);
+            this.Name = nameof(CtlInstrumentNews);
+            this.Size = new System.Drawing.Size(300, 400);
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// The news list shows what it gets through its own window handle: it lists the instrument once it has one.
+        /// </summary>
+        private void OnNewsHandleCreated(object sender, EventArgs e)
+        {
+            this.news.Instrument = this.instrument;
         }
 
         /// <summary>
@@ -42,9 +74,15 @@ namespace ValbeZa.ChartManager.InstrumentNews
         /// </summary>
         public async void SetParameters(IChart chart, Instrument instrument, TimeFrame tf)
         {
+            this.instrument = instrument;
+            if (this.news.IsHandleCreated)
+            {
+                this.news.Instrument = instrument;
+            }
+
             var type = NevronHelper.t();
             // The browser is created by reflection; a null result means no browser, and the pad
-            // then stays empty.
+            // then shows only its news list.
             this.browser = type.GetMethod("h", new[] { typeof(ICore) }).Invoke(null, new object[] { this.core }) as IBrowserComponent;
             if (this.browser == null)
             {

@@ -15,23 +15,25 @@ namespace ValbeZa.ChartManager.InstrumentNews
         /// Id comes from a fixed GUID, so it stays the same between runs.
         /// </summary>
         public override Guid Id => id;
-        public override string Name { get; }
-        public override string Description { get; }
+        public override string Name { get; } = "Instrument News";
+        public override string Description { get; } = "News of the chart's instrument";
 
         public override IFeature[] GetRequiredFeatures()
         {
             return null;
         }
 
+        /// <summary>
+        /// Offers the pad beside every chart.
+        /// </summary>
         public override void Load()
         {
-            return;
+            this.Core?.ChartManager?.RegisterTradingPad(new ChartTradingPadRegistrationParameters(this, id, this.Name));
         }
 
         public IChartTradingPad CreateTradingPad(Guid subId, IChart chart, BaseWorkspaceItemState state)
         {
-            // Always returns null, so no pad is ever created here.
-            return null;
+            return new CtlInstrumentNews(this.Core);
         }
 
         public bool CheckLicense()
