@@ -7,6 +7,7 @@ using ValbeZa.Core.AlroniaMainService;
 using ValbeZa.Core.AlroniaMessagesViewer;
 using ValbeZa.Core.Srv;
 using ValbeZa.Plugins.TelteNor;
+using ValbeZa.Tests.GuiManager;
 using Xunit;
 
 namespace ValbeZa.Tests.Core
@@ -43,6 +44,40 @@ namespace ValbeZa.Tests.Core
                 Assert.Empty(grid.Rows);
             }
             Assert.Empty(core.MessageHandler.GetMessages());
+        }
+
+        /// <summary>
+        /// A message the service sends while the message list is closed shows as a tray notification with its
+        /// name; a double click on it opens the message in a window of its own.
+        /// </summary>
+        [Fact]
+        public void ServerMessageShowsAsTrayNotification()
+        {
+            string shown = null;
+            Form opened = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                ((ValbeZaMainServiceCallback)core.TelteNor).OnMessage(new PortfolioEvent { Id = 11, Name = "Maintenance on Sunday", Html = "<p>Sunday</p>", Status = MessageStatus.New, CreationTime = DateTime.UtcNow });
+                var label = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<Label>().FirstOrDefault(l => l.Tag != null && l.Text == "Maintenance on Sunday"));
+                shown = label?.Text;
+                label?.GetType().GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(label, new object[] { EventArgs.Empty });
+                opened = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Maintenance on Sunday"));
+            });
+
+            Assert.Equal("Maintenance on Sunday", shown);
+            Assert.NotNull(opened);
+        }
+
+        static T WaitFor<T>(Func<T> find) where T : class
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            T found;
+            while ((found = find()) == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return found;
         }
     }
 }
