@@ -61,7 +61,8 @@ namespace ValbeZa.Core.AlroniaMainService
             public bool DebugMode => System.Diagnostics.Debugger.IsAttached;
 
             /// <summary>
-            /// No remote control in this build: the message windows are left as they are.
+            /// No remote control in this build: the message windows are left as they are. Service.cs's
+            /// ReopenMessageWindows only tests it for null; no type or member of it stands in the code.
             /// </summary>
             public object RemoteControl => null;
 
@@ -254,7 +255,8 @@ namespace ValbeZa.Core.AlroniaMainService
     }
 
     /// <summary>
-    /// A chart window that shows server messages.
+    /// A chart window that shows server messages. Only Service.cs's ReopenMessageWindows names it (and the
+    /// watch list below): no message opens one or hands it generic messages, so nothing implements either.
     /// </summary>
     internal abstract class MessageChartWindow
     {
