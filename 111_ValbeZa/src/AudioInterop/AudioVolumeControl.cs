@@ -26,15 +26,23 @@ namespace AudioInterop
 
         #endregion
 
+        /// <summary>
+        /// The volume to give back when the sound is unmuted.
+        /// </summary>
+        private static UInt32 _volumeBeforeMute = UInt32.MaxValue;
+
         #region Methods
 
         public static UInt32 GetSystemVolume()
         {
-            return 0;
+            UInt32 volume;
+            waveOutGetVolume(IntPtr.Zero, out volume);
+            return volume;
         }
 
         public static void SetSystemVolume(UInt32 newVolume)
         {
+            waveOutSetVolume(IntPtr.Zero, newVolume);
         }
 
         #endregion
@@ -42,9 +50,27 @@ namespace AudioInterop
         #region Properties
 
         /// <summary>
-        /// Always true, so callers never skip the mute logic based on this flag.
+        /// True where the sound output answers; where winmm stands nowhere, callers skip the mute logic.
         /// </summary>
-        public static Boolean IsAudioAvailable => true;
+        public static Boolean IsAudioAvailable
+        {
+            get
+            {
+                try
+                {
+                    GetSystemVolume();
+                    return true;
+                }
+                catch (DllNotFoundException)
+                {
+                    return false;
+                }
+                catch (EntryPointNotFoundException)
+                {
+                    return false;
+                }
+            }
+        }
 
         #endregion
 
@@ -52,10 +78,22 @@ namespace AudioInterop
 
         public static void ToggleMute()
         {
+            var volume = GetSystemVolume();
+            if (volume == 0)
+            {
+                SetSystemVolume(_volumeBeforeMute);
+            }
+            else
+            {
+                _volumeBeforeMute = volume;
+                SetSystemVolume(0);
+            }
         }
 
         public static void ReleaseAudio()
         {
+            if (GetSystemVolume() == 0)
+                SetSystemVolume(_volumeBeforeMute);
         }
 
         #endregion

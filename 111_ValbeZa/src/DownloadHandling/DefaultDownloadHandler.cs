@@ -16,12 +16,13 @@ namespace DownloadHandling
 		}
 
 		/// <summary>
-		/// Returns true as handled, and the callback is never invoked here, so no save path is
-		/// chosen in this method.
+		/// Returns true as handled: the download goes on with the suggested file name, the user
+		/// choosing where to save it.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool OnBeforeDownload(IWebBrowser chromiumWebBrowser, IBrowser browser, DownloadItem downloadItem, IBeforeDownloadCallback callback)
 		{
+			callback.Continue(downloadItem.SuggestedFileName, true);
 			return true;
 		}
 

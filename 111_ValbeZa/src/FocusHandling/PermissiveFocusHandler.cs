@@ -8,12 +8,13 @@ namespace FocusHandling
 	internal class PermissiveFocusHandler : DefaultFocusHandler
 	{
 		/// <summary>
-		/// In CefSharp, returning true cancels the focus change for every focus source.
+		/// In CefSharp, returning true cancels the focus change; this handler lets every focus
+		/// source take the focus.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool OnSetFocus(IWebBrowser userControl, IBrowser browser, CefFocusSource source)
 		{
-			return true;
+			return false;
 		}
 
 		/// <summary>

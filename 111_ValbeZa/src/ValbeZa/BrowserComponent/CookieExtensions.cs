@@ -15,12 +15,30 @@ namespace ValbeZa.BrowserComponent
 
         public static CookieOptions Convert(this System.Net.Cookie c)
         {
-            return null;
+            return new CookieOptions
+            {
+                Name = c.Name,
+                Value = c.Value,
+                Domain = c.Domain,
+                Path = c.Path,
+                IsSecure = c.Secure,
+                HttpOnly = c.HttpOnly,
+                Expiration = c.Expires == DateTime.MinValue ? (DateTime?)null : c.Expires
+            };
         }
 
         public static CookieOptions Convert(this CefSharp.Cookie c)
         {
-            return null;
+            return new CookieOptions
+            {
+                Name = c.Name,
+                Value = c.Value,
+                Domain = c.Domain,
+                Path = c.Path,
+                IsSecure = c.Secure,
+                HttpOnly = c.HttpOnly,
+                Expiration = c.Expires
+            };
         }
 
         #endregion

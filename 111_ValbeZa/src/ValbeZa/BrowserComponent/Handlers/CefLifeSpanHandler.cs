@@ -16,10 +16,12 @@ namespace ValbeZa.BrowserComponent.Handlers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				beforePopup += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				beforePopup -= value;
 			}
 		}
 
@@ -28,21 +30,25 @@ namespace ValbeZa.BrowserComponent.Handlers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				requestClose += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				requestClose -= value;
 			}
 		}
 
 		/// <summary>
-		/// Returning true cancels the popup, so newBrowser stays null and no second browser window
+		/// The popup's address goes to the BeforePopup subscribers, who may open it themselves;
+		/// returning true cancels the popup, so newBrowser stays null and no second browser window
 		/// is created.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool OnBeforePopup(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, string targetUrl, string targetFrameName, WindowOpenDisposition targetDisposition, bool userGesture, IPopupFeatures popupFeatures, IWindowInfo windowInfo, IBrowserSettings browserSettings, ref bool noJavascriptAccess, out IWebBrowser newBrowser)
 		{
 			newBrowser = null;
+			beforePopup?.Invoke(this, new LinkClickedCancelEventArgs(new System.Uri(targetUrl)));
 			return true;
 		}
 
@@ -52,13 +58,15 @@ namespace ValbeZa.BrowserComponent.Handlers
 		}
 
 		/// <summary>
-		/// Returning true tells CEF the close is handled here, so the default close sequence does
-		/// not proceed.
+		/// The RequestClose subscribers may cancel the close; returning true tells CEF the close is
+		/// handled here, so the default close sequence does not proceed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool DoClose(IWebBrowser chromiumWebBrowser, IBrowser browser)
 		{
-			return true;
+			var e = new CancelEventArgs();
+			requestClose?.Invoke(this, e);
+			return e.Cancel;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

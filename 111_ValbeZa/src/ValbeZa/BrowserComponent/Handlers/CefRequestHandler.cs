@@ -14,21 +14,27 @@ namespace ValbeZa.BrowserComponent.Handlers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				linkClicked += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				linkClicked -= value;
 			}
 		}
 
 		/// <summary>
-		/// Returning true cancels the navigation, so every top-level and frame load, redirects
-		/// included, is stopped before it starts.
+		/// A link the user follows goes to the LinkClicked subscribers; returning true cancels the
+		/// navigation when one of them cancels it.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override bool OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)
 		{
-			return true;
+			if (!userGesture || isRedirect)
+				return false;
+			var e = new LinkClickedCancelEventArgs(new System.Uri(request.Url));
+			linkClicked?.Invoke(this, e);
+			return e.Cancel;
 		}
 	}
 }

@@ -1,6 +1,3 @@
-// Stand-in for the browser component plug-in (111, ValbeZa.BrowserComponent), whose engine (CefSharp) no
-// registry serves. The core creates it at the start like any main plug-in; its browsers are TextBrowser
-// controls: they load the page over HTTP and show its text, with no rendering, scripts or cookies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +5,10 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.BrowserComponent
 {
+    /// <summary>
+    /// The browser component plug-in: the core creates it at the start like any main plug-in, and it hands out the
+    /// DefaultBrowserComponent browsers and keeps the ones still open.
+    /// </summary>
     public sealed class BrowserComponentManager : PluginBaseImpl, IBrowserComponentManager
     {
         private readonly List<IBrowserComponent> _browsers = new List<IBrowserComponent>();
@@ -29,12 +30,7 @@ namespace ValbeZa.BrowserComponent
 
         public IBrowserComponent CreateBrowser(Uri uri = null)
         {
-            var browser = new TextBrowser(this);
-            _browsers.Add(browser);
-            browser.Disposed += (sender, e) => _browsers.Remove(browser);
-            if (uri != null)
-                browser.Navigate(uri);
-            return browser;
+            return Track(uri == null ? new DefaultBrowserComponent(this) : new DefaultBrowserComponent(this, uri));
         }
 
         public IBrowserComponent CreateDefaultBrowser()
@@ -44,8 +40,13 @@ namespace ValbeZa.BrowserComponent
 
         public IBrowserComponent CreateBrowserWithHtml(string htmlString)
         {
-            var browser = CreateBrowser();
-            browser.LoadHtml(htmlString);
+            return Track(new DefaultBrowserComponent(this, htmlString));
+        }
+
+        private IBrowserComponent Track(DefaultBrowserComponent browser)
+        {
+            _browsers.Add(browser);
+            browser.Disposed += (sender, e) => _browsers.Remove(browser);
             return browser;
         }
     }
