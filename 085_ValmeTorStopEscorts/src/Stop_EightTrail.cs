@@ -52,20 +52,39 @@ namespace ValmeTor.StopEscorts
             return true;
         }
 
+        /// <summary>
+        /// The bar by bar start puts the stop at the last bar's low (long) or high (short); else the
+        /// stop starts at the SMA 8 of the closes.
+        /// </summary>
         protected override double GetInitialStrategyStopPrice(IPreferenceManager preferenceManager, TradeDirection tradeDirection, double entryPrice, StrategyFeeder strategyFeeder)
         {
-            // Always returns zero regardless of direction, entry price or feeder.
-            return 0;
+            initialized = false;
+            HMA = new DoubleSeries(strategyFeeder.Close);
+            if (barByBarStart)
+                return tradeDirection == TradeDirection.Sell ? strategyFeeder.High[0] : strategyFeeder.Low[0];
+            return HMA.SMA(0, 8);
         }
 
+        /// <summary>
+        /// Bar by bar until a bar lies wholly beyond the SMA 8 on the trade's side (its low above it,
+        /// long; its high below it, short), then the SMA 8; the stop never moves against the trade.
+        /// </summary>
         protected override double GetCurrentStrategyStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
         {
-            // Always returns zero and ignores the current stop price passed in.
-            return 0;
+            HMA = new DoubleSeries(strategyFeeder.Close);
+            double sma = HMA.SMA(0, 8);
+            bool isShort = setup.tradeDirection == TradeDirection.Sell;
+            if (!barByBarStart || (isShort ? strategyFeeder.High[0] < sma : strategyFeeder.Low[0] > sma))
+                initialized = true;
+            double stop = initialized ? sma : isShort ? strategyFeeder.High[0] : strategyFeeder.Low[0];
+            if (currentStopPrice == 0)
+                return stop;
+            return isShort ? System.Math.Min(currentStopPrice, stop) : System.Math.Max(currentStopPrice, stop);
         }
 
         public override void Reset()
         {
+            initialized = false;
         }
 
         public override bool IsInitialStop()

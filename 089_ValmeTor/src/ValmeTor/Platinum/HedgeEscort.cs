@@ -317,7 +317,7 @@ namespace ValmeTor.Platinum
                 escort.Update();
                 return new StrategyFeeder
                 {
-                    Open = lead.Open, High = lead.High, Low = lead.Low, Close = lead.Close, instrument = Position.Instrument,
+                    Open = lead.Open, High = lead.High, Low = lead.Low, Close = lead.Close, Bars = lead.Bars, instrument = Position.Instrument,
                     tickSize = Position.Instrument.TickSize > 0 ? Position.Instrument.TickSize : 0.01, hasOpenPosition = true, setup = Setup,
                 };
             }

@@ -69,7 +69,7 @@ namespace ValmeTor.Silver
             var setup = new Setup(null, Instrument, TimeFrame, null, null, null) { tradeDirection = direction, OrderSize = quantity, ActiveStop = _activeStop };
             var feeder = new StrategyFeeder
             {
-                Open = Open, High = High, Low = Low, Close = Close, instrument = Instrument, setup = setup, hasOpenPosition = true,
+                Open = Open, High = High, Low = Low, Close = Close, Bars = Bars, instrument = Instrument, setup = setup, hasOpenPosition = true,
                 tickSize = Instrument.TickSize > 0 ? Instrument.TickSize : 0.01,
             };
             double stop = _activeStop == 0 ? _stop.GetInitialStopPrice(null, direction, position.EntryPrice, feeder) : _stop.GetCurrentStopPrice(_activeStop, null, setup, feeder);
