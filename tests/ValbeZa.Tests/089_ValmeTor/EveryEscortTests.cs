@@ -16,7 +16,7 @@ namespace ValbeZa.Tests.ValmeTor
     {
         /// <summary>
         /// Each escort that the hedge-escort window offers, created by the escort manager with its inputs set, runs on a
-        /// long simulated position over bars that swing between 96 and 104: a stop escort places its stop below the
+        /// long simulated position over 60 bars that swing between 96 and 104 (one low of 95.5 makes the slow pivot): a stop escort places its stop below the
         /// market, a target escort its target above (the pivot target at the swing high, the risk targets at the risk of
         /// the stop attached before), and the position stays open. Only the escorts without a rule of their own give none; each
         /// escort replaces the earlier one of its kind and its order.
@@ -32,10 +32,10 @@ namespace ValbeZa.Tests.ValmeTor
             foreach (var name in window.EscortNames())
             {
                 var bars = new BarStore(instrument, TimeFrame.Day1);
-                for (int i = 0; i < 30; i++)
+                for (int i = 0; i < 60; i++)
                 {
-                    double mid = 100 + 3 * Math.Sin((i - 29) * Math.PI / 8);
-                    bars.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), mid, mid + 1, mid - 1, mid + 0.5, 100));
+                    double mid = 100 + 3 * Math.Sin((i - 59) * Math.PI / 8);
+                    bars.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), mid, mid + 1, mid - (i == 23 ? 1.5 : 1), mid + 0.5, 100));
                 }
                 var escort = new EscortManager(core).GetEscortObject(null, name.Substring(0, name.IndexOf('_') + 1), name);
                 foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(escort))
@@ -51,7 +51,7 @@ namespace ValbeZa.Tests.ValmeTor
                 else
                     Assert.InRange(setup.InitialStop, 90, 100.5);
             }
-            Assert.Equal(new[] { "Stop_EightTrail", "Stop_InitialRisk", "Stop_PivotSlow", "Target_NoTarget" }, none);
+            Assert.Equal(new[] { "Stop_InitialRisk", "Target_NoTarget" }, none);
             Assert.Equal(104, targets["Target_Pivot2Levels"], 6);
             Assert.NotNull(core.TradingManager.GetOpenedPosition(instrument));
             var working = core.TradingManager.RegisteredOrders.Where(o => o.State == OrderState.Working).ToList();
