@@ -22,7 +22,14 @@
 //    total value. Trade subscription: its status, the collateral (margin: the working orders' quantity
 //    times price; purchasing power: cash less margin, sent again on each order change), the working
 //    orders' statuses, no positions (nothing is filled), then the snapshot's completion.
-//  - ping: pong; logoff: logged off, and the socket is closed.
+//  - historical orders (information request): the orders of the asked accounts (all when none is named)
+//    no longer working whose last status is from the asked time on, with their contracts.
+//  - time and sales at the TRADES_BBA_VOLUMES level: before each bar's trade its best bid (the bar's low)
+//    and best ask (its high), each with the bar's volume.
+//  - order statuses go to every session of the account with a trade subscription, so one session sees
+//    the orders another places.
+//  - ping: pong; logoff: logged off, and the socket is closed. A session that sends nothing for the
+//    inactivity time-out its logon result gives (60 s by default) is logged off and closed.
 // Run: WebApiServer.exe <bars.csv> <user> <password> [port] [cash] (port 8112 by default).
 using System;
 using System.Collections.Generic;
@@ -50,10 +57,13 @@ namespace WebApiServer
         private readonly DateTime _baseTime;
         private readonly double _cash;
         private readonly Dictionary<string, OrderStatus> _orders = new Dictionary<string, OrderStatus>();
+        private readonly List<Session> _sessions = new List<Session>();
+        private readonly uint _inactivityTimeout;
 
-        public WebApiServer(string csvPath, string user, string password, int port = 0, double cash = 0)
+        public WebApiServer(string csvPath, string user, string password, int port = 0, double cash = 0, uint inactivityTimeout = 60)
         {
             _cash = cash;
+            _inactivityTimeout = inactivityTimeout;
             _bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
             _symbols = _bars.Select(b => b.Symbol.ToUpperInvariant()).Distinct().ToList();
             _user = user;
@@ -102,6 +112,7 @@ namespace WebApiServer
             public readonly HashSet<uint> Depth = new HashSet<uint>();
             public readonly object Sync = new object();
             public Dictionary<string, OrderStatus> Orders;
+            public DateTime LastActivity = DateTime.UtcNow;
         }
 
         private void Serve(TcpClient client)
@@ -111,6 +122,8 @@ namespace WebApiServer
                 // The orders stay with the server, so a reconnected client finds its working orders.
                 var session = new Session { Stream = client.GetStream(), Orders = _orders };
                 Timer quotes = null;
+                lock (_sessions)
+                    _sessions.Add(session);
                 try
                 {
                     if (!Handshake(session.Stream))
@@ -119,6 +132,7 @@ namespace WebApiServer
                     byte[] payload;
                     while ((payload = ReadFrame(session.Stream)) != null)
                     {
+                        session.LastActivity = DateTime.UtcNow;
                         ClientMsg message;
                         using (var stream = new MemoryStream(payload))
                             message = Serializer.Deserialize<ClientMsg>(stream);
@@ -130,9 +144,15 @@ namespace WebApiServer
                 {
                     // The client went away.
                 }
+                catch (ObjectDisposedException)
+                {
+                    // The session was closed for inactivity.
+                }
                 finally
                 {
                     quotes?.Dispose();
+                    lock (_sessions)
+                        _sessions.Remove(session);
                 }
             }
         }
@@ -285,7 +305,7 @@ namespace WebApiServer
                 Send(session, new ServerMsg
                 {
                     logon_result = ok
-                        ? new LogonResult { result_code = (uint)LogonResult.ResultCode.SUCCESS, base_time = _baseTime.ToString("yyyy-MM-ddTHH:mm:ss"), session_token = Guid.NewGuid().ToString("N"), server_time = ToUtcTime(DateTime.UtcNow) }
+                        ? new LogonResult { result_code = (uint)LogonResult.ResultCode.SUCCESS, base_time = _baseTime.ToString("yyyy-MM-ddTHH:mm:ss"), session_token = Guid.NewGuid().ToString("N"), server_time = ToUtcTime(DateTime.UtcNow), inactivity_timeout = _inactivityTimeout }
                         : new LogonResult { result_code = (uint)LogonResult.ResultCode.FAILURE, text_message = "Invalid user name or password" },
                 });
                 return ok;
@@ -316,6 +336,22 @@ namespace WebApiServer
             {
                 var report = new InformationReport { id = request.id, is_report_complete = true, last_statement_balances_report = new LastStatementBalancesReport() };
                 report.last_statement_balances_report.balance.Add(new Balance { id = 1, account_id = 1, currency = "USD", balance = _cash, total_value = _cash });
+                var answer = new ServerMsg();
+                answer.information_report.Add(report);
+                Send(session, answer);
+            }
+            foreach (var request in message.information_request.Where(r => r.historical_orders_request != null))
+            {
+                var parameters = request.historical_orders_request;
+                var report = new InformationReport { id = request.id, is_report_complete = true, historical_orders_report = new HistoricalOrdersReport() };
+                lock (session.Sync)
+                    foreach (var order in session.Orders.Values.Where(o => o.status != (uint)shared_1.OrderStatus.Status.WORKING && o.status_utc_time >= parameters.from_date
+                        && (parameters.to_date == 0 || o.status_utc_time <= parameters.to_date) && (parameters.account_id.Count == 0 || parameters.account_id.Contains(o.account_id))))
+                    {
+                        var status = Serializer.DeepClone(order);
+                        status.contract_metadata.Add(Contract(_symbols[(int)order.order.contract_id - 1]));
+                        report.historical_orders_report.order_status.Add(status);
+                    }
                 var answer = new ServerMsg();
                 answer.information_report.Add(report);
                 Send(session, answer);
@@ -354,6 +390,7 @@ namespace WebApiServer
                 if (session.TradeSubscriptionId != 0)
                     answer.collateral_status.Add(Collateral(session));
                 Send(session, answer);
+                Publish(session, answer);
             }
             foreach (var request in message.order_request.Where(r => r.cancel_all_orders == null))
             {
@@ -361,6 +398,7 @@ namespace WebApiServer
                 if (session.TradeSubscriptionId != 0 && answer.order_status.Count > 0)
                     answer.collateral_status.Add(Collateral(session));
                 Send(session, answer);
+                Publish(session, answer);
             }
             foreach (var request in message.time_and_sales_request)
             {
@@ -449,6 +487,37 @@ namespace WebApiServer
             return answer;
         }
 
+        /// <summary>The order statuses (and the collateral) of an answer go to the other sessions with a trade subscription too.</summary>
+        private void Publish(Session from, ServerMsg answer)
+        {
+            if (answer.order_status.Count == 0)
+                return;
+            // Each status carries its contract, which the other session may not have resolved.
+            var published = new ServerMsg();
+            lock (from.Sync)
+                foreach (var order in answer.order_status)
+                {
+                    var status = Serializer.DeepClone(order);
+                    status.contract_metadata.Add(Contract(_symbols[(int)order.order.contract_id - 1]));
+                    published.order_status.Add(status);
+                }
+            published.collateral_status.Add(Collateral(from));
+            List<Session> others;
+            lock (_sessions)
+                others = _sessions.Where(s => s != from && s.LoggedOn && s.TradeSubscriptionId != 0).ToList();
+            foreach (var other in others)
+            {
+                try
+                {
+                    Send(other, published);
+                }
+                catch (IOException)
+                {
+                    // That client went away; its session ends by itself.
+                }
+            }
+        }
+
         /// <summary>The account's margin (its working orders' quantity times price) and purchasing power.</summary>
         private CollateralStatus Collateral(Session session)
         {
@@ -472,8 +541,17 @@ namespace WebApiServer
             }
             var from = ToDateTime(parameters.from_utc_time);
             var to = parameters.to_utc_time == 0 ? DateTime.MaxValue : ToDateTime(parameters.to_utc_time);
+            var bestBidAndAsk = parameters.level >= (uint)TimeAndSalesParameters.Level.TRADES_BBA_VOLUMES;
             foreach (var bar in bars.Where(b => b.Time >= from && b.Time <= to))
+            {
+                if (bestBidAndAsk)
+                {
+                    var time = ToUtcTime(DateTime.SpecifyKind(bar.Time, DateTimeKind.Utc));
+                    report.quote.Add(new Quote { type = (uint)Quote.Type.BESTBID, quote_utc_time = time, price = ToPrice(bar.Low), volume = (ulong)bar.Volume });
+                    report.quote.Add(new Quote { type = (uint)Quote.Type.BESTASK, quote_utc_time = time, price = ToPrice(bar.High), volume = (ulong)bar.Volume });
+                }
                 report.quote.Add(new Quote { type = (uint)Quote.Type.TRADE, quote_utc_time = ToUtcTime(DateTime.SpecifyKind(bar.Time, DateTimeKind.Utc)), price = ToPrice(bar.Close), volume = (ulong)bar.Volume });
+            }
             return report;
         }
 
@@ -519,6 +597,13 @@ namespace WebApiServer
         {
             try
             {
+                if (_inactivityTimeout > 0 && (DateTime.UtcNow - session.LastActivity).TotalSeconds > _inactivityTimeout)
+                {
+                    // Nothing came from the client for the inactivity time-out: it is logged off.
+                    Send(session, new ServerMsg { logged_off = new LoggedOff { logoff_reason = 1, text_message = "Inactivity timeout" } });
+                    session.Stream.Close();
+                    return;
+                }
                 lock (session.Sync)
                 {
                     if (session.Subscribed.Count == 0)

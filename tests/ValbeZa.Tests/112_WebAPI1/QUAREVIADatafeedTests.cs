@@ -15,18 +15,17 @@ namespace ValbeZa.Tests.QUAREVIA
     {
         private static readonly Guid QuareviaId = new Guid("5F32F80B-BB24-4168-9DC3-FCB305C59FA7");
 
-        private static string WriteBars(string root)
+        private static string WriteBars(string root, params string[] rows)
         {
             Directory.CreateDirectory(root);
             var csv = Path.Combine(root, "bars.csv");
-            File.WriteAllLines(csv, new[]
+            File.WriteAllLines(csv, new[] { "Symbol,Time,Open,High,Low,Close,Volume" }.Concat(rows.Length > 0 ? rows : new[]
             {
-                "Symbol,Time,Open,High,Low,Close,Volume",
                 "ESM6,2026-03-04 09:30,5100.25,5110.50,5095.00,5105.75,1000",
                 "ESM6,2026-03-05 09:30,5105.75,5120.00,5100.00,5115.25,600",
                 "ESM6,2026-03-05 10:30,5115.25,5130.00,5110.00,5125.50,500",
                 "ESM6,2026-03-06 09:30,5125.50,5140.00,5120.00,5135.00,1200",
-            });
+            }));
             return csv;
         }
 
@@ -250,6 +249,156 @@ namespace ValbeZa.Tests.QUAREVIA
                 List<DatafeedPosition> positions = null;
                 ((IDatafeedPositionsUpdater)broker).GetPositionsUpdate(account.Object, new IInstrument[0], (a, p) => positions = p);
                 Assert.Empty(positions);
+            }
+        }
+
+        /// <summary>
+        /// Once the last Level 1 subscriber of the realtime manager leaves, the feed asks the gateway
+        /// to end the contract's market data and raises no more quotes.
+        /// </summary>
+        [Fact]
+        public void Level1UnsubscribeStopsTheQuotes()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6" };
+                var raised = new BlockingCollection<Level1QuoteEventArgs>();
+                ((IDatafeedLevel1)core.RealtimeManager.GetDatafeed(connection)).NewQuote += (s, e) => raised.Add(e);
+                Level1SubscribeDelegate subscriber = q => { };
+                core.RealtimeManager.SubscribeLevel1(instrument, subscriber);
+                Assert.True(raised.TryTake(out _, TimeSpan.FromSeconds(20)));
+
+                core.RealtimeManager.UnsubscribeLevel1(instrument, subscriber);
+                Thread.Sleep(300);
+                while (raised.TryTake(out _)) { }
+                Assert.False(raised.TryTake(out _, TimeSpan.FromSeconds(2)));
+            }
+        }
+
+        /// <summary>
+        /// The feed pings the gateway within its inactivity time-out and gets its pongs, so the
+        /// gateway never logs the idle session off and the feed stays connected.
+        /// </summary>
+        [Fact]
+        public void PingsGetTheirPongsAndKeepTheConnection()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret", 0, 0, 2))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var datafeed = core.RealtimeManager.GetDatafeed(connection);
+                var statuses = new ConcurrentQueue<DatafeedConnectionStatus>();
+                datafeed.ConnectionStatusChanged += (s, e) => statuses.Enqueue(datafeed.ConnectionStatus);
+
+                Thread.Sleep(5000);
+
+                Assert.Empty(statuses);
+                Assert.Equal(DatafeedConnectionStatus.Connected, datafeed.ConnectionStatus);
+            }
+        }
+
+        /// <summary>
+        /// The bid and ask history is the gateway's time and sales with best bid and ask: each trade
+        /// takes the side of the bid or ask it meets, each best bid and ask is a quote.
+        /// </summary>
+        [Fact]
+        public void BidAskHistoryComesFromTheTimeAndSalesReport()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            var bars = WriteBars(root, "ESM6,2026-03-05 09:30,5100.00,5110.00,5095.00,5110.00,300",
+                "ESM6,2026-03-05 10:30,5110.00,5112.00,5104.00,5104.00,200", "ESM6,2026-03-05 11:30,5104.00,5108.00,5100.00,5106.00,100");
+            using (var server = new WebApiServer.WebApiServer(bars, "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var history = (IDatafeedAskBidHistory)core.RealtimeManager.GetDatafeed(connection);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ESM6", Name = "ESM6" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Minute, 1), new DateTime(2026, 3, 5), new DateTime(2026, 3, 6));
+
+                var task = history.AsyncGetAskBidHistory(1, request);
+                Assert.True(task.Wait(TimeSpan.FromSeconds(20)));
+
+                var data = task.Result;
+                Assert.Equal(new[] { PriceKind.Ask, PriceKind.Bid, PriceKind.Last }, data.AskBid.Select(t => t.Kind).ToArray());
+                Assert.Equal(new[] { 5110.0, 5104.0, 5106.0 }, data.AskBid.Select(t => t.Price));
+                Assert.Equal(new[] { 300, 200, 100 }, data.AskBid.Select(t => t.Quantity));
+                Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), data.AskBid[1].Time);
+                Assert.Equal(6, data.Quotes.Count);
+                Assert.Equal(new[] { 5108.0, 5100.0 }, new[] { data.Quotes.Last().AskPrice, data.Quotes.Last().BidPrice });
+            }
+        }
+
+        /// <summary>
+        /// An order another session of the account places comes to the trading manager as a new order
+        /// under the gateway's number, and its cancel there changes its state.
+        /// </summary>
+        [Fact]
+        public void OrderPlacedElsewhereReachesTheTradingManager()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var newOrders = new BlockingCollection<ITradingOrder>();
+                core.TradingManager.NewOrder += (s, e) => newOrders.Add(e.Order);
+                var elsewhere = new AccountConnection
+                {
+                    ConnectionName = "QUAREVIA elsewhere", DatafeedManager = connection.DatafeedManager, DatafeedParameters = connection.DatafeedParameters,
+                };
+                core.RealtimeManager.ConnectDatafeedAsync(elsewhere, true, false).Wait();
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(elsewhere);
+                var placed = LimitBuy(core, "ESM6");
+
+                broker.SubmitOrder(placed.Object);
+                Assert.True(newOrders.TryTake(out var order, TimeSpan.FromSeconds(20)));
+                Assert.Equal(new object[] { "1", "ESM6", OrderDirection.Buy, OrderType.Limit, 1, 5100.25, OrderState.Working },
+                    new object[] { order.OrderNumber, order.Instrument.Symbol, order.OrderDirection, order.Type, order.Quantity, order.Price, order.State });
+
+                placed.SetupGet(o => o.OrderNumber).Returns("1");
+                broker.CancelOrder(placed.Object);
+                for (var deadline = DateTime.Now.AddSeconds(20); order.State != OrderState.Cancelled && DateTime.Now < deadline; )
+                    Thread.Sleep(100);
+                Assert.Equal(OrderState.Cancelled, order.State);
+                Assert.Empty(newOrders);
+            }
+        }
+
+        /// <summary>
+        /// The closed orders since a time are the gateway's historical orders: a cancelled order is
+        /// one, the working one is not.
+        /// </summary>
+        [Fact]
+        public void ClosedOrdersComeFromTheHistoricalOrders()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedOrders)core.RealtimeManager.GetDatafeed(connection);
+                var changes = new BlockingCollection<OrderChangedEventArgs>();
+                broker.OrderChanged += (s, e) => changes.Add(e);
+                var account = new Mock<IAccount>();
+                account.SetupGet(a => a.Name).Returns("trader");
+                var cancelled = LimitBuy(core, "ESM6");
+                broker.SubmitOrder(cancelled.Object);
+                Assert.True(changes.TryTake(out var working, TimeSpan.FromSeconds(20)));
+                cancelled.SetupGet(o => o.OrderNumber).Returns(working.NewOrderNumber);
+                broker.CancelOrder(cancelled.Object);
+                Assert.True(changes.TryTake(out _, TimeSpan.FromSeconds(20)));
+                broker.SubmitOrder(LimitBuy(core, "ESM6").Object);
+                Assert.True(changes.TryTake(out _, TimeSpan.FromSeconds(20)));
+
+                var closed = broker.GetClosedOrders(account.Object, DateTime.Now.AddMinutes(-5));
+
+                var order = Assert.Single(closed);
+                Assert.Equal(new object[] { "1", "trader", "ESM6", 5100.25, OrderState.Cancelled },
+                    new object[] { order.OrderNumber, order.Account, order.Instrument.Symbol, order.Price, order.State });
             }
         }
 

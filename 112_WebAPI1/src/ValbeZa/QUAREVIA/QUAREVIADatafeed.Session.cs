@@ -63,6 +63,12 @@ namespace ValbeZa.QUAREVIA
         private readonly HashSet<string> level2Symbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> timeSalesSymbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private uint tradeSubscriptionId;
+        private EventHandler<DatafeedOrderEventArgs> newOrder;
+
+        /// <summary>The ping's interval when the gateway gives no inactivity time-out; the token of the ping that awaits its pong.</summary>
+        private const int DefaultPingInterval = 30000;
+        private int pingGeneration;
+        private string pendingPingToken;
 
         /// <summary>Market data levels: trades with best bid and ask, and with the order book besides.</summary>
         private const uint TradesAndBestLevel = 2, DepthOfMarketLevel = 4;

@@ -155,6 +155,7 @@ namespace ValbeZa.QUAREVIA
             RequestTradeSnapshot();
             SubscribeTrades();
             SetConnected();
+            StartPing();
             ResubscribeMarketData();
         }      
 
@@ -186,6 +187,7 @@ namespace ValbeZa.QUAREVIA
             {
                 try
                 {
+                    UnsubscribeMarketData();
                     UnsubscribeTrades();
                     Send(new ClientMsg { logoff = new Logoff { text_message = "logoff" } });
                 }
@@ -305,12 +307,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void AsyncGetTicks(int requestId, IInstrument instrument, DateTime startDt, DateTime endDt, DatafeedHistoryTicksCallback callback)
         {
-            var info = new DatafeedTicksRequestInfo { RequestId = requestId, Instrument = instrument, StartDate = startDt, EndDate = endDt, Callback = callback };
-            var metadata = GetContractMetadata(instrument);
-            if (metadata == null)
-                RequestSymbolResolution(instrument, RequestKind.GetTicks, info);
-            else
-                RequestTicksHistory(info, metadata, false);
+            RequestTicks(instrument, new DatafeedTicksRequestInfo { RequestId = requestId, Instrument = instrument, StartDate = startDt, EndDate = endDt, Callback = callback });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -395,8 +392,28 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SubscribeType UnSubscribe(Instrument instrument)
         {
-            // None means no subscription existed or was removed for this instrument.
-            return SubscribeType.None;
+            var symbol = GetSymbol(instrument);
+            lock (sync)
+            {
+                // None means no subscription existed or was removed for this instrument (time and
+                // sales and Level 2 come with the same market data, so it goes on for them).
+                if (!level1Instruments.Remove(symbol) || timeSalesSymbols.Contains(symbol) || level2Symbols.Contains(symbol))
+                    return SubscribeType.None;
+            }
+            var metadata = GetContractMetadata(instrument);
+            if (metadata == null)
+                return SubscribeType.Level1;
+            lock (sync)
+            {
+                level1Subscriptions.Remove(metadata.contract_id);
+                lastQuotes.Remove(metadata.contract_id);
+            }
+            // Level 0 ends the contract's market data.
+            var message = new ClientMsg();
+            message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 0, request_id = GetNextRequestId() });
+            if (ConnectionStatus == DatafeedConnectionStatus.Connected)
+                Send(message);
+            return SubscribeType.Level1;
         }
 
         #endregion
@@ -719,9 +736,25 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
         {
-            // Null tells the caller that closed-order recovery is not provided, as the summary
-            // above allows.
-            return null;
+            // The gateway's historical orders since the time given; the call waits for its report.
+            var id = GetNextRequestId();
+            var pending = new PendingRequest { Kind = RequestKind.GetHistoricalOrders, CompletionEvent = new AutoResetEvent(false), Response = new List<OrderStatus>() };
+            lock (sync)
+                informationRequests[id] = new SubmitInformationRequestResult(id, pending);
+            var request = new HistoricalOrdersRequest { from_date = QUAREVIAConverter.ToUtcTime(fromDt) };
+            if (account != null)
+                request.account_id.Add(GetAccountId(account));
+            var message = new ClientMsg();
+            message.information_request.Add(new InformationRequest { id = id, historical_orders_request = request });
+            Send(message);
+            pending.CompletionEvent.WaitOne(LogonTimeout);
+            List<OrderStatus> statuses;
+            lock (sync)
+                statuses = ((List<OrderStatus>)pending.Response).ToList();
+            return statuses.Select(ToRecoveredOrder)
+                .Where(o => o.Instrument != null && (account == null || o.Account == account.Name)
+                    && (o.State == OrderState.Filled || o.State == OrderState.Cancelled || o.State == OrderState.Rejected))
+                .ToList();
         }
 
         /// <summary>
@@ -792,7 +825,19 @@ namespace ValbeZa.QUAREVIA
         /// <summary>
         /// Raised when a new order (sent by somewhere else) is created.
         /// </summary>
-        public event EventHandler<DatafeedOrderEventArgs> NewOrder { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove { } }
+        public event EventHandler<DatafeedOrderEventArgs> NewOrder
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            add
+            {
+                System.Threading.Interlocked.Exchange(ref newOrder, (EventHandler<DatafeedOrderEventArgs>)Delegate.Combine(newOrder, value));
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            remove
+            {
+                System.Threading.Interlocked.Exchange(ref newOrder, (EventHandler<DatafeedOrderEventArgs>)Delegate.Remove(newOrder, value));
+            }
+        }
 
         /// <summary>
         /// Raised when account data has changed.
@@ -1013,6 +1058,10 @@ namespace ValbeZa.QUAREVIA
                 HandleLoggedOff(servMsg.logged_off);
             if (servMsg.ping != null)
                 HandlePing(servMsg.ping);
+            if (servMsg.pong != null)
+                lock (sync)
+                    if (servMsg.pong.token == pendingPingToken)
+                        pendingPingToken = null;
             foreach (var message in servMsg.user_message)
                 HandleUserMessage(message);
             foreach (var report in servMsg.information_report)
@@ -1154,6 +1203,18 @@ namespace ValbeZa.QUAREVIA
                 pending.CompletionEvent.Set();
                 return;
             }
+            if (pending.Kind == RequestKind.GetHistoricalOrders)
+            {
+                if (report.historical_orders_report != null)
+                {
+                    HandleHistoricalOrdersReport(report.historical_orders_report);
+                    lock (sync)
+                        ((List<OrderStatus>)pending.Response).AddRange(report.historical_orders_report.order_status);
+                }
+                if (report.is_report_complete || report.status_code >= (uint)InformationReport.StatusCode.FAILURE)
+                    pending.CompletionEvent.Set();
+                return;
+            }
             if (pending.Kind == RequestKind.LoadBalances)
             {
                 if (report.last_statement_balances_report != null)
@@ -1177,13 +1238,13 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 metadataBySymbol[GetSymbol(pending.Instrument)] = metadata;
             if (pending.Kind == RequestKind.GetHistory)
-                RequestHistory((DatafeedHistoryRequestInfo)pending.State, metadata);
+                HandleHistoryReport(requestResult, report);
             else if (pending.Kind == RequestKind.Level1Subscribe)
                 SubscribeMarketData(pending.Instrument, metadata);
             else if (pending.Kind == RequestKind.SubmitOrder)
                 SendOrderRequest((ITradingOrder)pending.State, metadata, false);
             else if (pending.Kind == RequestKind.GetTicks)
-                RequestTicksHistory((DatafeedTicksRequestInfo)pending.State, metadata, true);
+                HandleTicksReport(requestResult, report);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1289,7 +1350,10 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleHistoricalOrdersReport(HistoricalOrdersReport report)
         {
-
+            // The orders' contracts, so that they name their instruments.
+            foreach (var status in report.order_status)
+                if (status.contract_metadata.Count > 0)
+                    StoreContractMetadata(status.contract_metadata);
         }
         #endregion
         #region KEEP
@@ -1308,11 +1372,21 @@ namespace ValbeZa.QUAREVIA
         private void ProcessOrderStatus(OrderStatus status)
         {
             TradingOrderState order;
+            bool known;
             lock (sync)
             {
+                known = orderStatuses.ContainsKey(status.order_id);
                 orderStatuses[status.order_id] = status;
-                if (!ordersByClientId.TryGetValue(status.order.cl_order_id, out order))
-                    return;
+                ordersByClientId.TryGetValue(status.order.cl_order_id, out order);
+            }
+            if (order == null)
+            {
+                // An order placed elsewhere: new to the trading manager first, then changed by its order number.
+                if (!known)
+                    RaiseNewOrder(status);
+                else
+                    orderChanged?.Invoke(this, CreateOrderChangedEventArgs(status, status.transaction_status.LastOrDefault(), status.contract_metadata.FirstOrDefault()));
+                return;
             }
             var state = ToOrderState(status);
             RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault());
@@ -1350,7 +1424,9 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RaiseNewOrder(OrderStatus orderStatus)
         {
-
+            var state = CreateOrderState(orderStatus);
+            if (state != null)
+                newOrder?.Invoke(this, new DatafeedOrderEventArgs(state));
         }
 
         #endregion
@@ -1359,7 +1435,12 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private TradingOrderState CreateOrderState(OrderStatus status)
         {
-            return null;
+            var recovered = ToRecoveredOrder(status);
+            if (recovered.Instrument == null)
+                return null;
+            var state = new TradingOrderState();
+            TradingOrderState.Copy(recovered, state);
+            return state;
         }
 
 
@@ -1367,7 +1448,22 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private OrderChangedEventArgs CreateOrderChangedEventArgs(OrderStatus status, TransactionStatus transactionStatus, ContractMetadata contractMetadata)
         {
-            return null;
+            // The order as recovered from its status (its prices in the contract's scale).
+            var recovered = ToRecoveredOrder(status);
+            return new OrderChangedEventArgs
+            {
+                OrderNumber = status.order_id,
+                LastChange = recovered.LastChange,
+                OrderState = recovered.State,
+                OrderType = recovered.Type,
+                Price = recovered.Price,
+                StopPrice = recovered.StopPrice,
+                Quantity = recovered.Quantity,
+                FilledQuantity = recovered.FilledQuantity,
+                IsAccumulatedFilledQuantity = true,
+                FilledPrice = recovered.AvgFillPrice,
+                DatafeedMessage = transactionStatus?.text_message,
+            };
         }
         #endregion
         #region positions
@@ -1497,24 +1593,67 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StartPing()
         {
-
+            // A ping at half the gateway's inactivity time-out keeps the connection from going idle past it.
+            var timeout = logonResult?.inactivity_timeout ?? 0;
+            var interval = timeout > 0 ? (int)timeout * 1000 / 2 : DefaultPingInterval;
+            int generation;
+            lock (sync)
+            {
+                pendingPingToken = null;
+                generation = ++pingGeneration;
+            }
+            Core.TimerService.TickOnce(interval, OnPingTimer, generation);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StopPing()
         {
-
+            // A timer of an older generation ends without pinging.
+            lock (sync)
+                ++pingGeneration;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnPingTimer(ITimerService sender, int number, object state)
         {
-
+            string unanswered;
+            lock (sync)
+            {
+                if ((int)state != pingGeneration || ConnectionStatus != DatafeedConnectionStatus.Connected)
+                    return;
+                unanswered = pendingPingToken;
+            }
+            if (unanswered != null)
+            {
+                // The last ping got no pong in a whole interval: the connection is lost.
+                Log("QUAREVIA: no pong for ping " + unanswered, "Connection lost");
+                StopPing();
+                var current = socket;
+                socket = null;
+                ConnectionStatus = DatafeedConnectionStatus.ConnectionLost;
+                reconnectRequested?.Invoke(this, EventArgs.Empty);
+                current?.Close();
+                return;
+            }
+            try
+            {
+                SendPing();
+            }
+            catch (Exception e)
+            {
+                Log("QUAREVIA: ping failed: " + e.Message, e.Message);
+                return;
+            }
+            sender.TickOnce(number, OnPingTimer, state);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SendPing()
         {
+            var token = GetNextRequestId().ToString();
+            lock (sync)
+                pendingPingToken = token;
+            Send(new ClientMsg { ping = new Ping { token = token, ping_utc_time = QUAREVIAConverter.ToUtcTime(DateTime.UtcNow) } });
         }
 
         #endregion
@@ -1531,6 +1670,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetDisconnected()
         {
+            StopPing();
             var current = socket;
             socket = null;
             if (current != null)
@@ -1632,6 +1772,12 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RequestTicks(IInstrument instrument, object state)
         {
+            // The state is the ticks request; an unknown contract is resolved first.
+            var metadata = GetContractMetadata(instrument);
+            if (metadata == null)
+                RequestSymbolResolution(instrument, RequestKind.GetTicks, state);
+            else
+                RequestTicksHistory((DatafeedTicksRequestInfo)state, metadata, false);
         }
         #endregion
 
@@ -1640,6 +1786,9 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private  void RequestAskBid(IInstrument instrument, object requestData)
         {
+            // The bid and ask come with the trades of a time and sales request; its ticks request
+            // carries the history they fill.
+            RequestTicks(instrument, requestData);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1716,7 +1865,13 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UnsubscribeMarketData()
         {
-
+            // Level 0 ends each subscribed contract's market data.
+            var message = new ClientMsg();
+            lock (sync)
+                foreach (var contractId in level1Subscriptions.Keys)
+                    message.market_data_subscription.Add(new MarketDataSubscription { contract_id = contractId, level = 0, request_id = ++lastRequestId });
+            if (message.market_data_subscription.Count > 0)
+                Send(message);
         }
         #endregion
 
@@ -1836,6 +1991,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleHistoryReport(SubmitInformationRequestResult submitRequestResult, InformationReport report)
         {
+            // The history request's contract is resolved: its bars are asked for.
+            RequestHistory((DatafeedHistoryRequestInfo)submitRequestResult.Request.State, report.symbol_resolution_report.contract_metadata);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1897,9 +2054,12 @@ namespace ValbeZa.QUAREVIA
             var id = GetNextRequestId();
             var data = new LiveContractDetailsData(request);
             data.SetTicksData(new DatafeedTicksData(request.Instrument as Instrument));
+            // A bid and ask history request asks for the best bid and ask besides the trades.
+            var askBid = request.UserInfo as AskBidHistoryData;
+            data.SetAskBidHistoryData(askBid);
             lock (sync)
                 historyRequests[id] = data;
-            LogTicksRequest(request, "trades");
+            LogTicksRequest(request, askBid == null ? "trades" : "trades, bid and ask");
             var message = new ClientMsg();
             message.time_and_sales_request.Add(new TimeAndSalesRequest
             {
@@ -1908,7 +2068,7 @@ namespace ValbeZa.QUAREVIA
                 time_and_sales_parameters = new TimeAndSalesParameters
                 {
                     contract_id = metadata.contract_id,
-                    level = (uint)TimeAndSalesParameters.Level.TRADES,
+                    level = (uint)(askBid == null ? TimeAndSalesParameters.Level.TRADES : TimeAndSalesParameters.Level.TRADES_BBA_VOLUMES),
                     from_utc_time = QUAREVIAConverter.ToUtcTime(request.StartDate),
                     to_utc_time = QUAREVIAConverter.ToUtcTime(request.EndDate),
                 },
@@ -1919,6 +2079,8 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleTicksReport(SubmitInformationRequestResult submitRequestResult, InformationReport report)
         {
+            // The ticks (or bid and ask) request's contract is resolved: its time and sales are asked for.
+            RequestTicksHistory((DatafeedTicksRequestInfo)submitRequestResult.Request.State, report.symbol_resolution_report.contract_metadata, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1939,7 +2101,10 @@ namespace ValbeZa.QUAREVIA
                 return;
             }
             var ticks = new TickCollector();
-            AppendTicks(tsReport, request, ticks);
+            if (data.GetAskBidHistoryData() != null)
+                AppendQuotes(tsReport, request, ticks);
+            else
+                AppendTicks(tsReport, request, ticks);
             data.GetTicksData().AddRange(ticks);
             if (tsReport.is_report_complete)
                 CompleteTicksRequest(request, data.GetTicksData());
@@ -1956,6 +2121,38 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AppendQuotes(TimeAndSalesReport tsReport, DatafeedTicksRequestInfo request, TickCollector ticks)
         {
+            // Each best bid or ask goes to the history's quotes; each trade, with the bid and ask then
+            // in force, to the ticks and to the history's trades, on the ask side at or above the ask,
+            // on the bid side at or below the bid.
+            var metadata = GetContractMetadata(request.Instrument);
+            var history = (AskBidHistoryData)request.UserInfo;
+            var last = history.Quotes.LastOrDefault();
+            double ask = last?.AskPrice ?? 0, bid = last?.BidPrice ?? 0;
+            int askSize = last?.AskSize ?? 0, bidSize = last?.BidSize ?? 0;
+            foreach (var quote in tsReport.quote)
+            {
+                var time = QUAREVIAConverter.ToDateTime(quote.quote_utc_time);
+                var price = QUAREVIAConverter.ToPrice(quote.price, metadata);
+                switch ((Quote.Type)quote.type)
+                {
+                    case Quote.Type.TRADE:
+                        ticks.Add(new DatafeedTickDataEx(time, price, (long)quote.volume, ask, askSize, bid, bidSize));
+                        var side = ask > 0 && price >= ask ? PriceKind.Ask : bid > 0 && price <= bid ? PriceKind.Bid : PriceKind.Last;
+                        history.AskBid.Add(new TimeAndSalesData(request.Instrument, time, price, (int)quote.volume, side));
+                        continue;
+                    case Quote.Type.BESTASK:
+                        ask = price;
+                        askSize = (int)quote.volume;
+                        break;
+                    case Quote.Type.BESTBID:
+                        bid = price;
+                        bidSize = (int)quote.volume;
+                        break;
+                    default:
+                        continue;
+                }
+                history.Quotes.Add(new PersistentLevel1Quote(request.Instrument, ask, bid, 0, askSize, bidSize, 0, time));
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1981,18 +2178,27 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public async Task<AskBidHistoryData> AsyncGetAskBidHistory(int RequestId, DatafeedHistoryRequest request)
         {
-            return null;
+            // The result comes on the socket's thread; a caller that waits on the task doesn't hold it up.
+            var result = new TaskCompletionSource<AskBidHistoryData>();
+            GetAskBidHistory(RequestId, request, result.SetResult);
+            return await result.Task.ConfigureAwait(false);
         }
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GetAskBidHistory(int requestId, DatafeedHistoryRequest request, Action<AskBidHistoryData> passResult)
         {
+            var history = new AskBidHistoryData(request.Instrument) { RequestId = requestId, Quotes = new List<ValbeZa.Plugins.Level1Quote>(), AskBid = new List<TimeAndSalesData>() };
+            var info = new DatafeedTicksRequestInfo { RequestId = requestId, Instrument = request.Instrument, StartDate = request.FromDate, EndDate = request.ToDate, UserInfo = history };
+            // The ticks request's end (or its failure) passes the history on.
+            info.Callback = (datafeed, id, ticks) => passResult(history);
+            RequestAskBid(request.Instrument, info);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void StopGetAskBidHistory(int requestId)
         {
+            StopAsyncGet(requestId);
         }
         #endregion
 
