@@ -408,11 +408,13 @@ namespace ValbeZa.QUAREVIA
                 level1Subscriptions.Remove(metadata.contract_id);
                 lastQuotes.Remove(metadata.contract_id);
             }
-            // Level 0 ends the contract's market data.
-            var message = new ClientMsg();
-            message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 0, request_id = GetNextRequestId() });
             if (ConnectionStatus == DatafeedConnectionStatus.Connected)
+            {
+                // Level 0 ends the contract's market data.
+                var message = new ClientMsg();
+                message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 0, request_id = GetNextRequestId() });
                 Send(message);
+            }
             return SubscribeType.Level1;
         }
 
