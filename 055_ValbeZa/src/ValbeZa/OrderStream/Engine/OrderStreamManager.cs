@@ -63,7 +63,7 @@ namespace ValbeZa.OrderStream
         private void LoadHistory(OrderStreamBarSeries series, IDatafeedAskBidHistory history)
         {
             var now = DateTime.Now;
-            var request = new DatafeedHistoryRequest(series.Instrument, null, now.AddHours(-series.HoursToLoad), now);
+            var request = new DatafeedHistoryRequest(series.Instrument, TimeFrame.Tick1, now.AddHours(-series.HoursToLoad), now);
             Task.Run(async () =>
             {
                 try
