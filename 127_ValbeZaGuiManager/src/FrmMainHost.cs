@@ -158,10 +158,19 @@ namespace ValbeZa.GuiManager
                     if (list != null)
                         CreateChartGallery(list, _core.Settings?.LastChartGroupHistoryRequests?.FirstOrDefault());
                 }) { Name = "ChartGallery" });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_SingleChartGallery, null, (s, e) =>
+                {
+                    var instrument = _core.InstrumentManager.SelectInstrument();
+                    if (instrument != null)
+                        CreateSingleChartGallery(instrument, _core.Settings?.LastChartGroupHistoryRequests);
+                }) { Name = MainMenuItems.GalleryChartGroupsSingle.ToString() });
             if (_core.WatchManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_Watch, null, (s, e) => AddControl(_core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null), Resources.FrmMainHost_InitToolbar_Watch, Resources.FrmMainHost_InitToolbar_Watch)) { Name = "Watch" });
             if (_core.EODScreener is IPluginWorkspace screener)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FundamentalsClassic, null, (s, e) => screener.Restore(new EndOfDayScreenerWorkspaceItemState { IsPro = false }, null)) { Name = CommonUiComponentTypesIds.FundamentalsClassic });
+            if (_core.EODScreener is IPluginWorkspace proScreener)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FundamentalsProfessional, null, (s, e) => proScreener.Restore(new EndOfDayScreenerWorkspaceItemState { IsPro = true }, null)) { Name = CommonUiComponentTypesIds.FundamentalsProfessional });
             if (_core.EODScreener is IPluginWorkspace finViz)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_FinVizScreener, null, (s, e) => finViz.Restore(new ValbeZa.EODScreener.FV.PluginStates.FinVizScreenerWorkspaceItemState(), null)) { Name = "FinVizScreener" });
             var domManager = _core.Plugins.OfType<IDOMManager>().FirstOrDefault();
@@ -171,6 +180,8 @@ namespace ValbeZa.GuiManager
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_TimesAndSales, null, (s, e) => ShowTimesAndSales(domManager)) { Name = MainMenuItems.MenuTimesAndSales.ToString() });
             if (_core.HistoryManager != null)
                 file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_StopHistoryLoading, null, (s, e) => _core.HistoryManager.StopAllAsyncGet()) { Name = MainMenuItems.StopHistoryLoading.ToString(), ToolTipText = Resources.FrmMainHost_StopLoadingHistory_Tooltip });
+            if (_core.RealtimeManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.Str_FrmMainHost_ReloadConnected, null, (s, e) => ReloadConnected()) { Name = MainMenuItems.ReloadConnectedDatafeedsData.ToString() });
             if (file.DropDownItems.Count > 0)
                 file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_msg12, null, (s, e) => Close()) { ToolTipText = Resources.FrmMainHost_msg13 });
@@ -291,6 +302,21 @@ namespace ValbeZa.GuiManager
         }
 
         /// <summary>
+        /// Loads the connected datafeeds' data again (their instruments' history and quotes); without a
+        /// connected datafeed it says so.
+        /// </summary>
+        private void ReloadConnected()
+        {
+            if (!_core.RealtimeManager.IsAnyConnectionExists())
+            {
+                MsgBox.ShowMessage(this, Resources.Str_FrmMainHost_ReloadConnected_NotConnected, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            _core.RealtimeManager.ReloadConnected(ReloadReason.ManualReload);
+            MsgBox.ShowMessage(this, Resources.Str_FrmMainHost_ReloadConnected_Confirmation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
         /// Opens the notes of an instrument the user picks.
         /// </summary>
         private void ShowInstrumentNotes(NotesManager notes)
@@ -397,6 +423,21 @@ namespace ValbeZa.GuiManager
             var requests = instrumentsList.OfType<Instrument>().Select(i => new DatafeedHistoryRequest(i, request?.TimeFrame ?? Plugins.TimeFrame.Day1, request?.BarsCount ?? 300));
             var group = new ChartGroups.Gallery.GalleryChartGroup(_core, GalleryChartGroupMode.Default, requests, null, null);
             AddControl(group, instrumentsList.Name, Resources.Str_FrmMainHost_CreateChartGallery_WndTitle);
+            return group;
+        }
+
+        /// <summary>
+        /// Opens the single chart gallery of an instrument: a chart of it side by side for each request's
+        /// time frame (a day and a week chart of 300 bars without requests); the charts follow the
+        /// instrument of the chart whose instrument changes.
+        /// </summary>
+        internal IGalleryChartGroup CreateSingleChartGallery(Instrument instrument, IEnumerable<DatafeedHistoryRequest> requests)
+        {
+            var frames = requests != null && requests.Any()
+                ? requests.Select(r => new DatafeedHistoryRequest(instrument, r.TimeFrame, r.BarsCount))
+                : new[] { new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Day1, 300), new DatafeedHistoryRequest(instrument, Plugins.TimeFrame.Week1, 300) };
+            var group = new ChartGroups.Gallery.GalleryChartGroup(_core, GalleryChartGroupMode.SingleInstrument, frames.ToList(), null, null);
+            AddControl(group, instrument.ToString(), Resources.Str_FrmMainHost_CreateSingleChartGallery_WndTitle);
             return group;
         }
 
