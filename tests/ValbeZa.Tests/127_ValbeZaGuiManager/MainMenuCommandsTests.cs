@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValbeZa.Plugins.Tasks;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+using ValbeZa.GuiManager;
+using ValbeZa.Plugins;
+using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
+
+namespace ValbeZa.Tests.GuiManager
+{
+    public class MainMenuCommandsTests
+    {
+        /// <summary>
+        /// File > Reload Connected says that no datafeed is connected while none is; with one connected it
+        /// has the realtime manager announce the connected datafeed again, for a manual reload, and says so.
+        /// </summary>
+        [Fact]
+        public void ReloadConnectedReloadsOnlyAConnectedDatafeed()
+        {
+            var messages = new List<string>();
+            var reasons = new List<ReloadReason?>();
+            RunProgram(core =>
+            {
+                var file = (ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[0];
+                var reload = file.DropDownItems[MainMenuItems.ReloadConnectedDatafeedsData.ToString()];
+                Action click = () =>
+                {
+                    WhenShown(form =>
+                    {
+                        messages.Add(((NTaskDialog)form).Content);
+                        form.Close();
+                    });
+                    reload.PerformClick();
+                };
+                click();
+                core.RealtimeManager.DatafeedConnected += (s, e) => reasons.Add(e.ConnectionReason);
+                core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Feed", DatafeedManager = new FeedManager(core) }, true, false).Wait();
+                reasons.Clear();
+                click();
+            });
+
+            Assert.Equal(new[] { "A datafeed connection has not been established.", "Workspace has been reloaded." }, messages);
+            Assert.Equal(new ReloadReason?[] { ReloadReason.ManualReload }, reasons);
+        }
+
+        /// <summary>
+        /// File > Single Chart Gallery opens the gallery of the picked instrument: a chart of it in each
+        /// default time frame, side by side, its charts following one instrument.
+        /// </summary>
+        [Fact]
+        public void SingleChartGalleryShowsThePickedInstrumentInEachTimeFrame()
+        {
+            string[] charts = null;
+            GalleryChartGroupMode mode = GalleryChartGroupMode.Default;
+            RunProgram(core =>
+            {
+                core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                var file = (ToolStripMenuItem)core.GuiManager.MainWindow.MainMenuStrip.Items[0];
+                WhenShown(window => Descendants(window).OfType<Button>().Single(b => b.Name == "buttonOk").PerformClick());
+                file.DropDownItems[MainMenuItems.GalleryChartGroupsSingle.ToString()].PerformClick();
+                var gallery = ((FrmMainHost)core.GuiManager.MainWindow).SubItems.OfType<IGalleryChartGroup>().Single();
+                mode = gallery.Mode;
+                charts = gallery.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+            });
+
+            Assert.Equal(GalleryChartGroupMode.SingleInstrument, mode);
+            Assert.Equal(new[] { "AAA " + TimeFrame.Day1, "AAA " + TimeFrame.Week1 }, charts);
+        }
+
+        private sealed class FeedManager : DatafeedManagerBase
+        {
+            public FeedManager(ICore core) { Init(core); }
+            public override Guid Id => new Guid("5B7D2E41-93C6-4F0A-8E25-C1A7D46B9F38");
+            public override string Name => "Feed";
+            public override bool IsDatafeedProvider => true;
+            public override IDatafeed CreateDatafeed(AccountConnection accountConnection) => new Feed(this, accountConnection);
+            public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
+        }
+
+        private sealed class Feed : DatafeedBase
+        {
+            public Feed(FeedManager manager, AccountConnection connection) : base(manager, connection) { }
+            public override DatafeedConnectionStatus ConnectionStatus { get; protected set; }
+            public override event EventHandler<EventArgs> ConnectionStatusChanged;
+            public override event EventHandler<EventArgs> ReconnectRequested;
+            public override event EventHandler<LimitsOverflowEventArgs> LimitsOverflow;
+            public override void Initialize(DatafeedConnectParameters connectParams) { }
+            public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection) => ConnectionStatus = DatafeedConnectionStatus.Connected;
+            public override void Disconnect(bool isManualDisconnect) => ConnectionStatus = DatafeedConnectionStatus.Disconnected;
+        }
+    }
+}
