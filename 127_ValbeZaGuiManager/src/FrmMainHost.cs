@@ -135,6 +135,13 @@ namespace ValbeZa.GuiManager
                 {
                     var instrument = _core.InstrumentManager.SelectInstrument();
                     if (instrument != null)
+                        CreateChart(instrument);
+                }) { Name = MainMenuItems.SingleChart.ToString() });
+            if (_core.InstrumentManager != null && _core.ChartManager != null)
+                file.DropDownItems.Add(new ToolStripMenuItem(Resources.FrmMainHost_InitToolbar_SingleChartGroup, null, (s, e) =>
+                {
+                    var instrument = _core.InstrumentManager.SelectInstrument();
+                    if (instrument != null)
                         CreateSingleTabChartGroup(instrument);
                 }) { Name = MainMenuItems.SingleChartGroup.ToString() });
             if (_core.InstrumentManager != null && _core.ChartManager != null)

@@ -70,6 +70,37 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "AAA " + TimeFrame.Day1, "AAA " + TimeFrame.Week1 }, charts);
         }
 
+        /// <summary>
+        /// File > Create 'Chart' opens a chart of the picked instrument in a document of its own, in no chart
+        /// group; File > Create single 'Chart group' opens the instrument's single chart group.
+        /// </summary>
+        [Fact]
+        public void CreateChartOpensAChartAndCreateSingleChartGroupItsGroup()
+        {
+            string chart = null, group = null;
+            bool chartInGroup = true;
+            RunProgram(core =>
+            {
+                core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var file = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
+                foreach (var name in new[] { MainMenuItems.SingleChart, MainMenuItems.SingleChartGroup })
+                {
+                    WhenShown(window => Descendants(window).OfType<Button>().Single(b => b.Name == "buttonOk").PerformClick());
+                    file.DropDownItems[name.ToString()].PerformClick();
+                }
+                var loose = main.SubItems.OfType<IChart>().Single();
+                chart = loose.HistoryRequest.Instrument.Symbol;
+                chartInGroup = loose.ChartGroup != null;
+                var tabGroup = main.SubItems.OfType<ITabChartGroup>().Single();
+                group = string.Join(",", tabGroup.Charts.Select(c => c.HistoryRequest.Instrument.Symbol));
+            });
+
+            Assert.Equal("AAA", chart);
+            Assert.False(chartInGroup);
+            Assert.Equal("AAA", group);
+        }
+
         private sealed class FeedManager : DatafeedManagerBase
         {
             public FeedManager(ICore core) { Init(core); }
