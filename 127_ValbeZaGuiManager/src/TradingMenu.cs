@@ -9,7 +9,7 @@ using TradingGuiResources = ValbeZa.TradingGui.Properties.Resources;
 namespace ValbeZa.GuiManager
 {
     /// <summary>
-    /// The main window's trading menu: the trading GUI's panels, flattening the positions and adding an account.
+    /// The main window's trading menu: the trading GUI's panels and orders log, flattening the positions and adding an account.
     /// </summary>
     internal static class TradingMenu
     {
@@ -25,6 +25,14 @@ namespace ValbeZa.GuiManager
                 trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg5, () => new TradeStatesWorkspaceItemState { IsDefaultCaption = true }));
                 trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg1, () => new ExecutionManagerWorkspaceItemState()));
                 trading.DropDownItems.Add(Panel(core, tradingGui, TradingGuiResources.TradingGui_msg6, () => new AccountsWorkspaceItemState { IsDefaultCaption = true }));
+                // The orders log is the OrdersLog feature's (Base and Mercury).
+                var ordersLog = Item(core, Resources.Str_FrmMainHost_InitMainMenu_OrdersLog, () =>
+                {
+                    core.FeatureManager?.EnsureFeatureAvailable("OrdersLog");
+                    tradingGui.Restore(new OrdersLogWorkspaceItemState { IsDefaultCaption = true }, new Dictionary<int, IWorkspaceItem>());
+                });
+                ordersLog.Name = MainMenuItems.OrdersLog.ToString();
+                trading.DropDownItems.Add(ordersLog);
                 trading.DropDownItems.Add(new ToolStripSeparator());
             }
 

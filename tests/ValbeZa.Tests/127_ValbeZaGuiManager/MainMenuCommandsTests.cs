@@ -101,6 +101,45 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal("AAA", group);
         }
 
+        /// <summary>
+        /// Trading > Orders Log is the OrdersLog feature's: under the Free edition it says so and opens nothing;
+        /// with the feature it opens the trading GUI's orders log in the main window.
+        /// </summary>
+        [Fact]
+        public void OrdersLogOpensOnlyWithItsFeature()
+        {
+            string refusal = null;
+            int refusedPanels = -1, grantedPanels = -1;
+            RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var trading = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Trading");
+                var ordersLog = trading.DropDownItems[MainMenuItems.OrdersLog.ToString()];
+                WhenShown(form =>
+                {
+                    refusal = form.Text;
+                    form.Close();
+                });
+                ordersLog.PerformClick();
+                refusedPanels = main.SubItems.OfType<ValbeZa.TradingGui.CtlOrdersLog>().Count();
+                core.FeatureManager.RegisterFeature(new GrantedFeature("OrdersLog"));
+                ordersLog.PerformClick();
+                grantedPanels = main.SubItems.OfType<ValbeZa.TradingGui.CtlOrdersLog>().Count();
+            });
+
+            Assert.Equal("Orders Log", refusal);
+            Assert.Equal(0, refusedPanels);
+            Assert.Equal(1, grantedPanels);
+        }
+
+        private sealed class GrantedFeature : ValbeZa.Plugins.Features.FeatureBase
+        {
+            private readonly string _name;
+            public GrantedFeature(string name) { _name = name; }
+            public override string Name => _name;
+            public override bool IsAvailable => true;
+        }
+
         private sealed class FeedManager : DatafeedManagerBase
         {
             public FeedManager(ICore core) { Init(core); }
