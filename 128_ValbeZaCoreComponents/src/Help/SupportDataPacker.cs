@@ -205,8 +205,18 @@ namespace ValbeZa.CoreComponents.Help
                     foreach (var entry in archiveEntries)
                     {
                         cancellationToken.ThrowIfCancellationRequested();
+                        Stream stream;
+                        try
+                        {
+                            stream = entry.GetStream();
+                        }
+                        catch (Exception e) when (e is FileNotFoundException || e is DirectoryNotFoundException)
+                        {
+                            // A temporary file listed a moment ago (a database journal, a workspace being saved) is gone.
+                            continue;
+                        }
                         zip.PutNextEntry(new ZipEntry(entry.RelativePath));
-                        using (var stream = entry.GetStream())
+                        using (stream)
                             stream.CopyTo(zip);
                         zip.CloseEntry();
                     }

@@ -29,6 +29,7 @@ namespace ValbeZa.Tests.ValmeTorSilver
             var state = new LocationPointChartPadWorkspaceItem { Numeric_FR = 61.8M };
             var template = new ChartTemplateItem
             {
+                ShowQuickTrader = false,
                 TradingPadState = new ChartTradingPadsTemplateItem
                 {
                     ActivateState = new ChartTradingPadsTemplateItem.TradingPadActivateState { ActiveTradingPadId = addOn.Id },
