@@ -592,6 +592,8 @@ namespace ValbeZa.GuiManager
             Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.TabChartGroup);
             _frmMainHost = new FrmMainHost(this, Core);
             _frmMainHost.StatusBarManager.Init();
+            if (Core.RealtimeManager != null)
+                Core.RealtimeManager.DatafeedDisconnected += OnDatafeedDisconnected;
         }
 
         private void OnAccountConnecting(object sender, AccountConnectionCancelEventArgs e)
@@ -613,6 +615,11 @@ namespace ValbeZa.GuiManager
         public override void Unload()
         {
             SystemEvents.SessionSwitch -= OnSystemSessionSwitch;
+            if (Core?.RealtimeManager != null)
+                Core.RealtimeManager.DatafeedDisconnected -= OnDatafeedDisconnected;
+            // Sends the disconnect e-mails still waiting for their aggregation time.
+            if (_emailAdvSender.IsValueCreated)
+                _emailAdvSender.Value?.Dispose();
 
             if (_frmMainHost != null && !_frmMainHost.IsDisposed)
                 _frmMainHost.Dispose();
@@ -764,9 +771,11 @@ namespace ValbeZa.GuiManager
         /// <returns></returns>
         private static IEmailAdvSender CreateEmailAdvSender()
         {
-            // This is the factory for the lazy email sender, so the lazy value it produces is
-            // null.
-            return null;
+            // The factory of the lazy sender: one aggregated sender sends the alerts' e-mails through the
+            // core's mail path.
+            var sender = new AggregatedEmailAdvSender(_current.Core);
+            sender.Init();
+            return sender;
         }
 
         /// <summary>
@@ -793,14 +802,42 @@ namespace ValbeZa.GuiManager
         {
         }
 
+        /// <summary>
+        /// A datafeed that was connected and drops without the user disconnecting it gives the alert of the
+        /// user's disconnect alert settings: a message box, a sound, an e-mail (aggregated over the settings'
+        /// time). Without such settings, nothing.
+        /// </summary>
         private void OnDatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
         {
+            if (e.IsManuallyDisconnected || !e.HasBeenConnected)
+                return;
+            var settings = GetDisconnectAlertSettings(Core);
+            if (settings == null)
+                return;
+
+            var message = string.Format(Properties.Resources.Str_GuiManager_DatafeedDisconnected, e.Datafeed?.Name);
+            if (settings.PlaySound)
+                Core.SoundsManager?.PlaySound(settings.Sound);
+            var emails = settings.GetEmailsOrDefault(Core);
+            if (settings.SendEmail && !string.IsNullOrEmpty(emails))
+            {
+                var emailSender = _emailAdvSender.Value;
+                var aggregated = emailSender as AggregatedEmailAdvSender;
+                if (aggregated != null)
+                    aggregated.GroupTimeout = settings.EmailAggregationTimeout;
+                emailSender.EmailAddress = emails;
+                emailSender.EnqueueEmail(message, message);
+            }
+            if (settings.ShowMessageBox)
+                BeginInvoke(new Action(() => HostManager?.MsgBox.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Warning)));
         }
 
+        /// <summary>
+        /// The disconnect alert among the user's alert settings; null when there is none.
+        /// </summary>
         private static DisconnectAlertSettings GetDisconnectAlertSettings(ICore core)
         {
-            // Returns null for any core.
-            return null;
+            return core?.Settings?.Alerts.OfType<DisconnectAlertSettings>().FirstOrDefault();
         }
 
         private void HandleTrade(ITradingTrade trade)

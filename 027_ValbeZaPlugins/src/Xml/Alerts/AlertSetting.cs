@@ -6,6 +6,8 @@ using System.Xml.Schema;
 
 namespace ValbeZa.Plugins.Xml.Alerts
 {
+    // The settings keep their alerts as this base type; the disconnect alert is stored with its own fields.
+    [XmlInclude(typeof(DisconnectAlertSettings))]
     public class AlertSettingBase : IAlertSetting
     {
 
