@@ -19,13 +19,15 @@ namespace ValbeZa.Tests.GuiManager
     public class DisconnectAlertTests
     {
         /// <summary>
-        /// A connected datafeed that drops shows the message box of the user's disconnect alert settings;
-        /// without such settings, or when the user disconnects it, nothing is shown.
+        /// A connected datafeed that drops shows the message box and plays the sound (here one the sounds
+        /// manager logs it cannot play) of the user's disconnect alert settings; without such settings, or
+        /// when the user disconnects it, there is neither.
         /// </summary>
         [Fact]
         public void DatafeedDisconnectShowsTheAlertOfTheSettings()
         {
             var shown = new List<string>();
+            var soundsPlayed = -1;
             RunProgram(core =>
             {
                 var before = Application.OpenForms.Cast<Form>().ToList();
@@ -44,7 +46,7 @@ namespace ValbeZa.Tests.GuiManager
                 var connection = Connect(core);
                 core.RealtimeManager.DisconnectDatafeed(connection, false);
                 Pump();
-                core.Settings.Alerts.Add(new DisconnectAlertSettings { PlaySound = false, SendEmail = false });
+                core.Settings.Alerts.Add(new DisconnectAlertSettings { Sound = "NoSuchDisconnectSound", SendEmail = false });
                 Connect(core, connection);
                 core.RealtimeManager.DisconnectDatafeed(connection, true);
                 Pump();
@@ -52,9 +54,11 @@ namespace ValbeZa.Tests.GuiManager
                 core.RealtimeManager.DisconnectDatafeed(connection, false);
                 Pump();
                 timer.Dispose();
+                soundsPlayed = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(core.Log.MainLogFile), "NoSuchDisconnectSound").Count;
             });
 
             Assert.Equal(new[] { "Datafeed Yahoo has been disconnected." }, shown);
+            Assert.Equal(1, soundsPlayed);
         }
 
         /// <summary>
