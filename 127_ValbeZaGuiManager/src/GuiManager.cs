@@ -805,11 +805,12 @@ namespace ValbeZa.GuiManager
         /// <summary>
         /// A datafeed that was connected and drops without the user disconnecting it gives the alert of the
         /// user's disconnect alert settings: a message box, a sound, an e-mail (aggregated over the settings'
-        /// time). Without such settings, nothing.
+        /// time). Without such settings, nothing; nor once the main window is closed (the realtime manager then
+        /// disconnects every datafeed).
         /// </summary>
         private void OnDatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
         {
-            if (e.IsManuallyDisconnected || !e.HasBeenConnected)
+            if (IsInvalid || e.IsManuallyDisconnected || !e.HasBeenConnected)
                 return;
             var settings = GetDisconnectAlertSettings(Core);
             if (settings == null)

@@ -21,14 +21,15 @@ namespace ValbeZa.Tests.GuiManager
         /// <summary>
         /// A connected datafeed that drops shows the message box and plays the sound (here one the sounds
         /// manager logs it cannot play) of the user's disconnect alert settings; without such settings, or
-        /// when the user disconnects it, there is neither.
+        /// when the user disconnects it, or when the program closes, there is neither.
         /// </summary>
         [Fact]
         public void DatafeedDisconnectShowsTheAlertOfTheSettings()
         {
             var shown = new List<string>();
-            var soundsPlayed = -1;
-            RunProgram(core =>
+            string log = null;
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-gui-" + Guid.NewGuid().ToString("N"));
+            RunProgramIn(root, core =>
             {
                 var before = Application.OpenForms.Cast<Form>().ToList();
                 var timer = new Timer { Interval = 100 };
@@ -54,8 +55,11 @@ namespace ValbeZa.Tests.GuiManager
                 core.RealtimeManager.DisconnectDatafeed(connection, false);
                 Pump();
                 timer.Dispose();
-                soundsPlayed = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(core.Log.MainLogFile), "NoSuchDisconnectSound").Count;
+                log = core.Log.MainLogFile;
+                Connect(core, connection);
             });
+            var soundsPlayed = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(log), "NoSuchDisconnectSound").Count;
+            Directory.Delete(root, true);
 
             Assert.Equal(new[] { "Datafeed Yahoo has been disconnected." }, shown);
             Assert.Equal(1, soundsPlayed);
