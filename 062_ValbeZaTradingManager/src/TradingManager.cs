@@ -17,7 +17,7 @@ namespace ValbeZa.TradingManager
     /// the datafeed of their account, turns the datafeed's fills into executions, and keeps the orders, the
     /// executions, the open and closed trades and the positions per account and instrument.
     /// </summary>
-    public class TradingManager : PluginBaseImpl, ITradingManager
+    public partial class TradingManager : PluginBaseImpl, ITradingManager
     {
         private readonly object _sync = new object();
         private readonly Accounts _accounts = new Accounts();
@@ -213,10 +213,12 @@ namespace ValbeZa.TradingManager
             {
                 tradingOrder.State = OrderState.Rejected;
                 tradingOrder.DatafeedMessage = "The account has no connected broker";
+                AddOrdersLogRecord(tradingOrder, OrdersLogAction.Submit, manualSubmit);
                 OrderStateChanged?.Invoke(this, new OrderEventArgs(tradingOrder));
                 return tradingOrder;
             }
 
+            AddOrdersLogRecord(tradingOrder, OrdersLogAction.Submit, manualSubmit);
             datafeed.SubmitOrder(tradingOrder);
             OrderSubmitedToBroker?.Invoke(this, new OrderEventArgs(tradingOrder));
             return tradingOrder;
@@ -260,6 +262,7 @@ namespace ValbeZa.TradingManager
             tradingOrder.Tif = order.Tif;
             tradingOrder.Gtd = order.Gtd;
             tradingOrder.LastChange = DateTime.Now;
+            AddOrdersLogRecord(tradingOrder, OrdersLogAction.Replace, manualReplace);
             var datafeed = GetDatafeed(tradingOrder.Account);
             if (datafeed != null && tradingOrder.State != OrderState.PendingSubmit)
             {
@@ -280,6 +283,7 @@ namespace ValbeZa.TradingManager
             var tradingOrder = order as Order ?? GetOrder(order.Id) as Order;
             if (tradingOrder == null || tradingOrder.IsOrderClosed)
                 return;
+            AddOrdersLogRecord(tradingOrder, OrdersLogAction.Cancel, cancelManualy);
             var datafeed = GetDatafeed(tradingOrder.Account);
             if (datafeed != null && tradingOrder.State != OrderState.PendingSubmit)
             {
@@ -541,11 +545,6 @@ namespace ValbeZa.TradingManager
             return price > 0 ? price : quote.LastPrice > 0 ? quote.LastPrice : defPrice;
         }
 
-        public IEnumerable<OrdersLogRecord> GetOrdersLog(OrdersLogFilter filter)
-        {
-            return Enumerable.Empty<OrdersLogRecord>();
-        }
-
         public void RequestMarginImpact(IComboStrategy4Place strategy, DatafeedMarginImpactCallback callback, bool silent = false)
         {
         }
@@ -567,6 +566,7 @@ namespace ValbeZa.TradingManager
                 order.Id = ++_lastOrderId;
                 _orders.Add(order);
             }
+            AddOrdersLogRecord(order, OrdersLogAction.Changed, OrdersLogInitiator.Broker);
             NewOrder?.Invoke(this, new OrderEventArgs(order));
         }
 
@@ -607,6 +607,7 @@ namespace ValbeZa.TradingManager
                 order.AvgFillPrice = (order.AvgFillPrice * order.FilledQuantity + e.FilledPrice * filled) / (order.FilledQuantity + filled);
                 order.FilledQuantity += filled;
                 order.Commission += e.Commission;
+                AddOrdersLogRecord(order, OrdersLogAction.Changed, OrdersLogInitiator.Broker);
                 Execution execution;
                 lock (_sync)
                 {
@@ -628,7 +629,10 @@ namespace ValbeZa.TradingManager
                 AddExecution(execution, null);
             }
             else
+            {
+                AddOrdersLogRecord(order, OrdersLogAction.Changed, OrdersLogInitiator.Broker);
                 OrderStateChanged?.Invoke(this, new OrderEventArgs(order));
+            }
         }
 
         /// <summary>

@@ -97,5 +97,47 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
             Assert.Equal(1, before);
             Assert.Equal(2, after);
         }
+
+        /// <summary>
+        /// With an edition that has the orders log, a buy of 2 on the simulation account and Trading > Orders Log:
+        /// the window lists the trading manager's log of it, the user's submit and the broker's acceptance and fill, and the day's
+        /// orders log file in the Logs directory holds the same entries; a sell submitted while the window is open
+        /// appears on the window's next refresh.
+        /// </summary>
+        [Fact]
+        public void OrdersLogWindowListsTheSubmitAndFillAndLaterOrders()
+        {
+            List<string> first = null, later = null;
+            string[] file = null;
+            RunProgram(core =>
+            {
+                core.FeatureManager.RegisterFeature(new GrantedFeature("OrdersLog"));
+                var instrument = new Instrument(core) { Symbol = "OLG", Name = "OLG", PointValue = 1 };
+                core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                TradingManagerTests.ConnectPaper(core, instrument, 100);
+                Func<OrderDirection, Order4Place> order = d => new Order4Place { Instrument = instrument, OrderDirection = d, Quantity = 2, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day };
+                core.TradingManager.SubmitOrder(order(OrderDirection.Buy), true);
+
+                TradingMenuItem(core, new System.Resources.ResourceManager("ValbeZa.GuiManager.Properties.Resources", typeof(ValbeZa.GuiManager.GuiManager).Assembly).GetString("Str_FrmMainHost_InitMainMenu_OrdersLog")).PerformClick();
+                Application.DoEvents();
+                first = Rows("CtlOrdersLog").Select(Text).ToList();
+                file = System.IO.Directory.GetFiles(core.GetLogsDirectory(), "Orders*.csv").SelectMany(System.IO.File.ReadAllLines).ToArray();
+
+                core.TradingManager.SubmitOrder(order(OrderDirection.Sell), false);
+                var until = DateTime.Now.AddSeconds(3);
+                while (DateTime.Now < until && Rows("CtlOrdersLog").Count == first.Count)
+                    Application.DoEvents();
+                later = Rows("CtlOrdersLog").Select(Text).ToList();
+            });
+
+            Assert.Equal(3, first.Count);
+            Assert.Contains(first, r => r.Contains("|Submit|User|") && r.Contains("|OLG|") && r.Contains("|Buy|"));
+            Assert.Contains(first, r => r.Contains("|Changed|Broker|") && r.Contains("|Filled|") && r.Contains("|Paper|"));
+            Assert.Equal(4, file.Length);
+            Assert.StartsWith("Id,Timestamp,OrdersLogAction,OrdersLogInitiator,", file[0]);
+            Assert.Contains(file, l => l.Contains(",Submit,User,") && l.Contains(",OLG,"));
+            Assert.Equal(6, later.Count);
+            Assert.Contains(later, r => r.Contains("|Submit|Application|") && r.Contains("|Sell|"));
+        }
     }
 }

@@ -3,12 +3,22 @@ namespace ValbeZa.TradingGui
     partial class CtlOrdersLog
     {
         /// <summary>
-        /// Builds the controls. The grid shows one orders-log record a row, bound by DataPropertyName.
+        /// Builds the controls. The grid shows one orders-log record a row, bound by DataPropertyName. Without
+        /// an external source the rows are the trading manager's orders log, read now and on each timer tick.
         /// </summary>
         private void InitForm(bool isExternalDataSource)
         {
             InitializeComponent();
+            IsExternalDataSource = isExternalDataSource;
+            if (isExternalDataSource)
+                return;
+            updateTimer = new System.Windows.Forms.Timer(components) { Interval = 1000 };
+            updateTimer.Tick += UpdateTimer_Tick;
+            updateTimer.Start();
+            LoadOrders();
         }
+
+        private System.Windows.Forms.Timer updateTimer;
 
         #region Component Designer generated code
 
@@ -106,6 +116,7 @@ namespace ValbeZa.TradingGui
             this.dgvOrders.Name = "dgvOrders";
             this.dgvOrders.ReadOnly = true;
             this.dgvOrders.TabIndex = 1;
+            this.dgvOrders.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.DgvOrders_CellFormatting);
             // 
             // column1
             // 

@@ -315,8 +315,8 @@ namespace ValbeZa.TradingGui
         #endregion 
 
         /// <summary>
-        /// Defaults to true even though the parameterless constructor passes false to InitForm.
-        /// This property and that argument are set independently.
+        /// Whether the rows come from an outside source (FillDgv) rather than the trading manager's
+        /// orders log; InitForm sets it from its argument.
         /// </summary>
         public bool IsExternalDataSource { get; set; } = true;
 
@@ -464,6 +464,21 @@ namespace ValbeZa.TradingGui
             dgvOrders.DataSource = new List<OrdersLogRecord>(source.Logs);
         }
 
+        /// <summary>
+        /// Shows the trading manager's orders log under the current filter; the rows are rebound only when the
+        /// records differ from the shown ones.
+        /// </summary>
+        private void LoadOrders()
+        {
+            var tradingManager = TradingGui.Current?.Core?.TradingManager;
+            if (IsExternalDataSource || tradingManager == null)
+                return;
+            var logs = (tradingManager.GetOrdersLog(GetCurrentOrdersLogFilter()) ?? Enumerable.Empty<OrdersLogRecord>()).ToList();
+            var shown = dgvOrders.DataSource as List<OrdersLogRecord>;
+            if (shown == null || !shown.SequenceEqual(logs))
+                dgvOrders.DataSource = logs;
+        }
+
         #endregion
 
         #region Eventhandlers
@@ -530,9 +545,15 @@ namespace ValbeZa.TradingGui
                 ColorNewRow(dgv.Rows[i]);
         }
 
+        /// <summary>
+        /// The record's instrument, account and time frame show under their names.
+        /// </summary>
         private void DgvOrders_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-
+            if (!(e.Value is IInstrument || e.Value is IAccount || e.Value is ITimeFrame))
+                return;
+            e.Value = e.Value.ToString();
+            e.FormattingApplied = true;
         }
 
         #endregion
@@ -541,6 +562,7 @@ namespace ValbeZa.TradingGui
 
         private void UpdateTimer_Tick(object sender, EventArgs e)
         {
+            LoadOrders();
         }
 
         /// <summary>
