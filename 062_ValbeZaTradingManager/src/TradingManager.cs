@@ -735,7 +735,7 @@ namespace ValbeZa.TradingManager
             trade.Type = PositionType.Flat;
             trade.Quantity = (int)trade.CumulatedQuantity;
             trade.Expiration = execution.LastChange;
-            var exitState = new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview };
+            var exitState = new TradeState(this, trade) { Id = trade.Id, Url = trade.Url, TradeCommentPreview = trade.CommentPreview, Statistics = trade.TradeStateStatistics?.Clone() };
             trade.PrevState = exitState;
             lock (_sync)
             {
@@ -769,6 +769,8 @@ namespace ValbeZa.TradingManager
             trade.ExitCurrency = order.Account != null ? order.Account.Currency : Currencies.USD;
             trade.ExitAccountSize = order.Account != null ? order.Account.CashValue : 0;
             trade.IsValid = true;
+            // The highest and lowest price since the entry, for the trade's best and worst open profit.
+            trade.TradeStateStatistics = new TradeStateStatistics { HighestHigh = execution.Price, LowestLow = execution.Price };
             lock (_sync)
             {
                 _openTrades.Add(trade);
@@ -801,6 +803,7 @@ namespace ValbeZa.TradingManager
             foreach (var trade in trades)
             {
                 _tradesCalculator.UpdateProfitLoss(trade, quote, factor, DateTime.Now);
+                trade.TradeStateStatistics?.Update(quote);
                 TradeProfitLostChanged?.Invoke(this, new TradeEventArgs(trade, true, TradeUpdateReason.PositionUpdate));
             }
         }

@@ -233,6 +233,7 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
                                 TradeState = TradeStateRepository.ToTradeState(s.TradeStateId),
                             };
                             item.Trade = TradeStateRepository.ToTrade(item.TradeState);
+                            item.UpdateHighestTradeStates();
                             // A later state with the same id overwrites an earlier one, so each
                             // trade state appears only once.
                             TradeStates[item.TradeState.Id] = item;

@@ -45,6 +45,7 @@ namespace ValmeTor.TradingJournal
         {
             Trade = trade as Trade;
             TradeState = tradeState as TradeState;
+            UpdateHighestTradeStates();
         }
         #endregion
 
@@ -107,6 +108,18 @@ namespace ValmeTor.TradingJournal
         #endregion
 
         #region Helpers
+        /// <summary>
+        /// Records the peaks of the item's trade state, the best and the worst open profit its statistics saw,
+        /// beyond those already recorded; a state without statistics leaves them unset.
+        /// </summary>
+        public void UpdateHighestTradeStates()
+        {
+            if (TradeState?.Statistics == null)
+                return;
+            _highestProfit = GetHighestTradeState(true, HighestTradeState(true) ?? TradeState.MaxProfitLoss);
+            _highestDrawDown = GetHighestTradeState(false, HighestTradeState(false) ?? TradeState.MinProfitLoss);
+        }
+
         private double? HighestTradeState(bool profit)
         {
             return profit ? HighestProfit : HighestDrawDown;

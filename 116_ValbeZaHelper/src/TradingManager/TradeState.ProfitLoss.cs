@@ -25,6 +25,22 @@ namespace ValbeZa.Helper.TradingManager
         }
 
         /// <summary>
+        /// The worst open profit (a loss below 0) the trade reached, from the lowest low (long) or highest high
+        /// (short) its statistics saw since the entry; 0 without statistics.
+        /// </summary>
+        [XmlIgnore]
+        public double MinProfitLoss
+        {
+            get
+            {
+                if (Statistics == null || Instrument == null)
+                    return 0;
+                var move = Type == PositionType.Short ? EntryPrice - Statistics.HighestHigh : Statistics.LowestLow - EntryPrice;
+                return move * Quantity * Instrument.PointValue;
+            }
+        }
+
+        /// <summary>
         /// The closed profit or loss of the trade, less its commission when asked; null while the trade
         /// has no exit.
         /// </summary>

@@ -96,7 +96,13 @@ namespace ValbeZa.Helper.TradingManager
         /// <param name="quote">Current quote</param>
         public void Update(IRealTimeUpdate quote)
         {
-          
+            var price = quote.LastPrice;
+            if (price <= 0)
+                return;
+            if (_highestHigh == 0 || price > _highestHigh)
+                _highestHigh = price;
+            if (_lowestLow == 0 || price < _lowestLow)
+                _lowestLow = price;
         }
 
         /// <summary>
@@ -123,11 +129,11 @@ namespace ValbeZa.Helper.TradingManager
         /// <summary>
         /// Clones this instance.
         /// </summary>
-        public TradeStateStatistics Clone() => null;
+        public TradeStateStatistics Clone() => (TradeStateStatistics)MemberwiseClone();
 
-        ITradeStateStatistics ICloneable<ITradeStateStatistics>.Clone() => null;
+        ITradeStateStatistics ICloneable<ITradeStateStatistics>.Clone() => Clone();
 
-        object System.ICloneable.Clone() => null;
+        object System.ICloneable.Clone() => Clone();
         #endregion
     }
 }

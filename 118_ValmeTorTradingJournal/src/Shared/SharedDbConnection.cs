@@ -23,7 +23,7 @@ namespace ValmeTor.Shared
             "PositionType INT, Size INT, EntryPrice FLOAT, ExitPrice FLOAT, EntryTime DATETIME, ExitTime DATETIME, ProfitValue FLOAT, ProfitPercent FLOAT, " +
             "Commission FLOAT, EntryOrderTypeName NVARCHAR(50), ExitOrderTypeName NVARCHAR(50), Timeframe NVARCHAR(50), RiskUnitName NVARCHAR(50), " +
             "IsFake BIT NOT NULL DEFAULT 0, StrategyTagId INT NOT NULL DEFAULT 0, EntryRatingId INT NOT NULL DEFAULT 0, ExitRatingId INT NOT NULL DEFAULT 0, " +
-            "TradeManagementRatingId INT NOT NULL DEFAULT 0, EntryTimeFrame NVARCHAR(50) NOT NULL DEFAULT '', Notes NTEXT)",
+            "TradeManagementRatingId INT NOT NULL DEFAULT 0, EntryTimeFrame NVARCHAR(50) NOT NULL DEFAULT '', Notes NTEXT, HighestHigh FLOAT, LowestLow FLOAT)",
             "CREATE TABLE [ValmeTor.Shared.RiskUnit] (Id INTEGER PRIMARY KEY, Name NVARCHAR(50))",
             "CREATE VIEW [ValmeTor.TradingJournal.View] AS SELECT Id AS TradeStateId, Notes, EntryRatingId, ExitRatingId, TradeManagementRatingId, " +
             "EntryTimeFrame, StrategyTagId FROM [ValmeTor.TradingJournal.TradeState]",

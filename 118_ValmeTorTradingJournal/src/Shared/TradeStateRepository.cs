@@ -7,7 +7,7 @@ namespace ValmeTor.Shared
     /// <summary>
     /// The journal's trade states: each trade state the trading manager records when a trade closes is
     /// kept in the ValmeTor database with its account, instrument, side, size, prices, times, profit, order
-    /// types, time frame and the trade's comment as its note, and read back by id.
+    /// types, time frame, the trade's comment as its note and the highest and lowest price it saw, and read back by id.
     /// </summary>
     internal static class TradeStateRepository
     {
@@ -33,9 +33,9 @@ namespace ValmeTor.Shared
             {
                 command.CommandText = @"INSERT INTO [dbo].[ValmeTor.TradingJournal.TradeState]
                     (Id, TradeId, AccountName, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent,
-                     Commission, EntryOrderTypeName, ExitOrderTypeName, Timeframe, EntryTimeFrame, Notes)
+                     Commission, EntryOrderTypeName, ExitOrderTypeName, Timeframe, EntryTimeFrame, Notes, HighestHigh, LowestLow)
                     SELECT (SELECT COALESCE(MAX(Id), 0) + 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState]), @fTradeId, @fAccountName, @fInstrument, @fPositionType, @fSize, @fEntryPrice, @fExitPrice, @fEntryTime, @fExitTime,
-                     @fProfitValue, @fProfitPercent, @fCommission, @fEntryOrderTypeName, @fExitOrderTypeName, @fTimeframe, @fEntryTimeFrame, @fNotes
+                     @fProfitValue, @fProfitPercent, @fCommission, @fEntryOrderTypeName, @fExitOrderTypeName, @fTimeframe, @fEntryTimeFrame, @fNotes, @fHighestHigh, @fLowestLow
                     WHERE NOT EXISTS (SELECT 1 FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE AccountName = @fAccountName AND Instrument = @fInstrument AND EntryTime = @fEntryTime AND ExitTime = @fExitTime)";
                 var timeFrame = state.TimeFrame.GenerateNameQualifier();
                 command.Parameters.AddWithValue("@fTradeId", state.TradeId);
@@ -55,6 +55,8 @@ namespace ValmeTor.Shared
                 command.Parameters.AddWithValue("@fTimeframe", (object)timeFrame ?? DBNull.Value);
                 command.Parameters.AddWithValue("@fEntryTimeFrame", timeFrame ?? "");
                 command.Parameters.AddWithValue("@fNotes", (object)closed?.Comment ?? (object)state.TradeCommentPreview ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fHighestHigh", (object)state.Statistics?.HighestHigh ?? DBNull.Value);
+                command.Parameters.AddWithValue("@fLowestLow", (object)state.Statistics?.LowestLow ?? DBNull.Value);
                 command.ExecuteNonQuery();
             }
         }
@@ -68,7 +70,7 @@ namespace ValmeTor.Shared
             using (var connection = new SharedDbConnection())
             using (var command = connection.CreateCommand())
             {
-                command.CommandText = @"SELECT Id, TradeId, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent, Commission, Notes
+                command.CommandText = @"SELECT Id, TradeId, Instrument, PositionType, Size, EntryPrice, ExitPrice, EntryTime, ExitTime, ProfitValue, ProfitPercent, Commission, Notes, HighestHigh, LowestLow
                     FROM [dbo].[ValmeTor.TradingJournal.TradeState] WHERE Id = @fId";
                 command.Parameters.AddWithValue("@fId", id);
                 using (var reader = command.ExecuteReader())
@@ -89,6 +91,7 @@ namespace ValmeTor.Shared
                         ClosedProfitLoss = reader.GetDouble(9),
                         Commission = reader.GetDouble(11),
                         TradeCommentPreview = reader.IsDBNull(12) ? null : reader.GetString(12),
+                        Statistics = reader.IsDBNull(13) ? null : new TradeStateStatistics { HighestHigh = reader.GetDouble(13), LowestLow = reader.GetDouble(14) },
                     };
                 }
             }

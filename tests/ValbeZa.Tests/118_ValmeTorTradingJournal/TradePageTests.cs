@@ -57,6 +57,34 @@ namespace ValbeZa.Tests.TradingJournal
             Assert.Equal("n/a", bought["r1"].Text);
         }
 
+        /// <summary>
+        /// A trade's page gives its best and worst open profit, from the prices quoted while it was open: a buy of
+        /// 3 at 100 that saw 104.5 and 99 and was closed at 103 shows an MFE of 13.5 / 300 (4.5%), an MAE of -3 /
+        /// 300 (-1%) and 13.5 - 9 = 4.5 not collected.
+        /// </summary>
+        [Fact]
+        public void TradePageShowsTheBestAndWorstOpenProfitTheTradeSaw()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradepeaks-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var instrument = new Instrument(core) { Symbol = "PKS", Name = "Peaks", PointValue = 1 };
+            core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+            var quotes = TradingManagerTests.ConnectPaper(core, instrument, 100);
+            Trade(core, instrument, OrderDirection.Buy, 3);
+            foreach (var price in new[] { 104.5, 99, 103 })
+                quotes.Quote(instrument, price);
+            core.TradingManager.Flat(core.TradingManager.GetAccount(instrument), instrument);
+
+            var journal = core.Plugins.OfType<TradingJournalManager>().Single();
+            var window = (Control)journal.Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default" }, null);
+            var view = Descendants(Descendants(window).Single(c => c.Name == "CtlTradeCollection")).Single(c => c.Name == "CtlTradeView");
+            var fields = Descendants(view).Where(c => !string.IsNullOrEmpty(c.Name)).ToDictionary(c => c.Name, c => c);
+            Assert.EndsWith((4.5).ToString() + "%", fields["mfe1"].Text);
+            Assert.Equal("-1%", fields["mae1"].Text);
+            Assert.StartsWith((4.5).ToString() + " (", fields["PLnotCollected"].Text);
+        }
+
         private static void Trade(ICore core, Instrument instrument, OrderDirection direction, int quantity)
         {
             core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = direction, Quantity = quantity, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
