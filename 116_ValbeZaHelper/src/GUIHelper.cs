@@ -255,30 +255,43 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowExceptionDialog(Exception ex)
         {
+            ShowExceptionDialog(null, ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowExceptionDialog(Control parent, Exception ex, int? preferredWidth = null)
         {
+            // A cancelled operation is no error to show.
+            if (isSkippedException(ex))
+                return;
+            ShowExceptionDialog(parent, GetExceptionText(ex), preferredWidth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowExceptionDialog(Control parent, Exception ex, string traceSourceMethod)
         {
-	        
-            
+            // Logged under the method that caught it, then shown.
+            CoreInstanse.Current?.Log?.InfoException(nameof(GUIHelper), ex, traceSourceMethod);
+            ShowExceptionDialog(parent, ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool isSkippedException(Exception ex)
         {
-            return true;
+            // Cancellations (the tasks' own, the tokens' stop and a thread being stopped), also when
+            // gathered in an aggregate.
+            var aggregate = ex as AggregateException;
+            if (aggregate != null)
+                return aggregate.InnerExceptions.Count > 0 && aggregate.InnerExceptions.All(isSkippedException);
+            return ex is OperationCanceledException || ex is ValbeZa.Plugins.Tasks.StopException || ex is System.Threading.ThreadAbortException;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool isInnerExceptionRelevant(Exception ex)
         {
-            return true;
+            // The inner exception adds to the message unless the outer one already tells it.
+            return ex.InnerException != null && !string.IsNullOrEmpty(ex.InnerException.Message) &&
+                   (ex.Message == null || !ex.Message.Contains(ex.InnerException.Message));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -286,64 +299,109 @@ namespace ValbeZa.Helper
             Control parent, string message, 
             Exception ex)
         {
+            if (isSkippedException(ex))
+                return;
+            ShowExceptionDialog(parent, message + Environment.NewLine + Environment.NewLine + GetExceptionText(ex));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool hasUserMessage(Exception ex)
         {
-            return true;
+            // Its message (or that of a relevant inner exception) is meant for the user, so no stack trace is needed.
+            return isKnownException(ex) || isInnerExceptionRelevant(ex) && hasUserMessage(ex.InnerException);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetExceptionMessage(Exception e)
         {
-            return null;
+            return getMessageChain(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetExceptionText(Exception e)
         {
-            return null;
+            // The message chain, and the stack trace where the message alone is not meant for the user.
+            var stackTrace = hasUserMessage(e) ? null : getStackTraceText(e);
+            return string.IsNullOrEmpty(stackTrace) ? getMessageChain(e) : getMessageChain(e) + Environment.NewLine + Environment.NewLine + stackTrace;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string getMessageChain(Exception ex)
         {
-            return null;
+            // One line a message, outer first, inner ones where they add to it.
+            var text = ex.Message;
+            for (var e = ex; e.InnerException != null; e = e.InnerException)
+                if (isInnerExceptionRelevant(e) && !text.Contains(e.InnerException.Message))
+                    text += Environment.NewLine + e.InnerException.Message;
+            return text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string getStackTraceText(Exception ex)
         {
-            return null;
+            var text = string.Empty;
+            for (var e = ex; e != null; e = e.InnerException)
+                if (!string.IsNullOrEmpty(e.StackTrace))
+                    text += e.GetType().FullName + ":" + Environment.NewLine + e.StackTrace + Environment.NewLine;
+            return text.TrimEnd();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool isKnownException(Exception ex)
         {
-            return true;
+            // The program's own errors and those of the network say all in their message.
+            return ex is ApplicationException || ex is ValbeZa.Plugins.Exceptions.ValbeZaException || ex is ValbeZa.Plugins.Exceptions.UserInputException ||
+                   ex is System.Net.WebException || ex is System.Net.Sockets.SocketException || ex is TimeoutException;
         }
 
         private static bool canShowExceptionDialog
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            // One at a time, and none when the program runs with errors ignored (-s).
+            get { return !isExceptionDialogOpen && CoreInstanse.Current?.CommandLineArgs?.NoErrors != true; }
         }
+
+        private static bool exceptionDialogOpen;
 
         private static bool isExceptionDialogOpen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return exceptionDialogOpen; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowExceptionDialog(Control parent, [Localizable(true)] string message, int? preferredWidth = null)
         {
+            if (!canShowExceptionDialog)
+                return;
+            exceptionDialogOpen = true;
+            try
+            {
+                showMessage(parent, message, MessageBoxButtons.OK, MessageBoxIcon.Error, null, preferredWidth > 0 ? new ValbeZa.Plugins.MessageBoxSettings { PreferableWidth = preferredWidth } : null);
+            }
+            finally
+            {
+                exceptionDialogOpen = false;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowExceptionDialog([Localizable(true)] string message)
         {
+            ShowExceptionDialog(null, message);
+        }
+
+        /// <summary>
+        /// Shows the message through the program's message box service, or as a plain message box
+        /// where the program has none (no main window yet).
+        /// </summary>
+        private static DialogResult showMessage(IWin32Window parent, string message, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton? defBtn = null, IMsgBoxParameter parameter = null, int timeToChoice = -1)
+        {
+            var core = CoreInstanse.Current;
+            var msgBox = core?.GuiManager?.HostManager?.MsgBox;
+            if (msgBox != null)
+                return parent == null ? msgBox.ShowMessage(message, buttons, icon, defBtn, parameter, timeToChoice) : msgBox.ShowMessage(parent, message, buttons, icon, defBtn, parameter, timeToChoice);
+            return MessageBox.Show(parent, message, core?.Description ?? Application.ProductName, buttons, icon, defBtn ?? MessageBoxDefaultButton.Button1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -355,7 +413,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowConfirmationDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons buttons)
         {
-            return default(DialogResult);
+            return ShowConfirmationDialog(parent, message, buttons, MessageBoxIcon.Question);
         }
 
         /// <summary>
@@ -364,14 +422,13 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowConfirmationDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons buttons, MessageBoxDefaultButton defBtn, int timeToChoice = -1)
         {
-            return default(DialogResult);
-            
+            return showMessage(parent, message, buttons, MessageBoxIcon.Question, defBtn, null, timeToChoice);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowConfirmationDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return default(DialogResult);
+            return showMessage(parent, message, buttons, icon);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -411,12 +468,13 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowWarningDialog(IWin32Window parent, [Localizable(true)] string message)
         {
+            showMessage(parent, message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowWarningDialog(IWin32Window parent, [Localizable(true)] string message, MessageBoxButtons buttons)
         {
-            return default(DialogResult);
+            return showMessage(parent, message, buttons, MessageBoxIcon.Warning);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -432,6 +490,7 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowStopDialog(IWin32Window parent, [Localizable(true)] string message)
         {
+            showMessage(parent, message, MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -776,7 +776,7 @@ namespace ValbeZa.Core
                 return;
             }
 
-            sender.SendEmail(subject, body, new[] { Settings.GetSupportEmail(supportType) }, completeCallback, cancellationToken);
+            sender.SendEmail(subject, body, attachment, null, null, new[] { Settings.GetSupportEmail(supportType) }, null, completeCallback, cancellationToken);
         }
 
         #endregion

@@ -38,6 +38,21 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Equal(new[] { true, false }, subscriptions);
         }
 
+        /// <summary>
+        /// With no news datafeed connected the news list is empty and a body is none, so the
+        /// news windows that await them show nothing instead of failing.
+        /// </summary>
+        [Fact]
+        public void NoNewsDatafeedGivesNoNews()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-news-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+
+            Assert.Empty(core.NewsManager.GetNewsAsync(DateTime.Today).Result);
+            Assert.Null(core.NewsManager.GetNewsBodyAsync(new NewsDescription(1, DateTime.Today, "Rates unchanged", new string[0], null, null, true)).Result);
+        }
+
         private sealed class NewsFeedManager : DatafeedManagerBase
         {
             public NewsFeedManager(ICore core) { Init(core); }

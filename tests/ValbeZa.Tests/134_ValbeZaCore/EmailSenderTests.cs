@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Mail;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -23,9 +24,63 @@ namespace ValbeZa.Tests.Core
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var received = new StringBuilder();
-            var server = Task.Run(() =>
+            var server = Serve(listener, received);
+
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            core.Settings.MailServer = "127.0.0.1";
+            core.Settings.MailPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            core.Settings.MailUserSSL = false;
+            core.Settings.MailDefaultFromAddress = "trader@mail.example";
+            var sent = new TaskCompletionSource<Exception>();
+
+            core.EmailSender.SendEmail("Alert EURUSD", "Price reached", "desk@mail.example", e => sent.SetResult(e));
+
+            Assert.True(sent.Task.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Null(sent.Task.Result);
+            Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
+            listener.Stop();
+            Assert.Contains("MAIL FROM:<trader@mail.example>", received.ToString());
+            Assert.Contains("RCPT TO:<desk@mail.example>", received.ToString());
+            Assert.Contains("Subject: Alert EURUSD", received.ToString());
+        }
+
+        /// <summary>
+        /// A support mail carries the attachments it is given.
+        /// </summary>
+        [Fact]
+        public void SupportMailCarriesItsAttachments()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-mail-" + Guid.NewGuid().ToString("N"));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = new StringBuilder();
+            var server = Serve(listener, received);
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            core.Settings.MailServer = "127.0.0.1";
+            core.Settings.MailPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            core.Settings.MailUserSSL = false;
+            core.Settings.MailDefaultFromAddress = "trader@mail.example";
+            var sent = new TaskCompletionSource<Exception>();
+            var attachment = new Attachment(new MemoryStream(Encoding.ASCII.GetBytes("log line")), "ValbeZa.log");
+
+            core.SendEmailToSupport("Crash", "It stopped", new[] { attachment }, completeCallback: e => sent.SetResult(e));
+
+            Assert.True(sent.Task.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Null(sent.Task.Result);
+            Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
+            listener.Stop();
+            Assert.Contains("ValbeZa.log", received.ToString());
+        }
+
+        /// <summary>
+        /// The SMTP stand-in answers each command with success and keeps what it is sent.
+        /// </summary>
+        private static Task Serve(TcpListener listener, StringBuilder received)
+        {
+            return Task.Run(() =>
             {
-                // The stand-in answers each SMTP command with success and keeps what it is sent.
                 using (var client = listener.AcceptTcpClient())
                 using (var stream = client.GetStream())
                 using (var reader = new StreamReader(stream))
@@ -60,24 +115,6 @@ namespace ValbeZa.Tests.Core
                     }
                 }
             });
-
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            core.Settings.MailServer = "127.0.0.1";
-            core.Settings.MailPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            core.Settings.MailUserSSL = false;
-            core.Settings.MailDefaultFromAddress = "trader@mail.example";
-            var sent = new TaskCompletionSource<Exception>();
-
-            core.EmailSender.SendEmail("Alert EURUSD", "Price reached", "desk@mail.example", e => sent.SetResult(e));
-
-            Assert.True(sent.Task.Wait(TimeSpan.FromSeconds(10)));
-            Assert.Null(sent.Task.Result);
-            Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
-            listener.Stop();
-            Assert.Contains("MAIL FROM:<trader@mail.example>", received.ToString());
-            Assert.Contains("RCPT TO:<desk@mail.example>", received.ToString());
-            Assert.Contains("Subject: Alert EURUSD", received.ToString());
         }
     }
 }

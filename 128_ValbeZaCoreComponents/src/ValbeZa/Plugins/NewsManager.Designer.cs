@@ -64,12 +64,12 @@ namespace ValbeZa.Plugins
 
     public Task<List<NewsDescription>> GetNewsAsync(DateTime startDate)
     {
-      return m_datafeed?.GetNewsAsync(startDate);
+      return m_datafeed?.GetNewsAsync(startDate) ?? Task.FromResult(new List<NewsDescription>());
     }
 
     public Task<NewsContent> GetNewsBodyAsync(NewsDescription newsDescription)
     {
-      return m_datafeed?.GetNewsContentAsync(newsDescription);
+      return m_datafeed?.GetNewsContentAsync(newsDescription) ?? Task.FromResult<NewsContent>(null);
     }
 
     /// <summary>
