@@ -134,7 +134,8 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetQuantityFormatString()
         {
-            return null;
+            // Whole numbers with the culture's digit grouping.
+            return "N0";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,7 +148,8 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object Price2Object(double price, Instrument instrument)
         {
-            return null;
+            // No price (0) leaves the cell empty; a price stays as it is.
+            return price == 0 ? null : (object)price;
         }
 
 
@@ -161,7 +163,10 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object RoundedPrice2Object(double price, Instrument instrument, bool tryUseMappedTickSize = true)
         {
-            return null;
+            // No price (0) leaves the cell empty; a price is rounded to the instrument's (mapped) tick.
+            if (price == 0)
+                return null;
+            return tryUseMappedTickSize && instrument != null ? instrument.Round2MappedTickSize(price) : price.RoundPrice(instrument);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -515,12 +520,29 @@ namespace ValbeZa.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DGVState SaveDataGridViewState(ICore core, DataGridView dgv)
         {
-            return null;
+            var state = new DGVState();
+            foreach (DataGridViewColumn column in dgv.Columns)
+                state.Columns.Add(new DGVColumnState { Name = column.Name, Width = column.Width, DisplayIndex = column.DisplayIndex, Visible = column.Visible });
+            return state;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RestoreDataGridViewVollsState(ICore core, DataGridView dgv, DGVState state)
         {
+            // A window without a saved state (a new one) keeps its designed columns; a saved
+            // column the grid no longer has is passed over.
+            if (state == null)
+                return;
+            var position = 0;
+            foreach (var columnState in state.Columns.OrderBy(c => c.DisplayIndex))
+            {
+                var column = dgv.Columns[columnState.Name];
+                if (column == null)
+                    continue;
+                column.Width = columnState.Width;
+                column.Visible = columnState.Visible;
+                column.DisplayIndex = position++;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -663,6 +685,19 @@ namespace ValbeZa.Helper
             CommandEventHandler handler)
                 where TCommand : NCommand, new()
         {
+            // The root's commands are made anew: one an item, at most MaxMenuItems4List, each
+            // with the item's text and tag and the click handler.
+            ClearMenuItems(rootItem, handler);
+            foreach (var item in items.Take(MaxMenuItems4List))
+            {
+                var command = new TCommand();
+                command.Properties.Text = textExtractor(item);
+                command.Properties.Tag = tagExtractor(item);
+                if (checkExtractor != null)
+                    command.Checked = checkExtractor(item, command);
+                command.Click += handler;
+                rootItem.Commands.Add(command);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -670,6 +705,9 @@ namespace ValbeZa.Helper
             CommandEventHandler handler)
                 where TCommand : NCommand
         {
+            foreach (var command in rootItem.Commands.ToList())
+                command.Click -= handler;
+            rootItem.Commands.Clear();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
