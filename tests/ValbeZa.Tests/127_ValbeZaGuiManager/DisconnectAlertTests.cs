@@ -75,31 +75,7 @@ namespace ValbeZa.Tests.GuiManager
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var received = new StringBuilder();
-            var server = Task.Run(() =>
-            {
-                // The stand-in answers each SMTP command with success and keeps what it is sent.
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                using (var reader = new StreamReader(stream))
-                using (var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
-                {
-                    writer.WriteLine("220 stand-in");
-                    string line;
-                    var data = false;
-                    while ((line = reader.ReadLine()) != null && !line.StartsWith("QUIT"))
-                    {
-                        lock (received)
-                            received.AppendLine(line);
-                        if (data && line == ".")
-                            data = false;
-                        else if (!data)
-                            data = line.StartsWith("DATA");
-                        if (!data || line.StartsWith("DATA"))
-                            writer.WriteLine(data ? "354 go on" : "250 ok");
-                    }
-                    writer.WriteLine("221 bye");
-                }
-            });
+            var server = ValbeZa.Tests.Core.EmailSenderTests.Serve(listener, received);
 
             RunProgram(core =>
             {

@@ -77,7 +77,7 @@ namespace ValbeZa.Tests.Core
         /// <summary>
         /// The SMTP stand-in answers each command with success and keeps what it is sent.
         /// </summary>
-        private static Task Serve(TcpListener listener, StringBuilder received)
+        internal static Task Serve(TcpListener listener, StringBuilder received)
         {
             return Task.Run(() =>
             {
