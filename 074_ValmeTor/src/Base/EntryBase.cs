@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
@@ -94,6 +95,7 @@ namespace ValmeTor.Base
         private IStopBase directionalStopEscort15min = null;
         private ITargetBase myTargetEscort = null;
         private ITargetBase loosingMomentumTargetEscort = null;
+        private object[] backup;
         #endregion
 
         #region Helpers
@@ -118,9 +120,21 @@ namespace ValmeTor.Base
         }
         public void BackUpStrategies()
         {
+            backup = new object[] { initialStopEscort, specialStopEscort, specialStopEscort1, specialStopEscort2, myTargetEscort }
+                .Select(e => (e as IEscortBase)?.CloneEscort()).ToArray();
         }
+        /// <summary>
+        /// Puts back the stop and target escorts (as copies) that BackUpStrategies kept.
+        /// </summary>
         public void RecoverStrategies()
         {
+            if (backup == null)
+                return;
+            initialStopEscort = backup[0] as IStopBase;
+            specialStopEscort = backup[1] as IStopBase;
+            specialStopEscort1 = backup[2] as IStopBase;
+            specialStopEscort2 = backup[3] as IStopBase;
+            myTargetEscort = backup[4] as ITargetBase;
         }
         protected int CheckWithOHLC(double upperRange, double lowerRange, int barsAgo)
         {
@@ -153,15 +167,59 @@ namespace ValmeTor.Base
         {
             return true;
         }
+        /// <summary>
+        /// Takes the strategy feeder's bars and helpers for the next bar update.
+        /// </summary>
         public virtual void SetUp(StrategyFeeder stratFeeder)
         {
+            strategyFeeder = stratFeeder;
+            bars = stratFeeder.Bars as Bars;
+            _analyzerSession = stratFeeder.analyzerSession ?? _analyzerSession;
+            myClimacticDistance = stratFeeder.myClimacticDistance;
+            myDayLines = stratFeeder.myDayLines;
+            myBreakOutSpeed = stratFeeder.myBreakOutSpeed;
+            isSetupPerformed = true;
         }
+        /// <summary>
+        /// Turns a rule's occurrence (above 0 long, below 0 short) into the signal, if the direction
+        /// filter lets it through: long and short only, or with the daily bar (the instrument's
+        /// performance); unless entries against the reference market are allowed, a long needs a
+        /// reference market that doesn't fall and a short one that doesn't rise.
+        /// </summary>
         protected void CheckTradeDirection(int occured, Directions tradeDirection, bool entryAgainstTheReferenceMarket, double myActualPerformance, double refMarketPerformance, double entryPrice)
         {
+            bool isLong = occured > 0;
+            if (occured == 0)
+                return;
+            switch (tradeDirection)
+            {
+                case Directions.LongOnly:
+                    if (!isLong) return;
+                    break;
+                case Directions.ShortOnly:
+                    if (isLong) return;
+                    break;
+                case Directions.WithTheDailyBar:
+                    if (isLong ? myActualPerformance <= 0 : myActualPerformance >= 0) return;
+                    break;
+                case Directions.LongWithTheDailyBar:
+                    if (!isLong || myActualPerformance <= 0) return;
+                    break;
+                case Directions.ShortWithTheDailyBar:
+                    if (isLong || myActualPerformance >= 0) return;
+                    break;
+            }
+            if (!entryAgainstTheReferenceMarket && (isLong ? refMarketPerformance < 0 : refMarketPerformance > 0))
+                return;
+            SetOccured(occured);
+            if (isLong)
+                SetLong(entryPrice);
+            else
+                SetShort(entryPrice);
         }
         public virtual string GetSoundName()
         {
-            return null;
+            return signalSound;
         }
         public override string GetTechStrategyName()
         {
@@ -169,47 +227,52 @@ namespace ValmeTor.Base
         }
         public void SetInitialStopEscort(IStopBase initialStop)
         {
+            initialStopEscort = initialStop;
         }
         public void SetSoftStopEscort(IStopBase softStop)
         {
+            specialStopEscort = softStop;
         }
         public void SetHardStopEscort(IStopBase hardStop)
         {
+            specialStopEscort1 = hardStop;
         }
         public void SetTargetEscort(ITargetBase target)
         {
+            myTargetEscort = target;
         }
         public ITargetBase TargetEscort
         {
             get
             {
-                return null;
+                return myTargetEscort;
             }
         }
         public void SetStopTargetStopEscort(IStopBase stop)
         {
+            specialStopEscort2 = stop;
         }
 
 
         public IStopBase GetSoftStopEscort(object sm, string analyzerSession)
         {
-            return null;
+            return specialStopEscort;
         }
         public IStopBase GetInitialStopEscort(object sm, string analyzerSession)
         {
-            return null;
+            return initialStopEscort;
         }
         public IStopBase GetHardStopEscort(object sm, string analyzerSession)
         {
-            return null;
+            return specialStopEscort1;
         }
         public ITargetBase GetTargetEscort(object sm, string analyzerSession)
         {
-            return null;
+            return myTargetEscort;
         }
         public IStopBase GetStopTargetStopEscort(object sm, string analyzerSession)
         {
-            return null;
+            return specialStopEscort2;
         }
         /// <summary>
         /// Subclasses can override this to reject an order. The base version always accepts it.
@@ -219,27 +282,78 @@ namespace ValmeTor.Base
             return true;
         }
 
+        /// <summary>
+        /// The move before the bar at barsAgo (the afterFallingRisingBars bars before it, at least one) went
+        /// against the signal with a bar of the given kind, measured against the average body and range of the
+        /// ten bars before it: a bear bar before a long, a bull bar before a short; AnyHow takes any move.
+        /// </summary>
         protected bool CheckLastMove(ChartFormationHandler cFH, bool isLong, CorrectionBarTypes lastMoveType, IDataSeries open, IDataSeries close, IDataSeries high, IDataSeries low, int barsAgo, int afterFallingRisingBars)
         {
-            return true;
+            if (lastMoveType == CorrectionBarTypes.AnyHow)
+                return true;
+            cFH = cFH ?? new ChartFormationHandler(null);
+            int count = Math.Min(10, high.Count - 1 - barsAgo);
+            double averageBody = 0, averageRange = 0;
+            for (int i = 1; i <= count; i++)
+            {
+                averageBody += Math.Abs(close[barsAgo + i] - open[barsAgo + i]) / count;
+                averageRange += (high[barsAgo + i] - low[barsAgo + i]) / count;
+            }
+            for (int i = 1; i <= Math.Max(1, afterFallingRisingBars) && i <= count; i++)
+            {
+                int ago = barsAgo + i;
+                switch (lastMoveType)
+                {
+                    case CorrectionBarTypes.WithWideRangeBar:
+                        if (isLong ? cFH.IsBearWideRangeBar(open, close, high, low, ago, averageRange) : cFH.IsBullWideRangeBar(open, close, high, low, ago, averageRange))
+                            return true;
+                        break;
+                    case CorrectionBarTypes.WithMidRangeBar:
+                        if (isLong ? cFH.IsBearMidRangeBar(open, close, high, low, ago, averageRange) : cFH.IsBullMidRangeBar(open, close, high, low, ago, averageRange))
+                            return true;
+                        break;
+                    case CorrectionBarTypes.WithSolidBar:
+                        if (isLong ? cFH.IsBearSolidBar(open, close, high, low, ago, averageBody) : cFH.IsBullSolidBar(open, close, high, low, ago, averageBody))
+                            return true;
+                        break;
+                }
+            }
+            return false;
         }
+        /// <summary>
+        /// The afterFallingRisingBars bars before the bar at barsAgo each fell: a lower high and a lower low
+        /// than the bar before them. None asked for (0) always holds.
+        /// </summary>
         protected bool IsFalling(ChartFormationHandler cFH, IDataSeries high, IDataSeries low, int barsAgo, int afterFallingRisingBars)
         {
+            for (int i = 1; i <= afterFallingRisingBars; i++)
+                if (barsAgo + i + 1 >= high.Count || high[barsAgo + i] >= high[barsAgo + i + 1] || low[barsAgo + i] >= low[barsAgo + i + 1])
+                    return false;
             return true;
         }
+        /// <summary>
+        /// The afterFallingRisingBars bars before the bar at barsAgo each rose: a higher high and a higher low.
+        /// </summary>
         protected bool IsRising(ChartFormationHandler cFH, IDataSeries high, IDataSeries low, int barsAgo, int afterFallingRisingBars)
         {
+            for (int i = 1; i <= afterFallingRisingBars; i++)
+                if (barsAgo + i + 1 >= high.Count || high[barsAgo + i] <= high[barsAgo + i + 1] || low[barsAgo + i] <= low[barsAgo + i + 1])
+                    return false;
             return true;
         }
         public override void Reset()
         {
+            SetZero();
         }
         public void InitAndSetupSC(ScriptedConditionBase sc)
         {
+            scriptedCondition = sc;
         }
 
         public void ReInitialize()
         {
+            Reset();
+            isSetupPerformed = false;
         }
 
         protected override bool InitializeParameters(object parent)
@@ -281,9 +395,12 @@ namespace ValmeTor.Base
         {
             return riskEntryPrice;
         }
+        /// <summary>
+        /// The signal's occurrence of the last bar update (barsAgo 0); the escort keeps no older ones.
+        /// </summary>
         public int GetOccured(int barsAgo)
         {
-            return 0;
+            return barsAgo == 0 ? occured : 0;
         }
         /// <summary>
         /// Browsable(false) hides this property from the property grid, and XmlIgnore leaves it out
@@ -306,9 +423,12 @@ namespace ValmeTor.Base
         }
         public void SetEntryPrice(double price)
         {
+            riskEntryPrice = price;
         }
         protected virtual void SetOccured(int occured)
         {
+            this.occured = (sbyte)occured;
+            occuredOnline = occured;
         }
         protected void SetIsLong(bool islong)
         {
@@ -320,9 +440,18 @@ namespace ValmeTor.Base
         }
         public void ResetOccured()
         {
+            occured = 0;
+            occuredOnline = 0;
         }
+        /// <summary>
+        /// No signal: before a bar update the escort drops the last bar's signal, direction and price.
+        /// </summary>
         protected virtual void SetZero()
         {
+            ResetOccured();
+            longSignal = shortSignal = false;
+            _tradeDirection = TradeDirection.Flat;
+            riskEntryPrice = 0;
         }
         /// <summary>
         /// A long (short) signal: the entry is a buy (sell) at the given price.
@@ -354,7 +483,7 @@ namespace ValmeTor.Base
         }
         public virtual bool IsAutomatedEntry()
         {
-            return true;
+            return automated;
         }
         public virtual int GetQualityCounter()
         {
@@ -372,23 +501,25 @@ namespace ValmeTor.Base
         }
         protected void CloneNames(EntryBase clonedEntry)
         {
+            clonedEntry.strategyName = strategyName;
+            clonedEntry.techStrategyName = techStrategyName;
         }
         /// <summary>
-        /// The session name passed to the Get...Escort methods and to CheckExecutionAction. The
-        /// base version returns null.
+        /// The session name passed to the Get...Escort methods and to CheckExecutionAction: the
+        /// strategy feeder's session.
         /// </summary>
         protected string AnalyzerSession
         {
             get
             {
-                return null;
+                return _analyzerSession;
             }
         }
 
 
         public override string ToString()
         {
-            return null;
+            return GetType().Name;
         }
 
         /// <summary>
@@ -402,10 +533,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return 0;
+                return breakEvenAfterNRisks;
             }
             set
             {
+                breakEvenAfterNRisks = value;
             }
         }
 
@@ -419,6 +551,7 @@ namespace ValmeTor.Base
             }
             set
             {
+                breakEvenAfterNType = value;
             }
         }
 
@@ -428,10 +561,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return 0;
+                return breakEvenTickDifference;
             }
             set
             {
+                breakEvenTickDifference = value;
             }
         }
 
@@ -445,6 +579,7 @@ namespace ValmeTor.Base
             }
             set
             {
+                breakEvenTickDifferenceType = value;
             }
         }
 
@@ -459,10 +594,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return null;
+                return signalSound;
             }
             set
             {
+                signalSound = value;
             }
         }
 
@@ -472,10 +608,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return true;
+                return automated;
             }
             set
             {
+                automated = value;
             }
         }
 
@@ -493,6 +630,7 @@ namespace ValmeTor.Base
             }
             set
             {
+                orderType = value;
             }
         }
 
@@ -502,10 +640,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return true;
+                return sendSignalMail;
             }
             set
             {
+                sendSignalMail = value;
             }
         }
 
@@ -515,10 +654,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return true;
+                return sendSignalMobileNotification;
             }
             set
             {
+                sendSignalMobileNotification = value;
             }
         }
 
@@ -529,10 +669,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return true;
+                return showInDynamicScanner;
             }
             set
             {
+                showInDynamicScanner = value;
             }
         }
 
@@ -546,10 +687,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return 0;
+                return riskPercent;
             }
             set
             {
+                riskPercent = value;
             }
         }
 
@@ -559,10 +701,11 @@ namespace ValmeTor.Base
         {
             get
             {
-                return 0;
+                return riskAmount;
             }
             set
             {
+                riskAmount = value;
             }
         }
         #region mail & notification
