@@ -108,11 +108,38 @@ namespace ValmeTor.EntryEscorts
         }
 
         /// <summary>
-        /// Returns true for every bar regardless of the input values, so callers always see a
-        /// successful update.
+        /// The climactic divergence: the bar makes a new low of the look-back (below every low of the
+        /// lookBackForClimactics bars before it) while its climactic distance (close less the SMA 20 of the
+        /// closes, as the ClimacticDistance indicator measures it) stays above the distance of the earlier low,
+        /// which closed below its SMA 20: the price's new extreme the distance doesn't confirm, a long signal
+        /// (a new high with a lower distance, short). The entry is a stop one tick beyond the signal bar.
         /// </summary>
         public override bool PerformBarUpdate()
         {
+            SetZero();
+            if (lookBackForClimactics == 0)
+                InitializeParameters(this);
+            var f = strategyFeeder;
+            if (f == null || f.Close == null || f.Close.Count < GetMinimumBars())
+                return false;
+            var closes = new DoubleSeries(f.Close);
+            int lowest = 1, highest = 1;
+            for (int i = 2; i <= lookBackForClimactics; i++)
+            {
+                if (f.Low[i] < f.Low[lowest]) lowest = i;
+                if (f.High[i] > f.High[highest]) highest = i;
+            }
+            System.Func<int, double> distance = ago => f.Close[ago] - closes.SMA(ago, 20);
+            int occured = 0;
+            if (f.Low[0] < f.Low[lowest] && distance(lowest) < 0 && distance(0) > distance(lowest)
+                && IsFalling(f.cfh, f.High, f.Low, 0, AfterFallingRisingBars))
+                occured = 1;
+            else if (f.High[0] > f.High[highest] && distance(highest) > 0 && distance(0) < distance(highest)
+                && IsRising(f.cfh, f.High, f.Low, 0, AfterFallingRisingBars))
+                occured = -1;
+            var time = f.Time != null && f.Time.Count > 0 ? f.Time[0] : default(DateTime);
+            CheckTradeDirection(occured, Direction, EntryAgainstTheReferenceMarket, f.myActualPerformance,
+                GetReferenceMarketPerformance(f, EntryAgainstTheReferenceMarket, time), occured > 0 ? f.High[0] + f.tickSize : f.Low[0] - f.tickSize);
             return true;
         }
 
@@ -131,21 +158,23 @@ namespace ValmeTor.EntryEscorts
         /// </summary>
         protected override bool InitializeParameters(object parent)
         {
+            // The divergence looks back over as many bars as the SMA of the climactic distance spans.
+            lookBackForClimactics = 20;
             return true;
         }
 
         /// <summary>
-        /// IsEntryEscort, IsAddAndReduceEscort and IsReversalEscort all return true no matter how
-        /// IsEntrySignal or IsAddAndReduceSignal are set.
+        /// The escort is an entry or add-and-reduce escort as IsEntrySignal and IsAddAndReduceSignal say; a
+        /// divergence signals a reversal.
         /// </summary>
         public override bool IsEntryEscort()
         {
-            return true;
+            return IsEntrySignal;
         }
 
         public override bool IsAddAndReduceEscort()
         {
-            return true;
+            return IsAddAndReduceSignal;
         }
 
         public override bool IsReversalEscort()
@@ -154,35 +183,24 @@ namespace ValmeTor.EntryEscorts
         }
 
         /// <summary>
-        /// A minimum of zero bars means the platform need not wait for any history before calling
-        /// this escort.
+        /// The look-back and the SMA 20 of the earliest bar it reaches.
         /// </summary>
         public override Int32 GetMinimumBars()
         {
-            return 0;
+            return 40;
         }
 
-        /// <summary>
-        /// Returns null rather than a name, so any caller playing a sound must handle the null.
-        /// </summary>
         public override string GetSoundName()
         {
-            return null;
+            return base.GetSoundName();
         }
 
-        /// <summary>
-        /// The occured value is not stored, so calling this leaves Occured unchanged.
-        /// </summary>
         protected override void SetOccured(int occured)
         {
-
+            base.SetOccured(occured);
         }
 
 
-        /// <summary>
-        /// Returns null instead of a copy, so code that clones escorts gets no instance and must
-        /// handle null.
-        /// </summary>
         public override object CloneEscort()
         {
             return new Entry_ClimacticDivergence

@@ -22,8 +22,27 @@ namespace ValmeTor.EntryEscorts
         {
         }
 
+        /// <summary>
+        /// The eight train: long on the first bar that lies wholly above the SMA 8 of the closes (its low above it,
+        /// the bar before not), after AfterFallingRisingBars falling bars; short on the first bar wholly below it
+        /// (its high below it), after as many rising bars. The entry is a stop one tick beyond the signal bar.
+        /// </summary>
         public override bool PerformBarUpdate()
         {
+            SetZero();
+            var f = strategyFeeder;
+            if (f == null || f.Close == null || f.Close.Count < GetMinimumBars())
+                return false;
+            var closes = new DoubleSeries(f.Close);
+            double sma = closes.SMA(0, 8), smaBefore = closes.SMA(1, 8);
+            int occured = 0;
+            if (f.Low[0] > sma && f.Low[1] <= smaBefore && IsFalling(f.cfh, f.High, f.Low, 0, AfterFallingRisingBars))
+                occured = 1;
+            else if (f.High[0] < sma && f.High[1] >= smaBefore && IsRising(f.cfh, f.High, f.Low, 0, AfterFallingRisingBars))
+                occured = -1;
+            var time = f.Time != null && f.Time.Count > 0 ? f.Time[0] : default(System.DateTime);
+            CheckTradeDirection(occured, Direction, EntryAgainstTheReferenceMarket, f.myActualPerformance,
+                GetReferenceMarketPerformance(f, EntryAgainstTheReferenceMarket, time), occured > 0 ? f.High[0] + f.tickSize : f.Low[0] - f.tickSize);
             return true;
         }
 
@@ -34,12 +53,12 @@ namespace ValmeTor.EntryEscorts
 
         public override bool IsEntryEscort()
         {
-            return true;
+            return IsEntrySignal;
         }
 
         public override bool IsAddAndReduceEscort()
         {
-            return true;
+            return IsAddAndReduceSignal;
         }
 
         /// <summary>

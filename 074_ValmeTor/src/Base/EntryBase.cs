@@ -400,7 +400,7 @@ namespace ValmeTor.Base
         /// </summary>
         public int GetOccured(int barsAgo)
         {
-            return barsAgo == 0 ? occured : 0;
+            return barsAgo == 0 ? occuredOnline : 0;
         }
         /// <summary>
         /// Browsable(false) hides this property from the property grid, and XmlIgnore leaves it out
