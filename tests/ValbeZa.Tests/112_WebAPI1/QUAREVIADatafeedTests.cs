@@ -279,6 +279,38 @@ namespace ValbeZa.Tests.QUAREVIA
         }
 
         /// <summary>
+        /// Level 1 and time and sales share the contract's market data: dropping Level 1 first leaves
+        /// it running for time and sales, whose own unsubscribe then ends it.
+        /// </summary>
+        [Fact]
+        public void MarketDataEndsWithItsLastUser()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6" };
+                var raised = new BlockingCollection<Level1QuoteEventArgs>();
+                ((IDatafeedLevel1)core.RealtimeManager.GetDatafeed(connection)).NewQuote += (s, e) => raised.Add(e);
+                Level1SubscribeDelegate quotes = q => { };
+                TimeSalesSubscribeDelegate trades = t => { };
+                core.RealtimeManager.SubscribeLevel1(instrument, quotes);
+                core.RealtimeManager.SubscribeTimeSales(instrument, trades);
+
+                core.RealtimeManager.UnsubscribeLevel1(instrument, quotes);
+                Thread.Sleep(300);
+                while (raised.TryTake(out _)) { }
+                Assert.True(raised.TryTake(out _, TimeSpan.FromSeconds(20)));
+
+                core.RealtimeManager.UnsubscribeTimeSales(instrument, trades);
+                Thread.Sleep(300);
+                while (raised.TryTake(out _)) { }
+                Assert.False(raised.TryTake(out _, TimeSpan.FromSeconds(2)));
+            }
+        }
+
+        /// <summary>
         /// The feed pings the gateway within its inactivity time-out and gets its pongs, so the
         /// gateway never logs the idle session off and the feed stays connected.
         /// </summary>

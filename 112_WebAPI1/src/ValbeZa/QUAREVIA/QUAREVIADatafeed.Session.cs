@@ -62,6 +62,7 @@ namespace ValbeZa.QUAREVIA
         private readonly Dictionary<string, DatafeedPosition> positions = new Dictionary<string, DatafeedPosition>();
         private readonly HashSet<string> level2Symbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> timeSalesSymbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<string> level1Symbols = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private uint tradeSubscriptionId;
         private EventHandler<DatafeedOrderEventArgs> newOrder;
 

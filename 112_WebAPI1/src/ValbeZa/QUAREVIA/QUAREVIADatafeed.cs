@@ -369,6 +369,16 @@ namespace ValbeZa.QUAREVIA
         public void Subscribe(Instrument instrument)
         {
             lock (sync)
+                level1Symbols.Add(GetSymbol(instrument));
+            SubscribeContract(instrument);
+        }
+
+        /// <summary>
+        /// Asks for the contract's market data, which Level 1, time and sales and Level 2 share.
+        /// </summary>
+        private void SubscribeContract(Instrument instrument)
+        {
+            lock (sync)
                 level1Instruments[GetSymbol(instrument)] = instrument;
             if (ConnectionStatus != DatafeedConnectionStatus.Connected)
                 return;
@@ -392,17 +402,27 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SubscribeType UnSubscribe(Instrument instrument)
         {
+            lock (sync)
+                if (!level1Symbols.Remove(GetSymbol(instrument)))
+                    return SubscribeType.None;
+            // None means no subscription was removed for this instrument (time and sales and
+            // Level 2 come with the same market data, so it goes on for them).
+            return ReleaseContract(instrument) ? SubscribeType.Level1 : SubscribeType.None;
+        }
+
+        /// <summary>
+        /// Ends the contract's market data once neither Level 1 nor time and sales nor Level 2 uses
+        /// its symbol; false while one still does.
+        /// </summary>
+        private bool ReleaseContract(Instrument instrument)
+        {
             var symbol = GetSymbol(instrument);
             lock (sync)
-            {
-                // None means no subscription existed or was removed for this instrument (time and
-                // sales and Level 2 come with the same market data, so it goes on for them).
-                if (!level1Instruments.Remove(symbol) || timeSalesSymbols.Contains(symbol) || level2Symbols.Contains(symbol))
-                    return SubscribeType.None;
-            }
+                if (level1Symbols.Contains(symbol) || timeSalesSymbols.Contains(symbol) || level2Symbols.Contains(symbol) || !level1Instruments.Remove(symbol))
+                    return false;
             var metadata = GetContractMetadata(instrument);
             if (metadata == null)
-                return SubscribeType.Level1;
+                return true;
             lock (sync)
             {
                 level1Subscriptions.Remove(metadata.contract_id);
@@ -415,7 +435,7 @@ namespace ValbeZa.QUAREVIA
                 message.market_data_subscription.Add(new MarketDataSubscription { contract_id = metadata.contract_id, level = 0, request_id = GetNextRequestId() });
                 Send(message);
             }
-            return SubscribeType.Level1;
+            return true;
         }
 
         #endregion
@@ -436,7 +456,7 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 timeSalesSymbols.Add(GetSymbol(instrument));
             // The trades come with the contract's market data.
-            Subscribe(instrument);
+            SubscribeContract(instrument);
         }
 
         /// <summary>
@@ -453,7 +473,10 @@ namespace ValbeZa.QUAREVIA
         public SubscribeType UnsubscribeTimeSales(Instrument instrument)
         {
             lock (sync)
-                return timeSalesSymbols.Remove(GetSymbol(instrument)) ? SubscribeType.TimeAndSales : SubscribeType.None;
+                if (!timeSalesSymbols.Remove(GetSymbol(instrument)))
+                    return SubscribeType.None;
+            ReleaseContract(instrument);
+            return SubscribeType.TimeAndSales;
         }
 
         /// <summary>
@@ -488,7 +511,7 @@ namespace ValbeZa.QUAREVIA
         {
             lock (sync)
                 level2Symbols.Add(GetSymbol(instrument));
-            Subscribe(instrument);
+            SubscribeContract(instrument);
         }
 
         /// <summary>
@@ -508,8 +531,8 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 removed = level2Symbols.Remove(GetSymbol(instrument));
             var metadata = GetContractMetadata(instrument);
-            // The contract's subscription goes back to trades and best bid and ask.
-            if (removed && metadata != null && ConnectionStatus == DatafeedConnectionStatus.Connected)
+            // Unless it ends here, the contract's subscription goes back to trades and best bid and ask.
+            if (removed && !ReleaseContract(instrument) && metadata != null && ConnectionStatus == DatafeedConnectionStatus.Connected)
                 SubscribeMarketData(instrument, metadata);
             return removed ? SubscribeType.Level2 : SubscribeType.None;
         }
@@ -1861,7 +1884,7 @@ namespace ValbeZa.QUAREVIA
             lock (sync)
                 instruments = level1Instruments.Values.ToList();
             foreach (var instrument in instruments)
-                Subscribe(instrument);
+                SubscribeContract(instrument);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
