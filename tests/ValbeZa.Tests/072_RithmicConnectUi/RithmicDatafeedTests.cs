@@ -84,6 +84,18 @@ namespace ValbeZa.Tests.Rithmic
         }
 
         /// <summary>
+        /// An option-chain request completes: without options known for the instrument, with none.
+        /// </summary>
+        [Fact]
+        public void OptionParametersRequestCompletes()
+        {
+            var feed = CreateFeed(out _, out var instrument);
+            var request = ((ValbeZa.Plugins.Instruments.IDatafeedOptionInstruments)feed).GetAvailableOptionsParametersAsync(instrument, System.Threading.CancellationToken.None);
+            Assert.True(request.Wait(5000));
+            Assert.Null(request.Result);
+        }
+
+        /// <summary>
         /// The datafeed the plug-in creates is a broker and a history source. Without an engine an order is not
         /// sent (the code's "not initialized" message); a tick request from 90 days ago is cut to the last 30 days,
         /// and is answered through its callback with a bar store of the request's instrument.

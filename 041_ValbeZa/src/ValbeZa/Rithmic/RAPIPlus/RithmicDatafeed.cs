@@ -1985,6 +1985,10 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
             var option_request_taskcomplete = new TaskCompletionSource<AvailableOptionsParameters>();
             ct.Register(() => option_request_taskcomplete.TrySetCanceled(ct));
+            // No engine callback answers the sub-request, so the request completes here with the parameters
+            // known for the instrument, or with none (null, which the options manager takes as no options).
+            _availableOptionsParams.TryGetValue($"{symbol}_{exchange}", out var known);
+            option_request_taskcomplete.TrySetResult(known);
 
             var results = option_request_taskcomplete.Task.ContinueWith(t =>
              {
