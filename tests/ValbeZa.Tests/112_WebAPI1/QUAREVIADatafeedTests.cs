@@ -280,13 +280,14 @@ namespace ValbeZa.Tests.QUAREVIA
 
         /// <summary>
         /// Level 1 and time and sales share the contract's market data: dropping Level 1 first leaves
-        /// it running for time and sales, whose own unsubscribe then ends it.
+        /// it running for time and sales, whose own unsubscribe then ends it; a symbol dropped while it
+        /// is being resolved never starts it.
         /// </summary>
         [Fact]
         public void MarketDataEndsWithItsLastUser()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
-            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root, "ESM6,2026-03-04 09:30,5100.25,5110.50,5095.00,5105.75,1000", "NQM6,2026-03-04 09:30,18100.25,18110.50,18095.00,18105.75,900"), "trader", "secret"))
             {
                 AccountConnection connection;
                 var core = Connect(root, server.Address, "secret", out connection);
@@ -306,6 +307,12 @@ namespace ValbeZa.Tests.QUAREVIA
                 core.RealtimeManager.UnsubscribeTimeSales(instrument, trades);
                 Thread.Sleep(300);
                 while (raised.TryTake(out _)) { }
+                Assert.False(raised.TryTake(out _, TimeSpan.FromSeconds(2)));
+
+                // A symbol dropped before the gateway resolves it gets no market data.
+                var other = new Instrument(core) { Symbol = "NQM6", Name = "NQM6" };
+                core.RealtimeManager.SubscribeLevel1(other, quotes);
+                core.RealtimeManager.UnsubscribeLevel1(other, quotes);
                 Assert.False(raised.TryTake(out _, TimeSpan.FromSeconds(2)));
             }
         }

@@ -1265,7 +1265,14 @@ namespace ValbeZa.QUAREVIA
             if (pending.Kind == RequestKind.GetHistory)
                 HandleHistoryReport(requestResult, report);
             else if (pending.Kind == RequestKind.Level1Subscribe)
-                SubscribeMarketData(pending.Instrument, metadata);
+            {
+                // Its users may all have left while the symbol was being resolved.
+                bool wanted;
+                lock (sync)
+                    wanted = level1Instruments.ContainsKey(GetSymbol(pending.Instrument));
+                if (wanted)
+                    SubscribeMarketData(pending.Instrument, metadata);
+            }
             else if (pending.Kind == RequestKind.SubmitOrder)
                 SendOrderRequest((ITradingOrder)pending.State, metadata, false);
             else if (pending.Kind == RequestKind.GetTicks)
