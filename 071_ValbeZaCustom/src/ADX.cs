@@ -108,6 +108,8 @@ namespace ValbeZa.Custom
 			ATR = new DataSeries(this);
 			DMDownCalc = new DataSeries(this);
 			DMUpCalc = new DataSeries(this);
+			DMDownMin = new DataSeries(this);
+			DMUpMax = new DataSeries(this);
 		}
 		#endregion
 		/// <summary>
@@ -115,20 +117,53 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
+			double tr = 0, up = 0, down = 0;
 			if (ProcessingBarIndex == 0)
 			{
-				ATR.Set(High[0] - Low[0]);
-				DMUpCalc.Set(0);
-				DMDownCalc.Set(0);
+				SetValue(ref tr, ref up, ref down);
+				ATR.Set(tr);
+				DMUpCalc.Set(up);
+				DMDownCalc.Set(down);
 				ADXSeries.Set(50);
 				return;
 			}
-			// Wilder's directional movement: only the larger of the up and the down move counts.
+			SetValues(ref tr, ref up, ref down);
+			ATR.Set(DestinationML(ATR[1], tr, Period));
+			DMUpCalc.Set(DestinationML(DMUpCalc[1], up, Period));
+			DMDownCalc.Set(DestinationML(DMDownCalc[1], down, Period));
+			UpdateValues();
+		}
+
+		/// <summary>
+		/// The first bar's values: its range as the true range, no directional move.
+		/// </summary>
+		private void SetValue(ref double a, ref double b, ref double c)
+		{
+			a = High[0] - Low[0];
+			b = 0;
+			c = 0;
+		}
+
+		/// <summary>
+		/// The true range (a) and Wilder's directional moves up (b) and down (c): only the larger of the up and the
+		/// down move counts, and only when it is positive. The raw moves are kept in DMUpMax and DMDownMin.
+		/// </summary>
+		private void SetValues(ref double a, ref double b, ref double c)
+		{
 			double up = High[0] - High[1], down = Low[1] - Low[0];
-			double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
-			ATR.Set(ATR[1] - ATR[1] / Period + tr);
-			DMUpCalc.Set(DMUpCalc[1] - DMUpCalc[1] / Period + (up > down && up > 0 ? up : 0));
-			DMDownCalc.Set(DMDownCalc[1] - DMDownCalc[1] / Period + (down > up && down > 0 ? down : 0));
+			DMUpMax.Set(up);
+			DMDownMin.Set(down);
+			a = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
+			b = up > down && up > 0 ? up : 0;
+			c = down > up && down > 0 ? down : 0;
+		}
+
+		/// <summary>
+		/// +DI and -DI from the smoothed moves over the smoothed true range, their directional index (DX), and the
+		/// ADX as Wilder's average of the DX.
+		/// </summary>
+		private void UpdateValues()
+		{
 			double diPlus = ATR[0] == 0 ? 0 : 100 * DMUpCalc[0] / ATR[0];
 			double diMinus = ATR[0] == 0 ? 0 : 100 * DMDownCalc[0] / ATR[0];
 			ADXCalc.Set(diPlus + diMinus == 0 ? 0 : 100 * Math.Abs(diPlus - diMinus) / (diPlus + diMinus));
@@ -136,29 +171,11 @@ namespace ValbeZa.Custom
 		}
 
 		/// <summary>
-		/// SetValue, SetValues and UpdateValues take or change nothing yet; the ref parameters are
-		/// left untouched.
-		/// </summary>
-		private void SetValue(ref double a, ref double b, ref double c)
-		{
-
-		}
-
-		private void SetValues(ref double a, ref double b, ref double c)
-		{
-
-		}
-
-		private void UpdateValues()
-		{
-		}
-
-		/// <summary>
-		/// Always returns 0 whatever its three arguments.
+		/// Wilder's running sum over c bars: the last sum a less its c-th part, plus the new value b.
 		/// </summary>
 		private double DestinationML(double a, double b, double c)
 		{
-			return 0;
+			return a - a / c + b;
 		}
 	}
 }

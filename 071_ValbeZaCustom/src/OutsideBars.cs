@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
@@ -19,20 +20,59 @@ namespace ValbeZa.Custom
 		private DataSeries _lastHighBeforeOutsideBar;
 		private DataSeries _lastLowBeforeOutsideBar;
 
+		/// <summary>
+		/// The high and low of the outside bar in effect (both 0 while none is) and its bar index.
+		/// </summary>
+		private double _outsideHigh;
+		private double _outsideLow;
+		private int _outsideIndex;
+
 		protected override void OnInit()
 		{
+			_isInsideBar = new BoolSeries(this);
+			_isOutsideBar = new BoolSeries(this);
+			_lastHighBeforeOutsideBar = new DataSeries(this);
+			_lastLowBeforeOutsideBar = new DataSeries(this);
+			IsOverlay = true;
 		}
 		
 		/// <summary>
-		/// Every lifecycle method is empty, so the series below are never filled and the indicator
-		/// draws nothing.
+		/// No outside bar is in effect when the calculation starts.
 		/// </summary>
 		protected override void OnStart()
 		{
+			_outsideHigh = _outsideLow = 0;
+			_outsideIndex = -1;
 		}
 		
+		/// <summary>
+		/// A bar inside the last bar's range (exceeding it by at most Tolerance ticks) makes the last bar an outside
+		/// bar; the bars after it that stay inside its range are inside bars, marked in the background, until one
+		/// breaks out. While it is in effect, its high and low widened by StopOffset ticks are the stop levels.
+		/// </summary>
 		protected override void OnCalculate()
 		{
+			if (ProcessingBarIndex == 0)
+				return;
+			double tolerance = Tolerance * TickSize;
+			bool active = _outsideHigh != 0 || _outsideLow != 0;
+			if (!(active && High[0] <= _outsideHigh + tolerance && Low[0] >= _outsideLow - tolerance))
+			{
+				if (High[0] > High[1] + tolerance || Low[0] < Low[1] - tolerance)
+				{
+					_outsideHigh = _outsideLow = 0;
+					return;
+				}
+				_outsideHigh = High[1];
+				_outsideLow = Low[1];
+				_outsideIndex = ProcessingBarIndex - 1;
+				_isOutsideBar.Set(1, true);
+			}
+			_isInsideBar.Set(true);
+			_lastHighBeforeOutsideBar.Set(_outsideHigh + StopOffset * TickSize);
+			_lastLowBeforeOutsideBar.Set(_outsideLow - StopOffset * TickSize);
+			AddChartRectangle("OutsideBars" + _outsideIndex, true, Bars.GetTime(_outsideIndex), _outsideHigh, Bars.GetTime(ProcessingBarIndex), _outsideLow,
+				MarkerColor, Color.FromArgb(Math.Max(0, Math.Min(255, Opacity * 255 / 100)), MarkerColor), false);
 		}
 		
 		[Browsable(false)]
@@ -41,9 +81,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				// Always returns null instead of _isInsideBar, so callers must null-check before
-				// indexing.
-				return default(BoolSeries);
+				return _isInsideBar;
 			}
 		}
 		
@@ -53,7 +91,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return default(BoolSeries);
+				return _isOutsideBar;
 			}
 		}
 		
@@ -63,7 +101,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return default(DataSeries);
+				return _lastHighBeforeOutsideBar;
 			}
 		}
 		
@@ -73,7 +111,7 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return default(DataSeries);
+				return _lastLowBeforeOutsideBar;
 			}
 		}
 		
@@ -85,28 +123,27 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				// Only MarkerColor reads its backing field, but the setter discards input, so
-				// _markerColor stays at its default.
 				return _markerColor;
 			}
 			set
 			{
+				_markerColor = value;
 			}
 		}
 		
 		/// <summary>
-		/// The getter returns null and the setter discards input, so the colour is not restored
-		/// from a saved layout.
+		/// The marker colour as a string, for the saved layout (MarkerColor is not serialized).
 		/// </summary>
 		[Browsable(false)]
 		public string MarkerColorUpSerialize
 		{
 			get
 			{
-				return default(string);
+				return SerializableColor.ToString(_markerColor);
 			}
 			set
 			{
+				_markerColor = SerializableColor.FromString(value);
 			}
 		}
 		
@@ -117,11 +154,11 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				// Opacity, Tolerance and StopOffset always read as zero and ignore any value set.
-				return default(int);
+				return _opacity;
 			}
 			set
 			{
+				_opacity = value;
 			}
 		}
 		
@@ -132,10 +169,11 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return default(int);
+				return _tolerance;
 			}
 			set
 			{
+				_tolerance = value;
 			}
 		}
 		
@@ -146,10 +184,11 @@ namespace ValbeZa.Custom
 		{
 			get
 			{
-				return default(int);
+				return _stopOffset;
 			}
 			set
 			{
+				_stopOffset = value;
 			}
 		}
 	}

@@ -1318,7 +1318,7 @@ namespace ValbeZa.API
         /// <summary>
         /// Public entry points for recalculation: calculates every bar not yet calculated, up to
         /// the newest bar for a root unit, or up to the bar its root is processing for a child.
-        /// With force the calculation starts again from the first bar.
+        /// With force the calculation starts again from the first bar; OnStart runs before the first bar.
         /// </summary>
         public void Update()
         {
@@ -1339,6 +1339,9 @@ namespace ValbeZa.API
             _isUpdating = true;
             try
             {
+                // A calculation that starts at the first bar starts the unit first (OnStart).
+                if (_lastProcessedBarIndex < 0 && last >= 0)
+                    OnStart();
                 for (int index = _lastProcessedBarIndex + 1; index <= last; index++)
                 {
                     item.ProcessingBarIndexInternal = index;
