@@ -48,8 +48,12 @@ namespace ValbeZa.Custom
             IsOverlay = false;
         }
 
+        /// <summary>
+        /// Asks for the daily bars that the performance refers to (USED_TIME_FRAME, as the time frame requirement says).
+        /// </summary>
         protected override void OnBarsRequirements()
         {
+            Add(USED_TIME_FRAME);
         }
 
         /// <summary>

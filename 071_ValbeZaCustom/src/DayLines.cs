@@ -78,8 +78,15 @@ namespace ValbeZa.Custom
             if (ShowTodaysOpen) Add(new OutputDescriptor(Color.Orange, "TodaysOpen"));
         }
 
+        /// <summary>
+        /// A calculation starts with no day seen yet.
+        /// </summary>
         protected override void OnStart()
         {
+            m_CurrentBar = DateTime.MinValue;
+            m_DaysBackLimit = 0;
+            m_bFirst = true;
+            isInitialized = true;
         }
 
         /// <summary>

@@ -82,12 +82,30 @@ namespace ValbeZa.Custom
             }
         }
 
+        /// <summary>
+        /// The lines stand over the price bars.
+        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = true;
+            labelFont = new Font("Arial", 8);
         }
 
+        /// <summary>
+        /// A calculation starts with no prior day and no lines kept.
+        /// </summary>
         protected override void OnStart()
         {
+            lastHigh = lastLow = lastOpen = lastClose = 0;
+            lastBarTime = DateTime.MinValue;
+            lastBarIndex = -1;
+            prevBarIndex = 0;
+            pdcHistoryData.Clear();
+            pdoHistoryData.Clear();
+            pdhHistoryData.Clear();
+            pdlHistoryData.Clear();
+            openStartRemoving = pdcStartRemoving = false;
+            doneInit = true;
         }
         
         public override bool IsReleased()
@@ -121,9 +139,14 @@ namespace ValbeZa.Custom
             System.Diagnostics.Debug.WriteLine(string.Format(format, args));
         }
 
+        /// <summary>
+        /// Draws the prior day's lines (myclass) from the second bar on, while the indicator is licensed.
+        /// </summary>
         protected override void OnCalculate()
         {
-
+            if (!IsReleased() || ProcessingBarIndex < 1)
+                return;
+            myclass();
         }
 
 

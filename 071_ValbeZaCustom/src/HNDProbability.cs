@@ -61,8 +61,15 @@ namespace ValbeZa.Custom
 
         #endregion
 
+        /// <summary>
+        /// A calculation starts with no holding counted.
+        /// </summary>
         protected override void OnStart()
         {
+            highnums.Clear();
+            lownums.Clear();
+            midnums.Clear();
+            highestHighN.Clear();
         }
 
         protected override void OnCalculate()

@@ -78,10 +78,16 @@ namespace ValbeZa.Custom
         }
 
         #region OnStart
+        /// <summary>
+        /// A calculation starts with no holding counted.
+        /// </summary>
         protected override void OnStart()
         {
-        
-   
+            highnums.Clear();
+            lownums.Clear();
+            midnums.Clear();
+            highestHighNDay.Clear();
+            localPotential = localUpperRange = localLowerRange = localProbability = 0;
         }
 
         #endregion

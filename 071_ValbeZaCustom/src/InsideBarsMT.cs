@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -39,15 +40,15 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                MarkerColor_ = value;
             }
         }
         #region Dummy
         [Browsable(false)]
         public string MarkerColorUpSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(MarkerColor_); }
+            set { MarkerColor_ = SerializableColor.FromString(value); }
         }
         #endregion Dummy
 
@@ -61,15 +62,15 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                BorderColor_ = value;
             }
         }
         #region Dummy
         [Browsable(false)]
         public string BorderColorUpSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(BorderColor_); }
+            set { BorderColor_ = SerializableColor.FromString(value); }
         }
         #endregion Dummy
         [DisplayName("Border style"), Category("Visual Parameters"), Description("Border line style of Inside bars.")]
@@ -82,7 +83,7 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                BorderLineStyle_ = value;
             }
         }
 
@@ -96,7 +97,7 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                Opacity_ = value;
             }
         }
 
@@ -123,7 +124,7 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                ToleranceUnit_ = value;
             }
         }
 
@@ -139,7 +140,7 @@ namespace ValbeZa.Custom
 
             set
             {
-                return;
+                ToleranceValue_ = value;
             }
         }
         #region Init/Load
@@ -167,8 +168,13 @@ namespace ValbeZa.Custom
             return IsReleased(lv => lv.IsMTPackage);
         }
 
+        /// <summary>
+        /// No outside bar is in effect when the calculation starts.
+        /// </summary>
         protected override void OnStart()
         {
+            rangeHigh = rangeLow = previousRangeHigh = previousRangeLow = 0;
+            insideBarCount = 0;
         }
         #endregion Init/Load
 
@@ -190,6 +196,42 @@ namespace ValbeZa.Custom
             {
                 return;
             }
+
+            // A bar inside the last bar's range (exceeding it by at most the tolerance) makes the last bar an outside
+            // bar; the bars after it that stay inside its range are inside bars, until one breaks out. The range of
+            // the outside bar before it is kept as the high and low before the outside bar.
+            toleranceInPrice = GetToleranceInPrice();
+            bool active = insideBarCount > 0;
+            if (!(active && High[0] <= rangeHigh + toleranceInPrice && Low[0] >= rangeLow - toleranceInPrice))
+            {
+                if (High[0] > High[1] + toleranceInPrice || Low[0] < Low[1] - toleranceInPrice)
+                {
+                    insideBarCount = 0;
+                    return;
+                }
+                if (rangeHigh != 0 || rangeLow != 0)
+                {
+                    previousRangeHigh = rangeHigh;
+                    previousRangeLow = rangeLow;
+                }
+                rangeHigh = High[1];
+                rangeLow = Low[1];
+                insideBarCount = 0;
+                isOutsideBar.Set(1, 1);
+                outsideBarHigh.Set(1, rangeHigh);
+                outsideBarLow.Set(1, rangeLow);
+            }
+            insideBarCount++;
+            isInsideBar.Set(1);
+            outsideBarHigh.Set(rangeHigh);
+            outsideBarLow.Set(rangeLow);
+            highBeforeOutsideBar.Set(previousRangeHigh);
+            lowBeforeOutsideBar.Set(previousRangeLow);
+            int start = ProcessingBarIndex - insideBarCount;
+            IRectangle box = AddChartRectangle("InsideBarsMT" + start, true, Bars.GetTime(start), rangeHigh, Bars.GetTime(ProcessingBarIndex), rangeLow,
+                BorderColor_, Color.FromArgb(Math.Max(0, Math.Min(255, Opacity_ * 255 / 100)), MarkerColor_), false);
+            if (box != null)
+                box.Pen = new Pen(BorderColor_) { DashStyle = BorderLineStyle_, DashPattern = dashPattern };
         }
 
         //calc real tolerance value from different types
