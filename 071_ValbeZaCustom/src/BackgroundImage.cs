@@ -50,8 +50,13 @@ namespace ValbeZa.Custom
             #endregion
 
             #region OnInit()
+            /// <summary>
+            /// The picture stands on the price panel; its file is read at the next paint.
+            /// </summary>
             protected override void OnInit()
             {
+                IsOverlay = true;
+                flag = true;
             }
             #endregion
 

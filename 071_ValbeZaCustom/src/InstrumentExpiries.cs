@@ -48,6 +48,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            // The lines stand on the price panel.
+            IsOverlay = true;
         }
 
         /// <summary>

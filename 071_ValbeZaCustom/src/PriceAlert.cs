@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using ValbeZa.API;
 
@@ -28,32 +29,53 @@ namespace ValbeZa.Custom
 		[InputParameter]
 		public bool ShowTriggerLine
 		{
-		    // Always reports true and ignores any assigned value, so the setting cannot be turned
-		    // off from the analysis tab.
-		    get { return true; }
-		    set { }
+		    get { return drawAlertLine; }
+		    set { drawAlertLine = value; }
 		}
 		#endregion
 
+		/// <summary>
+		/// Whether the bar being calculated is the newest one: the alert is for the price reached now, not in the
+		/// bars' history.
+		/// </summary>
 		private bool CheckTimeFrame()
 		{
-			return true;
+			return ProcessingBarIndex == Bars.Count - 1;
 		}
 
+		/// <summary>
+		/// The trigger line at the alert level.
+		/// </summary>
 		private void DrawLine()
 		{
-
+			AddChartHorizontalLine("PriceAlert", true, price, Color.Red, DashStyle.Dash, 2);
 		}
 
 		#region Methods
 		protected override void OnInit()
 		{
-			
+			IsOverlay = true;
+			firstRun = true;
+			sendMsg = false;
 		}
 
+		/// <summary>
+		/// Draws the trigger line (when shown) and alerts once when the newest bar reaches the level.
+		/// </summary>
 		protected override void OnCalculate()
 		{
-			
+			if (firstRun || price != Price)
+			{
+				price = Price;
+				sendMsg = false;
+				firstRun = false;
+			}
+			if (drawAlertLine)
+				DrawLine();
+			if (sendMsg || !CheckTimeFrame() || Low[0] > price || High[0] < price)
+				return;
+			sendMsg = true;
+			ShowAlert(string.Format("{0}: price {1} reached", Instrument != null ? Instrument.Symbol : "", price), true, null);
 		}
 
 		[InputParameter]

@@ -18,17 +18,38 @@ namespace ValbeZa.Custom
     {
         #region Init
 
+        /// <summary>
+        /// The count is painted over the price bars, in the default font and colour unless others are set.
+        /// </summary>
         protected override void OnInit()
         {
-
+            IsOverlay = true;
+            if (textFont == null)
+                textFont = new Font("Arial", 12, FontStyle.Bold);
+            if (textColor.IsEmpty)
+                textColor = Color.Black;
         }
 
         #endregion
 
         #region Calculate
+        /// <summary>
+        /// At the newest bar: the ticks in it, or the ticks it still lacks to the bar size, absolute or in percent
+        /// of the bar size. On bars that are not made of a fixed number of ticks there is nothing to count.
+        /// </summary>
         protected override void OnCalculate()
         {
-
+            if (ProcessingBarIndex < Bars.Count - 1)
+                return;
+            if (Bars.TimeFrame == null || Bars.TimeFrame.Periodicity != DatafeedHistoryPeriodicity.Tick || Bars.TimeFrame.PeriodicityValue <= 0)
+            {
+                tickText = "TickCounter only works on tick bars";
+                return;
+            }
+            int size = Bars.TimeFrame.PeriodicityValue;
+            int ticks = System.Math.Min(Bars.TicksCountForLastBar, size);
+            int shown = UpDown == TickCounterUpDown.CountDown ? size - ticks : ticks;
+            tickText = AbsPercent == TickCounterAbsPercent.Percent ? GetPercent((double)shown / size) : shown.ToString();
         }
         #endregion
 
@@ -39,7 +60,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnDispose()
         {
-
+            stringFormat.Dispose();
+            textBrush.Dispose();
         }
         #endregion
 
@@ -48,7 +70,8 @@ namespace ValbeZa.Custom
         /// </summary>
         public static string GetPercent(double d)
         {
-            return null;
+            // A share of 0.25 reads "25%".
+            return System.Math.Round(d * 100).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%";
         }
 
         #region Plot
@@ -58,6 +81,12 @@ namespace ValbeZa.Custom
         /// </summary>
         public override void OnPaint(Graphics graphics, Rectangle bounds, double min, double max)
         {
+            // The count stands in the lower right corner of the panel.
+            if (string.IsNullOrEmpty(tickText))
+                return;
+            textBrush.Color = TextColor;
+            textSize = graphics.MeasureString(tickText, TextFont);
+            graphics.DrawString(tickText, TextFont, textBrush, bounds.Right - textSize.Width / 2 - 5, bounds.Bottom - textSize.Height / 2 - 5, stringFormat);
         }
         #endregion
 
@@ -72,7 +101,7 @@ namespace ValbeZa.Custom
         public TickCounterUpDown UpDown
         {
             get { return upDown; }
-            set { }
+            set { upDown = value; }
         }
         private TickCounterUpDown upDown;
 
@@ -82,7 +111,7 @@ namespace ValbeZa.Custom
         public TickCounterAbsPercent AbsPercent
         {
             get { return absPercent; }
-            set { }
+            set { absPercent = value; }
         }
         private TickCounterAbsPercent absPercent;
 
@@ -93,16 +122,16 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string MyFontSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableFont.ToString(textFont); }
+            set { textFont = SerializableFont.FromString(value); }
         }
         [InputParameter]
         [Description("TextFont")]
         [XmlIgnore()]
         public Font TextFont
         {
-            get { return null; }
-            set { }
+            get { return textFont; }
+            set { textFont = value; }
         }
         private Font textFont;
 
@@ -112,8 +141,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string TextColorSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(textColor); }
+            set { textColor = SerializableColor.FromString(value); }
         }
         [XmlIgnore()]
         [Description("TextColor")]
@@ -121,7 +150,7 @@ namespace ValbeZa.Custom
         public Color TextColor
         {
             get { return textColor; }
-            set { }
+            set { textColor = value; }
         }
         private Color textColor;
         #endregion
