@@ -173,17 +173,34 @@ namespace ValbeZa.Custom
 
             return result;
         }
+        /// <summary>
+        /// The lowest, the highest and the average of the value over the same reports as Sum (the last lookBack
+        /// reports up to the contract's date); 0 when there is none.
+        /// </summary>
         public static double Llv(List<Contract> reports, Contract contract, int lookBack, CommitmentType commitmentType, CotType cotType, ReturnType returnType)
         {
-            return 0;
+            List<double> values = Values(reports, contract, lookBack, commitmentType, cotType, returnType);
+            return values.Count == 0 ? 0 : values.Min();
         }
         public static double Hhv(List<Contract> reports, Contract contract, int lookBack, CommitmentType commitmentType, CotType cotType, ReturnType returnType)
         {
-            return 0;
+            List<double> values = Values(reports, contract, lookBack, commitmentType, cotType, returnType);
+            return values.Count == 0 ? 0 : values.Max();
         }
         public static double Avg(List<Contract> reports, Contract contract, int lookBack, CommitmentType commitmentType, CotType cotType, ReturnType returnType)
         {
-            return 0;
+            List<double> values = Values(reports, contract, lookBack, commitmentType, cotType, returnType);
+            return values.Count == 0 ? 0 : values.Average();
+        }
+
+        /// <summary>
+        /// The value of each of the last lookBack reports up to the contract's date, one report at a time through Sum.
+        /// </summary>
+        private static List<double> Values(List<Contract> reports, Contract contract, int lookBack, CommitmentType commitmentType, CotType cotType, ReturnType returnType)
+        {
+            List<Contract> matching = reports.TakeWhile(r => r.date <= contract.date).ToList();
+            return matching.Skip(Math.Max(0, matching.Count - lookBack))
+                .Select(r => Sum(new List<Contract> { r }, r, 1, commitmentType, cotType, returnType)).ToList();
         }
 
         /// <summary>

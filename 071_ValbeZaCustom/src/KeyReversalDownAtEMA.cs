@@ -23,12 +23,11 @@ namespace ValbeZa.Custom
         }
 
         /// <summary>
-        /// Returns how many bars must load before calculation; 0 asks for no lookback, even though
-        /// Period and EMAPeriod both reach back.
+        /// The bars needed before the first value: the longer of the key reversal's Period bars and the EMA's, and the bar before.
         /// </summary>
         protected override int GetRequiredBarsCount()
         {
-            return 0;
+            return System.Math.Max(Period, EMAPeriod) + 1;
         }
 
         #endregion

@@ -49,9 +49,12 @@ namespace ValbeZa.Custom
 				OutSeries.Set(EMA(OutSeries, Smooth)[0]);
 		}
 			
+		/// <summary>
+		/// The PeriodQ bars of the sums and the bar before them.
+		/// </summary>
 		protected override int GetRequiredBarsCount()
 		{
-			return 0;
+			return PeriodQ + 1;
 		}
 		
 		[Description("Count of historical bars.")]

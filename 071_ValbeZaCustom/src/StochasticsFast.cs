@@ -124,7 +124,8 @@ namespace ValbeZa.Custom
         /// <returns>bars count</returns>
         protected override int GetRequiredBarsCount()
         {
-            return 0;
+            // %K's PeriodK bars, then the bars of its averages.
+            return PeriodK + PeriodD;
         }
 
     }

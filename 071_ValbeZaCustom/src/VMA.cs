@@ -41,12 +41,11 @@ namespace ValbeZa.Custom
         }
 
         /// <summary>
-        /// The base value reported to the platform is zero bars, independent of Period and
-        /// VolatilityPeriod.
+        /// The bars needed before the first value: the longer of Period and the volatility index's VolatilityPeriod.
         /// </summary>
         protected override int GetRequiredBarsCount()
         {
-            return 0;
+            return System.Math.Max(_Period, _VolatilityPeriod);
         }
 
         #region Properties

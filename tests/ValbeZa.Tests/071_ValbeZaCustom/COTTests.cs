@@ -40,6 +40,8 @@ namespace ValbeZa.Tests.ValbeZaCustom
                 last.All.GetNetto(CommitmentType.Commercials), last.All.GetShort(CommitmentType.SmallTrader), last.All.OI));
             Assert.Equal(50000 + 70000, COTHelpers.Sum(reports, last, 2, CommitmentType.Specs, CotType.All, ReturnType.Netto));
             Assert.Equal(70000, COTHelpers.Sum(reports, last, 1, CommitmentType.Specs, CotType.All, ReturnType.Netto));
+            Assert.Equal((50000.0, 70000.0, 60000.0), (COTHelpers.Llv(reports, last, 2, CommitmentType.Specs, CotType.All, ReturnType.Netto),
+                COTHelpers.Hhv(reports, last, 2, CommitmentType.Specs, CotType.All, ReturnType.Netto), COTHelpers.Avg(reports, last, 2, CommitmentType.Specs, CotType.All, ReturnType.Netto)));
         }
 
         /// <summary>
