@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaCustom
+{
+    public class FilledIndicatorTests
+    {
+        /// <summary>
+        /// Daily bars of the given lows and highs (open and close in the middle), one a day from 2024-01-01.
+        /// </summary>
+        private static MultiBars Bars(params (double low, double high)[] ranges)
+        {
+            var store = new BarStore(null, null);
+            for (int i = 0; i < ranges.Length; i++)
+            {
+                double middle = (ranges[i].low + ranges[i].high) / 2;
+                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), middle, ranges[i].high, ranges[i].low, middle, 100));
+            }
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            return multiBars;
+        }
+
+        /// <summary>
+        /// On a steady uptrend only the up moves count, so the directional index is 100 and the ADX climbs from its
+        /// start of 50 bar by bar.
+        /// </summary>
+        [Fact]
+        public void AdxRisesOnASteadyUptrend()
+        {
+            var adx = new ADX { Period = 5, MultiBars = Bars(Enumerable.Range(0, 20).Select(i => (10.0 + i, 12.0 + i)).ToArray()) };
+            adx.Update();
+
+            for (int i = 2; i < 20; i++)
+                Assert.True(adx.ADXSeries.GetByIndex(i) > adx.ADXSeries.GetByIndex(i - 1));
+            Assert.Equal(50 + 50 * (1 - Math.Pow(0.8, 19)), adx.ADXSeries.GetByIndex(19), 10);
+        }
+
+        /// <summary>
+        /// A bar inside the last one makes that one an outside bar; the bars after it inside its range are inside
+        /// bars until one breaks out, and the stop levels are its high and low widened by the stop offset.
+        /// </summary>
+        [Fact]
+        public void OutsideBarsMarksTheOutsideAndTheInsideBars()
+        {
+            var bars = new OutsideBars { StopOffset = 0, MultiBars = Bars((9, 11), (5, 15), (6, 14), (7, 13), (4, 16), (10, 12), (3, 20)) };
+            bars.Update();
+
+            Assert.Equal(new[] { 1, 4 }, Enumerable.Range(0, 7).Where(i => bars.IsOutsideBar.GetByIndex(i)));
+            Assert.Equal(new[] { 2, 3, 5 }, Enumerable.Range(0, 7).Where(i => bars.IsInsideBar.GetByIndex(i)));
+            Assert.Equal((15.0, 5.0), (bars.LastHighBeforeOutsideBar.GetByIndex(3), bars.LastLowBeforeOutsideBar.GetByIndex(3)));
+        }
+
+        /// <summary>
+        /// The holdings' figures are counted again from the first bar when the calculation starts again (OnStart),
+        /// not added to those of the last run.
+        /// </summary>
+        [Fact]
+        public void HoldNDaysCountsItsHoldingsAfreshAtEachStart()
+        {
+            var hold = new HoldNDays { Days = 2, MultiBars = Bars((9, 11), (10, 12), (11, 13), (9, 11), (13, 15)) };
+            hold.Update();
+            double potential = hold.Potential;
+            hold.Update(true);
+
+            // Closes 10, 11, 12, 10, 14: holdings of 2 days gain 20%, lose 1/11, gain 1/6.
+            Assert.Equal((20 - 100.0 / 11 + 100.0 / 6) / 3, potential, 10);
+            Assert.Equal(potential, hold.Potential, 10);
+            Assert.Equal(2.0 / 3, hold.Probability, 10);
+        }
+
+        /// <summary>
+        /// The daily performance asks the chart for the instrument's daily bars.
+        /// </summary>
+        [Fact]
+        public void DailyPerformanceAsksForDailyBars()
+        {
+            var performance = new DailyPerformance { MultiBars = Bars((9, 11)) };
+            performance.SetUpRequirements();
+
+            Assert.Equal(ValbeZa.Plugins.TimeFrame.Day1, performance.UsedBarsSeries.Single().TimeFrame);
+        }
+    }
+}
