@@ -95,6 +95,9 @@ namespace ValbeZa.Custom
         #region OnDispose
         protected override void OnDispose()
         {
+            // The font and pen are this indicator's own.
+            myFont.Dispose();
+            PenLine.Dispose();
         }
 
         protected override void OnStop()
