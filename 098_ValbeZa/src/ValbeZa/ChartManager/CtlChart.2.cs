@@ -882,7 +882,8 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Fills the bar: the static instrument lists, one buy/sell entry, the orders templates and
+        /// Fills the bar: the static instrument lists, one buy/sell entry (or one for each entry signal that a strategy
+        /// set), the orders templates and
         /// the quick indicators of the preferences (or, when there are none, the first ten indicators the API
         /// manager knows), those on the chart marked.
         /// </summary>
@@ -890,7 +891,9 @@ namespace ValbeZa.ChartManager
         {
             var lists = _core?.InstrumentManager?.GetStaticInstrumentLists() ?? Enumerable.Empty<IInstrumentsList>();
             _actionBar.InstListItems = lists.Select(l => new ActionInstListItem { Name = l.Name, InstrumentList = l, IsContains = Instrument != null && l.Contains(Instrument) }).ToList();
-            _actionBar.BuySellItems = new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } };
+            _actionBar.BuySellItems = _buySellActions == null || _buySellActions.Count == 0
+                ? new List<ActionBuySellItem> { new ActionBuySellItem { IsEnabled = true } }
+                : _buySellActions.Select(a => new ActionBuySellItem { Desc = a, IsEnabled = true }).ToList();
             _actionBar.OrderTemplateItems = (_core?.ChartManager?.OrdersTemplatesGuiHandler?.GetTemplates() ?? Enumerable.Empty<string>())
                 .Select(n => new ActionOrderTemplateItem { OrderTemplateName = n, IsEnabled = true }).ToList();
             var quick = (_core?.PreferenceManager?.ChartQuickIndicators ?? Enumerable.Empty<ChartQuickIndicator>())

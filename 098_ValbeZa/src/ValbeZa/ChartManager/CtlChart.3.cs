@@ -69,53 +69,53 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDiamond AddDrawingDiamond(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return AddFilled(panel, owner, tag, autoScale, new ChartDiamond(x, y), color, new DiamondDrawing { X = x, Y = y, Color = color });
+			return AddFilled(panel, owner, tag, autoScale, new ChartDiamond(x, y), color, new DiamondDrawing { X = x, Y = y, Color = color }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IDot AddDrawingDot(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return AddFilled(panel, owner, tag, autoScale, new ChartDot(x, y), color, new DotDrawing { X = x, Y = y, Color = color });
+			return AddFilled(panel, owner, tag, autoScale, new ChartDot(x, y), color, new DotDrawing { X = x, Y = y, Color = color }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEllipse AddDrawingEllipse(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return AddOutlined(panel, owner, tag, autoScale, new ChartEllipse(startX, startY, endX, endY), color, areaColor, pen => new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+			return AddOutlined(panel, owner, tag, autoScale, new ChartEllipse(startX, startY, endX, endY), color, areaColor, pen => new EllipseDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciCircle AddDrawingFibonacciCircle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
 		{
 			var fibonacci = new ChartFibonacciArcs(startX, startY, endTime, endY);
-			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciCircleDrawing { X1 = startX, Y1 = startY, X2 = endTime, Y2 = endY, Pen = fibonacci.Pen });
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciCircleDrawing { X1 = startX, Y1 = startY, X2 = endTime, Y2 = endY, Pen = fibonacci.Pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciRetracements AddDrawingFibonacciRetracements(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
 			var fibonacci = new ChartFibonacciRetracements(startX, startY, endX, endY);
-			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciRetracementDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciRetracementDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciProjections AddDrawingFibonacciProjections(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
 		{
 			var fibonacci = new ChartFibonacciProjections(anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y);
-			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciProjectionsDrawing { X1 = anchor1Time, Y1 = anchor1Y, X2 = anchor2Time, Y2 = anchor2Y, X3 = anchor3Time, Y3 = anchor3Y, Pen = fibonacci.Pen });
+			return AddDrawObject(panel, owner, tag, autoScale, fibonacci, new FibonacciProjectionsDrawing { X1 = anchor1Time, Y1 = anchor1Y, X2 = anchor2Time, Y2 = anchor2Y, X3 = anchor3Time, Y3 = anchor3Y, Pen = fibonacci.Pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IFibonacciTimeExtensions AddDrawingFibonacciTimeExtensions(int panel, IIndicatorStrategy owner, string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
 			var fibonacci = new ChartFibonacciTimeZones(startX, startY, endX, endY);
-			return AddDrawObject(panel, owner, tag, false, fibonacci, new FibonacciTimeZonesDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen });
+			return AddDrawObject(panel, owner, tag, false, fibonacci, new FibonacciTimeZonesDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = fibonacci.Pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IGannFan AddDrawingGannFan(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
 		{
-			return AddDrawObject(panel, owner, tag, autoScale, new ChartGannFan(x1, y1, x2, y2), new GannFanDrawing { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2 });
+			return AddDrawObject(panel, owner, tag, autoScale, new ChartGannFan(x1, y1, x2, y2), new GannFanDrawing { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2 }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace ValbeZa.ChartManager
 			var line = new ChartHorizontalLine(y);
 			var pen = CreatePen(color, dashStyle, width);
 			line.AddTag(new TagDrawingProperties(pen));
-			return AddDrawObject(panel, owner, tag, autoScale, line, new HorizontalLineDrawing { Y = y, Pen = pen });
+			return AddDrawObject(panel, owner, tag, autoScale, line, new HorizontalLineDrawing { Y = y, Pen = pen }, showOnTop);
         }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITrendLine AddDrawingTrendLine(int panel, IIndicatorStrategy owner, string tag, bool autoScale,
@@ -134,7 +134,7 @@ namespace ValbeZa.ChartManager
 			var line = new ChartTrendLine(startX, startY, endX, endY);
 			var pen = CreatePen(color, dashStyle, width);
 			line.AddTag(new TagDrawingProperties(pen));
-			return AddDrawObject(panel, owner, tag, autoScale, line, new TrendLineDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+			return AddDrawObject(panel, owner, tag, autoScale, line, new TrendLineDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -153,13 +153,13 @@ namespace ValbeZa.ChartManager
 			var ray = new ChartRay(anchor1X, anchor1Y, anchor2X, anchor2Y);
 			var pen = CreatePen(color, dashStyle, width);
 			ray.AddTag(new TagDrawingProperties(pen));
-			return AddDrawObject(panel, owner, tag, autoScale, ray, new RayDrawing { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, Pen = pen });
+			return AddDrawObject(panel, owner, tag, autoScale, ray, new RayDrawing { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, Pen = pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IRectangle AddDrawingRectangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return AddOutlined(panel, owner, tag, autoScale, new ChartRectangle(startX, startY, endX, endY), color, areaColor, pen => new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor });
+			return AddOutlined(panel, owner, tag, autoScale, new ChartRectangle(startX, startY, endX, endY), color, areaColor, pen => new RectangleDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen, Color = areaColor }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,13 +167,13 @@ namespace ValbeZa.ChartManager
 		{
 			var pen = outlineColor.IsEmpty ? null : new Pen(outlineColor);
 			var region = new RegionBorderPanelObject(border1, border2, pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor));
-			return AddDrawObject(panel, owner, tag, false, region, new RegionDrawObject { Pen = pen, Color = areaColor });
+			return AddDrawObject(panel, owner, tag, false, region, new RegionDrawObject { Pen = pen, Color = areaColor }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ISquare AddDrawingSquare(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return AddFilled(panel, owner, tag, autoScale, new ChartSquare(x, y), color, new SquareDrawObject { X = x, Y = y, Color = color });
+			return AddFilled(panel, owner, tag, autoScale, new ChartSquare(x, y), color, new SquareDrawObject { X = x, Y = y, Color = color }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -192,7 +192,7 @@ namespace ValbeZa.ChartManager
 				HorizontalAlign = hAlign, VerticalAlign = vAlign, Outline = outlineColor.IsEmpty ? null : new Pen(outlineColor), FillColor = areaColor
 			};
 			((IText)drawing).Text = text;
-			return AddDrawObject(panel, owner, tag, autoScale, label, drawing);
+			return AddDrawObject(panel, owner, tag, autoScale, label, drawing, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -209,7 +209,7 @@ namespace ValbeZa.ChartManager
             {
 				Position = textPosition, SText = text, TextColor = textColor, Font = font, Color = areaColor,
 				Pen = outlineColor.IsEmpty ? null : new Pen(outlineColor)
-			});
+			}, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,7 +221,7 @@ namespace ValbeZa.ChartManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ITriangle AddDrawingTriangle(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
 		{
-			return AddOutlined(panel, owner, tag, autoScale, new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y), color, areaColor, pen => new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor });
+			return AddOutlined(panel, owner, tag, autoScale, new ChartTriangle(anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y), color, areaColor, pen => new TriangleDrawObject { X1 = anchor1X, Y1 = anchor1Y, X2 = anchor2X, Y2 = anchor2Y, X3 = anchor3X, Y3 = anchor3Y, pen = pen, Color = areaColor }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -229,7 +229,7 @@ namespace ValbeZa.ChartManager
 		{
 			var triangle = new ChartTriangleUp(x, y);
 			triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
-			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleUpDrawObject { X = x, Y = y, Color = color });
+			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleUpDrawObject { X = x, Y = y, Color = color }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,7 +237,7 @@ namespace ValbeZa.ChartManager
 		{
 			var triangle = new ChartTriangleDown(x, y);
 			triangle.AddTag(new TagDrawingProperties(new SolidBrush(color)));
-			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDownDrawObject { X = x, Y = y, Color = color });
+			return AddDrawObject(panel, owner, tag, autoScale, triangle, new TriangleDownDrawObject { X = x, Y = y, Color = color }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -246,7 +246,7 @@ namespace ValbeZa.ChartManager
 			var line = new ChartVerticalLine(x);
 			var pen = CreatePen(color, dashStyle, width);
 			line.AddTag(new TagDrawingProperties(pen));
-			return AddDrawObject(panel, owner, tag, false, line, new VerticalLineDrawing { X = x, Pen = pen });
+			return AddDrawObject(panel, owner, tag, false, line, new VerticalLineDrawing { X = x, Pen = pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -269,7 +269,7 @@ namespace ValbeZa.ChartManager
 					}
             }
 			var channel = new ChartTrendChannel(anchor1Time, anchor1Y, anchor2Time, anchor2Y, x3, y3);
-			return AddDrawObject(panel, owner, tag, autoScale, channel, new TrendChannelDrawObject { X1 = anchor1Time, X2 = anchor2Time, Pen = channel.Pen });
+			return AddDrawObject(panel, owner, tag, autoScale, channel, new TrendChannelDrawObject { X1 = anchor1Time, X2 = anchor2Time, Pen = channel.Pen }, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -436,7 +436,7 @@ namespace ValbeZa.ChartManager
 			line.AddTag(new TagDrawingProperties(pen));
 			if (image != null)
 				line.ImageSize = image.Size;
-			return AddDrawObject<Drawings.TimeAlert.TimeAlertDrawing, ChartVerticalLine>(panel, owner, tag, false, line, new Drawings.TimeAlert.TimeAlertDrawing { X = x, Pen = pen, Label = label });
+			return AddDrawObject<Drawings.TimeAlert.TimeAlertDrawing, ChartVerticalLine>(panel, owner, tag, false, line, new Drawings.TimeAlert.TimeAlertDrawing { X = x, Pen = pen, Label = label }, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -457,6 +457,7 @@ namespace ValbeZa.ChartManager
 			if (drawObject == null || !_drawObjects.Remove(drawObject))
 				return false;
 			GetPanel(drawObject.Panel)?.Objects.Remove((IChartPanelObject)drawObject.ChartObject);
+			_zOrders.Remove((IChartPanelObject)drawObject.ChartObject);
 			_chart.Mark2Invalidate(true);
 			return true;
         }
@@ -506,6 +507,8 @@ namespace ValbeZa.ChartManager
 			}
 			if ((chartTemplatePart & ChartTemplatePart.TradingPads) != 0 && chartTemplate.TradingPadState != null)
 				ApplyTradingPadState(chartTemplate.TradingPadState);
+			if ((chartTemplatePart & ChartTemplatePart.TextRenderSettings) != 0 && chartTemplate.ExecutionSettings != null)
+				_textRenderSettings = chartTemplate.ExecutionSettings;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -521,7 +524,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine | ChartTemplatePart.TradingPads);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine | ChartTemplatePart.TradingPads | ChartTemplatePart.TextRenderSettings);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -554,7 +557,8 @@ namespace ValbeZa.ChartManager
 				ShowQuickTrader = ShowQuickTrader,
 				ShowPriceLine = ShowPriceLine,
 				QuickTraderSettings = _quickTraderSettings,
-				TradingPadState = GetTradingPadState()
+				TradingPadState = GetTradingPadState(),
+				ExecutionSettings = _textRenderSettings
 			};
         }
 

@@ -14,7 +14,8 @@ namespace ValbeZa.ChartManager
     /// The chart's action bar (ActionBarControl) above the chart: the instrument lists (a click lists the list's
     /// instruments and the one picked goes on the chart), buy and sell (a market order of the chart's instrument
     /// through the trading manager), the orders templates (a click applies one on the chart) and the quick
-    /// indicators (a click puts the indicator on the chart, or takes it off).
+    /// indicators (a click puts the indicator on the chart, or takes it off). A strategy on the chart can put its entry
+    /// signals in place of the plain buy and sell (SetBuySellActions): a click on one goes to the strategy.
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -32,6 +33,7 @@ namespace ValbeZa.ChartManager
             _actionBar.AddIndicatorsRemovedHandler((s, e) => OnActionBarIndicatorClicked(e.Item, false));
             Controls.Add(_actionBar);
             IndicatorAdded += (s, e) => UpdateActionBar();
+            IndicatorRemoved += (s, e) => UpdateActionBar();
             var ordersTemplates = _core?.ChartManager?.OrdersTemplatesGuiHandler as OrdersTemplatesGuiHandler;
             if (ordersTemplates != null)
             {
@@ -55,6 +57,18 @@ namespace ValbeZa.ChartManager
 
         public void UpdateActionBar(bool reset)
         {
+            UpdateActionBar();
+        }
+
+        private List<ChartBuySellEntrySignalDesc> _buySellActions;
+
+        /// <summary>
+        /// Shows a buy and sell pair on the action bar for each of the entry signals, in place of the plain one (none:
+        /// the plain one again).
+        /// </summary>
+        public void SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions)
+        {
+            _buySellActions = actions?.ToList();
             UpdateActionBar();
         }
 
@@ -88,6 +102,12 @@ namespace ValbeZa.ChartManager
         /// </summary>
         private void OnActionBarBuySellClicked(object sender, ActionBuySellItemEventArgs e)
         {
+            var strategy = _runningStrategies.FirstOrDefault();
+            if (e.Item?.Desc != null && strategy != null && _core?.StrategyManager != null)
+            {
+                _core.StrategyManager.ProcessChartBuySellAction(strategy, this, e.Item.Desc, e.Action);
+                return;
+            }
             var trading = _core?.TradingManager;
             if (trading == null || Instrument == null || !trading.CanTrade(Instrument))
                 return;
@@ -126,7 +146,8 @@ namespace ValbeZa.ChartManager
         private void OnActionBarIndicatorClicked(ActionIndicatorsItem item, bool add)
         {
             if (!add)
-                SetIndicators(_indicators.Where(i => i.GetType().Name != item.Name).ToList());
+                foreach (var id in _indicatorsById.Where(i => i.Value.GetType().Name == item.Name).Select(i => i.Key).ToList())
+                    RemoveIndicator(id);
             else
             {
                 var api = _core?.ApiManager;

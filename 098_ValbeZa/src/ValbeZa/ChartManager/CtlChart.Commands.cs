@@ -268,12 +268,8 @@ namespace ValbeZa.ChartManager
         {
             var list = indicators.ToList();
             _indicators.Clear();
-            if (_bars == null)
-            {
-                _indicators.AddRange(list);
-                return;
-            }
-            SetBars(_historyRequest, _bars);
+            _indicatorsById.Clear();
+            RecalculateBars();
             foreach (var indicator in list)
                 AddIndicator(indicator);
         }

@@ -43,7 +43,8 @@ namespace ValbeZa.ChartManager
     /// The drawings that indicators, strategies and plug-ins put on the chart through IChart.AddDrawing*: each is
     /// one of 135's chart objects in the panel of the given index (0: the price panel), handed back as 098's
     /// drawing object (DrawObjectBase) that the chart keeps by id. A drawing added under the tag of one its owner
-    /// already has takes that one's place.
+    /// already has takes that one's place. A drawing stands above the bars and the indicators' plots, and above the
+    /// drawings added before it; one shown on top (showOnTop) above all the others (CtlChart.4.cs, z-order).
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -60,7 +61,7 @@ namespace ValbeZa.ChartManager
             return panel >= 0 && panel < _chart.Panels.Count ? _chart.Panels[panel] : null;
         }
 
-        private TDrawing AddDrawObject<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, TDrawing drawing)
+        private TDrawing AddDrawObject<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, TDrawing drawing, bool showOnTop = false)
             where TDrawing : DrawObjectBase<TChartObj>
             where TChartObj : class, IChartPanelObject
         {
@@ -74,8 +75,9 @@ namespace ValbeZa.ChartManager
             drawing.IsAutoAdjustableScale = autoScale;
             drawing.ChartObj = chartObject;
             _drawObjects.Add(drawing);
+            _zOrders[chartObject] = GetZOrder(showOnTop ? ZOrderLevel.Vip : ZOrderLevel.DrawingObjects);
             // Before the bars come the chart has no panel: SetBars puts the drawings on their panels then.
-            GetPanel(panel)?.Objects.Add(chartObject);
+            AddPanelObject(chartObject, GetPanel(panel));
             _chart.Mark2Invalidate(true);
             return drawing;
         }
@@ -83,24 +85,24 @@ namespace ValbeZa.ChartManager
         /// <summary>
         /// A shape outlined in the colour and filled with the area colour (none when empty).
         /// </summary>
-        private TDrawing AddOutlined<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, Color areaColor, Func<Pen, TDrawing> drawing)
+        private TDrawing AddOutlined<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, Color areaColor, Func<Pen, TDrawing> drawing, bool showOnTop = false)
             where TDrawing : DrawObjectBase<TChartObj>
             where TChartObj : Taggable, IChartPanelObject
         {
             var pen = new Pen(color);
             chartObject.AddTag(new TagDrawingProperties(pen, areaColor.IsEmpty ? null : new SolidBrush(areaColor)));
-            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing(pen));
+            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing(pen), showOnTop);
         }
 
         /// <summary>
         /// A marker filled with the colour.
         /// </summary>
-        private TDrawing AddFilled<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, TDrawing drawing)
+        private TDrawing AddFilled<TDrawing, TChartObj>(int panel, IIndicatorStrategy owner, string tag, bool autoScale, TChartObj chartObject, Color color, TDrawing drawing, bool showOnTop = false)
             where TDrawing : DrawObjectBase<TChartObj>
             where TChartObj : ChartDrawingOne
         {
             chartObject.AddTag(new TagDrawingProperties(new SolidBrush(color)));
-            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing);
+            return AddDrawObject(panel, owner, tag, autoScale, chartObject, drawing, showOnTop);
         }
 
         /// <summary>
@@ -138,7 +140,7 @@ namespace ValbeZa.ChartManager
         private void PaintDrawObjects()
         {
             foreach (var drawing in _drawObjects)
-                GetPanel(drawing.Panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+                AddPanelObject((IChartPanelObject)drawing.ChartObject, GetPanel(drawing.Panel));
         }
 
         /// <summary>
@@ -158,7 +160,7 @@ namespace ValbeZa.ChartManager
             {
                 GetPanel(drawing.Panel)?.Objects.Remove((IChartPanelObject)drawing.ChartObject);
                 drawing.Panel = panel;
-                GetPanel(panel)?.Objects.Add((IChartPanelObject)drawing.ChartObject);
+                AddPanelObject((IChartPanelObject)drawing.ChartObject, GetPanel(panel));
             }
         }
 
@@ -167,7 +169,7 @@ namespace ValbeZa.ChartManager
             var line = new ChartArrowLine(startX, startY, endX, endY);
             var pen = CreatePen(color, dashStyle, width);
             line.AddTag(new TagDrawingProperties(pen));
-            return AddDrawObject(panel, owner, tag, autoScale, (ChartTrendLine)line, new ArrowLineDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+            return AddDrawObject(panel, owner, tag, autoScale, (ChartTrendLine)line, new ArrowLineDrawing { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen }, showOnTop);
         }
 
         public IArrowUp AddDrawingArrowUp(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
@@ -175,7 +177,7 @@ namespace ValbeZa.ChartManager
             var signal = new ChartSignal(x, y, ChartSignalType.ArrowUp) { Color = color };
             if (size.HasValue)
                 signal.Size = (int)Math.Round(size.Value);
-            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowUpSignalDrawing { X = x, Y = y, Color = color, Size = size });
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowUpSignalDrawing { X = x, Y = y, Color = color, Size = size }, showOnTop);
         }
 
         public IArrowDown AddDrawingArrowDown(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
@@ -183,14 +185,14 @@ namespace ValbeZa.ChartManager
             var signal = new ChartSignal(x, y, ChartSignalType.ArrowDown) { Color = color };
             if (size.HasValue)
                 signal.Size = (int)Math.Round(size.Value);
-            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowDownSignalDrawing { X = x, Y = y, Color = color, Size = size });
+            return AddDrawObject(panel, owner, tag, autoScale, signal, new ArrowDownSignalDrawing { X = x, Y = y, Color = color, Size = size }, showOnTop);
         }
 
         public IAndrewsPitchfork AddDrawingAndrewsPitchfork(int panel, IIndicatorStrategy owner, string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
             var pen = CreatePen(color, dashStyle, width);
             var pitchfork = new ChartAndrewsPitchfork(x1, anchor1Y, x2, anchor2Y, x3, anchor3Y) { Pen = pen };
-            return AddDrawObject(panel, owner, tag, autoScale, pitchfork, new AndrewsPitchforkDrawObject { X1 = x1, Y1 = anchor1Y, X2 = x2, Y2 = anchor2Y, X3 = x3, Y3 = anchor3Y, pen = pen });
+            return AddDrawObject(panel, owner, tag, autoScale, pitchfork, new AndrewsPitchforkDrawObject { X1 = x1, Y1 = anchor1Y, X2 = x2, Y2 = anchor2Y, X3 = x3, Y3 = anchor3Y, pen = pen }, showOnTop);
         }
 
         /// <summary>
@@ -202,7 +204,7 @@ namespace ValbeZa.ChartManager
             bool middle = middleX != default(DateTime) && !double.IsNegativeInfinity(middleY);
             var pen = CreatePen(color, dashStyle, width);
             var arc = new ChartArc(startX, startY, middle ? middleX : endX, middle ? middleY : endY) { Pen = pen };
-            return AddDrawObject(panel, owner, tag, autoScale, arc, new ArcDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen });
+            return AddDrawObject(panel, owner, tag, autoScale, arc, new ArcDrawObject { X1 = startX, Y1 = startY, X2 = endX, Y2 = endY, Pen = pen }, showOnTop);
         }
 
     }

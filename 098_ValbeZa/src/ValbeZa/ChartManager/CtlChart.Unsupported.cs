@@ -12,32 +12,31 @@ using ValbeZa.Plugins.Utils;
 namespace ValbeZa.ChartManager
 {
     /// <summary>
-    /// The members of IChart whose bodies stand in the partial files of the class that stay out of the
-    /// build (CtlChart.cs, .5: the trading panel's collapsed status, fonts and candle borders, zoom and
-    /// scope, option warnings, social sharing), so they throw NotSupportedException.
+    /// The members of IChart that nothing in the build calls (no part, the scripting API's Chart and
+    /// strategies, the chart groups, plug-ins or tests): the market-time, context-menu and connection
+    /// switches, the external parameters and toolbar settings, the trading panel's collapsed status,
+    /// indicators in the template only or by type, reloading one, fonts, candle borders, back colour,
+    /// bar type, multi-series base, external data sources, vertical zoom, scope and mean, the visible
+    /// price range, trade snapshots, option warnings and trade sharing. The first-commit CtlChart.cs
+    /// (out of the build) holds no body for them (its SetBackColor, SetChartFont and SetCandleUpBorder
+    /// are empty), so they throw NotSupportedException.
     /// </summary>
     public sealed partial class CtlChart
     {
         bool IChart.IsMarketTime { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsContextMenuEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        TextRenderSettings IChart.TextRenderSettings { get => throw new NotSupportedException(); }
-        ChartMode IChart.ChartMode { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsExternalParametersManagement { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         bool IChart.IsInstrumentConnectionEnabled { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
         ChartToolBarSettings IChart.ChartToolBarSettings { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        ProfitLossOption IChart.GetProfitLossOption(ITradingTrade trade) => throw new NotSupportedException();
         int IChart.AddIndicatorToChartTemplate(IIndicator indicator) => throw new NotSupportedException();
         IEnumerable<int> IChart.GetIdForIndicatorsOfType<T>(bool compareByName) => throw new NotSupportedException();
-        void IChart.RemoveIndicator(int indicatorId) => throw new NotSupportedException();
         void IChart.RemoveIndicatorFromTemplate(int indicatorId) => throw new NotSupportedException();
         void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
         void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
         void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
         TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
-        void IChart.SynchronizeHistoryRequest(DatafeedHistoryRequest request) => throw new NotSupportedException();
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
-        void IChart.SetBuySellActions(IEnumerable<ChartBuySellEntrySignalDesc> actions) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
         void IChart.ZoomVertical(double zoomFactor) => throw new NotSupportedException();
         void IChart.SetChartScope(double scope) => throw new NotSupportedException();

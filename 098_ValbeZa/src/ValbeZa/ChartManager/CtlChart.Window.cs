@@ -17,9 +17,9 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart window: 135's MarketChart filled with the bars that the history manager holds for the
-    /// chart's history request. The other partial files of the class stay out of the build (see the
-    /// project file); the members of IChart that nothing in the build calls yet throw
-    /// NotSupportedException (CtlChart.Unsupported.cs).
+    /// chart's history request. The first-commit CtlChart.cs stays out of the build (see the project
+    /// file); the members of IChart that nothing in the build calls throw NotSupportedException
+    /// (CtlChart.Unsupported.cs).
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -120,24 +120,9 @@ namespace ValbeZa.ChartManager
         /// </summary>
         private void SetBars(DatafeedHistoryRequest request, IBarStore bars)
         {
-            var data = new DataChart { Period = (int)request.TimeFrame.GetSeconds() };
-            foreach (var bar in bars)
-                data.Add(new CandleBar(bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close));
-            _chart.Panels.Clear();
-            _chart.MasterDataChart = data;
-            _chart.AddPanel(1).Objects.Add(data);
             _bars = bars;
             _timeFrameBars.Clear();
-            DrawingObjects.PutOnPanels();
-            _tradeMarkers.Clear();
-            PaintTradeMarkers();
-            PaintDrawObjects();
-            foreach (var indicator in _indicators)
-                PaintIndicator(indicator);
-            PaintSecondarySeries();
-            PutQuickTraderOnPanel();
-            PutPriceLine();
-            _chart.Mark2Invalidate(true);
+            RecalculateBars();
             // The request stays pending until its bars and what stands on them are on the chart.
             HistoryRequestPending = null;
             OnHistoryLoaded?.Invoke(this, request);
@@ -178,13 +163,67 @@ namespace ValbeZa.ChartManager
             _chart.Mark2Invalidate(true);
         }
 
+        /// <summary>
+        /// The indicators on the chart by the ids that AddIndicator gave them.
+        /// </summary>
+        private readonly Dictionary<int, IIndicator> _indicatorsById = new Dictionary<int, IIndicator>();
+        private int _lastIndicatorId;
+
+        /// <summary>
+        /// Puts the indicator on the chart; answers its id, by which it is removed.
+        /// </summary>
         public int AddIndicator(IIndicator indicator)
         {
             _indicators.Add(indicator);
+            _indicatorsById.Add(++_lastIndicatorId, indicator);
             if (_bars != null)
                 PaintIndicator(indicator);
-            IndicatorAdded?.Invoke(this, new ChartIndicatorEventArgs(_indicators.Count - 1, indicator));
-            return _indicators.Count - 1;
+            IndicatorAdded?.Invoke(this, new ChartIndicatorEventArgs(_lastIndicatorId, indicator));
+            return _lastIndicatorId;
+        }
+
+        /// <summary>
+        /// Takes the indicator of the id off the chart, with its plots, its panel and its drawings; the chart's template
+        /// no longer holds it. An id of no indicator on the chart does nothing.
+        /// </summary>
+        public void RemoveIndicator(int indicatorId)
+        {
+            IIndicator indicator;
+            if (!_indicatorsById.TryGetValue(indicatorId, out indicator))
+                return;
+            _indicatorsById.Remove(indicatorId);
+            _indicators.Remove(indicator);
+            foreach (var drawing in _drawObjects.Where(d => d.Owner == indicator as IIndicatorStrategy).ToList())
+                RemoveDrawObject(drawing);
+            RecalculateBars();
+            IndicatorRemoved?.Invoke(this, new ChartIndicatorEventArgs(indicatorId, indicator));
+        }
+
+        /// <summary>
+        /// The chart's mode, as its chart group sets it on its charts.
+        /// </summary>
+        public ChartMode ChartMode { get; set; }
+
+        /// <summary>
+        /// Takes the bar range (days back and end) of another chart's request of the chart's instrument and time frame,
+        /// and loads the chart again; a request of another instrument or time frame leaves the chart as it is.
+        /// </summary>
+        public void SynchronizeHistoryRequest(DatafeedHistoryRequest request)
+        {
+            if (_historyRequest == null)
+                return;
+            var synchronized = new DatafeedHistoryRequest(_historyRequest);
+            synchronized.SyncBarsRangeParams(request);
+            if (!synchronized.Equals(_historyRequest))
+                HistoryRequest = synchronized;
+        }
+
+        /// <summary>
+        /// How the chart shows the profit or loss of a trade: as the preferences say (in amount without them).
+        /// </summary>
+        public ProfitLossOption GetProfitLossOption(ITradingTrade trade)
+        {
+            return _core?.PreferenceManager?.ProfitLossOption ?? ProfitLossOption.Amount;
         }
 
         /// <summary>
@@ -240,17 +279,18 @@ namespace ValbeZa.ChartManager
                     {
                         var mark = style == OutputSerieDrawStyle.TriangleUp ? (ChartDrawingOne)new ChartTriangleUp(bar.Date, bar.Value) : new ChartTriangleDown(bar.Date, bar.Value);
                         mark.AddTag(new TagDrawingProperties(null, new SolidBrush(color.IsEmpty ? descriptor.PlotColor : color)));
-                        panel.Objects.Add(mark);
+                        AddPanelObject(mark, panel, ZOrderLevel.Standart);
                     }
                 }
                 plot.AddTag(new TagDrawingProperties(descriptor.Pen));
                 var look = Appearance(style);
                 if (look != null)
                     plot.AddTag(look);
-                panel.Objects.Add(plot);
+                // The plots stand over the bars and under the drawings.
+                AddPanelObject(plot, panel, ZOrderLevel.Standart);
             }
             if (IndicatorPaintObject.PaintsItself(api))
-                panel.Objects.Add(new IndicatorPaintObject(api));
+                AddPanelObject(new IndicatorPaintObject(api), panel, ZOrderLevel.Standart);
         }
 
         private readonly Dictionary<ITimeFrame, IBarStore> _timeFrameBars = new Dictionary<ITimeFrame, IBarStore>();
