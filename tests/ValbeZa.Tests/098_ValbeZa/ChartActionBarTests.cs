@@ -92,6 +92,35 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// The entry signals that a strategy sets on its chart stand on the action bar in place of the plain buy and
+        /// sell; a click on one goes to the chart's strategy through the strategy manager, with no order of its own.
+        /// </summary>
+        [Fact]
+        public void BuyOfAStrategysSignalOnTheActionBarGoesToTheStrategy()
+        {
+            var trading = new Mock<ITradingManager>();
+            trading.Setup(t => t.CanTrade(_instrument)).Returns(true);
+            _core.Setup(c => c.TradingManager).Returns(trading.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var running = new Mock<IRunningStrategy>().Object;
+                var strategies = new Mock<IStrategyManager>();
+                strategies.Setup(m => m.StartStrategy(It.IsAny<IInstrument>(), It.IsAny<ITimeFrame>(), It.IsAny<IStrategy>(), chart, It.IsAny<IBarStore>())).Returns(running);
+                _core.Setup(c => c.StrategyManager).Returns(strategies.Object);
+                chart.StartStrategy(new Mock<IStrategy>().Object);
+                var signal = new ChartBuySellEntrySignalDesc("Breakout");
+                new ValbeZa.API.Chart(chart, null).SetBuySellActions(new[] { signal });
+
+                var bar = (ActionBarControls.ActionBarControl)((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                Assert.Same(signal, bar.BuySellItems.Single().Desc);
+                Click(bar, 10, 10);
+                strategies.Verify(m => m.ProcessChartBuySellAction(running, chart, signal, ChartBuySellAction.Buy), Times.Once());
+                trading.Verify(t => t.SubmitOrder(It.IsAny<Order4Place>(), It.IsAny<bool>()), Times.Never());
+            }
+        }
+
         private static void Click(Control bar, int x, int y)
         {
             foreach (var step in new[] { Tuple.Create("OnMouseMove", MouseButtons.None), Tuple.Create("OnMouseDown", MouseButtons.Left), Tuple.Create("OnMouseUp", MouseButtons.Left) })
