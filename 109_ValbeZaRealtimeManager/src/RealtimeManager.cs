@@ -290,6 +290,8 @@ namespace ValbeZa.RealtimeManager
         private void RaiseConnectionStatus(IDatafeed datafeed, DatafeedConnectionStatus status)
         {
             GuiHandler.UpdateConnectionStatus(datafeed, status);
+            if (status == DatafeedConnectionStatus.ConnectionLost)
+                GuiHandler.ShowDatafeedConnectionLostWarning(datafeed);
             if (datafeed.AccountConnection != null)
                 GuiHandler.DisableDisconnect(datafeed.AccountConnection);
             ConnectionStatusChanged?.Invoke(this, new RealTimeManagerDatafeedConnectionStatusEventArgs(datafeed, status));

@@ -82,8 +82,22 @@ namespace ValbeZa.RealtimeManager
 			}
 		}
 
+		/// <summary>
+		/// A datafeed that lost its connection is told in the status bar (a red blinking warning) and the log, and
+		/// the toolbar's Reconnect item counts it.
+		/// </summary>
 		public void ShowDatafeedConnectionLostWarning (IDatafeed datafeed)
 		{
+			var message = string.Format("Datafeed '{0}' connection lost.", datafeed.AccountConnection?.ConnectionName ?? datafeed.Name);
+			Log.Warn(message);
+			manager.Core?.GuiManager?.StatusBarManager?.StartNotify(new StatusBarStartNotifyParams
+			{
+				Caption = message,
+				Description = message,
+				BackColor = Color.Red,
+				BlinkPeriod = TimeSpan.FromSeconds(30),
+			});
+			UpdateMainMenu();
 		}
 
 		public void ShowExceptionDgv (Exception ex)

@@ -38,6 +38,7 @@ namespace ValbeZa.GuiManager
                 return;
 
             dockManager.DocumentManager.RemoveDocument(document);
+            (document.Client as IControlClosed)?.OnClosed();
             document.Client?.Dispose();
             document.Dispose();
         }
@@ -48,6 +49,7 @@ namespace ValbeZa.GuiManager
             foreach (var document in dockManager.DocumentManager.Documents.ToList())
             {
                 dockManager.DocumentManager.RemoveDocument(document);
+                (document.Client as IControlClosed)?.OnClosed();
                 document.Client?.Dispose();
                 document.Dispose();
             }

@@ -52,8 +52,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 desiredWidth += column.Width;
             Width = desiredWidth;
 
-            // These subscriptions are never removed in Dispose, so the manager keeps references to
-            // this panel.
+            // Removed when the panel is closed (OnClosed).
             replayDataManager.ReplaingItemChanged += OnReplayingItemChanged;
             replayDataManager.ReplaingItemStateChnaged += OnReplayingItemStateChanged;
         }
@@ -71,8 +70,14 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
         #endregion
 
+        /// <summary>
+        /// The closed panel stops following the manager's recordings.
+        /// </summary>
         public override void OnClosed()
         {
+            replayDataManager.ReplaingItemChanged -= OnReplayingItemChanged;
+            replayDataManager.ReplaingItemStateChnaged -= OnReplayingItemStateChanged;
+            base.OnClosed();
         }
 
         protected override void Dispose(bool disposing)

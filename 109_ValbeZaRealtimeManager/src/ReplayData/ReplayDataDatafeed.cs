@@ -85,8 +85,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
 		public AccountConnection AccountConnection
 		{
-			// No account connection is available from this datafeed.
-			get { return null; }
+			// The replay connection it was created for: the realtime manager finds the datafeed by it (connected,
+			// disconnected when the replay stops).
+			get { return base.AccountConnection; }
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.RealtimeManager.ReplayData;
 using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
 
 namespace ValbeZa.Tests.RealtimeManager
 {
@@ -45,6 +46,43 @@ namespace ValbeZa.Tests.RealtimeManager
                 Assert.Empty(grid.Rows);
                 Assert.False(File.Exists(item.DbName));
             }
+        }
+
+        /// <summary>
+        /// File > Replay Data Manager opens the window as a tab of the main window; once Window > Close closes
+        /// it, a recording that changes no longer reaches it.
+        /// </summary>
+        [Fact]
+        public void ClosedWindowNoLongerFollowsTheRecordings()
+        {
+            Exception afterClose = null;
+            int rows = 0;
+            RunProgram(core =>
+            {
+                var replay = core.RealtimeManager.ReplayDataManager;
+                replay.StartRecording("Session", new List<Instrument> { new Instrument(core) { Symbol = "ABC", Name = "ABC" } });
+                var item = replay.ReplayDataStoredItems.Single();
+                replay.StopRecording(item);
+                var menu = MainWindowMenuItems(core.GuiManager.MainWindow);
+                menu.Single(i => i.Name == MainMenuItems.RecordManager.ToString()).PerformClick();
+                Application.DoEvents();
+                var grid = Descendants(core.GuiManager.MainWindow).OfType<DataGridView>().Single(g => g.Parent.GetType().Name == "CtlRecordManager");
+                rows = grid.Rows.Count;
+
+                menu.Single(i => i.Name == "CloseTab").PerformClick();
+                Application.DoEvents();
+                afterClose = Record.Exception(() => replay.ChangeReplaySpeed(item, 5));
+            });
+
+            Assert.Equal(1, rows);
+            Assert.Null(afterClose);
+        }
+
+        private static List<ToolStripItem> MainWindowMenuItems(Form window)
+        {
+            IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
+                items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? All(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+            return All(window.MainMenuStrip.Items).ToList();
         }
     }
 }

@@ -54,5 +54,49 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(new[] { start, start.AddMilliseconds(500), start.AddSeconds(2) }, replayed.Select(q => q.Timestamp));
             Assert.All(replayed, q => Assert.Same(instrument, q.Instrument));
         }
+
+        /// <summary>
+        /// A recording played twice reaches the instrument's Level 1 subscriber each time through the one replay
+        /// connection, which the realtime manager knows as connected and lets go when the replay is stopped.
+        /// </summary>
+        [Fact]
+        public void ReplayedTwiceReachesTheSubscriberThroughOneReplayConnection()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var replay = realtime.ReplayDataManager;
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var received = new List<double>();
+            realtime.SubscribeLevel1(instrument, q => { lock (received) received.Add(q.LastPrice); });
+
+            var quotes = new QuotesManager(core);
+            var connection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes };
+            realtime.ConnectDatafeedAsync(connection, true, false).Wait();
+            replay.StartRecording("Session", new List<Instrument> { instrument });
+            var item = replay.ReplayDataStoredItems.Single();
+            quotes.Datafeed.Push(instrument, 100, new DateTime(2024, 3, 5, 10, 0, 0));
+            quotes.Datafeed.Push(instrument, 101, new DateTime(2024, 3, 5, 10, 0, 1));
+            replay.StopRecording(item);
+            realtime.DisconnectDatafeed(connection, true);
+            lock (received)
+                received.Clear();
+
+            replay.ChangeReplaySpeed(item, 100);
+            for (var run = 0; run < 2; run++)
+            {
+                replay.Start(item);
+                for (var i = 0; i < 200 && item.State != ReplayDataState.Finished; i++)
+                    Thread.Sleep(50);
+                Assert.Equal(ReplayDataState.Finished, item.State);
+            }
+
+            Assert.Equal(new double[] { 100, 101, 100, 101 }, received);
+            var replayConnection = realtime.ConnectedConnections.OfType<IReplayDatafeed>().Single();
+            Assert.True(realtime.IsAccountConnectionConnected(((IDatafeed)replayConnection).AccountConnection));
+            realtime.DisconnectDatafeed(((IDatafeed)replayConnection).AccountConnection, true);
+            Assert.Empty(realtime.ConnectedConnections);
+        }
     }
 }
