@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Custom;
@@ -10,8 +11,9 @@ using ValbeZa.Helper;
 namespace ValbeZa.Custom
 {
     /// <summary>
-    /// Exposes settings, four output series and range queries, but calculates nothing; all getters
-    /// return fixed values.
+    /// Pressure is the momentum of the close's place in its Bollinger band (0 at the middle band,
+    /// 100 at the upper, -100 at the lower); Upper and Lower are the levels that only the highest
+    /// and the lowest RangePercentage percent of the last LookBackPeriod columns reach.
     /// </summary>
     [Description("Measures the Bollinger Momentum. If the lines are going far off the thresholds, the Market has a good potential to reverse.")]
     public class MarketPressure : Indicator
@@ -22,47 +24,41 @@ namespace ValbeZa.Custom
         [XmlIgnore]
         public DataSeries Pressure
         {
-            // Null series; any caller indexing Pressure, Middle, Upper or Lower would throw.
-            get { return null; }
+            get { return Outputs[0]; }
         }
 
         [Browsable(false)]
         [XmlIgnore]
         public DataSeries Middle
         {
-            get { return null; }
+            get { return Outputs[1]; }
         }
 
         [Browsable(false)]
         [XmlIgnore]
         public DataSeries Upper
         {
-            get { return null; }
+            get { return Outputs[2]; }
         }
 
         [Browsable(false)]
         [XmlIgnore]
         public DataSeries Lower
         {
-            get { return null; }
+            get { return Outputs[3]; }
         }
 
-        /// <summary>
-        /// Defaults 25, 2.0, 20, 5 and 2000 live in these fields but the properties below neither
-        /// return nor store them.
-        /// </summary>
         private int m_intPeriod = 25;
         [InputParameter]
         public int Period
         {
             get
             {
-                // Always 0, not m_intPeriod; a zero period would be invalid for any Bollinger
-                // calculation built on it.
-                return 0;
+                return m_intPeriod;
             }
             set
             {
+                m_intPeriod = value;
             }
         }
 
@@ -72,10 +68,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return m_dDeviation;
             }
             set
             {
+                m_dDeviation = value;
             }
         }
 
@@ -85,10 +82,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return m_rangePercentage;
             }
             set
             {
+                m_rangePercentage = value;
             }
         }
 
@@ -98,10 +96,11 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return m_momentumPeriod;
             }
             set
             {
+                m_momentumPeriod = value;
             }
         }
 
@@ -111,15 +110,17 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return m_lookBackPeriod;
             }
             set
             {
+                m_lookBackPeriod = value;
             }
         }
 
         /// <summary>
-        /// Never initialised, so they remain null.
+        /// The distinct positive (upper) and negative (lower) columns of the look-back, ascending;
+        /// the column histories keep them in bar order.
         /// </summary>
         private UniqueSortedList upperHistory;
         private UniqueSortedList lowerHistory;
@@ -129,49 +130,121 @@ namespace ValbeZa.Custom
 
         protected override void OnInit()
         {
-
+            Add(new OutputDescriptor(Color.SteelBlue, OutputSerieDrawStyle.Bar, "Pressure"));
+            Add(new OutputDescriptor(Color.Gray, "Middle"));
+            Add(new OutputDescriptor(Color.Green, "Upper"));
+            Add(new OutputDescriptor(Color.Red, "Lower"));
+            IsOverlay = false;
+            upperHistory = new UniqueSortedList();
+            lowerHistory = new UniqueSortedList();
+            columnsShortHistory = new List<double>();
+            columnsLongHistory = new List<double>();
         }
 
         protected override void OnCalculate()
         {
+            if (ProcessingBarIndex < MomentumPeriod)
+                return;
+            Bollinger bollinger = Bollinger(InSeries, Deviation, Period);
+            double pressure = BandPosition(bollinger, 0) - BandPosition(bollinger, MomentumPeriod);
+            Pressure.Set(pressure);
+
+            // The columns of this bar count once, however often the bar is calculated.
+            if (lastColumnBar == ProcessingBarIndex)
+            {
+                RemoveLast(columnsLongHistory, lastColumnWasLong);
+                RemoveLast(columnsShortHistory, !lastColumnWasLong);
+            }
+            lastColumnBar = ProcessingBarIndex;
+            lastColumnWasLong = pressure >= 0;
+            List<double> columns = lastColumnWasLong ? columnsLongHistory : columnsShortHistory;
+            columns.Add(pressure);
+            if (columns.Count > LookBackPeriod)
+                columns.RemoveAt(0);
+
+            upperHistory = new UniqueSortedList();
+            lowerHistory = new UniqueSortedList();
+            getRangeFinal(columnsLongHistory, upperHistory);
+            getRangeFinal(columnsShortHistory, lowerHistory);
+            Lower.Set(GetLowerRange());
+            adjustedUpperRange(GetUpperRange());
         }
 
+        private int lastColumnBar = -1;
+        private bool lastColumnWasLong;
+
+        private static void RemoveLast(List<double> columns, bool remove)
+        {
+            if (remove && columns.Count > 0)
+                columns.RemoveAt(columns.Count - 1);
+        }
+
+        /// <summary>
+        /// The close barsAgo bars back in its band: 0 at the middle band, 100 at the upper, -100
+        /// at the lower.
+        /// </summary>
+        private double BandPosition(Bollinger bollinger, int barsAgo)
+        {
+            double half = bollinger.Upper[barsAgo] - bollinger.Middle[barsAgo];
+            return half == 0 ? 0 : (InSeries[barsAgo] - bollinger.Middle[barsAgo]) / half * 100;
+        }
+
+        /// <summary>
+        /// Plots the upper range, and the middle line half way to the lower range.
+        /// </summary>
         private void adjustedUpperRange(double upper)
         {
+            Upper.Set(upper);
+            Middle.Set((upper + GetLowerRange()) / 2);
         }
 
+        /// <summary>
+        /// The level that only the highest RangePercentage percent of the distinct positive columns
+        /// reach (0 while there are none).
+        /// </summary>
         public double GetUpperRange()
         {
-            return 0;
+            if (upperHistory == null || upperHistory.Count == 0)
+                return 0;
+            int inRange = (int)Math.Ceiling(upperHistory.Count * RangePercentage / 100.0);
+            return upperHistory.Values[Math.Max(0, Math.Min(upperHistory.Count - 1, upperHistory.Count - inRange))];
         }
 
+        /// <summary>
+        /// The level that only the lowest RangePercentage percent of the distinct negative columns
+        /// reach (0 while there are none).
+        /// </summary>
         public double GetLowerRange()
         {
-            return 0;
+            if (lowerHistory == null || lowerHistory.Count == 0)
+                return 0;
+            int inRange = (int)Math.Ceiling(lowerHistory.Count * RangePercentage / 100.0);
+            return lowerHistory.Values[Math.Max(0, Math.Min(lowerHistory.Count - 1, inRange - 1))];
         }
 
         void getRangeFinal(List<double> dataValues, UniqueSortedList range)
         {
+            foreach (double value in dataValues)
+                range.Add(value);
         }
 
         /// <summary>
-        /// Both directional checks return true at once, so long and short pressure are always
-        /// reported together.
+        /// Long pressure: the column rises above the upper range; short pressure: it falls below
+        /// the lower range.
         /// </summary>
         public Boolean IsMarketPressureLong()
         {
-            return true;
+            return Pressure.Count > 0 && GetUpperRange() > 0 && Pressure[0] > GetUpperRange();
         }
 
         public Boolean IsMarketPressureShort()
         {
-            return true;
+            return Pressure.Count > 0 && GetLowerRange() < 0 && Pressure[0] < GetLowerRange();
         }
 
         protected override int GetRequiredBarsCount()
         {
-            // Reports 0 required bars.
-            return 0;
+            return Period + MomentumPeriod;
         }
 
         [XmlIgnore]
@@ -180,8 +253,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                // Range overrides all report 0, so upper, middle and lower coincide.
-                return 0;
+                return GetUpperRange();
             }
         }
 
@@ -189,7 +261,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public override double MiddleRange
         {
-            get { return 0; }
+            get { return (GetUpperRange() + GetLowerRange()) / 2; }
         }
 
         [XmlIgnore]
@@ -198,7 +270,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return GetLowerRange();
             }
         }
     }
