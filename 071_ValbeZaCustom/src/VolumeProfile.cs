@@ -60,7 +60,26 @@ namespace ValbeZa.Custom
 		/// are doubles, so two trades share a level only when their prices compare exactly equal.
 		/// Being readonly, the map is emptied in place on restart rather than replaced.
 		/// </summary>
-		private readonly SortedDictionary<double, Tick> grippe;
+		private readonly SortedDictionary<double, Tick> grippe = new SortedDictionary<double, Tick>();
+        /// <summary>
+        /// Time of the bar in which the first trade was counted, marked with "#".
+        /// </summary>
+        private System.DateTime startTime;
+        /// <summary>
+        /// The longest volume bar takes this share of the chart's width, drawn from its right edge.
+        /// </summary>
+        private const double WidthShare = 0.25;
+
+        public VolumeProfile()
+        {
+            upColor = Color.Green;
+            neutralColor = Color.Gray;
+            downColor = Color.Red;
+            barLineColor = Color.DimGray;
+            barSpacing = 1;
+            drawLines = true;
+            areaOpacity = 128;
+        }
         #endregion
         #region Description
         /// <summary>
@@ -68,6 +87,7 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = true;
         }
 
         /// <summary>
@@ -75,6 +95,8 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+            // The profile is built from real-time trades alone (OnLevel1); historical bars add
+            // nothing.
         }
 
         /// <summary>
@@ -82,6 +104,15 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnStart()
         {
+            OnDispose();
+            started = false;
+            highVol = 0;
+            highSum = 0;
+            int alpha = System.Math.Max(0, System.Math.Min(255, areaOpacity));
+            brushUp = new SolidBrush(Color.FromArgb(alpha, upColor));
+            brushDown = new SolidBrush(Color.FromArgb(alpha, downColor));
+            brushNeutral = new SolidBrush(Color.FromArgb(alpha, neutralColor));
+            linePen = new Pen(barLineColor, 1);
         }
 
         /// <summary>
@@ -89,10 +120,14 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnLevel1(ValbeZa.API.Level1Args e)
         {
+            PaintLevel1(e);
         }
 
         public override void OnPaint(Graphics graphics, Rectangle rect, double minVol, double maxVol)
         {
+            if (grippe.Count == 0 || highVol <= 0 || brushUp == null)
+                return;
+            PaintRight(graphics, rect, WidthShare);
         }
 
         /// <summary>
@@ -100,16 +135,26 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnDispose()
         {
+            grippe.Clear();
+            if (brushUp != null) brushUp.Dispose();
+            if (brushDown != null) brushDown.Dispose();
+            if (brushNeutral != null) brushNeutral.Dispose();
+            if (linePen != null) linePen.Dispose();
+            brushUp = brushDown = brushNeutral = null;
+            linePen = null;
         }
 
+        /// <summary>
+        /// The height in pixels between two prices on the chart (at least one pixel).
+        /// </summary>
         private double GetPipPrize(double OpenPrize, double ClosePrize) 
         { 
-            return 0; 
+            return System.Math.Max(1, System.Math.Abs(Chart.GetYByValue(this, OpenPrize) - Chart.GetYByValue(this, ClosePrize))); 
         }
 
         public override string ToString()
         {
-            return null;
+            return "VolumeProfile";
         }
         #endregion
 
@@ -122,8 +167,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string UpColorSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(upColor); }
+            set { upColor = SerializableColor.FromString(value); }
         }
 
         /// <summary>
@@ -137,7 +182,7 @@ namespace ValbeZa.Custom
         public Color UpColor
         {
             get { return upColor; }
-            set { }
+            set { upColor = value; }
         }
         #endregion
 
@@ -149,8 +194,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string NeutralColorSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(neutralColor); }
+            set { neutralColor = SerializableColor.FromString(value); }
         }
 
         [DisplayName("2 Neutral color")]
@@ -160,7 +205,7 @@ namespace ValbeZa.Custom
         public Color NeutralColor
         {
             get { return neutralColor; }
-            set { }
+            set { neutralColor = value; }
         }
         #endregion
 
@@ -172,8 +217,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string DownColorSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(downColor); }
+            set { downColor = SerializableColor.FromString(value); }
         }
 
         [DisplayName("3 Sell color")]
@@ -183,7 +228,7 @@ namespace ValbeZa.Custom
         public Color DownColor
         {
             get { return downColor; }
-            set { }
+            set { downColor = value; }
         }
         #endregion
 
@@ -193,8 +238,8 @@ namespace ValbeZa.Custom
         [CategoryVisual]
         public int BarSpacing
         {
-            get { return 0; }
-            set { }
+            get { return barSpacing; }
+            set { barSpacing = System.Math.Max(0, System.Math.Min(5, value)); }
         }
         #endregion
 
@@ -204,8 +249,8 @@ namespace ValbeZa.Custom
         [CategoryVisual]
         public bool DrawLines
         {
-            get { return true; }
-            set { }
+            get { return drawLines; }
+            set { drawLines = value; }
         }
         #endregion
 
@@ -217,8 +262,8 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string LineColorSerialize
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(barLineColor); }
+            set { barLineColor = SerializableColor.FromString(value); }
         }
 
         [DisplayName("6 Line color")]
@@ -228,7 +273,7 @@ namespace ValbeZa.Custom
         public Color LineColor
         {
             get { return barLineColor; }
-            set { }
+            set { barLineColor = value; }
         }
         #endregion
 
@@ -242,19 +287,74 @@ namespace ValbeZa.Custom
         [CategoryVisual]
         public int Opacity
         {
-            get { return 0; }
-            set { }
+            get { return areaOpacity; }
+            set { areaOpacity = System.Math.Max(0, System.Math.Min(255, value)); }
         }
         #endregion
         #endregion
 
         #region CodeArea
+        /// <summary>
+        /// One horizontal bar per price level from the right edge, the longest taking percent of
+        /// the width: green where buys outweigh sells, red where sells do, grey where they are even;
+        /// and "#" above the bar where counting started.
+        /// </summary>
         private void PaintRight(Graphics graphics, Rectangle rect, double percent)
         { 
+            double tickSize = Instrument != null && Instrument.TickSize > 0 ? Instrument.TickSize : 0;
+            foreach (Tick tick in grippe.Values)
+            {
+                double y = Chart.GetYByValue(this, tick.Prize);
+                double height = tickSize > 0 ? GetPipPrize(tick.Prize, tick.Prize + tickSize) : 1;
+                double total = tick.BuyValue + tick.SellValue;
+                int length = (int)(total / highVol * rect.Width * percent);
+                if (length <= 0)
+                    continue;
+                int barHeight = System.Math.Max(1, (int)height - barSpacing);
+                SolidBrush brush = tick.BuyValue > tick.SellValue ? brushUp : tick.BuyValue < tick.SellValue ? brushDown : brushNeutral;
+                graphics.FillRectangle(brush, rect.Right - length, (int)(y - barHeight / 2.0), length, barHeight);
+                if (drawLines)
+                    graphics.DrawLine(linePen, rect.Right - length, (int)y, rect.Right, (int)y);
+            }
+            if (started && Bars != null && Bars.Count > 0)
+            {
+                int index = Bars.GetBarIndex(startTime);
+                if (index >= 0)
+                    graphics.DrawString("#", Chart.Font ?? SystemFonts.DefaultFont, brushNeutral,
+                        Chart.GetXByDateTime(Bars.GetTime(index)), Chart.GetYByValue(this, Bars.GetHigh(index)) - 15);
+            }
         }
 
+        /// <summary>
+        /// Counts a trade at its price: at or above the ask as a buy, at or below the bid as a
+        /// sell, otherwise half to each; true when the profile changed.
+        /// </summary>
         private bool PaintLevel1(ValbeZa.API.Level1Args e)
         {
+            if (e.MarketDataType != MarketDataType.Last || e.Volume <= 0 || e.LastPrice <= 0)
+                return false;
+            if (!started)
+            {
+                started = true;
+                startTime = e.Time;
+            }
+            Tick tick;
+            if (!grippe.TryGetValue(e.LastPrice, out tick))
+            {
+                tick = new Tick { Prize = e.LastPrice };
+                grippe.Add(e.LastPrice, tick);
+            }
+            if (e.AskPrice > 0 && e.LastPrice >= e.AskPrice)
+                tick.BuyValue += e.Volume;
+            else if (e.BidPrice > 0 && e.LastPrice <= e.BidPrice)
+                tick.SellValue += e.Volume;
+            else
+            {
+                tick.BuyValue += e.Volume / 2.0;
+                tick.SellValue += e.Volume / 2.0;
+            }
+            highSum += e.Volume;
+            highVol = System.Math.Max(highVol, tick.BuyValue + tick.SellValue);
             return true;
         }
         #endregion
