@@ -229,17 +229,17 @@ namespace ValbeZa.Custom
         }
 
         /// <summary>
-        /// Long pressure: the column rises above the upper range; short pressure: it falls below
+        /// Long pressure: the column reaches the upper range; short pressure: it reaches
         /// the lower range.
         /// </summary>
         public Boolean IsMarketPressureLong()
         {
-            return Pressure.Count > 0 && GetUpperRange() > 0 && Pressure[0] > GetUpperRange();
+            return Pressure.Count > 0 && GetUpperRange() > 0 && Pressure[0] >= GetUpperRange();
         }
 
         public Boolean IsMarketPressureShort()
         {
-            return Pressure.Count > 0 && GetLowerRange() < 0 && Pressure[0] < GetLowerRange();
+            return Pressure.Count > 0 && GetLowerRange() < 0 && Pressure[0] <= GetLowerRange();
         }
 
         protected override int GetRequiredBarsCount()

@@ -31,10 +31,84 @@ namespace ValmeTor.Base.Indicators
 		private int _opacity;
 		protected override void OnInit()
 		{
-
+			Add(new OutputDescriptor(new Pen(Color.Transparent, 1), "SupportResistanceArea"));
+			IsOverlay = true;
+			_resistances = new UniqueSortedList();
+			_supports = new UniqueSortedList();
+			_historicalResistances = new UniqueSortedList();
+			_historicalSupports = new UniqueSortedList();
 		}
+		/// <summary>
+		/// The swings of SwingHandler (SensibilityFactor bars each side) that the price has not
+		/// traded through are the resistances above and the supports below the close; those it has
+		/// broken are kept as historical levels. A level within the area (ATR(14) times
+		/// ATRRangeFactor) of a more recent one of its list is not added again. The area is put out.
+		/// </summary>
 		protected override void OnCalculate()
 		{
+			if (SensibilityFactor <= 0)
+				return;
+			_hndl = SwingHandler(InSeries, SensibilityFactor, SensibilityFactor);
+			double area = ATR(14)[0] * ATRRangeFactor;
+			double close = Close[0];
+			_resistances = new UniqueSortedList();
+			_supports = new UniqueSortedList();
+			_historicalResistances = new UniqueSortedList();
+			_historicalSupports = new UniqueSortedList();
+			for (int i = _hndl.swingsHigh.Count - 1; i >= 0; i--)
+			{
+				SwingHandler.SwingPoint swing = _hndl.swingsHigh[i];
+				if (swing.IsPending && swing.Value > close)
+					AddLevel(_resistances, swing.Value, area);
+				else if (!swing.IsPending)
+					AddLevel(_historicalResistances, swing.Value, area);
+			}
+			for (int i = _hndl.swingsLow.Count - 1; i >= 0; i--)
+			{
+				SwingHandler.SwingPoint swing = _hndl.swingsLow[i];
+				if (swing.IsPending && swing.Value < close)
+					AddLevel(_supports, swing.Value, area);
+				else if (!swing.IsPending)
+					AddLevel(_historicalSupports, swing.Value, area);
+			}
+			SupportResistanceArea.Set(area);
+		}
+		private static void AddLevel(UniqueSortedList levels, double value, double area)
+		{
+			foreach (double level in levels.Values)
+			{
+				if (Math.Abs(level - value) <= area)
+					return;
+			}
+			levels.Add(value);
+		}
+		/// <summary>
+		/// Each of the Levels closest resistances and supports, and historical levels, as a band of
+		/// the area's height across the chart, in its colour at the set opacity.
+		/// </summary>
+		public override void OnPaint(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+			if (_resistances == null || SupportResistanceArea.Count == 0)
+				return;
+			double area = SupportResistanceArea[0];
+			PaintLevels(graphics, bounds, _resistances, false, area, ColorHigherHigh);
+			PaintLevels(graphics, bounds, _supports, true, area, ColorHigherLow);
+			PaintLevels(graphics, bounds, _historicalResistances, true, area, ColorLowerHigh);
+			PaintLevels(graphics, bounds, _historicalSupports, false, area, ColorLowerLow);
+		}
+		private void PaintLevels(Graphics graphics, Rectangle bounds, UniqueSortedList levels, bool fromTop, double area, Color color)
+		{
+			using (SolidBrush brush = new SolidBrush(Color.FromArgb(Math.Max(0, Math.Min(255, Opacity)), color)))
+			{
+				int count = Math.Min(Levels, levels.Count);
+				for (int i = 0; i < count; i++)
+				{
+					double level = levels.Values[fromTop ? levels.Count - 1 - i : i];
+					int top = Chart.GetYByValue(this, level + area / 2);
+					int bottom = Chart.GetYByValue(this, level - area / 2);
+					graphics.FillRectangle(brush, bounds.Left, Math.Min(top, bottom), bounds.Width, Math.Max(1, Math.Abs(bottom - top)));
+				}
+			}
 		}
 		public double GetSupport(int idx)
 		{
@@ -97,7 +171,7 @@ namespace ValmeTor.Base.Indicators
 		[Browsable(false)]
 		[XmlIgnore]
 		[ConditionalValue]
-		public double ClosestSupport => (_supports.Count == 0) ? 0.0 : ((double)_supports.Values[0]);
+		public double ClosestSupport => (_supports.Count == 0) ? 0.0 : ((double)_supports.Values[_supports.Count - 1]);
 		[InputParameter]
 		public int SensibilityFactor
 		{
