@@ -156,17 +156,37 @@ namespace ValbeZa.Custom
         public bool MarkCandlesBody { get; set; }
         #endregion
 
+        public MTFBoxes()
+        {
+            upColor = Color.Green;
+            downColor = Color.Red;
+            dojiColor = Color.Gray;
+            boxOpacity = 40;
+            bodyOpacity = 80;
+            Tf2 = new ValbeZa.Plugins.TimeFrame(DatafeedHistoryPeriodicity.Day, 1);
+        }
+
+        /// <summary>
+        /// The box time frame's bars, beside the chart's.
+        /// </summary>
         protected override void OnBarsRequirements()
         { 
+            if (Tf2 != null)
+                Add(Tf2);
         }
 
         protected override void OnInit()
         {
+            IsOverlay = true;
         }
 
     
         protected override void OnStart()
         {
+            tfLevel1 = Bars != null ? Bars.TimeFrame : null;
+            tfLevel2 = Tf2;
+            hasBeenCalculated = false;
+            isFirstBar = true;
         }
 
         public override bool IsReleased()
@@ -176,25 +196,62 @@ namespace ValbeZa.Custom
             return IsAuthorizedInstance(instance => true);
         }
 
+        /// <summary>
+        /// Draws the box of the Tf2 bar that holds the current bar: its high to low over its time,
+        /// coloured by its direction, and with MarkCandlesBody its open to close body. The first
+        /// box is left out while the chart holds only its end.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (!IsReleased())
+            {
+                AddWatermark();
+                return;
+            }
+            if (!CheckInputParameterSettings() || !MultiBars.IsBarsExists(tfLevel2))
+                return;
+            IBars boxBars = MultiBars.GetBars(tfLevel2);
+            int index = boxBars.GetBarIndex(Time[0]);
+            if (index < 0)
+                return;
+            DateTime boxStart = boxBars.GetTime(index);
+            // The chart holds only the end of the first box: it is left out.
+            if (isFirstBar && boxStart < Bars.GetTime(0))
+                return;
+            isFirstBar = false;
+            hasBeenCalculated = true;
+            double open = boxBars.GetOpen(index);
+            double close = boxBars.GetClose(index);
+            string boxType = close > open ? "Up" : close < open ? "Down" : "Doji";
+            DrawBar(boxType, boxStart, boxBars.GetHigh(index), Time[0], boxBars.GetLow(index), (open + close) / 2, Math.Abs(close - open));
         }
 
 
+        /// <summary>
+        /// One box per Tf2 bar (tagged by its start, so later bars of it redraw the same box) from
+        /// barTime to BoxTime, boxTop to boxBot; the body is boxWidth high around boxCenter.
+        /// </summary>
         void DrawBar(string BoxType, DateTime barTime, double boxTop, DateTime BoxTime, double boxBot, double boxCenter, double boxWidth)
         {
+            Color color = BoxType == "Up" ? upColor : BoxType == "Down" ? downColor : dojiColor;
+            string tag = "MTFBox" + barTime.Ticks;
+            AddChartRectangle(tag, false, barTime, boxTop, BoxTime, boxBot, color, color, boxOpacity, false);
+            if (MarkCandlesBody)
+                AddChartRectangle(tag + "Body", false, barTime, boxCenter + boxWidth / 2, BoxTime, boxCenter - boxWidth / 2, color, color, bodyOpacity, false);
         }
 
         //returns true if valid paramater are given
         bool CheckInputParameterSettings()
         {
-            return true;
+            // The boxes need a time frame above the chart's, and opacities that are alpha values.
+            return tfLevel2 != null && tfLevel1 != null && tfLevel2.CompareTo(tfLevel1) > 0
+                && boxOpacity >= 0 && boxOpacity <= 255 && bodyOpacity >= 0 && bodyOpacity <= 255;
         }
         #region ~ToString
 
         public override string ToString()
         {
-            return null;
+            return "MTFBoxes (" + Tf2 + ")";
         }
 
         #endregion
