@@ -47,7 +47,21 @@ namespace ValbeZa.Custom
         public Info()
             : base()
         {
+            possibleTextSizes = new SizeF[1];
+            fontMedium = new Lazy<Font>(CreateMediumFont);
+            fontNormal = new Lazy<Font>(CreateNormalFont);
+            fontSmall = new Lazy<Font>(CreateSmallFont);
+            fontTiny = new Lazy<Font>(CreateTinyFont);
+            BaseFontSize_ = 14;
+            Position_ = InfoPosition.BottomRight;
+            ShowNextEarnings_ = true;
+            ShowNextDividends_ = true;
         }
+
+        /// <summary>
+        /// Number of lines of the info block being drawn.
+        /// </summary>
+        private int lineCount = 1;
 
         protected override void OnInit()
         {
@@ -228,6 +242,7 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
             {
                 lines.Add("Loading...");
             }
+            lineCount = lines.Count;
 
             // The longest string is measured so one width and one line height fit every line; that
             // height also sets the step between lines.
@@ -285,35 +300,84 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
 
         #region Methods
         /// <summary>Tries to optimal layout so whole text fits into given size</summary>
+        /// <remarks>
+        /// The block is lineCount lines of the small font's height (the step DrawInfo takes), at
+        /// most size.Height high. top is where a single line would sit at the bottom; the returned
+        /// top keeps the whole block margin above the bottom, or at the chosen position.
+        /// </remarks>
         private float LayoutText(Graphics graphics, Font font, string text, SizeF size, float margin, float top)
         {
-            return 0;
+            float lineHeight = graphics.MeasureString(text, fontSmall.Value).Height;
+            float width = graphics.MeasureString(text, font).Width;
+            possibleTextSizes[0] = new SizeF(Math.Max(width, size.Width), Math.Min(lineCount * lineHeight, Math.Max(lineHeight, size.Height)));
+            float height = top + lineHeight;
+            if (HasCustomPosition(new Rectangle(0, 0, 0, (int)height)))
+                return GetPositionY(new Rectangle(0, 0, 0, (int)height));
+            return Math.Max(margin, height - margin - possibleTextSizes[0].Height);
         }
 
         /// <summary>Tries to find an appropriate footer font, trying to avoid miniature fonts!</summary>
+        /// <remarks>The biggest of the medium, normal and small fonts whose text fits the width; the tiny font only when none does.</remarks>
         private Font FindFooterFont(Graphics graphics, string text, SizeF size, Font font)
         {
-            return null;
+            foreach (Font candidate in new[] { fontMedium.Value, fontNormal.Value, fontSmall.Value })
+            {
+                if (graphics.MeasureString(text, candidate).Width <= size.Width)
+                    return candidate;
+            }
+            return fontTiny.Value;
         }
 
+        /// <summary>
+        /// Every position but the default (bottom right, three quarters across) is placed by
+        /// GetPositionX and GetPositionY.
+        /// </summary>
         private bool HasCustomPosition(Rectangle bounds)
         {
-            return true;
+            return Position_ != InfoPosition.BottomRight;
         }
 
         private float GetPositionX(Rectangle bounds)
         {
-            return 0;
+            const float margin = 10;
+            float width = possibleTextSizes[0].Width;
+            switch (Position_)
+            {
+                case InfoPosition.UpperLeft:
+                case InfoPosition.CenterLeft:
+                case InfoPosition.BottomLeft:
+                    return bounds.Left + margin;
+                case InfoPosition.UpperCenter:
+                case InfoPosition.Center:
+                case InfoPosition.BottomCenter:
+                    return bounds.Left + (bounds.Width - width) / 2;
+                default:
+                    return Math.Max(bounds.Left + margin, bounds.Right - margin - width);
+            }
         }
 
         private float GetPositionY(Rectangle bounds)
         {
-            return 0;
+            const float margin = 10;
+            float height = possibleTextSizes[0].Height;
+            switch (Position_)
+            {
+                case InfoPosition.UpperLeft:
+                case InfoPosition.UpperCenter:
+                case InfoPosition.UpperRight:
+                    return bounds.Top + margin;
+                case InfoPosition.CenterLeft:
+                case InfoPosition.Center:
+                case InfoPosition.CenterRight:
+                    return bounds.Top + (bounds.Height - height) / 2;
+                default:
+                    return Math.Max(bounds.Top + margin, bounds.Bottom - margin - height);
+            }
         }
 
         public string Format(double d)
         {
-            return "";
+            return d.ToString("#,##0.##", CultureInfo.CurrentCulture);
         }
         #endregion
 
@@ -321,6 +385,14 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
 
         protected override void OnDispose()
         {
+            if (TextBrush != null)
+                TextBrush.Dispose();
+            TextBrush = null;
+            foreach (Lazy<Font> font in new[] { fontMedium, fontNormal, fontSmall, fontTiny })
+            {
+                if (font.IsValueCreated)
+                    font.Value.Dispose();
+            }
         }
 
         public override string ToString()
@@ -343,7 +415,7 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
 
             set
             {
-                return;
+                TextColor_ = value;
             }
         }
 
@@ -359,7 +431,7 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
 
             set
             {
-                return;
+                Position_ = value;
             }
         }
 
@@ -369,12 +441,12 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
         {
             get
             {
-                return 0;
+                return BaseFontSize_;
             }
 
             set
             {
-                return;
+                BaseFontSize_ = value;
             }
         }
 
@@ -383,12 +455,12 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
         {
             get
             {
-                return true;
+                return ShowNextEarnings_;
             }
 
             set
             {
-                return;
+                ShowNextEarnings_ = value;
             }
         }
 
@@ -397,12 +469,12 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
         {
             get
             {
-                return true;
+                return ShowNextDividends_;
             }
 
             set
             {
-                return;
+                ShowNextDividends_ = value;
             }
         }
         #region Dummy
@@ -412,12 +484,12 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
         {
             get
             {
-                return null;
+                return SerializableColor.ToString(TextColor_);
             }
 
             set
             {
-                return;
+                TextColor_ = SerializableColor.FromString(value);
             }
         }
 
@@ -427,24 +499,30 @@ if (Instrument.InstrumentType != InstrumentType.Index && IndexIndicator)
 
         #region Fonts
 
+        /// <remarks>The base font size, then four fifths, two thirds and a half of it (at least 6 points).</remarks>
         private Font CreateMediumFont()
         {
-            return null;
+            return CreateFont(1f);
         }
 
         private Font CreateNormalFont()
         {
-            return null;
+            return CreateFont(0.8f);
         }
 
         private Font CreateSmallFont()
         {
-            return null;
+            return CreateFont(2f / 3);
         }
 
         private Font CreateTinyFont()
         {
-            return null;
+            return CreateFont(0.5f);
+        }
+
+        private Font CreateFont(float share)
+        {
+            return new Font(FontFamily.GenericSansSerif, Math.Max(6f, BaseFontSize_ * share), FontStyle.Regular);
         }
         #endregion Fonts
 
