@@ -227,6 +227,10 @@ namespace ValbeZa.Custom
         /// </summary>
         BoolSeries      m_IsP21Series;              //  true if P21
         //
+        sbyte[]     m_TrendDirs             = new sbyte[MAX_TREND];  //  +1 up, -1 down pattern
+        bool[]      m_TrendValid            = new bool[MAX_TREND];   //  P2 broken after P3
+        double      m_AverageRange;                                  //  mean bar range, last 20 bars
+        //
         #endregion Variables
         //
         private PaintSettings Settings
@@ -621,8 +625,26 @@ namespace ValbeZa.Custom
         //
         #endregion VISUAL_P2P1_LINE
 
+        /// <summary>
+        /// Shows all four trends' points and lines, up lines green and down lines red.
+        /// </summary>
+        public P123()
+        {   ShowT0_123 = ShowT1_123 = ShowT2_123 = ShowT3_123 = true;
+            ShowT0_Lines = ShowT1_Lines = ShowT2_Lines = ShowT3_Lines = true;
+            TextColor0 = TextColor1 = TextColor2 = TextColor3 = Color.Black;
+            UpColor0 = UpColor1 = UpColor2 = UpColor3 = Color.Green;
+            DownColor0 = DownColor1 = DownColor2 = DownColor3 = Color.Red;
+            Width0 = 3; Width1 = 2; Width2 = 1; Width3 = 1;
+            DashStyle3 = DashStyle.Dot;
+            P2P1LineColor = Color.Gray;
+            TrendSize = MAX_TREND - 1;
+        }
+
         protected override void OnInit()
         {
+            IsOverlay = true;
+            // Each bar counts once in the points, so a bar is calculated when it closes.
+            CalculateOnClosedBar = true;
             LicenseConfig(LicenseGuid, new Dictionary<string, LicenseKeyValidTill>() { { "License", new LicenseKeyValidTill(new DateTime(2021, 1, 20, 0, 0, 0), true) } }, new Func<ILicenseValidator, bool>(lv => lv.IsLicenseOnlineActivated));
         }
 
@@ -641,20 +663,144 @@ namespace ValbeZa.Custom
         //                                                              //  is called only once
         protected override void OnDispose()
         {   base.OnDispose();
+            if (m_PaintSettings != null)
+            {   foreach (SolidBrush brush in m_PaintSettings.TextBrushes) brush.Dispose();
+                foreach (Font font in m_PaintSettings.TextFonts) font.Dispose();
+                m_PaintSettings.TextFormat.Dispose();
+                m_PaintSettings = null;
+			}
 		}
         //
+        /// <summary>
+        /// Each trend size runs a zig-zag whose turns need m_Barbounce times the average bar range
+        /// (trend 0 the biggest); its turns make the 1-2-3 points: P1 the start of a move, P2 its
+        /// end, P3 a pull-back that stays short of P1. A move past P2 after P3 makes the trend
+        /// valid, P2 the prior P2 and P3 the next P1; a move past P1 turns the pattern, the last P2
+        /// becoming the new P1 (P21). The series show the pattern of TrendSize.
+        /// </summary>
         protected override void OnCalculate()
         {   AddWatermark();//   License info
+            if (!m_bNecessaryDataSeries)
+            {   m_TrendDirectionSeries    = new SByteSeries(this);
+                m_IsTrendValidSeries      = new BoolSeries(this);
+                m_LastPointSeries         = new ByteSeries(this);
+                m_LastPointPriceSeries    = new DataSeries(this);
+                m_LastPointDateTimeSeries = new DateTimeSeries(this);
+                m_P1PriceSeries           = new DataSeries(this);
+                m_P1DateTimeSeries        = new DateTimeSeries(this);
+                m_P2PriceSeries           = new DataSeries(this);
+                m_P2DateTimeSeries        = new DateTimeSeries(this);
+                m_PriorP2PriceSeries      = new DataSeries(this);
+                m_PriorP2DateTimeSeries   = new DateTimeSeries(this);
+                m_TempP3PriceSeries       = new DataSeries(this);
+                m_TempP3DateTimeSeries    = new DateTimeSeries(this);
+                m_ValidP3PriceSeries      = new DataSeries(this);
+                m_ValidP3DateTimeSeries   = new DateTimeSeries(this);
+                m_IsP21Series             = new BoolSeries(this);
+                m_bNecessaryDataSeries    = true;
+			}
+            if (ProcessingBarIndex == 0)
+                ResetAllPoints();
+            //                                          //  average range of the last 20 bars
+            int count = Math.Min(20, ProcessingBarIndex + 1);
+            double sum = 0;
+            for (int i = 0; i < count; i++)
+                sum += High[i] - Low[i];
+            m_AverageRange = sum / count;
+            for (int t = 0; t < MAX_TREND; t++)
+            {   m_IsLastPoint[t] = false;
+                if (IsNewPointNecessary(t))
+                    OnTurn(t);
+                if (UpdatePriorP2IfNecessary(t))
+                    m_IsLastPoint[t] = true;
+			}
+            CheckIfTrendBreaks(ProcessingBarIndex, Time[0]);
+            UpdateDataSeries(Math.Max(0, Math.Min(MAX_TREND - 1, TrendSize)));
+		}
+        //
+        //                                              //  a confirmed turn of trend t's zig-zag
+        private void OnTurn( int t )
+        {   Point turn = m_LineEndPoints[t];
+            bool isHigh = turn.TrendDir > 0;            //  the leg that ended went up
+            if (m_P1Points[t] == null)                  //  first turn: the start of a move
+            {   m_TrendDirs[t] = (sbyte)(isHigh ? -1 : 1);
+                m_P1Points[t] = NewPoint(t, 1, turn);
+                AddPoint(t, false);
+                return;
+			}
+            int dir = m_TrendDirs[t];
+            bool isP1Type = isHigh == (dir < 0);        //  a low in an up pattern, a high in a down one
+            if (!isP1Type)
+            {   if (m_P2Points[t] == null || (m_TP3Points[t] == null && dir * (turn.Price - m_P2Points[t].Price) > 0))
+                {   m_P2Points[t] = NewPoint(t, 2, turn);
+                    AddPoint(t, false);
+				}
+                return;
+			}
+            if (m_P2Points[t] == null)                  //  P1 moved further before any P2
+            {   if (dir * (turn.Price - m_P1Points[t].Price) < 0)
+                {   m_P1Points[t] = NewPoint(t, 1, turn);
+                    AddPoint(t, false);
+				}
+                return;
+			}
+            if (dir * (turn.Price - m_P1Points[t].Price) > 0 &&
+                (m_TP3Points[t] == null || dir * (turn.Price - m_TP3Points[t].Price) < 0))
+            {   m_TP3Points[t] = NewPoint(t, 3, turn);
+                AddPoint(t, false);
+			}
+		}
+        //
+        private Point NewPoint( int t, byte pnt, Point at )
+        {   Point point = new Point(pnt, m_TrendDirs[t] * pnt, at.Dt, at.Price, pnt.ToString(), false);
+            m_ActualPoints[t] = point;
+            return point;
 		}
         //
         //                                              //  check if trend is broken
         private void CheckIfTrendBreaks( int actualBarNumber, DateTime barDateTime )
-        {   
+        {   for (int t = 0; t < MAX_TREND; t++)
+            {   m_TrendBreakFlags[t] = false;
+                Point p1 = m_P1Points[t], p2 = m_P2Points[t];
+                if (p1 == null || p2 == null)
+                    continue;
+                int dir = m_TrendDirs[t];
+                double price = dir > 0 ? Low[0] : High[0];
+                if (dir * (price - p1.Price) >= 0)
+                    continue;
+                //                                      //  past P1: the last P2 starts the other way
+                m_TrendBreakFlags[t]  = true;
+                m_TrendBreakPrices[t] = p1.Price;
+                m_PriorTrendPointIdx[t] = m_LastTrendPointIdx[t];
+                m_LastTrendPointIdx[t]  = actualBarNumber;
+                m_TrendDirs[t]  = (sbyte)-dir;
+                m_TrendValid[t] = false;
+                p2.IsP21 = true;
+                p2.Text  = "2/1";
+                m_P1Points[t]  = p2;
+                m_P2Points[t]  = null;
+                m_TP3Points[t] = null;
+                m_P3Points[t]  = null;
+                m_ActualPoints[t] = p2;
+                AddPoint(t, true);
+			}
 		}
         //
         //                                              //  destroy all stored points
         private void ResetAllPoints()
-        {
+        {   m_Points.Clear();
+            for (int t = 0; t < MAX_TREND; t++)
+            {   m_PointsByTrends[t].Clear();
+                m_Barbounce[t] = 12.0 / (1 << t);       //  12, 6, 3 and 1.5 bar ranges
+                m_LastTrendPointIdx[t] = m_PriorTrendPointIdx[t] = -1;
+                m_TrendBreakFlags[t] = false;
+                m_TrendBreakPrices[t] = 0;
+                m_ActualPoints[t] = m_LineStartPoints[t] = m_LineEndPoints[t] = null;
+                m_P1Points[t] = m_P2Points[t] = m_P3Points[t] = m_TP3Points[t] = m_PriorP2Points[t] = null;
+                m_IsLastPoint[t] = false;
+                m_TrendDirs[t] = 0;
+                m_TrendValid[t] = false;
+			}
 		}
         //
         //                                              //  get time of bar before of
@@ -702,24 +848,173 @@ namespace ValbeZa.Custom
         //                                                           //  draw all formations
         public override void OnPaint(                               //    
             Graphics g, Rectangle r, double min, double max )       //
-        {
+        {   if (Settings == null)
+                m_PaintSettings = CreatePaintSettings();
+            PaintSettings ps = Settings;
+            bool[] show123   = { ps.ShowT0_123, ps.ShowT1_123, ps.ShowT2_123, ps.ShowT3_123 };
+            bool[] showLines = { ps.ShowT0_Lines, ps.ShowT1_Lines, ps.ShowT2_Lines, ps.ShowT3_Lines };
+            Color[] upColors   = { ps.UpColor0, ps.UpColor1, ps.UpColor2, ps.UpColor3 };
+            Color[] downColors = { ps.DownColor0, ps.DownColor1, ps.DownColor2, ps.DownColor3 };
+            SmoothingMode mode = g.SmoothingMode;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            for (int t = MAX_TREND - 1; t >= 0; t--)    //  the biggest trend on top
+            {   List<Point> points = m_PointsByTrends[t];
+                for (int i = 0; i < points.Count; i++)
+                {   Point pt = points[i];
+                    float x = Chart.GetXByDateTime(pt.Dt);
+                    float y = Chart.GetYByValue(this, pt.Price);
+                    if (showLines[t] && i > 0)
+                    {   Point prior = points[i - 1];
+                        using (Pen pen = new Pen(pt.TrendDir > 0 ? upColors[t] : downColors[t], ps.Widths[t]) { DashStyle = ps.DashStyles[t] })
+                            g.DrawLine(pen, Chart.GetXByDateTime(prior.Dt), Chart.GetYByValue(this, prior.Price), x, y);
+					}
+                    if (ps.DrawP2P1Line && pt.IsP21)    //  from the P2 the trend broke before
+                    {   Point priorP2 = points.FindLast(p => p.Pnt == 2 && !p.IsP21 && p.Dt < pt.Dt && Math.Sign(p.TrendDir) != Math.Sign(pt.TrendDir));
+                        if (priorP2 != null)
+                            using (Pen pen = new Pen(ps.P2P1LineColor, 1) { DashStyle = DashStyle.Dash })
+                                g.DrawLine(pen, Chart.GetXByDateTime(priorP2.Dt), Chart.GetYByValue(this, priorP2.Price), x, y);
+					}
+                    if (show123[t])
+                    {   bool isHigh = (pt.TrendDir > 0) == (pt.Pnt == 2);
+                        SizeF size = GetTextSize(pt.Text, ps.TextFonts[t], ps.TextFormat);
+                        float top = isHigh ? y - size.Height - 2 - t * size.Height : y + 2 + t * size.Height;
+                        g.DrawString(pt.Text, ps.TextFonts[t], ps.TextBrushes[t], x - size.Width / 2, top, ps.TextFormat);
+					}
+				}
+			}
+            g.SmoothingMode = mode;
+		}
+        //
+        private PaintSettings CreatePaintSettings()
+        {   PaintSettings ps = new PaintSettings
+            {   ShowT0_123 = ShowT0_123, ShowT1_123 = ShowT1_123, ShowT2_123 = ShowT2_123, ShowT3_123 = ShowT3_123,
+                ShowT0_Lines = ShowT0_Lines, ShowT1_Lines = ShowT1_Lines, ShowT2_Lines = ShowT2_Lines, ShowT3_Lines = ShowT3_Lines,
+                TextColor0 = TextColor0, UpColor0 = UpColor0, DownColor0 = DownColor0,
+                TextColor1 = TextColor1, UpColor1 = UpColor1, DownColor1 = DownColor1,
+                TextColor2 = TextColor2, UpColor2 = UpColor2, DownColor2 = DownColor2,
+                TextColor3 = TextColor3, UpColor3 = UpColor3, DownColor3 = DownColor3,
+                DrawP2P1Line = DrawP2P1Line, P2P1LineColor = P2P1LineColor,
+                DashStyle0 = DashStyle0, DashStyle1 = DashStyle1, DashStyle2 = DashStyle2, DashStyle3 = DashStyle3,
+                Width0 = Width0, Width1 = Width1, Width2 = Width2, Width3 = Width3,
+                TextFormat = new StringFormat()
+			};
+            ps.TextColors  = new[] { TextColor0, TextColor1, TextColor2, TextColor3 };
+            ps.LineColors  = new[] { UpColor0, UpColor1, UpColor2, UpColor3 };
+            ps.DashStyles  = new[] { DashStyle0, DashStyle1, DashStyle2, DashStyle3 };
+            ps.Widths      = new[] { Math.Max(1, Width0), Math.Max(1, Width1), Math.Max(1, Width2), Math.Max(1, Width3) };
+            ps.LineWidths  = new double[] { ps.Widths[0], ps.Widths[1], ps.Widths[2], ps.Widths[3] };
+            ps.TextBrushes = new SolidBrush[MAX_TREND];
+            ps.TextFonts   = new Font[MAX_TREND];
+            ps.TextSizes   = new SizeF[MAX_TREND];
+            for (int t = 0; t < MAX_TREND; t++)         //  bigger trends, bigger text
+            {   ps.TextBrushes[t] = new SolidBrush(ps.TextColors[t]);
+                ps.TextFonts[t]   = new Font(FontFamily.GenericSansSerif, 11 - t, t == 0 ? FontStyle.Bold : FontStyle.Regular);
+                ps.TextSizes[t]   = GetTextSize("2/1", ps.TextFonts[t], ps.TextFormat);
+			}
+            return ps;
 		}
         //
         #endregion OVRD_ONPAINT
         //
+        //                                              //  P2 broken after a P3: the trend is valid
         private bool UpdatePriorP2IfNecessary( int a ) 
-        {   return true; }
+        {   Point p2 = m_P2Points[a], tp3 = m_TP3Points[a];
+            if (p2 == null || tp3 == null)
+                return false;
+            int dir = m_TrendDirs[a];
+            double price = dir > 0 ? High[0] : Low[0];
+            if (dir * (price - p2.Price) <= 0)
+                return false;
+            m_TrendValid[a]    = true;
+            m_PriorP2Points[a] = p2;
+            m_P3Points[a]      = tp3;                   //  the valid P3 starts the next move
+            m_P1Points[a]      = tp3;
+            m_P2Points[a]      = null;
+            m_TP3Points[a]     = null;
+            return true;
+		}
         //
+        //                                              //  zig-zag of trend a: true on a turn
         private bool IsNewPointNecessary( int a )
-        {   return true; }
+        {   Point leg = m_LineStartPoints[a];           //  extreme of the running leg
+            double threshold = m_Barbounce[a] * m_AverageRange;
+            if (leg == null)                            //  no leg yet: highest high and lowest low
+            {   m_LineStartPoints[a] = new Point(0, 0, Time[0], High[0], "", false);
+                m_LineEndPoints[a]   = new Point(0, 0, Time[0], Low[0], "", false);
+                return false;
+			}
+            if (leg.TrendDir == 0)
+            {   Point hi = leg, lo = m_LineEndPoints[a];
+                if (High[0] > hi.Price) { hi.Price = High[0]; hi.Dt = Time[0]; }
+                if (Low[0] < lo.Price)  { lo.Price = Low[0];  lo.Dt = Time[0]; }
+                if (threshold <= 0 || hi.Price - lo.Price < threshold)
+                    return false;
+                //                                      //  the older extreme is the first turn
+                bool lowFirst = lo.Dt < hi.Dt;
+                m_LineEndPoints[a]   = lowFirst ? new Point(0, -1, lo.Dt, lo.Price, "", false) : new Point(0, 1, hi.Dt, hi.Price, "", false);
+                m_LineStartPoints[a] = lowFirst ? new Point(0, 1, hi.Dt, hi.Price, "", false) : new Point(0, -1, lo.Dt, lo.Price, "", false);
+                m_LastTrendPointIdx[a] = ProcessingBarIndex;
+                return true;
+			}
+            if (leg.TrendDir > 0)
+            {   if (High[0] > leg.Price)
+                {   leg.Price = High[0]; leg.Dt = Time[0];
+                    return false;
+				}
+                if (threshold > 0 && leg.Price - Low[0] >= threshold)
+                {   m_LineEndPoints[a]   = leg;        //  the turn: a high
+                    m_LineStartPoints[a] = new Point(0, -1, Time[0], Low[0], "", false);
+                    m_PriorTrendPointIdx[a] = m_LastTrendPointIdx[a];
+                    m_LastTrendPointIdx[a]  = ProcessingBarIndex;
+                    return true;
+				}
+                return false;
+			}
+            if (Low[0] < leg.Price)
+            {   leg.Price = Low[0]; leg.Dt = Time[0];
+                return false;
+			}
+            if (threshold > 0 && High[0] - leg.Price >= threshold)
+            {   m_LineEndPoints[a]   = leg;                //  the turn: a low
+                m_LineStartPoints[a] = new Point(0, 1, Time[0], High[0], "", false);
+                m_PriorTrendPointIdx[a] = m_LastTrendPointIdx[a];
+                m_LastTrendPointIdx[a]  = ProcessingBarIndex;
+                return true;
+			}
+            return false;
+		}
         //
+        //                                              //  series of the chosen trend, this bar
         private void UpdateDataSeries( int a )
-        {
+        {   Point last = m_ActualPoints[a];
+            Point p1 = m_P1Points[a], p2 = m_P2Points[a], prior = m_PriorP2Points[a], tp3 = m_TP3Points[a], p3 = m_P3Points[a];
+            //                                          //  the P1 of this pattern counts as point 1
+            byte lastPnt = last == null ? (byte)0 : last == p1 ? (byte)1 : last.Pnt;
+            m_TrendDirectionSeries.Set((sbyte)(m_TrendDirs[a] * lastPnt));
+            m_IsTrendValidSeries.Set(m_TrendValid[a]);
+            m_LastPointSeries.Set(lastPnt);
+            m_LastPointPriceSeries.Set(last != null ? last.Price : 0);
+            m_LastPointDateTimeSeries.Set(last != null ? last.Dt : DateTime.MinValue);
+            m_P1PriceSeries.Set(p1 != null ? p1.Price : 0);
+            m_P1DateTimeSeries.Set(p1 != null ? p1.Dt : DateTime.MinValue);
+            m_P2PriceSeries.Set(p2 != null ? p2.Price : 0);
+            m_P2DateTimeSeries.Set(p2 != null ? p2.Dt : DateTime.MinValue);
+            m_PriorP2PriceSeries.Set(prior != null ? prior.Price : 0);
+            m_PriorP2DateTimeSeries.Set(prior != null ? prior.Dt : DateTime.MinValue);
+            m_TempP3PriceSeries.Set(tp3 != null ? tp3.Price : 0);
+            m_TempP3DateTimeSeries.Set(tp3 != null ? tp3.Dt : DateTime.MinValue);
+            m_ValidP3PriceSeries.Set(p3 != null ? p3.Price : 0);
+            m_ValidP3DateTimeSeries.Set(p3 != null ? p3.Dt : DateTime.MinValue);
+            m_IsP21Series.Set(p1 != null && p1.IsP21);
 		}
         //
         //                                              //  add point to saved trend points
         private void AddPoint( int a, bool b ) 
-        {   
+        {   Point point = m_ActualPoints[a];
+            point.IsP21 = point.IsP21 || b;
+            m_Points.Add(point);
+            m_PointsByTrends[a].Add(point);
+            m_IsLastPoint[a] = true;
 		}
         //
         #endregion FUNCTIONS
