@@ -17,9 +17,9 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// The setter returns at once, so values are set only through the constructor.
+        /// Date and value as loaded; both can be set.
         /// </summary>
-        public DateTime Date { get => date; set { return; } }
-        public double Value { get => 0; set { return; } }
+        public DateTime Date { get => date; set { date = value; } }
+        public double Value { get => this.value; set { this.value = value; } }
     }
 }

@@ -42,8 +42,10 @@ namespace ValbeZa.Custom.Indicators
         /// <summary>
         /// Called when a value changes in the properties editor.
         /// </summary>
+        /// <remarks>The caption follows the field and the contract chosen.</remarks>
         protected override bool OnPropertiesEditorPropertyChanged(PropertyValueChangedEventArgs args)
         {
+            SetCaptionWithParameter($"{OptionUpdateType} {OptionType} {Strike} {Expiry}");
             return true;
         }
 

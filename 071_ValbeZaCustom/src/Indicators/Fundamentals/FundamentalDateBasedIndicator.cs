@@ -53,8 +53,8 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         [Browsable(false)]
         public IPriceDisplayStyle OutputsDisplayStyle
         {
-            get => null;
-            set { }
+            get => outputsDisplayStyle;
+            set { outputsDisplayStyle = value; }
         }
 
         private PlotCollection outputsDescriptors;
@@ -62,8 +62,8 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         [Browsable(false)]
         public PlotCollection OutputDescriptors
         {
-            get => null;
-            set { }
+            get => outputsDescriptors;
+            set { outputsDescriptors = value; }
         }
 
         [Browsable(false)]
@@ -125,32 +125,32 @@ namespace ValbeZa.Custom.Indicators.Fundamentals
         [Browsable(false)]
         public string HistoricalXmlImage
         {
-            get => null;
-            set { }
+            get => HistoricalImage != null ? ValbeZa.Helper.Graphics.ImageHelper.GetBase64(HistoricalImage) : null;
+            set { HistoricalImage = string.IsNullOrEmpty(value) ? null : ValbeZa.Helper.Graphics.ImageHelper.FromBase64(value); }
         }
 
         [Browsable(false)]
         [XmlElement(ElementName = "UpcomingImage")]
         public string UpcomingXmlImage
         {
-            get => null;
-            set { }
+            get => UpcomingImage != null ? ValbeZa.Helper.Graphics.ImageHelper.GetBase64(UpcomingImage) : null;
+            set { UpcomingImage = string.IsNullOrEmpty(value) ? null : ValbeZa.Helper.Graphics.ImageHelper.FromBase64(value); }
         }
 
         [XmlElement(ElementName = "HistoricalColor")]
         [Browsable(false)]
         public string XmlHistoricalColor
         {
-            get => null;
-            set { }
+            get => SerializableColor.ToString(HistoricalColor);
+            set { HistoricalColor = SerializableColor.FromString(value); }
         }
 
         [Browsable(false)]
         [XmlElement(ElementName = "UpcomingColor")]
         public string XmlUpcomingColor
         {
-            get => null;
-            set { }
+            get => SerializableColor.ToString(UpcomingColor);
+            set { UpcomingColor = SerializableColor.FromString(value); }
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
@@ -66,6 +67,10 @@ CalculationUpdatesTimeFrame = ValbeZa.Plugins.TimeFrame.Day1;
             // Created before the license check so the Close handler and LoadData always have a
             // token source to use.
             cancellationTokenSource = new CancellationTokenSource();
+            cachedData = null;
+            // The value indicators plot one line; the date-based ones mark dates instead.
+            if (!(this is FundamentalDateBasedIndicator))
+                Add(new OutputDescriptor(System.Drawing.Color.Blue, IndicatorId ?? GetType().Name));
 
             // When the fundamental license is missing, a message is logged and the indicator
             // removes itself from the chart.
@@ -82,12 +87,29 @@ CalculationUpdatesTimeFrame = ValbeZa.Plugins.TimeFrame.Day1;
             cancellationTokenSource.Dispose();
         }
 
+        /// <summary>
+        /// Each bar shows the latest value the fundamental data gives at its time (loaded once, for
+        /// the chosen financial period); nothing before the first value.
+        /// </summary>
         protected override void OnCalculate()
         {
+            if (Outputs.Count == 0)
+                return;
+            if (cachedData == null)
+                cachedData = LoadData(DateTime.MinValue, FinancialPeriod).Where(v => v != null).OrderBy(v => v.Date).ToList();
+            FundamentalIndicatorValue current = cachedData.LastOrDefault(v => v.Date <= Time[0]);
+            if (current != null)
+                Outputs[0].Set(current.Value);
         }
 
+        /// <summary>
+        /// A load still running is cancelled and the values are loaded again at the next start.
+        /// </summary>
         protected override void OnStop()
         {
+            if (cancellationTokenSource != null)
+                cancellationTokenSource.Cancel();
+            cachedData = null;
         }
 
         public override string ToString()
