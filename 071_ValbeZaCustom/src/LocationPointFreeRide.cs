@@ -31,8 +31,13 @@ namespace ValbeZa.Custom
 
         private static readonly string _prop_space_name = "LocationpointPackage";
 
+        /// <summary>
+        /// One plot of points, in the colour of the direction looked for.
+        /// </summary>
         protected override void OnInit()
         {
+            IsOverlay = true;
+            Add(new OutputDescriptor(Direction == FreeRideDirection.Long ? BackgroundColorLong : BackgroundColorShort, OutputSerieDrawStyle.Dot, "IsFreeRide"));
         }
 
         #region Packages
@@ -44,9 +49,15 @@ namespace ValbeZa.Custom
 
         #endregion
 
+        /// <summary>
+        /// The time frame TimeFramesAboveCurrent steps above the chart's (TimeFrameNumber in
+        /// TimeFrameDescOrder), when one is chosen.
+        /// </summary>
         protected override void OnBarsRequirements()
         {
-         
+            ITimeFrame upper = TimeFramesAboveCurrent > 0 ? GetNextTimeFrame(TimeFrameNumber + TimeFramesAboveCurrent) : null;
+            if (upper != null)
+                Add(upper);
         }
 
         /// <summary>
