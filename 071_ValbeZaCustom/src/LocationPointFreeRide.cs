@@ -37,7 +37,10 @@ namespace ValbeZa.Custom
         protected override void OnInit()
         {
             IsOverlay = true;
-            Add(new OutputDescriptor(Direction == FreeRideDirection.Long ? BackgroundColorLong : BackgroundColorShort, OutputSerieDrawStyle.Dot, "IsFreeRide"));
+            Color color = Direction == FreeRideDirection.Long ? BackgroundColorLong : BackgroundColorShort;
+            if (color.IsEmpty)
+                color = Direction == FreeRideDirection.Long ? Color.Green : Color.Red;
+            Add(new OutputDescriptor(color, OutputSerieDrawStyle.Dot, "IsFreeRide"));
         }
 
         #region Packages
