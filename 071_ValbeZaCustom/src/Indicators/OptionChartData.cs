@@ -3,6 +3,7 @@ namespace ValbeZa.Custom.Indicators
 	#region Using declarations
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
@@ -52,8 +53,24 @@ namespace ValbeZa.Custom.Indicators
 
 		#region Initializing 
 		
+		/// <summary>
+		/// Text on the price panel; the option type is picked in the selector (the full chain by
+		/// default), the colours fall back to the option indicators' own.
+		/// </summary>
 		protected override void OnInit()
 		{
+			bool onRestart = SelectorValues.ContainsKey(Strings.OptionType);
+			if (!onRestart)
+				AddSelectorValue(Strings.OptionType, OptionType.NotSet, "Full chain of options");
+			base.OnInit();
+			IsOverlay = true;
+			InitOptionType(onRestart);
+			if (strikeColor.IsEmpty) strikeColor = Color.Gray;
+			if (callsColor.IsEmpty) callsColor = CallsDefaultColor;
+			if (putsColor.IsEmpty) putsColor = PutsDefaultColor;
+			mergeRows = true;
+			gap = 4;
+			fontMultiplier = 1;
 		}
 
 		/// <summary>
@@ -121,9 +138,24 @@ namespace ValbeZa.Custom.Indicators
 
 		#endregion Events
 
+		/// <summary>
+		/// On the price panel: the chosen strike's line, and beside each strike in view the data of
+		/// its call and put, on the left or the right of the chart.
+		/// </summary>
 		public override void OnPaint(Graphics graphics, Rectangle bounds, double min, double max, bool isPricePanel)
 		{
+			if (!isPricePanel || optionChain == null)
+				return;
+			visibleMin = min;
+			visibleMax = max;
+			DrawStrike(min, max);
+			DrawItems(graphics);
 		}
+
+		/// <summary>
+		/// The price range in view at the last paint.
+		/// </summary>
+		private double visibleMin, visibleMax;
 
 		private async Task LoadOptionChainAsync()
 		{
@@ -134,40 +166,129 @@ namespace ValbeZa.Custom.Indicators
 		}
 
 		#region Painting
+		/// <summary>
+		/// A line at the chosen strike while it is in view.
+		/// </summary>
 		private void DrawStrike(double min, double max)
 		{
+			if (strike > 0 && strike >= min && strike <= max)
+				AddChartHorizontalLine("OptionChartDataStrike", strike, strikeColor, false);
+			else
+				RemoveChartDrawing("OptionChartDataStrike");
 		}
 
 		private void DrawItems(Graphics g)
 		{
+			RectangleF bounds = g.VisibleClipBounds;
+			bool right = direction == OptionChartDataDirectionEnum.Right;
+			StringFormat format = right ? STR_FRMT_DSPL_RGHT : STR_FRMT_DSPL_LFT;
+			float x = right ? bounds.Right - (float)gap : bounds.Left + (float)gap;
+			Font baseFont = Chart.Font ?? SystemFonts.DefaultFont;
+			using (Font font = new Font(baseFont.FontFamily, (float)(baseFont.Size * fontMultiplier)))
+			using (SolidBrush callBrush = new SolidBrush(callsColor))
+			using (SolidBrush putBrush = new SolidBrush(putsColor))
+			{
+				float lineHeight = font.GetHeight(g);
+				textPositionStart = new Point((int)x, (int)bounds.Top);
+				foreach (var item in GetItems())
+				{
+					float y = Chart.GetYByValue(this, item.Item1.Strike) - lineHeight / 2;
+					if (mergeRows)
+					{
+						string text = item.Item1.Strike + "  " + string.Join("  ", new[] { item.Item2, item.Item3 }.Where(t => t != null));
+						g.DrawString(text, font, optionType == OptionType.Put ? putBrush : callBrush, x, y, format);
+						continue;
+					}
+					if (item.Item2 != null)
+						g.DrawString(item.Item2, font, callBrush, x, y - lineHeight / 2, format);
+					if (item.Item3 != null)
+						g.DrawString(item.Item3, font, putBrush, x, y + lineHeight / 2, format);
+				}
+			}
 		}
 
+		/// <summary>
+		/// "C" or "P", then the bid, ask and last of the option's latest quote, as its settings
+		/// show them; null for a missing side.
+		/// </summary>
 		private string GetItemData(ICallPutOptionPair cpOption, bool isPut)
 		{
-			return null;
+			IInstrument option = isPut ? cpOption.PutOption : cpOption.CallOption;
+			if (option == null)
+				return null;
+			Level1Quote quote = Core != null && Core.RealtimeManager != null ? Core.RealtimeManager.GetLastQuote(option) : null;
+			var parts = new List<string> { isPut ? "P" : "C" };
+			if (quote == null)
+				parts.Add("-");
+			else
+			{
+				if (ShowBid) parts.Add("B " + quote.BidPrice);
+				if (ShowAsk) parts.Add("A " + quote.AskPrice);
+				if (ShowLast) parts.Add("L " + quote.LastPrice);
+			}
+			return string.Join(" ", parts);
 		}
 
 		private List<ICallPutOptionPair> GetItemsToRender()
 		{
-			return null;
+			var items = new List<ICallPutOptionPair>();
+			foreach (var option in GetItemsByDirection())
+			{
+				if (SuitableByStrikeAndDirection(option))
+					items.Add(option);
+			}
+			return items;
 		}
 
 		private List<Tuple<ICallPutOptionPair, string, string>> GetItems ()
 		{
-			return null;
+			var items = new List<Tuple<ICallPutOptionPair, string, string>>();
+			foreach (var option in GetItemsToRender())
+			{
+				items.Add(Tuple.Create(option,
+					optionType == OptionType.Put ? null : GetItemData(option, false),
+					optionType == OptionType.Call ? null : GetItemData(option, true)));
+			}
+			return items;
 		}
 		#endregion Painting
 
 		#region Functions
 
+		/// <summary>
+		/// A strike in view that has the option type chosen (either, for the full chain).
+		/// </summary>
 		private bool SuitableByStrikeAndDirection(ICallPutOptionPair option)
 		{
-			return true;
+			if (option == null || option.Strike < visibleMin || option.Strike > visibleMax)
+				return false;
+			switch (optionType)
+			{
+				case OptionType.Call:
+					return option.CallOption != null;
+				case OptionType.Put:
+					return option.PutOption != null;
+				default:
+					return option.CallOption != null || option.PutOption != null;
+			}
 		}
 
+		/// <summary>
+		/// The pairs of the nearest expiry still to come (else the chain's master expiry), by
+		/// strike: rising when shown on the left, falling on the right.
+		/// </summary>
 		private IEnumerable<ICallPutOptionPair> GetItemsByDirection()
 		{
-			return null;
+			if (optionChain == null || optionChain.Options == null || optionChain.Options.Count == 0)
+				return new ICallPutOptionPair[0];
+			DateTime now = Bars != null && Bars.Count > 0 ? Bars.GetTime(Bars.Count - 1) : DateTime.Now;
+			DateTime expiry = optionChain.Options.Keys.Where(d => d >= now.Date).DefaultIfEmpty(optionChain.MasterExpiry).Min();
+			IList<ICallPutOptionPair> pairs;
+			if (!optionChain.Options.TryGetValue(expiry, out pairs) || pairs == null)
+				return new ICallPutOptionPair[0];
+			return direction == OptionChartDataDirectionEnum.Right
+				? pairs.Where(p => p != null).OrderByDescending(p => p.Strike)
+				: pairs.Where(p => p != null).OrderBy(p => p.Strike);
 		}
 
 		#endregion Functions
