@@ -130,8 +130,7 @@ namespace DRASALIA
             if (!IsDrawingMode)
                 return false;
             MarketChart m = dpnl.master;
-            DateTime date = Geometry.GetDateByX(m, x);
-            double price = Geometry.GetPriceByY(dpnl, y);
+            MousePoint(dpnl, x, y, out DateTime date, out double price);
             switch (mop)
             {
                 case MouseOperation.LeftDown:
@@ -170,6 +169,17 @@ namespace DRASALIA
             Leave(panel, restoreCursor);
             panel.master.MouseCapturePanel = null;
             panel.master.OnObjectDrawn();
+        }
+
+        /// <summary>
+        /// The date and price the mouse puts a point at: the bar's date and price where the drawing's magnet
+        /// snaps it.
+        /// </summary>
+        protected void MousePoint(ChartPanel dpnl, int x, int y, out DateTime date, out double price)
+        {
+            CorrectMousePositionIfNeed(dpnl, GetMagnetizeType(), ref x, ref y, out price, out date);
+            if (date == DateTime.MinValue)
+                date = Geometry.GetDateByX(dpnl.master, x);
         }
 
         internal virtual void AdjustDrawing()
@@ -224,20 +234,52 @@ namespace DRASALIA
             return IsLocked(pnl) || IsDrawingMode;
         }
 
+        /// <summary>
+        /// While the mouse works on the drawing, the chart sends the mouse to it first (on its panel); afterwards
+        /// the drawing lets the mouse go.
+        /// </summary>
         protected void UpdateMouseCapture(MarketChart m, bool isMouseOnDrawing)
         {
-
+            if (m == null)
+                return;
+            if (isMouseOnDrawing)
+            {
+                m.MouseCaptureObject = this;
+                m.MouseCapturePanel = Panel ?? m.MouseHoverPanel;
+            }
+            else if (m.MouseCaptureObject == this)
+            {
+                m.MouseCaptureObject = null;
+                m.MouseCapturePanel = null;
+            }
         }
 
         /// <summary>
-        /// Leaves x and y untouched and sets price to 0 and recDate to DateTime.MinValue; callers
-        /// must treat MinValue as having no snapped date.
+        /// With a magnet, the mouse moves onto the nearest price of the bar under it: its open, high, low or close
+        /// (ToOHLC and All), or its high or low (ToHL); x goes to the bar's column. price is the price at the
+        /// (corrected) y; recDate is the bar's date, DateTime.MinValue when the position was not snapped.
         /// </summary>
         protected static void CorrectMousePositionIfNeed(ChartPanel dpnl, MagnetizeType magnetizeType,
             ref int x, ref int y, out double price, out DateTime recDate)
         {
-            price = 0;
+            price = Geometry.GetPriceByY(dpnl, y);
             recDate = DateTime.MinValue;
+            DataChart dc = dpnl.master?.MasterDataChart;
+            if (magnetizeType == MagnetizeType.None || dc == null || dc.Count == 0)
+                return;
+            int c = Math.Max(0, Math.Min(dc.Count - 1, dc.BarAtClientCoord(x)));
+            CandleBar bar = dc.GetByCol(c) as CandleBar;
+            if (bar == null)
+                return;
+            double[] prices = magnetizeType == MagnetizeType.ToHL ? new[] { bar.High, bar.Low } : new[] { bar.Open, bar.High, bar.Low, bar.Close };
+            double mouse = price, nearest = prices[0];
+            foreach (double p in prices)
+                if (Math.Abs(p - mouse) < Math.Abs(nearest - mouse))
+                    nearest = p;
+            price = nearest;
+            recDate = dc.GetDate(c);
+            x = Geometry.GetXByDate(dpnl.master, recDate);
+            y = Geometry.GetYByPrice(dpnl, price);
         }
         /// <summary>
         /// Overload that takes drawing properties; its outputs match the MagnetizeType version.
@@ -245,34 +287,35 @@ namespace DRASALIA
         public static void CorrectMousePositionIfNeed(ChartPanel dpnl, TagDrawingProperties properties, ref int x, ref int y,
             out double price, out DateTime recDate)
         {
-            price = 0;
-            recDate = DateTime.MinValue;
+            CorrectMousePositionIfNeed(dpnl, properties?.Magnetize ?? MagnetizeType.None, ref x, ref y, out price, out recDate);
         }
 
         /// <summary>
-        /// Overload for Fibonacci tags with the same zeroed outputs.
+        /// Overload for Fibonacci tags, with their magnet.
         /// </summary>
         public static void CorrectMousePositionIfNeed(ChartPanel dpnl, FibonacciTag fiboTag, ref int x, ref int y,
             out double price, out DateTime recDate)
         {
-            price = 0;
-            recDate = DateTime.MinValue;
+            CorrectMousePositionIfNeed(dpnl, fiboTag?.Magnetize ?? MagnetizeType.None, ref x, ref y, out price, out recDate);
         }
 
+        /// <summary>
+        /// The first (second) point put or dragged with the mouse goes where the drawing's magnet puts it.
+        /// </summary>
         protected void CorrectFirstPointIfNeed(ChartPanel pnl, ref int x, ref int y)
         {
-
+            CorrectMousePositionIfNeed(pnl, GetMagnetizeType(), ref x, ref y, out _, out _);
         }
         protected void CorrectSecondPointIfNeed(ChartPanel pnl, ref int x, ref int y)
         {
-
+            CorrectMousePositionIfNeed(pnl, GetMagnetizeType(), ref x, ref y, out _, out _);
         }
         /// <summary>
-        /// Returns the first MagnetizeType member, i.e. the value 0.
+        /// The magnet of the drawing's properties (a Fibonacci drawing's is in its Fibonacci tag).
         /// </summary>
         protected MagnetizeType GetMagnetizeType()
         {
-            return default(MagnetizeType);
+            return GetTagByType<FibonacciTag>()?.Magnetize ?? Magnetize;
         }
         public Type ObjectType
         {
@@ -310,44 +353,55 @@ namespace DRASALIA
             Panel = null;
         }
 
+        /// <summary>
+        /// Near the line, or, on a selected drawing, near the selection point at one of its ends.
+        /// </summary>
         internal static bool IsMouseNearLine(int x, double y, int x1, double y1, int x2, double y2, bool isSelected)
         {
-            return Geometry.IsPointNearLine(x, y, x1, y1, x2, y2);
+            return Geometry.IsPointNearLine(x, y, x1, y1, x2, y2)
+                || IsMouseNearSelectionPoint(x, y, x1, y1, isSelected) || IsMouseNearSelectionPoint(x, y, x2, y2, isSelected);
         }
 
+        /// <summary>
+        /// Near one of the triangle's sides (or, selected, its corners).
+        /// </summary>
         internal static bool IsMouseNearTriangle(int x, double y, int x1, double y1, int x2, double y2, int x3, double y3, bool isSelected)
         {
-            return true;
+            return IsMouseNearLine(x, y, x1, y1, x2, y2, isSelected) || IsMouseNearLine(x, y, x2, y2, x3, y3, isSelected)
+                || IsMouseNearLine(x, y, x3, y3, x1, y1, isSelected);
         }
 
         internal static bool IsMouseNearLine(DrawingLine line, int x, double y, bool isSelected)
         {
-            return true;
+            return IsMouseNearLine(x, y, line.X1, line.Y1, line.X2, line.Y2, isSelected);
         }
 
+        /// <summary>
+        /// Near the line or its text.
+        /// </summary>
         internal static bool IsMouseNearLine(LineWithText ln, int x, int y, bool isSelected)
         {
-            return true;
+            return ln != null && (ln.IsPointNearLine(x, y) || IsMouseNearLine(ln.Line, x, y, isSelected));
         }
 
         internal static bool IsMouseNearSelectionPoint(int x, double y, int x2, double y2, bool isSelected)
         {
-            return isSelected && Geometry.IsPointNearPoint(x, y, x2, y2, AnchorPointSize / 2);
+            return isSelected && IsNearPoint(x, y, x2, y2, AnchorPointSize / 2);
         }
 
         private static bool IsNearPoint(int x, double y, int x2, double y2, int distance)
         {
-            return true;
+            return Geometry.IsPointNearPoint(x, y, x2, y2, distance);
         }
 
         internal static bool IsMouseNearSelectionPoint(Point pt, int x2, double y2, bool isSelected)
         {
-            return true;
+            return IsMouseNearSelectionPoint(pt.X, pt.Y, x2, y2, isSelected);
         }
 
         internal static bool IsMouseNearSelectionPoint(Point pt, Point pt2, bool isSelected)
         {
-            return true;
+            return IsMouseNearSelectionPoint(pt.X, pt.Y, pt2.X, pt2.Y, isSelected);
         }
         /// <summary>
         /// PointF and Point overloads; params lets callers pass any number of handles, including

@@ -140,21 +140,24 @@ namespace DRASALIA
 
         public static bool IsPointNearLine(this DrawingLine l, int x, double y)
         {
-            return true;
+            return IsPointNearLine(x, y, l.X1, l.Y1, l.X2, l.Y2);
         }
 
         public static bool IsPointNearLine(this DrawingLine l, Point p)
         {
-            return true;
+            return l.IsPointNearLine(p.X, p.Y);
         }
 
+        /// <summary>
+        /// Near the line, or inside its text's rectangle.
+        /// </summary>
         public static bool IsPointNearLine(this LineWithText l, Point p)
         {
-            return true;
+            return l != null && (l.Line.IsPointNearLine(p) || l.TextRectangle.IsPointInsideRectangle(p));
         }
         public static bool IsPointNearLine(this LineWithText l, int x, int y)
         {
-            return true;
+            return l.IsPointNearLine(new Point(x, y));
         }
 
 
@@ -163,37 +166,49 @@ namespace DRASALIA
             return Math.Abs(Math.Sqrt((x - xc) * (double)(x - xc) + (y - yc) * (y - yc)) - r) <= Deviation;
         }
 
+        /// <summary>
+        /// Inside the rectangle of the two corners, in either order, its border included.
+        /// </summary>
         public static bool IsPointInsideRectangle(int x, double y, int x1, double y1, int x2, double y2)
         {
-            return true;
+            return IsPointInsideRectangle((double)x, y, x1, y1, x2, y2);
         }
         public static bool IsPointInsideRectangle(this Rectangle r, int x, double y)
         {
-            return true;
+            return IsPointInsideRectangle(x, y, r.Left, r.Top, r.Right, r.Bottom);
         }
         public static bool IsPointInsideRectangle(this RectangleF r, int x, double y)
         {
-            return true;
+            return IsPointInsideRectangle(x, y, r);
         }
         private static bool IsPointInsideRectangle(this RectangleF r, Point p)
         {
-            return true;
+            return IsPointInsideRectangle(p.X, p.Y, r);
         }
 
         public static bool IsPointInsideRectangle(double x, double y, double x1, double y1, double x2, double y2)
         {
-            return true;
+            return Math.Min(x1, x2) <= x && x <= Math.Max(x1, x2) && Math.Min(y1, y2) <= y && y <= Math.Max(y1, y2);
         }
+        /// <summary>
+        /// An empty rectangle holds no point.
+        /// </summary>
         public static bool IsPointInsideRectangle(double x, double y, RectangleF r)
         {
-            return true;
+            return !r.IsEmpty && IsPointInsideRectangle(x, y, r.Left, r.Top, r.Right, r.Bottom);
         }
 
 
+        /// <summary>
+        /// Inside the triangle or on its border: the point is on the same side of all three sides.
+        /// </summary>
         public static bool IsPointInsideTriangle(int x, double y, int x1, double y1, int x2, double y2, int x3, double y3)
         {
-            // Always true, so triangle hit tests always succeed.
-            return true;
+            double d1 = (x - x2) * (y1 - y2) - (x1 - x2) * (y - y2);
+            double d2 = (x - x3) * (y2 - y3) - (x2 - x3) * (y - y3);
+            double d3 = (x - x1) * (y3 - y1) - (x3 - x1) * (y - y1);
+            bool negative = d1 < 0 || d2 < 0 || d3 < 0, positive = d1 > 0 || d2 > 0 || d3 > 0;
+            return !(negative && positive);
         }
 
 
