@@ -81,8 +81,7 @@ namespace DRASALIA
       if (!IsDrawingMode)
         return false;
       MarketChart m = dpnl.master;
-      DateTime date = Geometry.GetDateByX(m, x);
-      double price = Geometry.GetPriceByY(dpnl, y);
+      MousePoint(dpnl, x, y, out DateTime date, out double price);
       switch (mop)
       {
         case MouseOperation.LeftDown when _drawingStep == 0:
@@ -115,16 +114,23 @@ namespace DRASALIA
       return true;
     }
 
+    /// <summary>
+    /// The pixels the three points span on the panel.
+    /// </summary>
     public override Rectangle GetDrawingSize(ChartPanel panel)
     {
-      return default(Rectangle);
+      PerformMouseAction(panel, 0, 0);
+      int left = Math.Min(_x1, Math.Min(_x2, _x3)), top = Math.Min(_y1, Math.Min(_y2, _y3));
+      return Rectangle.FromLTRB(left, top, Math.Max(_x1, Math.Max(_x2, _x3)), Math.Max(_y1, Math.Max(_y2, _y3)));
     }
 
     /// <summary>
-    /// Adjusts the third point's pixel coordinates in place through ref parameters.
+    /// Adjusts the third point's pixel coordinates in place through ref parameters: where the drawing's magnet
+    /// puts it.
     /// </summary>
     protected void CorrectThirdPointIfNeed(ChartPanel pnl, ref int x, ref int y)
     {
+      CorrectMousePositionIfNeed(pnl, GetMagnetizeType(), ref x, ref y, out _, out _);
     }
 
     /// <summary>

@@ -39,8 +39,21 @@ namespace DRASALIA
 
         public bool IsVisible { get => true; set { } }
 
+        /// <summary>
+        /// The date in a gray box at the bottom of the panel, under its time.
+        /// </summary>
         public void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+            if (Date == DateTime.MinValue || pnl?.master == null)
+                return;
+            float x = (float)Geometry.GetDoubleXByDate(pnl.master, Date);
+            if (x < pnl.master.LeftMargin || x > pnl.GetAxisRect().Left)
+                return;
+            string text = Date.ToString("g");
+            System.Drawing.SizeF size = e.Graphics.MeasureString(text, Fonts.ChartLabelsFont);
+            var box = new System.Drawing.RectangleF(x - size.Width / 2, pnl.AbsoluteTop + pnl.AbsoluteHeight - size.Height, size.Width, size.Height);
+            e.Graphics.FillRectangle(System.Drawing.Brushes.Gray, box);
+            e.Graphics.DrawString(text, Fonts.ChartLabelsFont, System.Drawing.Brushes.White, box.Location);
         }
 
         /// <summary>

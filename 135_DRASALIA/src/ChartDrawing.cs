@@ -182,6 +182,78 @@ namespace DRASALIA
                 date = Geometry.GetDateByX(dpnl.master, x);
         }
 
+        /// <summary>
+        /// What the mouse drags: 0 nothing, 1 the first point, 2 the second, 3 the whole drawing; the points'
+        /// pixels at the press.
+        /// </summary>
+        private int _dragPart;
+        private Point _dragStart;
+        private PointF _dragP1, _dragP2;
+
+        /// <summary>
+        /// Moves the drawing with the mouse. A press on a selection point of the selected drawing drags that
+        /// point (where the magnet puts it), a press on the drawing drags the whole of it, and the release ends
+        /// the move. A locked drawing does not move. True while the mouse is on the drawing or drags it.
+        /// </summary>
+        protected bool MoveTest(ChartPanel dpnl, int x, int y, MouseOperation mop, bool isMouseOnDrawing)
+        {
+            MarketChart m = dpnl.master;
+            if (_dragPart == 0)
+            {
+                if (mop != MouseOperation.LeftDown || IsNotEditable(dpnl))
+                    return isMouseOnDrawing;
+                bool selected = m.SelectedObject == this;
+                _dragP1 = new PointF((float)Geometry.GetDoubleXByDate(m, X1), (float)Geometry.GetDoubleYByPrice(dpnl, Y1));
+                _dragP2 = new PointF((float)Geometry.GetDoubleXByDate(m, X2), (float)Geometry.GetDoubleYByPrice(dpnl, Y2));
+                if (IsMouseNearSelectionPoint(x, y, (int)_dragP1.X, _dragP1.Y, selected))
+                    _dragPart = 1;
+                else if (IsMouseNearSelectionPoint(x, y, (int)_dragP2.X, _dragP2.Y, selected))
+                    _dragPart = 2;
+                else if (isMouseOnDrawing)
+                    _dragPart = 3;
+                else
+                    return false;
+                _dragStart = new Point(x, y);
+                UpdateMouseCapture(m, true);
+                m.MouseCapturePanel = dpnl;
+                return true;
+            }
+            if (mop == MouseOperation.Move)
+            {
+                DateTime date;
+                double price;
+                if (_dragPart == 3)
+                {
+                    int dx = x - _dragStart.X, dy = y - _dragStart.Y;
+                    X1 = Geometry.GetDateByX(m, _dragP1.X + dx);
+                    Y1 = Geometry.GetPriceByY(dpnl, _dragP1.Y + dy);
+                    X2 = Geometry.GetDateByX(m, _dragP2.X + dx);
+                    Y2 = Geometry.GetPriceByY(dpnl, _dragP2.Y + dy);
+                }
+                else if (_dragPart == 1)
+                {
+                    MousePoint(dpnl, x, y, out date, out price);
+                    X1 = date;
+                    Y1 = price;
+                }
+                else
+                {
+                    MousePoint(dpnl, x, y, out date, out price);
+                    X2 = date;
+                    Y2 = price;
+                }
+                m.Mark2Invalidate(true);
+            }
+            else if (mop == MouseOperation.LeftUp)
+            {
+                _dragPart = 0;
+                UpdateMouseCapture(m, false);
+                if (_dragStart.X != x || _dragStart.Y != y)
+                    m.OnObjectChanged();
+            }
+            return true;
+        }
+
         internal virtual void AdjustDrawing()
         {
         }
@@ -339,9 +411,14 @@ namespace DRASALIA
         }
 
 
+        /// <summary>
+        /// The pixels the two points span on the panel.
+        /// </summary>
         public virtual Rectangle GetDrawingSize(ChartPanel panel)
         {
-            return Rectangle.Empty;
+            int x1 = Geometry.GetXByDate(panel.master, X1), x2 = Geometry.GetXByDate(panel.master, X2);
+            int y1 = Geometry.GetYByPrice(panel, Y1), y2 = Geometry.GetYByPrice(panel, Y2);
+            return Rectangle.FromLTRB(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2));
         }
 
         void IChartObjectsNotifyReceiver.OnAdded(ChartPanel panel)

@@ -159,12 +159,51 @@ namespace DRASALIA
         {
             if (IsDrawingMode)
                 return dpnl != null && DrawingTest(dpnl, x, y, mop);
-            return dpnl != null && IsVisible && IsPointBelong2Drawing(x, y, dpnl);
+            if (dpnl == null || !IsVisible)
+                return false;
+            MarketChart m = dpnl.master;
+            if (m.MouseCaptureObject != this)
+            {
+                // A press on the drawing starts dragging it, unless it is locked.
+                bool onDrawing = IsPointBelong2Drawing(x, y, dpnl);
+                if (onDrawing && mop == DRASALIA.MouseOperation.LeftDown && !IsNotEditable(dpnl))
+                {
+                    UpdateMouseCapture(m, true);
+                    m.MouseCapturePanel = dpnl;
+                }
+                return onDrawing;
+            }
+            if (mop == DRASALIA.MouseOperation.Move)
+            {
+                X = Geometry.GetDateByX(m, x);
+                Y = Geometry.GetPriceByY(dpnl, y);
+                m.Mark2Invalidate(true);
+            }
+            else if (mop == DRASALIA.MouseOperation.LeftUp)
+            {
+                UpdateMouseCapture(m, false);
+                m.OnObjectChanged();
+            }
+            return true;
         }
 
+        /// <summary>
+        /// While the mouse drags the drawing, the chart sends the mouse to it first; afterwards it lets it go.
+        /// </summary>
         protected void UpdateMouseCapture(MarketChart m, bool isMouseOnDrawing)
         {
-
+            if (m == null)
+                return;
+            if (isMouseOnDrawing)
+            {
+                m.MouseCaptureObject = this;
+                m.MouseCapturePanel = Panel ?? m.MouseHoverPanel;
+            }
+            else if (m.MouseCaptureObject == this)
+            {
+                m.MouseCaptureObject = null;
+                m.MouseCapturePanel = null;
+            }
         }
 
         /// <summary>

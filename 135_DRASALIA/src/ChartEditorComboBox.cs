@@ -14,15 +14,21 @@ namespace DRASALIA
 		/// </summary>
 		public ChangeDelegate Change;
 
+		/// <summary>
+		/// The item selected when the editing began, which LeaveCancel brings back.
+		/// </summary>
+		private int keptIndex = -1;
+
 		public ChartPanel Panel
 		{
 			get
 			{ 
-				return null;
+				return panel;
 			}
 
 			set
 			{
+				panel = value;
 			}
 		}
 
@@ -30,32 +36,55 @@ namespace DRASALIA
 		{
 			get
 			{ 
-				return null;
+				return panelObject;
 			}
 
 			set
 			{
+				panelObject = value;
 			}
 		}
 
 		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
+			base.OnKeyDown(e);
+			if (e.KeyCode == System.Windows.Forms.Keys.Enter)
+				LeaveOK();
+			else if (e.KeyCode == System.Windows.Forms.Keys.Escape)
+				LeaveCancel();
 		}
 
 		protected override void OnLeave(System.EventArgs e)
 		{
+			base.OnLeave(e);
+			if (IsModal)
+				LeaveOK();
 		}
 
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
+			base.OnMouseLeave(e);
 		}
 
+		/// <summary>
+		/// Editing begins: the chart holds the editor as its modal control.
+		/// </summary>
 		protected override void OnGotFocus(System.EventArgs e)
 		{
+			base.OnGotFocus(e);
+			keptIndex = SelectedIndex;
+			if (panel?.master != null)
+			{
+				panel.master.SetModal(this);
+				IsModal = true;
+			}
 		}
 
 		protected override void OnSelectedIndexChanged()
 		{
+			base.OnSelectedIndexChanged();
+			if (SelectedIndex >= 0)
+				Change?.Invoke(panel, SelectedItem);
 		}
 
 		/// <summary>
@@ -64,10 +93,22 @@ namespace DRASALIA
 		/// </summary>
 		public void LeaveOK()
 		{
+			keptIndex = SelectedIndex;
+			EndEditing();
 		}
 
 		public void LeaveCancel()
 		{
+			if (keptIndex >= 0 && keptIndex < Items.Count && keptIndex != SelectedIndex)
+				SelectedIndex = keptIndex;
+			EndEditing();
+		}
+
+		private void EndEditing()
+		{
+			if (IsModal && panel?.master != null && panel.master.modalControl == this)
+				panel.master.SetModal(null);
+			IsModal = false;
 		}
 
 		public ChartEditorComboBox()
@@ -78,7 +119,7 @@ namespace DRASALIA
 		{
 			get
 			{ 
-				return null;
+				return SelectedItem?.ToString();
 			}
 		}
 	}

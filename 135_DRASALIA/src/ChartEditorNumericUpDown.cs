@@ -9,11 +9,16 @@ namespace DRASALIA
 
 		private IChartPanelObject panelObject;
 
+		/// <summary>
+		/// The value last kept, which LeaveCancel brings back.
+		/// </summary>
+		private decimal? keptValue;
+
 		string IChartHelperControl.Text
 		{
 			get
 			{ 
-				return null;
+				return Value.ToString();
 			}
 		}
 
@@ -21,11 +26,12 @@ namespace DRASALIA
 		{
 			get
 			{ 
-				return null;
+				return panel;
 			}
 
 			set
 			{
+				panel = value;
 			}
 		}
 
@@ -33,24 +39,33 @@ namespace DRASALIA
 		{
 			get
 			{ 
-				return null;
+				return panelObject;
 			}
 
 			set
 			{
+				panelObject = value;
 			}
 		}
 
 		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
+			base.OnKeyDown(e);
+			if (e.KeyCode == System.Windows.Forms.Keys.Enter)
+				LeaveOK();
+			else if (e.KeyCode == System.Windows.Forms.Keys.Escape)
+				LeaveCancel();
 		}
 
 		protected override void OnLeave(System.EventArgs e)
 		{
+			base.OnLeave(e);
+			LeaveOK();
 		}
 
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
+			base.OnMouseLeave(e);
 		}
 
 		/// <summary>
@@ -58,10 +73,22 @@ namespace DRASALIA
 		/// </summary>
 		public void LeaveOK()
 		{
+			keptValue = Value;
+			EndEditing();
 		}
 
 		public void LeaveCancel()
 		{
+			if (keptValue.HasValue && keptValue.Value >= Minimum && keptValue.Value <= Maximum)
+				Value = keptValue.Value;
+			EndEditing();
+		}
+
+		private void EndEditing()
+		{
+			if (IsModal && panel?.master != null && panel.master.modalControl == this)
+				panel.master.SetModal(null);
+			IsModal = false;
 		}
 
 		public ChartEditorNumericUpDown()

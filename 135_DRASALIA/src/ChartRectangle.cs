@@ -114,8 +114,8 @@ namespace DRASALIA
 			if (IsDrawingMode)
 				return DrawingTest(dpnl, x, y, mop);
 			SyncProjectionPoints(dpnl);
-			return IsMouseNearLine(x, y, _x1, _y1, _x2, _y1, false) || IsMouseNearLine(x, y, _x2, _y1, _x2, _y2, false)
-				|| IsMouseNearLine(x, y, _x2, _y2, _x1, _y2, false) || IsMouseNearLine(x, y, _x1, _y2, _x1, _y1, false);
+			return MoveTest(dpnl, x, y, mop, IsMouseNearLine(x, y, _x1, _y1, _x2, _y1, false) || IsMouseNearLine(x, y, _x2, _y1, _x2, _y2, false)
+				|| IsMouseNearLine(x, y, _x2, _y2, _x1, _y2, false) || IsMouseNearLine(x, y, _x1, _y2, _x1, _y1, false));
 		}
 
 		public override void OnSelect(bool selected, ChartPanel pnl)

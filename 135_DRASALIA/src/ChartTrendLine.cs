@@ -72,7 +72,7 @@ namespace DRASALIA
             if (IsDrawingMode)
                 return DrawingTest(dpnl, x, y, mop);
             PointF p1 = P1(dpnl), p2 = P2(dpnl);
-            return IsMouseNearLine(x, y, (int)p1.X, p1.Y, (int)p2.X, p2.Y, dpnl.master.SelectedObject == this);
+            return MoveTest(dpnl, x, y, mop, IsMouseNearLine(x, y, (int)p1.X, p1.Y, (int)p2.X, p2.Y, dpnl.master.SelectedObject == this));
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)

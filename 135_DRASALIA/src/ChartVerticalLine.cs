@@ -152,6 +152,13 @@ namespace DRASALIA
             Pen pen = _propertiesTag?.Pen != null && _propertiesTag.Pen.Color.A > 0 ? _propertiesTag.Pen : TagDrawingProperties.DefaultDrawingBluePen ?? Pens.Blue;
             if (ShowLine)
                 e.Graphics.DrawLine(pen, x, pnl.AbsoluteTop, x, pnl.AbsoluteTop + pnl.AbsoluteHeight);
+            if (IsShowDateMarker && !IsDrawingMode)
+            {
+                if (_dateMarker == null)
+                    _dateMarker = new ChartDateTimeMarker();
+                _dateMarker.Date = X;
+                _dateMarker.Paint(pnl, e);
+            }
         }
 
         #region Геометрия
