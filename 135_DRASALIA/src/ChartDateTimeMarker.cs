@@ -51,9 +51,9 @@ namespace DRASALIA
                 return;
             string text = Date.ToString("g");
             System.Drawing.SizeF size = e.Graphics.MeasureString(text, Fonts.ChartLabelsFont);
-            var box = new System.Drawing.RectangleF(x - size.Width / 2, pnl.AbsoluteTop + pnl.AbsoluteHeight - size.Height, size.Width, size.Height);
+            var box = new System.Drawing.RectangleF(x - size.Width / 2 - 2, pnl.AbsoluteTop + pnl.AbsoluteHeight - size.Height, size.Width + 4, size.Height);
             e.Graphics.FillRectangle(System.Drawing.Brushes.Gray, box);
-            e.Graphics.DrawString(text, Fonts.ChartLabelsFont, System.Drawing.Brushes.White, box.Location);
+            e.Graphics.DrawString(text, Fonts.ChartLabelsFont, System.Drawing.Brushes.White, box.X + 2, box.Y);
         }
 
         /// <summary>
