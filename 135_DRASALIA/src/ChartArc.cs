@@ -62,7 +62,7 @@ namespace DRASALIA
             if (a < 1 || b < 1 || (y - _y1) * (_y2 - _y1) < 0)
                 return false;
             double dx = (x - _x2) / a, dy = (y - _y1) / b;
-            return Math.Abs(Math.Sqrt(dx * dx + dy * dy) - 1) * Math.Min(a, b) <= Geometry.Deviation;
+            return MoveTest(dpnl, x, y, mop, Math.Abs(Math.Sqrt(dx * dx + dy * dy) - 1) * Math.Min(a, b) <= Geometry.Deviation);
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)

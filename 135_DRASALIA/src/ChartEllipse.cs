@@ -66,7 +66,7 @@ namespace DRASALIA
                 return false;
             double dx = (x - (_x1 + _x2) / 2.0) / a, dy = (y - (_y1 + _y2) / 2.0) / b;
             double d = Math.Sqrt(dx * dx + dy * dy);
-            return Math.Abs(d - 1) * Math.Min(a, b) <= Geometry.Deviation;
+            return MoveTest(dpnl, x, y, mop, Math.Abs(d - 1) * Math.Min(a, b) <= Geometry.Deviation);
         }
 
         void Set(ChartPanel pnl, int x, int y, MarketChart m)

@@ -204,8 +204,8 @@ namespace DRASALIA
                 return DrawingTest(dpnl, x, y, mop);
             foreach (Point[] row in Rows(dpnl))
                 if (IsMouseNearLine(x, y, row[0].X, row[0].Y, row[1].X, row[1].Y, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)

@@ -91,8 +91,8 @@ namespace DRASALIA
                 return DrawingTest(dpnl, x, y, mop);
             foreach (float r in Radii(dpnl))
                 if ((y - _y2) * (_y1 - _y2) >= 0 && Geometry.IsPointNearCircle(x, y, _x2, _y2, r))
-                    return true;
-            return IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false);
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false));
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)

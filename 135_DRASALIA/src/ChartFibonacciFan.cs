@@ -122,11 +122,11 @@ namespace DRASALIA
                 return DrawingTest(dpnl, x, y, mop);
             PerformMouseAction(dpnl, x, y);
             if (IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false))
-                return true;
+                return MoveTest(dpnl, x, y, mop, true);
             foreach (FanLine line in FanLines(dpnl))
                 if (IsMouseNearLine(x, y, _x1, _y1, (int)line.End.X, line.End.Y, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         protected void PerformMouseAction(ChartPanel dpnl, int x, int y)

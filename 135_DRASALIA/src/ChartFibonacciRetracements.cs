@@ -148,8 +148,8 @@ namespace DRASALIA
             int left = Math.Min(_x1, _x2), right = RightEdge(dpnl);
             foreach (var level in Levels(dpnl))
                 if (IsMouseNearLine(x, y, left, level.Value, right, level.Value, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         /// <summary>

@@ -96,8 +96,8 @@ namespace DRASALIA
 				return DrawingTest(dpnl, x, y, mop);
 			foreach (var zone in Zones(dpnl))
 				if (System.Math.Abs(x - zone.Value) <= Geometry.Deviation)
-					return true;
-			return false;
+					return MoveTest(dpnl, x, y, mop, true);
+			return MoveTest(dpnl, x, y, mop, false);
 		}
 
 		public override Tags.Tag PropertiesTag

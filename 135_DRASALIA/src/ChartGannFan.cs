@@ -93,8 +93,8 @@ namespace DRASALIA
 			System.Drawing.PointF o = Origin(dpnl);
 			foreach (System.Drawing.PointF end in FanEnds(dpnl))
 				if (IsMouseNearLine(x, y, (int)o.X, o.Y, (int)end.X, end.Y, false))
-					return true;
-			return false;
+					return MoveTest(dpnl, x, y, mop, true);
+			return MoveTest(dpnl, x, y, mop, false);
 		}
 
 		protected void PerformMouseAction(ChartPanel dpnl, int x, int y)

@@ -68,8 +68,8 @@ namespace DRASALIA
                 return DrawingTest(dpnl, x, y, mop);
             foreach (PointF end in Ends(dpnl))
                 if (IsMouseNearLine(x, y, _x1, _y1, (int)end.X, end.Y, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)

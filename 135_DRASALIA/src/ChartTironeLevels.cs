@@ -73,8 +73,8 @@ namespace DRASALIA
             int x1 = Geometry.GetXByDate(dpnl.master, X1), x2 = Geometry.GetXByDate(dpnl.master, X2);
             foreach (int row in Rows(dpnl))
                 if (IsMouseNearLine(x, y, x1, row, x2, row, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)
