@@ -117,6 +117,22 @@ namespace DRASALIA
     /// <summary>
     /// The pixels the three points span on the panel.
     /// </summary>
+    /// <summary>
+    /// The third point's pixels when the whole drawing began to move.
+    /// </summary>
+    private PointF _moveStart3;
+
+    protected override void OnMoveStarted(ChartPanel dpnl)
+    {
+      _moveStart3 = new PointF((float)Geometry.GetDoubleXByDate(dpnl.master, X3), (float)Geometry.GetDoubleYByPrice(dpnl, Y3));
+    }
+
+    protected override void OnMoved(ChartPanel dpnl, int dx, int dy)
+    {
+      X3 = Geometry.GetDateByX(dpnl.master, _moveStart3.X + dx);
+      Y3 = Geometry.GetPriceByY(dpnl, _moveStart3.Y + dy);
+    }
+
     public override Rectangle GetDrawingSize(ChartPanel panel)
     {
       PerformMouseAction(panel, 0, 0);

@@ -100,8 +100,8 @@ namespace DRASALIA
         return DrawingTest(dpnl, x, y, mop);
       foreach (PointF[] line in Lines(dpnl))
         if (IsMouseNearLine(x, y, (int)line[0].X, line[0].Y, (int)line[1].X, line[1].Y, false))
-          return true;
-      return false;
+          return MoveTest(dpnl, x, y, mop, true);
+      return MoveTest(dpnl, x, y, mop, false);
     }
 
     bool TestMouseLine(ChartPanel pnl, int x, double y, MouseOperation mop)

@@ -210,7 +210,10 @@ namespace DRASALIA
                 else if (IsMouseNearSelectionPoint(x, y, (int)_dragP2.X, _dragP2.Y, selected))
                     _dragPart = 2;
                 else if (isMouseOnDrawing)
+                {
                     _dragPart = 3;
+                    OnMoveStarted(dpnl);
+                }
                 else
                     return false;
                 _dragStart = new Point(x, y);
@@ -229,6 +232,7 @@ namespace DRASALIA
                     Y1 = Geometry.GetPriceByY(dpnl, _dragP1.Y + dy);
                     X2 = Geometry.GetDateByX(m, _dragP2.X + dx);
                     Y2 = Geometry.GetPriceByY(dpnl, _dragP2.Y + dy);
+                    OnMoved(dpnl, dx, dy);
                 }
                 else if (_dragPart == 1)
                 {
@@ -252,6 +256,18 @@ namespace DRASALIA
                     m.OnObjectChanged();
             }
             return true;
+        }
+
+        /// <summary>
+        /// A drawing with more points than the two moves them with the whole drawing: where they were when the
+        /// move began, and shifted by dx, dy pixels from there.
+        /// </summary>
+        protected virtual void OnMoveStarted(ChartPanel dpnl)
+        {
+        }
+
+        protected virtual void OnMoved(ChartPanel dpnl, int dx, int dy)
+        {
         }
 
         internal virtual void AdjustDrawing()

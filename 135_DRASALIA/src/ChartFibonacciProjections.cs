@@ -137,8 +137,8 @@ namespace DRASALIA
             int right = dpnl.master.ViewWidth - dpnl.master.RightMargin;
             foreach (var level in Levels(dpnl))
                 if (IsMouseNearLine(x, y, _x3, level.Value, right, level.Value, false))
-                    return true;
-            return false;
+                    return MoveTest(dpnl, x, y, mop, true);
+            return MoveTest(dpnl, x, y, mop, false);
         }
 
         internal override void AdjustDrawing()

@@ -61,7 +61,7 @@ namespace DRASALIA
                 return DrawingTest(dpnl, x, y, mop);
             PerformMouseAction(dpnl, x, y);
             Parallel(out Point p1, out Point p2);
-            return IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false) || IsMouseNearLine(x, y, p1.X, p1.Y, p2.X, p2.Y, false);
+            return MoveTest(dpnl, x, y, mop, IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false) || IsMouseNearLine(x, y, p1.X, p1.Y, p2.X, p2.Y, false));
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)

@@ -48,9 +48,8 @@ namespace DRASALIA
             if (IsDrawingMode)
                 return DrawingTest(dpnl, x, y, mop);
             PerformMouseAction(dpnl, x, y);
-            return IsMouseNearLine(x, y, _x1, _y1, _x2, _y2, false) || IsMouseNearLine(x, y, _x2, _y2, _x3, _y3, false)
-                || IsMouseNearLine(x, y, _x3, _y3, _x1, _y1, false)
-                || Fill != null && Geometry.IsPointInsideTriangle(x, y, _x1, _y1, _x2, _y2, _x3, _y3);
+            return MoveTest(dpnl, x, y, mop, IsMouseNearTriangle(x, y, _x1, _y1, _x2, _y2, _x3, _y3, false)
+                || Fill != null && Geometry.IsPointInsideTriangle(x, y, _x1, _y1, _x2, _y2, _x3, _y3));
         }
 
         public override void OnSelect(bool selected, ChartPanel pnl)

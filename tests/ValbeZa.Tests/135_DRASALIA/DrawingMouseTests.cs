@@ -126,10 +126,11 @@ namespace ValbeZa.Tests.DRASALIA
         }
 
         /// <summary>
-        /// A filled triangle is hit inside and on its sides, and not outside.
+        /// A filled triangle is hit inside and on its sides, and not outside; dragged from inside, all three of
+        /// its points move.
         /// </summary>
         [Fact]
-        public void FilledTriangleIsHitInsideOnly()
+        public void FilledTriangleIsHitInsideOnlyAndMovesWhole()
         {
             using (var chart = Chart(out ChartPanel panel))
             {
@@ -140,6 +141,13 @@ namespace ValbeZa.Tests.DRASALIA
                 Point inside = At(panel, bars.GetDate(80), 170), outside = At(panel, bars.GetDate(72), 182);
                 Assert.True(triangle.MouseTest(panel, panel, inside.X, inside.Y, MouseOperation.Move));
                 Assert.False(triangle.MouseTest(panel, panel, outside.X, outside.Y, MouseOperation.Move));
+
+                Point third = At(panel, triangle.X3, triangle.Y3);
+                chart.Press(inside.X, inside.Y);
+                chart.Drag(inside.X + 20, inside.Y - 10);
+                chart.Release(inside.X + 20, inside.Y - 10);
+                Assert.Equal(new Point(third.X + 20, third.Y - 10), At(panel, triangle.X3, triangle.Y3));
+                Assert.Equal(Geometry.GetYByPrice(panel, 165) - 10, Geometry.GetYByPrice(panel, triangle.Y1));
             }
         }
 
