@@ -357,7 +357,11 @@ namespace ValbeZa.ChartManager
                 }
             }
             foreach (var marker in _tradeMarkers)
+            {
+                // A trade's markers show where it was, so the mouse doesn't move them.
+                ((Taggable)marker).IsLocked = true;
                 panel.Objects.Add(marker);
+            }
             _chart.Mark2Invalidate(true);
         }
     }
