@@ -252,7 +252,7 @@ namespace ValbeZa.API
         /// </summary>
         public void Refresh()
         {
-
+            _chart.MarkAsInvalidate();
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace ValbeZa.API
         internal IAndrewsPitchfork AddAndrewsPitchfork(string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y,
             DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingAndrewsPitchfork(_panel, _owner, tag, autoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, showOnTop));
         }
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace ValbeZa.API
         internal IArc AddArc(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
           Color color, DashStyle dashStyle, int width, bool showOnTop, DateTime middleX = default(DateTime), double middleY = Double.NegativeInfinity)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingArc(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop, middleX, middleY));
         }
 
         /// <summary>
@@ -737,7 +737,7 @@ namespace ValbeZa.API
         internal IArrowLine AddArrowLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingArrowLine(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop));
         }
         /// <summary>
         /// Adds a diamond to a chart.
@@ -752,7 +752,7 @@ namespace ValbeZa.API
         /// <returns>The new diamond.</returns>
         internal IDiamond AddDiamond(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingDiamond(_panel, _owner, tag, autoScale, x, y, color, showOnTop));
         }
         /// <summary>
         /// Adds a dot to a chart.
@@ -767,7 +767,7 @@ namespace ValbeZa.API
         /// <returns>The new dot.</returns>
         internal IDot AddDot(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingDot(_panel, _owner, tag, autoScale, x, y, color, showOnTop));
         }
 
         /// <summary>
@@ -787,7 +787,7 @@ namespace ValbeZa.API
         internal IEllipse AddEllipse(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
             Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingEllipse(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, showOnTop));
         }
         /// <summary>
         /// Adds a Fibonacci circle to a chart.
@@ -804,7 +804,7 @@ namespace ValbeZa.API
         internal IFibonacciCircle AddFibonacciCircle(string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY,
             bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingFibonacciCircle(_panel, _owner, tag, autoScale, startX, startY, endTime, endY, showOnTop));
         }
 
         /// <summary>
@@ -822,7 +822,7 @@ namespace ValbeZa.API
         internal IFibonacciRetracements AddFibonacciRetracements(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
             bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingFibonacciRetracements(_panel, _owner, tag, autoScale, startX, startY, endX, endY, showOnTop));
         }
 
         /// <summary>
@@ -842,7 +842,7 @@ namespace ValbeZa.API
         internal IFibonacciProjections AddFibonacciProjections(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y,
             DateTime anchor3Time, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingFibonacciProjections(_panel, _owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, showOnTop));
         }
 
         /// <summary>
@@ -858,7 +858,7 @@ namespace ValbeZa.API
         internal IFibonacciTimeExtensions AddFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY,
             bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingFibonacciTimeExtensions(_panel, _owner, tag, startX, startY, endX, endY, showOnTop));
         }
 
         /// <summary>
@@ -875,7 +875,7 @@ namespace ValbeZa.API
         /// <returns>The new Gann fan.</returns>
         internal IGannFan AddGannFan(string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingGannFan(_panel, _owner, tag, autoScale, x1, y1, x2, y2, showOnTop));
         }
 
         /// <summary>
@@ -917,7 +917,7 @@ namespace ValbeZa.API
         internal ITrendLine AddExtendedLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
           Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingExtendedLine(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop));
         }
 
         /// <summary>
@@ -958,7 +958,7 @@ namespace ValbeZa.API
         internal IRectangle AddRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingRectangle(_panel, _owner, tag, autoScale, startX, startY, endX, endY, color, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -977,7 +977,9 @@ namespace ValbeZa.API
         internal IRegion AddRegion(string tag, int startIndex, int endIndex, ITimeSeries timeSeries, IDataSeries series, double y,
             Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            int first = Math.Min(startIndex, endIndex), last = Math.Max(startIndex, endIndex);
+            return Keep(tag, _chart.AddDrawingRegion(_panel, _owner, tag, new SeriesRegionBorder(series, timeSeries, first, last),
+                new ValueRegionBorder(y, timeSeries, first, last), outlineColor, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -996,7 +998,9 @@ namespace ValbeZa.API
         internal IRegion AddRegion(string tag, int startIndex, int endIndex, ITimeSeries timeSeries, IDataSeries series1,
             IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            int first = Math.Min(startIndex, endIndex), last = Math.Max(startIndex, endIndex);
+            return Keep(tag, _chart.AddDrawingRegion(_panel, _owner, tag, new SeriesRegionBorder(series1, timeSeries, first, last),
+                new SeriesRegionBorder(series2, timeSeries, first, last), outlineColor, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -1012,7 +1016,7 @@ namespace ValbeZa.API
         /// <returns>The new square.</returns>
         internal ISquare AddSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingSquare(_panel, _owner, tag, autoScale, x, y, color, showOnTop));
         }
         /// <summary>
         /// Adds a text to a chart.
@@ -1037,7 +1041,7 @@ namespace ValbeZa.API
            Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor,
            Color areaColor, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingText(_panel, _owner, tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -1055,7 +1059,7 @@ namespace ValbeZa.API
         internal ITextFixed AddTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font,
             Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTextFixed(_panel, _owner, tag, text, textPosition, textColor, font, outlineColor, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -1077,7 +1081,7 @@ namespace ValbeZa.API
         internal ITriangle AddTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y,
             DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTriangle(_panel, _owner, tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, showOnTop));
         }
 
         /// <summary>
@@ -1093,7 +1097,7 @@ namespace ValbeZa.API
         /// <returns>The new fixed text.</returns>
         internal ITriangleUp AddTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTriangleUp(_panel, _owner, tag, autoScale, x, y, color, showOnTop));
         }
 
         /// <summary>
@@ -1109,7 +1113,7 @@ namespace ValbeZa.API
         /// <returns>The new fixed text.</returns>
         internal ITriangleDown AddTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTriangleDown(_panel, _owner, tag, autoScale, x, y, color, showOnTop));
         }
 
         /// <summary>
@@ -1179,7 +1183,7 @@ namespace ValbeZa.API
         internal ITrendChannel AddTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time,
             double anchor2Y, bool showOnTop)
         {
-            return null;
+            return Keep(tag, _chart.AddDrawingTrendChannel(_panel, _owner, tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, showOnTop));
         }
         #endregion
 
@@ -1204,7 +1208,7 @@ namespace ValbeZa.API
         internal IAndrewsPitchfork AddAndrewsPitchfork(string tag, bool autoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y,
             DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddAndrewsPitchfork(tag, autoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1226,7 +1230,7 @@ namespace ValbeZa.API
         internal IArc AddArc(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
           Color color, DashStyle dashStyle, int width, DateTime middleX = default(DateTime), double middleY = Double.NegativeInfinity)
         {
-            return null;
+            return AddArc(tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false, middleX, middleY);
         }
 
         /// <summary>
@@ -1242,7 +1246,7 @@ namespace ValbeZa.API
         /// <returns>The new down arrow.</returns>
         internal IArrowDown AddArrowDown(string tag, bool autoScale, DateTime x, double y, Color color, double? size)
         {
-            return null;
+            return AddArrowDown(tag, autoScale, x, y, color, size, false);
         }
 
         /// <summary>
@@ -1258,7 +1262,7 @@ namespace ValbeZa.API
         /// <returns>The new up arrow.</returns>
         internal IArrowUp AddArrowUp(string tag, bool autoScale, DateTime x, double y, Color color, double? size)
         {
-            return null;
+            return AddArrowUp(tag, autoScale, x, y, color, size, false);
         }
 
         /// <summary>
@@ -1278,7 +1282,7 @@ namespace ValbeZa.API
         internal IArrowLine AddArrowLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
           Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddArrowLine(tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
         /// <summary>
         /// Adds a diamond to a chart.
@@ -1292,7 +1296,7 @@ namespace ValbeZa.API
         /// <returns>The new diamond.</returns>
         internal IDiamond AddDiamond(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddDiamond(tag, autoScale, x, y, color, false);
         }
         /// <summary>
         /// Adds a dot to a chart.
@@ -1306,7 +1310,7 @@ namespace ValbeZa.API
         /// <returns>The new dot.</returns>
         internal IDot AddDot(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddDot(tag, autoScale, x, y, color, false);
         }
 
         /// <summary>
@@ -1325,7 +1329,7 @@ namespace ValbeZa.API
         internal IEllipse AddEllipse(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
             Color color, Color areaColor)
         {
-            return null;
+            return AddEllipse(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
         }
         /// <summary>
         /// Adds a Fibonacci circle to a chart.
@@ -1340,7 +1344,7 @@ namespace ValbeZa.API
         /// <returns>The new Fibonacci circle.</returns>
         internal IFibonacciCircle AddFibonacciCircle(string tag, bool autoScale, DateTime startX, double startY, DateTime endTime, double endY)
         {
-            return null;
+            return AddFibonacciCircle(tag, autoScale, startX, startY, endTime, endY, false);
         }
 
         /// <summary>
@@ -1356,7 +1360,7 @@ namespace ValbeZa.API
         /// <returns>The new Fibonacci retracement.</returns>
         internal IFibonacciRetracements AddFibonacciRetracements(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY)
         {
-            return null;
+            return AddFibonacciRetracements(tag, autoScale, startX, startY, endX, endY, false);
         }
 
         /// <summary>
@@ -1375,7 +1379,7 @@ namespace ValbeZa.API
         internal IFibonacciProjections AddFibonacciProjections(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y,
             DateTime anchor3Time, double anchor3Y)
         {
-            return null;
+            return AddFibonacciProjections(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
         }
 
         /// <summary>
@@ -1389,7 +1393,7 @@ namespace ValbeZa.API
         /// <returns>The new Fibonacci time extensions.</returns>
         internal IFibonacciTimeExtensions AddFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
         {
-            return null;
+            return AddFibonacciTimeExtensions(tag, startX, startY, endX, endY, false);
         }
 
         /// <summary>
@@ -1405,7 +1409,7 @@ namespace ValbeZa.API
         /// <returns>The new Gann fan.</returns>
         internal IGannFan AddGannFan(string tag, bool autoScale, DateTime x1, double y1, DateTime x2, double y2)
         {
-            return null;
+            return AddGannFan(tag, autoScale, x1, y1, x2, y2, false);
         }
 
         /// <summary>
@@ -1425,7 +1429,7 @@ namespace ValbeZa.API
         internal ITrendLine AddTrendLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddTrendLine(tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1445,7 +1449,7 @@ namespace ValbeZa.API
         internal ITrendLine AddExtendedLine(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
           Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddExtendedLine(tag, autoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1465,7 +1469,7 @@ namespace ValbeZa.API
         internal IRay AddRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y,
          Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1484,7 +1488,7 @@ namespace ValbeZa.API
         internal IRectangle AddRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, Color areaColor)
         {
-            return null;
+            return AddRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
         }
 
         /// <summary>
@@ -1505,7 +1509,15 @@ namespace ValbeZa.API
         internal IRectangle AddRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY,
          Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
         {
-            return null;
+            // The outline pen is the one the chart paints the rectangle with.
+            var rectangle = AddRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
+            if (rectangle?.Pen != null)
+            {
+                rectangle.Pen.DashStyle = dashStyle;
+                if (dashPattern != null && dashPattern.Length > 0)
+                    rectangle.Pen.DashPattern = dashPattern;
+            }
+            return rectangle;
         }
 
         /// <summary>
@@ -1523,7 +1535,7 @@ namespace ValbeZa.API
         internal IRegion AddRegion(string tag, int startIndex, int endIndex, ITimeSeries timeSeries, IDataSeries series, double y,
             Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddRegion(tag, startIndex, endIndex, timeSeries, series, y, outlineColor, areaColor, false);
         }
 
         /// <summary>
@@ -1541,7 +1553,7 @@ namespace ValbeZa.API
         internal IRegion AddRegion(string tag, int startIndex, int endIndex, ITimeSeries timeSeries, IDataSeries series1,
             IDataSeries series2, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddRegion(tag, startIndex, endIndex, timeSeries, series1, series2, outlineColor, areaColor, false);
         }
 
         /// <summary>
@@ -1556,7 +1568,7 @@ namespace ValbeZa.API
         /// <returns>The new square.</returns>
         internal ISquare AddSquare(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddSquare(tag, autoScale, x, y, color, false);
         }
         /// <summary>
         /// Adds a text to a chart.
@@ -1580,7 +1592,7 @@ namespace ValbeZa.API
            Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor,
            Color areaColor)
         {
-            return null;
+            return AddText(tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
         }
 
         /// <summary>
@@ -1597,7 +1609,7 @@ namespace ValbeZa.API
         internal ITextFixed AddTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font,
             Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
         }
 
         /// <summary>
@@ -1618,7 +1630,7 @@ namespace ValbeZa.API
         internal ITriangle AddTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y,
             DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
         {
-            return null;
+            return AddTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
         }
 
         /// <summary>
@@ -1633,7 +1645,7 @@ namespace ValbeZa.API
         /// <returns>The new fixed text.</returns>
         internal ITriangleUp AddTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddTriangleUp(tag, autoScale, x, y, color, false);
         }
 
         /// <summary>
@@ -1648,7 +1660,7 @@ namespace ValbeZa.API
         /// <returns>The new fixed text.</returns>
         internal ITriangleDown AddTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddTriangleDown(tag, autoScale, x, y, color, false);
         }
 
         /// <summary>
@@ -1665,7 +1677,7 @@ namespace ValbeZa.API
         internal IHorizontalLine AddHorizontalLine(string tag, bool autoScale, double y, Color color,
              DashStyle dashStyle, int width)
         {
-            return null;
+            return AddHorizontalLine(tag, autoScale, y, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1679,7 +1691,7 @@ namespace ValbeZa.API
         /// <returns>The new vertical line.</returns>
         internal IVerticalLine AddVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddVerticalLine(tag, x, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1696,7 +1708,7 @@ namespace ValbeZa.API
         internal ITrendChannel AddTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time,
             double anchor2Y)
         {
-            return null;
+            return AddTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
         }
         #endregion
 
@@ -1719,7 +1731,7 @@ namespace ValbeZa.API
 
         internal IDrawObject GetDrawObjectByTag(string tag)
         {
-            return null;
+            return _drawings[tag];
         }
 
         /// <summary>
@@ -1729,7 +1741,11 @@ namespace ValbeZa.API
         /// <returns>True if the drawing was found and deleted or false if nothing was done.</returns>
         internal bool RemoveDrawingObject(string tag)
         {
-            return true;
+            IDrawObject drawing = GetDrawObjectByTag(tag);
+            if (drawing == null)
+                return false;
+            _drawings.Drawings.Remove(tag);
+            return _chart.RemoveDrawObject(drawing);
         }
 
         /// <summary>
@@ -1737,6 +1753,8 @@ namespace ValbeZa.API
         /// </summary>
         internal void RemoveDrawings()
         {
+            foreach (string tag in _drawings.Drawings.Keys.ToList())
+                RemoveDrawingObject(tag);
         }
         #endregion
         #endregion
@@ -1789,6 +1807,7 @@ namespace ValbeZa.API
         /// <param name="bAll">Whether to set for all matching candle bars (more than one timeframe reflects this price data)</param>
         internal void SetBarBackColor(Color color, DateTime x, bool bAll)
         {
+            _panelManager.SetBarBackColor(color, x, bAll);
         }
 
         /// <summary>
@@ -1799,7 +1818,7 @@ namespace ValbeZa.API
         /// <returns>The backcolor.</returns>
         internal Color GetBarBackColor(DateTime x, bool bAll)
         {
-            return default(Color);
+            return _panelManager.GetBarBackColor(x, bAll);
         }
 
         /// <summary>
@@ -1809,6 +1828,7 @@ namespace ValbeZa.API
         /// <param name="x">The date time x value.</param>
         internal void SetBarOutlineColor(Color color, DateTime x)
         {
+            _panelManager.SetBarOutlineColor(color, x);
         }
 
         /// <summary>
@@ -1818,7 +1838,7 @@ namespace ValbeZa.API
         /// <returns>The outline color.</returns>
         internal Color GetBarOutlineColor(DateTime x)
         {
-            return default(Color);
+            return _panelManager.GetBarOutlineColor(x);
         }
         /// <summary>
         /// Gets the Bar Color
@@ -1827,7 +1847,7 @@ namespace ValbeZa.API
         /// <returns>Color of bar.</returns>
         internal Color GetBarColor(DateTime x)
         {
-            return default(Color);
+            return _panelManager.GetBarColor(x);
         }
         /// <summary>
         /// Sets the color of the bar.
@@ -1836,6 +1856,7 @@ namespace ValbeZa.API
         /// <param name="x">The x.</param>
         internal void SetBarColor(Color color, DateTime x)
         {
+            _panelManager.SetBarColor(color, x);
         }
 
         #endregion
@@ -1868,6 +1889,7 @@ namespace ValbeZa.API
         /// <param name="obj">The removed object.</param>
         private void OnDrawingRemoved(IDrawObject obj)
         {
+            _owner?.OnDrawingRemoved(_chart, obj);
         }
 
         #endregion
@@ -2090,7 +2112,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetXByBarIdx(int barIndex)
         {
-            return 0;
+            return _chart.GetXByBarIndex(barIndex);
         }
 
         /// <summary>
@@ -2119,7 +2141,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetXByDateTime(DateTime dt)
         {
-            return 0;
+            return _chart.GetXByBarDt(dt);
         }
 
         /// <summary>
@@ -2194,7 +2216,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetPanelZeroVisibleYCoordinate(int panel)
         {
-            return 0;
+            return _chart.GetPanelZeroVisibleYCoordinate(panel);
         }
 
         /// <summary>
@@ -2208,7 +2230,7 @@ namespace ValbeZa.API
         /// </returns>
         public int GetPanelHeight(int panel)
         {
-            return 0;
+            return _chart.GetPanelHeight(panel);
         }
 
         /// <summary>
@@ -2222,7 +2244,7 @@ namespace ValbeZa.API
         /// </returns>
         public double GetPriceByY(int y)
         {
-            return 0;
+            return _panelManager.GetPriceByY(y);
         }
 
         /// <summary>
@@ -2230,7 +2252,7 @@ namespace ValbeZa.API
         /// </summary>
         public Color ChartFontColor
         {
-            get { return new Color(); }
+            get { return _chart.ChartFontColor; }
         }
         /// <summary>
         /// Gets the color for an up candle/bar.
@@ -2390,7 +2412,7 @@ namespace ValbeZa.API
         /// <param name="args">The arguments to be passed to the invoked method</param>
         public void AsyncInvoke(Delegate method, object[] args)
         {
-            return;
+            _chart.AsyncInvoke(method, args);
         }
 
         /// <summary>
@@ -2399,7 +2421,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool IsMainPanel()
         {
-            return true;
+            return _panel == 0;
         }
 
         #region Public methods, helpers, chart info miscellaneous
@@ -2488,7 +2510,8 @@ namespace ValbeZa.API
             /// </summary>
             public int Count
             {
-                get { return 0; }
+                // One point a bar, from the start bar to the end bar, so the border follows the series.
+                get { return _endIdx - _startIdx + 1; }
             }
 
             /// <summary>
@@ -2498,7 +2521,7 @@ namespace ValbeZa.API
             /// <returns>The Y value.</returns>
             public double GetY(int index)
             {
-                return _series.GetByIndex(index == 0 ? _startIdx : _endIdx);
+                return _series.GetByIndex(_startIdx + index);
             }
 
             /// <summary>
@@ -2508,9 +2531,8 @@ namespace ValbeZa.API
             /// <returns>The DateTime value.</returns>
             public DateTime GetDT(int index)
             {
-                // Index 0 maps to the start bar. Any other index, including negative ones, maps to
-                // the end bar.
-                int barIndex = (index == 0 ? _startIdx : _endIdx);
+                // Point 0 is the start bar, each next point the next bar.
+                int barIndex = _startIdx + index;
                 return _timeSeries.GetByIndex(barIndex);
             }
         }
