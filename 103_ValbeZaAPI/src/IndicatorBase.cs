@@ -1030,7 +1030,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Chart?.Drawings;
 			}
 		}
 
@@ -1042,13 +1042,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1066,61 +1066,65 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddDiamond(tag, isAutoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddDot(tag, isAutoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciTimeExtensions(tag, startX, startY, endX, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop)
 		{
-			return null;
+			// The fan's 1x1 line rises one tick a bar from the point.
+			double tickSize;
+			int digits;
+			TakeTickSizeAndDigitsFromInstrument(out tickSize, out digits);
+			return AddChartGannFan(tag, isAutoScale, x, y, x.AddSeconds(TimeFrame != null ? TimeFrame.GetSeconds() : 1), y + tickSize, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddGannFan(tag, isAutoScale, x1, y1, x2, y2, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1142,13 +1146,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
 		{
-			return null;
+			return shouldDrawOnChart == null || Chart != null && shouldDrawOnChart(Chart)
+			    ? AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop) : null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1160,7 +1165,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
 		}
 
 		/// <summary>
@@ -1170,7 +1175,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series, y, outlineColor, areaColor, showOnTop);
 		}
 
 		/// <summary>
@@ -1179,43 +1184,43 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series1, series2, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddSquare(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangleUp(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangleDown(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1237,19 +1242,19 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1267,61 +1272,61 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartDiamond(tag, isAutoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartDot(tag, isAutoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY)
 		{
-			return null;
+			return AddChartFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
+			return AddChartFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
 		{
-			return null;
+			return AddChartFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
+			return AddChartFibonacciTimeExtensions(tag, startX, startY, endX, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y)
 		{
-			return null;
+			return AddChartGannFan(tag, isAutoScale, x, y, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2)
 		{
-			return null;
+			return AddChartGannFan(tag, isAutoScale, x1, y1, x2, y2, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1339,13 +1344,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart)
 		{
-			return null;
+			return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, shouldDrawOnChart, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1357,7 +1362,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
 		}
 
 		/// <summary>
@@ -1367,55 +1372,55 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
 		{
-			return null;
+			return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, dashStyle, dashPattern, areaColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartRegion(tag, startBarsAgo, endBarsAgo, series, y, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartRegion(tag, startBarsAgo, endBarsAgo, series1, series2, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartSquare(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartTriangleUp(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartTriangleDown(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1427,7 +1432,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
 		{
-			return null;
+			return AddChartTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
 		}
 
 		/// <summary>
@@ -1436,12 +1441,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override bool RemoveChartDrawing(string tag)
 		{
-			return true;
+			return Chart != null && Chart.RemoveDrawingObject(tag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void RemoveChartDrawings()
 		{
+			Chart?.RemoveDrawings();
 		}
 
 		/// <summary>
@@ -1450,6 +1456,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void OnDrawingRemoved(ValbeZa.Plugins.IChart chart, ValbeZa.Plugins.IDrawObject drawing)
 		{
+			// The indicator's chart forgets the drawing the chart took away.
+			if (drawing != null && Chart != null && Chart.Drawings[drawing.Tag] == drawing)
+				Chart.Drawings.Drawings.Remove(drawing.Tag);
 		}
 	}
 }

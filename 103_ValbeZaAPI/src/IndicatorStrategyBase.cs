@@ -20,8 +20,8 @@ namespace ValbeZa.API
     /// <summary>
     /// Base for chart indicators and strategies. Subclasses supply the chart, its drawing store and
     /// the time-anchored AddChart* overloads, which are abstract here. The bars-ago and shorter
-    /// overloads declared in this class return null, so callers must check each returned drawing
-    /// for null before using it.
+    /// overloads declared in this class come down to those; they give null while the instance
+    /// stands on no chart.
     /// </summary>
     public abstract class IndicatorStrategyBase : ApiDataCombineBase, IIndicatorStrategy
     {
@@ -373,45 +373,43 @@ namespace ValbeZa.API
         #region API Wrapper methods
         /// <summary>
         /// Bars-ago wrappers. An int anchor counts back from the latest bar, with 0 being the
-        /// current bar. Every overload in this class returns null and draws nothing, so callers
-        /// must null-check the result.
+        /// current bar. Each overload draws through the time-anchored one; the forms without
+        /// colour, style or width take the chart's colour, a solid line of width 1.
         /// </summary>
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, GetBarDateTime(anchor1BarsAgo), anchor1Y, GetBarDateTime(anchor2BarsAgo), anchor2Y, GetBarDateTime(anchor3BarsAgo), anchor3Y, showOnTop);
         }
 
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, GetBarDateTime(anchor1BarsAgo), anchor1Y, GetBarDateTime(anchor2BarsAgo), anchor2Y, GetBarDateTime(anchor3BarsAgo), anchor3Y, color, dashStyle, width, showOnTop);
         }
 
         /// <summary>
-        /// Time-anchored pitchfork without colour or style arguments. It returns null here and does
-        /// not forward to the abstract full overload.
+        /// Time-anchored pitchfork without colour or style arguments: the chart's colour, solid, width 1.
         /// </summary>
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, DrawingColor, DashStyle.Solid, 1, showOnTop);
         }
 
         public IArc AddChartArc(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArc(tag, true, startBarsAgo, startY, endBarsAgo, endY, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public IArc AddChartArc(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartArc(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, dashStyle, width, showOnTop);
         }
 
         /// <summary>
-        /// Three-point arc through a middle anchor. It is virtual so a subclass can draw it, and
-        /// the base returns null.
+        /// Three-point arc through a middle anchor. It is virtual so a subclass can draw it its own way.
         /// </summary>
         public virtual IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, DateTime middleX, double middleY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop, middleX, middleY);
         }
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
@@ -459,104 +457,104 @@ namespace ValbeZa.API
 
         public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartArrowLine(tag, true, startBarsAgo, startY, endBarsAgo, endY, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public IArrowLine AddChartArrowLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartArrowLine(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, dashStyle, width, showOnTop);
         }
 
         public IDiamond AddChartDiamond(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartDiamond(tag, isAutoScale, GetBarDateTime(barsAgo), y, color, showOnTop);
         }
 
         public IDiamond AddChartDiamond(string tag, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartDiamond(tag, true, barsAgo, y, color, showOnTop);
         }
 
         public IDot AddChartDot(string tag, bool isAutoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartDot(tag, isAutoScale, GetBarDateTime(barsAgo), y, color, showOnTop);
         }
 
         public IEllipse AddChartEllipse(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartEllipse(tag, true, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, Color.Empty, showOnTop);
         }
 
         /// <summary>
-        /// areaOpacity goes with areaColor as a separate argument. The base returns null without
-        /// using either.
+        /// areaOpacity goes with areaColor as a separate argument: the area colour's alpha.
         /// </summary>
         public IEllipse AddChartEllipse(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartEllipse(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, areaColor, areaOpacity, showOnTop);
         }
 
         public IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartEllipse(tag, isAutoScale, startX, startY, endX, endY, color, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
         {
-            return null;
+            return AddChartFibonacciCircle(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, showOnTop);
         }
 
         public IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
         {
-            return null;
+            return AddChartFibonacciRetracements(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, showOnTop);
         }
 
         /// <summary>
-        /// Fibonacci extensions exist only as non-abstract overloads, so in this class they always
-        /// give null.
+        /// Fibonacci extensions exist only as non-abstract overloads: they are the chart's Fibonacci
+        /// projections.
         /// </summary>
         public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return AddChartFibonacciProjections(tag, isAutoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, showOnTop);
         }
 
         public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
         {
-            return null;
+            // The projections are the chart's Fibonacci extensions.
+            return AddChartFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, showOnTop);
         }
 
         public IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return AddChartFibonacciProjections(tag, isAutoScale, GetBarDateTime(anchor1BarsAgo), anchor1Y, GetBarDateTime(anchor2BarsAgo), anchor2Y, GetBarDateTime(anchor3BarsAgo), anchor3Y, showOnTop);
         }
 
         public IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, bool showOnTop)
         {
-            return null;
+            return AddChartFibonacciTimeExtensions(tag, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, showOnTop);
         }
 
         public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo, double y, bool showOnTop)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, GetBarDateTime(barsAgo), y, showOnTop);
         }
         public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo1, double y1, int barsAgo2, double y2, bool showOnTop)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, GetBarDateTime(barsAgo1), y1, GetBarDateTime(barsAgo2), y2, showOnTop);
         }
 
         public IHorizontalLine AddChartHorizontalLine(string tag, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartHorizontalLine(tag, true, y, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartLine(tag, true, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, dashStyle, width, showOnTop);
         }
 
         /// <summary>
@@ -564,52 +562,52 @@ namespace ValbeZa.API
         /// </summary>
         public ITrendLine AddChartLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
         {
-            return null;
+            return AddChartLine(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, dashStyle, width, shouldDrawOnChart, showOnTop);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartExtendedLine(tag, true, startBarsAgo, startY, endBarsAgo, endY, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartExtendedLine(tag, true, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, showOnTop);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartExtendedLine(tag, isAutoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, dashStyle, width, showOnTop);
         }
 
         public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartRay(tag, true, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartRay(tag, true, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, color, dashStyle, width, showOnTop);
         }
 
         public IRay AddChartRay(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartRay(tag, autoScale, GetBarDateTime(anchor1BarsAgo), anchor1Y, GetBarDateTime(anchor2BarsAgo), anchor2Y, color, dashStyle, width, showOnTop);
         }
 
         public IRectangle AddChartRectangle(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartRectangle(tag, true, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, Color.Empty, showOnTop);
         }
 
         public IRectangle AddChartRectangle(string tag, bool autoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRectangle(tag, autoScale, GetBarDateTime(startBarsAgo), startY, GetBarDateTime(endBarsAgo), endY, color, areaColor, areaOpacity, showOnTop);
         }
 
         public IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRectangle(tag, autoScale, startX, startY, endX, endY, color, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         /// <summary>
@@ -617,72 +615,72 @@ namespace ValbeZa.API
         /// </summary>
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series, y, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, ProcessingBarIndex - GetBar(start), ProcessingBarIndex - GetBar(end), series, y, outlineColor, areaColor, showOnTop);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series1, series2, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, ProcessingBarIndex - GetBar(start), ProcessingBarIndex - GetBar(end), series1, series2, outlineColor, areaColor, showOnTop);
         }
 
         public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series, y, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series1, series2, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public ISquare AddChartSquare(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartSquare(tag, autoScale, GetBarDateTime(barsAgo), y, color, showOnTop);
         }
 
         public IText AddChartText(string tag, string text, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, text, barsAgo, y, color, DrawingFont, StringAlignment.Center, Color.Empty, Color.Empty, 255, showOnTop);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, GetBarDateTime(barsAgo), y, yPixelOffset, textColor, font, alignment, outlineColor, areaColor, areaOpacity, showOnTop);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, HorizontalAlignment.Center, VerticalAlignment.Center, outlineColor, areaColor, areaOpacity, showOnTop);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, GetBarDateTime(barsAgo), y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, areaOpacity, showOnTop);
         }
 
         public IText AddChartText(string tag, string text, int barsAgo, double y, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, true, text, barsAgo, y, 0, textColor, font, alignment, outlineColor, areaColor, areaOpacity, showOnTop);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, bool showOnTop)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, DrawingColor, DrawingFont, Color.Empty, Color.Empty, showOnTop);
         }
 
         /// <summary>
@@ -691,91 +689,92 @@ namespace ValbeZa.API
         /// </summary>
         public ITextFixed AddChartText(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, areaOpacity, showOnTop);
         }
 
         public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public ITriangle AddChartTriangle(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartTriangle(tag, true, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, color, Color.Empty, 255, showOnTop);
         }
 
         public ITriangle AddChartTriangle(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartTriangle(tag, autoScale, GetBarDateTime(anchor1BarsAgo), anchor1Y, GetBarDateTime(anchor2BarsAgo), anchor2Y, GetBarDateTime(anchor3BarsAgo), anchor3Y, color, areaColor, areaOpacity, showOnTop);
         }
 
         public ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, Color color, Color areaColor, int areaOpacity, bool showOnTop)
         {
-            return null;
+            return AddChartTriangle(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, color, WithOpacity(areaColor, areaOpacity), showOnTop);
         }
 
         public ITriangleUp AddChartTriangleUp(string tag, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartTriangleUp(tag, true, barsAgo, y, color, showOnTop);
         }
 
         public ITriangleUp AddChartTriangleUp(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartTriangleUp(tag, autoScale, GetBarDateTime(barsAgo), y, color, showOnTop);
         }
 
         public ITriangleDown AddChartTriangleDown(string tag, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartTriangleDown(tag, true, barsAgo, y, color, showOnTop);
         }
 
         public ITriangleDown AddChartTriangleDown(string tag, bool autoScale, int barsAgo, double y, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartTriangleDown(tag, autoScale, GetBarDateTime(barsAgo), y, color, showOnTop);
         }
 
         public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, bool showOnTop)
         {
-            return null;
+            return AddChartVerticalLine(tag, barsAgo, color, DashStyle.Solid, 1, showOnTop);
         }
 
         public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return AddChartVerticalLine(tag, GetBarDateTime(barsAgo), color, dashStyle, width, showOnTop);
         }
 
         public ITrendChannel AddChartTrendChannel(string tag, bool autoScale, int barsAgo1, double anchor1Y, int barsAgo2, double anchor2Y, bool showOnTop)
         {
-            return null;
+            return AddChartTrendChannel(tag, autoScale, GetBarDateTime(barsAgo1), anchor1Y, GetBarDateTime(barsAgo2), anchor2Y, showOnTop);
         }
         #endregion
 
         /// <summary>
-        /// Overloads without showOnTop, mirroring the wrappers above. They also return null.
+        /// Overloads without showOnTop, mirroring the wrappers above: the drawing stands below the
+        /// chart series.
         /// </summary>
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, false);
         }
 
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, color, dashStyle, width, false);
         }
 
         public IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, false);
         }
 
         public IArc AddChartArc(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartArc(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public IArc AddChartArc(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartArc(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, false);
         }
 
         public IArrowDown AddChartArrowDown(string tag, bool isAutoScale, int barsAgo, double y, Color color)
@@ -820,96 +819,96 @@ namespace ValbeZa.API
 
         public IArrowLine AddChartArrowLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartArrowLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public IArrowLine AddChartArrowLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartArrowLine(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, false);
         }
 
         public IDiamond AddChartDiamond(string tag, bool isAutoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartDiamond(tag, isAutoScale, barsAgo, y, color, false);
         }
 
         public IDiamond AddChartDiamond(string tag, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartDiamond(tag, barsAgo, y, color, false);
         }
 
         public IDot AddChartDot(string tag, bool isAutoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartDot(tag, isAutoScale, barsAgo, y, color, false);
         }
 
         public IEllipse AddChartEllipse(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartEllipse(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public IEllipse AddChartEllipse(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartEllipse(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, color, areaColor, areaOpacity, false);
         }
 
         public IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, areaOpacity, false);
         }
 
         public IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY)
         {
-            return null;
+            return AddChartFibonacciCircle(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, false);
         }
 
         public IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY)
         {
-            return null;
+            return AddChartFibonacciRetracements(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, false);
         }
 
         public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
         {
-            return null;
+            return AddChartFibonacciExtensions(tag, isAutoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, false);
         }
 
         public IFibonacciExtensions AddChartFibonacciExtensions(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
         {
-            return null;
+            return AddChartFibonacciExtensions(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
         }
 
         public IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y)
         {
-            return null;
+            return AddChartFibonacciProjections(tag, isAutoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, false);
         }
 
         public IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY)
         {
-            return null;
+            return AddChartFibonacciTimeExtensions(tag, startBarsAgo, startY, endBarsAgo, endY, false);
         }
 
         public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo, double y)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, barsAgo, y, false);
         }
         public IGannFan AddChartGannFan(string tag, bool isAutoScale, int barsAgo1, double y1, int barsAgo2, double y2)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, barsAgo1, y1, barsAgo2, y2, false);
         }
 
         public IHorizontalLine AddChartHorizontalLine(string tag, double y, Color color)
         {
-            return null;
+            return AddChartHorizontalLine(tag, y, color, false);
         }
 
         public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public ITrendLine AddChartLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -919,122 +918,122 @@ namespace ValbeZa.API
         /// </summary>
         public ITrendLine AddChartLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart = null)
         {
-            return null;
+            return AddChartLine(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, shouldDrawOnChart, false);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartExtendedLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartExtendedLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, false);
         }
 
         public ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartExtendedLine(tag, isAutoScale, startBarsAgo, startY, endBarsAgo, endY, color, dashStyle, width, false);
         }
 
         public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color)
         {
-            return null;
+            return AddChartRay(tag, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, color, false);
         }
 
         public IRay AddChartRay(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartRay(tag, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, color, dashStyle, width, false);
         }
 
         public IRay AddChartRay(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartRay(tag, autoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, color, dashStyle, width, false);
         }
 
         public IRectangle AddChartRectangle(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
         {
-            return null;
+            return AddChartRectangle(tag, startBarsAgo, startY, endBarsAgo, endY, color, false);
         }
 
         public IRectangle AddChartRectangle(string tag, bool autoScale, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRectangle(tag, autoScale, startBarsAgo, startY, endBarsAgo, endY, color, areaColor, areaOpacity, false);
         }
 
         public IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, areaOpacity, false);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series, y, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series, double y, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series, y, outlineColor, areaColor, false);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series1, series2, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IRegion AddChartRegion(string tag, DateTime start, DateTime end, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartRegion(tag, start, end, series1, series2, outlineColor, areaColor, false);
         }
 
         public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series, y, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series1, series2, outlineColor, areaColor, areaOpacity, false);
         }
 
         public ISquare AddChartSquare(string tag, bool autoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartSquare(tag, autoScale, barsAgo, y, color, false);
         }
 
         public IText AddChartText(string tag, string text, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartText(tag, text, barsAgo, y, color, false);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, barsAgo, y, yPixelOffset, textColor, font, alignment, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, int barsAgo, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, barsAgo, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IText AddChartText(string tag, string text, int barsAgo, double y, Color textColor, Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, text, barsAgo, y, textColor, font, alignment, outlineColor, areaColor, areaOpacity, false);
         }
 
         public IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int yPixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, x, y, yPixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, areaOpacity, false);
         }
 
         public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, false);
         }
 
         /// <summary>
@@ -1043,62 +1042,62 @@ namespace ValbeZa.API
         /// </summary>
         public ITextFixed AddChartText(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartText(tag, text, textPosition, textColor, font, outlineColor, areaColor, areaOpacity, false);
         }
 
         public ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, areaOpacity, false);
         }
 
         public ITriangle AddChartTriangle(string tag, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color)
         {
-            return null;
+            return AddChartTriangle(tag, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, color, false);
         }
 
         public ITriangle AddChartTriangle(string tag, bool autoScale, int anchor1BarsAgo, double anchor1Y, int anchor2BarsAgo, double anchor2Y, int anchor3BarsAgo, double anchor3Y, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartTriangle(tag, autoScale, anchor1BarsAgo, anchor1Y, anchor2BarsAgo, anchor2Y, anchor3BarsAgo, anchor3Y, color, areaColor, areaOpacity, false);
         }
 
         public ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, Color color, Color areaColor, int areaOpacity)
         {
-            return null;
+            return AddChartTriangle(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, color, areaColor, areaOpacity, false);
         }
 
         public ITriangleUp AddChartTriangleUp(string tag, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartTriangleUp(tag, barsAgo, y, color, false);
         }
 
         public ITriangleUp AddChartTriangleUp(string tag, bool autoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartTriangleUp(tag, autoScale, barsAgo, y, color, false);
         }
 
         public ITriangleDown AddChartTriangleDown(string tag, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartTriangleDown(tag, barsAgo, y, color, false);
         }
 
         public ITriangleDown AddChartTriangleDown(string tag, bool autoScale, int barsAgo, double y, Color color)
         {
-            return null;
+            return AddChartTriangleDown(tag, autoScale, barsAgo, y, color, false);
         }
 
         public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color)
         {
-            return null;
+            return AddChartVerticalLine(tag, barsAgo, color, false);
         }
 
         public IVerticalLine AddChartVerticalLine(string tag, int barsAgo, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartVerticalLine(tag, barsAgo, color, dashStyle, width, false);
         }
 
         public ITrendChannel AddChartTrendChannel(string tag, bool autoScale, int barsAgo1, double anchor1Y, int barsAgo2, double anchor2Y)
         {
-            return null;
+            return AddChartTrendChannel(tag, autoScale, barsAgo1, anchor1Y, barsAgo2, anchor2Y, false);
         }
 
         /// <summary>
@@ -1158,30 +1157,50 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Converts bars ago to a bar time. It always gives default(DateTime), which is
-        /// DateTime.MinValue, so a caller should not treat that value as a real bar.
+        /// The colour and font of a drawing whose call names none: the chart's.
+        /// </summary>
+        private Color DrawingColor
+        {
+            get { return Chart != null ? Chart.ForeColor : Color.Black; }
+        }
+
+        private Font DrawingFont
+        {
+            get { return Chart != null && Chart.Font != null ? Chart.Font : SystemFonts.DefaultFont; }
+        }
+
+        /// <summary>
+        /// The area colour with the opacity (its alpha, 0 transparent to 255 opaque) the call gives.
+        /// </summary>
+        private static Color WithOpacity(Color areaColor, int areaOpacity)
+        {
+            return areaColor.IsEmpty ? areaColor : Color.FromArgb(areaOpacity, areaColor);
+        }
+
+        /// <summary>
+        /// Converts bars ago to a bar time: the time of the bar that many bars before the one being
+        /// processed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal DateTime GetBarDateTime(int barsAgo)
         {
-            return default(DateTime);
+            return Bars.GetTime(ProcessingBarIndex - barsAgo);
         }
         /// <summary>
-        /// Converts a bar time to a bar index. It always returns 0, so a match cannot be told apart
-        /// from the first bar.
+        /// Converts a bar time to a bar index: the bar the time falls in (-1 before the first bar).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetBar(DateTime time)
         {
-            return 0;
+            return Bars.GetBarIndex(time);
         }
         /// <summary>
-        /// Panel index. It always returns 0 here, whatever panel was passed to SetChart.
+        /// Panel index: the panel passed to SetChart (0 before it).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetPanel()
         {
-            return 0;
+            return Chart != null ? Chart.Panel : 0;
         }
 
         /// <summary>
