@@ -50,6 +50,11 @@ namespace ValbeZa.API
 		private readonly List<DataSeries> outputs = new List<DataSeries>();
 
 		/// <summary>
+		/// The level lines added in OnInit (Add(LevelLine), AddLine).
+		/// </summary>
+		private readonly List<LevelLine> lines = new List<LevelLine>();
+
+		/// <summary>
 		/// Neither serialized nor shown in the property grid.
 		/// </summary>
 		[XmlIgnore]
@@ -101,28 +106,41 @@ namespace ValbeZa.API
 			return Add(outputDescriptor);
 		}
 
+		/// <summary>
+		/// Adds a level line (Lines, in the same order), drawn across the indicator's panel of its chart.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Add(LevelLine line)
 		{
+			lines.Add(line);
+			DrawLine(line);
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Add(LevelLine line, bool invertColorIfNeed = false)
 		{
-			return true;
+			return Add(line);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddLine(LevelLine line)
 		{
-			return true;
+			return Add(line);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddLine(LevelLine line, bool invertColorIfNeed = false)
 		{
-			return true;
+			return Add(line);
+		}
+
+		/// <summary>
+		/// A level line stands on the chart as a horizontal line of its pen under its name.
+		/// </summary>
+		private void DrawLine(LevelLine line)
+		{
+			Chart?.AddHorizontalLine("Line " + line.Name, false, line.Value, line.Color, line.DashStyle, Math.Max(1, (int)Math.Round(line.Width)), false);
 		}
 
 		/// <summary>
@@ -187,7 +205,7 @@ namespace ValbeZa.API
 		[Obsolete]
 		protected bool IsElementVisibleByIndex(int index)
 		{
-			return true;
+			return OutSeries != null && OutSeries.IsElementVisibleByIndex(index);
 		}
 
 		/// <summary>
@@ -606,7 +624,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return new LevelLinesCollection(lines);
 			}
 		}
 
@@ -861,7 +879,8 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected double GetLineValue(string name)
 		{
-			return 0.0;
+			LevelLine line = lines.FirstOrDefault(l => l.Name == name);
+			return line != null ? line.Value : 0.0;
 		}
 
 		[XmlIgnore]
@@ -996,6 +1015,8 @@ namespace ValbeZa.API
 		public override void SetChart(IChart originChart, int panel)
 		{
 			chart = new Chart(originChart, panel, this);
+			foreach (LevelLine line in lines)
+				DrawLine(line);
 		}
 
 		/// <summary>

@@ -27,9 +27,8 @@ namespace ValbeZa.API
 		/// <param name="value">Sets the value</param>
 		/// <param name="name">Sets the name</param>
 		public LevelLine(Color color, double value, string name)
+			: this(new Pen(color), value, name)
 		{
-			
-
 		}
 
 		/// <summary>
@@ -40,13 +39,14 @@ namespace ValbeZa.API
 		/// <param name="name">Sets the name</param>
 		public LevelLine(Pen pen, double value, string name)
 		{
-			
-
+			_pen = pen;
+			_value = value;
+			_name = name;
 		}
 
 		public LevelLine(LevelLine other)
+			: this((Pen)other.Pen?.Clone(), other.Value, other.Name)
 		{
-			
 		}
 
 		/// <summary>
@@ -67,8 +67,8 @@ namespace ValbeZa.API
 		[ReadOnly(true)]
 		public string Name
 		{
-			get { return null; }
-			set { }
+			get { return _name; }
+			set { _name = value; }
 		}
 
 		/// <summary>
@@ -78,14 +78,8 @@ namespace ValbeZa.API
 		[Browsable(false)]
 		public Pen Pen
 		{
-			get { return null; }
-			set
-			{
-					
-				
-				
-				
-			}
+			get { return _pen; }
+			set { _pen = value; }
 		}
 
 		/// <summary>
@@ -96,8 +90,8 @@ namespace ValbeZa.API
 		[DisplayName("Color")]
 		public Color Color
 		{
-			get { return Color.Empty; }
-			set { }
+			get { return _pen != null ? _pen.Color : Color.Empty; }
+			set { _pen = new Pen(value, Width > 0 ? Width : 1) { DashStyle = DashStyle }; }
 		}
 
 		/// <summary>
@@ -109,8 +103,8 @@ namespace ValbeZa.API
 		{
 			// Color is XmlIgnore, so this string is what gets saved. The attribute keeps the
 			// default name "XmlColor", unlike the "PlotColor" name used by OutputDescriptor.
-			get { return null; }
-			set { }
+			get { return SerializableColor.ToString(Color); }
+			set { Color = SerializableColor.FromString(value); }
 		}
 
 		/// <summary>
@@ -124,11 +118,11 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return 0;
+				return _value;
 			}
 			set
 			{
-				
+				_value = value;
 			}
 		}
 
@@ -143,11 +137,11 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				
-				return 0;
+				return _pen != null ? _pen.Width : 0;
 			}
 			set
 			{
+				_pen = new Pen(Color, value) { DashStyle = DashStyle };
 			}
 		}
 
@@ -160,37 +154,38 @@ namespace ValbeZa.API
 		[XmlAttribute]
 		public DashStyle DashStyle
 		{
-			get { return DashStyle.Solid; }
+			get { return _pen != null ? _pen.DashStyle : DashStyle.Solid; }
 			set
 			{
-					
+				if (_pen == null)
+					_pen = new Pen(Color.Empty);
+				_pen.DashStyle = value;
 			}
 		}
 
 		public bool Equals(LevelLine other)
 		{
-			return true;
+			return !ReferenceEquals(other, null) && _name == other._name && _value == other._value && Color == other.Color && Width == other.Width && DashStyle == other.DashStyle;
 		}
 
 		bool IEquatable<LevelLine>.Equals(LevelLine other)
 		{
-			return true;
+			return Equals(other);
 		}
 
 		public override bool Equals(object obj)
 		{
-			return true;
+			return Equals(obj as LevelLine);
 		}
 
 		public override int GetHashCode()
 		{
-			return 0;
+			return (_name ?? string.Empty).GetHashCode() ^ _value.GetHashCode();
 		}
 
 		public override string ToString()
 		{
-			
-			return null;
+			return _name + " (" + _value + ")";
 		}
 	}
 }

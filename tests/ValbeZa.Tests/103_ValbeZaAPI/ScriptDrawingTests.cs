@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
+using ValbeZa.API;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.Tests.ChartManager;
@@ -18,11 +19,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void UserIndicatorsDotsAndArrowLineStandOnItsChart()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-scriptdrawings-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
-            var scripts = core.ApiManager.SciptManager;
-            scripts.UserProject.CreateIndicator("NewHighDots", @"using System.Drawing;
+            var core = BuildUserIndicator("NewHighDots", @"using System.Drawing;
 using ValbeZa.Custom;
 namespace ValbeZa.UserCode
 {
@@ -40,7 +37,6 @@ namespace ValbeZa.UserCode
     }
 }
 ");
-            Assert.DoesNotContain(scripts.Build().Errors.Cast<CompilerError>(), e => !e.IsWarning);
 
             var chart = OpenChart();
             using ((IDisposable)chart)
@@ -59,6 +55,62 @@ namespace ValbeZa.UserCode
                 Assert.Equal(100, line.Y1);
                 Assert.Equal(new DateTime(2024, 1, 30), line.X2);
                 Assert.Equal(158, line.Y2);
+            }
+        }
+
+        /// <summary>
+        /// A core whose user project holds the indicator, built.
+        /// </summary>
+        private static ACore BuildUserIndicator(string name, string source)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-scriptdrawings-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var scripts = core.ApiManager.SciptManager;
+            scripts.UserProject.CreateIndicator(name, source);
+            Assert.DoesNotContain(scripts.Build().Errors.Cast<CompilerError>(), e => !e.IsWarning);
+            return core;
+        }
+
+        /// <summary>
+        /// A user oscillator's level line (AddLine in OnInit) stands on its chart as a horizontal line at its level,
+        /// once, also after the chart's bars are loaded again.
+        /// </summary>
+        [Fact]
+        public void UserIndicatorsLevelLineStandsOnItsChart()
+        {
+            var core = BuildUserIndicator("MidLevel", @"using System.Drawing;
+using ValbeZa.API;
+using ValbeZa.Custom;
+namespace ValbeZa.UserCode
+{
+    public class MidLevel : Indicator
+    {
+        protected override void OnInit()
+        {
+            Add(new OutputDescriptor(Color.Blue, ""Close""));
+            AddLine(new LevelLine(Color.Green, 130, ""Mid""));
+        }
+
+        protected override void OnCalculate()
+        {
+            Outputs[0].Set(Close[0]);
+        }
+    }
+}
+");
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var indicator = (IndicatorBase)core.ApiManager.CreateIndicator("MidLevel");
+                chart.AddIndicator(indicator);
+                chart.ReloadChart();
+                for (var wait = DateTime.Now.AddSeconds(20); chart.HistoryRequestPending != null && DateTime.Now < wait; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+
+                var line = Assert.Single(chart.GetDrawObjects().OfType<IHorizontalLine>());
+                Assert.Equal(130, line.Y);
+                Assert.Equal(130, Assert.Single(indicator.Lines).Value);
             }
         }
     }
