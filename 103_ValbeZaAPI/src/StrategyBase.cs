@@ -454,7 +454,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Charts;
 			}
 		}
 
@@ -464,7 +464,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_Chart;
 			}
 		}
 
@@ -1307,6 +1307,10 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void SetChart(IChart originChart, int panel)
         {
+            // The chart the strategy runs on, where its drawings go.
+            m_Chart = GetChartFromOriginalChart(originChart);
+            if (m_Chart == null)
+                m_Charts.Add(m_Chart = new Chart(originChart, panel, this));
         }
 
         #region Backtesting Specifics
@@ -1372,8 +1376,10 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Chart AddChart(IChart originChart)
         {
-
-            return null;
+            Chart chart = GetChartFromOriginalChart(originChart);
+            if (chart == null)
+                m_Charts.Add(chart = new Chart(originChart, this));
+            return chart;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1393,7 +1399,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Chart GetChartFromOriginalChart(IChart originalChart)
         {
-            return null;
+            return m_Charts.FirstOrDefault(c => ReferenceEquals(c.OriginalChart, originalChart));
         }
 
         /// <summary>
@@ -1789,205 +1795,208 @@ namespace ValbeZa.API
         }
 
 		/// <summary>
-		/// Sealed, so every drawing call goes through this class; returns null here.
+		/// Sealed, so every drawing call goes through this class: the drawings of the strategy's chart.
 		/// </summary>
 		public sealed override ChartDrawings ChartDrawings {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				return null;
+				return Chart?.Drawings;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArrowDown(tag, isAutoScale, x, y, color, size, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArrowUp(tag, isAutoScale, x, y, color, size, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Chart?.AddDiamond(tag, isAutoScale, x, y, color, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Chart?.AddDot(tag, isAutoScale, x, y, color, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
         {
-            return null;
+            return Chart?.AddFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
         {
-            return null;
+            return Chart?.AddFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
         {
-            return null;
+            return Chart?.AddFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
         {
-            return null;
+            return Chart?.AddFibonacciTimeExtensions(tag, startX, startY, endX, endY, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop)
         {
-            return null;
+            // The fan's 1x1 line rises one tick a bar from the point.
+            double tickSize = Instrument != null ? Instrument.TickSize : 0.1;
+            return AddChartGannFan(tag, isAutoScale, x, y, x.AddSeconds(TimeFrame != null ? TimeFrame.GetSeconds() : 1), y + tickSize, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
 		{
-            return null;
+            return Chart?.AddGannFan(tag, isAutoScale, x1, y1, x2, y2, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTrendLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
         {
-            return null;
+            return shouldDrawOnChart == null || Chart != null && shouldDrawOnChart(Chart)
+                ? AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop) : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series, y, outlineColor, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series1, series2, outlineColor, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Chart?.AddSquare(tag, autoScale, x, y, color, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTriangleUp(tag, autoScale, x, y, color, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTriangleDown(tag, autoScale, x, y, color, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddVerticalLine(tag, x, color, dashStyle, width, showOnTop);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
         {
-            return null;
+            return Chart?.AddTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -1997,115 +2006,115 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, DateTime middleX, double middleY, Color color, DashStyle dashStyle, int width, bool showOnTop)
         {
-            return null;
+            return Chart?.AddArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop, middleX, middleY);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowDown AddChartArrowDown(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
         {
-            return null;
+            return AddChartArrowDown(tag, isAutoScale, x, y, color, size, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowUp AddChartArrowUp(string tag, bool isAutoScale, DateTime x, double y, Color color, double? size)
         {
-            return null;
+            return AddChartArrowUp(tag, isAutoScale, x, y, color, size, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartDiamond(tag, isAutoScale, x, y, color, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartDot(tag, isAutoScale, x, y, color, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
         {
-            return null;
+            return AddChartEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY)
         {
-            return null;
+            return AddChartFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY)
         {
-            return null;
+            return AddChartFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
         {
-            return null;
+            return AddChartFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
         {
-            return null;
+            return AddChartFibonacciTimeExtensions(tag, startX, startY, endX, endY, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, x, y, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2)
         {
-            return null;
+            return AddChartGannFan(tag, isAutoScale, x1, y1, x2, y2, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IHorizontalLine AddChartHorizontalLine(string tag, bool isAutoScale, double y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartHorizontalLine(tag, isAutoScale, y, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart)
         {
-            return null;
+            return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, shouldDrawOnChart, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRay AddChartRay(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartRay(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, color, dashStyle, width, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
         {
-            return null;
+            return AddChartRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
         }
 
         /// <summary>
@@ -2114,61 +2123,61 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
         {
-            return null;
+            return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, dashStyle, dashPattern, areaColor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series, double y, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series, y, outlineColor, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, IDataSeries series1, IDataSeries series2, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartRegion(tag, startBarsAgo, endBarsAgo, series1, series2, outlineColor, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartSquare(tag, autoScale, x, y, color, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
         {
-            return null;
+            return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
         {
-            return null;
+            return AddChartTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartTriangleUp(tag, autoScale, x, y, color, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
         {
-            return null;
+            return AddChartTriangleDown(tag, autoScale, x, y, color, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override IVerticalLine AddChartVerticalLine(string tag, DateTime x, Color color, DashStyle dashStyle, int width)
         {
-            return null;
+            return AddChartVerticalLine(tag, x, color, dashStyle, width, false);
         }
 
         /// <summary>
@@ -2177,32 +2186,35 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITimeAlertDrawing AddDrawingTimeAlert(string tag, DateTime x, Color color, DashStyle dashStyle, int width, string label = null, Image image = null, bool showOnTop = false)
         {
-            return null;
+            return Chart?.AddDrawingTimeAlert(tag, x, color, dashStyle, width, label, image, showOnTop);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
         {
-            return null;
+            return AddChartTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override bool RemoveChartDrawing(string tag)
         {
-            // true means the drawing with that tag counts as removed.
-            return true;
+            // true means the drawing with that tag was on the chart and is removed.
+            return Chart != null && Chart.RemoveDrawingObject(tag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void RemoveChartDrawings()
         {
-
+            Chart?.RemoveDrawings();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void OnDrawingRemoved(IChart chart, IDrawObject drawing)
         {
-
+            // The strategy's chart of that chart forgets the drawing the chart took away.
+            Chart own = GetChartFromOriginalChart(chart);
+            if (drawing != null && own != null && own.Drawings[drawing.Tag] == drawing)
+                own.Drawings.Drawings.Remove(drawing.Tag);
         }
         #endregion
 

@@ -98,6 +98,9 @@ namespace ValbeZa.API
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new Bars(bars));
             strategyBase.MultiBars = multiBars;
+            // A strategy started on a chart draws on it.
+            if (chart != null)
+                strategyBase.SetChart(chart, 0);
             lock (_sync)
             {
                 running.Setup(++_lastId, instrument, timeFrame, bars);

@@ -4,8 +4,11 @@ using System.IO;
 using System.Linq;
 using ValbeZa.API;
 using ValbeZa.Core;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
+using ValbeZa.RealtimeManager.SimulateDatafeed;
 using ValbeZa.Tests.ChartManager;
+using ValbeZa.Tests.TradingManager;
 using Xunit;
 
 namespace ValbeZa.Tests.ValbeZaAPI
@@ -55,6 +58,40 @@ namespace ValbeZa.UserCode
                 Assert.Equal(100, line.Y1);
                 Assert.Equal(new DateTime(2024, 1, 30), line.X2);
                 Assert.Equal(158, line.Y2);
+            }
+        }
+
+        /// <summary>
+        /// A user strategy started by the strategy manager on a chart marks the bars that close up with a dot (by bars
+        /// ago) on that chart.
+        /// </summary>
+        [Fact]
+        public void UserStrategyStartedOnAChartDrawsOnIt()
+        {
+            var core = BacktesterTests.CompileStrategy("UpDots", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex > 0 && Close[0] > Close[1])
+                AddChartDot(""up"" + ProcessingBarIndex, true, 0, Close[0], System.Drawing.Color.Green, true);
+        }", "");
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            var closes = new[] { 100, 101, 102, 101, 100, 101.0 };
+            for (int i = 0; i < closes.Length; i++)
+                bars.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), closes[i], closes[i], closes[i], closes[i], 100));
+
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                Assert.NotNull(core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("UpDots"), chart, bars));
+
+                var dots = chart.GetDrawObjects().OfType<IDot>().OrderBy(d => d.X).ToList();
+                Assert.Equal(new[] { new DateTime(2024, 1, 2), new DateTime(2024, 1, 3), new DateTime(2024, 1, 6) }, dots.Select(d => d.X).ToArray());
+                Assert.Equal(new[] { 101, 102, 101.0 }, dots.Select(d => d.Y).ToArray());
             }
         }
 
