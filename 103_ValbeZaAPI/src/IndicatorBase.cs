@@ -312,7 +312,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return chart != null ? chart.FirstBarPainted : 0;
 			}
 		}
 
@@ -323,7 +323,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return chart != null ? chart.LastBarPainted : 0;
 			}
 		}
 
