@@ -50,6 +50,11 @@ namespace ValbeZa.API
 		private readonly List<DataSeries> outputs = new List<DataSeries>();
 
 		/// <summary>
+		/// The level lines added in OnInit (Add(LevelLine), AddLine).
+		/// </summary>
+		private readonly List<LevelLine> lines = new List<LevelLine>();
+
+		/// <summary>
 		/// Neither serialized nor shown in the property grid.
 		/// </summary>
 		[XmlIgnore]
@@ -101,28 +106,41 @@ namespace ValbeZa.API
 			return Add(outputDescriptor);
 		}
 
+		/// <summary>
+		/// Adds a level line (Lines, in the same order), drawn across the indicator's panel of its chart.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Add(LevelLine line)
 		{
+			lines.Add(line);
+			DrawLine(line);
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Add(LevelLine line, bool invertColorIfNeed = false)
 		{
-			return true;
+			return Add(line);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddLine(LevelLine line)
 		{
-			return true;
+			return Add(line);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool AddLine(LevelLine line, bool invertColorIfNeed = false)
 		{
-			return true;
+			return Add(line);
+		}
+
+		/// <summary>
+		/// A level line stands on the chart as a horizontal line of its pen under its name.
+		/// </summary>
+		private void DrawLine(LevelLine line)
+		{
+			Chart?.AddHorizontalLine("Line " + line.Name, false, line.Value, line.Color, line.DashStyle, Math.Max(1, (int)Math.Round(line.Width)), false);
 		}
 
 		/// <summary>
@@ -187,7 +205,7 @@ namespace ValbeZa.API
 		[Obsolete]
 		protected bool IsElementVisibleByIndex(int index)
 		{
-			return true;
+			return OutSeries != null && OutSeries.IsElementVisibleByIndex(index);
 		}
 
 		/// <summary>
@@ -294,7 +312,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return chart != null ? chart.FirstBarPainted : 0;
 			}
 		}
 
@@ -305,7 +323,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return chart != null ? chart.LastBarPainted : 0;
 			}
 		}
 
@@ -606,7 +624,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return new LevelLinesCollection(lines);
 			}
 		}
 
@@ -861,7 +879,8 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected double GetLineValue(string name)
 		{
-			return 0.0;
+			LevelLine line = lines.FirstOrDefault(l => l.Name == name);
+			return line != null ? line.Value : 0.0;
 		}
 
 		[XmlIgnore]
@@ -996,6 +1015,8 @@ namespace ValbeZa.API
 		public override void SetChart(IChart originChart, int panel)
 		{
 			chart = new Chart(originChart, panel, this);
+			foreach (LevelLine line in lines)
+				DrawLine(line);
 		}
 
 		/// <summary>
@@ -1030,7 +1051,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Chart?.Drawings;
 			}
 		}
 
@@ -1042,13 +1063,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1066,61 +1087,65 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddDiamond(tag, isAutoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddDot(tag, isAutoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddFibonacciTimeExtensions(tag, startX, startY, endX, endY, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y, bool showOnTop)
 		{
-			return null;
+			// The fan's 1x1 line rises one tick a bar from the point.
+			double tickSize;
+			int digits;
+			TakeTickSizeAndDigitsFromInstrument(out tickSize, out digits);
+			return AddChartGannFan(tag, isAutoScale, x, y, x.AddSeconds(TimeFrame != null ? TimeFrame.GetSeconds() : 1), y + tickSize, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddGannFan(tag, isAutoScale, x1, y1, x2, y2, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1142,13 +1167,14 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart, bool showOnTop)
 		{
-			return null;
+			return shouldDrawOnChart == null || Chart != null && shouldDrawOnChart(Chart)
+			    ? AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop) : null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1160,7 +1186,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, showOnTop);
 		}
 
 		/// <summary>
@@ -1170,7 +1196,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series, y, outlineColor, areaColor, showOnTop);
 		}
 
 		/// <summary>
@@ -1179,43 +1205,43 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddRegion(tag, ProcessingBarIndex - startBarsAgo, ProcessingBarIndex - endBarsAgo, Time, series1, series2, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddSquare(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangleUp(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTriangleDown(tag, autoScale, x, y, color, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1237,19 +1263,19 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, bool showOnTop)
 		{
-			return null;
+			return Chart?.AddTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, showOnTop);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IAndrewsPitchfork AddChartAndrewsPitchfork(string tag, bool isAutoScale, DateTime x1, double anchor1Y, DateTime x2, double anchor2Y, DateTime x3, double anchor3Y, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartAndrewsPitchfork(tag, isAutoScale, x1, anchor1Y, x2, anchor2Y, x3, anchor3Y, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArc AddChartArc(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartArc(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1267,61 +1293,61 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IArrowLine AddChartArrowLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartArrowLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDiamond AddChartDiamond(string tag, bool isAutoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartDiamond(tag, isAutoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IDot AddChartDot(string tag, bool isAutoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartDot(tag, isAutoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IEllipse AddChartEllipse(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartEllipse(tag, isAutoScale, startX, startY, endX, endY, color, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciCircle AddChartFibonacciCircle(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endTime, double endY)
 		{
-			return null;
+			return AddChartFibonacciCircle(tag, isAutoScale, startX, startY, endTime, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciRetracements AddChartFibonacciRetracements(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
+			return AddChartFibonacciRetracements(tag, isAutoScale, startX, startY, endX, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciProjections AddChartFibonacciProjections(string tag, bool isAutoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y, DateTime anchor3Time, double anchor3Y)
 		{
-			return null;
+			return AddChartFibonacciProjections(tag, isAutoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, anchor3Time, anchor3Y, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IFibonacciTimeExtensions AddChartFibonacciTimeExtensions(string tag, DateTime startX, double startY, DateTime endX, double endY)
 		{
-			return null;
+			return AddChartFibonacciTimeExtensions(tag, startX, startY, endX, endY, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x, double y)
 		{
-			return null;
+			return AddChartGannFan(tag, isAutoScale, x, y, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IGannFan AddChartGannFan(string tag, bool isAutoScale, DateTime x1, double y1, DateTime x2, double y2)
 		{
-			return null;
+			return AddChartGannFan(tag, isAutoScale, x1, y1, x2, y2, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1339,13 +1365,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width, Func<Chart, bool> shouldDrawOnChart)
 		{
-			return null;
+			return AddChartLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, shouldDrawOnChart, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendLine AddChartExtendedLine(string tag, bool isAutoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, int width)
 		{
-			return null;
+			return AddChartExtendedLine(tag, isAutoScale, startX, startY, endX, endY, color, dashStyle, width, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1357,7 +1383,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartRectangle(tag, autoScale, startX, startY, endX, endY, color, areaColor, false);
 		}
 
 		/// <summary>
@@ -1367,55 +1393,55 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRectangle AddChartRectangle(string tag, bool autoScale, DateTime startX, double startY, DateTime endX, double endY, Color color, DashStyle dashStyle, float[] dashPattern, Color areaColor)
 		{
-			return null;
+			return Chart?.AddRectangle(tag, autoScale, startX, startY, endX, endY, color, dashStyle, dashPattern, areaColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series, double y, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartRegion(tag, startBarsAgo, endBarsAgo, series, y, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IRegion AddChartRegion(string tag, int startBarsAgo, int endBarsAgo, ValbeZa.Plugins.IDataSeries series1, ValbeZa.Plugins.IDataSeries series2, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartRegion(tag, startBarsAgo, endBarsAgo, series1, series2, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ISquare AddChartSquare(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartSquare(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.IText AddChartText(string tag, bool autoScale, string text, DateTime x, double y, int pixelOffset, Color textColor, Font font, StringAlignment alignment, HorizontalAlignment hAlign, VerticalAlignment vAlign, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartText(tag, autoScale, text, x, y, pixelOffset, textColor, font, alignment, hAlign, vAlign, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITextFixed AddChartTextFixed(string tag, string text, TextPosition textPosition, Color textColor, Font font, Color outlineColor, Color areaColor)
 		{
-			return null;
+			return AddChartTextFixed(tag, text, textPosition, textColor, font, outlineColor, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangle AddChartTriangle(string tag, bool autoScale, DateTime anchor1X, double anchor1Y, DateTime anchor2X, double anchor2Y, DateTime anchor3X, double anchor3Y, Color color, Color areaColor)
 		{
-			return null;
+			return AddChartTriangle(tag, autoScale, anchor1X, anchor1Y, anchor2X, anchor2Y, anchor3X, anchor3Y, color, areaColor, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleUp AddChartTriangleUp(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartTriangleUp(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITriangleDown AddChartTriangleDown(string tag, bool autoScale, DateTime x, double y, Color color)
 		{
-			return null;
+			return AddChartTriangleDown(tag, autoScale, x, y, color, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1427,7 +1453,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override ValbeZa.Plugins.ITrendChannel AddChartTrendChannel(string tag, bool autoScale, DateTime anchor1Time, double anchor1Y, DateTime anchor2Time, double anchor2Y)
 		{
-			return null;
+			return AddChartTrendChannel(tag, autoScale, anchor1Time, anchor1Y, anchor2Time, anchor2Y, false);
 		}
 
 		/// <summary>
@@ -1436,12 +1462,13 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override bool RemoveChartDrawing(string tag)
 		{
-			return true;
+			return Chart != null && Chart.RemoveDrawingObject(tag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void RemoveChartDrawings()
 		{
+			Chart?.RemoveDrawings();
 		}
 
 		/// <summary>
@@ -1450,6 +1477,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void OnDrawingRemoved(ValbeZa.Plugins.IChart chart, ValbeZa.Plugins.IDrawObject drawing)
 		{
+			// The indicator's chart forgets the drawing the chart took away.
+			if (drawing != null && Chart != null && Chart.Drawings[drawing.Tag] == drawing)
+				Chart.Drawings.Drawings.Remove(drawing.Tag);
 		}
 	}
 }
