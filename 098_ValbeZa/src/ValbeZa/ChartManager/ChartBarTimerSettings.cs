@@ -22,10 +22,11 @@ namespace ValbeZa.ChartManager
     {
       get
       {
-        return true;
+        return this._isVisible;
       }
       set
       {
+        this._isVisible = value;
       }
     }
 
@@ -38,6 +39,7 @@ namespace ValbeZa.ChartManager
       }
       set
       {
+        this._position = value;
       }
     }
 
@@ -50,6 +52,7 @@ namespace ValbeZa.ChartManager
       }
       set
       {
+        this._style = value;
       }
     }
 
@@ -63,17 +66,17 @@ namespace ValbeZa.ChartManager
     /// </summary>
     protected bool Equals(ChartBarTimerSettings other)
     {
-      return true;
+      return this._isVisible == other._isVisible && this._position == other._position && this._style == other._style;
     }
 
     public override int GetHashCode()
     {
-      return 0;
+      return (this._isVisible.GetHashCode() * 397 ^ (int) this._position) * 397 ^ (int) this._style;
     }
 
     public ChartBarTimerSettings Clone()
     {
-      return (ChartBarTimerSettings) null;
+      return (ChartBarTimerSettings) this.MemberwiseClone();
     }
 
     /// <summary>
@@ -81,7 +84,7 @@ namespace ValbeZa.ChartManager
     /// </summary>
     object ICloneable.Clone()
     {
-      return (object) null;
+      return (object) this.Clone();
     }
 
     /// <summary>
@@ -89,7 +92,11 @@ namespace ValbeZa.ChartManager
     /// </summary>
     public override bool Equals(object obj)
     {
-      return true;
+      if (obj == null)
+        return false;
+      if (this == obj)
+        return true;
+      return obj.GetType() == this.GetType() && this.Equals((ChartBarTimerSettings) obj);
     }
   }
 }

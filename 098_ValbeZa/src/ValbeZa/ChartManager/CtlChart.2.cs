@@ -846,17 +846,75 @@ namespace ValbeZa.ChartManager
         #region SetBarTimerPosition
 
         /// <summary>
-        /// Any dock position, including an undefined enum value, is accepted without effect.
+        /// The bar timer's settings that the chart template keeps (none: no timer), the timer on the price panel and
+        /// the clock that moves it on each second.
+        /// </summary>
+        private ChartBarTimerSettings _barTimerSettings;
+        private DRASALIA.ChartBarTimer _barTimer;
+        private Timer _barTimerClock;
+
+        /// <summary>
+        /// Docks the bar timer at the given place of the price panel; the template keeps it.
         /// </summary>
         public void SetBarTimerPosition(DRASALIA.DockPosition location)
         {
+            (_barTimerSettings ?? (_barTimerSettings = new ChartBarTimerSettings())).Position = location;
+            PutBarTimer();
         }
 
         /// <summary>
-        /// Any timer style is accepted without effect.
+        /// Shows the bar timer as text or as a bar of sections; the template keeps it.
         /// </summary>
         public void SetBarTimerStyle(DRASALIA.ChartBarTimer.TimerStyle style)
         {
+            (_barTimerSettings ?? (_barTimerSettings = new ChartBarTimerSettings())).Style = style;
+            PutBarTimer();
+        }
+
+        /// <summary>
+        /// Shows the bar timer as the settings (a chart template's) say, or takes it off without them.
+        /// </summary>
+        private void ApplyBarTimerSettings(ChartBarTimerSettings settings)
+        {
+            _barTimerSettings = settings?.Clone();
+            PutBarTimer();
+        }
+
+        /// <summary>
+        /// Puts the bar timer on the price panel at its settings' place and style when they show it, and runs its
+        /// clock; otherwise takes it off and stops the clock.
+        /// </summary>
+        private void PutBarTimer()
+        {
+            if (_barTimer != null)
+            {
+                foreach (DRASALIA.ChartPanel panel in _chart.Panels)
+                    panel.Objects.Remove(_barTimer);
+            }
+            bool show = _barTimerSettings != null && _barTimerSettings.IsVisible && _chart.Panels.Count > 0;
+            if (show)
+            {
+                if (_barTimer == null)
+                {
+                    _barTimer = new DRASALIA.ChartBarTimer { Enabled = true };
+                    Disposed += (s, e) => _barTimer.Dispose();
+                }
+                _barTimer.DockPosition = _barTimerSettings.Position;
+                _barTimer.Style = _barTimerSettings.Style;
+                UpdateBarTimer();
+                _chart.MainPanel.Objects.Add(_barTimer);
+                if (_barTimerClock == null)
+                {
+                    _barTimerClock = new Timer { Interval = 1000 };
+                    _barTimerClock.Tick += OnBarTimerTick;
+                    Disposed += (s, e) => _barTimerClock.Dispose();
+                }
+                _barTimerClock.Start();
+            }
+            else
+                _barTimerClock?.Stop();
+            _chart.Mark2Invalidate(true);
+            _chart.Invalidate();
         }
 
         #endregion
@@ -868,12 +926,27 @@ namespace ValbeZa.ChartManager
 
         private void OnBarTimerTick(object sender, EventArgs e)
         {
-
+            UpdateBarTimer();
+            _chart.Invalidate();
         }
 
+        /// <summary>
+        /// Sets the timer to the time left of the last bar (its start and the chart's time frame) and the part of it
+        /// that has passed.
+        /// </summary>
         private void UpdateBarTimer()
         {
-
+            if (_barTimer == null || _bars == null || _bars.Count == 0 || _historyRequest?.TimeFrame == null)
+                return;
+            double period = _historyRequest.TimeFrame.GetSeconds();
+            var end = _bars[_bars.Count - 1].Timestamp.AddSeconds(period);
+            var left = end - DateTime.Now;
+            if (left < TimeSpan.Zero)
+                left = TimeSpan.Zero;
+            if (left.TotalSeconds > period)
+                left = TimeSpan.FromSeconds(period);
+            _barTimer.Value = period > 0 ? (period - left.TotalSeconds) / period * 100 : 100;
+            _barTimer.Text = left.TotalHours >= 1 ? string.Format("{0}:{1:mm\\:ss}", (int)left.TotalHours, left) : left.ToString("mm\\:ss");
         }
 
         private void OnActionBarSettingsChanged(object sender, ChartActionBarSettings settings)

@@ -509,6 +509,8 @@ namespace ValbeZa.ChartManager
 				ApplyTradingPadState(chartTemplate.TradingPadState);
 			if ((chartTemplatePart & ChartTemplatePart.TextRenderSettings) != 0 && chartTemplate.ExecutionSettings != null)
 				_textRenderSettings = chartTemplate.ExecutionSettings;
+			if ((chartTemplatePart & ChartTemplatePart.ShowBarTimer) != 0)
+				ApplyBarTimerSettings(chartTemplate.BarTimerSettings);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,7 +526,7 @@ namespace ValbeZa.ChartManager
 			if (chartTemplate == null)
 				return;
 			_templateName = chartTemplate.Name;
-			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine | ChartTemplatePart.TradingPads | ChartTemplatePart.TextRenderSettings);
+			ApplyTemplatePart(chartTemplate, ChartTemplatePart.Indicators | ChartTemplatePart.TradeMarkers | ChartTemplatePart.ZoomFactor | ChartTemplatePart.QuickTraderSettings | ChartTemplatePart.ShowPriceLine | ChartTemplatePart.TradingPads | ChartTemplatePart.TextRenderSettings | ChartTemplatePart.ShowBarTimer);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -558,7 +560,8 @@ namespace ValbeZa.ChartManager
 				ShowPriceLine = ShowPriceLine,
 				QuickTraderSettings = _quickTraderSettings,
 				TradingPadState = GetTradingPadState(),
-				ExecutionSettings = _textRenderSettings
+				ExecutionSettings = _textRenderSettings,
+				BarTimerSettings = _barTimerSettings?.Clone()
 			};
         }
 

@@ -529,6 +529,7 @@ namespace ValbeZa.ChartManager
             PaintSecondarySeries();
             PutQuickTraderOnPanel();
             PutPriceLine();
+            PutBarTimer();
             _chart.Mark2Invalidate(true);
         }
 
