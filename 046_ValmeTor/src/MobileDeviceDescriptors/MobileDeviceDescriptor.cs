@@ -28,17 +28,16 @@ namespace MobileDeviceDescriptors
       }
 
       /// <summary>
-      /// The setter ignores its value, so the id stays null from construction onward.
+      /// The device the notifications go to; null or empty for none.
       /// </summary>
       public string DeviceId
       {
          get { return m_DeviceId; }
-         set { }
+         set { m_DeviceId = string.IsNullOrEmpty(value) ? null : value; }
       }
 
       public IMobileNotifierDesc Clone()
       {
-         // The DeviceId initializer has no effect because the setter discards it.
          return new MobileDeviceDescriptor(DeviceType) { DeviceId = DeviceId };
       }
 

@@ -55,12 +55,28 @@ namespace MobileNotifierTargets
             return Target.DeviceId?.GetHashCode() ?? 0;
         }
 
-      public void LoadSettings(XmlNode node)
+        /// <summary>
+        /// Reads back the enabled flag and the device id SaveSettings wrote.
+        /// </summary>
+        public void LoadSettings(XmlNode node)
         {
+            if (node[nameof(IsEnabled)] != null)
+                m_enabled = node[nameof(IsEnabled)].InnerText == "true";
+            if (node[nameof(Target.DeviceId)] != null)
+                ((MobileDeviceDescriptor)m_target).DeviceId = node[nameof(Target.DeviceId)].InnerText;
         }
 
+        /// <summary>
+        /// Writes the enabled flag and the device id (empty for none) as child elements of the node.
+        /// </summary>
         public void SaveSettings(XmlNode node)
         {
+            var enabled = node.OwnerDocument.CreateElement(nameof(IsEnabled));
+            enabled.InnerText = m_enabled ? "true" : "false";
+            node.AppendChild(enabled);
+            var deviceId = node.OwnerDocument.CreateElement(nameof(Target.DeviceId));
+            deviceId.InnerText = Target.DeviceId ?? "";
+            node.AppendChild(deviceId);
         }
     }
 }

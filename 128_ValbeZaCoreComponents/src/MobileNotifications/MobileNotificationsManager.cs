@@ -35,14 +35,15 @@ namespace ValbeZa.CoreComponents.MobileNotifications
         public bool IsEnabled => true;
 
         /// <summary>
-        /// Hands the notification to the main service session for each enabled mobile notifier of the user's.
+        /// Hands the notification to the main service session for each enabled mobile notifier of the user's that has
+        /// its device.
         /// </summary>
         public void SendNotification(MobileNotificationBodyTemplate notification, DateTime? expiry = null, bool queueNotification = true, Plugins.AsyncOperationResultHandler onComplete = null)
         {
             var notifiers = Core?.PreferenceManager?.MobileNotifiers?.Notifiers;
             if (notifiers == null || Core.TelteNor == null)
                 return;
-            foreach (var notifier in notifiers.Where(n => n.IsEnabled))
+            foreach (var notifier in notifiers.Where(n => n.IsEnabled && !string.IsNullOrEmpty(n.Target?.DeviceId)))
                 Core.TelteNor.SendMobileNotification(notifier.Target, notification, expiry, queueNotification, onComplete);
         }
 

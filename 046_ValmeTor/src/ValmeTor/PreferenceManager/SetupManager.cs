@@ -128,9 +128,12 @@ namespace ValmeTor.PreferenceManager
             return null;
         }
 
+        /// <summary>
+        /// The scripted entry conditions kept with the session's entry link; null when the session has none.
+        /// </summary>
         public EntryEscortCollection GetScriptedEntryConditions(string analyzerSession)
         {
-            return null;
+            return GetEntriesEscortLink(analyzerSession)?.ScriptedConditionsManager as EntryEscortCollection;
         }
 
         public StopEscortCollection GetStopConditionsManager(string analyzerSession)

@@ -1,6 +1,6 @@
 // The preference manager of ValmeTor.PreferenceManager (046), the core's IPreferenceManager: the user's
-// preferences, kept as XML in <user directory>/Config/Preferences.xml. A preference no one set has its type's
-// default. The analyzer sessions, setups, escorts and risk parameters it would also hold stand nowhere in the
+// preferences, kept as XML in <user directory>/Config/Preferences.xml, with the mobile notifiers' settings. A
+// preference no one set has its type's default. The analyzer sessions, setups, escorts and risk parameters it would also hold stand nowhere in the
 // repository; those members throw NotSupportedException.
 using System;
 using System.Collections.Generic;
@@ -24,6 +24,7 @@ namespace ValmeTor.PreferenceManager
         private string _userDirectory;
         private string _passwordHash;
         private readonly SoundsSettings _sounds = new SoundsSettings();
+        private readonly MobileNotifierPreferences.NotifiersSettings _mobileNotifiers = new MobileNotifierPreferences.NotifiersSettings();
         private readonly ZendaRiaSettings _zendaRia = new ZendaRiaSettings();
         private Currencies _displayCurrency = Currencies.USD;
 
@@ -267,7 +268,7 @@ namespace ValmeTor.PreferenceManager
         public int QuickIndicatorsCategory { get; set; }
         public int TimeFramesCategory { get; set; }
         public ISoundsSettings Sounds => _sounds;
-        public IMobileNotifiersSettings MobileNotifiers => default(IMobileNotifiersSettings);
+        public IMobileNotifiersSettings MobileNotifiers => _mobileNotifiers;
         public IZendaRiaSettings ZendaRia => _zendaRia;
         public int AskBidHistoryHoursToLoad { get; set; }
         public int HistMinBarsCount2Load { get; set; }
@@ -294,6 +295,13 @@ namespace ValmeTor.PreferenceManager
                 return;
             foreach (var element in XDocument.Load(_configFilePath).Root.Elements())
             {
+                if (element.Name.LocalName == nameof(MobileNotifiers))
+                {
+                    var doc = new System.Xml.XmlDocument();
+                    doc.LoadXml(element.ToString());
+                    _mobileNotifiers.LoadSettings(doc, doc.DocumentElement);
+                    continue;
+                }
                 var property = GetType().GetProperty(element.Name.LocalName);
                 if (property != null && IsKept(property))
                     property.SetValue(this, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(element.Value));
@@ -333,9 +341,12 @@ namespace ValmeTor.PreferenceManager
         public void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(_configFilePath));
+            var mobileNotifiers = new System.Xml.XmlDocument().CreateElement(nameof(MobileNotifiers));
+            _mobileNotifiers.SaveSettings(mobileNotifiers);
             new XDocument(new XElement("Preferences", GetType().GetProperties().Where(IsKept)
                     .Where(p => p.GetValue(this) != null)
-                    .Select(p => new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(p.GetValue(this))))))
+                    .Select(p => new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(p.GetValue(this)))),
+                    XElement.Parse(mobileNotifiers.OuterXml)))
                 .Save(_configFilePath);
             PreferencesUpdated?.Invoke(this, EventArgs.Empty);
         }
