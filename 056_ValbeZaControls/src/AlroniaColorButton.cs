@@ -25,6 +25,7 @@ namespace ValbeZa.Controls
         /// </summary>
         private Color _color = Color.Empty;
         private bool _currentlyDroppedDown;
+        private bool _allowTransparentColor;
 
         #endregion
 
@@ -49,9 +50,8 @@ namespace ValbeZa.Controls
         [Description("Allow user select transparency color")]
         public bool AllowTransparentColor
         {
-            // The getter always returns true, so the setter has no visible effect.
-            get { return true; }
-            set { }
+            get { return _allowTransparentColor; }
+            set { _allowTransparentColor = value; }
         }
 
         [Description("Gets/sets the color displayed by the button.")]
@@ -89,6 +89,8 @@ namespace ValbeZa.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint(e);
+            DrawColorRect(e.Graphics);
         }
 
         /// <summary>
@@ -100,12 +102,39 @@ namespace ValbeZa.Controls
             (Events[EventColorChanged] as EventHandler)?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// The colour as a swatch inside the button's border; no swatch while no colour is chosen.
+        /// </summary>
         protected internal virtual void DrawColorRect(Graphics g)
         {
+            var rect = Rectangle.Inflate(ClientRectangle, -4, -4);
+            if (_color.IsEmpty || rect.Width <= 0 || rect.Height <= 0)
+                return;
+            using (var brush = new SolidBrush(Enabled ? _color : Color.FromArgb(_color.A, SystemColors.ControlDark)))
+                g.FillRectangle(brush, rect);
+            g.DrawRectangle(SystemPens.ControlDarkDark, rect);
         }
 
+        /// <summary>
+        /// Lets the user pick the colour in the program's colour dialog; a cancelled dialog keeps the colour.
+        /// The button picks the colour itself, so its users listen to ColorChanged.
+        /// </summary>
         protected override void OnClick(EventArgs e)
         {
+            var gui = ValbeZa.Plugins.Core.Instance?.GuiManager;
+            if (_currentlyDroppedDown || gui == null)
+                return;
+            _currentlyDroppedDown = true;
+            try
+            {
+                var color = gui.GetColorFromUser(this, _color.IsEmpty ? Color.Black : _color, AllowTransparentColor);
+                if (!color.IsEmpty)
+                    Color = color;
+            }
+            finally
+            {
+                _currentlyDroppedDown = false;
+            }
         }
 
         #endregion

@@ -26,12 +26,12 @@ namespace ValbeZa.Controls
         #region events
 
         /// <summary>
-        /// Empty accessors: handlers added here are not stored, so they are never called.
+        /// Raised when a click toggles the button (not when it opens the drop-down).
         /// </summary>
         public event EventHandler ButtonClick
         {
-            add { }
-            remove { }
+            add { _buttonClick += value; }
+            remove { _buttonClick -= value; }
         }
 
         /// <summary>
@@ -50,9 +50,8 @@ namespace ValbeZa.Controls
 
         public bool DropDownOnClick
         {
-            // The getter always returns true, whatever was set.
-            get { return true; }
-            set { }
+            get { return _dropDownOnClick; }
+            set { _dropDownOnClick = value; }
         }
 
         #endregion
@@ -60,7 +59,7 @@ namespace ValbeZa.Controls
         #region fields
 
         /// <summary>
-        /// Backing storage that the accessors above do not use.
+        /// Backing storage of the accessors above.
         /// </summary>
         private EventHandler _buttonClick;
         private bool _dropDownOnClick;
@@ -77,14 +76,27 @@ namespace ValbeZa.Controls
 
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
         }
 
         protected override void DropDown()
         {
+            base.DropDown();
         }
 
+        /// <summary>
+        /// A click opens the drop-down when DropDownOnClick is set; else it toggles the button and raises ButtonClick.
+        /// </summary>
         protected override void OnClick(EventArgs e)
         {
+            if (DropDownOnClick)
+            {
+                DropDown();
+                return;
+            }
+
+            base.OnClick(e);
+            _buttonClick?.Invoke(this, e);
         }
 
         private void ContextMenu_Opening(object sender, EventArgs cancelEventArgs)
