@@ -36,6 +36,9 @@ namespace ValbeZa.Controls
 
         protected override void OnDataGridViewChanged()
         {
+            base.OnDataGridViewChanged();
+            UnsubscribeParent();
+            _dataGridView = DataGridView;
         }
 
         /// <summary>
@@ -43,6 +46,9 @@ namespace ValbeZa.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                UnsubscribeParent();
+            base.Dispose(disposing);
         }
 
         private void TabPages_SelectedIndexChanged(object sender, EventArgs e)

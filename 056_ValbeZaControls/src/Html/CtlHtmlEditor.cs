@@ -85,12 +85,17 @@ namespace ValbeZa.Controls.Html
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
         }
 
         /// <summary>
-        /// Empty override, so this type releases nothing through the DisposeControl path.
+        /// Releases the editor's components, then the base's token source.
         /// </summary>
-        protected override void DisposeControl(bool disposing) { }
+        protected override void DisposeControl(bool disposing)
+        {
+            components?.Dispose();
+            base.DisposeControl(disposing);
+        }
 
         void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -135,11 +140,9 @@ namespace ValbeZa.Controls.Html
         {
         }
 
-        /// <summary>
-        /// Does not call base.Dispose, so the base control's own cleanup is skipped.
-        /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         /// <summary>
