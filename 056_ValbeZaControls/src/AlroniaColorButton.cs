@@ -40,8 +40,8 @@ namespace ValbeZa.Controls
         [EditorBrowsable(EditorBrowsableState.Never)]
         public override string Text
         {
-            // The getter always returns null, whatever is assigned.
-            get { return null; }
+            // No text whatever is assigned; empty rather than null, since a window can't take a null caption.
+            get { return string.Empty; }
             set { }
         }
 
