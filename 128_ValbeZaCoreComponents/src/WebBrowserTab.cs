@@ -41,6 +41,11 @@ namespace ValbeZa.CoreComponents
 
     private bool m_isNavigating;
 
+    /// <summary>
+    /// The favourite pages: the options' list when the creator hands one in (it sees the changes), else the tab's own.
+    /// </summary>
+    private readonly IList<NavigateUrl> m_favorites;
+
     #endregion
 
     #region Events
@@ -100,6 +105,9 @@ namespace ValbeZa.CoreComponents
       m_visitedPages = new List<NavigateUrl>();
 
       m_startPage = options?.InitialUrl;
+      m_favorites = options?.Favorites ?? new List<NavigateUrl>();
+      CreateFavoriteList();
+      UpdateNavigationParameters();
       // The tab subscribes to its own event, so m_defaultPage follows every DefaultPageChanged
       // raised by OnSetDefaultPageCommand.
       DefaultPageChanged += (sender, page) => m_defaultPage = page;
@@ -198,12 +206,25 @@ namespace ValbeZa.CoreComponents
         return;
     }
 
+    /// <summary>
+    /// The address box lists the favourites; View Favorites opens the one chosen there.
+    /// </summary>
     private void CreateFavoriteList()
     {
+      var text = CbUrl.Text;
+      CbUrl.Items.Clear();
+      foreach (var favorite in m_favorites)
+        CbUrl.Items.Add(favorite.OriginalUrl);
+      CbUrl.Text = text;
+      UpdateFavoriteList(m_favorites);
     }
 
     private void DeleteCurrentViewedSource()
     {
+      var current = CurrentSource;
+      for (var i = m_favorites.Count - 1; i >= 0; i--)
+        if (m_favorites[i].Equals(current))
+          m_favorites.RemoveAt(i);
     }
 
     private void ProcessNavigationOfSelectedItem()
@@ -253,8 +274,16 @@ namespace ValbeZa.CoreComponents
         BtnViewFavorites.Enabled = true;
     }
 
+    /// <summary>
+    /// Back and forward follow the browser's history; a page can be marked as favourite once the box holds an address.
+    /// </summary>
     private void UpdateNavigationParameters()
     {
+      if (m_browser == null)
+        return;
+      BtnGoBack.Enabled = m_browser.CanGoBack;
+      BtnGoForward.Enabled = m_browser.CanGoForward;
+      BtnFavoriten.Enabled = CbUrl.Text != String.Empty;
     }
 
     private NavigateUrl GetUrl()
@@ -373,10 +402,14 @@ namespace ValbeZa.CoreComponents
 
     private void BtnGoBackClick(object sender, EventArgs e)
     {
+      if (m_browser.CanGoBack)
+        m_browser.GoBack();
     }
 
     private void BtnGoForwardClick(object sender, EventArgs e)
     {
+      if (m_browser.CanGoForward)
+        m_browser.GoForward();
     }
 
     private void BtnRefreshClick(object sender, EventArgs e)
@@ -392,8 +425,19 @@ namespace ValbeZa.CoreComponents
       NavigateToUrl(url);
     }
 
+    /// <summary>
+    /// Marks the page shown as favourite, or, when it is one already, takes it off the favourites.
+    /// </summary>
     private void BtnFavoritenClick(object sender, EventArgs e)
     {
+      if (CurrentSource == null)
+        return;
+      if (m_favorites.Contains(CurrentSource))
+        DeleteCurrentViewedSource();
+      else
+        m_favorites.Add(CurrentSource);
+      CreateFavoriteList();
+      OnFavoriteUrlsChanged();
     }
 
     private void CbUrlTextChanged(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 
@@ -27,9 +28,11 @@ namespace ValbeZa.Plugins.Configuration
 		/// <returns>Returns the link matching the current culture.</returns>
 		public Link4LangConfiguration GetLink(ICore core)
 		{
-			// Always returns null whatever the core or culture, so callers must handle a missing
-			// link.
-			return null;
+			// The language the user chose, else English, else the first link; null without links.
+			var language = (core?.LanguageManager?.CurrentUICulture ?? System.Globalization.CultureInfo.CurrentUICulture).TwoLetterISOLanguageName;
+			return Links?.FirstOrDefault(l => string.Equals(l.Lang, language, System.StringComparison.OrdinalIgnoreCase))
+				?? Links?.FirstOrDefault(l => string.Equals(l.Lang, "en", System.StringComparison.OrdinalIgnoreCase))
+				?? Links?.FirstOrDefault();
 		}
 		/// <summary>
 		/// Gets the url for the specified culture.

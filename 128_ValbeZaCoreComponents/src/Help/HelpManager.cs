@@ -81,6 +81,8 @@ namespace ValbeZa.CoreComponents.Help
             // The strings name the private handlers below and must match them exactly.
             Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_CreateSaleOrSupportTicket, "ShowSupportData", CliXMentu.Help);
             Hlp.HlpControl.AddMenuItem("Log Folder", "OpenLogFolder", CliXMentu.Help);
+            Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_VisitForumTitle, "OpenForum", CliXMentu.Help);
+            Hlp.HlpControl.AddMenuItem(Resources.Str_Help_ReleaseNotes, "ShowReleaseNotes", CliXMentu.Help);
             Hlp.HlpControl.AddMenuItem(Resources.Str_HelpManager_CheckForUpdates, "CheckForUpdates", CliXMentu.Help);
             Hlp.HlpControl.AddMenuItem(Resources.Str_Help_AboutWindowTitle, "ShowAbout", CliXMentu.Help);
         }
@@ -113,8 +115,12 @@ namespace ValbeZa.CoreComponents.Help
         private void OpenManual()
         {
         }
+        /// <summary>
+        /// The forum's page in the user's language, from the help resources of the client configuration.
+        /// </summary>
         private void OpenForum()
         {
+            this.OpenAddress(this.HelpResources?.Forum?.GetLink(base.Core)?.Url);
         }
         private void OpenWebsite()
         {
@@ -126,6 +132,11 @@ namespace ValbeZa.CoreComponents.Help
         {
             base.Core.VersionChecker?.CheckAlroniaUpdates();
         }
+        /// <summary>
+        /// The help pages' addresses: the client configuration's help resources (none before a configuration is had).
+        /// </summary>
+        private ValbeZa.Plugins.Configuration.HelpResourcesConfiguration HelpResources => base.Core.ConfigurationManager?.GetConfiguration()?.HelpResources;
+
         private void OpenAddress(string address)
         {
             if (string.IsNullOrEmpty(address))
@@ -141,6 +152,7 @@ namespace ValbeZa.CoreComponents.Help
         }
         private void ShowReleaseNotes()
         {
+            this.OpenAddress(this.HelpResources?.ReleaseNotes?.GetLink(base.Core)?.Url);
         }
         private void ShowLicense()
         {
