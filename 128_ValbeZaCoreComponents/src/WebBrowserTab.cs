@@ -97,6 +97,8 @@ namespace ValbeZa.CoreComponents
       m_browser.Navigated += OnNavigateComplete;
       m_browser.DocumentCompleted += (sender, uri) => OnDocumentCompleted(sender, true);
       m_browser.LoadError += (sender, message) => OnNavigateError(sender, m_browser.Uri);
+      m_browser.CanGoBackChanged += (sender, canGoBack) => UpdateNavigationParameters();
+      m_browser.CanGoForwardChanged += (sender, canGoForward) => UpdateNavigationParameters();
 
       PnlNative.Controls.Add(m_browser.Control);
 

@@ -76,6 +76,95 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Equal(page, saved);
         }
 
+        /// <summary>
+        /// In a web tab, Back and Forward go through the pages shown (Back is off on the first one), and the
+        /// favourite button puts the page shown into the address list, where View Favorites opens it, or takes it off.
+        /// </summary>
+        [Fact]
+        public void WebTabGoesBackAndForwardAndKeepsFavourites()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
+            const string site = "http://127.0.0.1:18734/";
+            var steps = new System.Collections.Generic.List<string>();
+            string[] favourites = null, afterRemoval = null;
+            Exception error = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(site);
+                listener.Start();
+                AsyncCallback serve = null;
+                serve = result =>
+                {
+                    HttpListenerContext context;
+                    try { context = listener.EndGetContext(result); } catch (Exception) { return; }
+                    var body = Encoding.UTF8.GetBytes("<html><body>Page " + context.Request.Url.AbsolutePath.Trim('/') + "</body></html>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                    listener.BeginGetContext(serve, null);
+                };
+                listener.BeginGetContext(serve, null);
+                var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                        {
+                            var core = global::ValbeZa.Plugins.Core.Instance;
+                            core.Settings.DefaultNavigationUrl = new NavigateUrl(site + "one");
+                            WindowsFormsSynchronizationContext.AutoInstall = false;
+                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
+                            var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                            tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
+                            var tab = (Control)core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
+                            Func<string, Control> find = name => tab.Controls.Find(name, true).Single();
+                            var url = (ComboBox)find("CbUrl");
+                            Func<string, string> waitFor = address =>
+                            {
+                                var until = DateTime.Now.AddSeconds(30);
+                                while ((url.Text != address || ((IWebTab)tab).GetBrowser().IsLoading) && DateTime.Now < until)
+                                {
+                                    Application.DoEvents();
+                                    Thread.Sleep(20);
+                                }
+                                return url.Text.Substring(site.Length) + (find("BtnGoBack").Enabled ? "<" : "") + (find("BtnGoForward").Enabled ? ">" : "");
+                            };
+                            steps.Add(waitFor(site + "one"));
+                            ((IWebTab)tab).Navigate(site + "two");
+                            steps.Add(waitFor(site + "two"));
+                            ((Button)find("BtnGoBack")).PerformClick();
+                            steps.Add(waitFor(site + "one"));
+                            ((Button)find("BtnGoForward")).PerformClick();
+                            steps.Add(waitFor(site + "two"));
+
+                            ((Button)find("BtnFavoriten")).PerformClick();
+                            favourites = url.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                            ((Button)find("BtnGoBack")).PerformClick();
+                            waitFor(site + "one");
+                            url.Text = favourites[0];
+                            ((Button)find("BtnViewFavorites")).PerformClick();
+                            steps.Add(waitFor(site + "two"));
+                            ((Button)find("BtnFavoriten")).PerformClick();
+                            afterRemoval = url.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                            steps.Add(find("BtnViewFavorites").Enabled ? "view on" : "view off");
+                            WindowsFormsSynchronizationContext.AutoInstall = true;
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            Assert.Equal(new[] { "one", "two<", "one>", "two<", "two<", "view off" }, steps);
+            Assert.Equal(new[] { site + "two" }, favourites);
+            Assert.Empty(afterRemoval);
+        }
+
         private sealed class WindowContext : SynchronizationContext
         {
             private readonly Control _window;
