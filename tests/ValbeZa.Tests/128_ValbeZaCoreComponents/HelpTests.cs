@@ -82,5 +82,62 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Contains("name=file1", body);
             Assert.Contains("Logs/ValbeZa.log", body);
         }
+
+        /// <summary>
+        /// Help > Visit Forum and Help > Release Notes hand the client configuration's help links (here cached in the user
+        /// directory, for the user's language) to the system's launcher: here each link is a script of this test that
+        /// notes what was started.
+        /// </summary>
+        [Fact]
+        public void HelpMenuOpensTheConfiguredForumAndReleaseNotes()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-helplinks-" + Guid.NewGuid().ToString("N"));
+            var opened = Path.Combine(root, "opened.txt");
+            Directory.CreateDirectory(Path.Combine(root, "User", "ClientConfiguration"));
+            Func<string, string> script = name =>
+            {
+                var path = Path.Combine(root, name + ".sh");
+                File.WriteAllText(path, "#!/bin/sh\necho " + name + " >> '" + opened + "'\n");
+                System.Diagnostics.Process.Start("chmod", "+x '" + path + "'").WaitForExit();
+                return path;
+            };
+            File.WriteAllText(Path.Combine(root, "User", "ClientConfiguration", "ClientConfiguration.xml"),
+                "<configuration version=\"1\"><helpResources>" +
+                "<releaseNotes><link lang=\"en\" url=\"" + script("notes") + "\" /></releaseNotes>" +
+                "<forum><link lang=\"de\" url=\"" + script("forum-de") + "\" /><link lang=\"en\" url=\"" + script("forum") + "\" /></forum>" +
+                "</helpResources></configuration>");
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        var until = DateTime.Now.AddSeconds(30);
+                        while (global::ValbeZa.Plugins.Core.Instance.ConfigurationManager.GetConfiguration() == null && DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        var help = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Help");
+                        help.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Visit Forum").PerformClick();
+                        help.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Release Notes").PerformClick();
+                        until = DateTime.Now.AddSeconds(10);
+                        while ((!File.Exists(opened) || File.ReadAllLines(opened).Length < 2) && DateTime.Now < until)
+                            Thread.Sleep(20);
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.Equal(new[] { "forum", "notes" }, File.ReadAllLines(opened).OrderBy(l => l));
+        }
     }
 }
