@@ -60,8 +60,14 @@ namespace ValbeZa.WatchManager
         #endregion Properties
         #region Methods
 
+        /// <summary>
+        /// Opens a chart of each selected instrument, or brings its open chart to the front.
+        /// </summary>
         private async void OnOpenChartCommand(object sender, CommandEventArgs e)
         {
+            foreach (var instrument in SelectedInstruments)
+                GetInstrumentChart(instrument, true)?.ControlHost?.Activate();
+            await Task.FromResult(0);
         }
 
         private async void OnShareTradeCommand(object sender, CommandEventArgs e)
@@ -72,20 +78,90 @@ namespace ValbeZa.WatchManager
         {
         }
 
+        /// <summary>
+        /// Subscribes the rows anew and shows each instrument's last quote.
+        /// </summary>
         private async void OnRefreshDataCommand(object sender, CommandEventArgs e)
         {
+            ReloadInstruments();
+            foreach (var row in rows.ToList())
+            {
+                var quote = core.RealtimeManager?.GetLastQuote(row.instrument);
+                if (quote != null)
+                    UpdateLevel1Quote(quote);
+            }
+            await Task.FromResult(0);
         }
 
         private async void OnExportListCommand(object sender, CommandEventArgs e)
         {
+            string path = null;
+            using (var dialog = new SaveFileDialog { Filter = ListFileFilter, FileName = "Watch.csv" })
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    path = dialog.FileName;
+            if (path != null)
+                ExportList(path);
+            await Task.FromResult(0);
         }
 
         private async void OnImportListCommand(object sender, CommandEventArgs e)
         {
+            string path = null;
+            using (var dialog = new OpenFileDialog { Filter = ListFileFilter })
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    path = dialog.FileName;
+            if (path != null)
+                ShowUnknownSymbols(SubscribeSymbols(System.IO.File.ReadAllLines(path)));
+            await Task.FromResult(0);
         }
 
         private async void OnClearListCommand(object sender, CommandEventArgs e)
         {
+            foreach (var instrument in SubscribedInstruments)
+                Unsubscribe(instrument);
+            await Task.FromResult(0);
+        }
+
+        /// <summary>The watch's list files: the instrument manager's import format.</summary>
+        private const string ListFileFilter = "Instrument list (*.csv;*.txt)|*.csv;*.txt|All files (*.*)|*.*";
+
+        /// <summary>
+        /// Writes the watch's instruments as the instrument manager imports them: a line
+        /// "Symbol,Name" and one "symbol,name" line an instrument, in the watch's order.
+        /// </summary>
+        private void ExportList(string path)
+        {
+            var lines = new List<string> { "Symbol,Name" };
+            lines.AddRange(rows.Select(r => r.instrument.Symbol + "," + (r.instrument.Name ?? string.Empty).Replace(',', ' ').Replace(';', ' ')));
+            System.IO.File.WriteAllLines(path, lines);
+        }
+
+        /// <summary>
+        /// Adds the instruments whose symbols start the lines (fields end at a comma, semicolon or tab;
+        /// a "Symbol" header and lines starting with "#" are skipped); returns the symbols that the
+        /// instrument manager does not know.
+        /// </summary>
+        private List<string> SubscribeSymbols(IEnumerable<string> lines)
+        {
+            var unknown = new List<string>();
+            foreach (var line in lines)
+            {
+                var symbol = line.Split(',', ';', '\t')[0].Trim();
+                if (symbol.Length == 0 || symbol.StartsWith("#") || symbol.Equals("Symbol", StringComparison.OrdinalIgnoreCase))
+                    continue;
+                var instrument = core.InstrumentManager?.GetInstrument(symbol);
+                if (instrument == null)
+                    unknown.Add(symbol);
+                else
+                    Subscribe(instrument);
+            }
+            return unknown;
+        }
+
+        private void ShowUnknownSymbols(List<string> unknown)
+        {
+            if (unknown.Count > 0)
+                MessageBox.Show(this, "Unknown instruments: " + string.Join(", ", unknown), "Watch", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -99,12 +175,17 @@ namespace ValbeZa.WatchManager
 
         /// <summary>
         /// The create flag lets callers choose between only looking up an existing chart and
-        /// allowing one to be made. As shown, it always returns null, so callers must handle a
-        /// missing chart.
+        /// allowing one to be made (a day chart of 300 bars); null when there is none.
         /// </summary>
         private IChart GetInstrumentChart(IInstrument instrument, bool create)
         {
-            return null;
+            var chartManager = core.ChartManager;
+            if (chartManager == null)
+                return null;
+            var chart = chartManager.AllCharts.FirstOrDefault(c => instrument.Equals(c.Instrument));
+            if (chart == null && create && instrument is Instrument)
+                chart = chartManager.CreateChart(new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 300));
+            return chart;
         }
 
         /// <summary>
@@ -146,7 +227,10 @@ namespace ValbeZa.WatchManager
                 Fields = (saveSubItems & WatchComponentWorkspaceSaveSubItems.Columns) != 0 ? new List<WatchField>(fields) : null,
                 SortColumn = sortItem?.Index ?? -1,
                 SortOrder = sortItem?.SortOrder ?? SortOrder.None,
-                Filter = filterText
+                Filter = filterText,
+                MarkColors = (saveSubItems & WatchComponentWorkspaceSaveSubItems.Instruments) != 0 ? rows.Select(r => r.Tint.IsEmpty ? 0 : r.Tint.ToArgb()).ToList() : null,
+                ColumnOrder = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DisplayIndex).ToList(),
+                ColumnWidths = GetColumnWidths().ToList()
             };
             if (states != null)
                 states[this] = result;
@@ -178,13 +262,12 @@ namespace ValbeZa.WatchManager
         #endregion
 
         /// <summary>
-        /// Always returns null rather than an empty array, so width consumers must check for null
-        /// before indexing.
+        /// The columns' shares of the grid's width, in column order.
         /// </summary>
         float[] GetColumnWidths()
         {
             float[]
-            result = null;
+            result = CurrentColumnsFillWidth;
             return result;
         }
 
@@ -226,12 +309,39 @@ namespace ValbeZa.WatchManager
                 grid.Rows[e.RowIndex].Selected = true;
             }
             var column = e.ColumnIndex;
+            menuColumn = column;
+            var selected = SelectedRows.Count > 0;
             var menu = new ContextMenuStrip();
             menu.Items.Add("Add Instrument", null, (s, a) => OnLoadInstrumentsAsync(s, a));
-            menu.Items.Add("Remove Instrument", null, (s, a) => OnRemoveInstrumentCommandAsync(s, null)).Enabled = SelectedRows.Count > 0;
+            menu.Items.Add("Remove Instrument", null, (s, a) => OnRemoveInstrumentCommandAsync(s, null)).Enabled = selected;
+            menu.Items.Add("Open Chart", null, (s, a) => OnOpenChartCommand(s, null)).Enabled = selected;
+            menu.Items.Add(new ToolStripSeparator());
+            menu.Items.Add(GetCopyCommand());
+            menu.Items.Add(GetPasteCommand());
+            menu.Items.Add(GetDeleteCommand());
+            menu.Items.Add(new ToolStripSeparator());
+            var mark = new ToolStripMenuItem("Mark") { Enabled = selected };
+            foreach (var palette in new[] { LightGreenStyle, LightPinkStyle, PowderBlueStyle, DarkCyanStyle, DeepPinkStyle })
+            {
+                var color = palette.BackColor;
+                mark.DropDownItems.Add(color.Name, null, (s, a) =>
+                {
+                    markColor = color;
+                    MarkItem(true);
+                }).BackColor = color;
+            }
+            menu.Items.Add(mark);
+            menu.Items.Add("Reset Mark", null, (s, a) => ResetMarkedItem()).Enabled = selected;
             menu.Items.Add(new ToolStripSeparator());
             menu.Items.Add("Sort Ascending", null, (s, a) => SortColumn(column, SortOrder.Ascending)).Enabled = column >= 0;
             menu.Items.Add("Sort Descending", null, (s, a) => SortColumn(column, SortOrder.Descending)).Enabled = column >= 0;
+            menu.Items.Add("Move Column Left", null, (s, a) => OnMoveColumnLeftCommand(s, null)).Enabled = column >= 0;
+            menu.Items.Add("Move Column Right", null, (s, a) => OnMoveColumnRightCommand(s, null)).Enabled = column >= 0;
+            menu.Items.Add(new ToolStripSeparator());
+            menu.Items.Add("Refresh", null, (s, a) => OnRefreshDataCommand(s, null));
+            menu.Items.Add(GetExportCommand());
+            menu.Items.Add("Import List...", null, (s, a) => OnImportListCommand(s, null));
+            menu.Items.Add("Clear List", null, (s, a) => OnClearListCommand(s, null)).Enabled = rows.Count > 0;
             menu.Show(grid, grid.PointToClient(Cursor.Position));
         }
         void OnCellMouseEnter(object sender, DataGridViewCellMouseEventArgs e)
@@ -360,9 +470,26 @@ namespace ValbeZa.WatchManager
         }
         void OnMoveColumnLeftCommand(object sender, CommandEventArgs e)
         {
+            MoveColumn(false);
         }
         void OnMoveColumnRightCommand(object sender, CommandEventArgs e)
         {
+            MoveColumn(true);
+        }
+        /// <summary>The grid column the context menu was opened on; -1 outside the columns.</summary>
+        int menuColumn = -1;
+        /// <summary>
+        /// Swaps the context menu's column (else the current cell's) with the shown column beside it.
+        /// </summary>
+        void MoveColumn(bool right)
+        {
+            var index = menuColumn >= 0 ? menuColumn : grid.CurrentCell?.ColumnIndex ?? -1;
+            if (index < 0 || index >= grid.Columns.Count)
+                return;
+            var column = grid.Columns[index];
+            var other = right ? grid.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None) : grid.Columns.GetPreviousColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            if (other != null)
+                ExchangeColumns(column.Index, other.Index);
         }
         void OnSortAscendingCommand(object sender, CommandEventArgs e)
         {
@@ -383,8 +510,18 @@ namespace ValbeZa.WatchManager
         void OnUngroupCommand(object sender, CommandEventArgs e)
         {
         }
+        /// <summary>
+        /// Puts the selected rows on the clipboard: a line a row, its shown values in the grid's column
+        /// order, separated by tabs.
+        /// </summary>
         void OnCopyCommand(object sender, CommandEventArgs e)
         {
+            var gridColumns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            var lines = grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index)
+                .Select(r => string.Join("\t", gridColumns.Select(c => Convert.ToString(r.Cells[c.Index].FormattedValue))));
+            var text = string.Join(Environment.NewLine, lines);
+            if (text.Length > 0)
+                Clipboard.SetText(text);
         }
         void OnSelectionChanged(object sender, EventArgs e)
         {
@@ -395,8 +532,13 @@ namespace ValbeZa.WatchManager
                 holder.SetInstrument(row.Instrument);
             SelectedInstrumentChanged?.Invoke(this, new InstrumentRowEventArgs(row.Instrument, row));
         }
+        /// <summary>
+        /// Adds the instruments whose symbols start the clipboard's text lines (as copied rows do).
+        /// </summary>
         void OnPasteCommand(object sender, CommandEventArgs e)
         {
+            if (Clipboard.ContainsText())
+                ShowUnknownSymbols(SubscribeSymbols(Clipboard.GetText().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)));
         }
         void OnPrintCommand(object sender, CommandEventArgs e)
         {
@@ -522,6 +664,7 @@ namespace ValbeZa.WatchManager
         }
         void OnToolStripItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            HandleToolbarCommand(e.ClickedItem.Name, null);
         }
         /// <summary>
         /// Always 0, so every pair of rows compares equal and a sort using this keeps no meaningful

@@ -10,29 +10,71 @@ namespace ValbeZa.WatchManager
 {
     public partial class WatchControl : AlroniaBaseUserControl, IWatchComponent, ITemplatable, IApiCalculationManager, IColumnSettings, IInstrumentConnector
     {
+        /// <summary>
+        /// Copies the selected rows as text, a line a row.
+        /// </summary>
         private NCommand GetCopyCommand()
         {
-            return null;
+            var command = new NCommand("Copy") { Name = "Copy", ShortcutKeyDisplayString = "Ctrl+C", Enabled = SelectedRows.Count > 0 };
+            command.Click += OnCopyCommand;
+            return command;
         }
 
+        /// <summary>
+        /// Adds the instruments whose symbols the clipboard's text lines start with.
+        /// </summary>
         private NCommand GetPasteCommand()
         {
-            return null;
+            var command = new NCommand("Paste") { Name = "Paste", ShortcutKeyDisplayString = "Ctrl+V", Enabled = Clipboard.ContainsText() };
+            command.Click += OnPasteCommand;
+            return command;
         }
 
+        /// <summary>
+        /// Removes the selected rows.
+        /// </summary>
         private NCommand GetDeleteCommand()
         {
-            return null;
+            var command = new NCommand("Delete") { Name = "Delete", ShortcutKeyDisplayString = "Del", Enabled = SelectedRows.Count > 0 };
+            command.Click += (s, e) => OnRemoveInstrumentCommandAsync(s, e);
+            return command;
         }
 
+        /// <summary>
+        /// Writes the watch's instruments to a file the user picks.
+        /// </summary>
         private NCommand GetExportCommand()
         {
-            return null;
+            var command = new NCommand("Export List...") { Name = "ExportList", Enabled = rows.Count > 0 };
+            command.Click += OnExportListCommand;
+            return command;
         }
 
+        /// <summary>
+        /// Runs the toolbar's command of the name; false for a name that is no command of the toolbar.
+        /// </summary>
         private bool HandleToolbarCommand(string commandName, ToolbarCommand command)
         {
-            return true;
+            switch (commandName)
+            {
+                case "OpenChart":
+                    OnOpenChartCommand(this, null);
+                    return true;
+                case "RefreshData":
+                    OnRefreshDataCommand(this, null);
+                    return true;
+                case "ExportList":
+                    OnExportListCommand(this, null);
+                    return true;
+                case "ImportList":
+                    OnImportListCommand(this, null);
+                    return true;
+                case "ClearList":
+                    OnClearListCommand(this, null);
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         #region Nested type: ColumnInfo
@@ -60,6 +102,7 @@ namespace ValbeZa.WatchManager
 
             public void SetDelay(TimeSpan value)
             {
+                delayValue = value;
             }
 
             public DateTime GetTimestamp()
@@ -69,6 +112,7 @@ namespace ValbeZa.WatchManager
 
             public void SetTimestamp(DateTime value)
             {
+                timestampValue = value;
             }
         }
         #endregion
@@ -92,6 +136,8 @@ namespace ValbeZa.WatchManager
             public bool IsVisible;
             /// <summary>The price the change is measured from.</summary>
             public double ReferencePrice;
+            /// <summary>The colours of the row's coloured cells, by grid column index.</summary>
+            public readonly Dictionary<int, Color> CellColors = new Dictionary<int, Color>();
 
             /// <summary>
             /// The row starts with empty cell and index lists; the instrument and parent grid are

@@ -48,12 +48,20 @@ namespace ValbeZa.WatchManager
             grid.ColumnHeaderMouseClick += (s, e) => SortColumn(e.ColumnIndex, sorter.SortItems.Count > 0 && sorter.SortItems[0].Index == e.ColumnIndex && sorter.SortItems[0].SortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending);
             grid.SelectionChanged += OnSelectionChanged;
             grid.CellMouseUp += OnCellMouseUp;
+            grid.CellFormatting += OnCellFormatting;
+            grid.KeyDown += OnGridKeyDown;
 
             filterBox = new TextBox { Name = "Filter", Width = 150, Dock = DockStyle.Right };
             filterBox.TextChanged += (s, e) => OnFilterCommand(s, null);
             toolbar = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
             toolbar.Items.Add(new ToolStripButton("Add", null, (s, e) => OnLoadInstrumentsAsync(s, e)) { Name = "AddInstrument" });
             toolbar.Items.Add(new ToolStripButton("Remove", null, (s, e) => OnRemoveInstrumentCommandAsync(s, null)) { Name = "RemoveInstrument" });
+            toolbar.Items.Add(new ToolStripButton("Chart") { Name = "OpenChart" });
+            toolbar.Items.Add(new ToolStripButton("Refresh") { Name = "RefreshData" });
+            toolbar.Items.Add(new ToolStripButton("Import") { Name = "ImportList" });
+            toolbar.Items.Add(new ToolStripButton("Export") { Name = "ExportList" });
+            toolbar.Items.Add(new ToolStripButton("Clear") { Name = "ClearList" });
+            toolbar.ItemClicked += OnToolStripItemClicked;
             toolbar.Items.Add(new ToolStripLabel("Filter:") { Alignment = ToolStripItemAlignment.Right });
 
             if (core.RealtimeManager != null)
@@ -65,6 +73,22 @@ namespace ValbeZa.WatchManager
             Controls.Add(grid);
             Controls.Add(top);
             RebuildColumns();
+        }
+
+        /// <summary>
+        /// Ctrl+C copies the selected rows, Ctrl+V pastes instruments, Del removes the selected rows.
+        /// </summary>
+        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.Control | Keys.C))
+                OnCopyCommand(this, null);
+            else if (e.KeyData == (Keys.Control | Keys.V))
+                OnPasteCommand(this, null);
+            else if (e.KeyData == Keys.Delete)
+                OnRemoveInstrumentCommandAsync(this, null);
+            else
+                return;
+            e.Handled = true;
         }
 
         /// <summary>
@@ -221,12 +245,18 @@ namespace ValbeZa.WatchManager
                 fields.AddRange(state.Fields);
                 RebuildColumns();
             }
-            foreach (var symbol in state.Symbols ?? new List<string>())
+            var symbols = state.Symbols ?? new List<string>();
+            for (var i = 0; i < symbols.Count; i++)
             {
-                var instrument = core.InstrumentManager?.GetInstrument(symbol);
-                if (instrument != null)
-                    Subscribe(instrument);
+                var instrument = core.InstrumentManager?.GetInstrument(symbols[i]);
+                if (instrument != null && Subscribe(instrument) && state.MarkColors != null && i < state.MarkColors.Count && state.MarkColors[i] != 0)
+                    rows[rows.Count - 1].Tint = Color.FromArgb(state.MarkColors[i]);
             }
+            if (state.ColumnOrder != null && state.ColumnOrder.Count == grid.Columns.Count)
+                for (var i = 0; i < state.ColumnOrder.Count; i++)
+                    grid.Columns[i].DisplayIndex = state.ColumnOrder[i];
+            if (state.ColumnWidths != null)
+                CurrentColumnsFillWidth = state.ColumnWidths.ToArray();
             filterBox.Text = state.Filter ?? string.Empty;
             if (state.SortColumn >= 0)
                 SortColumn(state.SortColumn, state.SortOrder);

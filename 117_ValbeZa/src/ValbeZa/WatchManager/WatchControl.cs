@@ -79,24 +79,62 @@ namespace ValbeZa.WatchManager
 		        grid.Columns[index].Visible = visible;
 		}
 
+		/// <summary>
+		/// Marks the shown row at the index with the colour; an empty colour takes the mark away.
+		/// </summary>
 		public void SetMarkColor(int index, Color color)
 		{
+		    var row = GetRowAt(index) as WatchRow;
+		    if (row == null)
+		        return;
+		    row.Tint = color;
+		    RefreshLayout();
 		}
 
+		/// <summary>
+		/// Marks the selected rows (from the context menu: the row clicked, which it selects) with the
+		/// mark colour.
+		/// </summary>
 		public void MarkItem(bool fromContextMenu)
 		{
+		    var color = markColor.IsEmpty ? GetDefaultMarkColor() : markColor;
+		    foreach (WatchRow row in SelectedRows)
+		        row.Tint = color;
+		    RefreshLayout();
 		}
 
+		/// <summary>
+		/// Takes the mark and the cell colours away from the selected rows.
+		/// </summary>
 		public void ResetMarkedItem()
 		{
+		    foreach (WatchRow row in SelectedRows)
+		    {
+		        row.Tint = Color.Empty;
+		        row.CellColors.Clear();
+		    }
+		    RefreshLayout();
 		}
+
+		/// <summary>The colour MarkItem marks rows with; empty for the default one.</summary>
+		private Color markColor;
 
         private void RefreshColumn(int mode)
         {
         }
 
+        /// <summary>
+        /// Swaps the places of two grid columns (by their indexes) in the order the grid shows them.
+        /// </summary>
         internal void ExchangeColumns(int first, int second)
 		{
+		    if (first < 0 || second < 0 || first >= grid.Columns.Count || second >= grid.Columns.Count || first == second)
+		        return;
+		    var firstColumn = grid.Columns[first];
+		    var secondColumn = grid.Columns[second];
+		    var displayIndex = firstColumn.DisplayIndex;
+		    firstColumn.DisplayIndex = secondColumn.DisplayIndex;
+		    secondColumn.DisplayIndex = displayIndex;
 		}
 
 		public IList<Instrument> SubscribedInstruments
@@ -209,8 +247,19 @@ namespace ValbeZa.WatchManager
 		    return rows.FirstOrDefault(r => r.instrument.Equals(instrument));
 		}
 
+		/// <summary>
+		/// Colours the row's cell of the grid column; an empty colour gives the cell back the row's.
+		/// </summary>
 		public void SetCellColor(IRow row, int cellIndex, Color color)
 		{
+		    var watchRow = row as WatchRow;
+		    if (watchRow == null)
+		        return;
+		    if (color.IsEmpty)
+		        watchRow.CellColors.Remove(cellIndex);
+		    else
+		        watchRow.CellColors[cellIndex] = color;
+		    RefreshLayout();
 		}
 
 		public IEnumerable<int> GetSymbolColumnsIndex()
@@ -318,23 +367,38 @@ namespace ValbeZa.WatchManager
 		    }
 		}
 
+		/// <summary>
+		/// Gives the columns back the widths kept for them.
+		/// </summary>
 		private void UpdateLayout()
 		{
+		    if (columnFillWidths != null)
+		        ApplyColumnWidths(columnFillWidths);
 		}
 
+		/// <summary>
+		/// Sets the columns' shares of the grid's width, one per column in column order.
+		/// </summary>
 		private void ApplyColumnWidths(IReadOnlyList<float> filles)
 		{
+		    for (var i = 0; i < Math.Min(filles.Count, grid.Columns.Count); i++)
+		        if (filles[i] > 0)
+		            grid.Columns[i].FillWeight = filles[i];
 		}
+
+		private float[] columnFillWidths;
 
 		public float[] CurrentColumnsFillWidth
 		{
 			get
 			{
-				return null;
+			    return grid.Columns.Cast<DataGridViewColumn>().Select(c => c.FillWeight).ToArray();
 			}
 
 			set
 			{
+			    columnFillWidths = value;
+			    UpdateLayout();
 			}
 		}
 
@@ -491,7 +555,7 @@ namespace ValbeZa.WatchManager
 
 		private System.Drawing.Color GetDefaultMarkColor()
 		{
-			return Color.Empty;
+			return LightGreenStyle.BackColor;
 		}
 
 		private bool IsInstrumentSubscribed(Instrument instrum)
@@ -537,9 +601,15 @@ namespace ValbeZa.WatchManager
         {
         }
 
+        /// <summary>
+        /// The text colour on a back colour: a mark palette's own, else black or white as reads best.
+        /// </summary>
         private static Color GetSymbolColor(Color color)
 		{
-			return Color.Empty;
+		    var palette = new[] { LightGreenStyle, LightPinkStyle, PowderBlueStyle, DarkCyanStyle, DeepPinkStyle }.FirstOrDefault(p => p.BackColor.ToArgb() == color.ToArgb());
+		    if (palette != null)
+		        return palette.ForeColor;
+		    return color.GetBrightness() < 0.4f ? Color.White : Color.Black;
 		}
 
         private bool TryShowColumn(ColumnBase column, int? displayIndex = null)
@@ -581,6 +651,7 @@ namespace ValbeZa.WatchManager
                 grid.Columns.Add(gridColumn);
             }
             grid.RowCount = shownRows.Count;
+            UpdateLayout();
         }
 
         private void UpdateColumnVisibility(List<ColumnBase> columnsToUpdate, bool hideSymbolColumn)
@@ -734,8 +805,22 @@ namespace ValbeZa.WatchManager
         {
         }
 
+		/// <summary>
+		/// A marked row takes its mark colour, a coloured cell its own colour, with a text colour that
+		/// reads on it.
+		/// </summary>
 		private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+		    var row = GetRowAt(e.RowIndex) as WatchRow;
+		    if (row == null)
+		        return;
+		    Color color;
+		    if (!row.CellColors.TryGetValue(e.ColumnIndex, out color))
+		        color = row.Tint;
+		    if (color.IsEmpty)
+		        return;
+		    e.CellStyle.BackColor = color;
+		    e.CellStyle.ForeColor = GetSymbolColor(color);
 		}
 
 		private static bool MatchesColumnContext(int columnIndex, WatchControl.WatchRow row)
