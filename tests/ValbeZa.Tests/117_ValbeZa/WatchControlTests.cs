@@ -144,6 +144,165 @@ namespace ValbeZa.Tests.WatchManager
             }
         }
 
+        /// <summary>
+        /// Export List writes the watch's instruments; Clear empties the watch; importing the file puts
+        /// the same instruments back in their order, and the symbols the instrument manager does not
+        /// know are reported.
+        /// </summary>
+        [Fact]
+        public void ExportedListImportsTheSameInstrumentsAfterClear()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            foreach (var symbol in new[] { "BBB", "AAA", "CCC" })
+            {
+                var instrument = new Instrument(core) { Symbol = symbol, Name = symbol + ", Inc.", InstrumentType = InstrumentType.Stock };
+                core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                watch.Subscribe(core.InstrumentManager.GetInstrument(symbol));
+            }
+            var path = Path.Combine(Path.GetTempPath(), "valbeza-watch-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                Invoke(watch, "ExportList", path);
+                ClickToolbar(watch, "ClearList");
+                Assert.Empty(watch.Instruments);
+
+                File.AppendAllLines(path, new[] { "NOPE,Unknown" });
+                var unknown = (System.Collections.Generic.List<string>)Invoke(watch, "SubscribeSymbols", (object)File.ReadAllLines(path));
+                Assert.Equal(new[] { "BBB", "AAA", "CCC" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+                Assert.Equal(new[] { "NOPE" }, unknown);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+C copies the selected rows, Ctrl+V in another watch adds their instruments; Del removes
+        /// the selected rows.
+        /// </summary>
+        [Fact]
+        public void CopiedRowsPasteIntoAnotherWatchAndDeleteRemovesThem()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            foreach (var symbol in new[] { "AAA", "BBB", "CCC" })
+            {
+                core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                watch.Subscribe(core.InstrumentManager.GetInstrument(symbol));
+            }
+            var other = core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null);
+            Grid(watch).ClearSelection();
+            watch.SelectRow(0);
+            watch.SelectRow(2);
+
+            PressKey(watch, Keys.Control | Keys.C);
+            PressKey(other, Keys.Control | Keys.V);
+            PressKey(watch, Keys.Delete);
+
+            Assert.Equal(new[] { "AAA", "CCC" }, other.Instruments.Select(i => i.Symbol).ToArray());
+            Assert.Equal(new[] { "BBB" }, watch.Instruments.Select(i => i.Symbol).ToArray());
+        }
+
+        /// <summary>
+        /// A marked row is painted in its mark colour and a reset mark gives it back the grid's colour;
+        /// the marks and the columns' order come back with a restored watch.
+        /// </summary>
+        [Fact]
+        public void MarkedRowsAndMovedColumnsArePaintedAndRestored()
+        {
+            ACore core;
+            QuotesManager quotes;
+            var watch = CreateWatch(out core, out quotes);
+            foreach (var symbol in new[] { "AAA", "BBB" })
+            {
+                core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = symbol, InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                watch.Subscribe(core.InstrumentManager.GetInstrument(symbol));
+            }
+            Grid(watch).ClearSelection();
+            watch.SelectRow(1);
+            watch.MarkItem(true);
+            watch.SetMarkColor(0, System.Drawing.Color.DeepPink);
+            watch.UnselectRow(1);
+            ((Control)watch).CreateControl();
+            Grid(watch).CurrentCell = Grid(watch)[0, 0];
+            Invoke(watch, "OnMoveColumnRightCommand", null, null);
+
+            Assert.Equal(System.Drawing.Color.LightGreen.ToArgb(), RowColor(watch, 1));
+            Assert.Equal(System.Drawing.Color.DeepPink.ToArgb(), RowColor(watch, 0));
+
+            var restored = core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null);
+            Invoke(restored, "Restore", watch.Save(null));
+            Assert.Equal(System.Drawing.Color.LightGreen.ToArgb(), RowColor(restored, 1));
+            Assert.Equal(new[] { "Last", "Symbol" }, Grid(restored).Columns.Cast<DataGridViewColumn>().Take(2).Select(c => c.Name).ToArray());
+
+            watch.SelectRow(1);
+            watch.ResetMarkedItem();
+            watch.UnselectRow(1);
+            Assert.Equal(Grid(watch).DefaultCellStyle.BackColor.ToArgb(), RowColor(watch, 1));
+        }
+
+        /// <summary>
+        /// The toolbar's Chart opens a chart of the selected instrument.
+        /// </summary>
+        [Fact]
+        public void ChartCommandOpensAChartOfTheSelectedInstrument()
+        {
+            string[] charted = null;
+            ValbeZa.Tests.GuiManager.GuiManagerTests.RunProgram(core =>
+            {
+                var watch = core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null);
+                core.GuiManager.HostManager.AddControl(watch, "Watch", "Watch");
+                watch.Subscribe(new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock });
+                watch.Subscribe(new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock });
+                Grid(watch).ClearSelection();
+                watch.SelectRow(1);
+                ClickToolbar(watch, "OpenChart");
+                charted = core.ChartManager.AllCharts.Select(c => c.Instrument.Symbol).ToArray();
+            });
+            Assert.Equal(new[] { "BBB" }, charted);
+        }
+
+        private static object Invoke(IWatchComponent watch, string method, params object[] args)
+        {
+            return watch.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(watch, args);
+        }
+
+        /// <summary>
+        /// Clicks the toolbar's button of the name, as the mouse does: the toolbar reports the item clicked.
+        /// </summary>
+        private static void ClickToolbar(IWatchComponent watch, string name)
+        {
+            var toolbar = ((Control)watch).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<ToolStrip>().Single();
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolbar, new object[] { new ToolStripItemClickedEventArgs(toolbar.Items[name]) });
+        }
+
+        private static void PressKey(IWatchComponent watch, Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(watch), new object[] { new KeyEventArgs(keys) });
+        }
+
+        /// <summary>
+        /// The colour the grid paints in the row's Last cell, with no row selected.
+        /// </summary>
+        private static int RowColor(IWatchComponent watch, int row)
+        {
+            var control = (Control)watch;
+            control.Size = new System.Drawing.Size(600, 300);
+            control.CreateControl();
+            var grid = Grid(watch);
+            grid.ClearSelection();
+            using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                var cell = grid.GetCellDisplayRectangle(grid.Columns["Last"].Index, row, false);
+                return bitmap.GetPixel(cell.X + 3, cell.Y + cell.Height / 2).ToArgb();
+            }
+        }
+
         private static IWatchComponent CreateWatch(out ACore core, out QuotesManager quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-watch-" + Guid.NewGuid().ToString("N"));

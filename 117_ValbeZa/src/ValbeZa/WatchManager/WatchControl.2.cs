@@ -229,7 +229,6 @@ namespace ValbeZa.WatchManager
                 SortOrder = sortItem?.SortOrder ?? SortOrder.None,
                 Filter = filterText,
                 MarkColors = (saveSubItems & WatchComponentWorkspaceSaveSubItems.Instruments) != 0 ? rows.Select(r => r.Tint.IsEmpty ? 0 : r.Tint.ToArgb()).ToList() : null,
-                ColumnOrder = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DisplayIndex).ToList(),
                 ColumnWidths = GetColumnWidths().ToList()
             };
             if (states != null)
@@ -486,10 +485,9 @@ namespace ValbeZa.WatchManager
             var index = menuColumn >= 0 ? menuColumn : grid.CurrentCell?.ColumnIndex ?? -1;
             if (index < 0 || index >= grid.Columns.Count)
                 return;
-            var column = grid.Columns[index];
-            var other = right ? grid.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None) : grid.Columns.GetPreviousColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            var other = right ? grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Index > index && c.Visible) : grid.Columns.Cast<DataGridViewColumn>().LastOrDefault(c => c.Index < index && c.Visible);
             if (other != null)
-                ExchangeColumns(column.Index, other.Index);
+                ExchangeColumns(index, other.Index);
         }
         void OnSortAscendingCommand(object sender, CommandEventArgs e)
         {

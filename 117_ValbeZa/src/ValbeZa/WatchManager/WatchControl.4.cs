@@ -252,9 +252,6 @@ namespace ValbeZa.WatchManager
                 if (instrument != null && Subscribe(instrument) && state.MarkColors != null && i < state.MarkColors.Count && state.MarkColors[i] != 0)
                     rows[rows.Count - 1].Tint = Color.FromArgb(state.MarkColors[i]);
             }
-            if (state.ColumnOrder != null && state.ColumnOrder.Count == grid.Columns.Count)
-                for (var i = 0; i < state.ColumnOrder.Count; i++)
-                    grid.Columns[i].DisplayIndex = state.ColumnOrder[i];
             if (state.ColumnWidths != null)
                 CurrentColumnsFillWidth = state.ColumnWidths.ToArray();
             filterBox.Text = state.Filter ?? string.Empty;

@@ -124,17 +124,38 @@ namespace ValbeZa.WatchManager
         }
 
         /// <summary>
-        /// Swaps the places of two grid columns (by their indexes) in the order the grid shows them.
+        /// Swaps two grid columns (by their indexes), both fields or both added columns, with their
+        /// widths and sort; the fields' order is the one the workspace keeps.
         /// </summary>
         internal void ExchangeColumns(int first, int second)
 		{
 		    if (first < 0 || second < 0 || first >= grid.Columns.Count || second >= grid.Columns.Count || first == second)
 		        return;
-		    var firstColumn = grid.Columns[first];
-		    var secondColumn = grid.Columns[second];
-		    var displayIndex = firstColumn.DisplayIndex;
-		    firstColumn.DisplayIndex = secondColumn.DisplayIndex;
-		    secondColumn.DisplayIndex = displayIndex;
+		    if (first < fields.Count && second < fields.Count)
+		    {
+		        var field = fields[first];
+		        fields[first] = fields[second];
+		        fields[second] = field;
+		    }
+		    else if (first >= fields.Count && second >= fields.Count)
+		    {
+		        var column = columns[first - fields.Count];
+		        columns[first - fields.Count] = columns[second - fields.Count];
+		        columns[second - fields.Count] = column;
+		    }
+		    else
+		        return;
+		    var widths = CurrentColumnsFillWidth;
+		    var width = widths[first];
+		    widths[first] = widths[second];
+		    widths[second] = width;
+		    columnFillWidths = widths;
+		    foreach (var item in sorter.SortItems)
+		        item.Index = item.Index == first ? second : item.Index == second ? first : item.Index;
+		    RebuildColumns();
+		    foreach (var item in sorter.SortItems.Where(i => i.Index < grid.Columns.Count))
+		        grid.Columns[item.Index].HeaderCell.SortGlyphDirection = item.SortOrder;
+		    RefreshLayout();
 		}
 
 		public IList<Instrument> SubscribedInstruments

@@ -7,7 +7,7 @@ namespace ValbeZa.WatchManager
 {
     /// <summary>
     /// One watch list as the workspace keeps it: its instruments and their marks, the fields it
-    /// shows, their order and widths, its sort and its filter.
+    /// shows (in their order) and their widths, its sort and its filter.
     /// </summary>
     public class WatchWorkspaceItemState : WorkspaceItemState
     {
@@ -24,8 +24,6 @@ namespace ValbeZa.WatchManager
         public string Filter { get; set; }
         /// <summary>The mark colour (ARGB, 0 for none) of each of the Symbols.</summary>
         public List<int> MarkColors { get; set; }
-        /// <summary>Each grid column's place in the order shown.</summary>
-        public List<int> ColumnOrder { get; set; }
         /// <summary>Each grid column's share of the width.</summary>
         public List<float> ColumnWidths { get; set; }
     }
