@@ -13,6 +13,7 @@ namespace WatchControlPolicies
 
         public WatchControlController(ValbeZa.WatchManager.WatchControl owner)
         {
+            watchControl = owner;
         }
 
         public bool AllowUserSubscribe(IInstrument instrument)

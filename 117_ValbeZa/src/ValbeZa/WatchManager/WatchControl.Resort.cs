@@ -48,15 +48,19 @@ namespace ValbeZa.WatchManager
         }
 
         /// <summary>
-        /// A scheduled re-sort that came due: the row takes the colour and mark given, and the watch re-sorts while it
+        /// A scheduled re-sort that came due: the row's cell of the column takes the colour given, the row the mark, and the watch re-sorts while it
         /// is still sorted by the column the re-sort was scheduled for.
         /// </summary>
         internal void Update(object row, object columnIndex, Color color, bool highlighted, int sortIndex, int priority)
         {
             var watchRow = row as WatchRow;
-            if (watchRow != null)
+            if (watchRow != null && columnIndex is int)
             {
-                watchRow.Tint = color;
+                // The colour is the cell's; transparent gives the cell back the row's (mark) colour.
+                if (color.A == 0)
+                    watchRow.CellColors.Remove((int)columnIndex);
+                else
+                    watchRow.CellColors[(int)columnIndex] = color;
                 watchRow.IsHighlighted = highlighted;
             }
             if (sorter.SortItems.Any(i => i.Index == sortIndex))
