@@ -313,7 +313,9 @@ namespace ValbeZa.WatchManager
             var menu = new ContextMenuStrip();
             menu.Items.Add("Add Instrument", null, (s, a) => OnLoadInstrumentsAsync(s, a));
             menu.Items.Add("Remove Instrument", null, (s, a) => OnRemoveInstrumentCommandAsync(s, null)).Enabled = selected;
-            menu.Items.Add("Open Chart", null, (s, a) => OnOpenChartCommand(s, null)).Enabled = selected;
+            var openChart = GetDefaultCommand();
+            openChart.Enabled = selected;
+            menu.Items.Add(openChart);
             menu.Items.Add(new ToolStripSeparator());
             menu.Items.Add(GetCopyCommand());
             menu.Items.Add(GetPasteCommand());
@@ -354,8 +356,13 @@ namespace ValbeZa.WatchManager
         void OnCellClick2(object sender, DataGridViewCellEventArgs e)
         {
         }
+        /// <summary>
+        /// A double-click on a row runs the default command: open its chart.
+        /// </summary>
         void OnCellDoubleClick2(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count)
+                GetDefaultCommand()?.PerformClick();
         }
         void OnCellContentClick(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -761,12 +768,13 @@ namespace ValbeZa.WatchManager
             return null;
         }
         /// <summary>
-        /// Always null, so a double-click or default action has no command to run unless the caller
-        /// checks.
+        /// The command a double-click or default action runs: Open Chart.
         /// </summary>
         NCommand GetDefaultCommand()
         {
-            return null;
+            var command = new NCommand("Open Chart") { Name = "OpenChart" };
+            command.Click += OnOpenChartCommand;
+            return command;
         }
         #endregion Methods
     }

@@ -49,6 +49,7 @@ namespace ValbeZa.WatchManager
             grid.SelectionChanged += OnSelectionChanged;
             grid.CellMouseUp += OnCellMouseUp;
             grid.CellFormatting += OnCellFormatting;
+            grid.CellDoubleClick += OnCellDoubleClick2;
             grid.KeyDown += OnGridKeyDown;
 
             filterBox = new TextBox { Name = "Filter", Width = 150, Dock = DockStyle.Right };
