@@ -209,10 +209,10 @@ namespace ValbeZa.Tests.WatchManager
 
         /// <summary>
         /// A marked row is painted in its mark colour and a reset mark gives it back the grid's colour;
-        /// the marks and the columns' order come back with a restored watch.
+        /// the marks, the columns' order and their widths come back with a restored watch.
         /// </summary>
         [Fact]
-        public void MarkedRowsAndMovedColumnsArePaintedAndRestored()
+        public void MarkedRowsMovedAndSizedColumnsArePaintedAndRestored()
         {
             ACore core;
             QuotesManager quotes;
@@ -230,6 +230,7 @@ namespace ValbeZa.Tests.WatchManager
             ((Control)watch).CreateControl();
             Grid(watch).CurrentCell = Grid(watch)[0, 0];
             Invoke(watch, "OnMoveColumnRightCommand", null, null);
+            Grid(watch).Columns["Last"].FillWeight = 250;
 
             Assert.Equal(System.Drawing.Color.LightGreen.ToArgb(), RowColor(watch, 1));
             Assert.Equal(System.Drawing.Color.DeepPink.ToArgb(), RowColor(watch, 0));
@@ -238,6 +239,7 @@ namespace ValbeZa.Tests.WatchManager
             Invoke(restored, "Restore", watch.Save(null));
             Assert.Equal(System.Drawing.Color.LightGreen.ToArgb(), RowColor(restored, 1));
             Assert.Equal(new[] { "Last", "Symbol" }, Grid(restored).Columns.Cast<DataGridViewColumn>().Take(2).Select(c => c.Name).ToArray());
+            Assert.Equal(250, Grid(restored).Columns["Last"].FillWeight);
 
             watch.SelectRow(1);
             watch.ResetMarkedItem();
