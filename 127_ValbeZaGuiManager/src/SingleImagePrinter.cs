@@ -17,30 +17,64 @@ namespace ValbeZa.GuiManager
         /// </summary>
         private int _pageIndex;
 
+        /// <summary>
+        /// The printer dialog; OK keeps the chosen printer and settings for Print.
+        /// </summary>
         public DialogResult ShowPrintDialog()
         {
-            // Always returns None, never OK or Cancel.
-            return DialogResult.None;
+            using (var dialog = new PrintDialog { Document = Document, UseEXDialog = true })
+                return dialog.ShowDialog();
         }
 
-        public void Print(Bitmap bitmap)
+        /// <summary>
+        /// Prints the bitmaps, one a page, each scaled to the page's margins keeping its proportions.
+        /// </summary>
+        public void Print(params Bitmap[] bitmaps)
         {
-            // no-op
+            _bitmaps = bitmaps;
+            _pageIndex = 0;
+            try
+            {
+                Document.Print();
+            }
+            finally
+            {
+                EndPrint();
+            }
+        }
+
+        private PrintDocument Document
+        {
+            get
+            {
+                if (_printDocument == null)
+                {
+                    _printDocument = new PrintDocument();
+                    _printDocument.PrintPage += PrintPage;
+                }
+                return _printDocument;
+            }
         }
 
         private void EndPrint()
         {
-            // no-op
+            _bitmaps = null;
+            _pageIndex = 0;
         }
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
-            // no-op
+            var bitmap = _bitmaps[_pageIndex++];
+            var bounds = e.MarginBounds;
+            var scale = Math.Min((float)bounds.Width / bitmap.Width, (float)bounds.Height / bitmap.Height);
+            e.Graphics.DrawImage(bitmap, bounds.Left, bounds.Top, bitmap.Width * scale, bitmap.Height * scale);
+            e.HasMorePages = _pageIndex < _bitmaps.Length;
         }
 
         public void Dispose()
         {
-            // no-op
+            _printDocument?.Dispose();
+            _printDocument = null;
         }
     }
 }

@@ -72,6 +72,12 @@ namespace ValbeZa.GuiManager.ChartGroups
 				return;
 			}
 
+			if (IsTriple(_splitterParams.SpType) && charts.Count > 1)
+			{
+				LayoutTriple(charts);
+				return;
+			}
+
 			var vertical = _splitterParams.SpType == SplitTypes.DoubleVertical || _splitterParams.SpType == SplitTypes.TripleVerticaL || _splitterParams.SpType == SplitTypes.FourAllVerctical;
 			var horizontal = _splitterParams.SpType == SplitTypes.DoubleHorizotal || _splitterParams.SpType == SplitTypes.TripleHorizontal || _splitterParams.SpType == SplitTypes.FourAllHorizontal;
 			var columns = vertical ? charts.Count : horizontal ? 1 : (int)Math.Ceiling(Math.Sqrt(charts.Count));
@@ -86,6 +92,39 @@ namespace ValbeZa.GuiManager.ChartGroups
 					bounds = Split(size.Width, columns, column, first, (x, w) => new Rectangle(x, 0, w, size.Height));
 				else if (rows > 1 && columns == 1)
 					bounds = Split(size.Height, rows, row, first, (y, h) => new Rectangle(0, y, size.Width, h));
+				charts[i].Bounds = bounds;
+				charts[i].Visible = true;
+			}
+		}
+
+		/// <summary>
+		/// The three-pane layouts: the first chart takes the big pane on the named side, the others
+		/// share the rest side by side (left, right) or one above the other (top, bottom).
+		/// </summary>
+		private void LayoutTriple(List<Control> charts)
+		{
+			var size = ClientSize;
+			var share = _splitterParams.IsSimetric ? 0.5 : _splitterParams.Spliter1Distanse / 100.0;
+			var type = _splitterParams.SpType;
+			var sideways = type == SplitTypes.TripleLeft || type == SplitTypes.TripleRight;
+			var big = (int)((sideways ? size.Width : size.Height) * share);
+			var farSide = type == SplitTypes.TripleRight || type == SplitTypes.TripleBottom;
+			var rest = charts.Count - 1;
+			for (int i = 0; i < charts.Count; i++)
+			{
+				Rectangle bounds;
+				if (sideways)
+				{
+					var x = farSide ? size.Width - big : 0;
+					bounds = i == 0 ? new Rectangle(x, 0, big, size.Height)
+						: new Rectangle(farSide ? 0 : big, (i - 1) * size.Height / rest, size.Width - big, size.Height / rest);
+				}
+				else
+				{
+					var y = farSide ? size.Height - big : 0;
+					bounds = i == 0 ? new Rectangle(0, y, size.Width, big)
+						: new Rectangle((i - 1) * size.Width / rest, farSide ? 0 : big, size.Width / rest, size.Height - big);
+				}
 				charts[i].Bounds = bounds;
 				charts[i].Visible = true;
 			}
@@ -256,11 +295,38 @@ namespace ValbeZa.GuiManager.ChartGroups
         }
 
         /// <summary>
-        /// Create General items of the CharterGroup base menu items: the group's templates (load,
-        /// save, save as, save as default, remove) and print.
+        /// Create General items of the CharterGroup base menu items: the base items (synchronize,
+        /// public mode), the layouts of the list, the group's templates (load, save, save as, save as
+        /// default, remove) and print.
         /// </summary>
         public override void SetMenuParameters(ToolStripMenuItem menuItem, int chartNumber)
         {
+            base.SetMenuParameters(menuItem, chartNumber);
+            var layouts = new[]
+            {
+                new ToolStripMenuItem("Horizontal", ImgHorizontal, HorizontalMenuItem_Click),
+                new ToolStripMenuItem("Vertical", ImgVertical, VerticalMenuItem_Click),
+                new ToolStripMenuItem("Three Left", ImgThreeLeft, ThreeLeftMenuItem_Click),
+                new ToolStripMenuItem("Three Right", ImgThreeRight, ThreeRightMenuItem_Click),
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_TopStyle, ImgThreeTop, ThreeTopMenuItem_Click),
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_BottomStyle, ImgThreeBottom, ThreeBottomMenuItem_Click),
+                new ToolStripMenuItem("Fill", ImgFill, FillMenuItem_Click)
+            };
+            foreach (var layout in layouts)
+            {
+                layout.Tag = chartNumber;
+                if (ChartsCount < 2)
+                    DisableMenuWithSubItems(layout);
+            }
+            layouts[0].Checked = _splitterParams.SpType == SplitTypes.DoubleHorizotal;
+            layouts[1].Checked = _splitterParams.SpType == SplitTypes.DoubleVertical;
+            layouts[2].Checked = _splitterParams.SpType == SplitTypes.TripleLeft;
+            layouts[3].Checked = _splitterParams.SpType == SplitTypes.TripleRight;
+            layouts[4].Checked = _splitterParams.SpType == SplitTypes.TripleTop;
+            layouts[5].Checked = _splitterParams.SpType == SplitTypes.TripleBottom;
+            layouts[6].Checked = _splitterParams.SpType == SplitTypes.FourHorizontal;
+            menuItem.DropDownItems.AddRange(layouts);
+            menuItem.DropDownItems.Add(new ToolStripSeparator());
             var load = new ToolStripMenuItem("Load Template");
             var remove = new ToolStripMenuItem(Properties.Resources.ListChartGroup_Remove_Template);
             _menuItemParams.Add(new DropDownMenuHelper(load, LoadCommandsCallback));
@@ -273,7 +339,8 @@ namespace ValbeZa.GuiManager.ChartGroups
                 new ToolStripMenuItem("Save Template As Default", null, CmdListOfChartsTemplateSaveAsDefaultClick),
                 remove,
                 new ToolStripSeparator(),
-                new ToolStripMenuItem(Properties.Resources.ListOfCharts_PrintChartGroup, null, CmdListOfChartsPrintChartGroupClick)
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_PrintChartGroup, null, CmdListOfChartsPrintChartGroupClick),
+                new ToolStripMenuItem(Properties.Resources.ListOfCharts_PrintChartGroupList, null, CmdListOfChartsPrintChartGroupListClick)
             });
         }
         #endregion
@@ -360,34 +427,64 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         private void HorizontalMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.DoubleHorizotal, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void VerticalMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.DoubleVertical, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void ThreeLeftMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.TripleLeft, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void ThreeRightMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.TripleRight, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void ThreeTopMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.TripleTop, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void ThreeBottomMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.TripleBottom, IsSimetric = true }, ChartNumberOf(sender));
         }
 
         private void FillMenuItem_Click(object sender, EventArgs e)
         {
+            SetSplitterParams(new SplitterParams { SpType = SplitTypes.FourHorizontal, IsSimetric = true }, ChartNumberOf(sender));
         }
 
+        private static int ChartNumberOf(object sender)
+        {
+            return (sender as ToolStripItem)?.Tag as int? ?? -1;
+        }
+
+        /// <summary>
+        /// Lays the list out anew; in the three-pane layouts the chart of the given number takes the big pane.
+        /// </summary>
         private void SetSplitterParams(SplitterParams splitterParams, int chartNumber)
         {
+            splitterParams.Width = _splitterParams.Width;
+            splitterParams.Height = _splitterParams.Height;
+            splitterParams.Spliter1Distanse = _splitterParams.Spliter1Distanse;
+            if (IsTriple(splitterParams.SpType) && chartNumber > 0 && chartNumber < _charts.Count)
+            {
+                var chart = _charts[chartNumber];
+                _charts.RemoveAt(chartNumber);
+                _charts.Insert(0, chart);
+            }
+            SetTabType(splitterParams);
+        }
+
+        private static bool IsTriple(SplitTypes splitType)
+        {
+            return splitType == SplitTypes.TripleLeft || splitType == SplitTypes.TripleRight || splitType == SplitTypes.TripleTop || splitType == SplitTypes.TripleBottom;
         }
 
         private static Image GetSplitTypeImage(int splitType)

@@ -166,23 +166,64 @@ namespace ValbeZa.GuiManager.ChartGroups
             }
         }
 
+        /// <summary>
+        /// The items every group offers for the chart of the given number: Synchronize (the charts of
+        /// this list take its time frame), Synchronize All (every chart of the group does) and Public Mode.
+        /// With one chart there is nothing to synchronize.
+        /// </summary>
         public virtual void SetMenuParameters(ToolStripMenuItem menuItem, int chartNumber)
         {
-            
+            var sync = new ToolStripMenuItem(Properties.Resources.ListOfCharts_CreateChartGroupMenuItem_Synchronize, Properties.Resources.Sync, SyncChartContextMenuLocalOnClick) { Tag = chartNumber, ToolTipText = Properties.Resources.Str_SyncChartsMenuItemExplanition };
+            var syncAll = new ToolStripMenuItem("Synchronize All", null, SyncAllChartContextMenuLocalOnClick) { Tag = chartNumber };
+            if (ChartsCount < 2)
+                DisableMenuWithSubItems(sync);
+            if (ChartGroup == null || ChartGroup.Charts.Count() < 2)
+                DisableMenuWithSubItems(syncAll);
+            var publicMode = new ToolStripMenuItem(Properties.Resources.ListOfCharts_Public_Mode, Properties.Resources.Img_GlobalChartPublicMode, PublicModeMenuOnClick) { Checked = ChartsMode != ChartMode.Standard };
+            menuItem.DropDownItems.AddRange(new ToolStripItem[] { sync, syncAll, publicMode, new ToolStripSeparator() });
         }
-        
+
+        /// <summary>
+        /// The other charts of this list take the time frame of the clicked item's chart, each keeping its instrument.
+        /// </summary>
         protected void SyncChartContextMenuLocalOnClick(object sender, EventArgs e)
         {
-
+            var chart = GetChartByIndex((sender as ToolStripItem)?.Tag as int? ?? -1);
+            if (chart?.HistoryRequest != null)
+                SynchronizeTimeFrame(chart, Charts);
         }
 
+        /// <summary>
+        /// After the explanation is confirmed, every chart of the group (all its tabs) takes the time
+        /// frame of the clicked item's chart.
+        /// </summary>
         protected void SyncAllChartContextMenuLocalOnClick(object sender, EventArgs e)
         {
-
+            var chart = GetChartByIndex((sender as ToolStripItem)?.Tag as int? ?? -1);
+            if (chart?.HistoryRequest == null || ChartGroup == null)
+                return;
+            var msgBox = Core.GuiManager?.HostManager?.MsgBox;
+            if (msgBox != null && msgBox.ShowMessage(Properties.Resources.Str_SyncAllChartsMenuItemExplanition, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, null, null) != DialogResult.OK)
+                return;
+            SynchronizeTimeFrame(chart, ChartGroup.Charts);
         }
 
+        private static void SynchronizeTimeFrame(IChart initiator, IEnumerable<IChart> charts)
+        {
+            var timeFrame = initiator.HistoryRequest.TimeFrame as TimeFrame;
+            foreach (var chart in charts.Where(c => c != initiator && c.HistoryRequest != null && !Equals(c.HistoryRequest.TimeFrame, timeFrame)).ToList())
+                chart.HistoryRequest = new DatafeedHistoryRequest(chart.HistoryRequest.Instrument, timeFrame, BarsCountOf(chart));
+        }
+
+        /// <summary>
+        /// Public Mode switches the group's charts between the standard and the public mode.
+        /// </summary>
         protected void PublicModeMenuOnClick(object sender, EventArgs eventArgs)
         {
+            if (ChartGroup != null)
+                ChartGroup.ChartsMode = ChartsMode == ChartMode.Standard ? ChartMode.Public : ChartMode.Standard;
+            else
+                ChartsMode = ChartsMode == ChartMode.Standard ? ChartMode.Public : ChartMode.Standard;
         }
 
   /* templates */
@@ -234,9 +275,25 @@ namespace ValbeZa.GuiManager.ChartGroups
             ChartGroup?.Print();
         }
 
+        /// <summary>
+        /// Prints each chart of the list on a page of its own, after one print dialog.
+        /// </summary>
         protected void CmdListOfChartsPrintChartGroupListClick(object sender, EventArgs e)
         {
-            
+            var images = Charts.Select(c => c.Draw2Image(false, true)).OfType<Bitmap>().ToArray();
+            try
+            {
+                if (images.Length == 0)
+                    return;
+                using (var printer = new SingleImagePrinter())
+                    if (printer.ShowPrintDialog() == DialogResult.OK)
+                        printer.Print(images);
+            }
+            finally
+            {
+                foreach (var image in images)
+                    image.Dispose();
+            }
         }
 
         /// <summary>
@@ -290,6 +347,9 @@ namespace ValbeZa.GuiManager.ChartGroups
 
         protected void DisableMenuWithSubItems(ToolStripMenuItem item)
         {
+            item.Enabled = false;
+            foreach (var subItem in item.DropDownItems.OfType<ToolStripMenuItem>())
+                DisableMenuWithSubItems(subItem);
         }
 
         protected string GetChartTitle(int chartNumber)
