@@ -665,6 +665,7 @@ namespace ValbeZa.GuiManager
                 .Where(request => request.Instrument != null)
                 .ToList();
             var group = new ChartGroups.LCG.ListChartGroup(Core, null, requests, null, watch);
+            group.RestoreLayout(groupState.ListOfChartsState);
             HostManager?.AddControl(group, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup, Properties.Resources.FrmMainHost_InitToolbar_List_ChartGroup);
             return group;
         }

@@ -202,6 +202,15 @@ namespace ValbeZa.GuiManager.ChartGroups
 		}
 
 		/// <summary>
+		/// Takes back the layout a saved list had (none in a state saved without one).
+		/// </summary>
+		internal void RestoreLayout(ListOfChartsWorkspaceItemState state)
+		{
+			if (state != null && state.SplitType != SplitTypes.Empty)
+				SetTabType(new SplitterParams { SpType = state.SplitType, IsSimetric = true, Width = _splitterParams.Width, Height = _splitterParams.Height, Spliter1Distanse = _splitterParams.Spliter1Distanse });
+		}
+
+		/// <summary>
 		/// Maximize the control
 		/// </summary>
 		protected override void Maximize(IChart chart, bool updateZoom)

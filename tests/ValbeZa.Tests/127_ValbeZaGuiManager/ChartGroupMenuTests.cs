@@ -77,5 +77,43 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(vertical.All(b => b.Top == 0 && b.Height == group0.Height));
             Assert.Equal(3, vertical.Select(b => b.Left).Distinct().Count());
         }
+
+        /// <summary>
+        /// A layout picked in the group's menu comes back with the group after a restart.
+        /// </summary>
+        [Fact]
+        public void PickedLayoutComesBackAfterARestart()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "valbeza-layout-" + System.Guid.NewGuid().ToString("N"));
+            System.Drawing.Rectangle[] bounds = null;
+            try
+            {
+                RunProgramIn(root, core =>
+                {
+                    core.InstrumentManager.SaveInstrument(new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock }, null, default(ChangedInstrumentProperties));
+                    var instrument = core.InstrumentManager.GetInstrument("AAA");
+                    var group = core.GuiManager.CreateListChartGroup(new InstrumentsList("Tech") { instrument }, new[]
+                    {
+                        new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 100),
+                        new DatafeedHistoryRequest(instrument, TimeFrame.Week1, 100)
+                    });
+                    group.CreateChartGroupMenuItem(group.Charts.First()).DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Vertical").PerformClick();
+                });
+                RunProgramIn(root, core =>
+                {
+                    var group = core.GuiManager.HostManager.RootControls.SelectMany(Descendants).OfType<IListChartGroup>().Single();
+                    bounds = group.Charts.Select(c => ((Control)c).Bounds).ToArray();
+                });
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(root))
+                    System.IO.Directory.Delete(root, true);
+            }
+
+            Assert.Equal(2, bounds.Length);
+            Assert.Equal(bounds[0].Top, bounds[1].Top);
+            Assert.Equal(bounds[0].Right, bounds[1].Left);
+        }
     }
 }

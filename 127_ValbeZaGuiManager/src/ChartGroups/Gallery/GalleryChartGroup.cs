@@ -49,6 +49,7 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
                 if (instrument != null)
                     _listOfCharts.AddChart(new ChartItem(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount)));
             }
+            _listOfCharts.RestoreLayout(state.ListOfChartsState);
             Text = Charts.FirstOrDefault()?.Instrument?.ToString();
         }
 

@@ -273,6 +273,8 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
 
         #region IWorkspaceItem
 
+        internal void RestoreLayout(ListOfChartsWorkspaceItemState state) => _listOfCharts.RestoreLayout(state);
+
         public IEnumerable<IWorkspaceItem> SubItems => _listOfCharts.SubItems;
 
         public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)

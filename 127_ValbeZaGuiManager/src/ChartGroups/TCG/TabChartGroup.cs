@@ -77,7 +77,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
                 var instrument = requests.Select(r => r.Instrument as Instrument).FirstOrDefault();
                 if (instrument == null)
                     continue;
-                var tab = AddTab(instrument, requests, i != state.SelectedTabIndex);
+                var tab = AddTab(instrument, requests, i != state.SelectedTabIndex, charts[i]);
                 if (state.TabStates != null && i < state.TabStates.Count && state.TabStates[i].TabBackgroundColor != Color.Empty)
                     tab.TabBackgroundColor = state.TabStates[i].TabBackgroundColor;
             }
@@ -96,7 +96,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
         /// <summary>
         /// Requests of another instrument are taken over in their time frame and bar count.
         /// </summary>
-        private TabChartGroupTab AddTab(Instrument instrument, IEnumerable<DatafeedHistoryRequest> requests, bool isLazyLoading)
+        private TabChartGroupTab AddTab(Instrument instrument, IEnumerable<DatafeedHistoryRequest> requests, bool isLazyLoading, ListOfChartsWorkspaceItemState layout = null)
         {
             var tabRequests = (requests ?? initRequests).Select(r => new DatafeedHistoryRequest(instrument, r.TimeFrame, r.BarsCount)).ToList();
             if (tabRequests.Count == 0)
@@ -107,6 +107,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
                 listOfCharts.HandleTemplateClicks(this);
                 foreach (var request in tabRequests)
                     listOfCharts.AddChart(new ChartItem(request));
+                listOfCharts.RestoreLayout(layout);
                 return listOfCharts;
             }));
             tabControl1.TabPages.Add(tab);
