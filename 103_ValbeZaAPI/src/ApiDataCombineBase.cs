@@ -121,22 +121,20 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Sealed so derived units cannot replace the time source. The body returns
-        /// default(DateTime).
+        /// Sealed so derived units cannot replace the time source: the clock's time.
         /// </summary>
         public sealed override DateTime Now()
         {
-            return default(DateTime);
+            return base.Now();
         }
 
 
         /// <summary>
-        /// The instrument argument is not read. The result is default(DateTime) for any instrument,
-        /// including null.
+        /// The instrument argument is not read: the clock's time for any instrument.
         /// </summary>
         public DateTime Now(IInstrument instrument)
         {
-            return default(DateTime);
+            return Now();
         }
 
         private bool IsChildOfRoot
@@ -155,6 +153,14 @@ namespace ValbeZa.API
                 MultiBars multiBars = _multiBars as MultiBars;
                 return multiBars != null ? (MultiBars.TFBars)multiBars.MainBarsItem : null;
             }
+        }
+
+        /// <summary>
+        /// All bars series of the unit: the primary bars and those asked for in OnBarsRequirements.
+        /// </summary>
+        private MultiBars AllBars
+        {
+            get { return _multiBars as MultiBars; }
         }
 
         #endregion
@@ -300,8 +306,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<IBars> BarsArray
         {
-            // Returns null; the summary's BarsSeriesArray[0] access needs a null check first.
-            get { return null; }
+            get { return AllBars != null ? AllBars.BarsArray : null; }
         }
 
 
@@ -317,9 +322,9 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<IDataSeries> DefaultSeries
         {
-            // All series collections and single series below return null in this build. A caller
-            // reading Close[0] or Closes[0][0] without a null check throws NullReferenceException.
-            get { return null; }
+            // The closes of every bars series (Closes[1] are the closes of the first series added in
+            // OnBarsRequirements), as the bars of the unit are given.
+            get { return Closes; }
         }
 
         /// <summary>
@@ -331,7 +336,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<IDataSeries> Opens
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Opens : null; }
         }
 
         /// <summary>
@@ -355,7 +360,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Highs
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Highs : null; }
         }
 
         /// <summary>
@@ -379,7 +384,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Lows
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Lows : null; }
         }
 
         /// <summary>
@@ -403,7 +408,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Closes
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Closes : null; }
         }
 
         /// <summary>
@@ -427,7 +432,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Medians
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Medians : null; }
         }
 
         /// <summary>
@@ -451,7 +456,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Typicals
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Typicals : null; }
         }
 
         /// <summary>
@@ -475,7 +480,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IDataSeries> Weighteds
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Weighteds : null; }
         }
 
         /// <summary>
@@ -499,7 +504,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<IDataSeries> Volumes
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Volumes : null; }
         }
 
         /// <summary>
@@ -523,7 +528,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<ITimeSeries> Times
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Times : null; }
         }
 
         /// <summary>
@@ -680,8 +685,7 @@ namespace ValbeZa.API
         [Editor(typeof(InstrumentTypeGuiEditor), typeof(UITypeEditor))]
         public virtual IInstrument Instrument
         {
-            // The instrument of the main bars; assignments are ignored. Instruments and TickSize do
-            // not depend on it here.
+            // The instrument of the main bars; assignments are ignored. TickSize is its tick size.
             get { return Bars != null ? Bars.Instrument : null; }
             set { }
         }
@@ -693,7 +697,7 @@ namespace ValbeZa.API
         [XmlIgnore]
         public ISeriesCollection<IInstrument> Instruments
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.Instruments : null; }
         }
 
         /// <summary>
@@ -720,7 +724,7 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<ITimeFrame> TimeFrames
         {
-            get { return null; }
+            get { return AllBars != null ? AllBars.TimeFrames : null; }
         }
 
         /// <summary>
@@ -730,11 +734,9 @@ namespace ValbeZa.API
         [Browsable(false)]
         public double TickSize
         {
-            // Returns 0, so dividing a price distance by TickSize yields infinity or NaN rather
-            // than an exception. Guard against zero before dividing.
             get
             {
-                return 0;
+                return Instrument != null ? Instrument.TickSize : 0;
             }
         }
 
@@ -1010,12 +1012,12 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Always true, so every bar is treated as the last processed one.
+        /// True while the newest bar is processed.
         /// </summary>
         [Browsable(false)]
         public bool IsProcessingBarIndexLast
         {
-            get { return true; }
+            get { return IsBarsProcessingBarIndexLast(MainBarsItem); }
         }
 
         /// <summary>
@@ -1032,20 +1034,21 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// The bars argument is not read; the result is true for any item, including null.
+        /// True while those bars process their newest bar.
         /// </summary>
         public bool IsBarsProcessingBarIndexLast(IMultiBarsItem bars)
         {
-            return true;
+            var item = bars as MultiBars.TFBars;
+            return item != null && item.Bars != null && item.ProcessingBarIndexInternal == GetLastProcessingBarIndex(item);
         }
 
 
         /// <summary>
-        /// Returns 0 for any bars item.
+        /// The index of the newest bar of those bars, the last one processed; -1 without bars.
         /// </summary>
         public int GetLastProcessingBarIndex(IMultiBarsItem bars)
         {
-            return 0;
+            return bars != null && bars.Bars != null ? bars.Bars.Count - 1 : -1;
         }
 
 
@@ -1108,11 +1111,9 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<int> ProcessingBarIndexes
         {
-            // Returns null. ProcessingBarIndex below returns 0 rather than reading from this
-            // collection.
             get
             {
-                return null;
+                return AllBars != null ? AllBars.ProcessingBarIndexes : null;
             }
         }
 
@@ -1218,10 +1219,27 @@ namespace ValbeZa.API
             return true;
         }
 
+        /// <summary>
+        /// The time of the primary bar being processed.
+        /// </summary>
         private DateTime GetProcessingBarsTime()
         {
+            MultiBars.TFBars item = MainBarsItem;
+            return item != null && item.Bars != null ? item.Bars.GetTime(item.ProcessingBarIndexInternal) : default(DateTime);
+        }
 
-            return default(DateTime);
+        /// <summary>
+        /// The other bars series (instruments, time frames) process their bar at or before the primary bar's time, so
+        /// Closes[1][0] is the second series' close at the time of Close[0]; -1 before their first bar.
+        /// </summary>
+        private void SetOtherBarsIndexes(MultiBars.TFBars main)
+        {
+            DateTime time = GetProcessingBarsTime();
+            foreach (MultiBars.TFBars other in AllBars)
+            {
+                if (other != main && other.Bars != null)
+                    other.ProcessingBarIndexInternal = other.Bars.GetBarIndex(time);
+            }
         }
 
         private bool CheckUpdate(bool getResult)
@@ -1345,6 +1363,7 @@ namespace ValbeZa.API
                 for (int index = _lastProcessedBarIndex + 1; index <= last; index++)
                 {
                     item.ProcessingBarIndexInternal = index;
+                    SetOtherBarsIndexes(item);
                     OnCalculate();
                     _lastProcessedBarIndex = index;
                 }
@@ -1890,34 +1909,47 @@ namespace ValbeZa.API
         #region Crossing
 
         /// <summary>
-        /// Both helpers return true for any values, so every pair counts as a crossing.
+        /// A crossing from one bar (prev against the reference at that bar, prevRef) to the next (curr against
+        /// currRef): above when the value was at or below the reference and is above it now.
         /// </summary>
-        private static bool IsCrossAbove(double curr, double prev, double lowerRef, double higherRef)
+        private static bool IsCrossAbove(double curr, double prev, double currRef, double prevRef)
         {
-
-            return true;
+            return prev <= prevRef && curr > currRef;
         }
 
-        private static bool IsCrossBelow(double curr, double prev, double lowerRef, double higherRef)
+        private static bool IsCrossBelow(double curr, double prev, double currRef, double prevRef)
         {
-
-            return true;
+            return prev >= prevRef && curr < currRef;
         }
 
         /// <summary>
-        /// The series overload and the value overload both report a crossing regardless of
-        /// lookBackPeriod, including 0 or negative.
+        /// True when the series crossed the reference (series or value) on one of the last lookBackPeriod bars
+        /// (at least the last one).
         /// </summary>
         private static bool HasCrossed(IDataSeries serie, IDataSeries refSerie, int lookBackPeriod, CrossAboveBelowType type)
         {
-
-            return true;
+            if (serie == null || refSerie == null)
+                return false;
+            for (int barsAgo = 0; barsAgo < Math.Max(1, lookBackPeriod); barsAgo++)
+            {
+                double curr = serie[barsAgo], prev = serie[barsAgo + 1], currRef = refSerie[barsAgo], prevRef = refSerie[barsAgo + 1];
+                if (type == CrossAboveBelowType.CrossAbove ? IsCrossAbove(curr, prev, currRef, prevRef) : IsCrossBelow(curr, prev, currRef, prevRef))
+                    return true;
+            }
+            return false;
         }
 
         private static bool HasCrossed(IDataSeries serie, double refValue, int lookBackPeriod, CrossAboveBelowType type)
         {
-
-            return true;
+            if (serie == null)
+                return false;
+            for (int barsAgo = 0; barsAgo < Math.Max(1, lookBackPeriod); barsAgo++)
+            {
+                double curr = serie[barsAgo], prev = serie[barsAgo + 1];
+                if (type == CrossAboveBelowType.CrossAbove ? IsCrossAbove(curr, prev, refValue, refValue) : IsCrossBelow(curr, prev, refValue, refValue))
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
@@ -1929,8 +1961,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossAbove(IDataSeries serie1, IDataSeries serie2, int lookBackPeriod)
         {
-            // Always true, including when serie1 or serie2 is null.
-            return true;
+            return HasCrossed(serie1, serie2, lookBackPeriod, CrossAboveBelowType.CrossAbove);
         }
 
         /// <summary>
@@ -1942,8 +1973,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossAbove(IDataSeries serie, double value, int lookBackPeriod)
         {
-            // Always true for any value and period.
-            return true;
+            return HasCrossed(serie, value, lookBackPeriod, CrossAboveBelowType.CrossAbove);
         }
 
         /// <summary>
@@ -1955,8 +1985,8 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossAbove(double value, IDataSeries serie, int lookBackPeriod)
         {
-            // Always true; argument order does not matter here.
-            return true;
+            // The value crosses above the series when the series crosses below it.
+            return HasCrossed(serie, value, lookBackPeriod, CrossAboveBelowType.CrossBelow);
         }
 
         /// <summary>
@@ -1968,9 +1998,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossBelow(IDataSeries serie1, IDataSeries serie2, int lookBackPeriod)
         {
-            // Always true, so CrossAbove and CrossBelow both report a crossing for the same
-            // inputs.
-            return true;
+            return HasCrossed(serie1, serie2, lookBackPeriod, CrossAboveBelowType.CrossBelow);
         }
 
         /// <summary>
@@ -1982,8 +2010,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossBelow(IDataSeries serie, double value, int lookBackPeriod)
         {
-            // Always true.
-            return true;
+            return HasCrossed(serie, value, lookBackPeriod, CrossAboveBelowType.CrossBelow);
         }
 
         /// <summary>
@@ -1995,8 +2022,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool CrossBelow(double value, IDataSeries serie, int lookBackPeriod)
         {
-            // Always true.
-            return true;
+            return HasCrossed(serie, value, lookBackPeriod, CrossAboveBelowType.CrossAbove);
         }
 
         #endregion
@@ -2008,21 +2034,21 @@ namespace ValbeZa.API
         #region Bar Series
 
         /// <summary>
-        /// Reports success for any sequence, including an empty or null one.
+        /// Asks for each of the bars series; false when one of them can't be asked for.
         /// </summary>
         public bool Add(IEnumerable<BarsSeriesInfo> barSeries)
         {
-            return true;
+            return barSeries != null && barSeries.Aggregate(true, (added, info) => AddBarsSeries(info) && added);
         }
 
 
         /// <summary>
-        /// Obsolete; barSize is not read and the result is true.
+        /// Obsolete; the time frame of that periodicity and bar size.
         /// </summary>
         [Obsolete("Use Add(ITimeFrame tf) instead.")]
         public bool Add(DatafeedHistoryPeriodicity periodicity, int barSize)
         {
-            return true;
+            return Add(new ValbeZa.Plugins.TimeFrame(periodicity, barSize));
         }
 
         /// <summary>
@@ -2036,9 +2062,12 @@ namespace ValbeZa.API
             return AddTimeFrame(tf, 0);
         }
 
+        /// <summary>
+        /// Asks for the bars of another instrument in the unit's time frame.
+        /// </summary>
         public bool Add(IInstrument instrument)
         {
-            return true;
+            return Add(instrument, TimeFrame);
         }
 
         /// <summary>
@@ -2050,8 +2079,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool Add(DatafeedHistoryPeriodicity periodicity, int periodicityValue, int barsCount)
         {
-            // barsCount is not read; success is reported for any value.
-            return true;
+            return Add(new ValbeZa.Plugins.TimeFrame(periodicity, periodicityValue), barsCount);
         }
 
         public bool Add(ITimeFrame timeFrame, int barsCount)
@@ -2061,10 +2089,7 @@ namespace ValbeZa.API
 
         private bool AddTimeFrame(ITimeFrame tf, int barsCount)
         {
-            if (tf == null)
-                return false;
-            ((List<BarsSeriesInfo>)UsedBarsSeries).Add(new BarsSeriesInfo(Instrument, tf));
-            return true;
+            return AddBarsSeries(new BarsSeriesInfo(Instrument, tf));
         }
 
         /// <summary>
@@ -2074,8 +2099,7 @@ namespace ValbeZa.API
         /// <returns></returns>
         public bool Add(string symbol)
         {
-            // The symbol is not looked up; any string, including empty, reports success.
-            return true;
+            return Add(symbol, TimeFrame);
         }
 
         /// <summary>
@@ -2089,9 +2113,7 @@ namespace ValbeZa.API
         [Obsolete("For NT-Import-Reasons: Use Add(IInstrument instrument, ITimeFrame tf) instead.")]
         public bool Add(IInstrument instrument, DatafeedHistoryPeriodicity periodicity, int barSize)
         {
-
-            // Obsolete compatibility overload; returns true without using its arguments.
-            return true;
+            return Add(instrument, new ValbeZa.Plugins.TimeFrame(periodicity, barSize));
         }
 
         /// <summary>
@@ -2103,7 +2125,7 @@ namespace ValbeZa.API
         [Obsolete("For NT-Import-Reasons: Use Add(IInstrument instrument, ITimeFrame tf) instead.")]
         public bool Add(string symbol, DatafeedHistoryPeriodicity periodicity, int barSize)
         {
-            return true;
+            return Add(symbol, new ValbeZa.Plugins.TimeFrame(periodicity, barSize));
         }
 
         /// <summary>
@@ -2112,7 +2134,7 @@ namespace ValbeZa.API
         /// </summary>
         public bool Add(IInstrument instrument, ITimeFrame tf)
         {
-            return true;
+            return AddBarsSeries(new BarsSeriesInfo(instrument, tf));
         }
 
         /// <summary>
@@ -2122,14 +2144,22 @@ namespace ValbeZa.API
         /// <param name="tf">The time frame</param>
         public bool Add(string symbol, ITimeFrame tf)
         {
-            return true;
+            var instruments = Core != null && Core.InstrumentManager != null ? Core.InstrumentManager.Instruments : null;
+            var instrument = instruments != null ? instruments.FirstOrDefault(i => i.Symbol == symbol) : null;
+            return instrument != null && Add(instrument, tf);
         }
 
         /// <summary>
-        /// Reports success without storing info.
+        /// Keeps the bars series among those the host loads for the unit (UsedBarsSeries), once; false without an
+        /// instrument or a time frame.
         /// </summary>
         private bool AddBarsSeries(BarsSeriesInfo info)
         {
+            if (info == null || info.Instrument == null || info.TimeFrame == null)
+                return false;
+            var used = (List<BarsSeriesInfo>)UsedBarsSeries;
+            if (!used.Contains(info))
+                used.Add(info);
             return true;
         }
 
@@ -2295,17 +2325,25 @@ namespace ValbeZa.API
 
         #region IDataSeries series mathematic operations
 
+        /// <summary>
+        /// The median of the series' last period values.
+        /// </summary>
         public double GetMedian(IDataSeries series, int period)
         {
-
-            // period is not read; the result is 0 for any series.
-            return default(double);
+            if (series == null || period < 1)
+                return default(double);
+            var values = Enumerable.Range(0, period).Select(barsAgo => series[barsAgo]).OrderBy(v => v).ToList();
+            return period % 2 == 1 ? values[period / 2] : (values[period / 2 - 1] + values[period / 2]) / 2;
         }
 
+        /// <summary>
+        /// The change of the series a bar from startBarsAgo to endBarsAgo; 0 when both are one bar.
+        /// </summary>
         public double Slope(IDataSeries series, int startBarsAgo, int endBarsAgo)
         {
-            // Returns 0 for any bar range, including one where startBarsAgo equals endBarsAgo.
-            return default(double);
+            if (series == null || startBarsAgo == endBarsAgo)
+                return default(double);
+            return (series[endBarsAgo] - series[startBarsAgo]) / (startBarsAgo - endBarsAgo);
         }
 
         #endregion
@@ -2390,26 +2428,28 @@ namespace ValbeZa.API
         #region IsSeriesFalling, IsSeriesRising
 
 
+        /// <summary>
+        /// True when the series' value is below its value a bar before (over the last period bars: each value below
+        /// the one before it).
+        /// </summary>
         public bool IsSeriesFalling(IDataSeries series)
         {
-            // The falling and rising checks all report true, so a series is reported as both
-            // falling and rising at once.
-            return true;
+            return IsSeriesFalling(series, 1);
         }
 
         public bool IsSeriesFalling(IDataSeries series, int period)
         {
-            return true;
+            return IsSeriesMonotonic(series, period, (value, best) => value < best);
         }
 
         public bool IsSeriesRising(IDataSeries series)
         {
-            return true;
+            return IsSeriesRising(series, 1);
         }
 
         public bool IsSeriesRising(IDataSeries series, int period)
         {
-            return true;
+            return IsSeriesMonotonic(series, period, (value, best) => value > best);
         }
 
 
@@ -2417,29 +2457,43 @@ namespace ValbeZa.API
 
         #region GetSeriesHighestValue, GetSeriesLowestValue
 
+        /// <summary>
+        /// True when each of the last period values beats the value a bar before it; false for no series or period.
+        /// </summary>
         private static bool IsSeriesMonotonic(IDataSeries series, int period, SeriesValueComparer comparer)
         {
-
-            // Reports true for any comparer and period.
+            if (series == null || period < 1)
+                return false;
+            for (int barsAgo = 0; barsAgo < period; barsAgo++)
+            {
+                if (!comparer(series[barsAgo], series[barsAgo + 1]))
+                    return false;
+            }
             return true;
         }
 
+        /// <summary>
+        /// How many bars ago the series had its highest value of the last period bars (the latest of equal ones).
+        /// </summary>
         public int GetSeriesHighestValue(IDataSeries series, int period)
         {
-            // Returns bar index 0 for any period, not the index of the highest value.
-            return 0;
+            return GetExtremumIndex(series, period, (value, best) => value > best);
         }
 
         public int GetSeriesLowestValue(IDataSeries series, int period)
         {
-            // Returns bar index 0 for any period.
-            return 0;
+            return GetExtremumIndex(series, period, (value, best) => value < best);
         }
 
         private static int GetExtremumIndex(IDataSeries series, int period, SeriesValueComparer comparer)
         {
-
-            return default(int);
+            int found = 0;
+            for (int barsAgo = 1; series != null && barsAgo < period; barsAgo++)
+            {
+                if (comparer(series[barsAgo], series[found]))
+                    found = barsAgo;
+            }
+            return found;
         }
 
 

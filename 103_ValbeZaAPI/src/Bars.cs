@@ -315,8 +315,8 @@ namespace ValbeZa.API
         public int TicksCountInTotal
         {
             // Both tick counters are declared as int, so they cannot hold a tick total above
-            // int.MaxValue.
-            get { return 0; }
+            // int.MaxValue; the store counts in long.
+            get { return BarsStore != null ? (int)Math.Min(BarsStore.TotalTicks, int.MaxValue) : 0; }
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace ValbeZa.API
         /// </summary>
         public int TicksCountForLastBar
         {
-            get { return 0; }
+            get { return BarsStore != null ? BarsStore.Ticks4LastBar : 0; }
         }
 
         /// <summary>

@@ -47,19 +47,23 @@ namespace ValbeZa.API
         {
         }
 
+        /// <summary>
+        /// The same bars series: the same instrument in the same time frame.
+        /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as BarsSeriesInfo;
+            return other != null && Equals(other._instrument, _instrument) && Equals(other._tf, _tf);
         }
 
         public override int GetHashCode()
         {
-            return 0;
+            return (_instrument != null ? _instrument.GetHashCode() : 0) ^ (_tf != null ? _tf.GetHashCode() : 0);
         }
 
         public override string ToString()
         {
-            return null;
+            return (_instrument != null ? _instrument.Symbol : string.Empty) + " " + _tf;
         }
     }
 }
