@@ -238,17 +238,18 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
-            // The other time frames the indicator asks for (OnBarsRequirements) come from the history manager; the
-            // indicator is painted once they are there.
+            // The other time frames and instruments the indicator asks for (OnBarsRequirements) come from the history
+            // manager; the indicator is painted once they are there.
             api.SetUpRequirements();
             foreach (var series in api.UsedBarsSeries)
             {
-                if (multiBars.IsBarsExists(series.TimeFrame))
+                var instrument = series.Instrument ?? _bars.Instrument;
+                if (multiBars.IsBarsExists(instrument, series.TimeFrame))
                     continue;
                 IBarStore bars;
-                if (!_timeFrameBars.TryGetValue(series.TimeFrame, out bars))
+                if (!_timeFrameBars.TryGetValue(Tuple.Create(instrument, series.TimeFrame), out bars))
                 {
-                    LoadTimeFrameBars(series.TimeFrame, indicator);
+                    LoadTimeFrameBars(instrument, series.TimeFrame, indicator);
                     return;
                 }
                 if (bars != null)
@@ -293,27 +294,30 @@ namespace ValbeZa.ChartManager
                 AddPanelObject(new IndicatorPaintObject(api), panel, ZOrderLevel.Standart);
         }
 
-        private readonly Dictionary<ITimeFrame, IBarStore> _timeFrameBars = new Dictionary<ITimeFrame, IBarStore>();
+        private readonly Dictionary<Tuple<IInstrument, ITimeFrame>, IBarStore> _timeFrameBars = new Dictionary<Tuple<IInstrument, ITimeFrame>, IBarStore>();
 
         /// <summary>
-        /// Asks the history manager for the chart's instrument in another time frame, then paints the indicator.
+        /// Asks the history manager for an instrument (the chart's or another) in a time frame over the chart's range,
+        /// then paints the indicator.
         /// </summary>
-        private void LoadTimeFrameBars(ITimeFrame timeFrame, IIndicator indicator)
+        private void LoadTimeFrameBars(IInstrument instrument, ITimeFrame timeFrame, IIndicator indicator)
         {
+            var key = Tuple.Create(instrument, timeFrame);
             if (_historyRequest == null || _core?.HistoryManager == null)
             {
-                _timeFrameBars[timeFrame] = null;
+                _timeFrameBars[key] = null;
                 PaintIndicator(indicator);
                 return;
             }
-            var request = new DatafeedHistoryRequest(_historyRequest) { TimeFrame = timeFrame };
+            var chartInstrument = _historyRequest.Instrument;
+            var request = new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument, TimeFrame = timeFrame };
             _core.HistoryManager.GetHistoryAsync(request).ContinueWith(t =>
             {
                 Action paint = () =>
                 {
-                    if (request.Instrument != _historyRequest?.Instrument || !_indicators.Contains(indicator))
+                    if (chartInstrument != _historyRequest?.Instrument || !_indicators.Contains(indicator))
                         return;
-                    _timeFrameBars[timeFrame] = t.Status == TaskStatus.RanToCompletion ? t.Result : null;
+                    _timeFrameBars[key] = t.Status == TaskStatus.RanToCompletion ? t.Result : null;
                     PaintIndicator(indicator);
                 };
                 if (IsHandleCreated)
