@@ -638,15 +638,25 @@ namespace ValbeZa.API
 
 	    #region Sound
 
+        /// <summary>
+        /// Plays the sound through the program's sounds manager.
+        /// </summary>
         public virtual void PlaySound(string fileName)
         {
+            if (!string.IsNullOrEmpty(fileName))
+                Core?.SoundsManager?.PlaySound(fileName);
         }
         #endregion
 
         #region API - Alert functions
 
+        /// <summary>
+        /// Raises the script's alert through the program's alert manager (which shows it among the alerts of the
+        /// log) and plays its sound.
+        /// </summary>
         public void ShowAlert(string message, string soundLocation)
         {
+            ShowAlert(message, false, soundLocation);
         }
 
         [Obsolete("Use 'public void ShowAlert(string message, string soundLocation)' method. Behavior of this method the same.")]
@@ -655,8 +665,55 @@ namespace ValbeZa.API
             ShowAlert(message, soundLocation);
         }
 
+        /// <summary>
+        /// As ShowAlert(message, soundLocation); with showMessageBox the message also stands in a message box, shown
+        /// on the program's GUI thread.
+        /// </summary>
         public void ShowAlert(string message, bool showMessageBox, string soundLocation)
         {
+            var core = Core;
+            if (core == null)
+                return;
+            core.AlertManager?.ShowAlert(new ScriptAlert(message, soundLocation, showMessageBox), message);
+            PlaySound(soundLocation);
+            if (showMessageBox)
+                core.GuiManager?.BeginInvoke(() => MessageBox.Show(message, DisplayName));
+        }
+
+        /// <summary>
+        /// The alert a script raises with ShowAlert: its message and sound, fired when raised.
+        /// </summary>
+        private sealed class ScriptAlert : IAlert
+        {
+            public ScriptAlert(string message, string sound, bool showPopup)
+            {
+                Parameter = message;
+                Sound = sound;
+                Is2ShowPopup = showPopup;
+                IsSoundEnabled = !string.IsNullOrEmpty(sound);
+                LastTriggerTime = DateTime.Now;
+            }
+
+            public int Id { get { return 0; } }
+            public bool IsActive { get; private set; } = true;
+            public bool Is2SendEMail { get { return false; } }
+            public string EMailAddress { get { return null; } }
+            public bool Is2ShowPopup { get; }
+            public bool IsSoundEnabled { get; }
+            public bool IsMobileNotification { get { return false; } }
+            public DateTime LastTriggerTime { get; }
+            public string Parameter { get; }
+            public string Sound { get; }
+            public string Message { get { return Parameter ?? string.Empty; } }
+            public DateTime EventDateTime { get { return LastTriggerTime; } }
+            public bool Fired { get { return true; } }
+            public bool IsDataBasedAlert { get { return true; } }
+            public bool IsTimeBasedAlert { get { return false; } }
+
+            public void DeleteAlert()
+            {
+                IsActive = false;
+            }
         }
         #endregion
 				

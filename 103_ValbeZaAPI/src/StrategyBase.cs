@@ -1657,6 +1657,16 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void ProcessChartBuySellAction(IChart chart, ChartBuySellEntrySignalDesc signal, ChartBuySellAction action)
         {
+            // The click on one of the strategy's entry signals of a chart's action bar goes to the strategy with its
+            // chart; an exception of the strategy's code is logged as the strategy's own.
+            try
+            {
+                OnChartBuySellAction(AddChart(chart), signal, action);
+            }
+            catch (Exception ex)
+            {
+                LogUserUnhandledException(ex, "OnChartBuySellAction");
+            }
         }
 
 
