@@ -2245,14 +2245,15 @@ namespace ValbeZa.API
         /// <returns></returns>
         public Level1Quote GetLastQuote()
         {
-
-            // Returns default(Level1Quote); if Level1Quote is a class this is null.
-            return default(Level1Quote);
+            return GetLastQuote(Instrument);
         }
 
+        /// <summary>
+        /// The realtime manager's last quote of the instrument; null without one.
+        /// </summary>
         public Level1Quote GetLastQuote(IInstrument instrument)
         {
-            return default(Level1Quote);
+            return instrument != null && Core != null && Core.RealtimeManager != null ? Core.RealtimeManager.GetLastQuote(instrument) : null;
         }
 
         /// <summary>
@@ -2270,42 +2271,46 @@ namespace ValbeZa.API
 
         public double GetCurrentAsk()
         {
-            // All current-quote getters return 0, so the spread and the volumes are 0 as well.
-            return default(double);
+            // The current-quote getters read the last quote of the instrument; 0 without one.
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.AskPrice : default(double);
         }
 
         public int GetCurrentAskVolume()
         {
-            return default(int);
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.AskSize : default(int);
         }
 
         public double GetCurrentBid()
         {
-            return default(double);
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.BidPrice : default(double);
         }
 
         public int GetCurrentBidVolume()
         {
-            return default(int);
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.BidSize : default(int);
         }
 
         public double GetCurrentSpread()
         {
-
-            // Returns 0 rather than ask minus bid.
-            return default(double);
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.AskPrice - quote.BidPrice : default(double);
         }
 
         public double GetCurrentPrice()
         {
-
-            return default(double);
+            var quote = GetCurrentLevel1Quote();
+            return quote != null ? quote.LastPrice : default(double);
         }
 
         public long GetCurrentPriceVolume()
         {
-
-            return default(long);
+            var quote = GetCurrentLevel1Quote();
+            // The size traded at the current (last) price.
+            return quote != null ? quote.VolumeLast : default(long);
         }
 
         /// <summary>
@@ -2314,9 +2319,7 @@ namespace ValbeZa.API
         /// <returns>null if no current market data present.</returns>
         public Level1Quote GetCurrentLevel1Quote()
         {
-
-            // Returns default(Level1Quote), which the summary describes as the "no data" case.
-            return default(Level1Quote);
+            return GetLastQuote();
         }
 
         #endregion
