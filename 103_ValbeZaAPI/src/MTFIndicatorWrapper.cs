@@ -602,15 +602,26 @@ namespace ValbeZa.API
 			return true;
 		}
 
+		/// <summary>
+		/// The instrument of the symbol typed in the grid, from the program's instruments; null for none.
+		/// </summary>
 		public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
 		{
-			return null;
+			var symbol = (value as string)?.Trim();
+			if (string.IsNullOrEmpty(symbol))
+				return null;
+			return CoreInstanse.Current?.InstrumentManager?.GetInstrument(symbol);
 		}
 
+		/// <summary>
+		/// An instrument stands in the grid as its symbol.
+		/// </summary>
 		public override object ConvertTo(
 			ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
 		{
-			return null;
+			if (destinationType == typeof(string))
+				return (value as IInstrument)?.Symbol ?? string.Empty;
+			return base.ConvertTo(context, culture, value, destinationType);
 		}
 	}
 	#endregion InstrumentConverter
@@ -703,9 +714,12 @@ namespace ValbeZa.API
 			return System.Drawing.Design.UITypeEditorEditStyle.Modal;
 		}
 
+		/// <summary>
+		/// The instrument chosen in the instrument manager's selection dialog; a cancelled dialog keeps the value.
+		/// </summary>
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
 		{
-			return null;
+			return CoreInstanse.Current?.InstrumentManager?.SelectInstrument() ?? value;
 		}
 	}
 	#endregion InstrumentTypeGuiEditor
