@@ -98,7 +98,7 @@ namespace ValbeZa.UserCode
         /// <summary>
         /// A core whose user project holds the indicator, built.
         /// </summary>
-        private static ACore BuildUserIndicator(string name, string source)
+        internal static ACore BuildUserIndicator(string name, string source)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-scriptdrawings-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
