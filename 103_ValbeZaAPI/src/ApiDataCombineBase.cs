@@ -2134,7 +2134,7 @@ namespace ValbeZa.API
         /// </summary>
         public bool Add(IInstrument instrument, ITimeFrame tf)
         {
-            return AddBarsSeries(new BarsSeriesInfo(instrument, tf));
+            return instrument != null && AddBarsSeries(new BarsSeriesInfo(instrument, tf));
         }
 
         /// <summary>
@@ -2150,12 +2150,12 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Keeps the bars series among those the host loads for the unit (UsedBarsSeries), once; false without an
-        /// instrument or a time frame.
+        /// Keeps the bars series among those the host loads for the unit (UsedBarsSeries), once; false without a
+        /// time frame. Without an instrument the series is of the unit's own instrument.
         /// </summary>
         private bool AddBarsSeries(BarsSeriesInfo info)
         {
-            if (info == null || info.Instrument == null || info.TimeFrame == null)
+            if (info == null || info.TimeFrame == null)
                 return false;
             var used = (List<BarsSeriesInfo>)UsedBarsSeries;
             if (!used.Contains(info))
