@@ -322,8 +322,8 @@ namespace ValbeZa.API
         [Browsable(false)]
         public ISeriesCollection<IDataSeries> DefaultSeries
         {
-            // The closes of every bars series (Closes[1] are the closes of the first series added in
-            // OnBarsRequirements), as the bars of the unit are given.
+            // The closes of every bars series of the unit, indexed as MultiBars orders them (by time
+            // frame, the primary bars first among those of one time frame).
             get { return Closes; }
         }
 
@@ -1909,17 +1909,18 @@ namespace ValbeZa.API
         #region Crossing
 
         /// <summary>
-        /// A crossing from one bar (prev against the reference at that bar, prevRef) to the next (curr against
-        /// currRef): above when the value was at or below the reference and is above it now.
+        /// A crossing from the previous value to the current one: above when it was at or below lowerRef and is
+        /// above higherRef now; below when it was at or above higherRef and is below lowerRef now (one level: both
+        /// the same).
         /// </summary>
-        private static bool IsCrossAbove(double curr, double prev, double currRef, double prevRef)
+        private static bool IsCrossAbove(double curr, double prev, double lowerRef, double higherRef)
         {
-            return prev <= prevRef && curr > currRef;
+            return prev <= lowerRef && curr > higherRef;
         }
 
-        private static bool IsCrossBelow(double curr, double prev, double currRef, double prevRef)
+        private static bool IsCrossBelow(double curr, double prev, double lowerRef, double higherRef)
         {
-            return prev >= prevRef && curr < currRef;
+            return prev >= higherRef && curr < lowerRef;
         }
 
         /// <summary>
@@ -1932,8 +1933,9 @@ namespace ValbeZa.API
                 return false;
             for (int barsAgo = 0; barsAgo < Math.Max(1, lookBackPeriod); barsAgo++)
             {
+                // Against a series: its value a bar before for the previous value, its current one for the current.
                 double curr = serie[barsAgo], prev = serie[barsAgo + 1], currRef = refSerie[barsAgo], prevRef = refSerie[barsAgo + 1];
-                if (type == CrossAboveBelowType.CrossAbove ? IsCrossAbove(curr, prev, currRef, prevRef) : IsCrossBelow(curr, prev, currRef, prevRef))
+                if (type == CrossAboveBelowType.CrossAbove ? IsCrossAbove(curr, prev, prevRef, currRef) : IsCrossBelow(curr, prev, currRef, prevRef))
                     return true;
             }
             return false;
