@@ -17,18 +17,15 @@ namespace ValbeZa.Plugins
         /// <value> The type. </value>
         public string Type
         {
-            // Returns null regardless of what was set; handlers must not dereference Type without
-            // a null check.
-            get { return null; }
-            set { }
+            get { return type; }
+            set { type = value; }
         }
         /// <summary>   Gets or sets the message. </summary>
         /// <value> The message. </value>
         public string Message
         {
-            // Message also reads null after any assignment, since the setter stores nothing.
-            get { return null; }
-            set { }
+            get { return message; }
+            set { message = value; }
         }
     }
 }

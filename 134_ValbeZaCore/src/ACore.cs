@@ -57,6 +57,8 @@ namespace ValbeZa.Core
         private readonly CoreUnhandledExceptionHandler _exceptionHandler;
         private readonly AlroniaMainService.Service _session;
         private readonly ApplicationOneRunningCloudProvider _cloudLock;
+        private readonly ApplicationOneRunningInstanceProvider _oneInstance = new ApplicationOneRunningInstanceProvider();
+        private LocalIPC _localIpc;
         private readonly ConfigurationManager _configurationManager;
         private EnvironmentDescription.EnvironmentDescription _envDesc;
         private string _userDirectory;
@@ -112,16 +114,34 @@ namespace ValbeZa.Core
             Progress(Resources.Str_Core_Initialization);
             _commandLineArgs.Parse(args ?? new string[0]);
             _exceptionHandler.Init();
-            if (!_cloudLock.CheckRunningOnCloud())
-                throw new CloseApplicationException(Resources.Str_MultiRunWarning);
-
             var userDirectory = _commandLineArgs.UserDirectory ?? InstallationHelper.GetUserDirectory();
             _isFirstRun = string.IsNullOrEmpty(userDirectory) || !Directory.Exists(userDirectory);
             _userDirectory = AppendSeparator(string.IsNullOrEmpty(userDirectory) ? DefaultDirectory("User") : userDirectory);
             _dataDirectory = AppendSeparator(_commandLineArgs.DataDirectory ?? InstallationHelper.GetDataDirectory() ?? DefaultDirectory("Data"));
+
+            // One start per user directory (and user): a second one hands its command line to the first and ends.
+            var instanceKey = Path.GetFullPath(_userDirectory);
+            try
+            {
+                _oneInstance.SetUp(instanceKey);
+            }
+            catch (ApplicationOneRunningInstanceProvider.InstanceExistsException e)
+            {
+                if (_oneInstance.ShowExistingInstance())
+                    throw new CloseApplicationException(e.Message);
+            }
+
+            if (!_cloudLock.CheckRunningOnCloud())
+            {
+                _oneInstance.Dispose();
+                throw new CloseApplicationException(Resources.Str_MultiRunWarning);
+            }
+
             Directory.CreateDirectory(_userDirectory);
             Directory.CreateDirectory(_dataDirectory);
             Directory.CreateDirectory(GetLogsDirectory());
+            _localIpc = new LocalIPC(this, instanceKey);
+            _localIpc.Init();
             ((IInitable)Cache).Init();
             _envDesc = new EnvironmentDescription.EnvironmentDescription(this);
 
@@ -220,6 +240,8 @@ namespace ValbeZa.Core
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
             _envDesc?.Dispose();
             _cloudLock.Dispose();
+            _localIpc?.Dispose();
+            _oneInstance.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
         }
@@ -600,7 +622,7 @@ namespace ValbeZa.Core
 
         public IJobsScheduler JobsScheduler { get; private set; }
 
-        public ILocalIPC LocalIPC { get { return null; } }
+        public ILocalIPC LocalIPC { get { return _localIpc; } }
 
         public IUsageStatistics UsageStatistics { get { return _usageStatistics; } }
 
