@@ -254,10 +254,12 @@ namespace ValbeZa.RalvoZa
         DateTime toDateTime,
         DatafeedHistoryTicksCallback callback)
         {
+            historyConnector.RequestTicks(requestId, instrument, fromDateTime, toDateTime, ticks => callback?.Invoke(this, requestId, ticks));
         }
 
         public void StopAsyncGetTicks(int requestId)
         {
+            historyConnector.StopRequest(requestId);
         }
 
         #endregion

@@ -32,6 +32,22 @@ namespace ValbeZa.RalvoZa.Impl
 			});
 		}
 
+		/// <summary>
+		/// Reads the instrument's prices from the REST service and hands each one up to the end time on as a tick.
+		/// </summary>
+		internal void RequestTicks(int requestId, IInstrument instrument, DateTime fromDate, DateTime toDate, Action<DatafeedTicksData> onCompleted)
+		{
+			StartRequest(requestId, async token =>
+			{
+				var res = await this.GetAggregatedHistoryEventsFromRest(null, instrument.Symbol, dxFeedEventType.TimeAndSale, fromDate, toDate, token);
+				if (token.IsCancellationRequested)
+					return;
+				var ticks = new DatafeedTicksData(instrument as Instrument);
+				ticks.AddRange(Movements(res).Where(m => m.Key <= toDate).Select(m => new DatafeedTickData(m.Key, m.Value, 0)));
+				onCompleted(ticks);
+			});
+		}
+
 		internal void StopRequest(int requestId)
 		{
 			lock (daily2MinuteRequests)

@@ -68,6 +68,33 @@ namespace ValbeZa.Tests.RalvoZa
             }
         }
 
+        /// <summary>
+        /// A tick request (a tick backtest's download) reads the stand-in's prices of the symbol through the REST
+        /// history reader, and each price of the asked range comes back as a tick.
+        /// </summary>
+        [Fact]
+        public void TicksAreTheStandInsPricesOfTheRange()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-ralvoza-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "events.txt"), "");
+            File.WriteAllLines(Path.Combine(root, "prices.txt"), new[]
+            {
+                "ABC 2026-01-05T09:59:00 8", "ABC 2026-01-05T10:00:00 10", "XYZ 2026-01-05T10:00:40 50",
+                "ABC 2026-01-05T10:00:50 9.5", "ABC 2026-01-05T11:30:00 11"
+            });
+            using (var server = new RalvoZaServer.RalvoZaServer(Path.Combine(root, "events.txt"), 0, Path.Combine(root, "prices.txt")))
+            {
+                var datafeed = (IDatafeedTicks)Connect(root, server, RalvoZaId, out var core);
+                DatafeedTicksData ticks = null;
+                datafeed.AsyncGetTicks(7, new Instrument(core) { Symbol = "ABC", Name = "ABC" }, new DateTime(2026, 1, 5, 10, 0, 0),
+                    new DateTime(2026, 1, 5, 11, 0, 0), (df, id, t) => ticks = id == 7 ? t : null);
+
+                Assert.True(WaitFor(() => ticks != null));
+                Assert.Equal(new[] { "10:00:00 10", "10:00:50 9.5" }, ticks.Select(t => $"{t.Timestamp:HH:mm:ss} {t.Price}"));
+            }
+        }
+
         [Fact]
         public void SubscribedInstrumentGetsTheStandInsQuoteAndALostStreamDisconnects()
         {
