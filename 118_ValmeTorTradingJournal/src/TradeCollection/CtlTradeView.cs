@@ -160,21 +160,21 @@ namespace ValmeTor.TradingJournal.TradeCollection
 		}
 
 		/// <summary>
-		/// A duration relative to the core's current time is prefixed only when b is above 1E-09,
-		/// so NaN, zero and negative values show the percentage alone.
+		/// A duration relative to the core's current time is prefixed when b is above 1E-09 or NaN;
+		/// zero and negative values show the percentage alone, NaN (no percentage) the duration alone.
 		/// </summary>
 		private string FormatDurationAndPercent(DateTime a, double b)
 		{
 			string empty = string.Empty;
-			// Written as a negated comparison so that NaN, which fails every comparison, also
-			// skips the duration.
+			// Written as a negated comparison so that NaN, which fails every comparison, keeps the
+			// duration.
 			if (!(b <= 1E-09))
 			{
 				TimeSpan t = a - _core.Time.Now();
 				empty = Utilities.FormatDuration(t) + "  ";
 			}
 			// b is scaled to a percent with one optional decimal, e.g. 0.256 gives "25.6%".
-			return empty + String.Format("{0:0.#}%", 100 * b);
+			return double.IsNaN(b) ? empty.TrimEnd() : empty + String.Format("{0:0.#}%", 100 * b);
 		}
 
 		/// <summary>

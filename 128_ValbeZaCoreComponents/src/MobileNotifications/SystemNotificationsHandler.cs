@@ -78,10 +78,12 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         /// <summary>
         /// The body names the trade's instrument, its side and the number of working orders of its account in
-        /// that instrument.
+        /// that instrument. Nothing is sent while the user's notifier settings leave executions out.
         /// </summary>
         private void Tm_TradeChanged(ITradingTrade trade, TradeChangeAction action)
         {
+            if (_manager.Core.PreferenceManager?.MobileNotifiers?.IsExecutions == false)
+                return;
             // Example: a trade on symbol X with two active orders gives a body of "X, <position
             // action>, 2".
             MobileNotificationBodyTemplate bodyTemplate = new MobileNotificationBodyTemplate

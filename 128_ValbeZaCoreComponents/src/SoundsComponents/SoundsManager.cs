@@ -31,7 +31,10 @@ namespace ValbeZa.CoreComponents.SoundsComponents
 
         public override string Description => "Plays the platform's sounds";
 
-        public bool IsSoundsEnabled => true;
+        /// <summary>
+        /// The global sound switch of the user's preferences (on while there are none).
+        /// </summary>
+        public bool IsSoundsEnabled => Core?.PreferenceManager?.Sounds?.IsSoundsEnabled ?? true;
 
         public IEnumerable<string> SupportedSoundFileExtensions => new[] { ".wav" };
 

@@ -60,7 +60,8 @@ namespace ValbeZa.Tests.TradingJournal
         /// <summary>
         /// A trade's page gives its best and worst open profit, from the prices quoted while it was open: a buy of
         /// 3 at 100 that saw 104.5 and 99 and was closed at 103 shows an MFE of 13.5 / 300 (4.5%), an MAE of -3 /
-        /// 300 (-1%) and 13.5 - 9 = 4.5 not collected.
+        /// 300 (-1%) and 13.5 - 9 = 4.5 not collected; its end-trade drawdown, which has no percentage, shows
+        /// its time alone.
         /// </summary>
         [Fact]
         public void TradePageShowsTheBestAndWorstOpenProfitTheTradeSaw()
@@ -82,6 +83,7 @@ namespace ValbeZa.Tests.TradingJournal
             var fields = Descendants(view).Where(c => !string.IsNullOrEmpty(c.Name)).ToDictionary(c => c.Name, c => c);
             Assert.EndsWith((4.5).ToString() + "%", fields["mfe1"].Text);
             Assert.Equal("-1%", fields["mae1"].Text);
+            Assert.Matches(@"^-?\d+[dhms]( \d+[hms])?$", fields["etd1"].Text);
             Assert.StartsWith((4.5).ToString() + " (", fields["PLnotCollected"].Text);
         }
 

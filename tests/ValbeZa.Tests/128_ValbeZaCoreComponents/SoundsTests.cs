@@ -9,7 +9,8 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// The core's sounds manager (128) finds a sound by its name in the user's sounds folder, lists it among
-        /// the sounds, finds nothing for an unknown name, and logs a sound it can't find instead of failing.
+        /// the sounds, finds nothing for an unknown name, and logs a sound it can't find instead of failing; with
+        /// the sounds turned off in the user's preferences it plays (and so logs) nothing.
         /// </summary>
         [Fact]
         public void SoundsManagerFindsTheUsersSoundsAndLogsOneItCannotFind()
@@ -29,6 +30,10 @@ namespace ValbeZa.Tests.CoreComponents
 
                 sounds.PlaySound("NoSuchSound");
                 Assert.Contains("Sound not found: NoSuchSound", File.ReadAllText(core.Log.MainLogFile));
+
+                core.PreferenceManager.Sounds.IsSoundsEnabled = false;
+                sounds.PlaySound("MutedSound");
+                Assert.DoesNotContain("MutedSound", File.ReadAllText(core.Log.MainLogFile));
             }
             finally
             {

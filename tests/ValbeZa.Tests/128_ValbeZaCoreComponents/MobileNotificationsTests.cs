@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using Moq;
+using ValbeZa.CoreComponents.MobileNotifications;
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.TelteNor;
+using ValbeZa.Server.DataModels;
+using ValmeTor.PreferenceManager;
+using Xunit;
+
+namespace ValbeZa.Tests.CoreComponents
+{
+    public class MobileNotificationsTests
+    {
+        /// <summary>
+        /// A new trade goes to the user's phone while the notifier settings take executions, and not once the
+        /// user left them out.
+        /// </summary>
+        [Theory]
+        [InlineData(true, 1)]
+        [InlineData(false, 0)]
+        public void ATradeGoesToThePhoneOnlyWhileExecutionsAreChosen(bool executions, int sent)
+        {
+            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-trade-notes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
+            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
+                "<Preferences><MobileNotifiers><IsExecutions>" + (executions ? "true" : "false") + "</IsExecutions>" +
+                "<Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
+            var service = new Mock<IAlroniaMainService>();
+            var trading = new Mock<ITradingManager>();
+            trading.Setup(t => t.GetRegisteredOrders(It.IsAny<IAccount>(), It.IsAny<IInstrument>())).Returns(Enumerable.Empty<ITradingOrder>());
+            var core = new Mock<ICore>();
+            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
+            core.Setup(c => c.TelteNor).Returns(service.Object);
+            core.Setup(c => c.TradingManager).Returns(trading.Object);
+            var preferences = new ValmeTorPreferenceManager();
+            preferences.Init(core.Object);
+            core.Setup(c => c.PreferenceManager).Returns(preferences);
+            var notifications = new MobileNotificationsManager();
+            notifications.Init(core.Object);
+            notifications.Load();
+            var trade = new Mock<ITradingTrade>();
+            trade.Setup(t => t.Instrument).Returns(new Instrument(core.Object) { Symbol = "ABC" });
+
+            trading.Raise(t => t.NewTrade += null, new TradeEventArgs(trade.Object, true));
+
+            service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(), It.IsAny<MobileNotificationBodyTemplate>(),
+                It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Exactly(sent));
+        }
+    }
+}
