@@ -18,10 +18,15 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            var cursorIndex = WriteString(buffer, startIndex, OrderNumber);
+            WriteString(buffer, cursorIndex, Account);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            OrderNumber = ReadString(buffer, startIndex, out cursorIndex);
+            Account = ReadString(buffer, cursorIndex, out cursorIndex);
         }
     }
 }

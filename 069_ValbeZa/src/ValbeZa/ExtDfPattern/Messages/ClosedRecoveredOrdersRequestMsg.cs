@@ -20,10 +20,15 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            var cursorIndex = WriteString(buffer, startIndex, Account);
+            WriteDateTime(buffer, cursorIndex, FromDt);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            Account = ReadString(buffer, startIndex, out cursorIndex);
+            FromDt = ReadDateTime(buffer, cursorIndex, out cursorIndex);
         }
     }
 }

@@ -40,18 +40,36 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            SerializeFields(buffer, ref startIndex);
         }
 
+        /// <summary>
+        /// Writes fields only, no message header, so several positions can be laid end to end; the
+        /// order must match DeserializeFields.
+        /// </summary>
         internal void SerializeFields(byte[] buffer, ref int index)
         {
+            index = WriteString(buffer, index, Account);
+            index = WriteString(buffer, index, Symbol);
+            index = WriteInt32(buffer, index, (int)PosType);
+            index = WriteDateTime(buffer, index, LastChangeDateTime);
+            index = WriteInt32(buffer, index, Quantity);
+            index = WriteDouble(buffer, index, Price);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            DeserializeFields(buffer, ref startIndex);
         }
 
         internal void DeserializeFields(byte[] buffer, ref int index)
         {
+            Account = ReadString(buffer, index, out index);
+            Symbol = ReadString(buffer, index, out index);
+            PosType = (PositionType)ReadInt32(buffer, index, out index);
+            LastChangeDateTime = ReadDateTime(buffer, index, out index);
+            Quantity = ReadInt32(buffer, index, out index);
+            Price = ReadDouble(buffer, index, out index);
         }
 
         /// <summary>

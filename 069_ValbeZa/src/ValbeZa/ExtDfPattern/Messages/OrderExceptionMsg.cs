@@ -34,6 +34,10 @@ namespace ValbeZa.ExtDfPattern.Messages
             )
             : base(ex)
         {
+            OrderId = msg.OrderId;
+            OrderNumber = msg.OrderNumber;
+            DatafeedData = msg.DatafeedData;
+            OrderAction = action;
         }
 
         public override byte Type => 39;
@@ -46,10 +50,22 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            // The exception's fields first, as the base class writes them.
+            base.SerializeCore(buffer, startIndex);
+            var cursorIndex = WriteInt32(buffer, startIndex + base.SizeCore, OrderId);
+            cursorIndex = WriteString(buffer, cursorIndex, OrderNumber);
+            cursorIndex = WriteString(buffer, cursorIndex, DatafeedData);
+            WriteInt32(buffer, cursorIndex, (int)OrderAction);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            base.DeserializeCore(buffer, startIndex, size);
+            var cursorIndex = startIndex + base.SizeCore;
+            OrderId = ReadInt32(buffer, cursorIndex, out cursorIndex);
+            OrderNumber = ReadString(buffer, cursorIndex, out cursorIndex);
+            DatafeedData = ReadString(buffer, cursorIndex, out cursorIndex);
+            OrderAction = (Action)ReadInt32(buffer, cursorIndex, out cursorIndex);
         }
     }
 }

@@ -16,10 +16,13 @@ namespace ValbeZa.ExtDfPattern.Messages
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            WriteString(buffer, startIndex, Account);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            Account = ReadString(buffer, startIndex, out cursorIndex);
         }
     }
 }

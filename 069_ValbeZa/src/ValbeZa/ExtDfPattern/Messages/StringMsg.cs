@@ -19,16 +19,19 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                return WriteString(Str);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            WriteString(buffer, startIndex, Str);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            Str = ReadString(buffer, startIndex, out cursorIndex);
         }
     }
 }

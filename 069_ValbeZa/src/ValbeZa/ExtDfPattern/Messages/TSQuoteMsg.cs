@@ -69,16 +69,27 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                return WriteString(_symbol) + WriteDateTime(_timestamp) + WriteDouble(_price) + WriteInt32(_size) + WriteInt32((int)_exchange);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            var cursorIndex = WriteString(buffer, startIndex, _symbol);
+            cursorIndex = WriteDateTime(buffer, cursorIndex, _timestamp);
+            cursorIndex = WriteDouble(buffer, cursorIndex, _price);
+            cursorIndex = WriteInt32(buffer, cursorIndex, _size);
+            WriteInt32(buffer, cursorIndex, (int)_exchange);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            _symbol = ReadString(buffer, startIndex, out cursorIndex);
+            _timestamp = ReadDateTime(buffer, cursorIndex, out cursorIndex);
+            _price = ReadDouble(buffer, cursorIndex, out cursorIndex);
+            _size = ReadInt32(buffer, cursorIndex, out cursorIndex);
+            _exchange = (Exchanges)ReadInt32(buffer, cursorIndex, out cursorIndex);
         }
     }
 }

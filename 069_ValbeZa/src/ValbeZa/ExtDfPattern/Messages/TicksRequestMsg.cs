@@ -56,16 +56,25 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                return WriteInt32(_requestId) + WriteString(_symbol) + WriteDateTime(_fromDate) + WriteDateTime(_toDate);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            var cursorIndex = WriteInt32(buffer, startIndex, _requestId);
+            cursorIndex = WriteString(buffer, cursorIndex, _symbol);
+            cursorIndex = WriteDateTime(buffer, cursorIndex, _fromDate);
+            WriteDateTime(buffer, cursorIndex, _toDate);
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            _requestId = ReadInt32(buffer, startIndex, out cursorIndex);
+            _symbol = ReadString(buffer, cursorIndex, out cursorIndex);
+            _fromDate = ReadDateTime(buffer, cursorIndex, out cursorIndex);
+            _toDate = ReadDateTime(buffer, cursorIndex, out cursorIndex);
         }       
     }
 }

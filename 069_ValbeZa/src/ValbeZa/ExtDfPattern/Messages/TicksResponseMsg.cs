@@ -102,16 +102,39 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                // Each tick is its time, price and volume.
+                return WriteInt32(_requestId) + WriteString(_symbol) + WriteString(_errorMsg) + WriteInt32(0) + _ticks.Count * (8 + 8 + 8);
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            var cursorIndex = WriteInt32(buffer, startIndex, _requestId);
+            cursorIndex = WriteString(buffer, cursorIndex, _symbol);
+            cursorIndex = WriteString(buffer, cursorIndex, _errorMsg);
+            cursorIndex = WriteInt32(buffer, cursorIndex, _ticks.Count);
+            foreach (var tick in _ticks)
+            {
+                cursorIndex = WriteDateTime(buffer, cursorIndex, tick.Timestamp);
+                cursorIndex = WriteDouble(buffer, cursorIndex, tick.Price);
+                cursorIndex = WriteInt64(buffer, cursorIndex, tick.Volume);
+            }
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            _requestId = ReadInt32(buffer, startIndex, out cursorIndex);
+            _symbol = ReadString(buffer, cursorIndex, out cursorIndex);
+            var error = ReadString(buffer, cursorIndex, out cursorIndex);
+            _errorMsg = error.Length == 0 ? null : error;
+            var count = ReadInt32(buffer, cursorIndex, out cursorIndex);
+            _ticks.Clear();
+            for (var i = 0; i < count; i++)
+            {
+                _ticks.Add(new Tick(ReadDateTime(buffer, cursorIndex, out cursorIndex), ReadDouble(buffer, cursorIndex, out cursorIndex),
+                    ReadInt64(buffer, cursorIndex, out cursorIndex)));
+            }
         }
 
         

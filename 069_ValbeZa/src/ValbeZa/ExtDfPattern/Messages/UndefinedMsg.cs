@@ -43,16 +43,21 @@ namespace ValbeZa.ExtDfPattern.Messages
         {
             get
             {
-                return 0;
+                return WriteString(_customType) + base.SizeCore;
             }
         }
 
         protected override void SerializeCore(byte[] buffer, int startIndex)
         {
+            // The custom type, then the key/value pairs as the base class lays them out.
+            base.SerializeCore(buffer, WriteString(buffer, startIndex, _customType));
         }
 
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size)
         {
+            int cursorIndex;
+            _customType = ReadString(buffer, startIndex, out cursorIndex);
+            base.DeserializeCore(buffer, cursorIndex, size - (cursorIndex - startIndex));
         }
     }
 }
