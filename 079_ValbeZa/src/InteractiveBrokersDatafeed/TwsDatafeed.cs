@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using HistoryLoading;
+using IBDatafeedCaching;
 using IBConnectParamsUI;
 using IBDatafeedConstants;
 using InteractiveBrokersBridge;
@@ -21,7 +22,9 @@ namespace InteractiveBrokersDatafeed
     /// <summary>
     /// The Interactive Brokers datafeed: TwsEventWrapper connects to the TWS / Gateway API port at
     /// the connection's host and port with its client id; the gateway's next valid order id ends
-    /// the handshake. History asks historical bars (TRADES) ending on the request's last day;
+    /// the handshake. An instrument's contract is resolved once through the gateway's contract
+    /// details and then taken from the contract cache, which the core's permanent cache keeps
+    /// between runs. History asks historical bars (TRADES) ending on the request's last day;
     /// Level 1 subscribes market data (bid, ask, last, volume ticks); orders are placed under the
     /// ids the gateway hands out and follow its order status.
     /// </summary>
@@ -35,6 +38,8 @@ namespace InteractiveBrokersDatafeed
         private readonly Dictionary<int, HistoryRequest> history = new Dictionary<int, HistoryRequest>();
         private readonly Dictionary<int, Level1State> level1 = new Dictionary<int, Level1State>();
         private readonly Dictionary<int, ITradingOrder> orders = new Dictionary<int, ITradingOrder>();
+        private readonly Dictionary<int, ContractRequest> contractRequests = new Dictionary<int, ContractRequest>();
+        private readonly ContractCache contractCache;
         private readonly ManualResetEventSlim handshake = new ManualResetEventSlim();
         private TwsEventWrapper wrapper;
         private List<string> accounts = new List<string>();
@@ -45,6 +50,8 @@ namespace InteractiveBrokersDatafeed
         public TwsDatafeed(IBDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
         {
+            contractCache = new ContractCache(this);
+            contractCache.Load();
         }
 
         public override string Name => "Interactive Brokers";
@@ -89,6 +96,8 @@ namespace InteractiveBrokersDatafeed
             wrapper.AddNextValidIdHandler(OnNextValidId);
             wrapper.AddManagedAccountsHandler(OnManagedAccounts);
             wrapper.AddConnectionClosedHandler(OnConnectionClosed);
+            wrapper.AddContractDetailsHandler(OnContractDetails);
+            wrapper.AddContractDetailsEndHandler(OnContractDetailsEnd);
             wrapper.AddHistoricalDataHandler(OnHistoricalData);
             wrapper.RequestCompleted += OnRequestCompleted;
             wrapper.AddTickPriceHandler(OnTickPrice);
@@ -108,16 +117,22 @@ namespace InteractiveBrokersDatafeed
             }
             SetConnectionStatus(DatafeedConnectionStatus.Connected);
             lock (sync)
-                foreach (var subscription in level1)
-                    wrapper.RequestMarketData(subscription.Key, GetContract(subscription.Value.Instrument), "", false, false, null);
+                foreach (var subscription in level1.ToList())
+                    RequestMarketData(subscription.Key, subscription.Value.Instrument);
         }
 
         public override void Disconnect(bool isManualDisconnect)
         {
             if (wrapper != null)
                 ((IDisposable)wrapper).Dispose();
+            List<int> contractIds;
             lock (sync)
+            {
                 history.Clear();
+                contractIds = contractRequests.Keys.ToList();
+            }
+            foreach (var reqId in contractIds)
+                CompleteContract(reqId);
             SetConnectionStatus(DatafeedConnectionStatus.Disconnected);
         }
 
@@ -130,6 +145,8 @@ namespace InteractiveBrokersDatafeed
         private void OnError(object sender, ErrMsgEventArgs e)
         {
             LogWarning("Interactive Brokers: {0}", e.ErrorMsg);
+            // A refused contract request ends it: the instrument's own contract is asked instead.
+            CompleteContract(e.ID);
         }
 
         private void OnNextValidId(object sender, NextValidIdEventArgs e)
@@ -166,6 +183,71 @@ namespace InteractiveBrokersDatafeed
             }
             return new Contract { Symbol = instrument.Symbol, SecType = secType, Exchange = "SMART", Currency = instrument.Currency.ToString() };
         }
+
+        #region Contracts
+
+        private sealed class ContractRequest
+        {
+            public Contract Asked;
+            public Contract Found;
+            public TaskCompletionSource<Contract> Answer = new TaskCompletionSource<Contract>();
+        }
+
+        /// <summary>
+        /// The instrument's contract with its contract id: from the cache when a contract of its
+        /// symbol, security type and currency was resolved before, else from the gateway's
+        /// contract details (the instrument's own contract when the gateway finds none).
+        /// </summary>
+        private Task<Contract> ResolveContract(IInstrument instrument)
+        {
+            var asked = GetContract(instrument);
+            var request = new ContractRequest { Asked = asked };
+            var reqId = NewTickerId();
+            lock (sync)
+            {
+                var cached = contractCache.FindContracts(asked.Symbol, "", asked.SecType).FirstOrDefault(c => c.Currency == asked.Currency);
+                if (cached != null)
+                    return Task.FromResult(cached);
+                contractRequests[reqId] = request;
+            }
+            wrapper.RequestContractDetails(reqId, asked);
+            Task.Delay(AnswerTimeout).ContinueWith(t => CompleteContract(reqId));
+            return request.Answer.Task;
+        }
+
+        private void OnContractDetails(object sender, ContractDetailsEventArgs e)
+        {
+            lock (sync)
+            {
+                ContractRequest request;
+                if (!contractRequests.TryGetValue(e.ReqId, out request))
+                    return;
+                contractCache.AddContractDetails(e.ContractDetails);
+                if (request.Found == null)
+                    request.Found = e.ContractDetails.Contract;
+            }
+        }
+
+        private void OnContractDetailsEnd(object sender, ContractDetailsEndEventArgs e)
+        {
+            CompleteContract(e.ReqId);
+        }
+
+        private void CompleteContract(int reqId)
+        {
+            ContractRequest request;
+            lock (sync)
+            {
+                if (!contractRequests.TryGetValue(reqId, out request))
+                    return;
+                contractRequests.Remove(reqId);
+                if (request.Found != null)
+                    contractCache.Save();
+            }
+            request.Answer.TrySetResult(request.Found ?? request.Asked);
+        }
+
+        #endregion
 
         private int NewTickerId()
         {
@@ -236,8 +318,9 @@ namespace InteractiveBrokersDatafeed
             lock (sync)
                 history[tickerId] = new HistoryRequest { RequestId = requestId, Request = request, State = state };
             var end = request.ToDate.Date.AddDays(1);
-            wrapper.RequestHistoricalData(tickerId, GetContract(request.Instrument), end.ToString("yyyyMMdd HH:mm:ss", Invariant),
-                GetDuration(request.FromDate, end), GetBarSize(request.TimeFrame), WhatToShow.Trades, 0, 1, false, null);
+            ResolveContract(request.Instrument).ContinueWith(t =>
+                wrapper.RequestHistoricalData(tickerId, t.Result, end.ToString("yyyyMMdd HH:mm:ss", Invariant),
+                    GetDuration(request.FromDate, end), GetBarSize(request.TimeFrame), WhatToShow.Trades, 0, 1, false, null));
             // The gateway reports a refused request as an error without its id: the request ends
             // with the bars it has when no end comes.
             Task.Delay(HistoryTimeout).ContinueWith(t => CompleteHistory(tickerId));
@@ -308,7 +391,18 @@ namespace InteractiveBrokersDatafeed
             lock (sync)
                 level1[tickerId] = new Level1State { Instrument = instrument };
             if (ConnectionStatus == DatafeedConnectionStatus.Connected)
-                wrapper.RequestMarketData(tickerId, GetContract(instrument), "", false, false, null);
+                RequestMarketData(tickerId, instrument);
+        }
+
+        private void RequestMarketData(int tickerId, Instrument instrument)
+        {
+            ResolveContract(instrument).ContinueWith(t =>
+            {
+                lock (sync)
+                    if (!level1.ContainsKey(tickerId))
+                        return;
+                wrapper.RequestMarketData(tickerId, t.Result, "", false, false, null);
+            });
         }
 
         public SubscribeType UnSubscribe(Instrument instrument)
@@ -396,7 +490,7 @@ namespace InteractiveBrokersDatafeed
                 orders[orderId] = order;
             }
             RaiseOrderChanged(order, OrderState.PendingSubmit, orderId.ToString(Invariant), null);
-            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), CreateOrder(orderId, order));
+            ResolveContract(order.Instrument).ContinueWith(t => wrapper.PlaceOrder(orderId, t.Result, CreateOrder(orderId, order)));
         }
 
         private IBOrder CreateOrder(int orderId, ITradingOrder order)
@@ -454,7 +548,7 @@ namespace InteractiveBrokersDatafeed
             }
             lock (sync)
                 orders[orderId] = order;
-            wrapper.PlaceOrder(orderId, GetContract(order.Instrument), CreateOrder(orderId, order));
+            ResolveContract(order.Instrument).ContinueWith(t => wrapper.PlaceOrder(orderId, t.Result, CreateOrder(orderId, order)));
         }
 
         public void CancelOrder(ITradingOrder order)

@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Xml.Serialization;
+using ValbeZa.Core;
+using ValbeZa.IBDatafeed;
 using Moq;
 using ValbeZa.Plugins;
 using Xunit;
@@ -81,6 +86,55 @@ namespace ValbeZa.Tests.IBDatafeed
                 Assert.Equal(DatafeedConnectionStatus.Connected, again.ConnectionStatus);
                 core.RealtimeManager.DisconnectDatafeed(connection, true);
             }
+        }
+
+        /// <summary>
+        /// A contract resolved through the gateway's details is kept in the permanent cache; a
+        /// later run takes it from there, not from a gateway that numbers the contract otherwise.
+        /// </summary>
+        [Fact]
+        public void ResolvedContractIsTakenFromTheCacheLater()
+        {
+            var root = NewRoot();
+            var csv = WriteBars(root);
+            DatafeedConnectParameters parameters;
+            AccountConnection connection;
+            ACore core;
+            using (StartServer(csv, out parameters))
+            {
+                core = Connect(root, parameters, out connection);
+                LoadHistory(core, connection);
+                core.RealtimeManager.DisconnectDatafeed(connection, true);
+            }
+            Assert.Equal(new[] { 1 }, SavedContracts(core).Where(c => c.Symbol == "ABC").Select(c => c.ConId));
+
+            // This gateway lists another symbol first, so ABC would be contract 2 there.
+            var other = Path.Combine(root, "other.csv");
+            File.WriteAllLines(other, new[] { File.ReadLines(csv).First(), "XYZ,2024-03-05 09:30,1,1,1,1,1" }.Concat(File.ReadLines(csv).Skip(1)));
+            using (StartServer(other, out parameters))
+            {
+                core = Connect(root, parameters, out connection);
+                Assert.NotEmpty(LoadHistory(core, connection));
+            }
+            Assert.Equal(new[] { 1 }, SavedContracts(core).Where(c => c.Symbol == "ABC").Select(c => c.ConId));
+        }
+
+        private static IBarStore LoadHistory(ACore core, AccountConnection connection)
+        {
+            var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
+            var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+            IBarStore loaded = null;
+            var done = new ManualResetEventSlim();
+            history.AsyncGetHistory(1, request, (feed, id, r, bars) => { loaded = bars; done.Set(); });
+            Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+            return loaded;
+        }
+
+        private static IBApi.Contract[] SavedContracts(ACore core)
+        {
+            using (var stream = core.Cache.Get("IBContracts_Interactive Brokers"))
+                return ((ContractsSaveState)new XmlSerializer(typeof(ContractsSaveState)).Deserialize(stream)).Contracts;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace IBDatafeedCaching
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool IsReady() {
-            return true;
+            return this.cache != null;
         }
 
         string CacheFolderPath {
@@ -62,7 +62,7 @@ namespace IBDatafeedCaching
         CacheExpiry Expiry {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(CacheExpiry);
+                return this.expiry;
             }
         }
 
@@ -76,9 +76,16 @@ namespace IBDatafeedCaching
             // its comparer afterwards.
             this.marketRuleIds = new System.Collections.Generic.Dictionary<Contract, HashSet<InstrumentKey>>(ContractComparer.FullComparer);
             this.priceIncrements = new System.Collections.Generic.Dictionary<Int32, HashSet<PriceIncrement>>();
+            // The core's permanent cache keeps the contracts between runs, one entry per datafeed.
+            this.cache = datafeed?.DatafeedManager?.Core?.Cache;
+            this.cacheKey = "IBContracts_" + datafeed?.Name;
+            this.expiry = new CacheExpiryInDays(7);
         }
 
         public void AddContractDetails(ContractDetails cd) {
+            var contract = cd.Contract;
+            this.contracts[contract.ConId] = contract;
+            this.details[contract.ConId] = cd;
         }
 
         public void AddPriceIncrements(Int32 tickerID, PriceIncrement[] ls) {
@@ -89,11 +96,11 @@ namespace IBDatafeedCaching
         }
 
         public bool HasDetails(Int32 tickerID) {
-            return true;
+            return this.details.ContainsKey(tickerID);
         }
 
         public bool IsCached(Contract c) {
-            return true;
+            return c.ConId != 0 ? this.contracts.ContainsKey(c.ConId) : System.Linq.Enumerable.Any(this.FindContracts(c.Symbol, c.Exchange ?? "", c.SecType ?? ""));
         }
 
         /// <summary>
@@ -116,7 +123,8 @@ namespace IBDatafeedCaching
         }
 
         public Contract GetContract(Int32 conid) {
-            return null;
+            Contract contract;
+            return this.contracts.TryGetValue(conid, out contract) ? contract : null;
         }
 
         /// <summary>
@@ -125,21 +133,53 @@ namespace IBDatafeedCaching
         public bool TryGetDetails(Int32 conid, out ContractDetails contractDetails) => this.details.TryGetValue(conid, out contractDetails);
 
         public bool HasContract(Int32 conid) {
-            return true;
+            return this.contracts.ContainsKey(conid);
         }
 
         public ContractDetails GetDetails(Int32 conid) {
-            return null;
+            ContractDetails contractDetails;
+            return this.details.TryGetValue(conid, out contractDetails) ? contractDetails : null;
         }
 
         static System.Xml.Serialization.XmlSerializer CreateSerializer() {
-            return null;
+            return new System.Xml.Serialization.XmlSerializer(typeof(ContractsSaveState));
         }
 
+        /// <summary>
+        /// Reads the contracts saved by an earlier run, unless the saved entry has expired.
+        /// </summary>
         public void Load() {
+            if (!this.IsReady())
+                return;
+            using (var stream = this.cache.Get(this.cacheKey, this.Expiry))
+            {
+                if (stream == null)
+                    return;
+                var state = (ContractsSaveState)CreateSerializer().Deserialize(stream);
+                foreach (var contract in state.Contracts ?? new Contract[0])
+                    this.contracts[contract.ConId] = contract;
+                foreach (var cached in state.ContractsDetails ?? new CachedContract[0])
+                    this.AddContractDetails(cached.ContractDetails);
+                foreach (var rule in state.MarketRules ?? new CachedMarketRule[0])
+                    this.priceIncrements[rule.Id] = new HashSet<PriceIncrement>(rule.Rules ?? new PriceIncrement[0], PriceIncrementComparer.Comparer);
+            }
         }
 
         public void Save() {
+            if (!this.IsReady())
+                return;
+            var state = new ContractsSaveState
+            {
+                Contracts = System.Linq.Enumerable.ToArray(this.contracts.Values),
+                ContractsDetails = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(this.details.Values, cd => new CachedContract { ContractDetails = cd })),
+                MarketRules = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(this.priceIncrements, pair => new CachedMarketRule { Id = pair.Key, Rules = System.Linq.Enumerable.ToArray(pair.Value) })),
+            };
+            using (var stream = new System.IO.MemoryStream())
+            {
+                CreateSerializer().Serialize(stream, state);
+                stream.Position = 0;
+                this.cache.Set(this.cacheKey, stream);
+            }
         }
 
         /// <summary>
@@ -147,7 +187,10 @@ namespace IBDatafeedCaching
         /// applied.
         /// </summary>
         public System.Collections.Generic.IEnumerable<Contract> FindContracts(string symbol, string exchange = "", string securityType = "") {
-            return null;
+            return System.Linq.Enumerable.Where(this.contracts.Values, c =>
+                string.Equals(c.Symbol, symbol, StringComparison.OrdinalIgnoreCase) &&
+                (exchange == "" || string.Equals(c.Exchange, exchange, StringComparison.OrdinalIgnoreCase)) &&
+                (securityType == "" || string.Equals(c.SecType, securityType, StringComparison.OrdinalIgnoreCase)));
         }
 
         /// <summary>

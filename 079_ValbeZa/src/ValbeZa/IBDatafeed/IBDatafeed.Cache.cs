@@ -22,10 +22,11 @@ namespace ValbeZa.IBDatafeed
         public Contract[] Contracts {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.contracts;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.contracts = value;
             }
         }
 
@@ -34,10 +35,11 @@ namespace ValbeZa.IBDatafeed
         public CachedContract[] ContractsDetails {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.contractsDetails;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.contractsDetails = value;
             }
         }
 
@@ -49,10 +51,11 @@ namespace ValbeZa.IBDatafeed
         public CachedMarketRule[] MarketRules {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.marketRules;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.marketRules = value;
             }
         }
     }

@@ -16,12 +16,14 @@ namespace ValbeZa.IBDatafeed
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Equals(PriceIncrement x, PriceIncrement y) {
-            return true;
+            if (ReferenceEquals(x, y))
+                return true;
+            return x != null && y != null && x.LowEdge == y.LowEdge && x.Increment == y.Increment;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetHashCode(PriceIncrement obj) {
-            return 0;
+            return obj.LowEdge.GetHashCode() * 31 ^ obj.Increment.GetHashCode();
         }
     }
 
