@@ -152,8 +152,13 @@ namespace ValbeZa.EODScreener.FV
                 var result = await _requester.DownloadDataAsync(new Request(uri, RequestColumns, symbols));
                 Grid.Rows.Clear();
                 var requestColumns = RequestColumns;
+                // Each cell is its column's value parsed from the row's text (numbers as numbers); No. is the row's place.
                 foreach (var row in result)
-                    Grid.Rows.Add(_columns.Select(c => row[requestColumns.IndexOf(c)]).ToArray());
+                {
+                    var cells = row.Select(v => v?.ToString()).ToArray();
+                    var number = Grid.Rows.Count + 1;
+                    Grid.Rows.Add(_columns.Select(c => c.ParseData(core, requestColumns, c, cells, cells[requestColumns.IndexOf(c)]) ?? (c is RcNo ? (object)number : null)).ToArray());
+                }
                 _status.Text = result.Count + " rows";
             }
             catch (Exception e)

@@ -28,7 +28,7 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         public override object ParseData(ICore core, System.Collections.Generic.IList<ReportColumn> columns, ReportColumn column, string[] currentRow, string data)
         {
-            return null;
+            return ParseDouble(data);
         }
 
         #endregion

@@ -26,7 +26,7 @@ namespace ValbeZa.EODScreener.FV.Columns
         /// </summary>
         public override object ParseData(ICore core, IList<ReportColumn> columns, ReportColumn column, string[] currentRow, string data)
         {
-            return null;
+            return ParseDouble(data);
         }
 
         #endregion

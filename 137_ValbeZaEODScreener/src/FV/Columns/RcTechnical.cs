@@ -17,7 +17,7 @@ namespace ValbeZa.EODScreener.FV.Columns
 
         public override object ParseData(ICore core, IList<ReportColumn> columns, ReportColumn column, string[] currentRow, string data)
         {
-            return null;
+            return ParseDouble(data);
         }
 
         #endregion
