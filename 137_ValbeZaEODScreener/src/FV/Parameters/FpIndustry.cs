@@ -10,22 +10,16 @@ namespace ValbeZa.EODScreener.FV.Parameters
     internal class FpIndustry : FilterParameter
     {
         /// <summary>
-        /// Returns null on every call, not the industry list below, so any caller that reads Values
-        /// from this type gets null and must handle that.
+        /// The industry list below, "Any" first.
         /// </summary>
-        public override FilterParameterValue[] Values => null;
+        public override FilterParameterValue[] Values => IndustryValues;
 
         /// <summary>
-        /// Returns null on every call; no entry of the list is exposed through this property as the
-        /// default.
+        /// "Any": no industry is sent.
         /// </summary>
-        public override FilterParameterValue DefaultValue => null;
+        public override FilterParameterValue DefaultValue => FilterParameterValue.AnyValue;
 
-        /// <summary>
-        /// Returns null on every call; the caption for this filter does not come from this
-        /// property.
-        /// </summary>
-        public override string DisplayName => null;
+        public override string DisplayName => "Industry";
 
         private static readonly FilterParameterValue[] IndustryValues = new[]
                                                                    {
