@@ -47,12 +47,12 @@ namespace BrivaLioConnectUi
         }
 
         /// <summary>
-        /// Always reports the entered settings as valid, so the dialog never blocks on them.
+        /// The entered settings are valid once a user name and a password are given.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool CheckIsValid()
         {
-            return true;
+            return textBox1.Text.Trim().Length > 0 && textBox2.Text.Length > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

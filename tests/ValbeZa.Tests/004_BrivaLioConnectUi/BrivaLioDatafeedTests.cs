@@ -33,5 +33,20 @@ namespace ValbeZa.Tests.BrivaLio
                 Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
             }
         }
+
+        /// <summary>
+        /// The connect dialog's OK takes the panel's settings only with a user name and a password.
+        /// </summary>
+        [Fact]
+        public void ConnectPanelWantsUserNameAndPassword()
+        {
+            var panel = new BrivaLioDatafeedManager().CreateConnectParamsControl();
+            panel.ConnectParameters = new DatafeedConnectParameters { { "UserName", "trader" }, { "Password", "" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "UserName", " " }, { "Password", "secret" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "UserName", "trader" }, { "Password", "secret" } };
+            Assert.True(panel.CheckIsValid());
+        }
     }
 }

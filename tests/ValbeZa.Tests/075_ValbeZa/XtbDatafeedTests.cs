@@ -160,5 +160,20 @@ namespace ValbeZa.Tests.XTB
                 Assert.False(connection.IsConnectedAsDatafeed);
             }
         }
+
+        /// <summary>
+        /// The connect dialog's OK takes the panel's settings only with a login and a password.
+        /// </summary>
+        [Fact]
+        public void ConnectPanelWantsLoginAndPassword()
+        {
+            var panel = new ValbeZa.LORRORIX.Managers.LorrorixDatafeedManager().CreateConnectParamsControl();
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", "1000" }, { "Password", "" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", " " }, { "Password", "secret" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", "1000" }, { "Password", "secret" } };
+            Assert.True(panel.CheckIsValid());
+        }
     }
 }

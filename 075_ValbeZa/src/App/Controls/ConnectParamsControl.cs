@@ -101,7 +101,7 @@ namespace App.Controls
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool CheckIsValid()
 		{
-			return true;
+			return firstTextBox.Text.Trim().Length > 0 && secondTextBox.Text.Length > 0;
 		}
 
 		/// <summary>
