@@ -972,7 +972,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void ReplaceOrder(IOrder order, int quantity, double price, double stopPrice)
         {
-
+            order.ReplaceOrder(price, stopPrice, quantity);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1696,7 +1696,21 @@ namespace ValbeZa.API
 			bool liveUntilCancelled, int quantity, double limitPrice, double stopPrice,
 				string signalName, IInstrument instrument, ITimeFrame timeFrame, string fromEntrySignal, bool isOutsideRTH)
 		{
-            return null;
+            return SubmitOrder(new StrategyOrderParameters
+            {
+                Direction = isLong ? OrderDirection.Buy : OrderDirection.Sell,
+                Mode = mode,
+                Type = type,
+                LiveUntilCancelled = liveUntilCancelled,
+                Quantity = quantity,
+                Price = limitPrice,
+                StopPrice = stopPrice,
+                SignalName = signalName,
+                Instrument = instrument,
+                TimeFrame = timeFrame,
+                FromEntrySignal = fromEntrySignal,
+                IsOutsideRegularTradingHours = isOutsideRTH,
+            });
         }
 
 

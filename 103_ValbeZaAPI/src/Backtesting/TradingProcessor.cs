@@ -747,6 +747,7 @@ namespace ValbeZa.API.Backtesting
             order.StopPrice = order4Place.StopPrice;
             order.Quantity = order4Place.Quantity;
             order.Type = order4Place.Type;
+            order.Name = order4Place.Name;
             _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
             return order;
         }

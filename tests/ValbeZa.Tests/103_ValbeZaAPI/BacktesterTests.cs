@@ -101,6 +101,46 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A stop the strategy places itself (the isLong/mode/type form of SubmitOrder) and moves up to a tick under each
+        /// bar's low (ReplaceOrder) stops the trade out at its last moved level, not the one it was placed at.
+        /// </summary>
+        [Fact]
+        public void StopMovedUpEachBarStopsTheTradeOutAtTheMovedLevel()
+        {
+            var result = Backtest("MovedStop", @"
+        IOrder stop;
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex == 1) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+            else if (ProcessingBarIndex == 2) stop = SubmitOrder(false, OrderMode.Direct, OrderType.Stop, false, 1, 0, Low[0] - 1, ""Stop"", null, null, null, false);
+            else if (stop != null && stop.IsOpened) ReplaceOrder(stop, 1, 0, Low[0] - 1);
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 102 }, { 102, 104 }, { 104, 106 }, { 106, 101 }, { 101, 101 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 103.0, Day(5)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
+            var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Stop");
+            Assert.Equal((103.0, OrderState.Filled), (stop.StopPrice, stop.State));
+        }
+
+        /// <summary>
+        /// A limit order the strategy cancels (CancelAllOrders) before the bars reach its price never fills.
+        /// </summary>
+        [Fact]
+        public void CancelledLimitNeverFills()
+        {
+            var result = Backtest("CancelledLimit", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex == 1) SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 1, Price = 98, SignalName = ""Dip"" });
+            if (ProcessingBarIndex == 2) CancelAllOrders();
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 99.5 }, { 99, 97 }, { 97, 97 } });
+
+            Assert.Empty(result.ClosedTrades);
+            Assert.Empty(((IBacktestStatisticResult)result).Executions);
+            Assert.Equal(OrderState.Cancelled, ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Dip").State);
+        }
+
+        /// <summary>
         /// A strategy takes a scripted condition and a condition of the same user build by their names (the building
         /// blocks' GetScriptedCondition and GetCondition): each is set up over the strategy's bars, calculated up to its bar
         /// and kept for the next call, so the strategy trades as if it held their rules itself; an unknown name gives null.
