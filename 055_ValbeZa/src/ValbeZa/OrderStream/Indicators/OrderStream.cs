@@ -85,7 +85,7 @@ namespace ValbeZa.OrderStream.Indicators
                         var cell = new RectangleF(bounds.Left + column * slot, y, slot - 1, (float)_intervalHeight);
                         if (ColorizeCells)
                             g.FillRectangle(row.Value.AskVolume >= row.Value.BidVolume ? grow : fall, cell);
-                        g.DrawString(row.Value.BidVolume + "x" + row.Value.AskVolume, StatisticsFont, text, cell.Location);
+                        g.DrawString(row.Value.BidVolume + "x" + row.Value.AskVolume, TextFont, text, cell.Location);
                     }
                 }
             }
@@ -138,19 +138,19 @@ namespace ValbeZa.OrderStream.Indicators
 
         [InputParameter]
         [Description("Imbalance ratio")]
-        public double DisparityValue { get { return 0; } set { } }
+        public double DisparityValue { get { return _disparityValue; } set { _disparityValue = value; } }
 
         [InputParameter]
         [Description("Fill cells of bars by color")]
-        public bool ColorizeCells { get { return true; } set { } }
+        public bool ColorizeCells { get { return _colorizeCells; } set { _colorizeCells = value; } }
 
         [InputParameter]
         [Description("Show max value of single bar")]
-        public bool ShowMaxValue { get { return true; } set { } }
+        public bool ShowMaxValue { get { return _showMaxValue; } set { _showMaxValue = value; } }
 
         [InputParameter]
         [Description("Drow bar bounds and lines")]
-        public bool DrawBounds { get { return true; } set { } }
+        public bool DrawBounds { get { return _drawBounds; } set { _drawBounds = value; } }
 
         /// <summary>
         /// XmlSerializer cannot write a Color directly, so the colour properties are excluded here.
@@ -174,12 +174,12 @@ namespace ValbeZa.OrderStream.Indicators
         [XmlIgnore]
         [InputParameter]
         [Description("Max value bright color")]
-        public Color MaxValueBrightColor { get { return _maxValueBrightColor; } set { } }
+        public Color MaxValueBrightColor { get { return _maxValueBrightColor; } set { _maxValueBrightColor = value; } }
 
         [XmlIgnore]
         [InputParameter]
         [Description("Max value dark color")]
-        public Color MaxValueDarkColor { get { return _maxValueDarkColor; } set { } }
+        public Color MaxValueDarkColor { get { return _maxValueDarkColor; } set { _maxValueDarkColor = value; } }
 
         /// <summary>
         /// Hidden from the settings grid because these strings only carry colour and font values
@@ -206,7 +206,7 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         [XmlIgnore]
         [Description("Font of text in cells")]
-        public Font TextFont { get { return null; } set { } }
+        public Font TextFont { get { return _textFont ?? StatisticsFont; } set { _textFont = value; } }
 
         [Browsable(false)]
         public string FontSerialize { get { return null; } set { } }
@@ -257,6 +257,11 @@ namespace ValbeZa.OrderStream.Indicators
         /// </summary>
         private bool _processOrderStream = true;
         private bool _checkInit = false;
+
+        private double _disparityValue;
+        private bool _colorizeCells = true;
+        private bool _showMaxValue = true;
+        private bool _drawBounds = true;
 
         private bool _bidWinColor = false;
         private bool _askWinColor = false;
