@@ -74,11 +74,14 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnStatusChanged(object sender, string s)
 		{
+			_message = s;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AttachEvents()
 		{
+			_postComposer.StatusChanged += OnStatusChanged;
+			_postComposer.FormClosed += OnComposerClosed;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -184,6 +187,21 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Post(IWin32Window owner, SocialNetworkPost post)
 		{
+			// One composer at a time: a share asked for while one is open brings that one forward.
+			if (_postComposer != null)
+			{
+				_postComposer.Activate();
+				return;
+			}
+			_message = post.Message ?? post.TextGetter?.Invoke();
+			using (var composer = new PostComposer(CreateContentEditor(), _message, post.ImageGetter?.Invoke()))
+			{
+				OnComposerCreated(composer);
+				// Cancel or closing the window posts nothing; Share sends the post with the text as the user left it.
+				if (composer.ShowDialog(owner) != DialogResult.OK)
+					return;
+			}
+			post.Message = _message;
 			try
 			{
 				SharePost(post);
@@ -206,6 +224,8 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnComposerCreated(PostComposer composer)
 		{
+			_postComposer = composer;
+			AttachEvents();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -217,16 +237,21 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DetachEvents()
 		{
+			_postComposer.StatusChanged -= OnStatusChanged;
+			_postComposer.FormClosed -= OnComposerClosed;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnComposerClosed(object sender, EventArgs args)
 		{
+			ReleaseComposer();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReleaseComposer()
 		{
+			DetachEvents();
+			_postComposer = null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
