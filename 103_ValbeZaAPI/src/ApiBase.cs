@@ -753,8 +753,12 @@ namespace ValbeZa.API
             LogInternal("Print", value.ToString(), InfoLogLevel.Message);
         }
 
+        /// <summary>
+        /// Clears the output window of the scripts' messages.
+        /// </summary>
         public void ClearTraceWindow()
         {
+            ApiManager?.ClearTraceWindow();
         }
 
         public void Log(string message, InfoLogLevel logLevel)

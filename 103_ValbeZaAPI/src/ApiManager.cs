@@ -116,16 +116,23 @@ namespace ValbeZa.API
         private string _customDll;
         private Assembly _customAssembly;
 
+        /// <summary>
+        /// Lets go of the output window; the next message opens a new one.
+        /// </summary>
         public override void Unload()
         {
+            trace = null;
         }
 
         /// <summary>
-        /// The API manager's own windows keep no workspace state.
+        /// The output window kept with the workspace comes back (empty); it then takes the scripts' messages.
         /// </summary>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-            return null;
+            var output = state as OutputWorkspaceStateItem;
+            if (output == null)
+                return null;
+            return trace = new CtlOutput(output);
         }
 
         /// <summary>
@@ -160,14 +167,19 @@ namespace ValbeZa.API
         {
         }
 
+        /// <summary>
+        /// Shows the message in the output window, which opens with the first one.
+        /// </summary>
         public void PrintOutputMessage(string message)
         {
             System.Diagnostics.Trace.WriteLine(message);
+            OpenOutput();
+            trace?.AddMessage(message);
         }
 
         public void ClearTraceWindow()
         {
-            
+            trace?.ClearTraceWindow();
         }
 
         public IEnumerable<Type> Indicator => _indicators.Values;
@@ -425,14 +437,31 @@ namespace ValbeZa.API
 
         #region ScriptExpert
 
+        /// <summary>
+        /// Opens the output window when none is open (a closed one is opened anew), on the main window's thread.
+        /// </summary>
         internal void OpenOutput()
         {
-            
+            if (trace != null && !trace.IsDisposed)
+                return;
+            trace = new CtlOutput();
+            var gui = Core == null ? null : Core.GuiManager;
+            if (gui == null)
+                return;
+            if (gui.MainWindow != null)
+                gui.MainWindow.InvokeSafe(() => DoOpenOutput(trace, EventArgs.Empty));
+            else
+                DoOpenOutput(trace, EventArgs.Empty);
         }
 
         private void DoOpenOutput(object sender, EventArgs e)
         {
-            
+            var output = (CtlOutput)sender;
+            var window = Core.GuiManager.CreateWindow(output, output.DefaultCaption, new CreateWindowSettings());
+            if (window == null)
+                return;
+            window.Closed += (s, args) => { if (trace == output) trace = null; };
+            window.Show();
         }
         #endregion
 

@@ -40,6 +40,7 @@ namespace ValbeZa.API.Controls
             dgvTraceWindow.DataSource = display;
             dgvTraceWindow.AllowUserToResizeColumns = true;
             display.CollectionChanged += display_CollectionChanged;
+            timer1.Start();
         }
 
         /// <summary>
@@ -150,6 +151,7 @@ namespace ValbeZa.API.Controls
         {
             isClosed = true;
             timer1.Enabled = false;
+            timer1.Stop();
             display.CollectionChanged -= display_CollectionChanged;
             base.OnClosed();
         }
@@ -415,7 +417,8 @@ namespace ValbeZa.API.Controls
             // 
             timer1.Enabled = true;
             timer1.Interval = 5000;
-            timer1.Tick += timer1_Tick;
+            // Without a core the timer's own clock runs on this thread and raises Elapsed.
+            timer1.Elapsed += timer1_Tick;
             // 
             // selectAllItemsToolStripMenuItem
             // 
