@@ -40,7 +40,6 @@ namespace ValbeZa.API.Controls
             dgvTraceWindow.DataSource = display;
             dgvTraceWindow.AllowUserToResizeColumns = true;
             display.CollectionChanged += display_CollectionChanged;
-            timer1.Start();
         }
 
         /// <summary>
@@ -66,6 +65,15 @@ namespace ValbeZa.API.Controls
         #endregion
 
         #region Event Handling
+
+        /// <summary>
+        /// The timer's clock starts on the thread that shows the window (a script may print from another).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            timer1.Start();
+        }
 
         protected override void OnResize(EventArgs e)
         {
