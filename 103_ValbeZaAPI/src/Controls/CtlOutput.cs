@@ -66,6 +66,15 @@ namespace ValbeZa.API.Controls
 
         #region Event Handling
 
+        /// <summary>
+        /// The timer's clock starts on the thread that shows the window (a script may print from another).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            timer1.Start();
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
@@ -150,6 +159,7 @@ namespace ValbeZa.API.Controls
         {
             isClosed = true;
             timer1.Enabled = false;
+            timer1.Stop();
             display.CollectionChanged -= display_CollectionChanged;
             base.OnClosed();
         }
@@ -415,7 +425,8 @@ namespace ValbeZa.API.Controls
             // 
             timer1.Enabled = true;
             timer1.Interval = 5000;
-            timer1.Tick += timer1_Tick;
+            // Without a core the timer's own clock runs on this thread and raises Elapsed.
+            timer1.Elapsed += timer1_Tick;
             // 
             // selectAllItemsToolStripMenuItem
             // 
