@@ -40,11 +40,11 @@ namespace ValbeZa.API.ScanningEscort.Operations
         }
 
         /// <summary>
-        /// Returns true for any lexem, so every comparison lexem is read as carrying a count.
+        /// Only a cross carries a count: the bars it may lie back.
         /// </summary>
         public bool IsLexemProvideCount(ScanLexem lexem)
         {
-            return true;
+            return lexem is ScanLexemCrossOperation;
         }
 
         public int GetCountFromLexem(ScanLexem lexem)
@@ -65,11 +65,11 @@ namespace ValbeZa.API.ScanningEscort.Operations
         }
 
         /// <summary>
-        /// Every comparison name takes a count, so the count spinner applies to all of them.
+        /// The crosses ("cr-a", "cr-b") take a count; the plain comparisons hold on the bar itself.
         /// </summary>
         public bool IsOperationHaveCount(string opName)
         {
-            return true;
+            return opName == "cr-a" || opName == "cr-b";
         }
 
         ScanToolsView IOperationsProvider.ScanToolsView { get; set; }

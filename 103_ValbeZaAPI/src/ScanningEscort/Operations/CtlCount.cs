@@ -39,11 +39,17 @@ namespace ValbeZa.API.ScanningEscort.Operations
         }
 
         /// <summary>
-        /// Returning true consumes every dialog key before the base spinner sees it.
+        /// Enter or Esc ends the count's editing (the typed count is taken); the other keys go on as usual.
         /// </summary>
         protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
         {
-            return true;
+            if (keyData == System.Windows.Forms.Keys.Enter || keyData == System.Windows.Forms.Keys.Escape)
+            {
+                ValidateEditText();
+                NeedHide?.Invoke(this, EventArgs.Empty);
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         private void FireNeedHideIfNeeded()

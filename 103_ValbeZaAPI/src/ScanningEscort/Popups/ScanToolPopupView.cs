@@ -144,12 +144,16 @@ namespace ValbeZa.API.ScanningEscort.Popups
         }
 
         /// <summary>
-        /// Returning true marks every dialog key as handled, so the base dialog-key processing
-        /// never runs for this control.
+        /// Esc closes the editor without changing the tool; the other keys go on as usual.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            return true;
+            if (keyData == Keys.Escape)
+            {
+                CloseEditor();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         protected virtual void PerformRestoreBackupData()

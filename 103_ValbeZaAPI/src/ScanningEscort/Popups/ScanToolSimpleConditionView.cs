@@ -56,6 +56,8 @@ namespace ValbeZa.API.ScanningEscort.Popups
             }
             if (!Validate(st))
                 return;
+            // The comparison first, so that reading the text back keeps a cross's bar count.
+            _tool.Operation = st.Operation;
             _tool.ToolString = st.ToolString;
             UpdateLastSelectedScanTool(_tool);
             RaiseReloadRequired(this);
