@@ -76,7 +76,8 @@ namespace ValbeZa.API
 			DgvMain_RemoveCommand.Click += DgvMain_RemoveCommand_Click;
 			DgvMain_ClearCommand.Click += DgvMain_ClearCommand_Click;
 			DgvMain_ExportCommand.Click += DgvMain_ExportCommand_Click;
-			atPLUpdate.Tick += RefreshPLData;
+			// Without a core the timer's own clock runs on this thread and raises Elapsed.
+			atPLUpdate.Elapsed += RefreshPLData;
 			atPLUpdate.Enabled = true;
 
 			lcc.Dock = DockStyle.Fill;

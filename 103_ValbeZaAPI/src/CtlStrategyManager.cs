@@ -142,6 +142,7 @@ namespace ValbeZa.API
             // Rows are loaded after subscribing, so a strategy added between the two steps raises
             // an event rather than being missed.
             LoadRows ();
+			atPLUpdate.Start ();
 		}
 
 		/// <summary>
@@ -159,6 +160,7 @@ namespace ValbeZa.API
 			sm.RunningStrategyPropertyChanged -= OnRunningStrategyPropertyChanged;
 			sm.RunningStrategyRemoving -= OnRunningStrategyRemoving;
 			sm.RunningStrategyRemoved -= OnRunningStrategyRemoved;
+			atPLUpdate.Stop ();
 			dgvMain.SaveDGVState ();
 
 			// Clearing the flag lets the next panel that opens show these strategies again through

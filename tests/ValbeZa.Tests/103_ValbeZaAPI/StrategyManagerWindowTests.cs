@@ -55,6 +55,24 @@ namespace ValbeZa.Tests.ValbeZaAPI
             }
         }
 
+        /// <summary>
+        /// The window's P/L column is refreshed by its timer, whose clock runs once the window has loaded.
+        /// </summary>
+        [Fact]
+        public void ProfitTimerRunsOnceWindowLoads()
+        {
+            var core = BacktesterTests.CompileStrategy("Timed", BacktesterTests.UpDownRule, "");
+            var window = (Control)((IPluginWorkspace)core.StrategyManager).Restore(null, null);
+            using (var form = new Form())
+            {
+                form.Controls.Add(window);
+                form.Show();
+                Application.DoEvents();
+                var timer = (ValbeZa.Controls.AlroniaTimer)window.GetType().GetField("atPLUpdate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+                Assert.True(timer.IsRunning);
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
