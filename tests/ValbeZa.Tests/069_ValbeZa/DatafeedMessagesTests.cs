@@ -86,5 +86,22 @@ namespace ValbeZa.Tests.ExtDfPattern
             Assert.Equal(new object[] { typeof(InvalidOperationException).FullName, "refused", 42, "N-1", "d", OrderExceptionMsg.Action.Cancel },
                 new object[] { error.ExceptionType, error.Message, error.OrderId, error.OrderNumber, error.DatafeedData, error.OrderAction });
         }
+
+        /// <summary>
+        /// The registry reuses one recovered-orders message: a second message read into it carries only its own orders.
+        /// </summary>
+        [Fact]
+        public void ReusedRecoveredOrdersMessageHoldsOnlyTheLastOrders()
+        {
+            var first = new RecoveredOrdersMsg();
+            first.Orders.Add(new RecoveredOrderMsg { OrderNumber = "1", Symbol = "IBM", Account = "ACC1", DatafeedData = "", DatafeedMessage = "", Quantity = 10 });
+            var second = new RecoveredOrdersMsg();
+            second.Orders.Add(new RecoveredOrderMsg { OrderNumber = "2", Symbol = "MSFT", Account = "ACC1", DatafeedData = "", DatafeedMessage = "", Quantity = 5 });
+            var read = RoundTrip<RecoveredOrdersMsg>(first);
+            var buffer = new byte[second.Size];
+            second.Serialize(buffer, 0);
+            read.Deserialize(buffer, 5, buffer.Length - 5);
+            Assert.Equal("2", Assert.Single(read.Orders).OrderNumber);
+        }
     }
 }

@@ -204,10 +204,11 @@ public class RecoveredOrderMsg : MessageBase {
 
         /// <summary>
         /// Reads orders until the declared payload size is used up; zero size yields an empty list.
-        /// If a record's fields overrun the size, the loop still stops after that record.
+        /// If a record's fields overrun the size, the loop still stops after that record. The list
+        /// is emptied first, as the registry reuses one message of each type.
         /// </summary>
         protected override void DeserializeCore(byte[] buffer, int startIndex, int size) {
-
+            this.orders.Clear();
             int endIndex = startIndex + size;
             while(startIndex < endIndex) {
                 var order = new RecoveredOrderMsg();
@@ -220,8 +221,7 @@ public class RecoveredOrderMsg : MessageBase {
 
 
         /// <summary>
-        /// Filled by DeserializeCore and appended to, so deserializing into the same instance twice
-        /// accumulates orders.
+        /// Filled by DeserializeCore, which empties it first.
         /// </summary>
         readonly List<RecoveredOrderMsg> orders = new List<RecoveredOrderMsg>();
         public List<RecoveredOrderMsg> Orders { get { return this.orders; } }
