@@ -134,6 +134,23 @@ namespace ValbeZa.Tests.DOM
             Assert.NotEqual(Color.Yellow, rows[1].DefaultCellStyle.BackColor);
         }
 
+        /// <summary>
+        /// The font picked in the time and sales settings is kept with the workspace and read back.
+        /// </summary>
+        [Fact]
+        public void TimeSalesFontIsSavedWithTheWorkspace()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var timeSales = (ValbeZa.DOM.TimeSalesControl)core.Plugins.OfType<IDOMManager>().Single().CreateTimeSalesControl();
+            timeSales.Settings.Font = new Font(FontFamily.GenericSerif, 12f);
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(ValbeZa.DOM.TimesSalesWorkspaceItemState), new[] { typeof(ValbeZa.DOM.TimesSalesTemplate) });
+            var text = new StringWriter();
+            serializer.Serialize(text, timeSales.Save(null));
+            var read = (ValbeZa.DOM.TimesSalesWorkspaceItemState)serializer.Deserialize(new StringReader(text.ToString()));
+            Assert.Equal(12f, ((ValbeZa.DOM.TimesSalesTemplate)read.Template).Settings.Font.Size);
+        }
+
         private static ACore LoadCore(out QuotesManager quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));

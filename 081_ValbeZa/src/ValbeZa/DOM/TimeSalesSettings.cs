@@ -143,11 +143,11 @@ namespace ValbeZa.DOM
 		public Font Font { get; set; }
 
 		/// <summary>
-		/// Hidden from the property grid. This is only the XML form of the font.
+		/// Hidden from the property grid. This is only the XML form of Font.
 		/// </summary>
 		[XmlElement("Font")]
 		[Browsable(false)]
-        public XmlFont XmlFont { get; set; }
+        public XmlFont XmlFont { get { return Font; } set { Font = value; } }
 
 	    #endregion
 
