@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
@@ -84,10 +85,18 @@ namespace ValbeZa.Custom
 				LastLow = Math.Min(LastLow, Bars.GetLow(i));
 			}
 			LastClose = Bars.GetClose(first - 1);
-			this.PriorClose[0] = LastClose;
-			this.PriorOpen[0] = LastOpen;
-			this.PriorHigh[0] = LastHigh;
-			this.PriorLow[0] = LastLow;
+			if (ShowClose) this.PriorClose[0] = LastClose;
+			if (ShowOpen) this.PriorOpen[0] = LastOpen;
+			if (ShowHigh) this.PriorHigh[0] = LastHigh;
+			if (ShowLow) this.PriorLow[0] = LastLow;
+		}
+
+		/// <summary>
+		/// The output of the shown line of that name (a hidden line has none, so the later ones move up).
+		/// </summary>
+		private DataSeries Output(string name)
+		{
+			return Outputs[OutputDescriptors.ToList().FindIndex(d => d.Name == name)];
 		}
 
 		/// <summary>
@@ -111,7 +120,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorOpen
 		{
-			get { return Outputs[0]; }
+			get { return Output("PriorOpen"); }
 		}
 		/// <summary>High of Prior Bar </summary>
 		/// <value>Prior Bar High </value>
@@ -119,7 +128,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorHigh
 		{
-			get { return Outputs[1]; }
+			get { return Output("PriorHigh"); }
 		}
 		/// <summary>Low of Prior Bar </summary>
 		/// <value>Prior Bar Low </value>
@@ -127,7 +136,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorLow
 		{
-			get { return Outputs[2]; }
+			get { return Output("PriorLow"); }
 		}
 
 
@@ -137,7 +146,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorClose
 		{
-			get { return Outputs[3]; }
+			get { return Output("PriorClose"); }
 		}
 
 		/// <summary> Draw open line on Chart </summary>

@@ -27,6 +27,18 @@ namespace ValbeZa.Tests.ValbeZaCustom
         }
 
         /// <summary>
+        /// With its high line hidden the prior-day indicator still gives each shown line its own value.
+        /// </summary>
+        [Fact]
+        public void PriorDayLinesKeepTheirValuesWithALineHidden()
+        {
+            var prior = new PriorDayOHLCext { ShowHigh = false, MultiBars = Bars((9, 11), (5, 15), (6, 14)) };
+            prior.Update();
+
+            Assert.Equal((10.0, 5.0, 10.0), (prior.PriorOpen.GetByIndex(2), prior.PriorLow.GetByIndex(2), prior.PriorClose.GetByIndex(2)));
+        }
+
+        /// <summary>
         /// On a steady uptrend only the up moves count, so the directional index is 100 and the ADX climbs from its
         /// start of 50 bar by bar.
         /// </summary>
