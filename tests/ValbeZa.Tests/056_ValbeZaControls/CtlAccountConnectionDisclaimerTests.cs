@@ -50,6 +50,9 @@ namespace ValbeZa.Tests.ValbeZaControls
                 };
                 dialog.Shown += (s, e) =>
                 {
+                    // The BrivaLio panel's OK wants a user name and a password.
+                    Control Find(Control c) => c as DatafeedConnectParamsControlBase ?? c.Controls.Cast<Control>().Select(Find).FirstOrDefault(x => x != null);
+                    ((DatafeedConnectParamsControlBase)Find(dialog)).ConnectParameters = new DatafeedConnectParameters { { "UserName", "trader" }, { "Password", "secret" } };
                     timer.Start();
                     watchdog.Start();
                     dialog.AcceptButton.PerformClick();
