@@ -61,6 +61,9 @@ namespace ValbeZa.Core
                 ServedChannels.Add(_channelName);
             _listener = new Thread(Listen) { IsBackground = true, Name = "LocalIPC" };
             _listener.Start();
+            // A listener still waiting for a connection would hold up the unloading of its domain.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => Dispose();
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
