@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
@@ -30,8 +31,7 @@ namespace ValbeZa.Custom
 		protected double LastLow = 0;
 		protected double LastClose = 0;
 		/// <summary>
-		/// Always true, so every prior-day value is written on each bar whether or not its Show
-		/// flag is set.
+		/// The Show flags' values: a prior-day value is written only for a shown line.
 		/// </summary>
 		private bool LineOpen = true;
 		private bool LineHigh = true;
@@ -74,9 +74,7 @@ namespace ValbeZa.Custom
 			//Plot the lines only when they should be shown
 			if (ShowOpen)
 			{
-				// Outputs are added only when their Show flag is set, yet PriorOpen, PriorHigh,
-				// PriorLow and PriorClose read fixed indexes 0 to 3, so hiding any line shifts
-				// later outputs to other indexes.
+				// Outputs are added only when their Show flag is set; each line finds its own output by name.
 				Add(new OutputDescriptor(Color.Orange, "PriorOpen"));
 				OutputDescriptors[OutputDescriptors.Count - 1].Pen = new Pen(Color.Orange, 1);
 			}
@@ -138,10 +136,10 @@ namespace ValbeZa.Custom
 				return;
 
 			// Index 1 on the daily series is the completed previous day, not the day in progress.
-			this.PriorClose[0] = MultiBars.GetBars(DailyTF)[1].Close;
-			this.PriorOpen[0] = MultiBars.GetBars(DailyTF)[1].Open;
-			this.PriorHigh[0] = MultiBars.GetBars(DailyTF)[1].High;
-			this.PriorLow[0] = MultiBars.GetBars(DailyTF)[1].Low;
+			if (LineClose) this.PriorClose[0] = MultiBars.GetBars(DailyTF)[1].Close;
+			if (LineOpen) this.PriorOpen[0] = MultiBars.GetBars(DailyTF)[1].Open;
+			if (LineHigh) this.PriorHigh[0] = MultiBars.GetBars(DailyTF)[1].High;
+			if (LineLow) this.PriorLow[0] = MultiBars.GetBars(DailyTF)[1].Low;
 
 			// Tracks the day change; in EOD mode the values come straight from the daily series,
 			// so this only updates the marker.
@@ -225,13 +223,21 @@ namespace ValbeZa.Custom
 				PriorClose[0] = LastClose;
 			}
 		}
+		/// <summary>
+		/// The output of the shown line of that name (a hidden line has none, so the later ones move up).
+		/// </summary>
+		private DataSeries Output(string name)
+		{
+			return Outputs[OutputDescriptors.ToList().FindIndex(d => d.Name == name)];
+		}
+
 		/// <summary>Open of Prior Day </summary>
 		/// <value>Prior Day Open </value>
 		[Browsable(false)]
 		[XmlIgnore()]
 		public DataSeries PriorOpen
 		{
-			get { return Outputs[0]; }
+			get { return Output("PriorOpen"); }
 		}
 		/// <summary>High of Prior Day </summary>
 		/// <value>Prior Day High </value>
@@ -239,7 +245,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorHigh
 		{
-			get { return Outputs[1]; }
+			get { return Output("PriorHigh"); }
 		}
 		/// <summary>Low of Prior Day </summary>
 		/// <value>Prior Day Low </value>
@@ -247,7 +253,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorLow
 		{
-			get { return Outputs[2]; }
+			get { return Output("PriorLow"); }
 		}
 
 
@@ -257,7 +263,7 @@ namespace ValbeZa.Custom
 		[XmlIgnore()]
 		public DataSeries PriorClose
 		{
-			get { return Outputs[3]; }
+			get { return Output("PriorClose"); }
 		}
 
 		/// <summary> Draw open line on Chart </summary>

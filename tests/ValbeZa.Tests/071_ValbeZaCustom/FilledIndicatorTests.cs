@@ -27,7 +27,7 @@ namespace ValbeZa.Tests.ValbeZaCustom
         }
 
         /// <summary>
-        /// With its high line hidden the prior-day indicator still gives each shown line its own value.
+        /// With its high line hidden each prior-day indicator still gives each shown line its own value.
         /// </summary>
         [Fact]
         public void PriorDayLinesKeepTheirValuesWithALineHidden()
@@ -36,6 +36,11 @@ namespace ValbeZa.Tests.ValbeZaCustom
             prior.Update();
 
             Assert.Equal((10.0, 5.0, 10.0), (prior.PriorOpen.GetByIndex(2), prior.PriorLow.GetByIndex(2), prior.PriorClose.GetByIndex(2)));
+
+            var intraday = new PriorDayOHLC { ShowHigh = false, CalculationMode = PriorDayOHLC.CalcMode.Intraday, MultiBars = Bars((9, 11), (5, 15), (6, 14)) };
+            intraday.Update();
+
+            Assert.Equal((10.0, 5.0, 10.0), (intraday.PriorOpen.GetByIndex(2), intraday.PriorLow.GetByIndex(2), intraday.PriorClose.GetByIndex(2)));
         }
 
         /// <summary>
