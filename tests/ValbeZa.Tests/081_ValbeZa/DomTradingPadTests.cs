@@ -135,6 +135,32 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// A trade takes the settings' colours of where it traded against the bid and ask, and the grid
+        /// draws with the settings' font.
+        /// </summary>
+        [Fact]
+        public void TimeSalesColoursTradesBySideInTheSettingsFont()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var timeSales = (ValbeZa.DOM.TimeSalesControl)core.Plugins.OfType<IDOMManager>().Single().CreateTimeSalesControl();
+            var settings = new ValbeZa.DOM.TimeSalesSettings { Font = new Font(FontFamily.GenericSerif, 12f), AboveAskBackColor = Color.Lime,
+                AtAskBackColor = Color.Green, InSpreadBackColor = Color.Gray, AtBidBackColor = Color.Red, BelowBidBackColor = Color.Maroon };
+            timeSales.ApplyTemplate(new ValbeZa.DOM.TimesSalesTemplate { Settings = settings });
+            timeSales.Instrument = instrument;
+            core.RealtimeManager.SubscribeLevel1(instrument, quote => { });
+            quotes.Datafeed.Push(instrument, 100, DateTime.Now);
+
+            foreach (var price in new[] { 100.5, 100.25, 100, 99.75, 99.5 })
+                quotes.Datafeed.Push(new DatafeedTimeSalesInfo(instrument, DateTime.Now, price, 10, Exchanges.Unknown));
+
+            var grid = timeSales.Controls.OfType<DataGridView>().Single();
+            Assert.Equal(new[] { Color.Maroon, Color.Red, Color.Gray, Color.Green, Color.Lime }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor).ToArray());
+            Assert.Equal(12f, grid.Font.Size);
+        }
+
+        /// <summary>
         /// The font picked in the time and sales settings is kept with the workspace and read back.
         /// </summary>
         [Fact]

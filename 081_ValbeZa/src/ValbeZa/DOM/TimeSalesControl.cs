@@ -42,6 +42,7 @@ namespace ValbeZa.DOM
                     PriceSelected?.Invoke(this, new EventArgs<string>(Convert.ToString(_trades.Rows[e.RowIndex].Cells["Price"].Value)));
             };
             Controls.Add(_trades);
+            ApplySettings();
         }
 
         /// <summary>A click on a trade gives its price (as shown) to the DOM beside it.</summary>
@@ -93,6 +94,7 @@ namespace ValbeZa.DOM
             if (Settings.QuantityFilters.Any(f => f.IsBlock(info)))
                 return;
             _trades.Rows.Insert(0, info.Timestamp.ToString("HH:mm:ss"), info.Price.ToString("F" + ((_instrument as Instrument)?.Digits ?? 2)), info.Size, info.Exchange);
+            ColourBySide(_trades.Rows[0].DefaultCellStyle, info.Price, _core.RealtimeManager?.GetLastQuote(_instrument));
             var alert = Settings.QuantityAlerts.FirstOrDefault(a => a.IsAlert(info));
             if (alert != null)
             {
@@ -101,6 +103,45 @@ namespace ValbeZa.DOM
             }
             if (_trades.Rows.Count > MaxRows)
                 _trades.Rows.RemoveAt(MaxRows);
+        }
+
+        /// <summary>
+        /// A trade takes the colours of where it traded against the last bid and ask; one at the day's high or low
+        /// takes that colour as its text colour. Colours left empty keep the grid's own.
+        /// </summary>
+        private void ColourBySide(DataGridViewCellStyle style, double price, Level1Quote quote)
+        {
+            if (quote == null || quote.Bid <= 0 || quote.Ask <= 0)
+                return;
+            var side = price > quote.Ask ? Tuple.Create(Settings.AboveAskBackColor, Settings.AboveAskForeColor)
+                : price == quote.Ask ? Tuple.Create(Settings.AtAskBackColor, Settings.AtAskForeColor)
+                : price < quote.Bid ? Tuple.Create(Settings.BelowBidBackColor, Settings.BelowBidForeColor)
+                : price == quote.Bid ? Tuple.Create(Settings.AtBidBackColor, Settings.AtBidForeColor)
+                : Tuple.Create(Settings.InSpreadBackColor, Settings.InSpreadForeColor);
+            var fore = quote.High > 0 && price >= quote.High ? Settings.DailyHighColor : quote.Low > 0 && price <= quote.Low ? Settings.DailyLowColor : side.Item2;
+            if (!side.Item1.IsEmpty)
+                style.BackColor = side.Item1;
+            if (!fore.IsEmpty)
+                style.ForeColor = fore;
+        }
+
+        /// <summary>
+        /// The grid draws with the settings' font, background and price and size alignments.
+        /// </summary>
+        private void ApplySettings()
+        {
+            if (Settings.Font != null)
+                _trades.Font = Settings.Font;
+            if (!Settings.BackgroundColor.IsEmpty)
+                _trades.BackgroundColor = _trades.DefaultCellStyle.BackColor = Settings.BackgroundColor;
+            _trades.Columns["Price"].DefaultCellStyle.Alignment = Alignment(Settings.PriceAlignment);
+            _trades.Columns["Size"].DefaultCellStyle.Alignment = Alignment(Settings.SizeAlignment);
+        }
+
+        private static DataGridViewContentAlignment Alignment(StringHorizontalAlignment alignment)
+        {
+            return alignment == StringHorizontalAlignment.Left ? DataGridViewContentAlignment.MiddleLeft
+                : alignment == StringHorizontalAlignment.Right ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleCenter;
         }
 
         /// <summary>
@@ -128,6 +169,7 @@ namespace ValbeZa.DOM
                 return;
             var width = PreferredWidth;
             Settings = settings.Clone();
+            ApplySettings();
             if (width != PreferredWidth)
                 PreferredWidthChanged?.Invoke(this, EventArgs.Empty);
         }
