@@ -487,6 +487,10 @@ namespace ValbeZa.Helper
         /// </param>
         public static void ApplyPaletteForControlRecursive(Control control)
         {
+            // The program's palette (the skin's colours) goes to the control and every control under it
+            // that takes a palette.
+            foreach (var provider in control.EnumerateAllChildControls(true).OfType<INPaletteProvider>())
+                provider.ApplyPalette(NUIManager.Palette);
         }
 
         /// <summary>

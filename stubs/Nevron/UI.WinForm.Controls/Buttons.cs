@@ -9,7 +9,7 @@ using Nevron.UI;
 
 namespace Nevron.UI.WinForm.Controls
 {
-	public class NButton : Button, ISupportInitialize
+	public class NButton : Button, ISupportInitialize, INPaletteProvider
 	{
 		public enum ButtonToggleMode
 		{
@@ -189,7 +189,7 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
-	public class NCheckBox : CheckBox
+	public class NCheckBox : CheckBox, INPaletteProvider
 	{
 		public NButtonProperties ButtonProperties { get; } = new NButtonProperties();
 		public NPalette Palette { get; } = new NPalette();
@@ -224,7 +224,7 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
-	public class NRadioButton : RadioButton
+	public class NRadioButton : RadioButton, INPaletteProvider
 	{
 		public NButtonProperties ButtonProperties { get; } = new NButtonProperties();
 		public NPalette Palette { get; } = new NPalette();
@@ -243,7 +243,7 @@ namespace Nevron.UI.WinForm.Controls
 	}
 
 	/// <summary>A button that stays down while checked (a WinForms check box drawn as a button).</summary>
-	public class NOptionButton : CheckBox
+	public class NOptionButton : CheckBox, INPaletteProvider
 	{
 		public NOptionButton()
 		{

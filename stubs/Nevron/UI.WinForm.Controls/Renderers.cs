@@ -125,8 +125,10 @@ namespace Nevron.UI.WinForm.Controls
 		}
 	}
 
+	/// <summary>A control that takes over the colours of a palette handed to it.</summary>
 	public interface INPaletteProvider
 	{
+		void ApplyPalette(NPalette palette);
 	}
 
 	public interface INTheme
