@@ -5,8 +5,7 @@ using ValbeZa.Plugins;
 namespace ValbeZa.API
 {
     /// <summary>
-    /// Wraps a one-cancels-other group for strategy code. The group and strategy are kept only as
-    /// references set at construction.
+    /// Wraps a one-cancels-other group for strategy code: its id, and the strategy's orders among the group's orders.
     /// </summary>
     internal sealed class ValbeZaOrdersesOcoGroup : IOrdersOCOGroup
     {
@@ -23,17 +22,18 @@ namespace ValbeZa.API
         {
             get
             {
-                // Always 0 here, so every group of this kind reports the same Id.
-                return 0;
+                return OCOGroup.Id;
             }
         }
 
         public IEnumerator<IOrder> GetEnumerator()
         {
-            // Enumerates a fresh empty list each time, so no orders are ever yielded, whatever
-            // OCOGroup contains.
-            foreach (IOrder order in new List<ITradingOrder>())
-                yield return order;
+            foreach (var tradingOrder in OCOGroup)
+            {
+                var order = _strategyBase?.GetOrder(tradingOrder);
+                if (order != null)
+                    yield return order;
+            }
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -61,15 +61,18 @@ namespace ValbeZa.API
         {
             get
             {
-                return 0;
+                return OROGroup.Id;
             }
         }
 
         public IEnumerator<IOrder> GetEnumerator()
         {
-            // A new empty list each call, so enumeration always yields nothing.
-            foreach (IOrder order in new List<ITradingOrder>())
-               yield return order;
+            foreach (var tradingOrder in OROGroup)
+            {
+                var order = _strategyBase?.GetOrder(tradingOrder);
+                if (order != null)
+                    yield return order;
+            }
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -96,15 +99,18 @@ namespace ValbeZa.API
         {
             get
             {
-                return 0;
+                return IfDoneGroup.Id;
             }
         }
 
         public IEnumerator<IOrder> GetEnumerator()
         {
-            // Yields no orders, because the list being enumerated is always empty.
-            foreach (IOrder order in new List<ITradingOrder>())
-                yield return order;
+            foreach (var tradingOrder in IfDoneGroup)
+            {
+                var order = _strategyBase?.GetOrder(tradingOrder);
+                if (order != null)
+                    yield return order;
+            }
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -1255,12 +1255,15 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateOCOGroup(IEnumerable<IOrder> orders)
         {
+            TradingManager.CreateOCOGroup(TradingOrdersOf(orders));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveOCOGroup(IOrdersOCOGroup ocoGroup)
         {
-
+            var group = ocoGroup as ValbeZaOrdersesOcoGroup;
+            if (group != null)
+                TradingManager.RemoveOCOGroup(group.OCOGroup);
         }
 
 
@@ -1271,13 +1274,15 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateOROGroup(IEnumerable<IOrder> orders)
         {
-
+            TradingManager.CreateOROGroup(TradingOrdersOf(orders));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveOROGroup(IOrdersOROGroup oroGroup)
         {
-
+            var group = oroGroup as ValbeZaOrdersesOroGroup;
+            if (group != null)
+                TradingManager.RemoveOROGroup(group.OROGroup);
         }
 
 
@@ -1287,13 +1292,23 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateIfDoneGroup(IEnumerable<IOrder> orders)
         {
-
+            TradingManager.CreateIfDoneGroup(TradingOrdersOf(orders));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveIfDoneGroup(IOrdersIfDoneGroup ifDoneGroup)
         {
+            var group = ifDoneGroup as ValbeZaOrdersesIfDoneGroup;
+            if (group != null)
+                TradingManager.RemoveIfDoneGroup(group.IfDoneGroup);
+        }
 
+        /// <summary>
+        /// The trading orders behind the strategy's orders, in their order.
+        /// </summary>
+        private static List<ITradingOrder> TradingOrdersOf(IEnumerable<IOrder> orders)
+        {
+            return orders.OfType<StrategyOrder>().Select(o => o.TradingOrder).ToList();
         }
 
         #endregion

@@ -11,9 +11,11 @@ namespace ValbeZa.API
     public sealed class StrategyOrder : IOrder
     {
         private readonly Func<ITradingManager> _tradingManager;
+        private readonly StrategyBase _strategy;
 
         internal StrategyOrder(StrategyBase strategy, ITradingOrder tradingOrder) : this(() => strategy.TradingManager, tradingOrder)
         {
+            _strategy = strategy;
         }
 
         public StrategyOrder(Func<ITradingManager> tradingManager, ITradingOrder tradingOrder)
@@ -54,9 +56,9 @@ namespace ValbeZa.API
         public bool TouchInOrderUpdate { get; set; }
         public bool IsStopLoss { get; set; }
         public string[] Strategies { get; set; }
-        public IOrdersOCOGroup OCOGroup => null;
-        public IOrdersOROGroup OROGroup => null;
-        public IOrdersIfDoneGroup IfDoneGroup => null;
+        public IOrdersOCOGroup OCOGroup => TradingOrder.OCOGroup == null ? null : new ValbeZaOrdersesOcoGroup(TradingOrder.OCOGroup, _strategy);
+        public IOrdersOROGroup OROGroup => TradingOrder.OROGroup == null ? null : new ValbeZaOrdersesOroGroup(TradingOrder.OROGroup, _strategy);
+        public IOrdersIfDoneGroup IfDoneGroup => TradingOrder.IfDoneGroup == null ? null : new ValbeZaOrdersesIfDoneGroup(TradingOrder.IfDoneGroup, _strategy);
 
         public void ConfirmOrder()
         {

@@ -28,7 +28,7 @@ namespace ValbeZa.API.Backtesting
         /// <summary>
         /// Ids go on across processors, so the runs of one backtest (one an instrument) never share an id.
         /// </summary>
-        private static int s_lastOrderId, s_lastExecutionId, s_lastTradeId;
+        private static int s_lastOrderId, s_lastExecutionId, s_lastTradeId, s_lastGroupId;
 
         #endregion
 
@@ -201,7 +201,7 @@ namespace ValbeZa.API.Backtesting
         {
             // The orders working when the bar opens are tried on it: market orders first, as they fill at the open,
             // then the others in the order they were placed.
-            foreach (var order in _orderDict.Values.Where(o => o.IsOrderOpened && Equals(o.Instrument, instrument)).OrderBy(o => o.Type != OrderType.Market).ToList())
+            foreach (var order in _orderDict.Values.Where(o => o.IsOrderOpened && Equals(o.Instrument, instrument) && IsOrderFillable(o)).OrderBy(o => o.Type != OrderType.Market).ToList())
             {
                 if (order.IsOrderOpened)
                     FillOrder(order, bar);
@@ -381,8 +381,10 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// Combo, OCO, ORO and IfDone group creation and removal keep no grouping. Orders passed in
-        /// are neither linked nor cancelled together.
+        /// Combo groups keep no grouping. The OCO, ORO and IfDone groups below link the run's orders: when one of an OCO
+        /// group fills, the others are cancelled; a fill of one of an ORO group takes its quantity off the others
+        /// (cancelling those it leaves none); the later orders of an IfDone group fill only from the bar after its first
+        /// order filled, and are cancelled with it.
         /// </summary>
         public void CreateComboStrategyGroup(IEnumerable<ITradingOrder> orders, bool sendToBroker = true,
             IComboStrategy group = null)
@@ -412,6 +414,7 @@ namespace ValbeZa.API.Backtesting
         // OCO groups
         public void CreateOCOGroup(IEnumerable<ITradingOrder> ordersCollection)
         {
+            CreateGroup(ordersCollection, new OCOGroup(), o => o.OCOGroup, (o, g) => o.OCOGroup = (IOCOGroup)g);
         }
 
         public void CreateOCOGroup(ITradingOrder order, IPriceAlert priceAlert)
@@ -428,6 +431,7 @@ namespace ValbeZa.API.Backtesting
 
         public void RemoveOrdersFromOCOGroup(IEnumerable<ITradingOrder> ordersCollection)
         {
+            RemoveFromGroup(ordersCollection, o => o.OCOGroup, o => o.OCOGroup = null);
         }
 
         private void OnOCOGroupPriceAlertRemoved(ITradingOrder order, IPriceAlert priceAlert)
@@ -452,6 +456,8 @@ namespace ValbeZa.API.Backtesting
 
         public void RemoveOCOGroup(IOCOGroup ocoGroup)
         {
+            if (ocoGroup != null)
+                RemoveOrdersFromOCOGroup(ocoGroup.ToList());
         }
 
         private void OnOROGroupOrderAdded(ITradingOrder parentOrder, ITradingOrder childOrder)
@@ -460,6 +466,7 @@ namespace ValbeZa.API.Backtesting
 
         public void CreateOROGroup(IEnumerable<ITradingOrder> orders)
         {
+            CreateGroup(orders, new OROGroup(), o => o.OROGroup, (o, g) => o.OROGroup = (IOROGroup)g);
         }
 
         private void OnOROGroupOrderRemoved(ITradingOrder parentOrder, ITradingOrder childOrder)
@@ -468,10 +475,13 @@ namespace ValbeZa.API.Backtesting
 
         public void RemoveOrdersFromOROGroup(IEnumerable<ITradingOrder> ordersCollection)
         {
+            RemoveFromGroup(ordersCollection, o => o.OROGroup, o => o.OROGroup = null);
         }
 
         public void RemoveOROGroup(IOROGroup oroGroup)
         {
+            if (oroGroup != null)
+                RemoveOrdersFromOROGroup(oroGroup.ToList());
         }
 
         private void OnIfDoneGroupOrderAdded(ITradingOrder orderParent, ITradingOrder orderChild)
@@ -480,6 +490,7 @@ namespace ValbeZa.API.Backtesting
 
         public void CreateIfDoneGroup(IEnumerable<ITradingOrder> ordersCollection)
         {
+            CreateGroup(ordersCollection, new IfDoneGroup(), o => o.IfDoneGroup, (o, g) => o.IfDoneGroup = (IIfDoneGroup)g);
         }
 
         public void CreateIfDoneGroup(ITradingOrder order, IPriceAlert priceAlert)
@@ -492,6 +503,7 @@ namespace ValbeZa.API.Backtesting
 
         public void RemoveOrdersFromIfDoneGroup(IEnumerable<ITradingOrder> ordersCollection)
         {
+            RemoveFromGroup(ordersCollection, o => o.IfDoneGroup, o => o.IfDoneGroup = null);
         }
 
         private void OnIfDoneGroupPriceAlertAdded(ITradingOrder order, IPriceAlert priceAlert)
@@ -508,6 +520,8 @@ namespace ValbeZa.API.Backtesting
 
         public void RemoveIfDoneGroup(IIfDoneGroup ifDoneGroup)
         {
+            if (ifDoneGroup != null)
+                RemoveOrdersFromIfDoneGroup(ifDoneGroup.ToList());
         }
 
         /// <summary>
@@ -519,6 +533,57 @@ namespace ValbeZa.API.Backtesting
 
         private void RemoveOrders(IEnumerable<ITradingOrder> orders)
         {
+        }
+
+        /// <summary>
+        /// Links the run's orders among the given ones in the new group (an order leaves the group of that kind it was in).
+        /// </summary>
+        private void CreateGroup(IEnumerable<ITradingOrder> orders, OrdersGroup group, Func<Order, IOrdersGroup> current, Action<Order, OrdersGroup> assign)
+        {
+            group.Id = System.Threading.Interlocked.Increment(ref s_lastGroupId);
+            Order order;
+            foreach (var tradingOrder in orders ?? Enumerable.Empty<ITradingOrder>())
+            {
+                if (tradingOrder == null || !_orderDict.TryGetValue(tradingOrder.Id, out order) || group.Contains(order))
+                    continue;
+                RemoveFromGroup(new[] { order }, current, o => { });
+                group.Add(order);
+                assign(order, group);
+            }
+        }
+
+        private void RemoveFromGroup(IEnumerable<ITradingOrder> orders, Func<Order, IOrdersGroup> current, Action<Order> clear)
+        {
+            Order order;
+            foreach (var tradingOrder in orders ?? Enumerable.Empty<ITradingOrder>())
+            {
+                if (tradingOrder == null || !_orderDict.TryGetValue(tradingOrder.Id, out order))
+                    continue;
+                (current(order) as OrdersGroup)?.Remove(order);
+                clear(order);
+            }
+        }
+
+        /// <summary>
+        /// What a fill does to the orders grouped with the filled one: the rest of its OCO group are cancelled, the rest
+        /// of its ORO group lose the filled quantity (cancelled when none is left).
+        /// </summary>
+        private void ProcessGroupsOnFill(Order order)
+        {
+            if (order.OCOGroup != null)
+                foreach (var other in order.OCOGroup.Where(o => o != order && o.IsOrderOpened).ToList())
+                    CancelOrder(other, false);
+            if (order.OROGroup != null)
+                foreach (var other in order.OROGroup.OfType<Order>().Where(o => o != order && o.IsOrderOpened).ToList())
+                {
+                    if (other.Quantity <= order.FilledQuantity)
+                    {
+                        CancelOrder(other, false);
+                        continue;
+                    }
+                    other.Quantity -= order.FilledQuantity;
+                    _orderStateChanged?.Invoke(this, new OrderEventArgs(other));
+                }
         }
 
         private void RemoveOrdersFromGroup(IEnumerable<ITradingOrder> orders, int orderId)
@@ -713,6 +778,7 @@ namespace ValbeZa.API.Backtesting
             // Told once the trades hold the fill.
             _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
             _newExecution?.Invoke(this, new ExecutionEventArgs(execution));
+            ProcessGroupsOnFill(order);
             return order;
         }
 
@@ -772,6 +838,10 @@ namespace ValbeZa.API.Backtesting
                 return;
             order.State = OrderState.Cancelled;
             _orderStateChanged?.Invoke(this, new OrderEventArgs(order));
+            // The later orders of an IfDone group go with its first order, which can no longer be done.
+            if (order.IfDoneGroup != null && order.IfDoneGroup.FirstOrDefault() == order)
+                foreach (var other in order.IfDoneGroup.Skip(1).Where(o => o.IsOrderOpened).ToList())
+                    CancelOrder(other, cancelManualy);
         }
 
         public void CancelAllOrders(IAccount account, bool cancelManualy)
@@ -1788,9 +1858,13 @@ namespace ValbeZa.API.Backtesting
             return true;
         }
 
+        /// <summary>
+        /// A later order of an IfDone group can fill only once the group's first order has filled.
+        /// </summary>
         private bool IsOrderFillable(ITradingOrder order)
         {
-            return true;
+            var first = order.IfDoneGroup?.FirstOrDefault();
+            return first == null || first == order || first.State == OrderState.Filled;
         }
 
         /// <summary>

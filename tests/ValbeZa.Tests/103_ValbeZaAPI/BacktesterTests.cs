@@ -141,6 +141,61 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A breakout pair the strategy ties in an OCO group: the buy stop the bars reach fills and cancels the sell stop,
+        /// which a later bar would have reached; the orders see their group.
+        /// </summary>
+        [Fact]
+        public void OcoGroupFillOfOneCancelsTheOther()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Breakout", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            var up = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Stop, Quantity = 1, StopPrice = 103, SignalName = ""Up"" });
+            var down = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Stop, Quantity = 1, StopPrice = 97, SignalName = ""Down"" });
+            CreateOCOGroup(new[] { up, down });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 96 }, { 96, 96 } }, out strategy);
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((103.0, 96.0, PositionType.Long), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            var orders = ((IBacktestStatisticResult)result).Orders;
+            Assert.Equal(OrderState.Cancelled, orders.Single(o => o.Name == "Down").State);
+            Assert.Equal(new[] { "Up", "Down" }, strategy.Orders.First().OCOGroup.Select(o => o.Name).ToArray());
+        }
+
+        /// <summary>
+        /// The later orders of an IfDone group wait for its first: a target below the market waits until the entry above
+        /// it fills, and a second group's target goes with its entry when the strategy cancels that.
+        /// </summary>
+        [Fact]
+        public void IfDoneGroupHoldsItsLaterOrdersUntilTheFirstFills()
+        {
+            StrategyBase strategy;
+            var result = Backtest("IfDone", @"
+        IOrder never, orphan;
+        public OrderState OrphanBeforeEnd;
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex == 1)
+            {
+                var entry = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Stop, Quantity = 1, StopPrice = 103, SignalName = ""Entry"" });
+                CreateIfDoneGroup(new[] { entry, SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 99, SignalName = ""Target"" }) });
+                never = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 1, Price = 50, SignalName = ""Never"" });
+                orphan = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 60, SignalName = ""Orphan"" });
+                CreateIfDoneGroup(new[] { never, orphan });
+            }
+            if (ProcessingBarIndex == 2) never.CancelOrder();
+            if (orphan != null) OrphanBeforeEnd = orphan.OrderState;
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 105 }, { 105, 105 } }, out strategy);
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((103.0, 104.0, PositionType.Long), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            Assert.Equal(Day(3), trade.LastChangeDateTime);
+            Assert.Equal(OrderState.Cancelled, strategy.GetType().GetField("OrphanBeforeEnd").GetValue(strategy));
+        }
+
+        /// <summary>
         /// A strategy takes a scripted condition and a condition of the same user build by their names (the building
         /// blocks' GetScriptedCondition and GetCondition): each is set up over the strategy's bars, calculated up to its bar
         /// and kept for the next call, so the strategy trades as if it held their rules itself; an unknown name gives null.
