@@ -33,6 +33,10 @@ namespace ValbeZa.API
 		/// </summary>
 		private readonly SortedList<int, IOrder> m_Orders        = new SortedList<int, IOrder>();
 		/// <summary>
+		/// The orders submitted under each OCO id, which one OCO group links.
+		/// </summary>
+		private readonly Dictionary<string, List<IOrder>> m_OcoOrders = new Dictionary<string, List<IOrder>>();
+		/// <summary>
 		/// One trade per instrument: a second trade for the same instrument would replace or
 		/// collide with the first.
 		/// </summary>
@@ -1120,15 +1124,14 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// barsInProgressIndex picks the data series the order belongs to (0 the strategy's own); ocoId links orders
-        /// that cancel each other, which the strategy's order path doesn't group (its stop loss and profit target
-        /// cancel each other on their own).
+        /// barsInProgressIndex picks the data series the order belongs to (0 the strategy's own); the orders submitted
+        /// under one ocoId are linked in one OCO group, so that they cancel each other.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IOrder SubmitOrder(int barsInProgressIndex, OrderDirection orderDirection, OrderType orderType, int quantity, double limitPrice, double stopPrice, string ocoId, string signalName)
         {
             var bars = barsInProgressIndex > 0 ? MultiBars[barsInProgressIndex].Bars : null;
-            return SubmitOrder(new StrategyOrderParameters
+            var order = SubmitOrder(new StrategyOrderParameters
             {
                 Direction = orderDirection,
                 Type = orderType,
@@ -1139,6 +1142,15 @@ namespace ValbeZa.API
                 Instrument = bars?.Instrument,
                 TimeFrame = bars?.TimeFrame,
             });
+            if (order == null || string.IsNullOrEmpty(ocoId))
+                return order;
+            List<IOrder> ocoOrders;
+            if (!m_OcoOrders.TryGetValue(ocoId, out ocoOrders))
+                m_OcoOrders[ocoId] = ocoOrders = new List<IOrder>();
+            ocoOrders.Add(order);
+            if (ocoOrders.Count > 1)
+                CreateOCOGroup(ocoOrders);
+            return order;
         }
 
 
@@ -1379,6 +1391,7 @@ namespace ValbeZa.API
             if (info == null)
                 return;
             m_Orders.Clear();
+            m_OcoOrders.Clear();
             m_Executions.Clear();
             info.TradingProcessor.NewExecution += OnTradingExecution;
             info.TradingProcessor.TradeClosed += OnTradingTradeClosed;

@@ -165,6 +165,25 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// Orders submitted under one OCO id are linked the same way: the first to fill cancels the other.
+        /// </summary>
+        [Fact]
+        public void OrdersSubmittedUnderOneOcoIdCancelEachOther()
+        {
+            var result = Backtest("BreakoutOcoId", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SubmitOrder(0, OrderDirection.Sell, OrderType.Stop, 1, 0, 97, ""range"", ""Down"");
+            SubmitOrder(0, OrderDirection.Buy, OrderType.Stop, 1, 0, 103, ""range"", ""Up"");
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 96 }, { 96, 104 }, { 104, 104 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((97.0, 104.0, PositionType.Short), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            Assert.Equal(OrderState.Cancelled, ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Up").State);
+        }
+
+        /// <summary>
         /// The later orders of an IfDone group wait for its first: a target below the market waits until the entry above
         /// it fills, and a second group's target goes with its entry when the strategy cancels that.
         /// </summary>
