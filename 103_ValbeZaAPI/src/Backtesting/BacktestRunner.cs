@@ -104,7 +104,7 @@ namespace ValbeZa.API.Backtesting
         {
             if (args.State != BacktestingState.Done && args.State != BacktestingState.Error)
                 return;
-            if (args.Exception != null && !(args.Exception is OperationCanceledException))
+            if (args.Exception != null && !(args.Exception is OperationCanceledException) && !(args.Exception is ValbeZa.Plugins.Tasks.StopException))
                 RaiseError(new ExceptionEventArgs(args.Exception));
             if (System.Threading.Interlocked.Increment(ref _finishedWorkersCount) == _instruments.Count)
             {

@@ -261,7 +261,7 @@ namespace ValbeZa.API.Backtesting
 			{
 				// Any failure, including cancellation thrown by the token, ends here; the
 				// exception goes to StateChanged instead of propagating out of the task.
-				_state = ex is OperationCanceledException ? BacktestingState.Done : BacktestingState.Error;
+				_state = ex is OperationCanceledException || ex is StopException ? BacktestingState.Done : BacktestingState.Error;
 				exception = ex;
 			}
 			finally
@@ -272,9 +272,15 @@ namespace ValbeZa.API.Backtesting
 			}
 		}
 
+		/// <summary>
+		/// Ends the run, and the store's loading or reading still going on.
+		/// </summary>
 		public void Stop()
 		{
 			_cancellationToken.Cancel();
+			var dataStore = _dataStore;
+			if (dataStore != null)
+				dataStore.Stop();
 		}
 
 		public event EventHandler<ProgressProviderStatusEventArgs> Started

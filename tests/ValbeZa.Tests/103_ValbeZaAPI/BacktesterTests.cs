@@ -390,6 +390,53 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal((new DateTime(2026, 1, 2, 10, 30, 0), 100.0, 1102.0, 99.0, 101.5, -1L), (bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
         }
 
+        /// <summary>
+        /// Stopping a backtest whose history is still loading ends the run and stops the store's loading.
+        /// </summary>
+        [Fact]
+        public void StopWhileLoadingEndsTheRunAndStopsTheStore()
+        {
+            var core = CompileStrategy("StopLoading", UpDownRule, "");
+            var strategy = core.ApiManager.CreateStrategy("StopLoading");
+            strategy.Tag = Bars(core, "TEST", new double[,] { { 100, 100 } }).Instrument;
+            var store = new UnansweredBarsStore(core);
+            var backtester = new Backtester(core, strategy, new BacktestingSettings(), store, new TradingProcessor(), new StatisticHandler());
+            var done = new ManualResetEventSlim();
+            backtester.StateChanged += (s, e) => done.Set();
+            backtester.Start();
+            Assert.True(store.Requested.Wait(TimeSpan.FromSeconds(30)));
+
+            backtester.Stop();
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(BacktestingState.Done, backtester.State);
+            Assert.True(store.Stopped);
+        }
+
+        /// <summary>
+        /// A bars store whose history request is never answered.
+        /// </summary>
+        private sealed class UnansweredBarsStore : BarsDataStoreBase
+        {
+            public readonly ManualResetEventSlim Requested = new ManualResetEventSlim();
+            public bool Stopped;
+
+            public UnansweredBarsStore(ICore core) : base(core)
+            {
+            }
+
+            protected override void ProcessRequest(DatafeedHistoryRequest dfRequest)
+            {
+                Requested.Set();
+            }
+
+            public override void Stop()
+            {
+                base.Stop();
+                Stopped = true;
+            }
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);
