@@ -184,6 +184,29 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// In an ORO group a fill takes its quantity off the other orders: a target for half the trade fills, and the stop
+        /// for the whole trade is left with the other half, so that it closes the trade without reversing it.
+        /// </summary>
+        [Fact]
+        public void OroGroupFillReducesTheOtherOrders()
+        {
+            var result = Backtest("ScaleOut", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
+            var target = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 103, SignalName = ""Target"" });
+            var stop = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Stop, Quantity = 2, StopPrice = 97, SignalName = ""Stop"" });
+            CreateOROGroup(new[] { target, stop });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 96 }, { 96, 96 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 97.0, Day(3)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
+            var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Stop");
+            Assert.Equal((1, OrderState.Filled), (stop.Quantity, stop.State));
+        }
+
+        /// <summary>
         /// The later orders of an IfDone group wait for its first: a target below the market waits until the entry above
         /// it fills, and a second group's target goes with its entry when the strategy cancels that.
         /// </summary>
