@@ -141,6 +141,103 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A breakout pair the strategy ties in an OCO group: the buy stop the bars reach fills and cancels the sell stop,
+        /// which a later bar would have reached; the orders see their group.
+        /// </summary>
+        [Fact]
+        public void OcoGroupFillOfOneCancelsTheOther()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Breakout", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            var up = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Stop, Quantity = 1, StopPrice = 103, SignalName = ""Up"" });
+            var down = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Stop, Quantity = 1, StopPrice = 97, SignalName = ""Down"" });
+            CreateOCOGroup(new[] { up, down });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 96 }, { 96, 96 } }, out strategy);
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((103.0, 96.0, PositionType.Long), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            var orders = ((IBacktestStatisticResult)result).Orders;
+            Assert.Equal(OrderState.Cancelled, orders.Single(o => o.Name == "Down").State);
+            Assert.Equal(new[] { "Up", "Down" }, strategy.Orders.First().OCOGroup.Select(o => o.Name).ToArray());
+        }
+
+        /// <summary>
+        /// Orders submitted under one OCO id are linked the same way: the first to fill cancels the other.
+        /// </summary>
+        [Fact]
+        public void OrdersSubmittedUnderOneOcoIdCancelEachOther()
+        {
+            var result = Backtest("BreakoutOcoId", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SubmitOrder(0, OrderDirection.Sell, OrderType.Stop, 1, 0, 97, ""range"", ""Down"");
+            SubmitOrder(0, OrderDirection.Buy, OrderType.Stop, 1, 0, 103, ""range"", ""Up"");
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 96 }, { 96, 104 }, { 104, 104 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((97.0, 104.0, PositionType.Short), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            Assert.Equal(OrderState.Cancelled, ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Up").State);
+        }
+
+        /// <summary>
+        /// In an ORO group a fill takes its quantity off the other orders: a target for half the trade fills, and the stop
+        /// for the whole trade is left with the other half, so that it closes the trade without reversing it.
+        /// </summary>
+        [Fact]
+        public void OroGroupFillReducesTheOtherOrders()
+        {
+            var result = Backtest("ScaleOut", @"
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 2, SignalName = ""Entry"" });
+            var target = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 103, SignalName = ""Target"" });
+            var stop = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Stop, Quantity = 2, StopPrice = 97, SignalName = ""Stop"" });
+            CreateOROGroup(new[] { target, stop });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 96 }, { 96, 96 } });
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((100.0, 97.0, Day(3)), (trade.EntryPrice, trade.ExitPrice, trade.LastChangeDateTime));
+            var stop = ((IBacktestStatisticResult)result).Orders.Single(o => o.Name == "Stop");
+            Assert.Equal((1, OrderState.Filled), (stop.Quantity, stop.State));
+        }
+
+        /// <summary>
+        /// The later orders of an IfDone group wait for its first: a target below the market waits until the entry above
+        /// it fills, and a second group's target goes with its entry when the strategy cancels that.
+        /// </summary>
+        [Fact]
+        public void IfDoneGroupHoldsItsLaterOrdersUntilTheFirstFills()
+        {
+            StrategyBase strategy;
+            var result = Backtest("IfDone", @"
+        IOrder never, orphan;
+        public OrderState OrphanBeforeEnd;
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex == 1)
+            {
+                var entry = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Stop, Quantity = 1, StopPrice = 103, SignalName = ""Entry"" });
+                CreateIfDoneGroup(new[] { entry, SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 99, SignalName = ""Target"" }) });
+                never = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 1, Price = 50, SignalName = ""Never"" });
+                orphan = SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Sell, Type = OrderType.Limit, Quantity = 1, Price = 60, SignalName = ""Orphan"" });
+                CreateIfDoneGroup(new[] { never, orphan });
+            }
+            if (ProcessingBarIndex == 2) never.CancelOrder();
+            if (orphan != null) OrphanBeforeEnd = orphan.OrderState;
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 104 }, { 104, 105 }, { 105, 105 } }, out strategy);
+
+            var trade = Assert.Single(result.ClosedTrades);
+            Assert.Equal((103.0, 104.0, PositionType.Long), (trade.EntryPrice, trade.ExitPrice, trade.OriginType));
+            Assert.Equal(Day(3), trade.LastChangeDateTime);
+            Assert.Equal(OrderState.Cancelled, strategy.GetType().GetField("OrphanBeforeEnd").GetValue(strategy));
+        }
+
+        /// <summary>
         /// A strategy takes a scripted condition and a condition of the same user build by their names (the building
         /// blocks' GetScriptedCondition and GetCondition): each is set up over the strategy's bars, calculated up to its bar
         /// and kept for the next call, so the strategy trades as if it held their rules itself; an unknown name gives null.
@@ -314,6 +411,53 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
             var bar = Assert.Single(bars);
             Assert.Equal((new DateTime(2026, 1, 2, 10, 30, 0), 100.0, 1102.0, 99.0, 101.5, -1L), (bar.Timestamp, bar.Open, bar.High, bar.Low, bar.Close, bar.Volume));
+        }
+
+        /// <summary>
+        /// Stopping a backtest whose history is still loading ends the run and stops the store's loading.
+        /// </summary>
+        [Fact]
+        public void StopWhileLoadingEndsTheRunAndStopsTheStore()
+        {
+            var core = CompileStrategy("StopLoading", UpDownRule, "");
+            var strategy = core.ApiManager.CreateStrategy("StopLoading");
+            strategy.Tag = Bars(core, "TEST", new double[,] { { 100, 100 } }).Instrument;
+            var store = new UnansweredBarsStore(core);
+            var backtester = new Backtester(core, strategy, new BacktestingSettings(), store, new TradingProcessor(), new StatisticHandler());
+            var done = new ManualResetEventSlim();
+            backtester.StateChanged += (s, e) => done.Set();
+            backtester.Start();
+            Assert.True(store.Requested.Wait(TimeSpan.FromSeconds(30)));
+
+            backtester.Stop();
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(BacktestingState.Done, backtester.State);
+            Assert.True(store.Stopped);
+        }
+
+        /// <summary>
+        /// A bars store whose history request is never answered.
+        /// </summary>
+        private sealed class UnansweredBarsStore : BarsDataStoreBase
+        {
+            public readonly ManualResetEventSlim Requested = new ManualResetEventSlim();
+            public bool Stopped;
+
+            public UnansweredBarsStore(ICore core) : base(core)
+            {
+            }
+
+            protected override void ProcessRequest(DatafeedHistoryRequest dfRequest)
+            {
+                Requested.Set();
+            }
+
+            public override void Stop()
+            {
+                base.Stop();
+                Stopped = true;
+            }
         }
 
         private static DateTime Day(int i)
