@@ -83,6 +83,53 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// A period changed in the indicator dialog's grid and then cancelled is not the chart indicator's: it keeps
+        /// its period and values; the same change confirmed with OK is painted.
+        /// </summary>
+        [Fact]
+        public void IndicatorDialogsCancelLeavesTheChartsIndicatorAsItWas()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA) });
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using ((IDisposable)OpenChart(manager))
+            {
+                var chart = manager.AllCharts.Single();
+                var sma = new SMA { Period = 4 };
+                chart.AddIndicator(sma);
+                foreach (var button in new[] { "Cancel", "OK" })
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
+                        if (dialog == null)
+                            return;
+                        timer.Stop();
+                        All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
+                        var grid = All<PropertyGrid>(dialog).Single();
+                        System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["Period"].SetValue(grid.SelectedObject, 10);
+                        All<Button>(dialog).Single(b => b.Text == button).PerformClick();
+                    };
+                    timer.Start();
+                    ClickMenu(chart, "cmdIndicators");
+                    timer.Dispose();
+                    if (button == "Cancel")
+                    {
+                        Assert.Same(sma, chart.Indicators.Single());
+                        Assert.Equal(4, sma.Period);
+                        Assert.Equal(100 + 2 * 29 - 3, sma.OutSeries.GetByIndex(29), 10);
+                    }
+                }
+                Assert.Equal(10, sma.Period);
+                Assert.Equal(100 + 2 * 29 - 9, sma.OutSeries.GetByIndex(29), 10);
+            }
+        }
+
         [Fact]
         public void TrendLineDrawnOnAChartIsThereAgainAfterTheWorkspaceIsSavedAndRestored()
         {

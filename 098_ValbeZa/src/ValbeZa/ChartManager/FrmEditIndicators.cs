@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,7 +10,8 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart's indicator dialog (IChartManager.ShowEditIndicatorsWindow): the API manager's indicators on
-    /// the left, the chart's on the right with the parameters of the one selected; OK gives the chart's new list.
+    /// the left, the chart's on the right with the parameters of the one selected; OK gives the chart's new list,
+    /// Cancel puts back the parameters changed in the grid of the chart's indicators.
     /// </summary>
     internal sealed class FrmEditIndicators : Form
     {
@@ -21,6 +23,7 @@ namespace ValbeZa.ChartManager
         internal readonly Button btnRemove = new Button { Text = "< Remove", Dock = DockStyle.Top };
         internal readonly Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
         private readonly Button _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+        private readonly List<Action> _restore = new List<Action>();
 
         public FrmEditIndicators(IApiManager apiManager, IEnumerable<IIndicator> indicators)
         {
@@ -55,7 +58,15 @@ namespace ValbeZa.ChartManager
             foreach (var type in apiManager?.Indicator ?? Enumerable.Empty<Type>())
                 lstAvailable.Items.Add(type.Name);
             foreach (var indicator in indicators ?? Enumerable.Empty<IIndicator>())
+            {
                 lstChart.Items.Add(indicator);
+                KeepValues(indicator, 0);
+            }
+            FormClosed += (s, e) =>
+            {
+                if (DialogResult != DialogResult.OK)
+                    _restore.ForEach(restore => restore());
+            };
             btnAdd.Click += (s, e) => AddSelected();
             lstAvailable.DoubleClick += (s, e) => AddSelected();
             btnRemove.Click += (s, e) =>
@@ -65,6 +76,26 @@ namespace ValbeZa.ChartManager
             };
             lstChart.Format += (s, e) => e.Value = e.ListItem.GetType().Name;
             lstChart.SelectedIndexChanged += (s, e) => pgParameters.SelectedObject = lstChart.SelectedItem;
+        }
+
+        /// <summary>
+        /// Keeps what the grid can change of the object (its browsable properties, and those of the values that the
+        /// grid expands), so that a cancel puts back each value that differs; the innermost go back first.
+        /// </summary>
+        private void KeepValues(object owner, int depth)
+        {
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(owner, new Attribute[] { BrowsableAttribute.Yes }) ?? PropertyDescriptorCollection.Empty)
+            {
+                var value = property.GetValue(owner);
+                if (value != null && depth < 3 && !property.PropertyType.IsValueType && !(value is string) && property.Converter.GetPropertiesSupported())
+                    KeepValues(value, depth + 1);
+                if (!property.IsReadOnly)
+                    _restore.Add(() =>
+                    {
+                        if (!Equals(property.GetValue(owner), value))
+                            property.SetValue(owner, value);
+                    });
+            }
         }
 
         /// <summary>
