@@ -1205,13 +1205,15 @@ namespace ValbeZa.API
 
         /// <summary>
         /// Compares two prices in the style of IComparer, where a negative result means less, 0
-        /// means equal and a positive result means greater. It always returns 0 here, so every pair
-        /// of prices compares as equal.
+        /// means equal and a positive result means greater. Prices less than half the instrument's
+        /// tick apart are equal.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected int Compare(double price1, double price2)
         {
-            return 0;
+            if (Math.Abs(price1 - price2) < (TickSize > 0 ? TickSize / 2 : double.Epsilon))
+                return 0;
+            return price1 < price2 ? -1 : 1;
         }
 
         /// <summary>

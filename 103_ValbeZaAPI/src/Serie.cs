@@ -595,33 +595,40 @@ namespace ValbeZa.API
         public SeriesWrapper(ISeriesEx<TOrigin> innerSerie, Func<TOrigin, TOutput> converter,
             Func<TOutput, TOrigin> converterBack)
         {
+            _innerSerie = innerSerie;
+            _outputConverter = converter;
+            _valueSaveConverter = converterBack;
         }
 
         public IEnumerator<TOutput> GetEnumerator()
         {
-            return default(IEnumerator<TOutput>);
+            foreach (var value in _innerSerie)
+                yield return GetTypeValue(value);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return default(IEnumerator);
+            return GetEnumerator();
         }
 
         #region IDataSeriesEx Members
 
-        public int Count { get; }
+        public int Count
+        {
+            get { return _innerSerie.Count; }
+        }
 
         /// <summary>
         /// The indexer is read-only here, unlike in Series&lt;T&gt;, so writes must use Set.
         /// </summary>
         public TOutput this[int barsAgo]
         {
-            get { return default(TOutput); }
+            get { return GetTypeValue(_innerSerie[barsAgo]); }
         }
 
         public TOutput GetByIndex(int index)
         {
-            return default(TOutput);
+            return GetTypeValue(_innerSerie.GetByIndex(index));
         }
 
         public TOutput Get(int index)
@@ -633,23 +640,27 @@ namespace ValbeZa.API
 
         public void Set(TOutput value)
         {
+            _innerSerie.Set(_valueSaveConverter(value));
         }
 
         public void Set(int barsAgo, TOutput value)
         {
+            _innerSerie.Set(barsAgo, _valueSaveConverter(value));
         }
 
         public void Reset()
         {
+            _innerSerie.Reset();
         }
 
         public void Reset(int barsAgo)
         {
+            _innerSerie.Reset(barsAgo);
         }
 
         public bool ContainsValue(int barsAgo)
         {
-            return true;
+            return _innerSerie.ContainsValue(barsAgo);
         }
 
         #endregion
@@ -661,7 +672,7 @@ namespace ValbeZa.API
         /// </summary>
         private TOutput GetTypeValue(TOrigin doubleValue)
         {
-            return default(TOutput);
+            return _outputConverter(doubleValue);
         }
 
         #endregion

@@ -890,29 +890,44 @@ namespace ValbeZa.API
 
 		#region NT methods
 
+		/// <summary>
+		/// Shows the indicator on the strategy's chart, tagged with its caption.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Add(IndicatorBase indicator)
 		{
+			AddIndicator(indicator.Caption, indicator);
 		}
 
+		/// <summary>
+		/// Shows the indicator on the strategy's chart (none without a chart) under the tag; a tag already shown
+		/// adds nothing.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void AddIndicator(string tag, IndicatorBase indicator)
         {
+            AddIndicator(tag, Chart, indicator);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void AddIndicator(string tag, Chart chart, IndicatorBase indicator)
         {
+            chart?.AddIndicator(tag, indicator);
         }
 
+		/// <summary>
+		/// Takes the indicator shown under the tag off the strategy's chart.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveIndicator(string tag)
         {
+            RemoveIndicator(tag, Chart);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveIndicator(string tag, Chart chart)
         {
+            chart?.RemoveIndicator(tag);
         }
 
 		/// <summary>
@@ -1346,7 +1361,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void MarketData(Level1Args args)
         {
-
+            OnLevel1(args);
         }
 
 		#endregion
@@ -1527,7 +1542,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void OrderChanged(ITradingOrder tradingOrder)
         {
-
+            var order = GetOrder(tradingOrder);
+            if (order != null)
+                OnOrderChanged(order);
         }
 
 
@@ -1581,6 +1598,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void TradeChanged(ITradingTrade trade)
         {
+            OnTradeChanged(new ValbeZaTradeWrapper(trade, TradingManager));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -36,12 +36,16 @@ namespace ValbeZa.API
         {
             base.Load();
             Core.TradingManager.NewExecution += OnNewExecution;
+            Core.TradingManager.OrderStateChanged += OnOrderStateChanged;
+            Core.TradingManager.TradeChanged += OnTradeChanged;
         }
 
         public override void Unload()
         {
             CloseAllStrategies();
             Core.TradingManager.NewExecution -= OnNewExecution;
+            Core.TradingManager.OrderStateChanged -= OnOrderStateChanged;
+            Core.TradingManager.TradeChanged -= OnTradeChanged;
             base.Unload();
         }
 
@@ -254,6 +258,24 @@ namespace ValbeZa.API
             var running = RunningStrategies.Cast<RunningStrategy>().FirstOrDefault(r => r.StrategyBase == owner);
             OnStrategyTrade(running, Core.TradingManager.GetOpenedTrade(owner.Account, running?.Instrument));
         }
+
+        /// <summary>
+        /// A change of an order's state goes to the strategy that placed the order (its OnOrderChanged).
+        /// </summary>
+        private void OnOrderStateChanged(object sender, OrderEventArgs e)
+        {
+            Owner(e.Order)?.OrderChanged(e.Order);
+        }
+
+        /// <summary>
+        /// A change of a trade goes to the strategies running on its account and instrument (their OnTradeChanged).
+        /// </summary>
+        private void OnTradeChanged(object sender, TradeEventArgs e)
+        {
+            foreach (var running in RunningStrategies.Cast<RunningStrategy>().Where(r => Equals(r.Instrument, e.Trade.Instrument)
+                && (r.Strategy.Account == null || r.Strategy.Account == e.Trade.Account)))
+                running.StrategyBase.TradeChanged(e.Trade);
+        }
     }
 
     /// <summary>
@@ -308,13 +330,24 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Last prices build the bar of their period; a price of a later period closes it, and the strategy
-        /// calculates the closed bar. Prices of periods the history already holds are left.
+        /// Each quote of the instrument reaches the strategy (its OnLevel1), after the bar that its last price closes.
         /// </summary>
         private void OnQuote(Level1Quote quote)
         {
+            if (Disposed)
+                return;
+            OnLastPrice(quote);
+            StrategyBase.MarketData(new Level1Args(quote));
+        }
+
+        /// <summary>
+        /// Last prices build the bar of their period; a price of a later period closes it, and the strategy
+        /// calculates the closed bar. Prices of periods the history already holds are left.
+        /// </summary>
+        private void OnLastPrice(Level1Quote quote)
+        {
             var price = quote.LastPrice;
-            if (Disposed || price <= 0)
+            if (price <= 0)
                 return;
             var time = TimeFrame.Truncate(quote.Timestamp, Instrument);
             lock (_bars)
