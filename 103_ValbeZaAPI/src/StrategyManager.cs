@@ -37,7 +37,9 @@ namespace ValbeZa.API
             base.Load();
             Core.TradingManager.NewExecution += OnNewExecution;
             Core.TradingManager.OrderStateChanged += OnOrderStateChanged;
+            Core.TradingManager.NewTrade += OnTradeChanged;
             Core.TradingManager.TradeChanged += OnTradeChanged;
+            Core.TradingManager.TradeClosed += OnTradeChanged;
         }
 
         public override void Unload()
@@ -45,7 +47,9 @@ namespace ValbeZa.API
             CloseAllStrategies();
             Core.TradingManager.NewExecution -= OnNewExecution;
             Core.TradingManager.OrderStateChanged -= OnOrderStateChanged;
+            Core.TradingManager.NewTrade -= OnTradeChanged;
             Core.TradingManager.TradeChanged -= OnTradeChanged;
+            Core.TradingManager.TradeClosed -= OnTradeChanged;
             base.Unload();
         }
 
@@ -268,7 +272,8 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// A change of a trade goes to the strategies running on its account and instrument (their OnTradeChanged).
+        /// A trade opened, changed or closed goes to the strategies running on its account and instrument (their
+        /// OnTradeChanged).
         /// </summary>
         private void OnTradeChanged(object sender, TradeEventArgs e)
         {
