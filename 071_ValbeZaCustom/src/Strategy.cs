@@ -84,6 +84,7 @@ namespace ValbeZa.Custom
 
 		public override void Dispose()
 		{
+			base.Dispose();
 		}
 
 		public StdDev StdDev(int period)

@@ -806,8 +806,17 @@ namespace ValbeZa.API
         #endregion
 
         #region IDisposable Members
+        /// <summary>
+        /// Stops the unit (OnStop) and lets it release what it holds (OnDispose), once.
+        /// </summary>
         public virtual void Dispose()
         {
+            if (mIsDisposed)
+                return;
+            mStop = true;
+            OnStop();
+            mIsDisposed = true;
+            OnDispose();
         }
         #endregion
 

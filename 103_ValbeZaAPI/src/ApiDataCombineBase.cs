@@ -2507,16 +2507,22 @@ namespace ValbeZa.API
 
 
 
-        /// <summary>
-        /// Empty override; _isDisposed is not set, so repeated calls have no effect.
-        /// </summary>
         public override void Dispose()
         {
+            if (_isDisposed)
+                return;
+            _isDisposed = true;
+            DisposeInnerCalculationUnits();
+            base.Dispose();
         }
 
 
+        /// <summary>
+        /// The units the script made for itself (its cached indicators) are disposed with it.
+        /// </summary>
         private void DisposeInnerCalculationUnits()
         {
+            (_cachedCalculationUnits as IDisposable)?.Dispose();
         }
 
         #endregion

@@ -1119,13 +1119,10 @@ namespace ValbeZa.API
             if (!IsReleased())
                 throw new NoLicenseException(GetType().Name + " is not licensed.");
         }
-        /// <summary>
-        /// Overrides the base Dispose without calling it, so nothing the base would release is
-        /// released through this path.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Dispose()
         {
+            base.Dispose();
         }
         /// <summary>
         /// Hook for when the user closes this instance. It does nothing by default.

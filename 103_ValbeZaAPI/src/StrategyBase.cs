@@ -1818,6 +1818,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void Dispose()
         {
+            base.Dispose();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -160,6 +160,8 @@ namespace ValbeZa.API
                 if (trade != null)
                     Core.TradingManager.CloseTrade(trade, false);
             }
+            // The strategy stops (its OnStop) and releases what it holds (its OnDispose).
+            running.StrategyBase.Dispose();
             RunningStrategyStoped?.Invoke(this, new RunningStrategyEventArgs(running));
             NotifyRunningStatus(running, false);
             return true;

@@ -97,5 +97,34 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 Assert.Equal(2, Assert.Single(chart.Indicators.OfType<SMA>()).Period);
             }
         }
+
+        /// <summary>
+        /// Stopping a running strategy stops it (its OnStop) and lets it release what it holds (its OnDispose), once.
+        /// </summary>
+        [Fact]
+        public void StoppedStrategyStopsAndReleasesOnce()
+        {
+            var core = BacktesterTests.CompileStrategy("Releasing", @"
+        public string Ended = """";
+        protected override void OnCalculate() { }
+        protected override void OnStop() { Ended += ""stop ""; }
+        protected override void OnDispose() { Ended += ""dispose""; }", "");
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) }, true, false).Wait();
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.Add(new Bar(new DateTime(2026, 1, 1), 100, 100, 100, 100, 100));
+            var strategy = core.ApiManager.CreateStrategy("Releasing");
+            var running = core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, strategy, null, bars);
+            var ended = strategy.GetType().GetField("Ended");
+            Assert.Equal("", ended.GetValue(strategy));
+
+            Assert.True(core.StrategyManager.StopStrategy(running));
+            strategy.Dispose();
+
+            Assert.Equal("stop dispose", ended.GetValue(strategy));
+            Assert.True(((ValbeZa.API.ApiBase)strategy).Disposed);
+        }
     }
 }
