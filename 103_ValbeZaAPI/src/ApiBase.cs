@@ -62,6 +62,7 @@ namespace ValbeZa.API
 
         public void SetError()
         {
+            IsError = true;
         }
 
         #region StopOnError

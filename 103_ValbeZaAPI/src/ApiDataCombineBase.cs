@@ -2363,6 +2363,7 @@ namespace ValbeZa.API
         /// <param name="state"></param>
         public void TriggerCustomEvent(CustomEvent customEvent, object state)
         {
+            customEvent(state);
         }
 
         /// <summary>
@@ -2373,6 +2374,7 @@ namespace ValbeZa.API
         /// <param name="state"></param>
         public void TriggerCustomEvent(CustomEvent customEvent, int barsIndex, object state)
         {
+            customEvent(state);
         }
 
         #endregion
