@@ -2403,6 +2403,7 @@ namespace ValbeZa.API
         [Obsolete]
         public void Invalidate(bool flag)
         {
+            Refresh();
         }
 
         /// <summary>
