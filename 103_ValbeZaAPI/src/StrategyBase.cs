@@ -242,12 +242,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so every strategy is marked for recovery.
-				return true;
+				return m_IsToRecover;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_IsToRecover = value;
 			}
 		}
 
@@ -257,12 +257,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true; the setter stores nothing.
-				return true;
+				return m_KeepAlive;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_KeepAlive = value;
 			}
 		}
 
@@ -351,12 +351,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so the strategy closes when the chart symbol changes.
-				return true;
+				return m_CloseOnSymbolChange;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_CloseOnSymbolChange = value;
 			}
 		}
 
@@ -478,11 +478,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_OwnerChartId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_OwnerChartId = value;
 			}
 		}
 
@@ -509,12 +510,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// 0 means no account size is set.
-				return 0;
+				return m_AccountSize;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_AccountSize = value;
 			}
 		}
 
@@ -533,12 +534,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so weekends are excluded.
-				return true;
+				return m_ExcludeWeekend;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_ExcludeWeekend = value;
 			}
 		}
 
@@ -572,12 +573,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so order tracing is on.
-				return true;
+				return m_TraceOrders;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_TraceOrders = value;
 			}
 		}
 
@@ -659,12 +660,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so submitted orders are confirmed automatically.
-				return true;
+				return m_IsAutoConfirmOrder;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_IsAutoConfirmOrder = value;
 			}
 		}
 
