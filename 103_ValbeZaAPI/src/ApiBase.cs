@@ -62,6 +62,7 @@ namespace ValbeZa.API
 
         public void SetError()
         {
+            IsError = true;
         }
 
         #region StopOnError
@@ -806,8 +807,17 @@ namespace ValbeZa.API
         #endregion
 
         #region IDisposable Members
+        /// <summary>
+        /// Stops the unit (OnStop) and lets it release what it holds (OnDispose), once.
+        /// </summary>
         public virtual void Dispose()
         {
+            if (mIsDisposed)
+                return;
+            mStop = true;
+            OnStop();
+            mIsDisposed = true;
+            OnDispose();
         }
         #endregion
 

@@ -2363,6 +2363,7 @@ namespace ValbeZa.API
         /// <param name="state"></param>
         public void TriggerCustomEvent(CustomEvent customEvent, object state)
         {
+            customEvent(state);
         }
 
         /// <summary>
@@ -2373,6 +2374,7 @@ namespace ValbeZa.API
         /// <param name="state"></param>
         public void TriggerCustomEvent(CustomEvent customEvent, int barsIndex, object state)
         {
+            customEvent(state);
         }
 
         #endregion
@@ -2507,16 +2509,22 @@ namespace ValbeZa.API
 
 
 
-        /// <summary>
-        /// Empty override; _isDisposed is not set, so repeated calls have no effect.
-        /// </summary>
         public override void Dispose()
         {
+            if (_isDisposed)
+                return;
+            _isDisposed = true;
+            DisposeInnerCalculationUnits();
+            base.Dispose();
         }
 
 
+        /// <summary>
+        /// The units the script made for itself (its cached indicators) are disposed with it.
+        /// </summary>
         private void DisposeInnerCalculationUnits()
         {
+            (_cachedCalculationUnits as IDisposable)?.Dispose();
         }
 
         #endregion

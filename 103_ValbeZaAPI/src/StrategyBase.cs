@@ -246,12 +246,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so every strategy is marked for recovery.
-				return true;
+				return m_IsToRecover;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_IsToRecover = value;
 			}
 		}
 
@@ -261,12 +261,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true; the setter stores nothing.
-				return true;
+				return m_KeepAlive;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_KeepAlive = value;
 			}
 		}
 
@@ -355,12 +355,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so the strategy closes when the chart symbol changes.
-				return true;
+				return m_CloseOnSymbolChange;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_CloseOnSymbolChange = value;
 			}
 		}
 
@@ -482,11 +482,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return m_OwnerChartId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_OwnerChartId = value;
 			}
 		}
 
@@ -513,12 +514,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// 0 means no account size is set.
-				return 0;
+				return m_AccountSize;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_AccountSize = value;
 			}
 		}
 
@@ -537,12 +538,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so weekends are excluded.
-				return true;
+				return m_ExcludeWeekend;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_ExcludeWeekend = value;
 			}
 		}
 
@@ -576,12 +577,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so order tracing is on.
-				return true;
+				return m_TraceOrders;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_TraceOrders = value;
 			}
 		}
 
@@ -663,12 +664,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Always true, so submitted orders are confirmed automatically.
-				return true;
+				return m_IsAutoConfirmOrder;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_IsAutoConfirmOrder = value;
 			}
 		}
 
@@ -894,29 +895,44 @@ namespace ValbeZa.API
 
 		#region NT methods
 
+		/// <summary>
+		/// Shows the indicator on the strategy's chart, tagged with its caption.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Add(IndicatorBase indicator)
 		{
+			AddIndicator(indicator.Caption, indicator);
 		}
 
+		/// <summary>
+		/// Shows the indicator on the strategy's chart (none without a chart) under the tag; a tag already shown
+		/// adds nothing.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void AddIndicator(string tag, IndicatorBase indicator)
         {
+            AddIndicator(tag, Chart, indicator);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void AddIndicator(string tag, Chart chart, IndicatorBase indicator)
         {
+            chart?.AddIndicator(tag, indicator);
         }
 
+		/// <summary>
+		/// Takes the indicator shown under the tag off the strategy's chart.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveIndicator(string tag)
         {
+            RemoveIndicator(tag, Chart);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveIndicator(string tag, Chart chart)
         {
+            chart?.RemoveIndicator(tag);
         }
 
 		/// <summary>
@@ -1373,7 +1389,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void MarketData(Level1Args args)
         {
-
+            OnLevel1(args);
         }
 
 		#endregion
@@ -1555,7 +1571,9 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void OrderChanged(ITradingOrder tradingOrder)
         {
-
+            var order = GetOrder(tradingOrder);
+            if (order != null)
+                OnOrderChanged(order);
         }
 
 
@@ -1609,6 +1627,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void TradeChanged(ITradingTrade trade)
         {
+            OnTradeChanged(new ValbeZaTradeWrapper(trade, TradingManager));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1828,6 +1847,7 @@ namespace ValbeZa.API
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void Dispose()
         {
+            base.Dispose();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
