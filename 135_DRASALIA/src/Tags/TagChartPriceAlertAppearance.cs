@@ -47,8 +47,7 @@ namespace DRASALIA.Tags
 
 		public Pen ActivatedLine;
 		/// <summary>
-		/// Set once from GetBrighterPen when the class loads; with the current body this default is
-		/// null.
+		/// Set once from GetBrighterPen when the class loads: the line of an alert that has fired.
 		/// </summary>
 		public static Pen DefaultActivatedLine = GetBrighterPen();
 
@@ -94,9 +93,12 @@ namespace DRASALIA.Tags
 		/// </summary>
 		public static TagChartPriceAlertAppearance Default = new TagChartPriceAlertAppearance();
 
+		/// <summary>
+		/// The waiting line's colour made brighter, at its width (DefaultWaitingLine is set before this runs).
+		/// </summary>
 		private static Pen GetBrighterPen()
 		{
-			return null;
+			return new Pen(System.Windows.Forms.ControlPaint.Light(DefaultWaitingLine.Color), DefaultWaitingLine.Width);
 		}
 	}
 }
