@@ -57,15 +57,25 @@ namespace ValbeZa.Core.Packages
         private FormPackages FormPackages { get; set; }
 
         /// <summary>
-        /// The Tools menu's imported-packages item opens the imported-packages view.
+        /// The Tools menu's imported-packages item opens the imported-packages view, or brings the open one forward;
+        /// closing its window closes the view.
         /// </summary>
         public override void Init(ICore core)
         {
             base.Init(core);
             PluginRegistry.Register("PackageManagerMainList", () =>
             {
-                ctlViewImportedPackages = new Controls.CtlViewImportedPackages(this, new ViewImportedPackagesWorkspaceItemState());
-                Core.GuiManager?.CreateWindow(ctlViewImportedPackages, LanguageManager.T["PackageManagerMainList"], new CreateWindowSettings())?.Show();
+                if (ctlViewImportedPackages != null)
+                {
+                    ctlViewImportedPackages.FindForm()?.Activate();
+                    return;
+                }
+                var view = ctlViewImportedPackages = new Controls.CtlViewImportedPackages(this, new ViewImportedPackagesWorkspaceItemState());
+                var window = Core.GuiManager?.CreateWindow(view, LanguageManager.T["PackageManagerMainList"], new CreateWindowSettings());
+                if (window == null)
+                    return;
+                window.Closed += (sender, e) => view.OnClosed();
+                window.Show();
             });
         }
 

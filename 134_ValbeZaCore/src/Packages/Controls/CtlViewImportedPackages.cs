@@ -127,10 +127,12 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> OnClosed + WorkspaceItemState Definition <<
 
         /// <summary>
-        /// Saving the current workspace item state.
+        /// The closed view leaves the package manager, so the next open makes a new one.
         /// </summary>
         public override void OnClosed()
 		{
+            base.OnClosed();
+            _packageManager.CtlViewImportedPackagesClosed(this);
 		}
         #endregion
 
