@@ -74,5 +74,34 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "2.0" }, versions);
             Assert.Equal(new[] { "Tools 2.0" }, listed);
         }
+
+        /// <summary>
+        /// Tools > Imported Packages brings an open view forward instead of opening a second; closing its window
+        /// closes the view, and the item then opens a new one.
+        /// </summary>
+        [Fact]
+        public void ImportedPackagesViewIsOpenedOnceAndClosedWithItsWindow()
+        {
+            int whileOpen = 0, afterReopen = 0;
+            bool closed = false;
+            GuiManagerTests.RunProgram(core =>
+            {
+                Func<CtlViewImportedPackages[]> views = () => Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().ToArray();
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var first = views();
+                whileOpen = first.Length;
+                first[0].FindForm().Close();
+                closed = first[0].IsClosed;
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                afterReopen = views().Count(v => v != first[0]);
+                foreach (var view in views())
+                    view.FindForm().Close();
+            });
+
+            Assert.Equal(1, whileOpen);
+            Assert.True(closed);
+            Assert.Equal(1, afterReopen);
+        }
     }
 }
