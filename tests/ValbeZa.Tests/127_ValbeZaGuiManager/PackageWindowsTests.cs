@@ -103,5 +103,36 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(closed);
             Assert.Equal(1, afterReopen);
         }
+
+        /// <summary>
+        /// The view's "Create product..." opens the create-product dialog with its name field ("Product"); Cancel
+        /// closes it.
+        /// </summary>
+        [Fact]
+        public void CreateProductOpensItsDialog()
+        {
+            string name = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlCreateProduct>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    name = dialog.Controls["txtProductName"].Text;
+                    ((Button)dialog.Controls["btnCancel"]).PerformClick();
+                };
+                timer.Start();
+                view.Controls.OfType<DataGridView>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Create product...").PerformClick();
+                timer.Dispose();
+                view.FindForm().Close();
+            });
+
+            Assert.Equal("Product", name);
+        }
     }
 }

@@ -102,9 +102,21 @@ namespace ValbeZa.Core.Packages.Controls
 
         #region >> InitializeComponent <<
 
+        /// <summary>
+        /// The product's name with OK and Cancel, each closing the dialog with its answer.
+        /// </summary>
         private void InitializeComponent()
         {
-
+            components = new Container();
+            lblProductName = new System.Windows.Forms.Label { Name = "lblProductName", Text = "Product name:", AutoSize = true, Location = new System.Drawing.Point(12, 15) };
+            txtProductName = new Nevron.UI.WinForm.Controls.NTextBox { Name = "txtProductName", Location = new System.Drawing.Point(110, 12), Size = new System.Drawing.Size(220, 21), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+            btnOk = new Nevron.UI.WinForm.Controls.NButton { Name = "btnOk", Text = "OK", Location = new System.Drawing.Point(174, 48), Size = new System.Drawing.Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnCancel = new Nevron.UI.WinForm.Controls.NButton { Name = "btnCancel", Text = "Cancel", Location = new System.Drawing.Point(255, 48), Size = new System.Drawing.Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnOk.Click += (sender, e) => EndDialog(DialogResult.OK);
+            btnCancel.Click += (sender, e) => EndDialog(DialogResult.Cancel);
+            Controls.AddRange(new Control[] { lblProductName, txtProductName, btnOk, btnCancel });
+            Name = "CtlCreateProduct";
+            Size = new System.Drawing.Size(342, 84);
         }
 
         #endregion
