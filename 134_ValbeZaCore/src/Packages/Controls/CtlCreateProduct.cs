@@ -114,9 +114,9 @@ namespace ValbeZa.Core.Packages.Controls
             btnCancel = new Nevron.UI.WinForm.Controls.NButton { Name = "btnCancel", Text = "Cancel", Location = new System.Drawing.Point(255, 48), Size = new System.Drawing.Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             btnOk.Click += (sender, e) => EndDialog(DialogResult.OK);
             btnCancel.Click += (sender, e) => EndDialog(DialogResult.Cancel);
-            Controls.AddRange(new Control[] { lblProductName, txtProductName, btnOk, btnCancel });
             Name = "CtlCreateProduct";
             Size = new System.Drawing.Size(342, 84);
+            Controls.AddRange(new Control[] { lblProductName, txtProductName, btnOk, btnCancel });
         }
 
         #endregion
