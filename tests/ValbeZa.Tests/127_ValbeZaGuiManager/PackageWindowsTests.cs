@@ -74,5 +74,65 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "2.0" }, versions);
             Assert.Equal(new[] { "Tools 2.0" }, listed);
         }
+
+        /// <summary>
+        /// Tools > Imported Packages brings an open view forward instead of opening a second; closing its window
+        /// closes the view, and the item then opens a new one.
+        /// </summary>
+        [Fact]
+        public void ImportedPackagesViewIsOpenedOnceAndClosedWithItsWindow()
+        {
+            int whileOpen = 0, afterReopen = 0;
+            bool closed = false;
+            GuiManagerTests.RunProgram(core =>
+            {
+                Func<CtlViewImportedPackages[]> views = () => Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().ToArray();
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var first = views();
+                whileOpen = first.Length;
+                first[0].FindForm().Close();
+                closed = first[0].IsClosed;
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                afterReopen = views().Count(v => v != first[0]);
+                foreach (var view in views())
+                    view.FindForm().Close();
+            });
+
+            Assert.Equal(1, whileOpen);
+            Assert.True(closed);
+            Assert.Equal(1, afterReopen);
+        }
+
+        /// <summary>
+        /// The view's "Create product..." opens the create-product dialog with its name field ("Product"); Cancel
+        /// closes it.
+        /// </summary>
+        [Fact]
+        public void CreateProductOpensItsDialog()
+        {
+            string name = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlCreateProduct>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    name = dialog.Controls["txtProductName"].Text;
+                    ((Button)dialog.Controls["btnCancel"]).PerformClick();
+                };
+                timer.Start();
+                view.Controls.OfType<DataGridView>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Create product...").PerformClick();
+                timer.Dispose();
+                view.FindForm().Close();
+            });
+
+            Assert.Equal("Product", name);
+        }
     }
 }
