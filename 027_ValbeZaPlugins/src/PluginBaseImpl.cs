@@ -51,7 +51,8 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// The private setter is never called here, so State keeps its default value.
+        /// The step of its life the plug-in has reached; the base steps below set it, so an override
+        /// calls the base step.
         /// </summary>
         public PluginState State { get; private set; }
 
@@ -90,6 +91,7 @@ namespace ValbeZa.Plugins
         public virtual void Init(ICore core)
         {
             _core = core;
+            State = PluginState.Inited;
             // Also refresh the features
             this.FeaturesAvailabilityHandler = ValbeZa.Plugins.Features.FeaturesAvailabilityHandler.GetForPlugin(this, core);
         }
@@ -106,8 +108,8 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// PreLoad, Load and Loaded are empty steps for startup; PreUnload and Unload are empty
-        /// steps for shutdown. Override only the steps needed.
+        /// PreLoad, Load and Loaded are the steps of startup; PreUnload and Unload the steps of shutdown.
+        /// Loaded, PreUnload and Unload record the state the plug-in has reached.
         /// </summary>
         public virtual void PreLoad()
         {
@@ -119,14 +121,17 @@ namespace ValbeZa.Plugins
 
         public virtual void Loaded()
         {
+            State = PluginState.Loaded;
         }
 
         public virtual void PreUnload()
         {
+            State = PluginState.PreUnloaded;
         }
 
         public virtual void Unload()
         {
+            State = PluginState.Unloaded;
         }
 
         /// <summary>

@@ -15,9 +15,14 @@ namespace ValbeZa.Plugins
         public TradingOrderState()
         {}
 
+        /// <summary>
+        /// The snapshot of the order as the datafeed reports it.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradingOrderState(ITradingOrder order, IDatafeed datafeed)
-        {}
+        {
+            Copy(order, this);
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradingOrderState(TradingOrderState order)
