@@ -2,6 +2,7 @@ namespace ValbeZa.Plugins.TypeConverters
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
+    using System.Linq;
 
     /// <summary>
     /// Property-editor converter for an order type enum. Conversion behaviour comes unchanged from
@@ -44,7 +45,8 @@ namespace ValbeZa.Plugins.TypeConverters
             (
             System.ComponentModel.ITypeDescriptorContext context)
         {
-            return null;
+            // Each value of the enum once: an alias (Live for Direct, StopMarket for Stop) is not listed again.
+            return new StandardValuesCollection(Enum.GetValues(EnumType).Cast<object>().Distinct().ToArray());
         }
         #endregion
     }
