@@ -207,8 +207,7 @@ namespace ValmeTor.Base
         }
 
 		/// <summary>
-		/// The getter returns _orderMode, but the setter does not write it. The value stays
-		/// default(OrderMode) unless code inside this class assigns the field.
+		/// How the escort's orders are placed (live, synthetic or dynamic).
 		/// </summary>
 		[CategoryGeneral, TypeConverter(typeof(OrderModeConverter))]
 		public OrderMode OrderMode
@@ -216,8 +215,7 @@ namespace ValmeTor.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
-
-			
+				_orderMode = value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
 			get

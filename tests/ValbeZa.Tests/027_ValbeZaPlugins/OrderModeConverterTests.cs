@@ -10,17 +10,19 @@ namespace ValbeZa.Tests.Plugins
     {
         /// <summary>
         /// The order mode of an escort, as the Hedge Escort window's property grid shows it, offers each
-        /// order mode once to pick from, and a picked name reads back as that mode.
+        /// order mode once to pick from, and the escort keeps the mode picked.
         /// </summary>
         [Fact]
         public void EscortOrderModeOffersEachModeOnce()
         {
-            var property = TypeDescriptor.GetProperties(new Stop_BarByBar())["OrderMode"];
+            var escort = new Stop_BarByBar();
+            var property = TypeDescriptor.GetProperties(escort)["OrderMode"];
 
             Assert.True(property.Converter.GetStandardValuesSupported());
             Assert.Equal(new[] { OrderMode.Direct, OrderMode.Synthetic, OrderMode.Dynamic }.Select(m => (int)m),
                 property.Converter.GetStandardValues().Cast<OrderMode>().Select(m => (int)m));
-            Assert.Equal(OrderMode.Synthetic, property.Converter.ConvertFromString("Synthetic"));
+            property.SetValue(escort, property.Converter.ConvertFromString("Synthetic"));
+            Assert.Equal(OrderMode.Synthetic, escort.OrderMode);
         }
     }
 }
