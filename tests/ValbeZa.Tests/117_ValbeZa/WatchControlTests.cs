@@ -248,6 +248,33 @@ namespace ValbeZa.Tests.WatchManager
         }
 
         /// <summary>
+        /// Trading on the paper account: the symbol cell of an instrument bought takes the long colour
+        /// before the row's mark, of one sold short the short colour, and gives the mark back once flat;
+        /// the other cells keep the mark.
+        /// </summary>
+        [Fact]
+        public void SymbolCellShowsTheOpenPositionOfItsInstrument()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-watch-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
+            ValbeZa.Tests.TradingManager.TradingManagerTests.ConnectPaper(core, instrument, 100);
+            var watch = core.WatchManager.CreateWatchComponent(WatchComponentType.Basic, null);
+            watch.Subscribe(instrument);
+            watch.SetMarkColor(0, System.Drawing.Color.PowderBlue);
+            Action<OrderDirection> trade = direction => core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = direction, Quantity = 10, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+
+            trade(OrderDirection.Buy);
+            Assert.Equal(System.Drawing.Color.LightGreen.ToArgb(), RowColor(watch, 0, "Symbol"));
+            Assert.Equal(System.Drawing.Color.PowderBlue.ToArgb(), RowColor(watch, 0, "Change"));
+            trade(OrderDirection.Sell);
+            Assert.Equal(System.Drawing.Color.PowderBlue.ToArgb(), RowColor(watch, 0, "Symbol"));
+            trade(OrderDirection.Sell);
+            Assert.Equal(System.Drawing.Color.LightPink.ToArgb(), RowColor(watch, 0, "Symbol"));
+        }
+
+        /// <summary>
         /// The toolbar's Chart opens a chart of the selected instrument.
         /// </summary>
         [Fact]
@@ -288,9 +315,9 @@ namespace ValbeZa.Tests.WatchManager
         }
 
         /// <summary>
-        /// The colour the grid paints in the row's Last cell, with no row selected.
+        /// The colour the grid paints in the row's cell of the column (Last unless named), with no row selected.
         /// </summary>
-        private static int RowColor(IWatchComponent watch, int row)
+        private static int RowColor(IWatchComponent watch, int row, string column = "Last")
         {
             var control = (Control)watch;
             control.Size = new System.Drawing.Size(600, 300);
@@ -300,8 +327,8 @@ namespace ValbeZa.Tests.WatchManager
             using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
             {
                 grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height));
-                var cell = grid.GetCellDisplayRectangle(grid.Columns["Last"].Index, row, false);
-                return bitmap.GetPixel(cell.X + 3, cell.Y + cell.Height / 2).ToArgb();
+                var cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+                return bitmap.GetPixel(cell.Right - 4, cell.Y + cell.Height / 2).ToArgb();
             }
         }
 

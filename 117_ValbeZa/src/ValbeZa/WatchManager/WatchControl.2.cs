@@ -383,7 +383,7 @@ namespace ValbeZa.WatchManager
         {
             var values = new object[Enum.GetValues(typeof(WatchField)).Length];
             values[(int)WatchField.Symbol] = instrument.Symbol;
-            rows.Add(new WatchRow(instrument, values, grid));
+            rows.Add(new WatchRow(instrument, values, grid) { Position = GetPositionType(instrument) });
             AddSubscription(instrument.Symbol, instrument);
             var quote = core.RealtimeManager?.GetLastQuote(instrument);
             if (quote != null)
@@ -646,6 +646,16 @@ namespace ValbeZa.WatchManager
                 core.RealtimeManager?.UnsubscribeLevel1(row.instrument, level1Subscriber);
             if (core.RealtimeManager != null)
                 core.RealtimeManager.DayOHLCVUpdate -= OnDayOHLCVUpdate;
+            var tradingManager = core.TradingManager;
+            if (tradingManager != null)
+            {
+                tradingManager.AccountChanged -= OnAccountChanged;
+                tradingManager.DefaultAccountChanged -= OnAccountChanged;
+                tradingManager.TradingDatafeedChanged -= OnDatafeedChanged;
+                tradingManager.NewTrade -= OnTradeOpened;
+                tradingManager.TradeChanged -= OnTradeUpdated;
+                tradingManager.TradeClosed -= OnTradeClosed;
+            }
         }
         /// <summary>
         /// Always true, even for an empty list, so callers cannot use it to detect an empty list.

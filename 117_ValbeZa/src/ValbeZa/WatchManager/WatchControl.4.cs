@@ -67,6 +67,16 @@ namespace ValbeZa.WatchManager
 
             if (core.RealtimeManager != null)
                 core.RealtimeManager.DayOHLCVUpdate += OnDayOHLCVUpdate;
+            var tradingManager = core.TradingManager;
+            if (tradingManager != null)
+            {
+                tradingManager.AccountChanged += OnAccountChanged;
+                tradingManager.DefaultAccountChanged += OnAccountChanged;
+                tradingManager.TradingDatafeedChanged += OnDatafeedChanged;
+                tradingManager.NewTrade += OnTradeOpened;
+                tradingManager.TradeChanged += OnTradeUpdated;
+                tradingManager.TradeClosed += OnTradeClosed;
+            }
 
             var top = new Panel { Dock = DockStyle.Top, Height = filterBox.Height + 2 };
             top.Controls.Add(toolbar);

@@ -229,17 +229,25 @@ namespace ValbeZa.WatchManager
 		    }
 		}
 
+		/// <summary>
+		/// Whether the symbol cell of an instrument with an open position takes the position's colour
+		/// (long or short) before the row's mark.
+		/// </summary>
 		public bool UserTradeColors
 		{
 			get
 			{
-				return true;
+				return userTradeColors;
 			}
 
 			set
 			{
+			    userTradeColors = value;
+			    RefreshLayout();
 			}
 		}
+
+		private bool userTradeColors = true;
 
 		public WatchComponentWorkspaceSaveSubItems SaveSubItems
 		{
@@ -459,36 +467,73 @@ namespace ValbeZa.WatchManager
 		{
 		}
 
+		/// <summary>
+		/// An account (or the default one) changed, or a broker came or went: the instruments may trade on
+		/// another account now, so every row takes its instrument's position again.
+		/// </summary>
 		private void OnAccountChanged(object sender, AccountChangedEventArgs e)
 		{
+		    UpdatePositions();
 		}
 
 		private void OnDatafeedChanged(object sender, TradingDatafeedChangedEventArgs e)
 		{
+		    UpdatePositions();
 		}
 
 		private void OnTradeOpened(object sender, TradeEventArgs e)
 		{
+		    OnPositionChanged(e.Trade?.Instrument, GetPositionType(e.Trade?.Instrument));
 		}
 
 		private void OnTradeClosed(object sender, TradeEventArgs e)
 		{
+		    OnPositionChanged(e.Trade?.Instrument, GetPositionType(e.Trade?.Instrument));
 		}
 
 		private void OnTradeUpdated(object sender, TradeEventArgs e)
 		{
+		    OnPositionChanged(e.Trade?.Instrument, GetPositionType(e.Trade?.Instrument));
 		}
 
+		/// <summary>
+		/// The row of the instrument shows the position type.
+		/// </summary>
 		private void OnPositionChanged(IInstrument instrument, PositionType type)
 		{
+		    if (IsHandleCreated && InvokeRequired)
+		    {
+		        BeginInvoke(new Action(() => OnPositionChanged(instrument, type)));
+		        return;
+		    }
+		    int row;
+		    if (!TryGetPosition(instrument, out row) || rows[row].Position == type)
+		        return;
+		    rows[row].Position = type;
+		    RefreshLayout();
 		}
 
+		/// <summary>
+		/// The index in the rows of the instrument's row; false when the watch has none.
+		/// </summary>
 		private bool TryGetPosition(IInstrument instrument, out int row)
 		{
-			// C# requires every out parameter to be assigned before the method returns, so row is
-			// set first on every path.
-			row = 0;
-			return true;
+		    row = instrument == null ? -1 : rows.FindIndex(r => r.instrument.Equals(instrument));
+		    return row >= 0;
+		}
+
+		/// <summary>
+		/// The type of the instrument's open position on the account it trades on; flat without one.
+		/// </summary>
+		private PositionType GetPositionType(IInstrument instrument)
+		{
+		    return instrument == null ? PositionType.Flat : core.TradingManager?.GetOpenedPosition(instrument)?.Type ?? PositionType.Flat;
+		}
+
+		private void UpdatePositions()
+		{
+		    foreach (var row in rows.ToList())
+		        OnPositionChanged(row.instrument, GetPositionType(row.instrument));
 		}
 
 		private void OnOrderFilled(object sender, OrderEventArgs e)
@@ -827,8 +872,9 @@ namespace ValbeZa.WatchManager
         }
 
 		/// <summary>
-		/// A marked row takes its mark colour, a coloured cell its own colour, with a text colour that
-		/// reads on it.
+		/// A marked row takes its mark colour, a coloured cell its own colour, and with the trade colours
+		/// the symbol cell of an open position the position's colour before the mark; the text takes a
+		/// colour that reads on it.
 		/// </summary>
 		private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -836,8 +882,9 @@ namespace ValbeZa.WatchManager
 		    if (row == null)
 		        return;
 		    Color color;
+		    var palette = GetColumnInfo(row);
 		    if (!row.CellColors.TryGetValue(e.ColumnIndex, out color))
-		        color = row.Tint;
+		        color = userTradeColors && palette != null && grid.Columns[e.ColumnIndex].Tag is WatchField && (WatchField)grid.Columns[e.ColumnIndex].Tag == WatchField.Symbol ? palette.BackColor : row.Tint;
 		    if (color.IsEmpty)
 		        return;
 		    e.CellStyle.BackColor = color;
@@ -849,9 +896,12 @@ namespace ValbeZa.WatchManager
 			return true;
 		}
 
+		/// <summary>
+		/// The palette of the row's position: long light green, short light pink; null when flat.
+		/// </summary>
 		private static WatchControl.ColorPalette GetColumnInfo(WatchControl.WatchRow row)
 		{
-			return null;
+		    return row.Position == PositionType.Long ? LightGreenStyle : row.Position == PositionType.Short ? LightPinkStyle : null;
 		}
 
 		private void OnCellValueEdited(object sender, DataGridViewCellValueEventArgs e)
