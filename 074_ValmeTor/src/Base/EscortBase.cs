@@ -35,6 +35,7 @@ namespace ValmeTor.Base
         private bool _isOrderModeDefault;
         private OrderMode _orderMode;
         private bool _sendMail;
+        private string _executionSound;
 
         protected string _analyzerSession;
         /// <summary>
@@ -183,17 +184,16 @@ namespace ValmeTor.Base
         }
 
 		/// <summary>
-		/// The sound is picked from a list through SoundsListConverter. The getter returns null, so
-		/// code that plays it must accept null.
+		/// The sound is picked from a list through SoundsListConverter; null when none is picked.
 		/// </summary>
 		[CategoryGeneral]
 		[TypeConverter(typeof(SoundsListConverter))]
 		public string ExecutionSound
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _executionSound; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set {  }
+			set { _executionSound = value; }
         }
 
 		[CategoryGeneral]
@@ -201,28 +201,22 @@ namespace ValmeTor.Base
         {
 			
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _sendMail = value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return _sendMail; }
         }
 
-		/// <summary>
-		/// The getter returns _orderMode, but the setter does not write it. The value stays
-		/// default(OrderMode) unless code inside this class assigns the field.
-		/// </summary>
 		[CategoryGeneral, TypeConverter(typeof(OrderModeConverter))]
 		public OrderMode OrderMode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
-
-			
+				_orderMode = value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-			
 				return _orderMode;
             }
         }

@@ -44,6 +44,8 @@ namespace ValmeTor.Base
         private bool _overridePreviousStop = true;
         public TimeFrame _timeFrame;
         protected bool _isFixStop = false;
+        private bool _isSoftStop;
+        private int _stopDeviationTicks;
         #endregion
 
         #region Methods
@@ -89,7 +91,7 @@ namespace ValmeTor.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void SetIsStoftStop(bool isSoft)
         {
-
+            _isSoftStop = isSoft;
         }
         /// <summary>
         /// Get the special IsStoftStop property of a stop.
@@ -97,8 +99,7 @@ namespace ValmeTor.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSoftStop()
         {
-            // This returns true for every instance, whatever SetIsStoftStop was given.
-            return true;
+            return _isSoftStop;
         }
       
 		#endregion
@@ -216,7 +217,26 @@ namespace ValmeTor.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double GetCurrentStopPrice(double currentStopPrice, IPreferenceManager preferenceManager, Setup setup, StrategyFeeder strategyFeeder)
 		{
+            // Until the wait after the entry is over, the stop stays where it is.
+            if (!IsWaitOver(setup, strategyFeeder))
+                return currentStopPrice;
             return GetCurrentStrategyStopPrice(currentStopPrice, preferenceManager, setup, strategyFeeder);
+		}
+
+		/// <summary>
+		/// The wait before the first trail is over: WaitBeforeFirstTrail bars since the entry (Candles), or the last close
+		/// that many ticks, initial risks or ATR distances beyond the entry in the trade's favour; no wait with NONE or 0.
+		/// </summary>
+		private bool IsWaitOver(Setup setup, StrategyFeeder strategyFeeder)
+		{
+            if (_waitType == WaitType.NONE || _waitBeforeFirstTrail <= 0)
+                return true;
+            if (_waitType == WaitType.Candles)
+                return strategyFeeder.barsSinceEntry >= _waitBeforeFirstTrail;
+            double entry = setup.GetEntryPrice();
+            double move = (setup.tradeDirection == TradeDirection.Sell ? -1 : 1) * (strategyFeeder.Close[0] - entry);
+            double unit = _waitType == WaitType.Ticks ? strategyFeeder.tickSize : _waitType == WaitType.Risks ? Math.Abs(entry - setup.InitialStop) : strategyFeeder.escortATRDistanceValue;
+            return move >= _waitBeforeFirstTrail * unit;
 		}
         /// <summary>
         /// Get a stop from a SwingHandler Long.
@@ -374,14 +394,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				// The getter always returns 0, and the setter discards its value, so the field
-				// _initialStopTicks is never read here.
-				return 0;
+				return _initialStopTicks;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_initialStopTicks = value;
 			}
         }
 
@@ -393,14 +411,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// The getter always returns 0, and the setter ignores its value; the field
-				// _softStopTicks keeps its default of 10.
-				return 0;
+				return _softStopTicks;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_softStopTicks = value;
 			}
         }
 
@@ -412,20 +428,19 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// The getter always returns 0, and the setter is empty; the field _hardStopTicks
-				// is not reached through this property.
-				return 0;
+				return _hardStopTicks;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_hardStopTicks = value;
 			}
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return GetType().Name;
         }
 
         #endregion
@@ -436,12 +451,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				return null;
+				return _timeFrame;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_timeFrame = value as TimeFrame;
 			}
         }
         /// <summary>
@@ -452,14 +467,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				// This always reads 0, so no wait before the first trail is reported through this
-				// property.
-				return 0;
+				return _waitBeforeFirstTrail;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_waitBeforeFirstTrail = value;
 			}
         }
 
@@ -473,14 +486,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// This is the only property here that returns its backing field. It stays
-				// WaitType.NONE because the setter does not assign it.
 				return _waitType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_waitType = value;
 			}
 		}
      
@@ -492,12 +503,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				return 0;
+				return _stopDeviationTicks;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_stopDeviationTicks = value;
 			}
         }
         /// <summary>
@@ -507,14 +518,12 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				// This reports a fixed stop for every instance, so the precheck always treats the
-				// stop as fixed.
-				return true;
+				return _isFixStop;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_isFixStop = value;
 			}
         }
         public virtual bool CalculateOnPriceChange
@@ -522,26 +531,24 @@ namespace ValmeTor.Base
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// This always reports true, regardless of the _calculateOnPriceChange field.
-				return true;
+				return _calculateOnPriceChange;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_calculateOnPriceChange = value;
 			}
         }
         public bool OverridePreviousStop {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-				// This always reports true, regardless of the _overridePreviousStop field.
-				return true;
+				return _overridePreviousStop;
             }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				
+				_overridePreviousStop = value;
 			}
         }
     }

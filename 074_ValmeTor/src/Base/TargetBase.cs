@@ -266,7 +266,7 @@ namespace ValmeTor.Base {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return GetType().Name;
         }
         /// <summary>
         /// Set all parameters which are not accessible for the user directly. This could be e.g. the timeframe, target tickdistances and instrument related distance computations

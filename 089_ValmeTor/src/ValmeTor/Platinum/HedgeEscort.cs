@@ -319,6 +319,7 @@ namespace ValmeTor.Platinum
                 {
                     Open = lead.Open, High = lead.High, Low = lead.Low, Close = lead.Close, Bars = lead.Bars, instrument = Position.Instrument,
                     tickSize = Position.Instrument.TickSize > 0 ? Position.Instrument.TickSize : 0.01, hasOpenPosition = true, setup = Setup,
+                    barsSinceEntry = Enumerable.Range(0, Bars.Count).Count(i => Bars[i].Timestamp.Date > Position.CreatedDateTime.Date),
                 };
             }
         }

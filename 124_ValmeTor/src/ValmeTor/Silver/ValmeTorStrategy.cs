@@ -21,6 +21,7 @@ namespace ValmeTor.Silver
         private StopBase _stop;
         private IOrder _stopOrder;
         private double _activeStop;
+        private double _initialStop;
 
         public override bool IsValmeTor => true;
 
@@ -66,11 +67,13 @@ namespace ValmeTor.Silver
             // The escort, an indicator, runs over the strategy's bars (the Super Trend stop reads its own).
             _stop.MultiBars = MultiBars;
             _stop.Update();
-            var setup = new Setup(null, Instrument, TimeFrame, null, null, null) { tradeDirection = direction, OrderSize = quantity, ActiveStop = _activeStop };
+            var setup = new Setup(null, Instrument, TimeFrame, null, null, null) { tradeDirection = direction, OrderSize = quantity, ActiveStop = _activeStop, InitialStop = _initialStop };
+            setup.SetEntryPrice(position.EntryPrice);
             var feeder = new StrategyFeeder
             {
                 Open = Open, High = High, Low = Low, Close = Close, Bars = Bars, instrument = Instrument, setup = setup, hasOpenPosition = true,
                 tickSize = Instrument.TickSize > 0 ? Instrument.TickSize : 0.01,
+                barsSinceEntry = Enumerable.Range(0, Bars.Count).Count(i => Bars[i].Time > position.CreatedDateTime),
             };
             double stop = _activeStop == 0 ? _stop.GetInitialStopPrice(null, direction, position.EntryPrice, feeder) : _stop.GetCurrentStopPrice(_activeStop, null, setup, feeder);
             bool inFavour = _activeStop == 0 || (direction == TradeDirection.Buy ? stop > _activeStop : stop < _activeStop);
@@ -88,6 +91,8 @@ namespace ValmeTor.Silver
             }
             else
                 _stopOrder.ReplaceOrder(0, stop, quantity);
+            if (_activeStop == 0)
+                _initialStop = stop;
             _activeStop = stop;
         }
     }
