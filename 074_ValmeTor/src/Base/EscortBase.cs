@@ -35,6 +35,7 @@ namespace ValmeTor.Base
         private bool _isOrderModeDefault;
         private OrderMode _orderMode;
         private bool _sendMail;
+        private string _executionSound;
 
         protected string _analyzerSession;
         /// <summary>
@@ -183,17 +184,16 @@ namespace ValmeTor.Base
         }
 
 		/// <summary>
-		/// The sound is picked from a list through SoundsListConverter. The getter returns null, so
-		/// code that plays it must accept null.
+		/// The sound is picked from a list through SoundsListConverter; null when none is picked.
 		/// </summary>
 		[CategoryGeneral]
 		[TypeConverter(typeof(SoundsListConverter))]
 		public string ExecutionSound
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _executionSound; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set {  }
+			set { _executionSound = value; }
         }
 
 		[CategoryGeneral]
@@ -201,9 +201,9 @@ namespace ValmeTor.Base
         {
 			
             [MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _sendMail = value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return _sendMail; }
         }
 
 		/// <summary>
@@ -220,7 +220,6 @@ namespace ValmeTor.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
-			
 				return _orderMode;
             }
         }
