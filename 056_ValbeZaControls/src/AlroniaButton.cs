@@ -36,19 +36,24 @@ namespace ValbeZa.Controls
 
         protected override void OnGotFocus(System.EventArgs e)
         {
+            base.OnGotFocus(e);
         }
 
 
+        /// <summary>
+        /// Raises EnabledChanged and repaints the button, greyed while it is disabled.
+        /// </summary>
         protected override void OnEnabledChanged(System.EventArgs e)
         {
+            base.OnEnabledChanged(e);
         }
 
         /// <summary>
-        /// Overriding ScaleControl without calling base leaves the button's bounds unchanged on DPI
-        /// or font scaling.
+        /// The button's bounds follow the form's DPI or font scaling, as its neighbours' do.
         /// </summary>
         protected override void ScaleControl(System.Drawing.SizeF factor, System.Windows.Forms.BoundsSpecified specified)
         {
+            base.ScaleControl(factor, specified);
         }
         #endregion
     }
