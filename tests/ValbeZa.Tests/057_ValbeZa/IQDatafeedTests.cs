@@ -49,5 +49,23 @@ namespace ValbeZa.Tests.IQ
                 feed.UnsubscribeLevel2(instrument);
             }
         }
+
+        /// <summary>A saved login needs its ID and password; connecting by itself follows the saved login, closing the client follows starting it.</summary>
+        [Fact]
+        public void ConnectPanelChecksTheSavedLogin()
+        {
+            var panel = new ValbeZa.IQ.IQDatafeedManager().CreateConnectParamsControl();
+            panel.ConnectParameters = new DatafeedConnectParameters { { "LoginId", "" }, { "Password", "" } };
+            var boxes = ((System.Windows.Forms.Control)panel).Controls[0].Controls.OfType<System.Windows.Forms.CheckBox>().ToArray();
+            Assert.True(panel.CheckIsValid());
+            Assert.False(boxes[1].Enabled);
+            Assert.False(boxes[3].Enabled);
+            panel.ConnectParameters = new DatafeedConnectParameters { { "LoginId", "123456" }, { "Password", "" }, { "SaveLoginInfo", "True" }, { "StartClient", "True" } };
+            Assert.False(panel.CheckIsValid());
+            Assert.True(boxes[1].Enabled);
+            Assert.True(boxes[3].Enabled);
+            panel.ConnectParameters = new DatafeedConnectParameters { { "LoginId", "123456" }, { "Password", "secret" }, { "SaveLoginInfo", "True" } };
+            Assert.True(panel.CheckIsValid());
+        }
     }
 }

@@ -88,7 +88,8 @@ namespace ValbeZa.IQ
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool CheckIsValid()
 		{
-			return true;
+			// The login ID and password are kept for the client only when "Save login ID and password" is ticked.
+			return !checkBox1.Checked || textBox1.Text.Trim().Length > 0 && textBox2.Text.Length > 0;
 		}
 		/// <summary>
 		/// Gets both the previous and the new account connection, so the panel can compare the old
@@ -105,6 +106,10 @@ namespace ValbeZa.IQ
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCheckedChanged(object a, EventArgs b)
 		{
+			// The client connects by itself only with a saved login, and it is closed on disconnect only
+			// when the program starts it.
+			checkBox2.Enabled = checkBox1.Checked;
+			checkBox4.Enabled = checkBox3.Checked;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
@@ -127,6 +132,9 @@ namespace ValbeZa.IQ
 			panel.Controls.Add(new Label { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(140, 23), Text = "Login ID" });
 			panel.Controls.Add(new Label { Location = new System.Drawing.Point(12, 44), Size = new System.Drawing.Size(140, 23), Text = "Password" });
 			panel.Controls.AddRange(new Control[] { textBox1, textBox2, checkBox1, checkBox2, checkBox3, checkBox4 });
+			checkBox1.CheckedChanged += OnCheckedChanged;
+			checkBox3.CheckedChanged += OnCheckedChanged;
+			OnCheckedChanged(this, EventArgs.Empty);
 			Controls.Add(panel);
 			Name = "CtlIQParams";
 			Size = new System.Drawing.Size(380, 200);
