@@ -66,12 +66,12 @@ internal sealed class ForexConnectParamsControl : DatafeedConnectParamsControlBa
 	}
 
 	/// <summary>
-	/// Always reports the entered settings as valid.
+	/// The entered settings are valid once a login and a password are given.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override bool CheckIsValid()
 	{
-		return true;
+		return loginTextBox.Text.Trim().Length > 0 && passwordTextBox.Text.Length > 0;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

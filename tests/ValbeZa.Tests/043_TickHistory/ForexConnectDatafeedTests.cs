@@ -27,5 +27,18 @@ namespace ValbeZa.Tests.ForexConnect
             Assert.Contains("ForexConnect login failed: no trading server answers for user trader at http://localhost:8043/Hosts.jsp (Real)", error.Message);
             Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
         }
+
+        /// <summary>The Add New Account dialog takes the connect panel only once a login and a password are given.</summary>
+        [Fact]
+        public void ConnectPanelNeedsLoginAndPassword()
+        {
+            var panel = new ForexConnectDatafeedManager().CreateConnectParamsControl();
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", " " }, { "Password", "secret" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", "trader" }, { "Password", "" } };
+            Assert.False(panel.CheckIsValid());
+            panel.ConnectParameters = new DatafeedConnectParameters { { "Login", "trader" }, { "Password", "secret" } };
+            Assert.True(panel.CheckIsValid());
+        }
     }
 }
