@@ -11,8 +11,8 @@ using CultureResources = ValbeZa.CoreComponents.LogViewer.CultureResources;
 namespace ValbeZa.CoreComponents.MobileNotifications
 {
     /// <summary>
-    /// Builds notification texts from trade events and hands them to the manager; the other event
-    /// handlers are empty.
+    /// Builds notification texts from trade events and filled orders and hands them to the manager; the
+    /// other event handlers are empty.
     /// </summary>
     internal sealed class SystemNotificationsHandler : IInitable
     {
@@ -33,6 +33,7 @@ namespace ValbeZa.CoreComponents.MobileNotifications
             tradingManager.NewTrade += Tm_TradeAdded;
             tradingManager.TradeChanged += Tm_TradeChanged;
             tradingManager.TradeRemoved += Tm_TradeRemoved;
+            tradingManager.OrderStateChanged += Tm_OrderChanged;
         }
 
         private void Rt_datafeedConnectionStatusChanged(object sender, RealTimeManagerDatafeedConnectionStatusEventArgs e)
@@ -99,9 +100,19 @@ namespace ValbeZa.CoreComponents.MobileNotifications
             Tm_OrderChanged(e.Order);
         }
 
+        /// <summary>
+        /// A wholly filled order is an execution: it names the instrument, the side and the filled quantity at
+        /// its average fill price, unless the user's notifier settings leave executions out.
+        /// </summary>
         private void Tm_OrderChanged(ITradingOrder order)
         {
-           
+            if (order == null || !order.IsFilled || _manager.Core.PreferenceManager?.MobileNotifiers?.IsExecutions == false)
+                return;
+            _manager.SendNotification(new MobileNotificationBodyTemplate
+            {
+                Body = $"{order.Instrument?.Symbol}, {order.OrderDirection}, {order.FilledQuantity} @ {order.AvgFillPrice}",
+                Title = Properties.Resources.Str_SystemNotificationsHandler_OrderFilled_Text
+            });
         }
 
         private void Tracking_Error(IInstrument inst, string exc, object c)

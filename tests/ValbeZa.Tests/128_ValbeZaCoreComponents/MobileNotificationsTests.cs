@@ -48,5 +48,41 @@ namespace ValbeZa.Tests.CoreComponents
             service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(), It.IsAny<MobileNotificationBodyTemplate>(),
                 It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Exactly(sent));
         }
+
+        /// <summary>A wholly filled order goes to the user's phone as an execution; a working one does not.</summary>
+        [Fact]
+        public void AFilledOrderGoesToThePhone()
+        {
+            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-order-notes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
+            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
+                "<Preferences><MobileNotifiers><Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
+            var service = new Mock<IAlroniaMainService>();
+            var trading = new Mock<ITradingManager>();
+            var core = new Mock<ICore>();
+            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
+            core.Setup(c => c.TelteNor).Returns(service.Object);
+            core.Setup(c => c.TradingManager).Returns(trading.Object);
+            var preferences = new ValmeTorPreferenceManager();
+            preferences.Init(core.Object);
+            core.Setup(c => c.PreferenceManager).Returns(preferences);
+            var notifications = new MobileNotificationsManager();
+            notifications.Init(core.Object);
+            notifications.Load();
+            var working = new Mock<ITradingOrder>();
+            var filled = new Mock<ITradingOrder>();
+            filled.Setup(o => o.IsFilled).Returns(true);
+            filled.Setup(o => o.FilledQuantity).Returns(3);
+            filled.Setup(o => o.Instrument).Returns(new Instrument(core.Object) { Symbol = "ABC" });
+
+            trading.Raise(t => t.OrderStateChanged += null, new OrderEventArgs(working.Object));
+            trading.Raise(t => t.OrderStateChanged += null, new OrderEventArgs(filled.Object));
+
+            service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(),
+                It.Is<MobileNotificationBodyTemplate>(b => b.Body.StartsWith("ABC, ") && b.Body.Contains(", 3 @ ") && b.Title == "Order filled"),
+                It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Once());
+            service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(), It.IsAny<MobileNotificationBodyTemplate>(),
+                It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Once());
+        }
     }
 }
