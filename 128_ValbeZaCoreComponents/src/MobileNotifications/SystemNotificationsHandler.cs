@@ -11,8 +11,8 @@ using CultureResources = ValbeZa.CoreComponents.LogViewer.CultureResources;
 namespace ValbeZa.CoreComponents.MobileNotifications
 {
     /// <summary>
-    /// Builds notification texts from trade events and filled orders and hands them to the manager; the
-    /// other event handlers are empty.
+    /// Builds notification texts from trade events, filled orders and datafeed connection changes and hands
+    /// them to the manager; the other event handlers are empty.
     /// </summary>
     internal sealed class SystemNotificationsHandler : IInitable
     {
@@ -27,6 +27,9 @@ namespace ValbeZa.CoreComponents.MobileNotifications
 
         public void Init()
         {
+            var realtimeManager = _manager.Core?.RealtimeManager;
+            if (realtimeManager != null)
+                realtimeManager.ConnectionStatusChanged += Rt_datafeedConnectionStatusChanged;
             var tradingManager = _manager.Core?.TradingManager;
             if (tradingManager == null)
                 return;
@@ -36,8 +39,20 @@ namespace ValbeZa.CoreComponents.MobileNotifications
             tradingManager.OrderStateChanged += Tm_OrderChanged;
         }
 
+        /// <summary>
+        /// When the user's notifier settings take connection changes, a datafeed's new status is sent with the
+        /// datafeeds still connected (or that none is).
+        /// </summary>
         private void Rt_datafeedConnectionStatusChanged(object sender, RealTimeManagerDatafeedConnectionStatusEventArgs e)
         {
+            if (_manager.Core.PreferenceManager?.MobileNotifiers?.IsConnectionStatusChange != true)
+                return;
+            var connected = (_manager.Core.RealtimeManager?.ConnectedConnections ?? Enumerable.Empty<IDatafeed>()).Select(d => d.Name).ToList();
+            _manager.SendNotification(new MobileNotificationBodyTemplate
+            {
+                Title = $"{e.Datafeed?.Name}: {e.Status}",
+                Body = connected.Count > 0 ? string.Join(", ", connected) : Properties.Resources.Str_SystemNotificationsHandler_SendConnectionsStatus_NoActiveConnections
+            });
         }
 
         private void Tm_TradeAdded(object sender, TradeEventArgs e)

@@ -84,5 +84,39 @@ namespace ValbeZa.Tests.CoreComponents
             service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(), It.IsAny<MobileNotificationBodyTemplate>(),
                 It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Once());
         }
+
+        /// <summary>
+        /// With connection changes switched on, a datafeed that disconnects is sent to the phone with the
+        /// connections left (none here).
+        /// </summary>
+        [Fact]
+        public void ADisconnectedDatafeedGoesToThePhone()
+        {
+            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-connection-notes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
+            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
+                "<Preferences><MobileNotifiers><IsConnectionStatusChange>true</IsConnectionStatusChange><Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
+            var service = new Mock<IAlroniaMainService>();
+            var realtime = new Mock<IRealtimeManager>();
+            realtime.Setup(r => r.ConnectedConnections).Returns(new IDatafeed[0]);
+            var core = new Mock<ICore>();
+            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
+            core.Setup(c => c.TelteNor).Returns(service.Object);
+            core.Setup(c => c.RealtimeManager).Returns(realtime.Object);
+            var preferences = new ValmeTorPreferenceManager();
+            preferences.Init(core.Object);
+            core.Setup(c => c.PreferenceManager).Returns(preferences);
+            var notifications = new MobileNotificationsManager();
+            notifications.Init(core.Object);
+            notifications.Load();
+            var datafeed = new Mock<IDatafeed>();
+            datafeed.Setup(d => d.Name).Returns("Yahoo");
+
+            realtime.Raise(r => r.ConnectionStatusChanged += null, new RealTimeManagerDatafeedConnectionStatusEventArgs(datafeed.Object, DatafeedConnectionStatus.Disconnected));
+
+            service.Verify(s => s.SendMobileNotification(It.IsAny<IMobileNotifierDesc>(),
+                It.Is<MobileNotificationBodyTemplate>(b => b.Title == "Yahoo: Disconnected" && b.Body == "No active connections"),
+                It.IsAny<DateTime?>(), It.IsAny<bool>(), It.IsAny<AsyncOperationResultHandler>()), Times.Once());
+        }
     }
 }
