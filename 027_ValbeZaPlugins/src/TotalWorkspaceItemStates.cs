@@ -23,11 +23,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _guiRoot;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_guiRoot = value;
 			}
 		}
 
@@ -36,11 +37,12 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _pluginStates;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_pluginStates = value;
 			}
 		}
 	}

@@ -18,7 +18,7 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _guiStates;
 			}
 		}
 
@@ -27,13 +27,15 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _pluginStates;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public WorkspaceRestoringEventArgs(IDictionary<int, IWorkspaceItem> guiStates, IList<BaseWorkspaceItemState> pluginStates)
 		{
+			_guiStates = guiStates;
+			_pluginStates = pluginStates;
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _guiStates;
 			}
 		}
 
@@ -27,7 +27,7 @@ namespace ValbeZa.Plugins
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _pluginStates;
 			}
 		}
 
@@ -38,6 +38,8 @@ namespace ValbeZa.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public WorkspaceSavingEventArgs(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates, IList<BaseWorkspaceItemState> pluginStates)
 		{
+			_guiStates = guiStates;
+			_pluginStates = pluginStates;
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace ValbeZa.GuiManager
     public class FrmMainHost : WorkspaceBaseForm, IHostManager
     {
         private const int WorkspaceVersion = 1;
-        private const string DefaultWorkspaceName = "Default";
+        internal const string DefaultWorkspaceName = "Default";
 
         private readonly GuiManager _guiManager;
         private readonly ICore _core;
@@ -706,7 +706,7 @@ namespace ValbeZa.GuiManager
                 (_core.GetPluginById(state.PluginId) as IPluginWorkspace)?.RestorePluginState(state, states);
         }
 
-        private static XmlSerializer CreateSerializer(IEnumerable<Type> stateTypes)
+        internal static XmlSerializer CreateSerializer(IEnumerable<Type> stateTypes)
         {
             var types = new[] { typeof(MainHostWorkspaceState) }
                 .Concat(BaseWorkspaceItemState.RegisteredTypes ?? new Type[0])

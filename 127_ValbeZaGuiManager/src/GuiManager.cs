@@ -32,6 +32,7 @@ namespace ValbeZa.GuiManager
         private static GuiManager _current;
 
         private FrmMainHost _frmMainHost;
+        private WorkspaceManager _workspaceManager;
         /// <summary>
         /// Readonly, so the list instance stays the same for the life of the manager; only its
         /// contents can change.
@@ -195,7 +196,7 @@ namespace ValbeZa.GuiManager
 
         public IWorkspaceManager WorkspaceManager
         {
-            get { return null; }
+            get { return _workspaceManager; }
         }
 
         /// <summary>
@@ -591,6 +592,7 @@ namespace ValbeZa.GuiManager
             Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.ListChartGroup);
             Core.TemplateManager?.RegisterTemplateCategory(CommonTemplateCategories.TabChartGroup);
             _frmMainHost = new FrmMainHost(this, Core);
+            _workspaceManager = new WorkspaceManager(Core, _frmMainHost);
             _frmMainHost.StatusBarManager.Init();
             if (Core.RealtimeManager != null)
                 Core.RealtimeManager.DatafeedDisconnected += OnDatafeedDisconnected;
