@@ -76,6 +76,28 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// An imported package is kept with the workspace the main window has open: the imported-packages view lists
+        /// it in Default.
+        /// </summary>
+        [Fact]
+        public void ImportedPackageIsKeptWithTheOpenWorkspace()
+        {
+            string workspace = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var folder = Path.Combine(core.GetDataDirectory(), "Incoming");
+                Directory.CreateDirectory(folder);
+                Import(core, WritePackage(folder, "Tools", "1.0"));
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                workspace = (string)view.Controls.OfType<DataGridView>().Single().Rows[0].Cells[2].Value;
+                view.FindForm().Close();
+            });
+
+            Assert.Equal("Default", workspace);
+        }
+
+        /// <summary>
         /// Tools > Imported Packages brings an open view forward instead of opening a second; closing its window
         /// closes the view, and the item then opens a new one.
         /// </summary>
