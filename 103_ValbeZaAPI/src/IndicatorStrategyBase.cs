@@ -91,99 +91,93 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Per-bar background colour series for this indicator's panel. Always null here, so write
-        /// through the series only after a null check.
+        /// Per-bar background colour series for this indicator's panel, made on first use.
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public IATColors BackColorSeries
         {
-            get { return null; }
+            get { return BackColorSeriesInternal ?? (BackColorSeriesInternal = CreateColorSeries(ColorSeries.ColorType.BackColor)); }
         }
 
         /// <summary>
-        /// Per-bar background series covering all panels, not just this indicator's. Always null
-        /// here.
+        /// Per-bar background series covering all panels, not just this indicator's.
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public IATColors BackColorAllSeries
         {
-            get { return null; }
+            get { return BackColorAllSeriesInternal ?? (BackColorAllSeriesInternal = CreateColorSeries(ColorSeries.ColorType.BackColorAll)); }
         }
 
         /// <summary>
-        /// Per-bar series for the candle outline colour. Always null here.
+        /// Per-bar series for the candle outline colour.
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public IATColors CandleOutlineColorSeries
         {
-            get { return null; }
+            get { return CandleOutlineColorSeriesInternal ?? (CandleOutlineColorSeriesInternal = CreateColorSeries(ColorSeries.ColorType.CandleOutlineColor)); }
         }
 
         /// <summary>
-        /// Per-bar series for the bar body colour. Always null here.
+        /// Per-bar series for the bar body colour.
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public IATColors BarColorSeries
         {
-            get { return null; }
+            get { return BarColorSeriesInternal ?? (BarColorSeriesInternal = CreateColorSeries(ColorSeries.ColorType.BarColor)); }
         }
 
         /// <summary>
-        /// Single background colour for the current bar. The getter gives default(Color) and the
-        /// setter drops the value, so a read after a write does not return what was written.
+        /// Single background colour for the current bar (BackColorSeries[0]).
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
         public Color BackColor
         {
-            get { return default(Color); }
-            set { }
+            get { return BackColorSeries[0]; }
+            set { BackColorSeries[0] = value; }
         }
 
         /// <summary>
-        /// Single colour for all panels at the current bar. It drops writes the same way BackColor
-        /// does.
+        /// Single colour for all panels at the current bar (BackColorAllSeries[0]).
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public Color BackColorAll
         {
-            get { return default(Color); }
-            set { }
+            get { return BackColorAllSeries[0]; }
+            set { BackColorAllSeries[0] = value; }
         }
 
 
         /// <summary>
-        /// Candle outline colour for the current bar. Writes are dropped and reads give
-        /// default(Color).
+        /// Candle outline colour for the current bar (CandleOutlineColorSeries[0]).
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
         public Color CandleOutlineColor
         {
-            get { return default(Color); }
-            set { }
+            get { return CandleOutlineColorSeries[0]; }
+            set { CandleOutlineColorSeries[0] = value; }
         }
 
         /// <summary>
-        /// Bar colour for the current bar. Writes are dropped and reads give default(Color).
+        /// Bar colour for the current bar (BarColorSeries[0]).
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
         public Color BarColor
         {
-            get { return default(Color); }
-            set { }
+            get { return BarColorSeries[0]; }
+            set { BarColorSeries[0] = value; }
         }
 
         /// <summary>
-        /// Backing fields for the four colour series, one per ColorType. Nothing in the members
-        /// shown here assigns them, and the public series properties return null rather than
-        /// reading them.
+        /// Backing fields for the four colour series, one per ColorType, made by CreateColorSeries
+        /// on first use.
         /// </summary>
         private ColorSeries BackColorSeriesInternal;
         private ColorSeries BackColorAllSeriesInternal;
@@ -210,13 +204,12 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Factory hook that picks the ColorSeries for one ColorType. The base returns null, so a
-        /// subclass that wants per-bar colours overrides it. Callers have to allow for null until
-        /// then.
+        /// Factory hook that picks the ColorSeries for one ColorType; the base one keeps the colours
+        /// on the chart.
         /// </summary>
         protected virtual ColorSeries CreateColorSeries(ColorSeries.ColorType colorType)
         {
-            return null;
+            return new ColorSeries(colorType, this);
         }
 
         #region AddChart*
@@ -1248,32 +1241,56 @@ namespace ValbeZa.API
             }
 
             /// <summary>
-            /// Always 0 here. Any loop over Count therefore does nothing, and any read by index is
-            /// never backed by stored colours.
+            /// The bars of the owner, one colour each.
             /// </summary>
             public virtual int Count
             {
-                get { return 0; }
+                get { return _combiner?.Bars?.Count ?? 0; }
             }
 
             /// <summary>
-            /// Reads and writes a colour by bars ago, counting back from the latest bar. Here every
-            /// read gives default(Color), which is transparent black with all channels zero, and
-            /// every write is dropped. A caller cannot tell a bar coloured that way from a bar
-            /// never coloured.
+            /// Reads and writes a colour by bars ago, counting back from the bar being processed. The
+            /// colours stand on the owner's chart by bar time; off a chart a write is dropped and a
+            /// read gives Color.Empty, as it does for a bar never coloured.
             /// </summary>
             public virtual Color this[int barsAgo]
             {
-                get { return default(Color); }
-                set { }
+                get
+                {
+                    var chart = _combiner.Chart;
+                    if (chart == null)
+                        return Color.Empty;
+                    var time = _combiner.Bars.GetTime(_combiner.ProcessingBarIndex - barsAgo);
+                    switch (_type)
+                    {
+                        case ColorType.BackColor: return chart.GetBarBackColor(time, false);
+                        case ColorType.BackColorAll: return chart.GetBarBackColor(time, true);
+                        case ColorType.CandleOutlineColor: return chart.GetBarOutlineColor(time);
+                        default: return chart.GetBarColor(time);
+                    }
+                }
+                set
+                {
+                    var chart = _combiner.Chart;
+                    if (chart == null)
+                        return;
+                    var time = _combiner.Bars.GetTime(_combiner.ProcessingBarIndex - barsAgo);
+                    switch (_type)
+                    {
+                        case ColorType.BackColor: chart.SetBarBackColor(value, time, false); break;
+                        case ColorType.BackColorAll: chart.SetBarBackColor(value, time, true); break;
+                        case ColorType.CandleOutlineColor: chart.SetBarOutlineColor(value, time); break;
+                        default: chart.SetBarColor(value, time); break;
+                    }
+                }
             }
 
             /// <summary>
-            /// Same contract as the indexer setter. In this class the call has no effect, so a
-            /// later read still gives default(Color).
+            /// Same as the indexer setter.
             /// </summary>
             public virtual void Set(int barsAgo, Color color)
             {
+                this[barsAgo] = color;
             }
 
             /// <summary>

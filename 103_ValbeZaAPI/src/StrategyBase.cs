@@ -1790,7 +1790,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override ColorSeries CreateColorSeries(ColorSeries.ColorType colorType)
         {
-            return null;
+            return new StrategyColorSeries(colorType);
         }
 
         /// <summary>

@@ -38,7 +38,8 @@ namespace DRASALIA
     /// <summary>
     /// Draws the visible bars of the series on the panel: candles for candle bars, in the
     /// up and down colours of the candle appearance tag, and plain ticks in the style of their
-    /// tick appearance tag (a line through the values without one).
+    /// tick appearance tag (a line through the values without one). A candle's own drawing properties
+    /// (an indicator's per-bar colours) stand over the appearance: body, outline and the background behind it.
     /// </summary>
     protected void PaintBars(DataChart data, ChartPanel pnl, PaintEventArgs e)
     {
@@ -90,10 +91,15 @@ namespace DRASALIA
           continue;
         }
         bool rising = candle.Close >= candle.Open;
+        // A candle's own colours (an indicator's bar, outline and background colours) come with its drawing properties.
+        TagDrawingProperties own = candle.GetTag<TagDrawingProperties>();
+        if (own?.BackColor != null)
+          e.Graphics.FillRectangle(own.BackColor, x0 - (float)px.ColWidth / 2, pnl.AbsoluteTop, (float)px.ColWidth, pnl.AbsoluteHeight);
+        Pen outline = own?.Pen ?? (rising ? lineUp : lineDown);
         CandlePainter.PaintCandle(e.Graphics, (int)Math.Round(x0 - half), (int)x0, (int)Math.Round(x0 + half),
           Geometry.GetYByPrice(pnl, candle.Open), Geometry.GetYByPrice(pnl, candle.High),
           Geometry.GetYByPrice(pnl, candle.Low), Geometry.GetYByPrice(pnl, candle.Close),
-          rising ? up : down, rising ? lineUp : lineDown, rising ? lineUp : lineDown, appr.Unbordered ? null : appr.MiniCandleLine,
+          own?.ForeColor ?? (rising ? up : down), outline, outline, own?.Pen ?? (appr.Unbordered ? null : appr.MiniCandleLine),
           appr.MinWidth);
       }
     }

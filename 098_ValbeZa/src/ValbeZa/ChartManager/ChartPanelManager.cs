@@ -2,13 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DRASALIA;
+using DRASALIA.Tags;
 using ValbeZa.Plugins;
 
 namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// A panel of a chart as an indicator's or strategy's chart sees it (IChart.CreateBarsBackColorManager): the bar
-    /// colours it sets, by bar time, and the price and time at a point of the panel.
+    /// colours it sets, by bar time, and the price and time at a point of the panel. The colours go to the candle of that
+    /// time, whose drawing properties the chart paints it in: the body (ForeColor), the outline (Pen) and the background
+    /// behind it (BackColor).
     /// </summary>
     internal sealed class ChartPanelManager : IChartPanelManager
     {
@@ -35,9 +38,18 @@ namespace ValbeZa.ChartManager
             return colors.TryGetValue(dateTime, out color) ? color : Color.Empty;
         }
 
+        /// <summary>
+        /// The drawing properties of the candle of the time; a time of no candle keeps its colours only here.
+        /// </summary>
+        private TagDrawingProperties Candle(DateTime dateTime)
+        {
+            return _marketChart.MasterDataChart?.Get(dateTime)?.GetTag<TagDrawingProperties>(true) ?? new TagDrawingProperties();
+        }
+
         public void SetBarBackColor(Color color, DateTime dateTime, bool bAll)
         {
             (bAll ? _allBackColors : _backColors)[dateTime] = color;
+            Candle(dateTime).BackColor = color.IsEmpty ? null : new SolidBrush(color);
         }
 
         public Color GetBarBackColor(DateTime dateTime, bool bAll)
@@ -48,6 +60,7 @@ namespace ValbeZa.ChartManager
         public void SetBarOutlineColor(Color color, DateTime dt)
         {
             _outlineColors[dt] = color;
+            Candle(dt).Pen = color.IsEmpty ? null : new Pen(color);
         }
 
         public Color GetBarOutlineColor(DateTime dt)
@@ -63,6 +76,7 @@ namespace ValbeZa.ChartManager
         public void SetBarColor(Color color, DateTime dt)
         {
             _barColors[dt] = color;
+            Candle(dt).ForeColor = color.IsEmpty ? null : new SolidBrush(color);
         }
 
         public double GetPriceByY(int y)
