@@ -22,12 +22,6 @@ namespace ValbeZa.GuiManager
         /// </summary>
         public DialogResult ShowPrintDialog()
         {
-            // With no printer installed the print would fail: the user is told so, and nothing is printed.
-            if (!Document.PrinterSettings.IsValid)
-            {
-                MessageBox.Show(new InvalidPrinterException(Document.PrinterSettings).Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return DialogResult.Cancel;
-            }
             using (var dialog = new PrintDialog { Document = Document, UseEXDialog = true })
                 return dialog.ShowDialog();
         }

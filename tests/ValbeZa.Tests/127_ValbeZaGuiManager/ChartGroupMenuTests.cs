@@ -115,39 +115,5 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(bounds[0].Top, bounds[1].Top);
             Assert.Equal(bounds[0].Right, bounds[1].Left);
         }
-
-        /// <summary>
-        /// With no printer installed (as here), the group item "Print Chart Group" tells the user so, and nothing
-        /// fails.
-        /// </summary>
-        [Fact]
-        public void PrintWithoutPrinterTellsTheUser()
-        {
-            string told = null;
-            RunProgram(core =>
-            {
-                var instrument = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
-                var group = core.GuiManager.CreateListChartGroup(new InstrumentsList("Tech") { instrument }, new[] { new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 100) });
-                var before = Application.OpenForms.Cast<Form>().ToList();
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f));
-                    if (box == null)
-                        return;
-                    timer.Stop();
-                    // Mono's message box paints its text itself (the print dialog, which offers no printer, is another form).
-                    told = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string ?? box.Text;
-                    box.Close();
-                };
-                timer.Start();
-                var item = group.CreateChartGroupMenuItem(group.Charts.First());
-                item.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Print Chart Group").PerformClick();
-                timer.Dispose();
-                group.ReleaseChartGroupMenuItem(item);
-            });
-
-            Assert.Contains("No printers are installed.", told);
-        }
     }
 }
