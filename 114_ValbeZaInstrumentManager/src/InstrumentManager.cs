@@ -258,7 +258,8 @@ namespace ValbeZa.InstrumentManager
         }
 
         /// <summary>
-        /// Writes the instrument to the database, under a new id when it has none yet.
+        /// Writes the instrument to the database, under a new id when it has none yet, with its datafeed symbols
+        /// (its map items), so the datafeeds find it by their own symbols.
         /// </summary>
         public bool SaveInstrument(IInstrument instrument, IInstrument oldInstrument, ChangedInstrumentProperties changedProperties)
         {
@@ -286,6 +287,8 @@ namespace ValbeZa.InstrumentManager
                     "@Digits", item.DigitsOverwriteVal, "@DefaultOrderSize", item.DefaultOrderSize, "@ExpiryMode", (int)item.ExpiryMode, "@Expiry", item.Expiry,
                     "@MasterSymbol", item.MasterSymbol, "@ISIN", item.ISIN, "@Comment", item.Comment, "@Id", item.Id);
                 _instruments[item.Id] = item;
+                foreach (var map in (item.GetMap() ?? Enumerable.Empty<InstrumentMapItem>()).Where(m => !string.IsNullOrEmpty(m.Symbol)).ToList())
+                    AddInstrumentMapping(item, map.DatafeedId, map.Symbol);
             }
 
             LastUserInstrumentChangeUtc = DateTime.UtcNow;

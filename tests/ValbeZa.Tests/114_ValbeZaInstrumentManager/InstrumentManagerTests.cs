@@ -141,6 +141,25 @@ namespace ValbeZa.Tests.InstrumentManager
         }
 
         /// <summary>
+        /// A datafeed's import puts its symbol on the instrument as a map item and saves the instrument: the
+        /// manager finds it by that symbol of that datafeed, also after a restart.
+        /// </summary>
+        [Fact]
+        public void SavedMapItemsFindTheInstrumentByTheDatafeedsSymbol()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            var feed = Guid.NewGuid();
+            var instrument = new Instrument(manager.Core) { Symbol = "EURUSD.LOCAL", InstrumentType = InstrumentType.Currency };
+            instrument.InsertMapItem(new InstrumentMapItem(feed) { Symbol = "EURUSD", IsActive = true });
+            manager.SaveInstrument(instrument, null, ChangedInstrumentProperties.All);
+
+            Assert.Same(instrument, manager.GetInstrument("EURUSD", feed));
+            var restarted = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            Assert.Equal("EURUSD.LOCAL", restarted.GetInstrument("EURUSD", feed)?.Symbol);
+            Assert.Null(restarted.GetInstrument("EURUSD", Guid.NewGuid()));
+        }
+
+        /// <summary>
         /// The feedback panel sends the message and the instrument to the instrument service of the host that
         /// "-p ValbeZaServer=" names (here a listener on this machine); the service's failure is shown.
         /// </summary>
