@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading.Tasks;
 using System.Xml;
-using System.Xml.Serialization;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Configuration;
@@ -89,47 +87,13 @@ namespace ValbeZa.GuiManager
             return string.IsNullOrEmpty(category) ? Properties.Resources.Str_WorkspaceManager_DefaultCategory : category;
         }
 
-        public TotalWorkspaceItemStates Save(IWorkspaceItem root)
-        {
-            var guiStates = new Dictionary<IWorkspaceItem, WorkspaceItemState>();
-            var pluginStates = new List<BaseWorkspaceItemState>();
-            var args = new WorkspaceSavingEventArgs(guiStates, pluginStates);
-            SavingStarted?.Invoke(this, args);
-            var guiRoot = root.Save(guiStates);
-            GuiSaved?.Invoke(this, args);
-            pluginStates.AddRange(_core.Plugins.OfType<IPluginWorkspace>()
-                                       .Select(p => p.SavePluginWorkspaceState(guiStates))
-                                       .Where(state => state != null));
-            SavingFinished?.Invoke(this, args);
-            return new TotalWorkspaceItemStates { GuiRoot = guiRoot, PluginStates = pluginStates };
-        }
+        public TotalWorkspaceItemStates Save(IWorkspaceItem root) { throw NotCalled(); }
 
-        public void Save2Stream(TotalWorkspaceItemStates state, string categoryName, string workspaceName)
-        {
-            Write(state, GetWorkspacePath(Path.Combine(categoryName ?? string.Empty, workspaceName)));
-            WorkspacesChanged?.Invoke(this, EventArgs.Empty);
-        }
+        public void Save2Stream(TotalWorkspaceItemStates state, string categoryName, string workspaceName) { throw NotCalled(); }
 
-        public void Save2Temp(TotalWorkspaceItemStates state)
-        {
-            Write(state, GetTempWorkspacePath());
-        }
+        public void Save2Temp(TotalWorkspaceItemStates state) { throw NotCalled(); }
 
-        /// <summary>
-        /// The main window's state and sub-windows, then the plug-ins' states, as the main window restores its own.
-        /// </summary>
-        public void Restore(TotalWorkspaceItemStates state)
-        {
-            var states = new Dictionary<int, IWorkspaceItem>();
-            var pluginStates = state.PluginStates ?? new List<BaseWorkspaceItemState>();
-            var args = new WorkspaceRestoringEventArgs(states, pluginStates);
-            RestoringStarted?.Invoke(this, args);
-            MainHostHelper.RestoreMainWindow(_core, _mainWindow, _mainWindow.DockManager, state.GuiRoot, states);
-            GuiRestored?.Invoke(this, args);
-            foreach (var pluginState in pluginStates)
-                (_core.GetPluginById(pluginState.PluginId) as IPluginWorkspace)?.RestorePluginState(pluginState, states);
-            RestoringFinished?.Invoke(this, args);
-        }
+        public void Restore(TotalWorkspaceItemStates state) { throw NotCalled(); }
 
         public bool IsWorkspaceExists(string workspace)
         {
@@ -158,45 +122,13 @@ namespace ValbeZa.GuiManager
             return File.Exists(GetTempWorkspacePath());
         }
 
-        public TotalWorkspaceItemStates LoadRootStateFromStream(string workspaceName)
-        {
-            return Read(GetWorkspacePath(workspaceName));
-        }
+        public TotalWorkspaceItemStates LoadRootStateFromStream(string workspaceName) { throw NotCalled(); }
 
-        public TotalWorkspaceItemStates LoadRootStateFromTemp()
-        {
-            return Read(GetTempWorkspacePath());
-        }
+        public TotalWorkspaceItemStates LoadRootStateFromTemp() { throw NotCalled(); }
 
-        public void DeleteWorkspace(string workspace)
-        {
-            File.Delete(GetWorkspacePath(workspace));
-            WorkspacesChanged?.Invoke(this, EventArgs.Empty);
-        }
+        public void DeleteWorkspace(string workspace) { throw NotCalled(); }
 
-        /// <summary>
-        /// Fetches the file at the address as the named workspace; null when it can't be fetched.
-        /// </summary>
-        public async Task<string> DownloadWorkspaceAsync(string workspaceName, string uri, bool setDefault)
-        {
-            var path = GetWorkspacePath(workspaceName);
-            try
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                using (var client = new WebClient())
-                    await client.DownloadFileTaskAsync(uri, path);
-            }
-            catch (WebException exception)
-            {
-                _core.Log?.InfoException("GuiManager", exception);
-                return null;
-            }
-
-            if (setDefault)
-                WorkspaceDefault = workspaceName;
-            WorkspacesChanged?.Invoke(this, EventArgs.Empty);
-            return path;
-        }
+        public Task<string> DownloadWorkspaceAsync(string workspaceName, string uri, bool setDefault) { throw NotCalled(); }
 
         /// <summary>
         /// A broker's workspace comes from the maker's signed-in service, which isn't here: none.
@@ -214,27 +146,13 @@ namespace ValbeZa.GuiManager
             return Task.FromResult<string>(null);
         }
 
-        private static XmlSerializer CreateSerializer(IEnumerable<Type> stateTypes)
+        /// <summary>
+        /// The main window saves and restores its own workspace; nothing calls the manager's save, restore, stream,
+        /// delete or download members, so they throw, as the chart's uncalled members do.
+        /// </summary>
+        private static NotSupportedException NotCalled()
         {
-            var types = new[] { typeof(MainHostWorkspaceState) }
-                .Concat(BaseWorkspaceItemState.RegisteredTypes ?? new Type[0])
-                .Concat(stateTypes)
-                .Distinct()
-                .ToArray();
-            return new XmlSerializer(typeof(TotalWorkspaceItemStates), types);
-        }
-
-        private static void Write(TotalWorkspaceItemStates state, string path)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true }))
-                CreateSerializer((state.PluginStates ?? new List<BaseWorkspaceItemState>()).Select(s => s.GetType())).Serialize(writer, state);
-        }
-
-        private static TotalWorkspaceItemStates Read(string path)
-        {
-            using (var reader = XmlReader.Create(path))
-                return (TotalWorkspaceItemStates)CreateSerializer(Enumerable.Empty<Type>()).Deserialize(reader);
+            return new NotSupportedException("The main window saves and restores its own workspace.");
         }
 
         public void Dispose()
