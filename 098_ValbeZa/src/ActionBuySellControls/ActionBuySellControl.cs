@@ -39,10 +39,12 @@ namespace ActionBuySellControls
 
         #region Private Methods
 
+        /// <summary>
+        /// The buttons order the chart's instrument: they are enabled while the chart can trade it.
+        /// </summary>
         private bool IsOrderButtonEnabled()
         {
-            // Always true, so order buttons never show as disabled through this check.
-            return true;
+            return (owner?.Parent as CtlChart)?.CanTrade() ?? false;
         }
         #endregion
 

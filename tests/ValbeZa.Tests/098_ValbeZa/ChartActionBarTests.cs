@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -56,6 +57,36 @@ namespace ValbeZa.Tests.ChartManager
                 System.Threading.Thread.Sleep(600);
                 Click(bar, 10, 10);
                 trading.Verify(t => t.SubmitOrder(It.Is<Order4Place>(o => o.Instrument == _instrument && o.OrderDirection == OrderDirection.Buy && o.Type == OrderType.Market), true), Times.Once());
+            }
+        }
+
+        /// <summary>
+        /// The action bar's Buy and Sell are greyed while the trading manager can't trade the chart's instrument, and
+        /// drawn in black once it can.
+        /// </summary>
+        [Fact]
+        public void BuyAndSellOfTheActionBarAreGreyedWhileTheChartCannotTradeItsInstrument()
+        {
+            var trading = new Mock<ITradingManager>();
+            _core.Setup(c => c.TradingManager).Returns(trading.Object);
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var bar = ((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                Assert.True(DarkestOfTheBuySellButtons(bar) > 100);
+                trading.Setup(t => t.CanTrade(_instrument)).Returns(true);
+                Assert.True(DarkestOfTheBuySellButtons(bar) < 60);
+            }
+        }
+
+        private static int DarkestOfTheBuySellButtons(Control bar)
+        {
+            using (var image = new Bitmap(bar.Width, bar.Height))
+            {
+                bar.DrawToBitmap(image, new Rectangle(Point.Empty, bar.Size));
+                // The buy and sell buttons take the first 88 pixels.
+                return Enumerable.Range(2, 84).SelectMany(x => Enumerable.Range(2, bar.Height - 4).Select(y => image.GetPixel(x, y)))
+                    .Min(p => (p.R + p.G + p.B) / 3);
             }
         }
 

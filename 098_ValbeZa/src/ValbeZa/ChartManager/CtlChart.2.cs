@@ -442,12 +442,12 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Always true, with no check of connection or instrument state, so it cannot be relied on
-        /// to block order entry.
+        /// The trading manager can trade the chart's instrument (an account of a connected broker holds it).
         /// </summary>
         internal bool CanTrade()
         {
-            return true;
+            var trading = _core?.TradingManager;
+            return trading != null && Instrument != null && trading.CanTrade(Instrument);
         }
 
         internal void ShowMessage(string message)
