@@ -112,7 +112,7 @@ namespace DRASALIA
         }
 
         /// <summary>
-        /// This always returns false, so no mouse operation is ever claimed by this drawing.
+        /// The drawing test while it is drawn; then a hit on its base line or one of its level lines.
         /// </summary>
         public override bool MouseTest(ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
         {

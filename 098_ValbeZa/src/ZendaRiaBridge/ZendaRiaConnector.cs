@@ -91,7 +91,7 @@ namespace ZendaRiaBridge
 		}
 
 		/// <summary>
-		/// Every shared item is treated as matching this chart.
+		/// Shared data of the chart's instrument and time frame.
 		/// </summary>
 		private bool MatchesChart(ISharedInstrTfDepData sharedData)
 		{
