@@ -168,6 +168,7 @@ namespace ValbeZa.UserCode
             for (int i = 0; i < 3; i++)
                 bars.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), 100 + i, 100 + i, 100 + i, 100 + i, 100));
             _core.Setup(c => c.StrategyManager).Returns(core.StrategyManager);
+            _core.Setup(c => c.TradingManager).Returns(core.TradingManager);
             var chart = OpenChart();
             using ((IDisposable)chart)
             {
