@@ -165,7 +165,7 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Shows a wizard step in its own dialog; true when the step closes it with OK.
+        /// Shows a wizard step in its own dialog; true when the step closes it with OK. The step outlives the dialog.
         /// </summary>
         private bool ShowWizard(string text, Control step, int width, int height)
         {
@@ -173,7 +173,10 @@ namespace ValbeZa.API
             {
                 step.Dock = DockStyle.Fill;
                 form.Controls.Add(step);
-                return form.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK;
+                var ok = form.ShowDialog(_core.GuiManager?.MainWindow) == DialogResult.OK;
+                // The step's grids are read after the dialog: the form's disposal must not take them with it.
+                form.Controls.Remove(step);
+                return ok;
             }
         }
 

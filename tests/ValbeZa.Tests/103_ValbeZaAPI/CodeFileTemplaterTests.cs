@@ -52,7 +52,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
         /// <summary>
         /// Scripting > Indicator... with a new name: the indicator wizard opens with that name (its grids set up without
-        /// an error), and its OK writes the indicator's file into the project, which compiles into the indicator.
+        /// an error), and its OK writes the indicator's file, with the plot typed into its grid, into the project, which
+        /// compiles into the indicator.
         /// </summary>
         [Fact]
         public void NewIndicatorFileIsWrittenByTheWizard()
@@ -64,6 +65,13 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 var ok = (Button)Field(step, "btnOk");
                 if (!ok.Enabled)
                     return true;
+                var grid = (DataGridView)Field(step, "dgvPlots");
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "MyPlot";
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[0].Cells[0];
                 ok.PerformClick();
                 return false;
             });
@@ -74,6 +82,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Application.ThreadException -= onError;
             Assert.Null(thrown);
             Assert.Equal(Path.Combine(scripts.UserProject.IndicatorsDir, "FromWizard.cs"), file);
+            Assert.Contains("\"MyPlot\"));", File.ReadAllText(file));
             Assert.DoesNotContain(scripts.Build().Errors.Cast<System.CodeDom.Compiler.CompilerError>(), e => !e.IsWarning);
             Assert.Equal("FromWizard", core.ApiManager.CreateIndicator("FromWizard").GetType().Name);
         }
