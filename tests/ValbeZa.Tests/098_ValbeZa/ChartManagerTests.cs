@@ -101,5 +101,32 @@ namespace ValbeZa.Tests.ChartManager
                 ((IDisposable)restoring.AllCharts.Single()).Dispose();
             }
         }
+
+        /// <summary>
+        /// A chart whose history came back empty (the history manager then sets its request's bar count to 0) is saved
+        /// with no bar count; restoring it opens the chart again, asking for bars anew, instead of failing the start.
+        /// </summary>
+        [Fact]
+        public void ChartWithoutBarsOpensAgainWhenTheWorkspaceIsRestored()
+        {
+            var instrument = new Instrument(_core.Object) { Symbol = "TEST", InstrumentType = InstrumentType.Stock };
+            var instruments = new Mock<IInstrumentManager>();
+            instruments.Setup(m => m.GetInstrument("TEST")).Returns(instrument);
+            _core.Setup(c => c.InstrumentManager).Returns(instruments.Object);
+            var saving = new ValbeZa.ChartManager.ChartManager();
+            saving.Init(_core.Object);
+            var chart = saving.CreateChart(new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 300));
+            using ((IDisposable)chart)
+            {
+                chart.HistoryRequest.SetBarsCount(0, chart.HistoryRequest.ToDate);
+                var state = saving.SavePluginWorkspaceState(null);
+
+                var restoring = new ValbeZa.ChartManager.ChartManager();
+                restoring.Init(_core.Object);
+                restoring.RestorePluginState(state, null);
+                Assert.True(restoring.AllCharts.Single().HistoryRequest.BarsCount > 0);
+                ((IDisposable)restoring.AllCharts.Single()).Dispose();
+            }
+        }
     }
 }

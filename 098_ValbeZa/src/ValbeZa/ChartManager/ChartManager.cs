@@ -143,7 +143,9 @@ namespace ValbeZa.ChartManager
                 var instrument = Core.InstrumentManager?.GetInstrument(chart.Symbol);
                 if (instrument == null)
                     continue;
-                var restored = (CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount));
+                // A chart whose history came back empty was saved with no bar count (the history manager sets its
+                // request's to 0); it asks again for the 300 bars a new chart asks for.
+                var restored = (CtlChart)CreateChart(new DatafeedHistoryRequest(instrument, new TimeFrame(chart.Periodicity, chart.PeriodicityValue), chart.BarsCount > 0 ? chart.BarsCount : 300));
                 restored.Id = chart.Id ?? restored.Id;
                 restored.RestoreDrawings(chart.Drawings, chart.TrendLines);
                 if (chart.Indicators != null)
