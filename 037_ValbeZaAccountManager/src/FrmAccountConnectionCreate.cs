@@ -60,6 +60,7 @@ namespace ValbeZa.AccountManager
         private void ShowParameters()
         {
             _pnlParameters.Controls.Clear();
+            _pnlParameters.AutoScrollMinSize = Size.Empty;
             // The name follows the chosen datafeed until the user types another.
             if (Manager != null && (string.IsNullOrEmpty(_txtName.Text) || _txtName.Text == _managerName))
                 _txtName.Text = _managerName = Manager.Name;
@@ -71,6 +72,8 @@ namespace ValbeZa.AccountManager
             var control = _parametersControl as Control;
             if (control != null)
             {
+                // The panel scrolls to a control taller or wider than itself (Tradier's order polling lies below).
+                _pnlParameters.AutoScrollMinSize = control.Size;
                 control.Dock = DockStyle.Fill;
                 _pnlParameters.Controls.Add(control);
             }

@@ -67,5 +67,32 @@ namespace ValbeZa.Tests.AccountManager
                 Assert.Equal("Mine", name.Text);
             }
         }
+
+        /// <summary>
+        /// A connect-parameters control taller than the dialog's panel is scrolled to whole: Tradier's order polling
+        /// frequency, at the bottom of its control, can be reached, and its label leaves the box free.
+        /// </summary>
+        [Fact]
+        public void TallConnectParamsControlScrollsToItsLastField()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-accounts-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var type = core.AccountManager.GetType().Assembly.GetType("ValbeZa.AccountManager.FrmAccountConnectionCreate");
+            var tradier = core.AccountManager.AvailableDatafeedProviders.Single(m => m.Name == "Tradier");
+            using (var form = (Form)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new object[] { core, core.AccountManager.AvailableDatafeedProviders, tradier, null }, null))
+            {
+                form.Show();
+                Application.DoEvents();
+                var panel = form.Controls.OfType<Panel>().Single(p => p.AutoScroll && !(p is FlowLayoutPanel));
+                var frequency = panel.Controls.Find("textBoxTradierOrderPollingFrequencyMS", true).Single();
+                var bottom = frequency.Bottom;
+                for (var parent = frequency.Parent; parent != panel; parent = parent.Parent)
+                    bottom += parent.Top;
+                Assert.True(panel.DisplayRectangle.Height >= bottom, panel.DisplayRectangle.Height + " < " + bottom);
+                Assert.DoesNotContain(frequency.Parent.Controls.Cast<Control>(), c => c != frequency && c.Bounds.IntersectsWith(frequency.Bounds));
+            }
+        }
     }
 }

@@ -257,7 +257,7 @@ namespace ValbeZa.Tradier
             // 
             this.label5.Location = new System.Drawing.Point(11, 65);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(379, 23);
+            this.label5.Size = new System.Drawing.Size(164, 23);
             this.label5.TabIndex = 111;
             this.label5.Text = "Frequency";
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
