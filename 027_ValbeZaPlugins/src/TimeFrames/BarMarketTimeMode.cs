@@ -7,5 +7,7 @@ namespace ValbeZa.Plugins.TimeFrames
     {
         Default = 0,
         IncludeNonMarketTime = 1,
+        BeforeBegin = 2,
+        AfterEnd = 3,
     }
 }
