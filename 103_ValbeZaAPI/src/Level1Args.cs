@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins;
+using ValbeZa.UserCode;
 
 namespace ValbeZa.API
 {
