@@ -117,8 +117,10 @@ namespace ValbeZa.HistoryManager.TimeFrames
         public DatafeedHistoryRequest ConvertToRegularRequest(DatafeedHistoryRequest request) =>
             SourceBarTypeDescriptor.ToRegular(request);
 
+        // In the time base of the regular time frame, as the bars' length (DateTime.MaxValue sent the
+        // history manager's requests for the bars to the end of time).
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DateTime AddInterval(DateTime time, ITimeFrame tf, int count, IInstrument instrument) => DateTime.MaxValue;
+        public DateTime AddInterval(DateTime time, ITimeFrame tf, int count, IInstrument instrument) => TimeFrame.ToRegular(tf).AddInterval(time, count, instrument);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime GetLastUpdateDeadline(IInstrument instrument, ITimeFrame tf, DateTime barTime, bool useMarketTime = false) => DateTime.MaxValue;

@@ -303,6 +303,11 @@ namespace ValbeZa.Tests.HistoryManager
             for (var i = 1; i < lines.Count; i++)
                 Assert.Contains(lines[i].Open, new[] { lines[i - 1].Open, lines[i - 1].Close });
 
+            // Heikin-Ashi bars have the length of their source time frame's bars.
+            var ha = await GetWithoutCache(factory.Create(DatafeedHistoryPeriodicity.HeikinAshi, new HeikinAshiTimeFrameParameters(TimeFrame.Minute5)), from, from.AddHours(1));
+            Assert.Equal(TimeFrame.Minute1, _datafeed.Requests.Last().TimeFrame);
+            Assert.Equal(new[] { from, from.AddMinutes(5) }, ha.Take(2).Select(b => b.Timestamp));
+
             // Point & figure with boxes of 1.0 and a 3-box reversal: columns turn, each a box beyond the last one's end.
             var columns = await GetWithoutCache(factory.Create(DatafeedHistoryPeriodicity.PointAndFigure,
                 new PointAndFigureTimeFrameParameters(TimeFrame.Minute1, new NtbVariable(1, NtbVariableType.Fixed), 3)), from, from.AddHours(1));
