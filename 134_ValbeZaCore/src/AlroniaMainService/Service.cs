@@ -424,6 +424,12 @@ namespace ValbeZa.Core.AlroniaMainService
 
                         service.Connect(CreateConnectRequest(activationKey, computerId, CertUser));
                     }
+                    catch (FaultException<Srv.ServiceErrorInfo> e) when (e.Detail != null && e.Detail.ErrType == Srv.ServiceErrorInfoType.ActivationKeyDoesNotExists)
+                    {
+                        // The service knows no licence for the key: the login is refused, not faulted.
+                        ReportError("srv connect", e);
+                        ConnectionStatus = TelteNorConnectionStatus.UserNotFound;
+                    }
                     catch (Exception e)
                     {
                         ReportError("srv connect", e);

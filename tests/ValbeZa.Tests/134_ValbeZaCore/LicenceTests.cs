@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using LicenseServer;
 using ValbeZa.Core;
+using ValbeZa.Core.AlroniaMainService;
 using ValbeZa.License.Licensing;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
@@ -44,6 +46,34 @@ namespace ValbeZa.Tests.Core
                 Assert.False(core.FeatureManager.IsFeatureAvailable("Orders"));
                 core.UsageStatistics.SendStatistic("Charts", "ChartWindowCreated");
                 core.UsageStatistics.SendStatistic(core, "Main", "ElementClicked");
+            }
+        }
+
+        /// <summary>
+        /// A login with a key the main service knows no licence for: the stand-in refuses it
+        /// (ActivationKeyDoesNotExists) and the session reports the user not found, which the Login window
+        /// shows as "No license has been found", not as a server that can't be reached.
+        /// </summary>
+        [Fact]
+        public void RefusedKeyLeavesTheSessionUserNotFound()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-licence-" + Guid.NewGuid().ToString("N"));
+            using (var server = new RefusingMainService())
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "App=" + server.Address });
+                var session = (Service)core.TelteNor;
+                var statuses = new List<TelteNorConnectionStatus>();
+                session.ConnectionStatusChanged += (s, e) => { lock (statuses) statuses.Add(e.Value); };
+
+                session.Connect("NO-SUCH-KEY", "test-computer");
+
+                Assert.True(server.RefusedLogins > 0);
+                lock (statuses)
+                {
+                    Assert.Contains(TelteNorConnectionStatus.UserNotFound, statuses);
+                    Assert.DoesNotContain(TelteNorConnectionStatus.Faulted, statuses);
+                }
             }
         }
     }
