@@ -140,6 +140,7 @@ namespace ValbeZa.CoreComponents.BackupRestore
             dgIncompatibleBackup.Rows.Clear();
             _currBackupPath = null;
             btnRestore.Enabled = false;
+            lblIncompatibleInfo.Text = string.Empty;
             if (!System.IO.Directory.Exists(txtBackupFile.Text))
             {
                 lblIncompatibleInfo.Text = Properties.Resources.Str_CtlRestore_NoBackupDirectoryFound;
