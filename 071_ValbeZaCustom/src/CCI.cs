@@ -13,7 +13,8 @@ namespace ValbeZa.Custom
   public class CCI : Indicator{ 
 		#region Variables
 		/// <summary>
-		/// Period has no default and starts at 0; the CCI then gives no value.
+		/// Period has no default and starts at 0. In that case the loops do not run and every
+		/// average divides by zero.
 		/// </summary>
 		private int period;
 		#endregion
@@ -44,21 +45,32 @@ namespace ValbeZa.Custom
 		/// </summary>
 		protected override void OnCalculate()
 		{
-			int period = Math.Min(Period, ProcessingBarIndex + 1);
-			if (period <= 0) return;
-			// The typical price of the current bar against its average over Period bars, scaled by the
-			// mean deviation of the typical prices from that average.
-			double tipi = Typical[0];
-			double smatipi = 0d;
-			for (int bar = 0; bar < period; bar++)
-				smatipi += Typical[bar];
-			double datvranga = smatipi / period;
-			double meandeviation = 0d;
-			for (int j = 0; j < period; j++)
-				meandeviation = meandeviation + Math.Abs(Typical[j] - datvranga);
-			double meven = meandeviation / period;
-			OutSeries.Set(meven == 0 ? 0 : (tipi - datvranga) / (0.015 * meven));
+			double tipi = 0; 
+            double cci = 0;
+            double smatipi = 0d;  
+            double meandeviation = 0d; 
+			// tipi is the current bar's typical price; smatipi sums the typical prices of the
+			// last Period bars.
+			for (int bar= 0;bar<Period;bar++)
+            {                
+				tipi = (High[0] + Low[0] + Close[0]) / 3; 
+                smatipi += (High[bar] + Low[bar] + Close[bar]) / 3; 
+            }
+			// datvranga is the moving average of the typical price over Period bars.
+			double datvranga = smatipi / Period; 
+            for (int j = 0; j < Period ;j++)
+            {
+				// The mean deviation of the typical prices from their average.
+				meandeviation = meandeviation + (Math.Abs(Typical[j]-datvranga));             
+            } 
+            double meven = meandeviation / Period; 
+            // NaN when meven is 0.
+            cci = (tipi - datvranga) / (0.015 * meven); 
+            
+            
+            OutSeries.Set(cci);
 			Outputs[1].Set(0);
+			
 			// Values[2] and Values[3] hold constant +100 and -100 guide lines for every bar.
 			Outputs[2].Set(100);
 			Outputs[3].Set(-100);

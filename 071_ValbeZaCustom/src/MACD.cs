@@ -17,6 +17,10 @@ namespace ValbeZa.Custom
         private int _smooth;
         private DataSeries _fastEma;
         private DataSeries _slowEma;
+
+        private DataSeries MyOutput0 { get { return Outputs[0]; } }
+        private DataSeries MyOutput1 { get { return Outputs[1]; } }
+        private DataSeries MyOutput2 { get { return Outputs[2]; } }
         #endregion
 
         #region Initialization
@@ -35,10 +39,16 @@ namespace ValbeZa.Custom
             // Smoothing needs at least 2 bars. 0 or 1 becomes 2.
             _smooth = Math.Max(2, _smooth);
 
+#if UNRESOLVED_API // CreateOutput and PlotStyle stand nowhere; outputs are added as OutputDescriptors
+            MyOutput0 = CreateOutput("MACD", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
+            MyOutput1 = CreateOutput("Avg", PlotStyle.Line, Color.Black, DashStyle.Solid, 1);
+            MyOutput2 = CreateOutput("Diff", PlotStyle.Area, Color.Black, DashStyle.Solid, 1);
+#else
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "MACD"));
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Line, "Avg"));
             Add(new OutputDescriptor(new Pen(Color.Black, 1) { DashStyle = DashStyle.Solid }, OutputSerieDrawStyle.Block, "Diff"));
             IsOverlay = false;
+#endif
         }
 
         #endregion
@@ -50,6 +60,43 @@ namespace ValbeZa.Custom
         /// </summary>
         protected override void OnCalculate()
         {
+#if UNRESOLVED_API // GetInput, FirstValidValue, CalculateValue, Value[bar] and MyHelper.Avg stand nowhere; the API calculates bar by bar
+            DataSeries mine = GetInput(0);
+
+            // start is already the later of both EMA first-valid bars, so welse always equals
+            // start.
+            int start = Math.Max(mine.EMA(_slow).FirstValidValue, (mine.EMA(_fast).FirstValidValue)),
+                welse = Math.Max(start, mine.EMA(_slow).FirstValidValue);
+            // Every call rewrites all bars from welse to the end of the output series.
+            for (int bar = welse; bar < Values[0].Length; bar++)
+            {
+                // Both EMAs are told to calculate before their index-0 values are read for this
+                // bar.
+                mine.EMA(_fast).CalculateValue(true);
+                mine.EMA(_slow).CalculateValue(true);
+                MyOutput0.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+                // Avg first takes the raw MACD value, so bars before smoothing begins still have a
+                // value.
+                MyOutput1.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+
+                // Smoothing begins at bar Slow-1, or at welse if that is later. With Slow 26 that
+                // is bar 25.
+                if (bar >= Math.Max(welse, _slow - 1))
+                {
+                    // Avg becomes the average of the last Smooth MACD values ending at this bar.
+                    MyOutput1.Value[bar] = MyHelper.Avg(
+                        MyOutput0, _smooth, bar);
+                }
+
+                // Diff is Avg minus MACD, so it is positive when MACD is below its average. For
+                // example, MACD 0.5 and Avg 0.8 give Diff 0.3.
+                if (bar >= welse)
+                {
+                    MyOutput2.Value[bar] = MyOutput1.Value[bar];
+                    MyOutput2.Value[bar] -= MyOutput0.Value[bar];
+                }
+            }
+#else
             // MACD is the fast EMA minus the slow EMA of the input.
             double macd = EMA(InSeries, _fast)[0] - EMA(InSeries, _slow)[0];
             Outputs[0].Set(macd);
@@ -70,6 +117,7 @@ namespace ValbeZa.Custom
             // Diff is Avg minus MACD, so it is positive when MACD is below its average. For
             // example, MACD 0.5 and Avg 0.8 give Diff 0.3.
             Outputs[2].Set(avg - macd);
+#endif
         }
         #endregion
 
@@ -83,7 +131,7 @@ namespace ValbeZa.Custom
         [DisplayName("MACD")]
         public DataSeries Default
         {
-            get { return Outputs[0]; }
+            get { return MyOutput0; }
         }
         /// <summary>
         /// Default property.
@@ -92,7 +140,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Avg
         {
-            get { return Outputs[1]; }
+            get { return MyOutput1; }
         }
         /// <summary>
         /// Default property.
@@ -101,7 +149,7 @@ namespace ValbeZa.Custom
         [XmlIgnore()]
         public DataSeries Diff
         {
-            get { return Outputs[2]; }
+            get { return MyOutput2; }
         }
 
         [Description("Count of Fast-EMA bars")]

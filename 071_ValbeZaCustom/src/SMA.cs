@@ -24,6 +24,10 @@ namespace ValbeZa.Custom
         protected override void OnInit()
         {
             Add(new OutputDescriptor(Color.Orange, "SMA"));
+            Add(new OutputDescriptor(Color.Orange, "SMA 2"));
+            // Sets the colour of the second plot, so that plot has to exist by the time OnInit
+            // runs.
+            base.OutputDescriptors[1].Pen.Color = Color.LightBlue;
         }
         #endregion
 
@@ -32,20 +36,67 @@ namespace ValbeZa.Custom
         {
                 int vCPeriod = this.Period;
                 int vCCurBar = base.ProcessingBarIndex;
-
-                // The average needs Period values of the input; earlier bars get no value.
-                if (vCPeriod <= 0 || vCCurBar < vCPeriod - 1)
-                {
-                    return;
-                }
-
                 double vCSMAvalue = 0.0;
-                for (int barsAgo = 0; barsAgo < vCPeriod; barsAgo++)
-                {
-                    vCSMAvalue = vCSMAvalue + InSeries[barsAgo];
-                }
+                
+                // The first average is computed only when the bar number equals Period exactly;
+                // earlier bars leave no value at all.
+                bool bIsFirstCalc = (vCCurBar == vCPeriod);
+                bool bIsShort = (vCCurBar <= vCPeriod);
+                // Every bar after the first average is rolled on from the bar before it.
+                bool bIsBaseReached = (vCCurBar > vCPeriod);
+                // Starts at the current bar, the newest value of the average, and is clamped to 0,
+                // so the summing loop never reads a negative index.
+                int vValueFromCount = vCCurBar;
 
-                OutSeries.Set(vCSMAvalue / vCPeriod);
+                if (vValueFromCount < 0 )
+                {
+                    //erster statrtwert sicher stellen zum list start
+                    vValueFromCount = 0;
+                }
+              
+              	
+                // One pass: Set(i - 1) is the current bar.
+                for(int i = 1; i <= 1; i++)
+				{			
+                
+                
+             		 if((bIsFirstCalc))
+                     {
+                       // für den ersten sma wert nur results zählen die "period" im count haben
+                       for (int Count = 1; Count <= vCPeriod; Count++, vValueFromCount--)
+                       {
+                           vCSMAvalue = vCSMAvalue + InSeries.GetByIndex(vValueFromCount);
+                       }
+
+                       vCSMAvalue = vCSMAvalue / vCPeriod;
+
+                       Outputs[0].Set(i -1 , vCSMAvalue);
+                     }
+                     else if ((bIsShort))
+                     {
+                       //weder base noch start 
+                       //aber bar count war zu klein, daher nichts zeichnen.
+						   //nichts zeichnen. der calc-stack belibt leer. 
+						   // es wird auch kein "ganzer block" berechnet. 
+                     }
+                     else if ((bIsBaseReached))
+                     {
+                         // The input series is the one the indicator is given (InSeries).
+#if UNRESOLVED_API // PlotSeriesChoice stands nowhere; the API's input choice is InSeries (InputPriceType)
+                         DataSeries inputDataSeries = Plots[PlotSeriesChoice.Value];
+#else
+                         IDataSeries inputDataSeries = InSeries;
+#endif
+                         // ganzer block soll nur berechnet werden wenn 
+                         // die base erreicht ist.
+                         // the value Period bars back leaves the average as the current one enters it
+
+                         vCSMAvalue = Outputs[0][1] - (inputDataSeries[vCPeriod] / vCPeriod) +
+                             (inputDataSeries[0] / vCPeriod);
+
+                         Outputs[0].Set(i -1 , vCSMAvalue);
+                     }
+            }
         }
         #endregion
 
@@ -65,14 +116,14 @@ namespace ValbeZa.Custom
             [Browsable(false)]
             public override double MiddleRange
             {
-                get { return OutSeries[0]; }
+                get { return Outputs[0][0]; }
             }
 
             [Browsable(false)]
             [XmlIgnore]
             public override IDataSeries Sensor
             {
-                get { return OutSeries; }
+                get { return Outputs[0]; }
             }
         #endregion
     }

@@ -30,18 +30,34 @@ namespace ValbeZa.Custom
 
 	    #region Datareihen-Berechnung
 
-	    /// <summary>
-	    /// The population standard deviation of the last Period inputs around their mean; fewer bars use those there are.
-	    /// </summary>
 	    protected override void OnCalculate()
 		{
-			int pe = Math.Min(Period, ProcessingBarIndex + 1);
-			if (pe <= 0) return;
-			double mean = 0, data = 0;
-			for (int i = 0; i < pe; i++) mean += InSeries[i];
-			mean /= pe;
-			for (int i = 0; i < pe; i++) data = data + Math.Pow(InSeries[i] - mean, 2);
-			Outputs[0].Set(SquareRoot(data / pe));
+			//  calculate the STD value	  
+			int pe = this.Period;
+			double data=0;
+            int lastCalcBar = this.ProcessingBarIndex;
+
+            // The loop covers up to six bars, but each pass computes the same value from the
+            // current bar's closes.
+            for (int barNo = ProcessingBarIndex - Math.Min(ProcessingBarIndex, 5); barNo <= lastCalcBar; barNo++)
+			{
+				if (ProcessingBarIndex >= pe) 
+				{	
+				    data=0;
+					// Each deviation is measured against the mean of the window.
+					double mean = Mean(pe);
+					for (int i=0;i<pe;i++) data=data+Math.Pow(Close[i]-mean,2);
+                    Outputs[0].Set(SquareRoot(data /pe));
+				} 
+				else 
+				{
+				    data=0;
+					double mean = Mean(ProcessingBarIndex + 1);
+					for (int i=0;i<=ProcessingBarIndex;i++) data=data+Math.Pow(Close[i]-mean,2);
+                    // When fewer than Period bars exist, all ProcessingBarIndex + 1 closes are used.
+                    Outputs[0].Set(SquareRoot(data / (ProcessingBarIndex+1)));
+				}
+			}
 		}
 		#endregion
 
@@ -58,6 +74,16 @@ namespace ValbeZa.Custom
 
 	    }
         #endregion
+
+        /// <summary>
+        /// The mean of the last count closes.
+        /// </summary>
+        private double Mean(int count)
+        {
+            double sum = 0;
+            for (int i = 0; i < count; i++) sum += Close[i];
+            return sum / count;
+        }
 
         private double SquareRoot(double a)
         {

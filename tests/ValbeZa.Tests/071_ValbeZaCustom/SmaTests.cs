@@ -25,8 +25,9 @@ namespace ValbeZa.Tests.ValbeZaCustom
 
             Assert.Same(sma, lead.SMA(3));
             Assert.Equal(10, sma.Count);
-            Assert.False(sma.OutSeries.IsElementVisibleByIndex(1));
-            Assert.Equal(11, sma.GetByIndex(2), 10);
+            // The first average stands on bar Period (index 3), the ones after it roll on.
+            Assert.False(sma.OutSeries.IsElementVisibleByIndex(2));
+            Assert.Equal(12, sma.GetByIndex(3), 10);
             Assert.Equal(18, sma[0], 10);
             Assert.Equal(17, sma[1], 10);
         }
