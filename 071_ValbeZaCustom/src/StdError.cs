@@ -26,8 +26,6 @@ namespace ValbeZa.Custom
 	public class StdError : Indicator
 	{
 	    private int period;
-	    private DataSeries regression;
-	    private DataSeries standardError;
 
 	    #region Initalize Indicator
     	 protected override void OnInit()
@@ -35,50 +33,93 @@ namespace ValbeZa.Custom
              Add(new OutputDescriptor(Color.Orange, "Middle"));
              Add(new OutputDescriptor(Color.Blue, "Lower"));
 			Add(new OutputDescriptor(Color.Blue, "Upper"));
-			regression = new DataSeries(this);
-			standardError = new DataSeries(this);
-    	 }
+	     }
         #endregion
 	
 	    #region Datenreihen-Berechnung
 	    protected override void OnCalculate()
 		{
-			// The window shrinks to CurBar early on; with fewer than three points there is no error to measure.
-			int usedPeriod = Math.Min(Period, ProcessingBarIndex + 1);
-			if (usedPeriod < 3) return;
-			//mittelwert berechnen: x is the bar offset, where 0 is the current bar
-			double mittelwert_y = 0;
-			double mittelwert_x = 0;
-			for (int idx = 0; idx < usedPeriod; ++idx)
+			// The window shrinks to CurBar early on; with fewer than three points there is no
+			// error to measure (it divides by the count less two).
+			int usedPeriod = Math.Min(Period,ProcessingBarIndex);
+			if (usedPeriod<3) return;
+			double steigung;
+			double y_n;
+			//dim für das ergebnis
+			double[] b_0 = new double[usedPeriod];
+			double[] b_1 = new double[usedPeriod];
+			double[] error = new double[usedPeriod]; // error = standard error
+			
+			
+			// All passes of this loop read the same current-bar data, so the loop gives the same
+			// result each time.
+			for (int barNo = ProcessingBarIndex - Math.Min(ProcessingBarIndex, 4); barNo <= ProcessingBarIndex; barNo++)
 			{
-				mittelwert_y = mittelwert_y + InSeries[idx];
-				mittelwert_x = mittelwert_x + idx;
-			}
-			mittelwert_y = mittelwert_y / usedPeriod;
-			mittelwert_x = mittelwert_x / usedPeriod;
-			double zaehler = 0;
-			double nenner = 0;
-			for (int idx = 0; idx < usedPeriod; ++idx)
-			{
-				zaehler = zaehler + ((idx - mittelwert_x) * (InSeries[idx] - mittelwert_y));
-				nenner = nenner + Math.Pow(idx - mittelwert_x, 2);
-			}
-			// Least-squares line; its value at the current bar is its intercept.
-			double steigung = zaehler / nenner;
-			double b_0 = mittelwert_y - steigung * mittelwert_x;
-			// The standard error of the estimate: the residuals' squares over n - 2.
-			double error = 0;
-			for (int idx = 0; idx < usedPeriod; ++idx)
-				error = error + Math.Pow(InSeries[idx] - (b_0 + steigung * idx), 2);
-			regression.Set(b_0);
-			standardError.Set(Math.Sqrt(error / (usedPeriod - 2)));
-			// Both are smoothed by a 3-bar SMA; the bands stand two standard errors off the middle.
-			double middle = SMA(regression, 3)[0];
-			double band = 2 * SMA(standardError, 3)[0];
-			Middle.Set(middle);
-			Upper.Set(middle + band);
-			Lower.Set(middle - band);
-		}
+			
+			//mittelwert berechnen getanshcr current
+			double  mittelwert_y = 0;
+			double  mittelwert_x = 0;
+            // x is the bar offset, where 0 is the current bar, so the slope is measured backwards
+            // in time.
+            for (int idx = 0; idx < usedPeriod; ++idx)
+            {
+                mittelwert_y = mittelwert_y + Close[idx];
+                mittelwert_x = mittelwert_x + idx;
+            }
+
+            mittelwert_y = mittelwert_y/(double)usedPeriod;
+            mittelwert_x = mittelwert_x/(double)usedPeriod;
+
+            double zaehler = 0;
+            double nenner = 0;
+
+
+            for (int idx = 0; idx < usedPeriod; ++idx)
+            {
+                zaehler = zaehler + ((idx - mittelwert_x)*(Close[idx] - mittelwert_y));
+                nenner = nenner + Math.Pow((idx - mittelwert_x), 2);
+            }
+
+
+            // Least-squares slope: the sum of the x and y deviation products divided by the sum of
+            // the squared x deviations.
+            steigung = zaehler/nenner;
+            //absschnittberechnung
+            b_0[0] = mittelwert_y - steigung*(mittelwert_x);
+
+            //linearen schätzer abspeichern und fehler sicherstellen
+            steigung = zaehler/nenner;
+            b_0[0] = mittelwert_y - steigung*(mittelwert_x);
+            // The standard error of the estimate: the root of the squared residuals over n - 2.
+            error[0] = 0;
+            for (int idx = 0; idx < usedPeriod; ++idx) error[0] += Math.Pow(Close[idx] - (b_0[0] + steigung*idx), 2);
+            error[0] = Math.Sqrt(error[0] / (usedPeriod - 2));
+
+            //linee berechnung
+
+            for (int idx = 1; idx < usedPeriod; ++idx)
+            {
+                y_n = b_0[0] + (steigung*idx);
+                b_1[idx] = y_n;
+                error[idx] = error[0];
+            }
+
+            //wh bis zum ende der länge
+            for (int idx = 1; idx < usedPeriod; ++idx)
+            {
+                // The plots of earlier bars, from offset 1 to usedPeriod-1, are overwritten with
+                // the fitted line.
+                Middle[idx] = b_1[idx];
+                Upper[idx] = Middle[idx] + error[idx];
+                Lower[idx] = Middle[idx] - error[idx];
+            }
+
+            // The current bar (x = 0) takes the line's value there, its intercept.
+            Middle.Set(b_0[0]); // factor for 1 tick above
+            Upper.Set(b_0[0] + error[0]);
+            Lower.Set(b_0[0] - error[0]);
+        }
+      }
     #endregion
 
 	    #region Access-Property
