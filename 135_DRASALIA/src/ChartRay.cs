@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValbeZa.Helper;
+#if UNRESOLVED_API // the namespace DRASALIA.Controls stands nowhere
+using DRASALIA.Controls;
+#endif
 using DRASALIA.Tags;
 
 namespace DRASALIA
@@ -24,6 +27,14 @@ namespace DRASALIA
 
 		public override void Paint(ChartPanel pnl, PaintEventArgs e)
 		{
+#if UNRESOLVED_API // the canvas model (SyncProjectionPoints, ProjPoint.TransformToRelative, rectCanvasArea, this.Pen) stands nowhere; the ray's two points give the line
+			SyncProjectionPoints(pnl);
+
+			// The ray runs from the first point through the drawing's own position.
+			// Cohen-Sutherland clipping draws nothing when the segment misses the canvas.
+			PointF p1 = this.Points[0].ProjPoint.TransformToRelative(pnl).ToPointF();
+			PointF p2 = this.TransformToRelative(pnl).ToPointF();
+#else
 			if (!IsVisible)
 				return;
 			// The ray runs from the first point through the second, on past the canvas's edge.
@@ -36,11 +47,16 @@ namespace DRASALIA
 				float reach = (rectCanvasArea.Width + rectCanvasArea.Height) / length + 1;
 				p2 = new PointF(p1.X + (p2.X - p1.X) * reach, p1.Y + (p2.Y - p1.Y) * reach);
 			}
+#endif
 
 			PointF clippedP1, clippedP2;
 			if( rectCanvasArea.CohenSutherlandClipLine( p1, p2, out clippedP1, out clippedP2 ) )
 			{
+#if UNRESOLVED_API // this.Pen stands nowhere; the trend line's pen is LinePen
+				e.Graphics.DrawLine(this.Pen, clippedP1, clippedP2 );
+#else
 				e.Graphics.DrawLine(LinePen, clippedP1, clippedP2 );
+#endif
 			}
 			if (ShouldDrawSelection(pnl.master, this))
 				DrawSelection(e.Graphics, LinePen, P1(pnl), P2(pnl));
@@ -49,6 +65,35 @@ namespace DRASALIA
 
 		#region Update
 
+#if UNRESOLVED_API // the net-ray model (netRay, InitializeNetRay, ManageNetRay, TryManageynRay, rectCanvasArea) stands nowhere; the ray is painted from its points
+		/// <summary>
+		/// Updates the horizontal and vertical lines the actual ChartRay consist of.
+		/// </summary>
+		internal override void AdjustDrawing()
+		{
+			// This is the gap between the canvas bottom and the line's bottom, passed to the line
+			// as its vertical offset.
+			float offsetY = this.rectCanvasArea.Bottom - netRay.DrawingLine.Bounds.Bottom;
+
+			//Nothing else to do but tell the line to update.
+			netRay.DrawingLine.Update(offsetY);
+		}
+
+		private void UpdateCentralDrawingLine()
+		{
+			if (InitializeNetRay())
+			{
+			    ManageNetRay();
+			}
+		}
+
+	    protected override void OnTagAdded(Tag tag)
+	    {
+	        var step = tag as TagDrawingProperties;
+	        if (step != null)
+                TryManageynRay(step.Prop);
+        }
+#else
 		/// <summary>
 		/// The ray is painted from its two points each time (Paint), so there is nothing more to update.
 		/// </summary>
@@ -56,6 +101,7 @@ namespace DRASALIA
 		{
 			base.AdjustDrawing();
 		}
+#endif
 		#endregion Update
 
 	}
