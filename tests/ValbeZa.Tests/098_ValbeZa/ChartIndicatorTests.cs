@@ -24,9 +24,10 @@ namespace ValbeZa.Tests.ChartManager
                 chart.AddIndicator(sma);
                 Assert.Equal(1, chart.PanelsCount);
 
-                // The average of the last four closes lies three below the last close.
-                Assert.False(sma.OutSeries.IsElementVisibleByIndex(2));
-                for (int i = 3; i < 30; i++)
+                // The average of the last four closes lies three below the last close; the first
+                // stands on bar Period (index 4).
+                Assert.False(sma.OutSeries.IsElementVisibleByIndex(3));
+                for (int i = 4; i < 30; i++)
                     Assert.Equal(100 + 2 * i - 3, sma.OutSeries.GetByIndex(i), 10);
 
                 chart.AddIndicator(new PriceOscillator { Fast = 3, Slow = 6, Smooth = 2 });
@@ -35,7 +36,7 @@ namespace ValbeZa.Tests.ChartManager
                 using (var image = (Bitmap)chart.Draw2Image(false, false))
                 {
                     var market = Market(chart);
-                    for (int i = 3; i < 29; i++)
+                    for (int i = 4; i < 29; i++)
                     {
                         // Half-way between two bars, where no candle is drawn.
                         int x = (int)((market.Projection.CoordForValue(i) + market.Projection.CoordForValue(i + 1)) / 2);

@@ -27,7 +27,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
             var core = new Mock<ICore>();
             var history = new Mock<IHistoryManager>();
             var list = new InstrumentsList("Watch");
-            foreach (var (symbol, closes, volume) in new[] { ("AAA", new[] { 10, 11.0 }, 200), ("BBB", new[] { 11, 10.0 }, 200), ("CCC", new[] { 10, 11.0 }, 150) })
+            foreach (var (symbol, closes, volume) in new[] { ("AAA", new[] { 9, 10, 11.0 }, 200), ("BBB", new[] { 12, 11, 10.0 }, 200), ("CCC", new[] { 9, 10, 11.0 }, 150) })
             {
                 var instrument = new Instrument(core.Object) { Symbol = symbol };
                 list.Add(instrument);
