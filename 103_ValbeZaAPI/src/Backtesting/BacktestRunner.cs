@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ValbeZa.API.Backtesting;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
+using ValbeZa.UserCode;
 using Utils = ValbeZa.Plugins.Utils.Utils;
 
 namespace ValbeZa.API.Backtesting

@@ -4,6 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
+#if UNRESOLVED_API // BackgroundProcessing.Infrastructure stands nowhere.
+using ValbeZa.API.BackgroundProcessing.Infrastructure;
+#endif
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Bars;
 using ValbeZa.Plugins.Utils;
@@ -59,6 +62,53 @@ namespace ValbeZa.API.Backtesting.DataStores
         private bool IsRequestActive(DatafeedTicksRequest request)
             => _activeRequests.Any(t => t.Request == request);
 
+        // IDatafeedHistory.RequestNext/GetData, the history request's IsComplete, AddBars, the streams' EqualsHistoryRequest
+        // and the Container queue stand nowhere; the ticks come through IDatafeedTicks.AsyncGetTicks instead.
+#if UNRESOLVED_API
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RequestNextInternal(
+            IDatafeedHistory df,
+            int id,
+            DatafeedHistoryRequest request,
+            IBarStore bars)
+        {
+            // Returns early so a completed request is never sent to the feed again.
+            if (request.IsComplete)
+                return;                     // kein weiterer Batch nötig
+
+            df.RequestNext(request);
+
+            // Bars are added only after the batch that completes the request, not after each
+            // batch.
+            if (request.IsComplete)
+                AddBars(df, id, bars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddTicks(
+            IDatafeedHistory df,
+            int id,
+            DatafeedTicksData requestData)
+        {
+            var ticksData = df.GetData(id) as DatafeedTicksData;
+            // Nothing is appended when the feed holds no ticks data under this id.
+            ticksData?.Ticks.AddRange(requestData.Ticks);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ConcatEnumerateTicks(int id, IEnumerable<Level1Quote> bars, int totalCount)
+        {
+            var totalRequests = _streams[id].EqualsHistoryRequest.GetTotalRequests();
+            // Example: 50 ticks, 3 total requests and a total of 1000 give (50 + 200) * 100 / 1000
+            // = 25.
+            double progress = (bars.Count() + (100 * (totalRequests - 1))) * 100 / totalCount;
+            // The formula can exceed 100 when the counts disagree, so the value is capped.
+            if (progress > 100) progress = 100;
+            RaiseProgress(progress);
+            foreach (var tick in bars)
+                _ticks.Enqueue(new Container(id, tick));
+        }
+#else
         /// <summary>
         /// Asks the datafeed for the request's ticks from the time on, under the id (which Stop cancels); the ticks it
         /// gives come back as quotes of the request's instrument, and the request is done.
@@ -109,6 +159,7 @@ namespace ValbeZa.API.Backtesting.DataStores
         {
             return new ResultEnumeratorWithProgress(ticks, ticks.Count);
         }
+#endif
         protected override double GetProgress(IEnumerator<Level1Quote> quotesEnumerator)
         {
             var enumerator = quotesEnumerator as ResultEnumeratorWithProgress;
@@ -123,7 +174,11 @@ namespace ValbeZa.API.Backtesting.DataStores
             base.Stop();
             // Each feed download still running is asked to stop before the list is emptied.
             foreach (var t in _activeRequests)
+#if UNRESOLVED_API // IDatafeedTicks stops a download by StopAsyncGetTicks.
+                t.Datafeed.StopRequest(t.Id);
+#else
                 t.Datafeed.StopAsyncGetTicks(t.Id);
+#endif
             _activeRequests.Clear();
         }
 
