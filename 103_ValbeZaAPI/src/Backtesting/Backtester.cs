@@ -7,6 +7,9 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Backtesting;
 using ValbeZa.Plugins.Bars;
 using ValbeZa.Plugins.Tasks;
+#if UNRESOLVED_API // ValbeZa.UserCode.BarsSeries stands nowhere.
+using BarsSeries = ValbeZa.UserCode.BarsSeries;
+#endif
 using Nevron.UI.WinForm.Controls;
 
 namespace ValbeZa.API.Backtesting
@@ -175,6 +178,186 @@ namespace ValbeZa.API.Backtesting
 			RaiseStateChanged(oldState, exception);
 		}
 	
+		// The platform task (TaskService, AlroniaTask, Tracing), the strategy's backtesting flags and caches,
+		// Indicator.LastValueCache, the bars requests of its BarsSeries, GlobalBarsRequestAdapter and the contract lifetime,
+		// BarsDataProvider.GetBarsHistory/UpdateEntireCache, the store's visitors and reset, and the processor's
+		// Initialize/Run/CleanUp stand nowhere: the run below replays the store's bars on a worker thread instead.
+#if UNRESOLVED_API
+		/// <summary>
+		/// Runs the whole backtest as a platform task; cancellation goes through
+		/// _cancellationToken, which Stop signals.
+		/// </summary>
+		public void Start()
+		{
+			var taskGuid = Guid.NewGuid();
+
+			_core.TaskService.Start(new AlroniaTask()
+			{
+				TaskType = TaskTypes.Backtesting,
+                TaskShortName = "BT " + this.Strategy.Name,
+                TaskDescription = this.Strategy.Name,
+				TaskGuid = taskGuid,
+                CancellationToken = _cancellationToken,
+                ProgressProvider = this,
+                ShowProgressInControlCenter = true,
+				TaskAction = ts =>
+				{
+                    Tracing.Trace(taskGuid, TracingLevel.INFO, "StartBacktesting: " + this.Strategy.Name + "(" + this.Strategy.InstanceId + ")" +
+                                                                    ", Timeframe: " + this.Strategy.Period.Name +
+                                                                    ", Instrument: " + this.Strategy.Instrument.Symbol);
+                    
+					// Captured before the state changes so StateChanged can report the transition
+					// from it.
+					BacktestingState oldState = _state;
+					Exception exception = null;
+
+					// A cancel requested before the task starts throws here, before any strategy
+					// flag or cache is touched.
+					_cancellationToken.ThrowIfCancellationRequested();
+					EventHandler<ProgressProviderStatusEventArgs> progressHandler = OnTradingProcessorProgress;
+
+					try
+					{
+						_state = BacktestingState.Running;
+
+                        // The strategy flags and caches are switched into backtesting mode before
+                        // data loads; the outer finally restores them in reverse order whatever
+                        // happens.
+                        _strategy.IsInverted = false;
+						_strategy.IsInBacktestingMode = true;
+						_strategy.EnableInternalOrders();
+						_strategy.IsTesting = false;
+						// Routes indicator last-value caching to this strategy instance for the
+						// run; switched back to null in the outer finally.
+						Indicator.LastValueCache.Switch(Core.LastValueCacheProvider, _strategy.InstanceId);
+						_strategy.BarsSeriesCache.Clear();
+						_strategy.BarsSeriesCache.Enable();
+						_strategy.IsTesting = true;
+
+						int dataStoreCreateCallbackCount = 0;
+						// Only a store created here counts, because only such a store gets
+						// ResetAllDataObjects after preloading.
+						if (_dataStore == null)
+						{
+							_dataStore = _dataStoreCreateCallback(this);
+							++dataStoreCreateCallbackCount;
+							if (_dataStore == null)
+								throw new InvalidOperationException("datastore is null after DataStoreCreateCallback() returned");
+						}
+
+						// Each request range is clamped to the contract lifetime, e.g. a request
+						// from an earlier date than LifetimeStart starts at LifetimeStart instead.
+						var requests = StrategyBase.Bars.GetBarsRequests();
+                        requests.ForEach(x => 
+                        {
+                            Contract c = GlobalBarsRequestAdapter.Get(x.Instrument);
+                            if (x.FromTime < c.LifetimeStart)
+                                x.FromTime = c.LifetimeStart;
+
+                            if (x.ToTime > c.LifetimeEnd)
+                                x.ToTime = c.LifetimeEnd;
+                        });
+						// Progress total is the number of bars requests; EndProgress in the
+						// finally always pairs this Started with a Finished, even if loading
+						// throws.
+						RaiseStarted(new ProgressProviderStatusEventArgs(this, 0, requests.Count, "Preloading"));
+						try
+						{
+							_core.BarsDataProvider.GetBarsHistory(_dataStore, GetBarsHistoryFlags.AsFastAsPossible | GetBarsHistoryFlags.QuotesNotRequired | GetBarsHistoryFlags.NoUpdateBarsSeriesCache, requests);
+						}
+						finally
+						{
+							EndProgress();
+						}
+
+						// Preloading leaves data objects filled; a freshly created store is reset
+						// so the run replays from the start.
+						if (dataStoreCreateCallbackCount > 0) _dataStore.ResetAllDataObjects();
+
+						// Registering as visitor makes the store call NewQuote on this backtester
+						// during the run; it is removed in the finally so a failed run stops
+						// receiving quotes.
+						_dataStore.AddVisitor(this);
+						_dataStore.IsInBacktestingMode = true;
+
+						_core.BarsDataProvider.UpdateEntireCache();
+
+						_tradingProcessor.Initialize(this);
+						try
+						{
+							_tradingProcessor.VerifyPreconditionsAndFixErrors();
+
+
+							// Blocks until the processor stops; progressHandler is passed by ref
+							// so the processor may replace it.
+							BacktestingStoppedReason stoppedReason = _tradingProcessor.Run(ref progressHandler);        //main loop
+
+							// Only CompletedAllInstruments counts as success; cancellation and any
+							// other reason become the exception reported with StateChanged.
+							switch (stoppedReason)
+							{
+								case BacktestingStoppedReason.CompletedAllInstruments:
+									exception = null;
+									break;
+
+								case BacktestingStoppedReason.CancelledByUser:
+									exception = new OperationCanceledException();
+									break;
+
+								default:
+									exception = new InvalidOperationException(string.Format("invalid BacktestingStoppedReason {0}", stoppedReason));
+									break;
+							}
+						}
+						finally
+						{
+							_tradingProcessor.CleanUp();
+
+							_dataStore.IsInBacktestingMode = false;
+							_dataStore.RemoveVisitor(this);
+
+							_core.BarsDataProvider.UpdateEntireCache();
+						}
+
+						// Reached only when Run returned; a stopped reason other than completion
+						// still ends in Completed, with the exception carried in the event.
+						_state = BacktestingState.Completed;
+					}
+					catch (Exception ex)
+					{
+                        Tracing.Trace(taskGuid, TracingLevel.ERROR, "Backtester.Start() Exception: " + ex.ToString());
+
+						// Any failure, including cancellation thrown by the token, ends here; the
+						// exception goes to StateChanged instead of propagating out of the task.
+						_state = BacktestingState.CompletedWithException;
+						exception = ex;
+					}
+					finally
+					{
+						_strategy.IsTesting = false;
+						_strategy.IsInBacktestingMode = false;
+						_strategy.BarsSeriesCache.Disable();
+						_strategy.BarsSeriesCache.Clear();
+						Indicator.LastValueCache.Switch(Core.LastValueCacheProvider, null);
+
+						// The nested finally clears the store field even if Dispose or a
+						// StateChanged handler throws, so a later Start asks the callback again.
+						try
+						{
+							if (_dataStore != null)
+								_dataStore.Dispose();
+
+							RaiseStateChanged(oldState, exception);
+						}
+						finally
+						{
+							_dataStore = null;
+						}
+					}
+				}
+			});
+		}
+#else
 		/// <summary>
 		/// Runs the backtest on a worker thread: the store's history bars are replayed one by one; the orders
 		/// working when a bar opens are filled on it, then the strategy calculates the bar and the bar's close
@@ -222,7 +405,6 @@ namespace ValbeZa.API.Backtesting
 				_statisticHandler.Init(this);
 
 				RaiseStarted(new ProgressProviderStatusEventArgs(0, _strategy.Name));
-				_progressStarted = true;
 				Bar previous = null;
 				while (_dataStore.PerformNextStep())
 				{
@@ -244,7 +426,7 @@ namespace ValbeZa.API.Backtesting
 					if (tick != null)
 						_tradingProcessor.ProcessBarUpdate(bars.Instrument, new Bar(tick.Timestamp, tick.LastPrice, tick.LastPrice, tick.LastPrice, tick.LastPrice, tick.Volume), bar);
 					_dataStore.PerformUpdates(this);
-					RaiseStarted(new ProgressProviderStatusEventArgs((double)history.PassedCount / history.TotalCount, _strategy.Name));
+					RaiseProgress(new ProgressProviderStatusEventArgs((double)history.PassedCount / history.TotalCount, _strategy.Name));
 				}
 				if (_settings.OpenTradeAtEndHandleMode == BacktestingOpenTradeAtEndHandleMode.Close && previous != null)
 				{
@@ -268,9 +450,19 @@ namespace ValbeZa.API.Backtesting
 			{
 				StrategyBase.SetBacktestingInfo(null);
 				EndProgress();
-				RaiseStateChanged(oldState, exception);
+				// The nested finally clears the store field even if a StateChanged handler throws, so a
+				// later Start asks the callback again.
+				try
+				{
+					RaiseStateChanged(oldState, exception);
+				}
+				finally
+				{
+					_dataStore = null;
+				}
 			}
 		}
+#endif
 
 		/// <summary>
 		/// Ends the run, and the store's loading or reading still going on.
@@ -309,26 +501,142 @@ namespace ValbeZa.API.Backtesting
 			_dataStore = null;
 		}
 
+		// PreferenceManager.LoadkeystrokesPreferences, InitParameters, InvokeInitialize, IsTesting and the BarsSeriesCache stand nowhere.
+#if UNRESOLVED_API
+		/// <summary>
+		/// Expects the Initialized state and a store; cancellation is checked again before each
+		/// costly step so a Stop skips the remaining work.
+		/// </summary>
+		private void InitializeStrategy(bool warmUpCache)
+		{
+			Debug.Assert(_state == BacktestingState.Initialized);
+			Debug.Assert(_dataStore != null);
+
+			_core.PreferenceManager.LoadkeystrokesPreferences(InitParameters.FromBacktester(_core, this));
+			if (_cancellationToken.IsCancellationRequested == false)
+			{
+				_strategy.InvokeInitialize();
+
+				_strategy.IsTesting = true;
+
+				if (warmUpCache && _cancellationToken.IsCancellationRequested == false)
+					_strategy.BarsSeriesCache.WarmUp(_dataStore);
+			}
+		}
+#endif
+
 		#region Progress
 
 		/// <summary>
-		/// Progress goes from 0 to 1 over the bars of the run: the first report raises Started, the
-		/// following ones Progress, and the end of the run Finished.
+		/// _progressStarted is only read here, so this raises Started with a 0/0 status.
 		/// </summary>
+		private void EnsureProgressStarted()
+		{
+			if (_progressStarted)
+				return;
+
+			RaiseStarted(new ProgressProviderStatusEventArgs(0, null));
+		}
+
+		private void EndProgress()
+		{
+			RaiseFinished(new ProgressProviderStatusEventArgs(1, null));
+		}
+
+		private void OnTradingProcessorProgress(object sender, ProgressProviderStatusEventArgs e)
+		{
+			if (e == null)
+				throw new ArgumentNullException("e");
+
+#if UNRESOLVED_API // The args carry no ProgressProvider.
+			Debug.Assert(e.ProgressProvider == this);
+#endif
+
+			RaiseProgress(e);
+		}
+
 		private void RaiseStarted(ProgressProviderStatusEventArgs e)
 		{
 			if (e == null)
 				throw new ArgumentNullException("e");
 
-			var handler = _progressStarted ? _progress : _started;
-			if (handler != null)
-				handler(this, e);
+			// Once progress has started, the position picks the event: 0 raises Started, position
+			// equal to total raises Finished, anything else raises Progress (the args carry the position as a
+			// fraction of the total).
+			if (_progressStarted == false) {
+				if (_started != null)
+					_started(this, e);
+			} else {
+				if (e.Progress == 0) {
+					if (_started != null)
+						_started(this, e);
+				} else if (e.Progress == 1) {
+					if (_finished != null)
+						_finished(this, e);
+				} else {
+					if (_progress != null)
+						_progress(this, e);
+				}
+			}
 		}
 
-		private void EndProgress()
+		private void RaiseFinished(ProgressProviderStatusEventArgs e)
 		{
+			if (e == null)
+				throw new ArgumentNullException("e");
+
 			if (_finished != null)
-				_finished(this, new ProgressProviderStatusEventArgs(1, _strategy.Name));
+				_finished(this, e);
+		}
+
+		private void RaiseProgress(ProgressProviderStatusEventArgs e)
+		{
+			if (e == null)
+				throw new ArgumentNullException("e");
+
+			if (_progress != null)
+				_progress(this, e);
+		}
+
+		private void RaiseFinishedEmpty(Exception ex)
+		{
+			RaiseFinished(new ProgressProviderStatusEventArgs(0, ex != null ? ex.Message : null));
+		}
+
+		private void RaiseFinishedComplete(Exception ex)
+		{
+			RaiseFinished(new ProgressProviderStatusEventArgs(1, ex != null ? ex.Message : null));
+		}
+
+		private void RaiseStartedEmpty()
+		{
+			RaiseStarted(new ProgressProviderStatusEventArgs(0, null));
+		}
+
+		private void RaiseFinishedComplete()
+		{
+			RaiseFinished(new ProgressProviderStatusEventArgs(1, null));
+		}
+
+		private void RaiseProgressEmpty()
+		{
+			RaiseProgress(new ProgressProviderStatusEventArgs(0, null));
+		}
+
+		private void RaiseProgressComplete()
+		{
+			RaiseProgress(new ProgressProviderStatusEventArgs(1, null));
+		}
+
+		/// <summary>
+		/// Sends the 1/1 completion as Progress when progress had started, otherwise as Finished.
+		/// </summary>
+		private void CompleteProgress()
+		{
+			if (_progressStarted)
+				RaiseProgress(new ProgressProviderStatusEventArgs(1, null));
+			else
+				RaiseFinished(new ProgressProviderStatusEventArgs(1, null));
 		}
 
 		#endregion
@@ -337,13 +645,215 @@ namespace ValbeZa.API.Backtesting
 
 		void IDataStoreVisitor.NewQuote(Level1Quote quote)
 		{
+			ProcessQuote(quote);
+		}
+
+		private void ProcessQuote(Level1Quote quote)
+		{
 			if (quote == null)
 				throw new ArgumentNullException("quote");
 
+			// Called for every quote, so progress is started before the first quote reaches the
+			// processor.
+			EnsureProgressStarted();
 			_tradingProcessor.ProcessLevel1Quote(quote);
-			_statisticHandler.ProcessLevel1Quote(quote);
 		}
 
+		// IBarBuilder.AddQuote/TimeFrame/AddPriceInstrumentScriptQuote, BarEvent, TimeFrameCache and ITradingProcessor.NewBar stand nowhere.
+#if UNRESOLVED_API
+		private void AddQuoteToBarBuilders(Level1Quote quote)
+		{
+			if (quote == null)
+				throw new ArgumentNullException("quote");
+
+			// Builders are sorted by time frame, so a quote closing several bars reports the
+			// shortest time frame's bar first.
+			foreach (var barBuilder in _barBuildersOrderedByTimeFrames)
+				if (barBuilder.AddQuote(quote))
+					_tradingProcessor.NewBar(new BarEvent(quote.Instrument, barBuilder.TimeFrame, TimeFrameCache.GetInstance(barBuilder.TimeFrame).CurrentBar));
+		}
+
+		private void AddQuoteToPriceInstrumentScripts(Level1Quote quote)
+		{
+			if (quote == null)
+				throw new ArgumentNullException("quote");
+
+			foreach (var i in _barBuildersOrderedByTimeFrames.Select(barBuilder => barBuilder.AddPriceInstrumentScriptQuote(quote)).Where(i => i != null))
+			{
+				_tradingProcessor.NewBar(new BarEvent(quote.Instrument, ((TimeFrameCache)TimeFrameCache.GetInstance(i.ParentInstrument, true)).TimeFrame, i));
+			}
+		}
+#endif
+
+		private void RaiseQuoteProcessingStarted()
+		{
+			RaiseStarted(new ProgressProviderStatusEventArgs(0, null));
+		}
+
+		private void RaiseQuoteProcessingFinished()
+		{
+			RaiseFinished(new ProgressProviderStatusEventArgs(1, null));
+		}
+
+		// The strategy's BarsSeries (BuildingBlock, Instrument.FromIId), the processor's Notify* members, IApiDataCombine's
+		// assigned requests, the store's bars series infos, BarsDataProvider.AddBarBuilder, TimeFrameCache, Contract.DailyVolume
+		// and BacktestingQuotesSource stand nowhere.
+#if UNRESOLVED_API
+		/// <summary>
+		/// True when the strategy has no bars series at all; otherwise true if any
+		/// non-building-block series on this instrument has a period at least as long as timeFrame.
+		/// </summary>
+		private bool IsBarRequired(IInstrument instrument, ITimeFrame timeFrame)
+		{
+			bool barRequiredRes = false;
+			if (StrategyBase.Bars != null && StrategyBase.Bars.Count > 0)
+			{
+				foreach (var sOrderB in StrategyBase.Bars.OrderBy(x => x.Period.ValueInTicks))
+				{
+					if ( sOrderB != null )
+					{
+						if (!sOrderB.BuildingBlock)
+						{
+							// Side effect: a series without an instrument is bound to the
+							// strategy's default instrument.
+							if (sOrderB.Instrument.InstrumentIdentifier == null &&
+								this.Strategy.DefaultInstrument != null)
+							{
+								sOrderB.Instrument = Instrument.FromIId(this.Strategy.DefaultInstrument, null, null);
+							}
+
+							if (sOrderB.Instrument.InstrumentIdentifier == instrument.InstrumentIdentifier &&
+								sOrderB.Period.ValueInTicks >= timeFrame.ValueInTicks)
+							{
+								barRequiredRes = true;
+							}
+						}
+					}
+				}
+			}
+			else
+				barRequiredRes = true;
+
+			return barRequiredRes;
+		}
+
+		private void OnBrokerOrderChanged(object sender, OrderEventArgs e)
+		{
+			_tradingProcessor.NotifyBrokerOrderState(e);
+		}
+
+		private void OnBrokerTradeExecuted(object sender, TradeExecutionEventArgs e)
+		{
+			_tradingProcessor.NotifyBrokerTradeState(e);
+		}
+
+		private void OnBarScriptOrderChanged(object sender, OrderEventArgs e)
+		{
+			_tradingProcessor.NotifyBarScriptOrderState(e);
+		}
+
+		private void OnTradeChanged(object sender, TradeEventArgs e)
+		{
+			_tradingProcessor.NotifyTradeState(e);
+		}
+
+		private void OnTradingTradeStateChanged(object sender, TradingTradeStateEventArgs e)
+		{
+			_tradingProcessor.NotifyTradingTradeState(e);
+		}
+
+		private IEnumerable<int> GetMatchingBarsSeriesIndices(IApiDataCombine value, IEnumerable<BarsSeriesInfo> barsSeriesInfo)
+		{
+			var res = new List<int>();
+
+		    if( value != null && value.GetAssignedBarsRequests() != null )
+            {
+                var i = 0;
+                foreach ( var bRequest in value.GetAssignedBarsRequests() )
+                {
+                    if ( bRequest != null && bRequest.Instrument != null && bRequest.Instrument.InstrumentIdentifier != null )
+                    {
+                        foreach ( var barsInfo in barsSeriesInfo )
+                        {
+                            if (barsInfo != null && barsInfo.ParentInstrument != null && barsInfo.ParentInstrument.InstrumentIdentifier != null && barsInfo.Period != null)
+                            {
+                                if ( bRequest.Instrument.InstrumentIdentifier == barsInfo.ParentInstrument.InstrumentIdentifier
+                                    && bRequest.TimeFrame.ValueInTicks == barsInfo.Period.ValueInTicks )
+                                {
+                                    res.Add( i );
+                                    ++i;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+		    return res;
+		}
+
+		/// <summary>
+		/// Adds one builder per matching bars series plus a default builder, then applies the
+		/// accept-all filter and sorts by time frame.
+		/// </summary>
+		private void CreateBarBuilders(object value)
+		{
+			var barsSeriesInfos = _dataStore.GetBarsSeriesInfos();
+		
+			foreach (var i in GetMatchingBarsSeriesIndices(value as IApiDataCombine, barsSeriesInfos))    
+			{
+				var info = barsSeriesInfos[i];
+				var timeFrame = info.Period;
+				var builder = _core.BarsDataProvider.AddBarBuilder(_dataStore.GetInstrument(info.ParentInstrument), ((TimeFrameCache)TimeFrameCache.GetInstance(timeFrame)).BarsPeriodType, timeFrame.ValueInTicks);
+				_barBuildersOrderedByTimeFrames.Add(builder);
+			}
+
+			_barBuildersOrderedByTimeFrames.Add(_core.BarsDataProvider.AddBarBuilder());
+			_barBuildersOrderedByTimeFrames = _barBuildersOrderedByTimeFrames.Select(b => b.SetFilter(new BacktestBarBuilderQuotesFilter())).OrderBy(b => b.TimeFrame).ToList();
+		}
+
+		/// <summary>
+		/// Size comes from the contract's daily volume; FromBarBuilders fills two price fields with
+		/// int.MaxValue while CloseOnly leaves them at zero.
+		/// </summary>
+		private Level1Quote CreateEmptyQuote(IInstrument instrument)
+		{
+			Contract contract = instrument.ToContract();
+			int size = contract.DailyVolume;
+
+			switch (_settings.QuotesSource)
+			{
+				case BacktestingQuotesSource.CloseOnly:
+					return new Level1Quote(instrument, 0, 0, 0, 0, size);
+
+				case BacktestingQuotesSource.FromBarBuilders:
+					return new Level1Quote(instrument, 0, 0, int.MaxValue, int.MaxValue, size);
+
+				default:
+					throw new InvalidOperationException("Unexpected value of 'Settings.QuotesSource'");
+			}
+		}
+
+		/// <summary>
+		/// With CloseOnly only the first builder, the shortest time frame after sorting, receives
+		/// the quote.
+		/// </summary>
+		private void FeedQuoteToBarBuilders(Level1Quote quote)
+		{
+			switch (_settings.QuotesSource)
+			{
+				case BacktestingQuotesSource.CloseOnly:
+					_barBuildersOrderedByTimeFrames[0].AddQuote(quote);
+					break;
+
+				case BacktestingQuotesSource.FromBarBuilders:
+					foreach (var barBuilder in _barBuildersOrderedByTimeFrames)
+						barBuilder.AddQuote(quote);
+
+					break;
+			}
+		}
+#endif
 		#endregion
 	}
 }
