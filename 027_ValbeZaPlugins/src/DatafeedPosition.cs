@@ -27,6 +27,12 @@ namespace ValbeZa.Plugins
 
         public DatafeedPosition (Instrument instrument, PositionType type, DateTime lastChanged, int quantity, double price, string account)
         {
+            Instrument = instrument;
+            Type = type;
+            LastChangeDateTime = lastChanged;
+            Quantity = quantity;
+            Price = price;
+            Account = account;
         }
 
         /// <summary>
@@ -34,6 +40,7 @@ namespace ValbeZa.Plugins
         /// </summary>
         public DatafeedPosition (DatafeedPosition other)
         {
+            Copy(other, this);
         }
 
         /// <summary>
@@ -65,6 +72,13 @@ namespace ValbeZa.Plugins
         /// </summary>
         public static void Copy (DatafeedPosition from, DatafeedPosition to)
         {
+            to.Instrument = from.Instrument;
+            to.Type = from.Type;
+            to.LastChangeDateTime = from.LastChangeDateTime;
+            to.Quantity = from.Quantity;
+            to.Price = from.Price;
+            to.Account = from.Account;
+            to.Swap = from.Swap;
         }
     }
 }

@@ -16,12 +16,13 @@
 //  - time and sales request (GET): the file's bars between from and to as trades (close, volume, at the
 //    bar's time), one report.
 //  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
-//    changed and cancelled by their order id or all of an account's at once (kept across connections),
-//    none filled; an unknown contract or order id is rejected.
+//    changed and cancelled by their order id or all of an account's at once (kept across connections);
+//    a market order is filled at once at its contract's first bar's close, and the account's position in
+//    the contract (its fills netted) comes with the fill; an unknown contract or order id is rejected.
 //  - last statement balances: the account's cash (the start argument, 0 by default) as its balance and
 //    total value. Trade subscription: its status, the collateral (margin: the working orders' quantity
 //    times price; purchasing power: cash less margin, sent again on each order change), the working
-//    orders' statuses, no positions (nothing is filled), then the snapshot's completion.
+//    orders' statuses (no positions), then the snapshot's completion.
 //  - historical orders (information request): the orders of the asked accounts (all when none is named)
 //    no longer working whose last status is from the asked time on, with their contracts.
 //  - time and sales at the TRADES_BBA_VOLUMES level: before each bar's trade its best bid (the bar's low)
@@ -450,8 +451,8 @@ namespace WebApiServer
         }
 
         /// <summary>
-        /// New orders are taken (WORKING, numbered in order), changed or cancelled by their order id; none
-        /// is filled. An order for an unknown contract or an unknown order id is rejected.
+        /// New orders are taken (WORKING, numbered in order; a market order FILLED at once), changed or
+        /// cancelled by their order id. An order for an unknown contract or an unknown order id is rejected.
         /// </summary>
         private ServerMsg Order(Session session, OrderRequest request)
         {
@@ -465,6 +466,13 @@ namespace WebApiServer
                     session.Orders[status.order_id] = status;
                     status.status = (uint)shared_1.OrderStatus.Status.WORKING;
                     status.remaining_qty = request.new_order.order.qty;
+                    if (request.new_order.order.order_type == (uint)WebAPI_1.Order.OrderType.MKT)
+                    {
+                        status.status = (uint)shared_1.OrderStatus.Status.FILLED;
+                        status.fill_qty = request.new_order.order.qty;
+                        status.remaining_qty = 0;
+                        status.avg_fill_price_correct = BarsOf(request.new_order.order.contract_id)[0].Close;
+                    }
                 }
                 else if (request.modify_order != null && session.Orders.TryGetValue(request.modify_order.order_id ?? "", out status))
                 {
@@ -483,8 +491,24 @@ namespace WebApiServer
             {
                 status.status_utc_time = ToUtcTime(DateTime.UtcNow);
                 answer.order_status.Add(status);
+                if (status.fill_qty > 0 && request.new_order != null)
+                    answer.position_status.Add(Position(session, status));
             }
             return answer;
+        }
+
+        /// <summary>The account's position in the filled order's contract: its fills netted, at their average price.</summary>
+        private PositionStatus Position(Session session, OrderStatus filled)
+        {
+            List<OrderStatus> fills;
+            lock (session.Sync)
+                fills = session.Orders.Values.Where(o => o.fill_qty > 0 && o.account_id == filled.account_id && o.order.contract_id == filled.order.contract_id).ToList();
+            var quantity = fills.Sum(o => o.order.side == (uint)WebAPI_1.Order.Side.BUY ? (long)o.fill_qty : -(long)o.fill_qty);
+            var position = new PositionStatus { account_id = filled.account_id, contract_id = filled.order.contract_id, is_short_open_position = quantity < 0 };
+            if (quantity != 0)
+                position.open_position.Add(new OpenPosition { qty = (uint)Math.Abs(quantity), trade_utc_time = filled.status_utc_time,
+                    price_correct = fills.Sum(o => o.fill_qty * o.avg_fill_price_correct) / fills.Sum(o => (long)o.fill_qty) });
+            return position;
         }
 
         /// <summary>The order statuses (and the collateral) of an answer go to the other sessions with a trade subscription too.</summary>

@@ -253,6 +253,37 @@ namespace ValbeZa.Tests.QUAREVIA
         }
 
         /// <summary>
+        /// A market buy the gateway fills gives the account a long position the feed keeps with the
+        /// gateway's contract, quantity, fill price and account, and raises as changed.
+        /// </summary>
+        [Fact]
+        public void FilledOrderGivesAPositionWithItsFields()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var broker = (IDatafeedPositionsUpdater)core.RealtimeManager.GetDatafeed(connection);
+                var changed = new BlockingCollection<DatafeedPosition>();
+                broker.PositionChanged += (s, e) => changed.Add(e.Position);
+                var buy = LimitBuy(core, "ESM6");
+                buy.SetupGet(o => o.Type).Returns(OrderType.Market);
+                buy.SetupGet(o => o.Quantity).Returns(2);
+                ((IDatafeedOrders)broker).SubmitOrder(buy.Object);
+                Assert.True(changed.TryTake(out var raised, TimeSpan.FromSeconds(20)));
+
+                var account = new Mock<IAccount>();
+                account.SetupGet(a => a.Name).Returns("trader");
+                List<DatafeedPosition> positions = null;
+                broker.GetPositionsUpdate(account.Object, new IInstrument[0], (a, p) => positions = p);
+                foreach (var position in new[] { raised, Assert.Single(positions) })
+                    Assert.Equal(new object[] { "ESM6", PositionType.Long, 2, 5105.75, "trader" },
+                        new object[] { position.Instrument?.Symbol, position.Type, position.Quantity, position.Price, position.Account });
+            }
+        }
+
+        /// <summary>
         /// Once the last Level 1 subscriber of the realtime manager leaves, the feed asks the gateway
         /// to end the contract's market data and raises no more quotes.
         /// </summary>
