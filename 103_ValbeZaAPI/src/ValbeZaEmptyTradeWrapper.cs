@@ -15,7 +15,8 @@ namespace ValbeZa.API
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValbeZaEmptyTradeWrapper(IInstrument instrument)
-		{			
+		{
+			mInstrument = instrument;
 		}
 
         /// <summary>

@@ -59,6 +59,27 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A running strategy that holds no position reads its Trade as the flat, empty trade of its own instrument.
+        /// </summary>
+        [Fact]
+        public void FlatStrategyReadsTheEmptyTradeOfItsInstrument()
+        {
+            var core = BacktesterTests.CompileStrategy("Flat", @"
+        public string Seen;
+        protected override void OnCalculate() { Seen = Trade.Instrument?.Symbol + "" "" + Trade.PositionType + "" "" + Trade.Quantity; }", "");
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) }, true, false).Wait();
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.Add(new Bar(new DateTime(2026, 1, 1), 100, 100, 100, 100, 100));
+            var strategy = core.ApiManager.CreateStrategy("Flat");
+
+            Assert.NotNull(core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, strategy, null, bars));
+            Assert.Equal("ABC Flat 0", strategy.GetType().GetField("Seen").GetValue(strategy));
+        }
+
+        /// <summary>
         /// A strategy started on a chart shows an indicator there under a tag (AddIndicator, once for the tag however
         /// often it is asked), and takes it off again (RemoveIndicator).
         /// </summary>
