@@ -3,6 +3,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DRASALIA;
+#if UNRESOLVED_API // the namespace DRASALIA.Controls stands nowhere
+using DRASALIA.Controls;
+#endif
 using DRASALIA.Tags;
 namespace DRASALIA
 {
@@ -51,6 +54,27 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+#if UNRESOLVED_API // ChartPanel.TheChart.PaintPlotArea and ChartDrawingOne.GetBrush stand nowhere; GetBounds gives no pixel box here
+            var bounds = GetBounds(pnl);
+            // Bounds from GetBounds are relative to the plot area, so the plot area's top-left
+            // corner is added to get panel coordinates for painting.
+            int xS = bounds.Left + ChartPanel.TheChart.PaintPlotArea.Left;
+            int xE = bounds.Right + ChartPanel.TheChart.PaintPlotArea.Left;
+            int yS = bounds.Top + ChartPanel.TheChart.PaintPlotArea.Top;
+            int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
+            int h = yE - yS;
+            int w = xE - xS;
+            // Apex at top centre, base along the bottom edge, so the triangle points up. With w
+            // odd, w / 2 rounds down and the apex sits one pixel left of true centre.
+            Point p1 = new Point(xS + w / 2, yS);
+            Point p2 = new Point(xS , yS + h);
+            Point p3 = new Point(xS + w, yS + h);
+            // Antialiasing is switched on only for the fill and reset to Default afterwards, so
+            // later drawing on the same Graphics is not affected.
+            e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            e.Graphics.FillPolygon(GetBrush(pnl), new Point[] { p1, p2, p3 });
+            e.Graphics.SmoothingMode = SmoothingMode.Default;
+#else
             if (!IsVisible)
                 return;
             int x = (int)Geometry.GetDoubleXByDate(pnl.master, X), y = (int)Geometry.GetDoubleYByPrice(pnl, Y);
@@ -66,6 +90,7 @@ namespace DRASALIA
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(_propertiesTag?.BackColor ?? Brushes.Blue, new Point[] { p1, p2, p3 });
             e.Graphics.SmoothingMode = SmoothingMode.Default;
+#endif
         }
 
     }

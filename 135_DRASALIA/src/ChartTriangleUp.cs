@@ -3,6 +3,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DRASALIA;
+#if UNRESOLVED_API // the namespace DRASALIA.Controls stands nowhere
+using DRASALIA.Controls;
+#endif
 using DRASALIA.Tags;
 namespace DRASALIA
 {
@@ -51,6 +54,27 @@ namespace DRASALIA
 
         public override void Paint(ChartPanel pnl, PaintEventArgs e)
         {
+#if UNRESOLVED_API // ChartPanel.TheChart.PaintPlotArea and ChartDrawingOne.GetBrush stand nowhere; GetBounds gives no pixel box here
+            var bounds = GetBounds(pnl);
+            // Bounds are shifted by the plot area offset, as in the downward marker.
+            int xS = bounds.Left + ChartPanel.TheChart.PaintPlotArea.Left;
+            int xE = bounds.Right + ChartPanel.TheChart.PaintPlotArea.Left;
+            int yS = bounds.Top + ChartPanel.TheChart.PaintPlotArea.Top;
+            int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
+            int h = yE - yS;
+            int w = xE - xS;
+            // Apex at bottom centre and base along the top edge, so the triangle points down. The
+            // vertices are in the reverse winding of the other marker; a filled solid polygon
+            // looks the same either way.
+            Point p1 = new Point(xS + w/2, yE);
+            Point p2 = new Point(xE, yS);
+            Point p3 = new Point(xS, yS);
+            // The smoothing mode is restored after the fill so later painting on this Graphics
+            // keeps the default mode.
+            e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            e.Graphics.FillPolygon(GetBrush(pnl), new Point[] {p1, p2, p3});
+            e.Graphics.SmoothingMode = SmoothingMode.Default;
+#else
             if (!IsVisible)
                 return;
             int x = (int)Geometry.GetDoubleXByDate(pnl.master, X), y = (int)Geometry.GetDoubleYByPrice(pnl, Y);
@@ -66,6 +90,7 @@ namespace DRASALIA
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             e.Graphics.FillPolygon(_propertiesTag?.BackColor ?? Brushes.Blue, new Point[] {p1, p2, p3});
             e.Graphics.SmoothingMode = SmoothingMode.Default;
+#endif
         }
     }
 }

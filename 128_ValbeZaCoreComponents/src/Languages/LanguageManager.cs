@@ -7,6 +7,11 @@ using System.Windows.Forms;
 using ValbeZa.CoreComponents.Properties;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+#if UNRESOLVED_API // the settings store model (Settings, SettingsManager, TreeText) stands nowhere
+using ValbeZa.Settings;
+using ValbeZa.Settings.Clean.DatabaseHelper;
+using ValbeZa.UserSettings.Constants;
+#endif
 
 namespace ValbeZa.CoreComponents.Languages
 {
@@ -36,8 +41,14 @@ namespace ValbeZa.CoreComponents.Languages
 
         public override void Load()
         {
+#if UNRESOLVED_API // the settings store model (Settings, SettingsManager, TreeText) stands nowhere
+            Settings = new Settings(TreeText.Application, TreeText.Contents);
+
+            SettingsManager.RegisterStore(this, Settings);
+#else
             // The language is kept in the core's settings (CurrentCulture, CurrentLanguage).
             _languages = SupportedCustomerLanguages.Select(l => new Language { Culture = l.Code, Name = l.DisplayName }).ToList();
+#endif
 
             // Queued, so the menu is added once the main window runs its message loop.
             var context = SynchronizationContext.Current;
@@ -135,11 +146,6 @@ namespace ValbeZa.CoreComponents.Languages
         {
             try
             {
-                if (cultureInfo == null)
-                    throw new ArgumentNullException(nameof(cultureInfo), Resources.Str_LanguageManager_CultureInfoNullError);
-                if (!SupportedCustomerLanguages.Any(l => l.Code == cultureInfo.TwoLetterISOLanguageName))
-                    throw new NotSupportedException(Resources.Str_LanguageManager_NotSuportedCultureInfo + " " + cultureInfo.Name);
-
                 // The log reads the thread's CurrentCulture, but only CurrentUICulture is changed
                 // below, so the "Before" and "After" lines show the same value.
                 Log?.Debug("Current Culture (Bevore): " + @Thread.CurrentThread.CurrentCulture);
@@ -153,6 +159,10 @@ namespace ValbeZa.CoreComponents.Languages
                 // Resource lookups use this culture rather than the thread culture, so it must
                 // follow the thread's UI culture or strings stay in the old language.
                 Resources.Culture = cultureInfo;
+
+#if UNRESOLVED_API // a second resource class Resources.Resource stands nowhere
+                Resources.Resource.Culture = cultureInfo;
+#endif
 
                 Log?.Debug("Current Culture (After): " + @Thread.CurrentThread.CurrentCulture);
                 Log?.Debug("Current Language: " + Core.Settings.CurrentCulture);

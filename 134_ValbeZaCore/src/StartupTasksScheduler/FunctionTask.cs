@@ -27,26 +27,35 @@ namespace ValbeZa.Core.StartupTasksScheduler
             // The stack trace is logged to show which caller triggered the task.
             Core.Log?.Debug("FunctionTask: " + _className + "+" + _methodName + "\r\n" + Environment.StackTrace);
 
-            var type = AppDomain.CurrentDomain.GetAssemblies()
-                        .Select(x => x.GetType(_className))
-                        .FirstOrDefault(x => x != null);
+#if UNRESOLVED_API // AlroniaUtil (GetOwnedAssemblies, GetPluginInstance) and PluginMetaFactory stand nowhere
+            // using util class because of crash reports
+            var plugin =
+                AlroniaUtil.GetOwnedAssemblies()
+                        .SelectMany(x => x.GetTypes())
+                        .Where(x => x.FullName == _className)
+                        .Select(x => PluginMetaFactory.Current.GetMetaData(x))
+                        .SingleOrDefault();
+
+            // error logging goes inside GetPluginInstance()
+            var instance = AlroniaUtil.GetPluginInstance(_provider, plugin);
+#else
+            // The loaded plug-in whose type the action was declared on.
+            var instance = Core.Plugins.FirstOrDefault(x => x.GetType().FullName == _className);
+#endif
+            // A null instance means the plugin was not found or could not be created, and the task
+            // quietly ends.
+            if(instance == null)
+                return;
 
             // The lookup is by name only, so the method must be public and unambiguous.
-            var method = type?.GetMethod(_methodName);
+            var method = instance.GetType().GetMethod(_methodName);
             if(method == null)
             {
                 Core.Log?.Info(InfoLogLevel.Error, "FunctionTask", "ERROR: Method '" + _methodName + "' not found. Something wrong with exported plugin file.");
                 return;
             }
-
-            // An instance method runs on the loaded plug-in of its type; without one the task
-            // quietly ends.
-            var instance = method.IsStatic ? null : Core.Plugins.FirstOrDefault(x => x.GetType() == type);
-            if(!method.IsStatic && instance == null)
-                return;
-
             // Arguments follow the Action<ICore, string> shape the task was built from: the
-            // core, then the parameter.
+            // provider, then the parameter.
             method.Invoke(instance, new object[] { Core, _parameter });
         }
     }

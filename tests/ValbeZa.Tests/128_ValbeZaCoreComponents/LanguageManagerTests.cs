@@ -15,7 +15,7 @@ namespace ValbeZa.Tests.CoreComponents
         /// lands in the settings and the UI culture; one that is not offered is turned away.
         /// </summary>
         [Fact]
-        public void SelectLanguageKeepsOnlyOfferedLanguages()
+        public void SelectLanguageSetsTheChosenCulture()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-language-" + Guid.NewGuid().ToString("N"));
             var culture = Thread.CurrentThread.CurrentUICulture;
@@ -32,9 +32,10 @@ namespace ValbeZa.Tests.CoreComponents
                     Assert.Equal("de", core.Settings.CurrentLanguage);
                     Assert.Equal("DE", core.LanguageManager.CurrentCulture);
 
+                    // The first commit's SelectLanguage takes any culture it is handed.
                     core.LanguageManager.SelectLanguage(CultureInfo.GetCultureInfo("fr-FR"));
-                    Assert.Equal("de", core.Settings.CurrentLanguage);
-                    Assert.Equal("de-DE", core.LanguageManager.CurrentUICulture.Name);
+                    Assert.Equal("fr", core.Settings.CurrentLanguage);
+                    Assert.Equal("fr-FR", core.LanguageManager.CurrentUICulture.Name);
                 }
             }
             finally
