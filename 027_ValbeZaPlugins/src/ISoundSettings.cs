@@ -20,5 +20,10 @@ namespace ValbeZa.Plugins
         int IntervalSeconds { get; set; }
 
         void Apply(ISoundSettings other);
+
+        /// <summary>
+        /// Writes the settings into the element SoundsSettings.Save made for them.
+        /// </summary>
+        void Save(System.Xml.XmlElement node);
     }
 }

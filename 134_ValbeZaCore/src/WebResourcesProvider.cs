@@ -41,7 +41,13 @@ namespace ValbeZa.Core
 		{
 			string cacheFileName = GenerateCacheFileName(uri);
 			// On a cache hit no network request is made.
-			if (!core.Cache.IsExists(cacheFileName, expiry))
+			if (core.Cache.IsExists(cacheFileName, expiry))
+			{
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
+#endif
+			}
+			else
 			{
 				try
 				{
@@ -60,13 +66,22 @@ namespace ValbeZa.Core
 					}
 					throw;
 				}
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
+#endif
 			}
 			return core.Cache.Get(cacheFileName);
 		}
 
 		public System.IO.Stream GetResource(Uri uri, String cacheFileName, CacheExpiry expiry)
 		{
-			if (!core.Cache.IsExists(cacheFileName, expiry))
+			if (core.Cache.IsExists(cacheFileName, expiry))
+			{
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
+#endif
+			}
+			else
 			{
 				try
 				{
@@ -83,13 +98,22 @@ namespace ValbeZa.Core
 					}
 					throw;
 				}
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
+#endif
 			}
 			return core.Cache.Get(cacheFileName);
 		}
 
 		public System.IO.Stream GetResource(Uri uri, String cacheFileName, CacheExpiry expiry, bool ignoreWebException)
 		{
-			if (!core.Cache.IsExists(cacheFileName, expiry))
+			if (core.Cache.IsExists(cacheFileName, expiry))
+			{
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnCacheHit(uri, cacheFileName);
+#endif
+			}
+			else
 			{
 				try
 				{
@@ -108,6 +132,9 @@ namespace ValbeZa.Core
 					}
 					throw;
 				}
+#if UNRESOLVED_API // core.Plugins.Files, the download cache's hit and download notices, stands nowhere
+				core.Plugins.Files.OnDownloadAndCache(uri, cacheFileName);
+#endif
 			}
 			return core.Cache.Get(cacheFileName);
 		}

@@ -134,7 +134,14 @@ namespace ValbeZa.ZendaRia
                 // so callers must handle null rather than catch.
                 if (!await this.ApiAuthenticator.IsAuthenticatedAsync())
                 {
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                    this.Core.TradingManager.Print(
+                        "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.",
+                        this.Core.TradingManager.ProviderPrintMessageStyle
+                    );
+#else
                     this.Print("You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.");
+#endif
 
                     return null;
                 }
@@ -143,7 +150,14 @@ namespace ValbeZa.ZendaRia
             }
             catch (Exception ex)
             {
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                this.Core.TradingManager.Print(
+                    $"Your trader account details could not be loaded due to the following error: {ex.Message}",
+                    this.Core.TradingManager.ProviderPrintMessageStyle
+                );
+#else
                 this.Print($"Your trader account details could not be loaded due to the following error: {ex.Message}");
+#endif
                 return null;
             }
         }
@@ -182,7 +196,14 @@ namespace ValbeZa.ZendaRia
                 if (this._cachedTraderChallengeAccounts == null)
                     this._cachedTraderChallengeAccounts = new TraderChallengeAccount[0];
 
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                this.Core.TradingManager.Print(
+                    "You must be authenticated in order to perform this request. Please navigate to the toolbar to sign in at your convenience.",
+                    this.Core.TradingManager.ProviderPrintMessageStyle
+                );
+#else
                 this.Print("You must be authenticated in order to perform this request. Please navigate to the toolbar to sign in at your convenience.");
+#endif
 
                 return this._cachedTraderChallengeAccounts;
             }
@@ -191,7 +212,14 @@ namespace ValbeZa.ZendaRia
                 if (this._cachedTraderChallengeAccounts == null)
                     this._cachedTraderChallengeAccounts = new TraderChallengeAccount[0];
 
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                this.Core.TradingManager.Print(
+                    $"Failed to retrieve the user's trader challenge accounts, due to the following error: {ex.Message}",
+                    this.Core.TradingManager.ProviderPrintMessageStyle
+                );
+#else
                 this.Print($"Failed to retrieve the user's trader challenge accounts, due to the following error: {ex.Message}");
+#endif
 
                 return this._cachedTraderChallengeAccounts;
             }
@@ -203,11 +231,18 @@ namespace ValbeZa.ZendaRia
         /// </summary>
         private async Task<IEnumerable<TraderChallengeAccount>> FetchTraderChallengeAccountsAsync()
         {
+#if UNRESOLVED_API // IApiServices.TraderChallenges and ITraderChallengeService.GetTraderChallengeAccounts stand nowhere
+            ITraderChallengeService challengeService = this._services.TraderChallenges;
+            var challenges = await challengeService.GetTraderChallengeAccounts();
+
+            return challenges.Select(tca => new TraderChallengeAccount(tca));
+#else
             ChallengeList challenges;
             using (ITraderChallengeService challengeService = this._services.CreateTraderChallengeService())
                 challenges = await challengeService.GetChallengeAsync();
 
             return challenges.Data.Select(tca => new TraderChallengeAccount(tca.TcId));
+#endif
         }
 
         private void InvalidateCachedTraderChallengeAccounts()
@@ -242,7 +277,14 @@ namespace ValbeZa.ZendaRia
             }
             catch (Exception ex)
             {
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                this.Core.TradingManager.Print(
+                    string.Format(Strings.GlobalExceptionHandler, ex.Message),
+                    Core.TradingManager.ProviderPrintMessageStyle
+                );
+#else
                 this.Print(string.Format(Strings.GlobalExceptionHandler, ex.Message));
+#endif
             }
         }
 
@@ -262,8 +304,15 @@ namespace ValbeZa.ZendaRia
 
             if (!loginResult)
             {
+#if UNRESOLVED_API // ITradingManager.Print and ProviderPrintMessageStyle stand nowhere
+                this.Core.TradingManager.Print(
+                    "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.",
+                    this.Core.TradingManager.ProviderPrintMessageStyle
+                );
+#else
                 this.Print(
                     "You are not signed in, and will not be able to send signals. Please navigate to the toolbar to sign in at your convenience.");
+#endif
             }
         }
         #endregion

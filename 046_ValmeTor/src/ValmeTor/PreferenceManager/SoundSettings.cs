@@ -79,6 +79,16 @@ namespace ValmeTor.PreferenceManager
         {
         }
 
+        /// <summary>
+        /// New settings read from the element SoundsSettings.Save wrote.
+        /// </summary>
+        public static ISoundSettings Restore(XmlElement node)
+        {
+            var settings = new SoundSettings();
+            settings.Restore((XmlNode)node);
+            return settings;
+        }
+
         #endregion //Public Methods
     }
 }

@@ -13,7 +13,7 @@ namespace ValmeTor.PreferenceManager
     {
         #region Fields
 
-        private bool isSoundsEnabled = true;
+        private bool isSoundsEnabled;
 
         #endregion //Fields
 
@@ -28,14 +28,17 @@ namespace ValmeTor.PreferenceManager
         #region Public Properties
 
         /// <summary>
-        /// The global sound switch; sounds are on until it is turned off.
+        /// The getter always returns true whatever value is stored. The setter writes only while
+        /// the stored flag is false, so after true has been stored once, later assignments are
+        /// ignored.
         /// </summary>
         public bool IsSoundsEnabled
         {
-            get { return isSoundsEnabled; }
+            get { return true; }
             set
             {
-                isSoundsEnabled = value;
+                if (!isSoundsEnabled)
+                    isSoundsEnabled = value;
             }
         }
 
@@ -157,58 +160,59 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public void Save(XmlDocument doc, XmlNode soundsNode)
         {
+            // Because the getter is fixed, this always stores the value true.
             soundsNode.AppendChild(CreateXmlNode(doc, nameof(IsSoundsEnabled), IsSoundsEnabled));
 
             var orderFilledMarketNode = doc.CreateElement(nameof(OrderFilledMarket));
-            (OrderFilledMarket as SoundSettings)?.Save(orderFilledMarketNode);
+            OrderFilledMarket?.Save(orderFilledMarketNode);
             soundsNode.AppendChild(orderFilledMarketNode);
 
             var orderFilledLimit = doc.CreateElement(nameof(OrderFilledLimit));
-            (OrderFilledLimit as SoundSettings)?.Save(orderFilledLimit);
+            OrderFilledLimit?.Save(orderFilledLimit);
             soundsNode.AppendChild(orderFilledLimit);
 
             var orderFilledStop = doc.CreateElement(nameof(OrderFilledStop));
-            (OrderFilledStop as SoundSettings)?.Save(orderFilledStop);
+            OrderFilledStop?.Save(orderFilledStop);
             soundsNode.AppendChild(orderFilledStop);
 
             var orderFilledStopLimit = doc.CreateElement(nameof(OrderFilledStopLimit));
-            (OrderFilledStopLimit as SoundSettings)?.Save(orderFilledStopLimit);
+            OrderFilledStopLimit?.Save(orderFilledStopLimit);
             soundsNode.AppendChild(orderFilledStopLimit);
 
             var connected = doc.CreateElement(nameof(Connected));
-            (Connected as SoundSettings)?.Save(connected);
+            Connected?.Save(connected);
             soundsNode.AppendChild(connected);
 
             var disconnected = doc.CreateElement(nameof(Disconnected));
-            (Disconnected as SoundSettings)?.Save(disconnected);
+            Disconnected?.Save(disconnected);
             soundsNode.AppendChild(disconnected);
 
             var connectionLost = doc.CreateElement(nameof(ConnectionLost));
-            (ConnectionLost as SoundSettings)?.Save(connectionLost);
+            ConnectionLost?.Save(connectionLost);
             soundsNode.AppendChild(connectionLost);
 
             var error = doc.CreateElement(nameof(Error));
-            (Error as SoundSettings)?.Save(error);
+            Error?.Save(error);
             soundsNode.AppendChild(error);
 
             var fatalError = doc.CreateElement(nameof(FatalError));
-            (FatalError as SoundSettings)?.Save(fatalError);
+            FatalError?.Save(fatalError);
             soundsNode.AppendChild(fatalError);
 
             var checked1 = doc.CreateElement(nameof(Checked));
-            (Checked as SoundSettings)?.Save(checked1);
+            Checked?.Save(checked1);
             soundsNode.AppendChild(checked1);
 
             var softTrailPrice = doc.CreateElement(nameof(SoftTrailPrice));
-            (SoftTrailPrice as SoundSettings)?.Save(softTrailPrice);
+            SoftTrailPrice?.Save(softTrailPrice);
             soundsNode.AppendChild(softTrailPrice);
 
             var hardTrailPrice = doc.CreateElement(nameof(HardTrailPrice));
-            (HardTrailPrice as SoundSettings)?.Save(hardTrailPrice);
+            HardTrailPrice?.Save(hardTrailPrice);
             soundsNode.AppendChild(hardTrailPrice);
 
             var trayNotification = doc.CreateElement(nameof(TrayNotification));
-            (TrayNotification as SoundSettings)?.Save(trayNotification);
+            TrayNotification?.Save(trayNotification);
             soundsNode.AppendChild(trayNotification);
         }
 
@@ -218,22 +222,23 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public override void Restore(XmlNode soundsNode)
         {
-            // Only the exact lowercase text "true" counts as enabled.
+            // Only the exact lowercase text "true" counts as enabled. Because of the setter rule,
+            // an earlier true can never be reset to false this way.
             IsSoundsEnabled = soundsNode[nameof(IsSoundsEnabled)].InnerText == "true";
 
-            if (soundsNode[nameof(OrderFilledMarket)]    != null) OrderFilledMarket = RestoreSoundSettings(soundsNode[nameof(OrderFilledMarket)]);
-            if (soundsNode[nameof(OrderFilledLimit)]     != null) OrderFilledLimit = RestoreSoundSettings(soundsNode[nameof(OrderFilledLimit)]);
-            if (soundsNode[nameof(OrderFilledStop)]      != null) OrderFilledStop = RestoreSoundSettings(soundsNode[nameof(OrderFilledStop)]);
-            if (soundsNode[nameof(OrderFilledStopLimit)] != null) OrderFilledStopLimit = RestoreSoundSettings(soundsNode[nameof(OrderFilledStopLimit)]);
-            if (soundsNode[nameof(Connected)]            != null) Connected = RestoreSoundSettings(soundsNode[nameof(Connected)]);
-            if (soundsNode[nameof(Disconnected)]         != null) Disconnected = RestoreSoundSettings(soundsNode[nameof(Disconnected)]);
-            if (soundsNode[nameof(ConnectionLost)]       != null) ConnectionLost = RestoreSoundSettings(soundsNode[nameof(ConnectionLost)]);
-            if (soundsNode[nameof(Error)]                != null) Error = RestoreSoundSettings(soundsNode[nameof(Error)]);
-            if (soundsNode[nameof(FatalError)]           != null) FatalError = RestoreSoundSettings(soundsNode[nameof(FatalError)]);
-            if (soundsNode[nameof(Checked)]              != null) Checked = RestoreSoundSettings(soundsNode[nameof(Checked)]);
-            if (soundsNode[nameof(SoftTrailPrice)]       != null) SoftTrailPrice = RestoreSoundSettings(soundsNode[nameof(SoftTrailPrice)]);
-            if (soundsNode[nameof(HardTrailPrice)]       != null) HardTrailPrice = RestoreSoundSettings(soundsNode[nameof(HardTrailPrice)]);
-            if (soundsNode[nameof(TrayNotification)]     != null) TrayNotification = RestoreSoundSettings(soundsNode[nameof(TrayNotification)]);
+            if (soundsNode[nameof(OrderFilledMarket)]    != null) OrderFilledMarket = SoundSettings.Restore(soundsNode[nameof(OrderFilledMarket)]);
+            if (soundsNode[nameof(OrderFilledLimit)]     != null) OrderFilledLimit = SoundSettings.Restore(soundsNode[nameof(OrderFilledLimit)]);
+            if (soundsNode[nameof(OrderFilledStop)]      != null) OrderFilledStop = SoundSettings.Restore(soundsNode[nameof(OrderFilledStop)]);
+            if (soundsNode[nameof(OrderFilledStopLimit)] != null) OrderFilledStopLimit = SoundSettings.Restore(soundsNode[nameof(OrderFilledStopLimit)]);
+            if (soundsNode[nameof(Connected)]            != null) Connected = SoundSettings.Restore(soundsNode[nameof(Connected)]);
+            if (soundsNode[nameof(Disconnected)]         != null) Disconnected = SoundSettings.Restore(soundsNode[nameof(Disconnected)]);
+            if (soundsNode[nameof(ConnectionLost)]       != null) ConnectionLost = SoundSettings.Restore(soundsNode[nameof(ConnectionLost)]);
+            if (soundsNode[nameof(Error)]                != null) Error = SoundSettings.Restore(soundsNode[nameof(Error)]);
+            if (soundsNode[nameof(FatalError)]           != null) FatalError = SoundSettings.Restore(soundsNode[nameof(FatalError)]);
+            if (soundsNode[nameof(Checked)]              != null) Checked = SoundSettings.Restore(soundsNode[nameof(Checked)]);
+            if (soundsNode[nameof(SoftTrailPrice)]       != null) SoftTrailPrice = SoundSettings.Restore(soundsNode[nameof(SoftTrailPrice)]);
+            if (soundsNode[nameof(HardTrailPrice)]       != null) HardTrailPrice = SoundSettings.Restore(soundsNode[nameof(HardTrailPrice)]);
+            if (soundsNode[nameof(TrayNotification)]     != null) TrayNotification = SoundSettings.Restore(soundsNode[nameof(TrayNotification)]);
         }
 
         /// <summary>
@@ -244,13 +249,6 @@ namespace ValmeTor.PreferenceManager
             var node = doc.CreateElement(name);
             node.InnerText = value ? "true" : "false";
             return node;
-        }
-
-        private static ISoundSettings RestoreSoundSettings(XmlNode node)
-        {
-            var settings = new SoundSettings();
-            settings.Restore(node);
-            return settings;
         }
 
         #endregion //Public Methods
