@@ -2,6 +2,10 @@ namespace ActionBarControls
 {
     #region Imports
     using ValbeZa.ChartManager.ActionBar;
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+    using ValbeZa.Custom;
+    using ValbeZa.CustomV;
+#endif
     using ValbeZa.Plugins;
     using System;
     using System.Collections.Generic;
@@ -114,7 +118,11 @@ namespace ActionBarControls
         /// <summary>
         /// Defines the theme which is used to display the action items
         /// </summary>
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+        public string GetLabel(){return XcNstnVTHjWXZWEswJ9h.RFVVtuBrraF();}public void SetLabel(string v){XcNstnVTHjWXZWEswJ9h.MBaVtN75BrD(v);}public string GetTitle(){return OXiVtxIFbXN.aRNVtLNZYEF();}public void SetTitle(string v){OXiVtxIFbXN.ZCIVtDmU7t2(v);}
+#else
         public string GetLabel(){return label;}public void SetLabel(string v){label = v;}public string GetTitle(){return title;}public void SetTitle(string v){title = v;}
+#endif
 
         /// <summary>
         /// List which holds the config for every instrument list
@@ -123,8 +131,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionInstListItem> InstListItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetInstListConfig().EmVVtKqxTaX(); }
+            set { GetInstListConfig().rwlVt8HjfXb(value); }
+#else
             get { return GetInstListConfig().Items; }
             set { GetInstListConfig().Items = value; }
+#endif
         }
 
         /// <summary>
@@ -134,8 +147,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<TradeSharingGroupedItem> TradeSharingItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetTradeSharingConfig().t7cVt1USLCP(); }
+            set { GetTradeSharingConfig().W64Vth3W3lD(value); }
+#else
             get { return GetTradeSharingConfig().Items; }
             set { GetTradeSharingConfig().Items = value; }
+#endif
         }
 
         /// <summary>
@@ -145,8 +163,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionBuySellItem> BuySellItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetPainterFactory().KX7VtwwBRci(); }
+            set { GetPainterFactory().Sf5VtYQEvl6(value); }
+#else
             get { return GetPainterFactory().Items; }
             set { GetPainterFactory().Items = value; }
+#endif
         }
 
         /// <summary>
@@ -156,8 +179,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionOrderTemplateItem> OrderTemplateItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetOrderTemplateConfig().SmVVthdPevT(); }
+            set { GetOrderTemplateConfig().evPVtPDKAmn(value); }
+#else
             get { return GetOrderTemplateConfig().GetItems(); }
             set { GetOrderTemplateConfig().SetItems(value); }
+#endif
         }
 
         /// <summary>
@@ -167,8 +195,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionIndicatorsItem> IndicatorsItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetDrawingConfig().HeGVtkJUtCx(); }
+            set { GetDrawingConfig().suoVtAfJO2i(value); }
+#else
             get { return GetIndicatorsConfig().Items; }
             set { GetIndicatorsConfig().Items = value; }
+#endif
         }
 
         /// <summary>
@@ -178,8 +211,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionDrawingItem> DrawingItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return CbGQCRVATIGd1V2nuWSC().n7eVAlmRWm(); }
+            set { CbGQCRVATIGd1V2nuWSC().UBiVANwSq1(value); }
+#else
             get { return GetDrawingConfig().GetItems(); }
             set { GetDrawingConfig().SetItems(value); }
+#endif
         }
 
         /// <summary>
@@ -189,8 +227,13 @@ namespace ActionBarControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<ActionPriceStyleItem> PriceStyleItems
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            get { return GetPriceStyleConfig().OYRVACInsu(); }
+            set { GetPriceStyleConfig().eKZVAVWdpG(value); }
+#else
             get { return GetPriceStyleConfig().GetItems(); }
             set { GetPriceStyleConfig().SetItems(value); }
+#endif
         }
 
         #endregion Public Properties
@@ -207,6 +250,15 @@ namespace ActionBarControls
                      ControlStyles.DoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 
             // Initialize all action items
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            items = new IEnumerable<ButtonItemBase>[]{GetInstListConfig().EmVVtKqxTaX().ToVtFoqZjpq(),
+                                            GetTradeSharingConfig().t7cVt1USLCP().ToVtFoqZjpq(),
+                                            GetPainterFactory().KX7VtwwBRci().ToVtFoqZjpq(),
+                                            GetOrderTemplateConfig().SmVVthdPevT().ToVtFoqZjpq(),
+                                            GetDrawingConfig().HeGVtkJUtCx().ToVtFoqZjpq(),
+                                            CbGQCRVATIGd1V2nuWSC().n7eVAlmRWm().ToVtFoqZjpq(),
+                                            GetPriceStyleConfig().OYRVACInsu().ToVtFoqZjpq()}.SelectMany(i => i).ToArray();
+#else
             instListConfig = new ActionInstListView.ActionInstListBox(this);
             tradeSharingConfig = new TradeSharingGroups.TradeSharingGroupRenderer(this);
             buySellConfig = new ActionBuySellControls.ActionBuySellControl(this);
@@ -221,6 +273,7 @@ namespace ActionBarControls
                                             GetIndicatorsConfig(),
                                             GetDrawingConfig(),
                                             GetPriceStyleConfig()};
+#endif
 
             // Execute Update
             RegisterItemEvents();
@@ -251,9 +304,17 @@ namespace ActionBarControls
             // button held. A press over an empty area changes no state until the next mouse move.
             if (pressedItem != null)
             {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                GetItemAt(XcNstnVTHjWXZWEswJ9h.hy3VtgLxQkY(GetItemAt(this.PointToClient(MousePosition))));
+#else
                 GetItemAt(e.Location);
+#endif
 
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                pressedItem.ZiKVTKNdoIj();
+#else
                 pressedItem.OnMouseDown(ToItemPoint(pressedItem, e.Location), e.Button);
+#endif
                 Refresh();
             }
         }
@@ -264,13 +325,27 @@ namespace ActionBarControls
         /// <param name="e"></param>
         protected override void OnMouseUp(MouseEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            // The pressed item is only handed on when the bounds of the item now under the cursor
+            // differ from the bounds of the pressed item.
+            if (pressedItem != null && IsItemDragged(pressedItem, PointToClient(MousePosition)))
+#else
             // The pressed item gets the release where it was pressed, wherever the cursor is now.
             if (pressedItem != null)
+#endif
             {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                GetItemAt(XcNstnVTHjWXZWEswJ9h.hy3VtgLxQkY(GetItemAt(this.PointToClient(MousePosition))));
+#else
                 GetItemAt(e.Location);
+#endif
 
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                WmmVtJ6FC4h(pressedItem, this.PointToScreen(GetItemBounds(pressedItem).Location));
+#else
                 pressedItem.OnMouseUp(ToItemPoint(pressedItem, e.Location), e.Button);
                 Refresh();
+#endif
             }
         }
 
@@ -281,7 +356,11 @@ namespace ActionBarControls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // Runs before hit testing on every move, whether or not a button is held.
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            SIVtsFWZ8SL();
+#else
             LayoutItems();
+#endif
 
             ButtonItemBase item = GetItemAt(e.Location);
 
@@ -289,22 +368,37 @@ namespace ActionBarControls
             hoverItem = item;
 
             if (item != null)
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                item.e2hVTf2uNNT();
+#else
                 item.OnMouseMove(ToItemPoint(item, e.Location), e.Button);
+#endif
 
             // With the left button held, a pressed item that no longer matches the item under the
             // cursor is released and cleared. Otherwise the item under the cursor becomes the
             // pressed item.
             if (e.Button == MouseButtons.Left)
             {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                if (pressedItem != null && IsItemDragged(pressedItem, PointToClient(MousePosition)))
+#else
                 if (pressedItem != null && IsItemDragged(pressedItem, e.Location))
+#endif
                 {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                    pressedItem.GOqVTTqhLmm();
+#else
                     pressedItem.OnMouseLeave();
+#endif
                     pressedItem = null;
                 }
 
                 else if (item != null)
                 {
                     pressedItem = item;
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                    item.GOqVTTqhLmm();
+#endif
                 }
                 else
                     pressedItem = null;
@@ -314,8 +408,13 @@ namespace ActionBarControls
                 // With no button held, the previous pressed item gets its call first. The hovered
                 // item, which may be null, then becomes the pressed item, so OnMouseDown later
                 // finds it set.
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                if (pressedItem != null)
+                    pressedItem.ZiKVTKNdoIj();
+#else
                 if (pressedItem != null && pressedItem != item)
                     pressedItem.OnMouseLeave();
+#endif
 
                 pressedItem = item;
             }
@@ -392,7 +491,11 @@ namespace ActionBarControls
         /// <param name="item"></param>
         internal void AddItem(ButtonItemBase item)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            this.rO8VtwLQPBi(item.TOUVtcJi1ae());
+#else
             item.SetIsHot(false);
+#endif
         }
 
         /// <summary>
@@ -401,7 +504,11 @@ namespace ActionBarControls
         /// <param name="item"></param>
         internal void RemoveItem(ButtonItemBase item)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            this.QwNVtUEaxJ5(item.OQqVtBZ3W3g());
+#else
             item.Bounds = GetItemBounds(item);
+#endif
         }
 
         /// <summary>
@@ -411,8 +518,13 @@ namespace ActionBarControls
         internal void SelectItem(ButtonItemBase item)
         {
             // The tooltip is anchored at the item's left edge and the top of the control (y = 0).
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            if (item != null)
+                ShowTooltip(item.S9DVtWfNqjC(), item.weUVt09c8J4(), new Point(GetItemBounds(item).X, 0), XcNstnVTHjWXZWEswJ9h.KxYVtGLLgdW(item));
+#else
             if (item != null && item.ToolTipText != null)
                 ShowTooltip(GetTitle(), item.ToolTipText, new Point(GetItemBounds(item).X, 0), item.GetZOrder());
+#endif
             else if (toolTip != null)
                 toolTip.Hide(this);
         }
@@ -459,7 +571,11 @@ namespace ActionBarControls
         /// <returns></returns>
         internal Point GetLastMouseLocation()
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return new Point((int)XcNstnVTHjWXZWEswJ9h.l7pVAkw95H());
+#else
             return positionPadding;
+#endif
         }
 
         /// <summary>
@@ -470,8 +586,13 @@ namespace ActionBarControls
         {
             // The tooltip is only shown again when it has already been created and an item is
             // hovered, so a tick before the first hover does nothing.
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            if (toolTip != null && hoverItem != null)
+                ShowTooltip(hoverItem.S9DVtWfNqjC(), hoverItem.weUVt09c8J4(), new Point(GetItemBounds(hoverItem).X, 0), XcNstnVTHjWXZWEswJ9h.KxYVtGLLgdW(hoverItem));
+#else
             if (toolTip != null && hoverItem != null && hoverItem.ToolTipText != null)
                 ShowTooltip(GetTitle(), hoverItem.ToolTipText, new Point(GetItemBounds(hoverItem).X, 0), hoverItem.GetZOrder());
+#endif
         }
 
         /// <summary>
@@ -510,9 +631,17 @@ namespace ActionBarControls
         /// <summary>
         /// Returns the item tree
         /// </summary>
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+        public Owwnt3VA8nLPojNuveqD.TradeSharingGroupRenderer GetItemTree()
+#else
         public TradeSharingGroups.TradeSharingGroupRenderer GetItemTree()
+#endif
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return GetPriceStyleConfig().tbwVAGquD1(this.GetInstListConfig(), this.GetTradeSharingConfig(), this.GetPainterFactory(), this.GetOrderTemplateConfig());
+#else
             return this.GetTradeSharingConfig();
+#endif
         }
 
         /// <summary>
@@ -521,33 +650,60 @@ namespace ActionBarControls
         /// <returns></returns>
         private ActionInstListView.ActionInstListBox GetInstListConfig()
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.GetDrawingConfig().xBnVAtbnrV();
+#else
             return this.instListConfig;
+#endif
         }
 
         /// <summary>
         /// Return the TradeSharingConfig-Variable
         /// </summary>
         /// <returns></returns>
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+        private ActionBuySellControls.ActionBuySellControl GetTradeSharingConfig()
+#else
         private TradeSharingGroups.TradeSharingGroupRenderer GetTradeSharingConfig()
+#endif
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.FSpVAr8vPOnclYbK4FRU();
+#else
             return this.tradeSharingConfig;
+#endif
         }
 
         /// <summary>
         /// Return the BuySellConfig-Variable
         /// </summary>
         /// <returns></returns>
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+        public ActionOrderTemplateView.ActionOrderTemplateListBox GetPainterFactory()
+#else
         public ActionBuySellControls.ActionBuySellControl GetPainterFactory()
+#endif
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.byuVAhU231XM2TvDoyd9();
+#else
             return this.buySellConfig;
+#endif
         }
 
         /// <summary>
         /// Return the OrderTemplateConfig-Variable
         /// </summary>
         /// <returns></returns>
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+        private ActionIndicatorsView.ActionIndicatorsListBox GetOrderTemplateConfig()
+#else
         private ActionOrderTemplateView.ActionOrderTemplateListBox GetOrderTemplateConfig()
+#endif
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.dnEVAhNyr4HHOLvkgufw();
+#else
             return this.orderTemplateConfig;
         }
 
@@ -558,6 +714,7 @@ namespace ActionBarControls
         private ActionIndicatorsView.ActionIndicatorsListBox GetIndicatorsConfig()
         {
             return this.indicatorsConfig;
+#endif
         }
 
         /// <summary>
@@ -566,7 +723,11 @@ namespace ActionBarControls
         /// <returns></returns>
         private DrawingItemHandlers.DrawingItemHandler GetDrawingConfig()
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.tARVAH2xsWsHOB6CAU5w();
+#else
             return this.drawingConfig;
+#endif
         }
 
         /// <summary>
@@ -575,7 +736,11 @@ namespace ActionBarControls
         /// <returns></returns>
         private PriceStyleOverrides.PriceStyleController GetPriceStyleConfig()
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            return this.yvPVAeXwdCrHZ79HWK2Q();
+#else
             return this.priceStyleConfig;
+#endif
         }
 
         #endregion Config methods
@@ -588,7 +753,11 @@ namespace ActionBarControls
         /// <param name="item"></param>
         public void AddIndicator(ActionIndicatorsItem item)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            GetDrawingConfig().smfVAGK8MRj7d3wvou1(item);
+#else
             GetIndicatorsConfig().AddItem(item);
+#endif
         }
 
         /// <summary>
@@ -596,6 +765,17 @@ namespace ActionBarControls
         /// </summary>
         private void RegisterItemEvents()
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            GetInstListConfig().bnc6tIc95hehongaD1((s, e) => OnInstListItemClicked(s, e));
+            GetTradeSharingConfig().bICVApK9wUuTWW87GxhH((s, e) => OnTradeSharingItemClicked(s, e));
+            GetPainterFactory().N81VAHrDF9TvQ4Vlqib0((s, e) => OnBuySellItemClicked(s, e));
+            GetDrawingConfig().s8bVAHdsFbrVTBurdhtr((s, e) => OnIndicatorsClicked(s, e));
+            GetDrawingConfig().O1rVAvaXdEnP0n7hOjTg((s, e) => OnIndicatorsAdded(s, e));
+            GetDrawingConfig().QFbVA9IjbePeAtH1Gow2((s, e) => OnIndicatorsRemoved(s, e));
+            GetDrawingConfig().JxpVAhixYSMdMxRmKiU9((s, e) => OnDrawingClicked(s, e));
+            GetPriceStyleConfig().l4xVA7gE10gf8fNEpDMK((s, e) => OnPriceStyleClicked(s, e));
+            GetOrderTemplateConfig().hReVAlUiA9Ylt0IVXd4S((s, e) => OnOrderTemplateClicked(s, e));
+#else
             GetInstListConfig().ItemSelected += (s, e) => OnInstListItemClicked(s, e);
             GetTradeSharingConfig().AddItemActivated((s, e) => OnTradeSharingItemClicked(s, e));
             GetPainterFactory().AddItemClickedHandler((s, e) => OnBuySellItemClicked(s, e));
@@ -605,6 +785,7 @@ namespace ActionBarControls
             GetDrawingConfig().AddDrawingChanged((s, e) => OnDrawingClicked(s, e));
             GetPriceStyleConfig().AddStyleChanged((s, e) => OnPriceStyleClicked(s, e));
             GetOrderTemplateConfig().ItemSelected += (s, e) => OnOrderTemplateClicked(s, e);
+#endif
         }
 
         /// <summary>
@@ -618,15 +799,25 @@ namespace ActionBarControls
             int y = 0;
             // The point is shifted by the same offset that GetItemBounds applies.
             point.Offset(this.GetLastMouseLocation().X, this.GetLastMouseLocation().Y);
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            // Because y is still 0 here, horizontal is true only when the shifted point has a
+            // negative Y.
+            bool horizontal = point.Y < Math.Abs(y);
+#else
             // The items stand side by side (as GetItemBounds lays them out), so every point below the
             // top takes the horizontal hit test.
             bool horizontal = point.Y >= Math.Abs(y);
+#endif
 
             foreach (var item in items)
             {
                 if (item != null)
                 {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                    System.Drawing.Size itemSize = XcNstnVTHjWXZWEswJ9h.x55VAhoaoGSW(item);
+#else
                     System.Drawing.Size itemSize = item.GetSize();
+#endif
 
                     // In horizontal layout items sit left to right, each starting where the
                     // previous width ends. For example, with widths 24 and 30 the second item
@@ -639,8 +830,13 @@ namespace ActionBarControls
                         {
                             sizeRec.Offset((int)this.GetLastMouseLocation().X, (int)this.GetLastMouseLocation().Y);
                             ButtonItemBase hitItem = item;
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                            hitItem.AndVASrF5GIGJV9cD1h = new Rectangle(new Point(x, y), itemSize);
+                            hitItem.AQrVAPfnz7kc8O2HZB(hitItem.AndVASrF5GIGJV9cD1h.Contains(point));
+#else
                             hitItem.Bounds = new Rectangle(new Point(x, y), itemSize);
                             hitItem.SetIsHot(hitItem.Bounds.Contains(point));
+#endif
 
                             return item;
                         }
@@ -656,8 +852,13 @@ namespace ActionBarControls
                         if (sizeRec.Contains(new Point(point.X, point.Y - (int)this.GetLastMouseLocation().Y)))
                         {
                             ButtonItemBase hitItem = item;
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                            hitItem.AndVASrF5GIGJV9cD1h = new Rectangle(new Point(0, -y), itemSize);
+                            hitItem.AQrVAPfnz7kc8O2HZB(hitItem.AndVASrF5GIGJV9cD1h.Contains(point));
+#else
                             hitItem.Bounds = new Rectangle(new Point(0, -y), itemSize);
                             hitItem.SetIsHot(hitItem.Bounds.Contains(point));
+#endif
 
                             return item;
                         }
@@ -688,13 +889,21 @@ namespace ActionBarControls
                     // A match is found either by reference or by Equals.
                     if ((target is ButtonItemBase && item == target) || item.Equals(target))
                     {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                        Size sizeRec = XcNstnVTHjWXZWEswJ9h.x55VAhoaoGSW(item);
+#else
                         Size sizeRec = item.GetSize();
+#endif
                         Rectangle r = new Rectangle(new Point(x, 0), sizeRec);
                         r.Offset((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y));
                         return r;
                     }
                     else
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+                        x += XcNstnVTHjWXZWEswJ9h.KPTVAMpQv1H(item);
+#else
                         x += item.GetSize().Width;
+#endif
                 }
             }
 
@@ -732,6 +941,9 @@ namespace ActionBarControls
             // GetItemAt may return null, in which case cliRec is an empty rectangle. Both bounds are
             // in client coordinates.
             Rectangle cliRec = this.GetItemBounds(this.GetItemAt(point));
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            cliRec.Offset((int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).X, (int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).Y);
+#endif
             Rectangle sourRec = this.GetItemBounds(item);
 
             // Any difference in position or size counts as dragged.
@@ -751,7 +963,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnTradeSharingItemClicked(object sender, ActionTradeSharingItemEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            tradeSharingItemClicked.Raise(this, e);
+#else
             tradeSharingItemClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -761,7 +977,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnInstListItemClicked(object sender, ActionInstListItemEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            instListItemClicked.Raise(this, e);
+#else
             instListItemClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -771,7 +991,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnBuySellItemClicked(object sender, ActionBuySellItemEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            buySellItemClicked.Raise(this, e);
+#else
             buySellItemClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -781,7 +1005,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsClicked(object sender, ActionIndicatorsEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            indicatorsClicked.Raise(this, e);
+#else
             indicatorsClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -791,7 +1019,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsAdded(object sender, ActionIndicatorsEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            indicatorsAdded.Raise(this, e);
+#else
             indicatorsAdded?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -801,7 +1033,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnIndicatorsRemoved(object sender, ActionIndicatorsEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            indicatorsRemoved.Raise(this, e);
+#else
             indicatorsRemoved?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -811,7 +1047,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnDrawingClicked(object sender, EventArgs<ActionDrawingItem> e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            drawingClicked.Raise(this, e);
+#else
             drawingClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -821,7 +1061,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnPriceStyleClicked(object sender, EventArgs<ActionPriceStyleItem> e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            priceStyleClicked.Raise(this, e);
+#else
             priceStyleClicked?.Invoke(this, e);
+#endif
         }
 
         /// <summary>
@@ -831,7 +1075,11 @@ namespace ActionBarControls
         /// <param name="e"></param>
         private void OnOrderTemplateClicked(object sender, ActionOrderTemplateEventArgs e)
         {
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            orderTemplateClicked.Raise(this, e);
+#else
             orderTemplateClicked?.Invoke(this, e);
+#endif
         }
 
         #endregion Recieves action item events

@@ -11,6 +11,14 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Xml.Serialization;
+#if UNRESOLVED_API // these namespaces (user controls, the drawing core, Nevron, the JSON converters) stand nowhere
+using ValbeZa.UserControls;
+using DRASALIA.Core;
+using DRASALIA.Drawing;
+using Nevron.GraphicsCore;
+using Nevron.Transitions;
+using JSONConverters = ValbeZa.Helper.JSONConverters;
+#endif
 
 namespace ValbeZa.ChartManager.DrawingTemplate
 {
