@@ -31,9 +31,9 @@ namespace ValbeZa.Tests.CoreComponents
                 sounds.PlaySound("NoSuchSound");
                 Assert.Contains("Sound not found: NoSuchSound", File.ReadAllText(core.Log.MainLogFile));
 
-                // The first commit's sounds switch always reads true, so sounds still play.
                 core.PreferenceManager.Sounds.IsSoundsEnabled = false;
-                Assert.True(sounds.IsSoundsEnabled);
+                sounds.PlaySound("MutedSound");
+                Assert.DoesNotContain("MutedSound", File.ReadAllText(core.Log.MainLogFile));
             }
             finally
             {

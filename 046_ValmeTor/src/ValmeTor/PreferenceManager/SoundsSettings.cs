@@ -13,7 +13,7 @@ namespace ValmeTor.PreferenceManager
     {
         #region Fields
 
-        private bool isSoundsEnabled;
+        private bool isSoundsEnabled = true;
 
         #endregion //Fields
 
@@ -28,17 +28,14 @@ namespace ValmeTor.PreferenceManager
         #region Public Properties
 
         /// <summary>
-        /// The getter always returns true whatever value is stored. The setter writes only while
-        /// the stored flag is false, so after true has been stored once, later assignments are
-        /// ignored.
+        /// The global sound switch; sounds are on until it is turned off.
         /// </summary>
         public bool IsSoundsEnabled
         {
-            get { return true; }
+            get { return isSoundsEnabled; }
             set
             {
-                if (!isSoundsEnabled)
-                    isSoundsEnabled = value;
+                isSoundsEnabled = value;
             }
         }
 
@@ -160,7 +157,6 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public void Save(XmlDocument doc, XmlNode soundsNode)
         {
-            // Because the getter is fixed, this always stores the value true.
             soundsNode.AppendChild(CreateXmlNode(doc, nameof(IsSoundsEnabled), IsSoundsEnabled));
 
             var orderFilledMarketNode = doc.CreateElement(nameof(OrderFilledMarket));
@@ -222,8 +218,7 @@ namespace ValmeTor.PreferenceManager
         /// </summary>
         public override void Restore(XmlNode soundsNode)
         {
-            // Only the exact lowercase text "true" counts as enabled. Because of the setter rule,
-            // an earlier true can never be reset to false this way.
+            // Only the exact lowercase text "true" counts as enabled.
             IsSoundsEnabled = soundsNode[nameof(IsSoundsEnabled)].InnerText == "true";
 
             if (soundsNode[nameof(OrderFilledMarket)]    != null) OrderFilledMarket = SoundSettings.Restore(soundsNode[nameof(OrderFilledMarket)]);
