@@ -1,3 +1,4 @@
+using ValbeZa.Helper;
 using ValbeZa.Plugins.Tasks;
 using System;
 using System.Linq;
@@ -125,8 +126,8 @@ namespace ValbeZa.Plugins
         #region Plugin Base stuff        
 
         /// <summary>
-        /// The helpers below hand message and args to the manager's log methods of the same
-        /// names.
+        /// The helpers below pass message through string.Format with args, so literal braces must
+        /// be doubled as {{ and }}, and a placeholder index beyond args throws FormatException.
         /// </summary>
         protected void Alert(string message, params object[] args)
         {
@@ -139,9 +140,13 @@ namespace ValbeZa.Plugins
             _manager.Message(message, args);
         }
 
+        /// <summary>
+        /// LogInfo writes through the same LogMessage path as Message, so both reach the log at the
+        /// same level; LogInfo is only callable from subclasses.
+        /// </summary>
         protected void LogInfo(string message, params object[] args)
         {
-            _manager.LogInfo(message, args);
+            _manager.Message(message, args);
         }
 
         public void LogWarning(string message, params object[] args)
@@ -170,22 +175,26 @@ namespace ValbeZa.Plugins
             // before logging, replacing any earlier value under that key and staying on the
             // exception afterward.
             ex.Data["TraceRootClass"] = traceSource;
-            _manager.LogException(ex, traceSource);
+            _manager.LogException(ex);
         }
 
+        /// <summary>
+        /// The Trace overloads log exactly as LogException and LogMessage do; the shown code adds
+        /// no separate trace level.
+        /// </summary>
         protected void Trace(Exception ex)
         {
-            _manager.Trace(ex);
+            _manager.LogException(ex);
         }
 
         protected void Trace(string message, Exception ex)
         {
-            _manager.Trace(message, ex);
+            _manager.LogException(message, ex);
         }
 
         protected void Trace(string message, params object[] args)
         {
-            _manager.Trace(message, args);
+            _manager.Message(message, args);
         }
 
         protected void Trace(InfoLogLevel logLevel, string message, params object[] args)

@@ -46,10 +46,17 @@ namespace ValbeZa.Plugins
         {
             get
             {
+#if UNRESOLVED_API // Core.ExchangeManager (its index exchange) stands nowhere
+                var tickSize = GetMappedTickSize();
+                // The mapped tick is raised to NativeTickSize when it is smaller, except on the
+                // index exchange or when there is no core.
+                return Core != null && AssignedExchange != Core.ExchangeManager.IndexExchange &&
+#else
                 var tickSize = GetMappedTickSize((IAccount)null);
                 // The mapped tick is raised to NativeTickSize when it is smaller, except for
                 // indexes or when there is no core.
                 return Core != null && InstrumentType != InstrumentType.Index &&
+#endif
                        Math.Abs(tickSize) < NativeTickSize
                     ? NativeTickSize
                     : tickSize;
@@ -96,7 +103,12 @@ namespace ValbeZa.Plugins
         [JsonIgnore]
         public DateTime NextExpiry => ExpiryMode == InstrumentExpiryMode.Manually
             ? Expiry
+#if UNRESOLVED_API // Core.MiscServices (its expiry calculator) stands nowhere
+            : Core.MiscServices.ExpiryCalculator.GetExpiryDate(Symbol, InstrumentType, DateTime.Now,
+                DefaultDatafeed.Id, ExpiryMode);
+#else
             : GetNextExpiry(DateTime.Now)?.Expiry ?? Expiry;
+#endif
 
         public bool ETF { get; set; }
 
@@ -104,7 +116,11 @@ namespace ValbeZa.Plugins
 
         [XmlIgnore]
         [JsonIgnore]
+#if UNRESOLVED_API // no GetDescription extension on Exchanges stands in the build
+        public IExchangeDescription ExchangeDescription => Exchange.GetDescription();
+#else
         public IExchangeDescription ExchangeDescription => Core?.MarketplaceManager?.GetExchangeDescription(Exchange);
+#endif
 
         public string Comment { get; set; }
         public string ISIN { get; set; }
@@ -165,7 +181,11 @@ namespace ValbeZa.Plugins
                 if (!IsStateImplemented())
                     return null;
 
+#if UNRESOLVED_API // ValbeZa.Services.State stands nowhere
+                return ValbeZa.Services.State.GetState(InstrumentType);
+#else
                 return new InstrumentState { Symbol = Symbol, InstrumentType = InstrumentType, OptionParameter = OptionInfo as OptionParameter };
+#endif
             }
         }
 
@@ -178,9 +198,15 @@ namespace ValbeZa.Plugins
 
         public int GetDefaultQuantity()
         {
+#if UNRESOLVED_API // IPreferenceManager.Account stands nowhere
+            var acc = Core.PreferenceManager.Account;
+
+            return GetDefaultQuantity(acc);
+#else
             var acc = Core.TradingManager.GetAccount(this);
 
             return GetDefaultQuantity(acc);
+#endif
         }
 
         public int GetDefaultQuantity(IAccount account)
@@ -199,8 +225,13 @@ namespace ValbeZa.Plugins
         {
             get
             {
+#if UNRESOLVED_API // IPreferenceManager.PriceDecimalsOverride stands nowhere
+                var dec = Core.PreferenceManager.PriceDecimalsOverride;
+                return dec < 0 ? "N0" : $"N{dec}";
+#else
                 var dec = PriceDecimals;
                 return dec < 0 ? "N0" : $"N{dec}";
+#endif
             }
         }
 
@@ -210,6 +241,15 @@ namespace ValbeZa.Plugins
         {
             get
             {
+#if UNRESOLVED_API // IPreferenceManager.PriceDecimalsOverride and Core.Formatters stand nowhere
+                var dec = Core.PreferenceManager.PriceDecimalsOverride;
+                // A negative decimals override selects the shared zero-decimal formatter. The
+                // tick-based formatter is cached on first use and does not follow later TickSize
+                // or preference changes until ClearCaches.
+                return dec < 0
+                    ? Core.Formatters.Price0
+                    : (_priceFormatter ?? (_priceFormatter = Core.Formatters.GetPriceFormatter(TickSize, dec)));
+#else
                 var dec = PriceDecimals;
                 // A negative decimals override selects the shared zero-decimal formatter. The
                 // tick-based formatter is cached on first use and does not follow later TickSize
@@ -217,6 +257,7 @@ namespace ValbeZa.Plugins
                 return dec < 0
                     ? FixedDecimalsPriceFormatter.Price0
                     : (_priceFormatter ?? (_priceFormatter = new FixedDecimalsPriceFormatter(dec)));
+#endif
             }
         }
 
@@ -237,10 +278,17 @@ namespace ValbeZa.Plugins
 
         private IPriceFormatter GetPriceFormatterMain()
         {
+#if UNRESOLVED_API // IPreferenceManager.PriceDecimalsOverride and Core.Formatters stand nowhere
+            var dec = Core.PreferenceManager.PriceDecimalsOverride;
+            return dec < 0
+                ? Core.Formatters.Price0
+                : Core.Formatters.GetPriceFormatter(this, dec);
+#else
             var dec = PriceDecimals;
             return dec < 0
                 ? FixedDecimalsPriceFormatter.Price0
                 : (PriceViewFormatTypeParams ?? PriceViewFormatTypeParameters.Default).CreateFormatter(this);
+#endif
         }
 
 
@@ -279,7 +327,11 @@ namespace ValbeZa.Plugins
 
         public bool IsDerived => DataSeriesIsDependantToReference != DataSeriesDependency.None;
 
+#if UNRESOLVED_API // IOptionParameter has no IsValid
+        public bool HasOptionInfo => OptionInfo != null && OptionInfo.IsValid;
+#else
         public bool HasOptionInfo => OptionInfo != null && OptionInfo.Strike > 0 && OptionInfo.Expiry != default(DateTime);
+#endif
 
         [JsonIgnore]
         [XmlIgnore]
@@ -358,11 +410,21 @@ namespace ValbeZa.Plugins
         #region Currency Value
         public double GetCurrencyFactor(Currencies currency)
         {
+#if UNRESOLVED_API // IPreferenceManager.Account stands nowhere
+            var acc = Core.PreferenceManager.Account;
+
+            if (acc == null) return 1;
+#else
             var acc = Core.TradingManager.GetAccount(this);
 
             if (acc == null) return 1;
+#endif
 
+#if UNRESOLVED_API // Core.Bars stands nowhere
+            return Core.Bars.GetCurrencyFactor(currency, acc.Currency);
+#else
             return (double)Core.CurrenciesFactorsProvider.GetFactor(currency, acc.Currency);
+#endif
         }
         #endregion
 
@@ -372,7 +434,11 @@ namespace ValbeZa.Plugins
 
         public IDatafeed GetDatafeed()
         {
+#if UNRESOLVED_API // Core.DatafeedManager (LoadFeed) stands nowhere
+            return Core.DatafeedManager.LoadFeed(HistoricalStorage);
+#else
             return DefaultDatafeed;
+#endif
         }
         #endregion
 
@@ -380,12 +446,20 @@ namespace ValbeZa.Plugins
 
         public string GetCrossRatePair(Currencies currency)
         {
+#if UNRESOLVED_API // Core.MiscServices (its cross rates) stands nowhere
+            return Core.MiscServices.CrossRates.GetCrossRatePair(currency);
+#else
             return GetCrossRatePairEx(currency).ToString();
+#endif
         }
 
         public CurrencyPair GetCrossRatePairEx(Currencies currency)
         {
+#if UNRESOLVED_API // Core.MiscServices (its cross rates) stands nowhere
+            return Core.MiscServices.CrossRates.GetCrossRatePairEx(currency);
+#else
             return new CurrencyPair(Currency, currency);
+#endif
         }
         #endregion
 
@@ -422,7 +496,7 @@ namespace ValbeZa.Plugins
             var month = Expiry.Month - 1;
             var year = Expiry.Year;
             var day = Expiry.Day;
-            var calendar = Calendar;
+            var prevExpiryDiff = Calendar.GetDateConfig(day).PrevExpiryDiff;
             FutureExpiry newExpiry = null;
             while (newExpiry == null)
             {
@@ -431,7 +505,21 @@ namespace ValbeZa.Plugins
                 year += (month == 11) ? 1 : 0;
                 month = (month == 11) ? 0 : month + 1;
 
-                var rollDate = calendar.GetExpiry(year, month + 1, day);
+
+
+                // Builds the candidate on the original expiry day, or the month's last day when the
+                // month is shorter (a day such as 31 in a 30-day month would throw).
+                var rollDate = new DateTime(year, month + 1, Math.Min(day, DateTime.DaysInMonth(year, month + 1)));
+
+                // Steps by prevExpiryDiff until the date falls on Calendar.ExpiryDay. && binds
+                // tighter than ||, so the weekday test applies even when prevExpiryDiff is 0; in
+                // that case a date off the expiry weekday never changes and the loop does not end.
+                while (prevExpiryDiff != 0 && rollDate.Year != year || (int)rollDate.DayOfWeek != Calendar.ExpiryDay)
+                {
+                    rollDate = rollDate.AddDays(prevExpiryDiff);
+                }
+
+                rollDate = rollDate.Date + Calendar.ExpiryTime;
 
                 var newExpiries = FutureExpiries.GetExpiries(rollDate, Symbol, InstrumentType);
 
@@ -526,23 +614,39 @@ namespace ValbeZa.Plugins
         #region Market Hours
         public ITimePeriod GetTradingHours()
         {
+#if UNRESOLVED_API // IDatafeed has no trading-hours members
+            return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHours(this);
+#else
             // The hours come from the exchange's description, which no datafeed interface gives.
             return ExchangeDescription?.TradingHours;
+#endif
         }
 
         public ITimePeriod GetExtentedTradingHours()
         {
+#if UNRESOLVED_API // IDatafeed has no trading-hours members
+            return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHours(this);
+#else
             return ExchangeDescription?.ExtentedTradingHours;
+#endif
         }
 
         public ITimePeriod GetTradingHoursOriginal()
         {
+#if UNRESOLVED_API // IDatafeed has no trading-hours members
+            return DefaultDatafeed == null ? null : DefaultDatafeed.GetTradingHoursOriginal(this);
+#else
             return ExchangeDescription?.OriginalTradingHours;
+#endif
         }
 
         public ITimePeriod GetExtentedTradingHoursOriginal()
         {
+#if UNRESOLVED_API // IDatafeed has no trading-hours members
+            return DefaultDatafeed == null ? null : DefaultDatafeed.GetExtendedTradingHoursOriginal(this);
+#else
             return ExchangeDescription?.OriginalExtentedTradingHours;
+#endif
         }
 
         public TimeSpan GetExtentedStart()
@@ -568,9 +672,19 @@ namespace ValbeZa.Plugins
         public bool IsInMarketHours(DateTime now)
         {
             var hoursTp = GetExtentedTradingHours();
+#if UNRESOLVED_API // TimePeriod, TimeRange and ITimePeriod.Range stand nowhere
+            // The current time is treated as a one-minute window and tested against the extended
+            // hours. GetExtentedTradingHours returns null without a default datafeed, and this
+            // then throws.
+            var time = new TimePeriod(now.TimeOfDay, now.TimeOfDay.Add(1.Minutes()));
+            var range = new TimeRange(hoursTp.Range, time);
+
+            return range.Contains(time);
+#else
             // The current time is tested against the extended hours. GetExtentedTradingHours
             // returns null without trading hours, and this then throws.
             return hoursTp.IsDateTimeIn(now);
+#endif
         }
 
         public bool IsToFlatten(DateTime now)
@@ -616,7 +730,11 @@ namespace ValbeZa.Plugins
                     return InstrumentType.ToString();
 
                 case InstrumentProperty.Exchange:
+#if UNRESOLVED_API // no ToShortcutString extension on Exchanges stands in the build
+                    return Exchange.ToShortcutString();
+#else
                     return Exchange.ToString();
+#endif
 
                 case InstrumentProperty.ISIN:
                     return ISIN;
@@ -730,7 +848,13 @@ namespace ValbeZa.Plugins
             // Uses the live datafeed's values when one is available, and otherwise the stored
             // mapping for the provider and account.
             var marginOrig =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMargin)
+                    : datafeed.GetRawMargin(Symbol);
+#else
                 GetMappedRawMargin(providerId);
+#endif
 
             var margin = ApplyUsxIfNeeded(marginOrig);
 
@@ -763,7 +887,13 @@ namespace ValbeZa.Plugins
         private int GetMappedStopDistance(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawStopDistance)
+                    : datafeed.GetStopDistance(Symbol);
+#else
                 GetMappedRawStopDistance(providerId);
+#endif
 
             return value;
         }
@@ -808,7 +938,13 @@ namespace ValbeZa.Plugins
         private int GetMappedMinQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMinQuantity)
+                    : datafeed.GetMinQuantity(Symbol);
+#else
                 GetMappedRawMinQuantity(providerId);
+#endif
 
             return value;
         }
@@ -828,7 +964,13 @@ namespace ValbeZa.Plugins
         private int GetMappedMaxQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMaxQuantity)
+                    : datafeed.GetMaxQuantity(Symbol);
+#else
                 GetMappedRawMaxQuantity(providerId);
+#endif
 
             // A zero from the provider means unlimited, not a limit of zero.
             return value == 0 ? int.MaxValue : value;
@@ -857,7 +999,13 @@ namespace ValbeZa.Plugins
         private int GetMappedQuantityDivider(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawQuantityDivider)
+                    : datafeed.GetQuantityDivider(Symbol);
+#else
                 GetMappedRawQuantityDivider(providerId);
+#endif
 
             return value;
         }
@@ -897,7 +1045,13 @@ namespace ValbeZa.Plugins
         private double GetMappedPointValue(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var pointvalueOrig =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawPointValue)
+                    : datafeed.GetPointValue(Symbol);
+#else
                 GetMappedRawPointValue(providerId);
+#endif
 
             var pointvalue = ApplyUsxIfNeeded(pointvalueOrig);
 
@@ -930,7 +1084,13 @@ namespace ValbeZa.Plugins
         private CommissionSettings GetMappedCommission(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var commission =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawCommission)
+                    : datafeed.GetCommission(Symbol);
+#else
                 GetMappedRawCommission(providerId);
+#endif
 
             return commission;
         }
@@ -950,24 +1110,43 @@ namespace ValbeZa.Plugins
 
         public double GetMappedPriceMultiplier(Guid providerId)
         {
+#if UNRESOLVED_API // Core.DatafeedManager (AvailableFeeds) stands nowhere
+            return GetMappedPriceMultiplier(providerId, Core.DatafeedManager.AvailableFeeds[providerId], null);
+#else
             return GetMappedPriceMultiplier(providerId, null, null);
+#endif
         }
 
         private double GetMappedPriceMultiplier(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawPriceMultiplier)
+                    : datafeed.GetPriceMultiplier(Symbol);
+#else
                 GetMappedRawPriceMultiplier(providerId);
+#endif
 
             return value;
         }
 
+#if UNRESOLVED_API // IPreferenceManager.UsxDividePrices, IDatafeed.UsxDividePrices and IsUsxSymbol stand nowhere
+        public bool NeedDivideDueUsx() => HasUSXSupportProperty() && Core.PreferenceManager.UsxDividePrices && Symbol.IsUsxSymbol();
+#else
         public bool NeedDivideDueUsx() => AffectedByUsx();
+#endif
 
         public bool AffectedByUsx(IDatafeed datafeed = null)
         {
+#if UNRESOLVED_API // IPreferenceManager.UsxDividePrices, IDatafeed.UsxDividePrices and IsUsxSymbol stand nowhere
+            // A given datafeed's own USX flag overrides the global preference.
+            return HasUSXSupportProperty() && (datafeed == null ? Core.PreferenceManager.UsxDividePrices : datafeed.UsxDividePrices) && Symbol.IsUsxSymbol();
+#else
             // The mapping of the given datafeed, or of the default one, tells whether its prices
             // come in USX.
             return GetMapItem((datafeed ?? DefaultDatafeed)?.DatafeedManager.MappingsId ?? Guid.Empty)?.IsUsx() == true;
+#endif
         }
 
         public double ApplyUsxIfNeeded(double value)
@@ -1006,7 +1185,13 @@ namespace ValbeZa.Plugins
         private double GetMappedTickSize(Guid providerId, IDatafeed datafeed, double? price = null)
         {
             var ticksizeOrig =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, Core.PreferenceManager.Account).ValueOrigDefault(i => i.RawMinimumTick)
+                    : datafeed.GetMinimumTick(Symbol);
+#else
                 GetMappedRawTickSize(providerId);
+#endif
 
             // The tick goes through the same USX division as margin and point value, so all three
             // stay in one price unit.
@@ -1016,12 +1201,20 @@ namespace ValbeZa.Plugins
             {
                 if (price == null || price <= double.Epsilon)
                 {
+#if UNRESOLVED_API // Core.DatafeedManager, Core.TimingManager and Core.Bars stand nowhere
+                    var datafeedLocal = Core.DatafeedManager.LoadFeed(HistoricalStorage);
+                    var bartype = Core.TimingManager.GetByDefaultBarType(HistoricalPeriodicity);
+                    // When no positive price is passed, the last close from the historical storage
+                    // is used as the reference price for auto-calculating the tick.
+                    price = Core.Bars.GetClosingData(this, Calendar.Default, bartype, HistoricalInterval, bartype.IsBid());
+#else
                     // When no positive price is passed, the last daily close from the history
                     // manager is used as the reference price for auto-calculating the tick.
                     var history = Core?.HistoryManager?.GetHistoryAsync(new DatafeedHistoryRequest(this, TimeFrame.Day1, 1))
                         .ContinueWith(t => t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion ? t.Result : null).Result;
                     if (history != null && history.Count > 0)
                         price = history[history.Count - 1].Close;
+#endif
                 }
 
                 // Picks the finest power-of-ten tick that still keeps price / tick within int
@@ -1086,7 +1279,13 @@ namespace ValbeZa.Plugins
         private int GetMappedMinStepQuantity(Guid providerId, IDatafeed datafeed, IAccount account)
         {
             var value =
+#if UNRESOLVED_API // Core.MiscServices and the datafeed's per-symbol values stand nowhere
+                datafeed == null
+                    ? Core.MiscServices.Instrument.GetMapItem(providerId, account).ValueOrigDefault(i => i.RawMinStepQuantity)
+                    : datafeed.GetMinStepQuantity(Symbol);
+#else
                 GetMappedRawMinStepQuantity(providerId);
+#endif
 
             return value;
         }
@@ -1170,13 +1369,26 @@ namespace ValbeZa.Plugins
 
         private static Guid GetProviderId(IAccount account)
         {
+#if UNRESOLVED_API // IAccount.TradingConnectionId and a static Core.Instance stand nowhere
+            // Accounts without a trading connection use the shared connection-less mapping id.
+            return account.TradingConnectionId == null || account.TradingConnectionId == Guid.Empty
+                ? ValbeZa.Core.Instance.InstrumentManager.ConnectionLessInstrumentMappingId
+                : (Guid)account.TradingConnectionId;
+#else
             // Accounts without a datafeed use the empty mapping id.
             return account.Datafeed?.DatafeedManager.MappingsId ?? Guid.Empty;
+#endif
         }
 
         private static IDatafeed GetDatafeed(IAccount account)
         {
+#if UNRESOLVED_API // a static Core.Instance (its DatafeedManager.AvailableFeeds) stands nowhere
+            var providerId = GetProviderId(account);
+
+            return ValbeZa.Core.Instance.DatafeedManager.AvailableFeeds[providerId];
+#else
             return account.Datafeed;
+#endif
         }
         #endregion
 
@@ -1370,9 +1582,14 @@ namespace ValbeZa.Plugins
 
             public override IPriceFormatter CreateFormatter(Instrument instrument)
             {
+#if UNRESOLVED_API // a static Core.Instance (its Formatters) stands nowhere
+                var value = ValbeZa.Core.Instance.Formatters.GetFractionalPriceFormatter(
+                    instrument.Symbol, instrument.InstrumentType, DisplayFormat, Decimals);
+#else
                 var value = FractionalPriceFormatter.IsValidDisplayFormat(DisplayFormat) && FractionalPriceFormatter.IsValidDecimals(Decimals)
                     ? new FractionalPriceFormatter(DisplayFormat, Decimals)
                     : null;
+#endif
 
                 // Falls back to the basic formatter when no fractional formatter exists for this
                 // symbol and type.

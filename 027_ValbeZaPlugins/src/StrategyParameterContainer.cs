@@ -16,7 +16,7 @@ namespace ValbeZa.Plugins
         /// A non-generic SortedList keyed by strategy name. Keys stay in sorted order, which fixes
         /// the meaning of the index in Get(int). A null key throws.
         /// </summary>
-        private readonly SortedList _container;
+        private SortedList _container;
 
         /// <summary>
         /// Initializes an instance of the <see cref="StrategyParameterContainer"/> class
@@ -91,7 +91,7 @@ namespace ValbeZa.Plugins
         /// <returns>The <see cref="StrategyParameter"/> class for a specified key (strategy) and name. Returns null if not found</returns>
         public StrategyParameter GetParameter(string strategy, string parameter)
         {
-            return Get(strategy).Parameters.FirstOrDefault(p => p.Name == parameter);
+            return Get(strategy).GetParam(parameter);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace ValbeZa.Plugins
         /// <returns>The value of the generic type, inherited from <see cref="StrategyParameter"/></returns>
         public object GetParameterValue(string strategy, string name)
         {
-            return GetParameter(strategy, name)?.Value;
+            return Get(strategy).GetParam(name)?.Value;
         }
 
         /// <summary>
@@ -149,15 +149,22 @@ namespace ValbeZa.Plugins
         }
 
         /// <summary>
-        /// MemberwiseClone leaves the clone pointing at this instance's SortedList, since the field
-        /// is readonly. The CloneFrom step must keep that in mind.
+        /// MemberwiseClone leaves the clone pointing at this instance's SortedList; the CloneFrom
+        /// step gives the clone its own list.
         /// </summary>
         public StrategyParameterContainer Clone()
         {
-            var clone = new StrategyParameterContainer();
-            foreach (DictionaryEntry entry in _container)
-                clone._container[entry.Key] = ((StrategyParams)entry.Value).Clone();
+            var clone = (StrategyParameterContainer)MemberwiseClone();
+            clone.CloneFrom(this);
             return clone;
+        }
+
+        private void CloneFrom(StrategyParameterContainer source)
+        {
+            // The memberwise clone still shares the source's list: give it its own, with copied entries.
+            _container = new SortedList();
+            foreach (DictionaryEntry entry in source._container)
+                _container[entry.Key] = ((StrategyParams)entry.Value).Clone();
         }
 
         object ICloneable.Clone()

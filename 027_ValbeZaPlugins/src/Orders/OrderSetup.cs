@@ -204,6 +204,79 @@ namespace ValbeZa.Plugins.Orders
         {
             if (Quantity == null) throw new ArgumentNullException(nameof(Quantity));
 
+#if UNRESOLVED_API // OrderAsset, EquityOption, Option, Contract and the instruments' current-contract lookup stand nowhere
+            // A contract in a group resolves to the front month, otherwise to the nearest related
+            // instrument by expiration.
+            var instr = ResolveOrderInstrument(instrument, instrument.Core);
+            var orderInstrument = instrument.Core.Instruments.GetCurrentContractFor(instr, DateTime.Now);
+            // Falls back to the resolved instrument when no current contract is found for it.
+            if (!orderInstrument.NotNull()) orderInstrument = instr;
+
+            //final sanity check
+            if (instr.InstrumentType == Api.Constants.InstrumentType.Option &&
+                instrument.InstrumentType == Api.Constants.InstrumentType.Option)
+            {
+                var eo1 = instr as EquityOption;
+                var io1 = instrument as EquityOption;
+
+                if (!eo1.Strike.Equals(io1.Strike) || eo1.RightType != io1.RightType)
+                    throw new Exception(
+                        $"Order/Instrument option mismatch ({instr.Name} vs {instrument.Name}). This may be caused by unsynchronized instrument expiration settings. Please check your portfolio."
+                    );
+            }
+
+
+            var plainOrder = new OrderAsset(orderInstrument)
+            {
+                CreatedForAccount = account,
+                TradingOrderType = Type,
+                TradingOrderMode = Mode,
+                TradingOrderDirection = OrderDirection,
+                TimeInForce = Tif,
+                Quantity = Quantity,
+                Name = $"{instrument.Name}/{account.Name}",
+                SocialNetworkPublisher = socialNetworkPublisher,
+                TYPostId = tyPostId,
+                CustomData = CustomData,
+                UId = Utils.GetRandomGuid()
+            };
+
+            //check, if that order is actually same as original one
+            if (!this.Equals(plainOrder.ToSetup(false)))
+                throw new Exception("Placed order does not match original setup");
+
+            // Prices are worked out from the base price and tick size only after the match check,
+            // so they never affect it.
+            if (Price != null)
+                plainOrder.Limit = Price.GetPriceValue(instrument, basePrice, tickSize);
+            if (StopPrice != null)
+                plainOrder.Stop = StopPrice.GetPriceValue(instrument, basePrice, tickSize);
+
+            plainOrder.FromEntrySignal = FromEntrySignal;
+
+            // An option setup places the order on a fresh instrument of the same type, filled with
+            // the setup's right type, expiry and strike.
+            if (OptionType != null)
+            {
+                if (!(instrument is Option))
+                    throw new Exception("Unable to place option order for non-option instrument");
+
+                plainOrder.Instrument = CreateInstrumentReplica(instrument);
+                var option = plainOrder.Instrument as Option;
+                option.RightType = OptionType.Value;
+                // A missing expiry becomes DateTime.MinValue.
+                option.ExpirationDate = OptionExpiry ?? DateTime.MinValue;
+
+                if (OptionStrike != null)
+                    option.Strike = instrument.RoundToTickSize(OptionStrike.TicksAmountToStrike, tickSize);
+            }
+
+            // DateTime.MinValue means no good-till date, so the order keeps its own.
+            if (Gtd != DateTime.MinValue)
+                plainOrder.GoodTillDate = Gtd;
+
+            return plainOrder;
+#else
             // A futures instrument here carries its own contract roll, so the order goes to the
             // instrument itself, on its current contract.
             var orderInstrument = ResolveOrderInstrument(instrument, instrument.Core);
@@ -259,6 +332,7 @@ namespace ValbeZa.Plugins.Orders
                 plainOrder.Gtd = Gtd;
 
             return plainOrder;
+#endif
         }
 
         /// <summary>
@@ -285,7 +359,11 @@ namespace ValbeZa.Plugins.Orders
         /// </summary>
         public string ToSocialNetworkString(ICore core, IInstrument instrument)
         {
+#if UNRESOLVED_API // Core.DefaultJsonSerializerSettings stands nowhere
+            var output = Core.DefaultJsonSerializerSettings;
+#else
             var output = new JsonSerializerSettings();
+#endif
             output.ContractResolver = new JsonExtension.LimitPropsContractResolver(
                 GetType().GetProperties().Where(o => o.CanRead).Select(o => o.Name).ToArray(),
                 instrument,
@@ -295,6 +373,39 @@ namespace ValbeZa.Plugins.Orders
             return s;
         }
 
+#if UNRESOLVED_API // Contract, ContractGroups, Periodicity and the instruments' related-contract search (FindAllBy, Expiration) stand nowhere
+        private IInstrument CreateInstrumentReplica(IInstrument source)
+        {
+            var replica = (IInstrument) Activator.CreateInstance(source.GetType());
+            return replica;
+        }
+
+        /// <summary>
+        /// Takes the earliest related instrument still in the future; if none, the one with the
+        /// latest expiration, or null when none has an expiration.
+        /// </summary>
+        private IInstrument ResolveOrderInstrument(IInstrument sourceInstrument, ICore core)
+        {
+            if (sourceInstrument is Contract contract)
+                if (contract.ContractGroupId != null)
+                    return core.ContractGroups.GetFrontMonth(DateTime.Now,
+                        new Periodicity(BarPeriodType.Month, BarPeriod.Month, 1), 1);
+
+            var relatedInstruments = core.Instruments.FindAllBy(sourceInstrument).ToList();
+            var instrument = relatedInstruments
+                .Where(o => o.Expiration != null)
+                .Where(o => o.Expiration.ExpirationDate.ExpiresOn.HasValue)
+                .Where(o => o.Expiration.ExpirationDate.ExpiresOn > DateTime.Now)
+                .OrderBy(x => x.Expiration.ExpirationDate.ExpiresOn)
+                .FirstOrDefault()
+                ?? relatedInstruments
+                    .Where(x => x.Expiration != null)
+                    .OrderByDescending(x => x.Expiration.ExpirationDate.ExpiresOn)
+                    .FirstOrDefault();
+
+            return instrument;
+        }
+#else
         private Instrument CreateInstrumentReplica(IInstrument source)
         {
             var replica = (Instrument) ((ICloneable) source).Clone();
@@ -309,6 +420,7 @@ namespace ValbeZa.Plugins.Orders
         {
             return sourceInstrument as Instrument ?? core.InstrumentManager.GetInstrument(sourceInstrument.Symbol, sourceInstrument.InstrumentType);
         }
+#endif
 
         #region ctr
 

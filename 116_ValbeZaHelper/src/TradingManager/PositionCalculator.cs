@@ -140,9 +140,14 @@ namespace ValbeZa.Helper.TradingManager
         public static double CalculateAvgPrice(double price, long quantity, double filledPrice, long filledQuantity, double commission = .0)
         {
             // Commission is added to the fill's cost. For example, 10 at 100 plus 10 at 110 with
-            // commission 2 gives (1000 + 1102) / 20 = 105.1. The result is
+            // commission 2 gives (1000 + 1102) / 20 = 105.1, before tick rounding. The result is
             // NaN or infinite when quantity plus filledQuantity is zero.
-            return ((price * quantity) + ((filledQuantity * filledPrice) + commission)) / (quantity + filledQuantity);
+            double avgPrice = ((price * quantity) + ((filledQuantity * filledPrice) + commission)) / (quantity + filledQuantity);
+#if UNRESOLVED_API // AtCommon.Math.AtMath and Core.Instance.Providers.DataProvider.TicksPerPoint stand nowhere
+            return AtCommon.Math.AtMath.TicksRounded(avgPrice, Core.Instance.Providers.DataProvider.TicksPerPoint);
+#else
+            return avgPrice;
+#endif
         }
 
         public TPosition CreatePosition(ITradingExecution execution, double currencyFactor)
@@ -163,7 +168,8 @@ namespace ValbeZa.Helper.TradingManager
         /// <param name="now"></param>
         public void UpdateProfitLoss(TPosition position, Level1Quote level1Quote, double currencyFactor, DateTime now)
         {
-            position.LastChangeDateTime = now;
+            // CreatedDateTime is overwritten with now on every quote update.
+            position.CreatedDateTime = now;
             position.QuotePrice = level1Quote.LastPrice;
             // The position is valued as if it were closed at the quote price, by passing the
             // negated position quantity.
