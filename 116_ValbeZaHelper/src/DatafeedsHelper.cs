@@ -252,6 +252,12 @@ namespace ValbeZa.Helper
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
+		public static bool IsObdeVioAny(IDatafeedManager dfManager)
+		{
+			return dfManager != null && (dfManager.Id == ObdeVioId || dfManager.Id == ObdeVioNetId);
+		}
+
+		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static bool IsObdevioNet(IDatafeed datafeed)
 		{
 			return datafeed != null && datafeed.DatafeedManager?.Id == ObdeVioNetId;
@@ -274,8 +280,10 @@ namespace ValbeZa.Helper
 		{
 			core = ResolveOrDefault(core);
 
+			// d is a manager, so the manager overloads of IsObdeVioAny and IsObdevioNet decide.
+			// ObdeVioId is the only Id this can match.
 			return _ObdeVioComDF
-				   ?? (_ObdeVioComDF = core.DatafeedManagers.FirstOrDefault(d => d.Id == ObdeVioId));
+				   ?? (_ObdeVioComDF = core.DatafeedManagers.FirstOrDefault(d => IsObdeVioAny(d) && !IsObdevioNet(d)));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -42,6 +42,26 @@ namespace ValbeZa.Helper.Datafeed
             _core = _datafeed.DatafeedManager.Core;
             traceEnabled = _core.Settings?.ForceEnableApiLog == true;
 
+#if UNRESOLVED_API // Clock, IDatafeed.SafeName, ILog.CheckAndCreateDirectory and the Disconnected event stand nowhere
+            string date = Clock.UtcNow.ToLocalDateTime().ToFormattedString(
+                dateTimePattern: "yyyyMMdd_HHmmss"
+            );
+
+            string fileName = $"{date}_{datafeed.SafeName()}";
+
+            if (!string.IsNullOrWhiteSpace(fileNameSuffix))
+                fileName += $"_{fileNameSuffix}";
+
+            string shortFilePath = "log";
+
+            _core.Log.CheckAndCreateDirectory(shortFilePath);
+            LogPath = $"{shortFilePath}/{fileName}.log";
+
+            // Called once straight away so the header is written at start and the handlers are
+            // armed for the first disconnect.
+            Datafeed_DatafeedDisconnected(null, null);
+            _datafeed.Disconnected += Datafeed_DatafeedDisconnected;
+#else
             string date = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
             string safeName = new string((datafeed.Name ?? datafeed.GetType().Name).Select(c => char.IsLetterOrDigit(c) || c == '-' || c == '.' ? c : '_').ToArray());
@@ -59,8 +79,31 @@ namespace ValbeZa.Helper.Datafeed
             // disconnect writes a fresh one.
             Datafeed_DatafeedDisconnected(null, null);
             _datafeed.ConnectionStatusChanged += Datafeed_ConnectionStatusChanged;
+#endif
         }
 
+#if UNRESOLVED_API // IDatafeed has no Disconnected or Reconnected event
+        /// <summary>
+        /// On disconnect, swaps to listening for Reconnected so that only the next reconnect writes
+        /// a fresh header.
+        /// </summary>
+        private void Datafeed_DatafeedDisconnected(object sender, DatafeedDisconnectedEventArgs e)
+        {
+            _datafeed.Disconnected -= Datafeed_DatafeedDisconnected;
+            _datafeed.Reconnected += Datafeed_DatafeedDisconnected;
+        }
+
+        /// <summary>
+        /// On reconnect, or at construction, rearms the Disconnected handler and marks the
+        /// reconnect in the file with a new header.
+        /// </summary>
+        private void Datafeed_DatafeedDisconnected(object sender, EventArgs e)
+        {
+            _datafeed.Disconnected += Datafeed_DatafeedDisconnected;
+            _datafeed.Reconnected -= Datafeed_DatafeedDisconnected;
+            WriteLogFileHeader();
+        }
+#else
         /// <summary>
         /// A disconnect arms the header for the next connect.
         /// </summary>
@@ -83,14 +126,25 @@ namespace ValbeZa.Helper.Datafeed
             wasDisconnected = false;
             WriteLogFileHeader();
         }
+#endif
 
         private void WriteLogFileHeader()
         {
+#if UNRESOLVED_API // the datafeed's plug-in and shell versions, its schema version and ILog.Write stand nowhere
+            string retval = $"{_datafeed.GetDatafeedPluginName()} v{_datafeed.GetPluginVersion()}{Environment.NewLine}" +
+            
+                $"Shell specifiction: {_datafeed.GetShellSpecificationName()} v{_datafeed.GetShellSpecificationVersion()}{Environment.NewLine}" +
+                $"Datafeed shell version (C# porting): {_core.Datafeeds.ShellVersion}{Environment.NewLine}" +
+                $"Datafeed schema version: {_datafeed.SCHEMA_VERSION}{Environment.NewLine}{Environment.NewLine}";
+
+            _core.Log.Write(retval, LogPath, true, false, false);
+#else
             var manager = _datafeed.DatafeedManager;
             string retval = $"{manager.Name} v{manager.GetType().Assembly.GetName().Version}{Environment.NewLine}" +
                 $"Datafeed: {_datafeed.Name}{Environment.NewLine}{Environment.NewLine}";
 
             File.AppendAllText(LogPath, retval);
+#endif
         }
 
         /// <summary>
@@ -153,8 +207,13 @@ namespace ValbeZa.Helper.Datafeed
                     initOnce = true;
                 }
 
+#if UNRESOLVED_API // Clock and ILog.Write stand nowhere
+                string logMessage = $"{Clock.UtcNow.ToLocalDateTime().ToFormattedString()}: {string.Format(format, args)}";
+                _core.Log.Write(logMessage, LogPath, true, false, false);
+#else
                 string logMessage = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff}: {string.Format(format, args)}";
                 File.AppendAllText(LogPath, logMessage + Environment.NewLine);
+#endif
             }
             catch (Exception ex)
             {

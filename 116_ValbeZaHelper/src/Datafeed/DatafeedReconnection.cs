@@ -104,7 +104,11 @@ namespace ValbeZa.Helper.Datafeed
                 }
             )
             {
+#if UNRESOLVED_API // ICore.Datafeeds stands nowhere
+                Name = $"Datafeed reconnect {_Core.Datafeeds.GetName(Datafeed)}"
+#else
                 Name = $"Datafeed reconnect {Datafeed.Name}"
+#endif
             };
 
             thread.Start();
@@ -141,9 +145,19 @@ namespace ValbeZa.Helper.Datafeed
         /// <param name="interval">Interval for reconnect schedule.</param>
         private void ScheduleReconnectInterval(int interval)
         {
+#if UNRESOLVED_API // ICore.Messenger, ICore.Datafeeds and ITimerService.Schedule stand nowhere
+            _Core.Messenger.Info($"{_Core.Datafeeds.GetName(Datafeed)}: Reconnect #{reconnectAttempt} of {disconnectAttempt} to {interval} ms interval scheduled.");
+
+            _Core.TimerService.Schedule(
+                ReconnectTimerCallback,
+                interval,
+                $"Datafeed.DatafeedReconnection.ScheduleReconnectInterval('{_Core.Datafeeds.GetName(Datafeed)}')"
+            );
+#else
             Datafeed.DatafeedManager.LogInfo($"{Datafeed.Name}: Reconnect #{reconnectAttempt} of {disconnectAttempt} to {interval} ms interval scheduled.");
 
             _Core.TimerService.TickOnce(interval, ReconnectTimerCallback);
+#endif
         }
 
         private void ReconnectTimerCallback(ITimerService timerService, int interval, object state)
@@ -160,6 +174,12 @@ namespace ValbeZa.Helper.Datafeed
             // another attempt is scheduled, which still counts towards the retry limit.
             if (Datafeed.ConnectionStatus.IsDisconnectedOrReconnecting())
             {
+#if UNRESOLVED_API // EventHandlerHelper stands nowhere
+                EventHandlerHelper.RaiseSafely(
+                    reconnectAttemptEvent,
+                    new object()
+                );
+#else
                 try
                 {
                     reconnectAttemptEvent?.Invoke(new object(), EventArgs.Empty);
@@ -168,6 +188,7 @@ namespace ValbeZa.Helper.Datafeed
                 {
                     Datafeed.DatafeedManager.LogException(ex);
                 }
+#endif
 
                 try
                 {
@@ -175,7 +196,11 @@ namespace ValbeZa.Helper.Datafeed
                 }
                 catch (Exception ex)
                 {
+#if UNRESOLVED_API // ICore.Messenger and ToDetailedString stand nowhere
+                    _Core.Messenger.Error($"Error: Reconnection: {ex.ToDetailedString()}");
+#else
                     Datafeed.DatafeedManager.LogError($"Error: Reconnection: {ex}");
+#endif
                     // A failed Connect schedules the next attempt, so the wait moves up the tiers
                     // until the limit is reached.
                     ScheduleReconnect();
