@@ -168,8 +168,7 @@ namespace ValbeZa.Helper.TradingManager
         /// <param name="now"></param>
         public void UpdateProfitLoss(TPosition position, Level1Quote level1Quote, double currencyFactor, DateTime now)
         {
-            // CreatedDateTime is overwritten with now on every quote update.
-            position.CreatedDateTime = now;
+            position.LastChangeDateTime = now;
             position.QuotePrice = level1Quote.LastPrice;
             // The position is valued as if it were closed at the quote price, by passing the
             // negated position quantity.
