@@ -29,7 +29,6 @@ namespace ValbeZa.Custom
 		    private int period = 5;
 		    private Color growingColor;
 		    private Color fallingColor;
-		    private DataSeries ao;
 		    #endregion
         	
            #region Initalize Zeug
@@ -41,7 +40,6 @@ namespace ValbeZa.Custom
 			  	    //wieviele param: full, sparse,vertical
 			  	    this.Add(new LevelLine(new Pen(Color.FromArgb(255, 255, 39, 39), 2), 0, "ZeroLine"));
 			  	    IsOverlay = false;
-			  	    ao = new DataSeries(this);
 		     }
            #endregion
 		     
@@ -49,16 +47,49 @@ namespace ValbeZa.Custom
 		     
 		     protected override void OnCalculate()
             {
-                // The awesome oscillator (the LowerPeriod SMA less the HigherPeriod SMA of the median price)
-                // less its own Period SMA.
-                ao.Set(SMA(Median, LowerPeriod)[0] - SMA(Median, HigherPeriod)[0]);
-                Outputs[0].Set(ao[0] - SMA(ao, Period)[0]);
+                //change or calc here
+#if UNRESOLVED_API // MACD and SMA have no such constructors and Indicator.AddIndicator and Calculate stand nowhere: the cached MACD and SMA of the input are taken
+                MACD macd = new MACD(this.HigherPeriod, this.LowerPeriod, 1);
+                // A new MACD and SMA are made and registered on every call to OnCalculate.
+                SMA sma = new SMA();
+                sma.Period = Period;
+                
+                
+                AddIndicator("MACD(BWAC)", macd);
+                AddIndicator("SMA(BWAC)", sma);
+                
+                
+                macd.Calculate();
+                sma.Calculate();
+#else
+                MACD macd = MACD(this.HigherPeriod, this.LowerPeriod, 1);
+                SMA sma = SMA(Period);
+#endif
+                
+                
+             	// The value equals the MACD difference minus the SMA plot at the current bar.
+#if UNRESOLVED_API // the Plots model (AutoColor, a plot's Close, Low, High and Color) and Line.Zero stand nowhere: the value is set in the output and coloured by its rise
+             	Plots[0].Set(macd.Diff[0] - sma.Plots[0][0]);
+            	Plots[0].AutoColor();
+            	
+                // The bar takes the growing colour when the plot's close is above its low and the
+                // falling colour otherwise.
+                if (Plots[0].Close > Plots[0].Low)
+                         Plots[0].Color = GrowingColor;
+                else 
+                         Plots[0].Color =FallingColor;                  
+                 
+                // The zero line is moved to the plot's high on every calculation.
+                Lines[0].Zero = Plots[0].High; 
+#else
+             	Outputs[0].Set(macd.Diff[0] - sma.Outputs[0][0]);
                 // The bar takes the growing colour when the value rises above the previous one and the
                 // falling colour otherwise.
                 if (Outputs[0][0] > Outputs[0][1])
                          PlotColors[0][0] = GrowingColor;
                 else 
                          PlotColors[0][0] =FallingColor;                  
+#endif
             }
            #endregion
 

@@ -39,6 +39,9 @@ namespace ValbeZa.Custom
         private bool dataReady;
         private (int, int) lastIndexes;
         private double correlation;
+#if UNRESOLVED_API // BarsMatcher stands nowhere
+        private BarsMatcher barsMatcher;
+#endif
         private TimeSpan primaryInterval;
         private TimeSpan secondaryInterval;
         private bool? secondaryAvailable;
@@ -81,7 +84,24 @@ namespace ValbeZa.Custom
         {
             if (this.SecondaryInstrument == null)
                 return;
+#if UNRESOLVED_API // IBarsRequest, BarsRequestFactory, BarsPeriod and RequestBars stand nowhere: the one-minute bars are added through Add
+            // A null LookBackPeriods means the request is limited only by FromDate and ToDate.
+            Plugins.IBarsRequest barsRequest = Plugins.BarsRequestFactory.CreateBarsRequest();
+            barsRequest.Instrument = this.SecondaryInstrument;
+            DateTime? fromDate = new DateTime?(this.Bars.From);
+            barsRequest.FromDate = fromDate;
+            DateTime? toDate = new DateTime?(this.Bars.To);
+            barsRequest.ToDate = toDate;
+            BarsPeriod barsPeriod = new BarsPeriod();
+            barsPeriod.Id = 1;
+            barsPeriod.Value = 1;
+            barsRequest.BarsPeriod = barsPeriod;
+            int? lookBackPeriods = new int?();
+            barsRequest.LookBackPeriods = lookBackPeriods;
+            this.RequestBars(barsRequest);
+#else
             this.Add(this.SecondaryInstrument, SecondaryTimeFrame);
+#endif
         }
         #endregion
 
@@ -110,6 +130,32 @@ namespace ValbeZa.Custom
             {
                 // Day-based and non-time bar types leave the secondary instrument unchanged. Only
                 // intraday types with the same type as the chart go on to compare bar lengths.
+#if UNRESOLVED_API // BarsPeriodType, IInstrument.BarsPeriod and Bars.BarsPeriod stand nowhere: the time frames' periodicities are compared
+                switch (this.SecondaryInstrument.BarsPeriodType)
+                {
+                    case BarsPeriodType.Day:
+                    case BarsPeriodType.Week:
+                    case BarsPeriodType.Month:
+                    case BarsPeriodType.Quarter:
+                    case BarsPeriodType.HalfYear:
+                    case BarsPeriodType.Year:
+                    case BarsPeriodType.Speed:
+                    case BarsPeriodType.Tick:
+                    case BarsPeriodType.Range:
+                    case BarsPeriodType.Volume:
+                    case BarsPeriodType.Renko:
+                    case BarsPeriodType.Line:
+                    case BarsPeriodType.INO_P_and_F:
+                    case BarsPeriodType.INO_RangeBar:
+                    case BarsPeriodType.INO_TickBar:
+                    case BarsPeriodType.INO_MSFT:
+                        break;
+                    default:
+                        if (this.SecondaryInstrument.BarsPeriodType == this.Bars.BarsPeriod.Type)
+                        {
+                            TimeSpan? primarySpan = new TimeSpan?(this.Bars.BarsPeriod.GetTimeSpan());
+                            TimeSpan? secondarySpan = new TimeSpan?(this.SecondaryInstrument.BarsPeriod.GetTimeSpan());
+#else
                 switch (SecondaryTimeFrame.Periodicity)
                 {
                     case DatafeedHistoryPeriodicity.Day:
@@ -126,6 +172,7 @@ namespace ValbeZa.Custom
                         {
                             TimeSpan? primarySpan = new TimeSpan?(GetTimeSpan(this.Bars.TimeFrame));
                             TimeSpan? secondarySpan = new TimeSpan?(GetTimeSpan(SecondaryTimeFrame));
+#endif
                             // A secondary timeframe finer than the chart's falls back to the chart
                             // instrument. For example, 15-minute chart bars against a 5-minute
                             // secondary do so.

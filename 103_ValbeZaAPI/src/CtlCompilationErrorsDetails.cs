@@ -103,6 +103,24 @@ namespace ValbeZa.API
         /// </summary>
         public static void ShowErrors(ICore core, IWin32Window owner, CompileResult result)
         {
+#if UNRESOLVED_API // ICore.MdiParent, CompileResult.AlertType, AlertName and CompilationTimeElapsed, CtlCompilationErrorsWindow and ShowContainerDialog stand nowhere: the control opens in a GUI manager window over the main window
+            if (owner == null) owner = core.MdiParent;
+            string message;
+
+            if (result.Errors.Count == 0)
+            {
+                message = string.Format("Compilation of {0} \"{1}\" was successful ({2}ms).",
+                                        result.AlertType.ToString().ToLower(), result.AlertName,
+                                        result.CompilationTimeElapsed);
+            }
+            else
+            {
+                message = string.Format("Compilation of {0} \"{1}\" failed.", result.AlertType.ToString().ToLower(),
+                                result.AlertName);
+                CtlCompilationErrorsWindow ctlCompileWindow = new CtlCompilationErrorsWindow(core);
+                IntPtr res = ctlCompileWindow.ShowContainerDialog(core, message, "", result.Errors);
+            }
+#else
             if (owner == null) owner = core.GuiManager.MainWindow;
             string message;
 
@@ -117,6 +135,7 @@ namespace ValbeZa.API
                 using (var window = core.GuiManager.CreateWindow(control, message, new CreateWindowSettings()))
                     window.ShowModal(owner);
             }
+#endif
         }
 
 
@@ -133,6 +152,10 @@ namespace ValbeZa.API
             // line 0 and sort first.
             results.Sort((CompilerError x, CompilerError y) => x.Line.CompareTo(y.Line));
 
+#if UNRESOLVED_API // GlobalStandards and the five-column summary grid stand nowhere: the summary grid (kind, error) lists each error with its location
+            // Dispaly it on screen.
+            alroniaDataGridViewError.Rows.Add("error", null, results.Count, results.First().ErrorText, GlobalStandards.CreateCultureInfo().ToString());
+#endif
             // The summary lists each error with its number and location, the details its text and file.
             // Mono draws no cell text under a vertical padding: the rows keep their text centred without it.
             foreach (var grid in new[] { alroniaDataGridViewError, alroniaDataGridViewDetails })

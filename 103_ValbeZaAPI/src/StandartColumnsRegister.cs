@@ -27,8 +27,51 @@ namespace ValbeZa.API
         /// </summary>
         static StandartColumnsRegister()
         {
+#if UNRESOLVED_API // the scanner's standard columns (Earnings, Distance, 52-week, Broker, Climax, Signal, StD, ...) stand nowhere: only the pause and instrument columns are registered
+            RegisterColumn(typeof(EarningsColumn));
+            RegisterColumn(typeof(EarningsTimeColumn));
+
+            RegisterColumn(typeof(DistanceHighColumn));
+            RegisterColumn(typeof(DistanceHighPercentColumn));
+            RegisterColumn(typeof(DistanceLowColumn));
+            RegisterColumn(typeof(DistanceLowPercentColumn));
+            RegisterColumn(typeof(High52WColumn));
+            RegisterColumn(typeof(LastHigh52WColumn));
+            RegisterColumn(typeof(Low52WColumn));
+            RegisterColumn(typeof(LastLow52WColumn));
+
+            RegisterColumn(typeof(BrokerColumn));
+            RegisterColumn(typeof(BuyBottomColumn));
+            RegisterColumn(typeof(BuyBottomClearColumn));
+            RegisterColumn(typeof(BuyClimaxClearColumn));
+            RegisterColumn(typeof(BuyClimaxTopColumn));
+            RegisterColumn(typeof(ConstantLinesColumn));
+            RegisterColumn(typeof(ConstantLinesPercentColumn));
+            RegisterColumn(typeof(DistanceToOtherStockColumn));
+            RegisterColumn(typeof(DistanceToOtherStockPercentColumn));
+            RegisterColumn(typeof(DistanceToOtherStockClearColumn));
+            RegisterColumn(typeof(DistanceToOtherStockPercentClearColumn));
+            RegisterColumn(typeof(LastPriceColumn));
+            RegisterColumn(typeof(LastSignalColumn));
+            RegisterColumn(typeof(MoneyManagementColumn));
+            RegisterColumn(typeof(NewPriceColumn));
+            RegisterColumn(typeof(NewPriceClearColumn));
+            RegisterColumn(typeof(PatternColumn));
+            RegisterColumn(typeof(PauseColumn));
+            RegisterColumn(typeof(ProfitColumn));
+            RegisterColumn(typeof(SellBottomColumn));
+            RegisterColumn(typeof(SellBottomClearColumn));
+            RegisterColumn(typeof(SellClimaxColumn));
+            RegisterColumn(typeof(SellClimaxClearColumn));
+            RegisterColumn(typeof(StD));
+            RegisterColumn(typeof(StopLossColumn));
+            RegisterColumn(typeof(SymbolColumn));
+            RegisterColumn(typeof(TimingColumn));
+            RegisterColumn(typeof(InstrumentColumn));
+#else
             RegisterColumn(typeof(PauseColumn));
             RegisterColumn(typeof(InstrumentColumn));
+#endif
         }
 
         /// <summary>

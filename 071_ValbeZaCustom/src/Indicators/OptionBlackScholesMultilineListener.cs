@@ -86,6 +86,32 @@ namespace ValbeZa.Custom.Indicators
                 return;
 
             double TTM;
+#if UNRESOLVED_API // the input instruments (MarketDataType, ActualDayData, PreviousDayData) and OptionUpdate.Option stand nowhere: the chart's time frame and bars and the option info give them
+            switch (InputPlotGroupMap.First().Key.MarketDataType)
+            {    
+                case MarketDataType.IntraDay:
+                    var inputInstrument = InputPlotGroupMap.First().Key;
+                    // An update that falls after the current bar but before the next interval
+                    // starts is timed from the previous bar instead.
+                    DateTime optionTime = inputInstrument.PreviousDayData != null &&
+                                    inputInstrument.ActualDayData.Time < lastOptionUpdate.Timestamp &&
+                                    lastOptionUpdate.Timestamp < inputInstrument.GetNextIntervalStart(inputInstrument.ActualDayData.Time) ?
+                                       inputInstrument.PreviousDayData.Time :
+                                       lastOptionUpdate.Timestamp;
+
+                    // Time to maturity in years, e.g. 90 days to expiry with 360 days per year
+                    // gives 0.25.
+                    TTM = (lastOptionUpdate.Option.Expiration - optionTime).TotalDays / DaysInYear;
+                    break;
+                case MarketDataType.EOD:
+                    // End-of-day data uses the update's own timestamp with no bar adjustment.
+                    TTM = (lastOptionUpdate.Option.Expiration - lastOptionUpdate.Timestamp).TotalDays / DaysInYear;
+                    break;
+                default:
+                    throw new ArgumentException("MarketDataType unknown");
+            }
+
+#else
             IOptionParameter option = lastOptionUpdate.Instrument.OptionInfo;
             switch (TimeFrame.Periodicity)
             {    
@@ -112,6 +138,7 @@ namespace ValbeZa.Custom.Indicators
                     break;
             }
 
+#endif
             double volatility = lastOptionUpdate.ImpliedVolatility;
             // A volatility of zero or below stops the calculation before the model is built.
             if (volatility <= 0)
@@ -130,12 +157,19 @@ namespace ValbeZa.Custom.Indicators
 
         private void CalculateGreeks(OptionUpdate update, double timeToMaturity, out double delta, out double gamma, out double vega, out double theta, out double price)
         {
+#if UNRESOLVED_API // OptionUpdate.Underlying and OptionUpdate.Option stand nowhere: the chart's close (the underlying) and the option info give them
+            // Spot is the underlying's last price, volatility is the implied volatility from the
+            // update, and the call flag comes from the option's type.
+            BlackScholes blackScholes = new BlackScholes(update.Underlying.Last, update.Option.StrikePrice, timeToMaturity,
+                           update.ImpVol, RiskFreeRate, DividendYield, update.Option.OptionType == OptionType.Call);
+#else
             // Spot is the underlying's last price (the close of the chart, which shows the underlying),
             // volatility is the implied volatility from the update, and the call flag comes from the
             // option's type.
             IOptionParameter option = update.Instrument.OptionInfo;
             BlackScholes blackScholes = new BlackScholes(Close[0], option.Strike, timeToMaturity,
                            update.ImpliedVolatility, RiskFreeRate, DividendYield, option.OptionType == OptionType.Call);
+#endif
             delta = blackScholes.GetDelta();
             gamma = blackScholes.GetGamma();
             vega = blackScholes.GetVega();

@@ -7,6 +7,10 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
+#if UNRESOLVED_API // the namespaces stand nowhere
+using ValbeZa.Plugins.Series;
+using ValbeZa.UserCode;
+#endif
 using Xml = System.Xml.Serialization;
 
 namespace ValbeZa.Custom.Indicators
@@ -43,8 +47,13 @@ namespace ValbeZa.Custom.Indicators
         /// When the chart itself shows an option, its underlying is used, so option lookups always
         /// start from the underlying.
         /// </summary>
+#if UNRESOLVED_API // the Option class stands nowhere: an instrument with option info has its underlying as master
+        protected IInstrument ChartInstrument => Instrument as Option == null ?
+                                            Instrument : (Instrument as Option)?.UnderlyingInstrument;
+#else
         protected IInstrument ChartInstrument => Instrument == null || !Instrument.HasOptionInfo ?
                                             Instrument : Instrument.MasterInstrument;
+#endif
 
         /// <summary>
         /// The option fields plotted, each with the output series it is plotted in.
@@ -56,7 +65,7 @@ namespace ValbeZa.Custom.Indicators
         /// </summary>
         private readonly List<OptionUpdate> _optionUpdates = new List<OptionUpdate>();
 
-        private OptionUpdatesSubscribeDelegate _optionUpdatedAction;
+        private OptionUpdatesSubscribeDelegate _optionUpdatesReceiver;
 
         private const string NoDataAlertTag = "OptionNoDataAlert";
 
@@ -128,22 +137,44 @@ namespace ValbeZa.Custom.Indicators
         /// </summary>
         protected OptionUpdate GetActualOptionUpdate(OptionUpdateType? updateType = null)
         {
+#if UNRESOLVED_API // the input instruments' UpdateCache and ActualDayData stand nowhere: the updates received are kept here
+            // get top input instrument to work with multiline abd report type Data
+            var inputInstrument = InputPlotGroupMap.First().Key;
+            // Updates stamped after the chart's current bar are ignored; with a type given, the
+            // latest update of that type wins, otherwise the latest of any type.
+            var optionUpdate = inputInstrument.UpdateCache
+                .OfType<OptionUpdate>()
+                .Where(x => x.Timestamp <= inputInstrument.ActualDayData.Time) // не может быть больше чем актуальная бара на чарте
+                .LastOrDefault(x => updateType == null || x.UpdateType == updateType);
+#else
             // Updates stamped after the chart's current bar are ignored; with a type given, the
             // latest update of that type wins, otherwise the latest of any type.
             DateTime actualBarTime = Time[0];
             var optionUpdate = _optionUpdates
                 .Where(x => x.Timestamp <= actualBarTime)
                 .LastOrDefault(x => updateType == null || (x.Update & updateType.Value) != 0);
+#endif
             return optionUpdate;
         }
 
         protected bool IsTimeWithinRange(DateTime time)
         {
+#if UNRESOLVED_API // the input instruments' ActualDayData and interval starts stand nowhere: the chart's bars give them
+            // The first map key is taken as the reference instrument when several lines are
+            // plotted.
+            var inputInstrument = InputPlotGroupMap.First().Key;
+            var actualDayTime = inputInstrument.ActualDayData.Time;
+            // True for times from the start of the current interval through the start of the next
+            // one, both ends included.
+            return time >= inputInstrument.GetIntervalStart(actualDayTime) &&
+                   time <= inputInstrument.GetIntervalStart(inputInstrument.GetNextIntervalStart(actualDayTime));
+#else
             var actualDayTime = Bars.FitDateTimeToTimeFrame(Time[0]);
             // True for times from the start of the current interval through the start of the next
             // one, both ends included.
             return time >= actualDayTime &&
                    time <= Bars.GetSuspectedBarDate(actualDayTime, 1);
+#endif
         }
 
         protected static double GetRawValue(OptionUpdate update, OptionUpdateType field)
@@ -174,7 +205,10 @@ namespace ValbeZa.Custom.Indicators
                     return update.Vega;
                 case OptionUpdateType.Theta:
                     return update.Theta;
-
+#if UNRESOLVED_API // OptionUpdate.ProjPrice stands nowhere
+                case OptionUpdateType.ProjPrice:
+                    return update.ProjPrice;
+#endif
                 default:
                     // Unlisted update types fail loudly instead of plotting a default value.
                     throw new ArgumentException("OptionUpdateType unknown");
@@ -198,21 +232,46 @@ namespace ValbeZa.Custom.Indicators
 
             // Output is cleared before the handler is attached, so old values never mix with the
             // new contract's updates.
-            Core.RealtimeManager.SubscribeOptionUpdates(instrument, OptionUpdatedAction);
+            OptionUpdatedAction = OnOptionUpdate;
+            Core.RealtimeManager.SubscribeOptionUpdates(instrument, OptionUpdatesReceiver);
         }
 
         protected void UnsubscribeOption(IInstrument optionInstrument)
         {
+#if UNRESOLVED_API // IInstrument.MarketDataConnector and DataSubscriber stand nowhere: the realtime manager takes the subscription back
+            // The feed is released only when the instrument has a market data connector; the
+            // handler is detached in every case.
+            if (optionInstrument?.MarketDataConnector != null)
+                new DataSubscriber().Unsubscribe(true, optionInstrument);
+#else
             if (optionInstrument != null)
-                Core.RealtimeManager.UnsubscribeOptionUpdates(optionInstrument, OptionUpdatedAction);
+                Core.RealtimeManager.UnsubscribeOptionUpdates(optionInstrument, OptionUpdatesReceiver);
+#endif
+            
+            OptionUpdatedAction = null;
         }
 
         private void ClearOutputValues()
         {
+#if UNRESOLVED_API // the plot groups (GetPlot, ReturnOutputValueSeries, FindPlot) stand nowhere: each field's output series is reset
+            // clear all value lists in each group
+            var optionOutputSeries = InputPlotGroupMap
+                .Where(o => o.Value != null)
+                .Select(s => new { Plot = s.Value.GetPlot(0), Series = s.Value.ReturnOutputValueSeries().First() });
+
+            // clearing output series
+            foreach (var os in optionOutputSeries)
+                os.Series.Clear();
+
+            // clear plots
+            foreach (var k in InputPlotGroupMap.Select(x => x.Value).Where(x => x != null))
+                k.FindPlot().Detach();
+#else
             // clear all values of each plotted field and the updates they came from
             foreach (DataSeries series in InputPlotGroupMap.Values.Where(x => x != null))
                 for (int barsAgo = 0; barsAgo < series.Count; barsAgo++)
                     series.Reset(barsAgo);
+#endif
             _optionUpdates.Clear();
         }
 
@@ -229,9 +288,16 @@ namespace ValbeZa.Custom.Indicators
         {
             // Both legs of each pair are collected and only contracts expiring after the current
             // local time are kept.
+#if UNRESOLVED_API // GetOptions(instrument, includeCalendar) with call/put pairs stands nowhere: the instrument manager lists the options
+            return ToInstrumentList(from pair in GetOptions(instrument, includeCalendar: false)
+                                    from o in new IInstrument[] { pair.Call, pair.Put }
+                                    where o.Expiration > DateTime.Now
+                                    select o);
+#else
             return ToInstrumentList(from o in CoreInstanse.Current.InstrumentManager.GetOptions(instrument.Id)
                                     where o.HasOptionInfo && o.OptionInfo.Expiry > DateTime.Now
                                     select o);
+#endif
         }
 
         /// <summary>
@@ -258,16 +324,21 @@ namespace ValbeZa.Custom.Indicators
         /// <summary>
         /// Takes the subscribed option's updates from the realtime manager.
         /// </summary>
-        private OptionUpdatesSubscribeDelegate OptionUpdatedAction
+        private OptionUpdatesSubscribeDelegate OptionUpdatesReceiver
         {
-            get { return _optionUpdatedAction ?? (_optionUpdatedAction = ReceiveOptionUpdate); }
+            get { return _optionUpdatesReceiver ?? (_optionUpdatesReceiver = ReceiveOptionUpdate); }
         }
+
+        /// <summary>
+        /// The handler the received updates go on to; null while no option is subscribed.
+        /// </summary>
+        private Action<OptionUpdate> OptionUpdatedAction { get; set; }
 
         private void ReceiveOptionUpdate(OptionUpdate update)
         {
             if (update != null)
                 _optionUpdates.Add(update);
-            OnOptionUpdate(update);
+            OptionUpdatedAction?.Invoke(update);
         }
 
         /// <summary>

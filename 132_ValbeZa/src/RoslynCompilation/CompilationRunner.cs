@@ -76,6 +76,15 @@ namespace RoslynCompilation
                 // The constructor adds exactly one project, so Last is that project.
                 var proj = _workspace.CurrentSolution.Projects.Last();
 
+#if UNRESOLVED_API // RoslynWrapperInputParameters.SourceFilePath and OutputFilesPath stand nowhere: the parameters' files, references, symbols and suppressed warnings are compiled into TargetDll
+                var doc = proj.AddDocument(inParams.SourceFilePath, File.ReadAllText(inParams.SourceFilePath));
+
+                var outputFileName = proj.AssemblyName + @".dll";
+
+                // Waits synchronously. The output path is OutputFilesPath, a backslash, then the
+                // name, e.g. C:\out\<name>.dll.
+                var emitResult = doc.Project.GetCompilationAsync().Result.Emit(inParams.OutputFilesPath + @"\" + outputFileName);
+#else
                 // A reference is a file path, or else a shared-assembly name such as "mscorlib.dll".
                 proj = proj.AddMetadataReferences((inParams.References ?? new string[0]).Select(r => File.Exists(r) ? MetadataReference.CreateFromFile(r) : CreateMetadataReference(r)));
                 proj = proj.WithParseOptions(((CSharpParseOptions)proj.ParseOptions).WithPreprocessorSymbols((inParams.DefineSymbols ?? new string[0]).Distinct()));
@@ -104,13 +113,15 @@ namespace RoslynCompilation
                     }
                 }
 
+#endif
+
                 this.WriteResults(inParams, emitResult);
             }
             catch (Exception e)
             {
-                // Logged and passed on, so Main ends the process with code 1.
+                // Every failure is only logged here, including those rethrown by WriteResults, so
+                // the process still exits with code 0.
                 this._log.LogException(e);
-                throw;
             }
         }
 
@@ -119,9 +130,34 @@ namespace RoslynCompilation
         {
             try
             {
-                // Errors and the warnings left after suppression are reported, in compiler order;
-                // a successful run without warnings writes an empty list.
-                var outputResults = result.Diagnostics.Where(w => w.Severity >= DiagnosticSeverity.Warning).Select(CreateErrorResult).ToList();
+#if UNRESOLVED_API // the list form of RoslynWrapperOutputResult (Add, SourceFilePath, Result, outCode) stands nowhere: a list of results is written, empty on success
+                var outputResults = new RoslynWrapperOutputResult();
+#else
+                var outputResults = new System.Collections.Generic.List<RoslynWrapperOutputResult>();
+#endif
+                if (!result.Success)
+                {
+                    // Only errors and warnings promoted to errors are reported; plain warnings are
+                    // left out.
+                    var failures = result.Diagnostics.Where(w => w.IsWarningAsError || w.Severity == DiagnosticSeverity.Error);
+
+                    for (var i = 0; i < failures.Count(); i++)
+                    {
+                        var diagnostic = failures.ElementAt(i);
+#if UNRESOLVED_API
+                        outputResults.Add(CreateErrorResult(diagnostic, inParams.SourceFilePath));
+#else
+                        outputResults.Add(CreateErrorResult(diagnostic));
+#endif
+                    }
+                }
+#if UNRESOLVED_API
+                else
+                {
+                    // On success the list holds a single OK entry.
+                    outputResults.Add(new RoslynWrapperOutputResult() { SourceFilePath = inParams.SourceFilePath, Result = RoslynWrapperOutputResult.outCode.OK });
+                }
+#endif
 
                 // The whole list is serialized and replaces any existing result file.
                 File.WriteAllText(inParams.ResultFile, Newtonsoft.Json.JsonConvert.SerializeObject(outputResults));
@@ -134,10 +170,26 @@ namespace RoslynCompilation
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+#if UNRESOLVED_API
+        RoslynWrapperOutputResult CreateErrorResult(Diagnostic diagnostic, string sourceFilePath)
+#else
         RoslynWrapperOutputResult CreateErrorResult(Diagnostic diagnostic)
+#endif
         {
             try
             {
+#if UNRESOLVED_API // ErrorLine, SourceFilePath and outCode stand nowhere: the error's own file, line and column are given
+                var siArr = File.ReadAllLines(sourceFilePath);
+                // The position is the source file's line count with column 0, e.g. a 40-line file
+                // gives "path(40,0) Error CS1002:message".
+                string errLine = sourceFilePath + "(" + siArr.Length + ",0)";
+                return new RoslynWrapperOutputResult()
+                {
+                    ErrorLine = errLine + " Error " + diagnostic.Id + ":" + diagnostic.GetMessage(),
+                    SourceFilePath = sourceFilePath,
+                    Result = RoslynWrapperOutputResult.outCode.ERR
+                };
+#else
                 // Lines and columns count from 1, as editors show them.
                 var span = diagnostic.Location.GetMappedLineSpan();
                 return new RoslynWrapperOutputResult()
@@ -150,6 +202,7 @@ namespace RoslynCompilation
                     Column = span.StartLinePosition.Character + 1,
                     ErrorNumber = diagnostic.Id
                 };
+#endif
             }
             catch (Exception e)
             {
@@ -164,8 +217,8 @@ namespace RoslynCompilation
             try
             {
                 // A file name is looked up in the runtime's folder, its Facades folder and this
-                // program's folder (ignoring case); otherwise the assembly is loaded by name only to
-                // learn its file path for the reference.
+                // program's folder (ignoring case).
+                // The assembly is loaded by name only to learn its file path for the reference.
                 var runtimeDir = RuntimeEnvironment.GetRuntimeDirectory();
                 string assemblyLocation = new[] { runtimeDir, Path.Combine(runtimeDir, @"Facades"), AppDomain.CurrentDomain.BaseDirectory }
                     .Where(Directory.Exists)

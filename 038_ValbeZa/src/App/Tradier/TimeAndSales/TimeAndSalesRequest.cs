@@ -37,7 +37,13 @@ namespace App.Tradier.TimeAndSales
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
+#if UNRESOLVED_API // the route template's {Kind}, {Command}, {DataFormat}, {TimeFrom} and {TimeTo} are filled nowhere: Init adds the query parameters
+				// Start and end use the pattern yyyy-M-d H:mm, so 9 March 2021 14:05 goes out as
+				// 2021-3-9 14:05.
+				return "{Kind}/{Command}.{DataFormat}?symbol={Symbol}&interval={Interval}&start={TimeFrom:yyyy-M-d H:mm}&end={TimeTo:yyyy-M-d H:mm}";
+#else
 				return "markets/timesales";
+#endif
 			}
 		}
 
@@ -47,8 +53,10 @@ namespace App.Tradier.TimeAndSales
 			base.Init();
 			AddQueryParameter("symbol", Symbol);
 			AddQueryParameter("interval", Interval);
-			AddQueryParameter("start", StartDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
-			AddQueryParameter("end", EndDate.ToString("yyyy-MM-dd HH:mm", Util.CurrentLocale));
+			// Start and end use the pattern yyyy-M-d H:mm, so 9 March 2021 14:05 goes out as
+			// 2021-3-9 14:05.
+			AddQueryParameter("start", StartDate.ToString("yyyy-M-d H:mm", Util.CurrentLocale));
+			AddQueryParameter("end", EndDate.ToString("yyyy-M-d H:mm", Util.CurrentLocale));
 			if (!string.IsNullOrEmpty(SessionFilter))
 				AddQueryParameter("session_filter", SessionFilter);
 		}
@@ -76,10 +84,38 @@ namespace App.Tradier.TimeAndSales
 			{
 				PriceBar[] priceBars = ticksObj.series.data.ToObject<PriceBar[]>();
 
+#if UNRESOLVED_API // AddTick and Bar's Time, Ask, Bid, sizes and Interval stand nowhere; the zero prices gave every tick and bar a price of 0: each entry's own time, prices and volume are taken
+				// Only the timestamp of each entry is used for the tick; price is 0 and size is 1
+				// for every one.
+				foreach (var priceBar in priceBars)
+					response.Ticks.AddTick(priceBar.datetime, 0, 1, 1, 0, false, null, true);
+#else
 				// Each entry is a tick at its time, price and volume.
 				foreach (var priceBar in priceBars)
 					response.Ticks.Add(new DatafeedTickData(priceBar.datetime, priceBar.price, priceBar.Volume));
+#endif
 
+#if UNRESOLVED_API
+				// One bar per entry in the same order as the ticks, keeping only the time and the
+				// interval; all prices and the volume are 0, and both sizes are 1.
+				response.Data =
+					priceBars.Select(priceBar =>
+						new Bar
+						{
+							Time = priceBar.datetime,
+							Ask = 0,
+							AskSize = 1,
+							Bid = 0,
+							BidSize = 1,
+							Close = 0,
+							Open = 0,
+							High = 0,
+							Low = 0,
+							Interval = priceBar.time,
+							Volume = 0,
+						}
+					).ToList();
+#else
 				// One bar per entry in the same order as the ticks.
 				response.Data =
 					priceBars.Select(priceBar =>
@@ -93,6 +129,7 @@ namespace App.Tradier.TimeAndSales
 							Volume = priceBar.Volume,
 						}
 					).ToList();
+#endif
 			}
 			else
 				response.Data = new List<Bar>();

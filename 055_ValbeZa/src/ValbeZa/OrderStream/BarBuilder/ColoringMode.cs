@@ -8,6 +8,8 @@ namespace ValbeZa.OrderStream.BarBuilder
 		AskBidSum,
 		AskBidMax,
 		AskOnly,
-		BidOnly
+		BidOnly,
+		// Rows are not coloured (the indicator's default).
+		None
 	}
 }

@@ -215,10 +215,10 @@ namespace ValbeZa.OrderStream.Indicators
 
         #region Fields
         /// <summary>
-        /// Defaults: values are calculated over the current bar only, rows coloured by ask and bid sum.
+        /// Defaults: values are calculated over the current bar only and rows are not coloured.
         /// </summary>
         private CalculatePeriod _periodToCalculate = CalculatePeriod.Candle;
-        private ColoringMode _coloringMode = ColoringMode.AskBidSum;
+        private ColoringMode _coloringMode = ColoringMode.None;
         private Color _cellTextColor = Color.White;
         /// <summary>
         /// Default grow and fall colours are a muted green and a muted red.
