@@ -8,6 +8,7 @@ using ValbeZa.Custom;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Attributes;
 using ValbeZa.Helper;
+using ValbeZa.UserCode;
 #endregion
 namespace ValbeZa.Custom
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using ValbeZa.API;
+using ValbeZa.UserCode;
 using ValbeZa.Custom;
 namespace ValbeZa.Custom
 {

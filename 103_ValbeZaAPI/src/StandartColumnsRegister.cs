@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
+using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Attributes;

@@ -7,10 +7,10 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
-#if UNRESOLVED_API // the namespaces stand nowhere
+#if UNRESOLVED_API // the namespace stands nowhere
 using ValbeZa.Plugins.Series;
-using ValbeZa.UserCode;
 #endif
+using ValbeZa.UserCode;
 using Xml = System.Xml.Serialization;
 
 namespace ValbeZa.Custom.Indicators

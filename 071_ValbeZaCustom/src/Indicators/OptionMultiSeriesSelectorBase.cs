@@ -4,6 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using ValbeZa.API;
 using ValbeZa.Helper;
+#if UNRESOLVED_API // the options helper stands in 010's program, which this part does not reference
+using ValbeZa.OptionsHelper;
+#endif
 using ValbeZa.Plugins;
 using System.Xml.Serialization;
 

@@ -216,15 +216,17 @@ namespace RoslynCompilation
         {
             try
             {
-                // A file name is looked up in the runtime's folder, its Facades folder and this
+                // A file name is looked up first in the runtime's folder, its Facades folder and this
                 // program's folder (ignoring case).
-                // The assembly is loaded by name only to learn its file path for the reference.
                 var runtimeDir = RuntimeEnvironment.GetRuntimeDirectory();
-                string assemblyLocation = new[] { runtimeDir, Path.Combine(runtimeDir, @"Facades"), AppDomain.CurrentDomain.BaseDirectory }
+                string foundLocation = new[] { runtimeDir, Path.Combine(runtimeDir, @"Facades"), AppDomain.CurrentDomain.BaseDirectory }
                     .Where(Directory.Exists)
                     .SelectMany(Directory.EnumerateFiles)
-                    .FirstOrDefault(f => string.Equals(Path.GetFileName(f), assemblyName, StringComparison.OrdinalIgnoreCase))
-                    ?? Assembly.Load(assemblyName).Location;
+                    .FirstOrDefault(f => string.Equals(Path.GetFileName(f), assemblyName, StringComparison.OrdinalIgnoreCase));
+                if (foundLocation != null)
+                    return MetadataReference.CreateFromFile(foundLocation);
+                // The assembly is loaded by name only to learn its file path for the reference.
+                string assemblyLocation = Assembly.Load(assemblyName).Location;
                 return MetadataReference.CreateFromFile(assemblyLocation);
             }
             catch (Exception e)
