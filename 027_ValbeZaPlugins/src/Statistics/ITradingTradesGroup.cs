@@ -15,11 +15,11 @@ namespace ValbeZa.Plugins.Statistics
         /// </summary>
         Hashtable ResultData { get; }
 
-        void Add(ITradingTradeEx trade);
+        void RqeXwQU2G7(ITradingTradeEx trade);
 
         /// <summary>
         /// The mean of the value over the group's trades; NaN without trades.
         /// </summary>
-        double Average(Func<ITradingTradeEx, double> value);
+        double RadsIYELSA(Func<ITradingTradeEx, double> value);
     }
 }

@@ -15,7 +15,7 @@ namespace ValbeZa.Plugins.Statistics
         /// The summary of the period's trades.
         /// </summary>
         [JsonIgnore]
-        public StatisticResultSummary Summary { get; set; }
+        public StatisticResultSummary WHNXlP58lY { get; set; }
 
         [JsonProperty("Period")]
         public DateTime Period { get; set; }

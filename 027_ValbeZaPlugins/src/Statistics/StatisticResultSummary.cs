@@ -13,28 +13,28 @@ namespace ValbeZa.Plugins.Statistics
         /// <summary>
         /// The results the summary was made from, and their trades in groups: long, short, all and combos.
         /// </summary>
-        public System.Collections.Generic.IList<IStatisticResult> IgnoredResults { get; set; }
-        public ITradingTradesGroup LongTrades { get; set; }
-        public ITradingTradesGroup ShortTrades { get; set; }
-        public ITradingTradesGroup AllTrades { get; set; }
-        public ITradingTradesGroup ComboTrades { get; set; }
+        public System.Collections.Generic.IList<IStatisticResult> WFrXDhcVUW { get; set; }
+        public ITradingTradesGroup EKIVCKdXMP { get; set; }
+        public ITradingTradesGroup VnpVENC8nh { get; set; }
+        public ITradingTradesGroup JEqVDSQV4v { get; set; }
+        public ITradingTradesGroup kF6Vi5UHDO { get; set; }
 
         /// <summary>
         /// Winners in percent of all trades, the mean and the sum of their profits, the profit against
         /// the drawdown and against buy and hold.
         /// </summary>
-        public double WinRatePercent { get; set; }
-        public double AverageProfit { get; set; }
-        public double TotalProfit { get; set; }
-        public double ProfitToDrawdown { get; set; }
-        public double ProfitToBuyAndHold { get; set; }
+        public double m0JVT5cLeT { get; set; }
+        public double JEBV8CWyFK { get; set; }
+        public double JwdVbwnbdu { get; set; }
+        public double mHDVJuNqIx { get; set; }
+        public double O5sVhdNbcB { get; set; }
 
         /// <summary>
         /// The trades' tag ids: their mean, spread and skew; and the mean position size against the capital.
         /// </summary>
-        public double TagIdMean { get; set; }
-        public double TagIdDeviation { get; set; }
-        public double TagIdSkew { get; set; }
+        public double Lra4A0QMUaGbqYIBuS { get; set; }
+        public double M1AydAQoZ3EGdB9ly4 { get; set; }
+        public double mFij2fQMUanddO4NxU { get; set; }
         public double AveragePositionSizePercent { get; set; }
         #endregion
 

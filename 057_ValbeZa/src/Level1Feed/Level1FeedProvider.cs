@@ -84,17 +84,17 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				// Subscribers are stored in the base's level1QuoteReceived delegate rather than a local
+				// Subscribers are stored in the base's ihsUEAbjLk delegate rather than a local
 				// field, so the base raises this event. Delegate.Combine accepts a null current
 				// value.
-				base.level1QuoteReceived = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.level1QuoteReceived, value);
+				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.ihsUEAbjLk, value);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				// Delegate.Remove returns null once the last handler is gone, which leaves the
 				// event with no subscribers.
-				base.level1QuoteReceived = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.level1QuoteReceived, value);
+				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.ihsUEAbjLk, value);
 			}
 		}
 
@@ -384,18 +384,18 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddQuote(PersistentLevel1Quote quote, int index)
 		{
-			level1QuoteReceived?.Invoke(this, new Level1QuoteEventArgs(quote));
+			ihsUEAbjLk?.Invoke(this, new Level1QuoteEventArgs(quote));
 		}
 
 		/// <summary>
-		/// Applies a daily bar to the quote cached in quotesAwaitingDayBar and hands that quote on to
-		/// dayPriceUpdater once. A bar for a symbol with no cached quote is logged and dropped.
+		/// Applies a daily bar to the quote cached in Tt9vbQLnbQ and hands that quote on to
+		/// yfS8mSQhY3 once. A bar for a symbol with no cached quote is logged and dropped.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleDailyBar(DayOHLCV bar)
 		{
 			Level1Quote value = default(Level1Quote);
-			if (!base.quotesAwaitingDayBar.TryGetValue(bar.Instrument.Symbol, out value))
+			if (!base.Tt9vbQLnbQ.TryGetValue(bar.Instrument.Symbol, out value))
 			{
 				Log.Debug(string.Concat(bar.Instrument.Symbol, " not found in LastPrice-List"));
 				return;
@@ -407,11 +407,11 @@ namespace Level1Feed
 			// Removing the entry after the update means a second bar for the same symbol finds
 			// nothing and only logs. The day price is passed only if this call is the one that
 			// removed the entry, so two concurrent bars cannot both forward it.
-			if (base.quotesAwaitingDayBar.TryRemove(value.Instrument.Symbol, out var removedQuote))
+			if (base.Tt9vbQLnbQ.TryRemove(value.Instrument.Symbol, out var removedQuote))
 			{
 				// Only the calendar date is passed: a bar stamped 2024-03-05 16:30 is forwarded as
 				// 2024-03-05 00:00.
-				base.dayPriceUpdater.UpdateDayPrice(removedQuote, date.Date);
+				base.yfS8mSQhY3.UpdateDayPrice(removedQuote, date.Date);
 			}
 		}
 

@@ -30,14 +30,14 @@ namespace ValbeZa.Tests.Helper
             var summary = new TradesStatisticResultProcessor().GenerateSummary(new[] { result },
                 TradePerformanceViewType.Total | TradePerformanceViewType.Long | TradePerformanceViewType.Short, t => true);
 
-            Assert.Equal(100.0 / 3, summary.WinRatePercent, 6);
-            Assert.Equal(20.0 / 3, summary.AverageProfit, 6);
-            Assert.Equal(20, summary.TotalProfit);
-            Assert.Equal(2, summary.ProfitToDrawdown);
-            Assert.Equal(2, summary.LongTrades.Trades.Length);
-            Assert.Single(summary.ShortTrades.Trades);
-            Assert.Equal(2, summary.TagIdMean);
-            Assert.Equal(System.Math.Sqrt(2.0 / 3), summary.TagIdDeviation, 6);
+            Assert.Equal(100.0 / 3, summary.m0JVT5cLeT, 6);
+            Assert.Equal(20.0 / 3, summary.JEBV8CWyFK, 6);
+            Assert.Equal(20, summary.JwdVbwnbdu);
+            Assert.Equal(2, summary.mHDVJuNqIx);
+            Assert.Equal(2, summary.EKIVCKdXMP.Trades.Length);
+            Assert.Single(summary.VnpVENC8nh.Trades);
+            Assert.Equal(2, summary.Lra4A0QMUaGbqYIBuS);
+            Assert.Equal(System.Math.Sqrt(2.0 / 3), summary.M1AydAQoZ3EGdB9ly4, 6);
         }
     }
 }

@@ -78,9 +78,9 @@ namespace ValbeZa.Tests.TradingJournal
             Assert.Equal(new object[] { "ABC", 0, 2, 0.0 }, metrics.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             var provider = (IStatisticProvider)keyMetrics;
             var summary = provider.CreateStatisticResultProcessor().GenerateSummary(provider.GetResultSet(), provider.GetViewType(), provider.GetTradesFilter());
-            Assert.Equal(2, summary.LongTrades.Trades.Count(t => t.IsWinner == true));
-            Assert.Empty(summary.ShortTrades.Trades);
-            Assert.Equal((13.5 + 1) / 2, summary.AllTrades.Average(t => t.Profit), 6);
+            Assert.Equal(2, summary.EKIVCKdXMP.Trades.Count(t => t.IsWinner == true));
+            Assert.Empty(summary.VnpVENC8nh.Trades);
+            Assert.Equal((13.5 + 1) / 2, summary.JEqVDSQV4v.RadsIYELSA(t => t.Profit), 6);
         }
 
         private static ACore Restart(string[] args)

@@ -55,7 +55,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
 
             var statisticResultSummary = new StatisticResultSummary
                                       {
-                                          IgnoredResults = ignoredResults
+                                          WFrXDhcVUW = ignoredResults
                                       };
 
             int winnersCount = 0;
@@ -63,12 +63,12 @@ namespace ValbeZa.Helper.TradingManager.Statistics
 
             foreach (ITradingTradeEx t in trades)
             {
-                a.Add(t);
+                a.RqeXwQU2G7(t);
 
                 if (t.IsLong)
-                    l.Add(t);
+                    l.RqeXwQU2G7(t);
                 else if (t.IsShort)
-                    s.Add(t);
+                    s.RqeXwQU2G7(t);
 
                 // An undecided IsWinner is not counted as a win, yet the trade still counts in the
                 // divisor below.
@@ -80,13 +80,13 @@ namespace ValbeZa.Helper.TradingManager.Statistics
                 // Combo trades also stay in the total and the long or short group; c holds them a
                 // second time.
                 if (t.Type == TradingTradeType.Combo)
-                    c.Add(t);
+                    c.RqeXwQU2G7(t);
             }
 
-            statisticResultSummary.LongTrades = l;
-            statisticResultSummary.ShortTrades = s;
-            statisticResultSummary.AllTrades = a;
-            statisticResultSummary.ComboTrades = c;
+            statisticResultSummary.EKIVCKdXMP = l;
+            statisticResultSummary.VnpVENC8nh = s;
+            statisticResultSummary.JEqVDSQV4v = a;
+            statisticResultSummary.kF6Vi5UHDO = c;
 
             const TradePerformanceViewType viewFlags = TradePerformanceViewType.Total |
                                                        TradePerformanceViewType.Long |
@@ -95,43 +95,43 @@ namespace ValbeZa.Helper.TradingManager.Statistics
             // otherwise they keep their defaults.
             if ((viewType & viewFlags) == viewFlags)
             {
-                double meanTagId = a.Average(t1 => (double) t1.Tag.Id);
-                double averagePositionSize = a.Average(t1 => t1.Shares/t1.Capital);
+                double meanTagId = a.RadsIYELSA(t1 => (double) t1.Tag.Id);
+                double averagePositionSize = a.RadsIYELSA(t1 => t1.Shares/t1.Capital);
 
                 // Win rate in percent, for example 3 winners of 4 trades gives 75; with no trades
                 // it is NaN, not zero.
-                statisticResultSummary.WinRatePercent = a.Trades.Length > 0
+                statisticResultSummary.m0JVT5cLeT = a.Trades.Length > 0
                                                         ? (winnersCount/(double) a.Trades.Length*100.0)
                                                         : double.NaN;
 
-                statisticResultSummary.AverageProfit = a.Trades.Length > 0 ? (sumProfit/a.Trades.Length) : double.NaN;
+                statisticResultSummary.JEBV8CWyFK = a.Trades.Length > 0 ? (sumProfit/a.Trades.Length) : double.NaN;
 
-                statisticResultSummary.TotalProfit = sumProfit;
+                statisticResultSummary.JwdVbwnbdu = sumProfit;
 
                 // A missing entry yields 0 rather than NaN, unlike the win rate and mean profit
                 // above.
-                statisticResultSummary.ProfitToDrawdown = a.ResultData["Profit/Drawdown"] != null?(double)a.ResultData["Profit/Drawdown"] : 0;
-                statisticResultSummary.ProfitToBuyAndHold = a.ResultData["Profit/BnH"] != null?(double)a.ResultData["Profit/BnH"]:0;
+                statisticResultSummary.mHDVJuNqIx = a.ResultData["Profit/Drawdown"] != null?(double)a.ResultData["Profit/Drawdown"] : 0;
+                statisticResultSummary.O5sVhdNbcB = a.ResultData["Profit/BnH"] != null?(double)a.ResultData["Profit/BnH"]:0;
 
-                statisticResultSummary.TagIdMean = meanTagId;
-                statisticResultSummary.TagIdDeviation =
-                    Math.Sqrt(a.Average(t => Math.Pow(t.Tag.Id - meanTagId, 2)));
+                statisticResultSummary.Lra4A0QMUaGbqYIBuS = meanTagId;
+                statisticResultSummary.M1AydAQoZ3EGdB9ly4 =
+                    Math.Sqrt(a.RadsIYELSA(t => Math.Pow(t.Tag.Id - meanTagId, 2)));
 
                 statisticResultSummary.AveragePositionSizePercent = averagePositionSize;
 
-                double sumDeviation = a.Average(t => (t.Tag.Id - meanTagId) );
-                double sumSquaredDeviation = a.Average(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId));
+                double sumDeviation = a.RadsIYELSA(t => (t.Tag.Id - meanTagId) );
+                double sumSquaredDeviation = a.RadsIYELSA(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId));
 
                 // Guards the division below, since a zero spread of tag ids would divide by zero.
-                if (Math.Sqrt(a.Average(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId))) > 0)
+                if (Math.Sqrt(a.RadsIYELSA(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId))) > 0)
                 {
-                    statisticResultSummary.TagIdSkew = (sumDeviation / sumSquaredDeviation) /
+                    statisticResultSummary.mFij2fQMUanddO4NxU = (sumDeviation / sumSquaredDeviation) /
                                                                 Math.Sqrt(sumSquaredDeviation);
 
                 }
                 else
                 {
-                    statisticResultSummary.TagIdSkew = 0;
+                    statisticResultSummary.mFij2fQMUanddO4NxU = 0;
                 }
             }
 
@@ -197,7 +197,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
         {
             StatisticResult4PeriodRecord info = new StatisticResult4PeriodRecord
                                                     {
-                        Summary = CreateSummary(trades, viewType, ignoredResults)
+                        WHNXlP58lY = CreateSummary(trades, viewType, ignoredResults)
                                                     };
             return info;
         }

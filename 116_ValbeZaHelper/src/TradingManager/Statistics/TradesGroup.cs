@@ -23,7 +23,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
 
         public Hashtable ResultData => _resultData;
 
-        public void Add(ITradingTradeEx trade)
+        public void RqeXwQU2G7(ITradingTradeEx trade)
         {
             _trades.Add(trade);
             _equity += trade.Profit;
@@ -33,7 +33,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
                 _resultData["Profit/Drawdown"] = _equity / _maxDrawdown;
         }
 
-        public double Average(Func<ITradingTradeEx, double> value)
+        public double RadsIYELSA(Func<ITradingTradeEx, double> value)
         {
             return _trades.Count > 0 ? _trades.Average(value) : double.NaN;
         }
