@@ -40,6 +40,11 @@ namespace DRASALIA
 
 		public TickBar[] Path => data.Cast<TickBar>().ToArray();
 
+		/// <summary>
+		/// The series' bars in order, as they are held (the chart tool tip walks them for a tick bar).
+		/// </summary>
+		public System.Collections.ArrayList Io3DQhF35Xg => data;
+
 		public DateTime[] DateTimesPath => data.Cast<TickBar>().Select(b => b.DT).ToArray();
 
 		public DataChart Data => this;

@@ -101,7 +101,7 @@ namespace ChartToolTips
 		/// </summary>
 		private static TickBar FindTickBar(DataChart dataChart, DateTime time)
 		{
-			foreach (object obj in dataChart.Path)
+			foreach (object obj in dataChart.Io3DQhF35Xg)
 			{
 				TickBar data = (TickBar)obj;
 				bool flag = data is TickBar && data.Date == time;
@@ -113,6 +113,29 @@ namespace ChartToolTips
 			return null;
 		}
 
+#if UNRESOLVED_API
+		// The chart series' Spm3kDUU6x stands nowhere, nor an instrument with a nullable LastPrice and a
+		// LastFilterPrice (not decoded); the tool tip reads the last quote of the core's realtime manager below.
+		/// <summary>
+		/// Prefers the instrument's LastPrice and falls back to LastFilterPrice only when LastPrice
+		/// is null, so the result is null only if both are null.
+		/// </summary>
+		private static double? GetLastPrice(DataChart dataChart, DateTime time)
+		{
+			double? lastPrice = dataChart.Spm3kDUU6x.Instrument.LastPrice;
+			bool flag = lastPrice != null;
+			double? result;
+			if (flag)
+			{
+				result = lastPrice;
+			}
+			else
+			{
+				result = dataChart.Spm3kDUU6x.Instrument.LastFilterPrice;
+			}
+			return result;
+		}
+#else
 		/// <summary>
 		/// Prefers the instrument's last price and falls back to its bid only when there is no last
 		/// price, so the result is null only if both are missing.
@@ -132,6 +155,7 @@ namespace ChartToolTips
 			}
 			return result;
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static ToolTip GetToolTip()
