@@ -176,8 +176,13 @@ namespace Datafeeds
         {
             lock (this.sessionLog)
                 this.sessionLog.AppendLine(
+#if UNRESOLVED_API // ConnectionName and the obfuscated gw8lpFht5sHczkMQrKZ.fXVCBoQFem stand nowhere (not decoded)
+	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, ConnectionName.Value,
+	                              GetType().Name, gw8lpFht5sHczkMQrKZ.fXVCBoQFem(), a));
+#else
 	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, Name,
 	                              GetType().Name, Thread.CurrentThread.ManagedThreadId, a));
+#endif
         }
 
         protected void OnConnected() => this.OnDisconnected();
