@@ -1,39 +1,17 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using Moq;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using Xunit;
+using static ValbeZa.Tests.MetnorneTix5.MetnorneTix5DatafeedTests;
 
 namespace ValbeZa.Tests.Plugins
 {
     public class DatafeedOrderStateTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        private static void Pump(Task task)
-        {
-            var deadline = DateTime.Now.AddSeconds(30);
-            while (!task.IsCompleted && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(task.IsCompleted);
-        }
-
         /// <summary>
         /// An order on an instrument the terminal doesn't trade is announced by the MT5 datafeed (the
         /// terminal a stand-in) in the state it was submitted with, under a temporary number, and then rejected.

@@ -14,7 +14,7 @@ namespace ValbeZa.Tests.MetnorneTix5
 {
     public class MetnorneTix5DatafeedTests
     {
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -27,7 +27,7 @@ namespace ValbeZa.Tests.MetnorneTix5
         /// The test's thread is the main window's: it runs the window's messages (the connector's steps invoked on
         /// the UI) while it waits.
         /// </summary>
-        private static void Pump(Task task)
+        internal static void Pump(Task task)
         {
             var deadline = DateTime.Now.AddSeconds(30);
             while (!task.IsCompleted && DateTime.Now < deadline)
