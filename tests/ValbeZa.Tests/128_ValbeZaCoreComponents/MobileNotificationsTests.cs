@@ -14,6 +14,30 @@ namespace ValbeZa.Tests.CoreComponents
     public class MobileNotificationsTests
     {
         /// <summary>
+        /// Starts the mobile notifications manager on a core whose user directory holds the given notifier
+        /// settings (an Android phone enabled beside them); the caller sets up the core's other managers.
+        /// </summary>
+        private static Mock<IAlroniaMainService> StartNotifications(string notifierSettings, Action<Mock<ICore>> setUp)
+        {
+            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-mobile-notes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
+            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
+                "<Preferences><MobileNotifiers>" + notifierSettings + "<Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
+            var service = new Mock<IAlroniaMainService>();
+            var core = new Mock<ICore>();
+            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
+            core.Setup(c => c.TelteNor).Returns(service.Object);
+            setUp(core);
+            var preferences = new ValmeTorPreferenceManager();
+            preferences.Init(core.Object);
+            core.Setup(c => c.PreferenceManager).Returns(preferences);
+            var notifications = new MobileNotificationsManager();
+            notifications.Init(core.Object);
+            notifications.Load();
+            return service;
+        }
+
+        /// <summary>
         /// A new trade goes to the user's phone while the notifier settings take executions, and not once the
         /// user left them out.
         /// </summary>
@@ -22,26 +46,13 @@ namespace ValbeZa.Tests.CoreComponents
         [InlineData(false, 0)]
         public void ATradeGoesToThePhoneOnlyWhileExecutionsAreChosen(bool executions, int sent)
         {
-            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-trade-notes-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
-            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
-                "<Preferences><MobileNotifiers><IsExecutions>" + (executions ? "true" : "false") + "</IsExecutions>" +
-                "<Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
-            var service = new Mock<IAlroniaMainService>();
             var trading = new Mock<ITradingManager>();
             trading.Setup(t => t.GetRegisteredOrders(It.IsAny<IAccount>(), It.IsAny<IInstrument>())).Returns(Enumerable.Empty<ITradingOrder>());
-            var core = new Mock<ICore>();
-            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
-            core.Setup(c => c.TelteNor).Returns(service.Object);
-            core.Setup(c => c.TradingManager).Returns(trading.Object);
-            var preferences = new ValmeTorPreferenceManager();
-            preferences.Init(core.Object);
-            core.Setup(c => c.PreferenceManager).Returns(preferences);
-            var notifications = new MobileNotificationsManager();
-            notifications.Init(core.Object);
-            notifications.Load();
+            ICore core = null;
+            var service = StartNotifications("<IsExecutions>" + (executions ? "true" : "false") + "</IsExecutions>",
+                c => { c.Setup(x => x.TradingManager).Returns(trading.Object); core = c.Object; });
             var trade = new Mock<ITradingTrade>();
-            trade.Setup(t => t.Instrument).Returns(new Instrument(core.Object) { Symbol = "ABC" });
+            trade.Setup(t => t.Instrument).Returns(new Instrument(core) { Symbol = "ABC" });
 
             trading.Raise(t => t.NewTrade += null, new TradeEventArgs(trade.Object, true));
 
@@ -53,27 +64,14 @@ namespace ValbeZa.Tests.CoreComponents
         [Fact]
         public void AFilledOrderGoesToThePhone()
         {
-            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-order-notes-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
-            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
-                "<Preferences><MobileNotifiers><Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
-            var service = new Mock<IAlroniaMainService>();
             var trading = new Mock<ITradingManager>();
-            var core = new Mock<ICore>();
-            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
-            core.Setup(c => c.TelteNor).Returns(service.Object);
-            core.Setup(c => c.TradingManager).Returns(trading.Object);
-            var preferences = new ValmeTorPreferenceManager();
-            preferences.Init(core.Object);
-            core.Setup(c => c.PreferenceManager).Returns(preferences);
-            var notifications = new MobileNotificationsManager();
-            notifications.Init(core.Object);
-            notifications.Load();
+            ICore core = null;
+            var service = StartNotifications("", c => { c.Setup(x => x.TradingManager).Returns(trading.Object); core = c.Object; });
             var working = new Mock<ITradingOrder>();
             var filled = new Mock<ITradingOrder>();
             filled.Setup(o => o.IsFilled).Returns(true);
             filled.Setup(o => o.FilledQuantity).Returns(3);
-            filled.Setup(o => o.Instrument).Returns(new Instrument(core.Object) { Symbol = "ABC" });
+            filled.Setup(o => o.Instrument).Returns(new Instrument(core) { Symbol = "ABC" });
 
             trading.Raise(t => t.OrderStateChanged += null, new OrderEventArgs(working.Object));
             trading.Raise(t => t.OrderStateChanged += null, new OrderEventArgs(filled.Object));
@@ -92,23 +90,10 @@ namespace ValbeZa.Tests.CoreComponents
         [Fact]
         public void ADisconnectedDatafeedGoesToThePhone()
         {
-            var userDirectory = Path.Combine(Path.GetTempPath(), "valbeza-connection-notes-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(userDirectory, "Config"));
-            File.WriteAllText(Path.Combine(userDirectory, "Config", "Preferences.xml"),
-                "<Preferences><MobileNotifiers><IsConnectionStatusChange>true</IsConnectionStatusChange><Android><IsEnabled>true</IsEnabled><DeviceId>phone-1</DeviceId></Android></MobileNotifiers></Preferences>");
-            var service = new Mock<IAlroniaMainService>();
             var realtime = new Mock<IRealtimeManager>();
             realtime.Setup(r => r.ConnectedConnections).Returns(new IDatafeed[0]);
-            var core = new Mock<ICore>();
-            core.Setup(c => c.GetUserDirectory()).Returns(userDirectory);
-            core.Setup(c => c.TelteNor).Returns(service.Object);
-            core.Setup(c => c.RealtimeManager).Returns(realtime.Object);
-            var preferences = new ValmeTorPreferenceManager();
-            preferences.Init(core.Object);
-            core.Setup(c => c.PreferenceManager).Returns(preferences);
-            var notifications = new MobileNotificationsManager();
-            notifications.Init(core.Object);
-            notifications.Load();
+            var service = StartNotifications("<IsConnectionStatusChange>true</IsConnectionStatusChange>",
+                c => c.Setup(x => x.RealtimeManager).Returns(realtime.Object));
             var datafeed = new Mock<IDatafeed>();
             datafeed.Setup(d => d.Name).Returns("Yahoo");
 
