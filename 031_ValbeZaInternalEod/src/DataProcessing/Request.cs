@@ -126,8 +126,9 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 			cancellationToken.ThrowIfCancellationRequested();
 
 			(HttpResponseMessage responseMessage, string content) = await GetContentAsync(requester, 1, cancellationToken).ConfigureAwait(false);
-			// An unauthorized reply yields null, which the caller treats as a single page.
-			if (responseMessage.StatusCode == HttpStatusCode.Unauthorized)
+			// An unauthorized or failed reply yields null, which the caller treats as a single page; that
+			// page's request then returns the reply with its status.
+			if (!responseMessage.IsSuccessStatusCode)
 			{
 				return null;
 			}
@@ -136,7 +137,7 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 		}
 
 		/// <summary>
-		/// Unauthorized replies are returned untrimmed with their status so the caller can tell
+		/// Unauthorized and failed replies are returned untrimmed with their status so the caller can tell
 		/// them apart.
 		/// </summary>
 		public async Task<(string pageResult, HttpStatusCode statusCode)> RequestAsync(
@@ -144,8 +145,8 @@ namespace ValbeZa.Internal.Eod.DataProcessing
 		{
 			(HttpResponseMessage responseMessage, string content) = await GetContentAsync(requester, currentPage, cancellationToken).ConfigureAwait(false);
 
-			// if unauthorized, return.
-			if (responseMessage.StatusCode == HttpStatusCode.Unauthorized)
+			// if unauthorized or failed, return.
+			if (!responseMessage.IsSuccessStatusCode)
 			{
 				return (content, responseMessage.StatusCode);
 			}

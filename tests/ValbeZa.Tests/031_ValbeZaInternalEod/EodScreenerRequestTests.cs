@@ -99,5 +99,27 @@ namespace ValbeZa.Tests.InternalEod
             Assert.Equal("BBB", Assert.Single(data.Skip(1))[0]);
             Assert.Equal("BBB", ((IInstrument)data[1][3]).Symbol);
         }
+
+        /// <summary>
+        /// A query the server refuses (a filter on a column it doesn't compute) ends as a failed result with the
+        /// server's answer, not as an error reading that answer as a page.
+        /// </summary>
+        [Fact]
+        public void RefusedQueryEndsAsAFailedResultWithTheServersAnswer()
+        {
+            var csv = Path.Combine(Path.GetTempPath(), "valbeza-eod-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume", "AAA,2024-03-05,10,12,10,12,1000" });
+            using (var server = new EodScreenerServer.EodScreenerServer(csv))
+            {
+                var core = new ACore();
+                var parameters = new Parameters();
+                parameters.Price.CurrentValue = new FilterParamValue("Book over 1", "b1", ApiHelper.Greater(new Column("EvBook"), 1));
+                var request = new Request(core, new EodColumn[] { new QueryColumn("Symbol") }, parameters, (IList<IInstrument>)null, new Uri(server.Address));
+                var result = new Requester(core).DownloadDataAsync(request).GetAwaiter().GetResult();
+
+                Assert.False(result.IsSuccessful);
+                Assert.Contains("Unknown column EvBook", result.RawResponse);
+            }
+        }
     }
 }
