@@ -46,5 +46,28 @@ namespace ValbeZa.Tests.EODScreener
                 File.Delete(csv);
             }
         }
+
+        /// <summary>
+        /// A filter the server refuses fails with the server's answer, which the screener shows in its status line.
+        /// </summary>
+        [Fact]
+        public void RefusedFilterFailsWithTheServersAnswer()
+        {
+            var csv = Path.Combine(Path.GetTempPath(), "valbeza-finviz-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume", "AAA,2024-03-01,4,4,4,4,1000" });
+            using (var server = new EodScreenerServer.EodScreenerServer(csv))
+            {
+                RequestBuilder.Host = server.Address;
+                var core = new ACore();
+                var set = new FilterParametersSet();
+                set.GetParameter(nameof(FpIndustry)).Value = "ind_advertisingagencies";
+                var columns = new List<ReportColumn> { new RcNo(), new RcTicker(), new RcPrice() };
+                var uri = new RequestBuilder(core).ConstructRequestUrl(ScreenerDataType.Overview, set, "", columns, null, out var symbols);
+                var error = Assert.ThrowsAny<Exception>(() => new Requester(core, r => { }, (n, total) => { })
+                    .DownloadDataAsync(new Request(uri, columns, symbols)).GetAwaiter().GetResult());
+
+                Assert.Contains("Unknown filter ind_advertisingagencies", error.Message);
+            }
+        }
     }
 }

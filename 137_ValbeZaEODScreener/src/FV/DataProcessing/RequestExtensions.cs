@@ -36,8 +36,10 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
         {
             using (var response = await Client.GetAsync(uri).ConfigureAwait(false))
             {
-                response.EnsureSuccessStatusCode();
                 var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                // A refused export fails with the server's answer (e.g. "Unknown filter ..."), which the screener shows.
+                if (!response.IsSuccessStatusCode)
+                    throw new HttpRequestException(text);
                 var rows = new List<IList<object>>();
                 using (var csv = new CsvParser(new StringReader(text), CultureInfo.InvariantCulture))
                 {
