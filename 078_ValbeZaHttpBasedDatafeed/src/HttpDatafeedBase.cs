@@ -199,7 +199,8 @@ namespace ValbeZa.HttpBasedDatafeed
                 try
                 {
                     bars = ParseHistoryResponse(tag.Request, requestArgs.Response);
-                    AddLastDailyBarIfNeed(tag.Request.Instrument, bars);
+                    if (tag.Request.TimeFrame.Periodicity == DatafeedHistoryPeriodicity.Day)
+                        AddLastDailyBarIfNeed(tag.Request.Instrument, bars);
                 }
                 catch (Exception e)
                 {

@@ -64,6 +64,47 @@ namespace ValbeZa.Tests.Yahoo
         }
 
         /// <summary>
+        /// Once a quote has come in, a week request gets the server's weeks alone: the quote's day is
+        /// added to daily history only, not as a further "week" after the week that holds it.
+        /// </summary>
+        [Fact]
+        public void WeeklyHistoryGetsNoExtraBarForTheQuotesDay()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-yahoo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[] { "ABC,2024-03-04,10,12,9,11,1000", "ABC,2024-03-07,13,13.5,11,11.5,900" });
+
+            using (var server = new YahooServer.YahooServer(csv))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "Yahoo",
+                    DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("A428ADF0-F55C-47fe-B7D7-2D18F633C42C")),
+                    DatafeedParameters = new DatafeedConnectParameters { { "Host", server.Address } },
+                };
+                core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+                var feed = core.RealtimeManager.GetDatafeed(connection);
+                var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+                var quoted = new ManualResetEventSlim();
+                ((IDatafeedLevel1)feed).NewQuote += (s, e) => quoted.Set();
+                ((IDatafeedLevel1)feed).Subscribe(instrument);
+                Assert.True(quoted.Wait(TimeSpan.FromSeconds(20)));
+
+                var request = new DatafeedHistoryRequest(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Week, 1),
+                    new DateTime(2024, 3, 1), new DateTime(2024, 3, 10));
+                IBarStore loaded = null;
+                var done = new ManualResetEventSlim();
+                ((IDatafeedHistory)feed).AsyncGetHistory(3, request, (f, id, r, bars) => { loaded = bars; done.Set(); });
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { new DateTime(2024, 3, 4) }, loaded.Select(b => b.Timestamp));
+            }
+        }
+
+        /// <summary>
         /// A history request the server can't answer (it has stopped) ends with no bars instead of
         /// leaving its caller waiting.
         /// </summary>
