@@ -72,6 +72,24 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// The chart's alert line stays on the price panel when the chart paints its bars again for an indicator
+        /// taken off.
+        /// </summary>
+        [Fact]
+        public void AlertLineStaysWhenAnIndicatorIsTakenOff()
+        {
+            var chart = OpenChart();
+            using ((IDisposable)chart)
+            {
+                var market = Market(chart);
+                AddPriceAlert(market);
+                chart.RemoveIndicator(chart.AddIndicator(new ValbeZa.Custom.SMA { Period = 4 }));
+
+                Assert.Equal(alerts.PriceAlerts.Single().Price, market.MainPanel.Objects.OfType<ChartPriceAlert>().Single().Price);
+            }
+        }
+
+        /// <summary>
         /// The alert's line dragged to another price moves the alert there; its cancel button removes the alert and
         /// the line.
         /// </summary>

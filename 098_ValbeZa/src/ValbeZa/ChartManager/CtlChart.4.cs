@@ -504,7 +504,8 @@ namespace ValbeZa.ChartManager
 
         /// <summary>
         /// Paints the chart again from its bars: the candles in the price panel, the last ones in view, the drawings, the
-        /// trade markers, each indicator computed anew, the added instruments, the quick trader and the price line.
+        /// trade markers, each indicator computed anew, the added instruments, the quick trader, the price line and the
+        /// price alert lines.
         /// </summary>
         internal void RecalculateBars()
         {
@@ -530,6 +531,7 @@ namespace ValbeZa.ChartManager
             PutQuickTraderOnPanel();
             PutPriceLine();
             PutBarTimer();
+            _priceAlertTracker?.SetAlerts(_priceAlertTracker.Alerts);
             _chart.Mark2Invalidate(true);
         }
 
