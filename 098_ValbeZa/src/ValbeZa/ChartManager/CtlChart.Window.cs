@@ -238,6 +238,9 @@ namespace ValbeZa.ChartManager
             var multiBars = new MultiBars(null, (IApiDataCombine)null);
             multiBars.AddBars(new ValbeZa.API.Bars(_bars));
             api.MultiBars = multiBars;
+            // An indicator that keeps its instrument in a property of its own (AvailablePositionSize) gets the chart's.
+            if (api.Instrument == null)
+                api.Instrument = _bars.Instrument;
             // The other time frames and instruments the indicator asks for (OnBarsRequirements) come from the history
             // manager; the indicator is painted once they are there.
             api.SetUpRequirements();
