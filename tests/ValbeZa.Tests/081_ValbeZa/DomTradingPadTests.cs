@@ -94,6 +94,34 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// The ladder follows the trading manager's orders: Cancel All Orders in the row menu takes
+        /// the working order's colour off its row.
+        /// </summary>
+        [Fact]
+        public void CancelledOrderLeavesItsRowUncoloured()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var simulation = core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810")) as IDatafeedManager;
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            pad.SetParameters(null, instrument, null);
+            quotes.Datafeed.Push(instrument, 100, DateTime.Now);
+
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "99.75");
+            typeof(DataGridView).GetMethod("OnCellMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, row().Index, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            Func<string, ToolStripItem> command = text => grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+            command("Buy").PerformClick();
+            Assert.Equal(ValbeZa.DOM.DOMSettings.Current.BuySellRelationBuyColor, row().Cells["Buy"].Style.BackColor);
+
+            command("Cancel All Orders").PerformClick();
+            Assert.Equal(ValbeZa.DOM.DOMSettings.Current.DefaultSizeBackColor, row().Cells["Buy"].Style.BackColor);
+        }
+
+        /// <summary>
         /// The DOM settings the dialog saves are read back from the user's Config folder.
         /// </summary>
         [Fact]

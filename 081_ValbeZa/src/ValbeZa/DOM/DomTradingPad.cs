@@ -61,6 +61,9 @@ namespace ValbeZa.DOM
             Controls.Add(_ladder);
             Controls.Add(_timeSales);
             Controls.Add(_orderEntry);
+            // The Buy and Sell cells follow the orders: a cancelled, replaced or filled order moves its colour.
+            if (core.TradingManager != null)
+                core.TradingManager.OrderStateChanged += OnOrderStateChanged;
         }
 
         /// <summary>A right click on a row selects its price for the row menu.</summary>
@@ -146,6 +149,11 @@ namespace ValbeZa.DOM
                 BeginInvoke(action);
             else
                 action();
+        }
+
+        private void OnOrderStateChanged(object sender, OrderEventArgs e)
+        {
+            Post(RefreshLadder);
         }
 
         /// <summary>
@@ -282,7 +290,11 @@ namespace ValbeZa.DOM
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 Unsubscribe();
+                if (_core.TradingManager != null)
+                    _core.TradingManager.OrderStateChanged -= OnOrderStateChanged;
+            }
             base.Dispose(disposing);
         }
     }
