@@ -250,6 +250,7 @@ namespace ValbeZa.Settings
 
         public override void Unload()    
         {
+            Save();
 		}
 
         private string _settingsDirToRemoveOnStartUp = string.Empty;

@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using ValbeZa.Plugins;
+using ValbeZa.Tests.ValbeZaExe;
 using Xunit;
 
 namespace ValbeZa.Tests.Settings
@@ -44,6 +47,28 @@ namespace ValbeZa.Tests.Settings
             Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, read.Level2Colors.Select(c => c.ToArgb()).ToArray());
             Assert.Equal("Default", read.LastSelectedTemplate("Chart"));
             Assert.Equal("Value", read.Dictionary["Key"]);
+        }
+
+        /// <summary>
+        /// What the program sets in its settings (here a zone the clock adds) is written when the program closes
+        /// and read back at the next start.
+        /// </summary>
+        [Fact]
+        public void SettingsAreWrittenWhenTheProgramCloses()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "ValbeZaSettingsTest_" + Guid.NewGuid().ToString("N"));
+            Exception error = null;
+            var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                ValbeZa.Core.Core.Instance.Settings.PluginProperties.AgenaTimeZone.Collection.Add(new AlroniaTimeZone { Id = "Asia/Tokyo", DisplayName = "Tokyo" })); }
+                catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            Assert.Null(error);
+
+            var read = Create(root);
+            read.Load();
+            Assert.Contains(read.AlroniaClockSettings.TimeZones, zone => zone.Id == "Asia/Tokyo" && zone.DisplayName == "Tokyo");
         }
     }
 }
