@@ -53,6 +53,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
     public override void Init(ICore core)
     {
       base.Init(core);
+      BaseWorkspaceItemState.RegisterType(typeof(WebBrowserWorkspaceItemState));
     }
     #endregion
     
@@ -100,6 +101,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
       ValbeZa.Plugins.IWebTab webTab = CreateWebTab(
           new CreateBrowserOptions { InitialUrl = wbState.NavigateUrl, IsMuted = wbState.IsMuted },
           state);
+      Core.GuiManager.HostManager.AddControl(webTab, GUI.WebTab, wbState.NavigateUrl?.OriginalUrl ?? GUI.WebTab);
       return webTab;
     }
     #endregion

@@ -165,6 +165,44 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Empty(afterRemoval);
         }
 
+        /// <summary>
+        /// A web tab open when the program closes is kept with the workspace: the next start shows it again, on its
+        /// address.
+        /// </summary>
+        [Fact]
+        public void WebTabIsKeptWithTheWorkspace()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
+            var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
+            const string page = "http://127.0.0.1:18734/kept/";
+            string restored = null;
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(args, window =>
+                    {
+                        global::ValbeZa.Plugins.Core.Instance.Settings.DefaultNavigationUrl = new NavigateUrl(page);
+                        var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                        tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
+                    });
+                    StartTests.Start(args, window =>
+                        restored = global::ValbeZa.Plugins.Core.Instance.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single().CurrentUrl.Url);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the starts did not finish");
+
+            Assert.Null(error);
+            Assert.Equal(page, restored);
+        }
+
         private sealed class WindowContext : SynchronizationContext
         {
             private readonly Control _window;
