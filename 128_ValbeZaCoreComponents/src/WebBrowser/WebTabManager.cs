@@ -98,10 +98,12 @@ namespace ValbeZa.CoreComponents.WebBrowser
       // NavigateUrl from it throws.
       WebBrowserWorkspaceItemState wbState = (state as WebBrowserWorkspaceItemState);
 
+      // A tab saved blank (no address) comes back blank.
+      var page = wbState.NavigateUrl?.Url == null ? null : wbState.NavigateUrl;
       ValbeZa.Plugins.IWebTab webTab = CreateWebTab(
-          new CreateBrowserOptions { InitialUrl = wbState.NavigateUrl, IsMuted = wbState.IsMuted },
+          new CreateBrowserOptions { InitialUrl = page, IsMuted = wbState.IsMuted },
           state);
-      Core.GuiManager.HostManager.AddControl(webTab, GUI.WebTab, wbState.NavigateUrl?.OriginalUrl ?? GUI.WebTab);
+      Core.GuiManager.HostManager.AddControl(webTab, GUI.WebTab, page?.OriginalUrl ?? GUI.WebTab);
       return webTab;
     }
     #endregion
