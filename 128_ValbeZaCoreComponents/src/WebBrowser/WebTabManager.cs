@@ -53,6 +53,7 @@ namespace ValbeZa.CoreComponents.WebBrowser
     public override void Init(ICore core)
     {
       base.Init(core);
+      BaseWorkspaceItemState.RegisterType(typeof(WebBrowserWorkspaceItemState));
     }
     #endregion
     
@@ -97,9 +98,12 @@ namespace ValbeZa.CoreComponents.WebBrowser
       // NavigateUrl from it throws.
       WebBrowserWorkspaceItemState wbState = (state as WebBrowserWorkspaceItemState);
 
+      // A tab saved blank (no address) comes back blank.
+      var page = wbState.NavigateUrl?.Url == null ? null : wbState.NavigateUrl;
       ValbeZa.Plugins.IWebTab webTab = CreateWebTab(
-          new CreateBrowserOptions { InitialUrl = wbState.NavigateUrl, IsMuted = wbState.IsMuted },
+          new CreateBrowserOptions { InitialUrl = page, IsMuted = wbState.IsMuted },
           state);
+      Core.GuiManager.HostManager.AddControl(webTab, GUI.WebTab, page?.OriginalUrl ?? GUI.WebTab);
       return webTab;
     }
     #endregion
