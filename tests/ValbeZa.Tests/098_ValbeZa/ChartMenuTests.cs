@@ -130,6 +130,43 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// An indicator removed in the indicator dialog takes its drawings off the chart with it.
+        /// </summary>
+        [Fact]
+        public void IndicatorRemovedInTheIndicatorDialogTakesItsDrawingsWithIt()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.Indicator).Returns(new[] { typeof(IndicatorDrawingTests.LastCloseMarks) });
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using ((IDisposable)OpenChart(manager))
+            {
+                var chart = manager.AllCharts.Single();
+                chart.AddIndicator(new IndicatorDrawingTests.LastCloseMarks());
+                Assert.Equal(2, chart.GetDrawObjects().Count());
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
+                    All<Button>(dialog).Single(b => b.Text == "< Remove").PerformClick();
+                    All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                ClickMenu(chart, "cmdIndicators");
+                timer.Dispose();
+
+                Assert.Empty(chart.Indicators);
+                Assert.Empty(chart.GetDrawObjects());
+            }
+        }
+
         [Fact]
         public void TrendLineDrawnOnAChartIsThereAgainAfterTheWorkspaceIsSavedAndRestored()
         {

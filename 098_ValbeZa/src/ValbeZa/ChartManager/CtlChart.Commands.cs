@@ -262,11 +262,14 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Puts the given indicators on the chart in place of the ones it has, and paints them again.
+        /// Puts the given indicators on the chart in place of the ones it has, and paints them again; the drawings of
+        /// those it had go with them (the ones kept draw theirs again).
         /// </summary>
         private void SetIndicators(IEnumerable<IIndicator> indicators)
         {
             var list = indicators.ToList();
+            foreach (var drawing in _drawObjects.Where(d => _indicators.Any(i => d.Owner == i as IIndicatorStrategy)).ToList())
+                RemoveDrawObject(drawing);
             _indicators.Clear();
             _indicatorsById.Clear();
             RecalculateBars();
