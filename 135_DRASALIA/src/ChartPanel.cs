@@ -687,8 +687,8 @@ namespace DRASALIA {
                     yield return prcm;
             }
             // The second run continues from where the first run stopped. It does not restart, so
-            // no level is emitted twice.
-            for(; prcm <= Math.Min(prct, Max); prcm += prcInc) {
+            // no level is emitted twice. It runs up to Max: prct is a pixel row, not a price.
+            for(; prcm <= Max; prcm += prcInc) {
                 double prce = PriceToPixels(prcm);
                 if(prce < LsI * (Km))
                     continue;
