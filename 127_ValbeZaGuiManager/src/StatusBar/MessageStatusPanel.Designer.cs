@@ -14,6 +14,7 @@ namespace ValbeZa.GuiManager.StatusBar
             // alroniaTimer
             alroniaTimer.Interval = 500;
             alroniaTimer.Enabled = true;
+            alroniaTimer.Start();
             // messageLabel
             messageLabel = new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Fill, AutoEllipsis = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
             messageLabel.DoubleClick += (sender, e) => ProcessMouseDoubleClick();

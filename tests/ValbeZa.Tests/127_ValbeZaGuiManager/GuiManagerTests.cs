@@ -43,6 +43,25 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// A notice leaves the status bar once its blink period has passed.
+        /// </summary>
+        [Fact]
+        public void StatusBarNoticeEndsAfterItsBlinkPeriod()
+        {
+            string left = null;
+            RunProgram(core =>
+            {
+                core.GuiManager.StatusBarManager.StartNotify(new StatusBarStartNotifyParams { Caption = "Datafeed 'IB' connection lost.", BlinkPeriod = TimeSpan.FromSeconds(1) });
+                var shown = Descendants(core.GuiManager.MainWindow).OfType<Label>().Single(l => l.Text == "Datafeed 'IB' connection lost.");
+                for (var end = DateTime.Now.AddSeconds(3); DateTime.Now < end && shown.Text != string.Empty; Thread.Sleep(20))
+                    Application.DoEvents();
+                left = shown.Text;
+            });
+
+            Assert.Equal(string.Empty, left);
+        }
+
+        /// <summary>
         /// A plug-in's control opens in a window of its own, owned by the main window, and its
         /// answer comes back from ShowModal.
         /// </summary>
