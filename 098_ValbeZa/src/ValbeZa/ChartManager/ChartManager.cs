@@ -89,6 +89,12 @@ namespace ValbeZa.ChartManager
                 ChartRemoved?.Invoke(this, new EventArgs<IChart>(chart));
             };
             Core.GuiManager?.HostManager?.AddControl(chart, FormatWindowCaption2HistoryRequest(parameters), parameters.Instrument?.ToString());
+            // A document still named after its request takes the name of the new one; a renamed one keeps its name.
+            chart.HistoryRequestChanged += (s, e) =>
+            {
+                if (chart.ControlHost != null && e.OldRequest != null && e.NewRequest != null && IsSameWindowCaption(chart.ControlHost.Text, e.OldRequest))
+                    chart.ControlHost.Text = FormatWindowCaption2HistoryRequest(e.NewRequest);
+            };
             ChartAdded?.Invoke(this, new EventArgs<IChart>(chart));
             return chart;
         }
