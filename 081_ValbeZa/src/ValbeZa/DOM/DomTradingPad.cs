@@ -29,12 +29,13 @@ namespace ValbeZa.DOM
         private readonly Dictionary<Tuple<Level2UpdateType, string, double>, int> _book = new Dictionary<Tuple<Level2UpdateType, string, double>, int>();
         private Instrument _instrument;
         private double _last;
+        private bool _refreshQueued;
 
         public DomTradingPad(ICore core)
         {
             _core = core;
             _level2Subscriber = update => Post(() => OnLevel2(update));
-            _level1Subscriber = quote => Post(() => { _last = quote.LastPrice; RefreshLadder(); });
+            _level1Subscriber = quote => Post(() => { _last = quote.LastPrice; QueueRefresh(); });
 
             _ladder = new TradingGridView
             {
@@ -158,7 +159,28 @@ namespace ValbeZa.DOM
                 _book[key] = update.Size;
             else
                 _book.Remove(key);
-            RefreshLadder();
+            QueueRefresh();
+        }
+
+        /// <summary>
+        /// Updates that arrive while a refresh is queued share it: the ladder is rebuilt once a
+        /// batch of queued updates, after all of them are in the book.
+        /// </summary>
+        private void QueueRefresh()
+        {
+            if (!IsHandleCreated)
+            {
+                RefreshLadder();
+                return;
+            }
+            if (_refreshQueued)
+                return;
+            _refreshQueued = true;
+            BeginInvoke(new Action(() =>
+            {
+                _refreshQueued = false;
+                RefreshLadder();
+            }));
         }
 
         private double TickSize
@@ -166,9 +188,9 @@ namespace ValbeZa.DOM
             get { return _instrument != null && _instrument.TickSize > 0 ? _instrument.TickSize : 0.01; }
         }
 
-        private int SizeAt(Level2UpdateType side, double price)
+        private static int SizeAt(ILookup<double, KeyValuePair<Tuple<Level2UpdateType, string, double>, int>> levels, Level2UpdateType side, double level, double price, double tick)
         {
-            return _book.Where(p => p.Key.Item1 == side && Math.Abs(p.Key.Item3 - price) < TickSize / 2).Sum(p => p.Value);
+            return levels[level].Where(p => p.Key.Item1 == side && Math.Abs(p.Key.Item3 - price) < tick / 2).Sum(p => p.Value);
         }
 
         /// <summary>
@@ -188,13 +210,17 @@ namespace ValbeZa.DOM
             var bottom = Math.Round(prices.Min() / tick) - LevelsAround;
             var digits = _instrument?.Digits ?? 2;
             var orders = WorkingOrders();
+            // The book's entries by their nearest tick, so a row looks at its own level's only.
+            var levels = _book.ToLookup(p => Math.Round(p.Key.Item3 / tick));
+            var rows = new List<DataGridViewRow>();
             for (var level = top; level >= bottom; level--)
             {
                 var price = Math.Round(level * tick, 9);
-                var bid = SizeAt(Level2UpdateType.Bid, price);
-                var ask = SizeAt(Level2UpdateType.Ask, price);
-                var index = _ladder.Rows.Add("Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
-                _ladder.Rows[index].Tag = price;
+                var bid = SizeAt(levels, Level2UpdateType.Bid, level, price, tick);
+                var ask = SizeAt(levels, Level2UpdateType.Ask, level, price, tick);
+                var row = new DataGridViewRow { Tag = price };
+                row.CreateCells(_ladder, "Buy", bid > 0 ? (object)bid : null, price.ToString("F" + digits), ask > 0 ? (object)ask : null, "Sell");
+                rows.Add(row);
                 // The Buy and Sell cells show which side has working orders at the price.
                 var atPrice = orders.Where(o => Math.Abs(o.Price - price) < tick / 2).ToList();
                 var group = new PositionGroup
@@ -202,14 +228,16 @@ namespace ValbeZa.DOM
                     BuyOrderCount = atPrice.Count(o => o.OrderDirection == OrderDirection.Buy),
                     SellOrderCount = atPrice.Count(o => o.OrderDirection != OrderDirection.Buy)
                 };
-                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Buy"].Style);
-                DomCellStyler.ApplyDomStyle(group, _settings, _ladder.Rows[index].Cells["Sell"].Style);
+                DomCellStyler.ApplyDomStyle(group, _settings, row.Cells[0].Style);
+                DomCellStyler.ApplyDomStyle(group, _settings, row.Cells[4].Style);
                 if (_last > 0 && Math.Abs(price - _last) < tick / 2)
                 {
-                    _ladder.Rows[index].Cells["Price"].Style.BackColor = _settings.HighlightPriceBackColor;
-                    _ladder.Rows[index].Cells["Price"].Style.ForeColor = _settings.HighlightPriceForeColor;
+                    row.Cells[2].Style.BackColor = _settings.HighlightPriceBackColor;
+                    row.Cells[2].Style.ForeColor = _settings.HighlightPriceForeColor;
                 }
             }
+            // One call adds them all (the grid lays out and repaints once, not once a row).
+            _ladder.Rows.AddRange(rows.ToArray());
         }
 
         private void OnLadderCellClick(object sender, DataGridViewCellEventArgs e)
