@@ -94,6 +94,35 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// Level 2 updates that come from the feed's thread while a ladder refresh waits on the UI
+        /// thread share that one refresh, which shows all of them.
+        /// </summary>
+        [Fact]
+        public void QueuedUpdatesGiveOneRebuild()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            ((Control)pad).CreateControl();
+            pad.SetParameters(null, instrument, null);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            var rebuilds = 0;
+            grid.Rows.CollectionChanged += (s, e) => rebuilds += e.Action == System.ComponentModel.CollectionChangeAction.Refresh ? 1 : 0;
+
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                for (var i = 0; i < 20; i++)
+                    quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, 100 + i * 0.25, 5, Level2UpdateType.Bid, Exchanges.Unknown));
+            }).Wait();
+            for (var i = 0; i < 5; i++)
+                Application.DoEvents();
+
+            Assert.Equal(1, rebuilds);
+            Assert.Equal(5, grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "104.75").Cells["Bid"].Value);
+        }
+
+        /// <summary>
         /// The DOM settings the dialog saves are read back from the user's Config folder.
         /// </summary>
         [Fact]
