@@ -11,6 +11,7 @@ namespace ValbeZa.EODScreener
         {
             public static readonly IFeature FeatureNative = new ScreenerFeature();
             public static readonly IFeature ScreenerProvider = FeatureNative;
+            public static readonly IFeature FeatureFinvizScreenerIntegration = FeatureNative;
             public static readonly IFeature FeatureClassic = new FundamentalScreenerFeature();
             public static readonly IFeature FeatureProFeatures = new FundamentalScreenerProFeature();
             public static readonly IFeature FeatureFundamentals = new FundamentalsPadFeature();

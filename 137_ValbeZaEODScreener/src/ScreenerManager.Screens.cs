@@ -74,6 +74,12 @@ namespace ValbeZa.EODScreener
                 _eodScreeners.Remove(screener);
         }
 
+        internal void RemoveScreener(FV.CtlFinVizScreener screener)
+        {
+            lock (_finVizScreeners)
+                _finVizScreeners.Remove(screener);
+        }
+
         private T ExecuteOnRender<T>(Func<T> func)
         {
             var gui = Core?.GuiManager;

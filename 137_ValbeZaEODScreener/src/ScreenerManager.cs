@@ -24,6 +24,7 @@ using Newtonsoft.Json;
 using FilterParametersSet = ValbeZa.EODScreener.InternalEod.Parameters.FilterParametersSet;
 using CtlFinVizScreener = ValbeZa.EODScreener.FV.CtlFinVizScreener;
 using FinVizScreenerWorkspaceItemState = ValbeZa.EODScreener.FV.PluginStates.FinVizScreenerWorkspaceItemState;
+using GuiFinVizScreenerState = ValbeZa.EODScreener.FV.PluginStates.GuiFinVizScreenerState;
 
 // Written against the FinViz screener and services that stand nowhere here (see the project file).
 #if UNRESOLVED_API
@@ -88,6 +89,7 @@ namespace ValbeZa.EODScreener
             base.Init(core);
             PluginEntryPoint.Core = core;
             BaseWorkspaceItemState.RegisterType(typeof(GuiEODScreenerState));
+            BaseWorkspaceItemState.RegisterType(typeof(GuiFinVizScreenerState));
         }
 
         public override IFeature[] GetRequiredFeatures()
@@ -198,8 +200,7 @@ namespace ValbeZa.EODScreener
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
-#if UNRESOLVED_API
-            if (state.Id == GuiFinVizScreenerState.GuiFinVizScreenerStateGuid)
+            if (state is GuiFinVizScreenerState)
             {
                 // Without the license the saved image is removed from the cache and no window is
                 // restored.
@@ -235,7 +236,6 @@ namespace ValbeZa.EODScreener
             }
 
             else
-#endif
             if (state is GuiEODScreenerState)
             {
                 if (!ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureNative))
@@ -265,8 +265,7 @@ namespace ValbeZa.EODScreener
         {
             // Only the first controller found is saved: a FinViz screener takes precedence, and
             // the end-of-day screener is used only when no FinViz controller exists.
-#if UNRESOLVED_API
-            var finVizScreenerController = ValbeZa.Internal.Controller.GetController<CtlFinVizScreener>();
+            var finVizScreenerController = _finVizScreeners.FirstOrDefault();
             if (finVizScreenerController != null)
             {
                 var item = ExecuteOnRender(() => finVizScreenerController.GetState());
@@ -274,7 +273,6 @@ namespace ValbeZa.EODScreener
                 return item;
             }
 
-#endif
             var eodScreenerController = _eodScreeners.FirstOrDefault();
             if (eodScreenerController != null)
             {

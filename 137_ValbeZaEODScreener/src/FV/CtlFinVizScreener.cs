@@ -35,7 +35,12 @@ namespace ValbeZa.EODScreener.FV
         };
 
         public CtlFinVizScreener(IControlHost controlHost, ScreenerManager manager)
-            : this(controlHost, manager, null)
+            : this(controlHost, manager, (FinVizScreenerWorkspaceItemState)null)
+        {
+        }
+
+        public CtlFinVizScreener(IControlHost controlHost, ScreenerManager manager, GuiFinVizScreenerState state)
+            : this(controlHost, manager, state?.Screener)
         {
         }
 
@@ -63,6 +68,7 @@ namespace ValbeZa.EODScreener.FV
             Size = new Size(900, 500);
             _split.SplitterDistance = 300;
             BuildFilters();
+            Disposed += (s, e) => _manager.RemoveScreener(this);
         }
 
         internal FilterParametersSet Parameters => _parameters;
@@ -176,6 +182,11 @@ namespace ValbeZa.EODScreener.FV
         {
             var chosen = _parameters.GetAllParameters().Where(p => p.Value != string.Empty);
             return new FinVizScreenerWorkspaceItemState { Template = new FinVizTemplateItem { Params = chosen.Select(p => new FinVizTemplateItemParam(p)).ToList() } };
+        }
+
+        internal GuiFinVizScreenerState GetState()
+        {
+            return new GuiFinVizScreenerState { Screener = (FinVizScreenerWorkspaceItemState)Save(null) };
         }
     }
 }

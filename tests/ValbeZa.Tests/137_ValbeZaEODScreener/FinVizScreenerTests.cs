@@ -2,10 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using ValbeZa.Core;
+using ValbeZa.EODScreener;
+using ValbeZa.EODScreener.FV;
 using ValbeZa.EODScreener.FV.Columns;
 using ValbeZa.EODScreener.FV.DataProcessing;
 using ValbeZa.EODScreener.FV.Parameters;
+using ValbeZa.EODScreener.FV.PluginStates;
+using ValbeZa.Plugins;
 using Xunit;
 
 namespace ValbeZa.Tests.EODScreener
@@ -67,6 +72,34 @@ namespace ValbeZa.Tests.EODScreener
                     .DownloadDataAsync(new Request(uri, columns, symbols)).GetAwaiter().GetResult());
 
                 Assert.Contains("Unknown filter ind_advertisingagencies", error.Message);
+            }
+        }
+
+        /// <summary>
+        /// The open screener is the plug-in's part of the workspace: written at exit, read back with the registered
+        /// types and opened again at the next start with its filters.
+        /// </summary>
+        [Fact]
+        public void OpenScreenerIsRestoredWithTheWorkspace()
+        {
+            var csv = Path.Combine(Path.GetTempPath(), "valbeza-finviz-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume", "AAA,2024-03-01,4,4,4,4,1000" });
+            using (var server = new EodScreenerServer.EodScreenerServer(csv))
+            {
+                RequestBuilder.Host = server.Address;
+                var manager = new ScreenerManager();
+                manager.Init(new ACore());
+                var screener = (CtlFinVizScreener)manager.Restore(new FinVizScreenerWorkspaceItemState(), null);
+                screener.Parameters.GetParameter(nameof(FpPrice)).Value = "sh_price_u10";
+                var serializer = new XmlSerializer(typeof(BaseWorkspaceItemState), BaseWorkspaceItemState.RegisteredTypes);
+                var saved = new StringWriter();
+                serializer.Serialize(saved, manager.SavePluginWorkspaceState(new Dictionary<IWorkspaceItem, WorkspaceItemState>()));
+                screener.Dispose();
+
+                manager.RestorePluginState((BaseWorkspaceItemState)serializer.Deserialize(new StringReader(saved.ToString())), new Dictionary<int, IWorkspaceItem>());
+                var restored = manager.SavePluginWorkspaceState(new Dictionary<IWorkspaceItem, WorkspaceItemState>()) as GuiFinVizScreenerState;
+
+                Assert.Equal("sh_price_u10", restored?.Screener.Template.Params.Single(p => p.Name == nameof(FpPrice)).Value);
             }
         }
     }
