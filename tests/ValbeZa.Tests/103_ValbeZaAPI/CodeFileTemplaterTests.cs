@@ -139,6 +139,31 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A name typed into the Name cell of an input's row in the strategy step's grid is that input's name (Mono adds
+        /// the row once the new row is entered).
+        /// </summary>
+        [Fact]
+        public void InputNameTypedIntoTheStrategyGridStays()
+        {
+            var core = NewCore();
+            using (var form = new Form())
+            {
+                var step = new ValbeZa.API.GUI.StrategyWizard.GeneralControl(core.ApiManager.SciptManager.UserProject, core) { StrategyName = "Typed" };
+                form.Controls.Add(step);
+                form.Show();
+                var grid = (DataGridView)Field(step, "dgvParams");
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Period";
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[0].Cells[3];
+                Assert.Equal("Period", ((ValbeZa.API.GUI.StrategyWizard.StrategyParameters)step.GetParameters()).InputParameters[0].Name);
+            }
+        }
+
+        /// <summary>
         /// The condition wizard's OK writes the condition with its valid bars and minimum duration; built, it holds
         /// where the rule (an up bar) held on two bars in a row ending at most one bar ago.
         /// </summary>

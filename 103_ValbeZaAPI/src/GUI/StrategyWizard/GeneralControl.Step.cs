@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.API.GUI.IndicatorWizard;
 
@@ -56,7 +57,29 @@ namespace ValbeZa.API.GUI.StrategyWizard
         private void ToAddableList(object sender, ConvertEventArgs e)
         {
             if (e.Value is List<InputParameter> list)
-                e.Value = new BindingList<InputParameter>(list);
+                e.Value = new AddableInputs(list);
+        }
+
+        /// <summary>
+        /// The inputs as the grid edits them: the Name that the indicator wizard's property grid shows read-only is
+        /// typed here, so the grid is given it writable.
+        /// </summary>
+        private sealed class AddableInputs : BindingList<InputParameter>, ITypedList
+        {
+            public AddableInputs(IList<InputParameter> list) : base(list)
+            {
+            }
+
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+            {
+                return new PropertyDescriptorCollection(TypeDescriptor.GetProperties(typeof(InputParameter)).Cast<PropertyDescriptor>()
+                    .Select(p => p.Name == "Name" ? TypeDescriptor.CreateProperty(typeof(InputParameter), p, ReadOnlyAttribute.No) : p).ToArray());
+            }
+
+            public string GetListName(PropertyDescriptor[] listAccessors)
+            {
+                return typeof(InputParameter).Name;
+            }
         }
 
         private void FromAddableList(object sender, ConvertEventArgs e)
