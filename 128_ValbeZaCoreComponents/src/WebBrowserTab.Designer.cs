@@ -99,6 +99,7 @@ namespace ValbeZa.CoreComponents
       this.CbUrl.Size = new System.Drawing.Size(497, 27);
       this.CbUrl.TabIndex = 4;
       this.CbUrl.TextChanged += new System.EventHandler(this.CbUrlTextChanged);
+      this.CbUrl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CbUrlKeyDown);
       // 
       // BtnRefresh
       // 

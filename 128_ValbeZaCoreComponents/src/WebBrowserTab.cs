@@ -447,6 +447,13 @@ namespace ValbeZa.CoreComponents
       UpdateNavigationParameters();
     }
 
+    private void CbUrlKeyDown(object sender, KeyEventArgs e)
+    {
+      // Enter in the address box navigates as the navigate button does.
+      if (e.KeyCode == Keys.Enter)
+        BtnRefreshClick(sender, e);
+    }
+
     private NavigateUrl GetOpenUrl()
     {
       if (CbUrl.Text == String.Empty)

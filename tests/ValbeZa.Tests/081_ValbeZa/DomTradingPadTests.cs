@@ -234,6 +234,42 @@ namespace ValbeZa.Tests.DOM
             Assert.Equal(12f, ((ValbeZa.DOM.TimesSalesTemplate)read.Template).Settings.Font.Size);
         }
 
+        /// <summary>
+        /// A DOM or time and sales window restored with the workspace takes the caption of its File menu item,
+        /// as when it was opened from there.
+        /// </summary>
+        [Fact]
+        public void RestoredWindowsKeepTheirMenuCaptions()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
+            string[] menu = null, restored = null;
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    ValbeZa.Tests.ValbeZaExe.StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        var file = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().ToList();
+                        menu = new[] { file.Single(i => i.Name == "DOM").Text, file.Single(i => i.Name == MainMenuItems.MenuTimesAndSales.ToString()).Text };
+                        var dom = (IPluginWorkspace)ValbeZa.Plugins.Core.Instance.Plugins.OfType<IDOMManager>().Single();
+                        restored = new WorkspaceItemState[] { new ValbeZa.DOM.DomWorkspaceItemState(), new ValbeZa.DOM.TimesSalesWorkspaceItemState() }
+                            .Select(state => ((IControl)dom.Restore(state, null)).ControlHost.Text).ToArray();
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.Equal(menu, restored);
+        }
+
         private static ACore LoadCore(out QuotesManager quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));

@@ -166,6 +166,67 @@ namespace ValbeZa.Tests.CoreComponents
         }
 
         /// <summary>
+        /// Enter in the web tab's address box opens the address typed there.
+        /// </summary>
+        [Fact]
+        public void EnterInTheAddressBoxOpensThePage()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
+            const string page = "http://127.0.0.1:20511/typed/";
+            string shown = null;
+            Exception error = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(page);
+                listener.Start();
+                listener.BeginGetContext(result =>
+                {
+                    var context = listener.EndGetContext(result);
+                    var body = Encoding.UTF8.GetBytes("<html><body>Typed page</body></html>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                        {
+                            var core = global::ValbeZa.Plugins.Core.Instance;
+                            WindowsFormsSynchronizationContext.AutoInstall = false;
+                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
+                            var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                            tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
+                            var tab = core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
+                            var url = (ComboBox)((Control)tab).Controls.Find("CbUrl", true).Single();
+                            url.Text = page;
+                            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                                .Invoke(url, new object[] { new KeyEventArgs(Keys.Enter) });
+                            var until = DateTime.Now.AddSeconds(30);
+                            while ((tab.CurrentUrl.Url != page || tab.GetBrowser().IsLoading) && DateTime.Now < until)
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(20);
+                            }
+                            shown = tab.CurrentUrl.Url;
+                            WindowsFormsSynchronizationContext.AutoInstall = true;
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            Assert.Equal(page, shown);
+        }
+
+        /// <summary>
         /// A web tab open when the program closes is kept with the workspace: the next start shows it again, on its
         /// address.
         /// </summary>

@@ -36,7 +36,8 @@ namespace ValbeZa.DOM
         }
 
         /// <summary>
-        /// The DOM or time and sales window of a saved state opens again in a document of the main window.
+        /// The DOM or time and sales window of a saved state opens again in a document of the main window,
+        /// under the caption the File menu gives it.
         /// </summary>
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
@@ -46,7 +47,7 @@ namespace ValbeZa.DOM
                 var timeSales = (TimeSalesControl)CreateTimeSalesControl();
                 timeSales.ApplyTemplate(timeSalesState.Template);
                 timeSales.Instrument = timeSalesState.InstrumentState?.Create(Core);
-                Core.GuiManager?.HostManager?.AddControl(timeSales, "Time & Sales", timeSales.Instrument?.Symbol);
+                Core.GuiManager?.HostManager?.AddControl(timeSales, "Time and Sales", timeSales.Instrument?.Symbol);
                 return timeSales;
             }
             var domState = state as DomWorkspaceItemState;
@@ -54,7 +55,7 @@ namespace ValbeZa.DOM
                 return null;
             var pad = (DomTradingPad)CreateTradingPad(Guid.NewGuid(), null, domState);
             pad.SetParameters(null, domState.InstrumentState?.Create(Core), null);
-            Core.GuiManager?.HostManager?.AddControl(pad, Name, pad.Instrument?.Symbol);
+            Core.GuiManager?.HostManager?.AddControl(pad, "Super DOM (testing purposes only)", pad.Instrument?.Symbol);
             return pad;
         }
 
