@@ -65,6 +65,44 @@ namespace ValbeZa.Tests.Notes
         }
 
         /// <summary>
+        /// After an edited note is saved, a key press in the grid brings "The note was saved." four seconds later.
+        /// </summary>
+        [Fact]
+        public void SavedNoteIsConfirmedAfterAKeyPress()
+        {
+            var core = LoadCore();
+            var instrument = new Instrument(core) { Symbol = "AAPL", Name = "Apple Inc.", InstrumentType = InstrumentType.Stock };
+            core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+            var manager = (NotesManager)core.GetPluginById(new Guid("33365087-E6B8-4516-982E-D917AA4790CB"));
+            var store = typeof(NotesManager).GetMethod("GetNoteStore", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, null);
+            store.GetType().GetMethod("AddEntry").Invoke(store, new[] { Activator.CreateInstance(typeof(NotesManager).Assembly.GetType("NoteData.NoteEntry"), 1, instrument, new DateTime(2024, 3, 1, 9, 30, 0), "Earnings") });
+
+            string message = null;
+            using (var form = new Form())
+            {
+                var window = (Control)manager.Restore(new NotesWorkspaceItemState { InstrumentId = instrument.Id }, null);
+                form.Controls.Add(window);
+                form.Show();
+                var grid = window.Controls.OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(false);
+                grid.CurrentCell.Value = "Earnings moved";
+                grid.EndEdit();
+                GuiManager.GuiManagerTests.WhenShown(box =>
+                {
+                    // Mono's message box paints its text: it is read from the box's string fields.
+                    message = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).FirstOrDefault(t => t != null && t.Contains("note"));
+                    box.Close();
+                });
+                grid.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Down) });
+                for (var end = DateTime.Now.AddSeconds(6); DateTime.Now < end && message == null; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+            }
+
+            Assert.Equal("The note was saved.", message);
+        }
+
+        /// <summary>
         /// The notes window opened from File > Notes is kept with the workspace when the program closes and is
         /// open again at the next start.
         /// </summary>

@@ -279,6 +279,27 @@ namespace ValbeZa.Tests.GuiManager
             Assert.False(visibleAfterClick);
         }
 
+        /// <summary>
+        /// A tray notification leaves once its expiry has passed, and the empty window closes.
+        /// </summary>
+        [Fact]
+        public void TrayNotificationClosesAfterItsExpiry()
+        {
+            bool shown = false, left = true;
+            RunProgram(core =>
+            {
+                core.GuiManager.TrayNotificationsManager.ShowNotification(new TrayNotification("cot", "COT data: loaded", TimeSpan.FromSeconds(1), null));
+                var canvas = Application.OpenForms.Cast<Form>().SelectMany(Descendants).OfType<Label>().Single(l => l.Text == "COT data: loaded").FindForm();
+                shown = canvas.Visible;
+                for (var end = DateTime.Now.AddSeconds(4); DateTime.Now < end && canvas.Visible; Thread.Sleep(20))
+                    Application.DoEvents();
+                left = canvas.Visible;
+            });
+
+            Assert.True(shown);
+            Assert.False(left);
+        }
+
         private sealed class Notification : ITrayNotification
         {
             public string Id { get; set; }
