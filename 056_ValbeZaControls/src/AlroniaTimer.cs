@@ -22,6 +22,8 @@ namespace ValbeZa.Controls
         private bool _enabled;
         // timer
         private Timer _timer = new Timer();
+        // started without a core: the own clock raises Tick too
+        private bool _clockRaisesTick;
 
         public event System.EventHandler Tick;
 
@@ -33,7 +35,12 @@ namespace ValbeZa.Controls
 
         public AlroniaTimer()
         {
-            _timer.Tick += (sender, e) => Elapsed?.Invoke(this, e);
+            _timer.Tick += (sender, e) =>
+            {
+                Elapsed?.Invoke(this, e);
+                if (_clockRaisesTick)
+                    OnSystemTimerTick(this, e);
+            };
         }
 
         /// <summary>
@@ -92,9 +99,10 @@ namespace ValbeZa.Controls
         public object Tag { get; set; }
         public void Start()
         {
-            // Without a core there is no timer service: only the timer's own clock (Elapsed) starts.
+            // Without a core there is no timer service: the timer's own clock raises Tick (and Elapsed).
             if (this.core == null)
             {
+                _clockRaisesTick = true;
                 StartClock();
                 return;
             }
@@ -106,6 +114,7 @@ namespace ValbeZa.Controls
         {
             // Registers the tick callback with the current interval; changing Interval later does
             // not affect a running registration.
+            _clockRaisesTick = false;
             core.TimerService.StartTicking(_interval,  OnTimerServiceTick);
             StartClock();
         }

@@ -91,7 +91,7 @@ namespace NotesUi
             // TickTimer
             // 
             this.TickTimer.Interval = 4000;
-            this.TickTimer.Elapsed += new System.EventHandler(this.OnTimerElapsed);
+            this.TickTimer.Tick += new System.EventHandler(this.OnTimerElapsed);
             // 
             // cmenuMain
             // 

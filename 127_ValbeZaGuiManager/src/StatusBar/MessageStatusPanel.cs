@@ -83,10 +83,10 @@ namespace ValbeZa.GuiManager.StatusBar
             // start blinking
             currentlyNotificating = true;
             this.ResetBlinking();
-            // Removing before adding keeps exactly one subscription to the timer's own clock when
-            // notifications are started repeatedly (the panel has no core for the timer service's Tick).
-            alroniaTimer.Elapsed -= AlroniaTimer_Tick;
-            alroniaTimer.Elapsed += AlroniaTimer_Tick;
+            // Removing before adding keeps exactly one Tick subscription when notifications are
+            // started repeatedly.
+            alroniaTimer.Tick -= AlroniaTimer_Tick;
+            alroniaTimer.Tick += AlroniaTimer_Tick;
         }
         /// <summary>
         /// Stops the notification
@@ -98,7 +98,7 @@ namespace ValbeZa.GuiManager.StatusBar
             // restore standard label
             ResetBlinking();
 
-            alroniaTimer.Elapsed -= AlroniaTimer_Tick;
+            alroniaTimer.Tick -= AlroniaTimer_Tick;
 
             // The callback and stop handler run once and are then cleared, so a second StopNotify
             // does not call them again.

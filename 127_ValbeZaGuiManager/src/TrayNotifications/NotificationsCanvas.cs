@@ -204,8 +204,7 @@ namespace ValbeZa.GuiManager.TrayNotifications
             alroniaTimerCheckNotifications = new AlroniaTimer(components) { Interval = 1000 };
             alroniaTimerScale = new AlroniaTimer(components) { Interval = 50 };
             flPanelNotificationsContainer = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
-            // The canvas's timers have no core for the timer service's Tick: the check runs on the timer's own clock.
-            alroniaTimerCheckNotifications.Elapsed += (sender, e) => CheckIdleNotifications();
+            alroniaTimerCheckNotifications.Tick += (sender, e) => CheckIdleNotifications();
             alroniaTimerScale.Tick += TimerScaleTick;
             notificationsCanvasCaption.CloseClick += (sender, e) =>
             {
