@@ -138,12 +138,15 @@ namespace ValbeZa.Core.AlroniaMainService
         }
 
         /// <summary>
-        /// The local store of the server's messages (in the data directory), made on first use.
+        /// The local store of the server's messages (in the data directory), made on first use; once made it
+        /// is read without the session's lock, which a disconnect holds while it closes the channel.
         /// </summary>
         internal IMessagesStore MessagesStore
         {
             get
             {
+                if (messagesStore != null)
+                    return messagesStore;
                 lock (locker)
                     return messagesStore ?? (messagesStore = CreateMessagesStore());
             }

@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using ValbeZa.Core;
 using ValbeZa.Core.AlroniaMainService;
 using ValbeZa.Core.Srv;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.TelteNor;
 using Xunit;
@@ -43,6 +46,32 @@ namespace ValbeZa.Tests.Core
             Assert.Throws<InvalidOperationException>(() => session.MarkMessageAsReaded(kept));
             Assert.Equal(MessageStatus.Closed, session.GetLastMessages(new DateTime(2026, 12, 1), 10).Single().Status);
             Assert.Equal(new[] { 7L }, session.MessagesStore.GetPendingMessages4MarkAsReaded());
+        }
+
+        /// <summary>
+        /// The session's disconnect holds its lock while it closes the channel of a refused login (under Mono
+        /// up to the channel's close time-out, about a minute); the kept messages, which File > Server Messages
+        /// lists, are read meanwhile, without waiting for that lock.
+        /// </summary>
+        [Fact]
+        public void KeptMessagesAreReadWhileTheSessionCloses()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-messages-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            Assert.Empty(core.MessageHandler.GetMessages());
+            var locker = ((ValbeZaServicesHelper.ICallerServiceProvider)core.TelteNor).Locker;
+            using (var held = new ManualResetEventSlim())
+            using (var closed = new ManualResetEventSlim())
+            {
+                var closing = Task.Run(() => { lock (locker) { held.Set(); closed.Wait(); } });
+                held.Wait();
+                var read = Task.Run(() => core.MessageHandler.GetMessages());
+                var answered = read.Wait(TimeSpan.FromSeconds(5));
+                closed.Set();
+                closing.Wait();
+                Assert.True(answered);
+            }
         }
     }
 }
