@@ -16,7 +16,7 @@ namespace ValbeZa.GuiManager.StatusBar
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            statusBarLayout = new FlexLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0), BackColor = Color.Transparent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            statusBarLayout = new FlexLayoutPanel { Dock = DockStyle.Fill, WrapContents = true, Margin = new Padding(0), BackColor = Color.Transparent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             Controls.Add(statusBarLayout);
             Name = "ConnectControlsContainer";
             Size = new Size(200, 22);

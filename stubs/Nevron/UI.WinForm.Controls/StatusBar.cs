@@ -93,6 +93,15 @@ namespace Nevron.UI.WinForm.Controls
 		{
 			get { return this.Container.Children; }
 		}
+
+		/// <summary>A panel that sizes itself to its content grows no wider than the bar.</summary>
+		protected override void OnLayout(LayoutEventArgs levent)
+		{
+			foreach (NStatusBarPanel panel in this.Panels)
+				if (panel.AutoSize)
+					panel.MaximumSize = new Size(this.ClientSize.Width, 0);
+			base.OnLayout(levent);
+		}
 	}
 
 	/// <summary>The controls a status bar panel shows; they fill the panel.</summary>

@@ -14,7 +14,8 @@ namespace ValbeZa.Tests.GuiManager
         /// A datafeed connection whose status changes shows in the main window's status bar under its
         /// connection's name with a dot of the status colour, and the status bar manager lists it with
         /// its status. With a second connection, each dot stands just before its own label, and the panel
-        /// widens to show both names whole. Every panel of the bar stands within the main window.
+        /// widens to show both names whole. With fifteen connections every panel of the bar, the
+        /// connections' one too, stands within the main window, the last name within its panel.
         /// </summary>
         [Fact]
         public void DatafeedConnectionShowsItsStatusInTheStatusBar()
@@ -22,7 +23,7 @@ namespace ValbeZa.Tests.GuiManager
             StatusBarDatafeedConnection[] listed = null;
             string label = null;
             Color dot = Color.Empty, otherDot = Color.Empty;
-            int otherRight = 0, panelWidth = 0;
+            int otherRight = 0, lastRight = 0, panelWidth = 0;
             string outside = null;
             RunProgram(core =>
             {
@@ -35,6 +36,12 @@ namespace ValbeZa.Tests.GuiManager
                 var other = new Mock<IDatafeed>();
                 other.Setup(d => d.Name).Returns("Other datafeed");
                 statusBar.UpdateConnectionStatusControl(other.Object, DatafeedConnectionStatus.Disconnected);
+                for (int i = 0; i < 13; i++)
+                {
+                    var paper = new Mock<IDatafeed>();
+                    paper.Setup(d => d.Name).Returns("Paper account " + i);
+                    statusBar.UpdateConnectionStatusControl(paper.Object, DatafeedConnectionStatus.Connected);
+                }
 
                 listed = statusBar.GetConnectionsAtStatusBar().ToArray();
                 var controls = Descendants(core.GuiManager.MainWindow).ToList();
@@ -50,6 +57,8 @@ namespace ValbeZa.Tests.GuiManager
                 var otherLabel = controls.OfType<Label>().Single(l => l.Name == "Other datafeed");
                 var panel = otherLabel.Parent.Parent.Parent;
                 otherRight = panel.PointToClient(otherLabel.PointToScreen(new Point(otherLabel.PreferredWidth, 0))).X;
+                var lastLabel = controls.OfType<Label>().Single(l => l.Name == "Paper account 12");
+                lastRight = panel.PointToClient(lastLabel.PointToScreen(new Point(lastLabel.PreferredWidth, 0))).X;
                 panelWidth = panel.ClientSize.Width;
                 var bar = panel.Parent;
                 outside = string.Join(",", bar.Controls.Cast<Control>().Where(c => c.Visible && (c.Right > bar.ClientSize.Width || c.Bottom > bar.ClientSize.Height)).Select(c => c.GetType().Name));
@@ -61,6 +70,7 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(Color.Green.ToArgb(), dot.ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), otherDot.ToArgb());
             Assert.InRange(otherRight, 1, panelWidth);
+            Assert.InRange(lastRight, 1, panelWidth);
             Assert.Equal("", outside);
         }
     }
