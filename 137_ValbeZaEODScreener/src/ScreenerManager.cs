@@ -200,7 +200,11 @@ namespace ValbeZa.EODScreener
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
+#if UNRESOLVED_API
+            if (state.Id == GuiFinVizScreenerState.GuiFinVizScreenerStateGuid)
+#else
             if (state is GuiFinVizScreenerState)
+#endif
             {
                 // Without the license the saved image is removed from the cache and no window is
                 // restored.
@@ -235,8 +239,12 @@ namespace ValbeZa.EODScreener
                 
             }
 
+#if UNRESOLVED_API
+            else if (state.Id == GuiEODScreenerState.GuiEODScreenerStateGuid)
+#else
             else
             if (state is GuiEODScreenerState)
+#endif
             {
                 if (!ValbeZaLicenseManager.Instance.CheckFeature(Features.Screener.FeatureNative))
                 {
@@ -265,7 +273,11 @@ namespace ValbeZa.EODScreener
         {
             // Only the first controller found is saved: a FinViz screener takes precedence, and
             // the end-of-day screener is used only when no FinViz controller exists.
+#if UNRESOLVED_API
+            var finVizScreenerController = ValbeZa.Internal.Controller.GetController<CtlFinVizScreener>();
+#else
             var finVizScreenerController = _finVizScreeners.FirstOrDefault();
+#endif
             if (finVizScreenerController != null)
             {
                 var item = ExecuteOnRender(() => finVizScreenerController.GetState());
@@ -273,7 +285,11 @@ namespace ValbeZa.EODScreener
                 return item;
             }
 
+#if UNRESOLVED_API
+            var eodScreenerController = ValbeZa.Internal.Controller.GetController<CtlEodScreener>();
+#else
             var eodScreenerController = _eodScreeners.FirstOrDefault();
+#endif
             if (eodScreenerController != null)
             {
                 var item = ExecuteOnRender(() => eodScreenerController.GetState());
