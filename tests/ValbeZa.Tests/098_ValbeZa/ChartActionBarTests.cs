@@ -79,6 +79,35 @@ namespace ValbeZa.Tests.ChartManager
             }
         }
 
+        /// <summary>
+        /// A broker account that connects while the chart is open (the trading manager takes it in off the GUI thread,
+        /// as the realtime manager connects it) repaints the action bar, so Buy and Sell turn active at once.
+        /// </summary>
+        [Fact]
+        public void ActionBarRepaintsWhenAnAccountConnects()
+        {
+            var trading = new ValbeZa.TradingManager.TradingManager();
+            trading.Init(_core.Object);
+            _core.Setup(c => c.TradingManager).Returns(trading);
+            var chart = OpenChart();
+            using (var form = new Form { Size = new Size(700, 500) })
+            {
+                form.Controls.Add((Control)chart);
+                form.Show();
+                var bar = ((Control)chart).Controls.Cast<Control>().Single(c => c.GetType().Name == "ActionBarControl");
+                for (var wait = DateTime.Now.AddSeconds(1); DateTime.Now < wait; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                var paints = 0;
+                bar.Paint += (s, e) => paints++;
+
+                System.Threading.Tasks.Task.Run(() => trading.AddDatafeed(new Mock<IDatafeedOrders>().Object)).Wait();
+                for (var wait = DateTime.Now.AddSeconds(5); paints == 0 && DateTime.Now < wait; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.True(trading.CanTrade(_instrument));
+                Assert.NotEqual(0, paints);
+            }
+        }
+
         private static int DarkestOfTheBuySellButtons(Control bar)
         {
             using (var image = new Bitmap(bar.Width, bar.Height))

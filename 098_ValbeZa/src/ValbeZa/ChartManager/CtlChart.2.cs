@@ -700,24 +700,33 @@ namespace ValbeZa.ChartManager
 
         #region Datafeed
 
+        private ITradingManager _tradingManager;
+
+        /// <summary>
+        /// Follows the trading manager's brokers (an account that connects or disconnects): the action bar's Buy and
+        /// Sell follow CanTrade.
+        /// </summary>
         private void ConnectDataFeed()
         {
-
+            _tradingManager = _core?.TradingManager;
+            if (_tradingManager != null)
+                _tradingManager.TradingDatafeedChanged += OnConnectionStatusChanged;
         }
 
         private void DisconnectDataFeed()
         {
-
+            if (_tradingManager != null)
+                _tradingManager.TradingDatafeedChanged -= OnConnectionStatusChanged;
         }
 
         private void OnConnectionStatusChanged(object sender, EventArgs e)
         {
-
+            OnUiThread(UpdateConnectionStatus);
         }
 
         private void UpdateConnectionStatus()
         {
-
+            _actionBar.Invalidate();
         }
 
         private void OnSessionEnded(object sender, EventArgs e)

@@ -32,6 +32,7 @@ namespace ValbeZa.ChartManager
             {
                 _quickTrader?.Dispose();
                 _zendaRiaConnector?.Dispose();
+                DisconnectDataFeed();
             }
             base.Dispose(disposing);
         }

@@ -42,6 +42,7 @@ namespace ValbeZa.ChartManager
                 Disposed += (s, e) => ordersTemplates.TemplatesChanged -= onTemplates;
             }
             HistoryRequestChanged += (s, e) => UpdateActionBar();
+            ConnectDataFeed();
         }
 
         public bool IsActionBarEnabled
