@@ -134,9 +134,12 @@ namespace ValbeZa.TradingManager
         {
             IDatafeedOrders datafeed;
             lock (_sync)
+            {
                 if (account != null && _accountDatafeeds.TryGetValue(account, out datafeed))
                     return datafeed;
-            return account?.Datafeed as IDatafeedOrders;
+                datafeed = account?.Datafeed as IDatafeedOrders;
+                return datafeed != null && _datafeeds.Contains(datafeed) ? datafeed : null;
+            }
         }
 
         private void OnDatafeedAccountChanged(object sender, DatafeedAccountChangedEventArgs e)

@@ -64,6 +64,18 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Equal((120 - 105) * 20, position.OpenProfitLoss, 6);
         }
 
+        /// <summary>
+        /// A disconnected account can't trade any more: its instrument's Buy/Sell and orders need a connected broker.
+        /// </summary>
+        [Fact]
+        public void DisconnectedAccountCanNoLongerTrade()
+        {
+            Assert.True(_core.TradingManager.CanTrade(_instrument));
+            var realtime = _core.RealtimeManager;
+            realtime.DisconnectDatafeed(_core.TradingManager.CurrentDatafeeds.Single().AccountConnection, true);
+            Assert.False(_core.TradingManager.CanTrade(_instrument));
+        }
+
         [Fact]
         public void LimitOrderWaitsThenFillsWhenPriceCrosses()
         {
