@@ -139,8 +139,9 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// A name typed into the Name cell of an input's row in the strategy step's grid is that input's name (Mono adds
-        /// the row once the new row is entered).
+        /// A name typed into the Name cell of an input's row in the strategy step's grid is that input's name, and the
+        /// step's inputs are the rows typed into: the grid's empty last row is none (Mono adds the row once the new row
+        /// is entered, and binds further items of the list to the new row).
         /// </summary>
         [Fact]
         public void InputNameTypedIntoTheStrategyGridStays()
@@ -159,7 +160,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 grid.NotifyCurrentCellDirty(true);
                 grid.EndEdit();
                 grid.CurrentCell = grid.Rows[0].Cells[3];
-                Assert.Equal("Period", ((ValbeZa.API.GUI.StrategyWizard.StrategyParameters)step.GetParameters()).InputParameters[0].Name);
+                Assert.Equal(new[] { "Period" }, ((ValbeZa.API.GUI.StrategyWizard.StrategyParameters)step.GetParameters()).InputParameters.Select(p => p.Name).ToArray());
             }
         }
 
