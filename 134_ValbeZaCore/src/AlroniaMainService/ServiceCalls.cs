@@ -266,6 +266,9 @@ namespace ValbeZa.Core.AlroniaMainService
 
         /// <summary>
         /// Closes the channel (aborts it when it can't be closed); the session is then disconnected.
+        /// Under Mono an opened duplex channel's Close() waits on a handle only Mono's unused asynchronous receive
+        /// sets, so whatever the service sends or closes, it throws TimeoutException after a fixed minute (not the
+        /// binding's CloseTimeout) and the channel is aborted here.
         /// </summary>
         void CloseConnection()
         {
