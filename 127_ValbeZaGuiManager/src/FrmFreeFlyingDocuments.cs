@@ -57,6 +57,9 @@ namespace ValbeZa.GuiManager
             // btnMaximizeRestore
             this._maximizeRestoreButton = new CaptionButton(CaptionButton.Kind.Maximize, Captions.MAXIMIZE + "/" + Captions.RESTORE_DOWN);
             this._maximizeRestoreButton.Click += btnMaximizeRestore_Click;
+            // It stands in the caption while the window is maximized, over the tab strip like the base's buttons.
+            this.Controls.Add(this._maximizeRestoreButton);
+            this._maximizeRestoreButton.BringToFront();
 
             // btnMinimize
             this._btnMinimize = new CaptionButton(CaptionButton.Kind.Minimize, Captions.MINIMIZE);
@@ -310,6 +313,7 @@ namespace ValbeZa.GuiManager
             if (_btnClose == null) return;
             // One of two buttons is laid out, depending on whether the window is maximized.
             CaptionButton btnMaximizeRestore = (this.IsMaximized() ? this._maximizeRestoreButton : _btnMaximize);
+            (btnMaximizeRestore == _btnMaximize ? this._maximizeRestoreButton : _btnMaximize).Visible = false;
 
             const int BUTTON_HEIGHT = btnHeight;
             const int BUTTON_WIDTH = btnWidth;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.GuiManager;
+using CaptionButton = ValbeZa.GuiManager.CaptionButtons.CaptionButton;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -40,6 +41,33 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(floated, "the notes document did not float out");
             Assert.True(docked, "the notes document is not back in the main window");
             Assert.True(windowClosed, "the empty documents window stayed open");
+        }
+
+        /// <summary>
+        /// The documents window a detached document floats in carries the caption buttons it builds: Minimize,
+        /// Maximize and Close from left to right over its top right corner, and the Maximize/Restore Down button it
+        /// lays out while maximized, hidden while the window is normal.
+        /// </summary>
+        [Fact]
+        public void DocumentsWindowCarriesItsCaptionButtons()
+        {
+            string[] shown = null;
+            bool? restoreVisible = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var menu = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>();
+                menu.First().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick();
+                menu.Single(i => i.Text == "&Window").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "DetachTab").PerformClick();
+
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FrmFreeFlyingDocuments");
+                var buttons = window.Controls.OfType<CaptionButton>().ToList();
+                shown = buttons.Where(b => b.Visible).OrderBy(b => b.Left).Select(b => b.ButtonKind + " " + b.ToolTipText).ToArray();
+                restoreVisible = buttons.SingleOrDefault(b => b.ToolTipText == "Maximize/Restore Down")?.Visible;
+            });
+
+            Assert.Equal(new[] { "Minimize Minimize", "Maximize Maximize", "Close Close" }, shown);
+            Assert.False(restoreVisible, "the window does not carry its Maximize/Restore Down button");
         }
 
         /// <summary>
