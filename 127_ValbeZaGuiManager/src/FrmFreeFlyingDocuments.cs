@@ -202,6 +202,9 @@ namespace ValbeZa.GuiManager
         protected override void OnActivated(EventArgs e)
         {
             base.OnActivated(e);
+            // The sub-items Minimize hid show again once the window is back.
+            foreach (Control item in SubItems.OfType<Control>())
+                item.Show();
         }
         /// <summary>
         /// Expects a selected tab. With SelectedTabIndex at -1 the indexer is read at -1.

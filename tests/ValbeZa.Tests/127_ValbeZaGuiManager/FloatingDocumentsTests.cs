@@ -71,6 +71,36 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
+        /// The documents window's Minimize caption button hides its documents while the window is down; once the
+        /// window is active again they show again.
+        /// </summary>
+        [Fact]
+        public void MinimizedDocumentsWindowShowsItsDocumentsAgain()
+        {
+            bool hidden = false, shownAgain = false;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var menu = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>();
+                menu.First().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick();
+                var notes = (Control)main.SubItems.Single(item => item.GetType().Name == "NotesControl");
+                menu.Single(i => i.Text == "&Window").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "DetachTab").PerformClick();
+
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FrmFreeFlyingDocuments");
+                var minimize = window.Controls.OfType<CaptionButton>().Single(b => b.ButtonKind == CaptionButton.Kind.Minimize);
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(minimize, new object[] { EventArgs.Empty });
+                hidden = !notes.Visible;
+
+                // The window comes back active; Xvfb has no window manager to activate it, so the test raises it.
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window, new object[] { EventArgs.Empty });
+                shownAgain = notes.Visible;
+            });
+
+            Assert.True(hidden, "Minimize left the document shown");
+            Assert.True(shownAgain, "the document stayed hidden once its window was back");
+        }
+
+        /// <summary>
         /// Two windows in one group: what one tells the group (an instrument) reaches the group's listeners with the
         /// group and the window that told it; the group is stored and read back at the next start, and a removed
         /// group holds no window any more.
