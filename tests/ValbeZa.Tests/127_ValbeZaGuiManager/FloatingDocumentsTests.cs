@@ -72,12 +72,12 @@ namespace ValbeZa.Tests.GuiManager
 
         /// <summary>
         /// The documents window's Minimize caption button hides its documents while the window is down; once the
-        /// window is active again they show again.
+        /// window is active again they show again, and a hidden document attached back shows in the main window.
         /// </summary>
         [Fact]
         public void MinimizedDocumentsWindowShowsItsDocumentsAgain()
         {
-            bool hidden = false, shownAgain = false;
+            bool hidden = false, shownAgain = false, attachedShown = false;
             GuiManagerTests.RunProgram(core =>
             {
                 var main = (FrmMainHost)core.GuiManager.MainWindow;
@@ -94,10 +94,17 @@ namespace ValbeZa.Tests.GuiManager
                 // The window comes back active; Xvfb has no window manager to activate it, so the test raises it.
                 typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window, new object[] { EventArgs.Empty });
                 shownAgain = notes.Visible;
+
+                // Without a window manager Minimize leaves the window up, empty; its Attach brings the document back.
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(minimize, new object[] { EventArgs.Empty });
+                window.ContextMenuStrip.Items[0].PerformClick();
+                Application.DoEvents();
+                attachedShown = main.SubItems.Contains((IWorkspaceItem)notes) && notes.Visible;
             });
 
             Assert.True(hidden, "Minimize left the document shown");
             Assert.True(shownAgain, "the document stayed hidden once its window was back");
+            Assert.True(attachedShown, "the attached document stayed hidden in the main window");
         }
 
         /// <summary>
