@@ -519,9 +519,9 @@ namespace ValbeZa.GuiManager
         {
             var window = control.FindForm() as FrmFreeFlyingDocuments;
             var name = (control.Parent as TabPage)?.Text ?? control.Text;
-            AddControl((IControl)control, name, name);
             // A document the window's Minimize hid shows again in the main window.
             control.Show();
+            AddControl((IControl)control, name, name);
             if (activate)
                 _dockManager.DocumentManager.ActiveDocument = _dockManager.DocumentManager.Documents.FirstOrDefault(d => d.Client == control);
             if (window != null && !window.SubItems.Any())
