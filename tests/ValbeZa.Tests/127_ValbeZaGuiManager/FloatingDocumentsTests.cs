@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.GuiManager;
+using CaptionButton = ValbeZa.GuiManager.CaptionButtons.CaptionButton;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -40,6 +41,70 @@ namespace ValbeZa.Tests.GuiManager
             Assert.True(floated, "the notes document did not float out");
             Assert.True(docked, "the notes document is not back in the main window");
             Assert.True(windowClosed, "the empty documents window stayed open");
+        }
+
+        /// <summary>
+        /// The documents window a detached document floats in carries the caption buttons it builds: Minimize,
+        /// Maximize and Close from left to right over its top right corner, and the Maximize/Restore Down button it
+        /// lays out while maximized, hidden while the window is normal.
+        /// </summary>
+        [Fact]
+        public void DocumentsWindowCarriesItsCaptionButtons()
+        {
+            string[] shown = null;
+            bool? restoreVisible = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var menu = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>();
+                menu.First().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick();
+                menu.Single(i => i.Text == "&Window").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "DetachTab").PerformClick();
+
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FrmFreeFlyingDocuments");
+                var buttons = window.Controls.OfType<CaptionButton>().ToList();
+                shown = buttons.Where(b => b.Visible).OrderBy(b => b.Left).Select(b => b.ButtonKind + " " + b.ToolTipText).ToArray();
+                restoreVisible = buttons.SingleOrDefault(b => b.ToolTipText == "Maximize/Restore Down")?.Visible;
+            });
+
+            Assert.Equal(new[] { "Minimize Minimize", "Maximize Maximize", "Close Close" }, shown);
+            Assert.False(restoreVisible, "the window does not carry its Maximize/Restore Down button");
+        }
+
+        /// <summary>
+        /// The documents window's Minimize caption button hides its documents while the window is down; once the
+        /// window is active again they show again, and a hidden document attached back shows in the main window.
+        /// </summary>
+        [Fact]
+        public void MinimizedDocumentsWindowShowsItsDocumentsAgain()
+        {
+            bool hidden = false, shownAgain = false, attachedShown = false;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var main = (FrmMainHost)core.GuiManager.MainWindow;
+                var menu = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>();
+                menu.First().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "Notes").PerformClick();
+                var notes = (Control)main.SubItems.Single(item => item.GetType().Name == "NotesControl");
+                menu.Single(i => i.Text == "&Window").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "DetachTab").PerformClick();
+
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FrmFreeFlyingDocuments");
+                var minimize = window.Controls.OfType<CaptionButton>().Single(b => b.ButtonKind == CaptionButton.Kind.Minimize);
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(minimize, new object[] { EventArgs.Empty });
+                hidden = !notes.Visible;
+
+                // The window comes back active; Xvfb has no window manager to activate it, so the test raises it.
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(window, new object[] { EventArgs.Empty });
+                shownAgain = notes.Visible;
+
+                // Without a window manager Minimize leaves the window up, empty; its Attach brings the document back.
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(minimize, new object[] { EventArgs.Empty });
+                window.ContextMenuStrip.Items[0].PerformClick();
+                Application.DoEvents();
+                attachedShown = main.SubItems.Contains((IWorkspaceItem)notes) && notes.Visible;
+            });
+
+            Assert.True(hidden, "Minimize left the document shown");
+            Assert.True(shownAgain, "the document stayed hidden once its window was back");
+            Assert.True(attachedShown, "the attached document stayed hidden in the main window");
         }
 
         /// <summary>
