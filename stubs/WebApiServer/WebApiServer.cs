@@ -12,7 +12,8 @@
 //    hours, days, weeks, months) and count, prices in ticks of the contract's scale, one report.
 //  - market data subscription (level > 0): twice a second each subscribed contract gets its next bar of
 //    the file as a trade (close, volume) and best bid and ask (close); from level 4 (the order book) also a
-//    bid at the bar's low and an ask at its high, each with the bar's volume; level 0 ends it.
+//    bid at the bar's low and an ask at its high, each with the bar's volume: the session's book for the
+//    contract, whose levels that are no longer in it are sent first with volume 0; level 0 ends it.
 //  - time and sales request (GET): the file's bars between from and to as trades (close, volume, at the
 //    bar's time), one report.
 //  - accounts: one account named after the user; orders: new ones are taken (WORKING, numbered 1, 2, ...),
@@ -111,6 +112,8 @@ namespace WebApiServer
             public uint TradeSubscriptionId;
             public readonly Dictionary<uint, int> Subscribed = new Dictionary<uint, int>();
             public readonly HashSet<uint> Depth = new HashSet<uint>();
+            /// <summary>The order book levels last sent for each contract of Depth.</summary>
+            public readonly Dictionary<uint, List<Quote>> Book = new Dictionary<uint, List<Quote>>();
             public readonly object Sync = new object();
             public Dictionary<string, OrderStatus> Orders;
             public DateTime LastActivity = DateTime.UtcNow;
@@ -438,7 +441,10 @@ namespace WebApiServer
                     if (subscription.level >= DepthOfMarketLevel)
                         session.Depth.Add(subscription.contract_id);
                     else
+                    {
                         session.Depth.Remove(subscription.contract_id);
+                        session.Book.Remove(subscription.contract_id);
+                    }
                     var answer = new ServerMsg();
                     answer.market_data_subscription_status.Add(new MarketDataSubscriptionStatus
                     {
@@ -648,8 +654,18 @@ namespace WebApiServer
                         data.quote.Add(new Quote { type = (uint)Quote.Type.BESTASK, quote_utc_time = now, price = ToPrice(bar.Close) });
                         if (session.Depth.Contains(contractId))
                         {
-                            data.quote.Add(new Quote { type = (uint)Quote.Type.BID, quote_utc_time = now, price = ToPrice(bar.Low), volume = (ulong)bar.Volume });
-                            data.quote.Add(new Quote { type = (uint)Quote.Type.ASK, quote_utc_time = now, price = ToPrice(bar.High), volume = (ulong)bar.Volume });
+                            var book = new List<Quote>
+                            {
+                                new Quote { type = (uint)Quote.Type.BID, quote_utc_time = now, price = ToPrice(bar.Low), volume = (ulong)bar.Volume },
+                                new Quote { type = (uint)Quote.Type.ASK, quote_utc_time = now, price = ToPrice(bar.High), volume = (ulong)bar.Volume },
+                            };
+                            // A level that left the book is taken off: its side and price with volume 0.
+                            List<Quote> sent;
+                            if (session.Book.TryGetValue(contractId, out sent))
+                                data.quote.AddRange(sent.Where(q => !book.Any(b => b.type == q.type && b.price == q.price))
+                                    .Select(q => new Quote { type = q.type, quote_utc_time = now, price = q.price, volume = 0 }));
+                            session.Book[contractId] = book;
+                            data.quote.AddRange(book);
                         }
                         answer.real_time_market_data.Add(data);
                     }

@@ -151,6 +151,37 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// A ladder the user scrolled keeps its first shown price when an update rebuilds it.
+        /// </summary>
+        [Fact]
+        public void ScrolledLadderKeepsItsFirstShownPrice()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            ((Control)pad).Size = new Size(400, 300);
+            ((Control)pad).CreateControl();
+            pad.SetParameters(null, instrument, null);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            Action<double, Level2UpdateType> book = (price, side) =>
+            {
+                quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, price, 5, side, Exchanges.Unknown));
+                for (var i = 0; i < 5; i++)
+                    Application.DoEvents();
+            };
+            book(100, Level2UpdateType.Bid);
+            book(110, Level2UpdateType.Ask);
+            grid.FirstDisplayedScrollingRowIndex = 20;
+            var shown = grid.Rows[20].Cells["Price"].Value;
+
+            book(111, Level2UpdateType.Ask);
+
+            Assert.Equal(shown, grid.Rows[grid.FirstDisplayedScrollingRowIndex].Cells["Price"].Value);
+            Assert.Equal("113.50", grid.Rows[0].Cells["Price"].Value);
+        }
+
+        /// <summary>
         /// The DOM settings the dialog saves are read back from the user's Config folder.
         /// </summary>
         [Fact]

@@ -199,6 +199,35 @@ namespace ValbeZa.Tests.QUAREVIA
         }
 
         /// <summary>
+        /// A level that leaves the gateway's book comes with volume 0 and leaves the DOM ladder: after
+        /// the next bar's book the ladder shows one bid and one ask.
+        /// </summary>
+        [Fact]
+        public void LevelLeavingTheBookLeavesTheLadder()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6", NativeTickSize = 0.25 };
+                var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+                ((System.Windows.Forms.Control)pad).CreateControl();
+                pad.SetParameters(null, instrument, null);
+                var grid = ((System.Windows.Forms.Control)pad).Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                Func<string, List<string>> sized = column => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                    .Where(r => r.Cells[column].Value != null).Select(r => (string)r.Cells["Price"].Value).ToList();
+
+                var end = DateTime.Now.AddSeconds(20);
+                while (DateTime.Now < end && !(sized("Bid").Contains("5100.00") && sized("Ask").Contains("5120.00")))
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.Equal(new[] { "5100.00" }, sized("Bid"));
+                Assert.Equal(new[] { "5120.00" }, sized("Ask"));
+            }
+        }
+
+        /// <summary>
         /// The ticks between two times are the trades of the gateway's time and sales report.
         /// </summary>
         [Fact]
