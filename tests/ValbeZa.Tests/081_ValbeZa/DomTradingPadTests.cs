@@ -172,13 +172,18 @@ namespace ValbeZa.Tests.DOM
             };
             book(100, Level2UpdateType.Bid);
             book(110, Level2UpdateType.Ask);
-            grid.FirstDisplayedScrollingRowIndex = 20;
-            var shown = grid.Rows[20].Cells["Price"].Value;
+            // The user turns the mouse wheel down over the ladder.
+            var wheel = typeof(DataGridView).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            for (var i = 0; i < 4; i++)
+                wheel.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 100, -120) });
+            Func<object> firstShown = () => grid.Rows[grid.HitTest(1, grid.ColumnHeadersHeight + 1).RowIndex].Cells["Price"].Value;
+            var shown = firstShown();
+            Assert.NotEqual("112.50", shown);
 
             book(111, Level2UpdateType.Ask);
 
-            Assert.Equal(shown, grid.Rows[grid.FirstDisplayedScrollingRowIndex].Cells["Price"].Value);
             Assert.Equal("113.50", grid.Rows[0].Cells["Price"].Value);
+            Assert.Equal(shown, firstShown());
         }
 
         /// <summary>

@@ -208,9 +208,9 @@ namespace ValbeZa.DOM
         private void RefreshLadder()
         {
             // The price the user scrolled to stays the ladder's first shown row.
-            var first = _ladder.FirstDisplayedScrollingRowIndex;
-            var firstPrice = first >= 0 && first < _ladder.Rows.Count ? _ladder.Rows[first].Tag as double? : null;
-            _ladder.Rows.Clear();
+            var first = _ladder.FirstShownRowIndex;
+            var firstPrice = first >= 0 ? _ladder.Rows[first].Tag as double? : null;
+            _ladder.ClearRows();
             var tick = TickSize;
             var prices = _book.Keys.Select(k => k.Item3).ToList();
             if (prices.Count == 0 && _last > 0)
@@ -250,7 +250,7 @@ namespace ValbeZa.DOM
             // One call adds them all (the grid lays out and repaints once, not once a row).
             _ladder.Rows.AddRange(rows.ToArray());
             if (firstPrice.HasValue)
-                _ladder.FirstDisplayedScrollingRowIndex = (int)Math.Max(0, Math.Min(rows.Count - 1, top - Math.Round(firstPrice.Value / tick)));
+                _ladder.ShowFirst((int)Math.Max(0, Math.Min(rows.Count - 1, top - Math.Round(firstPrice.Value / tick))));
         }
 
         private void OnLadderCellClick(object sender, DataGridViewCellEventArgs e)

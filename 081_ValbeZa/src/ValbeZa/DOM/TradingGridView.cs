@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace ValbeZa.DOM
@@ -7,5 +8,38 @@ namespace ValbeZa.DOM
     /// </summary>
     internal class TradingGridView : DataGridView
     {
+        /// <summary>
+        /// The index of the first row shown under the column headers, -1 without one. It is read from
+        /// where the rows are drawn: under Mono FirstDisplayedScrollingRowIndex only keeps what it is set to.
+        /// </summary>
+        internal int FirstShownRowIndex
+        {
+            get { return HitTest(1, ColumnHeadersHeight + 1).RowIndex; }
+        }
+
+        /// <summary>
+        /// Empties the grid from its top, so the scroll position starts again with the new rows (Mono
+        /// keeps the scroll bar's position when the rows are cleared and draws from the first row).
+        /// </summary>
+        internal void ClearRows()
+        {
+            if (Rows.Count > 0)
+                CurrentCell = Rows[0].Cells[0];
+            Rows.Clear();
+        }
+
+        /// <summary>
+        /// Scrolls the rows so the row of the index is the first shown: the current cell goes to the
+        /// last row of that view, which scrolls the grid under .NET and Mono alike, and is let go.
+        /// </summary>
+        internal void ShowFirst(int index)
+        {
+            var last = Math.Min(Rows.Count - 1, index + DisplayedRowCount(false) - 1);
+            if (index <= 0 || last < 0)
+                return;
+            CurrentCell = Rows[last].Cells[0];
+            FirstDisplayedScrollingRowIndex = index;
+            CurrentCell = null;
+        }
     }
 }
