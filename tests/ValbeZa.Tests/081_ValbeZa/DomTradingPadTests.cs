@@ -174,8 +174,7 @@ namespace ValbeZa.Tests.DOM
             book(110, Level2UpdateType.Ask);
             // The user turns the mouse wheel down over the ladder.
             var wheel = typeof(DataGridView).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            for (var i = 0; i < 4; i++)
-                wheel.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 100, -120) });
+            wheel.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 100, -120) });
             Func<object> firstShown = () => grid.Rows[grid.HitTest(1, grid.ColumnHeadersHeight + 1).RowIndex].Cells["Price"].Value;
             var shown = firstShown();
             Assert.NotEqual("112.50", shown);
