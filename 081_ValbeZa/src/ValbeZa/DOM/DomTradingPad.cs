@@ -207,9 +207,10 @@ namespace ValbeZa.DOM
         /// </summary>
         private void RefreshLadder()
         {
-            // The price the user scrolled to stays the ladder's first shown row.
+            // The price the user scrolled to stays the ladder's first shown row (a ladder not scrolled
+            // shows its top).
             var first = _ladder.FirstShownRowIndex;
-            var firstPrice = first >= 0 ? _ladder.Rows[first].Tag as double? : null;
+            var firstPrice = first > 0 ? _ladder.Rows[first].Tag as double? : null;
             _ladder.ClearRows();
             var tick = TickSize;
             var prices = _book.Keys.Select(k => k.Item3).ToList();
