@@ -151,6 +151,41 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// A ladder the user scrolled keeps its first shown price when an update rebuilds it.
+        /// </summary>
+        [Fact]
+        public void ScrolledLadderKeepsItsFirstShownPrice()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            ((Control)pad).Size = new Size(400, 300);
+            ((Control)pad).CreateControl();
+            pad.SetParameters(null, instrument, null);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().Single();
+            Action<double, Level2UpdateType> book = (price, side) =>
+            {
+                quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, price, 5, side, Exchanges.Unknown));
+                for (var i = 0; i < 5; i++)
+                    Application.DoEvents();
+            };
+            book(100, Level2UpdateType.Bid);
+            book(110, Level2UpdateType.Ask);
+            // The user turns the mouse wheel down over the ladder.
+            var wheel = typeof(DataGridView).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            wheel.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 100, -120) });
+            Func<object> firstShown = () => grid.Rows[grid.HitTest(1, grid.ColumnHeadersHeight + 1).RowIndex].Cells["Price"].Value;
+            var shown = firstShown();
+            Assert.NotEqual("112.50", shown);
+
+            book(111, Level2UpdateType.Ask);
+
+            Assert.Equal("113.50", grid.Rows[0].Cells["Price"].Value);
+            Assert.Equal(shown, firstShown());
+        }
+
+        /// <summary>
         /// The DOM settings the dialog saves are read back from the user's Config folder.
         /// </summary>
         [Fact]

@@ -207,7 +207,11 @@ namespace ValbeZa.DOM
         /// </summary>
         private void RefreshLadder()
         {
-            _ladder.Rows.Clear();
+            // The price the user scrolled to stays the ladder's first shown row (a ladder not scrolled
+            // shows its top).
+            var first = _ladder.FirstShownRowIndex;
+            var firstPrice = first > 0 ? _ladder.Rows[first].Tag as double? : null;
+            _ladder.ClearRows();
             var tick = TickSize;
             var prices = _book.Keys.Select(k => k.Item3).ToList();
             if (prices.Count == 0 && _last > 0)
@@ -246,6 +250,8 @@ namespace ValbeZa.DOM
             }
             // One call adds them all (the grid lays out and repaints once, not once a row).
             _ladder.Rows.AddRange(rows.ToArray());
+            if (firstPrice.HasValue)
+                _ladder.ShowFirst((int)Math.Max(0, Math.Min(rows.Count - 1, top - Math.Round(firstPrice.Value / tick))));
         }
 
         private void OnLadderCellClick(object sender, DataGridViewCellEventArgs e)
