@@ -21,6 +21,7 @@ namespace ValbeZa.Tests.ZendaRia
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
             using (var server = new ZendaRiaServer.ZendaRiaServer())
+            using (new TestThreadContext())
             {
                 var core = new ACore();
                 core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address });
