@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Moq;
 using ValbeZa.Controls;
@@ -18,13 +17,12 @@ namespace ValbeZa.Tests.ValbeZaControls
             var source = Path.Combine(Path.GetTempPath(), "valbeza-download-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(source, "bars 1 2 3");
             var previous = CoreInstanse.Current;
-            var previousContext = SynchronizationContext.Current;
             CoreInstanse.SetCore(new Mock<ICore>().Object);
-            // As on the program's UI thread, the download's completion is posted to this thread's
-            // message loop, not to the test runner's worker threads.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
+                // As on the program's UI thread, the download's completion is posted to this thread's
+                // message loop, not to the test runner's worker threads.
+                using (new TestThreadContext())
                 using (var form = new Form())
                 {
                     var downloader = new CtrFileDownloader { Description = "Downloading bars" };
@@ -44,7 +42,6 @@ namespace ValbeZa.Tests.ValbeZaControls
             }
             finally
             {
-                SynchronizationContext.SetSynchronizationContext(previousContext);
                 CoreInstanse.SetCore(previous);
                 File.Delete(source);
             }

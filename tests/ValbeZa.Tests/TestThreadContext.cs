@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace ValbeZa.Tests.ZendaRia
+namespace ValbeZa.Tests
 {
     /// <summary>
     /// Makes the test's thread the UI thread of what it builds, as the program's main thread is: Mono's WinForms
