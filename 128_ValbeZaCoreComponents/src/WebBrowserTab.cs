@@ -101,6 +101,8 @@ namespace ValbeZa.CoreComponents
       m_browser.CanGoForwardChanged += (sender, canGoForward) => UpdateNavigationParameters();
 
       PnlNative.Controls.Add(m_browser.Control);
+      // The page follows the panel's size; nothing else resizes the browser.
+      PnlNative.Resize += (sender, e) => { m_formIsResizing = true; OnParentResizeEnd(sender, e); };
 
       m_formIsResizing = false;
 

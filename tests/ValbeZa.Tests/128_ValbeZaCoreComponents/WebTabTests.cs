@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
@@ -224,6 +225,51 @@ namespace ValbeZa.Tests.CoreComponents
 
             Assert.Null(error);
             Assert.Equal(page, shown);
+        }
+
+        /// <summary>
+        /// The page of a web tab opened from the Tools menu fills the tab's area under the address bar, and follows it
+        /// when the main window changes its size.
+        /// </summary>
+        [Fact]
+        public void WebTabPageFillsTheTab()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
+            Size area = Size.Empty, page = Size.Empty, grownArea = Size.Empty, grownPage = Size.Empty;
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        var core = global::ValbeZa.Plugins.Core.Instance;
+                        var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
+                        tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
+                        var panel = ((Control)core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single()).Controls.Find("PnlNative", true).Single();
+                        Application.DoEvents();
+                        area = panel.ClientSize;
+                        page = panel.Controls.Cast<Control>().Single().Size;
+                        window.Size = new Size(window.Width + 100, window.Height + 80);
+                        Application.DoEvents();
+                        grownArea = panel.ClientSize;
+                        grownPage = panel.Controls.Cast<Control>().Single().Size;
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.True(area.Width > 300, "the tab's area is " + area);
+            Assert.Equal(area, page);
+            Assert.NotEqual(area, grownArea);
+            Assert.Equal(grownArea, grownPage);
         }
 
         /// <summary>
