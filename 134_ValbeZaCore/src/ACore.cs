@@ -244,6 +244,8 @@ namespace ValbeZa.Core
             _oneInstance.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
+            if (_restartAfterUnload)
+                RestartProcess();
         }
 
         private void CheckSystemResources(ITimerService scheduler, int timeout, object state)
@@ -717,9 +719,12 @@ namespace ValbeZa.Core
             if (!silent && GuiManager != null && !GuiManager.RestartRequest())
                 return;
 
-            if (Close(CoreCloseMode.Default))
-                RestartProcess();
+            // The next start is made once this one has let go of its user directory (the end of Unload):
+            // made while this one still closes, it would hand its command line over to this one and end.
+            _restartAfterUnload = Close(CoreCloseMode.Default);
         }
+
+        private bool _restartAfterUnload;
 
         public CommonUserSettings Common { get; } = new CommonUserSettings();
 

@@ -75,6 +75,68 @@ namespace ValbeZa.Tests.Core
             }
         }
 
+        /// <summary>
+        /// A restart (Tools > Reset Layout's Yes) closes the program and starts it again on its user directory: the
+        /// next start runs, and does not hand its command line over to the closing one, however long that takes to close. The program runs in an
+        /// application domain of its own, as ValbeZa.exe, on the default directories of a configuration folder of
+        /// this test, which the next start (a process) takes too.
+        /// </summary>
+        [Fact]
+        public void RestartStartsTheProgramAgain()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-restart-" + Guid.NewGuid().ToString("N"));
+            var config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            var key = Path.GetFullPath(Path.Combine(root, "ValbeZa", "User") + Path.DirectorySeparatorChar);
+            var domain = AppDomain.CreateDomain("Program", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            var program = new Thread(() => domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.exe"), new[] { "-s" }));
+            program.SetApartmentState(ApartmentState.STA);
+            var served = false;
+            try
+            {
+                program.Start();
+                for (var i = 0; i < 900 && domain.GetData("asked") == null; i++)
+                {
+                    Thread.Sleep(100);
+                    domain.DoCallBack(AskForRestart);
+                }
+
+                Assert.True(program.Join(TimeSpan.FromMinutes(2)), "the program did not close");
+                for (var until = DateTime.Now.AddSeconds(60); !served && DateTime.Now < until; Thread.Sleep(100))
+                    served = LocalIPC.IsServedElsewhere(key);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                foreach (var stat in Directory.GetDirectories("/proc"))
+                {
+                    try
+                    {
+                        if (File.ReadAllText(Path.Combine(stat, "stat")).Split(')')[1].Split(' ')[2] == Process.GetCurrentProcess().Id.ToString()
+                            && File.ReadAllText(Path.Combine(stat, "cmdline")).Contains("ValbeZa.exe"))
+                            Process.GetProcessById(int.Parse(Path.GetFileName(stat))).Kill();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+
+            Assert.True(served, "the program did not start again");
+        }
+
+        private static void AskForRestart()
+        {
+            var core = global::ValbeZa.Plugins.Core.Instance;
+            var window = core?.GuiManager?.MainWindow;
+            if (window == null || !window.IsHandleCreated || !window.Visible)
+                return;
+            AppDomain.CurrentDomain.SetData("asked", true);
+            // A component that takes its time to close, as the licence session's channel does under Mono.
+            core.ClosingComponents += (sender, e) => Thread.Sleep(5000);
+            window.BeginInvoke(new Action(() => core.Restart(true)));
+        }
+
         private static void SetUpBoth()
         {
             var domain = AppDomain.CurrentDomain;
