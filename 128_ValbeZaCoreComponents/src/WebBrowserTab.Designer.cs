@@ -176,17 +176,18 @@ namespace ValbeZa.CoreComponents
       // 
       // TableLayoutPanelNavBar
       // 
-      this.TableLayoutPanelNavBar.ColumnCount = 6;
+      this.TableLayoutPanelNavBar.ColumnCount = 7;
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
       this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
+      this.TableLayoutPanelNavBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 38F));
       this.TableLayoutPanelNavBar.Controls.Add(this.BtnGoBack, 0, 0);
       this.TableLayoutPanelNavBar.Controls.Add(this.BtnGoForward, 1, 0);
       this.TableLayoutPanelNavBar.Controls.Add(this.BtnRefresh, 2, 0);
-      this.TableLayoutPanelNavBar.Controls.Add(this.ChBoxIsMuted, 5, 0);
+      this.TableLayoutPanelNavBar.Controls.Add(this.ChBoxIsMuted, 6, 0);
       this.TableLayoutPanelNavBar.Controls.Add(this.CbUrl, 3, 0);
       this.TableLayoutPanelNavBar.Controls.Add(this.BtnFavoriten, 4, 0);
       this.TableLayoutPanelNavBar.Controls.Add(this.BtnViewFavorites, 5, 0);

@@ -228,14 +228,15 @@ namespace ValbeZa.Tests.CoreComponents
         }
 
         /// <summary>
-        /// The page of a web tab opened from the Tools menu fills the tab's area under the address bar, and follows it
-        /// when the main window changes its size.
+        /// A web tab opened from the Tools menu shows its address bar's buttons side by side, and its page fills the
+        /// tab's area under the bar and follows it when the main window changes its size.
         /// </summary>
         [Fact]
-        public void WebTabPageFillsTheTab()
+        public void WebTabShowsItsButtonsAndItsPageFillsTheTab()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
             Size area = Size.Empty, page = Size.Empty, grownArea = Size.Empty, grownPage = Size.Empty;
+            Rectangle[] buttons = null;
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -246,8 +247,11 @@ namespace ValbeZa.Tests.CoreComponents
                         var core = global::ValbeZa.Plugins.Core.Instance;
                         var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                         tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
-                        var panel = ((Control)core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single()).Controls.Find("PnlNative", true).Single();
+                        var tab = (Control)core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
+                        var panel = tab.Controls.Find("PnlNative", true).Single();
                         Application.DoEvents();
+                        buttons = new[] { "BtnGoBack", "BtnGoForward", "BtnRefresh", "BtnFavoriten", "BtnViewFavorites", "ChBoxIsMuted" }
+                            .Select(name => tab.Controls.Find(name, true).Single().Bounds).ToArray();
                         area = panel.ClientSize;
                         page = panel.Controls.Cast<Control>().Single().Size;
                         window.Size = new Size(window.Width + 100, window.Height + 80);
@@ -266,6 +270,8 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
 
             Assert.Null(error);
+            Assert.All(buttons, bounds => Assert.True(bounds.Height > 20, "a button's bounds are " + bounds));
+            Assert.Equal(buttons.Length, buttons.Select(bounds => bounds.X).Distinct().Count());
             Assert.True(area.Width > 300, "the tab's area is " + area);
             Assert.Equal(area, page);
             Assert.NotEqual(area, grownArea);
