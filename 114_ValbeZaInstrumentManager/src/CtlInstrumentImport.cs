@@ -80,6 +80,7 @@ using Nevron.UI.WinForm.Controls;
             this.QuickCreate = newList;
             this.instance = instrumentManager;
 
+            this.comboBoxDataFeed.DisplayMember = nameof(IDatafeedManager.Name);
             this.comboBoxDataFeed.Items.Add(Resources.Str_CtlInstrumentImport_Undefined);
             this.comboBoxDataFeed.Items.AddRange(instrumentManager.Core.Plugins.OfType<IDatafeedManager>().Where(m => m.IsDatafeedProvider).Cast<object>().ToArray());
             this.comboBoxDataFeed.SelectedIndex = 0;

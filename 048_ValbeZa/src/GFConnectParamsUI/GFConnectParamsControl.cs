@@ -147,6 +147,7 @@ namespace GFConnectParamsUI
       this.cboConnectionMode.TabIndex = 2;
       this.cboConnectionMode.ThreeState = false;
       this.pnl.BackColor = Color.Transparent;
+      this.pnl.Dock = DockStyle.Fill;
       this.pnl.Controls.Add((Control) this.password);
       this.pnl.Controls.Add((Control) this.login);
       this.pnl.Controls.Add((Control) this.cboConnectionMode);

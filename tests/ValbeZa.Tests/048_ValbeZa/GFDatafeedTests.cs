@@ -1,4 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+using ValbeZa.Core;
 using ValbeZa.GF;
 using ValbeZa.Plugins;
 using Xunit;
@@ -28,6 +34,41 @@ namespace ValbeZa.Tests.GF
             var error = Assert.ThrowsAny<Exception>(() => datafeed.Connect(null, true));
             Assert.Contains("GF login failed: no login server answers for user trader at localhost:15000", error.Message);
             Assert.Equal(DatafeedConnectionStatus.Disconnected, datafeed.ConnectionStatus);
+        }
+
+        /// <summary>
+        /// Trading > Add New Account with GF: the panel that holds the connect fields spans the control, so the
+        /// login and password boxes, the Demo/Live box and the "Load all instruments (FxPro)" box lie whole in sight.
+        /// </summary>
+        [Fact]
+        public void ConnectFieldsLieWithinTheirPanel()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-gf-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var type = core.AccountManager.GetType().Assembly.GetType("ValbeZa.AccountManager.FrmAccountConnectionCreate");
+            var gf = core.AccountManager.AvailableDatafeedProviders.OfType<GFDatafeedManager>().Single();
+            using (var form = (Form)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new object[] { core, core.AccountManager.AvailableDatafeedProviders, gf, null }, null))
+            {
+                form.Show();
+                Application.DoEvents();
+                var box = Descendants(form).OfType<NCheckBox>().First(c => c.Text == "Load all instruments (FxPro)");
+                var panel = box.Parent;
+                Assert.Equal(4, panel.Controls.Count);
+                foreach (Control field in panel.Controls)
+                    Assert.True(panel.ClientRectangle.Contains(field.Bounds), field.Text + " " + field.Bounds + " outside " + panel.ClientRectangle);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandchild in Descendants(child))
+                    yield return grandchild;
+            }
         }
     }
 }

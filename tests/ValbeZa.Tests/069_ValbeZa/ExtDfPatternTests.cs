@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using ValbeZa.ExtDfPattern;
@@ -110,10 +112,34 @@ class Bridge : ICallbackProcessor
         [Fact]
         public void FailedSendIsReportedOnce()
         {
+            string input = Guid.NewGuid().ToString("N"), output = Guid.NewGuid().ToString("N");
             var processor = new Resender();
-            processor.Client = new ExtDfClient(processor, new string[0]);
+            processor.Client = new ExtDfClient(processor, new[] { "-i", input, "-o", output, "-c", "Paper" });
+            using (var serverIn = new NamedPipeServerStream(output, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+            using (var serverOut = new NamedPipeServerStream(input, PipeDirection.Out, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+            {
+                var accepted = Task.WhenAll(serverIn.WaitForConnectionAsync(), serverOut.WaitForConnectionAsync());
+                processor.Client.Connect();
+                accepted.Wait();
+            }
+
             processor.Client.SendMessage(new LoginMsg { Login = "trader", Password = "secret" });
             Assert.Equal(1, processor.Errors);
+        }
+
+        /// <summary>
+        /// A bridge started without its pipes (the TordeLin wrapper run by hand) fails to connect and
+        /// sends that error over the link, which never connected: nothing is sent and no error is
+        /// reported, so the bridge shows the connect error itself.
+        /// </summary>
+        [Fact]
+        public void SendBeforeTheLinkConnectsReportsNothing()
+        {
+            var processor = new Resender();
+            processor.Client = new ExtDfClient(processor, new string[0]);
+            var error = Assert.ThrowsAny<Exception>(() => processor.Client.Connect());
+            processor.Client.SendException(error);
+            Assert.Equal(0, processor.Errors);
         }
     }
 }

@@ -122,6 +122,24 @@ namespace ValbeZa.Tests.InstrumentManager
         }
 
         /// <summary>
+        /// The import's Settings > Datafeed list names the datafeeds the symbols can be mapped to by their display
+        /// names; its first entry, for no mapping, shows as it is.
+        /// </summary>
+        [Fact]
+        public void DatafeedListShowsTheDatafeedsNames()
+        {
+            var manager = (InstrumentManagerPlugin)LoadCore().InstrumentManager;
+            using (var import = CreateImportPanel(manager))
+            {
+                var list = Find<ComboBox>(import, "comboBoxDataFeed");
+                var feeds = list.Items.OfType<IDatafeedManager>().ToList();
+                Assert.NotEmpty(feeds);
+                Assert.Equal(feeds.Select(f => f.Name), feeds.Select(list.GetItemText));
+                Assert.Equal(list.Items[0], list.GetItemText(list.Items[0]));
+            }
+        }
+
+        /// <summary>
         /// A datafeed mapping that the manager adds stands on the instrument (routing by mapping sees it), also
         /// after a restart.
         /// </summary>
