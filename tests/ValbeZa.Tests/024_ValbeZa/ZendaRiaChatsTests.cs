@@ -35,5 +35,52 @@ namespace ValbeZa.Tests.ZendaRia
                 }
             }
         }
+
+        /// <summary>
+        /// The chats window restored with the workspace at the start is captioned as Trader's Yard > Chat captions it.
+        /// </summary>
+        [Fact]
+        public void RestoredChatsWindowKeepsItsMenuCaption()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
+            string menu = null, restored = null;
+            Exception error = null;
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            {
+                var thread = new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        ValbeZa.Tests.ValbeZaExe.StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address }, window =>
+                        {
+                            menu = Items(window.MainMenuStrip.Items).Single(i => i.Name == MainMenuItems.ZendaRiaChat.ToString()).Text;
+                            var manager = (IPluginWorkspace)ValbeZa.Plugins.Core.Instance.ZendaRiaManager;
+                            manager.RestorePluginState(new ZendaRiaChatsWorkspaceState(), new System.Collections.Generic.Dictionary<int, IWorkspaceItem>());
+                            restored = Controls(window).OfType<CtlWebChats>().Single().ControlHost.Text;
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(System.Threading.ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            Assert.Equal(menu, restored);
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Items(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
     }
 }

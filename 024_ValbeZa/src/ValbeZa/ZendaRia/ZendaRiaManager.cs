@@ -100,7 +100,7 @@ namespace ValbeZa.ZendaRia
         }
 
         /// <summary>
-        /// The chats window is kept in the workspace while it is open.
+        /// The chats window is kept in the workspace while it is open, and comes back under its caption "Chat".
         /// </summary>
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
@@ -110,7 +110,7 @@ namespace ValbeZa.ZendaRia
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
             if (this.Restore(state as WorkspaceItemState, states) is Controls.Chat.CtlWebChats chats)
-                this.Core.GuiManager?.HostManager?.AddControl(chats, this.Name, this.Name);
+                this.Core.GuiManager?.HostManager?.AddControl(chats, Properties.Resources.Str_Chat, Properties.Resources.Str_Chat);
         }
 
         #endregion
