@@ -151,6 +151,8 @@ namespace ValbeZa.Controls.Html
         private void InitializeComponent()
         {
             plainTextBox = new AlignedWatermarkedTextBox { Dock = DockStyle.Fill, Multiline = true, Name = "plainTextBox" };
+            // The aligned box keeps its edit one line high, centred; here the edit fills the box.
+            plainTextBox.Controls[0].Dock = DockStyle.Fill;
             Controls.Add(plainTextBox);
         }
     }

@@ -47,6 +47,36 @@ namespace ValbeZa.Tests.SocialNetworks
         }
 
         /// <summary>
+        /// The post editor's text box covers the editor, so the post's text is edited in the whole area above the picture.
+        /// </summary>
+        [Fact]
+        public void EditorTextBoxFillsTheEditor()
+        {
+            var manager = new SnManager();
+            manager.Init(new Mock<ICore>().Object);
+            Size editor = Size.Empty, text = Size.Empty;
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (form == null)
+                    return;
+                answer.Stop();
+                var control = form.Controls.OfType<ZendaRiaPostContentEditor>().Single();
+                editor = control.ClientSize;
+                text = control.Controls[0].Controls.OfType<Control>().First().Controls.OfType<TextBoxBase>().First().Size;
+                ((Button)form.Controls.OfType<FlowLayoutPanel>().Single().Controls["btnCancel"]).PerformClick();
+            };
+            answer.Start();
+            using (var picture = new Bitmap(40, 30))
+                manager.ZendaRia.Post(null, new SocialNetworkPost { Message = "MSFT Day", ImageGetter = () => picture }, true);
+            answer.Dispose();
+
+            Assert.True(editor.Height > 100, "editor height " + editor.Height);
+            Assert.Equal(editor, text);
+        }
+
+        /// <summary>
         /// Posts through the network while a timer answers its editor: a null text cancels, any other is typed in
         /// and shared.
         /// </summary>
