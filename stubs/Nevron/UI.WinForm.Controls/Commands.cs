@@ -653,12 +653,9 @@ namespace Nevron.UI.WinForm.Controls
 			get { return this._owner.Commands; }
 		}
 
-		/// <summary>Whether a click inside the menu closes it (WinForms' AutoClose).</summary>
-		public bool ClosePopupOnMouseClick
-		{
-			get { return this._owner.AutoClose; }
-			set { this._owner.AutoClose = value; }
-		}
+		/// <summary>Whether a click on the menu outside its commands closes it; a WinForms menu stays open then, and
+		/// still closes on a command or a click outside it (AutoClose is left on).</summary>
+		public bool ClosePopupOnMouseClick { get; set; }
 	}
 
 	public class NSubMenuArrow
