@@ -2,7 +2,8 @@
 // which can't be had here. It listens on 127.0.0.1 on the two ports the connector names (the service's and the
 // expert's) and answers each JSON command of the MTApiService stand-in: ping, the demo account of the login it
 // was started with, the CSV file's symbols, contract size, experts added and removed, no orders or positions,
-// and bars grouped from the CSV file. An unknown symbol or command is refused with its text.
+// a market book added or released (true for its own symbols; it sends no book), and bars grouped from the CSV
+// file. An unknown symbol or command is refused with its text.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -105,6 +106,11 @@ namespace Mt5TerminalServer
                         TradeMode = ENUM_SYMBOL_TRADE_MODE.SYMBOL_TRADE_MODE_FULL, ProfitCurrency = "USD", BasisCurrency = "USD",
                         ContractSize = 1, Digits = 2, TickSize = 0.01, TickValue = 0.01, MinVolume = 1, MaxVolume = 10000, MinVolumeStep = 1
                     })));
+                case Mt5CommandType.MarketBookAdd:
+                case Mt5CommandType.MarketBookRelease:
+                    // The terminal's answer is whether it could: it has a book for its own symbols. It keeps no
+                    // book of its own, so none is sent.
+                    return Result("Boolean", _bars.Any(b => b.Symbol == args[0]) ? "True" : "False");
                 case Mt5CommandType.CopyRates:
                     return Result("MqlRates[]", JsonConvert.SerializeObject(CopyRates(args[0], (ENUM_TIMEFRAMES)Enum.Parse(typeof(ENUM_TIMEFRAMES), args[1]),
                         int.Parse(args[2], Invariant), int.Parse(args[3], Invariant))));

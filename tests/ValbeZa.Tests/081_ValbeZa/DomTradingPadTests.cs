@@ -186,6 +186,46 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// A click on a trade in the pad's time and sales scrolls the ladder so the trade's price is in its middle,
+        /// down and back up.
+        /// </summary>
+        [Fact]
+        public void ClickedTradeScrollsTheLadderToItsPrice()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            ((Control)pad).Size = new Size(600, 300);
+            ((Control)pad).CreateControl();
+            pad.SetParameters(null, instrument, null);
+            var grid = ((Control)pad).Controls.OfType<DataGridView>().First(g => g.Columns.Contains("Bid"));
+            var trades = ((Control)pad).Controls.OfType<ValbeZa.DOM.TimeSalesControl>().Single().Controls.OfType<DataGridView>().Single();
+            var click = typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Action pump = () =>
+            {
+                for (var i = 0; i < 5; i++)
+                    Application.DoEvents();
+            };
+            quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, 100, 5, Level2UpdateType.Bid, Exchanges.Unknown));
+            quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, 110, 5, Level2UpdateType.Ask, Exchanges.Unknown));
+            pump();
+            Func<object> firstShown = () => grid.Rows[grid.HitTest(1, grid.ColumnHeadersHeight + 1).RowIndex].Cells["Price"].Value;
+            Func<string, int> rowOf = price => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == price).Index;
+            var half = grid.DisplayedRowCount(false) / 2;
+            Assert.Equal("112.50", firstShown());
+
+            foreach (var price in new[] { 102, 108, 112.0 })
+            {
+                quotes.Datafeed.Push(new DatafeedTimeSalesInfo(instrument, DateTime.Now, price, 10, Exchanges.Unknown));
+                pump();
+                click.Invoke(trades, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                pump();
+                Assert.Equal(grid.Rows[Math.Max(0, rowOf(price.ToString("F2")) - half)].Cells["Price"].Value, firstShown());
+            }
+        }
+
+        /// <summary>
         /// The DOM settings the dialog saves are read back from the user's Config folder.
         /// </summary>
         [Fact]

@@ -98,5 +98,51 @@ namespace ValbeZa.Tests.MetnorneTix5
                 Assert.Equal(1.0880, days[1].High);
             }
         }
+
+        /// <summary>
+        /// A Level 2 subscription (a Super DOM opened on the instrument) makes the connector add the symbol's market
+        /// book on the terminal; the terminal's answer leaves the connection connected.
+        /// </summary>
+        [Fact]
+        public void Level2SubscriptionLeavesTheConnectionConnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-mt5-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Time,Open,High,Low,Close,Volume", "EURUSD,2024-03-04 09:00,1.0800,1.0850,1.0790,1.0840,1000" });
+            int expertPort = FreePort(), servicePort = FreePort();
+            using (new Mt5TerminalServer.Mt5TerminalServer(csv, 7001234, expertPort, servicePort))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "MT5",
+                    DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("DEF4A0DA-18F3-4505-97EA-5A70577C90AF")),
+                    DatafeedParameters = new DatafeedConnectParameters
+                    {
+                        { "Host", "localhost" }, { "Port", expertPort }, { "MTAlroniaConnectorPort", servicePort },
+                    },
+                    IsActiveDataFeedProvider = true,
+                };
+                Pump(core.RealtimeManager.ConnectDatafeedAsync(connection, true, false));
+                Instrument eurusd = null;
+                var feed = core.RealtimeManager.GetDatafeed(connection);
+                Pump(Task.Run(() =>
+                {
+                    while ((eurusd = core.InstrumentManager.GetInstrument("EURUSD.LOCAL")) == null || feed.ConnectionStatus != DatafeedConnectionStatus.Connected)
+                        Thread.Sleep(50);
+                }));
+                var statuses = new System.Collections.Concurrent.ConcurrentQueue<DatafeedConnectionStatus>();
+                feed.ConnectionStatusChanged += (s, e) => statuses.Enqueue(feed.ConnectionStatus);
+
+                // The connector sends its subscriptions on its one-second timer.
+                core.RealtimeManager.SubscribeLevel2(eurusd, u => { });
+                Pump(Task.Delay(3000));
+
+                Assert.Empty(statuses);
+                Assert.Equal(DatafeedConnectionStatus.Connected, feed.ConnectionStatus);
+            }
+        }
     }
 }

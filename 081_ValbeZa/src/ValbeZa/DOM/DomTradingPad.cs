@@ -308,7 +308,7 @@ namespace ValbeZa.DOM
             foreach (DataGridViewRow row in _ladder.Rows)
                 if (Math.Abs((double)row.Tag - price) < TickSize / 2)
                 {
-                    _ladder.FirstDisplayedScrollingRowIndex = Math.Max(0, row.Index - _ladder.DisplayedRowCount(false) / 2);
+                    _ladder.ShowFirst(Math.Max(0, row.Index - _ladder.DisplayedRowCount(false) / 2));
                     return;
                 }
         }

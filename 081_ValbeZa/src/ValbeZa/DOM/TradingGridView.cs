@@ -29,16 +29,18 @@ namespace ValbeZa.DOM
         }
 
         /// <summary>
-        /// Scrolls the rows so the row of the index is the first shown: the current cell goes to the
-        /// last row of that view, which scrolls the grid under .NET and Mono alike, and is let go. It
-        /// stops a row short of the grid's last row: Mono puts its scroll bar past the rows for that
-        /// one, and the user's next scroll up would not move them.
+        /// Scrolls the rows so the row of the index is the first shown: the current cell goes to that
+        /// row (a row above the view is scrolled to the top) and then to the last row of that view (a
+        /// row below it is scrolled to the bottom), which scrolls the grid under .NET and Mono alike, and
+        /// is let go. It stops a row short of the grid's last row: Mono puts its scroll bar past the rows
+        /// for that one, and the user's next scroll up would not move them.
         /// </summary>
         internal void ShowFirst(int index)
         {
             var last = Math.Min(Rows.Count - 2, index + DisplayedRowCount(false) - 1);
-            if (index <= 0 || last < 0)
+            if (index < 0 || last < 0)
                 return;
+            CurrentCell = Rows[Math.Min(index, last)].Cells[0];
             CurrentCell = Rows[last].Cells[0];
             FirstDisplayedScrollingRowIndex = index;
             CurrentCell = null;
