@@ -124,6 +124,9 @@ namespace ValbeZa.TradingManager
                 foreach (var account in accounts)
                     _accountDatafeeds.Remove(account);
             }
+            // The default account of a disconnected broker gives way to an account of a broker still connected.
+            if (accounts.Contains(_defaultAccount) && _accountDatafeeds.Count > 0)
+                SetDefaultAccount(_accountDatafeeds.Keys.First());
             datafeed.OrderChanged -= OnDatafeedOrderChanged;
             datafeed.NewOrder -= OnDatafeedNewOrder;
             datafeed.AccountChanged -= OnDatafeedAccountChanged;

@@ -76,6 +76,24 @@ namespace ValbeZa.Tests.TradingManager
             Assert.False(_core.TradingManager.CanTrade(_instrument));
         }
 
+        /// <summary>
+        /// When the default account's broker disconnects, an order goes to a broker still connected.
+        /// </summary>
+        [Fact]
+        public void OrderGoesToAConnectedBrokerWhenTheDefaultAccountDisconnects()
+        {
+            var realtime = _core.RealtimeManager;
+            var paper = _core.TradingManager.CurrentDatafeeds.Single().AccountConnection;
+            var simulation = paper.DatafeedManager;
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper2", DatafeedManager = simulation }, true, false).Wait();
+            realtime.DisconnectDatafeed(paper, true);
+
+            Assert.True(_core.TradingManager.CanTrade(_instrument));
+            var order = Place(OrderDirection.Buy, 1);
+            Assert.Equal("Paper2", order.Account.Name);
+            Assert.Equal(OrderState.Filled, order.State);
+        }
+
         [Fact]
         public void LimitOrderWaitsThenFillsWhenPriceCrosses()
         {
