@@ -313,6 +313,32 @@ namespace ValbeZa.Tests.QUAREVIA
         }
 
         /// <summary>
+        /// A market buy submitted through the trading manager to the QUAREVIA account and filled by the gateway:
+        /// the order and its Filled record in the orders log carry the fill's quantity and average price.
+        /// </summary>
+        [Fact]
+        public void MarketOrderFilledThroughTheTradingManagerCarriesItsFill()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var order = core.TradingManager.SubmitOrder(new Order4Place
+                {
+                    Instrument = new Instrument(core) { Symbol = "ESM6", Name = "ESM6" }, OrderDirection = OrderDirection.Buy, Quantity = 2,
+                    Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day,
+                }, true);
+                for (var deadline = DateTime.Now.AddSeconds(20); order.State != OrderState.Filled && DateTime.Now < deadline; )
+                    Thread.Sleep(100);
+
+                var record = core.TradingManager.GetOrdersLog(null).Last(r => r.OrderId == order.Id);
+                Assert.Equal(new object[] { OrderState.Filled, 2, 5105.75, 2, 5105.75 },
+                    new object[] { record.State, record.FilledQuantity, record.AvgFillPrice, order.FilledQuantity, order.AvgFillPrice });
+            }
+        }
+
+        /// <summary>
         /// Once the last Level 1 subscriber of the realtime manager leaves, the feed asks the gateway
         /// to end the contract's market data and raises no more quotes.
         /// </summary>

@@ -125,8 +125,11 @@ namespace ValbeZa.QUAREVIA
             return state;
         }
 
-        /// <summary>Tells the trading manager an order's new state; a new order number names it from then on.</summary>
-        private void RaiseOrderChanged(TradingOrderState order, OrderState state, string newOrderNumber, string message)
+        /// <summary>
+        /// Tells the trading manager an order's new state and, from the gateway's status, its fills so far; a new
+        /// order number names it from then on.
+        /// </summary>
+        private void RaiseOrderChanged(TradingOrderState order, OrderState state, string newOrderNumber, string message, OrderStatus status = null)
         {
             if (newOrderNumber != null)
                 order.OrderNumber = newOrderNumber;
@@ -141,6 +144,9 @@ namespace ValbeZa.QUAREVIA
                 StopPrice = order.StopPrice,
                 Quantity = order.Quantity,
                 DatafeedMessage = message,
+                FilledQuantity = (int)(status?.fill_qty ?? 0),
+                IsAccumulatedFilledQuantity = true,
+                FilledPrice = status?.avg_fill_price_correct ?? 0,
             });
         }
 

@@ -1421,7 +1421,7 @@ namespace ValbeZa.QUAREVIA
                 return;
             }
             var state = ToOrderState(status);
-            RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault());
+            RaiseOrderChanged(order, state, order.OrderNumber == status.order_id ? null : status.order_id, status.transaction_status.Select(t => t.text_message).LastOrDefault(), status);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
