@@ -561,6 +561,14 @@ namespace ValbeZa.TradingManager
             var state = e.OrderState;
             if (state == null || GetOrder(sender as IDatafeed, state.OrderNumber) != null)
                 return;
+            // The datafeed's news of an order of ours it has not numbered yet (its state carries our id): the
+            // order takes the datafeed's number, so the datafeed's later changes reach it.
+            var submitted = state.Id != 0 ? GetOrder(state.Id) as Order : null;
+            if (submitted != null && submitted.State == OrderState.PendingSubmit && GetDatafeed(submitted.Account) == sender)
+            {
+                submitted.OrderNumber = state.OrderNumber;
+                return;
+            }
             var order = new Order(state);
             if (order.Account == null)
                 order.Account = _accountDatafeeds.Where(p => p.Value == sender).Select(p => p.Key).FirstOrDefault();

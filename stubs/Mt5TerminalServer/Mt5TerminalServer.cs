@@ -2,8 +2,10 @@
 // which can't be had here. It listens on 127.0.0.1 on the two ports the connector names (the service's and the
 // expert's) and answers each JSON command of the MTApiService stand-in: ping, the demo account of the login it
 // was started with, the CSV file's symbols, contract size, experts added and removed, no orders or positions,
-// a market book added or released (true for its own symbols; it sends no book), and bars grouped from the CSV
-// file. An unknown symbol or command is refused with its text.
+// a market book added or released (true for its own symbols; it sends no book), bars grouped from the CSV
+// file, each symbol's last quote (its last bar's close) and a range's ticks (one a bar, at its close: the file
+// has no bid or ask). A trade request is refused (it holds no orders). An unknown symbol or command is refused
+// with its text.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -114,6 +116,24 @@ namespace Mt5TerminalServer
                 case Mt5CommandType.CopyRates:
                     return Result("MqlRates[]", JsonConvert.SerializeObject(CopyRates(args[0], (ENUM_TIMEFRAMES)Enum.Parse(typeof(ENUM_TIMEFRAMES), args[1]),
                         int.Parse(args[2], Invariant), int.Parse(args[3], Invariant))));
+                case Mt5CommandType.GetQuotes:
+                    return Result("Mt5Quote[]", JsonConvert.SerializeObject(_bars.GroupBy(b => b.Symbol).Select(g => g.Last()).Select(b => new Mt5Quote
+                    {
+                        Instrument = b.Symbol, Last = b.Close, Volume = (ulong)b.Volume, Time = b.Time
+                    })));
+                case Mt5CommandType.CopyTicksRange:
+                    ulong fromMsc = ulong.Parse(args[2], Invariant), toMsc = ulong.Parse(args[3], Invariant);
+                    return Result("MqlTick[]", JsonConvert.SerializeObject(OwnBars(args[0]).Select(b => new { Bar = b, Mt = Mt5TimeConverter.ConvertToMtTime(DateTime.SpecifyKind(b.Time, DateTimeKind.Utc)) })
+                        .Where(t => (ulong)t.Mt * 1000 >= fromMsc && (ulong)t.Mt * 1000 <= toMsc).Select(t => new MqlTick
+                        {
+                            time = t.Bar.Time, last = t.Bar.Close, volume = t.Bar.Volume, volume_real = t.Bar.Volume, MtTime = t.Mt, time_msc = t.Mt * 1000
+                        })));
+                case Mt5CommandType.OrderSend:
+                    // The stand-in holds no orders or positions: every trade request is rejected.
+                    return Result("MqlTradeResult", JsonConvert.SerializeObject(new MqlTradeResult
+                    {
+                        Retcode = ENUM_TRADE_RETCODE.TRADE_RETCODE_REJECT, Comment = "The terminal stand-in takes no trade requests"
+                    }));
                 default:
                     throw new InvalidOperationException("Unknown command " + command.commandType);
             }

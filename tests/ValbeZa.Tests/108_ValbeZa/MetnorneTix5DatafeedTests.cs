@@ -144,5 +144,62 @@ namespace ValbeZa.Tests.MetnorneTix5
                 Assert.Equal(DatafeedConnectionStatus.Connected, feed.ConnectionStatus);
             }
         }
+
+        /// <summary>
+        /// An order placed on the MT5 account (the connection its broker) goes to the terminal, which refuses it: the
+        /// order ends rejected with the terminal's code, and the connection stays connected.
+        /// </summary>
+        [Fact]
+        public void OrderOnTheMt5AccountIsRejectedAndTheConnectionStaysConnected()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-mt5-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Time,Open,High,Low,Close,Volume", "EURUSD,2024-03-04 09:00,1.0800,1.0850,1.0790,1.0840,1000" });
+            int expertPort = FreePort(), servicePort = FreePort();
+            using (new Mt5TerminalServer.Mt5TerminalServer(csv, 7001234, expertPort, servicePort))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "MT5",
+                    DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("DEF4A0DA-18F3-4505-97EA-5A70577C90AF")),
+                    DatafeedParameters = new DatafeedConnectParameters
+                    {
+                        { "Host", "localhost" }, { "Port", expertPort }, { "MTAlroniaConnectorPort", servicePort },
+                    },
+                    IsActiveDataFeedProvider = true,
+                    IsActiveBroker = true,
+                };
+                Pump(core.RealtimeManager.ConnectDatafeedAsync(connection, true, false));
+                Instrument eurusd = null;
+                var feed = core.RealtimeManager.GetDatafeed(connection);
+                Pump(Task.Run(() =>
+                {
+                    while ((eurusd = core.InstrumentManager.GetInstrument("EURUSD.LOCAL")) == null || feed.ConnectionStatus != DatafeedConnectionStatus.Connected)
+                        Thread.Sleep(50);
+                }));
+                var statuses = new System.Collections.Concurrent.ConcurrentQueue<DatafeedConnectionStatus>();
+                feed.ConnectionStatusChanged += (s, e) => statuses.Enqueue(feed.ConnectionStatus);
+
+                var order = core.TradingManager.SubmitOrder(new Order4Place
+                {
+                    Instrument = eurusd, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day
+                }, true);
+                Assert.Same(feed, order.Account.Datafeed);
+                Pump(Task.Run(() =>
+                {
+                    for (var deadline = DateTime.Now.AddSeconds(10); order.State != OrderState.Rejected && DateTime.Now < deadline; )
+                        Thread.Sleep(50);
+                }));
+                Pump(Task.Delay(1000));
+
+                Assert.Equal(OrderState.Rejected, order.State);
+                Assert.Contains("TRADE_RETCODE_REJECT", order.DatafeedMessage);
+                Assert.Empty(statuses);
+                Assert.Equal(DatafeedConnectionStatus.Connected, feed.ConnectionStatus);
+            }
+        }
     }
 }
