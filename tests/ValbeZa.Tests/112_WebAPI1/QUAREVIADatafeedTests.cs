@@ -543,5 +543,34 @@ namespace ValbeZa.Tests.QUAREVIA
                 Assert.False(connection.IsConnectedAsDatafeed);
             }
         }
+
+        /// <summary>
+        /// A history request the gateway refuses (a symbol it can't resolve) fails, and its range is
+        /// not stored as loaded: the same request is sent to the gateway again.
+        /// </summary>
+        [Fact]
+        public void RefusedHistoryRequestIsSentAgain()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-quarevia-" + Guid.NewGuid().ToString("N"));
+            using (var server = new WebApiServer.WebApiServer(WriteBars(root), "trader", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "NQM6", Name = "NQM6" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2026, 3, 5), new DateTime(2026, 3, 6));
+
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+
+                var log = Directory.GetFiles(core.GetLogsDirectory(), "*.log").SelectMany(ReadShared);
+                Assert.Equal(2, log.Count(l => l.Contains("QUAREVIA: No contract for NQM6")));
+            }
+        }
+
+        private static IEnumerable<string> ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd().Split('\n');
+        }
     }
 }

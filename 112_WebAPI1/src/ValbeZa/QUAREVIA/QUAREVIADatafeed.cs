@@ -2059,7 +2059,8 @@ namespace ValbeZa.QUAREVIA
         {
             var reason = (ex as ConnectorException)?.ErrorText ?? ex.Message;
             Log("QUAREVIA: history request " + request.RequestId + " failed: " + reason, reason);
-            CompleteHistoryRequest(request, new BarStore(request.Request.Instrument, request.Request.TimeFrame));
+            // A failure reaches the history manager as its error code in the id, with no bars, so the range stays unloaded.
+            request.Callback?.Invoke(this, -4, request.Request, null);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
