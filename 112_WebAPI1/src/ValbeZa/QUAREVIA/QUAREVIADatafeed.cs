@@ -2059,7 +2059,7 @@ namespace ValbeZa.QUAREVIA
         {
             var reason = (ex as ConnectorException)?.ErrorText ?? ex.Message;
             Log("QUAREVIA: history request " + request.RequestId + " failed: " + reason, reason);
-            // A failure reaches the history manager as its error code in the id, with no bars, so the range stays unloaded.
+            // A failure reaches the history manager as its error code (DATAFEED_ERROR) in the id, with no bars: the range stays unloaded.
             request.Callback?.Invoke(this, -4, request.Request, null);
         }
 
