@@ -199,6 +199,10 @@ namespace ValbeZa.Tests.MetnorneTix5
                 Assert.Contains("TRADE_RETCODE_REJECT", order.DatafeedMessage);
                 Assert.Empty(statuses);
                 Assert.Equal(DatafeedConnectionStatus.Connected, feed.ConnectionStatus);
+                // The order's volume is its quantity over the terminal's contract size (1 here), not Infinity.
+                var volume = feed.GetType().GetMethod("GetMT5VolumeFromQuantity", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(feed, new object[] { eurusd, order.Quantity });
+                Assert.Equal(1.0, (double)volume);
             }
         }
     }

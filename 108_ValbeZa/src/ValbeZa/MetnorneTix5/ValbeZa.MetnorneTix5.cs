@@ -197,6 +197,8 @@ namespace ValbeZa.MetnorneTix5 {
                     s.ContractSize = 1;
                     item.QuantityDivider = quantityDivider;
                 }
+                // The mapping's point value is the contract size the connector turns quantities into volumes by.
+                item.PointValue = s.ContractSize;
 
                 if (s.Type == ENUM_SYMBOL_CALC_MODE.SYMBOL_CALC_MODE_CFD) {
                     if (s.Path?.Contains("Commodities") == true) {
