@@ -147,7 +147,8 @@ namespace ValbeZa.Tests.MetnorneTix5
 
         /// <summary>
         /// An order placed on the MT5 account (the connection its broker) goes to the terminal, which refuses it: the
-        /// order ends rejected with the terminal's code, and the connection stays connected.
+        /// order ends rejected with the terminal's code, and the connection stays connected. Its volume is its quantity
+        /// over the contract size the import put on the mapping.
         /// </summary>
         [Fact]
         public void OrderOnTheMt5AccountIsRejectedAndTheConnectionStaysConnected()
