@@ -147,7 +147,8 @@ namespace ValbeZa.Tests.MetnorneTix5
 
         /// <summary>
         /// An order placed on the MT5 account (the connection its broker) goes to the terminal, which refuses it: the
-        /// order ends rejected with the terminal's code, and the connection stays connected.
+        /// order ends rejected with the terminal's code, and the connection stays connected. Its volume is its quantity
+        /// over the contract size the import put on the mapping.
         /// </summary>
         [Fact]
         public void OrderOnTheMt5AccountIsRejectedAndTheConnectionStaysConnected()
@@ -199,6 +200,10 @@ namespace ValbeZa.Tests.MetnorneTix5
                 Assert.Contains("TRADE_RETCODE_REJECT", order.DatafeedMessage);
                 Assert.Empty(statuses);
                 Assert.Equal(DatafeedConnectionStatus.Connected, feed.ConnectionStatus);
+                // The order's volume is its quantity over the terminal's contract size (1 here), not Infinity.
+                var volume = feed.GetType().GetMethod("GetMT5VolumeFromQuantity", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(feed, new object[] { eurusd, order.Quantity });
+                Assert.Equal(1.0, (double)volume);
             }
         }
     }
