@@ -425,7 +425,7 @@ namespace ValbeZa.API.Controls
             // 
             timer1.Enabled = true;
             timer1.Interval = 5000;
-            // Without a core the timer's own clock runs on this thread and raises Elapsed.
+            // Without a core the timer's own clock runs on this thread and raises Tick.
             timer1.Tick += timer1_Tick;
             // 
             // selectAllItemsToolStripMenuItem
