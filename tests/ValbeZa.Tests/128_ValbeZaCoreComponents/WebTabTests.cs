@@ -46,8 +46,7 @@ namespace ValbeZa.Tests.CoreComponents
                             core.Settings.DefaultNavigationUrl = new NavigateUrl(page);
                             // Mono posts WinForms continuations to the first UI thread of the process; this test's
                             // program runs on a thread of its own.
-                            WindowsFormsSynchronizationContext.AutoInstall = false;
-                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
+                            var threadContext = new TestThreadContext();
                             var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                             tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
                             var tab = core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
@@ -59,7 +58,7 @@ namespace ValbeZa.Tests.CoreComponents
                                 shown = ((Control)tab).Controls.Find("PnlNative", true).Single().Controls.Cast<Control>().Single().Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Contains("Market news"));
                             }
                             saved = tab.CurrentUrl.Url;
-                            WindowsFormsSynchronizationContext.AutoInstall = true;
+                            threadContext.Dispose();
                         });
                     }
                     catch (Exception e)
@@ -112,8 +111,7 @@ namespace ValbeZa.Tests.CoreComponents
                         {
                             var core = global::ValbeZa.Plugins.Core.Instance;
                             core.Settings.DefaultNavigationUrl = new NavigateUrl(site + "one");
-                            WindowsFormsSynchronizationContext.AutoInstall = false;
-                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
+                            var threadContext = new TestThreadContext();
                             var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                             tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
                             var tab = (Control)core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
@@ -147,7 +145,7 @@ namespace ValbeZa.Tests.CoreComponents
                             ((Button)find("BtnFavoriten")).PerformClick();
                             afterRemoval = url.Items.Cast<object>().Select(o => o.ToString()).ToArray();
                             steps.Add(find("BtnViewFavorites").Enabled ? "view on" : "view off");
-                            WindowsFormsSynchronizationContext.AutoInstall = true;
+                            threadContext.Dispose();
                         });
                     }
                     catch (Exception e)
@@ -194,8 +192,7 @@ namespace ValbeZa.Tests.CoreComponents
                         StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
                         {
                             var core = global::ValbeZa.Plugins.Core.Instance;
-                            WindowsFormsSynchronizationContext.AutoInstall = false;
-                            SynchronizationContext.SetSynchronizationContext(new WindowContext(window));
+                            var threadContext = new TestThreadContext();
                             var tools = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Tools");
                             tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Web Tab").PerformClick();
                             var tab = core.GuiManager.HostManager.SubItems.OfType<IWebTab>().Single();
@@ -210,7 +207,7 @@ namespace ValbeZa.Tests.CoreComponents
                                 Thread.Sleep(20);
                             }
                             shown = tab.CurrentUrl.Url;
-                            WindowsFormsSynchronizationContext.AutoInstall = true;
+                            threadContext.Dispose();
                         });
                     }
                     catch (Exception e)
@@ -314,21 +311,6 @@ namespace ValbeZa.Tests.CoreComponents
 
             Assert.Null(error);
             Assert.Equal(page, restored);
-        }
-
-        private sealed class WindowContext : SynchronizationContext
-        {
-            private readonly Control _window;
-
-            public WindowContext(Control window)
-            {
-                _window = window;
-            }
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                _window.BeginInvoke(d, state);
-            }
         }
     }
 }
