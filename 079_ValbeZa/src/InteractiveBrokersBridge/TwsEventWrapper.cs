@@ -158,12 +158,12 @@ namespace InteractiveBrokersBridge
         }
 
         /// <summary>
-        /// The request id and advancedOrderRejectJson are not passed on. Subscribers receive only
-        /// the text built from errorCode and errorMsg.
+        /// The request id and errorCode are passed on with the text built from errorCode and
+        /// errorMsg; advancedOrderRejectJson is not.
         /// </summary>
         void IBApi.EWrapper.error(int id, int errorCode, string errorMsg, string advancedOrderRejectJson)
         {
-            this.RaiseError(FormatErrorMessage(errorCode, errorMsg), null);
+            this.RaiseEvent<ErrMsgEventArgs>(this.errorHandler, new ErrMsgEventArgs(id, errorCode, FormatErrorMessage(errorCode, errorMsg), null));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -145,8 +145,13 @@ namespace InteractiveBrokersDatafeed
         private void OnError(object sender, ErrMsgEventArgs e)
         {
             LogWarning("Interactive Brokers: {0}", e.ErrorMsg);
+            // Codes 2100-2999 are the gateway's warnings and notices: they refuse nothing.
+            if (e.ErrorCode >= 2100 && e.ErrorCode < 3000)
+                return;
             // A refused contract request ends it: the instrument's own contract is asked instead.
+            // A refused history request fails.
             CompleteContract(e.ID);
+            CompleteHistory(e.ID, true);
         }
 
         private void OnNextValidId(object sender, NextValidIdEventArgs e)
@@ -321,8 +326,7 @@ namespace InteractiveBrokersDatafeed
             ResolveContract(request.Instrument).ContinueWith(t =>
                 wrapper.RequestHistoricalData(tickerId, t.Result, end.ToString("yyyyMMdd HH:mm:ss", Invariant),
                     GetDuration(request.FromDate, end), GetBarSize(request.TimeFrame), WhatToShow.Trades, 0, 1, false, null));
-            // The gateway reports a refused request as an error without its id: the request ends
-            // with the bars it has when no end comes.
+            // A request the gateway neither ends nor refuses ends with the bars it has.
             Task.Delay(HistoryTimeout).ContinueWith(t => CompleteHistory(tickerId));
         }
 
@@ -352,7 +356,11 @@ namespace InteractiveBrokersDatafeed
             CompleteHistory(e.ReqId);
         }
 
-        private void CompleteHistory(int tickerId)
+        /// <summary>
+        /// A refused request reaches the history manager as its error code (DATAFEED_ERROR, -4) in
+        /// the id, with no bars: the range stays unloaded.
+        /// </summary>
+        private void CompleteHistory(int tickerId, bool refused = false)
         {
             HistoryRequest pending;
             lock (sync)
@@ -362,7 +370,7 @@ namespace InteractiveBrokersDatafeed
                 history.Remove(tickerId);
             }
             pending.State.IsComplete = true;
-            pending.State.Callback(this, pending.RequestId, pending.Request, pending.State.BarStore);
+            pending.State.Callback(this, refused ? -4 : pending.RequestId, pending.Request, refused ? null : pending.State.BarStore);
         }
 
         public void StopAsyncGet(int requestId)

@@ -119,6 +119,27 @@ namespace ValbeZa.Tests.IBDatafeed
             Assert.Equal(new[] { 1 }, SavedContracts(core).Where(c => c.Symbol == "ABC").Select(c => c.ConId));
         }
 
+        /// <summary>
+        /// A history request the gateway refuses (a symbol it has no contract for) fails, and its
+        /// range is not stored as loaded: the next request for it goes to the gateway again.
+        /// </summary>
+        [Fact]
+        public void RefusedHistoryRequestIsAskedAgain()
+        {
+            var root = NewRoot();
+            DatafeedConnectParameters parameters;
+            using (StartServer(WriteBars(root), out parameters))
+            {
+                AccountConnection connection;
+                var core = Connect(root, parameters, out connection);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "XYZ", Name = "XYZ" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+            }
+        }
+
         private static IBarStore LoadHistory(ACore core, AccountConnection connection)
         {
             var history = (IDatafeedHistory)core.RealtimeManager.GetDatafeed(connection);
