@@ -145,9 +145,6 @@ namespace InteractiveBrokersDatafeed
         private void OnError(object sender, ErrMsgEventArgs e)
         {
             LogWarning("Interactive Brokers: {0}", e.ErrorMsg);
-            // Codes 2100-2999 are the gateway's warnings and notices: they refuse nothing.
-            if (e.ErrorCode >= 2100 && e.ErrorCode < 3000)
-                return;
             // A refused contract request ends it: the instrument's own contract is asked instead.
             // A refused history request fails.
             CompleteContract(e.ID);
