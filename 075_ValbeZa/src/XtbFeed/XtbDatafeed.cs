@@ -231,7 +231,8 @@ namespace XtbFeed
 
 		/// <summary>
 		/// Asks the chart range of the request's days; the answer's "rateInfos" [{ctm, open, high,
-		/// low, close, vol}] become the bars given to the callback (none when the server refuses).
+		/// low, close, vol}] become the bars given to the callback; a refusal or failure reaches the history manager as its
+		/// error code (DATAFEED_ERROR, -4) in the id, with no bars, so the range stays unloaded.
 		/// </summary>
 		public void AsyncGetHistory(int requestId, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
 		{
@@ -245,7 +246,7 @@ namespace XtbFeed
 			var item = new CommandItem(new BaseCommand("getChartRangeRequest", new JObject { ["info"] = info }), requestId) { Priority = CommandPriority.High };
 			item.Executed += (sender, e) =>
 			{
-				var store = new BarStore(request.Instrument, request.TimeFrame);
+				var store = e.Exception == null ? new BarStore(request.Instrument, request.TimeFrame) : null;
 				if (e.Exception != null)
 					LogWarning("History request {0} failed: {1}", request, e.Exception is APIErrorResponse refusal ? refusal.GetErrorMessage() : e.Exception.Message);
 				else
@@ -255,7 +256,7 @@ namespace XtbFeed
 				lock (_sync)
 					if (!_pendingHistory.Remove(requestId))
 						return;
-				callback(this, requestId, request, store);
+				callback(this, store == null ? -4 : requestId, request, store);
 			};
 			lock (_sync)
 				_pendingHistory[requestId] = item;

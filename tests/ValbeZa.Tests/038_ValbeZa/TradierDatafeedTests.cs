@@ -104,6 +104,35 @@ namespace ValbeZa.Tests.Tradier
         }
 
         /// <summary>
+        /// A history request the stand-in refuses (30-second bars: it serves no such interval) fails, and
+        /// its range is not stored as loaded: the same request goes to the server again.
+        /// </summary>
+        [Fact]
+        public void RefusedHistoryRequestIsSentAgain()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-tradier-" + Guid.NewGuid().ToString("N"));
+            using (var server = new TradierServer.TradierServer(WriteBars(root), "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Address, "secret", out connection);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Second, 30), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+
+                var log = Directory.GetFiles(core.GetLogsDirectory(), "*.log").SelectMany(ReadShared);
+                Assert.Equal(2, log.Count(l => l.Contains("Invalid interval: 0min")));
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd().Split('\n');
+        }
+
+        /// <summary>
         /// A subscriber to an instrument's Level 1 gets the quotes the stand-in's market-events
         /// session gives, bar after bar of the file.
         /// </summary>

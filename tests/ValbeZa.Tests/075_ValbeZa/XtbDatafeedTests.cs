@@ -100,6 +100,35 @@ namespace ValbeZa.Tests.XTB
         }
 
         /// <summary>
+        /// A history request the stand-in refuses (a symbol it doesn't know) fails, and its range is not
+        /// stored as loaded: the same request goes to the server again.
+        /// </summary>
+        [Fact]
+        public void RefusedHistoryRequestIsSentAgain()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-xtb-" + Guid.NewGuid().ToString("N"));
+            using (var server = new XtbServer.XtbServer(WriteBars(root), "1000", "secret"))
+            {
+                AccountConnection connection;
+                var core = Connect(root, server.Port, "secret", out connection);
+                var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "XYZ", Name = "XYZ" },
+                    new TimeFrame(DatafeedHistoryPeriodicity.Day, 1), new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
+
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+                Assert.Throws<AggregateException>(() => core.HistoryManager.GetHistoryAsync(request).Result);
+
+                var log = Directory.GetFiles(core.GetLogsDirectory(), "*.log").SelectMany(ReadShared);
+                Assert.Equal(2, log.Count(l => l.Contains("Symbol does not exist for given account: XYZ")));
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd().Split('\n');
+        }
+
+        /// <summary>
         /// An order sent through the feed works under the server's order number and is cancelled by
         /// it; an order for a symbol the server doesn't know is rejected with its message.
         /// </summary>

@@ -194,7 +194,7 @@ namespace ValbeZa.Tradier.Services
                         EndDate = request.ToDate,
                     });
                     if (response.HasError)
-                        LogWarning("History request {0} failed: {1}", request, response.ErrorMessage);
+                        throw new InvalidOperationException(response.ErrorMessage);
                     var daily = request.TimeFrame.IsEod;
                     foreach (var bar in response.Data ?? new List<Bar>())
                     {
@@ -206,11 +206,13 @@ namespace ValbeZa.Tradier.Services
                 catch (Exception e)
                 {
                     LogWarning("History request {0} failed: {1}", request, e.Message);
+                    store = null;
                 }
                 lock (_sync)
                     if (!_pendingHistory.Remove(requestId))
                         return;
-                callback(this, requestId, request, store);
+                // A refusal or failure reaches the history manager as its error code (DATAFEED_ERROR) in the id, with no bars: the range stays unloaded.
+                callback(this, store == null ? -4 : requestId, request, store);
             });
         }
 
