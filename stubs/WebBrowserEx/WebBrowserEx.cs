@@ -82,7 +82,11 @@ namespace ValbeZa.Controls
 
         public void GoForward() => Go(1);
 
-        public override void Refresh()
+        /// <summary>
+        /// Loads the page again (the browser component's Reload). Hidden, not overridden: Mono's controls call
+        /// Control.Refresh to repaint (each enable change, as a dialog over the window comes and goes).
+        /// </summary>
+        public new void Refresh()
         {
             base.Refresh();
             if (Url != null && Url.Scheme != "about")

@@ -38,6 +38,44 @@ namespace ValbeZa.Tests.ZendaRia
         }
 
         /// <summary>
+        /// A dialog over the main window (Trader's Yard > Settings, the sign-in window) disables and enables the
+        /// window under it; the open chats page is not asked for again, while the browser's Reload still asks.
+        /// </summary>
+        [Fact]
+        public void ChatsPageIsNotAskedAgainWhenADialogComesAndGoes()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            using (new TestThreadContext())
+            using (var form = new Form())
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address });
+                var window = (CtlWebChats)((IPluginWorkspace)core.ZendaRiaManager).Restore(new ZendaRiaChatsWorkspaceState(), null);
+                form.Controls.Add(window);
+                form.Show();
+                var browser = window.Controls.OfType<IBrowserComponent>().Single();
+                Func<int> asked = () => server.Requests.Count(r => r == "GET /chats");
+                Action pump = () =>
+                {
+                    for (var until = DateTime.Now.AddSeconds(1); DateTime.Now < until;)
+                        Application.DoEvents();
+                };
+                for (var until = DateTime.Now.AddSeconds(20); !browser.DocumentLoaded && DateTime.Now < until;)
+                    Application.DoEvents();
+
+                form.Enabled = false;
+                form.Enabled = true;
+                pump();
+                Assert.Equal(1, asked());
+
+                browser.Reload();
+                pump();
+                Assert.Equal(2, asked());
+            }
+        }
+
+        /// <summary>
         /// The chats window restored with the workspace at the start is captioned as Trader's Yard > Chat captions it.
         /// </summary>
         [Fact]
