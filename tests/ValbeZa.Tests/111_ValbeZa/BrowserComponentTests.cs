@@ -25,6 +25,7 @@ namespace ValbeZa.Tests.BrowserComponent
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             var page = new Uri("http://localhost:" + port + "/quotes");
+            using (new TestThreadContext())
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add("http://localhost:" + port + "/");

@@ -16,8 +16,8 @@ namespace ValbeZa.ZendaRia.Sharing
 {
     /// <summary>
     /// A place of the community that posts are shared into: the public place, the user's own account, or one of
-    /// the user's groups or webinars. A post's pictures are uploaded first (as PNG, in the post context), then the
-    /// post is created with their ids.
+    /// the user's groups or webinars. A post's shared content and then its pictures are uploaded first (the pictures as
+    /// PNG, in the post context), then the post is created with their ids.
     /// </summary>
     internal sealed class ZendaRiaSharingSource : ISharingSource
     {
