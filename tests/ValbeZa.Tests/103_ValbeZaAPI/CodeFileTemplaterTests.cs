@@ -88,6 +88,26 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// The indicator wizard, as Scripting > Indicator... opens it, shows the inputs grid's Name column as wide as its
+        /// Type column, so the name typed there can be seen (beside the four added columns it had shrunk to 5 px).
+        /// </summary>
+        [Fact]
+        public void InputNameColumnOfTheIndicatorWizardCanBeSeen()
+        {
+            var scripts = (ScriptManager)NewCore().ApiManager.SciptManager;
+            int[] widths = null;
+            OnStep<ValbeZa.API.GUI.IndicatorWizard.GeneralControl>(step =>
+            {
+                var grid = (DataGridView)Field(step, "dgvParams");
+                widths = new[] { grid.Columns[0].Width, grid.Columns[1].Width };
+                ((Button)Field(step, "btnCancel")).PerformClick();
+                return false;
+            });
+            Assert.Null(scripts.CreateIndicatorWithWizard("NameColumn"));
+            Assert.True(widths[0] >= widths[1], "Name " + widths[0] + " px, Type " + widths[1] + " px");
+        }
+
+        /// <summary>
         /// A plot name typed into the indicator step's new plot row is that plot's name (Mono adds the row after the
         /// typed name is in it).
         /// </summary>

@@ -34,6 +34,8 @@ namespace ValbeZa.API.GUI.IndicatorWizard
             var columns = kind == "Inputs" ? new[] { "Type", "Default", "Min", "Description" }
                 : kind == "Plots" ? new[] { "Style", "Color" } : new[] { "Color", "Value" };
             grid.Columns[0].HeaderText = kind;
+            // The name column fills what is left, but no less than the added columns' width (the grid scrolls).
+            grid.Columns[0].MinimumWidth = 100;
             foreach (var column in columns)
                 grid.Columns.Add(column, column);
             grid.ReadOnly = false;
