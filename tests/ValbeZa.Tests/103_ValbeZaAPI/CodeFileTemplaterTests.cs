@@ -159,6 +159,25 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// The strategy wizard's ValueType list offers the four input types once each (Int stood twice, with None and the
+        /// types the templater alone knows).
+        /// </summary>
+        [Fact]
+        public void StrategyWizardOffersEachInputTypeOnce()
+        {
+            var scripts = (ScriptManager)NewCore().ApiManager.SciptManager;
+            object offered = null;
+            OnStep<ValbeZa.API.GUI.StrategyWizard.GeneralControl>(step =>
+            {
+                offered = ((DataGridViewComboBoxColumn)((DataGridView)Field(step, "dgvParams")).Columns["ValueType"]).DataSource;
+                ((Button)Field(step, "btnCancel")).PerformClick();
+                return false;
+            });
+            Assert.Null(scripts.CreateStrategyWithWizard("Types"));
+            Assert.Equal(new[] { InputTypes.Bool, InputTypes.Double, InputTypes.Int, InputTypes.String }, ((System.Collections.IEnumerable)offered).Cast<InputTypes>().ToArray());
+        }
+
+        /// <summary>
         /// A name typed into the Name cell of an input's row in the strategy step's grid is that input's name, and the
         /// step's inputs are the rows typed into: the grid's empty last row is none (Mono adds the row once the new row
         /// is entered, and binds further items of the list to the new row).

@@ -104,7 +104,11 @@ namespace ValbeZa.API.GUI.StrategyWizard
             var valueTypeColumn = new AlroniaDataGridViewComboBoxColumn
                     {
                         Name = "ValueType",
-                        DataSource = (InputTypes[]) Enum.GetValues(typeof (InputTypes)),
+                        // The browsable input types, once each (Integer is Int's other name; None and the
+                        // templater's own types are not offered).
+                        DataSource = typeof (InputTypes).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                            .Where(f => ((BrowsableAttribute) Attribute.GetCustomAttribute(f, typeof (BrowsableAttribute)))?.Browsable != false)
+                            .Select(f => (InputTypes) f.GetValue(null)).ToArray(),
                         DataPropertyName = "InputType",
                     };
 
