@@ -51,6 +51,27 @@ namespace ValbeZa.Tests.ValmeTor
         }
 
         /// <summary>
+        /// A second stop escort attached to the position cancels the first one's stop order; the escort, not the
+        /// user, cancels it, as it placed it (the orders log's initiator).
+        /// </summary>
+        [Fact]
+        public void ASecondStopEscortCancelsTheFirstsStopAsTheApplication()
+        {
+            var core = Trade(out var instrument, out _);
+            var position = core.TradingManager.GetOpenedPosition(instrument);
+            var store = new BarStore(instrument, TimeFrame.Day1);
+            StopBarByBarTests.RisingBars.Take(3).Select((b, i) => new Bar(new DateTime(2024, 1, 1).AddDays(i), b[0], b[1], b[2], b[3], 100)).ToList().ForEach(store.Add);
+            var escort = new HedgeEscort(core);
+            escort.AttachStopEscort(position, new Stop_BarByBar { BarsBackInitialStop = 3, BarsBackHardTrail = 2, BarsBackSoftTrail = 3 }, store);
+            var first = core.TradingManager.RegisteredOrders.Single(o => o.Type == OrderType.Stop);
+            escort.AttachStopEscort(position, new Stop_BarByBar { BarsBackInitialStop = 2, BarsBackHardTrail = 2, BarsBackSoftTrail = 3 }, store);
+
+            Assert.Equal(OrderState.Cancelled, first.State);
+            var log = core.TradingManager.GetOrdersLog(null).Where(r => r.OrderId == first.Id).ToList();
+            Assert.Equal(new[] { OrdersLogInitiator.Application }, log.Where(r => r.OrdersLogAction != OrdersLogAction.Changed).Select(r => r.OrdersLogInitiator).Distinct().ToArray());
+        }
+
+        /// <summary>
         /// A core whose simulation account bought 10 ABC at 100.5 from the quotes datafeed.
         /// </summary>
         internal static ACore Trade(out Instrument instrument, out TradingManagerTests.QuotesDatafeed quotes)

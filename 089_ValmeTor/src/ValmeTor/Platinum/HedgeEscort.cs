@@ -139,7 +139,7 @@ namespace ValmeTor.Platinum
         {
             var order = (exit?.Order as StrategyOrder)?.TradingOrder;
             if (order != null && order.State == OrderState.Working)
-                _core.TradingManager.CancelOrder(order, true);
+                _core.TradingManager.CancelOrder(order, false);
         }
 
         private static Setup NewSetup(ITradingPosition position)
