@@ -345,6 +345,54 @@ namespace ValbeZa.Tests.DOM
             Assert.Equal(menu, restored);
         }
 
+        /// <summary>
+        /// In the running program, a ladder that has no handle yet (a restored Super DOM whose tab isn't
+        /// shown) takes a feed thread's update on the GUI thread, not on the feed's thread.
+        /// </summary>
+        [Fact]
+        public void FeedThreadUpdateReachesAPadWithoutHandleOnTheGuiThread()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
+            var threads = new System.Collections.Generic.List<int>();
+            int gui = 0;
+            object bid = null;
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    ValbeZa.Tests.ValbeZaExe.StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    {
+                        var core = ValbeZa.Plugins.Core.Instance;
+                        var quotes = new QuotesManager(core);
+                        core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+                        var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+                        var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+                        pad.SetParameters(null, instrument, null);
+                        var grid = ((Control)pad).Controls.OfType<DataGridView>().First(g => g.Columns.Contains("Bid"));
+                        gui = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                        grid.Rows.CollectionChanged += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                        System.Threading.Tasks.Task.Run(() => quotes.Datafeed.Push(new DatafeedLevel2Update(instrument, "A", DateTime.Now, 100, 5, Level2UpdateType.Bid, Exchanges.Unknown))).Wait();
+                        for (var i = 0; i < 5; i++)
+                            Application.DoEvents();
+                        bid = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Price"].Value == "100.00").Cells["Bid"].Value;
+                    });
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.NotEmpty(threads);
+            Assert.All(threads, id => Assert.Equal(gui, id));
+            Assert.Equal(5, bid);
+        }
+
         private static ACore LoadCore(out QuotesManager quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));

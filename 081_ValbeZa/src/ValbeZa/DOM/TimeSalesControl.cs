@@ -85,6 +85,9 @@ namespace ValbeZa.DOM
         {
             if (IsHandleCreated && InvokeRequired)
                 BeginInvoke(action);
+            // Without a handle yet (a restored window whose tab isn't shown), a feed's thread hands it to the GUI thread too.
+            else if (!IsHandleCreated && _core.GuiManager != null && _core.GuiManager.InvokeRequired)
+                _core.GuiManager.BeginInvoke(action);
             else
                 action();
         }
