@@ -65,7 +65,7 @@ namespace ValbeZa.GuiManager
             // A minimised window is saved as normal, so the next start does not open minimised. The
             // documents whose plug-in keeps no list of its own are the sub-states: the GUI manager's
             // list, tab and gallery chart groups, the DOM and time and sales windows, the alert manager's
-            // panels and the web tabs; the other plug-ins save theirs.
+            // panels, the shop tabs and the web tabs; the other plug-ins save theirs.
             return new T
             {
                 Location = window.WorkspaceLocation,
@@ -73,7 +73,8 @@ namespace ValbeZa.GuiManager
                 WindowState = window.WorkspaceWindowState == FormWindowState.Minimized ? FormWindowState.Normal : window.WorkspaceWindowState,
                 SubStates = dockManager.DocumentManager.Documents.Select(d => d.Client)
                                        .Where(c => c is ChartGroups.LCG.ListChartGroup || c is ChartGroups.TCG.TabChartGroup || c is ChartGroups.Gallery.GalleryChartGroup || c is IChartTradingPad || c is ITimeSalesControl || c is IWebTab
-                                                   || (c is IWorkspaceItem && c.GetType().Assembly == core?.AlertManager?.GetType().Assembly)).Cast<IWorkspaceItem>()
+                                                   || (c is IWorkspaceItem && c.GetType().Assembly == core?.AlertManager?.GetType().Assembly)
+                                                   || (c is IWorkspaceItem && c.GetType().Assembly == core?.zalveTroManager?.GetType().Assembly)).Cast<IWorkspaceItem>()
                                        .Select(item => item.Save(states)).Where(state => state != null).ToList()
             };
         }

@@ -2,8 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using ValbeZa.Core;
+using ValbeZa.Plugins;
+using ValbeZa.zalveTro.Controls;
 using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
 
 namespace ValbeZa.Tests.zalveTro
 {
@@ -38,6 +42,30 @@ namespace ValbeZa.Tests.zalveTro
                 Assert.True(manager.IsFeatureSubscribed("OrderStream"));
                 Assert.False(manager.IsPackageSubscribed("Trade Escorts"));
             }
+        }
+
+        /// <summary>
+        /// A shop tab opened with Trader's Yard > Shop is written to the workspace file, and reading the workspace
+        /// back opens a shop tab again, captioned as the menu captions it.
+        /// </summary>
+        [Fact]
+        public void OpenShopTabIsKeptWithTheWorkspace()
+        {
+            string[] before = null, after = null;
+            using (var shop = new ShopServer.ShopServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShopServer.catalogue.json")))
+                RunProgram(core =>
+                {
+                    var main = (Form)core.GuiManager.MainWindow;
+                    var yard = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.DropDownItems.ContainsKey(MainMenuItems.Shop.ToString()));
+                    yard.DropDownItems[MainMenuItems.Shop.ToString()].PerformClick();
+                    before = Descendants(main).OfType<CtlShop>().Select(c => c.ControlHost.Text).ToArray();
+                    foreach (var step in new[] { "SaveWorkspace", "RestoreWorkspace" })
+                        main.GetType().GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, null);
+                    after = Descendants(main).OfType<CtlShop>().Select(c => c.ControlHost.Text).ToArray();
+                }, "-p", "zalveTro=" + shop.Address);
+
+            Assert.Equal(new[] { "Shop" }, before);
+            Assert.Equal(new[] { "Shop", "Shop" }, after);
         }
     }
 }

@@ -51,6 +51,14 @@ namespace ValbeZa.zalveTro
             }
         }
 
+        internal static string Str_Shop
+        {
+            get
+            {
+                return ResourceManager.GetString("Str_Shop", resourceCulture);
+            }
+        }
+
         internal static string Str_Too_Many_Attempts_Login
         {
             get

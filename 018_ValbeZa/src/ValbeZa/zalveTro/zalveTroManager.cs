@@ -63,7 +63,20 @@ namespace ValbeZa.zalveTro
 
         public override void Load()
         {
+            BaseWorkspaceItemState.RegisterType(typeof(ShopWorkspaceItemState));
             ReloadSubscriptions();
+        }
+
+        /// <summary>
+        /// A shop tab saved with the workspace opens again in the main window, as Trader's Yard > Shop opens it.
+        /// </summary>
+        public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            if (!(state is ShopWorkspaceItemState))
+                return null;
+            var shop = (CtlShop)GetShopControl();
+            Core.GuiManager?.HostManager?.AddControl(shop, Resources.Str_Shop, Resources.Str_Shop);
+            return shop;
         }
 
         private void ReloadSubscriptions()
