@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,6 +36,20 @@ namespace ValbeZa.Tests.BackupRestorer
             Assert.Equal("Settings/Options.ini", File.ReadAllText(Path.Combine(settings, "Options.ini")));
             Assert.Equal("Profile/Layouts/Main.xml", File.ReadAllText(Path.Combine(profile, "Layouts", "Main.xml")));
             Assert.Equal(3, Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Length);
+        }
+
+        [Fact]
+        public void TheWaitForTheProgramEndsOnceItHasExited()
+        {
+            // The program is not a child of the restorer: a process started from a shell stands in for it.
+            var shell = Process.Start(new ProcessStartInfo("sh", "-c \"sleep 2 & echo $!\"") { RedirectStandardOutput = true, UseShellExecute = false });
+            var pid = int.Parse(shell.StandardOutput.ReadLine());
+            var wait = Type.GetType("ValbeZa.BackupRestorer.Program, ValbeZa.BackupRestorer", true)
+                           .GetMethod("WaitForProcessExited", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var waiting = Task.Run(() => wait.Invoke(null, new object[] { pid }));
+
+            Assert.True(waiting.Wait(15000), "the restorer still waits for a program that has exited");
         }
 
         [Fact]

@@ -191,13 +191,15 @@ namespace ValbeZa.BackupRestorer
         }
 
         /// <summary>
-        /// GetProcessById throws when no process has that id, which counts as not running.
+        /// GetProcessById throws when no process has that id, which counts as not running. The
+        /// process found is disposed: under Mono a handle left open keeps the id found after the
+        /// process has exited, and the wait would never end.
         /// </summary>
         public static bool IsRunning(int processId)
         {
             try
             {
-                Process.GetProcessById(processId);
+                Process.GetProcessById(processId).Dispose();
             }
             catch (InvalidOperationException)
             {
