@@ -6,7 +6,8 @@ namespace ValbeZa.Core.CoreServices
 {
     /// <summary>
     /// Time zones by system id: the zone, its abbreviation (the initials of its standard or daylight name at the
-    /// given time) and that full name. An unknown id gives null.
+    /// given time; a name of one word, as Mono gives them, e.g. "JST", is the abbreviation itself) and that full name.
+    /// An unknown id gives null.
     /// </summary>
     internal sealed class Legacy : ILegacy
     {
@@ -29,7 +30,7 @@ namespace ValbeZa.Core.CoreServices
         public string GetTimeZoneAbbreviationById(string id, DateTime time)
         {
             var fullName = GetTimeZoneFullNameById(id, time);
-            return fullName == null ? null : new string(fullName.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(word => char.ToUpperInvariant(word[0])).ToArray());
+            return fullName == null || fullName.IndexOf(' ') < 0 ? fullName : new string(fullName.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(word => char.ToUpperInvariant(word[0])).ToArray());
         }
 
         public string GetTimeZoneFullNameById(string id, DateTime time)

@@ -73,13 +73,13 @@ namespace ValbeZa.Tests.CoreComponents
 
         /// <summary>
         /// A right-click on the clock's grid opens its own menu (not the document tab's); a zone added through its Add
-        /// command and the time-zone form is listed with its time, and is still listed when the clock is opened again.
+        /// command and the time-zone form is listed with its abbreviation and its time, and is still listed when the clock is opened again.
         /// </summary>
         [Fact]
         public void AddedTimeZoneShowsItsTimeAndIsKept()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
-            string shown = null, expected = null;
+            string shown = null, expected = null, abbreviation = null;
             bool kept = false, clockMenu = false, tabMenu = true;
             Exception error = null;
             var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
@@ -113,6 +113,7 @@ namespace ValbeZa.Tests.CoreComponents
                 ((ToolStripMenuItem)menu.Items[1]).DropDownItems[0].PerformClick();
                 answer.Dispose();
                 shown = (string)tokyo(control)?.Cells["timeColumn"].Value;
+                abbreviation = (string)tokyo(control)?.Cells["clockColumn"].Value;
                 expected = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.Now, "Asia/Tokyo").ToString("HH:mm");
                 control.GetType().GetMethod("Close", Type.EmptyTypes).Invoke(control, null);
                 window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Worldwide Clock").PerformClick();
@@ -127,6 +128,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.False(tabMenu, "a right-click on the grid opens the document tab's menu");
             Assert.NotNull(shown);
             Assert.StartsWith(expected.Substring(0, 2), shown);
+            Assert.Equal("JST", abbreviation);
             Assert.True(kept, "the added zone is not listed again");
         }
     }
