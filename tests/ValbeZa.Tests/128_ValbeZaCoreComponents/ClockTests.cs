@@ -72,6 +72,35 @@ namespace ValbeZa.Tests.CoreComponents
         }
 
         /// <summary>
+        /// Each tick the clock column's header takes the current time and is painted again, so it does not stay at
+        /// the time of the last repaint.
+        /// </summary>
+        [Fact]
+        public void ClockHeaderIsPaintedAgainWithEachTick()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
+            int repainted = 0;
+            Exception error = null;
+            var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                var control = Application.OpenForms.Cast<Form>().SelectMany(all).Last(c => c.GetType().Name == "CtlTimeZones" && !c.IsDisposed);
+                var grid = all(control).OfType<DataGridView>().Single();
+                Application.DoEvents();
+                var header = grid.GetCellDisplayRectangle(grid.Columns["clockColumn"].Index, -1, false);
+                grid.Invalidated += (s, e) => { if (e.InvalidRect.IntersectsWith(header)) repainted++; };
+                control.GetType().GetMethod("OnTimerTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { null, EventArgs.Empty });
+            }); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+
+            Assert.Null(error);
+            Assert.True(repainted > 0, "the clock column's header is not painted again when its time changes");
+        }
+
+        /// <summary>
         /// A right-click on the clock's grid opens its own menu (not the document tab's); a zone added through its Add
         /// command and the time-zone form is listed with its abbreviation and its time, and is still listed when the clock is opened again.
         /// </summary>
