@@ -153,12 +153,12 @@ namespace ValbeZa.CoreComponents.LogViewer
         }
 
         /// <summary>
-        /// Rebuilds the grid from every tracked message. The list is sorted newest first, but each
-        /// row is inserted at the top, so the final grid ends up oldest first.
+        /// Rebuilds the grid from every tracked message. The list is sorted oldest first and each
+        /// row is inserted at the top, so the grid ends up newest first, where new messages are added.
         /// </summary>
         private void ApplyFilter()
         {
-            var messages = this.logViewerManager.Core.Log.GetMessages(DateTime.MinValue, DateTime.MaxValue, this.GetLevels()).Where(this.ContainsLevel).OrderByDescending(item => item.DataTime);
+            var messages = this.logViewerManager.Core.Log.GetMessages(DateTime.MinValue, DateTime.MaxValue, this.GetLevels()).Where(this.ContainsLevel).OrderBy(item => item.DataTime);
             this.DGV.Rows.Clear();
 
             foreach (var message in messages)

@@ -14,13 +14,13 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// In the running program, Tools > Log opens the log viewer, which lists what the program
-        /// logged before and adds what it logs while open.
+        /// logged before and adds what it logs while open, newest first.
         /// </summary>
         [Fact]
         public void LogViewerOpenedFromToolsMenuShowsTheEntriesTheProgramWrote()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-logviewer-" + Guid.NewGuid().ToString("N"));
-            string[] shown = null;
+            string[] shown = null, times = null;
             var size = System.Drawing.Size.Empty;
             Exception error = null;
             var thread = new Thread(() =>
@@ -41,6 +41,7 @@ namespace ValbeZa.Tests.CoreComponents
                         var grid = Application.OpenForms.Cast<Form>().SelectMany(all)
                                               .Single(c => c.GetType().Name == "LogViewer").Controls.OfType<DataGridView>().Single();
                         shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value).ToArray();
+                        times = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
                         size = grid.FindForm().ClientSize;
                         grid.FindForm().Close();
                     });
@@ -57,6 +58,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Null(error);
             Assert.Contains("Reconnect 2 of 5|Warning", shown);
             Assert.Equal("Connection lost|Error", shown[0]);
+            Assert.Equal(times.OrderByDescending(t => t, StringComparer.Ordinal), times);
             // Its window takes the viewer's own size, usable without a window manager.
             Assert.Equal(new System.Drawing.Size(600, 400), size);
         }
