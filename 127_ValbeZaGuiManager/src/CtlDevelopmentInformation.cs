@@ -116,9 +116,10 @@ namespace ValbeZa.GuiManager
                 // Without a key file only the H row stays visible and shows the "no key" text,
                 // while the request button is shown so the user can fetch one.
                 lblMachineIdHEading.Visible = lblMachineIdMEading.Visible = lblMachineIdSEading.Visible = false;
-                // Hiding the counter captions while forcing the numbers to "0" leaves the bare
-                // zeros on screen, the same values that show() sets.
+                // The counters are hidden with their captions, so no bare zeros stay on screen; their
+                // numbers are still reset to the "0" that show() sets.
                 lblSwitches.Visible = lblTextControls.Visible = lblListViews.Visible = lblDependentControls.Visible =
+                    lblNumSwitches.Visible = lblNumTextControls.Visible = lblNumListViews.Visible = lblNumDependentControls.Visible =
                     lblMachineIdMValue.Visible = lblMachineIdSValue.Visible = false;
 
                 // Set the text of the controls.
