@@ -182,8 +182,6 @@ namespace ValbeZa.API
         [DisplayNameLocalizedAttribute("Str_API_InputPriceType_DisplayName", typeof(ValbeZa.API.Properties.Resources))]
         public virtual PriceType InputPriceType
         {
-            // Reads the backing field directly. The setter below discards the value, so assigning
-            // through this property does not change what later reads return.
             get
             {
                 return _inputPriceType;
@@ -191,6 +189,7 @@ namespace ValbeZa.API
 
             set
             {
+                _inputPriceType = value;
             }
         }
 

@@ -374,12 +374,12 @@ namespace ValbeZa.API
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				// The setter stores nothing, so this value always comes from the base class.
 				return base.InputPriceType;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				base.InputPriceType = value;
 			}
 		}
 
