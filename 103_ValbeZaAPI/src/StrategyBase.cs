@@ -69,7 +69,7 @@ namespace ValbeZa.API
 		private TimeInForce m_TimeInForce;
 		private bool m_IsAutoConfirmOrder;
 		private EventHandler m_DisplayNameChanged;
-		private bool m_CloseTradesOnStop;
+		private bool m_CloseTradesOnStop = true;
 		private object m_Tag;
 		private int m_DefaultOrderQuantity;
 		private bool m_CloseOnSymbolChange;
@@ -594,13 +594,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Reads the backing field, which keeps its default because the setter stores
-				// nothing.
 				return m_TimeInForce;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_TimeInForce = value;
 			}
 		}
 		/// <summary>
@@ -776,7 +775,7 @@ namespace ValbeZa.API
 
 
 		/// <summary>
-		/// DefaultValue(true) matches the getter, so the grid shows the value as not changed.
+		/// DefaultValue(true) matches the field's start value, so the grid shows it as not changed.
 		/// </summary>
 		[DefaultValue(true)]
 		[Category("Strategy")]
@@ -787,11 +786,12 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return m_CloseTradesOnStop;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				m_CloseTradesOnStop = value;
 			}
 		}
 

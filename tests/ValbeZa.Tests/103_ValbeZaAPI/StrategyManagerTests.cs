@@ -57,5 +57,30 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Empty(core.StrategyManager.RunningStrategies);
             Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
         }
+
+        /// <summary>
+        /// A strategy whose CloseTradesOnStop the user turned off leaves its trade open when it is stopped.
+        /// </summary>
+        [Fact]
+        public void StoppedStrategyWithoutCloseTradesOnStopKeepsItsTrade()
+        {
+            var core = BacktesterTests.CompileStrategy("Keep", BacktesterTests.UpDownRule, "");
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            ((TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection)).Quote(instrument, 101);
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.AddRange(new[] { 100, 101.0 }.Select((c, i) => new Bar(new DateTime(2026, 1, 1).AddDays(i), c, c, c, c, 100)));
+            var strategy = core.ApiManager.CreateStrategy("Keep");
+            strategy.CloseTradesOnStop = false;
+            var running = core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, strategy, null, bars);
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+
+            Assert.True(core.StrategyManager.StopStrategy(running));
+
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+        }
     }
 }
