@@ -138,7 +138,7 @@ namespace ValbeZa.API
 			get { return _outputSerieDrawStyle; }
 			set
 			{
-				
+				_outputSerieDrawStyle = value;
 			}
 		}
 
@@ -155,13 +155,11 @@ namespace ValbeZa.API
 			get
 			{
 				
-				return 0;
+				return _pen != null ? _pen.Width : 0;
 			}
 			set
 			{
-				
-					
-				
+				_pen = new Pen(PlotColor, value) { DashStyle = PenStyle };
 			}
 		}
 
@@ -180,11 +178,11 @@ namespace ValbeZa.API
 		{
 			get
 			{
-				return DashStyle.Solid;
+				return _pen != null ? _pen.DashStyle : DashStyle.Solid;
 			}
 			set
 			{
-				
+				_pen = new Pen(PlotColor, _pen != null ? _pen.Width : 1) { DashStyle = value };
 			}
 		}
 		

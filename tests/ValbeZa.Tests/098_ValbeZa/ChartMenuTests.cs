@@ -131,6 +131,48 @@ namespace ValbeZa.Tests.ChartManager
         }
 
         /// <summary>
+        /// A plot's width set in the indicator dialog's grid is the width the chart paints it in.
+        /// </summary>
+        [Fact]
+        public void PlotWidthSetInTheIndicatorDialogIsPainted()
+        {
+            var api = new Mock<IApiManager>();
+            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA) });
+            _core.Setup(c => c.ApiManager).Returns(api.Object);
+            var manager = new ValbeZa.ChartManager.ChartManager();
+            manager.Init(_core.Object);
+            _core.Setup(c => c.ChartManager).Returns(manager);
+            using ((IDisposable)OpenChart(manager))
+            {
+                var chart = manager.AllCharts.Single();
+                chart.AddIndicator(new SMA { Period = 4 });
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
+                    var plot = ((SMA)All<PropertyGrid>(dialog).Single().SelectedObject).OutputDescriptors[0];
+                    System.ComponentModel.TypeDescriptor.GetProperties(plot)["Width"].SetValue(plot, 7f);
+                    All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                ClickMenu(chart, "cmdIndicators");
+                timer.Dispose();
+
+                using (var image = (Bitmap)chart.Draw2Image(false, false))
+                {
+                    var market = Market(chart);
+                    int x = (int)((market.Projection.CoordForValue(20) + market.Projection.CoordForValue(21)) / 2);
+                    int y = Geometry.GetYByPrice(market.MainPanel, 100 + 2 * 20 - 2);
+                    Assert.True(Enumerable.Range(y - 10, 21).Count(v => { var p = image.GetPixel(x, v); return p.R > 240 && p.G > 130 && p.G < 200 && p.B < 60; }) >= 5);
+                }
+            }
+        }
+
+        /// <summary>
         /// An indicator removed in the indicator dialog takes its drawings off the chart with it.
         /// </summary>
         [Fact]
