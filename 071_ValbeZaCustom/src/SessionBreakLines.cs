@@ -45,10 +45,11 @@ namespace ValbeZa.Custom
 		[DisplayName("Show Time marker")]
 		[Description("Show market in Time scale.")]
 		public bool ShowTimeMarker
-		{ get { return true; }
+		{ get { return _showTimeMarker; }
 
-			set { }
+			set { _showTimeMarker = value; }
 		}
+		private bool _showTimeMarker = true;
 		
 		[Browsable(false)]
 		public string ColorSerializeColor { get {

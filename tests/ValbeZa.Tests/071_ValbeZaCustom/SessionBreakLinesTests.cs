@@ -1,0 +1,52 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Moq;
+using ValbeZa.API;
+using ValbeZa.Custom;
+using ValbeZa.Helper;
+using ValbeZa.Plugins;
+using Xunit;
+
+namespace ValbeZa.Tests.ValbeZaCustom
+{
+    public class SessionBreakLinesTests
+    {
+        /// <summary>
+        /// Turning "Show Time marker" off in the indicator's property grid leaves only the break lines:
+        /// no time label is painted beside them.
+        /// </summary>
+        [Fact]
+        public void TimeMarkerTurnedOffInTheGridPaintsNoLabels()
+        {
+            var store = new BarStore(null, TimeFrame.Minute1);
+            for (int i = 0; i < 12; i++)
+                store.Add(new Bar(new DateTime(2026, 12, 1, 20, 0, 0).AddHours(i * 6), 100, 101, 99, 100, 10));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var chart = new Mock<IChart>();
+            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
+            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, MultiBars = multiBars };
+            lines.SetChart(chart.Object, 0);
+            lines.Update();
+            TypeDescriptor.GetProperties(lines)["ShowTimeMarker"].SetValue(lines, false);
+
+            using (var bitmap = new Bitmap(400, 60))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
+                int lineColumns = 0, otherPainted = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    bool line = (x - 20) % 30 == 0 && bitmap.GetPixel(x, 59).A != 0;
+                    lineColumns += line ? 1 : 0;
+                    for (int y = 0; y < bitmap.Height && !line; y++)
+                        otherPainted += bitmap.GetPixel(x, y).A != 0 ? 1 : 0;
+                }
+                Assert.True(lineColumns > 0);
+                Assert.Equal(0, otherPainted);
+            }
+        }
+    }
+}
