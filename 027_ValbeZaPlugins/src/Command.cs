@@ -22,10 +22,11 @@ namespace ValbeZa.Plugins
     {
       get
       {
-        return null;
+        return m_Parameter;
       }
       set
       {
+        m_Parameter = value;
       }
     }
 
@@ -38,6 +39,7 @@ namespace ValbeZa.Plugins
     /// </summary>
     protected Command(object paramater)
     {
+      m_Parameter = paramater;
     }
 
     /// <summary>

@@ -115,5 +115,35 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(bounds[0].Top, bounds[1].Top);
             Assert.Equal(bounds[0].Right, bounds[1].Left);
         }
+    
+
+        /// <summary>
+        /// A template picked by name under the group menu's "Load Template" gives the group that
+        /// template's time frames (the menu's command hands on the template name).
+        /// </summary>
+        [Fact]
+        public void TemplatePickedUnderLoadTemplateIsApplied()
+        {
+            string[] applied = null;
+            RunProgram(core =>
+            {
+                var instrument = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                var source = core.GuiManager.CreateListChartGroup(new InstrumentsList("Tech") { instrument }, new[]
+                {
+                    new DatafeedHistoryRequest(instrument, TimeFrame.Hour1, 100),
+                    new DatafeedHistoryRequest(instrument, TimeFrame.Week1, 100)
+                });
+                core.TemplateManager.SaveTemplate(CommonTemplateCategories.ListChartGroup, "Mine", ((ITemplatable)source).GetTemplate());
+                var target = core.GuiManager.CreateListChartGroup(new InstrumentsList("Other") { instrument }, new[]
+                {
+                    new DatafeedHistoryRequest(instrument, TimeFrame.Day1, 100)
+                });
+                var load = target.CreateChartGroupMenuItem(target.Charts.First()).DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Load Template");
+                load.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Mine").PerformClick();
+                applied = target.Charts.Select(c => c.HistoryRequest.TimeFrame.ToString()).ToArray();
+            });
+
+            Assert.Equal(new[] { TimeFrame.Hour1.ToString(), TimeFrame.Week1.ToString() }, applied);
+        }
     }
 }
