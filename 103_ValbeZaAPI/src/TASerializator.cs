@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -144,6 +145,8 @@ namespace ValbeZa.API
             var type = Nullable.GetUnderlyingType(targetType) ?? targetType;
             if (type.IsEnum)
                 return Enum.Parse(type, Convert.ToString(o, CultureInfo.InvariantCulture));
+            if (type == typeof(Color))
+                return SerializableColor.FromString(Convert.ToString(o, CultureInfo.InvariantCulture));
             return Convert.ChangeType(o, type, CultureInfo.InvariantCulture);
         }
 
@@ -162,7 +165,7 @@ namespace ValbeZa.API
 
         /// <summary>
         /// The parameters of a type that are saved: public readable and writable properties marked with
-        /// ParameterAttribute whose values are plain (numbers, text, dates, enums).
+        /// ParameterAttribute whose values are plain (numbers, text, dates, enums) or colours.
         /// </summary>
         private static IEnumerable<MemberInfo> SavedMembers(Type type)
         {
@@ -175,7 +178,7 @@ namespace ValbeZa.API
             if (property == null || !property.CanRead || !CanRestore(type, property))
                 return false;
             var valueType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-            return !member || valueType.IsPrimitive || valueType.IsEnum || valueType == typeof(string) || valueType == typeof(decimal) || valueType == typeof(DateTime);
+            return !member || valueType.IsPrimitive || valueType.IsEnum || valueType == typeof(string) || valueType == typeof(decimal) || valueType == typeof(DateTime) || valueType == typeof(Color);
         }
 
         private static bool SupportSaveTest(Type type, MemberInfo m)
@@ -184,11 +187,11 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Enums are saved by name, so that XML keeps them as text.
+        /// Enums are saved by name and colours as their serialized text, so that XML keeps them as text.
         /// </summary>
         private static object ToSavedValue(object value)
         {
-            return value is Enum ? value.ToString() : value;
+            return value is Enum ? value.ToString() : value is Color ? SerializableColor.ToString((Color)value) : value;
         }
 
         private static TAStateType GetTAType(object o)

@@ -1,4 +1,8 @@
+using System.Drawing;
+using System.IO;
+using System.Xml.Serialization;
 using ValbeZa.API;
+using ValbeZa.Plugins;
 using ValbeZa.Custom;
 using Xunit;
 
@@ -19,6 +23,22 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
             Assert.Equal(PriceType.Median, restored.InputPriceType);
             Assert.Equal(5, restored.Period);
+        }
+
+        /// <summary>
+        /// A colour chosen for an indicator is kept in its saved state as text and comes back from the workspace's XML.
+        /// </summary>
+        [Fact]
+        public void AnIndicatorsColourComesBackFromItsSavedXml()
+        {
+            var serializator = new TASerializator(null);
+            var xml = new XmlSerializer(typeof(TAState));
+            var text = new StringWriter();
+            xml.Serialize(text, serializator.Save(new SessionBreakLines { LineColor = Color.FromArgb(255, 200, 30, 40) }));
+
+            var restored = (SessionBreakLines)serializator.Restore((TAState)xml.Deserialize(new StringReader(text.ToString())));
+
+            Assert.Equal(Color.FromArgb(255, 200, 30, 40).ToArgb(), restored.LineColor.ToArgb());
         }
     }
 }
