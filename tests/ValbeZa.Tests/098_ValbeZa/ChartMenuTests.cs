@@ -41,35 +41,55 @@ namespace ValbeZa.Tests.ChartManager
             menu.Close();
         }
 
-        [Fact]
-        public void SmaAddedThroughTheChartsIndicatorDialogIsPaintedOverTheBars()
+        /// <summary>
+        /// Opens the chart's indicator dialog from its menu and, once it shows, does what the user does in it.
+        /// </summary>
+        private static void InIndicatorDialog(IChart chart, Action<Form> edit)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                edit(dialog);
+            };
+            timer.Start();
+            ClickMenu(chart, "cmdIndicators");
+            timer.Dispose();
+        }
+
+        /// <summary>
+        /// The core's chart manager, with an API that offers these indicators (SMA made with period 4).
+        /// </summary>
+        private ValbeZa.ChartManager.ChartManager ManagerOffering(params Type[] indicators)
         {
             var api = new Mock<IApiManager>();
-            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA), typeof(RSI) });
+            api.Setup(a => a.Indicator).Returns(indicators);
             api.Setup(a => a.CreateIndicator("SMA")).Returns(() => new SMA { Period = 4 });
             _core.Setup(c => c.ApiManager).Returns(api.Object);
             var manager = new ValbeZa.ChartManager.ChartManager();
             manager.Init(_core.Object);
             _core.Setup(c => c.ChartManager).Returns(manager);
+            return manager;
+        }
+
+        [Fact]
+        public void SmaAddedThroughTheChartsIndicatorDialogIsPaintedOverTheBars()
+        {
+            var manager = ManagerOffering(typeof(SMA), typeof(RSI));
             using ((IDisposable)OpenChart(manager))
             {
                 var chart = manager.AllCharts.Single();
                 // The user picks SMA in the dialog, adds it and confirms.
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                InIndicatorDialog(chart, dialog =>
                 {
-                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
                     var lists = All<ListBox>(dialog).ToList();
                     lists[0].SelectedItem = "SMA";
                     All<Button>(dialog).Single(b => b.Text == "Add >").PerformClick();
                     All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
-                ClickMenu(chart, "cmdIndicators");
-                timer.Dispose();
+                });
 
                 var sma = Assert.IsType<SMA>(chart.Indicators.Single());
                 Assert.Equal(100 + 2 * 29 - 3, sma.OutSeries.GetByIndex(29), 10);
@@ -90,12 +110,7 @@ namespace ValbeZa.Tests.ChartManager
         [Fact]
         public void IndicatorDialogsCancelLeavesTheChartsIndicatorAsItWas()
         {
-            var api = new Mock<IApiManager>();
-            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA) });
-            _core.Setup(c => c.ApiManager).Returns(api.Object);
-            var manager = new ValbeZa.ChartManager.ChartManager();
-            manager.Init(_core.Object);
-            _core.Setup(c => c.ChartManager).Returns(manager);
+            var manager = ManagerOffering(typeof(SMA));
             using ((IDisposable)OpenChart(manager))
             {
                 var chart = manager.AllCharts.Single();
@@ -103,21 +118,13 @@ namespace ValbeZa.Tests.ChartManager
                 chart.AddIndicator(sma);
                 foreach (var button in new[] { "Cancel", "OK" })
                 {
-                    var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
+                    InIndicatorDialog(chart, dialog =>
                     {
-                        var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
-                        if (dialog == null)
-                            return;
-                        timer.Stop();
                         All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
                         var grid = All<PropertyGrid>(dialog).Single();
                         System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["Period"].SetValue(grid.SelectedObject, 10);
                         All<Button>(dialog).Single(b => b.Text == button).PerformClick();
-                    };
-                    timer.Start();
-                    ClickMenu(chart, "cmdIndicators");
-                    timer.Dispose();
+                    });
                     if (button == "Cancel")
                     {
                         Assert.Same(sma, chart.Indicators.Single());
@@ -136,31 +143,18 @@ namespace ValbeZa.Tests.ChartManager
         [Fact]
         public void PlotWidthSetInTheIndicatorDialogIsPainted()
         {
-            var api = new Mock<IApiManager>();
-            api.Setup(a => a.Indicator).Returns(new[] { typeof(SMA) });
-            _core.Setup(c => c.ApiManager).Returns(api.Object);
-            var manager = new ValbeZa.ChartManager.ChartManager();
-            manager.Init(_core.Object);
-            _core.Setup(c => c.ChartManager).Returns(manager);
+            var manager = ManagerOffering(typeof(SMA));
             using ((IDisposable)OpenChart(manager))
             {
                 var chart = manager.AllCharts.Single();
                 chart.AddIndicator(new SMA { Period = 4 });
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                InIndicatorDialog(chart, dialog =>
                 {
-                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
                     All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
                     var plot = ((SMA)All<PropertyGrid>(dialog).Single().SelectedObject).OutputDescriptors[0];
                     System.ComponentModel.TypeDescriptor.GetProperties(plot)["Width"].SetValue(plot, 7f);
                     All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
-                ClickMenu(chart, "cmdIndicators");
-                timer.Dispose();
+                });
 
                 using (var image = (Bitmap)chart.Draw2Image(false, false))
                 {
@@ -178,31 +172,18 @@ namespace ValbeZa.Tests.ChartManager
         [Fact]
         public void IndicatorRemovedInTheIndicatorDialogTakesItsDrawingsWithIt()
         {
-            var api = new Mock<IApiManager>();
-            api.Setup(a => a.Indicator).Returns(new[] { typeof(IndicatorDrawingTests.LastCloseMarks) });
-            _core.Setup(c => c.ApiManager).Returns(api.Object);
-            var manager = new ValbeZa.ChartManager.ChartManager();
-            manager.Init(_core.Object);
-            _core.Setup(c => c.ChartManager).Returns(manager);
+            var manager = ManagerOffering(typeof(IndicatorDrawingTests.LastCloseMarks));
             using ((IDisposable)OpenChart(manager))
             {
                 var chart = manager.AllCharts.Single();
                 chart.AddIndicator(new IndicatorDrawingTests.LastCloseMarks());
                 Assert.Equal(2, chart.GetDrawObjects().Count());
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                InIndicatorDialog(chart, dialog =>
                 {
-                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Indicators");
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
                     All<ListBox>(dialog).ToList()[1].SelectedIndex = 0;
                     All<Button>(dialog).Single(b => b.Text == "< Remove").PerformClick();
                     All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
-                ClickMenu(chart, "cmdIndicators");
-                timer.Dispose();
+                });
 
                 Assert.Empty(chart.Indicators);
                 Assert.Empty(chart.GetDrawObjects());
