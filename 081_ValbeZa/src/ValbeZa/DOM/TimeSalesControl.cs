@@ -83,13 +83,7 @@ namespace ValbeZa.DOM
 
         private void Post(Action action)
         {
-            if (IsHandleCreated && InvokeRequired)
-                BeginInvoke(action);
-            // Without a handle yet (a restored window whose tab isn't shown), a feed's thread hands it to the GUI thread too.
-            else if (!IsHandleCreated && _core.GuiManager != null && _core.GuiManager.InvokeRequired)
-                _core.GuiManager.BeginInvoke(action);
-            else
-                action();
+            GuiThread.Post(this, _core, action);
         }
 
         private void OnTimeSales(DatafeedTimeSalesInfo info)
