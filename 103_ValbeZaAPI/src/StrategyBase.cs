@@ -66,7 +66,7 @@ namespace ValbeZa.API
 		private double m_AccountSize;
 		private bool m_ExcludeWeekend;
 		private bool m_TraceOrders;
-		private TimeInForce m_TimeInForce;
+		private TimeInForce m_TimeInForce = TimeInForce.Day;
 		private bool m_IsAutoConfirmOrder;
 		private EventHandler m_DisplayNameChanged;
 		private bool m_CloseTradesOnStop = true;
@@ -1100,6 +1100,7 @@ namespace ValbeZa.API
                 Quantity = quantity,
                 Price = orderParams.Price,
                 StopPrice = orderParams.StopPrice,
+                Tif = orderParams.LiveUntilCancelled.HasValue ? (orderParams.LiveUntilCancelled.Value ? TimeInForce.Gtc : TimeInForce.Day) : TimeInForce,
                 Name = orderParams.SignalName,
                 FromEntrySignal = orderParams.FromEntrySignal,
                 IsAutomated = true,

@@ -141,6 +141,31 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// An order goes out with the strategy's time in force (Day unless the strategy sets another) unless it says
+        /// itself whether it lives until cancelled.
+        /// </summary>
+        [Fact]
+        public void OrdersTakeTheStrategysTimeInForceUnlessTheyGiveTheirOwn()
+        {
+            StrategyBase strategy;
+            var result = Backtest("Tif", @"
+        public TimeInForce Initial;
+        protected override void OnCalculate()
+        {
+            if (ProcessingBarIndex != 1) return;
+            Initial = TimeInForce;
+            TimeInForce = TimeInForce.Gtc;
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 1, Price = 50, SignalName = ""Strategy's"" });
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Limit, Quantity = 1, Price = 50, SignalName = ""Own"", LiveUntilCancelled = false });
+        }", new double[,] { { 100, 100 }, { 100, 100 }, { 100, 100 } }, out strategy);
+
+            Assert.Equal(TimeInForce.Day, strategy.GetType().GetField("Initial").GetValue(strategy));
+            var orders = ((IBacktestStatisticResult)result).Orders;
+            Assert.Equal(TimeInForce.Gtc, orders.Single(o => o.Name == "Strategy's").Tif);
+            Assert.Equal(TimeInForce.Day, orders.Single(o => o.Name == "Own").Tif);
+        }
+
+        /// <summary>
         /// A breakout pair the strategy ties in an OCO group: the buy stop the bars reach fills and cancels the sell stop,
         /// which a later bar would have reached; the orders see their group.
         /// </summary>
