@@ -8,10 +8,19 @@ namespace ValbeZa.API.PropGridExt
 {
 	public class TransparencyEditor : UITypeEditor
 	{
+		/// <summary>
+		/// Drops the track bar down under the cell, starting at the value; the value it is left at is the new one.
+		/// </summary>
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
 		{
-
-			return null;
+			var service = provider?.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
+			if (service == null)
+				return value;
+			using (var control = new TransparencyEditControl { Transparency = value == null ? 0 : Convert.ToDecimal(value) })
+			{
+				service.DropDownControl(control);
+				return control.Transparency;
+			}
 		}
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
 		{
