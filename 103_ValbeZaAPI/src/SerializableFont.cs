@@ -40,8 +40,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(Font font)
         {
-            // This returns null for every font, so a later FromString call receives null.
-            return null;
+            // The converter's culture-invariant text (family, size with unit, style); null for no font.
+            return font == null ? null : FontConvert.ConvertToInvariantString(font);
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Font FromString(string fontStr)
         {
-            // This returns null for any input string, so callers must handle a null Font.
-            return null;
+            // Null or an empty string gives no font, so callers keep their own default.
+            return string.IsNullOrEmpty(fontStr) ? null : (Font)FontConvert.ConvertFromInvariantString(fontStr);
         }
 
         /// <summary>

@@ -40,5 +40,22 @@ namespace ValbeZa.Tests.ValbeZaAPI
 
             Assert.Equal(Color.FromArgb(255, 200, 30, 40).ToArgb(), restored.LineColor.ToArgb());
         }
+
+        /// <summary>
+        /// A font chosen for an indicator is kept as the text its font-serializing property saves (the font itself is
+        /// XmlIgnore) and comes back from that text.
+        /// </summary>
+        [Fact]
+        public void AnIndicatorsFontComesBackFromItsSavedText()
+        {
+            var font = new Font(FontFamily.GenericSerif, 9.5f, FontStyle.Italic);
+            var saved = new TickCounter { TextFont = font }.MyFontSerialize;
+
+            var restored = new TickCounter { MyFontSerialize = saved };
+
+            Assert.Equal(font.Name, restored.TextFont.Name);
+            Assert.Equal(9.5f, restored.TextFont.Size);
+            Assert.Equal(FontStyle.Italic, restored.TextFont.Style);
+        }
     }
 }
