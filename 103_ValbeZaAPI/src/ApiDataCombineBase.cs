@@ -86,6 +86,7 @@ namespace ValbeZa.API
         {
             RegisteredSeries = new List<SeriesBase>();
             _lastProcessedBarIndex = -1;
+            _inputPriceType = PriceType.Close;
         }
 
         [XmlIgnore]
@@ -552,9 +553,24 @@ namespace ValbeZa.API
         public virtual IDataSeries InSeries
         {
             // Virtual so indicators can redirect the calculation input. Without one set, the input
-            // is the input series of the primary bars (close).
-            get { return _defaultDataSeries ?? (MainBarsItem != null ? MainBarsItem.InSeries : null); }
+            // is the primary bars' series of the chosen InputPriceType (close for Close or Custom).
+            get { return _defaultDataSeries ?? (MainBarsItem != null ? GetInputSeries(MainBarsItem, InputPriceType) : null); }
             set { _defaultDataSeries = value; }
+        }
+
+        private static IDataSeries GetInputSeries(MultiBars.TFBars item, PriceType priceType)
+        {
+            switch (priceType)
+            {
+                case PriceType.Open: return item.Open;
+                case PriceType.High: return item.High;
+                case PriceType.Low: return item.Low;
+                case PriceType.Volume: return item.Volume;
+                case PriceType.Median: return item.Median;
+                case PriceType.Typical: return item.Typical;
+                case PriceType.Weighted: return item.Weighted;
+                default: return item.InSeries;
+            }
         }
 
         /// <summary>
