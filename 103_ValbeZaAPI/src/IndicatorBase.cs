@@ -285,7 +285,8 @@ namespace ValbeZa.API
 		}
 
 		/// <summary>
-		/// Persisted as an XML attribute even though it is hidden from the grid.
+		/// Persisted as an XML attribute even though it is hidden from the grid. The number of bars
+		/// the chart the indicator stands on shows (SetChart); 0 off a chart.
 		/// </summary>
 		[XmlAttribute]
 		[Browsable(false)]
@@ -294,7 +295,7 @@ namespace ValbeZa.API
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return chart != null ? (int)chart.BarsVisible : 0;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
