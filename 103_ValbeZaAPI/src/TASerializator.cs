@@ -147,6 +147,8 @@ namespace ValbeZa.API
                 return Enum.Parse(type, Convert.ToString(o, CultureInfo.InvariantCulture));
             if (type == typeof(Color))
                 return SerializableColor.FromString(Convert.ToString(o, CultureInfo.InvariantCulture));
+            if (type == typeof(Font))
+                return SerializableFont.FromString(Convert.ToString(o, CultureInfo.InvariantCulture));
             return Convert.ChangeType(o, type, CultureInfo.InvariantCulture);
         }
 
@@ -178,7 +180,7 @@ namespace ValbeZa.API
             if (property == null || !property.CanRead || !CanRestore(type, property))
                 return false;
             var valueType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-            return !member || valueType.IsPrimitive || valueType.IsEnum || valueType == typeof(string) || valueType == typeof(decimal) || valueType == typeof(DateTime) || valueType == typeof(Color);
+            return !member || valueType.IsPrimitive || valueType.IsEnum || valueType == typeof(string) || valueType == typeof(decimal) || valueType == typeof(DateTime) || valueType == typeof(Color) || valueType == typeof(Font);
         }
 
         private static bool SupportSaveTest(Type type, MemberInfo m)
@@ -191,7 +193,7 @@ namespace ValbeZa.API
         /// </summary>
         private static object ToSavedValue(object value)
         {
-            return value is Enum ? value.ToString() : value is Color ? SerializableColor.ToString((Color)value) : value;
+            return value is Enum ? value.ToString() : value is Color ? SerializableColor.ToString((Color)value) : value is Font ? SerializableFont.ToString((Font)value) : value;
         }
 
         private static TAStateType GetTAType(object o)

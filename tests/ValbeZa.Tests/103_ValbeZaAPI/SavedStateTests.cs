@@ -44,18 +44,19 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
-        /// A font chosen for an indicator is kept as the text its font-serializing property saves (the font itself is
-        /// XmlIgnore) and comes back from that text.
+        /// A font chosen for an indicator comes back from the chart's saved XML (as its serialized text).
         /// </summary>
         [Fact]
-        public void AnIndicatorsFontComesBackFromItsSavedText()
+        public void AnIndicatorsFontComesBackFromItsSavedXml()
         {
-            var font = new Font(FontFamily.GenericSerif, 9.5f, FontStyle.Italic);
-            var saved = new TickCounter { TextFont = font }.MyFontSerialize;
+            var serializator = new TASerializator(null);
+            var xml = new XmlSerializer(typeof(TAState));
+            var text = new StringWriter();
+            xml.Serialize(text, serializator.Save(new TickCounter { TextFont = new Font(FontFamily.GenericSerif, 9.5f, FontStyle.Italic) }));
 
-            var restored = new TickCounter { MyFontSerialize = saved };
+            var restored = (TickCounter)serializator.Restore((TAState)xml.Deserialize(new StringReader(text.ToString())));
 
-            Assert.Equal(font.Name, restored.TextFont.Name);
+            Assert.Equal(FontFamily.GenericSerif.Name, restored.TextFont.Name);
             Assert.Equal(9.5f, restored.TextFont.Size);
             Assert.Equal(FontStyle.Italic, restored.TextFont.Style);
         }
