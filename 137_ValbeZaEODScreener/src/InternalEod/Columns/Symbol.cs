@@ -20,7 +20,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
         {
             get
             {
-                return null;
+                return "Symbol";
             }
         }
 
