@@ -82,6 +82,8 @@ namespace MtApi5
         }
         public void AddExpertsAsync(string symbols)
         {
+            ArrayList cmdParams = new ArrayList { symbols };
+            SendCommand<bool>(Mt5CommandType.AddExpert, cmdParams);
         }
 
         public bool RemoveExpert(string symbol)

@@ -68,5 +68,48 @@ namespace ValbeZa.Tests.MtApi5Client
             Assert.ThrowsAny<Exception>(() => refused.ConnectAsync("127.0.0.1", port).Wait());
             Assert.Equal(Mt5ConnectionState.Disconnected, refused.ConnectionState);
         }
+
+        /// <summary>
+        /// Adding the experts of a batch of symbols (the datafeed's Level 1 subscription) sends the terminal one
+        /// AddExpert command with the comma-joined symbols, as removing them sends RemoveExpert.
+        /// </summary>
+        [Fact]
+        public void AddingExpertsSendsTheSymbolsToTheTerminal()
+        {
+            var port = FreePort();
+            var commands = new System.Collections.Concurrent.ConcurrentQueue<MTApiService.MtCommand>();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/MTApiService/");
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); }
+                    catch (Exception) { return; }
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                        commands.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<MTApiService.MtCommand>(reader.ReadToEnd()));
+                    var body = System.Text.Encoding.UTF8.GetBytes("{\"response\":{}}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var client = new Mt5ConnectorServiceClient();
+                client.ConnectAsync("127.0.0.1", port).Wait();
+                client.AddExpertsAsync("EURUSD,GBPUSD");
+                client.RemoveExpertsAsync("GBPUSD");
+
+                var sent = commands.Where(c => c.commandType != (int)MTApiService.CommandType.Ping)
+                    .Select(c => (Mt5CommandType)c.commandType + ":" + string.Join("|", c.parameters.Select(p => p.stringValue)));
+                Assert.Equal(new[] { "AddExpert:EURUSD,GBPUSD", "RemoveExpert:GBPUSD" }, sent);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
     }
 }
