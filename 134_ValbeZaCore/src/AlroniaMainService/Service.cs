@@ -225,6 +225,7 @@ namespace ValbeZa.Core.AlroniaMainService
 
             this.core = core;
 
+            PingTimerDefaultInterval = core.SystemVariables.PingInterval;
             pingTimer = new Timer(OnPingTimer, null, Timeout.Infinite, Timeout.Infinite);
 
             scheduledCalls = new OrderedDictionary<long, Action>
