@@ -36,10 +36,11 @@ namespace ValbeZa.Custom
 		[Description("Exclude or include weekend-sessions.")]
 		[DisplayName("Include Weekends")]
 		public bool IncludeWeekends
-		{ get { return true; }
+		{ get { return _includeWeekends; }
 
-			set { }
+			set { _includeWeekends = value; }
 		}
+		private bool _includeWeekends = true;
 
 		[InputParameter]
 		[DisplayName("Show Time marker")]
@@ -159,9 +160,8 @@ namespace ValbeZa.Custom
 		}
 		
 		private void updateOrBreakStructureAndRemoveInvalidElements(DateTime pCurTime, DateTime pOldTime) {
-				// IncludeWeekends always returns true, so a marker is added for every break that
-				// reaches this point.
-				if (IncludeWeekends == true)
+				// With IncludeWeekends off, a break into a Saturday or Sunday session gets no marker.
+				if (IncludeWeekends == true || (pCurTime.DayOfWeek != DayOfWeek.Saturday && pCurTime.DayOfWeek != DayOfWeek.Sunday))
 				{
 					//unabhängig von weekends Marker setzen
 					//nur marker mit aktueller zeit

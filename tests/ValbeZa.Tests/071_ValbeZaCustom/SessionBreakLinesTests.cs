@@ -48,5 +48,36 @@ namespace ValbeZa.Tests.ValbeZaCustom
                 Assert.Equal(0, otherPainted);
             }
         }
+
+        /// <summary>
+        /// With "Include Weekends" turned off in the property grid, the breaks into the Saturday and Sunday
+        /// sessions get no line; the break into Monday keeps its own.
+        /// </summary>
+        [Fact]
+        public void WeekendsTurnedOffInTheGridDrawNoWeekendBreaks()
+        {
+            var store = new BarStore(null, TimeFrame.Minute1);
+            for (int i = 0; i < 12; i++)
+                store.Add(new Bar(new DateTime(2026, 12, 4, 8, 0, 0).AddHours(i * 6), 100, 101, 99, 100, 10));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var chart = new Mock<IChart>();
+            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
+            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, ShowTimeMarker = false, MultiBars = multiBars };
+            TypeDescriptor.GetProperties(lines)["IncludeWeekends"].SetValue(lines, false);
+            lines.SetChart(chart.Object, 0);
+            lines.Update();
+
+            using (var bitmap = new Bitmap(400, 60))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
+                var lineBars = new System.Collections.Generic.List<int>();
+                for (int x = 20; x < bitmap.Width; x += 30)
+                    if (bitmap.GetPixel(x, 59).A != 0)
+                        lineBars.Add((x - 20) / 30);
+                Assert.Equal(new[] { 11 }, lineBars);
+            }
+        }
     }
 }
