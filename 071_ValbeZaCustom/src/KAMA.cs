@@ -1,3 +1,4 @@
+using System;
 using ValbeZa.API;
 using ValbeZa.Plugins;
 using System.ComponentModel;
@@ -20,7 +21,7 @@ namespace ValbeZa.Custom
         private int _slow = 30;
 
         /// <summary>
-        /// Never assigned here, so Sensor returns null.
+        /// The efficiency ratio of each bar, offered as the Sensor.
         /// </summary>
         DataSeries efficiencyRatio;
 
@@ -28,6 +29,7 @@ namespace ValbeZa.Custom
         {
             //required by indi wizard
             Add(new LevelLine(Color.Gray, 0, "Neutral"));
+            efficiencyRatio = new DataSeries(this);
             Add(new OutputDescriptor(new Pen(Color.RoyalBlue, 4) { DashStyle = DashStyle.Dot }, OutputSerieDrawStyle.Dot, "KAMA"));
             // Recalculates on every tick, so the value for the open bar changes until the bar
             // closes.
@@ -36,13 +38,21 @@ namespace ValbeZa.Custom
 
         protected override void OnCalculate()
         {
-            // Two earlier closes are needed, so bars 0 and 1 get no value.
-            if (ProcessingBarIndex >= 2)
+            // The first bar starts the average at its input; later bars look back Period bars,
+            // or as many as there are.
+            if (ProcessingBarIndex == 0)
             {
-                // A 1-2-1 weighted average of the last three closes, e.g. 10, 12, 14 give
-                // (10+24+14)/4 = 12; Fast, Period and Slow are not used.
-                OutSeries.Set((Close[0] + 2 * Close[1] + Close[2]) / 4);
+                OutSeries.Set(InSeries[0]);
+                return;
             }
+            int n = Math.Min(Period, ProcessingBarIndex);
+            double volatility = 0;
+            for (int i = 0; i < n; i++)
+                volatility += Math.Abs(InSeries[i] - InSeries[i + 1]);
+            efficiencyRatio.Set(volatility == 0 ? 0 : Math.Abs(InSeries[0] - InSeries[n]) / volatility);
+            double fastSc = 2.0 / (Fast + 1), slowSc = 2.0 / (Slow + 1);
+            double sc = Math.Pow(efficiencyRatio[0] * (fastSc - slowSc) + slowSc, 2);
+            OutSeries.Set(OutSeries[1] + sc * (InSeries[0] - OutSeries[1]));
         }
 
         #region Properties
@@ -56,7 +66,7 @@ namespace ValbeZa.Custom
             }
             set
             {
-                return;
+                _fast = value;
             }
         }
 
@@ -70,7 +80,7 @@ namespace ValbeZa.Custom
             }
             set
             {
-                return;
+                _period = value;
             }
         }
 
@@ -84,7 +94,7 @@ namespace ValbeZa.Custom
             }
             set
             {
-                return;
+                _slow = value;
             }
         }
 

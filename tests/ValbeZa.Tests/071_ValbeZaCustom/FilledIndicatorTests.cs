@@ -102,5 +102,25 @@ namespace ValbeZa.Tests.ValbeZaCustom
 
             Assert.Equal(ValbeZa.Plugins.TimeFrame.Day1, performance.UsedBarsSeries.Single().TimeFrame);
         }
+
+        /// <summary>
+        /// The KAMA of a straight rise has an efficiency ratio of 1 and moves (2 / (Fast + 1))^2 of the gap to each
+        /// close; one that swings back and forth has a ratio of 0 and moves only (2 / (Slow + 1))^2 of it.
+        /// </summary>
+        [Fact]
+        public void KamaMovesAtTheSpeedItsEfficiencyRatioGives()
+        {
+            var trend = new KAMA { Fast = 2, Period = 2, Slow = 30, MultiBars = Bars((10, 10), (11, 11), (12, 12)) };
+            trend.Update();
+            double fast = 4.0 / 9, start = 10 + fast;
+            Assert.Equal(1.0, trend.Sensor.GetByIndex(2), 10);
+            Assert.Equal(start + fast * (12 - start), trend.OutSeries.GetByIndex(2), 10);
+
+            var swing = new KAMA { Fast = 2, Period = 2, Slow = 30, MultiBars = Bars((10, 10), (12, 12), (10, 10), (12, 12)) };
+            swing.Update();
+            double slow = Math.Pow(2.0 / 31, 2), second = 10 + fast * 2, third = second + slow * (10 - second);
+            Assert.Equal(0.0, swing.Sensor.GetByIndex(3));
+            Assert.Equal(third + slow * (12 - third), swing.OutSeries.GetByIndex(3), 10);
+        }
     }
 }
