@@ -177,6 +177,16 @@ namespace ValbeZa.Custom
 		}
 		
 		/// <summary>
+		/// Weekend sessions follow "Include Weekends"; other days follow the holiday calendar.
+		/// </summary>
+		private bool IsHoliday(DateTime time)
+		{
+			if (time.DayOfWeek == DayOfWeek.Saturday || time.DayOfWeek == DayOfWeek.Sunday)
+				return !IncludeWeekends;
+			return HolidayManager.IsHoliday(time);
+		}
+
+		/// <summary>
 		/// Walks the list backwards so that removing an entry does not shift the entries still
 		/// waiting to be checked.
 		/// </summary>
@@ -192,11 +202,11 @@ namespace ValbeZa.Custom
 						//wenn in black-liste enhalten löschen	
 					if ((_breakIndices2.Count > _maxLines && this._maxLines > 0)
 					
-                        || HolidayManager.IsHoliday(marker.Time) )
+                        || IsHoliday(marker.Time) )
 					{
 						_breakIndices2.Remove(marker);
 					} 
-					else if ( HolidayManager.IsHoliday(marker.Time) )
+					else if ( IsHoliday(marker.Time) )
 					{
 					  	_breakIndices2.Remove(marker);
 					}

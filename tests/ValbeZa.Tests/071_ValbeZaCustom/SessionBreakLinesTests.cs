@@ -50,11 +50,20 @@ namespace ValbeZa.Tests.ValbeZaCustom
         }
 
         /// <summary>
-        /// With "Include Weekends" turned off in the property grid, the breaks into the Saturday and Sunday
-        /// sessions get no line; the break into Monday keeps its own.
+        /// "Include Weekends" on (its default) draws the break into the Saturday session; turned off in the property
+        /// grid, no weekend break is drawn and the break into Monday keeps its line.
         /// </summary>
         [Fact]
-        public void WeekendsTurnedOffInTheGridDrawNoWeekendBreaks()
+        public void IncludeWeekendsDecidesWhetherWeekendBreaksAreDrawn()
+        {
+            Assert.Contains(3, BreakLinesOfAWeekend(true));
+            Assert.Equal(new[] { 11 }, BreakLinesOfAWeekend(false));
+        }
+
+        /// <summary>
+        /// The bars whose break line is painted, on 6-hour bars from Friday 2026-12-04 08:00 to Monday 02:00.
+        /// </summary>
+        private static int[] BreakLinesOfAWeekend(bool includeWeekends)
         {
             var store = new BarStore(null, TimeFrame.Minute1);
             for (int i = 0; i < 12; i++)
@@ -64,7 +73,7 @@ namespace ValbeZa.Tests.ValbeZaCustom
             var chart = new Mock<IChart>();
             chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
             var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, ShowTimeMarker = false, MultiBars = multiBars };
-            TypeDescriptor.GetProperties(lines)["IncludeWeekends"].SetValue(lines, false);
+            TypeDescriptor.GetProperties(lines)["IncludeWeekends"].SetValue(lines, includeWeekends);
             lines.SetChart(chart.Object, 0);
             lines.Update();
 
@@ -76,7 +85,7 @@ namespace ValbeZa.Tests.ValbeZaCustom
                 for (int x = 20; x < bitmap.Width; x += 30)
                     if (bitmap.GetPixel(x, 59).A != 0)
                         lineBars.Add((x - 20) / 30);
-                Assert.Equal(new[] { 11 }, lineBars);
+                return lineBars.ToArray();
             }
         }
     }
