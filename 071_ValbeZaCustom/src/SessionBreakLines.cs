@@ -36,10 +36,11 @@ namespace ValbeZa.Custom
 		[Description("Exclude or include weekend-sessions.")]
 		[DisplayName("Include Weekends")]
 		public bool IncludeWeekends
-		{ get { return true; }
+		{ get { return _includeWeekends; }
 
-			set { }
+			set { _includeWeekends = value; }
 		}
+		private bool _includeWeekends = true;
 
 		[InputParameter]
 		[DisplayName("Show Time marker")]
@@ -159,9 +160,8 @@ namespace ValbeZa.Custom
 		}
 		
 		private void updateOrBreakStructureAndRemoveInvalidElements(DateTime pCurTime, DateTime pOldTime) {
-				// IncludeWeekends always returns true, so a marker is added for every break that
-				// reaches this point.
-				if (IncludeWeekends == true)
+				// With IncludeWeekends off, a break into a Saturday or Sunday session gets no marker.
+				if (IncludeWeekends == true || (pCurTime.DayOfWeek != DayOfWeek.Saturday && pCurTime.DayOfWeek != DayOfWeek.Sunday))
 				{
 					//unabhängig von weekends Marker setzen
 					//nur marker mit aktueller zeit
@@ -176,6 +176,16 @@ namespace ValbeZa.Custom
 				removeComplicateandNonConditionElements();					 
 		}
 		
+		/// <summary>
+		/// Weekend sessions follow "Include Weekends"; other days follow the holiday calendar.
+		/// </summary>
+		private bool IsHoliday(DateTime time)
+		{
+			if (time.DayOfWeek == DayOfWeek.Saturday || time.DayOfWeek == DayOfWeek.Sunday)
+				return !IncludeWeekends;
+			return HolidayManager.IsHoliday(time);
+		}
+
 		/// <summary>
 		/// Walks the list backwards so that removing an entry does not shift the entries still
 		/// waiting to be checked.
@@ -192,11 +202,11 @@ namespace ValbeZa.Custom
 						//wenn in black-liste enhalten löschen	
 					if ((_breakIndices2.Count > _maxLines && this._maxLines > 0)
 					
-                        || HolidayManager.IsHoliday(marker.Time) )
+                        || IsHoliday(marker.Time) )
 					{
 						_breakIndices2.Remove(marker);
 					} 
-					else if ( HolidayManager.IsHoliday(marker.Time) )
+					else if ( IsHoliday(marker.Time) )
 					{
 					  	_breakIndices2.Remove(marker);
 					}

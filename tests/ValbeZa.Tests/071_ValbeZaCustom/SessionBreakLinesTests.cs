@@ -48,5 +48,45 @@ namespace ValbeZa.Tests.ValbeZaCustom
                 Assert.Equal(0, otherPainted);
             }
         }
+
+        /// <summary>
+        /// "Include Weekends" on (its default) draws the break into the Saturday session; turned off in the property
+        /// grid, no weekend break is drawn and the break into Monday keeps its line.
+        /// </summary>
+        [Fact]
+        public void IncludeWeekendsDecidesWhetherWeekendBreaksAreDrawn()
+        {
+            Assert.Contains(3, BreakLinesOfAWeekend(true));
+            Assert.Equal(new[] { 11 }, BreakLinesOfAWeekend(false));
+        }
+
+        /// <summary>
+        /// The bars whose break line is painted, on 6-hour bars from Friday 2026-12-04 08:00 to Monday 02:00.
+        /// </summary>
+        private static int[] BreakLinesOfAWeekend(bool includeWeekends)
+        {
+            var store = new BarStore(null, TimeFrame.Minute1);
+            for (int i = 0; i < 12; i++)
+                store.Add(new Bar(new DateTime(2026, 12, 4, 8, 0, 0).AddHours(i * 6), 100, 101, 99, 100, 10));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var chart = new Mock<IChart>();
+            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
+            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, ShowTimeMarker = false, MultiBars = multiBars };
+            TypeDescriptor.GetProperties(lines)["IncludeWeekends"].SetValue(lines, includeWeekends);
+            lines.SetChart(chart.Object, 0);
+            lines.Update();
+
+            using (var bitmap = new Bitmap(400, 60))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
+                var lineBars = new System.Collections.Generic.List<int>();
+                for (int x = 20; x < bitmap.Width; x += 30)
+                    if (bitmap.GetPixel(x, 59).A != 0)
+                        lineBars.Add((x - 20) / 30);
+                return lineBars.ToArray();
+            }
+        }
     }
 }
