@@ -479,7 +479,8 @@ namespace ValbeZa.API
 
 		public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
 		{
-			return null;
+			// The picked (or typed) name, e.g. "Median", gives its price type.
+			return value is string ? Enum.Parse(typeof(PriceType), ((string)value).Trim(), true) : base.ConvertFrom(context, culture, value);
 		}
 
 		public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
@@ -489,14 +490,15 @@ namespace ValbeZa.API
 
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 		{
-			return null;
+			// The price series a unit can calculate on (no Volume, and no Custom: nothing picks a custom input).
+			return new StandardValuesCollection(new[] { PriceType.Open, PriceType.High, PriceType.Low, PriceType.Close, PriceType.Median, PriceType.Typical, PriceType.Weighted });
 		}
 	}
 	#endregion InputPriceTypeSimplyConverter
 
 	#region InputPriceTypeGuiConverter
 
-	public class InputPriceTypeGuiConverter : TypeConverter
+	public class InputPriceTypeGuiConverter : InputPriceTypeSimplyConverter
 	{
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
@@ -506,7 +508,8 @@ namespace ValbeZa.API
 
 		public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
 		{
-			return null;
+			// The row shows the set price type's name.
+			return base.ConvertTo(context, culture, value, destinationType);
 		}
 	}
 	#endregion InputPriceTypeGuiConverter
@@ -527,7 +530,7 @@ namespace ValbeZa.API
 		/// <returns></returns>
 		protected virtual ApiDataCombineBase GetInstanceFromContext(ITypeDescriptorContext context)
 		{
-			return null;
+			return context?.Instance as ApiDataCombineBase;
 		}
 
 		public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
@@ -539,7 +542,20 @@ namespace ValbeZa.API
 
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
 		{
-			return null;
+			var service = provider?.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
+			if (service == null)
+				return value;
+			// The price types drop down under the row; the one clicked is the new value.
+			var converter = new InputPriceTypeGuiConverter();
+			using (var list = new ListBox { BorderStyle = BorderStyle.None, IntegralHeight = false, Height = 7 * 16 })
+			{
+				foreach (var priceType in converter.GetStandardValues(context))
+					list.Items.Add(converter.ConvertToString(priceType));
+				list.SelectedItem = converter.ConvertToString(value);
+				list.Click += (s, e) => service.CloseDropDown();
+				service.DropDownControl(list);
+				return list.SelectedItem == null ? value : EditValue(context, GetInstanceFromContext(context), converter.ConvertFrom((string)list.SelectedItem));
+			}
 		}
 
 		/// <summary>
@@ -548,7 +564,8 @@ namespace ValbeZa.API
 		/// </summary>
 		protected object EditValue(ITypeDescriptorContext context, ApiDataCombineBase instance, object value)
 		{
-			return null;
+			// A price type other than Custom needs no custom input, so the picked value is the result.
+			return value;
 		}
 	}
 	#endregion InputPriceTypeGuiEditor
