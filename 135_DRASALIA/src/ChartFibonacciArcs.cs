@@ -117,7 +117,7 @@ namespace DRASALIA
         {
             get
             {
-                return null;
+                return GetTag<TagDrawingProperties>();
             }
         }
 

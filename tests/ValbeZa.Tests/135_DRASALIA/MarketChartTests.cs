@@ -171,6 +171,31 @@ namespace ValbeZa.Tests.DRASALIA
             }
         }
 
+        /// <summary>
+        /// Fibonacci arcs are painted with the pen the user gave the drawing, not the default blue.
+        /// </summary>
+        [Fact]
+        public void FibonacciArcsPaintWithTheirOwnPen()
+        {
+            using (var chart = new MarketChart { Size = new Size(400, 300) })
+            {
+                chart.ChartProperties = new ChartView { ShowCols = 40 };
+                chart.MasterDataChart = Bars(100);
+                ChartPanel panel = chart.AddPanel(1);
+                panel.Objects.Add(chart.MasterDataChart);
+                chart.Draw2Image(false).Dispose();
+                var arcs = new ChartFibonacciArcs(chart.MasterDataChart.Get(70).Date, 150, chart.MasterDataChart.Get(90).Date, 180);
+                arcs.Pen = new Pen(Color.Red, 2);
+                panel.Objects.Add(arcs);
+                using (var image = (Bitmap)chart.Draw2Image(false))
+                {
+                    int x = (Geometry.GetXByDate(chart, arcs.X1) + Geometry.GetXByDate(chart, arcs.X2)) / 2;
+                    int y = (Geometry.GetYByPrice(panel, 150) + Geometry.GetYByPrice(panel, 180)) / 2;
+                    Assert.True(IsColor(image.GetPixel(x, y), Color.Red), image.GetPixel(x, y).ToString());
+                }
+            }
+        }
+
         static bool IsColor(Color c, Color expected) => Math.Abs(c.R - expected.R) < 40 && Math.Abs(c.G - expected.G) < 40 && Math.Abs(c.B - expected.B) < 40;
 
         [Fact]
