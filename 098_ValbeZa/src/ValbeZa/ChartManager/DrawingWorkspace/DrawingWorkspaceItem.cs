@@ -759,6 +759,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciRetracementsWorkspaceItem(ChartFibonacciRetracements fibonacciRetracements, PanelDescriptor panelDescriptor) : base(fibonacciRetracements, panelDescriptor)
         {
+            this.UseLogarithmicScale = fibonacciRetracements.UseLogarithmicScale;
         }
 
         #endregion
@@ -785,6 +786,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                 // store the new drawing
                 this.SaveData(chart, _result);
             }
+            ((ChartFibonacciRetracements)_result).UseLogarithmicScale = this.UseLogarithmicScale;
             return _result;
         }
 
@@ -962,6 +964,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
 
         public FibonacciProjectionsWorkspaceItem(ChartFibonacciProjections fibonacciProjections, PanelDescriptor panelDescriptor) : base(fibonacciProjections, panelDescriptor)
         {
+            this.UseLogarithmicScale = fibonacciProjections.UseLogarithmicScale;
         }
 
         #endregion
@@ -988,6 +991,7 @@ namespace ValbeZa.ChartManager.DrawingWorkspace
                 // store the new drawing
                 this.SaveData(chart, _result);
             }
+            ((ChartFibonacciProjections)_result).UseLogarithmicScale = this.UseLogarithmicScale;
             return _result;
         }
 
