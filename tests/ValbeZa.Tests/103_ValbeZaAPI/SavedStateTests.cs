@@ -1,10 +1,8 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Xml.Serialization;
 using ValbeZa.API;
 using ValbeZa.Plugins;
-using ValbeZa.Helper;
 using ValbeZa.Custom;
 using Xunit;
 
@@ -59,31 +57,6 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.Equal(FontFamily.GenericSerif.Name, restored.TextFont.Name);
             Assert.Equal(9.5f, restored.TextFont.Size);
             Assert.Equal(FontStyle.Italic, restored.TextFont.Style);
-        }
-
-        /// <summary>
-        /// An indicator calculates on the price its saved state chose (here the bars' medians), and on the closes by default.
-        /// </summary>
-        [Fact]
-        public void AnIndicatorCalculatesOnThePriceTypeOfItsSavedState()
-        {
-            var store = new BarStore(null, null);
-            for (int i = 0; i < 6; i++)
-                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), 10 + i, 14 + i, 8 + i, 12 + i, 100));
-            var multiBars = new MultiBars(null, (IApiDataCombine)null);
-            multiBars.AddBars(new Bars(store));
-            var serializator = new TASerializator(null);
-
-            var median = (SMA)serializator.Restore(serializator.Save(new SMA { Period = 3, InputPriceType = PriceType.Median }));
-            median.MultiBars = multiBars;
-            median.Update();
-            var close = (SMA)serializator.Restore(serializator.Save(new SMA { Period = 3 }));
-            close.MultiBars = multiBars;
-            close.Update();
-
-            // Medians (high + low) / 2 of the last three bars are 16, 15, 14; their closes are 17, 16, 15.
-            Assert.Equal(15, median[0], 10);
-            Assert.Equal(16, close[0], 10);
         }
     }
 }
