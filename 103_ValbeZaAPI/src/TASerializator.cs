@@ -167,7 +167,7 @@ namespace ValbeZa.API
 
         /// <summary>
         /// The parameters of a type that are saved: public readable and writable properties marked with
-        /// ParameterAttribute whose values are plain (numbers, text, dates, enums) or colours.
+        /// ParameterAttribute whose values are plain (numbers, text, dates, enums), colours or fonts.
         /// </summary>
         private static IEnumerable<MemberInfo> SavedMembers(Type type)
         {
@@ -189,7 +189,7 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Enums are saved by name and colours as their serialized text, so that XML keeps them as text.
+        /// Enums are saved by name and colours and fonts as their serialized text, so that XML keeps them as text.
         /// </summary>
         private static object ToSavedValue(object value)
         {
