@@ -20,22 +20,12 @@ namespace ValbeZa.Tests.ValbeZaCustom
         [Fact]
         public void TimeMarkerTurnedOffInTheGridPaintsNoLabels()
         {
-            var store = new BarStore(null, TimeFrame.Minute1);
-            for (int i = 0; i < 12; i++)
-                store.Add(new Bar(new DateTime(2026, 12, 1, 20, 0, 0).AddHours(i * 6), 100, 101, 99, 100, 10));
-            var multiBars = new MultiBars(null, (IApiDataCombine)null);
-            multiBars.AddBars(new Bars(store));
-            var chart = new Mock<IChart>();
-            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
-            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, MultiBars = multiBars };
-            lines.SetChart(chart.Object, 0);
+            var lines = LinesOnSixHourBars(new DateTime(2026, 12, 1, 20, 0, 0));
             lines.Update();
             TypeDescriptor.GetProperties(lines)["ShowTimeMarker"].SetValue(lines, false);
 
-            using (var bitmap = new Bitmap(400, 60))
+            using (var bitmap = Paint(lines))
             {
-                using (var g = Graphics.FromImage(bitmap))
-                    lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
                 int lineColumns = 0, otherPainted = 0;
                 for (int x = 0; x < bitmap.Width; x++)
                 {
@@ -65,28 +55,44 @@ namespace ValbeZa.Tests.ValbeZaCustom
         /// </summary>
         private static int[] BreakLinesOfAWeekend(bool includeWeekends)
         {
-            var store = new BarStore(null, TimeFrame.Minute1);
-            for (int i = 0; i < 12; i++)
-                store.Add(new Bar(new DateTime(2026, 12, 4, 8, 0, 0).AddHours(i * 6), 100, 101, 99, 100, 10));
-            var multiBars = new MultiBars(null, (IApiDataCombine)null);
-            multiBars.AddBars(new Bars(store));
-            var chart = new Mock<IChart>();
-            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
-            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, ShowTimeMarker = false, MultiBars = multiBars };
+            var lines = LinesOnSixHourBars(new DateTime(2026, 12, 4, 8, 0, 0));
+            lines.ShowTimeMarker = false;
             TypeDescriptor.GetProperties(lines)["IncludeWeekends"].SetValue(lines, includeWeekends);
-            lines.SetChart(chart.Object, 0);
             lines.Update();
 
-            using (var bitmap = new Bitmap(400, 60))
+            using (var bitmap = Paint(lines))
             {
-                using (var g = Graphics.FromImage(bitmap))
-                    lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
                 var lineBars = new System.Collections.Generic.List<int>();
                 for (int x = 20; x < bitmap.Width; x += 30)
                     if (bitmap.GetPixel(x, 59).A != 0)
                         lineBars.Add((x - 20) / 30);
                 return lineBars.ToArray();
             }
+        }
+
+        /// <summary>
+        /// Red one-pixel break lines on twelve 6-hour bars from the given time, on a chart that puts bar i at x = 20 + 30 i.
+        /// </summary>
+        private static SessionBreakLines LinesOnSixHourBars(DateTime firstBar)
+        {
+            var store = new BarStore(null, TimeFrame.Minute1);
+            for (int i = 0; i < 12; i++)
+                store.Add(new Bar(firstBar.AddHours(i * 6), 100, 101, 99, 100, 10));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var chart = new Mock<IChart>();
+            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns<int>(i => 20 + i * 30);
+            var lines = new SessionBreakLines { LineColor = Color.Red, LineStyle = DashStyle.Solid, LineWidth = 1, MultiBars = multiBars };
+            lines.SetChart(chart.Object, 0);
+            return lines;
+        }
+
+        private static Bitmap Paint(SessionBreakLines lines)
+        {
+            var bitmap = new Bitmap(400, 60);
+            using (var g = Graphics.FromImage(bitmap))
+                lines.OnPaint(g, new Rectangle(0, 0, 400, 60), 99, 101);
+            return bitmap;
         }
     }
 }

@@ -19,15 +19,8 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void StartedStrategyPlacesTheOrderOfItsRuleOnTheLastBarOnly()
         {
-            var core = BacktesterTests.CompileStrategy("Live", BacktesterTests.UpDownRule, "");
+            var (core, instrument, quotes) = StrategyCoreWithQuoteAt101("Live");
             Assert.NotNull(core.StrategyManager);
-            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
-            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
-            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-            var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
-            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
-            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-            quotes.Quote(instrument, 101);
             var bars = new BarStore(instrument, TimeFrame.Day1);
             var closes = new[] { 100, 101, 102, 101, 100, 101.0 };
             for (int i = 0; i < closes.Length; i++)
@@ -64,13 +57,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
         [Fact]
         public void StoppedStrategyWithoutCloseTradesOnStopKeepsItsTrade()
         {
-            var core = BacktesterTests.CompileStrategy("Keep", BacktesterTests.UpDownRule, "");
-            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
-            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
-            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
-            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
-            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
-            ((TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection)).Quote(instrument, 101);
+            var (core, instrument, _) = StrategyCoreWithQuoteAt101("Keep");
             var bars = new BarStore(instrument, TimeFrame.Day1);
             bars.AddRange(new[] { 100, 101.0 }.Select((c, i) => new Bar(new DateTime(2026, 1, 1).AddDays(i), c, c, c, c, 100)));
             var strategy = core.ApiManager.CreateStrategy("Keep");
@@ -81,6 +68,23 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.True(core.StrategyManager.StopStrategy(running));
 
             Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+        }
+
+        /// <summary>
+        /// A core with the up/down strategy compiled under the given name, a quotes feed and the simulated account
+        /// connected, and the instrument ABC quoted at 101.
+        /// </summary>
+        private static (ICore core, Instrument instrument, TradingManagerTests.QuotesDatafeed quotes) StrategyCoreWithQuoteAt101(string name)
+        {
+            var core = BacktesterTests.CompileStrategy(name, BacktesterTests.UpDownRule, "");
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
+            var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
+            core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
+            var quotes = (TradingManagerTests.QuotesDatafeed)core.RealtimeManager.GetDatafeed(quotesConnection);
+            var simulation = (SimulationAccountDatafeedManager)core.GetPluginById(new Guid("037BEE7B-B47B-4f28-99D2-29DB1EEB8810"));
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper", DatafeedManager = simulation }, true, false).Wait();
+            quotes.Quote(instrument, 101);
+            return (core, instrument, quotes);
         }
     }
 }
