@@ -112,6 +112,46 @@ namespace ValbeZa.Tests.ZendaRia
             Assert.Equal(menu, restored);
         }
 
+        /// <summary>
+        /// Two chats windows opened from Trader's Yard > Chat, the second closed (Window > Close): the one still open
+        /// is kept in the workspace that closing the main window saves.
+        /// </summary>
+        [Fact]
+        public void OpenChatsWindowIsKeptAfterAnotherIsClosed()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
+            var open = 0;
+            Exception error = null;
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            {
+                var thread = new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        ValbeZa.Tests.ValbeZaExe.StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address }, window =>
+                        {
+                            var chat = Items(window.MainMenuStrip.Items).Single(i => i.Name == MainMenuItems.ZendaRiaChat.ToString());
+                            chat.PerformClick();
+                            chat.PerformClick();
+                            Items(window.MainMenuStrip.Items).Single(i => i.Name == "CloseTab").PerformClick();
+                            open = Controls(window).OfType<CtlWebChats>().Count();
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(System.Threading.ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            Assert.Equal(1, open);
+            Assert.Contains("ZendaRiaChatsWorkspaceState", File.ReadAllText(Path.Combine(root, "User", "Workspaces", "Default.workspace")));
+        }
+
         private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Items(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));

@@ -100,11 +100,13 @@ namespace ValbeZa.ZendaRia
         }
 
         /// <summary>
-        /// The chats window is kept in the workspace while it is open, and comes back under its caption "Chat".
+        /// The chats window is kept in the workspace while it is open (the last one opened, else one still open in
+        /// the main window), and comes back under its caption "Chat".
         /// </summary>
         public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
         {
-            return this._chats?.FindForm() == null ? null : this._chats.Save(guiStates);
+            var chats = this._chats?.FindForm() != null ? this._chats : this.Core.GuiManager?.HostManager?.SubItems.OfType<Controls.Chat.CtlWebChats>().LastOrDefault();
+            return chats?.Save(guiStates);
         }
 
         public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
