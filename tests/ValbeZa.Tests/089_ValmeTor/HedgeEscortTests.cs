@@ -72,6 +72,28 @@ namespace ValbeZa.Tests.ValmeTor
         }
 
         /// <summary>
+        /// The target's fill closes the position: the stop escort's stop, which would now open a short position,
+        /// is cancelled with the closed position's escorts.
+        /// </summary>
+        [Fact]
+        public void APositionClosedByItsTargetCancelsItsStopEscortsStop()
+        {
+            var core = Trade(out var instrument, out var quotes);
+            var position = core.TradingManager.GetOpenedPosition(instrument);
+            var store = new BarStore(instrument, TimeFrame.Day1);
+            StopBarByBarTests.RisingBars.Take(3).Select((b, i) => new Bar(new DateTime(2024, 1, 1).AddDays(i), b[0], b[1], b[2], b[3], 100)).ToList().ForEach(store.Add);
+            var escort = new HedgeEscort(core);
+            escort.AttachStopEscort(position, new Stop_BarByBar { BarsBackInitialStop = 3, BarsBackHardTrail = 2, BarsBackSoftTrail = 3 }, store);
+            escort.AttachTargetEscort(position, new Target_FixTick2Levels { TicksToLevel1 = 200, TicksToLevel2 = 400 }, store);
+            var stop = core.TradingManager.RegisteredOrders.Single(o => o.Type == OrderType.Stop);
+
+            quotes.Quote(instrument, 102.6);
+
+            Assert.Null(core.TradingManager.GetOpenedPosition(instrument));
+            Assert.Equal(OrderState.Cancelled, stop.State);
+        }
+
+        /// <summary>
         /// A core whose simulation account bought 10 ABC at 100.5 from the quotes datafeed.
         /// </summary>
         internal static ACore Trade(out Instrument instrument, out TradingManagerTests.QuotesDatafeed quotes)

@@ -53,9 +53,17 @@ namespace ValmeTor.Platinum
                 _core.TradingManager.PositionClosed += (s, e) =>
                 {
                     lock (_escorted)
+                    {
+                        foreach (var x in _escorted.Where(x => SamePosition(x.Position, e.Position)))
+                            CancelExit(x.Setup.GetStopOrder());
                         _escorted.RemoveAll(x => SamePosition(x.Position, e.Position));
+                    }
                     lock (_targets)
+                    {
+                        foreach (var x in _targets.Where(x => SamePosition(x.Key, e.Position)))
+                            CancelExit(x.Value.GetTargetOrder1());
                         _targets.RemoveAll(x => SamePosition(x.Key, e.Position));
+                    }
                     BeginRefresh();
                 };
             }
@@ -133,7 +141,8 @@ namespace ValmeTor.Platinum
         }
 
         /// <summary>
-        /// Cancels the exit order of an escort that another escort of its kind replaces on the position.
+        /// Cancels the exit order of an escort that another escort of its kind replaces on the position, or
+        /// whose position has closed.
         /// </summary>
         private void CancelExit(OrderWrapper exit)
         {
