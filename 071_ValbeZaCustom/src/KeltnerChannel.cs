@@ -144,7 +144,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 1;
+                return 2;
             }
         }
 
@@ -152,7 +152,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 2;
+                return 0;
             }
         }
 
@@ -160,7 +160,7 @@ namespace ValbeZa.Custom
         {
             get
             {
-                return 0;
+                return 1;
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
@@ -39,10 +40,11 @@ namespace ValbeZa.Custom
         [Category("Visualization")]
         [DisplayName("Transparency")]
         [Editor(typeof(TransparencyEditor), typeof(UITypeEditor))]
+        [Parameter]
         public decimal Transparency
         {
             get { return _transparency; }
-            set { }
+            set { _transparency = Math.Max(0, Math.Min(100, value)); }
         }
         private Color _fillColorUpperMiddle;
         private Color _fillColorUpperLower;
@@ -56,63 +58,66 @@ namespace ValbeZa.Custom
         [XmlAttribute("LowerMiddleBandsColor")]
         public string XmlLowerMiddleBandsColor
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(_fillColorLowerMiddle); }
+            set { _fillColorLowerMiddle = SerializableColor.FromString(value); }
         }
 
         [Description("Fill Color between Middle Band and Lower Band")]
         [Category("Visualization")]
         [DisplayName("Color Middle&Lower")]
         [XmlIgnore()]
+        [Parameter]
         public Color LowerMiddleBandsColor
         {
             get { return _fillColorLowerMiddle; }
-            set { }
+            set { _fillColorLowerMiddle = value; }
         }
 
         [Browsable(false)]
         [XmlAttribute("UpperMiddleBandsColor")]
         public string XmlUpperMiddleBandsColor
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(_fillColorUpperMiddle); }
+            set { _fillColorUpperMiddle = SerializableColor.FromString(value); }
         }
 
         [Description("Fill Color between Middle Band and Upper Band")]
         [Category("Visualization")]
         [DisplayName("Color Middle&Upper")]
         [XmlIgnore()]
+        [Parameter]
         public Color UpperMiddleBandsColor
         {
             get { return _fillColorUpperMiddle; }
-            set { }
+            set { _fillColorUpperMiddle = value; }
         }
 
         [Browsable(false)]
         [XmlAttribute("UpperLowerBandsColor")]
         public string XmlUpperLowerBandsColor
         {
-            get { return null; }
-            set { }
+            get { return SerializableColor.ToString(_fillColorUpperLower); }
+            set { _fillColorUpperLower = SerializableColor.FromString(value); }
         }
 
         [Description("Fill Color between Upper Band and Lower Band")]
         [Category("Visualization")]
         [DisplayName("Color Upper&Lower")]
         [XmlIgnore()]
+        [Parameter]
         public Color UpperLowerBandsColor
         {
             get { return _fillColorUpperLower; }
-            set { }
+            set { _fillColorUpperLower = value; }
         }
 
         /// <summary>
-        /// This explicit interface member is an int, separate from the public decimal Transparency
-        /// shown in the property grid.
+        /// The fill colours' alpha channel (0..255) that the chart paints them with, from the grid's
+        /// 0..100% Transparency.
         /// </summary>
         int IRegionIndicator.Transparency
         {
-            get { return 0; }
+            get { return (int)Math.Round(_transparency * 255 / 100); }
         }
 
         /// <summary>

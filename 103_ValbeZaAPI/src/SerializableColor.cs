@@ -17,7 +17,10 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(Color color)
         {
-            // Known and opaque colours in HTML form (name or #RRGGBB); others as their ARGB number.
+            // No colour as an empty string (read back as Color.Empty); known and opaque colours in HTML form (name or
+            // #RRGGBB); others as their ARGB number.
+            if (color.IsEmpty)
+                return string.Empty;
             if (color.IsKnownColor || color.A == 255)
                 return ColorTranslator.ToHtml(color);
             return color.ToArgb().ToString(System.Globalization.CultureInfo.InvariantCulture);

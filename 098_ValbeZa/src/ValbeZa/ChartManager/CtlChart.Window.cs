@@ -265,6 +265,7 @@ namespace ValbeZa.ChartManager
             ChartPanel panel = api.IsOverlay ? _chart.MainPanel : _chart.AddPanel(0.3);
             if (!api.IsOverlay && !api.IsAddDrawingsToPricePanel)
                 MoveDrawObjects(api, _chart.Panels.IndexOf(panel));
+            var plots = new List<DataChart>();
             for (int i = 0; i < api.Outputs.Count; i++)
             {
                 var output = api.Outputs[i];
@@ -290,11 +291,34 @@ namespace ValbeZa.ChartManager
                 var look = Appearance(style);
                 if (look != null)
                     plot.AddTag(look);
-                // The plots stand over the bars and under the drawings.
-                AddPanelObject(plot, panel, ZOrderLevel.Standart);
+                plots.Add(plot);
             }
+            // A region indicator's bands are filled in each colour that is set, the area between its outer bands under
+            // the two halves.
+            var region = indicator as IRegionIndicator;
+            if (region != null)
+            {
+                FillRegion(panel, plots[region.UpperIndex], plots[region.LowerIndex], region.UpperLowerBandsColor, region.Transparency);
+                FillRegion(panel, plots[region.UpperIndex], plots[region.MiddleIndex], region.UpperMiddleBandsColor, region.Transparency);
+                FillRegion(panel, plots[region.MiddleIndex], plots[region.LowerIndex], region.LowerMiddleBandsColor, region.Transparency);
+            }
+            // The plots stand over the bars and the fills, and under the drawings.
+            foreach (var plot in plots)
+                AddPanelObject(plot, panel, ZOrderLevel.Standart);
             if (IndicatorPaintObject.PaintsItself(api))
                 AddPanelObject(new IndicatorPaintObject(api), panel, ZOrderLevel.Standart);
+        }
+
+        /// <summary>
+        /// Fills the area between two plots in the colour at the alpha (0..255); a colour left empty fills nothing.
+        /// </summary>
+        private void FillRegion(ChartPanel panel, DataChart border, DataChart border2, Color color, int alpha)
+        {
+            if (color.IsEmpty)
+                return;
+            var fill = new RegionDataIndicator { Source = border, Source2 = border2, Behavior = RegionDataIndicatorBehavior.Default };
+            fill.AddTag(new TagDrawingProperties(new SolidBrush(Color.FromArgb(alpha, color))));
+            AddPanelObject(fill, panel, ZOrderLevel.Standart);
         }
 
         private readonly Dictionary<Tuple<IInstrument, ITimeFrame>, IBarStore> _timeFrameBars = new Dictionary<Tuple<IInstrument, ITimeFrame>, IBarStore>();
