@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 namespace ValbeZa.GuiManager
@@ -199,6 +200,10 @@ namespace ValbeZa.GuiManager
 		protected override void OnClosed(EventArgs e)
 		{
 			base.OnClosed(e);
+			// The hosted control closes with its window (unless a Closed handler closed it), so its owner opens a new one.
+			var hosted = Controls.OfType<AlroniaBaseUserControl>().FirstOrDefault();
+			if (hosted != null && !hosted.IsClosed)
+				hosted.OnClosed();
 		}
 		public virtual void Show(IControl control)
 		{

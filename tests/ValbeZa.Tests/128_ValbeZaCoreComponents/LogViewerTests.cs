@@ -14,13 +14,15 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// In the running program, Tools > Log opens the log viewer, which lists what the program
-        /// logged before and adds what it logs while open, newest first.
+        /// logged before and adds what it logs while open, newest first. Once its window is closed, the item opens
+        /// it again.
         /// </summary>
         [Fact]
         public void LogViewerOpenedFromToolsMenuShowsTheEntriesTheProgramWrote()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-logviewer-" + Guid.NewGuid().ToString("N"));
             string[] shown = null, times = null;
+            int reopened = 0;
             var size = System.Drawing.Size.Empty;
             Exception error = null;
             var thread = new Thread(() =>
@@ -44,6 +46,11 @@ namespace ValbeZa.Tests.CoreComponents
                         times = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
                         size = grid.FindForm().ClientSize;
                         grid.FindForm().Close();
+
+                        tools.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Log").PerformClick();
+                        var again = Application.OpenForms.Cast<Form>().SelectMany(all).Where(c => c.GetType().Name == "LogViewer" && !c.IsDisposed).ToList();
+                        reopened = again.Count;
+                        again.ForEach(c => c.FindForm().Close());
                     });
                 }
                 catch (Exception e)
@@ -61,6 +68,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Equal(times.OrderByDescending(t => t, StringComparer.Ordinal), times);
             // Its window takes the viewer's own size, usable without a window manager.
             Assert.Equal(new System.Drawing.Size(600, 400), size);
+            Assert.Equal(1, reopened);
         }
     }
 }
