@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ValbeZa.CoreComponents.Properties;
 using ValbeZa.Plugins;
 
@@ -32,6 +33,21 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
         {
             this.EnsureControl();
             if (this.control != null && this.control.Parent == null)
+                Core.GuiManager?.HostManager?.AddControl(this.control, Name, Description);
+        }
+
+        /// <summary>
+        /// The space's tab, open when the main window closes, is kept with the workspace (the main window saves only
+        /// its own documents), and the next start shows it again on its page.
+        /// </summary>
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            return this.control != null && this.control.Parent != null ? this.control.Save(guiStates) : null;
+        }
+
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            if (this.Restore(state as WorkspaceItemState, states) != null)
                 Core.GuiManager?.HostManager?.AddControl(this.control, Name, Description);
         }
     }

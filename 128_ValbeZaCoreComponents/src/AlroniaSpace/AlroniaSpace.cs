@@ -36,6 +36,7 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
         public override void Init(ICore core)
         {
             base.Init(core);
+            BaseWorkspaceItemState.RegisterType(typeof(AlroniaSpaceWorkspaceItemState));
         }
 
         public override void Loaded()

@@ -14,20 +14,23 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// Shortly after the start the AlroniaSpace toolbar item stands in the main window; it opens the space's
-        /// page in a browser docked in the main window, and the workspace keeps that page.
+        /// page in a browser docked in the main window, and the workspace keeps that page: the next start shows it again.
         /// </summary>
         [Fact]
         public void AlroniaSpaceItemOpensTheSpacesPageAndTheWorkspaceKeepsIt()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-space-" + Guid.NewGuid().ToString("N"));
+            var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
             string saved = null;
-            bool docked = false;
+            bool docked = false, restoredDocked = false;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
             Exception error = null;
             var thread = new Thread(() =>
             {
                 try
                 {
-                    StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
+                    StartTests.Start(args, window =>
                     {
                         ToolStripMenuItem item = null;
                         var until = DateTime.Now.AddSeconds(10);
@@ -37,13 +40,13 @@ namespace ValbeZa.Tests.CoreComponents
                             Thread.Sleep(20);
                         }
                         item.PerformClick();
-
-                        Func<Control, IEnumerable<Control>> all = null;
-                        all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                        docked = all(window).Single(c => c.GetType().Name == "CtlAlroniaSpace").FindForm() == window;
+                    });
+                    StartTests.Start(args, window =>
+                    {
                         var space = all(window).Single(c => c.GetType().Name == "CtlAlroniaSpace");
-                        docked = space.FindForm() == window;
-                        var state = ((IWorkspaceItem)space).Save(new Dictionary<IWorkspaceItem, WorkspaceItemState>());
-                        saved = (string)state.GetType().GetProperty("Url").GetValue(state);
+                        restoredDocked = space.FindForm() == window;
+                        saved = (string)space.GetType().GetProperty("Url").GetValue(space);
                     });
                 }
                 catch (Exception e)
@@ -57,6 +60,7 @@ namespace ValbeZa.Tests.CoreComponents
 
             Assert.Null(error);
             Assert.True(docked);
+            Assert.True(restoredDocked);
             Assert.Equal("https://portal.example/space_listing", saved);
         }
     }
