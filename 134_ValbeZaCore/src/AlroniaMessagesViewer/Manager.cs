@@ -59,6 +59,22 @@ namespace ValbeZa.Core.AlroniaMessagesViewer
             return _ctlMessages;
         }
 
+        /// <summary>
+        /// The list, open when the main window closes, is kept with the workspace (the main window saves only its own
+        /// documents), and the next start shows it again.
+        /// </summary>
+        public override BaseWorkspaceItemState SavePluginWorkspaceState(IDictionary<IWorkspaceItem, WorkspaceItemState> guiStates)
+        {
+            return _ctlMessages != null && _ctlMessages.Parent != null ? _ctlMessages.Save(guiStates) : null;
+        }
+
+        public override void RestorePluginState(BaseWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
+        {
+            var restored = Restore(state as WorkspaceItemState, states) as IControl;
+            if (restored != null)
+                TheCore.GuiManager?.HostManager?.AddControl(restored, Name, Name);
+        }
+
         private void ShowMessagesViewer()
         {
             var ctlMessages = GetMessagesControl();

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Core.AlroniaMainService;
@@ -8,6 +10,7 @@ using ValbeZa.Core.AlroniaMessagesViewer;
 using ValbeZa.Core.Srv;
 using ValbeZa.Plugins.TelteNor;
 using ValbeZa.Tests.GuiManager;
+using ValbeZa.Tests.ValbeZaExe;
 using Xunit;
 
 namespace ValbeZa.Tests.Core
@@ -44,6 +47,43 @@ namespace ValbeZa.Tests.Core
                 Assert.Empty(grid.Rows);
             }
             Assert.Empty(core.MessageHandler.GetMessages());
+        }
+
+        /// <summary>
+        /// The message list (File > Server Messages), open when the program closes, is kept with the workspace: the
+        /// next start shows it again in the main window.
+        /// </summary>
+        [Fact]
+        public void ViewerIsKeptWithTheWorkspace()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-viewer-" + Guid.NewGuid().ToString("N"));
+            var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
+            bool restored = false;
+            Exception error = null;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    StartTests.Start(args, window =>
+                    {
+                        var file = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&File");
+                        file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Name == "ServerMessagesViewer").PerformClick();
+                    });
+                    StartTests.Start(args, window => restored = all(window).Any(c => c.GetType().Name == "CtlMessages" && c.FindForm() == window));
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the starts did not finish");
+
+            Assert.Null(error);
+            Assert.True(restored);
         }
 
         /// <summary>
