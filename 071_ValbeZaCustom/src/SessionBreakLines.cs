@@ -160,8 +160,8 @@ namespace ValbeZa.Custom
 		}
 		
 		private void updateOrBreakStructureAndRemoveInvalidElements(DateTime pCurTime, DateTime pOldTime) {
-				// With IncludeWeekends off, a break into a Saturday or Sunday session gets no marker.
-				if (IncludeWeekends == true || (pCurTime.DayOfWeek != DayOfWeek.Saturday && pCurTime.DayOfWeek != DayOfWeek.Sunday))
+				// With IncludeWeekends off, a break into a Saturday or Sunday session (or a holiday) gets no marker.
+				if (IncludeWeekends == true || !IsHoliday(pCurTime))
 				{
 					//unabhängig von weekends Marker setzen
 					//nur marker mit aktueller zeit
