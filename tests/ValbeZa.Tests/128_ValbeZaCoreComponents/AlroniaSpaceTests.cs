@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
+using ValbeZa.Tests.GuiManager;
 using ValbeZa.Tests.ValbeZaExe;
 using Xunit;
 
@@ -23,8 +23,6 @@ namespace ValbeZa.Tests.CoreComponents
             var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
             string saved = null;
             bool docked = false, restoredDocked = false;
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -40,11 +38,11 @@ namespace ValbeZa.Tests.CoreComponents
                             Thread.Sleep(20);
                         }
                         item.PerformClick();
-                        docked = all(window).Single(c => c.GetType().Name == "CtlAlroniaSpace").FindForm() == window;
+                        docked = GuiManagerTests.Descendants(window).Single(c => c.GetType().Name == "CtlAlroniaSpace").FindForm() == window;
                     });
                     StartTests.Start(args, window =>
                     {
-                        var space = all(window).Single(c => c.GetType().Name == "CtlAlroniaSpace");
+                        var space = GuiManagerTests.Descendants(window).Single(c => c.GetType().Name == "CtlAlroniaSpace");
                         restoredDocked = space.FindForm() == window;
                         saved = (string)space.GetType().GetProperty("Url").GetValue(space);
                     });

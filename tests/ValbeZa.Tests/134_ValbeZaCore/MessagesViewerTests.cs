@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -60,8 +59,6 @@ namespace ValbeZa.Tests.Core
             var args = new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" };
             bool restored = false;
             Exception error = null;
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
             var thread = new Thread(() =>
             {
                 try
@@ -71,7 +68,7 @@ namespace ValbeZa.Tests.Core
                         var file = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&File");
                         file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Name == "ServerMessagesViewer").PerformClick();
                     });
-                    StartTests.Start(args, window => restored = all(window).Any(c => c.GetType().Name == "CtlMessages" && c.FindForm() == window));
+                    StartTests.Start(args, window => restored = GuiManagerTests.Descendants(window).Any(c => c.GetType().Name == "CtlMessages" && c.FindForm() == window));
                 }
                 catch (Exception e)
                 {
