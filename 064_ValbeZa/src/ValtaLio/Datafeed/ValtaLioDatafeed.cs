@@ -14,11 +14,7 @@ using ValbeZa.ValtaLio;
 
 namespace ValtaLio.Datafeed
 {
-#if UNRESOLVED_API
     sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedHistory, IDatafeedOrders, IDatafeedPositions
-#else
-    sealed partial class ValtaLioDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1
-#endif
     {
         public override string Name
         {
@@ -236,7 +232,6 @@ namespace ValtaLio.Datafeed
 
 
 
-#if UNRESOLVED_API
         #region Orders
 
         #region Interface-Events
@@ -254,20 +249,20 @@ namespace ValtaLio.Datafeed
             var request = new ValtaLioService.NewOrderRequest();
             // An order that is both limit and stop gets only the limit rate, because the stop
             // branch is an else.
-            if (order is IOrderLimit)
+            if (order.Type == OrderType.Limit || order.Type == OrderType.StopLimit)
             {
-                var lmt = (IOrderLimit)order;
-                request.LimitRate = lmt.LimitPrice;
+                var lmt = order;
+                request.LimitRate = lmt.Price;
             }
-            else if (order is IOrderStop)
+            else if (order.Type == OrderType.Stop)
             {
-                var stp = (IOrderStop)order;
+                var stp = order;
                 request.StopRate = stp.StopPrice;
             }
 
             if (order.Type == OrderType.Stop || order.Type == OrderType.Limit)
             {
-                request.ExpirationTime = order.GoodTill;
+                request.ExpirationTime = order.Gtd;
             }
             else
             {
@@ -277,11 +272,11 @@ namespace ValtaLio.Datafeed
                 request.ExpirationTime = request.ExpirationTime.Value.AddMonths(100);
             }
 
-            // The first supported special id that prefixes Custom1 wins; a null Custom1 throws
+            // The first supported special id that prefixes DatafeedData wins; a null DatafeedData throws
             // here.
             foreach (var sid in ValtaLioMisc.FXCM_SUPPORTED_SPECIAL_IDS_N)
             {
-                if (order.Custom1.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
+                if (order.DatafeedData.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
                 {
                     request.SpecialId = sid;
                     break;
@@ -289,38 +284,38 @@ namespace ValtaLio.Datafeed
             }
 
             request.Type = ToValtaLioOrderType(order.Type);
-            request.IsBuy = (order.Direction == OrderDirection.Buy);
+            request.IsBuy = (order.OrderDirection == OrderDirection.Buy);
             // The cast truncates the quantity, so 1.9 is sent as 1.
             request.Quantity = ((int)order.Quantity);
             request.Instrument = FindInstrument(order.Instrument.Name);
 
             
-            if (!order.Account.IsSimAccount)
-                request.AccountId = (order.Account).ID; 
+            if (!order.Account.IsSimulation)
+                request.AccountId = (order.Account).Name; 
             else
             {
                 // Orders on a simulation account are routed to the first simulation account,
                 // whichever one placed them.
-                var t = TraderWorkstation.Instance.SimulationAccounts.Value;
+                var t = Core.TradingManager.Accounts.Where(a => a.IsSimulation);
                 if (!t.Any())
                     throw new Exception("Could not find any SIM accounts");
-                request.AccountId = t.First().ID;
+                request.AccountId = t.First().Name;
             }
 
             string id = null;
             try
             {
-                if (order.Side == OrderSide.Sell)
+                if (order.OrderDirection == OrderDirection.Sell)
                 {
-                    // For the sell side the direction is flipped before calling sell, so a Buy
-                    // with side Sell is sent with IsBuy false.
+                    // For the sell side the direction is flipped before calling sell, so a Sell
+                    // is sent with IsBuy true.
                     request.IsBuy = !request.IsBuy;
                     id = ValtaLio.sell(request).order_id;
                 }
                 else
                     id = ValtaLio.buy(request).order_id;
-                order.OriginalId = id;
-                order.BrokerState = OrderState.Open.ToString();
+                RaiseOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber, NewOrderNumber = id,
+                    OrderState = OrderState.Working, LastChange = DateTime.Now, OrderType = order.Type, Quantity = order.Quantity });
             }
             catch (FwHost.Exception e)
             {
@@ -359,24 +354,25 @@ namespace ValtaLio.Datafeed
             double? limit = null;
             double? stop = null;
 
-            if (order is IOrderLimit)
+            if (order.Type == OrderType.Limit || order.Type == OrderType.StopLimit)
             {
-                var lmt = (IOrderLimit)order;
-                limit = lmt.LimitPrice;
+                var lmt = order;
+                limit = lmt.Price;
             }
-            else if (order is IOrderStop)
+            else if (order.Type == OrderType.Stop)
             {
-                var stp = (IOrderStop)order;
+                var stp = order;
                 stop = stp.StopPrice;
             }
 
+            var orderId = order.OrderNumber;
             foreach (var sid in ValtaLioMisc.FXCM_SUPPORTED_SPECIAL_IDS_N)
             {
-                if (order.Custom1.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
+                if (order.DatafeedData.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
                 {
-                    // This overwrites the order's own Id with the matched special id, and that
+                    // The matched special id takes the place of the order's number, and that
                     // value is what gets sent as OrderId.
-                    order.Id = sid;
+                    orderId = sid;
                     break;
                 }
             }
@@ -384,13 +380,14 @@ namespace ValtaLio.Datafeed
             {
                 ValtaLio.change_order(new ValtaLioService.UpdateOrderRequest
                 {
-                    OrderId = order.Id,
+                    OrderId = orderId,
                     Limit = limit,
                     Stop = stop,
-                    DateDue = order.GoodTill
+                    DateDue = order.Gtd
                 });
 
-                order.BrokerState = OrderState.Open.ToString();
+                RaiseOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber, OrderState = OrderState.Working,
+                    LastChange = DateTime.Now, OrderType = order.Type, Price = order.Price, StopPrice = order.StopPrice, Quantity = order.Quantity });
             }
             catch (FwHost.Exception e)
             {
@@ -407,25 +404,26 @@ namespace ValtaLio.Datafeed
         public void CancelOrder(ITradingOrder order)
         {
             AssertConnected();
+            var orderId = order.OrderNumber;
             foreach (var sid in ValtaLioMisc.FXCM_SUPPORTED_SPECIAL_IDS_N)
             {
-                if (order.Custom1.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
+                if (order.DatafeedData.StartsWith(sid, StringComparison.OrdinalIgnoreCase))
                 {
-                    // This uses the same Id overwrite as ReplaceOrder, so a matched special id is
+                    // This uses the same number overwrite as ReplaceOrder, so a matched special id is
                     // what gets cancelled.
-                    order.Id = sid;
+                    orderId = sid;
                     break;
                 }
             }
             try
             {
-                var response = ValtaLio.cancel_order(order.Id);
-                order.BrokerState = OrderState.Cancelled.ToString();
+                var response = ValtaLio.cancel_order(orderId);
+                RaiseOrderChanged(new OrderChangedEventArgs { OrderNumber = order.OrderNumber, OrderState = OrderState.Cancelled, LastChange = DateTime.Now });
             }
             catch (FwHost.Exception e)
             {
                 Instance.LogException(new ApplicationException(string.Format("Could not cancel order {0}: {1}",
-                    order.Id, e.CauseCode)));
+                    orderId, e.CauseCode)));
 
                 if (!AccountType.Equals("real", StringComparison.OrdinalIgnoreCase))
                 {
@@ -445,25 +443,16 @@ namespace ValtaLio.Datafeed
             string[] wriths = ValtaLio.get_orders().Select(a => a.order_id).ToArray();
             try
             {
-                ValtaLio.batch(wriths, account.ID);
+                ValtaLio.batch(wriths, account.Name);
                 // A cancel event is raised per id only after the whole batch call succeeds, so
                 // nothing is raised if it throws.
                 foreach (var id in wriths)
                 {
-                    DatafeedOrderEventArgs order_submission = new DatafeedOrderEventArgs();
-                    order_submission.Account = new DatafeedAccount() { ID = account.ID };
-                    order_submission.Order = new DatafeedOrder() { Id = id };
-                    
-
                     var a = new OrderChangedEventArgs
                     {
-                        Id = id,
-                        Last = new DatafeedOrderEventArgs
-                        {
-                            OrderEventType = DatafeedOrderEventType.Canceled,
-                            Order = order_submission.Order
-                        },
-                        State = OrderState.Cancelled.ToString()
+                        OrderNumber = id,
+                        LastChange = DateTime.Now,
+                        OrderState = OrderState.Cancelled
                     };
                     RaiseOrderChanged(a);
                 }
@@ -472,7 +461,7 @@ namespace ValtaLio.Datafeed
             catch (FwHost.Exception ex)
             {
                 Instance.LogException(new ApplicationException(string.Format("Could not cancel order {0}: {1}",
-                    account.ID, ex.CauseCode)));
+                    account.Name, ex.CauseCode)));
 
                 if (!AccountType.Equals("real", StringComparison.OrdinalIgnoreCase))
                 {
@@ -529,11 +518,12 @@ namespace ValtaLio.Datafeed
             {
                 var build = new DatafeedAccount
                 {
-                    ID = account.account_id,
-                    Balance = account.balance,
-                    UsedMargin = account.used_margin,
-                    FreeMargin = account.usable_margin,
-                    Currency = account.y_base_currency
+                    AccountNumber = account.account_id,
+                    AccountValues = new AccountValues {
+                    [AccountItem.TotalCashBalance] = account.balance,
+                    [AccountItem.UsedMargin] = account.used_margin,
+                    [AccountItem.AvailableMargin] = account.usable_margin },
+                    Currency = ToCurrency(account.y_base_currency)
                 };
 
                 EmergencyExperience.Add(build);
@@ -549,20 +539,19 @@ namespace ValtaLio.Datafeed
         public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
         {
             // Only orders whose account_id matches the requested account are returned.
-            var sametime = ValtaLio.get_orders().Where(a => a.account_id == account.ID);
+            var sametime = ValtaLio.get_orders().Where(a => a.account_id == account.Name);
             List<RecoveredOrder> hysterease = new List<RecoveredOrder>();
             foreach (var order in sametime)
             {
-                hysterease.Add(new RecoveredOrder(account, order.date_time_in_force)
-                {
+                hysterease.Add(new RecoveredOrder { Account = account.Name, Gtd = order.date_time_in_force,
                     Instrument = FindInstrument(order.instrument.symbol),
-                    Direction = (order.side.Equals("buy", StringComparison.OrdinalIgnoreCase) ? OrderDirection.Buy : OrderDirection.Sell),
+                    OrderDirection = (order.side.Equals("buy", StringComparison.OrdinalIgnoreCase) ? OrderDirection.Buy : OrderDirection.Sell),
                     Type = ToOrderType(order.type),
-                    Status = OrderState.Open.ToString(),
-                    Quantity = Convert.ToInt64(order.quantity),
-                    Custom1 = order.order_id,
-                    LastTradeUpdate = order.last_update,
-                    Id = order.order_id
+                    State = OrderState.Working,
+                    Quantity = Convert.ToInt32(order.quantity),
+                    DatafeedData = order.order_id,
+                    LastChange = order.last_update,
+                    OrderNumber = order.order_id
                 }
                 );
             }
@@ -575,7 +564,7 @@ namespace ValtaLio.Datafeed
             return instrument.Name.ToUpper().Replace("_", "/").Replace("-", "/");
         }
 
-        public IInstrument FindInstrument(string symbol)
+        public Instrument FindInstrument(string symbol)
         {
             string strippedSymbol = ValtaLioMisc.StripOutSymbol(symbol.ToUpper());
             // The lookup uses the raw symbol, not the stripped one; the stripped form only decides
@@ -585,33 +574,26 @@ namespace ValtaLio.Datafeed
             if (result != null)
             {
                 var fwInstrument = result;
-                Instrument instrument = new Instrument();
+                Instrument instrument = new Instrument(Core);
                 instrument.Name = symbol.ToUpperInvariant();
-                instrument.Type = ValtaLioMisc.TranslateType(fwInstrument.price_precision);
-                instrument.Expiration = null; 
-                instrument.VarPointValue = 0;
-                instrument.PriceDecimals = fwInstrument.price_precision;
-                instrument.MarketTimeZone = ValbeZa.Helper.TimeZoneHelper.EasternTimeZone;
-                instrument.ExchangeName = "FXCM";
-                instrument.TickSize = fwInstrument.pip;
-                // Tick value equals the pip size, so a pip of 0.0001 gives a tick value of 0.0001.
-                instrument.TickValue = instrument.TickSize;
-                instrument.Currency = fwInstrument.y_base_currency;
-                instrument.Industry = null;
-                instrument.Sector = null;
-                instrument.IsLevel2Supported = false;
-                instrument.TradingHours = "Globex";
-                instrument.BaseSymbol = symbol.ToUpperInvariant();
-                instrument.LastTradingDate = new DateTime?();
+                instrument.InstrumentType = ValtaLioMisc.TranslateType(fwInstrument.price_precision);
+                instrument.Expiry = default(DateTime); 
+                instrument.DigitsOverwriteVal = fwInstrument.price_precision;
+                instrument.Exchange = Exchanges.Forex;
+                instrument.NativeTickSize = fwInstrument.pip;
+                // A tick is worth its own size (a point is worth one), so a pip of 0.0001 gives a tick value of 0.0001.
+                instrument.PointValue = 1;
+                instrument.Currency = ToCurrency(fwInstrument.y_base_currency);
+                instrument.DetailSector = null;
+                instrument.MainSector = null;
+                instrument.Symbol = symbol.ToUpperInvariant();
 
                 if (!string.IsNullOrEmpty(strippedSymbol))
                 {
-                    // Single throws unless exactly one data provider carries this plugin's name.
-                    instrument.DefaultDataProvider = DataProvider.GetDataProviders().Single(o => o.Name.Equals(Name, StringComparison.InvariantCultureIgnoreCase));
-                    instrument.SetProvidersTradingProvider(Name, false, false);
-                    instrument.SetProvidersHistoricalProvider(Name, false, false);
-                    instrument.MarginPerContract = 0;
-                    instrument.UpdateOrInsert(true);
+                    // The symbol is mapped to this plug-in's datafeed, for its quotes, history and trading.
+                    Core.InstrumentManager.AddInstrumentMapping(instrument, DatafeedManager.MappingsId, symbol.ToUpperInvariant());
+                    instrument.Margin = 0;
+                    Core.InstrumentManager.SaveInstrument(instrument, null, ChangedInstrumentProperties.All);
                 }
                 return instrument;
             }
@@ -623,7 +605,6 @@ namespace ValtaLio.Datafeed
         #endregion
 
         #endregion
-#endif
         #region Realtime 
 
         #region Interface-Events
@@ -645,7 +626,6 @@ namespace ValtaLio.Datafeed
 
         #endregion
         
-#if UNRESOLVED_API
         #region Position Handling
 
         #region Interface-Events
@@ -688,15 +668,14 @@ namespace ValtaLio.Datafeed
 
                 var position = new DatafeedPosition();
 
-                position.Account = new DatafeedAccount() { ID = trade.account_id };
-                position.ID = trade.trade_id;
-                position.Direction = o.is_buy ? OrderDirection.Buy : OrderDirection.Sell;
+                position.Account = trade.account_id;
+                position.Type = o.is_buy ? PositionType.Long : PositionType.Short;
                 position.Quantity = (int)o.quantity;
                 // The entry date is the time of this call, not the trade's open time.
-                position.EntryDate = DateTime.Now;
+                position.LastChangeDateTime = DateTime.Now;
                 // The entry price is the mid of the opening quote, for example ask 1.1002 and bid
                 // 1.1000 give 1.1001.
-                position.EntryPrice = new[] { trade.open_quote.ask, trade.open_quote.bid }.Average();
+                position.Price = new[] { trade.open_quote.ask, trade.open_quote.bid }.Average();
                 position.Instrument = FindInstrument(o.instrument_short);
 
                 builder.Add(position);
@@ -706,9 +685,6 @@ namespace ValtaLio.Datafeed
 
         #endregion
 
-        #endregion // Position Handling: the subscriptions below stand outside it, as the #if blocks need
-
-#endif
         
         #region Subscription methods
 
@@ -766,6 +742,7 @@ namespace ValtaLio.Datafeed
 
         #endregion
 
+        #endregion
 
     }
 }

@@ -3,6 +3,7 @@
 // and its login is always refused, so no call that needs a session reaches a server.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 
 namespace ValtaLio.Datafeed
@@ -260,6 +261,31 @@ namespace ValtaLio.Datafeed
                 case ValbeZa.Plugins.DatafeedHistoryPeriodicity.Month: return "M" + timeFrame.Value;
                 default: throw new System.NotSupportedException("ValtaLio has no " + timeFrame.Periodicity + " bars");
             }
+        }
+    }
+}
+
+namespace ValtaLio.Datafeed
+{
+    /// <summary>The service client's helpers for symbols, instrument kinds and special order ids.</summary>
+    static class ValtaLioMisc
+    {
+        /// <summary>
+        /// Prefixes of order numbers that the trading server handles under a special id of its own; the server
+        /// hands this list out, and with no server here it is empty.
+        /// </summary>
+        public static readonly string[] FXCM_SUPPORTED_SPECIAL_IDS_N = new string[0];
+
+        /// <summary>The symbol without its separators, so "EUR/USD" gives "EURUSD"; empty when nothing is left.</summary>
+        public static string StripOutSymbol(string symbol)
+        {
+            return new string(symbol.Where(char.IsLetterOrDigit).ToArray());
+        }
+
+        /// <summary>The kind of the service's instruments: currency pairs, whatever their price precision.</summary>
+        public static ValbeZa.Plugins.InstrumentType TranslateType(int pricePrecision)
+        {
+            return ValbeZa.Plugins.InstrumentType.Currency;
         }
     }
 }
