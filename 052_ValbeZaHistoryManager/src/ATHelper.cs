@@ -23,6 +23,8 @@ namespace ValbeZa.HistoryManager
             Instance = new ATHelper(core);
         }
 
+        public ICore Core => _core;
+
         public static string LocalDataPath => Instance._core.GetDataDirectory();
 
         /// <summary>

@@ -81,6 +81,11 @@ namespace ValbeZa.HistoryManager
 
         internal HistoryStore HistoryStore => historyStore;
 
+        /// <summary>
+        /// The queued and running requests.
+        /// </summary>
+        internal RequestsConveyer RequestDataList => requestsConveyer;
+
         public override void Load()
         {
             ATHelper.Init(Core);
@@ -721,7 +726,7 @@ namespace ValbeZa.HistoryManager
 
         internal void InvalidateRequest(HistoryRequestData requestData)
         {
-            requestData.IsCancellationRequested = true;
+            requestData.IsInvalidated = true;
             historyInvalidated?.Invoke(this, new HistoryInvalidatedEventArgs(requestData.RequestId, requestData.Request));
         }
 

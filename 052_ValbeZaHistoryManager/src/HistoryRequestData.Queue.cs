@@ -4,40 +4,23 @@ using ValbeZa.Plugins;
 namespace ValbeZa.HistoryManager
 {
     /// <summary>
-    /// The part of a history request the manager's queue works with: who asked, which datafeed
-    /// serves it, what the datafeed is asked in which parts, and the answer.
+    /// The part of a history request the manager's queue works with beside HistoryRequestData.cs:
+    /// who asked, the parts the datafeed is still asked for, and the error it ends with.
     /// </summary>
     internal sealed partial class HistoryRequestData
     {
-        public int RequestId;
-        internal readonly HistoryManager Manager;
-        public readonly IDatafeedHistory DatafeedHistory;
-        public readonly Guid DatafeedHistoryId;
         public readonly DatafeedHistoryBarsCallback Callback;
-        public bool UseBarCache;
-        public bool IsMarketTimeOnly;
-        public volatile bool IsCancellationRequested;
 
         public HistoryRequestData(HistoryManager manager, int requestId, IDatafeedHistory datafeedHistory,
             DatafeedHistoryRequest request, DatafeedHistoryBarsCallback callback)
+            : this(manager, datafeedHistory, datafeedHistory.DatafeedManager?.Id ?? Guid.Empty, request, false, callback, false)
         {
-            Manager = manager;
             RequestId = requestId;
-            DatafeedHistory = datafeedHistory;
-            DatafeedHistoryId = datafeedHistory.DatafeedManager?.Id ?? Guid.Empty;
+            OriginalRequestId = requestId;
+            OriginalRequest = request;
             Request = request;
             Callback = callback;
         }
-
-        /// <summary>
-        /// What the caller asked for.
-        /// </summary>
-        public DatafeedHistoryRequest Request { get; set; }
-
-        /// <summary>
-        /// The request as the datafeed can serve it; its time frame is the one stored.
-        /// </summary>
-        public DatafeedHistoryRequest DatafeedRequest { get; set; }
 
         /// <summary>
         /// The parts of the datafeed request still to be asked for.
@@ -49,10 +32,6 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public int PipelineItemId;
         public int ErrorCode;
-
-        public IBarStore Result { get; set; }
-
-        public bool IsStop => IsCancellationRequested;
 
         public readonly DateTime Started = DateTime.Now;
     }

@@ -15,7 +15,7 @@ namespace ValbeZa.HistoryManager
     internal sealed partial class HistoryRequestData
     {
         private static readonly Lazy<ILogger> Logger = new Lazy<ILogger>(
-            () => ATHelper.Instance.Context.Core.LoggerManager.GetLogger<HistoryRequestData>(),
+            () => ATHelper.Instance.Core.Log,
             System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
         private int _runCount;
         public int RequestId;
@@ -97,7 +97,7 @@ namespace ValbeZa.HistoryManager
             {
                 if (_runCount > 0 && _currentRequestDate == value)
                 {
-                    if (Logging.IsDebugOrHigher)
+                    if (GlobalHelper.IsDebug())
                         Debug.WriteLine("NtbCurrentRequestDate: Circuit breaker detected");
                     IsStop = true;
                 }
@@ -137,10 +137,12 @@ namespace ValbeZa.HistoryManager
             set { ApplyRestrictions_ = value; }
         }
 
+#if UNRESOLVED_API
         public bool IsCompleteInProgress => ((BarsData)Result)?.Bars.IsCompleteInProgress == true;
 
         public bool IsAlive => OriginalRequest != null && (OriginalRequest.HasCallback || OriginalRequest.IsUserInterface);
 
+#endif
         public bool HasValidDatafeedId
         {
             get { return DatafeedHistoryId != Guid.Empty; }
@@ -169,7 +171,7 @@ namespace ValbeZa.HistoryManager
         public HistoryResource GetResourceId(DatafeedHistoryRequest request)
         {
             var instrument = request.Instrument;
-            var periodicity = request.Periodicity;
+            var periodicity = request.TimeFrame;
             return new HistoryResource(DatafeedHistoryId, instrument, periodicity);
         }
 
@@ -221,6 +223,7 @@ namespace ValbeZa.HistoryManager
             IsStop = true;
         }
 
+#if UNRESOLVED_API
         public void LoadBars(DatafeedHistoryRequest request)
         {
             var store = DatafeedHistory.GetBars(request);
@@ -240,6 +243,7 @@ namespace ValbeZa.HistoryManager
                 Collection = new ChainedCollection<DatafeedTickData>(true, store);
         }
 
+#endif
         private void SetLastRequest()
         {
             lock (HistoryRequestDataLock)
@@ -251,6 +255,7 @@ namespace ValbeZa.HistoryManager
             }
         }
 
+#if UNRESOLVED_API
         /// <summary>
         /// Filters the collected ticks or bars into a new store and saves it. Nothing happens when
         /// no data has been collected.
@@ -508,16 +513,18 @@ namespace ValbeZa.HistoryManager
                 store.SetBid((quote.Last - level1Quote.Last + quote.Bid).GetRoundedValueByTickSizeEx(request.Instrument.TickSize));
         }
 
+#endif
         public void LogException(Exception ex)
         {
-            Request.Core.LogException(ex);
+            Manager.LogException(ex);
         }
 
         public void LogException(Exception ex, string format, params object[] args)
         {
-            Request.Core.LogException(ex, string.Format(format, args));
+            Manager.LogException(ex, string.Format(format, args));
         }
 
+#if UNRESOLVED_API
         /// <summary>Sends the completed request to this datafeed.</summary>
         public void SendResult()
         {
@@ -1018,6 +1025,7 @@ namespace ValbeZa.HistoryManager
             return barStore;
         }
 
+#endif
         [Conditional("DEBUG")]
         internal void LogData(string context, string message = null)
         {

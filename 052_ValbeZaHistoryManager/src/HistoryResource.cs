@@ -26,6 +26,11 @@ namespace ValbeZa.HistoryManager
             TimeFrame = request.TimeFrame.BarTypeDescriptor.Normalize(request.TimeFrame);
         }
 
+        public HistoryResource(Guid datafeedId, IInstrument instrument, ITimeFrame timeFrame)
+            : this(datafeedId, instrument.Symbol, timeFrame.BarTypeDescriptor.Normalize(timeFrame))
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HistoryResource(Guid datafeedId, string symbol, ITimeFrame timeFrame)
         {

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -8,7 +9,7 @@ namespace ValbeZa.HistoryManager
     /// Runs the queued history requests in their order, at most as many at a time per datafeed as
     /// its limits allow (no limit when it gives none).
     /// </summary>
-    internal sealed class RequestsConveyer
+    internal sealed class RequestsConveyer : IEnumerable<HistoryRequestData>
     {
         private readonly WaitCallback _process;
         private readonly List<HistoryRequestData> _pending = new List<HistoryRequestData>();
@@ -60,6 +61,15 @@ namespace ValbeZa.HistoryManager
             lock (_pending)
                 return _running.Concat(_pending).ToList();
         }
+
+        /// <summary>
+        /// Locks the queue while its requests are scanned.
+        /// </summary>
+        public object SyncRoot => _pending;
+
+        public IEnumerator<HistoryRequestData> GetEnumerator() => GetAll().GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public void Pump()
         {
