@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using ValbeZa.ExtDfPattern;
 using ValbeZa.ExtDfPattern.Messages;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Tasks;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ValbeZa.Tests")]
 
 namespace ValbeZa.TradingTechnologies
 {
@@ -12,9 +17,10 @@ namespace ValbeZa.TradingTechnologies
     /// The Trading Technologies connection. The vendor's API runs in the wrapper program
     /// (ValbeZa.TradingTechnologies.Wrapper.exe, beside this assembly): Connect starts it through
     /// ExtDfServer, sends the client ID and secret as its login and waits for the wrapper's answer,
-    /// the connected status or the error it reports; level 1 quotes come back as messages.
+    /// the connected status or the error it reports; level 1 quotes and the answers to orders come back
+    /// as messages.
     /// </summary>
-    internal sealed class TTDatafeed : DatafeedBase, IDatafeedLevel1, ICallbackProcessor
+    internal sealed class TTDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedOrders, ICallbackProcessor
     {
         public const string ClientIdParameter = "ClientID";
         public const string ClientSecretParameter = "ClientSecret";
@@ -24,6 +30,9 @@ namespace ValbeZa.TradingTechnologies
 
         /// <summary>How long Connect waits for the wrapper's login answer.</summary>
         private const int LoginTimeout = 60000;
+
+        /// <summary>How long a request for accounts or orders waits for the wrapper's answer.</summary>
+        private const int RequestTimeout = 10000;
 
         private ExtDfServer _server;
         private string _loginError;
@@ -56,12 +65,9 @@ namespace ValbeZa.TradingTechnologies
             SetConnectionStatus(DatafeedConnectionStatus.Connecting);
             _loginError = null;
             _loginAnswered.Reset();
-            // CodeBase: where this assembly was loaded from, even when the loader runs a shadow copy of it.
-            var folder = Path.GetDirectoryName(new Uri(typeof(TTDatafeed).Assembly.CodeBase).LocalPath);
             try
             {
-                _server = new ExtDfServer(this);
-                _server.Start(Path.Combine(folder, WrapperFileName), AccountConnection?.ConnectionName ?? string.Empty);
+                StartWrapper();
                 var login = new LoginMsg { Login = GetParameter(ClientIdParameter), Password = GetParameter(ClientSecretParameter) };
                 // The wrapper appends the errors it can't send over the pipe to this file.
                 login["LogFile"] = Path.Combine(Path.GetTempPath(), "ValbeZa.TradingTechnologies.Wrapper.log");
@@ -79,6 +85,15 @@ namespace ValbeZa.TradingTechnologies
                 Disconnect(false);
                 throw new InvalidOperationException(_loginError);
             }
+        }
+
+        /// <summary>Starts the wrapper program and links it over the named pipes.</summary>
+        internal void StartWrapper()
+        {
+            // CodeBase: where this assembly was loaded from, even when the loader runs a shadow copy of it.
+            var folder = Path.GetDirectoryName(new Uri(typeof(TTDatafeed).Assembly.CodeBase).LocalPath);
+            _server = new ExtDfServer(this);
+            _server.Start(Path.Combine(folder, WrapperFileName), AccountConnection?.ConnectionName ?? string.Empty);
         }
 
         private string GetParameter(string key)
@@ -143,6 +158,130 @@ namespace ValbeZa.TradingTechnologies
 
         #endregion
 
+        #region IDatafeedOrders
+
+        public event EventHandler<OrderChangedEventArgs> OrderChanged;
+        public event EventHandler<DatafeedOrderEventArgs> NewOrder;
+        public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged;
+
+        public void SubmitOrder(ITradingOrder order)
+        {
+            _server?.SendMessage(WithInstrument(new OrderOperationSubmitMsg(order, this), order.Instrument));
+        }
+
+        public void ReplaceOrder(ITradingOrder order)
+        {
+            _server?.SendMessage(WithInstrument(new OrderOperationReSubmitMsg(order, this), order.Instrument));
+        }
+
+        /// <summary>
+        /// The wrapper finds the order's instrument by its symbol, instrument type and expiry.
+        /// </summary>
+        private static OrderOperationSubmitBaseMsg WithInstrument(OrderOperationSubmitBaseMsg msg, Instrument instrument)
+        {
+            msg["InstrumentType"] = instrument.InstrumentType.ToString();
+            msg["Expiry"] = instrument.Expiry.ToString(CultureInfo.InvariantCulture);
+            return msg;
+        }
+
+        public void CancelOrder(ITradingOrder order)
+        {
+            _server?.SendMessage(new OrderOperationCancelMsg(order));
+        }
+
+        public void CancelAllOrders(IAccount account)
+        {
+            _server?.SendMessage(new OrderOperationCancelAllRequest { Account = account?.Name });
+        }
+
+        public IEnumerable<DatafeedAccount> GetAccounts()
+        {
+            return Request<DatafeedAccountsMsg>(new DatafeedAccountsRequestsMsg())?.Accounts.ToList<DatafeedAccount>() ?? new List<DatafeedAccount>();
+        }
+
+        /// <summary>Orders are in whole contracts, from one up.</summary>
+        public int GetMinQuantity(IAccount account, IInstrument instrument) => 1;
+
+        public int GetMaxQuantity(IAccount account, IInstrument instrument) => int.MaxValue;
+
+        public int GetMinStepQuantity(IAccount account, IInstrument instrument) => 1;
+
+        public int GetQuantityDivider(IAccount account, IInstrument instrument) => 1;
+
+        public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+        {
+            return RequestOrders(new ClosedRecoveredOrdersRequestMsg { Account = account?.Name, FromDt = fromDt });
+        }
+
+        public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+        {
+            return RequestOrders(new OpenedRecoveredOrdersRequestMsg { Account = account?.Name });
+        }
+
+        /// <summary>The wrapper places Day, GTC and immediate (IOC) orders.</summary>
+        public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce)
+        {
+            return timeInForce == TimeInForce.Day || timeInForce == TimeInForce.Gtc || timeInForce == TimeInForce.Ioc;
+        }
+
+        public double GetMargin(IAccount account, IInstrument instrument) => 0;
+
+        public int GetStopDistance(IAccount account, IInstrument instrument) => 0;
+
+        /// <summary>Sends the request and waits for the wrapper's answer; null without one.</summary>
+        private T Request<T>(IMessage request) where T : IMessage
+        {
+            var server = _server;
+            if (server == null)
+                return default(T);
+            using (var answer = server.CreateWaiter<T>())
+            {
+                server.SendMessage(request);
+                return answer.Wait(RequestTimeout) ? answer.Message : default(T);
+            }
+        }
+
+        private IList<RecoveredOrder> RequestOrders(IMessage request)
+        {
+            var answer = Request<RecoveredOrdersMsg>(request);
+            return answer == null ? new List<RecoveredOrder>() : answer.Orders.Select(o => new RecoveredOrder
+            {
+                OrderNumber = o.OrderNumber, RawSymbol = o.Symbol, Account = o.Account, LastChange = o.LastChange,
+                Price = o.Price, StopPrice = o.StopPrice, Quantity = o.Quantity, FilledQuantity = o.FilledQuantity,
+                Type = o.OrderType, OrderDirection = o.OrderDirection, Tif = o.Tif, Gtd = o.Gtd, Mode = o.Mode, State = o.State,
+                DatafeedData = o.DatafeedData, DatafeedMessage = o.DatafeedMessage, Commission = o.Commission,
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The wrapper's news of an order of ours carries our id: it gives the order the wrapper's
+        /// number, then its state.
+        /// </summary>
+        private void ProcessNewOrder(NewOrderChangedEventArgsMsg msg)
+        {
+            var args = msg.Args;
+            NewOrder?.Invoke(this, new DatafeedOrderEventArgs(new TradingOrderState
+            {
+                Id = msg.OrderId, OrderNumber = args.OrderNumber, State = args.OrderState, Type = args.OrderType,
+                Price = args.Price, StopPrice = args.StopPrice, Quantity = args.Quantity, LastChange = args.LastChange,
+            }));
+            OrderChanged?.Invoke(this, args);
+        }
+
+        /// <summary>An order operation the wrapper could not carry out: the operation is refused.</summary>
+        private void ProcessOrderException(OrderExceptionMsg msg)
+        {
+            var state = msg.OrderAction == OrderExceptionMsg.Action.Replace ? OrderState.ReplaceRejected
+                : msg.OrderAction == OrderExceptionMsg.Action.Cancel ? OrderState.CancelRejected : OrderState.Rejected;
+            OrderChanged?.Invoke(this, new OrderChangedEventArgs
+            {
+                OrderNumber = msg.OrderNumber, OrderState = state, LastChange = DateTime.Now,
+                DatafeedMessage = msg.Message, DatafeedData = msg.DatafeedData,
+            });
+        }
+
+        #endregion
+
         #region ICallbackProcessor
 
         public void ProcessMessage(IMessage msg)
@@ -154,6 +293,15 @@ namespace ValbeZa.TradingTechnologies
                     break;
                 case MessageType.Level1Quote:
                     ProcessLevel1Quote((Level1QuoteMsg)msg);
+                    break;
+                case MessageType.NewOrderChangedEventArgs:
+                    ProcessNewOrder((NewOrderChangedEventArgsMsg)msg);
+                    break;
+                case MessageType.OrderChangedEventArgs:
+                    OrderChanged?.Invoke(this, ((OrderChangedEventArgsMsg)msg).Args);
+                    break;
+                case MessageType.OrderException:
+                    ProcessOrderException((OrderExceptionMsg)msg);
                     break;
                 case MessageType.Exception:
                     var text = ((ExceptionMsg)msg).Message;

@@ -9,7 +9,7 @@ using ValbeZa.UserFunctions;
 
     /// <summary>
     /// Common header of order operation requests: symbol, order id, order number, account, datafeed
-    /// data and tag, in that order on the wire.
+    /// data and tag, in that order on the wire, then the keys and values.
     /// </summary>
     public abstract class OrderOperationRequestBaseMsg : KeyValueCollectionMsg {
     #region Data members
@@ -55,7 +55,8 @@ using ValbeZa.UserFunctions;
                 GetSize(this.orderNumber) +
                 GetSize(this.account) +
                 GetSize(this.datafeedData) +
-                GetSize(this.tag);
+                GetSize(this.tag) +
+                base.SizeCore;
         }
     }
 
@@ -74,6 +75,8 @@ using ValbeZa.UserFunctions;
         buffer.Set(ref startIndex, this.account);
         buffer.Set(ref startIndex, this.datafeedData);
         buffer.Set(ref startIndex, this.tag);
+        base.SerializeCore(buffer, startIndex);
+        startIndex += base.SizeCore;
         }
 
     /// <summary>
@@ -94,6 +97,8 @@ using ValbeZa.UserFunctions;
         this.account = buffer.GetString(ref startIndex);
         this.datafeedData = buffer.GetString(ref startIndex);
         this.tag = buffer.GetString(ref startIndex);
+        base.DeserializeCore(buffer, startIndex, 0);
+        startIndex += base.SizeCore;
         }
 
     #endregion
