@@ -1,6 +1,7 @@
 // Stand-in for the broker's R|API+ .NET library (com.omnesys.rapi), which no package registry serves: the members
 // the Rithmic datafeed (041) calls (the engine and its login, market-data subscriptions, orders and the order
-// controller, accounts, position and traded-instrument lists, the hub login, and their parameter and answer types).
+// controller, accounts, position and traded-instrument lists, the hub login, the reference-data request and quote
+// subscription of its message model (com.omnesys.omne.om), and their parameter and answer types).
 // The real engine logs in to the broker's trading servers, which command other machines and are not rebuilt here;
 // this engine connects to nothing, so creating it fails as an engine that finds no server does, and each call that
 // would reach the servers fails as "not connected".
@@ -318,6 +319,15 @@ namespace com.omnesys.rapi
 
         public void unsubscribe(string exchange, string symbol) => throw new InvalidOperationException("R|API+ engine: not connected.");
 
+        /// <summary>Sends a request in the engine's message model; no server takes it, so it is refused with the reason.</summary>
+        public bool SubmitRequest(com.omnesys.omne.om.Request request, out string error)
+        {
+            error = "R|API+ engine: not connected.";
+            return false;
+        }
+
+        public void SubmitQuoteSubscribe(com.omnesys.omne.om.Instrument instrument) => subscribe(instrument.Exchange, instrument.Symbol, SubscriptionFlags.TopOfBook, null);
+
         public REngine_OrderController OrderController { get; set; }
 
         public LoginManager loginManager { get; } = new LoginManager();
@@ -354,5 +364,31 @@ namespace com.omnesys.rapi
         public void endEngine() { }
 
         public void terminateApi() { }
+    }
+}
+
+namespace com.omnesys.omne.om
+{
+    /// <summary>A request to the broker's servers in the engine's message model: its template, kind and instrument.</summary>
+    public class Request
+    {
+        public RequestHeader Header { get; } = new RequestHeader();
+        public int RequestType;
+        public string Symbol;
+        public string Exchange;
+        public string[] UserMsg;
+    }
+
+    /// <summary>The request's header: which message template it follows.</summary>
+    public class RequestHeader
+    {
+        public int TemplateId;
+    }
+
+    /// <summary>An instrument in the engine's message model.</summary>
+    public class Instrument
+    {
+        public string Exchange;
+        public string Symbol;
     }
 }

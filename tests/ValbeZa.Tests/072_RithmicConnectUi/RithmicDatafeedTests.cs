@@ -55,8 +55,25 @@ namespace ValbeZa.Tests.Rithmic
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var manager = (IDatafeedManager)core.GetPluginById(new Guid("EBB045B6-0C5A-49e0-8F48-1292C3834971"));
             var feed = manager.CreateDatafeed(new AccountConnection { ConnectionName = "Rithmic", DatafeedManager = manager });
-            instrument = new Instrument(core) { Symbol = "ESZ6", Exchange = Exchanges.Globex };
+            instrument = new Instrument(core) { Symbol = "ES", Exchange = Exchanges.Globex, Expiry = new DateTime(2026, 12, 18) };
             return feed;
+        }
+
+        /// <summary>
+        /// The datafeed names a platform future (its root and expiry) to the engine as the broker's contract: the
+        /// root, the expiry's month letter and the last digit of its year.
+        /// </summary>
+        [Fact]
+        public void AFutureIsSubscribedUnderItsContractSymbol()
+        {
+            var feed = CreateFeed(out var core, out _);
+            var since = DateTime.Now.AddSeconds(-1);
+
+            ((IDatafeedLevel1)feed).Subscribe(new Instrument(core) { Symbol = "NQ", Exchange = Exchanges.Globex, Expiry = new DateTime(2027, 3, 19) });
+
+            var errors = core.Log.GetMessages(since, DateTime.Now.AddSeconds(1), new[] { InfoLogLevel.Error })
+                .Where(m => m.Source == "Rithmic").Select(m => m.Message).ToList();
+            Assert.Contains("NQH7@Globex: cannot change the market-data subscription (TopOfBook, ByLastTrade) if API is not initialized!", errors);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using com.omnesys.omne.om;
 using System.Linq;
 using System.Xml.Serialization;
+using LogLevel = ValbeZa.Plugins.InfoLogLevel;
 
 namespace ValbeZa.Rithmic.RAPIPlus
 {
@@ -16,7 +17,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
    /// equality or hashing.
    /// </summary>
    [Serializable]
-   public sealed class MappedInstrument : IEquatable<MappedInstrument>
+   public sealed partial class MappedInstrument : IEquatable<MappedInstrument>
    {
       private string symbol;
       private string tradingSymbol;
@@ -225,7 +226,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
       /// </summary>
       private static bool TryGetNextExpiration(string baseSymbol, IInstrument instrument, out DateTime nextExpiration)
       {
-         List<IInstrument> list = instrument.Date.GetInstruments().Where(candidate =>
+         List<IInstrument> list = instrument.Core.Instruments.Where(candidate =>
          {
             return candidate.BaseSymbol == baseSymbol && !candidate.IsContinuousContract &&
                candidate.GetBasicInstrument() is Future &&

@@ -93,14 +93,17 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
         private static bool WaitForOrderState(Concurrent context, int timeout, Func<bool> condition, Action onTimeout) => WaitForOrderState(condition, timeout, onTimeout);
 
-        /// <summary>The instrument as the engine names it (exchange and symbol), kept with the orders reported on it.</summary>
+        /// <summary>The instrument's mapping (as the engine names it), kept with the orders reported on it.</summary>
         private MappedInstrument InstrumentMapping(Instrument instrument)
         {
             var key = instrument.Exchange + instrument.Symbol;
             lock (_mapping)
             {
                 if (!_mapping.TryGetValue(key, out var mapped))
-                    _mapping[key] = mapped = new MappedInstrument(instrument);
+                {
+                    _mapping[key] = mapped = MappedInstrument.CreateFromInstrument(instrument, this);
+                    mapped.Instrument = instrument;
+                }
                 return mapped;
             }
         }
@@ -345,6 +348,8 @@ namespace ValbeZa.Rithmic.RAPIPlus
         public sealed class AvailableInstrumentList
         {
             public event EventHandler<InstrumentChangedEventArgs> CollectionChanged;
+
+            public void Raise(InstrumentChangedEventArgs args) => CollectionChanged?.Invoke(this, args);
         }
     }
 }

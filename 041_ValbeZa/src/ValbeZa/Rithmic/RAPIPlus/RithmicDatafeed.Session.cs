@@ -29,6 +29,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             : base(manager, accountConnection)
         {
             Settings = new RithmicSettings(accountConnection?.DatafeedParameters);
+            manager?.Datafeeds[DatafeedName] = this;
         }
 
         public override string Name => DatafeedName;

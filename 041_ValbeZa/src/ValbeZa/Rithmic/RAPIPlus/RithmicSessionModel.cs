@@ -174,27 +174,6 @@ namespace ValbeZa.Rithmic.RAPIPlus
         public bool IsPending() => Order != null && Order.PendingStatus == RithmicOrderPendingStatus.Pending;
     }
 
-    /// <summary>An instrument as the broker names it, with the orders last reported on it.</summary>
-    public class MappedInstrument
-    {
-        /// <summary>The instrument whose contract the broker's name belongs to.</summary>
-        public MappedInstrument(MappingInfo info, IDictionary<string, ContractSpecification> specifications)
-            : this(specifications.Values.FirstOrDefault(c => c.MappingInfo.Contains(info))?.Instrument)
-        {
-        }
-
-        public MappedInstrument(Instrument instrument)
-        {
-            Instrument = instrument;
-            MappedInstrumentParams = new InstrumentParams { exchange = instrument?.Exchange.ToString(), symbol = instrument?.Symbol };
-        }
-
-        public Instrument Instrument { get; }
-        public string Name => Instrument?.Name;
-        public InstrumentParams MappedInstrumentParams { get; }
-        public List<RecoveredOrder> LastOrders { get; } = new List<RecoveredOrder>();
-    }
-
     /// <summary>A list of the session's orders that removes by order.</summary>
     public class OrderBook : List<RecoveredOrder>
     {

@@ -20,6 +20,9 @@ namespace ValbeZa.Rithmic.RAPIPlus.Runner
         /// </summary>
         public bool UseRithmicTraderMarketData;
 
+        /// <summary>The instrument mappings the datafeed keeps.</summary>
+        public InstrumentMappings Mappings { get; } = new InstrumentMappings();
+
         private readonly int marketDataPort;
 
         private readonly int historyDataPort;
