@@ -37,6 +37,11 @@ namespace ValbeZa.Plugins
         public static PlattformData PlattformData { get; } = new PlattformData();
 
         /// <summary>
+        /// The preferences the parts read statically.
+        /// </summary>
+        public static PreferenceFactory PreferenceFactory { get; } = new PreferenceFactory();
+
+        /// <summary>
         /// Version of the running program.
         /// </summary>
         public static string ProductVersion
@@ -93,6 +98,24 @@ namespace ValbeZa.Plugins
         public System.Guid PluginId { get; }
 
         public string WsItem { get; }
+    }
+
+    /// <summary>
+    /// The preferences the parts read statically, by the part they belong to; nothing stores them, so they hold
+    /// their defaults for the session.
+    /// </summary>
+    public sealed class PreferenceFactory
+    {
+        public TradeManagerPreferences TradeManager { get; } = new TradeManagerPreferences();
+    }
+
+    public sealed class TradeManagerPreferences
+    {
+        /// <summary>
+        /// Whether a saved trading state keeps the orders, executions and accounts beside the trades (on: a saved
+        /// state restores whole).
+        /// </summary>
+        public bool SaveOrdersAndAccounts { get; set; } = true;
     }
 
     /// <summary>

@@ -99,6 +99,13 @@ namespace ValbeZa.Plugins
         {
             get;
         }
+        /// <summary>
+        /// The instrument's own figures a price formatter reads (its digits); null where there are none.
+        /// </summary>
+        CompanyInfo DefaultCompanyInfo
+        {
+            get;
+        }
         bool IsValid
         {
             get;

@@ -38,6 +38,11 @@ namespace ValbeZa.Plugins
         /// When the trade ended.
         /// </summary>
         DateTime Time { get; }
+
+        /// <summary>
+        /// The weekdays from the trade's entry to its end, both counted.
+        /// </summary>
+        int NumberOfTradingDays { get; }
     }
 
     /// <summary>

@@ -154,6 +154,10 @@ namespace ValbeZa.Plugins
             }
         }
 
+        [XmlIgnore]
+        [JsonIgnore]
+        public CompanyInfo DefaultCompanyInfo => new CompanyInfo(Digits);
+
         public static int CalculateDigitsOnTickSize(double tickSize)
         {
             var d = tickSize.GetPriceTickDigits();

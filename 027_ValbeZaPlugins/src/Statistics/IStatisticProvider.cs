@@ -38,5 +38,21 @@ namespace ValbeZa.Plugins.Statistics
         /// <returns>a function, the  delegate that takes a ITradingTrade and returns a boolean in case
         ///  the specified trade should be included in the result set.</returns>
         Func<ITradingTrade, bool> GetTradesFilter();
+
+        /// <summary>
+        /// Raised when the provider's results changed.
+        /// </summary>
+        event EventHandler ProgressChanged;
+
+        /// <summary>
+        /// The run the results come from, with the portfolio and account their money is counted in.
+        /// </summary>
+        Schedule Schedule { get; }
+
+        /// <summary>
+        /// Resolve the money format of the results' values.
+        /// </summary>
+        CurrenciesResolver CurrenicesResolver { get; }
+        FormatResolver FormatResolver { get; }
     }
 }

@@ -20,6 +20,11 @@ namespace ValbeZa.Plugins.Statistics
         public ITradingTradesGroup kF6Vi5UHDO { get; set; }
 
         /// <summary>
+        /// The long trades' group (the one the summary's maker fills with the long trades).
+        /// </summary>
+        public ITradingTradesGroup Lon => EKIVCKdXMP;
+
+        /// <summary>
         /// Winners in percent of all trades, the mean and the sum of their profits, the profit against
         /// the drawdown and against buy and hold.
         /// </summary>

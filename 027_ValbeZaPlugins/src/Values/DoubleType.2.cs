@@ -37,6 +37,15 @@ namespace ValbeZa.Plugins.Values
 			}
 		}
 
+		/// <summary>
+		/// A finite value (neither NaN nor infinite).
+		/// </summary>
+		public bool IsNumber => !double.IsNaN(value) && !double.IsInfinity(value);
+
+		public static bool operator ==(DoubleType a, DoubleType b) => a.Equals(b);
+
+		public static bool operator !=(DoubleType a, DoubleType b) => !a.Equals(b);
+
 		#region Equals, GetHashCode
 
 		public override int GetHashCode()

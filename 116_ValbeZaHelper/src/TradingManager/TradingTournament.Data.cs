@@ -84,6 +84,20 @@ namespace ValbeZa.Helper.TradingManager
         public double Capital => _trade?.ExitAccountSize ?? 0;
         public DateTime Time => _tradeStates.Count > 0 ? _tradeStates[_tradeStates.Count - 1].ExitTimestamp : _trade?.LastChangeDateTime ?? default(DateTime);
 
+        public int NumberOfTradingDays
+        {
+            get
+            {
+                if (_tradeStates.Count == 0 || _tradeStates[0].EntryTimestamp == default(DateTime) || Time == default(DateTime))
+                    return 0;
+                int days = 0;
+                for (var day = _tradeStates[0].EntryTimestamp.Date; day <= Time.Date; day = day.AddDays(1))
+                    if (day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday)
+                        days++;
+                return days;
+            }
+        }
+
         /// <summary>
         /// Excluded from XML; trade states are written through XmlTradeStates instead.
         /// </summary>

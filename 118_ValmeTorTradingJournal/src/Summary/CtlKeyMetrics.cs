@@ -87,6 +87,7 @@ namespace ValmeTor.TradingJournal.Summary
             // Reapplying the grid's current sort order keeps the user's chosen sort after the rows
             // are rebuilt.
             SortDataGridView(KeyMetricsDataGridView.SortOrder);
+            ProgressChanged?.Invoke(this, EventArgs.Empty);
         }
 
 		/// <summary>
@@ -137,6 +138,20 @@ namespace ValmeTor.TradingJournal.Summary
             return x => true;
         }
 
+
+        /// <summary>
+        /// Raised when Update has rebuilt the results.
+        /// </summary>
+        public event EventHandler ProgressChanged;
+
+        /// <summary>
+        /// The journal's trades come from no single run or account (no account: a summary's money tooltips stay empty).
+        /// </summary>
+        public Schedule Schedule { get; } = new Schedule(new Portfolio(null));
+
+        public CurrenciesResolver CurrenicesResolver { get; } = new CurrenciesResolver();
+
+        public FormatResolver FormatResolver { get; } = new FormatResolver();
 
         /// <summary>
         /// Sorts the grid again by its sorted column in the order given; unsorted, it stays as filled.
