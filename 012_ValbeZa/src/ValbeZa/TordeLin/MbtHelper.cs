@@ -43,14 +43,33 @@ namespace ValbeZa.TordeLin
 
         private const string FutureMonthCodes = "FGHJKMNQUVXZ";
 
+        /// <summary>
+        /// The order's side as the broker's trade type: a Buy buys, a Sell sells.
+        /// </summary>
         public static MbtTradeType GetNativeMbtTradeType(ITradingOrder order)
         {
-            return default(MbtTradeType);
+            return order.OrderDirection == OrderDirection.Buy ? MbtTradeType.Buy : MbtTradeType.Sell;
         }
 
+        /// <summary>
+        /// The order's type as the broker's: a Stop goes out as a stop-market order; a type the
+        /// broker has no kind for goes out as Unknown, which the wrapper sends as a Day order.
+        /// </summary>
         public static MbtOrderType GetNativeMbtOrderType(ICore core, ITradingOrder order)
         {
-            return default(MbtOrderType);
+            switch (order.Type)
+            {
+                case OrderType.Market:
+                    return MbtOrderType.Market;
+                case OrderType.Limit:
+                    return MbtOrderType.Limit;
+                case OrderType.Stop:
+                    return MbtOrderType.StopMarket;
+                case OrderType.StopLimit:
+                    return MbtOrderType.StopLimit;
+                default:
+                    return MbtOrderType.Unknown;
+            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using MbtDatafeedHistory;
 using ValbeZa.ExtDfPattern;
 using ValbeZa.ExtDfPattern.Messages;
@@ -13,9 +14,11 @@ namespace ValbeZa.TordeLin
     /// <summary>
     /// The TordeLin connection. The broker's libraries run in the wrapper program
     /// (ValbeZa.TordeLin.Wrapper.exe, beside this assembly): Connect starts it through ExtDfServer and
-    /// logs in over its pipe; the wrapper's connection status and errors come back as messages.
+    /// logs in over its pipe; the wrapper's connection status and errors come back as messages. Orders,
+    /// accounts and recovered orders go to the wrapper as requests, and its answers come back as order
+    /// and account changes.
     /// </summary>
-    internal sealed class TordeLinDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, ICallbackProcessor
+    internal sealed class TordeLinDatafeed : DatafeedBase, IDatafeedHistory, IDatafeedLevel1, IDatafeedOrders, ICallbackProcessor
     {
         public const string LoginParameter = "Login";
         public const string PasswordParameter = "Password";
@@ -181,6 +184,122 @@ namespace ValbeZa.TordeLin
 
         #endregion
 
+        #region IDatafeedOrders
+
+        public event EventHandler<OrderChangedEventArgs> OrderChanged;
+        public event EventHandler<DatafeedOrderEventArgs> NewOrder;
+        public event EventHandler<DatafeedAccountChangedEventArgs> AccountChanged;
+
+        /// <summary>
+        /// The wrapper places the order through the broker, one at a time; the broker's order number
+        /// comes back as a new order with this order's id, then its states as order changes; a
+        /// refusal comes back as an order exception.
+        /// </summary>
+        public void SubmitOrder(ITradingOrder order)
+        {
+            _server.SendMessage(WithNativeTypes(new OrderOperationSubmitMsg(order, this), order));
+        }
+
+        public void ReplaceOrder(ITradingOrder order)
+        {
+            _server.SendMessage(WithNativeTypes(new OrderOperationReSubmitMsg(order, this), order));
+        }
+
+        /// <summary>
+        /// The wrapper reads the broker's order and trade types from these keys.
+        /// </summary>
+        private T WithNativeTypes<T>(T msg, ITradingOrder order) where T : OrderOperationSubmitBaseMsg
+        {
+            msg.Add("MbtOrderType", ((int)MbtHelper.GetNativeMbtOrderType(Core, order)).ToString());
+            msg.Add("MbtTradeType", ((int)MbtHelper.GetNativeMbtTradeType(order)).ToString());
+            return msg;
+        }
+
+        public void CancelOrder(ITradingOrder order)
+        {
+            _server.SendMessage(new OrderOperationCancelMsg(order));
+        }
+
+        public void CancelAllOrders(IAccount account)
+        {
+            _server.SendMessage(new OrderOperationCancelAllRequest { Account = account?.Name });
+        }
+
+        public IEnumerable<DatafeedAccount> GetAccounts()
+        {
+            return Request<DatafeedAccountsMsg, List<DatafeedAccount>>(new DatafeedAccountsRequestsMsg(), reply => reply.Accounts.Cast<DatafeedAccount>().ToList());
+        }
+
+        public IList<RecoveredOrder> GetClosedOrders(IAccount account, DateTime fromDt)
+        {
+            return RequestOrders(new ClosedRecoveredOrdersRequestMsg { Account = account?.Name, FromDt = fromDt });
+        }
+
+        public IList<RecoveredOrder> GetOpenedOrders(IAccount account)
+        {
+            return RequestOrders(new OpenedRecoveredOrdersRequestMsg { Account = account?.Name });
+        }
+
+        private IList<RecoveredOrder> RequestOrders(IMessage request)
+        {
+            return Request<RecoveredOrdersMsg, IList<RecoveredOrder>>(request, reply => reply.Orders.Select(o => new RecoveredOrder
+            {
+                OrderNumber = o.OrderNumber, RawSymbol = o.Symbol, Instrument = Core?.InstrumentManager?.GetInstrument(o.Symbol),
+                Account = o.Account, LastChange = o.LastChange, Price = o.Price, StopPrice = o.StopPrice, Tif = o.Tif,
+                Quantity = o.Quantity, FilledQuantity = o.FilledQuantity, Type = o.OrderType, Mode = o.Mode,
+                OrderDirection = o.OrderDirection, State = o.State, Gtd = o.Gtd, DatafeedData = o.DatafeedData,
+                DatafeedMessage = o.DatafeedMessage, Commission = o.Commission
+            }).ToList());
+        }
+
+        /// <summary>
+        /// Sends the request and reads the wrapper's answer to it; null when the wrapper ends first.
+        /// </summary>
+        private TResult Request<TReply, TResult>(IMessage request, Func<TReply, TResult> read) where TReply : IMessage
+        {
+            using (var reply = _server.CreateWaiter<TReply>())
+            {
+                _server.SendMessage(request);
+                return reply.Wait() ? read(reply.Message) : default(TResult);
+            }
+        }
+
+        public bool IsAllowedTimeInForce(IAccount account, TimeInForce timeInForce) => true;
+
+        /// <summary>
+        /// The wrapper serves no broker limits: no margin, stop distance or quantity limit (0, as the
+        /// interface has it), and quantities are not divided (1).
+        /// </summary>
+        public double GetMargin(IAccount account, IInstrument instrument) => 0;
+
+        public int GetStopDistance(IAccount account, IInstrument instrument) => 0;
+
+        public int GetMinQuantity(IAccount account, IInstrument instrument) => 0;
+
+        public int GetMaxQuantity(IAccount account, IInstrument instrument) => 0;
+
+        public int GetMinStepQuantity(IAccount account, IInstrument instrument) => 0;
+
+        public int GetQuantityDivider(IAccount account, IInstrument instrument) => 1;
+
+        /// <summary>
+        /// An order operation the broker refused: a submit is rejected, a replace or a cancel is
+        /// refused, with the broker's reason.
+        /// </summary>
+        private void ProcessOrderException(OrderExceptionMsg msg)
+        {
+            var states = new[] { OrderState.Rejected, OrderState.ReplaceRejected, OrderState.CancelRejected };
+            OrderChanged?.Invoke(this, new OrderChangedEventArgs
+            {
+                OrderNumber = msg.OrderNumber,
+                OrderState = states[(int)msg.OrderAction],
+                DatafeedMessage = msg.Message,
+                LastChange = DateTime.Now
+            });
+        }
+
+        #endregion
+
         #region ICallbackProcessor
 
         public void ProcessMessage(IMessage msg)
@@ -198,6 +317,20 @@ namespace ValbeZa.TordeLin
                     break;
                 case MessageType.Exception:
                     LogError(((ExceptionMsg)msg).Message);
+                    break;
+                case MessageType.NewOrderChangedEventArgs:
+                    // The broker's number for the order of this id; its state follows as an order change.
+                    var created = (NewOrderChangedEventArgsMsg)msg;
+                    NewOrder?.Invoke(this, new DatafeedOrderEventArgs(new TradingOrderState { Id = created.OrderId, OrderNumber = created.Args.OrderNumber }));
+                    break;
+                case MessageType.OrderChangedEventArgs:
+                    OrderChanged?.Invoke(this, ((OrderChangedEventArgsMsg)msg).Args);
+                    break;
+                case MessageType.OrderException:
+                    ProcessOrderException((OrderExceptionMsg)msg);
+                    break;
+                case MessageType.DatafeedAccountChanged:
+                    AccountChanged?.Invoke(this, ((DatafeedAccountChangedMsg)msg).Args);
                     break;
             }
         }

@@ -64,8 +64,9 @@ namespace ValbeZa.ExtDfPattern
 		protected static int GetSize(string str)
 		{
 			// ASCII bytes plus a zero terminator. For example, "abc" takes 4 bytes and an empty
-			// string takes 1. Characters outside ASCII are written as '?'.
-			return Encoding.ASCII.GetBytes(str).Length + 1;
+			// string takes 1. Characters outside ASCII are written as '?'; null is written, and
+			// sized, as an empty string.
+			return Encoding.ASCII.GetBytes(str ?? string.Empty).Length + 1;
 		}
 
 		protected static int GetSize(bool value)

@@ -8,7 +8,8 @@ using ValbeZa.UserFunctions;
 #endregion
 
     /// <summary>
-    /// Common header of order operation requests: symbol, order id, order number, account, datafeed
+    /// Common header of order operation requests: the key/value pairs of its base (the bridge reads
+    /// the broker's own order fields there), then symbol, order id, order number, account, datafeed
     /// data and tag, in that order on the wire.
     /// </summary>
     public abstract class OrderOperationRequestBaseMsg : KeyValueCollectionMsg {
@@ -50,7 +51,8 @@ using ValbeZa.UserFunctions;
     /// </summary>
     protected override int SizeCore {
         get {
-            return this.symbol.GetSize() +
+            return base.SizeCore +
+                this.symbol.GetSize() +
                 GetSize((long) this.orderId) +
                 GetSize(this.orderNumber) +
                 GetSize(this.account) +
@@ -68,6 +70,8 @@ using ValbeZa.UserFunctions;
         }
 
     protected virtual void SerializeCore(byte[] buffer, ref int startIndex) {
+        base.SerializeCore(buffer, startIndex);
+        startIndex += base.SizeCore;
         buffer.Set(ref startIndex, this.symbol);
         buffer.Set(ref startIndex, (long) this.orderId);
         buffer.Set(ref startIndex, this.orderNumber);
@@ -88,6 +92,8 @@ using ValbeZa.UserFunctions;
     /// Order id is written as long and cast back to int on read.
     /// </summary>
     protected virtual void DeserializeCore(byte[] buffer, ref int startIndex) {
+        base.DeserializeCore(buffer, startIndex, 0);
+        startIndex += base.SizeCore;
         this.symbol = buffer.GetString(ref startIndex);
         this.orderId = (int) buffer.GetLong(ref startIndex);
         this.orderNumber = buffer.GetString(ref startIndex);
