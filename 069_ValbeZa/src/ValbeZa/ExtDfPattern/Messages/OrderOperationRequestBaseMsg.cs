@@ -8,8 +8,9 @@ using ValbeZa.UserFunctions;
 #endregion
 
     /// <summary>
-    /// Common header of order operation requests: symbol, order id, order number, account, datafeed
-    /// data and tag, in that order on the wire, then the keys and values.
+    /// Common header of order operation requests: the key/value pairs of its base (the bridge reads
+    /// the broker's own order fields there), then symbol, order id, order number, account, datafeed
+    /// data and tag, in that order on the wire.
     /// </summary>
     public abstract class OrderOperationRequestBaseMsg : KeyValueCollectionMsg {
     #region Data members
@@ -50,13 +51,13 @@ using ValbeZa.UserFunctions;
     /// </summary>
     protected override int SizeCore {
         get {
-            return this.symbol.GetSize() +
+            return base.SizeCore +
+                this.symbol.GetSize() +
                 GetSize((long) this.orderId) +
                 GetSize(this.orderNumber) +
                 GetSize(this.account) +
                 GetSize(this.datafeedData) +
-                GetSize(this.tag) +
-                base.SizeCore;
+                GetSize(this.tag);
         }
     }
 
@@ -69,14 +70,14 @@ using ValbeZa.UserFunctions;
         }
 
     protected virtual void SerializeCore(byte[] buffer, ref int startIndex) {
+        base.SerializeCore(buffer, startIndex);
+        startIndex += base.SizeCore;
         buffer.Set(ref startIndex, this.symbol);
         buffer.Set(ref startIndex, (long) this.orderId);
         buffer.Set(ref startIndex, this.orderNumber);
         buffer.Set(ref startIndex, this.account);
         buffer.Set(ref startIndex, this.datafeedData);
         buffer.Set(ref startIndex, this.tag);
-        base.SerializeCore(buffer, startIndex);
-        startIndex += base.SizeCore;
         }
 
     /// <summary>
@@ -91,14 +92,14 @@ using ValbeZa.UserFunctions;
     /// Order id is written as long and cast back to int on read.
     /// </summary>
     protected virtual void DeserializeCore(byte[] buffer, ref int startIndex) {
+        base.DeserializeCore(buffer, startIndex, 0);
+        startIndex += base.SizeCore;
         this.symbol = buffer.GetString(ref startIndex);
         this.orderId = (int) buffer.GetLong(ref startIndex);
         this.orderNumber = buffer.GetString(ref startIndex);
         this.account = buffer.GetString(ref startIndex);
         this.datafeedData = buffer.GetString(ref startIndex);
         this.tag = buffer.GetString(ref startIndex);
-        base.DeserializeCore(buffer, startIndex, 0);
-        startIndex += base.SizeCore;
         }
 
     #endregion
