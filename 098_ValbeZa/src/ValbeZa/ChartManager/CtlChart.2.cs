@@ -881,15 +881,6 @@ namespace ValbeZa.ChartManager
         }
 
         /// <summary>
-        /// Shows the bar timer as the settings (a chart template's) say, or takes it off without them.
-        /// </summary>
-        private void ApplyBarTimerSettings(ChartBarTimerSettings settings)
-        {
-            _barTimerSettings = settings?.Clone();
-            PutBarTimer();
-        }
-
-        /// <summary>
         /// Puts the bar timer on the price panel at its settings' place and style when they show it, and runs its
         /// clock; otherwise takes it off and stops the clock.
         /// </summary>

@@ -8,6 +8,8 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Datafeeds;
 using ValbeZa.Plugins.Features;
 using ValbeZa.Plugins.Utils;
+using ChartPanels2;
+using Hosting;
 using DRASALIA;
 using DRASALIA.Tags;
 using OptionChainPanels;
@@ -42,11 +44,10 @@ namespace ValbeZa.ChartManager
         {
         }
 
-        // The members under UNRESOLVED_API belong to another generation of the chart window: the static constructor
-        // sets fields that stand in CtlChart.cs (out of the build), the others take ChartIndicatorHost, ChartDataEvent,
-        // SplitterControl, CtlOptionChainSettings, StrategyContext, NamedInstrumentsLists<,> and ChartCallbacks'
-        // ChartSeries, PanelTagPair<,>, IChartImpositionObject, ChartTraderBar, which stand nowhere; nothing calls them.
-#if UNRESOLVED_API
+        // The members under UNRESOLVED_API below belong to another generation of the chart window: they take
+        // ChartDataEvent, SplitterControl, CtlOptionChainSettings, NamedInstrumentsLists<,> and ChartCallbacks'
+        // ChartSeries, PanelTagPair<,>, IChartImpositionObject, ChartTraderBar, which stand nowhere or out of the
+        // build; nothing calls them.
         [MethodImpl(MethodImplOptions.NoInlining)]
         static CtlChart()
         {
@@ -60,7 +61,6 @@ namespace ValbeZa.ChartManager
             // all charts.
             Calendar = new GregorianCalendar();
         }
-#endif
 
         /// <summary>
         /// Returns false for every watermark, so any caller that checks this never treats a
@@ -106,13 +106,11 @@ namespace ValbeZa.ChartManager
             return true;
         }
 
-#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsIndicatorShown(ChartIndicatorHost indicator)
         {
             return true;
         }
-#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanAttachChart(IChart chart)
@@ -166,10 +164,12 @@ namespace ValbeZa.ChartManager
         {
         }
 
+#if UNRESOLVED_API // a repeat of CtlChart.cs's SetGridColor, which builds
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetGridColor(Color color)
         {
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetBorderColor(Color color)
@@ -301,23 +301,18 @@ namespace ValbeZa.ChartManager
             return true;
         }
 
-#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanSelectItem(StrategyContext context)
         {
             return true;
         }
-#endif
 
-#if UNRESOLVED_API
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CanEditItem(StrategyContext context)
         {
             return true;
         }
-#endif
 
-#if UNRESOLVED_API
         /// <summary>
         /// Returns null rather than an empty sequence; enumerating the result without a null check
         /// throws.
@@ -327,7 +322,6 @@ namespace ValbeZa.ChartManager
         {
             return default(IEnumerable<ActionIndicatorsItem>);
         }
-#endif
 
         /// <summary>
         /// Returns null for every description; callers adding the result to an action bar must skip

@@ -14,12 +14,13 @@ namespace ValbeZa.ChartManager
     /// <summary>
     /// The members of IChart that nothing in the build calls (no part, the scripting API's Chart and
     /// strategies, the chart groups, plug-ins or tests): the market-time, context-menu and connection
-    /// switches, the external parameters and toolbar settings, the trading panel's collapsed status,
-    /// indicators in the template only or by type, reloading one, fonts, candle borders, back colour,
-    /// bar type, multi-series base, external data sources, vertical zoom, scope and mean, the visible
-    /// price range, trade snapshots, option warnings and trade sharing. The first-commit CtlChart.cs
-    /// (out of the build) holds no body for them (its SetBackColor, SetChartFont and SetCandleUpBorder
-    /// are empty), so they throw NotSupportedException.
+    /// switches, the external parameters and toolbar settings, indicators in the template only or by
+    /// type, reloading one, bar type, multi-series base, external data sources, vertical zoom, scope and
+    /// mean, the visible price range, option warnings and trade sharing. The first-commit parts hold no
+    /// member for them, so they throw NotSupportedException. (The fonts, candle border and back colour
+    /// are CtlChart.cs's public SetChartFont, SetCandleUpBorder and SetBackColor, the trading panel's
+    /// collapsed status and trade snapshots CtlChart.4.cs's TradingPanelCollapsedStatus and
+    /// UpdateSnapshot, all emptied in the first commit.)
     /// </summary>
     public sealed partial class CtlChart
     {
@@ -32,21 +33,16 @@ namespace ValbeZa.ChartManager
         IEnumerable<int> IChart.GetIdForIndicatorsOfType<T>(bool compareByName) => throw new NotSupportedException();
         void IChart.RemoveIndicatorFromTemplate(int indicatorId) => throw new NotSupportedException();
         void IChart.ReloadIndicator(int indicatorId) => throw new NotSupportedException();
-        void IChart.SetChartFont(Font fnt, Color color) => throw new NotSupportedException();
-        void IChart.SetCandleUpBorder(string barType, Color color, int width) => throw new NotSupportedException();
         void IChart.SetMultiSeriesBaseBar(bool isRelative, bool isReverse, int offset) => throw new NotSupportedException();
-        TradingPanelCollapsedStatus IChart.TradingPanelCollapsedStatus { get => throw new NotSupportedException(); }
         void IChart.SetBarType(string barType) => throw new NotSupportedException();
         void IChart.LoadChart(IExternalChartDataSource dataSource) => throw new NotSupportedException();
         void IChart.ZoomVertical(double zoomFactor) => throw new NotSupportedException();
         void IChart.SetChartScope(double scope) => throw new NotSupportedException();
         void IChart.SetChartMean(double mean) => throw new NotSupportedException();
-        void IChart.UpdateSnapshot(ITradingTrade trade) => throw new NotSupportedException();
         void IChart.CheckObsoleteOptionWarnings() => throw new NotSupportedException();
         void IChart.AddOptionTradingWarnings() => throw new NotSupportedException();
         double IChart.GetMinVisiblePrice() => throw new NotSupportedException();
         double IChart.GetMaxVisiblePrice() => throw new NotSupportedException();
-        void IChart.SetBackColor(Color backColor) => throw new NotSupportedException();
         bool IChart.CanShareTrade() => throw new NotSupportedException();
         SocialNetworkPost IChart.GetChartPostWithAtPlusPlusSetupTool(bool? forChartGroup) => throw new NotSupportedException();
     }

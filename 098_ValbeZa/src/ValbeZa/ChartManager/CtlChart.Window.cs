@@ -17,9 +17,10 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart window: 135's MarketChart filled with the bars that the history manager holds for the
-    /// chart's history request. The first-commit CtlChart.cs stays out of the build (see the project
-    /// file); the members of IChart that nothing in the build calls throw NotSupportedException
-    /// (CtlChart.Unsupported.cs).
+    /// chart's history request. The first-commit CtlChart.cs declares the class with its fields (most of
+    /// another generation, unused) and emptied members; the members of IChart that nothing in the build
+    /// calls throw NotSupportedException (CtlChart.Unsupported.cs), save the fonts, candle border and back
+    /// colour, whose emptied first-commit members stand in CtlChart.cs.
     /// </summary>
     public sealed partial class CtlChart
     {

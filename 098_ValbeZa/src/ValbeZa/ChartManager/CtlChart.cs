@@ -42,7 +42,10 @@ namespace ValbeZa.ChartManager
 
         private readonly Dictionary<int, ITradingOrder> ordersById;
 
+        // 135's imposition objects stay out of its build (see its project file); nothing sets or reads this field.
+#if UNRESOLVED_API
         private readonly DRASALIA.PanelObjects.ImpositionObjectsAdjuster objectsAdjuster;
+#endif
 
         private bool isReady;
         private double zoomLevel;
@@ -80,7 +83,7 @@ namespace ValbeZa.ChartManager
         private System.DateTime lastRenderTime;
 
         private static readonly System.Globalization.GregorianCalendar Calendar = new GregorianCalendar();
-        private readonly Dictionary<int, Drawings.DrawObjectBase> seriesById;
+        private readonly Dictionary<int, DrawingBase.DrawObjectBase> seriesById;
         private ChartDrawings drawings;
         private readonly List<string> symbolNames;
         private TemplateItem activeTemplate;
@@ -91,7 +94,7 @@ namespace ValbeZa.ChartManager
         private Action<string> statusReporter;
         private ToolStripMenuItem contextMenuItem;
         private ToolbarCommand toolbarCommand;
-        private readonly List<App.ChartPanels.ChartPanelManager> pendingItems;
+        private readonly List<ChartPanelManager> pendingItems;
         private ChartTradeMarkers.ChartTradeMarkerManager interactionHandler;
         private ZendaRiaBridge.ZendaRiaConnector cursorController;
         private ChartOrders.ChartOrderManager scrollController;
@@ -110,7 +113,10 @@ namespace ValbeZa.ChartManager
         private ButtonEmulation resetButton;
         private ButtonEmulation settingsButton;
         private VScrollBarEmulation verticalScrollBar;
+        // The trading-pad presenter stays out of the build (see the project file); nothing sets or reads this field.
+#if UNRESOLVED_API
         private ChartTradingPadHost.ChartTradingPadPresenter priceAxisHandler;
+#endif
         private bool isPriceAxisLocked;
         private IRealSizeFormatter sizeFormatter;
         private CtlChart.QuickTraderAdapter timeAxisState;
@@ -164,7 +170,7 @@ namespace ValbeZa.ChartManager
 
         double priceOffset;
 
-        ChartAlerts.ChartAlertController barRenderer;
+        ChartAlertController barRenderer;
 
         internal readonly List<int> VisibleSeriesIds;
 
@@ -295,6 +301,10 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        // Nothing calls it; its body reads ChartMode's Master and Normal, a static Core's CurrentWorkspace with its
+        // MainChart and AdditionalCharts, IChartGroup.TraderBarTypeViewModes and GetChartGroupKey, which no ChartMode,
+        // ICore, IChartGroup or part has.
+#if UNRESOLVED_API
         /// <summary>
         /// Reports trader-bar visibility for the current chart mode: whether the bar is enabled and
         /// whether its Normal view mode is on. Only Master and Normal modes are handled; any other
@@ -329,6 +339,7 @@ namespace ValbeZa.ChartManager
                         "6C652FD1393A15C7390BF78AAE6A1E8D04B371D597FAFCA6E03C424675A136616B6A0CF474E29CB71D267D349EB10F3F"));
             }
         }
+#endif
         #endregion
 
         #region Candle Style
@@ -337,6 +348,8 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        // Nothing calls it; its body takes a TagCandleAppearance shadow appearance, which 135's tag doesn't have.
+#if UNRESOLVED_API
         /// <summary>
         /// Keeps the shadow colour's RGB and forces it fully opaque. For example, ARGB (128, 10,
         /// 20, 30) becomes (255, 10, 20, 30). The colour is a struct, so the new value has to be
@@ -347,6 +360,7 @@ namespace ValbeZa.ChartManager
             if (appearance.shadowsAppearance != null)
                 appearance.shadowsAppearance.Color = Color.FromArgb(255, appearance.shadowsAppearance.Color.R, appearance.shadowsAppearance.Color.G, appearance.shadowsAppearance.Color.B);
         }
+#endif
         #endregion
 
         #region Price Markers
@@ -371,10 +385,14 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        // Nothing calls it; its body sets a colour on 135's ChartPriceLine, which takes its look from its tags and has
+        // no Color.
+#if UNRESOLVED_API
         private static void SetPriceLineColor(DRASALIA.ChartPriceLine priceLine, System.Drawing.Color color)
         {
             priceLine.Color = color;
         }
+#endif
 
         private void SetVolumeColor(System.Drawing.Color color)
         {
@@ -511,6 +529,10 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        // Nothing calls it; its body uses another generation's price text box (GetPriceTextBox, DRASALIA.ChartTextBox),
+        // Chart1/Chart1Panel, GetChartSettings, CandleTemplate.SerializedTextValue and TagCandleAppearance's
+        // five-argument constructor and shadow and glossiness fields, which stand nowhere.
+#if UNRESOLVED_API
         /// <summary>
         /// Applies a candle appearance to the main panel and, when redraw is set, re-lays out the
         /// price text box from the template. The outcome depends on whether the panel already has a
@@ -577,7 +599,10 @@ namespace ValbeZa.ChartManager
             if (redraw)
                 draw(appearance);
         }
+#endif
 
+        // Nothing calls it; its body uses the same members as ApplyCandleTemplate.
+#if UNRESOLVED_API
         /// <summary>
         /// Follows the same steps and branches as ApplyCandleTemplate. A change in one leaves the
         /// two behaving differently unless it is repeated in the other.
@@ -629,6 +654,7 @@ namespace ValbeZa.ChartManager
             if (redraw)
                 draw(appearance);
         }
+#endif
 
         #region Constructor
 
@@ -660,8 +686,13 @@ namespace ValbeZa.ChartManager
         {
         }
 
+        /// <summary>
+        /// Shows the bar timer as the settings (a chart template's) say, or takes it off without them.
+        /// </summary>
         private void ApplyBarTimerSettings(ChartBarTimerSettings settings)
         {
+            _barTimerSettings = settings?.Clone();
+            PutBarTimer();
         }
 
         private void SetShowBarTimer(bool show)
