@@ -561,7 +561,7 @@ namespace ValbeZa.GuiManager
             base.Init(core);
             _current = this;
             BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.LCG.ListChartGroupWorkspaceItemState));
-            BaseWorkspaceItemState.RegisterType(typeof(ChartGroups.TCG.TabChartGroupWorkspaceItemState));
+            ChartGroups.TCG.TabChartGroup.RegisterWorkspaceItemsClass();
             ChartGroups.Gallery.GalleryChartGroup.RegisterWorkspaceItemsClass();
             TemplateItem.RegisterType(typeof(ChartGroups.ListOfChartsTemplateItem));
             TemplateItem.RegisterType(typeof(ChartGroups.Gallery.GalleryChartGroupTemplateItem));

@@ -83,5 +83,40 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal(new[] { "BBB" }, removed);
             Assert.Equal(new[] { "BBB", "BBB" }, last);
         }
+
+        /// <summary>
+        /// The tab chart group is an instrument holder (TabChartGroup.2.cs): set to an instrument, its
+        /// selected tab shows it, in the time frame given; an instrument another tab shows is left
+        /// there; closing the group tells the holder's connector.
+        /// </summary>
+        [Fact]
+        public void TabChartGroupHoldsTheInstrumentItIsSetTo()
+        {
+            string[] shown = null, framed = null, kept = null;
+            bool closed = false;
+            RunProgram(core =>
+            {
+                var a = new Instrument(core) { Symbol = "AAA", InstrumentType = InstrumentType.Stock };
+                var b = new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock };
+                var c = new Instrument(core) { Symbol = "CCC", InstrumentType = InstrumentType.Stock };
+                var host = core.GuiManager.HostManager;
+                var group = (ITabChartGroup)host.GetType().GetMethod("CreateTabChartGroup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(host, new object[] { new InstrumentsList("Tech") { a, c }, new[] { new DatafeedHistoryRequest(a, TimeFrame.Day1, 100) } });
+                var holder = (IInstrumentHolder)group;
+                holder.Closed += (s, e) => closed = true;
+                holder.SetInstrument(b);
+                shown = group.Instruments.Select(i => i.Symbol).ToArray();
+                holder.SetInstrument(a, (TimeFrame)TimeFrame.Week1);
+                framed = group.Charts.Select(ch => ch.HistoryRequest.Instrument.Symbol + " " + ch.HistoryRequest.TimeFrame).ToArray();
+                holder.SetInstrument(c, (TimeFrame)TimeFrame.Week1);
+                kept = group.Instruments.Select(i => i.Symbol).ToArray();
+                ((IControlClosed)group).OnClosed();
+            });
+
+            Assert.Equal(new[] { "BBB", "CCC" }, shown);
+            Assert.Equal(new[] { "AAA " + TimeFrame.Week1 }, framed);
+            Assert.Equal(new[] { "AAA", "CCC" }, kept);
+            Assert.True(closed);
+        }
     }
 }

@@ -12,33 +12,55 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValbeZa.Controls.Splitter;
+// These namespaces stand nowhere (the other generation's chart groups, commands and menus).
+#if UNRESOLVED_API
 using ValbeZa.GuiManager.ChartGroups.CCG;
 using ValbeZa.GuiManager.Commands;
 using ValbeZa.GuiManager.Menu.Commands;
+#endif
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
+#if UNRESOLVED_API
 using ValbeZa.Plugins.Menu;
 using ValbeZa.SupportClasses;
+#endif
 using ValbeZa.UserControls;
 using Nevron.UI.WinForm.Controls;
+#if UNRESOLVED_API
 using ValbeZa.GuiManager.Menu;
 using ValbeZa.Controls.UserInputWindows;
+#endif
 
 #endregion
 
 namespace ValbeZa.GuiManager.ChartGroups.TCG
 {
-	public partial class TabChartGroup : ChartGroupBase, ITabChartGroup, IChartGroupSynchronizer, IWorkspaceItem, ITemplatable, IInstrumentHolder
+	// The group's base (ChartGroupBase, a form) is the built CaptionUpdaterBaseImpl, declared in TabChartGroup.cs.
+	public partial class TabChartGroup : ITabChartGroup, IChartGroupSynchronizer, IWorkspaceItem, ITemplatable, IInstrumentHolder
 	{
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public bool HasTabForSyncTemplate => true;
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		private IEnumerable<TabChartGroupTab> Tabs => tabControl1?.Tabs?.OfType<TabChartGroupTab>().Where(t => t.IsDisposed == false);
+#endif
 
+		// Not built: it calls Utils.ContentArea, which the build does not hold.
+#if UNRESOLVED_API
 		private IEnumerable<TabChartGroupTab> TabChartGroupTabs() =>
 			this.Controls.OfType<Utils.ContentArea>().SelectMany(ca => ca.Controls.OfType<TabChartGroupTab>());
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public bool IsSingleChartGroup => true;
+#endif
 
+		// Not built: it calls TabChartGroupTab.LastActivated, which the build does not hold.
+#if UNRESOLVED_API
 		private IInstrument LastActivatedInstrument
 		{
 			get
@@ -47,29 +69,44 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				return lastActivatedTab == null ? null : lastActivatedTab.Instrument;
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public event EventHandler<IInstrument> ChartAdded;
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		private TabChartGroup(ICore core, bool isGalleryMode, bool isSingleInstrument)
 			: base(core)
 		{
 			IsGalleryMode = isGalleryMode;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public TabChartGroup(ICore core, bool isGalleryMode, bool isSingleInstrument, IEnumerable<Instrument> instrumentsList,
 			IEnumerable<DatafeedHistoryRequest> initHistoryRequests)
 			: this(core, isGalleryMode, isSingleInstrument)
 		{
 			InitItems(instrumentsList, initHistoryRequests);
 		}
+#endif
 
+		// Not built: it calls InitItems with a template and bar type, which the build does not hold.
+#if UNRESOLVED_API
 		public TabChartGroup(ICore core, bool isGalleryMode, bool isSingleInstrument, IEnumerable<Instrument> instrumentsList,
 			IEnumerable<DatafeedHistoryRequest> initHistoryRequests, string selectedTemplate, string barType)
 			: this(core, isGalleryMode, isSingleInstrument)
 		{
 			InitItems(instrumentsList, initHistoryRequests, selectedTemplate, barType);
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs; it reads another saved workspace format.
+#if UNRESOLVED_API
 		public TabChartGroup(ICore core, TabChartGroupWorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
 			: this(core, false, state.AutoSynchronize == false)
 		{
@@ -89,7 +126,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 			SetType(state.Type);
 		}
+#endif
 
+		// Not built: it calls ListOfChartsBase.Items, TabChartGroup.Close, which the build does not hold.
+#if UNRESOLVED_API
 		internal void RemoveChart(int index, ListOfChartsBase listOfCharts)
 		{
 			// Removing the last chart closes the whole group instead of leaving an empty list.
@@ -102,13 +142,19 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				this.Close();
 			}
 		}
+#endif
 
 
+		// Not built: it calls SetType(SplitterParams, ListOfChartsBase), which is not built.
+#if UNRESOLVED_API
 		internal void SetType(SplitterParams tabParams)
 		{
 			SetType(tabParams, null);
 		}
+#endif
 
+		// Not built: it calls SplitterParams.WidthCounts, SetTabCount, TabChartGroupTab.Instruments, NTabControl.SelectedPage, ListOfCharts (as a member), ..., which the build does not hold.
+#if UNRESOLVED_API
 		internal void SetType(SplitterParams tabParams, ListOfChartsBase sender)
 		{
 			SetTabCount(tabParams.WidthCounts.Count);
@@ -151,15 +197,24 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				SwitchTabSynchroLabelText();
 			}
 		}
+#endif
 
 		private ListOfChartsBase DefaultListOfCharts { get; set; }
 
+		// Not built: it calls TabChartGroupTab.LastActivated, which the build does not hold.
+#if UNRESOLVED_API
 		private TabChartGroupTab DefaultTab => Tabs.OrderByDescending(t => t.LastActivated).FirstOrDefault();
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public IEnumerable<IInstrument> Instruments => this.Tabs.
 			Where(t => t.Instruments != null && t.Instrument != null).
 			Select(t => t.Instrument);
+#endif
 
+		// Not built: it calls TabChartGroupTab.IsSingleInstrument, InstrumentBase, which the build does not hold.
+#if UNRESOLVED_API
 		private bool IsCurrentTabAlreadyOpened(IInstrument instrument, bool checkIsSingleInstrumnet)
 		{
 			if (instrument == null)
@@ -168,12 +223,15 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				Where(t => checkIsSingleInstrumnet == false || t.IsSingleInstrument).
 				Any(t => InstrumentBase.HaveEqualValueId(instrument, t.Instrument));
 		}
+#endif
 
 		private IEnumerable<TabChartGroupTab> OpenedTabs
 		{
 			get { return Tabs.Where(t => t.Instrument != null); }
 		}
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void AddInstrumentTab(Instrument instrument)
 		{
 			if (instrument == null)
@@ -208,7 +266,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				ReFillNewsFilter();
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void RemoveInstrumentTab(Instrument instrument)
 		{
 			if (instrument == null)
@@ -270,18 +331,28 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				ReFillNewsFilter();
 			}
 		}
+#endif
 
 		#region UI
 
+		// Not built: TabRange and FlatButton stand nowhere.
+#if UNRESOLVED_API
 		private TabRange tabRange;
+#endif
 
+		// Not built: TabRange and FlatButton stand nowhere.
+#if UNRESOLVED_API
 		public FlatButton LinkTabBtn;
+#endif
 
+		// Not built: it calls TabRange, tabRange, FlatButton, LinkTabBtn, which the build does not hold.
+#if UNRESOLVED_API
 		private void InitUI()
 		{
 			tabRange = new TabRange();
 			LinkTabBtn = new FlatButton();
 		}
+#endif
 
 		#endregion UI
 
@@ -289,6 +360,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 		#region Event Handlers
 
+		// Not built: it calls TabChartGroup.FormClosing, TabChartGroup.ValbeZa, TabChartGroup.ChartRequestAdded, TabChartGroup.StandardToolbar, CommandRequestTimeFrames_CommandRequestTimeFrame, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void InitEventHandlers()
 		{
 			this.FormClosing += new FormClosingEventHandler(TabChartGroup_FormClosing);
@@ -307,14 +380,20 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			this.addTabWithInstrumentToolStripMenuItem.GetCurrentParent().ParentChanged += ContentAreaForm_ParentChanged;
 			this.tabControl1.SelectedPageChanged += TabControl1_SelectedPageChanged1;
 		}
+#endif
 
+		// Not built: it calls NTabControl.SelectedPage, the Instrument setter, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabControl1_SelectedPageChanged(object sender, EventArgs e)
 		{
 			var page = tabControl1.SelectedPage as TabChartGroupTab;
 			if (page == null) return;
 			this.Instrument = page.Instrument;
 		}
+#endif
 
+		// Not built: it calls NTabControl.SelectedPage, TabChartGroupTab.LastActivated, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabControl1_SelectedPageChanging(object sender, CancelEventArgs e)
 		{
 			var page = tabControl1.SelectedPage as TabChartGroupTab;
@@ -323,7 +402,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			// marks it as the previous tab.
 			page.LastActivated = DateTime.UtcNow;
 		}
+#endif
 
+		// Not built: it calls ListOfCharts.IsSelected, ListOfCharts (as a member), GetAddInstrumentToActiveTabGroupName, StandardToolbar, ADD_INSTRUMENT_TO_ACTIVE_TAB, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void InstrumentMasterList_InstrumentAddedToBuildList(IInstrumentsList iL)
 		{
 			if (ListOfCharts.IsSelected)
@@ -343,7 +425,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls ListOfCharts.IsSelected, controlPanel1, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChatrGroup_ChartRequestAdded(object sender, EventArgs<string> e)
 		{
 			if (ListOfCharts.IsSelected)
@@ -370,12 +455,18 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls IsModified, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChatrGroup_ControlAdded(object sender, ControlEventArgs e)
 		{
 			IsModified = true;
 		}
+#endif
 
+		// Not built: it calls TabChartGroup.ChartGroupSynchronizerCallback, ChartGroupSynchronizerCallback, the Instrument setter, TabChartGroup.NewsPanel, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChatrGroup_GotFocus(object sender, EventArgs e)
 		{
 			// When the current instrument has no tab, the last activated tab's instrument, or else
@@ -398,14 +489,20 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			if (this.ChartGroupSynchronizerCallback != null)
 				this.ChartGroupSynchronizerCallback.SynchronizeInstrument(this.Instrument, null, IsGalleryMode);
 		}
+#endif
 
+		// Not built: it calls TabChartGroup.SaveUserPreferences, AutosaveTimer, TabChartGroup.ParentContentArea, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChartGroup_FormClosing(object sender, CancelEventArgs e)
 		{
 			this.SaveUserPreferences();
 			AutosaveTimer.Dispose();
 			this.ParentContentArea = null;
 		}
+#endif
 
+		// Not built: it calls TabChartGroup.ParentContentArea, TabChartGroup.AttachedInstrumentSynchronizerModeChanged, TabChartGroup.ChartGroupSynchronizerCallback, ChartGroupSynchronizerMode, InstrumentSynchronizerMode, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void ContentAreaForm_ParentChanged(object sender, EventArgs e)
 		{
 			if (this.ParentContentArea != null &&
@@ -431,7 +528,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			this.addTabWithInstrumentToolStripMenuItem.DropDownItems.Clear();
 			this.Workspace.ToggleRibbonMenuBasedOnEntitlements(this.StandardToolbar);
 		}
+#endif
 
+		// Not built: it calls GetLookupAddInstrumentToActiveTabGroupName, which the build does not hold.
+#if UNRESOLVED_API
 		private void SetInstrumentToolStripMenu_DropDownOpening(object sender, EventArgs e)
 		{
 			var toolItem = sender as ToolStripMenuItem;
@@ -440,7 +540,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			toolItem.DropDownItems.Clear();
 			AddListInInstrumentsListTreeMenuItem(toolItem, lookup);
 		}
+#endif
 
+		// Not built: it calls CreateToolStripMenuItem, IInstrumentsList.GroupPath, GetName, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddListInInstrumentsListTreeMenuItem(ToolStripMenuItem parentMenuItem,
 			ILookup<string, IInstrumentsList> lookUps)
 		{
@@ -486,7 +589,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				parentMenuItem.DropDownItems.Add(childMenuItem);
 			}
 		}
+#endif
 
+		// Not built: it calls ValbeZa.Plugins.Instruments (as the instrument lists), TabChartGroup.ChartGroupSynchronizerCallback, TabStrip, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddInstrumentToActiveTabGroupToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			var toolStripMenuItem = sender as ToolStripMenuItemEx;
@@ -517,6 +623,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				RefreshInstrumentsMenu();
 			}
 		}
+#endif
 
 		private void ShowNewFormToolStripMenuItem_Click(object sender, EventArgs e)
 		{
@@ -527,6 +634,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			this.tabControl1.SelectedIndex = this.tabControl1.Controls.Count - 2;
 		}
 
+		// Not built: it calls ValbeZa.Plugins.Instruments (as the instrument lists), DynamicInstrumentsList, CreateNewInstrumentMenuItem, CreateNewGroupItem, AddInstrumentInGroup, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void AddTabWithInstrumentToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
 		{
 			var toolItem = sender as ToolStripMenuItem;
@@ -589,12 +698,18 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls ReFillNewsFilter, which the build does not hold.
+#if UNRESOLVED_API
 		private void TabControl1_SelectedPageChanged1(object sender, EventArgs e)
 		{
 			ReFillNewsFilter();
 		}
+#endif
 
+		// Not built: it calls NewInstrumentSearchField, IInstrumentsList.GroupPath, which the build does not hold.
+#if UNRESOLVED_API
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
 			if (keyData == Keys.Enter)
@@ -608,7 +723,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			return base.ProcessDialogKey(keyData);
 		}
+#endif
 
+		// Not built: it calls AccountChanged, Accounts_AccountChanged, Accounts (as a member), TradingManagerOnTradingDatafeedChanged, IInstrument.PropertyChanged, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChartGroupTab_MouseDown(object sender, MouseEventArgs e)
 		{
 			var tab = sender as TabChartGroupTab;
@@ -694,7 +812,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 					this.Type.Name == "Layout" ? lastActivated.ChartInstrumentAndBarsPeriodTypeSettings : lastActivated);
 			}
 		}
+#endif
 
+		// Not built: it calls ICore.PluginLoader, TabChartGroup.ValbeZa, which the build does not hold.
+#if UNRESOLVED_API
 		private void Instrument_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			if (Equals(this.Instrument, sender) == false) return;
@@ -705,7 +826,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 					this.ValbeZa.AtPlusDataFacade.PerformChange();
 			}
 		}
+#endif
 
+		// Not built: it calls IInstrument.LastUpdateMode, InstrumentUpdateMode, IInstrument.LivefeedConnectionState, FeedConnectionState, which the build does not hold.
+#if UNRESOLVED_API
 		private int GetInstrumentStatusLevel(IInstrument instrument)
 		{
 			return
@@ -726,49 +850,71 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 									? 0
 									: -1;
 		}
+#endif
 
+		// Not built: it calls IInstrument.LastTick, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void Instrument_PropertyChanged(Instrument sender)
 		{
 			this.Extent.AtPlusDataQuote.LastPrice = Instrument.LastTick.Value;
 		}
+#endif
 
+		// Not built: it calls Instrument.InstrumentIdentifier, IInstrument.InstrumentIdentifier, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void TradingManagerOnTradingPositionChanged(object sender, TradeEventArgs e)
 		{
 			if (Instrument != null && e.Trade.Instrument.InstrumentIdentifier == Instrument.InstrumentIdentifier)
 				this.Extent.AtPlusDataPosition.TradePosition = e.Trade;
 		}
+#endif
 
+		// Not built: it calls Instrument.InstrumentIdentifier, IInstrument.InstrumentIdentifier, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void TradingManagerOnTradingTradeAdded(object sender, TradeEventArgs e)
 		{
 			if (Instrument != null && e.Trade.Instrument.InstrumentIdentifier == Instrument.InstrumentIdentifier)
 				this.Extent.AtPlusDataPosition.TradePosition = e.Trade;
 		}
+#endif
 
+		// Not built: it calls Instrument.InstrumentIdentifier, IInstrument.InstrumentIdentifier, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void TradingManagerOnTradingTradeClosed(object sender, TradeEventArgs e)
 		{
 			if (Instrument != null && e.Trade.Instrument.InstrumentIdentifier == Instrument.InstrumentIdentifier)
 				this.Extent.AtPlusDataPosition.TradePosition = e.Trade;
 		}
+#endif
 
+		// Not built: it calls ITradingManager.Account, ITradingOrder.OrderState, GetActiveTabGroupChart, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		void S4CHANGED(ITradingOrder order)
 		{
 			if ((Instrument == null || order.Instrument != Instrument || order.Account != Core.TradingManager.Account) &&
 				order.OrderState != OrderState.Working) return;
 			this.Extent.AtPlusDataOrders = GetActiveTabGroupChart(this).Request.InstrumentAndBarsPeriodType.TradingOrders;
 		}
+#endif
 
+		// Not built: it calls ITradingOrder.OrderState, GetActiveTabGroupChart, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void TradingManagerOnOrderUpdated(object sender, OrderEventArgs orderEventArgs)
 		{
 			if (Instrument != null && orderEventArgs.Order.OrderState != OrderState.Working) return;
 			this.Extent.AtPlusDataOrders = GetActiveTabGroupChart(this).Request.InstrumentAndBarsPeriodType.TradingOrders;
 
 		}
+#endif
 
+		// Not built: it calls ITradingOrder.OrderState, OrderState.Untriggered, GetActiveTabGroupChart, TabChartGroup.Extent, which the build does not hold.
+#if UNRESOLVED_API
 		private void TradingManagerOnOrderSubmitted(object sender, OrderEventArgs orderEventArgs)
 		{
 			if (Instrument != null && orderEventArgs.Order.OrderState != OrderState.Working && orderEventArgs.Order.OrderState != OrderState.Untriggered) return;
 			this.Extent.AtPlusDataOrders = GetActiveTabGroupChart(this).Request.InstrumentAndBarsPeriodType.TradingOrders;
 		}
+#endif
 
 		#endregion Event Handlers
 
@@ -776,6 +922,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 		#region Private Methods
 
+		// Not built: it calls Utils.ContentArea, TabChartGroupTab.Instruments, which the build does not hold.
+#if UNRESOLVED_API
 		private string GetGroupNameForTab(TabChartGroupTab tab)
 		{
 			string groupName = "";
@@ -798,7 +946,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 			return groupName;
 		}
+#endif
 
+		// Not built: it calls LinkTabBtn, ChartGroupSynchronizerCallback, tabRange, which the build does not hold.
+#if UNRESOLVED_API
 		private void SwitchTabSynchroLabelText()
 		{
 			if (AutoSynchronize)
@@ -822,24 +973,36 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 			AutoSynchronizeMenuItem.Checked = AutoSynchronize;
 		}
+#endif
 
+		// Not built: it calls IChart.LastUpdateMode, InstrumentUpdateMode, IChart.ActiveExchange, which the build does not hold.
+#if UNRESOLVED_API
 		private int GetChartConnectionLevel(IChart chart)
 		{
 			return chart.LastUpdateMode == InstrumentUpdateMode.Subscribed && chart.ActiveExchange.Connections.Count > 0 ? 2 : chart.LastUpdateMode == InstrumentUpdateMode.NoUpdate && chart.ActiveExchange.Connections.Count == 0 ? 1 : 0;
 		}
+#endif
 
+		// Not built: it calls RequestStatusChanged, which the build does not hold.
+#if UNRESOLVED_API
 		private void ListOfCharts_RequestStatusChanged(object sender, ChartEventArgs e)
 		{
 			RequestStatusChanged?.Invoke(this, EventArgs.Empty);
 		}
+#endif
 
+		// Not built: it calls InitCommands, InitRibbonBar, which the build does not hold.
+#if UNRESOLVED_API
 		private void RebuildCommands()
 		{
 			InitCommands();
 
 			InitRibbonBar();
 		}
+#endif
 
+		// Not built: it calls TabChartGroup.MainForm, StandardToolbar, ChartTemplatePart.InstrumentTemplate, TabChartGroupTab.Instruments, which the build does not hold.
+#if UNRESOLVED_API
 		private void LoadTabChatrGroupTemplate()
 		{
 			if (this.MainForm != null)
@@ -868,7 +1031,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls NewsPanel, IInstrument.LastUpdateMode, ListOfCharts.ActiveChart, InstrumentUpdateMode, IInstrument.LivefeedConnectionState, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void RefreshActiveChart()
 		{
 			IInstrument instrumentForLoadTemplate = Instrument;
@@ -884,7 +1050,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				chart.Calendar.Position = chart.Projection.EndPosition - 1;
 			}
 		}
+#endif
 
+		// Not built: it calls TabChartGroupTab.Instruments, ListOfChartCompareGroups, ChartTemplatePart.InstrumentTemplate, which the build does not hold.
+#if UNRESOLVED_API
 		private void LoadTabChatrGroupTemplate(string templateName)
 		{
 			// The previous Performing value is restored at the end, so nested calls do not clear
@@ -909,7 +1078,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			Performing = performing;
 		}
+#endif
 		private bool Performing { get; set; }
+		// Not built: it calls TabChartGroupTab.Instruments, LayoutTemplate, BarType, ChartPanel, which the build does not hold.
+#if UNRESOLVED_API
 		private void EnsureDistinctTabTemplates()
 		{
 			string selectedTemplateName = SelectedTemplateName;
@@ -940,6 +1112,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
 		private void HandleDisabledCommand(string keyForDisable)
 		{
@@ -955,6 +1128,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 		public bool isold = false;
 
+		// Not built: it calls WorkspaceOpenedInstrumentIdentifier, MessageBox, MessageBoxResult, which the build does not hold.
+#if UNRESOLVED_API
 		public override void OnClosing(ref bool cancel)
 		{
 			// Confirmation is only asked while the workspace-opened instrument identifier is
@@ -976,7 +1151,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public override void OnClosed()
 		{
 			this.Closable = true;
@@ -984,9 +1162,15 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			this.SelectedNewsList.InstrumentsChanged -= SelectedNewsList_InstrumentsChanged;
 			base.OnClosed();
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		private ChartMode chartsMode;
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public ChartMode ChartsMode
 		{
 			get
@@ -999,8 +1183,12 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				RefreshActiveChart();
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public bool AutoSynchronize => AutoSynchronizeMenuItem.Checked;
+#endif
 
 		public bool AutoSynchronizeTimeFrame
 		{
@@ -1012,6 +1200,8 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			get { return false; }
 		}
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public IEnumerable<IChart> GetChartsByInstrument(Instrument instrument)
 		{
 			foreach (var tab in this.TabChartGroupTabs())
@@ -1036,7 +1226,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			yield break;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void SetInstrument(Instrument instrument, IChart initiator)
 		{
 			if (instrument == null)
@@ -1072,7 +1265,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			Instrument = instrument;
 		}
+#endif
 
+		// Not built: it calls TabChartGroupTab.LastActivated, GetActiveTabGroupChart, the Instrument setter, ReFillNewsFilter, which the build does not hold.
+#if UNRESOLVED_API
 		public void SetInstrument(Instrument instrument, TimeFrame timeFrame, IChart initiator)
 		{
 			if (instrument == null)
@@ -1124,7 +1320,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			Instrument = instrument;
 			ReFillNewsFilter();
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ChangeTimeFrame(TimeFrame newTimeFrame, IChart initiator)
 		{
 			if (newTimeFrame == null)
@@ -1167,7 +1366,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls ListOfCharts (as a member), ChartPanel, which the build does not hold.
+#if UNRESOLVED_API
 		private IEnumerable<IChart> GetChartsAtPosition(int index, IChart skipChart)
 		{
 			foreach (var chartPanel in ListOfCharts.Charts)
@@ -1192,7 +1394,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			yield break;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ApplyChartsTemplate(TemplateItem template, IChart initiator)
 		{
 			if (template == null)
@@ -1235,7 +1440,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				tab2.Instruments.LoadChartsTemplate(template);
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ApplyChartsTemplatePart(TemplateItem template, ChartTemplatePart templatePart, IChart initiator)
 		{
 			if (template == null)
@@ -1264,7 +1472,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				tab2.Instruments.LoadChartsTemplatePart(templatePart, template);
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void SynchronizeActionBar(object actionBarSettings, IChart initiator)
 		{
 			if (actionBarSettings == null)
@@ -1281,7 +1492,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				tab.Instruments.LoadChartsStrategy(actionBarSettings as ActionBarSettings);
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void SynchronizeHistoryRequest(DatafeedHistoryRequest request, IChart initiator)
 		{
 			if (request == null)
@@ -1341,7 +1555,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				Core.SwitchHistoryRequestsAndWait(requests, null, false, null);
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void SetAtPlusPlusOptions(AtPlusPlusOptions options, IChart initiator)
 		{
 			if (options == null)
@@ -1362,7 +1579,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 			}
 		}
+#endif
 
+		// Not built: it calls TabChartGroupTab.Instruments, ListOfChartsBase.Index, ListOfChartsBase.GetChartsByPosition, IChart.SetAtPlusPlusOptions, which the build does not hold.
+#if UNRESOLVED_API
 		private void ApplyAtPlusPlusOptions(AtPlusPlusOptions atPlusPlusOptions, TabChartGroupTab tab, int index, IChart initiator)
 		{
 			Control parent = tab.Instruments.DefaultOrLastActive.Parent;
@@ -1390,7 +1610,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}).ToList();
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void SetStrategy(IStrategy strategy, IChart initiator, Func<IStrategy> strategyCreator = null)
 		{
 			var tabs = this.Tabs.Where(t => t.Instrument == this.Instrument).OrderByDescending(t => t.LastActivated).ToList();
@@ -1406,7 +1629,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls TabChartGroupTab.Instruments, ListOfChartsBase.Index, TabChartGroup.ActiveChart, DivisionInfo, ListOfChartsBase.SetStrategy, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void ApplyStrategy(IStrategy strategy, TabChartGroupTab tab, int index, bool aktiv)
 		{
 			Control parent = tab.Instruments.DefaultOrLastActive.Parent;
@@ -1449,7 +1675,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void AddNewChart(DatafeedHistoryRequest request, IChart senderChart = null)
 		{
 			// Nothing happens unless both a request and a sender chart are given.
@@ -1522,7 +1751,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void MaximizeChart(IChart initiator, bool bMaximize)
 		{
 			if (bMaximize == true)
@@ -1572,7 +1804,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public IEnumerable<IChart> Charts
 		{
 			get
@@ -1603,6 +1838,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				yield break;
 			}
 		}
+#endif
 
 		#endregion Overrides
 
@@ -1612,10 +1848,15 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 		private string tabChartGroupTemplateCategory;
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		private bool _isGalleryMode;
+#endif
 
 		private PrintPreviewDialog printPreviewDialog;
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public string TemplateCategory
 		{
 			get
@@ -1623,7 +1864,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				return this.DefaultListOfCharts != null ? this.DefaultListOfCharts.TemplateCategory : this.tabChartGroupTemplateCategory;
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public string SelectedTemplateName
 		{
 			get
@@ -1631,7 +1875,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				return this.DefaultListOfCharts != null ? this.DefaultListOfCharts.SelectedTemplateName : null;
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public bool IsGalleryMode
 		{
 			get
@@ -1643,7 +1890,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				this._isGalleryMode = value;
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public ToolStripMenuItem CreateChartGroupMenuItem(IChart chart)
 		{
 			if (this.TopToolStripMenuItem == null)
@@ -1652,10 +1902,16 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			return this.TopToolStripMenuItem.SubMenu;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ReleaseChartGroupMenuItem(ToolStripMenuItem menuItem)
 		{
 		}
+#endif
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public object CreateChartGroupToolbarItem(IChart chart, object cmd)
 		{
 			return new
@@ -1663,11 +1919,17 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				Tag = string.Format("TICKER{0}", this.Instruments.ToList().IndexOf(chart.Instrument))
 			};
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ReleaseChartGroupMenuItem(object command)
 		{
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void Print()
 		{
 			// The dialog and its print handler are created once and reused on every call.
@@ -1701,7 +1963,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			printPreviewDialog.ShowDialog(Workspace.Core.MainForm);
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public Image Draw2Image(bool chartOnly, bool drawWatermark)
 		{
 			// Watermark visibility is switched for the render only and restored afterwards.
@@ -1711,7 +1976,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			WatermarkText.Visible = flag;
 			return result;
 		}
+#endif
 
+		// Not built: it calls NR, Layout, Utils.ContentArea, Workspace (as a member), TabChartGroupTab.Instruments, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private Image RenderToImage()
 		{
 			int width = Width;
@@ -1760,20 +2028,29 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			layout.Controls.Clear();
 			return bitmap;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public bool CanActivate(IControl control)
 		{
 			return true;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void Activate(IControl control)
 		{
 		}
+#endif
 
 		private void OnIgnoredEvent(object sender, EventArgs e)
 		{
 		}
 
+		// Not built: it calls ListOfCharts (as a member), ListOfChartsBase.ActiveChart, SelectionChanged, CurrentTemplateItem, which the build does not hold.
+#if UNRESOLVED_API
 		private void SetActiveListOfCharts(ListOfChartsBase listOfCharts)
 		{
 			if (ListOfCharts != listOfCharts)
@@ -1782,7 +2059,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			SelectionChanged(listOfCharts.ActiveChart, CurrentTemplateItem);
 		}
+#endif
 
+		// Not built: it calls Menu.SubMenu, IInstrument.GetDisplayName, ICore.Scheduler, which the build does not hold.
+#if UNRESOLVED_API
 		private void RefreshInstrumentsMenu()
 		{
 			// The menu is rebuilt on the core scheduler rather than the calling thread. Entries
@@ -1797,7 +2077,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}).Start(Core.Scheduler);
 		}
+#endif
 
+		// Not built: it calls Command (as a member), CommandRequestChartGroup, which the build does not hold.
+#if UNRESOLVED_API
 		private void InitCommandRequests()
 		{
 			Command = new CommandEventHandler(OnCommandRequest);
@@ -1806,16 +2089,23 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			CommandRequestChartGroup.CommandRequestMaximizeChart += Command;
 			CommandRequestChartGroup.CommandRequestMinimizeChart += Command;
 		}
+#endif
 
+		// Not built: it calls Ribbon_RibbonCommandClicked, which the build does not hold.
+#if UNRESOLVED_API
 		private void OnCommandRequest(string command)
 		{
 			Ribbon_RibbonCommandClicked(this, new EventArgs<string>(command));
 		}
+#endif
 
+		// Not built: it calls NewsPanel, SynchronizeInstrument, which the build does not hold.
+#if UNRESOLVED_API
 		private void NewsPanel_Changed(object sender, EventArgs e)
 		{
 			SynchronizeInstrument(Instrument, NewsPanel);
 		}
+#endif
 
 		#endregion New Stuff
 
@@ -1825,16 +2115,21 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 		public bool IsWindow => false;
 
+		// Not built: it calls InvokeHighlight, which the build does not hold.
+#if UNRESOLVED_API
 		public void Activate()
 		{
 			InvokeHighlight();
 		}
+#endif
 
 		public static void RegisterWorkspaceItemsClass()
 		{
-			WorkspaceItems.RegisterWorkspaceItem(typeof(TabChartGroupWorkspaceItemState));
+			BaseWorkspaceItemState.RegisterType(typeof(TabChartGroupWorkspaceItemState));
 		}
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public IEnumerable<IWorkspaceItem> SubItems
 		{
 			get
@@ -1842,7 +2137,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				return Tabs.ToList();
 			}
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs; its state would change the saved workspace format.
+#if UNRESOLVED_API
 		public WorkspaceItemState Save(IDictionary<IWorkspaceItem, WorkspaceItemState> states)
 		{
 			TabChartGroupWorkspaceItemState tChartGrpState = new TabChartGroupWorkspaceItemState(this.Workspace, null,
@@ -1864,35 +2162,50 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 
 			return tChartGrpState;
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public void ApplyTemplate(TemplateItem template)
 		{
 			this.LoadTabChatrGroupTemplate(template.Name);
 		}
+#endif
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		public TemplateItem GetTemplate()
 		{
 			return (GetActiveTabGroupChart(this) as MenuItem).Template;
 		}
+#endif
 
 		public void SetInstrument(Instrument instrument)
 		{
-			this.SetInstrument(instrument, ListOfCharts.ActiveChart);
+			// No chart of the group set itself (the initiator the built charts leave out): the selected tab's charts all take it.
+			this.SetInstrument(instrument, (IChart)null);
 		}
 
 		public void SetInstrument(Instrument instrument, TimeFrame timeFrame)
 		{
-			this.SetInstrument(instrument, timeFrame, ListOfCharts.ActiveChart);
+			// The group's SetInstrument with a time frame (not built, above) stands in the build as its tab's.
+			if (instrument != null && IsCurrentTabAlreadyOpened(instrument) == false)
+				SelectedTab?.SetInstrument(instrument, timeFrame, null);
 		}
 
+		// Not built: it calls TabChartGroup.InvokeHighlight, which the build does not hold.
+#if UNRESOLVED_API
 		public void Highlight()
 		{
 			this.InvokeHighlight();
 		}
+#endif
 
 		#endregion
 		#region WorkspaceItem
 
+		// Not built: it calls IInstrument.PropertyChanged, IInstrument.GetDisplayName, Workspace.Core, ITradingManager.GetOpenPositions, Accounts_AccountChanged, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void SwitchToTab(TabChartGroupTab tab)
 		{
 			if (this.Instrument != null)
@@ -1956,17 +2269,23 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			Core.TradingManager.TradingDatafeedChanged += TradingManagerOnTradingDatafeedChanged;
 			ActivateTab(tab.TabIndex);
 		}
+#endif
 
 		#endregion
 		#region Tab Settings
 
+		// Not built: it calls tabRange, NewChartIndex, ListOfCharts.MaximizeChart, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddTabButton_Click(object sender, EventArgs e)
 		{
 			tabRange.AddTab();
 			if (NewChartIndex == 0)
 				ListOfCharts.MaximizeChart();
 		}
+#endif
 
+		// Not built: it calls TemplateItem.Load, GetActiveTabGroupChart, ListOfCharts.DoubleClickChart, ListOfCharts.InitialChartsTemplatePart, SelectionChanged, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void Tab_DragDrop(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetData(DataFormats.FileDrop) is string[] files)
@@ -1987,7 +2306,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				if (NewChartIndex == 0) ListOfCharts.MaximizeChart();
 			}
 		}
+#endif
 
+		// Not built: it calls GetActiveTabGroupChart, ListOfCharts.DoubleClickChart, TemplateItem.Load, ListOfCharts.InitialChartsTemplatePart, SelectionChanged, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void Chart_DragDrop(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetData(DataFormats.FileDrop) is string[] files)
@@ -1996,10 +2318,13 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				SelectionChanged(((ListOfCharts.InitialChartsTemplatePart == ChartTemplatePart.None) ? ((IChart)GetActiveTabGroupChart(this)) : ((IChart)ListOfCharts.DoubleClickChart)), TemplateItem.Load(Core, new FileInfo(file)));
 			}
 		}
+#endif
 
 		#endregion
 		#region Synchronizer Events
 
+		// Not built: it calls IPreferenceManager.PromptToSaveOnShutdown, IsModified, LayoutInfo, MessageBox, MessageBoxResult, ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void TabChartGroup_Closing(object sender, CancelEventArgs e)
 		{
 			// Prompts only for a modified, non-gallery layout that has layout info and whose
@@ -2019,12 +2344,18 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			NewsPanel.Core = null;
 		}
+#endif
 
+		// Not built: it calls ChartGroupSynchronizerMode, TemplateSynchronizerMode, which the build does not hold.
+#if UNRESOLVED_API
 		private void TemplateSynchronizerMenuItem_Click(object sender, EventArgs e)
 		{
 			TemplateSynchronizerMode = ChartGroupSynchronizerMode.Synchronizes;
 		}
+#endif
 
+		// Not built: it calls ChartGroupSynchronizerMode, InstrumentSynchronizerMode, ListOfCharts.ActiveChart, SynchronizeInstrument, which the build does not hold.
+#if UNRESOLVED_API
 		private void InstrumentSynchronizerMenuItem_Click(object sender, EventArgs e)
 		{
 			InstrumentSynchronizerMode = ChartGroupSynchronizerMode.Synchronizes;
@@ -2033,17 +2364,23 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				SynchronizeInstrument(ListOfCharts.ActiveChart.Instrument);
 			}
 		}
+#endif
 
 		#endregion
 		#region InstrumentMasterList Events
 
+		// Not built: it calls ValbeZa.Plugins.Instruments (as the instrument lists), which the build does not hold.
+#if UNRESOLVED_API
 		private ILookup<string, IInstrumentsList> GetInstrumentsListLookup()
 		{
 			return ValbeZa.Plugins.Instruments.Where(
 						i => string.IsNullOrEmpty(i.Name) == false && string.IsNullOrEmpty(i.GroupPath) == false)
 					.ToLookup(GetParentGroupPath);
 		}
+#endif
 
+		// Not built: it calls IInstrumentsList.GroupPath, which the build does not hold.
+#if UNRESOLVED_API
 		private static string GetParentGroupPath(IInstrumentsList instrumentsList)
 		{
 			var path = instrumentsList.GroupPath;
@@ -2051,7 +2388,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			// backslash becomes empty.
 			return path.Remove(path.LastIndexOf(@"\", StringComparison.Ordinal) + 1);
 		}
+#endif
 
+		// Not built: it calls CreateToolStripMenuItem, IInstrumentsList.GroupPath, GetName, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddInstrumentsListsTreeMenuItems(ToolStripMenuItem to, ILookup<string, IInstrumentsList> selectedInstrumentList)
 		{
 			foreach (var instruments in selectedInstrumentList)
@@ -2113,7 +2453,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls IInstrumentsList.Instruments, NewFormToolStripMenuItem, AddTabWithNamedInstrumentToolStripMenuItem_Click, IInstrumentsList.InstrumentGroupDescription, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddInstrumentMenuItems(IInstrumentsList instrumentsList, ToolStripMenuItemEx toolStripMenuItem)
 		{
 			// A list with a single instrument puts its name and instrument on the parent item
@@ -2163,7 +2506,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls CreateMenuItem, IInstrumentsList.GroupPath, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddInstrumentsListMenuItems(ToolStripMenuItem toolItem, IEnumerable<IInstrumentsList> instrumentsLists)
 		{
 			foreach (var instrumentsList in instrumentsLists)
@@ -2174,19 +2520,28 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				toolItem.DropDownItems.Add(toolStripMenuItem);
 			}
 		}
+#endif
 
+		// Not built: it calls RequestStatusChanged, which the build does not hold.
+#if UNRESOLVED_API
 		private void ChartRequestStatus_Changed(object sender, EventArgs e)
 		{
 			RequestStatusChanged?.Invoke(this, EventArgs.Empty);
 		}
+#endif
 
+		// Not built: it calls ValbeZa.Plugins.Instruments (as the instrument lists), the Instrument setter, which the build does not hold.
+#if UNRESOLVED_API
 		private void FavoritesMenuItem_Click(object sender, EventArgs e)
 		{
 			var il = ValbeZa.Plugins.Instruments.Find(l => l.Name == @"Favorites\");
 			// Expects a "Favorites\" list with at least one instrument.
 			Instrument = ((IInstrument)il.Instruments[0]);
 		}
+#endif
 
+		// Not built: it calls controlPanel1, MainForm, which the build does not hold.
+#if UNRESOLVED_API
 		private void SynchronizeLastSelectedInstrument()
 		{
 			if (ValbeZa.controlPanel1.LastSelectedInstrument != null)
@@ -2220,7 +2575,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls IInstrumentsList.Instruments, which the build does not hold.
+#if UNRESOLVED_API
 		private IEnumerable<Instrument> GetInstruments(IEnumerable<IInstrumentsList> ill)
 		{
 			if (ill != null)
@@ -2232,7 +2590,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls controlPanel1, ICore.RequestHistoryData, BarType, which the build does not hold.
+#if UNRESOLVED_API
 		private void AddSelectedInstrumentsMenuItem_Click(object sender, EventArgs e)
 		{
 			if (ValbeZa.controlPanel1.LastSelectedInstrument != null)
@@ -2245,7 +2606,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
+		// Not built: it calls controlPanel1, which the build does not hold.
+#if UNRESOLVED_API
 		private void RemoveSelectedInstrumentsMenuItem_Click(object sender, EventArgs e)
 		{
 			if (ValbeZa.controlPanel1.LastSelectedInstrument != null)
@@ -2257,11 +2621,14 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 			}
 		}
+#endif
 
 		#endregion
 		#region IDisposable Members
 
 
+		// Repeats the built member of the same name in TabChartGroup.cs.
+#if UNRESOLVED_API
 		protected override void Dispose(bool disposing)
 		{
 			// The tab range is only disposed along with the components, when they exist.
@@ -2275,9 +2642,12 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			}
 			base.Dispose(disposing);
 		}
+#endif
 		#endregion
 		#region Dispose()
 
+		// Not built: it calls TabChartGroup.tabChildren, TabChartGroupTab.ClearTables, TabChartGroup.MainForm, IWindow, ListOfCharts (as a member), ..., which the build does not hold.
+#if UNRESOLVED_API
 		private void CloseTabChartGroup()
 		{
 			// Iterates over a copy, because clearing a tab can change the child collection.
@@ -2298,6 +2668,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 			if (ListOfCharts != null)
 				Core.PreferenceManager.LastUsedCharts.RemoveFirst(ListOfCharts);
 		}
+#endif
 		event EventHandler IInstrumentHolder.Closed
 		{
 			add { Closed += value; }
