@@ -2189,8 +2189,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 		public void SetInstrument(Instrument instrument, TimeFrame timeFrame)
 		{
 			// The group's SetInstrument with a time frame (not built, above) stands in the build as its tab's.
-			if (instrument != null && IsCurrentTabAlreadyOpened(instrument) == false)
-				SelectedTab?.SetInstrument(instrument, timeFrame, null);
+			if (instrument == null || IsCurrentTabAlreadyOpened(instrument))
+				return;
+			SelectedTab?.SetInstrument(instrument, timeFrame, null);
+			Text = Instrument?.ToString();
 		}
 
 		// Not built: it calls TabChartGroup.InvokeHighlight, which the build does not hold.
