@@ -12,6 +12,7 @@ using ValbeZa.MarketplaceManager;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 
+using SettingsFormBase = MarketplaceSettings.ExchangeSettingsControl;
 namespace TimeZoneSettings
 {
 	/// <summary>
@@ -58,8 +59,10 @@ namespace TimeZoneSettings
 
 			// Duplicate calendar identifiers across exchanges are collapsed so each appears once
 			// in the list.
+#if UNRESOLVED_API // the marketplace's exchange descriptions keep no holiday calendars
 			var i2 = owner.ExchangeMarketData.Select(d => d.ExchangeHolidayCalendar.CalendarIdentifier).Distinct().ToArray();
 			columnHolidayCalendar.DataSource = i2;
+#endif
 
 			// Commits on every dirty change so combo and check box edits reach the bound data at
 			// once instead of on leaving the cell.
@@ -96,7 +99,9 @@ namespace TimeZoneSettings
 
 			foreach (var item in dataSource)
 			{
+#if UNRESOLVED_API // the description's TradingHours is one period a day, not a list of sessions
 				item.TradingHours.Sort();
+#endif
 			}
 		}
 
@@ -280,6 +285,8 @@ namespace TimeZoneSettings
             this.dataGridView.Location = new System.Drawing.Point(0, 0);
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.TabIndex = 0;
+            // The cell handlers cast every row header to the tinted header cell, so the rows are made with one.
+            this.dataGridView.RowTemplate.HeaderCell = new ValbeZa.Controls.DataGridViewTintedRowHeaderCell();
             this.dataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DataGridView_DataError);
             this.dataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_CellEndEdit_FirstRow);
             this.dataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
@@ -288,7 +295,7 @@ namespace TimeZoneSettings
             // columnDayOffset
             // 
             this.columnDayOffset.HeaderText = "Offs";
-            this.columnDayOffset.MaximumValue = 999999D;
+            this.columnDayOffset.Maximum = 999999;
             this.columnDayOffset.Name = "columnDayOffset";
             this.columnDayOffset.Width = 45;
             // 
