@@ -1,8 +1,9 @@
 using System;
+using ApiRequests;
 
 namespace ValbeZa.Tradier.Commands
 {
-    class GetUserPositionsCommand : TradierRequest<GetUserPositionsResponse>
+    class GetUserPositionsCommand : ApiRequestBase<GetUserPositionsResponse>
     {
         public GetUserPositionsCommand()
         {
@@ -30,17 +31,17 @@ namespace ValbeZa.Tradier.Commands
     /// Field names here and below match the reply's JSON keys exactly, because Newtonsoft.Json
     /// binds public fields by name; renaming one leaves it at its default.
     /// </summary>
-    class GetUserPositionsResponse
+    partial class GetUserPositionsResponse
     {
         public UserPositions positions;
     }
 
-    class UserPositions
+    public class UserPositions
     {
         public Position[] position;
     }
 
-    class Position
+    public class Position
     {
         public double cost_basis;
         public DateTime date_acquired;

@@ -6,7 +6,7 @@ namespace ValbeZa.Tradier.Commands
     /// <summary>
     /// Holds the converted positions, or an error from the base response.
     /// </summary>
-    public class GetUserPositionsResponse : ApiResponse
+    public partial class GetUserPositionsResponse : ApiResponse
     {
         public List<DatafeedPosition> Positions { get; set; }
 
