@@ -1,9 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
+using ValbeZa.Helper.Gui;
 
 namespace WindowHooks
 {
-    internal class WindowHandler : WindowHandlerBase
+    internal class WindowHandler : GuiControlsNavigator
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool HandleWindow(IntPtr a)
