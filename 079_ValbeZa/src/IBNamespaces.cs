@@ -3,3 +3,8 @@ namespace ValbeZa.Text { }
 namespace ValbeZa.Plugins.TradingRules { }
 namespace ValbeZa.IBDatafeed.SessionEvents { }
 namespace ValbeZa.Custom { }
+namespace ValbeZa.API { }
+namespace ValbeZa.Controls.Classes { }
+namespace ValbeZa.Plugins.Broker { }
+namespace ValbeZa.Properties { }
+namespace ValbeZa.UserInput { }
