@@ -76,8 +76,10 @@ namespace ChartActionBar
       base.OnLoad(e);
       // Close-all and reverse are shown only when the accounting site is FXCM. This runs after
       // base.OnLoad, so it overrides the designer's visibility.
+#if UNRESOLVED_API // ICore has no AccountingSite and no Executer (the current symbol's and account's trading context of another generation)
       this.closeAllButton.Visible = this.Core.AccountingSite == AlroniaPlugin.AlroniaSite.FXCM;
       this.reversePositionButton.Visible = this.Core.AccountingSite == AlroniaPlugin.AlroniaSite.FXCM;
+#endif
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -105,28 +107,34 @@ namespace ChartActionBar
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnClosePositionClick(object sender, EventArgs e)
     {
+#if UNRESOLVED_API // ICore has no Executer (the current symbol's and account's trading context of another generation)
       if (this.Core.Executer == null || !this.Core.Executer.IsExecuterAvailable)
         return;
       // Always acts on quantity 1.
       this.Core.Executer.ClosePosition(1);
+#endif
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnPlaceOrderClick(object sender, EventArgs e)
     {
+#if UNRESOLVED_API // ICore has no Executer (the current symbol's and account's trading context of another generation)
       if (this.Core.Executer == null || !this.Core.Executer.IsExecuterAvailable)
         return;
       // Sends a one-lot limit one tick below the current bid, rounded to the symbol with an
       // argument of 2. For example, a bid of 1.2345 with a tick of 0.0001 gives 1.2344.
       this.Core.Executer.SetOrder(ChartAlroniaPlugin.DefaultOrderType, 1, Utility.GetRoundedPrice(this.Core.Executer.Bid - (double) this.Core.Executer.Symbol.TickSize, this.Core.Executer.Symbol, 2));
+#endif
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnReversePositionClick(object sender, EventArgs e)
     {
+#if UNRESOLVED_API // ICore has no Executer (the current symbol's and account's trading context of another generation)
       if (this.Core.Executer == null || !this.Core.Executer.IsExecuterAvailable)
         return;
       this.Core.Executer.ReversePosition(1);
+#endif
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -60,6 +60,7 @@ namespace ValmeTor
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnLoad(EventArgs e)
     {
+#if UNRESOLVED_API // ICore has no Executer (the current symbol's and account's trading context of another generation)
       // Depends on Utility.AlroniaCore being set and on an executer account existing when the
       // control loads.
       ValmeTorActivationMode type = new ValmeTorProperty().GetType(Utility.AlroniaCore.Executer.Account.Id);
@@ -70,6 +71,7 @@ namespace ValmeTor
       // The stored mode is applied before base.OnLoad, so Load handlers already see the correct
       // radio state.
       this.ActivationMode = type;
+#endif
       base.OnLoad(e);
     }
 
@@ -91,7 +93,9 @@ namespace ValmeTor
       // The mode is read from the radio buttons, stored for the account, and the control is then
       // disposed.
       this.activationMode = this.allElementsRadioButton.Checked ? ValmeTorActivationMode.All : ValmeTorActivationMode.Positions;
+#if UNRESOLVED_API // ICore has no Executer (the current symbol's and account's trading context of another generation)
       new ValmeTorProperty().SetType(Utility.AlroniaCore.Executer.Account.Id, this.activationMode);
+#endif
       this.Dispose();
     }
 

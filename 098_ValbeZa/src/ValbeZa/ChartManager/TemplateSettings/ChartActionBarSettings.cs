@@ -11,5 +11,22 @@ namespace ValbeZa.Controls
     [Serializable]
     public class ChartActionBarSettings
     {
+        public ChartActionBarSettings()
+        {
+        }
+
+        /// <summary>The show/hide settings of the action panel's bar (ChartActionBarControl).</summary>
+        public bool Visible { get; set; }
+
+        public bool AlwaysOpened { get; set; }
+
+        public bool StorePersonalSettings { get; set; }
+
+        public ChartActionBarSettings(bool visible, bool alwaysOpened, bool storePersonalSettings)
+        {
+            Visible = visible;
+            AlwaysOpened = alwaysOpened;
+            StorePersonalSettings = storePersonalSettings;
+        }
     }
 }

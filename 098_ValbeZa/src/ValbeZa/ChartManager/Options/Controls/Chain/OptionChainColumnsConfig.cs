@@ -9,6 +9,8 @@ using ValbeZa.Plugins;
 
 namespace ValbeZa.ChartManager.Options.Controls.Chain
 {
+    using Resources = ValbeZa.ChartManager.Properties.Resources;
+
     public static class OptionChainColumnsConfig
     {
         /// <summary>
