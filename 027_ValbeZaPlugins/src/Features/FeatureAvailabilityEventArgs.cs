@@ -16,6 +16,14 @@ namespace ValbeZa.Plugins.Features
         public string FeatureId { get; }
 
         public bool IsAvailable { get; }
+
+        /// <summary>
+        /// Raises the feature's error: the handler's action that shows it runs.
+        /// </summary>
+        public void RaiseError(Action showError)
+        {
+            showError();
+        }
     }
 
     public delegate void FeatureAvailabilityEventHandler(FeatureAvailabilityEventArgs e);

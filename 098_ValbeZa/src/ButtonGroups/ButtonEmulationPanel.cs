@@ -27,6 +27,11 @@ namespace ButtonGroups
 			{
 			}
 		}
+		/// <summary>The panel's colours (the trading-pad presenter's enabled state).</summary>
+		public Color BackColor { get; set; }
+
+		public Color ForeColor { get; set; }
+
 		public Int32 ButtonCount()
 		{
 			return 0;

@@ -37,10 +37,12 @@ namespace ChartTradingPadHost
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Initialize()
 		{
-			RestoreTradingPadState(ReflectionSystem.TradingPadTemplates);
+			RestoreTradingPadState(chart.Core.ChartManager.TradingPadTemplates);
+#if UNRESOLVED_API // the built chart's panels have no PanelProperties.ShowTradingPad (it shows a pad through ShowHideTradingPanel)
 			// The pad is always shown on the first chart panel; First() throws if the chart has no
 			// panels.
 			chart.ChartPanels.First().PanelProperties.ShowTradingPad = true;
+#endif
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,10 +57,12 @@ namespace ChartTradingPadHost
 					IChartTradingPadTemplate template = templates.FirstOrDefault();
 					if (template != null)
 					{
+#if UNRESOLVED_API // the built chart has no toolbars (ToolStrips, ToolbarButtonGroup, checkable ButtonEmulation controls of another generation)
 						// If the "Trading" group or the button whose Tag matches the template name
 						// is missing, this chain throws. The catch below then leaves the state
 						// unchecked.
 						isTradingPadChecked = chart.ToolStrips.OfType<ToolbarButtonGroup>().FirstOrDefault((ToolbarButtonGroup g) => g.Name == "Trading").Controls.OfType<ButtonEmulation>().FirstOrDefault((ButtonEmulation b) => Convert.ToString(b.Tag) == template.Name).IsChecked;
+#endif
 					}
 				}
 			}
@@ -77,8 +81,10 @@ namespace ChartTradingPadHost
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnDropdownOpen(object sender, EventArgs e)
 		{
+#if UNRESOLVED_API // 056's ButtonEmulation has no owner control; the template selection popup CtlSelectTradingPadTemplate is another generation's
 			CtlSelectTradingPadTemplate ownerAsUserControl = buttonPanel.OwnerAsButtonEmulation.OwnerAsUserControl;
 			ownerAsUserControl.Show(anchorControl, new Point(anchorControl.Location.X, anchorControl.Height));
+#endif
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,6 +117,7 @@ namespace ChartTradingPadHost
 				});
 				return;
 			}
+#if UNRESOLVED_API // 056's ButtonEmulation has no check state, dropdown, colour scheme, owner chart or selection popup (a toolbar button of another generation)
 			// Null args mean availability changed. The button is reconfigured only while its
 			// anchor is visible.
 			if (anchorControl.Visible)
@@ -145,15 +152,18 @@ namespace ChartTradingPadHost
 				// matches the button state.
 				ownerAsUserControl.Mode = (isAvailable ? ChartTradingPadTemplateSelectionMode.Normal : ChartTradingPadTemplateSelectionMode.FunctionNotAvailable);
 			}
+#endif
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowFeatureNotAvailableMessage()
 		{
+#if UNRESOLVED_API // StringTable hides the caption (not decoded); NHibernateHelper's licence emulation, Translator and DisplayMessageBox are another generation's
 			// The licence group text is inserted as {1} in the translated message, with line
 			// breaks as {0}.
 			string chartTradingPadTradingEnabledGroup = NHibernateHelper.Settings.LicenseEmulation.ChartTradingPadTradingEnabledGroup;
 			DisplayMessageBox.ShowMessageBox(Translator.Translate("This{0}action is only available with one of the following{0}algo trading profiles: {1}{0}Bitte buchen Sie ein entsprechendes Produkt.", Environment.NewLine, chartTradingPadTradingEnabledGroup), Translator.Translate("Functions not available"), useOmbreBorderDialog: false, StringTable.Get(68244750));
+#endif
 		}
 	}
 }

@@ -132,6 +132,11 @@ namespace ValbeZa.ChartManager
             /// Whether the GUI wears a flat skin.
             /// </summary>
             public bool FlatSkin => _core?.GuiManager?.Skin?.IndexOf("Flat", StringComparison.OrdinalIgnoreCase) >= 0;
+
+            /// <summary>
+            /// The chart manager, whose trading-pad templates the pad presenter restores.
+            /// </summary>
+            public IChartManager ChartManager => _core?.ChartManager;
         }
 
         /// <summary>

@@ -114,9 +114,7 @@ namespace ValbeZa.ChartManager
         private ButtonEmulation settingsButton;
         private VScrollBarEmulation verticalScrollBar;
         // The trading-pad presenter stays out of the build (see the project file); nothing sets or reads this field.
-#if UNRESOLVED_API
         private ChartTradingPadHost.ChartTradingPadPresenter priceAxisHandler;
-#endif
         private bool isPriceAxisLocked;
         private IRealSizeFormatter sizeFormatter;
         private CtlChart.QuickTraderAdapter timeAxisState;

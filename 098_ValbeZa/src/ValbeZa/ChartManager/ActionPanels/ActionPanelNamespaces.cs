@@ -4,3 +4,4 @@ namespace ValbeZa.Text { }
 namespace ValbeZa.Settings { }
 namespace ValbeZa.Resources { }
 namespace ValbeZa.DAL { }
+namespace ValbeZa.Controls.Emulation.ToolbarItems { }
