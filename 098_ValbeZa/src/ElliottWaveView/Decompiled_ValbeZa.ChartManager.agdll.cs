@@ -13,7 +13,7 @@ using ValbeZa.Plugins;
 using ChartPanels2;
 using DataSeries;
 using DRASALIA;
-using DRASALIA.ChartElliottWave;
+using static DRASALIA.ChartElliottWave;
 using DRASALIA.Tags;
 using Nevron.UI.WinForm.Controls;
 
@@ -55,6 +55,9 @@ namespace ElliottWaveView
         /// Holds the level as an int; the level setter is private, so only this control changes it.
         /// </summary>
         private int currentLevel;
+
+        /// <summary>The style GetDisplayStyle hands out.</summary>
+        private DisplayStyle displayStyle;
 
         private System.ComponentModel.IContainer components;
 
@@ -140,6 +143,7 @@ namespace ValbeZa.ChartManager
         private object extension;
     }
 }
+#if UNRESOLVED_API // repeats DrawingItemConverters/DrawingConverter.cs, which builds
 namespace DrawingItemConverters
 {
     /// <summary>
@@ -165,6 +169,7 @@ namespace DrawingItemConverters
         public static Type GetDrawingType(ChartDrawingObjectType cdot) { return null; }
     }
 }
+#endif
 namespace ValbeZa.ChartManager
 {
     /// <summary>
