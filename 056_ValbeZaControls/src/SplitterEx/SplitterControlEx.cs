@@ -141,7 +141,7 @@ namespace ValbeZa.Controls.SplitterEx
             // not thrown.
             if (SplitterControls.Contains(control))
             {
-                MessageBoxEx.Show("Control already exists. Cannot add");
+                MessageBox.Show("Control already exists. Cannot add");
                 return;
             }
 
@@ -281,7 +281,7 @@ namespace ValbeZa.Controls.SplitterEx
 
             var result = new VirtualSplitterPanelEx
             {
-                PanelItem = containerByControl.HostedPanels.FirstOrDefault(p => p.HostedControl == control)
+                PanelItem = containerByControl.HostedPanels.FirstOrDefault(p => p.Control == control)
             };
 
             return result;
@@ -510,7 +510,7 @@ namespace ValbeZa.Controls.SplitterEx
         private void ResetUnderlinedFonts(VirtualSplitContainerEx containerByControl)
         {
             var controlsInSplitter = GetAllControlsInSplitter().ToList();
-            controlsInSplitter.RemoveAll(a => containerByControl.HostedPanels.Select(b => b.HostedControl).Contains(a));
+            controlsInSplitter.RemoveAll(a => containerByControl.HostedPanels.Select(b => b.Control).Contains(a));
 
             foreach (var control in controlsInSplitter)
             {
@@ -524,15 +524,15 @@ namespace ValbeZa.Controls.SplitterEx
 
             var panelIfHasOne = containerByControl.Panel2 as VirtualSplitterPanelEx;
 
-            if (panelIfHasOne != null && panelIfHasOne.HostedControl.Font.Underline)
+            if (panelIfHasOne != null && panelIfHasOne.Control.Font.Underline)
             {
                 containerByControl.OldPanelUnderlinedFont = HostedGhost.Font;
-                panelIfHasOne.HostedControl.Font =
-                        new Font(panelIfHasOne.HostedControl.Font, FontStyle.Regular);
+                panelIfHasOne.Control.Font =
+                        new Font(panelIfHasOne.Control.Font, FontStyle.Regular);
             }
 
             if (containerByControl.OldPanelUnderlinedFont != null)
-                containerByControl.HostedPanels[0].ContainerWithHostControl.OldPanelUnderlinedFont
+                containerByControl.HostedPanels[0].ParentContainerEx.OldPanelUnderlinedFont
                         = containerByControl.OldPanelUnderlinedFont;
         }
 
@@ -543,9 +543,9 @@ namespace ValbeZa.Controls.SplitterEx
 
             var containerByControl = RootSplitContainer.FindContainerByControl(HostedGhost);
 
-            if (containerByControl.HostedPanels[0].ContainerWithHostControl.OldPanelUnderlinedFont != null)
+            if (containerByControl.HostedPanels[0].ParentContainerEx.OldPanelUnderlinedFont != null)
                 HostedGhost.Font =
-                        containerByControl.HostedPanels[0].ContainerWithHostControl.OldPanelUnderlinedFont;
+                        containerByControl.HostedPanels[0].ParentContainerEx.OldPanelUnderlinedFont;
 
 
             ResetUnderlinedFonts(containerByControl);
@@ -563,8 +563,8 @@ namespace ValbeZa.Controls.SplitterEx
             var panelIfHasOne = containerByControl.Panel2 as VirtualSplitterPanelEx;
 
             if (panelIfHasOne != null)
-                panelIfHasOne.HostedControl.Font
-                        = new Font(panelIfHasOne.HostedControl.Font, FontStyle.Underline);
+                panelIfHasOne.Control.Font
+                        = new Font(panelIfHasOne.Control.Font, FontStyle.Underline);
         }
 
         private void EnsureDrawPen()

@@ -183,8 +183,8 @@ namespace ValbeZa.Controls.SplitterEx
 			// A nested splitter control gives up its container without taking its panels with it.
 			if (panel.Control is SplitterControlEx)
 			{
-				((SplitterControlEx) panel.Control).ContainerEx.DisposeWithKeepingPanels = true;
-				((SplitterControlEx) panel.Control).ContainerEx.Dispose();
+				((SplitterControlEx) panel.Control).RootSplitContainer.DisposeWithKeepingPanels = true;
+				((SplitterControlEx) panel.Control).RootSplitContainer.Dispose();
 			}
 
 
@@ -340,8 +340,8 @@ namespace ValbeZa.Controls.SplitterEx
 				var x = Panels[0].Control.Bounds.X + Panels[0].Control.Bounds.Width;
 				foreach (var splitterElement in _spliiterElements)
 				{
-					splitterElement.Rectangle = new Rectangle(x, 0, 4, Height);
-					x = splitterElement.Rectangle.X + 4;
+					splitterElement.SplitterRectangle = new Rectangle(x, 0, 4, Height);
+					x = splitterElement.SplitterRectangle.X + 4;
 				}
 			}
 			else
@@ -349,8 +349,8 @@ namespace ValbeZa.Controls.SplitterEx
 				var y = Panels[0].Control.Bounds.Y + Panels[0].Control.Bounds.Height;
 				foreach (var splitterElement in _spliiterElements)
 				{
-					splitterElement.Rectangle = new Rectangle(0, y, Width, 4);
-					y = splitterElement.Rectangle.Y + 4;
+					splitterElement.SplitterRectangle = new Rectangle(0, y, Width, 4);
+					y = splitterElement.SplitterRectangle.Y + 4;
 				}
 			}
 		}
@@ -474,7 +474,7 @@ namespace ValbeZa.Controls.SplitterEx
 
 		public SplitterElement GetActiveSplitterElement(MouseEventArgs e)
 		{
-			return _spliiterElements.FirstOrDefault(se => se.Rectangle.Contains(e.Location));
+			return _spliiterElements.FirstOrDefault(se => se.SplitterRectangle.Contains(e.Location));
 		}
 
 		public void Paint(PaintEventArgs e, SplitterElement splitterElement)
@@ -490,12 +490,12 @@ namespace ValbeZa.Controls.SplitterEx
 			if (Orientation == Orientation.Vertical)
 			{
 				e.Graphics.DrawLine(Pens.Gray,
-					splitterElement.Rectangle.X + 2, 0,
-					splitterElement.Rectangle.X + 2, Height);
+					splitterElement.SplitterRectangle.X + 2, 0,
+					splitterElement.SplitterRectangle.X + 2, Height);
 			}
 			else
 			{
-				e.Graphics.DrawLine(Pens.Gray, 0, splitterElement.Rectangle.Y + 2, Width, splitterElement.Rectangle.Y + 2);
+				e.Graphics.DrawLine(Pens.Gray, 0, splitterElement.SplitterRectangle.Y + 2, Width, splitterElement.SplitterRectangle.Y + 2);
 			}
 		}
 
@@ -742,7 +742,7 @@ namespace ValbeZa.Controls.SplitterEx
 		public void StartMove(SplitterElement splitterElement)
 		{
 			_isMoving = true;
-			BeginResize(splitterElement.Rectangle);
+			BeginResize(splitterElement.SplitterRectangle);
 		}
 
 		#endregion
@@ -758,7 +758,7 @@ namespace ValbeZa.Controls.SplitterEx
 			{
 				// Panel sizes up to the splitter's index are first taken from their controls'
 				// current widths or heights.
-				var index = ParentControl.Panels.GetIndexOfPanel(splitterElement);
+				var index = GetIndexOfPanel(splitterElement);
 
 				if (Orientation == Orientation.Vertical)
 				{
@@ -805,7 +805,7 @@ namespace ValbeZa.Controls.SplitterEx
 				{
 					case _SizingTask_.Splitter_Mooving:
 						{
-							var index = ParentControl.Panels.GetIndexOfPanel(splitterElement);
+							var index = GetIndexOfPanel(splitterElement);
 
 							ApplySplitterMove(index - 1);
 							break;
@@ -960,7 +960,7 @@ namespace ValbeZa.Controls.SplitterEx
 				{
 					if (panel.Control is SplitterControlEx)
 					{
-						((SplitterControlEx) (panel.Control)).ContainerEx.Dispose();
+						((SplitterControlEx) (panel.Control)).RootSplitContainer.Dispose();
 					}
 
 					if (panel.Control != null)

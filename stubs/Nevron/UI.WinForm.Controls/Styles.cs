@@ -306,6 +306,13 @@ namespace Nevron.UI.WinForm.Controls
 	{
 	}
 
+	/// <summary>The states a tool bar is drawn in.</summary>
+	public enum ToolBarStateType
+	{
+		Normal,
+		Active
+	}
+
 	/// <summary>The colours controls are drawn with; the WinForms system colours by default.</summary>
 	public class NPalette
 	{
@@ -326,6 +333,12 @@ namespace Nevron.UI.WinForm.Controls
 				this._control = value;
 				this.OnPaletteChanged();
 			}
+		}
+
+		/// <summary>A tool bar's colour in the given state: the control colour when normal, a lighter one when active.</summary>
+		public NColor Tool(ToolBarStateType state)
+		{
+			return new NColor(state == ToolBarStateType.Normal ? this.Control : SystemColors.ControlLight);
 		}
 
 		public Color ControlBackColor { get; set; } = SystemColors.Control;
