@@ -75,6 +75,8 @@ namespace ValbeZa.Helper
             set => partialBarTime = value;
         }
 
+        public DatafeedRequestStatus Status { get; set; }
+
         public Plugins.Bars.IBarBuilder BarBuilder
         {
             get { return barBuilder; }

@@ -55,6 +55,11 @@ namespace ValbeZa.Plugins
         /// What happened to the datafeed's configuration, for events that report one.
         /// </summary>
         public OperationCode Change { get; set; }
+
+        /// <summary>
+        /// The bars the event reports, for events that report bars (the realtime manager's BarClosed).
+        /// </summary>
+        public IBarStore Data { get; protected set; }
         #endregion
 
         #region Methods
@@ -113,6 +118,18 @@ namespace ValbeZa.Plugins
         public bool HasBeenConnected {get { return _hasBeenConnected; } }
 
         #endregion
+    }
+
+    /// <summary>
+    /// A bar of the instrument closed: Data holds the instrument's closed bars, the last one just closed.
+    /// </summary>
+    public class DatafeedBarClosedEventArgs : DatafeedEventArgs
+    {
+        public DatafeedBarClosedEventArgs(IDatafeed datafeed, IBarStore bars)
+            : base(datafeed, new[] { bars.Instrument })
+        {
+            Data = bars;
+        }
     }
 
     public class ReplayDatafeedConnectedEventArgs : DatafeedConnectedEventArgs

@@ -8,6 +8,14 @@ namespace ValbeZa.Plugins
         Cancelled
     }
 
+    /// <summary>How the request that filled a bar store ended (IBarStore.Status): Ok, or no bars, or an error.</summary>
+    public enum DatafeedRequestStatus
+    {
+        Ok,
+        NoData,
+        Failed
+    }
+
     /// <summary>A history answer's status: the request, whether data came, and how it ended.</summary>
     public class DatafeedHistoryStatusItem
     {

@@ -378,5 +378,13 @@ namespace ValbeZa.Plugins
         /// above.
         /// </summary>
         bool IsSame(IInstrument other);
+        /// <summary>
+        /// The data provider of the instrument's quotes: the id of its datafeed's manager (empty with none connected).
+        /// </summary>
+        Guid Provider { get; }
+        /// <summary>
+        /// The instrument is fully described (IsValid): symbol, type and exchange are known.
+        /// </summary>
+        bool Initialized { get; }
     }
 }

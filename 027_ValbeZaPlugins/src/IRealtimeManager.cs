@@ -27,6 +27,12 @@ namespace ValbeZa.Plugins
 		event EventHandler<DayOHLCVEventArgs> DayOHLCVUpdate;
 
 		/// <summary>
+		/// A bar of an instrument's realtime one-minute bars closed (a last price of a later minute came):
+		/// DatafeedBarClosedEventArgs, whose Data holds the instrument's closed bars.
+		/// </summary>
+		event EventHandler<DatafeedEventArgs> BarClosed;
+
+		/// <summary>
 		/// Raw events fire for all instruments; per-instrument data goes through the Subscribe
 		/// methods.
 		/// </summary>

@@ -43,6 +43,17 @@ namespace ValbeZa.Plugins
             get { return Core?.RealtimeManager?.GetDatafeed(this); }
         }
 
+        [JsonIgnore]
+        [XmlIgnore]
+        public Guid Provider
+        {
+            get { return DefaultDatafeed?.DatafeedManager?.Id ?? Guid.Empty; }
+        }
+
+        [JsonIgnore]
+        [XmlIgnore]
+        public bool Initialized => IsValid;
+
         private int PriceDecimals
         {
             get { return DigitsOverwriteVal >= 0 ? DigitsOverwriteVal : Digits; }

@@ -495,6 +495,10 @@ namespace ValbeZa.Plugins
         System.DateTime PartialBarTime { get; }
         ValbeZa.Plugins.Bars.IBarBuilder BarBuilder { get; }
         object Tag { get; set; }
+        /// <summary>
+        /// How the request that filled the store ended; Ok for a store no request filled.
+        /// </summary>
+        DatafeedRequestStatus Status { get; }
 
         void AddRange(System.Collections.Generic.IEnumerable<Bar> bars);
         void InsertRange(int index, System.Collections.Generic.IEnumerable<Bar> bars);

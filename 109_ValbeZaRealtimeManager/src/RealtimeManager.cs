@@ -34,6 +34,10 @@ namespace ValbeZa.RealtimeManager
         private readonly RealTimeSubscribersPerInstrument _subscribers;
         private readonly HashSet<AccountConnection> _reconnecting = new HashSet<AccountConnection>();
 
+        /// <summary>The realtime one-minute bars of each instrument (CloseBar), the last BarsKept of them.</summary>
+        private readonly Dictionary<IInstrument, BarStore> _bars = new Dictionary<IInstrument, BarStore>();
+        private const int BarsKept = 100;
+
         /// <summary>Time between two attempts to connect a datafeed that asked to be reconnected.</summary>
         private static readonly TimeSpan ReconnectInterval = TimeSpan.FromSeconds(5);
         private ReplayDataManager _replayDataManager;
@@ -103,6 +107,7 @@ namespace ValbeZa.RealtimeManager
         public event EventHandler<DatafeedDisconnectedEventArgs> DatafeedDisconnected;
         public event EventHandler<RealTimeManagerDatafeedConnectionStatusEventArgs> ConnectionStatusChanged;
         public event EventHandler<DayOHLCVEventArgs> DayOHLCVUpdate;
+        public event EventHandler<DatafeedEventArgs> BarClosed;
         public event Level1SubscribeDelegate Level1RawData;
         public event TimeSalesSubscribeDelegate TimeSalesRawData;
         public event OptionUpdatesSubscribeDelegate OptionUpdatesRawData;
@@ -306,6 +311,45 @@ namespace ValbeZa.RealtimeManager
             if (e.TickData.FeedName == null)
                 e.TickData.FeedName = ((IDatafeed)sender).Name ?? string.Empty;
             ProcessLevel1Quote(e.TickData);
+            CloseBar((IDatafeed)sender, e.TickData);
+        }
+
+        /// <summary>
+        /// Builds each instrument's one-minute bars of its last prices, the forming bar last: a price of a later minute
+        /// closes it, and BarClosed hands on the closed bars. Prices of an earlier minute are left.
+        /// </summary>
+        private void CloseBar(IDatafeed datafeed, Level1Quote quote)
+        {
+            var price = quote?.LastPrice ?? 0;
+            if (quote?.Instrument == null || price <= 0)
+                return;
+            var time = TimeFrame.Minute1.Truncate(quote.Timestamp, quote.Instrument);
+            BarStore closed = null;
+            lock (_sync)
+            {
+                BarStore bars;
+                if (!_bars.TryGetValue(quote.Instrument, out bars))
+                    _bars.Add(quote.Instrument, bars = new BarStore(quote.Instrument, TimeFrame.Minute1));
+                var forming = bars.Count == 0 ? null : bars[bars.Count - 1];
+                if (forming != null && time <= forming.Timestamp)
+                {
+                    if (time == forming.Timestamp)
+                    {
+                        forming.High = Math.Max(forming.High, price);
+                        forming.Low = Math.Min(forming.Low, price);
+                        forming.Close = price;
+                        forming.Volume += quote.VolumeLast;
+                    }
+                    return;
+                }
+                if (forming != null)
+                    closed = (BarStore)bars.Clone();
+                bars.Add(new Bar(time, price, price, price, price, quote.VolumeLast));
+                if (bars.Count > BarsKept)
+                    bars.RemoveFromStart(bars.Count - BarsKept);
+            }
+            if (closed != null)
+                BarClosed?.Invoke(this, new DatafeedBarClosedEventArgs(datafeed, closed));
         }
 
         private void OnDayOHLCVChanged(object sender, DayOHLCVEventArgs e)

@@ -249,6 +249,45 @@ namespace ValbeZa.Helper.Cache
             }
         }
 
+        /// <summary>
+        /// A new pending request of the key, settled by the key's history or a bar close of its instrument.
+        /// </summary>
+        private TaskCompletionSource<double> GetCompletionTask(Key key)
+        {
+            // Continuations run outside the locker that settles the task.
+            var task = new TaskCompletionSource<double>(TaskCreationOptions.RunContinuationsAsynchronously);
+            this.Add(key, task);
+            return task;
+        }
+
+        /// <summary>
+        /// Asks the history manager for the key's last Period + 1 bars (the first gives the close before the first
+        /// range); the answer settles the instrument's pending requests (OnGotInstrumentBars).
+        /// </summary>
+        private void PostLoadValueRequest(Key key, TaskCompletionSource<double> task)
+        {
+            var history = this.core.HistoryManager;
+            history.AsyncGetHistory(history.GenerateRequestId(), new DatafeedHistoryRequest(key.Instrument, key.TimeFrame, key.Period + 1), false,
+                // The history manager answers an error, or no bars, with no store.
+                (sender, requestId, request, store) => this.OnGotInstrumentBars(sender, requestId, request,
+                    store ?? new BarStore(key.Instrument, key.TimeFrame) { Status = DatafeedRequestStatus.Failed }),
+                0, true);
+        }
+
+        /// <summary>
+        /// Settles the request with the average true range of the store's last Period bars (a bar's range widened to
+        /// the close before it), and keeps the value for the key.
+        /// </summary>
+        private void UpdateCache(IBarStore store, Key key, TaskCompletionSource<double> task)
+        {
+            var bars = store.OrderBy(b => b.Timestamp).ToList();
+            var ranges = bars.Select((bar, i) => i == 0 ? bar.High - bar.Low
+                : Math.Max(bar.High, bars[i - 1].Close) - Math.Min(bar.Low, bars[i - 1].Close)).ToList();
+            var value = ranges.Count == 0 ? 0 : ranges.Skip(Math.Max(0, ranges.Count - key.Period)).Average();
+            this.SetValue(key, value);
+            task.TrySetResult(value);
+        }
+
         private static void UpdateAllCache(IBarStore store)
         {
             if (store.Status != DatafeedRequestStatus.Ok || store.Count == 0)

@@ -90,6 +90,7 @@ namespace ValbeZa.Tests.HistoryManager
             var core = new Mock<ICore>();
             core.Setup(c => c.GetDataDirectory()).Returns(_root);
             core.Setup(c => c.RealtimeManager).Returns(realtimeManager.Object);
+            core.Setup(c => c.HistoryManager).Returns(() => _manager);
 
             // The core's start: create the plug-in, init it, load it.
             _manager = new ValbeZa.HistoryManager.HistoryManager();
@@ -254,6 +255,28 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(from.AddDays(20), _datafeed.Requests[3].FromDate);
             Assert.Equal(2 * 1440 + 1, bars.Count);
         }
+        /// <summary>
+        /// An instrument's ATR in a time frame (the Renko, Kagi and point & figure ATR box size) is the average true
+        /// range of its last 20 bars of the history; asked again, the cache answers at once.
+        /// </summary>
+        [Fact]
+        public async Task AtrIsTheAverageTrueRangeOfTheLast20BarsAndIsKept()
+        {
+            _datafeed.DataFrom = DateTime.Today.AddDays(-3);
+            _datafeed.DataTo = DateTime.Now;
+            _instrument.NativeTickSize = 0.25;
+            _instrument.AssignedExchange = Exchanges.Nasdaq;
+
+            var atr = await _manager.ATRAsync(_instrument, TimeFrame.Hour1);
+
+            var bars = (await _manager.GetHistoryAsync(new DatafeedHistoryRequest(_instrument, TimeFrame.Hour1, 21))).ToList();
+            var expected = Enumerable.Range(bars.Count - 20, 20).Average(i => Math.Max(bars[i].High, bars[i - 1].Close) - Math.Min(bars[i].Low, bars[i - 1].Close));
+            Assert.Equal(expected, atr, 9);
+            var again = _manager.ATRAsync(_instrument, TimeFrame.Hour1);
+            Assert.True(again.IsCompleted);
+            Assert.Equal(atr, again.Result);
+        }
+
         [Fact]
         public async Task TickVolumeRangeAndRenkoBarsAreBuiltOfTheStoredMinutes()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
@@ -82,6 +83,30 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(1, quotes.Datafeed.UnsubscribeCount);
             Assert.Equal(0, realtime.GetLevel1SubscribedInstrumentsCount());
             Assert.Equal(12, realtime.GetLastQuote(instrument).LastPrice);
+        }
+
+        /// <summary>
+        /// An ATR (the Renko, Kagi and point & figure ATR box size) the history can't give waits for the instrument's
+        /// next closed bar: a last price of a later minute closes the realtime bar, and the ATR is its true range.
+        /// </summary>
+        [Fact]
+        public void AClosedBarGivesTheAtrTheHistoryCouldNot()
+        {
+            var core = LoadCore();
+            var quotes = new QuotesManager(core);
+            core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", NativeTickSize = 0.25 };
+
+            // Asked off the test's thread, whose WinForms context nothing pumps.
+            var atr = Task.Run(() => core.HistoryManager.ATRAsync(instrument, TimeFrame.Minute1));
+            var minute = DateTime.Today.AddHours(10);
+            foreach (var price in new[] { 10, 11, 9.5 })
+                quotes.Datafeed.Push(instrument, price, minute.AddSeconds(price));
+            Assert.False(atr.Wait(200));
+
+            quotes.Datafeed.Push(instrument, 10.5, minute.AddMinutes(1));
+            Assert.True(atr.Wait(5000));
+            Assert.Equal(1.5, atr.Result, 9);
         }
 
         /// <summary>
