@@ -91,6 +91,8 @@ namespace ValbeZa.Plugins
         Color ForeColor { get; }
         Color GradientBottomColor { get; }
         Color GradientTopColor { get; }
+        /// <summary>The chart's colour scheme as its back colour shows it (135's imposition objects paint by it).</summary>
+        ChartColorScheme DisplayColorScheme { get; }
         Font Font { get; }
         int BarSpace { get; }
         int BarWidth { get; }

@@ -19,6 +19,8 @@ namespace DRASALIA
     public int Y1 { get { return _y1; } }
     public int X2 { get { return _x2; } }
     public int Y2 { get { return _y2; } }
+    /// <summary>The pen a group's frame is drawn with (the imposition objects set it).</summary>
+    public Pen ModPen { get; set; }
     /// <summary>
     /// Slope, intercept and length are stored next to the endpoints so they do not have to be
     /// recomputed for each query.

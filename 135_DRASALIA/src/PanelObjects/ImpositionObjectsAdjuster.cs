@@ -84,9 +84,9 @@ public sealed class ImpositionObjectsAdjuster
         }
 
         objectsGroupRect.ModPen = outlinePen;
-        var objectsGroupRect1 = new Rectangle((int)Math.Round(objectsGroupRect.X1), (int)Math.Round(objectsGroupRect.Y),
-            (int)Math.Floor(objectsGroupRect.X2 - objectsGroupRect.X1) + 1,
-            (int)Math.Floor(objectsGroupRect.Y2 - objectsGroupRect.Y) + 1);
+        var objectsGroupRect1 = new Rectangle((int)Math.Round((double)objectsGroupRect.X1), (int)Math.Round((double)objectsGroupRect.Y1),
+            (int)Math.Floor((double)objectsGroupRect.X2 - objectsGroupRect.X1) + 1,
+            (int)Math.Floor((double)objectsGroupRect.Y2 - objectsGroupRect.Y1) + 1);
         g.DrawRectangle(outlinePen, objectsGroupRect1);
     }
 
@@ -104,7 +104,7 @@ public sealed class ImpositionObjectsAdjuster
                                                _chart?.DisplayColorScheme == ColorScheme.Night);
         // The 17 px toggle button sits directly left of the frame, top-aligned.
         var toggleBtnRect = new Rectangle((int)Math.Round(objectsGroupRect.X1 - 17.0),
-            (int)Math.Round(objectsGroupRect.Y), 17, Config.ImpositionRectHeight);
+            (int)Math.Round((double)objectsGroupRect.Y1), 17, Config.ImpositionRectHeight);
         // The button is hidden when the frame is no wider than ImpositionRectHeight - 6.
         var isToggleBtnVisible = impositionObjectsGroupRect.Width > Config.ImpositionRectHeight - 6;
         PaintImpositionGroupToggleBtn(g, new SolidBrush(flag ? Color.Black : Color.White), new Pen(Color.Black),

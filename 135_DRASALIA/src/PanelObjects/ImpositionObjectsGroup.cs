@@ -42,10 +42,13 @@ public sealed class ImpositionObjectsGroup
         // Count is at least 1 for registered groups, so this divides safely.
         var num = (bar.Bottom + height) / Count / 2.0;
         var num2 = 0.0;
+#if UNRESOLVED_API // the objects' bar-indexed chart points and the series' bar count are another generation's
         if (bar.ChartPoints.Count == 0)
+#endif
         {
             num2 = bar.Y;
         }
+#if UNRESOLVED_API
         else
         {
             // Uses the first chart point when it sits on the newest bar, otherwise the last
@@ -55,6 +58,7 @@ public sealed class ImpositionObjectsGroup
                     ? bar.ChartPoints[0].Price
                     : bar.ChartPoints.Last().Price);
         }
+#endif
 
         var num3 = num2 + ((id - (num * Count)) * num);
         // Loops until no clash remains; it can only end if the upward steps eventually clear every

@@ -111,6 +111,11 @@ namespace ValbeZa.ChartManager
         public Color GradientTopColor => BackColor;
 
         /// <summary>
+        ///     Gets the colour scheme: dark when the chart's back colour is dark.
+        /// </summary>
+        public ChartColorScheme DisplayColorScheme => BackColor.GetBrightness() < 0.5f ? ChartColorScheme.Dark : ChartColorScheme.Light;
+
+        /// <summary>
         ///     Gets the font.
         /// </summary>
         /// <value>The font.</value>

@@ -43,9 +43,7 @@ namespace ValbeZa.ChartManager
         private readonly Dictionary<int, ITradingOrder> ordersById;
 
         // 135's imposition objects stay out of its build (see its project file); nothing sets or reads this field.
-#if UNRESOLVED_API
         private readonly DRASALIA.PanelObjects.ImpositionObjectsAdjuster objectsAdjuster;
-#endif
 
         private bool isReady;
         private double zoomLevel;
