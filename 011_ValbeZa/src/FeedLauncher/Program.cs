@@ -1,5 +1,6 @@
 using System;
-using TradingFeed;
+using System.Windows.Forms;
+using ValbeZa.TordeLin.Wrapper;
 using ValbeZa.ExtDfPattern;
 
 namespace FeedLauncher
@@ -8,7 +9,7 @@ namespace FeedLauncher
     {
 		public static  System.ComponentModel.ISynchronizeInvoke  SyncInvoker;
 
-		public static TradingFeed.DatafeedBridge FeedBridge;
+		public static TordeLinWrapper FeedBridge;
 
 		/// <summary>
 		/// STA threading is needed for the Windows Forms timers and for COM objects that expect an
@@ -37,21 +38,35 @@ namespace FeedLauncher
 			}
 		}
 
+		/// <summary>
+		/// Starts the wrapper on the pipes the arguments name, as the wrapper program does; the
+		/// wrapper marshals through its program's synchronizer, so both fields get the control.
+		/// </summary>
 		static void Run(string[] args)
 		{
+			var control = new Control();
+			SyncInvoker = ValbeZa.TordeLin.Wrapper.Program.Syncronizator = control;
+			control.CreateControl();
+
+			FeedBridge = new TordeLinWrapper();
+			FeedBridge.Start(args);
+			Application.Run();
 		}
 
 		static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
+			var ex = e.ExceptionObject as Exception;
+			ShowStartupError(ex != null ? GetExceptionText(ex) : string.Format("Fatal error: {0}", e.ExceptionObject));
 		}
 
 		public static String GetExceptionText(Exception exception)
         {
-            return null;
+            return ValbeZa.TordeLin.Wrapper.Program.GetExceptionText(exception);
         }
 
         public static void ShowStartupError(String message)
         {
+			ValbeZa.TordeLin.Wrapper.Program.ShowErrMsgBox(message);
 		}
 	}
 }

@@ -1,11 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using ValbeZa.TradingTechnologies.Wrapper;
 
 namespace Launcher
 {
 	internal static class Startup
 	{
-		public static ApplicationHost Host;
+		public static TTClient Host;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[STAThread]
@@ -31,22 +33,28 @@ namespace Launcher
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
+			var ex = e.ExceptionObject as Exception;
+			ReportError(ex != null ? BuildErrorReport(ex) : $"Fatal error: {e.ExceptionObject}");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void Run(string[] args)
 		{
+			// The client serves the pipes the arguments name while the message loop runs.
+			Host = new TTClient(args);
+			Application.Run();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string BuildErrorReport(Exception exception)
 		{
-			return null;
+			return Program.GetExceptionText(exception);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ReportError(string message)
 		{
+			Program.ShowErrMsgBox(message);
 		}
 	}
 }

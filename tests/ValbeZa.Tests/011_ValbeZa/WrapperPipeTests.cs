@@ -46,5 +46,41 @@ namespace ValbeZa.Tests.TordeLinWrapper
                 }
             }
         }
+
+        /// <summary>
+        /// Starts a bridge program from the test's folder on a host's pipes, as the plug-ins do, logs in
+        /// and hands back the text of the refusal the program answers with.
+        /// </summary>
+        internal static string LoginRefusal(string exe)
+        {
+            var folder = Path.GetDirectoryName(new Uri(typeof(TordeLinDatafeedManager).Assembly.CodeBase).LocalPath);
+            using (var server = new ExtDfServer(new Processor()))
+            using (var reply = server.CreateWaiter<ExceptionMsg>())
+            {
+                server.Start(Path.Combine(folder, exe), "Paper");
+                try
+                {
+                    var login = new LoginMsg { Login = "trader", Password = "secret" };
+                    login["LogFile"] = Path.Combine(Path.GetTempPath(), exe + ".log");
+                    server.SendMessage(login);
+                    Assert.True(reply.Wait(30000));
+                    return reply.Message.Message;
+                }
+                finally
+                {
+                    server.Stop(10000);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The feed launcher starts the same wrapper on the plug-in's pipe arguments: a login is
+        /// answered over the pipe with the broker stand-in's refusal.
+        /// </summary>
+        [Fact]
+        public void FeedLauncherAnswersTheLogin()
+        {
+            Assert.Contains("Login of 'trader' refused", LoginRefusal("ValbeZa.TordeLin.FeedLauncher.exe"));
+        }
     }
 }

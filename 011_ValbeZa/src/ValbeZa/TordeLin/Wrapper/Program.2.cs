@@ -4,6 +4,8 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ValbeZa.TordeLin.FeedLauncher")]
+
 namespace ValbeZa.TordeLin.Wrapper
 {
     internal static class Program

@@ -3,6 +3,8 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ValbeZa.TradingTechnologies.Launcher")]
+
 namespace ValbeZa.TradingTechnologies.Wrapper
 {
     static class Program
