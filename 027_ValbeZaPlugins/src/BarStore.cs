@@ -40,6 +40,8 @@ namespace ValbeZa.Helper
             get { return instrument; }
         }
 
+        public DateTime StartDate { get; set; }
+
         public ITimeFrame TimeFrame
         {
             get { return timeFrame; }

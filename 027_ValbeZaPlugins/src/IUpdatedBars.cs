@@ -11,7 +11,7 @@ namespace ValbeZa.Plugins
     /// in API.
     /// </summary>
 
-    public interface IUpdatedBars
+    public interface IUpdatedBars : System.Collections.Generic.IReadOnlyList<Bar>
     {
         /// <summary>
         /// Instrument for bars

@@ -193,6 +193,14 @@ namespace ValbeZa.Plugins
 		}
 
 		/// <summary>
+		/// The quote carries a new last price, which closes the forming bar; a quote of bid and ask alone does not.
+		/// </summary>
+		public bool IsClosingPriceUpdate
+		{
+			get { return IsLastPriceChanged; }
+		}
+
+		/// <summary>
 		/// The total volume of shares traded
 		/// </summary>
 		public long Volume

@@ -488,6 +488,10 @@ namespace ValbeZa.Plugins
         int Capacity { get; set; }
         IInstrument Instrument { get; }
         ITimeFrame TimeFrame { get; }
+        /// <summary>
+        /// The first date that the store's user calculates from; DateTime.MinValue for the whole store.
+        /// </summary>
+        System.DateTime StartDate { get; }
         bool IsMarketTimeOnly { get; }
         long TotalTicks { get; }
         int Ticks4LastBar { get; }

@@ -242,10 +242,10 @@ namespace ValbeZa.API
             if (displayNameChanged != null)
                 displayNameChanged(this, new EventArgs());
             var strategyBase = this.strategyBase;
-            manager.UserShowStrategy(this as IRunningStrategy, strategyBase.BacktestMode);
+            manager.UserShowStrategy(this as IRunningStrategy, strategyBase.Backtesting != null);
             // The abort is logged only when the strategy never initialised or has no connected
             // instruments.
-            if (strategyBase.Initialized && strategyBase.GetConnectedInstruments().Count() != 0)
+            if (strategyBase.IsInitted && strategyBase.GetConnectedInstruments().Count() != 0)
                 return;
             Debug($"Strategy '{this}' execution aborted.");
         }
@@ -254,7 +254,7 @@ namespace ValbeZa.API
         {
             var strategyBase = this.strategyBase;
             // Updates before Init finishes, during initialisation or after disposal are dropped.
-            if (Disposed || Initing || !Inited || !strategyBase.Initialized)
+            if (Disposed || Initing || !Inited || !strategyBase.IsInitted)
                 return;
             var currentTime = CurrentTime;
             strategyBase.OptionSwitcherManager.OnBarUpdate();
@@ -279,7 +279,7 @@ namespace ValbeZa.API
             strategyBase.OrderstateProcessor.Process();
             // Statistics are recalculated asynchronously only for background runs with a positive
             // bar interval.
-            if (strategyBase.BackgroundRunning && strategyBase.AutoStatisticsCalculationIntervalBars > 0)
+            if (BackgroundRunning && strategyBase.AutoStatisticsCalculationIntervalBars > 0)
             {
                 Action action = delegate
                                     {
@@ -313,11 +313,11 @@ namespace ValbeZa.API
             var isClosingPriceUpdate = quote.IsClosingPriceUpdate;
             var tsp = strategyBase;
             // Closing-price quotes are processed only when the strategy opts in.
-            if (Disposed || Initing || (isClosingPriceUpdate && !tsp.ProcessClosePriceOnLevel1Events) || !tsp.Initialized)
+            if (Disposed || Initing || (isClosingPriceUpdate && !tsp.ProcessClosePriceOnLevel1Events) || !tsp.IsInitted)
                 return;
             // Bid/ask quotes pass without the opt-in only in manual placement until the first
             // order, before any trade exists.
-            if (!isClosingPriceUpdate && !tsp.ProcessBidAskPriceOnLevel1Events && (tsp.ManualOrderPlacement != ManualOrderPlacementType.UntilFirstSubmissionOfOrder || tsp.TradeStatistics.TotalTrades != 0))
+            if (!isClosingPriceUpdate && !tsp.ProcessBidAskPriceOnLevel1Events && (tsp.ManualOrderPlacement != ManualOrderPlacementType.UntilFirstSubmissionOfOrder || tsp.Trades.Count != 0))
                 return;
             var currentTime = CurrentTime;
             tsp.OptionSwitcherManager.OnLevel1(quote, currentTime);
@@ -328,7 +328,7 @@ namespace ValbeZa.API
         {
             var tsp = strategyBase;
             // Level 2 updates follow the same bid/ask rule as level 1; a null update is ignored.
-            if (Disposed || level2Update == null || Initing || !tsp.Initialized || (!tsp.ProcessBidAskPriceOnLevel1Events && (tsp.ManualOrderPlacement != ManualOrderPlacementType.UntilFirstSubmissionOfOrder || tsp.TradeStatistics.TotalTrades != 0)))
+            if (Disposed || level2Update == null || Initing || !tsp.IsInitted || (!tsp.ProcessBidAskPriceOnLevel1Events && (tsp.ManualOrderPlacement != ManualOrderPlacementType.UntilFirstSubmissionOfOrder || tsp.Trades.Count != 0)))
                 return;
             var currentTime = CurrentTime;
             tsp.OptionSwitcherManager.OnLevel2(level2Update, operation, currentTime);

@@ -183,18 +183,8 @@ namespace ValbeZa.API
 
     internal sealed partial class RunningStrategy
     {
-        /// <summary>
-        /// A running strategy the window's Add command fills and hands to StartCustomRunningStrategy.
-        /// </summary>
-        internal RunningStrategy(StrategyManager manager)
-        {
-            Quote = OnQuote;
-            StartDateTime = DateTime.Now;
-        }
-
         internal bool InitiallyShown;
         internal IChart Chart;
-        internal bool IsRealTimeStrategy = true;
 
         internal bool IsInitiallyShown()
         {
@@ -269,7 +259,7 @@ namespace ValbeZa.API
     {
     }
 
-    internal sealed class InstrumentManagers
+    internal sealed partial class InstrumentManagers
     {
         public readonly BacktestInstrumentManager Backtest = new BacktestInstrumentManager();
     }
@@ -294,16 +284,12 @@ namespace ValbeZa.API
     /// </summary>
     public abstract class BacktestStrategyBase : StrategyBase
     {
-        public virtual IEnumerable<IInstrument> GetConnectedInstruments()
-        {
-            return Instrument == null ? new IInstrument[0] : new[] { Instrument };
-        }
     }
 
     /// <summary>
     /// A strategy calculated on its instrument and time frame: the window's rows name them.
     /// </summary>
-    public abstract class CalculatedStrategyBase : IndicatorStrategyBase
+    public abstract partial class CalculatedStrategyBase : IndicatorStrategyBase
     {
         public Tuple<IInstrument, ITimeFrame> GetInstrumentAndTimeFrame(string instrumentName, string timeFrameName)
         {

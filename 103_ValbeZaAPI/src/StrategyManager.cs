@@ -20,7 +20,6 @@ namespace ValbeZa.API
         internal static readonly Guid PluginId = new Guid("5B0E2C71-8D4A-4F3E-9C61-0A7D2E4B9F13");
         private readonly List<RunningStrategy> _running = new List<RunningStrategy>();
         private readonly object _sync = new object();
-        private int _lastId;
 
         public override Guid Id { get { return PluginId; } }
         public override string Name { get { return "Strategy Manager"; } }
@@ -111,16 +110,20 @@ namespace ValbeZa.API
                 strategyBase.SetChart(chart, 0);
             lock (_sync)
             {
-                running.Setup(++_lastId, instrument, timeFrame, bars);
+                running.Setup(instrument, timeFrame, bars);
                 _running.Add(running);
                 _shown.Add(running);
             }
             RunningStrategyAdded?.Invoke(this, new RunningStrategyEventArgs(running));
 
             strategyBase.IsRealtime = false;
+            running.Initing = true;
             foreach (var bar in (history ?? (IEnumerable<Bar>)new Bar[0]).Take(Math.Max(0, (history?.Count ?? 0) - 1)))
                 running.OnBar(bar);
+            running.Initing = false;
             strategyBase.IsRealtime = true;
+            // Its trader and statistics are set up and its background actions start; the last bar is calculated live.
+            running.Init();
             if (history != null && history.Count > 0)
                 running.OnBar(history[history.Count - 1]);
             Core.RealtimeManager.SubscribeLevel1(instrument, running.Quote);
@@ -152,8 +155,8 @@ namespace ValbeZa.API
             lock (_sync)
                 if (running == null || !_running.Remove(running))
                     return false;
-            running.Disposed = true;
-            Core.RealtimeManager.UnsubscribeLevel1(running.Instrument, running.Quote);
+            // It is marked stopped, its quotes unsubscribed and the window told.
+            running.Stop();
             if (running.Strategy.CloseTradesOnStop)
             {
                 var trade = Core.TradingManager.GetOpenedTrade(running.Strategy.Account, running.Instrument);
@@ -163,7 +166,6 @@ namespace ValbeZa.API
             // The strategy stops (its OnStop) and releases what it holds (its OnDispose).
             running.StrategyBase.Dispose();
             RunningStrategyStoped?.Invoke(this, new RunningStrategyEventArgs(running));
-            NotifyRunningStatus(running, false);
             return true;
         }
 
@@ -293,36 +295,35 @@ namespace ValbeZa.API
         private BarStore _bars;
         private Bar _forming;
 
-        internal void Setup(int id, IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
+        /// <summary>
+        /// The manager's strategies run in real time; the strategy's name changes and the end of its background actions
+        /// reach this running strategy.
+        /// </summary>
+        internal void Setup(IInstrument instrument, ITimeFrame timeFrame, BarStore bars)
         {
-            Id = id;
             Instrument = instrument;
             TimeFrame = timeFrame;
             _bars = bars;
             StartDateTime = DateTime.Now;
+            IsRealTimeStrategy = true;
+            Quote = OnQuote;
+            strategyBase.DisplayNameChanged += OnStrategyDisplayNameChanged;
+            strategyBase.BackgroundWorker.RunWorkerCompleted += OnBackgroundActionsCompleted;
+        }
+
+        private void OnStrategyDisplayNameChanged(object sender, EventArgs e)
+        {
+            displayNameChanged?.Invoke(this, e);
         }
 
         /// <summary>
         /// The level 1 subscription, one delegate instance for subscribing and unsubscribing.
         /// </summary>
-        public readonly Level1SubscribeDelegate Quote;
+        public Level1SubscribeDelegate Quote { get; private set; }
 
-        public int Id { get; private set; }
-        public DateTime StartDateTime { get; set; }
-        public StrategyBase StrategyBase { get; internal set; }
-        public IStrategy Strategy { get { return StrategyBase; } }
         public IInstrument Instrument { get; private set; }
         public ITimeFrame TimeFrame { get; private set; }
-        public bool BackgroundRunning { get { return true; } }
-        public bool Disposed { get; set; }
         internal int BarCount { get { return _bars == null ? 0 : _bars.Count; } }
-
-        public event EventHandler<OrderEventArgs> OrderWarning { add { } remove { } }
-        public event EventHandler DisplayNameChanged
-        {
-            add { StrategyBase.DisplayNameChanged += value; }
-            remove { StrategyBase.DisplayNameChanged -= value; }
-        }
 
         /// <summary>
         /// The strategy calculates a new bar.
@@ -334,6 +335,7 @@ namespace ValbeZa.API
             _bars.Add(bar);
             StrategyBase.Update();
             StrategyBase.UpdateCalculationSettings();
+            Update(true);
         }
 
         /// <summary>
@@ -345,6 +347,7 @@ namespace ValbeZa.API
                 return;
             OnLastPrice(quote);
             StrategyBase.MarketData(new Level1Args(quote));
+            OnLevel1(quote);
         }
 
         /// <summary>
