@@ -440,8 +440,12 @@ namespace ValbeZa.API
         #endregion
 
         #region SetUp
+        /// <summary>
+        /// The unit is set up: IsInitted.
+        /// </summary>
         public virtual void SetUp()
         {
+            mInitted = true;
         }
         #endregion
         

@@ -366,9 +366,10 @@ namespace ValbeZa.API
     /// </summary>
     internal sealed class StrategyStatisticsResults
     {
+        private int _barsSinceCalculation;
+
         public int TotalTrades { get; private set; }
         public double NetProfit { get; private set; }
-        public DateTime CalculatedAt { get; private set; }
 
         public void Calculate(IStrategy strategy)
         {
@@ -376,20 +377,16 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// With a bar interval, only the trades created in the last that many bars of the strategy's time frame count.
+        /// Unless forced, the statistics are recalculated once every intervalBars calls, one a bar.
         /// </summary>
-        public void Calculate(IStrategy strategy, bool full, int intervalBars, IProgress<int> progress)
+        public void Calculate(IStrategy strategy, bool force, int intervalBars, IProgress<int> progress)
         {
+            if (!force && ++_barsSinceCalculation < intervalBars)
+                return;
+            _barsSinceCalculation = 0;
             var trades = (strategy as StrategyBase)?.Trades?.ToList() ?? new List<ITrade>();
-            var timeFrame = strategy.TimeFrameEx;
-            if (!full && intervalBars > 0 && timeFrame != null)
-            {
-                var from = DateTime.Now - TimeSpan.FromTicks(timeFrame.Interval.Ticks * intervalBars);
-                trades = trades.Where(t => t.CreatedDateTime >= from).ToList();
-            }
             TotalTrades = trades.Count;
             NetProfit = trades.Sum(t => t.ClosedProfitLoss);
-            CalculatedAt = DateTime.Now;
             progress?.Report(100);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
@@ -68,6 +69,74 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.True(core.StrategyManager.StopStrategy(running));
 
             Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+        }
+
+        /// <summary>
+        /// A started strategy is inited by its running strategy: once its background actions end, the manager tells
+        /// the window that its history is loaded (the row repaints) and the running strategy raises HistoryLoaded.
+        /// </summary>
+        [Fact]
+        public void StartedStrategyReportsItsHistoryLoaded()
+        {
+            var (core, instrument, _) = StrategyCoreWithQuoteAt101("Loaded");
+            var manager = (ValbeZa.API.StrategyManager)core.StrategyManager;
+            var changed = new ManualResetEventSlim();
+            manager.RunningStrategyPropertyChanged += (s, e) => changed.Set();
+
+            var running = (ValbeZa.API.RunningStrategy)manager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("Loaded"), null, TwoBars(instrument));
+
+            // The background worker ends on the starting (UI) thread.
+            for (int i = 0; i < 50 && !changed.IsSet; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.True(changed.IsSet);
+            Assert.True(running.Inited);
+        }
+
+        /// <summary>
+        /// With a statistics interval of one bar, the bar the strategy calculates live recalculates its statistics in
+        /// the background: they count the trade that bar opened.
+        /// </summary>
+        [Fact]
+        public void LiveBarRecalculatesTheStrategysStatistics()
+        {
+            var (core, instrument, _) = StrategyCoreWithQuoteAt101("Stats");
+            var strategy = (ValbeZa.API.StrategyBase)core.ApiManager.CreateStrategy("Stats");
+            strategy.AutoStatisticsCalculationIntervalBars = 1;
+
+            core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, strategy, null, TwoBars(instrument));
+
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+            for (int i = 0; i < 50 && strategy.AutoStatisticsCalculationProgress < 100; i++)
+                Thread.Sleep(100);
+            Assert.Equal((1, 100), (strategy.BacktestStatisticsResults.TotalTrades, strategy.AutoStatisticsCalculationProgress));
+        }
+
+        /// <summary>
+        /// Stopping a running strategy tells the window once: a second Stop finds it stopped.
+        /// </summary>
+        [Fact]
+        public void StrategyIsStoppedOnce()
+        {
+            var (core, instrument, _) = StrategyCoreWithQuoteAt101("Once");
+            var manager = (ValbeZa.API.StrategyManager)core.StrategyManager;
+            var running = (ValbeZa.API.RunningStrategy)manager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("Once"), null, TwoBars(instrument));
+            var stopped = 0;
+            manager.RunningStrategyStopped += (s, e) => stopped++;
+
+            Assert.True(manager.StopStrategy(running));
+            running.Stop();
+
+            Assert.Equal((1, true), (stopped, running.Disposed));
+        }
+
+        private static BarStore TwoBars(Instrument instrument)
+        {
+            var bars = new BarStore(instrument, TimeFrame.Day1);
+            bars.AddRange(new[] { 100, 101.0 }.Select((c, i) => new Bar(new DateTime(2026, 1, 1).AddDays(i), c, c, c, c, 100)));
+            return bars;
         }
 
         /// <summary>
