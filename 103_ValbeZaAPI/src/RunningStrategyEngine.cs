@@ -412,20 +412,27 @@ namespace ValbeZa.API
     }
 
     /// <summary>
-    /// Stand-ins of the trade-system engine's processors: no option switcher, alert, entry signal, order state or stop
-    /// of the trade system is registered in this program (the strategy's own stop loss and profit target are orders of
-    /// its trading, StrategyBase), so each has nothing to process.
+    /// Re-evaluates the strategy's stops (its Stops: the working trailing stop) on each bar: the trailing stop follows
+    /// the bar's close (StrategyBase.UpdateCalculationSettings). Its stop loss and profit target are orders at fixed
+    /// prices, and the trailing stop follows closes, not quotes, so a quote or market-depth update changes none.
     /// </summary>
     internal sealed class StopProcessor
     {
         public void Process(RunningStrategy running, RunningStrategyPositionStatus status, object update, DateTime currentTime)
         {
+            if (status == RunningStrategyPositionStatus.BarUpdate)
+                running.StrategyBase.UpdateCalculationSettings();
         }
 
         public void Process(RunningStrategy running, object update, RunningStrategyPositionStatus status, DateTime currentTime)
         {
         }
     }
+
+    /// <summary>
+    /// Stand-ins of the trade-system engine's other processors: no option switcher, alert, entry signal or order state
+    /// of the trade system is registered in this program, so each has nothing to process.
+    /// </summary>
 
     internal sealed class OptionSwitcherManager
     {

@@ -1472,6 +1472,7 @@ namespace ValbeZa.API
                 CancelExit(_stopLossCalcSettings);
                 CancelExit(_profitTargetCalcSettings);
                 CancelExit(_trailStopCalcSettings);
+                Stops.Remove(_trailStopCalcSettings);
                 return;
             }
             if (IsExitOrder(order) || order.OrderDirection != (positionType == PositionType.Long ? OrderDirection.Buy : OrderDirection.Sell))
@@ -1526,6 +1527,9 @@ namespace ValbeZa.API
                 SignalName = settings == _trailStopCalcSettings ? "Trail stop" : type == OrderType.Stop ? "Stop loss" : "Profit target",
                 FromEntrySignal = entry.Name,
             }, false);
+            // A working trailing stop is one of the stops the running strategy re-evaluates each bar.
+            if (settings == _trailStopCalcSettings && !Stops.Contains(settings))
+                Stops.Add(settings);
         }
 
         internal void OnTradingExecution(object sender, ExecutionEventArgs e)

@@ -334,7 +334,7 @@ namespace ValbeZa.API
                 return;
             _bars.Add(bar);
             StrategyBase.Update();
-            StrategyBase.UpdateCalculationSettings();
+            // Its stops (the trailing stop) are re-evaluated by the trade container's stop processor.
             Update(true);
         }
 
