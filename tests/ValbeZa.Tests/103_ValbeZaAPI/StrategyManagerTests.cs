@@ -83,15 +83,10 @@ namespace ValbeZa.Tests.ValbeZaAPI
             var changed = new ManualResetEventSlim();
             manager.RunningStrategyPropertyChanged += (s, e) => changed.Set();
 
-            var running = (ValbeZa.API.RunningStrategy)manager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("Loaded"), null, TwoBars(instrument));
+            // Started off any UI thread, the background worker ends on a pool thread.
+            var running = (ValbeZa.API.RunningStrategy)System.Threading.Tasks.Task.Run(() => manager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("Loaded"), null, TwoBars(instrument))).Result;
 
-            // The background worker ends on the starting (UI) thread.
-            for (int i = 0; i < 50 && !changed.IsSet; i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            Assert.True(changed.IsSet);
+            Assert.True(changed.Wait(5000));
             Assert.True(running.Inited);
         }
 
