@@ -70,7 +70,8 @@ namespace ValbeZa.API
         private bool isRealTimeStrategy;
         private bool disposed;
         private StrategyBase strategyBase;
-        public int Id { get { return 0; } set { } }
+        private int id;
+        public int Id { get { return id; } set { id = value; } }
 
         private EventHandler historyLoaded;
 

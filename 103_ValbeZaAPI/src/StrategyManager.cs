@@ -20,6 +20,7 @@ namespace ValbeZa.API
         internal static readonly Guid PluginId = new Guid("5B0E2C71-8D4A-4F3E-9C61-0A7D2E4B9F13");
         private readonly List<RunningStrategy> _running = new List<RunningStrategy>();
         private readonly object _sync = new object();
+        private int _lastId;
 
         public override Guid Id { get { return PluginId; } }
         public override string Name { get { return "Strategy Manager"; } }
@@ -110,6 +111,7 @@ namespace ValbeZa.API
                 strategyBase.SetChart(chart, 0);
             lock (_sync)
             {
+                running.Id = ++_lastId;
                 running.Setup(instrument, timeFrame, bars);
                 _running.Add(running);
                 _shown.Add(running);

@@ -110,6 +110,23 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// The manager numbers its strategies in start order, and the window's sort keeps that order.
+        /// </summary>
+        [Fact]
+        public void StrategiesAreSortedInStartOrder()
+        {
+            var (core, instrument, _) = StrategyCoreWithQuoteAt101("Order");
+            var manager = (ValbeZa.API.StrategyManager)core.StrategyManager;
+            var first = manager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("Order"), null, TwoBars(instrument));
+            var second = manager.StartStrategy(instrument, TimeFrame.Minute1, core.ApiManager.CreateStrategy("Order"), null, TwoBars(instrument));
+
+            manager.PerformStrategiesSort();
+
+            Assert.True(first.Id < second.Id);
+            Assert.Equal(new[] { first, second }, manager.GetRunningStrategies());
+        }
+
+        /// <summary>
         /// Stopping a running strategy tells the window once: a second Stop finds it stopped.
         /// </summary>
         [Fact]
