@@ -639,8 +639,9 @@ namespace ValbeZa.TradingManager
                     _executions.Add(execution);
                 }
                 OrderStateChanged?.Invoke(this, new OrderEventArgs(order));
-                NewExecution?.Invoke(this, new ExecutionEventArgs(execution));
+                // The execution changes the position and trade first, so its listeners see the position it leaves.
                 AddExecution(execution, null);
+                NewExecution?.Invoke(this, new ExecutionEventArgs(execution));
             }
             else
             {

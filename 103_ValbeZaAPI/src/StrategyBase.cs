@@ -1457,6 +1457,15 @@ namespace ValbeZa.API
             return tradingOrder != null && m_Orders.TryGetValue(tradingOrder.Id, out order) ? order : null;
         }
 
+        /// <summary>
+        /// An order of this strategy that the account answered before SubmitOrder returned becomes one of its orders.
+        /// </summary>
+        internal StrategyBase TakeOrder(ITradingOrder tradingOrder)
+        {
+            m_Orders[tradingOrder.Id] = new StrategyOrder(this, tradingOrder) { Name = tradingOrder.Name };
+            return this;
+        }
+
 		/// <summary>
 		/// positionType is the side of the position after the execution, Flat when it closed it. A fill of an entry
 		/// places the stop loss and profit target set up for its signal for the whole position; once the position is

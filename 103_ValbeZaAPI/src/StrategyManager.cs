@@ -256,7 +256,14 @@ namespace ValbeZa.API
         /// </summary>
         private StrategyBase Owner(ITradingOrder order)
         {
-            return order == null ? null : RunningStrategies.Cast<RunningStrategy>().Select(r => r.StrategyBase).FirstOrDefault(s => s.GetOrder(order) != null);
+            if (order == null)
+                return null;
+            var running = RunningStrategies.Cast<RunningStrategy>().ToList();
+            // An order the account fills while the strategy is still submitting it isn't among its orders yet: the
+            // strategy named on the order, running on its instrument, takes it.
+            return running.Select(r => r.StrategyBase).FirstOrDefault(s => s.GetOrder(order) != null)
+                ?? running.Where(r => Equals(r.Instrument, order.Instrument) && order.Strategies != null && order.Strategies.Contains(r.StrategyBase.Name))
+                    .Select(r => r.StrategyBase.TakeOrder(order)).FirstOrDefault();
         }
 
         private void OnNewExecution(object sender, ExecutionEventArgs e)

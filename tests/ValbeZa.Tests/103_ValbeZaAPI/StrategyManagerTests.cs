@@ -53,6 +53,28 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A live strategy's entry, which the simulated account fills while it is submitted, places the stop loss the
+        /// strategy set up, as in a backtest.
+        /// </summary>
+        [Fact]
+        public void LiveEntryFilledOnSubmitPlacesTheStopLoss()
+        {
+            var core = BacktesterTests.CompileStrategy("LiveStop", @"
+        protected override void OnCalculate()
+        {
+            if (Trade.PositionType != PositionType.Flat) return;
+            SetUpStopLoss(2);
+            SubmitOrder(new StrategyOrderParameters { Direction = OrderDirection.Buy, Type = OrderType.Market, Quantity = 1, SignalName = ""Entry"" });
+        }", "");
+            var (_, instrument, _) = StrategyCoreWithQuoteAt101(core);
+
+            core.StrategyManager.StartStrategy(instrument, TimeFrame.Day1, core.ApiManager.CreateStrategy("LiveStop"), null, TwoBars(instrument));
+
+            Assert.Equal(1, core.TradingManager.GetOpenedPosition(instrument).Quantity);
+            Assert.Contains(core.TradingManager.RegisteredOrders, o => o.Name == "Stop loss" && o.Type == OrderType.Stop && !o.IsOrderClosed);
+        }
+
+        /// <summary>
         /// A strategy whose CloseTradesOnStop the user turned off leaves its trade open when it is stopped.
         /// </summary>
         [Fact]
@@ -157,7 +179,11 @@ namespace ValbeZa.Tests.ValbeZaAPI
         /// </summary>
         private static (ICore core, Instrument instrument, TradingManagerTests.QuotesDatafeed quotes) StrategyCoreWithQuoteAt101(string name)
         {
-            var core = BacktesterTests.CompileStrategy(name, BacktesterTests.UpDownRule, "");
+            return StrategyCoreWithQuoteAt101(BacktesterTests.CompileStrategy(name, BacktesterTests.UpDownRule, ""));
+        }
+
+        private static (ICore core, Instrument instrument, TradingManagerTests.QuotesDatafeed quotes) StrategyCoreWithQuoteAt101(ICore core)
+        {
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.01 };
             var quotesConnection = new AccountConnection { ConnectionName = "Quotes", DatafeedManager = new TradingManagerTests.QuotesManager(core) };
             core.RealtimeManager.ConnectDatafeedAsync(quotesConnection, true, false).Wait();
