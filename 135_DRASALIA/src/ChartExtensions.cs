@@ -113,6 +113,8 @@ namespace DRASALIA
 	{
 		public int RectangleIndex = -1;
 		public bool Handled;
+		public Enums.MouseMode MouseMode;
+		public Enums.MouseAt MouseAt;
 	}
 
 	public static class MouseHelper
@@ -123,6 +125,16 @@ namespace DRASALIA
 		public static MouseModeTest GetMouseModeTest(IChartPanelObject o, ChartPanel spnl, ChartPanel dpnl, int x, int y, MouseOperation mop)
 		{
 			return new MouseModeTest { RectangleIndex = dpnl != null && o.GetRectangle(dpnl).Contains(x, y) ? 0 : -1 };
+		}
+
+		/// <summary>
+		/// Hands the object's mouse mode to the chart: the object stays selected while it moves, drags or is pending.
+		/// </summary>
+		public static void UpdateMouseModeTest(ChartPanel spnl, ChartPanel dpnl, IChartPanelObject o, MouseModeTest mt)
+		{
+			var chart = (dpnl ?? spnl).MarketChart;
+			chart.MouseModeObject = mt.MouseMode == Enums.MouseMode.None || mt.MouseMode == Enums.MouseMode.Up ? null : o;
+			chart.MouseModeTest = mt;
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace DRASALIA
         /// <summary>
         /// Defaults to Ocb; callers set it for other group kinds.
         /// </summary>
-        public OrderGroupKind GroupKind = OrderGroupKind.Ocb;
+        public OrderGroupKind GroupKind = OrderGroupKind.OCO;
 
         #endregion Intialize
 

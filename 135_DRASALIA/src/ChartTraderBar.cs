@@ -332,9 +332,9 @@ namespace DRASALIA
 		protected void Confirm(ChartPanel pnl)
 		{
 			_confirmed = true;
-			ValbeZa.UserInterface.GUIHelper.ConvertToTemplate(this);
+			GUIDedicatedHelper.ConvertToTemplate(this);
 			this.UpdateState();
-			pnl.PnlChart.Rebuild(true);
+			pnl.MarketChart.Mark2Invalidate(true);
 			pnl.Invalidate();
 		}
 
@@ -399,15 +399,15 @@ namespace DRASALIA
 			GUIDedicatedHelper.SetOrderType(this, this.OrderType);
 			// A market order takes the chart's current price and is confirmed at once; other types
 			// go back to template form and wait for confirmation.
-			if (this.OrderType == (int) ETOrderType.Market)
+			if (this.OrderType == (int) ValbeZa.Plugins.OrderType.Market)
 			{
-				this.Price = spnl.PnlChart.CurrentPrice;
+				this.Price = spnl.MarketChart.CurrentPrice;
 				Confirm(spnl);
 			}
 			else
 				GUIDedicatedHelper.ConvertToTemplate(this);
 
-			spnl.PnlChart.Rebuild(true);
+			spnl.MarketChart.Mark2Invalidate(true);
 			spnl.Invalidate();
 			this.UpdateState();
 			this.FireOrderRecalcNeeded(ActionType.Change, 1, this.Number);
@@ -438,7 +438,7 @@ namespace DRASALIA
 
 			// The raw value is validated against the selected instrument before it becomes the
 			// price.
-			value = ValbeZa.Helper.PriceHelper.ValidatePrice(value, pnl.PnlChart.SelectedChartInstrument.Instrument);
+			value = ValbeZa.Helper.PriceHelper.ValidatePrice(value, pnl.MarketChart.ChartProperties.BaseDataSerie.Instrument);
 
 			Price = value;
 
@@ -448,10 +448,10 @@ namespace DRASALIA
 
 			// Live charts move the order line directly; other modes mark the projection invalid so
 			// it is rebuilt.
-			if (pnl.PnlChart.Mode == Enums.ChartMode.Live)
-				pnl.PnlChart.UpdateLine(Action, value);
+			if (pnl.MarketChart.Mode == Enums.ChartMode.Live)
+				pnl.MarketChart.UpdateLine(Action, value);
 			else
-				pnl.PnlChart.ProjectionSetInvalid();
+				pnl.MarketChart.Mark2Invalidate(true);
 
 			pnl.Invalidate();
 		}
@@ -505,9 +505,9 @@ namespace DRASALIA
 			this.IsBelow = !this.IsBelow;
 			ActionChange(pnl);
 
-			ValbeZa.UserInterface.GUIHelper.ConvertToTemplate(this);
+			GUIDedicatedHelper.ConvertToTemplate(this);
 			this.UpdateState();
-			pnl.PnlChart.Rebuild(true);
+			pnl.MarketChart.Mark2Invalidate(true);
 			pnl.Invalidate();
 		}
 
@@ -535,8 +535,8 @@ namespace DRASALIA
 
 		#region Order type helpers
 
-		protected bool IsStopLimit => (OrderType == (int) ETOrderType.StopLimit);
-		protected bool IsMarket => (OrderType == (int) ETOrderType.Market);
+		protected bool IsStopLimit => (OrderType == (int) ValbeZa.Plugins.OrderType.StopLimit);
+		protected bool IsMarket => (OrderType == (int) ValbeZa.Plugins.OrderType.Market);
 
 		#endregion
 
@@ -566,45 +566,45 @@ namespace DRASALIA
 		{
 			// Each call creates a new SolidBrush, which the caller must dispose.
 			Brush fillBrush = null;
-			if (this is ValbeZa.UserInterface.ChartOrder)
+			if (this is ChartOrder)
 			{
 				var status = (int) this.GetOrderStatus();
 				switch (status)
 				{
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Pending:
+					case (int) ChartOrder.StatusType.Pending:
 						fillBrush = new SolidBrush(Color.Goldenrod);
 						break;
-					case (int)ETOrderState.PendingCancel:
+					case (int)OrderState.PendingCancel:
 						fillBrush = new SolidBrush(Color.Goldenrod);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Proposal:
+					case (int) ChartOrder.StatusType.Proposal:
 						fillBrush = new SolidBrush(Color.Cyan);
 						break;
-					case (int)ETOrderState.PendingReplace:
+					case (int)OrderState.PendingReplace:
 						fillBrush = new SolidBrush(Color.Cyan);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Inactive:
+					case (int) ChartOrder.StatusType.Inactive:
 						fillBrush = new SolidBrush(Color.LightBlue);
 						break;
-					case (int)ETOrderState.PartFilled:
+					case (int)OrderState.PartFilled:
 						fillBrush = new SolidBrush(Color.LightBlue);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Accepted:
+					case (int) ChartOrder.StatusType.Accepted:
 						fillBrush = new SolidBrush(Color.LightGray);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Filled:
+					case (int) ChartOrder.StatusType.Filled:
 						fillBrush = new SolidBrush(Color.LightGreen);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Cancelled:
+					case (int) ChartOrder.StatusType.Cancelled:
 						fillBrush = new SolidBrush(Color.LightPink);
 						break;
 
-					case (int) ValbeZa.UserInterface.ChartOrder.StatusType.Rejected:
+					case (int) ChartOrder.StatusType.Rejected:
 						fillBrush = new SolidBrush(Color.LightPink);
 						break;
 					default:
@@ -616,7 +616,7 @@ namespace DRASALIA
 			{
 				// Bars that are not chart orders are coloured by type: stop market sky blue, all
 				// others white smoke.
-				if (OrderType != (int) ETOrderType.StopMarket)
+				if (OrderType != (int) ValbeZa.Plugins.OrderType.StopMarket)
 				{
 					fillBrush = new SolidBrush(Color.WhiteSmoke);
 				}
@@ -683,7 +683,7 @@ namespace DRASALIA
 			//Orders with strategies: cross out the properties button
 			if (DedicatedTriggerType == "Provider Plugin"
 				&& !IsProposal
-				&& this is ValbeZa.UserInterface.ChartOrder
+				&& this is ChartOrder
 				&& !IsPending
 				&& GetOrderStatus() != ChartOrder.StatusType.Filled)
 			{
@@ -716,7 +716,7 @@ namespace DRASALIA
 				(this is ChartOrder) == false)
 			{
 				g.FillRectangle(new SolidBrush(Color.FromArgb(255, 238, 235)), _confirmRectangle); //clear color for confirm button
-				g.DrawImage(ValbeZa.UserInterface.Properties.Resources.check, _confirmRectangle.X + 2, _confirmRectangle.Y + 2, _confirmRectangle.Width - 5, _confirmRectangle.Height - 5);
+				g.DrawImage(DRASALIA.Tags.TagGeneralBarAppearance.PngConfirm, _confirmRectangle.X + 2, _confirmRectangle.Y + 2, _confirmRectangle.Width - 5, _confirmRectangle.Height - 5);
 
 				g.DrawRectangle(linePen, _confirmRectangle);
 			}
@@ -724,7 +724,7 @@ namespace DRASALIA
 
 		private Pen GetBoundsPen(ChartPanel pnl)
 		{
-			return pnl != null && pnl.PnlChart.IsSelected(this) ? new Pen(_ap.ColorText, 2) : new Pen(_ap.ColorLine);
+			return pnl != null && pnl.MarketChart.IsSelected(this) ? new Pen(_ap.ColorText, 2) : new Pen(_ap.ColorLine);
 		}
 
 		protected void DrawDefaultBoxes(ChartPanel pnl, Graphics g, object fillBrush)
@@ -749,7 +749,7 @@ namespace DRASALIA
 			if (!_confirmed && !IsProposal)
 			{
 				g.FillRectangle(Brushes.LightGreen, _confirmRectangle);
-				g.DrawImage(ValbeZa.UserInterface.Properties.Resources.check, _confirmRectangle.X + 2, _confirmRectangle.Y + 2, _confirmRectangle.Width - 5, _confirmRectangle.Height - 5);
+				g.DrawImage(DRASALIA.Tags.TagGeneralBarAppearance.PngConfirm, _confirmRectangle.X + 2, _confirmRectangle.Y + 2, _confirmRectangle.Width - 5, _confirmRectangle.Height - 5);
 			}
 		}
 
@@ -767,7 +767,7 @@ namespace DRASALIA
 		protected Brush GetTextBrush(ChartPanel pnl)
 		{
 			Color textColor;
-			if (pnl.PnlChart.IsSelected(this))
+			if (pnl.MarketChart.IsSelected(this))
 			{
 				textColor = _ap.ColorText;
 			}
@@ -777,13 +777,13 @@ namespace DRASALIA
 			}
 			else if (this is ChartOrder &&
 					 Instrument.OrderMode.Long == (Instrument.OrderMode) ((ChartOrder) this).OrderMode &&
-					 pnl.PnlChart.SelectedChartInstrument.Instrument.TickSize > pnl.PnlChart.CurrentPrice - Price)
+					 pnl.MarketChart.ChartProperties.BaseDataSerie.Instrument.TickSize > pnl.MarketChart.CurrentPrice - Price)
 			{
 				textColor = Color.DarkRed;
 			}
 			else if (this is ChartOrder &&
 					 Instrument.OrderMode.Short == (Instrument.OrderMode) ((ChartOrder) this).OrderMode &&
-					 pnl.PnlChart.SelectedChartInstrument.Instrument.TickSize > Price - pnl.PnlChart.CurrentPrice)
+					 pnl.MarketChart.ChartProperties.BaseDataSerie.Instrument.TickSize > Price - pnl.MarketChart.CurrentPrice)
 			{
 				textColor = Color.DarkRed;
 			}
@@ -831,7 +831,7 @@ namespace DRASALIA
 		{
 			// With GDI+ drawing a Brush is returned, otherwise the bare Color, so callers must
 			// cast to the right type.
-			return pnl.PnlChart.CurrentGDIPlus
+			return pnl.MarketChart.CurrentGDIPlus
 				? (object) new SolidBrush(_ap.ColorConfirmable)
 				: _ap.ColorConfirmable;
 		}
@@ -860,7 +860,7 @@ namespace DRASALIA
 			// kept in _orgY so later moves measure from it. Presses below the destination panel's
 			// height are left to the other handlers.
 			if (!mt.Handled && mt.MouseAt == Enums.MouseAt.Panel && CanMove &&
-			    (mop == MouseOperation.Down && y <= dpnl.Height))
+			    (mop == MouseOperation.LeftDown && y <= dpnl.Height))
 			{
 				_orgY = y;
 				mt.MouseMode = Enums.MouseMode.Move;
@@ -880,9 +880,9 @@ namespace DRASALIA
 
 			// Double-clicking the quantity box confirms only an unconfirmed bar that is not yet
 			// placed.
-			if (_qtyRectangle.Contains(p) && mop == MouseOperation.Double && !_confirmed && IsPlaced == false)
+			if (_qtyRectangle.Contains(p) && mop == MouseOperation.DoubleClick && !_confirmed && IsPlaced == false)
 			{
-				dpnl.Cursor = Cursors.Default;
+				dpnl.MarketChart.Cursor = Cursors.Default;
 				mt.MouseMode = Enums.MouseMode.Up;
 				mt.Handled = true;
 
@@ -890,7 +890,7 @@ namespace DRASALIA
 				return false;
 			}
 
-			if (_modeRectangle.Contains(p) && mop == MouseOperation.Down)
+			if (_modeRectangle.Contains(p) && mop == MouseOperation.LeftDown)
 			{
 				var contextMenu = new ContextMenuStrip();
 
@@ -919,7 +919,7 @@ namespace DRASALIA
 				items.Add(UIHelper.CreateUserHelpDocumentationMenuItem("ORDERS/ChartTradebar.htm#OrderSide"));
 
 				contextMenu.Items.AddRange(items.ToArray());
-				contextMenu.Show(dpnl, p);
+				contextMenu.Show(dpnl.MarketChart, p);
 
 				mt.MouseMode = Enums.MouseMode.Up;
 				mt.Handled = true;
@@ -927,7 +927,7 @@ namespace DRASALIA
 				return false;
 			}
 
-			if (_strategyRectangle.Contains(p) && mop == MouseOperation.Down && this is ChartOrder)
+			if (_strategyRectangle.Contains(p) && mop == MouseOperation.LeftDown && this is ChartOrder)
 			{
 				var contextMenu = new ContextMenuStrip();
 
@@ -958,7 +958,7 @@ namespace DRASALIA
 				items.Add(UIHelper.CreateUserHelpDocumentationMenuItem("ORDERS/ChartTradebar.htm#Strategy"));
 
 				contextMenu.Items.AddRange(items.ToArray());
-				contextMenu.Show(dpnl, p);
+				contextMenu.Show(dpnl.MarketChart, p);
 
 				mt.MouseMode = Enums.MouseMode.Up;
 				mt.Handled = true;
@@ -969,14 +969,14 @@ namespace DRASALIA
 
 			if (mt.MouseMode == Enums.MouseMode.Drag)
 			{
-				_oldCursor = dpnl.Cursor;
-				dpnl.Cursor = Cursors.Hand;
+				_oldCursor = dpnl.MarketChart.Cursor;
+				dpnl.MarketChart.Cursor = Cursors.Hand;
 			}
 			else if (mt.MouseMode == Enums.MouseMode.Up)
 			{
 				if (_oldCursor != null)
 				{
-					dpnl.Cursor = _oldCursor;
+					dpnl.MarketChart.Cursor = _oldCursor;
 					_oldCursor = null;
 				}
 			}
@@ -988,13 +988,13 @@ namespace DRASALIA
 				return false;
 			}
 
-			if (mt.RectangleIndex == 0 && mop == MouseOperation.Down)
+			if (mt.RectangleIndex == 0 && mop == MouseOperation.LeftDown)
 			{
 				mt.MouseMode = Enums.MouseMode.Increase;
 				mt.Handled = true;
 			}
 
-			if (mop == MouseOperation.Double && _hitTriggerRectangle.Contains(p))
+			if (mop == MouseOperation.DoubleClick && _hitTriggerRectangle.Contains(p))
 			{
 				var contextMenu = new ContextMenuStrip();
 
@@ -1027,7 +1027,7 @@ namespace DRASALIA
 				items.Add(UIHelper.CreateUserHelpDocumentationMenuItem("ORDERS/ChartTradebar.htm#HitTrigger"));
 
 				contextMenu.Items.AddRange(items.ToArray());
-				contextMenu.Show(dpnl, p);
+				contextMenu.Show(dpnl.MarketChart, p);
 
 				mt.MouseMode = Enums.MouseMode.Up;
 				mt.Handled = true;
@@ -1035,7 +1035,7 @@ namespace DRASALIA
 				return false;
 			}
 
-			if (mop == MouseOperation.Down)
+			if (mop == MouseOperation.LeftDown)
 			{
 				// The two panels can differ in height, so the cursor is put back at _orgY shifted
 				// by this difference to land on the same spot in the source panel.
@@ -1056,9 +1056,9 @@ namespace DRASALIA
 						mt.Handled = true;
 						_confirmed = false;
 						_orgY = y;
-						ValbeZa.UserInterface.GUIHelper.ConvertToTemplate(this);
+						GUIDedicatedHelper.ConvertToTemplate(this);
 						this.UpdateState();
-						spnl.PnlChart.UpdateProjection(dpnl, mousePos.X, mousePos.Y, false);
+						spnl.MarketChart.UpdateProjection(dpnl, mousePos.X, mousePos.Y, false);
 						// The mode is only written when it differs, so an already matching bar
 						// does not trigger a needless mode update.
 						if (OrderMode != orderMode)
@@ -1072,23 +1072,23 @@ namespace DRASALIA
 				return false;
 			}
 
-			if (mop == MouseOperation.Double && mt.RectangleIndex >= 1)
+			if (mop == MouseOperation.DoubleClick && mt.RectangleIndex >= 1)
 			{
 				mt.Handled = true;
 				AllowPriceChange = !AllowPriceChange;
-				dpnl.PnlChart.Rebuild();
+				dpnl.MarketChart.Mark2Invalidate(false);
 				dpnl.Invalidate();
 				return false;
 			}
 
 			// The && binds tighter than ||, so this runs on any mouse-up, or on a move only while
 			// the bar is in Move mode.
-			if (mop == MouseOperation.Move && _mouseMode == Enums.MouseMode.Move || mop == MouseOperation.Up)
+			if (mop == MouseOperation.Move && _mouseMode == Enums.MouseMode.Move || mop == MouseOperation.LeftUp)
 			{
 				double v;
 				// A price is sought from the values at y and at y - 1, one pixel apart; if one is
 				// found the bar becomes Pending and the drag stays handled.
-				if (TryGetPrice(spnl.PnlChart.ScreenToValue(y), spnl.PnlChart.ScreenToValue(y - 1), out v))
+				if (TryGetPrice(spnl.Projection.PrcPel(y, true), spnl.Projection.PrcPel(y - 1, true), out v))
 				{
 					_orgY = y;
 					mt.MouseMode = Enums.MouseMode.Pending;
@@ -1100,7 +1100,7 @@ namespace DRASALIA
 				{
 					// Without a price, a release or an active drag ends as Up so the cursor is
 					// restored; a plain move resets to None.
-					if (mop == MouseOperation.Up || mt.MouseMode == Enums.MouseMode.Drag)
+					if (mop == MouseOperation.LeftUp || mt.MouseMode == Enums.MouseMode.Drag)
 						mt.MouseMode = Enums.MouseMode.Up;
 					else
 						mt.MouseMode = Enums.MouseMode.None;
@@ -1109,7 +1109,7 @@ namespace DRASALIA
 
 			mt.Handled = true;
 
-			if (mt.MouseMode == Enums.MouseMode.Drag) dpnl.Cursor = Cursors.Cross;
+			if (mt.MouseMode == Enums.MouseMode.Drag) dpnl.MarketChart.Cursor = Cursors.Cross;
 			MouseHelper.UpdateMouseModeTest(spnl, dpnl, this, mt);
 
 			return false;
@@ -1129,10 +1129,10 @@ namespace DRASALIA
 		{
 			// Order bars are hidden while the editor is open so they do not cover it; IsEditing
 			// marks the chart as being edited.
-			foreach (var b in spnl.PnlChart.DataBoxes)
+			foreach (var b in spnl.MarketChart.DataBoxes)
 				if (b.Template is ChartOrder) //only hides order-bar
 					b.Template.Show = false;
-			spnl.PnlChart.IsEditing = true;
+			spnl.MarketChart.IsEditing = true;
 			var et = new ChartEditorTextBox(spnl, dpnl, del, value, shouldIgnoreMouseWheel);
 			// Fix runs deferred, after the text box is created and its bounds set.
 			this.RunDeferred(() => et.Fix(isOrderSize));
@@ -1141,10 +1141,10 @@ namespace DRASALIA
 
 		protected void ShowChartEditorComboBox(ChartPanel spnl, ChartPanel dpnl, Rectangle rect, IEnumerable<object> objects, int selectedIndex, ChartEditorComboBox.ChangeDelegate del)
 		{
-			foreach (var b in spnl.PnlChart.DataBoxes)
+			foreach (var b in spnl.MarketChart.DataBoxes)
 				if (b.Template is ChartOrder) //only hides order-bar
 					b.Template.Show = false;
-			spnl.PnlChart.IsEditing = true;
+			spnl.MarketChart.IsEditing = true;
 			var cb = new ChartEditorComboBox(spnl, dpnl, objects, selectedIndex, del);
 			this.RunDeferred(cb.Fix);
 			cb.Bounds = rect;
@@ -1198,7 +1198,7 @@ namespace DRASALIA
 				return new Rectangle();
 
 			// The marker sits at the right edge by default, or at x = 1 when left is set.
-			var loc = new Point(pnl.Width - 1, pnl.ValueToScreen(price));
+			var loc = new Point(pnl.Width - 1, (int) pnl.Projection.PrcPel(price, false));
 
 			if (left)
 			{
@@ -1213,7 +1213,7 @@ namespace DRASALIA
 
 			using (
 				var font = new Font(Helper.EditorFontFamily,
-					(float) (pnl.PnlChart.OrderDataBoxFontSize*pnl.PnlChart.Font.Size)))
+					(float) (pnl.MarketChart.OrderDataBoxFontSize*pnl.MarketChart.Font.Size)))
 			{
 				g.DrawString(priceText, font, text, loc.X, loc.Y + 2 - 8, sf);
 			}
@@ -1233,7 +1233,7 @@ namespace DRASALIA
 		public void OnSelect(bool selected, ChartPanel pnl)
 		{
 			if (!selected)
-				pnl.Cursor = Cursors.Default;
+				pnl.MarketChart.Cursor = Cursors.Default;
 		}
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace DRASALIA.Enums
         None, ChangePrice, ChangeQuantity, ChangeType, ChangeMode, 
         Cancel, Confirm, EditPrice, EditLimit = 10, EditStop = 16, EditStrategy = 9,
         ChangeHitTrigger = 11, Properties, ChangeOptionStrike, ChangeOptionExpiry, ChangeOptionType,
-        ToggleGroup = 17, FractionalQuantity
+        ToggleGroup = 17, FractionalQuantity, Panel
     }
 
     /// <summary>
@@ -24,6 +24,14 @@ namespace DRASALIA.Enums
 
     public enum MouseMode : byte
     {
-        None, Selected
+        None, Selected, Up, Drag, Move, Increase, Pending
+    }
+
+    /// <summary>
+    /// Whether the chart shows live data.
+    /// </summary>
+    public enum ChartMode : byte
+    {
+        Live, History
     }
 }

@@ -12,7 +12,7 @@ namespace DRASALIA.Tags {
 	/// abstract members. Layout sizes and shared brushes live here so stock and option bars line
 	/// up.
 	/// </summary>
-	public abstract class TagGeneralBarAppearance : Tag{
+	public abstract partial class TagGeneralBarAppearance : Tag{
         public static readonly Bitmap PngCancel;
         public static readonly Bitmap PngConfirm;
 
