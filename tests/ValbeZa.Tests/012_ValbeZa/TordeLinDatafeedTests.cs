@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Moq;
 using ValbeZa.Plugins;
@@ -46,7 +47,7 @@ namespace ValbeZa.Tests.TordeLin
         /// <summary>
         /// An order the trading manager places on the TordeLin account goes over the pipe to the
         /// wrapper, which submits it to the broker's stand-in; the stand-in's refusal comes back as
-        /// the order's Rejected state with the broker's reason.
+        /// the order's Rejected state with the broker's reason, for each of two orders placed together.
         /// </summary>
         [Fact]
         public void PlacedOrderComesBackWithTheBrokersAnswer()
@@ -61,12 +62,13 @@ namespace ValbeZa.Tests.TordeLin
                 var trading = new global::ValbeZa.TradingManager.TradingManager();
                 trading.Init(core);
                 trading.AddDatafeed(datafeed);
-                var order = trading.SubmitOrder(new Order4Place { Instrument = new Instrument(core) { Symbol = "IBM", Name = "IBM", PointValue = 1 }, OrderDirection = OrderDirection.Buy, Quantity = 100, Type = OrderType.Limit, Price = 120, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
-                for (var deadline = DateTime.Now.AddSeconds(30); order.State == OrderState.PendingSubmit && DateTime.Now < deadline; )
+                var instrument = new Instrument(core) { Symbol = "IBM", Name = "IBM", PointValue = 1 };
+                // Two orders placed together are both in flight over the pipe at once.
+                var orders = Enumerable.Range(0, 2).Select(_ => trading.SubmitOrder(new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 100, Type = OrderType.Limit, Price = 120, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true)).ToList();
+                for (var deadline = DateTime.Now.AddSeconds(30); orders.Any(o => o.State == OrderState.PendingSubmit) && DateTime.Now < deadline; )
                     Thread.Sleep(100);
 
-                Assert.Equal(OrderState.Rejected, order.State);
-                Assert.Equal("Not connected to the order server", order.DatafeedMessage);
+                Assert.All(orders, order => Assert.Equal((OrderState.Rejected, "Not connected to the order server"), (order.State, order.DatafeedMessage)));
             }
             finally
             {
