@@ -12,7 +12,17 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=":$(head -n1 "$num")"
 fi
 status=0
+out=$(mktemp)
 for ns in $(grep -rhoE "^namespace ValbeZa\.Tests\.[A-Za-z0-9_.]+" tests/ValbeZa.Tests --include=*.cs | awk '{print $2}' | sort -u); do
-  dotnet test tests/ValbeZa.Tests/ValbeZa.Tests.csproj --no-build --filter "FullyQualifiedName~$ns." "$@" || status=1
+  # A test host that could not open the display at all (it happens now and then under load) runs its part once more.
+  for try in 1 2; do
+    dotnet test tests/ValbeZa.Tests/ValbeZa.Tests.csproj --no-build --filter "FullyQualifiedName~$ns." "$@" > "$out" 2>&1
+    result=$?
+    [ $result -ne 0 ] && [ $try -eq 1 ] && grep -q "Could not open display" "$out" || break
+    echo "$ns: the test host could not open the display; running $ns again"
+  done
+  cat "$out"
+  [ $result -eq 0 ] || status=1
 done
+rm -f "$out"
 exit $status
