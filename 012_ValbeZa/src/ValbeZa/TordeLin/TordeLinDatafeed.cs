@@ -282,22 +282,6 @@ namespace ValbeZa.TordeLin
 
         public int GetQuantityDivider(IAccount account, IInstrument instrument) => 1;
 
-        /// <summary>
-        /// An order operation the broker refused: a submit is rejected, a replace or a cancel is
-        /// refused, with the broker's reason.
-        /// </summary>
-        private void ProcessOrderException(OrderExceptionMsg msg)
-        {
-            var states = new[] { OrderState.Rejected, OrderState.ReplaceRejected, OrderState.CancelRejected };
-            OrderChanged?.Invoke(this, new OrderChangedEventArgs
-            {
-                OrderNumber = msg.OrderNumber,
-                OrderState = states[(int)msg.OrderAction],
-                DatafeedMessage = msg.Message,
-                LastChange = DateTime.Now
-            });
-        }
-
         #endregion
 
         #region ICallbackProcessor
@@ -327,7 +311,7 @@ namespace ValbeZa.TordeLin
                     OrderChanged?.Invoke(this, ((OrderChangedEventArgsMsg)msg).Args);
                     break;
                 case MessageType.OrderException:
-                    ProcessOrderException((OrderExceptionMsg)msg);
+                    OrderChanged?.Invoke(this, ((OrderExceptionMsg)msg).ToOrderChangedEventArgs());
                     break;
                 case MessageType.DatafeedAccountChanged:
                     AccountChanged?.Invoke(this, ((DatafeedAccountChangedMsg)msg).Args);

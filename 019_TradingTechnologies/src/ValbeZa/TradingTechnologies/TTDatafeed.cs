@@ -268,18 +268,6 @@ namespace ValbeZa.TradingTechnologies
             OrderChanged?.Invoke(this, args);
         }
 
-        /// <summary>An order operation the wrapper could not carry out: the operation is refused.</summary>
-        private void ProcessOrderException(OrderExceptionMsg msg)
-        {
-            var state = msg.OrderAction == OrderExceptionMsg.Action.Replace ? OrderState.ReplaceRejected
-                : msg.OrderAction == OrderExceptionMsg.Action.Cancel ? OrderState.CancelRejected : OrderState.Rejected;
-            OrderChanged?.Invoke(this, new OrderChangedEventArgs
-            {
-                OrderNumber = msg.OrderNumber, OrderState = state, LastChange = DateTime.Now,
-                DatafeedMessage = msg.Message, DatafeedData = msg.DatafeedData,
-            });
-        }
-
         #endregion
 
         #region ICallbackProcessor
@@ -301,7 +289,7 @@ namespace ValbeZa.TradingTechnologies
                     OrderChanged?.Invoke(this, ((OrderChangedEventArgsMsg)msg).Args);
                     break;
                 case MessageType.OrderException:
-                    ProcessOrderException((OrderExceptionMsg)msg);
+                    OrderChanged?.Invoke(this, ((OrderExceptionMsg)msg).ToOrderChangedEventArgs());
                     break;
                 case MessageType.Exception:
                     var text = ((ExceptionMsg)msg).Message;

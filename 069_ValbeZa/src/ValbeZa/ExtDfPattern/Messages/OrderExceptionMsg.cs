@@ -1,6 +1,7 @@
 namespace ValbeZa.ExtDfPattern.Messages
 {
     using System;
+    using ValbeZa.Plugins;
 
     /// <summary>
     /// Error message for a failed order operation; its wire size adds fixed and string fields after
@@ -41,6 +42,20 @@ namespace ValbeZa.ExtDfPattern.Messages
         }
 
         public override byte Type => 39;
+
+        /// <summary>
+        /// The refused operation as the order's change: a submit is rejected, a replace or a cancel refused, with the
+        /// broker's reason.
+        /// </summary>
+        public OrderChangedEventArgs ToOrderChangedEventArgs()
+        {
+            var states = new[] { OrderState.Rejected, OrderState.ReplaceRejected, OrderState.CancelRejected };
+            return new OrderChangedEventArgs
+            {
+                OrderNumber = OrderNumber, OrderState = states[(int)OrderAction], LastChange = DateTime.Now,
+                DatafeedMessage = Message, DatafeedData = DatafeedData,
+            };
+        }
 
         /// <summary>
         /// The two 4-byte terms are fixed-width fields and the strings use the helper's encoded
