@@ -342,7 +342,8 @@ namespace ValbeZa.RealtimeManager
                     }
                     return;
                 }
-                if (forming != null)
+                // The closed bars are copied for BarClosed only when something listens.
+                if (forming != null && BarClosed != null)
                     closed = (BarStore)bars.Clone();
                 bars.Add(new Bar(time, price, price, price, price, quote.VolumeLast));
                 if (bars.Count > BarsKept)
