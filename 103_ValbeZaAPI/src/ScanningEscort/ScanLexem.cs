@@ -43,9 +43,8 @@ namespace ValbeZa.API.ScanningEscort
         public abstract object Clone();
 
         /// <summary>
-        /// The lexem's text as an editor shows it.
+        /// The lexem's text as an editor shows it; saved lines are read back from it.
         /// </summary>
-        [XmlIgnore]
         public string StringRepresentation { get; set; }
 
         /// <summary>

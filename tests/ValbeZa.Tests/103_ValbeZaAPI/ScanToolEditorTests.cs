@@ -98,5 +98,44 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 Assert.Equal(new[] { "High", "Low" }, lines());
             }
         }
+        /// <summary>
+        /// Save in an advanced calculation's editor copies its lines; Load of that text in another editor gives the
+        /// same lines, and OK the same calculation.
+        /// </summary>
+        [Fact]
+        public void SavedLinesLoadBackAsTheSameCalculation()
+        {
+            var tool = new ScanToolAdvCalculation(new ScanLexem[]
+            {
+                new ScanLexemSerie(ScanSerieType.Close, null, null, null), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Minus), new ScanLexemSerie(ScanSerieType.Open, null, null, null)
+            });
+            var loaded = new ScanToolAdvCalculation(new ScanLexem[0]);
+            using (var form = new Form())
+            {
+                var view = tool.CreatePopupView(null);
+                form.Controls.Add(view);
+                form.Show();
+                ((Button)view.Controls.Find("_buttonSave", true)[0]).PerformClick();
+                var saved = Clipboard.GetText();
+
+                var again = loaded.CreatePopupView(null);
+                form.Controls.Add(again);
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<LoadDataDialog>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Dispose();
+                    dialog.Controls.Find("Data", true)[0].Text = saved;
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                ((Button)again.Controls.Find("_buttonLoad", true)[0]).PerformClick();
+                ((Button)again.Controls.Find("_btnOk", true)[0]).PerformClick();
+            }
+
+            Assert.Equal("[Close - Open]", loaded.ToString());
+        }
     }
 }
