@@ -156,6 +156,8 @@ namespace ValbeZa.CoreComponents.Languages
                 Core.Settings.CurrentLanguage = cultureInfo.TwoLetterISOLanguageName;
 
                 Thread.CurrentThread.CurrentUICulture = cultureInfo;
+                // The program's UI culture: also for what runs later under a context captured before this.
+                CultureInfo.DefaultThreadCurrentUICulture = cultureInfo;
                 // Resource lookups use this culture rather than the thread culture, so it must
                 // follow the thread's UI culture or strings stay in the old language.
                 Resources.Culture = cultureInfo;

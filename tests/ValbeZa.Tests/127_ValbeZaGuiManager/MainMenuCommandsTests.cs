@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using ValbeZa.Plugins.Tasks;
 using System.Windows.Forms;
@@ -130,6 +132,44 @@ namespace ValbeZa.Tests.GuiManager
             Assert.Equal("Orders Log", refusal);
             Assert.Equal(0, refusedPanels);
             Assert.Equal(1, grantedPanels);
+        }
+
+        /// <summary>
+        /// Deutsch, as Languages > Deutsch selects it, is the program's UI culture from the next start on (on its
+        /// other threads too), and the orders log (behind its feature) shows its German headers.
+        /// </summary>
+        [Fact]
+        public void ChosenLanguageIsAppliedAtTheNextStart()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-gui-" + Guid.NewGuid().ToString("N"));
+            string workerCulture = null, header = null;
+            try
+            {
+                RunProgramIn(root, core => core.LanguageManager.SelectLanguage(CultureInfo.GetCultureInfo(core.LanguageManager.SupportedCustomerLanguages.Single(l => l.Name == "German").Code)));
+                CultureInfo.DefaultThreadCurrentUICulture = null;
+                RunProgramIn(root, core =>
+                {
+                    // A pool thread that inherits nothing from this thread (as code posted before the language was set).
+                    using (var done = new System.Threading.ManualResetEventSlim())
+                    {
+                        System.Threading.ThreadPool.UnsafeQueueUserWorkItem(_ => { workerCulture = CultureInfo.CurrentUICulture.Name; done.Set(); }, null);
+                        done.Wait();
+                    }
+                    var main = (FrmMainHost)core.GuiManager.MainWindow;
+                    core.FeatureManager.RegisterFeature(new GrantedFeature("OrdersLog"));
+                    main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Trading").DropDownItems[MainMenuItems.OrdersLog.ToString()].PerformClick();
+                    header = main.SubItems.OfType<ValbeZa.TradingGui.CtlOrdersLog>().Single().Controls.OfType<DataGridView>().Single().Columns["column5"].HeaderText;
+                });
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentUICulture = null;
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+
+            Assert.Equal("de", workerCulture);
+            Assert.Equal("Ordernummer", header);
         }
 
         private sealed class GrantedFeature : ValbeZa.Plugins.Features.FeatureBase

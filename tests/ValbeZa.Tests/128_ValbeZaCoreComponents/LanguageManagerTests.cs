@@ -41,6 +41,7 @@ namespace ValbeZa.Tests.CoreComponents
             finally
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
+                CultureInfo.DefaultThreadCurrentUICulture = null;
             }
         }
     }
