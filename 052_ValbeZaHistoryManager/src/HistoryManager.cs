@@ -205,7 +205,7 @@ namespace ValbeZa.HistoryManager
             AsyncGetHistory(requestId, EmptyDfId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
         }
 
-        public void AsyncGetHistory(int requestId,
+        public async void AsyncGetHistory(int requestId,
             Guid datafeedId,
             DatafeedHistoryRequest request,
             bool isMarketTimeOnly,
@@ -214,6 +214,9 @@ namespace ValbeZa.HistoryManager
             bool useBarCache)
         {
             LastRequest = request;
+            // A size of the bars that comes from the instrument (ticks, an ATR) is worked out before they are built.
+            if (request.TimeFrame.NeedsUpdate)
+                await request.TimeFrame.UpdateAsync(request.Instrument);
             var df = ResolveHistoryDatafeed(datafeedId, request, out var historyDatafeedId);
             if (useBarCache)
                 GetHistoryWithBarCache(requestId, request, isMarketTimeOnly, callback, milliseconds, useBarCache, df, historyDatafeedId);

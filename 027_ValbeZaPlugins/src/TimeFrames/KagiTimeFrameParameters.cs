@@ -153,6 +153,7 @@ namespace ValbeZa.Plugins.TimeFrames
         public async Task UpdateAsync(IInstrument instrument)
         {
             await SourceTimeFrame.UpdateAsync(instrument);
+            await Reversal.CalculateRawValueAsync(instrument, SourceTimeFrame);
         }
 
         #endregion

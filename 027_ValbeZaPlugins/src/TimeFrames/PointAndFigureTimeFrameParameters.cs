@@ -175,6 +175,7 @@ namespace ValbeZa.Plugins.TimeFrames
         public async Task UpdateAsync(IInstrument instrument)
         {
             await SourceTimeFrame.UpdateAsync(instrument);
+            await BoxSize.CalculateRawValueAsync(instrument, SourceTimeFrame);
         }
 
         #endregion

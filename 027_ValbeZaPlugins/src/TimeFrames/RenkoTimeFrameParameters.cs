@@ -76,6 +76,7 @@ namespace ValbeZa.Plugins.TimeFrames
         public async Task UpdateAsync(IInstrument instrument)
         {
             await SourceTimeFrame.UpdateAsync(instrument);
+            await BrickSize.CalculateRawValueAsync(instrument, SourceTimeFrame);
         }
 
         #region Equals

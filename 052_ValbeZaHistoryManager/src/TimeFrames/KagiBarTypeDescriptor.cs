@@ -9,7 +9,7 @@ namespace ValbeZa.HistoryManager.TimeFrames
 {
     /// <summary>
     /// Descriptor for Kagi bars: a line goes on until the price turns back by the reversal (in
-    /// the instrument's ticks), as the reversal bars do; they are built of the source time frame's bars.
+    /// the instrument's ticks, or its ATRs), as the reversal bars do; they are built of the source time frame's bars.
     /// </summary>
     internal sealed class KagiBarTypeDescriptor : IBarTypeDescriptor, ICloneable<IBarTypeDescriptor>, System.ICloneable
     {
@@ -88,7 +88,9 @@ namespace ValbeZa.HistoryManager.TimeFrames
 
         public IBarBuilder CreateBarBuilder(IInstrument instrument, ITimeFrame tf)
         {
-            return new ReversalBarBuilder(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Reversal, Math.Max(1, (int)Math.Round(((KagiTimeFrameParameters)tf.Parameters).Reversal.Value))));
+            var reversal = ((KagiTimeFrameParameters)tf.Parameters).Reversal;
+            var ticks = reversal.Type == NtbVariableType.Atr ? reversal.RawValue / instrument.TickSize : reversal.Value;
+            return new ReversalBarBuilder(instrument, new TimeFrame(DatafeedHistoryPeriodicity.Reversal, Math.Max(1, (int)Math.Round(ticks))));
         }
 
         public IBarBuilder CreateBarBuilder(IBarStore barStore)

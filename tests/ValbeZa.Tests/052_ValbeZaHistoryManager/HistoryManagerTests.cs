@@ -277,6 +277,42 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(atr, again.Result);
         }
 
+        /// <summary>
+        /// Renko bricks of an ATR box size are that many of the instrument's ATRs in the source time frame, not the
+        /// multiple itself.
+        /// </summary>
+        [Fact]
+        public async Task RenkoBricksOfAnAtrBoxSizeAreThatManyAtrs()
+        {
+            // NtbVariable reaches the history manager through the running core.
+            var core = new Mock<ICore>();
+            core.Setup(c => c.HistoryManager).Returns(_manager);
+            _datafeed.DataFrom = DateTime.Today.AddDays(-5);
+            _datafeed.DataTo = DateTime.Now;
+            _instrument.NativeTickSize = 0.25;
+            _instrument.AssignedExchange = Exchanges.Nasdaq;
+            var previous = CoreInstanse.Current;
+            CoreInstanse.SetCore(core.Object);
+            try
+            {
+                var factory = new ValbeZa.HistoryManager.TimeFrames.TimeFrameFactory();
+                factory.Init(core.Object);
+                var renko = factory.Create(DatafeedHistoryPeriodicity.Renko,
+                    new RenkoTimeFrameParameters(TimeFrame.Minute5, new NtbVariable(1, NtbVariableType.Atr)));
+
+                var bricks = await GetWithoutCache(renko, DateTime.Now.AddHours(-3), DateTime.Now);
+                var atr = await _manager.ATRAsync(_instrument, TimeFrame.Minute5);
+                Assert.True(atr > 1.5);
+                Assert.True(bricks.Count > 3);
+                for (var i = 1; i < bricks.Count - 1; i++)
+                    Assert.Equal(atr, Math.Abs(bricks[i].Close - bricks[i].Open), 9);
+            }
+            finally
+            {
+                CoreInstanse.SetCore(previous);
+            }
+        }
+
         [Fact]
         public async Task TickVolumeRangeAndRenkoBarsAreBuiltOfTheStoredMinutes()
         {
