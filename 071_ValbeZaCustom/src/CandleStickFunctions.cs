@@ -13,11 +13,13 @@ namespace ValbeZa.Custom
     {
         /// <summary>
         /// The trend over the strength bars before barsAgo, counted from barsAgo: 1 when the close
-        /// rose, -1 when it fell, 0 when it is flat or there are too few bars.
+        /// rose, -1 when it fell, 0 when it is flat or there are too few bars. A negative offset counts as
+        /// many bars back as its positive one (ReversalBarLong passes -1 where ReversalBarShort passes 1).
         /// </summary>
         public static int IsTrend(Indicator indicator, int strength, int barsAgo)
         {
-            if (strength <= 0 || barsAgo < 0 || indicator.ProcessingBarIndex < barsAgo + strength)
+            barsAgo = Math.Abs(barsAgo);
+            if (strength <= 0 || indicator.ProcessingBarIndex < barsAgo + strength)
                 return 0;
             double change = indicator.Close[barsAgo] - indicator.Close[barsAgo + strength];
             return Math.Sign(change);

@@ -37,9 +37,9 @@ namespace ValbeZa.Custom
 		{
 			   if (CandleStickFunctions.IsReversalBarLong(this)) 
 			 {
-					// The trend is taken with an offset of 1, as for the short pattern: a falling
-					// trend up to the bar that carries the arrow (a result of -1) is a match.
-					if (CandleStickFunctions.IsTrend(this, TrendStrength, 1)==-1)
+					// The offset of -1 is passed through to IsTrend as it stands. A match requires
+					// the call to return -1.
+					if (CandleStickFunctions.IsTrend(this, TrendStrength, -1)==-1)
 					{
 						   // The arrow is drawn on bar 1, two ticks below its low, so the mark
 						   // lands on the bar before the current one.
