@@ -205,7 +205,7 @@ namespace ValbeZa.HistoryManager
             AsyncGetHistory(requestId, EmptyDfId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
         }
 
-        public async void AsyncGetHistory(int requestId,
+        public void AsyncGetHistory(int requestId,
             Guid datafeedId,
             DatafeedHistoryRequest request,
             bool isMarketTimeOnly,
@@ -214,14 +214,20 @@ namespace ValbeZa.HistoryManager
             bool useBarCache)
         {
             LastRequest = request;
-            // A size of the bars that comes from the instrument (ticks, an ATR) is worked out before they are built.
+            Action getHistory = () =>
+            {
+                var df = ResolveHistoryDatafeed(datafeedId, request, out var historyDatafeedId);
+                if (useBarCache)
+                    GetHistoryWithBarCache(requestId, request, isMarketTimeOnly, callback, milliseconds, useBarCache, df, historyDatafeedId);
+                else
+                    QueueHistoryRequest(requestId, df, historyDatafeedId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
+            };
+            // A size of the bars that comes from the instrument (ticks, an ATR) is worked out before they are built;
+            // any other request goes on at once, on the caller's thread.
             if (request.TimeFrame.NeedsUpdate)
-                await request.TimeFrame.UpdateAsync(request.Instrument);
-            var df = ResolveHistoryDatafeed(datafeedId, request, out var historyDatafeedId);
-            if (useBarCache)
-                GetHistoryWithBarCache(requestId, request, isMarketTimeOnly, callback, milliseconds, useBarCache, df, historyDatafeedId);
+                request.TimeFrame.UpdateAsync(request.Instrument).ContinueWith(t => getHistory());
             else
-                QueueHistoryRequest(requestId, df, historyDatafeedId, request, isMarketTimeOnly, callback, milliseconds, useBarCache);
+                getHistory();
         }
 
         private IDatafeedHistory ResolveHistoryDatafeed(Guid datafeedId, DatafeedHistoryRequest request, out Guid realDatafeedId)
