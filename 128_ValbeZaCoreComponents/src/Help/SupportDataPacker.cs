@@ -156,7 +156,7 @@ namespace ValbeZa.CoreComponents.Help
         {
             if (!Directory.Exists(directory))
                 return;
-            var since = DateTime.Now.AddDays(-days);
+            var since = days < (DateTime.Now - DateTime.MinValue).TotalDays ? DateTime.Now.AddDays(-days) : DateTime.MinValue;
             foreach (var file in new DirectoryInfo(directory).GetFiles("*", SearchOption.AllDirectories).Where(f => f.LastWriteTime >= since && filter(f)))
                 entries.Add(new FileArchiveEntry(archiveFolder + "/" + file.FullName.Substring(directory.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/'), file.FullName));
         }

@@ -14,13 +14,16 @@ namespace ValbeZa.Tests.CoreComponents
     {
         /// <summary>
         /// Help > Create Support Ticket opens the support dialog; without a summary it asks for the required
-        /// fields, with one it packs the chosen files and uploads them with the ticket to the SupportTicketUrl
-        /// setting's address (a listener of this test) and says so.
+        /// fields, with one it packs the chosen files (the default choices, with the workspace that any File > Exit
+        /// leaves) and uploads them with the ticket to the SupportTicketUrl setting's address (a listener of this
+        /// test) and says so.
         /// </summary>
         [Fact]
         public void SupportTicketIsPackedAndUploadedFromTheHelpMenu()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-help-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "User", "Workspaces"));
+            File.WriteAllText(Path.Combine(root, "User", "Workspaces", "Default.xml"), "<workspace />");
             string required = null, sent = null, body = null;
             Exception error = null;
             using (var listener = new HttpListener())
@@ -81,6 +84,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Contains("Charts stay empty", body);
             Assert.Contains("name=file1", body);
             Assert.Contains("Logs/ValbeZa.log", body);
+            Assert.Contains("Workspaces/Default.xml", body);
         }
 
         /// <summary>
