@@ -222,6 +222,10 @@ namespace ValbeZa.Core
 
         private void Unload()
         {
+            // The single-instance guard goes first: the session's disconnect below can block for a minute,
+            // and a start made meanwhile would hand its command line to this closing instance.
+            _localIpc?.Dispose();
+            _oneInstance.Dispose();
             Session.RaiseDisconnectRequest();
             _applicationClose.Cancel();
             ClosingComponents?.Invoke(this, new ClosingEventArgs());
@@ -240,8 +244,6 @@ namespace ValbeZa.Core
             ((IDisposable)_envDesc?.NetworkStatus)?.Dispose();
             _envDesc?.Dispose();
             _cloudLock.Dispose();
-            _localIpc?.Dispose();
-            _oneInstance.Dispose();
             JobsScheduler.Dispose();
             ((IDisposable)TimerService).Dispose();
             if (_restartAfterUnload)
