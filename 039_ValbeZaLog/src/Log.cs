@@ -430,6 +430,7 @@ namespace ValbeZa.Log
             LogsCollector.Program.AppInitSignal.Reset();
             LogsCollector.Program.AppQuitSignal.Reset();
             LogsCollector.Target.BaseLogConfig = new LogsCollector.LogFilesConfig(logsDirectory);
+            LogsCollector.Utils.LastUploadedFile = Path.Combine(logsDirectory, "LogsCollector.LastUploaded");
             core.Loaded += (s, e) => LogsCollector.Program.AppInitSignal.Set();
             core.ApplicationCloseToken.Register(LogsCollector.Program.AppQuitSignal.Set);
             new LogsCollector(core).Init();

@@ -180,6 +180,7 @@ namespace ValbeZa.Log {
 				// are offered again on the next pass.
 				foreach (var entry in data.LogEntries)
 					alreadyUploaded.Add(entry.UniqueId);
+				Utils.LastUploaded = data.LastLogEntry;
 
 				// False also on success: it means "keep running", not "uploaded".
 				return false;

@@ -219,9 +219,22 @@ namespace ValbeZa.Log
 		internal static class Utils
 		{
 			/// <summary>
-			/// The time of the newest entry uploaded in an earlier session; entries up to it aren't sent.
+			/// The file LastUploaded is kept in between starts (set by the log plug-in).
 			/// </summary>
-			public static DateTime LastUploaded { get; set; } = DateTime.MinValue;
+			public static string LastUploadedFile { get; set; }
+
+			/// <summary>
+			/// The time of the newest entry uploaded, in this start or an earlier one; entries up to it aren't sent.
+			/// </summary>
+			public static DateTime LastUploaded
+			{
+				get
+				{
+					DateTime time;
+					return LastUploadedFile != null && File.Exists(LastUploadedFile) && DateTime.TryParse(File.ReadAllText(LastUploadedFile), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out time) ? time : DateTime.MinValue;
+				}
+				set { File.WriteAllText(LastUploadedFile, value.ToString("o", CultureInfo.InvariantCulture)); }
+			}
 
 			/// <summary>
 			/// Runs the request; false when it fails.
