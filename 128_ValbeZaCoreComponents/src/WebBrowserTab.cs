@@ -295,9 +295,8 @@ namespace ValbeZa.CoreComponents
       if (CbUrl.Text == String.Empty)
         return null;
 
-      // The address is lower-cased before it is used, so case-sensitive paths or query values are
-      // changed.
-      return new NavigateUrl(CbUrl.Text.ToLower(), GetBrowser().PluginsId, new LinkBrowser());
+      // The address is used as typed: paths and query values can be case-sensitive.
+      return new NavigateUrl(CbUrl.Text, GetBrowser().PluginsId, new LinkBrowser());
     }
 
     private void SetNavigating(bool isNavigating)
@@ -461,7 +460,7 @@ namespace ValbeZa.CoreComponents
       if (CbUrl.Text == String.Empty)
         return null;
 
-      return new NavigateUrl(CbUrl.Text.ToLower(), m_browser.PluginsId);
+      return new NavigateUrl(CbUrl.Text, m_browser.PluginsId);
     }
 
     private void OpenInBrowser(string url)

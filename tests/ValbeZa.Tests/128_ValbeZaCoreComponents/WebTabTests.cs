@@ -171,7 +171,7 @@ namespace ValbeZa.Tests.CoreComponents
         public void EnterInTheAddressBoxOpensThePage()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-webtab-" + Guid.NewGuid().ToString("N"));
-            const string page = "http://127.0.0.1:20511/typed/";
+            const string page = "http://127.0.0.1:20511/Typed/";
             string shown = null;
             Exception error = null;
             using (var listener = new HttpListener())
