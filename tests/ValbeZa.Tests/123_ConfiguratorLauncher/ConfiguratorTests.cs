@@ -21,7 +21,7 @@ namespace ValbeZa.Tests.Configurator
                 using (var window = new MainWnd())
                 {
                     window.Show();
-                    Assert.Equal(oldRoot + @"\", window.Controls["txtProfilePath"].Text);
+                    Assert.Equal(oldRoot + Path.DirectorySeparatorChar, window.Controls["txtProfilePath"].Text);
 
                     window.Controls["txtProfilePath"].Text = newRoot;
                     using (var answerer = new DialogAnswerer(window))
@@ -30,7 +30,7 @@ namespace ValbeZa.Tests.Configurator
                         Assert.Equal(2, answerer.Answered);
                     }
 
-                    Assert.Equal(newRoot + @"\", window.Controls["txtProfilePath"].Text);
+                    Assert.Equal(newRoot + Path.DirectorySeparatorChar, window.Controls["txtProfilePath"].Text);
                 }
                 Assert.Equal(newRoot, Globals.RootPath);
                 Assert.Equal("indicators", File.ReadAllText(Path.Combine(newRoot, Globals.PROF_IND_EXPORT_FILE)));

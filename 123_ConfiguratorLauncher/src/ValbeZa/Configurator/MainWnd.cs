@@ -40,12 +40,12 @@ namespace ValbeZa.Configurator
         }
 
         /// <summary>
-        /// Always appends a backslash, so the profile box ends in one even when the root path is
-        /// empty.
+        /// Always appends the platform's separator, so the profile box ends in one even when the root
+        /// path is empty.
         /// </summary>
         private string GetSafeRootPath()
         {
-            return Globals.RootPath + @"\";
+            return Globals.RootPath + Path.DirectorySeparatorChar;
         }
 
         private void SetProfilePath(string path)
@@ -218,11 +218,11 @@ namespace ValbeZa.Configurator
                 return;
 
             // delete all indicators
-            if (Directory.Exists(Globals.UserDataDir + Globals.INDICATORS + @"\"))
-                ValbeZa.API.IOHelper.DeleteDirectory(Globals.UserDataDir + Globals.INDICATORS + @"\", false);
+            if (Directory.Exists(Globals.UserDataDir + Globals.INDICATORS + Path.DirectorySeparatorChar))
+                ValbeZa.API.IOHelper.DeleteDirectory(Globals.UserDataDir + Globals.INDICATORS + Path.DirectorySeparatorChar, false);
 
-            if (Directory.Exists(Globals.DefaultDataDir + Globals.INDICATORS + @"\"))
-                ValbeZa.API.IOHelper.DeleteDirectory(Globals.DefaultDataDir + Globals.INDICATORS + @"\", false);
+            if (Directory.Exists(Globals.DefaultDataDir + Globals.INDICATORS + Path.DirectorySeparatorChar))
+                ValbeZa.API.IOHelper.DeleteDirectory(Globals.DefaultDataDir + Globals.INDICATORS + Path.DirectorySeparatorChar, false);
 
 
             MessageBox.Show("Indicator configurations cleared successfully!",
