@@ -1273,6 +1273,8 @@ namespace ValbeZa.TradingManager
                         CancelOrder(last, true);
                     return last != null;
                 case TradingActions.FlattenTrade:
+                    // Flattening is the Flatten feature's, as Trading > Flatten's is.
+                    Core.FeatureManager.EnsureFeatureAvailable("Flatten");
                     Flat(account, instrument);
                     return true;
                 default:

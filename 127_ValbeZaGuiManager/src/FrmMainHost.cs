@@ -344,8 +344,18 @@ namespace ValbeZa.GuiManager
             var chart = client as IChart ?? (client as IChartGroup)?.Charts.FirstOrDefault(c => (c as Control)?.Visible == true);
             if (chart?.ChartGroup != null && chart.ChartGroup.ProcessHotKey(keyData, chart))
                 return true;
-            if (chart?.Instrument != null && _core.TradingManager != null && _core.TradingManager.ProcessTradingKeys(keyData, chart.Instrument, _core.TimeFrame))
+            try
+            {
+                if (chart?.Instrument != null && _core.TradingManager != null && _core.TradingManager.ProcessTradingKeys(keyData, chart.Instrument, _core.TimeFrame))
+                    return true;
+            }
+            catch (InvalidOperationException exception)
+            {
+                // A hot key's action the edition refuses: the refusal is shown, as the Trading menu shows it.
+                _core.Log?.InfoException("GuiManager", exception);
+                System.Windows.Forms.MessageBox.Show(this, exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
+            }
             return base.ProcessCmdKey(ref msg, keyData);
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ValbeZa.Core;
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.Features;
 using ValbeZa.Plugins.Tasks;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
 using Xunit;
@@ -125,6 +127,33 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Same(trade, _core.TradingManager.GetTradesAsync(null, DateRangeFilterType.Closed, trade.LastChangeDateTime, DateTime.MaxValue).Result.Single());
             Assert.Equal((100 - 90) * 4, _core.TradingManager.GetTradeStates(trade).Single().ClosedProfitLoss, 6);
             Assert.Equal(2, _core.TradingManager.RegisteredOrders.Count(o => o.State == OrderState.Filled));
+        }
+
+        /// <summary>The test's own licence state: the edition grants Flatten.</summary>
+        private sealed class GrantedFlatten : FeatureBase
+        {
+            public override string Name => "Flatten";
+            public override bool IsAvailable => true;
+        }
+
+        /// <summary>
+        /// The Flatten hot key (F4 on action 18) checks the Flatten feature as Trading > Flatten does: under Free
+        /// it is refused and the position stays; once the edition grants Flatten it flattens.
+        /// </summary>
+        [Fact]
+        public void FlattenHotKeyIsRefusedWithoutTheFlattenFeature()
+        {
+            var trading = _core.TradingManager;
+            _core.KeyboardManager.SetKeyAction(trading.TradingKeyboardCategory, Keys.F4, (int)TradingActions.FlattenTrade, "Flatten");
+            Place(OrderDirection.Buy, 2);
+
+            var refusal = Assert.Throws<InvalidOperationException>(() => trading.ProcessTradingKeys(Keys.F4, _instrument, null));
+            Assert.Equal("The feature 'Flatten' is not available.", refusal.Message);
+            Assert.Equal(2, trading.GetOpenedPosition(_instrument).Quantity);
+
+            _core.FeatureManager.RegisterFeature(new GrantedFlatten());
+            Assert.True(trading.ProcessTradingKeys(Keys.F4, _instrument, null));
+            Assert.Null(trading.GetOpenedPosition(_instrument));
         }
 
         internal sealed class QuotesManager : DatafeedManagerBase
