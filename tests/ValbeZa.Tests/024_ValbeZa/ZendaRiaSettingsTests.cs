@@ -11,12 +11,9 @@ namespace ValbeZa.Tests.ZendaRia
     public class ZendaRiaSettingsTests
     {
         /// <summary>
-        /// The settings page that Trader's Yard > Settings opens: a box that depends on another is disabled while that one
-        /// is off, OK saves the boxes into the plug-in's settings (a new page shows them) and the notification choices into
-        /// the preferences.
+        /// The settings page that Trader's Yard > Settings opens, on a core started against the community's stand-in.
         /// </summary>
-        [Fact]
-        public void SettingsPageSavesItsChoices()
+        private static void WithSettingsPage(Action<ACore, CtlZendaRiaSettings> test)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
             using (var server = new ZendaRiaServer.ZendaRiaServer())
@@ -26,26 +23,57 @@ namespace ValbeZa.Tests.ZendaRia
                 var page = new CtlZendaRiaSettings(core.ZendaRiaManager);
                 try
                 {
-                    var restoreLayout = Field<CheckBox>(page, "cbRestoreLayout");
-                    restoreLayout.Checked = true;
-                    Assert.True(Field<CheckBox>(page, "cbRestoreMinimizedEmbeddedWindows").Enabled);
-                    restoreLayout.Checked = false;
-                    Assert.False(Field<CheckBox>(page, "cbRestoreMinimizedEmbeddedWindows").Enabled);
-                    var soundOnTrade = Field<CheckBox>(Field<Control>(page, "ctlNotificationSettings"), "cbSoundOnTrade");
-                    soundOnTrade.Checked = !core.PreferenceManager.ZendaRia.SoundOnTrade;
-
-                    page.SaveSettings();
-
-                    Assert.Equal(soundOnTrade.Checked, core.PreferenceManager.ZendaRia.SoundOnTrade);
-                    var again = new CtlZendaRiaSettings(core.ZendaRiaManager);
-                    Assert.False(Field<CheckBox>(again, "cbRestoreLayout").Checked);
-                    Assert.False(Field<CheckBox>(again, "cbRestoreMinimizedEmbeddedWindows").Enabled);
+                    test(core, page);
                 }
                 finally
                 {
                     page.ResetSettings();
                 }
             }
+        }
+
+        /// <summary>
+        /// A box that depends on another is disabled while that one is off, OK saves the boxes into the plug-in's
+        /// settings (a new page shows them) and the notification choices into the preferences.
+        /// </summary>
+        [Fact]
+        public void SettingsPageSavesItsChoices()
+        {
+            WithSettingsPage((core, page) =>
+            {
+                var restoreLayout = Field<CheckBox>(page, "cbRestoreLayout");
+                restoreLayout.Checked = true;
+                Assert.True(Field<CheckBox>(page, "cbRestoreMinimizedEmbeddedWindows").Enabled);
+                restoreLayout.Checked = false;
+                Assert.False(Field<CheckBox>(page, "cbRestoreMinimizedEmbeddedWindows").Enabled);
+                var soundOnTrade = Field<CheckBox>(Field<Control>(page, "ctlNotificationSettings"), "cbSoundOnTrade");
+                soundOnTrade.Checked = !core.PreferenceManager.ZendaRia.SoundOnTrade;
+
+                page.SaveSettings();
+
+                Assert.Equal(soundOnTrade.Checked, core.PreferenceManager.ZendaRia.SoundOnTrade);
+                var again = new CtlZendaRiaSettings(core.ZendaRiaManager);
+                Assert.False(Field<CheckBox>(again, "cbRestoreLayout").Checked);
+                Assert.False(Field<CheckBox>(again, "cbRestoreMinimizedEmbeddedWindows").Enabled);
+            });
+        }
+
+        /// <summary>
+        /// "Pop-up on a new message", ticked and saved with OK, is written to Config/Preferences.xml and read back
+        /// at the next start.
+        /// </summary>
+        [Fact]
+        public void PopupOnANewMessageIsKeptAtTheNextStart()
+        {
+            WithSettingsPage((core, page) =>
+            {
+                Field<CheckBox>(Field<Control>(page, "ctlNotificationSettings"), "cbPopupOnNewMessage").Checked = true;
+                page.SaveSettings();
+
+                var restarted = new global::ValmeTor.PreferenceManager.ValmeTorPreferenceManager();
+                restarted.Init(core);
+                Assert.True(restarted.ZendaRia.PopupNewMessage);
+            });
         }
 
         private static T Field<T>(object owner, string name)

@@ -1,5 +1,5 @@
 // The preference manager of ValmeTor.PreferenceManager (046), the core's IPreferenceManager: the user's
-// preferences, kept as XML in <user directory>/Config/Preferences.xml, with the mobile notifiers' settings. A
+// preferences, kept as XML in <user directory>/Config/Preferences.xml, with the mobile notifiers' and the community's settings. A
 // preference no one set has its type's default. The analyzer sessions, setups, escorts and risk parameters it would also hold stand nowhere in the
 // repository; those members throw NotSupportedException.
 using System;
@@ -295,11 +295,14 @@ namespace ValmeTor.PreferenceManager
                 return;
             foreach (var element in XDocument.Load(_configFilePath).Root.Elements())
             {
-                if (element.Name.LocalName == nameof(MobileNotifiers))
+                if (element.Name.LocalName == nameof(MobileNotifiers) || element.Name.LocalName == nameof(ZendaRia))
                 {
                     var doc = new System.Xml.XmlDocument();
                     doc.LoadXml(element.ToString());
-                    _mobileNotifiers.LoadSettings(doc, doc.DocumentElement);
+                    if (element.Name.LocalName == nameof(ZendaRia))
+                        _zendaRia.Restore(doc.DocumentElement);
+                    else
+                        _mobileNotifiers.LoadSettings(doc, doc.DocumentElement);
                     continue;
                 }
                 var property = GetType().GetProperty(element.Name.LocalName);
@@ -343,10 +346,13 @@ namespace ValmeTor.PreferenceManager
             Directory.CreateDirectory(Path.GetDirectoryName(_configFilePath));
             var mobileNotifiers = new System.Xml.XmlDocument().CreateElement(nameof(MobileNotifiers));
             _mobileNotifiers.SaveSettings(mobileNotifiers);
+            // The community (ZendaRia) settings are kept beside the plain preferences, as their own element.
+            var zendaRia = new System.Xml.XmlDocument();
+            _zendaRia.Save(zendaRia);
             new XDocument(new XElement("Preferences", GetType().GetProperties().Where(IsKept)
                     .Where(p => p.GetValue(this) != null)
                     .Select(p => new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(p.GetValue(this)))),
-                    XElement.Parse(mobileNotifiers.OuterXml)))
+                    XElement.Parse(mobileNotifiers.OuterXml), XElement.Parse(zendaRia.DocumentElement.OuterXml)))
                 .Save(_configFilePath);
             PreferencesUpdated?.Invoke(this, EventArgs.Empty);
         }

@@ -74,11 +74,11 @@ public sealed partial class CtlZendaRiaSettings : GuiSettingsBaseControl
 		try
 		{
 			// The video settings live as a JSON string; null fields are ignored so missing values
-			// keep the type's defaults.
+			// keep the type's defaults, and an empty string (Mono's user.config can hold one) gives the defaults.
 			val = JsonConvert.DeserializeObject<YouTubeSettings>(Properties.Settings.Default.YoutubeSettings, new JsonSerializerSettings
 			{
 				NullValueHandling = NullValueHandling.Ignore
-			});
+			}) ?? new YouTubeSettings();
 		}
 		catch (Exception arg)
 		{
