@@ -11,8 +11,10 @@
 // Columns, each symbol's at its last day: Symbol, Date, Open, High, Low, Close, Price (the close),
 // PricePrev (the day before's close), Volume, AvgVolume (of up to 20 days), Change (price less
 // PricePrev), ChangePercent, Gap and FromOpen (in %), Sma20Percent and Sma50Percent (price over the
-// 20- and 50-day average, in %), Rsi14, Atr14, Chg1YrPercent (price over the close a year before, in %); a column
-// that needs more days than the file has, or that this server does not compute, is empty.
+// 20- and 50-day average, in %), Rsi14, Atr14, Chg1YrPercent and Chg4Wk/12Wk/26Wk/52WkPercent (price over the close a
+// year or 4, 12, 26, 52 weeks before, in %); a column that needs more days than the file has, or that this server does
+// not compute, is empty. A filter's left side may also be a formula over [Column]s (+ - * / and brackets), computed
+// from the row's columns.
 // Run: EodScreenerServer.exe <bars.csv> [port]; then point the screener's address at the one it prints.
 using System;
 using System.Collections.Generic;
@@ -84,7 +86,7 @@ namespace EodScreenerServer
                     rsi = loss == 0 ? 100 : 100 - 100 / (1 + gain / loss);
                     atr = trueRanges.Skip(trueRanges.Count - 14).Average();
                 }
-                var yearAgo = days.LastOrDefault(b => b.Date <= last.Date.AddYears(-1));
+                Func<DateTime, double?> changeSince = since => days.LastOrDefault(b => b.Date <= since) is var before && before != null ? (last.Close / before.Close - 1) * 100 : (double?)null;
                 rows.Add(new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
                 {
                     ["Symbol"] = last.Symbol, ["Date"] = last.Date.ToString("yyyy-MM-dd", Invariant),
@@ -94,7 +96,9 @@ namespace EodScreenerServer
                     ["Change"] = last.Close - prev?.Close, ["ChangePercent"] = (last.Close / prev?.Close - 1) * 100,
                     ["Gap"] = (last.Open / prev?.Close - 1) * 100, ["FromOpen"] = (last.Close / last.Open - 1) * 100,
                     ["Sma20Percent"] = smaPercent(20), ["Sma50Percent"] = smaPercent(50), ["Rsi14"] = rsi, ["Atr14"] = atr,
-                    ["Chg1YrPercent"] = yearAgo == null ? (double?)null : (last.Close / yearAgo.Close - 1) * 100,
+                    ["Chg1YrPercent"] = changeSince(last.Date.AddYears(-1)), ["Chg4WkPercent"] = changeSince(last.Date.AddDays(-28)),
+                    ["Chg12WkPercent"] = changeSince(last.Date.AddDays(-84)), ["Chg26WkPercent"] = changeSince(last.Date.AddDays(-182)),
+                    ["Chg52WkPercent"] = changeSince(last.Date.AddDays(-364)),
                 });
             }
             return rows;
@@ -265,7 +269,7 @@ namespace EodScreenerServer
             }
         }
 
-        /// <summary>A quoted string, a number, or the value of the named column.</summary>
+        /// <summary>A quoted string, a number, a formula over [Column]s, or the value of the named column.</summary>
         private static object Operand(Dictionary<string, object> row, string text)
         {
             text = text.Trim();
@@ -273,6 +277,16 @@ namespace EodScreenerServer
                 return text.Substring(1, text.Length - 2);
             if (double.TryParse(text, NumberStyles.Float, Invariant, out var number))
                 return number;
+            if (text.IndexOf('[') >= 0)
+            {
+                // Each [Column] becomes its value (a formula over an empty column is empty), then the arithmetic is computed.
+                var values = Regex.Matches(text, @"\[(\w+)\]").Cast<Match>().Select(m => Operand(row, m.Groups[1].Value)).ToList();
+                if (values.Any(v => !(v is double)))
+                    return null;
+                var next = 0;
+                var formula = Regex.Replace(text, @"\[\w+\]", m => "(" + ((double)values[next++]).ToString("0.###############", Invariant) + ")");
+                return Convert.ToDouble(new System.Data.DataTable().Compute(formula, null), Invariant);
+            }
             if (!row.ContainsKey(text))
                 throw new ArgumentException("Unknown column " + text);
             return row[text];

@@ -63,7 +63,8 @@ namespace ValbeZa.Internal.Eod.Parameters
 		}
 
 		/// <summary>
-		/// The column the filter tests, in brackets (e.g. "[Sma20Percent]"); without one, the column named by Id.
+		/// The column the filter tests, in brackets (e.g. "[Sma20Percent]"), or a formula over such columns; without
+		/// one, the column named by Id.
 		/// </summary>
 		public string FilterExpression { get; set; }
 
@@ -87,7 +88,9 @@ namespace ValbeZa.Internal.Eod.Parameters
 				var value = CurrentValue;
 				if (IsDefault || value.FilterEntry != null)
 					return IsDefault ? null : value.FilterEntry;
-				var column = new Column(string.IsNullOrEmpty(FilterExpression) ? Id : FilterExpression.Trim('[', ']'));
+				// One column goes by its name; a formula (its first ']' not its last character) goes as it is written.
+				var column = new Column(string.IsNullOrEmpty(FilterExpression) ? Id
+					: FilterExpression.IndexOf(']') < FilterExpression.Length - 1 ? FilterExpression : FilterExpression.Trim('[', ']'));
 				var id = value.Id;
 				if (id == null && value.SortIndex.HasValue)
 					return value.SortIndex == 0 ? ApiHelper.Less(column, 0) : ApiHelper.Greater(column, value.SortIndex.Value);

@@ -22,13 +22,13 @@ namespace ValbeZa.Tests.EODScreener
     /// </summary>
     public class EodScreenerTests
     {
-        private static void WithScreener(Action<ScreenerManager, CtlEodScreener> test)
+        private static void WithScreener(Action<ScreenerManager, CtlEodScreener> test, bool isPro = false, params string[] bars)
         {
             var csv = Path.Combine(Path.GetTempPath(), "valbeza-screener-" + Guid.NewGuid().ToString("N") + ".csv");
             // Closes rising by 1, 2 and 3 a day: the price is +8.6 %, +15.7 % and +21.7 % over the 20 days' average
             // for AAA, BBB and CCC; DDD falls.
-            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume" }
-                .Concat(Enumerable.Range(0, 21).SelectMany(day => new[]
+            File.WriteAllLines(csv, new[] { "Symbol,Date,Open,High,Low,Close,Volume" }.Concat(bars)
+                .Concat(Enumerable.Range(0, bars.Length > 0 ? 0 : 21).SelectMany(day => new[]
                 {
                     Bar("AAA", day, 100 + day), Bar("BBB", day, 100 + 2 * day), Bar("CCC", day, 100 + 3 * day), Bar("DDD", day, 200 - day),
                 })));
@@ -37,7 +37,7 @@ namespace ValbeZa.Tests.EODScreener
                 ScreenerManager.Host = server.Address;
                 var manager = new ScreenerManager();
                 manager.Init(new ACore());
-                using (var screener = new CtlEodScreener(null, manager))
+                using (var screener = new CtlEodScreener(null, manager, isPro ? new EndOfDayScreenerWorkspaceItemState { IsPro = true } : null))
                     test(manager, screener);
             }
         }
@@ -83,6 +83,23 @@ namespace ValbeZa.Tests.EODScreener
 
                 Assert.Equal(new[] { "BBB", "CCC" }, Symbols(screener).OrderBy(s => s));
             });
+        }
+
+        /// <summary>
+        /// File > Fundamentals Professional: "Performance (2)" Over 2% screens its formula over the one-year and the 4-,
+        /// 12-, 26- and 52-week changes: AAA, up 1.8 % on every span, gives 1.8 / 4 * (1 + 4 * 1.8) = 3.69 and passes,
+        /// CCC, up 1 %, gives 1.25.
+        /// </summary>
+        [Fact]
+        public void ProPerformanceFilterScreensItsFormula()
+        {
+            WithScreener((manager, screener) =>
+            {
+                screener.Parameters.Parameters.Single(p => p.Id == "fpPerf2").SetValueByDisplayName("Over 2%");
+                Screen(screener);
+
+                Assert.Equal(new[] { "AAA" }, Symbols(screener));
+            }, true, Bar("AAA", -400, 100), Bar("AAA", 0, 101.8), Bar("CCC", -400, 100), Bar("CCC", 0, 101));
         }
 
         /// <summary>
