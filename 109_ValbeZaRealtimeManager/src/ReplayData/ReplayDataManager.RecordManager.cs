@@ -190,6 +190,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
                     }
             }
             item.ReplayStart = item.TimeFrom;
+            ReplayDataManagerSaver.CheckAskBidAvailability(item);
             return item;
         }
     }

@@ -129,6 +129,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 _recordingItem = null;
                 item.State = ReplayDataState.Finished;
             }
+            ReplayDataManagerSaver.CheckAskBidAvailability(item);
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
         }
 
@@ -225,6 +226,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             item.State = ReplayDataState.Replaying;
             _datafeedManager.GetDatafeed().Connect(item);
+            RealtimeDatafeedConnected = true;
             ReplayDataConnected?.Invoke(this, new ReplayDataConnectedEventArgs(item, new HashSet<IInstrument>(item.Instruments), true));
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
         }

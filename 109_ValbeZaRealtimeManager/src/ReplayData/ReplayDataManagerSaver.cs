@@ -197,26 +197,26 @@ namespace ValbeZa.RealtimeManager.ReplayData
             return instruments.Keys;
         }
 
-#if UNRESOLVED_API
+        /// <summary>
+        /// Sets the item's AskBidExists: whether its recorded quotes hold a bid and an ask.
+        /// </summary>
         public static void CheckAskBidAvailability(IReplayDataItem dataItem)
         {
-            // This path is built from the name alone, without the date and id parts used by
-            // CreateDbFileName.
-            string connectionString = CreateDbConnectionStringForWrite(GetDbPath(dataItem));
+            string connectionString = CreateDbConnectionStringForWrite(dataItem.DbName);
             using (var conn = new SqlCeConnection(connectionString))
             {
                 conn.Open();
                 using (var cmd = conn.CreateCommand())
                 {
-                    cmd.CommandText = sql.ASK_BID_SELECT_TOP_1;
+                    cmd.CommandText = sql.QUOTES_ASK_BID_SELECT_TOP_1;
                     using (var reader = cmd.ExecuteReader())
                     {
                         // The flag is reset first, so it ends up true only when the ask/bid query
                         // yields at least one row.
-                        dataItem.IsAskBidAvailable = false;
+                        dataItem.AskBidExists = false;
                         while (reader.Read())
                         {
-                            dataItem.IsAskBidAvailable = true;
+                            dataItem.AskBidExists = true;
                             break;
                         }
                     }
@@ -224,7 +224,6 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 conn.Close();
             }
         }
-#endif
 
         public void GetInstrumentsByItem(IReplayDataItem dataItem, Dictionary<IInstrument, int> instruments)
         {

@@ -92,7 +92,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
         public const string ASK_BID_INSERT =
             "INSERT INTO AskBid (Timestamp, InstrumentId, Bid, Ask) VALUES (@Timestamp, @InstrumentId, @Bid, @Ask)";
-        public const string ASK_BID_SELECT_TOP_1 = "SELECT TOP 1 Timestamp FROM AskBid";
+        /// <summary>A quote with a bid and an ask: the recorder writes them into Quotes.</summary>
+        public const string QUOTES_ASK_BID_SELECT_TOP_1 = "SELECT TOP 1 Timestamp FROM Quotes WHERE Bid > 0 AND Ask > 0";
         public const string ASK_BID_SELECT_FROM_TIME =
             "SELECT Timestamp, InstrumentId, Bid, Ask FROM AskBid WHERE Timestamp >= @timestamp ORDER BY Timestamp";
     }

@@ -24,7 +24,7 @@ namespace ValbeZa.Tests.RealtimeManager
         public override IDatafeedConnectParamsControl CreateConnectParamsControl() => null;
     }
 
-    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedLevel2, IDatafeedTimeSales, IDatafeedOptionInstruments
+    internal sealed class QuotesDatafeed : DatafeedBase, IDatafeedLevel1, IDatafeedLevel2, IDatafeedTimeSales, IDatafeedOptionInstruments, IDatafeedTicks
     {
         private readonly QuotesManager _manager;
         public QuotesDatafeed(QuotesManager manager, AccountConnection connection) : base(manager, connection) { _manager = manager; }
@@ -63,6 +63,8 @@ namespace ValbeZa.Tests.RealtimeManager
         public SubscribeType UnsubscribeTimeSales(Instrument instrument) => SubscribeType.TimeAndSales;
         public void Push(DatafeedTimeSalesInfo trade) => NewTimeSalesItem?.Invoke(this, new DatafeedTimeSalesInfoEventArgs(trade));
         public void Push(DayOHLCV day) => DayOHLCVChanged?.Invoke(this, new DayOHLCVEventArgs(day));
+        public void AsyncGetTicks(int requestId, IInstrument instrument, DateTime fromDateTime, DateTime toDateTime, DatafeedHistoryTicksCallback callback) { }
+        public void StopAsyncGetTicks(int requestId) { }
         public void Push(Instrument instrument, double last, DateTime time) =>
             NewQuote?.Invoke(this, new Level1QuoteEventArgs(new PersistentLevel1Quote(instrument, last + 0.25, last - 0.25, last, 10, 10, 1000, time)));
     }

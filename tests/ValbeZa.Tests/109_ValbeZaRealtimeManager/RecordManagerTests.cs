@@ -78,6 +78,51 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Null(afterClose);
         }
 
+        /// <summary>
+        /// A recording of an instrument whose tick datafeed is connected holds its bids and asks: the window's Play is
+        /// enabled, and a click on it plays the recorded prices to the instrument's subscriber.
+        /// </summary>
+        [Fact]
+        public void PlayInTheWindowPlaysARecordingWithBidAndAsk()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-records-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = (ValbeZa.RealtimeManager.RealtimeManager)core.RealtimeManager;
+            var replay = realtime.ReplayDataManager;
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var quotes = new QuotesManager(core);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var received = new List<double>();
+            realtime.SubscribeLevel1(instrument, q => { lock (received) received.Add(q.LastPrice); });
+
+            using (var form = new Form())
+            {
+                var window = (Control)realtime.Restore(new RecordingManagerGuiWorkspaceItemState(), null);
+                form.Controls.Add(window);
+                form.CreateControl();
+                var grid = window.Controls.OfType<DataGridView>().Single();
+                replay.StartRecording("Session", new List<Instrument> { instrument });
+                var item = replay.ReplayDataStoredItems.Single();
+                quotes.Datafeed.Push(instrument, 100, new DateTime(2024, 3, 5, 10, 0, 0));
+                quotes.Datafeed.Push(instrument, 101, new DateTime(2024, 3, 5, 10, 0, 1));
+                replay.StopRecording(item);
+                replay.ChangeReplaySpeed(item, 100);
+                Application.DoEvents();
+                lock (received)
+                    received.Clear();
+
+                var play = grid.Rows[0].Cells["Play"];
+                Assert.False(play.ReadOnly);
+                typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(play.ColumnIndex, 0) });
+                for (var i = 0; i < 200 && item.State != ReplayDataState.Finished; i++)
+                    System.Threading.Thread.Sleep(50);
+            }
+
+            Assert.Equal(new double[] { 100, 101 }, received);
+        }
+
         private static List<ToolStripItem> MainWindowMenuItems(Form window)
         {
             IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
