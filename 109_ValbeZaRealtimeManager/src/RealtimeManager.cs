@@ -308,6 +308,9 @@ namespace ValbeZa.RealtimeManager
 
         private void OnNewQuote(object sender, Level1QuoteEventArgs e)
         {
+            // During a replay the replayed instruments' prices come from the replay alone.
+            if (!(sender is IReplayDatafeed) && _replayDataManager.IsReplayed(e.TickData.Instrument))
+                return;
             if (e.TickData.FeedName == null)
                 e.TickData.FeedName = ((IDatafeed)sender).Name ?? string.Empty;
             ProcessLevel1Quote(e.TickData);

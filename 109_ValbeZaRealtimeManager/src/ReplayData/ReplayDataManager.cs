@@ -268,6 +268,15 @@ namespace ValbeZa.RealtimeManager.ReplayData
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
         }
 
+        /// <summary>
+        /// Whether the instrument's prices come from a replay that is played or paused.
+        /// </summary>
+        internal bool IsReplayed(IInstrument instrument)
+        {
+            lock (_sync)
+                return _items.Any(i => (i.State == ReplayDataState.Replaying || i.State == ReplayDataState.Paused) && i.Instruments.Any(x => x.Equals(instrument)));
+        }
+
         private void SetState(IReplayDataItem dataItem, ReplayDataState state)
         {
             ((ReplayDataItem)dataItem).State = state;

@@ -98,5 +98,45 @@ namespace ValbeZa.Tests.RealtimeManager
             realtime.DisconnectDatafeed(((IDatafeed)replayConnection).AccountConnection, true);
             Assert.Empty(realtime.ConnectedConnections);
         }
+
+        /// <summary>
+        /// During a replay the replayed instrument's prices come from the replay alone, and a market order placed
+        /// on the replay's account fills at the replayed price.
+        /// </summary>
+        [Fact]
+        public void OrderOnTheReplayAccountFillsAtTheReplayedPrice()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var realtime = core.RealtimeManager;
+            var replay = realtime.ReplayDataManager;
+            var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
+            var quotes = new QuotesManager(core);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            replay.StartRecording("Session", new List<Instrument> { instrument });
+            var item = replay.ReplayDataStoredItems.Single();
+            quotes.Datafeed.Push(instrument, 100, new DateTime(2024, 3, 5, 10, 0, 0));
+            quotes.Datafeed.Push(instrument, 101, new DateTime(2024, 3, 5, 10, 0, 30));
+            replay.StopRecording(item);
+            var received = new List<double>();
+            realtime.SubscribeLevel1(instrument, q => { lock (received) received.Add(q.LastPrice); });
+            lock (received)
+                received.Clear();
+
+            replay.Start(item);
+            for (var i = 0; i < 200 && !received.Contains(100); i++)
+                Thread.Sleep(50);
+            replay.Pause(item);
+            quotes.Datafeed.Push(instrument, 150, DateTime.Now);
+            var account = core.TradingManager.GetAccount("Replay Datafeed");
+            var order = core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument, Account = account, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            replay.Stop(item);
+
+            Assert.Equal(new double[] { 100 }, received);
+            Assert.Equal(OrderState.Filled, order.State);
+            Assert.Same(account, order.Account);
+            Assert.Equal(100, core.TradingManager.GetOpenedPosition(instrument).Price);
+        }
     }
 }
