@@ -432,6 +432,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 string timeText = shortDateString + " " + hour + ":" + minute.ToString("00");
                 timeCell.Value = timeText;
             }
+            // A recording has no usable data until it ends, and its Stop stops it.
+            if (item.State == ReplayDataState.Recording)
+                row.Cells["Stop"].Value = null;
         }
     }
 }

@@ -36,13 +36,24 @@ namespace ValbeZa.RealtimeManager.ReplayData
     {
         public DataGridViewStopColumn()
         {
-            Image = ReplayGlyphs.Draw(ReplayGlyph.Stop, false);
+            CellTemplate = new DataGridViewStopCell();
         }
 
         public string StopToolTipText
         {
             get { return ToolTipText; }
             set { ToolTipText = value; }
+        }
+
+        /// <summary>A cell without an image of its own shows the stop glyph.</summary>
+        private sealed class DataGridViewStopCell : DataGridViewImageCell
+        {
+            private static readonly Image StopGlyph = ReplayGlyphs.Draw(ReplayGlyph.Stop, false);
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return value is Image ? value : StopGlyph;
+            }
         }
     }
 
