@@ -368,6 +368,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             if (replayDataItem.State == ReplayDataState.Replaying)
                 return;
+            // A replay that ended or paused shows Play again.
+            rowsById[replayDataItem.Id].Cells["Play"].Value = false;
             FillRow(rowsById[replayDataItem.Id], replayDataItem);
             CtlRecordManager_VisibilityChanged(null, EventArgs.Empty);
         }
