@@ -368,6 +368,8 @@ namespace ValbeZa.RealtimeManager.ReplayData
         {
             if (replayDataItem.State == ReplayDataState.Replaying)
                 return;
+            // A replay that ended or paused shows Play again.
+            rowsById[replayDataItem.Id].Cells["Play"].Value = false;
             FillRow(rowsById[replayDataItem.Id], replayDataItem);
             CtlRecordManager_VisibilityChanged(null, EventArgs.Empty);
         }
@@ -432,6 +434,9 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 string timeText = shortDateString + " " + hour + ":" + minute.ToString("00");
                 timeCell.Value = timeText;
             }
+            // A recording has no usable data until it ends, and its Stop stops it.
+            if (item.State == ReplayDataState.Recording)
+                row.Cells["Stop"].Value = null;
         }
     }
 }

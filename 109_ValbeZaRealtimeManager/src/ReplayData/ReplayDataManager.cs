@@ -129,6 +129,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
                 _recordingItem = null;
                 item.State = ReplayDataState.Finished;
             }
+            ReplayDataManagerSaver.CheckAskBidAvailability(item);
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
         }
 
@@ -225,6 +226,7 @@ namespace ValbeZa.RealtimeManager.ReplayData
 
             item.State = ReplayDataState.Replaying;
             _datafeedManager.GetDatafeed().Connect(item);
+            RealtimeDatafeedConnected = true;
             ReplayDataConnected?.Invoke(this, new ReplayDataConnectedEventArgs(item, new HashSet<IInstrument>(item.Instruments), true));
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
         }
@@ -264,6 +266,15 @@ namespace ValbeZa.RealtimeManager.ReplayData
             item.State = ReplayDataState.Finished;
             ReplayDataConnected?.Invoke(this, new ReplayDataConnectedEventArgs(item, new HashSet<IInstrument>(item.Instruments), false));
             ReplayDataItemChanged?.Invoke(this, new ReplaingItemChangedEventArgs(item));
+        }
+
+        /// <summary>
+        /// Whether the instrument's prices come from a replay that is played or paused.
+        /// </summary>
+        internal bool IsReplayed(IInstrument instrument)
+        {
+            lock (_sync)
+                return _items.Any(i => (i.State == ReplayDataState.Replaying || i.State == ReplayDataState.Paused) && i.Instruments.Any(x => x.Equals(instrument)));
         }
 
         private void SetState(IReplayDataItem dataItem, ReplayDataState state)
