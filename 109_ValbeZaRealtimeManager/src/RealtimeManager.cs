@@ -395,11 +395,16 @@ namespace ValbeZa.RealtimeManager
             GuiHandler.ShowLimitsOverflow((IDatafeed)sender, e.Limits, e.Details ?? string.Empty);
         }
 
-        /// <summary>A connected datafeed's own change of status (such as its connection lost) is told on.</summary>
+        /// <summary>
+        /// A connected datafeed's own change of status (such as its connection lost) is told on; one that became
+        /// disconnected or in error (a login refused after its connect returned) is disconnected, so Connect tries again.
+        /// </summary>
         private void OnDatafeedConnectionStatusChanged(object sender, EventArgs e)
         {
             var datafeed = (IDatafeed)sender;
             RaiseConnectionStatus(datafeed, datafeed.ConnectionStatus);
+            if (datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected || datafeed.ConnectionStatus == DatafeedConnectionStatus.Error)
+                DisconnectDatafeed(datafeed.AccountConnection, false);
         }
 
         /// <summary>

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using ValbeZa.Core;
+using ValbeZa.Helper;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Instruments;
 using Xunit;
@@ -47,6 +49,56 @@ namespace ValbeZa.Tests.RealtimeManager
             var realtime = LoadCore().RealtimeManager;
             realtime.ConnectDatafeedAsync(connection, true, false).Wait();
             Assert.False(realtime.IsAccountConnectionConnected(connection));
+        }
+
+        /// <summary>
+        /// A history datafeed, still connecting when its connect returns, that answers each request with its daily bars
+        /// of the days asked.
+        /// </summary>
+        private static Moq.Mock<IDatafeedHistory> ConnectHistoryDatafeed(ACore core, string name, params DateTime[] days)
+        {
+            var datafeed = new Moq.Mock<IDatafeedHistory>();
+            var manager = new Moq.Mock<IDatafeedManager>();
+            manager.Setup(m => m.Id).Returns(Guid.NewGuid());
+            manager.Setup(m => m.CreateDatafeed(Moq.It.IsAny<AccountConnection>())).Returns(datafeed.Object);
+            var connection = new AccountConnection { ConnectionName = name, DatafeedManager = manager.Object };
+            datafeed.Setup(d => d.AccountConnection).Returns(connection);
+            datafeed.Setup(d => d.DatafeedManager).Returns(manager.Object);
+            datafeed.Setup(d => d.ConnectionStatus).Returns(DatafeedConnectionStatus.Connecting);
+            datafeed.Setup(d => d.ConvertToSupportedRequest(Moq.It.IsAny<DatafeedHistoryRequest>())).Returns<DatafeedHistoryRequest>(r => r);
+            datafeed.Setup(d => d.AsyncGetHistory(Moq.It.IsAny<int>(), Moq.It.IsAny<DatafeedHistoryRequest>(), Moq.It.IsAny<DatafeedHistoryBarsCallback>()))
+                .Callback<int, DatafeedHistoryRequest, DatafeedHistoryBarsCallback>((id, r, callback) =>
+                {
+                    var bars = new BarStore(r.Instrument, r.TimeFrame);
+                    foreach (var day in days.Where(d => d >= r.FromDate && d <= r.ToDate))
+                        bars.Add(new Bar(day, 10, 11, 9, 10.5, 100));
+                    callback(datafeed.Object, id, r, bars);
+                });
+            core.RealtimeManager.ConnectDatafeedAsync(connection, true, false).Wait();
+            return datafeed;
+        }
+
+        /// <summary>
+        /// A datafeed that reports itself disconnected after its connect returned (a login refused later) leaves the
+        /// connected datafeeds, so Connect tries again, and another feed's history is not asked of it.
+        /// </summary>
+        [Fact]
+        public void ADatafeedDisconnectedAfterItsConnectLeavesTheConnectedDatafeeds()
+        {
+            var core = LoadCore();
+            var monday = new DateTime(2024, 3, 4);
+            var refused = ConnectHistoryDatafeed(core, "Refused");
+            ConnectHistoryDatafeed(core, "Served", monday, monday.AddDays(1), monday.AddDays(2));
+
+            refused.Setup(d => d.ConnectionStatus).Returns(DatafeedConnectionStatus.Disconnected);
+            refused.Raise(d => d.ConnectionStatusChanged += null, EventArgs.Empty);
+            Assert.False(core.RealtimeManager.IsAccountConnectionConnected(refused.Object.AccountConnection));
+
+            var request = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "ABC", Name = "ABC" }, TimeFrame.Day1, monday, monday.AddDays(4));
+            var history = Task.Run(() => core.HistoryManager.GetHistoryAsync(request));
+            Assert.True(history.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(3, history.Result.Count);
+            refused.Verify(d => d.AsyncGetHistory(Moq.It.IsAny<int>(), Moq.It.IsAny<DatafeedHistoryRequest>(), Moq.It.IsAny<DatafeedHistoryBarsCallback>()), Moq.Times.Never());
         }
 
         /// <summary>

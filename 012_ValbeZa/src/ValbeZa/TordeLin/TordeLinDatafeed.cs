@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using MbtDatafeedHistory;
 using ValbeZa.ExtDfPattern;
 using ValbeZa.ExtDfPattern.Messages;
@@ -23,10 +24,12 @@ namespace ValbeZa.TordeLin
         public const string LoginParameter = "Login";
         public const string PasswordParameter = "Password";
         public const string WrapperFileName = "ValbeZa.TordeLin.Wrapper.exe";
+        private const int LoginTimeout = 60000;
 
         private ExtDfServer _server;
         private readonly Level1Subscriptions _level1 = new Level1Subscriptions();
         private readonly Dictionary<int, HistoryRequestRelay> _historyRequests = new Dictionary<int, HistoryRequestRelay>();
+        private readonly ManualResetEvent _loginAnswered = new ManualResetEvent(false);
 
         public TordeLinDatafeed(IDatafeedManager manager, AccountConnection accountConnection)
             : base(manager, accountConnection)
@@ -45,8 +48,13 @@ namespace ValbeZa.TordeLin
             ConnectParameters = connectParams ?? new DatafeedConnectParameters();
         }
 
+        /// <summary>
+        /// Returns once the wrapper has answered the login with its status (Connected, or Disconnected when refused),
+        /// the wrapper has ended, or LoginTimeout has passed.
+        /// </summary>
         public override void Connect(AlroniaCancellationToken cancellationToken, bool isManualConnection)
         {
+            _loginAnswered.Reset();
             SetConnectionStatus(DatafeedConnectionStatus.Connecting);
             // CodeBase: where this assembly was loaded from, even when the loader runs a shadow copy of it.
             var folder = Path.GetDirectoryName(new Uri(typeof(TordeLinDatafeed).Assembly.CodeBase).LocalPath);
@@ -57,6 +65,7 @@ namespace ValbeZa.TordeLin
                 Login = GetParameter(LoginParameter),
                 Password = GetParameter(PasswordParameter)
             });
+            _loginAnswered.WaitOne(LoginTimeout);
         }
 
         private string GetParameter(string key)
@@ -86,6 +95,10 @@ namespace ValbeZa.TordeLin
                 return;
             }
             ConnectionStatus = status;
+            if (status != DatafeedConnectionStatus.Connecting)
+            {
+                _loginAnswered.Set();
+            }
             if (status == DatafeedConnectionStatus.Connected)
             {
                 _level1.SubscribeAll(_server);
@@ -328,6 +341,7 @@ namespace ValbeZa.TordeLin
         /// </summary>
         public void OnDisconnected()
         {
+            _loginAnswered.Set();
             if (_server != null && ConnectionStatus == DatafeedConnectionStatus.Connected)
             {
                 SetConnectionStatus(DatafeedConnectionStatus.ConnectionLost);
