@@ -208,9 +208,15 @@ namespace ValbeZa.Plugins
 
         #region Public methods
 
+        /// <summary>
+        /// The datafeed's symbol up to its contract suffix, which follows its last '.' (ES.C the continuous contract,
+        /// ES.B the back-adjusted one): the base keeps the '.', so the suffix is what is left. A symbol without one is
+        /// all base.
+        /// </summary>
         public string GetSymbolWithoutSuffix()
         {
-            return null;
+            var end = Symbol?.LastIndexOf('.') ?? -1;
+            return end < 0 ? Symbol : Symbol.Substring(0, end + 1);
         }
 
         #endregion

@@ -36,6 +36,22 @@ namespace ValbeZa.Tests.Plugins
         }
 
         /// <summary>
+        /// A mapped symbol's suffix follows its last '.': ES.C is the continuous contract (the Rithmic datafeed's check);
+        /// a symbol without one has no suffix.
+        /// </summary>
+        [Fact]
+        public void TheMappedSymbolsSuffixFollowsItsLastDot()
+        {
+            var id = Guid.NewGuid();
+            var instrument = new Instrument(new Mock<ICore>().Object) { Symbol = "ES", InstrumentType = InstrumentType.Future };
+            instrument.InsertMapItem(new InstrumentMapItem(id) { Symbol = "ES.C" });
+            Assert.True(Instrument.IsMappedSymbolSuffixIsContinuousContract(instrument.GetMappedSymbolSuffix(id)));
+
+            instrument.GetMapItem(id).Symbol = "ESZ4";
+            Assert.Equal("", instrument.GetMappedSymbolSuffix(id));
+        }
+
+        /// <summary>
         /// A clone copies the instrument and its own copies of the mappings; one without mappings clones too.
         /// </summary>
         [Fact]
