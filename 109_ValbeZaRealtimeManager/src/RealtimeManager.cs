@@ -261,13 +261,22 @@ namespace ValbeZa.RealtimeManager
                 lock (_sync)
                     _reconnecting.Remove(ac);
             var datafeed = GetDatafeed(ac);
-            if (datafeed == null)
-                return;
+            if (datafeed != null)
+                DisconnectDatafeed(datafeed, isManualDisconnect, true);
+        }
 
+        /// <summary>
+        /// Takes the datafeed off the connected ones; disconnect also disconnects the datafeed itself (a datafeed that
+        /// reported itself disconnected or in error keeps its status).
+        /// </summary>
+        private void DisconnectDatafeed(IDatafeed datafeed, bool isManualDisconnect, bool disconnect)
+        {
+            var ac = datafeed.AccountConnection;
             var instruments = _subscribers.GetLevel1SubscribedInstruments();
             var disconnected = new DatafeedDisconnectedEventArgs(datafeed, instruments, isManualDisconnect, true);
             DatafeedDisconnecting?.Invoke(this, disconnected);
-            RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnecting);
+            if (disconnect)
+                RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnecting);
 
             var level1 = datafeed as IDatafeedLevel1;
             if (level1 != null)
@@ -279,11 +288,13 @@ namespace ValbeZa.RealtimeManager
             lock (_sync)
                 _connected.Remove(datafeed);
 
-            datafeed.Disconnect(isManualDisconnect);
+            if (disconnect)
+                datafeed.Disconnect(isManualDisconnect);
             ac.IsConnectedAsDatafeed = false;
             ac.IsConnectedAsBroker = false;
 
-            RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
+            if (disconnect)
+                RaiseConnectionStatus(datafeed, DatafeedConnectionStatus.Disconnected);
             DatafeedDisconnected?.Invoke(this, disconnected);
         }
 
@@ -397,14 +408,15 @@ namespace ValbeZa.RealtimeManager
 
         /// <summary>
         /// A connected datafeed's own change of status (such as its connection lost) is told on; one that became
-        /// disconnected or in error (a login refused after its connect returned) is disconnected, so Connect tries again.
+        /// disconnected or in error (a login refused after its connect returned) leaves the connected datafeeds, so
+        /// Connect tries again.
         /// </summary>
         private void OnDatafeedConnectionStatusChanged(object sender, EventArgs e)
         {
             var datafeed = (IDatafeed)sender;
             RaiseConnectionStatus(datafeed, datafeed.ConnectionStatus);
             if (datafeed.ConnectionStatus == DatafeedConnectionStatus.Disconnected || datafeed.ConnectionStatus == DatafeedConnectionStatus.Error)
-                DisconnectDatafeed(datafeed.AccountConnection, false);
+                DisconnectDatafeed(datafeed, false, false);
         }
 
         /// <summary>
