@@ -37,7 +37,6 @@ namespace ValbeZa.API.Controls
             dgvTraceWindow.AutoGenerateColumns = false;
             colMessage.ValueType = typeof (string);
 
-            dgvTraceWindow.DataSource = display;
             dgvTraceWindow.AllowUserToResizeColumns = true;
             display.CollectionChanged += display_CollectionChanged;
         }
@@ -312,11 +311,9 @@ namespace ValbeZa.API.Controls
                 // The flag is cleared before rebinding. A message added after this point sets it
                 // again and is shown on the next tick.
                 isDirty = false;
-                // ObservableCollection is not an IBindingList, so the grid does not pick up its
-                // changes by itself. Detaching and reattaching the DataSource makes it read the
-                // rows again.
-                dgvTraceWindow.DataSource = null;
-                dgvTraceWindow.DataSource = display;
+                // The grid binds a copy, which no script's thread changes while the grid reads it
+                // (as it does again whenever its handle is created).
+                dgvTraceWindow.DataSource = display.ToList();
             }
         }
 

@@ -42,6 +42,38 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// A script that prints from its own thread while the window first shows: the window lists the newest 200 lines.
+        /// </summary>
+        [Fact]
+        public void OutputWindowShowsTheNewestLinesAScriptPrintsWhileItOpens()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-api-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var output = (Control)((ApiManager)core.ApiManager).Restore(new OutputWorkspaceStateItem(), null);
+            var script = new EmptyIndicator();
+            int printed = 0, shown = 0;
+            var printer = new System.Threading.Thread(() => { while (System.Threading.Volatile.Read(ref shown) == 0) script.Print("line " + printed++); });
+            using (var form = new Form())
+            {
+                form.Controls.Add(output);
+                var grid = output.Controls.OfType<DataGridView>().Single();
+                // Each bound row takes a moment, so the script's thread prints while the grid binds.
+                grid.RowsAdded += (s, e) => System.Threading.Thread.Sleep(1);
+                printer.Start();
+                while (System.Threading.Volatile.Read(ref printed) < 300)
+                    System.Threading.Thread.Sleep(1);
+                form.Show();
+                shown = 1;
+                printer.Join();
+                Func<string> last = () => grid.RowCount == 0 ? null : (string)grid.Rows[grid.RowCount - 1].Cells[0].Value;
+                WaitFor(() => grid.RowCount == 200 && last().EndsWith(" - line " + (printed - 1)));
+                Assert.Equal(200, grid.RowCount);
+                Assert.EndsWith(" - line " + (printed - 1), last());
+            }
+        }
+
+        /// <summary>
         /// The window shows new messages on its timer's tick.
         /// </summary>
         private static void WaitFor(Func<bool> condition)
