@@ -681,8 +681,6 @@ namespace ValbeZa.API
                 return;
             core.AlertManager?.ShowAlert(new ScriptAlert(message, soundLocation, showMessageBox), message);
             PlaySound(soundLocation);
-            if (showMessageBox)
-                core.GuiManager?.BeginInvoke(() => MessageBox.Show(message, DisplayName));
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace EconomicCalendarControls
             var row = SelectedRow();
             if (row == null || row.IsNull("Time"))
                 return;
-            alerts[row] = core.AlertManager.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = (DateTime)row["Time"], Reason = row["Currency"] + " " + row["Event"] });
+            alerts[row] = core.AlertManager.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = (DateTime)row["Time"], Reason = row["Currency"] + " " + row["Event"], IsActive = true });
         }
 
         private void DisableAlertCommand_Click(object sender, CommandEventArgs e)

@@ -231,7 +231,7 @@ namespace FinancialCalendarControls
         private void CreateTimeAlertCommand_Click(object sender, CommandEventArgs e)
         {
             var row = dataGridView.SelectedRows[0];
-            alerts[row] = core.AlertManager.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = GetReleaseTime(row), Reason = ((TrueeventEx)row.Tag).Name });
+            alerts[row] = core.AlertManager.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = GetReleaseTime(row), Reason = ((TrueeventEx)row.Tag).Name, IsActive = true });
         }
 
         private void DisableAlertCommand_Click(object sender, CommandEventArgs e)

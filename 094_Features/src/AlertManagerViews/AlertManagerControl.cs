@@ -259,7 +259,7 @@ namespace AlertManagerViews
             if (!_rows.TryGetValue(alert, out row))
                 return;
             row.Cells[activeCol.Index].Value = alert.IsActive;
-            row.Cells[referenceCol.Index].Value = alert.TriggerOn;
+            row.Cells[referenceCol.Index].Value = Enum.GetName(typeof(TriggerOnPriceType), alert.TriggerOn);
             row.Cells[instrumentCol.Index].Value = alert.Instrument;
             row.Cells[messageCol.Index].Value = alert.Reason;
             row.Cells[lastTriggerCol.Index].Value = alert.LastTriggerTime == DateTime.MinValue ? null : (object)alert.LastTriggerTime;

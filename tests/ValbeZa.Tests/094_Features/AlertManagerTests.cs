@@ -8,7 +8,12 @@ using ValbeZa.Core;
 using ValbeZa.Plugins;
 using System.Reflection;
 using System.Windows.Forms;
+using EconomicCalendarControls;
+using LoadRequests;
+using Nevron.UI.WinForm.Controls;
+using ValbeZa.FinancialCalendars;
 using Xunit;
+using static ValbeZa.Tests.GuiManager.GuiManagerTests;
 
 namespace ValbeZa.Tests.AlertManager
 {
@@ -56,6 +61,62 @@ namespace ValbeZa.Tests.AlertManager
         }
 
         /// <summary>
+        /// A time alert set on an economic calendar's release fires in the session that set it, without a box (it asks for
+        /// none; an alert that asks shows its message in one), and, kept as fired, not again after a restart.
+        /// </summary>
+        [Fact]
+        public void CalendarTimeAlertFiresOnceAndABoxShowsWhenAsked()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-alerts-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllLines(root + ".csv", new[] { "EventId,Currency,Importance,Name,Time,Actual,Forecast,Previous,Unit",
+                "1,USD,high,Payrolls," + DateTime.UtcNow.AddSeconds(5).ToString("s") + "Z,1,1,1,K" });
+            var hits = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            var boxes = new List<string>();
+            var refired = true;
+            using (var server = new CalendarServer.CalendarServer(root + ".csv"))
+            {
+                EconomicCalendarControl.Host = server.Address;
+                RunProgramIn(root, core =>
+                {
+                    core.AlertManager.Alert += (s, e) => { if (e.Action == AlertEventArgs.AlertAction.Hit) hits.Enqueue(((ITimeAlert)e.Alert).Reason); };
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<NTaskDialog>().Where(f => f.Visible).ToList().ForEach(f => { boxes.Add(f.Content); f.Close(); });
+                    timer.Start();
+                    var boxed = core.AlertManager.AddTimeAlert(new TimeAlertParams { FirstOccuranceDate = DateTime.Now, Reason = "boxed", Is2ShowMessageBox = true, IsActive = true });
+                    Pump(() => boxes.Count == 1);
+                    core.AlertManager.RemoveTimeAlert(boxed);
+                    using (var calendar = new EconomicCalendarControl(core))
+                    {
+                        calendar.CreateControl();
+                        calendar.LoadData(new LoadRequest(CalendarPeriodType.Today));
+                        Pump(() => calendar.IsOnceLoaded);
+                        ((DataGridView)calendar.GetType().GetProperty("DataGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calendar)).Rows[0].Selected = true;
+                        calendar.GetType().GetMethod("CreateTimeAlertCommand_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(calendar, new object[] { null, null });
+                    }
+                    Pump(() => hits.Count == 2);
+                    timer.Dispose();
+                });
+                RunProgramIn(root, core =>
+                {
+                    Thread.Sleep(2000);
+                    refired = core.AlertManager.TimeAlerts.Any(a => a.LastTriggerTime != default(DateTime));
+                });
+            }
+            // The calendar's client keeps this stand-in's session token; the next stand-in issues another.
+            typeof(EconomicCalendarControl).Assembly.GetType("Settings.HttpClientHelper").GetField("_cachedToken", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+
+            Assert.Equal(new[] { "boxed", "USD Payrolls" }, hits.ToArray());
+            Assert.Equal(new[] { "boxed" }, boxes);
+            Assert.False(refired);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (var until = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < until; Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        /// <summary>
         /// A price alert on the last price fires when a realtime quote crosses its price, not before,
         /// and only once.
         /// </summary>
@@ -90,7 +151,7 @@ namespace ValbeZa.Tests.AlertManager
                 var handle = panel.Handle;
                 var grid = panel.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
                 var row = grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single();
-                Assert.Equal(new object[] { "above 102", PriceAlertState.Activated }, new[] { row.Cells["messageCol"].Value, row.Cells["triggerAtCol"].Value });
+                Assert.Equal(new object[] { "Last", "above 102", PriceAlertState.Activated }, new[] { row.Cells["referenceCol"].FormattedValue, row.Cells["messageCol"].Value, row.Cells["triggerAtCol"].Value });
                 row.Selected = true;
                 panel.GetType().GetMethod("grdAlert_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(panel, new object[] { grid, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Delete) });
@@ -180,14 +241,16 @@ namespace ValbeZa.Tests.AlertManager
             var core = new ACore();
             core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
             var alert = core.AlertManager.AddPriceAlert(new PriceAlertParams { Instrument = new Instrument(core) { Symbol = "ABC" }, Price = 102, Reason = "a", IsActive = true });
+            string trigger = null;
             AnswerDialog(form =>
             {
+                trigger = Find<ComboBox>(form, c => true).Text;
                 Find<NumericUpDown>(form, n => true).Value = 105.5m;
                 Find<TextBox>(form, t => t.Text == "a").Text = "b";
                 Select(Find<ComboBox>(form, c => true), "Bid");
             });
             core.AlertManager.GuiHandler.ShowEditPriceAlert(null, alert);
-            Assert.Equal(Tuple.Create(105.5, TriggerOnPriceType.Bid, "b"), Tuple.Create(alert.Price, alert.TriggerOn, alert.Reason));
+            Assert.Equal(Tuple.Create("Last", 105.5, TriggerOnPriceType.Bid, "b"), Tuple.Create(trigger, alert.Price, alert.TriggerOn, alert.Reason));
 
             AnswerDialog(form => Find<NumericUpDown>(form, n => true).Value = 90, DialogResult.Cancel);
             core.AlertManager.GuiHandler.ShowEditPriceAlert(null, alert);

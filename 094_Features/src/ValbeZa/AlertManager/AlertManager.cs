@@ -23,6 +23,7 @@ namespace ValbeZa.AlertManager
         private readonly List<PriceAlert> _priceAlerts = new List<PriceAlert>();
         private readonly List<TimeAlert> _timeAlerts = new List<TimeAlert>();
         private readonly List<string> _recentSounds = new List<string>();
+        private readonly object _file = new object();
         private readonly Dictionary<IInstrument, Level1SubscribeDelegate> _subscriptions = new Dictionary<IInstrument, Level1SubscribeDelegate>();
         private Timer _timeAlertsTimer;
         private int _nextId;
@@ -373,6 +374,9 @@ namespace ValbeZa.AlertManager
         public void ShowAlert(IAlert alert, string message)
         {
             Core?.Log?.Info(InfoLogLevel.Alert, Name, message ?? alert.Parameter ?? string.Empty);
+            if (alert.Is2ShowPopup)
+                Core?.GuiManager?.BeginInvoke(() => Core.GuiManager.HostManager?.MsgBox.ShowMessage(message ?? alert.Parameter ?? string.Empty,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information));
         }
 
         /// <summary>
@@ -412,8 +416,7 @@ namespace ValbeZa.AlertManager
 
         private void OnAlert(IAlert alert, AlertEventArgs.AlertAction action)
         {
-            if (action != AlertEventArgs.AlertAction.Hit)
-                SaveAlerts();
+            SaveAlerts();
             Alert?.Invoke(this, new AlertEventArgs(alert, action));
         }
 
@@ -486,8 +489,9 @@ namespace ValbeZa.AlertManager
                     }
                 }));
 
-            using (var writer = new StreamWriter(AlertsFile))
-                new XmlSerializer(typeof(AlertsState)).Serialize(writer, state);
+            lock (_file)
+                using (var writer = new StreamWriter(AlertsFile))
+                    new XmlSerializer(typeof(AlertsState)).Serialize(writer, state);
         }
 
         private void LoadAlerts()

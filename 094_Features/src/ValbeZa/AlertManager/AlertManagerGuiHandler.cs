@@ -143,7 +143,7 @@ namespace ValbeZa.AlertManager
         private static bool EditPriceParams(Control parent, PriceAlertParams parameters)
         {
             var price = new NumericUpDown { Location = new Point(90, 38), Width = 150, DecimalPlaces = 5, Maximum = decimal.MaxValue, Minimum = 0, Value = (decimal)Math.Max(0, parameters.Price) };
-            var triggerOn = new ComboBox { Location = new Point(90, 68), Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
+            var triggerOn = new ComboBox { Location = new Point(90, 68), Width = 150, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
             triggerOn.Format += (s, e) => e.Value = Enum.GetName(typeof(TriggerOnPriceType), e.ListItem);
             triggerOn.Items.AddRange(new object[] { TriggerOnPriceType.Last, TriggerOnPriceType.Bid, TriggerOnPriceType.Ask });
             triggerOn.SelectedItem = parameters.TriggerOn == TriggerOnPriceType.None ? TriggerOnPriceType.Last : parameters.TriggerOn;
