@@ -75,14 +75,15 @@ namespace ValbeZa.Core.Packages
         }
 
         /// <summary>
-        /// Takes the package off the imported list and deletes its file.
+        /// Takes the package off the imported list and deletes its file, the copy its import kept in the packages folder.
         /// </summary>
         public void Remove()
         {
             RemoveInvalidPackage();
-            // The files its import wrote go with it (those of the kinds the core keeps).
-            foreach (var item in StorageItemStates.OfType<ImporterPackageItem>())
-                item.Remove(Core.Instance);
+            // The files its import wrote go with it (those of the kinds the core keeps); a package read back at a start
+            // knows them by their entries, written under the data directory.
+            foreach (var item in StorageItemStates)
+                (item as ImporterPackageItem ?? new ImporterPackageItem(item.Id, Path.GetFullPath(Path.Combine(Core.CurrentDataDirectory, item.Id)), FilePath)).Remove(Core.Instance);
             if (File.Exists(FilePath))
                 File.Delete(FilePath);
         }

@@ -369,6 +369,12 @@ namespace ValbeZa.Core.Packages
 					// even if a later step throws.
 					this.HandleWorkspaceItems(filePath, content);
 
+					// The package is kept in the packages folder, so that deleting it never deletes the user's own file.
+					var keptPath = Path.Combine(this.UserPackageManager.PackagesPath, Path.GetFileName(filePath));
+					if (!String.Equals(Path.GetFullPath(filePath), Path.GetFullPath(keptPath), StringComparison.OrdinalIgnoreCase))
+						File.Copy(filePath, keptPath, true);
+					filePath = keptPath;
+
 					List<PackageItem> importedFiles = null;
 					if (content.MiscellaneousItemZipEntries.Any())
 					{
@@ -404,7 +410,7 @@ namespace ValbeZa.Core.Packages
                 if (progressService != null)
                     progressService.ReportProgress(String.Format(LanguageManager.T["CorePackageManagerInternalErrorMessage"], filePath));
               
-				this.Log(LanguageManager.T["CorePackageManagerInternalErrorMessage"], LanguageManager.TranslationSource["PackageManagerMainList"], exception);
+				this.Log(String.Format(LanguageManager.T["CorePackageManagerInternalErrorMessage"], filePath), LanguageManager.TranslationSource["PackageManagerMainList"], exception);
                 return false;
             }
 

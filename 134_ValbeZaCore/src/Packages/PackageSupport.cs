@@ -93,8 +93,8 @@ namespace ValbeZa.Core.Packages
     internal static class WorkspaceItemStateUtility
     {
         /// <summary>
-        /// The states of the windows open in the main window, by id; each gets an id, the workspace's and its kind
-        /// where it has none.
+        /// The states of the documents open in the main window and of their parts, by id; each gets an id, the
+        /// workspace's and its kind where it has none.
         /// </summary>
         public static Dictionary<Guid, WorkspaceItemState> GetWorkspaceItemStates()
         {
@@ -103,17 +103,14 @@ namespace ValbeZa.Core.Packages
             if (root == null)
                 return result;
 
-            var pending = new Stack<WorkspaceItemState>();
-            var rootState = root.Save(new Dictionary<IWorkspaceItem, WorkspaceItemState>());
-            if (rootState != null)
-                pending.Push(rootState);
+            // Each document's own state: the main window's state keeps only those whose plug-in keeps no list.
+            var states = new Dictionary<IWorkspaceItem, WorkspaceItemState>();
+            var pending = new Stack<WorkspaceItemState>(root.SubItems.Select(item => item.Save(states)).Where(state => state != null));
             while (pending.Count > 0)
             {
                 var state = pending.Pop();
                 foreach (var sub in state.SubStates ?? new List<WorkspaceItemState>())
                     pending.Push(sub);
-                if (state == rootState)
-                    continue;
                 if (state.Id == Guid.Empty)
                     state.Id = Guid.NewGuid();
                 if (state.ItemType == WorkspaceItemTypes.None)

@@ -156,5 +156,32 @@ namespace ValbeZa.Tests.GuiManager
 
             Assert.Equal("Product", name);
         }
+
+        /// <summary>
+        /// Packages > Imported Packages saves the open windows' states into the package zip: with a Watch open (File >
+        /// Watch), the package holds the watch's state.
+        /// </summary>
+        [Fact]
+        public void ExportHoldsTheOpenWatch()
+        {
+            Package exported = null;
+            GuiManagerTests.RunProgram(core =>
+            {
+                var file = Path.Combine(core.GetDataDirectory(), "MyExport.zip");
+                var menu = core.GuiManager.MainWindow.MainMenuStrip.Items.OfType<ToolStripMenuItem>().ToList();
+                menu.Single(i => i.Text == "&File").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Replace("&", "") == "Watch").PerformClick();
+                GuiManagerTests.WhenShown(dialog =>
+                {
+                    GuiManagerTests.Descendants(dialog).OfType<ComboBox>().First(c => c.Text == "MyExport").Text = file;
+                    GuiManagerTests.Descendants(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                });
+                menu.Single(i => i.Text.Replace("&", "") == "Packages").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Imported Packages").PerformClick();
+                exported = PackageDeconstructor.Deconstruct(file);
+            });
+
+            var watch = exported.WatchWorkspaceItemStates.Single();
+            Assert.IsType<ValbeZa.WatchManager.WatchWorkspaceItemState>(watch);
+            Assert.Equal("WatchListId", watch.TypeId);
+        }
     }
 }

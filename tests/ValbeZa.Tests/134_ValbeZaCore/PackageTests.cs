@@ -33,6 +33,22 @@ namespace ValbeZa.Tests.CorePackages
         }
 
         /// <summary>
+        /// A package holding one indicator file, Indicators/My.nt.
+        /// </summary>
+        private static string WriteIndicatorsPackage(string root)
+        {
+            var file = Path.Combine(root, "Indicators.zip");
+            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            {
+                using (var entry = zip.CreateEntry(DeconstructorItemNames.Metadata).Open())
+                    new PackageMetadata { Name = "Indicators", Version = "1.0" }.Write(entry);
+                using (var entry = new StreamWriter(zip.CreateEntry("Indicators/My.nt").Open()))
+                    entry.Write("indicator");
+            }
+            return file;
+        }
+
+        /// <summary>
         /// An exported package (a zip of the workspace items) imports through the core's package manager: the
         /// package is listed with its watch list state, and is listed again on the next start.
         /// </summary>
@@ -53,7 +69,29 @@ namespace ValbeZa.Tests.CorePackages
             var package = core.PackageManager.GetImportedPackages().Cast<Package>().Single();
             Assert.Equal("MyExport", package.Name);
             Assert.Equal(watch.Id, package.WatchWorkspaceItemStates.Single().Id);
-            Assert.Equal(file, Start(root).PackageManager.GetImportedPackages().Single().FilePath);
+            Assert.Equal(Path.Combine(core.GetDataDirectory(), "Packages", "MyExport.zip"), Start(root).PackageManager.GetImportedPackages().Single().FilePath);
+        }
+
+        /// <summary>
+        /// A package read back at the next start is deleted with the files its import wrote, and the user's own zip it
+        /// was imported from stays; the import's log line is the text of its message.
+        /// </summary>
+        [Fact]
+        public void PackageDeletedAfterARestartTakesItsFilesAndLeavesTheUsersZip()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
+            var core = Start(root);
+            var file = WriteIndicatorsPackage(root);
+            Import(core, file);
+            var log = File.ReadAllText(core.Log.MainLogFile);
+
+            var restarted = Start(root);
+            restarted.PackageManager.GetImportedPackages().Single().Remove();
+
+            Assert.False(File.Exists(Path.Combine(restarted.GetDataDirectory(), "Indicators", "My.nt")));
+            Assert.True(File.Exists(file));
+            Assert.Empty(Start(root).PackageManager.GetImportedPackages());
+            Assert.Contains("Imported Packages: Extracting the package's files", log);
         }
 
         /// <summary>
@@ -66,14 +104,7 @@ namespace ValbeZa.Tests.CorePackages
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
             var core = Start(root);
-            var file = Path.Combine(root, "Indicators.zip");
-            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
-            {
-                using (var entry = zip.CreateEntry(DeconstructorItemNames.Metadata).Open())
-                    new PackageMetadata { Name = "Indicators", Version = "1.0" }.Write(entry);
-                using (var entry = new StreamWriter(zip.CreateEntry("Indicators/My.nt").Open()))
-                    entry.Write("indicator");
-            }
+            var file = WriteIndicatorsPackage(root);
 
             Import(core, file);
 
