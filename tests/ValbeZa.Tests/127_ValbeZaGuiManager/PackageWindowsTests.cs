@@ -127,17 +127,30 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
-        /// The view's "Create product..." opens the create-product dialog with its name field ("Product"); Cancel
-        /// closes it.
+        /// The view's "Create product..." opens the create-product dialog with its name field ("Product"); its OK sends
+        /// the request through the main-service session, and the dialog shows the session's refusal (the licence
+        /// server's stand-in); Cancel closes it.
         /// </summary>
         [Fact]
         public void CreateProductOpensItsDialog()
         {
-            string name = null;
+            string name = null, status = null, sessionStatus = null;
+            using (var server = new LicenseServer.RefusingMainService())
             GuiManagerTests.RunProgram(core =>
             {
                 PluginRegistry.LoadPlugin("PackageManagerMainList");
                 var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                var boxes = new Timer { Interval = 100 };
+                boxes.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.OfType<Nevron.UI.WinForm.Controls.NTaskDialog>().FirstOrDefault(f => f.Visible);
+                    if (box == null)
+                        return;
+                    boxes.Stop();
+                    status = box.Content;
+                    box.Buttons.Single(b => b.Text == "OK").PerformClick();
+                    ((Button)Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlCreateProduct>().Single().Controls["btnCancel"]).PerformClick();
+                };
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
@@ -146,15 +159,61 @@ namespace ValbeZa.Tests.GuiManager
                         return;
                     timer.Stop();
                     name = dialog.Controls["txtProductName"].Text;
-                    ((Button)dialog.Controls["btnCancel"]).PerformClick();
+                    boxes.Start();
+                    ((Button)dialog.Controls["btnOk"]).PerformClick();
                 };
                 timer.Start();
                 view.Controls.OfType<DataGridView>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Create product...").PerformClick();
                 timer.Dispose();
+                boxes.Dispose();
+                sessionStatus = core.TelteNor.ConnectionStatus.ToString();
                 view.FindForm().Close();
-            });
+            }, "-p", "App=" + server.Address);
 
             Assert.Equal("Product", name);
+            Assert.NotEqual("Connected", sessionStatus);
+            Assert.Equal("Create Product: " + sessionStatus, status);
+        }
+
+        /// <summary>
+        /// The view's "Products..." opens the products window: the grid of the main service's products with its five
+        /// columns and the three buttons; against the licence server's stand-in it shows the session's refusal.
+        /// </summary>
+        [Fact]
+        public void ProductsShowTheirGridAndTheSessionsRefusal()
+        {
+            int columns = 0, buttons = 0;
+            string status = null, sessionStatus = null;
+            using (var server = new LicenseServer.RefusingMainService())
+            GuiManagerTests.RunProgram(core =>
+            {
+                PluginRegistry.LoadPlugin("PackageManagerMainList");
+                var view = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlViewImportedPackages>().Single();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.OfType<Nevron.UI.WinForm.Controls.NTaskDialog>().FirstOrDefault(f => f.Visible);
+                    if (box == null)
+                        return;
+                    timer.Stop();
+                    var products = Application.OpenForms.Cast<Form>().SelectMany(GuiManagerTests.Descendants).OfType<CtlProducts>().Single();
+                    columns = products.Controls.OfType<DataGridView>().Single().Columns.Count;
+                    buttons = products.Controls.OfType<Button>().Count(b => b.Visible);
+                    status = box.Content;
+                    box.Buttons.Single(b => b.Text == "OK").PerformClick();
+                    products.FindForm().Close();
+                };
+                timer.Start();
+                view.Controls.OfType<DataGridView>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Products...").PerformClick();
+                timer.Dispose();
+                sessionStatus = core.TelteNor.ConnectionStatus.ToString();
+                view.FindForm().Close();
+            }, "-p", "App=" + server.Address);
+
+            Assert.Equal(5, columns);
+            Assert.Equal(3, buttons);
+            Assert.NotEqual("Connected", sessionStatus);
+            Assert.Equal("Products: " + sessionStatus, status);
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 
 using ValbeZa.Plugins;
+using ValbeZa.Plugins.TelteNor;
 
 namespace ValbeZa.Core.Packages.Controls
 {
@@ -54,8 +55,38 @@ namespace ValbeZa.Core.Packages.Controls
 	    #endregion
 
         #region >> SpeichernToolStripMenuItemClick <<
+        /// <summary>
+        /// OK: the main service checks that the name is new, then the product is requested from support by e-mail;
+        /// the dialog closes once the request has been sent.
+        /// </summary>
         private void SpeichernToolStripMenuItemClick(object a, EventArgs b)
         {
+            var name = txtProductName.Text.Trim();
+            var session = _core.TelteNor;
+            if (name.Length == 0)
+                ShowStatus(Properties.Resources.Str_CtlCreateProduct_ProductNameCannotBeEmpty);
+            else if (session.ConnectionStatus != TelteNorConnectionStatus.Connected)
+                ShowStatus(string.Format("{0}: {1}", Properties.Resources.Str_CtlCreateProduct_Title, session.ConnectionStatus));
+            else
+                session.CheckNewProductNameAsync(name, result =>
+                {
+                    if (!result.IsSuccessful)
+                        Import_ShowError(result.Exception);
+                    else if (!result.Value)
+                        ShowStatus(Properties.Resources.Str_CtlCreateProduct_ProductNameAlreadyExists);
+                    else
+                        _core.SendEmailToSupport(Properties.Resources.Str_CtlCreateProduct_RequestProductEmailSubject, string.Format(Properties.Resources.Str_CtlCreateProduct_RequestProductEmailBody, name),
+                            completeCallback: error => BeginInvoke(new Action(() =>
+                            {
+                                if (error != null)
+                                    Import_ShowError(error);
+                                else
+                                {
+                                    ShowStatus(Properties.Resources.Str_CtlCreateProduct_CreateProductRequestHasBeenSent);
+                                    EndDialog(DialogResult.OK);
+                                }
+                            })));
+                });
         }
 
         #endregion
@@ -71,6 +102,7 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> ShowStatus <<
         private void ShowStatus(string a)
         {
+            _core.GuiManager.HostManager.MsgBox.ShowMessage(FindForm(), a, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 #endregion		
 
@@ -103,7 +135,7 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> InitializeComponent <<
 
         /// <summary>
-        /// The product's name with OK and Cancel, each closing the dialog with its answer.
+        /// The product's name with OK, which sends the product request, and Cancel, which closes the dialog.
         /// </summary>
         private void InitializeComponent()
         {
@@ -112,7 +144,7 @@ namespace ValbeZa.Core.Packages.Controls
             txtProductName = new Nevron.UI.WinForm.Controls.NTextBox { Name = "txtProductName", Location = new System.Drawing.Point(110, 12), Size = new System.Drawing.Size(220, 21), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
             btnOk = new Nevron.UI.WinForm.Controls.NButton { Name = "btnOk", Text = "OK", Location = new System.Drawing.Point(174, 48), Size = new System.Drawing.Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             btnCancel = new Nevron.UI.WinForm.Controls.NButton { Name = "btnCancel", Text = "Cancel", Location = new System.Drawing.Point(255, 48), Size = new System.Drawing.Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnOk.Click += (sender, e) => EndDialog(DialogResult.OK);
+            btnOk.Click += SpeichernToolStripMenuItemClick;
             btnCancel.Click += (sender, e) => EndDialog(DialogResult.Cancel);
             Name = "CtlCreateProduct";
             Size = new System.Drawing.Size(342, 84);
@@ -123,6 +155,7 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> import_ShowError <<
         private void Import_ShowError(Exception a)
         {
+            ShowStatus(a.Message);
         }
 
         #endregion		

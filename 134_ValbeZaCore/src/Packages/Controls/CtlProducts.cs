@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.Controls;
 using ValbeZa.CoreHost;
@@ -67,8 +68,8 @@ namespace ValbeZa.Core.Packages.Controls
             // Calls the base first so inherited load behaviour runs before any product loading
             // here.
             base.OnLoad(e);
-
-
+            // Once the window is shown: the load may end in a message over it.
+            BeginInvoke(new Action(() => BtnGetProducts_Click(this, e)));
         }
         #endregion
 
@@ -76,12 +77,18 @@ namespace ValbeZa.Core.Packages.Controls
 
         private void RefreshProducts(IEnumerable<ILicensedProductDesc> a)
         {
+            dgvProducts.Rows.Clear();
+            foreach (var product in a ?? Enumerable.Empty<ILicensedProductDesc>())
+                dgvProducts.Rows[dgvProducts.Rows.Add(product.Id, product.Name, product.EncryptionKey, product.AuthorisationKey, product.RealLicenseRequestUrl)].Tag = product;
         }
 
         #endregion
         #region >> BtnCreateProduct_Click <<
         private void BtnCreateProduct_Click(object a, EventArgs b)
         {
+            using (var window = _core.GuiManager.CreateWindow(new CtlCreateProduct(_core), Properties.Resources.Str_CtlCreateProduct_Title, new CreateWindowSettings(), FindForm()))
+                if (window.ShowModal() == true)
+                    BtnGetProducts_Click(a, b);
         }
 
         #endregion
@@ -89,6 +96,14 @@ namespace ValbeZa.Core.Packages.Controls
         #region >> BtnGetProducts_Click <<
         private void BtnGetProducts_Click(object a, EventArgs b)
         {
+            var progress = _core.GuiManager.CreateProgressService(FindForm());
+            progress.Name = Properties.Resources.Str_CtlProducts_Title;
+            progress.Show();
+            BgwLoadProductsDesc_DoWork(progress, () =>
+            {
+                progress.Close();
+                progress.Dispose();
+            });
         }
 
         /// <summary>
@@ -97,19 +112,26 @@ namespace ValbeZa.Core.Packages.Controls
         /// </summary>
         private ILicensedProductDesc GetSelectedProduct()
         {
-            return null;
+            return dgvProducts.SelectedRows.Count == 1 ? dgvProducts.SelectedRows[0].Tag as ILicensedProductDesc : null;
         }
         #endregion
 
         #region >> BtnDeleteProduct_Click <<
+        /// <summary>
+        /// The main service has no operation that deletes a product: the product is taken off the list shown.
+        /// </summary>
         private void BtnDeleteProduct_Click(object a, EventArgs b)
         {
+            if (GetSelectedProduct() != null)
+                dgvProducts.Rows.Remove(dgvProducts.SelectedRows[0]);
         }
 
         #endregion
         #region >> DgvProducts_SelectionChanged <<
         private void DgvProducts_SelectionChanged(object a, EventArgs b)
-        {            
+        {
+            _selectedProduct = GetSelectedProduct();
+            btnDeleteProduct.Enabled = _selectedProduct != null;
         }
 
         #endregion        
@@ -131,8 +153,45 @@ namespace ValbeZa.Core.Packages.Controls
         #endregion
         #region >> InitializeComponent <<
 
+        /// <summary>
+        /// The products' grid (id, name, keys, licence request address) over the three buttons.
+        /// </summary>
         private void InitializeComponent()
         {
+            components = new Container();
+            dgvProducts = new AlroniaDataGridView();
+            dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn { Name = "colId", HeaderText = "Id" };
+            dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn { Name = "colName", HeaderText = "Name", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill };
+            dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn { Name = "colEncryptionKey", HeaderText = "Encryption key" };
+            dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn { Name = "colAuthorisationKey", HeaderText = "Authorisation key" };
+            dataGridViewTextBoxColumn5 = new DataGridViewTextBoxColumn { Name = "colLicenseRequestUrl", HeaderText = "Licence request" };
+            btnGetProducts = new Nevron.UI.WinForm.Controls.NButton { Name = "btnGetProducts", Text = "Get products", Location = new System.Drawing.Point(264, 266), Size = new System.Drawing.Size(106, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnCreateProduct = new Nevron.UI.WinForm.Controls.NButton { Name = "btnCreateProduct", Text = "Create product...", Location = new System.Drawing.Point(376, 266), Size = new System.Drawing.Size(106, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnDeleteProduct = new Nevron.UI.WinForm.Controls.NButton { Name = "btnDeleteProduct", Text = "Delete product", Location = new System.Drawing.Point(488, 266), Size = new System.Drawing.Size(106, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Enabled = false };
+            ((ISupportInitialize)dgvProducts).BeginInit();
+            SuspendLayout();
+
+            dgvProducts.Name = "dgvProducts";
+            dgvProducts.AllowUserToAddRows = false;
+            dgvProducts.AllowUserToDeleteRows = false;
+            dgvProducts.ReadOnly = true;
+            dgvProducts.MultiSelect = false;
+            dgvProducts.RowHeadersVisible = false;
+            dgvProducts.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvProducts.Location = new System.Drawing.Point(6, 6);
+            dgvProducts.Size = new System.Drawing.Size(588, 254);
+            dgvProducts.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            dgvProducts.Columns.AddRange(new DataGridViewColumn[] { dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn2, dataGridViewTextBoxColumn3, dataGridViewTextBoxColumn4, dataGridViewTextBoxColumn5 });
+            dgvProducts.SelectionChanged += DgvProducts_SelectionChanged;
+            btnGetProducts.Click += BtnGetProducts_Click;
+            btnCreateProduct.Click += BtnCreateProduct_Click;
+            btnDeleteProduct.Click += BtnDeleteProduct_Click;
+
+            Controls.AddRange(new Control[] { dgvProducts, btnGetProducts, btnCreateProduct, btnDeleteProduct });
+            Name = "CtlProducts";
+            Size = new System.Drawing.Size(600, 296);
+            ((ISupportInitialize)dgvProducts).EndInit();
+            ResumeLayout(false);
         }
 
         #endregion
@@ -144,6 +203,24 @@ namespace ValbeZa.Core.Packages.Controls
         /// </summary>
         private void BgwLoadProductsDesc_DoWork(IProgressService a, Action b)
         {
+            // The session asks the main service only once it is connected: until then the window shows why it is not.
+            var session = _core.TelteNor;
+            if (session.ConnectionStatus != TelteNorConnectionStatus.Connected)
+            {
+                b();
+                _core.GuiManager.HostManager.MsgBox.ShowMessage(FindForm(), string.Format("{0}: {1}", Properties.Resources.Str_CtlProducts_Title, session.ConnectionStatus), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            session.GetMyProductsAsync(result =>
+            {
+                b();
+                if (IsDisposed)
+                    return;
+                if (result.IsSuccessful)
+                    RefreshProducts(result.Value);
+                else
+                    _core.GuiManager.HostManager.MsgBox.ShowMessage(FindForm(), result.Exception.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            });
         }
 
         #endregion
