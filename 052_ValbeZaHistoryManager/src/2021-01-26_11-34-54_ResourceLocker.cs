@@ -12,11 +12,11 @@ namespace ValbeZa.HistoryManager
     /// </summary>
     internal class ResourceLocker<TResourceIdentificator> : IResourceLocker where TResourceIdentificator : class
     {
-        void IResourceLocker.LockResource(object identificator, bool lockForRead) =>
-            LockResource((TResourceIdentificator)identificator, lockForRead);
+        void IResourceLocker.LockResource(object identificator, bool lockForRead, ReaderWriterLockSlim resource) =>
+            LockResource((TResourceIdentificator)identificator, lockForRead, resource);
 
-        void IResourceLocker.UnlockResource(object identificator, bool unlockFromRead) =>
-            UnlockResource((TResourceIdentificator)identificator, unlockFromRead);
+        void IResourceLocker.UnlockResource(object identificator, bool unlockFromRead, ReaderWriterLockSlim resource) =>
+            UnlockResource((TResourceIdentificator)identificator, unlockFromRead, resource);
 
         /// <summary>
         /// Guarded by locking on the dictionary itself; every read or change of it happens inside
@@ -72,6 +72,8 @@ namespace ValbeZa.HistoryManager
             // identifier end up with the same lock object.
             lock (_resources)
             {
+                // Counted until its release, so the lock stays in the dictionary while it is about to be taken.
+                IncrementReferenceCount(identificator);
                 if (_resources.TryGetValue(identificator, out var resource))
                     return resource;
 
@@ -85,10 +87,8 @@ namespace ValbeZa.HistoryManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LockResource(TResourceIdentificator identificator, bool lockForRead)
+        public void LockResource(TResourceIdentificator identificator, bool lockForRead, ReaderWriterLockSlim resource)
         {
-            var resource = GetResource(identificator);
-
             // In debug builds this asserts that nobody else holds or waits for the lock before
             // this call takes it.
             var countLocks = resource.CurrentReadCount + resource.WaitingReadCount +
@@ -102,10 +102,9 @@ namespace ValbeZa.HistoryManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UnlockResource(TResourceIdentificator identificator, bool unlockFromRead)
+        public void UnlockResource(TResourceIdentificator identificator, bool unlockFromRead, ReaderWriterLockSlim resource)
         {
-            var resource = GetResource(identificator);
-
+            // Released on the lock object it was taken on.
             if (unlockFromRead)
                 resource.ExitReadLock();
             else
@@ -119,11 +118,11 @@ namespace ValbeZa.HistoryManager
             // lock through GetResource is not cut off between the check and the removal.
             lock (_resources)
             {
-                if (resource.CurrentReadCount == 0 && resource.WaitingReadCount == 0 && resource.WaitingUpgradeCount == 0 &&
+                DecrementReferenceCount(identificator);
+                if (GetReferenceCount(identificator) == 0 && resource.CurrentReadCount == 0 && resource.WaitingReadCount == 0 && resource.WaitingUpgradeCount == 0 &&
                     resource.WaitingWriteCount == 0)
                 {
-                    // The next request for this identifier gets a fresh lock; a thread still
-                    // holding the old object no longer shares it with new callers.
+                    // Nobody holds or is about to take it: the next request for this identifier gets a fresh lock.
                     _resources.Remove(identificator);
                 }
             }

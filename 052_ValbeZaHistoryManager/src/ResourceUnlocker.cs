@@ -8,9 +8,9 @@ namespace ValbeZa.HistoryManager
     /// </summary>
     internal interface IResourceLocker
     {
-        void LockResource(object identificator, bool lockForRead);
+        void LockResource(object identificator, bool lockForRead, ReaderWriterLockSlim resource);
 
-        void UnlockResource(object identificator, bool unlockFromRead);
+        void UnlockResource(object identificator, bool unlockFromRead, ReaderWriterLockSlim resource);
     }
 
     /// <summary>
@@ -21,18 +21,20 @@ namespace ValbeZa.HistoryManager
         private readonly IResourceLocker _locker;
         private readonly object _identificator;
         private readonly bool _forRead;
+        private readonly ReaderWriterLockSlim _resource;
 
         public ResourceUnlocker(IResourceLocker locker, object identificator, bool forRead, ReaderWriterLockSlim resource)
         {
             _locker = locker;
             _identificator = identificator;
             _forRead = forRead;
-            locker.LockResource(identificator, forRead);
+            _resource = resource;
+            locker.LockResource(identificator, forRead, resource);
         }
 
         public void Dispose()
         {
-            _locker.UnlockResource(_identificator, _forRead);
+            _locker.UnlockResource(_identificator, _forRead, _resource);
         }
     }
 

@@ -22,7 +22,7 @@ namespace ValbeZa.Tests.HistoryManager
         {
             public readonly List<DatafeedHistoryRequest> Requests = new List<DatafeedHistoryRequest>();
             public DateTime DataFrom, DataTo;
-            public int ErrorId;
+            public int ErrorId, MaxConcurrentRequests = 1;
 
             public TestDatafeed(IDatafeedManager manager)
             {
@@ -54,7 +54,7 @@ namespace ValbeZa.Tests.HistoryManager
             }
 
             public void StopAsyncGet(int requestId) { }
-            public DatafeedLimits GetDatafeedLimits() => new DatafeedLimits { MaxConcurrentRequests = 1 };
+            public DatafeedLimits GetDatafeedLimits() => new DatafeedLimits { MaxConcurrentRequests = MaxConcurrentRequests };
             public OpenPriceStrategy OpenPriceStrategy => OpenPriceStrategy.NewTick;
             public string Name => "Test";
             public IDatafeedManager DatafeedManager { get; }
@@ -206,6 +206,27 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(TestDatafeed.Price(days[6].AddMinutes(1)), weeks[1].Close);
             Assert.Equal(days.Max(TestDatafeed.Price) + 0.5, weeks[1].High);
             Assert.Equal(7, weeks[1].Volume);
+        }
+
+        /// <summary>
+        /// A gallery's day and week charts of one instrument ask at once: both get their bars, every time (each
+        /// request's locks are released on the lock objects they were taken on).
+        /// </summary>
+        [Fact]
+        public async Task TwoRequestsOfOneInstrumentAtOnceBothGetTheirBars()
+        {
+            var monday = new DateTime(2020, 1, 6);
+            _datafeed.DataFrom = monday.AddDays(-7);
+            _datafeed.DataTo = monday.AddYears(5);
+            _datafeed.MaxConcurrentRequests = 0;
+            await GetWithoutCache(TimeFrame.Day1, monday.AddDays(-7), monday.AddDays(-1));
+            for (var i = 0; i < 100; i++, monday = monday.AddDays(14))
+            {
+                var days = Task.Run(() => GetWithoutCache(TimeFrame.Day1, monday, monday.AddDays(13)));
+                var weeks = Task.Run(() => GetWithoutCache(TimeFrame.Week1, monday, monday.AddDays(13)));
+                Assert.Equal(14, (await days)?.Count);
+                Assert.Equal(2, (await weeks)?.Count);
+            }
         }
 
         [Fact]
