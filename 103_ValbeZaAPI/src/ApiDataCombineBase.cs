@@ -262,6 +262,8 @@ namespace ValbeZa.API
         {
             _multiBars = multiBars;
             _lastProcessedBarIndex = -1;
+            // The cached inner units start over with it, over these bars.
+            DisposeInnerCalculationUnits();
             if (isCopyTf && Bars != null)
             {
                 _instrument = Bars.Instrument;
@@ -1351,7 +1353,7 @@ namespace ValbeZa.API
         /// <summary>
         /// Public entry points for recalculation: calculates every bar not yet calculated, up to
         /// the newest bar for a root unit, or up to the bar its root is processing for a child.
-        /// With force the calculation starts again from the first bar; OnStart runs before the first bar.
+        /// With force the calculation starts again from the first bar, its cached inner units' too; OnStart runs before the first bar.
         /// </summary>
         public void Update()
         {
@@ -1366,7 +1368,7 @@ namespace ValbeZa.API
             if (!_isSetUpDone)
                 SetUp();
             if (force)
-                _lastProcessedBarIndex = -1;
+                SetMultiBars(_multiBars, false);
             int current = item.ProcessingBarIndexInternal;
             int last = IsChildOfRoot ? current : item.Bars.Count - 1;
             _isUpdating = true;

@@ -101,6 +101,25 @@ namespace ValbeZa.UserCode
         }
 
         /// <summary>
+        /// An RSI computed again (a chart's repaint gives it its bars anew, a forced update starts over) keeps its
+        /// values: its cached inner SMMAs compute again with it.
+        /// </summary>
+        [Fact]
+        public void RsiKeepsItsValuesWhenComputedAgain()
+        {
+            var closes = Enumerable.Range(0, 40).Select(i => 100 + 10 * Math.Sin(i / 3.0)).ToArray();
+            var rsi = new RSI { Period = 14, MultiBars = Bars(null, closes) };
+            rsi.Update();
+            var first = Enumerable.Range(0, 40).Select(i => rsi.Default.GetByIndex(i)).ToArray();
+
+            rsi.MultiBars = Bars(null, closes);
+            rsi.Update();
+            Assert.Equal(first, Enumerable.Range(0, 40).Select(i => rsi.Default.GetByIndex(i)));
+            rsi.Update(true);
+            Assert.Equal(first, Enumerable.Range(0, 40).Select(i => rsi.Default.GetByIndex(i)));
+        }
+
+        /// <summary>
         /// The outside bars' stop levels stand the stop offset in ticks of the instrument beyond the outside bar.
         /// </summary>
         [Fact]
