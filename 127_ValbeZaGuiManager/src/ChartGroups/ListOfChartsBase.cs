@@ -586,7 +586,7 @@ namespace ValbeZa.GuiManager.ChartGroups
         /// <summary>
         /// The number of bars the chart asks for; a request for a date range counts the bars it got.
         /// </summary>
-        private static int BarsCountOf(IChart chart)
+        internal static int BarsCountOf(IChart chart)
         {
             return chart.HistoryRequest.BarsCount > 0 ? chart.HistoryRequest.BarsCount : Math.Max(1, chart.Bars?.Count ?? 300);
         }

@@ -48,12 +48,13 @@ namespace ValbeZa.Tests.GuiManager
 
         /// <summary>
         /// File > Single Chart Gallery opens the gallery of the picked instrument: a chart of it in each
-        /// default time frame, side by side, its charts following one instrument.
+        /// default time frame, side by side, its charts following one instrument (another picked on a chart moves
+        /// them all, one whose request has no bars count yet, as the history manager leaves it when no bars come, too).
         /// </summary>
         [Fact]
         public void SingleChartGalleryShowsThePickedInstrumentInEachTimeFrame()
         {
-            string[] charts = null;
+            string[] charts = null, moved = null;
             GalleryChartGroupMode mode = GalleryChartGroupMode.Default;
             RunProgram(core =>
             {
@@ -64,10 +65,17 @@ namespace ValbeZa.Tests.GuiManager
                 var gallery = ((FrmMainHost)core.GuiManager.MainWindow).SubItems.OfType<IGalleryChartGroup>().Single();
                 mode = gallery.Mode;
                 charts = gallery.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
+
+                var week = gallery.Charts.Last().HistoryRequest;
+                week.SetBarsCount(0, week.ToDate);
+                var day = gallery.Charts.First();
+                day.HistoryRequest = new DatafeedHistoryRequest(new Instrument(core) { Symbol = "BBB", InstrumentType = InstrumentType.Stock }, TimeFrame.Day1, 300);
+                moved = gallery.Charts.Select(c => c.HistoryRequest.Instrument.Symbol + " " + c.HistoryRequest.TimeFrame).ToArray();
             });
 
             Assert.Equal(GalleryChartGroupMode.SingleInstrument, mode);
             Assert.Equal(new[] { "AAA " + TimeFrame.Day1, "AAA " + TimeFrame.Week1 }, charts);
+            Assert.Equal(new[] { "BBB " + TimeFrame.Day1, "BBB " + TimeFrame.Week1 }, moved);
         }
 
         /// <summary>

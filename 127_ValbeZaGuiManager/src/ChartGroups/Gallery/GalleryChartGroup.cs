@@ -107,7 +107,7 @@ namespace ValbeZa.GuiManager.ChartGroups.Gallery
             if (Mode != GalleryChartGroupMode.SingleInstrument || e.Val2?.Instrument == null)
                 return;
             foreach (var chart in GetChartsToSynchronize(e.Val1).Where(c => c.HistoryRequest != null && !Equals(c.HistoryRequest.Instrument, e.Val2.Instrument)))
-                chart.HistoryRequest = new DatafeedHistoryRequest(e.Val2.Instrument, chart.HistoryRequest.TimeFrame, chart.HistoryRequest.BarsCount);
+                chart.HistoryRequest = new DatafeedHistoryRequest(e.Val2.Instrument, chart.HistoryRequest.TimeFrame, ListOfChartsBase.BarsCountOf(chart));
         }
 
         private void OnTemplateSelected(object sender, EventArgs<string> e)
