@@ -90,6 +90,9 @@ namespace ValbeZa.ChartManager
                 var args = new HistoryRequestChangedEventArgs(_historyRequest, value);
                 HistoryRequestChanging?.Invoke(this, args);
                 SwitchDrawings(_historyRequest?.Instrument as Instrument, value?.Instrument as Instrument);
+                // Another time frame's bars are shown from the last one: the scroll position of the old bars may lie past them.
+                if (!Equals(_historyRequest?.TimeFrame, value?.TimeFrame))
+                    ShiftCols = 0;
                 _historyRequest = value;
                 Text = value?.Instrument?.Symbol;
                 HistoryRequestChanged?.Invoke(this, args);
