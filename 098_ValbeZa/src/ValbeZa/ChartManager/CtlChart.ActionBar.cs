@@ -94,7 +94,9 @@ namespace ValbeZa.ChartManager
         {
             if (_historyRequest == null || instrument == null)
                 return;
-            HistoryRequest = new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument };
+            // A chart that got no bars (its request emptied) asks for the 300 bars a new chart asks for.
+            HistoryRequest = _historyRequest.BarsCount > 0 ? new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument }
+                : new DatafeedHistoryRequest(instrument, _historyRequest.TimeFrame, 300);
         }
 
         /// <summary>
