@@ -300,7 +300,8 @@ namespace ValbeZa.Tests.HistoryManager
 
         /// <summary>
         /// Renko bricks of an ATR box size are that many of the instrument's ATRs in the source time frame, not the
-        /// multiple itself.
+        /// multiple itself. Half an ATR (about 1.5 here) keeps bricks forming in the test prices' 9-point saw-tooth
+        /// whatever the time of day.
         /// </summary>
         [Fact]
         public async Task RenkoBricksOfAnAtrBoxSizeAreThatManyAtrs()
@@ -319,14 +320,14 @@ namespace ValbeZa.Tests.HistoryManager
                 var factory = new ValbeZa.HistoryManager.TimeFrames.TimeFrameFactory();
                 factory.Init(core.Object);
                 var renko = factory.Create(DatafeedHistoryPeriodicity.Renko,
-                    new RenkoTimeFrameParameters(TimeFrame.Minute5, new NtbVariable(1, NtbVariableType.Atr)));
+                    new RenkoTimeFrameParameters(TimeFrame.Minute5, new NtbVariable(0.5, NtbVariableType.Atr)));
 
                 var bricks = await GetWithoutCache(renko, DateTime.Now.AddHours(-3), DateTime.Now);
                 var atr = await _manager.ATRAsync(_instrument, TimeFrame.Minute5);
                 Assert.True(atr > 1.5);
                 Assert.True(bricks.Count > 3);
                 for (var i = 1; i < bricks.Count - 1; i++)
-                    Assert.Equal(atr, Math.Abs(bricks[i].Close - bricks[i].Open), 9);
+                    Assert.Equal(atr / 2, Math.Abs(bricks[i].Close - bricks[i].Open), 9);
             }
             finally
             {

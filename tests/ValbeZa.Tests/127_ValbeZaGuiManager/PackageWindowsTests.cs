@@ -224,6 +224,9 @@ namespace ValbeZa.Tests.GuiManager
         public void ExportHoldsTheOpenWatch()
         {
             Package exported = null;
+            // Mono's save dialog opens in the last folder it used or else the desktop folder, and says in a message
+            // box when that is missing (a fresh machine's home has none).
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             GuiManagerTests.RunProgram(core =>
             {
                 var file = Path.Combine(core.GetDataDirectory(), "MyExport.zip");
