@@ -393,7 +393,7 @@ namespace ValbeZa.Tests.DOM
             Assert.Equal(5, bid);
         }
 
-        private static ACore LoadCore(out QuotesManager quotes)
+        internal static ACore LoadCore(out QuotesManager quotes)
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-dom-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();

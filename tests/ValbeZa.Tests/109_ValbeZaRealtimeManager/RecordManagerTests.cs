@@ -20,9 +20,7 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void ListsRecordingAndDropsItWhenRemoved()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-records-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = SubscriptionTests.LoadCore();
             var realtime = (ValbeZa.RealtimeManager.RealtimeManager)core.RealtimeManager;
             var replay = realtime.ReplayDataManager;
 
@@ -85,14 +83,10 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void PlayInTheWindowPlaysARecordingWithBidAndAsk()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-records-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = ValbeZa.Tests.DOM.DomTradingPadTests.LoadCore(out var quotes);
             var realtime = (ValbeZa.RealtimeManager.RealtimeManager)core.RealtimeManager;
             var replay = realtime.ReplayDataManager;
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
-            var quotes = new QuotesManager(core);
-            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
             var received = new List<double>();
             realtime.SubscribeLevel1(instrument, q => { lock (received) received.Add(q.LastPrice); });
 

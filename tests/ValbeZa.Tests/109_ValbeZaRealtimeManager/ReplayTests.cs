@@ -19,9 +19,7 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void RecordsQuotesAndReplaysThem()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = SubscriptionTests.LoadCore();
             var realtime = core.RealtimeManager;
             var replay = realtime.ReplayDataManager;
 
@@ -62,9 +60,7 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void ReplayedTwiceReachesTheSubscriberThroughOneReplayConnection()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = SubscriptionTests.LoadCore();
             var realtime = core.RealtimeManager;
             var replay = realtime.ReplayDataManager;
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
@@ -106,14 +102,10 @@ namespace ValbeZa.Tests.RealtimeManager
         [Fact]
         public void OrderOnTheReplayAccountFillsAtTheReplayedPrice()
         {
-            var root = Path.Combine(Path.GetTempPath(), "valbeza-replay-" + Guid.NewGuid().ToString("N"));
-            var core = new ACore();
-            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var core = ValbeZa.Tests.DOM.DomTradingPadTests.LoadCore(out var quotes);
             var realtime = core.RealtimeManager;
             var replay = realtime.ReplayDataManager;
             var instrument = new Instrument(core) { Symbol = "ABC", Name = "ABC" };
-            var quotes = new QuotesManager(core);
-            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
             replay.StartRecording("Session", new List<Instrument> { instrument });
             var item = replay.ReplayDataStoredItems.Single();
             quotes.Datafeed.Push(instrument, 100, new DateTime(2024, 3, 5, 10, 0, 0));

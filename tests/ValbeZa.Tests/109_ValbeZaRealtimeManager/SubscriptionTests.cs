@@ -13,7 +13,7 @@ namespace ValbeZa.Tests.RealtimeManager
 {
     public class SubscriptionTests
     {
-        private static ACore LoadCore()
+        internal static ACore LoadCore()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-rt-" + Guid.NewGuid().ToString("N"));
             var core = new ACore();
