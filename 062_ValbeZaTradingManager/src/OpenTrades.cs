@@ -204,12 +204,12 @@ namespace ValbeZa.TradingManager
         {
             int count;
             T existing;
-            // Runs before the insert. If any structure already knows the id, account or
-            // instrument, all three must agree on this exact instance.
+            // Runs before the insert. If any structure already knows the id, or the pair of
+            // account and instrument, all three must agree on this exact instance.
             bool inPlatformsDictionary = _tradesPerTradeId.TryGetValue(trade.Id, out existing);
             _tradesPerAccount.TryGetValue(trade.Account, out Dictionary<IInstrument, T> accountDictionary);
             _tradesPerInstrument.TryGetValue(trade.Instrument, out Dictionary<IAccount, T> instrumentDictionary);
-            if (inPlatformsDictionary || accountDictionary != null || instrumentDictionary != null)
+            if (inPlatformsDictionary || accountDictionary?.ContainsKey(trade.Instrument) == true || instrumentDictionary?.ContainsKey(trade.Account) == true)
             {
                 // Trace.Assert is used rather than Debug.Assert, so a failure reports through the
                 // Trace listeners.

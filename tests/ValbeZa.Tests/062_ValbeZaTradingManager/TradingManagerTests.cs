@@ -44,9 +44,9 @@ namespace ValbeZa.Tests.TradingManager
             return quotes;
         }
 
-        private ITradingOrder Place(OrderDirection direction, int quantity, OrderType type = OrderType.Market, double price = 0)
+        private ITradingOrder Place(OrderDirection direction, int quantity, OrderType type = OrderType.Market, double price = 0, Instrument instrument = null, IAccount account = null)
         {
-            return _core.TradingManager.SubmitOrder(new Order4Place { Instrument = _instrument, OrderDirection = direction, Quantity = quantity, Type = type, Price = price, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+            return _core.TradingManager.SubmitOrder(new Order4Place { Instrument = instrument ?? _instrument, Account = account, OrderDirection = direction, Quantity = quantity, Type = type, Price = price, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
         }
 
         [Fact]
@@ -94,6 +94,29 @@ namespace ValbeZa.Tests.TradingManager
             var order = Place(OrderDirection.Buy, 1);
             Assert.Equal("Paper2", order.Account.Name);
             Assert.Equal(OrderState.Filled, order.State);
+        }
+
+        /// <summary>
+        /// An account holds a position and a trade per instrument: a second instrument on one account, and one instrument
+        /// on a second account, are kept beside the first.
+        /// </summary>
+        [Fact]
+        public void PositionsAreKeptPerAccountAndInstrument()
+        {
+            var paper = _core.TradingManager.CurrentDatafeeds.Single().AccountConnection;
+            _core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper2", DatafeedManager = paper.DatafeedManager }, true, false).Wait();
+            var other = new Instrument(_core) { Symbol = "XYZ", Name = "XYZ", PointValue = 1 };
+            _quotes.Quote(other, 50);
+            var paper2 = _core.TradingManager.GetAccount("Paper2");
+
+            var first = Place(OrderDirection.Buy, 1);
+            Place(OrderDirection.Buy, 2, instrument: other);
+            Place(OrderDirection.Buy, 3, account: paper2);
+
+            Assert.Equal(2, _core.TradingManager.GetOpenedPosition(first.Account, other).Quantity);
+            Assert.Equal(3, _core.TradingManager.GetOpenedPosition(paper2, _instrument).Quantity);
+            Assert.Equal(3, _core.TradingManager.GetOpenedPositions().Count());
+            Assert.Equal(3, _core.TradingManager.GetOpenedTrades().Count());
         }
 
         [Fact]
