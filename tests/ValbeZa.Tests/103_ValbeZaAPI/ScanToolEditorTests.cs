@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using ValbeZa.API.ScanningEscort;
 using ValbeZa.API.ScanningEscort.Operations;
 using ValbeZa.API.ScanningEscort.Popups;
@@ -136,6 +139,45 @@ namespace ValbeZa.Tests.ValbeZaAPI
             }
 
             Assert.Equal("[Close - Open]", loaded.ToString());
+        }
+
+        /// <summary>
+        /// An advanced calculation's editor in its popup stays open while its Load dialog is up, though a click in the
+        /// dialog is a click outside the popup; the loaded lines land in it and its OK gives the tool their calculation.
+        /// </summary>
+        [Fact]
+        public void LoadDialogKeepsTheEditorPopupOpen()
+        {
+            var saved = new StringWriter();
+            new XmlSerializer(typeof(List<ScanLexem>)).Serialize(saved, new ScanToolAdvCalculation(new ScanLexem[]
+            {
+                new ScanLexemSerie(ScanSerieType.Close, null, null, null), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Minus), new ScanLexemSerie(ScanSerieType.Open, null, null, null)
+            }).GetComplexLexem());
+            var tool = new ScanToolAdvCalculation(new ScanLexem[0]);
+            var view = tool.CreatePopupView(null);
+            var popup = new ScanToolPopupHost<ScanToolPopupView>(view);
+            using (var form = new Form())
+            {
+                form.Show();
+                popup.Show(form, new System.Drawing.Point(0, 0));
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<LoadDataDialog>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Dispose();
+                    popup.Close(ToolStripDropDownCloseReason.AppClicked);
+                    dialog.Controls.Find("Data", true)[0].Text = saved.ToString();
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                ((Button)view.Controls.Find("_buttonLoad", true)[0]).PerformClick();
+                Assert.True(popup.Visible);
+                ((Button)view.Controls.Find("_btnOk", true)[0]).PerformClick();
+            }
+
+            Assert.Equal("[Close - Open]", tool.ToString());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ValbeZa.API.ScanningEscort.Popups
@@ -108,6 +109,17 @@ namespace ValbeZa.API.ScanningEscort.Popups
         }
 
         protected override bool TopMost { get { return true; } }
+
+        /// <summary>
+        /// While the editor's Load data dialog is up, only the editor itself closes it (a click in the dialog is no
+        /// click outside it), so the loaded lines land in it.
+        /// </summary>
+        protected override void OnClosing(ToolStripDropDownClosingEventArgs e)
+        {
+            if (e.CloseReason != ToolStripDropDownCloseReason.CloseCalled && Application.OpenForms.OfType<LoadDataDialog>().Any())
+                e.Cancel = true;
+            base.OnClosing(e);
+        }
 
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
         {
