@@ -16,8 +16,7 @@ namespace ValbeZa.Controls.Chart
 
         public CtrChartParameters()
         {
-            foreach (DatafeedHistoryPeriodicity periodicity in Enum.GetValues(typeof(DatafeedHistoryPeriodicity)))
-                _periodicity.Items.Add(periodicity);
+            _periodicity.Items.AddRange(PeriodicitiesComboBox.TimeBasedPeriodicityItems);
             var table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
             table.Controls.Add(new Label { Text = "Periodicity", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
             table.Controls.Add(_periodicity, 1, 0);
@@ -40,7 +39,7 @@ namespace ValbeZa.Controls.Chart
                     return null;
                 var request = new DatafeedHistoryRequest(_request)
                 {
-                    TimeFrame = new TimeFrame((DatafeedHistoryPeriodicity)_periodicity.SelectedItem, (int)_periodicityValue.Value)
+                    TimeFrame = new TimeFrame((_periodicity.SelectedItem as PeriodicitiesComboBox.PeriodicityItem)?.Periodicity ?? _request.TimeFrame.Periodicity, (int)_periodicityValue.Value)
                 };
                 request.SetDaysBack((int)_daysBack.Value);
                 return request;
@@ -50,7 +49,7 @@ namespace ValbeZa.Controls.Chart
                 _request = value;
                 if (value?.TimeFrame == null)
                     return;
-                _periodicity.SelectedItem = value.TimeFrame.Periodicity;
+                _periodicity.SelectedItem = new PeriodicitiesComboBox.PeriodicityItem(value.TimeFrame.RootTimeFrame.Periodicity, string.Empty);
                 _periodicityValue.Value = Math.Max(_periodicityValue.Minimum, Math.Min(_periodicityValue.Maximum, value.TimeFrame.PeriodicityValue));
                 _daysBack.Value = Math.Max(_daysBack.Minimum, Math.Min(_daysBack.Maximum, value.DaysBack));
             }

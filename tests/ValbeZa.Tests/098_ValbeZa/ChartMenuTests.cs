@@ -505,7 +505,7 @@ namespace ValbeZa.Tests.ChartManager
                     Assert.Equal("TEST (Day)", dialog.Text);
                     var grid = All<PropertyGrid>(dialog).Single();
                     System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["UpTickColor"].SetValue(grid.SelectedObject, Color.Blue);
-                    All<ComboBox>(dialog).Single().SelectedItem = DatafeedHistoryPeriodicity.Week;
+                    All<ComboBox>(dialog).Single().SelectedItem = new ValbeZa.Controls.PeriodicitiesComboBox.PeriodicityItem(DatafeedHistoryPeriodicity.Week, "Weeks");
                     All<Button>(dialog).Single(b => b.Text == "OK").PerformClick();
                 };
                 timer.Start();
