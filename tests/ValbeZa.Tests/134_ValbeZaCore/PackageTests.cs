@@ -142,5 +142,17 @@ namespace ValbeZa.Tests.CorePackages
             Assert.Empty(core.PackageManager.GetImportedPackages());
             Assert.True(File.Exists(file + ".NOLIC"));
         }
+
+        /// <summary>
+        /// The package manager's messages (the workspace-id warning, the start-up import, the licence and update
+        /// messages) read words through the plug-in API's LanguageManager, not their keys.
+        /// </summary>
+        [Fact]
+        public void PackageManagerMessagesAreWords()
+        {
+            foreach (var name in new[] { "AbortStorageMessage", "Description", "DoNotTerminateApplication", "ExpiredMessage", "ImportStorageMessage", "LoadingStartup", "NoLicenseMessage",
+                "OverwriteStorageMessage", "StorageItemFoundMessage", "ThankYou", "UpdateFinished", "UpdateInProgress", "UpdateMessage", "WorkspaceIdMessage" })
+                Assert.NotEqual("CorePackageManager" + name, LanguageManager.T["CorePackageManager" + name]);
+        }
     }
 }
