@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using ValbeZa.API.ScanningEscort;
 using ValbeZa.API.ScanningEscort.Operations;
 using ValbeZa.API.ScanningEscort.Popups;
@@ -102,8 +99,9 @@ namespace ValbeZa.Tests.ValbeZaAPI
             }
         }
         /// <summary>
-        /// Save in an advanced calculation's editor copies its lines; Load of that text in another editor gives the
-        /// same lines, and OK the same calculation.
+        /// Save in an advanced calculation's editor copies its lines; Load of that text in another editor, in its popup,
+        /// gives the same lines (the popup stays open while the Load dialog is up, though a click in the dialog is a
+        /// click outside it), and OK the same calculation.
         /// </summary>
         [Fact]
         public void SavedLinesLoadBackAsTheSameCalculation()
@@ -122,43 +120,7 @@ namespace ValbeZa.Tests.ValbeZaAPI
                 var saved = Clipboard.GetText();
 
                 var again = loaded.CreatePopupView(null);
-                form.Controls.Add(again);
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.OfType<LoadDataDialog>().FirstOrDefault();
-                    if (dialog == null)
-                        return;
-                    timer.Dispose();
-                    dialog.Controls.Find("Data", true)[0].Text = saved;
-                    dialog.DialogResult = DialogResult.OK;
-                };
-                timer.Start();
-                ((Button)again.Controls.Find("_buttonLoad", true)[0]).PerformClick();
-                ((Button)again.Controls.Find("_btnOk", true)[0]).PerformClick();
-            }
-
-            Assert.Equal("[Close - Open]", loaded.ToString());
-        }
-
-        /// <summary>
-        /// An advanced calculation's editor in its popup stays open while its Load dialog is up, though a click in the
-        /// dialog is a click outside the popup; the loaded lines land in it and its OK gives the tool their calculation.
-        /// </summary>
-        [Fact]
-        public void LoadDialogKeepsTheEditorPopupOpen()
-        {
-            var saved = new StringWriter();
-            new XmlSerializer(typeof(List<ScanLexem>)).Serialize(saved, new ScanToolAdvCalculation(new ScanLexem[]
-            {
-                new ScanLexemSerie(ScanSerieType.Close, null, null, null), new ScanLexemArifmeticOperation(ScanArifmeticOperation.Minus), new ScanLexemSerie(ScanSerieType.Open, null, null, null)
-            }).GetComplexLexem());
-            var tool = new ScanToolAdvCalculation(new ScanLexem[0]);
-            var view = tool.CreatePopupView(null);
-            var popup = new ScanToolPopupHost<ScanToolPopupView>(view);
-            using (var form = new Form())
-            {
-                form.Show();
+                var popup = new ScanToolPopupHost<ScanToolPopupView>(again);
                 popup.Show(form, new System.Drawing.Point(0, 0));
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
@@ -168,16 +130,16 @@ namespace ValbeZa.Tests.ValbeZaAPI
                         return;
                     timer.Dispose();
                     popup.Close(ToolStripDropDownCloseReason.AppClicked);
-                    dialog.Controls.Find("Data", true)[0].Text = saved.ToString();
+                    dialog.Controls.Find("Data", true)[0].Text = saved;
                     dialog.DialogResult = DialogResult.OK;
                 };
                 timer.Start();
-                ((Button)view.Controls.Find("_buttonLoad", true)[0]).PerformClick();
+                ((Button)again.Controls.Find("_buttonLoad", true)[0]).PerformClick();
                 Assert.True(popup.Visible);
-                ((Button)view.Controls.Find("_btnOk", true)[0]).PerformClick();
+                ((Button)again.Controls.Find("_btnOk", true)[0]).PerformClick();
             }
 
-            Assert.Equal("[Close - Open]", tool.ToString());
+            Assert.Equal("[Close - Open]", loaded.ToString());
         }
     }
 }
