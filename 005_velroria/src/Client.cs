@@ -360,16 +360,17 @@ namespace velroria
 						SymbolsChanged(this, new EventArgs());
 
 					// The flag is cleared only after handlers run; if a SymbolsChanged handler
-					// throws, the catch below swallows it and the flag stays set.
+					// throws, the catch below traces and rethrows it and the flag stays set.
 					_symbolList.HasChanged = false;
 				}
 			}
 			catch (Exception e)
 			{
-				// Failures are swallowed here and only traced when Connection.TraceErrors is set;
-				// the Symbols setter never throws past this point.
+				// Failures are traced here when Connection.TraceErrors is set, then passed on to
+				// the caller of the Symbols setter.
 				if (Connection.TraceErrors)
 					System.Diagnostics.Trace.TraceError("Error setting client symbol list to '{0}': {1}", symbols, e.Message);
+				throw;
 			}
 		}
 
@@ -411,7 +412,7 @@ namespace velroria
 			}
 			catch (Exception e)
 			{
-				// As with symbols, errors from registering or unregistering are only traced, never
+				// Errors from registering or unregistering are only traced, never
 				// thrown to the caller.
 				if (Connection.TraceErrors)
 					System.Diagnostics.Trace.TraceError("Error setting client filter to '{0}': {1}", filter.ToString(), e.Message);
