@@ -145,6 +145,8 @@ namespace velroria
                 _connector = new FeedConnector();
                 _connector.Receive += OnReceive;
                 _connector.StatusChange += OnStatusChange;
+                _changed = true;
+                _symbols = null;
             }
             catch (Exception exp)
             {
@@ -163,6 +165,7 @@ namespace velroria
                 // Changed makes the first symbol update copy the connection properties to this new
                 // connector.
                 connectionEx.Changed = true;
+                connectionEx.Symbols = null;
             }
             catch (Exception exp)
             {
@@ -282,7 +285,7 @@ namespace velroria
             // Stops the service loop. Because of the WaitAny ordering, the exit is only acted on
             // after both queues have drained.
             _exitEvent.Set();
-            while (_messageThread.ThreadState == System.Threading.ThreadState.Running)
+            while (_messageThread.IsAlive)
             {
                 // wait until message thread has exited
                 Thread.Sleep(100);
@@ -907,7 +910,7 @@ namespace velroria
                             // _messageTraceFilters becomes "#" and "3X" goes to the record list.
                             if (filter.Length == 1)
                                 _messageTraceFilters += filter;
-                            else
+                            else if (filter.Length > 1)
                                 _messageTraceRecordFilters.Add(filter);
                         }
                     }
@@ -1163,6 +1166,7 @@ namespace velroria
         /// <param name="client">object supporting the IFeedClient interface</param>
         internal static void RegisterClient(IFeedClient client)
         {
+            lock (_lock)
             lock (_clients)
             {
                 try
@@ -2455,6 +2459,12 @@ namespace velroria
 
             _connections.Add(connectionId, connectionEx);
 
+            lock (_lock)
+            {
+                if (_initialized)
+                    InitializeFeedConnectorEx(connectionEx);
+            }
+
             return connectionEx;
         }
 
@@ -2472,6 +2482,12 @@ namespace velroria
 
             ConnectionEx connection = new ConnectionEx(connectionId, port);
             _connections.Add(connectionId, connection);
+
+            lock (_lock)
+            {
+                if (_initialized)
+                    InitializeFeedConnectorEx(connection);
+            }
 
             return connection;
         }

@@ -26,6 +26,7 @@ namespace ValbeZa.Tests.Ddf
                 var traded = new ManualResetEventSlim();
                 Quote last = null;
                 var client = new Client();
+                var next = new Client();
                 client.NewQuote += (s, e) => { last = e.Quote; if (e.Quote.Record == '2') traded.Set(); };
                 try
                 {
@@ -36,9 +37,18 @@ namespace ValbeZa.Tests.Ddf
                     Assert.Equal(174.54f, last.Sessions["combined"].Last, 2);
                     Assert.Equal(175.00f, last.Sessions["combined"].Open1, 2);
                     Assert.Equal(174.54f, client.GetQuote("AAPL").Bid, 2);
+
+                    // Closed while subscribed, the connection streams again to the next subscriber.
+                    DdfConnection.Close();
+                    var tradedAgain = new ManualResetEventSlim();
+                    next.NewQuote += (s, e) => { if (e.Quote.Record == '2') tradedAgain.Set(); };
+                    next.Filter = Filter.Referential;
+                    next.Symbols = "AAPL";
+                    Assert.True(tradedAgain.Wait(15000), "no trade reached a client that subscribed after the connection closed");
                 }
                 finally
                 {
+                    next.Symbols = "";
                     client.Symbols = "";
                     DdfConnection.Close();
                 }
