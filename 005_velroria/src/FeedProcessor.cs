@@ -290,7 +290,7 @@ namespace velroria
                             Session previous = quote.Sessions["previous"];
 
                             // Did the day change, or was a day skipped (weekend/holiday)
-                            if (SessionDayCompare(combined.Day, message.Day) > 0)
+                            if (0 != combined.Day && SessionDayCompare(combined.Day, message.Day) > 0)
                             {
                                 // Roll the combined session to previous
                                 quote.AddSession("previous", combined);
@@ -614,8 +614,7 @@ namespace velroria
 			{
 				session = previous;
 				// previous is nulled so later branches that write to "previous" do nothing when
-				// the message itself targets the previous session; it also stops the
-				// current.Previous copy below from firing.
+				// the message itself targets the previous session.
 				previous = null;
 			}
 			// Or, is it a settlement for a new day?
@@ -652,7 +651,7 @@ namespace velroria
 					session.Timestamp = adjusted;
 					session.Last = message.FValue;
                     // for some reason, it doesn't update previous if updating prev session
-					if (session == previous && current != null)
+					if (session != current && current != null)
 					{
 					    current.Previous = session.Last;
 					}
@@ -687,7 +686,7 @@ namespace velroria
 					session.Timestamp = adjusted;
 					session.Last = message.FValue;
 					// for some reason, it doesn't update previous if updating prev session
-					if (session == previous && current != null)
+					if (session != current && current != null)
 					{
 						current.Previous = session.Last;
 					}
@@ -700,7 +699,7 @@ namespace velroria
 					session.Timestamp = adjusted;
 					session.Last = message.FValue;
                     // for some reason, it doesn't update previous if updating prev session
-					if (session == previous && current != null)
+					if (session != current && current != null)
 					{
 						current.Previous = session.Last;
 					}
@@ -718,7 +717,7 @@ namespace velroria
 					session.Timestamp = adjusted;
 					session.Last = message.FValue;
 					// for some reason, it doesn't update previous if updating prev session
-					if (session == previous && current != null)
+					if (session != current && current != null)
 					{
 						current.Previous = session.Last;
 					}
@@ -808,7 +807,7 @@ namespace velroria
 					{
 						session.Last = message.FValue;
 						// for some reason, it doesn't update previous if updating prev session
-						if (session == previous && current != null)
+						if (session != current && current != null)
 						{
 							current.Previous = session.Last;
 						}
@@ -960,7 +959,7 @@ namespace velroria
                         target.Last = message.Settle;
                     }
 
-                    if (target == previous && null != current)
+                    if (target != current && null != current)
                     {
                         current.Previous = target.Last;
                     }
@@ -972,7 +971,7 @@ namespace velroria
 				{
 					target.Last = message.Last;
 					
-					if (target == previous && null != current)
+					if (target != current && null != current)
 					{
 						current.Previous = target.Last;
 					}
