@@ -195,8 +195,8 @@ namespace velroria.Historical.Client
                 try
                 {
                     prevCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
-                    // Parse under en-US regardless of the caller's culture. The culture is not
-                    // restored when a fetch or parse throws.
+                    // Parse under en-US regardless of the caller's culture. The culture is
+                    // restored even when a fetch or parse throws.
                     System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 }
                 catch (Exception ex)
@@ -204,6 +204,8 @@ namespace velroria.Historical.Client
                     throw new Exception("Error setting culture info to 'en-US' in current thread", ex);
                 }
 
+                try
+                {
                 switch (_downloadFormat)
                 {
                     case DownloadFormat.Csv:
@@ -216,7 +218,9 @@ namespace velroria.Historical.Client
                         data = null;
                         break;
                 }
-
+                }
+                finally
+                {
                 // Restore culture information after response is retrieved from the server
                 try
                 {
@@ -225,6 +229,7 @@ namespace velroria.Historical.Client
                 catch (Exception ex)
                 {
                     throw new Exception("Error restoring culture info to '" + prevCulture.Name + "' in current thread", ex);
+                }
                 }
             }
             catch (HistoricalServerException ex)
