@@ -71,7 +71,17 @@ namespace ValbeZa.Tests.Ddf
                 Assert.True(bars[0].Volume > 17846);
 
                 request.Password = "wrong";
-                Assert.Throws<HistoricalServerException>(() => request.GetResponse());
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    Assert.Throws<HistoricalServerException>(() => request.GetResponse());
+                    Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
     }

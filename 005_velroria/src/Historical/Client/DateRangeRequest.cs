@@ -180,7 +180,7 @@ namespace velroria.Historical.Client
                 {
                     prevCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
                     // Switch to en-US so server dates and numbers parse the same way regardless of
-                    // the caller's culture. On an exception the previous culture is not restored.
+                    // the caller's culture. The previous culture is restored even on an exception.
                     System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 }
                 catch (Exception ex)
@@ -188,6 +188,8 @@ namespace velroria.Historical.Client
                     throw new Exception("Error setting culture info to 'en-US' in current thread", ex);
                 }
 
+                try
+                {
                 switch (_downloadFormat)
                 {
                     case DownloadFormat.Csv:
@@ -200,7 +202,9 @@ namespace velroria.Historical.Client
                         data = null;
                         break;
                 }
-
+                }
+                finally
+                {
                 // Restore culture information after response is retrieved from the server
                 try
                 {
@@ -209,6 +213,7 @@ namespace velroria.Historical.Client
                 catch (Exception ex)
                 {
                     throw new Exception("Error restoring culture info to '" + prevCulture.Name + "' in current thread", ex);
+                }
                 }
             }
             catch (HistoricalServerException ex)

@@ -182,6 +182,8 @@ namespace velroria.Historical.Client
                     throw new Exception("Error setting culture info to 'en-US' in current thread", ex);
                 }
 
+                try
+                {
                 switch (_downloadFormat)
                 {
                     case DownloadFormat.Csv:
@@ -194,17 +196,19 @@ namespace velroria.Historical.Client
                         data = null;
                         break;
                 }
-
+                }
+                finally
+                {
                 // Restore culture information after response is retrieved from the server
                 try
                 {
-                    // The culture is restored only on success. If a fetch or parse throws, the
-                    // thread keeps en-US.
+                    // The culture is restored whether the fetch and parse succeed or throw.
                     System.Threading.Thread.CurrentThread.CurrentCulture = prevCulture;
                 }
                 catch (Exception ex)
                 {
                     throw new Exception("Error restoring culture info to '" + prevCulture.Name + "' in current thread", ex);
+                }
                 }
             }
             catch (HistoricalServerException ex) { throw ex; }
