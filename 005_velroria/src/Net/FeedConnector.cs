@@ -379,8 +379,8 @@ namespace velroria.Net
                         // a timestamp may contain a line feed; if so the message ends two bytes later
                         if (LF_LN >= 7 && _fullStream.Buffer[_fullStream.Current + LF_LN - 7] == 20)
                         {
-                            // If the two extra bytes are not yet buffered, LF_LN=0 sends the loop
-                            // to the branch that steps past this LF.
+                            // If the two extra bytes are not yet buffered, the loop ends and the
+                            // message is left for the tail handling below.
                             if (LF_LN + 2 < _fullStream.RemSize)
                             {
                                 LF_LN += 2;
@@ -388,7 +388,7 @@ namespace velroria.Net
                             }
                             else
                             {
-                                LF_LN = 0;
+                                break;
                             }
                         }
 
