@@ -180,7 +180,7 @@ namespace velroria.Net
 
 								// Check server feed buffer. If it is /*CLockout*/, this feed account is already
 								// in use by another client. Disconnect.
-								if (received < 12)
+								if (received <= 12)
 								{
 									string text = Encoding.ASCII.GetString(state.Buffer, 0, (ushort)received);
 									if (text.Contains("CLockout"))
