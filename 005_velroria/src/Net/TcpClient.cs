@@ -156,7 +156,7 @@ namespace velroria.Net
             if (_status != Status.Created && _status != Status.Retrying)
                 Disconnect();
 
-            if (_status == Status.Created || Status.Retrying == _status)
+            if (_status == Status.Created || Status.Retrying == _status || Status.Disconnected == _status)
             {
                 _lockout = false;
                 if (string.IsNullOrEmpty(_username))
