@@ -86,7 +86,7 @@ namespace velroria.Net
             {
                 SetStatus(Status.Disconnecting);
                 StopDataTimer();
-                _listener.Stop();
+                if (_listener != null) _listener.Stop();
                 if (_openSocketState != null)
                 {
                     _openSocketState.Cancel = true;
@@ -228,7 +228,7 @@ namespace velroria.Net
         {
             bool exit = false;
             var streamData = new byte[16384];
-            while (!exit && _openSocketState.Socket != null)
+            while (!exit && _openSocketState != null && _openSocketState.Socket != null)
             {
                 try
                 {
