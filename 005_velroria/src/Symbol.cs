@@ -113,7 +113,7 @@ namespace velroria
         /// <summary>
         /// Output only: True if this is an equity (includes Stock, Indexes, Mutual Funds, MMMutualFunds, or Sectors)
         /// </summary>
-        public bool IsEquity { get { return (_type & TypeConstants.Equity) != 0; } }
+        public bool IsEquity { get { return _type != TypeConstants.Invalid && (_type & TypeConstants.Equity) != 0; } }
         /// <summary>
         /// Output only: True if this is a spread (as opposed to a flat future)
         /// </summary>
