@@ -213,12 +213,12 @@ namespace velroria
                 string s = "";
                 s += _symbol;
                 // Extra filters merged by ParseSymbolList are written as further entries: the
-                // symbol with its last two characters replaced by each filter.
+                // root followed by each filter.
                 string[] wv = _filter.Split(new char[] { ',' });
                 if (wv.Length > 1)
                 {
                     for (ushort i = 1; i < wv.Length; ++i)
-                        s += "," + _symbol.Substring(0, _symbol.Length - 2) + wv[i];
+                        s += "," + _root + wv[i];
                 }
                 s += "=";
                 if (_quoteRefresh) s += "s";
@@ -321,8 +321,8 @@ namespace velroria
         public event SymbolsChangedEvent SymbolsChanged;
         #region Variables
         /// <summary>
-        /// Keyed by root when filled from ParseSymbolList, but AddSymbols adds by Symbol; for
-        /// wildcard entries these keys differ. Null means an empty list.
+        /// Keyed by root, whether filled from ParseSymbolList or by AddSymbols. Null means an
+        /// empty list.
         /// </summary>
         protected Dictionary<string, Entry> _symbols;
         protected Dictionary<string, Entry> _wildcards;
@@ -375,7 +375,7 @@ namespace velroria
                     {
                         foreach (Entry e in list.Values)
                         {
-                            if (!_symbols.ContainsKey(e.Symbol) || !e.Equals(_symbols[e.Symbol]))
+                            if (!_symbols.ContainsKey(e.Root) || !e.Equals(_symbols[e.Root]))
                             {
                                 _symbols = list;
                                 _wildcards = Wildcards();
@@ -517,14 +517,14 @@ namespace velroria
                     // event's summary.
                     foreach (Entry e in list.Values)
                     {
-                        if (!_symbols.ContainsKey(e.Symbol))
+                        if (!_symbols.ContainsKey(e.Root))
                         {
-                            _symbols.Add(e.Symbol, e);
+                            _symbols.Add(e.Root, e);
                             diff = true;
                         }
                         else
                         {
-                            Entry cur = _symbols[e.Symbol];
+                            Entry cur = _symbols[e.Root];
                             if (!cur.QuoteRefresh && e.QuoteRefresh) { cur.QuoteRefresh = true; diff = true; }
                             if (!cur.QuoteStreaming && e.QuoteStreaming) { cur.QuoteStreaming = true; diff = true; }
                             if (!cur.BookRefresh && e.BookRefresh) { cur.BookRefresh = true; diff = true; }
@@ -641,7 +641,7 @@ namespace velroria
                 {
                     foreach (Entry e in nl._symbols.Values)
                     {
-                        if (_symbols == null || !_symbols.ContainsKey(e.Symbol) || !e.Equals(_symbols[e.Symbol]))
+                        if (_symbols == null || !_symbols.ContainsKey(e.Root) || !e.Equals(_symbols[e.Root]))
                         {
                             if (d.Length > 0) d += ","; d += e.ToString();
                         }
