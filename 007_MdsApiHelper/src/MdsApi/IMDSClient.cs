@@ -132,6 +132,12 @@ namespace MdsApi
             {
                 // dispose managed resources
                 buffer = null;
+                if (timer != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    timer = null;
+                }
             }
 
             // dispose unmanaged resources
