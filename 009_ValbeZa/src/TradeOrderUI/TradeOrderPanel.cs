@@ -55,6 +55,7 @@ namespace TradeOrderUI
         {
             actionButton = new NButton();
             actionButton.Click += OnActionButtonClick;
+            Controls.Add(actionButton);
         }
 
         private void OnActionButtonClick(object sender, System.EventArgs e)
