@@ -53,5 +53,40 @@ namespace ValbeZa.Tests.ValbeZaTradingGui
             Assert.NotEqual(OrderState.Filled, stateAt96);
             Assert.Equal(OrderState.Filled, stateAt94);
         }
+
+        /// <summary>
+        /// A waiting buy stop-limit order whose limit is set in ticks above its stop: a new stop and "2t" given in the
+        /// replace-order dialog and OK put the limit two ticks above the new stop, not above the old one.
+        /// </summary>
+        [Fact]
+        public void ReplaceOrderDialogPutsTheStopLimitOrdersLimitAboveTheNewStop()
+        {
+            double stop = 0, limit = 0;
+            RunProgram(core =>
+            {
+                var instrument = new Instrument(core) { Symbol = "RPS", Name = "RPS", PointValue = 1, NativeTickSize = 0.25 };
+                core.InstrumentManager.SaveInstrument(instrument, null, default(ChangedInstrumentProperties));
+                TradingManagerTests.ConnectPaper(core, instrument, 100);
+                var place = new Order4Place { Instrument = instrument, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.StopLimit, StopPrice = 105, Mode = OrderMode.Direct, Tif = TimeInForce.Day, CustomData = new TradingOrderCustomData() };
+                StopLimitPriceBehavior behavior;
+                place.Price = StopLimitPriceBehavior.ParseLimitPriceStr("1t", instrument, place.StopPrice, out behavior);
+                StopLimitPriceBehavior.SetBehavior(place, behavior);
+                var order = core.TradingManager.SubmitOrder(place, true);
+
+                WhenShown(window =>
+                {
+                    var prices = Descendants(window).OfType<ValbeZa.ChartManager.OrderParameters.CtlOrderTypeParameters>().Single();
+                    prices.StopPrice = 103;
+                    prices.LimitPrice = "2t";
+                    Descendants(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                ValbeZa.TradingGui.TradingGui.Current.ShowReplaceOrderDialog(order);
+                stop = order.StopPrice;
+                limit = order.Price;
+            });
+
+            Assert.Equal(103, stop, 6);
+            Assert.Equal(103.5, limit, 6);
+        }
     }
 }

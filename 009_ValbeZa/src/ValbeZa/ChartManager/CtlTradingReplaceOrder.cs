@@ -245,10 +245,9 @@ namespace ValbeZa.ChartManager
 			if (OrderType == OrderType.Limit ||	OrderType == OrderType.StopLimit)
 			{
 				StopLimitPriceBehavior behavior;
-				// The limit price is parsed before the stop price is copied onto the order, so
-				// order.StopPrice here still holds the value cloned from the original order, not
-				// the one just edited.
-				order.Price = StopLimitPriceBehavior.ParseLimitPriceStr(LimitPrice, order.Instrument, order.StopPrice, out behavior);
+				// The limit price is parsed before the stop price is copied onto the order, so a
+				// stop-limit order takes the edited stop price directly from the dialog.
+				order.Price = StopLimitPriceBehavior.ParseLimitPriceStr(LimitPrice, order.Instrument, OrderType == OrderType.StopLimit ? StopPrice : order.StopPrice, out behavior);
 				StopLimitPriceBehavior.SetBehavior(order, behavior);
 			}
 
