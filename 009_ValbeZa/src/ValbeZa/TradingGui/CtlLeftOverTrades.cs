@@ -647,9 +647,9 @@ namespace ValbeZa.TradingGui
 
             IAccount account = Core.TradingManager.GetAccount(trade.Instrument);
 
-            // Uses trade.TimeFrame, which stays null on the non-countertrading path where only the
-            // local timeFrame was chosen.
-            if (trade.Type != PositionType.Flat && Core.StrategyManager.CanRunATppStrategy(account, trade.Instrument, trade.TimeFrame))
+            // Uses the local timeFrame, since trade.TimeFrame stays null on the non-countertrading
+            // path where only the local timeFrame was chosen.
+            if (trade.Type != PositionType.Flat && Core.StrategyManager.CanRunATppStrategy(account, trade.Instrument, timeFrame))
             {
                 IStrategy valmeTorStrategy = Core.ApiManager.CreateValmeTorStrategy();
                 if (valmeTorStrategy != null)
@@ -857,7 +857,7 @@ namespace ValbeZa.TradingGui
         /// </summary>
         private void CtlLeftOverTrades_VisibleChanged(object sender, EventArgs e)
         {
-            if (DesignMode)
+            if (DesignMode || TradingGui.Current == null)
             {
                 return;
             }
