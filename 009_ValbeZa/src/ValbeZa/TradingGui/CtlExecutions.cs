@@ -511,7 +511,7 @@ namespace ValbeZa.TradingGui
             // The filter's To date is inclusive, so the upper bound is moved to the start of the
             // next day and compared with "<". Example: a range of 3 to 5 March loads fills from 3
             // March 00:00 up to, but not including, 6 March 00:00.
-            DateTime toDate = ctlFilter.To.AddDays(1);
+            DateTime toDate = ctlFilter.To.Date.AddDays(1);
 
             RefreshData(fromDate, toDate, execution =>
             {

@@ -444,9 +444,9 @@ namespace ValbeZa.TradingGui
                 DateRangeFilterType filterType = ctlFilter.FilterType;
                 DateTime from = ctlFilter.From;
                 // The filter's To date is treated as inclusive by extending it one day, so orders
-                // from the whole last day are fetched; for To = 14:00 on a day, the bound becomes
-                // 14:00 the next day, not midnight.
-                DateTime to = ctlFilter.To.AddDays(1);
+                // from the whole last day are fetched; the bound is midnight after that day, also
+                // for a To value with a time of day.
+                DateTime to = ctlFilter.To.Date.AddDays(1);
 
                 var ordersToShow = new List<ITradingOrder>();
 

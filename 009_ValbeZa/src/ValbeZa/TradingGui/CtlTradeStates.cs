@@ -319,7 +319,7 @@ namespace ValbeZa.TradingGui
                         DateTime from = ctlFilter.From;
                         // One day is added so that the whole "to" day counts. Example: a range
                         // from the 1st to the 5th queries up to midnight at the start of the 6th.
-                        DateTime to = ctlFilter.To.AddDays(1);
+                        DateTime to = ctlFilter.To.Date.AddDays(1);
 
                         // With no accounts checked, every account of the trading manager is
                         // queried.

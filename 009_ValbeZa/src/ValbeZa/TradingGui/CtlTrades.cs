@@ -385,7 +385,7 @@ namespace ValbeZa.TradingGui
             var fromDt = ctlFilter.From;
             // One day is added so the whole "to" day is included. For example, a To of 10 March
             // gives an upper bound of 11 March.
-            var toDt = ctlFilter.To.AddDays(1);
+            var toDt = ctlFilter.To.Date.AddDays(1);
             List<ITradingTrade> trades = new List<ITradingTrade>();
             trades.AddRange(tradingManager.GetOpenedTrades());
             if (!ShowActiveTradesOnly)
