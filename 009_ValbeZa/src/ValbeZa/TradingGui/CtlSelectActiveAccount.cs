@@ -52,14 +52,15 @@ namespace ValbeZa.TradingGui
                 // of every named feed.
                 var accounts = _core.TradingManager.Accounts
                     .OrderBy(item => item.Datafeed == null ? string.Empty : item.Datafeed.Name)
-                    .ThenBy(item => item.Name);
+                    .GroupBy(item => item.AccountConnection)
+                    .SelectMany(group => group.OrderBy(item => item.Name));
                 AccountConnection prevConn = null;
                 NTreeListNode connNode = null;
 
                 foreach (var account in accounts)
                 {
                     // A new connection node is opened only when the connection changes from the
-                    // previous account, so the grouping relies on the sort above keeping each
+                    // previous account, so the grouping relies on the query above keeping each
                     // connection's accounts next to each other.
                     if (!account.AccountConnection.Equals(prevConn))
                     {
