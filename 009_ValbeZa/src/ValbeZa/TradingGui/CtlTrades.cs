@@ -452,8 +452,8 @@ namespace ValbeZa.TradingGui
 
         /// <summary>
         /// Totals are subtracted only for visible rows, because hidden rows had their values
-        /// removed when they were hidden. Closed P/L, commission and swap are always subtracted,
-        /// while open P/L follows the account summation rule.
+        /// removed when they were hidden. Open P/L, closed P/L, commission and swap all follow
+        /// the account summation rule.
         /// </summary>
         private void RemoveTrade(ITradingTrade trade)
         {
@@ -465,9 +465,9 @@ namespace ValbeZa.TradingGui
             {
                 bool summarize = ShouldSummarizeValues(trade.Account);
                 _summationColumnsHandler.RemoveCellValue(row, clmOpenPL.Index, summarize);
-                _summationColumnsHandler.RemoveCellValue(row, clmClosedPL.Index, true);
-                _summationColumnsHandler.RemoveCellValue(row, clmCommission.Index, true);
-                _summationColumnsHandler.RemoveCellValue(row, clmSwap.Index, true);
+                _summationColumnsHandler.RemoveCellValue(row, clmClosedPL.Index, summarize);
+                _summationColumnsHandler.RemoveCellValue(row, clmCommission.Index, summarize);
+                _summationColumnsHandler.RemoveCellValue(row, clmSwap.Index, summarize);
             }
             dgvTrades.Rows.Remove(row);
         }
@@ -816,7 +816,7 @@ namespace ValbeZa.TradingGui
 
             var account = Core.TradingManager.GetAccount(trade.Instrument);
             if (trade.Type != PositionType.Flat &&
-                Core.StrategyManager.CanRunATppStrategy(account, trade.Instrument, trade.TimeFrame))
+                Core.StrategyManager.CanRunATppStrategy(account, trade.Instrument, timeFrame))
             {
                 var strategy = Core.ApiManager.CreateValmeTorStrategy();
                 if (strategy != null)
@@ -1066,7 +1066,7 @@ namespace ValbeZa.TradingGui
                 {
                     var trade = (ITradingTrade)row.Tag;
                     value = GetOpenPL(trade);
-                    _summationColumnsHandler.SetCellValue(row, clmOpenPL.Index, trade.Type == PositionType.Flat ? 0.0 : value, true);
+                    _summationColumnsHandler.SetCellValue(row, clmOpenPL.Index, trade.Type == PositionType.Flat ? 0.0 : value, ShouldSummarizeValues(trade.Account));
                 }
                 _trade2ProfitLost[item.Key] = value;
             }
@@ -1074,7 +1074,7 @@ namespace ValbeZa.TradingGui
             {
                 var trade = (ITradingTrade)row.Tag;
                 var value = GetClosedPL(trade);
-                _summationColumnsHandler.SetCellValue(row, clmClosedPL.Index, value, true);
+                _summationColumnsHandler.SetCellValue(row, clmClosedPL.Index, value, ShouldSummarizeValues(trade.Account));
             }
         }
 
