@@ -66,22 +66,6 @@ namespace ValbeZa.TradingGui
 		}
 
 	    /// <summary>
-	    /// Detaches the handlers attached in the constructor, so the trading manager no longer
-	    /// calls into this control.
-	    /// </summary>
-	    protected override void OnControlRemoved(ControlEventArgs e)
-	    {
-	        TradingManager.FAAvailable -= OnTradingManagerFAAvailable;
-	        TradingManager.FAProfileChanged -= OnTradingManagerFAProfileChanged;
-	        TradingManager.NewTrade -= OnTradingManagerNewTrade;
-	        TradingManager.TradingDatafeedChanged -= OnTradingManagerTradingDatafeedChanged;
-	        TradingManager.TradeClosed -= OnTradingManagerTradeClosed;
-	        TradingManager.TradeChanged -= OnTradingManagerTradeChanged;
-	        TradingManager.DefaultAccountChanged -= OnTradingManagerDefaultAccountChanged;
-	        base.OnControlRemoved(e);
-	    }
-
-	    /// <summary>
 	    /// Returns null while no instrument is selected; every caller treats a null account as
 	    /// "nothing to do".
 	    /// </summary>
@@ -351,7 +335,10 @@ namespace ValbeZa.TradingGui
                 return;
             }
             else
+            {
                 txtSymbol.Instrument = null;
+                SymbolChanged();
+            }
         } 
         
        
@@ -385,7 +372,7 @@ namespace ValbeZa.TradingGui
         /// </summary>
         void Level1Subscribe(Level1Quote level1Quote)
         {
-            if (!_isPriceSetted)
+            if (!_isPriceSetted && _order2Replace == null)
                 SetLimitStopFields();
         }
         
@@ -913,8 +900,9 @@ namespace ValbeZa.TradingGui
 	    }
 
         /// <summary>
-        /// Drops the level-1 subscription before disposing. RealtimeManager is checked because
-        /// disposing may run after the core has released it.
+        /// Drops the level-1 subscription and the handlers attached in the constructor before
+        /// disposing. RealtimeManager is checked because disposing may run after the core has
+        /// released it.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -923,6 +911,16 @@ namespace ValbeZa.TradingGui
                 if (TradingGui.Current.Core.RealtimeManager != null)
                     TradingGui.Current.Core.RealtimeManager.UnsubscribeLevel1(_currentInstrument, Level1Subscribe);
                 _currentInstrument = null;
+            }
+            if (disposing && TradingManager != null)
+            {
+                TradingManager.FAAvailable -= OnTradingManagerFAAvailable;
+                TradingManager.FAProfileChanged -= OnTradingManagerFAProfileChanged;
+                TradingManager.NewTrade -= OnTradingManagerNewTrade;
+                TradingManager.TradingDatafeedChanged -= OnTradingManagerTradingDatafeedChanged;
+                TradingManager.TradeClosed -= OnTradingManagerTradeClosed;
+                TradingManager.TradeChanged -= OnTradingManagerTradeChanged;
+                TradingManager.DefaultAccountChanged -= OnTradingManagerDefaultAccountChanged;
             }
             if (disposing && (components != null))
             {
