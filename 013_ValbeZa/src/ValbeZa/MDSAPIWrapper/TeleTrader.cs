@@ -323,7 +323,8 @@ namespace ValbeZa.MDSAPIWrapper
 
         public void StopAsyncGet(int requestId)
         {
-            _requestHistoryQueue.RemoveAll(request => request.RequestId == requestId);
+            lock (_syncRoot)
+                _requestHistoryQueue.RemoveAll(request => request.RequestId == requestId);
         }
 
         /// <summary>
@@ -345,7 +346,8 @@ namespace ValbeZa.MDSAPIWrapper
 
         public void StopAsyncGetTicks(int requestId)
         {
-            _requestTicksHistoryQueue.RemoveAll(request => request.RequestId == requestId);
+            lock (_syncRoot)
+                _requestTicksHistoryQueue.RemoveAll(request => request.RequestId == requestId);
         }
         #endregion
 
@@ -385,10 +387,10 @@ namespace ValbeZa.MDSAPIWrapper
                         while (_isConnected ?? false)
                         {
                             ProcessRequests();
-                            // The || short-circuits: once one subscription set reports work, the
-                            // later sets are not processed in this pass and wait for the next one.
-                            bool anySubscriptions = _datafeedSubscriptionLevel1.Process() > 0 ||
-                                                    _datafeedSubscriptionTimeSales.Process() > 0 ||
+                            // The | does not short-circuit: every subscription set is processed in
+                            // each pass, whichever of them reports work.
+                            bool anySubscriptions = _datafeedSubscriptionLevel1.Process() > 0 |
+                                                    _datafeedSubscriptionTimeSales.Process() > 0 |
                                                     _datafeedSubscriptionL2.Process() > 0;
                             // Archive recovery in Time & Sales counts as pending work, the same as
                             // queued history requests.
