@@ -119,7 +119,7 @@ namespace TimeZoneSettings
 			// rows 0 and 1 was just edited while the other is selected.
 			if (e.RowIndex == 0)
 			{
-				if (dataGridView.Rows.GetRowState(1) != DataGridViewElementStates.Selected || senderGrid.CurrentRow.IsNewRow)
+				if ((dataGridView.Rows.GetRowState(1) & DataGridViewElementStates.Selected) == 0 || senderGrid.CurrentRow.IsNewRow)
 					return;
 				dataGridView.Rows[e.RowIndex].HeaderCell.Value = "OHLC";
 				headerCell = (DataGridViewTintedRowHeaderCell)dataGridView.Rows[1].HeaderCell;
@@ -131,7 +131,7 @@ namespace TimeZoneSettings
 			}
 			else if (e.RowIndex == 1)
 			{
-				if (dataGridView.Rows.GetRowState(0) != DataGridViewElementStates.Selected || senderGrid.CurrentRow.IsNewRow)
+				if ((dataGridView.Rows.GetRowState(0) & DataGridViewElementStates.Selected) == 0 || senderGrid.CurrentRow.IsNewRow)
 					return;
 				dataGridView.Rows[e.RowIndex].HeaderCell.Value = dataGridView.Rows[0].HeaderCell.Value;
 				headerCell = (DataGridViewTintedRowHeaderCell)dataGridView.Rows[0].HeaderCell;
@@ -151,7 +151,7 @@ namespace TimeZoneSettings
 		void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			// Only the first four columns are checked; the comparison itself uses columns 0 and 1.
-			if (!(e.ColumnIndex >= 0 && e.ColumnIndex < 4))
+			if (!(e.ColumnIndex >= 0 && e.ColumnIndex < 4) || e.RowIndex < 0)
 			{
 				return;
 			}
@@ -165,10 +165,10 @@ namespace TimeZoneSettings
 			DateTime fromTime;
 			// A To value that does not parse also marks From, e.g. From 9:30 with an empty To
 			// turns yellow.
-			if ((e.ColumnIndex == 0) && DateTime.TryParseExact((string)e.Value, "T:H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out fromTime))
+			if ((e.ColumnIndex == 0) && DateTime.TryParseExact((string)e.Value, "H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out fromTime))
 			{
 				DateTime toTime;
-				if (!DateTime.TryParseExact((string)row.Cells[1].Value, "T:H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out toTime) || (fromTime >= toTime))
+				if (!DateTime.TryParseExact((string)row.Cells[1].Value, "H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out toTime) || (fromTime >= toTime))
 				{
 					e.CellStyle.ForeColor = Color.Yellow;
 					return;
@@ -177,14 +177,23 @@ namespace TimeZoneSettings
 			DateTime fromTime2;
 			// Here the edited cell is To; it is marked when it parses and lies before a parsed
 			// From, e.g. To 8:00 with From 9:30.
-			if ((e.ColumnIndex == 1) && DateTime.TryParseExact((string)e.Value, "T:H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out fromTime2))
+			if ((e.ColumnIndex == 1) && DateTime.TryParseExact((string)e.Value, "H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out fromTime2))
 			{
 				DateTime toTime;
-				if (DateTime.TryParseExact((string)row.Cells[0].Value, "T:H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out toTime) && (fromTime2 < toTime))
+				if (DateTime.TryParseExact((string)row.Cells[0].Value, "H:mm", CultureInfo.CurrentCulture, DateTimeStyles.None, out toTime) && (fromTime2 < toTime))
 				{
 					e.CellStyle.ForeColor = Color.Yellow;
 				}
 			}
+		}
+
+		private static DateTime ToTimeOrMin(object value)
+		{
+			if (value is DateTime)
+				return (DateTime)value;
+			DateTime time;
+			DateTime.TryParse(Convert.ToString(value), out time);
+			return time;
 		}
 
 		/// <summary>
@@ -215,8 +224,8 @@ namespace TimeZoneSettings
 			DataGridViewRow row = grid.CurrentRow;
 			// The new-row line is skipped so empty placeholder values are never compared.
 			if (!row.IsNewRow && (
-				(e.ColumnIndex == 0 && Convert.ToDateTime(row.Cells[1].Value) < Convert.ToDateTime(row.Cells[0].Value))
-				|| (e.ColumnIndex == 1 && Convert.ToDateTime(row.Cells[1].Value) < Convert.ToDateTime(row.Cells[0].Value))
+				(e.ColumnIndex == 0 && ToTimeOrMin(row.Cells[1].Value) < ToTimeOrMin(row.Cells[0].Value))
+				|| (e.ColumnIndex == 1 && ToTimeOrMin(row.Cells[1].Value) < ToTimeOrMin(row.Cells[0].Value))
 				))
 				row.Cells[0].Style.ForeColor = row.Cells[1].Style.ForeColor = Color.Yellow;
 		}
