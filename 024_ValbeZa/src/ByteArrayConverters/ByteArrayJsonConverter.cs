@@ -27,11 +27,14 @@ namespace ByteArrayConverters
           bool hasExistingValue,
           JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+                return null;
+
             JArray jarray;
             if (reader.TokenType == JsonToken.StartArray)
                 jarray = JArray.Load(reader);
             else
-                jarray = JArray.FromObject(JArray.Load(reader).Select(token => (string)token).Select(int.Parse).ToArray());
+                jarray = JArray.FromObject(JArray.Parse(Convert.ToString(reader.Value)).Select(token => (string)token).Select(int.Parse).ToArray());
 
             List<byte[]> chunks = this.GetChunks();
             if (chunks != null)
