@@ -59,7 +59,7 @@ namespace ConnectionStatusControls
         /// <summary>
         /// The window class parameters for the handle are taken from this value.
         /// </summary>
-        protected override CreateParams CreateParams => null;
+        protected override CreateParams CreateParams => base.CreateParams;
 
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -68,7 +68,7 @@ namespace ConnectionStatusControls
 
         protected override void Dispose(bool disposing)
         {
-
+            base.Dispose(disposing);
         }
 
         protected override void OnBackColorChanged(EventArgs e)
