@@ -168,7 +168,7 @@ namespace SharedDataColumns
 
             // Timeframes are compared as text, so Period.ToString() has to match the timeframe
             // string in the data exactly.
-            var timeframeData = symbolData.livecharts.FirstOrDefault(x => x.timeframe == Period.ToString());
+            var timeframeData = symbolData.livecharts?.FirstOrDefault(x => x.timeframe == Period.ToString());
 
 
             if (timeframeData == null)
@@ -225,7 +225,7 @@ namespace SharedDataColumns
             var trends = liveChart.trendlines;
             var zones = liveChart.zones;
             // Only the entry of type "sma" is used; the other ema50sma entries are ignored.
-            var sma50 = liveChart.ema50sma.FirstOrDefault(x => x.type == "sma");
+            var sma50 = liveChart.ema50sma?.FirstOrDefault(x => x.type == "sma");
             var lastCandle = liveChart.lastCandle;
             var pa_momentum = liveChart.pa_momentum;
             var targetAdded = false;
@@ -283,13 +283,13 @@ namespace SharedDataColumns
             {
                 Helper.SharedDataHelper.AddCurrentCandleScript(script, current, ref currentCandleAdded);
             }
-            // em and sm are dereferenced without a null check, so both lists must be non-null.
-            if (em.Count > 0 || sm.Count > 0)
+            // Either list may be missing; a null list adds no averages.
+            if (em?.Count > 0 || sm?.Count > 0)
             {
                 int j;
                 // The first four averages get fixed colours and slot names. The fifth and every
                 // later one all share Aqua and "Fifth", so beyond four they cannot be told apart.
-                for (j = 0; j < em.Count; j++)
+                for (j = 0; j < em?.Count; j++)
                 {
                     System.Drawing.Color color = new System.Drawing.Color();
                     String timeframe = "First";
@@ -305,7 +305,7 @@ namespace SharedDataColumns
                     // to continue with.
                     script = Helper.SharedDataHelper.AddEMAsScript(script, em[j], color, timeframe, j);
                 }
-                for (j = 0; j < sm.Count; j++)
+                for (j = 0; j < sm?.Count; j++)
                 {
                     System.Drawing.Color color = new System.Drawing.Color();
                     String timeframe = "First";
