@@ -151,6 +151,7 @@ public partial class CtlNotificationSettings : AlroniaBaseUserControl
 		tlpControls.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
 		tlpControls.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50f));
 		tlpControls.Controls.Add(gbStartup, 0, 0);
+		tlpControls.SetRowSpan(gbStartup, 2);
 		tlpControls.Dock = System.Windows.Forms.DockStyle.Fill;
 		tlpControls.Location = new System.Drawing.Point(0, 0);
 		tlpControls.Name = "tlpControls";
@@ -174,7 +175,7 @@ public partial class CtlNotificationSettings : AlroniaBaseUserControl
 		gbStartup.Name = "gbStartup";
 		gbStartup.PaddingLeft = 10;
 		gbStartup.PaddingRight = 10;
-		gbStartup.Size = new System.Drawing.Size(194, 96);
+		gbStartup.Size = new System.Drawing.Size(194, 150);
 		gbStartup.TabIndex = 2;
 		gbStartup.Text = "System Notifications";
 		gbStartup.TextInnerPaddingLeft = 0;
