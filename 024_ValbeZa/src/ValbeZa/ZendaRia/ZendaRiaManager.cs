@@ -298,10 +298,17 @@ namespace ValbeZa.ZendaRia
                 return;
 
             this._loginPending = true;
-            var loginResult = await this.ApiAuthenticator.AuthenticateAsync();
-            // If AuthenticateAsync throws, this line is skipped and the flag stays set, so later
-            // calls return without prompting.
-            this._loginPending = false;
+            bool loginResult;
+            try
+            {
+                loginResult = await this.ApiAuthenticator.AuthenticateAsync();
+            }
+            finally
+            {
+                // The flag is cleared even when AuthenticateAsync throws, so later calls can
+                // prompt again.
+                this._loginPending = false;
+            }
             this.OnAuthenticationResponse?.Invoke(this, EventArgs.Empty);
 
             if (!loginResult)
