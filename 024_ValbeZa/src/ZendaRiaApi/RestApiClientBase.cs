@@ -356,6 +356,16 @@ namespace ZendaRiaApi
         return await this.ExecuteRequestAsync<TResponse>(request, false).ConfigureAwait(false);
       }
 
+      if (restResponse.ErrorException != null)
+      {
+        throw new WebException(restResponse.ErrorMessage, restResponse.ErrorException);
+      }
+
+      if ((int)restResponse.StatusCode < 200 || (int)restResponse.StatusCode > 299)
+      {
+        throw new WebException($"Request failed with status code {(int)restResponse.StatusCode}.");
+      }
+
       return responseData;
     }
 
@@ -406,9 +416,10 @@ namespace ZendaRiaApi
 
         numberOfPage++;
 
-        // The loop stops on the first page whose item count is at least result.Count. For example,
-        // with Count = 50, a page of 50 items ends it, while a page of 20 moves on to page 2.
-        if (result.Object.Count() >= result.Count)
+        // The loop stops once the number of distinct items collected reaches result.Count, or when
+        // a page comes back empty. For example, with Count = 50 and 20 items per page, it ends
+        // after page 3.
+        if (resultComparerDictionary.Count >= result.Count || !result.Object.Any())
         {
           return resultComparerDictionary.Values;
         }
@@ -426,6 +437,12 @@ namespace ZendaRiaApi
       while (true)
       {
         var result = await loader(count).ConfigureAwait(false);
+
+        // An empty page ends the loop too, as no later offset brings more items.
+        if (!result.Object.Any())
+        {
+          return resultComparerDictionary.Values;
+        }
 
         // Paging here is by offset. The loader receives the number of items already returned, not
         // a page number. For example, calls pass 0, then 20, then 40 when each page holds 20
