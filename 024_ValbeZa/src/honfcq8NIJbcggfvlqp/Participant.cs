@@ -96,7 +96,7 @@ namespace honfcq8NIJbcggfvlqp
         private bool CanPublish()
         {
             // Hosts may publish regardless of role; everyone else only as Speaker.
-            return _isHost || GetRole() == ParticipantRole.Speaker;
+            return _room.IsHost || GetRole() == ParticipantRole.Speaker;
         }
 
         /// <summary>
