@@ -284,6 +284,8 @@ namespace wgrWGpsk9k42wnWXXN1
             // Retries wait a fixed 5 seconds with no backoff. This is async void, so nothing
             // awaits it and an exception from OpenSocket is not observed by any caller.
             await Task.Delay(System.TimeSpan.FromSeconds(5));
+            if (ConnectionStatus != ZendaRiaConnectionStatus.Connecting)
+                return;
             OpenSocket(true);
         }
 
@@ -374,6 +376,7 @@ namespace wgrWGpsk9k42wnWXXN1
             {
                 if (socket != null)
                     socket.DisconnectAsync();
+                DetachSocketHandlers();
                 socket = null;
             }
             catch (Exception exc)
@@ -481,8 +484,8 @@ namespace wgrWGpsk9k42wnWXXN1
         /// </summary>
         internal void AddSubscription(EmitKey key, Subscriber subscriber, bool send = true)
         {
-            // RegisterSubscriber compares market and ticker ignoring case, while the lookups below
-            // compare them exactly.
+            // RegisterSubscriber compares market and ticker ignoring case, as the lookup of an
+            // existing key below does; the lookups of a new key compare them exactly.
             var isNew = RegisterSubscriber(key, subscriber);
             Subscriber entry;
             if (isNew)
@@ -506,7 +509,7 @@ namespace wgrWGpsk9k42wnWXXN1
             }
             else
             {
-                entry = subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
+                entry = subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper()).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
             }
 
             // The filter is sent only when asked to, when no pending value is set for the entry,
