@@ -29,7 +29,7 @@ namespace FacebookSocial
         /// </summary>
         private void DenyHandler(string BrowserURL)
         {
-            if (BrowserURL.ToLower().Contains("login_failed.html") || BrowserURL.ToLower().Contains("success.html#"))
+            if (BrowserURL.ToLower().Contains("login_failed.html"))
             {
                 OnLoginFailed();
             }
