@@ -111,6 +111,8 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,7 +135,7 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Task<bool> IsAuthenticatedAsync()
 		{
-			return null;
+			return Task.FromResult(false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,13 +153,13 @@ namespace SocialNetworkPlugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Task<Image> GetChannelImageAsync(ISocialChannel channel, int width, int height)
 		{
-			return null;
+			return Task.FromResult<Image>(null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Task<bool> RequestAuthenticationAsync()
 		{
-			return null;
+			return Task.FromResult(false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
