@@ -33,7 +33,7 @@ namespace ValbeZa.Plugins
     {
         public ConnectionIsNotEstablishedException() { }
         public ConnectionIsNotEstablishedException(IDatafeed datafeed) { }
-        public ConnectionIsNotEstablishedException(IDatafeed datafeed, Exception innerException) { }
+        public ConnectionIsNotEstablishedException(IDatafeed datafeed, Exception innerException) : base("Connection is not established: " + datafeed, innerException) { }
         public ConnectionIsNotEstablishedException(string message) : base(message) { }
         public ConnectionIsNotEstablishedException(string message, Exception innerException) : base(message, innerException) { }
         /// <summary>
