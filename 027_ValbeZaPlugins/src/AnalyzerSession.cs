@@ -261,13 +261,13 @@ namespace ValbeZa.Plugins
         /// <param name="escort"></param>
         public void ActivateStopEscort(string escort)
         {
-            // De-duplication uses a substring IndexOf, so adding "Dia_40" to "Dia_40Pts" is
-            // treated as already present and nothing is added.
+            // De-duplication compares whole comma-separated names, so adding "Dia_40" next to
+            // "Dia_40Pts" adds it as a separate entry.
             if (m_activatedStopEscorts == null || m_activatedStopEscorts.Length == 0)
             {
                 m_activatedStopEscorts = escort;
             }
-            else if (m_activatedStopEscorts.IndexOf(escort) == -1)
+            else if (Array.IndexOf(m_activatedStopEscorts.Split(CommaSeparator), escort) == -1)
             {
                 m_activatedStopEscorts = string.Concat(m_activatedStopEscorts, ",", escort);
             }
@@ -289,12 +289,12 @@ namespace ValbeZa.Plugins
             /// <param name="escort"></param>
             public void ActivateTargetEscort(string escort)
             {
-                // Same substring-based de-duplication as ActivateStopEscort.
+                // Same name-based de-duplication as ActivateStopEscort.
                 if (m_activatedTargetEscorts == null || m_activatedTargetEscorts.Length == 0)
                 {
                     m_activatedTargetEscorts = escort;
                 }
-                else if (m_activatedTargetEscorts.IndexOf(escort) == -1)
+                else if (Array.IndexOf(m_activatedTargetEscorts.Split(CommaSeparator), escort) == -1)
                 {
                     m_activatedTargetEscorts = string.Concat(m_activatedTargetEscorts, ",", escort);
                 }
@@ -306,12 +306,12 @@ namespace ValbeZa.Plugins
         /// <param name="escort"></param>
         public void ActivateEntryEscort(string escort)
         {
-            // Same substring-based de-duplication as ActivateStopEscort.
+            // Same name-based de-duplication as ActivateStopEscort.
             if (m_activatedEntryEscorts == null || m_activatedEntryEscorts.Length == 0)
             {
                 m_activatedEntryEscorts = escort;
             }
-            else if (m_activatedEntryEscorts.IndexOf(escort) == -1)
+            else if (Array.IndexOf(m_activatedEntryEscorts.Split(CommaSeparator), escort) == -1)
             {
                 m_activatedEntryEscorts = string.Concat(m_activatedEntryEscorts, ",", escort);
             }
