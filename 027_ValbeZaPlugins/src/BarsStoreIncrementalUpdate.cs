@@ -27,11 +27,11 @@ namespace ValbeZa.Plugins
 		}
 
 		/// <summary>
-		/// Any two objects compare equal here, matching the constant hash code.
+		/// Only the same instance compares equal here, consistent with the constant hash code.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return true;
+			return ReferenceEquals(this, obj);
 		}
 	}
 }
