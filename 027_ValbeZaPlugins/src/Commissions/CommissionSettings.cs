@@ -76,15 +76,16 @@ namespace ValbeZa.Plugins.Orders
         #region Equality
 
         /// <summary>
-        /// This interface overload compares only AmountPerUnit, so two settings differing only in
-        /// MinValue are equal here but not through Equals(object).
+        /// This interface overload compares AmountPerUnit and MinValue, the same fields as
+        /// Equals(object).
         /// </summary>
         public bool Equals(ICommissionSettings other)
         {
             if (other == null)
                 return false;
 
-            return ValueHelper.CompareDoubles(_amountPerUnit, other.AmountPerUnit);
+            return ValueHelper.CompareDoubles(_amountPerUnit, other.AmountPerUnit)
+                && ValueHelper.CompareDoubles(_minValue, other.MinValue);
         }
 
         public override bool Equals(object obj)
