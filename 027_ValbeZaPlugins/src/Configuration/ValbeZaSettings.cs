@@ -83,9 +83,9 @@ namespace ValbeZa.Plugins.Configuration
 
 		void IXmlSerializable.ReadXml(XmlReader reader)
 		{
-			// Replaces the whole content with the subtree at the reader, so nodes already in the
-			// document are discarded.
-			ReplaceNodes(Load(reader.ReadSubtree()).Nodes());
+			// Replaces the whole content with the content of the element at the reader, so nodes
+			// already in the document are discarded.
+			ReplaceNodes(Load(reader.ReadSubtree()).Root.Nodes());
 		}
 
 		void IXmlSerializable.WriteXml(XmlWriter writer)
