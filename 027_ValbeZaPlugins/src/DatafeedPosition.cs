@@ -49,7 +49,12 @@ namespace ValbeZa.Plugins
         /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as DatafeedPosition;
+            if (other == null)
+                return false;
+            return Equals(Instrument, other.Instrument) && Equals(Type, other.Type)
+                && LastChangeDateTime == other.LastChangeDateTime && Quantity == other.Quantity
+                && Price.Equals(other.Price) && Account == other.Account && Swap.Equals(other.Swap);
         }
 
         public override int GetHashCode()
