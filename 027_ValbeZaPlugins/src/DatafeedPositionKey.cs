@@ -25,23 +25,30 @@ namespace ValbeZa.Plugins
 
 		public DatafeedPositionKey (string account, IInstrument instrument)
 		{
+		    _account = account;
+		    _instrument = instrument;
 		}
 
 		/// <summary>
 		/// Key for an existing position.
 		/// </summary>
 		public DatafeedPositionKey (DatafeedPosition position)
+		    : this (position.Account, position.Instrument)
 		{
 		}
 
 		public override int GetHashCode ()
 		{
-		    return 0;
+		    unchecked
+		    {
+		        int hash = _account != null ? _account.GetHashCode () : 0;
+		        return (hash * 397) ^ (_instrument != null ? _instrument.GetHashCode () : 0);
+		    }
 		}
 
 		public override bool Equals (object obj)
 		{
-		    return true;
+		    return Equals (obj as DatafeedPositionKey);
 		}
 
 		/// <summary>
@@ -49,7 +56,9 @@ namespace ValbeZa.Plugins
 		/// </summary>
 		public bool Equals (DatafeedPositionKey other)
 		{
-		    return true;
+		    if (ReferenceEquals (other, null))
+		        return false;
+		    return string.Equals (_account, other._account) && object.Equals (_instrument, other._instrument);
 		}
 	}
 }
