@@ -7,6 +7,7 @@ namespace ValbeZa.Plugins.Dispatchers
     public class QueuedTasksSingleThreadDispatcher
     {
         readonly Queue<Pair<WaitCallback, object>> _tasks = new Queue<Pair<WaitCallback, object>>();
+        bool _draining;
 
         public void QueueTask(System.Action callback)
         {
@@ -23,7 +24,12 @@ namespace ValbeZa.Plugins.Dispatchers
         public void QueueTask(WaitCallback callback, object parameter)
         {
             lock (_tasks)
+            {
                 _tasks.Enqueue(new Pair<WaitCallback, object> {First = callback, Second = parameter});
+                if (_draining)
+                    return;
+                _draining = true;
+            }
 
             ThreadPool.QueueUserWorkItem(delegate(object o)
             {
@@ -32,8 +38,8 @@ namespace ValbeZa.Plugins.Dispatchers
         }
 
         /// <summary>
-        /// Runs queued callbacks until the queue is empty. A drain may run entries queued by other
-        /// calls, so a later drain can find nothing and return at once.
+        /// Runs queued callbacks until the queue is empty. A drain runs entries queued by other
+        /// calls while it is active, so only one drain runs at a time.
         /// </summary>
         void Tasks()
         {
@@ -44,6 +50,7 @@ namespace ValbeZa.Plugins.Dispatchers
                 {
                     if (_tasks.Count == 0)
                     {
+                        _draining = false;
                         return;
                     }
 
