@@ -105,6 +105,19 @@ namespace ValbeZa.Plugins
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+				IDisposable disposableBrowser = browser as IDisposable;
+				if (disposableBrowser != null)
+				{
+					disposableBrowser.Dispose();
+				}
+			}
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponents()
