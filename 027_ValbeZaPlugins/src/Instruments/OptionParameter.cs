@@ -151,13 +151,12 @@ namespace ValbeZa.Plugins.Instruments
         }
 
         /// <summary>
-        /// Hashes the full Expiry including time while Equals compares dates only, so equal
-        /// parameters carrying different times can hash apart. The strike is added as a double and
+        /// Hashes the date part of Expiry, matching Equals, which compares dates only. The strike is added as a double and
         /// truncated, e.g. a strike of 100.7 adds 100.
         /// </summary>
         public override int GetHashCode()
         {
-            return (int)(Expiry.GetHashCode() +
+            return (int)(Expiry.Date.GetHashCode() +
                             Strike +
                             (OptionType == OptionType.Call ? 1 : -1));
         }
