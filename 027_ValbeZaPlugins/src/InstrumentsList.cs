@@ -62,8 +62,8 @@ namespace ValbeZa.Plugins
         public InstrumentsList(IEnumerable<IInstrument> instruments)
         {
             // The cast throws InvalidCastException if any element is not an Instrument. Duplicates
-            // in the input are not removed from the list, so Count can exceed the set size.
-            this.instruments.AddRange(instruments.Cast<Instrument>());
+            // in the input keep only their first occurrence, so Count matches the set size.
+            this.instruments.AddRange(instruments.Cast<Instrument>().Distinct());
             this.instrumentSet.UnionWith(this.instruments);
         }
 
@@ -75,7 +75,7 @@ namespace ValbeZa.Plugins
         public InstrumentsList(String name, IEnumerable<IInstrument> instruments)
         {
             Name = name;
-            this.instruments.AddRange(instruments.Cast<Instrument>());
+            this.instruments.AddRange(instruments.Cast<Instrument>().Distinct());
             this.instrumentSet.UnionWith(this.instruments);
         }
 
@@ -268,8 +268,11 @@ namespace ValbeZa.Plugins
             get { return instruments[index]; }
             set
             {
-                // If the new value already exists at another index, the list will hold it twice
-                // while the set holds it once.
+                // If the new value already exists at another index, the assignment is ignored,
+                // like a duplicate Insert.
+                var existing = instruments.IndexOf(value);
+                if (existing >= 0 && existing != index)
+                    return;
                 instrumentSet.Remove(instruments[index]);
                 instruments[index] = value;
                 instrumentSet.Add(value);
