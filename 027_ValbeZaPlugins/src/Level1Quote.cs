@@ -73,7 +73,7 @@ namespace ValbeZa.Plugins
 
 		public bool IsRealTimeQuote
 		{
-			get { return true; }
+			get { return _isRealTimeQuote; }
 		}
 
 		public QuoteUpdateType QuoteUpdateMethod
@@ -442,6 +442,7 @@ namespace ValbeZa.Plugins
 			_exchange = exchange;
 			_update = update;
 			_sessionDate = sessionDate;
+			_isRealTimeQuote = isRealTimeQuote;
 			// A real-time quote is marked Push, any other quote Pull.
 			_quoteUpdateType = isRealTimeQuote ? QuoteUpdateType.Push : QuoteUpdateType.Pull;
 		}
@@ -547,6 +548,7 @@ namespace ValbeZa.Plugins
 		public Level1Quote(Level1Quote other)
 		{
 			_instrument = other._instrument;
+			_isRealTimeQuote = other._isRealTimeQuote;
 			_askPrice = other._askPrice;
 			_bidPrice = other._bidPrice;
 			_lastPrice = other._lastPrice;
@@ -566,6 +568,7 @@ namespace ValbeZa.Plugins
 		{
 			// Same as the copy constructor, except the instrument is replaced.
 			_instrument = instrument;
+			_isRealTimeQuote = other._isRealTimeQuote;
 			_askPrice = other._askPrice;
 			_bidPrice = other._bidPrice;
 			_lastPrice = other._lastPrice;
@@ -583,6 +586,7 @@ namespace ValbeZa.Plugins
 		{
 			// Copies prices, sizes and times, but replaces both the instrument and the exchange.
 			_instrument = instrument;
+			_isRealTimeQuote = other._isRealTimeQuote;
 			_askPrice = other._askPrice;
 			_bidPrice = other._bidPrice;
 			_lastPrice = other._lastPrice;
