@@ -207,7 +207,7 @@ namespace ValbeZa.Plugins.Orders
 #if UNRESOLVED_API // OrderAsset, EquityOption, Option, Contract and the instruments' current-contract lookup stand nowhere
             // A contract in a group resolves to the front month, otherwise to the nearest related
             // instrument by expiration.
-            var instr = ResolveOrderInstrument(instrument, instrument.Core);
+            var instr = ResolveOrderInstrument(instrument, instrument.Core) ?? instrument;
             var orderInstrument = instrument.Core.Instruments.GetCurrentContractFor(instr, DateTime.Now);
             // Falls back to the resolved instrument when no current contract is found for it.
             if (!orderInstrument.NotNull()) orderInstrument = instr;
@@ -268,7 +268,7 @@ namespace ValbeZa.Plugins.Orders
                 option.ExpirationDate = OptionExpiry ?? DateTime.MinValue;
 
                 if (OptionStrike != null)
-                    option.Strike = instrument.RoundToTickSize(OptionStrike.TicksAmountToStrike, tickSize);
+                    option.Strike = instrument.RoundToTickSize(basePrice + OptionStrike.TicksAmountToStrike * tickSize, tickSize);
             }
 
             // DateTime.MinValue means no good-till date, so the order keeps its own.
@@ -323,7 +323,7 @@ namespace ValbeZa.Plugins.Orders
                     Expiry = OptionExpiry ?? DateTime.MinValue
                 };
                 if (OptionStrike != null)
-                    option.Strike = ((Instrument)instrument).Round2TickSize(OptionStrike.TicksAmountToStrike, tickSize);
+                    option.Strike = ((Instrument)instrument).Round2TickSize(basePrice + OptionStrike.TicksAmountToStrike * tickSize, tickSize);
                 plainOrder.Instrument.OptionInfo = option;
             }
 

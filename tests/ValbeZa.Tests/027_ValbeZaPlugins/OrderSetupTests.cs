@@ -45,6 +45,14 @@ namespace ValbeZa.Tests.Plugins
         }
 
         [Fact]
+        public void OptionSetupStrikeLiesTicksFromBasePrice()
+        {
+            var option = new Instrument(_core) { Symbol = "ABC", Name = "ABC", PointValue = 1, NativeTickSize = 0.25, InstrumentType = InstrumentType.Option };
+            var setup = new OrderSetup { OrderDirection = OrderDirection.Buy, Type = OrderType.Market, Mode = OrderMode.Direct, Quantity = new AbsoluteQuantity(1), OptionType = OptionType.Call, OptionStrike = new OptionStrike { TicksAmountToStrike = 4 } };
+            Assert.Equal(101, setup.CreateOrder4Place(Paper, option, null, 100, 0.25, null, 0).Instrument.OptionInfo.Strike, 6);
+        }
+
+        [Fact]
         public void SetupWithoutQuantityOrWithOptionFieldsOnAStockIsRefused()
         {
             Assert.Throws<ArgumentNullException>(() => new OrderSetup().CreateOrder4Place(Paper, _instrument, null, 100, 0.25, null, 0));
