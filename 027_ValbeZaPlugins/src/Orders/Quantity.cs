@@ -141,13 +141,13 @@ namespace ValbeZa.Plugins.Orders
         #region Overrides of Quantity
 
         /// <summary>
-        /// Balance in instrument currency times factor, rounded to an int; with a balance of 1000
-        /// and factor 0.03 this gives 30.
+        /// Balance in instrument currency times factor, divided by the tick value and rounded to an
+        /// int; with a balance of 1000, factor 0.03 and tick value 10 this gives 3.
         /// </summary>
         public override int GetQuantity(IInstrument instrument, IAccount account)
         {
             double unitValue = CalcUnitValue(instrument, account);
-            return CalcQuantity(unitValue*this.Factor);
+            return CalcQuantity(unitValue*this.Factor/(instrument.PointValue * instrument.TickSize));
         }
 
         private static double CalcUnitValue(IInstrument instrument, IAccount account)
