@@ -864,8 +864,10 @@ namespace ValbeZa.Plugins
             {
                 // request to close and cancel asynchronous actions if it was started
                 var tokenSource = cancellationTokenSource;
-                if (tokenSource != null)
+                if (!Visible && tokenSource != null)
                     tokenSource.Cancel();
+                else if (Visible && tokenSource != null && tokenSource.IsCancellationRequested)
+                    cancellationTokenSource = new CancellationTokenSource();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
