@@ -23,10 +23,10 @@ namespace ValbeZa.Plugins.Tasks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddHandler(Task asyncHandler)
         {
-            // While the current handler is still running, later handlers are dropped instead of
-            // combined, so Waiter only ever tracks the first unfinished one.
+            // While the current handler is still running, later handlers are combined with it,
+            // so Waiter tracks every unfinished one.
             if (this.waiter != null && !this.waiter.IsFinished())
-                return;
+                asyncHandler = Task.WhenAll(this.waiter, asyncHandler);
 
             this.waiter = asyncHandler;
         }
