@@ -66,7 +66,7 @@ namespace ValbeZa.Plugins.TimeFrames
         {
             // The hash depends on the source alone, in line with Equals, which compares only the
             // source.
-            return SourceTimeFrame.GetHashCode() * 17;
+            return (SourceTimeFrame != null ? SourceTimeFrame.GetHashCode() : 0) * 17;
         }
 
         public override string ToString()

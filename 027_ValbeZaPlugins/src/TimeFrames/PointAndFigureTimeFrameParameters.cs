@@ -139,7 +139,7 @@ namespace ValbeZa.Plugins.TimeFrames
 
         public override int GetHashCode()
         {
-            return SourceTimeFrame.GetHashCode() * 17
+            return (SourceTimeFrame != null ? SourceTimeFrame.GetHashCode() : 0) * 17
                  + BoxSize.GetHashCode();
         }
 
