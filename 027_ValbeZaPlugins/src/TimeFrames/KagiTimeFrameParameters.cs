@@ -170,9 +170,13 @@ namespace ValbeZa.Plugins.TimeFrames
 
         public ITimeFrameParameters Clone()
         {
-            // The clone shares both the source and the Reversal object. Changing ReversalType on
-            // the clone therefore also changes it on this instance.
-            var res = new KagiTimeFrameParameters(SourceTimeFrame, Reversal);
+            // The clone shares the source but gets its own copy of the Reversal object when it can
+            // be copied, so changing ReversalType on the clone leaves this instance alone.
+            var cloneableReversal = Reversal as ICloneable;
+            var reversalCopy = cloneableReversal != null
+                ? (INtbVariable)cloneableReversal.Clone()
+                : Reversal;
+            var res = new KagiTimeFrameParameters(SourceTimeFrame, reversalCopy);
             return res;
         }
     }
