@@ -260,7 +260,7 @@ namespace ValbeZa.Plugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
-            return true;
+            return ReferenceEquals(this, obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
