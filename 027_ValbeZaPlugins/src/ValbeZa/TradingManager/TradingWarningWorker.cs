@@ -135,17 +135,15 @@ namespace ValbeZa.TradingManager
                     else
                     {
                         var findOrderData = orderLastWarnings.FirstOrDefault(x => x.Item1.Equals(order.Id));
-                        // The first 22 characters of the line are taken as its timestamp and
-                        // compared ordinally, so they must sort in time order; a line shorter than
-                        // 22 characters throws and is logged below.
-                        if (findOrderData.Item2 != null && string.CompareOrdinal(findOrderData.Item2.DateTime, line.Substring(0, 22)) >= 0)
+                        // The timestamp stored in the line is compared ordinally, so it must sort
+                        // in time order.
+                        if (findOrderData.Item2 != null && string.CompareOrdinal(findOrderData.Item2.DateTime, lastText.DateTime) >= 0)
                         {
                             return;
                         }
                     }
 
-                    //Line Date Time Assign To OrderType For Saving Older Data On Save Function
-                    lastText.DateTime = line.Substring(0, 22);
+                    //Line Date Time Kept On OrderType For Saving Older Data On Save Function
 
                     orderLastWarnings.RemoveAll(x => x.Item1.Equals(order.Id));
                     orderLastWarnings.Add(new Tuple<int, OrderWarning>(order.Id, lastText));
