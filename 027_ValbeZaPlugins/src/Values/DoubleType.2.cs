@@ -79,7 +79,7 @@ namespace ValbeZa.Plugins.Values
 	    public int CompareTo(DoubleType other)
 	    {
             if (Type != other.Type)
-                return 1;
+                return Type.CompareTo(other.Type);
 
 	        return Value.CompareTo(other.Value);
 	    }
