@@ -43,13 +43,13 @@ namespace ValbeZa.Plugins.Xml
         public string Value { get { return TypeDescriptor.GetConverter(typeof(Font)).ConvertToInvariantString(_XmlFont); } set { SetFontValue(value); } }
 
         /// <summary>
-        /// Fonts compare equal when their hashes match. The hash uses style, point size and unit
-        /// only, so two families with the same size and style count as equal.
+        /// Fonts compare equal when their hashes and family names match. The hash uses style, point size and unit
+        /// only, so the family name is compared separately.
         /// </summary>
         public override bool Equals(object obj)
         {
             XmlFont f = obj as XmlFont;
-            return f != null && GetHashCode() == f.GetHashCode();
+            return f != null && GetHashCode() == f.GetHashCode() && _XmlFont.Name == f._XmlFont.Name;
         }
 
         public override int GetHashCode()
