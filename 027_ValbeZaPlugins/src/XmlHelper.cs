@@ -44,12 +44,12 @@ namespace ValbeZa.Plugins
 
         #region Convert simple types to Xml
         /// <summary>
-        /// Exponent form in the current culture, for example 1.5 becomes "1.500000E+000" under an
-        /// invariant-style culture. Only six decimals are kept.
+        /// Round-trip form in the current culture, for example 1.5 becomes "1.5" under an
+        /// invariant-style culture. All significant digits are kept.
         /// </summary>
-        public static string Convert2Xml(double value) { return value.ToString("E"); }
+        public static string Convert2Xml(double value) { return value.ToString("R"); }
         /// <summary>
-        /// NumberStyles.Any accepts the exponent form written above; parsing uses the current
+        /// NumberStyles.Any accepts the form written above and the older exponent form; parsing uses the current
         /// culture as well.
         /// </summary>
         public static double ParseDouble(string s) { return double.Parse(s, System.Globalization.NumberStyles.Any); }
@@ -151,6 +151,7 @@ namespace ValbeZa.Plugins
             escapedName = escapedName.Trim().Replace(" ", "_");
             char[] invalidChars = new char[] { '/', '+', '*', '=', '~', '!', '@', '#', '$', '%', '&', '(', ')', '[', ']', '{', '}', ':', ';', '?', '-', ' ', '.', ',', '<', '>', '\'', '\"', '\\', '|' };
             escapedName = escapedName.Replace('^', '_');
+            escapedName = new string(escapedName.Select(c => invalidChars.Contains(c) && !XmlConvert.IsNCNameChar(c) ? '_' : c).ToArray());
 
             // Only the first character is checked. A digit, an 'x' or 'X', a non-letter, or a
             // listed character gets a "_" prefix. An empty or all-blank name throws on index 0.
