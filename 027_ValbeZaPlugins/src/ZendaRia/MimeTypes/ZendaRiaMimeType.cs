@@ -27,7 +27,7 @@ namespace ValbeZa.Plugins.ZendaRia.MimeTypes
             RegisterMimeType(new ZendaRiaMimeType("image/png", ".png") { AttachmentType = AttachmentType.Image });
             RegisterMimeType(new ZendaRiaMimeType("image/gif", ".gif") { AttachmentType = AttachmentType.Image });
             RegisterMimeType(new ZendaRiaMimeType("image/bmp", ".bmp") { AttachmentType = AttachmentType.Image });
-            RegisterMimeType(new ZendaRiaMimeType("video/x-flvg", ".flv") { AttachmentType = AttachmentType.Video });
+            RegisterMimeType(new ZendaRiaMimeType("video/x-flv", ".flv") { AttachmentType = AttachmentType.Video });
             RegisterMimeType(new ZendaRiaMimeType("video/mp4", ".mp4") { AttachmentType = AttachmentType.Video });
             RegisterMimeType(new ZendaRiaMimeType("application/x-mpegURL", ".m3u8") { AttachmentType = AttachmentType.Video });
             RegisterMimeType(new ZendaRiaMimeType("video/MP2T", ".ts") { AttachmentType = AttachmentType.Video });
@@ -49,8 +49,8 @@ namespace ValbeZa.Plugins.ZendaRia.MimeTypes
             RegisterMimeType(new ZendaRiaMimeType("application/gzip", ".gz"));
             // Two entries share one mime; FromMime returns the .txt one only, since it was
             // registered first.
-            RegisterMimeType(new ZendaRiaMimeType("plain/text", ".txt"));
-            RegisterMimeType(new ZendaRiaMimeType("plain/text", ".log"));
+            RegisterMimeType(new ZendaRiaMimeType("text/plain", ".txt"));
+            RegisterMimeType(new ZendaRiaMimeType("text/plain", ".log"));
         }
 
         /// <summary>
