@@ -50,16 +50,16 @@ namespace ValbeZa.Plugins.ZendaRia
 
         public virtual Task ProcessSharedDataAsync(IChart chart) => Task.CompletedTask;
 
-        protected Task<T> GetContent<T>(ICore core) where T : SharedContentBase, new()
+        protected async Task<T> GetContent<T>(ICore core) where T : SharedContentBase, new()
         {
             try
             {
-                return Document.GetSourceAsync<T>(core);
+                return await Document.GetSourceAsync<T>(core);
             }
             catch
             {
                 var content = new T();
-                return Document.GetSourceAsync<T>(core, content.GetSerializer(core));
+                return await Document.GetSourceAsync<T>(core, content.GetSerializer(core));
             }
         }
 
@@ -82,7 +82,8 @@ namespace ValbeZa.Plugins.ZendaRia
                    Document.Hash == other.Document.Hash;
         }
 
-        public override int GetHashCode() => Document.Hash.GetHashCode();
+        // Equality matches on either id or hash, so no single field can feed the hash code.
+        public override int GetHashCode() => 0;
 
         #endregion
     }

@@ -174,17 +174,17 @@ namespace ValbeZa.Helper.ZendaRia.SharedData
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected Task<T> GetContent<T>(ICore core) where T : SharedContentBase, new()
+        protected async Task<T> GetContent<T>(ICore core) where T : SharedContentBase, new()
         {
             try
             {
-                return Document.GetSourceAsync<T>(core);
+                return await Document.GetSourceAsync<T>(core);
             }
             catch
             {
                 var content = new T();
 #pragma warning disable CS0612
-                return Document.GetSourceAsync<T>(core, content.GetSerializer(core));
+                return await Document.GetSourceAsync<T>(core, content.GetSerializer(core));
 #pragma warning restore CS0612
             }
         }
