@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 
 namespace ValbeZa.Plugins.ZendaRia
 {
@@ -70,9 +71,31 @@ namespace ValbeZa.Plugins.ZendaRia
         /// <returns></returns>
         public override string ToString()
         {
-            // Values are inserted unescaped, so a token or message with a quote or newline gives
-            // invalid JSON. Booleans appear as quoted True or False.
-            return "{" +$" \"success\":\"{Success}\",\"token\":\"{_token}\",\"msg\":\"{ErrorMessage}\",\"mail\":\"{IsEmailUnique}\"" + "}\n";
+            // String values are escaped before they are inserted.
+            // Booleans appear as quoted True or False.
+            return "{" +$" \"success\":\"{Success}\",\"token\":\"{EscapeJson(_token)}\",\"msg\":\"{EscapeJson(ErrorMessage)}\",\"mail\":\"{IsEmailUnique}\"" + "}\n";
+        }
+
+        private static string EscapeJson(string value)
+        {
+            if (value == null) return null;
+            var sb = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    case '\n': sb.Append("\\n"); break;
+                    case '\r': sb.Append("\\r"); break;
+                    case '\t': sb.Append("\\t"); break;
+                    default:
+                        if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+                        else sb.Append(c);
+                        break;
+                }
+            }
+            return sb.ToString();
         }
     }
 }
