@@ -266,9 +266,9 @@ namespace ValbeZa.KeyboardManager
             Category.Actions.Clear();
             foreach ( var Action in Category.DefaultCommands )
             {
-                // A default key taken by two default actions makes Add throw after Clear, leaving
-                // the category partly restored.
-                Category.Actions.Add( Action.Value, Action.Key );
+                // A default key taken by two default actions keeps the first, as SetKeyAction does.
+                if ( !Category.Actions.ContainsKey( Action.Value ) )
+                    Category.Actions.Add( Action.Value, Action.Key );
             }
             SaveKeyBoardSetting();
         }
