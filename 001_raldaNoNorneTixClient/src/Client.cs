@@ -149,7 +149,7 @@ namespace raldaNo.NorneTix.Client
 
             if (m_delCreateRealtimeSession == null || m_delJoinRealtimeSession == null || m_delTerminateRealtimeSession == null)
             {
-                Debugger.Break();
+                if (Debugger.IsAttached) Debugger.Break();
                 return false;
             }
 

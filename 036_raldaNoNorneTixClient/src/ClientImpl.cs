@@ -54,7 +54,7 @@ namespace raldaNo.NorneTix.Client
             {
                 // Stops in an attached debugger so a missing export is noticed during development;
                 // without a debugger, execution goes on and false is returned.
-                Debugger.Break();
+                if( Debugger.IsAttached ) Debugger.Break();
                 return false;
             }
         }

@@ -43,7 +43,7 @@ namespace raldaNo.LoginTokenLibCSharp
                 {
                     // This is reached only when the library file loaded but some export name was
                     // not found. It stops an attached debugger so the missing export is noticed.
-                    Debugger.Break();
+                    if( Debugger.IsAttached ) Debugger.Break();
                     return false;
                 }
             }
