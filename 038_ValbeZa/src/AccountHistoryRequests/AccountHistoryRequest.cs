@@ -43,15 +43,15 @@ namespace AccountHistoryRequests
                 var dict = ev.history.trade_event as Dictionary<string, Newtonsoft.Json.Linq.JArray>;
                 var tradeEvents = dict.SelectMany(tr => tr.Value.Select(te => te.ToObject<TradeEventDTO>()));
                 // build pseudo orders based on trades
-                var orders = tradeEvents.Select((tradeEvent) =>new RecoveredOrder(){
+                var orders = tradeEvents.Select((tradeEvent, index) =>new RecoveredOrder(){
                     OpenTime = System.DateTime.Now.AddDays(-1),
                     Commissions = tradeEvent.commission,
                     Direction  = tradeEvent.ComputePosition(),
                     FillPrice = tradeEvent.price,
                     Filled = System.Convert.ToInt32(tradeEvent.quantity),
                     FilledOn = System.DateTime.Now.AddDays(-1),
-                    FillId = id +"-"+ tradeEvent.symbol,
-                    Id = id + "-" + tradeEvent.symbol,
+                    FillId = id +"-"+ tradeEvent.symbol + "-" + index,
+                    Id = id + "-" + tradeEvent.symbol + "-" + index,
                     InstrumentName = tradeEvent.symbol,
                     LimitPrice = tradeEvent.price,
                     OpenOrClose = OpeningOffsetFlag.Open,
