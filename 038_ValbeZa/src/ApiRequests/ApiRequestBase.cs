@@ -93,9 +93,9 @@ namespace ApiRequests
         }
 
         /// <summary>
-        /// Defaults to POST, and subclasses override it.
+        /// Defaults to GET, and subclasses override it.
         /// </summary>
-        public virtual System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Post;
+        public virtual System.Net.Http.HttpMethod Method => System.Net.Http.HttpMethod.Get;
 
         /// <summary>
         /// With no parameters this still yields a lone "?".

@@ -18,6 +18,7 @@ namespace Trading.Orders
         /// </summary>
         public override string Route => $"/accounts/{AccountId}/orders/{OrderNumber}";
         public override RequestKind Kind => RequestKind.Trade;
+        public override HttpMethod Method => HttpMethod.Post;
 
         public OrderRequest(string accountId, string orderNumber)
         {
