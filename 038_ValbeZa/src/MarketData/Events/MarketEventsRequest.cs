@@ -19,10 +19,9 @@ namespace MarketData.Events
         public override EndpointType EndpointType => EndpointType.Inherit;
         public override RequestKind Kind => RequestKind.MarketData;
         /// <summary>
-        /// EndpointType is placed in the route directly before "events", so its string form becomes
-        /// part of the last path segment.
+        /// The route ends with the "events" segment directly after the account id.
         /// </summary>
-        public override string Route => $"/accounts/{AccountId}/{EndpointType}events";
+        public override string Route => $"/accounts/{AccountId}/events";
 
         public List<string> GetEventTypes()
         {
