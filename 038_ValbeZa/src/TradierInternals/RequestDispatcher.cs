@@ -104,7 +104,15 @@ namespace TradierInternals
                     continue;
                 }
 
-                await SendHttpAsync(request);
+                try
+                {
+                    await SendHttpAsync(request);
+                }
+                catch (Exception ex)
+                {
+                    Trace.WriteLine("Tradier: Request failed: " + ex);
+                    Debug.WriteLine("Tradier: Request failed: " + ex);
+                }
             }
         }
 
@@ -256,15 +264,19 @@ namespace TradierInternals
             var limitType = GetLimitType(request);
             handle = default(WaitHandle);
 
-            // Public requests are held while any Quote slot exists, without a handle, so the
-            // dispatch loop stops.
+            // Public requests are held while a Quote slot's window is still open, and wait on
+            // that slot's handle.
             if (request.IsPublic && rateLimits.Any())
             {
                 RateLimitSlot rl;
 
                 lock (this.rateLimits)
                 {
-                    if ((rl = this.rateLimits.FirstOrDefault(l => l.LimitType == LimitType.Quote)) != null) return false;
+                    if ((rl = this.rateLimits.FirstOrDefault(l => l.LimitType == LimitType.Quote && l.WindowStart > DateTime.Now)) != null)
+                    {
+                        handle = rl.WaitHandle;
+                        return false;
+                    }
                 }
             }
 
