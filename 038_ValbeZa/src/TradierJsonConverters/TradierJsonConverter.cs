@@ -10,20 +10,18 @@ namespace TradierJsonConverters
     class TradierJsonConverter<T> : JsonConverter
     {
         /// <summary>
-        /// Applies to every target type, so with this converter registered, each value is read
-        /// through ReadAsString.
+        /// Applies to string target types only.
         /// </summary>
         public override bool CanConvert(Type type)
         {
-            return true;
+            return type == typeof(string);
         }
         /// <summary>
-        /// ReadAsString moves the reader forward one token before reading, so the value comes from
-        /// the token after the current one.
+        /// The value is taken from the reader's current token.
         /// </summary>
         public override object ReadJson(JsonReader reader, Type type, object existingValue, JsonSerializer serializer)
         {
-            var serialized = reader.ReadAsString() as string;
+            var serialized = reader.Value == null ? null : reader.Value.ToString();
             // JSON null becomes an empty string, so string properties are never left null.
             if (serialized == null)
                 return String.Empty;
