@@ -90,18 +90,18 @@ namespace TradierResponseMapping
             if (source == null)
                 throw new ArgumentNullException("source", "Conversion impossible because source AccountDTO is null");
 
-            // Throws NullReferenceException if margin is missing from the reply. The casts to
+            // Margin values are 0 if margin is missing from the reply. The casts to
             // decimal throw OverflowException for NaN or infinite values.
             return new DatafeedAccount()
             {
                 key = source.account_number,
                 type = source.classification,
                 name = source.classification,
-                cash_available = (decimal)source.margin.option_buying_power,
+                cash_available = (decimal)(source.margin?.option_buying_power ?? 0),
                 sweep = (decimal)source.total_cash,
                 total_equity = (decimal)source.total_equity,
-                day_trades_left = (decimal)source.margin.day_trading_buying_power,
-                option_buying_power = (decimal)source.margin.option_buying_power
+                day_trades_left = (decimal)(source.margin?.day_trading_buying_power ?? 0),
+                option_buying_power = (decimal)(source.margin?.option_buying_power ?? 0)
             };
         }
 
@@ -137,9 +137,9 @@ namespace TradierResponseMapping
         /// <returns>Datetime parsed from string </returns>
         public static DateTime ParseDateTime(string s)
         {
-            // Only a trailing Z or .000Z is removed; other fractions such as .123Z make the string
-            // longer than 19 characters, and it is then rejected.
-            s = System.Text.RegularExpressions.Regex.Replace(s, @"(\.000Z|Z)$", "");  // remove 'Z' or '.000Z'
+            // A trailing Z is removed together with any fractional seconds before it, such as
+            // .000Z or .123Z.
+            s = System.Text.RegularExpressions.Regex.Replace(s, @"(\.\d+)?Z$", "");  // remove 'Z' or '.fffZ'
 
             // 10 characters is a bare date and 19 is a full date and time; any other length
             // returns DateTime.MinValue.
