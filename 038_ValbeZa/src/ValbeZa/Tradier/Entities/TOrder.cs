@@ -326,14 +326,14 @@ namespace ValbeZa.Tradier.Entities
 
         public override int GetHashCode()
         {
-            // All instances share one hash code and compare equal to any other TOrder, so in a
-            // HashSet or dictionary key at most one TOrder can be held.
-            return this.GetType().GetHashCode();
+            // Each instance keeps its own identity, so distinct TOrder objects hash and compare
+            // separately.
+            return base.GetHashCode();
         }
 
         public override bool Equals(object obj)
         {
-            return obj != null && this.GetType() == obj.GetType();
+            return ReferenceEquals(this, obj);
         }
 
         #endregion System Overriden method
