@@ -50,7 +50,7 @@ namespace raldaNo.InterfaceLib
             {
                 // Stops in an attached debugger so that a missing export is noticed during
                 // development. It does nothing when no debugger is attached.
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return false;
             }
         }

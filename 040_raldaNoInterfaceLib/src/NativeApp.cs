@@ -70,7 +70,7 @@ namespace raldaNo.InterfaceLib {
 			if (m_delDestroy != null && m_delInit != null) {
 				return true;
 			} else {
-				Debugger.Break();
+				if (Debugger.IsAttached) { Debugger.Break(); }
 				return false;
 			}
 		}

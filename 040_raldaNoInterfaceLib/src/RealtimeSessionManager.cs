@@ -119,7 +119,7 @@ namespace raldaNo.InterfaceLib
             {
                 // Stops in an attached debugger so that a missing export is noticed during
                 // development. The caller still receives false.
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return false;
             }
         }

@@ -111,7 +111,7 @@ namespace raldaNo.InterfaceLib
             {
                 // Stops in an attached debugger so a missing export is noticed during development;
                 // without a debugger it only returns false.
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return false;
             }
 

@@ -93,7 +93,7 @@ namespace raldaNo.InterfaceLib
             {
                 // Breaks into an attached debugger so a missing export is noticed during
                 // development; without a debugger execution just continues and returns false.
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return false;
             }
         }

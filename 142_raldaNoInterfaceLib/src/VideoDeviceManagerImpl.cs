@@ -45,7 +45,7 @@ namespace raldaNo.InterfaceLib
             {
                 // Stops in an attached debugger to make a missing export visible during
                 // development; without a debugger execution continues and false is returned.
-                Debugger.Break();
+                if (Debugger.IsAttached) Debugger.Break();
                 return false;
             }
 

@@ -38,7 +38,7 @@ namespace raldaNo.InterfaceLib
             }
             else
             {
-                System.Diagnostics.Debugger.Break();
+                if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                 return false;
             }
         }
