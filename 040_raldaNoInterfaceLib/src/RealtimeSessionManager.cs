@@ -1063,7 +1063,7 @@ namespace raldaNo.InterfaceLib
         /// passed separately in uiItems.
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-        private delegate void DelRealtimeSessionAudioShareWithLanguages(DelRealtimeSessionResultCallback fpCallback, IntPtr pData, IntPtr pSession, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPWStr, SizeParamIndex = 3)] string[] stringArray, uint uiItems);
+        private delegate void DelRealtimeSessionAudioShareWithLanguages(DelRealtimeSessionResultCallback fpCallback, IntPtr pData, IntPtr pSession, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPWStr, SizeParamIndex = 4)] string[] stringArray, uint uiItems);
 
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private delegate void DelRealtimeSessionAudioStreamCallback(IntPtr pData, IntPtr pSession, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "raldaNo.InterfaceLib.AudioStreamStructMarshaler")] AudioStream stream, [MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "raldaNo.InterfaceLib.ClientStructMarshaler")] Client client);
