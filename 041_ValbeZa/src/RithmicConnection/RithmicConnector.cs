@@ -171,6 +171,7 @@ namespace RithmicConnection
             _isPending = true;
             _acceptWarnings = true;
             _cancellationToken = cancellationToken;
+            _connectedEvent = new System.Threading.AutoResetEvent(false);
         }
 
 
@@ -239,10 +240,11 @@ namespace RithmicConnection
                 using (this._cancellationToken.Register(delegate (object _)
                 {
                     this.CancelPending();
+                    this._connectedEvent.Set();
                 }, null, false))
                 {
                     // Blocks the calling thread until the event is signalled. Cancelling the token
-                    // completes the task but does not release this wait.
+                    // completes the task and releases this wait.
                     this._connectedEvent.WaitOne();
                 }
             }
