@@ -311,6 +311,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                MappedInstrument.SubmitRefDataRequest(datafeed, waiter, instrument.Symbol,
                   instrument.Exchange.Name);
                datafeed._core.updateInstrumentCache(instrument.Symbol, instrument.Exchange.Name);
+               mapping = MappedInstrument.CreateFromInstrument(instrument, datafeed);
             }
             // The pool is guarded by its own lock because other threads add and look up entries
             // there.
