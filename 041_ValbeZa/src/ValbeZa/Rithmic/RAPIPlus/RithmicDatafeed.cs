@@ -767,12 +767,12 @@ namespace ValbeZa.Rithmic.RAPIPlus
             var orders = GetPendingOrders()
                 .Where(o => string.Equals(o.Account.Name, account.Name, StringComparison.CurrentCultureIgnoreCase)).ToArray();
 
-            if (WorkingOrders.Any()) //Block orders that have an active order
-                WorkingOrders.RemoveRange(WorkingOrders.Where(x => x.Account.Name.Equals(account.Name)).ToArray());
-
             var workingOrdersOfAccount = WorkingOrders.Where(x =>
                 x.Account.Name.Equals(account.Name) &&
                 x.OrderState == TradingOrderState.Working).ToArray();
+
+            if (WorkingOrders.Any()) //Block orders that have an active order
+                WorkingOrders.RemoveRange(WorkingOrders.Where(x => x.Account.Name.Equals(account.Name)).ToArray());
 
             var phantomOrders = PhantomOrders.Where(o => string.Equals(o.Account.Name, account.Name, StringComparison.CurrentCultureIgnoreCase)).ToArray();
             TraceInfo($"Phantom Orders Count: {phantomOrders.Length}");
@@ -1195,10 +1195,9 @@ namespace ValbeZa.Rithmic.RAPIPlus
 
                             var orderSide = (com.omnesys.rapi.PositionType)value.sideQty.type;
 
-                            // NET|LONG, NET|SHORT and SHORT all map to Short. Every other value
+                            // NET|SHORT and SHORT map to Short. Every other value
                             // maps to Long.
-                            var positionType = orderSide == (com.omnesys.rapi.PositionType.NET | com.omnesys.rapi.PositionType.LONG) ||
-                                               orderSide == (com.omnesys.rapi.PositionType.NET | com.omnesys.rapi.PositionType.SHORT) ||
+                            var positionType = orderSide == (com.omnesys.rapi.PositionType.NET | com.omnesys.rapi.PositionType.SHORT) ||
                                                orderSide == com.omnesys.rapi.PositionType.SHORT
                                 ? PositionType.Short
                                 : PositionType.Long;
@@ -1764,7 +1763,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
             // assigned.
             var matchingConnection = FindMatchingSystem(_api.system, _api, system);
             _api.system = matchingConnection.name;
-            responseMessageHandler("connecting");
+            responseMessageHandler("connecting", connectionStatusEvents.HUB_LOGIN_IN_PROGRESS);
 
            
             {
