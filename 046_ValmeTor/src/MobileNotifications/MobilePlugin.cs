@@ -88,6 +88,7 @@ namespace MobileNotifications
             /// </summary>
             public MobileNotifierDescriptor(MobileDeviceType deviceType)
             {
+                _deviceType = deviceType;
             }
 
             #region IMobileNotifierDesc
@@ -120,7 +121,9 @@ namespace MobileNotifications
             /// </summary>
             public override bool Equals(object obj)
             {
-                return true;
+                return obj is MobileNotifierDescriptor other
+                    && other._deviceType == _deviceType
+                    && string.Equals(other._deviceId, _deviceId);
             }
             public override int GetHashCode()
             {
