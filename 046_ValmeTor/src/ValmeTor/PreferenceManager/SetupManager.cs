@@ -104,15 +104,20 @@ namespace ValmeTor.PreferenceManager
 
         /// <summary>
         /// The collections are concatenated in a fixed order: entries, then stops, then targets.
-        /// GetStopConditionsManager and GetTargetConditions return null here, so reading .List on
-        /// them throws.
+        /// A collection that is null for the session is skipped.
         /// </summary>
         public List<IEscortBase> GetAllConditions(string analyzerSession)
         {
             var conditions = new List<IEscortBase>();
-            conditions.AddRange(GetEntryConditions(analyzerSession).List);
-            conditions.AddRange(GetStopConditionsManager(analyzerSession).List);
-            conditions.AddRange(GetTargetConditions(analyzerSession).List);
+            var entries = GetEntryConditions(analyzerSession);
+            if (entries != null)
+                conditions.AddRange(entries.List);
+            var stops = GetStopConditionsManager(analyzerSession);
+            if (stops != null)
+                conditions.AddRange(stops.List);
+            var targets = GetTargetConditions(analyzerSession);
+            if (targets != null)
+                conditions.AddRange(targets.List);
             return conditions;
         }
 
