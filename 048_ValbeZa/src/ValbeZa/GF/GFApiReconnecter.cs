@@ -57,8 +57,8 @@ namespace ValbeZa.GF
       catch (Exception ex)
       {
         GFApi.AddLog(LogLevel.Error, "Unable to reconnect context: " + ex.Message);
-        // Attach adds the handlers again on top of those from Register, so each later event fires
-        // one more time.
+        // Attach re-attaches the handlers in place of those from Register, so each later event
+        // fires once.
         this.Attach();
       }
  
@@ -66,10 +66,7 @@ namespace ValbeZa.GF
  
     internal void StopReconnecting()
     {
-      Task.Factory.StartNew(() =>
-      {
-        this.serverConnectionApi.ReconnectAsync(Guid.Empty);
-      }, new CancellationToken(false));
+      this.cancelReconTokenSource?.Cancel();
     }
  
     private void Api_LoginCompleted(IGFClient sender, LoginCompleteEventArgs eventArgs)
@@ -79,7 +76,7 @@ namespace ValbeZa.GF
       else if (eventArgs.IsReconnecting)
         GFApi.AddLog(LogLevel.Info, "GF_log: " + "DemoDatafeedManager: Reconnecting succeeded.");
       // Runs on every completed login, including one that is neither logged in nor reconnecting,
-      // and each run adds another set of handlers.
+      // and each run re-attaches a single set of handlers.
       this.Attach();
     }
  
@@ -107,6 +104,9 @@ namespace ValbeZa.GF
  
     private void Attach()
     {
+      GFApi.Client.LoginComplete -= new GFApiEventHandler<LoginCompleteEventArgs>(this.Api_LoginCompleted);
+      GFApi.Client.LoginFailed -= new GFApiEventHandler<LoginFailedEventArgs>(this.Api_LoginFailed);
+      GFApi.Client.Disconnected -= new GFApiEventHandler<DisconnectedEventArgs>(this.Api_Disconnected);
       GFApi.Client.LoginComplete += new GFApiEventHandler<LoginCompleteEventArgs>(this.Api_LoginCompleted);
       GFApi.Client.LoginFailed += new GFApiEventHandler<LoginFailedEventArgs>(this.Api_LoginFailed);
       GFApi.Client.Disconnected += new GFApiEventHandler<DisconnectedEventArgs>(this.Api_Disconnected);
