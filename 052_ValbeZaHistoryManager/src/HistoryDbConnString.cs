@@ -189,8 +189,8 @@ namespace ValbeZa.HistoryManager
                 design
                     ? "Design"
                     : Convert.ToString(request.TimeFrame.Periodicity));
-            // The trailing "*" is matched literally by Contains, because it is not a glob at this
-            // point.
+            // The trailing "*" is trimmed before Contains is called, because it is not a glob at
+            // this point.
             ourSymbolPattern += "*";
             symbolFolder = symbolFolder.Where(
                     p =>
@@ -201,7 +201,7 @@ namespace ValbeZa.HistoryManager
                         // case-insensitively.
                         return dbName.ContainsIgnoreCase(
                             "_r_" + PeriodicityToString(request.TimeFrame) + "_")
-                            && (!request.IsStaticPeriodicity() || dbName.Contains(ourSymbolPattern));
+                            && (!request.IsStaticPeriodicity() || dbName.Contains(ourSymbolPattern.TrimEnd('*')));
                     })
                 .ToArray();
 
