@@ -268,10 +268,11 @@ namespace ValbeZa.HistoryManager
             {
                 var instrument = request.Instrument;
 
-                // With a datafeed but no instrument, the method returns without invoking the
-                // callback, so the caller receives no reply at all.
+                // With a datafeed but no instrument, the caller is answered at once with
+                // NO_DATAFEED and null bars.
                 if (instrument == null)
                 {
+                    callback(df, (int)ErrorCode.NO_DATAFEED, request, null);
                     return;
                 }
 

@@ -178,6 +178,21 @@ namespace ValbeZa.Tests.HistoryManager
             Assert.Equal(60, (await GetWithoutCache(TimeFrame.Minute1, from, from.AddMinutes(59))).Count);
         }
 
+        /// <summary>
+        /// A request without an instrument is answered at once, with no datafeed and no bars, also through the bar
+        /// cache (the caller doesn't wait for ever).
+        /// </summary>
+        [Fact]
+        public async Task ARequestWithoutAnInstrumentIsAnsweredThroughTheBarCache()
+        {
+            var from = new DateTime(2024, 3, 4, 10, 0, 0);
+            var answer = new TaskCompletionSource<int>();
+            _manager.AsyncGetHistory(_manager.GenerateRequestId(), new DatafeedHistoryRequest(null, TimeFrame.Minute1, from, from.AddMinutes(59)),
+                false, (df, id, r, bars) => answer.TrySetResult(bars == null ? id : 0), 0, true);
+            Assert.Same(answer.Task, await Task.WhenAny(answer.Task, Task.Delay(5000)));
+            Assert.Equal(-2, answer.Task.Result);
+        }
+
         [Fact]
         public async Task TheDatafeedIsAskedForAllMinutesOfTheLastHour()
         {
