@@ -51,7 +51,7 @@ namespace ValbeZa.HistoryManager
         /// </summary>
         public bool IsStop
         {
-            get { lock (HistoryRequestDataLock) return Stopable || IsCancellationRequested || IsInvalidated; }
+            get { return Stopable || IsCancellationRequested || IsInvalidated; }
             set
             {
                 if (value)
@@ -507,9 +507,9 @@ namespace ValbeZa.HistoryManager
             // Shifts the quote by the difference in last price and rounds to the tick size. For
             // example, quote.Last 100.5, stored Last 100.0 and Ask 101.0 give a stored ask of
             // 101.5.
-            if (store.TryGetAsk(out level1Quote) != null)
+            if (store.TryGetAsk(out level1Quote) == true)
                 store.SetAsk((quote.Last - level1Quote.Last + quote.Ask).GetRoundedValueByTickSizeEx(request.Instrument.TickSize));
-            if (store.TryGetBid(out level1Quote) != null)
+            if (store.TryGetBid(out level1Quote) == true)
                 store.SetBid((quote.Last - level1Quote.Last + quote.Bid).GetRoundedValueByTickSizeEx(request.Instrument.TickSize));
         }
 
@@ -747,6 +747,7 @@ namespace ValbeZa.HistoryManager
                             OriginalRequest.HistoryType == DatafeedHistoryType.Bars,
                             OriginalRequest.HistoryType,
                             OriginalRequest.IsLLHistory);
+                        Sequence.SequenceResult[index1] = hashtable;
                         if (hashtable.Keys.Count == OriginalRequest.Sequence.ToCount)
                         {
                             var requestData = DatafeedHistory.GetHistoryRequestData(OriginalRequestId);
@@ -779,7 +780,7 @@ namespace ValbeZa.HistoryManager
                             OriginalRequest.OnDatafeedHistoryResult(ref someRequestId, null, executionStatus2);
                         }
 
-                        if (execution == null && OriginalRequest.IsMarket)
+                        if (execution == null && OriginalRequest.IsMarket && hashtable.Keys.Count == OriginalRequest.Sequence.ToCount)
                         {
                             OriginalRequest.OnDatafeedHistoryResult(
                                 ref originalRequestId,
