@@ -225,7 +225,7 @@ namespace ValbeZa.HistoryManager.Pipelines
 
             var matchedRequests = from request in CommittedItems
                 let data = request.Data as HistoryRequestData
-                where data != null && data.First.Resource == resource
+                where data != null && object.Equals(data.First.Resource, resource)
                 select request;
 
             // The matches are copied first, because removing while the query is still enumerating
