@@ -499,6 +499,12 @@ namespace ValbeZa.HistoryManager.TimeFrames
                 case DatafeedHistoryPeriodicityUtil.DPU.Minute:
                     return _RoundUpMinute(timestamp);
 
+                case DatafeedHistoryPeriodicityUtil.DPU.Hour:
+                    return _TruncateHour(timestamp).AddHours(1);
+
+                case DatafeedHistoryPeriodicityUtil.DPU.Daily:
+                    return _TruncateDay(timestamp).AddDays(1);
+
                 default:
                     throw new NotSupportedException($"{timeInterval}");
             }
@@ -517,10 +523,12 @@ namespace ValbeZa.HistoryManager.TimeFrames
             switch (timeInterval)
             {
                 case DatafeedHistoryPeriodicityUtil.DPU.Week:
+                case DatafeedHistoryPeriodicityUtil.DPU.Weekly:
                     return _TruncateWeek(instrument, timestamp);
 
                 case DatafeedHistoryPeriodicityUtil.DPU.Date:
                 case DatafeedHistoryPeriodicityUtil.DPU.Holiday:
+                case DatafeedHistoryPeriodicityUtil.DPU.Daily:
                     return _TruncateDay(timestamp);
 
                 case DatafeedHistoryPeriodicityUtil.DPU.MarketOpened:
@@ -575,10 +583,10 @@ namespace ValbeZa.HistoryManager.TimeFrames
                                 Debug.Assert(60 % mult == 0);
                                 // Rounds up to a multiple of mult, e.g. Throughout(0, 5) is 0.
                                 var minuteAdjusted =
-                                    Throughout(60 * (int)Math.Floor((float)timestamp.Minute / 60), mult);
+                                    Throughout(timestamp.Minute, mult);
 
                                 var date = timestamp.Date + timestamp.TimeOfDay;
-                                return new DateTime(date.Year, date.Month, date.Day, date.Hour, minuteAdjusted, 0);
+                                return new DateTime(date.Year, date.Month, date.Day, date.Hour, 0, 0).AddMinutes(minuteAdjusted);
                             }
                             else
                             {
@@ -652,9 +660,9 @@ namespace ValbeZa.HistoryManager.TimeFrames
                                 kk = tf.PeriodicityMultiplier + 0;
                             }
 
-                            // Adds kk * 86401 ms, e.g. multiplier 2 at 10:00 gives day start +
-                            // 172802 ms.
-                            return _TruncateDay(timestamp) + TimeSpan.FromMilliseconds(kk * 86401);
+                            // Adds kk whole days, e.g. multiplier 2 at 10:00 gives day start +
+                            // 2 days.
+                            return _TruncateDay(timestamp) + TimeSpan.FromDays(kk);
                         }
 
                     case DatafeedHistoryPeriodicityUtil.DPU.Daily:
@@ -674,7 +682,7 @@ namespace ValbeZa.HistoryManager.TimeFrames
                                 kk = tf.PeriodicityMultiplier + 0;
                             }
 
-                            return _TruncateDay(timestamp) + TimeSpan.FromMilliseconds(kk * 86401);
+                            return _TruncateDay(timestamp) + TimeSpan.FromDays(kk);
                         }
 
                     case DatafeedHistoryPeriodicityUtil.DPU.Weekly:
