@@ -39,12 +39,12 @@ namespace ValbeZa.OrderStream.BarBuilder
 
 				tsData.Closed = quote.Time;
 				tsData.Price = quote.Ask;
-				// Ask and bid entries compare against the trade price, so they need
-				// quote.TradeData even when the trade entry was skipped for an empty volume.
-				if(ts.Price <= quote.AskPrice)
+				// Ask and bid entries compare against the trade price when quote.TradeData is
+				// present, even when the trade entry was skipped for an empty volume.
+				if(ts != null && ts.Price <= quote.AskPrice)
 					tsData.AskBidSide = AskBidSide.Ask;
 				else
-					tsData.AskBidSide = ((tsData.Price == ts.Price) ? AskBidSide.Ask : AskBidSide.Undefined);
+					tsData.AskBidSide = ((ts != null && tsData.Price == ts.Price) ? AskBidSide.Ask : AskBidSide.Undefined);
 				
 				tsData.Exchange = quote.AskExchange;
 				tsData.Volume = quote.AskSize;
@@ -55,10 +55,10 @@ namespace ValbeZa.OrderStream.BarBuilder
 				tsData = new TimeAndSalesData();
 				tsData.Closed = quote.Time;
 				tsData.Price = quote.Bid;
-				if(ts.Price >= quote.BidPrice)
+				if(ts != null && ts.Price >= quote.BidPrice)
 					tsData.AskBidSide = AskBidSide.Bid;
 				else
-					tsData.AskBidSide = ((tsData.Price == ts.Price) ? AskBidSide.Bid : AskBidSide.Undefined);
+					tsData.AskBidSide = ((ts != null && tsData.Price == ts.Price) ? AskBidSide.Bid : AskBidSide.Undefined);
 				
 				tsData.Exchange = quote.BidExchange;
 				tsData.Volume = quote.BidSize;
@@ -95,13 +95,12 @@ namespace ValbeZa.OrderStream.BarBuilder
 				Price = ts.Price
 			};
 
-			// Suffixes scale the number after dots are removed, so "1.5k" becomes 15 * 1000 =
-			// 15000, not 1500.
+			// Suffixes scale the parsed number, so "1.5k" becomes 1.5 * 1000 = 1500.
 			if(ts.Volume.ToLower().Contains("k"))
-				tsData.Volume = (long)Math.Round(Convert.ToDouble(ts.Volume.ToLower().Replace("k", "").Replace(".",""), CultureInfo.InvariantCulture) * 1000, MidpointRounding.AwayFromZero);
+				tsData.Volume = (long)Math.Round(Convert.ToDouble(ts.Volume.ToLower().Replace("k", ""), CultureInfo.InvariantCulture) * 1000, MidpointRounding.AwayFromZero);
 			else
 				if(ts.Volume.ToLower().Contains("m"))
-				tsData.Volume = (long)Math.Round(Convert.ToDouble(ts.Volume.ToLower().Replace("m", "").Replace(".", ""), CultureInfo.InvariantCulture) * 1000000, MidpointRounding.AwayFromZero);
+				tsData.Volume = (long)Math.Round(Convert.ToDouble(ts.Volume.ToLower().Replace("m", ""), CultureInfo.InvariantCulture) * 1000000, MidpointRounding.AwayFromZero);
 			else
 				if(int.TryParse(ts.Volume, out isZero) == false)
 				tsData.Volume = (long)Math.Round(Convert.ToDouble(ts.Volume.Replace(".", ""), CultureInfo.InvariantCulture), MidpointRounding.AwayFromZero);
