@@ -251,16 +251,17 @@ namespace ValbeZa.OrderStream.Indicators
                     .TakeWhile(z => {
                         
                         // Bars are drawn in order only while their level total divided by this
-                        // ratio stays at 15 or below; the first bar that fails stops the rest.
-                        var ratio = Convert.ToDouble(PlotColors.Where(x => x.A > 200).Sum(v => v.A) / 255);
-                        return (Convert.ToDouble(z.Volumes.Values.Distinct().Sum(x => x.CountBid + x.CountAsk)) / ratio <= 15f);
+                        // ratio stays at 15 or below; the first bar that fails stops the rest. With no
+                        // opaque plot colour the ratio is 0 and every bar is drawn.
+                        var ratio = Convert.ToDouble(PlotColors.Where(x => x.A > 200).Sum(v => v.A) / 255.0);
+                        return ratio <= 0 || (Convert.ToDouble(z.Volumes.Values.Distinct().Sum(x => x.CountBid + x.CountAsk)) / ratio <= 15f);
                     })
    
                     .ForEach((barItemElement) => { int height;
 
                         barItemElement.Volumes.Values.Distinct()
                     
-                            .Where(x => x.Price > bounds.Top && x.Price < bounds.Bottom).ForEach(data =>
+                            .Where(x => ChartControl.ChartPanel.GetYByValue((double)x.Price) > bounds.Top && ChartControl.ChartPanel.GetYByValue((double)x.Price) < bounds.Bottom).ForEach(data =>
                      
                             {
 
