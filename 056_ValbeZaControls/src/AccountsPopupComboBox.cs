@@ -77,7 +77,8 @@ namespace ValbeZa.Controls
         {
             get
             {
-                return CheckedAccounts.Select(account => account.Id).ToArray();
+                var checkedAccounts = CheckedAccounts;
+                return checkedAccounts != null ? checkedAccounts.Select(account => account.Id).ToArray() : new int[0];
             }
             set
             {
