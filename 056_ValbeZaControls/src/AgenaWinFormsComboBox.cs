@@ -2,6 +2,7 @@
 
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 #endregion usings
@@ -43,10 +44,15 @@ namespace ValbeZa.Controls
 		#region methods 
 
 		/// <summary>
-		/// Overridden without calling the base, so the DropDown event is not raised from here.
+		/// Widens the drop-down list to its widest item, then raises the DropDown event.
 		/// </summary>
 		protected override void OnDropDown(EventArgs e)
 		{
+			if (AutoAdjustDropDownWidth)
+				DropDownWidth = Math.Max(Width, Items.Cast<object>()
+					.Select(item => TextRenderer.MeasureText(GetItemText(item), Font).Width)
+					.DefaultIfEmpty(0).Max() + SystemInformation.VerticalScrollBarWidth);
+			base.OnDropDown(e);
 		}
 
 		#endregion methods
