@@ -124,6 +124,7 @@ namespace ValbeZa.Controls
             edit.Width = Width;
             edit.Left = 0;
             vpad_update();
+            base.OnLoad(e);
         }
 
         private void edit_SizeChanged(object a, EventArgs b)
@@ -160,12 +161,9 @@ namespace ValbeZa.Controls
 
         protected override void OnResize(EventArgs e)
         {
-            // Alignment is recomputed on resize only while a fixed border is set. It runs before
+            // Alignment is recomputed on every resize. It runs before
             // base.OnResize raises Resize to listeners.
-            if (BorderStyle == BorderStyle.FixedSingle)
-            {
-                vpad_update();
-            }
+            vpad_update();
 
             base.OnResize(e);
         }
@@ -190,8 +188,8 @@ namespace ValbeZa.Controls
                     if (!Multiline && (fixed_height == -1 || fixed_height < editHeight))
                         fixed_height = editHeight;
                     // A multiline edit is centered within the whole client height. Otherwise the
-                    // pad is the edit's own height, which gives a zero offset.
-                    int padHeight = Multiline ? ClientSize.Height : fixed_height;
+                    // pad is the client height, but never less than the edit's own height.
+                    int padHeight = Multiline ? ClientSize.Height : Math.Max(ClientSize.Height, fixed_height);
 
                     double alignment = VerticalAlignment == StringVerticalAlignment.Bottom ? 1 : 0.5d;
                     // Centers the box inside the pad. Example: a pad height of 40 and an edit
