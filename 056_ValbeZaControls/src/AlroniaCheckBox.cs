@@ -28,6 +28,10 @@ namespace ValbeZa.Controls
 
         protected override void OnEnabledChanged(System.EventArgs e)
         {
+            Color textColor = Enabled ? EnabledTextColor : DisableTextColor;
+            if (!textColor.IsEmpty)
+                ForeColor = textColor;
+            base.OnEnabledChanged(e);
         }
 
         #endregion
