@@ -150,8 +150,8 @@ namespace ValbeZa.Controls
 		private void OnDropDownMenuClosing(object sender, CancelEventArgs e)
 		{
 			// A cancelled close keeps the current selection; otherwise whatever was under the
-			// mouse becomes selected, null if nothing.
-			if (!e.Cancel)
+			// mouse becomes selected, and the selection is kept if nothing was.
+			if (!e.Cancel && alroniaComboBoxDropDownMenu.HoverCommand != null)
 				SelectedItem = alroniaComboBoxDropDownMenu.HoverCommand;
 
 			// The active colour is reset on every close, cancelled or not.
