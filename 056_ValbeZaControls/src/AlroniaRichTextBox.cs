@@ -70,8 +70,8 @@ namespace ValbeZa.Controls
                 case 532:
                 {
                     var enlink = GetLinkInfo(ref m);
-                    // 513 is a left-button press over a link (hand cursor); 516 is a left-button
-                    // release, which keeps the current cursor only if the range has text.
+                    // 513 is a left-button press over a link (hand cursor); 516 is a right-button
+                    // press, which keeps the current cursor only if the range has text.
                     if (enlink.msg == 513)
                         Cursor.Current = Cursors.Hand;
                     else if (enlink.msg != 516 || string.IsNullOrEmpty(GetTextRange(enlink.chrg)))
@@ -101,7 +101,7 @@ namespace ValbeZa.Controls
                         linkEnd = enlink.chrg.cpMax;
                     }
 
-                    if (enlink.msg == 516 && !string.IsNullOrEmpty(link))
+                    if (enlink.msg == 514 && !string.IsNullOrEmpty(link))
                         OnLinkClicked(new LinkClickedEventArgs(link));
 
                     break;
