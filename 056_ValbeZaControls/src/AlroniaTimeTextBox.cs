@@ -76,7 +76,7 @@ namespace ValbeZa.Controls
         {
             // The mask must match the format used by the Value setter in each mode.
             base.Mask = (this.fMode == ViewMode.Seconds) ? "!00:00:00; ;H" : "!00:00;0; ;M";
-            this.TextMaskFormat = NTextMaskFormat.ExcludePromptAndLiterals;
+            this.TextMaskFormat = NTextMaskFormat.IncludePromptAndLiterals;
             // With '0' as prompt, unfilled positions read as zeros rather than blanks.
             this.PromptChar = '0';
         }
