@@ -206,10 +206,11 @@ namespace ValbeZa.Controls
         private void NTextBox1TextChanged(object sender, EventArgs e)
         {
             string value = _textBox.Text;
-            // An empty text or "*" shows all items. "*" is also the text written when every item
-            // is checked, so the full list is offered again. Otherwise whitespace-separated
-            // keywords must all appear in DisplayValue, ignoring case.
-            List<CheckListBoxItem> tempItems = value == "" || value == "*" ? _items.ToList() : _items.Where(i => value.Split().Select(v => i.DisplayValue.IndexOf(v, StringComparison.InvariantCultureIgnoreCase)).All(index => index >= 0)).ToList();
+            // An empty text, "*" or the text of the checked items shows all items. "*" is also the
+            // text written when every item is checked, so the full list is offered again. Otherwise
+            // whitespace-separated keywords must all appear in DisplayValue, ignoring case.
+            string checkedText = string.Join(Separator[0], _items.Where(i => i.Checked).Select(i => i.DisplayValue));
+            List<CheckListBoxItem> tempItems = value == "" || value == "*" || value == checkedText ? _items.ToList() : _items.Where(i => value.Split().Select(v => i.DisplayValue.IndexOf(v, StringComparison.InvariantCultureIgnoreCase)).All(index => index >= 0)).ToList();
 
             _filteredItems.Clear();
             _filteredItems.AddRange(tempItems.Select(CreateListViewItem));
