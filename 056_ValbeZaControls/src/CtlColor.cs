@@ -23,6 +23,7 @@ namespace ValbeZa.Controls
         int m_PreviousAMinValue = 0;
         bool m_bLockUpdate;
         bool m_bAlphaEditAllowed = true;
+        bool m_bUpdatingText;
 
         private System.ComponentModel.IContainer components;
         private AlroniaTabControl tabControl2;
@@ -201,11 +202,13 @@ namespace ValbeZa.Controls
         {
             Color clr = m_ColorFromH;
 
+            m_bUpdatingText = true;
             textBoxRedValue.Text = clr.R.ToString();
             // The "Saturation" box holds green and the "Hue" box holds blue. The labels read R, G
             // and B.
             textBoxSaturationValue.Text = clr.G.ToString();
             textBoxHueValue.Text = clr.B.ToString();
+            m_bUpdatingText = false;
 
             // The hex code has RGB only, without alpha. For example, (255,128,0) gives "#ff8000".
             textBoxColorCode.Text = "#" + 
@@ -218,8 +221,10 @@ namespace ValbeZa.Controls
         private void ChangeColorComponent(object sender, EventArgs e)
         {
             int red, green, blue;
+            if (m_bUpdatingText)
+                return;
             // Any box that is not a whole number leaves the color unchanged. While the boxes are
-            // being filled one after another, each partial state triggers this handler.
+            // being filled from the current color, this handler does nothing.
             if (!int.TryParse(textBoxRedValue.Text, out red) ||
                 !int.TryParse(textBoxSaturationValue.Text, out green) ||
                 !int.TryParse(textBoxHueValue.Text, out blue))
