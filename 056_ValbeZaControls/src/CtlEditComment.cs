@@ -147,6 +147,8 @@ namespace ValbeZa.Controls
         {
             components = new Container();
             rtfComment = new RTFEditor();
+            rtfComment.Dock = DockStyle.Fill;
+            Controls.Add(rtfComment);
         }
 
         #endregion

@@ -84,5 +84,34 @@ namespace ValbeZa.Tests.ValbeZaControls
                 Assert.Equal(50, ((TradeState)Get(dialog, "CurrentState")).EntryPrice);
             }
         }
+
+        /// <summary>
+        /// A trade's Edit Comment: the dialog shows the comment editor, and what the user writes there comes back on OK.
+        /// </summary>
+        [Fact]
+        public void TradeCommentDialogShowsItsEditorAndReturnsTheEdit()
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var showsIt = false;
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<ValbeZa.Controls.CtlEditComment>().Any());
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    var editor = form.Controls.OfType<ValbeZa.Controls.CtlEditComment>().Single().Controls.OfType<ValbeZa.Controls.Rtf.RTFEditor>().FirstOrDefault();
+                    showsIt = editor != null && editor.Visible && editor.Width > 0 && editor.Height > 0;
+                    editor?.Editor.AppendText("Filled early");
+                    form.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+
+                var rtf = ValbeZa.Controls.CtlEditComment.EditTradeComment(null, (ITradingTrade)new ValbeZa.Helper.TradingManager.Trade());
+
+                Assert.True(showsIt);
+                Assert.Contains("Filled early", rtf);
+            }
+        }
     }
 }
