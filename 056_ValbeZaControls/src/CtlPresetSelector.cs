@@ -30,8 +30,8 @@ namespace ValbeZa.Controls
 
         public string CurrentPresetName
         {
-            // Reading this with no selection gives SelectedIndex -1 and the indexer throws.
-            get { return PresetComboBox.AlroniaOptionComboBox.Items[PresetComboBox.SelectedIndex].ToString(); }
+            // Reading this with no selection gives SelectedIndex -1, so null is returned.
+            get { return PresetComboBox.SelectedIndex < 0 ? null : PresetComboBox.AlroniaOptionComboBox.Items[PresetComboBox.SelectedIndex].ToString(); }
         }
 
         public override string Text
@@ -107,8 +107,8 @@ namespace ValbeZa.Controls
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Returning true marks every previewed key message as handled here.
-            return true;
+            // Previewed key messages go on to the default handling so child controls receive them.
+            return base.ProcessKeyPreview(ref m);
         }
 
         private void HandlePresetSaved()
