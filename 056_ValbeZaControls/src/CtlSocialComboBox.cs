@@ -151,6 +151,7 @@ namespace ValbeZa.Controls
         {
             if (items == null) return;
 
+            items = new List<CheckListBoxItem>(items);
             _items.RemoveAll(x => items.Contains(x));
             _checkedItems.RemoveAll(x => items.Contains(x));
             _dgvClbi.RemoveAll(r => items.Contains((CheckListBoxItem)r[2]));
@@ -280,11 +281,12 @@ namespace ValbeZa.Controls
         }
 
         /// <summary>
-        /// Toggles the selected row on any mouse press, including the checkbox column, where
-        /// CellValuePushed may also apply the click.
+        /// Toggles the selected row on any mouse press outside the checkbox column, where
+        /// CellValuePushed applies the click.
         /// </summary>
         private void m_nwDataGridView1_MouseDown(object sender, MouseEventArgs e)
         {
+            if (m_nwDataGridView1.HitTest(e.X, e.Y).ColumnIndex == 0) return;
             if (m_nwDataGridView1.SelectedCells.Count > 0)
             {
                 int index = m_nwDataGridView1.SelectedCells[0].RowIndex;
