@@ -21,8 +21,9 @@ namespace ValbeZa.Controls
             get
             {
                 // Falls back to the tree's own selection until a node has been chosen through
-                // SelectNode; if neither is set, this throws.
-                return SelectedNode != null ? SelectedNode.Text : treeView.SelectedNode.Text;
+                // SelectNode; if neither is set, this returns null.
+                return SelectedNode != null ? SelectedNode.Text
+                    : (treeView.SelectedNode != null ? treeView.SelectedNode.Text : null);
             }
         }
 
@@ -282,9 +283,7 @@ namespace ValbeZa.Controls
                 // change the color of the nodes as well...
                 foreach (Nevron.UI.WinForm.Controls.NTreeNode treeNode in treeView.Nodes)
                 {
-                    treeNode.ArrowColor = Color.White;
-                    treeNode.BackColor = Color.Transparent;
-                    treeNode.ForeColor = Color.Black;
+                    ResetNodeColors(treeNode);
                 }
 
                 foreach (Nevron.UI.WinForm.Controls.NTreeNode treeNode in treeView.SelectedNodes)
@@ -311,6 +310,16 @@ namespace ValbeZa.Controls
                 if (selectedNodeChanged != null)
                     selectedNodeChanged(this, new NTreeNodeEventArgs(SelectedNode));
             }
+        }
+
+        private void ResetNodeColors(Nevron.UI.WinForm.Controls.NTreeNode treeNode)
+        {
+            treeNode.ArrowColor = Color.White;
+            treeNode.BackColor = Color.Transparent;
+            treeNode.ForeColor = Color.Black;
+
+            foreach (Nevron.UI.WinForm.Controls.NTreeNode child in treeNode.Nodes)
+                ResetNodeColors(child);
         }
 
         private void OnTextBoxMouseDown(object sender, MouseEventArgs e)
