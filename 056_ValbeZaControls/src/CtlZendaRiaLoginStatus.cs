@@ -220,8 +220,8 @@ namespace ValbeZa.Controls
         private void CompleteLogin()
         {
             // Null-conditional because the response can arrive without a login click having
-            // created a source. SetResult throws if the same source is completed twice.
-            taskCompletionSource?.SetResult(true);
+            // created a source. TrySetResult ignores a second completion of the same source.
+            taskCompletionSource?.TrySetResult(true);
         }
 
         private void OnLoggedOut()
