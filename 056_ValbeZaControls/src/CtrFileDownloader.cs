@@ -95,7 +95,12 @@ namespace ValbeZa.Controls
             // A cancelled download must not set OK, since the cancel path has already set Cancel
             // on the form.
             if (b.Cancelled)
+            {
+                // The client has released the file by now, so the partial file can be removed.
+                if (!string.IsNullOrEmpty(TempFilePath) && System.IO.File.Exists(TempFilePath))
+                    System.IO.File.Delete(TempFilePath);
                 return;
+            }
 
             if (_isClosed)
                 return;
@@ -104,7 +109,7 @@ namespace ValbeZa.Controls
             // Setting DialogResult closes a modal host form; without a form the result is simply
             // not reported.
             if (form != null)
-                form.DialogResult = DialogResult.OK;
+                form.DialogResult = b.Error == null ? DialogResult.OK : DialogResult.Abort;
         }
 
         /// <summary>
@@ -125,8 +130,12 @@ namespace ValbeZa.Controls
         /// </summary>
         public void CancelDownloadFile()
         {
-            // CancelAsync does not wait, so the file may still be open when the delete below runs.
-            _webClient?.CancelAsync();
+            // CancelAsync does not wait; a running download removes its file in the completed handler.
+            if (_webClient != null && _webClient.IsBusy)
+            {
+                _webClient.CancelAsync();
+                return;
+            }
 
             // can happen, but its a good practice to make sure
             if (string.IsNullOrEmpty(TempFilePath))
