@@ -315,6 +315,9 @@ namespace ValbeZa.Controls
                 this.columnPrice, this.columnStatus, this.columnReason, this.columnOrderNumber, this.columnTime,
                 this.columnSide, this.columnDisplayStatus, this.columnOpenBalance);
 
+            foreach (DataGridViewColumn column in this.dataGridView.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+
             this.dataGridView.Location = new System.Drawing.Point(3, 3);
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.RowHeadersVisible = false;
