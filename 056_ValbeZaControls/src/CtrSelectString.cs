@@ -34,8 +34,8 @@ namespace ValbeZa.Controls
         {
             get
             {
-                // Returns null when the text was typed and not picked from the list.
-                return cmbSelectString.SelectedItem as string;
+                // Returns the typed text when custom strings are allowed, else the picked list entry.
+                return AllowEnterCustomString ? cmbSelectString.Text : cmbSelectString.SelectedItem as string;
             }
         }
 
