@@ -22,9 +22,10 @@ namespace ValbeZa.Controls
             get { return checkedItems; }
             set
             {
+                var items = value != null ? value.Where(x => x != null).ToList() : null;
                 checkedItems.Clear();
-                if (value != null)
-                    checkedItems.AddRange(value.Where(x => x != null));
+                if (items != null)
+                    checkedItems.AddRange(items);
             }
         }
 
