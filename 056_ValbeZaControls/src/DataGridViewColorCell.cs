@@ -27,9 +27,9 @@ namespace ValbeZa.Controls
         }
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context) {
-            // A non-null value is returned as it is; only a null goes through ToColor, which gives
-            // Color.Empty.
-            return value ?? base.GetFormattedValue(ToColor(value), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            // A non-null value is returned through ToColor; a null goes through ToColor, which gives
+            // Color.Empty, and then the base.
+            return value != null ? ToColor(value) : base.GetFormattedValue(ToColor(value), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
 
         private static object ToColor(object value) {
