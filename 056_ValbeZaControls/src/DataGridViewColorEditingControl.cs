@@ -57,8 +57,8 @@ namespace ValbeZa.Controls
         {
             // Swatch height follows the first cell of the row: its vertical padding plus two plus
             // its inner height.
-            int cellHeight = (DataGridView.Rows.SharedRow(e.Index).Cells[0].Style.Padding.Vertical + 2) +
-                             DataGridViewTools.GetCellInternalHeight(DataGridView.Rows.SharedRow(e.Index).Cells[0]);
+            int cellHeight = (DataGridView.Rows.SharedRow(DataGridView.CurrentCell.RowIndex).Cells[0].Style.Padding.Vertical + 2) +
+                             DataGridViewTools.GetCellInternalHeight(DataGridView.Rows.SharedRow(DataGridView.CurrentCell.RowIndex).Cells[0]);
 
             // When focused only the outline and a swatch shifted right by one item height are
             // drawn; the colour name is not.
