@@ -209,6 +209,7 @@ namespace ValbeZa.Controls.DataGridViewContextMenu
                             column.DefaultCellStyle.BackColor = Color.White;
                         }
                         curColumn.DefaultCellStyle.BackColor = colorDialog.Color;
+                        RaiseColumnColorsChanged();
                     }
                     break;
             }
