@@ -18,6 +18,7 @@ namespace ValbeZa.Controls.DataGridViewContextMenu
     {
         private readonly Dictionary<string, DataGridViewColumn> dictColumns;
         private readonly DataGridView grid;
+        private readonly ColoredColumnState[] columnStates;
         private bool colorChanged;
 
         public bool ColorChanged
@@ -33,6 +34,8 @@ namespace ValbeZa.Controls.DataGridViewContextMenu
             // ToDictionary throws if two visible columns share the same header text.
             this.dictColumns = grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).ToDictionary(n => n.HeaderText);
 
+            this.columnStates = CloneColumnStates().ToArray();
+
             // The grid edits copies, not the columns; changes reach the columns only through the
             // PropertyValueChanged handler.
             var propGrid = new Nevron.UI.WinForm.Controls.NPropertyGrid
@@ -41,7 +44,7 @@ namespace ValbeZa.Controls.DataGridViewContextMenu
                 Dock = DockStyle.Fill,
                 HelpBarHeight = 50,
                 HelpBarVisible = false,
-                SelectedObjects = CloneColumnStates().ToArray(),
+                SelectedObjects = this.columnStates,
             };
 
             propGrid.PropertyValueChanged += new PropertyValueChangedEventHandler(propGrid_PropertyValueChanged);
@@ -55,16 +58,20 @@ namespace ValbeZa.Controls.DataGridViewContextMenu
         }
 
         /// <summary>
-        /// The changed property's label is used as the dictionary key, so it must match a column
+        /// Each edited state's display name is used as the dictionary key, so it must match a column
         /// header text.
         /// </summary>
         private void propGrid_PropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
         {
             // ColorChanged is set once a real change happens and never reset to false.
-            if (this.dictColumns[e.ChangedItem.Label].DefaultCellStyle.BackColor != (Color)e.ChangedItem.Value)
-                this.ColorChanged = true;
+            foreach (var state in this.columnStates)
+            {
+                var column = this.dictColumns[state.DisplayName];
+                if (column.DefaultCellStyle.BackColor != state.Color)
+                    this.ColorChanged = true;
 
-            this.dictColumns[e.ChangedItem.Label].DefaultCellStyle.BackColor = (Color)e.ChangedItem.Value;
+                column.DefaultCellStyle.BackColor = state.Color;
+            }
         }
     }
 
