@@ -166,6 +166,8 @@ namespace ValbeZa.Controls.DataGridViewRating
 			// draw the bitmap onto the current graphics object
 			newStar.MakeTransparent(Color.White);
 			graphics.DrawImage(newStar, cellBounds);
+			starDraw.Dispose();
+			newStar.Dispose();
 		}
 
 		protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
