@@ -55,7 +55,10 @@ namespace ValbeZa.Controls
             // Only OK takes the chosen time frame's name; any other result resets the text to the
             // select prompt.
             if (e.Value == DialogResult.OK)
+            {
+                result = backingEditor.TimeFrame;
                 this.Text = backingEditor.TimeFrame.DisplayName;
+            }
             else
                 this.Text = Strings.PleaseSelect;
 
