@@ -20,10 +20,10 @@ namespace ValbeZa.Controls.DataGridViewWithFooter
             cell.Tag = value;
             cell.Value = MoneyFormatter(value);
 
-            // Without a sum row the index is -1, which no real row has, so every row updates the
-            // total; a write to the sum row itself never feeds back into the total.
+            // Without a sum row there is no total to update; a write to the sum row itself never
+            // feeds back into the total.
             var totalRowIndex = Grid.HasSumRow ? Grid.SumRow.Index : -1;
-            if (updateTotalCell && row.Index != totalRowIndex)
+            if (updateTotalCell && Grid.HasSumRow && row.Index != totalRowIndex)
                 UpdateTotalValue(row, cell, oldValue, value);
         }
 
