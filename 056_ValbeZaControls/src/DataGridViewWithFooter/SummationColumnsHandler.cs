@@ -31,10 +31,10 @@ namespace ValbeZa.Controls.DataGridViewWithFooter
             cell.Tag = value;
             cell.Value = ValueFormatter(displayValue);
 
-            // With no sum row the index is -1, so every row updates the total and a write to the
-            // sum row never updates itself.
+            // With no sum row there is no total to update, and a write to the sum row never
+            // updates itself.
             var totalRowIndex = Grid.HasSumRow ? Grid.SumRow.Index : -1;
-            if (updateTotalCell && row.Index != totalRowIndex)
+            if (updateTotalCell && Grid.HasSumRow && row.Index != totalRowIndex)
                 UpdateTotalValue(row, cell, oldValue, value);
         }
 
@@ -68,7 +68,7 @@ namespace ValbeZa.Controls.DataGridViewWithFooter
             cell.Value = null;
 
             var totalRowIndex = Grid.HasSumRow ? Grid.SumRow.Index : -1;
-            if (updateTotalCell && row.Index != totalRowIndex)
+            if (updateTotalCell && Grid.HasSumRow && row.Index != totalRowIndex)
             {
                 var totalCell = Grid.SumRow.Cells[columnIndex];
                 var total = totalCell.Tag as double? ?? 0;
