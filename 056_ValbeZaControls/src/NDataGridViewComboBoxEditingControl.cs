@@ -59,7 +59,7 @@ namespace ValbeZa.Controls
 
         public virtual object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
         {
-            return null;
+            return EditingControlFormattedValue;
         }
 
         void CommitValue()
