@@ -72,9 +72,14 @@ namespace ValbeZa.Controls
             set
             {
                 // Changing either flag stores it and refills the list from
-                // TimeBasedPeriodicityItems. Rebuilding clears the current selection.
+                // TimeBasedPeriodicityItems, then NonTimeBasedPeriodicityItems while ShowNtb is
+                // true. Rebuilding clears the current selection.
                 _showNtb = value;
                 AddPeriodicities(TimeBasedPeriodicityItems);
+                if (_showNtb)
+                {
+                    Items.AddRange(NonTimeBasedPeriodicityItems);
+                }
             }
         }
 
@@ -89,6 +94,10 @@ namespace ValbeZa.Controls
             {
                 _showAdditionalPeriodicities = value;
                 AddPeriodicities(TimeBasedPeriodicityItems);
+                if (_showNtb)
+                {
+                    Items.AddRange(NonTimeBasedPeriodicityItems);
+                }
             }
         }
 
