@@ -176,7 +176,7 @@ namespace ValbeZa.Controls.Rtf
 			// 
 			// VariantsToolStrip
 			// 
-			this.VariantsToolStrip.Dock = System.Windows.Forms.DockStyle.None;
+			this.VariantsToolStrip.Dock = System.Windows.Forms.DockStyle.Top;
 			
 			// Equal minimum and maximum heights fix the strip at 28 pixels. A width of 0 leaves
 			// the width unconstrained.
@@ -185,6 +185,7 @@ namespace ValbeZa.Controls.Rtf
 			// The order of this array is the left-to-right order of the toolbar.
 			this.VariantsToolStrip.Items.AddRange(new ToolStripItem[] {
 				this.saveButton,
+				this.FontComboBox,
 				this.VariantSplitter,
 				this.boldButton,
 				this.italicButton,
