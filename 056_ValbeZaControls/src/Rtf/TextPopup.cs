@@ -76,7 +76,7 @@ namespace ValbeZa.Controls.Rtf
 		public void Close()
 		{
 			if (_form != null)
-				_form.Close();
+				_form.Hide();
 		}
 		#endregion
 
@@ -98,9 +98,9 @@ namespace ValbeZa.Controls.Rtf
 		    frm.Text = "RTF editor Enhanced Edition";
 			frm.StartPosition = FormStartPosition.CenterScreen;
 			editor.Dock = DockStyle.Fill;
-			// The preview is closed before the dialog opens, so the two are never on screen
+			// The preview is hidden before the dialog opens, so the two are never on screen
 			// together.
-			_form.Close();
+			_form.Hide();
 			frm.FormClosed += frm_FormClosed;
 			frm.ShowDialogAtMousePosition();
 			
