@@ -143,8 +143,8 @@ namespace ValbeZa.Controls
         protected override void OnTextChanged(EventArgs e)
         {
             // The watermark shows only while there is no text and nothing has been scrolled. It
-            // also requires Multiline to read false.
-            _showWatermark = _scrollPos == 0 && TextLength == 0 && string.IsNullOrEmpty(Text) && Multiline == false;
+            // does not depend on Multiline, which always reads true.
+            _showWatermark = _scrollPos == 0 && TextLength == 0 && string.IsNullOrEmpty(Text);
             Invalidate();
             base.OnTextChanged(e);
         }
