@@ -390,6 +390,7 @@ namespace ValbeZa.Controls.Splitter
 		{
 			if (state == SplitterState.MouseDownNoFocus && b.Button == MouseButtons.Left)
 			{
+				state = SplitterState.Idle;
 				hostedControl.Capture = false;
 			}
 		}
