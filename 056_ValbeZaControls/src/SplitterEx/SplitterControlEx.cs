@@ -122,6 +122,8 @@ namespace ValbeZa.Controls.SplitterEx
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
+
             if (RootSplitContainer == null) return;
 
             // Splitter distances are stored as fractions of the size, so panel pixel positions
@@ -689,13 +691,14 @@ namespace ValbeZa.Controls.SplitterEx
                 placeToAdd = IndexToPlaceForAdding(panelToCopyTo) + (indexToAdd == null ? 1 : 0);
             }
 
-            ((SplitterPanelEx) panelToCopyTo.RemoveFromParent()).AddToParent(newSplitContainer);
+            if (panelToCopyTo != containerWithFreeRow)
+                ((SplitterPanelEx) panelToCopyTo.RemoveFromParent()).AddToParent(newSplitContainer);
         }
 
         private void AddControlsInColumns(int currentColumns, int columns, IList<Control> controls)
         {
             // We have less controls in row, than needed. Need to call this function several times
-            if (columns > currentColumns && currentColumns != 0 && Columns != columns)
+            if (columns > currentColumns + 1 && currentColumns != 0 && Columns != columns)
             {
                 AddControls(columns - 1, new List<Control>());
                 AddControlsInColumns(Columns, columns, controls);
