@@ -241,6 +241,9 @@ namespace ValbeZa.Controls.SplitterEx
 				Panels.ForEach(p => p.Size = 0);
 			}
 
+			for (var i = 1; i < Panels.Count; i++)
+				_spliiterElements.Add(new SplitterElement());
+
 			var splitPoint = 0;
 			for (var i = 0; i < Panels.Count; i++)
 			{
@@ -426,6 +429,7 @@ namespace ValbeZa.Controls.SplitterEx
 				{
 					// The wrapper goes at the end when the parent panel was last and at the front
 					// otherwise.
+					parentPanelContainer.Panels.Remove(parentPanel);
 					var index = isLastPanel ? parentPanelContainer.Panels.Count : 0;
 
 					parentPanelContainer.Panels.Insert(index, parentPanel);
@@ -619,7 +623,7 @@ namespace ValbeZa.Controls.SplitterEx
 			switch (_sizingTask)
 			{
 				case _SizingTask_.Splitter_Mooving:
-					this.MoveResizePanel(currentPosition - startPosition);
+					this.MoveResizePanel(currentPosition - (Orientation == Orientation.Vertical ? _resizeTracker.ResizePanel.Left : _resizeTracker.ResizePanel.Top));
 					break;
 				case _SizingTask_.Right_Panel_Sizeing:
 					this._resizeTracker.ResizePanel.Width = this._resizeTracker.ResizePanel.Width - (startPosition - currentPosition);
@@ -807,7 +811,7 @@ namespace ValbeZa.Controls.SplitterEx
 						{
 							var index = GetIndexOfPanel(splitterElement);
 
-							ApplySplitterMove(index - 1);
+							ApplySplitterMove(index);
 							break;
 						}
 				}
