@@ -10,7 +10,7 @@ namespace ValbeZa.Controls
 {
     public class TimeFrameSelector : AlroniaComboBox
     {
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool AllowNtb { get; set; }
 
