@@ -75,9 +75,9 @@ namespace HistoryDatafeeds
             if (allowDownload && request.Instrument.Provider != null && !IsHistoricalFile(requestId, request))
             {
                 Task<bool> downloadTask = DownloadHistoryEndOfQueue(request.Id, request);
-                // Wait blocks the calling thread until the download task finishes, so RequestBars
-                // does not return while the download runs.
-                downloadTask.Wait();            
+                // The download runs in the background so RequestBars returns at once; a failed
+                // download is observed here so its exception does not go unhandled.
+                downloadTask.ContinueWith(t => t.Exception.Handle(ex => true), TaskContinuationOptions.OnlyOnFaulted);
             }
             else
             {
