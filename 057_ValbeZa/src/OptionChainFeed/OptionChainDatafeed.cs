@@ -68,11 +68,11 @@ namespace OptionChainFeed
         {
             GetOptionChainParamsContext optionChainParamsContext =
                     new GetOptionChainParamsContext( a );
-            // Two instruments with equal hash codes collide here, and Dictionary.Add then throws
-            // for the second request.
+            // Requests with equal hash codes share this key; the latest request replaces the
+            // earlier entry.
             int requestKey = a.GetHashCode();
             CancellationTokenRegistration cancellationTokenRegistration = new CancellationTokenRegistration();
-            // The cleanup continuation is attached before registering so it always removes the
+            // The cleanup continuation is attached before registering so it always removes its own
             // entries and disposes the token registration, whether the task completes, faults or
             // is cancelled.
             optionChainParamsContext.CompletionSource.Task.ContinueWith( t =>
@@ -81,12 +81,13 @@ namespace OptionChainFeed
                 lock ( this.pendingInstruments )
                     this.pendingInstruments.Remove( a.Title );
                 lock ( this.pendingRequests )
-                    this.pendingRequests.Remove( requestKey );
+                    ( (ICollection< KeyValuePair< int, GetOptionChainParamsContext > >) this.pendingRequests ).Remove(
+                            new KeyValuePair< int, GetOptionChainParamsContext >( requestKey, optionChainParamsContext ) );
             } );
             lock ( this.pendingInstruments )
                 this.pendingInstruments.Add( a.Title );
             lock ( this.pendingRequests )
-                this.pendingRequests.Add( requestKey, optionChainParamsContext );
+                this.pendingRequests[ requestKey ] = optionChainParamsContext;
             // Cancelling the caller's token moves the task to Canceled, which then runs the
             // cleanup above.
             cancellationTokenRegistration =
