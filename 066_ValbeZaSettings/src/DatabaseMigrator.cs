@@ -79,11 +79,17 @@ namespace ValbeZa.Settings
             {
                 using (command = new SqlCeCommand())
                 {
-                    // Each update reads the same column it writes, so a row changed in an earlier
-                    // pass can match a later one; old 0 becomes 6, then pass 6 turns it into 17.
-                    command.CommandText = "UPDATE BarsPeriod SET " + columnName + " = '" + tempValues[i] + "' WHERE @@rowcount > 0 AND " + columnName + " =" + i;
+                    // Each update reads the same column it writes, so the new value is stored as
+                    // -(value + 1) to keep a later pass from matching it; it is restored below.
+                    command.CommandText = "UPDATE BarsPeriod SET " + columnName + " = '" + (-tempValues[i] - 1) + "' WHERE " + columnName + " =" + i;
                     Database.ExecuteCommand(Core.Instance.Settings, command);
                 }
+            }
+
+            using (command = new SqlCeCommand())
+            {
+                command.CommandText = "UPDATE BarsPeriod SET " + columnName + " = -" + columnName + " - 1 WHERE " + columnName + " < 0";
+                Database.ExecuteCommand(Core.Instance.Settings, command);
             }
         }
 

@@ -20,8 +20,8 @@ namespace ValbeZa.Tests.Settings
 
         /// <summary>
         /// A settings database that an older version wrote (bars periods as text) is migrated at the
-        /// start once the user agrees: it is backed up, its columns become numbers and its rows stay;
-        /// the next start finds nothing to migrate and asks nothing.
+        /// start once the user agrees: it is backed up, its columns become numbers and its rows stay with
+        /// their new values; the next start finds nothing to migrate and asks nothing.
         /// </summary>
         [Fact]
         public void OldSettingsDatabaseIsMigratedOnce()
@@ -44,6 +44,9 @@ namespace ValbeZa.Tests.Settings
             Assert.True(File.Exists(database + "." + ValbeZa.Plugins.Core.PlatformLongVersion + ".bak"));
             Assert.Equal("decimal", Query(database, "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'BarsPeriod' AND COLUMN_NAME = 'AscendingBarsPeriodValue'"));
             Assert.Equal(2L, Convert.ToInt64(Query(database, "SELECT COUNT(*) FROM BarsPeriod")));
+            // Each old value is mapped once: 11 becomes 8 and 4 becomes 2 (not 2, then 11, then 8).
+            Assert.Equal(8L, Convert.ToInt64(Query(database, "SELECT BarsPeriodValue FROM BarsPeriod WHERE Id = 2")));
+            Assert.Equal(2L, Convert.ToInt64(Query(database, "SELECT AscendingBarsPeriodValue FROM BarsPeriod WHERE Id = 2")));
 
             using (var answerer = new DialogAnswerer(null))
             {
