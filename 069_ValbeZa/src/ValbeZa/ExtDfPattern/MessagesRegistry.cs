@@ -75,7 +75,7 @@ namespace ValbeZa.ExtDfPattern
 					if (type.Name.EndsWith("Message") && Array.IndexOf(names, type.Name.Substring(0, type.Name.Length - "Message".Length)) >= 0)
 					{
 						// The cast to byte assumes the enum values fit 0 to 255.
-						this.RegisterMessage((byte)Enum.Parse(enumType, type.Name.Substring(0, type.Name.Length - "Message".Length)), type);
+						this.RegisterMessage(Convert.ToByte(Enum.Parse(enumType, type.Name.Substring(0, type.Name.Length - "Message".Length))), type);
 					}
 				}
 			}
