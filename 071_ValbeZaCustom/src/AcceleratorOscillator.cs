@@ -80,8 +80,8 @@ namespace ValbeZa.Custom
                 else 
                          Plots[0].Color =FallingColor;                  
                  
-                // The zero line is moved to the plot's high on every calculation.
-                Lines[0].Zero = Plots[0].High; 
+                // The zero line is kept at zero on every calculation.
+                Lines[0].Zero = 0; 
 #else
              	Outputs[0].Set(macd.Diff[0] - sma.Outputs[0][0]);
                 // The bar takes the growing colour when the value rises above the previous one and the
