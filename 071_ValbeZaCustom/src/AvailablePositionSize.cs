@@ -118,7 +118,18 @@ namespace ValbeZa.Custom
 
             try
             {
+                var hadAccounts = this.accounts != null;
                 this.accounts = t.Result;
+
+                // The first list that arrives refreshes the output that was shown without it.
+                if (!hadAccounts && t.Result != null)
+                {
+                    this.InvokeOnGui(() =>
+                    {
+                        this.GetData();
+                        this.Update();
+                    });
+                }
 
                 // A null result means the account service gave nothing back; the message is set
                 // before the indicator disposes itself.
