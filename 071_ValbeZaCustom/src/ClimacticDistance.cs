@@ -63,7 +63,7 @@ namespace ValbeZa.Custom
                 IsInitialized = true;
                 List<double> testerList = new List<double>(Bars.Count);
      
-                for (int i = 0; i < testerList.Count; i++)
+                for (int i = 0; i < Bars.Count; i++)
                 {
                     var barsAgo = (Bars.Count - 1) - i;
                     PerformClimaticDistance(barsAgo);
@@ -83,34 +83,35 @@ namespace ValbeZa.Custom
             // current bar.
             if (Count >= 80 && Count >= SMAPeriod)
             {
-                // Converts barsAgo into an absolute bar number, because the indexed Set calls
-                // address bars from the start of the series.
-                int index = ProcessingBarIndex - barsAgo;
-                Distance.Set(index, Close[barsAgo] - MovingAverage[barsAgo]);
+                // The indexed Set calls address bars by barsAgo, as the reads do.
+                Distance.Set(barsAgo, Close[barsAgo] - CalculateMovingAverage(barsAgo));
                 //Calculate the Upper and Lower
 
                 var windowUpper = new UniqueSortedList();
                 var windowLower = new UniqueSortedList();
 
-                // Each pass stores the distance at offsets +i and -i and feeds both values into
-                // the windows. With ThresholdPercent 3 the window spans barsAgo-2 to barsAgo+2,
+                // Each pass stores the distance at offsets +i and -i, where the newer bar exists, and
+                // feeds those values into the windows. With ThresholdPercent 3 the window spans barsAgo-2 to barsAgo+2,
                 // and i = 0 adds the centre bar twice.
                 for (int i = 0; i < ThresholdPercent; i++)
                 {
-                    SetDistance(index + i, Close[barsAgo + i] - MovingAverage[barsAgo + i]);
-                    SetDistance(index - i, Close[barsAgo - i] - MovingAverage[barsAgo - i]);
+                    SetDistance(barsAgo + i, Close[barsAgo + i] - CalculateMovingAverage(barsAgo + i));
 
                     windowUpper.Add(GetDistance()[barsAgo + i]);
-                    windowUpper.Add(GetDistance()[barsAgo - i]);
-
                     windowLower.Add(GetDistance()[barsAgo + i]);
-                    windowLower.Add(GetDistance()[barsAgo - i]);
+
+                    if (barsAgo - i >= 0)
+                    {
+                        SetDistance(barsAgo - i, Close[barsAgo - i] - CalculateMovingAverage(barsAgo - i));
+                        windowUpper.Add(GetDistance()[barsAgo - i]);
+                        windowLower.Add(GetDistance()[barsAgo - i]);
+                    }
                 }
 
-                // Each band is the average of its window and is stored at the same absolute index
-                // as the distance.
-                SetUpper(index, windowUpper.ToArray().Average());
-                SetLower(index, windowLower.ToArray().Average());
+                // Each band is the average of its window and is stored at the same bar as the
+                // distance.
+                SetUpper(barsAgo, windowUpper.ToArray().Average());
+                SetLower(barsAgo, windowLower.ToArray().Average());
             }
             else
             {
@@ -164,10 +165,23 @@ namespace ValbeZa.Custom
                 return false;
             } else
             {
-                // The distance is negated so it compares as a positive magnitude, e.g. Distance -2
-                // and Lower 5 gives 2 < 5, which is true.
-                return -1 * Distance[barsAgo] < GetLower(barsAgo);
+                // Both are negated so they compare as positive magnitudes, e.g. Distance -6
+                // and Lower -5 gives 6 > 5, which is true.
+                return -1 * Distance[barsAgo] > -1 * GetLower(barsAgo);
             } 
+        }
+
+        private double CalculateMovingAverage(int barsAgo)
+        {
+            int period = Math.Min(SMAPeriod, ProcessingBarIndex + 1 - barsAgo);
+            double sum = 0;
+            for (int j = 0; j < period; j++)
+            {
+                sum += Close[barsAgo + j];
+            }
+            double value = period > 0 ? sum / period : 0;
+            MovingAverage.Set(barsAgo, value);
+            return value;
         }
 
         private void SetDistance(int index, double value)

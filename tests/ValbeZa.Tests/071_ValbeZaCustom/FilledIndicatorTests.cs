@@ -44,6 +44,25 @@ namespace ValbeZa.Tests.ValbeZaCustom
         }
 
         /// <summary>
+        /// Closes that swing between 100 and 101 with one of 150 at bar 90: each bar's distance is its close less
+        /// the average of its last 20 closes, the spike is climactic and the last bar, no further below its
+        /// average than its band, is not.
+        /// </summary>
+        [Fact]
+        public void ClimacticDistanceMarksTheSpikeFarFromItsAverage()
+        {
+            Func<int, double> close = i => i == 90 ? 150 : 100 + i % 2;
+            var distance = new ClimacticDistance { SMAPeriod = 20, ThresholdPercent = 3, MultiBars = Bars(Enumerable.Range(0, 100).Select(i => (close(i) - 1, close(i) + 1)).ToArray()) };
+            distance.Update();
+
+            double average = Enumerable.Range(71, 20).Select(close).Average();
+            Assert.Equal(average, distance.MovingAverage.GetByIndex(90), 10);
+            Assert.Equal(150 - average, distance.Distance.GetByIndex(90), 10);
+            Assert.True(distance.IsClimactic(9));
+            Assert.False(distance.IsClimactic(0));
+        }
+
+        /// <summary>
         /// On a steady uptrend only the up moves count, so the directional index is 100 and the ADX climbs from its
         /// start of 50 bar by bar.
         /// </summary>
