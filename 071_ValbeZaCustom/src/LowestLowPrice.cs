@@ -90,7 +90,7 @@ namespace ValbeZa.Custom
 					g_tickSize = g_tickSize / 5;
 					++digits;
 				}
-				else if (valueRange / g_tickSize < 2)
+				else if (valueRange > 0 && valueRange / g_tickSize < 2)
 				{
 					g_tickSize = g_tickSize / 2;
 					++digits;
