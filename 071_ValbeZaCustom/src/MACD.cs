@@ -70,14 +70,13 @@ namespace ValbeZa.Custom
             // Every call rewrites all bars from welse to the end of the output series.
             for (int bar = welse; bar < Values[0].Length; bar++)
             {
-                // Both EMAs are told to calculate before their index-0 values are read for this
-                // bar.
+                // Both EMAs are told to calculate before their values at this bar are read.
                 mine.EMA(_fast).CalculateValue(true);
                 mine.EMA(_slow).CalculateValue(true);
-                MyOutput0.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+                MyOutput0.Value[bar] = mine.EMA(_fast).Value[bar] - mine.EMA(_slow).Value[bar];
                 // Avg first takes the raw MACD value, so bars before smoothing begins still have a
                 // value.
-                MyOutput1.Value[bar] = mine.EMA(_fast).Value[0] - mine.EMA(_slow).Value[0];
+                MyOutput1.Value[bar] = mine.EMA(_fast).Value[bar] - mine.EMA(_slow).Value[bar];
 
                 // Smoothing begins at bar Slow-1, or at welse if that is later. With Slow 26 that
                 // is bar 25.
