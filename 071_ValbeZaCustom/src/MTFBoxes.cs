@@ -46,7 +46,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string UpColorSerialize
         {
-            get { return upColor.ToKnownColor().ToString(); }
+            get { return ColorTranslator.ToHtml(upColor); }
             set { upColor = ColorTranslator.FromHtml(value); }
         }
 
@@ -72,7 +72,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string DownColorSerialize
         {
-            get { return downColor.ToKnownColor().ToString(); }
+            get { return ColorTranslator.ToHtml(downColor); }
             set { downColor = ColorTranslator.FromHtml(value); }
         }
 
@@ -94,7 +94,7 @@ namespace ValbeZa.Custom
         [Browsable(false)]
         public string DojiColorSerialize
         {
-            get { return dojiColor.ToKnownColor().ToString(); }
+            get { return ColorTranslator.ToHtml(dojiColor); }
             set { dojiColor = ColorTranslator.FromHtml(value); }
         }
 
