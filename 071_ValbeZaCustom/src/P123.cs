@@ -807,8 +807,8 @@ namespace ValbeZa.Custom
         bool GetPriorDt(                                //  true if prior time is found
             int actualBarNumber, DateTime dt1, DateTime dt2, out DateTime dtPrior ) //  in:two cycle, out:prior time
         {   dtPrior = dt1;                              //  default is dt1
-            // Both branches set the end flag, so the loop body runs at most once and only the bar
-            // at actualBarNumber is examined.
+            // The search steps back bar by bar from actualBarNumber until a bar time inside the
+            // range is found or no earlier bar is left.
             for (bool bEndSearch = false; !bEndSearch; ) //  loop through bars
             {   if (actualBarNumber >= 0 && actualBarNumber < Bars.Count && Bars.GetTime( actualBarNumber ) is DateTime dt && 
                     ( ( dt1 <= dt && dt <= dt2 ) || 
@@ -817,7 +817,8 @@ namespace ValbeZa.Custom
                     bEndSearch = true;                  //  get out of the loop
 				}
 				else {
-                    bEndSearch = true;                  //  get out of the loop
+                    actualBarNumber--;                  //  step to the earlier bar
+                    bEndSearch = actualBarNumber < 0;   //  get out of the loop if no bar left
 				}
 			}
             // Returns true only when a bar time inside the closed range between dt1 and dt2, in
