@@ -32,7 +32,7 @@ namespace ValbeZa.Custom
 		{
 			// Waits for Slow + Smooth bars before writing anything, so earlier bars keep no PPO or
 			// Signal value.
-			if (Bars.Count < Slow + Smooth)
+			if (ProcessingBarIndex < Slow + Smooth)
 				return;
 
 			// Percent gap of the fast EMA over the slow EMA, e.g. fast 105 and slow 100 give 5. A
