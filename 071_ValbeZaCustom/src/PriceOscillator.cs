@@ -39,15 +39,15 @@ namespace ValbeZa.Custom
 
 		[InputParameter]
 		[Description("Fast-EMA Bars")]
-		public int Fast { get; set; }
+		public int Fast { get; set; } = 12;
 
 		[InputParameter]
 		[Description("Slow-EMA Bars")]
-		public int Slow { get; set; }
+		public int Slow { get; set; } = 26;
 
 		[InputParameter]
 		[Description("Smoother Bars")]
-		public int Smooth { get; set; }
+		public int Smooth { get; set; } = 9;
 
 
 		[Browsable(false)]
