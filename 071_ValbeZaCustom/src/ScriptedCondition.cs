@@ -929,13 +929,8 @@ namespace ValbeZa.Custom
             return GetEmptyIndicator().TMA(period);
         }
 
-        /// <summary>
-        /// This overload takes the concrete DataSeries rather than IDataSeries, unlike the other
-        /// forms that take a series. A value typed only as IDataSeries will not bind to it without
-        /// a cast.
-        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TMA TMA(DataSeries input, int period)
+        public TMA TMA(IDataSeries input, int period)
         {
             return CachedCalculationUnits.GetCachedIndicator<TMA>(input, i => i.Period == period, i => i.Period = period);
         }

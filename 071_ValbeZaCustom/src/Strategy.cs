@@ -764,7 +764,7 @@ namespace ValbeZa.Custom
 			return EmptyIndicator.TMA(period);
 		}
 
-		public TMA TMA(DataSeries input, int period)
+		public TMA TMA(IDataSeries input, int period)
 		{
 			return CachedCalculationUnits.GetCachedIndicator<TMA>(input, i => i.Period == period, i => i.Period = period);
 		}
@@ -1171,7 +1171,7 @@ namespace ValbeZa.Custom
 			return EmptyIndicator.IchimokuCloud(periodFast, periodMedium, periodSlow);
 		}
 
-		public IchimokuCloud IIchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
+		public IchimokuCloud IchimokuCloud(IDataSeries input, int periodFast, int periodMedium, int periodSlow)
 		{
 			return CachedCalculationUnits.GetCachedIndicator<IchimokuCloud>(input, i => i.PeriodFast == periodFast && i.PeriodMedium == periodMedium && i.PeriodSlow == periodSlow, i => { i.PeriodFast = periodFast; i.PeriodMedium = periodMedium; i.PeriodSlow = periodSlow; });
 		}
