@@ -120,7 +120,7 @@ namespace ValbeZa.Custom
 
         /// <summary>
         /// This reads High and walks back by window maxima until one is strictly below highValue.
-        /// The next window starts at the found bar itself.
+        /// The next window starts one bar past the found bar.
         /// </summary>
         public double GetHigherLow(double highValue, int barsAgo, int lookBackPeriod, out int barIndex)
         {
@@ -128,7 +128,7 @@ namespace ValbeZa.Custom
             double highest = HighBarValue(barsAgo, 1, lookBackPeriod, out barIndex);
             while (highest >= highValue)
             {
-                barsAgo = barIndex;
+                barsAgo = barIndex + 1;
                 highest = HighBarValue(barsAgo, 1, lookBackPeriod, out barIndex);
             }
             return highest;
@@ -146,12 +146,12 @@ namespace ValbeZa.Custom
         public double GetLowerHigh(double lowValue, int barsAgo, int lookBackPeriod, out int index)
         {
             // This reads Low and returns the first window minimum strictly above lowValue. The
-            // next window starts at the found bar.
+            // next window starts one bar past the found bar.
             double lowest = LowBarValue(barsAgo, 1, lookBackPeriod, out index);
 
             while (lowest <= lowValue)
             {
-                barsAgo = index;
+                barsAgo = index + 1;
                 lowest = LowBarValue(barsAgo, 1, lookBackPeriod, out index);
             }
 
@@ -174,7 +174,7 @@ namespace ValbeZa.Custom
 
             while (lowest >= lowValue)
             {
-                barsAgo = index;
+                barsAgo = index + 1;
                 lowest = LowBarValue(barsAgo, 1, lookBackPeriod, out index);
             }
 
@@ -194,7 +194,7 @@ namespace ValbeZa.Custom
 
             while (high - startValue >= minDistance)
             {
-                barsAgo = barIndex;
+                barsAgo = barIndex + 1;
                 high = GetHigherHigh(startValue, barsAgo, lookBackPeriod, out barIndex);
             }
 
@@ -210,7 +210,7 @@ namespace ValbeZa.Custom
 
             while (startValue - low >= minDistance)
             {
-                barsAgo = barIndex;
+                barsAgo = barIndex + 1;
                 low = GetLowerLow(startValue, barsAgo, lookBackPeriod, out barIndex);
             }
 
@@ -226,7 +226,7 @@ namespace ValbeZa.Custom
 
             while (low - startValue >= minDistance)
             {
-                barsAgo = barIndex;
+                barsAgo = barIndex + 1;
                 low = GetHigherLow(startValue, barsAgo, lookBackPeriod, out barIndex);
             }
 
@@ -242,7 +242,7 @@ namespace ValbeZa.Custom
 
             while (startValue - high >= minDistance)
             {
-                barsAgo = barIndex;
+                barsAgo = barIndex + 1;
                 high = GetLowerHigh(startValue, barsAgo, lookBackPeriod, out barIndex);
             }
 
