@@ -45,8 +45,11 @@ namespace ValbeZa.Custom
         protected override void OnCalculate()
         {
             // True range is the largest of the bar's span and the gaps from the previous close to
-            // this high and low: high 12, low 10, previous close 8 gives max(2, 4, 2) = 4.
-            Double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
+            // this high and low: high 12, low 10, previous close 8 gives max(2, 4, 2) = 4. The first
+            // bar has no previous close, so only its own high-low span is used there.
+            Double tr = ProcessingBarIndex == 0
+                ? High[0] - Low[0]
+                : Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
             // Wilder smoothing keeps Period - 1 parts of the previous ATR and adds one part of
             // today's range: with Period 14, ATR 3 and TR 4 the result is (13 × 3 + 4) / 14 ≈
             // 3.07. A Period of zero divides by zero.

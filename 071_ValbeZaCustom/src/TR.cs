@@ -33,7 +33,10 @@ namespace ValbeZa.Custom
         {
             // Uses the previous bar's close, so gaps between bars are counted as well as the bar's
             // own high-low span: high 12, low 10, previous close 8 gives 4.
-            Double tr = Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
+            // The first bar has no previous close, so only its own high-low span is used there.
+            Double tr = ProcessingBarIndex == 0
+                ? High[0] - Low[0]
+                : Math.Max(High[0] - Low[0], Math.Max(Math.Abs(High[0] - Close[1]), Math.Abs(Low[0] - Close[1])));
 
             OutSeries.Set(tr);
         }
