@@ -200,16 +200,16 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                // The loop sums bodies at offsets barSpan through 2*barSpan, limited to at most
-                // barSpan + 1 bars and by index. It does not start at barsAgo. The sum is then
+                // The loop sums bodies at offsets barsAgo + barSpan through barsAgo + 2*barSpan,
+                // limited to at most barSpan + 1 bars and to the loaded history. The sum is then
                 // divided by barSpan, not by the bar count. Example: barSpan 2 with bodies 3, 3
                 // and 3 gives an average of 9 / 2 = 4.5. A barSpan of 0 divides by zero, giving
                 // Infinity or NaN, and then no comparison passes.
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
-                // When index is smaller than barSpan, fewer bars are summed but the divisor is
+                // When index is smaller than 2*barSpan, fewer bars are summed but the divisor is
                 // still barSpan. On early bars the average is therefore understated.
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.7 <= diffOpenClose)
@@ -307,12 +307,12 @@ namespace ValmeTor.Base
             {
                 double range = high[barsAgo] - low[barsAgo];
                 double averageRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
                     // This averages bar ranges (high minus low) rather than bodies. It uses the
-                    // same offset window, barSpan through 2*barSpan, and the same
+                    // same offset window, barsAgo + barSpan through barsAgo + 2*barSpan, and the same
                     // divide-by-barSpan rule as the body loops.
-                    averageRange += high[barSpan + i] - low[barSpan + i];
+                    averageRange += high[barsAgo + barSpan + i] - low[barsAgo + barSpan + i];
                 }
                 averageRange = averageRange / barSpan;
                 // A wide range needs at least 70% of the average range. The mid-range tests use
@@ -399,9 +399,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.7 <= diffOpenClose)
@@ -441,9 +441,9 @@ namespace ValmeTor.Base
             {
                 double range = upper[barsAgo] - lower[barsAgo];
                 double averageRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageRange += upper[barSpan + i] - lower[barSpan + i];
+                    averageRange += upper[barsAgo + barSpan + i] - lower[barsAgo + barSpan + i];
                 }
                 averageRange = averageRange / barSpan;
                 if (averageRange * 0.7 <= range)
@@ -548,9 +548,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.58 >= diffOpenClose)
@@ -618,9 +618,9 @@ namespace ValmeTor.Base
             {
                 double range = high[barsAgo] - low[barsAgo];
                 double averageRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageRange += high[barSpan + i] - low[barSpan + i];
+                    averageRange += high[barsAgo + barSpan + i] - low[barsAgo + barSpan + i];
                 }
                 averageRange = averageRange / barSpan;
                 if (averageRange * 0.58 >= range)
@@ -667,9 +667,9 @@ namespace ValmeTor.Base
             {
                 double range = upper[barsAgo] - lower[barsAgo];
                 double averageRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageRange += upper[barSpan + i] - lower[barSpan + i];
+                    averageRange += upper[barsAgo + barSpan + i] - lower[barsAgo + barSpan + i];
                 }
                 averageRange = averageRange / barSpan;
                 if (averageRange * 0.58 >= range)
@@ -769,9 +769,9 @@ namespace ValmeTor.Base
             {
                 double range = high[barsAgo] - low[barsAgo];
                 double averageRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageRange += high[barSpan + i] - low[barSpan + i];
+                    averageRange += high[barsAgo + barSpan + i] - low[barsAgo + barSpan + i];
                 }
                 averageRange = averageRange / barSpan;
                 // Narrow range is the strict complement of the 58% mid threshold: the range must
@@ -805,9 +805,9 @@ namespace ValmeTor.Base
                 // result.
                 double range = close[barsAgo] - open[barsAgo];
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(close[barSpan + i] - open[barSpan + i]);
+                    averageBodyRange += Math.Abs(close[barsAgo + barSpan + i] - open[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.58 <= range)
@@ -869,9 +869,9 @@ namespace ValmeTor.Base
             {
                 double range = close[barsAgo] - open[barsAgo];
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(close[barSpan + i] - open[barSpan + i]);
+                    averageBodyRange += Math.Abs(close[barsAgo + barSpan + i] - open[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 // This is the same pattern as the narrow body check, with a tighter 38% ceiling.
@@ -960,9 +960,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo]-close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange*0.38 >= diffOpenClose)
@@ -990,9 +990,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 // The strong variant allows a larger body than the plain reversal bar: up to 70%
@@ -1013,7 +1013,7 @@ namespace ValmeTor.Base
                     if (
                         (lowHighDiff * 0.50 <= openLowDiff && lowHighDiff * 0.50 >= closeLowDiff)
                         || (lowHighDiff * 0.50 >= closeLowDiff && lowHighDiff * 0.70 <= closeLowDiff)
-                        || (highValue - percentage30 <= openLowDiff) && (lowHighDiff * 0.70 <= closeLowDiff || lowHighDiff * 0.50 <= closeLowDiff)
+                        || (lowHighDiff - percentage30 <= openLowDiff) && (lowHighDiff * 0.70 <= closeLowDiff || lowHighDiff * 0.50 <= closeLowDiff)
                         || (lowHighDiff * 0.30 >= openLowDiff && lowHighDiff * 0.50 >= closeLowDiff)
                         )
                         return true;
@@ -1043,7 +1043,7 @@ namespace ValmeTor.Base
                     if (
                         (lowHighDiff * 0.50 <= openLowDiff && lowHighDiff * 0.50 >= closeLowDiff)
                         || (lowHighDiff * 0.50 >= closeLowDiff && lowHighDiff * 0.70 <= closeLowDiff)
-                        || (highValue - percentage30 <= openLowDiff) && (lowHighDiff * 0.70 <= closeLowDiff || lowHighDiff * 0.50 <= closeLowDiff)
+                        || (lowHighDiff - percentage30 <= openLowDiff) && (lowHighDiff * 0.70 <= closeLowDiff || lowHighDiff * 0.50 <= closeLowDiff)
                         || (lowHighDiff * 0.30 >= openLowDiff && lowHighDiff * 0.50 >= closeLowDiff)
                         )
                         return true;
@@ -1091,9 +1091,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.38 >= diffOpenClose)
@@ -1121,9 +1121,9 @@ namespace ValmeTor.Base
             {
                 double diffOpenClose = Math.Abs(open[barsAgo] - close[barsAgo]);
                 double averageBodyRange = 0;
-                for (int i = 0; index >= i && i <= barSpan; i++)
+                for (int i = 0; index >= barSpan + i && i <= barSpan; i++)
                 {
-                    averageBodyRange += Math.Abs(open[barSpan + i] - close[barSpan + i]);
+                    averageBodyRange += Math.Abs(open[barsAgo + barSpan + i] - close[barsAgo + barSpan + i]);
                 }
                 averageBodyRange = averageBodyRange / barSpan;
                 if (averageBodyRange * 0.7 >= diffOpenClose)
@@ -1139,7 +1139,7 @@ namespace ValmeTor.Base
                     if (
                         (lowHighDiff * 0.50 <= openHighDiff && lowHighDiff * 0.50 >= closeHighDiff)
                         || (lowHighDiff * 0.50 >= closeHighDiff && lowHighDiff * 0.70 <= closeHighDiff)
-                        || (highValue - percentage30 <= openHighDiff) && (lowHighDiff * 0.70 <= closeHighDiff || lowHighDiff * 0.50 <= closeHighDiff)
+                        || (lowHighDiff - percentage30 <= openHighDiff) && (lowHighDiff * 0.70 <= closeHighDiff || lowHighDiff * 0.50 <= closeHighDiff)
                         || (lowHighDiff * 0.30 >= openHighDiff && lowHighDiff * 0.50 >= closeHighDiff)
                         )
                         return true;
@@ -1169,7 +1169,7 @@ namespace ValmeTor.Base
                     if (
                         (lowHighDiff * 0.50 <= openHighDiff && lowHighDiff * 0.50 >= closeHighDiff)
                         || (lowHighDiff * 0.50 >= closeHighDiff && lowHighDiff * 0.70 <= closeHighDiff)
-                        || (highValue - percentage30 <= openHighDiff) && (lowHighDiff * 0.70 <= closeHighDiff || lowHighDiff * 0.50 <= closeHighDiff)
+                        || (lowHighDiff - percentage30 <= openHighDiff) && (lowHighDiff * 0.70 <= closeHighDiff || lowHighDiff * 0.50 <= closeHighDiff)
                         || (lowHighDiff * 0.30 >= openHighDiff && lowHighDiff * 0.50 >= closeHighDiff)
                         )
                         return true;
@@ -1429,9 +1429,9 @@ namespace ValmeTor.Base
         /// </summary>
         public bool IsInSideBarx(IDataSeries high, IDataSeries low, int barsAgo)
         {
-            // The bar is compared with the one at offset 1 regardless of barsAgo. Equal highs or
+            // The bar is compared with the bar just before it. Equal highs or
             // lows still count as inside.
-            return high[barsAgo] <= high[1] && low[barsAgo] >= low[1];
+            return high[barsAgo] <= high[barsAgo + 1] && low[barsAgo] >= low[barsAgo + 1];
         }
         #endregion
 
