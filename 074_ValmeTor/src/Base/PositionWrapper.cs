@@ -23,6 +23,7 @@ namespace ValmeTor.Base
         private PositionType m_Type;
         private int m_ID;
         private DateTime m_CreatedDate;
+        private int m_Quantity;
 
         /// <summary>
         /// ctor
@@ -55,8 +56,7 @@ namespace ValmeTor.Base
             m_TriggerPrice = p;
             m_Instrument = i;
             m_Type = m;
-            // With no position attached the setter discards this quantity, so q is not kept
-            // anywhere.
+            // With no position attached the setter keeps this quantity locally.
             Quantity = q;
         }
 
@@ -68,8 +68,10 @@ namespace ValmeTor.Base
       
             get
             {
-                // Throws when no position is attached, which is always the case after the
+                // Uses the locally kept quantity when no position is attached, as after the
                 // parameterless constructor.
+                if (m_Position == null)
+                    return m_Quantity;
                 return m_Position.Quantity >= 0 ? (int)m_Position.Quantity : (int)m_Position.Quantity * -1;
             
             }
@@ -77,11 +79,15 @@ namespace ValmeTor.Base
             set
             {
                 // Changes are only sent to the platform when a position exists; otherwise the
-                // value is dropped.
+                // value is kept locally.
                 if (m_Position != null)
                 {
                     m_Position.SetQuantity(value);
                     m_Position.CommitChanges();
+                }
+                else
+                {
+                    m_Quantity = value;
                 }
        
             }
