@@ -17,7 +17,7 @@ namespace ValmeTor.Base
         /// The list is built from 24 entries separated by semicolons. Each entry becomes one
         /// element of the array.
         /// </summary>
-        private static readonly double[] riskValues = "0.0;0.05;0.07;0.10;0.12;0.15;0.17;0.20;0.22;0.25;0.30;0.35;0.40;0.50;0.75;1.00;1.25;1.50;1.75;2.00;2.50;3.00;4.00;5.00".Split(';').Select(s => 0.0).ToArray();
+        private static readonly double[] riskValues = "0.0;0.05;0.07;0.10;0.12;0.15;0.17;0.20;0.22;0.25;0.30;0.35;0.40;0.50;0.75;1.00;1.25;1.50;1.75;2.00;2.50;3.00;4.00;5.00".Split(';').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 
         #endregion
 
