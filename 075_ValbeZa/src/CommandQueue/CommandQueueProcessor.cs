@@ -76,10 +76,12 @@ namespace CommandQueue
 
 		public void Enqueue(ValbeZa.XTB.CommandItem item)
 		{
-			// The list is picked under the lock, but AddLast runs outside it, so the add itself is
-			// not guarded by syncRoot.
+			// The list is picked under the lock, and AddLast also runs under syncRoot.
 			LinkedList<ValbeZa.XTB.CommandItem> list = GetQueue(item);
-			list.AddLast(item);
+			lock (syncRoot)
+			{
+				list.AddLast(item);
+			}
 			// The enqueue time is only recorded once a command id has been set; while
 			// currentCommandId is zero, high-priority adds leave it unchanged.
 			if (item.Priority == ValbeZa.XTB.CommandPriority.High && currentCommandId != 0)
