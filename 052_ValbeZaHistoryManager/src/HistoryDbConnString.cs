@@ -189,9 +189,6 @@ namespace ValbeZa.HistoryManager
                 design
                     ? "Design"
                     : Convert.ToString(request.TimeFrame.Periodicity));
-            // The trailing "*" is trimmed before Contains is called, because it is not a glob at
-            // this point.
-            ourSymbolPattern += "*";
             symbolFolder = symbolFolder.Where(
                     p =>
                     {
@@ -201,7 +198,7 @@ namespace ValbeZa.HistoryManager
                         // case-insensitively.
                         return dbName.ContainsIgnoreCase(
                             "_r_" + PeriodicityToString(request.TimeFrame) + "_")
-                            && (!request.IsStaticPeriodicity() || dbName.Contains(ourSymbolPattern.TrimEnd('*')));
+                            && (!request.IsStaticPeriodicity() || dbName.Contains(ourSymbolPattern));
                     })
                 .ToArray();
 
