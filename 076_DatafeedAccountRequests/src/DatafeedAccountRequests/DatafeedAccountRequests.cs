@@ -85,17 +85,17 @@ namespace DatafeedAccountRequests
 
         public override string GetAccountPassword(DatafeedConnectParameters parameters)
         {
-            // Returns the password only when the parameters are the ConnectionParameters subtype;
-            // a plain DatafeedConnectParameters, including the one built by RequestAccountAsync,
-            // yields null.
-            return parameters != null && parameters is ConnectionParameters ? ((ConnectionParameters)parameters).Password : null;
+            // Reads the password from the ConnectionParameters subtype when given one, otherwise
+            // from the plain DatafeedConnectParameters, such as the one built by RequestAccountAsync;
+            // null parameters yield null.
+            return parameters != null && parameters is ConnectionParameters ? ((ConnectionParameters)parameters).Password : (parameters != null ? parameters.Password : null);
         }
 
         public override string GetAccountLogin(DatafeedConnectParameters parameters)
         {
-            // Same rule as GetAccountPassword: any type other than ConnectionParameters gives
-            // null.
-            return parameters != null && parameters is ConnectionParameters ? ((ConnectionParameters)parameters).Login : null;
+            // Same rule as GetAccountPassword: other types are read through the base parameters,
+            // and null parameters give null.
+            return parameters != null && parameters is ConnectionParameters ? ((ConnectionParameters)parameters).Login : (parameters != null ? parameters.Login : null);
         }
 
         /// <summary>
