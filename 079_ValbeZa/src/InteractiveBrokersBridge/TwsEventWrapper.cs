@@ -763,12 +763,13 @@ namespace InteractiveBrokersBridge
         }
 
         /// <summary>
-        /// Tick type 48 is split on ';' and needs at least 6 parts, with parts 0 and 2 non-empty
-        /// and part 0 parsed as long seconds. For example, "1700000000;10.5;11;10;10.8;1200" gives
-        /// the time 1700000000 s UTC, open 10.5, high 11, low 10, close 10.8 and volume 1200. If
-        /// these checks fail, no event is raised for that tick. Parts 1, 3, 4 and 5 are converted
-        /// without an empty check, and a non-numeric value there throws FormatException from the
-        /// callback. Every other tick type is passed on as raw text.
+        /// Tick type 48 (real-time volume: price;size;time;total volume;VWAP;single-trade flag) is
+        /// split on ';' and needs at least 6 parts, with parts 0 and 2 non-empty and part 2 parsed
+        /// as long milliseconds. For example, "10.5;100;1700000000000;1200;10.8;true" gives the time
+        /// 1700000000000 ms UTC, the trade price 10.5 as open, high, low and close, and the trade
+        /// size 100 as volume. If these checks fail, no event is raised for that tick. Part 1 is
+        /// converted without an empty check, and a value of the wrong form there throws
+        /// FormatException from the callback. Every other tick type is passed on as raw text.
         /// </summary>
         void IBApi.EWrapper.tickString(int tickerId, int tickType, string value)
         {
@@ -776,16 +777,13 @@ namespace InteractiveBrokersBridge
             {
                 long timestamp = 0L;
                 string[] array = value.Split(new char[] { ';' });
-                if (array.Length >= 6 && !string.IsNullOrEmpty(array[0]) && !string.IsNullOrEmpty(array[2]) && long.TryParse(array[0], out timestamp))
+                if (array.Length >= 6 && !string.IsNullOrEmpty(array[0]) && !string.IsNullOrEmpty(array[2]) && long.TryParse(array[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out timestamp))
                 {
                     // The invariant culture makes '.' the decimal separator whatever the machine
                     // locale is.
-                    float open = Convert.ToSingle(array[1], CultureInfo.InvariantCulture);
-                    float high = Convert.ToSingle(array[2], CultureInfo.InvariantCulture);
-                    float low = Convert.ToSingle(array[3], CultureInfo.InvariantCulture);
-                    float close = Convert.ToSingle(array[4], CultureInfo.InvariantCulture);
-                    long volume = Convert.ToInt64(array[5], CultureInfo.InvariantCulture);
-                    this.RaiseEvent<TickStringEventArgs>(this.tickStringHandler, new TickStringEventArgs(tickerId, tickType, DateTimeOffset.FromUnixTimeSeconds(timestamp).UtcDateTime, open, high, low, close, volume));
+                    float price = Convert.ToSingle(array[0], CultureInfo.InvariantCulture);
+                    long volume = (long)Convert.ToDecimal(array[1], CultureInfo.InvariantCulture);
+                    this.RaiseEvent<TickStringEventArgs>(this.tickStringHandler, new TickStringEventArgs(tickerId, tickType, DateTimeOffset.FromUnixTimeMilliseconds(timestamp).UtcDateTime, price, price, price, price, volume));
                     return;
                 }
             }
