@@ -85,7 +85,7 @@ namespace Monitoring
 
         /// <summary>
         /// Delivers everything still queued, in arrival order per batch, then forgets all batches;
-        /// later events are dropped until TrackEvent registers their symbol again.
+        /// later events register their symbol again through TrackEvent.
         /// </summary>
         public void Reconnect()
         {
@@ -117,7 +117,7 @@ namespace Monitoring
         }
 
         /// <summary>
-        /// Events for symbols without a batch are not queued here, yet the watchdog is still
+        /// Events for symbols without a batch register one before being queued; the watchdog is
         /// notified outside this lock.
         /// </summary>
         public void HandleTradeEvent(DatafeedHistoryState state)
@@ -129,11 +129,13 @@ namespace Monitoring
                     RequestBatch batch;
                     // Batches are keyed by symbol alone, so contracts sharing a symbol share one
                     // batch.
-                    if (pendingBatches.TryGetValue(GetKey(state.Contract), out batch))
+                    if (!pendingBatches.TryGetValue(GetKey(state.Contract), out batch))
                     {
-                        batch.LastSeenUtc = DateTime.UtcNow;
-                        batch.PendingEvents.Enqueue(state);
+                        TrackEvent(state);
+                        batch = pendingBatches[GetKey(state.Contract)];
                     }
+                    batch.LastSeenUtc = DateTime.UtcNow;
+                    batch.PendingEvents.Enqueue(state);
                 }
                 watchdog.NotifyTradeEvent(state);
             }
