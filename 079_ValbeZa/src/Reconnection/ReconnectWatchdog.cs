@@ -61,7 +61,7 @@ namespace Reconnection
         }
 
         /// <summary>
-        /// Queues a trade event only for symbols already registered; the arrival time drives the
+        /// Queues a trade event, registering its symbol on first sight; the arrival time drives the
         /// one-second wait below.
         /// </summary>
         public void NotifyTradeEvent(DatafeedHistoryState state)
@@ -72,6 +72,7 @@ namespace Reconnection
                 try
                 {
                     RequestBatch batch;
+                    Register(state);
                     if (pendingBatches.TryGetValue(GetKey(state), out batch))
                     {
                         batch.LastSeenUtc = DateTime.UtcNow;
