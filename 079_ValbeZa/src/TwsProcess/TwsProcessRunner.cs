@@ -128,13 +128,14 @@ namespace TwsProcess
 
         private void LaunchTws()
         {
-            // The "csharp" branch does not return, so it also falls into the else below and starts
-            // the gateway.
+            // The "csharp" branch returns, so it does not fall into the else below and start the
+            // gateway.
             bool flag = IBConfig.WithJava == "csharp";
             if (flag)
             {
                 TwsProcessRunner.DeleteOldLogFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sharp", "diag.txt"), IBConfig.TwsLogStampMessage);
                 this.StartCSharpClient();
+                return;
             }
             // Only an exact, case-sensitive "java" avoids the gateway path.
             bool flag2 = IBConfig.WithJava == "java";
@@ -242,9 +243,9 @@ namespace TwsProcess
                     return false;
                 }
 
-                // 259 is the Windows STILL_ACTIVE code; reading ExitCode before exit throws, which
-                // yields false.
-                uint exitCode = (uint)candidate.ExitCode;
+                // 259 is the Windows STILL_ACTIVE code; ExitCode is only read once the process has
+                // exited, and a running process counts as STILL_ACTIVE.
+                uint exitCode = candidate.HasExited ? (uint)candidate.ExitCode : 259U;
                 return exitCode == 259U || exitCode == 0U;
             }
             catch (Exception)
