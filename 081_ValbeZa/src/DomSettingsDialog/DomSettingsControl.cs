@@ -100,6 +100,7 @@ namespace DomSettingsDialog
         {
             // Resets the settings to their defaults.
             DOMSettings.InitDefaultSettings();
+            apgDOMSettings.SelectedObject = DOMSettings.Current.Clone();
         }
 
         protected override void Dispose(bool disposing)

@@ -243,6 +243,31 @@ namespace ValbeZa.Tests.DOM
         }
 
         /// <summary>
+        /// Reset in the DOM settings dialog, then OK, keeps the defaults rather than the settings the dialog opened with.
+        /// </summary>
+        [Fact]
+        public void ResetThenOkInTheDomSettingsDialogKeepsTheDefaults()
+        {
+            QuotesManager quotes;
+            var core = LoadCore(out quotes);
+            var settings = ValbeZa.DOM.DOMSettings.Current.Clone();
+            settings.HeaderBackColor = Color.DarkViolet;
+            ValbeZa.DOM.DOMSettings.Current = settings;
+            var pad = core.Plugins.OfType<IDOMManager>().Single().CreateTradingPad(Guid.NewGuid(), null, null);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var dialogType = typeof(ValbeZa.DOM.DOMSettings).Assembly.GetType("DomSettingsDialog.DomSettingsControl");
+            using (var dialog = (Control)Activator.CreateInstance(dialogType, pad))
+            {
+                dialogType.GetMethod("OnLoad", flags).Invoke(dialog, new object[] { EventArgs.Empty });
+                dialogType.GetMethod("btnResetConfiguration_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                dialogType.GetMethod("btnOk_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+            ValbeZa.DOM.DOMSettings.Current = null;
+            Assert.Equal(new ValbeZa.DOM.DOMSettings().HeaderBackColor.ToArgb(), ValbeZa.DOM.DOMSettings.Current.HeaderBackColor.ToArgb());
+            ValbeZa.DOM.DOMSettings.InitDefaultSettings();
+        }
+
+        /// <summary>
         /// Time and sales lists the trades newest first, leaves out those a quantity filter holds and
         /// colours those a quantity alert holds.
         /// </summary>
