@@ -150,6 +150,12 @@ namespace OrderEntryPanels
             this.ReduceQuantitiy();
         }
 
+        private void nupdChooseQuantity_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_ValueChangedEventHandler != null)
+                m_ValueChangedEventHandler(this, e);
+        }
+
         #endregion events
 
         protected override bool ProcessDialogKey(Keys keyData)
@@ -191,6 +197,7 @@ namespace OrderEntryPanels
             this.nupdChooseQuantity.Size = new System.Drawing.Size(69, 20);
             this.nupdChooseQuantity.TabIndex = 1;
             this.nupdChooseQuantity.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.nupdChooseQuantity.ValueChanged += new System.EventHandler(this.nupdChooseQuantity_ValueChanged);
             // 
             // btnIncreaseQuantity
             // 
