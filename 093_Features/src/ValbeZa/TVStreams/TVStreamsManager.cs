@@ -158,7 +158,7 @@ namespace ValbeZa.TVStreams
 				task.Maximum = items;
 				task.Progress = task.Current / task.Maximum;
 
-				for (var i = 0; i < tvStreams.Count; i++)
+				for (var i = 1; i < tvStreams.Count; i++)
 				{
 					Core.Instance.PerformInUiThread(delegate
 					{
