@@ -800,9 +800,9 @@ namespace ActionBarControls
             // The point is shifted by the same offset that GetItemBounds applies.
             point.Offset(this.GetLastMouseLocation().X, this.GetLastMouseLocation().Y);
 #if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
-            // Because y is still 0 here, horizontal is true only when the shifted point has a
-            // negative Y.
-            bool horizontal = point.Y < Math.Abs(y);
+            // Because y is still 0 here, horizontal is true whenever the shifted point has a
+            // non-negative Y.
+            bool horizontal = point.Y >= Math.Abs(y);
 #else
             // The items stand side by side (as GetItemBounds lays them out), so every point below the
             // top takes the horizontal hit test.
@@ -945,6 +945,9 @@ namespace ActionBarControls
             cliRec.Offset((int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).X, (int)this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))).Y);
 #endif
             Rectangle sourRec = this.GetItemBounds(item);
+#if UNRESOLVED_API // the first commit's obfuscated members (and ValbeZa.Custom/CustomV) stand nowhere
+            sourRec.Offset(this.PointToScreen(new System.Drawing.Point((int)(this.GetLastMouseLocation().X), (int)(this.GetLastMouseLocation().Y))));
+#endif
 
             // Any difference in position or size counts as dragged.
             return cliRec != sourRec;
