@@ -69,6 +69,11 @@ internal sealed class TradeEditorControl : AlroniaBaseUserControl
 	/// </summary>
 	protected override void Dispose(bool disposing)
 	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
