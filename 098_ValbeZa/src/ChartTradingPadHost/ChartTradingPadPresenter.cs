@@ -90,8 +90,9 @@ namespace ChartTradingPadHost
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Refresh()
 		{
-			// Each call adds one more subscription. Calling it repeatedly makes
-			// OnFeatureAvailabilityUpdated run once per call.
+			// Removing before adding keeps exactly one subscription, so repeated calls make
+			// OnFeatureAvailabilityUpdated run only once per update.
+			featuresAvailabilityHandler.FeaturAvailabilityUpdated -= new FeatureAvailabilityEventHandler(OnFeatureAvailabilityUpdated);
 			featuresAvailabilityHandler.FeaturAvailabilityUpdated += new FeatureAvailabilityEventHandler(OnFeatureAvailabilityUpdated);
 		}
 
