@@ -184,10 +184,6 @@ namespace DrawingTemplates
         {
             SetXmlValue();
 
-            // A null template item is skipped, so saving without one still raises Saved.
-            if (_templateItem != null)
-                _templateItem.UseCreationColor = _useCreationColorCheckBox.Checked;
-
             if (_saved != null)
                 _saved(this, EventArgs.Empty);
 
@@ -215,6 +211,7 @@ namespace DrawingTemplates
                 return;
             _templateItem = (BaseDrawingTemplateItem)Activator.CreateInstance(itemType, drawing);
             _templateItem.Name = key;
+            _templateItem.UseCreationColor = _useCreationColorCheckBox.Checked;
             TemplateItem.RegisterType(itemType);
             _templateManager.RegisterTemplateCategory(itemType.Name);
             _templateManager.SaveTemplate(itemType.Name, key, _templateItem);
