@@ -39,7 +39,7 @@ namespace OrderGroups
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override int GetHashCode() => this.orders.Sum<ITradingOrder>((Func<ITradingOrder, int>) (x => x.Id));
+    public override int GetHashCode() => 0; // groups match on any shared order ID, so every group must hash alike
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override bool Equals(object obj) => this.Equals(this, (OrdersGroupComparer) obj);
