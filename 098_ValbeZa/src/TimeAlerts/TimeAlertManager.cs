@@ -54,7 +54,7 @@ namespace TimeAlerts
       }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool IsTimeAlertDrawing(IChartDrawing drawing) => !(drawing is ITimeAlertDrawing) || this.drawings.ContainsValue((ITimeAlertDrawing) drawing);
+    public bool IsTimeAlertDrawing(IChartDrawing drawing) => drawing is ITimeAlertDrawing && this.drawings.ContainsValue((ITimeAlertDrawing) drawing);
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateDrawing(ITimeAlert alert)
     {
